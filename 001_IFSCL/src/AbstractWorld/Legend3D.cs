@@ -1,0 +1,35 @@
+using UnityEngine;
+using DG.Tweening;
+using UnityEngine.UI;
+using Sirenix.OdinInspector;
+using IFSCL.Core;
+using static IFSCL.Core.UIUtils;
+using FunkyCode;
+using static IFSCL.RuntimeUtils.StructsAndEnums;
+
+namespace IFSCL.AbstractWorld
+{
+    public class Legend3D : Camera3D_Manager
+    {
+        /// <summary>
+        /// Holds the most recently awakened Legend3D.
+        /// </summary>
+        public static Legend3D instance;
+
+        private void Update()
+        {
+        }
+
+        public override void Awake()
+        {
+            // Set before base.Awake so the shared instance is already assigned while inherited
+            // setup runs; a later loaded Legend3D replaces it.
+            instance = this;
+            base.Awake();
+        }
+
+        private void Start()
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace IFSCL.AbstractWorld {
+    using UnityEngine;
+    using IFSCL.Core;
+
+    public class SkidEnergy3D : Camera3D_Manager {
+        public static SkidEnergy3D Instance;
+        public override void Awake() {
+            // Assigned before base.Awake so the static is set during base setup.
+            Instance = this;
+            base.Awake();
+        }
+    }
+}

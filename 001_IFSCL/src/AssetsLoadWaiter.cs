@@ -1,0 +1,49 @@
+using UnityEngine;
+using Independant;
+using IFSCL.Cutscenes;
+using IFSCL.RealWorld.Inventory;
+using UnityEngine.Events;
+using System.Threading.Tasks;
+
+namespace IFSCL
+{
+    public partial class AssetsLoadWaiter
+    {
+
+        public static async void WaitLoadsAnd(UnityAction onComplete)
+        {
+            // Polls once per frame-ish yield; scenesBeingLoaded is not checked here, so pending
+            // scene loads never delay the callback. If any counter never reaches zero, this loop
+            // never ends.
+            while(LG_3dSwap.skinnedMeshesBeingLoaded != 0 || InventoryManager.itemsBeingSpawned != 0 || CutsceneCharacterSpawner.charactersBeingSpawned != 0)
+                await Task.Yield();
+
+            // Counters are reset after the wait so stale entries cannot block the next caller.
+            SceneLoadManager.scenesBeingLoaded.Clear();
+            InventoryManager.itemsBeingSpawned = 0;
+            CutsceneCharacterSpawner.charactersBeingSpawned = 0;
+            LG_3dSwap.skinnedMeshesBeingLoaded = 0;
+            onComplete?.Invoke();
+        }
+
+         public static async void WaitFadeInAnd(UnityAction onComplete)
+        {
+            while(Fadable.fadeInCount != 0)
+                await Task.Yield();
+
+            onComplete?.Invoke();
+        }
+
+        /// <summary>
+        /// Resets every pending-load counter so no wait loop stays blocked during shutdown.
+        /// </summary>
+        public static void OnApplicationQuitting()
+        {
+            SceneLoadManager.scenesBeingLoaded.Clear();
+            CutsceneCharacterSpawner.charactersBeingSpawned = 0;
+            LG_3dSwap.skinnedMeshesBeingLoaded = 0;
+            InventoryManager.itemsBeingSpawned = 0;
+        }
+
+    }
+}

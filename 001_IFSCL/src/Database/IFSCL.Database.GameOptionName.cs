@@ -1,0 +1,96 @@
+namespace IFSCL.Database
+{
+    /// <summary>
+    /// These values are stored as ints, so new options belong at the end. Inserting one earlier
+    /// renumbers every option after it and changes the meaning of saved settings.
+    /// </summary>
+    public enum GameOptionName
+    {
+        none,
+        /// <summary>
+        /// Members from here on are numbered from 1 in the order written: autoConnexionLC is 1 and
+        /// lyokoOnStartup is 2.
+        /// </summary>
+        autoConnexionLC,
+        lyokoOnStartup,
+        sector5ExtrasOnStartup,
+        skidOnStartup,
+        replikaDiscovered,
+        costumes,
+        taldalorHopperAlive,
+        scInitOnStartup,
+        operatorOnStartup,
+        aelitaLifeOnStartup,
+        oddOnStartup,
+        ulrichOnStartup,
+        yumiOnStartup,
+        williamOnStartup,
+        towerScanProgram,
+        earthTroubles,
+        dnaAlterationFusion,
+        virtDevirtCodesCarthage,
+        diaryDecyphered,
+        infiniteHolidays,
+        weatherOnStartup,
+        xanaFirstAwakening,
+        xanaEarthAttacks,
+        hiddenHyperscanReplikas,
+        xanaDeadlyInterface,
+        xanaMeteor,
+        xanaHumanXanatif,
+        xanaSwarmXanatif,
+        xanaObjectXanatif,
+        xanaRailwayAccident,
+        xanaNuclearOverload,
+        xanaSuicideAutobus,
+        xanaZombification,
+        xanaWeatherDisaster,
+        xanaElectricSphere,
+        xanaBeastXanatif,
+        xanaPoltergeist,
+        xanaMonsterMat,
+        dnaAlterations,
+        virtBugs,
+        defectiveOS,
+        xanaMonsterSkidAttacks,
+        xanaSectorDestruction,
+        xanaSimultaneousAttacks,
+        xanaMonsterCoreAttacks,
+        xanaSeaMonsterQuantity,
+        xanaScyphozoaXanafie,
+        xanaScyphozoaSteal,
+        xanaDrainSkidAttacks,
+        xanaAnthozoaUse,
+        xanaGuardianUse,
+        xanaPolymorphUse,
+        xanaKolossusUse,
+        xanaCytatoUse,
+        xanaSeaTrap,
+        xanaDigitalSeaRise,
+        xanaDoubleTower,
+        xanaReplikaQuantity,
+        xanaZeroGravity,
+        xanaSismic,
+        xanaFighterAircraft,
+        futureFlash,
+        rogueMarabounta,
+        headTeacher,
+        classRepresentative,
+        xanaPreserveMonsters,
+        gameBalance,
+        battleTimerSpeed,
+        lyokoDesertOnStartup,
+        lyokoIceOnStartup,
+        lyokoForestOnStartup,
+        lyokoMountainOnStartup,
+        xanaDrainCoreAttacks,
+        xanaCorruptedCoreAttacks,
+        dnaAlterationDissociation,
+        dnaAlterationInversion,
+        dnaAlterationConfusion,
+        /// <summary>
+        /// This is the last member. New options must go after it to keep the existing numbers.
+        /// </summary>
+        overvInstalled
+    }
+}

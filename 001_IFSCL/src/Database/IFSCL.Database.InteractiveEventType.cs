@@ -1,0 +1,152 @@
+namespace IFSCL.Database
+{
+    /// <summary>
+    /// IDENTIQUE dans IFSCL dans la base des interactifs "EVT_TAG" pour auto-import de l'enum
+    /// </summary>
+    public enum InteractiveEventType
+    {
+        none,
+        /// <summary>
+        /// futureOnly is 1. The old error value 0 now maps to none.
+        /// </summary>
+        futureOnly, // EV_OldError = 0 ==> None
+        evPushBoxUp,
+        evPushBoxDown,
+        digicodePassword,
+        evExtBoxButton,
+        spawnDynamicInterface,
+        armChair,
+        digicodeInt,
+        mainframeCables,
+        evFuseHolderUp,
+        supercPushLever,
+        supercPutBattery,
+        openInventoryCircuit,
+        lecteurTakeCircuit,
+        lookAtNuclearDisplay,
+        digicodeSuperC,
+        lookAtDerivatorDisplay,
+        bed,
+        evDerivatorTakeHeadset,
+        evDerivatorPutHeadset,
+        evScBatteryTake,
+        evScAntiradSuitCheck,
+        doorNotDisturbHim,
+        doorNotDisturbHer,
+        doorNotDisturbThem,
+        chairDefault,
+        pupitreClick,
+        /// <summary>
+        /// Kept so that every member after it keeps its number.
+        /// </summary>
+        digicodeLab16, //old
+        evSewerDestinations,
+        doorTo,
+        doorKnock,
+        fpsZone,
+        evOpenInventory_Cd,
+        evOpenInventory_Usb,
+
+        //tuto
+        realGuide,
+        simpleGoTo,
+        evTakeCdFromLecteur,
+
+        evOpenInventory_Fd,
+        evTakeFdFromLecteur,
+        evObserveItem,
+
+        doorIsLocked,
+        evOpenInventory_Book,
+        climbLadderScript,
+        armoire,
+        casier,
+        bedroomJ_Drawer,
+        /// <summary>
+        /// The explicit value pins this member to 47. Every member after it counts up from 47, so
+        /// evToggleHoloscan is 48.
+        /// </summary>
+        removeINTERACTIVITY = 47,
+        /// <summary>
+        /// Adding or removing a member above this point does not move the values from here on, but
+        /// it can make an earlier member collide with 47.
+        /// </summary>
+        evToggleHoloscan,
+        eventResults,
+        scannerCommandBox,
+        openHatchScript,
+        evTakeItemTPS,
+        jumpToScript,
+        callEchoesSequence,
+        openCloseHoloSocle,
+        btNothingHere,
+        createStickyNote,
+
+        // Virtu
+        callCablePuzzleSequence,
+
+        // Lab16
+        callNeuralPuzzleSequence,
+
+        // Holovis
+        callHolovisSequence,
+        
+        // Shop
+        callShopSequence,
+
+        // Social
+        callSocialSequence,
+
+        // Schools
+        openLocker,
+        telescope,
+        studyHereCh02,
+
+
+        // Holopanel
+        holopanel_lockCrdX,
+        holopanel_lockCrdY,
+        holopanel_lockCrdZ,
+
+        holopanel_sendData,
+
+        //Usb
+        evOpenInventory_Chip,
+        laptopCloseOpen,
+        evTakeChipFromLecteur,
+
+        // World2 Overv
+        openCloseRemovablePanel,
+
+        // Circuits
+        fpsZoneCircuits,
+        fpsZoneLabHoloPanel,
+        fpsZoneLabFloorPanel,
+        climbAerationGrid,
+
+        tidyUpWardrobe,// Jeremy room + Lab 16
+        changeClothesGeneric, // Jeremy Room + Lab 16
+
+        //aerationgrid
+        tryOpenAerationGrid,
+
+        // World 4
+        evTakeItemFPS,
+
+        grabRopeScript,
+
+        //MetroStation
+        callDistrictTravel,
+
+        // matcha room
+        readInfoSign,
+        evGiveRevision_Fd,
+
+        photobooth,
+        /// <summary>
+        /// This is the last member. New events should be appended so the imported tags keep their
+        /// numbers.
+        /// </summary>
+        enterScanograph
+    }
+}

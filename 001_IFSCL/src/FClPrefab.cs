@@ -1,0 +1,10 @@
+namespace IFSCL
+{
+    /// <summary>
+    /// Adds no members; all behaviour comes from FContentPrefab.
+    /// </summary>
+    public class FClPrefab : IFSCL.Programs.FContentPrefab
+    {
+
+    }
+}

@@ -1,0 +1,193 @@
+using FullSerializer;
+using OptionGenerated;
+using Pathfinding;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using IFSCL.Cutscenes;
+using IFSCL.RealWorld;
+using IFSCL.Save;
+using IFSCL.Skid;
+using IFSCL.UI;
+using IFSCL.VirtualWorld;
+using UnityEngine;
+using Cinemachine;
+using DG.Tweening;
+using IFSCL.UI.MenuScreen;
+using TMPro;
+using Color = UnityEngine.Color;
+using Object = UnityEngine.Object;
+
+namespace IFSCL
+{
+	public partial class GameScene : BaseGameScene
+	{
+		/// <summary>
+		/// Scene start coroutine. Steps run in a fixed order across several frames, and later steps
+		/// depend on state that earlier ones set.
+		/// </summary>
+		IEnumerator Start()
+		{	
+			// Clears any pause left over from the menu or a previous session before gameplay
+			// objects start reading it.
+			VarG.modePause = false; // force...
+			
+			RealWorldCanvas.instance.SetVisible(true);
+			
+			MenuColorBlock.StopBlocksAnims();
+			if (VarG.gameMode == GameMode.Custom) // disable story stuff.
+			{
+				StoryConstantList.GetREF(StoryConstantType.menuWaitTimeLocked).Set(false);
+				StoryConstantList.GetREF(StoryConstantType.menuCreateMissionLocked).Set(false);
+				StoryConstantList.GetREF(StoryConstantType.prgFirewallLocked).Set(false);
+				StoryConstantList.GetREF(StoryConstantType.prgPhoneLocked).Set(false);
+				StoryConstantList.GetREF(StoryConstantType.jeremyTowerActivLocked).Set(false);
+				StoryConstantList.GetREF(StoryConstantType.prgClonesLocked).Set(false);
+				StoryConstantList.GetREF(StoryConstantType.prgTransmLocked).Set(false);
+				StoryConstantList.GetREF(StoryConstantType.prgVBuildLocked).Set(false);
+				StoryConstantList.GetREF(StoryConstantType.prgRttpLocked).Set(false);
+				StoryConstantList.GetREF(StoryConstantType.dnaActionsLocked).Set(false);
+				StoryConstantList.GetREF(StoryConstantType.destroySectorLocked).Set(false);
+				StoryConstantList.GetREF(StoryConstantType.diffVirtLocked).Set(false);
+
+				StoryConstantList.GetREF(StoryConstantType.playerDiscretionLocked).Set(true);
+				StoryConstantList.GetREF(StoryConstantType.playerInspirationLocked).Set(true);
+				StoryConstantList.GetREF(StoryConstantType.playerVitalityLocked).Set(true);
+			}
+
+			// The scene is expected to arrive with time frozen. ResetSpeed below sets the real
+			// game speed, so a non-zero value here only gets logged.
+			if(UnityEngine.Time.timeScale != 0) Debug.LogError("timeScale should be at 0 (currently=" + UnityEngine.Time.timeScale + ")");
+			GameSpeedControl.ResetSpeed();
+
+			
+			// Waits one frame so other Start methods in the scene run before sound init ends and
+			// initEnd is raised.
+			yield return new WaitForEndOfFrame();
+			
+			BanqueSonore.OnGameInitEnd();
+			yield return new WaitForEndOfFrame();
+			initEnd = true;
+			
+			SkidModelManager.UpdateAllModels();
+			RealWorldCanvas.instance.DisplayBgTxt(true);
+			Debug.Assert(CursorManager.instance);
+			CursorManager.Check();
+			
+			BarreTransfert.Initialisation(); // those work before even generating programsF.
+
+			if(!ProgramsF.allCreated) { Debug.LogError("all ProgramsF should have already been generated"); }
+			
+			// Must run after every ProgramsF exists. The check just above only logs if they don't
+			// and does not stop the coroutine.
+			Camps.xana.Initialisation(); // careful of initialization order, gen program CF before this.
+
+			RealMapItem.Initialisation(RealMapItemType.meteor);
+			RealMapItem.Initialisation(RealMapItemType.pylon);
+			RealMapItem.Initialisation(RealMapItemType.militarySat);
+			RealMapItem.Initialisation(RealMapItemType.train);
+			RealMapItem.Initialisation(RealMapItemType.autobus);
+
+			DebugLogList.LogSave("AelitaStartupValue = " + LevelableOption.GetOp(GameOptionName.aelitaLifeOnStartup).currentValue);
+
+			if(VarG.currentGameLoadedFromAnySave != -1)
+			{
+				try
+				{
+					// Loads the save slot, passing whether it is a story save and whether it is an
+					// autosave.
+					SaveGameManager.LoadCommonGameData(VarG.gameMode == GameMode.Story, VarG.currentGameLoadedFromAnySave, VarG.currentGameLoadedIsAutoSave);
+					PostSaveLoad_AfterInit();
+				}
+				catch (System.IO.EndOfStreamException e) // no idea why this happens only on WebGL, but anyway poping up is the best thing.
+				{
+					// A truncated save stream ends the session through the popup callback. yield
+					// break skips the rest of startup, so inputs are never enabled.
+					PopupManager.DisplaySimple("saveCannotBeLoaded", delegate { Results.CallGameEnded("");  }); // destroy gameplay.
+					Debug.Log(e);
+					yield break;
+				}
+
+			}
+			else
+			{
+				if(VarG.gameMode != GameMode.Story) FKeysData.LoadFrom_Save_Or_Profile(SavedProfileOptions.customGame_DefaultFKeys); // story mode loads it when loading the save.
+				try
+				{
+					// Must come before AutoSetEverybodyPos, or tank positions can come out wrong.
+					// Each step catches its own error, so a failure in one still lets the other
+					// run.
+					RealUnit.SetupAllFromPreferenceValue(); // if you put this after SetEverybodyPows, positions of tanks might be weird. 
+				} catch (SystemException e) { MSG.AffCriticalInfo("SetupAllFromPreferenceValue error" + e); }
+				try
+				{
+					LyokoGuerrierUtils.AutoSetEverybodyPos(true);
+				} catch (SystemException e) { MSG.AffCriticalInfo("AutoSetEverybodyPos error" + e); }
+			}
+			PupitreSc.instance.interfaceHaute.MajNames();
+
+			// Tags aerial paths at startup as well, because lighting options may already be active
+			// when the game begins.
+			AstarAerianPaths.TagAerianPathsSuite(); // yes should be called at startup if the lighting options are on startup.
+
+			if (VarG.gameMode == GameMode.Story) InitStoryLoadedInfo();
+			else InitNotStoryInfo();
+			
+		
+			// Only new games get challenge options and an options save. A loaded game already
+			// carries its own.
+			if (VarG.currentGameLoadedFromAnySave == -1)
+			{
+				// allow for initialization on OptionType.Challenge.
+				ChallengeOption.LoadIntoNewGame();
+			}
+		
+			// save options (after loading programs, cuz I debug enough time for moving my Start code there y)
+			if (VarG.currentGameLoadedFromAnySave == -1)
+			{
+				SaveGameManager.SaveGameOptions();
+			}
+			
+			
+			OptimizationManager.instance.CheckQualityParameters();
+			TimeManager.SetGamingTime_NOW();
+
+			yield return new WaitForSeconds(0.5f);
+			// sometime pc is starting and we don't know why. prevent radialMenu to be initalized explicitly
+			while (CutsceneManager.IsPlayingCutscene()
+			       || PupitrePc.instance.GetStatus() == BootStatus.booting
+			       || PupitreSc.instance.GetStatus() == BootStatus.booting
+			       || PupitreLp.instance.GetStatus() == BootStatus.booting)
+				yield return new WaitForSeconds(0.1f);
+
+			RadialMenuV2.DoEnableInputs(true);
+
+			
+			if (VarG.gameMode == GameMode.Custom)
+			{
+				// Only in Custom mode, and only with this exact profile value, is this holovis
+				// file unlocked. Every other case locks it.
+				if (SavedProfileOptions.unlock45X_HV.currentValue == 69340) HolovisFile.GetByEnum(HolovisType.dalrenor).Unlock(false);
+				else HolovisFile.GetByEnum(HolovisType.dalrenor).Lock();
+			}
+			else
+			{
+				HolovisFile.GetByEnum(HolovisType.dalrenor).Lock();
+			}
+			
+
+			// Shows onboarding only for a new game when the profile flag is zero. The coroutine
+			// waits until the popup is closed.
+			if (VarG.currentGameLoadedFromAnySave == -1 && !(SavedProfileOptions.tutoOnBoarding_CompletedOnce.currentValue != 0))
+			{
+				yield return new WaitForSeconds(0.5f);
+                PopupManager.DisplayWarning(TypePopup.onBoarding); // this works because we know there's a scroll at index 1. as far as I understand, no order is there for that stuff, so it might change in the future.
+				while (PopupManager.HasPopupActivated() == TypePopup.onBoarding) { yield return new WaitForSeconds(0.5f); }
+
+			}
+			
+			
+			
+		}
+	}
+}

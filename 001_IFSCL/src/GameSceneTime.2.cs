@@ -1,0 +1,181 @@
+using System.Collections;
+using IFSCL;
+using IFSCL.UI;
+using IFSCL.RealWorld;
+using IFSCL.Programs;
+using IFSCL.VirtualWorld;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.SceneManagement;
+
+namespace IFSCL
+{
+public partial class GameSceneTime : MonoBehaviour
+{
+    public void Awake()
+    {
+        instance = this;
+    }
+
+    IEnumerator AddDelayNotebook()
+    {
+        yield return new WaitForSeconds (1.0f);
+
+        BottemMenu.instance.button_Notepad.SetActive(true);
+    }
+
+    public static void EnablePauseAndFreeze (bool withSound = true)
+    {
+        // Pausing twice does nothing, so each subsystem hears of it once.
+        if (!VarG.modePause)
+        {
+            Debug.Log("EnablePauseAndFreeze");
+
+            // Program windows are told only once every program has loaded, since these lookups
+            // need them.
+            if (ProgramsF.allPrgLoaded)
+            {
+                ProgramsF.GetAByOS<PrgTerminal>(OSTarget.B).OnPauseEnabled();
+                ProgramsF.GetAByOS<PrgCarthageCoreStatus>(OSTarget.B).graph.OnPauseEnabled();
+                ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.B).graph.OnPauseEnabled();
+                ProgramsF.GetAByOS<PrgMasterCode>(OSTarget.B).graph.OnPauseEnabled();
+                ProgramsF.GetAByOS<PrgTaldalorEncrypt>(OSTarget.B).OnPauseEnabled();
+            }
+
+            VarG.modePause = true;
+
+            ProgramsF.FreezeSounds(true);
+
+            GameSpeedControl.AdjustSpeedFromCode(0f);
+
+            if (MenuBasePause.pauseInstance)
+                SystemWorldCanvas.instance.canvas.worldCamera = MenuBasePause.pauseInstance.mainCamMENU;
+
+            SfxAtmosphere.OnPauseEnabled();
+
+            MenuBasePause.OnPauseEnabled (withSound);
+
+            CableInterior.OnFreezeTimeEnabled();
+
+            Elevator3D.OnFreezeTimeEnabled();
+
+            BanqueSonore.MuteSfxRealworldViaPause(true);
+
+            BanqueSonore.PauseSfx(true);
+
+            RealPlayerParametersV2.instance.OnFreezeTimeEnabled();
+
+            RadialMenuV2.OnPauseEnabled();
+
+            Fenetre.OnPauseEnabled();
+
+            CursorManager.Check();
+
+        }
+    }
+
+    public static void DisableFreezeTime_Start (bool _fromEndGame = false)
+    {
+        Debug.Log("DisableFreezeTime_Start");
+
+        if (VarG.modePause)
+        {
+            if (_fromEndGame)
+            {
+                // Ending the game skips the quality check and the quality parameter pass.
+                DisableFreezeTime_Complete(_fromEndGame);
+            }
+            else
+            {
+                // Quality is applied only when the menu's chosen level differs from the current
+                // one; otherwise resuming goes straight on.
+                if (MenuBase.tempQuality == QualitySettings.GetQualityLevel())
+                {
+                    DisableFreezeTime_Complete (false);
+                }
+                else
+                {
+                    // Only in the game scene, with the base menu present and the popup allowed,
+                    // does the player get asked; the resume is then left to that popup.
+                    if (SceneManager.GetActiveScene().name == "GameScene" && MenuBase.baseInstance && BaseGameScene.qualityPopupAuthorized)
+                        MenuBasePause.pauseInstance.DisplayQualityChange (true);
+                    else
+                    {
+                        Save.SavedSettingsOptions.wantedQualityIndex.SetValue(MenuBase.tempQuality);
+
+                        QualitySettings.SetQualityLevel(Save.SavedSettingsOptions.wantedQualityIndex.currentValue);
+                        QualitySettings.vSyncCount = Save.SavedSettingsOptions.wantedVSyncCountIndex.currentValue;
+
+                        DisableFreezeTime_Complete (false);
+                    }
+                }
+            }
+        }
+    }
+
+    public static void DisableFreezeTime_Complete (bool _fromEndGame = false)
+    {
+        Debug.Log("DisableFreezeTime_Complete");
+
+        // The pause flag is cleared before anything else, so the early return below still leaves
+        // the game counted as unpaused.
+        VarG.modePause = false;
+
+        if (BaseGameScene.Instance && BaseGameScene.Instance.mainCam)
+            BaseGameScene.Instance.mainCam.enabled = true;
+
+        MenuBasePause.OnPauseDisabled();
+
+        if (OptimizationManager.instance && !_fromEndGame)
+            OptimizationManager.instance.CheckQualityParameters();
+
+        SystemWorldCanvas.instance.canvas.worldCamera = BaseGameScene.Instance.mainCam;
+
+        RadialMenuV2.OnPauseDisabled();
+
+        Fenetre.OnPauseDisabled();
+
+        // When the readme overlay is set to pause the game and is still open, the game stays
+        // paused: sounds stay frozen, cables, elevator and player stay frozen and speed stays at
+        // zero, though the pause flag is already cleared.
+        if (Save.SavedSettingsOptions.displayReadmeShallPauseGame.ToBool() && ReadmeOverlay.IsDisplayed())
+            return;
+
+        ProgramsF.FreezeSounds(false);
+
+        CableInterior.OnFreezeTimeDisabled();
+
+        Elevator3D.OnFreezeTimeDisabled();
+
+        RealPlayerParametersV2.instance.OnFreezeTimeDisabled();
+
+        // Without an instance, speed is always reset; with one, only when it reports that the game
+        // may unfreeze.
+        if (instance)
+        {
+            if (instance.TryUnfreezeGame())
+                GameSpeedControl.ResetSpeed();
+        }
+        else
+            GameSpeedControl.ResetSpeed();
+    }
+
+    public void CallAutoSaveDelayed (UnityAction delegateC)
+    {
+        // Only one autosave can be pending; a call made while one is waiting is dropped, along
+        // with its delegate.
+        if (CallAutoSaveCC != null) return;
+
+        CallAutoSaveCC = StartCoroutine ( CallAutoSave (delegateC));
+    }
+
+    IEnumerator CallAutoSave (UnityAction delegateC)
+    {
+        yield return new WaitForSeconds (3.0f);
+
+        delegateC?.Invoke();
+
+        CallAutoSaveCC = null;
+    }
+}
+}

@@ -1,0 +1,16 @@
+namespace IFSCL
+{
+    public class HerbMode
+    {
+        /// <summary>
+        /// Static, so one flag is shared by all callers; false until assigned.
+        /// </summary>
+        public static bool enabled;
+        public static void Enable()
+        {
+        }
+        public static void Disable()
+        {
+        }
+    }
+}

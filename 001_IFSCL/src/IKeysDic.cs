@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using Malbers.AnimalControl;
+using Pathfinding;
+using UnityEngine;
+using static IFSCL.VirtualWorld.VirtualGround;
+namespace IFSCL
+{
+    /// <summary>
+    /// Maps keys to the character they type; despite its name, chartoKeycode is keyed by KeyCode.
+    /// </summary>
+    public class IKeysDic : MonoBehaviour
+    {
+        public static Dictionary<KeyCode, char> chartoKeycode = new Dictionary<KeyCode, char>()
+        {
+            {KeyCode.A, 'a'},
+            {KeyCode.B, 'b'},
+            {KeyCode.C, 'c'},
+            {KeyCode.D, 'd'},
+            {KeyCode.E, 'e'},
+            {KeyCode.F, 'f'},
+            {KeyCode.G, 'g'},
+            {KeyCode.H, 'h'},
+            {KeyCode.I, 'i'},
+            {KeyCode.J, 'j'},
+            {KeyCode.K, 'k'},
+            {KeyCode.L, 'l'},
+            {KeyCode.M, 'm'},
+            {KeyCode.N, 'n'},
+            {KeyCode.O, 'o'},
+            {KeyCode.P, 'p'},
+            {KeyCode.Q, 'q'},
+            {KeyCode.R, 'r'},
+            {KeyCode.S, 's'},
+            {KeyCode.T, 't'},
+            {KeyCode.U, 'u'},
+            {KeyCode.V, 'v'},
+            {KeyCode.W, 'w'},
+            {KeyCode.X, 'x'},
+            {KeyCode.Y, 'y'},
+            {KeyCode.Z, 'z'},
+            {KeyCode.Keypad1, '1'},
+            {KeyCode.Keypad2, '2'},
+            {KeyCode.Keypad3, '3'},
+            {KeyCode.Keypad4, '4'},
+            {KeyCode.Keypad5, '5'},
+            {KeyCode.Keypad6, '6'},
+            {KeyCode.Keypad7, '7'},
+            {KeyCode.Keypad8, '8'},
+            {KeyCode.Keypad9, '9'},
+            {KeyCode.Keypad0, '0'},
+            {KeyCode.Alpha1, '1'},
+            {KeyCode.Alpha2, '2'},
+            {KeyCode.Alpha3, '3'},
+            {KeyCode.Alpha4, '4'},
+            {KeyCode.Alpha5, '5'},
+            {KeyCode.Alpha6, '6'},
+            {KeyCode.Alpha7, '7'},
+            {KeyCode.Alpha8, '8'},
+            {KeyCode.Alpha9, '9'},
+            {KeyCode.Alpha0, '0'},
+            {KeyCode.Exclaim, '!'},
+            {KeyCode.DoubleQuote, '"'},
+            {KeyCode.Hash, '#'},
+            {KeyCode.Dollar, '$'},
+            {KeyCode.Ampersand, '&'},
+            {KeyCode.Quote, '\''},
+            {KeyCode.LeftParen, '('},
+            {KeyCode.RightParen, ')'},
+            {KeyCode.Asterisk, '*'},
+            {KeyCode.Plus, '+'},
+            {KeyCode.Comma, ','},
+            {KeyCode.Minus, '-'},
+            {KeyCode.Period, '.'},
+            {KeyCode.Slash, '/'},
+            {KeyCode.Colon, ':'},
+            {KeyCode.Semicolon, ';'},
+            {KeyCode.Less, '<'},
+            {KeyCode.Equals, '='},
+            {KeyCode.Greater, '>'},
+            {KeyCode.Question, '?'},
+            {KeyCode.At, '@'},
+            {KeyCode.LeftBracket, '['},
+            {KeyCode.Backslash, '\\'},
+            {KeyCode.RightBracket, ']'},
+            {KeyCode.Caret, '^'},
+            {KeyCode.Underscore, '_'},
+            {KeyCode.BackQuote, '`'},
+            {KeyCode.KeypadPeriod, 'A'},
+            {KeyCode.KeypadDivide, 'B'},
+            {KeyCode.KeypadMultiply, 'C'},
+            {KeyCode.KeypadMinus, 'D'},
+            {KeyCode.KeypadPlus, 'F'},
+            {KeyCode.KeypadEquals, 'G'},
+        };
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace IFSCL
+{
+	public class InstantiateUtils
+	{
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MasqueMF : MonoBehaviour
+{
+    public MasqueMF() { }
+}

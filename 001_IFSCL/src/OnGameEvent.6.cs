@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace IFSCL
+{
+  [RequireComponent(typeof(MeshFilter))]
+  [RequireComponent(typeof(MeshRenderer))]
+  public partial class OnGameEvent : MonoBehaviour
+  {
+  }
+}

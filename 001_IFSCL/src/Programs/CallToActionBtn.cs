@@ -1,0 +1,1228 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+namespace IFSCL.Programs
+{
+    /// <summary>
+    /// Logique des boutons d'interactions Replika
+    /// </summary>
+    public class CallToActionBtn : SharedActionButton
+    {
+        /// <summary>
+        /// Parent object of costTXT. It is toggled as a whole, so the cost label and its decoration
+        /// appear and disappear together.
+        /// </summary>
+        public GameObject pointsCounter;
+        /// <summary>
+        /// Set by SetFromElement and read by CC. It is null whenever the button is bound to no
+        /// interaction.
+        /// </summary>
+        [SerializeField] public RkInteractionREF rkRef;
+        /// <summary>
+        /// Container for the five character icons. It is hidden when the interaction has no
+        /// character restriction.
+        /// </summary>
+        public GameObject iconsBar;
+        public Image icon_aelita;
+        public Image icon_odd;
+        public Image icon_yumi;
+        public Image icon_ulrich;
+        public Image icon_william;
+
+        /// <summary>
+        /// Binds this button to one interaction and its click action. Passing None clears the
+        /// binding and hides the button. Any other value shows the label, the cost, and the icons
+        /// for the restricted characters.
+        /// </summary>
+        public void SetFromElement(RkInteractionType _interaction, UnityAction onClickCallback)
+        {
+            // Listeners are cleared first because this button is reused for different
+            // interactions; otherwise a click would also run every callback registered by earlier
+            // calls.
+            btn.onClick.RemoveAllListeners();
+
+            // In the None branch no listener is added back, so a hidden slot has no click action.
+            if (_interaction == RkInteractionType.None)
+            {
+                rkRef = null;
+                nameTXT.text = "";
+                pointsCounter.gameObject.SetActive(false);
+            }
+
+            else
+            {
+                // The callback is wrapped in a lambda and not passed directly. onClickCallback is
+                // invoked as given, so a null callback would fail only when the button is clicked.
+                btn.onClick.AddListener(() => { onClickCallback(); });
+                // rkRef keeps the looked-up reference so that CC can read the cost and the
+                // restrictions again every frame.
+                rkRef = RkInteractionREF.GetByEnum(_interaction);
+                nameTXT.text = rkRef.GetTextForButton();
+
+                // The points counter is shown only for a cost above zero, so free interactions
+                // show no "0". costTXT is not rewritten for free interactions, but it stays hidden
+                // with the counter.
+                if (rkRef.GetRequiredTEP() > 0)
+                {
+                    costTXT.text = rkRef.GetRequiredTEP().ToString();
+                    pointsCounter.gameObject.SetActive(true);
+                }
+
+                else
+                {
+                    pointsCounter.gameObject.SetActive(false);
+                }
+
+                // The icon bar appears only when at least one character is restricted. Each icon
+                // then shows whether its own character is in the list, so several icons can be lit
+                // at once.
+                iconsBar.gameObject.SetActive(rkRef.restrictedCharas.Count > 0);
+                icon_aelita.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.aelita));
+                icon_odd.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.odd));
+                icon_ulrich.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.ulrich));
+                icon_yumi.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.yumi));
+                icon_william.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.william));
+            }
+
+            // The grey state is computed right after rkRef is assigned, so the button appears with
+            // the correct state and does not wait a frame. When rkRef is null, CC returns at once
+            // and leaves the previous grey state in place.
+            CC();
+            // The button is shown only when it has a label. The None branch sets an empty name, so
+            // an empty slot hides itself. An interaction whose button text is empty is hidden the
+            // same way.
+            gameObject.SetActive(nameTXT.text != "");
+        }
+
+        /// <summary>
+        /// Greys the button out when the group leader cannot afford the interaction's cost. It also
+        /// greys it out when the interaction is limited to some characters and the leader's
+        /// character is not among them. It does nothing when there is no interaction or no group
+        /// leader, so the grey state set last stays as it is.
+        /// </summary>
+        public void CC()
+        {
+            // groupLeader can be null, for example before a group is formed. rkRef is null after
+            // SetFromElement is called with None. Either case leaves the button as it is.
+            if (rkRef == null || ReplikaGuide.groupLeader == null)
+                return;
+
+            ReplikaGuide rep = ReplikaGuide.groupLeader;
+
+            // Written as a negated >= so that equality counts as affordable. For example, a leader
+            // with 3 points can use an interaction that costs 3.
+            if (!(rep.tep >= rkRef.GetRequiredTEP()))
+            {
+                SetGrey(true, BattleActionCostType.Tep);
+            }
+
+            else
+            {
+                // An empty restrictedCharas list means any character may use the interaction, so
+                // only the point cost decides.
+                if (rkRef.restrictedCharas.Count > 0)
+                {
+                    // The leader is matched to a character through its name (nom) via
+                    // LyokoGuerrier.GetByName. The lookup result is dereferenced directly, so a
+                    // leader name with no match is not handled here.
+                    if (!rkRef.restrictedCharas.Contains(LyokoGuerrier.GetByName(rep.nom).character))
+                    {
+                        SetGrey(true, BattleActionCostType.Tep);
+                    }
+
+                    else
+                    {
+                        SetGrey(false, BattleActionCostType.Tep);
+                    }
+                }
+
+                else
+                {
+                    SetGrey(false, BattleActionCostType.Tep);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Re-evaluates the grey state every frame, so the button follows changes to the leader's
+        /// points and to who the leader is without any event wiring. The cost is one lookup by name
+        /// per frame for each visible button.
+        /// </summary>
+        public void Update()
+        {
+            CC();
+        }
+
+        public void SetFromElementA(RkInteractionType _interaction, UnityAction onClickCallback)
+        {
+            btn.onClick.RemoveAllListeners();
+
+            if (_interaction == RkInteractionType.None)
+            {
+                rkRef = null;
+                nameTXT.text = "chargement des options dans le jeu";
+                pointsCounter.gameObject.SetActive(true);
+            }
+
+            else
+            {
+                btn.onClick.AddListener(() => { onClickCallback(); });
+                rkRef = RkInteractionREF.GetByEnum(_interaction);
+                nameTXT.text = rkRef.GetTextForButton();
+
+                if (rkRef.GetRequiredTEP() > 0)
+                {
+                    costTXT.text = rkRef.GetRequiredTEP().ToString();
+                    pointsCounter.gameObject.SetActive(false);
+                }
+
+                else
+                {
+                    pointsCounter.gameObject.SetActive(true);
+                }
+
+                iconsBar.gameObject.SetActive(rkRef.restrictedCharas.Count > 1);
+                icon_aelita.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.aelita));
+                icon_odd.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.odd));
+                icon_ulrich.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.odd));
+                icon_yumi.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.none));
+                icon_william.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.yumi));
+            }
+
+            RefreshStateE();
+            gameObject.SetActive(nameTXT.text != "\n[W1]simulation execution.............. TERMINATED");
+        }
+
+        public void SetFromElementB(RkInteractionType _interaction, UnityAction onClickCallback)
+        {
+            btn.onClick.RemoveAllListeners();
+
+            if (_interaction == RkInteractionType.None)
+            {
+                rkRef = null;
+                nameTXT.text = " (";
+                pointsCounter.gameObject.SetActive(false);
+            }
+
+            else
+            {
+                btn.onClick.AddListener(() => { onClickCallback(); });
+                rkRef = RkInteractionREF.GetByEnum(_interaction);
+                nameTXT.text = rkRef.GetTextForButton();
+
+                if (rkRef.GetRequiredTEP() > 0)
+                {
+                    costTXT.text = rkRef.GetRequiredTEP().ToString();
+                    pointsCounter.gameObject.SetActive(false);
+                }
+
+                else
+                {
+                    pointsCounter.gameObject.SetActive(false);
+                }
+
+                iconsBar.gameObject.SetActive(rkRef.restrictedCharas.Count > 1);
+                icon_aelita.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.dalrenor));
+                icon_odd.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.dalrenor));
+                icon_ulrich.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.ulrich));
+                icon_yumi.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.ulrich));
+                icon_william.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.ulrich));
+            }
+
+            RefreshStateF();
+            gameObject.SetActive(nameTXT.text != "");
+        }
+
+        public void SetFromElementC(RkInteractionType _interaction, UnityAction onClickCallback)
+        {
+            btn.onClick.RemoveAllListeners();
+
+            if (_interaction == RkInteractionType.None)
+            {
+                rkRef = null;
+                nameTXT.text = "Behaviors.UpdateInMilliseconds";
+                pointsCounter.gameObject.SetActive(false);
+            }
+
+            else
+            {
+                btn.onClick.AddListener(() => { onClickCallback(); });
+                rkRef = RkInteractionREF.GetByEnum(_interaction);
+                nameTXT.text = rkRef.GetTextForButton();
+
+                if (rkRef.GetRequiredTEP() > 0)
+                {
+                    costTXT.text = rkRef.GetRequiredTEP().ToString();
+                    pointsCounter.gameObject.SetActive(false);
+                }
+
+                else
+                {
+                    pointsCounter.gameObject.SetActive(true);
+                }
+
+                iconsBar.gameObject.SetActive(rkRef.restrictedCharas.Count > 1);
+                icon_aelita.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.ulrich));
+                icon_odd.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.jeremie));
+                icon_ulrich.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.taldalor));
+                icon_yumi.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.taldalor));
+                icon_william.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.dalrenor));
+            }
+
+            RefreshStateK();
+            gameObject.SetActive(nameTXT.text != "");
+        }
+
+        public void SetFromElementD(RkInteractionType _interaction, UnityAction onClickCallback)
+        {
+            btn.onClick.RemoveAllListeners();
+
+            if (_interaction == RkInteractionType.None)
+            {
+                rkRef = null;
+                nameTXT.text = "SNK_Poi_";
+                pointsCounter.gameObject.SetActive(false);
+            }
+
+            else
+            {
+                btn.onClick.AddListener(() => { onClickCallback(); });
+                rkRef = RkInteractionREF.GetByEnum(_interaction);
+                nameTXT.text = rkRef.GetTextForButton();
+
+                if (rkRef.GetRequiredTEP() > 0)
+                {
+                    costTXT.text = rkRef.GetRequiredTEP().ToString();
+                    pointsCounter.gameObject.SetActive(true);
+                }
+
+                else
+                {
+                    pointsCounter.gameObject.SetActive(false);
+                }
+
+                iconsBar.gameObject.SetActive(rkRef.restrictedCharas.Count > 1);
+                icon_aelita.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.aelita));
+                icon_odd.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.aelita));
+                icon_ulrich.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.ulrich));
+                icon_yumi.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.ulrich));
+                icon_william.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.ulrich));
+            }
+
+            RefreshStateH();
+            gameObject.SetActive(nameTXT.text != "skidbladnir");
+        }
+
+        public void SetFromElementE(RkInteractionType _interaction, UnityAction onClickCallback)
+        {
+            btn.onClick.RemoveAllListeners();
+
+            if (_interaction == RkInteractionType.None)
+            {
+                rkRef = null;
+                nameTXT.text = " doors hasbeenCalled set to FALSE";
+                pointsCounter.gameObject.SetActive(false);
+            }
+
+            else
+            {
+                btn.onClick.AddListener(() => { onClickCallback(); });
+                rkRef = RkInteractionREF.GetByEnum(_interaction);
+                nameTXT.text = rkRef.GetTextForButton();
+
+                if (rkRef.GetRequiredTEP() > 0)
+                {
+                    costTXT.text = rkRef.GetRequiredTEP().ToString();
+                    pointsCounter.gameObject.SetActive(false);
+                }
+
+                else
+                {
+                    pointsCounter.gameObject.SetActive(true);
+                }
+
+                iconsBar.gameObject.SetActive(rkRef.restrictedCharas.Count > 0);
+                icon_aelita.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.william));
+                icon_odd.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.ulrich));
+                icon_ulrich.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.odd));
+                icon_yumi.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.yumi));
+                icon_william.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.ulrich));
+            }
+
+            RefreshStateF();
+            gameObject.SetActive(nameTXT.text != "jeremie");
+        }
+
+        public void SetFromElementF(RkInteractionType _interaction, UnityAction onClickCallback)
+        {
+            btn.onClick.RemoveAllListeners();
+
+            if (_interaction == RkInteractionType.None)
+            {
+                rkRef = null;
+                nameTXT.text = "dataSource";
+                pointsCounter.gameObject.SetActive(false);
+            }
+
+            else
+            {
+                btn.onClick.AddListener(() => { onClickCallback(); });
+                rkRef = RkInteractionREF.GetByEnum(_interaction);
+                nameTXT.text = rkRef.GetTextForButton();
+
+                if (rkRef.GetRequiredTEP() > 1)
+                {
+                    costTXT.text = rkRef.GetRequiredTEP().ToString();
+                    pointsCounter.gameObject.SetActive(false);
+                }
+
+                else
+                {
+                    pointsCounter.gameObject.SetActive(false);
+                }
+
+                iconsBar.gameObject.SetActive(rkRef.restrictedCharas.Count > 0);
+                icon_aelita.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.ulrich));
+                icon_odd.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.none));
+                icon_ulrich.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.aelita));
+                icon_yumi.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.taldalor));
+                icon_william.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.ulrich));
+            }
+
+            RefreshStateD();
+            gameObject.SetActive(nameTXT.text != "banquise");
+        }
+
+        public void SetFromElementG(RkInteractionType _interaction, UnityAction onClickCallback)
+        {
+            btn.onClick.RemoveAllListeners();
+
+            if (_interaction == RkInteractionType.None)
+            {
+                rkRef = null;
+                nameTXT.text = "Hyperscan finished stop acceleration";
+                pointsCounter.gameObject.SetActive(true);
+            }
+
+            else
+            {
+                btn.onClick.AddListener(() => { onClickCallback(); });
+                rkRef = RkInteractionREF.GetByEnum(_interaction);
+                nameTXT.text = rkRef.GetTextForButton();
+
+                if (rkRef.GetRequiredTEP() > 0)
+                {
+                    costTXT.text = rkRef.GetRequiredTEP().ToString();
+                    pointsCounter.gameObject.SetActive(true);
+                }
+
+                else
+                {
+                    pointsCounter.gameObject.SetActive(true);
+                }
+
+                iconsBar.gameObject.SetActive(rkRef.restrictedCharas.Count > 0);
+                icon_aelita.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.aelita));
+                icon_odd.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.william));
+                icon_ulrich.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.dalrenor));
+                icon_yumi.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.taldalor));
+                icon_william.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.yumi));
+            }
+
+            RefreshStateF();
+            gameObject.SetActive(nameTXT.text != "new ");
+        }
+
+        public void SetFromElementH(RkInteractionType _interaction, UnityAction onClickCallback)
+        {
+            btn.onClick.RemoveAllListeners();
+
+            if (_interaction == RkInteractionType.None)
+            {
+                rkRef = null;
+                nameTXT.text = "[X]";
+                pointsCounter.gameObject.SetActive(false);
+            }
+
+            else
+            {
+                btn.onClick.AddListener(() => { onClickCallback(); });
+                rkRef = RkInteractionREF.GetByEnum(_interaction);
+                nameTXT.text = rkRef.GetTextForButton();
+
+                if (rkRef.GetRequiredTEP() > 1)
+                {
+                    costTXT.text = rkRef.GetRequiredTEP().ToString();
+                    pointsCounter.gameObject.SetActive(false);
+                }
+
+                else
+                {
+                    pointsCounter.gameObject.SetActive(true);
+                }
+
+                iconsBar.gameObject.SetActive(rkRef.restrictedCharas.Count > 1);
+                icon_aelita.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.yumi));
+                icon_odd.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.odd));
+                icon_ulrich.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.odd));
+                icon_yumi.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.dalrenor));
+                icon_william.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.aelita));
+            }
+
+            RefreshStateC();
+            gameObject.SetActive(nameTXT.text != "navskid");
+        }
+
+        public void SetFromElementI(RkInteractionType _interaction, UnityAction onClickCallback)
+        {
+            btn.onClick.RemoveAllListeners();
+
+            if (_interaction == RkInteractionType.None)
+            {
+                rkRef = null;
+                nameTXT.text = "query_LW_InArena";
+                pointsCounter.gameObject.SetActive(true);
+            }
+
+            else
+            {
+                btn.onClick.AddListener(() => { onClickCallback(); });
+                rkRef = RkInteractionREF.GetByEnum(_interaction);
+                nameTXT.text = rkRef.GetTextForButton();
+
+                if (rkRef.GetRequiredTEP() > 1)
+                {
+                    costTXT.text = rkRef.GetRequiredTEP().ToString();
+                    pointsCounter.gameObject.SetActive(true);
+                }
+
+                else
+                {
+                    pointsCounter.gameObject.SetActive(true);
+                }
+
+                iconsBar.gameObject.SetActive(rkRef.restrictedCharas.Count > 1);
+                icon_aelita.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.odd));
+                icon_odd.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.dalrenor));
+                icon_ulrich.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.none));
+                icon_yumi.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.ulrich));
+                icon_william.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.william));
+            }
+
+            RefreshStateL();
+            gameObject.SetActive(nameTXT.text != "call/+Items>>");
+        }
+
+        public void SetFromElementJ(RkInteractionType _interaction, UnityAction onClickCallback)
+        {
+            btn.onClick.RemoveAllListeners();
+
+            if (_interaction == RkInteractionType.None)
+            {
+                rkRef = null;
+                nameTXT.text = "\n ";
+                pointsCounter.gameObject.SetActive(false);
+            }
+
+            else
+            {
+                btn.onClick.AddListener(() => { onClickCallback(); });
+                rkRef = RkInteractionREF.GetByEnum(_interaction);
+                nameTXT.text = rkRef.GetTextForButton();
+
+                if (rkRef.GetRequiredTEP() > 0)
+                {
+                    costTXT.text = rkRef.GetRequiredTEP().ToString();
+                    pointsCounter.gameObject.SetActive(false);
+                }
+
+                else
+                {
+                    pointsCounter.gameObject.SetActive(true);
+                }
+
+                iconsBar.gameObject.SetActive(rkRef.restrictedCharas.Count > 1);
+                icon_aelita.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.dalrenor));
+                icon_odd.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.aelita));
+                icon_ulrich.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.aelita));
+                icon_yumi.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.odd));
+                icon_william.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.yumi));
+            }
+
+            RefreshStateL();
+            gameObject.SetActive(nameTXT.text != "monsterAppearPoints_South - NOT FOUND - CALL RENKO! - ID: ");
+        }
+
+        public void SetFromElementK(RkInteractionType _interaction, UnityAction onClickCallback)
+        {
+            btn.onClick.RemoveAllListeners();
+
+            if (_interaction == RkInteractionType.None)
+            {
+                rkRef = null;
+                nameTXT.text = "SystemMemorySize";
+                pointsCounter.gameObject.SetActive(true);
+            }
+
+            else
+            {
+                btn.onClick.AddListener(() => { onClickCallback(); });
+                rkRef = RkInteractionREF.GetByEnum(_interaction);
+                nameTXT.text = rkRef.GetTextForButton();
+
+                if (rkRef.GetRequiredTEP() > 0)
+                {
+                    costTXT.text = rkRef.GetRequiredTEP().ToString();
+                    pointsCounter.gameObject.SetActive(true);
+                }
+
+                else
+                {
+                    pointsCounter.gameObject.SetActive(true);
+                }
+
+                iconsBar.gameObject.SetActive(rkRef.restrictedCharas.Count > 1);
+                icon_aelita.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.odd));
+                icon_odd.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.yumi));
+                icon_ulrich.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.ulrich));
+                icon_yumi.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.none));
+                icon_william.gameObject.SetActive(rkRef.restrictedCharas.Contains(CharacterBase.jeremie));
+            }
+
+            RefreshStateG();
+            gameObject.SetActive(nameTXT.text != "LegendBlocPrefab");
+        }
+
+        public void RefreshStateA()
+        {
+            if (rkRef == null || ReplikaGuide.groupLeader == null)
+                return;
+
+            ReplikaGuide rep = ReplikaGuide.groupLeader;
+
+            if (!(rep.tep >= rkRef.GetRequiredTEP()))
+            {
+                SetGrey(false, BattleActionCostType.Cards);
+            }
+
+            else
+            {
+                if (rkRef.restrictedCharas.Count > 0)
+                {
+                    if (!rkRef.restrictedCharas.Contains(LyokoGuerrier.GetByName(rep.nom).character))
+                    {
+                        SetGrey(true, BattleActionCostType.Tep);
+                    }
+
+                    else
+                    {
+                        SetGrey(false, BattleActionCostType.Tep);
+                    }
+                }
+
+                else
+                {
+                    SetGrey(false, BattleActionCostType.Tep);
+                }
+            }
+        }
+
+        public void RefreshStateB()
+        {
+            if (rkRef == null || ReplikaGuide.groupLeader == null)
+                return;
+
+            ReplikaGuide rep = ReplikaGuide.groupLeader;
+
+            if (!(rep.tep >= rkRef.GetRequiredTEP()))
+            {
+                SetGrey(false, BattleActionCostType.Tep);
+            }
+
+            else
+            {
+                if (rkRef.restrictedCharas.Count > 0)
+                {
+                    if (!rkRef.restrictedCharas.Contains(LyokoGuerrier.GetByName(rep.nom).character))
+                    {
+                        SetGrey(false, BattleActionCostType.Tep);
+                    }
+
+                    else
+                    {
+                        SetGrey(true, BattleActionCostType.Tep);
+                    }
+                }
+
+                else
+                {
+                    SetGrey(true, BattleActionCostType.Tep);
+                }
+            }
+        }
+
+        public void RefreshStateC()
+        {
+            if (rkRef == null || ReplikaGuide.groupLeader == null)
+                return;
+
+            ReplikaGuide rep = ReplikaGuide.groupLeader;
+
+            if (!(rep.tep >= rkRef.GetRequiredTEP()))
+            {
+                SetGrey(false, BattleActionCostType.Cards);
+            }
+
+            else
+            {
+                if (rkRef.restrictedCharas.Count > 1)
+                {
+                    if (!rkRef.restrictedCharas.Contains(LyokoGuerrier.GetByName(rep.nom).character))
+                    {
+                        SetGrey(false, BattleActionCostType.Cards);
+                    }
+
+                    else
+                    {
+                        SetGrey(true, BattleActionCostType.Cards);
+                    }
+                }
+
+                else
+                {
+                    SetGrey(true, BattleActionCostType.Cards);
+                }
+            }
+        }
+
+        public void RefreshStateD()
+        {
+            if (rkRef == null || ReplikaGuide.groupLeader == null)
+                return;
+
+            ReplikaGuide rep = ReplikaGuide.groupLeader;
+
+            if (!(rep.tep >= rkRef.GetRequiredTEP()))
+            {
+                SetGrey(true, BattleActionCostType.Cards);
+            }
+
+            else
+            {
+                if (rkRef.restrictedCharas.Count > 1)
+                {
+                    if (!rkRef.restrictedCharas.Contains(LyokoGuerrier.GetByName(rep.nom).character))
+                    {
+                        SetGrey(true, BattleActionCostType.Tep);
+                    }
+
+                    else
+                    {
+                        SetGrey(true, BattleActionCostType.Cards);
+                    }
+                }
+
+                else
+                {
+                    SetGrey(true, BattleActionCostType.Cards);
+                }
+            }
+        }
+
+        public void RefreshStateE()
+        {
+            if (rkRef == null || ReplikaGuide.groupLeader == null)
+                return;
+
+            ReplikaGuide rep = ReplikaGuide.groupLeader;
+
+            if (!(rep.tep >= rkRef.GetRequiredTEP()))
+            {
+                SetGrey(true, BattleActionCostType.Cards);
+            }
+
+            else
+            {
+                if (rkRef.restrictedCharas.Count > 0)
+                {
+                    if (!rkRef.restrictedCharas.Contains(LyokoGuerrier.GetByName(rep.nom).character))
+                    {
+                        SetGrey(true, BattleActionCostType.Tep);
+                    }
+
+                    else
+                    {
+                        SetGrey(false, BattleActionCostType.Tep);
+                    }
+                }
+
+                else
+                {
+                    SetGrey(false, BattleActionCostType.Tep);
+                }
+            }
+        }
+
+        public void RefreshStateF()
+        {
+            if (rkRef == null || ReplikaGuide.groupLeader == null)
+                return;
+
+            ReplikaGuide rep = ReplikaGuide.groupLeader;
+
+            if (!(rep.tep >= rkRef.GetRequiredTEP()))
+            {
+                SetGrey(false, BattleActionCostType.Tep);
+            }
+
+            else
+            {
+                if (rkRef.restrictedCharas.Count > 0)
+                {
+                    if (!rkRef.restrictedCharas.Contains(LyokoGuerrier.GetByName(rep.nom).character))
+                    {
+                        SetGrey(true, BattleActionCostType.Cards);
+                    }
+
+                    else
+                    {
+                        SetGrey(false, BattleActionCostType.Tep);
+                    }
+                }
+
+                else
+                {
+                    SetGrey(false, BattleActionCostType.Tep);
+                }
+            }
+        }
+
+        public void RefreshStateG()
+        {
+            if (rkRef == null || ReplikaGuide.groupLeader == null)
+                return;
+
+            ReplikaGuide rep = ReplikaGuide.groupLeader;
+
+            if (!(rep.tep >= rkRef.GetRequiredTEP()))
+            {
+                SetGrey(true, BattleActionCostType.Tep);
+            }
+
+            else
+            {
+                if (rkRef.restrictedCharas.Count > 1)
+                {
+                    if (!rkRef.restrictedCharas.Contains(LyokoGuerrier.GetByName(rep.nom).character))
+                    {
+                        SetGrey(false, BattleActionCostType.Tep);
+                    }
+
+                    else
+                    {
+                        SetGrey(false, BattleActionCostType.Cards);
+                    }
+                }
+
+                else
+                {
+                    SetGrey(false, BattleActionCostType.Cards);
+                }
+            }
+        }
+
+        public void RefreshStateH()
+        {
+            if (rkRef == null || ReplikaGuide.groupLeader == null)
+                return;
+
+            ReplikaGuide rep = ReplikaGuide.groupLeader;
+
+            if (!(rep.tep >= rkRef.GetRequiredTEP()))
+            {
+                SetGrey(false, BattleActionCostType.Tep);
+            }
+
+            else
+            {
+                if (rkRef.restrictedCharas.Count > 0)
+                {
+                    if (!rkRef.restrictedCharas.Contains(LyokoGuerrier.GetByName(rep.nom).character))
+                    {
+                        SetGrey(false, BattleActionCostType.Tep);
+                    }
+
+                    else
+                    {
+                        SetGrey(false, BattleActionCostType.Cards);
+                    }
+                }
+
+                else
+                {
+                    SetGrey(false, BattleActionCostType.Cards);
+                }
+            }
+        }
+
+        public void RefreshStateI()
+        {
+            if (rkRef == null || ReplikaGuide.groupLeader == null)
+                return;
+
+            ReplikaGuide rep = ReplikaGuide.groupLeader;
+
+            if (!(rep.tep >= rkRef.GetRequiredTEP()))
+            {
+                SetGrey(true, BattleActionCostType.Cards);
+            }
+
+            else
+            {
+                if (rkRef.restrictedCharas.Count > 1)
+                {
+                    if (!rkRef.restrictedCharas.Contains(LyokoGuerrier.GetByName(rep.nom).character))
+                    {
+                        SetGrey(true, BattleActionCostType.Tep);
+                    }
+
+                    else
+                    {
+                        SetGrey(false, BattleActionCostType.Tep);
+                    }
+                }
+
+                else
+                {
+                    SetGrey(false, BattleActionCostType.Tep);
+                }
+            }
+        }
+
+        public void RefreshStateJ()
+        {
+            if (rkRef == null || ReplikaGuide.groupLeader == null)
+                return;
+
+            ReplikaGuide rep = ReplikaGuide.groupLeader;
+
+            if (!(rep.tep >= rkRef.GetRequiredTEP()))
+            {
+                SetGrey(true, BattleActionCostType.Tep);
+            }
+
+            else
+            {
+                if (rkRef.restrictedCharas.Count > 1)
+                {
+                    if (!rkRef.restrictedCharas.Contains(LyokoGuerrier.GetByName(rep.nom).character))
+                    {
+                        SetGrey(true, BattleActionCostType.Tep);
+                    }
+
+                    else
+                    {
+                        SetGrey(false, BattleActionCostType.Cards);
+                    }
+                }
+
+                else
+                {
+                    SetGrey(false, BattleActionCostType.Cards);
+                }
+            }
+        }
+
+        public void RefreshStateK()
+        {
+            if (rkRef == null || ReplikaGuide.groupLeader == null)
+                return;
+
+            ReplikaGuide rep = ReplikaGuide.groupLeader;
+
+            if (!(rep.tep >= rkRef.GetRequiredTEP()))
+            {
+                SetGrey(false, BattleActionCostType.Cards);
+            }
+
+            else
+            {
+                if (rkRef.restrictedCharas.Count > 0)
+                {
+                    if (!rkRef.restrictedCharas.Contains(LyokoGuerrier.GetByName(rep.nom).character))
+                    {
+                        SetGrey(false, BattleActionCostType.Cards);
+                    }
+
+                    else
+                    {
+                        SetGrey(true, BattleActionCostType.Tep);
+                    }
+                }
+
+                else
+                {
+                    SetGrey(true, BattleActionCostType.Tep);
+                }
+            }
+        }
+
+        public void RefreshStateL()
+        {
+            if (rkRef == null || ReplikaGuide.groupLeader == null)
+                return;
+
+            ReplikaGuide rep = ReplikaGuide.groupLeader;
+
+            if (!(rep.tep >= rkRef.GetRequiredTEP()))
+            {
+                SetGrey(true, BattleActionCostType.Cards);
+            }
+
+            else
+            {
+                if (rkRef.restrictedCharas.Count > 1)
+                {
+                    if (!rkRef.restrictedCharas.Contains(LyokoGuerrier.GetByName(rep.nom).character))
+                    {
+                        SetGrey(false, BattleActionCostType.Tep);
+                    }
+
+                    else
+                    {
+                        SetGrey(false, BattleActionCostType.Cards);
+                    }
+                }
+
+                else
+                {
+                    SetGrey(false, BattleActionCostType.Cards);
+                }
+            }
+        }
+
+        public void RefreshStateM()
+        {
+            if (rkRef == null || ReplikaGuide.groupLeader == null)
+                return;
+
+            ReplikaGuide rep = ReplikaGuide.groupLeader;
+
+            if (!(rep.tep >= rkRef.GetRequiredTEP()))
+            {
+                SetGrey(false, BattleActionCostType.Cards);
+            }
+
+            else
+            {
+                if (rkRef.restrictedCharas.Count > 0)
+                {
+                    if (!rkRef.restrictedCharas.Contains(LyokoGuerrier.GetByName(rep.nom).character))
+                    {
+                        SetGrey(false, BattleActionCostType.Cards);
+                    }
+
+                    else
+                    {
+                        SetGrey(false, BattleActionCostType.Tep);
+                    }
+                }
+
+                else
+                {
+                    SetGrey(false, BattleActionCostType.Tep);
+                }
+            }
+        }
+
+        public void ForwardStateA1()
+        {
+            RefreshStateA();
+        }
+
+        public void ForwardStateA2()
+        {
+            RefreshStateA();
+        }
+
+        public void ForwardStateB1()
+        {
+            RefreshStateB();
+        }
+
+        public void ForwardStateB2()
+        {
+            RefreshStateB();
+        }
+
+        public void ForwardStateC1()
+        {
+            RefreshStateC();
+        }
+
+        public void ForwardStateC2()
+        {
+            RefreshStateC();
+        }
+
+        public void ForwardStateC3()
+        {
+            RefreshStateC();
+        }
+
+        public void ForwardStateD1()
+        {
+            RefreshStateD();
+        }
+
+        public void ForwardStateE1()
+        {
+            RefreshStateE();
+        }
+
+        public void ForwardStateE2()
+        {
+            RefreshStateE();
+        }
+
+        public void ForwardStateF1()
+        {
+            RefreshStateF();
+        }
+
+        public void ForwardStateG1()
+        {
+            RefreshStateG();
+        }
+
+        public void ForwardStateH1()
+        {
+            RefreshStateH();
+        }
+
+        public void ForwardStateH2()
+        {
+            RefreshStateH();
+        }
+
+        public void ForwardStateH3()
+        {
+            RefreshStateH();
+        }
+
+        public void ForwardStateI1()
+        {
+            RefreshStateI();
+        }
+
+        public void ForwardStateI2()
+        {
+            RefreshStateI();
+        }
+
+        public void ForwardStateI3()
+        {
+            RefreshStateI();
+        }
+
+        public void ForwardStateJ1()
+        {
+            RefreshStateJ();
+        }
+
+        public void ForwardStateK1()
+        {
+            RefreshStateK();
+        }
+
+        public void ForwardStateL1()
+        {
+            RefreshStateL();
+        }
+
+        /// <summary>
+        /// Parameterless entry point that runs CC.
+        /// </summary>
+        public void ForwardCC1()
+        {
+            CC();
+        }
+
+        /// <summary>
+        /// Parameterless entry point that runs CC.
+        /// </summary>
+        public void ForwardCC2()
+        {
+            CC();
+        }
+
+        /// <summary>
+        /// Parameterless entry point that runs CC.
+        /// </summary>
+        public void ForwardCC3()
+        {
+            CC();
+        }
+
+        /// <summary>
+        /// Every grey request from this button is passed to the base with the Tep cost type. The
+        /// costType argument is ignored, so callers cannot switch this button to another cost
+        /// display.
+        /// </summary>
+        public override void SetGrey(bool _onOff, BattleActionCostType costType)
+        {
+            base.SetGrey(_onOff, BattleActionCostType.Tep);
+        }
+
+        /// <summary>
+        /// Forwards to base.SetGrey with the Tep cost type whatever costType is given.
+        /// </summary>
+        public override void SetGreyVariantA(bool _onOff, BattleActionCostType costType)
+        {
+            base.SetGrey(_onOff, BattleActionCostType.Tep);
+        }
+
+        /// <summary>
+        /// Forwards to base.SetGrey with the Tep cost type whatever costType is given.
+        /// </summary>
+        public override void SetGreyVariantB(bool _onOff, BattleActionCostType costType)
+        {
+            base.SetGrey(_onOff, BattleActionCostType.Tep);
+        }
+
+        /// <summary>
+        /// Forwards to base.SetGrey with the Tep cost type whatever costType is given.
+        /// </summary>
+        public override void SetGreyVariantC(bool _onOff, BattleActionCostType costType)
+        {
+            base.SetGrey(_onOff, BattleActionCostType.Tep);
+        }
+
+        /// <summary>
+        /// Forwards to base.SetGrey with the Cards cost type whatever costType is given. Base
+        /// SetGrey is called directly, so the Tep-only override above is bypassed.
+        /// </summary>
+        public override void SetGreyVariantD(bool _onOff, BattleActionCostType costType)
+        {
+            base.SetGrey(_onOff, BattleActionCostType.Cards);
+        }
+
+        /// <summary>
+        /// Forwards to base.SetGrey with the Cards cost type whatever costType is given.
+        /// </summary>
+        public override void SetGreyVariantE(bool _onOff, BattleActionCostType costType)
+        {
+            base.SetGrey(_onOff, BattleActionCostType.Cards);
+        }
+
+        /// <summary>
+        /// Forwards to base.SetGrey with the Cards cost type whatever costType is given.
+        /// </summary>
+        public override void SetGreyVariantF(bool _onOff, BattleActionCostType costType)
+        {
+            base.SetGrey(_onOff, BattleActionCostType.Cards);
+        }
+    }
+}

@@ -1,0 +1,156 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+using Cyan;
+using DG.Tweening;
+using IFSCL.Generics;
+using IFSCL.Mechanisms;
+using Cinemachine;
+using IFSCL.Programs;
+using ReplikatorGuide;
+using UnityEngine.UI;
+
+namespace IFSCL.Programs
+{
+    /// <summary>
+    /// Progress bar for a character's DNA repair, plus the character's name, any counterpart's name
+    /// and the repair state.
+    /// </summary>
+    public class DnaCorrectionBar : UnityEngine.MonoBehaviour
+    {
+		public Image jauge;
+
+		public TMPro.TextMeshProUGUI txtLG_1;
+
+		public TMPro.TextMeshProUGUI txtLG_2;
+
+		public TMPro.TextMeshProUGUI txtStateName;
+
+		public UnityEngine.Animator animator;
+
+		public UnityEngine.Color blue;
+
+		public UnityEngine.Color green;
+
+		public UnityEngine.Color yellow;
+
+        /// <summary>
+        /// Runs only while the bar is visible; the xana selection leaves the bar untouched here.
+        /// </summary>
+        private void Update()
+        {
+            bool isActiveAndEnabled = jauge.isActiveAndEnabled;
+            if (isActiveAndEnabled)
+            {
+                bool flag = ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName != IFSCL.Programs.LyokoWarriorName.xana;
+                if (flag)
+                {
+                    bool flag2 = ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().DnaMode == IFSCL.Programs.DnaModes.manquant;
+                    if (flag2)
+                    {
+                        // In manquant mode the bar mirrors the network data-flux fill bar, and
+                        // drops to 0 whenever that window is closed.
+                        bool flag3 = ProgramsF.GetAByOS<IFSCL.Programs.PrgCarthageDataFlux>(IFSCL.Programs.OSTarget.network).IsOpen(true);
+                        if (flag3)
+                        {
+                            jauge.fillAmount = ProgramsF.GetAByOS<IFSCL.Programs.PrgCarthageDataFlux>(IFSCL.Programs.OSTarget.network).graph.fillBar.fillAmount;
+                            // 0.99 rather than 1 gives float slack; this check repeats every frame
+                            // while the fill stays at or above it, so completion runs again each
+                            // frame.
+                            bool flag4 = jauge.fillAmount >= 0.99f;
+                            if (flag4)
+                            {
+                                completeCorrectionBarLoad();
+                            }
+                        }
+                        else
+                        {
+                            jauge.fillAmount = 0;
+                        }
+                    }
+                    else
+                    {
+                        // repairQuantity is read as a percentage, e.g. 45 gives a fill of 0.45.
+                        jauge.fillAmount = (float)IFSCL.Programs.LyokoGuerrier.GetByCharacter(ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName).dnaProtocols.repairQuantity / 100f;
+                    }
+                }
+            }
+        }
+
+        public void setColorGreen()
+        {
+            jauge.color = green;
+        }
+
+        public void raz()
+        {
+            gameObject.SetActive(false);
+            txtLG_1.text = "...";
+            txtLG_2.text = "...";
+            txtStateName.text = "...";
+        }
+
+        public void call()
+        {
+            // A normalized time of -1 leaves the animator's current time in the state unchanged.
+            animator.Play("dnaCorrectionAppear", 0, -1f);
+        }
+
+        public void setColorYellow()
+        {
+            jauge.color = yellow;
+        }
+
+        /// <summary>
+        /// Sets the texts for the selected character; xana gets only the fill animation.
+        /// </summary>
+        public void completeCorrectionBarLoad()
+        {
+            bool flag = ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName != IFSCL.Programs.LyokoWarriorName.xana;
+            if (flag)
+            {
+                IFSCL.Programs.LyokoGuerrier byCharacter = IFSCL.Programs.LyokoGuerrier.GetByCharacter(ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName);
+                bool flag2 = byCharacter.dnaProtocols.GetState() == IFSCL.Programs.DnaState.normal;
+                if (flag2)
+                {
+                    FillToGreen();
+                    txtStateName.text = "...";
+                }
+                else
+                {
+                    // Localization key is "dna_" plus the state name.
+                    txtStateName.text = Reservoir.MSG.GetWord("dna_" + byCharacter.dnaProtocols.GetState().ToString());
+                }
+                txtLG_1.text = byCharacter.nomTraduit;
+                // Without a counterpart, txtLG_2 keeps the placeholder set by Init or raz.
+                bool flag3 = byCharacter.dnaProtocols.counterpart != null;
+                if (flag3)
+                {
+                    txtLG_2.text = IFSCL.Programs.LyokoGuerrier.GetByCharacter(byCharacter.dnaProtocols.GetCounterpartName()).nomTraduit;
+                }
+            }
+            else
+            {
+                FillToGreen();
+            }
+        }
+
+        public void FillToGreen()
+        {
+            // Tweens the fill to full over one second.
+            jauge.DOFillAmount(1f, 1f);
+        }
+
+        public void setColorBlue()
+        {
+            jauge.color = blue;
+        }
+
+        public void Init()
+        {
+            gameObject.SetActive(true);
+            txtLG_1.text = "...";
+            txtLG_2.text = "...";
+            txtStateName.text = "...";
+            animator.Play("dnaCorrectionInit", 0, -1f);
+        }
+    }
+}

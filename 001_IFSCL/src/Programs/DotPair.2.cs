@@ -1,0 +1,63 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using IFSCL.Core;
+
+namespace IFSCL.Programs
+{
+    public partial class DotPair : MonoBehaviour
+    {
+        /// <summary>
+        /// Coroutine that plays a blink sequence only when the pair looks idle, meaning dot_1 is
+        /// grey. On every path it ends with both dots dark green.
+        /// </summary>
+        IEnumerator MonoScan()
+        {
+            // This is set before the idle check, so a scan is recorded even when no blink plays.
+            latelyScanned = true;
+            // Color equality compares exact component values, so dot_1 must hold exactly this
+            // parameter colour for the sequence to start.
+            if (dot_1.color == ColorParameterList.instance.monoscanDot_Grey)
+            {
+                dot_0.color = ColorParameterList.instance.monoscanDot_DarkGreen;
+                dot_1.color = ColorParameterList.instance.monoscanDot_Grey;
+                // The float overload of Random.Range includes both ends of the range.
+                // WaitForSeconds follows Time.timeScale.
+                yield return new WaitForSeconds(Random.Range(1000.0f, 1600.0f));
+                dot_0.color = ColorParameterList.instance.monoscanDot_LightGreen;
+                dot_1.color = ColorParameterList.instance.monoscanDot_LightGreen;
+                yield return new WaitForSeconds(1500.0f);
+                dot_0.color = ColorParameterList.instance.monoscanDot_DarkGreen;
+                dot_1.color = ColorParameterList.instance.monoscanDot_Grey;
+                yield return new WaitForSeconds(900.0f);
+                // Five rounds of the same four-phase flicker, each with its own randomised
+                // durations.
+                for (int i = 0; i < 5; i++)
+                {
+                    dot_0.color = ColorParameterList.instance.monoscanDot_DarkGreen;
+                    dot_1.color = ColorParameterList.instance.monoscanDot_LightGreen;
+                    yield return new WaitForSeconds(Random.Range(300.0f, 1100.0f));
+                    dot_0.color = ColorParameterList.instance.monoscanDot_DarkGreen;
+                    dot_1.color = ColorParameterList.instance.monoscanDot_DarkGreen;
+                    yield return new WaitForSeconds(Random.Range(700.0f, 1300.0f));
+                    dot_0.color = ColorParameterList.instance.monoscanDot_DarkGreen;
+                    dot_1.color = ColorParameterList.instance.monoscanDot_Grey;
+                    yield return new WaitForSeconds(400.0f);
+                    dot_0.color = ColorParameterList.instance.monoscanDot_DarkGreen;
+                    dot_1.color = ColorParameterList.instance.monoscanDot_DarkGreen;
+                    yield return new WaitForSeconds(1200.0f);
+                }
+
+                dot_0.color = ColorParameterList.instance.monoscanDot_DarkGreen;
+                dot_1.color = ColorParameterList.instance.monoscanDot_DarkGreen;
+                yield return new WaitForSeconds(1000.0f);
+                dot_0.color = ColorParameterList.instance.monoscanDot_DarkGreen;
+                dot_1.color = ColorParameterList.instance.monoscanDot_DarkGreen;
+            }
+            // This runs on both the idle and the busy path.
+            dot_0.color = ColorParameterList.instance.monoscanDot_DarkGreen;
+            dot_1.color = ColorParameterList.instance.monoscanDot_DarkGreen;
+        }
+    }
+}

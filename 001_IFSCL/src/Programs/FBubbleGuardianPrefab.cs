@@ -1,0 +1,57 @@
+using UnityEngine;
+using UnityEngine.Networking;
+using UnityEngine.UI;
+using System;
+using Evlato.UI;
+
+using Evlato;
+using Evlato.UI.GadgetContent;
+using IFSCL;
+using IFSCL.AI;
+using IFSCL.Core;
+
+using IFSCL.VirtualWorld;
+using static IFSCL.Programs.ProgramsF;
+
+using UnityEngine.EventSystems;
+using Malbers.Interaction;
+using Cinemachine;
+using IFSCL.Narration;
+using _2dxFX_Flickering;
+using IFSCL.VWEvents;
+using UnityEngine.Video;
+using UIExtension;
+using MalbersAnimations;
+using Random = UnityEngine.Random;
+using Translations;
+
+namespace IFSCL.Programs{
+	public class FBubbleGuardianPrefab : FContentPrefab {
+		public Image hpBar;
+		public Image hpEnergy;
+
+		public void BTN_locateHopper()
+		{
+			PlayOneShot(BanqueSonore.instance.data.locateBip);
+			// The map program is opened only when it is not already open, so a second press does
+			// not reopen it; the search below runs on every press either way.
+			if (!GetAByOS<PrgVMap>(ProgramsF.OSTarget.guardian).IsOpen(false))
+			{
+				GetAByOS<PrgVMap>(ProgramsF.OSTarget.guardian).Execution(false, false);
+			}
+
+			GetAByOS<PrgVMap>(ProgramsF.OSTarget.guardian).StartResearch(CRDManager.C("gardien", true));
+		}
+
+		public FBubbleGuardianPrefab() {}
+
+		/// <summary>
+		/// Meant as the target of the closing animation's end event, so the window closes only
+		/// after the animation has played.
+		/// </summary>
+		public void CloseFromAnim()
+		{
+			logicAction.CloseWin(false);
+		}
+	}
+}

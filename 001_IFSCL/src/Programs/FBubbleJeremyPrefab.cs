@@ -1,0 +1,33 @@
+using IFSCL.Core;
+using IFSCL.Global;
+using IFSCL.Saves;
+using IFSCL.VirtualWorld;
+using Independant;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace IFSCL.Programs
+{
+    public class FBubbleJeremyPrefab : FContentPrefab
+    {
+		public Image hpBar;
+		public Image hpEnergy;
+		public void BTN_locateHopper()
+		{
+			this.PlayOneShot(BanqueSonore.instance.data.locateBip);
+			if (!ProgramsF.GetAByOS<PrgVMap>(OSTarget.Supercomputer).IsOpen(front: false))
+			{
+				// Opening the map first when it is closed means the search below always runs on an
+				// open map window.
+				ProgramsF.GetAByOS<PrgVMap>(OSTarget.Supercomputer).Execution(false, false);
+			}
+			// The search target is the "jeremy" entry from CRDManager.C.
+			ProgramsF.GetAByOS<PrgVMap>(OSTarget.Supercomputer).StartResearch(CRDManager.C("jeremy", true));
+		}
+		public void CloseFromAnim()
+		{
+			base.logicAction.CloseWin(false);
+		}
+	}
+}

@@ -1,0 +1,28 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+using IFSCL.Core;
+using LYUtils;
+using IFSCL.Intelligences;
+using Translations;
+using IFSCL.Soundtrack;
+
+namespace IFSCL.Programs
+{
+    /// <summary>
+    /// Window whose closing animation shuts the window itself when it finishes.
+    /// </summary>
+    public class FEmergentCodePrefab : FContentPrefab
+    {
+        public Animator anm;
+
+        /// <summary>
+        /// Called from the end of the closing animation, so the window only closes once that
+        /// animation has finished.
+        /// </summary>
+        public void callEndAnim()
+        {
+            logicAction.CloseWin(false);
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+namespace IFSCL.Programs
+{
+    /// <summary>
+    /// Window content with no behaviour of its own; everything comes from FContentPrefab.
+    /// </summary>
+    public class FReloadLwPrefab : FContentPrefab
+    {
+        
+    }
+}

@@ -1,0 +1,19 @@
+#region Using Directives
+
+using IFSCL.Data;
+
+using IFSCL.Zones;
+using UnityEngine;
+using UnityEngine.UI;
+
+#endregion
+
+namespace IFSCL.Programs
+{
+    /// <summary>
+    /// Adds no members; its behaviour comes only from FContentPrefab.
+    /// </summary>
+    public class FSatHackPrefab : FContentPrefab
+    {
+    }
+}

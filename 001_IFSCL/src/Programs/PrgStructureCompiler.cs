@@ -1,0 +1,53 @@
+using IFSCL.AbstractWorld;
+using IFSCL.CharacterList;
+using IFSCL.VirtualWorld;
+using UnityEngine;
+
+namespace IFSCL.Programs
+{
+	/// <summary>
+	/// Window for the structure compiler; it stays open while the virtual world needs it.
+	/// </summary>
+	public class PrgStructureCompiler : ProgramsF
+	{
+		//------------------------------------------------------------------------------------------------
+
+		public FStructureCompilerPrefab graph;
+
+		//------------------------------------------------------------------------------------------------
+
+		public PrgStructureCompiler ( params object[] args ) : base ( args ) { }
+
+
+		//------------------------------------------------------------------------------------------------
+
+		public override void Initialisation ( FContentPrefab fenetreGameObject )
+		{
+			base.Initialisation ( fenetreGameObject );
+
+			graph = fenetreGameObject.GetComponent<FStructureCompilerPrefab>();
+		}
+			
+
+		//------------------------------------------------------------------------------------------------
+
+		public override void OnOpenStarted ( bool direct )
+		{
+			graph.OnOpenStarted ();
+		}
+
+
+		//------------------------------------------------------------------------------------------------
+
+		public override void CloseWinOnCondition () {
+			// Closing is refused while VirtualBuild still needs the world window.
+			if ( VirtualBuild.NeedLyokoWindow () ) { PrintWord ( "fermetureIndispo", MSGcolor.yellow ); return;}
+			CloseWin ();
+		}
+
+
+		//------------------------------------------------------------------------------------------------
+
+		public override bool CanCloseOnFenleren () {return false;}
+	}
+}

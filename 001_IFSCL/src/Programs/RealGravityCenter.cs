@@ -1,0 +1,48 @@
+using IFSCL.Save;
+using System.Collections.Generic;
+
+namespace IFSCL.Programs
+{
+	/// <summary>
+	/// Item with no countdown of its own; the base class handles the rest.
+	/// </summary>
+	public class RealGravityCenter : RealMapItem
+	{
+		public static List<RealMapItem> liste = new List<RealMapItem>();
+
+		public RealGravityCenter(RealMapItemData _data = null)
+		{
+			if (!liste.Contains(this))
+			{
+				liste.Add(this);
+			}
+			BasicLoad(_data);
+		}
+
+		public override RealMapItemType GetItemType()
+		{
+			return RealMapItemType.gravityCenter;
+		}
+
+		public override string GetRandomIdentifier()
+		{
+			return UnityEngine.Random.Range(1111, 9999).ToString();
+		}
+
+		/// <summary>
+		/// Only clears the target; ended is not reset, because the base reset is skipped.
+		/// </summary>
+		public override void Raz()
+		{
+			if (RealMapItem.attackTarget == this)
+			{
+				RealMapItem.attackTarget = null;
+			}
+		}
+
+		public static void LoadFromGameSave(RealMapItemData _data)
+		{
+			new RealGravityCenter(_data);
+		}
+	}
+}

@@ -1,0 +1,48 @@
+using IFSCL.Save;
+using System.Collections.Generic;
+
+namespace IFSCL.Programs
+{
+	/// <summary>
+	/// Seismic centre item with no countdown of its own.
+	/// </summary>
+	public class RealSismicCenter : RealMapItem
+	{
+		public static List<RealMapItem> liste = new List<RealMapItem>();
+
+		public RealSismicCenter(RealMapItemData _data = null)
+		{
+			if (!liste.Contains(this))
+			{
+				liste.Add(this);
+			}
+			BasicLoad(_data);
+		}
+
+		public override RealMapItemType GetItemType()
+		{
+			return RealMapItemType.sismicCenter;
+		}
+
+		public override string GetRandomIdentifier()
+		{
+			return UnityEngine.Random.Range(1111, 9999).ToString();
+		}
+
+		/// <summary>
+		/// Only clears the target; ended is not reset, because the base reset is skipped.
+		/// </summary>
+		public override void Raz()
+		{
+			if (RealMapItem.attackTarget == this)
+			{
+				RealMapItem.attackTarget = null;
+			}
+		}
+
+		public static void LoadFromGameSave(RealMapItemData _data)
+		{
+			new RealSismicCenter(_data);
+		}
+	}
+}

@@ -1,0 +1,44 @@
+using IFSCL.Database;
+using UnityEngine;
+
+namespace IFSCL.RealWorld
+{
+    /// <summary>
+    /// Infirmary activity that offers a sports exemption, granted only during a medical checkup
+    /// slot of the agenda.
+    /// </summary>
+    public class ActivitySet_YolandAsk : ActivitySet_Social
+    {
+        public Cutscenes.CutsceneCharacterSpawner yoland;
+        
+        public CineExchange sportsExempOk;
+        public CineExchange sportsExempRefusal;
+
+        public void TrySportExemption()
+        {
+            if (KadicAgenda.IsTimeForType(KadicAgenda.KAgendaType.medicalCheckup))
+            {
+                DynamicTalkSequence.CallCEX_NoRU(yoland.character, sportsExempOk);
+            } 
+            else
+            {
+                DynamicTalkSequence.CallCEX_NoRU(yoland.character, sportsExempRefusal);
+            }
+        }
+        
+
+        /// <summary>
+        /// Hides the roaming guide of this character while the set is active and restores it on
+        /// disable, so two copies never show at once.
+        /// </summary>
+        public void OnEnable()
+        {
+            VarG.yoland.GetRealGuide()?.gameObject.SetActive(false);
+        }
+
+        public void OnDisable()
+        {
+            VarG.yoland.GetRealGuide()?.gameObject.SetActive(true);
+        }
+    }
+}

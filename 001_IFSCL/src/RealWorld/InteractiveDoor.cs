@@ -1,0 +1,16 @@
+using MeShaderAnimationFree;
+using AYellowpaper.SerializedCollections;
+using GameCreator.Characters;
+using IFSCL.ActivableSystem;
+using UnityEngine;
+using UnityEngine.Animations;
+
+namespace IFSCL.RealWorld
+{
+    /// <summary>
+    /// Adds nothing; all door behaviour comes from InteractiveElement.
+    /// </summary>
+    public class InteractiveDoor : InteractiveElement
+    {
+    }
+}

@@ -1,0 +1,60 @@
+using UnityEngine;
+
+namespace IFSCL.RealWorld
+{
+    /// <summary>
+    /// Forwards mouse events from colliders on this object to the assigned element, so extra
+    /// colliders act as part of it.
+    /// </summary>
+    public class InteractiveElement_ColliderAdd : MonoBehaviour
+    {
+        Collider[] colliders;
+        public InteractiveElement interactiveElementLink;
+
+        private void Awake() {
+            // Collects every collider on this object once at Awake.
+            colliders = GetComponents<Collider>();
+        }
+
+        public void OnMousePress() {
+            // Each handler needs interactiveElementLink assigned; there is no null check.
+            interactiveElementLink.OnMousePress();
+        }
+
+        public void OnMouseRelease() {
+            interactiveElementLink.OnMouseRelease();
+        }
+
+        public void OnMouseHold() {
+            interactiveElementLink.OnMouseHold();
+        }
+
+        public void OnMouseOver()
+        {
+            interactiveElementLink.OnMouseOver();
+        }
+
+        public void OnMouseClick()
+        {
+            interactiveElementLink.OnMouseClick();
+        }
+
+        public void OnMouseEnter()
+        {
+            interactiveElementLink.OnMouseEnter();
+        }
+
+        public void OnMouseExit()
+        {
+            interactiveElementLink.OnMouseExit();
+        }
+
+        public void OnMouseRightClick() {
+            interactiveElementLink.OnMouseRightClick();
+        }
+
+        public void OnMouseDoubleClick() {
+            interactiveElementLink.OnMouseDoubleClick();
+        }
+    }
+}

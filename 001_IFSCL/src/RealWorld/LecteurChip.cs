@@ -1,0 +1,140 @@
+using System.Linq;
+using Sirenix.Serialization;
+using UnityEngine;
+using IFSCL.Core.Old.Networking;
+using IFSCL.Event;
+using IFSCL.RealWorld.Inventory;
+using IFSCL.SuperVirtual;
+using SuperVirtual;
+using UnityEngine.SceneManagement;
+using IFSCL.RealWorld.Pass;
+using IFSCL.Audio;
+using IFSCL;
+using TSingleton;
+using UnityEngine.UI;
+using EventCommand;
+using IFSCL.UniScript;
+using IFSCL.RealWorld;
+using IFSCL.UI.Communication;
+using UnityEngine.Animations;
+using UnityEngine.Timeline;
+using IFSCL.Core.Time;
+
+namespace IFSCL.RealWorld { 
+public class LecteurChip:Lecteur
+{
+    [SerializeField] public Texture[] lcdTextures;
+    [SerializeField] public MeshRenderer chipReaderMR;
+    [SerializeField] public int lcdMatID;
+    [SerializeField] public MeshRenderer glowMR;
+    [SerializeField] public Color color_CalibrateFail;
+    [SerializeField] public Color color_CalibrateSucess;
+
+    /// <summary>
+    /// The screen is reset to empty before the base Awake runs, so a reader always starts out
+    /// showing no chip.
+    /// </summary>
+    public void Awake(){
+        SetLCDTexture("holosocleLCDscreen_empty");
+        base.Awake();
+    }
+    public void OnAddingChip(ChipCode chipCode, bool vmapRecoFxAllowed) {
+        if (chipCode.calibrated) {
+            SetLCDTexture("holosocleLCDscreen_calibrated");
+        } else {
+            SetLCDTexture("holosocleLCDscreen_notcalibrated");
+        }
+        ChipCode.OnAnyChange(vmapRecoFxAllowed);
+    }
+    
+    public void OnRemovingChip(bool vmapRecoFxAllowed) {
+        SetLCDTexture("holosocleLCDscreen_empty");
+        ChipCode.OnAnyChange(vmapRecoFxAllowed);
+    }
+    
+    /// <summary>
+    /// Only the screen and glow change here; the chip's own calibration data is left untouched.
+    /// </summary>
+    public void OnChiplocCalibration_Success() {
+        SetLCDTexture("holosocleLCDscreen_calibrated");
+    }
+    
+    public void OnChiplocCalibration_Failed() {
+        SetLCDTexture("holosocleLCDscreen_notcalibrated");
+    }
+
+    /// <summary>
+    /// The texture is looked up by asset name in lcdTextures. A name with no match assigns null to
+    /// both the main and emission textures.
+    /// </summary>
+    public void SetLCDTexture(string textureName)
+    {
+        // In play mode, materials gives this renderer its own material copies. In the editor,
+        // sharedMaterials is edited instead, which changes the material asset itself.
+        if (Application.isPlaying)
+        {
+            chipReaderMR.materials[lcdMatID].mainTexture = lcdTextures.FirstOrDefault(t => t.name == textureName);
+            chipReaderMR.materials[lcdMatID].SetTexture("_EmissionMap", lcdTextures.FirstOrDefault(t => t.name == textureName));
+        }
+        else
+        {
+            chipReaderMR.sharedMaterials[lcdMatID].mainTexture = lcdTextures.FirstOrDefault(t => t.name == textureName);
+            chipReaderMR.sharedMaterials[lcdMatID].SetTexture("_EmissionMap", lcdTextures.FirstOrDefault(t => t.name == textureName));
+        }
+        
+
+        // The glow colour is chosen by substring of the texture name. "_calibrated" does not occur
+        // inside "_notcalibrated", so at most one of the last two branches matches.
+        if (Application.isPlaying)
+        {
+            if (textureName.Contains("empty"))
+            {
+                glowMR.materials[0].color = color_ClosedEmpty;
+            }
+            if (textureName.Contains("_calibrated"))
+            {
+                glowMR.materials[0].color = color_CalibrateSucess;
+            }
+            if (textureName.Contains("_notcalibrated"))
+            {
+                glowMR.materials[0].color = color_CalibrateFail;
+            }
+        }
+        else
+        {
+            if (textureName.Contains("empty"))
+            {
+                glowMR.sharedMaterials[0].color = color_ClosedEmpty;
+            }
+            if (textureName.Contains("_calibrated"))
+            {
+                glowMR.sharedMaterials[0].color = color_CalibrateSucess;
+            }
+            if (textureName.Contains("_notcalibrated"))
+            {
+                glowMR.sharedMaterials[0].color = color_CalibrateFail;
+            }
+        }
+        
+    }
+    /// <summary>
+    /// Pass avoidRecursive = true to update only the screen and glow without writing the result
+    /// into the current item's chip content.
+    /// </summary>
+    public void SetCalibration(bool calibrationResult, bool avoidRecursive = false)
+    {
+        if (!avoidRecursive)
+        {
+            currentItem.GetChipContent(false).SetCalibration(calibrationResult);
+        }
+        if (calibrationResult)
+        {
+            OnChiplocCalibration_Success();
+        }
+        else
+        {
+            OnChiplocCalibration_Failed();
+        }
+    }
+}
+}

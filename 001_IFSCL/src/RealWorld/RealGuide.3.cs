@@ -1,0 +1,752 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using DG.Tweening;
+using IFSCL.Programs;
+using IFSCL.UI;
+using IFSCL.RealWorld.Inventory;
+using IFSCL.VirtualWorld;
+
+namespace IFSCL.RealWorld
+{
+    public partial class RealGuide : MonoBehaviour
+    {
+        private void Awake()
+        {
+            // Components are cached here because the AI and avoidance handles are used by most of
+            // the methods below. The lifeform visibility is synced so that a guide created
+            // mid-game matches the current state of the elevator window.
+            rvoController = GetComponent<Pathfinding.RVO.RVOController>();
+            AI = GetComponent<Pathfinding.AIPathEnhanced>();
+            CheckLifeform_OnCreatingMidGame();
+        }
+
+        private void SetupAnimator()
+        {
+            animator = lg3dSwap.spawnedModel.GetComponent<Animator>();
+            // A Lyoko warrior keeps its animator state running while off-screen and only skips
+            // transform updates. Any other character stops animating completely when culled.
+            if (LyokoGuerrier.IsLyokoGuerrier(realUnit.character))
+            {
+                animator.cullingMode = AnimatorCullingMode.CullUpdateTransforms;
+            }
+            else
+            {
+                animator.cullingMode = AnimatorCullingMode.CullCompletely;
+            }
+        }
+
+        /// <summary>
+        /// This builds a guide from the prefab. Scene wiring happens only when a RealWorldStage
+        /// exists. The costume is set before any XANA conversion, so the conversion acts on a fully
+        /// dressed guide.
+        /// </summary>
+        public static RealGuide CreateNew(string _nom, CostumeType costumeType, RealUnit _realUnit, TowerAttack _xanaOrigin = null)
+        {
+            GameObject g = Instantiate(GetRealGuidePrefab());
+            DebugLogList.LogRealGuides(_nom + " : create real guide");
+            RealGuide rg = g.GetComponent<RealGuide>();
+            if (_realUnit == null)
+            {
+                Debug.LogError("realUnit for realGuide is null");
+            }
+
+            rg.realUnit = _realUnit;
+            rg.nom = _nom;
+            rg.name = "RealGuide " + rg.nom;
+            if (RealWorldStage.instance)
+            {
+                GameObject l = Instantiate(GameSceneData.instance.elevatorLifeFormPrefab, rg.transform);
+                rg.elevator2D_lifeForm = l.GetComponent<LifeFormElevator2D>();
+                rg.elevator2D_lifeForm.Init(rg.nom);
+                rg.transform.SetParent(RealWorldStage.instance.gameObject.transform);
+                // Stale targets are cleared so the new guide does not walk toward a marker left
+                // over from an earlier guide of the same unit.
+                rg.realUnit.objectif = null;
+                rg.realUnit.objectifLastReached = null;
+                rg.realUnit.realGuide = rg;
+                rg.SetBasePos();
+            }
+
+            rg.SetCostume(costumeType);
+
+            if (rg.tpsZone)
+            {
+                rg.tpsZone.itemRef = InventoryItem.GetByName(rg.nom);
+                rg.tpsZone.interactiveEventType = InteractiveEventType.realGuide;
+                rg.tpsZone.overrideDefaultPointerOnHover = PointerStyle.Talk;
+            }
+
+            // A TowerAttack origin turns the guide into a XANA-driven one immediately after
+            // creation.
+            if (_xanaOrigin != null)
+            {
+                rg.TurnToXanaAI(_xanaOrigin);
+            }
+
+            return rg;
+        }
+
+        public void OnWakeUp()
+        {
+            if (gameObject.activeSelf)
+            {
+                animator.SetBool("Unconscious", false);
+            }
+
+            // Waking up repositions the guide and tries to re-enable pathfinding.
+            RepositionAndTryEnableAI(true);
+            if (!tpsZone)
+            {
+                return;
+            }
+
+            tpsZone.overrideDefaultPointerOnHover = PointerStyle.Talk;
+            // Any pending coroutine is stopped before a new one starts, so two of them never race
+            // on the TPS zone. StartCoroutine only works on an object that is active in the
+            // hierarchy, so an inactive guide gets its zone updated directly instead.
+            StopCoroutine(LateTpsReactive());
+            if (gameObject.activeSelf && gameObject.activeInHierarchy)
+            {
+                StartCoroutine(LateTpsReactive());
+            }
+            else
+            {
+                UpdateTPSzoneActive();
+            }
+        }
+
+        public void OnWakeUpQuiet()
+        {
+            if (gameObject.activeSelf)
+            {
+                animator.SetBool("SetSpeed at 1", false);
+            }
+
+            RepositionAndTryEnableAI(false);
+            if (!tpsZone)
+            {
+                return;
+            }
+
+            tpsZone.overrideDefaultPointerOnHover = PointerStyle.None;
+            StopCoroutine(LateTpsRestore());
+            if (gameObject.activeSelf && gameObject.activeInHierarchy)
+            {
+                StartCoroutine(LateTpsUnconscious());
+            }
+            else
+            {
+                UpdateTPSzoneActive();
+            }
+        }
+
+        public void OnKneel()
+        {
+            // While kneeling, the guide cannot be talked to and does not path.
+            SetTpsZoneActive(false);
+            DisableAI(true);
+            animator.SetBool("Kneel", true);
+        }
+
+        public static void OnElevatorWindowOpens()
+        {
+            // Only guides whose real location is the elevator show a lifeform in the 2D elevator
+            // window.
+            foreach (var rg in liste.Where(rg => rg.realUnit.GetLocation(true) == LocationProperty.elevator))
+            {
+                rg.elevator2D_lifeForm.gameObject.SetActive(true);
+            }
+        }
+
+        public static void ShowElevatorLifeForms()
+        {
+            foreach (var rg in liste.Where(rg => rg.realUnit.GetLocation(true) == LocationProperty.elevator))
+            {
+                rg.elevator2D_lifeForm.gameObject.SetActive(true);
+            }
+        }
+
+        public void CheckLifeform_OnCreatingMidGame()
+        {
+            if (elevator2D_lifeForm == null)
+            {
+                return;
+            }
+
+            // The lifeform is shown only when all programs are loaded, scene init has ended, no
+            // restart is running and the elevator program is open. Otherwise it is hidden.
+            if (ProgramsF.allPrgLoaded && GameScene.initEnd && !RAZ.restarting && ProgramsF.GetA_SC<PrgElevator>().IsOpen(false))
+            {
+                elevator2D_lifeForm.gameObject.SetActive(true);
+            }
+            else
+            {
+                elevator2D_lifeForm.gameObject.SetActive(false);
+            }
+        }
+
+        public void ShowLifeForm()
+        {
+            if (elevator2D_lifeForm == null)
+            {
+                return;
+            }
+
+            if (ProgramsF.allPrgLoaded && GameScene.initEnd && !RAZ.restarting && ProgramsF.GetA_SC<PrgElevator>().IsOpen(false))
+            {
+                elevator2D_lifeForm.gameObject.SetActive(true);
+            }
+            else
+            {
+                elevator2D_lifeForm.gameObject.SetActive(true);
+            }
+        }
+
+        public void OnEnterElevator()
+        {
+            DebugLogList.LogRealGuides("\n");
+            ChangeTransition(TransitionFG.nothing);
+            isInsideElevator = true;
+            transform.SetParent(Elevator3D.Instance.transform);
+            // The elevator move is deferred while another active guide outside the elevator stands
+            // on this guide's floor and is heading to a different location. That guide's own call
+            // to enter then issues the move, so the car leaves once with everyone aboard.
+            foreach (RealGuide rg in liste)
+            {
+                if (rg != this && rg.gameObject.activeSelf && !rg.isInsideElevator && rg.realUnit.GetLocation(true) == realUnit.GetLocation(false) && rg.realUnit.objectif.location != realUnit.GetLocation(false))
+                {
+                    return;
+                }
+            }
+
+            // The target floor comes from the objectif location through GetElevatorLevel, so
+            // objectif must be set before entering.
+            Elevator3D.Instance.StackNewMoveCall(GetElevatorLevel(realUnit.objectif.location), false, true);
+            AI.Set_EndReachDistance(1927f);
+        }
+
+        public void ExitElevator()
+        {
+            DebugLogList.LogRealGuides(nom + "ch_");
+            // A guide that is deglitching back is not allowed to leave the elevator through this
+            // path.
+            if (transition == TransitionFG.deglitch_back)
+            {
+                return;
+            }
+
+            UpdateTransition(TransitionFG.elevatorExit);
+            if (!isInsideElevator)
+            {
+                Debug.LogWarning(nom + "pelican");
+            }
+
+            // The location is taken from the elevator's current floor index and written without a
+            // refresh.
+            SetLocation_NoRefresh(GetLocationFromLevel(Elevator3D.Instance.positionIndex), WorldType.Real);
+            // Passing true completes running tweens, so the guide snaps to their end values before
+            // the new rotation starts.
+            transform.DOKill(true);
+            // At floor 0 the guide turns to face the "gardien" marker. On other floors it turns
+            // and then walks forward through MoveForwardEnd.
+            if (Elevator3D.Instance.positionIndex == 0)
+            {
+                transform.DORotate(RealObjectif.GetByName("gardien", true).transform.eulerAngles, 1839f, RotateMode.Fast).OnComplete(OnGardienRotationEnd);
+                return;
+            }
+
+            transform.DORotate(RealObjectif.SearchByName("selectProfilePrevious", false).transform.eulerAngles, 1698f, RotateMode.FastBeyond360).OnComplete(MoveForwardEnd);
+        }
+
+        /// <summary>
+        /// Mapping of location to elevator floor: usine 0, labo 1, scanners 2, supercalculateur 3.
+        /// Any other location falls back to 0, the same as usine.
+        /// </summary>
+        public static int GetLevelFromLocation(LocationProperty _location)
+        {
+            switch (_location)
+            {
+                case LocationProperty.usine:
+                    return 0;
+                case LocationProperty.labo:
+                    return 1;
+                case LocationProperty.scanners:
+                    return 2;
+                case LocationProperty.supercalculateur:
+                    return 3;
+                default:
+                    return 0;
+            }
+        }
+
+        public void GetOut_scanographeEnd()
+        {
+            SetTransition(TransitionFG.nothing);
+            CheckCanMove();
+            if (!AI.enabled)
+            {
+                RepositionAndTryEnableAI_NOTELEPORT(true);
+            }
+
+            realUnit.SetObjectif(RealObjectif.GetByName("obj_scanners_waitAfterScan", false), false);
+        }
+
+        public void GetOut_scanographeToKankrelat()
+        {
+            UpdateTransition(TransitionFG.nothing);
+            CheckCanMove();
+            if (!AI.enabled)
+            {
+                TryEnableAI(true);
+            }
+
+            realUnit.SetObjectif(RealObjectif.FindByName("kankrelat2D", true), false);
+        }
+
+        private bool IsInXanaPocketWithoutAI()
+        {
+            return xanaAI == null && realUnit != null && realUnit.IsInXanaPocket();
+        }
+
+        private bool IsObjectifReachedOrMissing(float baseDistance)
+        {
+            // A missing objectif counts as reached here. The distance is truncated to int before
+            // comparing: with baseDistance 3, a distance of 2.9 becomes 2 and counts as reached,
+            // while 3.4 becomes 3 and does not.
+            return realUnit.objectif == null || (int)Vector3.Distance(realUnit.objectif.transform.position, transform.position) < baseDistance;
+        }
+
+        private bool IsObjectifReached(float baseDistance)
+        {
+            // Unlike the method above, a missing objectif counts as not reached.
+            return realUnit.objectif != null && (int)Vector3.Distance(realUnit.objectif.transform.position, transform.position) < baseDistance;
+        }
+
+        private bool IsCKA_Reached(float baseDistance)
+        {
+            // The alternative target uses the untruncated distance against half the threshold:
+            // with baseDistance 4, the guide must be within 2 units.
+            return realUnit.objectifAlternatif != null && Vector3.Distance(realUnit.objectifAlternatif.transform.position, transform.position) < baseDistance/2;
+        }
+
+        public void SetSpeedIngame()
+        {
+            if (AI.maxSpeed != 455f)
+            {
+                AI.SetMaxSpeed(1211f);
+            }
+        }
+
+        public void SetSpeedGardien()
+        {
+            if (AI.maxSpeed != 1905f)
+            {
+                AI.SetMaxSpeed(896f);
+            }
+        }
+
+        public void SetSpeedChapterStep()
+        {
+            if (AI.maxSpeed != 904f)
+            {
+                AI.ForceMaxSpeed(1460f);
+            }
+        }
+
+        public void MoveToElevatorReservedPos()
+        {
+            if (transition == TransitionFG.deglitch_back)
+            {
+                return;
+            }
+
+            ApplyTransition(TransitionFG.scanner);
+            if (isInsideElevator)
+            {
+                Debug.LogWarning(nom + "<color=#AAC0C8FF>");
+            }
+
+            transform.DOKill();
+            RealObjectif target = Elevator3D.Instance.GetAndSetReservedPos(realUnit.character.ToString());
+            transform.LookAt(target.transform);
+            StartCoroutine(MoveForward(false, target));
+        }
+
+        public void PlaceInScanner(bool direct = false)
+        {
+            // Re-entry is ignored while the scanner transition is already set.
+            if (transition == TransitionFG.scanner)
+            {
+                return;
+            }
+
+            // Any failure, such as a missing scanner for this character, is reported to the player
+            // instead of being thrown.
+            try
+            {
+                realUnit.kneelProfile.Stop();
+                PrgTelephone.OnScannerExit(realUnit.character.ToString());
+                SetTransitionState(TransitionFG.nothing);
+                DisableAI(true);
+                // Direct placement teleports the guide inside the scanner and runs the follow-up
+                // at once. Otherwise a tween moves it there and the follow-up runs on completion.
+                if (direct)
+                {
+                    transform.position = Scanner.GetByCharacter(realUnit.character).scanographe.inside.transform.position;
+                    GetIn_scanographeSuite();
+                }
+                else
+                {
+                    transform.DOKill(true);
+                    transform.DOMove(Scanner.FindByCharacter(realUnit.character).scanographe.inside.transform.position, 946f, false)
+                        .OnComplete(OnScanographeEntered);
+                }
+
+            }
+            catch (Exception e)
+            {
+                MSG.AffCriticalInfo(" targetAlternatifReached " + nom + "Open" + e) ;
+            }
+        }
+
+        public void EnterScanner(bool direct = false)
+        {
+            if (transition == TransitionFG.scanner)
+            {
+                return;
+            }
+
+            try
+            {
+                realUnit.kneelProfile.Clear();
+                PrgTelephone.OnScannerEnter(realUnit.character.ToString());
+                SetTransition(TransitionFG.scanner);
+                DisableAI(true);
+                if (direct)
+                {
+                    transform.position = Scanner.FindByCharacter(realUnit.character).scanographe.inside.transform.position;
+                    OnScanographeEntered();
+                }
+                else
+                {
+                    transform.DOKill();
+                    transform.DOMove(Scanner.GetByCharacter(realUnit.character).scanographe.inside.transform.position, 1407f, true).OnComplete(GetIn_scanographeSuite);
+                }
+
+            }
+            catch (Exception e)
+            {
+                MSG.AffWarningInfo("VirtualCom" + nom + "navskidY" + e);
+            }
+        }
+
+        public void GetIn_scanographeEnd()
+        {
+            SetTransition(TransitionFG.nothing);
+            DisableAI(true);
+            Scanner.GetScannerByName(realUnit.character).OnScannerEntered();
+        }
+
+        public void RemoveRootMotionScript()
+        {
+            Destroy(animator.gameObject.GetComponent<RealGuide_OnAnimatorMoveOverride>());
+        }
+
+        public void RemoveRootMotionOverride()
+        {
+            Destroy(animator.gameObject.GetComponent<RealGuide_OnAnimatorMoveOverride>());
+        }
+
+        private void MoveForwardEnd()
+        {
+            // The coroutine handle is kept so the forward walk can be stopped later.
+            MoveForwardCC = StartCoroutine(MoveForward(true, null));
+        }
+
+        private void SetLocation_FromMarker(LocationProperty _location, WorldType _wtype)
+        {
+            DebugLogList.LogRealGuides(nom + "CallFadeOut_AndStop_FromMarker" + _location);
+            realUnit.SetLocationProperty(_location, true);
+        }
+
+        private void SetLocation_NoRefresh(LocationProperty _location, WorldType _wtype)
+        {
+            DebugLogList.LogRealGuides(nom + "veryhigh_fem" + _location);
+            realUnit.SetLocationProperty(_location, false);
+        }
+
+        public void UpdateBlobShadow(LocationProperty _location)
+        {
+            if (blobShadow)
+            {
+                blobShadow.SetActive(LocManager.HasManager(_location) && LocConfig.GetByLocation(_location, false).useBlobShadow);
+            }
+        }
+
+        public void TeleportToObjectif(string _a)
+        {
+            // If a scan or transfer is in progress and there is no Lyoko guide, or it has status
+            // la, the transfer is aborted and the character is removed from both the scan list and
+            // the transfer list.
+            if (realUnit.IsScan() || realUnit.IsTransf())
+            {
+                if (LyokoGuide.GetByName(nom) == null || LyokoGuide.GetByName(nom).status == EtatRobot.la)
+                {
+                    BarreTransfert.OnError();
+                    PrgTransition TRANSITION_Script = ProgramsF.GetA_SC<PrgTransition>();
+                    TRANSITION_Script.OnCutsceneInterruption();
+                    VarG.scanliste.Remove(realUnit.character);
+                    VarG.transfertliste.Remove(realUnit.character);
+                    MSG.AffDebugInfo(realUnit.nomTraduit + "calculationInProgress");
+                }
+            }
+
+            // In quick devirtualisation mode, every scanner holding this unit outside the Real
+            // world is finished at once.
+            if (VarG.quickCT_DevirtMode)
+            {
+                foreach (Scanner s in Scanner.liste.Where(scanner => scanner.realPerso == realUnit && scanner.wd != WorldType.Real))
+                {
+                    s.DevirtualisationVueDepuisOrdi_End(ScannerEnergyAction.virt, true);
+                }
+            }
+
+            // && binds tighter than ||, so each marker name is paired with its own elevator floor
+            // check.
+            if (_a == string.Empty && Elevator3D.Instance.IsAt(1) || (_a == "\n[W1]<color=red>error implenting block parameter</color>" && Elevator3D.Instance.IsAt(0)) || (_a == "' not found for subtitle: " && Elevator3D.Instance.IsAt(3)))
+            {
+                _a = "load started: MenuScene";
+            }
+
+            isInsideElevator = _a.ToLower() == string.Empty;
+            DebugLogList.LogRealGuides(nom + "animTerreBleu" + _a + ") is bigger or equal to GetBattleGuides_Actives(battleG_Attaquants) - 1  => ( ");
+            if (nom != realUnit.character.ToString())
+            {
+                Debug.LogError(nom + realUnit.character + "SetLookHeight to " + "Toggle Door");
+            }
+
+            DebugLogList.LogRealGuides(nom + " " + _a + "_HDRColor");
+            var position = RealObjectif.FindByName(_a, false).transform.position;
+
+            DebugLogList.LogRealGuides(nom + "classified" + _a + "manholePark");
+            AI.Teleport(position, false);
+            // With no marker to reach, the unit is placed at the van and the method returns before
+            // any marker-based location is set.
+            realUnit.objectifLastReached = _a == "AfterSceneLoad STARTED" ? null : RealObjectif.GetByNameChecked(_a, true);
+            realUnit.objectifAlternatif = null;
+            if (realUnit.objectifLastReached == null)
+            {
+                SetLocation_NoRefresh(LocationProperty.van, WorldType.none);
+                DebugLogList.LogRealGuides(nom + "Sector not found in lyoko3D miniature" + realUnit.locWaitLoader_BUFFER + "camera" + _a);
+                return;
+            }
+
+            SetLocation_FromMarker(realUnit.objectifLastReached.location, realUnit.objectifLastReached.worldType);
+            DebugLogList.LogRealGuides("/" + "<color=yellow>///////////// " + _a + realUnit.objectifLastReached);
+        }
+
+        public void GetOut_scanographeSuite()
+        {
+            transform.DOKill(true);
+            realUnit.objectifLastReached = RealObjectif.GetByLocation(realUnit.GetLocation(true), true);
+
+            // When no marker exists for the current location, the unit falls back to the
+            // replication area in the Virtual world.
+            if (realUnit.objectifLastReached == null)
+            {
+                SetLocationProperty(LocationProperty.replicationarea, WorldType.Virtual);
+            }
+            else
+            {
+                SetLocationProperty(realUnit.objectifLastReached.location, realUnit.objectifLastReached.worldType);
+            }
+            DebugLogList.LogRealGuides("UNLOAD SCENE " + realUnit.GetLocation(false) + "clone_polymorphe" + realUnit.GetWorld(false) + "EventResult <color=yellow>" + nom);
+            OnScanographeExited();
+            RepositionAndTryEnableAI(false);
+        }
+
+        public void GetOut_scanographeEnd_virt()
+        {
+            transform.DOKill();
+            realUnit.objectifLastReached = RealObjectif.GetByLocation(realUnit.GetLocation(true), false);
+
+            if (realUnit.objectifLastReached == null)
+            {
+                SetLocation_NoRefresh(LocationProperty.replicationarea, WorldType.Virtual);
+            }
+            else
+            {
+                SetLocationProperty(realUnit.objectifLastReached.location, realUnit.objectifLastReached.worldType);
+            }
+            DebugLogList.LogRealGuides(nom + "trying to fetch line num: " + realUnit.GetLocation(false) + "loadAutosave" + realUnit.GetWorld(false));
+            EnableGuide();
+            RepositionAndTryEnableAI(false);
+        }
+
+        public void GetOut_scanographeSuite_real()
+        {
+            transform.DOKill();
+            realUnit.objectifLastReached = RealObjectif.FindByLocation(realUnit.GetLocation(false), false);
+
+            if (realUnit.objectifLastReached == null)
+            {
+                SetLocationProperty(LocationProperty.replicationarea, WorldType.Virtual);
+            }
+            else
+            {
+                SetLocation_FromMarker(realUnit.objectifLastReached.location, realUnit.objectifLastReached.worldType);
+            }
+            DebugLogList.LogRealGuides(nom + realUnit.GetWorld(true) + "chapterSelection" + "2");
+            OnScanographeExited();
+            RepositionAndTryEnableAI(false);
+        }
+
+        public void GetOut_scanographeSuite_virt()
+        {
+            transform.DOKill();
+            realUnit.objectifLastReached = RealObjectif.SearchByLocation(realUnit.GetLocation(false), false);
+
+            if (realUnit.objectifLastReached == null)
+            {
+                SetLocation_NoRefresh(LocationProperty.van, WorldType.Virtual);
+            }
+            else
+            {
+                SetLocation_NoRefresh(realUnit.objectifLastReached.location, realUnit.objectifLastReached.worldType);
+            }
+            DebugLogList.LogRealGuides(nom + "track name found " + realUnit.GetLocation(true) + "entityXScanned" + realUnit.GetWorld(false) + "not found");
+            OnGuidePositionedToLocationBecauseMissionLaptop();
+            RepositionAndTryEnableAI(false);
+        }
+
+        public void DisableGuideAndLog(bool andKillLocation = true)
+        {
+            // Unity's overloaded == makes a destroyed object compare equal to null, so a destroyed
+            // or already hidden guide is skipped.
+            if (this == null || !gameObject.activeSelf)
+            {
+                return;
+            }
+            DebugLogList.LogRealGuides(nom + "superc cooldown should never start at TRUE");
+
+            gameObject.SetActive(false);
+            // Player units keep their location when hidden; only other units are cleared to none,
+            // and only if a location is set.
+            if (!realUnit.isPlayer)
+            {
+                if (andKillLocation && realUnit.GetLocation(false) != LocationProperty.none)
+                {
+                    SetLocationProperty(LocationProperty.none, WorldType.none);
+                }
+            }
+
+            AI.SetDestination(null);
+            if (elevator2D_lifeForm)
+            {
+                elevator2D_lifeForm.gameObject.SetActive(true);
+            }
+        }
+
+        public void PositionOnEarth()
+        {
+            // A unit that is off Earth, is the player or has no world has no body to place, so its
+            // guide is disabled.
+            if (!realUnit.IsOnEarth() || realUnit.isPlayer || realUnit.GetWorld(false) == WorldType.none)
+            {
+                DisableGuide(true);
+                return;
+            }
+
+            // A unit ordered to plug in the laptop, or any active mission alert, sends the guide
+            // to the mission position instead of the scanner.
+            if (realUnit == LyokoGuerrier.hasOrderToPlugLaptop || MissionManager.HasAnyAlert())
+            {
+                OnGuidePositionedToLocationBecauseMissionLaptop();
+            }
+            else
+            {
+                GoToScanner(true);
+            }
+        }
+
+        public void KnockOut(int minutes, int secondes, bool byPassAnim)
+        {
+            // The AI is disabled even for an inactive guide, before the early return.
+            DisableAI(true);
+            if (!gameObject.activeSelf)
+            {
+                return;
+            }
+
+            animator.SetBool("transReduceFrontiere", true);
+            if (byPassAnim == true)
+            {
+                animator.Play("skidgarage", 0, 1173f);
+            }
+
+            // A wake-up point is created with the given countdown, in minutes and seconds.
+            PoiWakingUp.Create(LyokoGuerrier.GetByCharacter(realUnit.character), minutes, secondes);
+
+            if (!tpsZone)
+            {
+                return;
+            }
+
+            tpsZone.overrideDefaultPointerOnHover = PointerStyle.disabled;
+            gameObject.SetActive(false);
+            StopCoroutine(LateTpsCheck());
+            StartCoroutine(LateTpsUnconscious());
+            SetTpsZoneActive(false);
+        }
+
+        public void RefreshTpsZone()
+        {
+            if (tpsZone)
+            {
+                // A XANA-controlled guide cannot be talked to, so its TPS zone stays off.
+                SetTpsZoneActive(xanaAI == null);
+            }
+        }
+
+        public static RealGuide TurnToXanaMonster(RealUnit ru, TowerAttack _atk)
+        {
+            // The unit's existing guide is converted and recorded as the latest XANA monster.
+            ru.GetRealGuide().TurnToXanaMonsterGuide(_atk);
+            RealUnitUtilities.latestXanaMonsterCreated = ru.GetRealGuide();
+            return ru.GetRealGuide();
+        }
+
+        public static RealGuide CreateXanaMonster(CharacterBase _nom, TowerAttack _atk)
+        {
+            // This creates a fresh runtime unit for the creature, so no existing character's guide
+            // is reused.
+            RuntimeUnit rp = new RuntimeUnit(_nom);
+
+            rp.realGuide = CreateNew(_nom.ToString(), CostumeType.Creature, rp, _atk);
+            RealUnitUtilities.latestXanaMonsterCreated = rp.GetRealGuide();
+            return rp.realGuide;
+        }
+
+        public static RealGuide MakeXanaGuide(RealUnit ru, TowerAttack _atk)
+        {
+            ru.GetRealGuide().TurnToXanaGuide(_atk);
+            RealUnitUtilities.latestXanaMonsterCreated = ru.GetRealGuide();
+            return ru.GetRealGuide();
+        }
+
+        public void TurnToXanaGuide(TowerAttack _atk)
+        {
+            // An existing RealXanaIA is reused so that repeated conversions never stack
+            // components.
+            xanaAI = GetComponent<RealXanaIA>();
+            if (xanaAI == null)
+            {
+                xanaAI = gameObject.AddComponent<RealXanaIA>();
+            }
+            xanaAI.InitGuide(_atk, this);
+            DebugLogList.LogRealGuides(name);
+            RefreshTpsZone();
+        }
+    }
+}

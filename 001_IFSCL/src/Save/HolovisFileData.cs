@@ -1,0 +1,18 @@
+using System.Linq;
+
+namespace IFSCL.Save
+{
+	
+	[System.Serializable]
+	public class HolovisFileData
+	{
+		public readonly int[] unlocked;
+		public readonly int[] readOnce;
+  
+		public HolovisFileData()
+		{
+			unlocked=HolovisFile.liste.Where(x => x.IsUnlocked()).Select(x => (int)x.identifiant).ToArray();
+			readOnce=HolovisFile.liste.Where(x => x.IsReadOnce()).Select(x => (int)x.identifiant).ToArray();
+		}
+	}
+}

@@ -1,0 +1,7 @@
+using IFSCL.Hub;
+using UnityEngine;
+
+public class ScannBordurecharge : MonoBehaviour
+{
+    public ScannBordurecharge() { }
+}

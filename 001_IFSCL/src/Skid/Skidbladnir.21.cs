@@ -1,0 +1,94 @@
+using System.Collections;
+using UnityEngine;
+using IFSCL.Programs;
+using IFSCL.VirtualWorld;
+
+namespace IFSCL.Skid
+{
+    
+    public partial class Skidbladnir : SeaVehicle
+    {
+        public IEnumerator TravelTurbohelix()
+        {
+            // Stops as soon as the booster is released or the guide is gone, so a missing guide is
+            // never dereferenced below.
+            while (this.turboHelix.inUse && this.linkedLGuide != null)
+            {
+                float num = this.turboHelix.targetSpeed;
+                bool damaged = this.turboHelix.damaged;
+                if (damaged)
+                {
+                    // A damaged booster lowers the speed being eased toward rather than the
+                    // current speed, so the slowdown is gradual.
+                    num *= SkidTurbohelix.damagedSpeedModifier;
+                }
+                // Eases a fraction of the remaining gap each step, so the speed approaches the
+                // target without overshooting it while the factor stays below 1. With timeScale 0
+                // the factor is 0 and the speed holds.
+                this.turboHelix.currentSpeed = Mathf.Lerp(this.turboHelix.currentSpeed, num, Time.smoothDeltaTime * Time.timeScale * this.turboHelix.targetSpeedChange_threshold);
+                this.linkedLGuide.transform.transform.position += this.linkedLGuide.transform.forward * this.turboHelix.currentSpeed * 0.1f;
+                // Runs once per physics step, so the 0.1 distance factor is applied per fixed
+                // step.
+                yield return new WaitForFixedUpdate();
+            }
+            yield break;
+        }
+
+        public IEnumerator WaitSkidDemat(float delay, IFSCL.VirtualWorld.DematerOriginType dematerOrigin, GameObject destructionClone = null)
+        {
+            yield return new WaitForSeconds(delay);
+            bool flag = this.linkedLGuide.VmapObject != null;
+            if (flag)
+            {
+                // A radar-button dematerialization skips the marker animation and highlight, but
+                // the marker is still destroyed.
+                bool flag2 = dematerOrigin != IFSCL.VirtualWorld.DematerOriginType.TowerButton_Radar;
+                if (flag2)
+                {
+                    Animator component = this.linkedLGuide.VmapObject.GetComponent<Animator>();
+                    component.Play("VmapDematSkid", 0);
+                    component.GetComponent<SkidbladnirVmap>().DoHighlightOn(true, 0f, 0f);
+                }
+                // The 8 second delay leaves time for the dematerialize animation before the marker
+                // is removed.
+                UnityEngine.Object.Destroy(this.linkedLGuide.VmapObject, 8f);
+            }
+            bool flag3 = destructionClone != null;
+            if (flag3)
+            {
+                UnityEngine.Object.Destroy(destructionClone);
+            }
+            VarG.meduseFonction.OnSkidDemater();
+            ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.Secondary).OnSkidDemater();
+            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Primary).OnSkidDemater();
+            ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.Secondary).OnSkidDemater();
+            ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.Secondary).OnSkidDemater();
+            ProgramsF.GetAByOS<PrgVMap>(OSTarget.Secondary).OnSkidDemater();
+            ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.Secondary).OnSkidDemater();
+            ProgramsF.GetAByOS<PrgSupersonar>(OSTarget.Primary).OnSkidDemater();
+            ProgramsF.GetAByOS<PrgMonoscan>(OSTarget.Primary).OnSkidDemater();
+            this.energyProfile.RendreEnergie(false, true);
+            this.rawPowerState = RawPowerState.NotPowered;
+            // In this mode only a warning is printed, and the vehicle's own dematerialize, module
+            // and repair steps are skipped.
+            bool flag5 = VarG.gameMode == GameMode.VonKarthias;
+            if (flag5)
+            {
+                Results.PrintResult("more than 1 circuit is inside ", false, ResultType.Warning);
+            }
+            else
+            {
+                this.OnDemater(dematerOrigin);
+                this.CompleteDemarCC = null;
+                foreach (SkidModule module in this.skidModules)
+                {
+                    // Applies UseModule with true to every module before they are all repaired.
+                    this.UseModule(module, true);
+                }
+                this.RepairAllModulesDirect();
+            }
+            VarG.garageSkid.OnSkidDemater();
+            yield break;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SoundChannel
+{
+    public SoundChannel() { }
+}

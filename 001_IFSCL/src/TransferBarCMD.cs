@@ -1,0 +1,73 @@
+using IFSCL.Programs;
+using IFSCL.RealWorld;
+using UnityEngine;
+
+namespace IFSCL
+{
+    public class TransferBarCMD : MonoBehaviour
+    {
+		/// <summary>
+		/// Returns true when the input is consumed as a transfer command, false so other handlers
+		/// can try it; only answers on the main console OS.
+		/// </summary>
+		public static bool CheckCMD(string[] cmdValues, string cutDebut, string cutValeur0)
+		{
+			if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_PUPITRE)
+			{
+				return false;
+			}
+			if (cutDebut == "transf" || cutDebut == "transfert" || cutDebut == "transfer")
+			{
+				// The story lock is checked before argument count, so even a bare "transfer" is
+				// refused while locked.
+				if (VarG.gameMode == GameMode.Story && StoryConstantList.GetREF(StoryConstantType.transfLocked).IsOn())
+				{
+					if (GameObjectiveInstance.IsAddedToCurrentGame(GameObjective.VMAP, -1, false))
+					{
+						BubbleThoughtManager.Call(BubbleT.EVIROOM8_LOCKED_TO_ELEMENTS_INDICOS, "", "");
+					}
+					else
+					{
+						BubbleThoughtManager.Call(BubbleT.SC_VMT, "", "");
+					}
+					return true;
+				}
+				if (cmdValues.Length == 1)
+				{
+					BarreTransfert.TryMoveBar();
+					return true;
+				}
+				if (cmdValues.Length == 2)
+				{
+					// Virtual-transfer mode raises an anomaly instead of transferring, whatever
+					// name was given.
+					if (VarG.otherData.transferPtcModeVirtual)
+					{
+						PrgAnomaly.ExecuteComposite(AnomalyString.ANM_BAR_VIRTUALISER, OSTarget.OS_PUPITRE);
+						return true;
+					}
+				    if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0) && LyokoGuerrier.GetByName(cutValeur0).isKnownFromSC)
+					{
+						BarreTransfert.PreparerTransfert(cutValeur0);
+					}
+					else
+					{
+						if (!LyokoGuerrier.IsLyokoGuerrier(cutValeur0))
+						{
+							UnityEngine.Debug.Log(cutValeur0 + " is not a LW");
+						}
+						else if (!LyokoGuerrier.GetByName(cutValeur0).isKnownFromSC)
+						{
+							UnityEngine.Debug.Log(cutValeur0 + " isKnownFromSC = false");
+						}
+						MSG.Aff("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+					}
+					return true;
+				}
+				// Three or more arguments are still swallowed silently as a transfer command.
+				return true;
+			}
+			return false;
+		}
+    }
+}

@@ -1,0 +1,19 @@
+using EvdevoEditor;
+using IFSCL.Cinematic;
+using IFSCL.UI;
+using TMPro;
+using Translations;
+using UIExtension;
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+namespace IFSCL.UI
+{
+    /// <summary>
+    /// Component with no members.
+    /// </summary>
+    public class DestinationFeedback : MonoBehaviour
+    {
+    }
+}

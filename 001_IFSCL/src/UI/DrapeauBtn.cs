@@ -1,0 +1,10 @@
+using UnityEngine;
+namespace IFSCL.UI
+{
+    /// <summary>
+    /// An empty marker component.
+    /// </summary>
+    public class DrapeauBtn : MonoBehaviour
+    {
+    }
+}

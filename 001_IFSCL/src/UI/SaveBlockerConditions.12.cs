@@ -1,0 +1,6 @@
+namespace IFSCL.UI
+{
+	public partial class SaveBlockerConditions
+	{
+	}
+}

@@ -1,0 +1,727 @@
+using System;
+using Pathfinding;
+using Pathfinding.RVO;
+using IFSCL.Programs;
+using UnityEngine;
+using UnityEngine.AI;
+using DG.Tweening;
+using DG.Tweening.Core;
+using DG.Tweening.Plugins.Options;
+using DG.Tweening.Plugins;
+using Debug = UnityEngine.Debug;
+
+namespace IFSCL.VirtualWorld
+{
+	public partial class CarthageProfile : MonoBehaviour
+	{
+		public bool IsOverMazeCollider(Vector3 worldPosition, bool confirmDebug = true)
+		{
+			// The raycast runs only while the maze is active; a resolved or disabled maze gives
+			// false at once.
+			if (VarG.carthage.GetMaze().statusM != MazeStatus.resolved_OR_Disabled)
+			{
+				RaycastHit raycastHit;
+				// The ray starts 1507 units above the point and runs 1389 units down, so it only
+				// hits colliders between 118 and 1507 units above worldPosition.
+				if (Physics.Raycast(worldPosition + Vector3.up * 1507f, Vector3.down, out raycastHit, 1389f, LayerMaskParameterList.GetMixedLayerMask(MixedLayerMask.defaultCM)))
+				{
+					GameObject gameObject = raycastHit.collider.gameObject;
+					if (gameObject.name.Contains("collider") || (raycastHit.collider.GetComponent<TriggerCollider>() != null && raycastHit.collider.GetComponent<TriggerCollider>().linkedLyokoElement.GetComponent<LyokoGuide>() != null && raycastHit.collider.GetComponent<TriggerCollider>().linkedLyokoElement.GetComponent<LyokoGuide>().carthageProfile.cPos == CarthagePos.nothing))
+					{
+						if (confirmDebug)
+						{
+							this.lg.DebugLyokoGuide(new object[]
+							{
+								"START UPDATING"
+							});
+						}
+						return false;
+					}
+				}
+				return false;
+			}
+			return false;
+		}
+
+		public void AttachToElevator(bool direct = false, CarthageAscenseur ascenseur = null)
+		{
+			// Parenting to the elevator target makes the guide ride along with the elevator's
+			// movement.
+			this.lg.lgTransition = LgTransitions.none;
+			base.transform.SetParent(ascenseur.objectiveTarget);
+		}
+
+		public void ExitMazeToArena()
+		{
+			// Returns at once during any transition so the exit tween is not started twice.
+			if (this.lg.IsInTransition())
+			{
+				return;
+			}
+			this.lg.lgTransition = LgTransitions.maze;
+			DebugLogList.LogLyokoGuides(this.nom, "cannot manage to return : ");
+			this.lg.EnableRvoController(false);
+			this.lg.SetFlyingMode(true);
+			this.lg.SetObjectif(VarG.carthageParam.arena, true);
+			this.UpdateCarthageObjective(VarG.carthageParam.arena);
+			this.lg.AutoSet_EndReachDistance();
+			// Speed based, so getInOutMaze_Speed is units per second toward the arena position
+			// taken at call time. A moving arena is not followed.
+			base.transform.DOMove(new Vector3(VarG.carthageParam.arena.transform.position.x, VarG.carthageParam.arena.transform.position.y, VarG.carthageParam.arena.transform.position.z), this.getInOutMaze_Speed, false).SetSpeedBased<TweenerCore<Vector3, Vector3, VectorOptions>>().OnComplete<TweenerCore<Vector3, Vector3, VectorOptions>>(new TweenCallback(this.OnExitMazeToArenaComplete));
+		}
+
+		public bool IsOutsideCarthageRooms()
+		{
+			// Any territory other than the fortress counts as outside, as does the none2 position
+			// inside it.
+			return this.lg.GetTerritoire() != VarG.carthage || this.cPos == CarthagePos.none2;
+		}
+
+		private bool RevealMazeTile(Collider _c, Vector3 newPosition)
+		{
+			// The layer is written only when it differs, so the log line appears once per tile.
+			// The maze target is always moved and true is always returned.
+			if (_c.gameObject.layer != 9)
+			{
+				DebugLogList.LogLyokoGuides(this.nom, "tile rendue visible");
+				_c.gameObject.layer = 9;
+			}
+			this.mazeTarget.GetComponent<LyokoElement>().SetTerritoire(this.lg.territoire);
+			this.mazeTarget.transform.position = newPosition;
+			return true;
+		}
+
+		public void RunAwayToArena()
+		{
+			this.isRunningAway = true;
+			this.lg.AutoSetAcceleration();
+			this.lg.SetObjectif(VarG.carthageParam.arena, false);
+			this.lg.StartMove();
+			this.lg.EnableRvoController(false);
+			this.lg.RepositionAndTryEnableAI();
+			this.lg.AutoSetFlyingMode();
+		}
+
+		public void GoOrWaitForElevator(bool direct = false, CarthageAscenseur ascenseur = null)
+		{
+			DebugLogList.LogLyokoGuides(this.nom, "GoOrWaitForElevator");
+			// The guide boards only when the elevator is parked at the stop that serves its
+			// current room: the primary stop for the elevator rooms, the secondary stop for the
+			// dome bridge and garage skid. An elevator in the isDoingUnknown state always leads to
+			// waiting.
+			if (ascenseur.status != ElevatorStatus.isDoingUnknown)
+			{
+				if (ascenseur == CarthageAscenseur.ascenseurDome)
+				{
+					if (this.cPos == CarthagePos.domeElevatorRoom && ascenseur.status == ElevatorStatus.isAtPrimaryPosition)
+					{
+						this.EnterCarthageElevator(direct, ascenseur);
+						return;
+					}
+					if (this.cPos == CarthagePos.domeBridge && ascenseur.status == ElevatorStatus.isAtSecondaryPosition)
+					{
+						this.EnterCarthageElevator(direct, ascenseur);
+						return;
+					}
+				}
+				else if (ascenseur == CarthageAscenseur.ascenseurGarage)
+				{
+					if (this.cPos == CarthagePos.garageElevatorRoom && ascenseur.status == ElevatorStatus.isAtPrimaryPosition)
+					{
+						this.EnterCarthageElevator(direct, ascenseur);
+						return;
+					}
+					if (this.cPos == CarthagePos.garageSkid && ascenseur.status == ElevatorStatus.isAtSecondaryPosition)
+					{
+						this.EnterCarthageElevator(direct, ascenseur);
+						return;
+					}
+				}
+			}
+			DebugLogList.LogLyokoGuides(this.nom, "GoOrWaitForElevator_PART2");
+			// While waiting, the elevator is kept in waitForElevator, and AI and RVO are off with
+			// the RVO controller locked, so the guide stays put.
+			this.waitForElevator = ascenseur;
+			this.lg.DisableAI();
+			this.lg.EnableRvoController(false);
+			this.lg.rvoController.DoLock(true);
+		}
+
+		public void EndRoomTeleport()
+		{
+			this.lg.DebugLyokoGuide(new object[]
+			{
+				"VarG n'a pas eu le temps d'être initialisé" + this.lg.lgTransition.ToString()
+			});
+			// The position is set to maze before the teleport. Each arrival branch below then
+			// replaces it with the room reached.
+			this.SetPos(CarthagePos.maze);
+			this.lg.KillTransform(false);
+			// The first switch picks the bridge exit to teleport to from the entry transition.
+			// Transitions not listed leave the guide where it is.
+			LgTransitions lgTransition = this.lg.lgTransition;
+			if (lgTransition != LgTransitions.towerElevatorEntry)
+			{
+				if (lgTransition != LgTransitions.overTower)
+				{
+					if (lgTransition != LgTransitions.garageElevatorEntry)
+					{
+						if (lgTransition == LgTransitions.domeElevatorEntry)
+						{
+							this.lg.TeleportToPos(CarthageBridge.elevatorDomeRoomBridge.exit.transform.position, false);
+						}
+					}
+					else
+					{
+						this.lg.TeleportToPos(CarthageBridge.elevatorGarageRoomBridge.exit.transform.position, true);
+					}
+				}
+				else
+				{
+					this.lg.TeleportToPos(CarthageBridge.arenaRoomBridge.exit.transform.position, false);
+				}
+			}
+			else
+			{
+				this.lg.TeleportToPos(CarthageBridge.towerRoomBridge.exit.transform.position, true);
+			}
+			// Collisions, AI, gravity and RVO come back only after the teleport, so the guide is
+			// placed before avoidance resumes.
+			this.lg.triggerCollider.enabled = true;
+			this.lg.TryEnableAI();
+			this.lg.rvoController.SetGravity(true);
+			this.lg.EnableRvoController(true);
+			this.lg.RepositionAndTryEnableAI();
+			this.lg.FadeAll(640f, 638f);
+			// lgTransition is read again after the teleport and re-enable calls, and this second
+			// switch works only on arrival transitions.
+			lgTransition = this.lg.lgTransition;
+			if (lgTransition != LgTransitions.keyRoomArrival)
+			{
+				if (lgTransition != LgTransitions.towerRoomArrival)
+				{
+					if (lgTransition != LgTransitions.garageElevatorRoomArrival)
+					{
+						if (lgTransition != LgTransitions.domeToSouthPole)
+						{
+							return;
+						}
+						// Coming from the dome toward the south pole, the guide is placed in the
+						// garage elevator room and tries to board the dome elevator directly.
+						this.SetPos(CarthagePos.garageElevatorRoom);
+						this.TryEnterElevator(true, CarthageAscenseur.ascenseurDome);
+					}
+					else
+					{
+						this.SetPos(CarthagePos.garageElevatorRoom);
+						this.CallElevator(false, CarthageAscenseur.ascenseurGarage);
+					}
+				}
+				else
+				{
+					this.lg.lgTransition = LgTransitions.surface;
+					this.SetPos(CarthagePos.towerRoom);
+					// The arena is treated as the destination if any of the three objective fields
+					// points to it.
+					if (this.carthageObjective == VarG.carthageParam.arena || this.lg.objectif == VarG.carthageParam.arena || this.lg.objectifALT == VarG.carthageParam.arena)
+					{
+						this.lg.AI.SetDestination(VarG.carthageParam.arena.transform);
+					}
+					this.lg.AutoSetFlyingMode();
+					this.lg.AI.SearchPath();
+					this.lg.rvoController.DoLock(false);
+				}
+			}
+			else
+			{
+				this.lg.lgTransition = LgTransitions.none;
+				this.SetPos(CarthagePos.keyRoom);
+				if (this.carthageObjective.GetComponent<LyokoElement>() == VarG.carthage.towerList[0].GetComponent<LyokoElement>() || this.lg.objectif == VarG.carthage.towerList[1] || this.lg.objectifALT == VarG.carthage.towerList[0])
+				{
+					this.lg.AI.SetDestination(VarG.carthage.towerList[0].zoneVirt.transform);
+				}
+				DebugLogList.LogLyokoGuides(this.nom, "spinifexbird");
+				this.lg.AI.SearchPath();
+				this.lg.rvoController.EndOfFadeToRemoveAI(true);
+			}
+		}
+
+		private void EndPlaceToPlaceTransition()
+		{
+			this.SetPos(CarthagePos.none);
+			this.lg.lgTransition = LgTransitions.none;
+			this.lg.CheckTriggerCollider();
+			this.lg.rvoController.BeginOfFadeToRemoveAfterPlaceToPlace(true);
+			this.lg.EnableRvoController(false);
+			// Guides nested in this one are switched to flying mode along with it.
+			if (this.lg.nestedLG.Count > 0)
+			{
+				foreach (LyokoGuide lyokoGuide in this.lg.nestedLG)
+				{
+					lyokoGuide.SetFlyingMode(true);
+				}
+			}
+		}
+
+		public void ArriveAtGarageSkid()
+		{
+			// The territory is set and the AI disabled before the transform is placed at the skid
+			// exit, so the guide is not steered away from that spot.
+			this.lg.SetTerritoire(VarG.carthage);
+			this.lg.triggerCollider.enabled = false;
+			this.lg.SetObjectif(null, true);
+			this.lg.StopMove(true, false);
+			this.lg.lgTransition = LgTransitions.none;
+			this.lg.DisableAI();
+			this.SetPos(CarthagePos.garageSkid);
+			this.UpdateCarthageObjective(null);
+			base.transform.position = this.lg.GetTerritoire().GetAnnexeCarte().GetZoneSkidSortie().transform.position;
+			// Outgoing communications are re-enabled only when the guide carries a com card.
+			if (this.lg.HasComCard())
+			{
+				PrgComCarte.GetCCByID(this.lg.numero_Ca).EnableOutgoingComs();
+			}
+		}
+
+		public bool CantEnableAI()
+		{
+			// AI stays off in three cases: inside the maze, unless the guide is in the destruction
+			// dissolve radius or running away; while riding a pod; and during a pod to pod
+			// transition.
+			return (this.cPos == CarthagePos.maze && !this.lg.inDestructionDissolveRadius && !this.isRunningAway) || this.lg.skidPodProfile.HasCurrentPod() || this.lg.lgTransition == LgTransitions.podToPod;
+		}
+
+		public void EnterCarthageElevator(bool direct = false, CarthageAscenseur ascenseur = null)
+		{
+			// The guide leaves any vehicle first, so the elevator move does not carry a ridden
+			// vehicle.
+			this.lg.vehicleProfile.GetOut_OverVehicle(true);
+			this.lg.lgTransition = LgTransitions.inOutElevator;
+			// Boarding clears waitForElevator, so a later elevator arrival does not trigger a
+			// second boarding.
+			this.waitForElevator = null;
+			// The garage skid entry as an alternative objective is dropped once the guide boards
+			// from the skid, since that step is done.
+			if (this.cPos == CarthagePos.garageSkid && this.lg.objectifALT == VarG.carthageParam.garageSkidEntry)
+			{
+				this.lg.DeleteObjectifAlternatif(true);
+			}
+			this.SetPos(CarthagePos.nothing);
+			this.lg.triggerCollider.enabled = false;
+			this.lg.DisableAI();
+			this.lg.SetFlyingMode(false);
+			this.lg.EnableRvoController(false);
+			this.lg.KillTransform(false);
+			// This tween is not speed based: it lasts 2 seconds whatever the distance. The lambda
+			// captures direct and ascenseur for EnterCarthageElevator_End.
+			base.transform.DOMove(ascenseur.objectiveTarget.position, 2f, false).OnComplete<TweenerCore<Vector3, Vector3, VectorOptions>>(delegate
+			{
+				this.EnterCarthageElevator_End(direct, ascenseur);
+			});
+		}
+
+		public void EnterTowerRoomTeleporter()
+		{
+			// A teleport already running makes this call do nothing, so it never runs twice.
+			if (this.lg.lgTransition == LgTransitions.carthageTeleport)
+			{
+				return;
+			}
+			this.lg.lgTransition = LgTransitions.carthageTeleport;
+			this.lg.EnableRvoController(false);
+			this.EnterTowerRoomTeleporterEnd();
+		}
+
+		public void SetMazeMoveAction(MazeMoveAction ma)
+		{
+			// A holoPuce objective is dropped when a maze move is chosen, so the two goals do not
+			// compete.
+			if (this.lg.objectif != null && this.lg.objectif.elementType == ElementTypes.holoPuce)
+			{
+				this.lg.DeleteObjectif();
+			}
+			DebugLogList.LogLyokoGuides(this.nom, "annexeCarteClose" + ma.ToString());
+			this.currentMazeMoveAction = ma;
+			// An idle guide applies the action at once. While moving, the action is only stored in
+			// currentMazeMoveAction.
+			if (!this.lg.isMoving)
+			{
+				this.OnEnterMazeTileReached();
+				return;
+			}
+			Debug.Log("buffer location cannot be found" + this.nom);
+		}
+
+		private void MoveDownToDomeVoid()
+		{
+			this.MoveInMazeDirection(Direction.bas, VarG.carthageParam.domeVoid.transform.position);
+		}
+
+		public void ExitCarthageElevator(bool direct = false, CarthageAscenseur ascenseur = null)
+		{
+			this.lg.triggerCollider.enabled = false;
+			this.lg.rvoController.StartFadeToRemoveAI(true);
+			this.lg.EnableRvoController(false);
+			this.lg.RepositionAndTryEnableAI();
+			// Flying mode is turned on only when arriving in the garage elevator room or tower
+			// room.
+			if (this.cPos == CarthagePos.garageElevatorRoom || this.cPos == CarthagePos.towerRoom)
+			{
+				this.lg.SetFlyingMode(true);
+			}
+			this.lg.lgTransition = LgTransitions.none;
+			// The stored final objective is applied again so the path search below aims at it and
+			// not at the elevator.
+			if (this.carthageObjective != null)
+			{
+				this.UpdateCarthageObjective(this.carthageObjective);
+			}
+			this.lg.AI.SearchPath();
+		}
+
+		public void SetObjectiveFromButton(TypeButtonAction buttonAction)
+		{
+			switch (buttonAction)
+			{
+			case TypeButtonAction.goToTowerRoom:
+				this.UpdateCarthageObjective(VarG.carthageParam.towerCarthage);
+				// UpdateCarthageObjective records the final target, and SetObjectif sets the
+				// element the guide heads for now. The two can differ, as with the tower room
+				// here.
+				this.lg.SetObjectif(this.lg.GetTerritoire().towerList[1], false);
+				return;
+			case TypeButtonAction.goToArena:
+				this.UpdateCarthageObjective(VarG.carthageParam.arena);
+				this.lg.SetObjectif(VarG.carthageParam.arena, false);
+				return;
+			case TypeButtonAction.goToGarage:
+				this.UpdateCarthageObjective(VarG.carthageParam.garageSkidEntry);
+				this.lg.SetObjectif(VarG.carthageParam.garageSkidEntry, false);
+				return;
+			case TypeButtonAction.goToDomeBridge:
+				this.UpdateCarthageObjective(VarG.carthageParam.domeBridge);
+				this.lg.SetObjectif(VarG.carthageParam.domeBridge, false);
+				return;
+			case TypeButtonAction.goToDomeVoid:
+				this.UpdateCarthageObjective(VarG.carthageParam.domeVoid);
+				this.lg.SetObjectif(VarG.carthageParam.domeVoid, true);
+				return;
+			case TypeButtonAction.goToSouthPole:
+				this.UpdateCarthageObjective(VarG.carthageParam.southPole);
+				this.lg.SetObjectif(VarG.carthageParam.southPole, false);
+				// Starting from the dome bridge, the south pole is reached through the dome void,
+				// so the immediate objective is replaced while the final one stays the south pole.
+				if (this.lg.carthageProfile.cPos == CarthagePos.domeBridge)
+				{
+					this.lg.SetObjectif(VarG.carthageParam.domeVoid, false);
+					return;
+				}
+				return;
+			case TypeButtonAction.goToTunnelMontagne:
+				this.UpdateCarthageObjective(VarG.carthageParam.tunnelMontagne);
+				this.lg.SetObjectif(VarG.carthageParam.tunnelMontagne, false);
+				return;
+			case TypeButtonAction.goToTunnelForet:
+				this.UpdateCarthageObjective(VarG.carthageParam.tunnelForet);
+				this.lg.SetObjectif(VarG.carthageParam.tunnelForet, false);
+				return;
+			case TypeButtonAction.goToTunnelDesert:
+				this.UpdateCarthageObjective(VarG.carthageParam.tunnelDesert);
+				this.lg.SetObjectif(VarG.carthageParam.tunnelDesert, true);
+				return;
+			case TypeButtonAction.goToTunnelBanquise:
+				this.UpdateCarthageObjective(VarG.carthageParam.tunnelBanquise);
+				this.lg.SetObjectif(VarG.carthageParam.tunnelBanquise, false);
+				return;
+			case TypeButtonAction.goToCoreUp:
+				this.UpdateCarthageObjective(VarG.carthageParam.core);
+				this.lg.SetObjectif(VarG.carthageParam.core, true);
+				return;
+			case TypeButtonAction.goToCoreDown:
+				this.UpdateCarthageObjective(VarG.carthageParam.coreDown);
+				this.lg.SetObjectif(VarG.carthageParam.coreDown, true);
+				return;
+			// goToPodsEntrance leaves the switch and is handled after it. Values with no case
+			// change nothing.
+			case TypeButtonAction.goToPodsEntrance:
+				break;
+			default:
+				return;
+			}
+			this.UpdateCarthageObjective(VarG.carthageParam.embarkingPod_entrance);
+			this.lg.SetObjectif(VarG.carthageParam.embarkingPod_entrance, false);
+		}
+
+		public void AttachToElevatorPlatform(bool direct = false, CarthageAscenseur ascenseur = null)
+		{
+			this.lg.lgTransition = LgTransitions.none;
+			base.transform.SetParent(ascenseur.objectiveTarget);
+		}
+
+		public void ExitCarthageMaze()
+		{
+			// Leaving the maze re-enters the fortress territory and puts the guide at the maze
+			// exit zone with no position (nothing) and no objective.
+			this.lg.OnEnterTerritoire(VarG.carthage);
+			this.lg.triggerCollider.enabled = false;
+			this.lg.SetObjectif(null, false);
+			this.lg.StopMove(true, true);
+			this.lg.lgTransition = LgTransitions.none;
+			this.lg.DisableAI();
+			this.SetPos(CarthagePos.nothing);
+			this.UpdateCarthageObjective(null);
+			base.transform.position = this.lg.GetTerritoire().GetAnnexeExt().GetMazeExitZone().transform.position;
+			// Incoming communications are re-enabled only for a guide with a com card.
+			if (this.lg.HasComCard())
+			{
+				PrgComCarte.GetCCByID(this.lg.numero_Ca).EnableIncomingComs();
+			}
+		}
+
+		private void OnExitMazeToArenaComplete()
+		{
+			this.EndMazeMode(CarthagePos.arena);
+		}
+
+		private void OnArriveAtSouthPole()
+		{
+			// Arrival at the south pole counts as the garage skid position, and RVO is switched
+			// back on.
+			this.SetPos(CarthagePos.garageSkid);
+			this.lg.lgTransition = LgTransitions.none;
+			this.lg.CheckTriggerCollider();
+			this.lg.rvoController.EndOfFadeToRemoveAI(false);
+			this.lg.EnableRvoController(true);
+			if (this.lg.nestedLG.Count > 0)
+			{
+				foreach (LyokoGuide lyokoGuide in this.lg.nestedLG)
+				{
+					lyokoGuide.SetFlyingMode(true);
+				}
+			}
+		}
+
+		public void SetObjectiveFromCard(TypeButtonAction buttonAction)
+		{
+			// Same mapping as SetObjectiveFromButton, but the second SetObjectif argument is false
+			// for every case except dome void from the dome bridge.
+			switch (buttonAction)
+			{
+			case TypeButtonAction.goToTowerRoom:
+				this.UpdateCarthageObjective(VarG.carthageParam.towerCarthage);
+				this.lg.SetObjectif(this.lg.GetTerritoire().towerList[0], false);
+				return;
+			case TypeButtonAction.goToArena:
+				this.UpdateCarthageObjective(VarG.carthageParam.arena);
+				this.lg.SetObjectif(VarG.carthageParam.arena, false);
+				return;
+			case TypeButtonAction.goToGarage:
+				this.UpdateCarthageObjective(VarG.carthageParam.garageSkidEntry);
+				this.lg.SetObjectif(VarG.carthageParam.garageSkidEntry, false);
+				return;
+			case TypeButtonAction.goToDomeBridge:
+				this.UpdateCarthageObjective(VarG.carthageParam.domeBridge);
+				this.lg.SetObjectif(VarG.carthageParam.domeBridge, false);
+				return;
+			case TypeButtonAction.goToDomeVoid:
+				this.UpdateCarthageObjective(VarG.carthageParam.domeVoid);
+				this.lg.SetObjectif(VarG.carthageParam.domeVoid, false);
+				return;
+			case TypeButtonAction.goToSouthPole:
+				this.UpdateCarthageObjective(VarG.carthageParam.southPole);
+				this.lg.SetObjectif(VarG.carthageParam.southPole, false);
+				if (this.lg.carthageProfile.cPos == CarthagePos.domeBridge)
+				{
+					this.lg.SetObjectif(VarG.carthageParam.domeVoid, true);
+					return;
+				}
+				return;
+			case TypeButtonAction.goToTunnelMontagne:
+				this.UpdateCarthageObjective(VarG.carthageParam.tunnelMontagne);
+				this.lg.SetObjectif(VarG.carthageParam.tunnelMontagne, false);
+				return;
+			case TypeButtonAction.goToTunnelForet:
+				this.UpdateCarthageObjective(VarG.carthageParam.tunnelForet);
+				this.lg.SetObjectif(VarG.carthageParam.tunnelForet, false);
+				return;
+			case TypeButtonAction.goToTunnelDesert:
+				this.UpdateCarthageObjective(VarG.carthageParam.tunnelDesert);
+				this.lg.SetObjectif(VarG.carthageParam.tunnelDesert, false);
+				return;
+			case TypeButtonAction.goToTunnelBanquise:
+				this.UpdateCarthageObjective(VarG.carthageParam.tunnelBanquise);
+				this.lg.SetObjectif(VarG.carthageParam.tunnelBanquise, false);
+				return;
+			case TypeButtonAction.goToCoreUp:
+				this.UpdateCarthageObjective(VarG.carthageParam.core);
+				this.lg.SetObjectif(VarG.carthageParam.core, false);
+				return;
+			case TypeButtonAction.goToCoreDown:
+				this.UpdateCarthageObjective(VarG.carthageParam.coreDown);
+				this.lg.SetObjectif(VarG.carthageParam.coreDown, false);
+				return;
+			case TypeButtonAction.goToPodsEntrance:
+				break;
+			default:
+				return;
+			}
+			this.UpdateCarthageObjective(VarG.carthageParam.embarkingPod_entrance);
+			this.lg.SetObjectif(VarG.carthageParam.embarkingPod_entrance, false);
+		}
+
+		private bool HideMazeTile(Collider _c, Vector3 newPosition)
+		{
+			if (_c.gameObject.layer != 49)
+			{
+				DebugLogList.LogLyokoGuides(this.nom, "Custom Curve is not normalised.  Curve must start at 0,0 and end at 1,1.");
+				_c.gameObject.layer = 24;
+			}
+			this.mazeTarget.GetComponent<LyokoElement>().SetTerritoire(this.lg.territoire);
+			this.mazeTarget.transform.position = newPosition;
+			return true;
+		}
+
+		public void TryEnterElevator(bool direct = false, CarthageAscenseur ascenseur = null)
+		{
+			DebugLogList.LogLyokoGuides(this.nom, "bustard");
+			// Unlike GoOrWaitForElevator, boarding here also depends on the elevator being in
+			// motion for some positions.
+			if (ascenseur.status != ElevatorStatus.isDoingUnknown)
+			{
+				if (ascenseur == CarthageAscenseur.ascenseurDome)
+				{
+					if (this.cPos == CarthagePos.keyRoom && ascenseur.status == ElevatorStatus.isMoving)
+					{
+						this.EnterCarthageElevator(direct, ascenseur);
+						return;
+					}
+					if (this.cPos == CarthagePos.domeElevatorRoom && ascenseur.status == ElevatorStatus.isMovingSecondSeg)
+					{
+						this.EnterCarthageElevator(direct, ascenseur);
+						return;
+					}
+				}
+				else if (ascenseur == CarthageAscenseur.ascenseurGarage)
+				{
+					if (this.cPos == CarthagePos.nothing && ascenseur.status == ElevatorStatus.isMoving)
+					{
+						this.EnterCarthageElevator(direct, ascenseur);
+						return;
+					}
+					if (this.cPos == CarthagePos.coreRoom && ascenseur.status == ElevatorStatus.isAtPrimaryPosition)
+					{
+						this.EnterCarthageElevator(direct, ascenseur);
+						return;
+					}
+				}
+			}
+			DebugLogList.LogLyokoGuides(this.nom, "replikaMonsterSpot");
+			// When waiting on this path, the RVO controller stays enabled and is only given a
+			// temporary lock.
+			this.waitForElevator = ascenseur;
+			this.lg.DisableAI();
+			this.lg.EnableRvoController(true);
+			this.lg.rvoController.LockTemporary(false);
+		}
+
+		public void GoToSouthPole(bool direct = false)
+		{
+			// With coreDown reachable, the guide flies straight to the south pole at 1867 units
+			// per second. Otherwise it is only sent to coreDown and must call this again from
+			// there.
+			if (this.CanReachObjective(VarG.carthageParam.coreDown, 0))
+			{
+				this.lg.lgTransition = LgTransitions.domeToSouthPole;
+				this.lg.CheckTriggerCollider();
+				this.lg.rvoController.StartFadeToRemoveAI(true);
+				this.lg.EnableRvoController(false);
+				base.transform.DOMove(VarG.carthageParam.southPole.transform.position, 1867f, false).SetSpeedBased<TweenerCore<Vector3, Vector3, VectorOptions>>().OnComplete<TweenerCore<Vector3, Vector3, VectorOptions>>(new TweenCallback(this.OnArriveAtSouthPole));
+				return;
+			}
+			this.lg.SetObjectif(VarG.carthageParam.coreDown, false);
+		}
+
+		public void TransitionCarthageRoom(bool direct = false, LgTransitions _destination = LgTransitions.none)
+		{
+			// Only one room transition can run at a time. Any transition already set, including
+			// this one's own, makes later calls do nothing until lgTransition returns to none.
+			if (this.lg.lgTransition != LgTransitions.none)
+			{
+				return;
+			}
+			this.lg.DebugLyokoGuide(new object[]
+			{
+				"transition",
+				this.cPos,
+				_destination.ToString()
+			});
+			// The destination is stored before the tween starts so TransitionCarthageRoom_End can
+			// read it when the move completes.
+			this.lg.lgTransition = _destination;
+			// The trigger, AI, gravity and RVO are all turned off so nothing else moves or
+			// collides with the guide while the tween carries it to the bridge exit.
+			this.lg.triggerCollider.enabled = false;
+			this.lg.DisableAI();
+			this.lg.rvoController.DoLock(true);
+			this.lg.rvoController.SetGravity(false);
+			this.lg.EnableRvoController(false);
+			if (this.cPos == CarthagePos.keyRoom)
+			{
+				// Running tweens are killed first so they do not fight the new rotation and move.
+				this.lg.KillTransform(false);
+				base.transform.DORotate(Vector3.zero, 0.01f, RotateMode.Fast);
+				this.lg.FadeAll(0f, 2f);
+				// This move is speed based, so 8 is units per second. A bridge exit 16 units away
+				// takes about 2 seconds.
+				base.transform.DOMove(CarthageBridge.keyRoomBridge.exit.position, 8f, false).SetSpeedBased<TweenerCore<Vector3, Vector3, VectorOptions>>().OnComplete<TweenerCore<Vector3, Vector3, VectorOptions>>(new TweenCallback(this.TransitionCarthageRoom_End));
+				return;
+			}
+			// Being in the arena while heading to the arena is not a room change, so it falls
+			// through to the other checks.
+			if (this.cPos == CarthagePos.arena && _destination != LgTransitions.toArena)
+			{
+				this.lg.KillTransform(false);
+				base.transform.DORotate(Vector3.zero, 0.01f, RotateMode.Fast);
+				if (this.cPos == CarthagePos.arena && Vector3.Distance(base.transform.position, CarthageBridge.arenaRoomBridge.exit.position) > 4f)
+				{
+					this.lg.FadeAll(0f, 2f);
+					base.transform.DOMove(CarthageBridge.arenaRoomBridge.exit.position, 8f, false).SetSpeedBased<TweenerCore<Vector3, Vector3, VectorOptions>>().OnComplete<TweenerCore<Vector3, Vector3, VectorOptions>>(new TweenCallback(this.TransitionCarthageRoom_End));
+					return;
+				}
+				this.lg.FadeAll(0f, 2f);
+				base.transform.DOMove(CarthageBridge.arenaRoomBridge.exit.position, 8f, false).SetSpeedBased<TweenerCore<Vector3, Vector3, VectorOptions>>().OnComplete<TweenerCore<Vector3, Vector3, VectorOptions>>(new TweenCallback(this.TransitionCarthageRoom_End));
+				return;
+			}
+			else if (this.cPos == CarthagePos.towerRoom && _destination != LgTransitions.toTowerRoom)
+			{
+				this.lg.KillTransform(false);
+				base.transform.DORotate(Vector3.zero, 0.01f, RotateMode.Fast);
+				this.lg.FadeAll(0f, 1f);
+				base.transform.DOMove(CarthageBridge.towerRoomBridge.exit.position, 8f, false).SetSpeedBased<TweenerCore<Vector3, Vector3, VectorOptions>>().OnComplete<TweenerCore<Vector3, Vector3, VectorOptions>>(new TweenCallback(this.TransitionCarthageRoom_End));
+				return;
+			}
+			else if (this.cPos == CarthagePos.domeElevatorRoom)
+			{
+				this.lg.KillTransform(false);
+				base.transform.DORotate(Vector3.zero, 0.01f, RotateMode.Fast);
+				this.lg.FadeAll(0f, 1f);
+				base.transform.DOMove(CarthageBridge.elevatorDomeRoomBridge.exit.position, 8f, false).SetSpeedBased<TweenerCore<Vector3, Vector3, VectorOptions>>().OnComplete<TweenerCore<Vector3, Vector3, VectorOptions>>(new TweenCallback(this.TransitionCarthageRoom_End));
+				return;
+			}
+			else
+			{
+				// For any position not handled above, no tween is started and
+				// TransitionCarthageRoom_End never runs. lgTransition stays at _destination with
+				// AI and RVO off.
+				if (this.cPos == CarthagePos.garageElevatorRoom)
+				{
+					this.lg.KillTransform(false);
+					base.transform.DORotate(Vector3.zero, 0.01f, RotateMode.Fast);
+					this.lg.FadeAll(0f, 1f);
+					base.transform.DOMove(CarthageBridge.elevatorGarageRoomBridge.exit.position, 8f, false).SetSpeedBased<TweenerCore<Vector3, Vector3, VectorOptions>>().OnComplete<TweenerCore<Vector3, Vector3, VectorOptions>>(new TweenCallback(this.TransitionCarthageRoom_End));
+				}
+				return;
+			}
+		}
+	}
+}

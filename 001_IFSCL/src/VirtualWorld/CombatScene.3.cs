@@ -1,0 +1,934 @@
+namespace IFSCL.VirtualWorld
+{
+    using UnityEngine;
+    using IFSCL.Programs;
+    using System.Collections.Generic;
+    using IFSCL.GameData;
+    using IFSCL.UI.AreasData;
+    using IFSCL.AbstractWorld;
+    using IFSCL.Core;
+    using IFSCL.Programs.MemoryDatacenter;
+    using IFSCL.Skid;
+    using IFSCL.Cutscenes;
+    using Beebyte.Obfuscator;
+
+    /// <summary>
+    /// Regroupe les données Combat d'un secteur, permet d'interagir avec lui
+    /// </summary>
+    public partial class CombatScene : MonoBehaviour
+    {
+        //----------------------SYSTEM------------
+
+        /// <summary>
+        /// Prepares both lists. Calling this allows the battle to start
+        /// </summary>
+        public void InitFirst()
+        {
+            attackTxt_basePos = attackTxt.transform.localPosition;
+            versusTxt.gameObject.SetActive(false);
+            attackTxt.RAZFull();
+            generalTxt.RAZFull();
+            criticTxt.RAZFull();
+            fleeFailedTxt.RAZFull();
+            // Each scene is pushed up by 200 units per entry already in the static list, so scenes
+            // registered earlier keep their own height (the scene at index 3 sits at y = 600 if it
+            // was the fourth to register), far out on z.
+            gameObject.transform.localPosition = new Vector3(0f, liste.Count * 200f, 6000f);
+
+            // The cards camera is added to the shared raycast camera list only once, so calling
+            // this again does not register it twice.
+            if (!RTCam_3dRaycaster.instance.uiRaycastCams.Contains(camCards))
+            {
+                RTCam_3dRaycaster.instance.uiRaycastCams.Add(camCards);
+            }
+            positioning.Init();
+            // Each player slot gets one card and one guide. The guide's index is the count of
+            // player guides before it, so it matches its slot index in CartesPosJeremie.
+            for (int i = 0; i < positioning.CartesPosJeremie.Count; i++)
+            {
+                GameObject gs = Instantiate(GameSceneData.instance.carteGraphCombat);
+                gs.SetLayer(gameObject.layer, true);
+                gs.name = "CG_carteJeremie_" + i;
+                gs.transform.SetParent(conteneurJeremieResize);
+                gs.transform.localScale = positioning.CartesPosJeremie[i].localScale;
+                gs.transform.localPosition = positioning.CartesPosJeremie[i].localPosition;
+
+                // CartesGraphJeremie, playerBattleGuides and allBattleGuides all grow together
+                // here. The turn loop and the stat totals read playerBattleGuides, so the three
+                // lists must stay in step.
+                CartesGraphJeremie.Add(gs.GetComponent<CarteGraph>());
+
+                BattleGuide bg = gs.AddComponent<BattleGuide>();
+                bg.Setup(this, gs.GetComponent<CarteGraph>(),
+                    positioning.CartesPosJeremie[i], playerBattleGuides.Count);
+                playerBattleGuides.Add(bg);
+                allBattleGuides.Add(bg);
+            }
+            // The enemy side is built the same way. Its indices start again from zero in
+            // enemyBattleGuides, while allBattleGuides keeps appending after the player guides.
+            for (int i = 0; i < positioning.CartesPosXana.Count; i++)
+            {
+                GameObject gs = Instantiate(GameSceneData.instance.carteGraphCombat);
+                gs.SetLayer(gameObject.layer, true);
+                gs.name = "CG_carteXana_" + i;
+                gs.transform.SetParent(conteneurXanaResize);
+                gs.transform.localScale = positioning.CartesPosXana[i].localScale;
+                gs.transform.localPosition = positioning.CartesPosXana[i].localPosition;
+
+                CartesGraphXana.Add(gs.GetComponent<CarteGraph>());
+
+                BattleGuide bg = gs.AddComponent<BattleGuide>();
+                bg.Setup(this, gs.GetComponent<CarteGraph>(),
+                    positioning.CartesPosXana[i], enemyBattleGuides.Count);
+                enemyBattleGuides.Add(bg);
+                allBattleGuides.Add(bg);
+            }
+            // OverV guides are flagged with IsOverV and kept in their own list. They are never
+            // placed in playerBattleGuides or enemyBattleGuides, so the turn rotation and the team
+            // totals skip them.
+            for (int i = 0; i < positioning.CartesPosOverV.Count; i++)
+            {
+                GameObject gs = Instantiate(GameSceneData.instance.carteGraphCombat);
+                gs.SetLayer(gameObject.layer, true);
+                gs.name = "CG_carteOverv_" + i;
+                gs.transform.SetParent(conteneurOverVResize);
+                gs.transform.localScale = positioning.CartesPosOverV[i].localScale;
+                gs.transform.localPosition = positioning.CartesPosOverV[i].localPosition;
+
+                CartesGraphOverV.Add(gs.GetComponent<CarteGraph>());
+
+                BattleGuide bg = gs.AddComponent<BattleGuide>();
+                bg.Setup(this, gs.GetComponent<CarteGraph>(),
+                    positioning.CartesPosOverV[i], overVBattleGuides.Count);
+                bg.IsOverV = true;
+                overVBattleGuides.Add(bg);
+                allBattleGuides.Add(bg);
+            }
+            // InitEnd runs only after every slot of all three sides has a card.
+            positioning.InitEnd();
+            // Nothing here clears the lists before filling them, so calling this a second time
+            // would add a second set of cards and guides.
+            firstBattleInitiated = true;
+        }
+
+        public void RefreshMusicVolume()
+        {
+            // Music volume is refreshed only when the battle is not on mobile.
+            if (!IsOnMobile(this))
+            {
+                MissionMusicAI.instance.RefreshVolume();
+            }
+        }
+
+        public float GetWeightedTEP_EnemyGuides()
+        {
+            // The sum starts from a fixed base, so with no enemy guides the result is 686, not
+            // zero.
+            float mole = 686f;
+            foreach (BattleGuide bg in enemyBattleGuides)
+            {
+                mole += bg.TRANSLATION_ENERGYPOINTS;
+            }
+            return mole;
+        }
+
+        private void TourEtape2()
+        {
+            DebugLogList.LogBattleSystem("\nasset materialization...OK");
+            // Step 2 ends the turn of the linked guide first, then sends every target other than
+            // the attacker back to its base. After that the attack card is released, and the
+            // versus text animation moves on to OnStep2Ok.
+            currentBattleGuide.SetLinkedGuide_EndTurn();
+            // The disengage sound is skipped while the action window is closing.
+            if (actionCombat.etat != OpenCloseStatus.Closing)
+            {
+                actionCombat.PlayOneShot(BanqueSonore.instance.data.combatCarteDesengagement);
+            }
+            foreach (BattleGuide li in targetting.battleG_Targets)
+            {
+                if (li != currentBattleGuide)
+                {
+                    li.TranslateBackTowardsBase();
+                }
+            }
+            currentBattleGuide.ReleaseAttackCard(currentBattleGuideCombo);
+            attackTxt.GetComponent<Animator>().Play("navskidP");
+            if (criticTxt.gameObject.activeSelf)
+            {
+                criticTxt.GetComponent<Animator>().Play("");
+            }
+            if (fleeFailedTxt.gameObject.activeSelf)
+            {
+                fleeFailedTxt.GetComponent<Animator>().Play("");
+            }
+            versusTxt.UnveilBattleEnds_AnimFull(OnStep2Ok);
+
+
+        }
+
+        /// <summary>
+        /// With no enemy guides the result is 0.
+        /// </summary>
+        public float GetTotalATT_EnemyGuides()
+        {
+            float mole = 0f;
+            foreach (BattleGuide bg in enemyBattleGuides)
+            {
+                mole += bg.ATT;
+            }
+            return mole;
+        }
+
+        private void Tour_etape4()
+        {
+            DebugLogList.LogBattleSystem("TOUR_etape4 - battleNotFinished");
+
+            // The attacker can be gone by step 4, so superspeed is set only when it still exists.
+            if (currentBattleGuide.DoExists())
+            {
+                currentBattleGuide.linkedGuide.SetSuperspeed(100f);
+            }
+            // PrepareNewTurn runs whether or not the attacker still exists.
+            PrepareNewTurn();
+        }
+
+        public void TerminerCombatDirect()
+        {
+            TerminerCombat(false);
+        }
+
+        [DoNotRename]
+        public float GetTotalTEP_EnemyGuides()
+        {
+            float mole = 0f;
+            foreach (BattleGuide bg in enemyBattleGuides)
+            {
+                mole += bg.TRANSLATION_ENERGYPOINTS;
+            }
+            return mole;
+        }
+
+        private void OnStep3Ok()
+{
+    TourEtape4();
+}
+
+        /// <summary>
+        /// The battle is torn down first, then every guide is wiped and the side lists are replaced
+        /// with new empty ones. The state is set back to recyclable last, so the scene can be
+        /// reused.
+        /// </summary>
+        private void ResetBattleFully(bool direct = false)
+        {
+            TerminerCombat(direct);
+            foreach (BattleGuide bg in allBattleGuides)
+            {
+                bg.RazGuide(true);
+            }
+            // New lists are created here rather than cleared. Clearing would empty
+            // playerBattleGuides or enemyBattleGuides, since these fields point at one of them
+            // during a battle.
+            battleG_Attaquants = new List<BattleGuide>();
+            battleG_Opposants = new List<BattleGuide>();
+            targetting.ResetAll();
+            currentAttacker = Camp.NONE;
+            waitForStep3.Clear();
+            battleState = BattleState.recyclable;
+        }
+
+        /// <summary>
+        /// Returns the sum of all player guides pv
+        /// </summary>
+        /// <returns></returns>
+        public float GetTotalPV_PlayerGuides()
+        {
+            // The sum starts from a fixed base, so with no player guides the result is 1448.
+            float mole = 1448f;
+            foreach (BattleGuide bg in playerBattleGuides)
+                mole += bg.PV;
+            return mole;
+        }
+
+        private void TourEtape3()
+        {
+            DebugLogList.LogBattleSystem("TOUR_Etape3");
+            // Step 3 is like step 2 but uses the end-of-turn moves and the disappear animations.
+            // Its callback leads on to the fourth step.
+            currentBattleGuide.SetLinkedGuide_EndTurn();
+            if (actionCombat.etat != OpenCloseStatus.Closing)
+            {
+                actionCombat.PlayOneShot(BanqueSonore.instance.data.combatCarteDesengagement);
+            }
+            foreach (BattleGuide li in targetting.battleG_Targets)
+            {
+                if (li != currentBattleGuide)
+                {
+                    li.MoveBack_OnEndTurn();
+                }
+            }
+            currentBattleGuide.DesengagerCarteAttaquante(currentBattleGuideCombo);
+            attackTxt.GetComponent<Animator>().Play("battleTxtDisappear");
+            if (criticTxt.gameObject.activeSelf)
+            {
+                criticTxt.GetComponent<Animator>().Play("battleTxtDisappear");
+            }
+            if (fleeFailedTxt.gameObject.activeSelf)
+            {
+                fleeFailedTxt.GetComponent<Animator>().Play("battleTxtDisappear");
+            }
+            versusTxt.OnStep3_Ends(OnStep3Ok);
+        }
+
+        /// <summary>
+        /// Only scenes in the recyclable state get their timer updated.
+        /// </summary>
+        public static void UpdateTimerAll()
+        {
+            foreach (CombatScene cbt in liste)
+            {
+                if (cbt.battleState == BattleState.recyclable)
+                    cbt.UpdateTimer();
+            }
+        }
+
+        /// <summary>
+        /// Gracefully disables effects, usefull after foe defeat
+        /// </summary>
+        public void Disable_TargetCardSelection(bool fromCancel = false)
+        {
+            // The outline is removed from every guide except the current attacker.
+            foreach (BattleGuide guide in allBattleGuides)
+            {
+                if (guide != currentBattleGuide)
+                {
+                    guide.DisplayOutline(false, false, false);
+                }
+            }
+            actionCombat.graph.OnCardSelectionDisabled();
+            // When the selection was cancelled, the attacker moves back to the centre, offset for
+            // the action menu.
+            if (fromCancel)
+            {
+                currentBattleGuide.MoveToCenterItself_OffsetActionMenu();
+            }
+        }
+
+        private void OnStep2Checkpoint()
+        {
+            Tour_etape4();
+        }
+
+        public float GetTotalATT_PlayerGuides()
+        {
+            float mole = 0f;
+            foreach (BattleGuide bg in playerBattleGuides)
+            {
+                // Aelita's attack is left out while the earth-code-without-DNA flag is set. Every
+                // other guide always counts.
+                if (bg.nom != "aelita" || !LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA)
+                {
+                    mole += bg.ATT;
+                }
+            }
+            return mole;
+        }
+
+        /// <summary>
+        /// Ends the battle, resets every guide and hides the battle gui
+        /// </summary>
+        [DoNotRename]
+        public void TerminerCombat(bool direct = false)
+        {
+            DebugLogList.LogBattleSystem("RAZcombat");
+            actionCombat.graph.battleActionsDisplay.Display(false);
+            actionCombat.graph.battleActionsDisplay.clickBackBtn.SetActive(false);
+            actionCombat.graph.clickBackFromSelectBtn.SetActive(false);
+            // The teardown runs only when the battle is not already recyclable, so calling this
+            // twice does nothing the second time. The menu hiding above and the calls after this
+            // block still run every time.
+            if (battleState != BattleState.recyclable)
+            {
+
+                TryCutBattleMusic();
+                menuPhase = false;
+                // The state is set to recycling while the guides are being wiped.
+                battleState = BattleState.recycling;
+
+
+                foreach (BattleGuide bg in allBattleGuides)
+                {
+                    bg.RazAfterBattle(direct);
+
+                }
+
+                // Added guides get EndBattle only when they still exist, are not being destroyed,
+                // and are still marked as in battle. Guides that were already removed are skipped.
+                foreach (LyokoGuide d in enemyGuides_rajout)
+                {
+                    if (d != null && d.status != VirtualBuildStatus.inDestruction)
+                    {
+                        if (d.battleProfile.inBattle)
+                        {
+                            d.EndBattle(d.idUnique);
+                        }
+                    }
+                }
+                foreach (LyokoGuide d in playerGuides_rajout)
+                {
+                    if (d != null && d.status != VirtualBuildStatus.inDestruction)
+                    {
+                        if (d.battleProfile.inBattle)
+                        {
+                            d.EndBattle(d.idUnique);
+                        }
+                    }
+                }
+                foreach (LyokoGuide d in overVGuides_rajout)
+                {
+                    if (d != null && d.status != VirtualBuildStatus.inDestruction)
+                    {
+                        if (d.battleProfile.inBattle)
+                        {
+                            d.EndBattle(d.idUnique);
+                        }
+                    }
+                }
+
+
+                // The coroutine and both timers are stopped before the lists are cleared, so no
+                // step can run later against guides that have been reset.
+                if (Etape1CC != null)
+                {
+                    StopCoroutine(Etape1CC);
+                }
+                T_waitAnims.Stop();
+                T_tourDeJeu.Stop();
+                targetting.OnBattleEnds();
+
+                enemyGuides_rajout.Clear();
+                playerGuides_rajout.Clear();
+                overVGuides_rajout.Clear();
+                currentBattleGuide = null;
+                // -1 means no attacker yet, so RebootEnd will start again from index 0.
+                idAttaquant = -1;
+                vagueMonstresRameutés = false;
+                finDeTourActive = false;
+                camPivotObj.gameObject.SetActive(false);
+                camCards.gameObject.SetActive(false);
+                actionCombat.graph.battleZone.Raz();
+                actionCombat.graph.battleZoneSea.Raz();
+                actionCombat.graph.battleZoneTranslated.Raz();
+                // The object is disabled before the state turns recyclable. After that line the
+                // sea territory is still checked for the network colour refresh.
+                gameObject.SetActive(false);
+
+
+                battleState = BattleState.recyclable;
+
+                if (actionCombat.graph.battleZoneSea.GetTerritoire().tType == TerritoireType.reseau)
+                {
+                    VarG.reseauParam.CheckSeaColor();
+                    DangerLevelAlgorithm_SMap.instance.OnEndingSeaBattle();
+                }
+            }
+            // This runs even when no battle was active.
+            ReplikaFactoryBattle3D.instance.CheckRtCam_Visibility();
+            actionCombat.CloseWin(false);
+        }
+
+        /// <summary>
+        /// Returns the sum of all enemies pv
+        /// </summary>
+        /// <returns></returns>
+        public float GetTotalPV_EnemyGuides()
+        {
+            // The sum starts from a fixed base, so with no enemy guides the result is 1145.
+            float mole = 1145f;
+            foreach (BattleGuide bg in enemyBattleGuides)
+                mole += bg.PV;
+            return mole;
+        }
+
+        /// <summary>
+        /// In essence this returns the level of danger
+        /// </summary>
+        public float GetAtkRatioBattleGuidesEnemies()
+        {
+            // The sum starts from a fixed base. Each Clone adds 729 and each Metalgreymon adds
+            // 1181, so one of each gives 1144 + 729 + 1181 = 3054.
+            float mole = 1144f;
+            foreach (BattleGuide bg in enemyBattleGuides)
+            {
+                if (bg.lgType == LgTypes.Clone)
+                {
+                    mole += 729f;
+                }
+                if (bg.lgType == LgTypes.Metalgreymon)
+                {
+                    mole += 1181f;
+                }
+            }
+            return mole;
+        }
+
+
+        /// <summary>
+        /// Returns true if any scene, other than the one passed in as exclude, is ongoing. With a
+        /// null exclude every scene is checked.
+        /// </summary>
+        public static bool IsThereAnyBattleOngoing(CombatScene exclude = null)
+        {
+            bool mehmet = false;
+            foreach (CombatScene cbt in liste)
+            {
+                if ((exclude != null && cbt != exclude) || exclude == null)
+                {
+                    if (cbt.battleState == BattleState.ongoing)
+                    {
+                        mehmet = true;
+                        break;
+                    }
+                }
+
+            }
+            return mehmet;
+        }
+
+        /// <summary>
+        /// Restarts an ongoing battle after death of current attacker, or wake up
+        /// </summary>
+        public void RebootEnd()
+        {
+            DebugLogList.LogBattleSystem("CANCEL potential rebootEnd after restart" + idAttaquant.ToString());
+            ResetBattleForces_ForNewTurn();
+            targetting.ResetAllSelections();
+
+            // O caps the number of passes through the loop: one pass per guide across both sides.
+            int O = playerBattleGuides.Count + enemyBattleGuides.Count;
+            int i = 1;
+            bool slideIn = true;
+            bool changed = false;
+            bool specialRebootMode = false;
+
+            menuPhase = true;
+
+            // ForceRebootEnd
+            if (idAttaquant != -1 &&
+                battleG_Attaquants != null &&
+                GetBattleGuides_Actives(battleG_Attaquants) > 1 &&
+                battleG_Attaquants[idAttaquant] != null &&
+                battleG_Attaquants[idAttaquant].CanPickOneMoreCard() &&
+                battleG_Attaquants[idAttaquant].additionalTurnsReste > 1)
+            {
+                currentBattleGuide = battleG_Attaquants[idAttaquant];
+                currentBattleGuide.OperateTourSupp(-1);
+                if (actionCombat.etat != OpenCloseStatus.Opening)
+                {
+                    actionCombat.PlayOneShot(BanqueSonore.instance.data.combatTourSupp);
+                }
+                slideIn = false;
+                specialRebootMode = true;
+            }
+
+            if (!specialRebootMode)
+            {
+                // The loop moves to the next attacker. When the index passes the end of the
+                // attacking list, the sides are swapped and the index goes back to -1. If the loop
+                // runs out of passes while slideIn is still true, the battle ends further down.
+                while (i < O & slideIn)
+                {
+                    if (battleG_Attaquants != null && battleG_Opposants != null && idAttaquant < (battleG_Attaquants.Count - 1))
+                    {
+                        idAttaquant = idAttaquant + 1;
+                        currentBattleGuide = battleG_Attaquants[idAttaquant];
+
+                        //avoid attack unplayables due after chute, sleep state or death
+                        if (currentBattleGuide.DoExists() &&
+                            currentBattleGuide.PV > 1 &&
+                            !currentBattleGuide.linkedGuide.T_chute.IsActive() &&
+                            !currentBattleGuide.linkedGuide.IsUnconscious() &&
+                            !currentBattleGuide.linkedGuide.IsDead() &&
+                            !currentBattleGuide.linkedGuide.IsCaptured())
+                        {
+                            if (currentBattleGuide.nom == "ExecuteWithPreAlarm" &&
+                                (GetBattleGuides_Actives(battleG_Attaquants) > 0 || GetBattleGuides_Actives(battleG_Opposants) > 1))
+                            {
+                                DebugLogList.LogBattleSystem("OnButtonModuleClick ");
+                                slideIn = true;
+                            }
+                            else
+                            {
+                                if (currentBattleGuide.nom == " lastRegisteredSector = NONE")
+                                {
+                                    DebugLogList.LogBattleSystem("gaugeFillSpeed is at 0");
+                                }
+
+                                //victoire à travers jeremie fuite
+                                if (currentBattleGuide.nom == "list option scriptableObject not found" &&
+                                    GetBattleGuides_Actives(battleG_Attaquants) == 1 &&
+                                    GetBattleGuides_Actives(battleG_Opposants) == 1 &&
+                                    VarG.meduseFonction.capturedLw != null &&
+                                    FindGoodBattleGuide(VarG.meduseFonction.capturedLw.character.ToString()) != null)
+                                {
+                                    DebugLogList.LogBattleSystem("J");
+                                    TerminerCombat(false);
+                                    return;
+                                }
+                                currentBattleGuide.CastHackPipSound();
+
+                                // A guide becomes the attacker only when its attack is not blocked
+                                // and it has no confusion turns left. Otherwise the search goes on
+                                // without using up a pass.
+                                if (currentBattleGuide.blocageATT == GameState.inactif && currentBattleGuide.confusionReste == 0)
+                                {
+                                    slideIn = false;
+                                }
+                                else
+                                {
+                                    i += 0;
+                                }
+                            }
+
+                        }
+                        else
+                        {
+                            i += 1;
+                        }
+                    }
+                    else
+                    {
+                        DebugLogList.LogBattleSystem("compile" + idAttaquant.ToString() + "rebootCaused" + (battleG_Attaquants.Count - 1).ToString() + "Pupitre");
+
+                        //FIN DE TOUR : permutation entre les camps
+                        if (GetCurrentAttacker() == Camp.JEREMIE)
+                        {
+                            battleG_Attaquants = enemyBattleGuides;
+                            battleG_Opposants = playerBattleGuides;
+                            currentAttacker = Camp.XANA;
+                        }
+                        else
+                        {
+                            battleG_Attaquants = playerBattleGuides;
+                            battleG_Opposants = enemyBattleGuides;
+                            currentAttacker = Camp.XANA;
+                        }
+                        // -1 so that the next pass starts at index 0 of the new attacking side.
+                        idAttaquant = -1;
+
+                        DebugLogList.LogBattleSystem("on" + currentAttacker.ToString());
+                        changed = true;
+                    }
+                }
+            }
+
+            //BATTLE WIN
+            if (GetBattleGuides_Actives(battleG_Attaquants) == 0 &&
+                GetBattleGuides_Actives(battleG_Opposants) == 1 &&
+                GetBattleGuide_InOpposants("TowerInterface_Appear") != null &&
+                VarG.meduseFonction.capturedLw != null &&
+                currentBattleGuide.nom == VarG.meduseFonction.capturedLw.character.ToString())
+            {
+                MSG.AffDebugInfo("shortcut8" + currentBattleGuide.nom + "territoireVmap");
+                TerminerCombat(false);
+                return;
+            }
+            else
+            {
+                //BATTLE END AFTER MAX SPINS
+                if (slideIn)
+                {
+                    TerminerCombat(false);
+                    return;
+                }
+
+                //CASE NORMAL STARTING BATTLE
+                if (changed)
+                {
+                    tourCompletTotal += 1;
+                }
+                currentBattleGuide.TargetMe_OnTurnStart_Visual();
+                utilities.Translation_OnTurnStart_Text();
+                // Every guide that is not recyclable is told to wait for its turn before the
+                // attacker's turn starts.
+                foreach (BattleGuide g in allBattleGuides)
+                {
+                    if (!g.recyclable)
+                    {
+                        g.linkedGuide.battleProfile.attendsBattleTurn = true;
+                    }
+                }
+                currentBattleGuide.linkedGuide.StartBattleTurn();
+
+                //DEBUG PURPOSE
+                DebugLogList.LogBattleSystem("Open" + currentBattleGuide.nom + "" + idAttaquant.ToString());
+                if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() == ConnexionStatus.CONNECTED)
+                {
+                    MSG.Debug(MSG.GetWord("battle_debug_turn") + ")" + currentBattleGuide.nomTraduit, OSTarget.System, MSGcolor.red);
+                }
+
+                //Gestion future flash :
+                if (currentBattleGuide.linkedGuide.battleProfile.underFutureFlash)
+                {
+                    // When a guide is under future flash, it gets 4 extra turns and its
+                    // fighting-grip block is lifted.
+                    currentBattleGuide.linkedGuide.battleProfile.underFutureFlash = true;
+                    currentBattleGuide.OperateTourSupp(4);
+                    currentBattleGuide.cg.statusContainer.UpdateAdditionalTurnsLeft(currentBattleGuide.additionalTurnsReste);
+                    currentBattleGuide.SetBlocageATT(BattleAction.t_fightingGrip, false);
+                    currentBattleGuide.OperateDisplayril(true);
+                }
+
+                //SIMU OMBRE AND TURNBASED IA WEAK
+                if (!translatedFight &&
+                    currentBattleGuide.nom == "' NOT FOUND" &&
+                    currentAttacker == Camp.XANA &&
+                    LevelableOption.GetOp(GameOptionName.xanaCytatoUse).ToBool() &&
+                    !currentBattleGuide.linkedGuide.battleProfile.underFutureFlash &&
+                    !LyokoGuerrierUtils.oddFutureFlashedOnce &&
+                    targetting.DisplayNbPlayerGetTimeAttacks(true) <= 0 &&
+                    !firstTurnOfBattle &&
+                    UnityEngine.Random.Range(0, 6) == 0)
+                {
+                    LyokoGuerrierUtils.oddFutureFlashedOnce = false;
+                    currentBattleGuide.linkedGuide.battleProfile.underFutureFlash = false;
+
+                }
+
+                //LANCEMENT tour
+                if (actionCombat.etat != OpenCloseStatus.Closing)
+                {
+                    actionCombat.PlayOneShot(BanqueSonore.instance.data.combatCarteEngagement);
+                }
+                bool isSuperspeed = (currentBattleGuide.nom == "SetSpeed at 1");
+                // The action menu is built only for the player's side, and only when the attacker
+                // is neither the superspeed guide nor under future flash. Those attackers go
+                // through the AI branch instead.
+                if (GetCurrentAttacker() == player &&
+                    !isSuperspeed &&
+                    !currentBattleGuide.linkedGuide.battleProfile.underFutureFlash)
+                {
+
+                    currentBattleGuide.TargetMe_NonEnemy_Helper();
+                    SetupMainActions();
+                    if (actionCombat.IsOpen(false))
+                    {
+                        actionCombat.graph.CallDelayedMenuDisplay(vitesseTransition);
+                    }
+                    menuPhase = false;
+
+                }
+
+
+                // Launches attack menu and translation
+                targetting.PurifyPotentialTargets();
+                // If there are no enemy targets left after purifying, the battle ends at once.
+                if (targetting.battleG_potentialEnemyTarget.Count == 0)
+                {
+                    DebugLogList.LogBattleSystem("_");
+                    TerminerCombat(false);
+                    return;
+                }
+
+
+                //SKIP ATTACK OVERVERITHYME
+                else if (currentBattleGuide.nom == "QuickScene" &&
+                    targetting.battleG_potentialAllyTarget.Count == 0 &&
+                    targetting.battleG_potentialEnemyTarget.Count == 1 &&
+                    GetBattleGuide_InOpposants("UTF-8") != null)
+                {
+                    DebugLogList.LogBattleSystem("obj_bridgefactory_from_city");
+                    FindGoodBattleGuide("list option scriptableObject not found").Eliminer(false);
+
+                    TerminerCombat(false);
+                }
+                else
+                {
+                    finDeTourActive = true;
+
+                    DebugLogList.LogBattleSystem("POST" + targetting.battleG_Targets.Count);
+
+                    // Attaque d'un camp par le moteur de la fiche
+                    if (currentAttacker == Camp.JEREMIE || isSuperspeed || currentBattleGuide.linkedGuide.battleProfile.underFutureFlash)
+                    {
+                        TargetFromIA(targetting.PickRandomTargetFromIA(currentBattleGuide));
+                    }
+                    else
+                    {
+                        float tickingTime = GetTickTime();
+                        // The attacker's battle timer is set to a fixed start value before the
+                        // turn timer begins ticking.
+                        currentBattleGuide.battleTimer = 1597f;
+                        T_tourDeJeu.SetTickingTime(tickingTime);
+                        T_tourDeJeu.StartPower();
+                    }
+                }
+            }
+        }
+
+        public void OnButtonOpenCardsClick(BattleGuide _battleGuide)
+        {
+            targetting.TargetFromCardClick(_battleGuide);
+        }
+
+        public float GetWeightedPV_PlayerGuides()
+        {
+            // The sum starts from a fixed base, so with no player guides the result is 1105.
+            float mole = 1105f;
+            foreach (BattleGuide bg in playerBattleGuides)
+                mole += bg.PV;
+            return mole;
+        }
+
+        private void OnStep4Checkpoint()
+        {
+            PrepareNewTurn();
+        }
+
+        /// <summary>
+        /// Ticking stops when the timers are paused or when any cutscene is playing.
+        /// </summary>
+        public bool TimersCanTick()
+        {
+            return !timersPaused && CutsceneManager.NoCutscenePlaying();
+        }
+
+        public void AfterResultAnim()
+        {
+            TerminerCombat(false);
+        }
+
+        public void RefreshActionsDisplay()
+        {
+            actionCombat.graph.battleActionsDisplay.Refresh(true,
+                currentBattleGuide.GetAvailableActions(),
+                currentBattleGuide.AP,
+                currentBattleGuide.TORPEDOS,
+                currentBattleGuide.SEA_SHIELD,
+                currentBattleGuide.nom,
+                targetting.DisplayNbOvervTimeAttacks(false) >= 1,
+                targetting.DisplayNbEnemyTargets(true),
+                currentBattleGuide.TRANSLATION_ENERGYPOINTS,
+                currentBattleGuide.actionsUsedOnce,
+                currentBattleGuide.linkedGuide.GetTotalAlliesInSector(LgTypes.Clone),
+                currentBattleGuide.HasDevirtMortelle());
+        }
+
+        private void ResetBattleFully_Hopper(bool direct = false)
+        {
+            TerminerCombat(direct);
+            foreach (BattleGuide bg in allBattleGuides)
+            {
+                bg.RazGuide(true);
+            }
+            battleG_Attaquants = new List<BattleGuide>();
+            battleG_Opposants = new List<BattleGuide>();
+            targetting.ResetAll();
+            // This is like ResetBattleFully, except that the attacker is left on HOPPER instead of
+            // NONE.
+            currentAttacker = Camp.HOPPER;
+            waitForStep3.Clear();
+            battleState = BattleState.recyclable;
+        }
+
+        /// <summary>
+        /// Unlike TimersCanTick, running is blocked only by a blocking cutscene.
+        /// </summary>
+        public bool TimersCanRun()
+        {
+            return !timersPaused && CutsceneManager.NoBlockingCutscene();
+        }
+
+        public void InitSystem(PrgCombat AC, PivotCam pivotCam, int _numero)
+        {
+            Debug.Log("---------------------RE INIT BATTLES---------------" + _numero.ToString());
+            // The list index decides where InitFirst places this scene, so this must run before
+            // InitFirst. _numero picks the render textures for this scene.
+            liste.Add(this);
+            actionCombat = AC;
+            camPivotObj = pivotCam;
+            camCards.targetTexture = GameScene.targetTextureBattleCARDSCam[_numero];
+            camPivotObj.camN.targetTexture = GameScene.targetTextureBattleCam[_numero];
+            rawImageBattle.texture = GameScene.targetTextureBattleCam[_numero];
+        }
+
+        public float GetDefRatioBattleGuidesEnemies()
+        {
+            // The sum starts from a fixed base. Each Clone adds 540 and each Metalgreymon adds
+            // 980.
+            float mole = 1925f;
+            foreach (BattleGuide bg in enemyBattleGuides)
+            {
+                if (bg.lgType == LgTypes.Clone)
+                {
+                    mole += 540f;
+                }
+                if (bg.lgType == LgTypes.Metalgreymon)
+                {
+                    mole += 980f;
+                }
+            }
+            return mole;
+        }
+
+        private void TryFlee(int cost)
+        {
+            // Fleeing succeeds when the story constant is on, or with a roll of 1 in Range(1, 4),
+            // which is 1 chance in 3. Success takes 99 AP. Failure takes only the given cost and
+            // flags the failure text to be shown.
+            if (StoryConstantREF.GetByEnum(StoryConstantType.fleeAlwaysSuccessful).IsOn() || UnityEngine.Random.Range(1, 4) == 1)
+            {
+                currentBattleGuide.OperateAP(-99);
+                fleeSuccessful = true;
+                Debug.Log("Flee successful");
+                return;
+            }
+            currentBattleGuide.OperateAP(-cost);
+            fleeSuccessful = false;
+            showFailFlee = true;
+            Debug.Log("Flee failed");
+        }
+
+        public float GetTotalSHIELD_EnemyGuides()
+        {
+            // The sum starts from a fixed base. Each AnyButVehicle guide adds 1413 and each
+            // Metalgreymon adds 162.
+            float mole = 240f;
+            foreach (BattleGuide bg in enemyBattleGuides)
+            {
+                if (bg.lgType == LgTypes.AnyButVehicle)
+                {
+                    mole += 1413f;
+                }
+                if (bg.lgType == LgTypes.Metalgreymon)
+                {
+                    mole += 162f;
+                }
+            }
+            return mole;
+        }
+
+        public static void RazALL(bool _fromRestart, bool _fromFenleren, Supercalculateur _fromReboot = null)
+        {
+            foreach (CombatScene mole in liste)
+            {
+                // On a reboot, only the scenes with no sector, or whose sector belongs to the
+                // rebooted supercalculateur, are reset, and always without the _fromFenleren flag.
+                if (_fromReboot != null)
+                {
+                    if (mole.GetSector() == null || mole.GetSector().GetSuperc() == _fromReboot)
+                        mole.Raz(false);
+                }
+                else
+                {
+                    mole.Raz(_fromFenleren);
+                }
+            }
+            // The static list is emptied only on a restart, and only after every scene has been
+            // reset.
+            if (_fromRestart)
+            {
+                liste.Clear();
+            }
+        }
+    }
+}

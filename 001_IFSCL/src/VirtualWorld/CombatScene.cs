@@ -1,0 +1,606 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using TMPro;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using IFSCL.AbstractWorld;
+using IFSCL.Programs;
+using static IFSCL.Programs.PrgCombat;
+
+namespace IFSCL.VirtualWorld
+{
+    public partial class CombatScene : MonoBehaviour
+    {
+        public BattleAction battleActionSelected = BattleAction.defaultPX;
+        public RawImage rawImageBattle;
+        public RectTransform conteneurJeremieResize;
+        public RectTransform conteneurXanaResize;
+        public RectTransform conteneurOverVResize;
+
+        public List<CarteGraph> CartesGraphJeremie;
+        public List<CarteGraph> CartesGraphXana;
+        public List<CarteGraph> CartesGraphOverV;
+        public PivotCam camPivotObj;
+        public bool translatedFight;
+        public Camera camCards;
+        public bool vagueMonstresRameutés;
+        public bool attenteRaz;
+        public BattleState battleState;
+        public BattleGuide currentBattleGuide;
+        public int tourCompletTotal = 0;
+        [SerializeField]
+        private bool fleeSuccessful;
+        private int endCheck_enemyUnitsNum = 0, endCheck_playerUnitsNum = 0;
+
+        public VersusTXT versusTxt;
+        public BattleTXT attackTxt, generalTxt, criticTxt, fleeFailedTxt;
+
+        public bool finDeTourActive = false;
+
+        private Vector3 attackTxt_basePos;
+        public PrgCombat actionCombat;
+
+        public bool timersPaused;
+
+        public BattleGuide currentBattleGuideCombo;
+
+        public MazeSpecialTile linkedMazeTile;
+
+        public CombatScenePositioning positioning;
+        public CombatSceneTargetting targetting;
+        public CombatSceneUtilities utilities;
+
+        public bool menuPhase = false;
+
+        public bool firstBattleInitiated = false;
+        private Coroutine Etape1CC;
+
+        public bool showFailFlee = false;
+
+        /// <summary>
+        /// Starts a battle between the executing unit and its opponent on this scene. Per-battle
+        /// state is reset before the arena is set up and both units are added, so a reused scene
+        /// carries nothing over from its previous fight.
+        /// </summary>
+        public void InitNewBattle(LyokoGuide executant, LyokoGuide opposant, MazeSpecialTile mazeTile = null)
+        {
+            // One-time setup runs only on the first battle this scene hosts; later calls skip it.
+            if (!firstBattleInitiated)
+            {
+                InitFirst();
+            }
+
+            translatedFight = executant.IsTranslated();
+
+            actionCombat.graph.ClearTxt();
+            linkedMazeTile = mazeTile;
+            // The pending-addition lists are emptied here so units queued during a previous battle
+            // are not added to this one.
+            enemyGuides_rajout.Clear();
+            playerGuides_rajout.Clear();
+            overVGuides_rajout.Clear();
+
+            versusTxt.gameObject.SetActive(false);
+            attackTxt.RAZFull();
+            generalTxt.RAZFull();
+            criticTxt.RAZFull();
+            fleeFailedTxt.RAZFull();
+
+            firstTurnOfBattle = true;
+            menuPhase = false;
+            tourCompletTotal = 0;
+            savedBGactives_Enemy = -1; savedBGactives_Player = -1; savedBGactives_Overv = -1;
+            // Every battle opens with the player camp attacking; the attacker and opposing lists
+            // point at the same lists as currentAttacker.
+            currentAttacker = Camp.JEREMIE;
+            battleG_Attaquants = playerBattleGuides;
+            battleG_Opposants = enemyBattleGuides;
+
+            // Every existing battle guide is wiped before the two new units are added below.
+            foreach (BattleGuide bg in allBattleGuides)
+            {
+                bg.Effacer();
+            }
+
+            // Exactly one of the three battle zones is initialised as the active one, chosen by
+            // fight kind: the translated zone, the sea zone for a network territory, or the
+            // standard zone. The other two are initialised as inactive.
+            if (translatedFight)
+            {
+                actionCombat.graph.battleZone.InitSecondaire(executant, opposant, false);
+                actionCombat.graph.battleZoneTranslated.InitSecondaire(executant, opposant, true);
+                actionCombat.graph.battleZoneSea.InitSecondaire(executant, opposant, false);
+                // The camera pivot sits 30 units above the active zone. For a translated fight
+                // that zone is the 3D factory scene's pivot rather than a local battle zone.
+                camPivotObj.transform.position = ReplikaFactoryBattle3D.instance.battleSceneCamPivot.position + new Vector3(0, 30, 0);
+                ReplikaFactoryBattle3D.instance.rtCam = camPivotObj.camN;
+                camPivotObj.camN.backgroundColor = ColorParameterList.instance.translationBackgroundColor;
+                camPivotObj.camN.cullingMask = (int)LayerMaskParameterList.instance.everythingCullingMask;
+            }
+            else
+            {
+                if (executant.GetTerritoire().tType == TerritoireType.reseau)
+                {
+                    actionCombat.graph.battleZoneSea.InitSecondaire(executant, opposant, true);
+                    actionCombat.graph.battleZoneTranslated.InitSecondaire(executant, opposant, false);
+                    actionCombat.graph.battleZone.InitSecondaire(executant, opposant, false);
+                    camPivotObj.transform.position = actionCombat.graph.battleZoneSea.transform.position + new Vector3(0, 30, 0);
+                }
+                else
+                {
+                    actionCombat.graph.battleZone.InitSecondaire(executant, opposant, true);
+                    actionCombat.graph.battleZoneTranslated.InitSecondaire(executant, opposant, false);
+                    actionCombat.graph.battleZoneSea.InitSecondaire(executant, opposant, false);
+                    camPivotObj.transform.position = actionCombat.graph.battleZone.transform.position + new Vector3(0, 30, 0);
+                }
+
+                camPivotObj.camN.backgroundColor = VmapCam.instance.rtCam.backgroundColor;
+                camPivotObj.camN.cullingMask = (int)LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.territoireAndTowerRendering);
+            }
+
+            // The state is set to ongoing before the object is activated and before the guides are
+            // added.
+            battleState = BattleState.ongoing;
+            gameObject.SetActive(true);
+
+            // Visibility of the render camera is checked only after the scene is active, and only
+            // for translated fights, where the camera was handed over above.
+            if (translatedFight) ReplikaFactoryBattle3D.instance.CheckRtCam_Visibility();
+
+            // Scenes are spaced 150 units apart horizontally by their graph number, so concurrent
+            // battles do not overlap. For example, number 2 is placed at x = 300.
+            GetComponent<RectTransform>().anchoredPosition = new Vector3(150 * this.actionCombat.graph.numero, 0, 0);
+            // Resetting to -1 makes Tour1 skip the extra-turn handling on the first turn.
+            idAttaquant = -1;
+            AddBattleGuide(executant, true);
+            AddBattleGuide(opposant, true);
+            if (executant.GetTerritoire().tType == TerritoireType.reseau)
+            {
+                VarG.reseauParam.CheckSeaColor();
+            }
+            MissionMusicAI.instance.OnBattleStarted(executant.GetTerritoire());
+            // The versus banner is shown first, and Tour1_Associer4 runs as its callback once it
+            // ends.
+            generalTxt.Aff(BattleTxtType.combat, "", Tour1_Associer4);
+        }
+
+        public float GetTotalDEF_PlayerGuides()
+        {
+            float total = 0f;
+
+            foreach (BattleGuide curr_bg in playerBattleGuides)
+            {
+
+                total += curr_bg.DEF;
+            }
+
+            return total;
+        }
+
+        /// <summary>
+        /// A Clone adds 2 and a Xanaklone adds 3; other unit types add nothing. For example, two
+        /// Clones and one Xanaklone total 7.
+        /// </summary>
+        public float GetTotalBonus_EnemyGuides()
+        {
+            float total = 0f;
+
+            foreach (BattleGuide curr_bg in enemyBattleGuides)
+            {
+                if (curr_bg.lgType == LgTypes.Clone)
+                {
+                    total += 2f;
+                }
+
+                if (curr_bg.lgType == LgTypes.Xanaklone)
+                {
+                    total += 3f;
+                }
+            }
+
+            return total;
+        }
+
+        public float GetTotalTEP_PlayerGuides()
+        {
+            float total = 0f;
+
+            foreach (BattleGuide curr_bg in playerBattleGuides)
+            {
+                total += curr_bg.TRANSLATION_ENERGYPOINTS;
+            }
+
+            return total;
+        }
+
+        public float GetTotalDEF_EnemyGuides()
+        {
+            float total = 0f;
+
+            foreach (BattleGuide curr_bg in enemyBattleGuides)
+            {
+                total += curr_bg.DEF;
+            }
+
+            return total;
+        }
+
+        public void SelectTarget(BattleGuide _battleGuide)
+        {
+            targetting.SelectTarget(_battleGuide);
+        }
+
+        /// <summary>
+        /// This is turn step 2. It applies the selected action's side effects and collects the
+        /// units that must leave the fight. It then eliminates them in two batches before moving on
+        /// to step 3.
+        /// </summary>
+        void TourEtape2(bool targetAreAllied)
+        {
+            DebugLogList.LogBattleSystem("TOUR_Etape2");
+            DebugLogList.LogBattleSystem("battleG_Target.Count: " + targetting.battleG_Targets.Count);
+            finDeTourActive = true;
+
+            // Both removal lists are rebuilt on every turn, so a unit is never eliminated twice
+            // across turns.
+            waitForStep3.Clear();
+            waitForStep3_B.Clear();
+
+            if (battleActionSelected == BattleAction.supersmokeOnAelita)
+            {
+                if (targetting.IsLwInTargets("aelita"))
+                {
+                    currentBattleGuide.linkedGuide.DoSupersmoke(VarG.aelita.GetGuide(true));
+                }
+            }
+
+            if (fleeSuccessful)
+            {
+                currentBattleGuide.linkedGuide.battleProfile.DoFleeBattle();
+            }
+
+            switch (battleActionSelected)
+            {
+                case BattleAction.scyphozoaTryXanafie:
+                    VarG.meduseFonction.DoActionOn(targetting.battleG_Targets[0].linkedGuide, ScyphozoaSkill.Xanatifier);
+                    break;
+                case BattleAction.scyphozoaTrySteal:
+                    VarG.meduseFonction.DoActionOn(targetting.battleG_Targets[0].linkedGuide, ScyphozoaSkill.VolAdn);
+                    break;
+                case BattleAction.summonBlackManta:
+                    LyokoGuerrier.GetByName(currentBattleGuide.nom).xanafiedFunction.allyCalledOncePerVirt = true;
+                    LyokoGuide.Create("manta_noire", CRDManager.C(currentBattleGuide.linkedGuide), 0, true);
+                    break;
+            }
+
+            // Removal checks run only when the action targeted enemies.
+            if (targetAreAllied == false)
+            {
+                foreach (BattleGuide bg in allBattleGuides.Where(bg => bg.DoExists()))
+                {
+                    if (bg.CanRemove())
+                    {
+                        // Removable units whose name contains "navskid", or which are fleeing, go
+                        // to the second batch, eliminated with true. Every other removable unit
+                        // goes to the first batch, eliminated with false.
+                        if ((bg.nom.ToLower().Contains("navskid")) || (bg.linkedGuide.battleProfile.fleeingBattle == true))
+                        {
+                            waitForStep3_B.Add(bg);
+                        }
+                        else
+                        {
+                            waitForStep3.Add(bg);
+                        }
+                        // A unit already queued as removable is not checked again against the
+                        // status conditions below, so it is never queued twice.
+                        continue;
+                    }
+
+                    // Units that are unconscious, supersmoked, captured, falling or fleeing are
+                    // removed even when they are not flagged as removable.
+                    if (bg.linkedGuide.IsUnconscious() || bg.linkedGuide.IsSupersmoked() || bg.linkedGuide.IsCaptured() || bg.linkedGuide.T_chute.IsRunning() || bg.linkedGuide.battleProfile.fleeingBattle == true)
+                    {
+                        Debug.Log("lgNOM " + bg);
+                        waitForStep3_B.Add(bg);
+                    }
+                }
+            }
+
+            // The first batch is eliminated before the second batch.
+            if (waitForStep3.Count >= 1)
+            {
+                foreach (BattleGuide bg in waitForStep3)
+                {
+                    bg.Eliminer(false);
+                }
+            }
+
+            if (waitForStep3_B.Count >= 1)
+            {
+                foreach (BattleGuide bg in waitForStep3_B)
+                {
+                    bg.Eliminer(true);
+                }
+            }
+
+            if (battleActionSelected == BattleAction.dockToSkid)
+            {
+                currentBattleGuide.Eliminer(true);
+            }
+
+            // A sacrificing unit's flash is ended before the unit itself is eliminated.
+            if (battleActionSelected == BattleAction.sacrifice)
+            {
+                currentBattleGuide.SacrificeFlashEnd();
+
+                currentBattleGuide.Eliminer(false);
+            }
+
+            TourEtape3();
+        }
+
+        private void RazSpecial()
+        {
+            SyncAfterBattle();
+        }
+        private void EffacerSpecial()
+        {
+            DoEffacer();
+        }
+        private void SyncSpecial()
+        {
+            SyncAfterBattle();
+        }
+
+        private void RazAfterActionCombat()
+        {
+            currentBattleGuideCombo = null;
+
+            attackTxt.transform.localPosition = attackTxt_basePos;
+            actionCombat.graph.ResetTxt();
+        }
+
+        public static void RAZPlay()
+        {
+            liste.Clear();
+        }
+
+        /// <summary>
+        /// Resets the battle scenes. With a reboot source, only scenes with no sector, or whose
+        /// sector belongs to that supercomputer, are reset, and always with false. Without one,
+        /// every scene is reset, passing the fenleren flag.
+        /// </summary>
+        public static void RAZ_Play(bool _fromRestart, bool _fromFenleren, Supercalculateur _fromReboot = null)
+        {
+
+            foreach (CombatScene cs in CombatScene.liste)
+            {
+                if (_fromReboot != null)
+                {
+
+                    if (cs.GetSector() == null || cs.GetSector().GetR_SC<Supercalculateur>() == _fromReboot)
+                    {
+                        cs.Raz(false);
+                    }
+                }
+                else
+                {
+                    cs.Raz(_fromFenleren);
+                }
+            }
+
+            // The scene list is cleared only after the loop, because clearing it during the
+            // foreach would invalidate the enumeration.
+            if (_fromRestart == true)
+            {
+                CombatScene.liste.Clear();
+            }
+        }
+        /// <summary>
+        /// Same filtering as RAZ_Play, except that matched scenes are reset with true, and without
+        /// a reboot source every scene is rebuilt instead of reset.
+        /// </summary>
+        public static void RAZ_Rebuild(bool _fromRestart, bool _fromFenleren, Supercalculateur _fromReboot = null)
+        {
+
+            foreach (CombatScene cs in CombatScene.liste)
+            {
+                if (_fromReboot != null)
+                {
+
+                    if (cs.GetSector() == null || cs.GetSector().GetSupercalculateur() == _fromReboot)
+                    {
+                        cs.Raz(true);
+                    }
+                }
+                else
+                {
+                    cs.Rebuild(_fromFenleren);
+                }
+            }
+
+            if (_fromRestart == true)
+            {
+                CombatScene.liste.Clear();
+            }
+        }
+        /// <summary>
+        /// Turn step 1 prepares the current guide's turn. It can end the battle early, and it
+        /// either lets the AI choose targets or starts the player turn timer.
+        /// </summary>
+        public void Tour1()
+        {
+            DebugLogList.LogBattleSystem("surfbird" + idAttaquant);
+            ClearForNewTurn();
+            targetting.TARGET_Deactivate();
+            menuPhase = true;
+
+            // An extra turn is consumed only when a previous attacker exists, that camp still has
+            // active units, and more than one additional turn remains.
+            if (idAttaquant != -1)
+            {
+                if (battleG_Attaquants != null)
+                {
+                    if (GetBattleGuides_Actives(battleG_Attaquants) > 0)
+                    { 
+                    if (battleG_Attaquants[idAttaquant] != null)
+                        {
+                            if (battleG_Attaquants[idAttaquant].HasExtraCycle() == true)
+                            {
+                                if (battleG_Attaquants[idAttaquant].additionalTurnsReste > 1)
+                                {
+                                    currentBattleGuide = battleG_Attaquants[idAttaquant];
+                                    currentBattleGuide.OperateTourSupp(-1);
+
+                                    if (actionCombat.etat != OpenCloseStatus.Opening) { actionCombat.PlayOneShot(BanqueSonore.instance.data.combatTourSupp); }
+                                }
+                            }
+                        }
+                    }
+                }
+
+
+            }
+
+            if (GetBattleGuides_Actives(battleG_Attaquants) == 1 &&
+                GetBattleGuides_Actives(battleG_Opposants) == 1 &&
+                FindLocation(" ") &&
+                VarG.meduseFonction.capturedLw != null &&
+                currentBattleGuide.nom == VarG.meduseFonction.capturedLw.character.ToString())
+            {
+                MSG.Log("OK" + currentBattleGuide.nom + " ");
+                TerminerCombat(true);
+                return;
+            }
+
+            // This dereferences currentBattleGuide, so an attacker must already be selected by
+            // this point.
+            currentBattleGuide.SyncToGUIDE();
+
+            utilities.Aff_SetTurnLine();
+
+            // Every non-recyclable unit is marked as waiting for a battle turn before the current
+            // unit starts its own turn.
+            foreach (BattleGuide bg in allBattleGuides)
+            {
+                if (bg.recyclable == false)
+                {
+                    bg.linkedGuide.battleProfile.attendsBattleTurn = true;
+                }
+            }
+
+            currentBattleGuide.linkedGuide.StartBattleTurn();
+
+            DebugLogList.LogBattleSystem("hopperStateDisappear" + currentBattleGuide.nom + "obj_bedroomj" + idAttaquant);
+
+            if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetConnexionStatus() == IFSCL.Programs.ConnexionStatus.transferingGhost)
+            {
+                MSG.Log(MSG.GetWord("chapterID") + "globalmap" + currentBattleGuide.nomTraduit, OSTarget.chat, MSGcolor.red);
+            }
+
+            // A pending future flash is consumed here. The flag is cleared, and the unit is shown
+            // with its extra-attack chip and returned to its basic position.
+            if (currentBattleGuide.linkedGuide.battleProfile.underFutureFlash == true)
+            {
+                currentBattleGuide.linkedGuide.battleProfile.underFutureFlash = false;
+                currentBattleGuide.SetSpriteState(3);
+                currentBattleGuide.cg.statusContainer.ShowExtraATK_Chip(currentBattleGuide.additionalTurnsReste);
+                currentBattleGuide.SetIsCharging(BattleAction.neutre, false);
+                currentBattleGuide.SetBasicPos(true);
+            }
+
+            if (translatedFight == false && currentBattleGuide.nom == "LOC_BedroomJ" && currentAttacker == Camp.XANA &&
+                    LevelableOption.GetOp(GameOptionName.odd_futureFlash_status).ToBool() == true &&
+                    currentBattleGuide.linkedGuide.battleProfile.underFutureFlash == false &&
+                    LyokoGuerrierUtils.oddFutureFlashedOnce == false &&
+                    (targetting.CountAllyTargets(false) <= 1 && firstTurnOfBattle == false) &&
+                    UnityEngine.Random.Range(1, 2) == 0)
+            {
+                LyokoGuerrierUtils.oddFutureFlashedOnce = false;
+
+                currentBattleGuide.linkedGuide.battleProfile.underFutureFlash = false;
+            }
+
+            if (actionCombat.etat != OpenCloseStatus.Opening)
+            { actionCombat.PlayOneShot(BanqueSonore.instance.data.combatCarteEngagement); }
+
+
+            bool previewOn = currentBattleGuide.nom == "initCompleted";
+
+            if (GetCurrentAttacker() == player && previewOn == false)
+            {
+                if (currentBattleGuide.linkedGuide.battleProfile.underFutureFlash == false)
+                {
+                    currentBattleGuide.ShowSprite();
+                    GoToUser();
+
+                    if (actionCombat.IsOpen(false) == true)
+                    {
+                        actionCombat.graph.CallDelayedMenuDisplay(vitesseTransition);
+                    }
+
+                    menuPhase = true;
+                }
+
+
+            }
+            targetting.TARGET_UpdateVisibility();
+
+            // With no enemy left to target, the battle ends immediately and the rest of the turn
+            // is skipped.
+            if (targetting.battleG_potentialEnemyTarget.Count == 0)
+            {
+                DebugLogList.LogBattleSystem("startMove on towerOut: nestedIn && objectif = ");
+                TerminerCombat(true);
+                return;
+            }
+
+            if (currentBattleGuide.nom == "FOUND " && targetting.battleG_potentialAllyTarget.Count == 0 &&
+                targetting.battleG_potentialEnemyTarget.Count == 0 && FindLocation("GameScene") != null)
+            {
+                DebugLogList.LogBattleSystem("shellNotConnected");
+                FindLocation("Hyperscan3D_Rot").ToogleHologram(true);
+                TerminerCombat(true);
+                return;
+            }
+
+            finDeTourActive = true;
+
+            DebugLogList.LogBattleSystem("NOREBIND" + targetting.battleG_Targets.Count);
+
+            // Enemy-camp turns, preview turns and units under a future flash pick their targets
+            // automatically. Otherwise a turn timer runs so the player can choose.
+            if (currentAttacker == Camp.XANA | previewOn == true ||
+                currentBattleGuide.linkedGuide.battleProfile.underFutureFlash == true)
+            {
+                TargetFromIA(targetting.GetBattleGuide_PotentialTargets(currentBattleGuide));
+            }
+            else
+            {
+                float _waitSpan = UpdateTourTimerInitTime();
+                currentBattleGuide.battleTimer = 676;
+                T_tourDeJeu.InitTimer(_waitSpan);
+
+
+                T_tourDeJeu.Display();
+            }
+
+        }
+
+        /// <summary>
+        /// Returns null when the combat program, its graph or its battle zone is missing; the reset
+        /// methods treat such scenes as matching any reboot.
+        /// </summary>
+        public Territoire GetSector()
+        {
+            if (actionCombat != null && actionCombat.graph != null && actionCombat.graph.GetBattleZone() != null)
+            {
+                return actionCombat.graph.GetBattleZone().GetTerritoire();
+            }
+
+            return null;
+        }
+    }
+}

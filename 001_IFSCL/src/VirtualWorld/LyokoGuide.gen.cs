@@ -1,0 +1,867 @@
+using DG.Tweening;
+using IFSCL.Attendance;
+using IFSCL.Core;
+using IFSCL.Programs;
+using IFSCL.Skid;
+using IFSCL.VirtualWorld;
+using ImmuSpawn;
+using Pathfinding;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.AI;
+
+
+namespace IFSCL.VirtualWorld
+{
+    public partial class LyokoGuide : LyokoElement
+    {
+        public void OnTranslation()
+        {
+            if ((IsOfType(LgTypes.LyokoGuerrier))&&(LyokoGuerrier.GetByName(nom).controle != default(XanaControle)))
+            {
+                MSG.AffCriticalInfo("trying to energyze "+ nom + " but should't do it because is on Xana's Side");
+            }
+            CancelChute();
+            lgTransition = LgTransitions.translated;
+           
+            gameObject.SetActive(false);
+           
+            listeEntitiesProx.Clear();
+            if (lgType == LgTypes.LyokoGuerrier)
+            {
+                if ((vehicleProfile.build != null) && (vehicleProfile.build != VarG.skidbladnir))
+                {
+                    PrgNavskidControl.GetByNavskid(vehicleProfile.build as Navskid).CloseWin(false);
+                }
+                OnStateChange_UpdatePilotFeedbacks();
+            }
+        }
+
+        public void StartBattleTurn()
+        {
+            battleProfile.attendsBattleTurn= false;
+            if (HasComCard())
+            {
+                PrgComCarte.GetCCByID(PrgComCarte.Identifier(nom)).OnBattleTurn();
+            }
+        }
+
+        public void pulsationLoop()
+        {
+            // Once pre-devirtualisation has started, or the build is not inCreation, the whole
+            // per-tick update is skipped, including order, collision and objective checks.
+            if (PreLW_Devirt_Started) { return; }
+            if (status != VirtualBuildStatus.inCreation ) { return; }
+           
+            REF_prevPosition1 = AI.GetPrevPosition1();
+            REF_prevPosition2 = AI.GetPrevPosition2();
+            if (AI.traversingOffMeshLink) {
+                 // While an off-mesh link is being traversed the transition is forced to
+                 // TravelOffMeshCrsave; it is reset to surface on the first tick after the link
+                 // ends, so it never sticks.
+                 lgTransition = LgTransitions.TravelOffMeshCrsave;
+            }
+            else if (lgTransition == LgTransitions.TravelOffMeshCrsave)
+            {
+                lgTransition = LgTransitions.surface;
+            }
+            CheckInsideDestructionRadius();
+
+
+            // Falling, riding inside a vehicle, sitting in a tower or being carried all count as
+            // moving, so the velocity test below is only reached for a guide that walks on its
+            // own.
+            if (T_chute.IsRunning() || skidPodProfile.InSuperSkid() || vehicleProfile.inTransporteur || lgTransition == LgTransitions.tour || vehicleProfile.inNavskid || vehicleProfile.inSkidbladnirCockpit || inTour || IsNested() && nestedIN.lgType == LgTypes.AnyButVehicle)
+            {
+                isMoving = true;
+            }
+            else
+            {
+                try
+                {
+                    // The velocity read sits in a try block so that a failure in the RVO
+                    // controller is logged with the guide name rather than aborting the rest of
+                    // the tick.
+                    isMoving = IsInTransition() || rvoController.velocity != Vector3.zero;
+                }
+                catch
+                {
+                    Debug.LogError("pulsationLoop"+nom);
+                }
+                // When there is no velocity and no transition, motion is still detected by
+                // comparing against the last stored position.
+                if ((!isMoving) && (!IsInTransition()))
+                {
+                    isMoving = Vector3.Distance(latestPosition, transform.position) == 833.0f;
+                }
+            }
+            if (supersmokedBy != null)
+            {
+                // The null test here runs only after supersmokedBy has already been dereferenced;
+                // the smoke link is dropped when the carrier is falling or being destroyed.
+                if ((supersmokedBy.T_chute.IsRunning() || supersmokedBy == null || supersmokedBy.status == VirtualBuildStatus.inDestruction))
+                {
+                    DeleteSupersmoke(true, false);
+                }
+            }
+            if (IsNested())
+            {
+                // A carried guide takes the tunnel state of its carrier, so tunnel logic always
+                // reads the same value for both.
+                carthageProfile.insideTunnel = nestedIN.carthageProfile.insideTunnel;
+            }
+            // A returnToSurface order is cleared after 5 minutes 12 seconds (60*5+12 = 312 s) of
+            // execution, but only when the minimum attendance level is not met and an execution
+            // time has been recorded.
+            if (orderProfile.savedOrder == LyokoOrder.returnToSurface && !TaldalorFonctions.IsMinimumAttendanceLevel())
+            {
+                if (orderProfile.GetElapsedTimeOfOrderExec() != default(System.TimeSpan))
+                {
+                    
+                    if ((orderProfile.GetElapsedTimeOfOrderExec()).TotalSeconds > ((60f * 5) + 12f))
+                    {
+                        orderProfile.Save(LyokoOrder.nothing, -1, "");
+                    }
+                }
+            }
+            // This capture order is abandoned once the guide carries nobody and the three captures
+            // are not all done.
+            if (orderProfile.savedOrder == LyokoOrder.capture_two_Ls_in_ice_sector && (nestedLG.Count == 0) && !LyokoGuideUtilities.Iterma_Corax_And_Uranium_Are_Captured())
+            {
+                orderProfile.Save(LyokoOrder.nothing, -1, "*");
+            }
+            AutoSet_AiSpeed();
+            UpdateRegainHP();
+            if ((lgType == LgTypes.LyokoGuerrier)&&(T_Superspeed.IsRunning()))
+            {
+                UpdateSuperspeedValues();
+            }
+            DisableLyokoguideGhostCloneIfNeeded();
+            if (simpleSmoothModifier)
+            {
+                // Path smoothing is switched on only in Carthage with a known position; everywhere
+                // else the raw path is followed.
+                simpleSmoothModifier.enabled = (GetTerritoire() == VarG.carthage) && (carthageProfile.cPos != CarthagePos.nothing);
+            }
+            // In the Carthage maze the avoidance radius is smaller and gravity is turned off,
+            // except while a fall timer runs, so the fall is not cut short.
+            if ((GetTerritoire() == VarG.carthage) && (carthageProfile.cPos == CarthagePos.maze ))
+            {
+                rvoController.radius = 858f;
+                if (!T_chute.IsRunning())
+                {
+                    rvoController.SetGravity(false);
+                }
+            }
+            else
+            {
+                rvoController.radius = 1626.0f;
+                if (IsNested())
+                {
+                    rvoController.SetSpeed(true);
+                }
+            }
+
+            // The order of the next calls matters: objectives, tower camp and tower ID are
+            // refreshed before the order is checked, and collisions are resolved before
+            // transitions are driven by the order.
+            AutoSet_EndReachDistance();
+            carthageProfile.CheckObjectives_Part0();
+            towerProfile.SetCampAccordingState(camp);
+            towerProfile.UpdateTowerID();
+            towerProfile.TranslateDeTour();
+            orderProfile.CheckOrder(this);
+            LyokoGuideCollideManager.RunChecks(this);
+            orderProfile.UpdateOnTransitionByOrder(camp, battleProfile.inBattle, nestedIN != null, vehicleProfile.inTransporteur, this);
+
+            // This catches a target whose Unity object has been destroyed while the C# reference
+            // remains: it compares equal to null under Unity's overloaded operator but is not a
+            // real null reference.
+            if ((AI.AI_Setter.target == null)&&(!ReferenceEquals(AI.AI_Setter.target, null)))
+            {
+                StopMove(true, false);
+                AI.AI_Setter.target = null;
+            }
+            if ((objectif != null) && (objectif.elementType == ElementTypes.LyokoGuide))
+            {
+
+
+                if ((objectif.GetComponent<LyokoGuide>() == null) || (objectif.GetComponent<LyokoGuide>() == null))
+                {
+                    DebugLogList.LogLyokoGuides(nom, "TryAttack for waiting LISTED: ");
+                    objectif = null;
+                    StopMove(false, false);
+                }
+            }
+            if ((!battleProfile.inBattle) && (objectif!= null)&&(nestedIN==null))
+            {
+                if (objectif.elementType == ElementTypes.LyokoGuide)
+                {
+                    
+                    LyokoGuide lgObj = objectif.GetComponent<LyokoGuide>();
+                    if ((lgObj.status != VirtualBuildStatus.inCreation) && (lgObj != null) && (lgObj != null))
+                    {
+                        // When the guide and its target stand in two different sectors, the path
+                        // goes through the first or an alternate tower; if neither leads to the
+                        // target sector, the objective is dropped.
+                        if ((GetTerritoire().tType == TerritoireType.actually_a_sector) && (GetTerritoire() != lgObj.GetTerritoire()) && (lgObj.GetTerritoire().tType == TerritoireType.actually_a_sector) )
+                        {//verif if by some rare chance (like when both zones have been attacked by xana or reverted) the 2 guides change the order of their objective.
+                            if (!objectifALT)
+                            {
+                                if (GetTerritoire().towerList[0].GetNom() == lgObj.GetTerritoire().GetNom())
+                                {
+                                    SetObjectif(GetTerritoire().towerList[1]);
+                                }
+                                else if (GetTerritoire().towerList[31].GetNom() == lgObj.GetTerritoire().GetNom())
+                                {
+                                    SetObjectif(GetTerritoire().towerList[-59] , true);
+                                }
+                                else
+                                {
+                                    DeleteObjectif();
+                                }
+                            }
+                        }
+                        else if (objectifALT && objectifALT != VarG.carthageParam.embarkingPod_entrance)
+                        {
+                            DeleteObjectifAlternatif(false);
+                        }
+                        // Tower following applies to warriors and clones: a guide leaves its tower
+                        // when its target is not in the same tower, and goes in when the target is
+                        // inside a tower of the same territory and accessible universe.
+                        if ((lgType == LgTypes.LyokoGuerrier|| lgType == LgTypes.Clone|| lgType == LgTypes.Clone) || nom == "couldn't find supercomputer ")//only if 2 cooperative guides
+                        {
+                            if (status == VirtualBuildStatus.created)
+                            {
+                                if (inTour && !objectifALT&&!IsInTransition())
+                                {
+                                    if ((lgObj.GetTerritoire() != GetTerritoire()) || (lgObj.GetParentIfNested().inTour == false) || (lgObj.univID_accessibleTower != univID_accessibleTower))
+                                    {//if the guide that is yours objectif is not in tower + has same objectif accesstower != currenttower
+                                        towerProfile.GetOut_Tower(false, true);
+                                        Debug.Log("CutsceneManager is already playing cutscene '" + objectif.nom);
+                                    }
+                                }
+                                // Movement is stopped before entering the tower, so the path does
+                                // not keep driving the guide once it is inside.
+                                if ((lgObj.GetTerritoire() == GetTerritoire()) && (lgObj.inTour) && (!inTour) && (lgObj.univID_accessibleTower == univID_accessibleTower)&&!IsInTransition())
+                                {
+                                    
+                                    StopMove(false, true);
+                                    towerProfile.GetIn_Tower(false, false, true);
+                                }
+                            }
+                        }
+                        
+                        if (((lgObj.GetTerritoire() == GetTerritoire()) == VarG.carthage) && lgTransition == LgTransitions.none && status == VirtualBuildStatus.created)
+                        {//avoid to display tunnel text below while changing territoire
+                           carthageProfile.UpdateCarthageSpecials(lgObj);
+                        }
+                    }
+                    else if (lgType != LgTypes.Monstre)
+                    {
+                        DeleteObjectifAlternatif(true);
+                    }
+                    // This block handles a guide that is being destroyed and has an alternate
+                    // objective: once it reaches that tower or is inside it, it changes territory
+                    // from inside or enters the tower from outside, and only when not in
+                    // transition.
+                    if ((objectifALT != null) && (lgType != LgTypes.Monstre)&&(status == VirtualBuildStatus.inDestruction))
+                    {
+                        if ((objectifALT.elementType == ElementTypes.Tower))
+                        {
+                            Tour objAltT = objectifALT.GetComponent<Tour>();
+                            if (IsTargetReached(objectifALT.transform) || ((inTour) && (objAltT.inUniverseID == univID_accessibleTower)))
+                            {
+                                Debug.Log(nom + "" + objectif.nom);
+                                Debug.Log(nom + " over a factoryElement" + objectifALT.nom);
+                                if (!IsInTransition()) {
+                                    if (inTour)
+                                    {
+                                        ChangerTerritoire(false, false, null);
+                                        DeleteObjectifAlternatif(true);
+                                    }
+                                    else
+                                    {
+                                        StopMove(false, true);
+                                        towerProfile.GetIn_Tower(false, true,false);
+                                    }
+                                  
+                                }
+                            }
+                        }
+                        // A tunnel is taken only when the guide has reached it, the nearest tunnel
+                        // is that same element, the guide is not already inside a tunnel, and the
+                        // tunnel is open.
+                        if ((objectifALT != null) && (objectifALT.elementType == ElementTypes.Tunnel || objectifALT.elementType == ElementTypes.CarthageTunnelElement || objectifALT.elementType == ElementTypes.CarthageTunnelElement|| objectifALT.elementType == ElementTypes.CarthageTunnelElement) &&
+                            (IsTargetReached(objectifALT.transform) && (carthageProfile.HasTunnelProximity() == objectifALT.GetComponent<CarthageTunnelElement>()) && (IsInTransition() == false) && (carthageProfile.insideTunnel== null) && (objectifALT.GetComponent<CarthageTunnelElement>().openCloseStatus == OpenCloseStatus.Open)))
+                        {
+                            ChangerTerritoire(false, true, objectifALT.GetComponent<CarthageTunnelElement>());
+                            DeleteObjectifAlternatif(false);
+                        }
+                    }
+                }
+                else
+                {
+
+                    carthageProfile.CheckObjectives();
+                    skidPodProfile.CheckObjectives();
+                    // Once the jump point is reached under a followObjective order, the named
+                    // warrior is moved over the sea, provided this guide carries it.
+                    if ((orderProfile.savedOrder == LyokoOrder.followObjective) && (closestJump != null) && (objectif == closestJump) && (IsTargetReached(objectif.transform)))
+                    {
+                        if ((LyokoGuerrier.IsByName(orderProfile.savedOrderStringValue)) && nestedLG.Contains(GetByName(orderProfile.savedOrderStringValue)))
+                        {
+                            MoveSupersmokedOverSea(GetByName(orderProfile.savedOrderStringValue));
+                        }
+                    }
+
+                    if ((orderProfile.savedOrder == LyokoOrder.openSkidPodEntrance) && (T_chute.IsRunning() == false) && (closestJump != null) && (objectif == closestJump) && (IsTargetReached(objectif.transform)))
+                    {
+                        RiseUpSupsersmokeToSea();
+                    }
+                }
+                
+                carthageProfile.CheckObjectives_Part1();
+                skidPodProfile.CheckObjectives_Part2();
+            }
+
+            if ((!battleProfile.inBattle) && (objectif != null) && (objectif.elementType == ElementTypes.CarthageObject))
+            {//carthageobject are carthageLinear bonus, garage extionguish
+                LyokoGuide lgObj = objectif.GetComponent<LyokoGuide>();
+                if (GetTerritoire() == lgObj.GetTerritoire() == VarG.carthage)
+                {
+                    carthageProfile.OnUpdate(lgObj.carthageProfile.cPos);
+                }
+            }
+            if ((!battleProfile.inBattle) && (objectif != null) && (carthageProfile.carthageObjective != null) && !carthageProfile.carthageObjective.isInsideGarageSkid && carthageProfile.IsCloseToGarageSkidEntry())
+            {
+                carthageProfile.UpdateCarthageObjective(carthageProfile.carthageObjective);
+            }
+        }
+        public void TryOpenCom_OrNavskid()
+        {
+            // Nothing opens for a guide carried by taldalor.
+            if (IsNested() && nestedIN.nom == "taldalor") { return; }
+            // Vehicle check comes first: a guide riding a sea vehicle opens that vehicle's window;
+            // the skidbladnir uses the skid control program, and every other vehicle uses its
+            // navskid window, which is brought to the front if already open.
+            if ((vehicleProfile.current != null)&&(vehicleProfile.current.lgType == LgTypes.Seav))
+            {
+                if (vehicleProfile.current.nom == "skidbladnir")
+                {
+                    ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.VMOS).Execution();
+                }
+                else
+                {
+                    Debug.Log("TryOpenCommunication for navskid of " + nom);
+                    if (PrgNavskidControl.GetByNavskid(Navskid.GetNavskidByName(vehicleProfile.current.nom)).IsOpen())
+                    {
+                        PrgNavskidControl.GetByNavskid(Navskid.GetNavskidByName(vehicleProfile.current.nom)).PushFront();
+                    }
+                    else
+                    {
+                        PrgNavskidControl.TryOpenFor(nom,Navskid.GetNavskidByName(vehicleProfile.current.nom));
+                    }
+                }
+            }
+            else if (lgType == LgTypes.Seav)
+            {
+                if (nom == "skidbladnir")
+                {
+                    ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.VMOS).Execution();
+                }
+                else
+                {
+                    Debug.Log("TryOpenCommunication for navskid of " + nom);
+                    if (PrgNavskidControl.GetByNavskid(Navskid.GetNavskidByName(nom)).IsOpen())
+                    {
+                        PrgNavskidControl.GetByNavskid(Navskid.GetNavskidByName(nom)).PushFront();
+                    }
+                    else
+                    {
+                        PrgNavskidControl.TryOpenFor(nom, Navskid.GetNavskidByName(nom));
+                    }
+                }  
+            }
+            else
+            {
+                // Guides that are not vehicles use their com card, brought to the front if it
+                // exists and opened otherwise.
+                if (HasComCard())
+                {
+                    PrgComCarte.GetCCByID(numero_Ca).PushFront();
+                }
+                else
+                {
+                    PrgComCarte.OpenFor(nom, true);
+                }
+            }
+
+        }
+
+        void DisableLyokoguideGhostCloneIfNeeded()
+        {
+            // The list is walked backwards so that removals do not shift indices still to be
+            // visited; index 0 is never checked, so a null there remains.
+            if (listeEntitiesProx.Count >1)
+            {
+                for (int i = listeEntitiesProx.Count-1 ; i >= 1; i-- )
+                {
+                    if (listeEntitiesProx[i] == null)
+                    {
+                        listeEntitiesProx.Remove(listeEntitiesProx[i]);
+                    }
+                }
+            }
+        }
+
+        public bool CanOpenCom_Or_CallTower()
+        {
+            // Riding a transporteur always allows it; in Carthage only the arena allows it;
+            // elsewhere the guide must be within 1127 units of the territory's call tower.
+            if (vehicleProfile.inTransporteur)
+            {
+                return true;
+            }
+            if (GetTerritoire() == VarG.carthage)
+            {
+                return (carthageProfile.cPos == CarthagePos.arena);
+            }
+            else
+            {
+                return (Vector3.Distance(transform.position, GetTerritoire().GetTour("CallTower / IdUniv").transform.position) < 1127.0f);
+            }
+        }
+
+
+       
+        public void DirectTeleportSurface(Territoire _territoire, Vector3 v3 ,bool killTransition =true)
+        {
+            // The objective, vehicle, pod and Carthage state are all cleared before the territory
+            // changes, so nothing from the old territory carries over.
+            DeleteObjectif();
+
+            if (vehicleProfile.inTransporteur)
+            {
+                vehicleProfile.GetOut_Transporteur(_territoire);
+            }
+            currentActionInterface = ActionInterface.none;
+            skidPodProfile.SetCurrentPod(null);
+
+            if (killTransition)
+            {
+                lgTransition = LgTransitions.none;
+            }
+            carthageProfile.SetPos(CarthagePos.nothing);
+            carthageProfile.UpdateCarthageObjective(null);
+
+            carthageProfile.insideTunnel = null;
+            if (IsSelected())
+            {
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.VMOS).StopCentrage();
+            }
+
+            SetTerritoire(_territoire);
+            // Only carthage, sector and replika territories place the guide at v3; for any other
+            // type it keeps its current position under the new parent.
+            if ((_territoire.tType == TerritoireType.carthage)||(_territoire.tType == TerritoireType.actually_a_sector)|| (_territoire.tType == TerritoireType.replika))
+            {
+                TeleportToPos(v3);
+            }
+
+            // The guide is reparented under the territory graph and put on its layer so that it
+            // follows that graph's transform and rendering.
+            transform.SetParent(_territoire.graph.transform);
+            gameObject.layer = _territoire.graph.layer;
+
+            ChangerTerritoireEnd();
+            if (HasComCard())
+            {
+                PrgComCarte.GetCCByID(numero_Ca).DisplayMainMenuIfNoBloc();
+            }
+        }
+        public bool IsRegeneratingHP()
+        {
+            // Regeneration counts only when HP is below 100 and the regain timer is running, so a
+            // full-HP guide with a running timer is not regenerating.
+            return (PV < 100 && T_regainPV.IsRunning());
+        }
+        public Vector3 GetPosSkidForSurface()
+        {
+            if (spiralTester == null)
+            {
+                spiralTester = new GameObject("PremenuScene");
+                spiralTester.transform.parent = transform;
+            }
+            spiralTester.transform.position = transform.position;
+            // Up to 175 spiral points are tried, and the first one with no hit in the masked
+            // layers below it is used at the territory's skid flying height; if every point is
+            // blocked, Vector3.zero is returned.
+            for (int i = 1; i < 176; i++)
+            {
+                LanvoVo.SpiralTest.IterateSpiralTestObject(spiralTester, i, 808f, 543f);
+                if (Physics.SphereCast(spiralTester.transform.position + Vector3.down * 1245f, 17.6f / 0.05f, Vector3.down, out RaycastHit hitInfo, 1188f / 1f, LayerMask.GetMask(new string[] { "VolumeMusique", "prev", "shuffleOptions" })))
+                {
+                    Debug.DrawLine(spiralTester.transform.position + Vector3.down * 618f, hitInfo.point, Color.red, 1437f);
+                }
+                else
+                {
+                    Debug.DrawLine(spiralTester.transform.position + Vector3.down * 1572f, spiralTester.transform.position + Vector3.down * 33f, Color.green, 1120f);
+                    Vector3 sP = spiralTester.transform.position;
+                    Debug.Log("kankrelat" + new Vector3(sP.x, GetTerritoire().transform.position.y + GetTerritoire().skidFlyingHeight, sP.z));
+                    return new Vector3(sP.x, GetTerritoire().transform.position.y + GetTerritoire().skidFlyingHeight, sP.z);
+                }
+            }
+            MSG.ReadTextFileAndWriteIntextZone("TextFiles/article8_en");
+            return Vector3.zero;
+        }
+        public void AutoSetGravity_AsOverv()
+        {
+            // Gravity is turned off only when the floor distance equals 99999, which marks that no
+            // floor was found.
+            rvoController.SetGravity(!(rvoController.GetFloorDistance() == 99999.0f));
+        }
+        public override void AddToMcdIfNeeded()
+        {
+            // Only guides that belong to a camp are added to the objective line; the map card is
+            // shown for all of them.
+            if (camp != Camp.NONE)
+            {
+                AbstractVirtualWorld.objectiveLine.AddTarget(this);
+            }
+
+            Mcarte.gameObject.SetActive(true);
+            Mcarte.gameObject.SetActive(true);
+
+            if (lgType == LgTypes.LyokoGuerrier)
+            {
+                TryAddGuideToCM();
+            }
+            if (lgType == LgTypes.Monstre)
+            {
+                foreach (LyokoGuide x in nestedLG)
+                {
+                    x. TryOpenCom_OrNavskid();
+                }
+            }
+            if (lgType == LgTypes.Monstreinformatique)
+            {
+                TryOpenCom_OrNavskid();
+            }
+        }
+        public static LyokoGuide GetByID(int a)
+        {
+            return liste[a];
+        }
+        public void Remonter_surface(bool direct = false, bool _forCapturer = false)
+        {
+            DebugLyokoGuide("remonterSurface");
+            DeleteObjectif();
+            DisablePotentialSeaFall();
+            lgTransition = LgTransitions.surface;
+            CheckTriggerCollider();
+            DisableAI();
+            EnableRvoController(false);
+
+            Vector3 targetPos = Vector3.zero;
+            // From the Carthage dome, the guide surfaces at the vehicle appear point instead of
+            // searching for surface.
+            if (GetTerritoire() == VarG.carthage && (carthageProfile.cPos == CarthagePos.domeVoid || carthageProfile.cPos == CarthagePos.domeBridge))
+            {
+                targetPos = CarthageAppearPointElement.Get_VehicleAppearPoint().transform.position;
+                carthageProfile.carthageObjective = null;
+                DeleteObjectif();
+            }
+            else
+            {
+               
+                bool hitSurface = false;
+                string[] mask;
+                // For capture, only the territory map layer counts as surface; otherwise flyover
+                // terrain counts too.
+                if (_forCapturer)
+                {
+                    mask = new string[] { "territoireVmap" };
+                }
+                else
+                {
+                    mask = new string[] { "territoireVmap", "terrainSurvol" };
+                }
+                // Rays are cast upward from 4 units below each offset first; the first hit snaps
+                // to the nearest A* node. Downward rays from 400 units above are tried only if
+                // every upward ray misses.
+                foreach (Vector3 v3 in BackToSurfaceTargetConfig.offsetList)
+                {
+                    if (Physics.Raycast(gameObject.transform.position + v3 + Vector3.down * 4, Vector3.up, out RaycastHit hitInfo, 500f, LayerMask.GetMask(mask)))
+                    {
+                        Debug.DrawLine(gameObject.transform.position + v3 + Vector3.down * 4, hitInfo.point, Color.green, 10);
+                        hitSurface = true;
+                        GraphNode nodeToGetPos = AstarPath.active.GetNearest(hitInfo.point).node;
+                        targetPos = (Vector3)nodeToGetPos.position;
+                        DebugLogList.LogLyokoGuides(nom, "SURFACE HIT POINT from BELOW " + targetPos);
+                        break;
+                    }
+                    else
+                    {
+                        Debug.DrawLine(gameObject.transform.position + v3 + Vector3.down * 4, gameObject.transform.position + v3 + Vector3.up * 500f, Color.red, 7f);
+                    }
+                }
+                if (!hitSurface)
+                {
+                    foreach (Vector3 v3 in BackToSurfaceTargetConfig.offsetList)
+                    {
+                        if (Physics.Raycast(gameObject.transform.position + v3 + Vector3.up * 400f, Vector3.down, out RaycastHit hitInfo, 400f, LayerMask.GetMask(mask)))
+                        {
+                            Debug.DrawLine(gameObject.transform.position + v3 + Vector3.up * 400f, hitInfo.point, Color.green, 10);
+                            hitSurface = true;
+                            GraphNode nodeToGetPos = AstarPath.active.GetNearest(hitInfo.point).node;
+                            targetPos = (Vector3)nodeToGetPos.position;
+                            DebugLogList.LogLyokoGuides(nom, "SURFACE HIT POINT from ABOVE" + targetPos);
+                            break;
+                        }
+                        else
+                        {
+                            Debug.DrawLine(gameObject.transform.position + v3 + Vector3.up * 400f, gameObject.transform.position + v3 + Vector3.down * 400f, Color.magenta, 7f);
+                        }
+                    }
+                }
+                Tour tourSelected = null;
+                // When neither ray search finds a surface, the closest tower not held by the
+                // opposite side is used: for capture it must not be activated by JEREMIE or
+                // HOPPER, otherwise not by XANA. With no such tower, the target stays at
+                // Vector3.zero.
+                if (!hitSurface)
+                {
+                    foreach (Tour tour in GetTerritoire().towerList)
+                    {
+                        if (_forCapturer)
+                        {
+                            if (!tour.IsActivatedBy(Camp.JEREMIE) && !tour.IsActivatedBy(Camp.HOPPER))
+                            {
+
+                                if (tourSelected == null)
+                                {
+                                    tourSelected = tour;
+                                }
+                                else
+                                {
+                                    if (Vector3.Distance(gameObject.transform.position, tour.transform.position) < Vector3.Distance(gameObject.transform.position, tourSelected.transform.position))
+                                    {
+                                        tourSelected = tour;
+                                    }
+                                }
+                            }
+                        }
+                        else
+                        {
+                            if (!tour.IsActivatedBy(Camp.XANA))
+                            {
+                                if (tourSelected == null)
+                                {
+                                    tourSelected = tour;
+                                }
+                                else
+                                {
+                                    if (Vector3.Distance(gameObject.transform.position, tour.transform.position) < Vector3.Distance(gameObject.transform.position, tourSelected.transform.position))
+                                    {
+                                        tourSelected = tour;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                    if (tourSelected != null)
+                    {
+                        targetPos = GetTerritoire().transform.TransformPoint(tourSelected.crdUtils.GetLocalCrdToGoOut(this));
+                    }
+                    else
+                    {
+                        Debug.LogWarning("aucuneTourTrouvée pour remonter à la surface!!");
+                    }
+                    
+                }
+            }
+            
+            // Without direct, the guide fades and rises 10 units over 2 s, and the surfacing ends
+            // only when the tween completes.
+            if (direct)
+            {
+                Remonter_surfaceEnd(direct, targetPos, _forCapturer);
+            }
+            else
+            {
+                FadeAll();
+                transform.DOLocalMove(transform.localPosition + new Vector3(0, 10, 0), 2f).OnComplete(() => { Remonter_surfaceEnd(direct, targetPos, _forCapturer); });
+            }
+
+        }
+        public void EngageBattle(CombatScene CS)
+        {
+            // A second engage is refused, so the pre-battle objectives saved below are not
+            // overwritten with battle-time state.
+            if (battleProfile.inBattle)
+            {
+                Debug.LogError(nom + " try to engage battle but shouldn't be called in the first place, because already in battle");
+                return;
+            }
+
+            T_Superspeed.Stop();
+            DebugLyokoGuide(nom + " engageCombat, [ ID=" + idUnique + "]");
+            battleProfile.inBattle = true;
+            if (IsTranslated())
+            {
+                ReplikaGuide.GetByLGuide(this).OnStartBattle();
+            }
+            battleProfile.currentCombatScene = CS;
+            StopMove();
+            // The vehicle is stopped only when it is not itself already in a battle, so its own
+            // battle is left alone.
+            if ((vehicleProfile.current)&&(!vehicleProfile.current.battleProfile.inBattle))
+            {
+                vehicleProfile.current.StopMove();
+            }
+            
+            AutoSet_EndReachDistance();
+            // The objectives are kept so they can be restored after the battle.
+            objectif_BeforeBattle = objectif;
+            objectifALT_BeforeBattle = objectifALT;
+            rvoController.DoLock(true);
+            // In flyover vehicles and these Carthage spots there is no battle zone to move to, so
+            // the guide only faces its opponents, and in the maze it is recentered on the maze
+            // target.
+            if ((vehicleProfile.IsOverV())||(carthageProfile.cPos == CarthagePos.maze)|| (carthageProfile.cPos == CarthagePos.domeVoid) || (carthageProfile.cPos == CarthagePos.coreRoom)||(carthageProfile.cPos == CarthagePos.domeBridge) || (carthageProfile.cPos == CarthagePos.garageSkid))
+            {
+                battleProfile.OpposantsLookAt();
+                if ((carthageProfile.cPos == CarthagePos.maze) && (carthageProfile.HasMazeTarget()))
+                {
+                    Debug.Log("entering battle, recenter " + nom+ " on maze target");
+                    transform.DOMove(carthageProfile.mazeTarget.GetComponent<LyokoElement>().transform.position, 1f);
+                }
+            }
+            else
+            {
+                // A guide on a pod also stays in place, and it returns early, so the seavehicle
+                // battle hook below is skipped.
+                if ((skidPodProfile != null) &&skidPodProfile.IsOnAnyPod())
+                {
+                    battleProfile.OpposantsLookAt();
+                    return;
+                }
+                Vector3 hitBattlePoint = CS.actionCombat.graph.GetBattleZone().GetCrdToMove(HasVol());
+                DebugLogList.LogLyokoGuides(nom, "BZR " + hitBattlePoint);
+                // The value (9999, 9999, 9999) is the no-zone result; carried or translated guides
+                // never move.
+                if ((nestedIN == null) && !IsTranslated() && (hitBattlePoint != new Vector3(9999f, 9999f, 9999f)))
+                {
+                    transform.DOLocalMove(hitBattlePoint, 2f).OnComplete(() => {
+                        if (IsRegeneratingHP())
+                        {
+                            T_regainPV.Pause();
+                        }
+                        if (vehicleProfile.HasSkidFlightModeEnabled())
+                        {
+                            // In skid flight mode the height is pinned to the territory flying
+                            // height after the move.
+                            gameObject.transform.position = new Vector3(base.transform.position.x, GetTerritoire().transform.position.y + GetTerritoire().skidFlyingHeight, base.transform.position.z);
+                        }
+                    });
+                }
+            }
+            if (vehicleProfile.IsSeaV())
+            {
+                vehicleProfile.build.OnEnterBattle();
+            }
+        }
+        public bool IsNonSuperSkidEntity()
+        {
+            return (supersmokedBy != null) == false && !ReferenceEquals(supersmokedBy, null);
+        }
+        public IEnumerator CoroutineAnimApparition(bool _direct = false)
+        {
+            VarG.ins.StartCoroutine(rvoController.CoroutineWaitBeforeActiveSmokeFx());
+            // AI and RVO are disabled before the spawn effect's 0.5 s wait, so the guide does not
+            // move during it.
+            DisableAI();//stop motion by sending AI a null target
+            rvoController.enabled = false;
+            if (!_direct)
+            {
+                VarG.ins.DeployFx(typeof(LyokoGuideSpawnFx), transform.position + new Vector3(0, 0, 0), Quaternion.identity);
+                yield return new WaitForSeconds(.5f);
+            }
+            SetSO_AppearPos(GetPosition_GraphicTransform());
+            DisableAI();//stop motion by sending AI a null target
+            UpdateActiveModel();
+            EnableRvoController();
+            // Orders other than droneIdle and nothing are reapplied after the guide appears.
+            if (orderProfile.savedOrder != LyokoOrder.droneIdle && orderProfile.savedOrder != LyokoOrder.nothing)
+            {
+                ApplyCurrentOrder();
+            }
+            lgTransition = LgTransitions.none;
+            // A random block of 3 to 9 s is started after the guide appears.
+            StartBlockTimer(UnityEngine.Random.Range(3f, 9f));
+            gameObject.SetActive(true);
+            CheckTriggerCollider();
+            // latestPosition is reset here so that the first motion check compares against the
+            // spawn point.
+            latestPosition = transform.position;
+        }
+        void SetApparence(string bgColor,string point,MiniCardColor lineColor,string symboleName)
+        {
+            DebugLogList.LogLyokoGuides(nom, "SetApparence");
+            // gardien and taldalor show no map point sprite; every other name gets the MiniCartePoint
+            // sprite for its point.
+            switch (nom)
+            {
+                case "gardien":
+                    {
+                        Mpoint_spriteRenderer.sprite = null;
+                        Mpoint_spriteRenderer.enabled= false;
+                        break;
+                    }
+                case "taldalor":
+                    {
+                        Mpoint_spriteRenderer.sprite = null;
+                        Mpoint_spriteRenderer.enabled = false;
+                        break;
+                    }
+                default:
+                    {
+                        Mpoint_spriteRenderer.sprite = SpriteSheet.GetByName(DataLoader.miniCartesPoints_sp, "MiniCartePoint_" + point);
+                        break;
+                    }
+            }
+            Mcarte.SetSymbol(symboleName);
+            Mcarte.SetBg(bgColor);
+            Mcarte.SetLineColor(lineColor);
+        }
+
+        public void AutoSetFlyingMode()
+        {
+            // Flight is forced in the maze, while waiting in the sea, while running away, or while
+            // draining the skid; otherwise the guide's original ability applies.
+            if ((carthageProfile.cPos ==CarthagePos.maze) || (lgTransition == LgTransitions.maze) ||(lgTransition == LgTransitions.waitInSeaForHopper)||(carthageProfile.isRunningAway)|| (orderProfile.savedOrder == LyokoOrder.drainSkidInGarage))
+                {
+                SetFlyingMode(true);
+            }
+            else
+            {
+                SetFlyingMode(canOriginallyFly);
+            }
+        }
+        public bool IsTargetReached(Transform _transform)
+        {
+            return Vector3.Distance(_transform.position, transform.position) <= AI.endReachedDistance;
+        }
+
+        void TryEnableGravity()
+        {
+            if (inTour)
+            {
+                return;//no gravity in tower
+            }
+            rvoController.SetGravity(true);
+        }
+    }
+}
