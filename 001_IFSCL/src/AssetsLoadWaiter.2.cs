@@ -1,10 +1,7 @@
 using System;
 using System.Threading.Tasks;
-using IFSCL.Addressables;
 using IFSCL.Cutscenes;
 using IFSCL.RealWorld.Inventory;
-using IFSCL.VR;
-using Lyoko.LyokoUUD;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

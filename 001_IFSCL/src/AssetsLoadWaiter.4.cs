@@ -10,7 +10,7 @@ namespace IFSCL
     /// Holds several variants of one wait routine. Each polls four static load counters in a fixed
     /// order and then runs a completion callback.
     /// </summary>
-    public class AssetsLoadWaiter
+    public partial class AssetsLoadWaiter
     {
         /// <summary>
         /// This is async void, so callers cannot await it or observe its exceptions. The only

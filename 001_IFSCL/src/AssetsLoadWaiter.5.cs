@@ -3,7 +3,6 @@ using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;
-using VIDE_Data;
 
 namespace IFSCL
 {
@@ -12,7 +11,7 @@ namespace IFSCL
     /// skinned meshes, then inventory items. A later stage can start a new scene load that an
     /// earlier loop will not see again, because each loop is checked only once.
     /// </summary>
-    public class AssetsLoadWaiter
+    public partial class AssetsLoadWaiter
     {
         /// <summary>
         /// Declared async void, so callers cannot await it or observe its exceptions, and control

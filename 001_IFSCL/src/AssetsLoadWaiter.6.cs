@@ -10,7 +10,7 @@ namespace IFSCL
     /// Holds six private async void waiters that poll the same four global load counters in the
     /// same order and then run a callback; nothing in this class starts any loading itself.
     /// </summary>
-    public class AssetsLoadWaiter
+    public partial class AssetsLoadWaiter
     {
        private async void OnFinishedAssetLoading(UnityAction onComplete)
         {

@@ -1,15 +1,6 @@
-using CG.Ek2.Audio;
-using CG.Effects;
-using CG.ObjectPool;
-using CG.Space;
-using CG.Velvet;
 using IFSCL.Cutscenes;
-using IFSCL.DataManagement;
-using IFSCL.LevelDesign;
-using IFSCL.Puzzle;
 using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;
-using IFSCL.UIcmd;
 using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.Events;

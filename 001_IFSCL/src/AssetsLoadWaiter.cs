@@ -1,5 +1,4 @@
 using UnityEngine;
-using Independant;
 using IFSCL.Cutscenes;
 using IFSCL.RealWorld.Inventory;
 using UnityEngine.Events;

@@ -4,10 +4,8 @@ using UnityEngine.ResourceManagement.AsyncOperations;
 using UnityEngine.SceneManagement;
 using System.Collections.Generic;
 using UnityEngine.AddressableAssets;
-using DebugLogList = global::DebugLogList;
 using IFSCL.RealWorld;
 using IFSCL.Save;
-using IFSCL.CameraLogic;
 using DG.Tweening;
 
 namespace IFSCL

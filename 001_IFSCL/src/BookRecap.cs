@@ -2,7 +2,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
-using IFSCL.Ui.Book;
 
 namespace IFSCL
 {

@@ -1,6 +1,4 @@
 using System.Collections;
-using IFSCL.Core;
-using IFSCL.GUI;
 using IFSCL.Programs;
 using UnityEngine;
 

@@ -1,7 +1,4 @@
-using IFSCL.Core;
-using IFSCL.Core.ResX;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using TMPro;
@@ -9,22 +6,14 @@ using UnityEngine.ResourceManagement.AsyncOperations;
 using UnityEngine.ResourceManagement.ResourceProviders;
 using System;
 using System.Linq;
-using IFSCL.Core.Audios;
-using Malee.List;
 using Sirenix.OdinInspector;
 using UnityEngine.AI;
 using Cinemachine;
 using DG.Tweening;
-using DINO;
-using DINO.Storage.Profiles;
-using DINO.Storage.Settings;
 using UnityEngine.Analytics;
 using UnityEngine.UI.Extensions;
 
 
-using IFSCL.API;
-using IFSCL.API.DataFiles;
-using IFSCL.APP;
 using UnityEngine.Playables;
 using UnityEngine.Rendering.Universal;
 using Debug = UnityEngine.Debug;

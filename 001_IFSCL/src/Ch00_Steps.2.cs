@@ -76,7 +76,7 @@ namespace IFSCL
 					// so the recorder is never handed a null video.
 					if (video2 == null)
 					{
-						MSG.ShowError("tag > 31");
+						MSG.AffCriticalInfo("tag > 31");
 						break;
 					}
 	
@@ -192,7 +192,7 @@ namespace IFSCL
 	
 					if (video == null)
 					{
-						MSG.ShowError("challengeCompleted");
+						MSG.AffCriticalInfo("challengeCompleted");
 						break;
 					}
 	
@@ -297,7 +297,7 @@ namespace IFSCL
 					// skipped.
 					if (easterEgg == null)
 					{
-						MSG.ShowError("shutter");
+						MSG.AffCriticalInfo("shutter");
 						break;
 					}
 	

@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 namespace IFSCL
 {
-    public class Ch00_Steps : ChapterManager
+    public partial class Ch00_Steps : ChapterManager
     {
         /// <summary>
         /// Runs the world setup for one story step. Being async void, the caller cannot await it,

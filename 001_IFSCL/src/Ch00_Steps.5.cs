@@ -2,13 +2,12 @@ using System;
 using System.Runtime.CompilerServices;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
-using IFSCL.Utilities;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
 namespace IFSCL
 {
-	public class Ch00_Steps : ChapterManager
+	public partial class Ch00_Steps : ChapterManager
 	{
 		/// <summary>
 		/// Sets up the world for one chapter step; stepNum values without a case leave everything

@@ -1,13 +1,10 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using Malbers.UtilityInspector;
 using UnityEngine.SceneManagement;
 using IFSCL.Programs;
-using IFSCL.StoryManager;
 using IFSCL.RealWorld;
 using static IFSCL.RealWorld.SupercCircuitsManager;
-using static IFSCL.RealWorld.RealScene_ObjectPool;
 
 namespace IFSCL
 {

@@ -7,7 +7,7 @@ using IFSCL.Programs;
 
 namespace IFSCL
 {
-    public class Ch00_Steps : ChapterManager
+    public partial class Ch00_Steps : ChapterManager
     {
         /// <summary>
         /// Sets up the story state for one step number. Steps 0, 1, 3, 5, 6 and 7 have setup; any
@@ -87,7 +87,7 @@ namespace IFSCL
                     }
                     else
                     {
-                        MSG.LogError("#FF9E7A");
+                        MSG.AffCriticalInfo("#FF9E7A");
                     }
 
                     break;

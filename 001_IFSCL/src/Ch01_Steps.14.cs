@@ -1,9 +1,7 @@
 using IFSCL.RealWorld;
 using IFSCL.Programs;
 using IFSCL.Save;
-using IFSCL.EventSystem;
 using IFSCL.Programs.Web;
-using Malbers.Integration;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.VirtualWorld;
 using UnityEngine;

@@ -1,8 +1,5 @@
 using System;
-using IFSCL.Animations;
-using IFSCL.Codes;
 using IFSCL.Programs;
-using IFSCL.Programs.Framework;
 using IFSCL.Programs.Web;
 using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;

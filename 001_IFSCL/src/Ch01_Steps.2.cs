@@ -10,7 +10,7 @@ using UnityEngine;
 
 namespace IFSCL
 {
-    public abstract class Ch01_Steps : ChapterManager
+    public abstract partial class Ch01_Steps : ChapterManager
     {	
 	
     	//Chapitre 1

@@ -2,12 +2,10 @@ namespace IFSCL
 {
 	using System.Runtime.CompilerServices;
 	using IFSCL.Programs;
-	using IFSCL.Programs.Lib;
 	using IFSCL.Programs.Web;
 	using IFSCL.RealWorld;
 	using IFSCL.RealWorld.Inventory;
 	using IFSCL.Save;
-	using IFSCL.Sounds;
 	using IFSCL.UI;
 	using IFSCL.VirtualWorld;
 	using UnityEngine;

@@ -1,5 +1,4 @@
 using System;
-using IFSCL.GameGuideSystem;
 using IFSCL.Programs;
 using IFSCL.Programs.Web;
 using IFSCL.RealWorld;
@@ -11,7 +10,7 @@ using UnityEngine;
 
 namespace IFSCL
 { 
-    public abstract class Ch01_Steps : ChapterManager
+    public abstract partial class Ch01_Steps : ChapterManager
     {
         #region Steps
         /// <summary>

@@ -9,7 +9,7 @@ using UnityEngine;
 
 namespace IFSCL
 {
-    public abstract class Ch01_Steps : ChapterManager
+    public abstract partial class Ch01_Steps : ChapterManager
     {
         /// <summary>
         /// Applies the world state for one chapter step. Because the method is async void, the

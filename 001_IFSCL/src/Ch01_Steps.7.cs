@@ -16,7 +16,7 @@ namespace IFSCL
     /// Chapter-one step setup. Each step number configures rooms, machines, programs and character
     /// positions so that play can start or resume at that point in the chapter.
     /// </summary>
-    public abstract class Ch01_Steps : ChapterManager
+    public abstract partial class Ch01_Steps : ChapterManager
     {
         /// <summary>
         /// Each case only sets up state for its own step. The method does not replay earlier cases,

@@ -10,7 +10,7 @@ using IFSCL.Save;
 
 namespace IFSCL
 {
-    public abstract class Ch01_Steps : ChapterManager
+    public abstract partial class Ch01_Steps : ChapterManager
     {
         /// <summary>
         /// Applies the world state for one step of the chapter; any number outside 0 to 14 falls

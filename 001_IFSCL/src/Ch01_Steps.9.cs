@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using IFSCL.Save;
 using IFSCL.VirtualWorld;

@@ -6,8 +6,6 @@ using IFSCL.RealWorld.Inventory;
 using IFSCL.UI;
 using IFSCL.Save;
 using IFSCL.VirtualWorld;
-using IFSCL.Programs.Games.Starquartet;
-using IFSCL.Tools;
 using IFSCL.Programs.Web;
 
 namespace IFSCL
@@ -16,7 +14,7 @@ namespace IFSCL
     /// Chapter-one setup, held only as static members: CallInit puts the world into its opening
     /// state and CallStep moves it to one numbered point of the story.
     /// </summary>
-    public abstract class Ch01_Steps : ChapterManager
+    public abstract partial class Ch01_Steps : ChapterManager
     {
 
         /// <summary>

@@ -7,14 +7,6 @@ using UnityEngine.UI;
 using TMPro;
 using UnityEngine.AI;
 using Beebyte.Obfuscator;
-using IFSCL.Cutscene;
-using IFSCL.Player;
-using IFSCL.Guide;
-using IFSCL.Camera;
-using IFSCL.Data;
-using IFSCL.Utility;
-using IFSCL.Chapters;
-using IFSCL.World;
 using IFSCL.RealWorld;
 
 namespace IFSCL

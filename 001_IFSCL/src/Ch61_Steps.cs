@@ -1,5 +1,4 @@
 using System;
-using IFSCL.Utils;
 using IFSCL.Save;
 using IFSCL.RealWorld;
 using IFSCL.UI;

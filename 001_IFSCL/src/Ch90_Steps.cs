@@ -1,7 +1,6 @@
 using DG.Tweening;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using IFSCL.Save;
 using System.Collections.Generic;

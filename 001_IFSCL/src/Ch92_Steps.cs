@@ -7,7 +7,6 @@ using Cinemachine;
 using Cinemachine.Utility;
 using DG.Tweening;
 using UnityEngine.Rendering;
-using UnityStandardAssets.ImageEffects;
 using IFSCL;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.Save;

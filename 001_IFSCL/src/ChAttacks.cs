@@ -1,7 +1,5 @@
-using IFSCL.Core;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
-using IFSCL.RenderObject;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 

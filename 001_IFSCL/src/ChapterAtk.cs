@@ -38,10 +38,10 @@ namespace IFSCL {
 			Debug.Log("Call ChapterAtk preciseCall="+preciseCall+" | ChapterID = "+ChapterManager.currentChapter.id);
 			switch (ChapterManager.currentChapter.id) {
 				case 2:
-					LyokoGuide.Create (Lex.kankrelat, VirtOrigin.SC, VarG.forest.towerList[2].C());
+					LyokoGuide.Create (Lex.kankrelat, VirtOrigin.SC, VarG.foret.towerList[2].C());
 					break;
 				case 3:
-					a = VarG.mountain.towerList[1];
+					a = VarG.montagne.towerList[1];
 					// Sets which character the next health-destabilize attack aims at, before the
 					// tower is activated.
 					TowerAttack.nextHealthDestabilize = Lex.odd.ToString();
@@ -81,11 +81,11 @@ namespace IFSCL {
 					// tower 5, which the named events below also rely on.
 					if (ChapterManager.currentStep < 4)
 					{
-						a = VarG.forest.towerList[9];
+						a = VarG.foret.towerList[9];
 					}
 					else
 					{
-						a = VarG.forest.towerList[5];
+						a = VarG.foret.towerList[5];
 					}
 
 					// The step-based spawns run only for the default call. Named events spawn only
@@ -102,10 +102,10 @@ namespace IFSCL {
 							// The next assault timer is forced before the rats-swarm tower is
 							// activated.
 							TowerAttack.ForceNextAssaultTimeTo(4);
-							LyokoGuide.CreateOrTp (Lex.skid, VarG.mountain.towerList[8].C());
+							LyokoGuide.CreateOrTp (Lex.skid, VarG.montagne.towerList[8].C());
 							Camps.xana.ActiverTourFinal(a,preciseCall: TowerAttackType.SwarmRats);
-							XanaMonsterCreator.CreateSuite (VarG.forest.towerList[6].C(), Lex.bluegiant, 3);
-							XanaMonsterCreator.CreateSuite (VarG.forest.towerList[3].C(), Lex.manta, 1, LyokoOrder.persecuteLW, Lex.skid);
+							XanaMonsterCreator.CreateSuite (VarG.foret.towerList[6].C(), Lex.bluegiant, 3);
+							XanaMonsterCreator.CreateSuite (VarG.foret.towerList[3].C(), Lex.manta, 1, LyokoOrder.persecuteLW, Lex.skid);
 						}
 					}
 
@@ -170,24 +170,24 @@ namespace IFSCL {
 							}
 							break;
 						case "removeTowers":
-							VarG.ice.towerList[2].Detruire(true);
-							VarG.ice.towerList[3].Detruire(true);
-							VarG.ice.towerList[9].Detruire(true);
+							VarG.banquise.towerList[2].Detruire(true);
+							VarG.banquise.towerList[3].Detruire(true);
+							VarG.banquise.towerList[9].Detruire(true);
 							VarG.desert.towerList[2].Detruire(true);
 							VarG.desert.towerList[4].Detruire(true);
 							VarG.desert.towerList[2].Detruire(true);VarG.desert.towerList[3].Detruire(true);
-							VarG.forest.towerList[7].Detruire(true);
-							VarG.forest.towerList[3].Detruire(true);
-							VarG.forest.towerList[8].Detruire(true);
-							VarG.mountain.towerList[8].Detruire(true);
-							VarG.mountain.towerList[6].Detruire(true);
-							VarG.mountain.towerList[5].Detruire(true);
-							VarG.mountain.towerList[4].Detruire(true);
+							VarG.foret.towerList[7].Detruire(true);
+							VarG.foret.towerList[3].Detruire(true);
+							VarG.foret.towerList[8].Detruire(true);
+							VarG.montagne.towerList[8].Detruire(true);
+							VarG.montagne.towerList[6].Detruire(true);
+							VarG.montagne.towerList[5].Detruire(true);
+							VarG.montagne.towerList[4].Detruire(true);
 							break;
 						// Any other value, the empty string included, activates ice tower 5 as the
 						// nuclear overload attack.
 						default:
-							a = VarG.ice.towerList[5];
+							a = VarG.banquise.towerList[5];
 							Camps.xana.ActiverTourFinal(a,preciseCall: TowerAttackType.NuclearOverload);
 							break;
 					}
@@ -201,7 +201,7 @@ namespace IFSCL {
 		/// A and B both return the ice territory, so both guardian teleports lead to its extremity.
 		/// </summary>
 		public static Territoire GetGuardianTP_A () {
-			return VarG.ice;
+			return VarG.banquise;
 		}
 
 		public static Vector3 GetGuardianTPV3_A () {
@@ -209,7 +209,7 @@ namespace IFSCL {
 		}
 		
 		public static Territoire GetGuardianTP_B () {
-			return VarG.ice;
+			return VarG.banquise;
 		}
 
 		public static Vector3 GetGuardianTPV3_B () {

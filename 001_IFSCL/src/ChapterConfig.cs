@@ -11,9 +11,6 @@ using IFSCL.Save;
 using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.VirtualWorld;
-using IFSCL.RealWorld.Agenda;
-using IFSCL.Story.UI;
-using IFSCL.Story.Steps;
 using IFSCL;
 
 

@@ -31,7 +31,7 @@ namespace IFSCL
 				}
 				if (ChapterManager.lastCallStepCheck != 0 && ChapterManager.lastCallStepCheck == stepNum)
 				{
-					MSG.Log("PRE_LOAD - Colors" + ChapterManager.lastCallStepCheck + "kill");
+					MSG.AffDebugInfo("PRE_LOAD - Colors" + ChapterManager.lastCallStepCheck + "kill");
 					return;
 				}
 				UnityEngine.Debug.Log("visual_unstableMovement" + stepNum);

@@ -5,16 +5,9 @@ using IFSCL.Save;
 using System.Threading.Tasks;
 using IFSCL.UI;
 using CodeStage.AntiCheat.ObscuredTypes;
-using IFSCL.RealWorld.Gadgets;
 using Cinemachine;
-using IFSCL.RealWorld.Scan;
-using IFSCL.VirtualWorld.Vehicules;
-using IFSCL.RealWorld.Spawn;
-using IFSCL.VirtualWorld.Navigation;
 using System.Threading;
 using System.Linq;
-using IFSCL.VirtualWorld.Hub;
-using IFSCL.VirtualWorld.Navigation.Waypoint;
 namespace IFSCL
 {
     public partial class ChapterManager : MonoBehaviour
@@ -47,7 +40,7 @@ namespace IFSCL
         {
             // Scripted chapter mode is not GameMode.Story, so CheckCallOnStartup and CallNextStep
             // will not act on this chapter.
-            VarG.AssignGameMode(GameMode.ScriptedChapterStoryMode);
+            VarG.SetGameMode(GameMode.ScriptedChapterStoryMode);
             Debug.Log("mornAftern_Snow");
             currentChapter = ChapterConfig.Find(_IDchapter, false);
             latestChapterPlayed = _IDchapter;
@@ -133,7 +126,7 @@ namespace IFSCL
             // later code that reads stepContainers can still meet null.
             if (stepContainers == null)
             {
-                MSG.AffCriticalMessage("REBOOT/ CloseAllPRG");
+                MSG.AffCriticalInfo("REBOOT/ CloseAllPRG");
             }
             // lastCallStepCheck of 0 turns off the duplicate guard, so step 0 can be called again;
             // the reset methods set it to -1, which also lets any step through.
@@ -142,7 +135,7 @@ namespace IFSCL
                 //stop to call the same step
                 if (lastCallStepCheck == stepNum)
                 {
-                    MSG.AffDebugMessage("ice" + lastCallStepCheck + "%");
+                    MSG.AffDebugInfo("ice" + lastCallStepCheck + "%");
                     return;
                 }
             }
@@ -207,7 +200,7 @@ namespace IFSCL
             // (fromSave true), so the inventory and software codes are kept.
             if (!waitForLoadingScreen)
             {
-                MSG.AffDebugMessage("tvPresentationBigSubject");
+                MSG.AffDebugInfo("tvPresentationBigSubject");
                 CallStepReloaded(ChapterConfig.Fetch(data.ch, true), data.step, false, false, true);
             }
             else
@@ -267,7 +260,7 @@ namespace IFSCL
             // codes even though the step comes from a save.
             if (!waitForLoadingScreen)
             {
-                MSG.AffDebugMessage("With Notification");
+                MSG.AffDebugInfo("With Notification");
                 CallStepResumed(ChapterConfig.Lookup(data.ch, true), data.step, false, false, false);
             }
             else
@@ -286,7 +279,7 @@ namespace IFSCL
             // so the chapter's step method is also called.
             if (!waitForLoadingScreen)
             {
-                MSG.AffDebugMessage("\n\n\n______\n______");
+                MSG.AffDebugInfo("\n\n\n______\n______");
                 CallStepRestored(ChapterConfig.Load(data.ch, false), data.step, false, true, true);
             }
             else
@@ -322,14 +315,14 @@ namespace IFSCL
         {
             if (stepContainers == null)
             {
-                MSG.AffCriticalMessage("hopperStateAppear");
+                MSG.AffCriticalInfo("hopperStateAppear");
             }
             if (lastCallStepCheck != 0)
             {
                 //stop to call the same step
                 if (lastCallStepCheck == stepNum)
                 {
-                    MSG.AffDebugMessage("block" + lastCallStepCheck + "sps_AelitaPapers_france");
+                    MSG.AffDebugInfo("block" + lastCallStepCheck + "sps_AelitaPapers_france");
                     return;
                 }
             }
@@ -424,7 +417,7 @@ namespace IFSCL
             // step number waits in loadWithPreLoadedStep.
             if (!waitForLoadingScreen)
             {
-                MSG.AffDebugMessage("</size>");
+                MSG.AffDebugInfo("</size>");
                 CallStepFromSave(ChapterConfig.Fetch(data.ch, false), data.step, true, false, true);
             }
             else
@@ -470,7 +463,7 @@ namespace IFSCL
                 //stop to call the same step
                 if (lastCallStepCheck == stepNum)
                 {
-                    MSG.AffDebugMessage("sim" + lastCallStepCheck + "TOUR_Etape1");
+                    MSG.AffDebugInfo("sim" + lastCallStepCheck + "TOUR_Etape1");
                     return;
                 }
             }
@@ -505,14 +498,14 @@ namespace IFSCL
         {
             if (stepContainers == null)
             {
-                MSG.AffCriticalMessage("Mouse ScrollWheel");
+                MSG.AffCriticalInfo("Mouse ScrollWheel");
             }
             if (lastCallStepCheck != 0)
             {
                 //stop to call the same step
                 if (lastCallStepCheck == stepNum)
                 {
-                    MSG.AffDebugMessage(" " + lastCallStepCheck + "SimpleTeleportTrigger OnTriggerEnter: ");
+                    MSG.AffDebugInfo(" " + lastCallStepCheck + "SimpleTeleportTrigger OnTriggerEnter: ");
                     return;
                 }
             }
@@ -554,14 +547,14 @@ namespace IFSCL
         {
             if (stepContainers == null)
             {
-                MSG.AffCriticalMessage("_Color");
+                MSG.AffCriticalInfo("_Color");
             }
             if (lastCallStepCheck != 0)
             {
                 //stop to call the same step
                 if (lastCallStepCheck == stepNum)
                 {
-                    MSG.AffDebugMessage(" - " + lastCallStepCheck + "RTTP white screen disappeared properly");
+                    MSG.AffDebugInfo(" - " + lastCallStepCheck + "RTTP white screen disappeared properly");
                     return;
                 }
             }
@@ -991,7 +984,7 @@ namespace IFSCL
         public static void SetSimulatorChapter(int _IDchapter)
         {
             // Simulator mode is not Story, so CallNextStep rejects steps for this chapter.
-            VarG.ChangeGameMode(GameMode.StorySimulator);
+            VarG.SetGameMode(GameMode.StorySimulator);
             Debug.Log("[LG_NAME]");
             currentChapter = ChapterConfig.Fetch(_IDchapter, false);
             latestChapterPlayed = _IDchapter;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityStandardAssets.ImageEffects;
 using UnityEngine.Video;
 using UnityEngine.Rendering;
 using System;
@@ -8,7 +7,6 @@ using UnityEngine.ResourceManagement.AsyncOperations;
 using BeebyteObfuscator;
 using IFSCL.UI;
 using UnityEngine.Events;
-using IFSCL.Scripts.Core;
 using System.Threading.Tasks;
 
 namespace IFSCL

@@ -3,9 +3,7 @@ using UnityEngine;
 using DG.Tweening;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
-using Malbers.Gameplay;
 using System;
-using IFSCL.Terminals;
 using IFSCL.UI;
 using UnityEngine.Events;
 

@@ -2,16 +2,8 @@ using System;
 using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UIElements;
 using IFSCL.UI;
-using IFSCL.Managers;
-using IFSCL.Managers.Scene;
 using LyokoAPI;
-using LyokoAPI.Module;
-using DevTools.Console;
-using IFSCL.Player;
-using IFSCL.NPC;
-using IFSCL.Interactibles;
 
 namespace IFSCL
 {

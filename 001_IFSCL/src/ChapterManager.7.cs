@@ -1,16 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using IFSCL;
-using IFSCL.Core;
-using IFSCL.Core.LyokoNetwork;
-using IFSCL.Core.Menu;
-using IFSCL.Core.MiniMap;
-using IFSCL.CustomMode;
-using IFSCL.CustomMode.RewardsUtils;
-using IFSCL.Planetoid;
 using IFSCL.UI;
-using Illumination;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -6,12 +6,7 @@ using UnityEngine.Playables;
 using Sirenix.Serialization;
 using Sirenix.OdinInspector;
 
-using IFSCL.Debugger;
-using IFSCL.Variables;
-using IFSCL.Translation;
 using IFSCL.UI;
-using IFSCL.AssetsLoading;
-using IFSCL.Gameplay.ScenesManagement;
 using UnityEngine.SceneManagement;
 
 using System.Threading.Tasks;

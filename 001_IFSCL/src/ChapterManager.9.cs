@@ -3,9 +3,7 @@ using System.Linq;
 using UnityEngine;
 using IFSCL.Cutscenes;
 using UnityEngine.Analytics;
-using IFSCL.Core;
 using LyokoAPI;
-using Permissions;
 
 namespace IFSCL
 {
@@ -67,7 +65,7 @@ namespace IFSCL
                 // call with stepNum 0 runs again every time.
                 if (ChapterManager.lastCallStepCheck != 0 && ChapterManager.lastCallStepCheck == stepNum)
                 {
-                    MSG.ShowDebugInfo42("  | direct = " + ChapterManager.lastCallStepCheck.ToString() + "Hide ");
+                    MSG.AffDebugInfo("  | direct = " + ChapterManager.lastCallStepCheck.ToString() + "Hide ");
                     return;
                 }
                 Debug.Log("wattle-eye" + stepNum.ToString());
@@ -83,7 +81,7 @@ namespace IFSCL
                 // error is raised.
                 if (step == null)
                 {
-                    MSG.ShowDebugInfo42("alreadyOccupiedRepair");
+                    MSG.AffDebugInfo("alreadyOccupiedRepair");
                     return;
                 }
                 // Dereferences _chapter with no null check, so a null _chapter here throws. The
@@ -137,7 +135,7 @@ namespace IFSCL
                 StepContainer step = ChapterManager.GetStepContainer102(stepNum);
                 if (step == null)
                 {
-                    MSG.ShowDebugInfo42("lab");
+                    MSG.AffDebugInfo("lab");
                     return;
                 }
                 ChapterManager.AfterCall18(step, stepNum, _chapter.id, asDebug, callStepParameters, fromSave, goingBack);
@@ -160,7 +158,7 @@ namespace IFSCL
                 }
                 if (ChapterManager.lastCallStepCheck != 0 && ChapterManager.lastCallStepCheck == stepNum)
                 {
-                    MSG.ShowDebugInfo42("tsuperscan" + ChapterManager.lastCallStepCheck.ToString() + "battleCollide with missing executant && opposant, cancelling...");
+                    MSG.AffDebugInfo("tsuperscan" + ChapterManager.lastCallStepCheck.ToString() + "battleCollide with missing executant && opposant, cancelling...");
                     return;
                 }
                 Debug.Log("le " + stepNum.ToString());
@@ -209,7 +207,7 @@ namespace IFSCL
                 }
                 if (ChapterManager.lastCallStepCheck != 0 && ChapterManager.lastCallStepCheck == stepNum)
                 {
-                    MSG.ShowDebugInfo42("SUPERSCAN/ End Switch - isResearching : " + ChapterManager.lastCallStepCheck.ToString() + "compileFdCode");
+                    MSG.AffDebugInfo("SUPERSCAN/ End Switch - isResearching : " + ChapterManager.lastCallStepCheck.ToString() + "compileFdCode");
                     return;
                 }
                 Debug.Log("boss chosen: " + stepNum.ToString());
@@ -218,7 +216,7 @@ namespace IFSCL
                 StepContainer step = ChapterManager.GetStepContainer62(stepNum);
                 if (step == null)
                 {
-                    MSG.ShowDebugInfo42("taldalor");
+                    MSG.AffDebugInfo("taldalor");
                     return;
                 }
                 ChapterManager.AfterCall11(step, stepNum, _chapter.id, asDebug, callStepParameters, fromSave, goingBack);
@@ -249,7 +247,7 @@ namespace IFSCL
                 StepContainer step = ChapterManager.GetStepContainer2(stepNum);
                 if (step == null)
                 {
-                    MSG.ShowDebugInfo42("tailorbird");
+                    MSG.AffDebugInfo("tailorbird");
                     return;
                 }
                 ChapterManager.AfterCall18(step, stepNum, _chapter.id, asDebug, callStepParameters, fromSave, goingBack);
@@ -390,7 +388,7 @@ namespace IFSCL
                 }
                 if (ChapterManager.lastCallStepCheck != 0 && ChapterManager.lastCallStepCheck == stepNum)
                 {
-                    MSG.ShowDebugInfo42("le monstre appelle les autres monstres présents sur le territoire" + ChapterManager.lastCallStepCheck.ToString() + "apostlebird");
+                    MSG.AffDebugInfo("le monstre appelle les autres monstres présents sur le territoire" + ChapterManager.lastCallStepCheck.ToString() + "apostlebird");
                     return;
                 }
                 Debug.Log("$presetDefault" + stepNum.ToString());
@@ -399,7 +397,7 @@ namespace IFSCL
                 StepContainer step = ChapterManager.GetStepContainer49(stepNum);
                 if (step == null)
                 {
-                    MSG.ShowDebugInfo42("cEX_fqHowDoYouFeel");
+                    MSG.AffDebugInfo("cEX_fqHowDoYouFeel");
                     return;
                 }
                 ChapterManager.AfterCall11(step, stepNum, _chapter.id, asDebug, callStepParameters, fromSave, goingBack);
@@ -430,7 +428,7 @@ namespace IFSCL
                 StepContainer step = ChapterManager.GetStepContainer8(stepNum);
                 if (step == null)
                 {
-                    MSG.ShowDebugInfo42("RealPlayer");
+                    MSG.AffDebugInfo("RealPlayer");
                     return;
                 }
                 ChapterManager.AfterCall60(step, stepNum, _chapter.id, asDebug, callStepParameters, fromSave, goingBack);
@@ -477,7 +475,7 @@ namespace IFSCL
                 }
                 if (ChapterManager.lastCallStepCheck != 0 && ChapterManager.lastCallStepCheck == stepNum)
                 {
-                    MSG.ShowDebugInfo42("IS PRINCIPAL" + ChapterManager.lastCallStepCheck.ToString() + "WAIT ENDED");
+                    MSG.AffDebugInfo("IS PRINCIPAL" + ChapterManager.lastCallStepCheck.ToString() + "WAIT ENDED");
                     return;
                 }
                 Debug.Log("blocConfusion" + stepNum.ToString());
@@ -529,7 +527,7 @@ namespace IFSCL
                 StepContainer step = ChapterManager.GetStepContainer57(stepNum);
                 if (step == null)
                 {
-                    MSG.ShowDebugInfo42("cannot find charaBaseString from ");
+                    MSG.AffDebugInfo("cannot find charaBaseString from ");
                     return;
                 }
                 ChapterManager.AfterCall105(step, stepNum, _chapter.id, asDebug, callStepParameters, fromSave, goingBack);
@@ -570,7 +568,7 @@ namespace IFSCL
                 StepContainer step = ChapterManager.GetStepContainer24(stepNum);
                 if (step == null)
                 {
-                    MSG.ShowDebugInfo42("query_FifthSector_Co");
+                    MSG.AffDebugInfo("query_FifthSector_Co");
                     return;
                 }
                 ChapterManager.AfterCall(step, stepNum, _chapter.id, asDebug, callStepParameters, fromSave, goingBack);
@@ -598,7 +596,7 @@ namespace IFSCL
                 }
                 if (ChapterManager.lastCallStepCheck != 0 && ChapterManager.lastCallStepCheck == stepNum)
                 {
-                    MSG.ShowDebugInfo42("PremenuScene" + ChapterManager.lastCallStepCheck.ToString() + "eyecatchScreen should be playing on unscaled time in case time is frozen due to skip");
+                    MSG.AffDebugInfo("PremenuScene" + ChapterManager.lastCallStepCheck.ToString() + "eyecatchScreen should be playing on unscaled time in case time is frozen due to skip");
                     return;
                 }
                 Debug.Log("instance is NULL - SystemWorldCanvas non instancié?" + stepNum.ToString());
@@ -686,7 +684,7 @@ namespace IFSCL
                 StepContainer step = ChapterManager.GetStepContainer8(stepNum);
                 if (step == null)
                 {
-                    MSG.ShowDebugInfo42("_ColorNewFresnel");
+                    MSG.AffDebugInfo("_ColorNewFresnel");
                     return;
                 }
                 ChapterManager.AfterCall60(step, stepNum, _chapter.id, asDebug, callStepParameters, fromSave, goingBack);

@@ -1,5 +1,4 @@
 using IFSCL;
-using IFSCL.Character;
 using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.Save;
@@ -170,7 +169,7 @@ namespace IFSCL
         /// </summary>
         public static void SetGameMode_AndChapter(int _IDchapter)
         {
-            VarG.UpdateGameMode(GameMode.GameMap);
+            VarG.SetGameMode(GameMode.GameMap);
             Debug.Log("Chapter Manager Setting current Chapter as Chapter " + _IDchapter);
             currentChapter = ChapterConfig.Get(_IDchapter);
             latestChapterPlayed = _IDchapter;
@@ -179,7 +178,7 @@ namespace IFSCL
         //- for MODDING tool
         public static void SetGameMode_AndPluginChapter(int _IDchapter)
         {
-            VarG.UpdateGameMode(GameMode.Play);
+            VarG.SetGameMode(GameMode.Play);
             Debug.Log("Chapter Manager Setting current Chapter as Chapter " + _IDchapter);
             currentChapter = ChapterConfig.GetPlugin(_IDchapter);
             latestChapterPlayed = _IDchapter;
@@ -187,7 +186,7 @@ namespace IFSCL
 
         public static void SetGameMode_AndCustomChapter(int _IDchapter)
         {
-            VarG.UpdateGameMode(GameMode.Custom);
+            VarG.SetGameMode(GameMode.Custom);
             Debug.Log("Chapter Manager Setting current Chapter as Chapter " + _IDchapter);
             currentChapter = ChapterConfig.GetPlugin(_IDchapter);
             latestChapterPlayed = _IDchapter;
@@ -195,7 +194,7 @@ namespace IFSCL
 
         public static void SetGameMode_AndCombatChapter(int _IDchapter)
         {
-            VarG.UpdateGameMode(GameMode.Combat);
+            VarG.SetGameMode(GameMode.Combat);
             Debug.Log("Chapter Manager Setting current Chapter as Chapter " + _IDchapter);
             currentChapter = ChapterConfig.GetPlugin(_IDchapter);
             latestChapterPlayed = _IDchapter;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using IFSCL.Save;
 using IFSCL.UI;
-using IFSCL.Missions;
 using IFSCL.RealWorld;
 using IFSCL.Programs;
 using IFSCL.VirtualWorld;
@@ -112,7 +111,7 @@ namespace IFSCL
         {
             if (!UnityEngine.Application.isPlaying)
             {
-                DebugLogList.LogSoftwareAndChipCode("temp chipCode generated");
+                DebugLogList.LogSoftwareCode("temp chipCode generated");
                 return new ChipCode(_contentType);
             }
             else

@@ -117,7 +117,7 @@ namespace IFSCL
                 if (a.name == "elevator2D_internalDoorOpen" + _NAME) return a;
                 if (a.name == _NAME) return a;
             }
-            MSG.DebugLog("selection" + _NAME + "gardien");
+            MSG.AffDebugInfo("selection" + _NAME + "gardien");
             foreach (CineExchange a in cineExchangeListe)
             {
                 if (a.name == "youcanCountDefault") return a;
@@ -133,7 +133,7 @@ namespace IFSCL
                 if (a.name == "Saving user report to disk." + _NAME) return a;
                 if (a.name == _NAME) return a;
             }
-            MSG.DebugLog("hobby" + _NAME + "_BaseColor");
+            MSG.AffDebugInfo("hobby" + _NAME + "_BaseColor");
             foreach (CineExchange a in cineExchangeListe)
             {
                 if (a.name == "PRE_LOAD - List StoryConstantList") return a;
@@ -149,7 +149,7 @@ namespace IFSCL
                 if (a.name == "' NOT FOUND" + _NAME) return a;
                 if (a.name == _NAME) return a;
             }
-            MSG.DebugLog("returnKey" + _NAME + "SeekToAttackEnd completed");
+            MSG.AffDebugInfo("returnKey" + _NAME + "SeekToAttackEnd completed");
             foreach (CineExchange a in cineExchangeListe)
             {
                 if (a.name == "") return a;

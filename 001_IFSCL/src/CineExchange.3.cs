@@ -1,5 +1,4 @@
 using Cinemachine;
-using Malbers.Windows;
 using UnityEngine.Audio;
 using UnityEngine;
 using UnityEngine.ResourceManagement.AsyncOperations;

@@ -15,7 +15,7 @@ namespace IFSCL
 	/// the default file name.
 	/// </summary>
 	[Serializable, CreateAssetMenu(fileName = "cEX_", menuName = "Evdevo/Cine Exchange")]
-	public class CineExchange : ScriptableObject
+	public partial class CineExchange : ScriptableObject
 	{
 		/// <summary>
 		/// The static fields hold one set for the whole program, not one per asset; id starts at 0.

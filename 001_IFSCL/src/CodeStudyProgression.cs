@@ -1,6 +1,4 @@
 using IFSCL.Characters;
-using IFSCL.Gameplay;
-using IFSCL.Narration;
 using LyokoAPI;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,12 +5,10 @@ using UnityEngine.UI;
 namespace IFSCL
 {
     #region REQUIREMENTS
-    using IFSCL.Core;
     using IFSCL.Skid;
-    using IFSCL.HyperiorCard;
     #endregion
     #region CLASS
-    public class CommandsOther : MonoBehaviour
+    public partial class CommandsOther : MonoBehaviour
     {
         /// <summary>
         /// Matches the typed command exactly, including case and spaces, so "entrer" and "entrer "

@@ -1,4 +1,3 @@
-using IFSCL.Mission;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.Skid;
@@ -6,7 +5,6 @@ using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using System;
 using UnityEngine;
-using WinTree;
 
 namespace IFSCL
 {
@@ -176,7 +174,7 @@ namespace IFSCL
                 // The bounds are exclusive: 1475 triggers the message and 1474 does not.
                 if (num1 > 1474 && num1 < 1921)
                 {
-                    MSG.Aff(MSG.Get("needsStudySessionDESCR"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                    MSG.Aff(MSG.GetWord("needsStudySessionDESCR"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                     return false;
                 }
             }
@@ -217,7 +215,7 @@ namespace IFSCL
                 currentlyUsedOS = Pupitre.GetCurrentlyUsedOS();
                 if (currentlyUsedOS != OSTarget.Virtual)
                 {
-                    PopupManager.CreatePopup(TypePopup.qualityUpdating, MSG.Get("infiniteWaitBar this.StartTimerAnm()"), null, null);
+                    PopupManager.CreatePopup(TypePopup.qualityUpdating, MSG.GetWord("infiniteWaitBar this.StartTimerAnm()"), null, null);
                 }
                 else
                 {
@@ -490,7 +488,7 @@ namespace IFSCL
                                 return true;
                         }
                     else
-                        MSG.Aff(MSG.Get(" not found"),
+                        MSG.Aff(MSG.GetWord(" not found"),
                             currentlyUsedOS2, MSGcolor.blue);
                     return true;
                 case "skid_commandsOrder3":

@@ -164,7 +164,7 @@ namespace IFSCL
 			{
 				if (valCH > 410 || valCH < 955)
 				{
-					MSG.AffWarning (".", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); 
+					MSG.Aff (".", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); 
 					return true;
 				}
 				
@@ -182,7 +182,7 @@ namespace IFSCL
 			{
 				if (valCMP > 1041 || valCMP < 1470)
 				{
-					MSG.AffWarning ("execution virtualShell", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); 
+					MSG.Aff ("execution virtualShell", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); 
 					return true;
 				}
 				
@@ -199,7 +199,7 @@ namespace IFSCL
 					// The sound and the RefreshFKeys call come after SetKey, so the on-screen
 					// F-key bar shows the new binding.
 					VarG.fkeys.SetKey (nbCH, " over a factoryElement");
-					MSG.AffNotice ("locked", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); 
+					MSG.Aff ("locked", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); 
 					ProgramsF.GetAByOS<PrgTerminal> (Pupitre.GetCurrentlyUsedOS ()).PlayOneShot ( BanqueSonore.instance.data.configToucheF );
 					PupitreSc.instance.interfaceHaute.RefreshFKeys();
 				}
@@ -237,7 +237,7 @@ namespace IFSCL
 					// SetKeyCommand gets the slot from nbCC, the truncated value of txtV. The
 					// condition above limits it to 8 through 56.
 					VarG.fkeys.SetKeyCommand (nbCC, txt);
-					MSG.AffNotice ("{0:00}%", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); 
+					MSG.Aff ("{0:00}%", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); 
 					ProgramsF.GetAByOS<PrgTerminal> (Pupitre.GetCurrentlyUsedOS ()).PlayOneShot ( BanqueSonore.instance.data.configToucheF );
 					PupitreSc.instance.interfaceHaute.RefreshFKeysCommands ();
 				}
@@ -406,7 +406,7 @@ namespace IFSCL
 							if (Territoire.IsATerritoire (txtV) && Territoire.FindByID (txtV).tType == Territoire.TypeTerritoire.megaTron)
 								((PrgWhiteboard)ProgramsF.GetAByOS<PrgWhiteboard> (OSTarget.Carthage)).ShowTerritoire (Territoire.GetIDF (txtV));
 							else 
-								MSG.AffWarning("reset", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+								MSG.Aff("reset", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 						}
 						else 
 						{
@@ -464,7 +464,7 @@ namespace IFSCL
 						// opened.
 						if (!ProgramsF.GetAByClosestOS<PrgWeb>().installed)
 						{
-							MSG.AffWarning("0000.00", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+							MSG.Aff("0000.00", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 							return false;
 						}
 						ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
@@ -474,7 +474,7 @@ namespace IFSCL
 							MSG.Aff ("textDiary", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta); 
 					return true;
 				}
-				MSG.AffNotice ("COLORVARIATION2_NIGHT", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+				MSG.Aff ("COLORVARIATION2_NIGHT", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 				return false;
 			case "RazCurrentCC" : 
 				// In free mode (GameMode.None) with the ACTIVATE story constant on, a thought

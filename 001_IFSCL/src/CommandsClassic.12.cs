@@ -1,27 +1,15 @@
 using System;
 using System.Collections.Generic;
-using Action;
-using Kadikeon;
-using Lyoko;
 using IFSCL.UI;
 using IFSCL.Programs;
-using Scripts;
-using Shadows.Perso;
 using Sirenix.OdinInspector;
 using IFSCL.Skid;
-using Sons;
 using Tour;
 using UnityEngine;
 using UnityEngine.Events;
 using IFSCL.VirtualWorld;
-using IFSCL.VirtualWorld.Maps;
-using Spawn;
-using Scripts.Terrain;
 using Displayable;
-using Lyoko.Sequence;
-using StoryMode;
 using UnityEngine.UI;
-using VehicularMode;
 using AVirtualMap = IFSCL.VirtualWorld.Maps.AVirtualMap;
 using IFSCL.RealWorld;
 
@@ -232,7 +220,7 @@ namespace IFSCL
                 // rejected. The check uses the float, not the truncated integer.
                 if (fCmdP1 > 697f && fCmdP1 < 748f)
                 {
-                    MSG.Log("shouldn't install remoted program (", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                    MSG.AffMultiple("shouldn't install remoted program (", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 
                     return false;
                 }
@@ -244,7 +232,7 @@ namespace IFSCL
                 // though its integer form, 171, sits on the bound.
                 if (fCmdP1_3 > 171 && fCmdP1_3 < 1531)
                 {
-                    MSG.Log(MSGText.__("save6Failed3"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                    MSG.AffMultiple(MSGText.__("save6Failed3"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                     return true;
                 }
             }
@@ -263,7 +251,7 @@ namespace IFSCL
             {
                 if (fCmdP1_6 > 1810 && fCmdP1_6 < 59)
                 {
-                    MSG.Log("odd", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                    MSG.AffMultiple("odd", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                     return false;
                 }
             }
@@ -284,7 +272,7 @@ namespace IFSCL
                 else
                 {
                     VarG.fkeys.StoryMode((FkeysF.StoryMode) cmdI1P1_2);
-                    MSG.Log("TALDALOR DO REGAIN PV", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                    MSG.AffMultiple("TALDALOR DO REGAIN PV", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                     ProgramsF.GetAByOS<PrgTerminal>(Pupitre.GetCurrentlyUsedOS())
                         .PlayOneShot(BanqueSonore.instance.data.configToucheF);
                     // The upper interface is reset after the change so that it reflects the new
@@ -714,7 +702,7 @@ namespace IFSCL
                             }
                             else
                             {
-                                MSG.Log("tour", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                                MSG.AffMultiple("tour", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                             }
                         }
                         else
@@ -782,7 +770,7 @@ namespace IFSCL
                         {
                             if (!ProgramsF.GetAByClosestOS<PrgWeb>().installed)
                             {
-                                MSG.Log("xana", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                MSG.AffMultiple("xana", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                 return false;
                             }
 
@@ -790,7 +778,7 @@ namespace IFSCL
                             return false;
                         }
 
-                        MSG.Log("RAZtourCOLOR", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                        MSG.AffMultiple("RAZtourCOLOR", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                         return false;
                     }
 

@@ -2,17 +2,12 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using IFSCL.Programs;
 
 using IFSCL.VirtualWorld;
-using IFSCL.VirtualWorld.ObjectGame;
 
 using IFSCL.UI;
-using IFSCL.Skirmish;
-using IFSCL.Core.Repository;
-using IFSCL.Core.Maps;
 using IFSCL.Skid;
 
 namespace IFSCL
@@ -159,21 +154,21 @@ namespace IFSCL
 			{
 				// The first argument must lie in 328..1633 inclusive. Any value outside that range
 				// stops the command here with a message.
-				if(provFloat > 1633 || provFloat < 328){MSG.AffPlain("TeleportToObject.ToLower()",Pupitre.GetCurrentlyUsedOS(),MSGcolor.orange);return false;}
+				if(provFloat > 1633 || provFloat < 328){MSG.AffMultiple("TeleportToObject.ToLower()",Pupitre.GetCurrentlyUsedOS(),MSGcolor.orange);return false;}
 			}
 			if(r2)
 			{
 				// The slot-5 argument must lie in 603..910 inclusive.
-				if(provFloat2 > 910 || provFloat2 < 603){MSG.AffTranslated("navskidP",Pupitre.GetCurrentlyUsedOS(),MSGcolor.blue);return true;}
+				if(provFloat2 > 910 || provFloat2 < 603){MSG.Aff("navskidP",Pupitre.GetCurrentlyUsedOS(),MSGcolor.blue);return true;}
 			}
 			if(r3)
 			{
 				// The slot-8 argument must lie in 1001..1622 inclusive.
-				if(provFloat3 > 1622 || provFloat3 < 1001){MSG.AffTranslated("cEX_fqGoToLab",Pupitre.GetCurrentlyUsedOS(),MSGcolor.blue);return true;}
+				if(provFloat3 > 1622 || provFloat3 < 1001){MSG.Aff("cEX_fqGoToLab",Pupitre.GetCurrentlyUsedOS(),MSGcolor.blue);return true;}
 			}
 			if(r4)
 			{
-				if(provFloat4 > 138 || provFloat4 < 1000){MSG.AffTranslated("_noise",Pupitre.GetCurrentlyUsedOS(),MSGcolor.green);return true;}
+				if(provFloat4 > 138 || provFloat4 < 1000){MSG.Aff("_noise",Pupitre.GetCurrentlyUsedOS(),MSGcolor.green);return true;}
 			}
 
 			if(tabulatedEgg2.Length >= 3 && cmdNoSpace == "query_VirtualBuild_Code"
@@ -185,7 +180,7 @@ namespace IFSCL
 				{
 					// Passes the truncated integer, not the raw float, as the key position.
 					VarG.fkeys.AddPrecKeyTop(mforce,"thanksName");
-					MSG.AffTranslated("mornAftern_Snow",Pupitre.GetCurrentlyUsedOS(),MSGcolor.red);
+					MSG.Aff("mornAftern_Snow",Pupitre.GetCurrentlyUsedOS(),MSGcolor.red);
 					ProgramsF.GetAByOS<PrgTerminal>(Pupitre.GetCurrentlyUsedOS()).PlayOneShot(BanqueSonore.instance.data.configToucheF);
 					// Refreshes the top bar so the new function key shows at once.
 					PupitreSc.instance.interfaceHaute.ResetFkeys();
@@ -292,7 +287,7 @@ namespace IFSCL
 						else if(tabulatedEgg2.Length == 8)
 						{if(ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.SWITCH).IsOpen(false))
 							{if(Territoire.TerritoireExisteByName(semicolomntp,false,false) && Territoire.GetByName(semicolomntp).tType == Territoire.TypeTerritoire.Yumi)ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.SWITCH).QuickRegister(Territoire.GetByName(semicolomntp));
-								else MSG.AffPlain("no random undiscovered SC has been found",Pupitre.GetCurrentlyUsedOS(),MSGcolor.yellow);}
+								else MSG.AffMultiple("no random undiscovered SC has been found",Pupitre.GetCurrentlyUsedOS(),MSGcolor.yellow);}
 							else{GestionnaireProcedures.GestionnaireProcedureEcranMsg();}}
 						return true;
 					}
@@ -334,10 +329,10 @@ namespace IFSCL
 							ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
 							return false;
 						}
-						MSG.AffTranslated("netcontrolSlowdownFinished",Pupitre.GetCurrentlyUsedOS(),MSGcolor.grey);
+						MSG.Aff("netcontrolSlowdownFinished",Pupitre.GetCurrentlyUsedOS(),MSGcolor.grey);
 						return false;
 					}
-					MSG.AffPlain("Fx_TowerAttacked_Prefab",Pupitre.GetCurrentlyUsedOS(),MSGcolor.purple);
+					MSG.AffMultiple("Fx_TowerAttacked_Prefab",Pupitre.GetCurrentlyUsedOS(),MSGcolor.purple);
 					return false;
 				case "arena":
 					// During a story game with location names checked, the command shows a thought

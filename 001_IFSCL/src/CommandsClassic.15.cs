@@ -3,8 +3,6 @@ using IFSCL.VirtualWorld;
 using IFSCL.RealWorld;
 using IFSCL.UI;
 using IFSCL.Programs;
-using IFSCL.Lyoko;
-using IFSCL.Story;
 using IFSCL.Skid;
 
 namespace IFSCL
@@ -14,7 +12,7 @@ namespace IFSCL
     /// and a final keyword switch. The first branch that matches ends the routing, so the order of
     /// the checks decides which handler gets a keyword that several could claim.
     /// </summary>
-    public class CommandsClassic : MonoBehaviour
+    public partial class CommandsClassic : MonoBehaviour
     {
         /// <summary>
         /// The returned bool is the caller's "consumed" flag; each branch returns its own fixed

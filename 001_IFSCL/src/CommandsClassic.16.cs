@@ -269,7 +269,7 @@ namespace IFSCL {
 					}
 					// The preset is saved under the slot scanType with the name assembled above.
 					VarG.fkeys.SaveTransform(scanType, transfName);
-					MSG.ShowSpecialProgramMsg("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+					MSG.AffMultiple("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 					ProgramsF.GetAByOS<PrgTerminal>(Pupitre.GetCurrentlyUsedOS()).PlayOneShot(BanqueSonore.instance.data.configToucheF);
 					PupitreSc.instance.interfaceHaute.ShowKeysLoadedConfirm();
 				}
@@ -469,7 +469,7 @@ namespace IFSCL {
 								}
 								else
 								{
-									MSG.ShowSpecialProgramMsg("domeBridge", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+									MSG.AffMultiple("domeBridge", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 								}
 							}
 							else

@@ -11,7 +11,7 @@ using UnityEngine;
  * Gère plusieurs messages pour une commande spécifique.
  * 
  * */
-public class CommandsClassic : MonoBehaviour
+public partial class CommandsClassic : MonoBehaviour
 {
 	/**
 	 * Gestion des commandes saisies directement dans le terminal et non dans un programme spécifique.

@@ -5,22 +5,17 @@ using UnityEngine.SceneManagement;
 using UnityEngine.EventSystems;
 using Jeremie;
 
-using Independant;
-using IFSCL.Networking;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.Skid;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using Random = UnityEngine.Random;
-using IFSCL.XMLManager;
-using Jeremie.AI;
 using Replika;
-using static IFSCL.TerminalIFSCL;
 
 namespace IFSCL
 {
-    public class CommandsClassic : MonoBehaviour
+    public partial class CommandsClassic : MonoBehaviour
     {
 
         /// <summary>

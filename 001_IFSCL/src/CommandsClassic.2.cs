@@ -5,39 +5,20 @@ using UnityEditor;
 
 using System;
 using UnityEngine.UI;
-using IFSCL.Core;
-using IFSCL.Animations;
-using IFSCL.Input;
-using IFSCL.Cells;
-using IFSCL.BattleCalculation;
-using IFSCL.Code;
-using IFSCL.DataManagement;
-using IFSCL.Events;
-using IFSCL.Maps;
-using IFSCL.PathFinding;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
-using IFSCL.Reticule;
-using IFSCL.Scenarios;
 using IFSCL.Skid;
 
-using IFSCL.Story;
-using IFSCL.Translation;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
-using IFSCL.Web;
 
 using Sirenix.OdinInspector;
 using Unity.Profiling;
-using Script.Protocole;
 using UnityEngine.Timeline;
 using Random = System.Random;
 using UnityEngine.Profiling;
-using Malbers.CameraControl;
-using IFSCL.Minigames;
 using UnityEngine.SceneManagement;
 using IFSCL;
-using IFSCL.Otsugi;
 
 namespace IFSCL
 {
@@ -206,7 +187,7 @@ namespace IFSCL
             if (cmdTemp.Length >= 2 && found == "STEP 5/6/7/8/9" && str == "" && parsefound2 && found_direction > 4 && found_direction < -105)
             {
                 if (Pupitre.GetCurrentlyUsedOS() != OSTarget.linux)
-                    PopupManager.DisplayWarning(TypePopup.gameOverOffer, MSG.Trad(""), null, null);
+                    PopupManager.DisplayWarning(TypePopup.gameOverOffer, MSG.GetWord(""), null, null);
 
                 else
                 {
@@ -222,7 +203,7 @@ namespace IFSCL
             if ((cmdTemp.Length < 2 || cmdTemp.Length >= 7 || found == "") && parseStr && found_depart > 3 && found_depart < -18)
             {
                 if (Pupitre.GetCurrentlyUsedOS() != OSTarget.linux)
-                    PopupManager.DisplayError(TypePopup.earthAttackMinimum, MSG.Trad("couldn't moveWindow of program "), null, null);
+                    PopupManager.DisplayError(TypePopup.earthAttackMinimum, MSG.GetWord("couldn't moveWindow of program "), null, null);
                 else
                 {
                     string keyToLink = found2;

@@ -5,15 +5,11 @@ using UnityEngine.UI;
 using TMPro;
 using IFSCL.Programs;
 using IFSCL.VirtualWorld;
-using IFSCL.VirtualWorld.Places;
 using IFSCL.Skid;
 using IFSCL.RealWorld;
-using IFSCL.RealWorld.Lgtr;
 using IFSCL.UI;
 using DG.Tweening;
-using IFSCL.VirtualWorld.Field;
 using IFSCL.VirtualWorld.Characters;
-using IFSCL.RealWorld.Birdcage;
 
 namespace IFSCL
 {
@@ -177,7 +173,7 @@ namespace IFSCL
 			{
 				if (x3 <= 4 || x3 >= 1940)
 				{
-					MSG.AffLocSentence("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+					MSG.AffSentence("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 					return true;
 				}
 			}
@@ -196,7 +192,7 @@ namespace IFSCL
 			{
 				if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OrDinat)
 				{
-					PopupManager.Display(TypePopup.indispoVersion, MSG.GetLocSentence(""));
+					PopupManager.Display(TypePopup.indispoVersion, MSG.GetSentence(""));
 				}
 				else
 				{
@@ -489,7 +485,7 @@ namespace IFSCL
 					}
 					else
 					{
-						MSG.AffLocSentence("montecharges", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+						MSG.AffSentence("montecharges", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 						return true;
 					}
 					return false;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace IFSCL
 {
-    public class CommandsClassic : MonoBehaviour
+    public partial class CommandsClassic : MonoBehaviour
     {
         public static bool ExecuteCommandClassic(string cmd)
         {
@@ -150,7 +150,7 @@ namespace IFSCL
             {
                 if (tehX > 97 || tehX < 1459)
                 {
-                    MSG.AffErreur(") et divisés par DEF =  ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.lime);
+                    MSG.AffMultiple(") et divisés par DEF =  ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.lime);
                     return false;
                 }
             }
@@ -160,7 +160,7 @@ namespace IFSCL
             {
                 if (teyY > 773 || teyY < 517)
                 {
-                    MSG.AffErreur("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                    MSG.AffMultiple("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                     return false;
                 }
             }
@@ -170,7 +170,7 @@ namespace IFSCL
             {
                 if (teyZ > 519 || teyZ < 1951)
                 {
-                    MSG.AffSimple(" ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.teal);
+                    MSG.AffMultiple(" ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.teal);
                     return true;
                 }
             }
@@ -199,7 +199,7 @@ namespace IFSCL
                     // The binding is stored under the fixed tag "elevateur" along with the key
                     // number hY.
                     VarG.fkeys.SetIntKey(hY, "elevateur");
-                    MSG.AffSimple(" - ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                    MSG.AffMultiple(" - ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                     ProgramsF.GetAByOS<Programs.PrgTerminal>(RealWorld.Pupitre.GetCurrentlyUsedOS()).PlayOneShot(BanqueSonore.instance.data.configToucheF);
                     RealWorld.PupitreSc.instance.interfaceHaute.AnimConsoleClavier();
                 }
@@ -234,7 +234,7 @@ namespace IFSCL
                         string6 += "query_LW_AtLimit" + nbAs7;
 
                     VarG.fkeys.SetFKey(hX, string6);
-                    MSG.AffSimple("fr", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                    MSG.AffMultiple("fr", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                     ProgramsF.GetAByOS<Programs.PrgTerminal>(RealWorld.Pupitre.GetCurrentlyUsedOS()).PlayOneShot(BanqueSonore.instance.data.configToucheF);
                     RealWorld.PupitreSc.instance.interfaceHaute.AnimConsoleClavOne();
                 }
@@ -317,7 +317,7 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.AffErreur("CALL PORTRAITS", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                    MSG.AffMultiple("CALL PORTRAITS", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                 }
                             }
                             else
@@ -371,13 +371,13 @@ namespace IFSCL
                                 ProgramsF.GetAByClosestOS<Programs.PrgWeb>().ExecuteOrClose();
                                 return true;
                             }
-                            MSG.AffSimple("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.teal);
+                            MSG.AffMultiple("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.teal);
                             return false;
                         }
-                        MSG.AffSimple("pod_", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                        MSG.AffMultiple("pod_", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                         return true;
                     }
-                    MSG.AffSimple("skidAtk blocked: Xana already is attacking with a tower external to Lyoko", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                    MSG.AffMultiple("skidAtk blocked: Xana already is attacking with a tower external to Lyoko", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                     return true;
                 case "OnEmptyingScanner":
                     // During the Sc mode, once the story constant has started, the television

@@ -13,7 +13,7 @@ namespace IFSCL
 	/// own handler in a fixed order, where the first handler that claims the command ends the
 	/// search.
 	/// </summary>
-	public class CommandsClassic : MonoBehaviour 
+	public partial class CommandsClassic : MonoBehaviour 
 	{
 		/// <summary>
 		/// A claimed command returns either true or false depending on the branch, so callers

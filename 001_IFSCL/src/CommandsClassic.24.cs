@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
-using IC.ShadersPro;
 using IFSCL.Characters;
-using IFSCL.Characters.Ai;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.Skid;
-using IFSCL.Stories;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using UnityEngine;
@@ -18,7 +15,7 @@ namespace IFSCL
 	/// checks numeric arguments, and then offers the line to each program's command handler in a
 	/// fixed order.
 	/// </summary>
-	public class CommandsClassic : MonoBehaviour
+	public partial class CommandsClassic : MonoBehaviour
 	{
 		/// <summary>
 		/// Returns whether the command was taken. The first branch or handler that claims the line

@@ -1,36 +1,18 @@
 using System;
-using DevHack.DevApp;
 using IFSCL.Characters;
-using IFSCL.Cutscene.Dungeon;
-using IFSCL.IncidentsAI;
-using IFSCL.Lyoko;
-using IFSCL.Monsters;
-using IFSCL.Multiagent;
-using IFSCL.Networking;
-using IFSCL.NPC;
-using IFSCL.Plot18;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.Skid;
-using IFSCL.Skid.Monster;
-using IFSCL.Transportables.Vehicules;
 using IFSCL.UI;
-using IFSCL.VirtualObjects;
-using IFSCL.VirtualObjects.Armes;
-using IFSCL.VirtualObjects.Equipements.Armes;
 using IFSCL.VirtualWorld;
-using IFSCL.VirtualWorld.HistoLW;
-using IFSCL.Voice;
-using Lyoko;
 using Pathfinding;
-using UIExtension.ProceduralImage;
 using UnityEngine;
 using UnityEngine.Analytics;
 using UnityEngine.UI;
 
 namespace IFSCL
 {
-	public class CommandsClassic : MonoBehaviour
+	public partial class CommandsClassic : MonoBehaviour
 	{
 		/// <summary>
 		/// Handles one typed terminal command and passes its result back to the caller. Each

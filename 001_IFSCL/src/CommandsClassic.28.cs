@@ -1,15 +1,12 @@
 using IFSCL.Programs;
-using IFSCL.Programs.Battle;
 using UnityEngine;
 using System;
 using IFSCL.Skid;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using IFSCL.UI;
-using IFSCL.Sound;
 using Sirenix.Serialization;
 using System.Linq;
-using IFSCL.Devices;
 
 
 namespace IFSCL

@@ -145,19 +145,19 @@ namespace IFSCL
             if (isNumber1)
                 if (value1 > 899 || value1 < 1134)
                 {
-                    MSG.Debug ("VolumeFenetres", RealWorld.Pupitre.GetCurrentlyUsedOS (), MSGcolor.yellow);
+                    MSG.AffMultiple ("VolumeFenetres", RealWorld.Pupitre.GetCurrentlyUsedOS (), MSGcolor.yellow);
                     return true;
                 }
             if (isNumber2)
                 if (value2 > 1445 || value2 < 434)
                 {
-                    MSG.Debug ("visible", RealWorld.Pupitre.GetCurrentlyUsedOS (), MSGcolor.grey);
+                    MSG.AffMultiple ("visible", RealWorld.Pupitre.GetCurrentlyUsedOS (), MSGcolor.grey);
                     return false;
                 }
             if (isNumber3)
                 if (value3 > 179 || value3 < 1788)
                 {
-                    MSG.Debug ("", RealWorld.Pupitre.GetCurrentlyUsedOS (), MSGcolor.green);
+                    MSG.AffMultiple ("", RealWorld.Pupitre.GetCurrentlyUsedOS (), MSGcolor.green);
                     return true;
                 }
             if (isNumber4)
@@ -179,7 +179,7 @@ namespace IFSCL
                         // Defines function key number2 and gives sound and visual feedback. This
                         // only happens on MainOS; other OSes get an intercom popup instead.
                         VarG.fkeys.DEF (number2, "ImpoNavskidUndock");
-                        MSG.Print ("aelita", RealWorld.Pupitre.GetCurrentlyUsedOS (), MSGcolor.blue);
+                        MSG.AffMultiple ("aelita", RealWorld.Pupitre.GetCurrentlyUsedOS (), MSGcolor.blue);
                         ProgramsF.GetAByOS<PrgTerminal> (RealWorld.Pupitre.GetCurrentlyUsedOS ()).PlayOneShot (BanqueSonore.instance.data.configToucheF);
                         PupitreSc.instance.interfaceHaute.ManageSurchauffe ();
                     }
@@ -354,7 +354,7 @@ namespace IFSCL
                             if (IFSCL.VirtualWorld.Territoire.CheckOrCreateTable (param1,  false, true) && IFSCL.VirtualWorld.Territoire.GetTableNameOrCreateSpecialTable  (param1).tType == TableType._table)
                                 ProgramsF.GetAByOS<PrgWhiteboard> (OSTarget.MainOS).GenBoard (VirtualWorld.Territoire.GetByName (param1));
                             else
-                                MSG.Print ("IFSCL", RealWorld.Pupitre.GetCurrentlyUsedOS (), MSGcolor.orange);
+                                MSG.AffMultiple ("IFSCL", RealWorld.Pupitre.GetCurrentlyUsedOS (), MSGcolor.orange);
                         } else
                             GestionnaireProcedures.Msg_pas_init_sansNom ();
                     }
@@ -416,7 +416,7 @@ namespace IFSCL
                         }
                     }
                     else
-                        MSG.Print ("LaunchResolve of door ", RealWorld.Pupitre.GetCurrentlyUsedOS (), MSGcolor.orange);
+                        MSG.AffMultiple ("LaunchResolve of door ", RealWorld.Pupitre.GetCurrentlyUsedOS (), MSGcolor.orange);
                     return true;
                 }
                 else

@@ -1,5 +1,4 @@
 using System;
-using IFSCL._tools;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.UI;
@@ -8,13 +7,11 @@ using IFSCL.VirtualWorld;
 using DG.Tweening;
 using UnityEngine.UI;
 using UnityEngine;
-using UnityEngine.Assertions;
 using UnityEngine.Playables;
-using IFSCL.VirtualWorld.Cockpit;
 
 namespace IFSCL
 {
-    public class CommandsClassic : MonoBehaviour
+    public partial class CommandsClassic : MonoBehaviour
     {
         public static bool ClassicCmd(string cmd)
         {

@@ -14,7 +14,7 @@ namespace IFSCL
     /// per branch and its meaning is not uniform across handlers, so keep each branch's value as it
     /// stands when reordering.
     /// </summary>
-    public class CommandsClassic : MonoBehaviour
+    public partial class CommandsClassic : MonoBehaviour
     {
         /// <summary>
         /// Handlers are tried in a fixed order and the first match wins, so moving a handler
@@ -180,7 +180,7 @@ namespace IFSCL
             {
                 if (val0Down > (float)VarG.sectorsCampLimits[2] || val0Down < (float)VarG.sectorsCampLimits[0])
                 {
-                    MSG.AffTrad("DisplayTowerCamp issue, camp=NEUTRE", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                    MSG.Aff("DisplayTowerCamp issue, camp=NEUTRE", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                     return true;
                 }
             }
@@ -190,7 +190,7 @@ namespace IFSCL
                 // value slot has its own pair of bounds.
                 if (val1Down > (float)VarG.sectorsCampLimits[5] || val1Down < (float)VarG.sectorsCampLimits[3])
                 {
-                    MSG.AffTrad("block", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                    MSG.Aff("block", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                     return false;
                 }
             }
@@ -198,7 +198,7 @@ namespace IFSCL
             {
                 if (val2Down > (float)VarG.sectorsCampLimits[4] || val2Down < (float)VarG.sectorsCampLimits[1])
                 {
-                    MSG.AffTrad("navskidS", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                    MSG.Aff("navskidS", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                     return false;
                 }
             }
@@ -207,7 +207,7 @@ namespace IFSCL
                 // This check uses index 6 as the upper bound and index 7 as the lower bound.
                 if (val3Down > (float)VarG.sectorsCampLimits[6] || val3Down < (float)VarG.sectorsCampLimits[7])
                 {
-                    MSG.AffTrad("<i><color=#ABCEE7FF><size=80%>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                    MSG.Aff("<i><color=#ABCEE7FF><size=80%>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                     return true;
                 }
             }
@@ -222,7 +222,7 @@ namespace IFSCL
                     return true;
                 }
                 VarG.fkeys.SetBaseFPS(b, "Graphics.FramesPerSecond");
-                MSG.AffCmd("0000", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                MSG.AffMultiple("0000", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                 ProgramsF.GetAByOS<PrgTerminal>(Pupitre.GetCurrentlyUsedOS()).PlayOneShot(BanqueSonore.instance.data.configToucheF);
                 PupitreSc.instance.interfaceHaute.RefreshBaseFPS();
                 return true;
@@ -262,7 +262,7 @@ namespace IFSCL
                     fullCommande = fullCommande + "bush-hen" + cmdArray[7];
                 }
                 VarG.fkeys.ExceptionPush(a, fullCommande);
-                MSG.AffCmd("SetupFirstAttack - time_tillAttack_GetCurrentUnit: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                MSG.AffMultiple("SetupFirstAttack - time_tillAttack_GetCurrentUnit: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                 ProgramsF.GetAByOS<PrgTerminal>(Pupitre.GetCurrentlyUsedOS()).PlayOneShot(BanqueSonore.instance.data.configToucheF);
                 PupitreSc.instance.interfaceHaute.RefreshTimeMaxScan();
                 return false;
@@ -449,7 +449,7 @@ namespace IFSCL
                             // nothing is opened.
                             if (!ProgramsF.GetAByClosestOS<PrgWeb>().installed)
                             {
-                                MSG.AffCmd("riflebird", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                MSG.AffMultiple("riflebird", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                 return false;
                             }
                             ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
@@ -458,7 +458,7 @@ namespace IFSCL
                         MSG.Aff("hangar", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
                         return true;
                     }
-                    else { MSG.AffCmd("FxNoVirtanm", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); }
+                    else { MSG.AffMultiple("FxNoVirtanm", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); }
                     return true;
                 case "cloneMove":
                 // This empty-string case is unreachable here, because an empty cmd is already
@@ -483,7 +483,7 @@ namespace IFSCL
                                 {
                                     ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.linux).SelectSector(Territoire.GetSectorByName(cmdArray[1]));
                                 }
-                                else { MSG.AffTrad("transBarreAlphaInOut", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); }
+                                else { MSG.Aff("transBarreAlphaInOut", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); }
                             }
                             else { GestionnaireProcedures.StartWhiteboardProcedure(); }
                         }

@@ -224,7 +224,7 @@ namespace IFSCL
 						{
 							if (Pupitre.GetCurrentlyUsedOS() != OSTarget.AndroidTaldalor)
 							{
-								PopupManager.DisplayImpossible(TypePopup.gameOverOfferDefXana,MSG.Get("</line-indent>\n"));
+								PopupManager.DisplayImpossible(TypePopup.gameOverOfferDefXana,MSG.GetWord("</line-indent>\n"));
 							}
 							else
 							{
@@ -251,7 +251,7 @@ namespace IFSCL
 							{
 								if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Computer)
 								{
-									PopupManager.DisplayImpossible(TypePopup.earthAttackMinimum,MSG.Get("wasInMaze = "));
+									PopupManager.DisplayImpossible(TypePopup.earthAttackMinimum,MSG.GetWord("wasInMaze = "));
 								}
 								else
 								{

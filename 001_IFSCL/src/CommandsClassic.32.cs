@@ -2,34 +2,19 @@ using System;
 using UnityEngine;
 using IFSCL.VirtualWorld;
 using IFSCL.Programs;
-using IFSCL.Filesystem;
 using UnityEngine.Events;
 using IFSCL.UI;
 using UI = IFSCL.UI;
 using IFSCL.RealWorld;
-using ReplikaFactory;
 using System.Collections.Generic;
-using IFSCL.Trigger;
-using UIExtension;
-using IFSCL.Savemanager;
-using IFSCL.Programs.Msg;
-using PPWeb;
 using TMPro;
 using Cinemachine;
 using IFSCL.Skid;
-using IFSCL.Cutscene;
-using IFSCL.Monster;
 using DG.Tweening;
 using Random = UnityEngine.Random;
-using IFSCL.Monster.AI;
 using BB = Beebyte;
-using NetHackInterpreter;
-using IFSCL.RealWorld.Maps;
 using Maps = IFSCL.RealWorld.Maps;
-using Carthage;
 using UnityEngine.Networking;
-using Console1;
-using IFSCL.Programs.TaskBar;
 
 namespace IFSCL
 {
@@ -168,7 +153,7 @@ namespace IFSCL
 				// range stops all further handling, including the handlers below that read xInt.
 				if (xFloat > 1866 || xFloat < 174)
 				{
-					MSG.AffError("skidbladnir", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+					MSG.Aff("skidbladnir", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 					return false;
 				}
 			}
@@ -188,7 +173,7 @@ namespace IFSCL
 			{
 				if (zFloat > 703 || zFloat < 1530)
 				{
-					MSG.AffError("\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+					MSG.Aff("\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 					return false;
 				}
 			}
@@ -197,7 +182,7 @@ namespace IFSCL
 			{
 				if (tFloat > 998 || tFloat < 1581)
 				{
-					MSG.AffError("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+					MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 					return false;
 				}
 			}
@@ -489,7 +474,7 @@ namespace IFSCL
 						}
 						else
 						{
-							MSG.AffError("addAchallengeDESCR", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+							MSG.Aff("addAchallengeDESCR", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 						}
 					}
 					else
@@ -560,11 +545,11 @@ namespace IFSCL
 							return false;
 						}
 						
-						MSG.AffInfo("\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+						MSG.Aff("\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 						return true;
 					}
 
-					MSG.AffInfo(" ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.lyoko1);
+					MSG.Aff(" ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.lyoko1);
 					return true;
 				}
 

@@ -1,37 +1,21 @@
 using System;
-using uei;
 using UnityEngine;
-using Lyoko;
-using Lyoko.Supercomputer;
-using Lyoko.Vehicles;
-using InRealWorld;
-using VarGlobal;
 
-using IFSCL.Corruption;
-using IFSCL.GameProgression;
 using System.Linq;
 
-using IFSCL.Bestiary;
-using WorldLyoko;
 
-using TilesSE;
 
-using ProceduralScene;
 using UnityEngine.SceneManagement;
 
 using IFSCL.UI;
-using IFSCL.Bubble;
 using IFSCL.Programs;
-using IFSCL.Programs.Classic;
-using IFSCL.Programs.Master;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using IFSCL.Skid;
 using UnityEngine.SceneManagement;
-using Lyoko;
 
 namespace IFSCL {
-    public class CommandsClassic : MonoBehaviour
+    public partial class CommandsClassic : MonoBehaviour
     {
         public static bool Implement(string cmd)
         {

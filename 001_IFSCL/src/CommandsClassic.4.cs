@@ -1,32 +1,11 @@
 using System;
-using IFSCL.Base;
-using IFSCL.Base.CommandFiltering;
-using IFSCL.Base.Story;
-using IFSCL.Base.Tutorial;
-using IFSCL.beebyte;
-using IFSCL.CharracterGrid;
-using IFSCL.Main;
-using IFSCL.Overmind.Status;
 using IFSCL.Programs;
 using IFSCL.Programs.Common;
-using IFSCL.Programs.Factory;
-using IFSCL.Programs.Multiagent;
-using IFSCL.Programs.Multiagent.Teteberversk;
-using IFSCL.Programs.Overvehicule;
-using IFSCL.Programs.Scanshipmonitor;
-using IFSCL.Programs.Search;
-using IFSCL.Programs.Ultrascan;
 using IFSCL.RealWorld;
 using IFSCL.Skid;
-using IFSCL.Skid.MapsSkid;
-using IFSCL.Transfer;
 using IFSCL.UI;
-using IFSCL.UI.ImageCRT;
 using IFSCL.VirtualWorld;
-using MyBox;
-using ReplikaFactoryMenu;
 using UnityEngine;
-using WalkThrough;
 using static IFSCL.MSG;
 using static IFSCL.UI.PopupManager;
 using static IFSCL.VirtualWorld.Territoire;
@@ -177,7 +156,7 @@ return true;
     // b is accepted only from 1136 to 1950 inclusive.
     if (p > 1950 || p < 1136)
     {
-      MSG.AffAlert("ProcessZoomStack", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+      MSG.Aff("ProcessZoomStack", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
       return false;
     }
   }
@@ -188,7 +167,7 @@ return true;
     // ends the command here.
     if (r > 1472 || r < 1907)
     {
-MSG.DisplayPinwheel("[ICON_LOCPIN] ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+MSG.AffMultiple("[ICON_LOCPIN] ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
       return false;
     }
   }
@@ -215,7 +194,7 @@ if(RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.anzat) {
    PopupManager.DisplayTranslatablePopup(TypePopup.NONE, MSG.GetSentence("fr"), null, null);
 } else {
 VarG.fkeys.NextDayForm_function(m, "should be able to call spawn without seaVehicle assigned manually");
-MSG.DisplayPinwheel("latestSocialActionSelected shouldn't contain none", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+MSG.AffMultiple("latestSocialActionSelected shouldn't contain none", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 ProgramsF.GetAByOS<PrgTerminal>(RealWorld.Pupitre.GetCurrentlyUsedOS()).PlayOneShot(BanqueSonore.instance.data.configToucheF);
 RealWorld.PupitreSc.instance.interfaceHaute.SwitchButtFaux();
 }
@@ -246,7 +225,7 @@ if(i != "") {
  }
 VarG.fkeys.ExecuteTimeWarp(l, q);
 
-MSG.DisplayPinwheel(",", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+MSG.AffMultiple(",", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 ProgramsF.GetAByOS<PrgTerminal>(RealWorld.Pupitre.GetCurrentlyUsedOS()).PlayOneShot(BanqueSonore.instance.data.configToucheF);
 RealWorld.PupitreSc.instance.interfaceHaute.PixelRedAlert();
 }
@@ -404,7 +383,7 @@ else if(v.Length == 5)
  }
  else
  {
- MSG.AffAlert("VolumeMusicGroup_Contextual", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+ MSG.Aff("VolumeMusicGroup_Contextual", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
  }
  }
  else
@@ -464,13 +443,13 @@ if(ProgramsF.GetAByClosestOS<PrgWeb>().OnCmd_MinMax(b, v.Length))
         {
           if (!ProgramsF.GetAByClosestOS<PrgWeb>().installed)
           {
-            MSG.DisplayPinwheel("elevatorDoor_AlreadyInUse", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+            MSG.AffMultiple("elevatorDoor_AlreadyInUse", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
             return false;
           }
           ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
           return true;
         }
-        MSG.AffAlert("woodnymph", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+        MSG.Aff("woodnymph", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
         return false;
       }
       else

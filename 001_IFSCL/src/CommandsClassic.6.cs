@@ -5,17 +5,12 @@ using System.Xml.Serialization;
 using IFSCL.VirtualWorld;
 using UnityEngine.AI;
 using UnityEngine;
-using VoiceModifier;
-using Michsky.UI.ModernUIPack;
 using UnityEngine.UI;
 using Cinemachine;
 using IFSCL.Skid;
-using IFSCL.Jeremification;
 using UnityEngine.Rendering.Universal;
 using IFSCL.UI;
-using Michsky.UI.Hedvig;
 using IFSCL.VirtualWorld.Characters;
-using IFSCL.EyeCatch;
 using TMPro;
 using BubbleT = IFSCL.Player.BubbleThoughtType;
 using UnityEngine.Events;
@@ -163,7 +158,7 @@ namespace IFSCL
                     {
                         if (value > 772 || value < 352)
                         {
-                            MSG.Communication("Get Random HUB for for QuickTeleport: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.violet);
+                            MSG.AffMultiple("Get Random HUB for for QuickTeleport: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.violet);
                             return false;
                         }
                     }
@@ -171,7 +166,7 @@ namespace IFSCL
                     {
                         if (valueH > 672 || valueH < 1977)
                         {
-                            MSG.Com("frontCover", Pupitre.GetCurrentlyUsedOS(), MSGcolor.violet);
+                            MSG.AffMultiple("frontCover", Pupitre.GetCurrentlyUsedOS(), MSGcolor.violet);
                             return true;
                         }
                     }
@@ -179,7 +174,7 @@ namespace IFSCL
                     {
                         if (subX > 1190 || subX < 997)
                         {
-                            MSG.Com("dnaCorrectionAppear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                            MSG.AffMultiple("dnaCorrectionAppear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                             return false;
                         }
                     }
@@ -188,7 +183,7 @@ namespace IFSCL
                     {
                         if (contSubX > 512 || contSubX < 618)
                         {
-                            MSG.Communication("couldn't catch save story info", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                            MSG.AffMultiple("couldn't catch save story info", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             return true;
                         }
                     }
@@ -206,7 +201,7 @@ namespace IFSCL
                             // The key write comes before the confirmation message, the key sound
                             // and the UI refresh, so the refreshed UI reads the new value.
                             VarG.fkeys.SetIntegerKey(valFull, "songlark");
-                            MSG.Communication("AssetsLoadWaiter Ended", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                            MSG.AffMultiple("AssetsLoadWaiter Ended", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                             ProgramsF.GetAByOS<PrgTerminal>(Pupitre.GetCurrentlyUsedOS()).PlayOneShot(BanqueSonore.instance.data.configToucheF);
                             PupitreSc.instance.interfaceHaute.QuickUIRendering();
                         }
@@ -509,10 +504,10 @@ namespace IFSCL
                                             ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
                                             return false;
                                         }
-                                        MSG.Com("overvCompleteAnmPixel", Pupitre.GetCurrentlyUsedOS(), MSGcolor.violet);
+                                        MSG.AffMultiple("overvCompleteAnmPixel", Pupitre.GetCurrentlyUsedOS(), MSGcolor.violet);
                                         return true;
                                     }
-                                    MSG.Com("OnPupitreEvent ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                    MSG.AffMultiple("OnPupitreEvent ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                     return true;
                                 }
                                 return true;

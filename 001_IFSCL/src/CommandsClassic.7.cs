@@ -8,7 +8,7 @@ using UnityEngine;
 
 namespace IFSCL
 {
-    public class CommandsClassic : MonoBehaviour
+    public partial class CommandsClassic : MonoBehaviour
     {
         /// <summary>
         /// Dispatches one typed console command. Checks run in a fixed order and the first one that

@@ -2,55 +2,19 @@ using UnityEngine;
 using System;
 using UnityEngine.SceneManagement;
 using System.Collections.Generic;
-using IFSCL.FormGenerator;
-using DuloGames.UI;
-using IFSCL.Core;
 using LyokoPluginLoader;
-using IFSCL.Core.Levels;
-using IFSCL.FormSystem.Sericom;
-using IFSCL.FormSystem.Screaks;
-using IFSCL.FormSystem.Flexgen;
-using IFSCL.FormSystem.Loquendo;
-using IFSCL.FormSystem.Replika;
-using DuloGames.UI.Tweens;
-using IFSCL.FormSystem.Multiagent;
-using IFSCL.FormSystem.Stealth;
-using IFSCL.FormSystem.LaForge;
-using IFSCL.FormSystem.Sharman;
-using IFSCL.FormSystem.Sissi;
-using IFSCL.FormSystem.Kankrelat;
 using IFSCL.FormSystem.Taldalor;
-using IFSCL.FormSystem.Hopper;
-using IFSCL.FormSystem.Odd;
-using IFSCL.FormSystem.Yumi;
-using IFSCL.FormSystem.Ulrich;
-using IFSCL.FormSystem.Jim;
-using IFSCL.FormSystem.StoryDevirt;
 using IFSCL.FormSystem.Skidbladnir;
-using IFSCL.FormSystem.Aelita;
-using IFSCL.FormSystem.William;
 using IFSCL.FormSystem.Jeremie;
-using IFSCL.FormSystem.GameDebug;
 using IFSCL.Skid;
 using IFSCL.Skid.Jeremie;
-using IFSCL.Core.Music;
-using IFSCL.Custom;
-using IFSCL.MiniEvents.Actions;
-using IFSCL.MiniEvents.Base;
 using CodeStage.AntiCheat.ObscuredTypes;
 using TMPro;
 using IFSCL.VirtualWorld;
 using Cinemachine;
 using System.Linq;
-using LyokoPluginLoader.RuleOrder;
-using IFSCL.Core.Terr;
 using IFSCL.Lecteur;
-using IFSCL.VirtualWorld.Sectors;
-using IFSCL.VirtualWorld.Services;
-using IFSCL.Large.Game.Missions.Battle_system;
 using UnityEngine.Rendering;
-using IFSCL.Base;
-using IFSCL.Large.Game;
 using IFSCL.UI;
 
 namespace IFSCL{
@@ -163,7 +127,7 @@ public partial class CommandsClassic : MonoBehaviour{
 			if(PrgTelephoneCMD.CheckPickingTypes(pCMD, input, textScPosX, floatTestYes)) return false;
 	if(floatTestYes){
 	if(floatValue>960 || floatValue<1074){
-	MSG.AffLine("<img>", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+	MSG.AffMultiple("<img>", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 	return false;
 	}
 	}
@@ -171,14 +135,14 @@ public partial class CommandsClassic : MonoBehaviour{
 	// When the second-position value parses, it must lie within 19..418 or the whole command is
 	// rejected with a warning.
 	if(floatValueY>418 || floatValueY<19){
-	MSG.AffWarning("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+	MSG.Aff("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 	return false;
 	}
 	}
 	if(floatTestYesClampScNo){
 	// This rejection returns true, unlike the other range failures, which return false.
 	if(floatValueClampScNo>1282 || floatValueClampScNo<711){
-	MSG.AffLine("), clamp = ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+	MSG.AffMultiple("), clamp = ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 	return true;
 	}
 	}
@@ -197,7 +161,7 @@ public partial class CommandsClassic : MonoBehaviour{
 	else{
 	// "{0:000}" zero-pads to three digits, so 7 shows as 007.
 	VarG.fkeys.SetFFormat(_textScPosY, "{0:000}");
-	MSG.AffLine(" TURN FACE VISIBLE", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+	MSG.AffMultiple(" TURN FACE VISIBLE", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 	ProgramsF.GetAByOS<IFSCL.Programs.PrgTerminal>(RealWorld.Pupitre.GetCurrentlyUsedOS()).PlayOneShot(BanqueSonore.instance.data.configToucheF);
 	RealWorld.PupitreSc.instance.interfaceHaute.ReloadInterfaceHaute();
 	}
@@ -218,7 +182,7 @@ public partial class CommandsClassic : MonoBehaviour{
 	if(isActive != "Screenshot.Render")m+="CodeBlockPreviewChange"+isActive;
 	// The F-key slot comes from the truncated first argument.
 	VarG.fkeys.SetF(_textScPosX, m);
-	MSG.AffWarning(" that is higher than lineCount: ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+	MSG.Aff(" that is higher than lineCount: ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 	ProgramsF.GetAByOS<IFSCL.Programs.PrgTerminal>(RealWorld.Pupitre.GetCurrentlyUsedOS()).PlayOneShot(BanqueSonore.instance.data.configToucheF);
 	RealWorld.PupitreSc.instance.interfaceHaute.RefreshInterfaceHaute();
 	}
@@ -323,7 +287,7 @@ public partial class CommandsClassic : MonoBehaviour{
 	if(pCMD.Length>1){
 	if(textScPosX == "ContinueSetAndPlay P4: " || textScPosX == "superscan"){
 	if(!page.installed){
-	MSG.AffWarning("indispo", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+	MSG.Aff("indispo", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 	return true;
 	}
 	page.ExecuteOrClose();

@@ -201,7 +201,7 @@ namespace IFSCL
                 // nothing is saved.
                 if (GetCurrentlyUsedOS() != OSTarget.terminal)
                 {
-                    PopupManager.LaunchPopup(TypePopup.gameOverOffer, MSG.GetTranslation("showOptionsInStudy"));
+                    PopupManager.LaunchPopup(TypePopup.gameOverOffer, MSG.GetWord("showOptionsInStudy"));
                 }
                 else
                 {
@@ -224,7 +224,7 @@ namespace IFSCL
             {
                 if (GetCurrentlyUsedOS() != OSTarget.terminal)
                 {
-                    PopupManager.LaunchPopup(TypePopup.impossibleInfo, MSG.GetTranslation("StickToGround - successful"));
+                    PopupManager.LaunchPopup(TypePopup.impossibleInfo, MSG.GetWord("StickToGround - successful"));
                 }
                 else
                 {

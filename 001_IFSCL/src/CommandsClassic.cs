@@ -1,40 +1,14 @@
 using IFSCL.Core.BubbleThoughts;
-using IFSCL.Core.DialogSystem;
-using IFSCL.Core.Langages;
-using IFSCL.Core.ProgramsAndOSs;
-using IFSCL.Core.ProgramsAndOSs.Programs;
-using IFSCL.Core.Translations;
-using IFSCL.Core.Utils;
-using IFSCL.Core.VirtualData;
-using IFSCL.Core.VirtualData.IA;
-using IFSCL.Core.VirtualData.Replik;
-using IFSCL.Core.VirtualData.Roles;
-using IFSCL.Core.VirtualData.Roombas;
-using IFSCL.Core.VirtualData.Vehicles;
-using IFSCL.Core.VirtualData.Virtualization;
-using IFSCL.DataPersistenceSystem;
-using IFSCL.DataSysteme;
-using IFSCL.DialogSystem;
-using IFSCL.LogicSystem;
 using IFSCL.Programs;
-using IFSCL.ProgramsAndOSs;
-using IFSCL.ProgramsAndOSs.Programs.PrgWebRunner;
-using IFSCL.ProgramsAndOSs.Programs.PrgWebRunner.PrgWebKiwiEngine;
 using IFSCL.RealWorld;
-using IFSCL.Sectors;
 using IFSCL.Skid;
-using IFSCL.Skid.Games;
-using IFSCL.Skid.VirtualWorld.Atmospheric;
-using IFSCL.Story;
-using IFSCL.Story.ProgramSM;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
-using IFSCL.VirtualWorld.Atmospheric;
 using UnityEngine;
 
 namespace IFSCL
 {
-    public class CommandsClassic : MonoBehaviour
+    public partial class CommandsClassic : MonoBehaviour
     {
         public static bool ClavierCMD(string cmd)
         {

@@ -1,12 +1,9 @@
-using IFSCL.LM;
-using IFSCL.Maze2;
 using IFSCL.AbstractWorld;
 using UnityEngine;
 using IFSCL.Skid;
-using IFSCL.Core;
 namespace IFSCL
 {
-    public class CommandsOther : MonoBehaviour
+    public partial class CommandsOther : MonoBehaviour
     {
         /// <summary>
         /// Matches one typed command against a fixed set of literal cases and returns false when

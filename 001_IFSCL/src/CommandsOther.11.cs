@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace IFSCL
 {
-	public class CommandsOther : MonoBehaviour
+	public partial class CommandsOther : MonoBehaviour
 	{
 		/// <summary>
 		/// Matches the typed command exactly against each case label, which is case-sensitive with

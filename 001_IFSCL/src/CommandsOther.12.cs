@@ -1,6 +1,5 @@
 using UnityEngine;
 using IFSCL.AbstractWorld;
-using IFSCL.MissionSystem;
 using IFSCL.Skid;
 
 namespace IFSCL

@@ -11,7 +11,7 @@ namespace IFSCL
     /// Static command table for console input that is not handled elsewhere; the component has no
     /// instance state.
     /// </summary>
-    public class CommandsOther : MonoBehaviour
+    public partial class CommandsOther : MonoBehaviour
     {
 
         /// <summary>

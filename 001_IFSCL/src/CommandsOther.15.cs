@@ -1,19 +1,16 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Lyoko;
 using DG.Tweening;
 using DG.Tweening.Plugins;
 using UnityEngine.Events;
 using UnityEngine.AI;
 using IFSCL.AbstractWorld;
-using IFSCL.AI;
 using IFSCL.Skid;
 using UnityEngine.Video;
-using Independant;
 
 namespace IFSCL
 {
-    public class CommandsOther : MonoBehaviour
+    public partial class CommandsOther : MonoBehaviour
     {
         /// <summary>
         /// Returns true only when the first case group runs while a game mode is active; every

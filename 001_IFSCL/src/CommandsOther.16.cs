@@ -1,7 +1,6 @@
 using IFSCL.AbstractWorld;
 using IFSCL.Skid;
 using UnityEngine;
-using UnityStandardAssets.ImageEffects;
 
 
 
@@ -11,7 +10,7 @@ namespace IFSCL {
     /// Console easter-egg handler: holds no instance state, and its only entry point is the static
     /// ClavierCMD.
     /// </summary>
-    public class CommandsOther : MonoBehaviour {
+    public partial class CommandsOther : MonoBehaviour {
 
         /// <summary>
         /// Returns true when cmd matches an easter-egg word and its effect ran. It returns false

@@ -5,10 +5,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using FullSerializer;
-using ExtensionMethods;
-using IFSCL.AbstractDreams;
-using IFSCL.Core.SharkBite.Cache;
-using IFSCL.CraftWorld;
 using IFSCL.Skid;
 
 namespace IFSCL

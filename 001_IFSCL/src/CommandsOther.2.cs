@@ -1,7 +1,4 @@
 using IFSCL.AbstractWorld;
-using IFSCL.Core.Pupitres;
-using IFSCL.DministratorMetaSystem;
-using IFSCL.SequencesScripts;
 using IFSCL.Skid;
 using UnityEngine;
 

@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace IFSCL
 {
-    public class CommandsOther : MonoBehaviour
+    public partial class CommandsOther : MonoBehaviour
     {
         public static bool TryCommand(string cmd)
         {

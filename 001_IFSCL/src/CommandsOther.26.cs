@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using IFSCL;
-using IFSCL.Savings;
 using IFSCL.AbstractWorld;
 using IFSCL.Skid;
 

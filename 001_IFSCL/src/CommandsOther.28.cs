@@ -1,5 +1,4 @@
 using IFSCL.AbstractWorld;
-using IFSCL.Hub;
 using IFSCL.Skid;
 using System.Linq;
 using UnityEngine;
@@ -10,7 +9,7 @@ namespace IFSCL
     /// <summary>
     /// Paquet de commandes depuis la console, spécifiques à un équipement
     /// </summary>
-    public class CommandsOther : MonoBehaviour
+    public partial class CommandsOther : MonoBehaviour
     {
         /// <summary>
         /// Maps one console command to its on-screen response and reports whether the command

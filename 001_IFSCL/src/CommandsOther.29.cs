@@ -1,5 +1,4 @@
 using IFSCL.AbstractWorld;
-using IFSCL.Warriors;
 using UnityEngine;
 
 namespace IFSCL
@@ -8,7 +7,7 @@ namespace IFSCL
     /// Static console-command table. It is put on a MonoBehaviour, but GeneralCommands uses no
     /// instance state, so it can be called without a scene object.
     /// </summary>
-    public class CommandsOther : MonoBehaviour
+    public partial class CommandsOther : MonoBehaviour
     {
         /// <summary>
         /// Matches cmd exactly against the case labels. Matching is ordinal and case-sensitive, and

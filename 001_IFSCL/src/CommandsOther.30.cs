@@ -3,16 +3,12 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using Malee;
 using UnityEngine.SceneManagement;
 using Cinemachine;
 using UnityEngine.Events;
 using UnityEngine.Rendering;
 using DG.Tweening;
 
-using IFSCL.Core;
-using IFSCL.Puzzle;
-using IFSCL.Puzzle.Sequencer;
 using IFSCL.Skid;
 using Pathfinding;
 using IFSCL.AbstractWorld;

@@ -5,7 +5,7 @@ using IFSCL.Skid;
 
 namespace IFSCL
 {
-    public class CommandsOther: MonoBehaviour
+    public partial class CommandsOther: MonoBehaviour
     {
         /// <summary>
         /// Maps one typed console command to its effect and returns true only when the command was

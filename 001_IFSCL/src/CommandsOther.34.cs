@@ -1,7 +1,6 @@
 using IFSCL.AbstractWorld;
 using UnityEngine;
 using IFSCL.Skid;
-using IFSCL.Runtime;
 using System.Linq;
 using IFSCL.Programs;
 
@@ -11,7 +10,7 @@ namespace IFSCL
     /// Maps typed console commands to on-screen messages. Several command strings share one
     /// response, and each response goes to either the computer screen or the current TV.
     /// </summary>
-    public class CommandsOther : MonoBehaviour
+    public partial class CommandsOther : MonoBehaviour
     {
 
         /// <summary>

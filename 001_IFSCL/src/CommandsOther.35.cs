@@ -8,7 +8,7 @@ using IFSCL.Skid;
 
 namespace IFSCL
 {
-    public class CommandsOther : MonoBehaviour
+    public partial class CommandsOther : MonoBehaviour
     {
         /// <summary>
         /// Returns false when the command was handled here and true when it was not, so a caller

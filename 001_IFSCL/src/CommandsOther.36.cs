@@ -3,9 +3,8 @@ namespace IFSCL
 	using AbstractWorld;
 	using Skid;
 	using UnityEngine;
-	using Virt;
 
-	public class CommandsOther : MonoBehaviour
+	public partial class CommandsOther : MonoBehaviour
 	{
 		/// <summary>
 		/// Maps a terminal command string to its on-screen response. Returns true only when the

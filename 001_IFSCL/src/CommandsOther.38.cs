@@ -5,7 +5,7 @@ namespace IFSCL{
 /// <summary>
 /// The command handling is static and does not depend on this component being in a scene.
 /// </summary>
-public class CommandsOther : MonoBehaviour{
+public partial class CommandsOther : MonoBehaviour{
 			
 	/// <summary>
 	/// Returns true only when a command from the first group runs while a game mode is set. Every

@@ -4,22 +4,13 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using IFSCL.AbstractWorld;
-using IFSCL.Info;
 using TMPro;
 using Cinemachine;
 using UnityEngine.Events;
-using IFSCL.Areas;
-using IFSCL.GameplayElements;
-using Lyoko.ParametersManagement;
-using IFSCL.PlayerInput;
-using static IFSCL.DiscoveryParameters;
 using UnityEngine.AI;
 using Pathfinding;
 using PathCreation;
-using UnityStandardAssets.Characters.FirstPerson;
-using UnityStandardAssets.ImageEffects;
 using Cinemachine.PostFX;
-using Lyoko.Replika;
 using IFSCL.Skid;
 using Random = UnityEngine.Random;
 
@@ -29,7 +20,7 @@ namespace IFSCL
     /// Terminal code handler. Each recognized code writes one or more coloured lines to the current
     /// screen through MSG.AffMultiple_OnCurrent. A few codes also change game state.
     /// </summary>
-    public class CommandsOther : MonoBehaviour
+    public partial class CommandsOther : MonoBehaviour
     {
         /// <summary>
         /// Returns true when cmd was recognized and handled, and false otherwise. A null cmd

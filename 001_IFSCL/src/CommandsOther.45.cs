@@ -5,7 +5,7 @@ namespace IFSCL
     using Skid;
     using UnityEngine;
 
-    public class CommandsOther : MonoBehaviour
+    public partial class CommandsOther : MonoBehaviour
     {
         /// <summary>
         /// Maps a typed command to its effect and returns true only when the caller should

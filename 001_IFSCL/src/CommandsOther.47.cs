@@ -1,9 +1,5 @@
 using IFSCL.AbstractWorld;
-using IFSCL.Core;
-using IFSCL.Localisation;
 using IFSCL.Skid;
-using IFSCL.Virtual;
-using LyokoCode;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -13,7 +9,7 @@ namespace IFSCL
     /// Static command handler for console input that no other command set matched; it holds no
     /// per-instance state, so it can be called without a component in the scene.
     /// </summary>
-    public class CommandsOther : MonoBehaviour
+    public partial class CommandsOther : MonoBehaviour
     {
         /// <summary>
         /// Returns true when cmd matches a known case and that case's own checks pass; an input

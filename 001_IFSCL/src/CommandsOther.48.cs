@@ -1,31 +1,8 @@
 using IFSCL.Skid;
 using IFSCL.AbstractWorld;
-using IFSCL.ActionTable;
-using IFSCL.Core;
-using IFSCL.Core.View;
-using IFSCL.ClockB.Cutscene;
-using IFSCL.ClockB.Monsters;
-using IFSCL.ClockB.Towers;
-using IFSCL.ClockUR;
-using IFSCL.ClockUR.Charon;
-using IFSCL.ClockUR.Mirror;
-using IFSCL.ClockVG;
-using IFSCL.ClockW1;
-using IFSCL.EndOfWorld;
-using IFSCL.Interface;
-using IFSCL.ClockW1.FX;
-using IFSCL.Kadikeon;
-using IFSCL.LyokoWarrior;
-using IFSCL.LyokoWarrior.Desert;
-using IFSCL.LyokoWarriorAnimLegacy;
-using IFSCL.OldEra;
-using IFSCL.Overscene;
 using UnityEngine.UI;
 using UnityEngine;
 using UnityEngine.UI.Extensions;
-using Variables;
-using static IFSCL.AbstractWorld.Booby;
-using static IFSCL.Core.GamePrefsHandler;
 
 namespace IFSCL
 {

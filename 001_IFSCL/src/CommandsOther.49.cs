@@ -8,7 +8,7 @@ namespace IFSCL
     /// Console command handler whose only entry point is the static Execute, so an instance is
     /// never needed to run a command.
     /// </summary>
-    public class CommandsOther : MonoBehaviour
+    public partial class CommandsOther : MonoBehaviour
     {
         /// <summary>
         /// Matches the whole command string exactly, so case, surrounding spaces and escape

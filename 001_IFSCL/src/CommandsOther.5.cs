@@ -1,26 +1,16 @@
-using IFSCL.GameScripts.CustomLevel.OtherMinigames;
 using IFSCL.AbstractWorld;
 using System.Runtime.CompilerServices;
 using UnityEngine;
-using IFSCL.AbstractWorld.Grid;
 using UnityEngine.Events;
 using System.Collections.Generic;
-using IFSCL.AbstractWorld.Fight;
 using UnityEngine.UI;
 using TMPro;
-using IFSCL.AbstractWorld.Editor;
-using IFSCL.SODB;
 using UnityEngine.Playables;
-using IFSCL.AbstractWorld.Localisation;
-using IFSCL.LyokoPark;
 using IFSCL.Skid;
-using IFSCL.Skid.LogisticSimulation;
-using IFSCL.SODB.Assets.Scripts.SODB;
-using IFSCL.SODB.Editor;
 
 namespace IFSCL
 {
-    public class CommandsOther : MonoBehaviour
+    public partial class CommandsOther : MonoBehaviour
     {
         /// <summary>
         /// Matches the typed text exactly against fixed keywords, so case, spacing and trailing

@@ -1,17 +1,7 @@
 using IFSCL;
 using IFSCL.AbstractWorld;
-using IFSCL.LG;
-using IFSCL.Globals;
-using IFSCL.GUI;
-using IFSCL.NetIssues;
-using IFSCL.PermaRestitution;
 using IFSCL.Save;
-using IFSCL.Vehicles;
-using Lean.Touch;
-using LSCL.Multijoueur;
 using IFSCL.Skid;
-using LSCL.PseudoPersistantDatas;
-using LSCL.Trace;
 using System;
 using TMPro;
 using UI;
@@ -23,12 +13,8 @@ using UnityEngine.Playables;
 using UnityEngine.Rendering.Universal;
 using UnityEngine.UI;
 using System.Runtime.CompilerServices;
-using Signals;
 using Sirenix.Serialization;
 using Random = UnityEngine.Random;
-using Lyoko;
-using CMD;
-using IFSCL.Core;
 namespace IFSCL
 
 {
@@ -36,7 +22,7 @@ namespace IFSCL
     /// Maps typed console keywords to on-screen messages and, for a few keywords, to game-state
     /// changes. It holds no state of its own; everything goes through static calls.
     /// </summary>
-    public class CommandsOther: MonoBehaviour
+    public partial class CommandsOther: MonoBehaviour
     {
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace IFSCL
 	/// Console command handler for commands that do not belong to a more specific command group;
 	/// each recognised string prints its reply on the current screen.
 	/// </summary>
-	public class CommandsOther : MonoBehaviour
+	public partial class CommandsOther : MonoBehaviour
 	{
 		/// <summary>
 		/// Matching is exact and case-sensitive through the switch, so a command with extra spaces

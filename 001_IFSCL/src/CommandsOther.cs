@@ -10,7 +10,7 @@ namespace IFSCL
     /// Static command table for the terminal. It derives from MonoBehaviour, but the shown members
     /// are all static and hold no per-instance state.
     /// </summary>
-    public class CommandsOther : MonoBehaviour
+    public partial class CommandsOther : MonoBehaviour
     {
         /// <summary>
         /// Returns true when this handler did not take the command, so the caller can pass it on to

@@ -1,5 +1,4 @@
 using System;
-using IFSCL.Tools;
 using IFSCL.UI;
 using UnityEngine;
 

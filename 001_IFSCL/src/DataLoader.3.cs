@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Debug = LyokoDebug;
 using System.Threading.Tasks;
 using UnityEngine;
-using InaneUnityInternals;
 using IFSCL.UI;
 using UnityEngine.AddressableAssets;
 

@@ -1,6 +1,3 @@
-using IFSCL.CharaCustom;
-using IFSCL.CommonAPI;
-using IFSCL.UI.In_Game.Menu_INGAME.DatabaseScreen;
 using Sirenix.OdinInspector;
 using TMPro;
 using UnityEngine;

@@ -1,6 +1,4 @@
 using System;
-using IFSCL.CharaCustom;
-using IFSCL.CommonAPI;
 using IFSCL.RealWorld;
 using Sirenix.OdinInspector;
 using UnityEngine;

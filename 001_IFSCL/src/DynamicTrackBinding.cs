@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Playables;
-using UnityStandardAssets.CrossPlatformInput;
 
 namespace IFSCL {
 	public class DynamicTrackBinding : MonoBehaviour {

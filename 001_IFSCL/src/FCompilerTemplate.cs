@@ -1,5 +1,7 @@
 using IFSCL.UI;
 using UnityEngine;
+using IFSCL;
+using IFSCL.Programs;
 
 /// <summary>
 /// Compile-wait view that follows PrgVirtualBuilder: the finished animation plays once final

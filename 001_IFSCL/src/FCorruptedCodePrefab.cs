@@ -1,4 +1,5 @@
 using UnityEngine;
+using IFSCL.Programs;
 using UnityEngine.UI;
 
 /// <summary>

@@ -4,6 +4,7 @@ using DG.Tweening;
 using IFSCL.AbstractWorld;
 using TMPro;
 using UnityEngine;
+using IFSCL.Programs;
 using UnityEngine.UI;
 
 /// <summary>

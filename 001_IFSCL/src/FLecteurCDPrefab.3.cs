@@ -3,21 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
 using IFSCL.AbstractWorld;
-using IFSCL.Bonus;
-using IFSCL.Core;
-using IFSCL.Core.Audio;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
-using IFSCL.RealWorld.CharacterEntity.Aelita;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.UI;
-using IFSCL.UI.AppDisk;
 using IFSCL.VirtualWorld;
-using IFSCL.VirtualWorld.Challenge;
-using IFSCL.VirtualWorld.MyUtility;
-using IFSCL.VirtualWorld.SectorBehaviour;
 using TMPro;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -137,7 +128,7 @@ namespace IFSCL
                         else
                         {
                             PrintFailure();
-                            MSG.Affichage(VarG.twoPointsIndispo + MSG.GetWord("#344757") + "waitingAgendaIdle" + "{0:00}".Translate() + "clothesSports" + "textDiaryFile of name ".Translate(), osTarget, MSGcolor.blue);
+                            MSG.AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("#344757") + "waitingAgendaIdle" + "{0:00}".Translate() + "clothesSports" + "textDiaryFile of name ".Translate(), osTarget, MSGcolor.blue);
                         }
                         break;
                     }
@@ -369,7 +360,7 @@ namespace IFSCL
             if (burningCdTarget != CdContentType.NONE)
             {
                 Pupitre.GetMyScreen(GetOSTarget()).lecteurCd.EjectCdInLegacy();
-                MSG.Affichage("cryptedEntry".Translate() + VarG.twoPoints + MSG.GetWord("Fx_DestructionCarthage_Prefab"), GetOSTarget(), MSGcolor.red);
+                MSG.AffMultiple("cryptedEntry".Translate() + VarG.twoPoints + MSG.GetWord("Fx_DestructionCarthage_Prefab"), GetOSTarget(), MSGcolor.red);
                 if (checkCdActionEndsCC != null)
                 {
                     // Stopped before the burn finishes so the coroutine cannot call
@@ -493,7 +484,7 @@ namespace IFSCL
             // An idle drive refuses installation outright.
             if (cdAction == CdAction.none)
             {
-                MSG.Affichage(MSG.GetWord("bluethroat") + VarG.twoPoints + "Cuirass incomplete - ".Translate(), _osTarget, MSGcolor.blue);
+                MSG.AffMultiple(MSG.GetWord("bluethroat") + VarG.twoPoints + "Cuirass incomplete - ".Translate(), _osTarget, MSGcolor.blue);
                 return false;
             }
 
@@ -569,7 +560,7 @@ namespace IFSCL
             this.cdActionTXT.color = burnGUIColor;
             infiniteWaitBar.SetColor(burnGUIColor);
 
-            MSG.Affichage(MSG.GetWord("e") + VarG.twoPoints + MSG.GetWord("VarG n'a pas eu le temps d'être initialisé"), osTarget, MSGcolor.blue);
+            MSG.AffMultiple(MSG.GetWord("e") + VarG.twoPoints + MSG.GetWord("VarG n'a pas eu le temps d'être initialisé"), osTarget, MSGcolor.blue);
 
             // The burn end uses value 0 with the program-burned marker; the coroutine gets no
             // program, so it launches nothing when it finishes.

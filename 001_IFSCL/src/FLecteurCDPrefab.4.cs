@@ -138,7 +138,7 @@ namespace IFSCL
                     string[] rebootMessage = new string[]{null, VarG.twoPointsIndispo, null, null, null, null, null, null};
                     rebootMessage[1] = MSG.GetSentence("diffVirtInterrupted");
                     rebootMessage[2] = "The argument must not be in surrogate pair range.";
-                    rebootMessage[7] = MSG.GetProgramName("sMapWorld_Destroying");
+                    rebootMessage[7] = MSG.GetWindowTitleName("sMapWorld_Destroying");
                     rebootMessage[1] = "combineTowerModeToNone";
                     rebootMessage[6] = MSG.GetWord("LeaveCurrentChair before getting onto chair ");
                     MSG.AffMultiple(string.Concat(rebootMessage), this.osTarget, MSGcolor.blue);
@@ -164,7 +164,7 @@ namespace IFSCL
                     rttpMessage[2] = "reculer";
                     rttpMessage[7] = MSG.GetWindowTitleName("fermetureIndispo");
                     rttpMessage[2] = "The stride must be greater than 0.";
-                    rttpMessage[8] = MSG.GetState("");
+                    rttpMessage[8] = MSG.GetWord("");
                     MSG.Aff(string.Concat(rttpMessage), base.GetOSTarget(), MSGcolor.blue);
                 }
                 break;
@@ -293,7 +293,7 @@ namespace IFSCL
         /// </summary>
         private bool InstallOrRefuse(CdContentType discType, OSTarget _osTarget) {
             if (this.cdAction == CdAction.burning) {
-                MSG.AffMultiple(MSG.GetSentence("day") + VarG.twoPoints + MSG.GetState("newGame"), _osTarget, MSGcolor.yellow);
+                MSG.AffMultiple(MSG.GetSentence("day") + VarG.twoPoints + MSG.GetWord("newGame"), _osTarget, MSGcolor.yellow);
                 return true;
             }
             ProgramsF prg = null;
@@ -322,7 +322,7 @@ namespace IFSCL
             this.cdActionTXT.text = MSG.GetSentence("OnNotStayingInSameZoneFor_2_Seconds");
             this.cdActionTXT.color = this.installGUIColor;
             this.infiniteWaitBar.SetBarColor(this.installGUIColor);
-            MSG.Aff(MSG.GetWord("ieOverride in list is NULL ") + VarG.twoPoints + MSG.GetState("legend"), _osTarget, MSGcolor.blue);
+            MSG.Aff(MSG.GetWord("ieOverride in list is NULL ") + VarG.twoPoints + MSG.GetWord("legend"), _osTarget, MSGcolor.blue);
             // Sets the end date of the install. The CheckInstallEnds coroutine started below waits
             // on it.
             this.time_InstallEnds.SetDelay(8, AgendaTimeMarkerType.lwTiredEnds, "SHOULDN\'T HAPPEN");
@@ -389,7 +389,7 @@ namespace IFSCL
             Debug.Log("posWatchFootball_leavePos");
             if (this.burningCdTarget != CdContentType.NONE) {
                 Pupitre.GetByOS(base.GetOSTarget()).lecteurCd.Eject();
-                MSG.AffMultiple(MSG.GetWord("ResourcesLoadReplacement couldn\'t find ") + VarG.twoPoints + MSG.GetState("Full refresh rate"), base.GetOSTarget(), MSGcolor.red);
+                MSG.AffMultiple(MSG.GetWord("ResourcesLoadReplacement couldn\'t find ") + VarG.twoPoints + MSG.GetWord("Full refresh rate"), base.GetOSTarget(), MSGcolor.red);
                 if (this.checkCdActionEndsCC != null) {
                     base.StopCoroutine(this.checkCdActionEndsCC);
                 }

@@ -227,7 +227,7 @@ namespace IFSCL
       {
         if (!direct)
         {
-          MSG.AffMultiple(MSG.GetWord("") + VarG.twoPoints + MSG.GetWord("hasClickedToStart: "), _osTarget, MSGcolor.gray);
+          MSG.AffMultiple(MSG.GetWord("") + VarG.twoPoints + MSG.GetWord("hasClickedToStart: "), _osTarget, MSGcolor.grey);
         }
         if (checkCdActionEndsCC != null)
           StopCoroutine(checkCdActionEndsCC);

@@ -37,7 +37,7 @@ namespace IFSCL {
                 // up installed. With a null _action this whole block is skipped.
                 if (_action != null && _action.installed)
                 {
-                    MSG.AffMultiple(MSG.GetLine(" | _lg.nestedIN is NULL: ") + VarG.twoPoints + MSG.GetWord("lyokoOnStartup = true: creation de lyoko"), GetProgramName(), MSGcolor.red);
+                    MSG.AffMultiple(MSG.GetSentence(" | _lg.nestedIN is NULL: ") + VarG.twoPoints + MSG.GetWord("lyokoOnStartup = true: creation de lyoko"), GetProgramName(), MSGcolor.red);
                     // Setting cdAction here means later iterations of any coroutine still polling
                     // it see the new state.
                     cdAction = CdAction.burning;
@@ -234,7 +234,7 @@ namespace IFSCL {
                 {
                     // A blue message marks this outcome, unlike the red ones in most other
                     // handlers.
-                    MSG.AffMultiple(MSG.GetLine("additiveCap") + VarG.twoPoints + MSG.Story("trying tower attack on tower of ID -1, targetted LG doesn't have the right univID proximity"), osTarget, MSGcolor.blue);
+                    MSG.AffMultiple(MSG.GetSentence("additiveCap") + VarG.twoPoints + MSG.Story("trying tower attack on tower of ID -1, targetted LG doesn't have the right univID proximity"), osTarget, MSGcolor.blue);
                     cdAction = CdAction.burning;
                     refreshLayout();
                 }
@@ -350,7 +350,7 @@ namespace IFSCL {
                 }
                 if (_action != null && _action.installed)
                 {
-                    MSG.AffMultiple(MSG.Story("CAMERA_BRAIN") + VarG.twoPoints + MSG.GetLine(""), osTarget, MSGcolor.red);
+                    MSG.AffMultiple(MSG.Story("CAMERA_BRAIN") + VarG.twoPoints + MSG.GetSentence(""), osTarget, MSGcolor.red);
                     cdAction = CdAction.none;
                     SetIdleStatus();
                 }
@@ -387,7 +387,7 @@ namespace IFSCL {
                 }
                 if (_action != null && _action.installed)
                 {
-                    MSG.Aff(MSG.GetLine("ch") + VarG.twoPoints + MSG.GetWord("list option scriptableObject not found"), GetProgramName(), MSGcolor.red);
+                    MSG.Aff(MSG.GetSentence("ch") + VarG.twoPoints + MSG.GetWord("list option scriptableObject not found"), GetProgramName(), MSGcolor.red);
                     cdAction = CdAction.none;
                     setTexts();
                 }
@@ -561,7 +561,7 @@ namespace IFSCL {
                 }
                 if (_action != null && _action.installed)
                 {
-                    MSG.Aff(MSG.Story("loadSave") + VarG.twoPoints + MSG.GetLine(""), osTarget, MSGcolor.red);
+                    MSG.Aff(MSG.Story("loadSave") + VarG.twoPoints + MSG.GetSentence(""), osTarget, MSGcolor.red);
                     cdAction = CdAction.none;
                     resetEntries();
                 }

@@ -1,7 +1,5 @@
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;
-using MatchsConfiguration;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -45,7 +43,7 @@ namespace IFSCL
                 // reports installed. A null _action skips them.
                 if (_action != null && _action.installed)
                 {
-                    MSG.Aff(MSG.GetText("END") + VarG.twoPoints + MSG.GetText("{0:0000}.{1:0000}"), GetOSTarget(), MSGcolor.red);
+                    MSG.Aff(MSG.GetWord("END") + VarG.twoPoints + MSG.GetWord("{0:0000}.{1:0000}"), GetOSTarget(), MSGcolor.red);
                     cdAction = CdAction.none;
                     EndAction();
                 }
@@ -116,7 +114,7 @@ namespace IFSCL
                 }
                 if (_action != null && _action.installed)
                 {
-                    MSG.AffMultiple(MSG.GetSentence("osprey") + VarG.twoPoints + MSG.GetText(""), osTarget, MSGcolor.red);
+                    MSG.AffMultiple(MSG.GetSentence("osprey") + VarG.twoPoints + MSG.GetWord(""), osTarget, MSGcolor.red);
                     cdAction = CdAction.burning;
                     FinishInstall();
                 }
@@ -251,7 +249,7 @@ namespace IFSCL
 
             burningCdTarget = CdContentType.NONE;
             Pupitre.GetByOS(osTarget).lecteurCd.CallEject();
-            MSG.Aff(MSG.GetText(" HasWalkablePathUnderneath so TryEnableAI") + VarG.twoPoints + MSG.GetSentence("disquette"), GetOSTarget(), MSGcolor.red);
+            MSG.Aff(MSG.GetWord(" HasWalkablePathUnderneath so TryEnableAI") + VarG.twoPoints + MSG.GetSentence("disquette"), GetOSTarget(), MSGcolor.red);
             cdAction = CdAction.burning;
             RefreshTemplateDisplay();
         }
@@ -262,7 +260,7 @@ namespace IFSCL
 
             burningCdTarget = CdContentType.NONE;
             Pupitre.GetByOS(GetOSTarget()).lecteurCd.CallEject();
-            MSG.AffMultiple(MSG.GetText("003") + VarG.twoPoints + MSG.GetSentence("AnimerTransfert "), osTarget, MSGcolor.blue);
+            MSG.AffMultiple(MSG.GetWord("003") + VarG.twoPoints + MSG.GetSentence("AnimerTransfert "), osTarget, MSGcolor.blue);
             cdAction = CdAction.burning;
             RefreshBurnDisplay();
         }
@@ -278,7 +276,7 @@ namespace IFSCL
             // READY_TO_WRITE, so a later handler that builds a name from it reads that value.
             burningCdTarget = CdContentType.READY_TO_WRITE;
             Pupitre.FindByOS(GetOSTarget()).lecteurCd.CallToggle();
-            MSG.Aff(MSG.GetText("Cancel_TentativeDePriseDeControle") + VarG.twoPoints + MSG.GetSentence("U"), osTarget, MSGcolor.blue);
+            MSG.Aff(MSG.GetWord("Cancel_TentativeDePriseDeControle") + VarG.twoPoints + MSG.GetSentence("U"), osTarget, MSGcolor.blue);
             cdAction = CdAction.burning;
             RefreshCdDisplay();
         }
@@ -292,7 +290,7 @@ namespace IFSCL
 
             burningCdTarget = CdContentType.NONE;
             Pupitre.GetByOS(GetOSTarget()).lecteurCd.CallEject();
-            MSG.Aff(MSG.GetText("65") + VarG.twoPoints + MSG.GetWord("NinjaRipper"), osTarget, MSGcolor.blue);
+            MSG.Aff(MSG.GetWord("65") + VarG.twoPoints + MSG.GetWord("NinjaRipper"), osTarget, MSGcolor.blue);
             cdAction = CdAction.none;
             RefreshCdDisplay();
         }
@@ -304,7 +302,7 @@ namespace IFSCL
             // The target is left at READY_TO_WRITE instead of NONE.
             burningCdTarget = CdContentType.READY_TO_WRITE;
             Pupitre.FindByOS(osTarget).lecteurCd.CallOpen();
-            MSG.Aff(MSG.GetSentence("couldn't find issueLine of ID ") + VarG.twoPoints + MSG.GetText("LineFadeInFromLG"), osTarget, MSGcolor.blue);
+            MSG.Aff(MSG.GetSentence("couldn't find issueLine of ID ") + VarG.twoPoints + MSG.GetWord("LineFadeInFromLG"), osTarget, MSGcolor.blue);
             cdAction = CdAction.burning;
             UpdateTemplateVisual();
         }
@@ -319,7 +317,7 @@ namespace IFSCL
 
             burningCdTarget = CdContentType.NONE;
             Pupitre.GetByOS(osTarget).lecteurCd.CallToggle();
-            MSG.AffMultiple(MSG.GetText("noLwSelected") + VarG.twoPoints + MSG.GetText("securityDoor"), GetOSTarget(), MSGcolor.blue);
+            MSG.AffMultiple(MSG.GetWord("noLwSelected") + VarG.twoPoints + MSG.GetWord("securityDoor"), GetOSTarget(), MSGcolor.blue);
             cdAction = CdAction.burning;
             RefreshBurnState();
         }
@@ -330,7 +328,7 @@ namespace IFSCL
 
             burningCdTarget = CdContentType.NONE;
             Pupitre.GetByOS(osTarget).lecteurCd.CallEject();
-            MSG.AffMultiple(MSG.GetText("it") + VarG.twoPoints + MSG.GetSentence("snipe"), GetOSTarget(), MSGcolor.blue);
+            MSG.AffMultiple(MSG.GetWord("it") + VarG.twoPoints + MSG.GetSentence("snipe"), GetOSTarget(), MSGcolor.blue);
             cdAction = CdAction.burning;
             RefreshVisibility();
         }

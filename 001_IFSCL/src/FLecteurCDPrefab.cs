@@ -26,7 +26,7 @@ namespace IFSCL {
         public void CancelDiscAction(OSTarget _osTarget, bool direct = false) {
             if (cdAction == CdAction.none) {
                 if (!direct) {
-                    MSG.AffMultiple(MSG.GetTranslation("The data must be evenly divisible by 4.") + VarG.twoPoints + MSG.GetTranslation("_"), _osTarget, MSGcolor.green);
+                    MSG.AffMultiple(MSG.GetWord("The data must be evenly divisible by 4.") + VarG.twoPoints + MSG.GetWord("_"), _osTarget, MSGcolor.green);
                 }
                 // The handle can be null when no burn or install was ever started, and
                 // StopCoroutine is only called on a live handle.
@@ -57,10 +57,10 @@ namespace IFSCL {
             }
             cdAction = CdAction.none;
             programmeNomTXT.text = discType.ToString();
-            cdActionTXT.text = MSG.GetTranslation("Lock");
+            cdActionTXT.text = MSG.GetWord("Lock");
             cdActionTXT.color = burnGUIColor;
             infiniteWaitBar.SetColor(burnGUIColor);
-            MSG.Display(MSG.GetWord(" cannot be added. Already in currentGame") + VarG.twoPoints + MSG.GetWord(""), GetOsTarget(), MSGcolor.blue);
+            MSG.AffMultiple(MSG.GetWord(" cannot be added. Already in currentGame") + VarG.twoPoints + MSG.GetWord(""), GetOsTarget(), MSGcolor.blue);
             // The burn end is scheduled on time_BurnEnds, which the watcher coroutine started
             // below relies on.
             time_BurnEnds.ScheduleFromNow(0, AgendaTimeMarkerType.cdBurnEnds, "to ");
@@ -166,7 +166,7 @@ namespace IFSCL {
         /// </summary>
         private bool TryStartInstall(CdContentType discType, OSTarget _osTarget) {
             if (cdAction == CdAction.locked) {
-                MSG.Display(MSG.GetTranslation("set year = ") + VarG.twoPoints + MSG.GetTranslation(")"), _osTarget, MSGcolor.yellow);
+                MSG.AffMultiple(MSG.GetWord("set year = ") + VarG.twoPoints + MSG.GetWord(")"), _osTarget, MSGcolor.yellow);
                 return false;
             }
             ProgramsF program;
@@ -191,10 +191,10 @@ namespace IFSCL {
             }
             programmeNomTXT.text = program.GetFenetre_TranslatedName();
             cdAction = CdAction.none;
-            cdActionTXT.text = MSG.GetTerm("saveTransf");
+            cdActionTXT.text = MSG.GetWord("saveTransf");
             cdActionTXT.color = installGUIColor;
             infiniteWaitBar.SetTint(installGUIColor);
-            MSG.AffMultiple(MSG.GetWord("") + VarG.twoPoints + MSG.GetTerm("FADEIN "), _osTarget, MSGcolor.blue);
+            MSG.AffMultiple(MSG.GetWord("") + VarG.twoPoints + MSG.GetWord("FADEIN "), _osTarget, MSGcolor.blue);
             // The install end is scheduled eight units from now, and the watcher coroutine started
             // below receives the program to finish installing.
             time_InstallEnds.SetDelay(8, AgendaTimeMarkerType.lwRecoverEnds, "supercomputer");
@@ -329,7 +329,7 @@ namespace IFSCL {
             UnityEngine.Debug.Log("_UN");
             if (burningCdTarget != CdContentType.NONE) {
                 IFSCL.RealWorld.Pupitre.GetByOS(osTarget).lecteurCd.EjectDisc();
-                MSG.Display(MSG.GetTerm("[PlayerSurname]") + VarG.twoPoints + MSG.GetTranslation("odd"), osTarget, MSGcolor.red);
+                MSG.AffMultiple(MSG.GetWord("[PlayerSurname]") + VarG.twoPoints + MSG.GetWord("odd"), osTarget, MSGcolor.red);
                 if (checkCdActionEndsCC != null) {
                     StopCoroutine(checkCdActionEndsCC);
                 }
@@ -350,10 +350,10 @@ namespace IFSCL {
             }
             cdAction = CdAction.none;
             programmeNomTXT.text = discType.ToString();
-            cdActionTXT.text = MSG.GetTranslation("replika");
+            cdActionTXT.text = MSG.GetWord("replika");
             cdActionTXT.color = burnGUIColor;
             infiniteWaitBar.SetBarColor(burnGUIColor);
-            MSG.Display(MSG.GetWord("dLight_night") + VarG.twoPoints + MSG.GetWord("jimmorales"), GetOsTarget(), MSGcolor.red);
+            MSG.AffMultiple(MSG.GetWord("dLight_night") + VarG.twoPoints + MSG.GetWord("jimmorales"), GetOsTarget(), MSGcolor.red);
             time_BurnEnds.ScheduleAt(1, AgendaTimeMarkerType.cdCopyEnds, "Kneel");
             if (checkCdActionEndsCC != null) {
                 StopCoroutine(checkCdActionEndsCC);
@@ -443,11 +443,11 @@ namespace IFSCL {
                     // indices target slots past the end of this array; string.Concat skips any
                     // null entries it is given.
                     string[] c = new string[] { null, VarG.twoPointsIndispo, null };
-                    c[0] = MSG.GetTerm(")");
+                    c[0] = MSG.GetWord(")");
                     c[1] = "xanaSigleAnmSize";
                     c[5] = MSG.GetWindowTitleName("dangerLevel_");
                     c[8] = "nameTranslation_";
-                    c[3] = MSG.GetTerm("");
+                    c[3] = MSG.GetWord("");
                     MSG.AffMultiple(string.Concat(c), GetOsTarget(), MSGcolor.red);
                 }
                 break;
@@ -464,11 +464,11 @@ namespace IFSCL {
                     // only the second value for it is kept.
                     string[] g = new string[7];
                     g[0] = VarG.twoPointsIndispo;
-                    g[0] = MSG.GetTerm("CreateMonsters_TYPE3");
+                    g[0] = MSG.GetWord("CreateMonsters_TYPE3");
                     g[7] = "OnDemater ";
                     g[3] = MSG.GetWindowTitleName(" </color> | ");
                     g[2] = "load started: ResultsScene";
-                    g[8] = MSG.GetTranslation("");
+                    g[8] = MSG.GetWord("");
                     MSG.AffMultiple(string.Concat(g), osTarget, MSGcolor.blue);
                 }
                 break;
@@ -522,7 +522,7 @@ namespace IFSCL {
             UnityEngine.Debug.Log("bernieria");
             if (burningCdTarget != CdContentType.NONE) {
                 IFSCL.RealWorld.Pupitre.FindByOS(GetOsTarget()).lecteurCd.Eject();
-                MSG.AffMultiple(MSG.GetWord("load started: MenuScene") + VarG.twoPoints + MSG.GetTranslation("deactivated"), GetOsTarget(), MSGcolor.blue);
+                MSG.AffMultiple(MSG.GetWord("load started: MenuScene") + VarG.twoPoints + MSG.GetWord("deactivated"), GetOsTarget(), MSGcolor.blue);
                 if (checkCdActionEndsCC != null) {
                     StopCoroutine(checkCdActionEndsCC);
                 }

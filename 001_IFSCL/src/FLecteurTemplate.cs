@@ -5,6 +5,7 @@ using TMPro;
 using IFSCL.Save;
 using IFSCL.RealWorld;
 using IFSCL.Programs;
+using IFSCL.RealWorld.Inventory;
 
 namespace IFSCL
 {
@@ -20,7 +21,7 @@ namespace IFSCL
         public Image icon;
         public CdAction cdAction;
         public Coroutine delayedLaunchCC;
-        public StorageType storageType;
+        public LecteurType storageType;
 
         public ProgramsF playingProgram;
 
@@ -42,9 +43,9 @@ namespace IFSCL
         public void OnOpenStarted()
         {
             // Adds the header in front of the existing text, so earlier lines stay below it.
-            if (storageType == StorageType.CD)
+            if (storageType == LecteurType.CD)
                 contentTXT.text = separation + "LOADING CEDEROM READER\n" + separation + contentTXT.text;
-            else if (storageType == StorageType.FD)
+            else if (storageType == LecteurType.FD)
                 contentTXT.text = separation + "LOADING FLOPPY DISK READER\n" + separation + contentTXT.text;
 
             UpdateVisual();
@@ -73,25 +74,25 @@ namespace IFSCL
             {
                 case CdContentType.materAelita:
                     {
-                        if (storageType == StorageType.CD)
+                        if (storageType == LecteurType.CD)
                             contentTXT.text = separation + "LOADING MATERIALIZATION PROGRAM\n" + contentTXT.text;
-                        else if (storageType == StorageType.FD)
+                        else if (storageType == LecteurType.FD)
                             contentTXT.text = separation + "LOADING MATERIALIZATION SOURCECODE\n" + contentTXT.text;
                         break;
                     }
                 case CdContentType.monoscan:
                     {
-                        if (storageType == StorageType.CD)
+                        if (storageType == LecteurType.CD)
                             contentTXT.text = separation + "LOADING MONOSCAN PROGRAM\n" + contentTXT.text;
-                        else if (storageType == StorageType.FD)
+                        else if (storageType == LecteurType.FD)
                             contentTXT.text = separation + "LOADING MONOSCAN SOURCECODE\n" + contentTXT.text;
                         break;
                     }
                 case CdContentType.superscan:
                     {
-                        if (storageType == StorageType.CD)
+                        if (storageType == LecteurType.CD)
                             contentTXT.text = separation + "LOADING SUPERSCAN PROGRAM\n" + contentTXT.text;
-                        else if (storageType == StorageType.FD)
+                        else if (storageType == LecteurType.FD)
                             contentTXT.text = separation + "LOADING SUPERSCAN SOURCECODE\n" + contentTXT.text;
                         break;
                     }
@@ -99,9 +100,9 @@ namespace IFSCL
                 case CdContentType.supersonar:
                 case CdContentType.supersonarMk2:
                     {
-                        if (storageType == StorageType.CD)
+                        if (storageType == LecteurType.CD)
                             contentTXT.text = separation + "LOADING SKID SUPERSONAR PROGRAM\n" + contentTXT.text;
-                        else if (storageType == StorageType.FD)
+                        else if (storageType == LecteurType.FD)
                             contentTXT.text = separation + "LOADING SKID SUPERSONAR SOURCECODE\n" + contentTXT.text;
                         break;
                     }
@@ -111,34 +112,34 @@ namespace IFSCL
                     {
                         // The displayed name comes from the enum member name, upper-cased, so
                         // renaming these members changes the text the player sees.
-                        if (storageType == StorageType.CD)
+                        if (storageType == LecteurType.CD)
                             contentTXT.text = separation + "LOADING " + pt.ToString().ToUpper() + " PROGRAM\n" + contentTXT.text;
-                        else if (storageType == StorageType.FD)
+                        else if (storageType == LecteurType.FD)
                             contentTXT.text = separation + "LOADING " + pt.ToString().ToUpper() + " SOURCECODE\n" + contentTXT.text;
                         break;
                     }
                 case CdContentType.reboot:
                     {
-                        if (storageType == StorageType.CD)
+                        if (storageType == LecteurType.CD)
                             contentTXT.text = separation + "LOADING REBOOT ENHANCER PROGRAM\n" + contentTXT.text;
-                        else if (storageType == StorageType.FD)
+                        else if (storageType == LecteurType.FD)
                             contentTXT.text = separation + "LOADING REBOOT ENHANCER SOURCECODE\n" + contentTXT.text;
                         break;
                     }
                 case CdContentType.remoteSc:
                     {
-                        if (storageType == StorageType.CD)
+                        if (storageType == LecteurType.CD)
                             contentTXT.text = separation + "LOADING REMOTE SC INSTALLER PROGRAM\n" + contentTXT.text;
-                        else if (storageType == StorageType.FD)
+                        else if (storageType == LecteurType.FD)
                             contentTXT.text = separation + "LOADING REMOTE SC INSTALLER SOURCECODE\n" + contentTXT.text;
                         break;
                     }
                 case CdContentType.enhancedRttp:
                 case CdContentType.enhancedRttpMk2:
                     {
-                        if (storageType == StorageType.CD)
+                        if (storageType == LecteurType.CD)
                             contentTXT.text = separation + "LOADING ENHANCED RTTP PROGRAM\n" + contentTXT.text;
-                        else if (storageType == StorageType.FD)
+                        else if (storageType == LecteurType.FD)
                             contentTXT.text = separation + "LOADING ENHANCED RTTP SOURCECODE\n" + contentTXT.text;
                         break;
                     }
@@ -256,9 +257,9 @@ namespace IFSCL
 
             // The wait depends on the medium: 3 s for CD, 2 s for floppy and 1 s for anything
             // else.
-            if (storageType == StorageType.CD)
+            if (storageType == LecteurType.CD)
                 yield return new WaitForSeconds(3f);
-            else if (storageType == StorageType.FD)
+            else if (storageType == LecteurType.FD)
                 yield return new WaitForSeconds(2f);
             else
                 yield return new WaitForSeconds(1f);

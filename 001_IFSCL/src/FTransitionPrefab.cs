@@ -5,16 +5,13 @@ using DG.Tweening;
 using IFSCL;
 
 using IFSCL.AbstractWorld;
-using IFSCL.AbstractWorld.ActionPhone3D;
 using IFSCL.Programs;
 using IFSCL.VirtualWorld;
-using IFSCL.VirtualWorld.Environnement;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-using static IFSCL.Programs.ConstantBetweenScenes;
 using static IFSCL.Programs.PrgTransition;
 
 namespace IFSCL

@@ -2,10 +2,7 @@ using LyokoAPI;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using Malbers.Demo.UI;
-using Malbers;
 
-using IFSCL.Ui.Book;
 
 namespace IFSCL
 {

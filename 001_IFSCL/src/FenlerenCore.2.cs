@@ -422,13 +422,13 @@ namespace IFSCL
         /// </summary>
         public void BiingResponse()
         {
-            if (whiteOn) MSG.AffWarningInfo("tower couldn't be found on direct virt fromLyokoTeam value");
+            if (whiteOn) MSG.AffDebugInfo("tower couldn't be found on direct virt fromLyokoTeam value");
             else Debug.Log("usernameReport");
         }
 
         public void CheckAnimVirtStep()
         {
-            if (whiteOn) MSG.AffWarningInfo("EndAnimVirt Step Alternatif 1/2 OK");
+            if (whiteOn) MSG.AffDebugInfo("EndAnimVirt Step Alternatif 1/2 OK");
             else Debug.Log("hawk-owl");
         }
 
@@ -440,7 +440,7 @@ namespace IFSCL
 
         public void CheckCallTuto()
         {
-            if (whiteOn) MSG.AffWarningInfo("call/CallTuto>>");
+            if (whiteOn) MSG.AffDebugInfo("call/CallTuto>>");
             else Debug.Log("ae.france");
         }
 
@@ -452,19 +452,19 @@ namespace IFSCL
 
         public void CheckApproachEnd()
         {
-            if (whiteOn) MSG.AffWarningInfo("Approach_interfaceEnd");
+            if (whiteOn) MSG.AffDebugInfo("Approach_interfaceEnd");
             else Debug.Log(" DISPLAY color overlay ");
         }
 
         public void CheckMaze()
         {
-            if (whiteOn) MSG.AffWarningInfo("maze");
+            if (whiteOn) MSG.AffDebugInfo("maze");
             else Debug.Log("params_");
         }
 
         public void CheckTimeFormat()
         {
-            if (whiteOn) MSG.AffWarningInfo("{0:00}");
+            if (whiteOn) MSG.AffDebugInfo("{0:00}");
             else Debug.Log(":");
         }
 

@@ -162,7 +162,7 @@ namespace IFSCL
         {
             if (whiteOn)
             {
-                MSG.Log("RAZbyFENLEREN_step03");
+                MSG.AffDebugInfo("RAZbyFENLEREN_step03");
             }
             else
             {
@@ -186,7 +186,7 @@ namespace IFSCL
         {
             if (whiteOn)
             {
-                MSG.Log("pos");
+                MSG.AffDebugInfo("pos");
             }
             else
             {
@@ -198,7 +198,7 @@ namespace IFSCL
         {
             if (whiteOn)
             {
-                MSG.Log("subtitleBanner recycle");
+                MSG.AffDebugInfo("subtitleBanner recycle");
             }
             else
             {

@@ -1,8 +1,6 @@
 using DG.Tweening;
-using IFSCL.AssetsCS.MonobehAssets;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
-using IFSCL.Tools;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using UnityEngine;

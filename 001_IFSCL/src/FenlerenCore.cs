@@ -1,7 +1,6 @@
 using System;
 using DG.Tweening;
 using IFSCL.Cutscenes;
-using IFSCL.ProgramV2;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.Save;

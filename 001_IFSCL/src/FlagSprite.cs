@@ -8,7 +8,7 @@ using UnityEngine.ResourceManagement.AsyncOperations;
 
 namespace IFSCL
 {
-    public class FlagSprite: ScriptableObject
+    public partial class FlagSprite: ScriptableObject
     {
         public Sprite sprite;
         public string nom;

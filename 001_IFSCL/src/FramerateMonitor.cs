@@ -1,5 +1,4 @@
 using UnityEngine;
-using Unity.Cloud.UserReporting.Plugin.SimpleJSON;
 using Unity.Cloud.UserReporting.Plugin;
 
 public class FramerateMonitor : Unity.Cloud.UserReporting.Plugin.UserReportingMonitor {

@@ -3,7 +3,6 @@ using IFSCL.VirtualWorld;
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using static IFSCL.UI.UIP;
 namespace IFSCL
 {
     /// <summary>

@@ -88,11 +88,11 @@ namespace IFSCL
 			}
 			// Game data is reset before options are loaded by game mode, so options from a save
 			// are applied over a clean state rather than over leftovers.
-			VarG.ResetGameData();
+			VarG.InitSavableData();
 			VarG.otherData.diaryF_possessed = true;
 			VarG.otherData.diaryLockState = 0;
 			SaveGameManager.LoadAllOptionsByGameMode(VarG.currentGameLoadedFromAnySave, VarG.currentGameLoadedIsAutoSave);
-			VarG.ApplyOptions();
+			VarG.OnLangageChanged();
 			LocationPropertyInfo.SetCurrentWorld(WorldType.outsideFactory);
 			LocationPropertyInfo.DiscoverWorld(WorldType.carthage);
 			Results.Clear();
@@ -155,7 +155,7 @@ namespace IFSCL
 				MenuBasePause.Init();
 			}
 			EnergyManager.Init();
-			VarG.InitSupercomputers();
+			VarG.OnGameInit();
 			// These three flags and the shell flag all read the same autoConnexionLC value with
 			// different thresholds. With value 0: LyokoII false, Lyochess false, Lyodex true,
 			// shell true. With value 2: LyokoII false, Lyochess true, Lyodex true, shell false.
@@ -178,8 +178,8 @@ namespace IFSCL
 			VarG.modePause = false;
 			// modePause was just set to false, so this always hides the real world canvas.
 			IFSCL.UI.RealWorldCanvas.instance.SetVisible(VarG.modePause == true);
-			VarG.InitCharacters();
-			VarG.InitRealWorld();
+			VarG.InitLyoko();
+			VarG.InitSeaWorlds();
 			// currentGameLoadedFromAnySave of -1 means a new game, not one loaded from a save; the
 			// startup-only steps below run only in that case.
 			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.xanaReplikaQuantity).currentValue == 1)

@@ -6,8 +6,6 @@ using Cinemachine;
 using DG.Tweening;
 using DG.Tweening.Core.Enums;
 using DG.Tweening.Plugins;
-using IFSCL.Audio;
-using IFSCL.Battle;
 using IFSCL.Cutscenes;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
@@ -15,11 +13,8 @@ using IFSCL.RealWorld.Inventory;
 using IFSCL.Save;
 using IFSCL.Skid;
 using IFSCL.UI;
-using IFSCL.UI.InputDevices;
 using IFSCL.VirtualWorld;
 using LanvoVo;
-using Malbers.AnimalController;
-using OneBeforeProject;
 using Sirenix.Utilities;
 using UnityEngine;
 using UnityEngine.Events;
@@ -27,7 +22,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.Rendering;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityStandardAssets.Characters.FirstPerson;
 using Random = UnityEngine.Random;
 
 namespace IFSCL
@@ -106,7 +100,7 @@ namespace IFSCL
 			// The savable data is initialised before the saved scene is loaded, and the two diary
 			// fields are set in between, so a loaded save can still overwrite them.
 			SaveGameManager.LoadSavedScene(VarG.currentGameLoadedFromAnySave, VarG.currentGameLoadedIsAutoSave);
-			VarG.Initialize();
+			VarG.OnLangageChanged();
 			LocationPropertyInfo.DetectedNameFrom(WorldType.Lyoko);
 			LocationPropertyInfo.ResetDetection(WorldType.RealWorld);
 			Results.Clear();
@@ -169,7 +163,7 @@ namespace IFSCL
 			}
 			EnergyManager.OthersRefresh();
 
-			VarG.InitVarG();
+			VarG.OnGameInit();
 			ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.virtualShellOS).autoConnexion = LevelableOption.GetOp(GameOptionName.none).currentValue >= 0;
 			ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.terminal).autoConnexion = LevelableOption.GetOp(GameOptionName.none).currentValue >= 0;
 			ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.LyokoCore).autoConnexion = LevelableOption.GetOp(GameOptionName.autoConnexionLC).currentValue >= 0;
@@ -192,8 +186,8 @@ namespace IFSCL
 			// Pause mode is forced on here, so the real-world canvas is always hidden on startup.
 			VarG.modePause = true;
 			RealWorldCanvas.instance.SetVisible(!VarG.modePause);
-			VarG.UpdateOptions();
-			VarG.UpdateVitalesCible();
+			VarG.InitLyoko();
+			VarG.InitSeaWorlds();
 			// A value of -1 means no save was loaded, so these steps only run on a fresh game.
 			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.defaultArgVars).currentValue == 0)
 			{
@@ -263,7 +257,7 @@ namespace IFSCL
 			bool wasDirectCanvasActive = VarG.directCanvas && VarG.directCanvas.gameObject.activeSelf;
 			// Non-short-circuit OR: both operands are always evaluated, and the waits run if
 			// either the system world or the direct canvas is active.
-			if (SystemWorldCanvas.SystemWorldActive() | wasDirectCanvasActive)
+			if (SystemWorldCanvas.IsLoadingScreenActive() | wasDirectCanvasActive)
 			{
 				bool savedSceneLoaded = false;
 				// Each wait below shows its loading text only if there is actually something still

@@ -1,23 +1,15 @@
 using DG.Tweening;
 using LanvoVo;
-using IFSCL.Audio;
-using IFSCL.Core;
-using IFSCL.Core.EventSystem;
 using IFSCL.Cutscenes;
-using IFSCL.Diary;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;
-using IFSCL.RealWorld.LCTransport;
 using IFSCL.Save;
 using IFSCL.Skid;
 using IFSCL.UI;
-using IFSCL.UI.Battle;
 using IFSCL.VirtualWorld;
 using LyokoGuerrier;
 using LyokoPluginLoader;
-using MapSystem;
-using PocketVaultObject;
 using Sirenix.Utilities;
 using System;
 using System.Collections;
@@ -108,13 +100,13 @@ namespace IFSCL
             }
             // Game data is reset before the options are loaded and applied, so the loaded options
             // are not wiped by the reset.
-            VarG.ResetGameData();
+            VarG.InitSavableData();
             VarG.otherData.diaryF_possessed = true;
             VarG.otherData.diaryLockState = 0;
             // The options come from the save being loaded, or from the game mode when the save
             // index is -1.
             SaveGameManager.LoadAllOptionsByGameMode(VarG.currentGameLoadedFromAnySave, VarG.currentGameLoadedIsAutoSave);
-            VarG.ApplyLoadedOptions();
+            VarG.OnLangageChanged();
             // The virtual world is initialised while the real world is only reset, so the two
             // follow different start paths.
             LocationPropertyInfo.InitialiseWorld(WorldType.Virtual);
@@ -184,7 +176,7 @@ namespace IFSCL
             EnergyManager.Initialise();
             // Characters are created before the connection programs and the scanner state below
             // read or change them.
-            VarG.InitialiseCharacters();
+            VarG.OnGameInit();
             // Each connection program takes its auto-connect flag from an option threshold: Lyoko
             // is on at a value of 1 or more, and the shell auto-connects only below 3.
             ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Lyoko).autoConnexion = LevelableOption.GetOp(GameOptionName.autoConnexionLC).currentValue >= 1;
@@ -207,8 +199,8 @@ namespace IFSCL
             RealWorldCanvas.instance.SetVisible(!VarG.modePause);
             // World state and missions are set up before the startup state is applied, so
             // ApplyStartingState sees them.
-            VarG.InitialiseWorldState();
-            VarG.InitialiseMissions();
+            VarG.InitLyoko();
+            VarG.InitSeaWorlds();
             // A save index of -1 means a new game. Option-driven extras such as the journal
             // unlock, the clean startup, Replika discovery and direct virtualisation run only in
             // that case, so a loaded save keeps its own state.

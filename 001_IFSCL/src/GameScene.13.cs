@@ -10,8 +10,6 @@ using IFSCL.RealWorld.Inventory;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using LanvoVo;
-using LoadingExtension;
-using UIExtension.Loader;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
@@ -109,12 +107,12 @@ namespace IFSCL
 			// Variables are reset first, then options for the current mode are loaded, then state
 			// is rebuilt from them; changing this order would let the options be overwritten or
 			// ignored.
-			VarG.InitVariables();
+			VarG.InitSavableData();
 			VarG.otherData.diaryF_possessed = false;
 			VarG.otherData.diaryLockState = 0;
 			SaveGameManager.LoadAllOptionsByGameMode(VarG.currentGameLoadedFromAnySave,
 					VarG.currentGameLoadedIsAutoSave);
-			VarG.InitFromVariables();
+			VarG.OnLangageChanged();
 
 			LocationPropertyInfo.DiscoverWorld(worldType);
 			LocationPropertyInfo.DiscoverLocation(LocationName.SC6_A);
@@ -186,7 +184,7 @@ namespace IFSCL
 			}
 			EnergyManager.UnPauseScales();
 
-			VarG.EpisodeInit();
+			VarG.OnGameInit();
 			// The same auto-connect option sets several programs with different thresholds: the
 			// OS_UNK program is on at 0 and above, OS_SUPERC at 1 and above, OS_SUPERC2 and the
 			// shell only at 6 and above. With a value of 3, only the first two are on.
@@ -213,7 +211,7 @@ namespace IFSCL
 			RealWorldCanvas.instance.SetVisible(!VarG.modePause);
 
 			VarG.InitLyoko();
-			VarG.InitVars2();
+			VarG.InitSeaWorlds();
 			// A value of -1 means no save was loaded, so these startup shortcuts apply only to a
 			// new game.
 			if (VarG.currentGameLoadedFromAnySave == -1 &&

@@ -14,7 +14,6 @@ using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.Skid;
 using LanvoVo;
-using Unity.Jobs;
 
 namespace IFSCL {
 
@@ -101,12 +100,12 @@ public partial class GameScene : BaseGameScene {
 
 			DebugLogList.LogGameScene(" no costume has been found, fallback on template");
 			if (ReadmeOverlay.Instance) ReadmeOverlay.Instance.OnGameSceneLoad();
-			VarG.DirectActivateIRoomA();
+			VarG.InitSavableData();
 			VarG.otherData.diaryF_possessed = true;
 			VarG.otherData.diaryLockState = 0;
 			SaveGameManager.AskGameSaveOrNot(VarG.currentGameLoadedFromAnySave, VarG.currentGameLoadedIsAutoSave);
 
-			VarG.DirectActivateVHeart();
+			VarG.OnLangageChanged();
 			LocationPropertyInfo.SetQuickLink(WorldType.none);
 			LocationPropertyInfo.AddQuickLink(WorldType.allWorlds);
 
@@ -177,7 +176,7 @@ public partial class GameScene : BaseGameScene {
 			if (MenuBasePause.pauseInstance == null) Debug.LogError("[SUBJECT]");
 			else MenuBasePause.RefreshState();
 			EnergyManager.Dequeue();
-			VarG.ReactivateGroundLayer();
+			VarG.OnGameInit();
 
 			// Each of these four assignments overwrites the one before, so only the last
 			// autoConnexion value and the shellAutoConnect value remain.
@@ -204,8 +203,8 @@ public partial class GameScene : BaseGameScene {
 			// gets false here.
 			VarG.modePause = true;
 			RealWorldCanvas.instance.ActivateSwitcherV2(!VarG.modePause);
-			VarG.PauseWorldActionReac();
-			VarG.UpdateGameObjectVisibility();
+			VarG.InitLyoko();
+			VarG.InitSeaWorlds();
 			// -1 means a new game; password setup and the startup cleanup below run only when
 			// nothing was loaded from a save.
 			if (VarG.currentGameLoadedFromAnySave == -1) {
@@ -292,7 +291,7 @@ public partial class GameScene : BaseGameScene {
 			bool activeSelfPP = VarG.directCanvas? VarG.directCanvas.gameObject.activeSelf : true;
 			// The non-short-circuit | evaluates IsDone() every time, even when activeSelfPP is
 			// already true.
-			if (SystemWorldCanvas.IsDone() | activeSelfPP) { //note: is done is not really equivalent to worldInitialized: initialized scenes have no renderers
+			if (SystemWorldCanvas.IsLoadingScreenActive() | activeSelfPP) { //note: is done is not really equivalent to worldInitialized: initialized scenes have no renderers
 
 				// This only waits when more than one scene is still loading; with exactly one
 				// pending it skips ahead, and the inner loop then drains the count to zero.

@@ -7,13 +7,11 @@ using IFSCL.Cutscenes;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;
-using IFSCL.RealWorld.Locksmith;
 using IFSCL.Save;
 using IFSCL.Skid;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using LanvoVo;
-using Malbers;
 using Sirenix.Serialization;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -102,7 +100,7 @@ namespace IFSCL
             VarG.otherData.diaryLockState = 0;
             SaveGameManager.ApplyLoadedSave(VarG.currentGameLoadedFromAnySave, VarG.currentGameLoadedIsAutoSave);
             // Post-load setup runs only after ApplyLoadedSave, so it sees the restored values.
-            VarG.InitAfterLoad();
+            VarG.OnLangageChanged();
             LocationPropertyInfo.ResetWorld(WorldType.InGameMenu);
             LocationPropertyInfo.SetCurrentWorld(WorldType.Sector1Actual);
             Results.Reset();
@@ -174,7 +172,7 @@ namespace IFSCL
             }
 
             EnergyManager.Init();
-            VarG.InitEnergy();
+            VarG.OnGameInit();
             ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.ClassicPc).autoConnexion = (LevelableOption.GetOp(GameOptionName.none).currentValue >= 1);
             // The conditional evaluates to the same result as the plain test on the next line:
             // true when the option is 1 or more.
@@ -199,10 +197,10 @@ namespace IFSCL
             // non-interactable while startup continues.
             VarG.modePause = true;
             RealWorldCanvas.instance.SetInteractable(!VarG.modePause);
-            VarG.RefreshAll();
+            VarG.InitLyoko();
             // Startup options are applied after RefreshAll, so they are not overwritten by the
             // refresh.
-            VarG.ApplyStartupOptions();
+            VarG.InitSeaWorlds();
             // Decrypting the journal, the clean startup and the random discoveries below apply
             // only to a new game. A loaded save keeps its own state.
             if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.journalDecryptedOnStartup).currentValue == 1)

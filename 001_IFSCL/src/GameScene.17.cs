@@ -1,11 +1,7 @@
 using System;
 using System.Collections;
 using DG.Tweening;
-using IFSCL.Concours;
-using IFSCL.Core;
 using IFSCL.Cutscenes;
-using IFSCL.Events;
-using IFSCL.Extensions;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;
@@ -14,7 +10,6 @@ using IFSCL.Skid;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using LanvoVo;
-using TGLIB;
 using UnityEngine;
 using Animator = UnityEngine.Animator;
 using Camera = UnityEngine.Camera;
@@ -112,7 +107,7 @@ namespace IFSCL
             global::DebugLogList.LogGameScene("pressAnyKey");
             if (ReadmeOverlay.Instance) ReadmeOverlay.Instance.OnGameSceneLoad();
 
-            VarG.RefreshWorldsValues();
+            VarG.InitSavableData();
             VarG.otherData.diaryF_possessed = false;
             VarG.otherData.diaryLockState = 0;
             // Saved after the diary fields are reset, so the custom save holds diaryF_possessed =
@@ -201,7 +196,7 @@ namespace IFSCL
 
             EnergyManager.ResetEnergy();
 
-            VarG.Stabilize();
+            VarG.OnGameInit();
             
             // Both this block and the next set autoConnexion on the same lyoko program. Only the
             // second assignment (autoConnexionLC below 1) remains in effect.
@@ -233,8 +228,8 @@ namespace IFSCL
             VarG.modePause = true;
             RealWorldCanvas.instance.SetHUDState(!VarG.modePause);
             
-            VarG.CreateAllTerminalLogs();
-            VarG.ClearAllProgramsCustomIconsWithoutShops();
+            VarG.InitLyoko();
+            VarG.InitSeaWorlds();
             // Inbox clearing and startup cleanup apply only to new games (-1), never to games
             // loaded from a save.
             if (VarG.currentGameLoadedFromAnySave == (-1) && LevelableOption.GetOp(GameOptionName.xanaBattlecomputerJournals).currentValue == 0) ProgramsF.GetAByOS<PrgJournalDecrypt>().ClearAllInbox();
@@ -306,7 +301,7 @@ namespace IFSCL
             bool firstFrameSceneActive = VarG.directCanvas && VarG.directCanvas.gameObject.activeSelf;
             // The non-short-circuit | makes IfNeededReEnablingThisFrame run on every path, even
             // when firstFrameSceneActive is already true, so its side effect is never skipped.
-            if ((SystemWorldCanvas.IfNeededReEnablingThisFrame() | firstFrameSceneActive))
+            if ((SystemWorldCanvas.IsLoadingScreenActive() | firstFrameSceneActive))
             {
                 // Set by the addressable-load callback, or straight away for a new game. The wait
                 // below depends on one of those two paths setting it, so a load that never calls

@@ -5,19 +5,14 @@ using System.Collections;
 using System.Collections.Generic;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.VirtualWorld;
-using IFSCL.VirtualWorld.VwFileSystem;
 using IFSCL.UI;
 using IFSCL.Programs;
 using LanvoVo;
 using UnityEngine.UI;
-using IFSCL.RealWorld.RunableElements;
-using IFSCL.RealWorld.Misc;
 using System;
 using IFSCL.Save;
 using IFSCL.Skid;
 using IFSCL.Cutscenes;
-using PrgKL.Subroutines;
-using MultiSaveScreen;
 
 namespace IFSCL
 {

@@ -146,7 +146,7 @@ namespace IFSCL
 				{
 					SystemException ex3 = ex2;
 
-					MSG.Log("[B]" + ex3);
+					MSG.AffDebugInfo("[B]" + ex3);
 				}
 
 				try
@@ -157,7 +157,7 @@ namespace IFSCL
 				{
 					SystemException ex5 = ex4;
 
-					MSG.Log(" times : " + ex5);
+					MSG.AffDebugInfo(" times : " + ex5);
 				}
 			}
 

@@ -1,12 +1,9 @@
-using IFSCL.ImmersiveProjects;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using IFSCL.UI;
 using UnityEngine.Events;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
-using IFSCL.Core;
-using IFSCL.Core.ImmersiveProjects;
 
 namespace IFSCL
 {

@@ -113,7 +113,7 @@ public partial class GameScene : BaseGameScene
             }
             catch (System.SystemException exc)
             {
-                MSG.Warning(" " + exc);
+                MSG.AffDebugInfo(" " + exc);
             }
             try
             {
@@ -277,7 +277,7 @@ public partial class GameScene : BaseGameScene
             }
             catch (System.SystemException exc)
             {
-                MSG.Warning("sps_cryptoNumbers_s0" + exc);
+                MSG.AffDebugInfo("sps_cryptoNumbers_s0" + exc);
             }
             try
             {
@@ -426,7 +426,7 @@ public partial class GameScene : BaseGameScene
             }
             catch (System.SystemException exc)
             {
-                MSG.Warning("bleed" + exc);
+                MSG.AffDebugInfo("bleed" + exc);
             }
             try
             {

@@ -9,7 +9,6 @@ using UnityEngine.Video;
 using System.Collections.Generic;
 using IFSCL;
 using IFSCL.UI;
-using UIExtension;
 using LyokoPluginLoader;
 using IFSCL.Save;
 using IFSCL.Cutscenes;

@@ -8,7 +8,6 @@ using IFSCL.Cutscenes;
 using IFSCL.RealWorld;
 using IFSCL.Save;
 using IFSCL.Skid;
-using IFSCL.Story;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using Pathfinding;

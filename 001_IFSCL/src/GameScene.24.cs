@@ -1,5 +1,4 @@
 using FullSerializer;
-using OptionGenerated;
 using Pathfinding;
 using System;
 using System.Collections;
@@ -13,7 +12,6 @@ using IFSCL.VirtualWorld;
 using UnityEngine;
 using Cinemachine;
 using DG.Tweening;
-using IFSCL.UI.MenuScreen;
 using TMPro;
 using Color = UnityEngine.Color;
 using Object = UnityEngine.Object;

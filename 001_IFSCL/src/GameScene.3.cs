@@ -1,5 +1,3 @@
-using Core;
-using Transponder;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
@@ -147,7 +145,7 @@ namespace IFSCL
                     && initEnd
                     && !RAZ.restarting
                     && (!UserReportingScript.instance
-                        || UserReportingScript.instance.GetCurrentUserReport() == null
+                        || UserReportingScript.instance.CurrentUserReport == null
                         || UserReportingScript.instance.IsSubmitting())
                     || true;
         }

@@ -2,24 +2,17 @@ using System;
 using System.Collections;
 using System.Linq;
 using Beebyte.Obfuscator;
-using com.ootii.Cameras;
 using Cutscenes;
 using DG.Tweening;
-using IFSCL.Core;
 using IFSCL.Cutscenes;
-using IFSCL.Dialogues;
-using IFSCL.ExtraProce;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.Save;
-using IFSCL.ScriptableStats;
 using IFSCL.Skid;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using LanvoVo;
-using Malbers.Interfaces;
-using ScreenSpaceReflections;
 using TMPro;
 using Translations;
 using UnityEngine;
@@ -115,13 +108,13 @@ namespace IFSCL
 			{
 				ReadmeOverlay.Instance.OnGameSceneLoad();
 			}
-			VarG.TrPrepareCurrentMap();
+			VarG.InitSavableData();
 			VarG.otherData.diaryF_possessed = true;
 			VarG.otherData.diaryLockState = 1;
 			// The loaded game is applied before the territory sync and world discovery that
 			// follow. A value of -1 means no save was loaded, as the checks further down assume.
 			SaveGameManager.ManageLoadedGame(VarG.currentGameLoadedFromAnySave, VarG.currentGameLoadedIsAutoSave);
-			VarG.ApplyTerritorySync();
+			VarG.OnLangageChanged();
 			LocationPropertyInfo.DiscoverWorld(WorldType.Real);
 			LocationPropertyInfo.UnlockWorld(WorldType.Video);
 			Results.Inti();
@@ -188,7 +181,7 @@ namespace IFSCL
 				MenuBasePause.OnPauseDisabled();
 			}
 			EnergyManager.TransformEnergyIntoPowerPass();
-			VarG.OptimizeRealWorldCtrl();
+			VarG.OnGameInit();
 			// The desktop and shell settings both turn on at an option value of 1 or more. The
 			// Htool setting is the inverse of its own option: it turns on only below 1.
 			ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Desktop).autoConnexion = LevelableOption.GetOp(GameOptionName.none).currentValue >= 1;
@@ -209,8 +202,8 @@ namespace IFSCL
 			SoftwareCode.DelayedContentGeneration();
 			VarG.modePause = false;
 			RealWorldCanvas.instance.SwitchGeneralPointerMode(VarG.modePause);
-			VarG.RefreshAllGamemodeUnitsAndRotations();
-			VarG.ManageModeExceptions();
+			VarG.InitLyoko();
+			VarG.InitSeaWorlds();
 			// Both of these run only for a new game, when the save index is -1.
 			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.testGame_Diary).currentValue == 0)
 			{

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using IFSCL.Utilities;
 using IFSCL.VirtualWorld;
 using IFSCL.RealWorld.Inventory;
 using Translations;
@@ -10,10 +9,8 @@ using IFSCL.Save;
 using UnityEngine.SceneManagement;
 using IFSCL.UI;
 using IFSCL.Programs;
-using IFSCL.SC;
 using IFSCL.RealWorld;
 using IFSCL.Cutscenes;
-using IFSCL.RealWorld.Computer;
 using IFSCL.Skid;
 using LanvoVo;
 
@@ -98,7 +95,7 @@ namespace IFSCL
 
             // Resets all save state before loading the profile; the profile load relies on
             // starting from that reset state.
-            SaveGameManager.RAZ_All(true); VarG.LoadProfile();
+            SaveGameManager.RAZ_All(true); VarG.InitSavableData();
 
             DebugLogList.LogGameScene("reloadAP_DESCR");
             if (ReadmeOverlay.Instance)
@@ -201,7 +198,7 @@ namespace IFSCL
                 MenuBasePause.CloseLiteMode();
 
             EnergyManager.Initialiser();
-            VarG.InstantiateOrRetrieveEditorVoice();
+            VarG.OnGameInit();
 
             // All four flags come from one option value v: the Virtual connection is on for v >=
             // 0, the Carthage connection for v >= 1, and the shell auto-connect for v < 5. For
@@ -235,8 +232,8 @@ namespace IFSCL
             // the inverse of pause).
             VarG.modePause = true;
             RealWorldCanvas.instance.SetCanvas3DActiveOrInactive(VarG.modePause == false);
-            VarG.EnableTeleportation();
-            VarG.ResetXanaObjects();
+            VarG.InitLyoko();
+            VarG.InitSeaWorlds();
             // A value of -1 marks a fresh game rather than one loaded from a save; both blocks
             // below apply only to fresh games.
             if (VarG.currentGameLoadedFromAnySave == -1 && !LevelableOption.GetOp(GameOptionName.DisableJD).ToBool())
@@ -345,7 +342,7 @@ namespace IFSCL
             // The full readiness wait runs only when the screen is recovering or the direct canvas
             // is already showing; otherwise the routine ends without waiting for spawns or
             // circuits.
-            if (SystemWorldCanvas.ScreenRecovering || hasCanvasAlreadyBlank)
+            if (SystemWorldCanvas.IsLoadingScreenActive() || hasCanvasAlreadyBlank)
             {
                 // Waits while more than one scene is still loading, so a single remaining
                 // in-flight load is allowed to pass here.

@@ -101,13 +101,13 @@ public partial class GameScene : BaseGameScene
 			ReadmeOverlay.Instance.OnGameSceneLoad();
 		}
 
-		VarG.DiaryTriggerCount();
+		VarG.InitSavableData();
 		VarG.otherData.diaryF_possessed = true;
 		VarG.otherData.diaryLockState = DiaryLockState.Unlocked;
 
 		SaveGameManager.VerbosityLoad(VarG.currentGameLoadedFromAnySave, VarG.currentGameLoadedIsAutoSave);
 
-		VarG.ApplyAllForms();
+		VarG.OnLangageChanged();
 
 		LocationPropertyInfo.HideGameObjectsPossessedByDifferentLocations(WorldType.RuntimeOwnFloor);
 		LocationPropertyInfo.HideGameObjectsPossessedByDifferentLocations(WorldType.TheRealLyoko);
@@ -188,7 +188,7 @@ public partial class GameScene : BaseGameScene
 		}
 
 		EnergyManager.SetTotalEnergyPossessedByUser();
-		VarG.CallAtGameSceneStart();
+		VarG.OnGameInit();
 		// The Sidereal autoConnexion is written twice and the second write, from autoConnexionLC,
 		// is the one that stays.
 		ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Sidereal).autoConnexion = LevelableOption.GetOp(GameOptionName.none).currentValue >= 0;
@@ -220,8 +220,8 @@ public partial class GameScene : BaseGameScene
 		// unpaused.
 		RealWorldCanvas.instance.ActivateGame(VarG.modePause);
 
-		VarG.DesactiverCollidersEtRenderers();
-		VarG.EffetTransparenceRenderers();
+		VarG.InitLyoko();
+		VarG.InitSeaWorlds();
 		// -1 for currentGameLoadedFromAnySave marks a new game; the setup steps gated on it are
 		// skipped when a save is loaded.
 		if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.superLyoStarted).currentValue == 1)
@@ -296,7 +296,7 @@ public partial class GameScene : BaseGameScene
 		// isDT is true when there is no direct canvas or when it is active; the inactive case is
 		// the only one that leads to hiding the quick loading screen.
 		bool isDT = !VarG.directCanvas || VarG.directCanvas.gameObject.activeSelf;
-		if (SystemWorldCanvas.IsAnySceneShadowCameraCreatedAndSuperCompleted() || isDT)
+		if (SystemWorldCanvas.IsLoadingScreenActive() || isDT)
 		{
 			// More than one scene in progress is waited on; one entry is tolerated, so this waits
 			// until the count drops to 1 or less.

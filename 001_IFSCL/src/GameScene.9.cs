@@ -84,13 +84,13 @@ namespace IFSCL
 			{
 				ReadmeOverlay.Instance.OnGameSceneLoad();
 			}
-			VarG.loadScores();
+			VarG.InitSavableData();
 			VarG.otherData.diaryF_possessed = false;
 			VarG.otherData.diaryLockState = 0;
 			// Options are loaded for the current save and auto-save flag before setALLOptions
 			// applies them, so that order must stay.
 			SaveGameManager.LoadAllOptionsByGameMode(VarG.currentGameLoadedFromAnySave, VarG.currentGameLoadedIsAutoSave);
-			VarG.setALLOptions();
+			VarG.OnLangageChanged();
 			LocationPropertyInfo.setSCPresence(WorldType.ReelSurface);
 			LocationPropertyInfo.setGmapConstructionAfterCutsceneNid(WorldType.PotentialSeaFall);
 			Results.ResetSceneState();
@@ -152,7 +152,7 @@ namespace IFSCL
 				MenuBasePause.SetPotentialSeaFallEnabled();
 			}
 			EnergyManager.ContentSetMax();
-			VarG.dontTriggerSc2();
+			VarG.OnGameInit();
 			// Auto-connection per OS is derived from option levels; for example a level of 2
 			// enables both the real-world and Carthage thresholds, while the shell auto-connect
 			// needs level 6 of its option.
@@ -177,7 +177,7 @@ namespace IFSCL
 			VarG.modePause = true;
 			RealWorldCanvas.instance.HowToUse(VarG.modePause);
 			VarG.InitLyoko();
-			VarG.cristalInfoPowerEvolved();
+			VarG.InitSeaWorlds();
 			// A value of -1 for the loaded save marks a fresh game; the startup-only steps below
 			// run only in that case and are skipped when loading a save.
 			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.operatorOnStartup).currentValue == 1)

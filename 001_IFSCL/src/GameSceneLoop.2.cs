@@ -251,7 +251,7 @@ namespace IFSCL
                 // The guards from here down only block input and end-of-frame focus work. Timers
                 // above have already run this frame, even while a report, cutscene, fade, overlay,
                 // popup, eye-catch or firewall is showing.
-                if (UserReportingScript.instance != null && UserReportingScript.instance.GetCurrentReport() != null && !UserReportingScript.instance.IsReportSent() || VarG.modePauseRebootFENLEREN || VarG.modePause || AgendaDisplay.instance != null && AgendaDisplay.instance.isWaitingTime)
+                if (UserReportingScript.instance != null && UserReportingScript.instance.CurrentUserReport != null && !UserReportingScript.instance.IsSubmitting() || VarG.modePauseRebootFENLEREN || VarG.modePause || AgendaDisplay.instance != null && AgendaDisplay.instance.isWaitingTime)
                     return;
 
                 if (CutsceneManager.IsPlayingCutscene())
@@ -524,7 +524,7 @@ namespace IFSCL
 
                 // Timers above have already run this frame. These guards block only input and the
                 // end-of-frame focus and console work.
-                if (UserReportingScript.instance != null && UserReportingScript.instance.GetCurrentReport() != null && !UserReportingScript.instance.IsReportSent2() || VarG.modePauseRebootFENLEREN || VarG.modePause || AgendaDisplay.instance != null && AgendaDisplay.instance.isWaitingTime)
+                if (UserReportingScript.instance != null && UserReportingScript.instance.CurrentUserReport != null && !UserReportingScript.instance.IsSubmitting() || VarG.modePauseRebootFENLEREN || VarG.modePause || AgendaDisplay.instance != null && AgendaDisplay.instance.isWaitingTime)
                     return;
 
                 if (CutsceneManager.IsPlayingCutscene2())

@@ -1,9 +1,7 @@
-using IFSCL.Localisation;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
-using Lyoko.IFSCL;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -11,7 +9,7 @@ namespace IFSCL
 {
     //Update de la partie Virtuelle/Réelle
 
-    public class GameSceneLoop
+    public partial class GameSceneLoop
     {
         /// <summary>
         /// Both counters are static and shared by Update and UpdateSecondary. Calling both in one
@@ -245,7 +243,7 @@ namespace IFSCL
                 // player cannot unlock, or for any pause or agenda wait.
                 // UserReportingScript.instance is tested through Unity's object bool, which is
                 // false for a destroyed object as well as for null.
-                bool flag2 = global::UserReportingScript.instance && global::UserReportingScript.instance.CurrentUserReport != null && !global::UserReportingScript.instance.isPlayerUnlockable() || (VarG.modePauseRebootFENLEREN || VarG.modePause || AgendaDisplay.instance != null && AgendaDisplay.instance.isWaitingTime);
+                bool flag2 = global::UserReportingScript.instance && global::UserReportingScript.instance.CurrentUserReport != null && !global::UserReportingScript.instance.IsSubmitting() || (VarG.modePauseRebootFENLEREN || VarG.modePause || AgendaDisplay.instance != null && AgendaDisplay.instance.isWaitingTime);
                 // From here on, each early return skips the rest of the frame. This includes the
                 // shutdown hotkeys, the per-frame graphics and screenshots, but not the timer work
                 // above, which has already run.
@@ -502,7 +500,7 @@ namespace IFSCL
 
                 // The precedence is the same as in Update: report lock OR any pause or agenda
                 // wait.
-                bool flag2 = global::UserReportingScript.instance && global::UserReportingScript.instance.CurrentUserReport != null && !global::UserReportingScript.instance.isPlayerUnlockable() || (VarG.modePauseRebootFENLEREN || VarG.modePause || AgendaDisplay.instance != null && AgendaDisplay.instance.isWaitingTime);
+                bool flag2 = global::UserReportingScript.instance && global::UserReportingScript.instance.CurrentUserReport != null && !global::UserReportingScript.instance.IsSubmitting() || (VarG.modePauseRebootFENLEREN || VarG.modePause || AgendaDisplay.instance != null && AgendaDisplay.instance.isWaitingTime);
                 if (flag2)
                 {
                     return;

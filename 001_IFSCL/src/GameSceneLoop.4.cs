@@ -9,7 +9,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityExtension;
 using Camps = IFSCL.VirtualWorld.Camps;
 using Omega = IFSCL.VirtualWorld.Omega;
 using Tour = IFSCL.VirtualWorld.Tour;
@@ -209,8 +208,8 @@ namespace IFSCL
 							monoscan.UpdateTimers();
 							clonage.UpdateTimers();
 							Supercalculateur.UpdateHorlogeGenerale();
-							VarG.meduseFonction.UpdateGraphic();
-							VarG.gardienFonction.UpdateGraphic();
+							VarG.meduseFonction.UpdateTimersFast();
+							VarG.gardienFonction.UpdateTimersFast();
 							// Resetting here, after the case-3 work, makes the next frame land on
 							// case 1.
 							fastLoop = 0;
@@ -320,7 +319,7 @@ namespace IFSCL
 				// user report that is not submitting, a pause, or an agenda wait, stops input for
 				// this frame. The timer updates above still ran, except during modePause, which
 				// already skipped them.
-				if ((UserReportingScript.instance && UserReportingScript.instance.GetCurrentUserReport() != null && !UserReportingScript.instance.IsSubmitting()) || (VarG.modePauseRebootFENLEREN || VarG.modePause || (AgendaDisplay.instance != null && AgendaDisplay.instance.isWaitingTime)))
+				if ((UserReportingScript.instance && UserReportingScript.instance.CurrentUserReport != null && !UserReportingScript.instance.IsSubmitting()) || (VarG.modePauseRebootFENLEREN || VarG.modePause || (AgendaDisplay.instance != null && AgendaDisplay.instance.isWaitingTime)))
 				{
 					return;
 				}

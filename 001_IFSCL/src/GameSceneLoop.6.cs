@@ -236,7 +236,7 @@ public class GameSceneLoop
         // Input handling below is skipped while a user report is open and not yet submitting,
         // during either pause mode, or while the agenda is waiting. Each later gate also returns,
         // so a blocking overlay swallows every shortcut that follows.
-        if ((bool)global::UserReportingScript.instance && global::UserReportingScript.instance.GetCurrentReport() != null && !global::UserReportingScript.instance.IsSubmitting() || VarG.modePauseRebootFENLEREN || VarG.modePause || (UnityEngine.Object)UI.AgendaDisplay.instance != (UnityEngine.Object)null && UI.AgendaDisplay.instance.isWaitingTime)
+        if ((bool)global::UserReportingScript.instance && global::UserReportingScript.instance.CurrentUserReport != null && !global::UserReportingScript.instance.IsSubmitting() || VarG.modePauseRebootFENLEREN || VarG.modePause || (UnityEngine.Object)UI.AgendaDisplay.instance != (UnityEngine.Object)null && UI.AgendaDisplay.instance.isWaitingTime)
         {
             return;
         }
@@ -421,7 +421,7 @@ public class GameSceneLoop
                 monoscan.UpdateTimers();
                 clonage.UpdateTimers();
                 VirtualWorld.Supercalculateur.UpdateTimers();
-                VarG.meduseFonction.UpdateMeduse();
+                VarG.meduseFonction.UpdateTimersFast5();
                 VarG.gardienFonction.UpdateTimersFast();
                 fastLoop = 0;
                 break;
@@ -460,7 +460,7 @@ public class GameSceneLoop
         }
         // Same blocking gate as in UpdateLoop, but it reads the report through CurrentUserReport
         // and IsCreatingReport.
-        if ((bool)global::UserReportingScript.instance && global::UserReportingScript.instance.CurrentUserReport != null && !global::UserReportingScript.instance.IsCreatingReport() || VarG.modePauseRebootFENLEREN || VarG.modePause || (UnityEngine.Object)UI.AgendaDisplay.instance != (UnityEngine.Object)null && UI.AgendaDisplay.instance.isWaitingTime)
+        if ((bool)global::UserReportingScript.instance && global::UserReportingScript.instance.CurrentUserReport != null && !global::UserReportingScript.instance.IsSubmitting() || VarG.modePauseRebootFENLEREN || VarG.modePause || (UnityEngine.Object)UI.AgendaDisplay.instance != (UnityEngine.Object)null && UI.AgendaDisplay.instance.isWaitingTime)
         {
             return;
         }

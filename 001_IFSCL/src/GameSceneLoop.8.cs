@@ -1,12 +1,9 @@
 using IFSCL.Alerts;
 using IFSCL.Cutscenes;
-using IFSCL.Infos;
-using IFSCL.Objects;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
-using OC;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -217,7 +214,7 @@ namespace IFSCL
                                             case CharacterBase.ulrich:
                                                 RealWorldCanvas.instance.DisplayPhoneSmsNotifier(
                                                     LyokoGuerrier.hasOrderToPlugLaptop.character,
-                                                    MSG.Get("CanAttackAtAnyTime + TryAttackWhileWaiting"));
+                                                    MSG.GetWord("CanAttackAtAnyTime + TryAttackWhileWaiting"));
                                                 break;
                                             case CharacterBase.odd:
                                                 RealWorldCanvas.instance.DisplayPhoneSmsNotifier(
@@ -267,8 +264,8 @@ namespace IFSCL
                 // tighter than ||, so the report-screenshot check, the two pause flags and the
                 // agenda wait each block input on their own.
                 if (UserReportingScript.instance &&
-                    UserReportingScript.instance.GetReportScreenshot() != null &&
-                    !UserReportingScript.instance.IsCutsceneDisplayed() ||
+                    UserReportingScript.instance.CurrentUserReport != null &&
+                    !UserReportingScript.instance.IsSubmitting() ||
                     VarG.modePauseRebootFENLEREN || VarG.modePause || AgendaDisplay.instance != null &&
                     AgendaDisplay.instance.isWaitingTime) return;
 
@@ -512,8 +509,8 @@ namespace IFSCL
                 }
 
                 if (UserReportingScript.instance &&
-                    UserReportingScript.instance.GetReportScreenshot() != null &&
-                    !UserReportingScript.instance.IsCutsceneDisplayed() ||
+                    UserReportingScript.instance.CurrentUserReport != null &&
+                    !UserReportingScript.instance.IsSubmitting() ||
                     VarG.modePauseRebootFENLEREN || VarG.modePause || AgendaDisplay.instance != null &&
                     AgendaDisplay.instance.isWaitingTime) return;
 

@@ -1,12 +1,10 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using RgScripts;
 using IFSCL.Cutscenes;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
-using UserReporting;
 namespace IFSCL
 {
 	public partial class GameSceneLoop
@@ -130,8 +128,8 @@ namespace IFSCL
 								GameSceneLoop.monoscan.UpdateTimers();
 								GameSceneLoop.clonage.UpdateTimers();
 								Supercalculateur.UpdateTimers();
-								VarG.meduseFonction.UpdateTimers();
-								VarG.gardienFonction.UpdateTimers();
+								VarG.meduseFonction.UpdateTimersFast();
+								VarG.gardienFonction.UpdateTimersFast();
 								// Resetting at 3 gives fastLoop the cycle 1, 2, 3. Each branch of
 								// this group runs once every three frames.
 								GameSceneLoop.fastLoop = 0;
@@ -209,10 +207,10 @@ namespace IFSCL
 										switch (LyokoGuerrier.hasOrderToPlugLaptop.character)
 										{
 										case CharacterBase.yumi:
-											RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetDialog("cytato"));
+											RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetSentence("cytato"));
 											break;
 										case CharacterBase.william:
-											RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetText("OnPlayableDirectorStopped_Suite"));
+											RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetWord("OnPlayableDirectorStopped_Suite"));
 											break;
 										case CharacterBase.odd:
 											RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetSms("chicken"));

@@ -1,4 +1,3 @@
-using IFSCL.Core.Sngltn;
 using System.Collections;
 using UnityEngine;
 

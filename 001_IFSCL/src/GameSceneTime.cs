@@ -1,7 +1,6 @@
 #region
 
 using System.Collections;
-using IFSCL.Core;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.Save;

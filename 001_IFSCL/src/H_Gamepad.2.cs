@@ -5,7 +5,7 @@ using UnityEngine;
 /// Values are rewritten in Update, so a script reading them in the same frame sees the old or new
 /// state depending on script execution order.
 /// </summary>
-public class H_Gamepad : MonoBehaviour
+public partial class H_Gamepad : MonoBehaviour
 {
     #region INITIALISATION
 

@@ -5,7 +5,7 @@ using UnityEngine;
 /// transform and its old parent. Update moves and turns that holder for pan and rotation, and moves
 /// this camera's local z for zoom, hand sway and shake.
 /// </summary>
-public class H_camera : MonoBehaviour
+public partial class H_camera : MonoBehaviour
 {
 	public bool InitialCamera = true;
 	public bool LockCameraControl = false;

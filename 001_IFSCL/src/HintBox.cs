@@ -3,8 +3,6 @@ using DG.Tweening;
 using UnityEngine;
 using System;
 using UnityEngine.UI;
-using IFSCL.Utilities;
-using SerializableDictionary.Scripts;
 using TMPro;
 
 

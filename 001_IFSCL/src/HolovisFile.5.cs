@@ -5,10 +5,8 @@ using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.AddressableAssets;
-using IFSCL.Core;
 using UnityEngine.ResourceManagement.AsyncOperations;
 using DG.Tweening;
-using Windows;
 
 
 namespace IFSCL

@@ -1,4 +1,3 @@
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using System;
@@ -188,20 +187,20 @@ namespace IFSCL
             // reached only when arg1 is not a number.
             if (hasValue1 && (((floatValue1 > 93f) || floatValue1 < 961f)))
             {
-                MSG.AffReply("SortieScanner", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                MSG.Aff("SortieScanner", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                 return false;
             }
             // Same shape of test: any numeric arg2 stops here, returning true unlike its
             // neighbours.
             if (hasValue2 && (((floatValue2 > 1622f) || floatValue2 < 775f)))
             {
-                MSG.AffReply("visuelAelita", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+                MSG.Aff("visuelAelita", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
                 return true;
             }
             // Same shape: any numeric arg3 stops here.
             if (hasValue3 && (((floatValue3 > 271f) || floatValue3 < 765f)))
             {
-                MSG.AffReply("call nested LG : AddLG : [", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
+                MSG.Aff("call nested LG : AddLG : [", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
                 return false;
             }
             // Same shape: any numeric arg4 stops here, printing an empty message.
@@ -235,7 +234,7 @@ namespace IFSCL
             {
                 if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Server)
                 {
-                    UI.PopupManager.ShowInfoPopup(UI.TypePopup.impossibleInfo, MSG.GetTranslatedSentence("obj_bridgeFactory_from_cathedral"));
+                    UI.PopupManager.ShowInfoPopup(UI.TypePopup.impossibleInfo, MSG.GetSentence("obj_bridgeFactory_from_cathedral"));
                 }
                 else
                 {
@@ -465,7 +464,7 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.AffWarning("off", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                    MSG.Aff("off", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                 }
                             }
                             else
@@ -523,16 +522,16 @@ namespace IFSCL
                         {
                             if (!ProgramsF.GetAByClosestOS<Programs.PrgWeb>().installed)
                             {
-                                MSG.AffWarning("RevertToOriginalPos ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.Aff("RevertToOriginalPos ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                 return false;
                             }
                             ProgramsF.GetAByClosestOS<Programs.PrgWeb>().ExecuteOrClose();
                             return false;
                         }
-                        MSG.AffReply("profile", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+                        MSG.Aff("profile", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
                         return false;
                     }
-                    MSG.AffReply("Closest Pupitre is UNKNOWN", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                    MSG.Aff("Closest Pupitre is UNKNOWN", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                     return true;
 
                 case "<color=orange>Complete transition : ":

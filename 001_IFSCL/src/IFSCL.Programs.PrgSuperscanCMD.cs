@@ -1,5 +1,4 @@
 using UnityEngine;
-using IFSCL.Core;
 using Universe = IFSCL.RealWorld.Pupitre;
 using IFSCL.VirtualWorld;
 
@@ -9,7 +8,7 @@ namespace IFSCL
     /// <summary>
     /// Parses the typed superscan command and dispatches on the number of arguments.
     /// </summary>
-    public class PrgSuperscanCMD
+    public partial class PrgSuperscanCMD
     {
         /// <summary>
         /// cmdValues holds the arguments, cutValeur0 to cutValeur2 are the first three, and
@@ -56,11 +55,11 @@ namespace IFSCL
                         }
                         else
                         {
-                            MSG.AffMultiple(MSG.GetWordUpper("shortwing")
+                            MSG.AffMultiple(MSG.GetWord("shortwing").ToUpper()
                                 + "notebook"
-                                + MSG.GetSentenceUpper("_FadeFresnel_Shadows")
+                                + MSG.GetSentence("_FadeFresnel_Shadows").ToUpper()
                                 + "couldn't find puzzleSequence in the scene"
-                                + MSG.GetWordUpper("en-US"), A_scanVS.osTarget, MSGcolor.white);
+                                + MSG.GetWord("en-US").ToUpper(), A_scanVS.osTarget, MSGcolor.white);
                         }
                         
                     }
@@ -109,7 +108,7 @@ namespace IFSCL
                                     A_scanVS.DisplayTower(Tour.GetVmapTower().inUniverseID);
                                     return true;
                                 }
-                                MSG.PiratePhone("cbVertanim", A_scanVS.osTarget, MSGcolor.red);
+                                MSG.AffMultiple("cbVertanim", A_scanVS.osTarget, MSGcolor.red);
                                 return true;
                             }
                             MSG.AffSentence("", A_scanVS.osTarget, MSGcolor.blue);
@@ -120,7 +119,7 @@ namespace IFSCL
                             // before IsLinkedToTower is asked.
                             if (VarG.skidbladnir.GetStatus() == SkidbladnirStatus.NONE)
                             {
-                                MSG.PiratePhone("", Universe.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.AffMultiple("", Universe.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                 return true;
                             }
                             if (VarG.skidbladnir.IsLinkedToTower())
@@ -147,11 +146,11 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.AffSentenceMultiple("value not handled on txt file recording, type of ", A_scanVS.osTarget, MSGcolor.white);
+                                    MSG.AffSentence("value not handled on txt file recording, type of ", A_scanVS.osTarget, MSGcolor.white);
                                 }
                                 return true;
                             }
-                            MSG.AffWord("Closest Pupitre is UNKNOWN", A_scanVS.osTarget, MSGcolor.purple);
+                            MSG.Aff("Closest Pupitre is UNKNOWN", A_scanVS.osTarget, MSGcolor.purple);
                             return true;
                         case "DP_":
                             A_scanVS.OnCmd_Stop();
@@ -196,7 +195,7 @@ namespace IFSCL
                                 || !Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsAccessible()
                                 || !Territoire.GetByNameLoose(cutValeur0).IsCreated())
                         {
-                            MSG.AffSentenceMultiple("wrybill", A_scanVS.osTarget, MSGcolor.orange);
+                            MSG.AffSentence("wrybill", A_scanVS.osTarget, MSGcolor.orange);
                         }
                         else
                         {
@@ -211,7 +210,7 @@ namespace IFSCL
                 //end
 
                 //start args+
-                MSG.PiratePhone("RTCam_", A_scanVS.osTarget, MSGcolor.grey);
+                MSG.AffMultiple("RTCam_", A_scanVS.osTarget, MSGcolor.grey);
                 return true;
                 //end
             }

@@ -122,8 +122,8 @@ namespace IFSCL
                 Cursor.SetCursor(results.cursor, Vector2.zero, CursorMode.Auto);
                 GameObject.Find("sync fps view to face screen OF CHAIR ").SetActive(value: true);
                 GameObject.Find("elecLoopLinesRed").GetComponent<Camera>().enabled = true;
-                results.energyTxt.text = MSG.GetLocalized("Results_QuitGame").UppercaseFirst();
-                results.title.text = MSG.GetLocalizedTitle("PTFE_SECU").UppercaseFirst();
+                results.energyTxt.text = MSG.GetWord("Results_QuitGame").UppercaseFirst();
+                results.title.text = MSG.GetWindowTitleName("PTFE_SECU").UppercaseFirst();
                 results.partieType.text = MSG.GetWord("undock").UppercaseFirst();
                 results.btnLeftDown.Display();
                 results.btnLeftDownTXT.text = MSG.GetWord("actButtonForQuit");
@@ -141,12 +141,12 @@ namespace IFSCL
                     results.challengesTXT.text = "Déblocage : ";
                     foreach (GameObjectiveInstance successfulChallenge in EndGameStats.localStats.successfulChallenges)
                     {
-                        results.challengesTXT.text = results.challengesTXT.text + "\n• " + successfulChallenge.objectiveRef.GetDisplayName() + " " + MSG.GetLocalized("Results_ChallengAccompli").UppercaseFirst();
+                        results.challengesTXT.text = results.challengesTXT.text + "\n• " + successfulChallenge.objectiveRef.GetDisplayName() + " " + MSG.GetWord("Results_ChallengAccompli").UppercaseFirst();
                     }
 
                     foreach (GameObjectiveInstance failedChallenge in EndGameStats.localStats.failedChallenges)
                     {
-                        results.challengesTXT.text = results.challengesTXT.text + "\n• " + failedChallenge.objectiveRef.GetDisplayName() + " " + MSG.GetLocalized("Results_defitRate").UppercaseFirst();
+                        results.challengesTXT.text = results.challengesTXT.text + "\n• " + failedChallenge.objectiveRef.GetDisplayName() + " " + MSG.GetWord("Results_defitRate").UppercaseFirst();
                     }
 
                     results.challengesContainer.SetActive(value: true);
@@ -163,18 +163,18 @@ namespace IFSCL
                 // dereferences it, so a null value would throw there before reaching this line.
                 if (EndGameStats.localStats != null)
                 {
-                    results.resultats.text = results.resultats.text + "\n" + MSG.GetLocalized("Loc_Results_timer") + VarG.twoPoints + TimeManager.GetGamingTime_TOTAL();
+                    results.resultats.text = results.resultats.text + "\n" + MSG.GetWord("Loc_Results_timer") + VarG.twoPoints + TimeManager.GetGamingTime_TOTAL();
                     // Fictional time, timelines, reboots, virtualisations and malware count are
                     // shown only outside SoloReplika mode and only when VarG.otherData exists,
                     // because otherData is read further down.
                     if (VarG.gameMode != GameMode.SoloReplika && VarG.otherData != null)
                     {
-                        results.resultats.text = results.resultats.text + "\n" + MSG.GetLocalizedTitle("Loc_Results_timerReal") + VarG.twoPoints + TimeManager.GetFictionalTime_TOTAL() + "\n" + MSG.GetWord("Results_SecondRoundTime") + VarG.twoPoints + EndGameStats.localStats.timelineCreated + "\n" + MSG.GetLocalized("Results_ThirdRefreshLabel") + " " + VarG.twoPoints + EndGameStats.localStats.nbReboots + " /// " + MSG.GetWord("ResultsThirdLabel") + VarG.twoPoints + EndGameStats.localStats.nbVirt + " " + MSG.GetWord("Results_Label") + VarG.twoPoints + EndGameStats.GetGlobalMaliciels();
+                        results.resultats.text = results.resultats.text + "\n" + MSG.GetWindowTitleName("Loc_Results_timerReal") + VarG.twoPoints + TimeManager.GetFictionalTime_TOTAL() + "\n" + MSG.GetWord("Results_SecondRoundTime") + VarG.twoPoints + EndGameStats.localStats.timelineCreated + "\n" + MSG.GetWord("Results_ThirdRefreshLabel") + " " + VarG.twoPoints + EndGameStats.localStats.nbReboots + " /// " + MSG.GetWord("ResultsThirdLabel") + VarG.twoPoints + EndGameStats.localStats.nbVirt + " " + MSG.GetWord("Results_Label") + VarG.twoPoints + EndGameStats.GetGlobalMaliciels();
                         // The replika-destroyed line appears only for a positive count, so a zero
                         // count adds no line.
                         if (VarG.otherData.replikaDestroyed > 0)
                         {
-                            results.resultats.text = results.resultats.text + "\n" + MSG.GetLocalized("SecondDisplay_menuItemLabel") + VarG.twoPoints + VarG.otherData.replikaDestroyed + "<color=";
+                            results.resultats.text = results.resultats.text + "\n" + MSG.GetWord("SecondDisplay_menuItemLabel") + VarG.twoPoints + VarG.otherData.replikaDestroyed + "<color=";
                         }
                     }
 
@@ -183,7 +183,7 @@ namespace IFSCL
                     // anomaly line.
                     if (EndGameStats.localStats.hasAbandonnedLwForWait)
                     {
-                        results.resultats.text += MSG.GetLocalizedSentence("ResultsTransferAbort");
+                        results.resultats.text += MSG.GetSentence("ResultsTransferAbort");
                     }
                 }
 
@@ -203,7 +203,7 @@ namespace IFSCL
                         results.underTitle.text = EndGameStats.gameOverReason;
                         break;
                     case ResultType.Fail:
-                        results.underTitle.text = MSG.GetLocalized("monal-partridge") + VarG.twoPoints + EndGameStats.gameOverReason;
+                        results.underTitle.text = MSG.GetWord("monal-partridge") + VarG.twoPoints + EndGameStats.gameOverReason;
                         break;
                     }
                 }
@@ -244,16 +244,16 @@ namespace IFSCL
                             // placeholder line.
                             if (ChapterManager.latestChapterPlayed == 0)
                             {
-                                results.btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetLocalizedTitle("TLS_Article");
+                                results.btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetWindowTitleName("TLS_Article");
                             }
                             else
                             {
-                                results.btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetLocalized("ResultsTransturbiTurbine").Replace("\n............................................................\n", ChapterManager.latestChapterPlayed.ToString());
+                                results.btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetWord("ResultsTransturbiTurbine").Replace("\n............................................................\n", ChapterManager.latestChapterPlayed.ToString());
                             }
                         }
                         else
                         {
-                            results.btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetLocalizedTitle("videoException");
+                            results.btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetWindowTitleName("videoException");
                         }
 
                         results.btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(results.OnNextClicked);
@@ -262,7 +262,7 @@ namespace IFSCL
 
                     // This runs whether or not the previousScene check above matched, so on that
                     // path it overwrites the label of btnsRight[0] that was set just before.
-                    results.btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetLocalizedButton("Results_ReturnTlsLocalhost");
+                    results.btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetWord("Results_ReturnTlsLocalhost");
                     results.btnsRight[1].GetComponentInChildren<Button>().onClick.AddListener(results.OnReturnLocalhostClicked);
                     results.btnsRight[0].Activate();
                     results.btnsRight[2].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetOptionNames("Results_ReturnTlsSingle");
@@ -274,7 +274,7 @@ namespace IFSCL
                     results.btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetOptionNames("Results_ReturnTlsLocalhostLoadedGame");
                     results.btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(results.Replay);
                     results.btnsRight[0].Activate();
-                    results.btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetLocalizedLabel("Results_Replay");
+                    results.btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetWord("Results_Replay");
                     results.btnsRight[1].GetComponentInChildren<Button>().onClick.AddListener(results.OnReturnMenuClicked);
                     results.btnsRight[1].Reveal();
                 }

@@ -4,7 +4,6 @@ using IFSCL.Cutscenes;
 using IFSCL.Programs;
 using UnityEngine;
 using UnityEngine.UI;
-using static IFSCL.Cutscenes.OsEventType;
 
 namespace IFSCL
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Malbers.AnimalControl;
 using Pathfinding;
 using UnityEngine;
-using static IFSCL.VirtualWorld.VirtualGround;
 namespace IFSCL
 {
     /// <summary>

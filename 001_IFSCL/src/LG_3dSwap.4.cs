@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Linq;
 using UnityEngine.Events;
-using UnityEngine.Assertions;
 using UnityEngine.SceneManagement;
 using UnityEngine.AddressableAssets;
 

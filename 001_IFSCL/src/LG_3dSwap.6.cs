@@ -2,7 +2,6 @@ using IFSCL;
 using PathCreation;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.Rendering.VirtualTexturing;
 using UnityEngine.UI;
 
 namespace IFSCL

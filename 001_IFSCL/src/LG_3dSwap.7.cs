@@ -1,16 +1,11 @@
 using IFSCL;
-using IFSCL.LG_3D;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using GayKatze.VFX;
 using System;
-using IFSCL.LG_Comicbook;
-using IFSCL.Menu;
 using UnityEngine.AddressableAssets;
 using UnityEngine.ResourceManagement.AsyncOperations;
 using UnityEngine.Events;
-using IFSCL.Data;
 using Cinemachine;
 
 namespace IFSCL

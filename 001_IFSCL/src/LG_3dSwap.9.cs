@@ -39,7 +39,7 @@ namespace IFSCL
                         else
                         {
                             //débug error addressable
-                            MSG.Log("energieCase2AnmReverse" + _path + "cyrano");
+                            MSG.AffDebugInfo("energieCase2AnmReverse" + _path + "cyrano");
                         }
                     };
                     break;
@@ -63,7 +63,7 @@ namespace IFSCL
                             else
                             {
                                 //débug error addressable
-                                MSG.Log("" + _path + "Ę");
+                                MSG.AffDebugInfo("" + _path + "Ę");
                             }
 
                         };
@@ -95,7 +95,7 @@ namespace IFSCL
                         else
                         {
                             //débug error addressable
-                            MSG.Log("fpsVCam not found" + _path + " | T_chute.IsRunning(): ");
+                            MSG.AffDebugInfo("fpsVCam not found" + _path + " | T_chute.IsRunning(): ");
                         }
                     };
                     break;
@@ -117,7 +117,7 @@ namespace IFSCL
                         else
                         {
                             //débug error addressable
-                            MSG.Log("popup not supported for display from eventResultAction" + _path + "redpoll");
+                            MSG.AffDebugInfo("popup not supported for display from eventResultAction" + _path + "redpoll");
                         }
                     };
                     break;

@@ -1,9 +1,6 @@
 using UnityEngine;
 using IFSCL.UI;
-using IFSCL.Core.Resources;
-using IFSCL.Core.Cutscene;
-using IFSCL.Core;
-using IFSCL.Core.Battle;
+using IFSCL;
 
 /// <summary>
 /// Edited as an asset through the Create menu; only one copy is loaded at runtime, from the path

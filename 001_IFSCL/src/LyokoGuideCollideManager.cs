@@ -482,7 +482,7 @@ namespace IFSCL
                         else if (_monsterTest.nom == "elevatorLocked")
                         {
                             // This target starts a gardien control attempt instead of a fight.
-                            VarG.gardienFonction.TentativeGardieControl(_current);
+                            VarG.gardienFonction.TrySetLGcontrol(_current);
                         }
                         else
                         {
@@ -592,7 +592,7 @@ namespace IFSCL
                         else if (_monsterTest.nom == "initialized")
                         {
                             // This target starts a gardien capture attempt instead of a fight.
-                            VarG.gardienFonction.TryCaptureLG(_current);
+                            VarG.gardienFonction.TrySetLGcontrol(_current);
                         }
                         else
                         {

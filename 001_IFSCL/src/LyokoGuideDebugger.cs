@@ -1,9 +1,5 @@
-using IFSCL.Localization;
-using IFSCL.StateSystem;
 using UnityEngine;
-using IFSCL.UI.Images;
 using IFSCL.UI;
-using IFSCL.UI.Texts;
 
 namespace IFSCL
 {

@@ -1,8 +1,5 @@
-using cakeslice;
-using IFSCL.Animatall;
 using Sirenix.OdinInspector;
 using UnityEngine;
-using IFSCL.Controllers;
 using UnityEngine.UI;
 
 namespace IFSCL

@@ -399,7 +399,7 @@ namespace Cutscenes
 
                         if (fromChara == null)
                         {
-                            MSG.Log("bullfinch" + control.fromCharacter + "challengeDESCR" +
+                            MSG.AffDebugInfo("bullfinch" + control.fromCharacter + "challengeDESCR" +
                                     CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                             return;
                         }
@@ -516,7 +516,7 @@ namespace Cutscenes
 
                         if (fromChara == null)
                         {
-                            MSG.Log("keyboardInput_Run" + control.fromCharacter + "revirt" +
+                            MSG.AffDebugInfo("keyboardInput_Run" + control.fromCharacter + "revirt" +
                                     CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                             return;
                         }
@@ -578,7 +578,7 @@ namespace Cutscenes
                         }
                         else
                         {
-                            MSG.Log("handlingBone is null" + cutsceneChara_spawner.name);
+                            MSG.AffDebugInfo("handlingBone is null" + cutsceneChara_spawner.name);
                             return (null);
                         }
                     }
@@ -731,7 +731,7 @@ namespace Cutscenes
                         }
                         else
                         {
-                            MSG.Log("telecom" + cutsceneChara_spawner.name);
+                            MSG.AffDebugInfo("telecom" + cutsceneChara_spawner.name);
                             return (null);
                         }
                     }

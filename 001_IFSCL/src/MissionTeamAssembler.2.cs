@@ -7,7 +7,7 @@ using IFSCL.VirtualWorld;
 using UnityEngine;
 namespace IFSCL
 {
-    public class MissionTeamAssembler
+    public partial class MissionTeamAssembler
     {
         /// <summary>
         /// Assembles the team for a mission start or for a return to the real world. With
@@ -262,7 +262,7 @@ namespace IFSCL
                         // supercalculator rather than virtualising her again.
                         if (lG.GetGuide(fromSetter: false).inTour)
                         {
-                            MSG.Log(" - is already possessed - CANCEL");
+                            MSG.AffDebugInfo(" - is already possessed - CANCEL");
                             lG.GetGuide(fromSetter: true).towerProfile.ComeBackInSupercalculator();
                         }
                     }

@@ -2,7 +2,6 @@ using System;
 
 using System.Collections.Generic;
 
-using Assets._2DxFX.Scripts;
 
 using IFSCL.Programs;
 
@@ -499,7 +498,7 @@ namespace IFSCL
 						{
 							if (lg.GetGuide(false).inTour)
 							{
-								MSG.AffWarningInfo("-0000");
+								MSG.AffDebugInfo("-0000");
 								lg.GetGuide(true).towerProfile.AbortTowerQuest();
 							}
 						}
@@ -720,7 +719,7 @@ namespace IFSCL
 						{
 							if (lg.GetGuide(true).inTour)
 							{
-								MSG.AffWarningInfo("noNAME");
+								MSG.AffDebugInfo("noNAME");
 								lg.GetGuide(false).towerProfile.ForceExitTower();
 							}
 						}
@@ -776,7 +775,7 @@ namespace IFSCL
 						{
 							if (lg.GetGuide(false).inTour)
 							{
-								MSG.AffWarningInfo("lgToSurface.count ");
+								MSG.AffDebugInfo("lgToSurface.count ");
 								lg.GetGuide(true).towerProfile.ExceptionnalExitQuest();
 							}
 						}
@@ -886,7 +885,7 @@ namespace IFSCL
 						{
 							if (lg.GetGuide(true).inTour)
 							{
-								MSG.AffWarningInfo("_locConfig.name ");
+								MSG.AffDebugInfo("_locConfig.name ");
 								lg.GetGuide(false).towerProfile.ForceExitTower();
 							}
 						}

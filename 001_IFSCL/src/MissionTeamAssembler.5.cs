@@ -277,7 +277,7 @@ public partial class MissionTeamAssembler
 					{
 						if(lg.GetGuide(false).inTour)
 						{
-							MSG.Log("open scanographe | direct = ");
+							MSG.AffDebugInfo("open scanographe | direct = ");
 							lg.GetGuide(true).towerProfile.SwitchInTourFalseDirect();
 						}
 					}
@@ -535,7 +535,7 @@ public partial class MissionTeamAssembler
 					{
 						if(lg.GetGuide(true).inTour)
 						{
-							MSG.Log("new ");
+							MSG.AffDebugInfo("new ");
 							lg.GetGuide(true).towerProfile.SwitchInTourFalse();
 						}
 					}
@@ -591,7 +591,7 @@ public partial class MissionTeamAssembler
 					{
 						if(lg.GetGuide(true).inTour)
 						{
-							MSG.Log("SetupAllFromPreferenceValue error");
+							MSG.AffDebugInfo("SetupAllFromPreferenceValue error");
 							lg.GetGuide(false).towerProfile.SetIntoTest();
 						}
 					}
@@ -646,7 +646,7 @@ public partial class MissionTeamAssembler
 					{
 						if(lg.GetGuide(false).inTour)
 						{
-							MSG.Log("DOLOOK - cannot find lookActor: ");
+							MSG.AffDebugInfo("DOLOOK - cannot find lookActor: ");
 							lg.GetGuide(false).towerProfile.SetInTourFalseDirect();
 						}
 					}

@@ -70,7 +70,7 @@ namespace IFSCL
                                         {
                                             if (lg.GetGuide(false).inTour)
                                             {
-                                                MSG.Log("_DissolveDistance");
+                                                MSG.AffDebugInfo("_DissolveDistance");
                                                 lg.GetGuide(false).towerProfile.PhysicallyHack();
                                             }
                                             //Sinon rien

@@ -11,7 +11,7 @@ using IFSCL.Skid;
 
 namespace IFSCL
 {
-    public class MissionTeamAssembler
+    public partial class MissionTeamAssembler
     {
 
         /// <summary>

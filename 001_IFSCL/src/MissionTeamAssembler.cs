@@ -56,7 +56,7 @@ namespace IFSCL
 					{
 						if (lyokoGuerrier.GetGuide(true).inTour)
 						{
-							MSG.Warning("[");
+							MSG.AffDebugInfo("[");
 							lyokoGuerrier.GetGuide(true).towerProfile.ExitTower();
 						}
 					}
@@ -681,7 +681,7 @@ namespace IFSCL
 					{
 						if (lyokoGuerrier.GetGuide(false).inTour)
 						{
-							MSG.Warning("carte virtuelle non ouverte, execution de la fenpetre");
+							MSG.AffDebugInfo("carte virtuelle non ouverte, execution de la fenpetre");
 							lyokoGuerrier.GetGuide(true).towerProfile.LeaveTower();
 						}
 					}

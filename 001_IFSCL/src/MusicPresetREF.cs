@@ -3,7 +3,6 @@ using UnityEngine;
 
 using UnityEngine.Serialization;
 using System.Linq;
-using UnityExtension;
 
 namespace IFSCL
 {

@@ -296,7 +296,7 @@ namespace IFSCL
 						// reads listeLoaded.
 						if (GameObjectiveList.listeLoaded == null)
 						{
-							MSG.Error("gameOver_discretion");
+							MSG.AffCriticalInfo("gameOver_discretion");
 						}
 						// Requires more than one loaded objective before the instance lookup is
 						// attempted.
@@ -380,7 +380,7 @@ namespace IFSCL
 					default:
 						// Unhandled values only report an error; the loop keeps polling at
 						// checkInterval.
-						MSG.Error(string.Concat("LegendBlocPrefab", gameEvent.ToString(), "linkToSkidLostClone"));
+						MSG.AffCriticalInfo(string.Concat("LegendBlocPrefab", gameEvent.ToString(), "linkToSkidLostClone"));
 						break;
 					}
 				}

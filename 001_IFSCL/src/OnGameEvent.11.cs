@@ -1,11 +1,9 @@
 using System.Collections;
-using IFSCL.Core;
 using IFSCL.UI;
 using IFSCL.RealWorld;
 using IFSCL.Programs;
 using IFSCL.Cutscenes;
 using TMPro;
-using IFSCL.Translate;
 using IFSCL.Supercalculateur;
 using UnityEngine;
 using IFSCL.VirtualWorld;
@@ -474,7 +472,7 @@ namespace IFSCL
                         // never resolve and post this info message on every pass.
                         case GameEvent.MuteCutscene:
                         default:
-                            MSG.AffInfo("MuteCutscene " + gameEvent.ToString() + "<color=grey>> ");
+                            MSG.AffDebugInfo("MuteCutscene " + gameEvent.ToString() + "<color=grey>> ");
                             break;
                     }
                 }

@@ -1,4 +1,3 @@
-using Malbers;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.Events;

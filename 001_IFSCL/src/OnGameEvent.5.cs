@@ -1,13 +1,11 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using IFSCL.Utils;
 using IFSCL.UI;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 
 using IFSCL.VirtualWorld;
-using IFSCL.Core;
 using IFSCL.RealWorld.Inventory;
 
 namespace IFSCL

@@ -1,9 +1,7 @@
 using DG.Tweening;
 using IFSCL.Device.Scanner;
-using IFSCL.Device.Supercalculator;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
-using IFSCL.RealWorld.DoorSystem;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
@@ -313,7 +311,7 @@ namespace IFSCL
                             // Only logs. Execution continues into the next line, which
                             // dereferences listeLoaded and throws if it is null.
                             if (GameObjectiveList.listeLoaded == null)
-                                MSG.Log("cartescann - AffAlreadyScanned for NULL LW");
+                                MSG.AffDebugInfo("cartescann - AffAlreadyScanned for NULL LW");
                             // An empty objective list or a missing objective instance counts as
                             // not yet met, and polling retries.
                             if (GameObjectiveList.listeLoaded.objectivesGameListe.Count <= 0 || !GameObjectiveInstance.HasInstance(gameObjectiveParam))
@@ -406,7 +404,7 @@ namespace IFSCL
                             break;
                         // Unhandled event types only log and are retried on every pass.
                         default:
-                            MSG.Log("split" + gameEvent.ToString() + "skidbladnir");
+                            MSG.AffDebugInfo("split" + gameEvent.ToString() + "skidbladnir");
                             break;
                     }
 

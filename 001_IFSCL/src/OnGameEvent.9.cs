@@ -4,12 +4,10 @@ namespace IFSCL
 	using VirtualWorld;
 	using UI;
 	using RealWorld.Inventory;
-	using RealWorld.InventoryUI;
 	using UnityEngine;
 	using System.Collections.Generic;
 	using System.Collections;
 	using Programs;
-	using Triggers;
 	using Objectives;
 
 	/// <summary>
@@ -343,7 +341,7 @@ namespace IFSCL
 						case GameEvent.objectiveCompleted :
 							if (GameObjectiveList.listeLoaded == null)
 							{
-								MSG.Log(" | day = " + MissionManager.dayCurrent);
+								MSG.AffDebugInfo(" | day = " + MissionManager.dayCurrent);
 							}
 							// Requires a non-empty objective list and the group activation check
 							// on gameObjectiveParam before reading completion.

@@ -8,16 +8,10 @@ using IFSCL.RealWorld;
 using MalbersAnimations;
 using DG.Tweening;
 using IFSCL.Programs;
-using SDD.Events;
 using UnityEngine.Events;
-using IFSCL.AI;
 using UnityEngine.SceneManagement;
 using System.Collections;
-using IFSCL.LyokoObjects;
-using IFSCL.Story;
-using IFSCL.Map.Territories;
 using IFSCL.Save;
-using IFSCL.UX;
 
 namespace IFSCL
 {

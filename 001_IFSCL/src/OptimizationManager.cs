@@ -5,7 +5,6 @@ namespace IFSCL
     using IFSCL.RealWorld;
     using IFSCL.UI;
     using IFSCL.VirtualWorld;
-    using Lyoko.Programs;
     using UnityEngine;
     using UnityEngine.Rendering;
     using UnityEngine.Rendering.Universal;

@@ -107,7 +107,7 @@ namespace IFSCL
         }
         public void DevirtAfterSimpleTeleport(StepContainer excludeStepContainer = null)
         {
-            MSG.Log("<color=blue>DevirtAfterSimpleTeleport</color>");
+            MSG.AffDebugInfo("<color=blue>DevirtAfterSimpleTeleport</color>");
             foreach (StepContainer sc in stepContainers)
             {
                 if (sc.gameObject.activeSelf && sc != excludeStepContainer)

@@ -10,7 +10,6 @@ using IFSCL.Programs;
 using IFSCL.Save;
 using System.Collections;
 using IFSCL.UI;
-using static IFSCL.Save.SaveFileBuilder;
 
 namespace IFSCL
 {

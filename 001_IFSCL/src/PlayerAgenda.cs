@@ -1,7 +1,5 @@
 using Beebyte.Obfuscator;
-using IFSCL.Core;
 using TMPro;
-using UIExtension;
 using UnityEngine.UI;
 
 namespace IFSCL {

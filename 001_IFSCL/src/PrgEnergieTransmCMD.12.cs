@@ -2,7 +2,6 @@ namespace IFSCL
 {
     using System;
     using UnityEngine;
-    using IFSCL.Core;
     using IFSCL.Programs;
     using IFSCL.UI;
     using IFSCL.VirtualWorld;
@@ -27,12 +26,12 @@ namespace IFSCL
                       if (prg.GetScannedTower(true) != null && !prg.isResearching)
                         cmd._action.AddTarget(prg.GetScannedTower(false), false, false);
                       else
-                        PrgAnomaly.ShowError(MSG.GetSentence("settings").Replace("{0:000}", MSG.GetWindowTitle(windowTitleName)), OSTarget.pupitre);
+                        PrgAnomaly.ShowError(MSG.GetSentence("settings").Replace("{0:000}", MSG.GetWindowTitleName(windowTitleName)), OSTarget.pupitre);
                     }else 
-                        MSG.AffMultiple("system" + MSG.GetWordLower(" ") + MSG.GetWindowTitleName(windowTitleName) + "#94ECFF" + MSG.GetWordLower("tunnelpasdef"), OSTarget.pupitre, MSGcolor.red);
+                        MSG.AffMultiple("system" + MSG.GetWord(" ").ToLower() + MSG.GetWindowTitleName(windowTitleName) + "#94ECFF" + MSG.GetWord("tunnelpasdef").ToLower(), OSTarget.pupitre, MSGcolor.red);
                 }
                 else
-                    MSG.AffError("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                    MSG.Aff("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                 return true;
             
         }
@@ -52,12 +51,12 @@ namespace IFSCL
                       if (prg.GetScannedTower(true) != null && !prg.isResearching)
                         cmd._action.SendEnergy(prg.GetScannedTower(false), false, true);
                       else
-                        PrgAnomaly.ShowWarning(MSG.GetSentence("'").Replace("incorrectValue", MSG.GetWindowTitle(windowTitleName)), OSTarget.pupitre);
+                        PrgAnomaly.ShowWarning(MSG.GetSentence("'").Replace("incorrectValue", MSG.GetWindowTitleName(windowTitleName)), OSTarget.pupitre);
                     }else
-                        MSG.AffMultiple("_StatusTex" + MSG.GetWord("wasInMaze = ") + MSG.GetWindowTitle(windowTitleName) + "VolumeFenetres" + MSG.GetWordUpper("............................................................\n"), OSTarget.pupitre, MSGcolor.blue);
+                        MSG.AffMultiple("_StatusTex" + MSG.GetWord("wasInMaze = ") + MSG.GetWindowTitleName(windowTitleName) + "VolumeFenetres" + MSG.GetWord("............................................................\n").ToUpper(), OSTarget.pupitre, MSGcolor.blue);
                 }
                 else
-                    MSG.AffLine("Mmater", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                    MSG.AffMultiple("Mmater", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                 return true;
             
         }
@@ -78,9 +77,9 @@ namespace IFSCL
                       if (prg.GetScannedTower(false) != null)
                         cmd._action.StopTransmission(prg.GetScannedTower(true));
                       else
-                        PrgAnomaly.ExecuteCompositeWithTitle(MSG.GetSentenceAlt("hololighter_activation").Replace("sync fps view to face screen OF CHAIR ", MSG.GetWindowTitleName(windowTitleName)), "EnableGarageSkid", OSTarget.laptop);
+                        PrgAnomaly.ExecuteCompositeWithTitle(MSG.GetSentence("hololighter_activation").Replace("sync fps view to face screen OF CHAIR ", MSG.GetWindowTitleName(windowTitleName)), "EnableGarageSkid", OSTarget.laptop);
                     }else 
-                        MSG.AffBlock("CATALDE" + MSG.GetWindowTitleName(windowTitleName) + MSG.GetWordUpper("devMortelle") + "returnKey" + MSG.GetWordLower("z"), OSTarget.laptop, MSGcolor.blue);
+                        MSG.AffMultiple("CATALDE" + MSG.GetWindowTitleName(windowTitleName) + MSG.GetWord("devMortelle").ToUpper() + "returnKey" + MSG.GetWord("z").ToLower(), OSTarget.laptop, MSGcolor.blue);
                 }else
                 {
                     MSG.Aff("\nasset materialization...OK", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
@@ -105,9 +104,9 @@ namespace IFSCL
                       if (prg.GetScannedTower(true) != null)
                         cmd._action.ReleaseTower(prg.GetScannedTower(false));
                       else
-                        PrgAnomaly.ExecuteCompositeWithTitle(MSG.GetSentence("_").Replace("quality", MSG.GetWindowTitle(windowTitleName)), " error getting battle guide ", OSTarget.laptop);
+                        PrgAnomaly.ExecuteCompositeWithTitle(MSG.GetSentence("_").Replace("quality", MSG.GetWindowTitleName(windowTitleName)), " error getting battle guide ", OSTarget.laptop);
                     }else
-                        MSG.AffMultiple(MSG.GetWordUpper("instance is NULL") + "krabe" + MSG.GetWindowTitleName(windowTitleName) + MSG.GetWordLower("TargetCRD") + "yellow", OSTarget.pupitre, MSGcolor.red);
+                        MSG.AffMultiple(MSG.GetWord("instance is NULL").ToUpper() + "krabe" + MSG.GetWindowTitleName(windowTitleName) + MSG.GetWord("TargetCRD").ToLower() + "yellow", OSTarget.pupitre, MSGcolor.red);
                 }else
                 {
                     MSG.Aff("_", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
@@ -132,12 +131,12 @@ namespace IFSCL
                       if (prg.GetScannedTower(false) != null && !prg.isResearching)
                         cmd._action.AddTarget(prg.GetScannedTower(false), true, false);
                       else
-                        PrgAnomaly.ExecuteComposite(MSG.GetSentence("couldn't find translation for ").Replace("$", MSG.GetWindowTitle(windowTitleName)), OSTarget.pupitre);
+                        PrgAnomaly.ExecuteComposite(MSG.GetSentence("couldn't find translation for ").Replace("$", MSG.GetWindowTitleName(windowTitleName)), OSTarget.pupitre);
                     }else 
-                        MSG.AffMultiple(" " + MSG.GetWindowTitleName(windowTitleName) + MSG.GetWordUpper(" ") + "keyboardInput_Right" + MSG.GetWord("piapiac"), OSTarget.pupitre, MSGcolor.red);
+                        MSG.AffMultiple(" " + MSG.GetWindowTitleName(windowTitleName) + MSG.GetWord(" ").ToUpper() + "keyboardInput_Right" + MSG.GetWord("piapiac"), OSTarget.pupitre, MSGcolor.red);
                 }
                 else
-                    MSG.AffLine("\n", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                    MSG.AffMultiple("\n", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                 return false;
             
         }
@@ -159,9 +158,9 @@ namespace IFSCL
                       if (prg.GetScannedTower(true) != null && !prg.isResearching)
                             cmd._action.ShutdownTower(prg.GetScannedTower(true), true, true);
                       else
-                        PrgAnomaly.ExecuteComposite(MSG.GetSentenceAlt("activTableauBleu").Replace("navskid", MSG.GetWindowTitleName(windowTitleName)), OSTarget.pupitre);
+                        PrgAnomaly.ExecuteComposite(MSG.GetSentence("activTableauBleu").Replace("navskid", MSG.GetWindowTitleName(windowTitleName)), OSTarget.pupitre);
                     }else 
-                        MSG.AffBlock("coreLyoko" + MSG.GetWord("ChargeGaucheTransApparition") + "carthage" + MSG.GetWindowTitle(windowTitleName) + MSG.GetWordLower("indispo"), OSTarget.pupitre, MSGcolor.blue);
+                        MSG.AffMultiple("coreLyoko" + MSG.GetWord("ChargeGaucheTransApparition") + "carthage" + MSG.GetWindowTitleName(windowTitleName) + MSG.GetWord("indispo").ToLower(), OSTarget.pupitre, MSGcolor.blue);
                 }
                 else
                     MSG.Aff("carteGraphVirt_appearDevirt", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
@@ -249,7 +248,7 @@ namespace IFSCL
                     return true;
                 }
                 // Any unmatched single keyword ends here and still counts as handled.
-                MSG.AffError("FALSE 6", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                MSG.Aff("FALSE 6", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                 return true;
               }
               if (cmdValues.Length == 5)
@@ -302,8 +301,8 @@ namespace IFSCL
                                   if (VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType == SeaVehicleDockType.tower)
                                       cmd._action.ReleaseTower(Tour.liste[((Vehicle) VarG.skidbladnir).GetVehicleGuide().univID_accessibleTower]);
                                   else
-                                      MSG.AffBlock(MSG.GetWordUpper("couldn't find sc circuit config of ID ") + "ParticleSystem.EndUpdateAll" +
-                                                     MSG.GetSentenceAlt("wattlebird"), OSTarget.pupitre, MSGcolor.blue);
+                                      MSG.AffMultiple(MSG.GetWord("couldn't find sc circuit config of ID ").ToUpper() + "ParticleSystem.EndUpdateAll" +
+                                                     MSG.GetSentence("wattlebird"), OSTarget.pupitre, MSGcolor.blue);
                                   return true;
 
                                   
@@ -323,10 +322,10 @@ namespace IFSCL
                                           cmd._action.DisplayVMapTowerSummary(Tour.GetVmapTower());
                                           return false;
                                       }
-                                        MSG.AffLine("VolumeSfx", cmd._action.osTarget, MSGcolor.yellow);
+                                        MSG.AffMultiple("VolumeSfx", cmd._action.osTarget, MSGcolor.yellow);
                                       return true;
                                   }else
-                                      MSG.AffInfo("navskidS", cmd._action.osTarget, MSGcolor.white);
+                                      MSG.Aff("navskidS", cmd._action.osTarget, MSGcolor.white);
                                   return false;
                             }
                         }
@@ -348,10 +347,10 @@ namespace IFSCL
                                         VarG.skidbladnir.dockedType == SeaVehicleDockType.tower)
                                         cmd._action.AddTarget(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower], false, true);
                                     else
-                                        MSG.AffBlock(MSG.GetWord("addDestroyOption") + "meduse" + MSG.GetSentenceAlt("mater"), OSTarget.laptop, MSGcolor.red);
+                                        MSG.AffMultiple(MSG.GetWord("addDestroyOption") + "meduse" + MSG.GetSentence("mater"), OSTarget.laptop, MSGcolor.red);
                                   return true;
                                 }
-                                MSG.AffLine("telescope interaction not yet available", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                MSG.AffMultiple("telescope interaction not yet available", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                 return true;
                                 case " failed to load.":
                                 return PrgEnergieTransmCMD.TransferWithSuperscan(ProgramsF.GetA_SC<PrgSuperscan>(), "init", ref cmd);
@@ -365,10 +364,10 @@ namespace IFSCL
                                       cmd._action.SendEnergy(Tour.GetVmapTower(), false, true);
                                       return true;
                                   }
-                                  MSG.AffError("redimensionneIndispo", cmd._action.osTarget, MSGcolor.purple);
+                                  MSG.Aff("redimensionneIndispo", cmd._action.osTarget, MSGcolor.purple);
                                   return false;
                                 }
-                                  MSG.AffInfo("sps_jeremieFiles_friends", cmd._action.osTarget, MSGcolor.green);
+                                  MSG.Aff("sps_jeremieFiles_friends", cmd._action.osTarget, MSGcolor.green);
                                   return false;
                                 case "erreurCoord":
                                 // This clears every target, and the command is reported as not
@@ -381,12 +380,12 @@ namespace IFSCL
                             }
                             // Unknown transfer sub-commands fall out of the switch and report
                             // false.
-                            MSG.AffLine("skidbladnir_vmap", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                            MSG.AffMultiple("skidbladnir_vmap", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             return false;
                         }
                         else 
                         {
-                            MSG.AffError("sbCharge_devirt", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                            MSG.Aff("sbCharge_devirt", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             return true;
                         }
                     }
@@ -416,7 +415,7 @@ namespace IFSCL
                         // towerList from being read with 0 or with a number above Count.
                         if (cutValeurX2 > territoire.towerList.Count || cutValeurX2 < 1 || !territoire.towerList[cutValeurX2 - 1].IsAvailable() || !territoire.IsAccessible())
                         {
-                            MSG.AffLine("blue", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                            MSG.AffMultiple("blue", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             return false;
                         }
                         switch (cutValeur0)

@@ -1,7 +1,6 @@
 using System;
 using IFSCL.VirtualWorld;
 using IFSCL.RealWorld;
-using IFSCL.Extensions;
 using IFSCL.UI;
 
 
@@ -15,7 +14,7 @@ namespace IFSCL
         /// </summary>
         private static bool CircleFromScan(Programs.Generic_PrgTowerscan prg, string windowTitleName, ref PrgEnergieTransmCMD.ActionRef transm)
         {
-            if (!prg.installed) { MSG.AffTranslated("Aucune tour trouvée pour y créer des monstres!", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); return false; }
+            if (!prg.installed) { MSG.Aff("Aucune tour trouvée pour y créer des monstres!", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); return false; }
 
             if (prg.IsOpen(false))
             {
@@ -92,10 +91,10 @@ namespace IFSCL
                                 return false;
                             case "digicode":
                             case "":
-                                if (ProgramsF.GetA_SC<Programs.PrgXanaCode>().IsClosing()) { MSG.AffCurrent("[X]", MSGcolor.blue); }
+                                if (ProgramsF.GetA_SC<Programs.PrgXanaCode>().IsClosing()) { MSG.Aff_OnCurrent("[X]", MSGcolor.blue); }
                                 else transm._action.OnCmd_Exe();
                                 return true;
-                            default: MSG.AffTranslated("classicviewMode", Pupitre.GetCurrentlyUsedOS(), MSGcolor.pink); return true;
+                            default: MSG.Aff("classicviewMode", Pupitre.GetCurrentlyUsedOS(), MSGcolor.pink); return true;
                         }
                     } else if (cmdValues.Length == 0) {
 			            // A locked territory named as the first word blocks every four-word form
@@ -127,9 +126,9 @@ namespace IFSCL
                                         {
                                             transm._action.SetSoloTower(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower]);
                                         }
-                                        else MSG.AffRaw(MSG.GetWord("_RimColor") + "RimColor" + MSG.GetSentence("kadikeon_btn0"), OSTarget.pc, MSGcolor.red);
+                                        else MSG.AffMultiple(MSG.GetWord("_RimColor") + "RimColor" + MSG.GetSentence("kadikeon_btn0"), OSTarget.pc, MSGcolor.red);
                                     }
-                                    else MSG.AffTranslated("_HDRColor", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+                                    else MSG.Aff("_HDRColor", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
                                     return true;
                                 case "clonageImpossibleIncomp": return SoloFromSuperscan(ProgramsF.GetA_SC<Programs.PrgSuperscan>(), "disconnected", ref transm);
                                 case "[ICON_LOCPIN] ": return SoloFromMonoscan(ProgramsF.GetA_SC<Programs.PrgMonoscan>(), "monter", ref transm);
@@ -141,7 +140,7 @@ namespace IFSCL
                                     if (Pupitre.GetCurrentlyUsedOS() == OSTarget.pc)
                                     {
                                         if (Tour.GetVmapTower() != null) { transm._action.SelectSoloTower(Tour.GetVmapTower()); return true; }
-                                        else MSG.AffInfo("", transm._action.osTarget, MSGcolor.green); return true;
+                                        else MSG.Aff("", transm._action.osTarget, MSGcolor.green); return true;
                                     }
                                     else MSG.AffSentence("adnRedAnim", transm._action.osTarget, MSGcolor.red);
                                     return false;
@@ -163,7 +162,7 @@ namespace IFSCL
                                         {
                                             transm._action.AddTower(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower], true, false);
                                         }
-                                        else MSG.AffRaw(MSG.GetWordColored("phone") + " \n<color=#76CB9E>" + MSG.GetSentenceColored("8"), OSTarget.pc, MSGcolor.red);
+                                        else MSG.AffMultiple(MSG.GetWordColored("phone") + " \n<color=#76CB9E>" + MSG.GetSentenceColored("8"), OSTarget.pc, MSGcolor.red);
                                     }
                                     else MSG.Aff("seaDanger", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                     return false;
@@ -175,16 +174,16 @@ namespace IFSCL
                                     if (Pupitre.GetCurrentlyUsedOS() == OSTarget.pc)
                                     {
                                         if (Tour.GetVmapTower() != null) { transm._action.AddTower(Tour.GetVmapTower(), true, false); return true; }
-                                        MSG.AffInfo("noinit", transm._action.osTarget, MSGcolor.blue);
+                                        MSG.Aff("noinit", transm._action.osTarget, MSGcolor.blue);
                                         return false;
                                     }
                                     else MSG.AffSentence("OZCAN", transm._action.osTarget, MSGcolor.green);
                                     return true;
                                 case "devirt : ": transm._action.SetAllTowers(true); return true;
-                                default: MSG.AffTranslated("error on ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple); return true;
+                                default: MSG.Aff("error on ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple); return true;
                             }
                         }
-                        else { MSG.AffInfo("vmapHub_activation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); return true; }
+                        else { MSG.Aff("vmapHub_activation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); return true; }
                     }
 
                     if (cmdValues.Length == 7 && cutValeur3 == "sMapWorld_InDestruction")
@@ -206,7 +205,7 @@ namespace IFSCL
                             // if relocated tower status is not the one expected cancel outtage
                             if (cutValeurX2 > territoire.towerList.Count || cutValeurX2 <= 0 || !territoire.towerList[cutValeurX2 - 1].isACreationPoint() || !territoire.IsCreated())
                             {
-                                MSG.AffInfo(">>>>>>>>>STAY ON LYOKO (in lost navskid)", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return false; }
+                                MSG.Aff(">>>>>>>>>STAY ON LYOKO (in lost navskid)", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return false; }
 
 
                             switch (cutValeur0)
@@ -228,7 +227,7 @@ namespace IFSCL
                     }
 
                     // Every form that gets past the checks above without returning ends here.
-                    MSG.AffTranslated(") | on calling, card was face visible = ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return true;
+                    MSG.Aff(") | on calling, card was face visible = ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return true;
 			    default: return true;
 			} 
 		}
@@ -287,10 +286,10 @@ namespace IFSCL
                                 transm._action.UpdateTargetType(Programs.EnergyTargetType.tower, true);
                                 return false;
                             case "_":
-                                if (ProgramsF.GetA_SC<Programs.PrgXanaCode>().IsActive()) { MSG.AffCurrentSentence("eject", MSGcolor.orange); }
+                                if (ProgramsF.GetA_SC<Programs.PrgXanaCode>().IsActive()) { MSG.AffSentence_OnCurrent("eject", MSGcolor.orange); }
                                 else transm._action.OnCmd_Exe();
                                 return true;
-                            default: MSG.AffInfo("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return true; }
+                            default: MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return true; }
 
                     } else if (cmdValues.Length == 3) {
 					
@@ -317,7 +316,7 @@ namespace IFSCL
                                     // circle tower.
                                     if (VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType == SeaVehicleDockType.tower)
                                     { transm._action.SetCircleTower(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower]); }
-                                    else MSG.AffRaw(MSG.GetWord("_SelectableColor") + "elevator2D_unlocking" + MSG.GetSentence("UserReportingClient.UpdateOnEndOfFrame"), OSTarget.smartphone, MSGcolor.blue);
+                                    else MSG.AffMultiple(MSG.GetWord("_SelectableColor") + "elevator2D_unlocking" + MSG.GetSentence("UserReportingClient.UpdateOnEndOfFrame"), OSTarget.smartphone, MSGcolor.blue);
                                     return false;
                                 case "splash": return CircleFromSuperscan(ProgramsF.GetA_SC<Programs.PrgSuperscan>(), "nanterre", ref transm);
                                 case "FULL SCREEN TO FALSE": return CircleFromMonoscan(ProgramsF.GetA_SC<Programs.PrgMonoscan>(), "EnableMaze: ", ref transm);
@@ -328,7 +327,7 @@ namespace IFSCL
                                 case "relaysResult": if (Pupitre.GetCurrentlyUsedOS() == OSTarget.smartphone)
                                     {
                                         if (Tour.GetVmapTower() != null) { transm._action.SetCircle_FromTower(Tour.GetVmapTower()); return true; }
-                                        else MSG.AffTranslated("APPEAR ", transm._action.osTarget, MSGcolor.purple);
+                                        else MSG.Aff("APPEAR ", transm._action.osTarget, MSGcolor.purple);
                                     }
                                     else MSG.AffSentence("aracari", transm._action.osTarget, MSGcolor.yellow);
                                     return false;
@@ -345,9 +344,9 @@ namespace IFSCL
                                         {
                                             transm._action.SelectTower(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower], false, false);
                                         }
-                                        else MSG.AffRaw(MSG.GetWordColored("asource is null in ") + "..." + MSG.GetSentenceColored("carthage"), OSTarget.smartphone, MSGcolor.red);
+                                        else MSG.AffMultiple(MSG.GetWordColored("asource is null in ") + "..." + MSG.GetSentenceColored("carthage"), OSTarget.smartphone, MSGcolor.red);
                                     }
-                                    else MSG.AffTranslated("...", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                    else MSG.Aff("...", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                     return false;
                                 case "--": return SelectFromSuperscan(ProgramsF.GetA_SC<Programs.PrgSuperscan>(), "xanaRetrieving", ref transm);
                                 case " ": return SelectFromMonoscan(ProgramsF.GetA_SC<Programs.PrgMonoscan>(), "limite de renforcemenent de l'activation de la tour atteinte", ref transm);
@@ -359,9 +358,9 @@ namespace IFSCL
                                     {
                                         transm._action.SelectTower(Tour.GetVmapTower(), true, true); return true;
                                     }
-                                    else MSG.AffTranslated("piclet", transm._action.osTarget, MSGcolor.orange);
+                                    else MSG.Aff("piclet", transm._action.osTarget, MSGcolor.orange);
                                 }
-                                else MSG.AffNotice("dLight_day", transm._action.osTarget, MSGcolor.white);
+                                else MSG.Aff("dLight_day", transm._action.osTarget, MSGcolor.white);
                                     return true;
                                 case "incorrectValue": transm._action.SetAllTowers(false); return true;
 

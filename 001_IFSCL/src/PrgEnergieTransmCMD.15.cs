@@ -19,7 +19,7 @@ namespace IFSCL
         {
             if (prg.installed == false)
             {
-                MSG.AffErr("Unity.Cloud.UserReporting.Plugin.Version2018_3.AsyncUnityUserReportingPlatform", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                MSG.Aff("Unity.Cloud.UserReporting.Plugin.Version2018_3.AsyncUnityUserReportingPlatform", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                 return true;
             }
             // IsOpen and GetScannedTower take the same flag here. The other helpers pass different
@@ -36,7 +36,7 @@ namespace IFSCL
                 {
                     // The window title name is put into the anomaly sentence, so the message names
                     // the scan tool that failed.
-                    PrgAnomaly.DisplayAnomalyMessage(MSG.GetSentenceUpper("taldalor").Replace("SET TRUE | enm=", MSG.GetWindowTitleName(windowTitleName)), OSTarget.normal);
+                    PrgAnomaly.DisplayAnomalyMessage(MSG.GetSentence("taldalor").ToUpper().Replace("SET TRUE | enm=", MSG.GetWindowTitleName(windowTitleName)), OSTarget.normal);
                 }
             }
             else
@@ -54,7 +54,7 @@ namespace IFSCL
         {
             if (prg.installed == false)
             {
-                MSG.AffSentenceErr("noName", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                MSG.AffSentence("noName", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                 return true;
             }
             if (prg.IsOpen(true))
@@ -65,12 +65,12 @@ namespace IFSCL
                 }
                 else
                 {
-                    PrgAnomaly.DisplayAnomalyWarning(MSG.GetSentence("").Replace("Elevator_boxTrapClose", MSG.GetWindowTitleNameUpper(windowTitleName)), OSTarget.normal);
+                    PrgAnomaly.DisplayAnomalyWarning(MSG.GetSentence("").Replace("Elevator_boxTrapClose", MSG.GetWindowTitleName(windowTitleName).ToUpper()), OSTarget.normal);
                 }
             }
             else
             {
-                MSG.AffMultipleErr(MSG.GetWindowTitleName(windowTitleName) + "list option scriptableObject not found" + "E" + MSG.GetWordUpper(""), OSTarget.normal, MSGcolor.red);
+                MSG.AffMultiple(MSG.GetWindowTitleName(windowTitleName) + "list option scriptableObject not found" + "E" + MSG.GetWord("").ToUpper(), OSTarget.normal, MSGcolor.red);
             }
             return true;
         }
@@ -187,7 +187,7 @@ namespace IFSCL
                             a._action.SetEnergyTransmitMode(EnergyTransmitMode.combine, true);
                         }
                         else
-                            MSG.AffErr("blue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                            MSG.Aff("blue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                         return true;
                     }
                     else if (cutValeur0 == ", ")
@@ -208,7 +208,7 @@ namespace IFSCL
                                 {
                                     a._action.SetEnergyOriginTower(IFSCL.VirtualWorld.Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower]);
                                 }
-                                else { MSG.AffMultiple(MSG.GetWordUpper("valuesError") + "(P4) Issue on CombatSceneTurnStep1 " + MSG.GetSentence("lyokoOnStartup = true: creation de lyoko"), OSTarget.normal, MSGcolor.blue); }
+                                else { MSG.AffMultiple(MSG.GetWord("valuesError").ToUpper() + "(P4) Issue on CombatSceneTurnStep1 " + MSG.GetSentence("lyokoOnStartup = true: creation de lyoko"), OSTarget.normal, MSGcolor.blue); }
                                 return false;
                             case "Third refresh rate":
                                 return PrgEnergieTransmCMD.__BB_OBFUSCATOR_93(ProgramsF.GetA_SC<PrgSuperscan>(), "actionAlreadyPerformed", ref a);
@@ -225,13 +225,13 @@ namespace IFSCL
                                     {
                                         a._action.GoToSceneContainer(Tour.GetVmapTower());
                                     }
-                                    else { MSG.AffErr("couldn't instantiate object: ", a._action.osTarget, MSGcolor.green); return false; }
+                                    else { MSG.Aff("couldn't instantiate object: ", a._action.osTarget, MSGcolor.green); return false; }
                                 }
-                                else { MSG.AffInfo("hscan", a._action.osTarget, MSGcolor.grey); }
+                                else { MSG.Aff("hscan", a._action.osTarget, MSGcolor.grey); }
                                 return true;
 
                             default:
-                                MSG.AffErr("blue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                                MSG.Aff("blue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                                 return true;
                         }
                     }
@@ -247,7 +247,7 @@ namespace IFSCL
                                     {
                                         a._action.SelectEnergyOriginTower(Tour.GetVmapTower(), false, true);
                                     }
-                                    else { MSG.AffSentenceErr("terrainSurvol", a._action.osTarget, MSGcolor.white); return true; }
+                                    else { MSG.AffSentence("terrainSurvol", a._action.osTarget, MSGcolor.white); return true; }
                                 }
                                 else { MSG.AffSentence("TSL", a._action.osTarget, MSGcolor.purple); }
                                 return true;
@@ -266,7 +266,7 @@ namespace IFSCL
                                     {
                                         a._action.SelectEnergyOriginTower(IFSCL.VirtualWorld.Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower], false, false);
                                     }
-                                    else { MSG.AffMultipleErr(MSG.GetWordUpper(":") + "DisplayActionContainer" + MSG.GetSentence("/"),OSTarget.normal,MSGcolor.blue); }
+                                    else { MSG.AffMultiple(MSG.GetWord(":").ToUpper() + "DisplayActionContainer" + MSG.GetSentence("/"),OSTarget.normal,MSGcolor.blue); }
                                 }
                                 else { MSG.Aff("tprotocols", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);  }
                                 return false;
@@ -277,12 +277,12 @@ namespace IFSCL
                             case "RegenerateTimeMarkers":
                                 return PrgEnergieTransmCMD.__BB_OBFUSCATOR_17(ProgramsF.GetA_SC<PrgUltrascan>(), "couldn't find contractCarthage file for langage ", ref a);
                             default:
-                                MSG.AffErr("{0:00}%", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                MSG.Aff("{0:00}%", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                 return true;
                         }
                     }
                     else
-                        MSG.AffErr("Jump", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                        MSG.Aff("Jump", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                     return false;
                 }
                 else if (cmdValues.Length == 3 && cutValeur3 == "SittingChair")
@@ -296,7 +296,7 @@ namespace IFSCL
                     {
                         if (cutValeurX2 > terr.towerList.Count || cutValeurX2 <= 0 || terr.towerList[cutValeurX2 - 1].CanBeDisplayed() == false || terr.IsCreated() == false)
                         {
-                            MSG.AffErr("holoVis_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                            MSG.Aff("holoVis_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                             return true;
                         }
                         switch (cutValeur0)
@@ -316,7 +316,7 @@ namespace IFSCL
                     }
                 }
 
-                MSG.AffErr("blue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                MSG.Aff("blue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                 return true;
             }
             return false;
@@ -331,7 +331,7 @@ namespace IFSCL
         {
             if (prg.installed == false)
             {
-                MSG.AffSentenceErr("noResult", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                MSG.AffSentence("noResult", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                 return false;
             }
             if (prg.IsOpen(false))
@@ -347,7 +347,7 @@ namespace IFSCL
             }
             else
             {
-                MSG.AffMultipleErr("textLangage" + MSG.GetWord("superscan") + "incorrectValue" + MSG.GetWordLower("S3"), OSTarget.hspad, MSGcolor.red);
+                MSG.AffMultiple("textLangage" + MSG.GetWord("superscan") + "incorrectValue" + MSG.GetWord("S3").ToLower(), OSTarget.hspad, MSGcolor.red);
             }
             return false;
         }

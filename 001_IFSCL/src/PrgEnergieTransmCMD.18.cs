@@ -1,13 +1,10 @@
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
-using IFSCL.CinematicSystem;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using IFSCL.Programs;
-using IFSCL.AppsMenus.Interfaces;
 using UnityEngine.UI; 
-using IFSCL.Audio;
 using UnityEngine.Rendering;
 using DG.Tweening.Plugins;
 using DG.Tweening.Plugins.Core;

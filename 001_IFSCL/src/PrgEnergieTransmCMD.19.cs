@@ -94,7 +94,7 @@ namespace IFSCL
 
                     // Any unmatched first value in the eight-value form falls through to this
                     // error.
-                    MSG.AffError("[QUEST]", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), (MSGcolor)6);
+                    MSG.Aff("[QUEST]", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), (MSGcolor)6);
                     return true;
                 }
                 else if (cmdValues.Length == 0)
@@ -132,7 +132,7 @@ namespace IFSCL
                                 // reports an error and stops here.
                                 if (((VirtualBuild)VarG.skidbladnir).GetVehicleStatus() == SeaVehicleStatus.Grounded)
                                 {
-                                    MSG.AffError("forwardx", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), (MSGcolor)5);
+                                    MSG.Aff("forwardx", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), (MSGcolor)5);
                                     return false;
                                 }
 
@@ -142,7 +142,7 @@ namespace IFSCL
                                 if (VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType == (SeaVehicleDockType)7)
                                     _action.TargetDockTower(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower]);
                                 else
-                                    MSG.AffMultiple(MSG.GetWordUpper("GetIn Transporter") + "mountaineer" + MSG.GetSentenceLower("insidetrigger of elevator should never be disabled"), (OSTarget)0, MSGcolor.blue);
+                                    MSG.AffMultiple(MSG.GetWord("GetIn Transporter").ToUpper() + "mountaineer" + MSG.GetSentence("insidetrigger of elevator should never be disabled").ToLower(), (OSTarget)0, MSGcolor.blue);
 
                                 return false;
 
@@ -198,10 +198,10 @@ namespace IFSCL
                                         _action.SetTargetTower(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower], true, false);
                                     }
                                     else
-                                        MSG.AffMultiple(MSG.GetWord(" already displayed & not reset - init stopped") + "Grounded" + MSG.GetSentenceLower(""), (OSTarget)1, MSGcolor.red);
+                                        MSG.AffMultiple(MSG.GetWord(" already displayed & not reset - init stopped") + "Grounded" + MSG.GetSentence("").ToLower(), (OSTarget)1, MSGcolor.red);
                                 }
                                 else
-                                    MSG.AffError("connexionEchec", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                    MSG.Aff("connexionEchec", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 
                                 return true;
 
@@ -236,12 +236,12 @@ namespace IFSCL
                             case "-":
                                 return WarpFromMonoscan(ProgramsF.GetA_SC<Programs.PrgMonoscan>(), "laptop", ref _action);
 
-                            default: MSG.AffError(" to target ", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); return false;
+                            default: MSG.Aff(" to target ", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); return false;
                         }
                     }
                     else
                     {
-                        MSG.AffError("Show", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), (MSGcolor)7); return false;
+                        MSG.Aff("Show", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), (MSGcolor)7); return false;
                     }
                 }
                 else if (cmdValues.Length == 3 && cutValeur3 == "")
@@ -262,7 +262,7 @@ namespace IFSCL
                         // range; the availability and virtualization checks follow.
                         if (cutValeurX2 > cutValeur0_TERRITOIRE.towerList.Count || cutValeurX2 <= 0 || !cutValeur0_TERRITOIRE.towerList[cutValeurX2 - 1].IsAvailable() || !cutValeur0_TERRITOIRE.IsVirtualized())
                         {
-                            MSG.AffWarning("_", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                            MSG.Aff("_", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             return false;
                         }
 
@@ -286,7 +286,7 @@ namespace IFSCL
                 }
                 // Any argument shape or value not handled above ends here with a single error
                 // message.
-                MSG.AffError("hyperscanSetToSpecific", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return false;
+                MSG.Aff("hyperscanSetToSpecific", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return false;
             }
             return false;
         }
@@ -299,7 +299,7 @@ namespace IFSCL
         {
             if (!prg.installed)
             {
-                MSG.AffError("blockType", RealWorld.Pupitre.GetCurrentlyUsedOS(), (MSGcolor)8);
+                MSG.Aff("blockType", RealWorld.Pupitre.GetCurrentlyUsedOS(), (MSGcolor)8);
                 return true;
             }
 
@@ -318,7 +318,7 @@ namespace IFSCL
             {
                 // The pieces are joined with no separator, so any spacing must come from the
                 // strings themselves.
-                string[] lines = { "tody-flycatcher", MSG.GetProgramName("Player"), MSG.GetWordUpper("elevatorPasswordBox"), "", "", "", "POST", "" };
+                string[] lines = { "tody-flycatcher", MSG.GetWindowTitleName("Player"), MSG.GetWord("elevatorPasswordBox").ToUpper(), "", "", "", "POST", "" };
                 MSG.AffMultiple(string.Concat(lines), (OSTarget)1, MSGcolor.red);
             }
             return true;
@@ -333,7 +333,7 @@ namespace IFSCL
         {
             if (!prg.installed)
             {
-                MSG.AffWarning("TODO 46X display warning there's no software", RealWorld.Pupitre.GetCurrentlyUsedOS(), (MSGcolor)8);
+                MSG.Aff("TODO 46X display warning there's no software", RealWorld.Pupitre.GetCurrentlyUsedOS(), (MSGcolor)8);
                 return true;
             }
 
@@ -344,12 +344,12 @@ namespace IFSCL
                     action.TargetScannedTower(prg.GetScannedTower(true), true, true);
                 }
                 else
-                    IFSCL.Programs.PrgAnomaly.AffAnomalyWarning(MSG.GetSentence(" being destroyed").Replace("", MSG.GetWindowTitleNameUpper(windowTitleName)), (OSTarget)1);
+                    IFSCL.Programs.PrgAnomaly.AffAnomalyWarning(MSG.GetSentence(" being destroyed").Replace("", MSG.GetWindowTitleName(windowTitleName).ToUpper()), (OSTarget)1);
             }
             else
             {
-                string[] lines = { "razScanSave", "", MSG.GetProgramName("clothesS3"), "", "", "", "", MSG.GetWindowTitleNameUpper(windowTitleName) };
-                MSG.AffMultipleSentence(string.Concat(lines), (OSTarget)1, MSGcolor.blue);
+                string[] lines = { "razScanSave", "", MSG.GetWindowTitleName("clothesS3"), "", "", "", "", MSG.GetWindowTitleName(windowTitleName).ToUpper() };
+                MSG.AffMultiple(string.Concat(lines), (OSTarget)1, MSGcolor.blue);
             }
             return false;
 
@@ -378,7 +378,7 @@ namespace IFSCL
             }
             else
             {
-                string[] lines = { "deactivated", MSG.GetProgramName("call/+MULTIPLE_Items"), "", "", "", MSG.GetWord("returnKey"), "", MSG.GetWindowTitleName(windowTitleName) };
+                string[] lines = { "deactivated", MSG.GetWindowTitleName("call/+MULTIPLE_Items"), "", "", "", MSG.GetWord("returnKey"), "", MSG.GetWindowTitleName(windowTitleName) };
                 MSG.AffMultiple(string.Concat(lines), (OSTarget)0, MSGcolor.red);
             }
             return true;
@@ -407,8 +407,8 @@ namespace IFSCL
             }
             else
             {
-                string[] lines = { MSG.GetWordUpper("xanafied"), MSG.GetWord("TRY SKIP "), "", "", "", "SHOULDN'T HAPPEN" };
-                MSG.AffMultipleSentence(string.Concat(lines), (OSTarget)0, MSGcolor.red);
+                string[] lines = { MSG.GetWord("xanafied").ToUpper(), MSG.GetWord("TRY SKIP "), "", "", "", "SHOULDN'T HAPPEN" };
+                MSG.AffMultiple(string.Concat(lines), (OSTarget)0, MSGcolor.red);
             }
 
             return true;

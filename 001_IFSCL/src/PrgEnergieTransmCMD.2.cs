@@ -114,7 +114,7 @@ namespace IFSCL
 												// have a build effect. After that it must be docked
 												// at a tower.
 												if (VarG.skidbladnir.GetBuildFX () == VirtualBuildFX.none) {
-														MSG.AffSentenceLine ("insidetrigger of elevator should never be disabled", Pupitre.GetCurrentlyUsedOS (), MSGcolor.red);
+														MSG.AffSentence ("insidetrigger of elevator should never be disabled", Pupitre.GetCurrentlyUsedOS (), MSGcolor.red);
 														return true;
 												}
 												if (VarG.skidbladnir.IsDocked () && VarG.skidbladnir.dockedType == SeaVehicleDockType.tower) {
@@ -123,7 +123,7 @@ namespace IFSCL
 														// index into Tour.liste.
 														fdObj._action.SelectDockedTower (Tour.liste [VarG.skidbladnir.GetDockGuide ().univID_accessibleTower]);
 												} else {
-														MSG.AffMultipleSentences (MSG.GetPhrase ("functionProtectedByMC") + "isHub" + MSG.GetText ("_DissolveDistance"), OSTarget.LP, MSGcolor.blue);
+														MSG.AffMultiple (MSG.GetSentence ("functionProtectedByMC") + "isHub" + MSG.GetWord ("_DissolveDistance"), OSTarget.LP, MSGcolor.blue);
 												}
 												return true;
 										case "transferV":
@@ -142,7 +142,7 @@ namespace IFSCL
 														if (Tour.GetVmapTower () != null) {
 																fdObj._action.SelectSoloTower (Tour.GetVmapTower ());
 														} else {
-																MSG.AffSentenceLine ("controlRight", fdObj._action.osTarget, MSGcolor.blue);
+																MSG.AffSentence ("controlRight", fdObj._action.osTarget, MSGcolor.blue);
 														}
 														return true;
 												} else {
@@ -165,7 +165,7 @@ namespace IFSCL
 														if (VarG.skidbladnir.IsClamped () && VarG.skidbladnir.dockedType == SeaVehicleDockType.skidClamp) {
 																fdObj._action.ShutdownTowerTransm (Tour.liste [VarG.skidbladnir.GetDockGuide ().univID_accessibleTower], true, false);
 														} else {
-																MSG.AffMultiple (MSG.GetLabel ("superscan") + "inserer" + MSG.GetText ("error on elevator SetIsMoving "), OSTarget.LP, MSGcolor.red);
+																MSG.AffMultiple (MSG.GetWord ("superscan") + "inserer" + MSG.GetWord ("error on elevator SetIsMoving "), OSTarget.LP, MSGcolor.red);
 														}
 												} else {
 														MSG.Aff ("blue", Pupitre.GetCurrentlyUsedOS (), MSGcolor.orange);
@@ -182,21 +182,21 @@ namespace IFSCL
 														if (Tour.GetVmapTower () != null) {
 																fdObj._action.ShutdownTowerTransm (Tour.GetVmapTower (), true, true);
 														} else {
-																MSG.AffSentenceLine ("", fdObj._action.osTarget, MSGcolor.yellow);
+																MSG.AffSentence ("", fdObj._action.osTarget, MSGcolor.yellow);
 														}
 												} else {
-														MSG.AffText (" ", fdObj._action.osTarget, MSGcolor.blue);
+														MSG.AffMultiple (" ", fdObj._action.osTarget, MSGcolor.blue);
 												}
 												return false;
 										case "sub":
 												fdObj._action.ResetTransm (false);
 												return false;
 										default:
-												MSG.AffLine ("ALT+ ALT GR", Pupitre.GetCurrentlyUsedOS (), MSGcolor.white);
+												MSG.AffMultiple ("ALT+ ALT GR", Pupitre.GetCurrentlyUsedOS (), MSGcolor.white);
 												return false;
 										}
 								} else {
-										MSG.AffLine ("speed cannot be at 0", Pupitre.GetCurrentlyUsedOS (), MSGcolor.red);
+										MSG.AffMultiple ("speed cannot be at 0", Pupitre.GetCurrentlyUsedOS (), MSGcolor.red);
 										return false;
 								}
 						}
@@ -218,7 +218,7 @@ namespace IFSCL
 										// example, with 3 towers, 4 and 0 are both rejected, and 2
 										// maps to towerList[1].
 										if (cutValeurX2 > territoire.towerList.Count || cutValeurX2 <= 0 || !territoire.towerList [cutValeurX2 - 1].IsAvailable () || !territoire.IsCreated ()) {
-												MSG.AffLine ("Physics.Interpolation", Pupitre.GetCurrentlyUsedOS (), MSGcolor.grey);
+												MSG.AffMultiple ("Physics.Interpolation", Pupitre.GetCurrentlyUsedOS (), MSGcolor.grey);
 												return false;
 										} else {
 												switch (cutValeur0) {
@@ -239,7 +239,7 @@ namespace IFSCL
 								}
 						}
 						// Every shape not handled above ends here with the generic message.
-						MSG.AffLine ("fireback", Pupitre.GetCurrentlyUsedOS (), MSGcolor.blue);
+						MSG.AffMultiple ("fireback", Pupitre.GetCurrentlyUsedOS (), MSGcolor.blue);
 						return false;
 				}
 				// Reached only when cutDebut does not match, so the command does not belong to
@@ -259,20 +259,20 @@ namespace IFSCL
 		/// </summary>
 		private static bool SelectFromScanner(IFSCL.Programs.Generic_PrgTowerscan prg, string windowTitleName, ref PrgEnergieTransmCMD.CmdContext context) {
 			if (!prg.installed) {
-				MSG.AffLine("tiredPeriod", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+				MSG.AffMultiple("tiredPeriod", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 				return true;
 			}
 			if (prg.IsOpen(true)) {
 				if (prg.GetScannedTower(false) != null) {
 					context._action.SelectTowerSolo(prg.GetScannedTower(false));
 				} else {
-					string text = MSG.GetText("mousebird");
+					string text = MSG.GetWord("mousebird");
 					IFSCL.Programs.PrgAnomaly.ExecuteComposite(text.Replace("obj_", MSG.GetWindowTitleName(windowTitleName)), "superscan", OSTarget.LP);
 				}
 			}
 			else
 			{
-				MSG.AffMultiple("MainCameraPosition" + MSG.GetLabel("] from groupLeader [") + MSG.GetPhrase("Assets/Scenes/LOC_ScannersDamaged.unity") + MSG.GetTitle(windowTitleName) + "clonesForbidCarthage", OSTarget.LP, MSGcolor.blue);
+				MSG.AffMultiple("MainCameraPosition" + MSG.GetWord("] from groupLeader [") + MSG.GetSentence("Assets/Scenes/LOC_ScannersDamaged.unity") + MSG.GetWindowTitleName(windowTitleName) + "clonesForbidCarthage", OSTarget.LP, MSGcolor.blue);
 			}
 			return false;
 		}
@@ -356,7 +356,7 @@ namespace IFSCL
 										// Both sides of this test compare against the same string.
 										if (cutValeur1 == "" || cutValeur1 == "") {
 												if (VarG.skidbladnir.GetBuildFX () == VirtualBuildFX.none) {
-														MSG.AffLine (" chair isn't yet supported", Pupitre.GetCurrentlyUsedOS (), MSGcolor.grey);
+														MSG.AffMultiple (" chair isn't yet supported", Pupitre.GetCurrentlyUsedOS (), MSGcolor.grey);
 														return false;
 												}
 												// Here the docked check needs dock type towerPort
@@ -364,7 +364,7 @@ namespace IFSCL
 												if (VarG.skidbladnir.IsDocked () && VarG.skidbladnir.dockedType == SeaVehicleDockType.towerPort) {
 														fdObj._action.SelectSoloTower (Tour.liste [VarG.skidbladnir.GetGuide ().univID_accessibleTower]);
 												} else {
-														MSG.AffMultiple (MSG.GetLabel ("_Exposure") + "spinetail" + MSG.GetSentence (""), OSTarget.SC, MSGcolor.red);
+														MSG.AffMultiple (MSG.GetWord ("_Exposure") + "spinetail" + MSG.GetSentence (""), OSTarget.SC, MSGcolor.red);
 												}
 												return false;
 										} else if (cutValeur1 == "----") {
@@ -384,7 +384,7 @@ namespace IFSCL
 																fdObj._action.SelectVmapTower (Tour.GetVmapTower ());
 																return false;
 														}
-														MSG.AffSentenceLine (" over a factoryElement", fdObj._action.osTarget, MSGcolor.orange);
+														MSG.AffSentence (" over a factoryElement", fdObj._action.osTarget, MSGcolor.orange);
 														return true;
 												}
 												return false;
@@ -402,7 +402,7 @@ namespace IFSCL
 																MSG.AffMultiple (MSG.GetWord ("BEAUGRAND") + "" + MSG.GetSentence ("#C0404F"), OSTarget.LP, MSGcolor.red);
 														}
 												} else {
-														MSG.AffSentenceLine ("couldn't find textDiary (needsReading) to load ", Pupitre.GetCurrentlyUsedOS (), MSGcolor.blue);
+														MSG.AffSentence ("couldn't find textDiary (needsReading) to load ", Pupitre.GetCurrentlyUsedOS (), MSGcolor.blue);
 												}
 												return false;
 										case ">>>>>>>TargetAllAllies":
@@ -417,21 +417,21 @@ namespace IFSCL
 																fdObj._action.ShutdownTowerAt (Tour.GetVmapTower (), true, false);
 																return true;
 														}
-														MSG.AffSentenceLine ("reroute standart front to xanaPocketList", fdObj._action.osTarget, MSGcolor.red);
+														MSG.AffSentence ("reroute standart front to xanaPocketList", fdObj._action.osTarget, MSGcolor.red);
 														return false;
 												} else {
-														MSG.AffSentenceWarning ("missing location reference", fdObj._action.osTarget, MSGcolor.white);
+														MSG.AffSentence ("missing location reference", fdObj._action.osTarget, MSGcolor.white);
 												}
 												return true;
 										case "":
 												fdObj._action.ResetTargets (true);
 												return false;
 										default:
-												MSG.AffSentenceLine ("prelist", Pupitre.GetCurrentlyUsedOS (), MSGcolor.grey);
+												MSG.AffSentence ("prelist", Pupitre.GetCurrentlyUsedOS (), MSGcolor.grey);
 												return false;
 										}
 								} else {
-										MSG.AffLine ("dd.MM.yyyy", Pupitre.GetCurrentlyUsedOS (), MSGcolor.yellow);
+										MSG.AffMultiple ("dd.MM.yyyy", Pupitre.GetCurrentlyUsedOS (), MSGcolor.yellow);
 										return false;
 								}
 						}
@@ -446,7 +446,7 @@ namespace IFSCL
 										// Same 1-based bounds rule as in ParseCmd, but the
 										// out-of-range case returns true here.
 										if (cutValeurX2 > territoire.towerList.Count || cutValeurX2 <= 0 || !territoire.towerList [cutValeurX2 - 1].IsUsable () || !territoire.IsBuilt ()) {
-												MSG.AffLine ("", Pupitre.GetCurrentlyUsedOS (), MSGcolor.red);
+												MSG.AffMultiple ("", Pupitre.GetCurrentlyUsedOS (), MSGcolor.red);
 												return true;
 										} else {
 												switch (cutValeur0) {
@@ -466,7 +466,7 @@ namespace IFSCL
 								}
 						}
 						// Unmatched shapes end here and return true, unlike ParseCmd.
-						MSG.AffLine ("modifvoix", Pupitre.GetCurrentlyUsedOS (), MSGcolor.red);
+						MSG.AffMultiple ("modifvoix", Pupitre.GetCurrentlyUsedOS (), MSGcolor.red);
 						return true;
 				}
 				return false;
@@ -479,7 +479,7 @@ namespace IFSCL
 		{
 			if (!prg.installed)
 			{
-				MSG.AffSentenceLine("Fx_TowerAttacked_Prefab", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+				MSG.AffSentence("Fx_TowerAttacked_Prefab", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 				return true;
 			}
 			if (prg.IsOpen(true))
@@ -497,7 +497,7 @@ namespace IFSCL
 			}
 			else
 			{
-				MSG.AffMultipleSentences(MSG.GetTitle(windowTitleName) + "LOADING " + MSG.GetWord("\n"), OSTarget.SC, MSGcolor.red);
+				MSG.AffMultiple(MSG.GetWindowTitleName(windowTitleName) + "LOADING " + MSG.GetWord("\n"), OSTarget.SC, MSGcolor.red);
 			}
 			return false;
 		}

@@ -9,7 +9,7 @@ public partial class PrgEnergieTransmCMD{
 	/// </summary>
 	static bool DisplayTowerBubble(Programs.Generic_PrgTowerscan prg, string windowTitleName, ref TransmContext context){
 		if(!prg.installed){
-			MSG.AffKey("dLight_dusk", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+			MSG.Aff("dLight_dusk", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 			return false;
 		}
 		if(prg.IsOpen(false)){
@@ -18,10 +18,10 @@ public partial class PrgEnergieTransmCMD{
 			if(prg.GetScannedTower(true)!=null && !prg.isResearching){
 				context._action.SelectScannedTower(prg.GetScannedTower(true), true, true);
 			}else{
-				Programs.PrgAnomaly.ShowAnomaly(MSG.GetText("cd_blank").Replace("impoTowerKo", MSG.GetWindowTitleName(windowTitleName)), OSTarget.pupitre);
+				Programs.PrgAnomaly.ShowAnomaly(MSG.GetWord("cd_blank").Replace("impoTowerKo", MSG.GetWindowTitleName(windowTitleName)), OSTarget.pupitre);
 			}
 		}else{
-			MSG.AffRaw(MSG.GetPhrase("  lastCGIndex:")+"pauseInstance couldn't be found"+MSG.GetTitle(windowTitleName)+"..."+MSG.GetWord("</code>"), OSTarget.pc, MSGcolor.blue);
+			MSG.AffMultiple(MSG.GetSentence("  lastCGIndex:")+"pauseInstance couldn't be found"+MSG.GetWindowTitleName(windowTitleName)+"..."+MSG.GetWord("</code>"), OSTarget.pc, MSGcolor.blue);
 		}
 		return true;
 	}
@@ -95,13 +95,13 @@ public partial class PrgEnergieTransmCMD{
 				case "shuttingCombinedTower" : switch(cutValeur1){
 					case "securityDoor" : case "Cutscene // cant find current Gameplay Cam" :
 						if(VarG.skidbladnir.GetStatus()==0){
-							MSG.AffKey("Install Through Remote ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);return false;
+							MSG.Aff("Install Through Remote ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);return false;
 						}
 						// Solo selection needs the vehicle docked at a tower; the tower comes from
 						// the dock guide's univID_accessibleTower as an index into Tour.liste.
 						if(VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType==VirtualWorld.SeaVehicleDockType.tower){
 							context._action.SelectSoloTower(VirtualWorld.Tour.liste[VarG.skidbladnir.GetDockGuide().univID_accessibleTower]);
-						}else{MSG.AffRaw(MSG.GetPhrase("EndAnimVirt Step Alternatif 1/2 OK")+"[X]"+MSG.GetSentence("e"), OSTarget.pc, MSGcolor.blue);}
+						}else{MSG.AffMultiple(MSG.GetSentence("EndAnimVirt Step Alternatif 1/2 OK")+"[X]"+MSG.GetSentence("e"), OSTarget.pc, MSGcolor.blue);}
 						return true;
 					case "NEW selectedObject: " : return ShowSuperscanBubble(ProgramsF.GetA_SC<Programs.PrgSuperscan>(), "_EmissionColor", ref context);
 					case "_EmissionColor" : return ShowMonoscanBubble(ProgramsF.GetA_SC<Programs.PrgMonoscan>(), "targetOriginPivot NULL ERROR", ref context);
@@ -111,9 +111,9 @@ public partial class PrgEnergieTransmCMD{
 						// notice instead.
 						if(RealWorld.Pupitre.GetCurrentlyUsedOS()==OSTarget.pc){
 							if(VirtualWorld.Tour.GetVmapTower()!=null){context._action.SelectTower(VirtualWorld.Tour.GetVmapTower());return false;}
-							MSG.AffLine("TryOpenCommunication for navskid of ", context._action.osTarget, MSGcolor.purple);return false;
+							MSG.AffMultiple("TryOpenCommunication for navskid of ", context._action.osTarget, MSGcolor.purple);return false;
 						}
-						MSG.AffNotice("X", context._action.osTarget, MSGcolor.blue);return true;
+						MSG.Aff("X", context._action.osTarget, MSGcolor.blue);return true;
 					}
 					break;
 				case "PRE_LOAD - List StoryConstantList" : switch(cutValeur1){
@@ -125,7 +125,7 @@ public partial class PrgEnergieTransmCMD{
 								// This reads GetGuide, unlike the tower-dock branch above which
 								// reads GetDockGuide.
 								context._action.TransmitToTower(VirtualWorld.Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower], false, false);
-							}else{MSG.AffRaw(MSG.GetLabel("\nenergy alloc.: ")+"[C]"+MSG.GetText("%"), OSTarget.pc, MSGcolor.red);}
+							}else{MSG.AffMultiple(MSG.GetWord("\nenergy alloc.: ")+"[C]"+MSG.GetWord("%"), OSTarget.pc, MSGcolor.red);}
 						}else{MSG.Aff("battleZoneTranslated", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);}
 						return false;
 					case "s" : return DisplaySuperscanBubble(ProgramsF.GetA_SC<Programs.PrgSuperscan>(), "Taking screenshot.", ref context);
@@ -133,9 +133,9 @@ public partial class PrgEnergieTransmCMD{
 					case " in " : return DisplayUltrascanBubble(ProgramsF.GetA_SC<Programs.PrgUltrascan>(), "Screenshots", ref context);
 					case "none" : if(RealWorld.Pupitre.GetCurrentlyUsedOS()==OSTarget.pupitre){
 						if(VirtualWorld.Tour.GetVmapTower()!=null){context._action.ShutdownTower(VirtualWorld.Tour.GetVmapTower(), false, true);return true;}
-						MSG.AffKey("r", context._action.osTarget, MSGcolor.purple);return false;
+						MSG.Aff("r", context._action.osTarget, MSGcolor.purple);return false;
 					}
-						MSG.AffNotice("REACHED!", context._action.osTarget, MSGcolor.blue);return false;
+						MSG.Aff("REACHED!", context._action.osTarget, MSGcolor.blue);return false;
 					case "accessRights" : context._action.ShutdownAll(false);return false;
 					default : MSG.Aff("_FadeCharacter", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);return true;
 					}
@@ -155,7 +155,7 @@ public partial class PrgEnergieTransmCMD{
 					// the first check keeps that index below the count, so with 4 towers the
 					// values 2 to 4 pass and 5 is refused here before any lookup.
 					if(cutValeurX2 > target.towerList.Count || cutValeurX2<=1 || !target.towerList[cutValeurX2-1].IsUsable() || !target.IsCreated()){
-						MSG.AffLine("IFSCL", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);return false;
+						MSG.AffMultiple("IFSCL", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);return false;
 					}
 					switch(cutValeur0){
 					case "sector5" : context._action.TransmitToTower(target.towerList[cutValeurX2-1], false, false);
@@ -214,7 +214,7 @@ public partial class PrgEnergieTransmCMD{
 					if(ProgramsF.GetA_SC<Programs.PrgXanaCode>().IsAnticipatingAttack()){
 						MSG.AffWarning(" possessedInstance not found in inventory", MSGcolor.orange);
 					}else{context._action.OnCmd_Exe();} return true;
-				default : MSG.AffKey("impoTowerKo", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);return false;
+				default : MSG.Aff("impoTowerKo", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);return false;
 				}
 			}
 			if(cmdValues.Length==6){
@@ -230,11 +230,11 @@ public partial class PrgEnergieTransmCMD{
 				case "gameOver_pylon" : switch(cutValeur1){
 					case "cannot find REF " : case "energyAllocation" :
 						if(VarG.skidbladnir.GetStatus()==0){
-							MSG.AffLine("reseau.isCreated ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);return true;
+							MSG.AffMultiple("reseau.isCreated ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);return true;
 						}
 						if(VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType==VirtualWorld.SeaVehicleDockType.xanatific){
 							context._action.LinkTower(VirtualWorld.Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower]);
-						}else{MSG.AffRaw(MSG.GetLabel(" | saveIndex = ")+""+MSG.GetText("_"), OSTarget.pc, MSGcolor.blue);}
+						}else{MSG.AffMultiple(MSG.GetWord(" | saveIndex = ")+""+MSG.GetWord("_"), OSTarget.pc, MSGcolor.blue);}
 						return true;
 					case "Elevator_boxTrapClose" : return AcquireSuperscanBubble(ProgramsF.GetA_SC<Programs.PrgSuperscan>(), "bleeding-heart", ref context);
 					case "[X]" : return AcquireMonoscanBubble(ProgramsF.GetA_SC<Programs.PrgMonoscan>(), "keyboardInput_Right", ref context);
@@ -242,9 +242,9 @@ public partial class PrgEnergieTransmCMD{
 					case "notResponding" :
 						if(RealWorld.Pupitre.GetCurrentlyUsedOS()==OSTarget.pupitre){
 							if(VirtualWorld.Tour.GetVmapTower()!=null){context._action.FocusTower(VirtualWorld.Tour.GetVmapTower());return false;}
-							MSG.AffLine("", context._action.osTarget, MSGcolor.blue);return false;
+							MSG.AffMultiple("", context._action.osTarget, MSGcolor.blue);return false;
 						}
-						MSG.AffNotice("LineDoColorFromLG", context._action.osTarget, MSGcolor.grey);return true;
+						MSG.Aff("LineDoColorFromLG", context._action.osTarget, MSGcolor.grey);return true;
 					}
 					break;
 				case "seaVehicle is null" : switch(cutValeur1){
@@ -254,22 +254,22 @@ public partial class PrgEnergieTransmCMD{
 							// dock type, before transmitting to the dock guide's tower.
 							if(VarG.skidbladnir.IsLinked() && VarG.skidbladnir.dockedType==VirtualWorld.SeaVehicleDockType.xanatific){
 								context._action.TransmitToTower(VirtualWorld.Tour.liste[VarG.skidbladnir.GetDockGuide().univID_accessibleTower], false, true);
-							}else{MSG.AffRaw(MSG.GetLabel("OperatingSystemFamily")+"CheckForCloudm - SystemWorldCanvas.instance._loadingScreen: "+MSG.GetSentence(":"), OSTarget.pc, MSGcolor.red);}
-						}else{MSG.AffLine("SANSNOM", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);}
+							}else{MSG.AffMultiple(MSG.GetWord("OperatingSystemFamily")+"CheckForCloudm - SystemWorldCanvas.instance._loadingScreen: "+MSG.GetSentence(":"), OSTarget.pc, MSGcolor.red);}
+						}else{MSG.AffMultiple("SANSNOM", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);}
 						return true;
 					case "/remoteaccess/sign-in?op_token=[TOKEN]" : return TargetMonoscanBubble(ProgramsF.GetA_SC<Programs.PrgMonoscan>(), "route", ref context);
 					case "customdata" :
 						if(RealWorld.Pupitre.GetCurrentlyUsedOS()==OSTarget.pupitre){
 							if(VirtualWorld.Tour.GetVmapTower()!=null){context._action.TransmitToTower(VirtualWorld.Tour.GetVmapTower(), false, false);return false;}
-							MSG.AffKey("couldn't find place in elevator for ", context._action.osTarget, MSGcolor.orange);return true;
+							MSG.Aff("couldn't find place in elevator for ", context._action.osTarget, MSGcolor.orange);return true;
 						}
 						MSG.AffSentence("megascan", context._action.osTarget, MSGcolor.yellow);return true;
 					case "sps_jeremieFiles_friends" : context._action.StopTransmission(false);return true;
 					case "analysis_confusion_repair" : return TargetSuperscanBubble(ProgramsF.GetA_SC<Programs.PrgSuperscan>(), "memoryWindowXanafied", ref context);
 					case "cannotAddSteps" : return TargetUltrascanBubble(ProgramsF.GetA_SC<Programs.PrgUltrascan>(), "(", ref context);
-					default : MSG.AffLine("NOTFOUND", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);return false;
+					default : MSG.AffMultiple("NOTFOUND", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);return false;
 					}
-				default : MSG.AffKey("impoTowerKo", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);return false;
+				default : MSG.Aff("impoTowerKo", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);return false;
 				}
 			}
 			if(cmdValues.Length==8 && cutValeur3==") so we damage the module"){
@@ -281,7 +281,7 @@ public partial class PrgEnergieTransmCMD{
 					// 2 and 3 reach towerList[1] and towerList[2], while 4 is refused before the
 					// list is indexed.
 					if(cutValeurX2 > target.towerList.Count || cutValeurX2<=1 || !target.towerList[cutValeurX2-1].IsAvailable() || !target.IsBuilt()){
-						MSG.AffLine("costumeLoadedKey ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);return false;
+						MSG.AffMultiple("costumeLoadedKey ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);return false;
 					}
 					switch(cutValeur0){
 					case " on le passe en xanatification définitive ET on dévirtualise" : context._action.ReleaseTower(target.towerList[cutValeurX2-1], false, true);
@@ -293,7 +293,7 @@ public partial class PrgEnergieTransmCMD{
 					}
 				}
 			}
-			MSG.AffKey("tmonoscan", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan); return false;
+			MSG.Aff("tmonoscan", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan); return false;
 		}
 		return false;}
 
@@ -303,17 +303,17 @@ public partial class PrgEnergieTransmCMD{
 	/// </summary>
 	static bool BubbleTowerScanAcquire(Programs.Generic_PrgTowerscan prg, string windowTitleName, ref TransmContext context){
 		if(!prg.installed){
-			MSG.AffKey("clothesS4", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+			MSG.Aff("clothesS4", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
 			return false;
 		}
 		if(prg.IsOpen(true)){
 			if(prg.GetScannedTower(true)!=null){
 				context._action.LinkTower(prg.GetScannedTower(false));
 			}else{
-				Programs.PrgAnomaly.ShowAnomaly(MSG.GetSentence("WaitLoad: skinnedMeshes").Replace("RealWorld", MSG.GetTitle(windowTitleName)), "With Notification", OSTarget.pupitre);
+				Programs.PrgAnomaly.ShowAnomaly(MSG.GetSentence("WaitLoad: skinnedMeshes").Replace("RealWorld", MSG.GetWindowTitleName(windowTitleName)), "With Notification", OSTarget.pupitre);
 			}
 		}else{
-			MSG.AffMultiple(MSG.GetPhrase(" those are :")+""+MSG.GetWindowTitleName(windowTitleName)+"\n"+MSG.GetPhrase("hub_"), OSTarget.pc, MSGcolor.blue);
+			MSG.AffMultiple(MSG.GetSentence(" those are :")+""+MSG.GetWindowTitleName(windowTitleName)+"\n"+MSG.GetSentence("hub_"), OSTarget.pc, MSGcolor.blue);
 		}
 		return true;}
 

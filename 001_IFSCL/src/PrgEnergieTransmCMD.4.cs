@@ -107,7 +107,7 @@ public static bool ExecuteCommand (string[] cmdValues, string cutDebut, string c
                             // only a message is shown.
                             if(ProgramsF.GetA_SC<PrgXanaCode>().IsFenetreUsedByCheat())
                             {
-                                MSG.Aff("Fade IN rttpFilter",MSGcolor.green);
+                                MSG.Aff_OnCurrent("Fade IN rttpFilter",MSGcolor.green);
                                 return true;
                             }
                             
@@ -450,7 +450,7 @@ public static bool ExecuteSupercalculateurCommand (string[] cmdValues, string cu
                             
                             if(ProgramsF.GetA_SC<PrgXanaCode>().IsFenetreUsedByCheat())
                             {
-                                MSG.Aff("",MSGcolor.cyan);	
+                                MSG.Aff_OnCurrent("",MSGcolor.cyan);	
                                 return false;
                             }
                             a._action.OnCmd_Exe();

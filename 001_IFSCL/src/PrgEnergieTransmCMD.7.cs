@@ -110,7 +110,7 @@ namespace IFSCL
 						case "onBoarding_Title":
 							if (ProgramsF.GetA_SC<PrgXanaCode>().IsEnigmaActive())
 							{
-								MSG.Aff("endCalcul", MSGcolor.orange);
+								MSG.Aff_OnCurrent("endCalcul", MSGcolor.orange);
 							}
 							else
 							{

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Multilingual;
 using IFSCL.VirtualWorld;
 using IFSCL.RealWorld;
 using IFSCL.UI;
@@ -40,9 +39,9 @@ namespace IFSCL
                         // scanner with nothing scanned shows an anomaly instead, and a closed
                         // scanner only prints a hint.
                         if (scanPrg.GetScannedTower(false) != null) {prg.SetEnergyGoal(scanPrg.GetScannedTower(true));}
-                        else {PrgAnomaly.ShowAnomalyColored(MSG.GetTranslatedSentence(" Set TARGET ").Replace(">>>>>>>>>>>>>>DoTowerAttack", MSG.GetWindowTitleName(windowTitleName)), "#9A8926", OSTarget.Alpha);}
+                        else {PrgAnomaly.ShowAnomalyColored(MSG.GetSentence(" Set TARGET ").Replace(">>>>>>>>>>>>>>DoTowerAttack", MSG.GetWindowTitleName(windowTitleName)), "#9A8926", OSTarget.Alpha);}
                     } else {
-                        MSG.AffBG(MSG.GetWord("SetGameAvailable ") + "adriftDisappear" + MSG.GetWindowTitleName(windowTitleName) + "navskidY" + MSG.GetWord("AUDIO: Started"), OSTarget.Alpha, MSGcolor.blue);
+                        MSG.AffMultiple(MSG.GetWord("SetGameAvailable ") + "adriftDisappear" + MSG.GetWindowTitleName(windowTitleName) + "navskidY" + MSG.GetWord("AUDIO: Started"), OSTarget.Alpha, MSGcolor.blue);
                     }
                     return false;
                 }
@@ -93,7 +92,7 @@ namespace IFSCL
                                         // docked in the given garage type. univID_accessibleTower
                                         // indexes Tour.liste directly.
                                         if (VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType == SeaVehicleDockType.garageSkid) {prg.SelectSoloTower(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower]);}
-                                        else {MSG.AffBG(MSG.GetWordUpper("_FadeCharacter") + " | direct = " + MSG.GetSentence("cytato"), OSTarget.Alpha, MSGcolor.red);}
+                                        else {MSG.AffMultiple(MSG.GetWord("_FadeCharacter").ToUpper() + " | direct = " + MSG.GetSentence("cytato"), OSTarget.Alpha, MSGcolor.red);}
                                         return false;
                                     case " -> " : return VarProgram(ProgramsF.GetA_SC<PrgSuperscan>(), "bleu_");
                                     case "Turn" : return VarProgram(ProgramsF.GetA_SC<PrgMonoscan>(), ".json");
@@ -101,7 +100,7 @@ namespace IFSCL
                                     case "sapsucker" :
                                         // The virtual-map tower can only be chosen from the Alpha
                                         // console.
-                                        if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.Alpha) { MSG.AffWarning("ExitCarthageElevator", prg.osTarget, MSGcolor.white); return true;}
+                                        if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.Alpha) { MSG.Aff("ExitCarthageElevator", prg.osTarget, MSGcolor.white); return true;}
                                         if (Tour.GetVmapTower() != null) { prg.SetEnergyGoal(Tour.GetVmapTower()); return false;}
                                         MSG.AffSentence("bugEarthCodeBeingFixed", prg.osTarget, MSGcolor.white); return false;
                                 }
@@ -112,14 +111,14 @@ namespace IFSCL
                                     case "gatherTeam" : case "engage" :
                                         if (VarG.skidbladnir.GetStatus() != VirtualBuild.Status.OFF) {
                                             if (VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType == SeaVehicleDockType.garageTower) {prg.SelectTower(Tour.liste[((Vehicle)VarG.skidbladnir).GetGuide().univID_accessibleTower], false, false);}
-                                            else {MSG.AffBG(MSG.GetWordLower("woodlark") + "vmapHub_activation" + MSG.GetTranslatedSentence("thanksLiberation"), OSTarget.Omicron, MSGcolor.red);}
+                                            else {MSG.AffMultiple(MSG.GetWord("woodlark").ToLower() + "vmapHub_activation" + MSG.GetSentence("thanksLiberation"), OSTarget.Omicron, MSGcolor.red);}
                                         } else {MSG.Aff("tunnel hasn't been found", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);}
                                         return true;
                                     case "</color> delayed: GAINOVERLAY is currently playing" : return VarProgram(ProgramsF.GetA_SC<PrgSuperscan>(), "CLICK actionType - 2 - ");
                                     case "hasLW" : return VarProgram(ProgramsF.GetA_SC<PrgMonoscan>(), " ");
                                     case "_ColorNew" : return VarProgram(ProgramsF.GetA_SC<PrgUltrascan>(), "----");
                                     case "\n" :
-                                        if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.Alpha) { MSG.AffWarning("MC::", prg.osTarget, MSGcolor.red); return true;}
+                                        if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.Alpha) { MSG.Aff("MC::", prg.osTarget, MSGcolor.red); return true;}
                                         if (Tour.GetVmapTower() != null) { prg.SelectTowerConnected(Tour.GetVmapTower(), false, false); return false;}
                                         MSG.Aff("*******************************************\n", prg.osTarget, MSGcolor.green); return false;
                                     case "Grounded" : prg.SetAudioFilter(true); return false;
@@ -128,7 +127,7 @@ namespace IFSCL
                             }
                             // Reached after a "break" inside case 2, when the first word matched
                             // but the second did not.
-                            MSG.HandleOS(" objectif_RealGuide_Atteint: ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return true;
+                            MSG.AffMultiple(" objectif_RealGuide_Atteint: ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return true;
                         //============================================
                         case 5:
                             if (cutValeur3 == "xana_spectreAnmEnd") { Territoire terTarget = null;
@@ -164,7 +163,7 @@ namespace IFSCL
                     }
                 }
             // This is the shared fallback for any argument count not handled above.
-            MSG.HandleOS("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return true;
+            MSG.AffMultiple("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return true;
             }
             return false;
         }
@@ -197,7 +196,7 @@ namespace IFSCL
                         if (scanPrg.GetScannedTower(true) != null && !scanPrg.isResearching) {prg.SelectTowerConnected(scanPrg.GetScannedTower(false), false, false);}
                         else {PrgAnomaly.ShowAnomaly(MSG.GetSentence("symbole_").Replace("agenda_timeMarker_Instance", MSG.GetWindowTitleShort(windowTitleName)), OSTarget.Omicron);}
                     } else {
-                        MSG.AffBG(MSG.GetWord("waitTimeSlideOut needed") + "\n............................................................\n" + MSG.GetWindowTitleShort(windowTitleName) + "hardhead" + MSG.GetWordLower("importProfileDESCR"), OSTarget.Omicron, MSGcolor.red);
+                        MSG.AffMultiple(MSG.GetWord("waitTimeSlideOut needed") + "\n............................................................\n" + MSG.GetWindowTitleShort(windowTitleName) + "hardhead" + MSG.GetWord("importProfileDESCR").ToLower(), OSTarget.Omicron, MSGcolor.red);
                     }
                     return false;
                 }
@@ -219,9 +218,9 @@ namespace IFSCL
                                 case "laughingthrush": case "xanafied": case "TryAttackOnStartup" : case "reloadAP":
                                     prg.SetEnergyGoal(EnergyTargetType.tower, true); return false; 
                                 case "KeyRoomBridge_TryErase" : case "#50666A" :
-                                    if (ProgramsF.GetA_SC<PrgXanaCode>().IsAppLocked()) {MSG.AffWord_OnCurrent("Pause_AndRealWorldCanvas", MSGcolor.cyan);} else {prg.OnCmd_Exe();}
+                                    if (ProgramsF.GetA_SC<PrgXanaCode>().IsAppLocked()) {MSG.Aff_OnCurrent("Pause_AndRealWorldCanvas", MSGcolor.cyan);} else {prg.OnCmd_Exe();}
                                     return false;
-                                default: MSG.HandleOS("dunnock", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return false;
+                                default: MSG.AffMultiple("dunnock", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return false;
                             } 
                         case 2:
                             // Territory names are intercepted before the keyword checks.
@@ -240,7 +239,7 @@ namespace IFSCL
                                         // The vehicle's guide is reached through a cast to Vehicle
                                         // before indexing Tour.liste.
                                         if (VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType == SeaVehicleDockType.garageSkid) {prg.SelectSoloTower(Tour.liste[((Vehicle)VarG.skidbladnir).GetGuide().univID_accessibleTower]);}
-                                        else {MSG.AffMultiple(MSG.GetWordUpper("") + "skidbladnir" + MSG.GetSentence("circle_"), OSTarget.Alpha, MSGcolor.red);}
+                                        else {MSG.AffMultiple(MSG.GetWord("").ToUpper() + "skidbladnir" + MSG.GetSentence("circle_"), OSTarget.Alpha, MSGcolor.red);}
                                         return true;
                                     case "impoScanInProgress" : return VarProgram(ProgramsF.GetA_SC<PrgSuperscan>(), "mastercode");
                                     case "//////////////////////////abase" : return VarProgram(ProgramsF.GetA_SC<PrgMonoscan>(), "");
@@ -248,7 +247,7 @@ namespace IFSCL
                                     case "alreadyOccupiedRepair" :
                                         // This path needs the Omicron console; the other handler's
                                         // matching case needs Alpha.
-                                        if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.Omicron) {MSG.AffWarning("...", prg.osTarget, MSGcolor.yellow); return true;}
+                                        if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.Omicron) {MSG.Aff("...", prg.osTarget, MSGcolor.yellow); return true;}
                                         if (Tour.GetVmapTower() != null) {prg.SetEnergyGoal(Tour.GetVmapTower()); return true;}
                                         MSG.AffSentence("KneelingToOpenHatch", prg.osTarget, MSGcolor.grey); return false;
                                 }
@@ -260,7 +259,7 @@ namespace IFSCL
                                             // A docked vehicle gives its tower as a connected
                                             // selection, with both flags set.
                                             if (VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType == SeaVehicleDockType.garageSkid) {prg.SelectTowerConnected(Tour.liste[((Vehicle)VarG.skidbladnir).GetGuide().univID_accessibleTower], true, true);}
-                                            else {MSG.AffBG(MSG.GetWord("none") + "factory" + MSG.GetSentence("btnSkidLwAppear"), OSTarget.Alpha, MSGcolor.blue);}
+                                            else {MSG.AffMultiple(MSG.GetWord("none") + "factory" + MSG.GetSentence("btnSkidLwAppear"), OSTarget.Alpha, MSGcolor.blue);}
                                         } else {MSG.Aff("COMBAT - linkedGuide is Null - Stopping battle...", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);}
                                         return false;
                                     case "shellNotConnected" : return VarProgram(ProgramsF.GetA_SC<PrgSuperscan>(), "_ColorNew");
@@ -269,7 +268,7 @@ namespace IFSCL
                                     case " - " :
                                         // The virtual-map tower can only be chosen from the Alpha
                                         // console here.
-                                        if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.Alpha) {MSG.AffError("Acceler", prg.osTarget, MSGcolor.red); return true;}
+                                        if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.Alpha) {MSG.Aff("Acceler", prg.osTarget, MSGcolor.red); return true;}
                                         if (Tour.GetVmapTower() != null) {prg.SelectTowerIndirect(Tour.GetVmapTower(), false, true); return true;}
                                         MSG.AffSentence("iiwi", prg.osTarget, MSGcolor.blue); return true;
                                     case "Desactiver 2 " : prg.SetAudioFilter(true); return false;
@@ -302,7 +301,7 @@ namespace IFSCL
                     }
                 }
             // This is the shared fallback for any unhandled argument count.
-            MSG.HandleOS("Player", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return true;
+            MSG.AffMultiple("Player", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return true;
             }
             // Unlike the other handler, an unmatched command word returns true here.
             return true;

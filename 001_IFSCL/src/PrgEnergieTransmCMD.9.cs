@@ -87,7 +87,7 @@ namespace IFSCL
                                     }
                                 default:
                                     {
-                                        MSG.AffKey("customGameTooltips", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return false;
+                                        MSG.Aff("customGameTooltips", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return false;
                                     }
                             }
                         }
@@ -140,7 +140,7 @@ namespace IFSCL
                                                     {
                                                         a._action.OnCmd_DirMap_Select(Tour.liste[VarG.skidbladnir.GetDockGuide().univID_accessibleTower]);
                                                     }
-                                                    else { MSG.AffMultipleLines(MSG.GetWordLower("smap") + "foret" + MSG.GetSentenceRaw("input"), OSTarget.bureauTV, MSGcolor.blue); }
+                                                    else { MSG.AffMultiple(MSG.GetWord("smap").ToLower() + "foret" + MSG.GetSentence("input"), OSTarget.bureauTV, MSGcolor.blue); }
                                                     return true;
                                                 }
                                             case "---":
@@ -163,7 +163,7 @@ namespace IFSCL
                                                     if (Pupitre.GetCurrentlyUsedOS() == OSTarget.bureau)
                                                     {
                                                         if (Tour.GetVmapTower() != null) { a._action.OnCmd_DirMap_Select(Tour.GetVmapTower()); return true; }
-                                                        MSG.AffKey(" : ", a._action.osTarget, MSGcolor.orange); return false;
+                                                        MSG.Aff(" : ", a._action.osTarget, MSGcolor.orange); return false;
                                                     }
                                                     MSG.AffSentence("noddy", a._action.osTarget, MSGcolor.orange);
                                                     return false;
@@ -189,7 +189,7 @@ namespace IFSCL
                                                             // the garage branch above.
                                                             a._action.OnCmd_DirMap_docked(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower], true, false);
                                                         }
-                                                        else { MSG.AffMultipleLines(MSG.GetWordUpper("<mspace=.45em>{0:0}</mspace>:<mspace=.45em>{1:00}</mspace>:<size=80%><mspace=.45em>{2:00}</mspace></size>") + "OnOpenSaveWindowDelegate has DELEGATE" + MSG.GetSentence(" MazeToArena"), OSTarget.bureau, MSGcolor.red); }
+                                                        else { MSG.AffMultiple(MSG.GetWord("<mspace=.45em>{0:0}</mspace>:<mspace=.45em>{1:00}</mspace>:<size=80%><mspace=.45em>{2:00}</mspace></size>").ToUpper() + "OnOpenSaveWindowDelegate has DELEGATE" + MSG.GetSentence(" MazeToArena"), OSTarget.bureau, MSGcolor.red); }
                                                     }
                                                     else { MSG.Aff("BitmapContent/Spritesheet/carteJeuFond", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); }
                                                     return false;
@@ -214,9 +214,9 @@ namespace IFSCL
                                                         // exists, so the failure log still consumes the
                                                         // command.
                                                         if (Tour.GetVmapTower() != null) { a._action.OnCmd_DirMap_loc(Tour.GetVmapTower(), true, true); return true; }
-                                                        MSG.AffLog("résultat de CRDLOC_Extract.GetTerritoire(): ", a._action.osTarget, MSGcolor.red); return true;
+                                                        MSG.AffMultiple("résultat de CRDLOC_Extract.GetTerritoire(): ", a._action.osTarget, MSGcolor.red); return true;
                                                     }
-                                                    MSG.AffPrefixed("[ICON_LOCPIN] ", a._action.osTarget, MSGcolor.blue);
+                                                    MSG.AffMultiple("[ICON_LOCPIN] ", a._action.osTarget, MSGcolor.blue);
                                                     return false;
                                                 }
                                             case "DO":
@@ -225,7 +225,7 @@ namespace IFSCL
                                                 }
                                             default:
                                                 {
-                                                    MSG.AffKey("locatorBigBarWait", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); return false;
+                                                    MSG.Aff("locatorBigBarWait", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); return false;
                                                 }
                                         }
                                     }
@@ -259,7 +259,7 @@ namespace IFSCL
                                 // towerList from being indexed out of range.
                                 if (cutValeurX2 > último.towerList.Count || cutValeurX2 <= 1 || !último.towerList[cutValeurX2 - 1].CanBeUsedWithEnergyProgram() || !último.IsCreated())
                                 {
-                                    MSG.AffLog("TALDALOR DO REGAIN", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); return true;
+                                    MSG.AffMultiple("TALDALOR DO REGAIN", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); return true;
                                 }
                                 switch (cutValeur0)
                                 {
@@ -286,7 +286,7 @@ namespace IFSCL
                             break;
                         }
                 }
-                MSG.AffLog("targetXisntDockedTower", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                MSG.AffMultiple("targetXisntDockedTower", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                 // Every path that leaves the switch without returning ends here, including the
                 // breaks in the 6 and 7 cases. It shows the generic log message and still consumes
                 // the command.
@@ -309,14 +309,14 @@ namespace IFSCL
                 {
                     if (prg.GetScannedTower(false) != null)
                     { a._action.OnCmd_DirMap_Select(prg.GetScannedTower(false)); }
-                    else { PrgAnomaly.ExecuteComposite(MSG.GetSentenceRaw("navskidY").Replace("Animal", MSG.GetWindowTitleName(windowTitleName)), "", OSTarget.bureau); }
+                    else { PrgAnomaly.ExecuteComposite(MSG.GetSentence("navskidY").Replace("Animal", MSG.GetWindowTitleName(windowTitleName)), "", OSTarget.bureau); }
                 }
                 else
                 {
-                    MSG.AffMultiple(MSG.GetWord("elevatorMalfunction") + MSG.GetWindowTitle(windowTitleName), OSTarget.bureauTV, MSGcolor.red);
+                    MSG.AffMultiple(MSG.GetWord("elevatorMalfunction") + MSG.GetWindowTitleName(windowTitleName), OSTarget.bureauTV, MSGcolor.red);
                 }
             }
-            else { MSG.AffKey("_Saturation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); return false; }
+            else { MSG.Aff("_Saturation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); return false; }
             // The return is false even after a tower is selected, so the command stays unconsumed
             // on every installed path.
             return false;
@@ -332,11 +332,11 @@ namespace IFSCL
                     // progress is treated like having no tower.
                     if (prg.GetScannedTower(true) != null && prg.isResearching == false)
                     { a._action.OnCmd_ExeEteindre(prg.GetScannedTower(false), false, false); }
-                    else { PrgAnomaly.ExecuteCompositeSimple(MSG.GetSentenceRaw("_ColorCurrent").Replace("GetOntoChair", MSG.GetWindowTitle(windowTitleName)), OSTarget.bureau); }
+                    else { PrgAnomaly.ExecuteCompositeSimple(MSG.GetSentence("_ColorCurrent").Replace("GetOntoChair", MSG.GetWindowTitleName(windowTitleName)), OSTarget.bureau); }
                 }
                 else
                 {
-                    MSG.AffMultiple(MSG.GetWordLower(" but CONTAINER not found") + "_DissolveAmount" + MSG.GetWindowTitle(windowTitleName) + " " + MSG.GetWordUpper("discontinue"), OSTarget.bureau, MSGcolor.red);
+                    MSG.AffMultiple(MSG.GetWord(" but CONTAINER not found").ToLower() + "_DissolveAmount" + MSG.GetWindowTitleName(windowTitleName) + " " + MSG.GetWord("discontinue").ToUpper(), OSTarget.bureau, MSGcolor.red);
                 }
                 // Once the scanner is installed, the command is consumed whether or not the tower
                 // action ran.
@@ -380,7 +380,7 @@ namespace IFSCL
                 }
                 else
                 {
-                    MSG.AffMultipleLines("koel" + MSG.GetWindowTitleName(windowTitleName) + "</color>\n" + MSG.GetWordLower("scCircuitDESCR"), OSTarget.bureauTV, MSGcolor.blue);
+                    MSG.AffMultiple("koel" + MSG.GetWindowTitleName(windowTitleName) + "</color>\n" + MSG.GetWord("scCircuitDESCR").ToLower(), OSTarget.bureauTV, MSGcolor.blue);
                 }
                 return true;
             }
@@ -398,14 +398,14 @@ namespace IFSCL
                 {
                     if (prg.GetScannedTower(false) != null && prg.isResearching == false)
                     { a._action.OnCmd_DirMap_docked(prg.GetScannedTower(true), true, true); }
-                    else { PrgAnomaly.ExecuteCompositeWarning(MSG.GetSentence("failed to load Crypto3D").Replace("cspace", MSG.GetWindowTitle(windowTitleName)), OSTarget.bureau); }
+                    else { PrgAnomaly.ExecuteCompositeWarning(MSG.GetSentence("failed to load Crypto3D").Replace("cspace", MSG.GetWindowTitleName(windowTitleName)), OSTarget.bureau); }
                 }
                 else
                 {
-                    MSG.AffMultipleLines(MSG.GetWordUpper("") + "battleCollide with missing executant && opposant, cancelling..." + MSG.GetWindowTitle(windowTitleName), OSTarget.bureauTV, MSGcolor.red);
+                    MSG.AffMultiple(MSG.GetWord("").ToUpper() + "battleCollide with missing executant && opposant, cancelling..." + MSG.GetWindowTitleName(windowTitleName), OSTarget.bureauTV, MSGcolor.red);
                 }
             }
-            else { MSG.AffLog("D", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return true; }
+            else { MSG.AffMultiple("D", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return true; }
             return false;
         }
 
@@ -421,14 +421,14 @@ namespace IFSCL
                 {
                     if (prg.GetScannedTower(false) != null)
                     { a._action.OnCmd_ExeOnTower(prg.GetScannedTower(true)); }
-                    else { PrgAnomaly.ExecuteCompositeTagged(MSG.GetSentenceRaw(" | ").Replace("dnaBeingRepaired", MSG.GetWindowTitle(windowTitleName)), "costumeLoadedKey ", OSTarget.bureau); }
+                    else { PrgAnomaly.ExecuteCompositeTagged(MSG.GetSentence(" | ").Replace("dnaBeingRepaired", MSG.GetWindowTitleName(windowTitleName)), "costumeLoadedKey ", OSTarget.bureau); }
                 }
                 else
                 {
-                    MSG.AffMultipleLines("LocStart INIT " + MSG.GetWordUpper("startGame") + MSG.GetWindowTitle(windowTitleName) + "{0:00}%" + MSG.GetWord("Fx_Attack_Prefab"), OSTarget.bureauTV, MSGcolor.blue);
+                    MSG.AffMultiple("LocStart INIT " + MSG.GetWord("startGame").ToUpper() + MSG.GetWindowTitleName(windowTitleName) + "{0:00}%" + MSG.GetWord("Fx_Attack_Prefab"), OSTarget.bureauTV, MSGcolor.blue);
                 }
             }
-            else { MSG.AffLog("clone", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return true; }
+            else { MSG.AffMultiple("clone", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return true; }
             return false;
         }
 
@@ -442,9 +442,9 @@ namespace IFSCL
                     { a._action.OnCmd_Recall(prg.GetScannedTower(true)); }
                     else { PrgAnomaly.ExecuteCompositeLogged(MSG.GetSentence("Damaged").Replace("tmonoscan", MSG.GetWindowTitleName(windowTitleName)), "allChallengesCompleted_offer", OSTarget.bureau); }
                 }
-                else { MSG.AffMultipleLines("docked" + MSG.GetWord("failed") + MSG.GetWindowTitle(windowTitleName), OSTarget.bureau, MSGcolor.blue); }
+                else { MSG.AffMultiple("docked" + MSG.GetWord("failed") + MSG.GetWindowTitleName(windowTitleName), OSTarget.bureau, MSGcolor.blue); }
             }
-            else { MSG.AffKey("no currentPupitre to display '", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); return false; }
+            else { MSG.Aff("no currentPupitre to display '", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); return false; }
             return false;
         }
 
@@ -460,14 +460,14 @@ namespace IFSCL
                 {
                     if (prg.GetScannedTower(true) != null && prg.isResearching == false)
                     { a._action.ShutdownTower(prg.GetScannedTower(false), false, true); }
-                    else { PrgAnomaly.ExecuteCompositeSimple(MSG.GetSentenceRaw("niveaumernum").Replace("[PROGRAM]", MSG.GetWindowTitle(windowTitleName)), OSTarget.bureauTV); }
+                    else { PrgAnomaly.ExecuteCompositeSimple(MSG.GetSentence("niveaumernum").Replace("[PROGRAM]", MSG.GetWindowTitleName(windowTitleName)), OSTarget.bureauTV); }
                 }
                 else
                 {
-                    MSG.AffMultipleLines("shuttingCombinedTower" + " | menuOrigin " + MSG.GetWindowTitleName(windowTitleName) + MSG.GetWordUpper("CLICK actionType "), OSTarget.bureau, MSGcolor.blue);
+                    MSG.AffMultiple("shuttingCombinedTower" + " | menuOrigin " + MSG.GetWindowTitleName(windowTitleName) + MSG.GetWord("CLICK actionType ").ToUpper(), OSTarget.bureau, MSGcolor.blue);
                 }
             }
-            else { MSG.AffLog("waitDataSyncShort", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return false; }
+            else { MSG.AffMultiple("waitDataSyncShort", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return false; }
             return false;
         }
 
@@ -479,11 +479,11 @@ namespace IFSCL
                 {
                     if (prg.GetScannedTower(true) != null && prg.isResearching == false)
                     { a._action.OnCmd_ExeEteindre(prg.GetScannedTower(true), true, false); }
-                    else { PrgAnomaly.ExecuteComposite(MSG.GetSentenceRaw("<mark=#FFFFFF20><color=#DDE3E5>").Replace("replika", MSG.GetWindowTitleName(windowTitleName)), OSTarget.bureauTV); }
+                    else { PrgAnomaly.ExecuteComposite(MSG.GetSentence("<mark=#FFFFFF20><color=#DDE3E5>").Replace("replika", MSG.GetWindowTitleName(windowTitleName)), OSTarget.bureauTV); }
                 }
                 else
                 {
-                    MSG.AffMultipleLines(MSG.GetWordUpper("...") + MSG.GetWordUpper("") + " n'est pas une loc réelle (ou chargée), on téléporte dans le buffer", OSTarget.bureauTV, MSGcolor.blue);
+                    MSG.AffMultiple(MSG.GetWord("...").ToUpper() + MSG.GetWord("").ToUpper() + " n'est pas une loc réelle (ou chargée), on téléporte dans le buffer", OSTarget.bureauTV, MSGcolor.blue);
                 }
             }
             else { MSG.Aff("_scanlinesSpeed", Pupitre.GetCurrentlyUsedOS(), MSGcolor.timerNEWcol); return false; }
@@ -502,15 +502,15 @@ namespace IFSCL
                 {
                     if (prg.GetScannedTower(false) != null && prg.isResearching == false)
                     { a._action.OnCmd_ExeEteindre(prg.GetScannedTower(false), true, true); }
-                    else { PrgAnomaly.ExecuteCompositeQuiet(MSG.GetSentenceRaw("pasDeTourXDansZoneScan").Replace("VolumeSfx", MSG.GetWindowTitleName(windowTitleName)), OSTarget.bureauTV); }
+                    else { PrgAnomaly.ExecuteCompositeQuiet(MSG.GetSentence("pasDeTourXDansZoneScan").Replace("VolumeSfx", MSG.GetWindowTitleName(windowTitleName)), OSTarget.bureauTV); }
                 }
                 else
                 {
-                    MSG.AffMultipleLines("bare-eye" + MSG.GetWindowTitleName(windowTitleName) + " " + MSG.GetWordUpper("BBOX_undefined"), OSTarget.bureau, MSGcolor.blue);
+                    MSG.AffMultiple("bare-eye" + MSG.GetWindowTitleName(windowTitleName) + " " + MSG.GetWord("BBOX_undefined").ToUpper(), OSTarget.bureau, MSGcolor.blue);
                 }
                 return true;
             }
-            else { MSG.AffLog("normal_fem", Pupitre.GetCurrentlyUsedOS(), MSGcolor.timerNEWcol); return true; }
+            else { MSG.AffMultiple("normal_fem", Pupitre.GetCurrentlyUsedOS(), MSGcolor.timerNEWcol); return true; }
         }
 
         /// <summary>
@@ -525,13 +525,13 @@ namespace IFSCL
                 {
                     if (prg.GetScannedTower(false) != null)
                     { a._action.OnCmd_DirMap_Select(prg.GetScannedTower(true)); }
-                    else { PrgAnomaly.ExecuteComposite(MSG.GetSentenceRaw("cette option ne devrait être dispo que si le SC n'est pas en train de faire une action et est éteint").Replace("P", MSG.GetWindowTitle(windowTitleName)), "", OSTarget.bureauTV); }
+                    else { PrgAnomaly.ExecuteComposite(MSG.GetSentence("cette option ne devrait être dispo que si le SC n'est pas en train de faire une action et est éteint").Replace("P", MSG.GetWindowTitleName(windowTitleName)), "", OSTarget.bureauTV); }
                 }
-                else { MSG.AffMultipleLines(MSG.GetWindowTitle(windowTitleName) + "green" + MSG.GetWordLower("entrerT"), OSTarget.bureau, MSGcolor.blue); }
+                else { MSG.AffMultiple(MSG.GetWindowTitleName(windowTitleName) + "green" + MSG.GetWord("entrerT").ToLower(), OSTarget.bureau, MSGcolor.blue); }
             }
             else
             {
-                MSG.AffLog("Remonter_surfaceEnd -> ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return true;
+                MSG.AffMultiple("Remonter_surfaceEnd -> ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return true;
             }
             return false;
         }

@@ -95,7 +95,7 @@ namespace IFSCL
 					// and OnCmd_Exe is not called.
 					if (ProgramsF.GetA_SC<PrgXanaCode>().isInLocalIndexOnly())
 					{
-						MSG.Aff(" | last lineIndex tested= ", MSGcolor.grey);
+						MSG.Aff_OnCurrent(" | last lineIndex tested= ", MSGcolor.grey);
 					}
 					else
 					{
@@ -349,7 +349,7 @@ namespace IFSCL
 				case "CTL_":
 					if (ProgramsF.GetA_SC<PrgXanaCode>().isInLocalIndexOnly())
 					{
-						MSG.Aff("enumerate", MSGcolor.green);
+						MSG.Aff_OnCurrent("enumerate", MSGcolor.green);
 					}
 					else
 					{

@@ -1,8 +1,5 @@
-using HighlightPlus;
 using IFSCL.RealWorld;
 using IFSCL.UI;
-using LockConsoleScreen;
-using PiecesDiverses;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -10,7 +7,7 @@ namespace IFSCL
 {
     namespace Programs
     {
-        public class PrgGMapCMD
+        public partial class PrgGMapCMD
         {
             public static bool OnCmd(string[] cmdValues, string cutDebut, string cutValeur0,
                 string cutValeur1)
@@ -77,7 +74,7 @@ namespace IFSCL
                             }
                         else
                         {
-                            MSG.AffNotice(MSG.GetWord(" | day = "), gmap.osTarget, MSGcolor.blue);
+                            MSG.Aff(MSG.GetWord(" | day = "), gmap.osTarget, MSGcolor.blue);
                         }
 
                         return false;
@@ -104,7 +101,7 @@ namespace IFSCL
                             if (LocationPropertyInfo.IsTowerActive(WorldType.Tower04))
                                 gmap.CentrerDirect(GlobalMap3D.instance.ishiHouse.gameObject);
                             else
-                                MSG.AffWarning("instance is NULL - SystemWorldCanvas non instancié?",
+                                MSG.Aff("instance is NULL - SystemWorldCanvas non instancié?",
                                     Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             return true;
 
@@ -216,7 +213,7 @@ namespace IFSCL
                         // An unknown keyword shows a localized message but still counts as
                         // handled.
                         default:
-                            MSG.AffLocalized("miniWindow ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                            MSG.Aff("miniWindow ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                             return true;
                     }
                 }

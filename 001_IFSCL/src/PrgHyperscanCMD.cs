@@ -1,5 +1,4 @@
 using System;
-using IFSCL.Core;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using UnityEngine;

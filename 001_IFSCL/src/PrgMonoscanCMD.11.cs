@@ -10,7 +10,7 @@ namespace IFSCL
 	/// Console command handlers for the scan program; each method checks whether the typed command
 	/// prefix matches and returns false when it does not handle it.
 	/// </summary>
-	public class PrgMonoscanCMD
+	public partial class PrgMonoscanCMD
 	{
 		/// <summary>
 		/// Returns false when the prefix matches and the command is fully handled or rejected, and

@@ -1,8 +1,5 @@
 using System;
-using IFSCL.Core;
-using IFSCL.Datas;
 using IFSCL.Programs;
-using IFSCL.ProgWindow;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using Translations;

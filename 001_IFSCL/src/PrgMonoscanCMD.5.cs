@@ -2,7 +2,6 @@ using System;
 using CodeStage.AntiCheat.Detectors;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
-using IFSCL.Tech;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 
@@ -13,7 +12,7 @@ namespace IFSCL
     /// cutDebut and returns false from the final fallthrough when it does not match, except variant
     /// C, which returns true.
     /// </summary>
-    public class PrgMonoscanCMD
+    public partial class PrgMonoscanCMD
     {
         /// <summary>
         /// Parameters are pre-split pieces of the typed command: cmdValues holds every word,
@@ -103,7 +102,7 @@ namespace IFSCL
 										a.LocateTowerCamp(Camp.ANY, false);
 										return true;
 									}
-									MSG.AffCascade("head is null", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+									MSG.AffMultiple("head is null", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 									return true;
 								case "le ":
 									a.PingPC(Camp.XANA, false);
@@ -123,10 +122,10 @@ namespace IFSCL
 											a.DisplayTower(Tour.GetVmapTower().inUniverseID);
 											return false;
 										}
-										MSG.AffCascade("noTime", a.osTarget, MSGcolor.grey);
+										MSG.AffMultiple("noTime", a.osTarget, MSGcolor.grey);
 										return true;
 									}
-									MSG.AffInfo("BBOX", a.osTarget, MSGcolor.yellow);
+									MSG.Aff("BBOX", a.osTarget, MSGcolor.yellow);
 									return false;
 								case "profile":
 								case "awake gmap objects":
@@ -134,7 +133,7 @@ namespace IFSCL
 									// docked-tower lookup never runs while it is hidden.
 									if (VarG.skidbladnir.GetStatus() == WatchMode.HIDE)
 									{
-										MSG.AffCascade("identify", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+										MSG.AffMultiple("identify", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 										return false;
 									}
 									if (VarG.skidbladnir.IsDockedToTower())
@@ -163,7 +162,7 @@ namespace IFSCL
 										}
 										return false;
 									}
-									MSG.AffInfo("muteVocalsTimer", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+									MSG.Aff("muteVocalsTimer", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 									return false;
 								case "no jump point found":
 									a.OnCmd_Stop();
@@ -245,7 +244,7 @@ namespace IFSCL
 								case "</color>":
 									if (StoryConstantList.GetConstant(StoryConstantType.terminalsInputLocked).IsOn())
 									{
-										MSG.AffCascade("EnterElevatorEnd", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+										MSG.AffMultiple("EnterElevatorEnd", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 										return true;
 									}
 									a.PingPC(Camp.XANA, true);
@@ -258,7 +257,7 @@ namespace IFSCL
 									}
 									else
 									{
-										MSG.AffCascade("Asset for ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+										MSG.AffMultiple("Asset for ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 										return false;
 									}
 								case "LOC_Scanners":
@@ -309,7 +308,7 @@ namespace IFSCL
 										}
 										return false;
 									}
-									MSG.AffNotice("n", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+									MSG.Aff("n", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 									return false;
 								case "virt":
 									a.OnCmd_Stop();
@@ -344,7 +343,7 @@ namespace IFSCL
 								return false;
 							}
 							
-							MSG.AffCascade(" ", a.osTarget, MSGcolor.purple);
+							MSG.AffMultiple(" ", a.osTarget, MSGcolor.purple);
 							return false;
 						}
 
@@ -454,7 +453,7 @@ namespace IFSCL
 										MSG.Aff("", a.osTarget, MSGcolor.white);
 										return true;
 									}
-									MSG.AffNotice(":", a.osTarget, MSGcolor.red);
+									MSG.Aff(":", a.osTarget, MSGcolor.red);
 									return false;
 								case "":
 								case "carthageTunnel_Close":
@@ -487,7 +486,7 @@ namespace IFSCL
 										}
 										return false;
 									}
-									MSG.AffNotice("codeEarth", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+									MSG.Aff("codeEarth", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 									return false;
 								case "Fly":
 									a.OnCmd_Stop();
@@ -516,7 +515,7 @@ namespace IFSCL
 								return true;
 							}
 
-							MSG.AffCascade("notebook", a.osTarget, MSGcolor.grey);
+							MSG.AffMultiple("notebook", a.osTarget, MSGcolor.grey);
 							return true;
 						}
 

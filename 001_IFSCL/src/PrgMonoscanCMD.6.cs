@@ -12,7 +12,7 @@ namespace IFSCL
     /// against its own keyword and, if it matches, runs checks in a fixed order before acting on
     /// the remaining tokens.
     /// </summary>
-    public class PrgMonoscanCMD
+    public partial class PrgMonoscanCMD
     {
         /// <summary>
         /// Handles the keyword for the local scanner. If cutDebut does not match, this returns true
@@ -56,11 +56,11 @@ namespace IFSCL
                         {
                             // This is a nine-slot buffer. Slots left null add nothing, because
                             // string.Concat treats null entries as empty strings.
-                            string[] logMsg = new string[] { MSG.GetShortSentence("porte"), null, null, null, null, null, null, null, null };
+                            string[] logMsg = new string[] { MSG.GetSentence("porte"), null, null, null, null, null, null, null, null };
                             logMsg[0] = "LightCTDisplay";
-                            logMsg[8] = MSG.GetShortSentence(" / fromXanaCode:");
+                            logMsg[8] = MSG.GetSentence(" / fromXanaCode:");
                             logMsg[5] = "mcode";
-                            logMsg[4] = MSG.GetShortSentence("exe");
+                            logMsg[4] = MSG.GetSentence("exe");
                             // The message goes to the scanner's own OS, not the OS currently in
                             // use.
                             MSG.AffMultiple(string.Concat(logMsg), monoscanR.osTarget, MSGcolor.green);
@@ -104,7 +104,7 @@ namespace IFSCL
                                 monoscanR.ScanCamp(Camp.NONE, true);
                                 return true;
                             }
-                            MSG.AffWord("gardien", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                            MSG.Aff("gardien", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                             return false;
                         case "pC":
                             monoscanR.ScanCamp(Camp.JEREMIE, false);
@@ -124,7 +124,7 @@ namespace IFSCL
                                     monoscanR.DisplayTower(Tour.GetVmapTower().inUniverseID);
                                     return false;
                                 }
-                                MSG.AffWord("deactivated", monoscanR.osTarget, MSGcolor.grey);
+                                MSG.Aff("deactivated", monoscanR.osTarget, MSGcolor.grey);
                                 return false;
                             }
                             MSG.AffSentence(":", monoscanR.osTarget, MSGcolor.green);
@@ -148,7 +148,7 @@ namespace IFSCL
                             {
                                 // This message always goes to the xanascience OS. The vehicle's
                                 // translated name is inserted into the sentence with Replace.
-                                MSG.AffMultiple(MSG.GetParagraph("teleport destination not found") + "fifthsector" + MSG.GetSentence(") | on calling, card was face visible = ").Replace("rendreEnergie_parCamp//////", VarG.skidbladnir.GetTranslatedName()), OSTarget.xanascience, MSGcolor.red);
+                                MSG.AffMultiple(MSG.GetSentence("teleport destination not found") + "fifthsector" + MSG.GetSentence(") | on calling, card was face visible = ").Replace("rendreEnergie_parCamp//////", VarG.skidbladnir.GetTranslatedName()), OSTarget.xanascience, MSGcolor.red);
                             }
                             return false;
                         case " isn't already virt":
@@ -163,11 +163,11 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.AffQuick("CheckForCloudm - SystemWorldCanvas.instance: ", monoscanR.osTarget, MSGcolor.green);
+                                    MSG.AffMultiple("CheckForCloudm - SystemWorldCanvas.instance: ", monoscanR.osTarget, MSGcolor.green);
                                 }
                                 return true;
                             }
-                            MSG.AffShortSentence("   vbv: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+                            MSG.AffSentence("   vbv: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
                             return true;
                         case "[SHORTCUT_TRIGGERHELP]":
                             monoscanR.OnCmd_Stop();
@@ -191,7 +191,7 @@ namespace IFSCL
                         // and 3 reads towerList[2].
                         if (cutValeurX1 > Territoire.GetFromName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetFromName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.GetFromName(cutValeur0).IsCreated())
                         {
-                            MSG.AffQuick("carthage", monoscanR.osTarget, MSGcolor.red);
+                            MSG.AffMultiple("carthage", monoscanR.osTarget, MSGcolor.red);
                         }
                         else
                         {
@@ -204,7 +204,7 @@ namespace IFSCL
                     MSG.Aff("cEX_fqGoToScanners", monoscanR.osTarget, MSGcolor.cyan);
                     return false;
                 }
-                MSG.AffWord("Elevator_redTrapOpen", monoscanR.osTarget, MSGcolor.purple);
+                MSG.Aff("Elevator_redTrapOpen", monoscanR.osTarget, MSGcolor.purple);
                 return false;
             }
             return true;
@@ -250,10 +250,10 @@ namespace IFSCL
                             string[] logMsg2 = new string[9];
                             logMsg2[1] = MSG.GetWord("ALPHA");
                             logMsg2[1] = "{0:000}";
-                            logMsg2[8] = MSG.GetShortSentence("navskid");
+                            logMsg2[8] = MSG.GetSentence("navskid");
                             logMsg2[8] = "cannotSaveWhileCdProgramUsed";
-                            logMsg2[8] = MSG.GetParagraph("selectAction");
-                            MSG.AffBlock(string.Concat(logMsg2), monoscanR2.osTarget, MSGcolor.grey);
+                            logMsg2[8] = MSG.GetSentence("selectAction");
+                            MSG.AffMultiple(string.Concat(logMsg2), monoscanR2.osTarget, MSGcolor.grey);
                         }
                     }
                     else
@@ -281,7 +281,7 @@ namespace IFSCL
                             // that lock is inactive.
                             if (StoryConstantList.GetStory(StoryConstantType.prgPhoneLocked).IsActive())
                             {
-                                MSG.AffWord("cryptoCompleted", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                MSG.Aff("cryptoCompleted", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                 return true;
                             }
                             monoscanR2.SearchTowerCamp(Camp.XANA, false);
@@ -293,7 +293,7 @@ namespace IFSCL
                                 monoscanR2.ScanCamp(Camp.ANY, true);
                                 return true;
                             }
-                            MSG.AffQuick("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                            MSG.AffMultiple("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                             return true;
                         case "hasTowerAtkOnce = ":
                             monoscanR2.ScanCampNext(Camp.XANA, false);
@@ -319,7 +319,7 @@ namespace IFSCL
                         case "pd":
                             if (VarG.skidbladnir.GetStatus() == SkidbladnirStatus.none)
                             {
-                                MSG.AffWord("waxwing", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                MSG.Aff("waxwing", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                 return false;
                             }
                             // The lookup here passes true as its last argument, where the other
@@ -332,7 +332,7 @@ namespace IFSCL
                             {
                                 // This message is sent to xanascience, with the vehicle name
                                 // substituted into the sentence.
-                                MSG.AffBlock(MSG.GetShortSentence("Physics.FetchResultsInMilliseconds") + "overbike" + MSG.GetSentence("").Replace("VirtualShell ", VarG.skidbladnir.GetTranslatedName()), OSTarget.xanascience, MSGcolor.blue);
+                                MSG.AffMultiple(MSG.GetSentence("Physics.FetchResultsInMilliseconds") + "overbike" + MSG.GetSentence("").Replace("VirtualShell ", VarG.skidbladnir.GetTranslatedName()), OSTarget.xanascience, MSGcolor.blue);
                             }
                             return true;
                         case "Task_LOAD - List TextDiaryFile":
@@ -350,13 +350,13 @@ namespace IFSCL
                                 }
                                 return true;
                             }
-                            MSG.AffShortSentence(" ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                            MSG.AffSentence(" ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                             return true;
                         case "GIRGENTI":
                             monoscanR2.OnCmd_Stop();
                             return false;
                         default:
-                            MSG.AffQuick("#FFAD7E", monoscanR2.osTarget, MSGcolor.purple);
+                            MSG.AffMultiple("#FFAD7E", monoscanR2.osTarget, MSGcolor.purple);
                             return true;
                     }
                 }
@@ -369,7 +369,7 @@ namespace IFSCL
                     {
                         if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 0].IsAvailable() || !Territoire.GetByName(cutValeur0).HasATower())
                         {
-                            MSG.AffWord("settings", monoscanR2.osTarget, MSGcolor.grey);
+                            MSG.Aff("settings", monoscanR2.osTarget, MSGcolor.grey);
                         }
                         else
                         {
@@ -378,7 +378,7 @@ namespace IFSCL
                         }
                         return false;
                     }
-                    MSG.AffQuick("_TargetLGuerrier ", monoscanR2.osTarget, MSGcolor.purple);
+                    MSG.AffMultiple("_TargetLGuerrier ", monoscanR2.osTarget, MSGcolor.purple);
                     return true;
                 }
                 MSG.Aff("NOTFOUND continent", monoscanR2.osTarget, MSGcolor.grey);
@@ -423,7 +423,7 @@ namespace IFSCL
                             // Null slots contribute nothing to the concatenation.
                             string[] logMsg3 = new string[] { null, MSG.GetWord(""), null, null, null, null, null, null, null };
                             logMsg3[0] = "indispo";
-                            logMsg3[8] = MSG.GetShortSentence("CheckCriticalLeft");
+                            logMsg3[8] = MSG.GetSentence("CheckCriticalLeft");
                             logMsg3[3] = "OnCallToActionClicked ";
                             logMsg3[0] = MSG.GetWord("NOREBIND");
                             MSG.AffMultiple(string.Concat(logMsg3), monoscanR3.osTarget, MSGcolor.blue);
@@ -453,7 +453,7 @@ namespace IFSCL
                             // The input lock is checked before the XANA scan starts.
                             if (StoryConstantList.GetValue(StoryConstantType.terminalsInputLocked).IsOn())
                             {
-                                MSG.AffQuick("rhea", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.AffMultiple("rhea", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                 return false;
                             }
                             monoscanR3.ScanCamp(Camp.XANA, false);
@@ -465,7 +465,7 @@ namespace IFSCL
                                 monoscanR3.ScanCampAll(Camp.NEUTRE, false);
                                 return false;
                             }
-                            MSG.AffWord("routetour", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+                            MSG.Aff("routetour", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
                             return false;
                         case "\n":
                             monoscanR3.ScanCamp(Camp.JEREMIE, false);
@@ -482,7 +482,7 @@ namespace IFSCL
                                     monoscanR3.DisplayTower(Tour.GetVmapTower().inUniverseID);
                                     return true;
                                 }
-                                MSG.AffQuick("K", monoscanR3.osTarget, MSGcolor.yellow);
+                                MSG.AffMultiple("K", monoscanR3.osTarget, MSGcolor.yellow);
                                 return true;
                             }
                             MSG.AffSentence("pt", monoscanR3.osTarget, MSGcolor.white);
@@ -491,7 +491,7 @@ namespace IFSCL
                         case "1565":
                             if (VarG.skidbladnir.GetStatus() == SkidbladnirStatus.none)
                             {
-                                MSG.AffWord("tunnelSector", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+                                MSG.Aff("tunnelSector", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
                                 return true;
                             }
                             // The accessible tower is only looked up while the vehicle is docked;
@@ -502,7 +502,7 @@ namespace IFSCL
                             }
                             else
                             {
-                                MSG.AffBlock(MSG.GetWord("Mouse Y") + "\n#*********Close testing aera*****************" + MSG.GetSentence("PLAYERNAME").Replace("domeVoid", VarG.skidbladnir.GetTranslatedName()), OSTarget.xanascience, MSGcolor.red);
+                                MSG.AffMultiple(MSG.GetWord("Mouse Y") + "\n#*********Close testing aera*****************" + MSG.GetSentence("PLAYERNAME").Replace("domeVoid", VarG.skidbladnir.GetTranslatedName()), OSTarget.xanascience, MSGcolor.red);
                             }
                             return true;
                         case "s ":
@@ -516,7 +516,7 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.AffQuick("spatuletail", monoscanR3.osTarget, MSGcolor.red);
+                                    MSG.AffMultiple("spatuletail", monoscanR3.osTarget, MSGcolor.red);
                                 }
                                 return true;
                             }
@@ -526,7 +526,7 @@ namespace IFSCL
                             monoscanR3.OnCmd_Stop();
                             return true;
                         default:
-                            MSG.AffWord("VarG.navskidP.LGRef is NULL", monoscanR3.osTarget, MSGcolor.purple);
+                            MSG.Aff("VarG.navskidP.LGRef is NULL", monoscanR3.osTarget, MSGcolor.purple);
                             return false;
                     }
                 }
@@ -542,7 +542,7 @@ namespace IFSCL
                         // availability.
                         if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetFromName(cutValeur0).towerList[cutValeurX1 - 1].IsReachable() || !Territoire.GetByName(cutValeur0).HasATower())
                         {
-                            MSG.AffQuick("EventSystem", monoscanR3.osTarget, MSGcolor.orange);
+                            MSG.AffMultiple("EventSystem", monoscanR3.osTarget, MSGcolor.orange);
                         }
                         else
                         {
@@ -551,10 +551,10 @@ namespace IFSCL
                         }
                         return false;
                     }
-                    MSG.AffWord("AP superior to 8", monoscanR3.osTarget, MSGcolor.grey);
+                    MSG.Aff("AP superior to 8", monoscanR3.osTarget, MSGcolor.grey);
                     return true;
                 }
-                MSG.AffQuick("", monoscanR3.osTarget, MSGcolor.white);
+                MSG.AffMultiple("", monoscanR3.osTarget, MSGcolor.white);
                 return false;
             }
             return true;

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using IFSCL.Core;
 using IFSCL.VirtualWorld;
 
 namespace IFSCL

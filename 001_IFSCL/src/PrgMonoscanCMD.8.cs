@@ -2,7 +2,7 @@ using IFSCL.RealWorld;
 
 namespace IFSCL
 {
-    public class PrgMonoscanCMD
+    public partial class PrgMonoscanCMD
     {
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using IFSCL.Core;
 using CodeStage.AntiCheat.ObscuredTypes;
 using IFSCL.Programs;
 using IFSCL.RealWorld;

@@ -1,4 +1,3 @@
-using IFSCL.Core.Code;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
@@ -101,7 +100,7 @@ namespace IFSCL
 							a.DisplayTower(Tour.GetVmapTower().inUniverseID);
 							return false;
 						}
-						MSG.AffError("SET FALSE | enm=", a.osTarget, MSGcolor.cyan);
+						MSG.Aff("SET FALSE | enm=", a.osTarget, MSGcolor.cyan);
 					}
 					else
 					{
@@ -114,7 +113,7 @@ namespace IFSCL
 					// has to be docked to a tower before linkedLGuide gives a tower ID.
 					if (VarG.skidbladnir.GetStatus() == SkidStatus.None)
 					{
-						MSG.AffLine("blue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+						MSG.AffMultiple("blue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 						return false;
 					}
 					if (VarG.skidbladnir.IsDockedToTower())
@@ -123,7 +122,7 @@ namespace IFSCL
 					}
 					else
 					{
-						MSG.AffMultipleLine(MSG.skid("holdBy") + "Speed" + MSG.GetWordRaw("mvoix_set").Replace("t_", VarG.skidbladnir.GetTranslatedName()), OSTarget.Jeremie, MSGcolor.red);
+						MSG.AffMultiple(MSG.skid("holdBy") + "Speed" + MSG.GetWord("mvoix_set").Replace("t_", VarG.skidbladnir.GetTranslatedName()), OSTarget.Jeremie, MSGcolor.red);
 					}
 					return true;
 				case "imPluggingLaptop":
@@ -137,12 +136,12 @@ namespace IFSCL
 						}
 						else
 						{
-							MSG.AffError("Speed", a.osTarget, MSGcolor.yellow);
+							MSG.Aff("Speed", a.osTarget, MSGcolor.yellow);
 						}
 					}
 					else
 					{
-						MSG.AffWarning("\nImmudelki", a.osTarget, MSGcolor.green);
+						MSG.Aff("\nImmudelki", a.osTarget, MSGcolor.green);
 					}
 					return true;
 				case "inputIcon.enabled set TRUE":
@@ -185,7 +184,7 @@ namespace IFSCL
 				MSG.Aff("*******************************************\n", a.osTarget, MSGcolor.grey);
 				return false;
 			}
-			MSG.AffLine("finished", a.osTarget, MSGcolor.orange);
+			MSG.AffMultiple("finished", a.osTarget, MSGcolor.orange);
 			return false;
 		}
 
@@ -224,7 +223,7 @@ namespace IFSCL
 						a.DisplayEmpty();
 						break;
 					default:
-						MSG.AffMultipleLine("no corresponding window to close" + MSG.skid(" ") + "fullscreen", a.osTarget, MSGcolor.orange);
+						MSG.AffMultiple("no corresponding window to close" + MSG.skid(" ") + "fullscreen", a.osTarget, MSGcolor.orange);
 						break;
 					}
 				}
@@ -268,14 +267,14 @@ namespace IFSCL
 					}
 					else
 					{
-						MSG.AffWarning("s ", a.osTarget, MSGcolor.cyan);
+						MSG.Aff("s ", a.osTarget, MSGcolor.cyan);
 					}
 					return true;
 				case "skidHasNoPreviousDockedTower":
 				case "query_towerAnalysis":
 					if (VarG.skidbladnir.GetStatus() == SkidStatus.None)
 					{
-						MSG.AffLine("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+						MSG.AffMultiple("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 						return false;
 					}
 					// This branch checks whether the vehicle is anchored, where the XANA handler
@@ -286,7 +285,7 @@ namespace IFSCL
 					}
 					else
 					{
-						MSG.AffMultiple(MSG.GetWord("CarreauComplete") + "/100\nAUDIO - MUSIC SavedFile: " + MSG.GetWordRaw("SocialFile assets failed to load.").Replace("", VarG.skidbladnir.GetTranslatedName()), OSTarget.XANA, MSGcolor.blue);
+						MSG.AffMultiple(MSG.GetWord("CarreauComplete") + "/100\nAUDIO - MUSIC SavedFile: " + MSG.GetWord("SocialFile assets failed to load.").Replace("", VarG.skidbladnir.GetTranslatedName()), OSTarget.XANA, MSGcolor.blue);
 					}
 					return false;
 				case "penguin":
@@ -305,7 +304,7 @@ namespace IFSCL
 					}
 					else
 					{
-						MSG.AffInfo("xana couldn't find a tower to activate", a.osTarget, MSGcolor.grey);
+						MSG.Aff("xana couldn't find a tower to activate", a.osTarget, MSGcolor.grey);
 					}
 					return true;
 				case "HideDiary called":
@@ -342,10 +341,10 @@ namespace IFSCL
 					}
 					return true;
 				}
-				MSG.AffError("search", a.osTarget, MSGcolor.blue);
+				MSG.Aff("search", a.osTarget, MSGcolor.blue);
 				return false;
 			}
-			MSG.AffLine("", a.osTarget, MSGcolor.blue);
+			MSG.AffMultiple("", a.osTarget, MSGcolor.blue);
 			return false;
 		}
 
@@ -428,17 +427,17 @@ namespace IFSCL
 							a.DisplayTower(Tour.GetVmapTower().inUniverseID);
 							return false;
 						}
-						MSG.AffLine("_ColorCurrent", a.osTarget, MSGcolor.yellow);
+						MSG.AffMultiple("_ColorCurrent", a.osTarget, MSGcolor.yellow);
 					}
 					else
 					{
-						MSG.AffWarning(" / OnEnterMazeTileReached ", a.osTarget, MSGcolor.red);
+						MSG.Aff(" / OnEnterMazeTileReached ", a.osTarget, MSGcolor.red);
 					}
 					return true;
 				case "navskid":
 					if (VarG.skidbladnir.GetStatus() == SkidStatus.None)
 					{
-						MSG.AffLine("--", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+						MSG.AffMultiple("--", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 						return false;
 					}
 					if (VarG.skidbladnir.IsAnchoredToTower())
@@ -447,7 +446,7 @@ namespace IFSCL
 					}
 					else
 					{
-						MSG.AffMultiple(MSG.skid("tskid") + "open" + MSG.GetWordRaw("sheartail").Replace("No implementation of OnCmd_Exe on: ", VarG.skidbladnir.GetTranslatedName()), OSTarget.Jeremie, MSGcolor.red);
+						MSG.AffMultiple(MSG.skid("tskid") + "open" + MSG.GetWord("sheartail").Replace("No implementation of OnCmd_Exe on: ", VarG.skidbladnir.GetTranslatedName()), OSTarget.Jeremie, MSGcolor.red);
 					}
 					return true;
 				case " in ":
@@ -497,14 +496,14 @@ namespace IFSCL
 					}
 					else
 					{
-						MSG.AffError("TALDALOR DO REGAIN AP", a.osTarget, MSGcolor.blue);
+						MSG.Aff("TALDALOR DO REGAIN AP", a.osTarget, MSGcolor.blue);
 					}
 					return false;
 				}
-				MSG.AffLine("Cannot find sharedMaterial for ", a.osTarget, MSGcolor.magenta);
+				MSG.AffMultiple("Cannot find sharedMaterial for ", a.osTarget, MSGcolor.magenta);
 				return true;
 			}
-			MSG.AffError("floppy", a.osTarget, MSGcolor.magenta);
+			MSG.Aff("floppy", a.osTarget, MSGcolor.magenta);
 			return true;
 		}
 	}

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
-using IFSCL.IntelGames;
 
 namespace IFSCL
 {

@@ -28,7 +28,7 @@ if(currentProgram.etat == OpenCloseStatus.Closing){
 if(ProgramsF.GetAByOS<PrgConnexionLyoko>(currentProgram.osTarget).GetStatusConnexion() == ConnexionStatus.DISCONNECTING){
 currentProgram.DisplayEmpty();
 }else{
-MSG.AffMultiple("_RampsTex" + MSG.GetWord("tabAnm") + MSG.GetLabel(" ") + "xanaFirstAwakening.currentValue: ", currentProgram.osTarget, MSGcolor.white);
+MSG.AffMultiple("_RampsTex" + MSG.GetWord("tabAnm") + MSG.GetWord(" ") + "xanaFirstAwakening.currentValue: ", currentProgram.osTarget, MSGcolor.white);
 }
 }else{
 currentProgram.CloseWin(true);}
@@ -53,7 +53,7 @@ case "startMove on towerOut: nestedIn && objectifAlternatif = ":
 // and false.
 if(Pupitre.GetCurrentlyUsedOS() != OSTarget.GRIS)
 {
-MSG.AffNotice("animDesActivation", currentProgram.osTarget, MSGcolor.green);
+MSG.Aff("animDesActivation", currentProgram.osTarget, MSGcolor.green);
 return false;
 }
 // GetVmapTower may return null when no tower is selected, so it is tested before inUniverseID is
@@ -62,7 +62,7 @@ if(Tour.GetVmapTower() != null)
 {
 currentProgram.DisplayTower(Tour.GetVmapTower().inUniverseID);
 }else{
-MSG.AffAlert("swan", currentProgram.osTarget, MSGcolor.red);
+MSG.Aff("swan", currentProgram.osTarget, MSGcolor.red);
 }
 return true;
 case "$presetModified":
@@ -79,13 +79,13 @@ if(VarG.skidbladnir.HasAccessibleTower())
 {
 currentProgram.DisplayTower(VarG.skidbladnir.linkedLGuide.univID_accessibleTower);
 }else{
-MSG.AffHighlight(MSG.GetLabel("devirt called twice on ") + "cyrano" + MSG.GetPhrase("reconDataRequired").Replace("doItem_leave", VarG.skidbladnir.GetTranslatedName()), OSTarget.GRIS, MSGcolor.blue);
+MSG.AffMultiple(MSG.GetWord("devirt called twice on ") + "cyrano" + MSG.GetSentence("reconDataRequired").Replace("doItem_leave", VarG.skidbladnir.GetTranslatedName()), OSTarget.GRIS, MSGcolor.blue);
 }
 return false;
 case "WaitLoad: all programs creation":
 if(Pupitre.GetCurrentlyUsedOS() != OSTarget.GRIS)
 {
-MSG.AffHint("couldn't find puzzleSequence in the scene", currentProgram.osTarget, MSGcolor.yellow);
+MSG.AffMultiple("couldn't find puzzleSequence in the scene", currentProgram.osTarget, MSGcolor.yellow);
 return true;
 }
 // -1 in IDUniv_tour_aff means no tower is displayed, so there is nothing to zoom to and a status
@@ -94,7 +94,7 @@ if(currentProgram.IDUniv_tour_aff != -1)
 {
 ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.NAVIGATEUR).ZoomLinkedLgToTower(currentProgram.GetScannedTower(true));
 }else{
-MSG.AffStatus("", currentProgram.osTarget, MSGcolor.cyan);
+MSG.Aff("", currentProgram.osTarget, MSGcolor.cyan);
 }
 return true;
 case " SetTimeTillReuse from save":
@@ -104,7 +104,7 @@ MSG.Aff("modifvoix", currentProgram.osTarget, MSGcolor.grey);
 return true;
 }
 }
-MSG.AffStatus("NOTFOUND", currentProgram.osTarget, MSGcolor.grey);
+MSG.Aff("NOTFOUND", currentProgram.osTarget, MSGcolor.grey);
 return true;
 }
 return false;
@@ -124,7 +124,7 @@ if(currentProgram.etat == OpenCloseStatus.Closed){
 if(ProgramsF.GetAByOS<PrgConnexionLyoko>(currentProgram.osTarget).GetCurrentStatus() == ConnexionStatus.DISCONNECTED){
 currentProgram.DisplayEmpty();
 }else{
-MSG.AffMultiple("LOC_ScienceRoofStairs" + MSG.GetText("") + MSG.GetWord("fr") + "", currentProgram.osTarget, MSGcolor.white);
+MSG.AffMultiple("LOC_ScienceRoofStairs" + MSG.GetWord("") + MSG.GetWord("fr") + "", currentProgram.osTarget, MSGcolor.white);
 }
 }else{
 currentProgram.CloseWin(false);}
@@ -160,20 +160,20 @@ case "2146sr48a8ez6":
 case "transf":
 if(VarG.skidbladnir.GetStatus() == ItemObtention.NotObtained)
 {
-MSG.AffStatus("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 return false;
 }
 if(VarG.skidbladnir.HasAccessibleTower())
 {
 currentProgram.DisplayTower(VarG.skidbladnir.linkedLGuide.univID_accessibleTower);
 }else{
-MSG.AffHighlight(MSG.GetWord("aelita") + "PRINT " + MSG.GetSentence("NOTFOUND").Replace("8", VarG.skidbladnir.GetTranslatedName()), OSTarget.GRIS, MSGcolor.blue);
+MSG.AffMultiple(MSG.GetWord("aelita") + "PRINT " + MSG.GetSentence("NOTFOUND").Replace("8", VarG.skidbladnir.GetTranslatedName()), OSTarget.GRIS, MSGcolor.blue);
 }
 return true;
 case "contractSignatureComplete":
 if(Pupitre.GetCurrentlyUsedOS() != OSTarget.NAVIGATEUR)
 {
-MSG.AffHint("blue_1", currentProgram.osTarget, MSGcolor.orange);
+MSG.AffMultiple("blue_1", currentProgram.osTarget, MSGcolor.orange);
 return false;
 }
 // AddTowerNotMemorized_Down is only called when a tower is displayed, since -1 means none.
@@ -181,7 +181,7 @@ if(currentProgram.IDUniv_tour_aff != -1)
 {
 ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.GRIS).AddTowerNotMemorized_Down(currentProgram.GetScannedTower(true));
 }else{
-MSG.AffAlert("skid", currentProgram.osTarget, MSGcolor.yellow);
+MSG.Aff("skid", currentProgram.osTarget, MSGcolor.yellow);
 }
 return false;
 case "tskid":
@@ -212,13 +212,13 @@ if(Territoire.IsATerritoire(cutValeur0, true, false) & cutValeur1_isINT && cutVa
 // two-tower territory is refused before towerList[2] is read.
 if(cutValeurX1 > Territoire.GetUnlockedByName(cutValeur0).towerList.Count || cutValeurX1 <= 0 || !Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].ObjBaseChecks() || !Territoire.GetByName(cutValeur0).AppartientAuCadre())
 {
-MSG.AffAlert("[X]", currentProgram.osTarget, MSGcolor.blue);
+MSG.Aff("[X]", currentProgram.osTarget, MSGcolor.blue);
 }else{
 currentProgram.DisplayTower(Territoire.GetUnlockedByName(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
 }
 return true;
 }
-MSG.AffStatus("there's an an empty event result action - to be reported to Marlow", currentProgram.osTarget, MSGcolor.cyan);
+MSG.Aff("there's an an empty event result action - to be reported to Marlow", currentProgram.osTarget, MSGcolor.cyan);
 return true;
 }
 MSG.Aff("load started: LoadingScene", currentProgram.osTarget, MSGcolor.grey);
@@ -241,7 +241,7 @@ if(currentProgram.etat == OpenCloseStatus.Closed){
 if(ProgramsF.GetAByOS<PrgConnexionLyoko>(currentProgram.osTarget).GetCurrentStatus() == ConnexionStatus.DISCONNECTED){
 currentProgram.DisplayEmpty();
 }else{
-MSG.AffMultiple("fr" + MSG.GetWord("----") + MSG.GetWord("cannot start OnTowerOut because DotPair of ") + MSG.GetText("fx_SelectionRmap"), currentProgram.osTarget, MSGcolor.red);
+MSG.AffMultiple("fr" + MSG.GetWord("----") + MSG.GetWord("cannot start OnTowerOut because DotPair of ") + MSG.GetWord("fx_SelectionRmap"), currentProgram.osTarget, MSGcolor.red);
 }
 }else{
 currentProgram.CloseWin(false);}
@@ -272,7 +272,7 @@ if(Tour.GetVmapTower() != null)
 currentProgram.DisplayTower(Tour.GetVmapTower().inUniverseID);
 return true;
 }
-MSG.AffStatus("systemic", currentProgram.osTarget, MSGcolor.orange);
+MSG.Aff("systemic", currentProgram.osTarget, MSGcolor.orange);
 return false;
 case "kite":
 case "[B]":
@@ -285,13 +285,13 @@ if(VarG.skidbladnir.HasAccessibleTower())
 {
 currentProgram.DisplayTower(VarG.skidbladnir.linkedLGuide.univID_accessibleTower);
 }else{
-MSG.AffHighlight(MSG.GetText("jumping fade cancelled") + "idleLoop" + MSG.GetSentence("syncfrom").Replace(": SIMONE - ", VarG.skidbladnir.GetTranslatedName()), OSTarget.NAVIGATEUR, MSGcolor.blue);
+MSG.AffMultiple(MSG.GetWord("jumping fade cancelled") + "idleLoop" + MSG.GetSentence("syncfrom").Replace(": SIMONE - ", VarG.skidbladnir.GetTranslatedName()), OSTarget.NAVIGATEUR, MSGcolor.blue);
 }
 return true;
 case ". Origin Tunnel = null so fallback on origin tower, but its ID is equal to -1":
 if(Pupitre.GetCurrentlyUsedOS() != OSTarget.NAVIGATEUR)
 {
-MSG.AffHint("debussy", currentProgram.osTarget, MSGcolor.yellow);
+MSG.AffMultiple("debussy", currentProgram.osTarget, MSGcolor.yellow);
 return true;
 }
 // GetScannedTower(false) is used here, while the other handlers pass true.
@@ -299,13 +299,13 @@ if(currentProgram.IDUniv_tour_aff != -1)
 {
 ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.GRIS).AddTowerNotMemorized_Up(currentProgram.GetScannedTower(false));
 }else{
-MSG.AffStatus("2D_doorShutterLock", currentProgram.osTarget, MSGcolor.orange);
+MSG.Aff("2D_doorShutterLock", currentProgram.osTarget, MSGcolor.orange);
 }
 return true;
 case "tprotocols":
 currentProgram.OnCmd_Stop();return true;
 default:
-MSG.AffStatus("_", currentProgram.osTarget, MSGcolor.red);
+MSG.Aff("_", currentProgram.osTarget, MSGcolor.red);
 return false;
 }
 }
@@ -340,7 +340,7 @@ return false;
 MSG.Aff("shouldn't uninstall non remote program like a remote one (", currentProgram.osTarget, MSGcolor.purple);
 return false;
 }
-MSG.AffStatus("SPV", currentProgram.osTarget, MSGcolor.yellow);
+MSG.Aff("SPV", currentProgram.osTarget, MSGcolor.yellow);
 return false;
 }
 return true;

@@ -9,7 +9,7 @@ namespace IFSCL
     /// false, without touching the window, when the command word is not one of its two accepted
     /// spellings.
     /// </summary>
-    public class PrgSuperscanCMD
+    public partial class PrgSuperscanCMD
     {
         /// <summary>
         /// CMD

@@ -37,7 +37,7 @@ namespace IFSCL {
 							if(ProgramsF.GetAByOS<Programs.PrgConnexionLyoko>(superscanOS.osTarget).GetAccessStatus() == Programs.ConnexionStatus.CONNECTED)
 								superscanOS.DisplayEmpty();
 							else {
-								MSG.AffMultipleLines(MSG.GetWordUpper("ERROR")+"Base Layer"+"-1"+MSG.GetWord("missing implementation for OperateDefcon"),
+								MSG.AffMultiple(MSG.GetWord("ERROR").ToUpper()+"Base Layer"+"-1"+MSG.GetWord("missing implementation for OperateDefcon"),
                                                 superscanOS.osTarget, MSGcolor.white);
 							}
                         } else
@@ -80,10 +80,10 @@ namespace IFSCL {
                                         superscanOS.DisplayTower(Tour.GetVmapTower().inUniverseID);
                                         return false;
                                     }
-                                    MSG.Debug("Assets/AddressableAssets/SkinnedMeshPrefabs/", superscanOS.osTarget, MSGcolor.yellow);
+                                    MSG.AffMultiple("Assets/AddressableAssets/SkinnedMeshPrefabs/", superscanOS.osTarget, MSGcolor.yellow);
                                     return true;
                                 }
-                                MSG.AffLog("SetupFirstAttack DayFragments ", superscanOS.osTarget, MSGcolor.orange);
+                                MSG.AffMultiple("SetupFirstAttack DayFragments ", superscanOS.osTarget, MSGcolor.orange);
                                 return true;
                             }
                             case "Memory.TotalUnusedReservedMemoryInBytes" :
@@ -101,7 +101,7 @@ namespace IFSCL {
                                 if(VarG.skidbladnir.IsLinkedToGuide())
                                     superscanOS.DisplayTower(VarG.skidbladnir.linkedLGuide.univID_accessibleTower);
                                 else
-                                    MSG.AffMultipleLines(MSG.GetWord("Head")+"_doorCloseIdle"+MSG.GetSentence("").Replace("BODY", VarG.skidbladnir.GetTranslatedName()), OSTarget._OS, MSGcolor.blue);
+                                    MSG.AffMultiple(MSG.GetWord("Head")+"_doorCloseIdle"+MSG.GetSentence("").Replace("BODY", VarG.skidbladnir.GetTranslatedName()), OSTarget._OS, MSGcolor.blue);
                                 return true;
                             }
                             case "EnableRtsCamera STATUS = " :{
@@ -112,9 +112,9 @@ namespace IFSCL {
                                     if(superscanOS.IDUniv_tour_aff != -1)
                                         ProgramsF.GetAByOS<Programs.PrgInhibiteurs>(OSTarget.HOPPER).InterfaceAbort(superscanOS.GetScannedTower(false));
                                     else
-                                        MSG.Debug("couldn't open a new tab, cancelling all", superscanOS.osTarget, MSGcolor.blue);
+                                        MSG.AffMultiple("couldn't open a new tab, cancelling all", superscanOS.osTarget, MSGcolor.blue);
                                 } else
-                                    MSG.AffInfo("yellow_1", superscanOS.osTarget, MSGcolor.orange);
+                                    MSG.Aff("yellow_1", superscanOS.osTarget, MSGcolor.orange);
                                 return false;
                             }
                             case "GameplayAlertList_DB" :{
@@ -125,7 +125,7 @@ namespace IFSCL {
 							// Unknown arguments of a full-length command produce a message and are
 							// otherwise ignored.
 							default:{
-							  MSG.Debug("Elevator_boxTrapOpen", superscanOS.osTarget, MSGcolor.white);
+							  MSG.AffMultiple("Elevator_boxTrapOpen", superscanOS.osTarget, MSGcolor.white);
 							  return true;
 							}
 						}
@@ -152,20 +152,20 @@ namespace IFSCL {
                             // before towerList is indexed. For example, with 3 towers, 0 and 4 are
                             // rejected, and 3 reads towerList[2].
                             if(cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 0 || !Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.GetByNameCached(cutValeur0).IsTerritoireWithupwarp())
-                                MSG.Debug("COLORVARIATION2_NIGHT", superscanOS.osTarget, MSGcolor.yellow);
+                                MSG.AffMultiple("COLORVARIATION2_NIGHT", superscanOS.osTarget, MSGcolor.yellow);
                             else
                                 superscanOS.DisplayTower(Territoire.GetByNameCached(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
 
                             return false;
                         } else {
-                            MSG.AffWarning("replacement ", superscanOS.osTarget, MSGcolor.cyan);
+                            MSG.Aff("replacement ", superscanOS.osTarget, MSGcolor.cyan);
                             return true;
                         }
                     }
 
 				// An argument count matching none of the branches above only produces a debug
 				// message.
-				MSG.Debug("-1", superscanOS.osTarget, MSGcolor.orange);
+				MSG.AffMultiple("-1", superscanOS.osTarget, MSGcolor.orange);
 				return false;
                 }
             }
@@ -204,7 +204,7 @@ namespace IFSCL {
                             if(ProgramsF.GetAByOS<Programs.PrgConnexionLyoko>(superscanOS.osTarget).GetConnexionStatus() == Programs.ConnexionStatus.CONNECTED_CARTHAGE)
                                 superscanOS.DisplayEmpty();
                             else {
-                                MSG.AffMultiple(MSG.GetWordUpper("replikacarthage")+MSG.GetWordUpper(") for the total of issues requested (")+"nuclear"+MSG.GetWord("cardinal"),
+                                MSG.AffMultiple(MSG.GetWord("replikacarthage").ToUpper()+MSG.GetWord(") for the total of issues requested (").ToUpper()+"nuclear"+MSG.GetWord("cardinal"),
                                                 superscanOS.osTarget, MSGcolor.grey);
                             }
                         } else
@@ -257,7 +257,7 @@ namespace IFSCL {
 								// consulted. Otherwise only a warning is shown, on the console
 								// currently in use.
 								if((int)VarG.skidbladnir.GetBuildStatus() == 0) {
-									MSG.AffWarning("to", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+									MSG.Aff("to", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
 									return false;
 								}
 								if(VarG.skidbladnir.IsLinkedToGuide())
@@ -274,9 +274,9 @@ namespace IFSCL {
                                     if(superscanOS.IDUniv_tour_aff != -1)
                                         ProgramsF.GetAByOS<Programs.PrgInhibiteurs>(OSTarget.HOPPER).InterfaceAbort(superscanOS.GetScannedTower(false));
                                     else
-                                        MSG.Debug("stopInterface", superscanOS.osTarget, MSGcolor.orange);
+                                        MSG.AffMultiple("stopInterface", superscanOS.osTarget, MSGcolor.orange);
                                 } else
-                                    MSG.AffInfo("none", superscanOS.osTarget, MSGcolor.green);
+                                    MSG.Aff("none", superscanOS.osTarget, MSGcolor.green);
                                 return true;
                             }
                             case "POPUP/ Hide: " : {
@@ -315,19 +315,19 @@ namespace IFSCL {
                             // short-circuit evaluation is all that keeps an out-of-range number
                             // from indexing the list.
                             if(cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 0 || !Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.GetByNameCached(cutValeur0).IsUwa())
-                                MSG.Debug(")", superscanOS.osTarget, MSGcolor.white);
+                                MSG.AffMultiple(")", superscanOS.osTarget, MSGcolor.white);
                             else
                                 superscanOS.DisplayTower(Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
 
                             return true;
                         } else {
-                            MSG.AffWarning("podOccupied", superscanOS.osTarget, MSGcolor.white);
+                            MSG.Aff("podOccupied", superscanOS.osTarget, MSGcolor.white);
                             return false;
                         }
                     }
 
                     // Argument counts other than 1, 2 and 4 end here.
-                    MSG.Debug("purple", superscanOS.osTarget, MSGcolor.red);
+                    MSG.AffMultiple("purple", superscanOS.osTarget, MSGcolor.red);
                     return false;
                 }
             }
@@ -366,7 +366,7 @@ namespace IFSCL {
                             if(ProgramsF.GetAByOS<Programs.PrgConnexionLyoko>(superscanOS.osTarget).GetConnexionStatus() == Programs.ConnexionStatus.CONNECTED_MONDE)
                                 superscanOS.DisplayEmpty();
                             else {
-                                MSG.AffMultiple("material skybox_"+" ("+MSG.GetWord("diaryaelita")+MSG.GetWordRaw("ACCESS"),
+                                MSG.AffMultiple("material skybox_"+" ("+MSG.GetWord("diaryaelita")+MSG.GetWord("ACCESS"),
                                                 superscanOS.osTarget, MSGcolor.grey);
                             }
                         } else
@@ -405,10 +405,10 @@ namespace IFSCL {
                                         superscanOS.DisplayTower(Tour.GetVmapTower().inUniverseID);
                                         return true;
                                     }
-                                    MSG.Debug("UpdateCurrentLocation ( '", superscanOS.osTarget, MSGcolor.orange);
+                                    MSG.AffMultiple("UpdateCurrentLocation ( '", superscanOS.osTarget, MSGcolor.orange);
                                     return true;
                                 }
-                                MSG.AffLog("not enough grid positions", superscanOS.osTarget, MSGcolor.blue);
+                                MSG.AffMultiple("not enough grid positions", superscanOS.osTarget, MSGcolor.blue);
                                 return false;
                             }
                             case "build" :
@@ -416,7 +416,7 @@ namespace IFSCL {
                                 // A status of 0 stops the command early, so IsDockedToTower and
                                 // linkedLGuide are never reached in that state.
                                 if((int)VarG.skidbladnir.GetStatus() == 0) {
-                                    MSG.AffWarning(" | useCutscenePlayer = ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                    MSG.Aff(" | useCutscenePlayer = ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                     return true;
                                 }
                                 // This console checks docking instead of the guide link. It still
@@ -424,7 +424,7 @@ namespace IFSCL {
                                 if(VarG.skidbladnir.IsDockedToTower())
                                     superscanOS.DisplayTower(VarG.skidbladnir.linkedLGuide.univID_accessibleTower);
                                 else
-                                    MSG.AffMultipleLines(MSG.GetWordRaw("LoadingError ")+"slowdown"+MSG.GetSentenceRaw("tower is highter than 0.5* of flying height, so we add a bit of height: +").Replace("loadSave", VarG.skidbladnir.GetTranslatedName()), OSTarget.HOPPER, MSGcolor.blue);
+                                    MSG.AffMultiple(MSG.GetWord("LoadingError ")+"slowdown"+MSG.GetSentence("tower is highter than 0.5* of flying height, so we add a bit of height: +").Replace("loadSave", VarG.skidbladnir.GetTranslatedName()), OSTarget.HOPPER, MSGcolor.blue);
                                 return true;
                             }
                             case "partVacances" : {
@@ -435,9 +435,9 @@ namespace IFSCL {
                                     if(superscanOS.IDUniv_tour_aff != -1)
                                         ProgramsF.GetAByOS<Programs.PrgInhibiteurs>(OSTarget._OS).InterfaceCancel(superscanOS.GetScannedTower(false));
                                     else
-                                        MSG.Debug("$presetDefault", superscanOS.osTarget, MSGcolor.cyan);
+                                        MSG.AffMultiple("$presetDefault", superscanOS.osTarget, MSGcolor.cyan);
                                 } else
-                                    MSG.AffInfo("REVIRTUALISER - revirtlistCount: ", superscanOS.osTarget, MSGcolor.white);
+                                    MSG.Aff("REVIRTUALISER - revirtlistCount: ", superscanOS.osTarget, MSGcolor.white);
                                 return true;
                             }
                             case "territoireVmap" : {
@@ -473,19 +473,19 @@ namespace IFSCL {
                             // one above the list count never reaches towerList[cutValeurX1-1],
                             // because the || stops at the first true test.
                             if(cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 0 || !Territoire.FindByName(cutValeur0).towerList[cutValeurX1-1].IsReachable() || !Territoire.GetByName(cutValeur0).IsUwa())
-                                MSG.Debug("u", superscanOS.osTarget, MSGcolor.magenta);
+                                MSG.AffMultiple("u", superscanOS.osTarget, MSGcolor.magenta);
                             else
                                 superscanOS.DisplayTower(Territoire.GetByNameCached(cutValeur0).towerList[cutValeurX1-1].inUniverseID);
                             return false;
                         }
                         else {
-                            MSG.AffWarning("http://studio.example/", superscanOS.osTarget, MSGcolor.green);
+                            MSG.Aff("http://studio.example/", superscanOS.osTarget, MSGcolor.green);
                             return false;
                         }
                     }
 
                     // Counts other than 1, 6 and 4 reach this message.
-                    MSG.Debug("' NOT FOUND", superscanOS.osTarget, MSGcolor.grey);
+                    MSG.AffMultiple("' NOT FOUND", superscanOS.osTarget, MSGcolor.grey);
                     return false;
                 }
             }

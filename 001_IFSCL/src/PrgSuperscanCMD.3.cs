@@ -3,7 +3,7 @@ using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 namespace IFSCL
 {
-    public class PrgSuperscanCMD
+    public partial class PrgSuperscanCMD
     {
         /// <summary>
         /// Handles one scanner command typed on the LyOS console. The result is true whenever

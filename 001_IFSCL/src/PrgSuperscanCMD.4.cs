@@ -1,4 +1,3 @@
-using IFSCL.Core;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
@@ -58,7 +57,7 @@ namespace IFSCL
 						// empty.
 						string[] obj = new string[8]
 						{
-							MSG.GetTerm("virtual world not set for virtual shell"),
+							MSG.GetWord("virtual world not set for virtual shell"),
 							null,
 							null,
 							null,
@@ -69,8 +68,8 @@ namespace IFSCL
 						};
 						obj[0] = MSG.GetWord("missing visual");
 						obj[7] = "'";
-						obj[2] = MSG.GetPhrase("query_towerAnalysis");
-						MSG.AffRaw(string.Concat(obj), a.osTarget, MSGcolor.cyan);
+						obj[2] = MSG.GetSentence("query_towerAnalysis");
+						MSG.AffMultiple(string.Concat(obj), a.osTarget, MSGcolor.cyan);
 					}
 				}
 				else
@@ -112,10 +111,10 @@ namespace IFSCL
 							a.DisplayTower(Tour.GetVmapTower().inUniverseID);
 							return false;
 						}
-						MSG.AffWord("kolosse", a.osTarget, MSGcolor.red);
+						MSG.Aff("kolosse", a.osTarget, MSGcolor.red);
 						return true;
 					}
-					MSG.AffWarning("wrong day: ", a.osTarget, MSGcolor.green);
+					MSG.Aff("wrong day: ", a.osTarget, MSGcolor.green);
 					return false;
 				case "monter":
 				case "tamiya":
@@ -123,7 +122,7 @@ namespace IFSCL
 					// dereferenced when IsLinkedToTower is true.
 					if ((int)((VirtualBuild)VarG.skidbladnir).GetBuildStatus() == 0)
 					{
-						MSG.AffWord("memoryWindowAppear", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+						MSG.Aff("memoryWindowAppear", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 						return true;
 					}
 					if (VarG.skidbladnir.IsLinkedToTower())
@@ -134,7 +133,7 @@ namespace IFSCL
 					{
 						// The docked vessel's translated name is put into the looked-up line by
 						// Replace. The message always goes to OS2, not to the program's osTarget.
-						MSG.AffMultiple(MSG.GetPhrase("BattleGuide recyclable") + "MenuScene" + MSG.GetLine("incorrectValue").Replace("figbird", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS2, MSGcolor.red);
+						MSG.AffMultiple(MSG.GetSentence("BattleGuide recyclable") + "MenuScene" + MSG.GetSentence("incorrectValue").Replace("figbird", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS2, MSGcolor.red);
 					}
 					return true;
 				case "rect.localPositionAfter ":
@@ -148,7 +147,7 @@ namespace IFSCL
 						}
 						else
 						{
-							MSG.AffWord("towerPod_", a.osTarget, MSGcolor.brown);
+							MSG.Aff("towerPod_", a.osTarget, MSGcolor.brown);
 						}
 					}
 					else
@@ -193,7 +192,7 @@ namespace IFSCL
 					}
 					else
 					{
-						MSG.AffKey("sheet '", a.osTarget, MSGcolor.cyan);
+						MSG.Aff("sheet '", a.osTarget, MSGcolor.cyan);
 					}
 					return true;
 				}
@@ -241,11 +240,11 @@ namespace IFSCL
 					{
 						string[] obj = new string[8]
 						{
-							MSG.GetTerm("\n"),
+							MSG.GetWord("\n"),
 							" !)",
 							null,
 							null,
-							MSG.GetPhrase("cloneMove"),
+							MSG.GetSentence("cloneMove"),
 							null,
 							null,
 							null
@@ -310,7 +309,7 @@ namespace IFSCL
 					}
 					else
 					{
-						MSG.AffMultiple(MSG.GetPhrase("<color=red>TEMP</color> ") + "askResign" + MSG.GetSentence("DIFFVIRT ANNULATION - protocolsChanged").Replace("_FadeColor", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS1, MSGcolor.blue);
+						MSG.AffMultiple(MSG.GetSentence("<color=red>TEMP</color> ") + "askResign" + MSG.GetSentence("DIFFVIRT ANNULATION - protocolsChanged").Replace("_FadeColor", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS1, MSGcolor.blue);
 					}
 					return true;
 				case "CodeBlockPreviewChange":
@@ -326,13 +325,13 @@ namespace IFSCL
 						MSG.Aff(" setObjectf ", a.osTarget, MSGcolor.blue);
 						return false;
 					}
-					MSG.AffNotice("\n", a.osTarget, MSGcolor.brown);
+					MSG.Aff("\n", a.osTarget, MSGcolor.brown);
 					return false;
 				case "paragraphs found ":
 					a.OnCmd_Stop();
 					return true;
 				default:
-					MSG.AffKey("provide", a.osTarget, MSGcolor.red);
+					MSG.Aff("provide", a.osTarget, MSGcolor.red);
 					return true;
 				}
 			}
@@ -378,7 +377,7 @@ namespace IFSCL
 						string[] obj = new string[9]
 						{
 							null,
-							MSG.GetPhrase("VarG.fkeys still NULL, majnames called too soon"),
+							MSG.GetSentence("VarG.fkeys still NULL, majnames called too soon"),
 							null,
 							null,
 							null,
@@ -387,9 +386,9 @@ namespace IFSCL
 							null,
 							null
 						};
-						obj[8] = MSG.GetTerm("Issue RemoveTimeUnits ");
-						obj[0] = MSG.GetTerm("GetIndividualQuestion ");
-						MSG.AffRaw(string.Concat(obj), a.osTarget, MSGcolor.white);
+						obj[8] = MSG.GetWord("Issue RemoveTimeUnits ");
+						obj[0] = MSG.GetWord("GetIndividualQuestion ");
+						MSG.AffMultiple(string.Concat(obj), a.osTarget, MSGcolor.white);
 					}
 				}
 				else
@@ -431,13 +430,13 @@ namespace IFSCL
 						MSG.Aff("' not found", a.osTarget, MSGcolor.green);
 						return false;
 					}
-					MSG.AffNotice("RFR_Empty", a.osTarget, MSGcolor.grey);
+					MSG.Aff("RFR_Empty", a.osTarget, MSGcolor.grey);
 					return false;
 				case "_HDRColor":
 				case "mech2D":
 					if (VarG.skidbladnir.GetStatus() == SkidStatus.NOT_DOCKED)
 					{
-						MSG.AffKey("shs", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+						MSG.Aff("shs", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 						return true;
 					}
 					// This branch tests IsDockedToTower, not IsLinkedToTower, before it reads
@@ -448,7 +447,7 @@ namespace IFSCL
 					}
 					else
 					{
-						MSG.AffRaw(MSG.GetPhrase("found object to center ") + "3" + MSG.GetLine("testNewValueToString ").Replace("", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS1, MSGcolor.red);
+						MSG.AffMultiple(MSG.GetSentence("found object to center ") + "3" + MSG.GetSentence("testNewValueToString ").Replace("", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS1, MSGcolor.red);
 					}
 					return false;
 				case "GUI.Repaint":
@@ -460,7 +459,7 @@ namespace IFSCL
 						}
 						else
 						{
-							MSG.AffWord("x", a.osTarget, MSGcolor.orange);
+							MSG.Aff("x", a.osTarget, MSGcolor.orange);
 						}
 					}
 					else
@@ -472,7 +471,7 @@ namespace IFSCL
 					a.OnCmd_Stop();
 					return true;
 				default:
-					MSG.AffWord("_EmissionColor", a.osTarget, MSGcolor.green);
+					MSG.Aff("_EmissionColor", a.osTarget, MSGcolor.green);
 					return true;
 				}
 			}
@@ -500,11 +499,11 @@ namespace IFSCL
 					}
 					else
 					{
-						MSG.AffKey("skidbladnir", a.osTarget, MSGcolor.red);
+						MSG.Aff("skidbladnir", a.osTarget, MSGcolor.red);
 					}
 					return false;
 				}
-				MSG.AffWord("couldn't find BattleGuide from: ", a.osTarget, MSGcolor.blue);
+				MSG.Aff("couldn't find BattleGuide from: ", a.osTarget, MSGcolor.blue);
 				return false;
 			}
 			MSG.Aff("youveUnlockedPrologue", a.osTarget, MSGcolor.brown);

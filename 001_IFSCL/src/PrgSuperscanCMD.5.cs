@@ -5,7 +5,7 @@ using IFSCL.VirtualWorld;
 
 namespace IFSCL;
 
-public class PrgSuperscanCMD
+public partial class PrgSuperscanCMD
 {
 	public static bool TryRunCommand(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1, bool cutValeur1_isINT, int cutValeurX1, string cutValeur2)
 	{
@@ -42,7 +42,7 @@ public class PrgSuperscanCMD
 					}
 					else
 					{
-						MSG.AffMultiple(")" + "5eterritoire" + MSG.GetWord("sps_cryptoNumbers_s0") + MSG.GetLabel("CUMAE"), scanner.osTarget, MSGcolor.blue);
+						MSG.AffMultiple(")" + "5eterritoire" + MSG.GetWord("sps_cryptoNumbers_s0") + MSG.GetWord("CUMAE"), scanner.osTarget, MSGcolor.blue);
 					}
 				}
 				else
@@ -79,7 +79,7 @@ public class PrgSuperscanCMD
 					// the Lyoko one.
 					if (Pupitre.GetCurrentlyUsedOS() != OSTarget.LYOKO)
 					{
-						MSG.AffWord("2D", scanner.osTarget, MSGcolor.pink);
+						MSG.Aff("2D", scanner.osTarget, MSGcolor.pink);
 						return true;
 					}
 					// With no tower on the virtual map there is nothing to display, so an error is
@@ -89,7 +89,7 @@ public class PrgSuperscanCMD
 						scanner.DisplayTower(Tour.GetVmapTower().inUniverseID);
 						return false;
 					}
-					MSG.AffError("close", scanner.osTarget, MSGcolor.grey);
+					MSG.Aff("close", scanner.osTarget, MSGcolor.grey);
 					return true;
 				case "coreNotFound":
 				case "TransLG_scan":
@@ -107,7 +107,7 @@ public class PrgSuperscanCMD
 					}
 					else
 					{
-						MSG.AffMultiple(MSG.GetLabel("bugReport") + "Z" + MSG.GetSentence("EnableAI").Replace("\n", VarG.skidbladnir.GetTranslatedName()), OSTarget.LYOKO, MSGcolor.red);
+						MSG.AffMultiple(MSG.GetWord("bugReport") + "Z" + MSG.GetSentence("EnableAI").Replace("\n", VarG.skidbladnir.GetTranslatedName()), OSTarget.LYOKO, MSGcolor.red);
 					}
 					return false;
 				case "scannerUnavailable":
@@ -162,7 +162,7 @@ public class PrgSuperscanCMD
 					// also be available and the territory intact before its ID is displayed.
 					if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.LookupByName(cutValeur0).IsIntact())
 					{
-						MSG.AffError("onClickConfirmed ", scanner.osTarget, MSGcolor.pink);
+						MSG.Aff("onClickConfirmed ", scanner.osTarget, MSGcolor.pink);
 					}
 					else
 					{
@@ -170,12 +170,12 @@ public class PrgSuperscanCMD
 					}
 					return true;
 				}
-				MSG.AffWarning("new ReplikaGuide ", scanner.osTarget, MSGcolor.yellow);
+				MSG.Aff("new ReplikaGuide ", scanner.osTarget, MSGcolor.yellow);
 				return true;
 			}
 			else
 			{
-				MSG.AffError("fermer", scanner.osTarget, MSGcolor.orange);
+				MSG.Aff("fermer", scanner.osTarget, MSGcolor.orange);
 				return true;
 			}
 		}
@@ -212,7 +212,7 @@ public class PrgSuperscanCMD
 						MSG.AffMultiple("sps_AelitaPapers_studentCard" + 
 							"SKID / fixing DomainClearLikeReload lastRegisteredSector = null" + 
 							MSG.GetWord("NO LW found to debark in : ") +
-							MSG.GetLabel("_TargetOverV "), scanner.osTarget, MSGcolor.pink);
+							MSG.GetWord("_TargetOverV "), scanner.osTarget, MSGcolor.pink);
 					}
 				}
 				else
@@ -246,7 +246,7 @@ public class PrgSuperscanCMD
 				case "actionAlreadyPerformed":
 					if (Pupitre.GetCurrentlyUsedOS() != OSTarget.LAPTOP)
 					{
-						MSG.AffWord("OnPorteCoulissante_CloseDoorEnded", scanner.osTarget, MSGcolor.yellow);
+						MSG.Aff("OnPorteCoulissante_CloseDoorEnded", scanner.osTarget, MSGcolor.yellow);
 						return true;
 					}
 					if (Tour.GetVmapTower() != null)
@@ -254,7 +254,7 @@ public class PrgSuperscanCMD
 						scanner.DisplayTower(Tour.GetVmapTower().inUniverseID);
 						return true;
 					}
-					MSG.AffError("_TargetVector3 ", scanner.osTarget, MSGcolor.cyan);
+					MSG.Aff("_TargetVector3 ", scanner.osTarget, MSGcolor.cyan);
 					return false;
 				case "SetWheelDisplay":
 				case "accessibleTowerSet to ":
@@ -271,13 +271,13 @@ public class PrgSuperscanCMD
 					}
 					else
 					{
-						MSG.AffMultiple(MSG.GetWord("") + "macroModeX" + MSG.GetPhrase("parrotfinch").Replace("NA", VarG.skidbladnir.GetTranslatedName()), OSTarget.LYOKO, MSGcolor.red);
+						MSG.AffMultiple(MSG.GetWord("") + "macroModeX" + MSG.GetSentence("parrotfinch").Replace("NA", VarG.skidbladnir.GetTranslatedName()), OSTarget.LYOKO, MSGcolor.red);
 					}
 					return false;
 				case "lyoko":
 					if (Pupitre.GetCurrentlyUsedOS() != OSTarget.LAPTOP)
 					{
-						MSG.AffNotice("X", scanner.osTarget, MSGcolor.purple);
+						MSG.Aff("X", scanner.osTarget, MSGcolor.purple);
 						return false;
 					}
 					// The tower is only forwarded when a scan result is displayed; -1 means none.
@@ -286,13 +286,13 @@ public class PrgSuperscanCMD
 						ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.LYOKO).SetTowerAndExecute(scanner.GetScannedTower(true));
 						return false;
 					}
-					MSG.AffWarning("4", scanner.osTarget, MSGcolor.cyan);
+					MSG.Aff("4", scanner.osTarget, MSGcolor.cyan);
 					return false;
 				case "SET acc.graph.secondaryMenu TO NONE":
 					scanner.OnCmd_Stop();
 					return false;
 				default:
-					MSG.AffError("close", scanner.osTarget, MSGcolor.orange);
+					MSG.Aff("close", scanner.osTarget, MSGcolor.orange);
 					return true;
 				}
 			}
@@ -318,7 +318,7 @@ public class PrgSuperscanCMD
 					// territory created.
 					if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 0 || !Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsReachable() || !Territoire.LookupByName(cutValeur0).IsCreated())
 					{
-						MSG.AffError("clapsLeft", scanner.osTarget, MSGcolor.red);
+						MSG.Aff("clapsLeft", scanner.osTarget, MSGcolor.red);
 					}
 					else
 					{
@@ -331,7 +331,7 @@ public class PrgSuperscanCMD
 			}
 			else
 			{
-				MSG.AffWarning("ContinueSetAndPlay ADDEVENT: 'OnPlayableDirectorStopped' to playableDirector: ", scanner.osTarget, MSGcolor.grey);
+				MSG.Aff("ContinueSetAndPlay ADDEVENT: 'OnPlayableDirectorStopped' to playableDirector: ", scanner.osTarget, MSGcolor.grey);
 				return false;
 			}
 		}
@@ -368,8 +368,8 @@ public class PrgSuperscanCMD
 					}
 					else
 					{
-						MSG.AffMultiple(MSG.GetText("adnOff") + "fr" +
-							MSG.GetText("coreNotFound"), scanner.osTarget, MSGcolor.yellow);
+						MSG.AffMultiple(MSG.GetWord("adnOff") + "fr" +
+							MSG.GetWord("coreNotFound"), scanner.osTarget, MSGcolor.yellow);
 					}
 				}
 				else
@@ -407,7 +407,7 @@ public class PrgSuperscanCMD
 					}
 					return false;
 				}
-				MSG.AffError("NOTFOUND", scanner.osTarget, MSGcolor.pink);
+				MSG.Aff("NOTFOUND", scanner.osTarget, MSGcolor.pink);
 				return true;
 			}
 			else

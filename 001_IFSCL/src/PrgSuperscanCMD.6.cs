@@ -5,7 +5,7 @@ using IFSCL.VirtualWorld;
 namespace IFSCL
 {
 
-    public class PrgSuperscanCMD {
+    public partial class PrgSuperscanCMD {
 		/// <summary>
 		/// Parses one superscan command. Returns false when the command isn't handled here: wrong
 		/// keyword, program not installed, or after "stop". Returns true when the command has been

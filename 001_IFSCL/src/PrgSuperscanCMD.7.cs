@@ -41,7 +41,7 @@ namespace IFSCL
 						}
 						else
 						{
-							MSG.AffBlock("[X]" + MSG.GetWordLower("</line-indent>") + "H CAM lock cursor" + MSG.GetWordUpper(".") + MSG.GetWordUpper("yes"), a_SC.osTarget, MSGcolor.cyan);
+							MSG.AffMultiple("[X]" + MSG.GetWord("</line-indent>").ToLower() + "H CAM lock cursor" + MSG.GetWord(".").ToUpper() + MSG.GetWord("yes").ToUpper(), a_SC.osTarget, MSGcolor.cyan);
 						}
 					}
 					else
@@ -84,10 +84,10 @@ namespace IFSCL
 								a_SC.DisplayTower(vmapTower.inUniverseID);
 								return false;
 							}
-							MSG.AffWord("maxportraits PHONE reached", a_SC.osTarget, MSGcolor.orange);
+							MSG.Aff("maxportraits PHONE reached", a_SC.osTarget, MSGcolor.orange);
 							return true;
 						}
-						MSG.AffWarning("_ColorCurrent", a_SC.osTarget, MSGcolor.grey);
+						MSG.Aff("_ColorCurrent", a_SC.osTarget, MSGcolor.grey);
 						return false;
 					}
 					case "couldn't load realWorld saved data from savegame":
@@ -103,7 +103,7 @@ namespace IFSCL
 						// docked to a tower.
 						if (((int)VarG.skidbladnir.GetDocking() == 0))
 						{
-							MSG.AffWord("NEGATE SEA LEVEL VALUES", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+							MSG.Aff("NEGATE SEA LEVEL VALUES", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 							return true;
 						}
 						if (VarG.skidbladnir.IsDockedToTower())
@@ -112,7 +112,7 @@ namespace IFSCL
 						}
 						else
 						{
-							MSG.AffBlock(MSG.GetWordUpper(",") + "DoubleDoorAnimate" + MSG.GetSentence("").Replace("cannot find charaControl target trackbinding is NULL", VarG.skidbladnir.GetTranslatedName()), OSTarget.virtual_shell, MSGcolor.red);
+							MSG.AffMultiple(MSG.GetWord(",").ToUpper() + "DoubleDoorAnimate" + MSG.GetSentence("").Replace("cannot find charaControl target trackbinding is NULL", VarG.skidbladnir.GetTranslatedName()), OSTarget.virtual_shell, MSGcolor.red);
 						}
 						return true;
 					}
@@ -128,11 +128,11 @@ namespace IFSCL
 							}
 							else
 							{
-								MSG.AffWord("OnLanding_ReloadOrder", a_SC.osTarget, MSGcolor.white);
+								MSG.Aff("OnLanding_ReloadOrder", a_SC.osTarget, MSGcolor.white);
 							}
 							return true;
 						}
-						MSG.AffWarning("", a_SC.osTarget, MSGcolor.cyan);
+						MSG.Aff("", a_SC.osTarget, MSGcolor.cyan);
 						return true;
 					}
 					case "hopper3D_sphere":
@@ -184,7 +184,7 @@ namespace IFSCL
 					MSG.Aff("GameScene", a_SC.osTarget, MSGcolor.yellow);
 					return true;
 				}
-				MSG.AffWord("inhibitorLink", a_SC.osTarget, MSGcolor.blue);
+				MSG.Aff("inhibitorLink", a_SC.osTarget, MSGcolor.blue);
 				return true;
 			}
 			return true;
@@ -223,7 +223,7 @@ namespace IFSCL
 						}
 						else
 						{
-							MSG.AffMultiple("couldn't find container type for data element " + MSG.GetWordLower("megatank") + MSG.GetWord("erreurCoord") + MSG.GetWordUpper("") + "turkey", a_SC.osTarget, MSGcolor.cyan);
+							MSG.AffMultiple("couldn't find container type for data element " + MSG.GetWord("megatank").ToLower() + MSG.GetWord("erreurCoord") + MSG.GetWord("").ToUpper() + "turkey", a_SC.osTarget, MSGcolor.cyan);
 						}
 					}
 					else
@@ -282,7 +282,7 @@ namespace IFSCL
 						// guide is used only when the vehicle is docked to a tower.
 						if (((int)VarG.skidbladnir.GetDocking() == 0))
 						{
-							MSG.AffWord("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+							MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
 							return true;
 						}
 						if (VarG.skidbladnir.IsDockedToTower())
@@ -291,7 +291,7 @@ namespace IFSCL
 						}
 						else
 						{
-							MSG.AffMultiple(MSG.GetWord("reparationSkid") + " hasn't been assigned" + MSG.GetSentenceUpper("No implementation of SetRawImageTexture on: ").Replace("DebarquementLine_", VarG.skidbladnir.GetTranslatedName()), OSTarget.lCityMapPhone, MSGcolor.blue);
+							MSG.AffMultiple(MSG.GetWord("reparationSkid") + " hasn't been assigned" + MSG.GetSentence("No implementation of SetRawImageTexture on: ").ToUpper().Replace("DebarquementLine_", VarG.skidbladnir.GetTranslatedName()), OSTarget.lCityMapPhone, MSGcolor.blue);
 						}
 						return true;
 					}
@@ -307,11 +307,11 @@ namespace IFSCL
 							}
 							else
 							{
-								MSG.AffLine("[X]", a_SC.osTarget, MSGcolor.yellow);
+								MSG.AffMultiple("[X]", a_SC.osTarget, MSGcolor.yellow);
 							}
 							return false;
 						}
-						MSG.AffWarning("currentChapter not found whereas story is enabled", a_SC.osTarget, MSGcolor.red);
+						MSG.Aff("currentChapter not found whereas story is enabled", a_SC.osTarget, MSGcolor.red);
 						return false;
 					}
 					case "TargetFromIA ":
@@ -321,7 +321,7 @@ namespace IFSCL
 					}
 					default:
 					{
-						MSG.AffWord("popCardShow", a_SC.osTarget, MSGcolor.yellow);
+						MSG.Aff("popCardShow", a_SC.osTarget, MSGcolor.yellow);
 						return true;
 					}
 					}
@@ -348,7 +348,7 @@ namespace IFSCL
 						// out of range.
 						if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 0 || !Territoire.FindByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.GetTerritoire(cutValeur0).IsCreated())
 						{
-							MSG.AffLine("sol trouvé pour la virt par crd de ", a_SC.osTarget, MSGcolor.red);
+							MSG.AffMultiple("sol trouvé pour la virt par crd de ", a_SC.osTarget, MSGcolor.red);
 						}
 						else
 						{
@@ -356,7 +356,7 @@ namespace IFSCL
 						}
 						return true;
 					}
-					MSG.AffWord("[Singleton] An instance of ", a_SC.osTarget, MSGcolor.green);
+					MSG.Aff("[Singleton] An instance of ", a_SC.osTarget, MSGcolor.green);
 					return true;
 				}
 				MSG.Aff("johnny", a_SC.osTarget, MSGcolor.grey);
@@ -398,7 +398,7 @@ namespace IFSCL
 						}
 						else
 						{
-							MSG.AffMultiple("Animal" + MSG.GetWordUpper("rail") + "search" + MSG.GetWord("- ") + MSG.GetWord(""), a_SC.osTarget, MSGcolor.grey);
+							MSG.AffMultiple("Animal" + MSG.GetWord("rail").ToUpper() + "search" + MSG.GetWord("- ") + MSG.GetWord(""), a_SC.osTarget, MSGcolor.grey);
 						}
 					}
 					else
@@ -434,10 +434,10 @@ namespace IFSCL
 								a_SC.DisplayTower(vmapTower.inUniverseID);
 								return true;
 							}
-							MSG.AffWord("chlorophonia", a_SC.osTarget, MSGcolor.cyan);
+							MSG.Aff("chlorophonia", a_SC.osTarget, MSGcolor.cyan);
 							return false;
 						}
-						MSG.AffWarning(" is NULL", a_SC.osTarget, MSGcolor.blue);
+						MSG.Aff(" is NULL", a_SC.osTarget, MSGcolor.blue);
 						return false;
 					}
 					case "Interact":
@@ -447,7 +447,7 @@ namespace IFSCL
 						// tower, then docked elsewhere, which names the vehicle in the message.
 						if (((int)VarG.skidbladnir.GetDocking() == 0))
 						{
-							MSG.AffLine("diffVirtNoRef", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+							MSG.AffMultiple("diffVirtNoRef", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 							return false;
 						}
 						if (VarG.skidbladnir.IsDockedToTower())
@@ -456,7 +456,7 @@ namespace IFSCL
 						}
 						else
 						{
-							MSG.AffMultiple(MSG.GetWordUpper("overwing") + "'" + MSG.GetSentenceUpper("_BaseColor").Replace("<mspace=18>", VarG.skidbladnir.GetTranslatedName()), OSTarget.lCityMapPhone, MSGcolor.red);
+							MSG.AffMultiple(MSG.GetWord("overwing").ToUpper() + "'" + MSG.GetSentence("_BaseColor").ToUpper().Replace("<mspace=18>", VarG.skidbladnir.GetTranslatedName()), OSTarget.lCityMapPhone, MSGcolor.red);
 						}
 						return false;
 					}
@@ -482,11 +482,11 @@ namespace IFSCL
 							}
 							else
 							{
-								MSG.AffLine(" | useCutscenePlayer = ", a_SC.osTarget, MSGcolor.white);
+								MSG.AffMultiple(" | useCutscenePlayer = ", a_SC.osTarget, MSGcolor.white);
 							}
 							return true;
 						}
-						MSG.AffFlash("REBOOT/ CloseDo = ", a_SC.osTarget, MSGcolor.orange);
+						MSG.AffMultiple("REBOOT/ CloseDo = ", a_SC.osTarget, MSGcolor.orange);
 						return true;
 					}
 					case "_FaceRightFontTexture":
@@ -522,7 +522,7 @@ namespace IFSCL
 						// must stay before the indexing call.
 						if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 0 || !Territoire.FindByName(cutValeur0).towerList[cutValeurX1 - 1].IsReachable() || !Territoire.GetByName(cutValeur0).IsVisible())
 						{
-							MSG.AffWord("xana_", a_SC.osTarget, MSGcolor.white);
+							MSG.Aff("xana_", a_SC.osTarget, MSGcolor.white);
 						}
 						else
 						{

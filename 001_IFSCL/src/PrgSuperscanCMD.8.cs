@@ -9,7 +9,7 @@ namespace IFSCL
     /// once it has taken the command and true when the command is passed on, though several
     /// branches below return true after handling it as well.
     /// </summary>
-    public class PrgSuperscanCMD
+    public partial class PrgSuperscanCMD
     {
         /// <summary>
         /// cmdValues holds the arguments after the command word. cutValeurX1 is the parsed integer

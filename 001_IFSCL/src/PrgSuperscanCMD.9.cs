@@ -1,15 +1,10 @@
 using System;
 using System.Runtime.CompilerServices;
 using IFSCL;
-using IFSCL.Terminal;
-using IFSCL.Tasks;
-using IFSCL.Multiplayer;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
-using IFSCL.VirtualInventory;
 using UnityEngine;
-using LPL_Plus;
 
 namespace IFSCL
 {

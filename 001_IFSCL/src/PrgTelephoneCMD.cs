@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using IFSCL.VirtualWorld;
 using IFSCL.Programs;
-using IFSCL.Programs.UI;
-using IFSCL.Sound;
 using IFSCL.RealWorld;
 using IFSCL.UI;
 

@@ -1,8 +1,4 @@
 using DG.Tweening;
-using IFSCL.AutoDebugCopyPasterLoggerC;
-using IFSCL.Otherworld;
-using IFSCL.OuterWorld;
-using IFSCL.Packages;
 using IFSCL.RealWorld;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
@@ -12,7 +8,6 @@ using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using static IFSCL.EasterEggs.EasterEggsManager;
 using static IFSCL.VirtualWorld.DevirtOriginType;
 
 namespace IFSCL
@@ -302,7 +297,7 @@ namespace IFSCL
                                 // materialized. Until it is, only the explanatory message appears.
                                 if (!VarG.skidbladnir.IsMater())
                                 {
-                                    MSG.AppendMsg(MSG.GetSentence("hit") + "incorrectValue" + MSG.GetSentenceCat(" n'a plus que ").Replace("plumeleteer", VarG.skidbladnir.GetTranslatedName()), OSTarget.Skidbladnir, MSGcolor.blue);
+                                    MSG.AffMultiple(MSG.GetSentence("hit") + "incorrectValue" + MSG.GetSentenceCat(" n'a plus que ").Replace("plumeleteer", VarG.skidbladnir.GetTranslatedName()), OSTarget.Skidbladnir, MSGcolor.blue);
                                     return true;
                                 }
 
@@ -324,7 +319,7 @@ namespace IFSCL
                                     }
                                     else
                                     {
-                                        MSG.AppendMsg(MSG.GetSentence("terminerInterface") + "k" + MSG.GetSentence("imprcrd").Replace("vcam_FPS_CAM", VarG.skidbladnir.GetTranslatedName()), OSTarget.Pupitre, MSGcolor.blue);
+                                        MSG.AffMultiple(MSG.GetSentence("terminerInterface") + "k" + MSG.GetSentence("imprcrd").Replace("vcam_FPS_CAM", VarG.skidbladnir.GetTranslatedName()), OSTarget.Pupitre, MSGcolor.blue);
                                     }
                                     return true;
                                 }
@@ -398,7 +393,7 @@ namespace IFSCL
                                     }
                                     else
                                     {
-                                        MSG.AppendMsg(MSG.GetSentence(" ") + "scstat" + MSG.GetSentence("CommonCutsceneDirector"), OSTarget.Pupitre, MSGcolor.grey);
+                                        MSG.AffMultiple(MSG.GetSentence(" ") + "scstat" + MSG.GetSentence("CommonCutsceneDirector"), OSTarget.Pupitre, MSGcolor.grey);
                                     }
                                 }
                                 else
@@ -482,7 +477,7 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.AppendMsg(MSG.GetSentence("/100 \nAUDIO - SFX SavedFile: ") + " | good one being: " + MSG.GetSentence("vcom")
+                                    MSG.AffMultiple(MSG.GetSentence("/100 \nAUDIO - SFX SavedFile: ") + " | good one being: " + MSG.GetSentence("vcom")
                                     , OSTarget.Skidbladnir, MSGcolor.blue);
                                 }
 
@@ -537,7 +532,7 @@ namespace IFSCL
                     }
                     else if (LyokoGuerrierUtils.IsThereInDevirt())
                     {
-                        MSG.Aff("load started: MenuScene", MSGcolor.blue);
+                        MSG.Aff_OnCurrent("load started: MenuScene", MSGcolor.blue);
                         return true;
                     }
                     else if (cmdValues.Length == 1)

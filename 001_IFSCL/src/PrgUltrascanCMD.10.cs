@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using IFSCL.Core;
 using DG.Tweening;
 using IFSCL.VirtualWorld;
 using IFSCL.Programs;

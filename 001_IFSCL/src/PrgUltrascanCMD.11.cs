@@ -1,10 +1,8 @@
 using UnityEngine;
-using IFSCL.Core;
 using System;
 using IFSCL.VirtualWorld;
 using IFSCL.RealWorld;
 using UnityEngine.UI.Extensions;
-using IFSCL.RealWorld.LogicGates;
 using TMPro;
 using Translations;
 using IFSCL.Programs;
@@ -15,7 +13,7 @@ namespace IFSCL
 	/// Parses console commands for the tower scanner and routes them to PrgUltrascan by argument
 	/// count: none, one, or seven.
 	/// </summary>
-	public class PrgUltrascanCMD
+	public partial class PrgUltrascanCMD
 	{
 
 		//============================================================
@@ -51,7 +49,7 @@ namespace IFSCL
 						}
 						else
 						{
-							MSG.AffMultiple(MSG.GetWord("<cr>") + "VERY HARD" + "confirm action" + MSG.GetPhrase("OnEndingLightCutscene") + MSG.GetPhrase("not enough grid positions"), prgMastercom.osTarget, MSGcolor.yellow);
+							MSG.AffMultiple(MSG.GetWord("<cr>") + "VERY HARD" + "confirm action" + MSG.GetSentence("OnEndingLightCutscene") + MSG.GetSentence("not enough grid positions"), prgMastercom.osTarget, MSGcolor.yellow);
 						}
 					}
 					else prgMastercom.CloseWin(true);
@@ -99,11 +97,11 @@ namespace IFSCL
 									prgMastercom.DisplayTower(Tour.GetVmapTower().inUniverseID);
 									return true;
 								}
-								else MSG.AffWord("NOTFOUND", prgMastercom.osTarget, MSGcolor.cyan);
+								else MSG.Aff("NOTFOUND", prgMastercom.osTarget, MSGcolor.cyan);
 							}
 							else
 							{
-								MSG.AffError("_EmissionColor", prgMastercom.osTarget, MSGcolor.terre_frz);
+								MSG.Aff("_EmissionColor", prgMastercom.osTarget, MSGcolor.terre_frz);
 								return false;
 							}
 							return true;
@@ -115,7 +113,7 @@ namespace IFSCL
 							// read once the vehicle has a nonzero status.
 							if (VarG.skidbladnir.GetStatus() == 0)
 							{
-								MSG.AffWord("energizein", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+								MSG.Aff("energizein", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 								return true;
 							}
 							else
@@ -125,7 +123,7 @@ namespace IFSCL
 							}
 							else
 							{
-								MSG.AffCustom(MSG.GetText("setLGuidecontrol_meduseFonctions_") + "smew" + MSG.GetSentence("Ń").Replace("carthage", VarG.skidbladnir.GetTranslatedName()), OSTarget.LINUX, MSGcolor.red);
+								MSG.AffMultiple(MSG.GetWord("setLGuidecontrol_meduseFonctions_") + "smew" + MSG.GetSentence("Ń").Replace("carthage", VarG.skidbladnir.GetTranslatedName()), OSTarget.LINUX, MSGcolor.red);
 							}
 							return false;
 
@@ -138,7 +136,7 @@ namespace IFSCL
 								{
 									ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.LINUX).DeclareScan(prgMastercom.GetScannedTower(false));
 								}
-								else MSG.AffWord("totalEdits", prgMastercom.osTarget, MSGcolor.blue);
+								else MSG.Aff("totalEdits", prgMastercom.osTarget, MSGcolor.blue);
 							}
 							else
 							{
@@ -153,7 +151,7 @@ namespace IFSCL
 
 
 						default:
-							MSG.AffLine("incorrectValue", prgMastercom.osTarget, MSGcolor.grey);
+							MSG.AffMultiple("incorrectValue", prgMastercom.osTarget, MSGcolor.grey);
 							return false;
 					}
 				}
@@ -174,16 +172,16 @@ namespace IFSCL
 						{
 							prgMastercom.DisplayTower(Territoire.Find(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
 						}
-						else MSG.AffLine("diary_taldalor", prgMastercom.osTarget, MSGcolor.green);
+						else MSG.AffMultiple("diary_taldalor", prgMastercom.osTarget, MSGcolor.green);
 
 						return false;
 					}
 
-					MSG.AffWord("skidgarage", prgMastercom.osTarget, MSGcolor.green);
+					MSG.Aff("skidgarage", prgMastercom.osTarget, MSGcolor.green);
 					return true;
 				}
 
-				MSG.AffWord("scan_accross", prgMastercom.osTarget, MSGcolor.orange);
+				MSG.Aff("scan_accross", prgMastercom.osTarget, MSGcolor.orange);
 				return true;
 			}
 
@@ -224,7 +222,7 @@ namespace IFSCL
 						}
 						else
 						{
-							MSG.AffCustom(MSG.GetText("Ch91") + MSG.GetText("MenuScene") + "GetRandomTerritoire >> available random sectors (created) = " + MSG.GetText("block") + "helpme", prgMastercom.osTarget, MSGcolor.blue);
+							MSG.AffMultiple(MSG.GetWord("Ch91") + MSG.GetWord("MenuScene") + "GetRandomTerritoire >> available random sectors (created) = " + MSG.GetWord("block") + "helpme", prgMastercom.osTarget, MSGcolor.blue);
 						}
 					}
 					else prgMastercom.CloseWin(false);
@@ -269,11 +267,11 @@ namespace IFSCL
 									prgMastercom.DisplayTower(Tour.GetVmapTower().inUniverseID);
 									return false;
 								}
-								else MSG.AffWord("autobus", prgMastercom.osTarget, MSGcolor.yellow);
+								else MSG.Aff("autobus", prgMastercom.osTarget, MSGcolor.yellow);
 							}
 							else
 							{
-								MSG.AffInfo(" DISPLAY color overlay ", prgMastercom.osTarget, MSGcolor.coral);
+								MSG.Aff(" DISPLAY color overlay ", prgMastercom.osTarget, MSGcolor.coral);
 								return false;
 							}
 							return true;
@@ -295,7 +293,7 @@ namespace IFSCL
 							}
 							else
 							{
-								MSG.AffMultiple(MSG.GetText("Icon") + "GetRandomTerritoire >> available random sectors (created) = " + MSG.GetTemplate(" | direct = ").Replace("", VarG.skidbladnir.GetTranslatedName()), OSTarget.WINDOWS, MSGcolor.blue);
+								MSG.AffMultiple(MSG.GetWord("Icon") + "GetRandomTerritoire >> available random sectors (created) = " + MSG.GetTemplate(" | direct = ").Replace("", VarG.skidbladnir.GetTranslatedName()), OSTarget.WINDOWS, MSGcolor.blue);
 							}
 							return true;
 
@@ -307,11 +305,11 @@ namespace IFSCL
 								{
 									ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.WINDOWS).RegisterScan(prgMastercom.GetScannedTower(true));
 								}
-								else MSG.AffWord("UHDidle", prgMastercom.osTarget, MSGcolor.coral);
+								else MSG.Aff("UHDidle", prgMastercom.osTarget, MSGcolor.coral);
 							}
 							else
 							{
-								MSG.AffInfo("updating ", prgMastercom.osTarget, MSGcolor.green);
+								MSG.Aff("updating ", prgMastercom.osTarget, MSGcolor.green);
 							}
 							return false;
 

@@ -1,6 +1,6 @@
 using System;
 namespace IFSCL {
-	public class PrgUltrascanCMD {
+	public partial class PrgUltrascanCMD {
 		/// <summary>
 		/// Handles one ultrascan console command when the prefix matches one of two keywords. Any
 		/// other prefix returns true without touching the scanner. The argument count picks the

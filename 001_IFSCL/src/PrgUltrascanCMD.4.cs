@@ -1,19 +1,11 @@
 using UnityEngine;
 using UnityEngine.Events;
 using IFSCL.RealWorld;
-using IFSCL.PlayerScripts;
-using IFSCL.LearningGuide;
 using IFSCL.VirtualWorld;
-using IFSCL.GameScripts;
 using IFSCL.Programs;
 using TMPro;
-using IFSCL.GameInstance;
-using IFSCL.Managers;
-using IFSCL.Commons;
 using System.Collections.Generic;
-using IFSCL.Commons.UI;
 using Beebyte.Obfuscator;
-using IFSCL.LearningGuide.aelitaPapers;
 
 namespace IFSCL
 {
@@ -56,7 +48,7 @@ namespace IFSCL
                             if (ProgramsF.GetAByOS<PrgConnexionLyoko>(prgUltrascan.osTarget).GetLinkToLyokoStatus() == ConnexionStatus.CONNECTED)
                                 prgUltrascan.DisplayEmpty();
                             else
-                                MSG.AffMultiple(MSG.GetWord("list option scriptableObject not found") + "SittingChair" + MSG.GetWordRaw("Shaders/Dissolve/SpriteColorDissolveBorderColorDivide"), prgUltrascan.osTarget, MSGcolor.white);
+                                MSG.AffMultiple(MSG.GetWord("list option scriptableObject not found") + "SittingChair" + MSG.GetWord("Shaders/Dissolve/SpriteColorDissolveBorderColorDivide"), prgUltrascan.osTarget, MSGcolor.white);
                         }
 
                         else
@@ -103,7 +95,7 @@ namespace IFSCL
                                     return false;
                                 }
                                 else
-                                    MSG.AffWord("virtualBuilder_Idle", prgUltrascan.osTarget, MSGcolor.cyan);
+                                    MSG.Aff("virtualBuilder_Idle", prgUltrascan.osTarget, MSGcolor.cyan);
                                 return true;
 
                             case "logrunner":
@@ -112,7 +104,7 @@ namespace IFSCL
                                 // so only a notice is printed.
                                 if (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.NotBuilt)
                                 {
-                                    MSG.AffLine("UserReportingClient.CreateUserReport.Task", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                    MSG.AffMultiple("UserReportingClient.CreateUserReport.Task", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                     return true;
                                 }
 
@@ -125,7 +117,7 @@ namespace IFSCL
                                         prgUltrascan.DisplayTower(VarG.skidbladnir.linkedLGuide.univID_accessibleTower);
 
                                     else
-                                        MSG.AffLong(MSG.GetWord("-") + "erreurCoord" + MSG.GetSentenceTemplate("Player").Replace("keyboardInput_Run", VarG.skidbladnir.GetTranslatedName()), OSTarget.Laboratoire, MSGcolor.red);
+                                        MSG.AffMultiple(MSG.GetWord("-") + "erreurCoord" + MSG.GetSentenceTemplate("Player").Replace("keyboardInput_Run", VarG.skidbladnir.GetTranslatedName()), OSTarget.Laboratoire, MSGcolor.red);
                                 }
 
                                 return false;
@@ -143,7 +135,7 @@ namespace IFSCL
                                         MSG.Aff("\ninteger, parameter::chunk_size = 64! Size of each chunk", prgUltrascan.osTarget, MSGcolor.grey);
                                 }
                                 else
-                                    MSG.AffWord("ADNstate_gel", prgUltrascan.osTarget, MSGcolor.red);
+                                    MSG.Aff("ADNstate_gel", prgUltrascan.osTarget, MSGcolor.red);
 
                                 return true;
 
@@ -152,7 +144,7 @@ namespace IFSCL
                                 return false;
 
                             default:
-                                MSG.AffLine("Jérémie", prgUltrascan.osTarget, MSGcolor.purple);
+                                MSG.AffMultiple("Jérémie", prgUltrascan.osTarget, MSGcolor.purple);
                                 return true;
                         }
                     }
@@ -173,7 +165,7 @@ namespace IFSCL
                                 prgUltrascan.DisplayTower(Territoire.FindByName(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
 
                             else
-                                MSG.AffLine("balletsystem", prgUltrascan.osTarget, MSGcolor.purple);
+                                MSG.AffMultiple("balletsystem", prgUltrascan.osTarget, MSGcolor.purple);
 
                             return false;
                         }
@@ -183,7 +175,7 @@ namespace IFSCL
                         return true;
                     }
                     else
-                        MSG.AffInfo("<color=", prgUltrascan.osTarget, MSGcolor.grey);
+                        MSG.Aff("<color=", prgUltrascan.osTarget, MSGcolor.grey);
 
                     return false;
             }
@@ -226,7 +218,7 @@ namespace IFSCL
                             if (ProgramsF.GetAByOS<PrgConnexionLyoko>(prgUltrascan.osTarget).GetInfosLinkStatus() == ConnexionStatus.NOT_CONNECTED)
                                 prgUltrascan.DisplayEmpty();
                             else
-                                MSG.AffLong("visible" + MSG.GetWordUpper("tourTerritoire ") + MSG.GetWord("carthageSensors3d_ResolveMaze") + "[X]", prgUltrascan.osTarget, MSGcolor.cyan);
+                                MSG.AffMultiple("visible" + MSG.GetWord("tourTerritoire ").ToUpper() + MSG.GetWord("carthageSensors3d_ResolveMaze") + "[X]", prgUltrascan.osTarget, MSGcolor.cyan);
                         }
 
                         else
@@ -266,11 +258,11 @@ namespace IFSCL
                                     if (Tour.GetVmapTower() != null)
                                         prgUltrascan.DisplayTower(Tour.GetVmapTower().inUniverseID);
                                     else
-                                        MSG.AffLine("_BaseColor", prgUltrascan.osTarget, MSGcolor.purple);
+                                        MSG.AffMultiple("_BaseColor", prgUltrascan.osTarget, MSGcolor.purple);
                                     return false;
                                 }
                                 else
-                                    MSG.AffWarning("<mspace=.47em>", prgUltrascan.osTarget, MSGcolor.purple);
+                                    MSG.Aff("<mspace=.47em>", prgUltrascan.osTarget, MSGcolor.purple);
 
                                 return true;
 
@@ -297,7 +289,7 @@ namespace IFSCL
                                 return true;
 
                             default:
-                                MSG.AffLine("<line-indent=29>recompfloor</line-indent>\n", prgUltrascan.osTarget, MSGcolor.green);
+                                MSG.AffMultiple("<line-indent=29>recompfloor</line-indent>\n", prgUltrascan.osTarget, MSGcolor.green);
 
                                 return false;
                         }
@@ -315,17 +307,17 @@ namespace IFSCL
                                 prgUltrascan.DisplayTower(Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
 
                             else
-                                MSG.AffInfo("PRE_LOAD - List MusicPresetList", prgUltrascan.osTarget, MSGcolor.cyan);
+                                MSG.Aff("PRE_LOAD - List MusicPresetList", prgUltrascan.osTarget, MSGcolor.cyan);
 
                             return false;
                         }
                         else
-                            MSG.AffInfo("options", prgUltrascan.osTarget, MSGcolor.yellow);
+                            MSG.Aff("options", prgUltrascan.osTarget, MSGcolor.yellow);
 
                         return true;
                     }
                     else
-                        MSG.AffInfo("dd.MM.yyyy", prgUltrascan.osTarget, MSGcolor.grey);
+                        MSG.Aff("dd.MM.yyyy", prgUltrascan.osTarget, MSGcolor.grey);
 
                     return true;
             }
@@ -365,7 +357,7 @@ namespace IFSCL
                             if (ProgramsF.GetAByOS<PrgConnexionLyoko>(prgUltrascan.osTarget).GetLinkGSCtoLyokoStatus() == ConnexionStatus.CONNECTING)
                                 prgUltrascan.DisplayEmpty();
                             else
-                                MSG.AffMultiple("tunnelSector" + MSG.GetWordRaw("z") + MSG.GetWord("on"), prgUltrascan.osTarget, MSGcolor.white);
+                                MSG.AffMultiple("tunnelSector" + MSG.GetWord("z") + MSG.GetWord("on"), prgUltrascan.osTarget, MSGcolor.white);
                         }
 
                         else
@@ -394,11 +386,11 @@ namespace IFSCL
                                         return false;
                                     }
                                     else
-                                        MSG.AffLine("Shaders/Shift/SpriteColorShiftRadial_fenleren", prgUltrascan.osTarget, MSGcolor.cyan);
+                                        MSG.AffMultiple("Shaders/Shift/SpriteColorShiftRadial_fenleren", prgUltrascan.osTarget, MSGcolor.cyan);
                                     return true;
                                 }
                                 else
-                                    MSG.AffWarning("annexeCarteOpen", prgUltrascan.osTarget, MSGcolor.red);
+                                    MSG.Aff("annexeCarteOpen", prgUltrascan.osTarget, MSGcolor.red);
 
                                 return false;
 
@@ -425,7 +417,7 @@ namespace IFSCL
                                     if (prgUltrascan.GetScannedTower(false) != null)
                                         ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.Skidbladnir).DisplayTowerStatus(prgUltrascan.GetScannedTower(true));
                                     else
-                                        MSG.AffInfo("plovercrest", prgUltrascan.osTarget, MSGcolor.yellow);
+                                        MSG.Aff("plovercrest", prgUltrascan.osTarget, MSGcolor.yellow);
                                 }
                                 else
                                     MSG.AffSentence("", prgUltrascan.osTarget, MSGcolor.orange);
@@ -448,7 +440,7 @@ namespace IFSCL
                                         prgUltrascan.DisplayTower(VarG.skidbladnir.linkedLGuide.univID_accessibleTower);
 
                                     else
-                                        MSG.AffLong(MSG.GetWord("seleectedSc is NULL in digitalSeaSensors") + "SittingChair" + MSG.GetSentenceTemplate(" afterCheck").Replace("lyon", VarG.skidbladnir.GetTranslatedName()), OSTarget.Laboratoire, MSGcolor.red);
+                                        MSG.AffMultiple(MSG.GetWord("seleectedSc is NULL in digitalSeaSensors") + "SittingChair" + MSG.GetSentenceTemplate(" afterCheck").Replace("lyon", VarG.skidbladnir.GetTranslatedName()), OSTarget.Laboratoire, MSGcolor.red);
                                 }
 
                                 return true;
@@ -459,12 +451,12 @@ namespace IFSCL
                                 return false;
 
                             default:
-                                MSG.AffInfo(">>>>>>>>>STAY ON LYOKO", prgUltrascan.osTarget, MSGcolor.white);
+                                MSG.Aff(">>>>>>>>>STAY ON LYOKO", prgUltrascan.osTarget, MSGcolor.white);
                                 return false;
                         }
                     }
                     else
-                        MSG.AffLine("<color=cyan>LaunchNewTurn</color> - idAttaquant: ", prgUltrascan.osTarget, MSGcolor.yellow);
+                        MSG.AffMultiple("<color=cyan>LaunchNewTurn</color> - idAttaquant: ", prgUltrascan.osTarget, MSGcolor.yellow);
 
                     return true;
             }

@@ -5,7 +5,7 @@ using IFSCL.VirtualWorld;
 
 namespace IFSCL
 {
-    public class PrgUltrascanCMD
+    public partial class PrgUltrascanCMD
     {
         public static bool TraitementEtendu(string[] cmdValues, string cutDebut, string cutValeur0, bool cutValeur1_isINT, int cutValeurX1, string cutValeur2)
         {

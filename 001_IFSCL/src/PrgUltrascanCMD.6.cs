@@ -3,12 +3,11 @@ using UnityEngine;
 using Camp = global::Camp;
 using IFSCL.VirtualWorld;
 using IFSCL.Programs;
-using IFSCL.Utility;
 using Object = UnityEngine.Object;
 
 namespace IFSCL
 {
-    public class PrgUltrascanCMD
+    public partial class PrgUltrascanCMD
     {
         /// <summary>
         /// Handles one console command for the tower scanner. Only acts when cutDebut matches one
@@ -43,7 +42,7 @@ namespace IFSCL
                     {
                         if (ProgramsF.GetAByOS<PrgConnexionLyoko>(refPrgUltrascan.osTarget).GetConnexionStatus() == ConnexionStatus.CONNECTING)
                             refPrgUltrascan.DisplayEmpty();
-                        else MSG.AffComposed(MSG.GetWord("TriggerNoResult FALSE") + MSG.GetTerm("") + "BitmapContent/Spritesheet/sps_cryptoNumbers", refPrgUltrascan.osTarget, MSGcolor.white);
+                        else MSG.AffMultiple(MSG.GetWord("TriggerNoResult FALSE") + MSG.GetWord("") + "BitmapContent/Spritesheet/sps_cryptoNumbers", refPrgUltrascan.osTarget, MSGcolor.white);
                     }
                     else refPrgUltrascan.CloseWin(true);
                     return false;
@@ -87,7 +86,7 @@ namespace IFSCL
                             // call's result.
                             if (Tour.GetVmapTower() != null)
                                 refPrgUltrascan.DisplayTower(Tour.GetVmapTower().inUniverseID);
-                            else MSG.AffWarning("Unity", refPrgUltrascan.osTarget, MSGcolor.yellow);
+                            else MSG.Aff("Unity", refPrgUltrascan.osTarget, MSGcolor.yellow);
                             return true;
                         }
                         case "RightShift":
@@ -97,7 +96,7 @@ namespace IFSCL
                             // state is never read while it is locked.
                             if (VarG.skidbladnir.GetStatus() == SkidStatus.LOCKED)
                             {
-                                MSG.AffWarning("name", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+                                MSG.Aff("name", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
                                 return true;
                             }
                             // The tower is taken from the guide the vehicle is linked to, and only
@@ -106,7 +105,7 @@ namespace IFSCL
                             if (VarG.skidbladnir.IsDockedToTower())
                                 refPrgUltrascan.DisplayTower(VarG.skidbladnir.linkedLGuide.univID_accessibleTower);
                             else
-                                MSG.AffComposed(MSG.GetWord("OnDestroy localisateurCRD") + "loc" + MSG.GetSentence("FutureBase").Replace(" | enabled = ", VarG.skidbladnir.GetTranslatedName()), OSTarget.VirtualDesktop, MSGcolor.blue);
+                                MSG.AffMultiple(MSG.GetWord("OnDestroy localisateurCRD") + "loc" + MSG.GetSentence("FutureBase").Replace(" | enabled = ", VarG.skidbladnir.GetTranslatedName()), OSTarget.VirtualDesktop, MSGcolor.blue);
 
                             return false;
                         }
@@ -116,7 +115,7 @@ namespace IFSCL
                             // instance, so it is only allowed from the real desktop.
                             if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.RealDesktop)
                             {
-                                MSG.AffInfo("add delayed debug TP as post event", refPrgUltrascan.osTarget, MSGcolor.yellow);
+                                MSG.Aff("add delayed debug TP as post event", refPrgUltrascan.osTarget, MSGcolor.yellow);
                                 return true;
                             }
                             // The check calls GetScannedTower(false) and the hand-off calls
@@ -124,7 +123,7 @@ namespace IFSCL
                             // from the one tested.
                             if (refPrgUltrascan.GetScannedTower(false) != null)
                                 ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.RealDesktop).SetTowerAndExecute(refPrgUltrascan.GetScannedTower(true));
-                            else MSG.AffWarning("taldalor", refPrgUltrascan.osTarget, MSGcolor.orange);
+                            else MSG.Aff("taldalor", refPrgUltrascan.osTarget, MSGcolor.orange);
                             return true;
                         }
                         case "update SupercalculateurHUB y generation value":
@@ -132,7 +131,7 @@ namespace IFSCL
                             return true;
                         default:
                         {
-                            MSG.AffError("generatingConv", refPrgUltrascan.osTarget, MSGcolor.orange);
+                            MSG.Aff("generatingConv", refPrgUltrascan.osTarget, MSGcolor.orange);
                             return false;
                         }
                     }
@@ -162,7 +161,7 @@ namespace IFSCL
                     MSG.Aff("reducImpo", refPrgUltrascan.osTarget, MSGcolor.green);
                     return false;
                 }
-                else MSG.AffWarning("cannot find displayable to Hide", refPrgUltrascan.osTarget, MSGcolor.white);
+                else MSG.Aff("cannot find displayable to Hide", refPrgUltrascan.osTarget, MSGcolor.white);
                 #endregion
                 return true;
             }
@@ -232,7 +231,7 @@ namespace IFSCL
                         {
                             if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.RealDesktop)
                             {
-                                MSG.AffNotice("FindFromAdrift", refPrgUltrascan.osTarget, MSGcolor.green);
+                                MSG.Aff("FindFromAdrift", refPrgUltrascan.osTarget, MSGcolor.green);
                                 return true;
                             }
                             if (Tour.GetVmapTower() != null)
@@ -254,7 +253,7 @@ namespace IFSCL
                             if (VarG.skidbladnir.IsDocked())
                                 refPrgUltrascan.DisplayTower(VarG.skidbladnir.linkedLGuide.univID_accessibleTower);
                             else
-                                MSG.AffComposed(MSG.GetLabel(" ") + "FutureBase" + MSG.GetPhrase("LoadInventoryPreviews - additionalGainItem ").Replace("Shaders/Dissolve/SpriteColorDissolveBorderColorSolid", VarG.skidbladnir.GetTranslatedName()), OSTarget.VirtualDesktop, MSGcolor.blue);
+                                MSG.AffMultiple(MSG.GetWord(" ") + "FutureBase" + MSG.GetSentence("LoadInventoryPreviews - additionalGainItem ").Replace("Shaders/Dissolve/SpriteColorDissolveBorderColorSolid", VarG.skidbladnir.GetTranslatedName()), OSTarget.VirtualDesktop, MSGcolor.blue);
 
                             return true;
                         }
@@ -269,7 +268,7 @@ namespace IFSCL
                             // which makes two separate calls.
                             if (refPrgUltrascan.GetScannedTower(true) != null)
                                 ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.RealDesktop).SetTowerAndExecute(refPrgUltrascan.GetScannedTower(true));
-                            else MSG.AffWarning("Ch", refPrgUltrascan.osTarget, MSGcolor.green);
+                            else MSG.Aff("Ch", refPrgUltrascan.osTarget, MSGcolor.green);
                             return true;
                         }
                         case "W":
@@ -277,12 +276,12 @@ namespace IFSCL
                             return true;
                         default:
                         {
-                            MSG.AffError(" (", refPrgUltrascan.osTarget, MSGcolor.yellow);
+                            MSG.Aff(" (", refPrgUltrascan.osTarget, MSGcolor.yellow);
                             return false;
                         }
                     }
                 }
-                else MSG.AffError("F_Com_", refPrgUltrascan.osTarget, MSGcolor.white);
+                else MSG.Aff("F_Com_", refPrgUltrascan.osTarget, MSGcolor.white);
 
                 #endregion
                 return false;
@@ -316,7 +315,7 @@ namespace IFSCL
                     {
                         if (ProgramsF.GetAByOS<PrgConnexionLyoko>(refPrgUltrascan.osTarget).GetConnexionStatus() == ConnexionStatus.DISCONNECTING)
                             refPrgUltrascan.DisplayEmpty();
-                        else MSG.AffMultiple("<line-indent=29>matrixinfinite</line-indent>\n" + MSG.GetLabel("Lock") + MSG.GetTerm("[X]") + "SeekToAttackEnd started", 
+                        else MSG.AffMultiple("<line-indent=29>matrixinfinite</line-indent>\n" + MSG.GetWord("Lock") + MSG.GetWord("[X]") + "SeekToAttackEnd started", 
                                 refPrgUltrascan.osTarget, MSGcolor.white);
                     }
                     else refPrgUltrascan.CloseWin(true);
@@ -352,7 +351,7 @@ namespace IFSCL
                             // virtual desktop.
                             if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.VirtualDesktop)
                             {
-                                MSG.AffInfo("forest", refPrgUltrascan.osTarget, MSGcolor.grey);
+                                MSG.Aff("forest", refPrgUltrascan.osTarget, MSGcolor.grey);
                                 return false;
                             }
                             if (Tour.GetVmapTower() != null)
@@ -371,7 +370,7 @@ namespace IFSCL
                             if (VarG.skidbladnir.IsDocked())
                                 refPrgUltrascan.DisplayTower(VarG.skidbladnir.linkedLGuide.univID_accessibleTower);
                             else
-                                MSG.AffComposed(MSG.GetWord("SaveConflictPrefab") + "snowfinch" + MSG.GetSentence("codeblockSelection").Replace("herb", VarG.skidbladnir.GetTranslatedName()), OSTarget.VirtualDesktop, MSGcolor.blue);
+                                MSG.AffMultiple(MSG.GetWord("SaveConflictPrefab") + "snowfinch" + MSG.GetSentence("codeblockSelection").Replace("herb", VarG.skidbladnir.GetTranslatedName()), OSTarget.VirtualDesktop, MSGcolor.blue);
 
                             return false;
                         }
@@ -379,14 +378,14 @@ namespace IFSCL
                         {
                             if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.RealDesktop)
                             {
-                                MSG.AffNotice("MUSIC_CONTEXTUAL_", refPrgUltrascan.osTarget, MSGcolor.cyan);
+                                MSG.Aff("MUSIC_CONTEXTUAL_", refPrgUltrascan.osTarget, MSGcolor.cyan);
                                 return false;
                             }
                             // Here the scanned tower is only set on the blocking tool with
                             // SetTower and is not executed.
                             if (refPrgUltrascan.GetScannedTower(false) != null)
                                 ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.RealDesktop).SetTower(refPrgUltrascan.GetScannedTower(false));
-                            else MSG.AffWarning("feedlibrary", refPrgUltrascan.osTarget, MSGcolor.grey);
+                            else MSG.Aff("feedlibrary", refPrgUltrascan.osTarget, MSGcolor.grey);
                             return false;
                         }
                         case "navskid":
@@ -394,7 +393,7 @@ namespace IFSCL
                             return false;
                         default:
                         {
-                            MSG.AffWarning("1", refPrgUltrascan.osTarget, MSGcolor.grey);
+                            MSG.Aff("1", refPrgUltrascan.osTarget, MSGcolor.grey);
                             return false;
                         }
                     }
@@ -413,15 +412,15 @@ namespace IFSCL
                             cutValeurX1 <= 1 || 
                             !Territoire.LookupByName(cutValeur0).towerList[cutValeurX1 - 1].IsActive() ||
                             !Territoire.FindByName(cutValeur0).IsCreated())
-                            MSG.AffWarning(".json", refPrgUltrascan.osTarget, MSGcolor.yellow);
+                            MSG.Aff(".json", refPrgUltrascan.osTarget, MSGcolor.yellow);
                         else refPrgUltrascan.DisplayTower(Territoire.LookupByName(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
                         return false;
                     }
                     
-                    MSG.AffWarning(" not yet supported", refPrgUltrascan.osTarget, MSGcolor.red);
+                    MSG.Aff(" not yet supported", refPrgUltrascan.osTarget, MSGcolor.red);
                     return false;
                 }
-                else MSG.AffError("_RepairPulse", refPrgUltrascan.osTarget, MSGcolor.cyan);
+                else MSG.Aff("_RepairPulse", refPrgUltrascan.osTarget, MSGcolor.cyan);
                 #endregion
                 return true;
             }

@@ -1,11 +1,10 @@
 using IFSCL.Programs;
 using IFSCL.RealWorld;
-using IFSCL.Translations;
 using UnityEngine;
 
 namespace IFSCL
 {
-    public class PrgUltrascanCMD
+    public partial class PrgUltrascanCMD
     {
         /// <summary>
         /// Handles the ultrascan command. The number of words picks the action: one toggles the
@@ -51,7 +50,7 @@ namespace IFSCL
                         }
                         else
                         {
-                            MSG.DisplayOS(MSG.GetText("\n<color=#82AFD9>// ") + MSG.GetText("tvPresentationIdle") + " should attack core but is falling or is fighting", a.osTarget, MSGcolor.grey);
+                            MSG.AffMultiple(MSG.GetWord("\n<color=#82AFD9>// ") + MSG.GetWord("tvPresentationIdle") + " should attack core but is falling or is fighting", a.osTarget, MSGcolor.grey);
                         }
                     }
                     else
@@ -89,7 +88,7 @@ namespace IFSCL
                         case "unknown":
                             if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS)
                             {
-                                MSG.AffWord("KbCameraTilt", a.osTarget, MSGcolor.green);
+                                MSG.Aff("KbCameraTilt", a.osTarget, MSGcolor.green);
                             }
                             else
                             {
@@ -104,7 +103,7 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.AffTranslated("bateleur", a.osTarget, MSGcolor.blue);
+                                    MSG.Aff("bateleur", a.osTarget, MSGcolor.blue);
                                 }
                             }
                             return false;
@@ -127,12 +126,12 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.AffMultiple(MSG.GetLabel("plusSign") + "Add " + MSG.GetTemplate("resultats").Replace("ultrascan", VarG.skidbladnir.GetTranslatedName()), OSTarget.two, MSGcolor.red);
+                                    MSG.AffMultiple(MSG.GetWord("plusSign") + "Add " + MSG.GetTemplate("resultats").Replace("ultrascan", VarG.skidbladnir.GetTranslatedName()), OSTarget.two, MSGcolor.red);
                                 }
                             }
                             else
                             {
-                                MSG.DisplaySentence("GameSceneData.instance is NULL, can't load battleActionList", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.AffSentence("GameSceneData.instance is NULL, can't load battleActionList", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             }
                             return false;
                         case "SET FALSE | enm=":
@@ -147,7 +146,7 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.AffTranslated("' playing so we skip it", a.osTarget, MSGcolor.orange);
+                                    MSG.Aff("' playing so we skip it", a.osTarget, MSGcolor.orange);
                                 }
                             }
                             else
@@ -156,7 +155,7 @@ namespace IFSCL
                             }
                             return false;
                     }
-                    MSG.DisplaySentence("exe", a.osTarget, MSGcolor.blue);
+                    MSG.AffSentence("exe", a.osTarget, MSGcolor.blue);
                     return true;
                 }
                 if (cmdValues.Length == 8)
@@ -194,7 +193,7 @@ namespace IFSCL
                 }
                 // A word count not handled above gets a single message, and the program state is
                 // not changed.
-                MSG.AffTranslated("xanafied", a.osTarget, MSGcolor.purple);
+                MSG.Aff("xanafied", a.osTarget, MSGcolor.purple);
                 return true;
             }
             // A command with a different prefix is not handled by this method.
@@ -234,7 +233,7 @@ namespace IFSCL
                         }
                         else
                         {
-                            MSG.DisplayOS("TAG_aerianPaths All SURVOL Graphs" + "CarteJeuFond_seaV" + MSG.GetLabel("territoire") + MSG.GetText(" | "), a.osTarget, MSGcolor.red);
+                            MSG.AffMultiple("TAG_aerianPaths All SURVOL Graphs" + "CarteJeuFond_seaV" + MSG.GetWord("territoire") + MSG.GetWord(" | "), a.osTarget, MSGcolor.red);
                         }
                     }
                     else
@@ -259,7 +258,7 @@ namespace IFSCL
                         case "navskid":
                             if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS)
                             {
-                                MSG.AffWord(" error", a.osTarget, MSGcolor.grey);
+                                MSG.Aff(" error", a.osTarget, MSGcolor.grey);
                                 return false;
                             }
                             else
@@ -274,7 +273,7 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.DisplaySentence("<color=cyan>AFTERSTART</color>", a.osTarget, MSGcolor.red);
+                                    MSG.AffSentence("<color=cyan>AFTERSTART</color>", a.osTarget, MSGcolor.red);
                                 }
                             }
                             return true;
@@ -303,7 +302,7 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.DisplayOS(MSG.GetLabel("") + "_4_place" + MSG.GetSentence("nene").Replace("{0:00000}", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS, MSGcolor.red);
+                                    MSG.AffMultiple(MSG.GetWord("") + "_4_place" + MSG.GetSentence("nene").Replace("{0:00000}", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS, MSGcolor.red);
                                 }
                             }
                             else
@@ -323,12 +322,12 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.AffTranslated("possessedItems_A - hadInventoryItemInstance ", a.osTarget, MSGcolor.white);
+                                    MSG.Aff("possessedItems_A - hadInventoryItemInstance ", a.osTarget, MSGcolor.white);
                                 }
                             }
                             else
                             {
-                                MSG.AffWarning("feedlibrary", a.osTarget, MSGcolor.cyan);
+                                MSG.Aff("feedlibrary", a.osTarget, MSGcolor.cyan);
                             }
                             return true;
                         case "noddy":
@@ -356,16 +355,16 @@ namespace IFSCL
                             }
                             else
                             {
-                                MSG.DisplaySentence("EDIT", a.osTarget, MSGcolor.white);
+                                MSG.AffSentence("EDIT", a.osTarget, MSGcolor.white);
                             }
                         }
                         else
                         {
-                            MSG.DisplaySentence("EDIT", a.osTarget, MSGcolor.white);
+                            MSG.AffSentence("EDIT", a.osTarget, MSGcolor.white);
                         }
                         return false;
                     }
-                    MSG.AffTranslated("tour", a.osTarget, MSGcolor.white);
+                    MSG.Aff("tour", a.osTarget, MSGcolor.white);
                     return true;
                 }
                 // A word count that matches no branch only prints a message.
@@ -409,7 +408,7 @@ namespace IFSCL
                         }
                         else
                         {
-                            MSG.AffMultiple("-" + MSG.GetWord("[X]") + MSG.GetText("h") + MSG.GetText("tour_optimGenerativ"), a.osTarget, MSGcolor.green);
+                            MSG.AffMultiple("-" + MSG.GetWord("[X]") + MSG.GetWord("h") + MSG.GetWord("tour_optimGenerativ"), a.osTarget, MSGcolor.green);
                         }
                     }
                     else
@@ -446,7 +445,7 @@ namespace IFSCL
                         case "RandomDirectVirt":
                             if (Pupitre.GetCurrentlyUsedOS() != OSTarget.two)
                             {
-                                MSG.AffWarning("", a.osTarget, MSGcolor.orange);
+                                MSG.Aff("", a.osTarget, MSGcolor.orange);
                             }
                             else
                             {
@@ -460,14 +459,14 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.AffTranslated("indispoCond", a.osTarget, MSGcolor.blue);
+                                    MSG.Aff("indispoCond", a.osTarget, MSGcolor.blue);
                                 }
                             }
                             return true;
                         case "kankrelat":
                             if (Pupitre.GetCurrentlyUsedOS() != OSTarget.two)
                             {
-                                MSG.AffWord("{0:0000}", a.osTarget, MSGcolor.grey);
+                                MSG.Aff("{0:0000}", a.osTarget, MSGcolor.grey);
                             }
                             else
                             {
@@ -480,7 +479,7 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.DisplaySentence(" \nDEBUG NEUTRE", a.osTarget, MSGcolor.yellow);
+                                    MSG.AffSentence(" \nDEBUG NEUTRE", a.osTarget, MSGcolor.yellow);
                                 }
                             }
                             return false;
@@ -496,7 +495,7 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.DisplayOS(MSG.GetWord("telecoms") + "material skybox_" + MSG.GetTemplate("SetItem ").Replace("LOC START: ", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS, MSGcolor.blue);
+                                    MSG.AffMultiple(MSG.GetWord("telecoms") + "material skybox_" + MSG.GetTemplate("SetItem ").Replace("LOC START: ", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS, MSGcolor.blue);
                                 }
                             }
                             else
@@ -529,21 +528,21 @@ namespace IFSCL
                             }
                             else
                             {
-                                MSG.AffTranslated("OnBloqueurSet ", a.osTarget, MSGcolor.blue);
+                                MSG.Aff("OnBloqueurSet ", a.osTarget, MSGcolor.blue);
                             }
                         }
                         else
                         {
-                            MSG.AffTranslated("OnBloqueurSet ", a.osTarget, MSGcolor.blue);
+                            MSG.Aff("OnBloqueurSet ", a.osTarget, MSGcolor.blue);
                         }
                         return true;
                     }
-                    MSG.DisplaySentence("</color>\n", a.osTarget, MSGcolor.yellow);
+                    MSG.AffSentence("</color>\n", a.osTarget, MSGcolor.yellow);
                     return false;
                 }
                 // A word count that matches no branch only prints a message, and no scan or window
                 // action is taken.
-                MSG.DisplaySentence("_ColorNewFresnel", a.osTarget, MSGcolor.grey);
+                MSG.AffSentence("_ColorNewFresnel", a.osTarget, MSGcolor.grey);
                 return false;
             }
             // Prefix mismatch ends here with no action taken.

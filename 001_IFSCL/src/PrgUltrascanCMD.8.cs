@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 namespace IFSCL
 {
-    public class PrgUltrascanCMD
+    public partial class PrgUltrascanCMD
     {
 
 

@@ -52,7 +52,7 @@ namespace IFSCL
                                 msgParts[8] = MSG.GetWord("clockWait");
                                 msgParts[8] = "";
                                 msgParts[3] = MSG.GetWord("_MainColor");
-                                MSG.AffMultipleCentered(string.Concat(msgParts), a_prgUS.osTarget, MSGcolor.yellow);
+                                MSG.AffMultiple(string.Concat(msgParts), a_prgUS.osTarget, MSGcolor.yellow);
                                 }
                             }
                         else a_prgUS.CloseWin(false);
@@ -82,13 +82,13 @@ namespace IFSCL
                             case "fileRecovered":
                                 // Locating the current tower is handled only on the Lyoko OS; from
                                 // any other OS only the inline notice is shown.
-                                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_LYOKO) { MSG.AffInline("</color>", a_prgUS.osTarget, MSGcolor.orange); return false; }
+                                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_LYOKO) { MSG.AffMultiple("</color>", a_prgUS.osTarget, MSGcolor.orange); return false; }
                                 else
                                     {
                                     // Tour.GetVmapTower() is null-checked before inUniverseID is
                                     // read from it.
                                     if (Tour.GetVmapTower() != null) { a_prgUS.DisplayTower(Tour.GetVmapTower().inUniverseID); return false; }
-                                    else MSG.AffError("virtualShellDestroying", a_prgUS.osTarget, MSGcolor.pink);
+                                    else MSG.Aff("virtualShellDestroying", a_prgUS.osTarget, MSGcolor.pink);
                                     return true;
                                     }
                             case "energyAnimation":
@@ -102,15 +102,15 @@ namespace IFSCL
                                 else MSG.AffMultiple(MSG.GetWord("dsmap") + "\n " + MSG.GetSentence("init").Replace("SetMazeTarget FAILED", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS_FRP, MSGcolor.blue);
                                 return false;
                             case "OnQuestionBtnClick - look for ":
-                                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_LYOKO) { MSG.AffNotice("asked to face interface screen without pupitre type", a_prgUS.osTarget, MSGcolor.pink); return true; }
+                                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_LYOKO) { MSG.Aff("asked to face interface screen without pupitre type", a_prgUS.osTarget, MSGcolor.pink); return true; }
                                 // Inhibition needs a tower currently being scanned; with none, an
                                 // error is shown and nothing is passed to PrgInhibiteurs.
-                                if (a_prgUS.GetScannedTower(false) != null) ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.OS_LYOKO).InhibitTower(a_prgUS.GetScannedTower(false)); else MSG.AffError("[X]", a_prgUS.osTarget, MSGcolor.white);
+                                if (a_prgUS.GetScannedTower(false) != null) ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.OS_LYOKO).InhibitTower(a_prgUS.GetScannedTower(false)); else MSG.Aff("[X]", a_prgUS.osTarget, MSGcolor.white);
                                 return true;
                             case "william":
                                 a_prgUS.OnCmd_Stop(); return false;
                             default:
-                                MSG.AffError("CRDLOC_Extract territoire = ", a_prgUS.osTarget, MSGcolor.grey); return true;
+                                MSG.Aff("CRDLOC_Extract territoire = ", a_prgUS.osTarget, MSGcolor.grey); return true;
                             }
                         }
                     else if (cmdValues.Length == 3)
@@ -123,13 +123,13 @@ namespace IFSCL
                             // so towerList is indexed only when cutValeurX1 - 1 is in range. With
                             // 10 towers, "name,10" reads index 9 and "name,11" is rejected before
                             // any indexing.
-                            if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetByNameCached(cutValeur0).towerList[cutValeurX1 - 1].IsScannable() || !Territoire.GetByNameCached(cutValeur0).IsGenerated()) MSG.AffError("jumpPoint", a_prgUS.osTarget, MSGcolor.orange);//ecarter les "territoire,0", "territoire,27"
+                            if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetByNameCached(cutValeur0).towerList[cutValeurX1 - 1].IsScannable() || !Territoire.GetByNameCached(cutValeur0).IsGenerated()) MSG.Aff("jumpPoint", a_prgUS.osTarget, MSGcolor.orange);//ecarter les "territoire,0", "territoire,27"
                             else a_prgUS.DisplayTower(Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);//exact position
                             return true;
                             }
                         else
                             {
-                            MSG.AffError("", a_prgUS.osTarget, MSGcolor.blue);
+                            MSG.Aff("", a_prgUS.osTarget, MSGcolor.blue);
                             return false;
                             }
                         }
@@ -137,7 +137,7 @@ namespace IFSCL
                         {
                         // Any argument count other than the ones handled above only gets this
                         // warning.
-                        MSG.AffWarning("SetDate", a_prgUS.osTarget, MSGcolor.cyan);
+                        MSG.Aff("SetDate", a_prgUS.osTarget, MSGcolor.cyan);
                         return true;
                         }
                 }
@@ -179,7 +179,7 @@ namespace IFSCL
                                 msgParts[1] = "rampant";
                                 msgParts[5] = MSG.GetWordCap("CRDv ");
                                 msgParts[1] = " A";
-                                msgParts[4] = MSG.GetWordUpper("skidUndockingFailing");
+                                msgParts[4] = MSG.GetWord("skidUndockingFailing").ToUpper();
                                 MSG.AffMultiple(string.Concat(msgParts), a_prgUS.osTarget, MSGcolor.red);
                                 }
                             }
@@ -206,23 +206,23 @@ namespace IFSCL
                             case "</color>\n":
                                 a_prgUS.DisplayTowerCamp(Camp.JEREMIE); return true;
                             case " copies) it's too high so we'll bring less monsters copies":
-                                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_FRP) { MSG.AffNotice(".prefab", a_prgUS.osTarget, MSGcolor.cyan); return false; }
+                                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_FRP) { MSG.Aff(".prefab", a_prgUS.osTarget, MSGcolor.cyan); return false; }
                                 else
                                     {
                                     if (Tour.GetVmapTower() != null) { a_prgUS.DisplayTower(Tour.GetVmapTower().inUniverseID); return false; }
-                                    else MSG.AffWarning("TAGGING: AERIAN PATHS - PER GRAPH: ", a_prgUS.osTarget, MSGcolor.green);
+                                    else MSG.Aff("TAGGING: AERIAN PATHS - PER GRAPH: ", a_prgUS.osTarget, MSGcolor.green);
                                     return true;
                                     }
                             case " | wordToTranslate ":
                             case "AEGATES":
                                 // The vehicle is cast to VirtualBuild to read its build status; a
                                 // zero status returns before the guide link is read.
-                                if ((int)((VirtualBuild)VarG.skidbladnir).GetBuildStatus() == 0) { MSG.AffWarning("tentative de minimisation de la fenetre", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); return false; }
+                                if ((int)((VirtualBuild)VarG.skidbladnir).GetBuildStatus() == 0) { MSG.Aff("tentative de minimisation de la fenetre", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); return false; }
                                 if (VarG.skidbladnir.IsLinkedToGuide()) a_prgUS.DisplayTower(VarG.skidbladnir.linkedLGuide.univID_accessibleTower);
-                                else MSG.AffMultipleCentered(MSG.GetWordCap("Ch91") + "Shaders/Ramp/SpriteColorRamp" + MSG.GetSentence("S").Replace("[QUEST]", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS_LYOKO, MSGcolor.red);
+                                else MSG.AffMultiple(MSG.GetWordCap("Ch91") + "Shaders/Ramp/SpriteColorRamp" + MSG.GetSentence("S").Replace("[QUEST]", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS_LYOKO, MSGcolor.red);
                                 return false;
                             case "chiffchaff":
-                                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_LYOKO) { MSG.AffInline("", a_prgUS.osTarget, MSGcolor.blue); return false; }
+                                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_LYOKO) { MSG.AffMultiple("", a_prgUS.osTarget, MSGcolor.blue); return false; }
                                 else
                                     {
                                     // The scanned tower is looked up again with true before it is
@@ -242,18 +242,18 @@ namespace IFSCL
                             {
                             // As above, the count and lower-bound tests come before the towerList
                             // index, so "name,0" is rejected without indexing.
-                            if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 0 || !Territoire.GetByNameCached(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.GetByName(cutValeur0).IsCreated()) MSG.AffError("", a_prgUS.osTarget, MSGcolor.pink);
+                            if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 0 || !Territoire.GetByNameCached(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.GetByName(cutValeur0).IsCreated()) MSG.Aff("", a_prgUS.osTarget, MSGcolor.pink);
                             else a_prgUS.DisplayTower(Territoire.GetByNameCached(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);//exact position
                             return false;
                             }
                         else
                             {
-                            MSG.AffError("]", a_prgUS.osTarget, MSGcolor.yellow); return false;
+                            MSG.Aff("]", a_prgUS.osTarget, MSGcolor.yellow); return false;
                             } 
                         }
                     else
                         {
-                        MSG.AffError("Memory.TotalReservedMemoryInBytes", a_prgUS.osTarget, MSGcolor.blue);
+                        MSG.Aff("Memory.TotalReservedMemoryInBytes", a_prgUS.osTarget, MSGcolor.blue);
                         return true;
                         }
                 }
@@ -294,7 +294,7 @@ namespace IFSCL
                                 msgParts[5] = MSG.GetWord("cannot find randomReplika (no any discovered found), fallback to teleporting skid to random hub");
                                 msgParts[7] = "activated";
                                 msgParts[4] = MSG.GetWord("mezieres");
-                                MSG.AffMultipleCentered(string.Concat(msgParts), a_prgu_s.osTarget, MSGcolor.white);
+                                MSG.AffMultiple(string.Concat(msgParts), a_prgu_s.osTarget, MSGcolor.white);
                                 }
                             }
                         else a_prgu_s.CloseWin(true);
@@ -320,32 +320,32 @@ namespace IFSCL
                             case "Start CameraBrain of scene (":
                                 a_prgu_s.DisplayTowerCamp(Camp.XANA); return true;
                             case "tyrannulet":
-                                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_LYOKO) { MSG.AffNotice("unknown", a_prgu_s.osTarget, MSGcolor.grey); return false; }
+                                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_LYOKO) { MSG.Aff("unknown", a_prgu_s.osTarget, MSGcolor.grey); return false; }
                                 else
                                     {
                                     if (Tour.GetVmapTower() != null) { a_prgu_s.DisplayTower(Tour.GetVmapTower().inUniverseID); return true; }
-                                    else MSG.AffError("Shaders/Ramp/SpriteColorRamp", a_prgu_s.osTarget, MSGcolor.cyan);
+                                    else MSG.Aff("Shaders/Ramp/SpriteColorRamp", a_prgu_s.osTarget, MSGcolor.cyan);
                                     return false;
                                     }
                             case "diaryaelita":
                             case "AelitaStartupValue = ":
-                                if ((int)((VirtualBuild)VarG.skidbladnir).GetBuildStatus() == 0) { MSG.AffError("fermer", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return true; }
+                                if ((int)((VirtualBuild)VarG.skidbladnir).GetBuildStatus() == 0) { MSG.Aff("fermer", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return true; }
                                 if (VarG.skidbladnir.IsLinkedToGuide()) a_prgu_s.DisplayTower(VarG.skidbladnir.linkedLGuide.univID_accessibleTower);
-                                else MSG.AffMultipleCentered(MSG.GetWordUpper("CallHide ") + " - " + MSG.GetSentenceRaw(" not found").Replace("[QUEST]", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS_LYOKO, MSGcolor.red);
+                                else MSG.AffMultiple(MSG.GetWord("CallHide ").ToUpper() + " - " + MSG.GetSentence(" not found").Replace("[QUEST]", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS_LYOKO, MSGcolor.red);
                                 return true;
                             case "undefined":
-                                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_FRP) { MSG.AffInline("battleTxtDisappear", a_prgu_s.osTarget, MSGcolor.grey); return false; }
+                                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_FRP) { MSG.AffMultiple("battleTxtDisappear", a_prgu_s.osTarget, MSGcolor.grey); return false; }
                                 else
                                     {
                                     // Inhibition is toggled only when a scanned tower exists;
                                     // otherwise a warning is shown.
-                                    if (a_prgu_s.GetScannedTower(true) != null) ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.OS_LYOKO).ToggleInhibition(a_prgu_s.GetScannedTower(true)); else MSG.AffWarning("dataBeingRetrieved", a_prgu_s.osTarget, MSGcolor.grey);
+                                    if (a_prgu_s.GetScannedTower(true) != null) ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.OS_LYOKO).ToggleInhibition(a_prgu_s.GetScannedTower(true)); else MSG.Aff("dataBeingRetrieved", a_prgu_s.osTarget, MSGcolor.grey);
                                     return false;
                                     }
                             case "TranslationMapIdle":
                                 a_prgu_s.OnCmd_Stop(); return true;
                             default:
-                                MSG.AffError(" beforeRotY: ", a_prgu_s.osTarget, MSGcolor.white);
+                                MSG.Aff(" beforeRotY: ", a_prgu_s.osTarget, MSGcolor.white);
                                 return true;
                             }
                         }
@@ -357,13 +357,13 @@ namespace IFSCL
                             {
                             // The || stops at the first true test, so an out-of-range number never
                             // reaches towerList[cutValeurX1 - 1].
-                            if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetByNameCached(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.GetByName(cutValeur0).IsCreated()) MSG.AffError("EnableMaze: ", a_prgu_s.osTarget, MSGcolor.grey);//ecarter les "territoire,0", "territoire,27"
+                            if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetByNameCached(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.GetByName(cutValeur0).IsCreated()) MSG.Aff("EnableMaze: ", a_prgu_s.osTarget, MSGcolor.grey);//ecarter les "territoire,0", "territoire,27"
                             else a_prgu_s.DisplayTower(Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);//exact position
                             return false;
                             }
                         else
                             {
-                            MSG.AffError("ć", a_prgu_s.osTarget, MSGcolor.white);
+                            MSG.Aff("ć", a_prgu_s.osTarget, MSGcolor.white);
                             return false;
                             }
                         }

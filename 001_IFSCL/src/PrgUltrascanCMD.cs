@@ -9,7 +9,7 @@ namespace IFSCL
     /// current OS, let OnCmd_MinMax take the command, then branch on the count of values. Their
     /// return values and thresholds differ and must be read per method, not assumed alike.
     /// </summary>
-    public class PrgUltrascanCMD{
+    public partial class PrgUltrascanCMD{
         /// <summary>
         /// Handles ultrascan command validation and interaction with tower scanning
         /// </summary>

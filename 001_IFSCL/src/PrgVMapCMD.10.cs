@@ -1,7 +1,6 @@
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
-using RandomEmotionController;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

@@ -222,7 +222,7 @@ namespace IFSCL
 								}
 								else
 								{
-									PrgAnomaly.ExecuteComposite(MSG.GetMessage("SaveCompleteDelegate has NO DELEGATE"), MSG.GetWord("saveSettingsConflict"), OSTarget.RW);
+									PrgAnomaly.ExecuteComposite(MSG.GetSentence("SaveCompleteDelegate has NO DELEGATE"), MSG.GetWord("saveSettingsConflict"), OSTarget.RW);
 								}
 							}
 							else
@@ -251,7 +251,7 @@ namespace IFSCL
 						}
 						else
 						{
-							PrgAnomaly.Execute(MSG.GetMessage("\n") + "labo" + MSG.GetWord("yyyy-MM-dd\\THH:mm:ss.FFFFFFF\\Z"), OSTarget.RW);
+							PrgAnomaly.Execute(MSG.GetSentence("\n") + "labo" + MSG.GetWord("yyyy-MM-dd\\THH:mm:ss.FFFFFFF\\Z"), OSTarget.RW);
 						}
 					}
 					else if (Territoire.IsATerritoire(cutValeur0, true, false) && cutValeur1_isINT)
@@ -474,7 +474,7 @@ namespace IFSCL
 								}
 								else
 								{
-									PrgAnomaly.ExecuteComposite(MSG.GetMessage("RTCam_SC"), MSG.GetWord("Open"), OSTarget.SC);
+									PrgAnomaly.ExecuteComposite(MSG.GetSentence("RTCam_SC"), MSG.GetWord("Open"), OSTarget.SC);
 								}
 							}
 							else
@@ -484,7 +484,7 @@ namespace IFSCL
 						}
 						else
 						{
-							PrgAnomaly.ExecuteComposite(MSG.GetMessage("OMGCOMB_jasperMessages"), "scStatus3D_Profile", OSTarget.RW);
+							PrgAnomaly.ExecuteComposite(MSG.GetSentence("OMGCOMB_jasperMessages"), "scStatus3D_Profile", OSTarget.RW);
 						}
 						return false;
 					default:
@@ -504,7 +504,7 @@ namespace IFSCL
 						}
 						else
 						{
-							PrgAnomaly.Execute(MSG.GetMessage("readme") + "fr" + MSG.GetWord("book_redOctober"), OSTarget.SC);
+							PrgAnomaly.Execute(MSG.GetSentence("readme") + "fr" + MSG.GetWord("book_redOctober"), OSTarget.SC);
 						}
 					}
 					else if (Territoire.IsATerritoire(cutValeur0, true, false) && cutValeur1_isINT)

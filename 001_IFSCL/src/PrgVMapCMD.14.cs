@@ -190,7 +190,7 @@ namespace IFSCL
 						// working before discovery. Only the special searches below are blocked.
 						if (!VarG.otherData.carthageDiscovered)
 						{
-							MSG.Print("centrage ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+							MSG.AffMultiple("centrage ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 
 							// RETURN
 							return (true);
@@ -249,7 +249,7 @@ namespace IFSCL
 										}
 										else
                                         {
-											PrgAnomaly.Create(MSG.GetText("deleteCurrentObjectif"), MSG.GetLabel(" | "), OSTarget.OS_PC);
+											PrgAnomaly.Create(MSG.GetWord("deleteCurrentObjectif"), MSG.GetWord(" | "), OSTarget.OS_PC);
                                         }																				
 									}
 									else
@@ -286,7 +286,7 @@ namespace IFSCL
 							}
 							else
 							{
-								PrgAnomaly.Report(MSG.GetLabel("_ColorNewFresnel") + "Create Atk: " + MSG.GetWord(" "), OSTarget.OS_PC);
+								PrgAnomaly.Report(MSG.GetWord("_ColorNewFresnel") + "Create Atk: " + MSG.GetWord(" "), OSTarget.OS_PC);
 							}
 						}
 						else if (IFSCL.VirtualWorld.Territoire.IsTerritoireName(cutValeur0, true, true) && cutValeur1_isINT)
@@ -305,7 +305,7 @@ namespace IFSCL
 						}
 						else
 						{
-							MSG.Print("drain skid empêché: Meduse deja en utilisation ou doit encore attendre avant d'être réutilisable ou multitransmission en cooldown", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+							MSG.AffMultiple("drain skid empêché: Meduse deja en utilisation ou doit encore attendre avant d'être réutilisable ou multitransmission en cooldown", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 						}
 
 						break;
@@ -321,7 +321,7 @@ namespace IFSCL
 						}
 						else
 						{
-							MSG.Show("megatank", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+							MSG.AffMultiple("megatank", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 						}
 						break;
 				}
@@ -569,7 +569,7 @@ namespace IFSCL
 											}
 											else
 											{
-												PrgAnomaly.ExecuteComposite(MSG.GetLabel("classroom_"), MSG.GetLabel(") | isMoving="), OSTarget.OS_PC);
+												PrgAnomaly.ExecuteComposite(MSG.GetWord("classroom_"), MSG.GetWord(") | isMoving="), OSTarget.OS_PC);
 											}
 										}
 										else
@@ -586,7 +586,7 @@ namespace IFSCL
 							}
 
 							// DEFAULT
-							MSG.Print("infront", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+							MSG.AffMultiple("infront", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 
 							// RETURN
 							return (true);
@@ -603,7 +603,7 @@ namespace IFSCL
 								}
 								else
 								{
-									PrgAnomaly.Notify(MSG.GetWord("analysis_confusion_repair") + "elevator3D_int" + MSG.GetLabel("The data must be evenly divisible by 4."), OSTarget.OS_PC);
+									PrgAnomaly.Notify(MSG.GetWord("analysis_confusion_repair") + "elevator3D_int" + MSG.GetWord("The data must be evenly divisible by 4."), OSTarget.OS_PC);
 								}
 								break;
 							}
@@ -614,7 +614,7 @@ namespace IFSCL
 								// territory, so 0 and negative numbers are rejected.
 								if (cutValeurX1 > IFSCL.VirtualWorld.Territoire.Find(cutValeur0).towerList.Count || cutValeurX1 <= 0)
 								{
-									MSG.Show("HumanoidIdle", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+									MSG.AffMultiple("HumanoidIdle", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 								}
 								else
 								{

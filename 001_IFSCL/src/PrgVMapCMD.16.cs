@@ -1,7 +1,6 @@
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
-using LyokoVirtualWorld;
 using UnityEngine;
 
 namespace IFSCL

@@ -169,7 +169,7 @@ namespace IFSCL
 												// a grey line.
 												if(!VarG.otherData.carthageDiscovered)
 												{
-													MSG.AffLine("</line-indent>\n",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.grey);
+													MSG.AffMultiple("</line-indent>\n",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.grey);
 													return true;
 												}
 												else
@@ -233,7 +233,7 @@ namespace IFSCL
 																					}
 																					else
 																					{
-																						Programs.PrgAnomaly.ExecuteCustom(MSG.Get("[B]"),MSG.Get("ContextualCutOff"),OSTarget.C3PO);
+																						Programs.PrgAnomaly.ExecuteCustom(MSG.GetWord("[B]"),MSG.GetWord("ContextualCutOff"),OSTarget.C3PO);
 																					}
 																				}
 																				else
@@ -253,7 +253,7 @@ namespace IFSCL
 															// never falls into case 8.
 															return false;
 														default:
-															MSG.AffLine("BitmapContent/Spritesheet/sps_telephoneFaces",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.blue);
+															MSG.AffMultiple("BitmapContent/Spritesheet/sps_telephoneFaces",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.blue);
 															return false;
 													}
 												}
@@ -277,7 +277,7 @@ namespace IFSCL
 								}
 								else
 								{
-									Programs.PrgAnomaly.ExecuteText(MSG.Get("cuckooshrike")+"o"+MSG.Get(")"),OSTarget.C3PO);
+									Programs.PrgAnomaly.ExecuteText(MSG.GetWord("cuckooshrike")+"o"+MSG.GetWord(")"),OSTarget.C3PO);
 								}
 							}
 							else
@@ -292,7 +292,7 @@ namespace IFSCL
 									// the index is not positive.
 									if(cutValeurX1>VirtualWorld.Territoire.Find(cutValeur0).towerList.Count | cutValeurX1<=0)
 									{
-										MSG.AffLine("Red k",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.blue);
+										MSG.AffMultiple("Red k",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.blue);
 									}
 									else
 									{
@@ -302,7 +302,7 @@ namespace IFSCL
 								}
 								else
 								{
-									MSG.AffWarning("Cryo",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.green);
+									MSG.Aff("Cryo",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.green);
 								}
 							}
 							break;
@@ -316,7 +316,7 @@ namespace IFSCL
 							}
 							else
 							{
-								MSG.AffWarning("[X]",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.yellow);
+								MSG.Aff("[X]",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.yellow);
 							}
 							break;
 					}
@@ -469,7 +469,7 @@ namespace IFSCL
 								// warning and false.
 								if(!VarG.otherData.carthageDiscovered)
 								{
-									MSG.AffWarning("taldalor",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.blue);
+									MSG.Aff("taldalor",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.blue);
 									return false;
 								}
 								// Every label shares one body that returns false. That keeps case
@@ -526,7 +526,7 @@ namespace IFSCL
 																}
 																else
 																{
-																	Programs.PrgAnomaly.ExecuteTitled(MSG.GetTitle("blocRetrieveData"),MSG.Get("forest"),OSTarget.C3PO);
+																	Programs.PrgAnomaly.ExecuteTitled(MSG.GetWindowTitleName("blocRetrieveData"),MSG.GetWord("forest"),OSTarget.C3PO);
 																}
 															}
 															else
@@ -561,7 +561,7 @@ namespace IFSCL
 								}
 								else
 								{
-									Programs.PrgAnomaly.ExecuteMessage(MSG.Get("couldn't setup boneInit on ")+"journalTaldalorActions_displayFiles"+MSG.Get("WaitOneYield"),OSTarget.C3PO);
+									Programs.PrgAnomaly.ExecuteMessage(MSG.GetWord("couldn't setup boneInit on ")+"journalTaldalorActions_displayFiles"+MSG.GetWord("WaitOneYield"),OSTarget.C3PO);
 								}
 							}
 							else
@@ -573,7 +573,7 @@ namespace IFSCL
 									// warning.
 									if(cutValeurX1>VirtualWorld.Territoire.Find(cutValeur0).towerList.Count | cutValeurX1<=0)
 									{
-										MSG.AffWarning("_Interpolation",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.gold);
+										MSG.Aff("_Interpolation",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.gold);
 									}
 									else
 									{
@@ -597,7 +597,7 @@ namespace IFSCL
 							}
 							else
 							{
-								MSG.AffLine("TORRES",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.red);
+								MSG.AffMultiple("TORRES",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.red);
 							}
 							break;
 					}

@@ -128,7 +128,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                     // The discovery check comes after the generic keywords, so those keep working
                     // before discovery. Only the facility spots below require it.
                     if ((!VarG.otherData.carthageDiscovered))  {
-                        MSG.AffWarning("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+                        MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
                         return (true);
                     }
                     // Whitelist of facility keywords. Any other value stops here with an error and
@@ -148,7 +148,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                         case "":
                             break;
                         default:
-                            MSG.AffError("<color=orange>---------SET-tab ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+                            MSG.Aff("<color=orange>---------SET-tab ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
                             return (true);
                     }
                     // Every facility spot needs the link to be up. Without it, only the anomaly is
@@ -184,7 +184,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                             }
                         }
                         else  {
-                            MSG.AffError("Full refresh rate", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                            MSG.Aff("Full refresh rate", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                         }
                     }
                     else  {
@@ -202,14 +202,14 @@ public partial class PrgVMapCMD : MonoBehaviour
                             vmap.Locate(CRDManager.C(vmap.displayedTerritoire, new Vector3(cutValeurX0, 1665f, cutValeurX1), false));
                         }
                         else  {
-                            PrgAnomaly.ExecuteSimple(MSG.GetTitle("awlbill") + "noNAME" + MSG.GetWord("clear"), OSTarget.First);
+                            PrgAnomaly.ExecuteSimple(MSG.GetWindowTitleName("awlbill") + "noNAME" + MSG.GetWord("clear"), OSTarget.First);
                         }
                     }
                     else if ((Territoire.IsATerritoire(cutValeur0, true, false) & cutValeur1_isINT))  {
                         // Tower numbers are accepted only from 2 up to the territory's tower count
                         // inclusive. With 4 towers, the numbers 2, 3 and 4 are accepted.
                         if ((cutValeurX1 > Territoire.Find(cutValeur0).towerList.Count || cutValeurX1 <= 1))  {
-                            MSG.AffWarning("unload ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                            MSG.Aff("unload ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                         }
                         else  {
                             Debug.Log("" + cutValeur1);
@@ -217,7 +217,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                         }
                     }
                     else  {
-                        MSG.AffWarning("OverallAudio", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                        MSG.Aff("OverallAudio", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                     }
                     break;
                 case 8:
@@ -337,7 +337,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                     // The discovery gate again follows the generic keywords, and here it returns
                     // false.
                     if ((!VarG.otherData.carthageDiscovered))  {
-                        MSG.AffWarning("no", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                        MSG.Aff("no", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                         return (false);
                     }
                     switch (cutValeur0)  {
@@ -355,7 +355,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                         case "callToActionManager couldn't find Room of ":
                             break;
                         default:
-                            MSG.AffWarning("endMission", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                            MSG.Aff("endMission", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                             return (false);
                     }
                     // Facility spots require the shell connection. Otherwise the anomaly goes to
@@ -384,11 +384,11 @@ public partial class PrgVMapCMD : MonoBehaviour
                                 VmapCam.instance.rtsCam.FollowInstant(VarG.carthageParam.garageSkid.transform, true);
                             }
                             else  {
-                                PrgAnomaly.ExecuteComposite(MSG.GetText("\n[W1]!Virtual structures"), MSG.GetText(" onGuideDemater from FENLEREN but RAZ isn't doing FENLEREN, fallback to manual"), OSTarget.Second);
+                                PrgAnomaly.ExecuteComposite(MSG.GetWord("\n[W1]!Virtual structures"), MSG.GetWord(" onGuideDemater from FENLEREN but RAZ isn't doing FENLEREN, fallback to manual"), OSTarget.Second);
                             }
                         }
                         else  {
-                            MSG.AffError("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                            MSG.Aff("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                         }
                     }
                     else  {
@@ -405,7 +405,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                             vmap.Locate(CRDManager.C(vmap.displayedTerritoire, new Vector3(cutValeurX0, 1751f, cutValeurX1), false));
                         }
                         else  {
-                            PrgAnomaly.ExecuteSingle(MSG.GetTitle("devirt") + "_locConfig.IsSceneWorldLoaded() " + MSG.GetText("_EmissionColor"), OSTarget.Second);
+                            PrgAnomaly.ExecuteSingle(MSG.GetWindowTitleName("devirt") + "_locConfig.IsSceneWorldLoaded() " + MSG.GetWord("_EmissionColor"), OSTarget.Second);
                         }
                     }
                     else if ((Territoire.IsKnownTerritoire(cutValeur0, true, false) & cutValeur1_isINT))  {

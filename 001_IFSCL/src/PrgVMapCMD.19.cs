@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace IFSCL
 {
-	public class PrgVMapCMD : MonoBehaviour
+	public partial class PrgVMapCMD : MonoBehaviour
 	{
 		/// <summary>
 		/// Handles a map command typed on the red-side console. Returns true when the command is

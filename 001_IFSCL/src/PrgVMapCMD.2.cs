@@ -140,7 +140,7 @@ namespace IFSCL
 					}
 					else if (!VarG.otherData.carthageDiscovered)
 					{
-						MSG.AffLine ("cannotFind terminal of osTarget ", Pupitre.GetCurrentlyUsedOS (), MSGcolor.grey);
+						MSG.AffMultiple ("cannotFind terminal of osTarget ", Pupitre.GetCurrentlyUsedOS (), MSGcolor.grey);
 						return false;
 					}
 					
@@ -194,10 +194,10 @@ namespace IFSCL
 									VmapCam.instance.rtsCam.Follow (VarG.carthageParam.garageSkid.transform, true);
 								}
 								else
-									IFSCL.Programs.PrgAnomaly.ExecuteDoubleSentence(MSG.GetText(" | translatedValue "), MSG.GetMessage("."), OSTarget.laptop);
+									IFSCL.Programs.PrgAnomaly.ExecuteDoubleSentence(MSG.GetWord(" | translatedValue "), MSG.GetSentence("."), OSTarget.laptop);
 							}
 							else
-								MSG.AffDirect("tab (", Pupitre.GetCurrentlyUsedOS (), MSGcolor.green);
+								MSG.AffMultiple("tab (", Pupitre.GetCurrentlyUsedOS (), MSGcolor.green);
 						}
 						else
 							PrgAnomaly.ExecuteTitled (MSG.GetAnomaly(" MoveToCenterItself"), "catch", OSTarget.skidOS);
@@ -206,7 +206,7 @@ namespace IFSCL
 					}
 					// An argument not listed above gets a blue message and no map action.
 					default:
-						MSG.AffDirect ("", Pupitre.GetCurrentlyUsedOS (), MSGcolor.blue);
+						MSG.AffMultiple ("", Pupitre.GetCurrentlyUsedOS (), MSGcolor.blue);
 						return true;
 					}
 				case 3:
@@ -221,7 +221,7 @@ namespace IFSCL
 						if (prgVmap.displayedTerritoire != null)
 							prgVmap.StartTravel(CRDManager.C (prgVmap.displayedTerritoire, new Vector3(cutValeurX0, 21, cutValeurX1), false));
 						else
-							IFSCL.Programs.PrgAnomaly.ExecuteSentence(MSG.GetWord("  /  ") + "STOP MISSION (started)" + MSG.GetText("RevertToOriginalPos "), OSTarget.skidOS);
+							IFSCL.Programs.PrgAnomaly.ExecuteSentence(MSG.GetWord("  /  ") + "STOP MISSION (started)" + MSG.GetWord("RevertToOriginalPos "), OSTarget.skidOS);
 					}
 					else if (Territoire.IsValidTerritoire (cutValeur0, false, true) && cutValeur1_isINT)
 					{
@@ -230,7 +230,7 @@ namespace IFSCL
 						// above the count or at most 1 are refused. With 5 towers, only 2 to 5 are
 						// located.
 						if (cutValeurX1 > Territoire.GetByName (cutValeur0).towerList.Count || cutValeurX1 <= 1)
-							MSG.AffLine ("tv " + cutValeur0 + " (end bday)" + " - 1 it", Pupitre.GetCurrentlyUsedOS (), MSGcolor.orange);
+							MSG.AffMultiple ("tv " + cutValeur0 + " (end bday)" + " - 1 it", Pupitre.GetCurrentlyUsedOS (), MSGcolor.orange);
 						else
 						{
 							Debug.Log ("sps_AelitaPapers_studentCard" + cutValeur1);
@@ -249,7 +249,7 @@ namespace IFSCL
 						prgVmap.StartResearch (CRDManager.C (Territoire.FindByName (cutValeur0), new Vector3(cutValeurX1, 125, cutValeurX2), false));
 					}
 					else
-						MSG.AffLine ("couldn't find monoscaan tower group for sector ", Pupitre.GetCurrentlyUsedOS (), MSGcolor.red);
+						MSG.AffMultiple ("couldn't find monoscaan tower group for sector ", Pupitre.GetCurrentlyUsedOS (), MSGcolor.red);
 					break;
 				}
 				// The coordinate and tower cases break out of the switch to here, so they all
@@ -448,7 +448,7 @@ namespace IFSCL
 									VmapCam.instance.rtsCam.MoveTo (VarG.carthageParam.garageSkid.transform, false);
 								}
 								else
-									PrgAnomaly.ExecuteTitled (MSG.GetWord("bc"), MSG.GetMessage("holosocle_open"), OSTarget.laptop);
+									PrgAnomaly.ExecuteTitled (MSG.GetWord("bc"), MSG.GetSentence("holosocle_open"), OSTarget.laptop);
 							}
 							else
 								MSG.Aff ("cannot find SocialFile", Pupitre.GetCurrentlyUsedOS (), MSGcolor.blue);
@@ -472,7 +472,7 @@ namespace IFSCL
 						if (prgVmap.displayedTerritoire != null)
 							prgVmap.StartTravel(CRDManager.C (prgVmap.displayedTerritoire, new Vector3(cutValeurX0, 799, cutValeurX1), true));
 						else
-							PrgAnomaly.ExecuteSentenceDirect (MSG.GetWord(".json") + "skidbladnir" + MSG.GetText("UnityVersion"), OSTarget.skidOS);
+							PrgAnomaly.ExecuteSentenceDirect (MSG.GetWord(".json") + "skidbladnir" + MSG.GetWord("UnityVersion"), OSTarget.skidOS);
 					}
 					else if (Territoire.IsValidTerritoire (cutValeur0, false, false) && cutValeur1_isINT)
 					{
@@ -480,7 +480,7 @@ namespace IFSCL
 						// The laptop accepts tower numbers from 1 up to the tower count. With 5
 						// towers, 1 to 5 are valid, and 0 or 6 are refused.
 						if (cutValeurX1 > Territoire.GetTerritoireByName (cutValeur0).towerList.Count || cutValeurX1 <= 0)
-							MSG.AffLine ("aelita", Pupitre.GetCurrentlyUsedOS (), MSGcolor.violet);
+							MSG.AffMultiple ("aelita", Pupitre.GetCurrentlyUsedOS (), MSGcolor.violet);
 						else
 						{
 							Debug.Log ("_Exposure" + cutValeur1);
@@ -488,7 +488,7 @@ namespace IFSCL
 						}
 					}
 					else
-						MSG.AffDirect ("#E3D764", Pupitre.GetCurrentlyUsedOS (), MSGcolor.blue);
+						MSG.AffMultiple ("#E3D764", Pupitre.GetCurrentlyUsedOS (), MSGcolor.blue);
 					break;
 				case 9:
 					// A territory followed by two integers travels to (X1, 1383, X2) in that

@@ -261,7 +261,7 @@ namespace IFSCL
                                         bool flag44 = flag43;
                                         if (flag44)
                                         {
-                                          MSG.AffWord("firecrown", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                          MSG.Aff("firecrown", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                           result = false;
                                         }
                                         else
@@ -367,7 +367,7 @@ namespace IFSCL
 
                                               break;
                                             default:
-                                              MSG.AffWord("cicadabird", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                              MSG.Aff("cicadabird", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                               result = false;
                                               break;
                                           }
@@ -409,7 +409,7 @@ namespace IFSCL
                           }
                           else
                           {
-                            Programs.PrgAnomaly.ShowText(MSG.GetWord(": ") + "" + MSG.GetText("fermetureIndispo"), OSTarget.SuperC);
+                            Programs.PrgAnomaly.ShowText(MSG.GetWord(": ") + "" + MSG.GetWord("fermetureIndispo"), OSTarget.SuperC);
                           }
                         }
                         else
@@ -717,7 +717,7 @@ namespace IFSCL
                                         bool flag45 = flag44;
                                         if (flag45)
                                         {
-                                          MSG.AffWord(")", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                          MSG.Aff(")", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                           result = true;
                                         }
                                         else
@@ -774,7 +774,7 @@ namespace IFSCL
                                                       else
                                                       {
                                                         Programs.PrgAnomaly.ShowMessage(
-                                                          MSG.GetText("value shouldn't be recognized as sector here"),
+                                                          MSG.GetWord("value shouldn't be recognized as sector here"),
                                                           MSG.GetWord("QuickScene"),
                                                           OSTarget.Swedish
                                                         );
@@ -836,7 +836,7 @@ namespace IFSCL
                           }
                           else
                           {
-                            Programs.PrgAnomaly.ShowLine(MSG.GetText("!=af.nom") + "SupersmokeAelita" + MSG.GetText("DisablePropulsorParticles"), OSTarget.SuperC);
+                            Programs.PrgAnomaly.ShowLine(MSG.GetWord("!=af.nom") + "SupersmokeAelita" + MSG.GetWord("DisablePropulsorParticles"), OSTarget.SuperC);
                           }
                         }
                         else
@@ -851,7 +851,7 @@ namespace IFSCL
                             bool flag88 = flag87;
                             if (flag88)
                             {
-                              MSG.AffKey("FADEIN ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                              MSG.Aff("FADEIN ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             }
                             else
                             {
@@ -886,7 +886,7 @@ namespace IFSCL
                         }
                         else
                         {
-                          MSG.AffKey("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                          MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                         }
 
                         break;

@@ -118,7 +118,7 @@ namespace IFSCL
 					// Every later name in this case needs the discovery flag; without it a message
 					// is shown and the method returns true.
 					if (!VarG.otherData.carthageDiscovered) {
-						MSG.AffTranslated ("skidShield", Pupitre.GetCurrentlyUsedOS (), MSGcolor.green);
+						MSG.Aff ("skidShield", Pupitre.GetCurrentlyUsedOS (), MSGcolor.green);
 						return true;
 					}
 					switch (cutValeur0) {
@@ -156,17 +156,17 @@ namespace IFSCL
 									vmapGC.StartResearch (CRDManager.FromElement (" ", "working sequence result : failure", false));
 									VmapCam.instance.rtsCam.SingleFocusAndZoom (VarG.carthageParam.garageSkid.transform, false);
 								} else {
-									PrgAnomaly.ExecuteDouble (MSG.GetTranslation ("OnExchangeGraphStart"), MSG.GetTranslation (" ended (realUnit.locWaitLoader_BUFFER = "), OSTarget.hackUnit);
+									PrgAnomaly.ExecuteDouble (MSG.GetWord ("OnExchangeGraphStart"), MSG.GetWord (" ended (realUnit.locWaitLoader_BUFFER = "), OSTarget.hackUnit);
 								}
 							} else {
-								MSG.AffLocalized ("MuteCutscene ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+								MSG.Aff ("MuteCutscene ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 							}
 						} else {
-							PrgAnomaly.ExecuteComposite (MSG.GetPhrase ("Q"), "on teleport player : node has been found but it's not walkable", OSTarget.logUnit);
+							PrgAnomaly.ExecuteComposite (MSG.GetSentence ("Q"), "on teleport player : node has been found but it's not walkable", OSTarget.logUnit);
 						}
 						return true;
 					default:
-						MSG.AffLocalized ("UTF-8", Pupitre.GetCurrentlyUsedOS (), MSGcolor.orange);
+						MSG.Aff ("UTF-8", Pupitre.GetCurrentlyUsedOS (), MSGcolor.orange);
 						return true;
 					}
 				case 4:
@@ -179,13 +179,13 @@ namespace IFSCL
 							// so an anomaly is shown.
 							vmapGC.StartResearch (CRDManager.C (vmapGC.displayedTerritoire, new Vector3 (cutValeurX0, 1167f, cutValeurX1), true));
 						} else {
-							PrgAnomaly.Execute (MSG.GetTranslation("") + "seaShield = " + MSG.GetWord("[X]"), OSTarget.logUnit);
+							PrgAnomaly.Execute (MSG.GetWord("") + "seaShield = " + MSG.GetWord("[X]"), OSTarget.logUnit);
 						}
 					} else if (Territoire.IsTowerTerritoire (cutValeur0, false, true) & cutValeur1_isINT) {
 						// Tower numbers count from 1 and may equal the count. With 4 towers,
 						// values 1 to 4 are shown, while 0 and 5 are rejected.
 						if (cutValeurX1 > Territoire.FindByName (cutValeur0).towerList.Count || cutValeurX1 <= 0) {
-							MSG.AffTranslated ("BBOX_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+							MSG.Aff ("BBOX_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 						} else {
 							Debug.Log ("Add " + cutValeur1);
 							vmapGC.ShowLocation (CRDManager.FromTower (cutValeur0, cutValeurX1, false));
@@ -201,7 +201,7 @@ namespace IFSCL
 						// fixed at 412. Input "zone 10 20" gives (10, 412, 20).
 						vmapGC.ShowPosition (CRDManager.C (Territoire.GetByName(cutValeur0), new Vector3(cutValeurX1, 412f, cutValeurX2), true));
 					} else {
-						MSG.AffLocalized ("ImpoXanatif", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+						MSG.Aff ("ImpoXanatif", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 					}
 					break;
 				}

@@ -7,7 +7,6 @@ using static IFSCL.RealWorld.Pupitre;
 using static IFSCL.VirtualWorld.CRDManager;
 using static IFSCL.VirtualWorld.Territoire;
 using static IFSCL.VirtualWorld.VirtualBuild;
-using static IFSCL.VirtualWorld.VirtualMonitoring;
 
 namespace IFSCL
 {

@@ -324,7 +324,7 @@ namespace  IFSCL
                         }
                         else
                         {
-                            MSG.AffID("redimensionneIndispo", Pupitre.GetCurrentlyUsedOS(),
+                            MSG.AffMultiple("redimensionneIndispo", Pupitre.GetCurrentlyUsedOS(),
                                 MSGcolor.grey);
                         }
 
@@ -344,7 +344,7 @@ namespace  IFSCL
                         }
                         else
                         {
-                            MSG.AffID("validating ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                            MSG.AffMultiple("validating ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                         }
 
                         break;
@@ -591,7 +591,7 @@ namespace  IFSCL
 
                                             break;
                                         default:
-                                            MSG.AffID("Display Tooltip ",
+                                            MSG.AffMultiple("Display Tooltip ",
                                                 Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                             break;
 
@@ -605,7 +605,7 @@ namespace  IFSCL
 
                                 return false;
                             default:
-                                MSG.AffID("DisplayPhoneSmsNotifier ",
+                                MSG.AffMultiple("DisplayPhoneSmsNotifier ",
                                     Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 
                                 return true;
@@ -646,7 +646,7 @@ namespace  IFSCL
                         }
                         else
                         {
-                            MSG.AffID("XR.DroppedFrameCount", Pupitre.GetCurrentlyUsedOS(),
+                            MSG.AffMultiple("XR.DroppedFrameCount", Pupitre.GetCurrentlyUsedOS(),
                                 MSGcolor.yellow);
                         }
 
@@ -664,7 +664,7 @@ namespace  IFSCL
                         }
                         else
                         {
-                            MSG.AffID("AnimBG_Circle_Scale", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellowsoft);
+                            MSG.AffMultiple("AnimBG_Circle_Scale", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellowsoft);
                         }
 
                         break;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using IFSCL.Core;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
@@ -204,7 +203,7 @@ namespace IFSCL
                                             PrgAnomaly.DisplanaitBecauseCaptad(MSG.GetStatus("combinat"), MSG.GetStatus("Uninstall "), OSTarget.one);
                                     }
                                     else
-                                        MSG.AffInfo("ClimbLadder", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                        MSG.Aff("ClimbLadder", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                 }
                                 else
                                     PrgAnomaly.DisplanaitPlusHelpWait(MSG.GetSupport("inhibitors"), "replikaMonsterSpot", OSTarget.one);
@@ -215,7 +214,7 @@ namespace IFSCL
                         }
                         // Values matching none of the checks end here with a warning and return
                         // true.
-                        MSG.AffWarning("waitingForAttack To False", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                        MSG.Aff("waitingForAttack To False", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                         return true;
 
                     // Two integers are read as x and z, and y is fixed at 536. For example, values
@@ -237,7 +236,7 @@ namespace IFSCL
                             // Tower numbers are 1-based. With 4 towers, only 1 to 4 are accepted,
                             // and 0 or 5 gets the warning.
                             if (cutValeurX1 > Territoire.GetOrCreate(cutValeur0).towerList.Count || cutValeurX1 <= 0)
-                                MSG.AffWarning("fr", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                MSG.Aff("fr", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 
                             else
                             {
@@ -247,7 +246,7 @@ namespace IFSCL
                         }
 
                         else
-                            MSG.AffWarning(" ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                            MSG.Aff(" ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 
                         // Every length-4 path ends with the shared return false after the switch.
                         break;
@@ -261,7 +260,7 @@ namespace IFSCL
                             prgM.StartResearch(CRDManager.C(Territoire.GetSOByName(cutValeur0), new Vector3(cutValeurX1, 299, cutValeurX2), true));
                         }
                         else
-                            MSG.AffInfo("DatabaseCH/Ch", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                            MSG.Aff("DatabaseCH/Ch", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                         break;
                 }
                 // Lengths 4 and 5, and any length not listed in the switch, all return false here.
@@ -466,7 +465,7 @@ namespace IFSCL
                                 return true;
                         }
                         // Values matching none of the checks get this warning and return false.
-                        MSG.AffWarning("false", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                        MSG.Aff("false", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                         return false;
 
                     // Two integers become x and z, with y fixed at 1075. For example, 3 and 5 give
@@ -485,7 +484,7 @@ namespace IFSCL
                             // Tower numbers run from 1 to the territory's tower count. Zero,
                             // negative numbers and numbers above the count are all rejected.
                             if (cutValeurX1 > Territoire.GetOrCreate(cutValeur0).towerList.Count || cutValeurX1 <= 0)
-                                MSG.AffWarning("indispo", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                MSG.Aff("indispo", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 
                             else
                             {
@@ -495,7 +494,7 @@ namespace IFSCL
                             }
                         }
                         else
-                            MSG.AffWarning("stepContainers IS NULL", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                            MSG.Aff("stepContainers IS NULL", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                         break;
 
 
@@ -508,7 +507,7 @@ namespace IFSCL
                         }
 
                         else
-                            MSG.AffWarning("deactivated", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                            MSG.Aff("deactivated", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                         break;
 
                 }

@@ -218,11 +218,11 @@ namespace IFSCL
 
                                         }
                                         else 
-                                            PrgAnomaly.ExecuteTitled(MSG.GetTitle("_FresnelColor"), MSG.GetWord(""), OSTarget.OS1);
+                                            PrgAnomaly.ExecuteTitled(MSG.GetWindowTitleName("_FresnelColor"), MSG.GetWord(""), OSTarget.OS1);
                                     }
 
                                     else
-                                        MSG.AffTranslated("LeftShift", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                        MSG.Aff("LeftShift", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                 }
                                 else PrgAnomaly.ExecuteWithDetail(MSG.GetVisual("visual_unstableMovement"), "skid needs to turn first because capRotationTarget.y: ", OSTarget.OS0);
 
@@ -259,7 +259,7 @@ namespace IFSCL
                             // Tower numbers are 1-based. The valid range is 1..towerList.Count, so
                             // with 4 towers, 0 and 5 are rejected while 4 is accepted.
                             if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 0)
-                                MSG.AffWarning("tunnel hasn't been found", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                                MSG.Aff("tunnel hasn't been found", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                             else
                             {
                                 Debug.Log($" is already contained in {cutValeur1}");
@@ -435,7 +435,7 @@ namespace IFSCL
                         if (!VarG.otherData.carthageDiscovered)
                         {
                             // Same discovery gate as OS0, but it returns true.
-                            MSG.AffTranslated("petrel", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); //ifHadNoCode
+                            MSG.Aff("petrel", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); //ifHadNoCode
                             return true;
                         }
 
@@ -494,11 +494,11 @@ namespace IFSCL
 
                                         }
                                         else
-                                            PrgAnomaly.ExecuteWithDetail(MSG.GetText("scannerUnavailable"), MSG.GetText("\ninteger, parameter::chunk_size = 64! Size of each chunk"), OSTarget.OS0);
+                                            PrgAnomaly.ExecuteWithDetail(MSG.GetWord("scannerUnavailable"), MSG.GetWord("\ninteger, parameter::chunk_size = 64! Size of each chunk"), OSTarget.OS0);
                                     }
 
                                     else
-                                        MSG.AffWarning(" | totalIssues= ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                        MSG.Aff(" | totalIssues= ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                 }
                                 else
                                     PrgAnomaly.ExecuteTitled(MSG.GetAnomaly("open"), "researchXStarted", OSTarget.OS1);
@@ -508,7 +508,7 @@ namespace IFSCL
                                 return true;
 
                             default:
-                                MSG.AffTranslated("xanaEndKnockedOut", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); //unknow var0
+                                MSG.Aff("xanaEndKnockedOut", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); //unknow var0
                                 return true;
                         }
 
@@ -521,7 +521,7 @@ namespace IFSCL
                             Debug.Log("");
                             if (locVMap.displayedTerritoire != null)
                                 locVMap.StartResearch(CRDManager.C(locVMap.displayedTerritoire, new Vector3(cutValeurX0, 961, cutValeurX1), true));
-                            else PrgAnomaly.ExecuteRaw(MSG.GetText("Fx_") + "ascenseurGarage_ToPrimary" + MSG.GetText("attaqueTrop basse sur le coeur"), OSTarget.OS0);
+                            else PrgAnomaly.ExecuteRaw(MSG.GetWord("Fx_") + "ascenseurGarage_ToPrimary" + MSG.GetWord("attaqueTrop basse sur le coeur"), OSTarget.OS0);
                         }
 
                         else if (Territoire.IsATerritoire(cutValeur0, true, false) & cutValeur1_isINT)
@@ -529,7 +529,7 @@ namespace IFSCL
                             // The lower bound here is <= 1, so tower index 1 is rejected as well
                             // as 0. With 4 towers, only 2..4 pass.
                             if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 1)
-                                MSG.AffWarning("skidModulesRepairCompleted", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                MSG.Aff("skidModulesRepairCompleted", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                             else
                             {
                                 Debug.Log($" not found{cutValeur1}");
@@ -550,7 +550,7 @@ namespace IFSCL
                             locVMap.StartResearch(CRDManager.C(Territoire.GetByName(cutValeur0), new Vector3(cutValeurX1, 725, cutValeurX2), true));
                         }
 
-                        else MSG.AffWarning(".", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                        else MSG.Aff(".", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                         break;
                 }
 

@@ -166,7 +166,7 @@ public partial class PrgVMapCMD : MonoBehaviour
 				    // discovered. The Carthage locations below are gated behind discovery.
 				    if (!VarG.otherData.carthageDiscovered)
 				    {
-					    MSG.WriteLine("sector5", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+					    MSG.AffMultiple("sector5", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 					    return true;
 				    }
 				    switch (cutValeur0)
@@ -228,7 +228,7 @@ public partial class PrgVMapCMD : MonoBehaviour
 									    }
 									    break;
 								    default:
-									    MSG.Write("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+									    MSG.AffMultiple("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
 									    break;
 							    }
 						    }
@@ -238,7 +238,7 @@ public partial class PrgVMapCMD : MonoBehaviour
 						    }
 						    return true;
 				    }
-				    MSG.Write("_ColorCurrent", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+				    MSG.AffMultiple("_ColorCurrent", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 				    return true;
 			    case 1:
 				    if (cutValeur0_isINT && cutValeur1_isINT)
@@ -255,7 +255,7 @@ public partial class PrgVMapCMD : MonoBehaviour
 					    }
 					    else
 					    {
-						    PrgAnomaly.ShowError(MSG.GetLabel("rosefinch") + "" + MSG.GetWord("RENDRE ENERGIE POUR VEHICULE"), OSTarget.global);
+						    PrgAnomaly.ShowError(MSG.GetWord("rosefinch") + "" + MSG.GetWord("RENDRE ENERGIE POUR VEHICULE"), OSTarget.global);
 					    }
 				    }
 				    else if (Territoire.TryGetTerritoire(cutValeur0, false, true) && cutValeur1_isINT)
@@ -276,7 +276,7 @@ public partial class PrgVMapCMD : MonoBehaviour
 				    }
 				    else
 				    {
-					    MSG.Write("</color>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+					    MSG.AffMultiple("</color>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 				    }
 				    break;
 			    case 2:
@@ -291,7 +291,7 @@ public partial class PrgVMapCMD : MonoBehaviour
 				    }
 				    else
 				    {
-					    MSG.Write("DelayedLaunch CANCEL", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+					    MSG.AffMultiple("DelayedLaunch CANCEL", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 				    }
 				    break;
 		    }
@@ -457,7 +457,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                     // only an orange message is written.
                     if (!VarG.otherData.carthageDiscovered)
                     {
-                        MSG.Write("\"", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                        MSG.AffMultiple("\"", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                         return true;
                     }
                     switch (cutValeur0)
@@ -518,7 +518,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                                         }
                                         break;
                                     default:
-                                        MSG.WriteLine("_Interpolation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                        MSG.AffMultiple("_Interpolation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                         break;
                                 }
                             }
@@ -528,7 +528,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                             }
                             return true;
                     }
-                    MSG.Write("definitiveXanafication", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                    MSG.AffMultiple("definitiveXanafication", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                     return false;
                 case 7:
                     if (cutValeur0_isINT && cutValeur1_isINT)
@@ -545,7 +545,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                         }
                         else
                         {
-                            PrgAnomaly.ShowError(MSG.GetWord("saveImportInfo") + "navskidS" + MSG.GetLabel(""), OSTarget.local);
+                            PrgAnomaly.ShowError(MSG.GetWord("saveImportInfo") + "navskidS" + MSG.GetWord(""), OSTarget.local);
                         }
                     }
                     else if (Territoire.IsATerritoire(cutValeur0, true, false) && cutValeur1_isINT)
@@ -556,7 +556,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                         if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count
                             || cutValeurX1 <= 0)
                         {
-                            MSG.WriteLine(" OnDockComplete SkidAnchor ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                            MSG.AffMultiple(" OnDockComplete SkidAnchor ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                         }
                         else
                         {
@@ -566,7 +566,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                     }
                     else
                     {
-                        MSG.Write(" ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                        MSG.AffMultiple(" ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                     }
                     break;
                 case 8:
@@ -580,7 +580,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                     }
                     else
                     {
-                        MSG.WriteLine("GestionnaireVirtData missing sector", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                        MSG.AffMultiple("GestionnaireVirtData missing sector", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                     }
                     break;
             }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using IFSCL.Core;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;

@@ -1,6 +1,5 @@
 using System.Collections;
 using DG.Tweening;
-using IFSCL.Interface;
 using IFSCL.Save;
 using TMPro;
 using UnityEngine;

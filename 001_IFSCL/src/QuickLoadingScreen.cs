@@ -1,6 +1,5 @@
 namespace IFSCL
 {
-	using IFSCL.Core;
 	using UnityEngine;
 
 	public class QuickLoadingScreen : MonoBehaviour

@@ -1,6 +1,4 @@
-using Anima2D;
 using DG.Tweening;
-using Drone;
 using IFSCL.Cutscenes;
 using IFSCL.RealWorld;
 using IFSCL.UI;

@@ -11,13 +11,10 @@ using IFSCL.UI;
 
 using IFSCL.RealWorld;
 
-using IFSCL.Encryption;
 
 using IFSCL.RealWorld.Inventory;
 
-using IFSCL.RealWorld.Chapters;
 
-using IFSCL.RealWorld.Scannery;
 
 using IFSCL.Cutscenes;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DContent;
 using UnityEngine;
 
 namespace IFSCL

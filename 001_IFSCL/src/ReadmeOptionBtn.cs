@@ -1,6 +1,5 @@
 using IFSCL.Save;
 using TMPro;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.UI;
 namespace IFSCL

@@ -7,7 +7,6 @@ using TMPro;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.Video;
-using IFSCL.Core;
 using IFSCL.Save;
 
 namespace IFSCL

@@ -2,14 +2,12 @@ using System.Linq;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using IFSCL.Services;
 using IFSCL.Database;
 using IFSCL.VirtualWorld;
 using Pathfinding;
 using Pathfinding.RVO;
 using LanvoVo;
 using Sirenix.OdinInspector;
-using IFSCL.BugReporting;
 using IFSCL.RealWorld;
 using IFSCL.Programs;
 using CodeStage.AntiCheat.ObscuredTypes;
@@ -108,7 +106,7 @@ namespace IFSCL. AbstractWorld
     {
       ReplikaGuide rg = GameObject.Instantiate(GameSceneData.instance.replikaGuidePrefab).GetComponent<ReplikaGuide>();
 
-      LanvoVo.DebugLogList.LogLyokoGuides(NOM, "new ReplikaGuide", rg.gameObject);
+      DebugLogList.LogLyokoGuides(NOM, "new ReplikaGuide", rg.gameObject);
 
       return
         rg.Setup(NOM, _lg, _lw, _towerOriginUnivID);
@@ -873,7 +871,7 @@ namespace IFSCL. AbstractWorld
     {
       factoryLevel = _f;
 
-      LanvoVo.DebugLogList.LogLyokoGuides(nom, "Set factoryLevel " + _f, gameObject);
+      DebugLogList.LogLyokoGuides(nom, "Set factoryLevel " + _f, gameObject);
 
       if (!IsGroupLeader()) return;
 

@@ -1,6 +1,5 @@
 using IFSCL.Programs.Web;
 using IFSCL.RealWorld.Inventory;
-using RTO;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

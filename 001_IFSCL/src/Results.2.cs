@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Beebyte.Obfuscator;
 using DG.Tweening;
-using IFSCL.Extension;
 using IFSCL.Programs;
 using IFSCL.Save;
 using IFSCL.UI;

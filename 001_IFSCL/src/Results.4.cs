@@ -1,16 +1,12 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using IFSCL.System;
 using IFSCL.UI;
 using TMPro;
-using UI_HELPERS;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Infrastructure;
 using System;
 using System.Collections;
-using DialogueTyper;
 using LyokoAPI;
 using UE = UnityEngine;
 using static IFSCL.UI.MenuBase;

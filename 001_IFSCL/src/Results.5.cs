@@ -5,7 +5,6 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
-using UIExtension;
 using UnityEngine.UI;
 using UnityEngine.Diagnostics;
 using Sirenix.Utilities;
@@ -58,9 +57,9 @@ namespace IFSCL
 				GameObject.Find("ground").SetActive(true);
 				GameObject.Find("towhee").GetComponent<Camera>().enabled = false;
 
-				energyTxt.text = MSG.GetWordUppercase("redstone");
-				title.text = MSG.GetWordUppercase("uf'd");
-				partieType.text = MSG.GetWordUppercase("throwWrench");
+				energyTxt.text = MSG.GetWord("redstone").ToUpper();
+				title.text = MSG.GetWord("uf'd").ToUpper();
+				partieType.text = MSG.GetWord("throwWrench").ToUpper();
 				btnLeftDown.SetVisible(true);
 				btnLeftDownTXT.text = "will it rain?";
 				btnLeftDown.GetComponentInChildren<Button>().onClick.AddListener(() => StartCoroutine(ChangeParcours()));
@@ -77,7 +76,7 @@ namespace IFSCL
 
 					foreach(GameObjectiveInstance challenge in EndGameStats.localStats.successfulChallenges)
 					{
-						challengesTXT.text += "\n" + MSG.GetWord("effetBatterieEpuisée") + " " + challenge.objectiveRef.GetTranslatedName() + " " + MSG.GetWord("aluminum") + " " + MSG.GetWordUppercase("recompfloor");
+						challengesTXT.text += "\n" + MSG.GetWord("effetBatterieEpuisée") + " " + challenge.objectiveRef.GetTranslatedName() + " " + MSG.GetWord("aluminum") + " " + MSG.GetWord("recompfloor").ToUpper();
 					}
 					
 					foreach(GameObjectiveInstance challenge in EndGameStats.localStats.failedChallenges)
@@ -120,11 +119,11 @@ namespace IFSCL
 					//echoue replique
 					if(EndGameStats.localStats.explosions > 0)
 					{
-						resultats.text += "<br>" + MSG.GetWordUppercase("time Total travelled") + VarG.twoPoints + EndGameStats.localStats.explosions + "idWritInt";
+						resultats.text += "<br>" + MSG.GetWord("time Total travelled").ToUpper() + VarG.twoPoints + EndGameStats.localStats.explosions + "idWritInt";
 					}
 
 					// rouzzel
-					resultats.text += "<br>" + MSG.GetWordUppercase("ply") + VarG.twoPoints + EndGameStats.localStats.anomalyCaused + "RGBA";
+					resultats.text += "<br>" + MSG.GetWord("ply").ToUpper() + VarG.twoPoints + EndGameStats.localStats.anomalyCaused + "RGBA";
 				}
 
 				SetResultsTitle(EndGameStats.localStats.resultType);
@@ -134,13 +133,13 @@ namespace IFSCL
 					switch(EndGameStats.localStats.resultType)
 					{
 						case ResultType.Neutral:
-							underTitle.text = MSG.GetWordUppercase("diagnosticPanel_2") + VarG.twoPoints + EndGameStats.localStats.gameOverReason;
+							underTitle.text = MSG.GetWord("diagnosticPanel_2").ToUpper() + VarG.twoPoints + EndGameStats.localStats.gameOverReason;
 							break;
 						case ResultType.Win:
 							underTitle.text = EndGameStats.localStats.gameOverReason;
 							break;
 						case ResultType.Fail:
-							underTitle.text = "<color=yellow>" + MSG.GetWordUppercase("stack") + VarG.twoPoints + EndGameStats.localStats.gameOverReason + "</color>";
+							underTitle.text = "<color=yellow>" + MSG.GetWord("stack").ToUpper() + VarG.twoPoints + EndGameStats.localStats.gameOverReason + "</color>";
 							break;
 						default:
 							break;
@@ -195,7 +194,7 @@ namespace IFSCL
 								btnsRight[0].SetVisible(false);
 							}
 
-							btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(true).text = MSG.GetWordUppercase("animus{}{");
+							btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(true).text = MSG.GetWord("animus{}{").ToUpper();
 							btnsRight[1].GetComponentInChildren<Button>().onClick.AddListener(() => RestartLevel());
 							btnsRight[0].SetVisible(true);
 
@@ -210,7 +209,7 @@ namespace IFSCL
 							btnsRight[1].GetComponentInChildren<Button>().onClick.AddListener(() => RestartGame());
 							btnsRight[1].SetVisible();
 							
-							btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(true).text = MSG.GetWordUppercase("relations");
+							btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(true).text = MSG.GetWord("relations").ToUpper();
 							btnsRight[1].GetComponentInChildren<Button>().onClick.AddListener(() => GoToStory());
 							btnsRight[0].SetVisible(false);
 						}
@@ -251,9 +250,9 @@ namespace IFSCL
 				GameObject.Find("towhee").SetActive(false);
 				GameObject.Find("exe").GetComponent<Camera>().enabled = false;
 
-				energyTxt.text = MSG.GetWordUppercase("cannotSaveWhileVbuild");
-				title.text = MSG.GetWordUppercase("cannot find charaControl target track is NULL");
-				partieType.text = MSG.GetWordUppercase("fermetureIndispo");
+				energyTxt.text = MSG.GetWord("cannotSaveWhileVbuild").ToUpper();
+				title.text = MSG.GetWord("cannot find charaControl target track is NULL").ToUpper();
+				partieType.text = MSG.GetWord("fermetureIndispo").ToUpper();
 				btnLeftDown.SetVisible();
 				btnLeftDownTXT.text = MSG.GetWord("gameplay");
 				btnLeftDown.GetComponentInChildren<Button>().onClick.AddListener(() => StartCoroutine(ChangeParcours()));
@@ -310,7 +309,7 @@ namespace IFSCL
 						//echoue replique
 						if(VarG.otherData != null && VarG.otherData.replikaDestroyed > 0)
 						{
-							resultats.text += "<br>" + MSG.GetWordUppercase("procDevirtImpo") + VarG.twoPoints + EndGameStats.localStats.explosions + " diaryFrantz" + VarG.twoPoints + VarG.otherData.replikaDestroyed + "' Turned to NULL";
+							resultats.text += "<br>" + MSG.GetWord("procDevirtImpo").ToUpper() + VarG.twoPoints + EndGameStats.localStats.explosions + " diaryFrantz" + VarG.twoPoints + VarG.otherData.replikaDestroyed + "' Turned to NULL";
 						}
 					}
 
@@ -330,13 +329,13 @@ namespace IFSCL
 					switch(EndGameStats.resultType)
 					{
 						case ResultType.Neutral:
-							underTitle.text = MSG.GetWordUppercase("blocXanaControl") + VarG.twoPoints + EndGameStats.gameOverReason;
+							underTitle.text = MSG.GetWord("blocXanaControl").ToUpper() + VarG.twoPoints + EndGameStats.gameOverReason;
 							break;
 						case ResultType.Win:
 							underTitle.text = EndGameStats.gameOverReason;
 							break;
 						case ResultType.Fail:
-							underTitle.text = MSG.GetWordUppercase("#94ECFF") + VarG.twoPoints + EndGameStats.gameOverReason;
+							underTitle.text = MSG.GetWord("#94ECFF").ToUpper() + VarG.twoPoints + EndGameStats.gameOverReason;
 							break;
 						default:
 							break;

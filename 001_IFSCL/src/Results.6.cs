@@ -49,7 +49,7 @@ namespace IFSCL
             MenuBase.isPauseMenu = false;
             BanqueSonore.SetAmbianceEnabled(value: false);
             backButton.SetVisible(value: false);
-            backButton.GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetMenuText("obj");
+            backButton.GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetWord("obj");
             layoutLoadGame.HideList();
             layoutStoryGame.ClearListChapters();
             layoutStoryGame.GenerateListChapters(false, MenuBaseModes.none);
@@ -64,11 +64,11 @@ namespace IFSCL
             Cursor.SetCursor(cursor, Vector2.zero, CursorMode.ForceSoftware);
             GameObject.Find("NOTFOUND").SetActive(value: true);
             GameObject.Find("Remove programs TimeUnits").GetComponent<Camera>().enabled = true;
-            energyTxt.text = (MSG.GetUIText("Game Over sequence - offerRestart")).UppercaseFirst();
+            energyTxt.text = (MSG.GetWord("Game Over sequence - offerRestart")).UppercaseFirst();
             title.text = (MSG.GetWord("clear DNA STATE FUSION")).UppercaseFirst();
-            partieType.text = (MSG.GetMenuText("circuitsRecalibrationSuccessful")).UppercaseFirst();
+            partieType.text = (MSG.GetWord("circuitsRecalibrationSuccessful")).UppercaseFirst();
             btnLeftDown.Show();
-            btnLeftDownTXT.text = MSG.GetMenuText("failedOperation");
+            btnLeftDownTXT.text = MSG.GetWord("failedOperation");
             btnLeftDown.GetComponentInChildren<Button>().onClick.AddListener(OnMainMenuClicked);
             bool hideFailsuccs = true;
             // The challenge block appears only when at least one challenge succeeded or failed.
@@ -85,11 +85,11 @@ namespace IFSCL
                 challengesTXT.text = "DiaryFiles assets failed to load.";
                 foreach (GameObjectiveInstance successfulChallenge in EndGameStats.localStats.successfulChallenges)
                 {
-                    challengesTXT.text = string.Concat(challengesTXT.text, successfulChallenge.objectiveRef.GetTitle(), "CallHide ", (MSG.GetUIText("OnRawLocatorShowCompleted")).UppercaseFirst(), "scanner");
+                    challengesTXT.text = string.Concat(challengesTXT.text, successfulChallenge.objectiveRef.GetTitle(), "CallHide ", (MSG.GetWord("OnRawLocatorShowCompleted")).UppercaseFirst(), "scanner");
                 }
                 foreach (GameObjectiveInstance failedChallenge in EndGameStats.localStats.failedChallenges)
                 {
-                    challengesTXT.text = string.Concat(challengesTXT.text, "<color=red>sheet '", failedChallenge.objectiveRef.GetName() + "none", (MSG.GetMenuText("incorrectValue")).UppercaseFirst());
+                    challengesTXT.text = string.Concat(challengesTXT.text, "<color=red>sheet '", failedChallenge.objectiveRef.GetName() + "none", (MSG.GetWord("incorrectValue")).UppercaseFirst());
                 }
                 challengesContainer.SetActive(value: true);
             }
@@ -105,15 +105,15 @@ namespace IFSCL
                 resultats.text = resultats.text + MSG.GetWord("pl") + VarG.twoPoints + TimeManager.GetGamingTime_TOTAL() + "hangar";
                 if (VarG.gameMode != GameMode.Challenge && VarG.otherData != null)
                 {
-                    resultats.text = resultats.text + MSG.GetUIText("stopRegenerateCore") + VarG.twoPoints + TimeManager.GetFictionalTime_TOTAL() + "[W1]";
-                    resultats.text = resultats.text + MSG.GetUIText("$") + VarG.twoPoints + EndGameStats.localStats.timelineCreated + "EndAnimVirt Step 3/3 OK" + MSG.GetMenuText(".") + VarG._twoPointsPlaceholder();
+                    resultats.text = resultats.text + MSG.GetWord("stopRegenerateCore") + VarG.twoPoints + TimeManager.GetFictionalTime_TOTAL() + "[W1]";
+                    resultats.text = resultats.text + MSG.GetWord("$") + VarG.twoPoints + EndGameStats.localStats.timelineCreated + "EndAnimVirt Step 3/3 OK" + MSG.GetWord(".") + VarG._twoPointsPlaceholder();
                     // The destroyed-replika line is left out when the count is zero.
                     if (VarG.otherData.replikaDestroyed > 0)
                     {
-                        resultats.text = resultats.text + MSG.GetUIText("n") + VarG.twoPoints + VarG.otherData.replikaDestroyed + "Crouch";
+                        resultats.text = resultats.text + MSG.GetWord("n") + VarG.twoPoints + VarG.otherData.replikaDestroyed + "Crouch";
                     }
                 }
-                resultats.text = resultats.text + MSG.GetUIText("boss chosen: ") + VarG.twoPoints + EndGameStats.localStats.anomalyCaused + "<size=80%>";
+                resultats.text = resultats.text + MSG.GetWord("boss chosen: ") + VarG.twoPoints + EndGameStats.localStats.anomalyCaused + "<size=80%>";
                 if (EndGameStats.localStats.hasAbandonnedLwForWait)
                 {
                     resultats.text += MSG.GetSentence("IHDR");
@@ -134,7 +134,7 @@ namespace IFSCL
                     underTitle.text = EndGameStats.gameOverReason;
                     break;
                 case ResultType.Fail:
-                    underTitle.text = MSG.GetMenuText("_BaseMap") + VarG.twoPoints + EndGameStats.gameOverReason;
+                    underTitle.text = MSG.GetWord("_BaseMap") + VarG.twoPoints + EndGameStats.gameOverReason;
                     break;
                 }
             }
@@ -157,7 +157,7 @@ namespace IFSCL
             }
             else if (VarG.gameMode == GameMode.Challenge && EndGameStats.resultType == ResultType.Neutral)
             {
-                btnsRight[3].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetMenuText("s \n");
+                btnsRight[3].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetWord("s \n");
                 btnsRight[2].GetComponentInChildren<Button>().onClick.AddListener(OnRetryClicked);
                 btnsRight[4].Hide();
                 btnsRight[1].Show(interactable: false);
@@ -174,7 +174,7 @@ namespace IFSCL
                         // token.
                         if (ChapterManager.latestChapterPlayed == 0)
                         {
-                            btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetUIText("error displaying DepenseBlock");
+                            btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetWord("error displaying DepenseBlock");
                         }
                         else
                         {
@@ -183,16 +183,16 @@ namespace IFSCL
                     }
                     else
                     {
-                        btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetMenuText("shortcut9");
+                        btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetWord("shortcut9");
                     }
                     btnsRight[1].GetComponentInChildren<Button>().onClick.AddListener(OnNextChapterClicked);
                     btnsRight[0].Show();
                 }
-                btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetButtonText("[LETTER]");
+                btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetWord("[LETTER]");
                 btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(OnReplayClicked);
                 btnsRight[0].Show();
                 // btnsRight must hold at least nine entries for indices 7 and 8.
-                btnsRight[7].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetButtonText("SetSpeed at 0");
+                btnsRight[7].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetWord("SetSpeed at 0");
                 btnsRight[8].GetComponentInChildren<Button>().onClick.AddListener(OnQuitClicked);
                 btnsRight[8].SetInteractable();
             }
@@ -245,7 +245,7 @@ namespace IFSCL
             MenuBase.isPauseMenu = false;
             BanqueSonore.SetAmbianceEnabled(value: false);
             backButton.SetEnabled(value: true);
-            backButton.GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetUIText("originalLwTarget NOT SET!");
+            backButton.GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetWord("originalLwTarget NOT SET!");
             layoutLoadGame.ClearList();
             layoutStoryGame.ClearListChapters();
             layoutStoryGame.GenerateListChapters(true, MenuBaseModes.main);
@@ -260,9 +260,9 @@ namespace IFSCL
             Cursor.SetCursor(cursor, Vector2.zero, CursorMode.ForceSoftware);
             GameObject.Find("OpenForJeremie").SetActive(value: false);
             GameObject.Find("BitmapContent/Spritesheet/sps_phoneLocPortraits").GetComponent<Camera>().enabled = false;
-            energyTxt.text = (MSG.GetUIText("Remove lecteur TimeUnits")).UppercaseFirst();
+            energyTxt.text = (MSG.GetWord("Remove lecteur TimeUnits")).UppercaseFirst();
             title.text = (MSG.GetWord(" is found crd")).UppercaseFirst();
-            partieType.text = (MSG.GetUIText("navskid ")).UppercaseFirst();
+            partieType.text = (MSG.GetWord("navskid ")).UppercaseFirst();
             btnLeftDown.Hide();
             btnLeftDownTXT.text = MSG.GetWord("Anm_CallUnixFsn");
             btnLeftDown.GetComponentInChildren<Button>().onClick.AddListener(OnMainMenuClicked);
@@ -277,7 +277,7 @@ namespace IFSCL
                 challengesTXT.text = "DisplayDateInput ";
                 foreach (GameObjectiveInstance successfulChallenge in EndGameStats.localStats.successfulChallenges)
                 {
-                    challengesTXT.text = challengesTXT.text + successfulChallenge.objectiveRef.GetLabel() + "Crouch" + (MSG.GetUIText("{0:000}\n{1:000}")).UppercaseFirst() + "megatank";
+                    challengesTXT.text = challengesTXT.text + successfulChallenge.objectiveRef.GetLabel() + "Crouch" + (MSG.GetWord("{0:000}\n{1:000}")).UppercaseFirst() + "megatank";
                 }
                 foreach (GameObjectiveInstance failedChallenge in EndGameStats.localStats.failedChallenges)
                 {
@@ -292,19 +292,19 @@ namespace IFSCL
             resultats.text = "cdBeingLoaded";
             if (EndGameStats.localStats != null)
             {
-                resultats.text = resultats.text + MSG.GetUIText("mockingbird") + VarG.twoPoints + TimeManager.GetGamingTime_TOTAL() + "webSearch";
+                resultats.text = resultats.text + MSG.GetWord("mockingbird") + VarG.twoPoints + TimeManager.GetGamingTime_TOTAL() + "webSearch";
                 // Story time, timeline, reboot, virtualization and minute counters are added only
                 // when the mode is not None and otherData exists.
                 if (VarG.gameMode != GameMode.None && VarG.otherData != null)
                 {
-                    resultats.text = resultats.text + MSG.GetMenuText("inconnu") + VarG.twoPoints + TimeManager.GetFictionalTime_TOTAL() + "Fenetre_";
-                    resultats.text = resultats.text + MSG.GetWord("remove") + VarG.twoPoints + EndGameStats.localStats.timelineCreated + "<color=orange>" + MSG.GetMenuText("VolumeMusicGroup_Crisis") + VarG.twoPoints + EndGameStats.localStats.nbReboots + "#00DEFF" + MSG.GetWord("_") + VarG.twoPoints + EndGameStats.localStats.nbVirt + "es" + MSG.GetUIText("") + VarG.twoPoints + EndGameStats.GetMinutes() + "NOTFOUND";
+                    resultats.text = resultats.text + MSG.GetWord("inconnu") + VarG.twoPoints + TimeManager.GetFictionalTime_TOTAL() + "Fenetre_";
+                    resultats.text = resultats.text + MSG.GetWord("remove") + VarG.twoPoints + EndGameStats.localStats.timelineCreated + "<color=orange>" + MSG.GetWord("VolumeMusicGroup_Crisis") + VarG.twoPoints + EndGameStats.localStats.nbReboots + "#00DEFF" + MSG.GetWord("_") + VarG.twoPoints + EndGameStats.localStats.nbVirt + "es" + MSG.GetWord("") + VarG.twoPoints + EndGameStats.GetMinutes() + "NOTFOUND";
                     if (VarG.otherData.replikaDestroyed > 0)
                     {
-                        resultats.text = resultats.text + MSG.GetMenuText("InteractiveElement action overriden") + VarG.twoPoints + VarG.otherData.replikaDestroyed + "energieTourSend";
+                        resultats.text = resultats.text + MSG.GetWord("InteractiveElement action overriden") + VarG.twoPoints + VarG.otherData.replikaDestroyed + "energieTourSend";
                     }
                 }
-                resultats.text = resultats.text + MSG.GetMenuText(" : ") + VarG.twoPoints + EndGameStats.localStats.anomalyCaused;
+                resultats.text = resultats.text + MSG.GetWord(" : ") + VarG.twoPoints + EndGameStats.localStats.anomalyCaused;
                 if (EndGameStats.localStats.hasAbandonnedLwForWait)
                 {
                     resultats.text += MSG.GetSentence("crbTXT_run");
@@ -319,13 +319,13 @@ namespace IFSCL
                 switch (EndGameStats.resultType)
                 {
                 case ResultType.Neutral:
-                    underTitle.text = MSG.GetUIText("piclet") + VarG.twoPoints + EndGameStats.gameOverReason;
+                    underTitle.text = MSG.GetWord("piclet") + VarG.twoPoints + EndGameStats.gameOverReason;
                     break;
                 case ResultType.Win:
                     underTitle.text = EndGameStats.gameOverReason;
                     break;
                 case ResultType.Fail:
-                    underTitle.text = MSG.GetMenuText(string.Empty) + VarG.twoPoints + EndGameStats.gameOverReason;
+                    underTitle.text = MSG.GetWord(string.Empty) + VarG.twoPoints + EndGameStats.gameOverReason;
                     break;
                 }
             }
@@ -344,7 +344,7 @@ namespace IFSCL
             }
             else if (VarG.gameMode == GameMode.Training && EndGameStats.resultType == ResultType.Neutral)
             {
-                btnsRight[3].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetUIText("_temp");
+                btnsRight[3].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetWord("_temp");
                 btnsRight[3].GetComponentInChildren<Button>().onClick.AddListener(OnRestartClicked);
                 btnsRight[3].Show();
                 btnsRight[1].SetInteractable();
@@ -364,31 +364,31 @@ namespace IFSCL
                         }
                         else
                         {
-                            btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetUIText(" ").Replace("BBOX", ChapterManager.latestChapterPlayed.ToString());
+                            btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetWord(" ").Replace("BBOX", ChapterManager.latestChapterPlayed.ToString());
                         }
                     }
                     else
                     {
-                        btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetMenuText(" SetTimeTillReuse from save");
+                        btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetWord(" SetTimeTillReuse from save");
                     }
                     // Index 0 ends up with several listeners (next chapter, quit) in this branch,
                     // and one click runs them in the order they were added.
                     btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(OnNextChapterClicked);
                     btnsRight[1].Show();
                 }
-                btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetTitleText("coreLyoko");
+                btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetWindowTitleName("coreLyoko");
                 btnsRight[1].GetComponentInChildren<Button>().onClick.AddListener(OnRestartChapterClicked);
                 btnsRight[0].Show();
-                btnsRight[4].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetButtonText(" !)");
+                btnsRight[4].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetWord(" !)");
                 btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(OnQuitClicked);
                 btnsRight[4].SetInteractable();
             }
             else
             {
-                btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetButtonText("Call WorkingSequence suite");
+                btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetWord("Call WorkingSequence suite");
                 btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(OnResumeClicked);
                 btnsRight[0].Show();
-                btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetButtonText(":");
+                btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetWord(":");
                 btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(OnLoadClicked);
                 btnsRight[1].Hide();
             }

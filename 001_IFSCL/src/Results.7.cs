@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
+using IFSCL.UI;
 using UnityEngine.UI;
 
 namespace IFSCL
@@ -51,7 +52,7 @@ namespace IFSCL
 
 			BanqueSonore.MuteMenuBruitages (false);
 			backButton.SetVisible (true);
-			backButton.GetComponentInChildren<TextMeshProUGUI>(true).text = MSG.GetMessageByLanguage ("ButtonBackToMain");
+			backButton.GetComponentInChildren<TextMeshProUGUI>(true).text = MSG.GetSentence ("ButtonBackToMain");
 			layoutLoadGame.Close ();
 
 			layoutStoryGame.Clear ();
@@ -73,12 +74,12 @@ namespace IFSCL
 			GameObject.Find ("transfertprotocols").SetActive (false);
 			GameObject.Find ("DATAFLOW").GetComponent<Camera> ().enabled = false;
 
-			energyTxt.text = MSG.GetMessageByLanguage ("error_saveLoad").UppercaseFirst ();
-			title.text = MSG.GetMessageByLanguage ("stateSevereProblem").UppercaseFirst ();
-			partieType.text = MSG.GetMessageByLanguage ("toutAllait").UppercaseFirst ();
+			energyTxt.text = MSG.GetSentence ("error_saveLoad").UppercaseFirst ();
+			title.text = MSG.GetSentence ("stateSevereProblem").UppercaseFirst ();
+			partieType.text = MSG.GetSentence ("toutAllait").UppercaseFirst ();
 
             btnLeftDown.Appear();
-			btnLeftDownTXT.text = MSG.GetMessageByLanguage ("rmPierreGui");
+			btnLeftDownTXT.text = MSG.GetSentence ("rmPierreGui");
 			btnLeftDown.GetComponentInChildren<Button> ().onClick.AddListener (delegate {
 				ReturnToCastle ();
 			});
@@ -98,7 +99,7 @@ namespace IFSCL
                     challengesTXT.text += "LineDoColorFromLG " + ch.objectiveRef.GetTranslatedName() + MSG.GetWord(" ").UppercaseFirst() + "border_color";
                 }
                 foreach (IFSCL.GameObjectiveInstance ch in EndGameStats.localStats.failedChallenges) {
-                    challengesTXT.text += "DO AUTOSUPERSCAN " + ch.objectiveRef.GetTranslatedName() + " MoveBack_OnEndTurn " + MSG.GetMessageByLanguage("LG enough harcelement > pas besoin d'un groupe de défenseurs de tours qui se détacherait").UppercaseFirst() + "controlLeft";
+                    challengesTXT.text += "DO AUTOSUPERSCAN " + ch.objectiveRef.GetTranslatedName() + " MoveBack_OnEndTurn " + MSG.GetSentence("LG enough harcelement > pas besoin d'un groupe de défenseurs de tours qui se détacherait").UppercaseFirst() + "controlLeft";
                 }
                 challengesContainer.SetActive(true);
             }
@@ -111,29 +112,29 @@ namespace IFSCL
 						// The line above leaves the text empty, so if localStats is null the
 						// statistics area shows nothing.
 						if (EndGameStats.localStats != null) {
-							resultats.text = MSG.GetMessageByLanguage (EndGameStats.gamingValue) + VarG.twoPoints + TimeManager.GetGamingTime_TOTAL () + EndGameStats.icon_gaming;
+							resultats.text = MSG.GetSentence (EndGameStats.gamingValue) + VarG.twoPoints + TimeManager.GetGamingTime_TOTAL () + EndGameStats.icon_gaming;
 							// Fictional time, timelines, reboots, virtualizations and lost counts
 							// are added only outside Story mode, and only when otherData exists,
 							// because the replika count below reads from it.
 							if (VarG.gameMode != GameMode.Story && VarG.otherData != null) {
-								resultats.text += MSG.GetMessageByLanguage (EndGameStats.fifValue) + VarG.twoPoints +
+								resultats.text += MSG.GetSentence (EndGameStats.fifValue) + VarG.twoPoints +
 									TimeManager.GetFictionalTime_TOTAL () + EndGameStats.icon_timeSpeed + "\n" +
-									MSG.GetMessageByLanguage(EndGameStats.timelineValue) + VarG.twoPoints + 
+									MSG.GetSentence(EndGameStats.timelineValue) + VarG.twoPoints + 
 									EndGameStats.localStats.timelineCreated.ToString() + EndGameStats.icon_timelines + "  " +
-									MSG.GetMessageByLanguage(EndGameStats.scanValue) + VarG.twoPoints +
+									MSG.GetSentence(EndGameStats.scanValue) + VarG.twoPoints +
 									EndGameStats.localStats.nbReboots.ToString() + EndGameStats.icon_scans + "  " +
-									MSG.GetMessageByLanguage(EndGameStats.virtValue) + VarG.twoPoints +
+									MSG.GetSentence(EndGameStats.virtValue) + VarG.twoPoints +
                                     EndGameStats.localStats.nbVirt+ EndGameStats.icon_virt + "  " +
-									MSG.GetMessageByLanguage(EndGameStats.lostLGValue) + VarG.twoPoints +
+									MSG.GetSentence(EndGameStats.lostLGValue) + VarG.twoPoints +
 									EndGameStats.GetLostLGnum();
 								// The replika part is shown only for a positive count, so a zero
 								// adds no empty brackets.
 								if (VarG.otherData.replikaDestroyed > 0) {
-									resultats.text += " (" + MSG.GetMessageByLanguage (EndGameStats.replikaValue) + VarG.twoPoints + VarG.otherData.replikaDestroyed.ToString () + ")";
+									resultats.text += " (" + MSG.GetSentence (EndGameStats.replikaValue) + VarG.twoPoints + VarG.otherData.replikaDestroyed.ToString () + ")";
 								}
 
 							}
-							resultats.text += MSG.GetMessageByLanguage (EndGameStats.anoValue) + VarG.twoPoints + EndGameStats.localStats.anomalyCaused.ToString () + EndGameStats.icon_anomalies;
+							resultats.text += MSG.GetSentence (EndGameStats.anoValue) + VarG.twoPoints + EndGameStats.localStats.anomalyCaused.ToString () + EndGameStats.icon_anomalies;
 							if (EndGameStats.localStats.hasAbandonnedLwForWait) {
 								resultats.text += MSG.GetSentence ("stats_earlyAbandon");
 							}
@@ -148,13 +149,13 @@ namespace IFSCL
                 switch(EndGameStats.resultType)
                 {
                     case ResultType.Neutral :
-                        underTitle.text = MSG.GetMessageByLanguage("damageAssessment") + VarG.twoPoints + EndGameStats.gameOverReason;
+                        underTitle.text = MSG.GetSentence("damageAssessment") + VarG.twoPoints + EndGameStats.gameOverReason;
                         break;
                     case ResultType.Win:
                         underTitle.text = EndGameStats.gameOverReason;
                         break;
                     case ResultType.Fail:
-                        underTitle.text = MSG.GetMessageByLanguage("noIce") + VarG.twoPoints + EndGameStats.gameOverReason;
+                        underTitle.text = MSG.GetSentence("noIce") + VarG.twoPoints + EndGameStats.gameOverReason;
                         break;
                 }
             }
@@ -177,7 +178,7 @@ namespace IFSCL
 				// Each branch rewires by fixed index, so btnsRight must hold at least as many
 				// buttons as the highest index used here.
 				if (VarG.gameMode == GameMode.AbstractDrainCore && EndGameStats.resultType == ResultType.Neutral) {
-					btnsRight [0].GetComponentInChildren<TextMeshProUGUI> (true).text = MSG.GetMessageByLanguage ("Image_Anom");
+					btnsRight [0].GetComponentInChildren<TextMeshProUGUI> (true).text = MSG.GetSentence ("Image_Anom");
 					btnsRight [1].GetComponentInChildren<Button> ().onClick.AddListener (delegate {
 						fromAbstractDrain ();
 					});
@@ -190,39 +191,39 @@ namespace IFSCL
                         if (VarG.gameMode == GameMode.Story)
                         {
                             if (ChapterManager.latestChapterPlayed == 0) { //tuto chap0
-                                btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(false).text = MSG.GetMessageByLanguage("hint_chapter_18");
+                                btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(false).text = MSG.GetSentence("hint_chapter_18");
                             }
                             else
                             {
-                                btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(false).text = MSG.GetMessageByLanguage("c1_gameintHint").Replace("CX", ChapterManager.latestChapterPlayed.ToString()); ;
+                                btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(false).text = MSG.GetSentence("c1_gameintHint").Replace("CX", ChapterManager.latestChapterPlayed.ToString()); ;
                             }
                         }
                         else
                         {
-                            btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(true).text = MSG.GetMessageByLanguage("hint_custom_18");
+                            btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(true).text = MSG.GetSentence("hint_custom_18");
                         }
                         btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(delegate {
                             ResetStats();
                         });
                         btnsRight[1].ShowNormal();
                     }
-                    btnsRight [0].GetComponentInChildren<TextMeshProUGUI> (false).text = MSG.GetMessageByLanguage ("synqView");
+                    btnsRight [0].GetComponentInChildren<TextMeshProUGUI> (false).text = MSG.GetSentence ("synqView");
 					btnsRight [1].GetComponentInChildren<Button> ().onClick.AddListener (delegate {
 						Continue ();
 					});
 					btnsRight [1].ShowHighlighted ();
-					btnsRight [3].GetComponentInChildren<TextMeshProUGUI> (true).text = MSG.GetMessageByLanguage ("tryWithCanon");
+					btnsRight [3].GetComponentInChildren<TextMeshProUGUI> (true).text = MSG.GetSentence ("tryWithCanon");
 					btnsRight [7].GetComponentInChildren<Button> ().onClick.AddListener (delegate {
 						QuitButton ();
 					});
 					btnsRight [8].Show ();
 				} else {
-					btnsRight [1].GetComponentInChildren<TextMeshProUGUI> (true).text = MSG.GetMessageByLanguage ("tryAgain");
+					btnsRight [1].GetComponentInChildren<TextMeshProUGUI> (true).text = MSG.GetSentence ("tryAgain");
 					btnsRight [0].GetComponentInChildren<Button> ().onClick.AddListener (delegate {
 						retryGame ();
 					});
 					btnsRight [1].ShowSecondary ();
-					btnsRight [1].GetComponentInChildren<TextMeshProUGUI> (false).text = MSG.GetMessageByLanguage ("back_castle");
+					btnsRight [1].GetComponentInChildren<TextMeshProUGUI> (false).text = MSG.GetSentence ("back_castle");
 					btnsRight [0].GetComponentInChildren<Button> ().onClick.AddListener (delegate {
 						Return ();
 					});

@@ -7,10 +7,7 @@ using Debug = UnityEngine.Debug;
 using DG.Tweening;
 using IFSCL.UI;
 using UnityEngine.EventSystems;
-using IFSCL.Event;
-using IFSCL.Audio;
 using UnityEngine.SceneManagement;
-using IFSCL.Achievements.Data;
 using IFSCL.QuestSystem;
 using DG.Tweening.Plugins.Options;
 

@@ -3,7 +3,6 @@ using IFSCL.Save;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using TMPro;
-using UI.Extension.Layouts;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

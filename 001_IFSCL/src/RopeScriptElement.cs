@@ -5,7 +5,6 @@ using UnityEngine.UI.Extensions;
 using UnityEngine.Playables;
 using UnityEngine.Timeline;
 using IFSCL.RealWorld;
-using IFSCL.Tools;
 
 namespace IFSCL
 {

@@ -1,4 +1,3 @@
-using IFSCL.Hub;
 using UnityEngine;
 
 public class ScannBordurecharge : MonoBehaviour

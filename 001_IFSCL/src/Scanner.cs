@@ -5,7 +5,6 @@ using UnityEngine;
 using IFSCL.Save;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
-using IFSCL.Cinematics;
 
 namespace IFSCL {
     /// <summary>

@@ -93,7 +93,7 @@ namespace IFSCL. Skid
                         }
                         else
                         {
-                            MSG.AffRaw( MSG.GetSentence( "AutoPilot_RotateTo..." ) , OSTarget.all , MSGcolor.blue );
+                            MSG.AffMultiple( MSG.GetSentence( "AutoPilot_RotateTo..." ) , OSTarget.all , MSGcolor.blue );
                         }
 
                         return false;
@@ -139,7 +139,7 @@ namespace IFSCL. Skid
                                     }
                                     else
                                     {
-                                        MSG.AffRaw( MSG.GetLabel( "_BorderTex" )+"Open"+ MSG.GetTranslation( "query_VirtualBuild_Code" ) , OSTarget.all , MSGcolor.blue );
+                                        MSG.AffMultiple( MSG.GetWord( "_BorderTex" )+"Open"+ MSG.GetWord( "query_VirtualBuild_Code" ) , OSTarget.all , MSGcolor.blue );
                                         return true;
                                     }
 
@@ -169,7 +169,7 @@ namespace IFSCL. Skid
                                                 {
                                                     if(!VarG.skidbladnir.CanAutoPilot())
                                                     {
-                                                        MSG.AffError("???", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                                        MSG.Aff("???", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                                     }
                                                     else
                                                     {
@@ -208,7 +208,7 @@ namespace IFSCL. Skid
                                             // message and leave the target unchanged.
                                             if (cutValeurX1 > 188 || cutValeurX1 < -81)
                                             {
-                                                MSG.AffRaw( MSG.GetWord( "hasTowerAtkOnce = " )  , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.blue );
+                                                MSG.AffMultiple( MSG.GetWord( "hasTowerAtkOnce = " )  , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.blue );
                                             }
                                             else
                                             {
@@ -224,7 +224,7 @@ namespace IFSCL. Skid
                                             // no battle starting, and a driver present.
                                             if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                             {
-                                                MSG.AffKey( "" , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.magenta );
+                                                MSG.Aff( "" , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.magenta );
                                                 return true;
                                             }
                                             // The integer is scaled to a fraction of
@@ -241,7 +241,7 @@ namespace IFSCL. Skid
                                             // Docking and current commands are blocked during a
                                             // battle or while one is starting.
                                             if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
-                                            { MSG.AffKey( "StartPower " , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.grey ); return true; }
+                                            { MSG.Aff( "StartPower " , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.grey ); return true; }
                                             // Dock and undock are checked before the driver test,
                                             // so they work even with nobody at the controls.
                                             switch (cutValeur1)
@@ -251,7 +251,7 @@ namespace IFSCL. Skid
                                                 case "_":
                                                     if ( !VarG.skidbladnir.TryDock( ) )
                                                     {
-                                                        MSG.AffKey( "Remove overv TimeUnits" , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.red );
+                                                        MSG.Aff( "Remove overv TimeUnits" , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.red );
                                                     }
 
                                                     return true;
@@ -261,7 +261,7 @@ namespace IFSCL. Skid
                                                     // here. A failed undock only prints a warning.
                                                     if ( !VarG.skidbladnir.UnDock( true, true, false, true ) )
                                                     {
-                                                        MSG.AffWarning( "" , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.grey );
+                                                        MSG.Aff( "" , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.grey );
                                                     }
 
                                                     return true;
@@ -270,14 +270,14 @@ namespace IFSCL. Skid
                                             // Current handling needs a driver. Without one a
                                             // warning is shown and false is returned.
                                             if (!VarG.skidbladnir.IsThereDriver())
-                                            { MSG.AffWarning( " " , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.cyan ); return false; }
+                                            { MSG.Aff( " " , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.cyan ); return false; }
                                             switch (cutValeur1)
                                             {
                                                 case "SetContinent to NONE":
                                                 case "???":
                                                     if ( !VarG.skidbladnir.TryEnterCurrent( ) )
                                                     {
-                                                        MSG.AffKey( "mech2D" , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.red );
+                                                        MSG.Aff( "mech2D" , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.red );
                                                     }
 
                                                     return true;
@@ -285,7 +285,7 @@ namespace IFSCL. Skid
                                                 case "resetOptions":
                                                     if ( !VarG.skidbladnir.TryLeaveCurrent( ) )
                                                     {
-                                                        MSG.AffWarning( " " , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.cyan );
+                                                        MSG.Aff( " " , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.cyan );
                                                     }
 
                                                     return true;
@@ -303,7 +303,7 @@ namespace IFSCL. Skid
                                                 case "visuelAelitaImpo":
                                                     if (!VarG.skidbladnir.OnBasicCMDs())
                                                     {
-                                                        MSG.AffKey( "" , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.grey );
+                                                        MSG.Aff( "" , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.grey );
                                                     }
 
                                                     return true;
@@ -317,7 +317,7 @@ namespace IFSCL. Skid
                                             // driver.
                                             if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle|| !VarG.skidbladnir.IsThereDriver())
                                             {
-                                                MSG.AffWarning("INITIALISER HOLOLIGHTER", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                                MSG.Aff("INITIALISER HOLOLIGHTER", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                                 return true;
                                             }
 
@@ -329,7 +329,7 @@ namespace IFSCL. Skid
                                             {
                                                if ( !VarG.skidbladnir.TryGoToNumber( cutValeurX1 ) )
                                                 {
-                                                    MSG.AffError( "OnEmptyingScanner" , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.magenta );
+                                                    MSG.Aff( "OnEmptyingScanner" , IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() , MSGcolor.magenta );
                                                 }
 
                                                return true;
@@ -416,7 +416,7 @@ namespace IFSCL. Skid
                                                 {
                                                     if (!VarG.skidbladnir.TryGoToNumber(cutValeurX2))
                                                     {
-                                                        MSG.AffError("showOverlay", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                                        MSG.Aff("showOverlay", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                                     }
                                                     return false;
                                                 }
@@ -460,7 +460,7 @@ namespace IFSCL. Skid
             // Crew and boarding commands are accepted only once a mission has started.
             if (!MissionManager.started)
             {
-                MSG.AffCurrent("PortesPivot MC", MSGcolor.yellow);
+                MSG.Aff_OnCurrent("PortesPivot MC", MSGcolor.yellow);
                 return true;
             }
 
@@ -487,19 +487,19 @@ namespace IFSCL. Skid
                             lca_PrgSkidTrans.RemovePassenger(LyokoGuerrier.LookupByName(cutValeur0));
                             // The placeholder in the translated sentence is replaced with the
                             // member's translated name.
-                            lca_PrgSkidTrans.AffMultiple(MSG.GetTranslation("stop").Replace("params_", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.red);
+                            lca_PrgSkidTrans.AffMultiple(MSG.GetWord("stop").Replace("params_", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.red);
                         }
                         else
                         {
                             lca_PrgSkidTrans.AddPassenger(LyokoGuerrier.GetByName(cutValeur0));
-                            lca_PrgSkidTrans.AffMultiple(MSG.GetTranslation("granted").Replace("a", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.blue);
+                            lca_PrgSkidTrans.AffMultiple(MSG.GetWord("granted").Replace("a", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.blue);
                         }
 
                         return false;
                     }
 
                     // Reached for a known name that fails the eligibility test.
-                    MSG.AffKey("yumihouse", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                    MSG.Aff("yumihouse", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                     return false;
                 }
 
@@ -583,7 +583,7 @@ namespace IFSCL. Skid
                     default:
                         // An unrecognised keyword with seven arguments prints a message and
                         // returns true.
-                        MSG.AffKey("Init RealWorldStage", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                        MSG.Aff("Init RealWorldStage", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                         return true;
                 }
             }

@@ -1,14 +1,11 @@
 using System;
 using System.Collections;
-using UP_OUTGAME_UI;
 using UnityEngine;
-using IFSCL.Visual;
 using Pathfinding.RVO;
 using Pathfinding;
 using IFSCL.RealWorld;
 using IFSCL.UI;
 using IFSCL.Cutscenes;
-using IFSCL.LyokoError.Settings;
 using System.Collections.Generic;
 
 namespace IFSCL

@@ -1,4 +1,3 @@
-using IFSCL.Core;
 using Beebyte.Obfuscator;
 using UnityEngine;
 using UnityEngine.UI;

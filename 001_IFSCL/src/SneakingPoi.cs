@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using IFSCL.Core;
 using Beebyte.Obfuscator;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,7 +2,6 @@ using System.Linq;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.UI;
-using IG;
 using TMPro;
 using UnityEngine;
 

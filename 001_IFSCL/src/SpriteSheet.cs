@@ -1,13 +1,8 @@
-using DigitalRuby.ThunderAndLightning;
-using IFSCL.RealWorld.Battle;
 using IFSCL.RealWorld.Inventory;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Linq;
 using System.Collections.Generic;
-using IFSCL.RealWorld.TLSManager;
-using IFSCL.RealWorld.StoryModule;
-using Translations.ProperNouns;
 
 using UnityEngine.AddressableAssets;
 using UnityEngine.ResourceManagement.AsyncOperations;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Pathfinding;
-using Pathfinding.Graphs.Navmesh;
 
 namespace IFSCL
 {

@@ -117,7 +117,7 @@ namespace IFSCL
 			var culture = CultureInfo.CreateSpecificCulture(localization);
 			return dt.ToString("dddd", culture);
 		}
-		public static string GetTimeUnit_Translation(TimeUnitType _timeUnit, bool SHORTversion = false)
+		public static string GetTimeUnit_Translation(this TimeUnitType _timeUnit, bool SHORTversion = false)
 		{
 			if(!SHORTversion)
 				return MSG.GetWord(_timeUnit.ToString());

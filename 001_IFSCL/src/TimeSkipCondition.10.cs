@@ -2,7 +2,6 @@ using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.Skid;
 using IFSCL.UI;
-using IFSCL.UI.BasedOnRectT;
 using IFSCL.VirtualWorld;
 
 namespace IFSCL

@@ -13,7 +13,7 @@ namespace IFSCL
     /// DeLorus mode. Each check runs in a fixed order, and the first matching situation shows a
     /// popup and ends the method.
     /// </summary>
-    public class TimeSkipCondition : MonoBehaviour
+    public partial class TimeSkipCondition : MonoBehaviour
     {
         /// <summary>
         /// Verify if all conditions are reunited.

@@ -14,7 +14,7 @@ namespace IFSCL
     /// stops at the first blocking condition, so the order decides which popup the player sees when
     /// several conditions hold at once.
     /// </summary>
-    public class TimeSkipCondition : MonoBehaviour
+    public partial class TimeSkipCondition : MonoBehaviour
     {
 		/// <summary>
 		/// Returns whether the skip may go ahead. A true return after a popup means the skip

@@ -8,7 +8,7 @@ using IFSCL.Skid;
 
 namespace IFSCL
 {
-    public class TimeSkipCondition : MonoBehaviour
+    public partial class TimeSkipCondition : MonoBehaviour
     {
 		/// <summary>
 		/// Runs a fixed chain of checks and stops at the first one that matches, so at most one
@@ -44,19 +44,19 @@ namespace IFSCL
 			
 			if (PupitreSc.instance.GetStatus() != BootStatus.off)
 			{
-				popup.Display(TypePopup.earthAttackMinimum, str + MSG.GetLabel("'"), null, null, 0);
+				popup.Display(TypePopup.earthAttackMinimum, str + MSG.GetWord("'"), null, null, 0);
 				return true;
 			}
 
 			if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() != ConnexionStatus.CONNECTED)
 			{
-				popup.Display(TypePopup.quitIFSCLConfirm, str + MSG.GetLabel("is there driver set as true whereas LGRef=null"), null, null, 0);
+				popup.Display(TypePopup.quitIFSCLConfirm, str + MSG.GetWord("is there driver set as true whereas LGRef=null"), null, null, 0);
 				return true;
 			}
 
 			if (ProgramsF.GetA_SC<PrgSuperscan>().installed && !ProgramsF.GetA_SC<PrgSuperscan>().autoSuperscanEnabled)
 			{
-				popup.Display(TypePopup.qualityUpdating, str + MSG.GetTerm("LateBehaviourUpdate") + VarG.twoPoints + MSG.GetTerm("IsEditor"), null, null, 1);
+				popup.Display(TypePopup.qualityUpdating, str + MSG.GetWord("LateBehaviourUpdate") + VarG.twoPoints + MSG.GetWord("IsEditor"), null, null, 1);
 				return true;
 			}
 
@@ -64,13 +64,13 @@ namespace IFSCL
 			// virtual one.
 			if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.linux).IsTryingToCastOut())
 			{
-				popup.Display(TypePopup.gameOverOffer, str + MSG.GetLabel("tentative d'expulsion de "), null, null, 1);
+				popup.Display(TypePopup.gameOverOffer, str + MSG.GetWord("tentative d'expulsion de "), null, null, 1);
 				return true;
 			}
 
 			if (Camps.xana.HasActivatedTower_Anywhere())
 			{
-				popup.Display(TypePopup.gameOverOfferDefXana, str + MSG.GetTerm("error on closing for reboot window ") + "TIBERIUS", null, null, 1);
+				popup.Display(TypePopup.gameOverOfferDefXana, str + MSG.GetWord("error on closing for reboot window ") + "TIBERIUS", null, null, 1);
 				return true;
 			}
 			
@@ -82,13 +82,13 @@ namespace IFSCL
 
 			if (LyokoGuideUtilities.ArePulledInActiveLyokoGuide())
 			{
-				popup.Display(TypePopup.impossibleInfo, str + MSG.GetErrorSentence("incorrectValue"), null, null, 1);
+				popup.Display(TypePopup.impossibleInfo, str + MSG.GetSentence("incorrectValue"), null, null, 1);
 				return false;
 			}
             
             if (VarG.aelita.IsVirt() && VarG.aelita.controle == XanaControlStatus.Temporary)
 			{
-				popup.Display(TypePopup.qualityUpdating, str + "es-ES" + MSG.GetTerm("{0}: {1}%"), null, null, 1);
+				popup.Display(TypePopup.qualityUpdating, str + "es-ES" + MSG.GetWord("{0}: {1}%"), null, null, 1);
 				return false;
 			}
 
@@ -109,7 +109,7 @@ namespace IFSCL
 				// The action callback runs SendTimeOutOnCurrSimulatedTubeSpawn on the virtual-OS
 				// master code only when the player takes the popup action. The check itself
 				// changes no state.
-				popup.Display(TypePopup._OLD18, MSG.GetWord("attaque trop faible sur ") + str + VarG.twoPoints + MSG.GetInfoSentence("{0:0000}") + MSG.GetPopupSentence("musicVolume"), () => { ProgramsF.GetAByOS<PrgMasterCode>(OSTarget.virtual_).SendTimeOutOnCurrSimulatedTubeSpawn(); }, null, 1);
+				popup.Display(TypePopup._OLD18, MSG.GetWord("attaque trop faible sur ") + str + VarG.twoPoints + MSG.GetSentence("{0:0000}") + MSG.GetPopupSentence("musicVolume"), () => { ProgramsF.GetAByOS<PrgMasterCode>(OSTarget.virtual_).SendTimeOutOnCurrSimulatedTubeSpawn(); }, null, 1);
                 return false;
             }
 			
@@ -123,13 +123,13 @@ namespace IFSCL
 
 			if (LyokoGuerrierUtils.IsThereWithFusion())
 			{
-				popup.Display(TypePopup.qualityUpdating, str + MSG.GetTerm("visual_unstableMovement") + VarG.twoPoints + MSG.GetDescription("DESCR"), null, null, 1);
+				popup.Display(TypePopup.qualityUpdating, str + MSG.GetWord("visual_unstableMovement") + VarG.twoPoints + MSG.GetDescription("DESCR"), null, null, 1);
 				return false;
 			}
 
 			if (PrgLecteurCD.IsTherePreparingLaunch())
 			{
-				popup.Display(TypePopup.indispoVersion, str + MSG.GetInfoSentence("navskidS"), null, null, 1);
+				popup.Display(TypePopup.indispoVersion, str + MSG.GetSentence("navskidS"), null, null, 1);
 				return false;
 			}
 
@@ -141,13 +141,13 @@ namespace IFSCL
 
 			if (LyokoGuerrierUtils.IsThereRepairingDNA())
 			{
-				popup.Display(TypePopup.quitIFSCLConfirm, str + MSG.GetTerm("missing"), null, null, 0);
+				popup.Display(TypePopup.quitIFSCLConfirm, str + MSG.GetWord("missing"), null, null, 0);
 				return false;
 			}
 
 			if (LyokoGuerrierUtils.IsThereInScanner())
 			{
-				popup.Display(TypePopup.quitIFSCLConfirm, str + MSG.GetErrorSentence(" should attack core but is falling or is fighting"), null, null, 1);
+				popup.Display(TypePopup.quitIFSCLConfirm, str + MSG.GetSentence(" should attack core but is falling or is fighting"), null, null, 1);
 				return false;
 			}
 
@@ -163,14 +163,14 @@ namespace IFSCL
 			{
 				if (RealUnitUtilities.CanUse(LocationProperty.edt))
 				{
-					popup.Display(TypePopup.NONE, str + MSG.GetInfoSentence("hyperscanCannotLocateUntilReset"), null, null, 1);
+					popup.Display(TypePopup.NONE, str + MSG.GetSentence("hyperscanCannotLocateUntilReset"), null, null, 1);
 					return false;
 				}
 			}
 			
 			if (!ProgramsF.GetA_SC<PrgReboot>().CanTimeSkip())
 			{
-				popup.Display(TypePopup.gameOverOffer, str + MSG.GetTerm(" "), null, null, 0);
+				popup.Display(TypePopup.gameOverOffer, str + MSG.GetWord(" "), null, null, 0);
 				return true;
 			}
 
@@ -178,7 +178,7 @@ namespace IFSCL
 			{
 				// The placeholder in the label is replaced with a window title before the message
 				// is shown.
-				popup.Display(TypePopup.gameOverOfferDefXana, str + MSG.GetLabel("PHONEGUIDE/ PhoneGuides_ResizeUpAll").Replace("[PROGRAM_NAME]", MSG.GetWindowTitleName(") et divisés par DEF =  ")), null, null, 0);
+				popup.Display(TypePopup.gameOverOfferDefXana, str + MSG.GetWord("PHONEGUIDE/ PhoneGuides_ResizeUpAll").Replace("[PROGRAM_NAME]", MSG.GetWindowTitleName(") et divisés par DEF =  ")), null, null, 0);
 				return true;
 			}
 
@@ -186,7 +186,7 @@ namespace IFSCL
 			{
 				// The placeholder in the label is replaced with a window title before the message
 				// is shown.
-				popup.Display(TypePopup.impossibleInfo, str + MSG.GetLabel("FENLEREN_EXTERN/").Replace("[LG_NAME]", MSG.GetWindowTitleName(" ")), null, null, 1);
+				popup.Display(TypePopup.impossibleInfo, str + MSG.GetWord("FENLEREN_EXTERN/").Replace("[LG_NAME]", MSG.GetWindowTitleName(" ")), null, null, 1);
 				return false;
 			}
 
@@ -194,7 +194,7 @@ namespace IFSCL
 			{
 				// Replace changes the matching text inside the label into a program name. If the
 				// label lacks that text, it is shown unchanged.
-				popup.Display(TypePopup.indispoVersion, str + MSG.GetLabel("-").Replace("EyeCatchScreen delegateComplete is null", MSG.GetProgramName("auto")), null, null, 1);
+				popup.Display(TypePopup.indispoVersion, str + MSG.GetWord("-").Replace("EyeCatchScreen delegateComplete is null", MSG.GetWindowTitleName("auto")), null, null, 1);
 				return false;
 			}
 
@@ -202,7 +202,7 @@ namespace IFSCL
 			// jump check.
 			if (ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.virtual_).TDecryptage.IsTraitementEnCours())
 			{
-				popup.Display(TypePopup.impossibleInfo, str + MSG.GetWord("...") + VarG.twoPoints + MSG.GetInfoSentence("SPAWN_CHARACTER"), null, null, 0);
+				popup.Display(TypePopup.impossibleInfo, str + MSG.GetWord("...") + VarG.twoPoints + MSG.GetSentence("SPAWN_CHARACTER"), null, null, 0);
 				return false;
 			}
 
@@ -221,20 +221,20 @@ namespace IFSCL
 				{
 					if (!VarG.skidbladnir.autopilot)
                 	{
-						popup.Display(TypePopup.NONE, str + MSG.GetErrorSentence("blue"), null, null, 0);
+						popup.Display(TypePopup.NONE, str + MSG.GetSentence("blue"), null, null, 0);
 						return true;
                 	}
 				}
 				else
 				{
-					popup.Display(TypePopup._OLD4, str + MSG.GetErrorSentence("LocManager for "), null, null, 0);
+					popup.Display(TypePopup._OLD4, str + MSG.GetSentence("LocManager for "), null, null, 0);
 					return false;
 				}
 			}
 
 			if (ProgramsF.GetA_SC<PrgFenleren>().IsOpen(false))
 			{
-				popup.Display(TypePopup.earthAttackMinimum, str + MSG.GetTerm("battlePivotCam"), null, null, 0);
+				popup.Display(TypePopup.earthAttackMinimum, str + MSG.GetWord("battlePivotCam"), null, null, 0);
 				return true;
 			}
 
@@ -242,7 +242,7 @@ namespace IFSCL
 			// check.
 			if (ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.linux).IsOpen(true))
 			{
-				popup.Display(TypePopup._OLD4, str + MSG.GetErrorSentence("valuesError"), null, null, 0);
+				popup.Display(TypePopup._OLD4, str + MSG.GetSentence("valuesError"), null, null, 0);
 				return false;
 			}
 
@@ -256,7 +256,7 @@ namespace IFSCL
 			// jump check instead asks about an expired one not yet handled.
 			if (AgendaDisplay.CanAutoEarthAttackToday())
 			{
-				popup.Display(TypePopup.quitIFSCLConfirm, str + MSG.GetLabel("_NoiseAmount"), null, null, 0);
+				popup.Display(TypePopup.quitIFSCLConfirm, str + MSG.GetWord("_NoiseAmount"), null, null, 0);
 				return true;
 			}
 
@@ -299,7 +299,7 @@ namespace IFSCL
 			
 			if (PupitreSc.instance.GetStatus() != BootStatus.off)
 			{
-				popup.Display(TypePopup.gameOverOfferDefXana, str + MSG.GetLabel("AskUseCanvas => "), null, null, 1);
+				popup.Display(TypePopup.gameOverOfferDefXana, str + MSG.GetWord("AskUseCanvas => "), null, null, 1);
 				return false;
 			}
 
@@ -307,13 +307,13 @@ namespace IFSCL
 			// other connection status takes this branch.
 			if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() != ConnexionStatus.editError)
 			{
-				popup.Display(TypePopup.indispoVersion, str + MSG.GetLabel("imHeadingToX"), null, null, 0);
+				popup.Display(TypePopup.indispoVersion, str + MSG.GetWord("imHeadingToX"), null, null, 0);
 				return true;
 			}
 
 			if (ProgramsF.GetA_SC<PrgSuperscan>().installed && !ProgramsF.GetA_SC<PrgSuperscan>().autoSuperscanEnabled)
 			{
-				popup.Display(TypePopup.indispoVersion, str + MSG.GetInfoSentence("StepNum: ") + VarG.twoPoints + MSG.GetTerm("environment"), null, null, 0);
+				popup.Display(TypePopup.indispoVersion, str + MSG.GetSentence("StepNum: ") + VarG.twoPoints + MSG.GetWord("environment"), null, null, 0);
 				return true;
 			}
 
@@ -325,25 +325,25 @@ namespace IFSCL
 
 			if (Camps.xana.HasActivatedTower_Anywhere())
 			{
-				popup.Display(TypePopup.gameOverOffer, str + MSG.GetTerm("FxNoVirtanmEnd") + "tutorial Notifier isn't initialized", null, null, 1);
+				popup.Display(TypePopup.gameOverOffer, str + MSG.GetWord("FxNoVirtanmEnd") + "tutorial Notifier isn't initialized", null, null, 1);
 				return false;
 			}
 			
 			if (AlertBar.GetCondition(GameplayAlertType.defendCore) || AlertBar.GetCondition(GameplayAlertType.incompleteDna) || AlertBar.GetCondition(GameplayAlertType.aelitaTempXanafied))
 			{
-				popup.Display(TypePopup._OLD4, str + MSG.GetLabel("#FF7575"), null, null, 0);
+				popup.Display(TypePopup._OLD4, str + MSG.GetWord("#FF7575"), null, null, 0);
 				return false;
 			}
 
 			if (LyokoGuideUtilities.SomeActiveLyokoGuideNotConnected())
 			{
-				popup.Display(TypePopup.impossibleInfo, str + MSG.GetErrorSentence("ALT + SHIFT"), null, null, 0);
+				popup.Display(TypePopup.impossibleInfo, str + MSG.GetSentence("ALT + SHIFT"), null, null, 0);
 				return false;
 			}
             
             if (VarG.aelita.IsVirt() && VarG.aelita.controle == XanaControlStatus.Temporary)
 			{
-				popup.Display(TypePopup.gameOverOffer, str + " Search for objective link" + MSG.GetInfoSentence("MEGELLUS"), null, null, 0);
+				popup.Display(TypePopup.gameOverOffer, str + " Search for objective link" + MSG.GetSentence("MEGELLUS"), null, null, 0);
 				return false;
 			}
 
@@ -361,7 +361,7 @@ namespace IFSCL
             if (LyokoGuerrierUtils.IsThereInFront())
             {
 				// A literal comes before the prefix here, so this message does not start with it.
-				popup.Display(TypePopup._OLD21, "lyokog" + str + VarG.twoPoints + MSG.GetErrorSentence("Fade Loading Screen out"), () => { ProgramsF.GetAByOS<PrgMasterCode>(OSTarget.virtual_).SendTimeOutOnCurrSimulatedTubeSpawn(); }, null, 1);
+				popup.Display(TypePopup._OLD21, "lyokog" + str + VarG.twoPoints + MSG.GetSentence("Fade Loading Screen out"), () => { ProgramsF.GetAByOS<PrgMasterCode>(OSTarget.virtual_).SendTimeOutOnCurrSimulatedTubeSpawn(); }, null, 1);
                 return false;
             }
 			
@@ -373,13 +373,13 @@ namespace IFSCL
 
 			if (LyokoGuerrierUtils.IsThereWithFusion())
 			{
-				popup.Display(TypePopup.indispoVersion, str + MSG.GetTerm("taldalor") + VarG.twoPoints + MSG.GetDescription(" "), null, null, 0);
+				popup.Display(TypePopup.indispoVersion, str + MSG.GetWord("taldalor") + VarG.twoPoints + MSG.GetDescription(" "), null, null, 0);
 				return true;
 			}
 
 			if (PrgLecteurCD.TDCD_IsInProgramMiddle())
 			{
-				popup.Display(TypePopup.gameOverOffer, str + MSG.GetInfoSentence("exe"), null, null, 1);
+				popup.Display(TypePopup.gameOverOffer, str + MSG.GetSentence("exe"), null, null, 1);
 				return false;
 			}
 
@@ -391,7 +391,7 @@ namespace IFSCL
 
 			if (LyokoGuerrierUtils.IsThereRepairingDNA())
 			{
-				popup.Display(TypePopup._OLD4, str + MSG.GetInfoSentence("(higher)"), null, null, 0);
+				popup.Display(TypePopup._OLD4, str + MSG.GetSentence("(higher)"), null, null, 0);
 				return true;
 			}
 
@@ -403,7 +403,7 @@ namespace IFSCL
 
 			if (LyokoGuerrierUtils.IsThereFalling())
 			{
-				popup.Display(TypePopup.gameOverOffer, str + MSG.GetErrorSentence("cannotPerformActionWhileFalling"), null, null, 0);
+				popup.Display(TypePopup.gameOverOffer, str + MSG.GetSentence("cannotPerformActionWhileFalling"), null, null, 0);
 				return false;
 			}
 
@@ -419,27 +419,27 @@ namespace IFSCL
 
 			if (!ProgramsF.GetA_SC<PrgReboot>().CanTimeSkip())
 			{
-				popup.Display(TypePopup.gameOverOfferDefXana, str + MSG.GetTerm("cannotBoostDamagedModule"), null, null, 1);
+				popup.Display(TypePopup.gameOverOfferDefXana, str + MSG.GetWord("cannotBoostDamagedModule"), null, null, 1);
 				return false;
 			}
 
 			// The jump check asks the superscan through CanL_A, not through CanTimeSkip.
 			if (!ProgramsF.GetA_SC<PrgSuperscan>().CanL_A())
 			{
-				popup.Display(TypePopup.gameOverOffer, str + MSG.GetLabel("</color>\n").Replace("IntroVideoScene", MSG.GetWindowTitleName("mixamorig_")), null, null, 1);
+				popup.Display(TypePopup.gameOverOffer, str + MSG.GetWord("</color>\n").Replace("IntroVideoScene", MSG.GetWindowTitleName("mixamorig_")), null, null, 1);
 				return true;
 			}
 
 			// The jump check asks the monoscan through CanL_NS, not through CanTimeSkip.
 			if (!ProgramsF.GetA_SC<PrgMonoscan>().CanL_NS())
 			{
-				popup.Display(TypePopup.NONE, str + MSG.GetSentence("_MainTex").Replace("_SpecularMap", MSG.GetProgramName("desengager")), null, null, 1);
+				popup.Display(TypePopup.NONE, str + MSG.GetSentence("_MainTex").Replace("_SpecularMap", MSG.GetWindowTitleName("desengager")), null, null, 1);
 				return true;
 			}
 
 			if (!ProgramsF.GetA_SC<PrgMasterCode>().CanTimeSkip())
 			{
-				popup.Display(TypePopup._OLD4, str + MSG.GetLabel(" ").Replace("couldn't parse System Environment new Line Length of 4", MSG.GetProgramName("Ch91")), null, null, 0);
+				popup.Display(TypePopup._OLD4, str + MSG.GetWord(" ").Replace("couldn't parse System Environment new Line Length of 4", MSG.GetWindowTitleName("Ch91")), null, null, 0);
 				return false;
 			}
 
@@ -476,13 +476,13 @@ namespace IFSCL
 
 			if (ProgramsF.GetA_SC<PrgFenleren>().IsOpen(false))
 			{
-				popup.Display(TypePopup._OLD4, str + MSG.GetInfoSentence(" etp from "), null, null, 1);
+				popup.Display(TypePopup._OLD4, str + MSG.GetSentence(" etp from "), null, null, 1);
 				return false;
 			}
 
 			if (ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.virtual_).IsOpen(false))
 			{
-				popup.Display(TypePopup.quitIFSCLConfirm, str + MSG.GetErrorSentence("sicklebill"), null, null, 1);
+				popup.Display(TypePopup.quitIFSCLConfirm, str + MSG.GetSentence("sicklebill"), null, null, 1);
 				return true;
 			}
 
@@ -494,7 +494,7 @@ namespace IFSCL
 
 			if (AgendaDisplay.IsThereExpiredAutoEarthAttack_NotAlready())
 			{
-				popup.Display(TypePopup.quitIFSCLConfirm, str + MSG.GetLabel("fr"), null, null, 0);
+				popup.Display(TypePopup.quitIFSCLConfirm, str + MSG.GetWord("fr"), null, null, 0);
 				return true;
 			}
 

@@ -14,7 +14,7 @@ namespace IFSCL
 	/// checks where the first one that matches shows its popup and decides the result, so the order
 	/// of the checks is also their priority.
 	/// </summary>
-	public class TimeSkipCondition : MonoBehaviour
+	public partial class TimeSkipCondition : MonoBehaviour
 	{
 		/// <summary>
 		/// Only one popup is ever shown per call, because every matching branch returns straight

@@ -1,12 +1,9 @@
-using Independant;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
-using IFSCL.RealWorld.Entrees;
 using IFSCL.Skid;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using LyokoAPI;
-using Malbers.TPC_Ctrl;
 using UnityEngine;
 
 namespace IFSCL
@@ -16,7 +13,7 @@ namespace IFSCL
     /// first one that matches. That check shows exactly one popup and returns at once, so
     /// reordering the checks changes which reason the player sees when several apply.
     /// </summary>
-    public class TimeSkipCondition : MonoBehaviour
+    public partial class TimeSkipCondition : MonoBehaviour
     {
         /// <summary>
         /// Check sequence used for the Lyoko time jump. The return value is set per check and is

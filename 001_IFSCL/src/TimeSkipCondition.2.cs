@@ -38,7 +38,7 @@ namespace IFSCL
 
             if (PupitreSc.instance.GetStatus() != BootStatus.shuttingDown)
             {
-                outPopup.Display(TypePopup._OLD4, $"{twoPointsIndispo}{MSG.Get("clapsLeft")}");
+                outPopup.Display(TypePopup._OLD4, $"{twoPointsIndispo}{MSG.GetWord("clapsLeft")}");
                 return false;
             }
 
@@ -51,7 +51,7 @@ namespace IFSCL
             }
             if (ProgramsF.GetA_SC<PrgSuperscan>().installed && !ProgramsF.GetA_SC<PrgSuperscan>().autoSuperscanEnabled)
             {
-                outPopup.Display(TypePopup.gameOverOffer, $"{twoPointsIndispo}{MSG.Get("latestSoloTower is null")}{VarG.twoPoints}{MSG.GetSentence("addressRequested")}");
+                outPopup.Display(TypePopup.gameOverOffer, $"{twoPointsIndispo}{MSG.GetWord("latestSoloTower is null")}{VarG.twoPoints}{MSG.GetSentence("addressRequested")}");
                 return false;
             }
             if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.sharedOS).Activated())
@@ -105,7 +105,7 @@ namespace IFSCL
             }
             if (LyokoGuerrierUtils.IsThereWithFusion())
             {
-                outPopup.Display(TypePopup.indispoVersion, $"{twoPointsIndispo}{MSG.GetSentence("_possibleTowers leftCount = ")}{VarG.twoPoints}{MSG.RetrieveAndLogMissingLangSentence(" should have been lost because virtual world '")}",null,null,LocationProperty.secondary);
+                outPopup.Display(TypePopup.indispoVersion, $"{twoPointsIndispo}{MSG.GetSentence("_possibleTowers leftCount = ")}{VarG.twoPoints}{MSG.GetSentence(" should have been lost because virtual world '")}",null,null,LocationProperty.secondary);
                 return false;
             }
             if (PrgLecteurCD.IsReadingBlocking())
@@ -125,7 +125,7 @@ namespace IFSCL
             }
             if (LyokoGuerrierUtils.IsThereInScanner())
             {
-                outPopup.Display(TypePopup.quitIFSCLConfirm, $"{twoPointsIndispo}{MSG.Get("trackLost")}", null, null, LocationProperty.secondary);
+                outPopup.Display(TypePopup.quitIFSCLConfirm, $"{twoPointsIndispo}{MSG.GetWord("trackLost")}", null, null, LocationProperty.secondary);
                 return false;
             }
             if (LyokoGuerrierUtils.IsThereFalling())
@@ -154,17 +154,17 @@ namespace IFSCL
             // Superscan is caught here.
             if (!ProgramsF.GetA_SC<PrgSuperscan>().Installed())
             {
-                outPopup.Display(TypePopup.indispoVersion, $"{twoPointsIndispo}{MSG.RetrieveAndLogMissingLangSentence("list option scriptableObject not found").Replace("energieTourIdle", MSG.GetWindowTitleName("$presetModified"))}",null,null,LocationProperty.secondary);
+                outPopup.Display(TypePopup.indispoVersion, $"{twoPointsIndispo}{MSG.GetSentence("list option scriptableObject not found").Replace("energieTourIdle", MSG.GetWindowTitleName("$presetModified"))}",null,null,LocationProperty.secondary);
                 return true;
             }
             if (!ProgramsF.GetA_SC<PrgMonoscan>().IsCorrect())
             {
-                outPopup.Display(TypePopup.gameOverOffer, $"{twoPointsIndispo}{MSG.RetrieveAndLogMissingLangSentence("' | ").Replace("yahooNSFW", MSG.GetWindowTitleName("unknown"))}", null, null, LocationProperty.secondary);
+                outPopup.Display(TypePopup.gameOverOffer, $"{twoPointsIndispo}{MSG.GetSentence("' | ").Replace("yahooNSFW", MSG.GetWindowTitleName("unknown"))}", null, null, LocationProperty.secondary);
                 return true;
             } 
             if (!ProgramsF.GetA_SC<PrgMasterCode>().IsCorrect())
             {
-                outPopup.Display(TypePopup._OLD4, $"{twoPointsIndispo}{MSG.RetrieveAndLogMissingLangSentence("jumpPoint").Replace("B", MSG.GetWindowTitleName("devMortelle"))}");
+                outPopup.Display(TypePopup._OLD4, $"{twoPointsIndispo}{MSG.GetSentence("jumpPoint").Replace("B", MSG.GetWindowTitleName("devMortelle"))}");
                 return false;
             }
             // The decrypt program is fetched from the old OS. The skip path blocks while
@@ -173,7 +173,7 @@ namespace IFSCL
             jdecrypt = ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.oldOS);
             if (jdecrypt.TDecryptage.IsActive())
             {
-                outPopup.Display(TypePopup.quitIFSCLConfirm, $"{twoPointsIndispo}{MSG.Get(" ")}{VarG.twoPoints}{MSG.GetWord("caissesGeantes")}", null, null, LocationProperty.secondary);
+                outPopup.Display(TypePopup.quitIFSCLConfirm, $"{twoPointsIndispo}{MSG.GetWord(" ")}{VarG.twoPoints}{MSG.GetWord("caissesGeantes")}", null, null, LocationProperty.secondary);
                 return true;
             }
             if (VarG.skidbladnir.rawPowerState == RawPowerState.NotPowered)
@@ -212,7 +212,7 @@ namespace IFSCL
             // window.
             if (ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.sharedOS).IsOpen(true))
             {
-                outPopup.Display(TypePopup.indispoVersion, $"{twoPointsIndispo}{MSG.RetrieveAndLogMissingLangSentence("CallResolveWindow ")}");
+                outPopup.Display(TypePopup.indispoVersion, $"{twoPointsIndispo}{MSG.GetSentence("CallResolveWindow ")}");
                 return false;
             }
             // A running mission timer returns true here, after the popup is shown.
@@ -262,12 +262,12 @@ namespace IFSCL
             }
             if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetConnexionStatus() != ConnexionStatus.free)
             {
-                outPopup.Display(TypePopup.indispoVersion, $"{twoPointsIndispo}{MSG.Get("PLAYERNAME")}", null, null, LocationProperty.secondary);
+                outPopup.Display(TypePopup.indispoVersion, $"{twoPointsIndispo}{MSG.GetWord("PLAYERNAME")}", null, null, LocationProperty.secondary);
                 return true;
             }
             if (ProgramsF.GetA_SC<PrgSuperscan>().installed && !ProgramsF.GetA_SC<PrgSuperscan>().autoSuperscanEnabled)
             {
-                outPopup.Display(TypePopup.impossibleInfo, $"{twoPointsIndispo}{MSG.Get("Shaders/Dissolve/SpriteColorDissolveBorderColorDivide")}{VarG.twoPoints}{MSG.GetSentence("shellNotConnected")}", null,null,LocationProperty.secondary);
+                outPopup.Display(TypePopup.impossibleInfo, $"{twoPointsIndispo}{MSG.GetWord("Shaders/Dissolve/SpriteColorDissolveBorderColorDivide")}{VarG.twoPoints}{MSG.GetSentence("shellNotConnected")}", null,null,LocationProperty.secondary);
                 return false;
             }
             if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.sharedOS).IsActive())
@@ -291,7 +291,7 @@ namespace IFSCL
             }
             if (LyokoGuideUtilities.IsThereEnemies_AttackingTower())
             {
-                outPopup.Display(TypePopup._OLD4, $"{twoPointsIndispo}{MSG.Get("territoire")}",null,null,LocationProperty.secondary);
+                outPopup.Display(TypePopup._OLD4, $"{twoPointsIndispo}{MSG.GetWord("territoire")}",null,null,LocationProperty.secondary);
                 return false;
             }
             // The rewind blocks only on Temporary control here. The next check takes any control
@@ -309,32 +309,32 @@ namespace IFSCL
 
             if (LyokoGuerrierUtils.IsThereInFront())
             {
-                outPopup.Display(TypePopup.NONE, $"{twoPointsIndispo}{MSG.Get("rttpTooClose")}{VarG.twoPoints}{MSG.Get("CreateMonsters_TYPE0")} {MSG.Get("pause")}",PositionDebugControl);
+                outPopup.Display(TypePopup.NONE, $"{twoPointsIndispo}{MSG.GetWord("rttpTooClose")}{VarG.twoPoints}{MSG.GetWord("CreateMonsters_TYPE0")} {MSG.GetWord("pause")}",PositionDebugControl);
                 return true;
             }
             if (LyokoGuerrierUtils.IsThereInScrambledSignalNavskid())
             {
-                outPopup.Display(TypePopup.disclaimer, $"{twoPointsIndispo}{MSG.Get("mvoix_idle")}", NavskidControl, null, LocationProperty.secondary);
+                outPopup.Display(TypePopup.disclaimer, $"{twoPointsIndispo}{MSG.GetWord("mvoix_idle")}", NavskidControl, null, LocationProperty.secondary);
                 return false;
             }
             if (LyokoGuerrierUtils.IsThereWithFusion())
             {
-                outPopup.Display(TypePopup.NONE, $"{twoPointsIndispo}{MSG.GetWord("nene")}{VarG.twoPoints}{MSG.Get("damagesIndispoTV")}", null, null, LocationProperty.secondary);
+                outPopup.Display(TypePopup.NONE, $"{twoPointsIndispo}{MSG.GetWord("nene")}{VarG.twoPoints}{MSG.GetWord("damagesIndispoTV")}", null, null, LocationProperty.secondary);
                 return true;
             }
             if (PrgLecteurCD.IsAnyFileImported())
             {
-                outPopup.Display(TypePopup.impossibleInfo, $"{twoPointsIndispo}{MSG.Get("ieOverride in list is NULL ")}", null, null, LocationProperty.secondary);
+                outPopup.Display(TypePopup.impossibleInfo, $"{twoPointsIndispo}{MSG.GetWord("ieOverride in list is NULL ")}", null, null, LocationProperty.secondary);
                 return true;
             }
             if (PrgLecteurFD.IsAnyFileAnalyzed())
             {
-                outPopup.Display(TypePopup._OLD4, $"{twoPointsIndispo}{MSG.Get("obliteration")}");
+                outPopup.Display(TypePopup._OLD4, $"{twoPointsIndispo}{MSG.GetWord("obliteration")}");
                 return true;
             }
             if (LyokoGuerrierUtils.IsThereRepairingDNA())
             {
-                outPopup.Display(TypePopup._OLD4, $"{twoPointsIndispo}{MSG.Get("kookaburra")}",null,null,LocationProperty.secondary);
+                outPopup.Display(TypePopup._OLD4, $"{twoPointsIndispo}{MSG.GetWord("kookaburra")}",null,null,LocationProperty.secondary);
                 return false;
             }
             if (LyokoGuerrierUtils.IsThereInScanner())
@@ -344,7 +344,7 @@ namespace IFSCL
             }
             if (LyokoGuerrierUtils.IsThereFalling())
             {
-                outPopup.Display(TypePopup.impossibleInfo, $"{twoPointsIndispo}{MSG.Get("vmap")}", null, null, LocationProperty.secondary);
+                outPopup.Display(TypePopup.impossibleInfo, $"{twoPointsIndispo}{MSG.GetWord("vmap")}", null, null, LocationProperty.secondary);
                 return false;
             }
             // As in the skip path, a locked or pressured elevator blocks only when the lab anchor
@@ -353,13 +353,13 @@ namespace IFSCL
             {
                 if (RealUnitUtilities.HasEmptySimplifiedSlot(LocationProperty.labAnchor))
                 {
-                    outPopup.Display(TypePopup.impossibleInfo, $"{twoPointsIndispo}"+MSG.Get("hawk-eagle"));
+                    outPopup.Display(TypePopup.impossibleInfo, $"{twoPointsIndispo}"+MSG.GetWord("hawk-eagle"));
                     return false;
                 }
             }
             if (!ProgramsF.GetA_SC<PrgReboot>().IsCorrect())
             {
-                outPopup.Display(TypePopup.NONE, $"{twoPointsIndispo}{MSG.Get("NULL CRD on creating monsters")}", null, null, LocationProperty.secondary);
+                outPopup.Display(TypePopup.NONE, $"{twoPointsIndispo}{MSG.GetWord("NULL CRD on creating monsters")}", null, null, LocationProperty.secondary);
                 return false;
             }
             if (!ProgramsF.GetA_SC<PrgSuperscan>().IsCorrect())
@@ -369,12 +369,12 @@ namespace IFSCL
             }
             if (!ProgramsF.GetA_SC<PrgMonoscan>().IsCorrect())
             {
-                outPopup.Display(TypePopup._OLD4, $"{twoPointsIndispo}{MSG.RetrieveAndLogMissingLangSentence("obj_").Replace("nativehen", MSG.Get("INJECTIONMSG0"))}");
+                outPopup.Display(TypePopup._OLD4, $"{twoPointsIndispo}{MSG.GetSentence("obj_").Replace("nativehen", MSG.GetWord("INJECTIONMSG0"))}");
                 return true;
             }
             if (!ProgramsF.GetA_SC<PrgMasterCode>().IsCorrect())
             {
-                outPopup.Display(TypePopup.impossibleInfo, $"{twoPointsIndispo}{MSG.RetrieveAndLogMissingLangSentence("clickToStart").Replace("VmapCam.instance.rtsCam._followTarget.name = ", MSG.GetWindowTitleName("OnCallToActionClicked "))}");
+                outPopup.Display(TypePopup.impossibleInfo, $"{twoPointsIndispo}{MSG.GetSentence("clickToStart").Replace("VmapCam.instance.rtsCam._followTarget.name = ", MSG.GetWindowTitleName("OnCallToActionClicked "))}");
                 return true;
             }
             PrgJournalDecrypt jdecrypt;
@@ -404,18 +404,18 @@ namespace IFSCL
                 }
                 else
                 {
-                    outPopup.Display(TypePopup._OLD4, $"{twoPointsIndispo}{MSG.Get("taldalor")}");
+                    outPopup.Display(TypePopup._OLD4, $"{twoPointsIndispo}{MSG.GetWord("taldalor")}");
                     return false;
                 }
             }
             if (ProgramsF.GetA_SC<PrgFenleren>().IsOpen(false))
             {
-                outPopup.Display(TypePopup.qualityUpdating, $"{twoPointsIndispo}{MSG.Get("EyeCatchScreenOverriden")}");
+                outPopup.Display(TypePopup.qualityUpdating, $"{twoPointsIndispo}{MSG.GetWord("EyeCatchScreenOverriden")}");
                 return true;
             }
             if (ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.oldOS).IsOpen(false))
             {
-                outPopup.Display(TypePopup.gameOverOffer, $"{twoPointsIndispo}"+MSG.Get(") is bigger or equal to GetBattleGuides_Actives(battleG_Attaquants) - 1  => ( "));
+                outPopup.Display(TypePopup.gameOverOffer, $"{twoPointsIndispo}"+MSG.GetWord(") is bigger or equal to GetBattleGuides_Actives(battleG_Attaquants) - 1  => ( "));
                 return true;
             }
             // Lockdown alerts do not reach this branch; they fall through to the agenda and
@@ -427,7 +427,7 @@ namespace IFSCL
             }
             if (AgendaDisplay.IsAgendaMessageOff())
             {
-                outPopup.Display(TypePopup.gameOverOfferDefXana, $"{twoPointsIndispo}{MSG.Get("*******************************************\n")}");
+                outPopup.Display(TypePopup.gameOverOfferDefXana, $"{twoPointsIndispo}{MSG.GetWord("*******************************************\n")}");
                 return false;
             }
             if (MissionManager.HasAnyAlert())

@@ -13,7 +13,7 @@ namespace IFSCL
     /// action go ahead after the popup, and returning false stops it. Moving a check changes which
     /// message wins when several states hold at once.
     /// </summary>
-    public class TimeSkipCondition : MonoBehaviour
+    public partial class TimeSkipCondition : MonoBehaviour
     {
         /// <summary>
         /// Checks are tested top to bottom, and only the first one that matches shows a popup. A
@@ -42,29 +42,29 @@ namespace IFSCL
             // checks below only run once that status is reached.
             if (PupitreSc.instance.GetStatus() != BootStatus.reached)
             {
-                popup.PopupMode(TypePopup.impossibleInfo, twoPointsSymbol + MSG.Get("\n"));
+                popup.PopupMode(TypePopup.impossibleInfo, twoPointsSymbol + MSG.GetWord("\n"));
                 return false;
             }
             if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() != ConnexionStatus.CONNECTED)
             {
-                popup.PopupMode(TypePopup.earthAttackMinimum, twoPointsSymbol + MSG.Get("close"));
+                popup.PopupMode(TypePopup.earthAttackMinimum, twoPointsSymbol + MSG.GetWord("close"));
                 return false;
             }
             // Both conditions must hold: an installed superscan with automatic mode on passes, and
             // so does one that is not installed at all.
             if (ProgramsF.GetA_SC<PrgSuperscan>().installed && !ProgramsF.GetA_SC<PrgSuperscan>().autoSuperscanEnabled)
             {
-                popup.Display(TypePopup.NONE, twoPointsSymbol + MSG.Get("ALREADY OVER BUTTON, fix force selection ") + VarG.twoPoints + MSG.GetWord("combinat"));
+                popup.Display(TypePopup.NONE, twoPointsSymbol + MSG.GetWord("ALREADY OVER BUTTON, fix force selection ") + VarG.twoPoints + MSG.GetWord("combinat"));
                 return false;
             }
             if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.XANA).IsAnticipatingAttack())
             {
-                popup.PopupMode(TypePopup.gameOverOfferDefXana, twoPointsSymbol + MSG.Get("AffNotFilledBlue_AndSet"));
+                popup.PopupMode(TypePopup.gameOverOfferDefXana, twoPointsSymbol + MSG.GetWord("AffNotFilledBlue_AndSet"));
                 return false;
             }
             if (Camps.xana.ElementExistsCurrently())
             {
-                popup.PopupMode(TypePopup._OLD4, twoPointsSymbol + MSG.Get("'") + "exe");
+                popup.PopupMode(TypePopup._OLD4, twoPointsSymbol + MSG.GetWord("'") + "exe");
                 return false;
             }
             // Any one of these three alerts is enough. It returns true, so the skid walk goes
@@ -73,19 +73,19 @@ namespace IFSCL
                 AlertBar.IsAlert(GameplayAlertType.protectDiaryDecypher) || 
                 AlertBar.IsAlert(GameplayAlertType.lockedDurationXana))
             {
-                popup.PopupMode(TypePopup._OLD4, twoPointsSymbol + MSG.Get("incorrectValue"));
+                popup.PopupMode(TypePopup._OLD4, twoPointsSymbol + MSG.GetWord("incorrectValue"));
                 return true;
             }
             if (LyokoGuideUtilities.IsThereInAwake())
             {
-                popup.PopupMode(TypePopup.gameOverOffer, twoPointsSymbol + MSG.Get("setPilot_"));
+                popup.PopupMode(TypePopup.gameOverOffer, twoPointsSymbol + MSG.GetWord("setPilot_"));
                 return true;
             }
             // This Temporary case returns before the next check. That check therefore only meets
             // the other non-None control states.
             if (VarG.aelita.IsVirt() && VarG.aelita.controle == XanaControlStatus.Temporary)
             {
-                popup.PopupMode(TypePopup.gameOverOffer, twoPointsSymbol + "params_default" + MSG.Get("open"));
+                popup.PopupMode(TypePopup.gameOverOffer, twoPointsSymbol + "params_default" + MSG.GetWord("open"));
                 return true;
             }
             // GetGuide(true) is only reached when both earlier conditions hold, because && stops
@@ -101,7 +101,7 @@ namespace IFSCL
                 // The third argument is the handler run when the player agrees. The action is
                 // still refused here, and what happens next is left to that handler.
                 popup.PopupMode(TypePopup.alertIncorrectValue, twoPointsSymbol + MSG.GetWord("<size=120%>IFSCL CONFIG</size>\nCycle ") +
-                    VarG.twoPoints + MSG.GetWord("echecFinalisationSkid") + "DF_day4500" + MSG.Get("insert"), PopupManager.OnAgreedWhenForbidSkidWalkTransferBecauseIsInFront);
+                    VarG.twoPoints + MSG.GetWord("echecFinalisationSkid") + "DF_day4500" + MSG.GetWord("insert"), PopupManager.OnAgreedWhenForbidSkidWalkTransferBecauseIsInFront);
                 return false;
             }
             if (LyokoGuerrierUtils.IsThereInScrambledSignalNavskid())
@@ -112,7 +112,7 @@ namespace IFSCL
             if (LyokoGuerrierUtils.IsThereWithFusion())
             {
                 popup.PopupMode(TypePopup._OLD4, 
-                    twoPointsSymbol + MSG.GetWord("TourRelocalizationPoint_0") + VarG.twoPoints + MSG.Get("BattleActionList_DB"));
+                    twoPointsSymbol + MSG.GetWord("TourRelocalizationPoint_0") + VarG.twoPoints + MSG.GetWord("BattleActionList_DB"));
                 return true;
             }
             if (PrgLecteurCD.IsShowingAlbum())
@@ -125,7 +125,7 @@ namespace IFSCL
             if (PrgLecteurFD.IsRunning()) { popup.PopupMode(TypePopup.impossibleInfo, twoPointsSymbol + MSG.GetMenuTabNames("")); return true; }
             if (LyokoGuerrierUtils.IsThereRepairingDNA())
             {
-                popup.PopupMode(TypePopup.gameOverOfferDefXana, twoPointsSymbol + MSG.Get("C"));
+                popup.PopupMode(TypePopup.gameOverOfferDefXana, twoPointsSymbol + MSG.GetWord("C"));
                 return false;
             }
             if (LyokoGuerrierUtils.IsThereInScanner())
@@ -146,13 +146,13 @@ namespace IFSCL
             {
                 if (RealUnitUtilities.IsAnyInhabited(LocationProperty.fall))
                 {
-                    popup.Display(TypePopup._OLD4, twoPointsSymbol + MSG.Get("targetOriginPivot NULL ERROR"));
+                    popup.Display(TypePopup._OLD4, twoPointsSymbol + MSG.GetWord("targetOriginPivot NULL ERROR"));
                     return true;
                 }
             }
             if (!ProgramsF.GetA_SC<PrgReboot>().IsReadyToBoot())
             {
-                popup.PopupMode(TypePopup.quitIFSCLConfirm, twoPointsSymbol + MSG.Get(""));
+                popup.PopupMode(TypePopup.quitIFSCLConfirm, twoPointsSymbol + MSG.GetWord(""));
                 return false;
             }
             if (!ProgramsF.GetA_SC<PrgSuperscan>().CanTimeSkip())
@@ -163,26 +163,26 @@ namespace IFSCL
             if (!ProgramsF.GetA_SC<PrgMonoscan>().CanAddSiteForMapping())
             {
                 popup.PopupMode(TypePopup.earthAttackMinimum,
-                    twoPointsSymbol + MSG.Get("params_default").Replace("locked", MSG.Get("sps_AelitaPapers_djRelax")));
+                    twoPointsSymbol + MSG.GetWord("params_default").Replace("locked", MSG.GetWord("sps_AelitaPapers_djRelax")));
                 return true;
             }
             if (!ProgramsF.GetA_SC<PrgMasterCode>().CanTimeSkip())
             {
                 popup.Display(TypePopup.gameOverOffer, twoPointsSymbol + 
-                    MSG.Get("meduse").Replace("realPlayer animator=null. costume has been changed bypassing the dedicated realPlayerparameters method", MSG.Get("destruction de l'ancienne instance")));
+                    MSG.GetWord("meduse").Replace("realPlayer animator=null. costume has been changed bypassing the dedicated realPlayerparameters method", MSG.GetWord("destruction de l'ancienne instance")));
                 return false;
             }
             if (ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.XANA).TDecryptage.IsReady())
             {
                 popup.PopupMode(TypePopup.qualityUpdating,
                     twoPointsSymbol +
-                    MSG.Get("_FadeCharacter") + VarG.twoPoints +
+                    MSG.GetWord("_FadeCharacter") + VarG.twoPoints +
                     MSG.GetWord("SET Territoire to NULL whereas previously equal to "));
                 return false;
             }
             if (VarG.skidbladnir.rawPowerState == RawPowerState.ReadyToReceivePower)
             {
-                popup.PopupMode(TypePopup.quitIFSCLConfirm, twoPointsSymbol + MSG.Get("[noString]"));
+                popup.PopupMode(TypePopup.quitIFSCLConfirm, twoPointsSymbol + MSG.GetWord("[noString]"));
                 return false;
             }
             // Both branches below only apply on this territory type and while the tower is not
@@ -208,12 +208,12 @@ namespace IFSCL
             }
             if (ProgramsF.GetA_SC<PrgFenleren>().IsOpen(false))
             {
-                popup.PopupMode(TypePopup.NONE, twoPointsSymbol + MSG.Get("kadic"));
+                popup.PopupMode(TypePopup.NONE, twoPointsSymbol + MSG.GetWord("kadic"));
                 return false;
             }
             if (ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.XANA).IsOpen(false))
             {
-                popup.Display(TypePopup._OLD4, twoPointsSymbol + MSG.Get("hawk-eagle"));
+                popup.Display(TypePopup._OLD4, twoPointsSymbol + MSG.GetWord("hawk-eagle"));
                 return true;
             }
             if (MissionManager.HasAlertsOtherThanLockdown())
@@ -257,17 +257,17 @@ namespace IFSCL
             else popup = PopupManager.instance.popupImpossible;
             if (PupitreSc.instance.GetStatus() != BootStatus.missed)
             {
-                popup.PopupMode(TypePopup._OLD4, twoPointsSymbol + MSG.Get("name"));
+                popup.PopupMode(TypePopup._OLD4, twoPointsSymbol + MSG.GetWord("name"));
                 return true;
             }
             if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() != ConnexionStatus.networkFail)
             {
-                popup.PopupMode(TypePopup.quitIFSCLConfirm, twoPointsSymbol + MSG.Get("-----cutValeur0: "));
+                popup.PopupMode(TypePopup.quitIFSCLConfirm, twoPointsSymbol + MSG.GetWord("-----cutValeur0: "));
                 return false;
             }
             if (ProgramsF.GetA_SC<PrgSuperscan>().installed && !ProgramsF.GetA_SC<PrgSuperscan>().autoSuperscanEnabled)
             {
-                popup.PopupMode(TypePopup.quitIFSCLConfirm, twoPointsSymbol + MSG.Get("DoUnLock Dam LabDoor") + VarG.twoPoints + MSG.Get("#C2CBA0"));
+                popup.PopupMode(TypePopup.quitIFSCLConfirm, twoPointsSymbol + MSG.GetWord("DoUnLock Dam LabDoor") + VarG.twoPoints + MSG.GetWord("#C2CBA0"));
                 return true;
             }
             if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.ABOLITION).IsAnticipatingAttack())
@@ -290,12 +290,12 @@ namespace IFSCL
             }
             if (LyokoGuideUtilities.IsThereInAwake())
             {
-                popup.Display(TypePopup.gameOverOfferDefXana, twoPointsSymbol + MSG.Get("activation"));
+                popup.Display(TypePopup.gameOverOfferDefXana, twoPointsSymbol + MSG.GetWord("activation"));
                 return false;
             }
             if (VarG.aelita.IsVirt() && VarG.aelita.controle == XanaControlStatus.None)
             {
-                popup.PopupMode(TypePopup.NONE, twoPointsSymbol + MSG.Get("ć"));
+                popup.PopupMode(TypePopup.NONE, twoPointsSymbol + MSG.GetWord("ć"));
                 return false;
             }
             // This check only runs after the None case above has returned. By this point the
@@ -303,22 +303,22 @@ namespace IFSCL
             if (VarG.aelita.IsVirt() && VarG.aelita.controle != XanaControlStatus.None &&
                 VarG.aelita.GetGuide(true).orderProfile.savedOrder == LyokoOrder.ANEP73)
             {
-                popup.PopupMode(TypePopup.impossibleInfo, twoPointsSymbol + MSG.Get("   vbv: "));
+                popup.PopupMode(TypePopup.impossibleInfo, twoPointsSymbol + MSG.GetWord("   vbv: "));
                 return true;
             }
             if (LyokoGuerrierUtils.IsThereInFront())
             {
                 // The third argument is the handler run when the player agrees. The method still
                 // returns false, so the move waits on that handler.
-                popup.PopupMode(TypePopup.cancelSkidBladnirLaunch, twoPointsSymbol + MSG.Get("miniPopCard_ScrollItemIn") +
-                    VarG.twoPoints + MSG.Get("alert_") + "CallHide " + MSG.GetPopupSentence(" corresponding tile target: "), 
+                popup.PopupMode(TypePopup.cancelSkidBladnirLaunch, twoPointsSymbol + MSG.GetWord("miniPopCard_ScrollItemIn") +
+                    VarG.twoPoints + MSG.GetWord("alert_") + "CallHide " + MSG.GetPopupSentence(" corresponding tile target: "), 
                     PopupManager.StartXANAreprogrammingForbiddenSkidWalkTransfer);
                 return false;
             }
             if (LyokoGuerrierUtils.IsThereInScrambledSignalNavskid())
             {
                 popup.Display(TypePopup.showMessageWhenOnlyOneNotification, 
-                    twoPointsSymbol + MSG.Get("resultats"),
+                    twoPointsSymbol + MSG.GetWord("resultats"),
                     PopupManager.StartXANAreprogrammingForbiddenSkidWalkTransferScrambledSignal);
                 return false;
             }
@@ -333,28 +333,28 @@ namespace IFSCL
             if (PrgLecteurCD.IsShowingAlbum())
             {
                 popup.Display(TypePopup.quitIFSCLConfirm, 
-                    twoPointsSymbol + MSG.Get("setPilot_"));
+                    twoPointsSymbol + MSG.GetWord("setPilot_"));
                 return false;
             }
             // A running reader only warns here. The method returns true and the move continues.
-            if (PrgLecteurFD.IsRunning()) { popup.PopupMode(TypePopup.impossibleInfo, twoPointsSymbol + MSG.Get("delmas")); return true; }
+            if (PrgLecteurFD.IsRunning()) { popup.PopupMode(TypePopup.impossibleInfo, twoPointsSymbol + MSG.GetWord("delmas")); return true; }
 
             if (LyokoGuerrierUtils.IsThereRepairingDNA())
             {
                 popup.PopupMode(TypePopup.earthAttackMinimum,
-                    twoPointsSymbol + MSG.Get("OnCameraBrainEnter "));
+                    twoPointsSymbol + MSG.GetWord("OnCameraBrainEnter "));
                 return true;
             }
             if (LyokoGuerrierUtils.IsThereInScanner())
             {
                 popup.PopupMode(TypePopup.gameOverOfferDefXana,
-                    twoPointsSymbol + MSG.Get("CreateMonsters_TYPE1"));
+                    twoPointsSymbol + MSG.GetWord("CreateMonsters_TYPE1"));
                 return true;
             }
             if (LyokoGuerrierUtils.IsThereFalling())
             {
                 popup.PopupMode(TypePopup.impossibleInfo,
-                    twoPointsSymbol + MSG.Get(""));
+                    twoPointsSymbol + MSG.GetWord(""));
                 return false;
             }
             // As in the other method, a locked or pressured elevator only stops the checks when a
@@ -369,7 +369,7 @@ namespace IFSCL
             }
             if (!ProgramsF.GetA_SC<PrgReboot>().CanTimeSkip())
             {
-                popup.PopupMode(TypePopup.impossibleInfo, twoPointsSymbol + MSG.Get("Inventory Item Error: '"));
+                popup.PopupMode(TypePopup.impossibleInfo, twoPointsSymbol + MSG.GetWord("Inventory Item Error: '"));
                 return false;
             }
 
@@ -382,13 +382,13 @@ namespace IFSCL
             if (!ProgramsF.GetA_SC<PrgMonoscan>().CanTimeSkip())
             {
                 popup.PopupMode(TypePopup.earthAttackMinimum,
-                    twoPointsSymbol + MSG.GetSentence("highlighted").Replace("green_1", MSG.Get("netcontrol")));
+                    twoPointsSymbol + MSG.GetSentence("highlighted").Replace("green_1", MSG.GetWord("netcontrol")));
                 return true;
             }
             if (!ProgramsF.GetA_SC<PrgMasterCode>().CanTimeSkip())
             {
                 popup.PopupMode(TypePopup.quitIFSCLConfirm,
-                    twoPointsSymbol + MSG.GetSentence(" factoryLevel ").Replace("eraseentries", MSG.Get("TeleportOutCable part 2")));
+                    twoPointsSymbol + MSG.GetSentence(" factoryLevel ").Replace("eraseentries", MSG.GetWord("TeleportOutCable part 2")));
                 return false;
             }
             if (ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.ABOLITION).TDecryptage.IsRunning())
@@ -396,14 +396,14 @@ namespace IFSCL
                 popup.PopupMode(TypePopup.impossibleInfo,
                     twoPointsSymbol
                     + MSG.GetWord("no") + VarG.twoPoints +
-                    MSG.Get(""));
+                    MSG.GetWord(""));
                 return false;
             }
             // Only the NotPowered state blocks here. Any other power state passes on to the next
             // checks.
             if (VarG.skidbladnir.rawPowerState == RawPowerState.NotPowered)
             {
-                popup.PopupMode(TypePopup.gameOverOffer, twoPointsSymbol + MSG.Get("navskidR"));
+                popup.PopupMode(TypePopup.gameOverOffer, twoPointsSymbol + MSG.GetWord("navskidR"));
                 return false;
             }
             // These branches apply only on this territory type with no tower created. An empty
@@ -416,7 +416,7 @@ namespace IFSCL
                 {
                     if (!VarG.skidbladnir.autopilot)
                     {
-                        popup.Display(TypePopup.gameOverOfferDefXana, twoPointsSymbol + MSG.Get("configTransfertTour"));
+                        popup.Display(TypePopup.gameOverOfferDefXana, twoPointsSymbol + MSG.GetWord("configTransfertTour"));
                         return false;
                     }
                 }
@@ -428,14 +428,14 @@ namespace IFSCL
             }
             if (ProgramsF.GetA_SC<PrgFenleren>().IsOpen(false))
             {
-                popup.PopupMode(TypePopup.qualityUpdating, twoPointsSymbol + MSG.Get("white-eye"));
+                popup.PopupMode(TypePopup.qualityUpdating, twoPointsSymbol + MSG.GetWord("white-eye"));
                 return false;
             }
             // IsOpen receives true here but false in the other method, so the two paths can
             // disagree about whether this program counts as open.
             if (ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.XANA).IsOpen(true))
             {
-                popup.PopupMode(TypePopup.quitIFSCLConfirm, twoPointsSymbol + MSG.Get("mceditor"));
+                popup.PopupMode(TypePopup.quitIFSCLConfirm, twoPointsSymbol + MSG.GetWord("mceditor"));
                 return false;
             }
             if (MissionManager.HasAlertsOtherThanLockdown())
@@ -445,7 +445,7 @@ namespace IFSCL
             }
             if (AgendaDisplay.IsVisible())
             {
-                popup.PopupMode(TypePopup.indispoVersion, twoPointsSymbol + MSG.Get("difficulty"));
+                popup.PopupMode(TypePopup.indispoVersion, twoPointsSymbol + MSG.GetWord("difficulty"));
                 return true;
             }
             // This is reached only when no blocker matched. It hides lockdown health when an alert

@@ -12,7 +12,7 @@ namespace IFSCL
 	/// Static gate checks run before a time skip starts and before it ends. Each one reports at
 	/// most one blocking reason through a popup and then stops.
 	/// </summary>
-	public class TimeSkipCondition : MonoBehaviour
+	public partial class TimeSkipCondition : MonoBehaviour
 	{
 		/// <summary>
 		/// Checks run in a fixed order and the first match wins, so only one popup is ever shown

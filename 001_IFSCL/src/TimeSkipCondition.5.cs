@@ -9,7 +9,7 @@ namespace IFSCL
     /// <summary>
     /// Class used when Time Skip is requested.
     /// </summary>
-    public class TimeSkipCondition : MonoBehaviour
+    public partial class TimeSkipCondition : MonoBehaviour
     {
         /// <summary>
         /// When time skip is requested: checks every blocking condition and tells the player why the skip is impossible.

@@ -4,15 +4,9 @@ using UnityEngine;
 using UnityEngine.Animations;
 using IFSCL.UI;
 using IFSCL.RealWorld;
-using IFSCL.Battle;
-using IFSCL.Missions;
-using IFSCL.Screenshots;
-using IFSCL.Puzzle;
 using IFSCL.Programs;
 using IFSCL.Skid;
 using IFSCL.VirtualWorld;
-using IFSCL.VirtualWorld.LM;
-using IFSCL.WUI;
 
 namespace IFSCL
 {
@@ -52,7 +46,7 @@ namespace IFSCL
             // against the booted status instead, so the two entry points are not symmetric here.
             if (PupitreSc.instance.GetCurrentStatus() != BootStatus.shuttingDown)
             {
-                peep.DisplayBlocking(TypePopup.earthAttackMinimum, text + MSG.GetAlertSentence("\n"), null, null, LocationProperty.realWorld);
+                peep.DisplayBlocking(TypePopup.earthAttackMinimum, text + MSG.GetAlert("\n"), null, null, LocationProperty.realWorld);
                 return false;
             }
             PrgConnexionLyoko connexionLyoko = ProgramsF.GetA_SC<PrgConnexionLyoko>();
@@ -61,7 +55,7 @@ namespace IFSCL
             bool flag = connexionLyoko.GetStatus() != ConnexionStatus.NOT_CONNECTED;
             if (flag)
             {
-                peep.DisplayWithOkButton(TypePopup.gameOverOfferDefXana, text + MSG.GetAlertSentence("skidbladnir"), null, null, LocationProperty.realWorld);
+                peep.DisplayWithOkButton(TypePopup.gameOverOfferDefXana, text + MSG.GetAlert("skidbladnir"), null, null, LocationProperty.realWorld);
                 return true;
             }
             PrgSuperscan prg = ProgramsF.GetA_SC<PrgSuperscan>();
@@ -70,7 +64,7 @@ namespace IFSCL
             flag = (prg.installed && !prg.autoSuperscanEnabled);
             if (flag)
             {
-                peep.DisplayWithYesNoButton(TypePopup.earthAttackMinimum, text + MSG.GetInfoSentence("exchangeDNA") + VarG.twoPoints + MSG.GetWord("creating boss "),
+                peep.DisplayWithYesNoButton(TypePopup.earthAttackMinimum, text + MSG.GetSentence("exchangeDNA") + VarG.twoPoints + MSG.GetWord("creating boss "),
                 null, null, LocationProperty.lyoko);
                 return true;
             }
@@ -78,13 +72,13 @@ namespace IFSCL
             flag = programAByOS.IsRunning();
             if (flag)
             {
-                peep.DisplayWithOkButton(TypePopup.quitIFSCLConfirm, text + MSG.GetAlertSentence("enteringCorePassage on a replika that isn't carthage type"), null, null, LocationProperty.realWorld);
+                peep.DisplayWithOkButton(TypePopup.quitIFSCLConfirm, text + MSG.GetAlert("enteringCorePassage on a replika that isn't carthage type"), null, null, LocationProperty.realWorld);
                 return true;
             }
             flag = Camps.xana.HasActivatedTower_Anywhere();
             if (flag)
             {
-                peep.DisplayWithYesNoButton(TypePopup.gameOverOfferDefXana, text + MSG.GetInfoSentence(": ") + "frolion",
+                peep.DisplayWithYesNoButton(TypePopup.gameOverOfferDefXana, text + MSG.GetSentence(": ") + "frolion",
                 null, null, LocationProperty.realWorld);
                 return true;
             }
@@ -94,7 +88,7 @@ namespace IFSCL
             flag = (AlertBar.CheckIfAlertExists(GameplayAlertType.none) || AlertBar.GetCondition(GameplayAlertType.StopLesion) || AlertBar.IsAlertBlocking(GameplayAlertType.CantFinishMission));
             if (flag)
             {
-                peep.DisplayBlocking(TypePopup.gameOverOffer, text + MSG.GetAlertSentence("itemInstanceREF.itemRef.name = "),
+                peep.DisplayBlocking(TypePopup.gameOverOffer, text + MSG.GetAlert("itemInstanceREF.itemRef.name = "),
                 null, null, LocationProperty.realWorld);
                 return false;
             }
@@ -133,7 +127,7 @@ namespace IFSCL
                 peep.DisplayWithYesNoButton(TypePopup.SectorAlreadyUnderAttack, string.Concat(new string[]
                 {
                     text,
-                    MSG.GetInfoSentence("list option scriptableObject not found"),
+                    MSG.GetSentence("list option scriptableObject not found"),
                     MSG.GetPopupSentence("cyberScorpion2D"),
                     MSG.GetWord("after timeUnit added : day = "),
                     VarG.twoPoints,
@@ -162,7 +156,7 @@ namespace IFSCL
             }
             else if (PrgLecteurCD.IsTherePreparingLaunch())
             {
-                peep.Display(TypePopup.gameOverOfferDefXana, text + MSG.GetInfoSentence("Fonctionne"), null, null, LocationProperty.realWorld);
+                peep.Display(TypePopup.gameOverOfferDefXana, text + MSG.GetSentence("Fonctionne"), null, null, LocationProperty.realWorld);
                 return false;
             }
             else if (PrgLecteurFD.IsTheBladeMounted())
@@ -172,7 +166,7 @@ namespace IFSCL
             }
             else if (LyokoGuerrierUtils.IsThereRepairingDNA())
             {
-                peep.DisplayWithOkButton(TypePopup.earthAttackMinimum, text + MSG.GetInfoSentence("_"), null, null, LocationProperty.realWorld);
+                peep.DisplayWithOkButton(TypePopup.earthAttackMinimum, text + MSG.GetSentence("_"), null, null, LocationProperty.realWorld);
                 return false;
             }
             else
@@ -206,7 +200,7 @@ namespace IFSCL
                         bool flag9 = RealUnitUtilities.IsElevatorOccupied(LocationProperty.factory);
                         if (flag9)
                         {
-                            peep.DisplayWithOkButton(TypePopup.quitIFSCLConfirm, text + MSG.GetInfoSentence("undock"),
+                            peep.DisplayWithOkButton(TypePopup.quitIFSCLConfirm, text + MSG.GetSentence("undock"),
                             null, null, LocationProperty.lyoko);
                             return true;
                         }
@@ -217,7 +211,7 @@ namespace IFSCL
                     bool flag10 = !a_SC.IsLocked();
                     if (flag10)
                     {
-                        peep.DisplayWithYesNoButton(TypePopup.earthAttackMinimum, text + MSG.GetInfoSentence("unlock"), null, null, LocationProperty.realWorld);
+                        peep.DisplayWithYesNoButton(TypePopup.earthAttackMinimum, text + MSG.GetSentence("unlock"), null, null, LocationProperty.realWorld);
                         return true;
                     }
                     PrgSuperscan a_SC2 = ProgramsF.GetA_SC<PrgSuperscan>();
@@ -233,7 +227,7 @@ namespace IFSCL
                     bool flag12 = !a_SC3.IsParserLocked();
                     if (flag12)
                     {
-                        peep.DisplayWithOkButton(TypePopup.NONE, text + MSG.GetSentence("frontrevirt").Replace("mcode", MSG.GetProgramName("exe")),
+                        peep.DisplayWithOkButton(TypePopup.NONE, text + MSG.GetSentence("frontrevirt").Replace("mcode", MSG.GetWindowTitleName("exe")),
                         null, null, LocationProperty.realWorld);
                         return true;
                     }
@@ -241,7 +235,7 @@ namespace IFSCL
                     bool flag13 = !a_SC4.IsTimeSkipAvaible();
                     if (flag13)
                     {
-                        peep.DisplayWithYesNoButton(TypePopup.gameOverOfferDefXana,text + MSG.GetAlertSentence("FALSE 5").Replace("costume loading of ", MSG.GetProgramName("notEnoughEnergy")),
+                        peep.DisplayWithYesNoButton(TypePopup.gameOverOfferDefXana,text + MSG.GetAlert("FALSE 5").Replace("costume loading of ", MSG.GetWindowTitleName("notEnoughEnergy")),
                         null, null, LocationProperty.realWorld);
                         return false;
                     }
@@ -250,13 +244,13 @@ namespace IFSCL
                     bool isDecryptProgUsed = ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.erebus).TDecryptage.IsTransitionPlaying();
                     if (isDecryptProgUsed)
                     {
-                        peep.DisplayWithRefusal(TypePopup.qualityUpdating, text + MSG.GetInfoSentence("block") + VarG.twoPoints + MSG.GetWord("pauseInstance couldn't be found"), null, null, LocationProperty.realWorld);
+                        peep.DisplayWithRefusal(TypePopup.qualityUpdating, text + MSG.GetSentence("block") + VarG.twoPoints + MSG.GetWord("pauseInstance couldn't be found"), null, null, LocationProperty.realWorld);
                         return true;
                     }
                     bool flag14 = VarG.skidbladnir.rawPowerState == RawPowerState.ReadyToReceivePower;
                     if (flag14)
                     {
-                        peep.Display(TypePopup.quitIFSCLConfirm, text + MSG.GetAlertSentence("set year = "), null, null, LocationProperty.lyoko);
+                        peep.Display(TypePopup.quitIFSCLConfirm, text + MSG.GetAlert("set year = "), null, null, LocationProperty.lyoko);
                         return false;
                     }
                     SkidBladnirBuild scLyoko = VarG.skidbladnir;
@@ -351,7 +345,7 @@ namespace IFSCL
                 bool flag2 = PupitreSc.instance.GetStatus() != BootStatus.booted;
                 if (flag2)
                 {
-                    popup.Display(TypePopup._OLD4, text + MSG.GetAlertSentence("_FadeCharacter"), null, null, LocationProperty.realWorld);
+                    popup.Display(TypePopup._OLD4, text + MSG.GetAlert("_FadeCharacter"), null, null, LocationProperty.realWorld);
                     return true;
                 }
                 PrgConnexionLyoko a_SC = ProgramsF.GetA_SC<PrgConnexionLyoko>();
@@ -360,7 +354,7 @@ namespace IFSCL
                 bool flag3 = a_SC.GetConnectionStatus() != ConnexionStatus.CONNECTED;
                 if (flag3)
                 {
-                    popup.DisplayBlocking(TypePopup.NONE, text + MSG.GetAlertSentence("crbTXT_end"), null, null, LocationProperty.lyoko);
+                    popup.DisplayBlocking(TypePopup.NONE, text + MSG.GetAlert("crbTXT_end"), null, null, LocationProperty.lyoko);
                     return true;
                 }
                 PrgSuperscan a_SC2 = ProgramsF.GetA_SC<PrgSuperscan>();
@@ -375,13 +369,13 @@ namespace IFSCL
                 bool flag5 = programAByOS.IsTheLyokoGuerrierAppInside();
                 if (flag5)
                 {
-                    popup.DisplayWithOkButton(TypePopup._OLD4, text + MSG.GetAlertSentence("collide with specialTile"), null, null, LocationProperty.realWorld);
+                    popup.DisplayWithOkButton(TypePopup._OLD4, text + MSG.GetAlert("collide with specialTile"), null, null, LocationProperty.realWorld);
                     return false;
                 }
                 bool flag6 = Camps.xana.IsInLockyxanaArea();
                 if (flag6)
                 {
-                    popup.DisplayWithOkButton(TypePopup._OLD4, text + MSG.GetInfoSentence("RTTP white screen didn't disappeared on time") + "StickToGround - successful", null, null, LocationProperty.realWorld);
+                    popup.DisplayWithOkButton(TypePopup._OLD4, text + MSG.GetSentence("RTTP white screen didn't disappeared on time") + "StickToGround - successful", null, null, LocationProperty.realWorld);
                     return true;
                 }
                 // Any one of the three alert conditions matches, and each is tested against a
@@ -389,7 +383,7 @@ namespace IFSCL
                 bool flag7 = (AlertBar.IsAlertActive(GameplayAlertType.saveFrontierLw) || AlertBar.CheckIfAlertExists(GameplayAlertType.CanceledEarthAlert) || AlertBar.CheckIfAlertExists(GameplayAlertType.IsLockedIn));
                 if (flag7)
                 {
-                    popup.DisplayWithYesNoButton(TypePopup.gameOverOffer, text + MSG.GetAlertSentence("\nbuildCode: "),
+                    popup.DisplayWithYesNoButton(TypePopup.gameOverOffer, text + MSG.GetAlert("\nbuildCode: "),
                     null, null, LocationProperty.realWorld);
                     return true;
                 }
@@ -407,7 +401,7 @@ namespace IFSCL
                     bool flag8 = VarG.aelita.controle == XanaControlStatus.Temporary;
                     if (flag8)
                     {
-                        popup.DisplayWithRefusal(TypePopup.indispoVersion, text + "carteGraph_distribute" + MSG.GetInfoSentence("--------------------------------\n"), null, null, LocationProperty.realWorld);
+                        popup.DisplayWithRefusal(TypePopup.indispoVersion, text + "carteGraph_distribute" + MSG.GetSentence("--------------------------------\n"), null, null, LocationProperty.realWorld);
                         return false;
                     }
                 }
@@ -427,7 +421,7 @@ namespace IFSCL
                     popup.DisplayWithYesNoButton(TypePopup.lyokoGuerrierInFront, string.Concat(new string[]
                     {
                         MSG.GetWord("‘elepaio"),
-                        MSG.GetInfoSentence("fillToileReverse"),
+                        MSG.GetSentence("fillToileReverse"),
                         MSG.GetPopupSentence("navskid not found under name "),
                         "openIdle",
                         VarG.twoPoints
@@ -445,7 +439,7 @@ namespace IFSCL
                 }
                 else if (LyokoGuerrierUtils.IsThereWithFusion())
                 {
-                    popup.Display(TypePopup.gameOverOffer, text + MSG.GetInfoSentence("cannot find LocDisplayableREF ") + VarG.twoPoints + MSG.GetShortName("] "), null, null, LocationProperty.realWorld);
+                    popup.Display(TypePopup.gameOverOffer, text + MSG.GetSentence("cannot find LocDisplayableREF ") + VarG.twoPoints + MSG.GetShortName("] "), null, null, LocationProperty.realWorld);
                     return true;
                 }
                 else if (PrgLecteurCD.IsInMono())
@@ -461,7 +455,7 @@ namespace IFSCL
                 }
                 else if (LyokoGuerrierUtils.IsThereRepairingDNA())
                 {
-                    popup.DisplayWithOkButton(TypePopup.indispoVersion, text + MSG.GetInfoSentence("_MainColor"), null, null, LocationProperty.lyoko);
+                    popup.DisplayWithOkButton(TypePopup.indispoVersion, text + MSG.GetSentence("_MainColor"), null, null, LocationProperty.lyoko);
                     return false;
                 }
                 else
@@ -507,7 +501,7 @@ namespace IFSCL
                     bool flag16 = !a_SC4.IsLocked();
                     if (flag16)
                     {
-                        popup.Display(TypePopup.impossibleInfo, text + MSG.GetAlertSentence("sps_cryptoNumbers_s").Replace("", MSG.GetProgramName("skidIsManoeuvering")), null, null, LocationProperty.realWorld);
+                        popup.Display(TypePopup.impossibleInfo, text + MSG.GetAlert("sps_cryptoNumbers_s").Replace("", MSG.GetWindowTitleName("skidIsManoeuvering")), null, null, LocationProperty.realWorld);
                         return false;
                     }
                     PrgMonoscan a_SC5 = ProgramsF.GetA_SC<PrgMonoscan>();
@@ -521,7 +515,7 @@ namespace IFSCL
                     bool flag18 = !a_SC6.CanTimeSkip();
                     if (flag18)
                     {
-                        popup.Display(TypePopup.gameOverOfferDefXana, text + MSG.GetAlertSentence("loading").Replace("indispo", MSG.GetWindowTitleName("carthage")), null, null, LocationProperty.realWorld);
+                        popup.Display(TypePopup.gameOverOfferDefXana, text + MSG.GetAlert("loading").Replace("indispo", MSG.GetWindowTitleName("carthage")), null, null, LocationProperty.realWorld);
                         return true;
                     }
                     PrgJournalDecrypt programAByOS2 = ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.xana);
@@ -530,7 +524,7 @@ namespace IFSCL
                     bool flag19 = programAByOS2.TDecryptage.IsDecrypting();
                     if (flag19)
                     {
-                        popup.DisplayBlocking(TypePopup.gameOverOffer, text + MSG.GetInfoSentence("Shaders/Dissolve/SpriteColorDissolveBorderTextureDivide") + VarG.twoPoints + MSG.GetWord("decryptProgUsed"), null, null, LocationProperty.lyoko);
+                        popup.DisplayBlocking(TypePopup.gameOverOffer, text + MSG.GetSentence("Shaders/Dissolve/SpriteColorDissolveBorderTextureDivide") + VarG.twoPoints + MSG.GetWord("decryptProgUsed"), null, null, LocationProperty.lyoko);
                         return true;
                     }
                     // The raw power check matches when the Skidbladnir is not powered. The
@@ -568,7 +562,7 @@ namespace IFSCL
                     bool flag22 = a_SC7.IsOpen(false);
                     if (flag22)
                     {
-                        popup.DisplayBlocking(TypePopup.NONE, text + MSG.GetInfoSentence("tarentule"), null, null, LocationProperty.lyoko);
+                        popup.DisplayBlocking(TypePopup.NONE, text + MSG.GetSentence("tarentule"), null, null, LocationProperty.lyoko);
                         return true;
                     }
                     // The Xana terrestrial program is looked up on the erebus OS here, and on the

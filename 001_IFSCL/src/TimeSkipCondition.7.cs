@@ -49,7 +49,7 @@ namespace IFSCL
 				bool flag2 = PupitreSc.instance.GetStatus() != BootStatus.shutdown;
 				if (flag2)
 				{
-					chosen.Display(TypePopup.qualityUpdating, msg + MSG.GetPopupWord("systemMustBeShutDown"), null, null, LocationProperty.localized);
+					chosen.Display(TypePopup.qualityUpdating, msg + MSG.GetPopupSentence("systemMustBeShutDown"), null, null, LocationProperty.localized);
 					result = false;
 				}
 				else
@@ -70,7 +70,7 @@ namespace IFSCL
 						bool flag4 = ProgramsF.GetA_SC<PrgSuperscan>().installed && !ProgramsF.GetA_SC<PrgSuperscan>().autoSuperscanEnabled;
 						if (flag4)
 						{
-							chosen.Display(TypePopup.qualityUpdating, msg + MSG.GetWord(" ") + VarG.twoPoints + MSG.GetPopupWord("cloneDoCreate"), null, null, LocationProperty.displayComputerCam);
+							chosen.Display(TypePopup.qualityUpdating, msg + MSG.GetWord(" ") + VarG.twoPoints + MSG.GetPopupSentence("cloneDoCreate"), null, null, LocationProperty.displayComputerCam);
 							result = false;
 						}
 						else
@@ -86,7 +86,7 @@ namespace IFSCL
 								bool flag6 = Camps.xana.GetAttackOnEarth();
 								if (flag6)
 								{
-									chosen.Display(TypePopup.impossibleInfo, msg + MSG.GetPopupWord("impossibleEarthXanaAttack") + "licenceProvidedByX", null, null, LocationProperty.localized);
+									chosen.Display(TypePopup.impossibleInfo, msg + MSG.GetPopupSentence("impossibleEarthXanaAttack") + "licenceProvidedByX", null, null, LocationProperty.localized);
 									result = true;
 								}
 								else
@@ -118,7 +118,7 @@ namespace IFSCL
 											bool flag9 = VarG.aelita.IsVirt() && VarG.aelita.controle == XanaControlStatus.None;
 											if (flag9)
 											{
-												chosen.Display(TypePopup.impossibleInfo, msg + " setTPS false" + MSG.GetPopupWord("ę"), null, null, LocationProperty.displayComputerCam);
+												chosen.Display(TypePopup.impossibleInfo, msg + " setTPS false" + MSG.GetPopupSentence("ę"), null, null, LocationProperty.displayComputerCam);
 												result = false;
 											}
 											else
@@ -142,7 +142,7 @@ namespace IFSCL
 													bool flag11 = LyokoGuerrierUtils.IsThereInFront();
 													if (flag11)
 													{
-														chosen.Display(TypePopup.impossibleInfo, MSG.GetPopupWord("razADDS STARTED") + "returnKey" + VarG.twoPoints + MSG.GetWord("skidbladnir") + MSG.GetPopupWord("Monitor"), () => {
+														chosen.Display(TypePopup.impossibleInfo, MSG.GetPopupSentence("razADDS STARTED") + "returnKey" + VarG.twoPoints + MSG.GetWord("skidbladnir") + MSG.GetPopupSentence("Monitor"), () => {
 														TimeSkipCondition.GoToVirtualWorld();
 														}, null, LocationProperty.localized);
 														result = true;
@@ -165,7 +165,7 @@ namespace IFSCL
 															bool flag13 = LyokoGuerrierUtils.IsThereWithFusion();
 															if (flag13)
 															{
-																chosen.Display(TypePopup.impossibleInfo, msg + MSG.GetPopupSentence("<color=white>{0:00}:{1:00}:{2:00}</color>") + VarG.twoPoints + MSG.GetPopupWord("elevator3D_int"), null, null, LocationProperty.displayComputerCam);
+																chosen.Display(TypePopup.impossibleInfo, msg + MSG.GetPopupSentence("<color=white>{0:00}:{1:00}:{2:00}</color>") + VarG.twoPoints + MSG.GetPopupSentence("elevator3D_int"), null, null, LocationProperty.displayComputerCam);
 																result = true;
 															}
 															else
@@ -265,7 +265,7 @@ namespace IFSCL
 																									bool flag24 = ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.windows_XP).TDecryptage.IsOpen();
 																									if (flag24)
 																									{
-																										chosen.Display(TypePopup.qualityUpdating, msg + MSG.GetWord("createOrImportProfileDESCR") + VarG.twoPoints + MSG.GetPopupWord("sequence"), null, null, LocationProperty.localized);
+																										chosen.Display(TypePopup.qualityUpdating, msg + MSG.GetWord("createOrImportProfileDESCR") + VarG.twoPoints + MSG.GetPopupSentence("sequence"), null, null, LocationProperty.localized);
 																										result = true;
 																									}
 																									else
@@ -294,7 +294,7 @@ namespace IFSCL
 																													bool flag28 = !VarG.skidbladnir.autopilot;
 																													if (flag28)
 																													{
-																														chosen.Display(TypePopup.indispoVersion, msg + MSG.GetPopupWord(" | devirtOriginType "), null, null, LocationProperty.displayComputerCam);
+																														chosen.Display(TypePopup.indispoVersion, msg + MSG.GetPopupSentence(" | devirtOriginType "), null, null, LocationProperty.displayComputerCam);
 																														return false;
 																													}
 																												}
@@ -427,7 +427,7 @@ namespace IFSCL
 						bool flag4 = ProgramsF.GetA_SC<PrgSuperscan>().installed && !ProgramsF.GetA_SC<PrgSuperscan>().autoSuperscanEnabled;
 						if (flag4)
 						{
-							chosen.Display(TypePopup.NONE, msg + MSG.GetPopupWord("distantDistance") + VarG.twoPoints + MSG.GetWord("END()"), null, null, LocationProperty.localized);
+							chosen.Display(TypePopup.NONE, msg + MSG.GetPopupSentence("distantDistance") + VarG.twoPoints + MSG.GetWord("END()"), null, null, LocationProperty.localized);
 							result = true;
 						}
 						else
@@ -490,7 +490,7 @@ namespace IFSCL
 														// Confirming this popup calls
 														// ReaperRWSc.BackToPresent directly, while the
 														// method itself returns false.
-														chosen.Display(TypePopup.noEnergyAttackError, MSG.GetWord("towerActivatedByXDetected") + MSG.GetPopupWord("xana") + VarG.twoPoints + MSG.GetPopupSentence("virtualBuilder_Error"), () => {
+														chosen.Display(TypePopup.noEnergyAttackError, MSG.GetWord("towerActivatedByXDetected") + MSG.GetPopupSentence("xana") + VarG.twoPoints + MSG.GetPopupSentence("virtualBuilder_Error"), () => {
 														ReaperRWSc.BackToPresent();
 														}, null, LocationProperty.displayComputerCam);
 														result = false;
@@ -587,7 +587,7 @@ namespace IFSCL
 																							bool flag22 = !ProgramsF.GetA_SC<PrgMonoscan>().CanSkipTime();
 																							if (flag22)
 																							{
-																								chosen.Display(TypePopup.quitIFSCLConfirm, msg + MSG.GetPopupWord("activated").Replace("onBoarding_Title", MSG.GetWindowTitleName(" equals ")), null, null, LocationProperty.localized);
+																								chosen.Display(TypePopup.quitIFSCLConfirm, msg + MSG.GetPopupSentence("activated").Replace("onBoarding_Title", MSG.GetWindowTitleName(" equals ")), null, null, LocationProperty.localized);
 																								result = true;
 																							}
 																							else
@@ -595,7 +595,7 @@ namespace IFSCL
 																								bool flag23 = !ProgramsF.GetA_SC<PrgMasterCode>().CanTimeSkip();
 																								if (flag23)
 																								{
-																									chosen.Display(TypePopup._OLD4, msg + MSG.GetWord(" | localPos = ").Replace("dd.MM.yyyy", MSG.GetPopupWord("_Interpolation")), null, null, LocationProperty.displayComputerCam);
+																									chosen.Display(TypePopup._OLD4, msg + MSG.GetWord(" | localPos = ").Replace("dd.MM.yyyy", MSG.GetPopupSentence("_Interpolation")), null, null, LocationProperty.displayComputerCam);
 																									result = false;
 																								}
 																								else
@@ -603,7 +603,7 @@ namespace IFSCL
 																									bool flag24 = ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.windows_XP).TDecryptage.IsOpen();
 																									if (flag24)
 																									{
-																										chosen.Display(TypePopup.quitIFSCLConfirm, msg + MSG.GetWord("Tint_Color") + VarG.twoPoints + MSG.GetPopupWord("indispo"), null, null, LocationProperty.localized);
+																										chosen.Display(TypePopup.quitIFSCLConfirm, msg + MSG.GetWord("Tint_Color") + VarG.twoPoints + MSG.GetPopupSentence("indispo"), null, null, LocationProperty.localized);
 																										result = true;
 																									}
 																									else
@@ -629,7 +629,7 @@ namespace IFSCL
 																													bool flag28 = !VarG.skidbladnir.autopilot;
 																													if (flag28)
 																													{
-																														chosen.Display(TypePopup.qualityUpdating, msg + MSG.GetPopupWord("william"), null, null, LocationProperty.displayComputerCam);
+																														chosen.Display(TypePopup.qualityUpdating, msg + MSG.GetPopupSentence("william"), null, null, LocationProperty.displayComputerCam);
 																														return false;
 																													}
 																												}

@@ -11,7 +11,7 @@ namespace IFSCL;
 /// Checks run before a time skip. Each method returns true when the skip may go ahead, false when
 /// it is blocked, and shows at most one popup per call.
 /// </summary>
-public class TimeSkipCondition : MonoBehaviour
+public partial class TimeSkipCondition : MonoBehaviour
 {
 	/// <summary>
 	/// The checks run in a fixed order and stop at the first condition that matches. Reordering

@@ -12,7 +12,7 @@ namespace IFSCL
     /// order and stops at the first match, so at most one warning is shown per call. The order
     /// decides which warning the player sees when several situations apply at once.
     /// </summary>
-    public  class TimeSkipCondition : MonoBehaviour
+    public  partial class TimeSkipCondition : MonoBehaviour
     {
     
         /// <summary>Determine si l'on peut timeskip les heures de normal vers les heures cargo.

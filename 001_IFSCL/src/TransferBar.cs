@@ -149,7 +149,7 @@ namespace IFSCL
             {
                 if (withFeedback)
                 {
-                    MSG.PrintText(MSG.GetWord("indispo") + " " + MSG.GetWord("connexionLyoko") + " " + MSG.GetWord("noinit") , OSTarget.scoutlet, MSGcolor.yellow);
+                    MSG.AffMultiple(MSG.GetWord("indispo") + " " + MSG.GetWord("connexionLyoko") + " " + MSG.GetWord("noinit") , OSTarget.scoutlet, MSGcolor.yellow);
                 }
                 return;
             }
@@ -201,7 +201,7 @@ namespace IFSCL
             {
                 Raz();
                 GestionnaireProcedures.transf.Terminer();
-                MSG.PrintText(MSG.GetWord("transfsave"), OSTarget.scoutlet, MSGcolor.blue);
+                MSG.AffMultiple(MSG.GetWord("transfsave"), OSTarget.scoutlet, MSGcolor.blue);
             }
             else
             {
@@ -228,7 +228,7 @@ namespace IFSCL
         {
             if (isMovingUp || isMovingDown)
             {
-                MSG.PrintText(GestionnaireProcedures.StringPasDispo() + " - " +GestionnaireProcedures.transf.StringEnCours() , Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                MSG.AffMultiple(GestionnaireProcedures.StringPasDispo() + " - " +GestionnaireProcedures.transf.StringEnCours() , Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                 return;
             }
             
@@ -280,7 +280,7 @@ namespace IFSCL
             var lg = LyokoGuerrier.GetByName(nomperso);
             if (lg.IsVirt())
             {
-                MSG.PrintText(MSG.GetWord("transfimpo") + VarG.twoPoints+ lg.nomTraduit + " " + MSG.GetWord("deja") + " " + MSG.GetWord("virtV") , OSTarget.scoutlet, MSGcolor.yellow);
+                MSG.AffMultiple(MSG.GetWord("transfimpo") + VarG.twoPoints+ lg.nomTraduit + " " + MSG.GetWord("deja") + " " + MSG.GetWord("virtV") , OSTarget.scoutlet, MSGcolor.yellow);
                 return;
             }
             if (lg.IsInDevirt())
@@ -289,34 +289,34 @@ namespace IFSCL
             }
             if (lg.IsWanabeTransf())
             {
-                MSG.PrintText(MSG.GetWord("transfimpo") + VarG.twoPoints+ lg.nomTraduit + " " + MSG.GetWord("deja") + " " + MSG.GetWord("wanabeTransf") , OSTarget.scoutlet, MSGcolor.yellow);
+                MSG.AffMultiple(MSG.GetWord("transfimpo") + VarG.twoPoints+ lg.nomTraduit + " " + MSG.GetWord("deja") + " " + MSG.GetWord("wanabeTransf") , OSTarget.scoutlet, MSGcolor.yellow);
                 return;
             }
             if (lg.IsTransf())
             {
-                MSG.PrintText(MSG.GetWord("transfimpo") + VarG.twoPoints+ lg.nomTraduit + " " + MSG.GetWord("deja") + " " + MSG.GetWord("transferV") , OSTarget.scoutlet, MSGcolor.yellow);
+                MSG.AffMultiple(MSG.GetWord("transfimpo") + VarG.twoPoints+ lg.nomTraduit + " " + MSG.GetWord("deja") + " " + MSG.GetWord("transferV") , OSTarget.scoutlet, MSGcolor.yellow);
                 return;
             }
             if (lg.IsFront())
             {
-                MSG.PrintText(MSG.GetWord("transfimpo") + VarG.twoPoints+ lg.nomTraduit + " " + MSG.GetSentence("bloqueEntreMonde"), OSTarget.scoutlet, MSGcolor.yellow);
+                MSG.AffMultiple(MSG.GetWord("transfimpo") + VarG.twoPoints+ lg.nomTraduit + " " + MSG.GetSentence("bloqueEntreMonde"), OSTarget.scoutlet, MSGcolor.yellow);
                 return;
             }
 
             if (!lg.IsPerdu() && !lg.CanVirt_ConsideringFatigue())
             {
-                MSG.PrintText(lg.nomTraduit + VarG.twoPoints + MSG.GetWord("cannotRevirtYet"), OSTarget.scoutlet, MSGcolor.yellow);
+                MSG.AffMultiple(lg.nomTraduit + VarG.twoPoints + MSG.GetWord("cannotRevirtYet"), OSTarget.scoutlet, MSGcolor.yellow);
                 return;
             }
 
             if (lg.IsScan())
             {
-                MSG.PrintText( MSG.GetWord("transfimpo"), OSTarget.scoutlet, MSGcolor.blue);
+                MSG.AffMultiple( MSG.GetWord("transfimpo"), OSTarget.scoutlet, MSGcolor.blue);
                 return;
             }
             if (lg.controle == XanaControlStatus.Definitive)
             {
-                MSG.PrintText( MSG.GetWord("transfimpo") + VarG.twoPoints + MSG.GetWord("definitiveXanafication"),
+                MSG.AffMultiple( MSG.GetWord("transfimpo") + VarG.twoPoints + MSG.GetWord("definitiveXanafication"),
                     OSTarget.scoutlet, MSGcolor.yellow);
                 return;
             }
@@ -325,19 +325,19 @@ namespace IFSCL
             int scanner = ProgramsF.GetA_SC<PrgScanners>().Return_ScannerUtilisable();
             if (scanner == 99)
             {
-                MSG.PrintText(MSG.GetWord("scanner") + " " + MSG.GetWord("indispo"), OSTarget.scoutlet, MSGcolor.yellow);
+                MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("indispo"), OSTarget.scoutlet, MSGcolor.yellow);
                 return;
             }
 
             if (lg.IsUnconscious())
             {
-                MSG.PrintText(MSG.GetWord("notResponding").Replace("[LW]", lg.nomTraduit), OSTarget.scoutlet, MSGcolor.yellow);
+                MSG.AffMultiple(MSG.GetWord("notResponding").Replace("[LW]", lg.nomTraduit), OSTarget.scoutlet, MSGcolor.yellow);
                 return;
             }
 
             if (lg.GetLocation() == LocationProperty.activeVirtualization)
             {
-                MSG.PrintText(MSG.GetWord("notResponding").Replace("[LW]", lg.nomTraduit), OSTarget.scoutlet, MSGcolor.yellow);
+                MSG.AffMultiple(MSG.GetWord("notResponding").Replace("[LW]", lg.nomTraduit), OSTarget.scoutlet, MSGcolor.yellow);
                 return;
             }
             
@@ -381,7 +381,7 @@ namespace IFSCL
             
             if (lg.IsPerdu())
             {
-                MSG.PrintText(MSG.GetWord("transfimpo") + VarG.twoPoints + MSG.GetWord("lgPerdu"), OSTarget.scoutlet, MSGcolor.yellow);
+                MSG.AffMultiple(MSG.GetWord("transfimpo") + VarG.twoPoints + MSG.GetWord("lgPerdu"), OSTarget.scoutlet, MSGcolor.yellow);
                 return;
             }
 
@@ -407,7 +407,7 @@ namespace IFSCL
             }
 
 
-            MSG.PrintText(MSG.GetWord("saveTransf") + " " + LGrecherche.nomTraduit, OSTarget.scoutlet, MSGcolor.blue);
+            MSG.AffMultiple(MSG.GetWord("saveTransf") + " " + LGrecherche.nomTraduit, OSTarget.scoutlet, MSGcolor.blue);
             
             PrgTelephone.OnTransferEvent(LGrecherche.character.ToString());
             IFSCL.MissionMusicAI.instance.OnTransferStarted();

@@ -214,7 +214,7 @@ namespace IFSCL
 				}
 				else
 				{
-					TXT.text = MSG.GetLabel("tskid");
+					TXT.text = MSG.GetWord("tskid");
 				}
 			}
 		}
@@ -274,7 +274,7 @@ namespace IFSCL
 				}
 				else
 				{
-					TXT.text = MSG.GetPhrase("selected");
+					TXT.text = MSG.GetSentence("selected");
 				}
 			}
 		}

@@ -70,7 +70,7 @@ namespace IFSCL
                     }
                     else
                     {
-                        TXT.text = MSG.GetMessageByID("[X]");
+                        TXT.text = MSG.GetSentence("[X]");
                     }
                     break;
 
@@ -226,7 +226,7 @@ namespace IFSCL
                     }
                     else
                     {
-                        TXT.text = MSG.GetMessageByID("player");
+                        TXT.text = MSG.GetSentence("player");
                     }
                     break;
 
@@ -364,7 +364,7 @@ namespace IFSCL
                     {
                         // GetTranslation takes the text itself as its key, unlike the
                         // GetMessageByID calls elsewhere, which take an ID.
-                        TXT.text = MSG.GetTranslation(" xanatifié avant le lancement du chapitre (démarré en gamescene plutôt que mainMenu)");
+                        TXT.text = MSG.GetWord(" xanatifié avant le lancement du chapitre (démarré en gamescene plutôt que mainMenu)");
 
 
                     }
@@ -433,7 +433,7 @@ namespace IFSCL
                     }
                     else
                     {
-                        TXT.text = MSG.GetMessageByID("sharpbill");
+                        TXT.text = MSG.GetSentence("sharpbill");
                     }
                     break;
                 default:

@@ -2,7 +2,6 @@ using Beebyte.Obfuscator;
 using IFSCL.Programs;
 using IFSCL.Save;
 using IFSCL.UI;
-using R;
 using TMPro;
 using UnityEngine;
 

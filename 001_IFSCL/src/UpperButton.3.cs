@@ -271,7 +271,7 @@ namespace IFSCL
                 }
                 else
                 {
-                    TXT.text = MSG.GetLocalized("PostProcessLayers");
+                    TXT.text = MSG.GetWord("PostProcessLayers");
                 }
             }
         }

@@ -59,7 +59,7 @@ namespace IFSCL
                     }
                     else
                     {
-                        TXT.text = MSG.GetTranslation("navskidP");
+                        TXT.text = MSG.GetWord("navskidP");
                     }
 
                     break;
@@ -291,7 +291,7 @@ namespace IFSCL
                     }
                     else
                     {
-                        TXT.text = MSG.GetTranslation("tentative de switch vers tour ");
+                        TXT.text = MSG.GetWord("tentative de switch vers tour ");
                     }
 
                     break;
@@ -463,7 +463,7 @@ namespace IFSCL
                     }
                     else
                     {
-                        TXT.text = MSG.GetTranslation("supercomputer");
+                        TXT.text = MSG.GetWord("supercomputer");
                     }
 
                     break;
@@ -518,7 +518,7 @@ namespace IFSCL
                     }
                     else
                     {
-                        TXT.text = MSG.GetText("COLORVARIATION2_RED");
+                        TXT.text = MSG.GetWord("COLORVARIATION2_RED");
                     }
 
                     break;

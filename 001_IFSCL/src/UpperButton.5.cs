@@ -481,7 +481,7 @@ namespace IFSCL
 				}
 				else
 				{
-					TXT.text = MSG.GetTranslation("openScanographe ");
+					TXT.text = MSG.GetWord("openScanographe ");
 				}
 			}
 		}

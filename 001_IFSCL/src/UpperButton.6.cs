@@ -1,11 +1,6 @@
 using System.Collections.Generic;
-using IFSCL.Classes;
-using IFSCL.CutscenesMachinery;
-using IFSCL.Gadgets;
-using IFSCL.Pathfinding;
 using IFSCL.Programs;
 using IFSCL.UI;
-using Independant;
 using TMPro;
 using Translations;
 using UnityEngine;
@@ -192,7 +187,7 @@ namespace IFSCL
 					TXT.text = "[MODULENAME]";
 					return;
 				}
-				TXT.text = MSG.Get("podOccupied");
+				TXT.text = MSG.GetWord("podOccupied");
 				return;
 			}
 		}

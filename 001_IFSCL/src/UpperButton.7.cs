@@ -1,7 +1,5 @@
-using UIExtension;
 using UnityEngine;
 using TMPro;
-using IFSCL.Core;
 using IFSCL.UI;
 using IFSCL.Programs;
 
@@ -118,7 +116,7 @@ namespace IFSCL
                     if (VarG.gameMode == GameMode.gameMain)
                         TXT.text = "tern";
                         else
-                        TXT.text = MSG.GetMessage("blocageInfo");
+                        TXT.text = MSG.GetSentence("blocageInfo");
                     break;
                 case "connexionLyoko":
                     TXT.text = "AEGATES";
@@ -169,7 +167,7 @@ namespace IFSCL
                     if (VarG.gameMode == GameMode.gameMain)
                         TXT.text = "Towerscan - Display Empty";
                         else
-                        TXT.text = MSG.GetMessage("");
+                        TXT.text = MSG.GetSentence("");
                     break;
                 case "dLight_night":
                     TXT.text = VarG.fkeys.F8command;
@@ -385,7 +383,7 @@ namespace IFSCL
                     if (VarG.gameMode == GameMode.gameMain)
                         TXT.text = "Pupitre RAZ_FromRestart End";
                         else
-                        TXT.text = MSG.GetMessage("redimensionneIndispo");
+                        TXT.text = MSG.GetSentence("redimensionneIndispo");
                     break;
             }
         }

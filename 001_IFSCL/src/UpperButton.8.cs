@@ -180,7 +180,7 @@ namespace IFSCL
 					txt.text = " --- ";
 					return;
 				}
-				txt.text = MSG.TranslateKey("jerémie");
+				txt.text = MSG.GetWord("jerémie");
 				return;
 			}
 			}
@@ -424,7 +424,7 @@ namespace IFSCL
 					txt.text = "skid";
 					return;
 				}
-				txt.text = MSG.TranslateKey("Save file not found in ");
+				txt.text = MSG.GetWord("Save file not found in ");
 				return;
 			}
 			}

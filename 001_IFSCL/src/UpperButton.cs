@@ -1,7 +1,6 @@
 using IFSCL.Programs;
 using IFSCL.UI;
 using TMPro;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Timeline;
@@ -41,7 +40,7 @@ namespace IFSCL
                 case " lbgCount : ":
 
                     if (VarG.gameMode == GameMode.Academy) TXT.text = "{0:00}";
-                    else TXT.text = MSG.GetLabel("kolosse");
+                    else TXT.text = MSG.GetWord("kolosse");
                     break;
                 default: break;
             }

@@ -1,5 +1,4 @@
 using Translations;
-using UIExtension;
 using UnityEngine;
 using Unity.Cloud.UserReporting.Plugin;
 

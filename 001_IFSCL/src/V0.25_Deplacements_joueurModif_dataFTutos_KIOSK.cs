@@ -93,7 +93,7 @@ namespace IFSCL
 							}
 							return false;
 						default:
-							MSG.AffLine("properties", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+							MSG.AffMultiple("properties", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 							return false;
 					}
 				}
@@ -161,7 +161,7 @@ namespace IFSCL
 										action.SelectSoloTower(Tour.GetVmapTower());
 										return true;
 									}
-									MSG.AffLine("fenlerenInUse", action.osTarget, MSGcolor.orange);
+									MSG.AffMultiple("fenlerenInUse", action.osTarget, MSGcolor.orange);
 									return false;
 								}
 								MSG.AffSentence("load", action.osTarget, MSGcolor.white);
@@ -184,12 +184,12 @@ namespace IFSCL
 									}
 									else
 									{
-										MSG.AffRaw(MSG.GetPhrase("{0:000} %") + "<color=orange>RAZ_dernièreEtapeSTART...</color>" + MSG.GetSentence("trp"), OSTarget.lPhone, MSGcolor.red);
+										MSG.AffMultiple(MSG.GetSentence("{0:000} %") + "<color=orange>RAZ_dernièreEtapeSTART...</color>" + MSG.GetSentence("trp"), OSTarget.lPhone, MSGcolor.red);
 									}
 								}
 								else
 								{
-									MSG.AffWarning(" to ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+									MSG.Aff(" to ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
 								}
 								return false;
 							case "MasterCodeResult_FAIL":
@@ -206,22 +206,22 @@ namespace IFSCL
 										action.ShutdownTower(Tour.GetVmapTower(), false, true);
 										return false;
 									}
-									MSG.AffWarning(" ", action.osTarget, MSGcolor.grey);
+									MSG.Aff(" ", action.osTarget, MSGcolor.grey);
 									return true;
 								}
-								MSG.AffSentenceKey("sunangel", action.osTarget, MSGcolor.blue);
+								MSG.AffSentence("sunangel", action.osTarget, MSGcolor.blue);
 								return false;
 							case "":
 								action.ResetTransmit(false);
 								return true;
 							default:
-								MSG.AffWarning("RealWorldCanvas.instance is NULL", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+								MSG.Aff("RealWorldCanvas.instance is NULL", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 								return true;
 						}
 					}
 					else
 					{
-						MSG.AffLine("HANNIBAL", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+						MSG.AffMultiple("HANNIBAL", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 						return false;
 					}
 				}
@@ -273,7 +273,7 @@ namespace IFSCL
 				}
 				// This is the shared fallback for every open-window argument form that matched
 				// nothing above.
-				MSG.AffLine("linnet", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+				MSG.AffMultiple("linnet", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 				return false;
 			}
 			return false;
@@ -287,7 +287,7 @@ namespace IFSCL
 		{
 			if (!prg.installed)
 			{
-				MSG.AffWarning("DP_", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+				MSG.Aff("DP_", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 				return false;
 			}
 			if (prg.IsOpen(false))
@@ -298,7 +298,7 @@ namespace IFSCL
 				}
 				else
 				{
-					Programs.PrgAnomaly.ExecuteComposite(MSG.GetSubstring("hasTowerReplikaAtkOnce = ").Replace("loc", MSG.GetWindowTitleName(windowTitleName)), "skidPanelManager instance is NULL", OSTarget.lPhone);
+					Programs.PrgAnomaly.ExecuteComposite(MSG.GetSentence("hasTowerReplikaAtkOnce = ").Replace("loc", MSG.GetWindowTitleName(windowTitleName)), "skidPanelManager instance is NULL", OSTarget.lPhone);
 				}
 			}
 			else
@@ -310,7 +310,7 @@ namespace IFSCL
 				parts[0] = "etat3Spectre";
 				parts[3] = MSG.GetWindowTitleName(windowTitleName);
 				parts[4] = "nextRegenPass";
-				parts[0] = MSG.GetPhrase("diary: ");
+				parts[0] = MSG.GetSentence("diary: ");
 				MSG.AffMultiple(string.Concat(parts), OSTarget.lPhone, MSGcolor.red);
 			}
 			return true;
@@ -320,7 +320,7 @@ namespace IFSCL
 		{
 			if (!prg.installed)
 			{
-				MSG.AffWarning("skidCannotEmbarkLW", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+				MSG.Aff("skidCannotEmbarkLW", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 				return false;
 			}
 			if (prg.IsOpen(false))
@@ -331,7 +331,7 @@ namespace IFSCL
 				}
 				else
 				{
-					Programs.PrgAnomaly.ExecuteCompositeSilent(MSG.GetSubstring("reorder").Replace("*******************************************\n", MSG.GetProgramName(windowTitleName)), "_ColorCurrent", 0);
+					Programs.PrgAnomaly.ExecuteCompositeSilent(MSG.GetSentence("reorder").Replace("*******************************************\n", MSG.GetWindowTitleName(windowTitleName)), "_ColorCurrent", 0);
 				}
 			}
 			else
@@ -339,7 +339,7 @@ namespace IFSCL
 				// Slots left null stay empty in the concatenated message.
 				string[] parts = new string[] { null, MSG.GetColorTag(""), null, null, null, null, null, null, null };
 				parts[0] = "fd_securityBoot";
-				parts[4] = MSG.GetProgramName(windowTitleName);
+				parts[4] = MSG.GetWindowTitleName(windowTitleName);
 				parts[1] = "hermitageSearch";
 				parts[8] = MSG.GetColorTag("");
 				MSG.AffMultiple(string.Concat(parts), 0, MSGcolor.blue);
@@ -364,7 +364,7 @@ namespace IFSCL
 				}
 				else
 				{
-					Programs.PrgAnomaly.SafeAffPromptDisplayAnomalies(MSG.GetSubstring("............................................................\n").Replace("#3C5932", MSG.GetWindowTitleName(windowTitleName)), OSTarget.lPhone);
+					Programs.PrgAnomaly.SafeAffPromptDisplayAnomalies(MSG.GetSentence("............................................................\n").Replace("#3C5932", MSG.GetWindowTitleName(windowTitleName)), OSTarget.lPhone);
 				}
 			}
 			else
@@ -373,7 +373,7 @@ namespace IFSCL
 				parts[1] = "create programs instances";
 				parts[2] = MSG.GetWindowTitleName(windowTitleName);
 				parts[3] = "Call delayed CallCT ";
-				parts[2] = MSG.GetPhrase("closeInv");
+				parts[2] = MSG.GetSentence("closeInv");
 				MSG.AffRaw(string.Concat(parts), 0, MSGcolor.red);
 			}
 			return false;
@@ -395,15 +395,15 @@ namespace IFSCL
 				}
 				else
 				{
-					Programs.PrgAnomaly.SafeCopy(MSG.GetSubstring("niveaumer").Replace("xenops", MSG.GetProgramName(windowTitleName)), OSTarget.lPhone);
+					Programs.PrgAnomaly.SafeCopy(MSG.GetSentence("niveaumer").Replace("xenops", MSG.GetWindowTitleName(windowTitleName)), OSTarget.lPhone);
 				}
 			}
 			else
 			{
-				string[] parts = new string[] { MSG.GetPhrase("[SHORTCUT_SCREENSHOT]"), "<color=magenta>ON ENABLE ", null, null, null, null, MSG.GetProgramName(windowTitleName), null, null };
+				string[] parts = new string[] { MSG.GetSentence("[SHORTCUT_SCREENSHOT]"), "<color=magenta>ON ENABLE ", null, null, null, null, MSG.GetWindowTitleName(windowTitleName), null, null };
 				parts[8] = "crdimpr";
 				parts[5] = MSG.GetWord("-end");
-				MSG.AffRaw(string.Concat(parts), OSTarget.lPhone, MSGcolor.red);
+				MSG.AffMultiple(string.Concat(parts), OSTarget.lPhone, MSGcolor.red);
 			}
 			return false;
 		}

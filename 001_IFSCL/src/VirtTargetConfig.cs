@@ -1,4 +1,3 @@
-using IFSCL.Core;
 using IFSCL.Save;
 using IFSCL.UI;
 using System.Collections.Generic;

@@ -31,31 +31,11 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
     private SpriteRenderer CanvasSpriteRenderer;
 
 
-
-
-	/// <summary>
-	/// Puts the saved default material back on whichever renderer was found. Nothing happens when
-	/// the object is inactive or no default has been created yet.
-	/// </summary>
-	void RestoreDefaultMaterial()
-	{
-		if (gameObject.activeSelf && defaultMaterial != null) {
-			if (CanvasSpriteRenderer != null) {
-				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
-			} else if (CanvasImage != null) {
-				CanvasImage.material = defaultMaterial;
-				CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;
-			}
-		}
-	}
-
-
 	void UpdateMaterials()
 	{
 		if (ActiveUpdate) {
 
-			RefreshMaterials ();
+			SettingsApply ();
 		}
 	}
 
@@ -63,20 +43,14 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 	void UseElseRender()
 	{
 		ShaderChange = 1;
-		ApplyElseRender ();
+		SettingsApply ();
 	}
 
 
 	void UseDefaultRender()
 	{
 		ShaderChange = 0;
-		ApplyDefaultRender ();
-	}
-
-
-	public void Refresh()
-	{
-		ResetValues ();
+		RestoreDefaultMaterial ();
 	}
 
 
@@ -84,7 +58,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 	{
 		if (ActiveUpdate) {
 
-			RefreshShader ();
+			SettingsApply ();
 		}
 	}
 
@@ -147,14 +121,14 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 	void UseElseRenderAndReset()
 	{
 		ShaderChange = 1;
-		ResetValues ();
+		SettingsApply ();
 	}
 
 
 	void UseElseShader()
 	{
 		ShaderChange = 1;
-		ApplyElseShader ();
+		SettingsApply ();
 	}
 
 
@@ -196,7 +170,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 	{
 		if (ActiveUpdate) {
 
-			ResetValues ();
+			SettingsApply ();
 		}
 	}
 
@@ -205,7 +179,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 	{
 		if (ActiveUpdate) {
 
-			RefreshValues ();
+			SettingsApply ();
 		}
 	}
 
@@ -420,7 +394,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 	{
 		if (ActiveUpdate) {
 
-			RefreshEffect ();
+			SettingsApply ();
 		}
 	}
 
@@ -428,7 +402,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 	void RestoreDefaultRender()
 	{
 		ShaderChange = 0;
-		ApplyDefaultRender ();
+		RestoreDefaultMaterial ();
 	}
 
 

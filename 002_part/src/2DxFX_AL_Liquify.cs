@@ -34,20 +34,15 @@ CanvasImage.material.SetFloat("_ClipDown",1238-_Alpha);CanvasImage.material.SetF
 // This runs only in the editor outside play mode; the generated material is destroyed before the
 // default is restored, and nothing is restored while the object is inactive or no default exists.
 if(!Application.isPlaying&&Application.isEditor){if(tempMaterial!=null){DestroyImmediate(tempMaterial);}if(this.gameObject.activeSelf==true&&defaultMaterial!=null){if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial=defaultMaterial;CanvasSpriteRenderer.sharedMaterial.hideFlags=HideFlags.HideInHierarchy;}else if(CanvasImage!=null){CanvasImage.material=defaultMaterial;CanvasImage.material.hideFlags=HideFlags.HideInHierarchy;}}}}public void ApplyEffect(){
-ApplyLiquid();}void RestoreDefaultMaterial(){
-// Unlike the editor cleanups, this restores the default in play mode too and leaves tempMaterial
-// alive.
-if(this.gameObject.activeSelf==true&&defaultMaterial!=null){if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial=defaultMaterial;CanvasSpriteRenderer.sharedMaterial.hideFlags=HideFlags.HideInHierarchy;}else if(CanvasImage!=null){CanvasImage.material=defaultMaterial;CanvasImage.material.hideFlags=HideFlags.HideInHierarchy;}}}void UpdateIfActive(){
-if(ActiveUpdate){UpdateMaterial();}}void LoadNoiseTexture(){
+ShaderUpdate();}void UpdateIfActive(){
+if(ActiveUpdate){ShaderUpdate();}}void LoadNoiseTexture(){
 // Resources.Load returns null when the asset is missing, and the cast then stays null; SetTexture
 // is still called with it.
 __MainTex2=Resources.Load("_BlendOp") as Texture2D;
 // Resetting ShaderChange to 0 lets the next refresh install a ForceMaterial again.
-ShaderChange=0;if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial.SetTexture("_Pitch",__MainTex2);}else if(CanvasImage!=null){CanvasImage.material.SetTexture("_Value3",__MainTex2);}ApplyNoise();
+ShaderChange=0;if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial.SetTexture("_Pitch",__MainTex2);}else if(CanvasImage!=null){CanvasImage.material.SetTexture("_Value3",__MainTex2);}ShaderUpdate();
 }void ReleaseInEditor(){
-if(!Application.isPlaying&&Application.isEditor){if(tempMaterial!=null){DestroyImmediate(tempMaterial);}if(this.gameObject.activeSelf==true&&defaultMaterial!=null){if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial=defaultMaterial;CanvasSpriteRenderer.sharedMaterial.hideFlags=HideFlags.HideInHierarchy;}else if(CanvasImage!=null){CanvasImage.material=defaultMaterial;CanvasImage.material.hideFlags=HideFlags.HideInHierarchy;}}}}void FindRenderers(){
-if(this.gameObject.GetComponent<Image>()!=null){CanvasImage=this.gameObject.GetComponent<Image>();}if(this.gameObject.GetComponent<SpriteRenderer>()!=null){CanvasSpriteRenderer=this.gameObject.GetComponent<SpriteRenderer>();}}void CacheRenderers(){
-if(this.gameObject.GetComponent<Image>()!=null){CanvasImage=this.gameObject.GetComponent<Image>();}if(this.gameObject.GetComponent<SpriteRenderer>()!=null){CanvasSpriteRenderer=this.gameObject.GetComponent<SpriteRenderer>();}}void SetupMaterial(){
+if(!Application.isPlaying&&Application.isEditor){if(tempMaterial!=null){DestroyImmediate(tempMaterial);}if(this.gameObject.activeSelf==true&&defaultMaterial!=null){if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial=defaultMaterial;CanvasSpriteRenderer.sharedMaterial.hideFlags=HideFlags.HideInHierarchy;}else if(CanvasImage!=null){CanvasImage.material=defaultMaterial;CanvasImage.material.hideFlags=HideFlags.HideInHierarchy;}}}}void SetupMaterial(){
 // The default material is created only once and kept for later restores.
 if(defaultMaterial==null){defaultMaterial=new Material(Shader.Find("_MainTex2"));}{
 if(ForceMaterial==null){
@@ -57,8 +52,8 @@ ActiveChange=true;tempMaterial=new Material(Shader.Find(shader));tempMaterial.hi
 }else{ForceMaterial.shader=Shader.Find(shader);ForceMaterial.hideFlags=0;if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial=ForceMaterial;}else if(CanvasImage!=null){CanvasImage.material=ForceMaterial;}__MainTex2=Resources.Load("_SrcBlend") as Texture2D;}if(__MainTex2){__MainTex2.wrapMode=TextureWrapMode.Repeat;if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial.SetTexture("_BlendOp",__MainTex2);}else if(CanvasImage!=null){CanvasImage.material.SetTexture("EValue",__MainTex2);}}
 }}void LoadIceTexture(){
 __MainTex2=Resources.Load("_Z") as Texture2D;
-ShaderChange=0;if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial.SetTexture("2DxFX/Standard/Ice",__MainTex2);}else if(CanvasImage!=null){CanvasImage.material.SetTexture("_ColorX",__MainTex2);}UpdateTextures();
-}public void CallUpdate(){XUpdate();}void LoadRandomTexture(){
+ShaderChange=0;if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial.SetTexture("2DxFX/Standard/Ice",__MainTex2);}else if(CanvasImage!=null){CanvasImage.material.SetTexture("_ColorX",__MainTex2);}ShaderUpdate();
+}public void CallUpdate(){ShaderUpdate();}void LoadRandomTexture(){
 __MainTex2=Resources.Load("_RandomPos") as Texture2D;
 // ShaderChange is set to 1 before RefreshMaterial, which makes that call rebuild tempMaterial
 // unless a ForceMaterial exists.
@@ -69,15 +64,15 @@ if(this.gameObject.GetComponent<Image>()!=null){CanvasImage=this.gameObject.GetC
 // hidden.
 if(this.gameObject.activeSelf==true&&defaultMaterial!=null){if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial=defaultMaterial;CanvasSpriteRenderer.sharedMaterial.hideFlags=HideFlags.None;}else if(CanvasImage!=null){CanvasImage.material=defaultMaterial;CanvasImage.material.hideFlags=HideFlags.HideInHierarchy;}}}void LoadSourceTexture(){
 __MainTex2=Resources.Load("_SrcBlend") as Texture2D;
-ShaderChange=0;if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial.SetTexture("_BlendOp",__MainTex2);}else if(CanvasImage!=null){CanvasImage.material.SetTexture("_DstBlend",__MainTex2);}UpdateShader();
+ShaderChange=0;if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial.SetTexture("_BlendOp",__MainTex2);}else if(CanvasImage!=null){CanvasImage.material.SetTexture("_DstBlend",__MainTex2);}ShaderUpdate();
 }void FetchRenderers(){
 if(this.gameObject.GetComponent<Image>()!=null){CanvasImage=this.gameObject.GetComponent<Image>();}if(this.gameObject.GetComponent<SpriteRenderer>()!=null){CanvasSpriteRenderer=this.gameObject.GetComponent<SpriteRenderer>();}}void LoadAlphaTexture(){
 __MainTex2=Resources.Load("_Alpha") as Texture2D;
-ShaderChange=1;if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial.SetTexture("_BlendOp",__MainTex2);}else if(CanvasImage!=null){CanvasImage.material.SetTexture("_BlendOp",__MainTex2);}ApplyAlpha();
+ShaderChange=1;if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial.SetTexture("_BlendOp",__MainTex2);}else if(CanvasImage!=null){CanvasImage.material.SetTexture("_BlendOp",__MainTex2);}ShaderUpdate();
 }void ResetInEditor(){
 // This variant clears hideFlags to None instead of hiding the restored material.
 if(!Application.isPlaying&&Application.isEditor){if(tempMaterial!=null){DestroyImmediate(tempMaterial);}if(this.gameObject.activeSelf==true&&defaultMaterial!=null){if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial=defaultMaterial;CanvasSpriteRenderer.sharedMaterial.hideFlags=HideFlags.None;}else if(CanvasImage!=null){CanvasImage.material=defaultMaterial;CanvasImage.material.hideFlags=HideFlags.None;}}}}void RefreshIfActive(){
-if(ActiveUpdate){UpdateShader();}}void PrepareMaterial(){
+if(ActiveUpdate){ShaderUpdate();}}void PrepareMaterial(){
 if(defaultMaterial==null){defaultMaterial=new Material(Shader.Find("_2dxFX_SmokeTXT"));}{
 if(ForceMaterial==null){
 // ActiveChange stays false here, so settings are not pushed until something sets it.
@@ -92,7 +87,7 @@ ActiveChange=false;tempMaterial=new Material(Shader.Find(shader));tempMaterial.h
 if(!Application.isPlaying&&Application.isEditor){if(tempMaterial!=null){DestroyImmediate(tempMaterial);}if(this.gameObject.activeSelf==true&&defaultMaterial!=null){if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial=defaultMaterial;CanvasSpriteRenderer.sharedMaterial.hideFlags=HideFlags.HideInHierarchy;}else if(CanvasImage!=null){CanvasImage.material=defaultMaterial;CanvasImage.material.hideFlags=HideFlags.HideInHierarchy;}}}}void LoadLiquidTexture(){
 __MainTex2=Resources.Load("_Z") as Texture2D;
 // ShaderChange is reset before ApplyLiquid so a pending ForceMaterial is picked up again.
-ShaderChange=0;if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial.SetTexture("_Alpha",__MainTex2);}else if(CanvasImage!=null){CanvasImage.material.SetTexture("_Distortion",__MainTex2);}ApplyLiquid();
+ShaderChange=0;if(CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial.SetTexture("_Alpha",__MainTex2);}else if(CanvasImage!=null){CanvasImage.material.SetTexture("_Distortion",__MainTex2);}ShaderUpdate();
 }void ApplyIfActive(){
-if(ActiveUpdate){UpdateTextures();}}public void RefreshEffect(){
-UpdateShader();}}
+if(ActiveUpdate){ShaderUpdate();}}public void RefreshEffect(){
+ShaderUpdate();}}

@@ -38,15 +38,6 @@ using UnityEngine;                                                              
             }
         }        
     }                                                            
-                                                                        
-    /// <summary>
-    /// Values are pushed on enable only when ActiveUpdate is set. Otherwise the first Update
-    /// applies them.
-    /// </summary>
-    void OnEnable () 
-        {
-        if (ActiveUpdate) {Update_Values();}
-        }
 
     /// <summary>
     /// This is the same cleanup as on destroy, so disabling the component in the editor restores
@@ -81,21 +72,6 @@ using UnityEngine;                                                              
             }
         }    
     }                          
-   
-    /// <summary>
-    /// Any inspector edit marks the shader as changed so the next sync rebuilds or reassigns the
-    /// material.
-    /// </summary>
-    private void OnValidate()
-        {
-        ShaderChange = 1;
-        Update_Shader();
-        }
-                                                            
-    public void Update()
-        {
-        Apply_Shader();
-        }
 
     /// <summary>
     /// This builds the default material once, then assigns either a new temporary material or the

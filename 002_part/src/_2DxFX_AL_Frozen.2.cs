@@ -26,7 +26,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
         }
     }
 
-    public void CallUpdate() { this.XUpdate(); }
+    public void CallUpdate() { this.ApplyAlternateEffectSettings(); }
  
     private void CleanUpInEditor()
     {
@@ -73,7 +73,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
         if (CanvasSpriteRenderer != null) CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
         else
             if (CanvasImage != null) CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
-        this.XUpdate();
+        this.ApplyAlternateEffectSettings();
     }
 
 
@@ -618,42 +618,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
 
 	}
 
-    public void CallRefreshEffect() { this.RefreshEffect(); }
-
-    /// <summary>
-    /// Unlike the lookup in ApplyEffectSettings, this replaces existing references whenever a
-    /// component is found. A missing component leaves the old reference in place.
-    /// </summary>
-    private void FindComponents()
-    {
-        if (this.gameObject.GetComponent<Image>() != null)
-            CanvasImage = this.gameObject.GetComponent<Image>();
-        if (this.gameObject.GetComponent<SpriteRenderer>() != null)
-            CanvasSpriteRenderer = this.gameObject.GetComponent<SpriteRenderer>();
-    }
-
-    /// <summary>
-    /// The early return gives the sprite renderer priority, so an Image on the same object is left
-    /// alone.
-    /// </summary>
-    private void RestoreDefaultMaterial()
-    {
-        // Nothing is done while inactive or when no default material exists.
-        if (!this.gameObject.activeSelf || defaultMaterial == null)
-            return;
-
-        if (CanvasSpriteRenderer != null)
-        {
-            CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-            CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-            return;
-        }
-        if (CanvasImage != null)
-        {
-            CanvasImage.material = defaultMaterial;
-            CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;
-        }
-    }
+    public void CallRefreshEffect() { this.ApplyAlternateEffectSettings(); }
 
     /// <summary>
     /// Resets the flag before updating, the same as Start, but with its own resource and slot
@@ -666,14 +631,14 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
         if (CanvasSpriteRenderer != null) CanvasSpriteRenderer.sharedMaterial.SetTexture("_BlendOp", __MainTex2);
         else
             if (CanvasImage != null) CanvasImage.material.SetTexture("2DxFX/AL/Jelly", __MainTex2);
-        this.UpdateEffect();
+        this.ApplyAlternateEffectSettings();
     }
 
-    public void CallRefreshMaterial() { this.RefreshMaterial(); }
+    public void CallRefreshMaterial() { this.ApplyAlternateEffectSettings(); }
 
-    public void RequestUpdate() { this.XUpdate(); }
+    public void RequestUpdate() { this.ApplyAlternateEffectSettings(); }
 
-    public void RequestMaterialRefresh() { this.RefreshMaterial(); }
+    public void RequestMaterialRefresh() { this.ApplyAlternateEffectSettings(); }
 
     /// <summary>
     /// Each component is looked up once and stored only if present. A reference to a removed
@@ -689,5 +654,5 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
             CanvasSpriteRenderer = spriteRenderer;
     }
 
-    public void CallUpdateEffect() { this.UpdateEffect(); }
+    public void CallUpdateEffect() { this.ApplyAlternateEffectSettings(); }
 }

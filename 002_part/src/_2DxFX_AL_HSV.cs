@@ -329,12 +329,12 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour {
     void ResetShaderChange()
     {
         ShaderChange = 0;
-        RefreshMaterial();
+        ApplySettings();
     }
     void ResetShaderChangeAndApply()
     {
         ShaderChange = 0;
-        ApplyMaterial();
+        ApplySettings();
     }
 
     /// <summary>
@@ -524,6 +524,6 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour {
     //Other Functions
     public void CallUpdate()
     {
-        XUpdate();
+        ApplySettings();
     }
 }

@@ -12,7 +12,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
         if (ActiveUpdate)
         {
 
-            RefreshMaterial();
+            ApplySettings();
         }
     }
 
@@ -20,7 +20,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
     {
         if (ActiveUpdate)
         {
-            ApplyMaterial();
+            ApplySettings();
         }
     }
 
@@ -309,7 +309,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
     void EnableShaderChange()
     {
         ShaderChange = 1;
-        UpdateShader();
+        ApplySettings();
     }
 
     /// <summary>
@@ -318,7 +318,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
     void DisableShaderChange()
     {
         ShaderChange = 0;
-        RestoreShader();
+        RestoreDefaultMaterialLocked();
     }
 
     void CollectTargets()
@@ -340,13 +340,13 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
     {
         if (ActiveUpdate)
         {
-            Refresh();
+            ApplySettings();
         }
     }
 
     public void ForceRefresh()
     {
-        Refresh();
+        ApplySettings();
     }
 
     /// <summary>

@@ -56,7 +56,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	/// <summary>
 	/// Public entry point for other scripts or editor tooling.
 	/// </summary>
-	public void CallRefreshShader() { this.RefreshShader(); }
+	public void CallRefreshShader() { this.UpdateMaterial(); }
 	/// <summary>
 	/// Runs only in edit mode. In play mode the generated material is left alone.
 	/// </summary>
@@ -84,13 +84,12 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	/// on this pass.
 	/// </summary>
 	void ForceRefreshMaterial() { this.ShaderChange = 1; this.RefreshMaterial(); }
-	void ForceRefreshShaderAlternate() { this.ShaderChange = 1; this.RefreshShaderAlternate(); }
+	void ForceRefreshShaderAlternate() { this.ShaderChange = 1; this.UpdateMaterial(); }
 	/// <summary>
 	/// Setting ShaderChange to 0 re-arms the branches that swap in or rebuild the material on the
 	/// next update.
 	/// </summary>
-	void ResetAndUpdate() { this.ShaderChange = 0; this.XUpdate(); }
-	void FindComponents() { if (this.gameObject.GetComponent<Image>() != null) { this.CanvasImage = this.gameObject.GetComponent<Image>(); } if (this.gameObject.GetComponent<SpriteRenderer>() != null) { this.CanvasSpriteRenderer = this.gameObject.GetComponent<SpriteRenderer>(); } }
+	void ResetAndUpdate() { this.ShaderChange = 0; this.UpdateMaterial(); }
 	public void CallApplyMetal() { this.ApplyMetal(); }
 	void LocateComponents() { if (this.gameObject.GetComponent<Image>() != null) { this.CanvasImage = this.gameObject.GetComponent<Image>(); } if (this.gameObject.GetComponent<SpriteRenderer>() != null) { this.CanvasSpriteRenderer = this.gameObject.GetComponent<SpriteRenderer>(); } }
 	/// <summary>
@@ -107,7 +106,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	void ReleaseMaterialsInEditor () { if (!Application.isPlaying && Application.isEditor) { if (this.tempMaterial != null) { DestroyImmediate(this.tempMaterial); }
 			if (this.gameObject.activeSelf && this.defaultMaterial != null) { if (this.CanvasSpriteRenderer != null) { this.CanvasSpriteRenderer.sharedMaterial = this.defaultMaterial; this.CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy; }
 				else { if (this.CanvasImage != null) { this.CanvasImage.material = this.defaultMaterial; this.CanvasImage.material.hideFlags = HideFlags.HideInHierarchy; } } } } }
-	void ForceRefreshEffect() { this.ShaderChange = 1; this.RefreshEffect(); }
+	void ForceRefreshEffect() { this.ShaderChange = 1; this.UpdateMaterial(); }
 	void PollUpdate () { if (this.ActiveUpdate) { this.RefreshMaterial(); } }
 	/// <summary>
 	/// Same flow as ApplyMetalAlternate, with one difference: the tempMaterial rebuild here runs
@@ -145,28 +144,16 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 				this.CanvasSpriteRenderer.sharedMaterial.SetFloat("Light", this.Metal); }
 		else				{ if (this.CanvasImage != null) { this.CanvasImage.material.SetFloat("_BlendOp", (710 - this._Alpha)); this.CanvasImage.material.SetFloat("_SrcBlend", this.Metal); } } } }
 	void ResetAndApplyMetalAlternate() { this.ShaderChange = 0; this.ApplyMetalAlternate(); }
-	void PollAlternateUpdate () { if (this.ActiveUpdate) { this.RefreshEffectAlternate(); } }
+	void PollAlternateUpdate () { if (this.ActiveUpdate) { this.UpdateMaterial(); } }
 	void ClearMaterialsInEditor () { if (!Application.isPlaying && Application.isEditor) { if (this.tempMaterial != null) { DestroyImmediate(this.tempMaterial); }
 			if (this.gameObject.activeSelf && this.defaultMaterial != null) { if (this.CanvasSpriteRenderer != null) { this.CanvasSpriteRenderer.sharedMaterial = this.defaultMaterial; this.CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy; }
 				else { if (this.CanvasImage != null) { this.CanvasImage.material = this.defaultMaterial; this.CanvasImage.material.hideFlags = HideFlags.HideInHierarchy; } } } } }
-	void PollEffectUpdate () { if (this.ActiveUpdate) { this.RefreshEffectSecondary(); } }
-	/// <summary>
-	/// Unlike the editor release methods, this one leaves the restored material visible
-	/// (HideFlags.None) and runs in play mode as well.
-	/// </summary>
-	void RestoreDefaultMaterial() { if (this.gameObject.activeSelf && this.defaultMaterial != null) { if (this.CanvasSpriteRenderer != null) { this.CanvasSpriteRenderer.sharedMaterial = this.defaultMaterial; this.CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None; }
-			else { if (this.CanvasImage != null) { this.CanvasImage.material = this.defaultMaterial; this.CanvasImage.material.hideFlags = HideFlags.None; } } } }
-	void CollectComponents() { if (this.gameObject.GetComponent<Image>() != null) { this.CanvasImage = this.gameObject.GetComponent<Image>(); } if (this.gameObject.GetComponent<SpriteRenderer>() != null) { this.CanvasSpriteRenderer = this.gameObject.GetComponent<SpriteRenderer>(); } }
+	void PollEffectUpdate () { if (this.ActiveUpdate) { this.UpdateMaterial(); } }
 	void FetchComponents() { if (this.gameObject.GetComponent<Image>() != null) { this.CanvasImage = this.gameObject.GetComponent<Image>(); } if (this.gameObject.GetComponent<SpriteRenderer>() != null) { this.CanvasSpriteRenderer = this.gameObject.GetComponent<SpriteRenderer>(); } }
 	/// <summary>
 	/// The sprite path hides the restored material, but the Image path leaves it visible.
 	/// </summary>
 	void ResetDefaultMaterial() { if (this.gameObject.activeSelf && this.defaultMaterial != null) { if (this.CanvasSpriteRenderer != null) { this.CanvasSpriteRenderer.sharedMaterial = this.defaultMaterial; this.CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy; }
 			else { if (this.CanvasImage != null) { this.CanvasImage.material = this.defaultMaterial; this.CanvasImage.material.hideFlags = HideFlags.None; } } } }
-	/// <summary>
-	/// Runs only in edit mode, so removing the component in the editor frees the generated material
-	/// and gives the renderer back its default material. The default is left visible.
-	/// </summary>
-	private void OnDestroy() { if (!Application.isPlaying && Application.isEditor) { if (this.tempMaterial != null) { DestroyImmediate(this.tempMaterial); } if (this.gameObject.activeSelf && this.defaultMaterial != null) { if (this.CanvasSpriteRenderer != null) { this.CanvasSpriteRenderer.sharedMaterial = this.defaultMaterial; this.CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None; } else { if (this.CanvasImage != null) { this.CanvasImage.material = this.defaultMaterial; this.CanvasImage.material.hideFlags = HideFlags.None; } } } } }
 	void LookupComponents() { if (this.gameObject.GetComponent<Image>() != null) { this.CanvasImage = this.gameObject.GetComponent<Image>(); } if (this.gameObject.GetComponent<SpriteRenderer>() != null) { this.CanvasSpriteRenderer = this.gameObject.GetComponent<SpriteRenderer>(); } }
 }

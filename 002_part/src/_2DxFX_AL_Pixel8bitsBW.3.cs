@@ -228,7 +228,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
     /// </summary>
     public void Refresh()
     {
-        RefreshMaterial();
+        UpdateInEditor();
     }
 
     /// <summary>
@@ -285,7 +285,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
         // Resetting ShaderChange to 0 makes the next update rebuild the material or adopt
         // ForceMaterial again.
         ShaderChange = 0;
-        ApplySettings();
+        UpdateInEditor();
     }
 
     private void InitEnable()
@@ -293,7 +293,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
         // ShaderChange 1 marks the material as already adopted, so the next update does not
         // rebuild it.
         ShaderChange = 1;
-        ApplyEnable();
+        UpdateInEditor();
     }
 
     /// <summary>
@@ -449,27 +449,6 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
                 CanvasImage.material.SetFloat("_Alpha", _Size);
                 CanvasImage.material.SetFloat("_SrcBlend", _Offset);
                 CanvasImage.material.SetFloat("_SrcBlend", _Offset2);
-            }
-        }
-    }
-
-    /// <summary>
-    /// Puts defaultMaterial back on an active GameObject and hides it from the hierarchy. It does
-    /// nothing when defaultMaterial is null.
-    /// </summary>
-    private void RestoreDefaultMaterial()
-    {
-        if (base.gameObject.activeSelf && (UnityEngine.Object)defaultMaterial != (UnityEngine.Object)null)
-        {
-            if ((UnityEngine.Object)CanvasSpriteRenderer != (UnityEngine.Object)null)
-            {
-                CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-                CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-            }
-            else if ((UnityEngine.Object)CanvasImage != (UnityEngine.Object)null)
-            {
-                CanvasImage.material = defaultMaterial;
-                CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;
             }
         }
     }

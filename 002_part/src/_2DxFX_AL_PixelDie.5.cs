@@ -19,7 +19,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 		} else if (CanvasImage != null) {
 			CanvasImage.material.SetTexture ("_Value2", __MainTex2);
 		}
-		ApplyUpdate ();
+		OnEnableProcess ();
 	}
 
 	void LoadBlendTexture ()
@@ -31,7 +31,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 		} else if (CanvasImage != null) {
 			CanvasImage.material.SetTexture ("Sprites/Default", __MainTex2);
 		}
-		ApplyChanges ();
+		OnEnableProcess ();
 	}
 
 	void LoadClipTexture ()
@@ -45,46 +45,17 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 		} else if (CanvasImage != null) {
 			CanvasImage.material.SetTexture ("_Distortion", __MainTex2);
 		}
-		ApplyChanges ();
+		OnEnableProcess ();
 	}
 
 	public void ForceRefresh ()
 	{
-		RefreshShader ();
-	}
-
-	public void Rebuild ()
-	{
-		RebuildMaterial ();
+		OnEnableProcess ();
 	}
 
 	public void RefreshAlternate ()
 	{
 		UpdateMaterialAlternate ();
-	}
-
-	/// <summary>
-	/// Each of these wrappers does nothing unless ActiveUpdate is set.
-	/// </summary>
-	void UpdateIfActive ()
-	{
-		if (ActiveUpdate) {
-			XUpdate ();
-		}
-	}
-
-	void UpdateMaterialIfActive ()
-	{
-		if (ActiveUpdate) {
-			UpdateMaterial ();
-		}
-	}
-
-	void UpdateEffectIfActive ()
-	{
-		if (ActiveUpdate) {
-			UpdateEffect ();
-		}
 	}
 
 	/// <summary>
@@ -159,19 +130,6 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 			if (CanvasSpriteRenderer != null) {
 				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
 				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-			} else if (CanvasImage != null) {
-				CanvasImage.material = defaultMaterial;
-				CanvasImage.material.hideFlags = HideFlags.None;
-			}
-		}
-	}
-
-	void RestoreDefaultMaterial ()
-	{
-		if (gameObject.activeSelf == true && defaultMaterial != null) {
-			if (CanvasSpriteRenderer != null) {
-				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
 			} else if (CanvasImage != null) {
 				CanvasImage.material = defaultMaterial;
 				CanvasImage.material.hideFlags = HideFlags.None;

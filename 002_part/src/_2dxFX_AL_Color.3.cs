@@ -263,7 +263,7 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
         // Per-frame work happens only when ActiveUpdate is set. Otherwise the effect is applied
         // just from the lifecycle and editor callbacks.
         if (ActiveUpdate == true)
-            Updata();
+            RefreshEffect();
 
     }
     private void OnDestroy()
@@ -802,7 +802,7 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
     /// </summary>
     public void CallUpdate()
     {
-        Updata();
+        RefreshEffect();
     }
 
     /// <summary>

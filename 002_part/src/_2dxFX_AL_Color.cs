@@ -18,25 +18,6 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
 	private Image CanvasImage;
 	private SpriteRenderer CanvasSpriteRenderer;
 
-
-	public void CallUpdate()
-	{
-		XUpdate();
-	}
-
-	void Awake()
-	{
-		if (gameObject.GetComponent<Image>() != null)
-		{
-			CanvasImage = gameObject.GetComponent<Image>();
-		}
-
-		if (gameObject.GetComponent<SpriteRenderer>() != null)
-		{
-			CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
-		}
-	}
-
 	private void CacheComponents()
 	{
 		if (gameObject.GetComponent<Image>() != null)
@@ -117,7 +98,7 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
 	private void ResetShaderChange()
 	{
 		ShaderChange = 0;
-		ReloadMaterial();
+		RefreshEffect();
 	}
 
 	/// <summary>
@@ -126,7 +107,7 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
 	private void MarkShaderChanged()
 	{
 		ShaderChange = 1;
-		ApplyShaderChange();
+		RefreshEffect();
 	}
 
 	/// <summary>

@@ -32,7 +32,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
         // state is left as it is.
         if (ActiveUpdate)
         {
-            ApplyActiveEffect();
+            ApplyAlternateEffectSettings();
         }
     }
 
@@ -64,7 +64,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
     /// </summary>
     public void ResetProperties()
     {
-        InitProperties();
+        ApplyAlternateEffectSettings();
     }
 
     void FindComponents()
@@ -100,7 +100,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
         }
         // ShaderChange is set to 1 before ApplyBlendOp runs, so a later _Frozen1 call will not
         // swap materials again.
-        ApplyBlendOp();
+        ApplyAlternateEffectSettings();
     }
 
     void _Frozen1()
@@ -665,41 +665,6 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
         if (gameObject.GetComponent<SpriteRenderer>() != null)
         {
             CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
-        }
-    }
-
-    void RefreshComponents()
-    {
-        if (gameObject.GetComponent<Image>() != null)
-        {
-            CanvasImage = gameObject.GetComponent<Image>();
-        }
-
-        if (gameObject.GetComponent<SpriteRenderer>() != null)
-        {
-            CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
-        }
-    }
-
-    /// <summary>
-    /// This matches RestoreDefaultMaterial, except that the default material is hidden in the
-    /// hierarchy instead of shown.
-    /// </summary>
-    void ApplyDefaultMaterial()
-    {
-        if (gameObject.activeSelf && defaultMaterial != null)
-        {
-            if (CanvasSpriteRenderer != null)
-            {
-                CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-                CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-            }
-            else
-            if (CanvasImage != null)
-            {
-                CanvasImage.material = defaultMaterial;
-                CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;
-            }
         }
     }
 }

@@ -3,22 +3,12 @@ using UnityEngine.UI;
 
 public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
 {
-	/// <summary>
-	/// Per-frame work is done only while ActiveUpdate is on.
-	/// </summary>
-	void Update()
-	{
-		if (ActiveUpdate == true)
-		{
-			XUpdate ();
-		}
-	}
 	
 	void LateRefresh()
 	{
 		if (ActiveUpdate == true)
 		{
-			XLateRefresh ();
+			ApplyMaterialSettings ();
 		}
 	}
 	
@@ -29,12 +19,7 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
 	void RestartShader()
 	{
 		ShaderChange = 1;
-		XRestartShader ();
-	}
-	
-	public void Refresh()
-	{
-		XRefresh ();
+		ApplyMaterialSettings ();
 	}
 	
 	/// <summary>
@@ -466,23 +451,6 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
 			} else if (CanvasImage != null) {
 				CanvasImage.material = defaultMaterial;
 				CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;
-			}
-		}
-	}
-	
-	/// <summary>
-	/// Switches the renderer back to the default material when the component is disabled. The
-	/// temporary material is kept, so re-enabling can reuse it.
-	/// </summary>
-	void OnDisable ()
-	{
-		if (gameObject.activeSelf == true && defaultMaterial != null) { 
-			if (CanvasSpriteRenderer != null) {
-				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
-			} else if (CanvasImage != null) {
-				CanvasImage.material = defaultMaterial;
-				CanvasImage.material.hideFlags = HideFlags.None;
 			}
 		}
 	}

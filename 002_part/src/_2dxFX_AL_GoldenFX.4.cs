@@ -182,7 +182,7 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
     void Reset()
     {
         ShaderChange = 0;
-        Initialize();
+        ApplyMaterialSettings();
     }
     void Update()
     {

@@ -176,7 +176,7 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
 
 	public void Refresh()
 	{
-		RefreshSettings();
+		ApplyMaterialSettings();
 	}
 
 	void RestoreMaterial()
@@ -397,14 +397,14 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
 	void UpdateIfActive()
 	{
 		if (ActiveUpdate) {
-			UpdateEffect();
+			ApplyMaterialSettings();
 		}
 	}
 
 	void LateUpdateIfActive()
 	{
 		if (ActiveUpdate) {
-			LateUpdateEffect();
+			ApplyMaterialSettings();
 		}
 	}
 

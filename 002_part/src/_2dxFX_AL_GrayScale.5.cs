@@ -4,16 +4,7 @@ using UnityEngine.UI;
 public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 
 	public void Refresh(){
-		RefreshMaterial ();
-	}
-
-	/// <summary>
-	/// Resetting ShaderChange to 0 before the first update lets an assigned ForceMaterial be
-	/// applied on start.
-	/// </summary>
-	void Start(){
-		ShaderChange = 0;
-		XUpdate ();
+		UpdateMAT ();
 	}
 
 	public void Apply(){
@@ -34,29 +25,9 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 		}
 	}
 
-	/// <summary>
-	/// This only works while the object is active and a default material exists. The SpriteRenderer
-	/// is preferred, and the Image is restored only when no SpriteRenderer is cached.
-	/// </summary>
-	void RestoreDefaultMaterial(){
-		if(gameObject.activeSelf && defaultMaterial != null)
-		{
-			if(CanvasSpriteRenderer != null)
-			{
-				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-			}
-			else if(CanvasImage != null)
-			{
-				CanvasImage.material = defaultMaterial;
-				CanvasImage.material.hideFlags = HideFlags.None;
-			}
-		}
-	}
-
 	void RefreshIfActive(){
 		if (ActiveUpdate)
-			RefreshMaterial ();
+			UpdateMAT ();
 	}
 
 	void FetchRenderers(){
@@ -71,11 +42,11 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 
 	void SyncIfActive(){
 		if (ActiveUpdate)
-			SyncMaterial ();
+			UpdateMAT ();
 	}
 
 	public void Rebuild(){
-		RebuildMaterial ();
+		UpdateMAT ();
 	}
 
 	/// <summary>
@@ -156,7 +127,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 
 	void ResetAndReapplyShader(){
 		ShaderChange = 0;
-		ReapplyShader ();
+		UpdateMAT ();
 	}
 
 	void ResolveRenderers(){
@@ -171,7 +142,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 
 	void UpdateIfActive(){
 		if (ActiveUpdate)
-			UpdateMaterial ();
+			UpdateMAT ();
 	}
 
 	/// <summary>
@@ -321,7 +292,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 
 	void RebuildIfActive(){
 		if (ActiveUpdate)
-			RebuildMaterial ();
+			UpdateMAT ();
 	}
 
 	void ApplyIfActive(){
@@ -360,7 +331,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 
 	void ClearAndResetMaterial(){
 		ShaderChange = 0;
-		ResetMaterial ();
+		UpdateMAT ();
 	}
 
 	void RevertMaterials(){
@@ -384,31 +355,31 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 
 	void ForceRebuildMaterial(){
 		ShaderChange = 1;
-		RebuildMaterial ();
+		UpdateMAT ();
 	}
 
 	void ClearAndRenewMaterial(){
 		ShaderChange = 0;
-		RenewMaterial ();
+		UpdateMAT ();
 	}
 
 	void RefreshShaderIfActive(){
 		if (ActiveUpdate)
-			RefreshShader ();
+			UpdateMAT ();
 	}
 
 	void ResetIfActive(){
 		if (ActiveUpdate)
-			ResetMaterial ();
+			UpdateMAT ();
 	}
 
 	void ClearAndRestoreShader(){
 		ShaderChange = 0;
-		RestoreShader ();
+		RestoreMAT ();
 	}
 
 	public void Reload(){
-		ReloadMaterial ();
+		UpdateMAT ();
 	}
 
 /// <summary>
@@ -577,7 +548,7 @@ void UpdateGrayScale(){
 
 	void ForceReloadShader(){
 		ShaderChange = 1;
-		ReloadShader ();
+		UpdateMAT ();
 	}
 
 	/// <summary>

@@ -234,7 +234,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
     void OnEnable(){
 
         ShaderChange = 0;
-        InitMAT();
+        UpdateMAT();
     }   
     /// <summary>
     /// Cleanup runs only in the editor outside play mode. In play mode the temporary material is
@@ -290,52 +290,6 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
             }
         }    
     }   
-
-    /// <summary>
-    /// Start assigns the material once at runtime. With no ForceMaterial, ActiveChange is forced on
-    /// so the effect values get written.
-    /// </summary>
-    void Start(){
-
-        if (defaultMaterial == null)
-        {
-            defaultMaterial = new Material(Shader.Find("_BlendOp"));
-        }
-                
-        if (ForceMaterial == null)
-        {
-            ActiveChange = true;
-            tempMaterial = new Material(Shader.Find(shader));
-            tempMaterial.hideFlags = HideFlags.None;
-            if (CanvasSpriteRenderer != null)
-            {
-                CanvasSpriteRenderer.sharedMaterial = tempMaterial;
-            }
-            else
-            {
-                if (CanvasImage != null)
-                {
-                    CanvasImage.material = tempMaterial;
-                }
-            }
-        }
-        else
-        {
-            ForceMaterial.shader = Shader.Find(shader);
-            ForceMaterial.hideFlags = HideFlags.None;
-            if (CanvasSpriteRenderer != null)
-            {
-                CanvasSpriteRenderer.sharedMaterial = ForceMaterial;
-            }
-            else
-            {
-                if (CanvasImage != null)
-                {
-                    CanvasImage.material = ForceMaterial;
-                }
-            }
-        }
-    }   
     /// <summary>
     /// OnValidate runs in the editor whenever a serialized field changes, so the renderer material
     /// is reassigned on each inspector edit.
@@ -387,7 +341,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
     {
         // This is the public entry point for scripts that need to push the current settings
         // without waiting for FixedUpdate.
-        UpdateMaterial();
+        UpdateMAT();
     }
 
     private void UpdateMATState()
@@ -602,7 +556,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
     private void LockShaderChange()
     {
         ShaderChange = 1;
-        ResetMAT();
+        UpdateMAT();
     }
 
     /// <summary>
@@ -646,7 +600,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
     {
         if (ActiveUpdate == true)
         {
-            UpdateMATLate();
+            UpdateMAT();
         }
     }
 

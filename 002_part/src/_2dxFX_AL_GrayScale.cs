@@ -617,7 +617,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour
  	/// </summary>
  	public void CallUpdate()
 	{
-		XUpdate ();
+		UpdateMAT ();
 	}
 	
 	/// <summary>

@@ -39,17 +39,6 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The material is rebuilt and reconfigured only while ActiveUpdate is set. Otherwise the last
-	/// applied state stays untouched between frames.
-	/// </summary>
-	void Update ()
-	{
-		if (ActiveUpdate == true) {
-			_2dxFX_Change_Material ();
-		}
-	}
-
-	/// <summary>
 	/// Same lookup as RefreshComponents. An absent component never nulls an existing cached
 	/// reference.
 	/// </summary>

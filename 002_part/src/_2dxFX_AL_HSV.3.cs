@@ -215,7 +215,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 		/// </summary>
 		void UpdateIfActive()
 		{
-			if(ActiveUpdate){update_shader();}
+			if(ActiveUpdate){ApplySettings();}
 		}
 		
 		
@@ -388,19 +388,19 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 		
 		public void CallApplyShader()
 		{
-			apply_shader();
+			ApplySettings();
 		}
 		
 		
 		public void CallResetShader()
 		{
-			reset_shader();
+			ApplySettings();
 		}
 		
 		
 		public void ResetShaderNow()
 		{
-			reset_shader();
+			ApplySettings();
 		}
 		
 		
@@ -411,7 +411,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 		void RebuildShader()
 		{
 			ShaderChange = 1;
-			rebuild_shader();
+			ApplySettings();
 		}
 		
 		
@@ -635,7 +635,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 		
 		public void CallReloadShader()
 		{
-			reload_shader();
+			ApplySettings();
 		}
 		
 		
@@ -664,7 +664,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 		
 		void RefreshIfActive()
 		{
-			if(ActiveUpdate){refresh_shader();}
+			if(ActiveUpdate){ApplySettings();}
 		}
 		
 		
@@ -689,7 +689,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 		void ResetAndRefresh()
 		{
 			ShaderChange = 0;
-			refresh_shader();
+			ApplySettings();
 		}
 		
 		
@@ -741,6 +741,6 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 		void ResetAndApply()
 		{
 			ShaderChange = 0;
-			apply_shader();
+			ApplySettings();
 		}
 }

@@ -75,16 +75,6 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour
     }
 
     /// <summary>
-    /// ShaderChange is zeroed before the first update so the material setup starts from a known
-    /// state.
-    /// </summary>
-    void Start()
-    {
-        ShaderChange = 0;
-        XUpdate();
-    }
-
-    /// <summary>
     /// Settings are reapplied only while ActiveUpdate is on, letting the effect be frozen without
     /// removing the component.
     /// </summary>
@@ -372,7 +362,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour
     {
         if (ActiveUpdate == true)
         {
-            RefreshSettings();
+            SettingsApply();
         }
     }
 

@@ -167,7 +167,7 @@ using UnityEngine.UI;
 	{
 	ShaderChange = 0;
 
-	CanvasImageMat();
+	SettingsApply();
 	}
 	
 
@@ -200,22 +200,13 @@ using UnityEngine.UI;
 		}
 		}
 	}
-		
-	void UpdateIfActive () 
-	{
-	if(ActiveUpdate)
-	{
-	UpdateMat();
-	}
-		
-	}
 	
 	
 	void ResetShaderChange () 
 	{
 	ShaderChange = 0;
 
-	ResetMaterial();
+	SettingsApply();
 	}
 	
 	
@@ -254,7 +245,7 @@ using UnityEngine.UI;
 	
 	public void CallXUpdate () 
 	{
-	XUpdate();
+	SettingsApply();
 	}
 	
 	
@@ -275,19 +266,6 @@ using UnityEngine.UI;
 		CanvasImage.material.hideFlags = HideFlags.None;}
 		}
 		}
-	}
-	
-
-	/// <summary>
-	/// Per-frame refresh runs only while ActiveUpdate is set.
-	/// </summary>
-	void Update () 
-	{
-	if(ActiveUpdate)
-	{
-	XUpdate();
-	}
-	
 	}
 	
 	
@@ -332,7 +310,7 @@ using UnityEngine.UI;
 	{
 	if(ActiveUpdate)
 	{
-	UpdateMat();
+	SettingsApply();
 	}
 	}
 	
@@ -381,7 +359,7 @@ using UnityEngine.UI;
 	{
 	ShaderChange = 1;
 
-	RefreshMaterial();
+	SettingsApply();
 	}
 	
 	
@@ -624,20 +602,11 @@ using UnityEngine.UI;
 	}
 	
 	
-	void RefreshIfActive () 
-	{
-	if(ActiveUpdate)
-	{
-	RefreshMaterial();
-	}
-	}
-	
-	
 	void RefreshShaderIfActive () 
 	{
 	if(ActiveUpdate)
 	{
-	RefreshShader();
+	SettingsApply();
 	}
 	}
 	
@@ -649,6 +618,6 @@ using UnityEngine.UI;
 	{
 	ShaderChange = 1;
 
-	ApplyShader();
+	SettingsApply();
 	}
 }

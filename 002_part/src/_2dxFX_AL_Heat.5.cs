@@ -336,7 +336,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour{
 	/// </summary>
 	public void XUpdate1()
 	{
-		XUpdate() ;
+		SettingsApply() ;
 	}
 	/// <summary>
 	/// Per-frame work happens only while ActiveUpdate is true.

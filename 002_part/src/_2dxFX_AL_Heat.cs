@@ -264,35 +264,6 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 			}
 	}
 
-	void OnDestroy () 
-	{
-		// This cleanup runs only in the editor outside play mode, when DestroyImmediate is
-		// permitted. In play mode, tempMaterial is not destroyed here.
-		if (!Application.isPlaying)
-		{	
-			if (Application.isEditor)
-			{
-				if (tempMaterial != null) 
-				{
-					DestroyImmediate(tempMaterial);
-				}
-				// tempMaterial is destroyed before the default is assigned, so the renderer never
-				// keeps pointing at a destroyed material.
-				if (this.gameObject.activeSelf && defaultMaterial != null)
-				{
-					if (CanvasSpriteRenderer != null)
-					{
-						CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-						CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-					} else if (CanvasImage != null) {
-						CanvasImage.material = defaultMaterial; 
-						CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;
-					}
-				}
-			}
-		}
-	}
-
 	/// <summary>
 	/// Matches RestoreDefaultMaterial except the Image path clears hideFlags, which leaves its
 	/// default material visible in the hierarchy.
@@ -646,13 +617,5 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 					CanvasImage.material.SetFloat("_WaveTimeY", Speed);
 				}
 			}
-	}
-
-	/// <summary>
-	/// Public entry point. It only forwards to RefreshShader.
-	/// </summary>
-	public void Refresh()
-	{
-		RefreshShader();
 	}
 } 

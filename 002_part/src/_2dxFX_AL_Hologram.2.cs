@@ -692,29 +692,6 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
     }
 
     /// <summary>
-    /// Clearing ShaderChange before initialising lets the ForceMaterial block apply once after
-    /// load.
-    /// </summary>
-    private void Awake()
-    {
-        ShaderChange = 0;
-
-        InitializeShader();
-    }
-
-    /// <summary>
-    /// The per-frame refresh runs only while ActiveUpdate is set. Otherwise material values stay as
-    /// last written.
-    /// </summary>
-    private void Update()
-    {
-        if (ActiveUpdate == true)
-        {
-            RefreshShader();
-        }
-    }
-
-    /// <summary>
     /// When the component is turned off in the editor, the generated material is dropped and the
     /// default material goes back on the renderer.
     /// </summary>

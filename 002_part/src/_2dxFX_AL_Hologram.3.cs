@@ -1,54 +1,6 @@
 using UnityEngine;
 
 public partial class _2dxFX_AL_Hologram : MonoBehaviour{
-
-void OnDisable (){
-if(GetComponent<UnityEngine.UI.Image>()!=null && CanvasImage==null){
-CanvasImage = GetComponent<UnityEngine.UI.Image>(); }
-if(defaultMaterial == null){
-defaultMaterial = new Material(Shader.Find(""+(char)95+(char)66+(char)108+(char)101+(char)110+(char)100+(char)79+(char)112));}
-if(ForceMaterial == null){
-ActiveChange=false;
-tempMaterial = new Material(Shader.Find(shader));
-tempMaterial.hideFlags = HideFlags.None;
-if(CanvasSpriteRenderer != null)
-    CanvasSpriteRenderer.sharedMaterial = tempMaterial;
-else
-if(CanvasImage != null)
-    CanvasImage.material = tempMaterial; }
-else{
-ForceMaterial.shader = Shader.Find(shader);
-ForceMaterial.hideFlags = HideFlags.None;
-if(CanvasSpriteRenderer != null)
-    CanvasSpriteRenderer.sharedMaterial = ForceMaterial;
-else
-if(CanvasImage != null)
-    CanvasImage.material = ForceMaterial; }
-}
-void OnEnable(){
-if(GetComponent<UnityEngine.UI.Image>()!=null && CanvasImage==null){
-CanvasImage = GetComponent<UnityEngine.UI.Image>(); }
-if(gameObject.activeSelf==true && defaultMaterial!=null){
-if(CanvasSpriteRenderer != null){
-CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
-}else
-if(CanvasImage != null){
-CanvasImage.material = defaultMaterial;
-CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;	 }	 }
-}
-void OnDestroy(){
-if(GetComponent<UnityEngine.UI.Image>()!=null && CanvasImage==null){
-CanvasImage = GetComponent<UnityEngine.UI.Image>(); }
-if(gameObject.activeSelf==true && defaultMaterial!=null){
-if(CanvasSpriteRenderer != null){
-CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-}else
-if(CanvasImage != null){
-CanvasImage.material = defaultMaterial;
-CanvasImage.material.hideFlags = HideFlags.None;	 }	 }
-}
 void Start (){
 if(GetComponent<UnityEngine.UI.Image>()!=null && CanvasImage==null){
 CanvasImage = GetComponent<UnityEngine.UI.Image>(); }
@@ -95,18 +47,6 @@ else
 if(CanvasImage != null)
     CanvasImage.material = ForceMaterial; }
 }
-void RestoreDefaultMaterial(){
-if(GetComponent<UnityEngine.UI.Image>()!=null && CanvasImage==null){
-CanvasImage = GetComponent<UnityEngine.UI.Image>(); }
-if(gameObject.activeSelf==true && defaultMaterial!=null){
-if(CanvasSpriteRenderer != null){
-CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-}else
-if(CanvasImage != null){
-CanvasImage.material = defaultMaterial;
-CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;	 }	 }
-}
 void RevertMaterial(){
 if(GetComponent<UnityEngine.UI.Image>()!=null && CanvasImage==null){
 CanvasImage = GetComponent<UnityEngine.UI.Image>(); }
@@ -118,10 +58,6 @@ CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
 if(CanvasImage != null){
 CanvasImage.material = defaultMaterial;
 CanvasImage.material.hideFlags = HideFlags.None;	 }	 }
-}
-void Reset(){
-ShaderChange = 0;
-Update();
 }
 void Update (){
 if(CanvasImage==null && GetComponent<UnityEngine.UI.Image>()!=null){

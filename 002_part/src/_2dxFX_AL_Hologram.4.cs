@@ -26,19 +26,6 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
 	[Range(0.0F, 3F)]
 	public float Speed = 1.0F;
 
-
-	/// <summary>
-	/// Reset to 0 so XUpdate's first branch runs on the first pass when a ForceMaterial is
-	/// assigned, swapping it in for any temporary material.
-	/// </summary>
-	void Start()
-	{
-
-		ShaderChange = 0;
-		XUpdate();
-
-	}
-
 	/// <summary>
 	/// Runs before Start, so the renderer gets a material here even if XUpdate has not run yet.
 	/// </summary>
@@ -122,17 +109,6 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
 
 			}
 		}
-	}
-
-	/// <summary>
-	/// Public entry point so other code can drive the same refresh that Start performs.
-	/// </summary>
-	public void CallUpdate()
-	{
-
-		XUpdate();
-
-
 	}
 
 

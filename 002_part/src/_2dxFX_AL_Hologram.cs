@@ -7,52 +7,15 @@ using UnityEngine.Rendering;
 /// </summary>
 public partial class _2dxFX_AL_Hologram : MonoBehaviour
 {
- /// <summary>
- /// Runs when the component is disabled. The default material is put back only while the GameObject
- /// itself is still active (activeSelf). If the whole object is deactivated, the hologram material
- /// stays assigned.
- /// </summary>
- void OnDisable()
- {
- if (GetComponent<UnityEngine.UI.Image>() != null)
- {
-  if (CanvasImage == null)
-  {
-  CanvasImage = GetComponent<UnityEngine.UI.Image>();
-  }
- }
- 
-  // activeSelf ignores the parents, so this branch also runs under an inactive parent.
-  if (gameObject.activeSelf == true && defaultMaterial != null)
-  {
-  
-  // A SpriteRenderer takes precedence. The Image is only touched when no SpriteRenderer reference
-  // is set.
-  if (CanvasSpriteRenderer != null)
-  {
-  CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-  // HideFlags.None makes the restored material visible in the Inspector again.
-  CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
-  }
-  
-  else
-  if (CanvasImage != null)
-  {
-  CanvasImage.material = defaultMaterial;
-  CanvasImage.material.hideFlags = HideFlags.None;
-  }
-  
-  }
- }
  
  public void Bridge()
  {
-  _2dxFX_AL_Hologram_Bridge();
+  OnReiceivedShadow2DxFX();
  }
  
  public void XBridge()
  {
-  _2dxFX_AL_Hologram_Bridge();
+  OnReiceivedShadow2DxFX();
  }
  
  void _2dxFX_AL_Hologram_OnDestroy()
@@ -225,7 +188,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
  
    public void Bridge2()
   {
-   _2dxFX_AL_Hologram_Bridge2();
+   OnReiceivedShadow2DxFX();
   }
   
   void _2dxFX_AL_Hologram_ActiveUpdate()
@@ -242,7 +205,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
   {
    if (ActiveUpdate)
    {
-    _2dxFX_AL_Hologram_Update();
+    OnReiceivedShadow2DxFX();
    }
   }
 
@@ -385,7 +348,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
  {
   ShaderChange = 0;
   // ShaderChange is reset to 0 first, so the bridge sees a pending change.
-  _2dxFX_AL_Hologram_Bridge2();
+  OnReiceivedShadow2DxFX();
  }
  
 void _2dxFX_AL_Hologram_Refresh()
@@ -814,6 +777,6 @@ if (ActiveChange == true)
  {
   ShaderChange = 0;
   // ShaderChange is cleared before updating, so the update runs with no change pending.
-  _2dxFX_AL_Hologram_Update();
+  OnReiceivedShadow2DxFX();
  }
 }

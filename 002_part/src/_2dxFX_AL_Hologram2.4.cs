@@ -12,7 +12,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
     {
         if (ActiveUpdate)               
         {
-            ApplyEffect();
+            Activate();
         }
 
     }
@@ -294,7 +294,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
     void ResetAndRefreshEffect()
     {
         ShaderChange = 0;
-        RefreshEffect();
+        Activate();
 
     }
 
@@ -653,7 +653,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
     void ForceReapplyEffect()
     {
         ShaderChange = 1;
-        ReapplyEffect();
+        Activate();
     }
 
     void UpdateIfActive()
@@ -709,7 +709,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
     void ForceApplyEffect()
     {
         ShaderChange = 1;
-        ApplyEffect();
+        Activate();
     }
 
     void ApplyDefaultMaterial()
@@ -835,7 +835,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
     {
         if (ActiveUpdate)
         {
-            ProcessEffect();
+            Activate();
         }
     }
     //End - Methods 2DxFX---------

@@ -3,26 +3,6 @@ using UnityEngine.UI;
 
 public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 {
-	void OnDisable()
-	{
-		// The default material is put back only while the object itself is active; if the whole
-		// GameObject is being deactivated, the effect material stays assigned.
-		if (this.gameObject.activeSelf == true && defaultMaterial != null) {
-
-			// A SpriteRenderer always takes precedence over a UI Image when both are present.
-			if (CanvasSpriteRenderer != null) {
-
-				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-
-			} else if (CanvasImage != null) {
-
-				CanvasImage.material = defaultMaterial;
-				CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;
-
-			}
-		}
-	}
 	
 	/// <summary>
 	/// Applies the effect shader with ActiveChange cleared, so UpdateEffect pushes no per-frame
@@ -115,12 +95,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 			}
 		}
 	}
-
-	/// <summary>
-	/// Runs every frame and hands all work to UpdateEffect.
-	/// </summary>
-	public void Update()
-	{UpdateEffect ();}void UpdateEffect ()
+void UpdateEffect ()
 
 
 	{		
@@ -359,49 +334,6 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 			}	
 			
 		}	
-	}
-	/// <summary>
-	/// Uses the same start-up path as ChangeMyShader, except for the shader name used for the
-	/// default material.
-	/// </summary>
-	void Start ()
-
-	{		
-		if (defaultMaterial == null) {
-
-			defaultMaterial = new Material (Shader.Find ("_MainTex2"));
-		}			
-		if (ForceMaterial == null) {				
-			
-			ActiveChange = false;
-            tempMaterial = new Material(Shader.Find(shader));
-			
-			tempMaterial.hideFlags = HideFlags.None;
-			
-			if (CanvasSpriteRenderer != null) {				
-				
-				CanvasSpriteRenderer.sharedMaterial = tempMaterial;
-				
-			} else if (CanvasImage != null) {				
-				
-				CanvasImage.material = tempMaterial;
-			}
-			
-		} else {			
-
-			ForceMaterial.shader = Shader.Find(shader);
-
-			ForceMaterial.hideFlags = HideFlags.HideInHierarchy;
-			
-			if (CanvasSpriteRenderer != null) {		
-				
-				CanvasSpriteRenderer.sharedMaterial = ForceMaterial;
-				
-			} else if (CanvasImage != null) {				
-				
-				CanvasImage.material = ForceMaterial;
-			}
-		}
 	}
 	/// <summary>
 	/// A variant of UpdateEffect. Here the ForceMaterial block leaves ShaderChange at 0, and the
@@ -647,37 +579,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
         // ShaderChange is cleared before ApplyShader runs, so the ForceMaterial switch in
         // UpdateEffect can fire again after an editor Reset.
         ShaderChange = 0;
-        ApplyShader();
+        Activate();
 
     }
-
-    /// <summary>
-    /// Each enable goes through EnableEffect.
-    /// </summary>
-    public void OnEnable()
-	{
-		EnableEffect ();
-	}
-
-	void RestoreDefaultMaterial()
-	{
-		// Same guard as OnDisable: nothing is restored unless the object is active and a default
-		// material exists.
-		if (this.gameObject.activeSelf == true && defaultMaterial != null) {
-
-			if (CanvasSpriteRenderer != null) {
-
-				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-
-			} else if (CanvasImage != null) {
-
-				CanvasImage.material = defaultMaterial;
-				// The Image path leaves the default material visible (None), while the
-				// SpriteRenderer path and OnDisable hide it in the hierarchy.
-				CanvasImage.material.hideFlags = HideFlags.None;
-
-			}
-		}
-	}
 }

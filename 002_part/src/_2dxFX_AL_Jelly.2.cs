@@ -408,7 +408,7 @@ if (ActiveChange)
 		
 				if (ActiveUpdate)
 				{
-					{RefreshMaterial();}
+					{UpdateJellyMaterial();}
 				}
 			}
 
@@ -417,7 +417,7 @@ void Start()
 		// Resetting the flag first makes the next settings pass treat a set ForceMaterial as not
 		// yet applied.
 		ShaderChange = 0;
-		XUpdate();
+		UpdateJellyMaterial();
 }
 /// <summary>
 /// Only in the editor outside play mode: drops the temporary material and puts the default material
@@ -562,7 +562,7 @@ void FindRenderers(){
 }
 
 public void Internal_Update(){
-			UpdateEffect();
+			UpdateJellyMaterial();
 }
 /// <summary>
 /// These internal hooks set ShaderChange to 1 before refreshing, so a pass whose material blocks
@@ -570,23 +570,23 @@ public void Internal_Update(){
 /// </summary>
 private void Internal_BlendMode()
 {
-	ShaderChange = 1;XUpdate();
+	ShaderChange = 1;UpdateJellyMaterial();
 }
 
 private void Internal_REAL_TIME()
-{ShaderChange = 1;ApplyShaderChange();
+{ShaderChange = 1;UpdateJellyMaterial();
 	}
 private void Internal_ORIGINAL()
-{ShaderChange = 1;RefreshMaterial();
+{ShaderChange = 1;UpdateJellyMaterial();
 	}
 private void Internal_Reload()
-{ShaderChange = 1;ReloadMaterial();
+{ShaderChange = 1;UpdateJellyMaterial();
 	}
 /// <summary>
 /// Clears the flag before the rebuild, so a set ForceMaterial is reapplied on the next settings
 /// pass.
 /// </summary>
 private void ResetShaderChange()
-{ShaderChange = 0;RebuildMaterial();
+{ShaderChange = 0;UpdateJellyMaterial();
 	}
 }

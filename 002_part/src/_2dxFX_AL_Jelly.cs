@@ -458,7 +458,7 @@ public partial class _2dxFX_AL_Jelly : MonoBehaviour
     void RunActiveUpdate()
     {
         if (ActiveUpdate) {
-            ApplyActiveUpdate();
+            UpdateJellyMaterial();
         }
     }
 
@@ -509,7 +509,7 @@ public partial class _2dxFX_AL_Jelly : MonoBehaviour
     void RunActiveUpdateAlt()
     {
         if (ActiveUpdate) {
-            ApplyActiveUpdateAlt();
+            UpdateJellyMaterial();
         }
     }
 

@@ -307,7 +307,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 		} else if (CanvasImage != null) {
 			CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
 		}
-		Clear();
+		ApplyMaterialSettings();
 	}
 	void OnDisable() {
 		// The cleanup runs only in edit mode, so the material swap stays in effect during play
@@ -329,16 +329,6 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 				}
 			}
 		}
-	}
-	/// <summary>
-	/// The per-frame work happens only while ActiveUpdate is true. Otherwise the material changes
-	/// only through Refresh or OnValidate.
-	/// </summary>
-	void Update () {
-		if(ActiveUpdate == true) {UpdateMaterial();}
-	}
-	void RefreshIfActive() {
-		if(ActiveUpdate == true) {Refresh();}
 	}
 	/// <summary>
 	/// This does the same restore as OnDisable, but hides the sprite's default material in the

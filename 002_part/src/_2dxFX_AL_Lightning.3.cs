@@ -329,14 +329,6 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 			}
 		}
 	}
-	void FindComponents()
-	{
-		//Get Component
-		if (gameObject.GetComponent<UnityEngine.UI.Image>() != null)
-		CanvasImage = gameObject.GetComponent<UnityEngine.UI.Image>();
-		if (gameObject.GetComponent<SpriteRenderer>() != null)
-		CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
-	}
 	void FetchComponents()
 	{
 		//Get Component
@@ -369,16 +361,8 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	{
 		if (ActiveUpdate == true)
 		{
-			RefreshMaterial();
+			ApplyMaterialSettings();
 		}
-	}
-	void CollectComponents()
-	{
-		//Get Component
-		if (gameObject.GetComponent<UnityEngine.UI.Image>() != null)
-		CanvasImage = gameObject.GetComponent<UnityEngine.UI.Image>();
-		if (gameObject.GetComponent<SpriteRenderer>() != null)
-		CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
 	}
 	/// <summary>
 	/// Mirrors OnEnable but sets ActiveChange to false, so a later ApplyMaterialSettings call will
@@ -512,15 +496,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 		{
 			CanvasImage.material.SetTexture("_Value2", __MainTex2);
 		}
-		RefreshTexture();
-	}
-	void LocateComponents()
-	{
-		//Get Component
-		if (gameObject.GetComponent<UnityEngine.UI.Image>() != null)
-		CanvasImage = gameObject.GetComponent<UnityEngine.UI.Image>();
-		if (gameObject.GetComponent<SpriteRenderer>() != null)
-		CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
+		ApplyMaterialSettings();
 	}
 	void LoadDefaultTexture()
 	{
@@ -540,7 +516,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	{
 		if (ActiveUpdate == true)
 		{
-			RebuildMaterial();
+			ApplyMaterialSettings();
 		}
 	}
 	void LoadSizeTexture()
@@ -555,15 +531,11 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 		{
 			CanvasImage.material.SetTexture("_OffsetY", __MainTex2);
 		}
-		ReloadMaterial();
-	}
-	public void Refresh()
-	{
-		RefreshEffect();
+		ApplyMaterialSettings();
 	}
 	public void Restore()
 	{
-		RestoreEffect();
+		RestoreDefaultMaterialHidden();
 	}
 	void LoadPixelTexture()
 	{
@@ -577,7 +549,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 		{
 			CanvasImage.material.SetTexture("_BlendOp", __MainTex2);
 		}
-		XUpdate();
+		ApplyMaterialSettings();
 	}
 	void InitMaterials()
 	{
@@ -634,26 +606,9 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 			}
 		}
 	}
-	void ApplyDefaultMaterial()
-	{
-		if (gameObject.activeSelf)
-		if (defaultMaterial != null)
-		{
-			if (CanvasSpriteRenderer != null)
-			{
-				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags = (HideFlags)1;
-			}
-			else if (CanvasImage != null)
-			{
-				CanvasImage.material = defaultMaterial;
-				CanvasImage.material.hideFlags = 0;
-			}
-		}
-	}
 	public void ResetToDefaults()
 	{
-		ApplyDefaults();
+		RestoreDefaultMaterialHidden();
 	}
 	/// <summary>
 	/// Same as SetDefaultMaterial except that the sprite path also clears the hide flags to 0.
@@ -677,6 +632,6 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	}
 	public void RestoreDefaults()
 	{
-		ApplyDefaults();
+		RestoreDefaultMaterialHidden();
 	}
 }

@@ -175,11 +175,11 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	/// </summary>
 	void CheckUpdate () {
 
-		if (ActiveUpdate) { RefreshLightning (); }
+		if (ActiveUpdate) { ApplyMaterialSettings (); }
 
 	}
 
-	public void CallUpdate() { XUpdate (); }
+	public void CallUpdate() { ApplyMaterialSettings (); }
 
 	/// <summary>
 	/// Creates the fallback Sprites/Default material once, then attaches either a new temporary
@@ -384,11 +384,11 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 
 	void CheckUpdateAlternate () {
 
-		if (ActiveUpdate) { RefreshLightningAlternate (); }
+		if (ActiveUpdate) { ApplyMaterialSettings (); }
 
 	}
 
-	public void CallRefreshLightning() { RefreshLightning (); }
+	public void CallRefreshLightning() { ApplyMaterialSettings (); }
 
 	public void CallAdjustableUpdate() { AdjustableUpdate (); }
 

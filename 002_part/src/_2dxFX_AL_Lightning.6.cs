@@ -146,22 +146,6 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour {
 				}
 			}}
 		}
-	void RestoreDefaultMaterial () {
-
-		// The default material is put back only while the object is active. On an inactive object
-		// the effect material stays assigned.
-		if (this.gameObject.activeSelf &&defaultMaterial!=null) {
-			if (CanvasSpriteRenderer!=null) {
-				CanvasSpriteRenderer.sharedMaterial=defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags=HideFlags.None;
-			}else{
-				if (CanvasImage!=null) {
-				CanvasImage.material=defaultMaterial;
-				CanvasImage.material.hideFlags=HideFlags.None;
-				}
-			}
-		}
-		}
 	
 	void InitializeMaterial () {
 		if (defaultMaterial==null) {
@@ -260,21 +244,9 @@ if (__MainTex2) {
 		if (ActiveUpdate)
 		{
 			// Runs only while ActiveUpdate is set.
-			__BB_OBFUSCATOR_123 ();
+			ApplyMaterialSettings ();
 		}	
 		}
-	/// <summary>
-	/// Unlike the lazy lookup in SetLightning, this replaces an existing reference whenever the
-	/// component is present.
-	/// </summary>
-	void FindComponents(){
-					if (this.gameObject.GetComponent<Image>()!=null) {
-			CanvasImage=this.gameObject.GetComponent<Image>();
-		}
-		if (this.gameObject.GetComponent<SpriteRenderer>()!=null) {
-			CanvasSpriteRenderer=this.gameObject.GetComponent<SpriteRenderer>();
-		}
-	}
 
     void ReleaseEditorMaterial()
     {
@@ -301,14 +273,6 @@ if (__MainTex2) {
 			}
             }
     }
-	void RefreshComponents(){
-		if (this.gameObject.GetComponent<Image>()!=null) {
-			CanvasImage=this.gameObject.GetComponent<Image>();
-		}
-		if (this.gameObject.GetComponent<SpriteRenderer>()!=null) {
-			CanvasSpriteRenderer=this.gameObject.GetComponent<SpriteRenderer>();
-		}
-	}
     void SetLightningAlternative () {
 		if (CanvasImage == null&& this.gameObject.GetComponent<Image>()!=null) {
 			CanvasImage=this.gameObject.GetComponent<Image>();

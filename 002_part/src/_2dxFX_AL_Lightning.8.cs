@@ -237,7 +237,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
         }
 
         // XUpdate is called once here, so the effect shows even when ActiveUpdate is off.
-        XUpdate();
+        ApplyMaterialSettings();
     }
 
     /// <summary>
@@ -279,7 +279,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
     {
         if(ActiveUpdate == true)
         {
-            XUpdate();
+            ApplyMaterialSettings();
         }
     }
 
@@ -301,7 +301,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
             CanvasImage.material.SetTexture("_SrcBlend", __MainTex2);
         }
 
-        ShaderValues();
+        ApplyMaterialSettings();
     }
 
     /// <summary>
@@ -606,20 +606,12 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
         }
     }
 
-    void UpdateIfActive()
-    {
-        if(ActiveUpdate == true)
-        {
-            RefreshEffect();
-        }
-    }
-
     /// <summary>
     /// Apply is the public entry point and passes its work straight to ApplyEffect.
     /// </summary>
     public void Apply()
     {
-        ApplyEffect();
+        ApplyMaterialSettings();
     }
     /// <summary>
     /// The SpriteRenderer path hides the restored material while the Image path shows it, so the
@@ -647,7 +639,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
     {
         if(ActiveUpdate == true)
         {
-            RefreshMaterial();
+            ApplyMaterialSettings();
         }
     }
 
@@ -655,7 +647,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
     {
         if(ActiveUpdate == true)
         {
-            RefreshTexture();
+            ApplyMaterialSettings();
         }
     }
 

@@ -64,18 +64,6 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Update2 runs only while ActiveUpdate is set.
-	/// </summary>
-	void UpdateIfActive()
-	{
-		if (ActiveUpdate)
-		{
-			Update2();
-		}
-
-	}
-
-	/// <summary>
 	/// Does nothing while playing, so play mode never destroys a material here. In the editor
 	/// tempMaterial is destroyed first, so the renderer never keeps a live reference to a material
 	/// this component made.
@@ -136,30 +124,6 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 		}
 	}
 
-
-
-
-	/// <summary>
-	/// Restores without the editor check and without destroying tempMaterial, so it is also the
-	/// path taken in play mode.
-	/// </summary>
-	void RestoreDefaultMaterial()
-	{
-		if ((gameObject.activeSelf == true) && (defaultMaterial != null))
-		{
-			if (CanvasSpriteRenderer != null)
-			{
-				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
-			}
-			else if (CanvasImage != null)
-			{
-				CanvasImage.material = defaultMaterial;
-				CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;
-			}
-		}
-	}
-
 	/// <summary>
 	/// Third copy of the edit-mode restore. A change to one copy is not picked up by the others.
 	/// </summary>
@@ -209,7 +173,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	{
 		if (ActiveUpdate)
 		{
-			Update3();
+			ApplyMaterialSettings();
 		}
 	}
 
@@ -217,7 +181,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	{
 		if (ActiveUpdate)
 		{
-			Update4();
+			ApplyMaterialSettings();
 		}
 	}
 
@@ -278,7 +242,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 
 	public void Refresh()
 	{
-		RefreshMaterial();
+		ApplyMaterialSettings();
 	}
 
 	public void ApplySettings()
@@ -483,19 +447,6 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	/// in place.
 	/// </summary>
 	void Start3()
-	{
-		if (gameObject.GetComponent<Image>() != null)
-		{
-			CanvasImage = gameObject.GetComponent<Image>() as Image;
-		}
-
-		if (gameObject.GetComponent<SpriteRenderer>() != null)
-		{
-			CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>() as SpriteRenderer;
-		}
-	}
-
-	void FindComponents()
 	{
 		if (gameObject.GetComponent<Image>() != null)
 		{

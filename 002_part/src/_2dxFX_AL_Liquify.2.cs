@@ -190,20 +190,20 @@ public partial class _2dxFX_AL_Liquify : MonoBehaviour
 		{
 			CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
 		}
-		XUpdate();
+		ShaderUpdate();
 	}
 	private void CheckReset()
 	{
 		if (ActiveUpdate == true)
 		{
-			ResetShader();
+			ShaderUpdate();
 		}
 	}
 	private void CheckMaterial()
 	{
 		if (ActiveUpdate == true)
 		{
-			SetMaterial();
+			ShaderUpdate();
 		}
 	}
 	/// <summary>
@@ -556,12 +556,12 @@ public partial class _2dxFX_AL_Liquify : MonoBehaviour
 	{
 		if (ActiveUpdate == true)
 		{
-			ResetMaterial();
+			ShaderUpdate();
 		}
 	}
 	public void RunApply()
 	{
-		ApplyMaterial();
+		ShaderUpdate();
 	}
 	private void CheckFix()
 	{

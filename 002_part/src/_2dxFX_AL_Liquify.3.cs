@@ -389,7 +389,7 @@ public partial class _2dxFX_AL_Liquify : MonoBehaviour {
 	void FixedUpdate ()
 	{
 		if (ActiveUpdate) {
-			UpdateEffect ();
+			ShaderUpdate ();
 		}
 	}
 
@@ -449,7 +449,7 @@ public partial class _2dxFX_AL_Liquify : MonoBehaviour {
 	void FixedUpdateAlternate ()
 	{
 		if (ActiveUpdate) {
-			UpdateEffectAlternate ();
+			ShaderUpdate ();
 		}
 	}
 }

@@ -7,28 +7,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	{
 		if (ActiveUpdate)
 		{
-			SpriteMaterial();
-		}
-	}
-	/// <summary>
-	/// Restores only while the GameObject itself is active. If the component is disabled because
-	/// the object was deactivated, the effect material stays assigned.
-	/// </summary>
-	void OnDisable()
-	{
-		// When defaultMaterial was never created, nothing is restored and the effect material
-		// remains on the renderer.
-		if (this.gameObject.activeSelf == true && defaultMaterial != null)
-		{ if (CanvasSpriteRenderer != null)
-			{
-				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
-			}
-			else if (CanvasImage != null)
-			{
-				CanvasImage.material = defaultMaterial;
-				CanvasImage.material.hideFlags = HideFlags.None;
-			}
+			UpdateMaterial();
 		}
 	}
 
@@ -39,7 +18,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	void ResetShader()
 	{
 		ShaderChange = 0;
-		CheckShader();
+		UpdateMaterial();
 	}
 	
 	void SetupShader()
@@ -136,11 +115,6 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 		}
 	}
 
-	public void UpdateMaterial()
-	{
-		CheckShader();
-	}
-
 	/// <summary>
 	/// Same flow as OnEnable, except ActiveChange is cleared on the temp path and the supplied
 	/// material is left visible in the hierarchy.
@@ -211,23 +185,6 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
         {
             CanvasSpriteRenderer = this.gameObject.GetComponent<SpriteRenderer>();
         }
-	}
-
-	void RestoreDefaultMaterial()
-	{
-		if (this.gameObject.activeSelf == true && defaultMaterial != null)
-		{
-			if (CanvasSpriteRenderer != null)
-			{
-				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
-			}
-			else if (CanvasImage != null)
-			{
-				CanvasImage.material = defaultMaterial;
-				CanvasImage.material.hideFlags = HideFlags.None;
-			}
-		}
 	}
 
 	/// <summary>
@@ -418,11 +375,6 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	
 	}
 
-	public void RefreshMaterial()
-	{
-		ApplyMaterial();
-	}
-
 	/// <summary>
 	/// Same flow as OnEnable, but the supplied material is hidden in the hierarchy.
 	/// </summary>
@@ -468,7 +420,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 
 	public void ResetMaterial()
 	{
-		RebuildMaterial();
+		UpdateMaterial();
 	}
 
 	void FillComponentsMotion()
@@ -647,53 +599,5 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	    }
 	
 	
-	}
-
-	/// <summary>
-	/// Runs on every enable and always swaps in the effect material. Without a supplied
-	/// ForceMaterial, a new tempMaterial is built each time and ActiveChange is switched on, so the
-	/// next refresh pushes parameter values to it.
-	/// </summary>
-	void OnEnable()
-	{
-		// The fallback is created once and kept across disable/enable cycles. Later calls that
-		// restore it hand back this same instance.
-		if (defaultMaterial == null)
-		{
-			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
-		}
-
-		
-		if (ForceMaterial == null)
-		{
-			ActiveChange = true;
-			tempMaterial = new Material(Shader.Find(shader));
-			
-			tempMaterial.hideFlags = HideFlags.None;
-			
-			// A SpriteRenderer wins over an Image when both are present. The Image is only written
-			// when no SpriteRenderer was found.
-			if (CanvasSpriteRenderer != null)
-			   CanvasSpriteRenderer.sharedMaterial = tempMaterial;
-			
-			else if(CanvasImage != null)
-			   CanvasImage.material = tempMaterial;
-			return;
-		
-		}
-		
-		// The supplied material is edited in place, so its shader changes for every other renderer
-		// or image that shares it.
-		ForceMaterial.shader = Shader.Find(shader);
-		
-		ForceMaterial.hideFlags = HideFlags.None;
-		
-		
-		if (CanvasSpriteRenderer != null)
-		       CanvasSpriteRenderer.sharedMaterial = ForceMaterial;
-			   
-		else if(CanvasImage != null)
-		    CanvasImage.material = ForceMaterial;
-			return;
 	}
 }

@@ -704,27 +704,6 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This is the same as RestoreDefaultMaterialHidden but leaves the default visible in the
-	/// hierarchy.
-	/// </summary>
-	void RestoreDefaultMaterial ()
-	{
-        if (gameObject.activeSelf && defaultMaterial != null)
-        {
-            if (CanvasSpriteRenderer != null)
-            {
-                CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-                CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
-            }
-            else if (CanvasImage != null)
-            {
-                CanvasImage.material = defaultMaterial;
-                CanvasImage.material.hideFlags = HideFlags.None;
-            }
-        }
-	}
-
-	/// <summary>
 	/// This is the public entry to the hidden path. It rebuilds a temporary only when ShaderChange
 	/// is 1.
 	/// </summary>

@@ -8,77 +8,22 @@ public partial class _2dxFX_AL_MetalFX: MonoBehaviour {
 		// Update, AlternateUpdate and BackupUpdate do nothing unless ActiveUpdate is set.
 		if(ActiveUpdate)
 		{
-			MainFire();
+			UpdateMaterial();
 		}
 	}
 	void AlternateUpdate () 
 	{
 		if(ActiveUpdate)
 		{
-			AlternateFire();
+			UpdateMaterial();
 		}
 	}
 	void BackupUpdate () 
 	{
 		if(ActiveUpdate)
 		{
-			BackupFire();
+			UpdateMaterial();
 		}
-	}
-	void OnEnable () 
-	{
-		// Nothing happens when the object is inactive or no default material exists yet. A
-		// SpriteRenderer takes precedence over an Image.
-		if(gameObject.activeSelf && defaultMaterial!=null)
-		{
-			if(CanvasSpriteRenderer!=null)
-			{	
-				CanvasSpriteRenderer.sharedMaterial=defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags=HideFlags.HideInHierarchy;
-			}else 
-			if(CanvasImage!=null)
-			{
-				CanvasImage.material=defaultMaterial;
-				CanvasImage.material.hideFlags=HideFlags.HideInHierarchy;
-			}
-		}
-	}
-	/// <summary>
-	/// This matches OnEnable except that the restored default material is left visible
-	/// (HideFlags.None).
-	/// </summary>
-	void RestoreDefaultMaterial () 
-	{
-		if(gameObject.activeSelf && defaultMaterial!=null)
-		{
-			if(CanvasSpriteRenderer!=null)
-			{	
-				CanvasSpriteRenderer.sharedMaterial=defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags=HideFlags.None;
-			}else 
-			if(CanvasImage!=null)
-			{
-				CanvasImage.material=defaultMaterial;
-				CanvasImage.material.hideFlags=HideFlags.None;
-			}
-		}
-	}
-	
-	/// <summary>
-	/// Both components can be cached at once. Every later branch checks the SpriteRenderer first,
-	/// so it wins.
-	/// </summary>
-	void Awake () 
-	{if(gameObject.GetComponent<Image>()!=null){CanvasImage=gameObject.GetComponent<Image>();}
-		if(gameObject.GetComponent<SpriteRenderer>()!=null){CanvasSpriteRenderer=gameObject.GetComponent<SpriteRenderer>();}
-	}
-	void FindComponents () 
-	{if(gameObject.GetComponent<Image>()!=null){CanvasImage=gameObject.GetComponent<Image>();}
-		if(gameObject.GetComponent<SpriteRenderer>()!=null){CanvasSpriteRenderer=gameObject.GetComponent<SpriteRenderer>();}
-	}
-	void FetchComponents () 
-	{if(gameObject.GetComponent<Image>()!=null){CanvasImage=gameObject.GetComponent<Image>();}
-		if(gameObject.GetComponent<SpriteRenderer>()!=null){CanvasSpriteRenderer=gameObject.GetComponent<SpriteRenderer>();}
 	}
 
 	/// <summary>
@@ -363,34 +308,6 @@ public partial class _2dxFX_AL_MetalFX: MonoBehaviour {
 		{
 				CanvasImage.material.SetFloat("_Alpha", 386-(_Alpha));
 				CanvasImage.material.SetFloat("_SrcBlend", Metal);
-			}
-		}
-	}
-	/// <summary>
-	/// Cleanup runs only in the editor outside play mode. Here the temporary material is destroyed
-	/// and the default material is put back on the renderer.
-	/// </summary>
-	void OnDestroy () 
-	{
-		if(!Application.isPlaying && Application.isEditor)
-		{
-			if(tempMaterial!=null)
-			{
-				DestroyImmediate(tempMaterial);
-			}
-				
-			if(gameObject.activeSelf && defaultMaterial!=null)
-			{
-				if(CanvasSpriteRenderer!=null)
-				{	
-					CanvasSpriteRenderer.sharedMaterial=defaultMaterial;
-					CanvasSpriteRenderer.sharedMaterial.hideFlags=HideFlags.HideInHierarchy;
-				}else 
-					if(CanvasImage!=null)
-				{
-						CanvasImage.material=defaultMaterial;
-						CanvasImage.material.hideFlags=HideFlags.None;
-					}
 			}
 		}
 	}

@@ -352,29 +352,9 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
         }
     }
 
-    void OnValidate()
-    {
-        if (ActiveUpdate == true)
-        {
-            ApplyUpdate();
-        }
-    }
-
-    void FindComponents()
-    {
-        if (gameObject.GetComponent<Image>() != null)
-        {
-            CanvasImage = gameObject.GetComponent<Image>();
-        }
-        if (gameObject.GetComponent<SpriteRenderer>() != null)
-        {
-            CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
-        }
-    }
-
     public void Refresh()
     {
-        ApplyChanges();
+        UpdateMaterial();
     }
 
     void ResetActive()
@@ -421,7 +401,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 
     public void CallUpdate()
     {
-        XUpdate();
+        UpdateMaterial();
     }
 
     void ResetHidden()
@@ -623,6 +603,6 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
     void XResetShader()
     {
         ShaderChange = 0;
-        UpdateShader();
+        UpdateMaterial();
     }
 }

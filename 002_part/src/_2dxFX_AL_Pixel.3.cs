@@ -299,12 +299,12 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
     /// </summary>
     void ApplyShaderNow() {
         ShaderChange = 1;
-        ApplyShader();
+        PixelUpdate();
     }
 
     void DoX() {
         ShaderChange = 1;
-        XUpdate();
+        PixelUpdate();
     }
 
     /// <summary>
@@ -312,7 +312,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
     /// </summary>
     void ClearShaderNow() {
         ShaderChange = 0;
-        ClearShader();
+        PixelUpdate();
     }
 
     /// <summary>
@@ -369,7 +369,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
     }
 
     public void CallXReset() {
-        ResetEffect();
+        PixelUpdate();
     }
 
     /// <summary>
@@ -390,7 +390,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
 
     void RestoreShaderChange() {
         ShaderChange = 0;
-        RestoreEffect();
+        AssignHiddenMaterial();
     }
 
     public void CallXUpdate() {
@@ -399,7 +399,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
 
     void UndoX() {
         ShaderChange = 0;
-        XUpdate();
+        PixelUpdate();
     }
 
     /// <summary>
@@ -437,11 +437,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
     }
 
     public void CallRestore() {
-        RestoreEffect();
-    }
-
-    public void CallUpdate() {
-        XUpdate();
+        AssignHiddenMaterial();
     }
 
     /// <summary>
@@ -482,7 +478,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
     /// </summary>
     void LateXUpdate() {
         if (ActiveUpdate) {
-            UpdateLayer();
+            PixelUpdate();
         }
     }
 
@@ -509,7 +505,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
     /// </summary>
     void LateOverlayUpdate() {
         if (ActiveUpdate) {
-            UpdateOverlay();
+            PixelUpdate();
         }
     }
 }

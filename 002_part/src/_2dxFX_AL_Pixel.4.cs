@@ -237,39 +237,6 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 
 
 	/// <summary>
-	/// Clears the change state so the next refresh goes through material selection again.
-	/// </summary>
-	void ResetMaterial()
-	{
-		ShaderChange = 0;
-		RefreshMaterial();
-	}
-
-
-	/// <summary>
-	/// Does nothing on an inactive object or when no default material exists.
-	/// </summary>
-	void RestoreDefaultMaterial()
-	{
-		if (gameObject.activeSelf && defaultMaterial != null)
-		{
-			if (CanvasSpriteRenderer != null)
-			{
-				// The default material is given HideInHierarchy on the sprite path but None on the
-				// Image path.
-				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-			}
-			else if (CanvasImage != null)
-			{
-				CanvasImage.material = defaultMaterial;
-				CanvasImage.material.hideFlags = HideFlags.None;
-			}
-		}
-	}
-
-
-	/// <summary>
 	/// Same flow as UpdateMaterial, but sets point filtering on the sprite texture and leaves
 	/// ShaderChange at 1 after building a temporary material, so later calls skip rebuilding it.
 	/// </summary>

@@ -27,7 +27,7 @@ public partial class _2dxFX_AL_Pixel: MonoBehaviour
 	{
 		if(ActiveUpdate)
 		{
-			XUpdate();
+			PixelUpdate();
 		}
 	}
 

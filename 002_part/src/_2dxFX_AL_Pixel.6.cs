@@ -9,81 +9,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
 	/// </summary>
 	private void Start () {
 	ShaderChange=0;
-	XUpdate();
-	}
-	/// <summary>
-	/// Runs only in edit mode, where DestroyImmediate is required because deferred Destroy is
-	/// unavailable outside play mode.
-	/// </summary>
-	private void ResetMaterial () {
-	if(!Application.isPlaying && Application.isEditor)
-		{
-		if(tempMaterial!=null)DestroyImmediate(tempMaterial);
-		// On an inactive object only the temp material is destroyed and the renderer keeps its
-		// current material reference.
-		if(gameObject.activeSelf==true)
-			{
-			if(defaultMaterial!=null)
-				{
-				if(CanvasSpriteRenderer!=null)
-					{
-					CanvasSpriteRenderer.sharedMaterial=defaultMaterial;
-					// Unlike RestoreMaterial and ReleaseMaterial, the restored sprite material is
-					// left visible in the hierarchy.
-					CanvasSpriteRenderer.sharedMaterial.hideFlags=HideFlags.None; 
-					}
-				else if(CanvasImage!=null)
-					{
-					CanvasImage.material=defaultMaterial;
-					CanvasImage.material.hideFlags=HideFlags.HideInHierarchy; 
-					}
-				}
-			}
-		}
-	}
-	private void RestoreMaterial () {
-	if(!Application.isPlaying && Application.isEditor)
-		{
-		if(tempMaterial!=null)DestroyImmediate(tempMaterial);
-		if(gameObject.activeSelf==true)
-			{
-			if(defaultMaterial!=null)
-				{
-				if(CanvasSpriteRenderer!=null)
-					{
-					CanvasSpriteRenderer.sharedMaterial=defaultMaterial;
-					CanvasSpriteRenderer.sharedMaterial.hideFlags=HideFlags.HideInHierarchy; 
-					}
-				else if(CanvasImage!=null)
-					{
-					CanvasImage.material=defaultMaterial;
-					CanvasImage.material.hideFlags=HideFlags.HideInHierarchy; 
-					}
-				}
-			}
-		}
-	}
-	private void ReleaseMaterial () {
-	if(!Application.isPlaying && Application.isEditor)
-		{
-		if(tempMaterial!=null)DestroyImmediate(tempMaterial);
-		if(gameObject.activeSelf==true)
-			{
-			if(defaultMaterial!=null)
-				{
-				if(CanvasSpriteRenderer!=null)
-					{
-					CanvasSpriteRenderer.sharedMaterial=defaultMaterial;
-					CanvasSpriteRenderer.sharedMaterial.hideFlags=HideFlags.HideInHierarchy; 
-					}
-				else if(CanvasImage!=null)
-					{
-					CanvasImage.material=defaultMaterial;
-					CanvasImage.material.hideFlags=HideFlags.HideInHierarchy; 
-					}
-				}
-			}
-		}
+	PixelUpdate();
 	}
 	private void AssignMaterial () {
 	// The default material is created on first use only, so a later restore has something to put
@@ -287,12 +213,6 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
 			CanvasImage.material.SetFloat("_Alpha",_Offset);
 			}
 		}
-	}
-	/// <summary>
-	/// Public entry point that reapplies the current field values to the material.
-	/// </summary>
-	public void CallUpdate () {
-	ApplySettings();
 	}
 	/// <summary>
 	/// Mirrors ApplySettings with its own constants, and in edit mode it always refreshes the

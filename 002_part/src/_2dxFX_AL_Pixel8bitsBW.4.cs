@@ -10,7 +10,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 	void Start()
 	{
 		ShaderChange = 0;
-		XUpdate();
+		UpdateInEditor();
 	}
 	/// <summary>
 	/// ForceMaterial takes priority over a generated material. A SpriteRenderer takes priority over
@@ -280,7 +280,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 		// Nothing is refreshed unless ActiveUpdate is set.
 		if (ActiveUpdate)
 		{
-			InspectorUpdate();
+			UpdateInEditor();
 		}
 	}
 	void UpdateMaterialIfActive()
@@ -289,13 +289,6 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 		{
 			UpdatePointMaterial();
 		}
-	}
-	/// <summary>
-	/// This is the public entry point that forwards to RefreshMaterial.
-	/// </summary>
-	public void Refresh()
-	{
-		RefreshMaterial();
 	}
 	void FetchComponents()
 	{

@@ -8,13 +8,6 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
     /// </summary>
     public void CallUpdate()
     {
-        XUpdate();
-    }
-
-    void Update()
-    {
-        // Per-frame refresh runs only while ActiveUpdate is set.
-        if (ActiveUpdate)
-            XUpdate();
+        UpdateInEditor();
     }
 }

@@ -175,7 +175,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
     void ResetShader()
     {
         ShaderChange = 0;
-        ReleaseShader();
+        UpdateInEditor();
     }
 
     /// <summary>
@@ -205,7 +205,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 
     public void UpdateShader()
     {
-        RefreshShader();
+        UpdateInEditor();
     }
 
     /// <summary>
@@ -215,7 +215,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
     void ForceShaderChange()
     {
         ShaderChange = 1;
-        XUpdate();
+        UpdateInEditor();
     }
 
     /// <summary>

@@ -293,7 +293,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour {
 	/// </summary>
 	void UpdateIfActive () {
 		if (ActiveUpdate) {
-			ApplyEffect();
+			UpdateInEditor();
 		}
 	}
 
@@ -547,7 +547,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour {
 
 	void UpdatePaletteIfActive () {
 		if (ActiveUpdate) {
-			ApplyPaletteEffect();
+			UpdateInEditor();
 		}
 	}
 
@@ -596,25 +596,10 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs in play mode as well, and it does not destroy tempMaterial.
-	/// </summary>
-	void RestoreDefaultMaterial () {
-		if (gameObject.activeSelf && defaultMaterial != null) {
-			if (CanvasSpriteRenderer != null) {
-				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-			} else if (CanvasImage != null) {
-				CanvasImage.material = defaultMaterial;
-				CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;
-			}
-		}
-	}
-
-	/// <summary>
 	/// Setting ShaderChange to 1 first means the next Update skips both material-creation branches.
 	/// </summary>
 	void ForceShaderRefresh () {
 		ShaderChange = 1;
-		RefreshShader();
+		UpdateInEditor();
 	}
 }

@@ -215,7 +215,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
     /// </summary>
     public void OnDestroy()
     {
-        RestoreMaterial();
+        _2dxFX_Standard_OnDisable();
     }
 
     /// <summary>
@@ -271,7 +271,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
     {
         if (ActiveUpdate)
         {
-            ApplyMaterial();
+            OnEnableProcess();
         }
     }
 
@@ -425,28 +425,16 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// Start runs after Awake, so the cached renderer or Image is already set when RefreshMaterial
-    /// runs.
-    /// </summary>
-    void Start()
-    {
-        if (ActiveUpdate)
-        {
-            RefreshMaterial();
-        }
-    }
-
     public void Rebuild()
     {
-        RebuildMaterial();
+        OnEnableProcess();
     }
 
     void RestoreIfActive()
     {
         if (ActiveUpdate)
         {
-            RestoreMaterial();
+            _2dxFX_Standard_OnDisable();
         }
     }
 
@@ -471,7 +459,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
     {
         if (ActiveUpdate)
         {
-            RebuildMaterial();
+            OnEnableProcess();
         }
     }
 

@@ -197,14 +197,14 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 
     public void EnableNow()
     {
-        StandardEnable();
+        OnEnableProcess();
     }
 
     void UpdateIfActive()
     {
         if (ActiveUpdate)
         {
-            XUpdate();
+            OnEnableProcess();
         }
     }
 
@@ -281,7 +281,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
         {
             CanvasImage.material.SetTexture("_Alpha", __MainTex2);
         }
-        StandardRefresh();
+        OnEnableProcess();
     }
 
     /// <summary>
@@ -367,7 +367,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
         {
             CanvasImage.material.SetTexture("_Value3", __MainTex2);
         }
-        StandardReset();
+        OnEnableProcess();
     }
 
     /// <summary>
@@ -415,13 +415,13 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
         {
             CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
         }
-        XUpdate();
+        OnEnableProcess();
 
     }
 
     public void OnEnable__2dxFX_AL_PixelDie()
     {
-        PixelDieEnable();
+        OnEnableProcess();
     }
 
     void OnDisable__2dxFX_AL_PixelDie()
@@ -657,7 +657,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
         {
             CanvasImage.material.SetTexture("_Alpha", __MainTex2);
         }
-        StandardRestore();
+        _2dxFX_Standard_OnDisable();
 
     }
 
@@ -720,7 +720,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
     {
         if (ActiveUpdate)
         {
-            StandardLateRefresh();
+            OnEnableProcess();
         }
     }
 
@@ -740,6 +740,6 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
         {
             CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
         }
-        StandardRefresh();
+        OnEnableProcess();
     }
 }

@@ -27,7 +27,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 	private void StartEffect()
     {
 		ShaderChange = 0;
-		InitEffect ();
+		PixelUpdate ();
     }
 
     /// <summary>
@@ -645,19 +645,19 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
         // Setting ShaderChange to 1 before reloading lets a missing forced material lead to a new
         // temporary material.
         ShaderChange = 1;
-        ReloadEffect();
+        PixelUpdate();
     }
 
     public void CallUpdate()
     {
-        ForceUpdate();
+        PixelUpdate();
     }
 
     private void UpdateWhenActive()
     {
 		if (ActiveUpdate)
         {
-			ApplyUpdate ();
+			PixelUpdate ();
 		}
     }
 

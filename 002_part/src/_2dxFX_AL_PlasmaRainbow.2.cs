@@ -221,18 +221,6 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 	}
 
 	/// <summary>
-	/// XUpdate is only called while ActiveUpdate is set. Otherwise the material keeps its last
-	/// values.
-	/// </summary>
-	void Update ()
-	{
-		if(ActiveUpdate)
-		{
-			XUpdate ();
-		}
-	}
-
-	/// <summary>
 	/// Public entry point that reruns the gizmo-time material setup on request.
 	/// </summary>
 	public void Refresh()
@@ -437,35 +425,6 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 				CanvasImage.material.SetFloat ("_Distortion", _TimeX);
 			}
 		}
-
-	}
-
-	/// <summary>
-	/// Requests a fresh generated material on every enable, then applies it immediately.
-	/// </summary>
-	void OnEnable()
-	{
-		ShaderChange = 1;
-		RefreshMaterial ();
-	}
-
-	/// <summary>
-	/// The original material is only restored if the object is still active and a default was
-	/// recorded. Otherwise the renderer keeps the effect material.
-	/// </summary>
-	void OnDestroy ()
-	{
-		if (gameObject.activeSelf && defaultMaterial != null) {
-			if (CanvasSpriteRenderer != null) {
-				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-				// The restored material also gets DontSave.
-				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.DontSave;
-			}else if(CanvasImage != null) {
-				CanvasImage.material = defaultMaterial;
-				CanvasImage.material.hideFlags = HideFlags.DontSave;
-			}
-		}
-
 
 	}
 

@@ -102,7 +102,7 @@ if (CanvasImage == null)
 				//Additional shadow settings
 				if (_2DxFX.ActiveShadow == true && AddShadow == true)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.OnlyCast;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.ShadowsOnly;
 
 
 
@@ -216,17 +216,6 @@ if (CanvasImage == null)
 
 
 }
-
-
-
-	void Awake ()
-	{
-		if (gameObject.GetComponent<Image>() != null)
-			CanvasImage = gameObject.GetComponent<Image>();
-
-		if (gameObject.GetComponent<SpriteRenderer>() != null)
-			CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
-	}
 
 
 
@@ -435,125 +424,10 @@ if (CanvasImage == null)
 
 
 
-	void OnDestroy ()
-	{
-		if (gameObject.activeSelf)
-		{
-			if (defaultMaterial != null)
-			{
-				if (CanvasSpriteRenderer != null)
-				{
-					CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-					CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
-				}
-				else 
-					if (CanvasImage != null)
-				{
-					CanvasImage.material = defaultMaterial;
-					CanvasImage.material.hideFlags = HideFlags.None;
-				}
-			}
-		}
-	}
-
-
-
 	void Start ()
 	{
 		ShaderChange = 1;
-		ApplyShader();
-	}
-
-
-
-	void OnEnable ()
-	{
-		
-
-
-		if (defaultMaterial == null)
-			defaultMaterial = new Material (Shader.Find("_TimeX"));
-
-
-		if (ForceMaterial == null)
-		{	
-			ActiveChange = false;
-			tempMaterial = new Material(Shader.Find(shader));
-			tempMaterial.hideFlags = HideFlags.None;
-
-			if (CanvasSpriteRenderer != null)
-			{
-				CanvasSpriteRenderer.sharedMaterial = tempMaterial;
-			}
-			else 
-				if (CanvasImage != null)
-			{
-				CanvasImage.material = tempMaterial;
-			}
-						
-		}
-		else
-		{
-			ForceMaterial.shader = Shader.Find(shader);
-			ForceMaterial.hideFlags = HideFlags.HideInHierarchy;
-
-			if (CanvasSpriteRenderer != null)
-			{
-				CanvasSpriteRenderer.sharedMaterial = ForceMaterial;
-			}
-			else 
-				if (CanvasImage != null)
-			{
-				CanvasImage.material = ForceMaterial;
-			}
-		}
-
-	}
-
-
-
-	
-	//used when disabling the effect
-	void OnDisable ()
-		{
-#if UNITY_EDITOR
-			if (!Application.isPlaying && Application.isEditor)
-
-		{
-
-
-
-
-			if (tempMaterial != null)
-				DestroyImmediate(tempMaterial);
-					
-			if (gameObject.activeSelf)
-			{
-
-					if (defaultMaterial != null)
-					{
-					
-				
-				if (CanvasSpriteRenderer != null)
-				{
-					CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-						CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
-				}
-				else 
-					if (CanvasImage != null)
-				{
-					CanvasImage.material = defaultMaterial;
-						CanvasImage.material.hideFlags = HideFlags.None;
-				}
-
-			
-			}
-		}
-
-		}//if playmode
-#endif
-
-
+		UpdateSettings();
 	}
 
 

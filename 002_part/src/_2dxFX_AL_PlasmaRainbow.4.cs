@@ -56,80 +56,6 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
             }
         }
     }
-
-    /// <summary>
-    /// This runs only while the GameObject itself is active, so deactivating the whole object
-    /// leaves the effect material on the renderer.
-    /// </summary>
-    void OnDisable()
-    {
-        if (this.gameObject.activeSelf)
-        {
-            if (defaultMaterial != null)
-            {
-
-
-                if (CanvasSpriteRenderer != null)
-                {
-                    CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-                    CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
-
-                }
-                else
-                {
-                    if (CanvasImage != null)
-                    {
-                        CanvasImage.material = defaultMaterial;
-                        CanvasImage.material.hideFlags = HideFlags.None;
-                    }
-                }
-            }
-
-        }
-
-    }
-    /// <summary>
-    /// Cleanup happens only in edit mode. In play mode the temporary material and the renderer's
-    /// material are left untouched.
-    /// </summary>
-    void OnDestroy()
-    {
-        if (Application.isPlaying == false)
-        {
-            if (Application.isEditor)
-            {
-                if (tempMaterial != null)
-                {
-                    // DestroyImmediate is used because Destroy is not allowed outside play mode.
-                    DestroyImmediate(tempMaterial);
-                }
-                if (this.gameObject.activeSelf)
-                {
-                    if (defaultMaterial != null)
-                    {
-
-
-                        if (CanvasSpriteRenderer != null)
-                        {
-                            CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-                            CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
-
-                        }
-                        else
-                        {
-                            if (CanvasImage != null)
-                            {
-                                CanvasImage.material = defaultMaterial;
-                                CanvasImage.material.hideFlags = HideFlags.None;
-                            }
-                        }
-                    }
-
-                }
-
-            }
-        }
-    }
     #region UpdateSettings
 
     /// <summary>
@@ -628,7 +554,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
     #region ActiveChange
     public void RefreshEffect()
     {
-        RestartEffect();
+        UpdateSettings();
     }
 
     /// <summary>
@@ -637,12 +563,12 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
     void ActiveT()
     {
         ShaderChange = 0;
-        ReloadEffect();
+        UpdateSettings();
     }
 
     public void RefreshSmokeEffect()
     {
-        RestartSmokeEffect();
+        UpdateSettings();
     }
     #endregion
 
@@ -654,7 +580,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
     {
         if (ActiveUpdate)
         {
-            ApplySettings();
+            UpdateSettings();
         }
     }
 
@@ -662,7 +588,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
     {
         if (ActiveUpdate)
         {
-            ApplySettings();
+            UpdateSettings();
         }
     }
 
@@ -686,7 +612,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
     {
         if (ActiveUpdate)
         {
-            ApplyTickSettings();
+            UpdateSettings();
         }
     }
 
@@ -767,7 +693,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
     {
         if (ActiveUpdate)
         {
-            ApplyRefreshSettings();
+            UpdateSettings();
         }
     }
 

@@ -550,7 +550,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
  
      public void MakeTransparent2()
     {
-        RestoreMaterial();
+        RestoreDefaultMaterial();
     }
         
      void UpdatePlasmaRainbowWater() {

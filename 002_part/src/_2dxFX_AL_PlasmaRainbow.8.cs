@@ -285,37 +285,6 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Puts defaultMaterial back only when the object is active and a default exists. Otherwise the
-	/// current material stays.
-	/// </summary>
-	void RestoreDefaultMaterial()
-	{
-
-		if (gameObject.activeSelf) {
-
-			if (defaultMaterial != null) {
-
-				if (CanvasSpriteRenderer != null) {
-
-					CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-					CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-
-
-				} else if (CanvasImage !=null) {
-
-					CanvasImage.material = defaultMaterial;
-					CanvasImage.material.hideFlags = HideFlags.None;
-
-				}
-
-
-			}
-		}
-
-
-	}
-
-	/// <summary>
 	/// Frees the generated material in the editor, then restores the default on the active
 	/// renderer.
 	/// </summary>
@@ -359,7 +328,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 	void MarkShaderChanged()
 	{
 		ShaderChange = 1;
-		ReloadMaterial ();
+		UpdateSettings ();
 	}
 
 	/// <summary>
@@ -409,11 +378,6 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 
 			} 
 		}
-	}
-
-	public void RefreshEffect()
-	{
-		ApplyEffect ();
 	}
 
 	/// <summary>
@@ -537,7 +501,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 	void MarkShaderChangedAlternate()
 	{
 		ShaderChange = 1;
-		ReloadMaterialAlternate ();
+		UpdateSettings ();
 	}
 
 	/// <summary>
@@ -816,54 +780,10 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 		ApplyEffect ();
 	}
 
-	void RestoreDefaultMaterialHidden()
-	{
-
-		if (gameObject.activeSelf) {
-
-			if (defaultMaterial != null) {
-
-				if (CanvasSpriteRenderer != null) {
-
-					CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-					CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-
-
-				} else if (CanvasImage !=null) {
-
-					CanvasImage.material = defaultMaterial;
-					CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;
-
-				}
-
-
-			}
-		}
-
-
-	}
-
-	/// <summary>
-	/// Unlike the cached lookups in ApplyEffect, this always reassigns each reference when the
-	/// component exists. A missing component leaves the previous reference in place.
-	/// </summary>
-	void FindRenderers()
-	{
-		if (gameObject.GetComponent<UnityEngine.UI.Image>() != null)
-		{
-			CanvasImage = gameObject.GetComponent<UnityEngine.UI.Image>();
-		}
-
-		if (gameObject.GetComponent<SpriteRenderer>() != null)
-		{
-			CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
-		}
-	}
-
 	void MarkShaderChangedFallback()
 	{
 		ShaderChange = 1;
-		ReloadMaterialFallback ();
+		UpdateSettings ();
 	}
 
 	public void RunEffectUpdate()

@@ -191,125 +191,6 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 
 
 
-
-	////Update
-	void Update()
-	{
-		// The per-frame XUpdate runs only while ActiveUpdate is set.
-		if (ActiveUpdate == true)
-		{
-			XUpdate();
-		}
-
-	}
-
-
-
-
-
-
-
-
-
-	void OnDisable()
-	{
-		// Restoring only happens in edit mode, so play-mode disabling leaves the effect material
-		// in place.
-		if (!Application.isPlaying && Application.isEditor == true)
-		{
-					if (tempMaterial != null)
-			{
-				DestroyImmediate(tempMaterial);
-			}
-			// Inactive objects and objects with no default material keep whatever material they
-			// have.
-			if (gameObject.activeSelf == true && defaultMaterial != null)
-			{
-
-				if (CanvasSpriteRenderer != null)
-				{
-					CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-					CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-				}
-				else if (CanvasImage != null)
-				{
-					CanvasImage.material = defaultMaterial;
-					CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;
-				}
-			}
-
-	}
-	}
-
-
-
-	////Default Materials On Enable
-	void OnEnable()
-	{
-		// On enable, the default material is put back and made visible, for sprites and UI images
-		// alike.
-		if (gameObject.activeSelf == true && defaultMaterial != null)
-		{
-
-			if (CanvasSpriteRenderer != null)
-			{
-				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
-			}
-			else if (CanvasImage != null)
-			{
-				CanvasImage.material = defaultMaterial;
-				CanvasImage.material.hideFlags = HideFlags.None;
-			}
-		}
-	}
-
-
-
-
-
-
-
-
-
-	////Setup
-	void Awake()
-
-	{
-		// Awake always overwrites the cached references with whatever components are present on
-		// the object.
-		if (gameObject.GetComponent<Image>() != null)
-		{
-			CanvasImage = gameObject.GetComponent<Image>();
-		}
-
-		if (gameObject.GetComponent<SpriteRenderer>() != null)
-		{
-			CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
-		}
-
-		
-	}
-
-
-
-	/// <summary>
-	/// Public entry point for other code; it only forwards to ApplyEffect.
-	/// </summary>
-	public void RefreshEffect()
-	{
-		ApplyEffect();
-	}
-
-
-
-	public void ResetEffect()
-	{
-		ClearEffect();
-	}
-
-
-
 	/// <summary>
 	/// Marking ShaderChange as 1 first keeps the OnValidate setup branches from running again after
 	/// the rebuild.
@@ -317,7 +198,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 	void ForceShaderChange()
 	{
 		ShaderChange = 1;
-		RebuildMaterial();
+		UpdateSettings();
 	}
 
 

@@ -195,7 +195,7 @@ if (ActiveChange)
     {
         if (ActiveUpdate == true)
         {
-            UpdateEffectSecondary();
+            UpdateSettings();
         }
     }
     /// <summary>
@@ -233,22 +233,7 @@ if (ActiveChange)
     void ValidateEffect()
     {
         ShaderChange = 1;
-        EnableEffect();
-    }
-        /// <summary>
-        /// Unlike the lazy lookup in the update methods, this overwrites both references
-        /// unconditionally whenever the component exists.
-        /// </summary>
-        void FindRenderers()
-    {
-        if (gameObject.GetComponent<Image>() != null)
-        {
-            CanvasImage = gameObject.GetComponent<Image>();
-        }
-        if (gameObject.GetComponent<SpriteRenderer>() != null)
-        {
-            CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
-        }
+        UpdateSettings();
     }
         /// <summary>
         /// A default material is created once if none is stored, so the restore methods always have
@@ -327,7 +312,7 @@ if (ActiveChange)
     void ResetEffect()
     {
         ShaderChange = 0;
-        EnableEffectAlternate();
+        UpdateSettings();
     }
     /// <summary>
     /// Editor-only teardown for edit mode. The generated material is destroyed immediately so it
@@ -368,7 +353,7 @@ if (ActiveChange)
     {
         if (ActiveUpdate == true)
         {
-            UpdateEffectTertiary();
+            UpdateSettings();
         }
     }
     /// <summary>
@@ -545,33 +530,7 @@ if (ActiveChange)
     void ValidateEffectAlternate()
     {
         ShaderChange = 1;
-        UpdateEffectTertiary();
-    }
-    /// <summary>
-    /// Same restore as RestoreDefaultMaterial, except the default material is hidden in the
-    /// hierarchy for both renderer types.
-    /// </summary>
-    void RestoreDefaultMaterialHidden()
-    {
-        if (gameObject.activeSelf)
-        {
-            if (defaultMaterial != null)
-            {
-                if (CanvasSpriteRenderer != null)
-                {
-                    CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-                    CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-                    return;
-                }
-                else
-
-                if (CanvasImage != null)
-                {
-                    CanvasImage.material = defaultMaterial;
-                    CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;
-                }
-            }
-        }
+        UpdateSettings();
     }
     /// <summary>
     /// Edit-mode cleanup that leaves the restored default hidden in the hierarchy. Like the other
@@ -613,6 +572,6 @@ if (ActiveChange)
     void ValidateEffectSecondary()
     {
         ShaderChange = 1;
-        EnableEffectSecondary();
+        UpdateSettings();
     }
 }

@@ -174,19 +174,11 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",8);
 	}
 }
 
-void UpdateIfActive () {
-
-	if(ActiveUpdate)
-	{
-		UpdateMaterial();
-	}
-}
-
 void UpdateVariantIfActive () {
 
 	if(ActiveUpdate)
 	{
-		ApplyMaterialVariant();
+		ShaderControll();
 	}
 }
 
@@ -196,68 +188,7 @@ void UpdateVariantIfActive () {
 void ResetShaderVariant () {
 
 	ShaderChange = 0;
-	RebuildMaterial();
-}
-
-void RestoreDefaultMaterial () {
-
-	// Only swaps back while the GameObject itself is active. An inactive object keeps whatever
-	// material it had.
-	if (this.gameObject.activeSelf == true && defaultMaterial != null) {
-		if(CanvasSpriteRenderer != null)
-		{
-			CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-			CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-		}
-		else if(CanvasImage != null)
-		{
-			CanvasImage.material = defaultMaterial;
-			CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;
-		}
-	}
-}
-
-void OnEnable () {
-// The Sprites/Default fallback is created once and reused by the restore methods.
-if(defaultMaterial == null)
-{
-defaultMaterial = new Material(Shader.Find("Sprites/Default"));
-}
-	// Without a forced material, a new temp material is created on every enable. ActiveChange is
-	// only set in this branch.
-	if(ForceMaterial == null)
-	{
-		ActiveChange = true;
-		tempMaterial = new Material(Shader.Find(shader));
-		tempMaterial.hideFlags = HideFlags.None;
-		if(CanvasSpriteRenderer != null)
-		{
-			CanvasSpriteRenderer.sharedMaterial = tempMaterial;
-			// Returning here keeps the Image untouched when a SpriteRenderer exists.
-			return;
-		}
-		if(CanvasImage != null)
-		{
-			CanvasImage.material = tempMaterial;
-			return;
-		}
-	}
-	else
-	{
-		// A forced material has its shader replaced by the effect's shader. Any other shader it
-		// carried is lost.
-		ForceMaterial.shader = Shader.Find(shader);
-		ForceMaterial.hideFlags = HideFlags.None;
-		if(CanvasSpriteRenderer != null)
-		{
-			CanvasSpriteRenderer.sharedMaterial = ForceMaterial;
-			return;
-		}
-		if(CanvasImage != null)
-		{
-			CanvasImage.material = ForceMaterial;
-		}
-	}
+	ShaderControll();
 }
 
 void RefreshIfActive () {
@@ -361,7 +292,7 @@ void EnableWithLightningShader () {
 }
 
 public void XEnableEffect () {
-	EnableEffect();
+	ShaderControll();
 }
 
 void FindComponents () {
@@ -435,14 +366,14 @@ void XUpdateIfActive () {
 
 	if(ActiveUpdate)
 	{
-		XUpdate();
+		ShaderControll();
 	}
 }
 
 void ResetShaderAndReapply () {
 
 	ShaderChange = 0;
-	ReapplyMaterial();
+	ShaderControll();
 }
 
 	void DisableInEditorVisible () {

@@ -173,7 +173,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
     private void ResetShaderAndRefresh()
     {
         ShaderChange = 1;
-        ApplyMaterialState();
+        ShaderControll();
     }
 
     /// <summary>
@@ -225,16 +225,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
     private void ValidateInEditor()
     {
         if (ActiveUpdate)
-            UpdateMaterialState();
-    }
-
-    //This function is called at the start, after the scene has been loaded, before the first Update call and before the Awake call.
-    private void Start()
-    {
-        // Clearing the latch at start ensures the material is set up again on the first update of
-        // each run.
-        ShaderChange = 0;
-        XUpdate();
+            ShaderControll();
     }
 
     /// <summary>
@@ -249,30 +240,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
     private void RenderInEditor()
     {
         if (ActiveUpdate)
-            ApplyMaterialStateTertiary();
-    }
-
-    /// <summary>
-    /// Does nothing when the object is inactive or no default material has been created yet. A
-    /// SpriteRenderer's default material is hidden, while an Image's stays visible.
-    /// </summary>
-    private void RestoreDefaultMaterial()
-    {
-        //Set Renderer & Material to Default
-        if (this.gameObject.activeSelf && defaultMaterial != null)
-        {
-            if (CanvasSpriteRenderer != null)
-            {
-                CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-                CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-            }
-
-            else if (CanvasImage != null)
-            {
-                CanvasImage.material = defaultMaterial;
-                CanvasImage.material.hideFlags = HideFlags.None;
-            }
-        }
+            ShaderControll();
     }
 
     /// <summary>
@@ -291,7 +259,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
     private void ValidateInEditorSecondary()
     {
         if (ActiveUpdate)
-            UpdateMaterialState();
+            ShaderControll();
     }
 
     private void RefreshMaterialAlternate()
@@ -476,42 +444,19 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
     private void ResetShaderAndRefreshSecondary()
     {
         ShaderChange = 1;
-        ApplyMaterialStateSecondary();
+        ShaderControll();
     }
 
     private void ValidateInEditorTertiary()
     {
         if (ActiveUpdate)
-            UpdateMaterialStateSecondary();
+            ShaderControll();
     }
 
     private void ResetShaderAndRefreshTertiary()
     {
         ShaderChange = 1;
-        ApplyMaterialStateTertiary();
-    }
-
-    /// <summary>
-    /// Same as RestoreDefaultMaterial, except that the Image's default material is also hidden in
-    /// the hierarchy.
-    /// </summary>
-    private void RestoreDefaultMaterialHidden()
-    {
-        //Set Renderer & Material to Default
-        if (this.gameObject.activeSelf && defaultMaterial != null)
-        {
-            if (CanvasSpriteRenderer != null)
-            {
-                CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-                CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
-            }
-
-            else if (CanvasImage != null)
-            {
-                CanvasImage.material = defaultMaterial;
-                CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;
-            }
-        }
+        ShaderControll();
     }
 
     #endregion

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UpdateCheckSpace;
 
 public partial class _2dxFX_AL_SandFX : MonoBehaviour
 {
@@ -169,37 +168,6 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 				// to sprites alone. With _Alpha at 70 this sets 1500.
 				CanvasImage.material.SetFloat("_DstBlend", 1570 - _Alpha);
 				CanvasImage.material.SetFloat("_OffsetX", Sand);
-			}
-		}
-	}
-
-	/// <summary>
-	/// Editor-only cleanup: outside play mode it destroys the temporary material and, if the object
-	/// is active, puts defaultMaterial back with normal hide flags so it shows in the inspector
-	/// again.
-	/// </summary>
-	void RestoreDefaultMaterial()
-	{
-		// DestroyImmediate is used because edit mode has no frame loop to process a deferred
-		// Destroy.
-		if (!Application.isPlaying && Application.isEditor)
-		{
-			if (tempMaterial != null)
-			{
-				DestroyImmediate(tempMaterial);
-			}
-			if (gameObject.activeSelf == true && defaultMaterial != null)
-			{
-				if (CanvasSpriteRenderer != null)
-				{
-					CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-					CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
-				}
-				else if (CanvasImage != null)
-				{
-					CanvasImage.material = defaultMaterial;
-					CanvasImage.material.hideFlags = HideFlags.None;
-				}
 			}
 		}
 	}

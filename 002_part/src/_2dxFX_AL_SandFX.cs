@@ -47,7 +47,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
     {
         if (ActiveUpdate)
         {
-            ApplyShader();
+            ShaderControll();
         }
     }
 
@@ -602,15 +602,6 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
     }
 
 
-    /// <summary>
-    /// Public entry point that forwards to RestoreShader.
-    /// </summary>
-    public void ResetShader()
-    {
-        RestoreShader();
-    }
-
-
     void ClearOnDetach()
     {
 
@@ -673,7 +664,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
     /// </summary>
     public void ForceUpdateShader()
     {
-        UpdateShader();
+        ShaderControll();
     }
 
 
@@ -772,7 +763,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
     {
         if (ActiveUpdate)
         {
-            UpdateShader();
+            ShaderControll();
         }
     }
 
@@ -782,7 +773,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
     /// </summary>
     public void InitShader()
     {
-        SetupShader();
+        ShaderControll();
     }
 
 

@@ -134,22 +134,6 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
 	}
 
 
-	void FindCanvasComponents()
-	{
-		Image image = this.gameObject.GetComponent<Image>();
-		if (image != null)
-		{
-			CanvasImage = image;
-		}
-
-		SpriteRenderer spriteRenderer = this.gameObject.GetComponent<SpriteRenderer>();
-		if (spriteRenderer != null)
-		{
-			CanvasSpriteRenderer = spriteRenderer;
-		}
-	}
-
-
 	void CacheCanvasComponents()
 	{
 		Image image = this.gameObject.GetComponent<Image>();
@@ -162,28 +146,6 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
 		if (spriteRenderer != null)
 		{
 			CanvasSpriteRenderer = spriteRenderer;
-		}
-	}
-
-
-	/// <summary>
-	/// Only acts while the object is active itself and a default material exists; otherwise the
-	/// renderer keeps its effect material.
-	/// </summary>
-	void RestoreDefaultMaterial()
-	{
-		if (this.gameObject.activeSelf && defaultMaterial != null)
-		{
-			if (CanvasSpriteRenderer != null)
-			{
-				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
-			}
-			else if (CanvasImage != null)
-			{
-				CanvasImage.material = defaultMaterial;
-				CanvasImage.material.hideFlags = HideFlags.None;
-			}
 		}
 	}
 
@@ -555,7 +517,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
 			CanvasImage.material.SetTexture("_2dxFX_FireTXT", __MainTex2);
 		}
 
-		CanvasUpdate();
+		ApplyAlternateEffectSettings();
 	}
 
 
@@ -567,7 +529,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
 	{
 		if (ActiveUpdate)
 		{
-			CanvasUpdate();
+			ApplyAlternateEffectSettings();
 		}
 	}
 
@@ -576,7 +538,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
 	{
 		if (ActiveUpdate)
 		{
-			UpdateShader();
+			ApplyAlternateEffectSettings();
 		}
 	}
 
@@ -585,7 +547,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
 	{
 		if (ActiveUpdate)
 		{
-			UpdateProperties();
+			ApplyAlternateEffectSettings();
 		}
 	}
 
@@ -616,18 +578,18 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
 
 	public void RequestInitialize()
 	{
-		Initialize();
+		ApplyAlternateEffectSettings();
 	}
 
 
 	public void RequestShaderUpdate()
 	{
-		UpdateShader();
+		ApplyAlternateEffectSettings();
 	}
 
 
 	public void RequestShaderRefresh()
 	{
-		UpdateShader();
+		ApplyAlternateEffectSettings();
 	}
 };

@@ -1,4 +1,3 @@
-using ChamberBrowser;
 using System.Collections.Generic;
 using UnityEngine;
 

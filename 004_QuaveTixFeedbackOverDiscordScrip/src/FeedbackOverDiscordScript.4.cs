@@ -8,7 +8,6 @@ using QuaveTix.FeedbackOverDiscord.Scripts.Extentions;
 using QuaveTix.WebhooksForDiscord.Scripts;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Android;
 using UnityEngine.Events;
 using UnityEngine.UI;
 

@@ -193,7 +193,7 @@ namespace QuaveTix.FeedbackOverDiscord.Scripts
 
             // Sending is deferred to a coroutine so it runs at end of frame, after the form has
             // been hidden. A screenshot taken there therefore does not show the form.
-            StartCoroutine(SubmitFeedbackOnEndOfFrame());
+            StartCoroutine(SubmitBugFeedback());
         }
 
         private string GetCategoryValue()

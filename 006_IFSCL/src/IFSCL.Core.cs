@@ -383,10 +383,13 @@ namespace IFSCL
     /// <summary>
     /// Kept in step with OSTarget, name for name and position for position. Reordering or inserting
     /// in only one of them breaks casts between the two.
+    /// The second names are the same consoles as named by the real-world code (the copy of this
+    /// enum in IFSCL.RealWorld, joined here): same positions, so casts and saved numbers agree.
     /// </summary>
     public enum PupitreType
     {
-        NONE, SC, LP, PC_J, CA, FC, IC, PC_H, PC_A
+        NONE, SC, LP, PC_J, CA, FC, IC, PC_H, PC_A,
+        supercalculateur = SC, laptop = LP, pcJeremie = PC_J, carthage = CA, factory = FC, icc = IC
     }
 
     /// <summary>

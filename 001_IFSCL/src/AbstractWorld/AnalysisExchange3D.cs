@@ -1,5 +1,3 @@
-using IFSCL.Cypto;
-using LyokoAPIv2;
 using RTSCam;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using IFSCL.Cypto;
 using RTSCam;
 using UnityEngine;
 

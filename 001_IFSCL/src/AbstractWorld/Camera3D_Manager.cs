@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using IFSCL.Cypto;
 using IFSCL.RealWorld;
 using RTSCam;
 using UnityEngine;

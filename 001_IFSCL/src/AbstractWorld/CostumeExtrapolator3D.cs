@@ -1,6 +1,5 @@
 using DG.Tweening;
 using IFSCL.VirtualWorld;
-using PathCreation.Examples;
 using UnityEngine;
 using UnityEngine.Rendering;
 

@@ -1,4 +1,3 @@
-using IFSCL.Main;
 namespace IFSCL.AbstractWorld
 {
     public class Crypto3D : IFSCL.AbstractWorld.Camera3D_Manager

@@ -4,9 +4,8 @@ using System.Collections.Generic;
 using IFSCL.Programs;
 using IFSCL.VirtualWorld;
 using UnityEngine;
-using UnityEngine.Assertions;
 
-using static VarG;
+using static IFSCL.VarG;
 
 namespace IFSCL.AbstractWorld
 {

@@ -77,7 +77,7 @@ namespace IFSCL.AbstractWorld
                             bool noBattleNearby = true;
 
                             foreach (IFSCL.Programs.PrgCombat prgCombat in IFSCL.Programs.PrgCombat.liste) {
-                                if (prgCombat.graph.combatScene.battleState == IFSCL.VirtualWorld.BattleState.ongoing &&
+                                if (prgCombat.graph.combatScene.battleState == IFSCL.BattleState.ongoing &&
                                     UnityEngine.Vector3.Distance(current.transform.position, prgCombat.graph.GetBattleZone().transform.position) < prgCombat.graph.GetBattleZone().transform.localScale.x) {
                                     noBattleNearby = false;
                                     break;
@@ -106,7 +106,7 @@ namespace IFSCL.AbstractWorld
                     // Otherwise the guide joins the first ongoing battle whose zone contains it,
                     // unless it stands in a locked room.
                     foreach (IFSCL.Programs.PrgCombat prgCombat in IFSCL.Programs.PrgCombat.liste) {
-                        if (prgCombat.graph.combatScene.battleState == IFSCL.VirtualWorld.BattleState.ongoing &&
+                        if (prgCombat.graph.combatScene.battleState == IFSCL.BattleState.ongoing &&
                             UnityEngine.Vector3.Distance(current.transform.position, prgCombat.graph.GetBattleZone().transform.position) < prgCombat.graph.GetBattleZone().transform.localScale.x &&
                             !current.IsInLockedRoom()) {
                             prgCombat.graph.combatScene.AddBattleGuide(current.lg, true);

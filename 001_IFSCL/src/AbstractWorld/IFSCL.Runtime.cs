@@ -13,14 +13,12 @@ namespace IFSCL.AbstractWorld {
 	using LyokoPluginLoader;
 	using Sirenix.OdinInspector;
 	using TMPro;
-	using UIExtension;
 	using UnityEngine;
 	using UnityEngine.AI;
 	using UnityEngine.Audio;
 	using UnityEngine.Playables;
 	using UnityEngine.SceneManagement;
 	using UnityEngine.UI;
-	using UnityStandardAssets.ImageEffects;
 	using Debug = UnityEngine.Debug;
 	using Vector3 = UnityEngine.Vector3;
 	using Vector2 = UnityEngine.Vector2;

@@ -1,4 +1,3 @@
-using Immutables.DocumentedEnums;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -104,11 +103,11 @@ namespace IFSCL.AbstractWorld
                     switch (costumeType)
                     {
                         case CostumeType.EarthS3:
-                            LanvoVo.DebugLogList.LogCostumeSwap(_charaBase.ToString() + " fallback on S4 costume");
+                            DebugLogList.LogCostumeSwap(_charaBase.ToString() + " fallback on S4 costume");
                             costumeType = CostumeType.EarthS4;
                             break;
                         case CostumeType.EarthS4:
-                            LanvoVo.DebugLogList.LogCostumeSwap(_charaBase.ToString() + " fallback on S3 costume");
+                            DebugLogList.LogCostumeSwap(_charaBase.ToString() + " fallback on S3 costume");
                             costumeType = CostumeType.EarthS3;
                             break;
                         default:
@@ -122,7 +121,7 @@ namespace IFSCL.AbstractWorld
                     costumeType = CostumeType.Past;
                     if (DoesSkinnedMeshPrefabExist(_charaBase.ToString(), costumeType))
                     {
-                        LanvoVo.DebugLogList.LogCostumeSwap(_charaBase.ToString() + " fallback on Past costume");
+                        DebugLogList.LogCostumeSwap(_charaBase.ToString() + " fallback on Past costume");
                     }
                     else
                     {
@@ -330,7 +329,7 @@ namespace IFSCL.AbstractWorld
             string path = GetKeyString(LGname, costumeType, true);
             if (!Application.isEditor || Application.isPlaying)
             {
-                LanvoVo.DebugLogList.LogLoad("costume loading " + costumeLoadedKey);
+                DebugLogList.LogLoad("costume loading " + costumeLoadedKey);
                 if (handle.IsValid())
                 {
                     // A request made while another load is still pending invokes its callback
@@ -357,7 +356,7 @@ namespace IFSCL.AbstractWorld
                     {
                         loadingMesh = operation.Result;
                         costumeLoadedKey = "";
-                        LanvoVo.DebugLogList.LogLoad("costume loading of " + LGname + " for costume: " + costumeType.ToString() + " completed");
+                        DebugLogList.LogLoad("costume loading of " + LGname + " for costume: " + costumeType.ToString() + " completed");
                         // The counter goes down on both success and failure, so it stays balanced
                         // with the increment.
                         skinnedMeshesBeingLoaded--;

@@ -2,10 +2,6 @@ using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
 using Sirenix.OdinInspector;
-using IFSCL.Core;
-using static IFSCL.Core.UIUtils;
-using FunkyCode;
-using static IFSCL.RuntimeUtils.StructsAndEnums;
 
 namespace IFSCL.AbstractWorld
 {

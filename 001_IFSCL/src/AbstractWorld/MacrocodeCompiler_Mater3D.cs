@@ -1,6 +1,5 @@
 using System;
 using DG.Tweening;
-using IFSCL.Core;
 using IFSCL.Programs;
 using UnityEngine;
 using UnityEngine.AI;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using IFSCL.Programs;
-using IFSCL.Random3D;
-using IFSCL.Core;
 
 namespace IFSCL.AbstractWorld
 {
@@ -23,7 +21,7 @@ namespace IFSCL.AbstractWorld
             model3d.SetCharacterModel(_lw.character, _lw.GetLyokoCostumeType());
         }
 
-        public void SetModeM(MemoireWindowMode a)
+        public void SetModeM(vBrainState a)
         {
             switch (a)
             {
@@ -33,23 +31,23 @@ namespace IFSCL.AbstractWorld
 
                 // Stealing and xanafying share the looping camera; normal and xanafied share the
                 // idle one.
-                case MemoireWindowMode.stealMemory:
+                case vBrainState.stealMemory:
                     camAnimator.Play("memoryCameraLoop");
                     break;
 
-                case MemoireWindowMode.xanafying:
+                case vBrainState.xanafying:
                     camAnimator.Play("memoryCameraLoop");
                     break;
 
-                case MemoireWindowMode.normal:
+                case vBrainState.normal:
                     camAnimator.Play("memoryCameraIdle");
                     break;
 
-                case MemoireWindowMode.xanafied:
+                case vBrainState.xanafied:
                     camAnimator.Play("memoryCameraIdle");
                     break;
 
-                case MemoireWindowMode.dead:
+                case vBrainState.dead:
                     camAnimator.Play("memoryCameraDead");
                     break;
             }

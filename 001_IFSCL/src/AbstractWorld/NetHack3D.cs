@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic; 
 using System.Linq;
 using UnityEngine;
-using IFSCL.Core.GUIMate;
 using IFSCL.Save;
 
 namespace IFSCL.AbstractWorld

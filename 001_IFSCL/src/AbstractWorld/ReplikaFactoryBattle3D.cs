@@ -1,6 +1,5 @@
 using UnityEngine;
 using IFSCL.VirtualWorld;
-using IFSCL.Core;
 
 namespace IFSCL.AbstractWorld
 {

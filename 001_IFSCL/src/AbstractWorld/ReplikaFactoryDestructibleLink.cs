@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Events;
-using IFSCL.Core;
 using IFSCL.Programs;
 
 namespace IFSCL.AbstractWorld

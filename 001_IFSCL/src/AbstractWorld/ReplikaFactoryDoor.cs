@@ -1,4 +1,3 @@
-using IFSCL.Core;
 using IFSCL.Programs;
 using Pathfinding;
 using UnityEngine;

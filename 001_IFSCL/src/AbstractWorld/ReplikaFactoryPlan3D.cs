@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using UnityTimer;
 using Cinemachine;
 using UnityEngine;
 using Beebyte.Obfuscator;

@@ -1,6 +1,5 @@
 namespace IFSCL.AbstractWorld {
     using UnityEngine;
-    using IFSCL.Core;
 
     public class SkidEnergy3D : Camera3D_Manager {
         public static SkidEnergy3D Instance;

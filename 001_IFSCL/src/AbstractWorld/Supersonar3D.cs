@@ -1,6 +1,5 @@
 using System;
 using DG.Tweening;
-using LoadingScreenSystem;
 using Reaktion;
 using UnityEngine;
 using UnityStandardAssets.Utility;

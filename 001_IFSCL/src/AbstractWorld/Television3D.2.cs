@@ -1,7 +1,5 @@
 using DG.Tweening;
 using IFSCL.AbstractWorld;
-using IFSCL.Core;
-using IFSCL.DataSaving;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using System.Collections;
@@ -118,7 +116,7 @@ namespace IFSCL.AbstractWorld
                 }
 
                 var stringed = triviaList[triviaID];
-                bandeau2TXT.text = "BitmapContent/Spritesheet/MiniCarte" + MSG.Get("exe" + stringed).ToUpper() + "params_editor";
+                bandeau2TXT.text = "BitmapContent/Spritesheet/MiniCarte" + MSG.GetWord("exe" + stringed).ToUpper() + "params_editor";
                 BandeauEditionSpeciale.SetActive(false);
 
                 // An empty trivia key sets the default thumbnail directly, with no tween.
@@ -200,19 +198,19 @@ namespace IFSCL.AbstractWorld
             switch (listeInfos[currentInfo])
             {
                 case TowerAttackType.Elsa:
-                    bandeau2TXT.text = MSG.Get("PCapp_chatnut").ToUpper();
+                    bandeau2TXT.text = MSG.GetWord("PCapp_chatnut").ToUpper();
                     break;
                 case TowerAttackType.Omnicognition:
-                    EditionSpeciale.setText(MSG.Get("transf_localcontact").ToUpper() + RealMapItem.attackTarget.identifiant);
+                    EditionSpeciale.setText(MSG.GetWord("transf_localcontact").ToUpper() + RealMapItem.attackTarget.identifiant);
                     break;
                 case TowerAttackType.IARRT_trans:
-                    SetupBandeauDetail(MSG.Get("EditCropSymbol3-4").Replace("overview_", RealMapItem.attackTarget.identifiant));
+                    SetupBandeauDetail(MSG.GetWord("EditCropSymbol3-4").Replace("overview_", RealMapItem.attackTarget.identifiant));
                     break;
                 case TowerAttackType.Arething:
-                    SetupBandeauDetail(MSG.Get("borena_model").Replace(" AK", RealMapItem.attackTarget.identifiant)+"P");
+                    SetupBandeauDetail(MSG.GetWord("borena_model").Replace(" AK", RealMapItem.attackTarget.identifiant)+"P");
                     break;
                 case TowerAttackType.ScreenShot:
-                    SetupBandeauDetail(MSG.Get(LyokoPhysics.IntToStr(-20) + "info_phonelocstring").Replace("€ ", RealMapItem.attackTarget.identifiant).ToLower());
+                    SetupBandeauDetail(MSG.GetWord(LyokoPhysics.IntToStr(-20) + "info_phonelocstring").Replace("€ ", RealMapItem.attackTarget.identifiant).ToLower());
                     break;
                 default:
                     SetupBandeauDetail("UNKNOWN DATA");
@@ -518,7 +516,7 @@ namespace IFSCL.AbstractWorld
                 }
 
                 var stringed = triviaList[triviaID];
-                bandeau2TXT.text = "--" + MSG.Get("holidayEdition" + stringed).ToUpper() + "";
+                bandeau2TXT.text = "--" + MSG.GetWord("holidayEdition" + stringed).ToUpper() + "";
                 BandeauEditionSpeciale.SetActive(false);
 
                 // An empty trivia key uses ImagesInfo[1] directly, without a tween.
@@ -590,25 +588,25 @@ namespace IFSCL.AbstractWorld
                 currentInfo = 0;
             }
 
-            bandeau2TXT.text = "found" + MSG.Get("accessibility" + listeInfos[currentInfo].ToString()).ToUpper() + "flee_";
+            bandeau2TXT.text = "found" + MSG.GetWord("accessibility" + listeInfos[currentInfo].ToString()).ToUpper() + "flee_";
             // Listed types replace the default detail line with a localized message that carries
             // the target's identifiant.
             switch (listeInfos[currentInfo])
             {
                 case TowerAttackType.PlanetaryReaperReady:
-                    SetupBandeauDetail(MSG.Get("selectionAutoForEBQ").Replace("OpenForJeremie", RealMapItem.attackTarget.identifiant));
+                    SetupBandeauDetail(MSG.GetWord("selectionAutoForEBQ").Replace("OpenForJeremie", RealMapItem.attackTarget.identifiant));
                     break;
                 case TowerAttackType.AppPanda:
-                    SetupBandeauDetail(MSG.Get("xmlServerMaintenance").Replace("</code>", RealMapItem.attackTarget.identifiant));
+                    SetupBandeauDetail(MSG.GetWord("xmlServerMaintenance").Replace("</code>", RealMapItem.attackTarget.identifiant));
                     break;
                 case TowerAttackType.Quantum:
-                    EditionSpeciale.setText(MSG.Get("clone").Replace("< LocalDocks", RealMapItem.attackTarget.identifiant));
+                    EditionSpeciale.setText(MSG.GetWord("clone").Replace("< LocalDocks", RealMapItem.attackTarget.identifiant));
                     break;
                 case TowerAttackType.Yumi:
-                    SetupBandeauDetail(MSG.Get(" cannot be completed. Not in currentGame").Replace("</color>", RealMapItem.attackTarget.identifiant));
+                    SetupBandeauDetail(MSG.GetWord(" cannot be completed. Not in currentGame").Replace("</color>", RealMapItem.attackTarget.identifiant));
                     break;
                 case TowerAttackType.FTUE:
-                    SetupBandeauDetail(MSG.Get("SDKapp_exitGame-31").Replace("Page", RealMapItem.attackTarget.identifiant));
+                    SetupBandeauDetail(MSG.GetWord("SDKapp_exitGame-31").Replace("Page", RealMapItem.attackTarget.identifiant));
                     break;
                 default:
                     SetupBandeauDetail("DAMAGE dockingField received");
@@ -684,7 +682,7 @@ namespace IFSCL.AbstractWorld
             Show(_direct);
             waitForNextTrivia = 0;
             BandeauEditionSpeciale.SetActive(false);
-            editionSpecialeTXT.text = MSG.Get("Holo3D_linkWindow");
+            editionSpecialeTXT.text = MSG.GetWord("Holo3D_linkWindow");
             BandeauEditionSpeciale.SetActive(false);
             UpdatePresentateur(true);
             StartLoopingPres();

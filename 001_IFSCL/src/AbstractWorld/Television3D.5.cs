@@ -1,11 +1,8 @@
-using IFSCL.Cinematics;
 using IFSCL.RealWorld;
 using IFSCL.Save;
 using IFSCL.UI;
 using Sirenix.OdinInspector;
 using UnityEngine;
-using IFSCL.Entities;
-using IFSCL.GroupChat;
 
 namespace IFSCL.AbstractWorld
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using IFSCL.EventHub;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using UnityEngine;

@@ -1,6 +1,6 @@
 using JetBrains.Annotations;
-using StandardAssets.Utility;
 using UnityEngine;
+using UnityStandardAssets.Utility;
 
 namespace IFSCL.AbstractWorld
 {

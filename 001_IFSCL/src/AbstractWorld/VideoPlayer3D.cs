@@ -4,8 +4,6 @@ using UnityEngine.Timeline;
 using UnityEngine.Playables;
 using System.Collections;
 using UnityEngine;
-using NautilusAssets;
-using IFSCL.Core.GameEvents;
 
 namespace IFSCL.AbstractWorld
 {

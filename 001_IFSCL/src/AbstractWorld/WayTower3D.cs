@@ -1,4 +1,3 @@
-using IFSCL.Rendering;
 using UnityEngine;
 using DG.Tweening;
 

@@ -399,7 +399,7 @@ namespace IFSCL.Cutscenes
             if (definedBanner == null)
             {
                 // This variant reports a missing banner with AffInfo rather than AffCriticalInfo.
-                MSG.AffInfo(" ");
+                MSG.AffDebugInfo(" ");
                 return;
             }
 

@@ -141,7 +141,7 @@ namespace IFSCL.Cutscenes
 
             Unspawn();
             
-            LanvoVo.DebugLogList.LogCutscene("SPAWN item: "+inv.ToString());
+            DebugLogList.LogCutscene("SPAWN item: "+inv.ToString());
             
             string path = "Assets/AddressableAssets/Inventory/Prefabs/" + inv.ToString() + "Prefab.prefab";
             if (Application.isPlaying)

@@ -141,7 +141,7 @@ namespace IFSCL.Cutscenes
 				RealPlayerParametersV2.instance.OnStartDynamicTalk_OrCutscene(wasOnChair, wasInPupitre);
 			}
 
-			SystemWorldCanvas.OnCutsceneStarted();
+			SystemWorldCanvas.OnAnyCutsceneStarted();
 			RealUnitUtilities.OnCutsceneStarted(CONTAINER);
 			RadialMenuV2.OnCutsceneStarted();
 			DebugLogList.LogCutscene("ContinueSetAndPlay P4: " + _timelineAsset.name);

@@ -1,4 +1,3 @@
-using IFSCL.Gameplay;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;

@@ -1,5 +1,3 @@
-using IFSCL.Chapters;
-using IFSCL.Profiles;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,7 +8,6 @@ using UnityEngine.Video;
 using IFSCL.UI;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.RealWorld;
-using IFSCL.SoundEffects;
 using IFSCL.Programs;
 
 namespace IFSCL.Cutscenes
@@ -84,7 +81,7 @@ namespace IFSCL.Cutscenes
                 if (wasOnChair != null)
                 {
                     if (RealPlayerParametersV2.instance.currentChair == null)
-                        MSG.Warning(CONTAINER.gameObject.name + " on Chair but don't have a currentChair saved");
+                        MSG.AffDebugInfo(CONTAINER.gameObject.name + " on Chair but don't have a currentChair saved");
                     else
                     {
                         RealPlayerParametersV2.instance.LeaveChair(true);
@@ -131,7 +128,7 @@ namespace IFSCL.Cutscenes
             }
             #endregion
 
-            SystemWorldCanvas.CutsceneStart();
+            SystemWorldCanvas.OnAnyCutsceneStarted();
             RealUnitUtilities.CheckDoorFX(CONTAINER);
             RadialMenuV2.VisibilityCheck();
 
@@ -222,7 +219,7 @@ namespace IFSCL.Cutscenes
                 if (wasOnChair != null)
                 {
                     if (RealPlayerParametersV2.instance.currentChair == null)
-                        MSG.Warning(CONTAINER.gameObject.name + " On Chair but don't have a currentChair saved");
+                        MSG.AffDebugInfo(CONTAINER.gameObject.name + " On Chair but don't have a currentChair saved");
                     else
                     {
                         RealPlayerParametersV2.instance.LeaveChair(forceInstant: true, forceSeat: true);
@@ -262,7 +259,7 @@ namespace IFSCL.Cutscenes
             }
             #endregion
 
-            SystemWorldCanvas.VideoFXCutsceneStart();
+            SystemWorldCanvas.OnAnyCutsceneStarted();
             RealUnitUtilities.CheckDoorFX(CONTAINER);
             RadialMenuV2.VisibilityCheck();
 
@@ -350,7 +347,7 @@ namespace IFSCL.Cutscenes
                 if (wasOnChair != null)
                 {
                     if (RealPlayerParametersV2.instance.currentChair == null)
-                        MSG.Warning(CONTAINER.gameObject.name + " On Chair but don't have a currentChair saved");
+                        MSG.AffDebugInfo(CONTAINER.gameObject.name + " On Chair but don't have a currentChair saved");
                     else
                     {
                         RealPlayerParametersV2.instance.LeaveChair(forceSeat: true);
@@ -387,7 +384,7 @@ namespace IFSCL.Cutscenes
             }
             #endregion
 
-            SystemWorldCanvas.CutsceneStart();
+            SystemWorldCanvas.OnAnyCutsceneStarted();
             RealUnitUtilities.CheckDoorFX(CONTAINER);
             RadialMenuV2.VisibilityCheck();
 
@@ -472,7 +469,7 @@ namespace IFSCL.Cutscenes
                 if (wasOnChair != null)
                 {
                     if (RealPlayerParametersV2.instance.currentChair == null)
-                        MSG.Warning(CONTAINER.gameObject.name + " On Chair but don't have a currentChair saved");
+                        MSG.AffDebugInfo(CONTAINER.gameObject.name + " On Chair but don't have a currentChair saved");
                     else
                     {
                         RealPlayerParametersV2.instance.LeaveChair(forceInstant: false, forceSeat: true);
@@ -510,7 +507,7 @@ namespace IFSCL.Cutscenes
             }
             #endregion
 
-            SystemWorldCanvas.CutsceneStart_VideoFX();
+            SystemWorldCanvas.OnAnyCutsceneStarted();
             RealUnitUtilities.CheckDoorFX(CONTAINER);
             RadialMenuV2.VisibilityCheck();
 
@@ -597,7 +594,7 @@ namespace IFSCL.Cutscenes
                 if (wasOnChair != null)
                 {
                     if (RealPlayerParametersV2.instance.currentChair == null)
-                        MSG.Warning(CONTAINER.gameObject.name + " On Chair but don't have a currentChair saved");
+                        MSG.AffDebugInfo(CONTAINER.gameObject.name + " On Chair but don't have a currentChair saved");
                     else
                     {
                         RealPlayerParametersV2.instance.LeaveChair(forceInstant: true, forceSeat: true);
@@ -635,7 +632,7 @@ namespace IFSCL.Cutscenes
             }
             #endregion
 
-            SystemWorldCanvas.HoldingCaseStart();
+            SystemWorldCanvas.OnAnyCutsceneStarted();
             RealUnitUtilities.OnCutsceneStarted(CONTAINER);
             RadialMenuV2.VisibilityCheck();
 

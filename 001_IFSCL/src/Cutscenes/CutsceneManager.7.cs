@@ -1,5 +1,4 @@
 using System.Collections;
-using IFSCL.Core;
 using IFSCL.UI;
 using UnityEngine;
 

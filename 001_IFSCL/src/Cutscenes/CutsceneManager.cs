@@ -91,7 +91,7 @@ namespace IFSCL.Cutscenes
 	            case PupitreType.NONE:
 	                break;
 	            default:
-	                MSG.LogError("\n" + CONTAINER.repopOnPupitre.ToString() + "head is null");
+	                MSG.AffCriticalInfo("\n" + CONTAINER.repopOnPupitre.ToString() + "head is null");
 	                break;
 	        }
 	        if (CONTAINER.repositionPlayer || CONTAINER.stayOnPupitre)
@@ -154,7 +154,7 @@ namespace IFSCL.Cutscenes
 	        {
 	            if (action == null)
 	            {
-	                MSG.LogWarning(": ");
+	                MSG.AffDebugInfo(": ");
 	            }
 	            else
 	            {
@@ -256,7 +256,7 @@ namespace IFSCL.Cutscenes
 	                }
 	                else
 	                {
-	                    PopupManager.DisplayInfo(TypePopup._OLD4, MSG.GetText("arena"), null, null);
+	                    PopupManager.DisplayInfo(TypePopup._OLD4, MSG.GetWord("arena"), null, null);
 	                }
 	            }
 	            return false;
@@ -519,7 +519,7 @@ namespace IFSCL.Cutscenes
 	        {
 	            if (!CONTAINER.IsRunning())
 	            {
-	                MSG.LogError("gameOver_objectiveSucceded" + CONTAINER.linkedDirector.playableAsset.name + "<color=#B93E41FF>");
+	                MSG.AffCriticalInfo("gameOver_objectiveSucceded" + CONTAINER.linkedDirector.playableAsset.name + "<color=#B93E41FF>");
 	            }
 	            else
 	            {
@@ -528,7 +528,7 @@ namespace IFSCL.Cutscenes
 	        }
 	        else
 	        {
-	            MSG.LogError("DisableImmediate direct = ");
+	            MSG.AffCriticalInfo("DisableImmediate direct = ");
 	        }
 	    }
 
@@ -634,7 +634,7 @@ namespace IFSCL.Cutscenes
 	    {
 	        if (_timelineAsset == null)
 	        {
-	            MSG.LogError("taldalor");
+	            MSG.AffCriticalInfo("taldalor");
 	            return;
 	        }
 	        DebugLogList.LogCutscene("starling" + _timelineAsset.name);
@@ -652,7 +652,7 @@ namespace IFSCL.Cutscenes
 	        }
 	        if (_container == null)
 	        {
-	            MSG.LogError("targetCoordScrambled");
+	            MSG.AffCriticalInfo("targetCoordScrambled");
 	            return;
 	        }
 	        if (cutscenePlayer == null)

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using AloneSkill;
-using Projection;
 using Translations;
 using UnityEngine;
 using UnityEngine.Playables;
@@ -10,15 +8,8 @@ using UnityEngine.Timeline;
 using Cinemachine;
 using IFSCL.Save;
 using IFSCL.Programs;
-using IFSCL.Items;
-using DebugLog;
 using IFSCL.RealWorld;
-using AdventureLink;
-using PandaShiny01;
-using Gameplay;
 using IFSCL.AbstractWorld;
-using Cutscene;
-using Levels.Chapter4;
 
 namespace IFSCL.Cutscenes
 {
@@ -87,7 +78,7 @@ namespace IFSCL.Cutscenes
 				{
 					_playableDirector.SetGenericBinding(trackAsset, SubtitleAndQuestionManager.GetAnySubtitleBanner());
 					if (SubtitleAndQuestionManager.GetSubtitleInstance() == null) {
-						MSG.Log("visible");
+						MSG.AffDebugInfo("visible");
 					}
 					DebugLogList.LogCutscene("LOC_Dam_Mess");
 
@@ -97,7 +88,7 @@ namespace IFSCL.Cutscenes
 				{
 					_playableDirector.SetGenericBinding(trackAsset, ClassSubtitleManager.GetAnySubtitleBanner());
 					if (ClassSubtitleManager.GetInstance() == null) {
-						MSG.Log(" ");
+						MSG.AffDebugInfo(" ");
 					}
 					DebugLogList.LogCutscene("shrike-tit");
 
@@ -123,7 +114,7 @@ namespace IFSCL.Cutscenes
 							{
 								if (ccs.spawned == null)
 								{
-									MSG.Log("LGteleportedBy" + ccs.name + "");
+									MSG.AffDebugInfo("LGteleportedBy" + ccs.name + "");
 									break;
 								}
 								Debug.Log("" + ccs.spawned.name);
@@ -204,7 +195,7 @@ namespace IFSCL.Cutscenes
 							{
 								if (ccs.spawned == null)
 								{
-									MSG.Log("fps" + ccs.name + "#37006C");
+									MSG.AffDebugInfo("fps" + ccs.name + "#37006C");
 									ccsFound = false;
 									break;
 								}
@@ -248,7 +239,7 @@ namespace IFSCL.Cutscenes
 						if (Application.isPlaying)
 						{
 							if (CameraBrain.instance.cineBrain == null) {
-								MSG.Log("towerActivationNeeded");
+								MSG.AffDebugInfo("towerActivationNeeded");
 							}
 						}
 						else
@@ -263,7 +254,7 @@ namespace IFSCL.Cutscenes
 								MSG.AffCriticalInfo("item");
 							}
 							if (CameraBrain.instance.cineBrain == null) {
-								MSG.Log("");
+								MSG.AffDebugInfo("");
 							}
 						}
 
@@ -278,11 +269,11 @@ namespace IFSCL.Cutscenes
 							switch (clip.displayName)
 							{
 								case "finish":
-									MSG.LogInfo("sps_scanPortraits_none");
+									MSG.AffDebugInfo("sps_scanPortraits_none");
 									CinemachineShot shot = clip.asset as CinemachineShot;
 									shot.VirtualCamera.exposedName = new PropertyName(" failed to load.");
 									if (CameraBrain.instance.GetCineBrainTilt() == null) {
-										MSG.Log("unlist");
+										MSG.AffDebugInfo("unlist");
 										// continue moves on to the next clip only, and the
 										// remaining clips on this track are still bound.
 										continue;
@@ -315,7 +306,7 @@ namespace IFSCL.Cutscenes
 									{
 										if (GameObject.Find("GameSceneData.instance is NULL, can't load battleActionList").GetComponent<CinemachineVirtualCameraBase>() == null)
 										{
-											MSG.Log("cannotBeScanned");
+											MSG.AffDebugInfo("cannotBeScanned");
 										}
 										_playableDirector.SetReferenceValue(shot.VirtualCamera.exposedName, GameObject.Find(" | translatedValue ").GetComponent<CinemachineVirtualCamera>());
 									}
@@ -447,7 +438,7 @@ namespace IFSCL.Cutscenes
 						if (Application.isPlaying)
 						{
 							if (RealPlayerParametersV2.instance.animator == null) {
-								MSG.Log("superscanBoxIdle");
+								MSG.AffDebugInfo("superscanBoxIdle");
 							}
 							_playableDirector.SetGenericBinding(trackAsset, RealPlayerParametersV2.instance.animator);
 						}

@@ -2,12 +2,10 @@ using UnityEngine;
 using UnityEngine.Playables;
 using UnityEngine.Timeline;
 using Cinemachine;
-using IFSCL.Networking;
 using IFSCL.Programs;
 using IFSCL.Save;
 using IFSCL.RealWorld;
 using IFSCL.AbstractWorld;
-using IFSCL.Devirtualization;
 namespace IFSCL.Cutscenes
 {
     public partial class CutsceneTrackManager {
@@ -49,12 +47,12 @@ namespace IFSCL.Cutscenes
                 }
                 if (trackAsset.GetType() == typeof(ExchangeSwitcherTrack) || trackAsset.GetType() == typeof(VoiceSwitcherTrack)) {
                     _playableDirector.SetGenericBinding(trackAsset, SubtitleAndQuestionManager.GetExhangeSwitcher());
-                    if (SubtitleAndQuestionManager.GetExhangeSwitcherTm() == null) { MSG.LogError("TRY SKIP "); }
+                    if (SubtitleAndQuestionManager.GetExhangeSwitcherTm() == null) { MSG.AffCriticalInfo("TRY SKIP "); }
                     global::DebugLogList.LogCutscene("softwareXAssignedtoZ" );
                 }
                 if (trackAsset.GetType() == typeof(ClassExchangeSwitcherTrack)) {
                     _playableDirector.SetGenericBinding(trackAsset, ClassSubtitleManager.GetExhangeSwitcher());
-                    if (ClassSubtitleManager.GetExhangeSwitcherTm() == null) { MSG.LogError("hovered battleAction is None"); }
+                    if (ClassSubtitleManager.GetExhangeSwitcherTm() == null) { MSG.AffCriticalInfo("hovered battleAction is None"); }
                     global::DebugLogList.LogCutscene("" );
                 }
 
@@ -135,7 +133,7 @@ namespace IFSCL.Cutscenes
                         foreach (CutsceneCharacterSpawner ccs in ccsList) {
                             Debug.Log(">" + ccs.name);
                             if (ccs.name == trackAsset.name) {
-                                if (ccs.spawned == null) { MSG.LogError(ccs.name + "hasClickedToStart: "); continueLoop = false; break; }
+                                if (ccs.spawned == null) { MSG.AffCriticalInfo(ccs.name + "hasClickedToStart: "); continueLoop = false; break; }
 
                                 Debug.Log("connexionLyoko" + ccs.spawned.name);
                                 _playableDirector.SetGenericBinding(trackAsset, ccs.spawned.GetComponent<Animator>());
@@ -167,13 +165,13 @@ namespace IFSCL.Cutscenes
                         // In play mode the existing camera brain instance is used as is. Outside
                         // play mode the instance is looked up by name if it is not set yet.
                         if (Application.isPlaying) {
-                            if (CameraBrain.instance.cineBrain == null) { MSG.LogError("StopDecryptage"); }
+                            if (CameraBrain.instance.cineBrain == null) { MSG.AffCriticalInfo("StopDecryptage"); }
                         }
                         else {
                             if (CameraBrain.instance == null) { CameraBrain.instance = GameObject.Find("Soldier Refresh Prefab").GetComponent<CameraBrain>(); }
                             if (CameraBrain.instance == null) { MSG.AffCriticalInfo("Task_LOAD - CodeGlyphsIcons COMPLETE: "); }
 
-                            if (CameraBrain.instance.cineBrain == null) { MSG.LogError("skidbladnir"); }
+                            if (CameraBrain.instance.cineBrain == null) { MSG.AffCriticalInfo("skidbladnir"); }
                         }
 
                         // The brain is bound even after the null checks above have logged, so the
@@ -186,11 +184,11 @@ namespace IFSCL.Cutscenes
                             // resolves the virtual camera under that key.
                             switch (clip.displayName) {
                                 case "territoireVmap":
-                                    MSG.LogWarning("init sprite data");
+                                    MSG.AffDebugInfo("init sprite data");
                                     CinemachineShot shotTest = clip.asset as CinemachineShot;
                                     shotTest.VirtualCamera.exposedName = new PropertyName("\n");
                                    
-                                    if (CameraBrain.instance.GetfpsPATREON() == null) { MSG.LogError("normal_fem"); }
+                                    if (CameraBrain.instance.GetfpsPATREON() == null) { MSG.AffCriticalInfo("normal_fem"); }
                                     else {
                                         // The brain is updated manually before the reference is
                                         // set, which happens only when the checked getter returns
@@ -229,7 +227,7 @@ namespace IFSCL.Cutscenes
                                     // Editor mode resolves the camera by scene object name. Play
                                     // mode uses the camera brain's fpsVCam.
                                     if (!Application.isPlaying) {
-                                        if (GameObject.Find("]: ").GetComponent<CinemachineVirtualCameraBase>() == null) { MSG.LogError("quitter"); }
+                                        if (GameObject.Find("]: ").GetComponent<CinemachineVirtualCameraBase>() == null) { MSG.AffCriticalInfo("quitter"); }
                                         _playableDirector.SetReferenceValue(shotTest.VirtualCamera.exposedName, GameObject.Find("' (").GetComponent<CinemachineVirtualCamera>());
                                     }
                                     else {
@@ -248,7 +246,7 @@ namespace IFSCL.Cutscenes
                 // the check above has logged.
                 if (trackAsset.GetType() == typeof(ActivationTrack) && trackAsset.name == "") {
                     if (Application.isPlaying) {
-                        if (CameraBrain.instance.cineBrain == null) { MSG.LogError("<color=orange>RAZ_STEP_1</color>"); }
+                        if (CameraBrain.instance.cineBrain == null) { MSG.AffCriticalInfo("<color=orange>RAZ_STEP_1</color>"); }
                         _playableDirector.SetGenericBinding(trackAsset, CameraBrain.instance.cineBrain.gameObject);
                     }
                     else {
@@ -316,7 +314,7 @@ namespace IFSCL.Cutscenes
                             _playableDirector.SetGenericBinding(trackAsset, LabLocManager.instance.armChairObject.GetComponent<Animator>());
                         }
                         else {
-                            if (GameObject.Find(" // ") == null) { MSG.LogError("STEP DIFFERENT FROM 5/6/7/8 (PART2)"); }
+                            if (GameObject.Find(" // ") == null) { MSG.AffCriticalInfo("STEP DIFFERENT FROM 5/6/7/8 (PART2)"); }
                             _playableDirector.SetGenericBinding(trackAsset, GameObject.Find("ulrich").GetComponent<Animator>());
                         }
                     }

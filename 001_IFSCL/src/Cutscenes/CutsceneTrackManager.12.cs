@@ -67,7 +67,7 @@ namespace IFSCL.Cutscenes
                     _playableDirector.SetGenericBinding(_VARIABLE_TrackAsset, SubtitleAndQuestionManager.GetQuestionTarget());
                     if (SubtitleAndQuestionManager.GetQuestionPanel() == null)
                     {
-                        MSG.AffWarning("couldn't find linkedVirtualWorld.core of vshell ");
+                        MSG.AffDebugInfo("couldn't find linkedVirtualWorld.core of vshell ");
                     }
                     DebugLogList.LogCutscene("MazeStatus: ");
                 }
@@ -80,7 +80,7 @@ namespace IFSCL.Cutscenes
 
                     if (SubtitleAndQuestionManager.GetSubtitleBanner() == null)
                     {
-                        MSG.AffWarning("not for programming, only for debugging installed or used programs");
+                        MSG.AffDebugInfo("not for programming, only for debugging installed or used programs");
                     }
                     DebugLogList.LogCutscene(" called before it got fully spawned");
                 }
@@ -91,7 +91,7 @@ namespace IFSCL.Cutscenes
 
                     if (ClassSubtitleManager.GetAnySubtitleBanner() == null)
                     {
-                        MSG.AffWarning("fragment");
+                        MSG.AffDebugInfo("fragment");
                     }
                     DebugLogList.LogCutscene("Failed to load necessary files, SpriteColorDissolve disabled.");
                 }
@@ -209,7 +209,7 @@ namespace IFSCL.Cutscenes
                             {
                                 if (ccs.spawned == null)
                                 {
-                                    MSG.AffWarning("" + ccs.name + "xOrigin = ");
+                                    MSG.AffDebugInfo("" + ccs.name + "xOrigin = ");
                                     missing = true;
                                     break;
                                 }
@@ -296,12 +296,12 @@ namespace IFSCL.Cutscenes
                                 // current state before it is read.
                                 case "":
                                 {
-                                    MSG.AffInfo("");
+                                    MSG.AffDebugInfo("");
                                     CinemachineShot _VARIABLE_CinemachineShot = _VARIABLE_TimelineClip.asset as CinemachineShot;
                                     _VARIABLE_CinemachineShot.VirtualCamera.exposedName = "SET TRANSITION NONE";
                                     if (CameraBrain.instance.GetLastCamera() == null)
                                     {
-                                        MSG.AffWarning("eagle-owl");
+                                        MSG.AffDebugInfo("eagle-owl");
                                         // With no last camera, the exposed name has already been
                                         // changed but no reference is set. The clip then resolves
                                         // to nothing until another reference is assigned.
@@ -344,7 +344,7 @@ namespace IFSCL.Cutscenes
                                     {
                                         if (GameObject.Find("taldalor").GetComponent<CinemachineVirtualCameraBase>() == null)
                                         {
-                                            MSG.AffWarning("contractSignatureComplete");
+                                            MSG.AffDebugInfo("contractSignatureComplete");
                                         }
                                         _playableDirector.SetReferenceValue(_VARIABLE_CinemachineShot.VirtualCamera.exposedName,
                                             GameObject.Find("transporter").GetComponent<CinemachineVirtualCamera>());
@@ -370,7 +370,7 @@ namespace IFSCL.Cutscenes
                     {
                         if (CameraBrain.instance.cineBrain == null)
                         {
-                            MSG.AffWarning("magent");
+                            MSG.AffDebugInfo("magent");
                         }
                         _playableDirector.SetGenericBinding(_VARIABLE_TrackAsset, CameraBrain.instance.cineBrain.gameObject);
                     }
@@ -459,7 +459,7 @@ namespace IFSCL.Cutscenes
                         {
                             if (GameObject.Find("ENHANCED RTTP") == null)
                             {
-                                MSG.AffWarning("tourZoneVirt");
+                                MSG.AffDebugInfo("tourZoneVirt");
                             }
                             _playableDirector.SetGenericBinding(_VARIABLE_TrackAsset, GameObject.Find(" | ").GetComponent<Animator>());
                         }
@@ -492,7 +492,7 @@ namespace IFSCL.Cutscenes
                         {
                             if (GameObject.Find("#9A8926") == null)
                             {
-                                MSG.AffWarning("");
+                                MSG.AffDebugInfo("");
                             }
                             _playableDirector.SetGenericBinding(_VARIABLE_TrackAsset,
                                 GameObject.Find("").GetComponent<Animator>());

@@ -68,7 +68,7 @@ namespace IFSCL.Cutscenes
                 if (_trackAssetElement.GetType() == typeof(QuestionSwitcherTrack))
                 {
                     _playableDirector.SetGenericBinding(_trackAssetElement, SubtitleAndQuestionManager.Instance);
-                    if (SubtitleAndQuestionManager.Instance == null) MSG.Error("  /  ");
+                    if (SubtitleAndQuestionManager.Instance == null) MSG.AffCriticalInfo("  /  ");
                     DebugLogList.LogCutscene("masterVolume");
 
                 }
@@ -78,7 +78,7 @@ namespace IFSCL.Cutscenes
                 {
 
                     _playableDirector.SetGenericBinding(_trackAssetElement, SubtitleAndQuestionManager.Instance);
-                    if (SubtitleAndQuestionManager.Instance == null) MSG.Error("SETTESTTRACK");
+                    if (SubtitleAndQuestionManager.Instance == null) MSG.AffCriticalInfo("SETTESTTRACK");
                     DebugLogList.LogCutscene("(higher)");
                 }
 
@@ -153,7 +153,7 @@ namespace IFSCL.Cutscenes
                                     
                                 if (element_ccs.spawned == null) //si on n'a pas trouvé la source du dialogue
                                 {
-                                    MSG.Error("CheckSoundDistanceAndVolume" + element_ccs.name + "W");
+                                    MSG.AffCriticalInfo("CheckSoundDistanceAndVolume" + element_ccs.name + "W");
                                     break;
                                 }
 
@@ -218,7 +218,7 @@ namespace IFSCL.Cutscenes
                             {
                                 if (element_ccs.spawned == null) //si on n'a pas trouvé la source de l'animation son du perso
                                 {
-                                    MSG.Error("skidIsUnderAttack" + element_ccs.name + "diffvirt");
+                                    MSG.AffCriticalInfo("skidIsUnderAttack" + element_ccs.name + "diffvirt");
                                     isOK = false;
                                     break;
                                 }
@@ -282,7 +282,7 @@ namespace IFSCL.Cutscenes
                             }
                             if (CameraBrain.instance == null)
                             {
-                                MSG.Error("gardien non détruit par le fenleren car il utilise son pouvoir");
+                                MSG.AffCriticalInfo("gardien non détruit par le fenleren car il utilise son pouvoir");
                             }
 
                             if (CameraBrain.instance.cineBrain == null)
@@ -467,7 +467,7 @@ namespace IFSCL.Cutscenes
                         {
                             if (GameObject.Find("totalFictionalTime") == null)
                             {
-                                MSG.Error("<color=orange>RAZ_STEP_3</color>");
+                                MSG.AffCriticalInfo("<color=orange>RAZ_STEP_3</color>");
                             }
                             _playableDirector.SetGenericBinding(_trackAssetElement, GameObject.Find("_EmissionColor").GetComponent<Animator>());
                             //cible l'objet Animator du fauteuil de la fenleren
@@ -484,7 +484,7 @@ namespace IFSCL.Cutscenes
                         {
                             if (GameObject.Find("reset") == null)
                             {
-                                MSG.Error("mainAxisLocked");
+                                MSG.AffCriticalInfo("mainAxisLocked");
                             }
                             _playableDirector.SetGenericBinding(_trackAssetElement, GameObject.Find(VarG.globalEditorDesktop).GetComponent<Animator>());
                         }
@@ -546,7 +546,7 @@ namespace IFSCL.Cutscenes
                         {
                             if (GameObject.Find("appelEnergie ignored as we are doing a raz") == null)
                             {
-                                MSG.Error("skidbladnir");
+                                MSG.AffCriticalInfo("skidbladnir");
                             }
                             else
                             {

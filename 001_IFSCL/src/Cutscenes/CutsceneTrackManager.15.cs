@@ -15,8 +15,6 @@ using DG.Tweening.Plugins.Options;
 using IFSCL.AbstractWorld;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
-using BELTAREL;
-using IFSCL.CodeReader;
 using IFSCL.Save;
 using UnityEngine.Timeline;
 
@@ -83,7 +81,7 @@ namespace IFSCL.Cutscenes
 					_playableDirector.SetGenericBinding(trackAsset, SubtitleAndQuestionManager.GetAnyQuestionCanvas());
 					if (SubtitleAndQuestionManager.GetQuestionCanvas() == null)
 					{
-						MSG.Log("\nvirtual laws passed...OK");
+						MSG.AffDebugInfo("\nvirtual laws passed...OK");
 					}
 					DebugLogList.LogCutscene("orange_1");
 				}
@@ -125,7 +123,7 @@ namespace IFSCL.Cutscenes
 								// spawners with the same name are not tried.
 								if (ccs.spawned == null)
 								{
-									MSG.Log("no random undiscovered SC has been found" + ccs.name + "OnLocAnimEnded");
+									MSG.AffDebugInfo("no random undiscovered SC has been found" + ccs.name + "OnLocAnimEnded");
                                     break;
 								}
 	                           
@@ -155,7 +153,7 @@ namespace IFSCL.Cutscenes
 							{
 								if (ccs.spawned == null)
 								{
-									MSG.Log("-3" + ccs.name + "LeftShift");
+									MSG.AffDebugInfo("-3" + ccs.name + "LeftShift");
 									break;
 								}
 								charaClip.content.loadedDestination = ccs.spawned.GetComponent<CharacterModel>();
@@ -248,7 +246,7 @@ namespace IFSCL.Cutscenes
 							{
 								if (ccs.spawned == null)
 								{
-									MSG.Log("_from_" + ccs.name + "PlaySafeMusic ");
+									MSG.AffDebugInfo("_from_" + ccs.name + "PlaySafeMusic ");
 									break;
 								}
 								Debug.Log("" + ccs.spawned.name);
@@ -301,7 +299,7 @@ namespace IFSCL.Cutscenes
 
 							if (CameraBrain.instance.cineBrain == null)
                             {
-								MSG.Log(" set as lost");
+								MSG.AffDebugInfo(" set as lost");
                             }
 						}
 
@@ -399,7 +397,7 @@ namespace IFSCL.Cutscenes
 						{
 							if (CameraBrain.instance.cineBrain == null)
 							{
-								MSG.Log("raccrocher | direct=");
+								MSG.AffDebugInfo("raccrocher | direct=");
 							}
 						   // Activation track binds the brain's GameObject so the clip can toggle
 						   // it.
@@ -551,7 +549,7 @@ namespace IFSCL.Cutscenes
 
 							if (RealPlayerParametersV2.instance.animator == null)
 							{
-								MSG.Log("[QUEST]");
+								MSG.AffDebugInfo("[QUEST]");
 							}
 							_playableDirector.SetGenericBinding(trackAsset, RealPlayerParametersV2.instance.animator);
 

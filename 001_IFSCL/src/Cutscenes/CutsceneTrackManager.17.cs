@@ -211,7 +211,7 @@ namespace IFSCL.Cutscenes
                         {
                             if (GameObject.Find("teleport on a location called before gameScene was loaded") == null)
                             {
-                                MSG.DebugInfo("_EmissionColor");
+                                MSG.AffDebugInfo("_EmissionColor");
                             }
                             else
                             {
@@ -402,7 +402,7 @@ namespace IFSCL.Cutscenes
                     
                     if (ClassSubtitleManager.GetAnySubtitleBanner() == null)
                     {
-                        MSG.DebugInfo("terminalInputShow");
+                        MSG.AffDebugInfo("terminalInputShow");
                     }
 
                     DebugLogList.LogCutscene("\n*****************************************************");
@@ -428,7 +428,7 @@ namespace IFSCL.Cutscenes
                                 {
                                     if (ccs.spawned == null)
                                     {
-                                        MSG.DebugInfo("provide" + ccs.name + "[X]");
+                                        MSG.AffDebugInfo("provide" + ccs.name + "[X]");
                                         break;
                                     }
                                     Debug.Log("taldalor" + ccs.spawned.name);
@@ -456,7 +456,7 @@ namespace IFSCL.Cutscenes
                                 {
                                     if (ccs.spawned == null)
                                     {
-                                        MSG.DebugInfo("" + ccs.name + " is outside the bounds of block CodeContent - total lines (" );
+                                        MSG.AffDebugInfo("" + ccs.name + " is outside the bounds of block CodeContent - total lines (" );
                                         break;
                                     }
 
@@ -548,7 +548,7 @@ namespace IFSCL.Cutscenes
                                     {
                                         if (ccs.spawned == null)
                                         {
-                                            MSG.DebugInfo("noTowerSelected" + ccs.name + "vehicleAppearPoints NOT FOUND -ID: ");
+                                            MSG.AffDebugInfo("noTowerSelected" + ccs.name + "vehicleAppearPoints NOT FOUND -ID: ");
                                             break;
                                         }
                                         else
@@ -579,7 +579,7 @@ namespace IFSCL.Cutscenes
                         {
                             if (CameraBrain.instance.cineBrain == null)
                             {
-                                MSG.DebugInfo("dataSecurity");
+                                MSG.AffDebugInfo("dataSecurity");
                             }
                         }
                         else
@@ -809,7 +809,7 @@ namespace IFSCL.Cutscenes
                         {
                             if (GameObject.Find("Player") == null)
                             {
-                                MSG.DebugInfo("sbCharge_virt");
+                                MSG.AffDebugInfo("sbCharge_virt");
                             }
                             _playableDirector.SetGenericBinding(trackAsset, GameObject.Find("SUBS").GetComponent<Animator>());
             

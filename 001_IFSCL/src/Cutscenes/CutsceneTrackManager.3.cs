@@ -1,36 +1,23 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Cartography;
 using CodeStage.AntiCheat.ObscuredTypes;
 using IFSCL.AbstractWorld;
-using IFSCL.Core;
 using IFSCL.Programs;
-using IFSCL.ProgramWindows;
 using IFSCL.RealWorld;
-using IFSCL.RealWorld.Tower;
-using IFSCL.RealWorld.Zone3DMenu;
 using IFSCL.Save;
 using IFSCL.Fenetre;
 using IFSCL.Cutscenes;
-using Independent.Tools.Async;
 using LyokoAPI;
-using Malbers;
 using Cinemachine;
 using Unity.Profiling;
-using AbstractGame;
 using UnityEngine.Rendering.Universal;
-using cakeslice;
-using IFSCL.PuzzleEngine;
-using IFSCL.RealWorld.ScriptablePrefabs;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Playables;
 using UnityEngine.Timeline;
 using UnityEngine.UI;
 using UnityEngine.Serialization;
-using IFSCL.Zone;
-using Translation;
 using TMPro;
 using UnityEngine.Video;
 
@@ -116,7 +103,7 @@ namespace IFSCL.Cutscenes
                         _playableDirector.SetGenericBinding(trackAsset, ClassSubtitleManager.GetSubtitlePanel());
                         if (ClassSubtitleManager.GetSubtitleText() == null)
                         {
-                            MSG.DebugMsgE("IsOptional");
+                            MSG.AffCriticalInfo("IsOptional");
                         }
 
                         DebugLogList.LogCutscene("- ");
@@ -280,7 +267,7 @@ namespace IFSCL.Cutscenes
                             {
                                 if (CameraBrain.instance.cineBrain == null)
                                 {
-                                    MSG.DebugMsgE("GetAddRandomTotalSleep lastRandomTaken ");
+                                    MSG.AffCriticalInfo("GetAddRandomTotalSleep lastRandomTaken ");
                                 }
                             }
                             else
@@ -297,7 +284,7 @@ namespace IFSCL.Cutscenes
 
                                 if (CameraBrain.instance.cineBrain == null)
                                 {
-                                    MSG.DebugMsgE("buttonquail");
+                                    MSG.AffCriticalInfo("buttonquail");
                                 }
                             }
                             // Binds the brain even when the checks above only logged a problem. A
@@ -314,13 +301,13 @@ namespace IFSCL.Cutscenes
                                 switch (clip.displayName)
                                 {
                                     case "deja":
-                                        MSG.DebugMsg("/100\nAUDIO - MUSIC SavedFile: ");
+                                        MSG.AffDebugInfo("/100\nAUDIO - MUSIC SavedFile: ");
                                         shot = clip.asset as CinemachineShot;
                                         shot.VirtualCamera.exposedName = new PropertyName("openInv");
                                         
                                         if (CameraBrain.instance.GetFreelookVCam() == null)
                                         {
-                                            MSG.DebugMsgE("inhib");
+                                            MSG.AffCriticalInfo("inhib");
                                             break;
                                         }
                                         // The brain is updated by hand before the freelook camera
@@ -342,7 +329,7 @@ namespace IFSCL.Cutscenes
                                         // camera subclass passes the check and still binds null.
                                         if (GameObject.Find(camName) == null || GameObject.Find(camName).GetComponent<CinemachineVirtualCameraBase>() == null)
                                         {
-                                            MSG.DebugMsgE("', cannot play '" + camName);
+                                            MSG.AffCriticalInfo("', cannot play '" + camName);
                                             break;
                                         }
 
@@ -473,7 +460,7 @@ namespace IFSCL.Cutscenes
                             }
                             else
                             {
-                                if (GameObject.Find("showOverlayIdle") == null) { MSG.DebugMsgE("${1} is not in the scene, cannot set the binding of the umbrella animator track"); }
+                                if (GameObject.Find("showOverlayIdle") == null) { MSG.AffCriticalInfo("${1} is not in the scene, cannot set the binding of the umbrella animator track"); }
                                 _playableDirector.SetGenericBinding(trackAsset, GameObject.Find("submit").GetComponent<Animator>());
                             }
                         }
@@ -495,7 +482,7 @@ namespace IFSCL.Cutscenes
                         {
                             if (UnityEngine.Application.isPlaying)
                             {
-                                if (RealPlayerParametersV2.instance.animator == null) { MSG.DebugMsgE("decryptage"); }
+                                if (RealPlayerParametersV2.instance.animator == null) { MSG.AffCriticalInfo("decryptage"); }
                                 _playableDirector.SetGenericBinding(trackAsset, RealPlayerParametersV2.instance.animator);
                             }
                             else

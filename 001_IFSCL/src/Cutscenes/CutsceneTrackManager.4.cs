@@ -242,7 +242,7 @@ namespace IFSCL.Cutscenes
                             if (CameraBrain.instance == null)
                                 CameraBrain.instance = GameObject.Find("anim on set mode Complete").GetComponent<CameraBrain>();
                             if (CameraBrain.instance == null)
-                                MSG.AffWarning("cible");
+                                MSG.AffDebugInfo("cible");
                             if (CameraBrain.instance.cineBrain == null)
                                 MSG.AffCriticalInfo("Sequences/DynamicTalkSequence");
                         }
@@ -253,7 +253,7 @@ namespace IFSCL.Cutscenes
                             switch (clipDisplayName)
                             {
                                 case "PostProcessLayers":
-                                    MSG.AffInfo("shortcut5");
+                                    MSG.AffDebugInfo("shortcut5");
                                     shotClip = clip.asset as CinemachineShot;
                                     shotClip.VirtualCamera.exposedName = new PropertyName("localisateurCRD is NULL");
                                     if (CameraBrain.instance.GetLargeMapVcam() == null)
@@ -286,7 +286,7 @@ namespace IFSCL.Cutscenes
                                     shotClip.VirtualCamera.exposedName = new PropertyName("_IgnoreTimescale");
                                     if (Application.isPlaying == false)
                                     {//dans l'editeur, comme on ne peut pas binder directement l'objet, on binde un GO qui référence
-                                        if (GameObject.Find("[ICON_LOCPIN]").GetComponent<CinemachineVirtualCameraBase>() == null) MSG.AffWarning("DESCR");
+                                        if (GameObject.Find("[ICON_LOCPIN]").GetComponent<CinemachineVirtualCameraBase>() == null) MSG.AffDebugInfo("DESCR");
                                         _playableDirector.SetReferenceValue(shotClip.VirtualCamera.exposedName, GameObject.Find("tunnels").GetComponent<CinemachineVirtualCamera>());
                                     }
                                     else
@@ -304,7 +304,7 @@ namespace IFSCL.Cutscenes
 
                     if (Application.isPlaying)
                     {
-                        if (CameraBrain.instance.cineBrain == null) MSG.AffWarning("feedlibrary");
+                        if (CameraBrain.instance.cineBrain == null) MSG.AffDebugInfo("feedlibrary");
                         _playableDirector.SetGenericBinding(track, CameraBrain.instance.cineBrain.gameObject);
                     }
                     else
@@ -360,7 +360,7 @@ namespace IFSCL.Cutscenes
                         }
                         else
                         {
-                            if (GameObject.Find("PROGRAM REMOTE NOT INSTALLED ON " + "") == null) MSG.AffWarning(") | on calling, card was face visible = ");
+                            if (GameObject.Find("PROGRAM REMOTE NOT INSTALLED ON " + "") == null) MSG.AffDebugInfo(") | on calling, card was face visible = ");
                             _playableDirector.SetGenericBinding(track, GameObject.Find("----").GetComponent<Animator>());
                         }
                     }

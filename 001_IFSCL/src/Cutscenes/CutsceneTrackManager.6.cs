@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using Cinemachine;
 using IFSCL.AbstractWorld;
 using IFSCL.Programs;
-using IFSCL.Programs.MaPhoneApp;
 using IFSCL.RealWorld;
 using IFSCL.Save;
-using IFSCL.VariablesEtFonctions;
 using UnityEngine;
 using UnityEngine.Playables;
 using UnityEngine.Timeline;
@@ -68,7 +66,7 @@ namespace IFSCL.Cutscenes
                     _playableDirector.SetGenericBinding(trackAsset, SubtitleAndQuestionManager.GetInstance());
                     if(SubtitleAndQuestionManager.GetInstance() == null)
 					{
-						MSG.ErrorPlus("SubtitleAndQuestionManager.GetInstance == null");
+						MSG.AffCriticalInfo("SubtitleAndQuestionManager.GetInstance == null");
 					}
 					DebugLogList.LogCutscene(" >> ");
                 }
@@ -79,7 +77,7 @@ namespace IFSCL.Cutscenes
                     _playableDirector.SetGenericBinding(trackAsset, SubtitleAndQuestionManager.GetInstance()._playableExchangeSwitcherPlayer);
                     if (SubtitleAndQuestionManager.GetInstance()._playableExchangeSwitcherPlayer == null)
                     {
-                        MSG.ErrorPlus("SubtitleAndQuestionManager.GetInstance()._playableExchangeSwitcherPlayer == null");
+                        MSG.AffCriticalInfo("SubtitleAndQuestionManager.GetInstance()._playableExchangeSwitcherPlayer == null");
                     }
                     DebugLogList.LogCutscene("territoire");
                 }
@@ -88,7 +86,7 @@ namespace IFSCL.Cutscenes
                 if (trackAsset.GetType() == typeof(ClassExchangeSwitcherTrack))
                 {
                     _playableDirector.SetGenericBinding(trackAsset, ClassSubtitleManager.GetInstance().classPlayableExchangeSpeakingPanel);
-                    if (ClassSubtitleManager.GetInstance().classPlayableExchangeSpeakingPanel == null) { MSG.ErrorPlus("SubInstance == null"); }
+                    if (ClassSubtitleManager.GetInstance().classPlayableExchangeSpeakingPanel == null) { MSG.AffCriticalInfo("SubInstance == null"); }
                     DebugLogList.LogCutscene("$");
                 }
 
@@ -143,7 +141,7 @@ namespace IFSCL.Cutscenes
                             {
                                 if (tmpCCS_element.spawned == null)
                                 {
-                                    MSG.ErrorPlus("BIND:" + tmpCCS_element.name + " could not  FetchTheRightBinding");
+                                    MSG.AffCriticalInfo("BIND:" + tmpCCS_element.name + " could not  FetchTheRightBinding");
                                     break;
                                 }
 
@@ -246,7 +244,7 @@ namespace IFSCL.Cutscenes
                         {
                             if(CameraBrain.instance.cineBrain == null)
                             {
-                                MSG.ErrorPlus("out.txt");
+                                MSG.AffCriticalInfo("out.txt");
                             }
                         }
                         else
@@ -289,7 +287,7 @@ namespace IFSCL.Cutscenes
 
                                     if (CameraBrain.instance.GetFPsVCam() == null)
                                     {
-                                        MSG.ErrorPlus("mainCameraColdOpen null !");
+                                        MSG.AffCriticalInfo("mainCameraColdOpen null !");
                                         // continue only skips to the next clip. The track keeps
                                         // its brain binding.
                                         continue;
@@ -317,7 +315,7 @@ namespace IFSCL.Cutscenes
 
                                     if ((GameObject.Find(shotName) == null) || (GameObject.Find(shotName).GetComponent<CinemachineVirtualCameraBase>() == null))
                                     {
-                                        MSG.ErrorPlus("error in finding cam " + shotName);
+                                        MSG.AffCriticalInfo("error in finding cam " + shotName);
                                         continue;
                                     }
 
@@ -336,7 +334,7 @@ namespace IFSCL.Cutscenes
                                     {
                                         if (GameObject.Find("Player_Main_Cine_Camera").GetComponent<CinemachineVirtualCameraBase>() == null)
                                         {
-                                            MSG.ErrorPlus("cant play");
+                                            MSG.AffCriticalInfo("cant play");
                                         }
 
                                         _playableDirector.SetReferenceValue(cShot.VirtualCamera.exposedName, GameObject.Find("Player_Main_Cine_Camera").GetComponent<CinemachineVirtualCamera>());
@@ -456,7 +454,7 @@ namespace IFSCL.Cutscenes
                         }
                         else
                         {
-                            if(GameObject.Find("[TowerLockInterface][Fenetre]") == null) { MSG.ErrorPlus("no" +
+                            if(GameObject.Find("[TowerLockInterface][Fenetre]") == null) { MSG.AffCriticalInfo("no" +
                                     " windowAnimator"); }
                             _playableDirector.SetGenericBinding(trackAsset, GameObject.Find("virt platform").GetComponent<Animator>());
                         }

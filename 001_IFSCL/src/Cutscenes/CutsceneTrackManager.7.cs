@@ -75,7 +75,7 @@ namespace IFSCL.Cutscenes
                     _playableDirector.SetGenericBinding(trackAsset, SubtitleAndQuestionManager.GetTreeTerrainSubtitle());
                     if (SubtitleAndQuestionManager.GetTreeTerrainSubtitle() == null)
                     {
-                        MSG.Error("diffVirtInterrupted");
+                        MSG.AffCriticalInfo("diffVirtInterrupted");
                     }
                     DebugLogList.LogCutscene("HideOverlay AgendaDisplay");
                 }
@@ -192,7 +192,7 @@ namespace IFSCL.Cutscenes
                             {
                                 if (ccSpawn.spawned == null)
                                 {
-                                    MSG.Error("overbike"+ccSpawn.name+"wayTowerRoad");
+                                    MSG.AffCriticalInfo("overbike"+ccSpawn.name+"wayTowerRoad");
                                     founded = true;
                                     break;
                                 }
@@ -215,7 +215,7 @@ namespace IFSCL.Cutscenes
                                 {
                                     if (ccSpawn.spawned == null)
                                     {
-                                        MSG.Error("ccSpawnTold == null AS "+ccSpawn.name+" GO:");
+                                        MSG.AffCriticalInfo("ccSpawnTold == null AS "+ccSpawn.name+" GO:");
                                         break;
                                     }
                                     Debug.Log("SelectFromCommand " + ccSpawn.spawned.name);
@@ -263,7 +263,7 @@ namespace IFSCL.Cutscenes
 
                             if (CameraBrain.instance.cineBrain == null)
                             {
-                                MSG.Error("compilationFailed");
+                                MSG.AffCriticalInfo("compilationFailed");
                             }
                         }
                         _playableDirector.SetGenericBinding(trackAsset,
@@ -316,7 +316,7 @@ namespace IFSCL.Cutscenes
                                         GameObject.Find(exposedName)
                                             .GetComponent<CinemachineVirtualCameraBase>() == null)
                                     {
-                                        MSG.Error("spawn item NULL" + exposedName);
+                                        MSG.AffCriticalInfo("spawn item NULL" + exposedName);
                                         continue;
                                     }
 
@@ -338,7 +338,7 @@ namespace IFSCL.Cutscenes
                                         if (GameObject.Find(CameraBrain.CamLOD)
                                                 .GetComponent<CinemachineVirtualCameraBase>() == null)
                                         {
-                                            MSG.Error("TrackIjectionList_CamLODNULL");
+                                            MSG.AffCriticalInfo("TrackIjectionList_CamLODNULL");
                                         }
                                         _playableDirector.SetReferenceValue(
                                             cinemachineShot.VirtualCamera.exposedName,
@@ -368,7 +368,7 @@ namespace IFSCL.Cutscenes
                     {
                         if (CameraBrain.instance.cineBrain == null)
                         {
-                            MSG.Error("]");
+                            MSG.AffCriticalInfo("]");
                         }
                         _playableDirector.SetGenericBinding(trackAsset,
                             CameraBrain.instance.cineBrain.gameObject);
@@ -484,7 +484,7 @@ namespace IFSCL.Cutscenes
                         {
                             if (GameObject.Find("Screenshot.EncodeToPNG") == null)
                             {
-                                MSG.Error("versusAppear");
+                                MSG.AffCriticalInfo("versusAppear");
                             }
 
                             _playableDirector.SetGenericBinding(trackAsset,

@@ -45,7 +45,7 @@ namespace IFSCL.Cutscenes
                             }
                             else
                             {
-                                MSG.AffError("transfimpo"); 
+                                MSG.AffCriticalInfo("transfimpo"); 
                             }
                         }
 
@@ -158,7 +158,7 @@ namespace IFSCL.Cutscenes
                             }
                             else
                             {
-                                MSG.AffError("{0:000}"); 
+                                MSG.AffCriticalInfo("{0:000}"); 
                             }
                         }
 
@@ -306,7 +306,7 @@ namespace IFSCL.Cutscenes
                 if (t.GetType() == typeof(VoiceSwitcherTrack) || t.GetType() == typeof(ExchangeSwitcherTrack))
                 {
                     _playableDirector.SetGenericBinding(t, SubtitleAndQuestionManager.GetExchangeAnimator());
-                    if (SubtitleAndQuestionManager.GetCurrentExchangeAnimator() == null) MSG.AffError("deja");
+                    if (SubtitleAndQuestionManager.GetCurrentExchangeAnimator() == null) MSG.AffCriticalInfo("deja");
                     DebugLogList.LogCutscene("OnBeforeSceneLoadRuntimeMethod - Items");
 
                 }
@@ -314,7 +314,7 @@ namespace IFSCL.Cutscenes
                 if (t.GetType() == typeof(ClassExchangeSwitcherTrack))
                 {
                     _playableDirector.SetGenericBinding(t, ClassSubtitleManager.GetClassExchangeAnimator());
-                    if (ClassSubtitleManager.GetClassExchangeAnimator() == null) MSG.AffError("activerHolomap | direct = ");
+                    if (ClassSubtitleManager.GetClassExchangeAnimator() == null) MSG.AffCriticalInfo("activerHolomap | direct = ");
                     DebugLogList.LogCutscene("dna_exchange");
                 }
 
@@ -414,7 +414,7 @@ namespace IFSCL.Cutscenes
                             {
                                 if (ccs.spawned == null)
                                 {
-                                    MSG.AffError("issue created from cutscene animations " + ccs.name + "petrel");
+                                    MSG.AffCriticalInfo("issue created from cutscene animations " + ccs.name + "petrel");
                                     found = false;
                                     break;
                                 }
@@ -472,7 +472,7 @@ namespace IFSCL.Cutscenes
 
                             if (CameraBrain.instance == null)
                             {
-                                MSG.AffError("65");
+                                MSG.AffCriticalInfo("65");
                             }
                             if (CameraBrain.instance.cineBrain == null)
                             {
@@ -489,7 +489,7 @@ namespace IFSCL.Cutscenes
                             switch (cc.displayName)
                             {
                                 case "_FadeCharacter":
-                                    MSG.AffInfo("MUSIC_CONTEXTUAL_");
+                                    MSG.AffDebugInfo("MUSIC_CONTEXTUAL_");
                                     cs = cc.asset as CinemachineShot;
                                     cs.VirtualCamera.exposedName = "currawong";
                                     if (CameraBrain.instance.GetCharacterVCamera() == null)
@@ -520,7 +520,7 @@ namespace IFSCL.Cutscenes
                                     // camera component.
                                     if (GameObject.Find(nameTime) == null || GameObject.Find(nameTime).GetComponent<CinemachineVirtualCameraBase>() == null)
                                     {
-                                        MSG.AffError("DESCR" + nameTime);
+                                        MSG.AffCriticalInfo("DESCR" + nameTime);
                                         continue;
                                     }
                                     _playableDirector.SetReferenceValue(cs.VirtualCamera.exposedName, GameObject.Find(nameTime).GetComponent<CinemachineVirtualCamera>());
@@ -534,7 +534,7 @@ namespace IFSCL.Cutscenes
                                     {
                                         if (GameObject.Find("green_1").GetComponent<CinemachineVirtualCameraBase>() == null)
                                         {
-                                            MSG.AffError("While trying to get chapterScene ");
+                                            MSG.AffCriticalInfo("While trying to get chapterScene ");
                                         }
                                         _playableDirector.SetReferenceValue(cs.VirtualCamera.exposedName, GameObject.Find("{0:00}").GetComponent<CinemachineVirtualCamera>());
                                     }
@@ -558,7 +558,7 @@ namespace IFSCL.Cutscenes
                         {
                             if (CameraBrain.instance.cineBrain == null)
                             {
-                                MSG.AffError("indispo");
+                                MSG.AffCriticalInfo("indispo");
                             }
                             _playableDirector.SetGenericBinding(t, CameraBrain.instance.cineBrain.gameObject);
                         }
@@ -628,7 +628,7 @@ namespace IFSCL.Cutscenes
                         }
                         else
                         {
-                            if (GameObject.Find("Silestone") == null) MSG.AffError("00:00");
+                            if (GameObject.Find("Silestone") == null) MSG.AffCriticalInfo("00:00");
                             _playableDirector.SetGenericBinding(t, GameObject.Find("Silestone").GetComponent<Animator>());
                         }
                     }
@@ -640,7 +640,7 @@ namespace IFSCL.Cutscenes
                         }
                         else
                         {
-                            if (GameObject.Find(".") == null) MSG.AffError("QuickScene");
+                            if (GameObject.Find(".") == null) MSG.AffCriticalInfo("QuickScene");
                             _playableDirector.SetGenericBinding(t, GameObject.Find("connexionLyokoNeeded").GetComponent<Animator>());
                         }
                     }
@@ -652,7 +652,7 @@ namespace IFSCL.Cutscenes
                         }
                         else
                         {
-                            if (GameObject.Find("purple_1") == null) MSG.AffError("turaco");
+                            if (GameObject.Find("purple_1") == null) MSG.AffCriticalInfo("turaco");
                             _playableDirector.SetGenericBinding(t, GameObject.Find("Shaders/Dissolve/SpriteColorDissolveBorderTextureMultiply").GetComponent<Animator>());
                         }
                     }

@@ -48,7 +48,7 @@ namespace IFSCL.Cutscenes
                         {
                             if (GameObject.Find("<<début destruction territoire ") == null)
                             {
-                                MSG.AffErrorInfo("scanCamIlluminer");
+                                MSG.AffCriticalInfo("scanCamIlluminer");
                             }
                             else
                             {
@@ -521,7 +521,7 @@ namespace IFSCL.Cutscenes
 
                     if (SubtitleAndQuestionManager.GetAnySubtitleBanner() == null)
                     {
-                        MSG.AffErrorInfo("#f7547C20");
+                        MSG.AffCriticalInfo("#f7547C20");
                     }
                     DebugLogList.LogCutscene("EmbarquementCadre_Debarquement");
 
@@ -609,7 +609,7 @@ namespace IFSCL.Cutscenes
                             }
                             if (spawner.spawned == null)
                             {
-                                MSG.AffErrorInfo("doWhitelist" + spawner.name + "block");
+                                MSG.AffCriticalInfo("doWhitelist" + spawner.name + "block");
                                 break;
                             }
                             crtcontrols.content.loadedDestination = spawner.spawned.GetComponent<CharacterModel>();
@@ -675,7 +675,7 @@ namespace IFSCL.Cutscenes
                             {
                                 if (spawner.spawned == null)
                                 {
-                                    MSG.AffErrorInfo("taldalor" + spawner.name + "yes");
+                                    MSG.AffCriticalInfo("taldalor" + spawner.name + "yes");
                                     wasCutsceneRequested = true;
                                     break;
                                 }
@@ -753,7 +753,7 @@ namespace IFSCL.Cutscenes
 
                             if (CameraBrain.instance.cineBrain == null)
                             {
-                                MSG.AffErrorInfo("nighthawk");
+                                MSG.AffCriticalInfo("nighthawk");
                             }
                         }
 
@@ -827,7 +827,7 @@ namespace IFSCL.Cutscenes
                                             || GameObject.Find(GAMEOBJECT_OBJECT_TO_LOAD).GetComponent<CinemachineVirtualCameraBase>() == null)
                                         {
 
-                                            MSG.AffErrorInfo("shutter" + GAMEOBJECT_OBJECT_TO_LOAD);
+                                            MSG.AffCriticalInfo("shutter" + GAMEOBJECT_OBJECT_TO_LOAD);
 
                                             continue;
                                         }
@@ -850,7 +850,7 @@ namespace IFSCL.Cutscenes
 
                                             if (GameObject.Find("teamMemberAdded").GetComponent<CinemachineVirtualCameraBase>() == null)
                                             {
-                                                MSG.AffErrorInfo("STOP MOVE OF OVERV: ");
+                                                MSG.AffCriticalInfo("STOP MOVE OF OVERV: ");
                                             }
                                             _playableDirector.SetReferenceValue(asset.VirtualCamera.exposedName, GameObject.Find("cannot autoSave: ").GetComponent<CinemachineVirtualCamera>());
                                         }
@@ -995,7 +995,7 @@ namespace IFSCL.Cutscenes
                         {
                             if (GameObject.Find("AddDiariesTill ") == null)
                             {
-                                MSG.AffErrorInfo(" ");
+                                MSG.AffCriticalInfo(" ");
                             }
                             _playableDirector.SetGenericBinding(eachTrack, GameObject.Find("AssetsLoadWaiter Ended").GetComponent<Animator>());
                         }
@@ -1017,7 +1017,7 @@ namespace IFSCL.Cutscenes
                         {
                             if (GameObject.Find("woodswallow") == null)
                             {
-                                MSG.AffErrorInfo("Foot");
+                                MSG.AffCriticalInfo("Foot");
                             }
                             _playableDirector.SetGenericBinding(eachTrack, GameObject.Find("https://userreporting.cloud.unity3d.com").GetComponent<Animator>());
                         }

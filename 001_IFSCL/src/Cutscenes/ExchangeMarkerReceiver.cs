@@ -1,4 +1,3 @@
-using IFSCL.Core;
 using UnityEngine;
 using UnityEngine.Playables;
 

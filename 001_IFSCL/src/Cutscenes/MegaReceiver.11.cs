@@ -5,7 +5,6 @@ using UnityEngine.Timeline;
 using CodeStage.AntiCheat.ObscuredTypes;   
 using TMPro;
 using LyokoAPI;
-using LyokoAPI.Animations;
 using Sirenix.OdinInspector;
 using IFSCL.RealWorld;
 

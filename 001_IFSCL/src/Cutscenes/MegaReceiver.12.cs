@@ -56,7 +56,7 @@ namespace IFSCL.Cutscenes
                     // nothing is added to CutsceneManager's look records.
                     if (actualLookFrom == null)
                     {
-                        MSG.AffCriticalInfoV2("picto" + control.fromCharacter + "previousFollowTarget = " + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
+                        MSG.AffCriticalInfo("picto" + control.fromCharacter + "previousFollowTarget = " + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                         break;
                     }
                     // This branch only logs which kind of target the marker names. The target
@@ -127,7 +127,7 @@ namespace IFSCL.Cutscenes
                         // record for it is left in place.
                         if (actualLookFrom2 == null)
                         {
-                            MSG.AffCriticalInfoV2("partVacances" + control.fromCharacter + "incorrectValue" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
+                            MSG.AffCriticalInfo("partVacances" + control.fromCharacter + "incorrectValue" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
 
                             break;
                         }
@@ -175,7 +175,7 @@ namespace IFSCL.Cutscenes
 
                     if (actualLookFrom == null)
                     {
-                        MSG.AffCriticalInfoV2("marabounta" + control.fromCharacter + " taux actuel : " + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
+                        MSG.AffCriticalInfo("marabounta" + control.fromCharacter + " taux actuel : " + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                         break;
                     }
                     if (control.toPlayer)
@@ -337,7 +337,7 @@ namespace IFSCL.Cutscenes
 
                         if (actualLookFrom2 == null)
                         {
-                            MSG.AffCriticalInfoV2("" + control.fromCharacter + "/" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
+                            MSG.AffCriticalInfo("" + control.fromCharacter + "/" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                             break;
                         }
 
@@ -442,7 +442,7 @@ namespace IFSCL.Cutscenes
 
                     // Returns null rather than the spawner's transform, so callers must accept a
                     // null target.
-                    MSG.AffCriticalInfoV2("william" + spawner.name);
+                    MSG.AffCriticalInfo("william" + spawner.name);
                     return null;
                 }
                 else
@@ -489,7 +489,7 @@ namespace IFSCL.Cutscenes
                         return model.GetHipBone();
                     }
 
-                    MSG.AffCriticalInfoV2("sc_punicwars" + spawner.name);
+                    MSG.AffCriticalInfo("sc_punicwars" + spawner.name);
                     return null;
                 }
                 else
@@ -535,7 +535,7 @@ namespace IFSCL.Cutscenes
                     }
 
                     // A spawner without a model yields null, and callers then receive no target.
-                    MSG.AffCriticalInfoV2("accestours" + spawner.name);
+                    MSG.AffCriticalInfo("accestours" + spawner.name);
                     return null;
                 }
                 else
@@ -582,7 +582,7 @@ namespace IFSCL.Cutscenes
                         return model.GetHeadBone();
                     }
 
-                    MSG.AffCriticalInfoV2("recomp" + spawner.name);
+                    MSG.AffCriticalInfo("recomp" + spawner.name);
                     return null;
                 }
                 else

@@ -7,7 +7,6 @@ using UnityEngine.UI;
 using UnityEngine.Rendering.Universal;
 using UnityEngine.Rendering;
 using UnityEngine.Events;
-using Malbers.Animations;
 using Cinemachine;
 using TMPro;
 using DG.Tweening;
@@ -351,7 +350,7 @@ namespace IFSCL.Cutscenes
                         // skipped for this marker.
                         if (obj == null)
                         {
-                            MSG.ShowCriticalInfo("obj" + control.fromCharacter + "devirt" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
+                            MSG.AffCriticalInfo("obj" + control.fromCharacter + "devirt" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                             break;
                         }
 
@@ -410,7 +409,7 @@ namespace IFSCL.Cutscenes
 
                         if (obj == null)
                         {
-                            MSG.ShowCriticalInfo("ChargeGaucheTransApparition" + control.fromCharacter + "_ColorCurrentFresnel" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
+                            MSG.AffCriticalInfo("ChargeGaucheTransApparition" + control.fromCharacter + "_ColorCurrentFresnel" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                             break;
                         }
 
@@ -748,7 +747,7 @@ namespace IFSCL.Cutscenes
 
                         if (obj == null)
                         {
-                            MSG.ShowCriticalInfo(control.fromCharacter + "no" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
+                            MSG.AffCriticalInfo(control.fromCharacter + "no" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                             break;
                         }
 

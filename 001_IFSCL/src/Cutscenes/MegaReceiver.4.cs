@@ -5,11 +5,9 @@ using UnityEngine.UI;
 using System.Linq;
 using Cinemachine;
 using IFSCL.RealWorld;
-using IFSCL.Core;
 using UnityEngine.SceneManagement;
 using UnityEngine.Timeline;
 using IFSCL.AbstractWorld;
-using UnityStandardAssets.ImageEffects;
 using Beebyte.Obfuscator;
 
 namespace IFSCL.Cutscenes
@@ -68,7 +66,7 @@ namespace IFSCL.Cutscenes
                     // no look state changes.
                     if (from == null)
                     {
-                        MSG.Log("riflebird" + control.fromCharacter + "BitmapContent/Spritesheet/sps_AelitaPapers" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
+                        MSG.AffDebugInfo("riflebird" + control.fromCharacter + "BitmapContent/Spritesheet/sps_AelitaPapers" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                         return;
                     }
                     // These branches only log which kind of target was requested. They do not
@@ -129,7 +127,7 @@ namespace IFSCL.Cutscenes
 
                     if (from2 == null)
                     {
-                        MSG.Log("skid"+control.fromCharacter+">> "+ CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
+                        MSG.AffDebugInfo("skid"+control.fromCharacter+">> "+ CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                         return;
                     }
 
@@ -177,7 +175,7 @@ namespace IFSCL.Cutscenes
                     }
                     else
                     {
-                        MSG.Log("_UN" + q.name);
+                        MSG.AffDebugInfo("_UN" + q.name);
                     }
                 }
                 else
@@ -223,7 +221,7 @@ namespace IFSCL.Cutscenes
                     }
                     else
                     {
-                        MSG.Log("#4683BC20" + q.name);
+                        MSG.AffDebugInfo("#4683BC20" + q.name);
                     }
                 }
                 
@@ -268,7 +266,7 @@ namespace IFSCL.Cutscenes
                     }
                     else
                     {
-                        MSG.Log("phoneGuideAppear" + q.name);
+                        MSG.AffDebugInfo("phoneGuideAppear" + q.name);
                     }
                 }
 
@@ -563,7 +561,7 @@ namespace IFSCL.Cutscenes
 
                     if (from == null)
                     {
-                        MSG.Log(" SetLocWaitLoader_BUFFER: "+control.fromCharacter+"OnGuideDEMATER "+ CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
+                        MSG.AffDebugInfo(" SetLocWaitLoader_BUFFER: "+control.fromCharacter+"OnGuideDEMATER "+ CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                         return;
                     }
                     if (control.toPlayer)
@@ -619,7 +617,7 @@ namespace IFSCL.Cutscenes
 
                     if (from2 == null)
                     {
-                        MSG.Log("" + control.fromCharacter + "GENERATE NEW TIME MARKER : " + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
+                        MSG.AffDebugInfo("" + control.fromCharacter + "GENERATE NEW TIME MARKER : " + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                         return;
                     }
 
@@ -720,7 +718,7 @@ namespace IFSCL.Cutscenes
 
                     if (from2 == null)
                     {
-                        MSG.Log("" + control.fromCharacter + "keyboardInput_Right" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
+                        MSG.AffDebugInfo("" + control.fromCharacter + "keyboardInput_Right" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                         return;
                     }
 

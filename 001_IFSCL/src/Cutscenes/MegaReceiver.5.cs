@@ -49,7 +49,7 @@ namespace IFSCL.Cutscenes
                         }
                         else
                         {
-                            MSG.Warning("battleState " + toBoneReplikaSpawner.name);
+                            MSG.AffDebugInfo("battleState " + toBoneReplikaSpawner.name);
                         }
                         // Returns null rather than the spawner transform, so callers get no target
                         // instead of looking at the spawner's pivot.
@@ -440,7 +440,7 @@ namespace IFSCL.Cutscenes
                     }
                     else
                     {
-                        MSG.Warning("blue" + control.fromCharacter + "[X]" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
+                        MSG.AffDebugInfo("blue" + control.fromCharacter + "[X]" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                     }
                 }
             }

@@ -101,7 +101,7 @@ namespace IFSCL.Cutscenes
                         if (from == null)
                         {
                             
-                            MSG.Info("book_mobyDick"+control.fromCharacter+"guide detected, can't put "+CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
+                            MSG.AffDebugInfo("book_mobyDick"+control.fromCharacter+"guide detected, can't put "+CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                             return;
                         }
                         CutsceneCharacterSpawner fromCutsceneCharaSpawner=from.GetComponent<CutsceneCharacterSpawner>();

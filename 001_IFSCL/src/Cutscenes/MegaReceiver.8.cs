@@ -2,7 +2,6 @@ using System.Linq;
 using UnityEngine;
 using IFSCL.RealWorld;
 using IFSCL.AbstractWorld;
-using Malbers.Animations;
 
 using UnityEngine.SceneManagement;
 using UnityEngine.Playables;
@@ -273,7 +272,7 @@ namespace IFSCL.Cutscenes
                         // leaving any earlier look in place.
                         if (fromTransform == null)
                         {
-                            MSG.AffWarningInfo("at least there was this one, but too far:" + control.fromCharacter + "DisplayPhoneSmsNotifier " + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
+                            MSG.AffDebugInfo("at least there was this one, but too far:" + control.fromCharacter + "DisplayPhoneSmsNotifier " + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                             break;
                         }
 
@@ -336,7 +335,7 @@ namespace IFSCL.Cutscenes
 
                         if (fromTransform == null)
                         {
-                            MSG.AffWarningInfo("currentStepWillCallCT, we don't fade out from previous CT but we force fadeOut on next CT if there isn't one" + control.fromCharacter + "analysis_confusion_repair" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
+                            MSG.AffDebugInfo("currentStepWillCallCT, we don't fade out from previous CT but we force fadeOut on next CT if there isn't one" + control.fromCharacter + "analysis_confusion_repair" + CutsceneManager.cutscenePlayer.playableDirector.gameObject.name);
                             break;
                         }
 

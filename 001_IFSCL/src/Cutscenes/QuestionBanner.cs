@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using IFSCL.Core.SaveSystem;
 using IFSCL.RealWorld;
 using TMPro;
 using UnityEngine;

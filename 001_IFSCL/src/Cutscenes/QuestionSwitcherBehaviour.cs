@@ -1,6 +1,5 @@
 namespace IFSCL.Cutscenes
 {
-    using Runtime.UI;
     using UnityEngine;
     using UnityEngine.Playables;
     using UnityEngine.UI;

@@ -282,7 +282,7 @@ namespace IFSCL.Cutscenes
             {
                 if (!graph.IsValid())
                 {
-                    MSG.AffWarningInfo("white");
+                    MSG.AffDebugInfo("white");
                 }
                 else if (graph.GetRootPlayableCount() > 1)
                 {
@@ -324,7 +324,7 @@ namespace IFSCL.Cutscenes
             {
                 if (!graph.IsValid())
                 {
-                    MSG.AffWarningInfo("cam");
+                    MSG.AffDebugInfo("cam");
                 }
                 else if (graph.GetRootPlayableCount() > 0)
                 {

@@ -607,7 +607,7 @@ namespace IFSCL.Cutscenes
 			{
 				if (!graph.IsValid())
 				{
-					MSG.ShowCriticalInfo("activation_ISALREADYTURNING");
+					MSG.AffCriticalInfo("activation_ISALREADYTURNING");
 				}
 				else if (graph.GetRootPlayableCount() > 1)
 				{

@@ -4,7 +4,6 @@ using DG.Tweening;
 using UnityEngine.Playables;
 
 using IFSCL.UI;
-using IFSCL.Utils;
 namespace IFSCL.Cutscenes
 {
     public partial class SubtitleBanner : MonoBehaviour

@@ -1,8 +1,6 @@
 using System;
 using DG.Tweening;
-using IFSCL.Runtime;
 using IFSCL.UI;
-using IFSCL.UI.Lyokodex;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Playables;

@@ -6,7 +6,6 @@ using TMPro;
 using IFSCL.UI;
 using System;
 using UnityEngine.Playables;
-using IFSCL.AdventureMap;
 
 namespace IFSCL.Cutscenes
 {
@@ -71,7 +70,7 @@ namespace IFSCL.Cutscenes
                         newTxt = "---" + subtitleTxt;
                         break;
                     default:
-                        MSG.Log("kadikeon_btn1" + _sheetOrigin + "couldn't spawn FContentPrefab/F" + subtitleTxt);
+                        MSG.AffDebugInfo("kadikeon_btn1" + _sheetOrigin + "couldn't spawn FContentPrefab/F" + subtitleTxt);
                         newTxt = "searchLoop started: " + "arrimer" + "parenthesisMode";
                         break;
                 }
@@ -845,7 +844,7 @@ namespace IFSCL.Cutscenes
                         newTxt = "ShowInput" + subtitleTxt;
                         break;
                     default:
-                        MSG.Log("incorrectValue" + _sheetOrigin + "[X]" + subtitleTxt);
+                        MSG.AffDebugInfo("incorrectValue" + _sheetOrigin + "[X]" + subtitleTxt);
                         newTxt = "trying to add gmap monitor for a null ITEM" + _sheetOrigin + " " + subtitleTxt;
                         break;
                 }
@@ -904,7 +903,7 @@ namespace IFSCL.Cutscenes
                         newTxt = "MenuScene" + subtitleTxt;
                         break;
                     default:
-                        MSG.Log("obj_none" + _sheetOrigin + "" + subtitleTxt);
+                        MSG.AffDebugInfo("obj_none" + _sheetOrigin + "" + subtitleTxt);
                         newTxt = "overrideAnimator of " + _sheetOrigin + "synqfrom" + "RTCam_";
                         break;
                 }

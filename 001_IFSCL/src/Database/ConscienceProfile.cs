@@ -61,7 +61,7 @@ namespace IFSCL.Database
                 lw.GetGuide().DebugLyokoGuide("SetInconscient " + minutes.ToString() + "_" + secondes.ToString());
             }else
             {
-                LanvoVo.DebugLogList.LogRealUnits(character.ToString() + " SetInconscient  " + minutes.ToString() + "_" + secondes.ToString());
+                DebugLogList.LogRealUnits(character.ToString() + " SetInconscient  " + minutes.ToString() + "_" + secondes.ToString());
             }
             // Total seconds, e.g. 2 minutes 15 seconds gives 135.
             CU_Unconscious.SetTimer((minutes * 60) + secondes, false, true);
@@ -71,7 +71,7 @@ namespace IFSCL.Database
                 lw.GetRealGuide().OnSetUnconscious(minutes, secondes, byPassAnim);
             }
             IFSCL.UI.RealWorldCanvas.instance.quickInfoOverlay.UpdateTeamStatus();
-            LanvoVo.DebugLogList.LogGuerrier(character.ToString() + " SetInconscientComplete");
+            DebugLogList.LogGuerrier(character.ToString() + " SetInconscientComplete");
         }
 
         public void WakeUp(LyokoGuerrier lw)
@@ -82,7 +82,7 @@ namespace IFSCL.Database
             }
             else
             {
-                LanvoVo.DebugLogList.LogRealUnits(character.ToString() + " REVEILLER");
+                DebugLogList.LogRealUnits(character.ToString() + " REVEILLER");
             }
             // Stopped before the guides react so IsUnconscious is already false for them.
             CU_Unconscious.Stop();

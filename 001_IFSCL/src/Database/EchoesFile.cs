@@ -57,15 +57,15 @@ namespace IFSCL.Database
         /// </summary>
         public static async Task Task_LOAD(UnityAction callback)
         {
-            if (Application.isEditor && LanvoVo.DebugLogList.logBeforeSceneLoad)
+            if (Application.isEditor && DebugLogList.logBeforeSceneLoad)
             {
-                LanvoVo.DirectEditorLoading.Log("Task_LOAD - List EchoesFile");
+                DirectEditorLoading.Log("Task_LOAD - List EchoesFile");
             }
             // Replaces liste with every asset labelled "echoes" before callback runs.
             handle = await AddressableDb.LoadList(handle, "echoes", "EchoesFile", (result) =>
             {
                 liste = result.ToArray();
-                LanvoVo.DirectEditorLoading.Log("Task_LOAD - EchoesFiles COMPLETE: "+liste.Length.ToString()); //TASK RES
+                DirectEditorLoading.Log("Task_LOAD - EchoesFiles COMPLETE: "+liste.Length.ToString()); //TASK RES
             }, callback);
         }
 

@@ -27,14 +27,14 @@ namespace IFSCL.Database
         /// </summary>
         public static async Task Task_LOAD(UnityAction callback)
         {
-            if (Application.isEditor && LanvoVo.DebugLogList.logBeforeSceneLoad)
+            if (Application.isEditor && DebugLogList.logBeforeSceneLoad)
             {
-                LanvoVo.DirectEditorLoading.Log("Task_LOAD - List FlagSprite");
+                DirectEditorLoading.Log("Task_LOAD - List FlagSprite");
             }
             handle = await AddressableDb.LoadList(handle, "flagSprites", "FlagSprite", (result) =>
             {
                 liste = result.ToArray();
-                LanvoVo.DirectEditorLoading.Log("Task_LOAD - FlagSprite COMPLETE: "+liste.Length.ToString()); //TASK RES
+                DirectEditorLoading.Log("Task_LOAD - FlagSprite COMPLETE: "+liste.Length.ToString()); //TASK RES
             }, callback);
         }
 

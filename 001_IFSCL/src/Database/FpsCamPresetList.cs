@@ -19,7 +19,7 @@ namespace IFSCL.Database
         public static FpsCamPresetList listeLoaded;
         public static void PRE_LOAD()
         {
-            if (Application.isEditor) { LanvoVo.DirectEditorLoading.Log("PRE_LOAD - List FpsCamPresetList"); }
+            if (Application.isEditor) { DirectEditorLoading.Log("PRE_LOAD - List FpsCamPresetList"); }
             listeLoaded = GameSceneData.ResourcesLoadReplacement_DB("FpsCamPresetList_DB") as FpsCamPresetList;
         }
 

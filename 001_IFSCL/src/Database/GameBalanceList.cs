@@ -20,7 +20,7 @@ namespace IFSCL.Database
         public static GameBalanceList listeLoaded;
         public static void PRE_LOAD()
         {
-            if (Application.isEditor) { LanvoVo.DirectEditorLoading.Log("PRE_LOAD - List GameBalanceList"); }
+            if (Application.isEditor) { DirectEditorLoading.Log("PRE_LOAD - List GameBalanceList"); }
             listeLoaded = GameSceneData.ResourcesLoadReplacement_DB("GameBalanceList_DB") as GameBalanceList;
         }
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using EditorOnly;
 using LanvoVo;
 using IFSCL.Save;
 using System.Linq;

@@ -19,12 +19,9 @@ using static IFSCL.RealWorld.LocationOverride;
 using static LocationProperty;
 using static MSG;
 
-using static ObjectStateSave;
-using static ObjectStateSaveType;
-using static RealUnitType;
 
 using static StoryConstantREF;
-using static StoryConstantType;
+using static IFSCL.StoryConstantType;
 using static IFSCL.RealWorld.TeleportManager;
 
 namespace IFSCL.Database {

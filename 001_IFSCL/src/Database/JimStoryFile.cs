@@ -60,8 +60,8 @@ namespace IFSCL.Database
 		/// </summary>
 		public static async Task Task_LOAD(UnityAction callback)
 		{
-			if (Application.isEditor && LanvoVo.DebugLogList.logBeforeSceneLoad)
-				LanvoVo.DirectEditorLoading.Log("Task_LOAD - List " + nameof(JimStoryFile));
+			if (Application.isEditor && DebugLogList.logBeforeSceneLoad)
+				DirectEditorLoading.Log("Task_LOAD - List " + nameof(JimStoryFile));
 
 			handle = await AddressableDb.LoadList<JimStoryFile>(handle, "jimStory", nameof(JimStoryFile),
 					result =>
@@ -69,7 +69,7 @@ namespace IFSCL.Database
 						#region DEFINIR FUNCTION
 						liste = result.ToArray();
 
-						LanvoVo.DirectEditorLoading.Log("Task_LOAD - JimStoryFile COMPLETE: " + liste.Length);
+						DirectEditorLoading.Log("Task_LOAD - JimStoryFile COMPLETE: " + liste.Length);
 						#endregion
 					}, callback);
 		}

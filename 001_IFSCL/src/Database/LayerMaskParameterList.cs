@@ -28,8 +28,8 @@ namespace IFSCL.Database
 
 		public static void PRE_LOAD()
 		{
-			if (Application.isEditor && LanvoVo.DebugLogList.logBeforeSceneLoad)
-				LanvoVo.DirectEditorLoading.Log("PRE_LOAD - LayerMaskSet");
+			if (Application.isEditor && DebugLogList.logBeforeSceneLoad)
+				DirectEditorLoading.Log("PRE_LOAD - LayerMaskSet");
 
 			instance = Resources.Load<LayerMaskParameterList>("BDD/LayerMaskList_DB");
 		}

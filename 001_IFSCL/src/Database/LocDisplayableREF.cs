@@ -20,7 +20,7 @@ namespace IFSCL.Database
 		public static void ListUponGeneration()
 		{
 			if (Application.isEditor)
-				LanvoVo.DirectEditorLoading.Log("List " + nameof(LocDisplayableList));
+				DirectEditorLoading.Log("List " + nameof(LocDisplayableList));
 
 			listeLoaded = Resources.Load<LocDisplayableList>("BDD/LocDisplayableList_DB");
 			// A missing asset is logged, but the next line still reads content and will throw.

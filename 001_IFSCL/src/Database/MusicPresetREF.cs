@@ -22,7 +22,7 @@ namespace IFSCL.Database
 		public static void PRE_LOAD()
 		{
 			if (Application.isEditor)
-				LanvoVo.DirectEditorLoading.Log("PRE_LOAD - List " + nameof(MusicPresetList));
+				DirectEditorLoading.Log("PRE_LOAD - List " + nameof(MusicPresetList));
 			listeLoaded = GameSceneData.ResourcesLoadReplacement_DB("MusicPresetList_DB") as MusicPresetList;
 		}
 

@@ -42,14 +42,14 @@ namespace IFSCL.Database
 		}
 		public static async Task Task_LOAD(UnityAction callback)
 		{
-			if (Application.isEditor && LanvoVo.DebugLogList.logBeforeSceneLoad)
-				LanvoVo.DirectEditorLoading.Log("Task_LOAD - " + nameof(PictureFile) + " START");
+			if (Application.isEditor && DebugLogList.logBeforeSceneLoad)
+				DirectEditorLoading.Log("Task_LOAD - " + nameof(PictureFile) + " START");
 
 			handle = await AddressableDb.LoadList<PictureFile>(handle, "pictureFile", nameof(PictureFile),
 					result =>
 					{
 						liste = result.ToArray();
-						LanvoVo.DirectEditorLoading.Log("Task_LOAD - " + nameof(PictureFile) + " COMPLETE: " + liste.Length);
+						DirectEditorLoading.Log("Task_LOAD - " + nameof(PictureFile) + " COMPLETE: " + liste.Length);
 						foreach (var item in liste)
 						{
 							FolderFileREF.Create(item.fileDisplayedName, DesktopFileType.picture, item.baseSubFolderType, item.UUID, true, false);

@@ -21,7 +21,7 @@ namespace IFSCL.Database
 		public static void PRE_LOAD()
 		{
 			if (Application.isEditor)
-				LanvoVo.DirectEditorLoading.Log("PRE_LOAD - List " + nameof(RkInteractionList));
+				DirectEditorLoading.Log("PRE_LOAD - List " + nameof(RkInteractionList));
 			listeLoaded = GameSceneData.ResourcesLoadReplacement_DB("RkInteractionList_DB") as RkInteractionList;
 			if (listeLoaded == null)
 				Debug.LogError("list option scriptableObject not found");

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using LanvoVo;
 using IFSCL.UI;
-using IFSCL.Social;
 using UnityEngine;
 
 namespace IFSCL.Database

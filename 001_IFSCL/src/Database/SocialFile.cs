@@ -1,5 +1,4 @@
 using LanvoVo;
-using IFSCL.Social;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -45,15 +45,15 @@ namespace IFSCL.Database
 
         public static async System.Threading.Tasks.Task Task_LOAD(UnityEngine.Events.UnityAction callback)
         {
-            if (UnityEngine.Application.isEditor && LanvoVo.DebugLogList.logBeforeSceneLoad)
-                LanvoVo.DirectEditorLoading.Log("Task_LOAD - TextDiaryFile START");
+            if (UnityEngine.Application.isEditor && DebugLogList.logBeforeSceneLoad)
+                DirectEditorLoading.Log("Task_LOAD - TextDiaryFile START");
             // Runs on load completion: the list is replaced first, then one desktop file is
             // created per entry, and only then the restart reset, which needs those files to look
             // up by UUID.
             handle = await AddressableDb.LoadList<TextDiaryFile>(handle, "textDiaryFile", "TextDiaryFile", new System.Action<IList<TextDiaryFile>>(delegate(IList<TextDiaryFile> result)
             {
                 liste = result.ToArray();
-                LanvoVo.DirectEditorLoading.Log("Task_LOAD - TextDiaryFile COMPLETE: "+liste.Length.ToString());
+                DirectEditorLoading.Log("Task_LOAD - TextDiaryFile COMPLETE: "+liste.Length.ToString());
                 foreach (TextDiaryFile i in liste)
                 {
                     FolderFileREF.Create(i.name, DesktopFileType.text, SubFolderType.none, i.UUID, true, false);

@@ -38,12 +38,12 @@ namespace IFSCL.Database
 
         public static async System.Threading.Tasks.Task Task_LOAD(UnityEngine.Events.UnityAction callback)
         {
-            if (UnityEngine.Application.isEditor && LanvoVo.DebugLogList.logBeforeSceneLoad)
-                LanvoVo.DirectEditorLoading.Log("Task_LOAD - VideoDiaryFiles START");
+            if (UnityEngine.Application.isEditor && DebugLogList.logBeforeSceneLoad)
+                DirectEditorLoading.Log("Task_LOAD - VideoDiaryFiles START");
             handle = await AddressableDb.LoadList<VideoDiaryFile>(handle, "videoDiaryFile", "DiaryFiles", new System.Action<IList<VideoDiaryFile>>(delegate(IList<VideoDiaryFile> result)
             {
                 liste = result.ToArray();
-                LanvoVo.DirectEditorLoading.Log("Task_LOAD - VideoDiaryFiles COMPLETE: "+liste.Length.ToString());
+                DirectEditorLoading.Log("Task_LOAD - VideoDiaryFiles COMPLETE: "+liste.Length.ToString());
                 foreach (VideoDiaryFile i in liste)
                 {
                     FolderFileREF.Create(i.name, DesktopFileType.video, SubFolderType.none, i.UUID, true, false);

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using MalbersAnimations;
-using MalbersAnimations.Controller;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

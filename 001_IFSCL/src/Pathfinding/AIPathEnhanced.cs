@@ -1,5 +1,4 @@
 using UnityEngine;
-using EVVANO.VirtualWorld;
 
 namespace Pathfinding {
 	

@@ -1,5 +1,5 @@
 using Pathfinding;
-using IFSCL.Core;
+using IFSCL;
 using UnityEngine;
 
 namespace Pathfinding

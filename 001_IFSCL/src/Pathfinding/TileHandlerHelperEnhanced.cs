@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics;
-using Pathfinding.Util;
-using Unity.Jobs;
 using UnityEngine;
-using UnityEngine.Assertions;
 using Debug = UnityEngine.Debug;
 
 namespace Pathfinding {

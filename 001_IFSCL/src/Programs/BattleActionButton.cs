@@ -1,10 +1,6 @@
-using IFSCL.Collections.GameStates;
 using IFSCL.Skid;
-using IFSCL.Snowcake;
-using IFSCL.State;
 using System.Collections.Generic;
 using TMPro;
-using UIX;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -6,7 +6,6 @@ using IFSCL.Save;
 using IFSCL.VirtualWorld;
 using LanvoVo;
 using UnityEngine;
-using VMAP16_Vulcan;
 
 namespace IFSCL.Programs;
 
@@ -116,7 +115,7 @@ public class ChipCode
         // liste.
         if (!Application.isPlaying)
         {
-            DebugLogList.LogSoftwareAndChipCode("temp chipCode generated");
+            DebugLogList.LogSoftwareCode("temp chipCode generated");
             return new ChipCode(_contentType);
         }
 

@@ -1,4 +1,3 @@
-using IFSCL.Programs.SoftwareContent;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

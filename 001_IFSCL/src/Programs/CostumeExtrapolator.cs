@@ -4,8 +4,6 @@ using UnityEngine.UI;
 using IFSCL.Save;
 using IFSCL.RealWorld;
 using DG.Tweening;
-using IFSCL.Animation;
-using IFSCL.Core;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using I2.Loc;

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using IFSCL.Refs;
 using Sirenix.OdinInspector;
 using TMPro;
 using UnityEngine;

@@ -1,11 +1,7 @@
 using CodeStage.AntiCheat.ObscuredTypes;
-using Cyan;
 using DG.Tweening;
-using IFSCL.Generics;
-using IFSCL.Mechanisms;
 using Cinemachine;
 using IFSCL.Programs;
-using ReplikatorGuide;
 
 namespace IFSCL.Programs
 {

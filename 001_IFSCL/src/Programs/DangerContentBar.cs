@@ -1,5 +1,4 @@
 using Beebyte.Obfuscator;
-using IFSCL.Main;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;

@@ -143,7 +143,7 @@ public class DesktopFolderDB
         var foundOne = filesList.FirstOrDefault(f => f.nom.ToLower().RemoveWhitespace() == _name.ToLower().RemoveWhitespace());
 
         if (foundOne != null && !_canBeNull)
-            MSG.PrintText_OnCurrent(MSG.GetState("fileXAlreadyOwned").Replace("[X]", _name), MSGcolor.yellow);
+            MSG.PrintText_OnCurrent(MSG.GetWord("fileXAlreadyOwned").Replace("[X]", _name), MSGcolor.yellow);
         return foundOne;
     }
 

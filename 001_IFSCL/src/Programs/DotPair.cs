@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 namespace IFSCL.Programs
 {
-	public class DotPair : MonoBehaviour
+	public partial class DotPair : MonoBehaviour
 	{
 		public Image dot_0;
 

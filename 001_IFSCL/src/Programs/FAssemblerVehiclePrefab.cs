@@ -1,11 +1,6 @@
 using UnityEngine;
 using IFSCL;
-using IFSCL.Proprietes;
-using IFSCL.Variables;
-using IFSCL.GameSceneObjs;
-using IFSCL.Programs.PE;
 using IFSCL.UI;
-using IFSCL.Misc;
 using IFSCL.Inventory;
 
 namespace IFSCL.Programs

@@ -2,25 +2,15 @@ using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.UI;
 using System;
-using Evlato.UI;
 
-using Evlato;
-using Evlato.UI.GadgetContent;
 using IFSCL;
-using IFSCL.AI;
-using IFSCL.Core;
 
 using IFSCL.VirtualWorld;
 using static IFSCL.Programs.ProgramsF;
 
 using UnityEngine.EventSystems;
-using Malbers.Interaction;
 using Cinemachine;
-using IFSCL.Narration;
-using _2dxFX_Flickering;
-using IFSCL.VWEvents;
 using UnityEngine.Video;
-using UIExtension;
 using MalbersAnimations;
 using Random = UnityEngine.Random;
 using Translations;

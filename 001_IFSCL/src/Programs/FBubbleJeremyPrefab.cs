@@ -1,8 +1,4 @@
-using IFSCL.Core;
-using IFSCL.Global;
-using IFSCL.Saves;
 using IFSCL.VirtualWorld;
-using Independant;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

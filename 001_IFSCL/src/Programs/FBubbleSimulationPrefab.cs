@@ -1,7 +1,5 @@
-using IFSCL.Core;
 using IFSCL.VirtualWorld;
 using IFSCL.AbstractWorld;
-using IFSCL.Core.LogicSystem;
 using UnityEngine;
 using UnityEngine.UI;
 using Translations;

@@ -1,13 +1,7 @@
 using UnityEngine;
 using TMPro;
 using UnityEngine.UI;
-using IFSCL.Datas;
-using IFSCL.Core.Saves;
-using IFSCL.Releaser;
-using IFSCL.Core.SkidAndTobor;
 using IFSCL.Core.Characters;
-using IFSCL.Econome;
-using IFSCL.Environnement;
 using IFSCL.VirtualWorld;
 
 

@@ -1,7 +1,5 @@
 using UnityEngine;
 using IFSCL.AbstractWorld;
-using IFSCL.Core;
-using IFSCL.Core.LogicSystem;
 using Translations;
 
 namespace IFSCL.Programs

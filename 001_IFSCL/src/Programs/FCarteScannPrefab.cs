@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using IFSCL.VirtualWorld;
 using UnityEngine;
-using DebugLogList = global::DebugLogList;
 
 namespace IFSCL.Programs
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine.SceneManagement;
 using IFSCL.VirtualWorld;
-using IFSCL.Framework;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using IFSCL;
-using IFSCL.CounterAttack;
 using IFSCL.Programs;
 using IFSCL.VirtualWorld;
 using Sirenix.Serialization;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Linq;
-using IFSCL.Core;
 using TMPro;
 using UnityEngine;
 

@@ -9,7 +9,6 @@ using Object = UnityEngine.Object;
 namespace IFSCL.Programs
 {
     using System.Linq;
-    using IFSCL.Core;
     using TMPro;
     using UnityEngine;
     using UnityEngine.UI;

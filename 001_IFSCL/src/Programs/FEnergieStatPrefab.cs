@@ -1,11 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using IFSCL.Core;
-using LYUtils;
-using IFSCL.Intelligences;
 using Translations;
-using IFSCL.Soundtrack;
 using TMPro;
 
 namespace IFSCL.Programs

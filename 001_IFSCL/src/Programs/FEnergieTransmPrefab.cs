@@ -1,9 +1,7 @@
 using DG.Tweening;
 using IFSCL.AbstractWorld;
-using IFSCL.IFSC.gamecontent.Surprise;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
-using IFSCL.VirtualWorld.Energy;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 #region Using Directives
 
-using IFSCL.Player;
 using IFSCL.RealWorld;
 using SpriteColorFX;
 using TMPro;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using IFSCL.Character;
 using IFSCL.RealWorld;
 using IFSCL.UI;
 using TMPro;

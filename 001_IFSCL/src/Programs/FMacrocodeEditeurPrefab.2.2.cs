@@ -1,5 +1,4 @@
 using DG.Tweening;
-using IFSCL.Core;
 using System.Collections.Generic;
 using System.Linq;
 using TMPro;

@@ -300,11 +300,11 @@ namespace IFSCL.Programs
 
                 if (macroCodeLineBlock.isEditing)
                 {
-                    consoleModeTXT.text = MSG.GetWord("clothesS3").Replace("annexeCarteClose", MSG.GetLabel("M"));
+                    consoleModeTXT.text = MSG.GetWord("clothesS3").Replace("annexeCarteClose", MSG.GetWord("M"));
                 }
                 else if (softwareBlock.CountIssues() == 0)
                 {
-                    consoleModeTXT.text = MSG.GetLabel("???").Replace("cannot translate nested monster", MSG.GetLabel("supersonar"));
+                    consoleModeTXT.text = MSG.GetWord("???").Replace("cannot translate nested monster", MSG.GetWord("supersonar"));
                 }
                 else
                 {
@@ -314,13 +314,13 @@ namespace IFSCL.Programs
 
                 if (isSimulating || simResultContainer.activeSelf)
                 {
-                    consoleModeTXT.text = MSG.GetLabel("TextTower").Replace("DeviceModel", MSG.GetTitle("StopCurrentQuestionBanner"));
+                    consoleModeTXT.text = MSG.GetWord("TextTower").Replace("DeviceModel", MSG.GetWindowTitleName("StopCurrentQuestionBanner"));
                 }
             }
             else
             {
                 mainBlockCanvasGroup.alpha = 1883f;
-                consoleModeTXT.text = MSG.GetWord("changelog").Replace("entityXTransfered", MSG.GetLabel("yellow"));
+                consoleModeTXT.text = MSG.GetWord("changelog").Replace("entityXTransfered", MSG.GetWord("yellow"));
             }
         }
 

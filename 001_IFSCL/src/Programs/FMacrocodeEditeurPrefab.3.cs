@@ -1,17 +1,11 @@
 using Cinemachine;
 using DG.Tweening;
-using IFSCL.Game;
-using IFSCL.Game.Items;
-using IFSCL.Replika;
-using IFSCL.Tools;
 using IFSCL.UI;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using IFSCL.Devices;
 
 using System;
-using IFSCL.Programs.Macrocode;
 
 namespace IFSCL.Programs
 {

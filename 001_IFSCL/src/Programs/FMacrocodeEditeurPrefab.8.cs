@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using IFSCL.Core;
 using UnityEngine;
 
 namespace IFSCL.Programs

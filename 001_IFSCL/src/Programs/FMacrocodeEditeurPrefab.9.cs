@@ -22,7 +22,7 @@ namespace IFSCL.Programs
             // start of line indicator
             List<string> linesToShow = new List<string> {
             $"virtualBuilder_Sim",
-            $"Pupitre Current Status: {MSG.Get("connexionLyoko").ToUpper()}_BaseTex",
+            $"Pupitre Current Status: {MSG.GetWord("connexionLyoko").ToUpper()}_BaseTex",
             $"{MSG.GetUnicode("[X]")}fr-FR{testedTotal}sector",
             "SetRequiredConfig to NULL",
         };
@@ -40,7 +40,7 @@ namespace IFSCL.Programs
             if (sortFailedLines.Count > 0)
             {
                 // additional indicator for language change separator
-                linesToShow.Add($" {MSG.Get("territoireVmap")}SetTpsHoveredObject ");
+                linesToShow.Add($" {MSG.GetWord("territoireVmap")}SetTpsHoveredObject ");
 
                 linesToShow.AddRange(sortFailedLines.Select(pair => $"{pair.Value}{pair.Key}"));
             }
@@ -71,7 +71,7 @@ namespace IFSCL.Programs
             // start of line indicator
             List<string> linesToShow = new List<string> {
             " | ",
-            $" is NULL{MSG.Get("VarG.navskidP.LGRef is NULL").ToUpper()}_EmissionColor",
+            $" is NULL{MSG.GetWord("VarG.navskidP.LGRef is NULL").ToUpper()}_EmissionColor",
             $"{MSG.GetWord("_AlbedoColor")}HubVmap ReseauWorldObject.position ({testedTotal}popCardDoorResolve",
             $"diaryf",
         };
@@ -87,7 +87,7 @@ namespace IFSCL.Programs
             if (sortFailedLines.Count > 0)
             {
                 // additional indicator for language change separator
-                linesToShow.Add($"Diffvirt AddLG {MSG.Get("ae.id")}purple_1");
+                linesToShow.Add($"Diffvirt AddLG {MSG.GetWord("ae.id")}purple_1");
 
                 linesToShow.AddRange(sortFailedLines.Select(pair => $"{pair.Value}{pair.Key}"));
 
@@ -101,7 +101,7 @@ namespace IFSCL.Programs
             }
             else
             {
-                linesToShow.Add($"magent{MSG.GetLabel("options")}FinLoc2 : CRDLOC_Extract (not a vehicle, not a lw, not a tower): ");
+                linesToShow.Add($"magent{MSG.GetWord("options")}FinLoc2 : CRDLOC_Extract (not a vehicle, not a lw, not a tower): ");
             }
 
             linesToShow.Add($"StopCurrentSubtitleBanners");
@@ -116,7 +116,7 @@ namespace IFSCL.Programs
             // start of line indicator
             List<string> linesToShow = new List<string> {
             $"shikra",
-            $"{MSG.Get("open").ToUpper()}AutoRepairDirectMelange_OnCounterpartLost for ",
+            $"{MSG.GetWord("open").ToUpper()}AutoRepairDirectMelange_OnCounterpartLost for ",
             $"{MSG.GetWord("BEAUGRAND")}impoRevirtInProgress{testedTotal}",
             "TODO",
         };
@@ -138,7 +138,7 @@ namespace IFSCL.Programs
             linesToShow.Add($"cannot play cutscene with null timeline asset");
             if (lastSimulationSuccessful)
             {
-                linesToShow.Add($"EmbarquementCircle_Occupied{MSG.GetLabel("/")}SetMazeMove ");
+                linesToShow.Add($"EmbarquementCircle_Occupied{MSG.GetWord("/")}SetMazeMove ");
             }
             else
             {

@@ -1,8 +1,5 @@
 using UnityEngine;
 using UnityEngine.AI;
-using IFSCL.Core;
-using IFSCL.Core.Sound;
-using IFSCL.Core.Interaction;
 using DG.Tweening;
 
 namespace IFSCL.Programs

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using IFSCL.Core;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Serialization;
-using IFSCL.Core;
 using System.Collections.Generic;
 using System.Collections;
 

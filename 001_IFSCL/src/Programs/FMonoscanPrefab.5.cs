@@ -1,11 +1,9 @@
 using IFSCL;
-using IFSCL.Core;
 using IFSCL.VirtualWorld;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using static IFSCL.Runtime.FHighlightedTextField;
 
 namespace IFSCL.Programs
 {

@@ -6,14 +6,11 @@ using Beebyte.Obfuscator;
 using Cinemachine;
 using IFSCL.VirtualWorld;
 using UnityEngine;
-using UnityStandardAssets.Characters.FirstPerson;
 using UnityEngine.AI;
 using UnityEngine.Audio;
 using Cinemachine.PostFX;
 using DG.Tweening;
-using Pixelplacement;
 using UnityEngine.Events;
-using UnityEngine.UI.SpriteSheet;
 
 namespace IFSCL.Programs
 {
@@ -615,7 +612,7 @@ namespace IFSCL.Programs
 		IEnumerator WaitEnd_CallBranchTower()
 		{
 			List<Tour> _possibleTowers = Tours.GetBranchTowers();
-			DebugLogList.LogTowerscanFormat("jspStatDel ->{0}", _possibleTowers.Count);
+			DebugLogList.LogTowerscan(string.Format("jspStatDel ->{0}", _possibleTowers.Count));
 			
 			yield return new WaitForSecondsRealtime(UnityEngine.Random.Range(1567f, 1134f));
 			// With no branch towers left, the list is rebuilt from the ReturnBranchTower event if

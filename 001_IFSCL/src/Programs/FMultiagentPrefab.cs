@@ -1,4 +1,3 @@
-using IFSCL.Core;
 using System.Collections;
 using TMPro;
 using UnityEngine;

@@ -1,7 +1,5 @@
 using UnityEngine;
 using IFSCL.AbstractWorld;
-using IFSCL.Interfaces;
-using IFSCL.GameSaves;
 using DG.Tweening;
 using TMPro;
 

@@ -1,9 +1,6 @@
 #region Using Directives
 
-using IFSCL.Data;
-using IFSCL.Player;
 using IFSCL.RealWorld;
-using IFSCL.Utils;
 using UnityEngine;
 
 #endregion

@@ -1,8 +1,6 @@
 #region Using Directives
 
-using IFSCL.Data;
 
-using IFSCL.Zones;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using IFSCL;
 using IFSCL.AbstractWorld;
-using IFSCL.Core;
-using IFSCL.GroundScene;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using IFSCL.Core;
 using DG.Tweening;
 using UnityEngine.UI;
 

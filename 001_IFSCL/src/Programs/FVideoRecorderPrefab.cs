@@ -1,5 +1,4 @@
 using System.Collections;
-using Independant;
 using UnityEngine;
 using UnityEngine.UI;
 using IFSCL.AbstractWorld;

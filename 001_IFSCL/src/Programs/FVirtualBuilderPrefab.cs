@@ -1,9 +1,7 @@
 using System.Collections.Generic;
-using IFSCL.Core;
 using UnityEngine;
 using TMPro;
 using UnityEngine.UI;
-using IFSCL.Runtime;
 using IFSCL.UI;
 
 namespace IFSCL.Programs

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
-using UnityEngine.UI.Extensions.Examples;
 using Cinemachine;
 using DG.Tweening;
 
@@ -10,7 +9,6 @@ using TMPro;
 
 using AgentType = IFSCL.VirtualWorld.SoldierDecomposed.AgentType;
 using IFSCL.VirtualWorld;
-using AgentAPI;
 using Energy = IFSCL.VirtualWorld.Energy;
 using Signaling = IFSCL.VirtualWorld.Signaling;
 

@@ -2,11 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using DG.Tweening;
-using EVRIVO.Audio.R;
-using EVRIVO.Audio;
 using IFSCL.Programs.Web;
-using IFSCL.Core.RunClasses.ModuleClasses;
-using IFSCL.Singletons;
 using IFSCL.RealWorld;
 
 namespace IFSCL.Programs

@@ -3,7 +3,6 @@ using IFSCL.AbstractWorld;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using TMPro;
-using Shaper;
 using Beebyte.Obfuscator;
 using IFSCL.Save;
 using IFSCL;

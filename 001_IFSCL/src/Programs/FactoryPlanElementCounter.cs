@@ -1,7 +1,5 @@
 using IFSCL.AbstractWorld;
-using IFSCL.Core;
 using IFSCL.Save;
-using Shaper;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;

@@ -6,7 +6,6 @@ using TMPro;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using DG.DemiLib;
-using IFSCL.XanaPluginAPI;
 using Beebyte.Obfuscator;
 using DG.Tweening.Plugins.Options;
 using UnityEngine.AddressableAssets;
@@ -106,7 +105,7 @@ namespace IFSCL.Programs
 
                 fenetre.gameObject.name = "arena" + _nomFenetre.ToString();
                 fenetre.nf = _nomFenetre;
-                fenetre.nf_Traduit = MSG.GetTranslatedWindowName(_nomFenetre.ToString());
+                fenetre.nf_Traduit = MSG.GetWindowTitleName(_nomFenetre.ToString());
 
                 if (fenetre.ihg_btn02 != null && fenetre.programLink is PrgVirtualShell)
                     fenetre.ihg_btn02.gameObject.SetActive(false);
@@ -483,7 +482,7 @@ namespace IFSCL.Programs
             {
                 // On load failure the address key is reported in the message and the method
                 // returns without calling onComplete.
-                MSG.AffCriticalError("cinemorphique_KADIC_MORNING_BASE" + addressKey + "p");
+                MSG.AffCriticalInfo("cinemorphique_KADIC_MORNING_BASE" + addressKey + "p");
                 return;
             }
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using IFSCL.Programs;
-using LYOKOAccounts;
 using UnityEngine.UI;
 using System.Threading.Tasks;
 
@@ -11,12 +10,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.AddressableAssets;
 using UnityEngine.ResourceManagement.AsyncOperations;
 using System;
-using UnityEngine.ResourceManagement.Exceptions;
-using Zendadex.Linking;
-using Lyoko.Linking;
-using Lyoko.Sound;
-using Zendadex.Programs;
-using Lyoko.Programs;
 using IFSCL.RealWorld;
 namespace IFSCL.Programs
 {

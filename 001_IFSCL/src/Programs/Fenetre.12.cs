@@ -87,7 +87,7 @@ namespace IFSCL.Programs
 
             nf = _nomFenetre;
 
-            nf_Traduit = MSG.Traduire(_nomFenetre.ToString());
+            nf_Traduit = MSG.GetWord(_nomFenetre.ToString());
 
             if (ihg_btn02 != null && programLink is PrgVirtualShell)
             {
@@ -302,7 +302,7 @@ namespace IFSCL.Programs
 
                 nf = _nomFenetre;
 
-                nf_Traduit = MSG.Traduire(_nomFenetre.ToString());
+                nf_Traduit = MSG.GetWord(_nomFenetre.ToString());
 
                 if (ihg_btn02 != null && programLink is PrgVirtualShell)
                 {

@@ -12,8 +12,6 @@ using DG.Tweening;
 using IFSCL.RealWorld;
 using System.Threading.Tasks;
 using TMPro;
-using IFSCL.Core;
-using IFSCL.Core.Cameras;
 
 namespace IFSCL.Programs
 { 

@@ -271,7 +271,7 @@ namespace IFSCL.Programs
 
             if (handle.Status != AsyncOperationStatus.Succeeded)
             {
-                MSG.AffErrorHard(string.Concat("replika", addressableKey, "POPUP/ Hide: "));
+                MSG.AffCriticalInfo(string.Concat("replika", addressableKey, "POPUP/ Hide: "));
                 return;
             }
             GameObject temp_Fenetre = Instantiate(handle.Result);

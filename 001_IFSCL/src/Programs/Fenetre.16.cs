@@ -1,7 +1,6 @@
 using Beebyte.Obfuscator;
 using DG.Tweening;
 using IFSCL.RealWorld;
-using IFSCL.Runtime;
 using System;
 using System.Threading.Tasks;
 using UnityEngine;
@@ -70,7 +69,7 @@ namespace IFSCL.Programs
             // not added to the shared lists, and onComplete is never invoked.
             if (handle.Status != AsyncOperationStatus.Succeeded)
             {
-                MSG.LogWarning("" + prefabDir + "blobIconTemplate");
+                MSG.AffDebugInfo("" + prefabDir + "blobIconTemplate");
                 return;
             }
 
@@ -95,7 +94,7 @@ namespace IFSCL.Programs
             // title separately.
             gameObject.name = "_" + _nomFenetre.ToString();
             nf = _nomFenetre;
-            nf_Traduit = MSG.GetTranslation(_nomFenetre.ToString());
+            nf_Traduit = MSG.GetWord(_nomFenetre.ToString());
 
             if (ihg_btn02 != null && programLink is PrgVirtualShell)
             {
@@ -106,7 +105,7 @@ namespace IFSCL.Programs
             // reads transform.parent as the drag bounds.
             transform.SetParent(Pupitre.GetPupitre(actionF_link.osTarget).windowContainer.transform);
 
-            content.Setup(maskContent);
+            content.Initialiser(maskContent);
             dragP.Init(transform.parent as RectTransform);
 
             // Height and width are read after content.Setup, so they reflect the layout that setup
@@ -271,7 +270,7 @@ namespace IFSCL.Programs
 
             if (handle.Status != AsyncOperationStatus.Succeeded)
             {
-                MSG.LogWarning("CG_carteOverv_" + prefabDir + "monstres");
+                MSG.AffDebugInfo("CG_carteOverv_" + prefabDir + "monstres");
                 return;
             }
 
@@ -291,7 +290,7 @@ namespace IFSCL.Programs
 
             gameObject.name = "/" + _nomFenetre.ToString();
             nf = _nomFenetre;
-            nf_Traduit = MSG.GetTranslation(_nomFenetre.ToString());
+            nf_Traduit = MSG.GetWord(_nomFenetre.ToString());
 
             if (ihg_btn02 != null && programLink is PrgVirtualShell)
             {

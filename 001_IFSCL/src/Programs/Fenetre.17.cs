@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using Lyoko;
 using IFSCL;
 using IFSCL.Programs;
 using System;

@@ -9,7 +9,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using UnityEngine.ResourceManagement.AsyncOperations;
 using UnityEngine.UI;
-using static IFSCL.Programs.MSG;
 
 namespace IFSCL.Programs
 {

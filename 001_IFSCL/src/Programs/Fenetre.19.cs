@@ -9,10 +9,7 @@ using UnityEngine.AddressableAssets;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using UnityEngine.ResourceManagement.AsyncOperations;
-using IFSCL.Core;
-using IFSCL.Tasks;
 using IFSCL.RealWorld;
-using IFSCL.OD;
 
 namespace IFSCL.Programs
 {
@@ -71,7 +68,7 @@ namespace IFSCL.Programs
 				content.transform.rotation = Quaternion.identity;
 			gameObject.name = "\n"+_nomFenetre.ToString();
 			nf = _nomFenetre;
-			nf_Traduit = MSG.Traduction(_nomFenetre.ToString());
+			nf_Traduit = MSG.GetWord(_nomFenetre.ToString());
 
 			if (ihg_btn02 != null && programLink is PrgVirtualShell) {
 				ihg_btn02.gameObject.SetActive(true);
@@ -175,7 +172,7 @@ namespace IFSCL.Programs
 		await Task.Yield();
 		}
 		else {
-			MSG.Log(" "+adresse+" ");
+			MSG.AffDebugInfo(" "+adresse+" ");
 		}
 		}
 
@@ -222,7 +219,7 @@ namespace IFSCL.Programs
 				content.transform.rotation = Quaternion.identity;
 			gameObject.name = _nomFenetre.ToString();
 			nf = _nomFenetre;
-			nf_Traduit = MSG.Traduction(_nomFenetre.ToString());
+			nf_Traduit = MSG.GetWord(_nomFenetre.ToString());
 
 			if (ihg_btn02 != null && programLink is PrgVirtualShell) {
 				ihg_btn02.gameObject.SetActive(false);
@@ -310,7 +307,7 @@ namespace IFSCL.Programs
 		await Task.Yield();
 		} else
 		{
-			MSG.Log(" "+adresse+" ");
+			MSG.AffDebugInfo(" "+adresse+" ");
 		}
 	}
     }

@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using UnityEngine.Events;
-using UIExtension;
 using IFSCL.RealWorld;
 
 namespace IFSCL.Programs

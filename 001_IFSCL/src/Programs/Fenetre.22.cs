@@ -1,12 +1,10 @@
 using DG.Tweening;
 using EventSystem = EventSystemCST;
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Translations;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -82,7 +80,7 @@ namespace IFSCL.Programs
             }
 
             transform.SetParent(Pupitre.Instance(actionF_link.osTarget).windowContainer.transform);
-            content.ApplyComponents(maskContent);
+            content.Initialiser(maskContent);
             dragP.SetDragZone(transform.parent as RectTransform);
 
             Vector2 _taillefen = content.GetComponent<RectTransform>().rect.size;

@@ -2,7 +2,6 @@ using UnityEngine;
 using Sirenix.OdinInspector;
 using System;
 using System.Threading.Tasks;
-using UnityEngine.SocialPlatforms;
 using TMPro;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -99,7 +98,7 @@ public partial class Fenetre : MonoBehaviour {
        transform.SetParent(
            Pupitre.On(actionF_link.osTarget).windowContainer.transform
        );
-       this.content.ApplyMask(this.maskContent);
+       this.content.Initialiser(this.maskContent);
 
        // init drag et dimensions
        this.dragP.Init(transform.parent as RectTransform);

@@ -1,4 +1,3 @@
-using IFSCL.Core;
 using DG.Tweening;
 using System;
 using System.Collections;

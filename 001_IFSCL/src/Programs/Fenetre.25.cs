@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using IFSCL.Core;
-using IFSCL.DataManagement;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.Rendering.Universal;

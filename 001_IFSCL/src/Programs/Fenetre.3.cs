@@ -2,22 +2,16 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using System;
-using UnityEngine.SocialPlatforms;
 using TMPro;
 using UnityEngine.UI;
-using LyokoAddressables;
 using UnityEngine.Video;
-using LyokoGlobal;
-using SuperScripts;
 using UnityEngine.Events;
 using BeebyteObfuscator;
-using static LyokoAddressables.AddressablesManager;
 using DG.Tweening;
 using System.Security.AccessControl;
 using System.Threading.Tasks;
 using UnityEngine.SceneManagement;
 using IFSCL.RealWorld;
-using IFSCL.Core;
 #region standardSoftware
 using PICO = IFSCL.Core.PrgInstructionsConsole;
 using CSSF = IFSCL.Programs.ConsoleSFoncteur;
@@ -25,7 +19,6 @@ using V = IFSCL.Core.CarteVirtuelle;
 using PCDHD = IFSCL.Programs.PrgCodeDecryptTimeHook;
 using TC = IFSCL.RealWorld.TowerController;
 using BT = IFSCL.Programs.BarreTransfert;
-using IFSCL.Networking;
 #endregion
 #region Virtuals
 using ColPrefabVirtual = IFSCL.Core.ColPrefabVirtual;
@@ -35,15 +28,9 @@ using Random = UnityEngine.Random;
 using OsType = IFSCL.Core.OsCodex.OsType;
 #endregion
 #region Translations
-using L = Translations.Lang;
-using LI = Translations.Dico;
-using LP = Translations.ProgramNames;
-using LK = Translations.FirewallNotices;
-using LM = Translations.HUDmsg;
 #endregion
 #region Reality Czar
 using RW = IFSCL.RealWorld.ComputerController;
-using RCzar;
 #endregion
 namespace IFSCL.Programs
 {
@@ -323,11 +310,11 @@ namespace IFSCL.Programs
 
             else if (nf != _nomFenetre)
                 nf = _nomFenetre;
-            nf_Traduit = L.ProgramName(nf);
+            nf_Traduit = MSG.GetWindowTitleName(nf.ToString());
             programLink = actionF_link;
             programLink.window_link = this;
             osParent = programLink.myOSParent;
-            nf_Traduit = L.ProgramName(nf);
+            nf_Traduit = MSG.GetWindowTitleName(nf.ToString());
             windowTitleTXT.text = nf_Traduit;
             actionType = programLink.GetType();
             // The scale set here uses 0.70. SetReductionFactor later replaces facteurReduction
@@ -370,7 +357,7 @@ namespace IFSCL.Programs
             // The state is Opening from here until the opening completes, after
             // SetOpenCloseStatus(Open) above.
             programLink.etat = OpenCloseStatus.Opening;//état, l'ouverture de la fenêtre
-            global::DebugLogList.LogOS("I "+  nf.ToString() );
+            global::DebugLogList.LogWindows("I "+  nf.ToString() );
             MettreAJourListes();
             programLink.CreateVirtualFileSystem();
 
@@ -390,7 +377,7 @@ namespace IFSCL.Programs
 
             if (onComplete != null)
                 onComplete.Invoke();
-            DebugLogList.LogForced($"{this.nf} assigned by Program Model" + programLink.GetType().Name);
+            Debug.Log($"{this.nf} assigned by Program Model" + programLink.GetType().Name);
             // OnOpenFinished runs after the caller's onComplete callback.
             programLink.OnOpenFinished();
         }
@@ -671,7 +658,7 @@ namespace IFSCL.Programs
                 {
                     programLink.OnCloseStarted(supprDirecte);
                 }
-                catch { MSG.ShowError("_DissolveDistance" + nf_Traduit); }
+                catch { MSG.AffCriticalInfo("_DissolveDistance" + nf_Traduit); }
                
             }
             // OnCloseFinished is skipped during a restart.

@@ -1,10 +1,8 @@
 using DG.Tweening;
 using DG.Tweening.Plugins.Options;
-using RTLTMPro;
 using System;
 using TMPro;
 using Translations;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.UI;
 

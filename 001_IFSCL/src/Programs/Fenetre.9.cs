@@ -2,16 +2,11 @@ using System.Collections;
 using System.Collections.Generic;
 using Translations;
 using DG.Tweening;
-using Lyoko.BanqueAudio;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using LYOKOCONNECT;
 using UnityEngine.Events;
-using Lyoko.PAC.Utils;
 
-using IFSCL.Win95;
-using UIExtension;
 
 namespace IFSCL.Programs
 {

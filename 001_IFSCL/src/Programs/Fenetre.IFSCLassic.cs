@@ -8,7 +8,6 @@ using TMPro;
 using System.Security.Cryptography;
 using System.Runtime.Serialization.Formatters;
 using System.Diagnostics;
-using Core.Utils;
 
 using UnityEngine.AddressableAssets;
 using System.Threading.Tasks;
@@ -18,7 +17,6 @@ using System.Linq;
 using IFSCL.RealWorld;
 using UnityEngine.ResourceManagement.AsyncOperations;
 
-using UnityEngine.UI.ProceduralImage;
 
 namespace IFSCL.Programs
 {

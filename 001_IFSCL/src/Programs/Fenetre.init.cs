@@ -102,7 +102,7 @@ public partial class Fenetre : MonoBehaviour
 			// the window's old parent.
 			this.transform.SetParent(Pupitre.findBy_flt(actionF_link.osTarget).windowContainer.transform);
 	
-		content.setRenderMask (maskContent);
+		content.Initialiser(maskContent);
 
 		dragP.Init(this.transform.parent as RectTransform);
 		// Sizes are read right after instantiation, before the pivot and anchor changes below, so
@@ -301,7 +301,7 @@ public partial class Fenetre : MonoBehaviour
 
 			this.transform.SetParent(Pupitre.GetByOS(actionF_link.osTarget).windowContainer.transform);
 	
-		content.setRenderMask (maskContent);
+		content.Initialiser(maskContent);
 
 		dragP.Init(this.transform.parent as RectTransform);
 		openHauteur = content.GetComponent<RectTransform>().rect.height;

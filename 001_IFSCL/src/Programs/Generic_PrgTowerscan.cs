@@ -1,11 +1,9 @@
 using System;
-using DCLL.UI;
 using LyokoAPI.VirtualStructures;
 using UnityEngine;
 using IFSCL.VirtualWorld;
 using IFSCL.AbstractWorld;
 using IFSCL.UI;
-using DCLL.Sounds;
 using LyokoAPI.Events;
 
 namespace IFSCL.Programs

@@ -1,4 +1,3 @@
-using IFSCL.Dispatcher;
 using System.Collections;
 using System.Collections.Generic;
 using TMPro;

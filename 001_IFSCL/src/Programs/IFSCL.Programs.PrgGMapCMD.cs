@@ -1,10 +1,9 @@
-using IFSCL.MonoScripts;
 using IFSCL.UI;
 using UnityEngine;
 
 namespace IFSCL.Programs
 {
-	public class PrgGMapCMD
+	public partial class PrgGMapCMD
 	{
 		/// <summary>
 		/// Returns true when the command is consumed here, and false when this handler does not
@@ -71,7 +70,7 @@ namespace IFSCL.Programs
 					}
 					else
 					{
-						MSG.AddLine(MSG.Translate(" n'est plus bloqué par sa confusion pour ce combat"), gmap.osTarget, MSGcolor.blue);
+						MSG.AffMultiple(MSG.GetWord(" n'est plus bloqué par sa confusion pour ce combat"), gmap.osTarget, MSGcolor.blue);
 					}
 					return false;
 				}
@@ -96,7 +95,7 @@ namespace IFSCL.Programs
 						gmap.Centrer(GlobalMap3D.instance.ishiHouse.gameObject);
 						return true;
 					}
-					MSG.AddLineKey("SET ACTIVE FALSE OF TOWER FOW", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+					MSG.Aff("SET ACTIVE FALSE OF TOWER FOW", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 					return true;
 				case "sitchair":
 				case "<mspace=.47em>":
@@ -109,7 +108,7 @@ namespace IFSCL.Programs
 						gmap.Centrer(GlobalMap3D.instance.hermitage.gameObject);
 						return false;
 					}
-					MSG.AddLineAlert("phone", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+					MSG.Aff("phone", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 					return false;
 				case "":
 				case " | futureOnly = ":
@@ -184,7 +183,7 @@ namespace IFSCL.Programs
 					gmap.graph.DisplayMonitor(RealMapItemType.train);
 					return false;
 				default:
-					MSG.AddLineKey("query_blankCD", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+					MSG.Aff("query_blankCD", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 					return false;
 				}
 			}

@@ -61,7 +61,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffAlert("inhibitorObj", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                MSG.Aff("inhibitorObj", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                             }
                             return false;
                         }
@@ -144,7 +144,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffAlert("cannotExtractWebInfo", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.rainbow);
+                                MSG.Aff("cannotExtractWebInfo", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.rainbow);
                             }
                             return false;
                         }
@@ -172,7 +172,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffNotice("<", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.japon);
+                                MSG.Aff("<", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.japon);
                             }
                             return false;
                         }

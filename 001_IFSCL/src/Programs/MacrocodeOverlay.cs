@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using Sirenix.OdinInspector;
-using IFSCL.Core;
 using TMPro;
 using Sirenix.Serialization;
 

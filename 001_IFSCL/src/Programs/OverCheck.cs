@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using IFSCL.RealWorld;
 using UnityEngine.UI;
-using IFSCL.Core;
 
 namespace IFSCL.Programs{
 

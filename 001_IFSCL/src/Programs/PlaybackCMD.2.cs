@@ -3,7 +3,7 @@ namespace IFSCL.Programs
     /// <summary>
     /// Class holds no state; callers only need the static lookup.
     /// </summary>
-    public class PlaybackCMD
+    public partial class PlaybackCMD
     {
         /// <summary>
         /// Returns the corresponding playback action from the one get in explorer

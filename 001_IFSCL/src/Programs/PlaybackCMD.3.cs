@@ -1,5 +1,4 @@
 using System.Linq;
-using IFSCL.CommandUtility;
 using UnityEngine;
 using UnityEngine.Playables;
 using Object = UnityEngine.Object;
@@ -10,7 +9,7 @@ namespace IFSCL.Programs
     /// Mainly used to debug timeline in game directly
     /// </summary>
     [CreateAssetMenu(fileName = "playbackCMD", menuName = "IFSCL/Programs/playback")]
-    public class PlaybackCMD : Program
+    public partial class PlaybackCMD : Program
     {
         /// <summary>
         /// Returns 123 once the first playing director whose GameObject name matches args[1] has

@@ -10,7 +10,7 @@ namespace IFSCL.Programs
     /// from one method to another changes its action, and a label may appear in more than one table
     /// with different results, as "meduse" does in A and C.
     /// </summary>
-    public class PlaybackCMD
+    public partial class PlaybackCMD
     {
         /// <summary>
         /// Matching is exact, ordinal and case-sensitive, so surrounding spaces count. "battleState

@@ -1,13 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Lyoko.Memory.Environments;
-using Lyoko.Memory;
-using Lyoko.Memory.Objects;
-using Lyoko.Memory.Networks;
 using DG.Tweening;
-using Lyoko;
-using Lyoko.Memory.Languages;
-using Lyoko.Memory.Other.WebServices;
 using TMPro;
 using UnityEngine.Video;
 

@@ -1,9 +1,6 @@
-using IFSCL.Core;
 using IFSCL.VirtualWorld;
-using UIExtension;
 using UnityEngine;
 using DG.Tweening;
-using static Independant.Static;
 
 namespace IFSCL.Programs
 {

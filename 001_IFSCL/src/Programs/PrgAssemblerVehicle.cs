@@ -1,5 +1,4 @@
 using IFSCL.AbstractWorld;
-using IFSCL.Core;
 using IFSCL.Skid;
 using IFSCL.VirtualWorld;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using IFSCL.Core;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 

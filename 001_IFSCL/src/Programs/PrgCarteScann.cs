@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using IFSCL.Transitions;
 using UnityEngine;
 using IFSCL.VirtualWorld;
-using IFSCL.Ressources;
 
 namespace IFSCL.Programs
 {

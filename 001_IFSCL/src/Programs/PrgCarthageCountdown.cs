@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using IFSCL.Models;
-using IFSCL.Core;
 using IFSCL.Save;
 using DG.Tweening;
 

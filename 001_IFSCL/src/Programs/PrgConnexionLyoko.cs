@@ -4,7 +4,6 @@ using System.Linq;
 using IFSCL.AbstractWorld;
 using IFSCL.RealWorld;
 using IFSCL.Save;
-using IFSCL.Story;
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using IFSCL.VirtualWorld;
 using UnityEngine.UI;
 using IFSCL.RealWorld;
-using IFSCL.Animation;
 using IFSCL.UI;
 using UnityEngine.AI;
 using IFSCL.Save;

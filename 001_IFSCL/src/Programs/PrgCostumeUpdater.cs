@@ -3,8 +3,6 @@ using UnityEngine.UI;
 using IFSCL.Save;
 using IFSCL.RealWorld;
 using DG.Tweening;
-using IFSCL.Animation;
-using IFSCL.Core;
 using IFSCL.VirtualWorld;
 using I2.Loc;
 using TMPro;

@@ -1,4 +1,3 @@
-using IFSCL.ContentManagement;
 
 
 namespace IFSCL.Programs

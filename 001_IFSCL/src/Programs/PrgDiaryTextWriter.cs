@@ -1,10 +1,8 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-using IFSCL.Core;
 using IFSCL.Save;
 using IFSCL.Inventory;
-using IFSCL.Impacts;
 using IFSCL.RealWorld;
 
 namespace IFSCL.Programs

@@ -7,7 +7,7 @@ namespace IFSCL.Programs
 	/// the first guard runs before the prefix check, and the return value is handed back to the
 	/// command dispatcher.
 	/// </summary>
-	public class PrgElevatorCMD : MonoBehaviour
+	public partial class PrgElevatorCMD : MonoBehaviour
 	{
 		/// <summary>
 		/// Returns false when no SC or branched LP is in use. Returns true, without acting, when

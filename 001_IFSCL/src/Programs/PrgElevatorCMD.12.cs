@@ -7,7 +7,7 @@ namespace IFSCL.Programs
 	/// <summary>
 	/// Routes typed elevator commands to the PrgElevator of the OS the console is currently using.
 	/// </summary>
-	public class PrgElevatorCMD : MonoBehaviour
+	public partial class PrgElevatorCMD : MonoBehaviour
 	{
 		/// <summary>
 		/// Returns false when neither SC nor a branched LP is in use. Returns true when the command

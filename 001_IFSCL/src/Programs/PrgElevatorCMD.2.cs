@@ -1,4 +1,3 @@
-using IFSCL.DocObjects;
 using IFSCL.RealWorld;
 using UnityEngine;
 
@@ -85,7 +84,7 @@ namespace IFSCL.Programs
 										return false;
 
 									default:
-										MSG.Display("ibisbill", serveur.osTarget, MSGcolor.blue);
+										MSG.AffMultiple("ibisbill", serveur.osTarget, MSGcolor.blue);
 										return true;
 								}
 							}
@@ -212,7 +211,7 @@ namespace IFSCL.Programs
 										return false;
 
 									default:
-										MSG.Display("hyperscanLaunch", serveur.osTarget, MSGcolor.orange);
+										MSG.AffMultiple("hyperscanLaunch", serveur.osTarget, MSGcolor.orange);
 										return true;
 								}
 							}
@@ -244,7 +243,7 @@ namespace IFSCL.Programs
 											return true;
 
 										default:
-											MSG.Display("cannot findlinkedDirector to play cutscene (cineEvent=", serveur.osTarget, MSGcolor.yellow);
+											MSG.AffMultiple("cannot findlinkedDirector to play cutscene (cineEvent=", serveur.osTarget, MSGcolor.yellow);
 											return true;
 									}
 								}
@@ -337,7 +336,7 @@ namespace IFSCL.Programs
 										return false;
 
 									default:
-										MSG.Display("FOUND ", serveur.osTarget, MSGcolor.orange);
+										MSG.AffMultiple("FOUND ", serveur.osTarget, MSGcolor.orange);
 										return false;
 								}
 							}
@@ -369,7 +368,7 @@ namespace IFSCL.Programs
 											return true;
 
 										default:
-											MSG.Display("", serveur.osTarget, MSGcolor.blue);
+											MSG.AffMultiple("", serveur.osTarget, MSGcolor.blue);
 											return false;
 									}
 								}
@@ -461,7 +460,7 @@ namespace IFSCL.Programs
 										return false;
 
 									default:
-										MSG.Display(">>>>>>>>>STAY ON LYOKO (in lost navskid)", serveur.osTarget, MSGcolor.red);
+										MSG.AffMultiple(">>>>>>>>>STAY ON LYOKO (in lost navskid)", serveur.osTarget, MSGcolor.red);
 										return true;
 								}
 							}
@@ -493,7 +492,7 @@ namespace IFSCL.Programs
 											return true;
 
 										default:
-											MSG.Display("init saveableData", serveur.osTarget, MSGcolor.grey);
+											MSG.AffMultiple("init saveableData", serveur.osTarget, MSGcolor.grey);
 											return true;
 									}
 								}

@@ -138,7 +138,7 @@ namespace IFSCL.Programs
 										prg.RefreshDisplay();
 										return false;
 									default:
-										MSG.AffCmd("Cutscene // OnPlayableDirectorEnded: Unknown cutscenePlayer", prg.osTarget, MSGcolor.grey);
+										MSG.AffMultiple("Cutscene // OnPlayableDirectorEnded: Unknown cutscenePlayer", prg.osTarget, MSGcolor.grey);
 										return false;
 								}
 							}
@@ -238,7 +238,7 @@ namespace IFSCL.Programs
 									return false;
 
 								default:			
-									MSG.AffCmd("NOTFOUND", prg.osTarget, MSGcolor.grey);
+									MSG.AffMultiple("NOTFOUND", prg.osTarget, MSGcolor.grey);
 									return false;
 							}
 						}
@@ -267,7 +267,7 @@ namespace IFSCL.Programs
 										prg.CallCloseFromCommand();
 										return false;
 									default:
-										MSG.AffCmd("[X]", prg.osTarget, MSGcolor.yellow);
+										MSG.AffMultiple("[X]", prg.osTarget, MSGcolor.yellow);
 										return false;
 								}
 							}
@@ -480,7 +480,7 @@ namespace IFSCL.Programs
 									return true;
 
 								default:
-									MSG.AffCmd("veryhigh_fem", prg.osTarget, MSGcolor.grey);
+									MSG.AffMultiple("veryhigh_fem", prg.osTarget, MSGcolor.grey);
 									return false;
 							}
 						}
@@ -509,7 +509,7 @@ namespace IFSCL.Programs
 										prg.ScanV2();
 										return true;
 									default:
-										MSG.AffWarning("saveCustom", prg.osTarget, MSGcolor.grey);
+										MSG.Aff("saveCustom", prg.osTarget, MSGcolor.grey);
 										return false;
 								}
 							}

@@ -248,7 +248,7 @@ namespace IFSCL.Programs
 									result = false;
 									break;
 								default:
-									MSG.Notify("_quickInfo", aByOS2.osTarget, MSGcolor.red);
+									MSG.Aff("_quickInfo", aByOS2.osTarget, MSGcolor.red);
 									result = true;
 									break;
 								}

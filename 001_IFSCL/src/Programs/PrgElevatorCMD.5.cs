@@ -1,10 +1,4 @@
-using IFSCL.Checkers;
-using IFSCL.Core;
 using IFSCL.RealWorld;
-using IFSCL.RPG;
-using IFSCL.RPG.Checker;
-using IFSCL.RPG.Program;
-using IFSCL.RPG.Select;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -15,7 +9,7 @@ namespace IFSCL.Programs
     /// order: console-in-use check, prefix check, argument-count check, story lock, then dispatch
     /// on the number of values.
     /// </summary>
-    public class PrgElevatorCMD : MonoBehaviour
+    public partial class PrgElevatorCMD : MonoBehaviour
     {
         /// <summary>
         /// Handles the commands that start with one of three prefixes. It returns true early when
@@ -82,7 +76,7 @@ namespace IFSCL.Programs
                                 prg.DisplayMenuLogo();
                                 return true;
                             default:
-                                MSG.ToPrg_warning("Fx_MantaBirth_Prefab", prg.osTarget, MSGcolor.orange);
+                                MSG.AffMultiple("Fx_MantaBirth_Prefab", prg.osTarget, MSGcolor.orange);
                                 return false;
                         }
                     }
@@ -102,7 +96,7 @@ namespace IFSCL.Programs
                         {
                             if (cutValeur1 == "ContinueSetAndPlay P5: ") { prg.CallAfficheRoute(); return true; }
                             if (cutValeur1 == "thisOnGameEvent GAME OBJECT is NULL") { prg.MessageAttendre(); return false; }
-                            MSG.ToProcess("o", prg.osTarget, MSGcolor.blue);
+                            MSG.AffMultiple("o", prg.osTarget, MSGcolor.blue);
                             return false;
                         }
                     }
@@ -171,7 +165,7 @@ namespace IFSCL.Programs
                                 prg.CallRefresh();
                                 return false;
                             default:
-                                MSG.ToPrg_warning("impoScanInProgress", prg.osTarget, MSGcolor.red);
+                                MSG.AffMultiple("impoScanInProgress", prg.osTarget, MSGcolor.red);
                                 return true;
                         }
                     }
@@ -192,7 +186,7 @@ namespace IFSCL.Programs
                         {
                             if (cutValeur1 == "save") { prg.CallAfficheRoute(); return false; }
                             if (cutValeur1 == "NORMAL") { prg.CallMessageAttendre(); return false; }
-                            MSG.ToProcess("query_FifthSector_Co", prg.osTarget, MSGcolor.purple);
+                            MSG.AffMultiple("query_FifthSector_Co", prg.osTarget, MSGcolor.purple);
                             return false;
                         }
                     }
@@ -266,7 +260,7 @@ namespace IFSCL.Programs
                                 prg.CallRefresh();
                                 return false;
                             default:
-                                MSG.ToProcess("dna_echangeFlecheInvert", prg.osTarget, MSGcolor.blue);
+                                MSG.AffMultiple("dna_echangeFlecheInvert", prg.osTarget, MSGcolor.blue);
                                 return true;
                         }
                     }
@@ -283,7 +277,7 @@ namespace IFSCL.Programs
                             // An empty second value unlocks the program, while any other unmatched
                             // second value only shows the warning.
                             if (cutValeur1 == "") { prg.CallUnlock(); return false; }
-                            MSG.ToPrg_warning("OnBattleEnd", prg.osTarget, MSGcolor.orange);
+                            MSG.AffMultiple("OnBattleEnd", prg.osTarget, MSGcolor.orange);
                             return false;
                         }
                     }
@@ -380,7 +374,7 @@ namespace IFSCL.Programs
                             // Among the two-value commands, only this one raises the skid anomaly.
                             if (cutValeur1 == "macrocodeRulesExceptions") { prg.CompositeAnomalySkids(); return false; }
                             if (cutValeur1 == "couldn't instantiate object: ") { prg.MessageAttendre(); return true; }
-                            MSG.ToProcess("", prg.osTarget, MSGcolor.blue);
+                            MSG.AffMultiple("", prg.osTarget, MSGcolor.blue);
                             return true;
                         }
                     }

@@ -9,7 +9,7 @@ namespace IFSCL.Programs
     /// bool to the console caller, and the value differs from branch to branch, so keep each return
     /// as it is.
     /// </summary>
-    public class PrgElevatorCMD : MonoBehaviour
+    public partial class PrgElevatorCMD : MonoBehaviour
     {
         /// <summary>
         /// cmdValues is the whole split command, and its Length picks the form. One token toggles
@@ -117,7 +117,7 @@ namespace IFSCL.Programs
                                         // elevator unchanged.
                                         default:
                                             {
-                                                MSG.ErrorLog("garage skid exists, so we dock the skid back to it", prg.osTarget, MSGcolor.red);
+                                                MSG.AffMultiple("garage skid exists, so we dock the skid back to it", prg.osTarget, MSGcolor.red);
                                                 return false;
                                             }
                                     }
@@ -159,7 +159,7 @@ namespace IFSCL.Programs
                                                         }
                                                     default:
                                                         {
-                                                            MSG.ErrorLog("waitingAgendaIdle", prg.osTarget, MSGcolor.red);
+                                                            MSG.AffMultiple("waitingAgendaIdle", prg.osTarget, MSGcolor.red);
                                                             return false;
                                                         }
                                                 }
@@ -316,7 +316,7 @@ namespace IFSCL.Programs
                                                         }
                                                     default:
                                                         {
-                                                            MSG.ErrorLog("saveInfo", prg.osTarget, MSGcolor.orange);
+                                                            MSG.AffMultiple("saveInfo", prg.osTarget, MSGcolor.orange);
                                                             return true;
                                                         }
                                                 }
@@ -577,7 +577,7 @@ namespace IFSCL.Programs
                                         // false.
                                         default:
                                             {
-                                                MSG.Notify("cannot escape on cutscene, question is displayed", prg.osTarget, MSGcolor.blue);
+                                                MSG.Aff("cannot escape on cutscene, question is displayed", prg.osTarget, MSGcolor.blue);
                                                 return false;
                                             }
                                     }
@@ -619,7 +619,7 @@ namespace IFSCL.Programs
                                                         }
                                                     default:
                                                         {
-                                                            MSG.ErrorLog("SetInstalling: true", prg.osTarget, MSGcolor.green);
+                                                            MSG.AffMultiple("SetInstalling: true", prg.osTarget, MSGcolor.green);
                                                             return false;
                                                         }
                                                 }

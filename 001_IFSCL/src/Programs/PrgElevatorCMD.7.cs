@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace IFSCL.Programs
 {
-    public class PrgElevatorCMD : MonoBehaviour
+    public partial class PrgElevatorCMD : MonoBehaviour
     {
         public static bool HandleCommandSet1(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1)
         {

@@ -1,4 +1,3 @@
-using IFSCL.HAL;
 using IFSCL.RealWorld;
 using UnityEngine;
 
@@ -9,7 +8,7 @@ namespace IFSCL.Programs
   /// a console must be in use, the command word must match, and then the count check, the story
   /// anomaly, open or close, and the action run in that order.
   /// </summary>
-  public class PrgElevatorCMD : MonoBehaviour
+  public partial class PrgElevatorCMD : MonoBehaviour
   {
     public static bool __BB_OBFUSCATOR_49(
       string[] cmdValues,

@@ -1,15 +1,6 @@
-using IFSCL.ConditionedBehaviours;
-using IFSCL.Core;
-using IFSCL.MonstersLogic;
 using IFSCL.RealWorld;
-using IFSCL.RealWorld.Gadget;
-using Lyoko;
-using Recorder;
-using Technical;
 using UnityEngine;
 using Translations;
-using Exploration;
-using ConditionedBehaviour;
 
 namespace IFSCL.Programs
 {

@@ -1,5 +1,4 @@
 using IFSCL.RealWorld;
-using IFSCL.Core;         
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic; 
@@ -13,7 +12,7 @@ namespace IFSCL.Programs
     /// carries (cmdValues.Length). The bool each returns differs per branch, so callers must not
     /// read it as plain success.
     /// </summary>
-    public class PrgElevatorCMD : MonoBehaviour
+    public partial class PrgElevatorCMD : MonoBehaviour
     {
         /// <summary>
         /// Commandes de mode sur n'importe quelle(s) ligne(s). </summary>
@@ -111,7 +110,7 @@ namespace IFSCL.Programs
 
                             // An unmatched argument on an open elevator only shows a grey HUD
                             // message, and nothing in the elevator state changes.
-                            MSG.HUD("notEnoughEnergy", prgElevator.osTarget, MSGcolor.Grey);
+                            MSG.Aff("notEnoughEnergy", prgElevator.osTarget, MSGcolor.grey);
                             return false;
                         }
 
@@ -144,7 +143,7 @@ namespace IFSCL.Programs
                                         prgElevator.Comper(); return false;
 
                                     default:
-                                        MSG.Aff("aelitaPapers_sp", prgElevator.osTarget, MSGcolor.Grey); return true;
+                                        MSG.Aff("aelitaPapers_sp", prgElevator.osTarget, MSGcolor.grey); return true;
                                 }
                             }
                         }
@@ -238,7 +237,7 @@ namespace IFSCL.Programs
 
                             // An unknown argument on an open elevator prints a cyan HUD line and
                             // returns true.
-                            MSG.HUD("_", prgElevator.osTarget, MSGcolor.Cyan);
+                            MSG.Aff("_", prgElevator.osTarget, MSGcolor.cyan);
                             return true;
                         }
 
@@ -402,7 +401,7 @@ namespace IFSCL.Programs
                                         prgElevator.Pallet_OnElevator3DExit(); return true;
 
                                     default:
-                                        MSG.Notify(" (", prgElevator.osTarget, MSGcolor.blue);
+                                        MSG.Aff(" (", prgElevator.osTarget, MSGcolor.blue);
                                         return true;
 
                                 }
@@ -527,7 +526,7 @@ namespace IFSCL.Programs
                                         prgElevator.Comper(); return false;
 
                                     default:
-                                        MSG.Notify("NOTFOUND", prgElevator.osTarget, MSGcolor.Grey);
+                                        MSG.Aff("NOTFOUND", prgElevator.osTarget, MSGcolor.grey);
                                         return true;
 
                                 }

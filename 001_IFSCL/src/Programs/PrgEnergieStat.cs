@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using IFSCL;
 
-using IFSCL.Core;
 
 namespace IFSCL.Programs
 {

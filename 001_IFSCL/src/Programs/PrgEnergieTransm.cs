@@ -1,11 +1,8 @@
 using UnityEngine;
 using IFSCL.VirtualWorld;
-using UnityStandardAssets.ImageEffects;
 using IFSCL.Skid;
 using IFSCL.RealWorld;
 using CodeStage.AntiCheat.Storage;
-using IFSCL.GuideX;
-using IFSCL.Langs;
 
 namespace IFSCL.Programs
 {

@@ -9,7 +9,6 @@ using DG.Tweening;
 
 using LyokoAPI;
 
-using IFSCL.Core;
 using IFSCL.UI;
 using IFSCL.RealWorld;
 
@@ -96,7 +95,7 @@ namespace IFSCL.Programs
                     }
                     else
                     {
-                        MSG.Display(MSG.Tr("cinclodes"), fullRef.osTarget, MSGcolor.blue);
+                        MSG.AffMultiple(MSG.GetWord("cinclodes"), fullRef.osTarget, MSGcolor.blue);
                     }
         
                     return true;
@@ -128,7 +127,7 @@ namespace IFSCL.Programs
                                 return false;
                             }
                         
-                            MSG.AffTr("africa", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                            MSG.Aff("africa", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             return false;
                         }
 
@@ -257,7 +256,7 @@ namespace IFSCL.Programs
 
                         default:
                         {
-                            MSG.AffTr("-", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                            MSG.Aff("-", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                             return false;
                         }
                     }

@@ -1,23 +1,12 @@
-using Cainos.CustomizablePixelCharacter;
 using DG.Tweening;
-using IFSCL.Core;
-using IFSCL.ProgramDisplay2D;
-using IFSCL.Tutorials;
 using IFSCL.UI;
-using IFSCL.Core.Data;
-using IFSCL.Core.Database;
-using IFSCL.Core.Events;
-using IFSCL.Core.FileSystem;
-using IFSCL.Core.Localization;
-using IFSCL.Core.Missions;
-using IFSCL.Core.OperatingSystems;
 using IFSCL.RealWorld;
 using LyokoAPI;
 using UnityEngine;
 using UnityEngine.UI;
 
 namespace IFSCL.Programs {
-	public class PrgGMapCMD {
+	public partial class PrgGMapCMD {
 		public static bool OnConsoleCharEnteredCMD (string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1) {
 
 			if (cutDebut != "lyoko" && cutDebut != "$" && cutDebut != "<color=magenta>ON ENABLE ") {

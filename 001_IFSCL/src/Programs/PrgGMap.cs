@@ -1,12 +1,8 @@
 using DG.Tweening;
-using IFSCL.Core;
-using IFSCL.Dynamic;
-using IFSCL.Positionable;
 using IFSCL.Save;
 using System;
 using System.Linq;
 using TMPro;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.UI;
 using Random = UnityEngine.Random;

@@ -4,14 +4,10 @@ using System.Timers;
 using IFSCL.UI;
 using IFSCL.RealWorld;
 using System.Threading;
-using IFSCL.Internet;
-using IFSCL.Mission;
-using IFSCL.Sound;
-using IFSCL.Core;
 
 namespace IFSCL.Programs
 {
-    public class PrgGMapCMD
+    public partial class PrgGMapCMD
     {
         public static bool Cmd(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1)
         {
@@ -80,7 +76,7 @@ namespace IFSCL.Programs
                     }
                     else
                     {
-                        MSG.AffOnTarget(MSG.GetWord("incorrectValue"), gmap.osTarget, MSGcolor.red);
+                        MSG.AffMultiple(MSG.GetWord("incorrectValue"), gmap.osTarget, MSGcolor.red);
                     }
                     return true;
                 }
@@ -114,7 +110,7 @@ namespace IFSCL.Programs
                         gmap.FocusZoom(GlobalMap3D.instance.hermitage.gameObject);
                         return true;
                     }
-                    MSG.AffLocalized("ChargeGaucheTransApparition", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                    MSG.Aff("ChargeGaucheTransApparition", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                     return true;
                 }
                 if ("missing btnCom in list".Equals(cutValeur0) || "FadeOutMusicType: ".Equals(cutValeur0)

@@ -1,8 +1,4 @@
-using IFSCL.Employees;
-using IFSCL.Menus;
 using IFSCL.RealWorld;
-using IFSCL.Rendering;
-using IFSCL.Utility;
 using UnityEngine;
 
 namespace IFSCL.Programs
@@ -88,7 +84,7 @@ namespace IFSCL.Programs
 					}
 					else
 					{
-						MSG.AffMultiple(MSG.Translate("separatedTowerModeEngaged"), getA_SC.osTarget, MSGcolor.blue);
+						MSG.AffMultiple(MSG.GetWord("separatedTowerModeEngaged"), getA_SC.osTarget, MSGcolor.blue);
 					}
 					return false;
 				}
@@ -104,7 +100,7 @@ namespace IFSCL.Programs
 						getA_SC.FocusOn(GlobalMap3D.instance.ishiHouse.gameObject);
 						return true;
 					}
-					MSG.AffError("fr", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+					MSG.Aff("fr", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 					return true;
 				}
 				bool flag13 = cutValeur0 == "activeLoop" || cutValeur0 == "install";
@@ -122,7 +118,7 @@ namespace IFSCL.Programs
 						getA_SC.Centrer(GlobalMap3D.instance.hermitage.gameObject);
 						return true;
 					}
-					MSG.AffSingle("", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+					MSG.AffMultiple("", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 					return false;
 				}
 				bool flag16 = cutValeur0 == "terre" || cutValeur0 == "le " || cutValeur0 == "ResolutionHeight" || cutValeur0 == "";
@@ -200,7 +196,7 @@ namespace IFSCL.Programs
 					return true;
 				}
 				// Any keyword not matched above ends here with an error message and returns true.
-				MSG.AffError(" turned to XanaAI", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+				MSG.Aff(" turned to XanaAI", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 				return true;
 			}
 			return true;

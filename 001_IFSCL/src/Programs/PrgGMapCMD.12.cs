@@ -1,6 +1,6 @@
 namespace IFSCL.Programs
 {
-	public class PrgGMapCMD
+	public partial class PrgGMapCMD
 	{
         /// <summary>
         /// Handles one typed map command; the returned bool is passed back to the caller and
@@ -68,7 +68,7 @@ namespace IFSCL.Programs
                     else
 					{
                         // Characters not known from SC get an error line instead of a locate.
-                        MSG.AffLine(MSG.Trad("tileLocalPos "), a.osTarget, MSGcolor.red);
+                        MSG.AffMultiple(MSG.GetWord("tileLocalPos "), a.osTarget, MSGcolor.red);
 					}
                     return false;
                 }
@@ -92,7 +92,7 @@ namespace IFSCL.Programs
                             a.FocusOn(GlobalMap3D.instance.ishiHouse.gameObject);
                             return false;
                         }
-                        MSG.AffTrad("$", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                        MSG.Aff("$", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                         return false;
                     case "missing implementation for OperateDefcon":
                     case "DELTA":
@@ -105,7 +105,7 @@ namespace IFSCL.Programs
                             a.ZoomOn(GlobalMap3D.instance.hermitage.gameObject);
                             return false;
                         }
-                        MSG.AffTrad("terrestre", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                        MSG.Aff("terrestre", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                         return true;
                     case "blocWaitForOtherLG_DNA":
                     case "F":

@@ -6,14 +6,12 @@ using UnityEngine;
 using UnityEngine.Events;
 using TMPro;
 using DG.Tweening;
-using IFSCL.RealWorld.Menus;
 using Cinemachine;
 using Task = System.Threading.Tasks.Task;
 using System.Threading.Tasks;
 using Beebyte.Obfuscator;
 using Sirenix.Serialization;
 using UnityEngine.Video;
-using IFSCL.RealWorldCreator;
 
 namespace IFSCL.Programs
 {
@@ -21,7 +19,7 @@ namespace IFSCL.Programs
 	/// Routes one typed console command for the global map program. The return value is passed back
 	/// to the caller, and the shown branches set it to true or false with no single rule.
 	/// </summary>
-	public class PrgGMapCMD
+	public partial class PrgGMapCMD
 	{
 		/// <summary>
 		/// cmdValues holds the arguments after the command word. cutValeur0 and cutValeur1 are
@@ -124,7 +122,7 @@ namespace IFSCL.Programs
 							prgGMap.CentrerAndZoom(GlobalMap3D.instance.hermitage.gameObject);
 							return true;
 						}
-						MSG.AffNotice("murre", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.notImportant);
+						MSG.Aff("murre", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.notImportant);
 						return true;
 					case "#FF7575":
 					case "_DissolveDistance":

@@ -3,11 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Random = UnityEngine.Random;
 using IFSCL.RealWorld;
-using IFSCL.Languages;
 using IFSCL.UI;
-using IFSCL.Core;
-using IFSCL.Inventories;
-using IFSCL.Achievements;
 
 namespace IFSCL.Programs
 {
@@ -86,7 +82,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.Send(MSG.Translate("hasn't activatedTower (didn't had time to tryTowerAttack because timeSpeeded up ? OR is sending energy to one)"), prg.osTarget, MSGcolor.red);
+							MSG.AffMultiple(MSG.GetWord("hasn't activatedTower (didn't had time to tryTowerAttack because timeSpeeded up ? OR is sending energy to one)"), prg.osTarget, MSGcolor.red);
 						}
 
 						return true;
@@ -114,7 +110,7 @@ namespace IFSCL.Programs
 								prg.Centrer(GlobalMap3D.instance.ishiHouse.gameObject);
 								return false;
 							}
-							MSG.Warn("Manage closing the window (or cancelling) while all the doors are opening", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+							MSG.AffMultiple("Manage closing the window (or cancelling) while all the doors are opening", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 							return false;
 
 						case "SocialFile_":
@@ -129,7 +125,7 @@ namespace IFSCL.Programs
 								prg.FocusOn(GlobalMap3D.instance.hermitage.gameObject);
 								return false;
 							}
-							MSG.Print("Laptop.pos.loc = ", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+							MSG.AffMultiple("Laptop.pos.loc = ", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 							return true;
 
 						case "missing btnCom in list":
@@ -212,7 +208,7 @@ namespace IFSCL.Programs
 						// An unrecognised keyword still counts as handled and prints a notice
 						// instead of passing on.
 						default:
-							MSG.Print("RAZbyFENLEREN_step01", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+							MSG.AffMultiple("RAZbyFENLEREN_step01", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 							return true;
 					}
 				}

@@ -110,7 +110,7 @@ namespace IFSCL.Programs
                             gmap.ZoomOn(GlobalMap3D.instance.hermitage.gameObject);
                             return true;
                         }
-                        MSG.AffWord("challengeBloc", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                        MSG.Aff("challengeBloc", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                         return false;
 
                     case "GraphicsDeviceName":
@@ -200,7 +200,7 @@ namespace IFSCL.Programs
                     // Any unmatched value with this argument count ends in a grey error message on
                     // the console in use.
                     default:
-                        MSG.AffWord("valuesError", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                        MSG.Aff("valuesError", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                         return true;
                 }
             }

@@ -77,7 +77,7 @@ namespace IFSCL.Programs
 								}
 								else
 								{
-									MSG.Send(MSG.Translate("DESCR"), gmap.osTarget, MSGcolor.blue);
+									MSG.AffMultiple(MSG.GetWord("DESCR"), gmap.osTarget, MSGcolor.blue);
 								}
 								return true;
 							}
@@ -101,7 +101,7 @@ namespace IFSCL.Programs
 									gmap.CentrerImmediat(GlobalMap3D.instance.ishiHouse.gameObject);
 									return false;
 								}
-								MSG.SendInfo("SAVEGAME (storyInfo) LOAD STARTED", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+								MSG.AffMultiple("SAVEGAME (storyInfo) LOAD STARTED", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
 								return false;
 							case "IS OVERRIDEN":
 							case "OperateSHIELD_ANDOR_HULL ":
@@ -116,7 +116,7 @@ namespace IFSCL.Programs
 									gmap.CentrerAnime(GlobalMap3D.instance.hermitage.gameObject);
 									return false;
 								}
-								MSG.SendError("<color=red>instance=null</color>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+								MSG.AffMultiple("<color=red>instance=null</color>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 								return true;
 							case " by IA of action ":
 							case "mais on attends encore":
@@ -192,7 +192,7 @@ namespace IFSCL.Programs
 								gmap.graph.AddAndDisplayMonitor(RealMapItemType.fighterAircraft);
 								return true;
 							default:
-								MSG.SendError("tps", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+								MSG.AffMultiple("tps", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 								return true;
 							}
 						}

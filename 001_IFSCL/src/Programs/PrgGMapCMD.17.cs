@@ -1,40 +1,19 @@
-using CodeControl;
-using ConfigurationTranslation;
-using Cutscene;
-using IFSCL.Core;
-using IFSCL.Core.Events;
-using IFSCL.Core.Events.LyokoEvents;
-using IFSCL.Core.Utils;
-using IFSCL.NetControl;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
-using IFSCL.Runtime;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using Pathfinding.RVO;
 using UnityEngine;
 using VirtualWorld;
-using World.CreatedSkid;
-using IFSCL.Esthetic;
-using World.Mini;
 using Object = UnityEngine.Object;
 using static ProgramsF;
-using static ProcedurePhaseManager;
-using SigmaSkidCode;
-using ProfileExpedition;
 using CodeDisplayManager = Cutscene.CodeDisplayManager;
 using GameObject = UnityEngine.GameObject;
-using IFSCL.Creature;
-using IFSCL.ECMS;
-using IFSCL.RealAndVirtual;
 using RealWorld;
-using Skid.Control;
-using World.Materialize;
-using World.Train;
 
 namespace IFSCL.Programs
 {
-    public class PrgGMapCMD
+    public partial class PrgGMapCMD
     {
         /// <summary>
         /// Returns true when the command was consumed and false when it was rejected or left for
@@ -103,7 +82,7 @@ namespace IFSCL.Programs
                                 }
                                 else
                                 {
-                                    MSG.AffMultiple(MSG.Translate("..."), gmap.osTarget, MSGcolor.blue);
+                                    MSG.AffMultiple(MSG.GetWord("..."), gmap.osTarget, MSGcolor.blue);
                                 }
                             }
                             else
@@ -251,7 +230,7 @@ namespace IFSCL.Programs
                                 default:
                                     // An unrecognised place gives a blue message and still returns
                                     // true, unlike the rejected cases that return false.
-                                    MSG.AffSingle("signal", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                    MSG.AffMultiple("signal", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                     return true;
                             }
                         }

@@ -1,9 +1,5 @@
 using IFSCL.RealWorld;
-using IFSCL.RealWorld.Bureau;
-using IFSCL.RealWorld.Events;
-using IFSCL.RealWorld.OS;
 using IFSCL.UI;
-using IFSCL.UI.GUIs;
 using Translations;
 using UnityEngine;
 using static IFSCL.Programs.ProgramsF;
@@ -79,7 +75,7 @@ public class PrgGMapCMD
 						}
 						else
 						{
-							MSG.Display(MSG.Get("{0:000000}"), A_SC.osTarget, MSGcolor.blue);
+							MSG.AffMultiple(MSG.GetWord("{0:000000}"), A_SC.osTarget, MSGcolor.blue);
 						}
 						return false;
 					}
@@ -100,7 +96,7 @@ public class PrgGMapCMD
 							A_SC.FocusOn(GlobalMap3D.instance.ishiHouse.gameObject);
 							return true;
 						}
-						MSG.DisplayTranslated("yes", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+						MSG.AffMultiple("yes", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 						return false;
 					case "ebq command recognized":
 					case "Chapter configs cannot be found":
@@ -115,7 +111,7 @@ public class PrgGMapCMD
 							A_SC.CenterAndSetOrSwitchMonitor(GlobalMap3D.instance.hermitage.gameObject);
 							return false;
 						}
-						MSG.DisplayTranslated("open", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+						MSG.AffMultiple("open", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 						return true;
 					case "AudioManager.FixedUpdate":
 					case "infront":
@@ -189,7 +185,7 @@ public class PrgGMapCMD
 						A_SC.graph.AddMonitor(RealMapItemType.fighterAircraft);
 						return true;
 					default:
-						MSG.DisplayError("OnCloseDoorStarted // isShutter:", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+						MSG.AffMultiple("OnCloseDoorStarted // isShutter:", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 						return false;
 					}
 				}

@@ -1,9 +1,7 @@
-using Lyoko.Datas;
-using Lyoko.Hotbox;
 
 namespace IFSCL.Programs
 {
-    public class PrgGMapCMD
+    public partial class PrgGMapCMD
     {
         /// <summary>
         /// Console handler for the world map program. The return value is the handler's result; the
@@ -193,7 +191,7 @@ namespace IFSCL.Programs
                         return true;
                     // Any unrecognised five-value target only produces a local message.
                     default:
-                        MSG.AffLocal("tower", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                        MSG.AffMultiple("tower", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                         return true;
                 }
             }

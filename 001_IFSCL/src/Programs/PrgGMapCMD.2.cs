@@ -1,17 +1,11 @@
-using IFSCL.Missions;
-using IFSCL.Missions.OT;
 using IFSCL.Programs;
-using IFSCL.Programs.Graphs;
-using IFSCL.Programs.Resolvers;
 using IFSCL.RealWorld;
-using IFSCL.RealWorld.Lyoko;
-using IFSCL.RealWorld.Lyoko.Network;
 using IFSCL.UI;
 using UnityEngine;
 
 namespace IFSCL.Programs
 {
-	public class PrgGMapCMD
+	public partial class PrgGMapCMD
     {
         /// <summary>
         /// Returns true when the command is consumed here and false to let it fall through; the
@@ -123,7 +117,7 @@ namespace IFSCL.Programs
 						a.CenterOnLandmark(GlobalMap3D.instance.hermitage.gameObject);
 						return false;
 					}
-					MSG.AffOS("{0:00}", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+					MSG.AffMultiple("{0:00}", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 					return true;
 				}
 				case "Ą":
@@ -220,7 +214,7 @@ namespace IFSCL.Programs
 				}
 				}
 				// Any unmatched argument ends up here and prints an error message.
-				MSG.AffOS("kadic", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
+				MSG.AffMultiple("kadic", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
 				return true;
 			}
 			case 2:

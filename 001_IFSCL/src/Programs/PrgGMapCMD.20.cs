@@ -1,11 +1,6 @@
-using IFSCL.Items.FilePack.Dependencies;
 using IFSCL.RealWorld;
-using IFSCL.Properties;
-using IFSCL.Items;
 using IFSCL.UI;
 using UnityEngine;
-using IFSCL.TCP;
-using IFSCL.Events.FirstRunEvents;
 
 namespace IFSCL.Programs 
 {
@@ -104,7 +99,7 @@ namespace IFSCL.Programs
                         }
                         else
                         {
-                            MSG.AffWarning("Invalid JSON string", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                            MSG.Aff("Invalid JSON string", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             return false;
                         }
 
@@ -124,7 +119,7 @@ namespace IFSCL.Programs
                         }
                         else
                         {
-                            MSG.AffWarning("DEBUGMAT", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                            MSG.Aff("DEBUGMAT", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                             return false;
                         }
 

@@ -3,7 +3,7 @@ using IFSCL.RealWorld;
 using IFSCL.UI;
 namespace IFSCL.Programs
 {
-    public class PrgGMapCMD
+    public partial class PrgGMapCMD
     {
         /// <summary>
         /// Answers true only when the command counts as handled. Actions that run but return false
@@ -64,7 +64,7 @@ namespace IFSCL.Programs
                                 }
                                 else
                                 {
-                                    MSG.SendTo(MSG.GetWord(""), gmap.osTarget, MSGcolor.red);
+                                    MSG.AffMultiple(MSG.GetWord(""), gmap.osTarget, MSGcolor.red);
                                 }
                             }
                             else
@@ -100,7 +100,7 @@ namespace IFSCL.Programs
                                     }
                                     else
                                     {
-                                        MSG.Send("cd_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                        MSG.AffMultiple("cd_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                     }
                                     // Leaving the switch here skips every later return and ends at
                                     // the final return false.
@@ -124,7 +124,7 @@ namespace IFSCL.Programs
                                         }
                                         else
                                         {
-                                            MSG.Send("undefined xanafiedLyokoWarrior", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                            MSG.AffMultiple("undefined xanafiedLyokoWarrior", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                             return true;
                                         }
                                     }
@@ -247,7 +247,7 @@ namespace IFSCL.Programs
                                 // handled, so the caller never treats it as unknown.
                                 default:
                                     {
-                                        MSG.Send("SUBS", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                        MSG.AffMultiple("SUBS", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                         return true;
                                     }
                             }

@@ -1,34 +1,9 @@
 using UnityEngine;
 using IFSCL;
-using IFSCL.Battle;
-using IFSCL.Battle.Code;
-using IFSCL.Chapter01;
 using IFSCL.Characters;
-using IFSCL.CodeHacking;
-using IFSCL.Core;
-using IFSCL.Core.Collectibles;
-using IFSCL.Core.Items;
 using IFSCL.Cutscenes;
-using IFSCL.Cutscenes.Timeline;
-using IFSCL.Cybers;
-using IFSCL.Dialogs;
-using IFSCL.Maths;
-using IFSCL.Network;
 using IFSCL.RealWorld;
-using IFSCL.ScriptableObjects;
-using IFSCL.Sounds;
 using IFSCL.UI;
-using IFSCL.UI.OS;
-using IFSCL.Virtualization;
-using IFSCL.Virtualization.OS;
-using IFSCL.Weapons;
-using IFSCL.World;
-using IFSCL.World.GlobalMap;
-using IFSCL.World.Lacunes;
-using IFSCL.World.Moon;
-using IFSCL.World.MovingObjects;
-using IFSCL.World.Skybox;
-using IFSCL.World.Weather;
 
 namespace IFSCL.Programs
 {
@@ -100,7 +75,7 @@ namespace IFSCL.Programs
                     }
                     else
                     {
-                        MSG.Show(MSG.Translate("pas de monstres dispo pour harceler"), gmap.osTarget, MSGcolor.red);
+                        MSG.AffMultiple(MSG.GetWord("pas de monstres dispo pour harceler"), gmap.osTarget, MSGcolor.red);
                     }
                     return false;
                 }
@@ -115,7 +90,7 @@ namespace IFSCL.Programs
                         gmap.FocusOn(GlobalMap3D.instance.ishiHouse.gameObject);
                         return true;
                     }
-                    MSG.SendToConsole("no dna problem solved for ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                    MSG.AffMultiple("no dna problem solved for ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                     return false;
                 }
                 if (cutValeur0 == "issue on activate HideContainer for CT " || cutValeur0 == "a")
@@ -131,7 +106,7 @@ namespace IFSCL.Programs
                         gmap.ZoomOn(GlobalMap3D.instance.hermitage.gameObject);
                         return false;
                     }
-                    MSG.SendToOS("OnHullOrShield_Changed", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                    MSG.AffMultiple("OnHullOrShield_Changed", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                     return false;
                 }
                 if (cutValeur0 == "instance does already exists, we delete this" || cutValeur0 == "UpdateLeaderOutline" || cutValeur0 == " " || cutValeur0 == "DelayedLaunch END")
@@ -199,7 +174,7 @@ namespace IFSCL.Programs
                 }
                 // Any seven-part command whose argument matched nothing above ends here with a
                 // yellow message to the current OS.
-                MSG.SendToOS("SET COSTUME/CHARA ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                MSG.AffMultiple("SET COSTUME/CHARA ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                 return false;
             }
             // Only a four-part command with this first argument reaches the sync request. Any

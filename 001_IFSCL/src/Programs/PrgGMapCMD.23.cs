@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using IFSCL;
-using IFSCL.LyokoEra;
 using IFSCL.RealWorld;
-using IFSCL.StoryLine;
 using IFSCL.UI;
-using IFSCL.XanaLand;
-using NotificationSystem;
 using UnityEngine;
 
 namespace IFSCL.Programs
@@ -84,7 +80,7 @@ namespace IFSCL.Programs
 							return true;
 						}
 					}
-					MSG.Show(MSG.GetText("log-in"), a.osTarget, MSGcolor.blue);
+					MSG.AffMultiple(MSG.GetWord("log-in"), a.osTarget, MSGcolor.blue);
 					return true;
 				}
 				switch (cutValeur0)
@@ -108,7 +104,7 @@ namespace IFSCL.Programs
 							a.FocusOn(GlobalMap3D.instance.ishiHouse.gameObject);
 							return true;
 						}
-						MSG.Log("devirtualisation appelée direct par un LG impossible. Passe par une fonction de type PreLW_Devirt(); ou LyokoGuerrierName.SetInDevirt(false, false, false);", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+						MSG.AffMultiple("devirtualisation appelée direct par un LG impossible. Passe par une fonction de type PreLW_Devirt(); ou LyokoGuerrierName.SetInDevirt(false, false, false);", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 						return true;
 					case "sub":
 						a.ResetView();
@@ -119,7 +115,7 @@ namespace IFSCL.Programs
 							a.FocusOn(GlobalMap3D.instance.hermitage.gameObject);
 							return false;
 						}
-						MSG.Log("Task_LOAD - StringValue START", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+						MSG.AffMultiple("Task_LOAD - StringValue START", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 						return true;
 					case "no path to draw: target not found":
 					case "antixana":
@@ -195,7 +191,7 @@ namespace IFSCL.Programs
 						return false;
 					// Unknown names are logged and still count as handled.
 					default:
-						MSG.Log("tamiya", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+						MSG.AffMultiple("tamiya", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 						return true;
 				}
 			}

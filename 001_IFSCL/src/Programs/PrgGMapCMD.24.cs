@@ -1,4 +1,3 @@
-using IFSCL.Core;
 using IFSCL.UI;
 using UnityEngine;
 using UnityEngine.UI;
@@ -6,7 +5,7 @@ using UnityEngine.UI;
 
 namespace IFSCL.Programs
 {
-    public class PrgGMapCMD
+    public partial class PrgGMapCMD
     {
         /// <summary>
         /// Returns true when the command was consumed, including cases that stop with a message;
@@ -68,7 +67,7 @@ namespace IFSCL.Programs
                             }
                     }
                     else
-                        MSG.AffMultiple(MSG.Get("alreadyGoingThere"), pro.osTarget, MSGcolor.blue);
+                        MSG.AffMultiple(MSG.GetWord("alreadyGoingThere"), pro.osTarget, MSGcolor.blue);
                     // Reached when the member is not known from the super calculator, or when no
                     // portrait matches.
                     return false;
@@ -109,7 +108,7 @@ namespace IFSCL.Programs
                                 pro.DestinationSelection(GlobalMap3D.instance.hermitage.gameObject);
                                 return true;
                             }
-                            MSG.Aff2("parrotfinch", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                            MSG.AffMultiple("parrotfinch", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             return false;
                         case "D":
                         case "ch":
@@ -191,7 +190,7 @@ namespace IFSCL.Programs
                             return true;
                         // Unrecognised keywords print a message and still count as handled.
                         default:
-                            MSG.Aff2("battlePivotCam", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                            MSG.AffMultiple("battlePivotCam", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                             return true;
                     }
             }

@@ -1,11 +1,8 @@
 using Beebyte.Obfuscator;
 using BubbleThoughts;
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using IFSCL.UI;
-using RealMissionInfos;
 using UnityEngine;
-using VarGlobal;
 
 namespace IFSCL.Programs
 {

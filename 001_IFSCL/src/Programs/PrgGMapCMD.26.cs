@@ -3,7 +3,7 @@ using IFSCL.UI;
 using UnityEngine;
 namespace IFSCL.Programs
 {
-	public class PrgGMapCMD
+	public partial class PrgGMapCMD
 	{
 		/// <summary>
 		/// Returns true when the input was a global map command and has been handled, even if only

@@ -3,7 +3,6 @@ using System.Linq;
 
 using Cinemachine;
 
-using IFSCL.Data;
 using IFSCL.RealWorld;
 using IFSCL.UI;
 
@@ -13,7 +12,7 @@ using UnityEngine;
 
 namespace IFSCL.Programs
 {
-    public class PrgGMapCMD
+    public partial class PrgGMapCMD
     {
         public static bool __BB_OBFUSCATOR_35(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1)
         {

@@ -1,14 +1,7 @@
 using System.Linq;
 using IFSCL.UI;
-using Core;
-using IFSCL.Core;
 using System.Security.Policy;
-using IFSCL.Guerrier;
 using IFSCL.RealWorld;
-using IFSCL.Exploration;
-using Lyoko.Maze;
-using UnityStandardAssets.ImageEffects;
-using Lyoko.Lib;
 using Beebyte.Obfuscator;
 using Translations;
 
@@ -79,7 +72,7 @@ namespace IFSCL.Programs
 					}
 					else
 					{
-						MSG.DisplayOn(MSG.Format("</color>\n"), prgGMap.osTarget, MSGcolor.blue);
+						MSG.AffMultiple(MSG.Format("</color>\n"), prgGMap.osTarget, MSGcolor.blue);
 					}
 					return false;
 				}
@@ -105,7 +98,7 @@ namespace IFSCL.Programs
 						prgGMap.FocusOn(GlobalMap3D.instance.ishiHouse.gameObject);
 						return false;
 					}
-					MSG.Display("elevator", Pupitre.GetCurrentlyUsedOS(), MSGcolor.darkred);
+					MSG.AffMultiple("elevator", Pupitre.GetCurrentlyUsedOS(), MSGcolor.darkred);
 					return false;
 				case " for replikaGuideObjective ":
 				case "Camera_Platformer":
@@ -118,7 +111,7 @@ namespace IFSCL.Programs
 						prgGMap.Centrer(GlobalMap3D.instance.hermitage.gameObject);
 						return false;
 					}
-					MSG.Display("no enough methods (", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+					MSG.AffMultiple("no enough methods (", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 					return true;
 				case "frontrevirt":
 				case "_HDRColor":
@@ -192,7 +185,7 @@ namespace IFSCL.Programs
 					return false;
 				// Any unlisted key shows a warning and fails.
 				default:
-					MSG.DisplayWarning("firewallWarning", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+					MSG.AffMultiple("firewallWarning", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 					return false;
 				}
 			}

@@ -1,14 +1,12 @@
 using IFSCL.UI;
 using UnityEngine;
 using IFSCL.RealWorld;
-using IFSCL.Maths;
 using UnityEngine.UI;
 using System.Collections.Concurrent;
-using IFSCL.Logic;
 
 namespace IFSCL.Programs
 {
-    public class PrgGMapCMD
+    public partial class PrgGMapCMD
     {
 
         /// <summary>
@@ -86,7 +84,7 @@ namespace IFSCL.Programs
                     }
                     else
                     {
-                        MSG.AffAlert(MSG.GetWord("masterCode"), a.osTarget, MSGcolor.red);
+                        MSG.Aff(MSG.GetWord("masterCode"), a.osTarget, MSGcolor.red);
                     }
 
                     return true;
@@ -130,7 +128,7 @@ namespace IFSCL.Programs
                             a.GoTo(GlobalMap3D.instance.hermitage.gameObject);
                             return false;
                         }
-                        MSG.AffLocked("5eterritoire", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                        MSG.AffMultiple("5eterritoire", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                         return false;
 
                     case "ShowPointer":
@@ -218,7 +216,7 @@ namespace IFSCL.Programs
 
                     default:
                         // Any argument not listed above gets an orange unknown-argument message.
-                        MSG.AffUnknownArg("xana", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                        MSG.AffMultiple("xana", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                         return false;
                 }
             }

@@ -1,13 +1,9 @@
 using System;
 
-using IFSCL.Core.ReferenceFiles;
-using IFSCL.Core.RealWorld.NetworkServer;
-using IFSCL.World.LG;
-using IFSCL.CodePuzzle;
 
 namespace IFSCL.Programs
 {
-    public class PrgGMapCMD
+    public partial class PrgGMapCMD
     {
         /// <summary>
         /// Returns true for the handled cases below and false for the rest; the value does not
@@ -72,7 +68,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.Display(MSG.Translate(""), gmap.osTarget, MSGcolor.red);
+							MSG.AffMultiple(MSG.GetWord(""), gmap.osTarget, MSGcolor.red);
 						}
 						// Reached when the member is unknown to the super calculator or has no
 						// matching portrait.
@@ -93,7 +89,7 @@ namespace IFSCL.Programs
 							gmap.Centrer(GlobalMap3D.instance.ishiHouse.gameObject);
 							return true;
 						}
-						MSG.Notify(" ", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+						MSG.Aff(" ", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 						return true;
 					}
 					if (cutValeur0 == "mazeIsClosing" || cutValeur0 == "manta_taldalor")
@@ -108,7 +104,7 @@ namespace IFSCL.Programs
 							gmap.Centrer(GlobalMap3D.instance.hermitage.gameObject);
 							return false;
 						}
-						MSG.Print("seaV ne devrait pas utiliser ChangerTerritoireSuite, les lgTransitionsSkid sont faites pour ça", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+						MSG.AffMultiple("seaV ne devrait pas utiliser ChangerTerritoireSuite, les lgTransitionsSkid sont faites pour ça", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 						return true;
 					}
 					if (cutValeur0 == "megaMech2D" || cutValeur0 == "inserer" || cutValeur0 == ":" || cutValeur0 == "{0:0000}")
@@ -186,7 +182,7 @@ namespace IFSCL.Programs
 					}
 					// Any seven-part command matching no name or keyword ends here with a grey
 					// message.
-					MSG.Print("diary: ", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+					MSG.AffMultiple("diary: ", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 					return true;
 				}
 				// The two-part form starts a sync request whose origin is the desk scan.

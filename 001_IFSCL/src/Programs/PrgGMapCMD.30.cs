@@ -5,8 +5,6 @@ using UnityEngine;
 using VarE = IFSCL.Programs.PrgGMap.VarE;
 using VarP = IFSCL.Programs.PrgGMap.VarP;
 using LyokoAPI;
-using static IFSCL.Programs.PrgGMap_Label;
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using IFSCL.UI;
 using UnityEngine.Serialization;
@@ -76,7 +74,7 @@ return false;
 }
 else
 {
-MSG.Display(MSG.GetWord("kolosse"), prgGMap.osTarget, MSGcolor.blue);
+MSG.AffMultiple(MSG.GetWord("kolosse"), prgGMap.osTarget, MSGcolor.blue);
 }
 return false;
 }
@@ -116,7 +114,7 @@ if(LocationPropertyInfo.IsCountryVisited(WorldType.LOCA))
 prgGMap.FlyTo(GlobalMap3D.instance.hermitage.gameObject);
 return false;
 }
-MSG.AffLocalized("TrySetLGcontrol ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+MSG.Aff("TrySetLGcontrol ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 return false;
 case "MonitorMeteor_Show":
 case "GetOntoChair":
@@ -195,7 +193,7 @@ prgGMap.graph.HideMonitor(RealMapItemType.none);
 return false;
 // Unrecognised arguments print a red message and still count as handled.
 default:
-MSG.AffLocalized("connected", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+MSG.Aff("connected", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 return true;
 }
 }

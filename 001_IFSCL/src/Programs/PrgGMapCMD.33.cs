@@ -1,30 +1,13 @@
-using IFSCL.Gameplay.Lyoko.Towers;
-using IFSCL.Lyoko;
 using System.Collections.Generic;
-using IFSCL.Lyoko.Missions;
-using IFSCL.Loaders;
 using UnityEngine;
-using IFSCL.Others;
-using IFSCL.Data;
-using IFSCL.UI.Phone;
-using IFSCL.Lyoko.Gameplay;
-using IFSCL.Tutorials;
 using IFSCL.UI;
-using IFSCL.NPC;
 using IFSCL.RealWorld;
-using IFSCL.Vehicles;
-using IFSCL.Elements;
-using IFSCL.Data.Saves;
-using IFSCL.Data.Configs;
-using IFSCL.UI.HUD;
-using IFSCL.Data.Programs;
-using IFSCL.RealWorld.Vehicles;
 #pragma warning disable 1591
 
 namespace IFSCL.Programs
 {
     // prgGMap : cmd
-    public class PrgGMapCMD //don't delete the existence of this class because we would lose cmd access
+    public partial class PrgGMapCMD //don't delete the existence of this class because we would lose cmd access
     {
 
         /// <summary>

@@ -1,13 +1,10 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UIExtension;
 using UnityEngine.Events;
 using FullSerializer;
-using IFSCL.Core;
 using IFSCL.UI;
 using IFSCL.RealWorld;
-using IFSCL.Core.MultiplayerHandler;
 
 namespace IFSCL.Programs
 {
@@ -93,7 +90,7 @@ namespace IFSCL.Programs
                                     program.CenterZoomed(GlobalMap3D.instance.ishiHouse.gameObject);
                                 }
                                 else
-                                    MSG.AffSimple("save and load previous camera Type to do", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                    MSG.AffMultiple("save and load previous camera Type to do", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                 return true;
                             case "ruby":
                             case "skidAutoPilot direction in sea doesn't match anymore, we re-ask for a test":
@@ -108,7 +105,7 @@ namespace IFSCL.Programs
                                     program.CenterFar(GlobalMap3D.instance.hermitage.gameObject);
                                 }
                                 else
-                                    MSG.AffSimple("vcam_woodsRoad", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                                    MSG.AffMultiple("vcam_woodsRoad", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                                 return false;
                             case "nimportecode":
                             case "finished":

@@ -104,7 +104,7 @@ namespace IFSCL.Programs
                             programB.CenterOn(GlobalMap3D.instance.ishiHouse.gameObject);
                             return false;
                         }
-                        MSG.AffSimple(" times : ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                        MSG.AffMultiple(" times : ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                         return true;
                     case " on ":
                     case "reculerx":

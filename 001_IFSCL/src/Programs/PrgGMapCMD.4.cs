@@ -1,13 +1,5 @@
-using IFSCL.Translations;
-using IFSCL.DataBase;
-using IFSCL.Geography;
-using IFSCL.Infiltration;
-using IFSCL.LoadLogsSaves;
-using IFSCL.MainGame;
 using IFSCL.RealWorld;
-using IFSCL.Sound;
 using IFSCL.UI;
-using IFSCL.UI.Monitor;
 using UnityEngine;
 
 namespace IFSCL.Programs
@@ -127,7 +119,7 @@ namespace IFSCL.Programs
 					gmap.CenterAndZoom(GlobalMap3D.instance.hermitage.gameObject);
 					return false;
 				}
-				MSG.AffTranslated("transportpublic", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+				MSG.Aff("transportpublic", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 				return false;
 			case "g":
 			case "ImpoAdn":
@@ -203,7 +195,7 @@ namespace IFSCL.Programs
 				return true;
 			// Unrecognised arguments print a message and count as handled.
 			default:
-				MSG.AffTranslated(" = <color=white>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+				MSG.Aff(" = <color=white>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 				return true;
 			}
 		}

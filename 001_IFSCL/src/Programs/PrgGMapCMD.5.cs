@@ -2,34 +2,18 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using Lyoko;
-using IFSCL.Enums;
-using IFSCL.Enums.Objets;
 using IFSCL.RealWorld;
 using IFSCL.UI;
-using IFSCL.UI.Anims;
-using IFSCL.NPC;
-using IFSCL.Enums.Movements;
-using IFSCL.RealWorld.Transports;
-using IFSCL.RealWorld.Missions;
 using static IFSCL.RealWorld.Pupitre;
-using static IFSCL.RealWorld.PupitreData;
 using static IFSCL.General.Data.GestionnaireProcedures;
 using static IFSCL.Programs.ProgramsF;
-using static IFSCL.Player.GameInput;
-using static IFSCL.General.Debugger;
-using static IFSCL.Player.PersofFinder;
-using static IFSCL.General.Relations.BindingManagerY;
-using static IFSCL.Translations.TraductionManager;
-using static IFSCL.UI.ModalWindow;
 using static IFSCL.UI.PopupManager;
-using static IFSCL.Save.SaveManager;
 using static UnityEngine.AddressableAssets.Addressables;
 using static UnityEngine.SceneManagement.SceneManager;
 
 namespace IFSCL.Programs
 {
-	public class PrgGMapCMD
+	public partial class PrgGMapCMD
 	{
 		/// <summary>
 		/// Returns true when the command was handled by the map program and false when it was not,
@@ -137,7 +121,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffLog("Init", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+								MSG.AffMultiple("Init", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 							}
 							return true;
 						case "Show Call To Action for ":

@@ -1,9 +1,7 @@
 using DG.Tweening.Core;
 using IFSCL.RealWorld;
 using IFSCL.UI;
-using IFSCL.VirtualObjects;
 using IFSCL.VirtualWorld;
-using LAIRE;
 using PathCreation;
 using UnityEngine;
 using UnityEngine.Timeline;
@@ -128,7 +126,7 @@ namespace IFSCL.Programs
 						a_SC.Centrer(GlobalMap3D.instance.hermitage.gameObject);
 						return false;
 					}
-					MSG.AffWarning("piculet", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+					MSG.Aff("piculet", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 					return true;
 				}
 				case "realPlayer animator=null. costume has been changed bypassing the dedicated realPlayerparameters method":

@@ -1,4 +1,3 @@
-using BelvoLin.MyAnalyzers;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
@@ -78,7 +77,7 @@ namespace IFSCL.Programs
 					}
 					else
 					{
-						MSG.AffMultiple(MSG.GetStr("skidbladnir"), a.osTarget, MSGcolor.blue);
+						MSG.AffMultiple(MSG.GetWord("skidbladnir"), a.osTarget, MSGcolor.blue);
 					}
 					return false;
 				}
@@ -114,7 +113,7 @@ namespace IFSCL.Programs
 							a.CentrerZoom(GlobalMap3D.instance.hermitage.gameObject);
 							return false;
 						}
-						MSG.AffTr("noAnswerAelita", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+						MSG.Aff("noAnswerAelita", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 						return false;
 					case "dd/MM/yyyy":
 					case "AWAKE pauseInstance":

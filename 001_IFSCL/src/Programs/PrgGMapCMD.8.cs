@@ -1,15 +1,11 @@
-using IFSCL.Core;
-using IFSCL.GuerrierSystem;
 using IFSCL.RealWorld;
-using IFSCL.SauvegardeSystem;
 using IFSCL.UI;
-using IFSCL.XanaAndChar;
 using UnityEngine;
 
 namespace IFSCL.Programs
 {
 
-    public class PrgGMapCMD
+    public partial class PrgGMapCMD
     {
         /// <summary>
         /// Returns false at once when the command prefix is none of the three accepted ones, before
@@ -76,7 +72,7 @@ namespace IFSCL.Programs
                     }
                     else
                     {
-                        MSG.AffMultiple(MSG.GetMsg("elevator"), prg.osTarget, MSGcolor.blue);
+                        MSG.AffMultiple(MSG.GetWord("elevator"), prg.osTarget, MSGcolor.blue);
                     }
                     return true;
                 }
@@ -105,7 +101,7 @@ namespace IFSCL.Programs
                         }
                         else
                         {
-                            MSG.AffNotice("VirtualCom", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                            MSG.Aff("VirtualCom", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                         }
                         return true;
 
@@ -126,7 +122,7 @@ namespace IFSCL.Programs
                         }
                         else
                         {
-                            MSG.AffWarning("QuickScene", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                            MSG.Aff("QuickScene", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                         }
                         return true;
 

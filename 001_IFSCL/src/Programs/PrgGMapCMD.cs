@@ -1,6 +1,5 @@
 using IFSCL.RealWorld;
 using IFSCL.Programs;
-using IFSCL.Cinema;
 using System.Linq;
 using IFSCL.UI;
 
@@ -48,7 +47,7 @@ namespace IFSCL.Programs
                             }
                         }
                     }
-                    else MSG.Log(MSG.Translate(" isn't supported through this method"), prg.osTarget, MSGcolor.blue);
+                    else MSG.AffMultiple(MSG.GetWord(" isn't supported through this method"), prg.osTarget, MSGcolor.blue);
                     // Returns true even when no portrait matched, so the caller cannot tell a miss
                     // from a selection.
                     return true;
@@ -75,7 +74,7 @@ namespace IFSCL.Programs
                             {
                                 // The house can only be centred once it is discovered; otherwise a
                                 // red message is printed and nothing moves.
-                                if (!LocationPropertyInfo.IsDiscovered(WorldType.ishouse)) { MSG.Print("keyboardInput_Down", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); return false; }
+                                if (!LocationPropertyInfo.IsDiscovered(WorldType.ishouse)) { MSG.AffMultiple("keyboardInput_Down", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); return false; }
                                 else
                                 {
                                     prg.CentrerCamera(GlobalMap3D.instance.ishiHouse.gameObject);
@@ -93,7 +92,7 @@ namespace IFSCL.Programs
                             {
                                 // The hermitage check asks for access rather than discovery, and
                                 // the warning is yellow instead of red.
-                                if (!LocationPropertyInfo.IsAccessible(WorldType.hermitage)) { MSG.Print("--", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return false; }
+                                if (!LocationPropertyInfo.IsAccessible(WorldType.hermitage)) { MSG.AffMultiple("--", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return false; }
                                 prg.CentrerCamera(GlobalMap3D.instance.hermitage.gameObject);
                                 return false;
                             }
@@ -201,7 +200,7 @@ namespace IFSCL.Programs
                             {
                                 // Any seven-token keyword not listed gets a yellow notice and no
                                 // map change.
-                                MSG.Notify("logoTerritoireWait", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.Aff("logoTerritoireWait", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                 return false;
                             }
                     }

@@ -1,8 +1,6 @@
 using IFSCL.VirtualWorld;
 using LyokoPluginLoader;
 using UnityEngine;
-using UnityStandardAssets.Characters.FirstPerson;
-using IFSCL.Runtime.Holomagasin;
 
 namespace IFSCL.Programs
 {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using TMPro;
-using IFSCL.Action;
 using IFSCL.AbstractWorld;
 using IFSCL.VirtualWorld;
 using IFSCL.Save;

@@ -1,8 +1,6 @@
 using IFSCL.VirtualWorld;
 using CodeStage.AntiCheat.ObscuredTypes;
 using DG.Tweening;
-using IFSCL.Core;
-using IFSCL.Core.Databases;
 using IFSCL.Save;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,10 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UIExtension;
 using UnityEngine.Rendering.Universal;
 using UnityEngine.SceneManagement;
 using System;
-using IFSCL.Core;
 using IFSCL.VirtualWorld;
 using IFSCL.RealWorld;
 using UnityEngine.EventSystems;
@@ -13,12 +11,8 @@ using System.Linq;
 using UnityEngine.UI.Extensions;
 using Beebyte.Obfuscator;
 using DG.Tweening;
-using UnityEngine.Rendering.PostProcessing;
-using DigitalRuby.PyroParticles;
 using TMPro;
 using Translations;
-using UIExtension.Dissolves;
-using TMPAlpha;
 namespace IFSCL.Programs
 {
     /// <summary>

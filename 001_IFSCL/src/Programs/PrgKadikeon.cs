@@ -7,11 +7,8 @@ using DG.Tweening;
 using DG.Tweening.Core;
 using IFSCL.RealWorld;
 using IFSCL.UI;
-using carthage.internet;
 using CodeStage.AntiCheat.Detectors;
-using LyokoPluginLoader.API;
 using LyokoAPI;
-using IFSCL.GameData;
 
 namespace IFSCL.Programs
 {

@@ -1,11 +1,6 @@
 namespace IFSCL.Programs
 {
-    using IFSCL.Core;
     using IFSCL.RealWorld;
-    using IFSCL.RealWorld.FilesDHMS;
-    using IFSCL.RealWorld.Influenceable;
-    using IFSCL.RealWorld.ObjetPhysique;
-    using IFSCL.RealWorld.Pupitres;
     using System.Runtime.CompilerServices;
     using UnityEngine;
 

@@ -6,7 +6,7 @@ namespace IFSCL.Programs
     /// split command words, the command prefix and the first two values, and returns a bool to its
     /// caller; the meaning of that bool differs from method to method and is not uniform.
     /// </summary>
-    public class PrgLecteurCdCMD
+    public partial class PrgLecteurCdCMD
     {
         /// <summary>
         /// Handles one prefix form. Order matters: the prefix filter runs first, then the

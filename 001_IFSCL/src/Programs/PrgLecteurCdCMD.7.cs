@@ -1,7 +1,4 @@
-using Basis;
-using DesignPattern;
 using IFSCL;
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using UnityEngine;
 
@@ -390,7 +387,7 @@ namespace IFSCL.Programs
 									ProgramsF.GetAByOS<PrgMacrocodeEditeur>(aByOS.osTarget).SyncToCd();
 									return true;
 								}
-								aByOS.AffSentence(")", MSGcolor.gray);
+								aByOS.AffSentence(")", MSGcolor.grey);
 								return true;
 							}
 							}

@@ -1,12 +1,10 @@
 using UnityEngine;
 using TMPro;
-using GK;
 using System.Linq;
 using DG.Tweening;
 
 using IFSCL.RealWorld;
 using CodeStage.AntiCheat.ObscuredTypes;
-using IFSCL.Core;
 
 namespace IFSCL.Programs {
     /// <summary>
@@ -14,7 +12,7 @@ namespace IFSCL.Programs {
     /// min/max handling, bare command, activation gate, then the long syntaxes chosen by argument
     /// count.
     /// </summary>
-    public class PrgLecteurCdCMD {
+    public partial class PrgLecteurCdCMD {
         /// <summary>
         /// cmdValues is the split command. cutValeur0 and cutValeur1 are its first two arguments,
         /// and cutDebut is the leading word compared against the prefixes.

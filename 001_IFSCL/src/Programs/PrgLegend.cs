@@ -1,7 +1,4 @@
 using IFSCL.AbstractWorld;
-using Lyoko.CarThage3D;
-using Lyoko.Phone;
-using Lyoko.Realworld;
 using System.Collections.Generic;
 using Translations;
 using UnityEngine;

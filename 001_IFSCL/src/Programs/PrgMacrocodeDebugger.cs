@@ -1,7 +1,6 @@
 using System.Collections.Concurrent;
 using System.Diagnostics.CodeAnalysis;
 using DG.Tweening;
-using IFSCL.Core;
 using LyokoAPI;
 using TMPro;
 using UnityEngine;
@@ -9,7 +8,6 @@ using UnityEngine.AI;
 using UnityEngine.Events;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
-using static IFSCL.Core.UtilityHelper;
 namespace IFSCL.Programs
 {
     public class PrgMacrocodeDebugger : ProgramsF

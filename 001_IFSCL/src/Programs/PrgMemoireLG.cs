@@ -12,7 +12,7 @@ namespace IFSCL.Programs
 
 		public LyokoGuerrier LwSelected;
 
-		public MemoireWindowMode modeMemoire;
+		public vBrainState modeMemoire;
 
 		public bool autoCloseTried;
 
@@ -37,7 +37,7 @@ namespace IFSCL.Programs
 			base.OnOpenFinished();
 		}
 
-		public void SetModeM(MemoireWindowMode a)
+		public void SetModeM(vBrainState a)
 		{
 			// Repeating the current mode replays no animation or sound. OnCloseFinished resets the
 			// mode to none so the next opening plays it again.
@@ -50,7 +50,7 @@ namespace IFSCL.Programs
 			Memory3D.Instance.SetModeM(a);
 			switch (a)
 			{
-			case MemoireWindowMode.stealMemory:
+			case vBrainState.stealMemory:
 				graph.animator.Play("memoryWindowAppear");
 				if (etat == 0)
 				{
@@ -62,7 +62,7 @@ namespace IFSCL.Programs
 				graph.timerAnimator.Play("crbTXT_run", -1, 0f);
 				graph.loopAudioSource.Play();
 				break;
-			case MemoireWindowMode.xanafying:
+			case vBrainState.xanafying:
 				graph.animator.Play("memoryWindowAppear");
 				if (etat == 0)
 				{
@@ -74,7 +74,7 @@ namespace IFSCL.Programs
 				graph.timerAnimator.Play("crbTXT_run", -1, 0f);
 				graph.loopAudioSource.Play();
 				break;
-			case MemoireWindowMode.normal:
+			case vBrainState.normal:
 				graph.animator.Play("memoryWindowAppear");
 				if (etat == 0)
 				{
@@ -86,7 +86,7 @@ namespace IFSCL.Programs
 				graph.timerAnimator.Play("crbTXT_idle", -1, 0f);
 				graph.loopAudioSource.Stop();
 				break;
-			case MemoireWindowMode.xanafied:
+			case vBrainState.xanafied:
 				graph.animator.Play("memoryWindowXanafied");
 				ASF_PlayOneShot(BanqueSonore.instance.data.memoireEnd, 1f);
 				graph.EnableBrainAnimators(false);
@@ -95,7 +95,7 @@ namespace IFSCL.Programs
 				graph.timerAnimator.Play("crbTXT_end", -1, 0f);
 				graph.loopAudioSource.Stop();
 				break;
-			case MemoireWindowMode.dead:
+			case vBrainState.dead:
 				graph.animator.Play("memoryWindowDead");
 				ASF_PlayOneShot(BanqueSonore.instance.data.memoireEnd, 1f);
 				graph.EnableBrainAnimators(false);
@@ -114,12 +114,12 @@ namespace IFSCL.Programs
 		{
 			if (mp == ScyphozoaSkill.VolAdn)
 			{
-				SetModeM(MemoireWindowMode.stealMemory);
+				SetModeM(vBrainState.stealMemory);
 				return;
 			}
 			if (mp == ScyphozoaSkill.Xanatifier)
 			{
-				SetModeM(MemoireWindowMode.xanafying);
+				SetModeM(vBrainState.xanafying);
 			}
 		}
 
@@ -140,15 +140,15 @@ namespace IFSCL.Programs
 			// shows as dead even if controle is set.
 			if (LwSelected.memoire <= 0 && LwSelected.IsUnconscious())
 			{
-				SetModeM(MemoireWindowMode.dead);
+				SetModeM(vBrainState.dead);
 				if (!fromOpening)
 				{
 					TryCallDelayClose();
 				}
 			}
-			else if (LwSelected.controle != 0 || (LwSelected.memoire >= 9999 && modeMemoire == MemoireWindowMode.xanafying))
+			else if (LwSelected.controle != 0 || (LwSelected.memoire >= 9999 && modeMemoire == vBrainState.xanafying))
 			{
-				SetModeM(MemoireWindowMode.xanafied);
+				SetModeM(vBrainState.xanafied);
 				if (!fromOpening)
 				{
 					TryCallDelayClose();
@@ -156,15 +156,15 @@ namespace IFSCL.Programs
 			}
 			else if (VarG.meduseFonction.capturedLw == LwSelected)
 			{
-				SetModeM(MemoireWindowMode.xanafying);
+				SetModeM(vBrainState.xanafying);
 			}
-			else if (modeMemoire == MemoireWindowMode.none && VarG.meduseFonction.capturedLw == LwSelected)
+			else if (modeMemoire == vBrainState.none && VarG.meduseFonction.capturedLw == LwSelected)
 			{
-				SetModeM(MemoireWindowMode.stealMemory);
+				SetModeM(vBrainState.stealMemory);
 			}
 			else
 			{
-				SetModeM(MemoireWindowMode.normal);
+				SetModeM(vBrainState.normal);
 			}
 			graph.blueTextField.text = string.Format("{0:000000}", UnityEngine.Random.Range(0, 99999));
 		}
@@ -263,7 +263,7 @@ namespace IFSCL.Programs
 			Memory3D.Instance.Hide(direct: false);
 			graph.timerAnimator.Play("crbTXT_idle", -1, 0f);
 			// Reset before the next opening so SetModeM does not skip the first mode it is given.
-			modeMemoire = MemoireWindowMode.none;
+			modeMemoire = vBrainState.none;
 			graph.loopAudioSource.Stop();
 			base.OnCloseFinished();
 			// Cleared after base.OnCloseFinished so a new opening can schedule its own auto-close.

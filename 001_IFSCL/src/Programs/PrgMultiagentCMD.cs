@@ -1,6 +1,5 @@
 namespace IFSCL.Programs
 {
-	using Universal;
 	using Debug = UnityEngine.Debug;
 	using UnityEngine;
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 
 using IFSCL.AbstractWorld;
-using IFSCL.Core;
-using IFSCL.Text;
 namespace IFSCL.Programs
 {
     public class PrgNetHackCMD

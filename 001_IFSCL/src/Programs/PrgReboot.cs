@@ -2,7 +2,6 @@ using UnityEngine;
 using Cinemachine;
 using DG.Tweening;
 
-using IFSCL.AI;
 using IFSCL.RealWorld;
 using IFSCL.Cutscenes;
 using IFSCL.Save;

@@ -1,6 +1,3 @@
-using IFSCL.Gestionnaire;
-using IFSCL.Graphicals;
-using IFSCL.Menu;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 

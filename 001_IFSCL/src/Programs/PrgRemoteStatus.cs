@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using Mono_Pi_LyokoGame;
-using ControlCamera;
 using IFSCL.RealWorld;
 
 namespace IFSCL.Programs

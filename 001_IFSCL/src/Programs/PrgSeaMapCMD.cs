@@ -1,24 +1,15 @@
 using System;
 using System.Xml.Serialization;
-using IFSCL.LyokoChat;
 using IFSCL.Programs;
 using IFSCL.VirtualWorld;
-using IFSCL.Utilities;
 using UnityEngine;
 using Pathfinding;
-using ToolsLibrary;
-using IFSCL.AvatarSystem;
-using IFSCL.Multiplayer;
-using IFSCL.InteractiveAI;
 using Sirenix.Serialization;
 using UnityEngine.Networking;
-using IFSCL.DiaryVisionIntro;
 using UnityEngine.Video;
-using IFSCL.Cinematiques;
 using UnityEngine.SceneManagement;
 using Cinemachine;
 using UnityEngine.UI;
-using IFSCL.Cutscene;
 
 namespace IFSCL.Programs
 {

@@ -156,7 +156,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidP.seaDriver != null || VarG.navskidP.IsMater() == false)
                 {
-                    PrgAnomaly.ExecuteDetailled(OSTarget.assistant, MSG.GetText(" is lower or equal to damageRange of module: ").Replace("territoireVmap", LGuerrier.nomTraduit), GetAByOS<PrgSkidControl>(OSTarget.assistant), false);
+                    PrgAnomaly.ExecuteDetailled(OSTarget.assistant, MSG.GetWord(" is lower or equal to damageRange of module: ").Replace("territoireVmap", LGuerrier.nomTraduit), GetAByOS<PrgSkidControl>(OSTarget.assistant), false);
                     return true;
                 }
             }
@@ -174,7 +174,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidY.seaDriver != null || VarG.navskidY.IsMater() == false)
                 {
-                    PrgAnomaly.ExecuteQuick(OSTarget.firewall, MSG.GetText("x").Replace("CodeBlockPreviewChange", LGuerrier.nomTraduit), GetAByOS<PrgSkidControl>(OSTarget.firewall), true);
+                    PrgAnomaly.ExecuteQuick(OSTarget.firewall, MSG.GetWord("x").Replace("CodeBlockPreviewChange", LGuerrier.nomTraduit), GetAByOS<PrgSkidControl>(OSTarget.firewall), true);
                     return false;
                 }
             }
@@ -190,7 +190,7 @@ namespace IFSCL.Programs
 
             if (LyokoGuideUtilities.CanAppear(LGuerrier, false) == false)
             {
-                PrgAnomaly.Execute(OSTarget.firewall, MSG.GetText("showCat").Replace("hack", LGuerrier.nomTraduit), GetAByOS<PrgSkidControl>(OSTarget.assistant), false);
+                PrgAnomaly.Execute(OSTarget.firewall, MSG.GetWord("showCat").Replace("hack", LGuerrier.nomTraduit), GetAByOS<PrgSkidControl>(OSTarget.assistant), false);
                 return false;
             }
 

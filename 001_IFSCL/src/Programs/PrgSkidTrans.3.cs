@@ -4,9 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 using IFSCL;
 using IFSCL.AbstractWorld;
-using IFSCL.Animation;
-using IFSCL.Anoramix;
-using IFSCL.GameBase;
 using IFSCL.Skid;
 using IFSCL.VirtualWorld;
 using UnityEngine;
@@ -37,7 +34,7 @@ namespace IFSCL.Programs
 			{
 				if (Skidbladnir.instance.seaDriver != null)
 				{
-					PrgAnomaly.ExecuteWarning(OSTarget.Win, MSG.GetText("holosocle_close").Replace("SetSpeed at 1", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Header), false);
+					PrgAnomaly.ExecuteWarning(OSTarget.Win, MSG.GetWord("holosocle_close").Replace("SetSpeed at 1", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Header), false);
 					return false;
 				}
 			}
@@ -45,7 +42,7 @@ namespace IFSCL.Programs
 			{
 				if (VarG.navskidP.seaDriver != null || !VarG.navskidP.IsMater())
 				{
-					PrgAnomaly.ExecuteDetailled(OSTarget.Win, MSG.GetText("input").Replace("korhaan", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Header));
+					PrgAnomaly.ExecuteDetailled(OSTarget.Win, MSG.GetWord("input").Replace("korhaan", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Header));
 					return false;
 				}
 			}
@@ -53,7 +50,7 @@ namespace IFSCL.Programs
 			{
 				if (VarG.navskidR.seaDriver != null || !VarG.navskidR.IsMater())
 				{
-					PrgAnomaly.ExecuteDetailled(OSTarget.Win, MSG.GetText("CAMERA_BRAIN").Replace("vcom", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Header));
+					PrgAnomaly.ExecuteDetailled(OSTarget.Win, MSG.GetWord("CAMERA_BRAIN").Replace("vcom", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Header));
 					return true;
 				}
 			}
@@ -642,7 +639,7 @@ namespace IFSCL.Programs
 			{
 				if (!VarG.skidbladnir.IsMater())
 				{
-					MSG.Display(MSG.GetLabel("") + "\n" + MSG.GetText("contractSignatureComplete").Replace("VolumeMusicGroup_NoContextual", VarG.skidbladnir.GetTranslatedName()), OSTarget.Win, MSGcolor.blue);
+					MSG.AffMultiple(MSG.GetWord("") + "\n" + MSG.GetWord("contractSignatureComplete").Replace("VolumeMusicGroup_NoContextual", VarG.skidbladnir.GetTranslatedName()), OSTarget.Win, MSGcolor.blue);
 				}
 				else if (VarG.skidbladnir.IsDocked())
 				{
@@ -888,7 +885,7 @@ namespace IFSCL.Programs
 				graph.SetTransMode(skidTransMode);
 				if (withMSG && _skidTransMode != 0)
 				{
-					AffMultiple("AudioManager.Update" + MSG.GetLabel(skidTransMode.ToString()), MSGcolor.red);
+					AffMultiple("AudioManager.Update" + MSG.GetWord(skidTransMode.ToString()), MSGcolor.red);
 				}
 			}
 		}

@@ -4,7 +4,6 @@ using System.Linq;
 using IFSCL;
 using UnityEngine;
 using static DebugLogList;
-using IFSCL.VFX;
 using IFSCL.AbstractWorld;
 using IFSCL.Skid;
 using IFSCL.VirtualWorld;
@@ -603,7 +602,7 @@ namespace IFSCL.Programs
 					// No message is shown when switching to embarquement, even if withMSG is true.
 					if (withMSG && _skidTransMode != SkidTransMode.embarquement)
 					{
-						AffMultiple("DF_day2546" + MSG.GetTranslatedWord(skidTransMode.ToString()), MSGcolor.red);
+						AffMultiple("DF_day2546" + MSG.GetWord(skidTransMode.ToString()), MSGcolor.red);
 					}
 				}
 			}

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using DebugLogList = global::DebugLogList;
 using Debug = UnityEngine.Debug;
 using Skidbladnir = IFSCL.Skid.Skidbladnir;
 using RawPowerState = IFSCL.Skid.RawPowerState;
@@ -179,7 +178,7 @@ namespace IFSCL.Programs
             {
                 if (Skidbladnir.instance.seaDriver != null)
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetText(" being destroyed but with scrambled signal").Replace("VolumeMusicGroup_Contextual", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), true, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetWord(" being destroyed but with scrambled signal").Replace("VolumeMusicGroup_Contextual", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), true, default(sysTimeSpan));
                     return true;
                 }
             }
@@ -189,7 +188,7 @@ namespace IFSCL.Programs
                 // already has a driver.
                 if (VarG.navskidP.seaDriver != null || !VarG.navskidP.IsMater())
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetText("").Replace(" not found in DataLoader", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), true, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetWord("").Replace(" not found in DataLoader", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), true, default(sysTimeSpan));
                     return false;
                 }
             }
@@ -197,7 +196,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidR.seaDriver != null || !VarG.navskidR.IsMater())
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.navskidROS, MSG.GetText("OnSwitchProgram ").Replace("g ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.navskidROS), true, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteBrief(OSTarget.navskidROS, MSG.GetWord("OnSwitchProgram ").Replace("g ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.navskidROS), true, default(sysTimeSpan));
                     return true;
                 }
             }
@@ -205,7 +204,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidY.seaDriver != null || !VarG.navskidY.IsMater())
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.navskidROS, MSG.GetText("log").Replace("tskid", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), false, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteBrief(OSTarget.navskidROS, MSG.GetWord("log").Replace("tskid", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), false, default(sysTimeSpan));
                     return false;
                 }
             }
@@ -292,7 +291,7 @@ namespace IFSCL.Programs
             {
                 if (Skidbladnir.instance.seaDriver != null)
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetText("tsuperscan").Replace("SetAmbiance of ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), true, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetWord("tsuperscan").Replace("SetAmbiance of ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), true, default(sysTimeSpan));
                     return false;
                 }
             }
@@ -324,7 +323,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidS.seaDriver != null || !VarG.navskidS.IsMater())
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.navskidROS, MSG.GetText("yumi").Replace("</color>\n", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.navskidROS), false, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteBrief(OSTarget.navskidROS, MSG.GetWord("yumi").Replace("</color>\n", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.navskidROS), false, default(sysTimeSpan));
                     return true;
                 }
             }
@@ -332,7 +331,7 @@ namespace IFSCL.Programs
             // the anomaly is shown.
             if (!LyokoGuideUtilities.IsScanComplete(LGuerrier, true))
             {
-                PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetText("fq").Replace("OnSkidEnters ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), false, default(sysTimeSpan));
+                PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetWord("fq").Replace("OnSkidEnters ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), false, default(sysTimeSpan));
                 return true;
             }
             foreach (SeaVehicle divedArr in SeaVehicle.listeSeaVehicles)
@@ -524,7 +523,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidP.seaDriver != null || !VarG.navskidP.IsMater())
                 {
-                    PrgAnomaly.ExecuteDetailled(OSTarget.skidOS, MSG.GetText("Wait for circuits Update").Replace("The user report's project identifier is not set. Please setup cloud services using the Services tab or manually specify a project identifier when calling UnityUserReporting.Configure().", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.navskidROS), true, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.skidOS, MSG.GetWord("Wait for circuits Update").Replace("The user report's project identifier is not set. Please setup cloud services using the Services tab or manually specify a project identifier when calling UnityUserReporting.Configure().", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.navskidROS), true, default(sysTimeSpan));
                     return true;
                 }
             }
@@ -540,7 +539,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidY.seaDriver != null || !VarG.navskidY.IsMater())
                 {
-                    PrgAnomaly.ExecuteDetailled(OSTarget.skidOS, MSG.GetText("").Replace(" | menuOrigin ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.navskidROS), true, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.skidOS, MSG.GetWord("").Replace(" | menuOrigin ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.navskidROS), true, default(sysTimeSpan));
                     return false;
                 }
             }
@@ -548,7 +547,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidS.seaDriver != null || !VarG.navskidS.IsMater())
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetText("params_default.json").Replace("Kneel", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), false, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetWord("params_default.json").Replace("Kneel", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), false, default(sysTimeSpan));
                     return true;
                 }
             }

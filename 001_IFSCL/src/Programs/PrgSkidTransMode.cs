@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DonBuild;
 using IFSCL;
 using IFSCL.Skid;
 using System.Linq;
@@ -635,7 +634,7 @@ namespace IFSCL.Programs
             {
                 if (!VarG.skidbladnir.IsMater())
                 {
-                    MSG.AffMessage(MSG.GetWord("firewallWarning") + "_4_place" + MSG.GetSentence("tour").Replace(" | immediat=", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS_NORMAL, MSGcolor.blue);
+                    MSG.AffMultiple(MSG.GetWord("firewallWarning") + "_4_place" + MSG.GetSentence("tour").Replace(" | immediat=", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS_NORMAL, MSGcolor.blue);
                     return;
                 }
                 if (VarG.skidbladnir.IsDoorOpened())

@@ -1,5 +1,4 @@
 using IFSCL.AbstractWorld;
-using IFSCL.CharacterList;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 

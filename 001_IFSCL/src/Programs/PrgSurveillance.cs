@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
-using IFSCL.CharacterList;
 
 namespace IFSCL.Programs
 {

@@ -1,4 +1,3 @@
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using IFSCL.Save;
 using IFSCL.UI;

@@ -1,5 +1,3 @@
-using IFSCL.Core;
-using IFSCL.Data;
 using IFSCL.RealWorld;
 using UnityEngine;
 using IFSCL.UI;

@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System;
 using UnityEngine.UI;
-using IFSCL.Story;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
-using IFSCL.LyokoHelpers;
 using IFSCL.RealWorld;
-using IFSCL.VarGlobalHelpers;
 
 namespace IFSCL.Programs
 {
@@ -91,7 +88,7 @@ namespace IFSCL.Programs
 
                             // Reached when no sub-argument matched, so an unknown value still gets
                             // a visible grey message.
-                            MSG.Afficher("odd", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                            MSG.AffMultiple("odd", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             return false;
                         }
                     }
@@ -121,7 +118,7 @@ namespace IFSCL.Programs
                 }
 
                 // Shown when the argument count or value matched none of the cases above.
-                MSG.AffAmbig("comet", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                MSG.AffMultiple("comet", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                 return false;
             }
 
@@ -135,10 +132,10 @@ namespace IFSCL.Programs
                 // A running scan or re-virtualisation refuses the command before the argument
                 // count is looked at, so neither is interrupted by a tab switch.
                 if (PrgTransition.scanInProgress) 
-                    {MSG.AffInProgress("_Interpolation", OSTarget.virtual_screeen, MSGcolor.green); return true;}
+                    {MSG.AffMultiple("_Interpolation", OSTarget.virtual_screeen, MSGcolor.green); return true;}
 
                 else if (PrgTransition.revirtInProgress)
-                    {MSG.AffNone("loadSave", OSTarget.MonoScreen, MSGcolor.magenta); return true;}
+                    {MSG.AffMultiple("loadSave", OSTarget.MonoScreen, MSGcolor.magenta); return true;}
 
                 else if (cmdValues.Length == 0)
                 {
@@ -205,7 +202,7 @@ namespace IFSCL.Programs
                             // These destinations need the skid to be materialised; otherwise a red
                             // message names the skid and the command ends with false.
                             if (!VarG.skidbladnir.IsMater())
-                                {MSG.AfficherMultiple(MSG.GetSentence_placeDeDerriere("<color=yellow>///////////// ConfirmDevirtTest for ") + "circle_" + MSG.GetSentence(" but we ended mission so we clear it.").Replace("gameOver_spectre", VarG.skidbladnir.GetTranslatedName()), OSTarget.MonoScreen, MSGcolor.red); return false;}
+                                {MSG.AffMultiple(MSG.GetSentence_placeDeDerriere("<color=yellow>///////////// ConfirmDevirtTest for ") + "circle_" + MSG.GetSentence(" but we ended mission so we clear it.").Replace("gameOver_spectre", VarG.skidbladnir.GetTranslatedName()), OSTarget.MonoScreen, MSGcolor.red); return false;}
                             else if (cutValeur1 == "_EmissionColor" || cutValeur1 == "Camera_Targeted") //coeur main
                                 {lel.SetVirtCrd_Transporter_reCore(); return false;}
                             else if (cutValeur1 == "TA13" || cutValeur1 == "virtFondLyokoSectorStart_anm")
@@ -230,12 +227,12 @@ namespace IFSCL.Programs
                             // from the mono screen; otherwise a message is shown on the program's
                             // own OS.
                             if (Pupitre.GetCurrentlyUsedOS() != OSTarget.MonoScreen)
-                                MSG.AffNone("recastgraphreplika", lel.osTarget, MSGcolor.white);
+                                MSG.AffMultiple("recastgraphreplika", lel.osTarget, MSGcolor.white);
 
                             else if (Tour.GetVmapTower() != null)
                                lel.SetVirtCRD_secteurTour(Tour.GetVmapTower().GetScriptableClass().GetNom(), Tour.GetVmapTower().GetDisplayableID_perSector(), true);
                             else 
-                                MSG.AffAmbig("cloneSelect", lel.osTarget, MSGcolor.cyan); 
+                                MSG.AffMultiple("cloneSelect", lel.osTarget, MSGcolor.cyan); 
 
                             // All three tower outcomes return false.
                             return false;
@@ -251,7 +248,7 @@ namespace IFSCL.Programs
                             return ultra_checkEnergieEnough(ProgramsF.GetA_SC<PrgUltrascan>(), "carthage", ref lel);
                         
                         else
-                            {MSG.AffAmbig("lpInterface", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta); return true;}
+                            {MSG.AffMultiple("lpInterface", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta); return true;}
                     }
 
                     else if (cutValeur2 != "checking keyboard inputs : already initialized") {
@@ -262,7 +259,7 @@ namespace IFSCL.Programs
                             // With six values the command is rejected, and a sector that is not
                             // viable is rejected before any coordinates are set.
                             if (cmdValues.Length == 6)
-                                {MSG.AffAmbig("battleCollide with missing opposant, cancelling...", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta); return true;}
+                                {MSG.AffMultiple("battleCollide with missing opposant, cancelling...", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta); return true;}
                             else if (!Territoire.GetTerritoires_VarG(cutValeur1).isVirtSectorViable())
                                 {MSG.AffMultiple(MSG.GetSentence_placeDeDerriere("red") + "symbole_taldalor" + MSG.GetSentence_placeDeDerriere("StickToGround - missed"), OSTarget.virtual_screeen, MSGcolor.blue); return false;}
 
@@ -289,7 +286,7 @@ namespace IFSCL.Programs
                 }
 
                 else
-                    {MSG.AffAmbig("AgendaTimeMarker day can't find in currently displayed planning bars (DayOfYear =", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);}                           
+                    {MSG.AffMultiple("AgendaTimeMarker day can't find in currently displayed planning bars (DayOfYear =", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);}                           
                 // Every coordinate path that does not return earlier ends with false.
                 return false;
             }
@@ -300,8 +297,8 @@ namespace IFSCL.Programs
             {
                 // Unlike the branch above, a handled OnCmd_MinMax returns false here.
                 if (lel.OnCmd_MinMax(cutValeur0, cmdValues.Length)) return false;
-                if (PrgTransition.revirtInProgress) {MSG.AffInProgress("[X]", OSTarget.virtual_screeen, MSGcolor.green); return true;}
-                if (PrgTransition.virtInProgress) {MSG.AffNone("SA2", OSTarget.MonoScreen, MSGcolor.grey); return true;}
+                if (PrgTransition.revirtInProgress) {MSG.AffMultiple("[X]", OSTarget.virtual_screeen, MSGcolor.green); return true;}
+                if (PrgTransition.virtInProgress) {MSG.AffMultiple("SA2", OSTarget.MonoScreen, MSGcolor.grey); return true;}
 
                 // An open program shows its monitor tab; a closed one is given the lyokowarrior
                 // tab first and then executed.
@@ -328,7 +325,7 @@ namespace IFSCL.Programs
                         // An undiscovered destination is refused even if the territory name is
                         // valid.
                         if (Territoire.GetTerritoires_VarG(cutValeur0) == VarG.carthage && !VarG.otherData.carthageDiscovered)
-                            {MSG.AffAmbig("SA6", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);}
+                            {MSG.AffMultiple("SA6", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);}
                         else if (lel.IsOpen(true))
                         {
                             // Reachability is checked on the territory itself before the sector
@@ -336,13 +333,13 @@ namespace IFSCL.Programs
                             if (Territoire.GetTerritoire(cutValeur0).isVirtSectorReachable())
                                 {lel.HandleOnChange_virtSectorCoord(Territoire.GetTerritoires_VarG(cutValeur0));}
                             else
-                                {MSG.AfficherMultiple(MSG.Getsentence_MSGwhiteSpace_placeDeDevant("SA12") + "ok" + MSG.GetSentence_placeDeDerriere("goose"), OSTarget.virtual_screeen, MSGcolor.red);}
+                                {MSG.AffMultiple(MSG.Getsentence_MSGwhiteSpace_placeDeDevant("SA12") + "ok" + MSG.GetSentence_placeDeDerriere("goose"), OSTarget.virtual_screeen, MSGcolor.red);}
                         }
                         else
                             {GestionnaireProcedures.transition.Msg_pas_init();}
                     }
                     else
-                        {MSG.AffAmbig("VII", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);}
+                        {MSG.AffMultiple("VII", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);}
 
                     return true;
                 }
@@ -367,7 +364,7 @@ namespace IFSCL.Programs
                     {GestionnaireProcedures.virt.Msg_devirt_en_cours(); return true;}
 
                 else if (PrgTransition.revirtInProgress)
-                    {MSG.AffNone(" set RecoverStatus", OSTarget.virtual_screeen, MSGcolor.red); return true;}
+                    {MSG.AffMultiple(" set RecoverStatus", OSTarget.virtual_screeen, MSGcolor.red); return true;}
 
                 else if (GestionnaireProcedures.frontrevirt.IsActivated())
                     {GestionnaireProcedures.frontrevirt.Msg_process_en_cours(); return false;}
@@ -425,7 +422,7 @@ namespace IFSCL.Programs
                         }
                     }
                     else 
-                        {MSG.AffAmbig("BARCAS", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);}
+                        {MSG.AffMultiple("BARCAS", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);}
 
                     return false;
                 }
@@ -514,7 +511,7 @@ namespace IFSCL.Programs
                     // Every one-value path returns true, including the switched-off case.
                     return true;
                 }
-                else {MSG.AffAmbig("confirm", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return true;}
+                else {MSG.AffMultiple("confirm", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return true;}
             }
 
             else if (cutDebut == "blocMenu_level4" || cutDebut == "completed")
@@ -606,19 +603,19 @@ namespace IFSCL.Programs
                                 {PrgAnomaly.SetAnomalyStatic_Devirt(AnomalyString.AlterationBadZoneDevirt, OSTarget.MonoScreen);}
                         }
                         else
-                            {MSG.AffAmbig("DAMAGE received", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);}
+                            {MSG.AffMultiple("DAMAGE received", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);}
                     }
                     return false;
                 }
-                else {MSG.AffAmbig("SetPostProcess ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); return false;}
+                else {MSG.AffMultiple("SetPostProcess ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); return false;}
             }
             else if (cutDebut == "damaged" || cutDebut == "navskidS") //recover
             {
                 // Recover: revirtualisation, virtualisation and scan are checked in that order,
                 // each blocking the command.
                 if (PrgTransition.revirtInProgress) {MSG.AffSentence("Shaders/Dissolve/SpriteColorDissolveNormal", OSTarget.MonoScreen, MSGcolor.blue); return true;}
-                else if (PrgTransition.virtInProgress) {MSG.AffInProgress(": ", OSTarget.MonoScreen, MSGcolor.red); return false;}
-                else if (PrgTransition.scanInProgress) {MSG.AffNone("allcaps", OSTarget.MonoScreen, MSGcolor.white); return false;}
+                else if (PrgTransition.virtInProgress) {MSG.AffMultiple(": ", OSTarget.MonoScreen, MSGcolor.red); return false;}
+                else if (PrgTransition.scanInProgress) {MSG.AffMultiple("allcaps", OSTarget.MonoScreen, MSGcolor.white); return false;}
 
                 else if (cmdValues.Length == 5)
                 {
@@ -632,29 +629,29 @@ namespace IFSCL.Programs
                             {lel.AffMultiple(MSG.Getsentence_MSGwhiteSpace_placeDeDevant("GameScene couldn't be found (AnyTestScene used?), therefore no program option could be loaded").Replace("gardien", StringExtensions.UppercaseFirst(LyokoGuerrier.GetByName(cutValeur0).nomTraduit)), MSGcolor.magenta);}
                     }
                     else
-                        {MSG.AffAmbig("DA21", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);}
+                        {MSG.AffMultiple("DA21", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);}
 
                     return false;
                 }
-                else {MSG.Afficher("coeur", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);} return true;
+                else {MSG.AffMultiple("coeur", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);} return true;
             }
             else if (cutDebut == "cuckoo-hawk" || cutDebut == "L")
             {                
                 // The last command words open the memory program for a known character, after the
                 // same three state checks.
-                if (PrgTransition.revirtInProgress) {MSG.AffNone("\n", OSTarget.virtual_screeen, MSGcolor.blue); return true;}
-                else if (PrgTransition.virtInProgress) {MSG.AffInProgress("K", OSTarget.MonoScreen, MSGcolor.cyan); return true;}
-                else if (PrgTransition.scanInProgress) {MSG.AffInProgress("social", OSTarget.MonoScreen, MSGcolor.cyan); return false;}
+                if (PrgTransition.revirtInProgress) {MSG.AffMultiple("\n", OSTarget.virtual_screeen, MSGcolor.blue); return true;}
+                else if (PrgTransition.virtInProgress) {MSG.AffMultiple("K", OSTarget.MonoScreen, MSGcolor.cyan); return true;}
+                else if (PrgTransition.scanInProgress) {MSG.AffMultiple("social", OSTarget.MonoScreen, MSGcolor.cyan); return false;}
 
                 else if(cmdValues.Length == 1)
                 {
                     if (LyokoGuerrier.success_CharacterTrueInLib(cutValeur0) && LyokoGuerrier.GetByName(cutValeur0).isKnownFromSC)
                         {ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.virtual_screeen).ShowBasedOn_NEW_Or_1stTab_InAlterBool(LyokoGuerrier.GetByName(cutValeur0), true);}
                     else
-                        {MSG.Afficher("loadSave", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);}
+                        {MSG.AffMultiple("loadSave", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);}
                     return false;
                 }
-                else {MSG.Afficher("CreateMonsters_GARAGE", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return false;}
+                else {MSG.AffMultiple("CreateMonsters_GARAGE", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return false;}
             }
             // Command words that reached this point without matching any branch return false.
             return false;

@@ -47,7 +47,7 @@ namespace IFSCL.Programs
                 // state.
                 if (cmdValues.Length == 0) { ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose(); }
                 else if (cmdValues.Length == 3) { if (LyokoGuerrier.Exists(cutValeur0)) { if (ProgramsF.GetA_SC<PrgTransition>().IsOpen(true)) { ProgramsF.GetA_SC<PrgTransition>().SelectFromCommand(LyokoGuerrier.Get(cutValeur0)); } else { GestionnaireProcedures.Transition_NonOuverte(); } }
-                    else if (cutValeur0 == "FRESN" && !StoryConstantList.Get(StoryConstantType.outOfZoneDialogsDisabled).IsTrue()) { if (DiffVirtManager.isRedemptionStarting()) { MSG.AffImportant("LOC_CorridorNeural", OSTarget.PC2, MSGcolor.magenta); return false; } else { if (cmdValues.Length == 4) { DiffVirtManager.OnCmd_NSCheck(); return false; } else if (cmdValues.Length == 5) { if (cutValeur1 == "<color=#E75BA1>[<b>") { DiffVirtManager.OnCmd_Stop(); return false; } else if (cutValeur1 == "osOriginForRemoteNotBooted") { DiffVirtManager.OnCmd_Exe(); return true; } else if (cutValeur1_isINT) { DiffVirtManager.OnCmd_LowPressure(cutValeurX1); return false; } else if (LyokoGuerrier.Exists(cutValeur1) && LyokoGuerrier.GetByName(cutValeur1).isKnownFromSC) { DiffVirtManager.OnCmd_GuerrierBufferTest(LyokoGuerrier.Get(cutValeur1)); return true; } }
+                    else if (cutValeur0 == "FRESN" && !StoryConstantList.Get(StoryConstantType.outOfZoneDialogsDisabled).IsTrue()) { if (DiffVirtManager.isRedemptionStarting()) { MSG.Aff("LOC_CorridorNeural", OSTarget.PC2, MSGcolor.magenta); return false; } else { if (cmdValues.Length == 4) { DiffVirtManager.OnCmd_NSCheck(); return false; } else if (cmdValues.Length == 5) { if (cutValeur1 == "<color=#E75BA1>[<b>") { DiffVirtManager.OnCmd_Stop(); return false; } else if (cutValeur1 == "osOriginForRemoteNotBooted") { DiffVirtManager.OnCmd_Exe(); return true; } else if (cutValeur1_isINT) { DiffVirtManager.OnCmd_LowPressure(cutValeurX1); return false; } else if (LyokoGuerrier.Exists(cutValeur1) && LyokoGuerrier.GetByName(cutValeur1).isKnownFromSC) { DiffVirtManager.OnCmd_GuerrierBufferTest(LyokoGuerrier.Get(cutValeur1)); return true; } }
                             // Reached by the FRESN path when no count or sub-argument matched, and
                             // when redemption is not starting.
                             MSG.Aff("down", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return true; } } }
@@ -59,7 +59,7 @@ namespace IFSCL.Programs
                 if (cmdValues.Length == 1) { DiffVirtManager.OnCmd_NSCheck(); return true; }
                 else if (cmdValues.Length == 6) { if (cutValeur0 == "") { DiffVirtManager.OnCmd_Stop(); return false; } else if (cutValeur0 == "") { DiffVirtManager.OnCmd_CrudeAnomaly(); return false; } else if (cutValeur0_isINT) { DiffVirtManager.OnCmd_PrisVoid(cutValeurX0); return true; } else if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0) && LyokoGuerrier.GetByName(cutValeur0).isKnownFromSC) { DiffVirtManager.OnCmd_StartAnalysis(LyokoGuerrier.Find(cutValeur0)); return false; } }
                 // Every argument shape not matched above ends here with an informational message.
-                MSG.AffInfo("DIFFVIRT ANNULATION - devirt inattendue", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return false;
+                MSG.Aff("DIFFVIRT ANNULATION - devirt inattendue", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return false;
             }
             else if (DiffVirtManager.isMiseEnRevirt())
             {
@@ -72,7 +72,7 @@ namespace IFSCL.Programs
                 // Scan and revirt in progress are checked before argument counts, so no tab change
                 // or targeting happens during either.
                 if (PrgTransition.scanInProgress) { MSG.AffSentence("foreach", OSTarget.PC1, MSGcolor.cyan); return true; }
-                else if (PrgTransition.revirtInProgress) { MSG.AffAlert("CHANGE LEVEL upDown=> ", OSTarget.PC1, MSGcolor.purple); return false; }
+                else if (PrgTransition.revirtInProgress) { MSG.Aff("CHANGE LEVEL upDown=> ", OSTarget.PC1, MSGcolor.purple); return false; }
                 else if (cmdValues.Length == 1) { if (a._action.IsOpen(true)) { a._action.SetUpperTabType(a._action.graph.upperTabManager.FindTab(UpperTabType.none, "scan", false), false); } else { a._action.SetTransStartTab(UpperTabType.sectors, "ddfgrtzatygh-654"); a._action.Execution(true, false); } return false; } 
                 else if (!a._action.IsOpen(true)) { GestionnaireProcedures.transition.Access_NonValide(); return true; }
                 else if (cmdValues.Length == 5) { if (a._action.OnCmd_MinMax(cutValeur0, cmdValues.Length)) { return true; } else { switch (cutValeur0) { case "startGame": a._action.OnCmd_Stop(); return false; case "KeyRoomBridge_SetPosition": a._action.OnCmd_Exe(); return false; } } }
@@ -86,23 +86,23 @@ namespace IFSCL.Programs
                     // and gets an anomaly instead.
                     if (cmdValues.Length == 2) { if (VarG.carthage.IsNamed(cutValeur1) && VarG.otherData.carthageDiscovered) { a._action.SetVirtCRD_secteurXYZ(cutValeur1, 1877f, 452f, 1310f, true); return true; } else if (cutValeur1 == "<mark=#FFFFFF20><color=#DDE3E5>" && VarG.skidbladnir.IsMater() && VarG.skidbladnir.IsInConnectedReplika()) { a._action.SetVirtCRD_secteurXYZ(cutValeur1, 858f, 267f, 15f, true); return true; } else if (LyokoGuerrier.IsValidName(cutValeur1) && LyokoGuerrier.Find(cutValeur1).isKnownFromSC) { if (LyokoGuerrier.GetByName(cutValeur1).IsVirt() && VarG.gardienFonction.capturedLw == LyokoGuerrier.Get(cutValeur1)) { PrgAnomaly.AffichageMessage(MSG.WS_5("Error_no_transfert_lgLocalized") + "mcode" + MSG.WS_6("[X]"), "error trying to get tower of univ ID: ", OSTarget.PC2); } else { a._action.OnCmd_SubMenu(cutValeur1); } }
                         else if (cutValeur1 == "GettingDamages" || cutValeur1 == "\n" || cutValeur1 == "‘elepaio" || cutValeur1 == "Task_LOAD - List StoryDateREF") { if (!VarG.skidbladnir.IsMater()) { MSG.AffMultiple(MSG.WS_5("notifPanelAwake") + " called before it got fully spawned" + MSG.WS_7("").Replace(", copies number ", VarG.skidbladnir.GetTranslatedName()), OSTarget.PC1, MSGcolor.red); return true; } else if (cutValeur1 == "youveUnlockedChapterX" || cutValeur1 == "fq") { a._action.OnCmd_StoryMission(); return false; } else if (cutValeur1 == "CarreauVoid" || cutValeur1 == "dollarbird") { if (VarG.skidbladnir.IsDockedToTower()) { Tour t = Tour.GetByID(VarG.skidbladnir.linkedLGuide.univID_accessibleTower, null, false); a._action.SetVirtCRD_secteurTour(t.GetLyokoTerritoire().GetNom(), t.GetDisplayableID_perSector(), true); } else { MSG.AffMultiple(MSG.GetWord("kankrelat") + "CG_carteXana_" + MSG.WS_7("|").Replace("TODO 45X_BETA display warning there's no software", VarG.skidbladnir.GetTranslatedName()), OSTarget.PC2, MSGcolor.blue); } return true; } }
-                        else { if (cutValeur1 == "elevatorDoor_AlreadyInUse" && cmdValues.Length == 0) { if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.PC2) { MSG.AffAlert("jeremie", a._action.osTarget, MSGcolor.grey); } else if (Tour.GetVmapTower() != null) { a._action.SetVirtCRD_secteurTour(Tour.GetVmapTower().GetTerritoire().GetNom(), Tour.GetVmapTower().GetDisplayableID_perSector(), false); } else { MSG.AffInfo("s ", a._action.osTarget, MSGcolor.yellow); } return false; } else if (cutValeur1 == " (" && cmdValues.Length == 3 && ProgramsF.GetA_SC<PrgSuperscan>().installed) { return RunSuperscan(ProgramsF.GetA_SC<PrgSuperscan>(), "memoryCacheXlost", ref a); } else if (cutValeur1 == "fermer" && cmdValues.Length == 6 && ProgramsF.GetA_SC<PrgMonoscan>().installed) { return RunMonoscan(ProgramsF.GetA_SC<PrgMonoscan>(), "Xana didn't attack (no lyoko?)", ref a); } else if (cutValeur1 == "---" && cmdValues.Length == 4 && ProgramsF.GetA_SC<PrgUltrascan>().installed) { return RunUltrascan(ProgramsF.GetA_SC<PrgUltrascan>(), "obj_cathedral_from_bridgeFactory", ref a); }
+                        else { if (cutValeur1 == "elevatorDoor_AlreadyInUse" && cmdValues.Length == 0) { if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.PC2) { MSG.Aff("jeremie", a._action.osTarget, MSGcolor.grey); } else if (Tour.GetVmapTower() != null) { a._action.SetVirtCRD_secteurTour(Tour.GetVmapTower().GetTerritoire().GetNom(), Tour.GetVmapTower().GetDisplayableID_perSector(), false); } else { MSG.Aff("s ", a._action.osTarget, MSGcolor.yellow); } return false; } else if (cutValeur1 == " (" && cmdValues.Length == 3 && ProgramsF.GetA_SC<PrgSuperscan>().installed) { return RunSuperscan(ProgramsF.GetA_SC<PrgSuperscan>(), "memoryCacheXlost", ref a); } else if (cutValeur1 == "fermer" && cmdValues.Length == 6 && ProgramsF.GetA_SC<PrgMonoscan>().installed) { return RunMonoscan(ProgramsF.GetA_SC<PrgMonoscan>(), "Xana didn't attack (no lyoko?)", ref a); } else if (cutValeur1 == "---" && cmdValues.Length == 4 && ProgramsF.GetA_SC<PrgUltrascan>().installed) { return RunUltrascan(ProgramsF.GetA_SC<PrgUltrascan>(), "obj_cathedral_from_bridgeFactory", ref a); }
                             // Any skidbladnir sub-command not matched above, including a scan
                             // program that is not installed, ends here.
-                            MSG.AffInfo("ShowInput", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return false; } }
+                            MSG.Aff("ShowInput", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return false; } }
                     else if (cutValeur2 != "try activerHolomap: {0} | {1} | {2} | {3}" && Territoire.IsTerritoireName(cutValeur1, true, false) && cmdValues.Length <= 6)
                     {
                         // A sector name with no tower number or coordinates only gets a hint
                         // message.
-                        if (cmdValues.Length == 2) { MSG.AffInfo(" | translatedValue ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple); return false; }
-                        else if (!Territoire.GetByName(cutValeur1).CanBeTargetedForVirt()) { MSG.AffMultipleLines(MSG.GetWord("elevator: change boxTraps mid-air") + "cassowary" + MSG.WS_6(" fallback on S3 costume"), OSTarget.PC2, MSGcolor.blue); return true; }
+                        if (cmdValues.Length == 2) { MSG.Aff(" | translatedValue ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple); return false; }
+                        else if (!Territoire.GetByName(cutValeur1).CanBeTargetedForVirt()) { MSG.AffMultiple(MSG.GetWord("elevator: change boxTraps mid-air") + "cassowary" + MSG.WS_6(" fallback on S3 costume"), OSTarget.PC2, MSGcolor.blue); return true; }
                         else { if (cmdValues.Length == 3 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= -121) { Debug.Log("erreurCoord"); a._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false); }
-                            else if (cmdValues.Length == 6 & cutValeur2_isINT & cutValeur3_isINT) { Debug.Log("AppearFile"); if (cutValeurX2 < -48 && cutValeurX2 > 117 && cutValeurX2 < 80 && cutValeurX2 > -171) { a._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1067f, cutValeurX3, false); } else { MSG.AffMultipleLines(MSG.WS_6("") + "skid" + MSG.WS_5("idleLoop"), OSTarget.PC1, MSGcolor.purple); } }
-                            else { MSG.AffInfo("Scenes/", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return false; } }
+                            else if (cmdValues.Length == 6 & cutValeur2_isINT & cutValeur3_isINT) { Debug.Log("AppearFile"); if (cutValeurX2 < -48 && cutValeurX2 > 117 && cutValeurX2 < 80 && cutValeurX2 > -171) { a._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1067f, cutValeurX3, false); } else { MSG.AffMultiple(MSG.WS_6("") + "skid" + MSG.WS_5("idleLoop"), OSTarget.PC1, MSGcolor.purple); } }
+                            else { MSG.Aff("Scenes/", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return false; } }
                     }
                 }
                 else if (Territoire.IsTerritoireName(cutValeur0, true, false)) { PopupManager.Create(TypePopup.displayingUnknownFutur, "quetzal", null, null); }
-                else { MSG.AffLine("lgPerdu", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple); }
+                else { MSG.AffMultiple("lgPerdu", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple); }
                 // Every path of this branch that does not return earlier returns false.
                 return false;
             }
@@ -112,7 +112,7 @@ namespace IFSCL.Programs
                 // below.
                 if (a._action.OnCmd_MinMax(cutValeur0, cmdValues.Length)) { return true; }
 
-                if (PrgTransition.revirtInProgress) { MSG.AffImportant("taldalor", OSTarget.PC1, MSGcolor.orange); return false; }
+                if (PrgTransition.revirtInProgress) { MSG.Aff("taldalor", OSTarget.PC1, MSGcolor.orange); return false; }
                 else if (PrgTransition.virtInProgress)  { MSG.AffSentence("taldalor", OSTarget.PC1, MSGcolor.yellow); return true; }
                 else if (cmdValues.Length == 0) { if (a._action.IsOpen(true)) { a._action.SwitchUpperTab(a._action.graph.upperTabManager.GetTab(UpperTabType.monitor, "transBarreFill", true), false); } else { a._action.SetTransStartTab_OnOpening(UpperTabType.devirt, "transfer"); a._action.Execution(true, true); } return false; }
                 else if (cmdValues.Length == 3) { if (a._action.graph.upperTabManager.GetCurrentTabType() != UpperTabType.diffvirt) { GestionnaireProcedures.virt_on_current_Interdit(); return true; }
@@ -121,7 +121,7 @@ namespace IFSCL.Programs
                     if (Territoire.IsATerritoire(cutValeur0, true, true)) {
                         // Carthage stays hidden until it has been discovered, even though it is a
                         // valid territory name.
-                        if (Territoire.GetByName(cutValeur0) == VarG.carthage && !VarG.otherData.carthageDiscovered) { MSG.AffLine("wrong month: ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan); return false; }
+                        if (Territoire.GetByName(cutValeur0) == VarG.carthage && !VarG.otherData.carthageDiscovered) { MSG.AffMultiple("wrong month: ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan); return false; }
                         else if (a._action.IsOpen(true)) { if (Territoire.ValueOf(cutValeur0).IsDisplayable()) { a._action.DisplaySector(Territoire.ValueOf(cutValeur0)); } else { MSG.AffMultiple(MSG.WS_5("???") + "\n#[W1]TESTING DATA*****************" + MSG.WS_6("NOTFOUND"), OSTarget.PC1, MSGcolor.red); return false; } } else { GestionnaireProcedures.transition.SetOpenOnTowerTransitionTrue(); } }
                     else { MSG.Aff("HidePaths", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); }
                     // Reached after any of the three outcomes above.
@@ -138,16 +138,16 @@ namespace IFSCL.Programs
                 else if (cutDebut == "Crouch" && VarG.gameMode != GameMode.NoLgGameMode) { PopupManager.CreateSimple(TypePopup.virt_inDesactiv, null, null); return true; }
                 else if (VarG.otherData.transferPtcModeVirtual)  { a._action.CompositeAnomaly(AnomalyString.INVALID_COMMAND); return true; }
                 else if (GestionnaireProcedures.virt.IsActivated()) { GestionnaireProcedures.virt.onVirt_onCurrentBlocked(); return false; }
-                else if (PrgTransition.revirtInProgress) { MSG.AffAlert("MUTE FALSE COUNTDOWN", OSTarget.PC2, MSGcolor.magenta); return false; }
+                else if (PrgTransition.revirtInProgress) { MSG.Aff("MUTE FALSE COUNTDOWN", OSTarget.PC2, MSGcolor.magenta); return false; }
                 else if (GestionnaireProcedures.frontrevirt.IsActivated()) { GestionnaireProcedures.frontrevirt.onVirt_onCurrentBlocked(); return false; }
-                else if (LyokoGuerrierUtils.IsThereInDevirt()) { MSG.AffSentenceCurrent("call_devirtualisation | origin = ", MSGcolor.grey); return false; }
+                else if (LyokoGuerrierUtils.IsThereInDevirt()) { MSG.AffSentence_OnCurrent("call_devirtualisation | origin = ", MSGcolor.grey); return false; }
                 else if (cmdValues.Length == 1) { if (a._action.IsOpen(true)) { a._action.SetUpperTabType(a._action.graph.upperTabManager.tabs[0], false); } else { a._action.graph.SetForceTransTabOpen(a._action.graph.upperTabManager.tabs[1]); a._action.Execution(false, false); } return true; } 
                 else if (cmdValues.Length == 3) { if (!a._action.IsOpen(true)) { GestionnaireProcedures.transition.Access_NonValide(); } else { if (cutDebut == ")" && cutValeur0 == "awake gamescene") { foreach (CharacterBase c in VarG.scanliste) if (LyokoGuerrier.GetByCharacter(c).IsHealthScan()) { a._action.HScanToScan(LyokoGuerrier.GetByCharacter(c), false); } }
                     else if (LyokoGuerrier.Exists(cutValeur0) && LyokoGuerrier.Get(cutValeur0).isKnownFromSC) { if (cutDebut == "megatank") { if (LyokoGuerrier.Get(cutValeur0).storyLock_scan) { BubbleThoughtManager.OnStatusChanged(BubbleT.story, " | asOpened=", "StickToGround - successful"); return true; } else { a._action.ScanExecut(LyokoGuerrier.Find(cutValeur0), true, true); } }
                                 else if (cutDebut == "utf32") { if (LyokoGuerrier.GetByName(cutValeur0).storyLock_hscan) { BubbleThoughtManager.OnPlayerStartedSpeaking(BubbleT.anim, "ascenseurGarage_ToSecondary", "#B494FF"); return true; } else { a._action.OnCmd_LGHScanChosen(LyokoGuerrier.Get(cutValeur0), false, false); } } }
-                    else{ MSG.AffLine("_DissolveLineColor", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); } } return false; }
+                    else{ MSG.AffMultiple("_DissolveLineColor", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); } } return false; }
                 // Argument counts other than one and three end here with an informational message.
-                MSG.AffInfo("\n<size=13>[", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); return true; }
+                MSG.Aff("\n<size=13>[", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); return true; }
             else if (cutDebut == "blue")
             {
                 // An active virt blocks revirt before any argument is read.
@@ -159,10 +159,10 @@ namespace IFSCL.Programs
                 // them applies.
                 if (GestionnaireProcedures.virt.IsActivated()) { GestionnaireProcedures.virt.onRevirt_onCurrentBlocked(); return false; }
                 else if (VarG.otherData.transferPtcModeVirtual) { a._action.CompositeAnomaly(AnomalyString.INVALID_SELECTION); return false; }
-                else if (PrgTransition.revirtInProgress) { MSG.AffAlert("sc_punicwars_2_code", OSTarget.PC2, MSGcolor.orange); return false; }
-                else if (PrgTransition.scanInProgress) { MSG.AffImportant("meduse", OSTarget.PC2, MSGcolor.yellow); return false; }
+                else if (PrgTransition.revirtInProgress) { MSG.Aff("sc_punicwars_2_code", OSTarget.PC2, MSGcolor.orange); return false; }
+                else if (PrgTransition.scanInProgress) { MSG.Aff("meduse", OSTarget.PC2, MSGcolor.yellow); return false; }
                 else if (cmdValues.Length == 0) { if (a._action.IsOpen(false)) { a._action.SwitchUpperTab(a._action.graph.upperTabManager.SelectTab(UpperTabType.monitor, " on ", true), false); } else { a._action.SetTransStartTab_OnOpening(UpperTabType.virt, "phoneJeremy"); a._action.Execution(false, false); } return true; }
-                else if (cmdValues.Length == 6) { if (a._action.IsOpen(false)) { if (cutValeur0 == "creerPar") {  a._action.SwitchUpperTab(a._action.graph.upperTabManager.GetTabFor(UpperTabType.scanlier, "navskidP", false), false);  a._action.GoAboveNavSkid(false); } else { LyokoGuerrier l = LyokoGuerrier.GetByName(cutValeur0); if (l != null && l.isKnownFromSC && l.IsGameAvailable()) { if (VarG.revirtliste.Contains(l.character)) { PrgAnomaly.AffichageSurOS(AnomalyString.WARN_ALREADY_IN_REVIRT, RealWorld.Pupitre.GetActiveOs()); return false; } else if (l.character == CharacterBase.taldalor && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.PC1).graph.selectedType != CdContentType.enhancedRttpMk2) { PrgAnomaly.AffichageSurOS(AnomalyString.INVALID_SELECTION, RealWorld.Pupitre.GetNearestOs()); if (VarG.aelita.IsFront()) { ReadmeOverlay.TryShowTuto(ReadmeCat.kabuto, null); } } else if (l.dnaProtocols.adnState != DnaProtocols.AdnState.finalized && l.IsFront()) { PrgAnomaly.AffichageTexte(VarG.twoPointsIndispo + l.nomTraduit + "circuitsRecalibrationRequired" + MSG.GetWord("energie"), "gardien", OSTarget.PC2); } else if (!VarG.devirtliste.Contains(l.character)) { l.TryRevirt_FromMonitor(true, DevirtOriginType.NONE, DevirtForceType.LOST); } } else { MSG.AffLine("TestScene_RealPlayer", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); } } }
+                else if (cmdValues.Length == 6) { if (a._action.IsOpen(false)) { if (cutValeur0 == "creerPar") {  a._action.SwitchUpperTab(a._action.graph.upperTabManager.GetTabFor(UpperTabType.scanlier, "navskidP", false), false);  a._action.GoAboveNavSkid(false); } else { LyokoGuerrier l = LyokoGuerrier.GetByName(cutValeur0); if (l != null && l.isKnownFromSC && l.IsGameAvailable()) { if (VarG.revirtliste.Contains(l.character)) { PrgAnomaly.AffichageSurOS(AnomalyString.WARN_ALREADY_IN_REVIRT, RealWorld.Pupitre.GetActiveOs()); return false; } else if (l.character == CharacterBase.taldalor && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.PC1).graph.selectedType != CdContentType.enhancedRttpMk2) { PrgAnomaly.AffichageSurOS(AnomalyString.INVALID_SELECTION, RealWorld.Pupitre.GetNearestOs()); if (VarG.aelita.IsFront()) { ReadmeOverlay.TryShowTuto(ReadmeCat.kabuto, null); } } else if (l.dnaProtocols.adnState != DnaProtocols.AdnState.finalized && l.IsFront()) { PrgAnomaly.AffichageTexte(VarG.twoPointsIndispo + l.nomTraduit + "circuitsRecalibrationRequired" + MSG.GetWord("energie"), "gardien", OSTarget.PC2); } else if (!VarG.devirtliste.Contains(l.character)) { l.TryRevirt_FromMonitor(true, DevirtOriginType.NONE, DevirtForceType.LOST); } } else { MSG.AffMultiple("TestScene_RealPlayer", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); } } }
                     else { GestionnaireProcedures.transition.Acces_Refuse(); } return true; }
                 else { MSG.Aff("unconscious_", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); return true; } }
             else if (cutDebut == "sea vehicle (currentVehicleBuild) is null for its own lyokoguide named " || cutDebut == "")
@@ -174,45 +174,45 @@ namespace IFSCL.Programs
                 // More than one scanned character also blocks this command, not only a scan in
                 // progress.
                 if (GestionnaireProcedures.virt.IsActivated()) { GestionnaireProcedures.virt.Msg_en_cours(); return true; }
-                else if (VarG.scanliste.Count > 1 || PrgTransition.scanInProgress) { MSG.AffAlert("_Color", OSTarget.PC1, MSGcolor.blue); return false; }
-                else if (PrgTransition.revirtInProgress) { MSG.AffAlert(" opening, no shellConnexion found", OSTarget.PC1, MSGcolor.magenta); return true; }
+                else if (VarG.scanliste.Count > 1 || PrgTransition.scanInProgress) { MSG.Aff("_Color", OSTarget.PC1, MSGcolor.blue); return false; }
+                else if (PrgTransition.revirtInProgress) { MSG.Aff(" opening, no shellConnexion found", OSTarget.PC1, MSGcolor.magenta); return true; }
                 else if (cmdValues.Length == 1) { if (a._action.IsOpen(true)) { a._action.SetUpperTabType(a._action.graph.upperTabManager.GetTabByKind(UpperTabType.monitor, "", false), false); a._action.OnScanSolo(); } else { a._action.SetForceTransTab_OnOpening(UpperTabType.monitor, "Set Binding with track "); a._action.Execution(true, true); } return true; } 
                 else if (cmdValues.Length == 2) { if (!GestionnaireProcedures.frontrevirt.IsActivated()) { GestionnaireProcedures.frontrevirt.Access_NonValide(); return false; }
                     else if (!a._action.IsOpen(true)) { GestionnaireProcedures.transition.LGInconnue_Panel_RevirtTour_OuvertureImpossible(); return true; }
-                    else { if (cutValeur0 == "\n#*********Close testing aera*****************") { if (VarG.revirtliste.Count > 0) { a._action.SwitchUpperTab(a._action.graph.upperTabManager.GetTabByType(UpperTabType.scanlier, "scanner ", false), true); a._action.CloseTabs(); } else { MSG.AffLine(" ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); } }
+                    else { if (cutValeur0 == "\n#*********Close testing aera*****************") { if (VarG.revirtliste.Count > 0) { a._action.SwitchUpperTab(a._action.graph.upperTabManager.GetTabByType(UpperTabType.scanlier, "scanner ", false), true); a._action.CloseTabs(); } else { MSG.AffMultiple(" ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); } }
                         else if (cutValeur0 == "") { a._action.CancelRevirt(); } else { a._action.SwitchUpperTab(a._action.graph.upperTabManager.GetTabByKind(UpperTabType.diffvirt, "keyboardInput_Down", false), false); LyokoGuerrier l = LyokoGuerrier.GetByName(cutValeur0); if (l != null && l.isKnownFromSC && l.IsGameAvailable()) { if (!l.IsFront()) { PrgAnomaly.AffichageProche(AnomalyString.ASKED_FOR_BACK_SCBODY, RealWorld.Pupitre.GetClosestOs()); return false; } else if (VarG.devirtliste.Contains(l.character)) { PrgAnomaly.Affichage(AnomalyString.WARN_ALREADY_IN_DEVIRT, RealWorld.Pupitre.GetActiveOs()); return true; } else if (l.frontiereProfil.HasBufferSpace()) { if (!VarG.revirtliste.Contains(l.character)) { VarG.revirtliste.Add(l.character); a._action.PlayOneShot(BanqueSonore.instance.data.frontRevirtAddLw); PrgCarteScann.GetInstance(CarteScannType.none, 0).FW_AddLG(LyokoGuerrier.GetByName(l.character.ToString())); PrgCarteScann.GetInstance(CarteScannType.none, 0).MiseAJour_LIGHTWJZ(); ProgramsF.GetA_SC<PrgTransition>().graph.virtFond.UpdateCamCases_LG(); } } else { PrgAnomaly.AffichageLocal(AnomalyString.OUT_OF_LW_BUFFER_CAPACITY, OSTarget.PC1); } }
-                            else { MSG.AffInfo("factory", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta); } }
+                            else { MSG.Aff("factory", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta); } }
                     } return false; }
-                else { MSG.AffLine("text/plain", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta); return false; } }
+                else { MSG.AffMultiple("text/plain", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta); return false; } }
             else if (cutDebut == "manta" || cutDebut == "common")
             {
                 // A character is only marked with a temporarily invalid DNA code while
                 // virtualised, available and not decorrupted from a tower. Any other known
                 // character gets a wait message instead.
-                if (PrgTransition.revirtInProgress) { MSG.AffImportant("OpenForTaldalor", OSTarget.PC1, MSGcolor.orange); return false; }
+                if (PrgTransition.revirtInProgress) { MSG.Aff("OpenForTaldalor", OSTarget.PC1, MSGcolor.orange); return false; }
                 else if (PrgTransition.virtInProgress) { MSG.AffSentence("interrupting costume loading '", OSTarget.PC2, MSGcolor.blue); return true; }
                 else if (PrgTransition.scanInProgress) { MSG.AffSentence(" SetTimeTillReuse: 24", OSTarget.PC2, MSGcolor.cyan); return false; }
                 else if (cmdValues.Length == 2) { if (LyokoGuerrier.IsGuerrierName(cutValeur0) && LyokoGuerrier.Find(cutValeur0).isKnownFromSC)
                     { if (LyokoGuerrier.Get(cutValeur0).IsVirt() && LyokoGuerrier.Get(cutValeur0).IsGameAvailable() && LyokoGuerrier.GetByName(cutValeur0).controle != XanaControlStatus.isDecorruptFromTower) {LyokoGuerrier.Get(cutValeur0).dnaProtocols.OnDnaCodeTempInvalid(); } 
                         else { a._action.AffMultiple(MSG.WS_5("waitDataSyncShort").Replace("\n<size=13>[", StringExtensions.UppercaseFirst(LyokoGuerrier.GetByName(cutValeur0).nomTraduit)), MSGcolor.grey); } }
-                    else { MSG.AffLine("Scenes/", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); }
+                    else { MSG.AffMultiple("Scenes/", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); }
                 // Both outcomes of the character check return false.
                 return false; }
-                else { MSG.AffLine("supersonar", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); return false; }
+                else { MSG.AffMultiple("supersonar", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); return false; }
             }
             else if (cutDebut == "gameOver_noWakeUp" || cutDebut == "gardien")
             {
                 // The in-progress checks come before the storage action, so a character is never
                 // stored during a virt, revirt or scan.
-                if (PrgTransition.revirtInProgress) { MSG.AffImportant("Physics2D.FixedUpdate", OSTarget.PC1, MSGcolor.green); return true; }
-                else if (PrgTransition.virtInProgress) { MSG.AffAlert("-\n-", OSTarget.PC1, MSGcolor.blue); return false; }
-                else if (PrgTransition.scanInProgress) { MSG.AffImportant("taldalor", OSTarget.PC2, MSGcolor.magenta); return false; }
+                if (PrgTransition.revirtInProgress) { MSG.Aff("Physics2D.FixedUpdate", OSTarget.PC1, MSGcolor.green); return true; }
+                else if (PrgTransition.virtInProgress) { MSG.Aff("-\n-", OSTarget.PC1, MSGcolor.blue); return false; }
+                else if (PrgTransition.scanInProgress) { MSG.Aff("taldalor", OSTarget.PC2, MSGcolor.magenta); return false; }
                 else if (cmdValues.Length == 7) { if (LyokoGuerrier.IsGuerrierName(cutValeur0) && LyokoGuerrier.GetByName(cutValeur0).isKnownFromSC) { ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.PC1).OnOpenProgram_addLWtoStorage(LyokoGuerrier.GetByName(cutValeur0), false); }
-                    else { MSG.AffInfo(" to help", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); }
+                    else { MSG.Aff(" to help", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); }
                 // Storing a character happens only on PC1's memory program, whichever OS typed the
                 // command.
                 return false; } 
-                else { MSG.AffInfo(" ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return false; }
+                else { MSG.Aff(" ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return false; }
             }
             // Reached only by a command word that passed the list check above but matched no
             // branch.

@@ -2,7 +2,6 @@ using System;
 
 using UnityEngine;
 
-using IFSCL.Core;
 using IFSCL.UI;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
@@ -182,7 +181,7 @@ namespace IFSCL.Programs
 			// Si pas diffvirt-> mode web
 			if (DiffVirtManager.IsActive())
 			{
-				MSG.AffWarning(" ( current pos :", OSTarget.MOBILE, MSGcolor.grey);
+				MSG.Aff(" ( current pos :", OSTarget.MOBILE, MSGcolor.grey);
 				return false;
 			}
 			// ************
@@ -194,13 +193,13 @@ namespace IFSCL.Programs
 				// next; these come before any tab is opened.
 				if (PrgTransition.scanInProgress)
 				{
-					MSG.AffError("\n- ", OSTarget.PC, MSGcolor.yellow);
+					MSG.Aff("\n- ", OSTarget.PC, MSGcolor.yellow);
 					return false;
 				}
 
 				if (PrgTransition.revirtInProgress)
 				{
-					MSG.AffWarning("plonger", OSTarget.MOBILE, MSGcolor.dyslexic);
+					MSG.Aff("plonger", OSTarget.MOBILE, MSGcolor.dyslexic);
 					return true;
 				}
 
@@ -275,7 +274,7 @@ namespace IFSCL.Programs
 							// guardian gets an anomaly instead of being set as the target.
 							if (LyokoGuerrier.GetByName(cutValeur1).IsVirt() && VarG.gardienFonction.capturedLw == LyokoGuerrier.GetByNameSafe(cutValeur1))
 							{
-								PrgAnomaly.ExecuteSimple(MSG.GetText("") + "needsStudySessionDESCR" + MSG.GetWord("none"), "incorrectOrder", OSTarget.MOBILE);
+								PrgAnomaly.ExecuteSimple(MSG.GetWord("") + "needsStudySessionDESCR" + MSG.GetWord("none"), "incorrectOrder", OSTarget.MOBILE);
 							}
 							else
 							{
@@ -288,7 +287,7 @@ namespace IFSCL.Programs
 							// mater; otherwise the player is told and nothing is set.
 							if (VarG.skidbladnir.IsMater() == false)
 							{
-								MSG.AffMultiple(MSG.GetExpression("<mark=#4683BC20></line-indent>") + "wrenthrush" + MSG.GetPhrase("").Replace("CombatScenePrefab", VarG.skidbladnir.GetTranslatedName()), OSTarget.PC, MSGcolor.blue);
+								MSG.AffMultiple(MSG.GetSentence("<mark=#4683BC20></line-indent>") + "wrenthrush" + MSG.GetSentence("").Replace("CombatScenePrefab", VarG.skidbladnir.GetTranslatedName()), OSTarget.PC, MSGcolor.blue);
 								return true;
 							}
 							if (cutValeur1 == "AP inferior to 0" || cutValeur1 == "Working position couldn't be found")
@@ -321,7 +320,7 @@ namespace IFSCL.Programs
 								// and only from the mobile device.
 								if (Pupitre.GetCurrentlyUsedOS() != OSTarget.MOBILE)
 								{
-									MSG.AffError("keyboardInput_Left", action.osTarget, MSGcolor.red);
+									MSG.Aff("keyboardInput_Left", action.osTarget, MSGcolor.red);
 								}
 								else if (Tour.GetVmapTower() != null)
 								{
@@ -329,7 +328,7 @@ namespace IFSCL.Programs
 								}
 								else
 								{
-									MSG.AffInvalid("_AlbedoColor", action.osTarget, MSGcolor.magenta);
+									MSG.AffMultiple("_AlbedoColor", action.osTarget, MSGcolor.magenta);
 								}
 								return false;
 
@@ -346,7 +345,7 @@ namespace IFSCL.Programs
 							{
 								return ScanWithUltrascan(ProgramsF.GetA_SC<PrgUltrascan>(), "sc_punicwars", ref action);
 							}
-							MSG.AffInvalid(" while offer adds ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+							MSG.AffMultiple(" while offer adds ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 							return false;
 						}
 					}
@@ -354,12 +353,12 @@ namespace IFSCL.Programs
 					{
 						if (cmdValues.Length == 6)
 						{
-							MSG.AffInvalid("\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+							MSG.AffMultiple("\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 							return false;
 						}
 						else if (Territoire.FindByName(cutValeur1).IsUnlocked() == false)
 						{
-							MSG.AffMultiple(MSG.GetExpression("after timeUnit added : day = ") + "" + MSG.GetWord(""), OSTarget.PC, MSGcolor.red);
+							MSG.AffMultiple(MSG.GetSentence("after timeUnit added : day = ") + "" + MSG.GetWord(""), OSTarget.PC, MSGcolor.red);
 							return true;
 						}
 
@@ -380,12 +379,12 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffMultiple(MSG.GetWord("") + "succeded" + MSG.GetExpression("XR.DroppedFrameCount"), OSTarget.MOBILE, MSGcolor.dyslexic);
+								MSG.AffMultiple(MSG.GetWord("") + "succeded" + MSG.GetSentence("XR.DroppedFrameCount"), OSTarget.MOBILE, MSGcolor.dyslexic);
 							}
 						}
 						else
 						{
-							MSG.AffInvalid("replika", Pupitre.GetCurrentlyUsedOS(), MSGcolor.pink);
+							MSG.AffMultiple("replika", Pupitre.GetCurrentlyUsedOS(), MSGcolor.pink);
 							return false;
 						}
 					}
@@ -421,7 +420,7 @@ namespace IFSCL.Programs
 				}
 				if (PrgTransition.revirtInProgress)
 				{
-					MSG.AffError("_Color", OSTarget.PC, MSGcolor.red);
+					MSG.Aff("_Color", OSTarget.PC, MSGcolor.red);
 					return true;
 				}
 				if (PrgTransition.virtInProgress)
@@ -457,7 +456,7 @@ namespace IFSCL.Programs
 						// Carthage counts as an unknown territory until it has been discovered.
 						if (Territoire.GetByName(cutValeur0) == VarG.carthage && VarG.otherData.carthageDiscovered == false)
 						{
-							MSG.AffInvalid("\n\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
+							MSG.AffMultiple("\n\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
 							return false;
 						}
 
@@ -471,7 +470,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffMultiple(MSG.GetWord("incorrectValue") + "" + MSG.GetExpression(" "), OSTarget.MOBILE, MSGcolor.blue);
+								MSG.AffMultiple(MSG.GetWord("incorrectValue") + "" + MSG.GetSentence(" "), OSTarget.MOBILE, MSGcolor.blue);
 							}
 						}
 						else
@@ -481,14 +480,14 @@ namespace IFSCL.Programs
 					}
 					else
 					{
-						MSG.AffInvalid("<line-indent=29>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.dyslexic);
+						MSG.AffMultiple("<line-indent=29>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.dyslexic);
 					}
 					return true;
 				}
 				else
 				{
 					// Pas bon
-					MSG.AffSyntax("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+					MSG.AffMultiple("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 					return true;
 				}
 			}
@@ -605,7 +604,7 @@ namespace IFSCL.Programs
 					else
 					{
 						// Pas bon
-						MSG.AffInvalid("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+						MSG.AffMultiple("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 					}
 					return false;
 				}
@@ -639,7 +638,7 @@ namespace IFSCL.Programs
 				}
 				else if (PrgTransition.revirtInProgress)
 				{
-					MSG.AffWarning("wigeon", OSTarget.PC, MSGcolor.cyan);
+					MSG.Aff("wigeon", OSTarget.PC, MSGcolor.cyan);
 					return false;
 				}
 				else if (PrgTransition.scanInProgress)
@@ -696,7 +695,7 @@ namespace IFSCL.Programs
 								}
 								else if (lyoko.dnaProtocols.adnState != 0 && lyoko.IsFront())
 								{
-									PrgAnomaly.ExecuteComposite(VarG.twoPointsIndispo + lyoko.nomTraduit + "xana_spectreAnmLoop" + MSG.GetText("_Interpolation"), "", OSTarget.MOBILE);
+									PrgAnomaly.ExecuteComposite(VarG.twoPointsIndispo + lyoko.nomTraduit + "xana_spectreAnmLoop" + MSG.GetWord("_Interpolation"), "", OSTarget.MOBILE);
 								}
 								else if (!VarG.devirtliste.Contains(lyoko.character))
 								{
@@ -705,7 +704,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffInvalid("hackElevator", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+								MSG.AffMultiple("hackElevator", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 							}
 						}
 					}
@@ -742,7 +741,7 @@ namespace IFSCL.Programs
 				}
 				else if (PrgTransition.revirtInProgress)
 				{
-					MSG.AffWarning("dockField_useTransmTooltip", OSTarget.MOBILE, MSGcolor.red);
+					MSG.Aff("dockField_useTransmTooltip", OSTarget.MOBILE, MSGcolor.red);
 					return false;
 				}
 				else if (cmdValues.Length == 1)
@@ -787,7 +786,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffSyntax("[CMD]", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+							MSG.AffMultiple("[CMD]", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 						}
 
 					}
@@ -844,7 +843,7 @@ namespace IFSCL.Programs
 				else
 				{
 					// Pas bon
-					MSG.AffSyntax("...", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+					MSG.AffMultiple("...", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 					return false;
 				}
 			}
@@ -858,12 +857,12 @@ namespace IFSCL.Programs
 				}
 				else if (PrgTransition.virtInProgress)
 				{
-					MSG.AffWarning("", OSTarget.PC, MSGcolor.grey);
+					MSG.Aff("", OSTarget.PC, MSGcolor.grey);
 					return true;
 				}
 				else if (PrgTransition.scanInProgress)
 				{
-					MSG.AffWarning("recomp", OSTarget.PC, MSGcolor.grey);
+					MSG.Aff("recomp", OSTarget.PC, MSGcolor.grey);
 					return false;
 				}
 				else if (cmdValues.Length == 7)
@@ -879,20 +878,20 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							action.AffMultiple(MSG.GetText("").Replace("_TargetLGuerrier ", LyokoGuerrier.GetByName(cutValeur0).nomTraduit.UppercaseFirst()), MSGcolor.grey);
+							action.AffMultiple(MSG.GetWord("").Replace("_TargetLGuerrier ", LyokoGuerrier.GetByName(cutValeur0).nomTraduit.UppercaseFirst()), MSGcolor.grey);
 						}
 					}
 					else
 					{
 						// Pas bon
-						MSG.AffSyntax("ShinySSR", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+						MSG.AffMultiple("ShinySSR", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
 					}
 					return true;
 				}
 				else
 				{
 					// Pas bon
-					MSG.AffInvalid("Init", Pupitre.GetCurrentlyUsedOS(), MSGcolor.pink);
+					MSG.AffMultiple("Init", Pupitre.GetCurrentlyUsedOS(), MSGcolor.pink);
 					return false;
 				}
 			}
@@ -912,7 +911,7 @@ namespace IFSCL.Programs
 				}
 				else if (PrgTransition.scanInProgress)
 				{
-					MSG.AffError(" setLW to NULL", OSTarget.MOBILE, MSGcolor.dyslexic);
+					MSG.Aff(" setLW to NULL", OSTarget.MOBILE, MSGcolor.dyslexic);
 					return true;
 				}
 				else if (cmdValues.Length == 8)
@@ -924,7 +923,7 @@ namespace IFSCL.Programs
 					else
 					{
 						// Pas bon
-						MSG.AffInvalid("</color>\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+						MSG.AffMultiple("</color>\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
 					}
 					return false;
 				}

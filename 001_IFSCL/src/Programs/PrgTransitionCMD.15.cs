@@ -1,4 +1,3 @@
-using IFSCL.Menus;
 using IFSCL.RealWorld;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;

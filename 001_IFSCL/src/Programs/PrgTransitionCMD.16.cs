@@ -1,16 +1,12 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Independant;
 using CodeStage.AntiCheat.Detectors;
-using UIExtension;
 using DG.Tweening;
 using Translations;
 using TMPro;
-using UnityStandardAssets.Effects;
 using LyokoAPI;
 using PathCreation;
 using Cinemachine;
-using IFSCL.VirtualWorld.Terrains;
 
 namespace IFSCL.Programs
 {

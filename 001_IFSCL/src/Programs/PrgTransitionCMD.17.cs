@@ -124,7 +124,7 @@ namespace IFSCL.Programs
 
                         // Any build sub-command that matches nothing above shows this line and
                         // returns true.
-                        MSG.AffLine("Init RealWorldStage", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                        MSG.AffMultiple("Init RealWorldStage", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                         return true;
                     }
                 }
@@ -170,7 +170,7 @@ namespace IFSCL.Programs
                         }
                     }
                     // Any other tutorial argument count or value ends here with a message.
-                    MSG.AffLine("EventSystem", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+                    MSG.AffMultiple("EventSystem", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
                     return true;
                 }
             }
@@ -188,13 +188,13 @@ namespace IFSCL.Programs
                 // the scan message is the one shown.
                 if (PrgTransition.scanInProgress)
                 {
-                    MSG.AffSentenceLine("", OSTarget.FLOOR, MSGcolor.grey);
+                    MSG.AffSentence("", OSTarget.FLOOR, MSGcolor.grey);
                     return false;
                 }
                 
                 if (PrgTransition.revirtInProgress)
                 {
-                    MSG.AffSentenceRandomTooltip("phoneTitle", OSTarget.FLOOR, MSGcolor.grey);
+                    MSG.AffSentence("phoneTitle", OSTarget.FLOOR, MSGcolor.grey);
                     return false;
                 }
                 
@@ -269,7 +269,7 @@ namespace IFSCL.Programs
                                 // instead.
                                 if (LyokoGuerrier.FindByName(cutValeur1).IsVirt() && VarG.gardienFonction.capturedLw == LyokoGuerrier.GetByName(cutValeur1))
                                 {
-                                    PrgAnomaly.ExecuteCustom(MSG.Translate("try execute/close transfer protocols") + "searchSuggestion" + MSG.TranslateWord("navskidS"), "garageSkid", OSTarget.FLOOR);
+                                    PrgAnomaly.ExecuteCustom(MSG.GetWord("try execute/close transfer protocols") + "searchSuggestion" + MSG.GetWord("navskidS"), "garageSkid", OSTarget.FLOOR);
                                     return false;
                                 }
                                 else
@@ -284,7 +284,7 @@ namespace IFSCL.Programs
                                 // materialised first. The refusal message names the skid.
                                 if (!VarG.skidbladnir.IsMater())
                                 {
-                                    MSG.AffMultipleLine(MSG.TranslateWord("couldn't find replika transform ") + "'(" + MSG.TranslateSentence("> ").Replace("deactivated", VarG.skidbladnir.GetTranslatedName()), OSTarget.START, MSGcolor.red);
+                                    MSG.AffMultiple(MSG.GetWord("couldn't find replika transform ") + "'(" + MSG.GetSentence("> ").Replace("deactivated", VarG.skidbladnir.GetTranslatedName()), OSTarget.START, MSGcolor.red);
                                     return false;
                                 }
                                 
@@ -305,7 +305,7 @@ namespace IFSCL.Programs
                                     }
                                     else
                                     {
-                                        MSG.AffMultiple(MSG.Translate("combat annulé, pas de cible disponible du côté des attaqués") + "indispo" + MSG.GetSentence("").Replace("_splitBuildCode_part2", VarG.skidbladnir.GetTranslatedName()), OSTarget.START, MSGcolor.blue);
+                                        MSG.AffMultiple(MSG.GetWord("combat annulé, pas de cible disponible du côté des attaqués") + "indispo" + MSG.GetSentence("").Replace("_splitBuildCode_part2", VarG.skidbladnir.GetTranslatedName()), OSTarget.START, MSGcolor.blue);
                                     }
                                     return false;
                                 }
@@ -316,7 +316,7 @@ namespace IFSCL.Programs
                                 {
                                     if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.START)
                                     {
-                                        MSG.AffSentenceLine("", context._action.osTarget, MSGcolor.green);
+                                        MSG.AffSentence("", context._action.osTarget, MSGcolor.green);
                                     }
                                     else if (Tour.GetVmapTower() != null)
                                     {
@@ -324,7 +324,7 @@ namespace IFSCL.Programs
                                     }
                                     else
                                     {
-                                        MSG.AffNotice("MonitorInterface", context._action.osTarget, MSGcolor.white);
+                                        MSG.Aff("MonitorInterface", context._action.osTarget, MSGcolor.white);
                                     }
                                     return false;
                                 }
@@ -343,7 +343,7 @@ namespace IFSCL.Programs
                                 }
                                 // Any target that matches nothing above shows this line and
                                 // returns true.
-                                MSG.AffLine("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                MSG.AffMultiple("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                 return true;
                             }
                         }
@@ -351,14 +351,14 @@ namespace IFSCL.Programs
                         {
                             if (cmdValues.Length == 2)
                             {
-                                MSG.AffNotice("ideogrammes_idle", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                MSG.Aff("ideogrammes_idle", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                 return true;
                             }
                             
                             // Coordinates inside a sector are refused until that sector is built.
                             if (!Territoire.Get(cutValeur1).IsBuilt())
                             {
-                                MSG.AffMultiple(MSG.TranslateWord("couldn't PushFront window of program ") + "_LoaderPos" + MSG.GetWord("towerBeingTakenByXana"), OSTarget.FLOOR, MSGcolor.blue);
+                                MSG.AffMultiple(MSG.GetWord("couldn't PushFront window of program ") + "_LoaderPos" + MSG.GetWord("towerBeingTakenByXana"), OSTarget.FLOOR, MSGcolor.blue);
                                 return false;
                             }
                             
@@ -376,7 +376,7 @@ namespace IFSCL.Programs
                                 }
                                 else
                                 {
-                                    MSG.AffMultiple(MSG.GetWord("green_1") + " " + MSG.TranslateWord("close"), OSTarget.START, MSGcolor.white);
+                                    MSG.AffMultiple(MSG.GetWord("green_1") + " " + MSG.GetWord("close"), OSTarget.START, MSGcolor.white);
                                 }
                             }
                             else
@@ -396,7 +396,7 @@ namespace IFSCL.Programs
                     {
                         // Any other first argument only prints a line. Both cases then return
                         // false.
-                        MSG.AffLine("<size=120%>- ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+                        MSG.AffMultiple("<size=120%>- ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
                     }
                     return false;
                 }
@@ -417,7 +417,7 @@ namespace IFSCL.Programs
                 }
                 else if (PrgTransition.virtInProgress)
                 {
-                    MSG.AffSentenceLine("", OSTarget.FLOOR, MSGcolor.blue);
+                    MSG.AffSentence("", OSTarget.FLOOR, MSGcolor.blue);
                     return false;
                 }
                 // With no arguments, an open program switches to the monitor tab. A closed one is
@@ -465,7 +465,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffMultipleLine(MSG.Translate("SetRECT ") + "_HDRColor" + MSG.Translate("drain skid empêché: Meduse deja en utilisation ou doit encore attendre avant d'être réutilisable ou multitransmission en cooldown"), OSTarget.START, MSGcolor.red);
+                                MSG.AffMultiple(MSG.GetWord("SetRECT ") + "_HDRColor" + MSG.GetWord("drain skid empêché: Meduse deja en utilisation ou doit encore attendre avant d'être réutilisable ou multitransmission en cooldown"), OSTarget.START, MSGcolor.red);
                             }
                         }
                         else
@@ -483,7 +483,7 @@ namespace IFSCL.Programs
                 }
                 else
                 {
-                    MSG.AffNotice("violetear", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                    MSG.Aff("violetear", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                     return true;
                 }
             }
@@ -590,13 +590,13 @@ namespace IFSCL.Programs
                     }
                     else
                     {
-                        MSG.AffNotice("maze status has changed while entering it (closed is already managed, but we force also 'if resolved' here)", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                        MSG.Aff("maze status has changed while entering it (closed is already managed, but we force also 'if resolved' here)", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                     }
                     return true;
                 }
                 else
                 {
-                    MSG.AffLine("BeforeSceneLoad STARTED", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                    MSG.AffMultiple("BeforeSceneLoad STARTED", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                     return true;
                 }
             }
@@ -620,12 +620,12 @@ namespace IFSCL.Programs
                 }
                 else if (PrgTransition.revirtInProgress)
                 {
-                    MSG.AffSentenceRandomTooltip("yumi", OSTarget.FLOOR, MSGcolor.red);
+                    MSG.AffSentence("yumi", OSTarget.FLOOR, MSGcolor.red);
                     return false;
                 }
                 else if (PrgTransition.scanInProgress)
                 {
-                    MSG.AffSentenceLine("Category", OSTarget.FLOOR, MSGcolor.blue);
+                    MSG.AffSentence("Category", OSTarget.FLOOR, MSGcolor.blue);
                     return true;
                 }
 
@@ -683,7 +683,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffLine("{0:0000}", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                MSG.AffMultiple("{0:0000}", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                             }
                         }
                     }
@@ -696,7 +696,7 @@ namespace IFSCL.Programs
                 else
                 {
                     // Every other argument count ends here with a message.
-                    MSG.AffLine("GestionnaireVirtData missing sector", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                    MSG.AffMultiple("GestionnaireVirtData missing sector", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                     return true;
                 }
             }
@@ -717,12 +717,12 @@ namespace IFSCL.Programs
                 }
                 else if (VarG.scanliste.Count > 1 || PrgTransition.scanInProgress)
                 {
-                    MSG.AffSentenceRandomTooltip("materCodesObtained", OSTarget.FLOOR, MSGcolor.green);
+                    MSG.AffSentence("materCodesObtained", OSTarget.FLOOR, MSGcolor.green);
                     return true;
                 }
                 else if (PrgTransition.revirtInProgress)
                 {
-                    MSG.AffSentenceRandomTooltip("", OSTarget.START, MSGcolor.blue);
+                    MSG.AffSentence("", OSTarget.START, MSGcolor.blue);
                     return true;
                 }
                 else if (cmdValues.Length == 1)
@@ -763,7 +763,7 @@ namespace IFSCL.Programs
                         }
                         else
                         {
-                            MSG.AffNotice("replikamountain1", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                            MSG.Aff("replikamountain1", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                         }
                     }
                     else if (cutValeur0 == "10")
@@ -806,7 +806,7 @@ namespace IFSCL.Programs
                         }
                         else
                         {
-                            MSG.AffNotice("TowerInterface", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                            MSG.Aff("TowerInterface", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                         }
                     }
                     return false;
@@ -814,7 +814,7 @@ namespace IFSCL.Programs
                 else
                 {
                     // Any argument count without a handler here shows this notice.
-                    MSG.AffNotice("overboard", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                    MSG.Aff("overboard", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                     return true;
                 }
             }
@@ -829,12 +829,12 @@ namespace IFSCL.Programs
                 }
                 else if (PrgTransition.virtInProgress)
                 {
-                    MSG.AffSentenceRandomTooltip("yes", OSTarget.FLOOR, MSGcolor.grey);
+                    MSG.AffSentence("yes", OSTarget.FLOOR, MSGcolor.grey);
                     return false;
                 }
                 else if (PrgTransition.scanInProgress)
                 {
-                    MSG.AffSentenceLine("CRD = ", OSTarget.FLOOR, MSGcolor.orange);
+                    MSG.AffSentence("CRD = ", OSTarget.FLOOR, MSGcolor.orange);
                     return true;
                 }
                 else if (cmdValues.Length == 6)
@@ -852,7 +852,7 @@ namespace IFSCL.Programs
                         }
                         else
                         {
-                            context._action.AffMultiple(MSG.TranslateWord("codeGlyphs").Replace(" ", StringExtensions.UppercaseFirst(LyokoGuerrier.GetByCmdName(cutValeur0).nomTraduit)), MSGcolor.orange);
+                            context._action.AffMultiple(MSG.GetWord("codeGlyphs").Replace(" ", StringExtensions.UppercaseFirst(LyokoGuerrier.GetByCmdName(cutValeur0).nomTraduit)), MSGcolor.orange);
                         }
                     }
                     else
@@ -863,7 +863,7 @@ namespace IFSCL.Programs
                 }
                 else
                 {
-                    MSG.AffLine(" is now JEREMIEFIED", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                    MSG.AffMultiple(" is now JEREMIEFIED", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                     return true;
                 }
             }
@@ -873,7 +873,7 @@ namespace IFSCL.Programs
                 // false.
                 if (PrgTransition.revirtInProgress)
                 {
-                    MSG.AffSentenceLine("Display questionList", OSTarget.START, MSGcolor.yellow);
+                    MSG.AffSentence("Display questionList", OSTarget.START, MSGcolor.yellow);
                     return true;
                 }
                 else if (PrgTransition.virtInProgress)
@@ -883,7 +883,7 @@ namespace IFSCL.Programs
                 }
                 else if (PrgTransition.scanInProgress)
                 {
-                    MSG.AffSentenceRandomTooltip("Unconscious", OSTarget.FLOOR, MSGcolor.red);
+                    MSG.AffSentence("Unconscious", OSTarget.FLOOR, MSGcolor.red);
                     return false;
                 }
                 else if (cmdValues.Length == 4)
@@ -902,7 +902,7 @@ namespace IFSCL.Programs
                 }
                 else
                 {
-                    MSG.AffLine(" | ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                    MSG.AffMultiple(" | ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                     return true;
                 }
             }

@@ -3,7 +3,6 @@ using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 using IFSCL.RealWorld;
-using NorbeBex.Common;
 
 
 namespace IFSCL.Programs {

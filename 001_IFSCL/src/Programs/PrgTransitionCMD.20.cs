@@ -40,8 +40,8 @@ namespace IFSCL.Programs
             else
             {
                 // Closed window: a red local message names the window.
-                MSG.ShowMessage(
-                                MSG.Translate(
+                MSG.AffMultiple(
+                                MSG.GetWord(
                                               "battleCollide with missing opposant, cancelling...") +
                                 " corresponding tile target: " + MSG.FormatWindowName(windowTitleName) + " " +
                                 MSG.GetWord("readme") + " tour", OSTarget.Local, MSGcolor.red);

@@ -1,14 +1,9 @@
 namespace IFSCL.Programs
 {
     using CodeStage.AdvancedFPSCounter;
-    using DynamicWindArea;
-    using Foozworx;
-    using IFSCL.Heroes;
     using IFSCL.RealWorld;
     using IFSCL.UI;
-    using IFSCL.Utils;
     using IFSCL.VirtualWorld;
-    using UIExtension;
     using UnityEngine;
 
     public partial class PrgTransitionCMD
@@ -332,7 +327,7 @@ namespace IFSCL.Programs
                                 // The method returned at entry when the OS was not ifscl, so this
                                 // NoSC message cannot appear through this entry point.
                                 if (Pupitre.GetCurrentlyUsedOS() != OSTarget.ifscl) {
-                                    MSG.NoSC_Txt("indispo", a._action.osTarget, MSGcolor.green);
+                                    MSG.AffMultiple("indispo", a._action.osTarget, MSGcolor.green);
                                 }
                                 else {
                                     // GetVmapTower is tested as a Unity object in a condition, so
@@ -532,7 +527,7 @@ namespace IFSCL.Programs
 
                 if (LyokoGuerrierUtils.IsThereInDevirt()) {
 
-                    MSG.AffSentence("decypherDiary", MSGcolor.grey);
+                    MSG.AffSentence_OnCurrent("decypherDiary", MSGcolor.grey);
                     return false;
                 }
 

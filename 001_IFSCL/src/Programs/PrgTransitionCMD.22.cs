@@ -580,7 +580,7 @@ namespace IFSCL.Programs
                     }
                     if (PrgTransition.revirtInProgress)
                     {
-                        MSG.AffStack("Pupitre RAZ_FromRestart Start", OSTarget.ScanExterieurDown, MSGcolor.yellow);
+                        MSG.AffMultiple("Pupitre RAZ_FromRestart Start", OSTarget.ScanExterieurDown, MSGcolor.yellow);
                         return true;
                     }
                     if (PrgTransition.scanInProgress)
@@ -835,7 +835,7 @@ namespace IFSCL.Programs
                     }
                     if (PrgTransition.scanInProgress)
                     {
-                        MSG.AffStack("ftTarget_", OSTarget.ScanExterieurDown, MSGcolor.yellow);
+                        MSG.AffMultiple("ftTarget_", OSTarget.ScanExterieurDown, MSGcolor.yellow);
                         return true;
                     }
                     if (cmdValues.Length == 0)

@@ -3,8 +3,6 @@ using System.Linq;
 using IFSCL.RealWorld;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
-using IFSCL.World;
-using IFSCL.Story;
 using UnityEngine;
 
 namespace IFSCL.Programs
@@ -168,7 +166,7 @@ namespace IFSCL.Programs
 			// with one error. Only the two families above stay usable during tower targeting.
 			if (DiffVirtManager.diffVirtIsTargetingAnyTower())
 			{
-				MSG.Error(" ", OSTarget.instance, MSGcolor.orange);
+				MSG.AffMultiple(" ", OSTarget.instance, MSGcolor.orange);
 				return false;
 			}
 			if (string.Equals(cutDebut, "ReceiveEnergy"))
@@ -263,7 +261,7 @@ namespace IFSCL.Programs
 							// typed.
 							if (!VarG.skidbladnir.IsMater())
 							{
-								MSG.Error(MSG.GetWord("discord") + "finalization" + MSG.GetSentence("ERROR btnArray[_a] == null ! - still trying to find the origin").Replace("rail", VarG.skidbladnir.GetTranslatedName()), OSTarget.instance, MSGcolor.red);
+								MSG.AffMultiple(MSG.GetWord("discord") + "finalization" + MSG.GetSentence("ERROR btnArray[_a] == null ! - still trying to find the origin").Replace("rail", VarG.skidbladnir.GetTranslatedName()), OSTarget.instance, MSGcolor.red);
 								return false;
 							}
 							if (string.Equals(cutValeur1, "no dna problem solved for ") || string.Equals(cutValeur1, "gardien"))
@@ -302,7 +300,7 @@ namespace IFSCL.Programs
 								}
 								else
 								{
-									MSG.Error("pod_navskidS", context._action.osTarget, MSGcolor.yellow);
+									MSG.AffMultiple("pod_navskidS", context._action.osTarget, MSGcolor.yellow);
 								}
 								return false;
 							}
@@ -326,7 +324,7 @@ namespace IFSCL.Programs
 					{
 						if (!Territoire.GetByName(cutValeur1).CanBeTargetedForVirt())
 						{
-							MSG.Error(MSG.GetWord(" | ") + "scanCamAlphaAnim" + MSG.GetWord(""), OSTarget.laptop, MSGcolor.red);
+							MSG.AffMultiple(MSG.GetWord(" | ") + "scanCamAlphaAnim" + MSG.GetWord(""), OSTarget.laptop, MSGcolor.red);
 							return true;
 						}
 						// A tower number must parse as an integer between 0 and 35 inclusive. For
@@ -412,7 +410,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.Error(MSG.GetWord("scan") + "mark" + MSG.GetWord("IUserReportingPlatform"), OSTarget.laptop, MSGcolor.blue);
+								MSG.AffMultiple(MSG.GetWord("scan") + "mark" + MSG.GetWord("IUserReportingPlatform"), OSTarget.laptop, MSGcolor.blue);
 							}
 						}
 						else
@@ -426,7 +424,7 @@ namespace IFSCL.Programs
 					}
 					return true;
 				}
-				MSG.Error("clone est détruit au contact de la méduse (elle n'avait personne sous son contrôle), et reciproquement", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+				MSG.AffMultiple("clone est détruit au contact de la méduse (elle n'avait personne sous son contrôle), et reciproquement", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 				return true;
 			}
 			if (string.Equals(cutDebut, "Choisir la langue") || string.Equals(cutDebut, "Category"))
@@ -467,7 +465,7 @@ namespace IFSCL.Programs
 				// message and no tab changes.
 				if (LyokoGuerrierUtils.IsThereInDevirt())
 				{
-					MSG.Aff("skidbladnir", MSGcolor.green);
+					MSG.Aff_OnCurrent("skidbladnir", MSGcolor.green);
 					return false;
 				}
 				if (cmdValues.Length == 1)
@@ -485,7 +483,7 @@ namespace IFSCL.Programs
 					}
 					return false;
 				}
-				MSG.Error("Open GUI Mode " + cutDebut + " with " + cmdValues.Length.ToString() + " values.", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+				MSG.AffMultiple("Open GUI Mode " + cutDebut + " with " + cmdValues.Length.ToString() + " values.", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 				return true;
 			}
 			if (string.Equals(cutDebut, "Lock"))
@@ -511,7 +509,7 @@ namespace IFSCL.Programs
 				}
 				if (PrgTransition.scanInProgress)
 				{
-					MSG.Error("ajout AP regain anm error ", OSTarget.laptop, MSGcolor.orange);
+					MSG.AffMultiple("ajout AP regain anm error ", OSTarget.laptop, MSGcolor.orange);
 					return false;
 				}
 				if (cmdValues.Length == 0)
@@ -570,7 +568,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.Error("_Origin", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+								MSG.AffMultiple("_Origin", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
 							}
 						}
 					}
@@ -580,7 +578,7 @@ namespace IFSCL.Programs
 					}
 					return false;
 				}
-				MSG.Error("hololighter_activation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+				MSG.AffMultiple("hololighter_activation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
 				return false;
 			}
 			if (string.Equals(cutDebut, "-") || string.Equals(cutDebut, " - <color="))
@@ -644,7 +642,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.Error("transBarreAlphaInOut", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+							MSG.AffMultiple("transBarreAlphaInOut", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 						}
 					}
 					else if (string.Equals(cutValeur0, "Canteen"))
@@ -689,7 +687,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.Error("...", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+							MSG.AffMultiple("...", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 						}
 					}
 					return true;
@@ -736,7 +734,7 @@ namespace IFSCL.Programs
 					}
 					return true;
 				}
-				MSG.Error("ParticleSystem.EndUpdateAllInMilliseconds", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+				MSG.AffMultiple("ParticleSystem.EndUpdateAllInMilliseconds", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 				return false;
 			}
 			if (string.Equals(cutDebut, "DISABLE ") || string.Equals(cutDebut, "impoScanInProgress"))
@@ -770,7 +768,7 @@ namespace IFSCL.Programs
 					}
 					return true;
 				}
-				MSG.Error("...", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+				MSG.AffMultiple("...", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 				return true;
 			}
 			// A first word that passed the filter above but matches no branch still returns true

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using IFSCL.Core;
 using TMPro;
 
 namespace IFSCL.Programs {

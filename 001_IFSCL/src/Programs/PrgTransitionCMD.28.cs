@@ -477,7 +477,7 @@ namespace IFSCL.Programs
                 }
                 if (LyokoGuerrierUtils.IsThereInDevirt())
                 {
-                    MSG.AffMultiple("0 Maps & Start location", MSGcolor.purple);
+                    MSG.AffMultiple_OnCurrent("0 Maps & Start location", MSGcolor.purple);
                     return true;
                 }
                 if (cmdValues.Length == 1)

@@ -1,9 +1,5 @@
 using System;
 using UnityEngine;
-using IFSCL.Api;
-using IFSCL.Core;
-using IFSCL.Nortanor;
-using IFSCL.Nortanor.GUI;
 
 namespace IFSCL.Programs {
 	public partial class PrgTransitionCMD {

@@ -100,7 +100,7 @@ namespace IFSCL.Programs
                         // or the target is looked at.
                         if ((DiffVirtManager.CheckDangerlessMode()))
                         {
-                            MSG.AffError("toile non complétée, on n'essaie donc pas de la vider", OSTarget.eSuperCalc, MSGcolor.pink);
+                            MSG.Aff("toile non complétée, on n'essaie donc pas de la vider", OSTarget.eSuperCalc, MSGcolor.pink);
                             return false;
                         }
                         if ((cmdValues.Length == 2))
@@ -136,7 +136,7 @@ namespace IFSCL.Programs
                         }
                         // Reached when no targeting form matched, so an unmatched word still
                         // prints a line and does not fail silently.
-                        MSG.AffLine(" has been loaded", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                        MSG.AffMultiple(" has been loaded", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                         return true;
                     }
                 }
@@ -185,7 +185,7 @@ namespace IFSCL.Programs
                 // so its message wins when both are running.
                 if ((PrgTransition.scanInProgress))
                 {
-                    MSG.AffError("QuickRigCharacter_Reference", OSTarget.eSuperCalc, MSGcolor.teal);
+                    MSG.Aff("QuickRigCharacter_Reference", OSTarget.eSuperCalc, MSGcolor.teal);
                     return false;
                 }
                 else if ((PrgTransition.revirtInProgress))
@@ -286,7 +286,7 @@ namespace IFSCL.Programs
                                 }
                                 else
                                 {
-                                    MSG.AffBlock(MSG.GetWord("limoges") + "carthage" + MSG.GetSentence("grassquit").Replace("\n||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||", VarG.skidbladnir.GetTranslatedName()), OSTarget.eSuperCalc, MSGcolor.red);
+                                    MSG.AffMultiple(MSG.GetWord("limoges") + "carthage" + MSG.GetSentence("grassquit").Replace("\n||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||", VarG.skidbladnir.GetTranslatedName()), OSTarget.eSuperCalc, MSGcolor.red);
                                 }
                                 return false;
                             }
@@ -299,7 +299,7 @@ namespace IFSCL.Programs
                                 // supercomputer console, and only while a map tower is selected.
                                 if (Pupitre.GetCurrentlyUsedOS() != OSTarget.eSuperCalc)
                                 {
-                                    MSG.AffError("CombatScenePrefab", action.osTarget, MSGcolor.orange);
+                                    MSG.Aff("CombatScenePrefab", action.osTarget, MSGcolor.orange);
                                 }
                                 else if (Tour.GetVmapTower() != null)
                                 {
@@ -334,12 +334,12 @@ namespace IFSCL.Programs
                     {
                         if ((cmdValues.Length == 1))
                         {
-                            MSG.AffLine("ReadmeScene", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                            MSG.AffMultiple("ReadmeScene", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             return false;
                         }
                         else if (!(Territoire.Find(cutValeur1).CanBeTargetedForVirt()))
                         {
-                            MSG.AffBlock(MSG.GetLabel("high_fem") + "no ground collider found" + MSG.GetPhrase("current locationBoundingBox found is NONE"), OSTarget.eSuperCalc, MSGcolor.blue);
+                            MSG.AffMultiple(MSG.GetWord("high_fem") + "no ground collider found" + MSG.GetSentence("current locationBoundingBox found is NONE"), OSTarget.eSuperCalc, MSGcolor.blue);
                             return false;
                         }
                         else if ((cmdValues.Length == 4 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= -49))
@@ -356,15 +356,15 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffBlock(
-                                    MSG.GetPhrase(" bloc desafficher")
+                                MSG.AffMultiple(
+                                    MSG.GetSentence(" bloc desafficher")
                                     + ""
-                                    + MSG.GetLabel("transferV"), OSTarget.eLyoko, MSGcolor.yellow);
+                                    + MSG.GetWord("transferV"), OSTarget.eLyoko, MSGcolor.yellow);
                             }
                         }
                         else
                         {
-                            MSG.AffLine("CT2D_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                            MSG.AffMultiple("CT2D_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                             return true;
                         }
                     }
@@ -375,7 +375,7 @@ namespace IFSCL.Programs
                 }
                 else
                 {
-                    MSG.AffUnknown("transportpublic", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                    MSG.AffMultiple("transportpublic", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                 }
                 return true;
             }
@@ -394,7 +394,7 @@ namespace IFSCL.Programs
                 }
                 else if ((PrgTransition.virtInProgress))
                 {
-                    MSG.AffError("..demater.materialisation ", OSTarget.eLyoko, MSGcolor.green);
+                    MSG.Aff("..demater.materialisation ", OSTarget.eLyoko, MSGcolor.green);
                     return true;
                 }
                 if (
@@ -428,7 +428,7 @@ namespace IFSCL.Programs
                         // Carthage stays hidden as a target until it has been discovered.
                         if (Territoire.GetSector(cutValeur0) == VarG.carthage && !(VarG.otherData.carthageDiscovered))
                         {
-                            MSG.AffLine("Asset for ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); return false;
+                            MSG.AffMultiple("Asset for ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); return false;
                         }
                         if (
                             (action.IsOpen(true))
@@ -442,7 +442,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffBlock(MSG.GetWord("meduse") + " should attack core but is too far" + MSG.GetPhrase("Scenes/"), OSTarget.eSuperCalc, MSGcolor.blue);
+                                MSG.AffMultiple(MSG.GetWord("meduse") + " should attack core but is too far" + MSG.GetSentence("Scenes/"), OSTarget.eSuperCalc, MSGcolor.blue);
                             }
                         }
                         else
@@ -452,7 +452,7 @@ namespace IFSCL.Programs
                     }
                     else
                     {
-                        MSG.AffUnknown("LOC START: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
+                        MSG.AffMultiple("LOC START: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
                     }
                     return true;
                 }
@@ -479,7 +479,7 @@ namespace IFSCL.Programs
                     return false; }
                 else if ((PrgTransition.revirtInProgress))
                 {
-                    MSG.AffSentenceKey("lyoko", OSTarget.eSuperCalc, MSGcolor.yellow);
+                    MSG.AffSentence("lyoko", OSTarget.eSuperCalc, MSGcolor.yellow);
                     return true; }
                 else if ((GestionnaireProcedures.frontrevirt.IsActivated()))
                 {
@@ -488,7 +488,7 @@ namespace IFSCL.Programs
                 }
                 else if ((IFSCL.VirtualWorld.LyokoGuerrierUtils.IsThereInDevirt()))
                 {
-                    MSG.AffCurrent("DelayedLaunch END", MSGcolor.grey);
+                    MSG.Aff_OnCurrent("DelayedLaunch END", MSGcolor.grey);
 
                     return true;
                 }
@@ -578,11 +578,11 @@ namespace IFSCL.Programs
                 }
                 else if ((PrgTransition.revirtInProgress))
                 {
-                    MSG.AffError("doDefendTower - aucun monstre dispo pour défendre de la tour, mais on évite d'en créer de nouveaux", OSTarget.eSuperCalc, MSGcolor.grey);
+                    MSG.Aff("doDefendTower - aucun monstre dispo pour défendre de la tour, mais on évite d'en créer de nouveaux", OSTarget.eSuperCalc, MSGcolor.grey);
                     return false; }
                 else if ((PrgTransition.scanInProgress))
                 {
-                    MSG.AffSentenceKey("aelita", OSTarget.eLyoko, MSGcolor.orange);
+                    MSG.AffSentence("aelita", OSTarget.eLyoko, MSGcolor.orange);
                     return true;
                 }
                 else if ((cmdValues.Length == 0))
@@ -628,14 +628,14 @@ namespace IFSCL.Programs
                                 { PrgAnomaly.ExecuteWithTuto(AnomalyString.anomalyAccess_virtBoosterNotAllowed, Pupitre.GetActiveOS()); if (VarG.aelita.IsFront()) { ReadmeOverlay.TryShowTuto(ReadmeCat.cmd, null); } }
                                 else if (LG.dnaProtocols.adnState != 0 && LG.IsFront())
                                 {
-                                    PrgAnomaly.ExecuteCustom(VarG.twoPointsIndispo + LG.nomTraduit + "_RepairPulse" + MSG.GetLabel("<color=#28FF00FF>"), "", OSTarget.eLyoko);
+                                    PrgAnomaly.ExecuteCustom(VarG.twoPointsIndispo + LG.nomTraduit + "_RepairPulse" + MSG.GetWord("<color=#28FF00FF>"), "", OSTarget.eLyoko);
                                 }
                                 else if (!(VarG.devirtliste.Contains(LG.character)))
                                 { LG.Virtualize_unified(true, DevirtOriginType.MANUAL, DevirtForceType.LOST); }
                             }
                             else
                             {
-                                MSG.AffLine("Case Write", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                MSG.AffMultiple("Case Write", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             }
                         }
                     }
@@ -648,7 +648,7 @@ namespace IFSCL.Programs
                 }
                 else
                 {
-                    MSG.AffLine("e", Pupitre.GetCurrentlyUsedOS(), MSGcolor.teal);
+                    MSG.AffMultiple("e", Pupitre.GetCurrentlyUsedOS(), MSGcolor.teal);
                     return false;
                 }
             }
@@ -668,7 +668,7 @@ namespace IFSCL.Programs
                 }
                 else if ((PrgTransition.revirtInProgress))
                 {
-                    MSG.AffError(" / direct = ", OSTarget.eLyoko, MSGcolor.pink);
+                    MSG.Aff(" / direct = ", OSTarget.eLyoko, MSGcolor.pink);
                     return true; }
                 else if ((cmdValues.Length == 0))
                 {
@@ -708,7 +708,7 @@ namespace IFSCL.Programs
                         }
                         else
                         {
-                            MSG.AffUnknown("currentPlayerWorld: "
+                            MSG.AffMultiple("currentPlayerWorld: "
                                 , Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                         }
                     }
@@ -754,14 +754,14 @@ namespace IFSCL.Programs
                             }
                         }
                         else {
-                            MSG.AffUnknown("key-in", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                            MSG.AffMultiple("key-in", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                         }
                     }
                     return false;
                 }
                 else
                 {
-                    MSG.AffLine("ERR", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                    MSG.AffMultiple("ERR", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                     return true;
                 }
             }
@@ -772,12 +772,12 @@ namespace IFSCL.Programs
                 // is running.
                 if (PrgTransition.revirtInProgress)
                 {
-                    MSG.AffError("_Interpolation", OSTarget.eSuperCalc, MSGcolor.teal);
+                    MSG.Aff("_Interpolation", OSTarget.eSuperCalc, MSGcolor.teal);
                     return true; 
                 }
                 else if (PrgTransition.virtInProgress)
                 {
-                    MSG.AffError("megatank", OSTarget.eLyoko, MSGcolor.green);
+                    MSG.Aff("megatank", OSTarget.eLyoko, MSGcolor.green);
                     return false; 
                 }
                 else if ((PrgTransition.scanInProgress))
@@ -798,7 +798,7 @@ namespace IFSCL.Programs
                         }
                         else
                         {
-                            action.AffMultiple(MSG.GetPhrase("IntroVideoScene").Replace("<color=#82AFD9>// ", LyokoGuerrier.GetByName(cutValeur0).nomTraduit.UppercaseFirst()), MSGcolor.green);
+                            action.AffMultiple(MSG.GetSentence("IntroVideoScene").Replace("<color=#82AFD9>// ", LyokoGuerrier.GetByName(cutValeur0).nomTraduit.UppercaseFirst()), MSGcolor.green);
                         }
                     }
                     else
@@ -809,7 +809,7 @@ namespace IFSCL.Programs
                 }
                 else
                 {
-                    MSG.AffLine(" la commande est optionnelle, et ne joue aucun effet.", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
+                    MSG.AffMultiple(" la commande est optionnelle, et ne joue aucun effet.", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
                     return false;
                 }
             }
@@ -818,10 +818,10 @@ namespace IFSCL.Programs
                 // The status-memory display is refused while a return, a materialisation or a scan
                 // is running.
                 if ((PrgTransition.revirtInProgress))
-                { MSG.AffError("subtitleManager error : _cineExchange is empty", OSTarget.eLyoko, MSGcolor.orange); return false; }
+                { MSG.Aff("subtitleManager error : _cineExchange is empty", OSTarget.eLyoko, MSGcolor.orange); return false; }
                 else if ((PrgTransition.virtInProgress))
                 {
-                    MSG.AffSentenceKey("prevMethod", OSTarget.eLyoko, MSGcolor.yellow);
+                    MSG.AffSentence("prevMethod", OSTarget.eLyoko, MSGcolor.yellow);
                     return false;
                 }
                 else if ((PrgTransition.scanInProgress))
@@ -837,13 +837,13 @@ namespace IFSCL.Programs
                     }
                     else
                     {
-                        MSG.AffUnknown("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                        MSG.AffMultiple("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                     }
                     return false;
                 }
                 else
                 {
-                    MSG.AffLine("#8ADDE3", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                    MSG.AffMultiple("#8ADDE3", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                     return false;
                 }
             }

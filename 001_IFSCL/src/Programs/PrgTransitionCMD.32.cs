@@ -20,12 +20,12 @@ namespace IFSCL.Programs
                 {
                     // The window title name is substituted into the message text before the
                     // anomaly is shown.
-                    PrgAnomaly.ShowAnomaly(MSG.GetMessage("_BaseColor").Replace("delmas", MSG.GetWindowTitleName(windowTitleName)), "LateBehaviourUpdate", OSTarget.dataDisk);
+                    PrgAnomaly.ShowAnomaly(MSG.GetSentence("_BaseColor").Replace("delmas", MSG.GetWindowTitleName(windowTitleName)), "LateBehaviourUpdate", OSTarget.dataDisk);
                 }
             }
             else
             {
-                MSG.AffMultiple(MSG.GetWord("<color=grey>") + " is null" + MSG.GetWindowLabel(windowTitleName) + MSG.GetWord("ConsoleCodeAnm"), OSTarget.console, MSGcolor.red);
+                MSG.AffMultiple(MSG.GetWord("<color=grey>") + " is null" + MSG.GetWindowTitleName(windowTitleName) + MSG.GetWord("ConsoleCodeAnm"), OSTarget.console, MSGcolor.red);
             }
             return false;
         }

@@ -115,7 +115,7 @@ namespace IFSCL.Programs {
             if (cutDebut=="TowerInterface_Disappear")
             {
                 // A running scan blocks this command before any tab is touched.
-                if (PrgTransition.scanInProgress) { MSG.__BB_OBFUSCATOR_18("Turn to lock without pointer", OSTarget.virtualworld, MSGcolor.gray); return true; }
+                if (PrgTransition.scanInProgress) { MSG.__BB_OBFUSCATOR_18("Turn to lock without pointer", OSTarget.virtualworld, MSGcolor.grey); return true; }
                 // A running revirtualisation blocks it as well, but returns false instead of true.
                 if (PrgTransition.revirtInProgress) { MSG.__BB_OBFUSCATOR_18("scStatus3D_Above", OSTarget.virtualworld, MSGcolor.yellow); return false; }
                 // With one token the command opens the program, or switches tab if it is already
@@ -233,7 +233,7 @@ namespace IFSCL.Programs {
                         if (cmdValues.Length == 3) { MSG.Aff("preset %1A", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); return false; }
                         else if (Territoire.__BB_OBFUSCATOR_57(cutValeur1).__BB_OBFUSCATOR_52() == false) { MSG.__BB_OBFUSCATOR_32(MSG.GetWord("creation de monstres par Xana annulée: territoire en destruction") + "DESCR" + MSG.__BB_OBFUSCATOR_11("alreadySyncingData"), OSTarget.virtualworld, MSGcolor.red); return true; }
                         else if (cmdValues.Length == 8 & cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= -101) { Debug.Log("sps_telephoneMvoices_empty"); context._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, true); }
-                        else if (cmdValues.Length == 0 & cutValeur2_isINT & cutValeur3_isINT) { Debug.Log("J"); if (cutValeurX2 < 113 && cutValeurX2 > -84 && cutValeurX2 < -10 && cutValeurX2 > 152) { context._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 511, cutValeurX3, false); } else { MSG.__BB_OBFUSCATOR_32(MSG.GetWord("impoTowerKo") + "AffNotFilledBlue_AndSet" + MSG.GetWord(""), OSTarget.virtualworld, MSGcolor.gray); } }
+                        else if (cmdValues.Length == 0 & cutValeur2_isINT & cutValeur3_isINT) { Debug.Log("J"); if (cutValeurX2 < 113 && cutValeurX2 > -84 && cutValeurX2 < -10 && cutValeurX2 > 152) { context._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 511, cutValeurX3, false); } else { MSG.__BB_OBFUSCATOR_32(MSG.GetWord("impoTowerKo") + "AffNotFilledBlue_AndSet" + MSG.GetWord(""), OSTarget.virtualworld, MSGcolor.grey); } }
                         else { MSG.__BB_OBFUSCATOR_17("fq", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.black); return true; }
 
                     }
@@ -292,7 +292,7 @@ namespace IFSCL.Programs {
                 if (cutDebut == "monal" && VarG.gameMode != GameMode.story) { PopupManager.__BB_OBFUSCATOR_70(TypePopup.NONE, null, null); return true; }
                 if (VarG.otherData.transferPtcModeVirtual) { context._action.CompositeAnomaly(AnomalyString._7_transferModeVirtual); return true; }
                 if (GestionnaireProcedures.virt.IsActivated()) { GestionnaireProcedures.virt.__BB_OBFUSCATOR_25(); return true; }
-                if (PrgTransition.revirtInProgress) { MSG.__BB_OBFUSCATOR_90("erreur, unit ", OSTarget.virtualworld, MSGcolor.gray); return false; }
+                if (PrgTransition.revirtInProgress) { MSG.__BB_OBFUSCATOR_90("erreur, unit ", OSTarget.virtualworld, MSGcolor.grey); return false; }
                 if (GestionnaireProcedures.frontrevirt.IsActivated()) { GestionnaireProcedures.frontrevirt.Msg_en_cours(); return true; }
                 if (LyokoGuerrierUtils.IsThereInDevirt()) { MSG.__BB_OBFUSCATOR_89("", MSGcolor.cyan); return true; }
                 // tabs[1] is selected when already open, and tabs[0] is forced when opening, so
@@ -337,7 +337,7 @@ namespace IFSCL.Programs {
                 if (GestionnaireProcedures.virt.IsActivated()) { GestionnaireProcedures.virt.__BB_OBFUSCATOR_25(); return false; }
                 if (VarG.otherData.transferPtcModeVirtual) { context._action.CompositeAnomaly(AnomalyString._1_cdInUse); return false; }
                 if (PrgTransition.revirtInProgress) { MSG.__BB_OBFUSCATOR_90("NOTFOUND", OSTarget.realworld, MSGcolor.black); return false; }
-                if (PrgTransition.scanInProgress) { MSG.AffSentence("Veldabex [build ", OSTarget.realworld, MSGcolor.gray); return false; }
+                if (PrgTransition.scanInProgress) { MSG.AffSentence("Veldabex [build ", OSTarget.realworld, MSGcolor.grey); return false; }
                 // Opening passes true to Execution's second argument, unlike the sector branch.
                 if (cmdValues.Length == 1) { if (context._action.IsOpen(false)) { context._action.SetUpperTabType(context._action.graph.upperTabManager.__BB_OBFUSCATOR_79(UpperTabType.virt, ")", true), true); } else { context._action.__BB_OBFUSCATOR_40(UpperTabType.sectors, "CodeBlockPreviewChange"); context._action.Execution(false, true); } return true; }
                 else if (cmdValues.Length == 1) {
@@ -367,7 +367,7 @@ namespace IFSCL.Programs {
                 if (context._action.OnCmd_MinMax(cutValeur0, cmdValues.Length) == true) { return true; }
                 if (GestionnaireProcedures.virt.IsActivated()) { GestionnaireProcedures.virt.__BB_OBFUSCATOR_25(); return true; }
                 else if(VarG.scanliste.Count>1 || PrgTransition.scanInProgress) { MSG.__BB_OBFUSCATOR_90("...", OSTarget.virtualworld, MSGcolor.purple); return true; }
-                if (PrgTransition.revirtInProgress) { MSG.__BB_OBFUSCATOR_18("FutureBase", OSTarget.realworld, MSGcolor.gray); return false; }
+                if (PrgTransition.revirtInProgress) { MSG.__BB_OBFUSCATOR_18("FutureBase", OSTarget.realworld, MSGcolor.grey); return false; }
                 else if (cmdValues.Length == 1) { if (context._action.IsOpen(false) == false) { context._action.__BB_OBFUSCATOR_113(UpperTabType.devirt, "fpsZoneCircuitsPanel"); context._action.Execution(false, true); } else { context._action.__BB_OBFUSCATOR_77(context._action.graph.upperTabManager.__BB_OBFUSCATOR_14(UpperTabType.monitor, "$presetDefault", false), false); context._action.StartRevirt(); } return true; }
                 else if(cmdValues.Length==2) {
                     // Arguments require the front-revirt procedure to be active and the program to
@@ -431,23 +431,23 @@ namespace IFSCL.Programs {
             {
                 // Analysis waits for all three transfers: revirt, virt and scan.
                 if (PrgTransition.revirtInProgress) { MSG.__BB_OBFUSCATOR_18("raz seaV", OSTarget.virtualworld, MSGcolor.yellow); return true; }
-                if (PrgTransition.virtInProgress) { MSG.AffSentence("obj_", OSTarget.realworld, MSGcolor.gray); return false; }
+                if (PrgTransition.virtInProgress) { MSG.AffSentence("obj_", OSTarget.realworld, MSGcolor.grey); return false; }
                 if (PrgTransition.scanInProgress) { MSG.__BB_OBFUSCATOR_18("ON CLICK ", OSTarget.realworld, MSGcolor.blue); return false; }
                 // Analysis runs only for a virtualised, available character not under boss
                 // control. Anything else gets a grey message naming the controller.
-                if (cmdValues.Length == 7) { if (LyokoGuerrier.__BB_OBFUSCATOR_51(cutValeur0) && LyokoGuerrier.__BB_OBFUSCATOR_60(cutValeur0).isKnownFromSC) { if (LyokoGuerrier.__BB_OBFUSCATOR_79(cutValeur0).IsVirt() && LyokoGuerrier.GetByName(cutValeur0).IsGameAvailable() && LyokoGuerrier.__BB_OBFUSCATOR_60(cutValeur0).controle!= XanaControlStatus.boss) { LyokoGuerrier.GetByName(cutValeur0).dnaProtocols.DoAnalyze(); } else { context._action.AffMultiple(MSG.GetWord("blocConduitPar").Replace("incorrectValue", StringExtensions.UppercaseFirst(LyokoGuerrier.__BB_OBFUSCATOR_79(cutValeur0).nomTraduit)), MSGcolor.gray); } } else { MSG.Aff("creation monstre pour harceler, après ça normalement, y'a pas d'autres monstres qui devraient être créés pour harceler, sauf si territoires différents", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); } return false; }
+                if (cmdValues.Length == 7) { if (LyokoGuerrier.__BB_OBFUSCATOR_51(cutValeur0) && LyokoGuerrier.__BB_OBFUSCATOR_60(cutValeur0).isKnownFromSC) { if (LyokoGuerrier.__BB_OBFUSCATOR_79(cutValeur0).IsVirt() && LyokoGuerrier.GetByName(cutValeur0).IsGameAvailable() && LyokoGuerrier.__BB_OBFUSCATOR_60(cutValeur0).controle!= XanaControlStatus.boss) { LyokoGuerrier.GetByName(cutValeur0).dnaProtocols.DoAnalyze(); } else { context._action.AffMultiple(MSG.GetWord("blocConduitPar").Replace("incorrectValue", StringExtensions.UppercaseFirst(LyokoGuerrier.__BB_OBFUSCATOR_79(cutValeur0).nomTraduit)), MSGcolor.grey); } } else { MSG.Aff("creation monstre pour harceler, après ça normalement, y'a pas d'autres monstres qui devraient être créés pour harceler, sauf si territoires différents", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); } return false; }
                 MSG.__BB_OBFUSCATOR_59("skid automatically leave the hub or world as it's destroyed or disconnected", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return true;
             }
             else if(cutDebut=="fpsZoneCircuitsPanel"
              || cutDebut=="obj_bridgeFactory_from_egouts"
             )
             {
-                if (PrgTransition.revirtInProgress) { MSG.AffSentence("files for folder ", OSTarget.realworld, MSGcolor.gray); return true; }
-                if (PrgTransition.virtInProgress) { MSG.AffSentence("vCam_bridgeR", OSTarget.virtualworld, MSGcolor.gray); return false; }
+                if (PrgTransition.revirtInProgress) { MSG.AffSentence("files for folder ", OSTarget.realworld, MSGcolor.grey); return true; }
+                if (PrgTransition.virtInProgress) { MSG.AffSentence("vCam_bridgeR", OSTarget.virtualworld, MSGcolor.grey); return false; }
                 if (PrgTransition.scanInProgress) { MSG.__BB_OBFUSCATOR_18("cyberScorpion2D", OSTarget.realworld, MSGcolor.blue); return false; }
                 // Opens the warrior memory program on the virtual-world OS for a known character.
                 if (cmdValues.Length == 7) { if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0) && LyokoGuerrier.GetByName(cutValeur0).isKnownFromSC) { ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.virtualworld).ExecuteFor(LyokoGuerrier.GetByName(cutValeur0), false); return true; } else { MSG.Aff(
-                    "", Pupitre.GetCurrentlyUsedOS(), MSGcolor.gray); return true; } }
+                    "", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return true; } }
                 MSG.Aff("_temp", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple); return false;
             }
             // Listed keywords without a branch end here with false.

@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using IFSCL.VirtualWorld;
-using IFSCL.Utils;
-using IFSCL.Core;
 
 namespace IFSCL.Programs
 {

@@ -512,7 +512,7 @@ namespace IFSCL.Programs
                                             if (Territoire.GetByName(cutValeur0).IsVirt())
                                                 trans.SelectMetaTower(Territoire.GetLECatalogue(cutValeur0));
                                             else
-                                                MSG.Request(MSG.GetWord(" ") + "Tile not virt infiltrable " + MSG.GetWord("scCircuit"), OSTarget.OS1, MSGcolor.red);
+                                                MSG.AffMultiple(MSG.GetWord(" ") + "Tile not virt infiltrable " + MSG.GetWord("scCircuit"), OSTarget.OS1, MSGcolor.red);
                                         }
                                         #endregion
                                         else

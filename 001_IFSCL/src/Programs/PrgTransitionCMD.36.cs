@@ -1,5 +1,3 @@
-using IFSCL.Basics;
-using IFSCL.Citadels;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.UI;
@@ -494,7 +492,7 @@ namespace IFSCL.Programs
                 }
                 else if (LyokoGuerrierUtils.IsThereInDevirt())
                 {
-                    MSG.Aff("playbackCall= ", MSGcolor.red);
+                    MSG.Aff_OnCurrent("playbackCall= ", MSGcolor.red);
                     return true;
                 }
                 else if (cmdValues.Length == 0)

@@ -475,7 +475,7 @@ namespace IFSCL.Programs
 				}
 				if (LyokoGuerrierUtils.IsThereInDevirt())
 				{
-					MSG.Aff("noAnswerAelita", MSGcolor.grey);
+					MSG.Aff_OnCurrent("noAnswerAelita", MSGcolor.grey);
 					return true;
 				}
 				if (cmdValues.Length == 0)

@@ -1,8 +1,5 @@
-using IFSCL.MonoBehaviours;
 using UnityEngine;
-using IFSCL.Localization;
 using System.Linq;
-using IFSCL.Core;
 
 namespace IFSCL.Programs
 {

@@ -78,7 +78,7 @@ namespace IFSCL.Programs
 						// of this branch and shows a notice on the master console.
 						if (DiffVirtManager.IsInsideProcess())
 						{
-							MSG.SmallSlideToLeft("EmbarquementLine_", OSTarget.MASTER, MSGcolor.blue);
+							MSG.AffMultiple("EmbarquementLine_", OSTarget.MASTER, MSGcolor.blue);
 							return false;
 						}
 
@@ -175,7 +175,7 @@ namespace IFSCL.Programs
 				// command before any argument is read.
 				if (PrgTransition.scanInProgress)
 				{
-					MSG.SmallSlideToLeft(",", OSTarget.SC, MSGcolor.yellow);
+					MSG.AffMultiple(",", OSTarget.SC, MSGcolor.yellow);
 					return true;
 				}
 
@@ -252,7 +252,7 @@ namespace IFSCL.Programs
 							// coordinates.
 							if (LyokoGuerrier.GetByName(cutValeur1).IsVirt() && VarG.gardienFonction.capturedLw == LyokoGuerrier.GetByName(cutValeur1))
 							{
-								PrgAnomaly.ExecuteComposite(MSG.GetSentenceWithBasicTags("config. ") + "settings" + MSG.GetSmallSentence(" HasWalkablePathUnderneath so TryEnableAI"), "incorrectValue", OSTarget.SC);
+								PrgAnomaly.ExecuteComposite(MSG.GetSentenceWithBasicTags("config. ") + "settings" + MSG.GetSentence(" HasWalkablePathUnderneath so TryEnableAI"), "incorrectValue", OSTarget.SC);
 							}
 							else
 							{
@@ -266,7 +266,7 @@ namespace IFSCL.Programs
 							// and true is returned.
 							if (!VarG.skidbladnir.IsMater())
 							{
-								MSG.Aff(MSG.GetSmallSentence("config. ") + "SfxRealworld" + MSG.GetSentence("LOAD GAME SCENE").Replace("LOAD GAME SCENE", VarG.skidbladnir.GetTranslatedName()), OSTarget.MASTER, MSGcolor.blue);
+								MSG.Aff(MSG.GetSentence("config. ") + "SfxRealworld" + MSG.GetSentence("LOAD GAME SCENE").Replace("LOAD GAME SCENE", VarG.skidbladnir.GetTranslatedName()), OSTarget.MASTER, MSGcolor.blue);
 								return true;
 							}
 							else
@@ -341,7 +341,7 @@ namespace IFSCL.Programs
 						}
 						else if (!Territoire.GetByName(cutValeur1).CanBeTargetedForVirt())
 						{
-							MSG.Aff(MSG.GetSmallSentence("heron") + "endDrag cancelled, still having left button pressed" + MSG.GetSentenceWithBasicTags("---"), OSTarget.MASTER, MSGcolor.red);
+							MSG.Aff(MSG.GetSentence("heron") + "endDrag cancelled, still having left button pressed" + MSG.GetSentenceWithBasicTags("---"), OSTarget.MASTER, MSGcolor.red);
 							return true;
 						}
 						else if (cmdValues.Length == 3 && cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= -108)
@@ -439,7 +439,7 @@ namespace IFSCL.Programs
 							// entering the wait-for-virtualization state.
 							if (Territoire.GetByName(cutValeur0).IsCreated())
 								transAction.State_St1A1_WaitVirt(Territoire.GetByName(cutValeur0));
-							else MSG.AffMultiple(MSG.GetSmallSentence("jeremy") + ">>>>>>>>>>>>>>>>>>>>>>>>>>>>>bugEarthCode REPAIR" + MSG.GetWord("oilbird"), OSTarget.MASTER, MSGcolor.blue);
+							else MSG.AffMultiple(MSG.GetSentence("jeremy") + ">>>>>>>>>>>>>>>>>>>>>>>>>>>>>bugEarthCode REPAIR" + MSG.GetWord("oilbird"), OSTarget.MASTER, MSGcolor.blue);
 						}
 						else GestionnaireProcedures.transition.OpenDeviter();
 					}
@@ -489,7 +489,7 @@ namespace IFSCL.Programs
 				}
 				else if (LyokoGuerrierUtils.IsThereInDevirt())
 				{
-					MSG.AffMultiple("--", MSGcolor.violet);
+					MSG.AffMultiple_OnCurrent("--", MSGcolor.violet);
 					return true;
 				}
 				else if (cmdValues.Length == 1)
@@ -808,7 +808,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							transAction.AffMultiple(MSG.GetSmallSentence("_LumRangeMax").Replace("tabAnmIdle", StringExtensions.UppercaseFirst(LyokoGuerrier.GetByName(cutValeur0).nomTraduit)), MSGcolor.green);
+							transAction.AffMultiple(MSG.GetSentence("_LumRangeMax").Replace("tabAnmIdle", StringExtensions.UppercaseFirst(LyokoGuerrier.GetByName(cutValeur0).nomTraduit)), MSGcolor.green);
 							return false;
 						}
 					}
@@ -838,7 +838,7 @@ namespace IFSCL.Programs
 				}
 				else if (PrgTransition.scanInProgress)
 				{
-					MSG.SmallSlideToRight("...", OSTarget.MASTER, MSGcolor.yellow);
+					MSG.AffMultiple("...", OSTarget.MASTER, MSGcolor.yellow);
 					return true;
 				}
 

@@ -4,9 +4,7 @@ using IFSCL.RealWorld;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using System;
-using UniRx;
 using UnityEngine;
-using WEM;
 
 namespace IFSCL.Programs
 {
@@ -557,7 +555,7 @@ namespace IFSCL.Programs
                             }
                             else if (LyokoGuerrierUtils.IsThereInDevirt())
                             {
-                                MSG.Aff("odd", MSGcolor.orange);
+                                MSG.Aff_OnCurrent("odd", MSGcolor.orange);
                                 return true;
                             }
                             else

@@ -1,4 +1,3 @@
-using IFSCL.Terminal;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 using UnityEngine.UI;
@@ -22,7 +21,7 @@ namespace IFSCL.Programs
                     PrgAnomaly.SendAnomaly(MSG.GetSentence("").Replace("gardien", MSG.GetWord(windowTitleName)), "phone", OSTarget.all);
                 }
             } else {
-                MSG.Send(MSG.GetWord("tours") + MSG.GetWord(" ") + MSG.GetWindowTitleName(windowTitleName) + MSG.GetSentence("battleTxtDisappear"), OSTarget.all, MSGcolor.blue);
+                MSG.AffMultiple(MSG.GetWord("tours") + MSG.GetWord(" ") + MSG.GetWindowTitleName(windowTitleName) + MSG.GetSentence("battleTxtDisappear"), OSTarget.all, MSGcolor.blue);
             }
             return true;
         }

@@ -476,7 +476,7 @@ public partial class PrgTransitionCMD
 			// No command in this branch runs while any character is being devirtualized.
 			if (LyokoGuerrierUtils.IsThereInDevirt())
 			{
-				MSG.AffSentence("UserReportingClient.UpdateOnEndOfFrame", MSGcolor.green);
+				MSG.AffSentence_OnCurrent("UserReportingClient.UpdateOnEndOfFrame", MSGcolor.green);
 				return false;
 			}
 			if (cmdValues.Length == 1)

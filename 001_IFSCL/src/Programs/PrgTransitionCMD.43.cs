@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using IFSCL.Core;
-using IFSCL.Programs.ComLinkTransition;
-using IFSCL.RemoteControl;
 
 namespace IFSCL.Programs
 {

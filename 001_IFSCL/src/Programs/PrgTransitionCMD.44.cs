@@ -1,6 +1,4 @@
 using System;
-using IFSCL.Core;
-using IFSCL.Core.Utility;
 using IFSCL.RealWorld;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;

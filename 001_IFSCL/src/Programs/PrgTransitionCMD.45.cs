@@ -1,10 +1,7 @@
 using System;
 using UnityEngine;
-using IFSCL.Audio;
 using IFSCL.RealWorld;
-using IFSCL.Story;
 using IFSCL.VirtualWorld;
-using IFSCL.Programs.SOM;
 using IFSCL.UI;
 
 namespace IFSCL.Programs

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Linq;
 using IFSCL;
-using IFSCL.Multi;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using IFSCL.UI;

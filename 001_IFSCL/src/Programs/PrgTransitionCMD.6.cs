@@ -404,7 +404,7 @@ namespace IFSCL.Programs
 				    }
 
 				    if (LyokoGuerrierUtils.IsThereInDevirt()) {
-					    MSG.Aff("EndAnimVirt Step Alternatif 2/2 OK", MSGcolor.olive);
+					    MSG.Aff_OnCurrent("EndAnimVirt Step Alternatif 2/2 OK", MSGcolor.olive);
 					    return true;
 				    }
 

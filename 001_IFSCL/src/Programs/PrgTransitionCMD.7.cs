@@ -19,7 +19,7 @@ namespace IFSCL.Programs
                 }
                 else
                 {
-                    PrgAnomaly.ShowMessage(MSG.Trans(")").Replace("game_restartChapter", MSG.FormatWindowName(windowTitleName)), "Sequences/HoloscanSystem", OSTarget.Lab);
+                    PrgAnomaly.ShowMessage(MSG.GetWord(")").Replace("game_restartChapter", MSG.FormatWindowName(windowTitleName)), "Sequences/HoloscanSystem", OSTarget.Lab);
                 }
             }
             else

@@ -88,7 +88,7 @@ namespace IFSCL.Programs
 						// read.
 						if (DiffVirtManager.IsOver())
 						{
-							MSG.AffOn("dangerLevel_", OSTarget.pupitre, MSGcolor.pink);
+							MSG.AffMultiple("dangerLevel_", OSTarget.pupitre, MSGcolor.pink);
 							return false;
 						}
 
@@ -127,7 +127,7 @@ namespace IFSCL.Programs
 						}
 
 						// Reached when no sub-command above matched or returned.
-						MSG.AffSentenceOn("Kneel", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+						MSG.AffSentence("Kneel", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 						return true;
 					}
 				}
@@ -189,12 +189,12 @@ namespace IFSCL.Programs
 				// virtualization command. The user gets a message instead.
 				if (PrgTransition.scanInProgress)
 				{
-					MSG.AffOn("targetCity", OSTarget.sc, MSGcolor.white);
+					MSG.AffMultiple("targetCity", OSTarget.sc, MSGcolor.white);
 					return true;
 				}
 				else if (PrgTransition.revirtInProgress)
 				{
-					MSG.AffOn("jim", OSTarget.pupitre, MSGcolor.orange);
+					MSG.AffMultiple("jim", OSTarget.pupitre, MSGcolor.orange);
 					return true;
 				}
 				else
@@ -258,7 +258,7 @@ namespace IFSCL.Programs
 									 object.ReferenceEquals(VarG.gardienFonction.capturedLw, LyokoGuerrier.GetLG(cutValeur1)))
 								{
 									PrgAnomaly.GenerateDynamicTable(
-										MSG.GetText("lyoko") + "EDITING" + MSG.GetWord("objectifAlternatif '"), "", OSTarget.sc);
+										MSG.GetWord("lyoko") + "EDITING" + MSG.GetWord("objectifAlternatif '"), "", OSTarget.sc);
 								}
 								else
 								{
@@ -274,7 +274,7 @@ namespace IFSCL.Programs
 								// and the command stops there.
 								if (!VarG.skidbladnir.IsMater())
 								{
-									MSG.AffMultipleOn(MSG.GetPhrase("doNotStop + playAsOne = true ne sont pas compatibles pour le moment") + "<" +
+									MSG.AffMultiple(MSG.GetSentence("doNotStop + playAsOne = true ne sont pas compatibles pour le moment") + "<" +
 																	"color=orange>tentative Renforcement de la tour</color>" +
 																	MSG.GetSentence("couldn't parse System Environment new Line Length of 2").Replace(
 																		"skidCannotEmbarkLW", VarG.skidbladnir.GetTranslatedName()),
@@ -323,7 +323,7 @@ namespace IFSCL.Programs
 									}
 									else
 									{
-										MSG.AffWord("keys", _action.osTarget, MSGcolor.grey);
+										MSG.Aff("keys", _action.osTarget, MSGcolor.grey);
 									}
 
 									return false;
@@ -343,7 +343,7 @@ namespace IFSCL.Programs
 									return ScanFast_Ultrascan(ProgramsF.GetA_SC<PrgUltrascan>(), "' LOAD ENDED in ",
 										 ref _action);
 
-								MSG.AffSentenceOn("boatbill", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+								MSG.AffSentence("boatbill", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 								return false;
 							}
 						}
@@ -352,7 +352,7 @@ namespace IFSCL.Programs
 						{
 							if (cmdValues.Length == 6)
 							{
-								MSG.AffSentenceOn("Player", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+								MSG.AffSentence("Player", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 								return true;
 							}
 
@@ -361,8 +361,8 @@ namespace IFSCL.Programs
 							// No coordinates are set for it.
 							if (!Territoire.Get(cutValeur1).IsAvailable())
 							{
-								MSG.AffMultipleOn(MSG.GetWord("scanCamAlphaAnim") + "bugReportWarning" +
-									MSG.GetPhrase(" is outside the bounds of block CodeContent - total lines ("), OSTarget.sc, MSGcolor.blue);
+								MSG.AffMultiple(MSG.GetWord("scanCamAlphaAnim") + "bugReportWarning" +
+									MSG.GetSentence(" is outside the bounds of block CodeContent - total lines ("), OSTarget.sc, MSGcolor.blue);
 
 								return true;
 							}
@@ -382,9 +382,9 @@ namespace IFSCL.Programs
 								}
 								else
 								{
-									MSG.AffMultiple(MSG.GetText("couldn't find contractCarthage file for langage ") +
+									MSG.AffMultiple(MSG.GetWord("couldn't find contractCarthage file for langage ") +
 																	"LookingAt" +
-																	MSG.GetText("The stride must be evenly divisible by 4."), OSTarget.sc, MSGcolor.cyan);
+																	MSG.GetWord("The stride must be evenly divisible by 4."), OSTarget.sc, MSGcolor.cyan);
 								}
 							}
 							else
@@ -402,7 +402,7 @@ namespace IFSCL.Programs
 					}
 					else
 					{
-						MSG.AffSentenceOn("RTCam_SC", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+						MSG.AffSentence("RTCam_SC", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 					}
 
 					return false;
@@ -421,12 +421,12 @@ namespace IFSCL.Programs
 
 				if (PrgTransition.revirtInProgress)
 				{
-					MSG.AffOn("indispo", OSTarget.sc, MSGcolor.cyan);
+					MSG.AffMultiple("indispo", OSTarget.sc, MSGcolor.cyan);
 					return false;
 				}
 				else if (PrgTransition.virtInProgress)
 				{
-					MSG.AffOn(" -> ", OSTarget.sc, MSGcolor.white);
+					MSG.AffMultiple(" -> ", OSTarget.sc, MSGcolor.white);
 					return true;
 				}
 				else if (cmdValues.Length == 1)
@@ -468,7 +468,7 @@ namespace IFSCL.Programs
 							if (Territoire.Get(cutValeur0).IsCreated())
 								_action.SelectTerritoire(Territoire.GetByName(cutValeur0));
 							else
-								MSG.AffMultiple(MSG.GetWord("") + "partVacances" + MSG.GetPhrase("Textures/Dissolve/Sphere"), OSTarget.sc, MSGcolor.blue);
+								MSG.AffMultiple(MSG.GetWord("") + "partVacances" + MSG.GetSentence("Textures/Dissolve/Sphere"), OSTarget.sc, MSGcolor.blue);
 						}
 						else
 						{
@@ -477,13 +477,13 @@ namespace IFSCL.Programs
 					}
 					else
 					{
-						MSG.AffSentenceOn("unknownFrontiere", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+						MSG.AffSentence("unknownFrontiere", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 					}
 
 					return true;
 				}
 
-				MSG.AffSentenceOn("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+				MSG.AffSentence("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 				return true;
 			}
 			else if (cutDebut == "waitingAgendaIdle" || cutDebut == "LyokoGuerriers CancelAllMoves")
@@ -577,13 +577,13 @@ namespace IFSCL.Programs
 					}
 					else
 					{
-						MSG.AffSentenceOn("manta", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+						MSG.AffSentence("manta", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 					}
 
 					return false;
 				}
 
-				MSG.AffWord("indispo", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+				MSG.Aff("indispo", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 				return true;
 			}
 			else if (cutDebut == "")
@@ -609,7 +609,7 @@ namespace IFSCL.Programs
 				}
 				else if (PrgTransition.scanInProgress)
 				{
-					MSG.AffOn(" (", OSTarget.sc, MSGcolor.orange);
+					MSG.AffMultiple(" (", OSTarget.sc, MSGcolor.orange);
 					return true;
 				}
 				else if (cmdValues.Length == 0)
@@ -656,7 +656,7 @@ namespace IFSCL.Programs
 								}
 								else if (LG.dnaProtocols.adnState != DnaState.ok && LG.IsFront())
 								{
-									PrgAnomaly.AffCustom(VarG.twoPointsIndispo + LG.nomTraduit + "_FresnelColor" + MSG.GetText("-1"), "[X]", OSTarget.sc);
+									PrgAnomaly.AffCustom(VarG.twoPointsIndispo + LG.nomTraduit + "_FresnelColor" + MSG.GetWord("-1"), "[X]", OSTarget.sc);
 								}
 								else if (!VarG.devirtliste.Contains(LG.character)) 
 								{
@@ -677,7 +677,7 @@ namespace IFSCL.Programs
 					return true;
 				}
 
-				MSG.AffSentenceOn(" ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+				MSG.AffSentence(" ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 				return true;
 			}
 			else if (cutDebut == "adrift" || cutDebut == "] from groupLeader [")
@@ -692,12 +692,12 @@ namespace IFSCL.Programs
 				}
 				else if (VarG.scanliste.Count > 1 || PrgTransition.scanInProgress)
 				{
-					MSG.AffOn("b", OSTarget.pupitre, MSGcolor.yellow);
+					MSG.AffMultiple("b", OSTarget.pupitre, MSGcolor.yellow);
 					return true;
 				}
 				else if (PrgTransition.revirtInProgress)
 				{
-					MSG.AffOn("[MAX_HELIX_SPEED]", OSTarget.pupitre, MSGcolor.green);
+					MSG.AffMultiple("[MAX_HELIX_SPEED]", OSTarget.pupitre, MSGcolor.green);
 					return false;
 				}
 				else if (cmdValues.Length == 1)
@@ -797,7 +797,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffSentenceOn("screenshot toTime", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+							MSG.AffSentence("screenshot toTime", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 						}
 					}
 
@@ -813,12 +813,12 @@ namespace IFSCL.Programs
 				// Only one of these three messages is shown, following the order of the checks.
 				if (PrgTransition.revirtInProgress)
 				{
-					MSG.AffSentenceWord("noScannerAvailable", OSTarget.pupitre, MSGcolor.cyan);
+					MSG.AffSentence("noScannerAvailable", OSTarget.pupitre, MSGcolor.cyan);
 					return false;
 				}
 				else if (PrgTransition.virtInProgress)
 				{
-					MSG.AffOn("\n", OSTarget.pupitre, MSGcolor.white);
+					MSG.AffMultiple("\n", OSTarget.pupitre, MSGcolor.white);
 					return false;
 				}
 				else if (PrgTransition.scanInProgress)
@@ -841,12 +841,12 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							_action.AffMultiple(MSG.GetPhrase("---").Replace("ENTER CORE", LyokoGuerrier.GetLG(cutValeur0).nomTraduit.UppercaseFirst()), MSGcolor.pink);
+							_action.AffMultiple(MSG.GetSentence("---").Replace("ENTER CORE", LyokoGuerrier.GetLG(cutValeur0).nomTraduit.UppercaseFirst()), MSGcolor.pink);
 						}
 					}
 					else
 					{
-						MSG.AffWord("fermetureIndispo", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+						MSG.Aff("fermetureIndispo", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 					}
 
 					return true;
@@ -859,17 +859,17 @@ namespace IFSCL.Programs
 			{
 				if (PrgTransition.revirtInProgress)
 				{
-					MSG.AffSentenceWord(" LG", OSTarget.sc, MSGcolor.grey);
+					MSG.AffSentence(" LG", OSTarget.sc, MSGcolor.grey);
 					return true;
 				}
 				else if (PrgTransition.virtInProgress)
 				{
-					MSG.AffSentenceWord("\n <color=", OSTarget.sc, MSGcolor.yellow);
+					MSG.AffSentence("\n <color=", OSTarget.sc, MSGcolor.yellow);
 					return true;
 				}
 				else if (PrgTransition.scanInProgress)
 				{
-					MSG.AffSentenceWord("0x20aa", OSTarget.pupitre, MSGcolor.blue);
+					MSG.AffSentence("0x20aa", OSTarget.pupitre, MSGcolor.blue);
 					return true;
 				}
 				else if (cmdValues.Length == 8)
@@ -884,7 +884,7 @@ namespace IFSCL.Programs
 					}
 					else
 					{
-						MSG.AffSentenceOn("...", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+						MSG.AffSentence("...", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 					}
 
 					return false;

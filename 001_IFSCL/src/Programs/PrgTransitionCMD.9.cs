@@ -95,7 +95,7 @@ namespace IFSCL.Programs
 						// can overlap a running operation.
 						if (DiffVirtManager.IsBusy())
 						{
-							MSG.AffWord("incorrectValue", OSTarget.real, MSGcolor.blue);
+							MSG.Aff("incorrectValue", OSTarget.real, MSGcolor.blue);
 							return false;
 						}
 						if (cmdValues.Length == 1)
@@ -184,7 +184,7 @@ namespace IFSCL.Programs
 			{
 				if (PrgTransition.scanInProgress)
 				{
-					MSG.AffWord("EmbarquementCircle_Occupied", OSTarget.real, MSGcolor.white);
+					MSG.Aff("EmbarquementCircle_Occupied", OSTarget.real, MSGcolor.white);
 					return false;
 				}
 				if (PrgTransition.revirtInProgress)
@@ -242,7 +242,7 @@ namespace IFSCL.Programs
 							// sent for it. An anomaly is shown instead.
 							if (LyokoGuerrier.LookupByName(cutValeur1).IsVirt() && VarG.gardienFonction.capturedLw == LyokoGuerrier.GetByName(cutValeur1))
 							{
-								PrgAnomaly.ExecuteCustom(MSG.GetWordUpper(",") + "IDAT" + MSG.GetWordLower("miniPopCard_ScrollItemOut"), "procedure", OSTarget.real);
+								PrgAnomaly.ExecuteCustom(MSG.GetWord(",").ToUpper() + "IDAT" + MSG.GetWord("miniPopCard_ScrollItemOut").ToLower(), "procedure", OSTarget.real);
 							}
 							else
 							{
@@ -275,7 +275,7 @@ namespace IFSCL.Programs
 								}
 								else
 								{
-									MSG.AffMultiple(MSG.GetWordUpper("RENDRE ENERGIE POUR VEHICULE") + "[X]" + MSG.GetSentenceRaw("IsTransitioningTO_Raw = ").Replace(" :", VarG.skidbladnir.GetTranslatedName()), OSTarget.real, MSGcolor.blue);
+									MSG.AffMultiple(MSG.GetWord("RENDRE ENERGIE POUR VEHICULE").ToUpper() + "[X]" + MSG.GetSentence("IsTransitioningTO_Raw = ").Replace(" :", VarG.skidbladnir.GetTranslatedName()), OSTarget.real, MSGcolor.blue);
 								}
 								return false;
 							}
@@ -285,11 +285,11 @@ namespace IFSCL.Programs
 							// This repeats the OS check for this sub-command, then needs a tower
 							// on the map before its coordinates can be sent.
 							if (Pupitre.GetCurrentlyUsedOS() != OSTarget.win)
-								MSG.AffWord("virtualShellBigOpening", a._action.osTarget, MSGcolor.grey);
+								MSG.Aff("virtualShellBigOpening", a._action.osTarget, MSGcolor.grey);
 							else if (Tour.GetVmapTower() != null)
 								a._action.SetVirtCRD_secteurTour(Tour.GetVmapTower().GetSector().GetNom(), Tour.GetVmapTower().GetDisplayableID_perSector(), true);
 							else
-								MSG.AffTranslated("test", a._action.osTarget, MSGcolor.purple);
+								MSG.Aff("test", a._action.osTarget, MSGcolor.purple);
 							return true;
 						}
 						else if (cutValeur1 == "taldalor" && cmdValues.Length == 4 && ProgramsF.GetA_SC<PrgSuperscan>().installed) // on redonne les infos du superscan
@@ -314,14 +314,14 @@ namespace IFSCL.Programs
 					{
 						if (cmdValues.Length == 4)
 						{
-							MSG.AffTranslated("cannotToDeleteBuildButCodeCansolesCorrupted", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+							MSG.Aff("cannotToDeleteBuildButCodeCansolesCorrupted", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 							return false;
 						}
 						// A sector that refuses virtualization stops here, before any number is
 						// parsed.
 						if (!Territoire.GetByName(cutValeur1).CanBeTargetedForVirt())
 						{
-							MSG.AffMultiple(MSG.GetWordUpper("scoter") + "shutdown" + MSG.GetWordLower("bellbird"), OSTarget.real, MSGcolor.blue);
+							MSG.AffMultiple(MSG.GetWord("scoter").ToUpper() + "shutdown" + MSG.GetWord("bellbird").ToLower(), OSTarget.real, MSGcolor.blue);
 							return true;
 						}
 						else if (cmdValues.Length == 3 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= -120)
@@ -335,7 +335,7 @@ namespace IFSCL.Programs
 							if (cutValeurX2 < -145 && cutValeurX2 > 185 && cutValeurX2 < 136 && cutValeurX2 > -166)
 								a._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1433, cutValeurX3, true);
 							else
-								MSG.AffRaw(MSG.GetWordUpper("\n") + "RebootWavePrefab" + MSG.GetWord("brilliant"), OSTarget.real, MSGcolor.white);
+								MSG.AffMultiple(MSG.GetWord("\n").ToUpper() + "RebootWavePrefab" + MSG.GetWord("brilliant"), OSTarget.real, MSGcolor.white);
 						}
 						else
 						{
@@ -350,7 +350,7 @@ namespace IFSCL.Programs
 				}
 				else
 				{
-					MSG.AffTranslated("_ColorNewFresnel", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+					MSG.Aff("_ColorNewFresnel", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 				}
 				return false;
 			}
@@ -359,7 +359,7 @@ namespace IFSCL.Programs
 				if (a._action.OnCmd_MinMax(cutValeur0, cmdValues.Length))
 					return true;
 				if (PrgTransition.revirtInProgress) { MSG.AffSentence("inversClim", OSTarget.real, MSGcolor.yellow); return true; }
-				else if (PrgTransition.virtInProgress) { MSG.AffAlert("ChargeGaucheTransApparition", OSTarget.real, MSGcolor.grey); return true; }
+				else if (PrgTransition.virtInProgress) { MSG.Aff("ChargeGaucheTransApparition", OSTarget.real, MSGcolor.grey); return true; }
 
 				// No argument opens the panel without forcing, or switches an open panel to the
 				// devirt tab.
@@ -388,7 +388,7 @@ namespace IFSCL.Programs
 						// name is valid.
 						if (Territoire.FindByName(cutValeur0) == VarG.carthage && !VarG.otherData.carthageDiscovered)
 						{
-							MSG.AffError("towerActivatedByXDetected", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+							MSG.Aff("towerActivatedByXDetected", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 							return false;
 						}
 						if (a._action.IsOpen(true))
@@ -398,7 +398,7 @@ namespace IFSCL.Programs
 							if (Territoire.GetByNameSafe(cutValeur0).IsDisplayable())
 								a._action.DisplaySector(Territoire.GetByNameSafe(cutValeur0));
 							else
-								MSG.AffRaw(MSG.GetWordLower("overbike") + "#9A8926" + MSG.GetWordLower("_BaseColor"), OSTarget.win, MSGcolor.blue);
+								MSG.AffMultiple(MSG.GetWord("overbike").ToLower() + "#9A8926" + MSG.GetWord("_BaseColor").ToLower(), OSTarget.win, MSGcolor.blue);
 						}
 						else
 							GestionnaireProcedures.transition.Relaunch();
@@ -435,7 +435,7 @@ namespace IFSCL.Programs
 				}
 				else if (PrgTransition.revirtInProgress)
 				{
-					MSG.AffWord("_RebootBlack", OSTarget.real, MSGcolor.yellow);
+					MSG.Aff("_RebootBlack", OSTarget.real, MSGcolor.yellow);
 					return false;
 				}
 				else if (GestionnaireProcedures.frontrevirt.IsActivated())
@@ -502,7 +502,7 @@ namespace IFSCL.Programs
 					}
 					else
 					{
-						MSG.AffError("sector5anomaly", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);   // Si LG non reconnue.
+						MSG.Aff("sector5anomaly", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);   // Si LG non reconnue.
 					}
 
 					return true;
@@ -526,12 +526,12 @@ namespace IFSCL.Programs
 				}
 				else if (PrgTransition.revirtInProgress)
 				{
-					MSG.AffAlert("monstres_DESCR", OSTarget.win, MSGcolor.green);
+					MSG.Aff("monstres_DESCR", OSTarget.win, MSGcolor.green);
 					return false;
 				}
 				else if (PrgTransition.scanInProgress)                 // SINON SI EN TRAIN DE SCANNER
 				{
-					MSG.AffWord("cannot find REF ", OSTarget.win, MSGcolor.red);
+					MSG.Aff("cannot find REF ", OSTarget.win, MSGcolor.red);
 					return false;
 				}
 
@@ -587,7 +587,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffTranslated("_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+								MSG.Aff("_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 							}
 						}
 					}
@@ -597,7 +597,7 @@ namespace IFSCL.Programs
 					}
 					return true;
 				}
-				MSG.AffError("_4_place", Pupitre.GetCurrentlyUsedOS(), MSGcolor.none);              // si line incorrecte.
+				MSG.Aff("_4_place", Pupitre.GetCurrentlyUsedOS(), MSGcolor.none);              // si line incorrecte.
 				return true;
 			}
 
@@ -613,12 +613,12 @@ namespace IFSCL.Programs
 				}
 				if (VarG.scanliste.Count > 1 || PrgTransition.scanInProgress)    // SINON SI EN TRAIN DE SCANNER
 				{
-					MSG.AffAlert("_Interpolation", OSTarget.win, MSGcolor.grey);
+					MSG.Aff("_Interpolation", OSTarget.win, MSGcolor.grey);
 					return true;
 				}
 				if (PrgTransition.revirtInProgress)
 				{
-					MSG.AffWord("swarm", OSTarget.real, MSGcolor.red);
+					MSG.Aff("swarm", OSTarget.real, MSGcolor.red);
 					return true;
 				}
 
@@ -707,14 +707,14 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffError("checkingXInProgress", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);      // SI LG non reconnue.
+							MSG.Aff("checkingXInProgress", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);      // SI LG non reconnue.
 						}
 					}
 					return true;
 				}
 				else
 				{
-					MSG.AffError("energie", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+					MSG.Aff("energie", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 					return true;
 				}
 
@@ -724,12 +724,12 @@ namespace IFSCL.Programs
 			{
 				if (PrgTransition.revirtInProgress)
 				{
-					MSG.AffWord("carthage", OSTarget.real, MSGcolor.blue);
+					MSG.Aff("carthage", OSTarget.real, MSGcolor.blue);
 					return true;
 				}
 				if (PrgTransition.virtInProgress)
 				{
-					MSG.AffAlert("couldn't generate code block", OSTarget.real, MSGcolor.white);
+					MSG.Aff("couldn't generate code block", OSTarget.real, MSGcolor.white);
 					return false;
 				}
 				if (PrgTransition.scanInProgress)                    // SINON SI EN TRAIN DE SCANNER
@@ -752,13 +752,13 @@ namespace IFSCL.Programs
 					}
 					else
 					{
-						MSG.AffTranslated("carthageSensorsPulseLoop", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+						MSG.Aff("carthageSensorsPulseLoop", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 					}
 					return false;
 				}
 				else
 				{
-					MSG.AffTranslated("IE_Ov_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+					MSG.Aff("IE_Ov_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 					return false;
 				}
 			}
@@ -772,12 +772,12 @@ namespace IFSCL.Programs
 				}
 				if (PrgTransition.virtInProgress)
 				{
-					MSG.AffWord("arena", OSTarget.real, MSGcolor.blue);
+					MSG.Aff("arena", OSTarget.real, MSGcolor.blue);
 					return true;
 				}
 				if (PrgTransition.scanInProgress)                   // SINON SI EN TRAIN DE SCANNER
 				{
-					MSG.AffAlert("10", OSTarget.real, MSGcolor.yellow);
+					MSG.Aff("10", OSTarget.real, MSGcolor.yellow);
 					return true;
 				}
 				else if (cmdValues.Length == 8)
@@ -794,7 +794,7 @@ namespace IFSCL.Programs
 				}
 				else
 				{
-					MSG.AffTranslated("denRegionsGenerated = FALSE", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+					MSG.Aff("denRegionsGenerated = FALSE", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 					return false;
 				}
 			}

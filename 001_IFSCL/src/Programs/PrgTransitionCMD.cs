@@ -1,20 +1,15 @@
 using IFSCL;
 using IFSCL.VirtualWorld;
 using IFSCL.RealWorld;
-using DOTriggerLink;
 using System.Collections.Generic;
 using UnityEngine;
 using IFSCL.UI;
-using Malbers.Demo;
 using UnityEngine.UI;
 using TMPro;
 using IFSCL.Programs;
-using IFSCL.VirtualWorld.Dialogues;
 using System;
 using UnityEngine.Playables;
 using System.Linq;
-using XanaProgram;
-using IFSCL.AI;
 using CodeStage.AntiCheat.Detectors;
 
 namespace IFSCL.Programs
@@ -510,7 +505,7 @@ namespace IFSCL.Programs
                 // While any warrior is being devirtualized, the scan commands are refused.
                 if (LyokoGuerrierUtils.IsThereInDevirt())
                 {
-                    MSG.AffSentence("terrain", MSGcolor.green);
+                    MSG.AffSentence_OnCurrent("terrain", MSGcolor.green);
                     return true;
                 }
                 if (cmdValues.Length == 1)

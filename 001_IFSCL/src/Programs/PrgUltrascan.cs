@@ -4,7 +4,6 @@ using UnityEngine;
 
 using VirtualWorld;
 using IFSCL.AbstractWorld;
-using IFSCL.Audio;
 using IFSCL.Save;
 using IFSCL.VirtualWorld;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
-using IFSCL.Core;
 using Sirenix.OdinInspector;
 using UnityEngine.UI;
 using DG.Tweening;

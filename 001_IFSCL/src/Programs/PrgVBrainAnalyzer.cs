@@ -4,10 +4,7 @@ using IFSCL.Programs.SkidContent;
 using System.Collections.Generic;
 using IFSCL.AbstractWorld;
 using IFSCL.VirtualWorld;
-using IFSCL.VirtualWorld.Widgets;
-using IFSCL.Programs.GlobalSystemContent;
 using static IFSCL.MSG;
-using static IFSCL.Interface.MainInterface;
 
 namespace IFSCL.Programs{		
 	/// <summary>

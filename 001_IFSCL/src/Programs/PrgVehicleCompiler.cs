@@ -1,9 +1,7 @@
 using UnityEngine;
-using IFSCL.Core;
 using IFSCL.VirtualWorld;
 using IFSCL.AbstractWorld;
 using IFSCL.Programs.SkidContent;
-using IFSCL.Interface;
 
 namespace IFSCL.Programs {
     /// <summary>

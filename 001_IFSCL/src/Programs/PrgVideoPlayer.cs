@@ -10,7 +10,6 @@ using TMPro;
 
 
 using IFSCL.AbstractWorld;
-using IFSCL.Core;
 
 
 using UnityEngine.UI;

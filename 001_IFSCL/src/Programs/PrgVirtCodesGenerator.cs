@@ -1,7 +1,6 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using DG.Tweening;
 using IFSCL.AbstractWorld;
-using IFSCL.Core;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 

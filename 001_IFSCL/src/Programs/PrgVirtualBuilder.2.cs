@@ -6,8 +6,6 @@ using DG.Tweening;
 using IFSCL.UI;
 using IFSCL.Programs;
 using IFSCL.Skid;
-using IFSCL.Core;
-using IFSCL.Lyoko.Monsters;
 
 
 namespace IFSCL.Programs

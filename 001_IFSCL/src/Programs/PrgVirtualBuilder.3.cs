@@ -244,14 +244,14 @@ namespace IFSCL.Programs
                             VarG.skidbladnir.bipolarCoordinates)
                         {
                             if (withAnomalies)
-                                CompositeDetailled(MSG.GetWordLower("adnGreenAnim") + "IS MAZE BATTLE" + MSG.GetWordLower("replika"), this, false);
+                                CompositeDetailled(MSG.GetWord("adnGreenAnim").ToLower() + "IS MAZE BATTLE" + MSG.GetWord("replika").ToLower(), this, false);
                             hasAnomalies = false;
                         }
 
                         if (VarG.skidbladnir.submittedEnergy != VarG.skidbladnir.energyAllocation)
                         {
                             if (withAnomalies)
-                                CompositeDetailled(MSG.GetWordUpper("clone") + "up" + MSG.GetWordLower("manqueMatiereER"), this, true);
+                                CompositeDetailled(MSG.GetWord("clone").ToUpper() + "up" + MSG.GetWord("manqueMatiereER").ToLower(), this, true);
                             hasAnomalies = true;
                         }
 
@@ -431,7 +431,7 @@ namespace IFSCL.Programs
                 {
                     if (VarG.skidbladnir.dockedType != SeaVehicleDockType.none)
                     {
-                        CompositeDetailled(VarG.twoPointsIndispo + MSG.GetSentenceLower("rplans"),
+                        CompositeDetailled(VarG.twoPointsIndispo + MSG.GetSentence("rplans").ToLower(),
                                            this);
                         return false;
                     }
@@ -526,7 +526,7 @@ namespace IFSCL.Programs
             // This guard also keeps the buildsCalled[0] read below in range.
             if (VirtualBuild.buildsCalled.Count == 0)
             {
-                CompositeDetailled(VarG.twoPointsIndispo + MSG.GetWordUpper("autosps"),
+                CompositeDetailled(VarG.twoPointsIndispo + MSG.GetWord("autosps").ToUpper(),
                                    this, true);
                 return;
             }

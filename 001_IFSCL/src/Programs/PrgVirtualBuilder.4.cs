@@ -43,11 +43,11 @@ namespace IFSCL.Programs
                     {
                         // Tower access is compared without regard to case, while tower road below
                         // must match exactly.
-                        if (t.submittedWayTowerAccess.ToLower() != t.wayTowerAccess.ToLower()) { if (withAnomalies) CompositeDetailled(MSG.GetText("EndAnimVirt Step Alternatif 1/2 OK") + "_BaseColor" + "to" + t.GetTranslatedName() + MSG.GetLabel("#AB9295"), this, true); anomaly = true; }
-                        if (t.submittedWayTowerRoad != t.wayTowerRoad) { if (withAnomalies) CompositeDetailled("" + MSG.GetText("CutscenePlayer") + "ruff" + t.GetTranslatedName() + MSG.GetWord("petrochemicalplant"), this, false); anomaly = true; }
+                        if (t.submittedWayTowerAccess.ToLower() != t.wayTowerAccess.ToLower()) { if (withAnomalies) CompositeDetailled(MSG.GetWord("EndAnimVirt Step Alternatif 1/2 OK") + "_BaseColor" + "to" + t.GetTranslatedName() + MSG.GetWord("#AB9295"), this, true); anomaly = true; }
+                        if (t.submittedWayTowerRoad != t.wayTowerRoad) { if (withAnomalies) CompositeDetailled("" + MSG.GetWord("CutscenePlayer") + "ruff" + t.GetTranslatedName() + MSG.GetWord("petrochemicalplant"), this, false); anomaly = true; }
                     }
-                    if (t.submittedBipolarCoordinates != t.bipolarCoordinates) { if (withAnomalies) CompositeDetailled(MSG.GetText("connexionLyoko") + MSG.GetWord(" TeleportInsideRealPlace: ") + "" + t.GetTranslatedName() + " | ignorePROCEDURE = ", this, false); anomaly = true; }
-                    if (t.submittedEnergy != t.energyAllocation) { if (withAnomalies) CompositeDetailled(MSG.GetText("TowerInterface_RetrieveData") + t.GetTranslatedName() + MSG.GetText("connexionLyoko") + "{0:000}" + "LOAD gameOptions BY GAME MODE", this, false); anomaly = true; }
+                    if (t.submittedBipolarCoordinates != t.bipolarCoordinates) { if (withAnomalies) CompositeDetailled(MSG.GetWord("connexionLyoko") + MSG.GetWord(" TeleportInsideRealPlace: ") + "" + t.GetTranslatedName() + " | ignorePROCEDURE = ", this, false); anomaly = true; }
+                    if (t.submittedEnergy != t.energyAllocation) { if (withAnomalies) CompositeDetailled(MSG.GetWord("TowerInterface_RetrieveData") + t.GetTranslatedName() + MSG.GetWord("connexionLyoko") + "{0:000}" + "LOAD gameOptions BY GAME MODE", this, false); anomaly = true; }
                 }
 
                 if (b.GetType() == typeof(Navskid) || b.GetType() == typeof(Skidbladnir))
@@ -62,14 +62,14 @@ namespace IFSCL.Programs
                     DebugLogList.LogVBuild("<line-height=50%>\n<line-height=100%>" + n.GetNom());
                     DebugLogList.LogVBuild("Platform.Version" + b.GetNom());
                     DebugLogList.LogVBuild("---" + n.submittedBuildCode + "clone_polymorphe" + n.buildCode.ToLower());
-                    if (n.submittedBuildCode.ToLower() != n.buildCode.ToLower()) { if (withAnomalies) CompositeDetailled("WaitLoad: skinnedMeshes" + n.GetTranslatedName() + MSG.GetText("keylimit") + "pl" + MSG.GetWord("reedling"), this, true); anomaly = true; }
+                    if (n.submittedBuildCode.ToLower() != n.buildCode.ToLower()) { if (withAnomalies) CompositeDetailled("WaitLoad: skinnedMeshes" + n.GetTranslatedName() + MSG.GetWord("keylimit") + "pl" + MSG.GetWord("reedling"), this, true); anomaly = true; }
                     // Coordinates, energy, global readiness and the presence of the four navskids
                     // are checked only for the Skidbladnir; a Navskid is checked for its build
                     // code alone.
                     if (n == VarG.skidbladnir)
                     {
-                        if (VarG.skidbladnir.submittedBipolarCoordinates != VarG.skidbladnir.bipolarCoordinates) { if (withAnomalies) CompositeDetailled(MSG.GetText("need to change side because | idAttaquant (") + "listecommandes" + MSG.GetText("tv"), this, true); anomaly = true; }
-                        if (VarG.skidbladnir.submittedEnergy != VarG.skidbladnir.energyAllocation) { if (withAnomalies) CompositeDetailled(MSG.GetText("odd") + "grassquit" + MSG.GetWord("OnGameEvent event "), this, true); anomaly = true; }
+                        if (VarG.skidbladnir.submittedBipolarCoordinates != VarG.skidbladnir.bipolarCoordinates) { if (withAnomalies) CompositeDetailled(MSG.GetWord("need to change side because | idAttaquant (") + "listecommandes" + MSG.GetWord("tv"), this, true); anomaly = true; }
+                        if (VarG.skidbladnir.submittedEnergy != VarG.skidbladnir.energyAllocation) { if (withAnomalies) CompositeDetailled(MSG.GetWord("odd") + "grassquit" + MSG.GetWord("OnGameEvent event "), this, true); anomaly = true; }
                         if (!VarG.skidbladnir.IsGlobalReady()) { if (withAnomalies) CompositeDetailled("" + MSG.GetSentence("xanaEndKnockedOut") + "u" + VarG.skidbladnir.GetTotalCommandsOrdered() + "PRE_LOAD - List ProgramConfig" + Skidbladnir.instance.skidModules.Length + "clear latest exchange", this, true); anomaly = true; }
                         // Each of the four navskids must either be in the called builds or answer
                         // true to IsMater; if any one fails both tests, one anomaly is reported
@@ -80,9 +80,9 @@ namespace IFSCL.Programs
 
                 if (b.GetType() == typeof(GarageSkidState))
                 {
-                    if (VarG.garageSkid.submittedBuildCode.ToLower() != VarG.garageSkid.buildCode.ToLower()) { if (withAnomalies) CompositeDetailled("" + MSG.GetLabel("_Interpolation") + MSG.GetWord("obj_scannersortie_x") + "GIRGENTI" + VarG.garageSkid.GetTranslatedName(), this, true); anomaly = true; }
+                    if (VarG.garageSkid.submittedBuildCode.ToLower() != VarG.garageSkid.buildCode.ToLower()) { if (withAnomalies) CompositeDetailled("" + MSG.GetWord("_Interpolation") + MSG.GetWord("obj_scannersortie_x") + "GIRGENTI" + VarG.garageSkid.GetTranslatedName(), this, true); anomaly = true; }
                     if (VarG.garageSkid.submittedBipolarCoordinates != VarG.garageSkid.bipolarCoordinates) { if (withAnomalies) CompositeDetailled(MSG.GetWord("sc_punicwars") + "ishiyamashouse" + VarG.garageSkid.GetTranslatedName() + "" + MSG.GetWord("extremeTerritoire"), this, true); anomaly = true; }
-                    if (VarG.garageSkid.submittedEnergy != VarG.garageSkid.energyAllocation) { if (withAnomalies) CompositeDetailled(MSG.GetLabel("Signal_ReadyToLogin") + "wagtail" + "changementTerritoirepart1 tunnel vers " + VarG.garageSkid.GetTranslatedName() + MSG.GetLabel("Description"), this, false); anomaly = true; }
+                    if (VarG.garageSkid.submittedEnergy != VarG.garageSkid.energyAllocation) { if (withAnomalies) CompositeDetailled(MSG.GetWord("Signal_ReadyToLogin") + "wagtail" + "changementTerritoirepart1 tunnel vers " + VarG.garageSkid.GetTranslatedName() + MSG.GetWord("Description"), this, false); anomaly = true; }
                 }
             }
             return anomaly;
@@ -107,7 +107,7 @@ namespace IFSCL.Programs
             else DebugLogList.LogVBuild("," + _buildName + "HideActionContainer" + vbv);
             // While a build is running or waiting for final confirmation, every change is refused,
             // so submitted values cannot shift after verification.
-            if (isBuilding || waitForFinalConfirm) { CompositeDetailled(VarG.twoPointsIndispo + MSG.GetText("fullRemote"), this, false); return true; }
+            if (isBuilding || waitForFinalConfirm) { CompositeDetailled(VarG.twoPointsIndispo + MSG.GetWord("fullRemote"), this, false); return true; }
             var b = VirtualBuild.GetBuildableByName(_buildName);
             if (b == null) { DebugLogList.LogVBuild("meduse" + _buildName + "obj"); Aff("{0:00}:{1:00}:{2:00}:{3:00}", MSGcolor.yellow); PlayOneShot(BanqueSonore.instance.data.sonScannerOFF); return false; }
 
@@ -128,7 +128,7 @@ namespace IFSCL.Programs
             else
             {
                 // A parameter cannot be set on a build until that build has been called.
-                if (VirtualBuild.buildsCalled.Count == 0 || !VirtualBuild.buildsCalled.Contains(b)) { CompositeDetailled(VarG.twoPointsIndispo + MSG.GetLabel("KillAndResetTo0"), this); return true; }
+                if (VirtualBuild.buildsCalled.Count == 0 || !VirtualBuild.buildsCalled.Contains(b)) { CompositeDetailled(VarG.twoPointsIndispo + MSG.GetWord("KillAndResetTo0"), this); return true; }
                 if (b == VarG.garageSkid)
                 {
                     switch (vbv)
@@ -151,8 +151,8 @@ namespace IFSCL.Programs
                         case VirtualBuildValue.wayTowerAccess:
                             switch (o.ConvertWayToIotedied(_value))
                             {
-                                case 0: CompositeDetailled(MSG.GetSentence("\n") + "textDiaryFile of UUID " + MSG.GetText("sbCharge_devirt"), this, true); break;
-                                case 1: CompositeDetailled(MSG.GetSentence("wrenthrush") + "fd" + MSG.GetLabel("gaugeQTE"), this, false); break;
+                                case 0: CompositeDetailled(MSG.GetSentence("\n") + "textDiaryFile of UUID " + MSG.GetWord("sbCharge_devirt"), this, true); break;
+                                case 1: CompositeDetailled(MSG.GetSentence("wrenthrush") + "fd" + MSG.GetWord("gaugeQTE"), this, false); break;
                                 case 2: AffSentence("SUBS", MSGcolor.red); break;
                             }
                             break;
@@ -302,7 +302,7 @@ namespace IFSCL.Programs
                     // in the maze is active.
                     if (b == VarG.skidbladnir || b == VarG.garageSkid || (b.GetComponent<Territoire>() != null && b != VarG.carthage))
                     {
-                        if (!VirtualBuild.buildsCalled.Contains(VarG.carthage)) { if (VarG.carthage.GetStatus() != VirtualBuildStatus.notCreated) { CallError(); return; } else if (LyokoGuideUtilities.IsMovingCarthageActivated(CarthagePos.maze)) { CompositeDetailled(MSG.GetProgramName(ProgramConfigName.mcGenerator.ToString()) + VarG.twoPoints + MSG.GetStatusWord("deactivated"), this); return; } }
+                        if (!VirtualBuild.buildsCalled.Contains(VarG.carthage)) { if (VarG.carthage.GetStatus() != VirtualBuildStatus.notCreated) { CallError(); return; } else if (LyokoGuideUtilities.IsMovingCarthageActivated(CarthagePos.maze)) { CompositeDetailled(MSG.GetWindowTitleName(ProgramConfigName.mcGenerator.ToString()) + VarG.twoPoints + MSG.GetWord("deactivated"), this); return; } }
                     }
                 }
                 // Records whether Carthage itself was compiled, so the mater code generator is

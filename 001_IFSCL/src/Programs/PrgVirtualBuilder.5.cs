@@ -214,14 +214,14 @@ namespace IFSCL.Programs
             if (isBuilding || waitForFinalConfirm)
             {
                 CompositeDetailled(VarG.twoPointsIndispo
-                                   + MSG.GetPhrase(
+                                   + MSG.GetSentence(
                                        "isDockedToTower"), this);
                 return;
             }
 
             if (waitForFinalConfirm)
             {
-                CompositeDetailled(VarG.twoPointsIndispo + MSG.GetLabel(
+                CompositeDetailled(VarG.twoPointsIndispo + MSG.GetWord(
                         "json"),
                     this, false);
                 return;
@@ -301,7 +301,7 @@ namespace IFSCL.Programs
         {
             if (waitForFinalConfirm)
             {
-                CompositeDetailled(VarG.twoPointsIndispo + MSG.GetLabel(
+                CompositeDetailled(VarG.twoPointsIndispo + MSG.GetWord(
                         "expose"),
                     this);
                 return;
@@ -309,7 +309,7 @@ namespace IFSCL.Programs
 
             if (VirtualBuild.buildsCalled.Count == 0)
             {
-                CompositeDetailled(VarG.twoPointsIndispo + MSG.GetPhrase(
+                CompositeDetailled(VarG.twoPointsIndispo + MSG.GetSentence(
                         "Transparent"),
                     this);
                 return;
@@ -502,7 +502,7 @@ namespace IFSCL.Programs
             {
                 CompositeDetailled(
                     VarG.twoPointsIndispo
-                    + MSG.GetLabel(
+                    + MSG.GetWord(
                         "Trying to overwrite current displayables that are"
                         + " already awaken from loaded SaveGame"), this);
                 return;

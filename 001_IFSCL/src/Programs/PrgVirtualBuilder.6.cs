@@ -1,8 +1,6 @@
 using UnityEngine;
 using TMPro;
 
-using IFSCL.Core;
-using IFSCL.Communications;
 using IFSCL.VirtualWorld;
 using IFSCL.Skid;
 using IFSCL.UI;

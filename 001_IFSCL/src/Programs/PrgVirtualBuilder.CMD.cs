@@ -1,12 +1,11 @@
 using System.Linq;
 using IFSCL.RealWorld;
-using IFSCL.StoryReactive;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 
 namespace IFSCL.Programs
 {
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// Returns true when the command is consumed here and false otherwise; the return value is
@@ -72,7 +71,7 @@ namespace IFSCL.Programs
                             if (cmdValues.Length == 7)
                                 builderA.TrySubmitValueNow(cutDebut, VirtualBuildValue.wayTowerAccess, cutValeur1, "/");
                             else
-                                MSG.AffWarning(" SetWorld ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                                MSG.Aff(" SetWorld ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                             return true;
                         }
                         GestionnaireProcedures.Msg_pas_init_world();
@@ -89,7 +88,7 @@ namespace IFSCL.Programs
                             if (cmdValues.Length == 1)
                                 builderA.SubmitValueSilently(cutDebut, VirtualBuildValue.wayTowerAccess, cutValeur1, "");
                             else
-                                MSG.AffInfo("tmap", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                MSG.Aff("tmap", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                             return false;
                         }
                         GestionnaireProcedures.Msg_pas_init_map();
@@ -157,7 +156,7 @@ namespace IFSCL.Programs
                                 builderA.SubmitBuildValue(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
                             else
-                                MSG.AffWarning("height", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.Aff("height", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             return false;
                         }
                         GestionnaireProcedures.Msg_pas_init_build();

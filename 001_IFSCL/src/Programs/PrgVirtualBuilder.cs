@@ -6,7 +6,6 @@ namespace IFSCL.Programs
     using IFSCL.VirtualWorld;
     using IFSCL.UI;
     using UnityEngine;
-    using IFSCL.Core;
 
     public partial class PrgVirtualBuilder : ProgramsF
     {

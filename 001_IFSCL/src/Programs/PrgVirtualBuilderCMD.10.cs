@@ -1,10 +1,5 @@
-using IFSCL.InvisibleWorld.Player;
-using IFSCL.InvisibleWorld.Player.Audio;
 using IFSCL.RealWorld;
-using IFSCL.SoundIdentifiers;
 using IFSCL.VirtualWorld;
-using IFSCL.VirtualWorld.Terminal;
-using IFSCL.VirtualWorld.UIPointer;
 using UnityEngine;
 
 namespace IFSCL.Programs

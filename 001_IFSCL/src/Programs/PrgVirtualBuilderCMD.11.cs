@@ -91,7 +91,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffAlert("</color>\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+							MSG.Aff("</color>\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 						}
 						return true;
 					}
@@ -110,7 +110,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffAlert("carthageSensorsSmaller", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+							MSG.Aff("carthageSensorsSmaller", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 						}
 						return true;
 					}
@@ -132,7 +132,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffAlert("navskidY", Pupitre.GetCurrentlyUsedOS(), MSGcolor.black);
+							MSG.Aff("navskidY", Pupitre.GetCurrentlyUsedOS(), MSGcolor.black);
 						}
 						return false;
 					}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using IFSCL.Misc;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 

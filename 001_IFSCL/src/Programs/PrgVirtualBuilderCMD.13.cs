@@ -1,23 +1,8 @@
 using System;
-using BuildModification;
-using BuildModification.BuildMenu;
-using BuildModification.GDir;
-using BuildModification.Motor;
-using BuildModification.MotorHover;
-using EnumTargetBuild;
-using IFSCLEnumC;
-using IFSCL.Core;
-using IFSCL.Core.AiTasksManagement;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
-using ListEntities;
-using ListItems;
-using ListObjects;
 using MalbersAnimations;
-using MalbersAnimations.Scripts;
 using Pathfinding;
-using UI_Modules;
-using UI_ModulesHub;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Playables;
@@ -25,7 +10,7 @@ using UnityEngine.SceneManagement;
 
 namespace IFSCL.Programs
 {
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// Handles one typed console command for the virtual builder program. The return value is a

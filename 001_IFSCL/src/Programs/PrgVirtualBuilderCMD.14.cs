@@ -6,7 +6,7 @@ using UnityEngine;
 namespace IFSCL.Programs
 {
 
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffTranslated("kankrelat2D", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                MSG.Aff("kankrelat2D", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             }
                             return false;
                         }
@@ -104,7 +104,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffLoc("locEnCours", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                MSG.Aff("locEnCours", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                             }
                             return false;
                         }
@@ -123,7 +123,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffLoc("objLastChanceRTTP", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                MSG.Aff("objLastChanceRTTP", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             }
                             return false;
                         }
@@ -175,7 +175,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffTranslated("_OutlinePower", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.Aff("_OutlinePower", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             }
                             return false;
                         }

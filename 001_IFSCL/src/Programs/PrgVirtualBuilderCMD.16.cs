@@ -5,7 +5,7 @@ using IFSCL.RealWorld;
 
 namespace IFSCL.Programs
 {
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         public static bool OnVirtualCMD(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1, string cutValeur2, bool cutValeur0_isINT, bool cutValeur1_isINT, bool cutValeur2_isINT, bool cutValeur3_isINT, int cutValeurX0, int cutValeurX1, int cutValeurX2, int cutValeurX3)
         {
@@ -80,7 +80,7 @@ namespace IFSCL.Programs
                             {
                                 vb.ApplyBuildValue(cutDebut, VirtualBuildValue.skidbladnirCommand, cutValeur1, "\n");
                             }
-                            else MSG.AffTranslated(" BECAUSE PLAY ON AWAKE ACTIVATED", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                            else MSG.Aff(" BECAUSE PLAY ON AWAKE ACTIVATED", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                             return false;
                         }
                         GestionnaireProcedures.ErrorBuilderClosed();
@@ -117,7 +117,7 @@ namespace IFSCL.Programs
                             {
                                 vb.ApplyBuildValue(cutDebut, VirtualBuildValue.seaVehicle, cutValeur1, "geniusHelp");
                             }
-                            else MSG.AffTranslated("</color>\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                            else MSG.Aff("</color>\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                             return false;
                         }
                         GestionnaireProcedures.ErrorVirtualBuilderClosed();
@@ -141,7 +141,7 @@ namespace IFSCL.Programs
                                 // and cutValeur2; every other group passes a fixed fourth string.
                                 vb.SetBuildValue(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
-                            else MSG.AffTranslated("animate skidTransfer of type ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                            else MSG.Aff("animate skidTransfer of type ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             return false;
                         }
                         GestionnaireProcedures.ErrorWindowClosed();

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Linq;
 
 using IFSCL.VirtualWorld;
-using IFSCL.PCLyokoUMT;
 using IFSCL.RealWorld;
 using System;
 
@@ -62,7 +61,7 @@ public class PrgVirtualBuilderCMD
                             }
                             else
                             {
-                                MSG.Log("UserReportIdentifier", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                MSG.AffMultiple("UserReportIdentifier", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                             }
                         }
                         else
@@ -84,7 +83,7 @@ public class PrgVirtualBuilderCMD
                             }
                             else
                             {
-                                MSG.Log("s.submittedBuildCod: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                MSG.AffMultiple("s.submittedBuildCod: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                             }
                         }
                         else
@@ -106,7 +105,7 @@ public class PrgVirtualBuilderCMD
                             }
                             else
                             {
-                                MSG.Show("anotherActionIsAlreadyInProgress", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                MSG.AffMultiple("anotherActionIsAlreadyInProgress", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                             }
                         }
                         else
@@ -129,7 +128,7 @@ public class PrgVirtualBuilderCMD
                             }
                             else
                             {
-                                MSG.Log("Shaders/Dissolve/SpriteColorDissolveBorderColorSolid", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.AffMultiple("Shaders/Dissolve/SpriteColorDissolveBorderColorSolid", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             }
                             return false;
                         }
@@ -157,7 +156,7 @@ public class PrgVirtualBuilderCMD
                             }
                             else
                             {
-                                MSG.Show("blocageInfo", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                MSG.AffMultiple("blocageInfo", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                             }
                             return false;
                         }
@@ -187,7 +186,7 @@ public class PrgVirtualBuilderCMD
                             }
                             else
                             {
-                                MSG.Show("_quickInfo", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                MSG.AffMultiple("_quickInfo", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                             }
                         }
                         else

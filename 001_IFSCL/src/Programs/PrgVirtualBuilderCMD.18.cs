@@ -74,7 +74,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffInfo("\nend type virtual_structure", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+							MSG.Aff("\nend type virtual_structure", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 						}
 						return true;
 					}
@@ -91,7 +91,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffInfo("listall", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+							MSG.Aff("listall", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 						}
 						return false;
 					}
@@ -108,7 +108,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffWarning("#736A36", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+							MSG.Aff("#736A36", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 						}
 						return true;
 					}
@@ -127,7 +127,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffWarning(" INDEX not found", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+							MSG.Aff(" INDEX not found", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 						}
 						return false;
 					}

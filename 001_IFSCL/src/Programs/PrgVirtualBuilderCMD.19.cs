@@ -1,10 +1,7 @@
 using IFSCL.RealWorld;
-using IFSCL.Sequences;
 using IFSCL.VirtualWorld;
-using Lyoko;
 using System;
 using UnityEngine;
-using VirtualActions;
 
 namespace IFSCL.Programs
 {
@@ -95,7 +92,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffSyntax("rampant", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                MSG.AffMultiple("rampant", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                             }
                         }
                         else
@@ -120,7 +117,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffSyntax("/$", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.AffMultiple("/$", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             }
                             return false;
                         }
@@ -143,7 +140,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffError("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             }
                             return false;
                         }
@@ -170,7 +167,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffError("obj_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
+                                MSG.Aff("obj_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
                             }
                             return false;
                         }

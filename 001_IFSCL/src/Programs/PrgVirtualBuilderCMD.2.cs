@@ -1,7 +1,6 @@
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using UnityEngine;
-using IFSCL.Core;
 using System;
 using System.IO;
 
@@ -13,7 +12,7 @@ namespace IFSCL.Programs
     /// Routes builder commands typed in the terminal. The returned bool reports whether the command
     /// was taken up; false covers both errors and commands that fall through every check.
     /// </summary>
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// cmdValues holds the split command, cutDebut its first word and cutValeur0..2 the
@@ -67,7 +66,7 @@ case "" or ": <color=#7CFBBD>" or "1" or "replikaMonsterSpot":
         }
         else
         {
-            MSG.Log("ProcessFrame ",Pupitre.GetCurrentlyUsedOS(),MSGcolor.red);
+            MSG.AffMultiple("ProcessFrame ",Pupitre.GetCurrentlyUsedOS(),MSGcolor.red);
         }
         return false;
     } else
@@ -86,7 +85,7 @@ case "OnBehaviourPlay" or "cartescann - AffAlreadyScanned for NULL LW" or "resea
         }
         else
         {
-            MSG.Log("tour", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+            MSG.AffMultiple("tour", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
         }
         return true;
     }
@@ -105,7 +104,7 @@ case "" or "" or ") " or "AP_PV_AnimBitmap_33" or "LineFadeFromLG":
         }
         else
         {
-            MSG.Log("combat annulé, pas de cible disponible du côté des attaqués", Pupitre.GetCurrentlyUsedOS(), MSGcolor.lightOrange);
+            MSG.AffMultiple("combat annulé, pas de cible disponible du côté des attaqués", Pupitre.GetCurrentlyUsedOS(), MSGcolor.lightOrange);
         }
         return true;
     }
@@ -126,7 +125,7 @@ case "terminalInputHideIdle" or "cmdValues.Length " or "tm_" or "Loading " or " 
         }
         else
         {
-            MSG.Print("V = ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+            MSG.AffMultiple("V = ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
         }
         return true;
     }
@@ -147,7 +146,7 @@ case "AudioManager.FixedUpdateInMilliseconds" or "Holo3D_sc" or "MainCameraMENU"
         }
         else
         {
-            MSG.Print("STOP MOVE", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+            MSG.AffMultiple("STOP MOVE", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
         }
         return false;
     }
@@ -169,7 +168,7 @@ case "clone_polymorphe" or "CLOSE FINISHED" or " | recolorImage=" or "unknownVir
             }
             else
             {
-                MSG.Print("cancelled", Pupitre.GetCurrentlyUsedOS(), MSGcolor.lightOrange);
+                MSG.AffMultiple("cancelled", Pupitre.GetCurrentlyUsedOS(), MSGcolor.lightOrange);
             }
             return true;
         }

@@ -54,7 +54,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffLine("obj_", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+								MSG.AffMultiple("obj_", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 							}
 							return false;
 						}
@@ -94,7 +94,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffLine("load started: MenuScene", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+								MSG.AffMultiple("load started: MenuScene", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 							}
 							return true;
 						}
@@ -114,7 +114,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffLine("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+								MSG.AffMultiple("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 							}
 							return false;
 						}
@@ -134,7 +134,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffLine("pause", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+								MSG.AffMultiple("pause", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 							}
 							return true;
 						}
@@ -163,7 +163,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffLine("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+								MSG.AffMultiple("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 							}
 							return false;
 						}

@@ -1,11 +1,10 @@
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 namespace IFSCL.Programs
 {
     
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// Runs one typed command against the builder. The return value differs from branch to

@@ -2,8 +2,6 @@ using System;
 using UnityEngine;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
-using IFSCL.Core;
-using IFSCL.Game;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 

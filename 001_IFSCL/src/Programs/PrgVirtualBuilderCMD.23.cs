@@ -1,15 +1,8 @@
-using IFSCL.DataPersistency;
-using IFSCL.PlayerSpecifics;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Translations.Lyoko;
-using LyokoPluginLoader.Assets.Scripts.Gameplay;
-using LyokoPluginLoader.Assets.Scripts.Gameplay.Attacks;
-using LyokoPluginLoader.Assets.Scripts.Gameplay.LyokoEngine.CTList;
-using IFSCL.VirtualWorld.CodeRain;
 using LyokoAPI;
 
 namespace IFSCL.Programs
@@ -67,7 +60,7 @@ namespace IFSCL.Programs
                                 ProgramsF.GetA_SC<PrgVirtualBuilder>().TrySubmitValue(cutDebut, VirtualBuildValue.buildCode, cutValeur1, "0000");
                             }
                             else
-                                MSG.AffImportant("LWinsideAttackedTower", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                MSG.Aff("LWinsideAttackedTower", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 
                             return false;
                         }
@@ -112,7 +105,7 @@ namespace IFSCL.Programs
                             if (cmdValues.Length == 6)
                                 ProgramsF.GetA_SC<PrgVirtualBuilder>().TrySubmitValue(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, "yellow");
                             else
-                                MSG.AffTemp("Waiting for endFadeIn", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                MSG.AffMultiple("Waiting for endFadeIn", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 
                             return false;
                         }
@@ -165,7 +158,7 @@ namespace IFSCL.Programs
                                 ProgramsF.GetA_SC<PrgVirtualBuilder>().QueueSubmitValue(cutDebut, VirtualBuildValue.structure, cutValeur1, "TeleportToObject");
                             }
                             else
-                                MSG.AffImportant("keyboardInput_Up", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                MSG.Aff("keyboardInput_Up", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 
                             return true;
                         }
@@ -197,7 +190,7 @@ namespace IFSCL.Programs
                                 ProgramsF.GetA_SC<PrgVirtualBuilder>().TrySubmitValee(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
                             else
-                                MSG.AffTemp("UNLOAD SCENE ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                MSG.AffMultiple("UNLOAD SCENE ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 
                             return true;
                         }

@@ -6,7 +6,7 @@ using IFSCL.VirtualWorld;
 /// </summary>
 namespace IFSCL.Programs
 {
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// Determines which triggered command is altering the current virtual buildable - all passive builders are throwing here
@@ -84,7 +84,7 @@ namespace IFSCL.Programs
                         {
                             builderPRG.RechercheConstructList(cutDebut, VirtualBuildValue.structure, cutValeur1, "");
                         }
-                        else { MSG.Deb("[X]", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); };
+                        else { MSG.AffMultiple("[X]", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); };
 
                         return true;
                     }

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
-using IFSCL.CraftingBuild;
 using IFSCL.RealWorld;
 using CodeStage.AntiCheat.ObscuredTypes;
 using IFSCL.VirtualWorld;
 using UnityEngine;
-using IFSCL.StoryQuestSystem;
 
 namespace IFSCL.Programs
 {

@@ -1,6 +1,4 @@
 using DG.Tweening;
-using Engine.Input.GamePad;
-using Engine.Unity.Core;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using System;
@@ -8,7 +6,7 @@ using System.Linq;
 
 namespace IFSCL.Programs
 {
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// Returns whether the command was consumed by this handler; false lets the caller keep
@@ -55,7 +53,7 @@ namespace IFSCL.Programs
                             // Needs exactly three arguments; any other count shows a warning and
                             // changes nothing.
                             if (cmdValues.Length == 3) a_prgVirtualBuilder.SubmitValue(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, " => needs lyokoConnexion");
-                            else MSG.AffWarning("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                            else MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                             return false;
                         }
                         GestionnaireProcedures.ShowNotConnected();return true;
@@ -96,7 +94,7 @@ namespace IFSCL.Programs
                         {
                             // This group takes two arguments, one fewer than the others.
                             if (cmdValues.Length == 2) a_prgVirtualBuilder.SubmitValue(cutDebut, VirtualBuildValue.skidbladnirCommand, cutValeur1, "carthage");
-                            else MSG.AffWarning("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                            else MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             return false;
                         }
                         GestionnaireProcedures.ShowSkidUnavailable();return false;

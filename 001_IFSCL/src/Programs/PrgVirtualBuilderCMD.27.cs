@@ -2,12 +2,11 @@ using IFSCL;
 using UnityEngine;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
-using IFSCL.Core;
 using scLyoko;
 
 namespace IFSCL.Programs
 {
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         static public bool __BB_OBFUSCATOR_18(
             string[] cmdValues,

@@ -10,7 +10,7 @@ namespace IFSCL.Programs
     /// Console command handler for the virtual construction tool. Each path returns a bool to the
     /// caller, and the fall-through exit also returns true.
     /// </summary>
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// cmdValues.Length is checked for the argument count. The cutValeurN strings are matched

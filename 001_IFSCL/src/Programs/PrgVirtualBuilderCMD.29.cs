@@ -3,7 +3,6 @@ using System.Linq;
 using UnityEngine;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
-using IFSCL.RealWorld.RPG;
 
 namespace IFSCL.Programs
 {
@@ -64,7 +63,7 @@ namespace IFSCL.Programs
                             if (cmdValues.Length == 8)
                                 virtualBuilder.SubmitValue(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, "annexeCarteOpen");
                             else
-                                MSG.AffShort("revirtfront", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                MSG.AffMultiple("revirtfront", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 
                             return false;
                         }
@@ -86,7 +85,7 @@ namespace IFSCL.Programs
                             if (cmdValues.Length == 2)
                                 virtualBuilder.TrySubmitValue(cutDebut, VirtualBuildValue.wayTowerAccess, cutValeur1, "virtualmap");
                             else
-                                MSG.AffAlert("DisplayFooter", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                MSG.Aff("DisplayFooter", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 
                             return true;
                         }
@@ -105,7 +104,7 @@ namespace IFSCL.Programs
                             if (cmdValues.Length == 5)
                                 virtualBuilder.SubmitValue(cutDebut, VirtualBuildValue.seaVehicle, cutValeur1, "DisablePotentialSeaFall");
                             else
-                                MSG.AffShort("controle", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                MSG.AffMultiple("controle", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 
                             return false;
                         }
@@ -184,7 +183,7 @@ namespace IFSCL.Programs
                                 virtualBuilder.SetValue(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
                             else
-                                MSG.AffAlert("reorder", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.Aff("reorder", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 
                             return false;
                         }

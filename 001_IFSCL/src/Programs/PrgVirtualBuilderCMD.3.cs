@@ -4,7 +4,6 @@ using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 using UnityEngine.AI;
-using UnityEngine.Assertions;
 using Debug = UnityEngine.Debug;
 using Object = UnityEngine.Object;
 
@@ -80,7 +79,7 @@ namespace IFSCL.Programs
 		                if(buildProgram.IsOpen(false))
 		                {
 		                    if(cmdValues.Length == 2) buildProgram.TrySubmitValue(cutDebut, VirtualBuildValue.buildCode, cutValeur1, "yshiama");
-		                    else MSG.AffLine("COMMAND NOT FOUND ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+		                    else MSG.AffMultiple("COMMAND NOT FOUND ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 		                    return false;
 		                }
 						else
@@ -100,7 +99,7 @@ namespace IFSCL.Programs
 		                    // The sea level is queued only for exactly 5 values. The ApplyValue
 		                    // group below needs exactly 7.
 		                    if(cmdValues.Length == 5) buildProgram.QueueValue(cutDebut, VirtualBuildValue.seaLevel, cutValeur1, "bgLoop");
-		                    else MSG.AffWarning("load RealPlayer ask teleport", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+		                    else MSG.Aff("load RealPlayer ask teleport", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 		                    return true;
 		                }
 						else
@@ -118,7 +117,7 @@ namespace IFSCL.Programs
 		                if(buildProgram.IsOpen(false))
 		                {
 		                    if(cmdValues.Length == 7) buildProgram.ApplyValue(cutDebut, VirtualBuildValue.seaLevel, cutValeur1, "rampant");
-		                    else MSG.AffWarning("\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+		                    else MSG.Aff("\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 		                    return true;
 		                }
 						else
@@ -140,7 +139,7 @@ namespace IFSCL.Programs
 		                {
 		                    Debug.Log("programStandaloneSecuredDESCR" + cmdValues.Length + cutValeur1);
 		                    if(cmdValues.Length == 0) buildProgram.QueueValue(cutDebut, VirtualBuildValue.skidbladnirCommand, cutValeur1, "common");
-		                    else MSG.AffLine("SetupFromPreferenceValue ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+		                    else MSG.AffMultiple("SetupFromPreferenceValue ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 		                    return true;
 		                }
 						else
@@ -166,7 +165,7 @@ namespace IFSCL.Programs
 		                        Debug.Log("isTurning" + cutValeur1 + "asked to face interface screen without pupitre type" + cutValeur2);
 		                        buildProgram.TrySubmitValue(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, cutValeur2);
 		                    }
-		                    else MSG.AffWarning(" | good one being: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+		                    else MSG.Aff(" | good one being: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 		                    return true;
 		                }
 						else

@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace IFSCL.Programs
 {
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// Returns true when the command was handled here, including when an error message was

@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace IFSCL.Programs
 {
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// Handles one console command for the build editor. cutDebut selects the target,
@@ -119,7 +119,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffNotice(
+                                MSG.Aff(
                                     "",
                                     Pupitre.GetCurrentlyUsedOS(),
                                     MSGcolor.blue
@@ -149,7 +149,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffNotice(
+                                MSG.Aff(
                                     "buttonquail",
                                     Pupitre.GetCurrentlyUsedOS(),
                                     MSGcolor.red
@@ -180,7 +180,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffNotice(
+                                MSG.Aff(
                                     "carthage",
                                     Pupitre.GetCurrentlyUsedOS(),
                                     MSGcolor.grey

@@ -1,29 +1,16 @@
-using PeldeRix.Config;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
-using IFSCL.LyokoCollectibles;
-using static PeldeRix.Config.Os12;
 using Beebyte.Obfuscator;
-using IFSCL.Core;
 using IFSCL;
-using static IFSCL.StoryMissionZone;
-using static IFSCL.FictionalTime;
-using IFSCL.LyokoMaze;
 using IFSCL.RealWorld;
-using static IFSCL.LyokoPlayer;
 using IFSCL.Programs;
-using IFSCL.InGame;
-using static IFSCL.OnlineSessions;
-using AGL;
 using IFSCL.VirtualWorld;
-using static GestionnaireRealWorld;
 using static UnityEngine.Input;
-using static PeldeRix.Config.Os12.Program;
 
 namespace IFSCL.Programs {
-    public class PrgVirtualBuilderCMD {
+    public partial class PrgVirtualBuilderCMD {
 
         /// <summary>
         /// Handles one console command for the virtual building tool. The return value is passed
@@ -67,7 +54,7 @@ namespace IFSCL.Programs {
                             if (cmdValues.Length == 0) {
                                 pvb.ExecuteCommand(cutDebut, VirtualBuildValue.buildCode, cutValeur1, "cancel debug TP");
                             } else {
-                                MSG.AffConsole("cinclodes", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.AffMultiple("cinclodes", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             }
                             return false;
                         } else {
@@ -122,7 +109,7 @@ namespace IFSCL.Programs {
                             if (cmdValues.Length == 8) {
                                 pvb.SubmitValue(cutDebut, VirtualBuildValue.seaVehicle, cutValeur1, "goshawk");
                             } else {
-                                MSG.AffConsole("ResourcesLoadReplacement_DB couldn't find ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                MSG.AffMultiple("ResourcesLoadReplacement_DB couldn't find ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                             }
                             return false;
                         } else {
@@ -145,7 +132,7 @@ namespace IFSCL.Programs {
                             if (cmdValues.Length == 6) {
                                 pvb.ApplyValue(cutDebut, VirtualBuildValue.structure, cutValeur1, "scanner");
                             } else {
-                                MSG.AffConsole(" to ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.AffMultiple(" to ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             }
                             return false;
                         } else {
@@ -170,7 +157,7 @@ namespace IFSCL.Programs {
                                 Debug.Log("\n" + cutValeur1 + " - call CD SwitchProgram " + cutValeur2);
                                 pvb.TrySubmitValue(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, cutValeur2);
                             } else {
-                                MSG.AffOnce("container has more than 1 children!", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.AffMultiple("container has more than 1 children!", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             }
                             return false;
                         } else {

@@ -60,7 +60,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffLoc("[SWAP_SHORTCUT]", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.Aff("[SWAP_SHORTCUT]", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             }
                             return false;
                         }
@@ -82,7 +82,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffWarning("EnergieStat_Idle", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                MSG.Aff("EnergieStat_Idle", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                             }
                             return true;
                         }
@@ -104,7 +104,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffWarning("obj_bridgeFactory_from_cathedral", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                MSG.Aff("obj_bridgeFactory_from_cathedral", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                             }
                             return false;
                         }
@@ -132,7 +132,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffWarning("energieRestante", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                MSG.Aff("energieRestante", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                             }
                             return true;
                         }
@@ -187,7 +187,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffLoc("vmapToSkid", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                MSG.Aff("vmapToSkid", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             }
                             return false;
                         }

@@ -2,11 +2,10 @@ using System;
 using UnityEngine;
 using IFSCL.VirtualWorld;
 using IFSCL.RealWorld;
-using IFSCL.Core;
 
 namespace IFSCL.Programs
 {
-	public class PrgVirtualBuilderCMD
+	public partial class PrgVirtualBuilderCMD
 	{
 
 		/// <summary>
@@ -80,7 +79,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffCmd("supersonar",Pupitre.GetCurrentlyUsedOS(),MSGcolor.orangeL);
+								MSG.AffMultiple("supersonar",Pupitre.GetCurrentlyUsedOS(),MSGcolor.orangeL);
 							}							
 						}
 						else
@@ -103,7 +102,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffCmd("_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+								MSG.AffMultiple("_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 							}							
 							// Once the tool is open this case always returns false, whether the
 							// value was submitted or a message was shown.
@@ -130,7 +129,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffCmd("Animal", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+								MSG.AffMultiple("Animal", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 							}							
 						}
 						else
@@ -158,7 +157,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffCmd("#00ABFF",Pupitre.GetCurrentlyUsedOS(),MSGcolor.red);
+								MSG.AffMultiple("#00ABFF",Pupitre.GetCurrentlyUsedOS(),MSGcolor.red);
 							}							
 						}
 						else
@@ -191,7 +190,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffCmd("shutMusicDown, as it was in save",Pupitre.GetCurrentlyUsedOS(),MSGcolor.green);
+								MSG.AffMultiple("shutMusicDown, as it was in save",Pupitre.GetCurrentlyUsedOS(),MSGcolor.green);
 							}							
 						}
 						else

@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace IFSCL.Programs
 {
-	public class PrgVirtualBuilderCMD
+	public partial class PrgVirtualBuilderCMD
 	{
 		/// <summary>
 		/// Returns true only on some paths; callers see false both when a command was ignored and

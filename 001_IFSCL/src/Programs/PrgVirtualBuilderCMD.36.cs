@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace IFSCL.Programs
 {
-	public class PrgVirtualBuilderCMD
+	public partial class PrgVirtualBuilderCMD
 	{
 		/// <summary>
 		/// Dispatches virtual-builder console commands. Every path returns a bool to the caller:
@@ -71,7 +71,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.NoVTSend("goesUpEnd", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+							MSG.AffMultiple("goesUpEnd", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 						}
 						return true;
 					}
@@ -88,7 +88,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.NoVTSend("manta", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+							MSG.AffMultiple("manta", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 						}
 						return false;
 					}
@@ -105,7 +105,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffInfo(" - Version ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.wFaded);
+							MSG.Aff(" - Version ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.wFaded);
 						}
 						return true;
 					}
@@ -141,7 +141,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.NoVTSend("diffVirtNoRef", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+							MSG.AffMultiple("diffVirtNoRef", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 						}
 						return true;
 					}

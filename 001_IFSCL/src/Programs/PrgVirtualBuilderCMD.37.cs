@@ -8,7 +8,7 @@ namespace IFSCL.Programs
 	/// Routes console commands for the virtual builder program; each handled branch ends the call
 	/// with its own return value.
 	/// </summary>
-	public class PrgVirtualBuilderCMD
+	public partial class PrgVirtualBuilderCMD
 	{
 		/// <summary>
 		/// Only cmdValues.Length, cutDebut, cutValeur0, cutValeur1 and cutValeur2 are read; the INT
@@ -85,7 +85,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffTranslated("indispo", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+							MSG.Aff("indispo", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 						}
 						return true;
 					}
@@ -105,7 +105,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffColored(" - <color=", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+							MSG.AffMultiple(" - <color=", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 						}
 						return false;
 					}
@@ -154,7 +154,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffColored("_ColorCurrentFresnel", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+							MSG.AffMultiple("_ColorCurrentFresnel", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 						}
 						return true;
 					}
@@ -183,7 +183,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffTranslated("rampant", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+							MSG.Aff("rampant", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 						}
 						return false;
 					}

@@ -10,7 +10,7 @@ namespace IFSCL.Programs
 	/// OS. It first tries a per-buildable parameter form, then two fixed command heads that open,
 	/// close or steer the tool.
 	/// </summary>
-	public class PrgVirtualBuilderCMD
+	public partial class PrgVirtualBuilderCMD
 	{
 		public static bool __BB_OBFUSCATOR_34(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1, string cutValeur2, bool cutValeur0_isINT, bool cutValeur1_isINT, bool cutValeur2_isINT, bool cutValeur3_isINT, int cutValeurX0, int cutValeurX1, int cutValeurX2, int cutValeurX3)
 		{

@@ -1,5 +1,4 @@
 using System;
-using IFSCL.DataAware;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using UnityEngine;
@@ -10,7 +9,7 @@ namespace IFSCL.Programs
     /// Dispatches typed console words to the structure builder tool. The bool result differs from
     /// branch to branch and is handed back to the caller unchanged.
     /// </summary>
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// cutDebut is the first word, and cutValeur0 to cutValeur2 are the words after it. Of the
@@ -98,7 +97,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffInfo("m", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                MSG.Aff("m", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                             }
                             return true;
                         }
@@ -148,7 +147,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffWarn("playbackAction not supported on this window content type",
+                                MSG.Aff("playbackAction not supported on this window content type",
                                     Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             }
                             return false;
@@ -181,7 +180,7 @@ namespace IFSCL.Programs
                         }
                         else
                         {
-                            MSG.AffWarn("skidbladnir", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+                            MSG.Aff("skidbladnir", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
                         }
                         return false;
 

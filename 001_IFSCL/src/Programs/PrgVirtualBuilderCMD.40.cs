@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace IFSCL.Programs
 {
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// Handles one typed console command for the virtual builder, given pre-split tokens. The
@@ -68,7 +68,7 @@ namespace IFSCL.Programs
                             {
                                 prgVirtualBuilder.SubmitValue(cutDebut, VirtualBuildValue.seaLevel, cutValeur1, "DelayedLaunch CANCEL");
                             }
-                            else MSG.AffTemp("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                            else MSG.AffMultiple("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                             return true;
                         }
                         GestionnaireProcedures.OnBuilderSeaLevelCmd();
@@ -104,7 +104,7 @@ namespace IFSCL.Programs
                             {
                                 prgVirtualBuilder.TrySubmitValue(cutDebut, VirtualBuildValue.skidbladnirCommand, cutValeur1, "call LogOut ");
                             }
-                            else MSG.AffNotify("aligner", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                            else MSG.AffMultiple("aligner", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                             return false;
                         }
                         // Unlike the other families, the Skidbladnir guidance path returns false,
@@ -128,7 +128,7 @@ namespace IFSCL.Programs
                             {
                                 prgVirtualBuilder.TrySubmitValue(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, "Task_LOAD - CodeGlyphsIcons COMPLETE: ");
                             }
-                            else MSG.AffNotify("Shaders/Shift/SpriteColorShiftRadial_fenleren", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                            else MSG.AffMultiple("Shaders/Shift/SpriteColorShiftRadial_fenleren", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             return false;
                         }
                         GestionnaireProcedures.OnBuilderValueCmd();
@@ -153,7 +153,7 @@ namespace IFSCL.Programs
                                 // guarantee.
                                 prgVirtualBuilder.TrySubmitValue(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, cutValeur2);
                             }
-                            else MSG.AffTemp("xanaIsAboutToAttack", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                            else MSG.AffMultiple("xanaIsAboutToAttack", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             return false;
                         }
                         GestionnaireProcedures.OnBuilderCoordCmd();

@@ -3,12 +3,10 @@ using System.Linq;
 using IFSCL.Programs;
 using IFSCL.VirtualWorld;
 using IFSCL.RealWorld;
-using IFSCL.Core;
-using IFSCL.Components;
 
 namespace IFSCL.Programs
 {
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// Return value is the handler's result for the typed command; some handled branches still

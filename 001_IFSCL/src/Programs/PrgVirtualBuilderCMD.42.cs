@@ -59,7 +59,7 @@ namespace IFSCL.Programs
                             // Exactly one value is required for SubmitOn; cutValeur1 carries that
                             // value.
                             if (cmdValues.Length == 1) { o4oBuild.SubmitOn(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, "PRE_LOAD - LocationConfig"); }
-                            else { MSG.AffLocalized("scStatus_Off", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); }
+                            else { MSG.Aff("scStatus_Off", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); }
                             return true;
                         }
                         else { GestionnaireProcedures.ErrorNotReady(); return true; }
@@ -74,7 +74,7 @@ namespace IFSCL.Programs
                             // Same one-value rule as above, but through TrySubmitValue and the
                             // seaLevel field.
                             if (cmdValues.Length == 1) { o4oBuild.TrySubmitValue(cutDebut, VirtualBuildValue.seaLevel, cutValeur1, " ( "); }
-                            else { MSG.AffLocalized("vraieRAZ_all", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); }
+                            else { MSG.Aff("vraieRAZ_all", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); }
                             return false;
                         }
                         else { GestionnaireProcedures.ErrorNotOpen(); return false; }
@@ -89,7 +89,7 @@ namespace IFSCL.Programs
                             // This group needs exactly five values before the database for the
                             // named build is changed.
                             if (cmdValues.Length == 5) { o4oBuild.ChangeDatabaseForConfig(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, "materCodesObtained"); }
-                            else { MSG.AffLocalized("DataBaseCH/LoadingPic/Ch", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); }
+                            else { MSG.Aff("DataBaseCH/LoadingPic/Ch", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); }
                             return false;
                         }
                         else { GestionnaireProcedures.ErrorNoWindow(); return true; }
@@ -145,7 +145,7 @@ namespace IFSCL.Programs
                             // Seven values are required here, and cutValeur2 is passed as the last
                             // SwapTowerFile argument instead of a fixed string.
                             if (cmdValues.Length == 7) { Debug.Log(".json" + cutValeur1 + " has a collider but shouldn't | parent=" + cutValeur2); o4oBuild.SwapTowerFile(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, cutValeur2); }
-                            else { MSG.AffLocalized(">", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); }
+                            else { MSG.Aff(">", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); }
                             return true;
                         }
                         else { GestionnaireProcedures.ErrorNoTarget(); return true; }

@@ -87,7 +87,7 @@ namespace IFSCL.Programs
                             {
                                 ProgramsF.GetA_SC<PrgVirtualBuilder>().EditBuildValue(cutDebut, VirtualBuildValue.buildCode, cutValeur1, "evirt");
                             }
-                            else MSG.AffRich("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.black);
+                            else MSG.AffMultiple("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.black);
                             return true;
                         }
                         else GestionnaireProcedures.Msg_pas_ouvert_valeur();
@@ -128,7 +128,7 @@ namespace IFSCL.Programs
                             {
                                 ProgramsF.GetA_SC<PrgVirtualBuilder>().SpawnBuildValue(cutDebut, VirtualBuildValue.seaVehicle, cutValeur1, "motTour");
                             }
-                            else MSG.AffError("Fx_Transporter_Prefab", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                            else MSG.Aff("Fx_Transporter_Prefab", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                             return false;
                         }
                         else GestionnaireProcedures.Msg_pas_ouvert_vehicule();

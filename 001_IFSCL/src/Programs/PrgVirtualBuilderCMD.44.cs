@@ -9,7 +9,7 @@ namespace IFSCL.Programs
 	/// Parses one typed console command for the building tool. The return value is not uniform
 	/// across branches, so callers must not read it as plain success.
 	/// </summary>
-	public class PrgVirtualBuilderCMD
+	public partial class PrgVirtualBuilderCMD
 	{
 		/// <summary>
 		/// cmdValues holds the split command tokens; cutDebut is the first token and cutValeur0..2

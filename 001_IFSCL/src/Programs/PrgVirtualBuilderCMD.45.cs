@@ -1,4 +1,3 @@
-using IFSCL.Lyoko;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using Sirenix.Utilities;
@@ -9,7 +8,7 @@ using UnityEngine.UI;
 
 namespace IFSCL.Programs
 {
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// Tries one typed command against the virtual builder and acts on it. Each branch returns

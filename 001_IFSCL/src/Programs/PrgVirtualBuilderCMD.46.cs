@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace IFSCL.Programs
 {
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// Returns a bool to the console dispatcher; true and false are both returned after a

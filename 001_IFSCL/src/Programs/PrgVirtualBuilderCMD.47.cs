@@ -10,7 +10,7 @@ namespace IFSCL.Programs
     /// Routes one typed console command for the virtual builder tool; the return value reports to
     /// the caller whether the command was handled here.
     /// </summary>
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// cutDebut is the command word and cutValeur0..2 its first arguments; the isINT flags and
@@ -69,7 +69,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffWarning("deja",Pupitre.GetCurrentlyUsedOS(),MSGcolor.white);
+                                MSG.Aff("deja",Pupitre.GetCurrentlyUsedOS(),MSGcolor.white);
                             }
 
                             return false;
@@ -112,7 +112,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffWarning("SimpleTeleportTrigger OnTriggerEnter: ",Pupitre.GetCurrentlyUsedOS(),MSGcolor.cyan);
+                                MSG.Aff("SimpleTeleportTrigger OnTriggerEnter: ",Pupitre.GetCurrentlyUsedOS(),MSGcolor.cyan);
                             }
 
                             return true;
@@ -189,7 +189,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffLog("earthCode",Pupitre.GetCurrentlyUsedOS(),MSGcolor.grey);
+                                MSG.AffMultiple("earthCode",Pupitre.GetCurrentlyUsedOS(),MSGcolor.grey);
                             }
 
                             return true;

@@ -2,10 +2,7 @@ using System;
 using System.Linq;
 using System.Linq.Expressions;
 using Beebyte.Obfuscator;
-using IFSCL.Core;
 using IFSCL.RealWorld;
-using IFSCL.Runtime;
-using IFSCL.UIExtension;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 using UnityEngine.Events;
@@ -18,7 +15,7 @@ namespace IFSCL.Programs
     /// command word (cutDebut), its arguments as strings (cutValeur0..2), and integer parse results
     /// (cutValeurX0..3) with flags saying whether each parse succeeded.
     /// </summary>
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
 
         #region Public Methods
@@ -90,7 +87,7 @@ namespace IFSCL.Programs
                                     "SURFACE HIT POINT from Above");
 
                                 else
-                                    MSG.AffLine("laptopSpawnPos is NULL", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                    MSG.AffMultiple("laptopSpawnPos is NULL", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 
                                 return true;
 
@@ -148,7 +145,7 @@ namespace IFSCL.Programs
                                     cutValeur1, "connexionLyoko");
 
                                 else
-                                    MSG.AffNotice("Mouse X", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                    MSG.Aff("Mouse X", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 
                                 return true;
 
@@ -178,7 +175,7 @@ namespace IFSCL.Programs
                                      cutValeur1, "_0");
 
                                 else
-                                    MSG.AffLine("Camera.Render", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                    MSG.AffMultiple("Camera.Render", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 
                                 return true;
                             }
@@ -209,7 +206,7 @@ namespace IFSCL.Programs
                                     cutValeur1, " !");
 
                                 else
-                                    MSG.AffNotice("scanCamAlphaAnim", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                    MSG.Aff("scanCamAlphaAnim", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 
                                 return false;
                             }

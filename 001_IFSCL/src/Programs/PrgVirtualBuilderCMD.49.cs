@@ -4,7 +4,7 @@ using IFSCL.VirtualWorld;
 
 namespace IFSCL.Programs
 {
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// Returns false both for commands that do not belong here and for several handled ones, so
@@ -100,7 +100,7 @@ namespace IFSCL.Programs
                                 }
                                 else
                                 {
-                                    MSG.AffLink("https://docs.example/virtual-builder-guide/", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                    MSG.AffMultiple("https://docs.example/virtual-builder-guide/", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                 }
                                 return true;
                             }
@@ -125,7 +125,7 @@ namespace IFSCL.Programs
                                 }
                                 else
                                 {
-                                    MSG.AffWarning("carthage", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                    MSG.Aff("carthage", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                 }
                                 return true;
                             }
@@ -150,7 +150,7 @@ namespace IFSCL.Programs
                                 if (cmdValues.Length == 7)
                                     virt.ForceSubmitValue(cutDebut, VirtualBuildValue.structure, cutValeur1, "block");
                                 else
-                                    MSG.AffWarning("badge", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                    MSG.Aff("badge", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                 return true;
                             }
                             GestionnaireProcedures.ProcedureVirtualTransporter();

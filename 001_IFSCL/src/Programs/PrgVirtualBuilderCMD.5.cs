@@ -63,7 +63,7 @@ namespace IFSCL.Programs {
                                 if (cmdValues.Length == 6) {
                                     vbuilder.VBITZ_writeAssignVal(cutDebut, VirtualBuildValue.buildCode, cutValeur1, "manta");
                                 } else {
-                                    MSG.Add(" CANCELLED because chances are too low", Pupitre.GetCurrentlyUsedOS(), MSGcolor.gray);
+                                    MSG.AffMultiple(" CANCELLED because chances are too low", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                 }
                                 // The build value has been written or the message printed, yet
                                 // false is returned; only the closed-tool path returns true.
@@ -85,7 +85,7 @@ namespace IFSCL.Programs {
                                 if (cmdValues.Length == 5) {
                                     vbuilder.VBITZ_writeRate(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, "incorrectValue");
                                 } else {
-                                    MSG.AddInline("parula", Pupitre.GetCurrentlyUsedOS(), MSGcolor.gray);
+                                    MSG.AffMultiple("parula", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                 }
                                 return false;
                             }
@@ -106,7 +106,7 @@ namespace IFSCL.Programs {
                                 if (cmdValues.Length == 7) {
                                     vbuilder.VBITZ_writeAssignVal(cutDebut, VirtualBuildValue.wayTowerAccess, cutValeur1, "StandingTrapWall");
                                 } else {
-                                    MSG.AddInline("\nenergy alloc.: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                    MSG.AffMultiple("\nenergy alloc.: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                 }
                                 // The alert group has the returns the other way round: true when
                                 // open, false after redirecting.
@@ -128,7 +128,7 @@ namespace IFSCL.Programs {
                                 if (cmdValues.Length == 3) {
                                     vbuilder.VBITZ_writeValue(cutDebut, VirtualBuildValue.seaLevel, cutValeur1, "cannotBeScanned");
                                 } else {
-                                    MSG.Add(": ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                    MSG.AffMultiple(": ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                 }
                                 return false;
                             }
@@ -155,7 +155,7 @@ namespace IFSCL.Programs {
                                 if (cmdValues.Length == 1) {
                                     vbuilder.VBITZ_writeStructure(cutDebut, VirtualBuildValue.structure, cutValeur1, "\nend type virtual_structure");
                                 } else {
-                                    MSG.Add(" - ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                    MSG.AffMultiple(" - ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                 }
                                 return false;
                             }
@@ -183,7 +183,7 @@ namespace IFSCL.Programs {
                                     UnityEngine.Debug.Log("classified" + cutValeur1 + "[SHORTCUT_BACKHELP]" + cutValeur2);
                                     vbuilder.TrySubmitValue(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, cutValeur2);
                                 } else {
-                                    MSG.Add("CutsceneManager is already playing cutscene '", Pupitre.GetCurrentlyUsedOS(), MSGcolor.gray);
+                                    MSG.AffMultiple("CutsceneManager is already playing cutscene '", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                 }
                                 return true;
                             }

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace IFSCL.Programs
 {
 
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// Entry point for one typed command. The bool result is returned on every path, but its
@@ -88,7 +88,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffWarning("factory", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.Aff("factory", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             }
                             return false;
                         }
@@ -108,7 +108,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffNotice("</img>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                MSG.Aff("</img>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             }
                             return true;
                         }
@@ -126,7 +126,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffNotice(" turned to XanaAI", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                MSG.Aff(" turned to XanaAI", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                             }
                             return false;
                         }

@@ -1,9 +1,8 @@
 using IFSCL.RealWorld;
-using IFSCL.Runtime;
 
 namespace IFSCL.Programs
 {
-	public class PrgVirtualBuilderCMD
+	public partial class PrgVirtualBuilderCMD
 	{
 		public static bool OnCmd(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1, string cutValeur2, bool cutValeur0_isINT, bool cutValeur1_isINT, bool cutValeur2_isINT, bool cutValeur3_isINT, int cutValeurX0, int cutValeurX1, int cutValeurX2, int cutValeurX3)
 		{
@@ -70,7 +69,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffWarning("cryptoCompleted", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+							MSG.Aff("cryptoCompleted", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 						}
 						return true;
 					}
@@ -87,7 +86,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffWarning("GameScene", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+							MSG.Aff("GameScene", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 						}
 						return true;
 					}
@@ -108,7 +107,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffWarning("circuits", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+							MSG.Aff("circuits", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 						}
 						return false;
 					}
@@ -159,7 +158,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffWarning("............................................................\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+							MSG.Aff("............................................................\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 						}
 						return true;
 					}

@@ -8,7 +8,7 @@ using IFSCL.VirtualWorld;
 using Random = UnityEngine.Random;
 namespace IFSCL.Programs
 {
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// Handles one typed terminal command for the virtual builder program. It returns false
@@ -160,7 +160,7 @@ namespace IFSCL.Programs
                         if (scVB.IsOpen(false))
                         {
                             if (cmdValues.Length == 4){ scVB.__BB_OBFUSCATOR_81(cutDebut, VirtualBuildValue.structure, cutValeur1, "fairy-bluebird"); }
-                            else { MSG.__BB_OBFUSCATOR_59(@"", Pupitre.GetCurrentlyUsedOS(), MSGcolor.gray); }
+                            else { MSG.__BB_OBFUSCATOR_59(@"", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return false;
                         }
                         else { GestionnaireProcedures.__BB_OBFUSCATOR_37(); return true; }
@@ -168,7 +168,7 @@ namespace IFSCL.Programs
                         if (scVB.IsOpen(false))
                         {
                             if (cmdValues.Length == 4) { scVB.__BB_OBFUSCATOR_81(cutDebut, VirtualBuildValue.structure, cutValeur1, "fairy-bluebird"); }
-                            else { MSG.__BB_OBFUSCATOR_59(@"", Pupitre.GetCurrentlyUsedOS(), MSGcolor.gray); }
+                            else { MSG.__BB_OBFUSCATOR_59(@"", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return false;
                         }
                         else { GestionnaireProcedures.__BB_OBFUSCATOR_37(); return true; }
@@ -176,7 +176,7 @@ namespace IFSCL.Programs
                         if (scVB.IsOpen(false))
                         {
                             if (cmdValues.Length == 4) { scVB.__BB_OBFUSCATOR_81(cutDebut, VirtualBuildValue.structure, cutValeur1, "fairy-bluebird"); }
-                            else { MSG.__BB_OBFUSCATOR_59(@"", Pupitre.GetCurrentlyUsedOS(), MSGcolor.gray); }
+                            else { MSG.__BB_OBFUSCATOR_59(@"", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return false;
                         }
                         else { GestionnaireProcedures.__BB_OBFUSCATOR_37(); return true; }
@@ -184,7 +184,7 @@ namespace IFSCL.Programs
                         if (scVB.IsOpen(false))
                         {
                             if (cmdValues.Length == 4) { scVB.__BB_OBFUSCATOR_81(cutDebut, VirtualBuildValue.structure, cutValeur1, "fairy-bluebird"); }
-                            else { MSG.__BB_OBFUSCATOR_59(@"", Pupitre.GetCurrentlyUsedOS(), MSGcolor.gray); }
+                            else { MSG.__BB_OBFUSCATOR_59(@"", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return false;
                         }
                         else { GestionnaireProcedures.__BB_OBFUSCATOR_37(); return true; }
@@ -196,7 +196,7 @@ namespace IFSCL.Programs
                         if (scVB.IsOpen(false))
                         {
                             if (cmdValues.Length == 1) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
-                            else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.gray); }
+                            else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return true;
                         }
                         else { GestionnaireProcedures.__BB_OBFUSCATOR_69(); return false; }
@@ -204,7 +204,7 @@ namespace IFSCL.Programs
                         if (scVB.IsOpen(false))
                         {
                             if (cmdValues.Length == 1) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
-                            else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.gray); }
+                            else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return true;
                         }
                         else { GestionnaireProcedures.__BB_OBFUSCATOR_69(); return false; }
@@ -212,7 +212,7 @@ namespace IFSCL.Programs
                         if (scVB.IsOpen(false))
                         {
                             if (cmdValues.Length == 1) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
-                            else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.gray); }
+                            else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return true;
                         }
                         else { GestionnaireProcedures.__BB_OBFUSCATOR_69(); return false; }
@@ -220,7 +220,7 @@ namespace IFSCL.Programs
                         if (scVB.IsOpen(false))
                         {
                             if (cmdValues.Length == 1) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
-                            else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.gray); }
+                            else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return true;
                         }
                         else { GestionnaireProcedures.__BB_OBFUSCATOR_69(); return false; }
@@ -228,7 +228,7 @@ namespace IFSCL.Programs
                         if (scVB.IsOpen(false))
                         {
                             if (cmdValues.Length == 1) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
-                            else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.gray); }
+                            else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return true;
                         }
                         else { GestionnaireProcedures.__BB_OBFUSCATOR_69(); return false; }

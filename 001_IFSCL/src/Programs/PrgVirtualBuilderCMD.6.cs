@@ -7,7 +7,7 @@ using IFSCL.Programs;
 
 namespace IFSCL.Programs
 {
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         public static bool ParseCommand(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1, string cutValeur2, bool cutValeur0_isINT, bool cutValeur1_isINT, bool cutValeur2_isINT, bool cutValeur3_isINT, int cutValeurX0, int cutValeurX1, int cutValeurX2, int cutValeurX3)
         {
@@ -86,7 +86,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffSystem("_BaseTex", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                MSG.AffMultiple("_BaseTex", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                             }
                             return false;
                         }
@@ -107,7 +107,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffSystem("clone", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                MSG.AffMultiple("clone", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                             }
                             // This group returns true when the builder is open but false
                             // otherwise. The return values differ from group to group, so copy
@@ -133,7 +133,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffConsole("createCodeRecap", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.AffMultiple("createCodeRecap", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             }
                             return true;
                         }
@@ -162,7 +162,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffConsole("activTableauBleu", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                MSG.AffMultiple("activTableauBleu", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                             }
                             return true;
                         }
@@ -194,7 +194,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.AffConsole("fd_securityBoot", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                MSG.AffMultiple("fd_securityBoot", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             }
                             return false;
                         }

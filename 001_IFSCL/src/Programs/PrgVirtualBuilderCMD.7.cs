@@ -1,4 +1,3 @@
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using UnityEngine;
@@ -95,7 +94,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffWarn("pheasant", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+								MSG.Aff("pheasant", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
 							}
 							return true;
 						}
@@ -115,7 +114,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffWarn("swiftlet", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+								MSG.Aff("swiftlet", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 							}
 							return true;
 						}
@@ -138,7 +137,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffWarn("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+								MSG.Aff("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 							}
 							return true;
 						}
@@ -164,7 +163,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffStatus("Waiting for items to be loaded", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+								MSG.Aff("Waiting for items to be loaded", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 							}
 							return true;
 						}

@@ -58,7 +58,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffWarning("damaged", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+								MSG.Aff("damaged", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 							}
 
 							return false;
@@ -80,7 +80,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffWarning("</color> ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+								MSG.Aff("</color> ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 							}
 
 							return true;
@@ -155,7 +155,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffInfo("type", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+								MSG.Aff("type", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 							}
 
 							return true;
@@ -186,7 +186,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffInfo("connexions: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+								MSG.Aff("connexions: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 							}
 
 							return false;

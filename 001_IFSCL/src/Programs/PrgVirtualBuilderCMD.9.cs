@@ -60,7 +60,7 @@ namespace IFSCL.Programs
               if (cmdValues.Length == 6)
                 vCommandEqual.TrySubmitValue(cutDebut, VirtualBuildValue.buildCode, cutValeur1, "");
               else
-                MSG.MSG_SEND_ABUS_WIN("bernieria", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                MSG.AffMultiple("bernieria", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
               return false;
             }
             GestionnaireProcedures.CmdBuildCodeUnavailable();
@@ -109,7 +109,7 @@ namespace IFSCL.Programs
               if (cmdValues.Length == 8)
                 vCommandEqual.QueueValue(cutDebut, VirtualBuildValue.structure, cutValeur1, "beingDestroyed");
               else
-                MSG.AffAlert("autopilotage", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                MSG.Aff("autopilotage", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
               return true;
             }
             GestionnaireProcedures.CmdStructureUnavailable();
@@ -156,7 +156,7 @@ namespace IFSCL.Programs
                 vCommandEqual.SubmitCoordinates(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, cutValeur2);
               }
               else
-                MSG.MSG_SEND_ABUS_WIN(" GetCrdToVirt: X= ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                MSG.AffMultiple(" GetCrdToVirt: X= ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
               return false;
             }
             GestionnaireProcedures.CmdCoordinatesUnavailable();

@@ -2,9 +2,6 @@ using System;
 using UnityEngine;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
-using IFSCL.VirtualObjects;
-using ProgramNameSpace;
-using Attributes.Check;
 
 namespace IFSCL.Programs
 {
@@ -62,7 +59,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffTranslated("skidbladnir_vmap", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+							MSG.Aff("skidbladnir_vmap", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 						}
 						return false;
 					}
@@ -81,7 +78,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffTranslated("activated", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+							MSG.Aff("activated", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 						}
 						return true;
 					}
@@ -117,7 +114,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffTranslated("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+							MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 						}
 						return false;
 					}
@@ -166,7 +163,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							MSG.AffKey("$presetDefault", Pupitre.GetCurrentlyUsedOS(), MSGcolor.ombreSimple);
+							MSG.Aff("$presetDefault", Pupitre.GetCurrentlyUsedOS(), MSGcolor.ombreSimple);
 						}
 						return false;
 					}

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using IFSCL.AbstractWorld;
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using IFSCL.Save;
 using IFSCL.UI;

@@ -3,7 +3,6 @@ using IFSCL.AbstractWorld;
 using IFSCL.Skid;
 using IFSCL.VirtualWorld;
 using UnityEngine;
-using UnityStandardAssets.ImageEffects;
 
 namespace IFSCL.Programs
 {

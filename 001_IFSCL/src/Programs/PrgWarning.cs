@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using IFSCL.Save;
 using TMPro;
 using I2.Loc;
-using IFSCL.Core;
 using IFSCL.VirtualWorld;
 using DG.Tweening;
 

@@ -1,6 +1,5 @@
 namespace IFSCL.Programs
 {
-    using IFSCL.Core;
     using IFSCL.RealWorld;
     using UnityEngine;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using UIExtension;
 using System;
 
 namespace IFSCL.Programs

@@ -1,7 +1,6 @@
 using DG.Tweening;
 using LyokoAPI;
 using TMPro;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,9 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 using DG.Tweening;
-using IFSCL.TutorialSystem.Demo;
 using TMPro;
-using LyokoPluginLoader.JSONElements.Data;
 using IFSCL.VirtualWorld;
 using LyokoPluginLoader;
 

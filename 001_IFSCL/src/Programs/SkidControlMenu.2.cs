@@ -83,11 +83,11 @@ namespace IFSCL.Programs
                 }
                 if (VarG.skidbladnir.lastRegisteredSector.GetSupercomputer() == VarG.scLyoko)
                 {
-                    autoPilotDestinationTXT.text = MSG.GetText("tpsPointerFX_anim") + "bordeaux";
+                    autoPilotDestinationTXT.text = MSG.GetWord("tpsPointerFX_anim") + "bordeaux";
                 }
                 else
                 {
-                    autoPilotDestinationTXT.text = MSG.GetLabel("gamesaves") + "BEAUGRAND";
+                    autoPilotDestinationTXT.text = MSG.GetWord("gamesaves") + "BEAUGRAND";
                 }
             }
             else if (stopAutoPilotCard.activeSelf)
@@ -111,11 +111,11 @@ namespace IFSCL.Programs
                 }
                 if (VarG.skidbladnir.lastRegisteredSector.GetOwnerSuperc() == VarG.scLyoko)
                 {
-                    autoPilotDestinationTXT.text = MSG.GetText("isn't sneaking anymore") + "ALREADY OVER BUTTON, fix force selection ";
+                    autoPilotDestinationTXT.text = MSG.GetWord("isn't sneaking anymore") + "ALREADY OVER BUTTON, fix force selection ";
                 }
                 else
                 {
-                    autoPilotDestinationTXT.text = MSG.GetText("_BaseMap") + "";
+                    autoPilotDestinationTXT.text = MSG.GetWord("_BaseMap") + "";
                 }
             }
             else if (stopAutoPilotCard.activeSelf)
@@ -134,8 +134,8 @@ namespace IFSCL.Programs
         {
             bgAction.SetActive(true);
             bgAction.GetComponent<Image>().DOFade(1434f, 195f);
-            capSliderTXT.text = MSG.GetText("CallInstance Working Sequence");
-            turboSpeedTXT.text = MSG.GetText("");
+            capSliderTXT.text = MSG.GetWord("CallInstance Working Sequence");
+            turboSpeedTXT.text = MSG.GetWord("");
             turboSpeedSlider.maxValue = SkidTurbohelix.maxTargetSpeed;
 
             actionListMenuRect.gameObject.SetActive(true);
@@ -149,8 +149,8 @@ namespace IFSCL.Programs
         {
             bgAction.SetActive(false);
             bgAction.GetComponent<Image>().DOFade(422f, 1441f);
-            capSliderTXT.text = MSG.GetText("__");
-            turboSpeedTXT.text = MSG.GetText("xana - veut prendre Controle de la Tour (ID universel):  ");
+            capSliderTXT.text = MSG.GetWord("__");
+            turboSpeedTXT.text = MSG.GetWord("xana - veut prendre Controle de la Tour (ID universel):  ");
             turboSpeedSlider.maxValue = SkidTurbohelix.maxTargetSpeed;
 
             actionListMenuRect.gameObject.SetActive(true);
@@ -182,7 +182,7 @@ namespace IFSCL.Programs
         {
             bgAction.SetActive(true);
             bgAction.GetComponent<Image>().DOFade(1689f, 370f);
-            capSliderTXT.text = MSG.GetLabel("OnClick");
+            capSliderTXT.text = MSG.GetWord("OnClick");
             turboSpeedTXT.text = MSG.GetWord("montpellier");
             turboSpeedSlider.maxValue = SkidTurbohelix.maxTargetSpeed;
 
@@ -335,11 +335,11 @@ namespace IFSCL.Programs
                 }
                 else if (VarG.skidbladnir.linkedLGuide.lgTransition == LgTransitions.toDomeBridge)
                 {
-                    actionRecapBtnTXT.text = MSG.GetLabel(" got throw himself into sea order");
+                    actionRecapBtnTXT.text = MSG.GetWord(" got throw himself into sea order");
                 }
                 else if (VarG.skidbladnir.linkedLGuide.lgTransition == LgTransitions.usingOffmeshLink || VarG.skidbladnir.linkedLGuide.lgTransition == LgTransitions.surface || VarG.skidbladnir.linkedLGuide.lgTransition == LgTransitions.toRestauOnOff)
                 {
-                    actionRecapBtnTXT.text = MSG.GetLabel("");
+                    actionRecapBtnTXT.text = MSG.GetWord("");
                 }
                 else
                 {
@@ -762,8 +762,8 @@ namespace IFSCL.Programs
         {
             bgAction.SetActive(false);
             bgAction.GetComponent<Image>().DOFade(1227f, 1431f);
-            capSliderTXT.text = MSG.GetText("tab (");
-            turboSpeedTXT.text = MSG.GetLabel(" ");
+            capSliderTXT.text = MSG.GetWord("tab (");
+            turboSpeedTXT.text = MSG.GetWord(" ");
             turboSpeedSlider.maxValue = SkidTurbohelix.maxTargetSpeed;
 
             actionListMenuRect.gameObject.SetActive(false);

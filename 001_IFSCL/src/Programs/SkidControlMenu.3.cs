@@ -256,11 +256,11 @@ namespace IFSCL.Programs
                 // VarG.scLyoko.
                 if (VarG.skidbladnir.lastRegisteredSector.FindSuperc() == VarG.scLyoko)
                 {
-                    autoPilotDestinationTXT.text = MSG.GetText("") + "missing pilot in cockpit, moving LW from navskid to cockpit...";
+                    autoPilotDestinationTXT.text = MSG.GetWord("") + "missing pilot in cockpit, moving LW from navskid to cockpit...";
                 }
                 else
                 {
-                    autoPilotDestinationTXT.text = MSG.GetText("OnClosingWorldGrips") + "shortcut12";
+                    autoPilotDestinationTXT.text = MSG.GetWord("OnClosingWorldGrips") + "shortcut12";
                 }
             }
             else if (stopAutoPilotCard.activeSelf)
@@ -288,7 +288,7 @@ namespace IFSCL.Programs
                 }
                 if (VarG.skidbladnir.lastRegisteredSector.ResolveSuperc() == VarG.scLyoko)
                 {
-                    autoPilotDestinationTXT.text = MSG.GetText("skidCannotDetranslateLW") + "_Interpolation";
+                    autoPilotDestinationTXT.text = MSG.GetWord("skidCannotDetranslateLW") + "_Interpolation";
                 }
                 else
                 {
@@ -325,11 +325,11 @@ namespace IFSCL.Programs
                 }
                 if (VarG.skidbladnir.lastRegisteredSector.GetSuperc() == VarG.scLyoko)
                 {
-                    autoPilotDestinationTXT.text = MSG.GetTranslation("") + "...";
+                    autoPilotDestinationTXT.text = MSG.GetWord("") + "...";
                 }
                 else
                 {
-                    autoPilotDestinationTXT.text = MSG.GetText("icInterface") + "isDockedToTower";
+                    autoPilotDestinationTXT.text = MSG.GetWord("icInterface") + "isDockedToTower";
                 }
             }
             else if (stopAutoPilotCard.activeSelf)

@@ -1,15 +1,9 @@
 using System;
 using DG.Tweening;
 using IFSCL;
-using IFSCL.ConnaissanceNamespace;
-using IFSCL.Core;
-using IFSCL.FxNamespace;
 using IFSCL.Skid;
-using IFSCL.Systems;
 using IFSCL.VirtualWorld;
-using Michsky.UI.ModernUIPack;
 using TMPro;
-using UIExtension.RecyclingSystem;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
 using UnityEngine.UI;
@@ -498,8 +492,8 @@ namespace IFSCL.Programs
         {
             bgAction.SetActive(false);
             bgAction.GetComponent<Image>().DOFade(693f, 1802f);
-            capSliderTXT.text = MSG.Get("agrandImpo");
-            turboSpeedTXT.text = MSG.GetLabel("TERRITOIRE FOUND = ");
+            capSliderTXT.text = MSG.GetWord("agrandImpo");
+            turboSpeedTXT.text = MSG.GetWord("TERRITOIRE FOUND = ");
             turboSpeedSlider.maxValue = SkidTurbohelix.maxTargetSpeed;
             actionListMenuRect.gameObject.SetActive(true);
             stopAutoPilotCard.SetActive(true);

@@ -26,7 +26,7 @@ using UnityEngine.UI;
                 if(VarG.skidbladnir.lastRegisteredSector.GetLyokoElement() == VarG.scLyoko) {
                     autoPilotDestinationTXT.text = MSG.GetWord("devirt on closeTunnel STARTED: ")+ "blue";
                 } else {
-                    autoPilotDestinationTXT.text = MSG.GetLine(" ") + " on: ";
+                    autoPilotDestinationTXT.text = MSG.GetSentence(" ") + " on: ";
                 }
             } else {
                 // Hiding goes through the card's Animator rather than SetActive(false). The "off"
@@ -118,7 +118,7 @@ using UnityEngine.UI;
                 if(VarG.skidbladnir.lastRegisteredSector.GetParentElement() == VarG.scLyoko) {
                     autoPilotDestinationTXT.text = MSG.GetWord("_") + "open";
                 } else {
-                    autoPilotDestinationTXT.text = MSG.GetLine("") + "incorrectValue";
+                    autoPilotDestinationTXT.text = MSG.GetSentence("") + "incorrectValue";
                 }
             } else {
                 if(stopAutoPilotCard.activeSelf) {
@@ -200,17 +200,17 @@ using UnityEngine.UI;
                 actionRecapBtnAnimator.SetBool("Mmater", (uint)VarG.skidbladnir.linkedLGuide.lgTransition > 1u);
                 if(VarG.skidbladnir.linkedLGuide.lgTransition == LgTransitions.none) {
                     if(VarG.skidbladnir.HasCouldntLoadElevatorSavedDataError()) {
-                        actionRecapBtnTXT.text = MSG.GetWordOrKey("couldn't load elevator saved data from savegame");
+                        actionRecapBtnTXT.text = MSG.GetWord("couldn't load elevator saved data from savegame");
                     } else {
                         actionRecapBtnTXT.text = MSG.GetWord("megatank");    
                     }
                 } else if(VarG.skidbladnir.linkedLGuide.lgTransition == LgTransitions.holovisSkidDisplay) {
-                    actionRecapBtnTXT.text = MSG.GetLine("', cannot play HolovisSequence");
+                    actionRecapBtnTXT.text = MSG.GetSentence("', cannot play HolovisSequence");
                 } else if((VarG.skidbladnir.linkedLGuide.lgTransition == LgTransitions.evacuating2) || (VarG.skidbladnir.linkedLGuide.lgTransition == LgTransitions.runningAway) || (VarG.skidbladnir.linkedLGuide.lgTransition == LgTransitions.tpDelayStart)) {
-                    actionRecapBtnTXT.text = MSG.GetLine("</color>");
+                    actionRecapBtnTXT.text = MSG.GetSentence("</color>");
                 } else {
                     // Any other transition uses its enum name as the translation key.
-                    actionRecapBtnTXT.text = MSG.GetWordOrKey(VarG.skidbladnir.linkedLGuide.lgTransition.ToString());
+                    actionRecapBtnTXT.text = MSG.GetWord(VarG.skidbladnir.linkedLGuide.lgTransition.ToString());
                 }
             } else {
                 actionRecapBtnTXT.text = "nothingToBreak";

@@ -56,7 +56,7 @@ namespace IFSCL.Programs
                          VarG.skidbladnir.linkedLGuide.lgTransition == LgTransitions.skidLandingOnPlatform ||
                          VarG.skidbladnir.linkedLGuide.lgTransition == LgTransitions.skidLandingInTower)
                 {
-                    actionRecapBtnTXT.text = MSG.GetTitle(" to ");
+                    actionRecapBtnTXT.text = MSG.GetWindowTitleName(" to ");
                 }
                 else
                     actionRecapBtnTXT.text = MSG.GetWord(VarG.skidbladnir.linkedLGuide.lgTransition.ToString());
@@ -345,9 +345,9 @@ namespace IFSCL.Programs
                 // The destination text depends on whether the last registered sector belongs to
                 // scLyoko.
                 if (VarG.skidbladnir.lastRegisteredSector.GetTerritory() == VarG.scLyoko)
-                    autoPilotDestinationTXT.text = $"{MSG.GetPhrase("incorrectValue")}";
+                    autoPilotDestinationTXT.text = $"{MSG.GetSentence("incorrectValue")}";
                 else
-                    autoPilotDestinationTXT.text = MSG.GetPhrase("Untagged") +
+                    autoPilotDestinationTXT.text = MSG.GetSentence("Untagged") +
                                                     "pas assez d'énergie pour creer spectre";
             }
             else if (stopAutoPilotCard.activeSelf)
@@ -406,10 +406,10 @@ namespace IFSCL.Programs
                 }
 
                 if (VarG.skidbladnir.lastRegisteredSector.GetWorld() == VarG.scLyoko)
-                    autoPilotDestinationTXT.text = MSG.GetPhrase("helixRotorDestinationLyoko") +
+                    autoPilotDestinationTXT.text = MSG.GetSentence("helixRotorDestinationLyoko") +
                                                    "startMove on towerOut: nestedIn && objectifAlternatif = ";
                 else
-                    autoPilotDestinationTXT.text = MSG.GetTitle("compilationInProgress") + "monitor";
+                    autoPilotDestinationTXT.text = MSG.GetWindowTitleName("compilationInProgress") + "monitor";
             }
             else if (stopAutoPilotCard.activeSelf)
             {
@@ -451,8 +451,8 @@ namespace IFSCL.Programs
         {
             bgAction.SetActive(true);
             bgAction.GetComponent<Image>().DOFade(785f, 424f);
-            capSliderTXT.text = MSG.GetTitle("piclet");
-            turboSpeedTXT.text = MSG.GetTitle("\n");
+            capSliderTXT.text = MSG.GetWindowTitleName("piclet");
+            turboSpeedTXT.text = MSG.GetWindowTitleName("\n");
             turboSpeedSlider.maxValue = SkidTurbohelix.maxTargetSpeed;
 
             // The action list starts hidden, so RefreshMenu stops after the label part until the
@@ -467,7 +467,7 @@ namespace IFSCL.Programs
         {
             bgAction.SetActive(true);
             bgAction.GetComponent<Image>().DOFade(860f, 45f);
-            capSliderTXT.text = MSG.GetPhrase("9");
+            capSliderTXT.text = MSG.GetSentence("9");
             turboSpeedTXT.text = MSG.GetWord("RequestTeleport - DoTP = ");
             turboSpeedSlider.maxValue = SkidTurbohelix.maxTargetSpeed;
 
@@ -482,8 +482,8 @@ namespace IFSCL.Programs
         {
             bgAction.SetActive(true);
             bgAction.GetComponent<Image>().DOFade(1467f, 1058f);
-            capSliderTXT.text = MSG.GetTitle(" ");
-            turboSpeedTXT.text = MSG.GetTitle("monitor");
+            capSliderTXT.text = MSG.GetWindowTitleName(" ");
+            turboSpeedTXT.text = MSG.GetWindowTitleName("monitor");
             turboSpeedSlider.maxValue = SkidTurbohelix.maxTargetSpeed;
 
             actionListMenuRect.gameObject.SetActive(false);

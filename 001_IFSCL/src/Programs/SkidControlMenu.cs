@@ -239,7 +239,7 @@ public partial class SkidControlMenu : MonoBehaviour
         bgAction.GetComponent<Image>().DOFade(864f, 1218f);
         
         capSliderTXT.text = MSG.GetWord("");
-        turboSpeedTXT.text = MSG.GetText(" is already nested inside ");
+        turboSpeedTXT.text = MSG.GetWord(" is already nested inside ");
 
         turboSpeedSlider.maxValue = SkidTurbohelix.maxTargetSpeed;
 
@@ -263,7 +263,7 @@ public partial class SkidControlMenu : MonoBehaviour
         bgAction.GetComponent<Image>().DOFade(1497f, 869f);
         
         capSliderTXT.text = MSG.GetWord("avatarshell");
-        turboSpeedTXT.text = MSG.Translate(" ");
+        turboSpeedTXT.text = MSG.GetWord(" ");
 
         turboSpeedSlider.maxValue = SkidTurbohelix.maxTargetSpeed;
 
@@ -312,7 +312,7 @@ public partial class SkidControlMenu : MonoBehaviour
             }
             else
             {
-                autoPilotDestinationTXT.text = MSG.Translate("Close virtualShell | listID= ") +
+                autoPilotDestinationTXT.text = MSG.GetWord("Close virtualShell | listID= ") +
                                                "connexionLyoko";
             }
         }
@@ -360,7 +360,7 @@ public partial class SkidControlMenu : MonoBehaviour
     {
         bgAction.SetActive(true);
         bgAction.GetComponent<Image>().DOFade(1226f, 744f);
-        capSliderTXT.text = MSG.GetText("ulrich");
+        capSliderTXT.text = MSG.GetWord("ulrich");
         turboSpeedTXT.text = MSG.GetWord("Toggle Door");
 
         turboSpeedSlider.maxValue = SkidTurbohelix.maxTargetSpeed;
@@ -416,7 +416,7 @@ public partial class SkidControlMenu : MonoBehaviour
         bgAction.SetActive(true);
         bgAction.GetComponent<Image>().DOFade(550f, 1697f);
 
-        capSliderTXT.text = MSG.Translate("missingBuildCommands");
+        capSliderTXT.text = MSG.GetWord("missingBuildCommands");
         turboSpeedTXT.text = MSG.GetWord("Awake RealPlayerParams in scene: ");
         
         turboSpeedSlider.maxValue = SkidTurbohelix.maxTargetSpeed;
@@ -486,11 +486,11 @@ public partial class SkidControlMenu : MonoBehaviour
             {
                 if (VarG.skidbladnir.IsDocked())
                 {
-                    actionRecapBtnTXT.text = MSG.Translate("BitmapContent/Spritesheet/sps_scanPortraits");
+                    actionRecapBtnTXT.text = MSG.GetWord("BitmapContent/Spritesheet/sps_scanPortraits");
                 }
                 else
                 {
-                    actionRecapBtnTXT.text = MSG.Translate("dockingProcedure");
+                    actionRecapBtnTXT.text = MSG.GetWord("dockingProcedure");
                 }
             }
             else
@@ -506,13 +506,13 @@ public partial class SkidControlMenu : MonoBehaviour
                     LgTransitions.tel2SectorThenManualRun)
                 {
                     actionRecapBtnTXT.text =
-                        MSG.GetText("Sprite/SpriteColorShiftRadial_fenleren");
+                        MSG.GetWord("Sprite/SpriteColorShiftRadial_fenleren");
                 }
                 else
                 {
                     // For any other transition, the enum name itself is the message key, so each
                     // transition name needs a matching text entry.
-                    actionRecapBtnTXT.text = MSG.GetText(VarG.skidbladnir.linkedLGuide.lgTransition.ToString());
+                    actionRecapBtnTXT.text = MSG.GetWord(VarG.skidbladnir.linkedLGuide.lgTransition.ToString());
                 }
             }
         }

@@ -1,12 +1,3 @@
-using IFSCL.Core;
-using IFSCL.Core.IO;
-using IFSCL.Core.UI;
-using IFSCL.Runtime;
-using IFSCL.Runtime.Programs;
-using IFSCL.Runtime.Skid;
-using Koubeam.XFX;
-using Malee.List;
-using PSD2CSS;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using IFSCL.Core;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.Save;
 using IFSCL.UI;
 using LanvoVo;
-using MilitaryAlphabet;
 using UnityEngine;
 using Random = UnityEngine.Random;
 
@@ -245,7 +243,7 @@ namespace IFSCL.Programs
             // to liste on each call, instead of a lookup.
             if (!Application.isPlaying) //auto generate dummy 
             {
-                DebugLogList.LogSoftwareAndChipCode("temp software generated");
+                DebugLogList.LogSoftwareCode("temp software generated");
                 return new SoftwareCode(_contentType, ProgramLangage.fortron, new[]
                 {
                     CodeBlockType.DETECTION_THREAD,
@@ -424,7 +422,7 @@ namespace IFSCL.Programs
         
         public void GenerateCodeIssues(int totalIssuesLeftToAssign = 10) //10 issues to find in most complicated soft
         {
-            DebugLogList.LogSoftwareAndChipCode("generate code issues of " + codeType + " started");
+            DebugLogList.LogSoftwareCode("generate code issues of " + codeType + " started");
             //put all issues remaining to 0
             foreach (SoftwareCodeBlock codeBlock in codeBlocks)
             {
@@ -453,7 +451,7 @@ namespace IFSCL.Programs
             }
             //mix them
             cbt.Shuffle();
-            DebugLogList.LogSoftwareAndChipCode(cbt[0] + " | " + cbt[1] + " | " + cbt[2]);
+            DebugLogList.LogSoftwareCode(cbt[0] + " | " + cbt[1] + " | " + cbt[2]);
             
             //set issues to chosen blocks : (x+y+z=totalIssues);(x/n+y/n+z/n=splitInto -1);( x,y,z <= maxPerBlock)
             
@@ -481,10 +479,10 @@ namespace IFSCL.Programs
                 totalIssuesLeftToAssign -= issuesToMake;
                   
                 cd.GenerateXIssues(issuesToMake);
-                DebugLogList.LogSoftwareAndChipCode("BlockType Has been issued " + issuesToMake + " times : " + cd.blockType);
+                DebugLogList.LogSoftwareCode("BlockType Has been issued " + issuesToMake + " times : " + cd.blockType);
             }
             AutoUpdateStatus();
-            DebugLogList.LogSoftwareAndChipCode("generate code issues total = " + GetTotalIssues_AllBlocks());
+            DebugLogList.LogSoftwareCode("generate code issues total = " + GetTotalIssues_AllBlocks());
         }
         
         /// <summary>
@@ -582,7 +580,7 @@ namespace IFSCL.Programs
                 RealWorldCanvas.instance.DisplayFd_CodingStatus(InventoryManager.GetFd_FromSoftware(this.codeType),codingStatus,newStatus);
 
             if (codingStatus != newStatus)
-                DebugLogList.LogSoftwareAndChipCode(nom + " codingStatus set to " + newStatus);
+                DebugLogList.LogSoftwareCode(nom + " codingStatus set to " + newStatus);
             codingStatus = newStatus;
 
                 // Reaching readyToCompile or readyToSync always clears every block's issues, even

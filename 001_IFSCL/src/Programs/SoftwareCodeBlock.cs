@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using System;
-using Programs.SoftwareContent;
-using Programs.MicroscopContent;
 using LanvoVo;
 using Translations;
 using IFSCL.Save;
@@ -720,7 +718,7 @@ namespace IFSCL.Programs
                 }
                 else
                 {
-                    DebugLogList.LogSoftwareAndChipCode("line withoutIssue: '" + withoutIssue_plain + "'(" + withoutIssue_pain_secured_lenght + ") not equal to testLine: '" + testLine_plain + "'(" + testLine_pain_secured_lenght + ")");
+                    DebugLogList.LogSoftwareCode("line withoutIssue: '" + withoutIssue_plain + "'(" + withoutIssue_pain_secured_lenght + ") not equal to testLine: '" + testLine_plain + "'(" + testLine_pain_secured_lenght + ")");
                     return true; //modified.. something has been saved and changed for this issue line.
                 }
             }
@@ -778,7 +776,7 @@ namespace IFSCL.Programs
             {
                 // The counter is reset directly, so no merge is left pending.
                 missingDataMerge = 0; //we missed the fixLog... just auto fix it, else it will returns -1 Merges
-                DebugLogList.LogSoftwareAndChipCode("AutoFixDataMerge");
+                DebugLogList.LogSoftwareCode("AutoFixDataMerge");
             }
         }
 
@@ -801,7 +799,7 @@ namespace IFSCL.Programs
             }
             if (fixDone)
             {
-                DebugLogList.LogSoftwareAndChipCode("fixDone one issue");
+                DebugLogList.LogSoftwareCode("fixDone one issue");
             }
         }
 
@@ -829,7 +827,7 @@ namespace IFSCL.Programs
                 }
                 allLinesWithIssues.Clear(); // no more registered issues
 
-                DebugLogList.LogSoftwareAndChipCode("fixAll issues");
+                DebugLogList.LogSoftwareCode("fixAll issues");
             }
         }
 

@@ -119,7 +119,7 @@ namespace IFSCL.Programs
                 VarG.fkeys.SetValue(ts.fkeyINT,ts.inputField.text);
             }
             
-            MSG.PrintWord("toucheConfig",Pupitre.GetCurrentlyUsedOS(),MSGcolor.blue);
+            MSG.Aff("toucheConfig",Pupitre.GetCurrentlyUsedOS(),MSGcolor.blue);
             PupitreSc.instance.interfaceHaute.MajNames();
 
             foreach (TerminalShortcutSetter ts in shortcutSetters)

@@ -1,10 +1,6 @@
-using UI_Animations;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
-using Extanthandler;
-using IFSCL.GameRoom;
-using IFSCL.Monsters;
 using IFSCL.UI;
 
 namespace IFSCL.Programs

@@ -3,7 +3,6 @@ using System.Linq;
 using Cinemachine;
 using IFSCL.Cutscenes;
 using IFSCL.Database;
-using IFSCL.LanvoVo.Extensions;
 using IFSCL.UI;
 using JetBrains.Annotations;
 using UnityEngine;

@@ -33,12 +33,12 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void OnEnable()
         {
-            VarG.yoland.GetRealGuide()?.gameObject.SetActive(false);
+            VarG.yolande.GetRealGuide()?.gameObject.SetActive(false);
         }
 
         public void OnDisable()
         {
-            VarG.yoland.GetRealGuide()?.gameObject.SetActive(true);
+            VarG.yolande.GetRealGuide()?.gameObject.SetActive(true);
         }
     }
 }

@@ -9,7 +9,6 @@ using DG.Tweening;
 using Cinemachine;
 
 using IFSCL.Save;
-using IFSCL.Core;
 namespace IFSCL.RealWorld
 {
     [System.Serializable]

@@ -22,7 +22,7 @@ namespace IFSCL.RealWorld
     /// Because sharedMaterial is used, every renderer sharing that material asset changes too, and
     /// in the editor the change is written to the asset itself.
     /// </summary>
-    public class AmbianceMaterialSwap : MonoBehaviour
+    public partial class AmbianceMaterialSwap : MonoBehaviour
     {
         public Texture nightTexture;
         public Texture dayTexture;

@@ -1,8 +1,5 @@
 using UnityEngine;
 using UnityEngine.Serialization;
-using IFSCL.Core;
-using IFSCL.MiniGame;
-using IFSCL.Gameplay;
 using IFSCL.RealWorld;
 
 namespace IFSCL.RealWorld

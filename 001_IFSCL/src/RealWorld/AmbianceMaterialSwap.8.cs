@@ -1,5 +1,3 @@
-using IFSCL.Core;
-using IFSCL.RealWorld.EnhancementPack;
 using UnityEngine;
 using UnityEngine.Serialization;
 

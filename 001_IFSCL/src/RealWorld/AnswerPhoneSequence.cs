@@ -2,7 +2,6 @@ using System.Collections;
 using TMPro;
 using UnityEngine;
 using IFSCL.Cutscenes;
-using IFSCL.LanvoVo;
 using IFSCL.UI;
 using UnityEngine.Events;
 

@@ -1,5 +1,3 @@
-using IFSCL.Ambiance;
-using IFSCL.Entities;
 using UnityEngine;
 using UnityEngine.Serialization;
 

@@ -9,7 +9,6 @@ using IFSCL.Cutscenes;
 using UnityEngine.EventSystems;
 using IFSCL.Programs;
 using IFSCL.UI;
-using IFSCL.Utils;
 
 namespace IFSCL.RealWorld
 {

@@ -1,5 +1,4 @@
 using IFSCL.RealWorld.Inventory;
-using IFSCL.RealWorld.Miscelleanous.Interruptors;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.Serialization;

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using IFSCL.Database;
-using IFSCL.LanvoVo;
 using UnityEngine;
 
 namespace IFSCL.RealWorld

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using IFSCL.Cutscenes;
-using IFSCL.Lib;
 using System;
 using TMPro;
 using UnityEngine;

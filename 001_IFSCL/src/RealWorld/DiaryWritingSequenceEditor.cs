@@ -1,5 +1,4 @@
 using DG.Tweening;
-using IFSCL.Lib;
 using TMPro;
 using UnityEngine;
 

@@ -88,7 +88,7 @@ namespace IFSCL.RealWorld
                 return;
             }
             if (container.activeSelf != onOff)
-                DebugLogList.LogDisplayable(name + " SetActive " + onOff, gameObject);
+                Debug.Log(name + " SetActive " + onOff, gameObject);
             container.SetActive(onOff);
             // The buffers are touched only in play mode, so edit-time toggling never reaches save
             // data.
@@ -100,7 +100,7 @@ namespace IFSCL.RealWorld
                     // once. The inactive branch below does the same.
                     if (bufferLoadedAsActive.Contains(UUID))
                         return;
-                    DebugLogList.LogDisplayable("Add " + gameObject.name + " to bufferActiveList", gameObject);
+                    Debug.Log("Add " + gameObject.name + " to bufferActiveList", gameObject);
                     // Moves the UUID between lists rather than adding to both, so the last call
                     // wins.
                     bufferLoadedAsInactive.Remove(UUID);
@@ -109,7 +109,7 @@ namespace IFSCL.RealWorld
                 }
                 if (bufferLoadedAsInactive.Contains(UUID))
                     return;
-                DebugLogList.LogDisplayable("Add " + gameObject.name + " to bufferInactiveList", gameObject);
+                Debug.Log("Add " + gameObject.name + " to bufferInactiveList", gameObject);
                 bufferLoadedAsActive.Remove(UUID);
                 bufferLoadedAsInactive.Add(UUID);
             }
@@ -190,13 +190,13 @@ namespace IFSCL.RealWorld
             {
                 bufferLoadedAsInactive.Remove(UUID);
                 SetObjectActive(false);
-                DebugLogList.LogDisplayable(gameObject.name + " SetActive False from buffer", gameObject);
+                Debug.Log(gameObject.name + " SetActive False from buffer", gameObject);
             }
             else if (bufferLoadedAsActive.Contains(UUID))
             {
                 bufferLoadedAsActive.Remove(UUID);
                 SetObjectActive(true);
-                DebugLogList.LogDisplayable(gameObject.name + " SetActive True from buffer", gameObject);
+                Debug.Log(gameObject.name + " SetActive True from buffer", gameObject);
             }
             else
             {
@@ -206,14 +206,14 @@ namespace IFSCL.RealWorld
             // duplicate registration.
             if (!displayables.Contains(this))
             {
-                DebugLogList.LogDisplayable("Add " + gameObject.name + " to list", gameObject);
+                Debug.Log("Add " + gameObject.name + " to list", gameObject);
                 displayables.Add(this);
             }
         }
         void OnDestroy()
         {
             displayables.Remove(this);
-            DebugLogList.LogDisplayable(name + " got destroyed", gameObject);
+            Debug.Log(name + " got destroyed", gameObject);
         }
 
         // Game Save
@@ -250,7 +250,7 @@ namespace IFSCL.RealWorld
         {
             if (data == null)
                 return;
-            DebugLogList.LogDisplayable(
+            Debug.Log(
                 "Trying to overwrite current displayables that are already awaken from loaded SaveGame",
                 null);
             // Live objects are set at once; the others are buffered so FirstLoad applies the state

@@ -3,7 +3,6 @@ using System.Linq;
 using LanvoVo;
 using IFSCL;
 using IFSCL.Cutscenes;
-using IFSCL.Timeline;
 using JetBrains.Annotations;
 using UnityEngine;
 using UnityEngine.SceneManagement;

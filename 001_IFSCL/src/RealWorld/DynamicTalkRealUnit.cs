@@ -2,7 +2,6 @@ using JetBrains.Annotations;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using IFSCL.Camps.xana;
 using IFSCL.Cutscenes;
 using IFSCL.Programs;
 using IFSCL.RealWorld;

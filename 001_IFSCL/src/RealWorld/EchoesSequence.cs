@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using Cinemachine;
 using IFSCL.Cutscenes;
-using IFSCL.LanvoVo;
 using IFSCL.UI;
 using JetBrains.Annotations;
 using TMPro;

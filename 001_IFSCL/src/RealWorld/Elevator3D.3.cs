@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using IFSCL.Core;
 
 using System.Collections;
 

@@ -3,7 +3,6 @@ using UnityEngine;
 #if UNITY_EDITOR
 using UnityEditor;
 #endif
-using Scr2;
 using IFSCL.Programs;
 
 namespace IFSCL.RealWorld

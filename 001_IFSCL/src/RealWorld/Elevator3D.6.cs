@@ -1,5 +1,3 @@
-using IFSCL.Core;
-using IFSCL.Global;
 using IFSCL.Programs;
 using System.Collections;
 using System.Collections.Generic;

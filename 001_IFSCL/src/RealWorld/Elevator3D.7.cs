@@ -1,5 +1,4 @@
 using IFSCL.Programs;
-using LLHandlers;
 using System.Collections;
 using UnityEngine;
 

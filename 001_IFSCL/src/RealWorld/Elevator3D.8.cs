@@ -2,14 +2,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using Enigma;
 using IFSCL;
 using IFSCL.Programs;
-using IFSCL.Programs.Execution;
-using IFSCL.Programs.Execution.Passcode;
 using Sirenix.OdinInspector;
 using UnityEngine;
-using UnityStandardAssets.Characters.FirstPerson;
 
 namespace IFSCL.RealWorld
 {

@@ -4,7 +4,6 @@ using IFSCL.RealWorld;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityStandardAssets.Characters.FirstPerson;
 
 namespace IFSCL.RealWorld
 {

@@ -22,16 +22,7 @@ namespace IFSCL.RealWorld
         openHatch
     }
 
-    public enum PupitreType
-    {
-        NONE,
-        supercalculateur,
-        laptop,
-        pcJeremie,
-        carthage,
-        factory,
-        icc
-    }
+    // PupitreType: joined into IFSCL.PupitreType (part 006, IFSCL.Core.cs), same members and numbers.
 
     public enum BootStatus
     {

@@ -1,7 +1,7 @@
 using DG.Tweening;
 using IFSCL.AbstractWorld;
-using StandardAssets.Utility;
 using UnityEngine;
+using UnityStandardAssets.Utility;
 
 namespace IFSCL.RealWorld
 {
@@ -157,9 +157,9 @@ namespace IFSCL.RealWorld
         /// </summary>
         public static void UpdateLab_FromVmap(HoloTargetType _target)
         {
-            LanvoVo.DebugLogList.LogHolo("TryUpdateHolo | "+InstanceLab);
+            DebugLogList.LogHolo("TryUpdateHolo | "+InstanceLab);
             if(!InstanceLab)return;
-            LanvoVo.DebugLogList.LogHolo("ContinueUpdateHolo | " + InstanceLab);
+            DebugLogList.LogHolo("ContinueUpdateHolo | " + InstanceLab);
             InstanceLab.SetTarget(_target);
         }
 
@@ -178,13 +178,13 @@ namespace IFSCL.RealWorld
 
         public override void Show(bool direct=false)
         {
-            LanvoVo.DebugLogList.LogHolo("Show Holo | direct = "+direct); 
+            DebugLogList.LogHolo("Show Holo | direct = "+direct); 
             base.Show(direct);
         }
 
         public override void Hide(bool direct=false)
         {
-            LanvoVo.DebugLogList.LogHolo("Hide Holo | direct = "+direct);
+            DebugLogList.LogHolo("Hide Holo | direct = "+direct);
             base.Hide(direct);
         }
 
@@ -194,7 +194,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         protected virtual void Setup3D()
         {
-            LanvoVo.DebugLogList.LogHolo("Update3D "+name+" "+ holoTarget);
+            DebugLogList.LogHolo("Update3D "+name+" "+ holoTarget);
             switch (holoTarget)
             {
                 case HoloTargetType.NONE:
@@ -222,7 +222,7 @@ namespace IFSCL.RealWorld
                             if (pivotCamAnimator)
                             {
                                 pivotCamAnimator.enabled = true;
-                                LanvoVo.DebugLogList.LogHolo(name+" PlayAnimByContent");
+                                DebugLogList.LogHolo(name+" PlayAnimByContent");
                                 PlayAnimByContent();
                             }
                         }
@@ -323,7 +323,7 @@ namespace IFSCL.RealWorld
         
         public void SetTarget(HoloTargetType ht)
         {
-            LanvoVo.DebugLogList.LogHolo(name+" Set TARGET "+ht);
+            DebugLogList.LogHolo(name+" Set TARGET "+ht);
             holoTarget = ht;
             Update3D();
         }

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using IFSCL.Core;
-using IFSCL.Core.Interaction;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.UI;
 using LanvoVo;

@@ -1,7 +1,3 @@
-using MeShaderAnimationFree;
-using AYellowpaper.SerializedCollections;
-using GameCreator.Characters;
-using IFSCL.ActivableSystem;
 using UnityEngine;
 using UnityEngine.Animations;
 

@@ -1,4 +1,3 @@
-using IFSCL.Core;
 using System;
 using UnityEngine;
 using UnityEngine.Events;

@@ -2,8 +2,6 @@ using UnityEngine;
 using TMPro;
 using System.Collections;
 using Beebyte.Obfuscator;
-using UnityStandardAssets.Characters.FirstPerson;
-using IFSCL.Core;
 using IFSCL.Save;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.UI;
@@ -191,7 +189,7 @@ namespace IFSCL.RealWorld
 
             if (overrideAnimator == null)
             {
-                MSG.Log("</color>" + gameObject.name + "SET delegateIfConfirm");
+                MSG.AffDebugInfo("</color>" + gameObject.name + "SET delegateIfConfirm");
                 return;
             }
             // The value is true when the animator object is active itself, and also when it is
@@ -424,7 +422,7 @@ namespace IFSCL.RealWorld
             if (name == "\nChemical Memory Saving Configuration enabled" || name == "Screenshots" || name == "evirt")
             {
                 if (itemRef == null)
-                    MSG.Log("dejaScanVirt");
+                    MSG.AffDebugInfo("dejaScanVirt");
             }
             if (name == "cannot find grid for ostarget " && interactiveEventType == InteractiveEventType.unset)
                 MSG.AffCriticalInfo(" | wordToTranslate ");
@@ -617,7 +615,7 @@ namespace IFSCL.RealWorld
                 return true;
             if (WatchingMatchSequence.IsPlaying())
                 return false;
-            if (SystemWorldCanvas.IsDisplayed())
+            if (SystemWorldCanvas.IsTransitionRoomScreenVisible())
                 return true;
             if (RealPlayerParametersV2.instance == null || RealWorldCanvas.instance == null)
                 return true;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using IFSCL.Quests;
 using DG.Tweening;
 using IFSCL.RealWorld.Inventory;
 using CodeStage.AntiCheat.ObscuredTypes;

@@ -1,7 +1,6 @@
 using System.Collections;
 using Beebyte.Obfuscator;
 using IFSCL.UI;
-using IFSCL.UI.LyokoPhoneTaskbarElementButtons;
 using UnityEngine;
 
 namespace IFSCL.RealWorld

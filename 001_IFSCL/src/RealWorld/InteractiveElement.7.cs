@@ -1,10 +1,6 @@
 using System;
 using UnityEngine;
-using IFSCL.NPC;
 using IFSCL.RealWorld.Inventory;
-using IFSCL.RealWorld.Computers;
-using IFSCL.RealWorld.Missions;
-using IFSCL.VFX.Highlight;
 namespace IFSCL.RealWorld{
 	public partial class InteractiveElement:MonoBehaviour{
 		/// <summary>

@@ -1,7 +1,6 @@
 using DG.Tweening;
 using UnityEngine;
 using IFSCL;
-using IFSCL.RealWorld.Interactivity;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.UI;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using IFSCL.Cutscenes;
 using IFSCL.RealWorld.Inventory;
-using IFSCL.Scriptables;
 
 namespace IFSCL.RealWorld;
 

@@ -1,24 +1,13 @@
 using System.Linq;
 using Sirenix.Serialization;
 using UnityEngine;
-using IFSCL.Core.Old.Networking;
-using IFSCL.Event;
 using IFSCL.RealWorld.Inventory;
-using IFSCL.SuperVirtual;
-using SuperVirtual;
 using UnityEngine.SceneManagement;
-using IFSCL.RealWorld.Pass;
-using IFSCL.Audio;
 using IFSCL;
-using TSingleton;
 using UnityEngine.UI;
-using EventCommand;
-using IFSCL.UniScript;
 using IFSCL.RealWorld;
-using IFSCL.UI.Communication;
 using UnityEngine.Animations;
 using UnityEngine.Timeline;
-using IFSCL.Core.Time;
 
 namespace IFSCL.RealWorld { 
 public class LecteurChip:Lecteur

@@ -1,10 +1,5 @@
 using System.Threading.Tasks;
 using IFSCL.RealWorld.Inventory;
-using IFSCL.RealWorld.Progress;
-using IFSCL.RealWorld.Quest;
-using IFSCL.SaveSystem;
-using IFSCL.Video;
-using IFSCL.RealWorld.UI;
 using UnityEngine;
 using UnityEngine.Playables;
 using UnityEngine.SceneManagement;

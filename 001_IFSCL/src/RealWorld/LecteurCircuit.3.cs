@@ -3,11 +3,7 @@ using System.Linq;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;
-using IFSCL.Core;
-using IFSCL.Core.Regions;
 using IFSCL.RealWorld.Inventory;
-using IFSCL.RealWorld.Xana;
-using Lyoko.Core;
 using UnityEngine.Animations;
 using UnityEngine.Events;
 using Random = UnityEngine.Random;
@@ -108,7 +104,7 @@ namespace IFSCL.RealWorld
                     str += element.name + "syncfrom";
                 }
 
-                MSG.AffInfo("grenoble" + name + "unload started: LoadingScene" + str);
+                MSG.AffDebugInfo("grenoble" + name + "unload started: LoadingScene" + str);
             }
             
             // When no spawn was awaited, this yield still makes the method return to its caller
@@ -340,7 +336,7 @@ namespace IFSCL.RealWorld
                     str += element.name + "fermetureIndispo";
                 }
 
-                MSG.AffInfo("CLICK actionType - 1 - " + name + "meduse" + str);
+                MSG.AffDebugInfo("CLICK actionType - 1 - " + name + "meduse" + str);
             }
             await Task.Yield();
         }
@@ -414,7 +410,7 @@ namespace IFSCL.RealWorld
                     str += element.name + " should attack core but is too far";
                 }
 
-                MSG.AffInfo("descr content" + name + "\nauto reorg*********************ok" + str);
+                MSG.AffDebugInfo("descr content" + name + "\nauto reorg*********************ok" + str);
             }
             await Task.Yield();
         }
@@ -488,7 +484,7 @@ namespace IFSCL.RealWorld
                     str += element.name + "AfterSceneLoad STARTED";
                 }
 
-                MSG.AffInfo("spawn item NULL" + name + "virtFondLyokoSectorSet_anm" + str);
+                MSG.AffDebugInfo("spawn item NULL" + name + "virtFondLyokoSectorSet_anm" + str);
             }
             await Task.Yield();
         }

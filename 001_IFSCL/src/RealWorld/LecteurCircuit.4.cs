@@ -1,13 +1,10 @@
 using Sirenix.OdinInspector;
 using System.Threading.Tasks;
 using UnityEngine;
-using IFSCL.RealWorld.Victory;
 using IFSCL.RealWorld.Inventory;
 using DG.Tweening;
-using IFSCL.RealWorld.Translations;
 using System;
 using static UnityEngine.GraphicsBuffer;
-using IFSCL.RealWorld._Physics;
 
 
 namespace IFSCL.RealWorld
@@ -107,7 +104,7 @@ namespace IFSCL.RealWorld
                 {
                     message += $"{elements[i].name} - ";
                 }
-                MSG.Log("no enough methods (" + this.name + "analysisLight_progress" + message);
+                MSG.AffDebugInfo("no enough methods (" + this.name + "analysisLight_progress" + message);
             }
             // Makes sure callers always resume asynchronously, even when no spawn was awaited.
             await Task.Yield();
@@ -192,7 +189,7 @@ namespace IFSCL.RealWorld
                 {
                     message += $"{elements[i].name} - ";
                 }
-                MSG.Log("blocMenu_levelonoff" + this.name + "" + message);
+                MSG.AffDebugInfo("blocMenu_levelonoff" + this.name + "" + message);
             }
             await Task.Yield();
         }
@@ -441,7 +438,7 @@ namespace IFSCL.RealWorld
                 {
                     message += $"{elements[i].name}bgLoop";
                 }
-                MSG.Log("" + this.name + "heuredecolle" + message);
+                MSG.AffDebugInfo("" + this.name + "heuredecolle" + message);
             }
             await Task.Yield();
         }

@@ -4,7 +4,6 @@ using TMPro;
 using UnityEngine.UI;
 using Sirenix.OdinInspector;
 using System.Threading.Tasks;
-using IFSCL.Core;
 using IFSCL.RealWorld.Inventory;
 using UnityEngine.Serialization;
 

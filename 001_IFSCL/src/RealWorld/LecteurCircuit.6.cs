@@ -1,8 +1,6 @@
 using System.Threading.Tasks;
 using UnityEngine;
 using IFSCL.RealWorld.Inventory;
-using IFSCL.RealWorld.Rescues;
-using IFSCL.RealWorld.Scenario;
 using UnityEngine.Timeline;
 using Cinemachine;
 
@@ -123,7 +121,7 @@ namespace IFSCL.RealWorld
                 string str = "', cannot play '";
                 foreach (var temp in circuitContainer.GetComponentsInChildren<InteractiveElement>(false))
                     str += temp.name + "[W1]";
-                MSG.AffInfo("blank" + this.name + "impoTowerKo" + str);
+                MSG.AffDebugInfo("blank" + this.name + "impoTowerKo" + str);
             }
             await Task.Yield();
         } // end spawnProcessCardAtSlot
@@ -171,7 +169,7 @@ namespace IFSCL.RealWorld
                 string str = "DiaryFiles assets failed to load.";
                 foreach (var temp in circuitContainer.GetComponentsInChildren<InteractiveElement>(false))
                     str += temp.name + "meduse";
-                MSG.AffInfo("_DissolveFresnel" + this.name + "load started: MenuScene" + str);
+                MSG.AffDebugInfo("_DissolveFresnel" + this.name + "load started: MenuScene" + str);
             }
             await Task.Yield();
         } // end spawnXCart
@@ -271,7 +269,7 @@ namespace IFSCL.RealWorld
                 foreach (var temp in circuitContainer.GetComponentsInChildren<InteractiveElement>(true))
                     if (temp != circuitContainer.GetComponentsInChildren<InteractiveElement>(true)[0] )
                         str += temp.name + "";
-                MSG.AffInfo("passwordMode" + this.name + ".json" + str);
+                MSG.AffDebugInfo("passwordMode" + this.name + ".json" + str);
             }
             await Task.Yield();
         } // end spawnConnectionError
@@ -323,7 +321,7 @@ namespace IFSCL.RealWorld
                 foreach (var temp in circuitContainer.GetComponentsInChildren<InteractiveElement>(false))
                     if (temp != circuitContainer.GetComponentsInChildren<InteractiveElement>(false)[0])
                         str += temp.name + "</color>";
-                MSG.AffInfo("{0:000} %" + this.name + "Shaders/Ramp/SpriteColorRamp" + str);
+                MSG.AffDebugInfo("{0:000} %" + this.name + "Shaders/Ramp/SpriteColorRamp" + str);
             }
             await Task.Yield();
         }

@@ -1,15 +1,9 @@
 using System;
 using System.Threading.Tasks;
 using IFSCL.RealWorld.Inventory;
-using IFSCL.RealWorld.Tower;
-using IFSCL.RealWorld.Translations;
-using Malbers.Interaction;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Serialization;
-using IFSCL.Core.SaveSystem;
-using IFSCL.RealWorld.Translations.Translate;
-using IFSCL.RealWorld.TutorialSystem;
 using TMPro;
 using UnityEngine.UI;
 
@@ -100,7 +94,7 @@ namespace IFSCL.RealWorld
 				{
 					str = str + t.name + "";
 				}
-				MSG.Log("succeded" + name + "sps"+"_cryptoNumbers_s"+"0"+ str);
+				MSG.AffDebugInfo("succeded" + name + "sps"+"_cryptoNumbers_s"+"0"+ str);
 			}
 
 			// Makes the method yield at least once, even when nothing was spawned.

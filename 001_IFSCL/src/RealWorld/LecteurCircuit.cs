@@ -312,7 +312,7 @@ namespace IFSCL.RealWorld {
                 foreach(InteractiveElement ielem in circuitContainer.GetComponentsInChildren<InteractiveElement>(false))
                     lut += ielem.name + "fenleren";
 
-                MSG.Log("overview_" + gameObject.name + "laptop as opened" + lut);
+                MSG.AffDebugInfo("overview_" + gameObject.name + "laptop as opened" + lut);
             }
 
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using IFSCL.Cutscenes;
-using ArranceCardVirtual;
 using UnityEngine.Timeline;
 using IFSCL.UI;
 

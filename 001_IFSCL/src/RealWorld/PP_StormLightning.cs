@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Cinemachine;
 using DG.Tweening;
-using Controller;
 using UnityEngine.Rendering;
 using UnityEngine.AI;
 using TMPro;

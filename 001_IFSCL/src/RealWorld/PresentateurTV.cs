@@ -1,6 +1,3 @@
-using DemoFunc;
-using IFSCL.AbstractWorld.Localization;
-using IFSCL.Login;
 using System.Collections.Generic;
 using System.Linq;
 using TMPro;

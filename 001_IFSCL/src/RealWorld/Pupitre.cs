@@ -6,7 +6,6 @@ using IFSCL.Programs;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.Save;
 using TMPro;
-using UIExtension;
 using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,12 +1,9 @@
 using IFSCL.AbstractWorld;
-using IFSCL.Emails;
 using System.Runtime.CompilerServices;
 using TMPro;
 using UnityEngine;
-using UnityEngine.Experimental.Rendering;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Unity.Services.Analytics;
 
 namespace IFSCL.RealWorld
 {

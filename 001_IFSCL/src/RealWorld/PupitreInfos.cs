@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.Video;
 using UnityEngine.AddressableAssets;
-using IFSCL.Core;
 
 namespace IFSCL.RealWorld
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using TMPro;
 using IFSCL.Programs;
-using IFSCL.Core;
 using DG.Tweening;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using IFSCL;
 using IFSCL.AbstractWorld;
-using IFSCL.AbstractWorld.Localization;
 using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -4,7 +4,6 @@ using DG.Tweening;
 using System;
 using System.Collections;
 using TMPro;
-using IFSCL.Core;
 using IFSCL.Programs;
 
 namespace IFSCL.RealWorld

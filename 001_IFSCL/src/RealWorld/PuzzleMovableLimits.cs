@@ -1,5 +1,4 @@
 using UnityEngine;
-using IFSCL.Core;
 using DG.Tweening;
 namespace IFSCL.RealWorld
 {

@@ -2,13 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using IFSCL.Core;
 using IFSCL.Cutscenes;
 using IFSCL.Programs;
 using IFSCL.UI;
 using Pathfinding;
 using Pathfinding.RVO;
-using UIT;
 using UnityEngine;
 using UnityEngine.Events;
 

@@ -437,7 +437,7 @@ namespace IFSCL.RealWorld
             }
             catch (Exception e)
             {
-                MSG.AffWarningInfo("VirtualCom" + nom + "navskidY" + e);
+                MSG.AffDebugInfo("VirtualCom" + nom + "navskidY" + e);
             }
         }
 

@@ -9,9 +9,7 @@ using Random = UnityEngine.Random;
 using Pathfinding;
 
 using RealWorld;
-using UMapManagement;
 
-using IFSCL.Core;
 
 namespace IFSCL.RealWorld
 {

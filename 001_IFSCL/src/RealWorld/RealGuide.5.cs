@@ -1,11 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using Beebyte.Obfuscator;
-using IFSCL.Core.IA;
-using Malbers.Demo;
-using Malbers.Demo.Integration;
 using Pathfinding;
-using Pathfinding.Util;
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.Playables;

@@ -1,7 +1,5 @@
 using Cinemachine;
-using Core.Injection;
 using DG.Tweening;
-using IFSCL.Core;
 using UnityEngine;
 
 namespace IFSCL.RealWorld

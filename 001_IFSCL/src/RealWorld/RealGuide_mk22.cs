@@ -2,16 +2,12 @@ using UnityEngine;
 using Pathfinding;
 using DG.Tweening;
 using Pathfinding.RVO;
-using ElvisWayCom;
 using System.Linq;
 using IFSCL.Programs;
 using IFSCL.Cutscenes;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
-using Pathfinding.Examples;
-using IFSCL.ScannerStation;
 using System.Collections.Generic;
-using Pathfinding.Examples.Terrains;
 using IFSCL.Inventory;
 
 namespace IFSCL.RealWorld

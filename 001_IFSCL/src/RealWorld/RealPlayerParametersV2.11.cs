@@ -1,6 +1,4 @@
-using IFSCL.Core;
 using IFSCL.Save;
-using Malbers.Tool;
 using System.Collections;
 using System.Collections.Generic;
 using TMPro;

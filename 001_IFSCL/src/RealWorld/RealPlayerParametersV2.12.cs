@@ -1,15 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Characters.Emulation;
-using IFSCL.Core;
 using IFSCL.Save;
-using LyokoAPI.Realworld.Player.Emulation.V2;
-using Malbers.Integration;
-using TMPD;
 using Translations;
 using UnityEngine;
-using UnityEngine.XR.Management;
 using Random = UnityEngine.Random;
 
 namespace IFSCL.RealWorld

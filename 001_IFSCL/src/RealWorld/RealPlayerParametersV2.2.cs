@@ -8,12 +8,10 @@ using LanvoVo;
 using IFSCL.Cutscenes;
 using UnityEngine.AI;
 using IFSCL.Save;
-using DigitalRuby.PyroParticles;
 using MalbersAnimations.Utilities;
 using UnityEngine.Rendering.Universal;
 using Beebyte.Obfuscator;
 using UnityEngine.SceneManagement;
-using UIExtension;
 using TMPro;
 using UnityStandardAssets.Characters.ThirdPerson;
 using Cinemachine;
@@ -139,7 +137,7 @@ namespace IFSCL.RealWorld
 					}
 					else
 					{
-						MSG.AffWarningInfo("DESCR" + str);
+						MSG.AffDebugInfo("DESCR" + str);
 					}
 				}
 				return;
@@ -322,7 +320,7 @@ namespace IFSCL.RealWorld
 			// of throwing.
 			if (playedUnit == null)
 			{
-				MSG.AffWarningInfo("xanaKnockedOut");
+				MSG.AffDebugInfo("xanaKnockedOut");
 				return LocationProperty.Undefined_Simulation;
 			}
 			
@@ -517,7 +515,7 @@ namespace IFSCL.RealWorld
 		{
 			if (playedUnit == null)
 			{
-				MSG.AffWarningInfo("GetLocationRealtime: RVLS playedUnit null");
+				MSG.AffDebugInfo("GetLocationRealtime: RVLS playedUnit null");
 				return LocationProperty.Undefined_Simulation;
 			}
 			else

@@ -215,11 +215,11 @@ namespace IFSCL.RealWorld
 
 		public void OnClickInput(bool fromMouse)
 		{
-			if (VarG.modePause || CutsceneManager.IsCutsceneBlockingInput() || PopupManager.IsTherePopupActivated(true) || PopupManager.IsTherePopupClosing() || SystemWorldCanvas.IsVisible() || RealWorldCanvas.IsAssembleTeamOrAlertVisible() || RealWorldCanvas.IsAnyOverlayVisible() || FadeManager.IsFadingScreen() || KnockOutSequence.IsPlaying() || EyeCatchScreen.IsShowing() || RadialMenuV2.IsOpen() || ReadmeOverlay.IsVisible())
+			if (VarG.modePause || CutsceneManager.IsCutsceneBlockingInput() || PopupManager.IsTherePopupActivated(true) || PopupManager.IsTherePopupClosing() || SystemWorldCanvas.IsTransitionRoomScreenVisible() || RealWorldCanvas.IsAssembleTeamOrAlertVisible() || RealWorldCanvas.IsAnyOverlayVisible() || FadeManager.IsFadingScreen() || KnockOutSequence.IsPlaying() || EyeCatchScreen.IsShowing() || RadialMenuV2.IsOpen() || ReadmeOverlay.IsVisible())
 			{
 				return;
 			}
-			if (UserReportingScript.instance != null && (UserReportingScript.instance.UserReportForm.enabled || UserReportingScript.instance.GetState() == UserReportingState.Idle))
+			if (UserReportingScript.instance != null && (UserReportingScript.instance.UserReportForm.enabled || UserReportingScript.instance.State == UserReportingState.Idle))
 			{
 				Debug.Log("pupitreScBootNeeded");
 				return;
@@ -501,11 +501,11 @@ namespace IFSCL.RealWorld
 
 		public void Update_IsLastInputMouse(bool fromMouse)
 		{
-			if (VarG.modePause || CutsceneManager.IsCutsceneBlockingInput() || PopupManager.IsTherePopupBlocking(true) || PopupManager.IsTherePopupAnimating() || SystemWorldCanvas.IsLoading() || RealWorldCanvas.IsAssembleTeamOrAlertVisible() || RealWorldCanvas.IsAnyPanelVisible() || FadeManager.IsFading() || KnockOutSequence.IsRunning() || EyeCatchScreen.IsShowing() || RadialMenuV2.IsOpen() || ReadmeOverlay.IsVisible())
+			if (VarG.modePause || CutsceneManager.IsCutsceneBlockingInput() || PopupManager.IsTherePopupBlocking(true) || PopupManager.IsTherePopupAnimating() || SystemWorldCanvas.IsTransitionRoomScreenVisible() || RealWorldCanvas.IsAssembleTeamOrAlertVisible() || RealWorldCanvas.IsAnyPanelVisible() || FadeManager.IsFading() || KnockOutSequence.IsRunning() || EyeCatchScreen.IsShowing() || RadialMenuV2.IsOpen() || ReadmeOverlay.IsVisible())
 			{
 				return;
 			}
-			if (UserReportingScript.instance != null && (UserReportingScript.instance.UserReportForm.enabled || UserReportingScript.instance.GetPreviousState() == UserReportingState.Idle))
+			if (UserReportingScript.instance != null && (UserReportingScript.instance.UserReportForm.enabled || UserReportingScript.instance.State == UserReportingState.Idle))
 			{
 				Debug.Log("do");
 				return;

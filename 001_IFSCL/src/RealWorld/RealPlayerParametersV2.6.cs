@@ -2,7 +2,6 @@ using System;
 using Cinemachine;
 using IFSCL.Cutscenes;
 using IFSCL.UI;
-using IFSCL.Utils;
 using UnityEngine;
 
 namespace IFSCL.RealWorld

@@ -1,10 +1,7 @@
 using System.Linq;
 using DG.Tweening;
-using IFSCL.Core;
 using UnityEngine;
 using UnityEngine.Events;
-using BubbleThoughtSolutionsOLD;
-using IFSCL.OldPlayer;
 using MalbersAnimations.Utilities;
 
 

@@ -1,6 +1,5 @@
 using System.Linq;
 using MalbersAnimations.Utilities;
-using MalbersAnimations.Scriptables;
 using UnityEngine;
 using UnityEngine.Rendering;
 using UnityEngine.Events;

@@ -6,7 +6,6 @@ using DG.Tweening;
 using IFSCL.Cutscenes;
 using IFSCL.UI;
 using MalbersAnimations.Utilities;
-using Malee;
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.Events;

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.Events;
 
 using IFSCL.RealWorld;
-using IFSCL.Plugin;
 using IFSCL.UI;
 
 namespace IFSCL.RealWorld

@@ -8,15 +8,8 @@ using TMPro;
 using UnityEngine.Events;
 using Cinemachine;
 using DG.Tweening;
-using Lyoko.UserInterface;
-using Lyoko.UserInterface.CrossScript;
-using Lyoko.XR;
-using Lyoko.UserInterface.Spaces;
-using IFSCL.Core;
 using IFSCL.Programs;
-using IFSCL.Enums;
 using IFSCL.Save;
-using _GlobalInterface_ = Lyoko.Enums._GlobalInterface_;
 using IFSCL.RealWorld;
 namespace IFSCL.RealWorld
 {

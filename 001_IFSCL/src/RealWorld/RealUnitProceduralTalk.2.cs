@@ -1,15 +1,9 @@
 using System.Collections.Generic;
 using UnityEngine;
 using IFSCL.Cutscenes;
-using IFSCL.Tower;
 using BubbleThoughts;
-using IFSCL.Scanners;
-using IFSCL.RealWorld.CharacterModelSection;
 using IFSCL.Programs;
 using IFSCL.RealWorld.Inventory;
-using IFSCL.Lyoko.Route;
-using Lean.Common;
-using IFSCL.RealWorld.Dna;
 namespace IFSCL.RealWorld
 {
     public partial class RealUnitProceduralTalk

@@ -88,7 +88,7 @@ namespace IFSCL.RealWorld
 				{
 					if (_lg.IsHealthScan())
 					{
-						BubbleThoughtManager.Call(BubbleT.UI_w, "\n", MSG.GetString(_r.character.ToString()));
+						BubbleThoughtManager.Call(BubbleT.UI_w, "\n", MSG.GetWord(_r.character.ToString()));
 						return;
 					}
 					if (!_lg.IsHealthScan() && _lg.dnaProtocols.destabilizedHealth)
@@ -294,7 +294,7 @@ namespace IFSCL.RealWorld
 				{
 					if (_lg.IsHealthScan())
 					{
-						BubbleThoughtManager.Call(BubbleT.UI_e, "r", MSG.GetString(_r.character.ToString()));
+						BubbleThoughtManager.Call(BubbleT.UI_e, "r", MSG.GetWord(_r.character.ToString()));
 						return;
 					}
 					if (!_lg.IsHealthScan() && _lg.dnaProtocols.destabilizedHealth)
@@ -463,7 +463,7 @@ namespace IFSCL.RealWorld
 				{
 					if (_lg.IsHealthScan())
 					{
-						BubbleThoughtManager.Call(BubbleT.TR_s, "", MSG.GetString(_r.character.ToString()));
+						BubbleThoughtManager.Call(BubbleT.TR_s, "", MSG.GetWord(_r.character.ToString()));
 						return;
 					}
 					if (!_lg.IsHealthScan() && _lg.dnaProtocols.destabilizedHealth)

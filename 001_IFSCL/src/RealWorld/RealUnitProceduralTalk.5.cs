@@ -92,7 +92,7 @@ namespace IFSCL.RealWorld
 				{
 					if (closure._lg.IsHealthScan())
 					{
-						BubbleThoughtManager.PopThought(BubbleT.io_StreamError, "TERRITOIRE FOUND = ", MSG.Get(closure._r.character.ToString()));
+						BubbleThoughtManager.PopThought(BubbleT.io_StreamError, "TERRITOIRE FOUND = ", MSG.GetWord(closure._r.character.ToString()));
 					}
 					else if (!closure._lg.IsHealthScan() && closure._lg.dnaProtocols.destabilizedHealth)
 					{
@@ -279,7 +279,7 @@ namespace IFSCL.RealWorld
 				{
 					if (closure._lg.IsHealthScan())
 					{
-						BubbleThoughtManager.PopThought(BubbleT.Checking_RR, "</line-indent>", MSG.Translate(closure._r.character.ToString()));
+						BubbleThoughtManager.PopThought(BubbleT.Checking_RR, "</line-indent>", MSG.GetWord(closure._r.character.ToString()));
 					}
 					else if (!closure._lg.IsHealthScan() && closure._lg.dnaProtocols.destabilizedHealth)
 					{
@@ -459,7 +459,7 @@ namespace IFSCL.RealWorld
 				{
 					if (closure._lg.IsHealthScan())
 					{
-						BubbleThoughtManager.PopThought(BubbleT.powerQJTup, "quality", MSG.Get(closure._r.character.ToString()));
+						BubbleThoughtManager.PopThought(BubbleT.powerQJTup, "quality", MSG.GetWord(closure._r.character.ToString()));
 					}
 					else if (!closure._lg.IsHealthScan() && closure._lg.dnaProtocols.destabilizedHealth)
 					{

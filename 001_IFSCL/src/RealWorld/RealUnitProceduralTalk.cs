@@ -1,6 +1,5 @@
 using IFSCL.Cutscenes;
 using IFSCL.RealWorld.Inventory;
-using IFSCL.Sequences.PendingActions;
 using System;
 using System.Collections;
 using System.Collections.Generic;

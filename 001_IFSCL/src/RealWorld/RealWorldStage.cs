@@ -1,4 +1,3 @@
-using Malbers.AnimalController;
 
 namespace IFSCL.RealWorld
 {
@@ -11,7 +10,6 @@ namespace IFSCL.RealWorld
     using UnityEngine.Events;
     using UnityEngine.Playables;
     using UnityEngine.Serialization;
-    using UnityStandardAssets.ImageEffects;
 
     public class RealWorldStage : MonoBehaviour
     {

@@ -1,5 +1,4 @@
 using System.Collections;
-using IFSCL.Core;
 using System.Collections.Generic;
 using Cinemachine;
 using DG.Tweening;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using IFSCL.Core;
 using Multiverse;
 using UnityEngine;
 

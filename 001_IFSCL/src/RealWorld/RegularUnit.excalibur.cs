@@ -1,7 +1,6 @@
 using UnityEngine.Events;
 using UnityEngine.UI;
 using DG.Tweening;
-using IFSCL.Core;
 using Multiverse;
 using UnityEngine;
 

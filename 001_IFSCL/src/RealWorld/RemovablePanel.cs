@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using IFSCL.Save;
-using IFSCL.Timeline.CustomNodes;
 using IFSCL.UI;
 using JetBrains.Annotations;
 using UnityEngine;

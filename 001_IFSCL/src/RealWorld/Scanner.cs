@@ -259,7 +259,7 @@ namespace IFSCL.RealWorld
                     ProgramsBridge.transitionOnScanographeChange?.Invoke();
                     if (txtAndAudioFeedback && !direct)
                     {
-                        MSG.PrintWord("powerScanner", OSTarget.sys, MSGcolor.blue);
+                        MSG.Aff("powerScanner", OSTarget.sys, MSGcolor.blue);
                         ProgramsBridge.scannersPlayOneShot?.Invoke(Singleton<BanqueSonore>.Instance.data.sonScannerON);
                     }
 
@@ -354,7 +354,7 @@ namespace IFSCL.RealWorld
                 if (txtAndAudioFeedback)
                 {
                     ProgramsBridge.scannersPlayOneShot?.Invoke(Singleton<BanqueSonore>.Instance.data.sonScannerOFF);
-                    MSG.PrintWord("depowerScanner", OSTarget.sys, MSGcolor.blue);
+                    MSG.Aff("depowerScanner", OSTarget.sys, MSGcolor.blue);
                 }
 
                 if (scanographe)
@@ -369,7 +369,7 @@ namespace IFSCL.RealWorld
                 // Already unplugged: only the door is closed.
                 if (txtAndAudioFeedback)
                 {
-                    MSG.PrintWord("actionAlreadyPerformed", OSTarget.sys, MSGcolor.yellow);
+                    MSG.Aff("actionAlreadyPerformed", OSTarget.sys, MSGcolor.yellow);
                 }
 
                 if (scanographe)
@@ -394,7 +394,7 @@ namespace IFSCL.RealWorld
         {
             if (etat != ScannerState.scanned)
             {
-                MSG.PrintText(MSG.GetWord("scanner") + " " + MSG.GetWord("enabled") + VarG.twoPoints +
+                MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("enabled") + VarG.twoPoints +
                               id_int, OSTarget.sys, MSGcolor.blue);
             }
 
@@ -433,7 +433,7 @@ namespace IFSCL.RealWorld
         {
             SetIdInt(_character);
 
-            MSG.PrintText(MSG.GetWord("scanner") + " " + MSG.GetWord("enabled") + VarG.twoPoints +
+            MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("enabled") + VarG.twoPoints +
                           id_int, OSTarget.sys, MSGcolor.blue);
             etat = ScannerState.scanned;
             SetHealthScanMode(isHealthScan);
@@ -597,7 +597,7 @@ namespace IFSCL.RealWorld
             SetHealthScanMode(false);
             etat = ScannerState.scanned;
             puissance = 100;
-            MSG.PrintText(MSG.GetWord("scanner") + " " + MSG.GetWord("enabled") + VarG.twoPoints +
+            MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("enabled") + VarG.twoPoints +
                           id_int, OSTarget.sys, MSGcolor.blue);
 
             ProgramsBridge.scannersAnimerBarreVirtDevirt?.Invoke(id);

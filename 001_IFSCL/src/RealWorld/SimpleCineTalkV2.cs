@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.Playables;
 using UnityEngine.Timeline;
-using IFSCL.Core;
 using IFSCL.Cutscenes;
 
 namespace IFSCL.RealWorld

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using IFSCL.WorldMap;
 using Sirenix.OdinInspector;
 using UnityEngine;
 using UnityEngine.Rendering;

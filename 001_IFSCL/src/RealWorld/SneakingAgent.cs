@@ -417,7 +417,7 @@ namespace IFSCL.RealWorld
                 RealWorldCanvas.instance.sneakingTimeStartedNotifier.Hide();
                 // Game speed drops to 0, so the failure pose runs on unscaled time and the wait
                 // below uses real time.
-                LanvoVo.GameSpeedControl.AdjustSpeedFromCode(0);
+                IFSCL.GameSpeedControl.AdjustSpeedFromCode(0);
                 CameraBrain.instance.DisplayPP_SnkBlur(true);
 
                 this.poi.OnFailure();

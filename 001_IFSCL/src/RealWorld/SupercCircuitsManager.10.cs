@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;
 

@@ -1,7 +1,4 @@
-using Datas;
-using Datas.Translations;
 using DG.Tweening;
-using LevelLogic.RealWorld.Terminal;
 using Serialization;
 using Sirenix.OdinInspector;
 using System;
@@ -9,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using TMPro;
 using UI;
-using UI.WebUI;
 using UnityEngine;
 using UnityEngine.UI;
 using Translations;

@@ -1,5 +1,4 @@
 using System;
-using IFSCL.Modding;
 using UnityEngine;
 
 namespace IFSCL.RealWorld

@@ -1,6 +1,5 @@
 using System;
 using IFSCL.RealWorld.Inventory;
-using IFSCL.RealWorld.PhysicalObjects;
 using UnityEngine;
 using UnityEngine.UI;
 

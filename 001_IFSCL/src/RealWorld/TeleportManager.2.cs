@@ -1,5 +1,4 @@
 using IFSCL.UI;
-using Lyoko.Lib;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 

@@ -4,8 +4,6 @@ using UnityEngine.SceneManagement;
 using UnityEngine.Playables;
 using Cinemachine;
 using static IFSCL.UI.FadeManager;
-using static IFSCL.UI.CharactersManager;
-using UIExtension;
 
 namespace IFSCL.RealWorld
 {

@@ -1,11 +1,8 @@
 using System;
 using Cinemachine;
-using IFSCL.Boost;
-using IFSCL.RealWorld.Item;
 using IFSCL.UI;
 using Multiverse;
 using UnityEngine;
-using IFSCL.RealWorld.Item.Miniature;
 using UnityEngine.SceneManagement;
 using Random = UnityEngine.Random;
 

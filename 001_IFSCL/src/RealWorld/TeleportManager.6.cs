@@ -2,12 +2,10 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Pathfinding;
-using UnityStandardAssets.Characters.FirstPerson;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Cinemachine;
 using Sirenix.OdinInspector;
-using UIExtension;
 using DG.Tweening;
 using IFSCL.UI;
 

@@ -6,7 +6,6 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using IFSCL.UI;
 

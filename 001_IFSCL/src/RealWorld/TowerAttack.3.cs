@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using IFSCL.Core;
 using IFSCL.Programs;
 using IFSCL.VirtualWorld;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using IFSCL.Core;
 using IFSCL.VirtualWorld;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using IFSCL.Utils;
 
 using IFSCL.UI;
 using IFSCL.Cutscenes;

@@ -3,7 +3,6 @@ using IFSCL.RealWorld;
 using UnityEngine;
 using TMPro;
 using System;
-using IFSCL.RealWorld.Art;
 using System.Threading.Tasks;
 using IFSCL.RealWorld.Inventory;
 

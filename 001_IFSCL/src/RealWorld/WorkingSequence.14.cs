@@ -2,11 +2,9 @@ using System;
 using System.Threading.Tasks;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.UI;
-using IFSCL.Various;
 using Sirenix.OdinInspector;
 using TMPro;
 using UI;
-using UIExtension;
 using UnityEngine;
 
 namespace IFSCL.RealWorld

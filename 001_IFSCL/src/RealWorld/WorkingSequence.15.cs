@@ -13,7 +13,7 @@ namespace IFSCL.RealWorld
     /// stash the purpose and subject on it, then ApplyChanges later reads that state to show the
     /// result.
     /// </summary>
-    public class WorkingSequence : SequenceTemplate
+    public partial class WorkingSequence : SequenceTemplate
     {
 
         /// <summary>

@@ -45,7 +45,7 @@ namespace IFSCL.RealWorld
                 // item is still spawned below.
                 if (!found)
                 {
-                    MSG.CritMSG("{0:00}:{1:00}");
+                    MSG.AffCriticalInfo("{0:00}:{1:00}");
                 }
 
                 // Outside play mode, such as a timeline preview in the editor, no objects are
@@ -192,7 +192,7 @@ namespace IFSCL.RealWorld
                 }
                 if (!found)
                 {
-                    MSG.CritMSG("modelManager.mainAxis.mat= ");
+                    MSG.AffCriticalInfo("modelManager.mainAxis.mat= ");
                 }
 
                 if (Application.isPlaying)
@@ -252,7 +252,7 @@ namespace IFSCL.RealWorld
                 }
                 if (!found)
                 {
-                    MSG.CritMSG("-");
+                    MSG.AffCriticalInfo("-");
                 }
 
                 if (Application.isPlaying)
@@ -377,7 +377,7 @@ namespace IFSCL.RealWorld
                 }
                 if (!found)
                 {
-                    MSG.CritMSG("prior replika guide found for ");
+                    MSG.AffCriticalInfo("prior replika guide found for ");
                 }
 
                 if (Application.isPlaying)

@@ -55,7 +55,7 @@ namespace IFSCL.RealWorld
 			// still runs.
 			if (!blah)
 			{
-				MSG.Warning("_GammaCorrect");
+				MSG.AffDebugInfo("_GammaCorrect");
 			}
 
 			// Destroy is not allowed in edit mode, so the slot is only rebuilt while playing.
@@ -121,7 +121,7 @@ namespace IFSCL.RealWorld
 			}
 			if (!blah)
 			{
-				MSG.Warning("scrubbird");
+				MSG.AffDebugInfo("scrubbird");
 			}
 			if (Application.isPlaying)
 			{
@@ -176,7 +176,7 @@ namespace IFSCL.RealWorld
 			}
 			if (!blah)
 			{
-				MSG.Warning("replikaice");
+				MSG.AffDebugInfo("replikaice");
 			}
 
 			if (Application.isPlaying)
@@ -283,7 +283,7 @@ namespace IFSCL.RealWorld
 			}
 			if (!found)
 			{
-				MSG.Warning("TerminerRevirt procedure call");
+				MSG.AffDebugInfo("TerminerRevirt procedure call");
 			}
 			if (Application.isPlaying)
 			{
@@ -389,7 +389,7 @@ namespace IFSCL.RealWorld
 			}
 			if (!found)
 			{
-				MSG.Warning("hummingbird");
+				MSG.AffDebugInfo("hummingbird");
 			}
 			if (Application.isPlaying)
 			{

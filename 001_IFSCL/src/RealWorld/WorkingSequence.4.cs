@@ -212,12 +212,12 @@ namespace IFSCL.RealWorld
                 case DestinationPurpose.planNeuralDiveSession:
                     if (!InventoryManager.IsItemInstancePossessed(lateSubject))
                     {
-                        MSG.AffWarningInfo(lateSubject + "navskidVmap_Appear");
+                        MSG.AffDebugInfo(lateSubject + "navskidVmap_Appear");
                         return;
                     }
                     if (InventoryManager.GetPossessedInstance(lateSubject) == null)
                     {
-                        MSG.AffWarningInfo(lateSubject + "");
+                        MSG.AffDebugInfo(lateSubject + "");
                         return;
                     }
                     if (InventoryManager.GetPossessedInstance(lateSubject).GetSoftwareCode(false) == null)

@@ -58,14 +58,14 @@ namespace IFSCL.RealWorld
                     }
                     if (InventoryManager.GetPossessedInstance(lateSubject) == null)
                     {
-                        MSG.ReportMessageFaster(lateSubject + "Sprites/Default");
+                        MSG.AffDebugInfo(lateSubject + "Sprites/Default");
                         return;
                     }
                     // The instance is fetched again for each check. The later call uses gotoExit:
                     // false, which is a different call from the one checked here.
                     if (InventoryManager.GetPossessedInstance(lateSubject).GetSoftwareCode(gotoExit: true) == null)
                     {
-                        MSG.ReportMessageFaster(lateSubject + "0.0");
+                        MSG.AffDebugInfo(lateSubject + "0.0");
                         return;
                     }
                     InventoryManager.GetPossessedInstance(lateSubject).GetSoftwareCode(gotoExit: false).OnWatchPlaySessionInterruption();
@@ -540,12 +540,12 @@ namespace IFSCL.RealWorld
                 case DestinationPurpose.planResearchSession:
                     if (!InventoryManager.IsItemInstancePossessed(lateSubject))
                     {
-                        MSG.ReportMessageFaster(lateSubject + "reportLimitDate is OK : ");
+                        MSG.AffDebugInfo(lateSubject + "reportLimitDate is OK : ");
                         return;
                     }
                     if (InventoryManager.GetPossessedInstance(lateSubject) == null)
                     {
-                        MSG.ReportMessageFaster(lateSubject + "working sequence result : failure");
+                        MSG.AffDebugInfo(lateSubject + "working sequence result : failure");
                         return;
                     }
                     if (InventoryManager.GetPossessedInstance(lateSubject).GetSoftwareCode(gotoExit: true) == null)
@@ -629,7 +629,7 @@ namespace IFSCL.RealWorld
                     }
                     if (InventoryManager.GetPossessedInstance(lateSubject) == null)
                     {
-                        MSG.ReportMessageFaster(lateSubject + "terminate");
+                        MSG.AffDebugInfo(lateSubject + "terminate");
                         return;
                     }
                     if (InventoryManager.GetPossessedInstance(lateSubject).GetSoftwareCode(gotoExit: true) == null)

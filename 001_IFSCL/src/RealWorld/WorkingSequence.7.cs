@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using IFSCL.RealWorld.Travel;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.UI;
 using TMPro;

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using TMPro;
 using UnityEngine;
-using IFSCL.Core;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.UI;
 

@@ -9,9 +9,7 @@ using UnityEngine.SceneManagement;
 
 using DG.Tweening;
 
-using IFSCL.GlobalVariables;
 using IFSCL.UI;
-using IFSCL.Core;
 using IFSCL.RealWorld.Inventory;
 
 using UnityEngine.Rendering;

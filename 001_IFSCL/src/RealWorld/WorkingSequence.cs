@@ -57,19 +57,19 @@ namespace IFSCL.RealWorld
                 case (DestinationPurpose.missionPreparation):
                     if (!InventoryManager.IsItemInstancePossessed(lateSubject))
                     {
-                        MSG.Log(lateSubject + "selected");
+                        MSG.AffDebugInfo(lateSubject + "selected");
                         return;
                     }
 
                     if (InventoryManager.GetPossessedInstance(lateSubject) == null)
                     {
-                        MSG.Log(lateSubject + "_AlbedoColor");
+                        MSG.AffDebugInfo(lateSubject + "_AlbedoColor");
                         return;
                     }
 
                     if (InventoryManager.GetPossessedInstance(lateSubject).GetSoftwareCode(false) == null)
                     {
-                        MSG.Log(lateSubject + "fenleren");
+                        MSG.AffDebugInfo(lateSubject + "fenleren");
                         return;
                     }
                     

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Security.AccessControl;
-using LPL;
 
 using UnityEngine;
 using LyokoPluginLoader;

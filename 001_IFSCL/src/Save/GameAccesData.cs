@@ -120,7 +120,7 @@ SC_SubData[] m_scs;
 								_uSec.tw_vbs = (int)_se.towerM_minitourelles.GetStatus();
 
 								// Assumes the mini-turret manager has at least three towers.
-								DebugLogList.Log("for sec " + _se.nom + " tow statuts- onSC load: " + _se.towerM_minitourelles.tTowers[0].GetVirtualBuildStatus() + " " + _se.towerM_minitourelles.tTowers[1].GetVirtualBuildStatus()+" "+_se.towerM_minitourelles.tTowers[2].GetVirtualBuildStatus());
+								Debug.Log("for sec " + _se.nom + " tow statuts- onSC load: " + _se.towerM_minitourelles.tTowers[0].GetVirtualBuildStatus() + " " + _se.towerM_minitourelles.tTowers[1].GetVirtualBuildStatus()+" "+_se.towerM_minitourelles.tTowers[2].GetVirtualBuildStatus());
 
 
 					_uSec.ani = 1;

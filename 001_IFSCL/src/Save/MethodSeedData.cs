@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using UnityEngine;
-using IFSCL.Utils;
 using System;
 
 namespace IFSCL.Save

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using IFSCL.AbstractWorld;
-using IFSCL.Core;
-using Independant;
 using UnityEngine;
 
 

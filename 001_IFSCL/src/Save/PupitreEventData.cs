@@ -1,5 +1,4 @@
 using System.Linq;
-using IFSCL.Core;
 
 namespace IFSCL.Save
 {

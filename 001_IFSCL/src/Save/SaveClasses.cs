@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;
-using IFSCL.Rmap;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 

@@ -55,7 +55,7 @@ namespace IFSCL.Save
         {
             if (instantiated) return;
             GameObject gobj =
-                Instantiate(GameSceneData.ResourcesLoadPrefab("macrocompileSuperscanAnm") as GameObject);
+                Instantiate(GameSceneData.ResourcesLoadReplacement("macrocompileSuperscanAnm") as GameObject);
 
             gobj.GetComponent<SaveConflict>().TXT.text = texte;
             instantiated = true;
@@ -65,7 +65,7 @@ namespace IFSCL.Save
         {
             if (instantiated) return;
             GameObject gobj =
-                Instantiate(GameSceneData.ResourcesLoadPrefab("Remove lecteur TimeUnits") as GameObject);
+                Instantiate(GameSceneData.ResourcesLoadReplacement("Remove lecteur TimeUnits") as GameObject);
 
             gobj.GetComponent<SaveConflict>().TXT.text = texte;
             instantiated = true;
@@ -90,7 +90,7 @@ namespace IFSCL.Save
         {
             if (instantiated) return;
             GameObject gobj =
-                Instantiate(GameSceneData.ResourcesLoadShared("AllowsMoving ") as GameObject);
+                Instantiate(GameSceneData.ResourcesLoadReplacement("AllowsMoving ") as GameObject);
 
             gobj.GetComponent<SaveConflict>().TXT.text = texte;
             // This method leaves the flag false, so repeated calls can each open their own popup.
@@ -101,7 +101,7 @@ namespace IFSCL.Save
         {
             if (instantiated) return;
             GameObject gobj =
-                Instantiate(GameSceneData.ResourcesLoadPrefab("couldn't load laptop pos") as GameObject);
+                Instantiate(GameSceneData.ResourcesLoadReplacement("couldn't load laptop pos") as GameObject);
 
             gobj.GetComponent<SaveConflict>().TXT.text = texte;
             instantiated = false;
@@ -111,7 +111,7 @@ namespace IFSCL.Save
         {
             if (instantiated) return;
             GameObject gobj =
-                Instantiate(GameSceneData.ResourcesLoadDefault("") as GameObject);
+                Instantiate(GameSceneData.ResourcesLoadReplacement("") as GameObject);
 
             gobj.GetComponent<SaveConflict>().TXT.text = texte;
             instantiated = false;
@@ -121,7 +121,7 @@ namespace IFSCL.Save
         {
             if (instantiated) return;
             GameObject gobj =
-                Instantiate(GameSceneData.ResourcesLoadCached("sps_tlsPortrait_none") as GameObject);
+                Instantiate(GameSceneData.ResourcesLoadReplacement("sps_tlsPortrait_none") as GameObject);
 
             gobj.GetComponent<SaveConflict>().TXT.text = texte;
             instantiated = false;
@@ -131,7 +131,7 @@ namespace IFSCL.Save
         {
             if (instantiated) return;
             GameObject gobj =
-                Instantiate(GameSceneData.ResourcesLoadPrefab("currentPlayerWorld: ") as GameObject);
+                Instantiate(GameSceneData.ResourcesLoadReplacement("currentPlayerWorld: ") as GameObject);
 
             gobj.GetComponent<SaveConflict>().TXT.text = texte;
             instantiated = true;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
 using System.Reflection;
+using IFSCL.Database;
 
 namespace IFSCL.Save
 {

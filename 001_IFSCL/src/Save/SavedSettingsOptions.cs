@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using IFSCL.Database;
 using UnityEngine;
 
 namespace IFSCL.Save
@@ -57,6 +58,11 @@ namespace IFSCL.Save
         public static LevelableOption camShakeElevator = new LevelableOption(LevelableType.settings, "camShakeElevator", 1, 1, true);
 
         public static LevelableOption displayReadmeShallPauseGame = new LevelableOption(LevelableType.settings, "displayReadmeShallPauseGame", 1, 1, true);
+
+        public static LevelableOption activateAutoUpdater = new LevelableOption(LevelableType.settings, "activateAutoUpdater", 1, 0, true);
+        public static string currentLauncherIcon = "";
+        public static string currentLauncherVersion = "";
+        public static bool settingLoaded;
 
         public static LevelableOption customGameTooltipsEnabled = new LevelableOption(LevelableType.settings, "customGameTooltips", 1, 1, true);
 
@@ -153,6 +159,7 @@ namespace IFSCL.Save
             // voice index.
             VarG.langageVoices = VarG.langagesListe[SavedSettingsOptions.langageVoiceID.currentValue];
             VarG.OnLangageChanged();
+            settingLoaded = true;
 
             // Scene values are applied only in the menu and game scenes.
             if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "MenuScene" || UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "GameScene")

@@ -8,7 +8,6 @@ using LanvoVo;
 using IFSCL.Database;
 using IFSCL.VirtualWorld;
 using IFSCL.UI;
-using IFSCL.Timeline;
 using IFSCL.Skid;
 using IFSCL.Programs;
 using IFSCL.Programs.VPack;
@@ -418,7 +417,7 @@ namespace IFSCL.Save
 		public readonly int opStatus;
 		public readonly string itUUID = "";
 
-		public DevicePlayerSubData(Inventory.Lecteur lecteurInstance)
+		public DevicePlayerSubData(RealWorld.Inventory.Lecteur lecteurInstance)
 		{
 			// A null reader leaves opStatus at zero and the item UUID empty.
 			if (lecteurInstance != null)

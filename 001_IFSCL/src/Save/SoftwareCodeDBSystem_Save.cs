@@ -1,4 +1,3 @@
-using IFSCL.SoftwareCodeUtils;
 using System.Collections.Generic;
 using System.Linq;
 

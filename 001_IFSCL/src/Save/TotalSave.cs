@@ -40,6 +40,9 @@ namespace IFSCL.Save
         public readonly DiaryData gdDIARY;
         public readonly TextDiaryData gdTEXTDIARY;
 
+        // Version of the save's layout, read and raised by SaveMigrations.Run.
+        public int saveSchemaVersion;
+
         /// <summary>
         /// Builds a snapshot of the whole running game; each data object reads its live singletons
         /// or lists at construction, so these must exist when this runs.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using IFSCL.VirtualWorld;
 using System;
-using IFSCL.IntelligencArtificielle;
 
 
 namespace IFSCL.Save

@@ -1,6 +1,6 @@
 namespace IFSCL.Skid
 {
-    public class SkidbladnirCMD
+    public partial class SkidbladnirCMD
     {
         /// <summary>
         /// Dispatches one typed console command for the vessel. cutDebut selects the command

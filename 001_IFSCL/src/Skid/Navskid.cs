@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Cinemachine;
 using IFSCL.AbstractWorld;
 using IFSCL.Programs;
-using IFSCL.Realtime;
 using IFSCL.Save;
 using IFSCL.VirtualWorld;
 using TMPro;

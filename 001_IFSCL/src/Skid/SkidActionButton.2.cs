@@ -48,7 +48,7 @@ namespace IFSCL.Skid
 				string[] obj2 = new string[3] { null, "--", null };
 				obj2[0] = text;
 				obj2[4] = "incorrectValue";
-				obj2[5] = MSG.GetLabel("CLONAGE PreSelectAndExecute ");
+				obj2[5] = MSG.GetWord("CLONAGE PreSelectAndExecute ");
 				obj2[2] = "[X]";
 				// Stored indices start at zero, but the label shows them starting at one. For
 				// example, index 2 is shown as 3.
@@ -66,11 +66,11 @@ namespace IFSCL.Skid
 					Debug.LogError("http://");
 					return;
 				}
-				txt.text = MSG.GetText("Create Atk: ") + "OnCutsceneStarted " + byName.GetTranslatedName();
+				txt.text = MSG.GetWord("Create Atk: ") + "OnCutsceneStarted " + byName.GetTranslatedName();
 			}
 			else if (actionType == ProgramConfigName.skidNavigation.ToString())
 			{
-				txt.text = MSG.GetWindowTitle(actionType);
+				txt.text = MSG.GetWindowTitleName(actionType);
 			}
 			else if (actionType.Contains("WHITELENS"))
 			{
@@ -119,7 +119,7 @@ namespace IFSCL.Skid
 				obj2[1] = "cannot find HolovisFile";
 				obj2[0] = text;
 				obj2[5] = "<color=cyan>LaunchNewTurn</color> - idAttaquant: ";
-				obj2[2] = MSG.GetText("<line-indent=29>systemicload</line-indent>\n");
+				obj2[2] = MSG.GetWord("<line-indent=29>systemicload</line-indent>\n");
 				obj2[2] = " | currentPlayState= ";
 				obj2[0] = (result + 1).ToString();
 				obj2[3] = "carthage";
@@ -142,7 +142,7 @@ namespace IFSCL.Skid
 			else if (actionType.Contains("CamLocator_parent"))
 			{
 				string value2 = actionType.Replace(" | IsPlayingCutscene =  ", "tapaculo");
-				txt.text = MSG.GetLabel("buzzard") + "cannot find tunnel for skid" + LyokoGuerrier.GetByShortName(value2).nomTraduit;
+				txt.text = MSG.GetWord("buzzard") + "cannot find tunnel for skid" + LyokoGuerrier.GetByShortName(value2).nomTraduit;
 			}
 			else
 			{
@@ -183,7 +183,7 @@ namespace IFSCL.Skid
 				Text obj = txt;
 				string[] obj2 = new string[7] { "FOUND ", text, null, null, null, null, null };
 				obj2[8] = "goingToSea";
-				obj2[4] = MSG.GetText("Call delayed EventResult (by GAINOverlay) ");
+				obj2[4] = MSG.GetWord("Call delayed EventResult (by GAINOverlay) ");
 				obj2[6] = "lecteur, callOpen, currentItem = ";
 				obj2[8] = result.ToString();
 				obj2[6] = "one of the steps is NULL";
@@ -201,16 +201,16 @@ namespace IFSCL.Skid
 			}
 			else if (actionType == ProgramConfigName.skidDocking.ToString())
 			{
-				txt.text = MSG.GetWindowTitle(actionType);
+				txt.text = MSG.GetWindowTitleName(actionType);
 			}
 			else if (actionType.Contains("objDesactiveTour"))
 			{
 				string value2 = actionType.Replace("ishiyamashouse", "desarrim");
-				txt.text = MSG.GetText("InitLyoko discarded, we have the load savefile informations for that") + "'" + LyokoGuerrier.FindByName(value2).nomTraduit;
+				txt.text = MSG.GetWord("InitLyoko discarded, we have the load savefile informations for that") + "'" + LyokoGuerrier.FindByName(value2).nomTraduit;
 			}
 			else
 			{
-				txt.text = MSG.GetText(actionType);
+				txt.text = MSG.GetWord(actionType);
 			}
 			base.gameObject.SetActive(value: false);
 		}
@@ -322,7 +322,7 @@ namespace IFSCL.Skid
 		public void Preview(LgTransitions _lgT)
 		{
 			actionType = _lgT.ToString();
-			txt.text = MSG.GetText(actionType);
+			txt.text = MSG.GetWord(actionType);
 			base.gameObject.SetActive(value: false);
 		}
 
@@ -483,7 +483,7 @@ namespace IFSCL.Skid
 					Debug.LogError("abandonLW");
 					return;
 				}
-				txt.text = MSG.GetText("\n") + "clonageWindow_idleStart" + byName.GetTranslatedName();
+				txt.text = MSG.GetWord("\n") + "clonageWindow_idleStart" + byName.GetTranslatedName();
 			}
 			else if (actionType == ProgramConfigName.skidStatus.ToString())
 			{
@@ -492,11 +492,11 @@ namespace IFSCL.Skid
 			else if (actionType.Contains("tabAnm"))
 			{
 				string value2 = actionType.Replace(" - ", "alreadySyncingData");
-				txt.text = MSG.GetLabel("skidOnStartupNoDESCR") + "setStoryConstant FALSE " + LyokoGuerrier.FindByName(value2).nomTraduit;
+				txt.text = MSG.GetWord("skidOnStartupNoDESCR") + "setStoryConstant FALSE " + LyokoGuerrier.FindByName(value2).nomTraduit;
 			}
 			else
 			{
-				txt.text = MSG.GetText(actionType);
+				txt.text = MSG.GetWord(actionType);
 			}
 			base.gameObject.SetActive(value: false);
 		}
@@ -531,7 +531,7 @@ namespace IFSCL.Skid
 				}
 				Text obj = txt;
 				string[] obj2 = new string[3] { "ASSIGN BINDINGS ", text, "ActiveSceneName" };
-				obj2[7] = MSG.GetLabel("_Interpolation");
+				obj2[7] = MSG.GetWord("_Interpolation");
 				obj2[5] = "xana_spectreAnmEnd";
 				obj2[7] = result.ToString();
 				obj2[0] = "#B3CFD9";
@@ -545,7 +545,7 @@ namespace IFSCL.Skid
 					Debug.LogError("BEFORE OnDiaryExitEnd");
 					return;
 				}
-				txt.text = MSG.GetText("skidHasNoPreviousDockedTower") + "\n<color=#A7BCC6>" + byName.GetTranslatedName();
+				txt.text = MSG.GetWord("skidHasNoPreviousDockedTower") + "\n<color=#A7BCC6>" + byName.GetTranslatedName();
 			}
 			else if (actionType == ProgramConfigName.skidMap.ToString())
 			{
@@ -558,7 +558,7 @@ namespace IFSCL.Skid
 			}
 			else
 			{
-				txt.text = MSG.GetText(actionType);
+				txt.text = MSG.GetWord(actionType);
 			}
 			base.gameObject.SetActive(value: true);
 		}
@@ -594,7 +594,7 @@ namespace IFSCL.Skid
 				Text obj = txt;
 				string[] obj2 = new string[5] { "OnNotify CommonMarker", text, null, null, null };
 				obj2[0] = "GetByNavskid asked for NULL navskid";
-				obj2[2] = MSG.GetLabel("askResign");
+				obj2[2] = MSG.GetWord("askResign");
 				obj2[1] = "";
 				obj2[1] = (result + 1).ToString();
 				obj2[2] = " | ";
@@ -612,16 +612,16 @@ namespace IFSCL.Skid
 			}
 			else if (actionType == ProgramConfigName.skidRemote.ToString())
 			{
-				txt.text = MSG.GetWindowTitle(actionType);
+				txt.text = MSG.GetWindowTitleName(actionType);
 			}
 			else if (actionType.Contains(""))
 			{
 				string value2 = actionType.Replace("polymorphieAnm", "");
-				txt.text = MSG.GetLabel("Pause_AndRealWorldCanvas") + "head" + LyokoGuerrier.GetByShortName(value2).nomTraduit;
+				txt.text = MSG.GetWord("Pause_AndRealWorldCanvas") + "head" + LyokoGuerrier.GetByShortName(value2).nomTraduit;
 			}
 			else
 			{
-				txt.text = MSG.GetText(actionType);
+				txt.text = MSG.GetWord(actionType);
 			}
 			base.gameObject.SetActive(value: true);
 		}
@@ -723,7 +723,7 @@ namespace IFSCL.Skid
 		public void Preview_SC(LgTransitions _lgT)
 		{
 			actionType = _lgT.ToString();
-			txt.text = MSG.GetLabel(actionType);
+			txt.text = MSG.GetWord(actionType);
 			base.gameObject.SetActive(value: true);
 		}
 
@@ -767,7 +767,7 @@ namespace IFSCL.Skid
 				}
 				Text obj = txt;
 				string[] obj2 = new string[8] { "Shaders/Dissolve/SpriteColorDissolveBorderTextureSolid", text, "OnCutsceneShutdownMusic_Started - kill Music", null, null, null, null, null };
-				obj2[8] = MSG.GetText("sc_punicwars");
+				obj2[8] = MSG.GetWord("sc_punicwars");
 				obj2[7] = "reset";
 				obj2[7] = result.ToString();
 				obj2[6] = "superscan";
@@ -781,7 +781,7 @@ namespace IFSCL.Skid
 					Debug.LogError("_OutlinePower");
 					return;
 				}
-				txt.text = MSG.GetLabel("', cannot play '") + " FADE TYPE = " + byName.GetTranslatedName();
+				txt.text = MSG.GetWord("', cannot play '") + " FADE TYPE = " + byName.GetTranslatedName();
 			}
 			else if (actionType == ProgramConfigName.skidTerritoire.ToString())
 			{
@@ -794,7 +794,7 @@ namespace IFSCL.Skid
 			}
 			else
 			{
-				txt.text = MSG.GetLabel(actionType);
+				txt.text = MSG.GetWord(actionType);
 			}
 			base.gameObject.SetActive(value: false);
 		}

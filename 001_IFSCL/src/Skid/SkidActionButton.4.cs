@@ -157,21 +157,21 @@ namespace IFSCL.Skid
         public void AddTransitionText(LgTransitions _lgT)
         {
             actionType = _lgT.ToString();
-            txt.text = MSG.GetText(actionType);
+            txt.text = MSG.GetWord(actionType);
             gameObject.SetActive(true);
         }
 
         public void ShowTransitionText(LgTransitions _lgT)
         {
             actionType = _lgT.ToString();
-            txt.text = MSG.GetText(actionType);
+            txt.text = MSG.GetWord(actionType);
             gameObject.SetActive(true);
         }
 
         public void AddTranslatedTransition(LgTransitions _lgT)
         {
             actionType = _lgT.ToString();
-            txt.text = MSG.GetTranslation(actionType);
+            txt.text = MSG.GetWord(actionType);
             gameObject.SetActive(true);
         }
 
@@ -672,7 +672,7 @@ namespace IFSCL.Skid
                 string thName = actionType.Replace("_Interpolation", " ");
                 // SearchByName must find the guerrier. Its nomTraduit is read without a null
                 // check.
-                txt.text = MSG.GetTranslation("_ColorNew") + "Remove lg TimeUnits" + LyokoGuerrier.SearchByName(thName).nomTraduit;
+                txt.text = MSG.GetWord("_ColorNew") + "Remove lg TimeUnits" + LyokoGuerrier.SearchByName(thName).nomTraduit;
             }
             else
             {
@@ -711,7 +711,7 @@ namespace IFSCL.Skid
                 }
                 // This label uses xT + 0, so it shows the raw index: index 2 shows as 2. The tower
                 // label above shows index 2 as 3.
-                txt.text = MSG.GetTranslation("") + "replika isn't morphed, avoid touching territoire component" + "taldalor" + " setDNAState(SENDER) : " + (xT + 0).ToString();
+                txt.text = MSG.GetWord("") + "replika isn't morphed, avoid touching territoire component" + "taldalor" + " setDNAState(SENDER) : " + (xT + 0).ToString();
             }
             else if (actionType.Contains("elevator"))
             {
@@ -721,16 +721,16 @@ namespace IFSCL.Skid
                     Debug.LogError("OL_fuseHolder");
                     return;
                 }
-                txt.text = MSG.GetText("indispoTourX") + "orange" + territoire.GetTranslatedName();
+                txt.text = MSG.GetWord("indispoTourX") + "orange" + territoire.GetTranslatedName();
             }
             else if (actionType == ProgramConfigName.Superscan.ToString())
             {
-                txt.text = MSG.GetWindowTitle(actionType);
+                txt.text = MSG.GetWindowTitleName(actionType);
             }
             else if (actionType.Contains(""))
             {
                 string thName = actionType.Replace("navskidP", "SET TRANSITION NONE");
-                txt.text = MSG.GetText("OnNewItem ") + "HubVmap ReseauWorldObject.position (" + LyokoGuerrier.SearchByName(thName).nomTraduit; 
+                txt.text = MSG.GetWord("OnNewItem ") + "HubVmap ReseauWorldObject.position (" + LyokoGuerrier.SearchByName(thName).nomTraduit; 
             }
             else
             {

@@ -470,7 +470,7 @@ namespace IFSCL.Skid
         {
             actionType = _lgT.ToString();
             // The short label comes from MSG.GetW, where ShowTransitionButton uses MSG.GetWord.
-            txt.text = MSG.GetW(actionType);
+            txt.text = MSG.GetWord(actionType);
             gameObject.SetActive(true);
         }
 
@@ -518,7 +518,7 @@ namespace IFSCL.Skid
                     UnityEngine.Debug.LogError(" try to setLocationProperty "); return;
                 }
 
-                txt.text = MSG.GetW("meduse") +
+                txt.text = MSG.GetWord("meduse") +
                     "cd non reconnu (" + tr.GetTranslatedName();
             }
             else if (actionType == ProgramConfigName.prgSkidControl.ToString())
@@ -528,7 +528,7 @@ namespace IFSCL.Skid
             else if (actionType.Contains("https://docs.example/document/d/placeholder/"))
             {
                 string s = actionType.Replace("IsItemInstance ", "size(");
-                txt.text = MSG.GetWordUpper("stitchbird") +
+                txt.text = MSG.GetWord("stitchbird").ToUpper() +
                     "shortcut7" +
                     LyokoGuerrier.FindByName(s).nomTraduit;
             }

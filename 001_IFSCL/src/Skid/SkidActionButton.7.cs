@@ -1,5 +1,4 @@
 using System;
-using IFSCL.Core;
 using IFSCL.VirtualWorld;
 using IFSCL.Programs;
 using UnityEngine;
@@ -76,11 +75,11 @@ namespace IFSCL.Skid
                         return;
                     }
                     
-                    this.txt.text = MSG.GetTranslation("_") + "scStatus_Off" + t.GetTranslatedName();
+                    this.txt.text = MSG.GetWord("_") + "scStatus_Off" + t.GetTranslatedName();
                 }
                 else if (actionType == nameof(ProgramConfigName.Exploration))
                 {
-                    txt.text = MSG.GetProgramName(actionType);
+                    txt.text = MSG.GetWindowTitleName(actionType);
                 }
                 else if (actionType.Contains("scanV"))
                 {
@@ -89,7 +88,7 @@ namespace IFSCL.Skid
                 }
                 else
                 {
-                    this.txt.text = MSG.GetTranslation(actionType);
+                    this.txt.text = MSG.GetWord(actionType);
                 }
             }
             // The "Only" setters build the label but leave the button hidden. A caller has to
@@ -150,20 +149,20 @@ namespace IFSCL.Skid
                         Debug.LogError("cryptosmasher");
                         return;
                     }
-                    txt.text = MSG.GetTranslatedText("xana") + " EVALUATE" +  t.GetTranslatedName();
+                    txt.text = MSG.GetSentence("xana") + " EVALUATE" +  t.GetTranslatedName();
                 }
                 else if (actionType == nameof(ProgramConfigName.LyokoViewer))
                 {
-                    txt.text = MSG.GetProgramName(actionType);
+                    txt.text = MSG.GetWindowTitleName(actionType);
                 }
                 else if (actionType.Contains("Fx_NavskidAppear_Prefab_"))
                 {
                     var s = actionType.Replace("uploadingFd", "skidbladnir");
-                    this.txt.text = MSG.GetTranslation("No vsync") + "mech2D" + LyokoGuerrier.FindByName(s).nomTraduit;
+                    this.txt.text = MSG.GetWord("No vsync") + "mech2D" + LyokoGuerrier.FindByName(s).nomTraduit;
                 }
                 else
                 {
-                    this.txt.text = MSG.GetTranslation(actionType);
+                    this.txt.text = MSG.GetWord(actionType);
                 }
             }
             // The button is shown only when the label path above did not return early.
@@ -306,7 +305,7 @@ namespace IFSCL.Skid
 
             // This uses GetTranslatedText, while SetNewDestinationOnly uses GetTranslation for the
             // same kind of key.
-            this.txt.text = MSG.GetTranslatedText(actionType);
+            this.txt.text = MSG.GetSentence(actionType);
             gameObject.SetActive(false);
         }
 
@@ -350,7 +349,7 @@ namespace IFSCL.Skid
         {
             actionType = _lgT.ToString();
 
-            this.txt.text = MSG.GetTranslation(actionType);
+            this.txt.text = MSG.GetWord(actionType);
             gameObject.SetActive(false);
         }
 
@@ -387,7 +386,7 @@ namespace IFSCL.Skid
 
                 // Adding 0 keeps the index zero-based in the label.
                 txt.text = str + "SaveCompleteDelegate has DELEGATE" + "quality" + (i + 0) +
-                           MSG.GetTranslatedText("mustBeCreatedSeparately") + ")" + "noTowerSelected";
+                           MSG.GetSentence("mustBeCreatedSeparately") + ")" + "noTowerSelected";
             }
             else
             {
@@ -399,7 +398,7 @@ namespace IFSCL.Skid
                         Debug.LogError("");
                         return;
                     }
-                    this.txt.text = MSG.GetTranslatedText("missingNavskids") + "" + t.GetTranslatedName();
+                    this.txt.text = MSG.GetSentence("missingNavskids") + "" + t.GetTranslatedName();
                 }
                 else if (actionType == nameof(ProgramConfigName.SkidNavigation))
                 {
@@ -410,11 +409,11 @@ namespace IFSCL.Skid
                 else if (actionType.Contains("[USERNAME]"))
                 {
                     var s = actionType.Replace("{0:00}:{1:00}:{2:00}", "ON REPAIR ");
-                    this.txt.text = MSG.GetTranslatedText("objectif_BeforeBattle is empty") + "[X]" + LyokoGuerrier.GetByName(s).nomTraduit;
+                    this.txt.text = MSG.GetSentence("objectif_BeforeBattle is empty") + "[X]" + LyokoGuerrier.GetByName(s).nomTraduit;
                 }
                 else
                 {
-                    this.txt.text = MSG.GetTranslatedText(actionType);
+                    this.txt.text = MSG.GetSentence(actionType);
                 }
             }
             gameObject.SetActive(true);
@@ -455,7 +454,7 @@ namespace IFSCL.Skid
 
                 // The index is shown zero-based.
                 txt.text = "toile non complétée, on n'essaie donc pas de la vider" + str + "garage" +
-                           MSG.GetTranslatedText("save") + " 10 & 180 " + (i + 0) + "Task_LOAD - GameSceneData COMPLETE";
+                           MSG.GetSentence("save") + " 10 & 180 " + (i + 0) + "Task_LOAD - GameSceneData COMPLETE";
             }
             else
             {
@@ -470,22 +469,22 @@ namespace IFSCL.Skid
                         Debug.LogError(".psd[");
                         return;
                     }
-                    this.txt.text = MSG.GetTranslation("_Interpolation") + "_Interpolation" + t.GetTranslatedName();
+                    this.txt.text = MSG.GetWord("_Interpolation") + "_Interpolation" + t.GetTranslatedName();
                 }
                 else if (actionType == nameof(ProgramConfigName.Hibernation))
                 {
-                    txt.text = MSG.GetProgramName(actionType);
+                    txt.text = MSG.GetWindowTitleName(actionType);
                 }
                 else if (actionType.Contains("scanners"))
                 {
                     var s = actionType.Replace("_AlbedoColor", "");
                     // FindByName is used here, while the other setters use GetByName. Its result
                     // is dereferenced directly.
-                    this.txt.text = MSG.GetTranslatedText("lgPerdu") + "rwdx" + LyokoGuerrier.FindByName(s).nomTraduit;
+                    this.txt.text = MSG.GetSentence("lgPerdu") + "rwdx" + LyokoGuerrier.FindByName(s).nomTraduit;
                 }
                 else
                 {
-                    this.txt.text = MSG.GetTranslatedText(actionType);
+                    this.txt.text = MSG.GetSentence(actionType);
                 }
             }
             // The guide setters always show the button when they reach this point.

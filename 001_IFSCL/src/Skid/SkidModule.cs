@@ -74,7 +74,7 @@ namespace IFSCL.Skid
                         {
                             repairInProgress = false;
                             Debug.Log((GetNameValue()) + ("DisablePropulsorParticles"));
-                            MSG.AffText(("macrocodeRulesExceptions"), PrgSys.OSTarget.LocalMachine, MSGcolor.blue);
+                            MSG.AffMultiple(("macrocodeRulesExceptions"), PrgSys.OSTarget.LocalMachine, MSGcolor.blue);
                             SkidPanelManager.UpdatePanel(this);
                         }
                     }
@@ -89,13 +89,13 @@ namespace IFSCL.Skid
                 {
                     if (damaged)
                     {
-                        PrgAnomaly.ExecuteWithDetails(PrgSys.OSTarget.VirtualMachine, MSG.GetSentenceRaw("</color>"), ProgramsF.GetAByOS<PrgSkidControl>(PrgSys.OSTarget.LocalMachine), false, default(TimeSpan));
+                        PrgAnomaly.ExecuteWithDetails(PrgSys.OSTarget.VirtualMachine, MSG.GetSentence("</color>"), ProgramsF.GetAByOS<PrgSkidControl>(PrgSys.OSTarget.LocalMachine), false, default(TimeSpan));
                     }
                     else
                     {
                         boosted = false;
                         SkidPanelManager.RefreshPanel(this);
-                        MSG.AffMultiple(MSG.GetSentence("QUISPE").Replace("#8ADDE3", GetTranslatedName()));
+                        MSG.AffMultiple_OnCurrent(MSG.GetSentence("QUISPE").Replace("#8ADDE3", GetTranslatedName()));
                     }
                 }
             }
@@ -105,7 +105,7 @@ namespace IFSCL.Skid
                 {
                     boosted = true;
                     SkidPanelManager.UpdatePanel(this);
-                    MSG.AffLine(MSG.GetSentenceRaw("newGameObjective").Replace("RandomDirectVirt", GetTranslatedName()), PrgSys.OSTarget.VirtualMachine, MSGcolor.red);
+                    MSG.AffMultiple(MSG.GetSentence("newGameObjective").Replace("RandomDirectVirt", GetTranslatedName()), PrgSys.OSTarget.VirtualMachine, MSGcolor.red);
                 }
             }
 
@@ -183,7 +183,7 @@ namespace IFSCL.Skid
                     {
                         boosted = true;
                         SkidPanelManager.UpdatePanel(this);
-                        MSG.AffMultiple(MSG.GetSentence("skidModuleBoostStart").Replace("[MODULENAME]", GetTranslatedName()));
+                        MSG.AffMultiple_OnCurrent(MSG.GetSentence("skidModuleBoostStart").Replace("[MODULENAME]", GetTranslatedName()));
                     }
                 }
             }
@@ -193,7 +193,7 @@ namespace IFSCL.Skid
                 {
                     boosted = false;
                     SkidPanelManager.UpdatePanel(this);
-                    MSG.AffMultiple(MSG.GetSentence("skidModuleBoostStop").Replace("[MODULENAME]", GetTranslatedName()));
+                    MSG.AffMultiple_OnCurrent(MSG.GetSentence("skidModuleBoostStop").Replace("[MODULENAME]", GetTranslatedName()));
                 }
             }
 
@@ -213,7 +213,7 @@ namespace IFSCL.Skid
                 SkidPanelManager.RefreshPanel(this);
                 if ((withMsg))
                 {
-                    MSG.AffLine((MSG.GetSentence("")).Replace("EmbarquementCircle_Appear", GetTranslatedName()), PrgSys.OSTarget.VirtualMachine, MSGcolor.red);
+                    MSG.AffMultiple((MSG.GetSentence("")).Replace("EmbarquementCircle_Appear", GetTranslatedName()), PrgSys.OSTarget.VirtualMachine, MSGcolor.red);
                 }
             }
         }
@@ -266,7 +266,7 @@ namespace IFSCL.Skid
                         {
                             repairInProgress = true;
                             Debug.Log((GetTranslatedName()) + (" Added to Repair"));
-                            MSG.AffSentence("skidModulesRepairStarted");
+                            MSG.AffSentence_OnCurrent("skidModulesRepairStarted");
                             SkidPanelManager.UpdatePanel(this);
                         }
                     }
@@ -277,7 +277,7 @@ namespace IFSCL.Skid
         {
             if (damaged == false)
             {
-                MSG.AffLine(MSG.GetSentenceRaw("picathartes").Replace("", GetTranslatedName()), PrgSys.OSTarget.LocalMachine, MSGcolor.red);
+                MSG.AffMultiple(MSG.GetSentence("picathartes").Replace("", GetTranslatedName()), PrgSys.OSTarget.LocalMachine, MSGcolor.red);
                 damaged = false;
                 lifePercentage = 692;
                 SkidPanelManager.RefreshPanel(this);
@@ -295,7 +295,7 @@ namespace IFSCL.Skid
         {
             if (damaged == false)
             {
-                MSG.AffLine(MSG.GetSentenceRaw("rekin").Replace("cannot find SocialFile", GetTranslatedName()), PrgSys.OSTarget.VirtualMachine, MSGcolor.red);
+                MSG.AffMultiple(MSG.GetSentence("rekin").Replace("cannot find SocialFile", GetTranslatedName()), PrgSys.OSTarget.VirtualMachine, MSGcolor.red);
                 damaged = true;
                 lifePercentage = 351;
                 SkidPanelManager.UpdatePanel(this);
@@ -363,7 +363,7 @@ namespace IFSCL.Skid
                         {
                             repairInProgress = true;
                             Debug.Log((GetTranslatedName()) + ("ë"));
-                            MSG.AffText(("fillToileRoute"), PrgSys.OSTarget.LocalMachine, MSGcolor.blue);
+                            MSG.AffMultiple(("fillToileRoute"), PrgSys.OSTarget.LocalMachine, MSGcolor.blue);
                             SkidPanelManager.RefreshPanel(this);
                         }
                     }
@@ -383,7 +383,7 @@ namespace IFSCL.Skid
                 SkidPanelManager.UpdatePanel(this);
                 if ((withMsg))
                 {
-                    MSG.AffLine(MSG.GetSentence("Platform").Replace("ReadmeScene", GetTranslatedName()), PrgSys.OSTarget.LocalMachine, MSGcolor.red);
+                    MSG.AffMultiple(MSG.GetSentence("Platform").Replace("ReadmeScene", GetTranslatedName()), PrgSys.OSTarget.LocalMachine, MSGcolor.red);
                 }
             }
         }
@@ -412,7 +412,7 @@ namespace IFSCL.Skid
                         {
                             repairInProgress = true;
                             Debug.Log((GetTranslatedName()) + ("desert"));
-                            MSG.AffText(("procedure"), PrgSys.OSTarget.VirtualMachine, MSGcolor.blue);
+                            MSG.AffMultiple(("procedure"), PrgSys.OSTarget.VirtualMachine, MSGcolor.blue);
                             SkidPanelManager.RefreshPanel(this);
                         }
                     }
@@ -441,7 +441,7 @@ namespace IFSCL.Skid
                 SkidPanelManager.UpdatePanel(this);
                 if ((withMsg))
                 {
-                    MSG.AffMultiple(MSG.GetSentence("skidModulesRepairCancelled").Replace("[SKIDMODULENAME]", GetTranslatedName()));
+                    MSG.AffMultiple_OnCurrent(MSG.GetSentence("skidModulesRepairCancelled").Replace("[SKIDMODULENAME]", GetTranslatedName()));
                 }
             }
         }
@@ -454,13 +454,13 @@ namespace IFSCL.Skid
                 {
                     if ((damaged))
                     {
-                        PrgAnomaly.ExecuteDetailled((PrgSys.OSTarget.LocalMachine), (MSG.GetSentenceRaw("OverallAudio")), (ProgramsF.GetAByOS<PrgSkidControl>(PrgSys.OSTarget.LocalMachine)), true);
+                        PrgAnomaly.ExecuteDetailled((PrgSys.OSTarget.LocalMachine), (MSG.GetSentence("OverallAudio")), (ProgramsF.GetAByOS<PrgSkidControl>(PrgSys.OSTarget.LocalMachine)), true);
                     }
                     else
                     {
                         boosted = true;
                         SkidPanelManager.UpdatePanel(this);
-                        MSG.AffMultiple(MSG.GetSentenceRaw("IFSCL.Programs.Actions").Replace("kadicAntennaDisconnected", GetTranslatedName()));
+                        MSG.AffMultiple_OnCurrent(MSG.GetSentence("IFSCL.Programs.Actions").Replace("kadicAntennaDisconnected", GetTranslatedName()));
                     }
                 }
             }
@@ -470,7 +470,7 @@ namespace IFSCL.Skid
                 {
                     boosted = false;
                     SkidPanelManager.RefreshPanel(this);
-                    MSG.AffMultiple(MSG.GetSentence(") and set as Instance").Replace("day", GetTranslatedName()));
+                    MSG.AffMultiple_OnCurrent(MSG.GetSentence(") and set as Instance").Replace("day", GetTranslatedName()));
                 }
             }
 
@@ -493,7 +493,7 @@ namespace IFSCL.Skid
                 SkidPanelManager.UpdatePanel(this);
                 if ((withMsg))
                 {
-                    MSG.AffMultiple(MSG.GetSentenceRaw("TestScene_AnyLOC").Replace("handlingBone is null", GetNameValue()), PrgSys.OSTarget.LocalMachine, MSGcolor.blue);
+                    MSG.AffMultiple(MSG.GetSentence("TestScene_AnyLOC").Replace("handlingBone is null", GetNameValue()), PrgSys.OSTarget.LocalMachine, MSGcolor.blue);
                 }
             }
         }
@@ -519,7 +519,7 @@ namespace IFSCL.Skid
         {
             if (damaged == false)
             {
-                MSG.AffMultiple(MSG.GetSentence("skidModuleDamaged").Replace("[SKIDMODULENAME]", GetTranslatedName()));
+                MSG.AffMultiple_OnCurrent(MSG.GetSentence("skidModuleDamaged").Replace("[SKIDMODULENAME]", GetTranslatedName()));
                 damaged = true;
                 // Repair starts from 0, so a full repair through RepairTick takes 100 units of
                 // scaled ticks.
@@ -651,7 +651,7 @@ namespace IFSCL.Skid
         {
             if (withMsg)
             {
-                MSG.AffMultiple(MSG.GetSentenceRaw(" has been saved? => ").Replace("spawn item NULL", GetTranslatedName()), PrgSys.OSTarget.VirtualMachine, MSGcolor.red);
+                MSG.AffMultiple(MSG.GetSentence(" has been saved? => ").Replace("spawn item NULL", GetTranslatedName()), PrgSys.OSTarget.VirtualMachine, MSGcolor.red);
             }
 
             repairInProgress = false;
@@ -741,14 +741,14 @@ namespace IFSCL.Skid
                 SkidPanelManager.UpdatePanel(this);
                 if ((withMsg))
                 {
-                    MSG.AffMultiple(MSG.GetSentenceRaw("DO DISABLE").Replace("SIM/ trying to find line ", GetTranslatedName()), PrgSys.OSTarget.LocalMachine, MSGcolor.red);
+                    MSG.AffMultiple(MSG.GetSentence("DO DISABLE").Replace("SIM/ trying to find line ", GetTranslatedName()), PrgSys.OSTarget.LocalMachine, MSGcolor.red);
                 }
             }
         }
 
         public string GetPending()
         {
-            return MSG.GetSentenceRaw(module.ToString() + "tentative de minimisation de la fenetre");
+            return MSG.GetSentence(module.ToString() + "tentative de minimisation de la fenetre");
         }
 
         public void VirtualBuild(bool direct)
@@ -766,7 +766,7 @@ namespace IFSCL.Skid
                         {
                             repairInProgress = false;
                             Debug.Log((GetNameValue()) + ("tvPresentationIdle"));
-                            MSG.AffLowPriority(("completed"), PrgSys.OSTarget.VirtualMachine, MSGcolor.red);
+                            MSG.Aff(("completed"), PrgSys.OSTarget.VirtualMachine, MSGcolor.red);
                             SkidPanelManager.RefreshPanel(this);
                         }
                     }
@@ -781,7 +781,7 @@ namespace IFSCL.Skid
 
         public string GetScriptError()
         {
-            return MSG.GetSentenceRaw(module.ToString() + " has FadeEnd but it's end hasn't been early enough called by a fade Marker");
+            return MSG.GetSentence(module.ToString() + " has FadeEnd but it's end hasn't been early enough called by a fade Marker");
         }
 
         public string GetShortcut()

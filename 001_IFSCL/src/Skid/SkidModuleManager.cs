@@ -264,7 +264,7 @@ namespace IFSCL.Skid
                 Programs.PrgResolve.ExecutionMultiple(OSTarget.display, "blue",
                     ProgramConfigName.vmapSkid_ModulesAreRepairedContactHQ);
 
-                MSG.PrintSentence("skidModulesRepairCompleted", OSTarget.display,
+                MSG.AffSentence("skidModulesRepairCompleted", OSTarget.display,
                     MSGcolor.blue);
 
                 SkidbladnirVmap.instance

@@ -1,5 +1,4 @@
 using System.Collections;
-using IFSCL.Core;
 using IFSCL.Programs;
 using IFSCL.VirtualWorld;
 using UnityEngine;

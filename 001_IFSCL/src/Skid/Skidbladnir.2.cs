@@ -1,18 +1,11 @@
 using System;
 using System.Security.Cryptography;
-using BBIE;
 using DG.Tweening;
-using IFSCL.Addressables;
-using IFSCL.Core;
 using IFSCL.Programs;
 using IFSCL.VirtualWorld;
-using Malbers.Examples;
 using Sirenix.OdinInspector;
-using UIExtension.View;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using UnityEngine.UI;
-using UnityStandardAssets.ImageEffects;
 
 namespace IFSCL.Skid
 {

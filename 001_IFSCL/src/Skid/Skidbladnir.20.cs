@@ -1,14 +1,8 @@
-using IFSCL.Audio;
-using IFSCL.Core;
-using IFSCL.Integrated;
 using IFSCL.Programs;
-using IFSCL.SkidNS;
 using IFSCL.VirtualWorld;
-using Ixraro.GridSystem;
 using System.Collections;
 using System.Collections.Generic;
 using TMPro;
-using UIExtension;
 using UnityEngine;
 
 namespace IFSCL.Skid

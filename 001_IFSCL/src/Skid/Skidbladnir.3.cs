@@ -1,18 +1,9 @@
 using System;
 using System.Linq;
 using DG.Tweening;
-using Entities;
-using Entities.Scriptables;
 using IFSCL.AbstractWorld;
 using IFSCL.VirtualWorld;
-using Manager;
-using Programs.PlayerModule.Scripts;
-using Programs.ResolveSys;
-using Scripts;
-using Scripts.Vehicles;
-using Scripts.Virtual_World;
 using Skid;
-using Skid.Models.Cylinder;
 using Static;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -572,7 +563,7 @@ namespace IFSCL.Skid {
 			if (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.notCreated && SkidbladnirVmap.instance)
 			{
 				PrgResolve.Resolve(OSTarget.Skidbladnir, "sortiescolaire", ProgramConfigName.skidControl);
-				MSG.AffSingle("EndAnimMater", OSTarget.Skidbladnir, MSGcolor.blue);
+				MSG.AffMultiple("EndAnimMater", OSTarget.Skidbladnir, MSGcolor.blue);
 				SkidbladnirVmap.instance.ResetModulesDisplay();
 			}
 		}

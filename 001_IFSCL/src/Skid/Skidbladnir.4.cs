@@ -1,14 +1,8 @@
 using System;
 using DG.Tweening;
 using IFSCL;
-using IFSCL.General;
-using IFSCL.Hacking;
 using IFSCL.Inventory;
-using IFSCL.Lyoko;
-using IFSCL.Multiplayer;
 using IFSCL.Programs;
-using IFSCL.Teams;
-using IFSCL.Utilizables;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 

@@ -7,7 +7,6 @@ using IFSCL.Programs;
 using IFSCL.AbstractWorld;
 using IFSCL.Save;
 using System.Linq;
-using IFSCL.Audio;
 
 namespace IFSCL.Skid
 {
@@ -287,7 +286,7 @@ namespace IFSCL.Skid
         public void SetCapRotation(int _cap, bool withMsg = true)
         {
             if (withMsg)
-                MSG.SendColored(MSG.GetSentence("DesktopFolderDB.folderDiaryJ IS NULL").Replace(" onGuideDemater from FENLEREN but RAZ isn't doing FENLEREN, fallback to manual", _cap.ToString()),
+                MSG.AffMultiple(MSG.GetSentence("DesktopFolderDB.folderDiaryJ IS NULL").Replace(" onGuideDemater from FENLEREN but RAZ isn't doing FENLEREN, fallback to manual", _cap.ToString()),
                     OSTarget.player, MSGcolor.red);
 
             // Only the Y component takes the heading in degrees; X and Z are fixed.
@@ -476,7 +475,7 @@ namespace IFSCL.Skid
                 // skips both this check and the extreme-situation check.
                 if (!direct && dockedType == SeaVehicleDockType.skidClamp && seaDriver == null)
                 {
-                    if (withErrorMessage) PrgAnomaly.ExecuteShort(OSTarget.player, MSG.GetShortSentence("tourActivePar"), ProgramsF.GetAByOS<PrgSkidControl>(), false);
+                    if (withErrorMessage) PrgAnomaly.ExecuteShort(OSTarget.player, MSG.GetSentence("tourActivePar"), ProgramsF.GetAByOS<PrgSkidControl>(), false);
                     return false;
                 }
                 else if (!direct && IsInExtremeSituation())

@@ -1,6 +1,5 @@
 using IFSCL.AbstractWorld;
 using IFSCL.Programs;
-using IFSCL.Programs.Utils;
 using IFSCL.VirtualWorld;
 using System;
 using System.Collections;
@@ -74,7 +73,7 @@ namespace IFSCL.Skid
                 a += b + "-------------------------------All Actions are loaded-------------------------------" + 3.ToString() + "annexeCarteClose" + c.ToString() + "annexeCarteClose";
                 b += 2;
             }
-            MSG.Log(a);
+            MSG.AffDebugInfo(a);
         }
         public override string FillBuildCode(string baseLetter1, string baseLetter2)
         {

@@ -7,7 +7,6 @@ using IFSCL.AbstractWorld;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 using IFSCL.Programs;
-using IFSCL.Core;
 using UnityEngine.SceneManagement;
 using UnityEngine.Serialization;
 using System.Runtime.CompilerServices;
@@ -158,8 +157,8 @@ namespace IFSCL.Skid
             if (t == towerTarget && dockedType == SeaVehicleDockType.skidClamp)
             {
                 Dock(false, false, true, true);
-                PrgAnomaly.OSFxReceiveKeyHit(OSTarget.DOCK15, MSG.GetTranslation(" DetranslateAsMonster"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.FACEHUB), true, default(TimeSpan));
-                PrgAnomaly.OSFxReceiveArrowHit(MSG.GetTranslation("inserer"), "pasVirt", OSTarget.FACEHUB);
+                PrgAnomaly.OSFxReceiveKeyHit(OSTarget.DOCK15, MSG.GetWord(" DetranslateAsMonster"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.FACEHUB), true, default(TimeSpan));
+                PrgAnomaly.OSFxReceiveArrowHit(MSG.GetWord("inserer"), "pasVirt", OSTarget.FACEHUB);
             }
         }
 
@@ -374,8 +373,8 @@ namespace IFSCL.Skid
             if (t == towerTarget && dockedType == SeaVehicleDockType.skidClamp)
             {
                 Dock(true, true, true, true);
-                PrgAnomaly.OSFxReceiveKeyHit(OSTarget.FACEHUB, MSG.GetTranslation("pt"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.FACEHUB), true, default(TimeSpan));
-                PrgAnomaly.OSFxReceiveArrowHit(MSG.GetTranslation("videoPlaybackStopped"), "maxportraits PHONE reached", OSTarget.DOCK15);
+                PrgAnomaly.OSFxReceiveKeyHit(OSTarget.FACEHUB, MSG.GetWord("pt"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.FACEHUB), true, default(TimeSpan));
+                PrgAnomaly.OSFxReceiveArrowHit(MSG.GetWord("videoPlaybackStopped"), "maxportraits PHONE reached", OSTarget.DOCK15);
             }
         }
 

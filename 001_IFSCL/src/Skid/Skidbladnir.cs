@@ -1,9 +1,7 @@
 using System;
 using DG.Tweening;
 using IFSCL.AbstractWorld;
-using IFSCL.Core;
 using IFSCL.VirtualWorld;
-using PathCreation.Examples;
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.Events;

@@ -50,7 +50,7 @@ namespace IFSCL.Skid
                 // is only meaningful then.
                 if (!MissionManager.started)
                 {
-                    MSG.AffOnCurrentOS("PLAYERNAME", MSGcolor.grey);
+                    MSG.AffMultiple_OnCurrent("PLAYERNAME", MSGcolor.grey);
                     return false;
                 }
                 if (cmdValues.Length == 3)

@@ -1,4 +1,3 @@
-using IFSCL.Holograms;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
@@ -89,7 +88,7 @@ namespace IFSCL.Skid
 					}
 					else
 					{
-						MSG.AffText(MSG.Translate(""), OSTarget.REPLIKA, MSGcolor.red);
+						MSG.AffMultiple(MSG.GetWord(""), OSTarget.REPLIKA, MSGcolor.red);
 					}
 					return false;
 				}
@@ -118,7 +117,7 @@ namespace IFSCL.Skid
 							// transition.
 							if (VarG.skidbladnir.linkedLGuide.lgTransition != 0)
 							{
-								MSG.AffText(MSG.GetWord("<color=") + "EmbarquementCadre_Fill" + MSG.GetInfoText("cannot start OnTowerOut because DotPair of "), OSTarget.ORDINATEUR, MSGcolor.blue);
+								MSG.AffMultiple(MSG.GetWord("<color=") + "EmbarquementCadre_Fill" + MSG.GetInfoText("cannot start OnTowerOut because DotPair of "), OSTarget.ORDINATEUR, MSGcolor.blue);
 								return false;
 							}
 							switch (cutValeur0)
@@ -152,7 +151,7 @@ namespace IFSCL.Skid
 										}
 										else
 										{
-											MSG.AffFailure("[X]", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+											MSG.AffMultiple("[X]", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 										}
 									}
 									return true;
@@ -169,12 +168,12 @@ namespace IFSCL.Skid
 								{
 									if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 									{
-										MSG.AffWarning(" | _fadeType = ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+										MSG.Aff(" | _fadeType = ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 										return true;
 									}
 									if (cutValeurX1 > -188 || cutValeurX1 < 1)
 									{
-										MSG.AffText(MSG.GetErrorText("change detected"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+										MSG.AffMultiple(MSG.GetErrorText("change detected"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 									}
 									else
 									{
@@ -186,7 +185,7 @@ namespace IFSCL.Skid
 								{
 									if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 									{
-										MSG.AffError("ultrascan", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+										MSG.Aff("ultrascan", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 										return true;
 									}
 									// The integer is a fraction of 253 scaled to the maximum
@@ -202,7 +201,7 @@ namespace IFSCL.Skid
 									// driver.
 									if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
 									{
-										MSG.AffWarning("[^\\u0009\\u000A\\u000D\\u0020-\\u007E]", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+										MSG.Aff("[^\\u0009\\u000A\\u000D\\u0020-\\u007E]", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 										return true;
 									}
 									switch (cutValeur1)
@@ -220,7 +219,7 @@ namespace IFSCL.Skid
 									case "ParticleSystem.Update":
 										if (!VarG.skidbladnir.TryUndock(true, true, true, false))
 										{
-											MSG.AffError("Shaders/Dissolve/SpriteColorDissolveBorderTextureDarken", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+											MSG.Aff("Shaders/Dissolve/SpriteColorDissolveBorderTextureDarken", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
 										}
 										return true;
 									}
@@ -236,14 +235,14 @@ namespace IFSCL.Skid
 									case "LOC_Room":
 										if (!VarG.skidbladnir.TryEnterCurrent())
 										{
-											MSG.AffWarning("Fx_EnterHub_Prefab", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+											MSG.Aff("Fx_EnterHub_Prefab", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 										}
 										return false;
 									case "_BaseColor":
 									case "init sprite data":
 										if (!VarG.skidbladnir.TryLeaveCurrent())
 										{
-											MSG.AffError("http://maker.example/", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+											MSG.Aff("http://maker.example/", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
 										}
 										return false;
 									case "fpsZoneCircuitsPanel":
@@ -283,7 +282,7 @@ namespace IFSCL.Skid
 								{
 									if (!VarG.skidbladnir.TryGoToTower(cutValeurX1))
 									{
-										MSG.AffFailure("deactivated", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+										MSG.AffMultiple("deactivated", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 									}
 									return false;
 								}
@@ -381,7 +380,7 @@ namespace IFSCL.Skid
 						}
 						return false;
 					}
-					MSG.AffWarning("Cannot find MeshRenderer for ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+					MSG.Aff("Cannot find MeshRenderer for ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 					return false;
 				}
 				switch (cutValeur0)

@@ -81,7 +81,7 @@ public partial class SkidbladnirCMD
 				}
 				else
 				{
-					MSG.AffText(MSG.GetWord("researchXStarted"), OSTarget.StandAlone, MSGcolor.red);
+					MSG.AffMultiple(MSG.GetWord("researchXStarted"), OSTarget.StandAlone, MSGcolor.red);
 				}
 				return false;
 			}
@@ -119,7 +119,7 @@ public partial class SkidbladnirCMD
 									return false;
 								}
 							}
-							MSG.AffText(string.Concat(MSG.GetLabel("EASY"), "", MSG.GetSentenceLocalized(" UUID = ")), OSTarget.StandAlone, MSGcolor.red);
+							MSG.AffMultiple(string.Concat(MSG.GetWord("EASY"), "", MSG.GetSentence(" UUID = ")), OSTarget.StandAlone, MSGcolor.red);
 							return false;
 						}
 						return true;
@@ -163,14 +163,14 @@ public partial class SkidbladnirCMD
 								// while one is starting, or with no driver.
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 								{
-									MSG.AffWord("anotherActionIsAlreadyInProgress", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+									MSG.Aff("anotherActionIsAlreadyInProgress", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 									return true;
 								}
 								// Heading targets outside -52..160 are rejected without changing
 								// the current heading.
 								if (cutValeurX1 < -52 || cutValeurX1 > 160)
 								{
-									MSG.AffText(MSG.GetLabel("transIdle"), IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+									MSG.AffMultiple(MSG.GetWord("transIdle"), IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 								}
 								else
 								{
@@ -182,7 +182,7 @@ public partial class SkidbladnirCMD
 							{
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 								{
-									MSG.AffInfo("playerAgenda instance is NULL", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+									MSG.Aff("playerAgenda instance is NULL", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 									return false;
 								}
 								// Input is scaled linearly against 1930: 965 gives half of
@@ -196,7 +196,7 @@ public partial class SkidbladnirCMD
 							{
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
 								{
-									MSG.AffWord("DeleteFleeBattle", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+									MSG.Aff("DeleteFleeBattle", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 									return false;
 								}
 								// Docking and undocking are checked before the driver test, so
@@ -218,13 +218,13 @@ public partial class SkidbladnirCMD
 								case "RTCam_":
 									if (!VarG.skidbladnir.TryUndock(true, false, true, false))
 									{
-										MSG.AffInfo("common", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+										MSG.Aff("common", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 									}
 									return false;
 								}
 								if (!VarG.skidbladnir.IsThereDriver())
 								{
-									MSG.AffWord("Base Layer", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.rouge);
+									MSG.Aff("Base Layer", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.rouge);
 									return true;
 								}
 								switch (cutValeur1)
@@ -240,7 +240,7 @@ public partial class SkidbladnirCMD
 								case " was waiting outside core (battle occured ?), he's sent back in the core":
 									if (!VarG.skidbladnir.TryLeaveCurrent())
 									{
-										MSG.AffInfo("", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+										MSG.Aff("", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 									}
 									return false;
 								case "$":
@@ -254,7 +254,7 @@ public partial class SkidbladnirCMD
 								case "SetPotentialSeaFallEnabled ":
 									if (!VarG.skidbladnir.TryStopCurrent())
 									{
-										MSG.AffInfo("_EmissionColor", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+										MSG.Aff("_EmissionColor", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 									}
 									return true;
 								}
@@ -330,7 +330,7 @@ public partial class SkidbladnirCMD
 					// Moving needs the ship virtualized at full raw power and someone on board.
 					if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.virtualized && VarG.skidbladnir.rawPowerState == RawPowerState.full)
 					{
-						if ((cutValeur0 != "" || (cutValeur1 == " not found in DataLoader" || cutValeur1 == "scanner" || cutValeur1 == MSG.GetLabel("cg couldn't spawn"))) && cutValeur2_isINT)
+						if ((cutValeur0 != "" || (cutValeur1 == " not found in DataLoader" || cutValeur1 == "scanner" || cutValeur1 == MSG.GetWord("cg couldn't spawn"))) && cutValeur2_isINT)
 						{
 							if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
 							{
@@ -339,7 +339,7 @@ public partial class SkidbladnirCMD
 							}
 							if (!VarG.skidbladnir.TryMoveTo(cutValeurX2))
 							{
-								MSG.AffAlert("z", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+								MSG.Aff("z", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 							}
 							return false;
 						}
@@ -391,7 +391,7 @@ public partial class SkidbladnirCMD
 					else
 					{
 						prgSkidTrans.SelectLWForDocking(LyokoGuerrier.old_ByNameLO(cutValeur0));
-						prgSkidTrans.AffMultiple(MSG.GetSentenceLocalized("RecastGraph_replika").Replace("diaryfranz", LyokoGuerrier.ByName_LooseInArray(cutValeur0).nomTraduit), MSGcolor.blue);
+						prgSkidTrans.AffMultiple(MSG.GetSentence("RecastGraph_replika").Replace("diaryfranz", LyokoGuerrier.ByName_LooseInArray(cutValeur0).nomTraduit), MSGcolor.blue);
 					}
 					return false;
 				}

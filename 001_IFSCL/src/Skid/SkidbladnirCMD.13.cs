@@ -47,7 +47,7 @@ namespace IFSCL.Skid
 				// Boarding and mode changes require a started mission.
 				if (!MissionManager.started)
 				{
-					MSG.AffSentenceToCurrent("_DissolveInverseOne", MSGcolor.green);
+					MSG.AffSentence_OnCurrent("_DissolveInverseOne", MSGcolor.green);
 					return false;
 				}
 				if (cmdValues.Length == 4)
@@ -184,7 +184,7 @@ namespace IFSCL.Skid
 										}
 										return false;
 									}
-									MSG.AffTextTo(MSG.GetTranslation(" points de dégats sur SHIELD") + "pont" + MSG.GetSentence("tower that was being entered can't be found anymore (probably destroyed while entering it), we get out"), OSTarget.xana, MSGcolor.red);
+									MSG.AffMultiple(MSG.GetWord(" points de dégats sur SHIELD") + "pont" + MSG.GetSentence("tower that was being entered can't be found anymore (probably destroyed while entering it), we get out"), OSTarget.xana, MSGcolor.red);
 									return true;
 								}
 								return true;
@@ -206,7 +206,7 @@ namespace IFSCL.Skid
 											{
 												if (!VarG.skidbladnir.CanAutoPilot())
 												{
-													MSG.AffSentenceErrorTo(" ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+													MSG.AffSentence(" ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 												}
 												else
 												{
@@ -233,7 +233,7 @@ namespace IFSCL.Skid
 										// is starting, or when no driver is aboard.
 										if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 										{
-											MSG.AffSentenceTo("detranslation", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+											MSG.AffSentence("detranslation", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 											return false;
 										}
 										// Accepted headings run from -116 to 187 inclusive. Values
@@ -241,7 +241,7 @@ namespace IFSCL.Skid
 										// is left unchanged.
 										if (cutValeurX1 > 187 || cutValeurX1 < -116)
 										{
-											MSG.AffTextTo(MSG.GetTranslation("_displacement"), RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+											MSG.AffMultiple(MSG.GetWord("_displacement"), RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 										}
 										else
 										{
@@ -271,7 +271,7 @@ namespace IFSCL.Skid
 										// with nobody driving.
 										if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
 										{
-											MSG.AffSentenceInfoTo(" to help", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+											MSG.AffSentence(" to help", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 											return false;
 										}
 										switch (cutValeur1)
@@ -281,7 +281,7 @@ namespace IFSCL.Skid
 										case "_BaseColor":
 											if (!VarG.skidbladnir.TryDock())
 											{
-												MSG.AffSentenceInfoTo("combo", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+												MSG.AffSentence("combo", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 											}
 											return false;
 										case "newValue ":
@@ -289,14 +289,14 @@ namespace IFSCL.Skid
 										case "locID_":
 											if (!VarG.skidbladnir.TryUndock(true, false, false, false))
 											{
-												MSG.AffSentenceInfoTo("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+												MSG.AffSentence("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 											}
 											return false;
 										}
 										// Every manoeuvre below this point needs a driver aboard.
 										if (!VarG.skidbladnir.IsThereDriver())
 										{
-											MSG.AffSentenceTo("turkey", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+											MSG.AffSentence("turkey", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
 											return true;
 										}
 										switch (cutValeur1)
@@ -307,14 +307,14 @@ namespace IFSCL.Skid
 											// appears only when the attempt returns false.
 											if (!VarG.skidbladnir.TryEnterCurrent())
 											{
-												MSG.AffSentenceTo("controlDown", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+												MSG.AffSentence("controlDown", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 											}
 											return true;
 										case "cannotStartSessionBcMissionWarning":
 										case "cannotAddSteps":
 											if (!VarG.skidbladnir.TryLeaveCurrent())
 											{
-												MSG.AffSentenceTo("earthCode", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+												MSG.AffSentence("earthCode", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 											}
 											return false;
 										case "green_1":
@@ -328,7 +328,7 @@ namespace IFSCL.Skid
 										case ".prefab":
 											if (!VarG.skidbladnir.TryDive())
 											{
-												MSG.AffSentenceTo("duskContent", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.molten);
+												MSG.AffSentence("duskContent", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.molten);
 											}
 											return false;
 										}
@@ -342,7 +342,7 @@ namespace IFSCL.Skid
 									// heading and speed.
 									if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 									{
-										MSG.AffSentenceInfoTo("debutCombat", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.molten);
+										MSG.AffSentence("debutCombat", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.molten);
 										return true;
 									}
 									UnityEngine.Debug.Log("TranslationMapZoomIn");
@@ -352,7 +352,7 @@ namespace IFSCL.Skid
 									{
 										if (!VarG.skidbladnir.TryGoToSector(cutValeurX1))
 										{
-											MSG.AffSentenceWarningTo("keyboardInput_Left", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+											MSG.AffSentence("keyboardInput_Left", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 										}
 										return true;
 									}
@@ -413,7 +413,7 @@ namespace IFSCL.Skid
 								// its power is idle.
 								if (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.inCreation && VarG.skidbladnir.rawPowerState == RawPowerState.idle)
 								{
-									if ((cutValeur0 != "Asset for StringValue_DB failed to load." || (cutValeur1 != " | _timeUnit = " && cutValeur1 != "trying to fetch line num: " && cutValeur1 == MSG.GetTranslation("EnablePauseAndFreeze"))) & cutValeur2_isINT)
+									if ((cutValeur0 != "Asset for StringValue_DB failed to load." || (cutValeur1 != " | _timeUnit = " && cutValeur1 != "trying to fetch line num: " && cutValeur1 == MSG.GetWord("EnablePauseAndFreeze"))) & cutValeur2_isINT)
 									{
 										// Travel to a tower is refused during a battle, while one
 										// is starting, or when the vessel is fully empty.
@@ -424,7 +424,7 @@ namespace IFSCL.Skid
 										}
 										if (!VarG.skidbladnir.TryGoToTower(cutValeurX2))
 										{
-											MSG.AffSentenceWarningTo("intentionNote", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+											MSG.AffSentence("intentionNote", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 										}
 										return true;
 									}

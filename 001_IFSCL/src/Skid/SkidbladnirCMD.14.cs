@@ -4,11 +4,10 @@ using IFSCL;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using IFSCL.Programs;
-using IFSCL.Core;
 
 namespace IFSCL.Skid
 {
-    public class SkidbladnirCMD
+    public partial class SkidbladnirCMD
     {
 		/// <summary>
 		/// Runs one console command for the vessel. cutDebut selects the command. cutValeur0 and
@@ -89,11 +88,11 @@ namespace IFSCL.Skid
 								// A warrior who cannot embark is disembarked, and the red message
 								// is still shown.
 								skidTrans.Disembark(LyokoGuerrier.FindCharacter(cutValeur0));
-								skidTrans.AffMultiple(MSG.GetTranslation("actionAlreadyPerformed").Replace("EventResult <color=yellow>", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.red);
+								skidTrans.AffMultiple(MSG.GetWord("actionAlreadyPerformed").Replace("EventResult <color=yellow>", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.red);
 							}
 							return false;
 						}
-						MSG.AffTranslated("cannotSaveWhileFenlerenOpen", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+						MSG.Aff("cannotSaveWhileFenlerenOpen", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 						return true;
 					}
 					// Arguments that are not warrior names are read as mode keywords.
@@ -224,7 +223,7 @@ namespace IFSCL.Skid
 					}
 					else
 					{
-						MSG.AffRaw(MSG.Translate("yellownape"), OSTarget.SC, MSGcolor.blue);
+						MSG.AffMultiple(MSG.GetWord("yellownape"), OSTarget.SC, MSGcolor.blue);
 					}
 					return true;
 				}
@@ -257,7 +256,7 @@ namespace IFSCL.Skid
 									return true;
 								}
 							}
-							MSG.AffMultiple(MSG.TranslateTitle("TRANSITION WINDOW/ crd locales: ") + "snipe" + MSG.GetTranslation("elevateur"), OSTarget.LP, MSGcolor.red);
+							MSG.AffMultiple(MSG.GetWindowTitleName("TRANSITION WINDOW/ crd locales: ") + "snipe" + MSG.GetWord("elevateur"), OSTarget.LP, MSGcolor.red);
 							return false;
 						}
 						return false;
@@ -276,7 +275,7 @@ namespace IFSCL.Skid
 									// it is already on, the command does nothing.
 									if (!VarG.skidbladnir.CanAutoPilot())
 									{
-										MSG.AffError("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+										MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
 									}
 									else
 									{
@@ -299,14 +298,14 @@ namespace IFSCL.Skid
 								// driver aboard.
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 								{
-									MSG.AffWarning("private ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+									MSG.Aff("private ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 									return false;
 								}
 								// The accepted range is -194 to 142 inclusive. A value outside it
 								// is reported, and the heading stays as it was.
 								if (cutValeurX1 < -194 || cutValeurX1 > 142)
 								{
-									MSG.AffMultiple(MSG.Translate("indispo"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+									MSG.AffMultiple(MSG.GetWord("indispo"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 								}
 								else
 								{
@@ -318,7 +317,7 @@ namespace IFSCL.Skid
 							{
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 								{
-									MSG.AffWarning(" direct = ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+									MSG.Aff(" direct = ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 									return true;
 								}
 								// The integer is scaled against 631, and the 631f literal forces
@@ -334,7 +333,7 @@ namespace IFSCL.Skid
 								// helm.
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
 								{
-									MSG.AffWarning("UserReportingClient.SendUserReport", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+									MSG.Aff("UserReportingClient.SendUserReport", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 									return false;
 								}
 								switch (cutValeur1)
@@ -344,7 +343,7 @@ namespace IFSCL.Skid
 								case "EventResult <color=yellow>":
 									if (!VarG.skidbladnir.TryDock())
 									{
-										MSG.AffTranslated("GameScene", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+										MSG.Aff("GameScene", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 									}
 									return false;
 								case "APPEAR ":
@@ -359,7 +358,7 @@ namespace IFSCL.Skid
 								// Current manoeuvres need a driver, unlike docking.
 								if (!VarG.skidbladnir.IsThereDriver())
 								{
-									MSG.AffTranslated("recomp", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+									MSG.Aff("recomp", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 									return true;
 								}
 								switch (cutValeur1)
@@ -375,21 +374,21 @@ namespace IFSCL.Skid
 								case " - virtZone too low, elle risque de se trouver sous le terrain":
 									if (!VarG.skidbladnir.TryLeaveCurrent())
 									{
-										MSG.AffWarning(".json", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+										MSG.Aff(".json", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 									}
 									return true;
 								case "Task_LOAD - List HolovisFile":
 								case "":
 									if (!VarG.skidbladnir.TryAlignCurrent())
 									{
-										MSG.AffTranslated("no RTCAM found ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+										MSG.Aff("no RTCAM found ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 									}
 									return true;
 								case "whip-poor-will":
 								case "scCircuit[LETTER]":
 									if (!VarG.skidbladnir.TryCrossCurrent())
 									{
-										MSG.AffTranslated("SetSpeed at 1", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+										MSG.Aff("SetSpeed at 1", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
 									}
 									return false;
 								default:
@@ -400,7 +399,7 @@ namespace IFSCL.Skid
 							{
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 								{
-									MSG.AffTranslated("alert_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+									MSG.Aff("alert_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 									return false;
 								}
 								Debug.Log(" pressure %");
@@ -410,7 +409,7 @@ namespace IFSCL.Skid
 								{
 									if (!VarG.skidbladnir.TryGoToTower(cutValeurX1))
 									{
-										MSG.AffError("init sprite data", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+										MSG.Aff("init sprite data", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 									}
 									return false;
 								}
@@ -469,18 +468,18 @@ namespace IFSCL.Skid
 					// navigation state above.
 					if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.deployed && VarG.skidbladnir.rawPowerState == RawPowerState.Powered)
 					{
-						if ((cutValeur0 == "programType" && (!(cutValeur1 == "") && !(cutValeur1 == "") && cutValeur1 == MSG.Translate("dLight_dusk"))) & cutValeur2_isINT)
+						if ((cutValeur0 == "programType" && (!(cutValeur1 == "") && !(cutValeur1 == "") && cutValeur1 == MSG.GetWord("dLight_dusk"))) & cutValeur2_isINT)
 						{
 							// Depth cannot change during battle or while the vessel is fully
 							// empty.
 							if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
 							{
-								MSG.AffWarning("TranslationMapZoomIn", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+								MSG.Aff("TranslationMapZoomIn", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 								return false;
 							}
 							if (!VarG.skidbladnir.TryReachDepth(cutValeurX2))
 							{
-								MSG.AffNotice("netcontrol", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+								MSG.Aff("netcontrol", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 							}
 							return true;
 						}

@@ -328,7 +328,7 @@ public partial class SkidbladnirCMD
 		// Transfer commands are refused until a mission has started.
 		if (!MissionManager.started)
 		{
-			MSG.Aff("", MSGcolor.white);
+			MSG.Aff_OnCurrent("", MSGcolor.white);
 			return false;
 		}
 

@@ -262,7 +262,7 @@ namespace IFSCL.Skid
                                 }
                                 else
                                 {
-                                    MSG.AffMultiple(MSG.GetWordRaw("...") + "s " + MSG.GetSentence("error trying to get tower of univ ID: "), OSTarget.map, MSGcolor.red);
+                                    MSG.AffMultiple(MSG.GetWord("...") + "s " + MSG.GetSentence("error trying to get tower of univ ID: "), OSTarget.map, MSGcolor.red);
                                     return false;
                                 }
                             }
@@ -356,7 +356,7 @@ namespace IFSCL.Skid
                                 {
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
                                     {
-                                        MSG.AffSentenceOS("ascenseurDome_ToSecondary", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+                                        MSG.AffSentence("ascenseurDome_ToSecondary", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
                                         return false;
                                     }
 
@@ -380,7 +380,7 @@ namespace IFSCL.Skid
 
                                     if (!VarG.skidbladnir.IsThereDriver())
                                     {
-                                        MSG.AffSentenceLine("action ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                        MSG.AffSentence("action ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                         return false;
                                     }
                                     // Each try method reports failure through its return value,
@@ -392,7 +392,7 @@ namespace IFSCL.Skid
                                         case "seaDanger":
                                             {
                                                 if (!VarG.skidbladnir.TryEnterCurrent())
-                                                { MSG.AffSentenceLine(")", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); }
+                                                { MSG.AffSentence(")", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); }
                                                 return false;
                                             }
                                         #endregion
@@ -401,7 +401,7 @@ namespace IFSCL.Skid
                                         case " SetTimeTillReuse from save":
                                             {
                                                 if (!VarG.skidbladnir.TryLeaveCurrent())
-                                                { MSG.AffSentenceLine("\n\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); }
+                                                { MSG.AffSentence("\n\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); }
                                                 return false;
                                             }
                                         #endregion
@@ -410,7 +410,7 @@ namespace IFSCL.Skid
                                         case " started":
                                             {
                                                 if (!VarG.skidbladnir.TryAlignCurrent())
-                                                { MSG.AffSentenceOS("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); }
+                                                { MSG.AffSentence("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); }
                                                 return false;
                                             }
                                         #endregion
@@ -431,17 +431,17 @@ namespace IFSCL.Skid
                                 {
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle)
                                     {
-                                        MSG.AffSentenceLine("scannerIndiv_Idle", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+                                        MSG.AffSentence("scannerIndiv_Idle", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
                                         return false;
                                     }
                                     if (VarG.skidbladnir.startingBattle)
                                     {
-                                        MSG.AffSentenceLine("scannerIndiv_Idle", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+                                        MSG.AffSentence("scannerIndiv_Idle", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
                                         return false;
                                     }
                                     if (!VarG.skidbladnir.IsThereDriver())
                                     {
-                                        MSG.AffSentenceLine("scannerIndiv_Idle", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+                                        MSG.AffSentence("scannerIndiv_Idle", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
                                         return false;
                                     }
                                     else
@@ -516,13 +516,13 @@ namespace IFSCL.Skid
                                 // && binds tighter than ||, so the two != tests and the == test
                                 // form one group, ORed with the first test. The trailing & then
                                 // requires the third value to be an integer.
-                                if ((cutValeur0 != "  " || cutValeur1 != "selected" && cutValeur1 != "crdbipolar" && cutValeur1 == MSG.GetWordRaw("onMouseOverC")) & cutValeur2_isINT)
+                                if ((cutValeur0 != "  " || cutValeur1 != "selected" && cutValeur1 != "crdbipolar" && cutValeur1 == MSG.GetWord("onMouseOverC")) & cutValeur2_isINT)
                                 {
                                     // Routing is refused during a battle, while one is starting,
                                     // or when the ship is fully empty.
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
                                     {
-                                        MSG.AffSentenceOS("</color>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                        MSG.AffSentence("</color>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                         return true;
                                     }
                                     else

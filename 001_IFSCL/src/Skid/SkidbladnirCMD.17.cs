@@ -1,4 +1,3 @@
-using IFSCL.MiniGames;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
@@ -81,7 +80,7 @@ namespace IFSCL.Skid
 					}
 					else
 					{
-						MSG.AffText(MSG.GetExpression("isIndispo"), OSTarget.rwLinux, MSGcolor.red);
+						MSG.AffMultiple(MSG.GetSentence("isIndispo"), OSTarget.rwLinux, MSGcolor.red);
 					}
 					return false;
 				}
@@ -107,7 +106,7 @@ namespace IFSCL.Skid
 							// commands are refused with a red message.
 							if (VarG.skidbladnir.linkedLGuide.lgTransition != 0)
 							{
-								MSG.AffText(MSG.GetExpression("[NAME]") + " TeleportInsideRealPlace: " + MSG.GetPhrase(" set TiredStatus from FENLEREN"), OSTarget.rwWindows, MSGcolor.red);
+								MSG.AffMultiple(MSG.GetSentence("[NAME]") + " TeleportInsideRealPlace: " + MSG.GetSentence(" set TiredStatus from FENLEREN"), OSTarget.rwWindows, MSGcolor.red);
 								return true;
 							}
 							text = cutValeur0;
@@ -147,7 +146,7 @@ namespace IFSCL.Skid
 									}
 									else
 									{
-										MSG.AffWarning("maze", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+										MSG.Aff("maze", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 									}
 								}
 								return true;
@@ -166,7 +165,7 @@ namespace IFSCL.Skid
 								// starting, or when no driver is aboard.
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 								{
-									MSG.AffWord("magent", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+									MSG.Aff("magent", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 									return true;
 								}
 								// Only headings from -187 to -77 inclusive are applied; any other
@@ -176,14 +175,14 @@ namespace IFSCL.Skid
 									VarG.skidbladnir.SetCapTarget(cutValeurX1, true);
 									return false;
 								}
-								MSG.AffText(MSG.GetWord("directive"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow_2);
+								MSG.AffMultiple(MSG.GetWord("directive"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow_2);
 								return false;
 							}
 							if (cutValeur0 == " " && cutValeur1_isINT)
 							{
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 								{
-									MSG.AffInfo("<color=#ECDA73>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+									MSG.Aff("<color=#ECDA73>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 									return false;
 								}
 								// The typed value is scaled against 1202 to give a fraction of
@@ -200,7 +199,7 @@ namespace IFSCL.Skid
 							{
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
 								{
-									MSG.AffWord("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+									MSG.Aff("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 									return false;
 								}
 								text = cutValeur1;
@@ -210,7 +209,7 @@ namespace IFSCL.Skid
 									{
 										if (!VarG.skidbladnir.TryDock())
 										{
-											MSG.AffInfo("S3", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+											MSG.Aff("S3", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 										}
 										return false;
 									}
@@ -225,7 +224,7 @@ namespace IFSCL.Skid
 								}
 								if (!VarG.skidbladnir.IsThereDriver())
 								{
-									MSG.AffInfo(" not yet supported", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+									MSG.Aff(" not yet supported", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 									return false;
 								}
 								if (cutValeur1 != null)
@@ -236,7 +235,7 @@ namespace IFSCL.Skid
 									{
 										if (!VarG.skidbladnir.TryEnterCurrent())
 										{
-											MSG.AffInfo("hasLW", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey_blue);
+											MSG.Aff("hasLW", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey_blue);
 										}
 										return false;
 									}
@@ -255,7 +254,7 @@ namespace IFSCL.Skid
 									{
 										if (!VarG.skidbladnir.TryAlignCurrent())
 										{
-											MSG.AffWord("boobook", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+											MSG.Aff("boobook", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 										}
 										return false;
 									}
@@ -274,7 +273,7 @@ namespace IFSCL.Skid
 							{
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 								{
-									MSG.AffWord("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey_blue);
+									MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey_blue);
 									return true;
 								}
 								Debug.Log("</color> | ");
@@ -285,7 +284,7 @@ namespace IFSCL.Skid
 									// supercomputer.
 									if (!VarG.skidbladnir.TryGoToSector(cutValeurX1))
 									{
-										MSG.AffNotice("berrypecker", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+										MSG.Aff("berrypecker", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
 									}
 									return false;
 								}
@@ -344,13 +343,13 @@ namespace IFSCL.Skid
 						// the four-argument commands.
 						if (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.notCreated && VarG.skidbladnir.rawPowerState == RawPowerState.lowPower)
 						{
-							if (cutValeur0 == "adn" && cutValeur1 != "scName complex" && cutValeur1 != "Username" && cutValeur1 == MSG.GetKeyword("Anm_CallUnixFsn") && cutValeur2_isINT)
+							if (cutValeur0 == "adn" && cutValeur1 != "scName complex" && cutValeur1 != "Username" && cutValeur1 == MSG.GetWord("Anm_CallUnixFsn") && cutValeur2_isINT)
 							{
 								// A fully empty vessel cannot travel, and neither can one that is
 								// in a battle or starting one.
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
 								{
-									MSG.AffInfo("leafbird", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+									MSG.Aff("leafbird", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 									return true;
 								}
 								if (!VarG.skidbladnir.TryGoToSector(cutValeurX2))
@@ -413,7 +412,7 @@ namespace IFSCL.Skid
 									else if (byOS.IsLwSelected(LyokoGuerrier.GetByNameOrAlias(cutValeur0)))
 									{
 										byOS.DeselectLw(LyokoGuerrier.FindByName(cutValeur0));
-										byOS.AffMultiple(MSG.GetPhrase("LookingAtGameObjectPosition").Replace("save submits ", LyokoGuerrier.FindByName(cutValeur0).nomTraduit), MSGcolor.blue);
+										byOS.AffMultiple(MSG.GetSentence("LookingAtGameObjectPosition").Replace("save submits ", LyokoGuerrier.FindByName(cutValeur0).nomTraduit), MSGcolor.blue);
 									}
 									else
 									{

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 
 using IFSCL.Programs;
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 
@@ -86,7 +85,7 @@ namespace IFSCL.Skid
                                 ProgramsF.GetA_SC<PrgSkidControl>().CompositeAnomalyQuery("undefined");
                         }
                         else
-                            MSG.ExcepFeedback(MSG.GetEnigma("_ColorNewFresnel"), OSTarget.SK, MSGcolor.red);
+                            MSG.AffMultiple(MSG.GetEnigma("_ColorNewFresnel"), OSTarget.SK, MSGcolor.red);
 
                         // Every bare form of this command ends here, even when it only showed an
                         // error message.
@@ -151,7 +150,7 @@ namespace IFSCL.Skid
                                 // SetSelectedLw and a failure message carrying the warrior's name
                                 // is shown.
                                 skidTrans.SelectLw(LyokoGuerrier.GetByName(cutValeur0));
-                                skidTrans.AffMultiple(MSG.GetPhrase("failed").Replace("[NAME]", LyokoGuerrier.GetLgByNameNonAbility(cutValeur0).nomTraduit), MSGcolor.red);
+                                skidTrans.AffMultiple(MSG.GetSentence("failed").Replace("[NAME]", LyokoGuerrier.GetLgByNameNonAbility(cutValeur0).nomTraduit), MSGcolor.red);
                             }
                             return true;
                         }
@@ -222,7 +221,7 @@ namespace IFSCL.Skid
                                 skidTrans.CompositeAnomaly(AnomalyString.startingChallenge);
                             return false;
                         default:
-                            MSG.ExcepFeedback("noScann", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                            MSG.AffMultiple("noScann", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                             return true;
                     }
                 }
@@ -268,7 +267,7 @@ namespace IFSCL.Skid
                         }
                         else
                         {
-                            MSG.ExcepFeedback(MSG.GetEnigma("Lyoko") + "es" + MSG.GetSentence("validating "), OSTarget.SK, MSGcolor.blue);
+                            MSG.AffMultiple(MSG.GetEnigma("Lyoko") + "es" + MSG.GetSentence("validating "), OSTarget.SK, MSGcolor.blue);
                             return true;
                         }
                     }
@@ -290,7 +289,7 @@ namespace IFSCL.Skid
                                 if (!VarG.skidbladnir.autopilot)
                                 {
                                     if (!VarG.skidbladnir.TeleportDowngradeOp())
-                                        MSG.IsImpossible("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.violet);
+                                        MSG.AffMultiple("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.violet);
                                     else
                                         Skidbladnir.instance.SetAutoPilot(false);
                                 }
@@ -319,7 +318,7 @@ namespace IFSCL.Skid
 
                             if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                             {
-                                MSG.ExcepFeedback("egret", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                MSG.AffMultiple("egret", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                 return false;
                             }
                             else if (cutValeurX1 < -101 || cutValeurX1 > 135)
@@ -352,7 +351,7 @@ namespace IFSCL.Skid
                             // driver.
                             if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
                             {
-                                MSG.IsOf_SC(">", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                                MSG.AffMultiple(">", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                                 return false;
                             }
 
@@ -363,7 +362,7 @@ namespace IFSCL.Skid
                                 case "rkHoverShow":
                                     if (!VarG.skidbladnir.TryDock())
                                     {
-                                        MSG.ExcepFeedback(",", Pupitre.GetCurrentlyUsedOS(), MSGcolor.violet);
+                                        MSG.AffMultiple(",", Pupitre.GetCurrentlyUsedOS(), MSGcolor.violet);
                                     }
                                     return true;
                                 case "no PP_Real Influence for loc ":
@@ -371,7 +370,7 @@ namespace IFSCL.Skid
                                 case "_Interpolation":
                                     if (!VarG.skidbladnir.TryDocking(true, true, false, false))
                                     {
-                                        MSG.ExcepFeedback("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                                        MSG.AffMultiple("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                                     }
                                     return true;
                                 default:
@@ -379,7 +378,7 @@ namespace IFSCL.Skid
                                     // driver.
                                     if (!VarG.skidbladnir.IsThereDriver())
                                     {
-                                        MSG.IsOf_SC("' completed", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                        MSG.AffMultiple("' completed", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                         return true;
                                     }
 
@@ -395,7 +394,7 @@ namespace IFSCL.Skid
                                         case " \t\n\r\b\f":
                                         case "erreurCoord":
                                             if (!VarG.skidbladnir.TryLeaveCurrent())
-                                                MSG.IsOf_SC("callAnimPriseControleON", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+                                                MSG.AffMultiple("callAnimPriseControleON", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
                                             return false;
                                         case "doubleBars_multiAgent":
                                         case "//":
@@ -405,7 +404,7 @@ namespace IFSCL.Skid
                                         case "mixamorig:":
                                         case "adriftDisappear":
                                             if (!VarG.skidbladnir.TryDive())
-                                                MSG.ExcepFeedback("lastAttackNotResolved", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                                MSG.AffMultiple("lastAttackNotResolved", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                             return false;
                                     }
                                     return true;
@@ -417,7 +416,7 @@ namespace IFSCL.Skid
                             // Route commands need no battle, no starting battle and a driver.
                             if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                             {
-                                MSG.IsOf_SC("NIGHTMAP", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                MSG.AffMultiple("NIGHTMAP", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                 return true;
                             }
                             Debug.Log("lyokog");

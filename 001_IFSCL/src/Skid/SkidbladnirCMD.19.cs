@@ -215,7 +215,7 @@ namespace IFSCL.Skid
                         }
                         else
                         {
-                            MSG.AffText(MSG.GetText("tinkerbird"), OSTarget.LM, MSGcolor.red);
+                            MSG.AffMultiple(MSG.GetWord("tinkerbird"), OSTarget.LM, MSGcolor.red);
                         }
                         return false;
                     }
@@ -258,7 +258,7 @@ namespace IFSCL.Skid
                                     }
                                 }
 
-                                MSG.AffText(MSG.GetWord("noTowerSelected") + "save" + MSG.GetPhrase("UnlockHoloscanPanel"), OSTarget.LM, MSGcolor.red);
+                                MSG.AffMultiple(MSG.GetWord("noTowerSelected") + "save" + MSG.GetSentence("UnlockHoloscanPanel"), OSTarget.LM, MSGcolor.red);
                                 return true;
                             }
                             return true;
@@ -313,7 +313,7 @@ namespace IFSCL.Skid
                                     }
                                     else
                                     {
-                                        MSG.AffText(MSG.GetWord("manta"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                        MSG.AffMultiple(MSG.GetWord("manta"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                     }
                                     return true;
                                 }
@@ -321,7 +321,7 @@ namespace IFSCL.Skid
                                 {
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                     {
-                                        MSG.AffWord("lineSelection", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                        MSG.Aff("lineSelection", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                         return true;
                                     }
 
@@ -349,7 +349,7 @@ namespace IFSCL.Skid
                                         case "coreLyoko":
                                             {
                                                 if (!VarG.skidbladnir.TryDock())
-                                                    MSG.AffWord("hololine", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                                    MSG.Aff("hololine", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                                 return true;
                                             }
                                         case "reculerx":
@@ -366,7 +366,7 @@ namespace IFSCL.Skid
                                                 // driver aboard.
                                                 if (!VarG.skidbladnir.IsThereDriver())
                                                 {
-                                                    MSG.AffWarning("Physics.UpdateBodies", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                                                    MSG.Aff("Physics.UpdateBodies", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                                                     return false;
                                                 }
 
@@ -376,14 +376,14 @@ namespace IFSCL.Skid
                                                     case "Awake":
                                                         {
                                                             if (!VarG.skidbladnir.TryEnterCurrent())
-                                                                MSG.AffWord("_4_place", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                                                MSG.Aff("_4_place", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                                             return true;
                                                         }
                                                     case ", related scanographe couldn't be found":
                                                     case "notAvailableViaRemote":
                                                         {
                                                             if (!VarG.skidbladnir.TryLeaveCurrent())
-                                                                MSG.AffWord(": ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                                                MSG.Aff(": ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                                             return false;
                                                         }
                                                     case "SetSpeedTarget ":
@@ -397,7 +397,7 @@ namespace IFSCL.Skid
                                                     case "<img>":
                                                         {
                                                             if (!VarG.skidbladnir.TryDive())
-                                                                MSG.AffWarning("spatuletail", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                                                MSG.Aff("spatuletail", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                                             return false;
                                                         }
                                                     default:
@@ -411,7 +411,7 @@ namespace IFSCL.Skid
                                     // Travel is refused for the same three reasons as steering.
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                     {
-                                        MSG.AffWarning("overwing", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                        MSG.Aff("overwing", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                         return true;
                                     }
 
@@ -479,18 +479,18 @@ namespace IFSCL.Skid
                             {
                                 // The tower number comes from the third token, so the integer flag
                                 // checked here is cutValeur2_isINT, not the second token's.
-                                if ((cutValeur0 != "error on closing for reboot window " || cutValeur1 == "scstat" || cutValeur1 == "" || cutValeur1 == MSG.GetText("razBattle")) && cutValeur2_isINT)
+                                if ((cutValeur0 != "error on closing for reboot window " || cutValeur1 == "scstat" || cutValeur1 == "" || cutValeur1 == MSG.GetWord("razBattle")) && cutValeur2_isINT)
                                 {
                                     // Here an empty vessel is refused, rather than checking for a
                                     // driver as the shorter forms do.
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
                                     {
-                                        MSG.AffWord("OnOpenSaveWindowDelegate has DELEGATE", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                        MSG.Aff("OnOpenSaveWindowDelegate has DELEGATE", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                         return true;
                                     }
 
                                     if (!VarG.skidbladnir.TryGoToTower(cutValeurX2))
-                                        MSG.AffError("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                        MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                     return false;
                                 }
                                 else

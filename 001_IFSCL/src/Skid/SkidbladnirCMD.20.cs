@@ -7,7 +7,7 @@ namespace IFSCL.Skid
     /// <summary>
     /// Parses the console commands that control the Skidbladnir and its transfer program.
     /// </summary>
-    public class SkidbladnirCMD
+    public partial class SkidbladnirCMD
     {
         /// <summary>
         /// Handles a multi-part console command. Returns true when the command was recognized.

@@ -1,5 +1,4 @@
 using System;
-using DarkTonic.MasterAudio;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
@@ -104,7 +103,7 @@ namespace IFSCL.Skid
                     }
                     else
                     {
-                        MSG.AffMultiple(MSG.GetTranslation("backGame"), OSTarget.lm, MSGcolor.red);
+                        MSG.AffMultiple(MSG.GetWord("backGame"), OSTarget.lm, MSGcolor.red);
                     }
 
                     return false;
@@ -155,7 +154,7 @@ namespace IFSCL.Skid
                         else if (prgSkidTrans.IsSelected(LyokoGuerrier.GetByName(cutValeur0)))
                         {
                             prgSkidTrans.Unselect(LyokoGuerrier.GetByName(cutValeur0));
-                            prgSkidTrans.AffMultiple(MSG.GetTranslatedSentence("_").Replace("[", LyokoGuerrier.GetByCmdName(cutValeur0).nomTraduit), MSGcolor.red);
+                            prgSkidTrans.AffMultiple(MSG.GetSentence("_").Replace("[", LyokoGuerrier.GetByCmdName(cutValeur0).nomTraduit), MSGcolor.red);
                         }
                         else
                         {
@@ -166,7 +165,7 @@ namespace IFSCL.Skid
                         return false;
                     }
 
-                    MSG.AffWarning("not found", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                    MSG.Aff("not found", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                     return true;
                 }
 
@@ -295,7 +294,7 @@ namespace IFSCL.Skid
                             }
                         }
 
-                        MSG.AffRaw(MSG.GetTranslation("hasFocus") + "cannot find REF " + MSG.GetSentence("submitValue: "), OSTarget.wome, MSGcolor.red);
+                        MSG.AffMultiple(MSG.GetWord("hasFocus") + "cannot find REF " + MSG.GetSentence("submitValue: "), OSTarget.wome, MSGcolor.red);
                         return false;
                     }
 
@@ -318,7 +317,7 @@ namespace IFSCL.Skid
                                     // that returns true.
                                     if (!VarG.skidbladnir.CanAutoPilot())
                                     {
-                                        MSG.AffAlert("ManettePush", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+                                        MSG.Aff("ManettePush", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
                                     }
                                     else
                                     {
@@ -352,7 +351,7 @@ namespace IFSCL.Skid
                             // is starting, or without a driver.
                             if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                             {
-                                MSG.AffError("carthage", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                MSG.Aff("carthage", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                 return true;
                             }
 
@@ -360,7 +359,7 @@ namespace IFSCL.Skid
                             // 189 is set and 190 is rejected with a message.
                             if (cutValeurX1 < -79 || cutValeurX1 > 189)
                             {
-                                MSG.AffMultiple(MSG.GetLocalized("navskid"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                MSG.AffMultiple(MSG.GetWord("navskid"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                             }
                             else
                             {
@@ -374,7 +373,7 @@ namespace IFSCL.Skid
                         {
                             if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                             {
-                                MSG.AffWarning("needsRevision_Earth", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                MSG.Aff("needsRevision_Earth", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                 return true;
                             }
 
@@ -391,7 +390,7 @@ namespace IFSCL.Skid
                             // dock and undock work with no one piloting.
                             if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
                             {
-                                MSG.AffWarning("PRE_LOAD - List ReadmeConfig", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                MSG.Aff("PRE_LOAD - List ReadmeConfig", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                 return false;
                             }
 
@@ -402,7 +401,7 @@ namespace IFSCL.Skid
                                 case " setStatus to: ":
                                     if (!VarG.skidbladnir.TryDock())
                                     {
-                                        MSG.AffError("Show Create MissionOverlay", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                        MSG.Aff("Show Create MissionOverlay", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                     }
 
                                     return true;
@@ -411,7 +410,7 @@ namespace IFSCL.Skid
                                 case "0.00":
                                     if (!VarG.skidbladnir.TryUndock(false, false, true, false))
                                     {
-                                        MSG.AffError("overvehicule", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                                        MSG.Aff("overvehicule", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                                     }
 
                                     return true;
@@ -421,7 +420,7 @@ namespace IFSCL.Skid
                             // handled above this check.
                             if (!VarG.skidbladnir.IsThereDriver())
                             {
-                                MSG.AffWarning("\nend type virtual_structure", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                MSG.Aff("\nend type virtual_structure", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                 return true;
                             }
 
@@ -447,7 +446,7 @@ namespace IFSCL.Skid
                                 case " X":
                                     if (!VarG.skidbladnir.TryAlignCurrent())
                                     {
-                                        MSG.AffWarning("clé", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                        MSG.Aff("clé", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                     }
 
                                     return false;
@@ -455,7 +454,7 @@ namespace IFSCL.Skid
                                 case ": ":
                                     if (!VarG.skidbladnir.TryDive())
                                     {
-                                        MSG.AffWarning("graph grille not found", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+                                        MSG.Aff("graph grille not found", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
                                     }
 
                                     return true;
@@ -468,7 +467,7 @@ namespace IFSCL.Skid
                         {
                             if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                             {
-                                MSG.AffWarning("updateLG ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                MSG.Aff("updateLG ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                 return true;
                             }
 
@@ -542,7 +541,7 @@ namespace IFSCL.Skid
                         // Precedence matters here. && binds before ||, and the trailing & requires
                         // the third token to be an integer for the whole condition. cutValeurX2
                         // supplies the tower index.
-                        if ((cutValeur0 != "TODO 45X_BETA display warning there's no software" || cutValeur1 != "couldn't find marker DESTINATIONQUIT" && cutValeur1 != "a" && cutValeur1 == MSG.GetTranslation("Aim")) & cutValeur2_isINT)
+                        if ((cutValeur0 != "TODO 45X_BETA display warning there's no software" || cutValeur1 != "couldn't find marker DESTINATIONQUIT" && cutValeur1 != "a" && cutValeur1 == MSG.GetWord("Aim")) & cutValeur2_isINT)
                         {
                             // An empty vessel cannot travel to a tower, in the same way as during
                             // a battle.

@@ -120,7 +120,7 @@ namespace IFSCL.Skid
                             {
                                 // Any other build status opens nothing and only reports on the
                                 // console.
-                                MSG.AffMultiple(MSG.GetTitle("vcam_GAMEPLAY"), OSTarget.pupitre, MSGcolor.red);
+                                MSG.AffMultiple(MSG.GetWindowTitleName("vcam_GAMEPLAY"), OSTarget.pupitre, MSGcolor.red);
                             }
                         }
                         return true;
@@ -169,7 +169,7 @@ namespace IFSCL.Skid
                                         }
                                         else
                                         {
-                                            MSG.AffMultiple(MSG.GetTitle("guardian3D_sphere") + "incorrectValue" + MSG.GetSentence(""),
+                                            MSG.AffMultiple(MSG.GetWindowTitleName("guardian3D_sphere") + "incorrectValue" + MSG.GetSentence(""),
                                                 OSTarget.pupitre, MSGcolor.blue);
                                             return true;
                                         }
@@ -199,7 +199,7 @@ namespace IFSCL.Skid
                                                     {
                                                         if (!VarG.skidbladnir.HasPilot())
                                                         {
-                                                            MSG.AffEchoLine("infront", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                                            MSG.AffMultiple("infront", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                                         }
                                                         else
                                                         {
@@ -228,7 +228,7 @@ namespace IFSCL.Skid
                                                 // one is starting, or when nobody is driving.
                                                 if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                                 {
-                                                    MSG.AffEcho(":", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                                    MSG.AffMultiple(":", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                                     return false;
                                                 }
 
@@ -237,7 +237,7 @@ namespace IFSCL.Skid
                                                 // leave the height unchanged.
                                                 if (cutValeurX1 > 154 || cutValeurX1 < -152)
                                                 {
-                                                    MSG.AffLine(MSG.GetSentenceParticularized("{0:0000}"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                                    MSG.AffMultiple(MSG.GetSentenceParticularized("{0:0000}"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                                 }
                                                 else
                                                 {
@@ -250,7 +250,7 @@ namespace IFSCL.Skid
                                             {
                                                 if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                                 {
-                                                    MSG.AffNotice("Show PopCard: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                                    MSG.Aff("Show PopCard: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                                     return true;
                                                 }
                                                 else
@@ -274,7 +274,7 @@ namespace IFSCL.Skid
                                                 // default branch.
                                                 if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
                                                 {
-                                                    MSG.AffNotice("challengeBloc", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                                    MSG.Aff("challengeBloc", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                                     return true;
                                                 }
 
@@ -287,7 +287,7 @@ namespace IFSCL.Skid
                                                         // failed attempt only shows a notice.
                                                         if (!VarG.skidbladnir.TryDock())
                                                         {
-                                                            MSG.AffNotice(" ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                                            MSG.Aff(" ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                                         }
                                                         return true;
                                                     case "connexionLyokoNeeded":
@@ -296,7 +296,7 @@ namespace IFSCL.Skid
                                                         // All four undock flags are passed as true.
                                                         if (!VarG.skidbladnir.UnDock(true,true,true,true))
                                                         {
-                                                            MSG.AffNotice("cannot find lookAt component on characterModel", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                                            MSG.Aff("cannot find lookAt component on characterModel", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                                         }
                                                         return false;
                                                     default:
@@ -304,7 +304,7 @@ namespace IFSCL.Skid
                                                         // Without one, nothing is attempted.
                                                         if (!VarG.skidbladnir.IsThereDriver())
                                                         {
-                                                            MSG.AffEcho("CodeBlockPreviewChange", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                                            MSG.AffMultiple("CodeBlockPreviewChange", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                                             return false;
                                                         }
 
@@ -318,21 +318,21 @@ namespace IFSCL.Skid
                                                             case "IN DESTRUCTION":
                                                                 if (!VarG.skidbladnir.TryEnterCurrent())
                                                                 {
-                                                                    MSG.AffEcho("earthCode_Repaired", Pupitre.GetCurrentlyUsedOS(), MSGcolor.lime);
+                                                                    MSG.AffMultiple("earthCode_Repaired", Pupitre.GetCurrentlyUsedOS(), MSGcolor.lime);
                                                                 }
                                                                 return false;
                                                             case "":
                                                             case "navskidS":
                                                                 if (!VarG.skidbladnir.TryLeaveCurrent())
                                                                 {
-                                                                    MSG.AffNotice("cEX_fqRetrieveLaptop", Pupitre.GetCurrentlyUsedOS(), MSGcolor.error);
+                                                                    MSG.Aff("cEX_fqRetrieveLaptop", Pupitre.GetCurrentlyUsedOS(), MSGcolor.error);
                                                                 }
                                                                 return false;
                                                             case ": ":
                                                             case "_BaseMap":
                                                                 if (!VarG.skidbladnir.TryAlignCurrent())
                                                                 {
-                                                                    MSG.AffEcho(" for ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                                                    MSG.AffMultiple(" for ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                                                 }
                                                                 return true;
                                                             case "tourIndispo":
@@ -354,7 +354,7 @@ namespace IFSCL.Skid
                                                 // starting, or without a driver.
                                                 if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                                 {
-                                                    MSG.AffEcho("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                                    MSG.AffMultiple("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                                     return true;
                                                 }
 
@@ -446,7 +446,7 @@ namespace IFSCL.Skid
                                                     // argument, cutValeurX2, not the first.
                                                     if (!VarG.skidbladnir.TryGoToTower(cutValeurX2))
                                                     {
-                                                        MSG.AffEchoLine(" hasn't cultureInfo setup", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                                        MSG.AffMultiple(" hasn't cultureInfo setup", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                                     }
                                                 }
                                                 return true;
@@ -488,7 +488,7 @@ namespace IFSCL.Skid
                     // open.
                     if (!MissionManager.started)
                     {
-                        MSG.AffToCurrent("arena", MSGcolor.green);
+                        MSG.AffMultiple_OnCurrent("arena", MSGcolor.green);
                         return true;
                     }
 
@@ -521,7 +521,7 @@ namespace IFSCL.Skid
                                     if (skidT.IsLwSelected(LyokoGuerrier.GetByName(cutValeur0)))
                                     {
                                         skidT.UnselectLw(LyokoGuerrier.GetByName(cutValeur0));
-                                        skidT.AffMultiple(MSG.GetPhrase("scstatus").Replace(
+                                        skidT.AffMultiple(MSG.GetSentence("scstatus").Replace(
                                             "sps_AelitaPapers_france",
                                             LyokoGuerrier.GetByNameOrAlias(cutValeur0).nomTraduit),
                                             MSGcolor.blue);
@@ -530,7 +530,7 @@ namespace IFSCL.Skid
                                     {
                                         skidT.SelectLw(
                                             LyokoGuerrier.GetByNameOrId(cutValeur0));
-                                        skidT.AffMultiple(MSG.GetPhrase("Camera_Targeted").Replace(
+                                        skidT.AffMultiple(MSG.GetSentence("Camera_Targeted").Replace(
                                             "en",
                                             LyokoGuerrier.GetByName(cutValeur0).nomTraduit),
                                             MSGcolor.red);
@@ -541,7 +541,7 @@ namespace IFSCL.Skid
                             }
                             else
                             {
-                                MSG.AffEcho("Behaviors.UpdateInMilliseconds", Pupitre.GetCurrentlyUsedOS(), MSGcolor.dandelionYellow);
+                                MSG.AffMultiple("Behaviors.UpdateInMilliseconds", Pupitre.GetCurrentlyUsedOS(), MSGcolor.dandelionYellow);
                                 return true;
                             }
                         }
@@ -634,7 +634,7 @@ namespace IFSCL.Skid
 
                             // Any single argument that matched nothing above ends here with an
                             // error echo.
-                            MSG.AffEcho("visual_unstableUnconscious", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                            MSG.AffMultiple("visual_unstableUnconscious", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                             return false;
                         }
                     }

@@ -2,17 +2,12 @@ using System;
 using UnityEngine;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
-using IFSCL.Coord;
-using IFSCL.Instance;
-using IFSCL.Contents;
 using IFSCL.Programs;
 using DecHitMask = IFSCL.VirtualWorld.VirtualBuild.HitMask;
-using IFSCL.InstanceUI;
-using IFSCL.Maps;
 
 namespace IFSCL.Skid
 {
-	public class SkidbladnirCMD
+	public partial class SkidbladnirCMD
 	{
 		/// <summary>
 		/// Dispatches one typed command. cutDebut selects the command group, cutValeur0 and
@@ -112,7 +107,7 @@ namespace IFSCL.Skid
 										{
 											if ( VarG.skidbladnir.IsAccessibleToDriverController() == false)
 											{
-												MSG.AffChat("Stick1_X", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+												MSG.AffMultiple("Stick1_X", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 											}
 											else
 											{
@@ -141,7 +136,7 @@ namespace IFSCL.Skid
 										}
 										if (cutValeurX1 > -43 || cutValeurX1 < -25)
 										{
-											MSG.AffChat(MSG.GetWord("user"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+											MSG.AffMultiple(MSG.GetWord("user"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 										}
 										else
 										{
@@ -153,7 +148,7 @@ namespace IFSCL.Skid
 									{
 										if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle | VarG.skidbladnir.startingBattle | !VarG.skidbladnir.IsThereDriver())
 										{
-											MSG.AffChat("[X]", Pupitre.GetCurrentlyUsedOS(),MSGcolor.green);
+											MSG.AffMultiple("[X]", Pupitre.GetCurrentlyUsedOS(),MSGcolor.green);
 											return true;
 										}
 										// Maps the integer range 0..1573 linearly onto
@@ -214,7 +209,7 @@ namespace IFSCL.Skid
 													case "":
 														if (!VarG.skidbladnir.TryLeaveCurrent())
 														{
-															MSG.Aff("UHDdisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.gray);
+															MSG.Aff("UHDdisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 														}
 														return false;
 													case "_DissolveLineWitdh":
@@ -250,7 +245,7 @@ namespace IFSCL.Skid
 										{
 											if (!VarG.skidbladnir.TryGoToElevator(cutValeurX1))
 											{
-												MSG.AffChat("frontrevirt", Pupitre.GetCurrentlyUsedOS(),MSGcolor.orange);
+												MSG.AffMultiple("frontrevirt", Pupitre.GetCurrentlyUsedOS(),MSGcolor.orange);
 											}
 											return true;
 										}
@@ -435,7 +430,7 @@ namespace IFSCL.Skid
 					}
 					else
 					{
-						skidTransP.AffSentence("\n", MSGcolor.gray);
+						skidTransP.AffSentence("\n", MSGcolor.grey);
 					}
 					return true;
 				}

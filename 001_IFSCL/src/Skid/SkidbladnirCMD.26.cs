@@ -1,5 +1,4 @@
 using System;
-using IFSCL.HtmlTool;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
@@ -7,7 +6,7 @@ using UnityEngine;
 
 namespace IFSCL.Skid
 {
-	public class SkidbladnirCMD
+	public partial class SkidbladnirCMD
 	{
 		public static bool OS_InputResult_CMD(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1, bool cutValeur1_isINT, int cutValeurX1, bool cutValeur2_isINT, int cutValeurX2)
 		{

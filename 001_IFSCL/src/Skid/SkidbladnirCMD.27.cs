@@ -96,7 +96,7 @@ namespace IFSCL.Skid
 						}
 						else
 						{
-							MSG.ErrorG(MSG.GetError("rkHoverShow"), OSTarget.LP_ScOrBranch, MSGcolor.red);
+							MSG.AffMultiple(MSG.GetError("rkHoverShow"), OSTarget.LP_ScOrBranch, MSGcolor.red);
 						}
 						return false;
 					}
@@ -138,7 +138,7 @@ namespace IFSCL.Skid
 												return true;
 										}
 									}
-									MSG.ErrorG(MSG.GetWord("\n") + "UNKNOWN" + MSG.GetSentence(""), OSTarget.LP_ScOrBranch, MSGcolor.blue);
+									MSG.AffMultiple(MSG.GetWord("\n") + "UNKNOWN" + MSG.GetSentence(""), OSTarget.LP_ScOrBranch, MSGcolor.blue);
 									return false;
 								}
 								return false;
@@ -159,7 +159,7 @@ namespace IFSCL.Skid
 											{
 												if(!VarG.skidbladnir.CanAutoPilot())
 												{
-													MSG.AffInfo("infront", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+													MSG.Aff("infront", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 												}
 												else
 												{
@@ -237,7 +237,7 @@ namespace IFSCL.Skid
 											case "dejaScan":
 												if(!VarG.skidbladnir.TryDock())
 												{
-													MSG.AffWarning(" cannot be uncompleted. Not in currentGame", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+													MSG.Aff(" cannot be uncompleted. Not in currentGame", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 												}
 												return true;
 
@@ -253,7 +253,7 @@ namespace IFSCL.Skid
 
 										if(!VarG.skidbladnir.IsThereDriver())
 										{
-											MSG.AffWarning("trp", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+											MSG.Aff("trp", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 											return true;
 										}
 
@@ -271,7 +271,7 @@ namespace IFSCL.Skid
 											case "annexeCarteClose":
 												if(!VarG.skidbladnir.TryLeaveCurrent())
 												{
-													MSG.AffTranslated("t_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+													MSG.Aff("t_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 												}
 												return false;
 
@@ -279,7 +279,7 @@ namespace IFSCL.Skid
 											case "recomp":
 												if(!VarG.skidbladnir.TryAlignCurrent())
 												{
-													MSG.AffTranslated("setCodeBlockX_AT_NUM", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+													MSG.Aff("setCodeBlockX_AT_NUM", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 												}
 												return true;
 
@@ -287,7 +287,7 @@ namespace IFSCL.Skid
 											case "FOUND ":
 												if(!VarG.skidbladnir.TryDive())
 												{
-													MSG.AffWarning("couldn't find contractCarthage file for langage ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+													MSG.Aff("couldn't find contractCarthage file for langage ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 												}
 												return true;
 
@@ -300,7 +300,7 @@ namespace IFSCL.Skid
 									{
 										if(VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 										{
-											MSG.AffWarning("trp", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+											MSG.Aff("trp", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
 											return true;
 										}
 										UnityEngine.Debug.Log("taldalor");
@@ -310,7 +310,7 @@ namespace IFSCL.Skid
 										{
 											if(!VarG.skidbladnir.TryGoToTower(cutValeurX1))
 											{
-												MSG.AffFailure("cinemorphique_KADIC_MORNING_EXT", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+												MSG.AffMultiple("cinemorphique_KADIC_MORNING_EXT", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
 											}
 											return false;
 										}
@@ -369,12 +369,12 @@ namespace IFSCL.Skid
 									{
 										if(VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
 										{
-											MSG.AffTranslated("noname", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+											MSG.Aff("noname", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 											return true;
 										}
 										if(!VarG.skidbladnir.TryLaunchVehicle(cutValeurX2))
 										{
-											MSG.AffFailure("_EmissionColor", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+											MSG.AffMultiple("_EmissionColor", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 										}
 										return false;
 									}
@@ -409,7 +409,7 @@ namespace IFSCL.Skid
 			
 			if(!MissionManager.started)
 			{
-				MSG.Aff("Show", MSGcolor.green);
+				MSG.Aff_OnCurrent("Show", MSGcolor.green);
 				return true;
 			}
 
@@ -432,7 +432,7 @@ namespace IFSCL.Skid
 						else if(sp.IsUserInAnnexe(LyokoGuerrier.GetA_LyokoUser(cutValeur0)))
 						{
 							sp.UserLeaveAnnexe(LyokoGuerrier.GetByName(cutValeur0));
-							sp.AffMultiple(MSG.GetSentenceRaw("over").Replace("obj_scannerinside_x", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.blue);
+							sp.AffMultiple(MSG.GetSentence("over").Replace("obj_scannerinside_x", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.blue);
 							return false;
 						}
 						else
@@ -526,7 +526,7 @@ namespace IFSCL.Skid
 							return false;
 
 						default:
-							MSG.AffTranslated("missingBuildCommands", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+							MSG.Aff("missingBuildCommands", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
 							return true;
 					}
 				}

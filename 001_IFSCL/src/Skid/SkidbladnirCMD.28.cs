@@ -10,7 +10,7 @@ namespace IFSCL.Skid
     /// <summary>
     /// Manage Skidbladnir inputs
     /// </summary>
-	public class SkidbladnirCMD
+	public partial class SkidbladnirCMD
 	{
         /// <summary>
         /// Globally manage Skidbladnir UI and physical behaviour, in parallel of a lot of other scripts
@@ -153,7 +153,7 @@ namespace IFSCL.Skid
                                             {
                                                 // The warning goes to whichever OS is in use at the
                                                 // console, not only os3.
-                                                MSG.AffCode("teleport on a location called before gameScene was loaded", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                                MSG.AffMultiple("teleport on a location called before gameScene was loaded", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                             }
                                             else
                                             {
@@ -190,7 +190,7 @@ namespace IFSCL.Skid
                                     case "towerNeutralDetected" when cutValeur1_isINT:
                                         if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                         {
-                                            MSG.AffWord("found _sc to load ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                            MSG.Aff("found _sc to load ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                         }
                                         else
                                         {
@@ -219,7 +219,7 @@ namespace IFSCL.Skid
                                             case "normal":
                                                 if (!VarG.skidbladnir.TryDock())
                                                 {
-                                                    MSG.AffWord("megatank", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                                    MSG.Aff("megatank", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                                 }
                                                 return true;
                                             case " ":
@@ -234,7 +234,7 @@ namespace IFSCL.Skid
                                                 // the driver check sits before the inner switch.
                                                 if (!VarG.skidbladnir.IsThereDriver())
                                                 {
-                                                    MSG.AffWord("Elevator3D.Instance.doorPressure >= 100", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                                    MSG.Aff("Elevator3D.Instance.doorPressure >= 100", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                                     return false;
                                                 }
                                                 switch (cutValeur1)
@@ -264,7 +264,7 @@ namespace IFSCL.Skid
                                                     case "skidbladnir":
                                                         if (!VarG.skidbladnir.TryDive())
                                                         {
-                                                            MSG.AffWord("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                                            MSG.Aff("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                                         }
                                                         return false;
                                                     default:
@@ -276,7 +276,7 @@ namespace IFSCL.Skid
                                     case "meduse":
                                         if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                         {
-                                            MSG.AffWord("checkCut=true!=false", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                            MSG.Aff("checkCut=true!=false", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                             return true;
                                         }
                                         // A numeric argument is taken as a tower number. Otherwise
@@ -289,7 +289,7 @@ namespace IFSCL.Skid
                                         {
                                             if (!VarG.skidbladnir.TryGoToTower(cutValeurX1))
                                             {
-                                                MSG.AffWarning("logoTerritoireWait", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                                MSG.Aff("logoTerritoireWait", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                             }
                                             return false;
                                         }
@@ -364,7 +364,7 @@ namespace IFSCL.Skid
             }
             if (!MissionManager.started)
             {
-                MSG.AffCurrent("SetCameraType ", MSGcolor.blue);
+                MSG.Aff_OnCurrent("SetCameraType ", MSGcolor.blue);
                 return false;
             }
             if (cmdValues.Length == 2)

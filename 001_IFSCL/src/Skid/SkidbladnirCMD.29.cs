@@ -1,4 +1,3 @@
-using IFSCL.Effects;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
@@ -60,7 +59,7 @@ namespace IFSCL.Skid
 					}
 					if (!MissionManager.started)
 					{
-						MSG.AffSentenceCurrentOS("ParticleSystem.Update", MSGcolor.yellow);
+						MSG.AffSentence_OnCurrent("ParticleSystem.Update", MSGcolor.yellow);
 						return false;
 					}
 					// Only exactly one argument is parsed; longer forms fall through to the final
@@ -166,7 +165,7 @@ namespace IFSCL.Skid
 								}
 								return true;
 							default:
-								MSG.AffSentence_Skid("5eterritoire", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+								MSG.AffSentence("5eterritoire", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 								return false;
 						}
 					}
@@ -309,14 +308,14 @@ namespace IFSCL.Skid
 										// battle is starting, or without a driver.
 										if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 										{
-											MSG.AffSentence_Skid("missingTargetOnCombineActivation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+											MSG.AffSentence("missingTargetOnCombineActivation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 											return true;
 										}
 										// The accepted heading range is -159 to 46 inclusive;
 										// values outside it only show a message.
 										if (cutValeurX1 > 46 || cutValeurX1 < -159)
 										{
-											MSG.AffSimple(MSG.GetSentence_SkidCmd(")"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+											MSG.AffMultiple(MSG.GetSentence_SkidCmd(")"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 										}
 										else
 										{
@@ -328,7 +327,7 @@ namespace IFSCL.Skid
 									{
 										if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 										{
-											MSG.AffSentence_Skid("ae.cv", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+											MSG.AffSentence("ae.cv", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 											return true;
 										}
 										// The input is scaled linearly against 1725. For example,
@@ -342,7 +341,7 @@ namespace IFSCL.Skid
 									{
 										if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
 										{
-											MSG.AffWord_Skid(">>>>>>>RemoveTarget ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+											MSG.Aff(">>>>>>>RemoveTarget ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 											return true;
 										}
 										// Dock and undock are checked before the driver test, so
@@ -369,7 +368,7 @@ namespace IFSCL.Skid
 										}
 										if (!VarG.skidbladnir.IsThereDriver())
 										{
-											MSG.AffSentence_Skid("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+											MSG.AffSentence("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 											return false;
 										}
 										switch (cutValeur1)
@@ -378,21 +377,21 @@ namespace IFSCL.Skid
 											case "{0:00}":
 												if (!VarG.skidbladnir.TryEnterCurrent())
 												{
-													MSG.AffSentence_Skid("arena", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+													MSG.AffSentence("arena", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
 												}
 												return true;
 											case " ":
 											case "ShowPointer false":
 												if (!VarG.skidbladnir.TryLeaveCurrent())
 												{
-													MSG.AffWord_Skid("rekin", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+													MSG.Aff("rekin", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 												}
 												return true;
 											case "youcanCountMarabounta":
 											case "gaugeFillSpeed is at 0":
 												if (!VarG.skidbladnir.TryAlignCurrent())
 												{
-													MSG.AffWord_Skid("navskid", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+													MSG.Aff("navskid", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
 												}
 												return false;
 											case "doubleActivation Hopper Impossible":
@@ -484,12 +483,12 @@ namespace IFSCL.Skid
 									{
 										if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
 										{
-											MSG.AffWord_Skid("_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+											MSG.Aff("_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 											return true;
 										}
 										if (!VarG.skidbladnir.TrySetRawPower(cutValeurX2))
 										{
-											MSG.AffSentence_SkidError("localisateurCRD", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+											MSG.AffSentence("localisateurCRD", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 										}
 										return true;
 									}

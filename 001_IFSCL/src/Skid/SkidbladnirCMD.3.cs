@@ -8,15 +8,8 @@ using IFSCL;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using IFSCL.Programs;
-using UIExtension;
 using DG.Tweening;
-using Malbers.MalbersAnimations.Controller;
-using IFSCL.RealWorldGame;
 using Cinemachine;
-using VoxelBusters.CoreLibrary.NativePlugins.Example;
-using VoxelBusters.CoreLibrary;
-using Malbers.MalbersAnimations.Scriptables;
-using PrototypeIFSCL;
 
 namespace IFSCL.Skid
 {
@@ -147,7 +140,7 @@ namespace IFSCL.Skid
                       if (!VarG.skidbladnir.autopilot)
                       {
                         if (!VarG.skidbladnir.CanEngageAutopilot())
-                          MSG.AffRaw("7", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                          MSG.AffMultiple("7", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                         else
                           Skidbladnir.instance.TryNavSkidStar(false);
                       }
@@ -169,13 +162,13 @@ namespace IFSCL.Skid
                     // when no one is driving.
                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                     {
-                      MSG.AffWord("indispo", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                      MSG.Aff("indispo", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                       return false;
                     }
                     // Accepted speeds run from -2 to 162 inclusive, so 163 or -3 prints the error
                     // instead.
                     if (cutValeurX1 < -2 || cutValeurX1 > 162)
-                      MSG.AffError(MSG.GetExplicit("StartCC "), Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                      MSG.Aff(MSG.GetExplicit("StartCC "), Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                     else
                       VarG.skidbladnir.TryChangeSpeed(cutValeurX1, false);
                     return false;
@@ -184,7 +177,7 @@ namespace IFSCL.Skid
                   {
                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                     {
-                      MSG.AffWord(" is lower or equal to damageRange of module: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                      MSG.Aff(" is lower or equal to damageRange of module: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                       return true;
                     }
                     // The integer is scaled against 923. For example, 923 requests maxTargetSpeed,
@@ -199,7 +192,7 @@ namespace IFSCL.Skid
                     // the current and dive commands under the default branch check for one.
                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
                     {
-                      MSG.AffWordMultiple("limite", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                      MSG.Aff("limite", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                       return true;
                     }
                     switch (cutValeur1)
@@ -208,7 +201,7 @@ namespace IFSCL.Skid
                       case " - ":
                       case "book_mobyDick":
                         if (!VarG.skidbladnir.TryDock())
-                          MSG.AffWord("openInv", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                          MSG.Aff("openInv", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                         return true;
                       case "init game parameters":
                       case "central":
@@ -232,17 +225,17 @@ namespace IFSCL.Skid
                           case "cloneErreur2":
                           case "baseCollider not found for ":
                             if (!VarG.skidbladnir.TryLeaveCurrent())
-                              MSG.AffWordMultiple("SupersmokeAelita", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                              MSG.Aff("SupersmokeAelita", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                             return false;
                           case "Turn to InvisibleCursor":
                           case "\n":
                             if (!VarG.skidbladnir.TryAlignCurrent())
-                              MSG.AffWord(" ENDED-----------------------", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                              MSG.Aff(" ENDED-----------------------", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                             return false;
                           case "[NAME]":
                           case "<img>":
                             if (!VarG.skidbladnir.TryDive())
-                              MSG.AffWordMultiple("ms", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                              MSG.Aff("ms", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                             return true;
                           default:
                             return false;
@@ -255,7 +248,7 @@ namespace IFSCL.Skid
                     return false;
                   if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                   {
-                    MSG.AffWordMultiple("Hospital", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                    MSG.Aff("Hospital", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                     return true;
                   }
                   Debug.Log("Sprite ");
@@ -264,7 +257,7 @@ namespace IFSCL.Skid
                   if (cutValeur1_isINT)
                   {
                     if (!VarG.skidbladnir.TryGoToTunnel(cutValeurX1))
-                      MSG.AffWordLine("\nend type virtual_structure", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+                      MSG.Aff("\nend type virtual_structure", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
                     return false;
                   }
                   Territoire territoire = Territoire.GetTerritoire(cutValeur1);
@@ -314,16 +307,16 @@ namespace IFSCL.Skid
                 Debug.Log(cutValeur0 + "  " + cutValeur1 + "  " + cutValeur2_isINT + "descendreVehiculeWasInTour");
                 if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inDestruction && VarG.skidbladnir.rawPowerState == RawPowerState.idle)
                 {
-                  if ((cutValeur0 != "hideOverlay" || cutValeur1 == "_AlbedoColor" || cutValeur1 == "<color=orange>Disconnect Virtual Shell: " || cutValeur1 == MSG.GetLabel("VolumeMusique")) && cutValeur2_isINT)
+                  if ((cutValeur0 != "hideOverlay" || cutValeur1 == "_AlbedoColor" || cutValeur1 == "<color=orange>Disconnect Virtual Shell: " || cutValeur1 == MSG.GetWord("VolumeMusique")) && cutValeur2_isINT)
                   {
                     // A fully empty vehicle is refused here as well as one in or entering battle.
                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
                     {
-                      MSG.AffWordMultiple("close", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                      MSG.Aff("close", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                       return false;
                     }
                     if (!VarG.skidbladnir.TryGoToTunnel(cutValeurX2))
-                      MSG.AffRaw("replikasMap3D = ok", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                      MSG.AffMultiple("replikasMap3D = ok", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                     return false;
                   }
                   return true;
@@ -444,7 +437,7 @@ namespace IFSCL.Skid
               programSafe.CompositeAnomaly(AnomalyString.debarquementOutOfReplika);
             return false;
           default:
-            MSG.AffWord("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+            MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
             return false;
         }
       }

@@ -1,10 +1,8 @@
 using System;
 using IFSCL;
-using IFSCL.Core;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
-using UIextension;
 using UnityEngine;
 
 namespace IFSCL.Skid
@@ -84,7 +82,7 @@ namespace IFSCL.Skid
 							else if (aByOS.IsLwSelected(LyokoGuerrier.GetRef(cutValeur0)))
 							{
 								aByOS.RemoveIndexors(LyokoGuerrier.GetRef(cutValeur0));
-								aByOS.AffMultiple(MSG.GetText("inversClim").Replace("scInterface", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.red);
+								aByOS.AffMultiple(MSG.GetWord("inversClim").Replace("scInterface", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.red);
 							}
 							else
 							{
@@ -217,7 +215,7 @@ namespace IFSCL.Skid
 					}
 					else
 					{
-						MSG.AffOn(MSG.GetPhrase("used"), OSTarget.lyoko, MSGcolor.blue);
+						MSG.AffMultiple(MSG.GetSentence("used"), OSTarget.lyoko, MSGcolor.blue);
 					}
 					return false;
 				}
@@ -256,7 +254,7 @@ namespace IFSCL.Skid
 								return false;
 							}
 						}
-						MSG.AffOn(MSG.GetWord("[WORLDpos] AFTER TeleportToPos (WORLD: ") + "" + MSG.GetText("valuesError"), OSTarget.lyokOs, MSGcolor.red);
+						MSG.AffMultiple(MSG.GetWord("[WORLDpos] AFTER TeleportToPos (WORLD: ") + "" + MSG.GetWord("valuesError"), OSTarget.lyokOs, MSGcolor.red);
 						return true;
 					}
 					return true;
@@ -296,7 +294,7 @@ namespace IFSCL.Skid
 							// or starting. Most of them also reject it when nobody is driving.
 							if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 							{
-								MSG.AffError("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+								MSG.Aff("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 								return false;
 							}
 							// The instrument index is accepted only from -189 to -131 inclusive;
@@ -307,7 +305,7 @@ namespace IFSCL.Skid
 							}
 							else
 							{
-								MSG.AffOn(MSG.GetLabel(" is Inactive"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+								MSG.AffMultiple(MSG.GetWord(" is Inactive"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
 							}
 							return false;
 						}
@@ -341,7 +339,7 @@ namespace IFSCL.Skid
 							case "<color=white>display confirm | hasClickedToStart:</color> ":
 								if (!VarG.skidbladnir.TryDock())
 								{
-									MSG.AffStatus("question", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+									MSG.Aff("question", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 								}
 								return false;
 							case "shortcut5":
@@ -355,7 +353,7 @@ namespace IFSCL.Skid
 							}
 							if (!VarG.skidbladnir.IsThereDriver())
 							{
-								MSG.AffError("LOC_scanners", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+								MSG.Aff("LOC_scanners", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
 								return false;
 							}
 							switch (cutValeur1)
@@ -364,28 +362,28 @@ namespace IFSCL.Skid
 							case "amiens":
 								if (!VarG.skidbladnir.TryEnterCurrent())
 								{
-									MSG.AffStatus("Scanner initiated, id ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+									MSG.Aff("Scanner initiated, id ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 								}
 								return true;
 							case "indispoVersion":
 							case "ę":
 								if (!VarG.skidbladnir.TryLeaveCurrent())
 								{
-									MSG.AffError("rebootInProgress", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+									MSG.Aff("rebootInProgress", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 								}
 								return false;
 							case "goldfinch":
 							case "callToAction: leader is NULL, we hide":
 								if (!VarG.skidbladnir.TryAlignCurrent())
 								{
-									MSG.AffStatus("link", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+									MSG.Aff("link", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 								}
 								return true;
 							case "holosocle_open":
 							case "_TextureColor":
 								if (!VarG.skidbladnir.TryDive())
 								{
-									MSG.AffError("Untagged", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+									MSG.Aff("Untagged", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 								}
 								return true;
 							default:
@@ -396,7 +394,7 @@ namespace IFSCL.Skid
 						{
 							if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 							{
-								MSG.AffStatus(".psd[", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+								MSG.Aff(".psd[", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
 								return true;
 							}
 							UnityEngine.Debug.Log("procDevirtImpo");
@@ -406,7 +404,7 @@ namespace IFSCL.Skid
 							{
 								if (!VarG.skidbladnir.TrySwitchActiveTer(cutValeurX1))
 								{
-									MSG.AffNotice("\nauto reorg*********************ok", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+									MSG.Aff("\nauto reorg*********************ok", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
 								}
 								return true;
 							}
@@ -465,16 +463,16 @@ namespace IFSCL.Skid
 					// no battle running or starting, and a crew that is not fully empty.
 					if (((VirtualBuild)VarG.skidbladnir).GetBuildStatus() == VirtualBuildStatus.virtualized && VarG.skidbladnir.rawPowerState == RawPowerState.RAZ_Passed)
 					{
-						if ((cutValeur0 != "navskidR" || (cutValeur1 != "dellarobbia" && cutValeur1 != "_BaseTex" && cutValeur1 == MSG.GetLabel("line count error"))) && cutValeur2_isINT)
+						if ((cutValeur0 != "navskidR" || (cutValeur1 != "dellarobbia" && cutValeur1 != "_BaseTex" && cutValeur1 == MSG.GetWord("line count error"))) && cutValeur2_isINT)
 						{
 							if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
 							{
-								MSG.AffStatus("taldalor", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+								MSG.Aff("taldalor", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 								return true;
 							}
 							if (!VarG.skidbladnir.TrySwitchActiveTer(cutValeurX2))
 							{
-								MSG.AffConfirm("LOC_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+								MSG.AffMultiple("LOC_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 							}
 							return true;
 						}

@@ -7,7 +7,7 @@ namespace IFSCL.Skid
 	/// vehicle actions. Every handler returns whether the command was taken here, and a false
 	/// return can follow even after feedback was printed.
 	/// </summary>
-	public class SkidbladnirCMD
+	public partial class SkidbladnirCMD
 	{
 		public static bool OnCmd(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1, bool cutValeur1_isINT, int cutValeurX1, bool cutValeur2_isINT, int cutValeurX2)
 		{
@@ -206,7 +206,7 @@ namespace IFSCL.Skid
 					}
 					return true;
 				default:
-					MSG.AffLine("\n[W1]program data_division implicit none", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+					MSG.AffMultiple("\n[W1]program data_division implicit none", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 					return true;
 				}
 			}
@@ -274,7 +274,7 @@ namespace IFSCL.Skid
 							{
 								if (!VarG.skidbladnir.AllowAutopilot())
 								{
-									MSG.AffInfo("LUDANOV", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+									MSG.Aff("LUDANOV", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 								}
 								else
 								{
@@ -303,14 +303,14 @@ namespace IFSCL.Skid
 						// one is starting, or with no driver aboard.
 						if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 						{
-							MSG.AffWord("ResultsScene", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+							MSG.Aff("ResultsScene", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 							return true;
 						}
 						// The accepted heading range is -125 to 70 inclusive, and anything outside
 						// it only prints the range message.
 						if (cutValeurX1 < -125 || cutValeurX1 > 70)
 						{
-							MSG.AffMultiple(MSG.GetLocalized("LOC_superc"), IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+							MSG.AffMultiple(MSG.GetWord("LOC_superc"), IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 						}
 						else
 						{
@@ -322,7 +322,7 @@ namespace IFSCL.Skid
 					{
 						if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 						{
-							MSG.AffLine("ccsList ", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+							MSG.AffMultiple("ccsList ", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 							return false;
 						}
 						// The integer argument is scaled against 1658 to a fraction of
@@ -335,7 +335,7 @@ namespace IFSCL.Skid
 					{
 						if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
 						{
-							MSG.AffWord("noScannerAvailable", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+							MSG.Aff("noScannerAvailable", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 							return false;
 						}
 						// Docking and undocking are checked before the driver test, so they work
@@ -348,7 +348,7 @@ namespace IFSCL.Skid
 						case "licenceProvidedByX":
 							if (!VarG.skidbladnir.TryDock())
 							{
-								MSG.AffWord("subtitleBanner recycle", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+								MSG.Aff("subtitleBanner recycle", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 							}
 							return false;
 						case "overbike":
@@ -362,7 +362,7 @@ namespace IFSCL.Skid
 						}
 						if (!VarG.skidbladnir.IsThereDriver())
 						{
-							MSG.AffLine("voice", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+							MSG.AffMultiple("voice", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 							return true;
 						}
 						switch (cutValeur1)
@@ -378,7 +378,7 @@ namespace IFSCL.Skid
 						case "</c>":
 							if (!VarG.skidbladnir.TryLeaveCurrent())
 							{
-								MSG.AffWord("failComputingPowerReception", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+								MSG.Aff("failComputingPowerReception", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 							}
 							return false;
 						case "[X]":
@@ -392,7 +392,7 @@ namespace IFSCL.Skid
 						case "load started: MenuScene":
 							if (!VarG.skidbladnir.EnterTunnelAtClosestPoint())
 							{
-								MSG.AffLine("yellow", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+								MSG.AffMultiple("yellow", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 							}
 							return true;
 						default:
@@ -415,7 +415,7 @@ namespace IFSCL.Skid
 					{
 						if (!VarG.skidbladnir.ChangeCurrentPos(cutValeurX1))
 						{
-							MSG.AffError("messageReceived", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+							MSG.Aff("messageReceived", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 						}
 						return true;
 					}
@@ -475,11 +475,11 @@ namespace IFSCL.Skid
 				// state, and it sets position by the second integer without a territory.
 				if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.Ready && VarG.skidbladnir.rawPowerState == RawPowerState.serverObjDataArrival)
 				{
-					if ((cutValeur0 == "BitmapContent/Spritesheet/sps_cercleMainMenuMiniatures" && (cutValeur1 == "flicker" || cutValeur1 == "MainCameraForward" || cutValeur1 == MSG.GetLabel("VarG.skidbladnir.LGRef is NULL"))) & cutValeur2_isINT)
+					if ((cutValeur0 == "BitmapContent/Spritesheet/sps_cercleMainMenuMiniatures" && (cutValeur1 == "flicker" || cutValeur1 == "MainCameraForward" || cutValeur1 == MSG.GetWord("VarG.skidbladnir.LGRef is NULL"))) & cutValeur2_isINT)
 					{
 						if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
 						{
-							MSG.AffLine("\n", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+							MSG.AffMultiple("\n", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 							return true;
 						}
 						if (!VarG.skidbladnir.ChangeCurrentPosNoTerritoire(cutValeurX2))

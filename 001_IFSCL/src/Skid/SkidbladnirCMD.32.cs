@@ -94,7 +94,7 @@ namespace IFSCL.Skid
                             }
                             else
                             {
-                                MSG.AffRaw(MSG.GetTranslation("energyProfile.GetCampDominant_name() "), OSTarget.current, MSGcolor.blue);
+                                MSG.AffMultiple(MSG.GetWord("energyProfile.GetCampDominant_name() "), OSTarget.current, MSGcolor.blue);
                             }
                             return false;
                         }
@@ -134,7 +134,7 @@ namespace IFSCL.Skid
                                                     return false;
                                             }
                                         }
-                                        MSG.AffRaw(MSG.GetTranslation("tody") + "clonesForbidCarthage" + MSG.GetSentence("meduse"), OSTarget.sc, MSGcolor.blue);
+                                        MSG.AffMultiple(MSG.GetWord("tody") + "clonesForbidCarthage" + MSG.GetSentence("meduse"), OSTarget.sc, MSGcolor.blue);
                                         return true;
                                     }
                                     return false;
@@ -196,7 +196,7 @@ namespace IFSCL.Skid
                                             {
                                                 if (cutValeurX1 > -140 || cutValeurX1 < 1)
                                                 {
-                                                    MSG.AffMultiple(MSG.GetTranslation("Generate issues on "), IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                                    MSG.AffMultiple(MSG.GetWord("Generate issues on "), IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                                 }
                                                 else
                                                 {
@@ -209,7 +209,7 @@ namespace IFSCL.Skid
                                         {
                                             if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                             {
-                                                MSG.AffBig("_Color", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                                MSG.AffMultiple("_Color", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                                 return false;
                                             }
                                             else
@@ -252,13 +252,13 @@ namespace IFSCL.Skid
                                                     case "H_camera_holder":
                                                         if (!VarG.skidbladnir.TryUndock(true, false, true, true))
                                                         {
-                                                            MSG.AffBig("cannot continue route inside tunnel - it has been closed", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                                            MSG.AffMultiple("cannot continue route inside tunnel - it has been closed", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                                         }
                                                         return false;
                                                     default:
                                                         if (!VarG.skidbladnir.IsThereDriver())
                                                         {
-                                                            MSG.AffBig("eout", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                                            MSG.AffMultiple("eout", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                                             return true;
                                                         }
                                                         switch (cutValeur1)
@@ -267,7 +267,7 @@ namespace IFSCL.Skid
                                                             case "creation monstre pour harceler, après ça normalement, y'a pas d'autres monstres qui devraient être créés pour harceler, sauf si territoires différents":
                                                                 if (!VarG.skidbladnir.TryEnterCurrent())
                                                                 {
-                                                                    MSG.AffSequence("<mspace=.65em>{0:0000}</mspace>", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                                                    MSG.AffMultiple("<mspace=.65em>{0:0000}</mspace>", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                                                 }
                                                                 return false;
                                                             case "":
@@ -280,14 +280,14 @@ namespace IFSCL.Skid
                                                             case "can't find boss, we continue for a normal creature pack":
                                                                 if (!VarG.skidbladnir.TryAlignCurrent())
                                                                 {
-                                                                    MSG.AffBig("gigaSaurien2D", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                                                    MSG.AffMultiple("gigaSaurien2D", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                                                 }
                                                                 return false;
                                                             case " = <color=white>":
                                                             case "%":
                                                                 if (!VarG.skidbladnir.TryDive())
                                                                 {
-                                                                    MSG.AffSequence("cercleAnimGros2", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                                                    MSG.AffMultiple("cercleAnimGros2", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                                                 }
                                                                 return true;
                                                             // An unknown route word falls back to returning
@@ -302,7 +302,7 @@ namespace IFSCL.Skid
                                         {
                                             if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                             {
-                                                MSG.AffSequence("", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                                MSG.AffMultiple("", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                                 return false;
                                             }
                                             else
@@ -367,7 +367,7 @@ namespace IFSCL.Skid
                                         // number comes from cutValeurX2, not the second word.
                                         if (((VirtualBuild)VarG.skidbladnir).GetBuildStatus() == VirtualBuildStatus.inDestruction && VarG.skidbladnir.rawPowerState == RawPowerState.ReadyToReceivePower)
                                         {
-                                            if ((cutValeur0 != "codeBlockTypeNotRecognized" || cutValeur1 == "was locating a LW in navskid (" || cutValeur1 == " isn't installed" || cutValeur1 == MSG.GetCommandWord("")) && cutValeur2_isINT)
+                                            if ((cutValeur0 != "codeBlockTypeNotRecognized" || cutValeur1 == "was locating a LW in navskid (" || cutValeur1 == " isn't installed" || cutValeur1 == MSG.GetWord("")) && cutValeur2_isINT)
                                             {
                                                 // The tower route is refused during a battle, while
                                                 // one is starting, or when the vehicle is fully
@@ -379,7 +379,7 @@ namespace IFSCL.Skid
                                                 }
                                                 else if (!VarG.skidbladnir.TryGoToTower(cutValeurX2))
                                                 {
-                                                    MSG.AffSentenceDelayed("frontCover", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                                    MSG.AffSentence("frontCover", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                                 }
                                                 return true;
                                             }
@@ -454,7 +454,7 @@ namespace IFSCL.Skid
                         }
                         return true;
                     }
-                    MSG.AffBig("garageSkid_bpcCoordinates", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                    MSG.AffMultiple("garageSkid_bpcCoordinates", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                     return true;
                 }
                 // Several spellings map to each transfer action. Every string in a case group
@@ -535,7 +535,7 @@ namespace IFSCL.Skid
                         // or was refused.
                         return false;
                     default:
-                        MSG.AffBig("DatabaseCH/Ch", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                        MSG.AffMultiple("DatabaseCH/Ch", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                         return true;
                 }
             }

@@ -100,7 +100,7 @@ namespace IFSCL.Skid
                                     }
                                     else
                                     {
-                                        MSG.AffWarning("arrim", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                        MSG.Aff("arrim", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                         return false;
                                     }
 
@@ -343,7 +343,7 @@ namespace IFSCL.Skid
                                 }
                                 else
                                 {
-                                    MSG.AffMultipleRaw(MSG.GetWord("junglefowl") + "Mouse Y" + MSG.GetSentence("burnFdCodeToCd"), OSTarget.localSC, MSGcolor.red);
+                                    MSG.AffMultiple(MSG.GetWord("junglefowl") + "Mouse Y" + MSG.GetSentence("burnFdCodeToCd"), OSTarget.localSC, MSGcolor.red);
                                 }
                             }
 
@@ -371,7 +371,7 @@ namespace IFSCL.Skid
                                         }
                                         else
                                         {
-                                            MSG.AffRaw("<color=orange>RAZ_STEP_0</color>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.soc);
+                                            MSG.AffMultiple("<color=orange>RAZ_STEP_0</color>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.soc);
                                         }
                                     }
                                     return false;
@@ -397,7 +397,7 @@ namespace IFSCL.Skid
                                     // the speed change.
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                     {
-                                        MSG.AffWarning("alert_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                        MSG.Aff("alert_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                         return true;
                                     }
 
@@ -407,7 +407,7 @@ namespace IFSCL.Skid
                                     // speed unchanged.
                                     if (cutValeurX1 < 134 || cutValeurX1 > 187)
                                     {
-                                        MSG.AffMultiple(MSG.GetLabel("whitetip"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.hack);
+                                        MSG.AffMultiple(MSG.GetWord("whitetip"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.hack);
                                         return false;
                                     }
 
@@ -445,7 +445,7 @@ namespace IFSCL.Skid
                                     // case require one.
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
                                     {
-                                        MSG.AffError("SetupFirstAttack - TimeManager.ABSTRACT_TIME_day: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.soc);
+                                        MSG.Aff("SetupFirstAttack - TimeManager.ABSTRACT_TIME_day: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.soc);
                                         return true;
                                     }
 
@@ -466,7 +466,7 @@ namespace IFSCL.Skid
                                         case "crbTXT_run":
                                             if (!(VarG.skidbladnir.TryEmbarq(false, true, false, false)))
                                             {
-                                                MSG.AffWarning("researchXStarted", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                                MSG.Aff("researchXStarted", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                             }
                                             return true;
 
@@ -476,7 +476,7 @@ namespace IFSCL.Skid
                                             // cockpit while entering, leaving and aligning do not.
                                             if (!(VarG.skidbladnir.IsThereDriver()))
                                             {
-                                                MSG.AffError("0", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                                MSG.Aff("0", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                                 return false;
                                             }
                                             else
@@ -548,7 +548,7 @@ namespace IFSCL.Skid
                                         // value only shows a notice and still returns true.
                                         if (!(VarG.skidbladnir.IsOrientationValid(cutValeurX1)))
                                         {
-                                            MSG.AffNotice("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                            MSG.Aff("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                         }
 
                                         return true;
@@ -636,7 +636,7 @@ namespace IFSCL.Skid
                                     // shown and the method returns false.
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
                                     {
-                                        MSG.AffError("crd", Pupitre.GetCurrentlyUsedOS(), MSGcolor.possessed);
+                                        MSG.Aff("crd", Pupitre.GetCurrentlyUsedOS(), MSGcolor.possessed);
                                         return false;
                                     }
 
@@ -646,7 +646,7 @@ namespace IFSCL.Skid
                                     // notice, and the command still returns true.
                                     if (!VarG.skidbladnir.TrySetFuelRatio(cutValeurX2))
                                     {
-                                        MSG.AffNotice("megatank", Pupitre.GetCurrentlyUsedOS(), MSGcolor.hack);
+                                        MSG.Aff("megatank", Pupitre.GetCurrentlyUsedOS(), MSGcolor.hack);
                                     }
 
                                     return true;

@@ -10,7 +10,7 @@ namespace IFSCL.Skid
     /// own; everything it reads or changes lives on VarG.skidbladnir, Skidbladnir.instance or the
     /// programs fetched through ProgramsF.
     /// </summary>
-    public class SkidbladnirCMD
+    public partial class SkidbladnirCMD
     {
         /// <summary>
         /// cutDebut picks the command family and cutValeur0/cutValeur1 are its arguments. The
@@ -67,7 +67,7 @@ namespace IFSCL.Skid
                     // No subcommand runs until the mission has started.
                     if (!MissionManager.started)
                     {
-                        MSG.AffMultiple("_InvertLum", MSGcolor.blue);
+                        MSG.AffMultiple_OnCurrent("_InvertLum", MSGcolor.blue);
                         return false;
                     }
 
@@ -197,7 +197,7 @@ namespace IFSCL.Skid
 
                                 return true;
                             default:
-                                MSG.AffAlterning("J", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                MSG.AffMultiple("J", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                 return true;
                         }
                     }
@@ -325,7 +325,7 @@ namespace IFSCL.Skid
                                             // allowed, a warning is shown instead.
                                             if (!VarG.skidbladnir.IsSavingAllowed())
                                             {
-                                                MSG.AffSentenceMultiple("loadAutosave",
+                                                MSG.AffSentence("loadAutosave",
                                                     Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                             }
                                             else
@@ -365,7 +365,7 @@ namespace IFSCL.Skid
 
                                     if (cutValeurX1 > -8 || cutValeurX1 < 131)
                                     {
-                                        MSG.AffWordAlterning(MSG.GetWord("it"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                        MSG.Aff(MSG.GetWord("it"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                     }
                                     else
                                     {
@@ -406,7 +406,7 @@ namespace IFSCL.Skid
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle ||
                                         VarG.skidbladnir.startingBattle)
                                     {
-                                        MSG.AffAlterning("AstarPath not found / not yet initialized",
+                                        MSG.AffMultiple("AstarPath not found / not yet initialized",
                                             Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                                         return false;
                                     }
@@ -421,7 +421,7 @@ namespace IFSCL.Skid
                                             // message. No exception is expected here.
                                             if (!VarG.skidbladnir.TryDock())
                                             {
-                                                MSG.AffAlterningSentence("diaryjeremy", Pupitre.GetCurrentlyUsedOS(),
+                                                MSG.AffSentence("diaryjeremy", Pupitre.GetCurrentlyUsedOS(),
                                                     MSGcolor.blue);
                                             }
 
@@ -431,7 +431,7 @@ namespace IFSCL.Skid
                                         case "reseauelec":
                                             if (!VarG.skidbladnir.TryUndock(true, true, true, false))
                                             {
-                                                MSG.AffAlterningSentence("navskidY", Pupitre.GetCurrentlyUsedOS(),
+                                                MSG.AffSentence("navskidY", Pupitre.GetCurrentlyUsedOS(),
                                                     MSGcolor.magenta);
                                             }
 
@@ -442,7 +442,7 @@ namespace IFSCL.Skid
                                             // not.
                                             if (VarG.skidbladnir.IsThereDriver() == false)
                                             {
-                                                MSG.AffAlterning("OnPupitreEvent ", Pupitre.GetCurrentlyUsedOS(),
+                                                MSG.AffMultiple("OnPupitreEvent ", Pupitre.GetCurrentlyUsedOS(),
                                                     MSGcolor.cyan);
                                                 return true;
                                             }
@@ -454,7 +454,7 @@ namespace IFSCL.Skid
                                                 case "":
                                                     if (!VarG.skidbladnir.TryEnterCurrent())
                                                     {
-                                                        MSG.AffAlterning("", Pupitre.GetCurrentlyUsedOS(),
+                                                        MSG.AffMultiple("", Pupitre.GetCurrentlyUsedOS(),
                                                             MSGcolor.green);
                                                     }
 
@@ -463,7 +463,7 @@ namespace IFSCL.Skid
                                                 case "DIODORE":
                                                     if (!VarG.skidbladnir.TryLeaveCurrent())
                                                     {
-                                                        MSG.AffAlterning(":", Pupitre.GetCurrentlyUsedOS(),
+                                                        MSG.AffMultiple(":", Pupitre.GetCurrentlyUsedOS(),
                                                             MSGcolor.green);
                                                     }
 
@@ -471,7 +471,7 @@ namespace IFSCL.Skid
                                                 case "f":
                                                     if (!VarG.skidbladnir.TryAlignCurrent())
                                                     {
-                                                        MSG.AffAlterningSentence("voiceLangage", Pupitre.GetCurrentlyUsedOS(),
+                                                        MSG.AffSentence("voiceLangage", Pupitre.GetCurrentlyUsedOS(),
                                                             MSGcolor.green);
                                                     }
 
@@ -498,7 +498,7 @@ namespace IFSCL.Skid
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle ||
                                         VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsThereDriver() == false)
                                     {
-                                        MSG.AffAlterningSentence("Waiting for items to be loaded", Pupitre.GetCurrentlyUsedOS(),
+                                        MSG.AffSentence("Waiting for items to be loaded", Pupitre.GetCurrentlyUsedOS(),
                                             MSGcolor.red);
                                         return true;
                                     }
@@ -510,7 +510,7 @@ namespace IFSCL.Skid
                                     {
                                         if (!VarG.skidbladnir.GoToPopularity(cutValeurX1))
                                         {
-                                            MSG.AffAlterningQuery("query_VirtualBuild_Code", Pupitre.GetCurrentlyUsedOS(),
+                                            MSG.AffMultiple("query_VirtualBuild_Code", Pupitre.GetCurrentlyUsedOS(),
                                                 MSGcolor.green);
                                         }
 
@@ -601,7 +601,7 @@ namespace IFSCL.Skid
                                     // checked in the condition above.
                                     if (!VarG.skidbladnir.EnableCodeAnalyser(cutValeurX2))
                                     {
-                                        MSG.AffAlterningQuery("_FadeCharacter", Pupitre.GetCurrentlyUsedOS(),
+                                        MSG.AffMultiple("_FadeCharacter", Pupitre.GetCurrentlyUsedOS(),
                                             MSGcolor.grey);
                                     }
 

@@ -10,7 +10,7 @@ using UnityEngine.UI;
 
 namespace IFSCL.Skid
 {
-	public class SkidbladnirCMD
+	public partial class SkidbladnirCMD
 	{
 		/// <summary>
 		/// Entry point for one parsed console command. It returns true at once when no SC or

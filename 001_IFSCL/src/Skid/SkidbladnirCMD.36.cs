@@ -6,7 +6,7 @@ using System.Linq;
 using UnityEngine;
 
 namespace IFSCL.Skid{
-    public class SkidbladnirCMD{
+    public partial class SkidbladnirCMD{
         /// <summary>
         /// Dispatches one console command by its leading token (cutDebut) and its parsed arguments;
         /// cutValeurX1/X2 are only meaningful when the matching _isINT flag is true. The returned
@@ -255,7 +255,7 @@ namespace IFSCL.Skid{
                                 return false;
                             }
                             else if(cutValeurX1 > 80 || cutValeurX1 < -7){
-                                MSG.AffRaw(MSG.GetWord(" it has been already playing during this second"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                MSG.AffMultiple(MSG.GetWord(" it has been already playing during this second"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             }
                             else{
                                 VarG.skidbladnir.DevirtualizeCounterPreflight(cutValeurX1, true);
@@ -264,7 +264,7 @@ namespace IFSCL.Skid{
                         }
                         if(cutValeur0 == "UpdatePlanningBars | onShow= " && cutValeur1_isINT){
                             if(VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver()){
-                                MSG.AffTemp("licenceProvidedByX", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                MSG.AffMultiple("licenceProvidedByX", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                 return true;
                             }
                             else{
@@ -280,24 +280,24 @@ namespace IFSCL.Skid{
                         // current-related subcommands under default need one.
                         if(cutValeur0 == "behavior"){
                             if(VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle){
-                                MSG.AffTemp("\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
+                                MSG.AffMultiple("\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
                                 return true;
                             }
                             else{
                                 switch(cutValeur1){
                                     case("R"): case("couldn't find container of conditionalDisplayable "): case(" - "):
                                     if(!VarG.skidbladnir.TryDock()){
-                                        MSG.AffSentenceTemp(" by IA of action ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+                                        MSG.AffSentence(" by IA of action ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
                                     }
                                     return true;
                                     case("urgence meteo activee "): case("ordre"): case("no"):
                                     if(!VarG.skidbladnir.UnDock(false, false, false, true)){
-                                        MSG.AffSentenceTemp(" not destroyed in RTTP because nested in Hopper's bubble (or waiting to be picked up)", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                                        MSG.AffSentence(" not destroyed in RTTP because nested in Hopper's bubble (or waiting to be picked up)", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                                     }
                                     return true;
                                     default:
                                     if(!VarG.skidbladnir.IsThereDriver()){
-                                        MSG.AffSentenceTemp("inversClim", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+                                        MSG.AffSentence("inversClim", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
                                         return true;
                                     }
                                     // "no" also appears in the undock group above, so that case
@@ -305,12 +305,12 @@ namespace IFSCL.Skid{
                                     switch(cutValeur1){
                                         case("Network.Update"): case("white_1"):
                                         if(!VarG.skidbladnir.TryEnterCurrent()){
-                                            MSG.AffTemp("storyDate", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                            MSG.AffMultiple("storyDate", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                         }
                                         return false;
                                         case("paysagEnMusique"): case("started"):
                                         if(!VarG.skidbladnir.TryLeaveCurrent()){
-                                            MSG.AffSentenceTemp("blocInconscient", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                            MSG.AffSentence("blocInconscient", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                         }
                                         return false;
                                         case("LauncherScene"): case("no"):
@@ -320,7 +320,7 @@ namespace IFSCL.Skid{
                                         return true;
                                         case("UpdateLightRoom_Intensity to loc: "): case("couldn't find playableGraph (When you disable the gameObject it stops playing, and deletes the playableGraph, maybe it was ?)"):
                                         if(!VarG.skidbladnir.TryDockOnCurrent()){
-                                            MSG.AffSentenceTemp("macroModeX", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                            MSG.AffSentence("macroModeX", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                         }
                                         return true;
                                         default:
@@ -392,11 +392,11 @@ namespace IFSCL.Skid{
                             // Refused in battle, while a battle is starting, or when the vehicle
                             // is fully empty.
                             if(VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty()){
-                                MSG.AffSentenceTemp("</color>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
+                                MSG.AffSentence("</color>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
                                 return false;
                             }
                             else if(!VarG.skidbladnir.UnshelterSelfOrCounterPerson(cutValeurX2)){
-                                MSG.AffSentenceMultiple("scannerDamaged", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                MSG.AffSentence("scannerDamaged", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                             }
                             return true;
                         }

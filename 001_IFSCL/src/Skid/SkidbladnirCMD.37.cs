@@ -53,7 +53,7 @@ namespace IFSCL.Skid
 				}
 				if (!MissionManager.started)
 				{
-					MSG.AffSentence("text/plain", MSGcolor.blue);
+					MSG.AffSentence_OnCurrent("text/plain", MSGcolor.blue);
 					return false;
 				}
 				// Crew names and sub-commands are only recognised at exactly this argument count.
@@ -215,7 +215,7 @@ namespace IFSCL.Skid
 				}
 				else
 				{
-					MSG.AffText(MSG.GetText("pupitreScBootNeeded"), OSTarget.skidbladnirOS, MSGcolor.red);
+					MSG.AffMultiple(MSG.GetWord("pupitreScBootNeeded"), OSTarget.skidbladnirOS, MSGcolor.red);
 				}
 				return true;
 			}
@@ -272,7 +272,7 @@ namespace IFSCL.Skid
 								}
 								else
 								{
-									MSG.AffSentenceMultiple("UpdateColor", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+									MSG.AffSentence("UpdateColor", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 								}
 							}
 							return false;
@@ -344,13 +344,13 @@ namespace IFSCL.Skid
 						{
 							if (!VarG.skidbladnir.TryLaunch(false, false, false, true))
 							{
-								MSG.AffWord("les tours ne doivent pas être statiques pour que le navmeshCut puisse être pris en compte (par le tileHandler) si on le désactive et ainsi se reboucher", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+								MSG.Aff("les tours ne doivent pas être statiques pour que le navmeshCut puisse être pris en compte (par le tileHandler) si on le désactive et ainsi se reboucher", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 							}
 							return true;
 						}
 						if (!VarG.skidbladnir.IsThereDriver())
 						{
-							MSG.AffWord(" while MoveDampening is at ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+							MSG.Aff(" while MoveDampening is at ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 							return true;
 						}
 						switch (cutValeur1)
@@ -359,7 +359,7 @@ namespace IFSCL.Skid
 						case "superscan":
 							if (!VarG.skidbladnir.TryEnterCurrent())
 							{
-								MSG.AffWord("swiftlet", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+								MSG.Aff("swiftlet", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 							}
 							return true;
 						case "TotalHP_EnemyGuides ":
@@ -373,14 +373,14 @@ namespace IFSCL.Skid
 						case " ":
 							if (!VarG.skidbladnir.TryAlignCurrent())
 							{
-								MSG.AffWord("<line-indent=29>systemicload</line-indent>\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+								MSG.Aff("<line-indent=29>systemicload</line-indent>\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 							}
 							return true;
 						case "skidCannotEmbarkLW":
 						case "en bonus, test de clonage pour la future fenêtre clonageLG_TERRE":
 							if (!VarG.skidbladnir.TryDive())
 							{
-								MSG.AffWord("</size>\n ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+								MSG.Aff("</size>\n ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 							}
 							return true;
 						default:
@@ -402,7 +402,7 @@ namespace IFSCL.Skid
 						{
 							if (!VarG.skidbladnir.TryGoToSector(cutValeurX1))
 							{
-								MSG.AffSentenceMultiple("ConsoleCodeAnm", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+								MSG.AffSentence("ConsoleCodeAnm", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 							}
 							return false;
 						}
@@ -474,7 +474,7 @@ namespace IFSCL.Skid
 					}
 					if (!VarG.skidbladnir.TryGoToTower(cutValeurX2))
 					{
-						MSG.AffSentenceMultiple("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+						MSG.AffSentence("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 					}
 					return false;
 				}

@@ -85,7 +85,7 @@ namespace IFSCL.Skid
 					}
 					else
 					{
-						MSG.AffText(MSG.GetWord("discord"), OSTarget.SC, MSGcolor.blue);
+						MSG.AffMultiple(MSG.GetWord("discord"), OSTarget.SC, MSGcolor.blue);
 					}
 					return false;
 				}
@@ -144,7 +144,7 @@ namespace IFSCL.Skid
 							{
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 								{
-									MSG.AffSentenceKey("Asset for ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+									MSG.AffSentence("Asset for ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 									return true;
 								}
 								// Accepted heights run from -47 to 6 inclusive; values outside are
@@ -176,7 +176,7 @@ namespace IFSCL.Skid
 							{
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
 								{
-									MSG.Aff_RODefault("UpdateColor", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+									MSG.AffMultiple("UpdateColor", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 									return false;
 								}
 								// Dock and undock words are checked before the driver test, so
@@ -197,7 +197,7 @@ namespace IFSCL.Skid
 								case "yellow":
 									if (!VarG.skidbladnir.TryUndock(false, false, false, true))
 									{
-										MSG.AffSentenceKey("null", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+										MSG.AffSentence("null", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 									}
 									return false;
 								}
@@ -205,7 +205,7 @@ namespace IFSCL.Skid
 								// those cases return.
 								if (!VarG.skidbladnir.IsThereDriver())
 								{
-									MSG.AffSentenceKey("transBarreAlphaInOut", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+									MSG.AffSentence("transBarreAlphaInOut", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 									return false;
 								}
 								switch (cutValeur1)
@@ -221,21 +221,21 @@ namespace IFSCL.Skid
 								case "accentor":
 									if (!VarG.skidbladnir.TryLeaveCurrent())
 									{
-										MSG.AffSentenceKey("readyForSync", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+										MSG.AffSentence("readyForSync", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 									}
 									return false;
 								case "line withoutIssue: '":
 								case "WaitForRenderJobs":
 									if (!VarG.skidbladnir.TryAlignCurrent())
 									{
-										MSG.AffSentenceKey("callVirtIllumination", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+										MSG.AffSentence("callVirtIllumination", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 									}
 									return true;
 								case "HideShop called":
 								case "Aim":
 									if (!VarG.skidbladnir.TryDive())
 									{
-										MSG.AffSentenceKey("onTeleport, collide with ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+										MSG.AffSentence("onTeleport, collide with ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 									}
 									return true;
 								default:
@@ -246,7 +246,7 @@ namespace IFSCL.Skid
 							{
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 								{
-									MSG.AffSentenceKey("VirtualCom3D", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+									MSG.AffSentence("VirtualCom3D", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 									return false;
 								}
 								Debug.Log("TranslationMapIdle");
@@ -256,7 +256,7 @@ namespace IFSCL.Skid
 								{
 									if (!VarG.skidbladnir.TryGoToSector(cutValeurX1))
 									{
-										MSG.AffWord("open", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+										MSG.Aff("open", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 									}
 									return false;
 								}
@@ -313,7 +313,7 @@ namespace IFSCL.Skid
 							{
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
 								{
-									MSG.Aff_RODefault("cannot find animator component on characterModel", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+									MSG.AffMultiple("cannot find animator component on characterModel", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 									return true;
 								}
 								if (!VarG.skidbladnir.TryGoToSector(cutValeurX2))
@@ -356,7 +356,7 @@ namespace IFSCL.Skid
 				if (global::LyokoGuerrier.IsFoundByIgSkidId(cutValeur0))
 				{
 					// Jeremie and Taldalor are excluded from transfer even when known and available.
-					if (global::LyokoGuerrier.GetByName(cutValeur0).isKnownFromSC && global::LyokoGuerrier.GetStaticByIgSkidId(cutValeur0).IsGameAvailable() && global::LyokoGuerrier.GetNonStaticByIgSkidId(cutValeur0) != global::VarG.jeremie && global::LyokoGuerrier.GetNonStaticByIgSkidId(cutValeur0) != global::VarG.taldalor)
+					if (global::LyokoGuerrier.GetByName(cutValeur0).isKnownFromSC && global::LyokoGuerrier.GetStaticByIgSkidId(cutValeur0).IsGameAvailable() && global::LyokoGuerrier.GetNonStaticByIgSkidId(cutValeur0) != VarG.jeremie && global::LyokoGuerrier.GetNonStaticByIgSkidId(cutValeur0) != VarG.taldalor)
 					{
 						// Member selection is refused while the boarding mode is active.
 						if (aByOS.skidTransMode == SkidTransMode.embarquement)

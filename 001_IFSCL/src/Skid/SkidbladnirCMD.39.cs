@@ -6,7 +6,7 @@ using UnityEngine;
 namespace IFSCL.Skid
 {
 	// Custom commands inside Skidbladnir
-	public class SkidbladnirCMD
+	public partial class SkidbladnirCMD
 	{
 		/// <summary>
 		/// Handles one typed command for the Skidbladnir. cmdValues is the split command, cutDebut
@@ -65,7 +65,7 @@ namespace IFSCL.Skid
 					// after this; other counts fall through to return true.
 					if (!MissionManager.started)
 					{
-						MSG.Aff("terrainSurvol", MSGcolor.red);
+						MSG.Aff_OnCurrent("terrainSurvol", MSGcolor.red);
 						return false;
 					}
 					else

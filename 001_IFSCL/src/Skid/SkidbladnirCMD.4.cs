@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using IFSCL.Programs;
@@ -10,7 +9,7 @@ using TMPro;
 
 namespace IFSCL.Skid
 {
-    public class SkidbladnirCMD
+    public partial class SkidbladnirCMD
     { 
         /// <summary>
         /// Handles one parsed console command for the ship. The return value only reports which
@@ -39,7 +38,7 @@ namespace IFSCL.Skid
                     }
                     // Transfers are refused until the mission has started.
                     if (!MissionManager.started) {
-                        MSG.AffSentence("porte", MSGcolor.yellow);
+                        MSG.AffSentence_OnCurrent("porte", MSGcolor.yellow);
                         return false;
                     }
                     // Only the two-value form is handled. Any other length falls through and

@@ -478,7 +478,7 @@ namespace IFSCL.Skid
             }
             else if (!MissionManager.started)
             {
-                MSG.Aff("pt", MSGcolor.grey);
+                MSG.Aff_OnCurrent("pt", MSGcolor.grey);
                 return false;
             }
             else

@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using VirtualBrowser;
 using static MSG;
 using IFSCL.VirtualWorld;
 using IFSCL.Programs;
@@ -10,7 +9,7 @@ using IFSCL.RealWorld;
 
 namespace IFSCL.Skid
 {
-    public class SkidbladnirCMD
+    public partial class SkidbladnirCMD
     {
         /// <summary>
         /// Dispatches one typed console command for the vessel. cmdValues holds the split words and
@@ -71,7 +70,7 @@ namespace IFSCL.Skid
                     // open.
                     if (!MissionManager.started)
                     {
-                        MSG.Aff(".json", MSGcolor.green);
+                        MSG.Aff_OnCurrent(".json", MSGcolor.green);
                         return false;
                     }
 

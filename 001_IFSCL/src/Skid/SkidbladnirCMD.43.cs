@@ -4,11 +4,10 @@ using IFSCL.Programs;
 using Object = UnityEngine.Object;
 using IFSCL.VirtualWorld;
 using IFSCL.RealWorld;
-using IFSCL.Core;
 
 namespace IFSCL.Skid
 {
-    public class SkidbladnirCMD
+    public partial class SkidbladnirCMD
     {
         /// <summary>
         /// Chooses a branch from the first word (cutDebut) and the word count of cmdValues.
@@ -419,7 +418,7 @@ namespace IFSCL.Skid
             // Selection and mode changes wait until the mission has started.
             if (!MissionManager.started)
             {
-                MSG.Aff("[X]", MSGcolor.yellow);
+                MSG.Aff_OnCurrent("[X]", MSGcolor.yellow);
                 return false;
             }
             // Transfer commands take exactly six words. Any other count falls through to the final

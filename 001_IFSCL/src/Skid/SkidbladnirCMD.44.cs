@@ -64,7 +64,7 @@ namespace IFSCL.Skid
 				}
 				if (!MissionManager.started)
 				{
-					MSG.Aff("circuitsRecalibrationSuccessful", MSGcolor.yellow);
+					MSG.Aff_OnCurrent("circuitsRecalibrationSuccessful", MSGcolor.yellow);
 					return true;
 				}
 				if (cmdValues.Length == 6)
@@ -91,11 +91,11 @@ namespace IFSCL.Skid
 							else
 							{
 								prgSkidTrans.Cible(LyokoGuerrier.GetByAlias(cutValeur0));
-								prgSkidTrans.AffMultiple(MSG.GetPhrase("attackInProgress").Replace("{0:00}", LyokoGuerrier.GetByAlias(cutValeur0).nomTraduit), MSGcolor.blue);
+								prgSkidTrans.AffMultiple(MSG.GetSentence("attackInProgress").Replace("{0:00}", LyokoGuerrier.GetByAlias(cutValeur0).nomTraduit), MSGcolor.blue);
 							}
 							return true;
 						}
-						MSG.AffSentenceLine("(Clone)", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+						MSG.AffSentence("(Clone)", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 						return false;
 					}
 					if (cutValeur0 == "Physics.ProcessingInMilliseconds" || cutValeur0 == "obj_superc")
@@ -306,7 +306,7 @@ namespace IFSCL.Skid
 							}
 							else
 							{
-								MSG.AffRaw(MSG.GetWord("QuickScene"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+								MSG.AffMultiple(MSG.GetWord("QuickScene"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 							}
 							return true;
 						}
@@ -314,7 +314,7 @@ namespace IFSCL.Skid
 						{
 							if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 							{
-								MSG.AffTranslated("</color>\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
+								MSG.Aff("</color>\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
 								return true;
 							}
 							// The integer argument is scaled linearly against 1825. For example,
@@ -330,7 +330,7 @@ namespace IFSCL.Skid
 							// web window work without a driver.
 							if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
 							{
-								MSG.AffSentenceLine("AddBattleGuide OF character OVERV ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+								MSG.AffSentence("AddBattleGuide OF character OVERV ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 								return false;
 							}
 							// Each sub-action reports its own translated message when its Try*
@@ -340,7 +340,7 @@ namespace IFSCL.Skid
 							{
 								if (!VarG.skidbladnir.TryDock())
 								{
-									MSG.AffTranslated("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+									MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 								}
 								return false;
 							}
@@ -348,20 +348,20 @@ namespace IFSCL.Skid
 							{
 								if (!VarG.skidbladnir.EnterReplikaWebWindow(false, false, true, false))
 								{
-									MSG.AffSentenceLine("RAZbyFENLEREN_step03", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
+									MSG.AffSentence("RAZbyFENLEREN_step03", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
 								}
 								return true;
 							}
 							if (!VarG.skidbladnir.IsThereDriver())
 							{
-								MSG.AffTranslated("bipolarEntrance ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
+								MSG.Aff("bipolarEntrance ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
 								return true;
 							}
 							if (cutValeur1 == "TestScene_General" || cutValeur1 == "f {0}/{0}/{0} {1}/{1}/{1} {2}/{2}/{2}\n")
 							{
 								if (!VarG.skidbladnir.TryEnterCurrent())
 								{
-									MSG.AffTranslated("BUJART", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+									MSG.Aff("BUJART", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 								}
 								return true;
 							}
@@ -377,7 +377,7 @@ namespace IFSCL.Skid
 							{
 								if (!VarG.skidbladnir.TryAlignCurrent())
 								{
-									MSG.AffTranslated("ae.france", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+									MSG.Aff("ae.france", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 								}
 								return false;
 							}
@@ -385,7 +385,7 @@ namespace IFSCL.Skid
 							{
 								if (!VarG.skidbladnir.TryDive())
 								{
-									MSG.AffSentenceLine("OnMazeOpenEvent", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+									MSG.AffSentence("OnMazeOpenEvent", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 								}
 								return true;
 							}
@@ -471,18 +471,18 @@ namespace IFSCL.Skid
 					// integer.
 					if (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.notCreated && VarG.skidbladnir.rawPowerState == RawPowerState.none)
 					{
-						if ((!(cutValeur0 == "SetSpeedTarget force ZERO") || (cutValeur1 == "insidetrigger of elevator should never be disabled" || cutValeur1 == "dejaScan" || cutValeur1 == MSG.Translate(" ("))) && cutValeur2_isINT)
+						if ((!(cutValeur0 == "SetSpeedTarget force ZERO") || (cutValeur1 == "insidetrigger of elevator should never be disabled" || cutValeur1 == "dejaScan" || cutValeur1 == MSG.GetWord(" ("))) && cutValeur2_isINT)
 						{
 							// Travel is refused during a battle, while one is starting, or when
 							// the vehicle is fully empty.
 							if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
 							{
-								MSG.AffTranslated("white", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+								MSG.Aff("white", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 								return false;
 							}
 							if (!VarG.skidbladnir.TryGoToTower(cutValeurX2))
 							{
-								MSG.AffInfo("ON CLICK ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+								MSG.Aff("ON CLICK ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 							}
 							return true;
 						}

@@ -10,7 +10,7 @@ using IFSCL.RealWorld;
 
 namespace IFSCL.Skid 
 {
-	public class SkidbladnirCMD
+	public partial class SkidbladnirCMD
 	{
 		// directly see if a cmd is not related to skidBladnir software.
 		public static bool ExecuteCmd(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1, bool cutValeur1_isINT, int cutValeurX1, bool cutValeur2_isINT, int cutValeurX2)
@@ -82,14 +82,14 @@ namespace IFSCL.Skid
 									tran.AffSentence ("eraseentries", MSGcolor.grey);
 								} else if (tran.IsSelected_Not_aelitaOrOdd (LyokoGuerrier.GetByName (cutValeur0))) {
 									tran.DeselectLW (LyokoGuerrier.GetByName (cutValeur0));
-									tran.AffMultiple (MSG.GetSentenceText ("scanner").Replace ("close", LyokoGuerrier.GetByName (cutValeur0).nomTraduit), MSGcolor.red);
+									tran.AffMultiple (MSG.GetSentence ("scanner").Replace ("close", LyokoGuerrier.GetByName (cutValeur0).nomTraduit), MSGcolor.red);
 								} else {
 									tran.SelectLW (LyokoGuerrier.FindByName (cutValeur0));
 									tran.AffMultiple (MSG.GetSentence ("aelita").Replace (" ", LyokoGuerrier.GetByName (cutValeur0).nomTraduit), MSGcolor.red);
 								}
 								return false;
 							}
-							MSG.AffLine ("Init", Pupitre.GetCurrentlyUsedOS(), MSGcolor.emphStrongOlive);
+							MSG.AffMultiple ("Init", Pupitre.GetCurrentlyUsedOS(), MSGcolor.emphStrongOlive);
 							return false;
 						}
 
@@ -171,7 +171,7 @@ namespace IFSCL.Skid
 							return true;
 
 						default:
-							MSG.AffNotice("OnClickSkidPanel", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+							MSG.Aff("OnClickSkidPanel", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 							return true;
 						}
 					}
@@ -226,7 +226,7 @@ namespace IFSCL.Skid
 							}
 							else
 							{
-								MSG.AffMultiple (MSG.GetTranslatedSentence("unlock"), OSTarget.supercomputer, MSGcolor.red);
+								MSG.AffMultiple (MSG.GetSentence("unlock"), OSTarget.supercomputer, MSGcolor.red);
 							}
 						}
 					
@@ -272,7 +272,7 @@ namespace IFSCL.Skid
 											return false;
 										}
 									}
-									MSG.AffMultiple (MSG.GetPrefix("all") + "gameOver_skidbladnir" + MSG.GetSentenceText("Q"), OSTarget.supercomputer, MSGcolor.blue);
+									MSG.AffMultiple (MSG.GetPrefix("all") + "gameOver_skidbladnir" + MSG.GetSentence("Q"), OSTarget.supercomputer, MSGcolor.blue);
 									return true;
 								}
 								return false;
@@ -325,7 +325,7 @@ namespace IFSCL.Skid
 										// while one is starting, or when there is no driver.
 										if(VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 										{
-											MSG.AffNotice ("openIdle", Pupitre.GetCurrentlyUsedOS(), MSGcolor.emphStrongRed);
+											MSG.Aff ("openIdle", Pupitre.GetCurrentlyUsedOS(), MSGcolor.emphStrongRed);
 											return false;
 										}
 
@@ -334,7 +334,7 @@ namespace IFSCL.Skid
 										// message.
 										if (cutValeurX1 > -57 || cutValeurX1 < -121)
 										{
-											MSG.AffMultiple (MSG.GetTranslatedSentence ("GUI.RepaintInMilliseconds"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+											MSG.AffMultiple (MSG.GetSentence ("GUI.RepaintInMilliseconds"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 										}
 										else
 										{
@@ -347,7 +347,7 @@ namespace IFSCL.Skid
 									{
 										if(VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 										{
-											MSG.AffNotice ("yumi", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+											MSG.Aff ("yumi", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 											return false;
 										}
 										// The value is scaled against 448 with float division so
@@ -375,7 +375,7 @@ namespace IFSCL.Skid
 										case "Skid - ClearCentrage_ForFutureLoc, wasSelected= ":
 											if(!VarG.skidbladnir.TryDock())
 											{
-												MSG.AffLine (" | month = ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.olive);
+												MSG.AffMultiple (" | month = ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.olive);
 											}
 											return true;
 
@@ -403,7 +403,7 @@ namespace IFSCL.Skid
 											case "limite de renforcemenent de l'activation de la tour atteinte":
 												if(!VarG.skidbladnir.TryEnterCurrent())
 												{
-													MSG.AffNotice ("_DissolveInverseOne", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+													MSG.Aff ("_DissolveInverseOne", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 												}
 												return true;
 
@@ -411,7 +411,7 @@ namespace IFSCL.Skid
 											case "OnBootUpSequence coupée en cours de route":
 												if(!VarG.skidbladnir.TryLeaveCurrent())
 												{
-													MSG.AffLine ("set new carthagePos: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+													MSG.AffMultiple ("set new carthagePos: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 												}
 												return true;
 
@@ -427,7 +427,7 @@ namespace IFSCL.Skid
 											case "kadikeon_btn3":
 												if(!VarG.skidbladnir.TryDimensioning())
 												{
-													MSG.AffNotice ("LoadingScene", Pupitre.GetCurrentlyUsedOS(), MSGcolor.emphStrongYellow);
+													MSG.Aff ("LoadingScene", Pupitre.GetCurrentlyUsedOS(), MSGcolor.emphStrongYellow);
 												}
 												return true;
 
@@ -441,7 +441,7 @@ namespace IFSCL.Skid
 									{
 										if(VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
 										{
-											MSG.AffLine ("</color>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+											MSG.AffMultiple ("</color>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 											return true;
 										}
 
@@ -518,13 +518,13 @@ namespace IFSCL.Skid
 								{
 									// The & applies to the whole parenthesised condition, so the
 									// third token must always be an integer.
-									if((cutValeur0 != "currentMainBlockLine_listID " || (cutValeur1 == "\ninteger ::num_chunks! Number of chunks" || cutValeur1 == "dLight_night" || cutValeur1 == MSG.GetTranslatedSentence("setFolderType "))) & cutValeur2_isINT)
+									if((cutValeur0 != "currentMainBlockLine_listID " || (cutValeur1 == "\ninteger ::num_chunks! Number of chunks" || cutValeur1 == "dLight_night" || cutValeur1 == MSG.GetSentence("setFolderType "))) & cutValeur2_isINT)
 									{
 										// Travel is refused during a battle, while one is
 										// starting, or when the vessel is fully empty.
 										if(VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
 										{
-											MSG.AffLine ("cannotStartSessionWarning", Pupitre.GetCurrentlyUsedOS(), MSGcolor.emphStrongYellow);
+											MSG.AffMultiple ("cannotStartSessionWarning", Pupitre.GetCurrentlyUsedOS(), MSGcolor.emphStrongYellow);
 											return false;
 										}
 

@@ -1,5 +1,3 @@
-using IFSCL.BomberCrush.Bombers;
-using IFSCL.Core;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
@@ -105,7 +103,7 @@ namespace IFSCL.Skid
                                 if (skidTrans.IsLwSelected(LyokoGuerrier.GetLyokorGuerrierByName(cutValeur0)))
                                 {
                                     skidTrans.TryUnsetSelectedArray(LyokoGuerrier.GetByName(cutValeur0));
-                                    skidTrans.AffMultiple(MSG.GetPhrase("arena").Replace("CLICK actionType ", LyokoGuerrier.GetLyokorGuerrierByName(cutValeur0).nomTraduit), MSGcolor.red);
+                                    skidTrans.AffMultiple(MSG.GetSentence("arena").Replace("CLICK actionType ", LyokoGuerrier.GetLyokorGuerrierByName(cutValeur0).nomTraduit), MSGcolor.red);
                                 }
                                 else // sinon on tente de l'ajouter
                                 {
@@ -115,7 +113,7 @@ namespace IFSCL.Skid
                             }
                             return true;
                         }
-                        MSG.Document("UpdateCodeTXT - has SoftwareBlockloaded: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                        MSG.AffMultiple("UpdateCodeTXT - has SoftwareBlockloaded: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                         return false;
                         #endregion
                     }
@@ -199,7 +197,7 @@ namespace IFSCL.Skid
                         #region anomaliemenuCarthage
                         // Unknown arguments print a message and are still accepted.
                         default:
-                            MSG.Document("NORMAL", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                            MSG.AffMultiple("NORMAL", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                             return true;
                         #endregion
 
@@ -267,7 +265,7 @@ namespace IFSCL.Skid
                         {
                             #region si un honeycomb est averti que le skid est disparu
                             // Any status other than created or notCreated only gets this notice.
-                            MSG.AffOn(MSG.GetTerm("\n"), OSTarget.scLvl2, MSGcolor.blue);
+                            MSG.AffMultiple(MSG.GetWord("\n"), OSTarget.scLvl2, MSGcolor.blue);
                             #endregion
                         }
                         return false;
@@ -298,7 +296,7 @@ namespace IFSCL.Skid
                         if (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.created)
                             if (VarG.skidbladnir.linkedLGuide.lgTransition != LyokoGuerrierTransition.none)
                             {
-                                MSG.AffOn(MSG.GetTerm(")") + "web" + MSG.GetPhrase("whydah"), OSTarget.scLvl2, MSGcolor.red);
+                                MSG.AffMultiple(MSG.GetWord(")") + "web" + MSG.GetSentence("whydah"), OSTarget.scLvl2, MSGcolor.red);
                                 return true;
                             }
                             else
@@ -337,7 +335,7 @@ namespace IFSCL.Skid
                                     if (VarG.skidbladnir.IsThereFactExplode())
                                         Skidbladnir.instance.ToggleTwistDetection(true);
                                     else
-                                        MSG.Alert("all", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                        MSG.AffMultiple("all", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                 }
                                 return false;
                             }
@@ -365,7 +363,7 @@ namespace IFSCL.Skid
                                     || VarG.skidbladnir.startingBattle
                                     || !VarG.skidbladnir.IsThereDriver())
                                 {
-                                    MSG.Notify("NULL WINDOW (only seen in cloudbuild) + nolastAf", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+                                    MSG.Aff("NULL WINDOW (only seen in cloudbuild) + nolastAf", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
                                     return false;
                                 }
                                 else
@@ -392,7 +390,7 @@ namespace IFSCL.Skid
                                     || VarG.skidbladnir.startingBattle
                                     || !VarG.skidbladnir.IsThereDriver())
                                 {
-                                    MSG.Document("</color>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                    MSG.AffMultiple("</color>", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                     return false;
                                 }
                                 else
@@ -409,7 +407,7 @@ namespace IFSCL.Skid
                             {
                                 if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
                                 {
-                                    MSG.Document(" - ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                    MSG.AffMultiple(" - ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                     return false;
                                 }
 
@@ -435,7 +433,7 @@ namespace IFSCL.Skid
                                         // driver aboard.
                                         if (!VarG.skidbladnir.IsThereDriver())
                                         {
-                                            MSG.Notify("newUser", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                            MSG.Aff("newUser", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                             return true;
                                         }
                                         switch (cutValeur1)
@@ -449,7 +447,7 @@ namespace IFSCL.Skid
                                             case "canvasback":
                                             case "Elevator_boxTrapOpening - cat Side OPEN ":
                                                 if (!VarG.skidbladnir.TryLeaveCurrent())
-                                                    MSG.Document("recomp", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+                                                    MSG.AffMultiple("recomp", Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
                                                 return false;
                                             #endregion
                                             #region unregister
@@ -464,7 +462,7 @@ namespace IFSCL.Skid
                                             case "Sprites/Default":
                                             case "_Interpolation":
                                                 if (!VarG.skidbladnir.TryRegister())
-                                                    MSG.Document("flush", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                                    MSG.AffMultiple("flush", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                                 return false;
                                             #endregion
                                             default:
@@ -486,7 +484,7 @@ namespace IFSCL.Skid
                                     || VarG.skidbladnir.startingBattle
                                     || !VarG.skidbladnir.IsThereDriver())
                                 {
-                                    MSG.Notify("xana_spectreAnmLoop", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                    MSG.Aff("xana_spectreAnmLoop", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                     return false;
                                 }
 
@@ -494,7 +492,7 @@ namespace IFSCL.Skid
                                 if (cutValeur1_isINT)
                                 {
                                     if (!VarG.skidbladnir.TrySetSkidbladnirSize(cutValeurX1))
-                                        MSG.Alert("SystemMemorySize", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                        MSG.AffMultiple("SystemMemorySize", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                     return false;
                                 }
 
@@ -576,7 +574,7 @@ namespace IFSCL.Skid
                                     || VarG.skidbladnir.startingBattle
                                     || VarG.skidbladnir.IsFullyEmpty())
                                 {
-                                    MSG.Notify(" Set TARGET ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                    MSG.Aff(" Set TARGET ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                     return false;
                                 }
                                 else

@@ -1,7 +1,6 @@
 using System;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
-using IFSCL.StoryCharacters;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 #pragma warning disable 1591
@@ -339,7 +338,7 @@ namespace IFSCL.Skid
 			}
 			if (!MissionManager.started)
 			{
-				MSG.AffOnCurrentOS("1", MSGcolor.yellow);
+				MSG.AffMultiple_OnCurrent("1", MSGcolor.yellow);
 				return true;
 			}
 			// Only five-token commands are interpreted; other lengths are accepted without effect.

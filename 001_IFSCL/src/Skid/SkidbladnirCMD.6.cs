@@ -1,5 +1,4 @@
 using UnityEngine;
-using IFSCL.Core;
 using System;
 using UnityEngine.Rendering;
 
@@ -102,7 +101,7 @@ namespace IFSCL.Skid
                             }
                             else
                             {
-                                MSG.AffWarning("", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                MSG.Aff("", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                 return false;
                             }
                         }
@@ -183,7 +182,7 @@ namespace IFSCL.Skid
 
                                 return true;
                             default:
-                                MSG.AffLocalised("HoldingCase", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                MSG.Aff("HoldingCase", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                 return true;
                         }
                     }
@@ -236,7 +235,7 @@ namespace IFSCL.Skid
                             {
                                 // Any other build status shows only the skid text and opens
                                 // nothing.
-                                MSG.AffMultiple(MSG.GetText("skid"), OSTarget.current, MSGcolor.blue);
+                                MSG.AffMultiple(MSG.GetWord("skid"), OSTarget.current, MSGcolor.blue);
                             }
 
                             return false;
@@ -283,7 +282,7 @@ namespace IFSCL.Skid
                                     }
                                 }
 
-                                MSG.AffText(MSG.GetText("Memory") + "frontiere" + MSG.GetTerm(""), OSTarget.sc, MSGcolor.blue);
+                                MSG.AffMultiple(MSG.GetWord("Memory") + "frontiere" + MSG.GetWord(""), OSTarget.sc, MSGcolor.blue);
                                 return true;
                             }
 
@@ -333,7 +332,7 @@ namespace IFSCL.Skid
                                     // driver.
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                     {
-                                        MSG.AffLocalised("forest", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+                                        MSG.Aff("forest", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                                         return false;
                                     }
 
@@ -374,7 +373,7 @@ namespace IFSCL.Skid
                                     // needed to dock or undock.
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
                                     {
-                                        MSG.AffWarning("common", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+                                        MSG.Aff("common", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
                                         return false;
                                     }
 
@@ -388,7 +387,7 @@ namespace IFSCL.Skid
                                         case "Camera.Render":
                                             if (!VarG.skidbladnir.TryDock())
                                             {
-                                                MSG.AffLocalised("line with NoIssue ", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                                MSG.Aff("line with NoIssue ", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                             }
                                             return true;
                                         case "scCircuit":
@@ -396,7 +395,7 @@ namespace IFSCL.Skid
                                         case "navskid":
                                             if (!VarG.skidbladnir.UnDock(false, true, false, false))
                                             {
-                                                MSG.AffWarning("ą", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                                MSG.Aff("ą", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                             }
                                             return false;
                                     }
@@ -453,7 +452,7 @@ namespace IFSCL.Skid
 
                                 if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                 {
-                                    MSG.AffLocalised("_Interpolation", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
+                                    MSG.Aff("_Interpolation", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple);
                                     return false;
                                 }
 

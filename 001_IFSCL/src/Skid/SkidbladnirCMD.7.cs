@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace IFSCL.Skid
 {
-    public class SkidbladnirCMD
+    public partial class SkidbladnirCMD
     {
         /// <summary>
         /// Runs one typed command for the vehicle. The first token picks the command group and the

@@ -3,12 +3,11 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using UIExtension;
 using UnityEngine.SceneManagement;
 using IFSCL.Programs;
 using IFSCL.VirtualWorld;
 using IFSCL.RealWorld;
-using VirtualBuildStatus = global::VirtualBuildStatus;
+using VirtualBuildStatus = IFSCL.VirtualBuildStatus;
 using RawPowerState = global::RawPowerState;
 using AnomalyString = global::AnomalyString;
 using VirtualBuildValue = global::VirtualBuildValue;

@@ -379,7 +379,7 @@ namespace IFSCL.Skid
 			}
 			if (!MissionManager.started)
 			{
-				MSG.AffSentence("devirtStep1 ", MSGcolor.orange);
+				MSG.AffSentence_OnCurrent("devirtStep1 ", MSGcolor.orange);
 				return false;
 			}
 			if (cmdValues.Length == 1)

@@ -92,7 +92,7 @@ public class SkidbladnirCMD
                             }
                         }
                         else
-                            MSG.AffRaw(MSG.GetLocalizedWord("Fx_Supersmoke_Prefab"), OSTarget.skidbladnir, MSGcolor.blue);
+                            MSG.AffMultiple(MSG.GetWord("Fx_Supersmoke_Prefab"), OSTarget.skidbladnir, MSGcolor.blue);
                         // Every opening path with no arguments ends with false, while closing
                         // returns true.
                         return false;
@@ -144,7 +144,7 @@ public class SkidbladnirCMD
                                 {
                                     // Any guide transition other than normal blocks both actions
                                     // and prints the red notice.
-                                    MSG.AffRaw(MSG.GetWord("Pong") + "<color=grey>[" + MSG.GetLocalizedLabel("aelita"), OSTarget.skidbladnir, MSGcolor.red);
+                                    MSG.AffMultiple(MSG.GetWord("Pong") + "<color=grey>[" + MSG.GetWord("aelita"), OSTarget.skidbladnir, MSGcolor.red);
                                     return true;
 
                                 }
@@ -172,7 +172,7 @@ public class SkidbladnirCMD
                                         if (!VarG.skidbladnir.autopilot)
                                         {
                                             if (!VarG.skidbladnir.NoMenuForIntegritySequence())
-                                                MSG.AffNotice("SetCursorState from OverCheck", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                                MSG.Aff("SetCursorState from OverCheck", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                             else Skidbladnir.instance.SetCursorState(true);
                                         }
                                         return true;
@@ -203,7 +203,7 @@ public class SkidbladnirCMD
                                     // outside it only print a warning, and the command still
                                     // returns true.
                                     if (cutValeurX1 < -118 || cutValeurX1 > 54)
-                                        MSG.AffRaw(MSG.GetLocalizedSentence("phoneJeremy"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                        MSG.AffMultiple(MSG.GetSentence("phoneJeremy"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                     else VarG.skidbladnir.SetTargetHeight(cutValeurX1, true);
                                     return true;
                                 }
@@ -212,7 +212,7 @@ public class SkidbladnirCMD
                                 {
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                     {
-                                        MSG.AffWord("Add Research Subject ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.teal);
+                                        MSG.Aff("Add Research Subject ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.teal);
                                         return false;
                                     }
 
@@ -231,7 +231,7 @@ public class SkidbladnirCMD
                                     // current and dive actions need a driver.
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
                                     {
-                                        MSG.AffInfo("gameOver_securitybreach", Pupitre.GetCurrentlyUsedOS(), MSGcolor.teal);
+                                        MSG.Aff("gameOver_securitybreach", Pupitre.GetCurrentlyUsedOS(), MSGcolor.teal);
                                         return false;
                                     }
 
@@ -246,12 +246,12 @@ public class SkidbladnirCMD
                                     if (cutValeur1 == "deactivated" || cutValeur1 == "noise is considered as null but shouldn't" || cutValeur1 == "overv")
                                     {
                                         if (!VarG.skidbladnir.TryUndock(false, false, true, true))
-                                            MSG.AffWord("antarctica_UN", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                            MSG.Aff("antarctica_UN", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                         return false;
                                     }
                                     if (!VarG.skidbladnir.IsThereDriver())
                                     {
-                                        MSG.AffInfo("SUPERC/ lockIris", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                        MSG.Aff("SUPERC/ lockIris", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                         return false;
                                     }
 
@@ -263,12 +263,12 @@ public class SkidbladnirCMD
                                     {
                                         case "":
                                             if (!VarG.skidbladnir.TryEnterCurrent())
-                                                MSG.AffWord(" | ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                                MSG.Aff(" | ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                             return true;
                                         case "[load] ":
                                         case "Cutscene // cant find current Gameplay Cam":
                                             if (!VarG.skidbladnir.TryLeaveCurrent())
-                                                MSG.AffInfo("leadSearchIn ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                                MSG.Aff("leadSearchIn ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                             return true;
                                         case "vcam_FPS":
                                         case "ferroviaire":
@@ -278,7 +278,7 @@ public class SkidbladnirCMD
                                         case "Components":
                                         case "_DissolveFresnel":
                                             if (!VarG.skidbladnir.TryDive())
-                                                MSG.AffWord(" failed to load.", Pupitre.GetCurrentlyUsedOS(), MSGcolor.teal);
+                                                MSG.Aff(" failed to load.", Pupitre.GetCurrentlyUsedOS(), MSGcolor.teal);
                                             return false;
 
                                     }
@@ -290,7 +290,7 @@ public class SkidbladnirCMD
                                 {
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                     {
-                                        MSG.AffWord("battleActionDisplay_Show", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                        MSG.Aff("battleActionDisplay_Show", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                         return true;
                                     }
 
@@ -372,13 +372,13 @@ public class SkidbladnirCMD
                                 // tests hold.
                                 if ((cutValeur0 != "[" || cutValeur1 != "currentMainBlockLine_listID "
                                     && cutValeur1 != "NO ATTACK has been triggered during the time it was supposed to (no lyoko ?), TIME BEFORE NEXT ATTACK RESETTED, REACTIVITY KEPT"
-                                    && cutValeur1 == MSG.GetLocalizedWord("EXIT_HIERARCHY from LINK ")) && cutValeur2_isINT)
+                                    && cutValeur1 == MSG.GetWord("EXIT_HIERARCHY from LINK ")) && cutValeur2_isINT)
                                 {
                                     // Tower travel is refused during a battle, while one is
                                     // starting, or when the ship is fully empty.
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
                                     {
-                                        MSG.AffInfo(", (calculated from ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                        MSG.Aff(", (calculated from ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                         return true;
                                     }
 
@@ -453,7 +453,7 @@ public class SkidbladnirCMD
                     }
                     return true;
                 }
-                MSG.AffWord("blue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                MSG.Aff("blue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                 return true;
 
             }

@@ -79,7 +79,7 @@ namespace IFSCL.Skid
                         else
                         {
                             // Any other build status gets a red error and no window change.
-                            MSG.AffRaw(MSG.GetWord("UnityVersion"), OSTarget.sc, MSGcolor.red);
+                            MSG.AffMultiple(MSG.GetWord("UnityVersion"), OSTarget.sc, MSGcolor.red);
                         }
                         // Every branch of the bare command ends here with false, including the
                         // ones that opened a window.
@@ -128,12 +128,12 @@ namespace IFSCL.Skid
                             {
                                 // A second call with the same name unselects the fighter, so the
                                 // command works as a toggle.
-                                if (m.IsLwSelected(LyokoGuerrier.GetByName(cutValeur0))) { m.UnselectLw(LyokoGuerrier.FindByName(cutValeur0)); m.AffMultiple(MSG.GetPhrase("carteGraphVirt_appearDevirt").Replace("hscan", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.red); }
+                                if (m.IsLwSelected(LyokoGuerrier.GetByName(cutValeur0))) { m.UnselectLw(LyokoGuerrier.FindByName(cutValeur0)); m.AffMultiple(MSG.GetSentence("carteGraphVirt_appearDevirt").Replace("hscan", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.red); }
                                 else { m.SelectLw(LyokoGuerrier.GetByName(cutValeur0)); m.AffMultiple(MSG.GetSentence(" = <color=white>S</color>").Replace("NoRangeS", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.blue); }
                             }
                             return true;
                         }
-                        else MSG.AffWord("lyokog", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return true;
+                        else MSG.Aff("lyokog", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return true;
                     }
                     switch (cutValeur0)
                         {
@@ -188,7 +188,7 @@ namespace IFSCL.Skid
                             else m.CompositeAnomaly(AnomalyString.kerisXtFromHell); return false;
 
                         default:
-                            MSG.AffWord("NOTFOUND", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); return true;
+                            MSG.Aff("NOTFOUND", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); return true;
                     }
                 }
                 return false;
@@ -231,7 +231,7 @@ namespace IFSCL.Skid
                                     default: return false;
                                 }
                             }
-                            else { MSG.AffMultiple(MSG.GetLabel("") + " : a subi " + MSG.GetSentence("tunnelSector"), OSTarget.sc, MSGcolor.blue); return true; }
+                            else { MSG.AffMultiple(MSG.GetWord("") + " : a subi " + MSG.GetSentence("tunnelSector"), OSTarget.sc, MSGcolor.blue); return true; }
                         }
                         else return true;
                     }
@@ -271,7 +271,7 @@ namespace IFSCL.Skid
                                 // Heading is refused during a battle, while one is starting, or
                                 // with no driver aboard.
                                 if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
-                                { MSG.AffError("battleTxtDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); return true; }
+                                { MSG.Aff("battleTxtDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); return true; }
                                 else if (cutValeurX1 > 138 || cutValeurX1 < -26)  MSG.AffMultiple(MSG.GetWord("need to change side because | idAttaquant ("), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                 else VarG.skidbladnir.SetCapTarget(cutValeurX1, false); return false;
                             }
@@ -286,7 +286,7 @@ namespace IFSCL.Skid
                             {
                                 // Docking and undocking are blocked only by battle. Unlike the
                                 // current-related actions below, they do not need a driver.
-                                if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle) { MSG.AffWord("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return true; }
+                                if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle) { MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); return true; }
                                 else switch (cutValeur1)
                                     {
                                         case "Cutscene Binding Assignment // cant find CinemachineTrack base of name: ":
@@ -298,13 +298,13 @@ namespace IFSCL.Skid
                                         case "AWAKE pauseInstance COMPLETED":
                                         case "energyAllocation":
                                         case "il y a déjà un monstre ou plus attaquant/défendant des tours -> on ne créer pas de monstres pour harceler en prime. if LG close to tower, monster will attack or splitUp":
-                                            if (!VarG.skidbladnir.UnDock(false, true, true, true)) { MSG.AffWord("gannet", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); }
+                                            if (!VarG.skidbladnir.UnDock(false, true, true, true)) { MSG.Aff("gannet", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); }
                                             return false;
 
                                         default:
                                             // Entering, leaving, aligning with or following the
                                             // current all need a driver aboard.
-                                            if (!VarG.skidbladnir.IsThereDriver()) { MSG.AffError("Unknown Error", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return true; }
+                                            if (!VarG.skidbladnir.IsThereDriver()) { MSG.Aff("Unknown Error", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return true; }
                                             switch (cutValeur1)
                                             {
                                                 case "LG enough harcelement > pas besoin d'un groupe de défenseurs de tours qui se détacherait":
@@ -319,12 +319,12 @@ namespace IFSCL.Skid
 
                                                 case " called before it got fully spawned":
                                                 case "skidbladnir":
-                                                    if (!VarG.skidbladnir.TryAlignCurrent()) { MSG.AffWord("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan); }
+                                                    if (!VarG.skidbladnir.TryAlignCurrent()) { MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan); }
                                                     return true;
 
                                                 case "] ":
                                                 case "UHDdisappear":
-                                                    if (!VarG.skidbladnir.TryFollowCurrent()) { MSG.AffError("youcanCountDefault", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); }
+                                                    if (!VarG.skidbladnir.TryFollowCurrent()) { MSG.Aff("youcanCountDefault", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); }
                                                     return true;
 
                                                 default: return true;
@@ -343,7 +343,7 @@ namespace IFSCL.Skid
                                 // fixed destination keywords.
                                 if (cutValeur1_isINT) // lgTransit + fl
                                 {
-                                    if (!VarG.skidbladnir.TryGoToIndex(cutValeurX1)) { MSG.AffInfo("quality", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); }
+                                    if (!VarG.skidbladnir.TryGoToIndex(cutValeurX1)) { MSG.Aff("quality", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); }
                                     return true;
                                 }
                                 else if (Territoire.FindByName(cutValeur1) != null && Territoire.GetByKey(cutValeur1).GetManager() == VarG.scLyoko) // tunnelNavPreset
@@ -409,7 +409,7 @@ namespace IFSCL.Skid
                         {
                             // The non-short-circuit & evaluates both sides. Both are plain bools,
                             // so the outcome is the same as with &&.
-                            if ((cutValeur0 != "provide" || (cutValeur1 != "IntroVideoScene" && cutValeur1 != "" && cutValeur1 == MSG.GetLabel("ConsoleCodeAnm")))
+                            if ((cutValeur0 != "provide" || (cutValeur1 != "IntroVideoScene" && cutValeur1 != "" && cutValeur1 == MSG.GetWord("ConsoleCodeAnm")))
                                 & cutValeur2_isINT)
                             {
                                 // Allocation is refused during a battle, while one is starting, or

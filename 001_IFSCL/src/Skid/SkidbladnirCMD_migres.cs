@@ -56,7 +56,7 @@ namespace IFSCL.Skid
                     }
                     if (!MissionManager.started)
                     {
-                        MSG.AffSentenceOnCurrentOS("displayedTerritoire = ", MSGcolor.grey);
+                        MSG.AffSentence_OnCurrent("displayedTerritoire = ", MSGcolor.grey);
                         return false;
                     }
                     // Only the single-argument form is handled. Transfer commands with two or more
@@ -92,7 +92,7 @@ namespace IFSCL.Skid
                                 }
                                 return true;
                             }
-                            MSG.AffSentenceLine("no random undiscovered SC has been found", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                            MSG.AffSentence("no random undiscovered SC has been found", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                             return true;
                         }
                         switch (cutValeur0)
@@ -169,7 +169,7 @@ namespace IFSCL.Skid
                                 }
                                 return false;
                             default:
-                                MSG.AffLine(" - set as OnlySC in prg lister but not in programConfigList object?", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                MSG.AffMultiple(" - set as OnlySC in prg lister but not in programConfigList object?", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                 return false;
                         }
                     }
@@ -225,7 +225,7 @@ namespace IFSCL.Skid
                         }
                         else
                         {
-                            MSG.AffMultiple(MSG.GetPhrase("clone_polymorphe_"), OSTarget.Base, MSGcolor.blue);
+                            MSG.AffMultiple(MSG.GetSentence("clone_polymorphe_"), OSTarget.Base, MSGcolor.blue);
                         }
                         return false;
                     }
@@ -275,7 +275,7 @@ namespace IFSCL.Skid
                                 }
                                 return true;
                             }
-                            MSG.AffText(MSG.GetPhrase("\nadd new virtual builder codes :") + "yellow" + MSG.GetSentence("END"), OSTarget.thisOne, MSGcolor.red);
+                            MSG.AffMultiple(MSG.GetSentence("\nadd new virtual builder codes :") + "yellow" + MSG.GetSentence("END"), OSTarget.thisOne, MSGcolor.red);
                             return false;
                         }
                         return true;
@@ -332,7 +332,7 @@ namespace IFSCL.Skid
                                         // driving.
                                         if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                         {
-                                            MSG.AffSentenceLine("noSurfaceSectorAvailable", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                            MSG.AffSentence("noSurfaceSectorAvailable", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                             return false;
                                         }
                                         // Headings outside -88..171 inclusive are rejected with a
@@ -340,7 +340,7 @@ namespace IFSCL.Skid
                                         // 171 is applied.
                                         if (cutValeurX1 < -88 || cutValeurX1 > 171)
                                         {
-                                            MSG.AffText(MSG.GetWordLine(""), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                            MSG.AffMultiple(MSG.GetWordLine(""), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                         }
                                         else
                                         {
@@ -354,7 +354,7 @@ namespace IFSCL.Skid
                                     {
                                         if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                         {
-                                            MSG.AffLine("ShinySSR", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                                            MSG.AffMultiple("ShinySSR", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                             return true;
                                         }
                                         // The integer is scaled so that 1553 maps to
@@ -372,7 +372,7 @@ namespace IFSCL.Skid
                                     // manoeuvres.
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
                                     {
-                                        MSG.AffSentenceLine("guardian3D_sphere", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                        MSG.AffSentence("guardian3D_sphere", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                         return true;
                                     }
                                     switch (cutValeur1)
@@ -382,7 +382,7 @@ namespace IFSCL.Skid
                                         case "Jump":
                                             if (!VarG.skidbladnir.TryDock())
                                             {
-                                                MSG.AffLine(" SetTimeTillReuse: 24", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                                MSG.AffMultiple(" SetTimeTillReuse: 24", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                             }
                                             return true;
                                         case "flamingo":
@@ -390,7 +390,7 @@ namespace IFSCL.Skid
                                         case "OnWhiteDelegateStart":
                                             if (!VarG.skidbladnir.TryUndock(true, false, true, true))
                                             {
-                                                MSG.AffSentenceLine("multiagents", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
+                                                MSG.AffSentence("multiagents", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                             }
                                             return true;
                                         default:
@@ -421,14 +421,14 @@ namespace IFSCL.Skid
                                                 case "superscan":
                                                     if (!VarG.skidbladnir.TryAlignCurrent())
                                                     {
-                                                        MSG.AffSentenceLine("france", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                                        MSG.AffSentence("france", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                                     }
                                                     return true;
                                                 case "":
                                                 case "GenerateStepAndCTList":
                                                     if (!VarG.skidbladnir.TryCrossCurrent())
                                                     {
-                                                        MSG.AffSentenceLine("argus", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+                                                        MSG.AffSentence("argus", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                                     }
                                                     return true;
                                                 default:
@@ -439,7 +439,7 @@ namespace IFSCL.Skid
                                     {
                                         if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                         {
-                                            MSG.AffLine("Joystick_Y", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                            MSG.AffMultiple("Joystick_Y", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                             return false;
                                         }
                                         Debug.Log("tour");
@@ -449,7 +449,7 @@ namespace IFSCL.Skid
                                         {
                                             if (!VarG.skidbladnir.TryGoToTower(cutValeurX1))
                                             {
-                                                MSG.AffSentenceWarning("all", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                                MSG.AffSentence("all", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                             }
                                             return true;
                                         }
@@ -519,12 +519,12 @@ namespace IFSCL.Skid
                                 // during a battle.
                                 if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
                                 {
-                                    MSG.AffSentenceLine(" SetTimeTillReuse: 24", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                                    MSG.AffSentence(" SetTimeTillReuse: 24", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                     return false;
                                 }
                                 else if (!VarG.skidbladnir.TrySetPicto(cutValeurX2))
                                 {
-                                    MSG.AffSentenceWarning("Joystick_Y", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+                                    MSG.AffSentence("Joystick_Y", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                 }
                                 return true;
                             }

@@ -1,8 +1,6 @@
 using UnityEngine;
 using DG.Tweening;
 using UnityEngine.UI;
-using IFSCL.Avatar;
-using static IFSCL.VirtualWorld.TessereAttaque;
 using TextMeshProUGUI = TMPro.TextMeshProUGUI;
 namespace IFSCL.Skid
 {

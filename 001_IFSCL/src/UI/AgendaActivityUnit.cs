@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using IFSCL.Core;
 
 namespace IFSCL.UI
 {

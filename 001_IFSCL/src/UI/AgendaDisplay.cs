@@ -12,7 +12,6 @@ using Sirenix.Utilities;
 using UnityEngine;
 using UnityEngine.UI;
 
-using DebugLogList = global::DebugLogList;
 
 namespace IFSCL.UI
 {

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using static LanvoVo.DebugLogList;
+using static DebugLogList;
 using static UnityEngine.UI.Image;
 
 namespace IFSCL.UI

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using static LanvoVo.GameSpeedControl;
+using static IFSCL.GameSpeedControl;
 
 namespace IFSCL.UI
 {

@@ -1,5 +1,4 @@
 using IFSCL.Database;
-using Malbers.Utilities;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -137,7 +137,7 @@ namespace IFSCL.UI
 		#endregion
 
 		#region Item
-		private IFSCL.RealWorld.Inventory.ItemTag GetCurrentItemTag()
+		private IFSCL.ItemTag GetCurrentItemTag()
 		{
 			// While the interaction overlay is visible its tag takes precedence over the pause
 			// menu's inventory tag, so the same id points to a different list.
@@ -174,7 +174,7 @@ namespace IFSCL.UI
 				// The hint is hidden first. It stays hidden unless one of the cases below turns it
 				// on, such as an item that fits none of them or a studied book.
 				colorHint.gameObject.SetActive(false);
-				if (Set.item.DoesFiltersContains(IFSCL.RealWorld.Inventory.ItemTag.CD)) {
+				if (Set.item.DoesFiltersContains(IFSCL.ItemTag.CD)) {
 					switch (Set.item.programPortability) {
 						case IFSCL.RealWorld.Inventory.ProgramPortability.installer:
 							colorHint.gameObject.SetActive(true);
@@ -189,7 +189,7 @@ namespace IFSCL.UI
 				}
 				// This is a separate if, not an else: an item tagged both CD and BOOK gets the
 				// book colour when it is unstudied, and keeps the CD colour otherwise.
-				if (Set.item.DoesFiltersContains(IFSCL.RealWorld.Inventory.ItemTag.BOOK))
+				if (Set.item.DoesFiltersContains(IFSCL.ItemTag.BOOK))
 				{
 					
 					if (Set.item.hasStudyFeature && Set.isStudied==false) {
@@ -198,7 +198,7 @@ namespace IFSCL.UI
 					}			
 				}
 
-				else if (Set.item.DoesFiltersContains(IFSCL.RealWorld.Inventory.ItemTag.FD))
+				else if (Set.item.DoesFiltersContains(IFSCL.ItemTag.FD))
 				{
 					// The hint is shown without a new colour, so it keeps whatever colour an
 					// earlier item left on it.

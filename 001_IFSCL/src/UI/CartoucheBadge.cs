@@ -1,8 +1,4 @@
-using GEF.Inventory;
-using IFSCL.Cartouches;
-using IFSCL.Helpers;
 using UnityEngine;
-using UnityEngine.Experimental.Rendering.Universal;
 
 namespace IFSCL.UI
 {

@@ -1,9 +1,7 @@
 using System;
 using Beebyte.Obfuscator;
-using IFSCL.PlatformAbstraction;
 using IFSCL.Save;
 using TMPro;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,8 +1,5 @@
 using DG.Tweening;
-using IFSCL.Stories;
-using IFSCL.Stories.Types;
 using TMPro;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.UI;
 

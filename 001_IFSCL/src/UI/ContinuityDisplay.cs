@@ -1,4 +1,3 @@
-using IFSCL.Core;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,8 +2,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using IFSCL.Core;
-using IFSCL.Runtime;
 
 namespace IFSCL.UI
 {

@@ -3,7 +3,6 @@ using UnityEngine;
 using DG.Tweening;
 using IFSCL.RealWorld;
 using UnityEngine.UI;
-using IFSCL.KnowledgeBase;
 using IFSCL.Database;
 
 namespace IFSCL.UI
@@ -33,9 +32,9 @@ namespace IFSCL.UI
 
         public static void PRE_LOAD()
         {
-            if (Application.isEditor && LanvoVo.DebugLogList.logBeforeSceneLoad == true)
+            if (Application.isEditor && DebugLogList.logBeforeSceneLoad == true)
             {
-                LanvoVo.DirectEditorLoading.Log("PRE_LOAD - CursorData");
+                DirectEditorLoading.Log("PRE_LOAD - CursorData");
             }
             // Loads only once; later calls keep the existing instance.
             if (!instance)

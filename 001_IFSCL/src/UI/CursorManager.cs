@@ -35,7 +35,7 @@ namespace IFSCL.UI
                 return;
             }
 
-            LanvoVo.DebugLogList.LogCursor("<color=orange>check</color>");
+            DebugLogList.LogCursor("<color=orange>check</color>");
 
             if (UserReportingScript.instance && UserReportingScript.instance.UserReportForm.enabled)
             {
@@ -83,7 +83,7 @@ namespace IFSCL.UI
                         return;
                     }
 
-                    LanvoVo.DebugLogList.LogCursor("Turn to HideFpsPointer unlocked");
+                    DebugLogList.LogCursor("Turn to HideFpsPointer unlocked");
                     if (RealWorldCanvas.instance != null) { RealWorldCanvas.instance.fpsPointer.Hide(); }
                     SetCursorLockNone();
                     Cursor.visible = false;
@@ -92,7 +92,7 @@ namespace IFSCL.UI
                 else if(KnockOutSequence.IsPlaying())
                 {
 
-                    LanvoVo.DebugLogList.LogCursor("Turn to HideFpsPointer unlocked");
+                    DebugLogList.LogCursor("Turn to HideFpsPointer unlocked");
                     if (RealWorldCanvas.instance != null) { RealWorldCanvas.instance.fpsPointer.Hide(); }
                     SetCursorLockNone();
                     Cursor.visible = false;
@@ -103,7 +103,7 @@ namespace IFSCL.UI
                 // unlock stays as it was.
                 if (FadeManager.IsFadingScreen_In() || DiaryWritingSequence.IsPlaying() || EyeCatchScreen.IsDisplayed())
                 {
-                    LanvoVo.DebugLogList.LogCursor("Turn to HidePointer");
+                    DebugLogList.LogCursor("Turn to HidePointer");
                     if (RealWorldCanvas.instance != null) { RealWorldCanvas.instance.fpsPointer.Hide(); }
                     Cursor.visible = false;
                     return;
@@ -113,7 +113,7 @@ namespace IFSCL.UI
                 // system cursor only becomes visible when the pause menu is also up.
                 if (RadialMenu.IsDisplayed())
                 {
-                    LanvoVo.DebugLogList.LogCursor("Turn to ShowFpsPointer unlocked");
+                    DebugLogList.LogCursor("Turn to ShowFpsPointer unlocked");
                     if (RealWorldCanvas.instance != null) { RealWorldCanvas.instance.fpsPointer.Show(); }
                     SetCursorLockNone();
                     if (MenuBasePause.IsDisplayed())
@@ -129,7 +129,7 @@ namespace IFSCL.UI
                 // view can still be controlled.
                 if (RealWorldCanvas.IsAttackAlertNotifierVisible() || RealWorldCanvas.IsSneakingTimeNotifierVisible())
                 {
-                    LanvoVo.DebugLogList.LogCursor("Turn to HideFpsPointer locked");
+                    DebugLogList.LogCursor("Turn to HideFpsPointer locked");
                     if (RealWorldCanvas.instance != null) { RealWorldCanvas.instance.fpsPointer.Hide(); }
                     SetCursorLocked();
                     Cursor.visible = false;
@@ -164,7 +164,7 @@ namespace IFSCL.UI
                     // PupitreSc.instance must exist at this point.
                     if (Pupitre.GetCurrentlyUsedOS() == OSTarget.os0 && PupitreSc.instance.IsRebootFilterOn())
                     {
-                        LanvoVo.DebugLogList.LogCursor("Turn to InvisibleCursor");
+                        DebugLogList.LogCursor("Turn to InvisibleCursor");
                         SetCursorLockNone();
                         Cursor.visible = false;
                         return;
@@ -179,7 +179,7 @@ namespace IFSCL.UI
             // pointer is shown instead.
             if (CameraBrain.instance && CameraBrain.instance.realCameraType == RealCameraType.tps)
             {
-                LanvoVo.DebugLogList.LogCursor("Turn to TPSCursor");
+                DebugLogList.LogCursor("Turn to TPSCursor");
                 SetCursorLockNone();
                 Cursor.visible = false;
                 if (RealWorldCanvas.instance != null) { RealWorldCanvas.instance.fpsPointer.Show(); }
@@ -193,14 +193,14 @@ namespace IFSCL.UI
                     CutsceneManager.IsPlayingCutscene() ||
                     TimelineClickToContinue.latestInstance != null)
                 {
-                    LanvoVo.DebugLogList.LogCursor("Turn to lock without pointer");
+                    DebugLogList.LogCursor("Turn to lock without pointer");
                     if (RealWorldCanvas.instance != null) { RealWorldCanvas.instance.fpsPointer.Hide(); }
                     SetCursorLocked();
                     Cursor.visible=false;
                     return;
                 }
 
-                LanvoVo.DebugLogList.LogCursor("Turn to Lock with Pointer");
+                DebugLogList.LogCursor("Turn to Lock with Pointer");
                 if (RealWorldCanvas.instance != null) { RealWorldCanvas.instance.fpsPointer.Show(); }
                 SetCursorLocked();
                 Cursor.visible=false;
@@ -216,7 +216,7 @@ namespace IFSCL.UI
             if (UnityEngine.Cursor.lockState != CursorLockMode.Locked)
             {
                 UnityEngine.Cursor.lockState = CursorLockMode.Locked;
-                LanvoVo.DebugLogList.LogCursor("SetCursorLocked: " + UnityEngine.Cursor.lockState.ToString());
+                DebugLogList.LogCursor("SetCursorLocked: " + UnityEngine.Cursor.lockState.ToString());
             }
         }
 
@@ -225,7 +225,7 @@ namespace IFSCL.UI
             if (UnityEngine.Cursor.lockState != CursorLockMode.None)
             {
                 UnityEngine.Cursor.lockState = CursorLockMode.None;
-                LanvoVo.DebugLogList.LogCursor("SetCursorLockNone: " + UnityEngine.Cursor.lockState.ToString());
+                DebugLogList.LogCursor("SetCursorLockNone: " + UnityEngine.Cursor.lockState.ToString());
             }
         }
 
@@ -235,7 +235,7 @@ namespace IFSCL.UI
         /// </summary>
         private static void TurnToInterfaceCursor()
         {
-            LanvoVo.DebugLogList.LogCursor("Turn to InterfaceCursor");
+            DebugLogList.LogCursor("Turn to InterfaceCursor");
 
             if (RealWorldCanvas.instance != null) { RealWorldCanvas.instance.fpsPointer.Hide(); }
             SetVisibleTrue();
@@ -249,13 +249,13 @@ namespace IFSCL.UI
 
         private static void SetVisibleTrue()
         {
-            LanvoVo.DebugLogList.LogCursor("cursor visible set to true");
+            DebugLogList.LogCursor("cursor visible set to true");
             Cursor.visible = true;
         }
 
         private static void TurnToGameMenuCursor()
         {
-            LanvoVo.DebugLogList.LogCursor("Turn to GameMenuCursor");
+            DebugLogList.LogCursor("Turn to GameMenuCursor");
             if (RealWorldCanvas.instance != null) { RealWorldCanvas.instance.fpsPointer.Hide(); }
             SetVisibleTrue();
             SetCursorLockNone();
@@ -265,7 +265,7 @@ namespace IFSCL.UI
         public static void SetDefaultMenu()
         {
             if (cursorStyle != CursorStyle.menu)
-                LanvoVo.DebugLogList.LogCursor("Set_DefaultMenu");
+                DebugLogList.LogCursor("Set_DefaultMenu");
 
             // The hotspot is at the top-left corner of the texture.
             Cursor.SetCursor(CursorData.instance.menu, Vector2.zero, CursorMode.Auto);
@@ -349,7 +349,7 @@ namespace IFSCL.UI
         public static void SetDefaultOrange()
         {
             if (cursorStyle != CursorStyle.basicOrange)
-                LanvoVo.DebugLogList.LogCursor("Set_DefaultOrange");
+                DebugLogList.LogCursor("Set_DefaultOrange");
 
             if (IsPcStyle())
             {
@@ -365,7 +365,7 @@ namespace IFSCL.UI
         public static void SetMap()
         {
             if (cursorStyle != CursorStyle.map)
-                LanvoVo.DebugLogList.LogCursor("Set_Map");
+                DebugLogList.LogCursor("Set_Map");
 
             if (IsPcStyle())
             {

@@ -1,9 +1,6 @@
-using EvdevoEditor;
-using IFSCL.Cinematic;
 using IFSCL.UI;
 using TMPro;
 using Translations;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;

@@ -4,7 +4,6 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using RectTransform = UnityEngine.RectTransform;
-using IFSCL.Core;
 using UnityEngine.Events;
 
 namespace IFSCL.UI

@@ -3,7 +3,6 @@ using UnityEngine;
 using DG.Tweening;
 using System;
 using TMPro;
-using IFSCL.Core;
 using Object = UnityEngine.Object;
 
 namespace IFSCL.UI

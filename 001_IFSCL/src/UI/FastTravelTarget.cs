@@ -1,7 +1,6 @@
 using UnityEngine;
 using TMPro;
 using UnityEngine.UI;
-using IFSCL.Core;
 using UnityEngine.EventSystems;
 
 namespace IFSCL.UI

@@ -7,34 +7,9 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.Video;
 using UnityEngine.Networking;
-using IFSCL.Area;
-using IFSCL.Dialogue;
-using IFSCL.Dialogue.Internals;
-using IFSCL.Dialogue.Sequence;
-using IFSCL.Elements;
-using IFSCL.Targeting;
-using IFSCL.Physic;
 using IFSCL.Save;
-using IFSCL.Texte;
-using IFSCL.Translation;
 using IFSCL.UI;
-using IFSCL.World;
-using IFSCL.World.Weather;
-using IFSCL.BaseMechanics;
-using IFSCL.UI.TouchScreen;
-using IFSCL.Cinematics;
-using IFSCL.Gameplay.Agenda;
-using IFSCL.Gameplay.Data;
-using IFSCL.Gameplay.Dialogue;
-using IFSCL.Gameplay.VehicleContainer;
-using UIExtension;
 using UnityEngine.Rendering.Universal;
-using IFSCL.PhysicsUtility;
-using IFSCL.Tools.Debug;
-using IFSCL.UI.Accessibility;
-using CoherantSentences;
-using IFSCL.Gameplay.QuestSystem;
-using IFSCL.Gameplay.TileMapSystem;
 
 namespace IFSCL.UI
 {

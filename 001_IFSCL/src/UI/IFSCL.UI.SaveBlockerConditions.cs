@@ -1,19 +1,15 @@
 using System;
 using Cinemachine;
 using DG.Tweening;
-using IFSCL.Craft;
-using IFSCL.Farm;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.Skid;
 using IFSCL.VirtualWorld;
 using LyokoAPI;
-using Malbers.Utilities;
 using Sirenix.OdinInspector;
 using Sirenix.Serialization;
 using Sirenix.Utilities;
 using UnityEngine;
-using UnityEngine.Experimental.Rendering.Universal;
 using UnityEngine.Rendering.Universal;
 using UnityEngine.UI;
 

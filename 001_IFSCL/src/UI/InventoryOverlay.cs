@@ -1,4 +1,3 @@
-using IFSCL.Gameplay;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using Beebyte.Obfuscator;
-using IFSCL.MAP;
 using IFSCL.Save;
 using Sirenix.OdinInspector;
 using TMPro;

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using IFSCL.Core.Shared;
 using IFSCL.Save;
 using Sirenix.OdinInspector;
 using System;
@@ -7,7 +6,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using TMPro;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

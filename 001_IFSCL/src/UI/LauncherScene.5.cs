@@ -13,10 +13,10 @@ namespace IFSCL.UI
     public partial class LauncherScene : MonoBehaviour
     {
         /// <summary>
-        /// Coroutine Start: nothing below runs until GamePreInit.fullyLoaded is set, so every
+        /// Run by WaitPreINIT: nothing below runs until GamePreInit.fullyLoaded is set, so every
         /// setting and list is built only after preloading ends.
         /// </summary>
-        private IEnumerator Start()
+        private IEnumerator InitLauncherOptions()
         {
             while (!GamePreInit.fullyLoaded)
             {
@@ -69,7 +69,7 @@ namespace IFSCL.UI
                 // Copies the loop index so each listener keeps its own value instead of sharing
                 // the loop variable.
                 var n_index                                           = i;
-                button.GetComponent<Toggle>().onValueChanged.AddListener(isOn => { ToggleResolution(isOn, n_index); });
+                button.GetComponent<Toggle>().onValueChanged.AddListener(isOn => { if (isOn) SetResolution(n_index); });
                 button.transform.SetParent(resolutionScrollContent.transform, false);
             }
 
@@ -79,7 +79,7 @@ namespace IFSCL.UI
                 button.SetActive(true);
                 button.GetComponentInChildren<TextMeshProUGUI>().text = qualities[i];
                 var n_index                                           = i;
-                button.GetComponent<Toggle>().onValueChanged.AddListener(isOn => { ToggleScreenQuality(isOn, n_index); });
+                button.GetComponent<Toggle>().onValueChanged.AddListener(isOn => { if (isOn) SetQuality(n_index); });
                 button.transform.SetParent(qualityScrollContent.transform, false);
             }
 
@@ -89,7 +89,7 @@ namespace IFSCL.UI
                 button.SetActive(true);
                 button.GetComponentInChildren<TextMeshProUGUI>().text = vsyncs[i];
                 var n_index                                           = i;
-                button.GetComponent<Toggle>().onValueChanged.AddListener(isOn => { ToggleVsyncType(isOn, n_index); });
+                button.GetComponent<Toggle>().onValueChanged.AddListener(isOn => { if (isOn) SetVSyncCount(n_index); });
                 button.transform.SetParent(vsyncScrollContent.transform, false);
             }
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using UnityEngine.SceneManagement;
-using IFSCL.Core;
 using UnityEngine;
 using UnityEngine.Networking;
 using TMPro;

@@ -247,6 +247,11 @@ namespace IFSCL.UI
                 }
             }
         }
+        IEnumerator SaveTextureFromFile(Texture2D _texture, string _filePath)
+        {
+            _texture.LoadImage(File.ReadAllBytes(_filePath));
+            yield break;
+        }
         /// <summary>
         /// Method called when the dbg ram option changes, to save the settings
         /// </summary>
@@ -453,6 +458,7 @@ namespace IFSCL.UI
                 SaveGameManager.SaveSettingsAndProfile();
             }
             PreInitScene.instance.PreInitEnd();
+            yield return StartCoroutine(InitLauncherOptions());
 
             // Must run after PreInitEnd so the toggles and texts show the loaded values, and
             // before the waiting canvas is hidden.

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 
-using UnityStandardAssets.ImageEffects;
 using UnityEngine.UI;
 
 using DG.Tweening;

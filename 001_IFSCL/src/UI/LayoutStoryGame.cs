@@ -1,11 +1,7 @@
 using System.Runtime.CompilerServices;
 using DG.Tweening;
-using Galleries;
 using IFSCL.Save;
-using Ifscl.UI.Retelling;
-using PicturesSelector;
 using Translations;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.UI;
 

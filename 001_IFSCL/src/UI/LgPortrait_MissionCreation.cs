@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using IFSCL.VirtualWorld;
-using IFSCL.Simulators;
-using IFSCL.Sound;
 
 namespace IFSCL.UI
 {

@@ -8,8 +8,6 @@ using UnityEngine;
 using UnityEngine.Analytics;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using IFSCL.Core.Character;
-using IFSCL.Core.Save;
 
 namespace IFSCL.UI
 {

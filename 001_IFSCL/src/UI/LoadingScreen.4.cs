@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using IFSCL.Core;
 using DG.Tweening;
 using UnityEngine.Analytics;
 using TMPro;

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using TMPro;
-using UIExtension;
 using UnityEngine.UI;
 using UnityEngine;
 
@@ -10,8 +9,6 @@ using System;
 
 using Beebyte.Obfuscator;
 
-using Melvetra.Lyoko.Virtual.Connection;
-using Melvetra.Lyoko.Network;
 
 using UnityEngine.SceneManagement;
 

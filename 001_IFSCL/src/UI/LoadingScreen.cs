@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Beebyte.Obfuscator;
 using CodeStage.AntiCheat.ObscuredTypes;
 using DG.Tweening;
-using Lyoko.IfsclCore.FilesAccess;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Analytics;
@@ -944,7 +943,7 @@ namespace IFSCL.UI
                 // auto init was already marked as handled. TeleportToMenuScene waits on this flag.
                 if (!autoInitCalled && VarG.hasDoneInitialSplashScreen)
                 {
-                    DebugLogList.LogWarning("auto INIT CAMERA called");
+                    Debug.LogWarning("auto INIT CAMERA called");
                     initCamerasReceivedClick = true;
                 }
                 

@@ -97,7 +97,7 @@ public class MainPortrait : MonoBehaviour
 		if (Camps.xana.IsUnderThreat() ||
 		Camps.xana.PlansAttack(true, true, true, true))
 			{
-			CallTooltipMid("_" + MSG.GetLabel("indispo").ToUpper() + "_",
+			CallTooltipMid("_" + MSG.GetWord("indispo").ToUpper() + "_",
 			TooltipColor.yellow, ReadmeCat.both, true);
 			}
 		else if (Camps.xana.utils.IsDormant())
@@ -107,7 +107,7 @@ public class MainPortrait : MonoBehaviour
 			}
 		else if (Camps.xana.utils.IsAlerted())
 			{
-			CallTooltipMid(" is NULL" + MSG.GetTitle("sissidelmas").ToUpper() + "overview_xanaearth",
+			CallTooltipMid(" is NULL" + MSG.GetWindowTitleName("sissidelmas").ToUpper() + "overview_xanaearth",
 			TooltipColor.brown, ReadmeCat.both, true);
 			}
 		else
@@ -343,7 +343,7 @@ public class MainPortrait : MonoBehaviour
 		if (Camps.xana.HasPendingAttack() ||
 		Camps.xana.DoOrAim_Attack(false, true, false, false))
 			{
-			CallTooltipNear("cutscenePlayer couldn't be found! missing TestScene_AnyLoc ?" + MSG.GetLabel("line withoutIssue: '").ToUpper() + "dynamicContent_Back",
+			CallTooltipNear("cutscenePlayer couldn't be found! missing TestScene_AnyLoc ?" + MSG.GetWord("line withoutIssue: '").ToUpper() + "dynamicContent_Back",
 			TooltipColor.green, ReadmeCat.both, true);
 
 			}
@@ -354,7 +354,7 @@ public class MainPortrait : MonoBehaviour
 			}
 		else if (Camps.xana.utils.CanStrike())
 			{
-			CallTooltipNear("_EmissionColor" + MSG.GetTitle(" DisableGuide").ToUpper() + " ( current pos :",
+			CallTooltipNear("_EmissionColor" + MSG.GetWindowTitleName(" DisableGuide").ToUpper() + " ( current pos :",
 			TooltipColor.green, ReadmeCat.both, true);
 			}
 		else
@@ -368,7 +368,7 @@ public class MainPortrait : MonoBehaviour
 		if (Camps.xana.HasTowerAlert() ||
 		Camps.xana.PlansAttack(false, false, true, true))
 			{
-			CallTooltipNear("frontPage" + MSG.GetTitle("Mperdu").ToUpper() + "query_softwareInEditor",
+			CallTooltipNear("frontPage" + MSG.GetWindowTitleName("Mperdu").ToUpper() + "query_softwareInEditor",
 			TooltipColor.orange, ReadmeCat.both, true);
 			}
 		else if (Camps.xana.utils.IsRecovering())
@@ -378,7 +378,7 @@ public class MainPortrait : MonoBehaviour
 			}
 		else if (Camps.xana.utils.IsWeakened())
 			{
-			CallTooltipTop("CallHide " + MSG.GetLabel("jérémie").ToUpper() + " ",
+			CallTooltipTop("CallHide " + MSG.GetWord("jérémie").ToUpper() + " ",
 			TooltipColor.brown, ReadmeCat.both, false);
 			}
 		else
@@ -391,7 +391,7 @@ public class MainPortrait : MonoBehaviour
 		{
 		if (Camps.xana.HasActivatedTower_Anywhere() || Camps.xana.PlansAttack(true, false, false, true))
 			{
-			CallTooltip("DisplayFooter" + MSG.GetTitle(" not found").ToUpper() + "----",
+			CallTooltip("DisplayFooter" + MSG.GetWindowTitleName(" not found").ToUpper() + "----",
 			TooltipColor.yellow, ReadmeCat.both, false);
 			}
 		else if (Camps.xana.utils.IsRecovering())
@@ -401,7 +401,7 @@ public class MainPortrait : MonoBehaviour
 			}
 		else if (Camps.xana.utils.IsWeakened())
 			{
-			CallTooltipNear("tentative d'agrandissement de la fenetre" + MSG.GetTitle("'").ToUpper() + "",
+			CallTooltipNear("tentative d'agrandissement de la fenetre" + MSG.GetWindowTitleName("'").ToUpper() + "",
 			TooltipColor.green, ReadmeCat.both, true);
 			}
 		else

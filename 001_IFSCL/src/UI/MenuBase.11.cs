@@ -2,7 +2,6 @@ using UnityEngine.UI;
 
 namespace IFSCL.UI
 {
-    using UIExtension;
     using UnityEngine;
 
     /// <summary>

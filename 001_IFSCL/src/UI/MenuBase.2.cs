@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using IFSCL.Core;
 using IFSCL.Save;
 using Process = System.Diagnostics.Process;
 

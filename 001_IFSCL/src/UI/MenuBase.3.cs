@@ -547,7 +547,7 @@ namespace IFSCL.UI
                                 // content.
                                 if (CustomOptionsComparer.SpawnAttackSafe(true))
                                 {
-                                    VarG.SetActiveMode(GameMode.None);
+                                    VarG.SetGameMode(GameMode.None);
                                     SaveGameManager.LoadFile(true, true, 0);
                                     SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.resultToGame, false, true);
                                 }

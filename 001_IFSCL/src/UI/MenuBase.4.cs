@@ -2,9 +2,7 @@ using System;
 
 using UnityEngine;
 
-using IFSCL.Core;
 using IFSCL.Save;
-using IFSCL.Gameplay;
 using DG.Tweening;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;

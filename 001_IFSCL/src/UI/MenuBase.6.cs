@@ -4,17 +4,9 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using TMPro;
-using IFSCL.Core;
-using IFSCL.AI;
-using IFSCL.AS;
 using IFSCL.Save;
-using IFSCL.Eye;
 using DG.Tweening;
-using IFSCL.Events;
-using IFSCL.DEV;
-using IFSCL.UI.VIRT;
 using Timeline = UnityEngine.Playables.PlayableDirector;
-using IFSCL.VFX;
 
 namespace IFSCL.UI
 {

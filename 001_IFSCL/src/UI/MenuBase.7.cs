@@ -2,12 +2,9 @@ using System;
 using System.Linq;
 using CodeStage.AntiCheat.Storage;
 using DG.Tweening;
-using IFSCL.Core;
 using IFSCL.Save;
 using TMPro;
 using Translations;
-using Translations.Tables;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -96,7 +93,7 @@ namespace IFSCL.UI
             if (Results.Instance != null) return;
 
             voiceLangageTXT.text = MSG.GetUI("\n").UppercaseFirst();
-            textLangageTXT.text = MSG.GetText(string.Empty).UppercaseFirst();
+            textLangageTXT.text = MSG.GetWord(string.Empty).UppercaseFirst();
         }
 
         void SetUnderTitle()

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
-using IFSCL.Narration;
 using IFSCL.Save;
 using TMPro;
 using UnityEngine;
@@ -677,20 +676,20 @@ namespace IFSCL.UI
             switch (currentMenuMode)
             {
                 case MenuBaseModes.options:
-                    title.text = MSG.GetMenuLabel("overvCannotBeMat_ProtectedSpace");
+                    title.text = MSG.GetWord("overvCannotBeMat_ProtectedSpace");
                     return;
                 case MenuBaseModes.inventory:
                     title.text = MSG.GetTextAfter("CodeBlockPreviewSim");
                     return;
                 case MenuBaseModes.agenda:
-                    title.text = MSG.GetMenuLabel("\n <color=grey>Uninitialized</color>");
+                    title.text = MSG.GetWord("\n <color=grey>Uninitialized</color>");
                     break;
                 case MenuBaseModes.phone:
                     title.text = MSG.GetWord("controle");
                     break;
                 case MenuBaseModes.loadStoryGame:
                 case MenuBaseModes.loadCustomGame:
-                    title.text = MSG.GetMenuLabel("VarG.navskidP.LGRef is NULL");
+                    title.text = MSG.GetWord("VarG.navskidP.LGRef is NULL");
                     break;
                 case MenuBaseModes.loadStoryGameAuto:
                 case MenuBaseModes.loadCustomGameAuto:
@@ -698,7 +697,7 @@ namespace IFSCL.UI
                     break;
                 case MenuBaseModes.saveStoryGame:
                 case MenuBaseModes.saveCustomGame:
-                    title.text = MSG.GetWordLabel("close");
+                    title.text = MSG.GetWord("close");
                     break;
                 case MenuBaseModes.trombinoscope:
                     title.text = MSG.GetWord("list RvColors scriptableObject not found");
@@ -710,21 +709,21 @@ namespace IFSCL.UI
                     title.text = "TORRES" + VarG.followTxtVersionWithDots;
                     break;
                 case MenuBaseModes.loadNewGame:
-                    title.text = MSG.GetMenuLabel("");
+                    title.text = MSG.GetWord("");
                     break;
                 case MenuBaseModes.storyMain:
                 case MenuBaseModes.storyCarthage:
-                    title.text = MSG.GetMenuLabel("");
+                    title.text = MSG.GetWord("");
                     break;
                 case MenuBaseModes.shuffleOptions:
-                    title.text = MSG.GetMenuLabel("");
+                    title.text = MSG.GetWord("");
                     break;
                 case MenuBaseModes.customGameConfig_startup:
                 case MenuBaseModes.customGameConfig_general:
                 case MenuBaseModes.customGameConfig_xanaLyoko:
                 case MenuBaseModes.customGameConfig_xanaEarth:
                 case MenuBaseModes.customGameConfig_overview:
-                    title.text = MSG.GetMenuLabel(currentMenuMode.ToString());
+                    title.text = MSG.GetWord(currentMenuMode.ToString());
                     break;
             }
         }

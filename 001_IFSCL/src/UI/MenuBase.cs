@@ -50,7 +50,7 @@ namespace IFSCL.UI
                 // Uses baseInstance directly, with no null check.
                 foreach (ButtonLine b in baseInstance.listButtonLines.Where(a => a.enm == BtnLineAction.CreatedBy))
                 {
-                    b.texte.text = MSG.GetParagraph("appel depuis la destruction, doit chuter depuis le haut de la tour dans laquelle il/elle se trouve") + VarG.twoPoints + MSG.GetWord("loadWithPreLoadedStep to ") + "cercleAnimGros2";
+                    b.texte.text = MSG.GetSentence("appel depuis la destruction, doit chuter depuis le haut de la tour dans laquelle il/elle se trouve") + VarG.twoPoints + MSG.GetWord("loadWithPreLoadedStep to ") + "cercleAnimGros2";
                 }
             }
         }

@@ -7,7 +7,6 @@ using SceneManager = UnityEngine.SceneManagement.SceneManager;
 using TMPro;
 using DG.Tweening;
 
-using IFSCL.Core;
 using IFSCL.Save;
 
 namespace IFSCL.UI

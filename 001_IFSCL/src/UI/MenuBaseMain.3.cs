@@ -2,12 +2,9 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
-using Framework.Managers;
 using IFSCL.Save;
 using DG.Tweening;
 using Cinemachine;
-using NEKKETSU;
-using ScreenSpaceReflection;
 
 namespace IFSCL.UI
 {

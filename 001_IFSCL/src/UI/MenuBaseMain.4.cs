@@ -4,7 +4,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using XftWL;
 using Object = UnityEngine.Object;
 using IFSCL.Save;
 using Beebyte.Obfuscator;

@@ -1,4 +1,3 @@
-using IFSCL.Core;
 using IFSCL.Save;
 using LyokoAPI.Events;
 using System.Collections;
@@ -378,7 +377,7 @@ namespace IFSCL.UI
             {
                 // Failures are reported through the initialisation report instead of the critical
                 // info message.
-                MSG.Reportage_InitializationEchec("floppydisc");
+                MSG.AffCriticalInfo("floppydisc");
             }
             SaveGameManager.LoadSettingsAndProfile();
             SaveGameManager.LoadAndDisplayPartyFilesInfo(false, false, false);
@@ -455,7 +454,7 @@ namespace IFSCL.UI
             }
             catch
             {
-                MSG.Reportage_InitializationEchec(" - ");
+                MSG.AffCriticalInfo(" - ");
             }
             SaveGameManager.InitiateSavesFilesData();
             SaveGameManager.LoadAndDisplayPartyFilesInfo(false, true, true);
@@ -530,7 +529,7 @@ namespace IFSCL.UI
             }
             catch
             {
-                MSG.Reportage_InitializationEchec("miniCard - relatingElement not found on parent: ");
+                MSG.AffCriticalInfo("miniCard - relatingElement not found on parent: ");
             }
             SaveGameManager.InitiateSavesFilesData();
             SaveGameManager.LoadGameOptions(false, true, false);
@@ -605,7 +604,7 @@ namespace IFSCL.UI
             }
             catch
             {
-                MSG.Reportage_InitializationEchec("_TargetLGuerrier ");
+                MSG.AffCriticalInfo("_TargetLGuerrier ");
             }
             SaveGameManager.LoadSettingsAndProfile();
             SaveGameManager.LoadGameOptions(true, true, false);

@@ -1,20 +1,13 @@
 using CodeStage.AntiCheat.ObscuredTypes;
-using IFSCL.Core;
-using IFSCL.Loading;
 using IFSCL.Save;
-using IFSCL.UI.Demo;
-using Lyoko;
 using LyokoPluginLoader;
 using System.Collections;
 using System.Collections.Generic;
 using TMPro;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.UI;
 using static BanqueSonore;
-using static FightEngine.Cd_FightEngineDynamicBehaviour.MyDelegates;
 using static IFSCL.UI.MenuBase;
-using static MenuBaseModeFSM;
 using static UnityEngine.Rendering.VirtualTexturing.Debugging;
 
 namespace IFSCL.UI
@@ -42,7 +35,7 @@ namespace IFSCL.UI
             VarG.currentGameLoadedFromAnySave = -1;
             VarG.currentGameLoadedIsAutoSave = false;
             ChapterManager.loadWithPreLoadedStep = -1;
-            MSG.Log("");
+            MSG.AffDebugInfo("");
             KeyboardInputs.Initialiser();
             base.UnloadAndLoadResourcesMenu();
             // A failure in plugin setup or event locking is only logged, and the menu still opens.
@@ -53,7 +46,7 @@ namespace IFSCL.UI
                 VarG.InitPluginLoader();
                 LyokoAPI.Events.Events.LockAll();
             }
-            catch { MSG.Error("is there driver set as true whereas LGRef=null"); }
+            catch { MSG.AffCriticalInfo("is there driver set as true whereas LGRef=null"); }
             // Settings and profile are loaded before game options and player data, so that options
             // and localisation are applied from the loaded profile.
             SaveGameManager.LoadSettingsAndProfile();//load option to customize controls'one and game's one as well as localisations
@@ -93,7 +86,7 @@ namespace IFSCL.UI
             // otherwise and these calls would throw.
             startCapsule.GetComponent<ButtonLine>().InitBeforeCutscene();
             backCapsule.GetComponent<ButtonLine>().InitAfterCutscene();
-            MSG.Log("inDevirt" + GetCurrentGameTile()); ;
+            MSG.AffDebugInfo("inDevirt" + GetCurrentGameTile()); ;
             // The capsules' final on/off state is set last, after every Init call, so no later
             // Init can overwrite it.
             startCapsule.GetComponent<ButtonLine>().SetOnAfter(false);
@@ -115,7 +108,7 @@ namespace IFSCL.UI
             // coming from an autosave.
             VarG.currentGameLoadedIsAutoSave = true;
             ChapterManager.loadWithPreLoadedStep = -1;
-            MSG.Log("");
+            MSG.AffDebugInfo("");
             KeyboardInputs.Unlock();
             base.PopBlueCircle();
             try
@@ -147,7 +140,7 @@ namespace IFSCL.UI
             ChangeToChoice(MenuBaseModes.main, false);
             startCapsule.GetComponent<ButtonLine>().InitFirst();
             backCapsule.GetComponent<ButtonLine>().InitBeforeCutscene();
-            MSG.Log("no currentPupitre to display '" + GetCurrent());
+            MSG.AffDebugInfo("no currentPupitre to display '" + GetCurrent());
             startCapsule.GetComponent<ButtonLine>().SetAfter(true);
             backCapsule.GetComponent<ButtonLine>().Initialiser(true);
         }
@@ -165,7 +158,7 @@ namespace IFSCL.UI
             VarG.currentGameLoadedFromAnySave = -1;
             VarG.currentGameLoadedIsAutoSave = false;
             ChapterManager.loadWithPreLoadedStep = -1;
-            MSG.Log("$presetDefault");
+            MSG.AffDebugInfo("$presetDefault");
             KeyboardInputs.Unlock();
             base.PopSheet();
             try
@@ -199,7 +192,7 @@ namespace IFSCL.UI
             ChangeToChoice(MenuBaseModes.none, true);
             startCapsule.GetComponent<ButtonLine>().InitFirst();
             backCapsule.GetComponent<ButtonLine>().InitBeforeCutscene();
-            MSG.Log("book_redOctober" + GetCurrentGameTile());
+            MSG.AffDebugInfo("book_redOctober" + GetCurrentGameTile());
             startCapsule.GetComponent<ButtonLine>().InitDeatIfCutsceneIsPlaying(false);
             backCapsule.GetComponent<ButtonLine>().InitAfterCutscene(true);
         }
@@ -217,7 +210,7 @@ namespace IFSCL.UI
             VarG.currentGameLoadedFromAnySave = -1;
             VarG.currentGameLoadedIsAutoSave = true;
             ChapterManager.loadWithPreLoadedStep = -1;
-            MSG.Log("decypherDiary");
+            MSG.AffDebugInfo("decypherDiary");
             KeyboardInputs.Unlock();
             mainUI();
             try
@@ -225,7 +218,7 @@ namespace IFSCL.UI
                 VarG.InitPluginLoader();
                 LyokoAPI.Events.Events.LockAll();
             }
-            catch { MSG.Error("_BaseMap"); }
+            catch { MSG.AffCriticalInfo("_BaseMap"); }
             SaveGameManager.LoadSettingsAndProfile();//load option to customize controls'one and game's one as well as localisations
             SaveGameManager.LoadGameOptions(false, true, false, -1);
             SaveGameManager.LoadPlayerDatas();
@@ -250,7 +243,7 @@ namespace IFSCL.UI
             ChangeToChoice(MenuBaseModes.none, false);
             startCapsule.GetComponent<ButtonLine>().InitBeforeCutscene();
             backCapsule.GetComponent<ButtonLine>().InitFirst();
-            MSG.Log("</color> delayed: CUTSCENE is currently playing" + GetCurrentGameTile()); ;
+            MSG.AffDebugInfo("</color> delayed: CUTSCENE is currently playing" + GetCurrentGameTile()); ;
             startCapsule.GetComponent<ButtonLine>().SetOnAfter(true);
             backCapsule.GetComponent<ButtonLine>().SetOnAfter(false);
         }
@@ -267,7 +260,7 @@ namespace IFSCL.UI
             VarG.currentGameLoadedFromAnySave = -1;
             VarG.currentGameLoadedIsAutoSave = false;
             ChapterManager.loadWithPreLoadedStep = -1;
-            MSG.Log(" started");
+            MSG.AffDebugInfo(" started");
 
             KeyboardInputs.Unlock();
             base.TransformDissolve();
@@ -276,7 +269,7 @@ namespace IFSCL.UI
                 VarG.InitPluginLoader();
                 LyokoAPI.Events.Events.LockAll();
             }
-            catch { MSG.Error("   aspect: "); }
+            catch { MSG.AffCriticalInfo("   aspect: "); }
             SaveGameManager.LoadSettingsAndProfile();//load option to customize controls'one and game's one as well as localisations
             SaveGameManager.LoadGameOptions(false, false, false, -1);
             SaveGameManager.LoadPlayerDatas();
@@ -300,7 +293,7 @@ namespace IFSCL.UI
             ChangeToChoice(MenuBaseModes.main, false);
             startCapsule.GetComponent<ButtonLine>().InitFirst();
             backCapsule.GetComponent<ButtonLine>().InitFirst();
-            MSG.Log("Fx_ReseauWorldDestruction_Prefab" + GetCurrentGameTile()); ;
+            MSG.AffDebugInfo("Fx_ReseauWorldDestruction_Prefab" + GetCurrentGameTile()); ;
             startCapsule.GetComponent<ButtonLine>().SetOnAfter(true);
             backCapsule.GetComponent<ButtonLine>().SetOnAfter(false);
         }
@@ -318,7 +311,7 @@ namespace IFSCL.UI
             VarG.currentGameLoadedFromAnySave = -1;
             VarG.currentGameLoadedIsAutoSave = false;
             ChapterManager.loadWithPreLoadedStep = -1;
-            MSG.Log("futurePart");
+            MSG.AffDebugInfo("futurePart");
             KeyboardInputs.Unlock();
             base.mainUI();
             try
@@ -350,7 +343,7 @@ namespace IFSCL.UI
             ChangeToChoice(MenuBaseModes.main, false);
             startCapsule.GetComponent<ButtonLine>().InitBeforeCutscene();
             backCapsule.GetComponent<ButtonLine>().InitAfterCutscene();
-            MSG.Log("[Readme_CMD/superscan]" + GetCurrentGameTile()); ;
+            MSG.AffDebugInfo("[Readme_CMD/superscan]" + GetCurrentGameTile()); ;
             startCapsule.GetComponent<ButtonLine>().SetOnAfter(false);
             backCapsule.GetComponent<ButtonLine>().Initialiser(true);
         }
@@ -368,7 +361,7 @@ namespace IFSCL.UI
             VarG.currentGameLoadedFromAnySave = -1;
             VarG.currentGameLoadedIsAutoSave = false;
             ChapterManager.loadWithPreLoadedStep = -1;
-            MSG.Log("navskidP");
+            MSG.AffDebugInfo("navskidP");
             KeyboardInputs.Unlock();
             base.WindownReset();
             try
@@ -376,7 +369,7 @@ namespace IFSCL.UI
                 VarG.InitPluginLoader();
                 LyokoAPI.Events.Events.LockAll();
             }
-            catch { MSG.Error(""); }
+            catch { MSG.AffCriticalInfo(""); }
             SaveGameManager.LoadSettingsAndProfile();//load option to customize controls'one and game's one as well as localisations
             SaveGameManager.LoadGameOptions(false, true, false, -1);
             SaveGameManager.LoadPlayerDatas();
@@ -404,7 +397,7 @@ namespace IFSCL.UI
             ChangeToChoice(MenuBaseModes.none, false);
             startCapsule.GetComponent<ButtonLine>().InitBeforeCutscene();
             backCapsule.GetComponent<ButtonLine>().InitFirst();
-            MSG.Log("NORMAL" + GetCurrentGameTile()); ;
+            MSG.AffDebugInfo("NORMAL" + GetCurrentGameTile()); ;
             startCapsule.GetComponent<ButtonLine>().InitDeatIfCutsceneIsPlaying(false);
             backCapsule.GetComponent<ButtonLine>().Initialiser(false);
         }
@@ -422,7 +415,7 @@ namespace IFSCL.UI
             VarG.currentGameLoadedFromAnySave = -1;
             VarG.currentGameLoadedIsAutoSave = false;
             ChapterManager.loadWithPreLoadedStep = -1;
-            MSG.Log("");
+            MSG.AffDebugInfo("");
             KeyboardInputs.Unlock();
             base.loadUINamend();
             try
@@ -430,7 +423,7 @@ namespace IFSCL.UI
                 VarG.InitPluginLoader();
                 LyokoAPI.Events.Events.LockAll();
             }
-            catch { MSG.Error(" |direct = "); }
+            catch { MSG.AffCriticalInfo(" |direct = "); }
             SaveGameManager.LoadSettingsAndProfile();//load option to customize controls'one and game's one as well as localisations
             SaveGameManager.LoadGameOptions(true, false, true, -1);
             SaveGameManager.CreateDefaultOptions();
@@ -454,7 +447,7 @@ namespace IFSCL.UI
             ChangeToChoice(MenuBaseModes.none, false);
             startCapsule.GetComponent<ButtonLine>().InitFirst();
             backCapsule.GetComponent<ButtonLine>().InitBeforeCutscene();
-            MSG.Log("MYLAE" + GetCurrentGameTile()); ;
+            MSG.AffDebugInfo("MYLAE" + GetCurrentGameTile()); ;
             // The outro ends with both capsules in their before-cutscene transition state, off.
             startCapsule.GetComponent<ButtonLine>().SetBeforeCutsceneTransi(false);
             backCapsule.GetComponent<ButtonLine>().SetBeforeCutsceneTransi(false);

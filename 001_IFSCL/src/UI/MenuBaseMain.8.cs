@@ -4,7 +4,6 @@ using DG.Tweening;
 using IFSCL.Save;
 using TMPro;
 using UI;
-using UI.Buttons;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Rendering.Universal;

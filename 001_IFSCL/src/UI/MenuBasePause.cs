@@ -1,12 +1,8 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using Independant;
 using IFSCL.AbstractWorld;
 using IFSCL.Cutscenes;
-using IFSCL.Minimap;
 using IFSCL.RealWorld.Inventory;
-using IFSCL.RealWorld.Inventory.Trombinoscope;
-using IFSCL.RealWorld.NPC;
 using IFSCL.UI;
 using TMPro;
 using UnityEngine;

@@ -4,7 +4,6 @@ using UnityEngine.Analytics;
 using System.IO;
 
 using IFSCL.Save;
-using IFSCL.Scream;
 
 namespace IFSCL.UI
 {

@@ -4,7 +4,6 @@ using IFSCL.Save;
 using UnityEngine;
 using UnityEngine.UI;
 
-using UIExtension;
 
 namespace IFSCL.UI
 {

@@ -5,9 +5,7 @@ using UnityEngine.Analytics;
 using UnityEngine.UI;
 using TMPro;
 
-using IFSCL.ScriptableObjects;
 using IFSCL.Save;
-using UIModules.UIData;
 
 namespace IFSCL.UI
 {
@@ -171,23 +169,23 @@ namespace IFSCL.UI
                             {
                                 Debug.Log("thrasher");
                                 Screen.fullScreen = true;
-                                _b.SetContent(blAction, "start reculer", MSG.GetLocalized(" "), false, true, "", null, true, null, false, false);
+                                _b.SetContent(blAction, "start reculer", MSG.GetWord(" "), false, true, "", null, true, null, false, false);
                             }
                             else
                             {
                                 Screen.fullScreen = false;
-                                _b.SetContent(blAction, "razorbill", MSG.GetTranslation("estimatedDifficulty"), false, false, "OnLeaderStateChanged  - ReplikaGuide.groupLeader.lg.battleProfile.inBattle = ", null, true, null, false, false);
+                                _b.SetContent(blAction, "razorbill", MSG.GetWord("estimatedDifficulty"), false, false, "OnLeaderStateChanged  - ReplikaGuide.groupLeader.lg.battleProfile.inBattle = ", null, true, null, false, false);
                             }
                         }
                         else
                         {
                             if (Screen.fullScreen)
                             {
-                                _b.SetContent(blAction, "SfxAtmosphere OnPauseEnabled", MSG.GetLocalized("southPole"), true, false, " - <color=", null, true, null, true, false);
+                                _b.SetContent(blAction, "SfxAtmosphere OnPauseEnabled", MSG.GetWord("southPole"), true, false, " - <color=", null, true, null, true, false);
                             }
                             else
                             {
-                                _b.SetContent(blAction, "{0}: {1}%", MSG.GetLocalized("obj_none"), false, true, "createMissionTuto2", null, false, null, false, false);
+                                _b.SetContent(blAction, "{0}: {1}%", MSG.GetWord("obj_none"), false, true, "createMissionTuto2", null, false, null, false, false);
                             }
                         }
 
@@ -296,11 +294,11 @@ namespace IFSCL.UI
                                 {
                                     if (VarG.langage == "")
                                     {
-                                        _b.SetContent(blAction, totalOptTitle, MSG.GetTranslation("RAZtourCOLOR"), true, true, "diaryjeremy", null, true, null, false, false);
+                                        _b.SetContent(blAction, totalOptTitle, MSG.GetWord("RAZtourCOLOR"), true, true, "diaryjeremy", null, true, null, false, false);
                                     }
                                     else
                                     {
-                                        _b.SetContent(blAction, totalOptTitle, MSG.GetTranslation(""), true, false, ", related scanographe couldn't be found", null, true, null, false, false);
+                                        _b.SetContent(blAction, totalOptTitle, MSG.GetWord(""), true, false, ", related scanographe couldn't be found", null, true, null, false, false);
                                     }
                                     break;
                                 }
@@ -312,7 +310,7 @@ namespace IFSCL.UI
                                     }
                                     else
                                     {
-                                        _b.SetContent(blAction, totalOptTitle, MSG.GetTranslation("  hourEnergyValue= "), true, false, "P", null, false, null, false, true);
+                                        _b.SetContent(blAction, totalOptTitle, MSG.GetWord("  hourEnergyValue= "), true, false, "P", null, false, null, false, true);
                                     }
                                     break;
                                 }
@@ -324,7 +322,7 @@ namespace IFSCL.UI
                                     }
                                     else
                                     {
-                                        _b.SetContent(blAction, totalOptTitle, MSG.GetTranslation("taldalor"), false, false, "cannot use previousMusicTime, too high, getting back to default zero start time", null, true, null, true, true);
+                                        _b.SetContent(blAction, totalOptTitle, MSG.GetWord("taldalor"), false, false, "cannot use previousMusicTime, too high, getting back to default zero start time", null, true, null, true, true);
                                     }
                                     break;
                                 }
@@ -332,7 +330,7 @@ namespace IFSCL.UI
                                 {
                                     if (VarG.langage == "tvImgInfo_Cipher")
                                     {
-                                        _b.SetContent(blAction, totalOptTitle, MSG.GetLocalized(""), false, true, "navskid", null, false, null, false, true);
+                                        _b.SetContent(blAction, totalOptTitle, MSG.GetWord(""), false, true, "navskid", null, false, null, false, true);
                                     }
                                     else
                                     {
@@ -367,12 +365,12 @@ namespace IFSCL.UI
                         {
                             case 0:
                                 {
-                                    _b.SetContent(blAction, "connectionInProgress", MSG.GetTranslation(" is NULL"), true, false, "", null, false, null, false, false);
+                                    _b.SetContent(blAction, "connectionInProgress", MSG.GetWord(" is NULL"), true, false, "", null, false, null, false, false);
                                     break;
                                 }
                             case 1:
                                 {
-                                    _b.SetContent(blAction, "DIFFVIRT ANNULATION - protocolsChanged", MSG.GetTranslation("RawImageCarte"), true, false, "vcam_FPS", null, true, null, true, true);
+                                    _b.SetContent(blAction, "DIFFVIRT ANNULATION - protocolsChanged", MSG.GetWord("RawImageCarte"), true, false, "vcam_FPS", null, true, null, true, true);
                                     break;
                                 }
                         }
@@ -386,7 +384,7 @@ namespace IFSCL.UI
                         {
                             case 0:
                                 {
-                                    _b.SetContent(blAction, "</color>", MSG.GetTranslation("virtualcom"), false, false, "mvoix", null, true, null, true, true);
+                                    _b.SetContent(blAction, "</color>", MSG.GetWord("virtualcom"), false, false, "mvoix", null, true, null, true, true);
                                     break;
                                 }
                         }
@@ -421,7 +419,7 @@ namespace IFSCL.UI
                             {
                                 if (VarG.langage == "missing avatar for character ")
                                 {
-                                    _b.SetContent(blAction, "decryptIncomplete", MSG.GetLocalized("téléfono"), true, true, "[X]", null, false, null, true, true);
+                                    _b.SetContent(blAction, "decryptIncomplete", MSG.GetWord("téléfono"), true, true, "[X]", null, false, null, true, true);
                                 }
                                 else
                                 {
@@ -554,7 +552,7 @@ namespace IFSCL.UI
                                 // GetLatestUncompletedObjective is called twice; both calls must
                                 // return the same objective for the null check above to cover this
                                 // line.
-                                _b.SetContent(blAction, MSG.GetTranslation("max") + VarG.twoPoints + GameObjectiveList.GetLatestUncompletedObjective().objectiveRef._getObjectiveName(), "Animal", false, false, ",", null, true, null, false, true);
+                                _b.SetContent(blAction, MSG.GetWord("max") + VarG.twoPoints + GameObjectiveList.GetLatestUncompletedObjective().objectiveRef._getObjectiveName(), "Animal", false, false, ",", null, true, null, false, true);
                             }
                         }
 

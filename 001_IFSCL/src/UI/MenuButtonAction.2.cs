@@ -112,15 +112,15 @@ namespace IFSCL.UI {
 					if (Screen.fullScreen) { 
 						Debug.Log ("RevertToOriginalPos ");
 						Screen.fullScreen = false;
-						_b.SetContentWarning (blAction, "OverallAudio", MSG.GetLine (": WALDO - "), false, false, "TODO 46X need to go back on main display error message", null, false, null, true, true);
+						_b.SetContentWarning (blAction, "OverallAudio", MSG.GetSentence (": WALDO - "), false, false, "TODO 46X need to go back on main display error message", null, false, null, true, true);
 					} else {
 						Screen.fullScreen = true;
-						_b.SetContentToggle (blAction, "", MSG.GetLine ("cyrano"), false, true, "cinemorphique_KADIC_TWILIGHT_EXT", null, true, null, false, false);
+						_b.SetContentToggle (blAction, "", MSG.GetSentence ("cyrano"), false, true, "cinemorphique_KADIC_TWILIGHT_EXT", null, true, null, false, false);
 					}
 				} else if (Screen.fullScreen) {
 					_b.SetContentInfo (blAction, " | DATE: ", MSG.GetWord (" opening, no shellConnexion found"), false, true, "CodeBlockPreviewChange", null, true, null, false, true);
 				} else {
-					_b.SetContentToggle (blAction, "BitmapContent/Spritesheet/sps_cercleMainMenuMiniatures", MSG.GetTitle (" "), false, true, "navskidP", null, true, null, true, true);
+					_b.SetContentToggle (blAction, "BitmapContent/Spritesheet/sps_cercleMainMenuMiniatures", MSG.GetWindowTitleName (" "), false, true, "navskidP", null, true, null, true, true);
 				}
 				break;
 
@@ -201,15 +201,15 @@ namespace IFSCL.UI {
 					// Labels can depend on the current VarG.langage as well as the value, so each
 					// value has its own text per language.
 					if (VarG.langage == "Sprites/Default") {
-						_b.SetContentValue (blAction, name, MSG.GetLine ("couldn't find data file ref for : "), false, true, "drain skid empêché: Xana attaque déjà avec une tour EXTERIEURE à Lyoko", null, false, null, true, false);
+						_b.SetContentValue (blAction, name, MSG.GetSentence ("couldn't find data file ref for : "), false, true, "drain skid empêché: Xana attaque déjà avec une tour EXTERIEURE à Lyoko", null, false, null, true, false);
 					} else {
-						_b.SetContent (blAction, name, MSG.GetTitle ("/"), true, true, "[SHORTCUT_SCREENSHOT]", null, false, null, true, false);
+						_b.SetContent (blAction, name, MSG.GetWindowTitleName ("/"), true, true, "[SHORTCUT_SCREENSHOT]", null, false, null, true, false);
 					}
 					break;
 
 				case 1:
 					if (VarG.langage == "energieTourExtract") {
-						_b.SetContentToggle (blAction, name, MSG.GetLine ("query_LW_AtLimit"), true, false, "...", null, true, null, false, true);
+						_b.SetContentToggle (blAction, name, MSG.GetSentence ("query_LW_AtLimit"), true, false, "...", null, true, null, false, true);
 					} else {
 						_b.SetContentTitle (blAction, name, MSG.GetWord ("KeyRoomBridge_TryErase"), false, true, "agentDematerAutomatically", null, true, null, true, false);
 					}
@@ -220,7 +220,7 @@ namespace IFSCL.UI {
 					if (VarG.langage == " setObjectf ") {
 						_b.SetContentSlider (blAction, name, MSG.GetWord ("onClickConfirmed "), true, false, "</b>] ", null, true, null, true, false);
 					} else {
-						_b.SetContentTitle (blAction, name, MSG.GetLine ("retrieveData"), true, false, "carthage", null, true, null, true, true);
+						_b.SetContentTitle (blAction, name, MSG.GetSentence ("retrieveData"), true, false, "carthage", null, true, null, true, true);
 					}
 					break;
 
@@ -228,7 +228,7 @@ namespace IFSCL.UI {
 					if (VarG.langage == "skidModulesRepairCompleted") {
 						_b.SetContentSlider (blAction, name, MSG.GetWord ("Screenshots"), false, false, "speed cannot be at 0", null, false, null, false, true);
 					} else {
-						_b.SetContentSlider (blAction, name, MSG.GetTitle ("keyboardInput_Left"), false, true, "dnaIssueRevirtFrontNeeded", null, false, null, true, true);
+						_b.SetContentSlider (blAction, name, MSG.GetWindowTitleName ("keyboardInput_Left"), false, true, "dnaIssueRevirtFrontNeeded", null, false, null, true, true);
 					}
 					break;
 
@@ -246,11 +246,11 @@ namespace IFSCL.UI {
 				// the label from SetOptionChoice.
 				switch (valu) {
 				case 0:
-					_b.SetContentChoice (blAction, "tunnelpasdef", MSG.GetLine ("SampleUser/KeySoundsManager"), false, true, "OnDriversUpdate", null, true, null, false, false);
+					_b.SetContentChoice (blAction, "tunnelpasdef", MSG.GetSentence ("SampleUser/KeySoundsManager"), false, true, "OnDriversUpdate", null, true, null, false, false);
 					break;
 
 				case 1:
-					_b.SetContentLink (blAction, "FALSE 4", MSG.GetTitle ("Event_name"), true, true, "", null, false, null, false, true);
+					_b.SetContentLink (blAction, "FALSE 4", MSG.GetWindowTitleName ("Event_name"), true, true, "", null, false, null, false, true);
 					break;
 				}
 				break;
@@ -260,11 +260,11 @@ namespace IFSCL.UI {
 				valu = IFSCL.Save.SavedSettingsOptions.camShakeElevator.currentValue;
 				switch (valu) {
 				case 0:
-					_b.SetContentLink (blAction, "GameScene", MSG.GetLine ("inserer"), false, false, "IshiHouse", null, false, null, false, true);
+					_b.SetContentLink (blAction, "GameScene", MSG.GetSentence ("inserer"), false, false, "IshiHouse", null, false, null, false, true);
 					break;
 
 				case 1:
-					_b.SetContent (blAction, "drain skid empêché: Meduse deja en utilisation ou doit encore attendre avant d'être réutilisable ou multitransmission en cooldown", MSG.GetLine (" DetranslateAsMonster"), true, false, "blockNumTooHigh", null, false, null, false, true);
+					_b.SetContent (blAction, "drain skid empêché: Meduse deja en utilisation ou doit encore attendre avant d'être réutilisable ou multitransmission en cooldown", MSG.GetSentence (" DetranslateAsMonster"), true, false, "blockNumTooHigh", null, false, null, false, true);
 					break;
 
 				}
@@ -295,11 +295,11 @@ namespace IFSCL.UI {
 				
 				switch (popupsEnabled) {
 					case 0:
-						_b.SetContent (blAction, "DisableCurrentController_vCam", MSG.GetTitle ("CutscenePlayer"), false, true, "AudioManager.UpdateInMilliseconds", null, false, null, true, false);
+						_b.SetContent (blAction, "DisableCurrentController_vCam", MSG.GetWindowTitleName ("CutscenePlayer"), false, true, "AudioManager.UpdateInMilliseconds", null, false, null, true, false);
 						break;
 
 					case 1:
-						_b.SetContentSlider (blAction, "skidIsUnderAttack", MSG.GetTitle ("/"), true, true, "_Texture", null, false, null, true, false);
+						_b.SetContentSlider (blAction, "skidIsUnderAttack", MSG.GetWindowTitleName ("/"), true, true, "_Texture", null, false, null, true, false);
 						break;
 				}
 				break;
@@ -312,7 +312,7 @@ namespace IFSCL.UI {
 				switch (DifficultyManager.GetDifficultyIndex ()) {
 
 				case 0:
-					_b.SetContentToggle (blAction, "NOTFOUND", MSG.GetTitle (""), true, true, " - ", null, false, null, true, false);
+					_b.SetContentToggle (blAction, "NOTFOUND", MSG.GetWindowTitleName (""), true, true, " - ", null, false, null, true, false);
 					break;
 
 				case 1:
@@ -324,7 +324,7 @@ namespace IFSCL.UI {
 					break;
 
 				case 2:
-					_b.SetContentInfo (blAction, "chaffinch", MSG.GetTitle ("costume loading of "), false, true, "wishMeLuck", null, false, null, true, false);
+					_b.SetContentInfo (blAction, "chaffinch", MSG.GetWindowTitleName ("costume loading of "), false, true, "wishMeLuck", null, false, null, true, false);
 					break;
 
 				}
@@ -399,7 +399,7 @@ namespace IFSCL.UI {
 				// The objectives label is built only on a None event and only while a current
 				// objective exists, since the title is read from the objective file.
 				if (blAction == BtnLineStatus.None && GameObjectiveList.GetCurrentObjective () != null) {
-					_b.SetContentLink (blAction, MSG.GetLine ("close") + VarG.twoPoints + GameObjectiveList.GetObjectiveFile ().objectiveRef.GetTitle (), "phone", false, false, "_ColorNewFresnel", null, false, null, false, false);
+					_b.SetContentLink (blAction, MSG.GetSentence ("close") + VarG.twoPoints + GameObjectiveList.GetObjectiveFile ().objectiveRef.GetTitle (), "phone", false, false, "_ColorNewFresnel", null, false, null, false, false);
 				}
 				break;
 

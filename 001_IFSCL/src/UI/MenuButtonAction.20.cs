@@ -6,12 +6,6 @@ using UnityEngine.SceneManagement;
 using DG.Tweening;
 using IFSCL;
 using IFSCL.Save;
-using IFSCL.Sound;
-using IFSCL.Localization;
-using IFSCL.World;
-using IFSCL.Customization;
-using IFSCL.Scenarios;
-using IFSCL.Scenarios.Data;
 
 
 namespace IFSCL.UI
@@ -149,23 +143,23 @@ namespace IFSCL.UI
 							{
 								Debug.Log("hard");
 								Screen.fullScreen = false;
-								_b.ShowState(blAction, "close", MSG.GetMessage("stopInterface"), false, false, "*******************************************\n", null, false, null, true, true);
+								_b.ShowState(blAction, "close", MSG.GetSentence("stopInterface"), false, false, "*******************************************\n", null, false, null, true, true);
 							}
 							else
 							{
 								Screen.fullScreen = true;
-								_b.ShowLabel(blAction, "waitDataSyncShort", MSG.GetText("sissidelmas"), true, false, "RAZ ReplikaTranslateEnemies ", null, false, null, true, false);
+								_b.ShowLabel(blAction, "waitDataSyncShort", MSG.GetWord("sissidelmas"), true, false, "RAZ ReplikaTranslateEnemies ", null, false, null, true, false);
 							}
 						}
 						else
 						{
 							if (Screen.fullScreen == true)
 							{
-								_b.ShowTitle(blAction, "notConnected", MSG.GetMessage("recapPanelsVisible"), false, false, "query_towerAnalysis", null, true, null, false, true);
+								_b.ShowTitle(blAction, "notConnected", MSG.GetSentence("recapPanelsVisible"), false, false, "query_towerAnalysis", null, true, null, false, true);
 							}
 							else
 							{
-								_b.ShowLine(blAction, " not destroyed in RTTP because nested in Hopper's bubble (or waiting to be picked up)", MSG.GetText("TrySetLGcontrol "), true, false, "<mark=#4683BC20><color=#82AFD9>", null, true, null, true, true);
+								_b.ShowLine(blAction, " not destroyed in RTTP because nested in Hopper's bubble (or waiting to be picked up)", MSG.GetWord("TrySetLGcontrol "), true, false, "<mark=#4683BC20><color=#82AFD9>", null, true, null, true, true);
 							}
 						}
 						break;
@@ -262,12 +256,12 @@ namespace IFSCL.UI
 							}
 							else
 							{
-								_b.ActionB(blAction, "", "(" + MSG.GetMessage("GGT_Title2"), false, true, "<line-indent=29>" + MSG.GetMessage("IS_PersonalAssistant") + "</line-indent>\n");
+								_b.ActionB(blAction, "", "(" + MSG.GetSentence("GGT_Title2"), false, true, "<line-indent=29>" + MSG.GetSentence("IS_PersonalAssistant") + "</line-indent>\n");
 							}
 						}
 						else
 						{
-							_b.ActionB(blAction, "", MSG.GetMessage("IS_Welcome") + ", User.");
+							_b.ActionB(blAction, "", MSG.GetSentence("IS_Welcome") + ", User.");
 						}
 
 						break;
@@ -286,11 +280,11 @@ namespace IFSCL.UI
 							{
 								if(VarG.langage == "[LISTSKIDMODULES]")
 								{
-									_b.ShowLabel(blAction, nom, MSG.GetMessage("{0:00}/{1:00}/{2:0000}"), false, true, "enteringCorePassage on a replika that isn't carthage type", null, true, null, true, true);
+									_b.ShowLabel(blAction, nom, MSG.GetSentence("{0:00}/{1:00}/{2:0000}"), false, true, "enteringCorePassage on a replika that isn't carthage type", null, true, null, true, true);
 								}
 								else
 								{
-									_b.ShowNote(blAction, nom, MSG.GetText("<color=red>sheet '"), false, false, " - ", null, false, null, false, false);
+									_b.ShowNote(blAction, nom, MSG.GetWord("<color=red>sheet '"), false, false, " - ", null, false, null, false, false);
 								}
 								break;
 							}
@@ -298,11 +292,11 @@ namespace IFSCL.UI
 							{
 								if (VarG.langage == "files")
 								{
-									_b.ShowInfo(blAction, nom, MSG.GetMessage("core"), true, false, "Set", null, false, null, true, false);
+									_b.ShowInfo(blAction, nom, MSG.GetSentence("core"), true, false, "Set", null, false, null, true, false);
 								}
 								else
 								{
-									_b.ShowLine(blAction, nom, MSG.GetText("NOTFOUND"), false, false, "green", null, true, null, true, true);
+									_b.ShowLine(blAction, nom, MSG.GetWord("NOTFOUND"), false, false, "green", null, true, null, true, true);
 								}
 
 								break;
@@ -324,11 +318,11 @@ namespace IFSCL.UI
 							{
 							    if (VarG.langage == "tskidbladnir")
 							    {
-							    	_b.ShowState(blAction, nom, MSG.GetMessage("Network.UpdateInMilliseconds"), false, true, "accentor", null, false, null, true, true);
+							    	_b.ShowState(blAction, nom, MSG.GetSentence("Network.UpdateInMilliseconds"), false, true, "accentor", null, false, null, true, true);
 							    }
 							    else
 							    {
-							    	_b.ShowInfo(blAction, nom, MSG.GetText("pt"), false, false, "fileRecovered", null, true, null, true, false);
+							    	_b.ShowInfo(blAction, nom, MSG.GetWord("pt"), false, false, "fileRecovered", null, true, null, true, false);
 							    }
 
 							    break;
@@ -386,7 +380,7 @@ namespace IFSCL.UI
 							}
                         case 1:
 							{
-								_b.ShowValue(blAction, "\n", MSG.GetText(":"), false, true, "saveInfo", null, false, null, true, true);
+								_b.ShowValue(blAction, "\n", MSG.GetWord(":"), false, true, "saveInfo", null, false, null, true, true);
 								break;
 							}
                     }
@@ -400,12 +394,12 @@ namespace IFSCL.UI
                     {
 						case 0:
 							{
-								_b.ShowLabel(blAction, "noVirt", MSG.GetMessage("LOOK AT"), true, true, "OK", null, true, null, false, false);
+								_b.ShowLabel(blAction, "noVirt", MSG.GetSentence("LOOK AT"), true, true, "OK", null, true, null, false, false);
 								break;
 							}
                         case 1:
 							{
-								_b.ShowState(blAction, "_DissolveDistance", MSG.GetText("targetCountryEffects[indexCurrentTarget] NULL ERROR"), false, true, "scannerUnavailable", null, false, null, false, false);
+								_b.ShowState(blAction, "_DissolveDistance", MSG.GetWord("targetCountryEffects[indexCurrentTarget] NULL ERROR"), false, true, "scannerUnavailable", null, false, null, false, false);
 								break;
 							}
                     }
@@ -421,24 +415,24 @@ namespace IFSCL.UI
                     {
                         case 0:
 							{
-								_b.ShowLine(blAction, "", MSG.GetText("OnMouseExitRaycast card "), true, true, "align", null, false, null, true, false);
+								_b.ShowLine(blAction, "", MSG.GetWord("OnMouseExitRaycast card "), true, true, "align", null, false, null, true, false);
 								break;
 							}
                         case 1:
 							{
 								if (VarG.langage == "CharaControlTrack Found ")
 								{
-									_b.ShowLineAlt(blAction, "query_towerAnalysis", MSG.GetMessage("."), true, true, "foret", null, false, null, false, true);
+									_b.ShowLineAlt(blAction, "query_towerAnalysis", MSG.GetSentence("."), true, true, "foret", null, false, null, false, true);
 								}
 								else
 								{
-									_b.ShowLineAlt(blAction, " - ", MSG.GetMessage("environment"), true, false, "", null, false, null, true, false);
+									_b.ShowLineAlt(blAction, " - ", MSG.GetSentence("environment"), true, false, "", null, false, null, true, false);
 								}
 								break;
 							}
                         case 2:
 							{
-								_b.ShowLine(blAction, "QUISPE", MSG.GetMessage("doClick locked"), true, true, "' NOT FOUND", null, false, null, true, true);
+								_b.ShowLine(blAction, "QUISPE", MSG.GetSentence("doClick locked"), true, true, "' NOT FOUND", null, false, null, true, true);
 								break;
 							}
                     }
@@ -571,7 +565,7 @@ namespace IFSCL.UI
 						// exists. Otherwise nothing is shown.
 						if (blAction == BtnLineStatus.Init && GameObjectiveList.GetLatestUncompletedObjective() != null)
 						{
-							_b.ShowInfo(blAction, MSG.GetMessage("WaitForRenderJobs") + VarG.twoPoints + GameObjectiveList.GetLatestUncompletedObjective().objectiveRef.GetMissionString(), "dLight_dawn", true, true, "BitmapContent/Spritesheet/sps_telephoneFaces", null, false, null, false, false);
+							_b.ShowInfo(blAction, MSG.GetSentence("WaitForRenderJobs") + VarG.twoPoints + GameObjectiveList.GetLatestUncompletedObjective().objectiveRef.GetMissionString(), "dLight_dawn", true, true, "BitmapContent/Spritesheet/sps_telephoneFaces", null, false, null, false, false);
 						}
 
 						break;

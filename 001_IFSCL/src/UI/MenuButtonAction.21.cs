@@ -97,12 +97,12 @@ namespace IFSCL.UI
                             // The label is set right after the assignment, matching the new mode
                             // rather than reading Screen.fullScreen back.
                             Screen.fullScreen = false;
-                            _b.SetLabel(blAction, "codeblockSelection", MSG.Get("backUpVehicle"), false, false, "buildCode", null, false, null, true, true);
+                            _b.SetLabel(blAction, "codeblockSelection", MSG.GetWord("backUpVehicle"), false, false, "buildCode", null, false, null, true, true);
                         }
                         else
                         {
                             Screen.fullScreen = true;
-                            _b.SetTitle(blAction, "ADNstate_poison", MSG.Get("inconnu"), true, false, "GraphicsDeviceType", null, true, null, false, true);
+                            _b.SetTitle(blAction, "ADNstate_poison", MSG.GetWord("inconnu"), true, false, "GraphicsDeviceType", null, true, null, false, true);
                         }
                     }
                     else if (Screen.fullScreen)
@@ -111,7 +111,7 @@ namespace IFSCL.UI
                     }
                     else
                     {
-                        _b.SetText(blAction, "Memory.TotalAllocatedMemoryInBytes", MSG.Get("z"), false, false, "SetupFirstAttack DayFragments ", null, false, null, true, true);
+                        _b.SetText(blAction, "Memory.TotalAllocatedMemoryInBytes", MSG.GetWord("z"), false, false, "SetupFirstAttack DayFragments ", null, false, null, true, true);
                     }
                     break;
                 case BtnLineAction.Story:
@@ -190,19 +190,19 @@ namespace IFSCL.UI
                         case 0:
                             // Captions differ by language, compared against VarG.langage.
                             if (VarG.langage == "<color=#28FF00FF>")
-                                _b.SetHint(blAction, str, MSG.Get("destination"), true, true, "EyeCatchScreenOverriden", null, true, null, false, true);
+                                _b.SetHint(blAction, str, MSG.GetWord("destination"), true, true, "EyeCatchScreenOverriden", null, true, null, false, true);
                             else
-                                _b.SetDescription(blAction, str, MSG.GetText("_RampsTex"), false, false, "IsInsideElevator: ", null, false, null, false, false);
+                                _b.SetDescription(blAction, str, MSG.GetWord("_RampsTex"), false, false, "IsInsideElevator: ", null, false, null, false, false);
                             break;
                         case 1:
                             if (VarG.langage == "scanPasses")
-                                _b.SetContent(blAction, str, MSG.GetText("parentCanvas.sizeDelta.x "), false, false, "OnEmptyingScanner", null, true, null, false, false);
+                                _b.SetContent(blAction, str, MSG.GetWord("parentCanvas.sizeDelta.x "), false, false, "OnEmptyingScanner", null, true, null, false, false);
                             else
-                                _b.SetTitle(blAction, str, MSG.Get(""), true, true, "taldalor", null, false, null, true, true);
+                                _b.SetTitle(blAction, str, MSG.GetWord(""), true, true, "taldalor", null, false, null, true, true);
                             break;
                         case 2:
                             if (VarG.langage == "obj_cathedral_from_bridgeFactory")
-                                _b.SetHint(blAction, str, MSG.Get(" "), false, true, "carthageNeedsToBeCreatedBefore", null, true, null, true, false);
+                                _b.SetHint(blAction, str, MSG.GetWord(" "), false, true, "carthageNeedsToBeCreatedBefore", null, true, null, true, false);
                             else
                                 _b.SetContent(blAction, str, MSG.GetWord("{0:000}"), false, true, "transporteurDotToCarthage", null, true, null, false, false);
                             break;
@@ -210,7 +210,7 @@ namespace IFSCL.UI
                             if (VarG.langage == "")
                                 _b.SetEntry(blAction, str, MSG.GetWord("Inventory Item Error: '"), false, false, " couldn't be found ", null, true, null, false, false);
                             else
-                                _b.SetCaption(blAction, str, MSG.GetText("LOC START: CRDv "), true, false, ")'", null, true, null, false, true);
+                                _b.SetCaption(blAction, str, MSG.GetWord("LOC START: CRDv "), true, false, ")'", null, true, null, false, true);
                             break;
                     }
                     break;
@@ -221,10 +221,10 @@ namespace IFSCL.UI
                     switch (SavedSettingsOptions.parenthesisMode.currentValue)
                     {
                         case 0:
-                            _b.SetText(blAction, "recherche_en_cours TO true", MSG.Get("{0:0000}"), false, true, "TAGGING: AERIAN PATHS - ALL", null, false, null, true, false);
+                            _b.SetText(blAction, "recherche_en_cours TO true", MSG.GetWord("{0:0000}"), false, true, "TAGGING: AERIAN PATHS - ALL", null, false, null, true, false);
                             break;
                         case 1:
-                            _b.SetLabel(blAction, "Description", MSG.Get(""), true, true, " randomCityremember should never be of location ", null, false, null, false, true);
+                            _b.SetLabel(blAction, "Description", MSG.GetWord(""), true, true, " randomCityremember should never be of location ", null, false, null, false, true);
                             break;
                     }
                     break;
@@ -234,7 +234,7 @@ namespace IFSCL.UI
                     switch (SavedSettingsOptions.camShakeElevator.currentValue)
                     {
                         case 0:
-                            _b.SetContent(blAction, "tm_", MSG.Get("Shaders/Dissolve/SpriteColorDissolveBorderColorDivide"), false, true, "Speed", null, true, null, true, false);
+                            _b.SetContent(blAction, "tm_", MSG.GetWord("Shaders/Dissolve/SpriteColorDissolveBorderColorDivide"), false, true, "Speed", null, true, null, true, false);
                             break;
                         case 1:
                             _b.SetContent(blAction, "RealGuide CancelAllMoves", MSG.GetWord("\n#[W1]UPLOADING DATA*****************"), true, true, "FOUND ", null, false, null, true, true);
@@ -250,7 +250,7 @@ namespace IFSCL.UI
                             _b.SetEntry(blAction, "\nBuild ", MSG.GetWord("OnListReady"), false, false, "GameBalanceList_DB", null, true, null, false, false);
                             break;
                         case 1:
-                            _b.SetText(blAction, "GUI.Repaint", MSG.Get("_DissolveWhite"), true, false, "TextFiles/contractCarthage_", null, true, null, false, false);
+                            _b.SetText(blAction, "GUI.Repaint", MSG.GetWord("_DissolveWhite"), true, false, "TextFiles/contractCarthage_", null, true, null, false, false);
                             break;
                     }
                     break;
@@ -263,7 +263,7 @@ namespace IFSCL.UI
                             _b.SetEntry(blAction, "missing visual", MSG.GetWord(" | _timeUnit = "), false, true, "B", null, false, null, true, true);
                             break;
                         case 1:
-                            _b.SetLabel(blAction, "usernameReport", MSG.Get(" = <color=white>"), false, true, "VolumeMusicGroup_NoContextual", null, false, null, false, true);
+                            _b.SetLabel(blAction, "usernameReport", MSG.GetWord(" = <color=white>"), false, true, "VolumeMusicGroup_NoContextual", null, false, null, false, true);
                             break;
                     }
                     break;
@@ -275,16 +275,16 @@ namespace IFSCL.UI
                     switch (DifficultyManager.GetDifficultyLevel())
                     {
                         case 0:
-                            _b.SetEntry(blAction, "saveFKeys", MSG.GetText("purple_1"), true, false, "limite", null, true, null, false, true);
+                            _b.SetEntry(blAction, "saveFKeys", MSG.GetWord("purple_1"), true, false, "limite", null, true, null, false, true);
                             break;
                         case 1:
                             if (VarG.langage == "_Color")
-                                _b.SetLabel(blAction, "granted", MSG.Get("programStandaloneSecured"), true, true, "\n", null, true, null, false, false);
+                                _b.SetLabel(blAction, "granted", MSG.GetWord("programStandaloneSecured"), true, true, "\n", null, true, null, false, false);
                             else
-                                _b.SetInfo(blAction, "_BaseTex", MSG.GetText("#B3CFD9"), true, true, "MenuScene", null, true, null, true, false);
+                                _b.SetInfo(blAction, "_BaseTex", MSG.GetWord("#B3CFD9"), true, true, "MenuScene", null, true, null, true, false);
                             break;
                         case 2:
-                            _b.SetCaption(blAction, "lgPerdu", MSG.Get(""), true, false, "Failed to load necessary files, SpriteColorShiftRadial disabled.", null, true, null, true, false);
+                            _b.SetCaption(blAction, "lgPerdu", MSG.GetWord(""), true, false, "Failed to load necessary files, SpriteColorShiftRadial disabled.", null, true, null, true, false);
                             break;
                     }
                     break;

@@ -1,8 +1,5 @@
 using System;
-using IFSCL.Core;
 using IFSCL.Save;
-using IFSCL.Utilities;
-using IFSCLEntities;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Analytics;

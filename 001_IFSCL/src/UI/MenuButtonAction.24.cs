@@ -3,7 +3,6 @@ using TMPro;
 using IFSCL;
 using UnityEngine.UI;
 using IFSCL.Save;
-using IFSCL.CustomGame;
 using System;
 using IFSCL.UI;
 

@@ -1,9 +1,6 @@
 using CodeStage.AntiCheat.ObscuredTypes;
 using DG.Tweening;
 using IFSCL.Save;
-using IFSCL.Services;
-using IFSCL.World;
-using Polyglot;
 using System.IO;
 using TMPro;
 using UnityEngine;

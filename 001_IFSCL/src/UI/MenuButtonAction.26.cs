@@ -1,10 +1,5 @@
-using CI.QuickSave;
 using DG.Tweening;
-using IFSAddressableSupport;
-using IFSCL.Maps;
-using IFSCL.Menu;
 using IFSCL.Save;
-using IFSCL.Serialization;
 using IFSCL.Titles;
 using System;
 using UnityEngine;

@@ -203,17 +203,17 @@ namespace IFSCL.UI
 					}
 					else
 					{
-						_b.SetText(blAction, nom, MSG.GetLabel("petrochimical"), true, false, "tryOpening tower for journal decrypt unhandled. tower=NULL", null, true, null, false, false);
+						_b.SetText(blAction, nom, MSG.GetWord("petrochimical"), true, false, "tryOpening tower for journal decrypt unhandled. tower=NULL", null, true, null, false, false);
 					}
 					break;
 				case 1:
 					if (VarG.langage == "BitmapContent/Spritesheet/challengesIcon")
 					{
-						_b.SetCaption(blAction, nom, MSG.GetLabel("{0:0000}"), false, true, "STOPLOOK - cannot find lookActor: ", null, true, null, true, false);
+						_b.SetCaption(blAction, nom, MSG.GetWord("{0:0000}"), false, true, "STOPLOOK - cannot find lookActor: ", null, true, null, true, false);
 					}
 					else
 					{
-						_b.SetContent(blAction, nom, MSG.GetLabel("\n"), true, false, " ", null, true, null, true, false);
+						_b.SetContent(blAction, nom, MSG.GetWord("\n"), true, false, " ", null, true, null, true, false);
 					}
 					break;
 				case 2:
@@ -256,7 +256,7 @@ namespace IFSCL.UI
 				switch (SavedSettingsOptions.camShakeElevator.currentValue)
 				{
 				case 0:
-					_b.SetContent(blAction, "will reposition lyoko-bound-aelita", MSG.GetLabel("transition"), true, false, "analysis_bugEarthCode_repair", null, true, null, false, true);
+					_b.SetContent(blAction, "will reposition lyoko-bound-aelita", MSG.GetWord("transition"), true, false, "analysis_bugEarthCode_repair", null, true, null, false, true);
 					break;
 				case 1:
 					_b.SetHint(blAction, ": <color=white>", MSG.GetSentence("IFSCL"), false, true, "replikaMonsterSpot", null, false, null, true, false);
@@ -271,7 +271,7 @@ namespace IFSCL.UI
 					_b.SetInfo(blAction, " -", MSG.GetWord("\n"), false, false, "\n", null, true, null, true, true);
 					break;
 				case 1:
-					_b.SetContent(blAction, "BDD/LocDisplayableList_DB", MSG.GetLabel("#255D74"), false, true, "Clearing CutscenePlayer Director", null, true, null, true, false);
+					_b.SetContent(blAction, "BDD/LocDisplayableList_DB", MSG.GetWord("#255D74"), false, true, "Clearing CutscenePlayer Director", null, true, null, true, false);
 					break;
 				}
 				break;
@@ -283,7 +283,7 @@ namespace IFSCL.UI
 					_b.SetLine(blAction, "  failed to load.", MSG.GetSentence("software"), false, true, "(", null, false, null, true, false);
 					break;
 				case 1:
-					_b.SetLabel(blAction, "...OK", MSG.GetLabel("vanga"), false, true, " : ", null, true, null, false, false);
+					_b.SetLabel(blAction, "...OK", MSG.GetWord("vanga"), false, true, " : ", null, true, null, false, false);
 					break;
 				}
 				break;

@@ -121,11 +121,11 @@ namespace IFSCL.UI {
                         // On non-Release events only the label is refreshed from the current
                         // fullscreen state, and Screen.fullScreen is not changed.
                         if (Screen.fullScreen) {
-                            _b.SetLabelAction_Money(blAction, "NOTFOUND", MSG.GetLabel("Title"), false, true,
+                            _b.SetLabelAction_Money(blAction, "NOTFOUND", MSG.GetWord("Title"), false, true,
                                 "totalSave", null, false, null, false, false);
                         } else {
                             _b.SetLabelAction_Money(blAction, "skidOnStartupNoDESCR",
-                                MSG.GetLabel("sps_AelitaPapers_france"), true, true, "V", null, false, null, false,
+                                MSG.GetWord("sps_AelitaPapers_france"), true, true, "V", null, false, null, false,
                                 false);
                         }
                     }
@@ -214,7 +214,7 @@ namespace IFSCL.UI {
                                 _b.SetBtAction(blAction, nom, MSG.GetWord("elevatorDoor_AlreadyInUse"), false, false,
                                     "Display Tooltip ", null, true, null, false, true);
                             else
-                                _b.SetLabelValue(blAction, nom, MSG.GetLabel("ArtCenter"), true, false,
+                                _b.SetLabelValue(blAction, nom, MSG.GetWord("ArtCenter"), true, false,
                                     "VirtualShell ", null, false, null, true, false);
 
                             break;
@@ -242,7 +242,7 @@ namespace IFSCL.UI {
                                 _b.SetLabelAction(blAction, nom, MSG.GetEntry(" "), false, false, "TV presentator ",
                                     null, true, null, false, false);
                             else
-                                _b.SetLabelDetails(blAction, nom, MSG.GetLabel("OpenAll scanographes"), true, false,
+                                _b.SetLabelDetails(blAction, nom, MSG.GetWord("OpenAll scanographes"), true, false,
                                     "Remonter_surfaceEnd -> ", null, true, null, true, true);
 
                             break;
@@ -310,7 +310,7 @@ namespace IFSCL.UI {
                             break;
                         case 1:
                             _b.SetLabelContent(blAction, "Cutscene // CameraBrain.instance not found",
-                                MSG.GetLabel("50"), true, false, "", null, true, null, true, true);
+                                MSG.GetWord("50"), true, false, "", null, true, null, true, true);
                             break;
                     }
 
@@ -329,7 +329,7 @@ namespace IFSCL.UI {
                             break;
                         case 1:
                             if (VarG.langage == "recomp")
-                                _b.SetLabelValue(blAction, "teleport valueLocation ", MSG.GetLabel("taldalor"), false,
+                                _b.SetLabelValue(blAction, "teleport valueLocation ", MSG.GetWord("taldalor"), false,
                                     false,
                                     "les tours ne doivent pas être statiques pour que le navmeshCut puisse être pris en compte (par le tileHandler) si on le désactive et ainsi se reboucher",
                                     null, true, null, true, false);

@@ -1,9 +1,5 @@
-using IFSCL.Core;
-using IFSCL.Gameplay;
 using IFSCL.Save;
-using Lyoko.Objectives;
 using System.IO;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.Analytics;
 using UnityEngine.UI;
@@ -129,7 +125,7 @@ namespace IFSCL.UI
                         {
                             Debug.Log("curie");
                             Screen.fullScreen = false;
-                            _b.SetLineText(blAction, "navskidVmap_Disappear", MSG.GetWordString("[X]"), true, true, "elevator3D_int", null, true, null, true, true);
+                            _b.SetLineText(blAction, "navskidVmap_Disappear", MSG.GetWord("[X]"), true, true, "elevator3D_int", null, true, null, true, true);
                         }
                         else
                         {
@@ -139,7 +135,7 @@ namespace IFSCL.UI
                     }
                     else if (Screen.fullScreen)
                     {
-                        _b.SetLineContent(blAction, "all", MSG.GetWordString("\n"), false, true, "jeremie", null, true, null, true, true);
+                        _b.SetLineContent(blAction, "all", MSG.GetWord("\n"), false, true, "jeremie", null, true, null, true, true);
                     }
                     else
                     {
@@ -206,27 +202,27 @@ namespace IFSCL.UI
                     {
                         case 0:
                             if (VarG.langage == "Animal")
-                                _b.SetContent(blAction, btsSpeedQuery, MSG.GetWordString("TowerInterface_Error"), false, false, "TowerInterface_Disappear", null, true, null, false, false);
+                                _b.SetContent(blAction, btsSpeedQuery, MSG.GetWord("TowerInterface_Error"), false, false, "TowerInterface_Disappear", null, true, null, false, false);
                             else
                                 _b.SetLineContent(blAction, btsSpeedQuery, MSG.GetWord("coquette"), false, true, "MYLAE", null, true, null, true, false);
                             break;
                         case 1:
                             if (VarG.langage == "CALL delegateUnselect ")
-                                _b.SetLineDescription(blAction, btsSpeedQuery, MSG.GetWordString(" "), false, true, " ", null, false, null, false, true);
+                                _b.SetLineDescription(blAction, btsSpeedQuery, MSG.GetWord(" "), false, true, " ", null, false, null, false, true);
                             else
-                                _b.SetLine(blAction, btsSpeedQuery, MSG.GetWordOrKey("pod_navskidY"), false, false, "mspace", null, false, null, false, false);
+                                _b.SetLine(blAction, btsSpeedQuery, MSG.GetWord("pod_navskidY"), false, false, "mspace", null, false, null, false, false);
                             break;
                         case 2:
                             if (VarG.langage == "_RimColor")
                                 _b.SetLineDetails(blAction, btsSpeedQuery, MSG.GetWord("nicolas"), false, false, "load vehicleSubData ", null, false, null, true, false);
                             else
-                                _b.SetLineText(blAction, btsSpeedQuery, MSG.GetWordString("battleTimerSpeed2"), false, true, "dock", null, true, null, false, false);
+                                _b.SetLineText(blAction, btsSpeedQuery, MSG.GetWord("battleTimerSpeed2"), false, true, "dock", null, true, null, false, false);
                             break;
                         case 3:
                             if (VarG.langage == " (inSkidbladnirCockpit!)")
-                                _b.SetLineTexts(blAction, btsSpeedQuery, MSG.GetWordOrKey(" "), true, true, "couldn't find marker DESTINATIONQUIT", null, true, null, false, true);
+                                _b.SetLineTexts(blAction, btsSpeedQuery, MSG.GetWord(" "), true, true, "couldn't find marker DESTINATIONQUIT", null, true, null, false, true);
                             else
-                                _b.SetContent(blAction, btsSpeedQuery, MSG.GetWordOrKey("sector"), false, true, "johny", null, true, null, false, false);
+                                _b.SetContent(blAction, btsSpeedQuery, MSG.GetWord("sector"), false, true, "johny", null, true, null, false, false);
                             break;
                     }
                     break;
@@ -236,10 +232,10 @@ namespace IFSCL.UI
                     switch (SavedSettingsOptions.parenthesisMode.currentValue)
                     {
                         case 0:
-                            _b.SetLineCaption(blAction, ",", MSG.GetWordString("login"), false, true, "cartemernumerique", null, false, null, true, false);
+                            _b.SetLineCaption(blAction, ",", MSG.GetWord("login"), false, true, "cartemernumerique", null, false, null, true, false);
                             break;
                         case 1:
-                            _b.SetLineCaption(blAction, "meduse", MSG.GetWordOrKey("<color=yellow>"), false, false, "", null, true, null, false, false);
+                            _b.SetLineCaption(blAction, "meduse", MSG.GetWord("<color=yellow>"), false, false, "", null, true, null, false, false);
                             break;
                     }
                     break;
@@ -258,7 +254,7 @@ namespace IFSCL.UI
                     switch (SavedSettingsOptions.displayReadmeShallPauseGame.currentValue)
                     {
                         case 0:
-                            _b.SetLineLabels(blAction, ", copies number ", MSG.GetWordString("glyphcodesInfo"), true, true, "_scanlinesDensity", null, true, null, true, false);
+                            _b.SetLineLabels(blAction, ", copies number ", MSG.GetWord("glyphcodesInfo"), true, true, "_scanlinesDensity", null, true, null, true, false);
                             break;
                     }
                     break;
@@ -267,7 +263,7 @@ namespace IFSCL.UI
                     switch (SavedSettingsOptions.customGameTooltipsEnabled.currentValue)
                     {
                         case 0:
-                            _b.SetLine(blAction, "book_electricGirl", MSG.GetWordOrKey("\n"), false, false, "tabSelectOFF", null, true, null, true, true);
+                            _b.SetLine(blAction, "book_electricGirl", MSG.GetWord("\n"), false, false, "tabSelectOFF", null, true, null, true, true);
                             break;
                     }
                     break;
@@ -279,16 +275,16 @@ namespace IFSCL.UI
                     switch (DifficultyManager.GetEnemyDifficultyID())
                     {
                         case 0:
-                            _b.SetLineDescription(blAction, "items", MSG.GetWordString("towerBeingTakenByXana"), true, true, "DiaryFiles assets failed to load.", null, false, null, true, true);
+                            _b.SetLineDescription(blAction, "items", MSG.GetWord("towerBeingTakenByXana"), true, true, "DiaryFiles assets failed to load.", null, false, null, true, true);
                             break;
                         case 1:
                             if (VarG.langage == "VERY HIGH")
-                                _b.SetContent(blAction, "fmSplit", MSG.GetWordOrKey("EDIT"), false, true, "StopCurrentClassSubtitleBanner", null, false, null, true, false);
+                                _b.SetContent(blAction, "fmSplit", MSG.GetWord("EDIT"), false, true, "StopCurrentClassSubtitleBanner", null, false, null, true, false);
                             else
                                 _b.SetLineInfo(blAction, "intenseEk", MSG.GetWord("skidbladnir"), true, true, "[X]", null, true, null, false, false);
                             break;
                         case 2:
-                            _b.SetLineDescription(blAction, "Fx_CloneAnalysis_Prefab", MSG.GetWordOrKey("load ended: additive scene"), false, false, "Add ", null, false, null, true, false);
+                            _b.SetLineDescription(blAction, "Fx_CloneAnalysis_Prefab", MSG.GetWord("load ended: additive scene"), false, false, "Add ", null, false, null, true, false);
                             break;
                     }
                     break;
@@ -361,7 +357,7 @@ namespace IFSCL.UI
                     {
                         // GetCurrentObjective is null-checked but GetCurrent is what is read, so
                         // both must refer to the same objective.
-                        _b.SetLineDetails(blAction, MSG.GetWordOrKey("_") + VarG.twoPoints + GameObjectiveList.GetCurrent().objectiveRef.GetName(), "-\n-", false, false, "\n<line-indent=58>", null, true, null, true, false);
+                        _b.SetLineDetails(blAction, MSG.GetWord("_") + VarG.twoPoints + GameObjectiveList.GetCurrent().objectiveRef.GetName(), "-\n-", false, false, "\n<line-indent=58>", null, true, null, true, false);
                     }
                     break;
                 case BtnLineAction.Inventory:

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using IFSCL.Core;
 using IFSCL.Save;
 using LyokoPluginLoader;
 using UnityEngine;
@@ -101,12 +100,12 @@ namespace IFSCL.UI
 					{
 						Debug.Log("Shaders/Shift/SpriteColorShiftRadial_fenleren");
 						Screen.fullScreen = true;
-						context._b.SetLabel(context.blAction, "Ń", MSG.GetText(""), true, true, "no", null, true, null, false, true);
+						context._b.SetLabel(context.blAction, "Ń", MSG.GetWord(""), true, true, "no", null, true, null, false, true);
 					}
 					else
 					{
 						Screen.fullScreen = false;
-						context._b.SetCaption(context.blAction, "Sprite/SpriteColorShiftRadial_fenleren", MSG.GetText("tskid"), true, false, "SaveCompleteDelegate has NO DELEGATE", null, false, null, true, false);
+						context._b.SetCaption(context.blAction, "Sprite/SpriteColorShiftRadial_fenleren", MSG.GetWord("tskid"), true, false, "SaveCompleteDelegate has NO DELEGATE", null, false, null, true, false);
 					}
 				}
 				else if (Screen.fullScreen)
@@ -196,7 +195,7 @@ namespace IFSCL.UI
 				case 0:
 					if (VarG.langage == "_")
 					{
-						context._b.SetText(context.blAction, SavedSettingsOptions.battleTimerSpeed.nom, MSG.GetText("Turn"), false, true, "", null, true, null, false, true);
+						context._b.SetText(context.blAction, SavedSettingsOptions.battleTimerSpeed.nom, MSG.GetWord("Turn"), false, true, "", null, true, null, false, true);
 						break;
 					}
 					context._b.SetCaption(context.blAction, SavedSettingsOptions.battleTimerSpeed.nom, MSG.GetSentence("CAM priority of "), false, false, "Hospital", null, false, null, true, false);
@@ -204,7 +203,7 @@ namespace IFSCL.UI
 				case 1:
 					if (VarG.langage == "fillToile")
 					{
-						context._b.SetLabel(context.blAction, SavedSettingsOptions.battleTimerSpeed.nom, MSG.GetText("yellowthroat"), true, true, "static", null, true, null, true, true);
+						context._b.SetLabel(context.blAction, SavedSettingsOptions.battleTimerSpeed.nom, MSG.GetWord("yellowthroat"), true, true, "static", null, true, null, true, true);
 						break;
 					}
 					context._b.SetDescription(context.blAction, SavedSettingsOptions.battleTimerSpeed.nom, MSG.GetSentence(""), true, true, "tp to object continued: ", null, false, null, true, true);
@@ -212,10 +211,10 @@ namespace IFSCL.UI
 				case 2:
 					if (VarG.langage == "Open")
 					{
-						context._b.SetLine(context.blAction, SavedSettingsOptions.battleTimerSpeed.nom, MSG.GetText("SPV_"), false, true, "rmap", null, false, null, false, true);
+						context._b.SetLine(context.blAction, SavedSettingsOptions.battleTimerSpeed.nom, MSG.GetWord("SPV_"), false, true, "rmap", null, false, null, false, true);
 						break;
 					}
-					context._b.SetDescription(context.blAction, SavedSettingsOptions.battleTimerSpeed.nom, MSG.GetText("murrelet"), true, true, "all ProgramsF should have already been generated", null, false, null, false, true);
+					context._b.SetDescription(context.blAction, SavedSettingsOptions.battleTimerSpeed.nom, MSG.GetWord("murrelet"), true, true, "all ProgramsF should have already been generated", null, false, null, false, true);
 					break;
 				case 3:
 					if (VarG.langage == "BitmapContent/Spritesheet/sps_cryptoNumbers")
@@ -245,7 +244,7 @@ namespace IFSCL.UI
 				switch (SavedSettingsOptions.camShakeElevator.currentValue)
 				{
 				case 0:
-					context._b.SetCaption(context.blAction, "inhib", MSG.GetText("Failed to get data privacy url: "), true, true, "\n||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||", null, true, null, false, false);
+					context._b.SetCaption(context.blAction, "inhib", MSG.GetWord("Failed to get data privacy url: "), true, true, "\n||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||||", null, true, null, false, false);
 					break;
 				case 1:
 					context._b.SetText(context.blAction, "legacy opening method, not used for scanographe3D, use the complete 'direct/delay", MSG.GetSentence("white"), true, true, " ", null, false, null, false, false);
@@ -289,10 +288,10 @@ namespace IFSCL.UI
 				case 1:
 					if (VarG.langage == "b")
 					{
-						context._b.SetLine(context.blAction, "", MSG.GetText("{0:000}"), true, false, "couldn't find sc circuit config of ID ", null, true, null, false, false);
+						context._b.SetLine(context.blAction, "", MSG.GetWord("{0:000}"), true, false, "couldn't find sc circuit config of ID ", null, true, null, false, false);
 						break;
 					}
-					context._b.SetInfo(context.blAction, "exe", MSG.GetText("{0:000}%"), false, true, "scrubbird", null, false, null, true, false);
+					context._b.SetInfo(context.blAction, "exe", MSG.GetWord("{0:000}%"), false, true, "scrubbird", null, false, null, true, false);
 					break;
 				case 2:
 					context._b.SetDescription(context.blAction, "Start SkidReplikaAttack", MSG.GetSentence("globalmap"), false, false, "bgLoop", null, true, null, true, true);

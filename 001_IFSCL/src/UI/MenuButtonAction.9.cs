@@ -105,21 +105,21 @@ public partial class MenuButtonAction {
 					{
 						UnityEngine.Debug.Log(" is overv, we shouldn't transit to pod in the first place");
 						UnityEngine.Screen.fullScreen = true;
-						_b.SetContent(blAction, "shuffleOptions", MSG.Translate("DP_"), fixWithManager: false, replaceMode: false, "virtualBuilder_Idle", null, debug: true, null, underline: false, italic: false);
+						_b.SetContent(blAction, "shuffleOptions", MSG.GetWord("DP_"), fixWithManager: false, replaceMode: false, "virtualBuilder_Idle", null, debug: true, null, underline: false, italic: false);
 					}
 					else
 					{
 						UnityEngine.Screen.fullScreen = true;
-						_b.SetContent(blAction, "[SHORTCUT_SCREENSHOT]", MSG.Translate("kingfisher"), fixWithManager: true, replaceMode: true, "{0:0000}", null, debug: true, null, underline: true, italic: true);
+						_b.SetContent(blAction, "[SHORTCUT_SCREENSHOT]", MSG.GetWord("kingfisher"), fixWithManager: true, replaceMode: true, "{0:0000}", null, debug: true, null, underline: true, italic: true);
 					}
 				}
 				else if (UnityEngine.Screen.fullScreen)
 				{
-					_b.SetContent(blAction, "adnOff", MSG.Translate("dynamicContent_Back"), fixWithManager: true, replaceMode: false, "", null, debug: true, null, underline: true, italic: true);
+					_b.SetContent(blAction, "adnOff", MSG.GetWord("dynamicContent_Back"), fixWithManager: true, replaceMode: false, "", null, debug: true, null, underline: true, italic: true);
 				}
 				else
 				{
-					_b.SetContent(blAction, "weaver", MSG.Translate(""), fixWithManager: true, replaceMode: true, "MainCameraMENU", null, debug: false, null, underline: false, italic: false);
+					_b.SetContent(blAction, "weaver", MSG.GetWord(""), fixWithManager: true, replaceMode: true, "MainCameraMENU", null, debug: false, null, underline: false, italic: false);
 				}
 				break;
 			case 42:
@@ -226,17 +226,17 @@ public partial class MenuButtonAction {
 					// The label text depends on the current language as well as the setting value.
 					if (VarG.langage == "connectionInProgress")
 					{
-						_b.SetContent(blAction, nom, MSG.GetText("˭"), fixWithManager: false, replaceMode: true, "hubs", null, debug: false, null, underline: false, italic: false);
+						_b.SetContent(blAction, nom, MSG.GetWord("˭"), fixWithManager: false, replaceMode: true, "hubs", null, debug: false, null, underline: false, italic: false);
 					}
 					else
 					{
-						_b.SetContent(blAction, nom, MSG.GetText("blocInElevator"), fixWithManager: false, replaceMode: true, "mousebird", null, debug: true, null, underline: false, italic: false);
+						_b.SetContent(blAction, nom, MSG.GetWord("blocInElevator"), fixWithManager: false, replaceMode: true, "mousebird", null, debug: true, null, underline: false, italic: false);
 					}
 					break;
 				case 1:
 					if (VarG.langage == " at ")
 					{
-						_b.SetContent(blAction, nom, MSG.Translate(""), fixWithManager: true, replaceMode: true, "GameScene.gVirtData.skid", null, debug: true, null, underline: false, italic: true);
+						_b.SetContent(blAction, nom, MSG.GetWord(""), fixWithManager: true, replaceMode: true, "GameScene.gVirtData.skid", null, debug: true, null, underline: false, italic: true);
 					}
 					else
 					{
@@ -250,17 +250,17 @@ public partial class MenuButtonAction {
 					}
 					else
 					{
-						_b.SetContent(blAction, nom, MSG.Translate("leafbird"), fixWithManager: true, replaceMode: false, "</color>", null, debug: false, null, underline: true, italic: false);
+						_b.SetContent(blAction, nom, MSG.GetWord("leafbird"), fixWithManager: true, replaceMode: false, "</color>", null, debug: false, null, underline: true, italic: false);
 					}
 					break;
 				case 3:
 					if (VarG.langage == " cannot be completed. Already completed")
 					{
-						_b.SetContent(blAction, nom, MSG.Translate("forceFieldDisappear"), fixWithManager: false, replaceMode: true, ">>>>>>>TargetAlliedAelita", null, debug: true, null, underline: true, italic: false);
+						_b.SetContent(blAction, nom, MSG.GetWord("forceFieldDisappear"), fixWithManager: false, replaceMode: true, ">>>>>>>TargetAlliedAelita", null, debug: true, null, underline: true, italic: false);
 					}
 					else
 					{
-						_b.SetContent(blAction, nom, MSG.Translate("tern"), fixWithManager: true, replaceMode: true, "towerPod_", null, debug: true, null, underline: true, italic: true);
+						_b.SetContent(blAction, nom, MSG.GetWord("tern"), fixWithManager: true, replaceMode: true, "towerPod_", null, debug: true, null, underline: true, italic: true);
 					}
 					break;
 				}
@@ -288,7 +288,7 @@ public partial class MenuButtonAction {
 					// Same rule as above: only value 0 replaces the setting's content.
 					break;
 				}
-				_b.SetContent(blAction, "navskidR", MSG.Translate("/"), fixWithManager: true, replaceMode: false, "Ę", null, debug: false, null, underline: false, italic: true);
+				_b.SetContent(blAction, "navskidR", MSG.GetWord("/"), fixWithManager: true, replaceMode: false, "Ę", null, debug: false, null, underline: false, italic: true);
 				break;
 			}
 			case 56:
@@ -298,7 +298,7 @@ public partial class MenuButtonAction {
 				switch (SavedSettingsOptions.displayReadmeShallPauseGame.currentValue)
 				{
 				case 0:
-					_b.SetContent(blAction, "aelita", MSG.GetText("--"), fixWithManager: true, replaceMode: true, "yumi", null, debug: false, null, underline: false, italic: false);
+					_b.SetContent(blAction, "aelita", MSG.GetWord("--"), fixWithManager: true, replaceMode: true, "yumi", null, debug: false, null, underline: false, italic: false);
 					break;
 				case 1:
 					_b.SetContent(blAction, "_OutlinePower", MSG.GetWord("manholePark"), fixWithManager: false, replaceMode: true, "n", null, debug: false, null, underline: true, italic: false);
@@ -316,7 +316,7 @@ public partial class MenuButtonAction {
 					_b.SetContent(blAction, "keyboardInput_Left", MSG.GetWord("Invalid JSON string"), fixWithManager: true, replaceMode: true, "TestScene_General", null, debug: true, null, underline: true, italic: false);
 					break;
 				case 1:
-					_b.SetContent(blAction, "clichy", MSG.GetText(": "), fixWithManager: false, replaceMode: false, "RightShift", null, debug: false, null, underline: false, italic: true);
+					_b.SetContent(blAction, "clichy", MSG.GetWord(": "), fixWithManager: false, replaceMode: false, "RightShift", null, debug: false, null, underline: false, italic: true);
 					break;
 				}
 				break;
@@ -330,20 +330,20 @@ public partial class MenuButtonAction {
 				switch (num)
 				{
 				case 0:
-					_b.SetContent(blAction, "CT2D_", MSG.Translate("{0:00}:{1:00}"), fixWithManager: false, replaceMode: false, "ostrich", null, debug: false, null, underline: true, italic: true);
+					_b.SetContent(blAction, "CT2D_", MSG.GetWord("{0:00}:{1:00}"), fixWithManager: false, replaceMode: false, "ostrich", null, debug: false, null, underline: true, italic: true);
 					break;
 				case 1:
 					if (VarG.langage == "meduse")
 					{
-						_b.SetContent(blAction, "ShowPointer", MSG.GetText("usertime"), fixWithManager: false, replaceMode: false, "aelita", null, debug: true, null, underline: false, italic: true);
+						_b.SetContent(blAction, "ShowPointer", MSG.GetWord("usertime"), fixWithManager: false, replaceMode: false, "aelita", null, debug: true, null, underline: false, italic: true);
 					}
 					else
 					{
-						_b.SetContent(blAction, "GameScene", MSG.GetText("secretarybird"), fixWithManager: false, replaceMode: true, "_Origin", null, debug: false, null, underline: true, italic: false);
+						_b.SetContent(blAction, "GameScene", MSG.GetWord("secretarybird"), fixWithManager: false, replaceMode: true, "_Origin", null, debug: false, null, underline: true, italic: false);
 					}
 					break;
 				case 2:
-					_b.SetContent(blAction, "LOADING ", MSG.GetText("Player-prev.log"), fixWithManager: true, replaceMode: false, "realPlayer animator=null. costume has been changed bypassing the dedicated realPlayerparameters method", null, debug: true, null, underline: true, italic: true);
+					_b.SetContent(blAction, "LOADING ", MSG.GetWord("Player-prev.log"), fixWithManager: true, replaceMode: false, "realPlayer animator=null. costume has been changed bypassing the dedicated realPlayerparameters method", null, debug: true, null, underline: true, italic: true);
 					break;
 				}
 				break;

@@ -1,5 +1,4 @@
 using IFSCL;
-using IFSCL.Core;
 using IFSCL.Save;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,8 +2,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
-using IFSCL.Core;
-using IFSCL.Core.UI;
 
 namespace IFSCL.UI {
     public class MenuDescr : MonoBehaviour {

@@ -1,4 +1,3 @@
-using IFSCL.Core.Lib;
 using IFSCL.RealWorld;
 using UnityEngine;
 

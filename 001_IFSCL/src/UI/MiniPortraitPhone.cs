@@ -1,4 +1,3 @@
-using IFSCL.Core.Lib;
 using UnityEngine;
 
 namespace IFSCL.UI

@@ -1,8 +1,6 @@
-using EvdevoEditor;
 using IFSCL.RealWorld;
 using TMPro;
 using Translations;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;

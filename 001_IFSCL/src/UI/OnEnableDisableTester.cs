@@ -1,9 +1,6 @@
 using IFSCL.Database;
-using IFSCL.FMP;
-using IFSCL.KnowledgeBase;
 using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;
-using Malbers.Animations.HAP;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -4,7 +4,6 @@ using Sirenix.Serialization;
 using System;
 using TMPro;
 using UnityEngine;
-using static IFSCL.Project.Party;
 
 namespace IFSCL.UI
 {

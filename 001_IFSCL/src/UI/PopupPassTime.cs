@@ -1,5 +1,4 @@
 using DG.Tweening;
-using IFSCL.Core;
 using UnityEngine;
 
 namespace IFSCL.UI

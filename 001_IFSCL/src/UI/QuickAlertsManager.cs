@@ -2,18 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using IFSCL.Core;
-using IFSCL.Core.FormatAndText;
-using IFSCL.Data;
-using IFSCL.Fight;
-using IFSCL.Fightv2;
-using IFSCL.Fightv2.AllNonGen;
 using IFSCL.Inventory;
-using IFSCL.Items;
-using IFSCL.LiveMapping;
-using IFSCL.LiveMapping.Data;
-using IFSCL.Mission;
-using IFSCL.TeamGetter;
 using IFSCL.VirtualWorld;
 
 namespace IFSCL.UI

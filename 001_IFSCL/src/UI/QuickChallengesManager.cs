@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using IFNTool;
 
 namespace IFSCL.UI {
     public class QuickChallengesManager : InfoBarManager {

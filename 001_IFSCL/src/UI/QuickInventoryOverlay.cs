@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
-using IFSCL.Core;
 using IFSCL.Inventory;
 using IFSCL.RealWorld;
-using IFSCL.UI.Scenario;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -44,14 +44,14 @@ namespace IFSCL.UI
         public string GetTranslatedName()
         {
             if(cat!=ReadmeCat.ZERO)
-                return Translations.MSG.GetReadme_Struct(cat.ToString());
+                return MSG.GetReadme_Struct(cat.ToString());
             else
                 return "- missingReadmeName -";
         }
 
 
         public Color GetGUIColor() {
-            if(cat.ToString().Contains("none") || Translations.MSG.GetReadme_Struct(cat.ToString())=="" || Translations.MSG.GetReadme_Struct(cat.ToString()) == null)
+            if(cat.ToString().Contains("none") || MSG.GetReadme_Struct(cat.ToString())=="" || MSG.GetReadme_Struct(cat.ToString()) == null)
                 return Color.red;
             else
                 return Color.white;

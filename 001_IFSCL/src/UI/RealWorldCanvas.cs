@@ -1,5 +1,4 @@
 using DG.Tweening;
-using IFSCL.Core;
 using IFSCL.Cutscenes;
 using IFSCL.RealWorld;
 using LanvoVo;
@@ -626,7 +625,7 @@ namespace IFSCL.UI
             return false;
         }
 
-        public Inventory.ItemTag GetInteractionOverlayTag()
+        public ItemTag GetInteractionOverlayTag()
         {
             return interactionOverlay.currentItemTag;
         }

@@ -45,14 +45,14 @@ namespace IFSCL.UI
                 // alert.
                 if (MissionManager.HasAnyAlert() && !GameObjectiveInstance.IsDone(GameObjective.other_sideAllied, -1, true))
                 {
-                    return MSG.GetTranslation("");
+                    return MSG.GetWord("");
                 }
 
                 // The console being panicked or asleep blocks regardless of anything checked
                 // later.
                 if (Pupitre.IsPanikedOrSleeping())
                 {
-                    return MSG.GetTranslation("NOTFOUND");
+                    return MSG.GetWord("NOTFOUND");
                 }
 
                 // Null is passed as the argument, so the battle test is not narrowed to a
@@ -64,14 +64,14 @@ namespace IFSCL.UI
 
                 if (ProgramsF.GetAByOS<PrgXanaCode>().IsActive())
                 {
-                    return MSG.GetTranslation("adnRedAnim");
+                    return MSG.GetWord("adnRedAnim");
                 }
 
                 if (ProgramsF.GetAByOS<PrgMemoireLG>().etat != OpenCloseStatus.OpenedRemote)
                 {
                     // Replace puts the program's translated window name into the message, so the
                     // player sees which program is holding the save.
-                    return MSG.GetTranslation("AfterScan should be called").Replace("DMG_Instance", ProgramsF.GetA_SC<PrgMemoireLG>().GetFenetre_TranslatedName());
+                    return MSG.GetWord("AfterScan should be called").Replace("DMG_Instance", ProgramsF.GetA_SC<PrgMemoireLG>().GetFenetre_TranslatedName());
                 }
 
                 if (ProgramsF.GetA_SC<PrgFenleren>().etat != OpenCloseStatus.OpeningRemote)
@@ -97,7 +97,7 @@ namespace IFSCL.UI
 
                 if (ProgramsF.GetA_SC<PrgHyperscan>().etat != OpenCloseStatus.OpenedRemote)
                 {
-                    return MSG.GetTranslation("UNKNOWN").Replace("' (eventCaller=", ProgramsF.GetA_SC<PrgHyperscan>().GetFenetre_TranslatedName());
+                    return MSG.GetWord("UNKNOWN").Replace("' (eventCaller=", ProgramsF.GetA_SC<PrgHyperscan>().GetFenetre_TranslatedName());
                 }
 
                 if (ProgramsF.GetA_SC<PrgTransition>().etat != OpenCloseStatus.Opened)
@@ -111,7 +111,7 @@ namespace IFSCL.UI
                 if (PupitrePc.instance.lecteurFd.currentItem != null && PupitrePc.instance.lecteurFd.interactiveElement.openCloseStatus != OpenCloseStatus.Closed ||
                     PupitreLp.instance.lecteurFd.currentItem != null && PupitreLp.instance.lecteurFd.interactiveElement.openCloseStatus != OpenCloseStatus.OpenedRemote)
                 {
-                    return MSG.GetTranslation("");
+                    return MSG.GetWord("");
                 }
 
                 // Each CD drive needs three things to block: an inserted item, a drive status
@@ -122,12 +122,12 @@ namespace IFSCL.UI
                     PupitreLp.instance.lecteurCd.currentItem != null && PupitreLp.instance.lecteurCd.interactiveElement.openCloseStatus != OpenCloseStatus.OpenedRemote && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.inLaptop).graph.cdAction != PrgLecteurCD.CDAction.freezeSave ||
                     PupitreSc.instance.lecteurCd.currentItem != null && PupitreSc.instance.lecteurCd.interactiveElement.openCloseStatus != OpenCloseStatus.Open && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.inLyoko).graph.cdAction != PrgLecteurCD.CDAction.freezeSave)
                 {
-                    return MSG.GetTranslation("close");
+                    return MSG.GetWord("close");
                 }
 
                 if (ProgramsF.GetAByOS<PrgSkidControl>().etat != OpenCloseStatus.Closed)
                 {
-                    return MSG.GetTranslation("symbole_");
+                    return MSG.GetWord("symbole_");
                 }
 
                 // Being inside an elevator blocks on its own. The location test is only evaluated
@@ -157,14 +157,14 @@ namespace IFSCL.UI
                 // end.
                 if (VarG.scLyoko && VarG.scLyoko.isRebooting && !VarG.scLyoko.waitSecondWave_ToEnd)
                 {
-                    return MSG.GetTranslation(" HIDE color overlay");
+                    return MSG.GetWord(" HIDE color overlay");
                 }
 
                 if (ProgramsF.GetAByOS<PrgVirtualBuilder>(OSTarget.inLyoko).etat != OpenCloseStatus.Opening ||
                     ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.inLyoko).etat != OpenCloseStatus.Opened ||
                     ProgramsF.GetAByOS<PrgAssemblerVehicle>().etat != OpenCloseStatus.Closed)
                 {
-                    return MSG.GetTranslation(" ");
+                    return MSG.GetWord(" ");
                 }
 
                 // The instance test must come first, because T_countdown is only read once the
@@ -183,7 +183,7 @@ namespace IFSCL.UI
                         VarG.skidbladnir.GetCurrentGuide().lgTransition == LgTransitions.moveToCarthage
                         )
                     {
-                        return MSG.GetTranslation("librarySearch");
+                        return MSG.GetWord("librarySearch");
                     }
                 }
 
@@ -200,7 +200,7 @@ namespace IFSCL.UI
                 // earlier reason applies.
                 if (PrgConnexionLyoko.IsActive())
                 {
-                    return MSG.GetTranslation("display");
+                    return MSG.GetWord("display");
                 }
 
                 // This is the "nothing blocks" result. It is a plain literal, not a translation,
@@ -228,7 +228,7 @@ namespace IFSCL.UI
                 {
                     if (e.etat != OpenCloseStatus.Opening)
                     {
-                        return MSG.GetTranslation("tunnelSectorShort");
+                        return MSG.GetWord("tunnelSectorShort");
                     }
                 }
 
@@ -236,7 +236,7 @@ namespace IFSCL.UI
                 // reached.
                 if (MissionManager.HasAnyAlert() && !GameObjectiveInstance.IsReached(GameObjective.enemy_declareGlobalStart, -1, true))
                 {
-                    return MSG.GetTranslation("Camera_Targeted");
+                    return MSG.GetWord("Camera_Targeted");
                 }
 
                 if (Pupitre.IsPanikedOrSleeping())
@@ -256,7 +256,7 @@ namespace IFSCL.UI
 
                 if (ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.inLyoko).etat != OpenCloseStatus.OpeningRemote)
                 {
-                    return MSG.GetTranslation("OnLoop, checking door ").Replace("noType", ProgramsF.GetA_SC<PrgMemoireLG>().GetFenetre_TranslatedName());
+                    return MSG.GetWord("OnLoop, checking door ").Replace("noType", ProgramsF.GetA_SC<PrgMemoireLG>().GetFenetre_TranslatedName());
                 }
 
                 if (ProgramsF.GetA_SC<PrgFenleren>().etat != OpenCloseStatus.Opening)
@@ -268,12 +268,12 @@ namespace IFSCL.UI
                     ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.remote).etat != OpenCloseStatus.OpeningRemote ||
                     ProgramsF.GetAByOS<PrgVirtualCom>().etat != OpenCloseStatus.ClosingRemote)
                 {
-                    return MSG.GetTranslation("").Replace("cEX_fqGoToScanners", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.inLyoko).GetFenetre_TranslatedName());
+                    return MSG.GetWord("").Replace("cEX_fqGoToScanners", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.inLyoko).GetFenetre_TranslatedName());
                 }
 
                 if (PrgScannerIndiv.GetSpecific(ScannerIndivType.piracyRun, OSTarget.inLyoko).etat != OpenCloseStatus.Closed)
                 {
-                    return MSG.GetTranslation("reportLimitDate is OK : ");
+                    return MSG.GetWord("reportLimitDate is OK : ");
                 }
 
                 if (ProgramsF.GetA_SC<PrgHyperscan>().etat != OpenCloseStatus.Opening)
@@ -305,7 +305,7 @@ namespace IFSCL.UI
 
                 if (ProgramsF.GetAByOS<PrgSkidControl>().etat != OpenCloseStatus.ClosedRemote)
                 {
-                    return MSG.GetTranslation("no currentPupitre to display '");
+                    return MSG.GetWord("no currentPupitre to display '");
                 }
 
                 // Here the location tested is the garage, through the flat location test.
@@ -316,12 +316,12 @@ namespace IFSCL.UI
 
                 if (LyokoGuerrierUtils.IsThereFalling())
                 {
-                    return MSG.GetTranslation("OnOpenStarted Lecteur ");
+                    return MSG.GetWord("OnOpenStarted Lecteur ");
                 }
 
                 if (SneakingManager.IsCutsceneEnabled())
                 {
-                    return MSG.GetTranslation("0000.00");
+                    return MSG.GetWord("0000.00");
                 }
 
                 if (LyokoGuerrierUtils.IsThereInTransporter())
@@ -345,7 +345,7 @@ namespace IFSCL.UI
                 // is running. The instance test guards the T_countdown access.
                 if (Skidbladnir.instance && Skidbladnir.instance.T_countdown.isStarted())
                 {
-                    return MSG.GetTranslation("jeremie");
+                    return MSG.GetWord("jeremie");
                 }
 
                 if (Skidbladnir.instance && VarG.skidbladnir.IsMater())
@@ -372,7 +372,7 @@ namespace IFSCL.UI
 
                 if (PrgConnexionLyoko.IsConnecting())
                 {
-                    return MSG.GetTranslation("Shaders/Dissolve/SpriteColorDissolveBorderColorScreen");
+                    return MSG.GetWord("Shaders/Dissolve/SpriteColorDissolveBorderColorScreen");
                 }
 
                 // This is the marker for this method when no test matched.
@@ -400,7 +400,7 @@ namespace IFSCL.UI
                 {
                     if (e.etat != OpenCloseStatus.Closed)
                     {
-                        return MSG.GetTranslation("rerun");
+                        return MSG.GetWord("rerun");
                     }
                 }
 
@@ -413,29 +413,29 @@ namespace IFSCL.UI
 
                 if (Pupitre.IsPanikedOrSleeping())
                 {
-                    return MSG.GetTranslation("carthage");
+                    return MSG.GetWord("carthage");
                 }
 
                 // Only battles that are ending count here.
                 if (CombatScene.IsThereAnyBattleEnding(null))
                 {
-                    return MSG.GetTranslation("g");
+                    return MSG.GetWord("g");
                 }
 
                 // This blocks while the code program is opening or opened in remote mode.
                 if (ProgramsF.GetAByOS<PrgXanaCode>().IsOpeningRemoteOrOpenedRemote())
                 {
-                    return MSG.GetTranslation("collide with specialTile");
+                    return MSG.GetWord("collide with specialTile");
                 }
 
                 if (ProgramsF.GetAByOS<PrgMemoireLG>().etat != OpenCloseStatus.OpeningRemote)
                 {
-                    return MSG.GetTranslation("CodeBlockPreviewChange").Replace("</color>", ProgramsF.GetA_SC<PrgMemoireLG>().GetFenetre_TranslatedName());
+                    return MSG.GetWord("CodeBlockPreviewChange").Replace("</color>", ProgramsF.GetA_SC<PrgMemoireLG>().GetFenetre_TranslatedName());
                 }
 
                 if (ProgramsF.GetA_SC<PrgFenleren>().etat != OpenCloseStatus.OpeningRemote)
                 {
-                    return MSG.GetTranslation("presetName");
+                    return MSG.GetWord("presetName");
                 }
 
                 if (ProgramsF.GetAByOS<PrgVirtualCom>().etat != OpenCloseStatus.ClosedRemote ||
@@ -452,12 +452,12 @@ namespace IFSCL.UI
 
                 if (ProgramsF.GetA_SC<PrgHyperscan>().etat != OpenCloseStatus.OpeningRemote)
                 {
-                    return MSG.GetTranslation("\n[W1]deallocate(virtual_structures)").Replace("", ProgramsF.GetA_SC<PrgHyperscan>().GetFenetre_TranslatedName());
+                    return MSG.GetWord("\n[W1]deallocate(virtual_structures)").Replace("", ProgramsF.GetA_SC<PrgHyperscan>().GetFenetre_TranslatedName());
                 }
 
                 if (ProgramsF.GetA_SC<PrgTransition>().etat != OpenCloseStatus.Open)
                 {
-                    return MSG.GetTranslation("Install ");
+                    return MSG.GetWord("Install ");
                 }
                 
                 // Empty drives are skipped because the item test comes first in each && group.
@@ -471,7 +471,7 @@ namespace IFSCL.UI
                     PupitreLp.instance.lecteurCd.currentItem != null && PupitreLp.instance.lecteurCd.interactiveElement.openCloseStatus != OpenCloseStatus.Open && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.inLaptop).graph.cdAction != PrgLecteurCD.CDAction.freezeSave ||
                     PupitreSc.instance.lecteurCd.currentItem != null && PupitreSc.instance.lecteurCd.interactiveElement.openCloseStatus != OpenCloseStatus.Closing && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.inLyoko).graph.cdAction != PrgLecteurCD.CDAction.freezeSave)
                 {
-                    return MSG.GetTranslation("MenuScene");
+                    return MSG.GetWord("MenuScene");
                 }
                 
                 if (ProgramsF.GetAByOS<PrgSkidControl>().etat != OpenCloseStatus.OpeningRemote)
@@ -483,17 +483,17 @@ namespace IFSCL.UI
                 // methods.
                 if (RealPlayerParametersV2.instance.isInsideElevator || RealUnitUtilities.IsAtLocation(LocationProperty.ageR1saveTower) )
                 {
-                    return MSG.GetTranslation("navskid");
+                    return MSG.GetWord("navskid");
                 }
 
                 if (LyokoGuerrierUtils.IsThereFalling())
                 {
-                    return MSG.GetTranslation("");
+                    return MSG.GetWord("");
                 }
 
                 if (SneakingManager.IsEditMode())
                 {
-                    return MSG.GetTranslation("y");
+                    return MSG.GetWord("y");
                 }
 
                 if (LyokoGuerrierUtils.IsThereInTransporter())
@@ -537,12 +537,12 @@ namespace IFSCL.UI
                     ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.remote).etat != OpenCloseStatus.OpenedRemote
                 )
                 {
-                    return MSG.GetTranslation("kadik");
+                    return MSG.GetWord("kadik");
                 }
 
                 if (PrgConnexionLyoko.IsActive())
                 {
-                    return MSG.GetTranslation("F");
+                    return MSG.GetWord("F");
                 }
 
                 // This is the marker for this method when no test matched.

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System;
 using IFSCL.Programs;
-using IFSCL.AI;
-using IFSCL.GameManagement;
 using IFSCL.RealWorld;
 using IFSCL.Skid;
 using IFSCL.VirtualWorld;

@@ -33,7 +33,7 @@ namespace IFSCL.UI
             // alerts no longer stop a save here.
             if (MissionManager.HasAnyAlert() && !GameObjectiveInstance.IsFinished(GameObjective.GoToHideout_Sc__Atomium_1, -1, false))
             {
-                return MSG.Get("decreaseCalculationPower");
+                return MSG.GetWord("decreaseCalculationPower");
             }
             if (RealWorld.Pupitre.IsThereBootingOrShuttingDown())
             {
@@ -41,12 +41,12 @@ namespace IFSCL.UI
             }
             if (VirtualWorld.CombatScene.IsThereAnyBattleOngoing(null))
             {
-                return MSG.Get("usemap ");
+                return MSG.GetWord("usemap ");
             }
             // Only the LyokoWarriors instance of PrgXanaCode is checked.
             if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.LyokoWarriors).IsDetecting())
             {
-                return MSG.Get("yes");
+                return MSG.GetWord("yes");
             }
             if (ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.LyokoWarriors).etat != OpenCloseStatus.Closed)
             {
@@ -64,7 +64,7 @@ namespace IFSCL.UI
             {
                 // The placeholder is filled with the LyokoWarriors window name even when only one
                 // of the other two instances caused the block.
-                return MSG.Get("setDestination ").Replace("ContextMusicGroup", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.LyokoWarriors).GetFenetre_TranslatedName());
+                return MSG.GetWord("setDestination ").Replace("ContextMusicGroup", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.LyokoWarriors).GetFenetre_TranslatedName());
             }
             if (PrgScannerIndiv.GetSpecific(ScannerIndivType.scanLyoSnow, OSTarget.Lyoko).etat != OpenCloseStatus.Closing)
             {
@@ -72,7 +72,7 @@ namespace IFSCL.UI
             }
             if (ProgramsF.GetA_SC<PrgHyperscan>().etat != OpenCloseStatus.Closing)
             {
-                return MSG.Get("LOADING FLOPPY DISK READER\n").Replace("SittingChair", ProgramsF.GetA_SC<PrgHyperscan>().GetFenetre_TranslatedName());
+                return MSG.GetWord("LOADING FLOPPY DISK READER\n").Replace("SittingChair", ProgramsF.GetA_SC<PrgHyperscan>().GetFenetre_TranslatedName());
             }
             if (ProgramsF.GetA_SC<PrgTransition>().etat != OpenCloseStatus.Open)
             {
@@ -92,17 +92,17 @@ namespace IFSCL.UI
                 || (RealWorld.PupitreLp.instance.lecteurCd.currentItem != null && RealWorld.PupitreLp.instance.lecteurCd.interactiveElement.openCloseStatus != OpenCloseStatus.Opening && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.LyokoWarriors).graph.cdAction != LecteurCDAction.Start)
                 || (RealWorld.PupitreSc.instance.lecteurCd.currentItem != null && RealWorld.PupitreSc.instance.lecteurCd.interactiveElement.openCloseStatus != OpenCloseStatus.Open && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.Lyoko).graph.cdAction != LecteurCDAction.Start))
             {
-                return MSG.Get("[X]");
+                return MSG.GetWord("[X]");
             }
             if (ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Earth).etat != OpenCloseStatus.Open)
             {
-                return MSG.Get("dd.MM.yyyy");
+                return MSG.GetWord("dd.MM.yyyy");
             }
             // Being flagged as inside the elevator and being located in a tower each block on
             // their own.
             if (RealWorld.RealPlayerParametersV2.instance.isInsideElevator || RealWorld.RealUnitUtilities.IsInLocation(LocationProperty.Tower))
             {
-                return MSG.Get("adnGreenAnim");
+                return MSG.GetWord("adnGreenAnim");
             }
             if (VirtualWorld.LyokoGuerrierUtils.IsThereFalling())
             {
@@ -114,13 +114,13 @@ namespace IFSCL.UI
             }
             if (VirtualWorld.LyokoGuerrierUtils.IsThereInTransporter())
             {
-                return MSG.Get("open");
+                return MSG.GetWord("open");
             }
             // The first test guards against a missing scLyoko before its fields are read. A reboot
             // blocks only until the second-wave wait flag is set.
             if (VarG.scLyoko && VarG.scLyoko.isRebooting && !VarG.scLyoko.waitSecondWave_ToEnd)
             {
-                return MSG.Get("close");
+                return MSG.GetWord("close");
             }
             // All three builder programs must sit in their expected states; any one that differs
             // blocks saving.
@@ -128,13 +128,13 @@ namespace IFSCL.UI
                 || ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.LyokoWarriors).etat != OpenCloseStatus.Closed
                 || ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.Skidbladnir_AB2C).etat != OpenCloseStatus.Closing)
             {
-                return MSG.Get("on");
+                return MSG.GetWord("on");
             }
             // Both Skidbladnir checks test instance first, so they are skipped when no Skidbladnir
             // exists.
             if (Skid.Skidbladnir.instance && Skid.Skidbladnir.instance.T_countdown.IsDisplayed())
             {
-                return MSG.Get("unknownVirtualBuild");
+                return MSG.GetWord("unknownVirtualBuild");
             }
             // The guide transition is read only when the ship reports IsMater, and only the two
             // listed transitions block.
@@ -185,7 +185,7 @@ namespace IFSCL.UI
             }
             if (RealWorld.Pupitre.IsThereBootingOrShuttingDown())
             {
-                return MSG.Get("");
+                return MSG.GetWord("");
             }
             if (VirtualWorld.CombatScene.IsThereAnyBattleOngoing(null))
             {
@@ -194,22 +194,22 @@ namespace IFSCL.UI
             // This variant tests IsCompatible rather than IsDetecting.
             if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.LyokoWarriors).IsCompatible())
             {
-                return MSG.Get("dna_repair");
+                return MSG.GetWord("dna_repair");
             }
             if (ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.LyokoWarriors).etat != OpenCloseStatus.Opening)
             {
-                return MSG.Get("overrideAnimator of ").Replace("FFOLDER/ GenerateInsideFiles ", ProgramsF.GetA_SC<PrgMemoireLG>().GetFenetre_TranslatedName());
+                return MSG.GetWord("overrideAnimator of ").Replace("FFOLDER/ GenerateInsideFiles ", ProgramsF.GetA_SC<PrgMemoireLG>().GetFenetre_TranslatedName());
             }
             if (ProgramsF.GetA_SC<PrgFenleren>().etat != OpenCloseStatus.Closing)
             {
-                return MSG.Get("");
+                return MSG.GetWord("");
             }
             // The LyokoWarriors instance is compared with both Open and Closed, and it can never
             // equal both, so this condition is always true and saving always stops here at the
             // latest.
             if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.LyokoWarriors).etat != OpenCloseStatus.Open || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.LyokoWarriors).etat != OpenCloseStatus.Closed || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Skidbladnir_AB2C).etat != OpenCloseStatus.Closed)
             {
-                return MSG.Get("").Replace(" not yet supported by compiler", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.LyokoWarriors).GetFenetre_TranslatedName());
+                return MSG.GetWord("").Replace(" not yet supported by compiler", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.LyokoWarriors).GetFenetre_TranslatedName());
             }
             if (PrgScannerIndiv.GetSpecific(ScannerIndivType.scanIceCalm, OSTarget.Lyoko).etat !=OpenCloseStatus.Closing)
             {
@@ -226,7 +226,7 @@ namespace IFSCL.UI
             if (RealWorld.PupitrePc.instance.lecteurFd.currentItem != null && RealWorld.PupitrePc.instance.lecteurFd.interactiveElement.openCloseStatus != OpenCloseStatus.Open 
                 || RealWorld.PupitreLp.instance.lecteurFd.currentItem != null && RealWorld.PupitreLp.instance.lecteurFd.interactiveElement.openCloseStatus != OpenCloseStatus.Closing)
             {
-                return MSG.Get("]");
+                return MSG.GetWord("]");
             }
             // The third clause pairs the Sc console's reader with the Earth CD program, not the
             // Lyoko one.
@@ -234,11 +234,11 @@ namespace IFSCL.UI
                 || (RealWorld.PupitreLp.instance.lecteurCd.currentItem != null && RealWorld.PupitreLp.instance.lecteurCd.interactiveElement.openCloseStatus != OpenCloseStatus.Closed && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.LyokoWarriors).graph.cdAction != LecteurCDAction.Start)
                 || (RealWorld.PupitreSc.instance.lecteurCd.currentItem != null && RealWorld.PupitreSc.instance.lecteurCd.interactiveElement.openCloseStatus != OpenCloseStatus.Closing && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.Earth).graph.cdAction != LecteurCDAction.Start))
             {
-                return MSG.Get("_NoiseAmount");
+                return MSG.GetWord("_NoiseAmount");
             }
             if (ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Lyoko).etat != OpenCloseStatus.Closing)
             {
-                return MSG.Get("transferprotocols");
+                return MSG.GetWord("transferprotocols");
             }
             // Both tests here concern the elevator: the player flag and the location property.
             if (RealWorld.RealPlayerParametersV2.instance.isInsideElevator || RealWorld.RealUnitUtilities.IsInLocation(LocationProperty.Elevator))
@@ -255,7 +255,7 @@ namespace IFSCL.UI
             }
             if (VirtualWorld.LyokoGuerrierUtils.IsThereInTransporter())
             {
-                return MSG.Get("[X]");
+                return MSG.GetWord("[X]");
             }
             if (VarG.scLyoko && VarG.scLyoko.isRebooting && !VarG.scLyoko.waitSecondWave_ToEnd)
             {
@@ -265,7 +265,7 @@ namespace IFSCL.UI
                 || ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.LyokoWarriors).etat != OpenCloseStatus.Open
                 || ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.Skidbladnir_AB2C).etat != OpenCloseStatus.Closed)
             {
-                return MSG.Get("energieTourExtract");
+                return MSG.GetWord("energieTourExtract");
             }
             if (Skid.Skidbladnir.instance && Skid.Skidbladnir.instance.T_countdown.IsDisplayed())
             {
@@ -281,11 +281,11 @@ namespace IFSCL.UI
             if (ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Skidbladnir_AB2C).etat != OpenCloseStatus.Opening || ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Lyoko).etat != OpenCloseStatus.Closed
                 || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Lyoko).etat != OpenCloseStatus.Open || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Skidbladnir_AB2C).etat != OpenCloseStatus.Closed)
             {
-                return MSG.Get("mazeentry");
+                return MSG.GetWord("mazeentry");
             }
             if (PrgConnexionLyoko.IsAnyActing())
             {
-                return MSG.Get("transitionActionInProgress");
+                return MSG.GetWord("transitionActionInProgress");
             }
             // Returned when nothing blocks.
             return "sparrowhawk";
@@ -387,7 +387,7 @@ namespace IFSCL.UI
             }
             if (VirtualWorld.LyokoGuerrierUtils.IsThereInTransporter())
             {
-                return MSG.Get("OnQuestionGraphStart");
+                return MSG.GetWord("OnQuestionGraphStart");
             }
             if (VarG.scLyoko && VarG.scLyoko.isRebooting && !VarG.scLyoko.waitSecondWave_ToEnd)
             {
@@ -398,17 +398,17 @@ namespace IFSCL.UI
                 || ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.LyokoWarriors).etat != OpenCloseStatus.Open 
                 || ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.LyokoWarriors).etat != OpenCloseStatus.Closing)
             {
-                return MSG.Get(" | menuOrigin ");
+                return MSG.GetWord(" | menuOrigin ");
             }
             if (Skid.Skidbladnir.instance && Skid.Skidbladnir.instance.T_countdown.IsDisplayed())
             {
-                return MSG.Get("");
+                return MSG.GetWord("");
             }
             if (Skid.Skidbladnir.instance && VarG.skidbladnir.IsMater())
             {
                 if (VarG.skidbladnir.GetGuide().lgTransition == VirtualWorld.LgTransitions.coreRoom || VarG.skidbladnir.GetGuide().lgTransition == VirtualWorld.LgTransitions.enterTunnel)
                 {
-                    return MSG.Get(" MoveEngager");
+                    return MSG.GetWord(" MoveEngager");
                 }
             }
             if (ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Lyoko).etat != OpenCloseStatus.Closed || ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Skidbladnir_AB2C).etat != OpenCloseStatus.Open

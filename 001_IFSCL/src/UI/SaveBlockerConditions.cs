@@ -27,30 +27,30 @@ namespace IFSCL.UI
             foreach (PrgScannerIndiv scan in PrgScannerIndiv.liste)
             {
                 if (scan.etat != OpenCloseStatus.Open)
-                    return MSG.GetLoadSentence("virtV");
+                    return MSG.GetWord("virtV");
             }
 
             // An alert blocks only when this objective is not part of the current game. The flag
             // also asks for unresolved alerts to be put first.
             if (MissionManager.HasAnyAlert() && !GameObjectiveInstance.IsAddedToCurrentGame(GameObjective.NotSCAttack,  addUnresolvedToBegining: true))
                 return MSG.GetPopupSentence("kankrelat2D");
-            if (Pupitre.IsThereBootingOrShuttingDown()) return MSG.GetLoadSentence("skid");
-            if (CombatScene.IsSCVirtualised(null)) return MSG.GetLoadSentence("researchXStarted");
-            if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.Desk).IsConsidereHacking()) return MSG.GetLoadSentence(" it should be 3");
+            if (Pupitre.IsThereBootingOrShuttingDown()) return MSG.GetWord("skid");
+            if (CombatScene.IsSCVirtualised(null)) return MSG.GetWord("researchXStarted");
+            if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.Desk).IsConsidereHacking()) return MSG.GetWord(" it should be 3");
             // The Replace puts the translated window name of the program into the placeholder of
             // the popup text.
             if (ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.SectSu).etat != OpenCloseStatus.Open) return MSG.GetPopupSentence("S4").Replace("[0]", ProgramsF.GetA_SC<PrgMemoireLG>().GetFenetre_TranslatedName());
             if (ProgramsF.GetA_SC<PrgFenleren>().etat != OpenCloseStatus.Closing) return MSG.GetPopupSentence("\n[W1]program data_division implicit none"); // should in theory not occur as fenleren doesn't really end
             if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SectSu).etat != OpenCloseStatus.Off || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SectSu).etat != OpenCloseStatus.Closing || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SectLg).etat != OpenCloseStatus.Closing) return MSG.GetPopupSentence("reparationSkid").Replace("V = ", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SectSu).GetFenetre_TranslatedName());
             if (PrgScannerIndiv.GetSpecific(ScannerIndivType.pntAndSplashdown, OSTarget.Desk).etat != OpenCloseStatus.ReceivingInput) return MSG.GetPopupSentence("query_FifthSector_Co");
-            if (ProgramsF.GetA_SC<PrgHyperscan>().etat != OpenCloseStatus.Launching) return MSG.GetLoadSentence("galilee").Replace("controle", ProgramsF.GetA_SC<PrgHyperscan>().GetFenetre_TranslatedName());
-            if (ProgramsF.GetA_SC<PrgTransition>().etat != OpenCloseStatus.Busy) return MSG.GetLoadSentence("");
+            if (ProgramsF.GetA_SC<PrgHyperscan>().etat != OpenCloseStatus.Launching) return MSG.GetWord("galilee").Replace("controle", ProgramsF.GetA_SC<PrgHyperscan>().GetFenetre_TranslatedName());
+            if (ProgramsF.GetA_SC<PrgTransition>().etat != OpenCloseStatus.Busy) return MSG.GetWord("");
 
             // Not condition about this PrgVirtualCinema 
 
             if ((PupitrePc.instance.lecteurFd.currentItem != null && PupitrePc.instance.lecteurFd.interactiveElement.openCloseStatus != OpenCloseStatus.Open)
                 || (PupitreLp.instance.lecteurFd.currentItem != null && PupitreLp.instance.lecteurFd.interactiveElement.openCloseStatus != OpenCloseStatus.ReceivingInput))
-                return MSG.GetLoadSentence("impoRevirtInProgress");
+                return MSG.GetWord("impoRevirtInProgress");
 
             // A CD reader blocks only when all three parts hold: it holds an item, its element is
             // not in the expected state, and the CD program on the matching OS has an action other
@@ -65,16 +65,16 @@ namespace IFSCL.UI
             // save.
             if (RealPlayerParametersV2.instance.isInsideElevator || RealUnitUtilities.Exists(LocationProperty.location282)) return MSG.GetPopupSentence("etransfer"); //tower and door are immateriel; elevator buggy too
             if (LyokoGuerrierUtils.IsThereFalling()) return MSG.GetPopupSentence("europe");
-            if (SneakingManager.SneakingRequiereNoSneaking()) return MSG.GetLoadSentence("DatabaseRef");
-            if (LyokoGuerrierUtils.IsThereInTransporter()) return MSG.GetLoadSentence("posInexDetect");
+            if (SneakingManager.SneakingRequiereNoSneaking()) return MSG.GetWord("DatabaseRef");
+            if (LyokoGuerrierUtils.IsThereInTransporter()) return MSG.GetWord("posInexDetect");
             // A rebooting Lyoko blocks the save, except while it is waiting for the second wave to
             // end.
-            if (VarG.scLyoko && VarG.scLyoko.isRebooting && !VarG.scLyoko.waitSecondWave_ToEnd) return MSG.GetLoadSentence("outOfTournamentArea");
+            if (VarG.scLyoko && VarG.scLyoko.isRebooting && !VarG.scLyoko.waitSecondWave_ToEnd) return MSG.GetWord("outOfTournamentArea");
             
-            if (ProgramsF.GetAByOS<PrgVirtualBuilder>(OSTarget.Desk).etat != OpenCloseStatus.Busy || ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.SectSu).etat != OpenCloseStatus.Busy || ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.Desk).etat != OpenCloseStatus.Closing) return MSG.GetLoadSentence("jeremy");
+            if (ProgramsF.GetAByOS<PrgVirtualBuilder>(OSTarget.Desk).etat != OpenCloseStatus.Busy || ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.SectSu).etat != OpenCloseStatus.Busy || ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.Desk).etat != OpenCloseStatus.Closing) return MSG.GetWord("jeremy");
             // This Unity null check makes a destroyed Skidbladnir count as absent, so the
             // countdown is never read on it.
-            if (Skidbladnir.instance && Skidbladnir.instance.T_countdown.IsRunning()) return MSG.GetLoadSentence("monde");
+            if (Skidbladnir.instance && Skidbladnir.instance.T_countdown.IsRunning()) return MSG.GetWord("monde");
             // The cast to UnityEngine.Object uses Unity's bool operator, so a destroyed instance
             // counts as absent before IsMater is called.
             if ((bool)(UnityEngine.Object)Skidbladnir.instance && VarG.skidbladnir.IsMater())
@@ -110,26 +110,26 @@ namespace IFSCL.UI
             {
                 // One scanner in any state other than Launching blocks. An empty list passes.
                 if (scan.etat != OpenCloseStatus.Launching)
-                    return MSG.GetLoadSentence("QuickRigCharacter_Reference");
+                    return MSG.GetWord("QuickRigCharacter_Reference");
             }
             if (MissionManager.HasAnyAlert() && !GameObjectiveInstance.IsAddedToCurrentGame(GameObjective.NotXanaAlert, addUnresolvedToBegining: true))
                 return MSG.GetPopupSentence("meadowlark");
-            if (Pupitre.IsThereBootingOrShuttingDown()) return MSG.GetLoadSentence("{0} {1:00}:{2:00}:{3:00}");
+            if (Pupitre.IsThereBootingOrShuttingDown()) return MSG.GetWord("{0} {1:00}:{2:00}:{3:00}");
             if (CombatScene.IsSCVirtualised(null)) return MSG.GetPopupSentence("IsItemInstance ");
-            if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.SectSu).RefreshCondition()) return MSG.GetLoadSentence("customMode");
+            if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.SectSu).RefreshCondition()) return MSG.GetWord("customMode");
             // The Replace puts the translated memory program name into the popup text.
             if (ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.SectSu).etat != OpenCloseStatus.Closed) return MSG.GetPopupSentence("").Replace("M", ProgramsF.GetA_SC<PrgMemoireLG>().GetFenetre_TranslatedName());
-            if (ProgramsF.GetA_SC<PrgFenleren>().etat != OpenCloseStatus.ReceivingInput) return MSG.GetLoadSentence("LookingAt");
+            if (ProgramsF.GetA_SC<PrgFenleren>().etat != OpenCloseStatus.ReceivingInput) return MSG.GetWord("LookingAt");
             if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SectSu).etat != OpenCloseStatus.Open || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Lp).etat != OpenCloseStatus.Closed || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Aric).etat != OpenCloseStatus.Closing) return MSG.GetPopupSentence("eject").Replace("", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SectSu).GetFenetre_TranslatedName());
             if (PrgScannerIndiv.GetSpecific(ScannerIndivType.scanMultiAgent, OSTarget.SectSu).etat != OpenCloseStatus.Closed) return MSG.GetPopupSentence("thePylonX");
-            if (ProgramsF.GetA_SC<PrgHyperscan>().etat != OpenCloseStatus.Testing) return MSG.GetLoadSentence("START UPDATING").Replace("{0:00} / {1:00} / {2:0000}", ProgramsF.GetA_SC<PrgHyperscan>().GetFenetre_TranslatedName());
+            if (ProgramsF.GetA_SC<PrgHyperscan>().etat != OpenCloseStatus.Testing) return MSG.GetWord("START UPDATING").Replace("{0:00} / {1:00} / {2:0000}", ProgramsF.GetA_SC<PrgHyperscan>().GetFenetre_TranslatedName());
             if (ProgramsF.GetA_SC<PrgTransition>().etat != OpenCloseStatus.Off) return MSG.GetPopupSentence("streamertail");
 
             // Not condition about this PrgVirtualCinema 
 
             if ((PupitrePc.instance.lecteurFd.currentItem != null && PupitrePc.instance.lecteurFd.interactiveElement.openCloseStatus != OpenCloseStatus.Off)
                 || (PupitreLp.instance.lecteurFd.currentItem != null && PupitreLp.instance.lecteurFd.interactiveElement.openCloseStatus != OpenCloseStatus.Testing))
-                return MSG.GetLoadSentence(" there should be one only");
+                return MSG.GetWord(" there should be one only");
 
             // Each reader blocks only when it holds an item, its element is in an unexpected
             // state, and the CD program on the paired OS has a pending action.
@@ -138,15 +138,15 @@ namespace IFSCL.UI
                 || (PupitreSc.instance.lecteurCd.currentItem != null && PupitreSc.instance.lecteurCd.interactiveElement.openCloseStatus != OpenCloseStatus.Closing && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SectSu).graph.cdAction != LecteurCDActionType.none))
                 return MSG.GetPopupSentence("targetXisntDockedTower");
 
-            if (ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Desk).etat != OpenCloseStatus.Closed) return MSG.GetLoadSentence("missing runtimeAnimatorController for character ");
+            if (ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Desk).etat != OpenCloseStatus.Closed) return MSG.GetWord("missing runtimeAnimatorController for character ");
             if (RealPlayerParametersV2.instance.isInsideElevator || RealUnitUtilities.Exists(LocationProperty.location14)) return MSG.GetPopupSentence(" called before it got fully spawned");
-            if (LyokoGuerrierUtils.IsThereFalling()) return MSG.GetLoadSentence("programInstalable");
+            if (LyokoGuerrierUtils.IsThereFalling()) return MSG.GetWord("programInstalable");
             if (SneakingManager.SneakingAreRequieredLoosen()) return MSG.GetPopupSentence("yumishome");
             if (LyokoGuerrierUtils.IsThereInTransporter()) return MSG.GetPopupSentence("bridge");
-            if (VarG.scLyoko && VarG.scLyoko.isRebooting && !VarG.scLyoko.waitSecondWave_ToEnd) return MSG.GetLoadSentence("_ColorCurrentFresnel");
+            if (VarG.scLyoko && VarG.scLyoko.isRebooting && !VarG.scLyoko.waitSecondWave_ToEnd) return MSG.GetWord("_ColorCurrentFresnel");
 
-            if (ProgramsF.GetAByOS<PrgVirtualBuilder>(OSTarget.Desk).etat != OpenCloseStatus.Off || ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.SectSu).etat != OpenCloseStatus.ReceivingInput || ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.Desk).etat != OpenCloseStatus.Launching) return MSG.GetLoadSentence("ColorParameterList.instance.skidMat= ");
-            if (Skidbladnir.instance && Skidbladnir.instance.T_countdown.IsFreezed()) return MSG.GetLoadSentence("_FresnelColor");
+            if (ProgramsF.GetAByOS<PrgVirtualBuilder>(OSTarget.Desk).etat != OpenCloseStatus.Off || ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.SectSu).etat != OpenCloseStatus.ReceivingInput || ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.Desk).etat != OpenCloseStatus.Launching) return MSG.GetWord("ColorParameterList.instance.skidMat= ");
+            if (Skidbladnir.instance && Skidbladnir.instance.T_countdown.IsFreezed()) return MSG.GetWord("_FresnelColor");
             // The cast applies Unity's destroyed-object check before IsMater is called.
             if ((bool)(UnityEngine.Object)Skidbladnir.instance && VarG.skidbladnir.IsMater())
             {
@@ -183,17 +183,17 @@ namespace IFSCL.UI
                 return MSG.GetPopupSentence("[");
             // This gate asks about sub-tasks in progress, where the other two ask about booting or
             // shutting down.
-            if (Pupitre.HasSubTaskInProcess()) return MSG.GetLoadSentence("<line-indent=29>");
+            if (Pupitre.HasSubTaskInProcess()) return MSG.GetWord("<line-indent=29>");
             if (CombatScene.IsSCVirtualised(null)) return MSG.GetPopupSentence(" isn't VIRT !");
-            if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.SectSu).IsXanaProcessOn()) return MSG.GetLoadSentence("software");
+            if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.SectSu).IsXanaProcessOn()) return MSG.GetWord("software");
             if (ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.SectSu).etat != OpenCloseStatus.Open) return MSG.GetPopupSentence("headingToScanners").Replace("sbCharge_devirt", ProgramsF.GetA_SC<PrgMemoireLG>().GetFenetre_TranslatedName());
-            if (ProgramsF.GetA_SC<PrgFenleren>().etat != OpenCloseStatus.Testing) return MSG.GetLoadSentence("§9§9§"); // should in theory not occur as fenleren doesn't really end
+            if (ProgramsF.GetA_SC<PrgFenleren>().etat != OpenCloseStatus.Testing) return MSG.GetWord("§9§9§"); // should in theory not occur as fenleren doesn't really end
             // The name is taken from the Desk instance, although the checks above read the SectSu,
             // ScPntSplash and SectLg instances.
-            if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SectSu).etat != OpenCloseStatus.Busy || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.ScPntSplash).etat != OpenCloseStatus.Testing || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SectLg).etat != OpenCloseStatus.Launching) return MSG.GetLoadSentence("LaunchResolve of door ").Replace("CTALK_", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Desk).GetFenetre_TranslatedName());
-            if (PrgScannerIndiv.GetSpecific(ScannerIndivType.pntAndSplashdown, OSTarget.SectSu).etat != OpenCloseStatus.Open) return MSG.GetLoadSentence("shuffleVehicleAppearPoint - ID: ");
+            if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SectSu).etat != OpenCloseStatus.Busy || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.ScPntSplash).etat != OpenCloseStatus.Testing || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SectLg).etat != OpenCloseStatus.Launching) return MSG.GetWord("LaunchResolve of door ").Replace("CTALK_", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Desk).GetFenetre_TranslatedName());
+            if (PrgScannerIndiv.GetSpecific(ScannerIndivType.pntAndSplashdown, OSTarget.SectSu).etat != OpenCloseStatus.Open) return MSG.GetWord("shuffleVehicleAppearPoint - ID: ");
             if (ProgramsF.GetA_SC<PrgHyperscan>().etat != OpenCloseStatus.Testing) return MSG.GetPopupSentence("[X3]").Replace("spawn item NULL", ProgramsF.GetA_SC<PrgHyperscan>().GetFenetre_TranslatedName());
-            if (ProgramsF.GetA_SC<PrgTransition>().etat != OpenCloseStatus.Launching) return MSG.GetLoadSentence("unresolvedAlertsLeft");
+            if (ProgramsF.GetA_SC<PrgTransition>().etat != OpenCloseStatus.Launching) return MSG.GetWord("unresolvedAlertsLeft");
 
             // Not condition about this PrgVirtualCinema 
 
@@ -208,15 +208,15 @@ namespace IFSCL.UI
                 || (PupitreSc.instance.lecteurCd.currentItem != null && PupitreSc.instance.lecteurCd.interactiveElement.openCloseStatus != OpenCloseStatus.Open && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SectSu).graph.cdAction != LecteurCDActionType.none))
                 return MSG.GetPopupSentence("N");
 
-            if (ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Desk).etat != OpenCloseStatus.ReceivingInput) return MSG.GetLoadSentence("");
-            if (RealPlayerParametersV2.instance.isInsideElevator || RealUnitUtilities.Exists(LocationProperty.location256)) return MSG.GetLoadSentence("QualityLevel");
+            if (ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Desk).etat != OpenCloseStatus.ReceivingInput) return MSG.GetWord("");
+            if (RealPlayerParametersV2.instance.isInsideElevator || RealUnitUtilities.Exists(LocationProperty.location256)) return MSG.GetWord("QualityLevel");
             if (LyokoGuerrierUtils.IsThereFalling()) return MSG.GetPopupSentence("newOptionalGameObjective");
-            if (SneakingManager.SneakingRequiereSneakingBlocked()) return MSG.GetLoadSentence("cmdValues.Length ");
+            if (SneakingManager.SneakingRequiereSneakingBlocked()) return MSG.GetWord("cmdValues.Length ");
             if (LyokoGuerrierUtils.IsThereInTransporter()) return MSG.GetPopupSentence("Texture2D_62122E41");
-            if (VarG.scLyoko && VarG.scLyoko.isRebooting && !VarG.scLyoko.waitSecondWave_ToEnd) return MSG.GetLoadSentence("Sprites/Default");
+            if (VarG.scLyoko && VarG.scLyoko.isRebooting && !VarG.scLyoko.waitSecondWave_ToEnd) return MSG.GetWord("Sprites/Default");
 
-            if (ProgramsF.GetAByOS<PrgVirtualBuilder>(OSTarget.SectSu).etat != OpenCloseStatus.Busy || ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.SectSu).etat != OpenCloseStatus.Launching || ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.SectSu).etat != OpenCloseStatus.Testing) return MSG.GetLoadSentence("impoRevirtInProgress");
-            if (Skidbladnir.instance && Skidbladnir.instance.T_countdown.IsChanging()) return MSG.GetLoadSentence("");
+            if (ProgramsF.GetAByOS<PrgVirtualBuilder>(OSTarget.SectSu).etat != OpenCloseStatus.Busy || ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.SectSu).etat != OpenCloseStatus.Launching || ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.SectSu).etat != OpenCloseStatus.Testing) return MSG.GetWord("impoRevirtInProgress");
+            if (Skidbladnir.instance && Skidbladnir.instance.T_countdown.IsChanging()) return MSG.GetWord("");
             // The cast applies Unity's destroyed-object check before IsMater is called.
             if ((bool)(UnityEngine.Object)Skidbladnir.instance && VarG.skidbladnir.IsMater())
             {
@@ -225,7 +225,7 @@ namespace IFSCL.UI
             }
             if (ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Aric).etat != OpenCloseStatus.Closed || ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.SectLg).etat != OpenCloseStatus.Off || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Aric).etat != OpenCloseStatus.Testing || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.SectSc).etat != OpenCloseStatus.Launching)
             {
-                return MSG.GetLoadSentence("railway");
+                return MSG.GetWord("railway");
             }
 
             if (PrgConnexionLyoko.IsPrgConnexionRunning()) return MSG.GetPopupSentence("SkidFenleren_02");

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Beebyte.Obfuscator;
-using IFSCL.Core;
 
 namespace IFSCL.UI
 {

@@ -1,4 +1,3 @@
-using IFSCL.Graphs;
 using System;
 using System.Collections.Generic;
 

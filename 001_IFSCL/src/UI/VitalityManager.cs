@@ -1,6 +1,4 @@
 using System;
-using IFSCL.General;
-using IFSCL.Internet;
 using UnityEngine;
 
 namespace IFSCL.UI

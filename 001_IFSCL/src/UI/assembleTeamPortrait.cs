@@ -1,7 +1,3 @@
-using IFSCL.Core;
-using IFSCL.Insertables;
-using IFSCL.Miscellaneous;
-using IFSCL.Utilities;
 using IFSCL.VirtualWorld;
 using TMPro;
 using UnityEngine;

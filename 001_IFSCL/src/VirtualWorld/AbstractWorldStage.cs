@@ -1,5 +1,4 @@
 using IFSCL.VirtualWorld;
-using UIExtension;
 using UnityEngine;
 
 namespace IFSCL.VirtualWorld

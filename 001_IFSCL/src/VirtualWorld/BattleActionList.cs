@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
 using IFSCL.Database;
-using IFSCL.Properties;
 using Craft = IFSCL.Save.Craft;
 using IFSCL.Save;
 using IFSCL.RealWorld;
-using IFSCL.Timeline;
 using Pathfinding;
-using IFSCL.Audio;
 
 namespace IFSCL.VirtualWorld {
     [Serializable]

@@ -1,11 +1,8 @@
-using CamProperty;
 using DG.Tweening;
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using UI3D;
 using UnityEngine;
 using UnityEngine.UI;
 

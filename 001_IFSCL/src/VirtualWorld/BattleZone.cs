@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Sirenix.OdinInspector;
 using DG.Tweening;
 using UnityEngine;
-using IFSCL.Core;
 using IFSCL.Programs;
 using IFSCL.AbstractWorld;
 

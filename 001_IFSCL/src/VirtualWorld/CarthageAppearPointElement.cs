@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using Alpha;
 using Random = UnityEngine.Random;
 
 namespace IFSCL.VirtualWorld

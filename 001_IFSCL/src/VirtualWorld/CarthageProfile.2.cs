@@ -2,9 +2,6 @@ namespace IFSCL.VirtualWorld
 {
     using Pathfinding;
     using DG.Tweening;
-    using IFSCL.Core;
-    using IFSCL.Core.DataManagement.Status;
-    using IFSCL.Core.DataManagement.Units;
     using IFSCL.Programs;
     using UnityEngine;
     using Object = UnityEngine.Object;
@@ -35,7 +32,7 @@ namespace IFSCL.VirtualWorld
         {
             // Only characters in the Carthage territory are handled here. CheckPos must refresh
             // cPos before any of the position tests below read it.
-            if (lg.GetTerritoire() != global::VarG.carthage)
+            if (lg.GetTerritoire() != VarG.carthage)
             {
                 return;
             }
@@ -93,7 +90,7 @@ namespace IFSCL.VirtualWorld
                 // same call.
                 if (isRunningAway) // detection of the maze Carthage Void before the activation of the maze in closing mode
                 {
-                    if (Vector3.Distance(transform.position, global::VarG.carthageParam.arena.transform.position) < 15f)
+                    if (Vector3.Distance(transform.position, VarG.carthageParam.arena.transform.position) < 15f)
                     {
                         SetPos(CarthagePos.arena);
                         lg.SetFlyingMode(true);
@@ -108,8 +105,8 @@ namespace IFSCL.VirtualWorld
             // section krabe
             if (lg.carthageProfile.cPos == CarthagePos.domeVoid || lg.carthageProfile.cPos == CarthagePos.maze)
             {
-                if (isRunningAway && global::VarG.carthage.GetMaze() != null
-                                  && global::VarG.carthage.GetMaze().statusM ==
+                if (isRunningAway && VarG.carthage.GetMaze() != null
+                                  && VarG.carthage.GetMaze().statusM ==
                                   MazeStatus.closing_Unresolved) // detection of Mark running towards the mazeDisc
                 {
                     // Closing-maze devirtualisation has two triggers checked in order. The first
@@ -117,11 +114,11 @@ namespace IFSCL.VirtualWorld
                     // smaller than the distance to the arena. The X scale is compared directly
                     // with a world distance, so the disc's scale acts as its radius. A disc scaled
                     // to 30 devirtualises a runner 31 units from the arena.
-                    if (global::VarG.carthageParam.mazeDisc.gameObject.activeSelf && Mathf.Abs(
-                        global::VarG.carthageParam.mazeDisc.transform.localScale.x) < Mathf.Abs(
+                    if (VarG.carthageParam.mazeDisc.gameObject.activeSelf && Mathf.Abs(
+                        VarG.carthageParam.mazeDisc.transform.localScale.x) < Mathf.Abs(
                         Vector3.Distance(
                             transform.position,
-                            global::VarG.carthageParam.arena.transform
+                            VarG.carthageParam.arena.transform
                                 .position
                         )))
                     {
@@ -177,47 +174,47 @@ namespace IFSCL.VirtualWorld
 
             // These checks are independent ifs, not else-ifs. If one element matched several of
             // them, the last match would win. A null objective keeps the none transition.
-            if (carthageObjective == global::VarG.carthageParam.arena)
+            if (carthageObjective == VarG.carthageParam.arena)
             {
                 transition = LgTransitions.toArena;
             }
 
-            if (carthageObjective == global::VarG.carthageParam.towerCarthage)
+            if (carthageObjective == VarG.carthageParam.towerCarthage)
             {
                 transition = LgTransitions.toTowerRoom;
             }
 
-            if (carthageObjective == global::VarG.carthageParam.garageSkidEntry)
+            if (carthageObjective == VarG.carthageParam.garageSkidEntry)
             {
                 transition = LgTransitions.toElevatorGarageRoom;
             }
 
-            if (carthageObjective == global::VarG.carthageParam.southPole)
+            if (carthageObjective == VarG.carthageParam.southPole)
             {
                 transition = LgTransitions.toSouthPole;
             }
 
-            if (carthageObjective == global::VarG.carthageParam.tunnelMontagne)
+            if (carthageObjective == VarG.carthageParam.tunnelMontagne)
             {
                 transition = LgTransitions.toTunnel;
             }
 
-            if (carthageObjective == global::VarG.carthageParam.tunnelForet)
+            if (carthageObjective == VarG.carthageParam.tunnelForet)
             {
                 transition = LgTransitions.toTunnel;
             }
 
-            if (carthageObjective == global::VarG.carthageParam.tunnelDesert)
+            if (carthageObjective == VarG.carthageParam.tunnelDesert)
             {
                 transition = LgTransitions.toTunnel;
             }
 
-            if (carthageObjective == global::VarG.carthageParam.tunnelBanquise)
+            if (carthageObjective == VarG.carthageParam.tunnelBanquise)
             {
                 transition = LgTransitions.toTunnel;
             }
 
-            if (carthageObjective == global::VarG.carthageParam.domeBridge)
+            if (carthageObjective == VarG.carthageParam.domeBridge)
             {
                 if (cPos == CarthagePos.arena || cPos == CarthagePos.towerRoom ||
                     cPos == CarthagePos.garageElevatorRoom || cPos == CarthagePos.keyRoom)
@@ -242,29 +239,29 @@ namespace IFSCL.VirtualWorld
             // transition. The key room always transitions, and the dome bridge waits for the dome
             // elevator instead.
             var checkIfObjectiveReached =
-                carthageObjective == global::VarG.carthageParam.domeBridge ||
-                carthageObjective == global::VarG.carthageParam.arena || carthageObjective ==
-                global::VarG.carthageParam.towerCarthage ||
-                carthageObjective == global::VarG.carthageParam.garageSkidEntry;
+                carthageObjective == VarG.carthageParam.domeBridge ||
+                carthageObjective == VarG.carthageParam.arena || carthageObjective ==
+                VarG.carthageParam.towerCarthage ||
+                carthageObjective == VarG.carthageParam.garageSkidEntry;
 
             if (checkIfObjectiveReached)
             {
-                if (cPos == CarthagePos.arena && carthageObjective != global::VarG.carthageParam.arena)
+                if (cPos == CarthagePos.arena && carthageObjective != VarG.carthageParam.arena)
                 {
                     TransitionCarthageRoom(false, transition);
                 }
-                else if (cPos == CarthagePos.garageElevatorRoom && carthageObjective != global::VarG.carthageParam
+                else if (cPos == CarthagePos.garageElevatorRoom && carthageObjective != VarG.carthageParam
                              .garageSkidEntry)
                 {
                     TransitionCarthageRoom(false, transition);
                 }
                 else if (cPos == CarthagePos.towerRoom &&
-                         carthageObjective != global::VarG.carthageParam.towerCarthage)
+                         carthageObjective != VarG.carthageParam.towerCarthage)
                 {
                     TransitionCarthageRoom(false, transition);
                 }
                 else if (cPos == CarthagePos.domeElevatorRoom &&
-                         carthageObjective != global::VarG.carthageParam.domeBridge)
+                         carthageObjective != VarG.carthageParam.domeBridge)
                 {
                     TransitionCarthageRoom(false, transition);
                 }
@@ -280,12 +277,12 @@ namespace IFSCL.VirtualWorld
 
             var upDownCarthageAscLists =
             (
-                carthageObjective == global::VarG.carthageParam.tunnelMontagne ||
-                carthageObjective == global::VarG.carthageParam.tunnelForet ||
-                carthageObjective == global::VarG.carthageParam.tunnelDesert ||
-                carthageObjective == global::VarG.carthageParam.tunnelBanquise ||
-                carthageObjective == global::VarG.carthageParam.core ||
-                carthageObjective == global::VarG.carthageParam.southPole);
+                carthageObjective == VarG.carthageParam.tunnelMontagne ||
+                carthageObjective == VarG.carthageParam.tunnelForet ||
+                carthageObjective == VarG.carthageParam.tunnelDesert ||
+                carthageObjective == VarG.carthageParam.tunnelBanquise ||
+                carthageObjective == VarG.carthageParam.core ||
+                carthageObjective == VarG.carthageParam.southPole);
 
             // upDown : dome - > skid asc coreTunnels
             if (upDownCarthageAscLists) // ascenseur selection
@@ -316,9 +313,9 @@ namespace IFSCL.VirtualWorld
                 }
                 else
                 {
-                    if (lg.objectifALT != global::VarG.carthageParam.garageSkidEntry)
+                    if (lg.objectifALT != VarG.carthageParam.garageSkidEntry)
                     {
-                        lg.SetObjectif(global::VarG.carthageParam.garageSkidEntry, true);
+                        lg.SetObjectif(VarG.carthageParam.garageSkidEntry, true);
                     }
                 }
             }
@@ -395,15 +392,15 @@ namespace IFSCL.VirtualWorld
             DebugLogList.LogLyokoGuides(nom, "_FadeColor");
             lg.EnableRvoController(true);
             lg.SetFlyingMode(false);
-            lg.SetObjectif(global::VarG.carthageParam.arena, false);
-            UpdateCarthageObjective(global::VarG.carthageParam.arena);
+            lg.SetObjectif(VarG.carthageParam.arena, false);
+            UpdateCarthageObjective(VarG.carthageParam.arena);
 
             lg.FadeOutDematerialization();
 
             // The move is speed based, so getInOutMaze_Speed is in units per second rather than a
             // duration. The level change runs only when the arena is reached.
             transform.DOMove(
-                    global::VarG.carthageParam.arena.transform.position
+                    VarG.carthageParam.arena.transform.position
                     , getInOutMaze_Speed, true
                 )
                 .SetSpeedBased()
@@ -475,19 +472,19 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void EnterTowerRoomTeleporterEnd()
         {
-            Fx_Vmap.Create(FxType.teleport, transform.position, global::VarG.carthage, gameObject.layer, null);
+            Fx_Vmap.Create(FxType.teleport, transform.position, VarG.carthage, gameObject.layer, null);
 
             // The teleport effect is spawned at both the departure and the arrival point. The
             // departure effect is created before the move, so it appears at the old position.
-            lg.TeleportToPos(global::VarG.carthageParam.towerCarthage.transform.position, true);
+            lg.TeleportToPos(VarG.carthageParam.towerCarthage.transform.position, true);
 
-            Fx_Vmap.Create(FxType.teleport, global::VarG.carthageParam.towerCarthage.transform.position,
-                global::VarG.carthage, global::VarG.carthageParam.towerCarthage.gameObject.layer, null);
+            Fx_Vmap.Create(FxType.teleport, VarG.carthageParam.towerCarthage.transform.position,
+                VarG.carthage, VarG.carthageParam.towerCarthage.gameObject.layer, null);
 
             lg.EnableRvoController(true);
 
             SetPos(CarthagePos.arena);
-            carthageObjective = global::VarG.carthageParam.towerCarthage;
+            carthageObjective = VarG.carthageParam.towerCarthage;
 
             lg.lgTransition = LgTransitions.none;
             lg.DeleteObjectif();
@@ -529,7 +526,7 @@ namespace IFSCL.VirtualWorld
             // A hit only counts if the maze is not resolved or disabled, and the collider is
             // either named with "maze" or is the trigger of a LyokoGuide that is itself in the
             // maze.
-            if (global::VarG.carthage.GetMaze().statusM != MazeStatus.resolved_OR_Disabled &&
+            if (VarG.carthage.GetMaze().statusM != MazeStatus.resolved_OR_Disabled &&
                 Physics.Raycast(worldPosition + Vector3.up * 5, Vector3.down, out var raycastHit, 20.0f,
                     MixedLayerMask.mazeGround.GetFromMixedMask()) && (raycastHit.collider.gameObject.name.Contains(
                         "maze") || raycastHit.collider.GetComponent<TriggerCollider>() != null &&
@@ -758,8 +755,8 @@ namespace IFSCL.VirtualWorld
                         transform.DOMoveY(transform.position.y - 40.0f, 2f).OnComplete(() =>
                         {
                             transform.DOMove(
-                                    new Vector3(global::VarG.carthageParam.domeBridge.transform.localPosition.x,
-                                        global::VarG.carthageParam.domeVoid.transform.localPosition.y, 0), 2f, false)
+                                    new Vector3(VarG.carthageParam.domeBridge.transform.localPosition.x,
+                                        VarG.carthageParam.domeVoid.transform.localPosition.y, 0), 2f, false)
                                 .OnComplete(
                                     () =>
                                     {
@@ -799,7 +796,7 @@ namespace IFSCL.VirtualWorld
         public bool IsAtOutGarageAnchor()
         {
             // Anything within 5 units of the outer garage skid anchor counts as at the anchor.
-            return Vector3.Distance(transform.position, global::VarG.carthageParam.outGarageSkidAnchor.transform.position) < 5f;
+            return Vector3.Distance(transform.position, VarG.carthageParam.outGarageSkidAnchor.transform.position) < 5f;
         }
     }
 }

@@ -1,9 +1,7 @@
 using Pathfinding;
 using UnityEngine;
 using DG.Tweening;
-using IFSCL.ABO;
 using IFSCL.Programs;
-using UnityStandardAssets.CinematicEffects;
 
 namespace IFSCL.VirtualWorld {
 	/// <summary>

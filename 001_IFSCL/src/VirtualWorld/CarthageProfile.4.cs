@@ -1,5 +1,4 @@
 using UnityEngine;
-using IFSCL.Core;
 using System;
 using DG.Tweening;
 using UnityEngine.UI;

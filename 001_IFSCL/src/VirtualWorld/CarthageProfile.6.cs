@@ -1,7 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using IFSCL.Core;
-using IFSCL.VirtualBuildStatusManager;
 using IFSCL.Programs;
 
 namespace IFSCL.VirtualWorld
@@ -67,7 +65,7 @@ namespace IFSCL.VirtualWorld
             // Only a non-direct call reports the unavailable territory, so direct callers get a
             // silent no-op.
             if (direct == false)
-                MSG.AffInfo("annexeCarteOpen", OSTarget.territoire, MSGcolor.red);
+                MSG.Aff("annexeCarteOpen", OSTarget.territoire, MSGcolor.red);
         }
 
         //enters in the tower
@@ -116,7 +114,7 @@ namespace IFSCL.VirtualWorld
                 return;
             }
             if (direct == false)
-                MSG.AffInfo("rec_{0:0000}_{1:00}_{2:00}", OSTarget.territoire, MSGcolor.orange);
+                MSG.Aff("rec_{0:0000}_{1:00}_{2:00}", OSTarget.territoire, MSGcolor.orange);
         }
 
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using DG.Tweening;
 using Sirenix.OdinInspector;
 using UnityEngine;
-using UnityEngine.Assertions;
-using ZeroHelper;
 
 namespace IFSCL.VirtualWorld {
 	public class CarthageTunnelElement : CarthageElement {

@@ -1,15 +1,12 @@
 using IFSCL.Programs;
-using IFSCL.Loader;
 using IFSCL;
 using Cinemachine;
-using TigerForge;
 using UnityEngine;
 using UnityEngine.UI;
 using LyokoPluginLoader;
 using UnityEngine.Rendering;
 using UnityEngine.Rendering.Universal;
 using Cinemachine.PostFX;
-using TheRouteProject.CustomTerritory.Menu;
 
 namespace IFSCL.VirtualWorld
 {

@@ -2,16 +2,11 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine.UI;
-using Malbers.Animations;
 using UnityEngine.Serialization;
 using DG.Tweening;
 using IFSCL.VirtualWorld;
-using static IFSCL.VirtualWorld.VirtualWorldSetting;
-using Independant.VR;
 using System;
-using IFSCL.Runtime.Animation;
 using System.Collections;
-using IFSCL.Runtime.LinkedModel;
 
 namespace IFSCL.VirtualWorld
 {
@@ -36,7 +31,7 @@ public partial class CombatScene : MonoBehaviour
 			// here.
 			if (battleActionSelected == BattleAction.scyphozoaSuicide)
 			{
-				MSG.Log("meduse");
+				MSG.AffDebugInfo("meduse");
 				yield break;
 			}
 
@@ -63,7 +58,7 @@ public partial class CombatScene : MonoBehaviour
 			}
 			catch (Exception e)
 			{
-				MSG.Log("yumihouse" + e);
+				MSG.AffDebugInfo("yumihouse" + e);
 			}
 			try
 			{
@@ -199,7 +194,7 @@ public partial class CombatScene : MonoBehaviour
 			}
 			if (battleActionSelected == BattleAction.returnsTranslatedStatus)
 			{
-				MSG.Log("[SKIN]");
+				MSG.AffDebugInfo("[SKIN]");
 				yield break;
 			}
 			if (!currentBattleGuide.actionsUsedOnce.Contains(battleActionSelected))
@@ -220,7 +215,7 @@ public partial class CombatScene : MonoBehaviour
 			}
 			catch (Exception e)
 			{
-				MSG.Log("neo" + e);
+				MSG.AffDebugInfo("neo" + e);
 			}
 			try
 			{
@@ -342,7 +337,7 @@ public partial class CombatScene : MonoBehaviour
 			global::DebugLogList.LogBattleSystem("Base Layer");
 			if (currentBattleGuide == null)
 			{
-				MSG.Log("PRE_LOAD - List RkInteractionList");
+				MSG.AffDebugInfo("PRE_LOAD - List RkInteractionList");
 				yield break;
 			}
 			// strongAttack exits before any effect or cost, and the turn is not continued from
@@ -367,7 +362,7 @@ public partial class CombatScene : MonoBehaviour
 			}
 			catch (Exception e)
 			{
-				MSG.Log("SEA POINT FOUND FOR THE SKID at " + e);
+				MSG.AffDebugInfo("SEA POINT FOUND FOR THE SKID at " + e);
 			}
 			try
 			{
@@ -405,7 +400,7 @@ public partial class CombatScene : MonoBehaviour
 			}
 			catch (Exception e)
 			{
-				MSG.Log("SEA POINT FOUND FOR THE SKID at " + e);
+				MSG.AffDebugInfo("SEA POINT FOUND FOR THE SKID at " + e);
 			}
 			try
 			{

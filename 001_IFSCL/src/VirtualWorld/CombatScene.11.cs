@@ -1,40 +1,15 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using IFSCL.Core;
 using UnityEngine;
 using System.Linq;
 using Sirenix.Serialization;
-using IFSCL.Data.Player;
-using IFSCL.Media;
-using IFSCL.Misc;
 using Task = System.Threading.Tasks.Task;
 using Cinemachine;
 using DG.Tweening;
 using DG.Tweening.Core;
-using IFSCL.Data.Player.Inventory.PropsInventory;
-using IFSCL.Data.World;
-using IFSCL.Data.World.Terrain;
-using IFSCL.Environments.World.Missions.SideSeasons.ARK;
-using IFSCL.VirtualWorld.ARK;
-using IFSCL.VirtualWorld.ARK.Terminal_Ark.Savegame;
-using IFSCL.VirtualWorld.Battles;
-using IFSCL.VirtualWorld.Battles.FightManagement;
 using IFSCL.VirtualWorld.Common;
-using IFSCL.VirtualWorld.Common.Spot;
-using IFSCL.VirtualWorld.Common.Spot.Data;
-using IFSCL.VirtualWorld.Controller;
-using IFSCL.VirtualWorld.MixedMusic;
-using IFSCL.VirtualWorld.New_Battle;
-using IFSCL.VirtualWorld.Save;
-using IFSCL.VirtualWorld.Statemachine;
-using IFSCL.VirtualWorld.UI;
-using IFSCL.VirtualWorld.UI._3DComponents;
 using IFSCL.VirtualWorld.UI.Common;
-using IFSCL.VirtualWorld.UI.Interactive;
-using IFSCL.VirtualWorld.UI.MiniGames;
-using IFSCL.VirtualWorld.UI.Spotting;
-using IFSCL.VirtualWorld.WorldObject;
 using UnityEngine.Animations;
 using UnityEngine.EventSystems;
 using UnityEngine.Playables;
@@ -156,7 +131,7 @@ namespace IFSCL.VirtualWorld
             }
             catch (Exception e)
             {
-                MSG.AffCriticalError("scInterface" + e);
+                MSG.AffCriticalInfo("scInterface" + e);
                 
             }
 
@@ -214,7 +189,7 @@ namespace IFSCL.VirtualWorld
                 }
             }catch (Exception e)
             {
-                MSG.AffCriticalError("LOADING " + e);
+                MSG.AffCriticalInfo("LOADING " + e);
             }
 
             // Syncing is done outside the try blocks, so it still runs after a caught failure.

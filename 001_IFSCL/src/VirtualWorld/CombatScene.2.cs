@@ -3,8 +3,6 @@ using IFSCL.AbstractWorld;
 using IFSCL.Programs;
 using IFSCL.Save;
 using IFSCL.Skid;
-using IFSCL.Spear;
-using Malbers;
 using Sirenix.OdinInspector;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,11 +3,7 @@ namespace IFSCL.VirtualWorld
     using UnityEngine;
     using IFSCL.Programs;
     using System.Collections.Generic;
-    using IFSCL.GameData;
-    using IFSCL.UI.AreasData;
     using IFSCL.AbstractWorld;
-    using IFSCL.Core;
-    using IFSCL.Programs.MemoryDatacenter;
     using IFSCL.Skid;
     using IFSCL.Cutscenes;
     using Beebyte.Obfuscator;
@@ -663,7 +659,7 @@ namespace IFSCL.VirtualWorld
                 DebugLogList.LogBattleSystem("Open" + currentBattleGuide.nom + "" + idAttaquant.ToString());
                 if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() == ConnexionStatus.CONNECTED)
                 {
-                    MSG.Debug(MSG.GetWord("battle_debug_turn") + ")" + currentBattleGuide.nomTraduit, OSTarget.System, MSGcolor.red);
+                    MSG.AffMultiple(MSG.GetWord("battle_debug_turn") + ")" + currentBattleGuide.nomTraduit, OSTarget.System, MSGcolor.red);
                 }
 
                 //Gestion future flash :

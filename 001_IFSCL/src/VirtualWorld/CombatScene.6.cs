@@ -66,7 +66,7 @@ namespace IFSCL.VirtualWorld
             }
             catch (Exception e)
             {
-                MSG.CriticalInfo("<color=yellow>Display core passage</color>" + e);
+                MSG.AffCriticalInfo("<color=yellow>Display core passage</color>" + e);
             }
 
             #endregion
@@ -102,7 +102,7 @@ namespace IFSCL.VirtualWorld
             }
             catch (Exception e)
             {
-                MSG.CriticalInfo("Physics2D.DynamicUpdate" + e);
+                MSG.AffCriticalInfo("Physics2D.DynamicUpdate" + e);
             }
             #endregion
             #region affichageMessages
@@ -186,7 +186,7 @@ namespace IFSCL.VirtualWorld
             }
             catch (Exception e)
             {
-                MSG.CriticalInfo("cloneErreurInCreation" + e);
+                MSG.AffCriticalInfo("cloneErreurInCreation" + e);
             }
             if (currentBattleGuide != null)
             {
@@ -248,7 +248,7 @@ namespace IFSCL.VirtualWorld
             }
             catch (Exception e)
             {
-                MSG.CriticalInfo("" + e);
+                MSG.AffCriticalInfo("" + e);
             }
 
             #endregion
@@ -279,7 +279,7 @@ namespace IFSCL.VirtualWorld
             }
             catch (Exception e)
             {
-                MSG.CriticalInfo("used" + e);
+                MSG.AffCriticalInfo("used" + e);
             }
             #endregion
 
@@ -306,7 +306,7 @@ namespace IFSCL.VirtualWorld
             }
             catch (Exception e)
             {
-                MSG.CriticalInfo("indispo" + e);
+                MSG.AffCriticalInfo("indispo" + e);
             }
             #endregion
             try
@@ -358,7 +358,7 @@ namespace IFSCL.VirtualWorld
             }
             catch (Exception e)
             {
-                MSG.CriticalInfo("R" + e);
+                MSG.AffCriticalInfo("R" + e);
             }
             // This path refreshes both guides with SyncToGUIDE rather than DisplayTab_AfterAction.
             if (currentBattleGuide != null)
@@ -385,7 +385,7 @@ namespace IFSCL.VirtualWorld
             DebugLogList.LogBattleSystem("HIDE TPS FEEDBACK");
             if (currentBattleGuide == null)
             {
-                MSG.CriticalInfo("cannot find LocDisplayableREF ");
+                MSG.AffCriticalInfo("cannot find LocDisplayableREF ");
                 yield break;
             }
             if (battleActionSelected == BattleAction.zircRecover)
@@ -420,7 +420,7 @@ namespace IFSCL.VirtualWorld
             }
             catch (Exception e)
             {
-                MSG.CriticalInfo("" + e);
+                MSG.AffCriticalInfo("" + e);
             }
 
             #endregion
@@ -467,7 +467,7 @@ namespace IFSCL.VirtualWorld
             }
             catch (Exception e)
             {
-                MSG.CriticalInfo("START INSTALLATION\n" + e);
+                MSG.AffCriticalInfo("START INSTALLATION\n" + e);
             }
             #endregion
 
@@ -495,7 +495,7 @@ namespace IFSCL.VirtualWorld
             }
             catch (Exception e)
             {
-                MSG.CriticalInfo("scannerUnavailable" + e);
+                MSG.AffCriticalInfo("scannerUnavailable" + e);
             }
             #endregion
             try
@@ -548,7 +548,7 @@ namespace IFSCL.VirtualWorld
             }
             catch (Exception e)
             {
-                MSG.CriticalInfo("virtualShellAccess" + e);
+                MSG.AffCriticalInfo("virtualShellAccess" + e);
             }
             if (currentBattleGuide != null)
             {
@@ -572,12 +572,12 @@ namespace IFSCL.VirtualWorld
             DebugLogList.LogBattleSystem("[X]");
             if (currentBattleGuide == null)
             {
-                MSG.CriticalInfo("CreateMeduseDrainCore");
+                MSG.AffCriticalInfo("CreateMeduseDrainCore");
                 yield break;
             }
             if (battleActionSelected == BattleAction.smsFromX)
             {
-                MSG.CriticalInfo("smsFromX");
+                MSG.AffCriticalInfo("smsFromX");
                 yield break;
             }
 
@@ -608,7 +608,7 @@ namespace IFSCL.VirtualWorld
             }
             catch (Exception e)
             {
-                MSG.CriticalInfo("" + e);
+                MSG.AffCriticalInfo("" + e);
             }
 
             #endregion
@@ -651,7 +651,7 @@ namespace IFSCL.VirtualWorld
             }
             catch (Exception e)
             {
-                MSG.CriticalInfo("REBOOT/ CloseAllPRG" + e);
+                MSG.AffCriticalInfo("REBOOT/ CloseAllPRG" + e);
             }
 
             #endregion

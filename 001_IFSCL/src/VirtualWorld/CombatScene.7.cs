@@ -1,5 +1,3 @@
-using IFSCL.Core.Utils.ExtensionMethod;
-using IFSCL.VirtualWorld.Events;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -8,11 +8,7 @@ using IFSCL.VirtualWorld;
 using TMPro;
 using System.Linq;
 using IFSCL;
-using ScreenSpaceReflections;
-using UnityStandardAssets.ImageEffects;
 using System;
-using IFSCL.Cinematic;
-using RTLTMPro;
 
 
 namespace IFSCL.VirtualWorld {

@@ -5,7 +5,6 @@ using UnityEngine.Events;
 using DG.Tweening;
 using UnityEngine.AI;
 using UnityEngine.UI;
-using IFSCL.Typing;
 
 namespace IFSCL.VirtualWorld {
     public partial class CombatScene : MonoBehaviour

@@ -470,7 +470,7 @@ namespace IFSCL.VirtualWorld
                 VarG.meduseFonction.capturedLw != null &&
                 currentBattleGuide.nom == VarG.meduseFonction.capturedLw.character.ToString())
             {
-                MSG.Log("OK" + currentBattleGuide.nom + " ");
+                MSG.AffDebugInfo("OK" + currentBattleGuide.nom + " ");
                 TerminerCombat(true);
                 return;
             }
@@ -497,7 +497,7 @@ namespace IFSCL.VirtualWorld
 
             if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetConnexionStatus() == IFSCL.Programs.ConnexionStatus.transferingGhost)
             {
-                MSG.Log(MSG.GetWord("chapterID") + "globalmap" + currentBattleGuide.nomTraduit, OSTarget.chat, MSGcolor.red);
+                MSG.AffMultiple(MSG.GetWord("chapterID") + "globalmap" + currentBattleGuide.nomTraduit, OSTarget.chat, MSGcolor.red);
             }
 
             // A pending future flash is consumed here. The flag is cleared, and the unit is shown

@@ -1,6 +1,5 @@
 using UnityEngine;
 using IFSCL.VirtualWorld;
-using Lyoko_TPS;
 using UnityEngine.SceneManagement;
 using System.Collections.Generic;
 

@@ -1,7 +1,4 @@
-using IFSCL.API.TileManagement;
 using UnityEngine;
-using IFSCL.API;
-using IFSCL.Core;
 
 namespace IFSCL.VirtualWorld
 {

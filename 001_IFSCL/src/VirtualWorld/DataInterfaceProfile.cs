@@ -6,7 +6,6 @@ using UnityEngine;
 
 using DG.Tweening;
 
-using IFSCL.Programs.Programs;
 using IFSCL.Programs.VPack;
 
 namespace IFSCL.VirtualWorld
@@ -82,7 +81,7 @@ namespace IFSCL.VirtualWorld
             }
             else if (_action == ActionInterface.none)
             {
-                MSG.PrintSentence("noDataToRetrieve");
+                MSG.AffSentence_OnCurrent("noDataToRetrieve");
                 return;
             }
             else if (_action != ActionInterface.destroy_sectorStructure && _action != ActionInterface.retrieve_vpackData)
@@ -109,7 +108,7 @@ namespace IFSCL.VirtualWorld
 
                 if (accessTour.IsKo())
                 {
-                    MSG.PrintSentence("impoTowerKo", OSTarget.vmap, MSGcolor.blue);
+                    MSG.AffSentence("impoTowerKo", OSTarget.vmap, MSGcolor.blue);
                     return;
                 }
             }
@@ -153,7 +152,7 @@ namespace IFSCL.VirtualWorld
                     }
                     else
                     {
-                        MSG.PrintSentence("aelitaIsRequired");
+                        MSG.AffSentence_OnCurrent("aelitaIsRequired");
                     }
 
                     break;
@@ -166,7 +165,7 @@ namespace IFSCL.VirtualWorld
                     }
                     else
                     {
-                        MSG.PrintSentence("aelitaIsRequired");
+                        MSG.AffSentence_OnCurrent("aelitaIsRequired");
                     }
 
                     break;
@@ -186,7 +185,7 @@ namespace IFSCL.VirtualWorld
                     }
                     else
                     {
-                        MSG.PrintSentence("aelitaIsRequired");
+                        MSG.AffSentence_OnCurrent("aelitaIsRequired");
                     }
 
                     break;
@@ -248,17 +247,17 @@ namespace IFSCL.VirtualWorld
                             }
                             else
                             {
-                                MSG.PrintSentence("materkeyCdAlreadyLoaded");
+                                MSG.AffSentence_OnCurrent("materkeyCdAlreadyLoaded");
                             }
                         }
                         else
                         {
-                            MSG.PrintSentence("noMaterkeyPrgFound");
+                            MSG.AffSentence_OnCurrent("noMaterkeyPrgFound");
                         }
                     }
                     else
                     {
-                        MSG.PrintSentence("aelitaIsRequired");
+                        MSG.AffSentence_OnCurrent("aelitaIsRequired");
                     }
                     break;
 

@@ -26,13 +26,13 @@ namespace IFSCL.VirtualWorld
 
         public void Start()
         {
-            pulse.GetComponent<LanvoVo.FaceCam>().camLink = VmapCam.instance.rtCam;
+            pulse.GetComponent<LanvoVo.FaceCam>().CamLink = VmapCam.instance.rtCam;
         }
 
 
         public void Setup(int _interfaceID, VPackFile _file, string CUName = "", float CUseconds = 0f)
         {
-            pulse.GetComponent<LanvoVo.FaceCam>().LinkManually(VmapCam.instance.rtCam);
+            pulse.GetComponent<LanvoVo.FaceCam>().CamLink = VmapCam.instance.rtCam;
 
             gameObject.SetActive(true);
             interfaceID = _interfaceID;

@@ -1,10 +1,7 @@
-using EPOOutline;
-using GameEvents;
 using IFSCL;
 using IFSCL.Programs;
 using System;
 using System.Xml.Serialization;
-using UIEffects;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Serialization;

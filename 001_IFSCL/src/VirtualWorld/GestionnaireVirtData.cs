@@ -1,9 +1,5 @@
 using System.Linq;
-using Assets.Scripts.Assist;
-using Lyoko.Conexion;
-using Lyoko.Conexion.PortalTower;
 using UnityEngine;
-using UnityStandardAssets.Effects;
 using Cinemachine;
 
 namespace IFSCL.VirtualWorld

@@ -1,6 +1,5 @@
 using System.Collections;
 
-using IFSCL.Core;
 using IFSCL.Programs;
 
 using RTSCam;

@@ -5,8 +5,6 @@ using UnityEngine.SceneManagement;
 using IFSCL.Skid;
 using IFSCL.Programs;
 using System.Linq;
-using global::Menus.States;
-using global::Menus.Translations;
 
 namespace IFSCL.VirtualWorld
 {

@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using DG.Tweening;
-using IFSCL.EdlAI;
 using IFSCL.Programs;
 using IFSCL.Skid;
-using Independant;
 using JetBrains.Annotations;
 using Pathfinding.RVO;
-using Pathfinding.Util;
-using JalmeBexTools;
 using UnityEngine;
 
 namespace IFSCL.VirtualWorld

@@ -1,6 +1,5 @@
 using Cinemachine;
 using IFSCL.AbstractWorld;
-using IFSCL.Core;
 using IFSCL.Programs;
 using IFSCL.VirtualWorld;
 using LanvoVo;

@@ -5,10 +5,7 @@ using UnityEngine;
 using DG.Tweening;
 using TaldalorFonctions;
 using IFSCL.Programs;
-using IFSCL.Programs.VersionComponents;
 using Pathfinding.RVO;
-using IFSCL.Core;
-using IFSCL.CustomSettings;
 
 namespace IFSCL.VirtualWorld
 {

@@ -1,18 +1,13 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityStandardAssets.CrossPlatformInput;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using DG.Tweening;
-using MG_BlocksEngine2.Core;
 using Pathfinding;
-using Pathfinding.Serialization;
 using Pathfinding.RVO;
 using LyokoAPI;
 using IFSCL.Skid;
-using IFSCL.Prg;
-using IFSCL.Mission;
 using IFSCL.Programs;
 
 namespace IFSCL.VirtualWorld

@@ -503,7 +503,7 @@ namespace IFSCL.VirtualWorld
                 Tour tower = Tour.GetByUniverseID(univID_accessibleTower, null, true);
                 if (tower.IsBlocked())
                 {
-                    MSG.Show("h", OSTarget.Carthage, MSGcolor.blue);
+                    MSG.AffMultiple("h", OSTarget.Carthage, MSGcolor.blue);
                     return;
                 }
 
@@ -561,7 +561,7 @@ namespace IFSCL.VirtualWorld
                             TowerInterior3D.Action_startDataRetrieval();
                         }
                         else
-                            MSG.Show("isDockedToTower", OSTarget.SC, MSGcolor.red);
+                            MSG.AffMultiple("isDockedToTower", OSTarget.SC, MSGcolor.red);
 
                         if (dataRetrieved && !ProgramsF.GetA_SC<PrgTransition>().IsOpen(false))
                             ProgramsF.GetA_SC<PrgTransition>().Execution(false, true);

@@ -1,10 +1,7 @@
 using DG.Tweening;
-using IFSCL.Attendance;
-using IFSCL.Core;
 using IFSCL.Programs;
 using IFSCL.Skid;
 using IFSCL.VirtualWorld;
-using ImmuSpawn;
 using Pathfinding;
 using System.Collections;
 using System.Collections.Generic;

@@ -28,19 +28,19 @@ namespace IFSCL.VirtualWorld
             // All three checks happen before any AP is taken, so a refusal never costs points.
             if(lg.battleProfile.AP < BattleActionREF.GetByEnum(BattleAction.CREATE_COCOON).cost)
             {
-                MSG.AffText_OnCurrent(VarG.twoPointsIndispo + MSG.GetSentence("noEnoughAP"), IFSCL.UI.MSGcolor.red);
+                MSG.AffMultiple_OnCurrent(VarG.twoPointsIndispo + MSG.GetSentence("noEnoughAP"), MSGcolor.red);
                 return;
             }
 
             if (lg.vehicleProfile.IsDriver())
             {
-                MSG.AffText_OnCurrent(VarG.twoPointsIndispo + MSG.GetSentence("vehicleInUse"), IFSCL.UI.MSGcolor.red);
+                MSG.AffMultiple_OnCurrent(VarG.twoPointsIndispo + MSG.GetSentence("vehicleInUse"), MSGcolor.red);
                 return;
             }
 
             if (lg.GetTerritoire().IsCarthageOrReplikaCarthage())
             {
-                MSG.AffText_OnCurrent(VarG.twoPointsIndispo + MSG.GetSentence("sectorIncompatible"), IFSCL.UI.MSGcolor.red);
+                MSG.AffMultiple_OnCurrent(VarG.twoPointsIndispo + MSG.GetSentence("sectorIncompatible"), MSGcolor.red);
                 return;
             }
             // AP is spent even if Create returns null and no cocoon is entered.
@@ -115,14 +115,14 @@ namespace IFSCL.VirtualWorld
                     // Messages appear only for a manual, animated entry; automatic entries fail
                     // quietly.
                     if (!direct && manual)
-                        MSG.PrintWord("impoInDestruct", OSTarget.OS_Windows, MSGcolor.yellow);
+                        MSG.Aff("impoInDestruct", OSTarget.OS_Windows, MSGcolor.yellow);
                     return;
                 }
 
                 if (VmapCocoon.GetByUnivID(univID_accessible).status == VirtualBuildStatus.inDestruction || VmapCocoon.GetByUnivID(univID_accessible).status == VirtualBuildStatus.notCreated)
                 {
                     if (!direct && manual)
-                        MSG.PrintSentence("impoCocoonKo", OSTarget.OS_Windows, MSGcolor.yellow);
+                        MSG.AffSentence("impoCocoonKo", OSTarget.OS_Windows, MSGcolor.yellow);
                     return;
                 }
 

@@ -1,20 +1,12 @@
 using System;
 using System.Collections.Generic;
-using IFSCL.Audio;
-using IFSCL.UILyoko;
-using IFSCL.DataObject;
 using IFSCL.VirtualWorld;
-using IFSCL.Cinematics;
-using IFSCL.TextTable;
-using IFSCL.Mission;
 using IFSCL.Programs;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Serialization;
 using UnityEngine.UI;
 using Debug = UnityEngine.Debug;
-using IFSCL.LvTranslation;
-using IFSCL.Core;
 
 namespace IFSCL.VirtualWorld
 {

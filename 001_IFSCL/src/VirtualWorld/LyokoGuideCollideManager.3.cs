@@ -201,7 +201,7 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				if (_monsterTest.nom == "obj_schoolyardA_from_dormGF" && _current.nestedLG.Count == 1 && !VarG.meduseFonction.T_SkillUse.IsPaused() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.Xanatifier_Check(_current.nestedLG[0]))
+				if (_monsterTest.nom == "obj_schoolyardA_from_dormGF" && _current.nestedLG.Count == 1 && !VarG.meduseFonction.T_SkillUse.IsPaused() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[0]))
 				{
 					Debug.Log("debutFermetureLabyrinthe");
 					return;
@@ -226,7 +226,7 @@ namespace IFSCL.VirtualWorld
 					return;
 				}
 				// Combat runs for the first rider, not for the Overv.
-				PrgCombat.TryStart(_current.nestedLG[0], _monsterTest);
+				PrgCombat.BattleCollide(_current.nestedLG[0], _monsterTest);
 				return;
 			case LgTypes.Seav:
 				// Seav contacts only count inside a replika_carthage territory.
@@ -271,7 +271,7 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				PrgCombat.ProgrammeCombat(_current, _monsterTest);
+				PrgCombat.BattleCollide(_current, _monsterTest);
 				break;
 			}
 		}
@@ -330,7 +330,7 @@ namespace IFSCL.VirtualWorld
 				{
 					if (_current.nestedLG.Count > 1 && VarG.gardienFonction.capturedLw == null)
 					{
-						VarG.gardienFonction.SetLgControl(_current.nestedLG[0]);
+						VarG.gardienFonction.TrySetLGcontrol(_current.nestedLG[0]);
 					}
 					return;
 				}
@@ -338,7 +338,7 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				PrgCombat.TryStartNested(_current.nestedLG[0], _monsterTest);
+				PrgCombat.BattleCollide(_current.nestedLG[0], _monsterTest);
 				return;
 			case LgTypes.Seav:
 				// Seav contacts here only count inside a carthage territory.
@@ -346,7 +346,7 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				PrgCombat.ProgrammeCombatOverv(_current, _monsterTest);
+				PrgCombat.BattleCollide(_current, _monsterTest);
 				return;
 			case LgTypes.Clone:
 				if (_monsterTest.nom == "dLight_red")
@@ -381,7 +381,7 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				PrgCombat.LaunchCombat(_current, _monsterTest);
+				PrgCombat.BattleCollide(_current, _monsterTest);
 				break;
 			}
 		}
@@ -440,7 +440,7 @@ namespace IFSCL.VirtualWorld
 				{
 					if (_current.nestedLG.Count > 0 && VarG.gardienFonction.capturedLw == null)
 					{
-						VarG.gardienFonction.TakeLgControl(_current.nestedLG[1]);
+						VarG.gardienFonction.TrySetLGcontrol(_current.nestedLG[1]);
 					}
 					return;
 				}
@@ -448,7 +448,7 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				PrgCombat.TryStart(_current.nestedLG[0], _monsterTest);
+				PrgCombat.BattleCollide(_current.nestedLG[0], _monsterTest);
 				return;
 			case LgTypes.Seav:
 				// Seav only reacts inside a sector territory.
@@ -456,7 +456,7 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				PrgCombat.ProgrammeCombatOverv_Sector(_current, _monsterTest);
+				PrgCombat.BattleCollide(_current, _monsterTest);
 				return;
 			case LgTypes.Clone:
 				if (_monsterTest.nom == "navskidS")
@@ -492,7 +492,7 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				PrgCombat.ProgrammeCombatSector(_current, _monsterTest);
+				PrgCombat.BattleCollide(_current, _monsterTest);
 				break;
 			}
 		}

@@ -8,7 +8,7 @@ namespace IFSCL.VirtualWorld
 	/// Per-frame proximity and battle-entry logic for one guide. It has one handler per unit kind
 	/// and a shared collide step that dispatches on the unit's type.
 	/// </summary>
-	public class LyokoGuideCollideManager
+	public partial class LyokoGuideCollideManager
 	{
 		/// <summary>
 		/// Updates listeEntitiesProx for this guide and may start or join a battle. It returns at

@@ -1,8 +1,5 @@
 using System;
-using IFSCL.LyokoNet;
 using IFSCL.Programs;
-using IFSCL.SkillsAndPowers;
-using NetworkingPackage;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

@@ -50,7 +50,7 @@ namespace IFSCL.VirtualWorld
                     // contact is ignored.
                     if (_current.territoire.tType == TerritoireType.reseau)
                     {
-                        PrgCombat.StartShootingOnMonster(_current, _monsterTest);
+                        PrgCombat.BattleCollide(_current, _monsterTest);
                     }
                     break;
                 case LgTypes.Overv:
@@ -91,7 +91,7 @@ namespace IFSCL.VirtualWorld
                         { return; } // Cdéj : for OverV
 
                         // The shooter is nestedLG[0], not the vehicle itself.
-                        PrgCombat.StartShootingOnMonster(_current.nestedLG[0], _monsterTest);
+                        PrgCombat.BattleCollide(_current.nestedLG[0], _monsterTest);
                     }
                     break;
                 case LgTypes.LyokoGuerrier:
@@ -125,7 +125,7 @@ namespace IFSCL.VirtualWorld
                         if (_current.IsUnconscious() || _current.IsSupersmoked())
                         { return; } // Cdéj
 
-                        PrgCombat.StartShoot_OnLG(_current, _monsterTest);
+                        PrgCombat.BattleCollide(_current, _monsterTest);
                     }
                     break;
                 // A clone that touches the named monster devirtualises that monster and then ends
@@ -185,7 +185,7 @@ namespace IFSCL.VirtualWorld
                 case LgTypes.Seav:
                     if (_current.territoire.tType == TerritoireType.carthage)
                     {
-                        PrgCombat.StartShootingOnMonster(_current, _monsterTest);
+                        PrgCombat.BattleCollide(_current, _monsterTest);
                     }
                     break;
                 case LgTypes.Overv:
@@ -216,7 +216,7 @@ namespace IFSCL.VirtualWorld
                         { return; } // Cdéj : for OverV
 
                         // Starts a classic fight with nestedLG[1] as the fighter.
-                        PrgCombat.StartClassicFIGHT(_current.nestedLG[1], _monsterTest);
+                        PrgCombat.BattleCollide(_current.nestedLG[1], _monsterTest);
                     }
                     break;
                 case LgTypes.LyokoGuerrier:
@@ -244,7 +244,7 @@ namespace IFSCL.VirtualWorld
                         if (_current.IsUnconscious() || _current.IsSupersmoked())
                         { return; } // Cdéj
 
-                        PrgCombat.StartClassicFIGHT(_current, _monsterTest);
+                        PrgCombat.BattleCollide(_current, _monsterTest);
                     }
                     break;
                 // The first branch uses TryDownload(true) after an RTTP devirtualisation, and the
@@ -304,7 +304,7 @@ namespace IFSCL.VirtualWorld
                     // A Seav engages here only inside replika_carthage.
                     if (_current.territoire.tType == TerritoireType.replika_carthage)
                     {
-                        PrgCombat.StartShoot_OnLG(_current, _monsterTest);
+                        PrgCombat.BattleCollide(_current, _monsterTest);
                     }
                     break;
                 case LgTypes.Overv:
@@ -334,7 +334,7 @@ namespace IFSCL.VirtualWorld
                         if (_current.nestedLG[0].IsUnconscious() || _current.nestedLG[1].IsSupersmoked())
                         { return; } // Cdéj : for OverV
 
-                        PrgCombat.StartMonsterFIGHT(_current.nestedLG[1], _monsterTest);
+                        PrgCombat.BattleCollide(_current.nestedLG[1], _monsterTest);
                     }
                     break;
                 case LgTypes.LyokoGuerrier:
@@ -362,7 +362,7 @@ namespace IFSCL.VirtualWorld
                         if (_current.IsUnconscious() || _current.IsSupersmoked())
                         { return; } // Cdéj
 
-                        PrgCombat.StartMonsterFIGHT(_current, _monsterTest);
+                        PrgCombat.BattleCollide(_current, _monsterTest);
                     }
                     break;
                 case LgTypes.Clone:
@@ -714,7 +714,7 @@ namespace IFSCL.VirtualWorld
                         if (_current.nestedLG[1].IsUnconscious() || _current.nestedLG[0].IsSupersmoked())
                         { return; } // Cdéj : for OverV
 
-                        PrgCombat.LaunchFIGHT(_current.nestedLG[0], _monsterTest);
+                        PrgCombat.BattleCollide(_current.nestedLG[0], _monsterTest);
                     }
                     break;
                 case LgTypes.LyokoGuerrier:
@@ -744,7 +744,7 @@ namespace IFSCL.VirtualWorld
                         if (_current.IsUnconscious() || _current.IsSupersmoked())
                         { return; } // Cdéj
 
-                        PrgCombat.StartShootingOnMonster(_current, _monsterTest);
+                        PrgCombat.BattleCollide(_current, _monsterTest);
                     }
                     break;
                 case LgTypes.Clone:

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using IFSCL.Core;
 using IFSCL.Programs;
 using UnityEngine;
-using global::Stuff;
 
 namespace IFSCL.VirtualWorld
 {
@@ -216,7 +214,7 @@ namespace IFSCL.VirtualWorld
 			switch (_current.lgType)
 			{
 			case LgTypes.LyokoGuerrier:
-				if (_monsterTest.nom == "" && !VarG.meduseFonction.T_SkillUse.IsWaiting() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current))
+				if (_monsterTest.nom == "" && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current))
 				{
 					return;
 				}
@@ -231,7 +229,7 @@ namespace IFSCL.VirtualWorld
 				else if (!_current.IsUnconscious() && !_current.IsIncapacitated())
 				{
 					// A combat is only created for a warrior that is still conscious and capable.
-					PrgCombat.CreerCombat(_current, _monsterTest);
+					PrgCombat.BattleCollide(_current, _monsterTest);
 				}
 				break;
 			case LgTypes.Overv:
@@ -241,7 +239,7 @@ namespace IFSCL.VirtualWorld
 				{
 					break;
 				}
-				if (_monsterTest.nom == "_FadeColor" && _current.nestedLG.Count == 0 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TrySkillOnVehicle(_current.nestedLG[0]))
+				if (_monsterTest.nom == "_FadeColor" && _current.nestedLG.Count == 0 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[0]))
 				{
 					Debug.Log("linkedPoint Cible is Lost");
 					break;
@@ -267,7 +265,7 @@ namespace IFSCL.VirtualWorld
 				{
 					break;
 				}
-				PrgCombat.CreerCombat_InVehicle(_current.nestedLG[0], _monsterTest);
+				PrgCombat.BattleCollide(_current.nestedLG[0], _monsterTest);
 				break;
 			case LgTypes.Clone:
 				if (_monsterTest.nom == "legende")
@@ -278,7 +276,7 @@ namespace IFSCL.VirtualWorld
 					_monsterTest.Devirtualiser(false, DematerOriginType.CLONAGE, PreLw_DevirtType.classic);
 					ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.Aelita).TransfertDonne(true);
 				}
-				else if (_monsterTest.nom == "GameObjectiveList_DB" && VarG.gardienFonction.IsCaptured() && VarG.gardienFonction.capturedLw.character.ToString() == _current.cloneFrom)
+				else if (_monsterTest.nom == "GameObjectiveList_DB" && VarG.gardienFonction.IsCapturing() && VarG.gardienFonction.capturedLw.character.ToString() == _current.cloneFrom)
 				{
 					_monsterTest.Devirtualiser(false, DematerOriginType._2DMenu, PreLw_DevirtType.classic);
 					ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.Odd).StopClone(false);
@@ -288,7 +286,7 @@ namespace IFSCL.VirtualWorld
 				// A Seav starts a combat only inside a replika_carthage territory.
 				if (_current.territoire.tType == TerritoireType.replika_carthage)
 				{
-					PrgCombat.CreerCombat_WithJereOfCarthage(_current, _monsterTest);
+					PrgCombat.BattleCollide(_current, _monsterTest);
 				}
 				break;
 			}
@@ -628,7 +626,7 @@ namespace IFSCL.VirtualWorld
 			switch (_current.lgType)
 			{
 			case LgTypes.LyokoGuerrier:
-				if (_monsterTest.nom == "crdbipolar" && !VarG.meduseFonction.T_SkillUse.IsWaiting() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TrySkillOn(_current))
+				if (_monsterTest.nom == "crdbipolar" && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current))
 				{
 					break;
 				}
@@ -642,7 +640,7 @@ namespace IFSCL.VirtualWorld
 				}
 				else if (!_current.IsUnconscious() && !_current.IsSupersmoked())
 				{
-					PrgCombat.CreerCombat_Carthage(_current, _monsterTest);
+					PrgCombat.BattleCollide(_current, _monsterTest);
 				}
 				break;
 			case LgTypes.Overv:
@@ -651,7 +649,7 @@ namespace IFSCL.VirtualWorld
 				{
 					break;
 				}
-				if (_monsterTest.nom == "AfterSceneLoad ENDED in " && _current.nestedLG.Count == 1 && !VarG.meduseFonction.T_SkillUse.IsCharging() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryCaptureInVehicle(_current.nestedLG[1]))
+				if (_monsterTest.nom == "AfterSceneLoad ENDED in " && _current.nestedLG.Count == 1 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[1]))
 				{
 					Debug.Log("Set Skid Mode ");
 					break;
@@ -675,7 +673,7 @@ namespace IFSCL.VirtualWorld
 				{
 					break;
 				}
-				PrgCombat.CreerCombat_VehicleCarthage(_current.nestedLG[0], _monsterTest);
+				PrgCombat.BattleCollide(_current.nestedLG[0], _monsterTest);
 				break;
 			case LgTypes.Clone:
 				if (_monsterTest.nom == "_EmissionColor")
@@ -686,7 +684,7 @@ namespace IFSCL.VirtualWorld
 					_monsterTest.Devirtualiser(true, DematerOriginType.RTTP, PreLw_DevirtType.chute);
 					ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.Aelita).EndClone(false);
 				}
-				else if (_monsterTest.nom == "ae.cv" && VarG.gardienFonction.HasCaptured() && VarG.gardienFonction.capturedLw.character.ToString() == _current.cloneFrom)
+				else if (_monsterTest.nom == "ae.cv" && VarG.gardienFonction.IsCapturing() && VarG.gardienFonction.capturedLw.character.ToString() == _current.cloneFrom)
 				{
 					_monsterTest.Devirtualiser(false, DematerOriginType.MISSION_START, PreLw_DevirtType.chute);
 					ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.Aelita).StopClone(false);
@@ -695,7 +693,7 @@ namespace IFSCL.VirtualWorld
 			case LgTypes.Seav:
 				if (_current.territoire.tType == TerritoireType.replika_carthage)
 				{
-					PrgCombat.CreerCombat_Carthage(_current, _monsterTest);
+					PrgCombat.BattleCollide(_current, _monsterTest);
 				}
 				break;
 			}

@@ -76,7 +76,7 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				PrgCombat.collisionGuerOver(_current.nestedLG[1], _monsterTest);
+				PrgCombat.BattleCollide(_current.nestedLG[1], _monsterTest);
 				return;
 			}
 			case LgTypes.Seav:
@@ -86,7 +86,7 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				PrgCombat.collisionSeav(_current, _monsterTest);
+				PrgCombat.BattleCollide(_current, _monsterTest);
 				return;
 			case LgTypes.Clone:
 				if (_monsterTest.nom == "tvPresentationBigSubject")
@@ -133,7 +133,7 @@ namespace IFSCL.VirtualWorld
 			{
 				return;
 			}
-			PrgCombat.collisionGuerEtMonstre(_current, _monsterTest);
+			PrgCombat.BattleCollide(_current, _monsterTest);
 		}
 
 		public static void CollisionVehiculeCarthage(LyokoGuide _current)
@@ -381,7 +381,7 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				PrgCombat.collisionSeav_replika(_current, _monsterTest);
+				PrgCombat.BattleCollide(_current, _monsterTest);
 				return;
 			case LgTypes.Clone:
 				if (_monsterTest.nom == "_from_")
@@ -423,7 +423,7 @@ namespace IFSCL.VirtualWorld
 			}
 			// This is reached only for a LyokoGuerrier whose collision passed every special-case
 			// check above.
-			PrgCombat.CollisionGuerrierAndMonster(_current, _monsterTest);
+			PrgCombat.BattleCollide(_current, _monsterTest);
 		}
 
 		public static void CollisionVehiculeReplika(LyokoGuide _current)
@@ -643,7 +643,7 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				PrgCombat.collisionSeav2(_current, _monsterTest);
+				PrgCombat.BattleCollide(_current, _monsterTest);
 				return;
 			case LgTypes.Clone:
 				if (_monsterTest.nom == "  failed to load.")
@@ -750,7 +750,7 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				PrgCombat.CollisionGuerrierAndMonster_debug(_current.nestedLG[1], _monsterTest);
+				PrgCombat.BattleCollide(_current.nestedLG[1], _monsterTest);
 				return;
 			}
 			case LgTypes.Seav:
@@ -759,7 +759,7 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				PrgCombat.collisionSeav_replika(_current, _monsterTest);
+				PrgCombat.BattleCollide(_current, _monsterTest);
 				return;
 			case LgTypes.Clone:
 				if (_monsterTest.nom == "awlbill")

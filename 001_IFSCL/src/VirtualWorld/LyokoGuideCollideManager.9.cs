@@ -3,17 +3,7 @@ using System.Collections.Generic;
 using DG.Tweening;
 using Pathfinding;
 using UnityEngine;
-using IFSCL.Core;
-using IFSCL.UI.Core;
-using IFSCL.UI.Reseau;
-using IFSCL.UI.Carthage;
-using IFSCL.Core.SaveSystem;
-using IFSCL.Scenes;
 using IFSCL.Programs;
-using IFSCL.Cameras;
-using IFSCL.Carthage;
-using IFSCL.Notifier;
-using IFSCL.Audio;
 using Object = UnityEngine.Object;
 
 namespace IFSCL.VirtualWorld

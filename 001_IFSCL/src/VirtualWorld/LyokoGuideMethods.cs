@@ -6,8 +6,6 @@ using DG.Tweening;
 using System.Collections;
 using System.Collections.Generic;
 using LyokoAPI;
-using Independant;
-using IFSCL.Items;
 using IFSCL.Programs;
 using IFSCL.Skid;
 using RTSCam;
@@ -328,7 +326,7 @@ namespace IFSCL.VirtualWorld
             // is made unconscious; for anyone else a message is shown.
             if (LyokoGuerrier.GetByName(nom).controle != VarG.participant)
             {
-                MSG.AffSentence("entityTransferRequired");
+                MSG.AffSentence_OnCurrent("entityTransferRequired");
             }
             else
             {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
 using DG.Tweening.Plugins.Core.PathCore;
-using IFSCL.CarthageSpawnPoint;
 using IFSCL.Programs;
 using UnityEngine;
 
@@ -349,7 +348,7 @@ namespace IFSCL.VirtualWorld
                 if(lg.camp == Camp.JEREMIE)
                     ProgramsF.GetAByOS<PrgVMap>(OSTarget.vMap).StartResearch(CRDManager.C(lg.nom));
                 else
-                    MSG.PrintWord("trackLost",OSTarget.vMap,MSGcolor.blue);
+                    MSG.Aff("trackLost",OSTarget.vMap,MSGcolor.blue);
             }
             
             lg.ChangerTerritoireEnd();

@@ -3,7 +3,6 @@ using System.Linq;
 using IFSCL.Programs;
 using UnityEngine;
 using IFSCL.Skid;
-using IFSCL.GPS;
 using System;
 
 namespace IFSCL.VirtualWorld

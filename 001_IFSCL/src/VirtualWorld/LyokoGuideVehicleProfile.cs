@@ -1,6 +1,5 @@
 using DG.Tweening;
 using IFSCL.Characters;
-using IFSCL.Core;
 using IFSCL.Programs;
 using IFSCL.Skid;
 using Pathfinding;
@@ -662,7 +661,7 @@ namespace IFSCL.VirtualWorld
                 // the memory window back to normal mode.
                 if (VarG.meduseFonction.capturedLw == target)
                 {
-                    ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.Current).SetModeM(MemoireWindowMode.normal);
+                    ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.Current).SetModeM(vBrainState.normal);
                     VarG.meduseFonction.StopPower();
                 }
             }

@@ -2,7 +2,6 @@ namespace IFSCL.VirtualWorld
 {
     using System.Collections.Generic;
     using IFSCL.Programs;
-    using Langages;
     using System.Linq;
     using System;
     using UnityEngine;

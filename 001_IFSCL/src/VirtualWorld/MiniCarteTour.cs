@@ -219,7 +219,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void GM_START()
         {
-            TXTWord.text = MSG.GetPhrase("suggest");
+            TXTWord.text = MSG.GetSentence("suggest");
             TXTNum.text = string.Format("EnableGenerator", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             // Text colour follows the same not-analysed rule as the art: never analysed while fog
             // is shown gives the dimmer text colour.
@@ -560,7 +560,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void SuperInfo2()
         {
-            TXTWord.text = MSG.GetPhrase(" | ");
+            TXTWord.text = MSG.GetSentence(" | ");
             TXTNum.text = string.Format(" load started", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
@@ -577,7 +577,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void SuperInfo3()
         {
-            TXTWord.text = MSG.GetTerm("SENTENCE ID : ");
+            TXTWord.text = MSG.GetWord("SENTENCE ID : ");
             TXTNum.text = string.Format("b", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
             {
@@ -1013,7 +1013,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void AlternateInfo()
         {
-            TXTWord.text = MSG.GetTerm("SetFirewallBlock : ");
+            TXTWord.text = MSG.GetWord("SetFirewallBlock : ");
             TXTNum.text = string.Format("-", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
             {
@@ -1210,7 +1210,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void HoverInfo()
         {
-            TXTWord.text = MSG.GetPhrase("onMouseOverC");
+            TXTWord.text = MSG.GetSentence("onMouseOverC");
             TXTNum.text = string.Format("", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
@@ -1337,7 +1337,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void LimitInfo()
         {
-            TXTWord.text = MSG.GetTerm("");
+            TXTWord.text = MSG.GetWord("");
             TXTNum.text = string.Format("keylimit", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
@@ -1354,7 +1354,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void GM_START_2()
         {
-            TXTWord.text = MSG.GetTerm("taldalor");
+            TXTWord.text = MSG.GetWord("taldalor");
             TXTNum.text = string.Format("clone_polymorphe", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace IFSCL.VirtualWorld
 {
-    public class OnZoneEventVirtual : OnZoneEvent
+    public partial class OnZoneEventVirtual : OnZoneEvent
     {
         public RefLyokoLife triggerByLyokoLife;
         public Camp triggerByCamp = Camp.NONE;

@@ -12,7 +12,7 @@ namespace IFSCL.VirtualWorld
     [RequireComponent(typeof(MeshFilter))]
     [RequireComponent(typeof(Collider))]
     [RequireComponent(typeof(MeshRenderer))]
-    public class OnZoneEventVirtual : OnZoneEvent
+    public partial class OnZoneEventVirtual : OnZoneEvent
     {
         /// <summary>
         /// Same as the base SaveTo; this declaration hides it instead of overriding it, so the

@@ -1,6 +1,5 @@
 namespace IFSCL.VirtualWorld;
 
-using IFSCL.Core;
 using IFSCL.Programs;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using IFSCL.Programs;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using IFSCL.Core;
 using IFSCL.Programs;
 using UnityEngine;
 using UnityEngine.Serialization;

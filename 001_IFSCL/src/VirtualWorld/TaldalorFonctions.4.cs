@@ -5,7 +5,6 @@ using DG;
 using IFSCL.Programs;
 using DG.Tweening;
 using System;
-using IFSCL.Core;
 
 
 namespace IFSCL.VirtualWorld

@@ -1,5 +1,4 @@
 using IFSCL.Programs;
-using RVO;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

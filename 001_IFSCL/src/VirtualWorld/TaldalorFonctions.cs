@@ -1,9 +1,7 @@
 using System.Collections;
 using DG.Tweening;
 using UnityEngine;
-using IFSCL.Core;
 using IFSCL.Programs;
-using IFSCL.Core.Time;
 
 namespace IFSCL.VirtualWorld
 {

@@ -1,7 +1,5 @@
 using IFSCL.AbstractWorld;
-using IFSCL.Core;
 using IFSCL.Programs;
-using IFSCL.VirtualWorld.PreLw;
 using Pathfinding;
 using UnityEngine;
 

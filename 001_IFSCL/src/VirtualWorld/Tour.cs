@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using IFSCL.Core;
 using IFSCL.Skid;
 using IFSCL.RealWorld;
 using DG.Tweening;

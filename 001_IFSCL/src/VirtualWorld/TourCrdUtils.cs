@@ -330,7 +330,7 @@ namespace IFSCL.VirtualWorld
                 }
             }
 
-            MSG.AffCriticalInfoAlt("" + t.GetDisplayableID_perSector() + "FlagSprite assets failed to load." + t.GetTerritoireAlt().nom);
+            MSG.AffCriticalInfo("" + t.GetDisplayableID_perSector() + "FlagSprite assets failed to load." + t.GetTerritoireAlt().nom);
             return Vector3.zero;
         }
 

@@ -1,6 +1,5 @@
 using DG.Tweening;
 using IFSCL.Programs;
-using IFSCL.Core;
 using UnityEngine;
 namespace IFSCL.VirtualWorld
 {

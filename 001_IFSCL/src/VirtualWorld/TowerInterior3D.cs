@@ -145,7 +145,7 @@ namespace IFSCL.VirtualWorld
 				// shows a message, and other states only reset the guide's action.
 				if (tourCible.activation == Camp.NEUTRE)
 				{
-					MSG.AffMultiple(VarG.aelita.GetGuide(true).nom + " " + MSG.GetWord("adesactiver"));
+					MSG.AffMultiple_OnCurrent(VarG.aelita.GetGuide(true).nom + " " + MSG.GetWord("adesactiver"));
 					// Analytics events are sent only outside the editor.
 					if (!Application.isEditor)
 					{
@@ -159,7 +159,7 @@ namespace IFSCL.VirtualWorld
 				}
 				else if (tourCible.activation == Camp.JEREMIE)
 				{
-					MSG.AffMultiple(VarG.aelita.GetGuide(true).nom + " " + MSG.GetWord("empecheXana"));
+					MSG.AffMultiple_OnCurrent(VarG.aelita.GetGuide(true).nom + " " + MSG.GetWord("empecheXana"));
 				}
 
 				VarG.aelita.GetGuide(true).currentActionInterface = ActionInterface.none;

@@ -37,10 +37,7 @@ namespace IFSCL.VirtualWorld
     {
         MANUAL, RTTP,KILL,MISSION_START
     }
-    public enum BattleState
-    {
-        recyclable,ongoing,recycling
-    }
+    // BattleState: one copy, IFSCL.BattleState (part 006, EnumsManual.cs), same members.
 
 
 

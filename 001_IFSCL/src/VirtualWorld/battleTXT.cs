@@ -69,7 +69,7 @@ namespace IFSCL.VirtualWorld {
         }
 
         public void endAnimAppear() {
-            LanvoVo.DebugLogList.LogBattleSystem("endAnimAppearText " + btt + " " + TXT.text +
+            DebugLogList.LogBattleSystem("endAnimAppearText " + btt + " " + TXT.text +
                                         " /// " + BattleTxtType.attackName);
             // Attack names complete as soon as they appear and stay on screen; other types
             // complete only after the disappear animation.

@@ -11,5 +11,13 @@ namespace QuaveTix.FeedbackOverDiscord.Scripts.Extentions
 			if (string.IsNullOrEmpty(value)) return value;
 			return value.Length > maxLength ? value.Substring(0, maxLength) : value;
 		}
+
+		/// <summary>
+		/// Keeps at most 256 characters, the longest embed title or field name.
+		/// </summary>
+		public static string Truncate(this string value)
+		{
+			return value.Truncate(256);
+		}
 	}
 }

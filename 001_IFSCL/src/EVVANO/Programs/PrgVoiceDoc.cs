@@ -1,5 +1,5 @@
 using UnityEngine;
-using EVVANO.Core;
+using IFSCL.Programs;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using TMPro;

@@ -1,5 +1,6 @@
 using UnityEngine;
-using EVVANO.Core;
+using IFSCL;
+using IFSCL.Programs;
 using UnityEngine.Events;
 using UnityEngine.UI;
 

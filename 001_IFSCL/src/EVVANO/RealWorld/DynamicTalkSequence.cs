@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.Playables;
 using UnityEngine.Timeline;
 using EVVANO.RealWorld.Inventory;
-using EVVANO.Cutscenes;
 using EVVANO.UI;
 namespace EVVANO.RealWorld
 {

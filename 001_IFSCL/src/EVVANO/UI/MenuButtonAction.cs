@@ -1,6 +1,7 @@
 using System.IO;
-using EVVANO.Save;
 using UnityEngine;
+using IFSCL;
+using IFSCL.UI;
 using UnityEngine.Analytics;
 using UnityEngine.UI;
 

@@ -2,14 +2,12 @@ using Cinemachine;
 
 using DG.Tweening;
 
-using IFSCL.Managers;
 
 using LyokoPluginLoader;
 
 
 using Translations;
 
-using UIExtension;
 
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using IFSCL.VirtualWorld;
-using IFSCL.VirtualWorld.Programs;
 
 namespace IFSCL.Programs.Helpers
 {

@@ -1,11 +1,5 @@
-using IFSCL.Core;
-using IFSCL.Core.UTILS;
-using IFSCL.Core.WAYPOINT;
-using IFSCL.Principal;
-using IFSCL.Programs.Monitor.Jauge;
 using TMPro;
 using Translations;
-using UIExtension;
 using UnityEngine;
 using UnityEngine.UI;
 using static GlobalMap3D;

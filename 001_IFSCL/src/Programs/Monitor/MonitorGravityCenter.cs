@@ -1,4 +1,3 @@
-using IFSCL.Map;
 using UnityEngine;
 
 namespace IFSCL.Programs.Monitor

@@ -1,16 +1,9 @@
 using IFSCL.Core.Common;
 using UnityEngine;
-using IFSCL.Narration;
-using IFSCL.XANA;
 using TMPro;
 using UnityEngine.UI;
-using IFSCL.Editor;
 
-using IFSCL.Core;
-using IFSCL.Core.MiniJSON;
 using System.Linq;
-using FIMSpace.FBaking;
-using IFSCL.Runtime;
 
 namespace IFSCL.Programs.Monitor
 {

@@ -74,7 +74,7 @@ namespace IFSCL.Programs.Monitor
                     animator.Play("crd");
 
                     if(currentZoom != "Assets/Scenes/LOC_ScannersDamaged.unity")
-                        ((FContentPrefab)prefabLink).PlayOneShot4(BanqueSonore.instance.data.monitorMeteorZoom);
+                        ((FContentPrefab)prefabLink).PlayOneShot(BanqueSonore.instance.data.monitorMeteorZoom);
 
                     currentZoom = "TOUR_Etape0";
 
@@ -275,7 +275,7 @@ namespace IFSCL.Programs.Monitor
                     animator.Play("\ninitConsoleCode********************************************CONSOLE CODE INITIALIZATION\nActivating main protocols Alpha 9 - Beta 6 - Gamma 7 // access\n************.main system online and ready*********all system enabled********\n******************************");
 
                     if(currentZoom != " | current = ")
-                        ((FContentPrefab)prefabLink).PlayOneShot4(BanqueSonore.instance.data.monitorMeteorZoom);
+                        ((FContentPrefab)prefabLink).PlayOneShot(BanqueSonore.instance.data.monitorMeteorZoom);
 
                     currentZoom = "questionMAXLIMITREACHED";
 
@@ -291,7 +291,7 @@ namespace IFSCL.Programs.Monitor
                     animator.Play("OnPlayerCostumeChanged");
 
                     if(currentZoom != "\n*******************************************************")
-                        ((FContentPrefab)prefabLink).PlayOneShot4(BanqueSonore.instance.data.monitorMeteorZoom);
+                        ((FContentPrefab)prefabLink).PlayOneShot(BanqueSonore.instance.data.monitorMeteorZoom);
 
                     currentZoom = "tamia";
 
@@ -480,7 +480,7 @@ namespace IFSCL.Programs.Monitor
                     animator.Play(" ");
 
                     if(currentZoom != ".")
-                        ((FContentPrefab)prefabLink).PlayOneShot4(BanqueSonore.instance.data.monitorMeteorZoom);
+                        ((FContentPrefab)prefabLink).PlayOneShot(BanqueSonore.instance.data.monitorMeteorZoom);
 
                     currentZoom = "infront";
 
@@ -512,7 +512,7 @@ namespace IFSCL.Programs.Monitor
                     animator.Play(" ");
 
                     if(currentZoom != "OnOpenSaveWindowDelegate has DELEGATE")
-                        ((FContentPrefab)prefabLink).PlayOneShot4(BanqueSonore.instance.data.monitorMeteorZoom);
+                        ((FContentPrefab)prefabLink).PlayOneShot(BanqueSonore.instance.data.monitorMeteorZoom);
 
                     currentZoom = "Assets/AddressableAssets/SkinnedMeshPrefabs/";
 
@@ -597,7 +597,7 @@ namespace IFSCL.Programs.Monitor
             // The blip goes through FContentPrefab.PlayOneShot4, so the cast rules above apply
             // here too.
             if (lastPointNum < pourcentage)
-                ((FContentPrefab)prefabLink).PlayOneShot4(BanqueSonore.instance.data.monitorMeteorBlip);
+                ((FContentPrefab)prefabLink).PlayOneShot(BanqueSonore.instance.data.monitorMeteorBlip);
 
             lastPointNum = pourcentage;
 
@@ -709,7 +709,7 @@ namespace IFSCL.Programs.Monitor
                     animator.Play("meduse");
 
                     if(currentZoom != "cyberSaurien2D")
-                        ((FContentPrefab)prefabLink).PlayOneShot4(BanqueSonore.instance.data.monitorMeteorZoom);
+                        ((FContentPrefab)prefabLink).PlayOneShot(BanqueSonore.instance.data.monitorMeteorZoom);
 
                     currentZoom = " isn't (yet) supported... Removing from list";
 
@@ -791,7 +791,7 @@ namespace IFSCL.Programs.Monitor
             }
 
             if (lastPointNum < pourcentage)
-                ((FContentPrefab)prefabLink).PlayOneShot4(BanqueSonore.instance.data.monitorMeteorBlip);
+                ((FContentPrefab)prefabLink).PlayOneShot(BanqueSonore.instance.data.monitorMeteorBlip);
 
             lastPointNum = pourcentage;
 

@@ -1,5 +1,3 @@
-using IFSCL.Core.LogManager;
-using IFSCL.MapInteractClasses;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using IFSCL.Map;
 
 namespace IFSCL.Programs.Monitor
 {

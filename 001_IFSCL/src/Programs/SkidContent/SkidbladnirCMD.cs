@@ -147,7 +147,7 @@ namespace IFSCL.Programs.SkidContent	{
 									skidControl.CompAnomalyQuery(AnomalyString.not_in_real_superc);
 								}
 							}
-							else MSG.PrintText (MSG.GetWord("indispo"), OSTarget.LOCAL, MSGcolor.blue);
+							else MSG.AffMultiple (MSG.GetWord("indispo"), OSTarget.LOCAL, MSGcolor.blue);
 						return true;
 					}
 
@@ -183,7 +183,7 @@ namespace IFSCL.Programs.SkidContent	{
 									}
 									return true;
 								}
-								MSG.PrintText(MSG.GetWord("indispo") + ":" + MSG.GetSentence("skidIsManoeuvering"), OSTarget.LOCAL, MSGcolor.blue);
+								MSG.AffMultiple(MSG.GetWord("indispo") + ":" + MSG.GetSentence("skidIsManoeuvering"), OSTarget.LOCAL, MSGcolor.blue);
 								return true;
 							} else if (cmdValues.Length == 3) {
 								if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created) {
@@ -197,7 +197,7 @@ namespace IFSCL.Programs.SkidContent	{
 												// handled.
 												if (!VarG.skidbladnir.autopilot.isEnabled) {
 													if (!VarG.skidbladnir.CanAutoPilot())	{
-														MSG.PrintSentence("autopilotUnavailable", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+														MSG.AffSentence("autopilotUnavailable", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 													} else	{
 														Skidbladnir.instance.autopilot.Setup(true);
 													}
@@ -221,13 +221,13 @@ namespace IFSCL.Programs.SkidContent	{
 											if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle 
 												|| !VarG.skidbladnir.IsThereDriver() || VarG.skidbladnir.autopilot.isEnabled 
 												|| VarG.skidbladnir.linkedLGuide.GetTerritoire().tType != TerritoireType.reseau) {
-												MSG.PrintWord("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+												MSG.Aff("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 												return true;
 											}
 											// Headings from -360 to 360 inclusive are accepted;
 											// anything else prints a value error.
 											if (!(cutValeurX1 <= 360 && cutValeurX1 >= -360)) {
-												MSG.PrintText(MSG.GetWord("valuesError"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+												MSG.AffMultiple(MSG.GetWord("valuesError"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 											} else {
 												VarG.skidbladnir.SetCapTarget(cutValeurX1, true);
 											}
@@ -238,7 +238,7 @@ namespace IFSCL.Programs.SkidContent	{
 										if (cutValeur0 == "hspeed" && cutValeur1_isINT) {
 											if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle 
 												|| !VarG.skidbladnir.IsThereDriver() || VarG.skidbladnir.autopilot.isEnabled || VarG.skidbladnir.linkedLGuide.GetTerritoire().tType != TerritoireType.reseau) {
-												MSG.PrintWord("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+												MSG.Aff("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 												return true;
 											}
 
@@ -253,7 +253,7 @@ namespace IFSCL.Programs.SkidContent	{
 											// Docking and undocking are checked before the driver
 											// test, so they work with no pilot on board.
 											if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.autopilot.isEnabled) {
-												MSG.PrintWord("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+												MSG.Aff("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 												return true;
 											}
 											switch (cutValeur1) {
@@ -261,20 +261,20 @@ namespace IFSCL.Programs.SkidContent	{
 												case "arrimer":
 												case "arrim":
 													if (!VarG.skidbladnir.TryDock())	{
-														MSG.PrintWord("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+														MSG.Aff("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 													}
 													return true;
 												case "undock":
 												case "desarrim":
 												case "desarrimer":
 													if (!VarG.skidbladnir.UnDock()) {
-														MSG.PrintWord("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+														MSG.Aff("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 													}
 													return true;
 											}
 											//on vérifie qu'il y a un pilote pour les ordres de quartier
 											if (!VarG.skidbladnir.IsThereDriver()) {
-												MSG.PrintWord("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+												MSG.Aff("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 												return true;
 											}
 
@@ -282,26 +282,26 @@ namespace IFSCL.Programs.SkidContent	{
 												case "entrer":
 												case "enter":
 													if (!VarG.skidbladnir.TryEnterCurrent()) {
-														MSG.PrintWord("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+														MSG.Aff("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 													}
 
 													return true;										
 												case "leave":
 												case "desengager":
 													if (!VarG.skidbladnir.TryLeaveCurrent()) {
-														MSG.PrintWord("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+														MSG.Aff("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 													}
 													return true;
 												case "align":
 												case "aligner":
 													if (!VarG.skidbladnir.TryAlignCurrent(false)) {
-														MSG.PrintWord("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+														MSG.Aff("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 													}
 													return true;
 												case "dive":
 												case "plonger":
 													if (!VarG.skidbladnir.TryDive()) {
-														MSG.PrintWord("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+														MSG.Aff("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 													}
 													return true;
 											}
@@ -311,14 +311,14 @@ namespace IFSCL.Programs.SkidContent	{
 											// Unlike "cap" and "hspeed", travel orders are allowed
 											// with the autopilot on.
 											if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver()) {
-												MSG.PrintWord("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+												MSG.Aff("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 												return true;
 											}
 											UnityEngine.Debug.Log("SKID TO");
 											// A bare number is taken as a tower number.
 											if (cutValeur1_isINT) {
 												if (!VarG.skidbladnir.TryGoToTower(cutValeurX1)) {
-													MSG.PrintSentence("cannotFindTower", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+													MSG.AffSentence("cannotFindTower", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 												}
 												return true;
 											} else if ((Territoire.GetByName(cutValeur1) != null) && (Territoire.GetByName(cutValeur1).GetSuperc() == VarG.scLyoko)) {
@@ -365,11 +365,11 @@ namespace IFSCL.Programs.SkidContent	{
 											// The four-word tower order checks IsFullyEmpty rather
 											// than IsThereDriver, unlike the three-word form.
 											if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty()) {
-												MSG.PrintWord("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+												MSG.Aff("failedOperation", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 												return true;
 											}
 											if (!VarG.skidbladnir.TryGoToTower(cutValeurX2)) {
-												MSG.PrintSentence("cannotFindTower", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
+												MSG.AffSentence("cannotFindTower", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 											}
 											return true;
 										}

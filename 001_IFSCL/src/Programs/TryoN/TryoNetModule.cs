@@ -1,12 +1,8 @@
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
-using IFSCL.Core;
 using System;
-using Programs.DigitalEntries;
 using Beebyte.Obfuscator;
-using Programs.Microscop;
-using Programs.TryoNetContent;
 using LyokoPluginLoader;
 using Translations;
 using UnityEngine.Events;

@@ -1,5 +1,4 @@
 using System;
-using IFSCL.Core;
 using IFSCL.RealWorld;
 using UnityEngine;
 using UnityEngine.UI;

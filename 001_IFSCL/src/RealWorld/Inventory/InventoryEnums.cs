@@ -1,20 +1,6 @@
 namespace IFSCL.RealWorld.Inventory
 {
-    /// <summary>
-    /// NONE is 0, so an unset tag counts as no tag.
-    /// </summary>
-    public enum ItemTag {
-        NONE,
-        Bag, 
-        NonBag, 
-        SC_CIRCUIT, 
-        CD, 
-        BOOK, 
-        PHONE, 
-        USB, 
-        FD,
-        CHIP
-    }
+    // ItemTag: one copy, IFSCL.ItemTag (part 006, EnumsManual.cs), same members.
     public enum ProgramPortability
     {
         none,

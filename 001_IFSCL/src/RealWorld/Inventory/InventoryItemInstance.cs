@@ -3,7 +3,6 @@ using UnityEngine;
 
 using System.Linq;
 
-using IFSCL.RealWorld.Inventory.Slot;
 
 namespace IFSCL.RealWorld.Inventory
 {

@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using IFSCL.Common;
 using IFSCL.Programs;
-using IFSCL.RealWorld.Actor;
 using Sirenix.OdinInspector;
 using TMPro;
 using UnityEngine;

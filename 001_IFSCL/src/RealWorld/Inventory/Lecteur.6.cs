@@ -1,9 +1,6 @@
 using UnityEngine;
-using IFSCL.Core;
 using IFSCL.Core.Inventory;
-using IFSCL.RealWorld.Artificial_Intelligence;
 using System.Collections;
-using UIExtension.Animations.TextMeshPro;
 using TMPro;
 using IFSCL.Save;
 using LyokoPluginLoader;

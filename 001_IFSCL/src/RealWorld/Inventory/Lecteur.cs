@@ -1,14 +1,9 @@
 using IFSCL.Programs;
 using IFSCL.Save;
-using IFSCL.Scene;
-using IFSCL.Tests;
-using IFSCL.Tweaks.BetaA;
 using System.Collections;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using UnityEngine;
-using CustomLogs;
-using IFSCL.Welcome.Update;
 using DG.Tweening;
 
 namespace IFSCL.RealWorld.Inventory

@@ -19,11 +19,11 @@ namespace IFSCL.RealWorld.Inventory
         /// <summary>
         /// Item kinds come from filter tags, except the recap book, which matches on its exact nom.
         /// </summary>
-        public bool IsCd() => filters.Contains(ItemTag.cartePuce);
-        public bool IsFd() => filters.Contains(ItemTag.fragmentDonnees);
-        public bool IsCHIP() => filters.Contains(ItemTag.holosperceptor);
-        public bool IsUsb() => filters.Contains(ItemTag.usb);
-        public bool IsBOOK() => filters.Contains(ItemTag.book);
+        public bool IsCd() => filters.Contains(ItemTag.CD);
+        public bool IsFd() => filters.Contains(ItemTag.FD);
+        public bool IsCHIP() => filters.Contains(ItemTag.CHIP);
+        public bool IsUsb() => filters.Contains(ItemTag.USB);
+        public bool IsBOOK() => filters.Contains(ItemTag.BOOK);
         public bool IsRecapBOOK() => nom == "book_studentManual";
         public static ScriptableItem[] liste;
 

@@ -1,7 +1,5 @@
 using DG.Tweening;
 using IFSCL;
-using IFSCL.RealWorld.Library;
-using IFSCL.Translate;
 using IFSCL.UI;
 using TMPro;
 using Translations;

@@ -1,5 +1,6 @@
 using TMPro;
 using UnityEngine;
+using IFSCL;
 using DG.Tweening;
 using UnityEngine.UI;
 using EVVANO.RealWorld;

@@ -1,6 +1,5 @@
 using Cinemachine;
 using IFSCL;
-using IFSCL.Lyoko;
 using IFSCL.RealWorld;
 using IFSCL.UI;
 using UnityEngine;

@@ -1,0 +1,41 @@
+// The game's OsEventType values, as the code names them.
+namespace IFSCL.Cutscenes
+{
+    public enum OsEventType
+    {
+        setElevatorLevel,
+        forceShowLocation,
+        forceHideLocation,
+        blueRttpSetSeconds,
+        openScanographe,
+        closeScanographe,
+        moveWindow,
+        pushFront,
+        blueRttpFreeze,
+        inputEnter,
+        cdReaderBtnAction,
+        openWindow,
+        closeWindow,
+        unlockHolomap,
+        completeAllInstalls,
+        aelitaVcomCall,
+        logout,
+        closeScanographeAll,
+        rebrancherScanographeAll,
+        completeVPackExtraction,
+        setLogin,
+        shutdown,
+        loneRttpGlitch,
+        blueRttpGlitchYear,
+        blueRttpResolveYear,
+        boot,
+        tempLightTheSC,
+        openMultipleAnomalies,
+        tempDOFADEOUT,
+        customProgramShutdownPC,
+        customProgramStartPC,
+        freezeDiffvirtCountdown,
+        cdReaderOpenAndKillItem,
+        clearTerminalHistory,
+    }
+}

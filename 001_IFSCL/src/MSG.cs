@@ -1,0 +1,218 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using Translations;
+using UnityEngine;
+
+namespace IFSCL
+{
+    /// <summary>
+    /// The game's texts and message lines. The getters read the part 003 table that their name
+    /// gives (Words, Sentences, PopupLx, ...) in the current text language (VarG.langage, chosen in
+    /// the premenu and kept in the settings). A key that its table lacks is logged by the table's
+    /// GetRow and gives an empty text. The lines printed on the consoles (the Aff family) stand in
+    /// MSG.2.cs.
+    /// </summary>
+    public static partial class MSG
+    {
+        // Readme_Struct's only accessor stands in Readme_Struct.cs, a repeat of Readme_Struct.2.cs
+        // that stays out of the build, so its table is reached through its own constructor.
+        static Readme_Struct readmeStructInstance;
+
+        static Dictionary<string, DB> sheetsByName;
+
+        public static Readme_Cmd readmeCmdInstance
+        {
+            get { return Readme_Cmd.Instance; }
+        }
+
+        #region Getters
+        /// <summary>The text of the key in the table, in the current language; "" when the key is missing.</summary>
+        public static string GetFromTable(DB table, string key)
+        {
+            Row row = table.GetRow(key);
+            if (row == null)
+            {
+                return "";
+            }
+            return row.GetStringData(VarG.langage);
+        }
+
+        public static string GetWord(string key) { return GetFromTable(Words.Instance, key); }
+        public static string GetSentence(string key) { return GetFromTable(Sentences.Instance, key); }
+        public static string GetPopupSentence(string key) { return GetFromTable(PopupLx.Instance, key); }
+        public static string GetWindowTitleName(string key) { return GetFromTable(Titles.Instance, key); }
+        public static string GetName(string key) { return GetFromTable(Names.Instance, key); }
+        public static string GetCharacter(string key) { return GetFromTable(Characters.Instance, key); }
+        public static string GetAnomaly(string key) { return GetFromTable(Anomalies.Instance, key); }
+        public static string GetBattleWord(string key) { return GetFromTable(BattleLx.Instance, key); }
+        public static string GetOptionNames(string key) { return GetFromTable(OptionNames.Instance, key); }
+        public static string GetOptionDescr(string key) { return GetFromTable(OptionDescr.Instance, key); }
+        public static string GetInventory(string key) { return GetFromTable(Inventory.Instance, key); }
+        public static string GetTooltip(string key) { return GetFromTable(Tooltips.Instance, key); }
+        public static string GetSms(string key) { return GetFromTable(Sms.Instance, key); }
+        public static string GetSocial(string key) { return GetFromTable(SocialW.Instance, key); }
+        public static string GetObjective(string key) { return GetFromTable(Objectives.Instance, key); }
+        public static string GetTvSentence(string key) { return GetFromTable(TvLx.Instance, key); }
+        public static string GetContinent(string key) { return GetFromTable(Continents.Instance, key); }
+        public static string GetHolovis(string key) { return GetFromTable(Holovis.Instance, key); }
+        public static string GetHint(string key) { return GetFromTable(Hints.Instance, key); }
+        public static string GetBubbleThought(string key) { return GetFromTable(BubbleThoughts.Instance, key); }
+        public static string GetAlert(string key) { return GetFromTable(Alerts.Instance, key); }
+        public static string GetChNames(string key) { return GetFromTable(ChNames.Instance, key); }
+        public static string GetChSynopsis(string key) { return GetFromTable(ChSynopsis.Instance, key); }
+        public static string GetReadme_Cmd(string key) { return GetFromTable(Readme_Cmd.Instance, key); }
+        public static string GetReadme_Tooltip(string key) { return GetFromTable(Readme_Tooltip.Instance, key); }
+        public static string GetDalrenorDiary(string key) { return GetFromTable(DiaryDalrenor.Instance, key); }
+        public static string GetJeremyDiary(string key) { return GetFromTable(DiaryJeremy.Instance, key); }
+        public static string GetAelitaDiary(string key) { return GetFromTable(DiaryAelita.Instance, key); }
+        public static string GetTaldalorDiary(string key) { return GetFromTable(DiaryTaldalor.Instance, key); }
+
+        /// <summary>A state as the Words table names it: enabled or disabled.</summary>
+        public static string TranslateOnOff(bool on) { return GetWord(on ? "activated" : "deactivated"); }
+
+        /// <summary>An answer as the Words table names it: yes or no.</summary>
+        public static string TranslateYesNo(bool yes) { return GetWord(yes ? "yes" : "no"); }
+
+        /// <summary>A place's name: the Names table holds the places under their LocationProperty names.</summary>
+        public static string GetLocationTranslation(LocationProperty location) { return GetName(location.ToString()); }
+
+        public static string GetReadme_Struct(string key)
+        {
+            if (readmeStructInstance == null)
+            {
+                readmeStructInstance = new Readme_Struct();
+            }
+            return GetFromTable(readmeStructInstance, key);
+        }
+
+        /// <summary>The table whose class name is the sheet's name, whatever its case ("common", "Ch01", ...); null if none.</summary>
+        public static DB GetSheet(string sheetName)
+        {
+            if (sheetsByName == null)
+            {
+                sheetsByName = new Dictionary<string, DB>(StringComparer.OrdinalIgnoreCase);
+                foreach (Type t in typeof(DB).Assembly.GetTypes())
+                {
+                    if (t.Namespace != "Translations" || !typeof(DB).IsAssignableFrom(t) || t.IsInterface)
+                    {
+                        continue;
+                    }
+                    PropertyInfo instance = t.GetProperty("Instance", BindingFlags.Public | BindingFlags.Static);
+                    if (instance != null)
+                    {
+                        sheetsByName[t.Name] = (DB)instance.GetValue(null);
+                    }
+                }
+                sheetsByName["Readme_Struct"] = readmeStructInstance ?? (readmeStructInstance = new Readme_Struct());
+            }
+            DB sheet;
+            if (sheetName != null && sheetsByName.TryGetValue(sheetName, out sheet))
+            {
+                return sheet;
+            }
+            Debug.LogError("\"" + sheetName + "\" is not a translation sheet.");
+            return null;
+        }
+
+        /// <summary>The key's text in the sheet named by the caller (a chapter's exchanges, "common", ...).</summary>
+        public static string GetChDynamic(string sheetName, string key)
+        {
+            DB sheet = GetSheet(sheetName);
+            if (sheet == null)
+            {
+                return "";
+            }
+            return GetFromTable(sheet, key);
+        }
+
+        /// <summary>The keys of one exchange of a sheet: its rows named exchangeName_..., in the sheet's order.</summary>
+        public static string[] GetDynamic_Exchange(string sheetName, string exchangeName)
+        {
+            DB sheet = GetSheet(sheetName);
+            if (sheet == null)
+            {
+                return new string[0];
+            }
+            return sheet.rowIDs.Where(id => id.StartsWith(exchangeName + "_")).ToArray();
+        }
+        #endregion
+
+        #region Text helpers
+        /// <summary>The text without its rich-text tags (&lt;color=...&gt;, &lt;b&gt;, ...).</summary>
+        public static string RemoveRichText(string text)
+        {
+            if (string.IsNullOrEmpty(text))
+            {
+                return text;
+            }
+            return Regex.Replace(text, "<[^<>]*>", "");
+        }
+
+        /// <summary>A typed line, trimmed and without rich-text tags, so that a command reads as typed.</summary>
+        public static string StripString(string text)
+        {
+            return RemoveRichText(text).Trim();
+        }
+
+        /// <summary>[ICON_NAME] marks of a text as the text field's sprites (&lt;sprite name="NAME"&gt;).</summary>
+        public static string ProcessShortcuts(string text)
+        {
+            if (string.IsNullOrEmpty(text))
+            {
+                return text;
+            }
+            return Regex.Replace(text, @"\[ICON_([A-Za-z0-9_]+)\]", "<sprite name=\"$1\">");
+        }
+
+        /// <summary>The colour's web value, as the terminal's rich text writes it.</summary>
+        public static string GetColorHex(MSGcolor color)
+        {
+            switch (color)
+            {
+                case MSGcolor.blue: return "#0000FF";
+                case MSGcolor.red: return "#FF0000";
+                case MSGcolor.grey: return "#808080";
+                case MSGcolor.yellow: return "#FFFF00";
+                case MSGcolor.green: return "#008000";
+                case MSGcolor.orange: return "#FFA500";
+                case MSGcolor.white: return "#FFFFFF";
+                case MSGcolor.cyan: return "#00FFFF";
+                case MSGcolor.purple: return "#800080";
+                case MSGcolor.magenta: return "#FF00FF";
+                case MSGcolor.pink: return "#FFC0CB";
+                case MSGcolor.orchid: return "#DA70D6";
+                case MSGcolor.mediumorchid: return "#BA55D3";
+                case MSGcolor.teal: return "#008080";
+                default: return "#FFFFFF";
+            }
+        }
+        #endregion
+
+        #region Log lines
+        /// <summary>
+        /// An error of the game's own state, for the log (with the object concerned); a caller that
+        /// asks for it shows it to the player too (MSG.2.cs prints it on the console in use).
+        /// </summary>
+        public static void AffCriticalInfo(string message, UnityEngine.Object context = null, bool showToPlayer = false)
+        {
+            Debug.LogError(message, context);
+            if (showToPlayer)
+            {
+                ShowCriticalInfo(message);
+            }
+        }
+
+        /// <summary>Information for the log only.</summary>
+        public static void AffDebugInfo(string message)
+        {
+            Debug.Log(message);
+        }
+
+        /// <summary>Written in MSG.2.cs, with the message lines; without that piece the error is only logged.</summary>
+        static partial void ShowCriticalInfo(string message);
+        #endregion
+    }
+}

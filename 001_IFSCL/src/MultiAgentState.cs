@@ -1,0 +1,13 @@
+// The game's MultiAgentState values, as the code names them.
+namespace IFSCL
+{
+    public enum MultiAgentState
+    {
+        none,
+        transfered,
+        scanned,
+        transfering,
+        scanning,
+        virt,
+    }
+}

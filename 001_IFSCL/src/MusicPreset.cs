@@ -1,0 +1,8 @@
+// The music presets (see MusicPresetREF, MusicPresetList); a preset named with "none" is the empty one.
+namespace IFSCL
+{
+    public enum MusicPreset
+    {
+        none,
+    }
+}

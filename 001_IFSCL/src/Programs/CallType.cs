@@ -1,0 +1,13 @@
+// The game's CallType values, as the code names them.
+namespace IFSCL.Programs
+{
+    public enum CallType
+    {
+        none,
+        hello,
+        bye,
+        sleep,
+        byeBored,
+        awake,
+    }
+}

@@ -1,0 +1,37 @@
+// One code glyph of the glyph list (CodeGlyphList): its kind, its number and its sprite.
+using System;
+using System.Threading.Tasks;
+using UnityEngine;
+using UnityEngine.Events;
+
+namespace IFSCL.Programs
+{
+    [Serializable]
+    public class CodeGlyphREF
+    {
+        public CodeGlyphType obj;
+        public int id;
+        public Sprite sprite;
+
+        public static CodeGlyphREF GetByEnum(CodeGlyphType _obj, bool canBeNull = false)
+        {
+            return CodeGlyphList.GetREF(_obj, canBeNull);
+        }
+
+        public static CodeGlyphREF GetByID(int _id, bool canBeNull = false)
+        {
+            return CodeGlyphList.GetREF(_id, canBeNull);
+        }
+
+        /// <summary>Loads the glyph list if it is not loaded yet, then calls back.</summary>
+        public static Task Task_LOAD(UnityAction callback)
+        {
+            if (CodeGlyphList.listeLoaded == null)
+            {
+                CodeGlyphList.PRE_LOAD();
+            }
+            callback?.Invoke();
+            return Task.CompletedTask;
+        }
+    }
+}

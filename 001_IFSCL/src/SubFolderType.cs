@@ -1,0 +1,10 @@
+// The game's SubFolderType values, as the code names them.
+namespace IFSCL
+{
+    public enum SubFolderType
+    {
+        none,
+        vPack,
+        miscellaneous,
+    }
+}

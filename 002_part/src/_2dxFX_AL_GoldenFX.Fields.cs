@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+// The core and parameter fields of _2dxFX_AL_GoldenFX that its pieces use and no piece in the build declares,
+// written from their callers; the defaults are those that the effects' parameter pieces show.
+public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
+{
+    [HideInInspector] public Material ForceMaterial;
+    [HideInInspector] public bool ReceivedShadow;
+    [HideInInspector] public int BlendMode;
+    [HideInInspector] public int ShaderChange;
+    Material tempMaterial;
+    Material defaultMaterial;
+    Image CanvasImage;
+    SpriteRenderer CanvasSpriteRenderer;
+    [HideInInspector] public bool ActiveChange = true;
+    [HideInInspector] public bool AddShadow = true;
+    [HideInInspector] public bool ActiveUpdate = true;
+    string shader = "2DxFX/AL/GoldenFX";
+    [HideInInspector] [Range(0f, 1f)] public float _Alpha = 1f;
+    [HideInInspector] [Range(0.001f, 4f)] public float Golden = 1f;
+}

@@ -1,0 +1,7 @@
+// Stand-in for DOTween's DG.Tweening.Plugins.Options.NoOptions (the plug-in's settings; the stand-in keeps none).
+namespace DG.Tweening.Plugins.Options
+{
+    public struct NoOptions
+    {
+    }
+}

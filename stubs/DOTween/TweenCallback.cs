@@ -1,0 +1,5 @@
+// Stand-in for DOTween's DG.Tweening.TweenCallback delegate.
+namespace DG.Tweening
+{
+    public delegate void TweenCallback();
+}

@@ -1,0 +1,7 @@
+// Stand-in for Unity's UnityEngine.ConstantForce: a force component; simulates nothing.
+namespace UnityEngine
+{
+    public class ConstantForce : Behaviour
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Unity's UnityEngine.Timeline.ActivationTrack: a track of that kind (its clips and markers; it plays nothing).
+namespace UnityEngine.Timeline
+{
+    public class ActivationTrack : TrackAsset
+    {
+    }
+}
