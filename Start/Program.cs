@@ -1,8 +1,9 @@
 // The start: plays the engine's part and no more. It runs the startup hooks by load type, builds the
 // first scene (the launcher, with the objects that its serialized fields name), then runs frames until
 // the program quits, the launcher waits for a click, or a scene that the start does not build is asked for.
+// As the engine does with a scene file, it finds the scene's scripts and their fields by name.
 using System;
-using IFSCL.UI;
+using System.Reflection;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -13,16 +14,20 @@ namespace Start
     public static class Program
     {
         const int MaxFrames = 20000;
+        public static readonly Assembly Game = Assembly.Load("Game");
 
         public static int Main()
         {
-            var game = typeof(LauncherScene).Assembly;
-            EngineLoop.RunInitializeHooks(game, RuntimeInitializeLoadType.SubsystemRegistration,
+            EngineLoop.RunInitializeHooks(Game, RuntimeInitializeLoadType.SubsystemRegistration,
                 RuntimeInitializeLoadType.AfterAssembliesLoaded, RuntimeInitializeLoadType.BeforeSplashScreen,
                 RuntimeInitializeLoadType.BeforeSceneLoad);
-            SceneManager.LoadScene("LauncherScene");
-            LauncherScene launcher = BuildLauncherScene();
-            EngineLoop.RunInitializeHooks(game, RuntimeInitializeLoadType.AfterSceneLoad);
+            EngineLoop.LoadSceneNow("LauncherScene");
+            Component launcher = BuildLauncherScene();
+            if (launcher == null)
+            {
+                return 1;
+            }
+            EngineLoop.RunInitializeHooks(Game, RuntimeInitializeLoadType.AfterSceneLoad);
 
             for (int frame = 0; frame < MaxFrames; frame++)
             {
@@ -33,16 +38,18 @@ namespace Start
                     return 0;
                 }
                 string scene = SceneManager.GetActiveScene().name;
-                if (scene != "LauncherScene")
+                if (EngineLoop.UnbuiltScene != null || scene != "LauncherScene")
                 {
-                    Console.WriteLine("[start] scene '" + scene + "' was asked for; the start does not build it, so it ends here.");
+                    Console.WriteLine("[start] scene '" + (EngineLoop.UnbuiltScene ?? scene) + "' was asked for; the start does not build it, so it ends here.");
                     return 0;
                 }
-                if (!launcher.waitPreInitCanvas.gameObject.activeSelf)
+                if (!Field<CanvasGroup>(launcher, "waitPreInitCanvas").gameObject.activeSelf)
                 {
                     Console.WriteLine("[start] launcher ready, waiting for a click. It shows: resolution "
-                        + launcher.currentResolutionText.text + ", quality " + launcher.currentQualityText.text
-                        + ", vsync " + launcher.currentVsyncText.text + ", frame limit " + launcher.frameLimiterTXT.text);
+                        + Field<TextMeshProUGUI>(launcher, "currentResolutionText").text + ", quality "
+                        + Field<TextMeshProUGUI>(launcher, "currentQualityText").text + ", vsync "
+                        + Field<TextMeshProUGUI>(launcher, "currentVsyncText").text + ", frame limit "
+                        + Field<TextMeshProUGUI>(launcher, "frameLimiterTXT").text);
                     return 0;
                 }
             }
@@ -51,38 +58,45 @@ namespace Start
         }
 
         /// <summary>The launcher scene's objects: the launcher with the objects that its fields name, and the pre-init.</summary>
-        public static LauncherScene BuildLauncherScene()
+        public static Component BuildLauncherScene()
         {
-            new GameObject("PreInitScene").AddComponent<PreInitScene>();
+            Type launcherType = Game.GetType("IFSCL.UI.LauncherScene");
+            Type preInitType = Game.GetType("IFSCL.UI.PreInitScene");
+            if (launcherType == null || preInitType == null)
+            {
+                Console.WriteLine("[start] the launcher scene's scripts (LauncherScene, PreInitScene) are not in the build; see Game/OutOfBuild.");
+                return null;
+            }
+            new GameObject("PreInitScene").AddComponent(preInitType);
             var root = new GameObject("LauncherScene");
             root.SetActive(false);
-            var launcher = root.AddComponent<LauncherScene>();
-            root.AddComponent<Camera>();
-            launcher.cam = root.GetComponent<Camera>();
-            launcher.stage = Child(root, "Stage");
-            launcher.cover = Child(launcher.stage, "Cover");
-            launcher.drpR = Child(launcher.stage, "ResolutionList");
-            launcher.drpQ = Child(launcher.stage, "QualityList");
-            launcher.drpS = Child(launcher.stage, "VsyncList");
-            launcher.resolutionScrollContent = Child(launcher.drpR, "Content");
-            launcher.qualityScrollContent = Child(launcher.drpQ, "Content");
-            launcher.vsyncScrollContent = Child(launcher.drpS, "Content");
-            launcher.frameLimiterTXT = Text(launcher.stage, "FrameLimit");
-            launcher.currentResolutionText = Text(launcher.stage, "Resolution");
-            launcher.currentQualityText = Text(launcher.stage, "Quality");
-            launcher.currentVsyncText = Text(launcher.stage, "Vsync");
-            launcher.configTXT = Text(launcher.stage, "Config");
-            launcher.checkmarkFullscreen = Child(launcher.stage, "FullscreenCheckmark");
-            launcher.fullscreenToggle = Child(launcher.stage, "Fullscreen").AddComponent<Toggle>();
-            launcher.vsyncToggle = Child(launcher.stage, "Vsync").AddComponent<Toggle>();
-            launcher.deletePlayerPrefsBtn = Child(launcher.stage, "DeletePrefs");
-            launcher.icon = Child(launcher.stage, "Icon").AddComponent<Image>();
-            launcher.waitPreInitCanvas = Child(root, "WaitPreInit").AddComponent<CanvasGroup>();
-            launcher.preloadError = Child(root, "PreloadError");
-            var prefab = new GameObject("LauncherButton");
-            prefab.AddComponent<Toggle>();
-            Text(prefab, "Label");
-            launcher.launcherButtonPrefab = prefab;
+            Component launcher = root.AddComponent(launcherType);
+            Set(launcher, "cam", root.AddComponent<Camera>());
+            GameObject stage = Child(root, "Stage");
+            Set(launcher, "stage", stage);
+            Set(launcher, "cover", Child(stage, "Cover"));
+            GameObject drpR = Child(stage, "ResolutionList"), drpQ = Child(stage, "QualityList"), drpS = Child(stage, "VsyncList");
+            Set(launcher, "drpR", drpR);
+            Set(launcher, "drpQ", drpQ);
+            Set(launcher, "drpS", drpS);
+            Set(launcher, "resolutionScrollContent", Child(drpR, "Content"));
+            Set(launcher, "qualityScrollContent", Child(drpQ, "Content"));
+            Set(launcher, "vsyncScrollContent", Child(drpS, "Content"));
+            foreach (string text in new[] { "frameLimiterTXT", "currentResolutionText", "currentQualityText", "currentVsyncText", "configTXT" })
+            {
+                Set(launcher, text, Child(stage, text).AddComponent<TextMeshProUGUI>());
+            }
+            Set(launcher, "checkmarkFullscreen", Child(stage, "FullscreenCheckmark"));
+            Set(launcher, "fullscreenToggle", Child(stage, "Fullscreen").AddComponent<Toggle>());
+            Set(launcher, "vsyncToggle", Child(stage, "Vsync").AddComponent<Toggle>());
+            Set(launcher, "deletePlayerPrefsBtn", Child(stage, "DeletePrefs"));
+            Set(launcher, "icon", Child(stage, "Icon").AddComponent<Image>());
+            Set(launcher, "waitPreInitCanvas", Child(root, "WaitPreInit").AddComponent<CanvasGroup>());
+            Set(launcher, "preloadError", Child(root, "PreloadError"));
+            GameObject button = EngineLoop.CreatePrefab("LauncherButton");
+            button.AddComponent<Toggle>();
+            Child(button, "Label").AddComponent<TextMeshProUGUI>();
+            Set(launcher, "launcherButtonPrefab", button);
             root.SetActive(true);
             return launcher;
         }
@@ -94,9 +108,14 @@ namespace Start
             return child;
         }
 
-        static TextMeshProUGUI Text(GameObject parent, string name)
+        static void Set(Component script, string field, object value)
         {
-            return Child(parent, name).AddComponent<TextMeshProUGUI>();
+            script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(script, value);
+        }
+
+        public static T Field<T>(Component script, string field)
+        {
+            return (T)script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(script);
         }
     }
 }

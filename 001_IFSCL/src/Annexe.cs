@@ -1,3 +1,4 @@
+using System.Reflection;
 using Beebyte.Obfuscator;
 using System;
 using UnityEngine;

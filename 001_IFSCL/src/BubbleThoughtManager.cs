@@ -1,6 +1,5 @@
 using IFSCL.RealWorld;
 using DG.Tweening.Core;
-using DG.Tweening.Core.Easing;
 using DG.Tweening.Plugins.Options;
 using System;
 using TMPro;

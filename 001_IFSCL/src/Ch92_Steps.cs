@@ -1,10 +1,7 @@
-using Sirenix.Utilities;
-using Sirenix.Serialization;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using Cinemachine;
-using Cinemachine.Utility;
 using DG.Tweening;
 using UnityEngine.Rendering;
 using IFSCL;

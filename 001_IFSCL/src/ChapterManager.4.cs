@@ -4,7 +4,6 @@ using UnityEngine.Video;
 using UnityEngine.Rendering;
 using System;
 using UnityEngine.ResourceManagement.AsyncOperations;
-using BeebyteObfuscator;
 using IFSCL.UI;
 using UnityEngine.Events;
 using System.Threading.Tasks;

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.Video;
 using UnityEngine.Playables;
-using Sirenix.Serialization;
 using Sirenix.OdinInspector;
 
 using IFSCL.UI;

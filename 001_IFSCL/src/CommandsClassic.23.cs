@@ -9,7 +9,6 @@ using UnityEngine.Rendering.Universal;
 using UnityEngine.Rendering;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
-using Sirenix.Serialization;
 using UnityEngine.Analytics;
 
 namespace IFSCL

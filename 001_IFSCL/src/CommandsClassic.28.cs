@@ -5,7 +5,6 @@ using IFSCL.Skid;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using IFSCL.UI;
-using Sirenix.Serialization;
 using System.Linq;
 
 

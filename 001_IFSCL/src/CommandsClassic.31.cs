@@ -5,7 +5,6 @@ using IFSCL.RealWorld;
 using IFSCL.Skid;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
-using Sirenix.Serialization;
 using UnityEngine;
 
 namespace IFSCL

@@ -2,7 +2,6 @@ namespace IFSCL
 {
     using UnityEngine;
     using System;
-    using Sirenix.Serialization;
     using IFSCL.UI;
     using IFSCL.Programs;
     using IFSCL.RealWorld;

@@ -10,7 +10,6 @@ using UnityEngine.Events;
 using UnityEngine.AI;
 using Pathfinding;
 using PathCreation;
-using Cinemachine.PostFX;
 using IFSCL.Skid;
 using Random = UnityEngine.Random;
 

@@ -13,7 +13,6 @@ using UnityEngine.Playables;
 using UnityEngine.Rendering.Universal;
 using UnityEngine.UI;
 using System.Runtime.CompilerServices;
-using Sirenix.Serialization;
 using Random = UnityEngine.Random;
 namespace IFSCL
 

@@ -4,7 +4,6 @@ using UnityEngine;
 using TMPro;
 using DG.Tweening;
 using UnityEngine.UI;
-using Sirenix.Serialization;
 using IFSCL.UI;
 using UnityEngine.Events;
 using IFSCL.RealWorld;

@@ -10,7 +10,6 @@ using IFSCL.UI;
 using IFSCL.VirtualWorld;
 using LyokoGuerrier;
 using LyokoPluginLoader;
-using Sirenix.Utilities;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Camps;
+using static IFSCL.Camps;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.Save;

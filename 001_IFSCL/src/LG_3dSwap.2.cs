@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.AddressableAssets;
 using UnityEngine.ResourceManagement.AsyncOperations;
 using System.Linq;
-using Sirenix.Utilities;
 using UnityEngine.Events;
 using UnityEngine.Rendering;
 using DG.Tweening;

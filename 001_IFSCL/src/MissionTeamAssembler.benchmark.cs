@@ -8,7 +8,6 @@ using IFSCL.Skid;
 using DG.Tweening;
 using IFSCL.Programs;
 using IFSCL.UI;
-using Sirenix.Serialization;
 
 namespace IFSCL
 {

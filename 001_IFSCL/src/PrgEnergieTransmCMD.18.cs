@@ -7,7 +7,6 @@ using IFSCL.Programs;
 using UnityEngine.UI; 
 using UnityEngine.Rendering;
 using DG.Tweening.Plugins;
-using DG.Tweening.Plugins.Core;
 using DG.Tweening.Plugins.Options;
 using TMPro;
 using IFSCL.RealWorld;

@@ -1,12 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Sirenix.Utilities;
 using UnityEngine.SceneManagement;
 using Sirenix.OdinInspector;
 
 #if UNITY_EDITOR
 using UnityEditor;
-using Sirenix.OdinInspector.Editor;
 #endif
 
 namespace IFSCL {

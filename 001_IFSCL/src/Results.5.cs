@@ -7,7 +7,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using UnityEngine.Diagnostics;
-using Sirenix.Utilities;
 using TMPro;
 using UnityEngine.Events;
 using Beebyte.Obfuscator;

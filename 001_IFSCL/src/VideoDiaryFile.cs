@@ -1,4 +1,3 @@
-using Sirenix.Serialization;
 using System;
 using System.Threading.Tasks;
 using UnityEngine;

@@ -2,7 +2,6 @@ namespace IFSCL.AbstractWorld {
 	using System.Runtime.CompilerServices;
 	using Beebyte.Obfuscator;
 	using CodeStage.AntiCheat.ObscuredTypes;
-	using CodeStage.AntiCheat.Storage;
 	using DG.Tweening;
 	using DG.Tweening.Plugins;
 	using DG.Tweening.Plugins.Options;

@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace IFSCL.Cutscenes
 {
-    public partial class CutsceneManager : PublicSingleton<CutsceneManager>
+    public partial class CutsceneManager : Singleton<CutsceneManager>
     {
         private static IEnumerator OnPlayableDirectorStopped_Embark_CesarWroldOut()
         {

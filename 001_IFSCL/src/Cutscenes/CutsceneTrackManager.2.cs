@@ -7,7 +7,6 @@ using UnityEngine.Timeline;
 using UnityEngine.Playables;
 using System;
 using System.Linq;
-using CodeStage.AntiCheat.Storage;
 using System.Collections.Generic;
 
 

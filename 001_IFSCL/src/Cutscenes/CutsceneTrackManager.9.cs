@@ -7,8 +7,6 @@ using UnityEngine.Timeline;
 using Cinemachine;
 using UnityEngine.Playables;
 
-using Sirenix.Serialization;
-using Sirenix.Utilities;
 
 using IFSCL.RealWorld;
 using IFSCL.Programs;

@@ -1,7 +1,6 @@
 using IFSCL.AbstractWorld;
 using IFSCL.RealWorld;
 using MalbersAnimations;
-using Sirenix.Utilities;
 using UnityEngine;
 using UnityEngine.Playables;
 using UnityEngine.UI;

@@ -1,3 +1,6 @@
+// The enums and classes of this namespace (InteractiveEventType, TargetType, RkInteractionType, LevelableType, TextDiaryFile, ...)
+// are named without a using by their callers all over the IFSCL namespaces; one global using points them here.
+global using IFSCL.Database;
 namespace IFSCL.Database
 {
     /// <summary>

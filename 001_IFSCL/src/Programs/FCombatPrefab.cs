@@ -1,7 +1,6 @@
 using IFSCL;
 using IFSCL.Programs;
 using IFSCL.VirtualWorld;
-using Sirenix.Serialization;
 using System;
 using System.Collections;
 using System.Collections.Generic;

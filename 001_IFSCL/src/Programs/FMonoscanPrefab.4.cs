@@ -1,4 +1,3 @@
-using CodeStage.AntiCheat.Common;
 using TMPro;
 using UnityEngine;
 using System.Collections;

@@ -8,7 +8,6 @@ using IFSCL.VirtualWorld;
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.Audio;
-using Cinemachine.PostFX;
 using DG.Tweening;
 using UnityEngine.Events;
 

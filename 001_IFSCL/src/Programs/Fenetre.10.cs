@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using TMPro;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
-using DG.DemiLib;
 using Beebyte.Obfuscator;
 using DG.Tweening.Plugins.Options;
 using UnityEngine.AddressableAssets;

@@ -7,7 +7,6 @@ using UnityEngine.EventSystems;
 using DG.Tweening;
 using UnityEngine.Events;
 using System.Threading.Tasks;
-using Sirenix.Utilities;
 
 
 namespace IFSCL.Programs

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using CodeStage.AdvancedFPSCounter.Labels;
 using DG.Tweening;
 using IFSCL.RealWorld;
 using TMPro;

@@ -6,7 +6,6 @@ using TMPro;
 using UnityEngine.UI;
 using UnityEngine.Video;
 using UnityEngine.Events;
-using BeebyteObfuscator;
 using DG.Tweening;
 using System.Security.AccessControl;
 using System.Threading.Tasks;

@@ -12,7 +12,6 @@ using System.Diagnostics;
 using UnityEngine.AddressableAssets;
 using System.Threading.Tasks;
 using Debug = UnityEngine.Debug;
-using Sirenix.Serialization;
 using System.Linq;
 using IFSCL.RealWorld;
 using UnityEngine.ResourceManagement.AsyncOperations;

@@ -3,7 +3,6 @@ using DG.Tweening;
 using UnityEngine.UI;
 using IFSCL.RealWorld;
 using UnityEngine.EventSystems;
-using Sirenix.Utilities;
 using System;
 using System.Threading.Tasks;
 using UnityEngine.AddressableAssets;

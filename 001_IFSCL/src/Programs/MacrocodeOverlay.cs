@@ -4,7 +4,6 @@ using UnityEngine.UI;
 using DG.Tweening;
 using Sirenix.OdinInspector;
 using TMPro;
-using Sirenix.Serialization;
 
 namespace IFSCL.Programs {
 	public class MacrocodeOverlay : SerializedMonoBehaviour {

@@ -1,8 +1,6 @@
 using IFSCL.AbstractWorld;
-using Serialization;
 using System;
 using Sirenix.OdinInspector;
-using Sirenix.Serialization;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -2,7 +2,6 @@ using UnityEngine;
 using IFSCL.VirtualWorld;
 using IFSCL.Skid;
 using IFSCL.RealWorld;
-using CodeStage.AntiCheat.Storage;
 
 namespace IFSCL.Programs
 {

@@ -10,7 +10,6 @@ using Cinemachine;
 using Task = System.Threading.Tasks.Task;
 using System.Threading.Tasks;
 using Beebyte.Obfuscator;
-using Sirenix.Serialization;
 using UnityEngine.Video;
 
 namespace IFSCL.Programs

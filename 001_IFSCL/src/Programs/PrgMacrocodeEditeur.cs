@@ -2,7 +2,6 @@ using DG.Tweening;
 using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;
 using LyokoAPI;
-using Sirenix.Serialization;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Events;

@@ -4,7 +4,6 @@ using IFSCL.Programs;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 using Pathfinding;
-using Sirenix.Serialization;
 using UnityEngine.Networking;
 using UnityEngine.Video;
 using UnityEngine.SceneManagement;

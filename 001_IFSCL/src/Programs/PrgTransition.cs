@@ -8,7 +8,6 @@ using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using IFSCL;
 using IFSCL.Save;
-using Sirenix.Serialization;
 using TMPro;
 using UnityEngine.Rendering.Universal;
 

@@ -1,6 +1,5 @@
 namespace IFSCL.Programs
 {
-    using CodeStage.AdvancedFPSCounter;
     using IFSCL.RealWorld;
     using IFSCL.UI;
     using IFSCL.VirtualWorld;

@@ -2,7 +2,6 @@ using UnityEngine;
 using IFSCL.VirtualWorld;
 using IFSCL.UI;
 using IFSCL.RealWorld;
-using Sirenix.Utilities;
 
 namespace IFSCL.Programs
 {

@@ -1,6 +1,5 @@
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
-using Sirenix.Utilities;
 using System;
 using System.Linq;
 using UnityEngine;

@@ -9,13 +9,6 @@ namespace IFSCL.RealWorld
     /// never gets a texture swap, only colours, and None uses the material's built-in mainTexture
     /// and color.
     /// </summary>
-    public enum MatType
-    {
-        RealToon,
-        None,
-        Lit,
-        Unlit
-    }
     
     /// <summary>
     /// Retints and retextures the renderer's shared material from a sky type and a weather type.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using IFSCL.RealWorld.Inventory;
-using Sirenix.Serialization;
 
 namespace IFSCL.RealWorld
 {

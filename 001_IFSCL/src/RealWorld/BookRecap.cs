@@ -1,6 +1,5 @@
 using LanvoVo;
 using IFSCL.UI;
-using Sirenix.Utilities;
 using UnityEngine;
 
 namespace IFSCL.RealWorld

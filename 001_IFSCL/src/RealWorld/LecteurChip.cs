@@ -1,5 +1,4 @@
 using System.Linq;
-using Sirenix.Serialization;
 using UnityEngine;
 using IFSCL.RealWorld.Inventory;
 using UnityEngine.SceneManagement;

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using CodeStage.AntiCheat.Utils;
 using Cinemachine;
 using DG.Tweening;
 using IFSCL.RealWorld.Inventory;

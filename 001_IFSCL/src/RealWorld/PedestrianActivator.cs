@@ -4,7 +4,6 @@ using Cinemachine;
 using DG.Tweening;
 using IFSCL;
 using IFSCL.UI;
-using Sirenix.Serialization;
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.Events;

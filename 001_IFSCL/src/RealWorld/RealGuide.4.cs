@@ -1,5 +1,4 @@
 using System;
-using Sirenix.Serialization;
 using Sirenix.OdinInspector;
 using UnityEngine;
 using DG.Tweening;

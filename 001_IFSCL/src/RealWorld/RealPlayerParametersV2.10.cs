@@ -5,7 +5,6 @@ using LyokoPluginLoader;
 using MalbersAnimations;
 using MalbersAnimations.Utilities;
 using Sirenix.OdinInspector;
-using Sirenix.OdinInspector.Editor;
 using UnityAsync;
 using UnityEngine;
 using UnityEngine.Events;

@@ -144,36 +144,6 @@ namespace IFSCL.RealWorld
 			}
 		}
 
-		public void SetInsideElevator(bool onOff)
-		{
-			// Parenting is skipped in edit mode and in quick-test scenes, where the elevator and
-			// stage singletons may not exist.
-			if (!Application.isPlaying || QuickScene.instance != null)
-				return;
-
-			if (isInsideElevator != onOff)
-			{
-				DebugLogList.LogRealPlayer("RAZbyFENLEREN_step03" + onOff.ToString());
-				isInsideElevator = onOff;
-			}
-
-			if (onOff)
-			{
-				// While parented to the elevator, the player moves with the cabin instead of
-				// sliding off it.
-				transform.SetParent(Elevator3D.Instance.transform);
-			}
-			else
-			{
-				// Leaving re-parents to the stage root and tells the elevator manager, if one is
-				// loaded.
-				transform.SetParent(RealWorldStage.instance.transform);
-				if (ElevatorLocManager.instance)
-				{
-					ElevatorLocManager.instance.OnPlayerLeftElevator();
-				}
-			}
-		}
 
 		public void OnKneel()
 		{
@@ -314,18 +284,6 @@ namespace IFSCL.RealWorld
 				instance.DisableCurrentController_vCam();
 		}
 
-		public LocationProperty GetLocationCached()
-		{
-			// Without a played unit there is no location; Undefined_Simulation is returned instead
-			// of throwing.
-			if (playedUnit == null)
-			{
-				MSG.AffDebugInfo("xanaKnockedOut");
-				return LocationProperty.Undefined_Simulation;
-			}
-			
-			return playedUnit.GetLocation(true);
-		}
 
 		public void OnWatchingMatchEnds()
 		{
@@ -618,11 +576,6 @@ namespace IFSCL.RealWorld
 				LocationDelegate();
 		}
 
-		public static void OnDisplayOverlay()
-		{
-			if (instance)
-				instance.DisableCurrentController_vCam();
-		}
 
 		public static void GetOntoChair(Chair _chair, Pupitre _pupitre)
 		{
@@ -691,28 +644,6 @@ namespace IFSCL.RealWorld
 			}
 		}
 
-		public void SetTpsUserControl(bool onOff)
-		{
-			if (tpsUserControl == null)
-			{
-				return;
-			}
-
-			// In these states the TPS control is forced on whatever onOff asks for.
-			if (latestKnownControllerType == ControllerType.none ||
-				specificAction != SpecificPlayerAction.none ||
-				DynamicTalkSequence.IsAnyPlaying() ||
-				DiaryWritingSequence.IsAnyPlaying())
-			{
-				DebugLogList.LogRealPlayer("onMouseOverC");
-				tpsUserControl.enabled = true;
-			}
-			else
-			{
-				DebugLogList.LogRealPlayer("noEnoughCombinedTowers" + onOff.ToString());
-				tpsUserControl.enabled = onOff;
-			}
-		}
 
 		public static void Go_OnBlackOn()
 		{

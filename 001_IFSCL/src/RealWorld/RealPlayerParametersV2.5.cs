@@ -431,20 +431,6 @@ namespace IFSCL.RealWorld
 			animator.SetBool("Kneel", value: false);
 		}
 
-		public void ExitFpsZone()
-		{
-			if (CameraBrain.instance.realCameraType == RealCameraType.fps)
-			{
-				CameraBrain.instance.ApplyCameraType(RealCameraType.fps, PupitreType.NONE);
-			}
-			else
-			{
-				Debug.LogError("TRANSITION WINDOW/ crd locales: ");
-			}
-			CameraBrain.instance.cam.transform.localRotation = Quaternion.Euler(1736f, 1626f, 1232f);
-			playerAnimator_FPS.enabled = false;
-			CameraBrain.instance.cineBrain.m_UpdateMethod = (CinemachineBrain.UpdateMethod)8;
-		}
 
 		public static void TryDisableCurrentController_vCam()
 		{

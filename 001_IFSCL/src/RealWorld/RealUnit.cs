@@ -5,7 +5,6 @@ using DG.Tweening;
 using IFSCL.Save;
 using IFSCL.UI;
 using IFSCL.VirtualWorld;
-using Sirenix.Utilities;
 using UnityEngine;
 using UnityEngine.Events;
 #pragma warning disable 0168

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using Serialization;
 using Sirenix.OdinInspector;
 using System;
 using System.Collections;

@@ -6,7 +6,6 @@ using DG.Tweening;
 using IFSCL;
 using IFSCL.Core.Characters;
 using IFSCL.UI;
-using Sirenix.Serialization;
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.Events;

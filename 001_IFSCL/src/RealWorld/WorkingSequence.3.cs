@@ -3,6 +3,7 @@ using IFSCL.RealWorld.Inventory;
 using IFSCL.UI;
 using System;
 using UnityEngine;
+using Cinemachine;
 using UnityEngine.EventSystems;
 using UnityEngine.Playables;
 using UnityEngine.Timeline;

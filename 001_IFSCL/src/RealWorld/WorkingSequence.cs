@@ -4,6 +4,7 @@ using IFSCL.Cutscenes;
 using IFSCL.UI;
 using TMPro;
 using UnityEngine;
+using UnityEngine.Playables;
 using UnityEngine.Timeline;
 using IFSCL.RealWorld.Inventory;
 namespace IFSCL.RealWorld

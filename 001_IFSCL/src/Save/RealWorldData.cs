@@ -1,7 +1,6 @@
 using UnityEngine;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
-using Sirenix.Serialization;
 
 namespace IFSCL.Save
 {

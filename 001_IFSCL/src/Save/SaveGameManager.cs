@@ -7,7 +7,7 @@ using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.Skid;
 using UnityEngine;
-using Camps;
+using static IFSCL.Camps;
 using UnityEngine.Events;
 
 namespace IFSCL.Save
@@ -533,9 +533,9 @@ namespace IFSCL.Save
             if (!fromDebug)
             {
                 if (VarG.gameMode == GameMode.Story)
-                    MenuBasePause.pauseInstance.Initialisation(MenuBaseModes.saveStoryGame, _keepActive: true);
+                    MenuBasePause.pauseInstance.Initialisation(MenuBaseModes.saveStoryGame, simpleReset: true);
                 else
-                    MenuBasePause.pauseInstance.Initialisation(MenuBaseModes.saveCustomGame, _keepActive: true);
+                    MenuBasePause.pauseInstance.Initialisation(MenuBaseModes.saveCustomGame, simpleReset: true);
             }
         }
 

@@ -4,7 +4,6 @@ namespace IFSCL.Skid
 	using RealWorld;
 	using UnityEngine;
 	using VirtualWorld;
-	using xana;
 
 	/// <summary>
 	/// Console command handler for the vehicle. The return value is passed back to the caller; it

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Sirenix.Serialization;
-using Sirenix.Utilities;
 
 
 namespace SpriteColorFX

@@ -8,7 +8,6 @@ using IFSCL.RealWorld.Inventory;
 using IFSCL.Skid;
 using IFSCL.VirtualWorld;
 using DG.Tweening;
-using Sirenix.Utilities;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -31,7 +31,7 @@ namespace IFSCL.UI
         public int             listID = -1;
         public GameObject      tooltipBtnsContainer;
 
-        [SkipObfuscationRename]
+        [SkipRename]
         public string GetDescriptionOnHover()
         {
             // A disabled tile without a plus icon is an empty slot that cannot be filled yet, so

@@ -7,8 +7,6 @@ using IFSCL.Skid;
 using IFSCL.VirtualWorld;
 using LyokoAPI;
 using Sirenix.OdinInspector;
-using Sirenix.Serialization;
-using Sirenix.Utilities;
 using UnityEngine;
 using UnityEngine.Rendering.Universal;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using IFSCL.Save;
 using LyokoAPI;
 using PathCreation;
-using Sirenix.Serialization;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;

@@ -724,11 +724,5 @@ namespace IFSCL.UI
             }
         }
 
-        private void AddAntiClick()
-        {
-            if (!Application.isPlaying) { return; }
-            SystemWorldCanvas.instance.antiClick.SetActive(true);
-            CursorManager.Check();
-        }
     }
 }

@@ -253,7 +253,7 @@ namespace IFSCL.UI
 
                     SetText("load started: LoadingScene");
                     SceneLoadManager.LoadAddressableScene("LoadingScene");
-                    StartCoroutine(LoadTestScene("TestScene_General"));
+                    StartCoroutine(TEST_loadGameScene("TestScene_General"));
                     break;
 
                 case TransitionType.menuToTestScene_Player:
@@ -261,7 +261,7 @@ namespace IFSCL.UI
 
                     SetText("load started: LoadingScene");
                     SceneLoadManager.LoadAddressableScene("LoadingScene");
-                    StartCoroutine(LoadTestScene("TestScene_RealPlayer"));
+                    StartCoroutine(TEST_loadGameScene("TestScene_RealPlayer"));
                     break;
 
                 case TransitionType.menuToQuit:

@@ -12,24 +12,6 @@ namespace IFSCL.UI
     public partial class LoadingScreen : MonoBehaviour
     {
         #region Coroutine
-        /// <summary>
-        /// Coroutine: polls every 0.1 s of real time until the loading scene is active, then starts
-        /// an additive load of GameScene and hands it loadingComplete; path is not read.
-        /// </summary>
-        IEnumerator FT_LoadGameScene (string path)
-        {
-
-            DebugLogList.LogLoadingScreen("GAME SCENE WAITING FOR LOAD - wait for loadingScene to be active");
-            // Real-time waits keep polling even when timeScale is zero.
-            while (SceneManager.GetActiveScene().name != "LoadingScene")
-            {
-                yield return new WaitForSecondsRealtime(0.1f);
-            }
-            DebugLogList.LogLoadingScreen("LOAD GAME SCENE");
-            DT_loadGameScene = System.DateTime.Now;
-            SetText("load started: GameScene");
-            SceneLoadManager.LoadAddressableScene("GameScene",UnityEngine.SceneManagement.LoadSceneMode.Additive,loadingComplete);
-        }
         IEnumerator TEST_loadGameScene (string path)
         {
 

@@ -201,22 +201,6 @@ namespace IFSCL.UI
             if (!Application.isPlaying) xanaIcon.SetTransparency(1);
         }
 
-        private void Complete(TransitionType type = TransitionType.nothing)
-        {
-           
-            // DisableXana runs only from this fade's OnComplete. SetUpdate(false) puts the tween
-            // on scaled time, so while Time.timeScale is 0 the fade does not advance and the next
-            // step of the transition waits.
-            xanaIcon.DOFade(0f, 0.5f).SetUpdate(false).OnComplete(() => DisableXana(type));
-            
-            // The group is hidden at once rather than faded, so the screen disappears while the
-            // icon is still fading out.
-            canvasGroup.alpha = 0f;
-
-            // Outside play mode the tween never ticks, so the follow-up step is called directly
-            // instead of from OnComplete.
-            if (!Application.isPlaying) DisableXana(type);
-        }
 
         private void DisableXana(TransitionType type)
         {
@@ -361,38 +345,6 @@ namespace IFSCL.UI
             return false;
         }
 
-        private void DoEndGameTransition(bool gameTransition, bool rawSubEndCall = false, bool bootIconForceFalse = false)
-        {
-            // Cleanup runs only outside play mode and only when the call is not a raw sub-end
-            // call.
-            if (!Application.isPlaying && rawSubEndCall == false)
-            {
-                DoSpecificGameCleanupProcess();
-                Debug.LogWarning("EXIT RAW TO GAME");
-            }
-
-            if (Time.timeScale == 0) DebugLogList.LogLoadingScreen("time scale is 0");
-            
-            // The confirm prompt is shown without a click recorded, so the next transition waits
-            // for the player.
-            DisplayStartConfirm(true,false,bootIconForceFalse);
-            
-            gameObject.SetActive(true);
-            canvasGroup.alpha = 1f;
-            
-            DebugLogList.LogLoadingScreen("fade in START");
-            
-            if (gameTransition)
-            {
-                StartCoroutine(BootTransitionAnimation.instance.RestartGame());
-            }
-            else
-            {
-                SceneLoadManager.LoadAddressableScene("saint-denis", LoadSceneMode.Additive);
-                SetText("quit detected, can't go to menu");
-                StartCoroutine(LoadMenuScene());
-            }
-        }
 
         private void DoSpecificGameCleanupProcess()
         {
@@ -416,55 +368,7 @@ namespace IFSCL.UI
             StartCoroutine(WaitingFadeOutGameScene_ToFadeIn("1"));
         }
 
-        private IEnumerator LoadGameScene()
-        {
-            // wait till all the assert are loaded (should be instataneous other wise revert back to uinty Cor)
-            while (!VarG.LiveAssetisLoaded)
-            {
-                yield return null;
-                SetText("menuToGame WaitTeleportInMap after loaded");
-            }
 
-            //let gameAssets load finish background
-            while (!CinemachineStateManager.isShowingStartingMap)
-            {
-                yield return null;
-                SetText("menuToGame WaitTeleportInMap after loaded");
-            }
-
-            // The teleport runs as its own coroutine, so modules and the game mode start without
-            // waiting for it.
-            StartCoroutine(TeleportToGameScene());
-            if (VarG.associatedModule != -1) modules.ModuleSetup(VarG.associatedModule);
-
-            //launch different games
-            if (ChapterManager.currentChapter is TestSceneCharacter)
-            {
-                LaunchMenuToXXTest();
-            }
-            else
-                SceneLoadManager.CallGameMode(true);
-
-            ((Action) (() => StartCoroutine(BootTransitionAnimation.instance.ReadyGameOrBeginMenu()))).Invoke();
-        }
-
-        public IEnumerator LoadMenuScene()
-        {
-            VanityAssetManager.characterToBeSpawned = null;
-
-            //acutal loading of state sceneSO files let the unity coroutine finish
-            while (!VarG.isMenuAssetLoaded)
-            {
-                SetText("LoadMenuScene WaitTeleportToMenu_EOF after loaded");
-                yield return null;
-            }
-
-            StartCoroutine(TeleportToMenuScene());
-
-            
-            
-            ((Action)(() => StartCoroutine(BootTransitionAnimation.instance.ReadyGameOrBeginMenu(true))))();
-        }
 
         private IEnumerator TeleportToMenuScene()
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using CodeStage.AntiCheat.Storage;
 using DG.Tweening;
 using IFSCL.Save;
 using TMPro;

@@ -188,17 +188,17 @@ namespace IFSCL.UI
 							// Switch runs inside the confirm callback, so cancelling the popup
 							// leaves the rules unchanged.
 							PopupManager.DisplayWarning(TypePopup.confirmExceptionRuleChange, "", delegate {
-							    MacrocodeRulesExceptions.Switch();
+							    _b.ActionB(BtnLineStatus.LeftClick, SavedSettingsOptions.macrocodeRulesExceptions);
 							});
 						}
 						else
 						{
-                            MacrocodeRulesExceptions.Describe.Invoke();
+                            _b.ActionB(blAction, SavedSettingsOptions.macrocodeRulesExceptions, futureOnly: true);
 						}
 					}
 					else
 					{
-                        MacrocodeRulesExceptions.Describe.Invoke();
+                        _b.ActionB(blAction, SavedSettingsOptions.macrocodeRulesExceptions, futureOnly: true);
 					}
 					break;
 				

@@ -1,6 +1,5 @@
 using Beebyte.Obfuscator;
 using Sirenix.OdinInspector;
-using Sirenix.Serialization;
 using System;
 using TMPro;
 using UnityEngine;

@@ -59,7 +59,7 @@ namespace IFSCL.UI
         public static void STATIC_Event_CallAgenda()
         {
             GameSceneTime.EnablePauseAndFreeze(enable: true);
-            MenuBasePause.pauseInstance.Initialisation(MenuBaseModes.agenda, canExitScene: false);
+            MenuBasePause.pauseInstance.Initialisation(MenuBaseModes.agenda, simpleReset: false);
         }
 
         /// <summary>
@@ -125,14 +125,14 @@ namespace IFSCL.UI
                 case RadialButton.inventory:
                     {
                         GameSceneTime.EnablePauseAndFreeze(enable: true);
-                        MenuBasePause.pauseInstance.Initialisation(MenuBaseModes.inventory, canExitScene: false);
+                        MenuBasePause.pauseInstance.Initialisation(MenuBaseModes.inventory, simpleReset: false);
                         return true;
                     }
 
                 case RadialButton.agenda:
                     {
                         GameSceneTime.EnablePauseAndFreeze(enable: true);
-                        MenuBasePause.pauseInstance.Initialisation(MenuBaseModes.agenda, canExitScene: false);
+                        MenuBasePause.pauseInstance.Initialisation(MenuBaseModes.agenda, simpleReset: false);
                         return true;
                     }
 

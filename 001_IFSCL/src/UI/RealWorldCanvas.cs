@@ -2,7 +2,6 @@ using DG.Tweening;
 using IFSCL.Cutscenes;
 using IFSCL.RealWorld;
 using LanvoVo;
-using Sirenix.Serialization;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -10,7 +10,7 @@ using IFSCL.VirtualWorld;
 /// </summary>
 namespace IFSCL.UI
 {
-    public class SaveBlockerConditions
+    public partial class SaveBlockerConditions
     {
         /// <summary>
         /// Returns the first blocking reason found, so check order decides which message the player

@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using LyokoPluginLoader;
 using UnityEngine.Rendering;
 using UnityEngine.Rendering.Universal;
-using Cinemachine.PostFX;
 
 namespace IFSCL.VirtualWorld
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
-using Sirenix.Serialization;
 using Task = System.Threading.Tasks.Task;
 using Cinemachine;
 using DG.Tweening;

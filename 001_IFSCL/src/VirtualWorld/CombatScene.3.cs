@@ -193,7 +193,7 @@ namespace IFSCL.VirtualWorld
             TerminerCombat(false);
         }
 
-        [DoNotRename]
+        [SkipRename]
         public float GetTotalTEP_EnemyGuides()
         {
             float mole = 0f;
@@ -332,7 +332,7 @@ namespace IFSCL.VirtualWorld
         /// <summary>
         /// Ends the battle, resets every guide and hides the battle gui
         /// </summary>
-        [DoNotRename]
+        [SkipRename]
         public void TerminerCombat(bool direct = false)
         {
             DebugLogList.LogBattleSystem("RAZcombat");

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
-using DG.Tweening.Plugins.Core.PathCore;
 using IFSCL.Programs;
 using UnityEngine;
 

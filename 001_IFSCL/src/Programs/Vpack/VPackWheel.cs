@@ -1,5 +1,4 @@
 using DG.Tweening;
-using DG.Tweening.Core.Enums;
 using UnityEngine;
 
 namespace IFSCL.Programs.Vpack

@@ -1,5 +1,3 @@
-using Sirenix.Serialization;
-using Sirenix.Utilities;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

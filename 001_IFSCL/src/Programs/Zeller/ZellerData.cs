@@ -3,7 +3,6 @@ using UnityEngine;
 using TMPro;
 using UnityEngine.UI;
 using DG.Tweening;
-using DG.Tweening.Core.Easing;
 
 namespace IFSCL.Programs.Zeller
 {

@@ -4,7 +4,6 @@ using System.Collections;
 using TMPro;
 using IFSCL.Save;
 using LyokoPluginLoader;
-using Sirenix.Serialization;
 using System;
 
 namespace IFSCL.RealWorld.Inventory

@@ -1,0 +1,89 @@
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Job 28: a sprite effect (part 002) builds its material from its shader at start, then pushes its
+    // settings into it each frame while ActiveUpdate is on, and on CallUpdate.
+    public class SpriteEffectsTests
+    {
+        public SpriteEffectsTests()
+        {
+            EngineLoop.Reset();
+        }
+
+        [Fact]
+        public void AnEffectOnASpriteRendererDrivesItsMaterial()
+        {
+            var go = new GameObject("Sprite");
+            var sprite = go.AddComponent<SpriteRenderer>();
+            var effect = go.AddComponent<_2dxFX_NoiseAnimated>();
+            EngineLoop.Frame();
+            Assert.Equal("2DxFX/Standard/NoiseAnimated", sprite.sharedMaterial.shader.name);
+
+            effect._Alpha = 0.25f;
+            EngineLoop.Frame();
+            Assert.Equal(0.75f, sprite.sharedMaterial.GetFloat("_Alpha"));
+
+            effect.ActiveUpdate = false;
+            effect._Alpha = 0.5f;
+            EngineLoop.Frame();
+            Assert.Equal(0.75f, sprite.sharedMaterial.GetFloat("_Alpha"));
+            effect.CallUpdate();
+            Assert.Equal(0.5f, sprite.sharedMaterial.GetFloat("_Alpha"));
+        }
+
+        [Fact]
+        public void AnEffectUsesTheForceMaterialItIsGiven()
+        {
+            var go = new GameObject("Sprite");
+            var sprite = go.AddComponent<SpriteRenderer>();
+            var effect = go.AddComponent<_2dxFX_NoiseAnimated>();
+            var forced = new Material(Shader.Find("Sprites/Default"));
+            effect.ForceMaterial = forced;
+            EngineLoop.Frame();
+            Assert.Same(forced, sprite.sharedMaterial);
+            Assert.Equal("2DxFX/Standard/NoiseAnimated", forced.shader.name);
+        }
+
+        [Fact]
+        public void AnEffectOnAnImageDrivesItsMaterial()
+        {
+            var go = new GameObject("Image");
+            var image = go.AddComponent<Image>();
+            var effect = go.AddComponent<_2dxFX_AL_GrayScale>();
+            EngineLoop.Frame();
+            Assert.Equal("2DxFX/AL/GrayScale", image.material.shader.name);
+            float start = image.material.GetFloat("_Speed");
+
+            effect._Alpha -= 0.5f;
+            EngineLoop.Frame();
+            Assert.Equal(start + 0.5f, image.material.GetFloat("_Speed"), 3);
+
+            effect.ActiveUpdate = false;
+            effect._Alpha -= 0.5f;
+            EngineLoop.Frame();
+            Assert.Equal(start + 0.5f, image.material.GetFloat("_Speed"), 3);
+            effect.CallUpdate();
+            Assert.Equal(start + 1f, image.material.GetFloat("_Speed"), 3);
+        }
+
+        [Fact]
+        public void AnAnimatedEffectMovesItsTimeFromFrameToFrame()
+        {
+            var go = new GameObject("Plasma");
+            go.AddComponent<SpriteRenderer>();
+            var effect = go.AddComponent<_2dxFX_AL_PlasmaRainbow>();
+            FieldInfo time = typeof(_2dxFX_AL_PlasmaRainbow).GetField("_TimeX", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            EngineLoop.Frame();
+            float first = (float)time.GetValue(effect);
+            EngineLoop.Frame();
+            float second = (float)time.GetValue(effect);
+            EngineLoop.Frame();
+            Assert.True(second > first);
+            Assert.True((float)time.GetValue(effect) > second);
+        }
+    }
+}
