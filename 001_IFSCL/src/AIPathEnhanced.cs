@@ -13,6 +13,10 @@ namespace IFSCL
     {
         public AIDestinationSetter AI_Setter = null;
 
+        // The agent's two previous positions, kept in the saves (GetPrevPosition1/2, SetPrevPosition1/2).
+        Vector3 prevPosition1;
+        Vector3 prevPosition2;
+
         public void Awake()
         {
             base.Awake();
@@ -117,6 +121,28 @@ namespace IFSCL
         private void ForceSearchPath()
         {
             SearchPath();
+        }
+
+        // Arrival callback, from the Pathfinding-namespace copy of this class (Pathfinding/AIPathEnhanced.cs,
+        // out of the build); SneakingAgent sets it.
+        public delegate void D_OnTargetReached();
+
+        public event D_OnTargetReached delegateReached;
+
+        public override void OnTargetReached()
+        {
+            if (delegateReached != null)
+            {
+                delegateReached();
+            }
+        }
+
+        /// <summary>
+        /// Assignment replaces every earlier subscriber with this single callback; null clears them all.
+        /// </summary>
+        public void SetReachedDelegated(D_OnTargetReached callback)
+        {
+            delegateReached = callback;
         }
 
     }

@@ -20,7 +20,7 @@ public class AerationGridScript : TeleportTransitioner
     public void OnClick(LocationProperty _locDestination, string objTarget )
     {
         //Empêche la double entrée
-        if(RealPlayer.instance.specificAction != SpecificPlayerAction.NULL)
+        if(RealPlayer.instance.specificAction != SpecificPlayerAction.none)
         {
             return;
         }
@@ -47,7 +47,7 @@ public class AerationGridScript : TeleportTransitioner
         {
             FadeManager.instance.DoFadeIn(FadeType.Dark, 1, FadeToLoc);
             yield return new WaitForSeconds(0.5f);
-            BanqueSonore.PlayTPSound(teleportSound, 0.4f);
+            BanqueSonore.PlayTPSound(teleportSound);
         }else
         {
             Debug.Log(playerAction + " fade cancelled");
@@ -57,7 +57,7 @@ public class AerationGridScript : TeleportTransitioner
     public override void FadeToLoc()
     {
         // Needs an InteractiveElement on this object. It is closed before the base teleport runs.
-        GetComponent<InteractiveElement>().Close();
+        GetComponent<InteractiveElement>().Close(false);
         base.FadeToLoc();
     }
 

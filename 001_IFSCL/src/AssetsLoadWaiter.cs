@@ -3,6 +3,7 @@ using IFSCL.Cutscenes;
 using IFSCL.RealWorld.Inventory;
 using UnityEngine.Events;
 using System.Threading.Tasks;
+using IFSCL.UI;
 
 namespace IFSCL
 {
@@ -27,7 +28,7 @@ namespace IFSCL
 
          public static async void WaitFadeInAnd(UnityAction onComplete)
         {
-            while(Fadable.fadeInCount != 0)
+            while(FadeManager.IsFadingScreen_In())
                 await Task.Yield();
 
             onComplete?.Invoke();

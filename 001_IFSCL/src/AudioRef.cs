@@ -18,9 +18,9 @@ namespace IFSCL
             trackId = _Track;
             useResourceFolder = _useResourceFolder;
 
-            // Only Stream references join the registry; musics.Contains compares by reference, so
+            // Only music references join the registry; musics.Contains compares by reference, so
             // it never filters two objects sharing a trackId.
-            if (refType == AudioRefType.Stream && !musics.Contains(this))
+            if (refType == AudioRefType.music && !musics.Contains(this))
             {
                 musics.Add(this);
             }

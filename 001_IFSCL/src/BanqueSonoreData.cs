@@ -312,6 +312,8 @@ namespace IFSCL
         [Header("Electric")]
         public AudioClip electricShock;
         public AudioClip electricShockB;
+        // The bite shocks RealPlayer.ReceiveBite plays, one picked at random (helper realworld3).
+        public AudioClip ratsBittingShockA, ratsBittingShockB, ratsBittingShockC;
         
         //scanner
         [Header("Scanner")]
@@ -621,7 +623,7 @@ namespace IFSCL
         /// <summary>
         /// Picks one clip at random from the footstep array that matches the floor type. Metal,
         /// grass and concrete each have their own array. Furniture, wood, water, rubber, gum and
-        /// soil all share the generic footsteps array, so giving one of those surfaces its own
+        /// dirt all share the generic footsteps array, so giving one of those surfaces its own
         /// sound means adding an array and changing only its case. Any FloorType value without a
         /// case falls to the default branch and returns null, so callers must handle a null clip.
         /// </summary>
@@ -638,18 +640,18 @@ namespace IFSCL
                 // empty, Range(0, 0) returns 0 and indexing it throws IndexOutOfRangeException. If
                 // the field was never assigned, reading Length throws NullReferenceException. Each
                 // array used here must therefore hold at least one clip in the asset.
-                case FloorType.METAL: return footstepsMetal[Random.Range(0, footstepsMetal.Length)];
-                case FloorType.GRASS: return footstepsGrass[Random.Range(0, footstepsGrass.Length)];
-                case FloorType.CONCRETE: return footstepsConcrete[Random.Range(0, footstepsConcrete.Length)];
+                case FloorType.metal: return footstepsMetal[Random.Range(0, footstepsMetal.Length)];
+                case FloorType.grass: return footstepsGrass[Random.Range(0, footstepsGrass.Length)];
+                case FloorType.concrete: return footstepsConcrete[Random.Range(0, footstepsConcrete.Length)];
                 // Six surfaces share this same expression. Keep the generic footsteps array
                 // filled, since a single empty array silences or breaks footsteps on all of them
                 // at once.
-                case FloorType.FURNITURE: return footsteps[Random.Range(0, footsteps.Length)];
-                case FloorType.WOOD: return footsteps[Random.Range(0, footsteps.Length)];
-                case FloorType.WATER: return footsteps[Random.Range(0, footsteps.Length)];
-                case FloorType.RUBBER: return footsteps[Random.Range(0, footsteps.Length)];
-                case FloorType.GUM: return footsteps[Random.Range(0, footsteps.Length)];
-                case FloorType.SOIL: return footsteps[Random.Range(0, footsteps.Length)];
+                case FloorType.furniture: return footsteps[Random.Range(0, footsteps.Length)];
+                case FloorType.wood: return footsteps[Random.Range(0, footsteps.Length)];
+                case FloorType.water: return footsteps[Random.Range(0, footsteps.Length)];
+                case FloorType.rubber: return footsteps[Random.Range(0, footsteps.Length)];
+                case FloorType.gum: return footsteps[Random.Range(0, footsteps.Length)];
+                case FloorType.dirt: return footsteps[Random.Range(0, footsteps.Length)];
             }
         }
         #endregion

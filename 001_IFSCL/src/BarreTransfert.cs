@@ -46,11 +46,11 @@ namespace IFSCL
         {
             if (StoryConstantREF.GetByEnum(StoryConstantType.systemLaunchIsRecent).IsOn())
             {
-                PrgAnomaly.ExecuteComposite(AnomalyString._4, OSTarget.w1);
+                PrgAnomaly.ExecuteComposite(AnomalyString.systemLaunchRecent, OSTarget.SC);
             }
-            else if (ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.w1).GetStatus() != ConnexionStatus.CONNECTED)
+            else if (ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.SC).GetStatus() != ConnexionStatus.CONNECTED)
             {
-                MSG.AffMultiple(MSG.GetWord("indispo") + " " + MSG.GetWord("connexionLyoko") + " " + MSG.GetWord("noinit"), OSTarget.w1, MSGcolor.grey);
+                MSG.AffMultiple(MSG.GetWord("indispo") + " " + MSG.GetWord("connexionLyoko") + " " + MSG.GetWord("noinit"), OSTarget.SC, MSGcolor.grey);
             }
             else if (!isMovingUp && !isMovingDown)
             {
@@ -63,7 +63,7 @@ namespace IFSCL
                 if (movedUp)
                 {
                     isMovingDown = true;
-                    GestionnaireProcedures.transf.Initialiser(OSTarget.w1);
+                    GestionnaireProcedures.transf.Initialiser(OSTarget.SC);
                     Scanner.OpenAll();
                     LGrecherche = null;
                     looping = false;
@@ -76,14 +76,14 @@ namespace IFSCL
                         graph.cadreTransf.GetComponent<Animator>().Play("cadreTransfReverse", -1, 0f);
                         graph.audioSource.PlayOneShot(BanqueSonore.instance.data.sonTransfEnd);
                     }
-                    BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonBarreTransfertSlideOut, OSTarget.w1);
+                    BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonBarreTransfertSlideOut, OSTarget.SC);
                     // Both slides end in CheckEndMove, which decides the next state from movedUp.
                     gg.DOAnchorPos(new Vector2(0f, 0f), 1f, true).OnComplete(CheckEndMove).SetEase(Ease.InOutSine);
                 }
                 else
                 {
                     isMovingUp = true;
-                    BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonBarreTransfertSlideIn, OSTarget.w1);
+                    BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonBarreTransfertSlideIn, OSTarget.SC);
                     gg.DOAnchorPos(new Vector2(0f, 200f), 1f, true).OnComplete(CheckEndMove).SetEase(Ease.InOutSine);
                 }
             }
@@ -100,7 +100,7 @@ namespace IFSCL
             {
                 Raz(false);
                 GestionnaireProcedures.transf.Terminer(true);
-                MSG.AffMultiple(MSG.GetWord("transfsave"), OSTarget.w1, MSGcolor.blue);
+                MSG.AffMultiple(MSG.GetWord("transfsave"), OSTarget.SC, MSGcolor.blue);
             }
             else
             {
@@ -228,7 +228,7 @@ namespace IFSCL
             LyokoGuerrier lyokoGuerrier = LyokoGuerrier.GetByName(nomperso);
             if (lyokoGuerrier.IsVirt())
             {
-                MSG.AffMultiple(MSG.GetWord("transfimpo") + VarG.twoPoints + lyokoGuerrier.nomTraduit + " " + MSG.GetWord("deja") + " " + MSG.GetWord("virtV"), OSTarget.w1, MSGcolor.grey);
+                MSG.AffMultiple(MSG.GetWord("transfimpo") + VarG.twoPoints + lyokoGuerrier.nomTraduit + " " + MSG.GetWord("deja") + " " + MSG.GetWord("virtV"), OSTarget.SC, MSGcolor.grey);
             }
             else if (lyokoGuerrier.IsInDevirt())
             {
@@ -236,27 +236,27 @@ namespace IFSCL
             }
             else if (lyokoGuerrier.IsWanabeTransf())
             {
-                MSG.AffMultiple(MSG.GetWord("transfimpo") + VarG.twoPoints + lyokoGuerrier.nomTraduit + " " + MSG.GetWord("deja") + " " + MSG.GetWord("wanabeTransf"), OSTarget.w1, MSGcolor.grey);
+                MSG.AffMultiple(MSG.GetWord("transfimpo") + VarG.twoPoints + lyokoGuerrier.nomTraduit + " " + MSG.GetWord("deja") + " " + MSG.GetWord("wanabeTransf"), OSTarget.SC, MSGcolor.grey);
             }
             else if (lyokoGuerrier.IsTransf())
             {
-                MSG.AffMultiple(MSG.GetWord("transfimpo") + VarG.twoPoints + lyokoGuerrier.nomTraduit + " " + MSG.GetWord("deja") + " " + MSG.GetWord("transferV"), OSTarget.w1, MSGcolor.grey);
+                MSG.AffMultiple(MSG.GetWord("transfimpo") + VarG.twoPoints + lyokoGuerrier.nomTraduit + " " + MSG.GetWord("deja") + " " + MSG.GetWord("transferV"), OSTarget.SC, MSGcolor.grey);
             }
             else if (lyokoGuerrier.IsFront())
             {
-                MSG.AffMultiple(MSG.GetWord("transfimpo") + VarG.twoPoints + lyokoGuerrier.nomTraduit + " " + MSG.GetSentence("bloqueEntreMonde"), OSTarget.w1, MSGcolor.grey);
+                MSG.AffMultiple(MSG.GetWord("transfimpo") + VarG.twoPoints + lyokoGuerrier.nomTraduit + " " + MSG.GetSentence("bloqueEntreMonde"), OSTarget.SC, MSGcolor.grey);
             }
             else if (!lyokoGuerrier.IsPerdu() && !lyokoGuerrier.CanVirt_ConsideringFatigue())
             {
-                PrgAnomaly.ExecuteDetailled(OSTarget.w1, lyokoGuerrier.nomTraduit + VarG.twoPoints + MSG.GetWord("cannotRevirtYet"), ProgramsF.GetA_SC<PrgTransition>(), true, default(TimeSpan));
+                PrgAnomaly.ExecuteDetailled(OSTarget.SC, lyokoGuerrier.nomTraduit + VarG.twoPoints + MSG.GetWord("cannotRevirtYet"), ProgramsF.GetA_SC<PrgTransition>(), true, default(TimeSpan));
             }
             else if (lyokoGuerrier.IsScan())
             {
-                MSG.AffMultiple(MSG.GetWord("transfimpo"), OSTarget.w1, MSGcolor.blue);
+                MSG.AffMultiple(MSG.GetWord("transfimpo"), OSTarget.SC, MSGcolor.blue);
             }
             else if (lyokoGuerrier.controle == XanaControlStatus.Definitive)
             {
-                PrgAnomaly.ExecuteComposite(MSG.GetWord("transfimpo"), MSG.GetWord("definitiveXanafication"), OSTarget.w1);
+                PrgAnomaly.ExecuteComposite(MSG.GetWord("transfimpo"), MSG.GetWord("definitiveXanafication"), OSTarget.SC);
             }
             else
             {
@@ -265,15 +265,15 @@ namespace IFSCL
                 // be checked before num is used as a scanner number.
                 if (num == 99)
                 {
-                    MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("indispo"), OSTarget.w1, MSGcolor.grey);
+                    MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("indispo"), OSTarget.SC, MSGcolor.grey);
                 }
                 else if (lyokoGuerrier.IsUnconscious())
                 {
-                    MSG.AffMultiple(MSG.GetWord("notResponding").Replace("[LW]", lyokoGuerrier.nomTraduit), OSTarget.w1, MSGcolor.blue);
+                    MSG.AffMultiple(MSG.GetWord("notResponding").Replace("[LW]", lyokoGuerrier.nomTraduit), OSTarget.SC, MSGcolor.blue);
                 }
-                else if (lyokoGuerrier.GetLocation(false) == LocationProperty.TransferInProgress)
+                else if (lyokoGuerrier.GetLocation(false) == LocationProperty.buffer)
                 {
-                    MSG.AffMultiple(MSG.GetWord("notResponding").Replace("[LW]", lyokoGuerrier.nomTraduit), OSTarget.w1, MSGcolor.blue);
+                    MSG.AffMultiple(MSG.GetWord("notResponding").Replace("[LW]", lyokoGuerrier.nomTraduit), OSTarget.SC, MSGcolor.blue);
                 }
                 else if (lyokoGuerrier.IsDisponible(true, true, true, false))
                 {
@@ -317,20 +317,20 @@ namespace IFSCL
                     // as a greyed card, but no scanner is reserved and nothing is queued.
                     if (lyokoGuerrier.IsPerdu())
                     {
-                        MSG.AffMultiple(MSG.GetWord("transfimpo") + VarG.twoPoints + MSG.GetWord("lgPerdu"), OSTarget.w1, MSGcolor.grey);
+                        MSG.AffMultiple(MSG.GetWord("transfimpo") + VarG.twoPoints + MSG.GetWord("lgPerdu"), OSTarget.SC, MSGcolor.grey);
                         return;
                     }
                     LGrecherche = lyokoGuerrier;
-                    VarG.wanabeTransfListe.AddMany(new string[]
+                    VarG.wanabeTransfListe.AddMany(new CharacterBase[]
                     {
-                        LGrecherche.character.ToString()
+                        LGrecherche.character
                     });
                     Scanner.GetScanner(num).ConfirmWanabeTransf(LGrecherche.character);
                     if (LGrecherche.realGuide)
                     {
                         LGrecherche.realGuide.GetIn_scanographe(false);
                     }
-                    MSG.AffMultiple(MSG.GetWord("saveTransf") + " " + LGrecherche.nomTraduit, OSTarget.w1, MSGcolor.blue);
+                    MSG.AffMultiple(MSG.GetWord("saveTransf") + " " + LGrecherche.nomTraduit, OSTarget.SC, MSGcolor.blue);
                     PrgTelephone.OnTransferEvent(LGrecherche.character.ToString());
                     // First selection in this bar session: deal from the start. Every card is
                     // hidden and made transparent, and only card 0 starts; each later card is

@@ -27,7 +27,7 @@ namespace IFSCL
         [SerializeField] public BattleAction chargedOrigin = BattleAction.none;
 
         [SerializeField] public int cost;
-        [SerializeField] public BattleActionCostType costType = BattleActionCostType.CU;
+        [SerializeField] public BattleActionCostType costType = BattleActionCostType.TEP;
         [SerializeField] public DamageType dmg;
 
 		public BattleActionREF()
@@ -124,7 +124,7 @@ namespace IFSCL
 			// Combo lookup.
 			if((nom != BattleAction.comboMenu) && nom.ToString().Contains("combo"))
             {
-				return Combo.GetByAction(action : nom, battlerName : _battlerName).compositeName;
+				return Combo.GetByAction(nom, _battlerName).compositeName;
             }
 			// The t_ prefix is stripped, so t_ actions share their base action's translation key.
 			return MSG.GetBattleWord(nom.ToString().Replace("t_","")); 
@@ -145,7 +145,7 @@ namespace IFSCL
             }
 			if(nom.ToString().Contains("combo"))
             {
-				return Combo.GetByAction(action : nom, battlerName : _battlerName).compositeDescr;
+				return Combo.GetByAction(nom, _battlerName).compositeDescr;
             }
 			return MSG.GetBattleWord(nom.ToString().Replace("t_","") + "DESCR"); 
         }
@@ -248,7 +248,7 @@ namespace IFSCL
 			{
 				return new Color(1f, 0.4f, 0.2f);
 			}
-			case(TargetType.allEnemies):
+			case(TargetType.allEnemies_IA):
 			{
 				return new Color(1f, 0.4f, 0.2f);
 			}
@@ -310,7 +310,7 @@ namespace IFSCL
 		{
 			return Color.black;
 		}
-		if((cost != 0) && (costType == BattleActionCostType.CP))
+		if((cost != 0) && (costType == BattleActionCostType.AP))
 		{
 			return Color.cyan;
 		}
@@ -318,11 +318,11 @@ namespace IFSCL
 	}
 	public Color GetGUIColor4()
 	{
-		if(costType == BattleActionCostType.CI)
+		if(costType == BattleActionCostType.TORPEDO)
 		{
 			return new Color(2f, 0.5f, 1f);
 		}
-		if(costType == BattleActionCostType.CP)
+		if(costType == BattleActionCostType.AP)
 		{
 			return Color.cyan;
 		}

@@ -69,7 +69,7 @@ namespace IFSCL
                         break;
                   }
 
-                  byCharacter.SetObjectif(LocationProperty.SCANNERS, false);
+                  byCharacter.SetObjectif(LocationProperty.scanners, false);
                }
                else
                {
@@ -96,11 +96,11 @@ namespace IFSCL
 
       public void SetBloqueurAuto(LyokoGuerrier lg)
       {
-         // In the GROTTE world no blocker is picked; SetBloqueur would refuse it too.
-         if (lg.GetWorld(false) != WorldType.GROTTE)
+         // In the virtual world no blocker is picked; SetBloqueur would refuse it too.
+         if (lg.GetWorld(false) != WorldType.virtualWorld)
          {
             List<VoixAppel> list = new List<VoixAppel>();
-            if (lg.GetWorld(false) == WorldType.MONTAGNE)
+            if (lg.GetWorld(false) == WorldType.kadic)
             {
                list.AddMany(VoixAppel.sissidelmas);
                list.AddMany(VoixAppel.delmas);
@@ -108,7 +108,7 @@ namespace IFSCL
                list.AddMany(VoixAppel.hertz);
             }
 
-            // Entries added more than once (herve, and sissidelmas in MONTAGNE) are more likely to
+            // Entries added more than once (herve, and sissidelmas at kadic) are more likely to
             // be drawn, since the pick below is uniform over the list.
             list.AddMany(VoixAppel.herve);
             list.AddMany(VoixAppel.sissidelmas);
@@ -155,7 +155,7 @@ namespace IFSCL
 
       public bool SetBloqueur(LyokoGuerrier lg, VoixAppel va)
       {
-         if (lg.GetWorld(false) == WorldType.GROTTE)
+         if (lg.GetWorld(false) == WorldType.virtualWorld)
          {
             return false;
          }

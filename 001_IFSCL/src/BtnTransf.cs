@@ -118,7 +118,7 @@ namespace IFSCL
         public void OnClick()
         {
             // The sound plays on every click, including a locked click that does nothing else.
-            BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonBarreTransfertButton);
+            BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonBarreTransfertButton, OSTarget.SC);
 
             switch (target)
             {
@@ -127,24 +127,24 @@ namespace IFSCL
                     // bubble whose line depends on the notInHusterPod objective.
                     if (VarG.gameMode == GameMode.Story && StoryConstantList.GetREF(StoryConstantType.transfLocked).IsOn())
                     {
-                        if (GameObjectiveInstance.IsAddedToCurrentGame(GameObjective.notInHusterPod))
-                            BubbleThoughtManager.Call(BubbleT.sadsadR, "aelita_HoverOnContinueButtonNotYet");
+                        if (GameObjectiveInstance.IsAddedToCurrentGame(GameObjective.transfUlrichAndYumi, 0))
+                            BubbleThoughtManager.Call(BubbleT.iCannotUseThatNow, "aelita_HoverOnContinueButtonNotYet");
                         else
-                            BubbleThoughtManager.Call(BubbleT.neutralR, "aelitaStartAccueil");
+                            BubbleThoughtManager.Call(BubbleT.noNeedToUse, "aelitaStartAccueil");
                     }
                     else BarreTransfert.TryMoveBar();
 
                     break;
                 case BtnTransfTarget.scanners:
-                    // Buttons act on the web OS instance, while highlight events come from
+                    // Buttons act on the SC instance, as the highlight events that come from
                     // GetA_SC.
-                    ProgramsF.GetAByOS<PrgScanners>(OSTarget.web).ExecuteOrClose();
+                    ProgramsF.GetAByOS<PrgScanners>(OSTarget.SC).ExecuteOrClose();
                     break;
                 case BtnTransfTarget.link:
-                    ProgramsF.GetAByOS<PrgTransition>(OSTarget.web).ExecuteOrClose();
+                    ProgramsF.GetAByOS<PrgTransition>(OSTarget.SC).ExecuteOrClose();
                     break;
                 case BtnTransfTarget.connexionLyoko:
-                    ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.web).ExecuteOrClose();
+                    ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.SC).ExecuteOrClose();
                     break;
             }
         }

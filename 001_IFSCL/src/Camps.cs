@@ -135,8 +135,8 @@ namespace IFSCL
         public void ActiverTour(int _IDuniv = 0, bool immediat = false, TowerAttackType _forcedTowerAttackType = TowerAttackType.NONE, ProgramsF programOrigin = null)
         {
             // An _IDuniv of 0 is passed straight to Tour.GetByUnivID like any other ID, with
-            // justAnEnemy false.
-            ActiverTourFinal(Tour.GetByUnivID(_IDuniv, justAnEnemy: false), immediat, _forcedTowerAttackType, programOrigin);
+            // canBeNull false.
+            ActiverTourFinal(Tour.GetByUnivID(_IDuniv, canBeNull: false), immediat, _forcedTowerAttackType, programOrigin);
         }
 
         /// <summary>

@@ -397,11 +397,11 @@ namespace IFSCL
             {
                 // The map shortcut name depends on the interface language: cartev. for French,
                 // vmap. otherwise. LGref must be set.
-                ProgramsF.GetAByOS<PrgTerminal>(OSTarget.geewind).CallFShortcut("cartev." + LGref.character);
+                ProgramsF.GetAByOS<PrgTerminal>(OSTarget.SC).CallFShortcut("cartev." + LGref.character);
             }
             else
             {
-                ProgramsF.GetAByOS<PrgTerminal>(OSTarget.geewind).CallFShortcut("vmap." + LGref.character);
+                ProgramsF.GetAByOS<PrgTerminal>(OSTarget.SC).CallFShortcut("vmap." + LGref.character);
             }
         }
 
@@ -642,7 +642,7 @@ namespace IFSCL
             {
                 behaviorIconKamikaze.SetActive(guideRef.battleProfile.behavior == UnitBehavior.Kamikaze);
             }
-            if (guideRef.camp == LyokoCamp.Xana)
+            if (guideRef.camp == Camp.XANA)
             {
                 // Fighters under definitive Xana control get the violet background; any other Xana
                 // unit gets red.
@@ -678,7 +678,7 @@ namespace IFSCL
                     SetVisuel("inconnu");
                 }
             }
-            else if (guideRef.nom != "manta_noire" && guideRef.nom != "rekin" && guideRef.nom != "cytato" && guideRef.nom != "rorkal" && guideRef.nom != "kongre" && guideRef.camp == LyokoCamp.Xana && SpriteSheet.DoExists(DataLoader.carteJeuPortrait_sp, guideRef.nom + "1"))
+            else if (guideRef.nom != "manta_noire" && guideRef.nom != "rekin" && guideRef.nom != "cytato" && guideRef.nom != "rorkal" && guideRef.nom != "kongre" && guideRef.camp == Camp.XANA && SpriteSheet.DoExists(DataLoader.carteJeuPortrait_sp, guideRef.nom + "1"))
             {
                 if (UnityEngine.Random.Range(0, 2) != 0)
                 {

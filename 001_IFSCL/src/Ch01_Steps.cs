@@ -40,7 +40,7 @@ namespace IFSCL
             // interactables, so these calls must stay after every flag change.
             PupitrePc.instance.toolbar.UpdateInteractables();
             PupitreLp.instance.toolbar.UpdateInteractables();
-            ProgramsF.GetAByOS<PrgWeb>(OSTarget.pupitreLocPc).Uninstall(true);
+            ProgramsF.GetAByOS<PrgWeb>(OSTarget.PC_J).Uninstall(true);
 
             // Order matters: the supercomputer is cut before it is closed, and the iris is locked
             // last, so the room ends dark, shut and sealed.
@@ -85,40 +85,40 @@ namespace IFSCL
                 case 0:
                     PrgWeb.webSkinOnStartup = WebPageSkin.YIPPEE;
                     VarG.aelita.RenameWithOverride("startRegenerateCore (total hp is ");
-                    await PupitrePc.instance.lecteurCd.CallInsertIR(InventoryItemInstance.CreateNew(InventoryItem.GetByName("fr")), true);
+                    await PupitrePc.instance.lecteurCd.SetItem(InventoryItemInstance.CreateNew(InventoryItem.GetByName("fr")), true);
                     break;
                 case 1:
                     BedroomjLocManager.instance.AllumerSurveillance(false);
-                    TeleportManager.CallTPInThisScene(GameObject.Find("_HDRColor"), FadeType.None, false, CableType.classic);
+                    TeleportManager.Teleport_ToGameObject(GameObject.Find("_HDRColor"), FadeType.None, false, CableType.classic);
                     RadialMenuV2.unlocked = true;
                     break;
                 case 2:
                     PupitreSc.instance.LogOut();
                     // Passing null empties the PC console's CD reader before the drive is closed
                     // further down.
-                    await PupitrePc.instance.lecteurCd.CallInsertIR(null, true);
+                    await PupitrePc.instance.lecteurCd.SetItem(null, true);
 
                     BedroomjLocManager.instance.AllumerSurveillance(true);
-                    ProgramsF.GetAByOS<PrgRemoteStatus>(OSTarget.pupitreLocLp).Uninstall(true);
-                    ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.pupitreLocPc).FlashbackRemoveTempWrite();
+                    ProgramsF.GetAByOS<PrgRemoteStatus>(OSTarget.LP).Uninstall(true);
+                    ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.PC_J).FlashbackRemoveTempWrite();
                     PupitrePc.instance.lecteurCd.CallCloseDirect();
 
-                    TeleportManager.CallTPInThisScene(GameObject.Find("book_vikingTales"));
-                    AmbianceManager.instance.ChangeSkyAndWeather(SkyType.MoonLight, WeatherType.Rain, false);
+                    TeleportManager.Teleport_ToGameObject(GameObject.Find("book_vikingTales"), FadeType.None);
+                    AmbianceManager.instance.SetAmbiance(SkyType.MoonLight, WeatherType.Rain, false);
 
                     // These characters are moved to their places or buffered, so they are placed
                     // even when their target is not in the loaded scene.
-                    VarG.herve.RealTeleport_LocOrBuffer(LocationProperty.TUsinePrincipal__BUENevaStatue);
-                    VarG.nicolas.RealTeleport_LocOrBuffer(LocationProperty.TUsineFarDoor__RUEsl_esc_out);
-                    VarG.jim.RealTeleport_LocOrBuffer(LocationProperty.TSecretRouterRoom);
+                    VarG.herve.RealTeleport_LocOrBuffer(LocationProperty.factory);
+                    VarG.nicolas.RealTeleport_LocOrBuffer(LocationProperty.frontFactory);
+                    VarG.jim.RealTeleport_LocOrBuffer(LocationProperty.factory);
 
                     break;
                 case 3:
                     BedroomjLocManager.instance.AllumerSurveillance(true);
                     break;
                 case 4:
-                    GameObjectiveList.AddObjective(GameObjective.DEV_PRESENT_TOOLBAR, true);
-                    ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.supercalculateurLocCourt).DoConnexion(true, true, false, true);
+                    GameObjectiveREF.AddNew(GameObjective.DEV_PRESENT_TOOLBAR, true);
+                    ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.SC).DoConnexion(true, true, false, true);
 
                     LabLocManager.instance.OuvrirChaise(true);
                     LabLocManager.instance.OuvrirPupitreMecanism(true);
@@ -133,13 +133,13 @@ namespace IFSCL
                     SupercalculateurLocManager.instance.allumageLumineux = false;
                     SupercalculateurLocManager.instance.FermerSc(true);
                     // Unlike CallInit, the cut here is called without the direct flag.
-                    SupercalculateurLocManager.instance.CouperSc();
-                    SupercalculateurLocManager.instance.OuvrirIrisFacile(true);
+                    SupercalculateurLocManager.instance.CouperSc(false);
+                    SupercalculateurLocManager.instance.UnlockIrisAndOpen();
                     // With auto-lock off, closing the iris in step 6 leaves it unlocked.
                     SupercalculateurLocManager.instance.supercManager.irisAutoLockOnClose = false;
                     break;
                 case 6:
-                    SupercalculateurLocManager.instance.FermerIrisFacile();
+                    SupercalculateurLocManager.instance.CloseAndLockIris();
                     SupercalculateurLocManager.instance.OuvrirSc(false);
                     break;
                 case 7:
@@ -153,12 +153,12 @@ namespace IFSCL
                     if (asDebug)
                     {
                         Elevator3D.Instance.SetDirectAt(0, true);
-                        RealPlayerParametersV2.instance.TeleportInScene(LocationProperty.TScNiveau0Sc__SURTour, FadeType.None, "---");
+                        RealPlayerParametersV2.instance.TeleportTo(LocationProperty.superc, FadeType.None, "---");
                         Elevator3D.Instance.TryOpenDoor();
                     }
                     // The world is saved after this step's state is in place, so a later load
                     // resumes from it.
-                    SaveGameManager.Save(false);
+                    SaveGameManager.DoAutoSave(false);
                     break;
                 case 8:
                     if (asDebug)
@@ -180,26 +180,26 @@ namespace IFSCL
                         InventoryManager.AddItem("finch");
                     }
                     VarG.aelita.isKnownFromSC = false;
-                    SaveGameManager.Save(true);
+                    SaveGameManager.DoAutoSave(true);
                     FactoryBridgeLocManager.instance.OuvrirMontUsine(true);
                     break;
 
                 case 10:
-                    ProgramsF.GetAByOS<PrgRemoteStatus>(OSTarget.supercalculateurLocLp).Uninstall();
+                    ProgramsF.GetAByOS<PrgRemoteStatus>(OSTarget.SC).Uninstall(false);
                     VarG.aelita.SetGameAvailable(true);
-                    ProgramsF.GetAByOS<PrgTerminal>(OSTarget.supercalculateurLocPc).graph.ClearAllHistory();
+                    ProgramsF.GetAByOS<PrgTerminal>(OSTarget.SC).graph.ClearAllHistory();
                     break;
                 case 11:
                     // The remote status program goes back on the laptop console if it is missing
                     // on the surface or if the CD reader plays an AI.
-                    if (!ProgramsF.GetAByOS<PrgRemoteStatus>(OSTarget.surface).installed || ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.supercalculateurLocCourt).PlaysAI())
+                    if (!ProgramsF.GetAByOS<PrgRemoteStatus>(OSTarget.SC).installed || ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).PlaysAI())
                     {
-                        ProgramsF.GetAByOS<PrgRemoteStatus>(OSTarget.pupitreLocLp).Install(false);
+                        ProgramsF.GetAByOS<PrgRemoteStatus>(OSTarget.LP).Install(false);
                     }
-                    ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.pupitreLocCourt).CloseWin(false);
-                    ProgramsF.GetAByOS<PrgKadikeon>(OSTarget.surface).CloseWin(false);
-                    ProgramsF.GetAByOS<PrgHorloge>(OSTarget.supercalculateurLocPc).CloseWin(true);
-                    ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.pupitreLocPc).DoConnexion(false, true, false, false);
+                    ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).CloseWin(false);
+                    ProgramsF.GetAByOS<PrgKadikeon>(OSTarget.SC).CloseWin(false);
+                    ProgramsF.GetAByOS<PrgHorloge>(OSTarget.SC).CloseWin(true);
+                    ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.PC_J).DoConnexion(false, true, false, false);
                     VarG.aelita.isKnownFromSC = false;
                     VarG.aelita.Rename();
                     break;
@@ -207,7 +207,7 @@ namespace IFSCL
                     VarG.aelita.Rename();
 
                     GameObjectiveList.RemoveAllObjectives();
-                    ProgramsF.GetAByOS<PrgKadikeon>(OSTarget.pupitreLocPc).OpenWin(false, true);
+                    ProgramsF.GetAByOS<PrgKadikeon>(OSTarget.PC_J).OpenWin(false, true);
                     break;
                 case 13:
                     
@@ -223,7 +223,7 @@ namespace IFSCL
                     break;
                 case 14:
                     // kd
-                    TeleportManager.Teleport(LocationProperty.TKadic, TeleportSound.none, FadeType.None, "</color>", CableType.classic);
+                    TeleportManager.TeleportTo(LocationProperty.kadic, TeleportSound.none, FadeType.None, "</color>", CableType.classic);
                     break;
             }
         }

@@ -16,7 +16,7 @@ namespace IFSCL
 		public static void CallInit()
 		{
 			VarG.otherData.drawerDeliversFloppyDisk = true;
-			ProgramsF.GetAByOS<PrgWeb>(OSTarget.PC2).Uninstall(true);
+			ProgramsF.GetAByOS<PrgWeb>(OSTarget.PC_J).Uninstall(true);
 			PupitrePc.instance.Shutdown(true, false);
 			VarG.aelita.virtualProtocols.RandomDirectVirt(true, false);
 			VarG.aelita.GetGuide(true).DirectTeleport(VarG.foret, VarG.foret.towerList[2], default(Vector3), true);
@@ -41,9 +41,9 @@ namespace IFSCL
 			switch (stepNum)
 			{
 			case 5:
-				VarG.yumi.SetLocationProperty(LocationProperty.Lake, false);
-				VarG.odd.SetLocationProperty(LocationProperty.Lake, false);
-				VarG.ulrich.SetLocationProperty(LocationProperty.Lake, false);
+				VarG.yumi.SetLocationProperty(LocationProperty.river, false);
+				VarG.odd.SetLocationProperty(LocationProperty.river, false);
+				VarG.ulrich.SetLocationProperty(LocationProperty.river, false);
 				VarG.odd.SetGameAvailable(true);
 				VarG.odd.isKnownFromSC = true;
 				VarG.aelita.ResetRevirtTime();
@@ -61,7 +61,7 @@ namespace IFSCL
 				// Sets the in-game day and month with the early-evening slot, leaving the year
 				// unchanged.
 				TimeManager.SetNotYear(10, 12, TimeUnitType.earlyEvening);
-				ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.PC3).CloseWin(true);
+				ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SC).CloseWin(true);
 				if (asDebug)
 				{
 					RealPlayerParametersV2.instance.gameObject.SetActive(true);
@@ -79,7 +79,7 @@ namespace IFSCL
 				// so the reset does not undo them.
 				Tour.FowALL_StoryReset();
 				VarG.aelita.GetGuide(true).DirectTeleport(randomTerritoire, randomTerritoire.towerList[4], default(Vector3), true);
-				Pupitre.GetByOS(OSTarget.PC2).Boot(true);
+				Pupitre.GetByOS(OSTarget.PC_J).Boot(true);
 				Camps.xana.ActiverTourFinal(randomTerritoire.towerList[8], false, TowerAttackType.ElectricSphere, null);
 				return;
 			case 9:
@@ -92,9 +92,9 @@ namespace IFSCL
 					lyokoGuerrier.kneelProfile.UnKneel();
 					lyokoGuerrier.WakeUp();
 				}
-				VarG.odd.RealTeleport_LocOrBuffer(LocationProperty.LabRoomTop);
-				VarG.yumi.RealTeleport_LocOrBuffer(LocationProperty.LabRoomTop);
-				VarG.ulrich.RealTeleport_LocOrBuffer(LocationProperty.LabRoomTop);
+				VarG.odd.RealTeleport_LocOrBuffer(LocationProperty.lab);
+				VarG.yumi.RealTeleport_LocOrBuffer(LocationProperty.lab);
+				VarG.ulrich.RealTeleport_LocOrBuffer(LocationProperty.lab);
 				VarG.odd.realGuide.DisableGuide(false);
 				VarG.yumi.realGuide.DisableGuide(false);
 				VarG.ulrich.realGuide.DisableGuide(false);
@@ -110,7 +110,7 @@ namespace IFSCL
 					scanographe3D.Close(true);
 					scanographe3D.commandBox.scanner.Brancher(false, false, false);
 				}
-				ProgramsF.GetAByOS<PrgTerminal>(OSTarget.PC2).graph.ClearAllHistory();
+				ProgramsF.GetAByOS<PrgTerminal>(OSTarget.PC_J).graph.ClearAllHistory();
 				return;
 			default:
 				return;

@@ -1,5 +1,5 @@
 using IFSCL.RealWorld;
-using static StoryConstantList;
+using static IFSCL.StoryConstantList;
 
 namespace IFSCL
 {

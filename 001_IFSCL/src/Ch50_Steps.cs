@@ -17,7 +17,7 @@ namespace IFSCL
             RealWorld.ScBattery.SetEnergy(95);
 
             TimeManager.Set(1994, 6, 6, TimeUnitType.afternoon);
-            RealWorld.AmbianceManager.instance.SetAmbiance(RealWorld.SkyType.Day, RealWorld.WeatherType.Clear, false);
+            RealWorld.AmbianceManager.instance.SetAmbiance(SkyType.Day, WeatherType.Clear, false);
 
             RAZ.QuickSceneRAZ();
 

@@ -63,11 +63,11 @@ namespace IFSCL
             SupercCircuitsManager.Instance.LockAllPanels();
             // The flag is written through the silent setter, while the next line broadcasts its
             // change. The difference between the two lines is in which setter is used.
-            StoryConstantList.GetREF(StoryConstantType.none).SetSilent(true, true);
-            StoryConstantList.GetREF(StoryConstantType.toClimb_Icehouse1_LocationDetected).SetAndBroadcast(true, true);
+            StoryConstantList.GetREF(StoryConstantType.none).Set(true, true);
+            StoryConstantList.GetREF(StoryConstantType.toClimb_Icehouse1_LocationDetected).Set(true, true);
             DamCorridorLocManager.doorLabLocked = false; // porte lab camps déverouillée
 
-            RadialMenuV2.HighlightButton(RadialButton.commandsList);
+            RadialMenuV2.EnableButton(RadialButton.commandsList);
         }
         /// <summary>
         /// The mirror of variant 1 for the consoles: here the Sc console may be shut down and the
@@ -81,8 +81,8 @@ namespace IFSCL
             SupercCircuitsManager.Instance.UnlockAllPanels();
             // Writes the flag false and saves it, so the cleared cooldown lock persists beyond
             // this session.
-            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).SetAndSave(false, true);
-            StoryConstantList.GetREF(StoryConstantType.C_CAVE1_LocationDetected).SetOnce(true, true);
+            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).Set(false, true);
+            StoryConstantList.GetREF(StoryConstantType.C_CAVE1_LocationDetected).Set(true, true);
             DamCorridorLocManager.doorLabLocked = true; // porte lab camps verrouillée
 
             RadialMenuV2.EnableButton(RadialButton.none);
@@ -122,7 +122,7 @@ namespace IFSCL
                     break;
                 // The door is unlocked before the checkpoint save is requested, so the save call
                 // runs after the new door state is set.
-                case 3: DamCorridorLocManager.doorLabLocked = false; SaveGameManager.DoCheckpointSave(true);
+                case 3: DamCorridorLocManager.doorLabLocked = false; SaveGameManager.DoAutoSave(true);
                     break;
             }
             
@@ -138,9 +138,9 @@ namespace IFSCL
             PupitrePc.instance.manualShutdownForbidden = true;
             Camps.xana.utils.canSpawnMantasOnSurface = false;
             Camps.xana.utils.canSpawnTarentulas = false;
-            SupercCircuitsManager.Instance.ResetAllPanels();
-            StoryConstantList.GetREF(StoryConstantType.none).SetAndSave(false, true);
-            StoryConstantList.GetREF(StoryConstantType.needBlankCd).SetAndRefresh(false, true);
+            SupercCircuitsManager.Instance.UnlockAllPanels();
+            StoryConstantList.GetREF(StoryConstantType.none).Set(false, true);
+            StoryConstantList.GetREF(StoryConstantType.needBlankCd).Set(false, true);
             DamCorridorLocManager.doorLabLocked = false; // porte lab camps déverouillée
 
             RadialMenuV2.EnableButton(RadialButton.bugReport);
@@ -152,7 +152,7 @@ namespace IFSCL
             Camps.xana.utils.canSpawnTarentulas = false;
             SupercCircuitsManager.Instance.UnlockAllPanels();
             StoryConstantList.GetREF(StoryConstantType.none).Set(true, false);
-            StoryConstantList.GetREF(StoryConstantType.T_CAVE3_LocationDetected).SetAndBroadcast(true, false);
+            StoryConstantList.GetREF(StoryConstantType.T_CAVE3_LocationDetected).Set(true, false);
             DamCorridorLocManager.doorLabLocked = false; // porte lab camps déverouillée
 
             RadialMenuV2.DisableButton(RadialButton.geniusHelp);
@@ -185,7 +185,7 @@ namespace IFSCL
                 case 2: BanqueSonore.FadeOutMusicGroup(MusicType.madlevelcity, 232f);
                     
                     break;
-                case 3: DamCorridorLocManager.doorLabLocked = true; SaveGameManager.DoQuickSave(true);
+                case 3: DamCorridorLocManager.doorLabLocked = true; SaveGameManager.DoAutoSave(true);
                     break;
             }
             
@@ -215,7 +215,7 @@ namespace IFSCL
                 case 2: BanqueSonore.FadeOutMusicGroup(MusicType.madlevelcity, 1250f);
                     
                     break;
-                case 3: DamCorridorLocManager.doorLabLocked = false; SaveGameManager.DoCheckpointSave(true);
+                case 3: DamCorridorLocManager.doorLabLocked = false; SaveGameManager.DoAutoSave(true);
                     break;
             }
             
@@ -228,8 +228,8 @@ namespace IFSCL
             Camps.xana.utils.canSpawnMantasOnSurface = true;
             Camps.xana.utils.canSpawnTarentulas = true;
             SupercCircuitsManager.Instance.UnlockAllPanels();
-            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).SetSilent(false, false);
-            StoryConstantList.GetREF(StoryConstantType.createMission_isUnlock).SetAndSave(true, true);
+            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).Set(false, false);
+            StoryConstantList.GetREF(StoryConstantType.createMission_isUnlock).Set(true, true);
             DamCorridorLocManager.doorLabLocked = false; // porte lab camps déverouillée
 
             RadialMenuV2.EnableButton(RadialButton.inventory);
@@ -257,7 +257,7 @@ namespace IFSCL
                 case 2: BanqueSonore.FadeOutMusicGroup(MusicType.danger, 1011f);
                     
                     break;
-                case 3: DamCorridorLocManager.doorLabLocked = false; SaveGameManager.DoQuickSave(false);
+                case 3: DamCorridorLocManager.doorLabLocked = false; SaveGameManager.DoAutoSave(false);
                     break;
             }
             
@@ -269,21 +269,21 @@ namespace IFSCL
             PupitrePc.instance.manualShutdownForbidden = false;
             Camps.xana.utils.canSpawnMantasOnSurface = true;
             Camps.xana.utils.canSpawnTarentulas = false;
-            SupercCircuitsManager.Instance.ResetAllPanels();
-            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).SetForced(true, false);
-            StoryConstantList.GetREF(StoryConstantType.menuCreateMissionLocked).SetAndSave(true, true);
+            SupercCircuitsManager.Instance.UnlockAllPanels();
+            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).Set(true, false);
+            StoryConstantList.GetREF(StoryConstantType.menuCreateMissionLocked).Set(true, true);
             DamCorridorLocManager.doorLabLocked = false; // porte lab camps déverouillée
 
-            RadialMenuV2.ShowButton(RadialButton.agenda);
+            RadialMenuV2.EnableButton(RadialButton.agenda);
         }
         public static void InitVariant7() {
             PupitreSc.instance.manualShutdownForbidden = false;
             PupitrePc.instance.manualShutdownForbidden = false;
             Camps.xana.utils.canSpawnMantasOnSurface = true;
             Camps.xana.utils.canSpawnTarentulas = true;
-            SupercCircuitsManager.Instance.ResetAllPanels();
-            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).SetAndRefresh(true, true);
-            StoryConstantList.GetREF(StoryConstantType.vcom_needToScoreInSC).SetAndBroadcast(true, false);
+            SupercCircuitsManager.Instance.UnlockAllPanels();
+            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).Set(true, true);
+            StoryConstantList.GetREF(StoryConstantType.vcom_needToScoreInSC).Set(true, false);
             DamCorridorLocManager.doorLabLocked = false; // porte lab camps déverouillée
 
             RadialMenuV2.DisableButton(RadialButton.createMission);
@@ -326,11 +326,11 @@ namespace IFSCL
             Camps.xana.utils.canSpawnMantasOnSurface = false;
             Camps.xana.utils.canSpawnTarentulas = true;
             SupercCircuitsManager.Instance.UnlockAllPanels();
-            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).SetAndRefresh(false, false);
+            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).Set(false, false);
             StoryConstantList.GetREF(StoryConstantType.routeNav_displayPowerDrain).Set(false, true);
             DamCorridorLocManager.doorLabLocked = false; // porte lab camps déverouillée
 
-            RadialMenuV2.ShowButton(RadialButton.agenda);
+            RadialMenuV2.EnableButton(RadialButton.agenda);
         }
 
         public static void StepVariant6(int stepNum, bool asDebug)
@@ -358,7 +358,7 @@ namespace IFSCL
                 case 2: BanqueSonore.FadeInMusicGroup(MusicType.crisis, 1918f);
                     
                     break;
-                case 3: DamCorridorLocManager.doorLabLocked = false; SaveGameManager.DoQuickSave(false);
+                case 3: DamCorridorLocManager.doorLabLocked = false; SaveGameManager.DoAutoSave(false);
                     break;
             }
             
@@ -371,8 +371,8 @@ namespace IFSCL
             Camps.xana.utils.canSpawnMantasOnSurface = false;
             Camps.xana.utils.canSpawnTarentulas = true;
             SupercCircuitsManager.Instance.LockAllPanels();
-            StoryConstantList.GetREF(StoryConstantType.none).SetAndSave(false, false);
-            StoryConstantList.GetREF(StoryConstantType.magLockHacked).SetIfChanged(true, false);
+            StoryConstantList.GetREF(StoryConstantType.none).Set(false, false);
+            StoryConstantList.GetREF(StoryConstantType.magLockHacked).Set(true, false);
             DamCorridorLocManager.doorLabLocked = false; // porte lab camps déverouillée
 
             RadialMenuV2.DisableButton(RadialButton.none);
@@ -386,10 +386,10 @@ namespace IFSCL
             Camps.xana.utils.canSpawnTarentulas = false;
             SupercCircuitsManager.Instance.UnlockAllPanels();
             StoryConstantList.GetREF(StoryConstantType.none).Set(false, true);
-            StoryConstantList.GetREF(StoryConstantType.cityRobot_anim_End).SetIfChanged(true, false);
+            StoryConstantList.GetREF(StoryConstantType.cityRobot_anim_End).Set(true, false);
             DamCorridorLocManager.doorLabLocked = true; // porte lab camps verrouillée
 
-            RadialMenuV2.ShowButton(RadialButton.none);
+            RadialMenuV2.EnableButton(RadialButton.none);
         }
 
         public static void InitVariant11()
@@ -398,12 +398,12 @@ namespace IFSCL
             PupitrePc.instance.manualShutdownForbidden = true;
             Camps.xana.utils.canSpawnMantasOnSurface = false;
             Camps.xana.utils.canSpawnTarentulas = true;
-            SupercCircuitsManager.Instance.ResetAllPanels();
-            StoryConstantList.GetREF(StoryConstantType.none).SetSilent(true, false);
-            StoryConstantList.GetREF(StoryConstantType.T_BattleLvl2_c_End).SetSilent(true, false);
+            SupercCircuitsManager.Instance.UnlockAllPanels();
+            StoryConstantList.GetREF(StoryConstantType.none).Set(true, false);
+            StoryConstantList.GetREF(StoryConstantType.T_BattleLvl2_c_End).Set(true, false);
             DamCorridorLocManager.doorLabLocked = true; // porte lab camps verrouillée
 
-            RadialMenuV2.HighlightButton(RadialButton.commandsList);
+            RadialMenuV2.EnableButton(RadialButton.commandsList);
         }
 
         public static void StepVariant7(int stepNum, bool asDebug)
@@ -429,7 +429,7 @@ namespace IFSCL
                 case 2: BanqueSonore.FadeInMusicGroup(MusicType.contextual, 712f);
                     
                     break;
-                case 3: DamCorridorLocManager.doorLabLocked = false; SaveGameManager.DoCheckpointSave(false);
+                case 3: DamCorridorLocManager.doorLabLocked = false; SaveGameManager.DoAutoSave(false);
                     break;
             }
             
@@ -442,11 +442,11 @@ namespace IFSCL
             Camps.xana.utils.canSpawnMantasOnSurface = true;
             Camps.xana.utils.canSpawnTarentulas = false;
             SupercCircuitsManager.Instance.LockAllPanels();
-            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).SetDeferred(true, false);
-            StoryConstantList.GetREF(StoryConstantType.thirdCave_poorZerator_totalDailyScore).SetForced(true, false);
+            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).Set(true, false);
+            StoryConstantList.GetREF(StoryConstantType.thirdCave_poorZerator_totalDailyScore).Set(true, false);
             DamCorridorLocManager.doorLabLocked = false; // porte lab camps déverouillée
 
-            RadialMenuV2.HighlightButton(RadialButton.inventory);
+            RadialMenuV2.EnableButton(RadialButton.inventory);
         }
 
         public static void InitVariant13()
@@ -456,11 +456,11 @@ namespace IFSCL
             Camps.xana.utils.canSpawnMantasOnSurface = true;
             Camps.xana.utils.canSpawnTarentulas = false;
             SupercCircuitsManager.Instance.UnlockAllPanels();
-            StoryConstantList.GetREF(StoryConstantType.none).SetForced(true, false);
-            StoryConstantList.GetREF(StoryConstantType.vcomTooLateSeeTomorrow).SetAndSave(true, false);
+            StoryConstantList.GetREF(StoryConstantType.none).Set(true, false);
+            StoryConstantList.GetREF(StoryConstantType.vcomTooLateSeeTomorrow).Set(true, false);
             DamCorridorLocManager.doorLabLocked = true; // porte lab camps verrouillée
 
-            RadialMenuV2.HighlightButton(RadialButton.agenda);
+            RadialMenuV2.EnableButton(RadialButton.agenda);
         }
 
         public static void StepVariant8(int stepNum, bool asDebug)
@@ -486,7 +486,7 @@ namespace IFSCL
                 case 2: BanqueSonore.FadeOutMusicGroup(MusicType.contextual, 1187f);
                     
                     break;
-                case 3: DamCorridorLocManager.doorLabLocked = true; SaveGameManager.DoCheckpointSave(false);
+                case 3: DamCorridorLocManager.doorLabLocked = true; SaveGameManager.DoAutoSave(false);
                     break;
             }
             
@@ -499,8 +499,8 @@ namespace IFSCL
             Camps.xana.utils.canSpawnMantasOnSurface = false;
             Camps.xana.utils.canSpawnTarentulas = true;
             SupercCircuitsManager.Instance.LockAllPanels();
-            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).SetDeferred(true, false);
-            StoryConstantList.GetREF(StoryConstantType.fastTravel_unlockWithEventList).SetOnce(false, true);
+            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).Set(true, false);
+            StoryConstantList.GetREF(StoryConstantType.fastTravel_unlockWithEventList).Set(false, true);
             DamCorridorLocManager.doorLabLocked = false; // porte lab camps déverouillée
 
             RadialMenuV2.EnableButton(RadialButton.fastTravel);
@@ -513,11 +513,11 @@ namespace IFSCL
             Camps.xana.utils.canSpawnMantasOnSurface = true;
             Camps.xana.utils.canSpawnTarentulas = true;
             SupercCircuitsManager.Instance.UnlockAllPanels();
-            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).SetAndRefresh(true, true);
-            StoryConstantList.GetREF(StoryConstantType.vcom_needToScoreInSC).SetAndSave(true, false);
+            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).Set(true, true);
+            StoryConstantList.GetREF(StoryConstantType.vcom_needToScoreInSC).Set(true, false);
             DamCorridorLocManager.doorLabLocked = false; // porte lab camps déverouillée
 
-            RadialMenuV2.HighlightButton(RadialButton.commandsList);
+            RadialMenuV2.EnableButton(RadialButton.commandsList);
         }
 
         public static void StepVariant9(int stepNum, bool asDebug)
@@ -543,7 +543,7 @@ namespace IFSCL
                 case 2: BanqueSonore.FadeOutMusicGroup(MusicType.estrangement, 960f);
                     
                     break;
-                case 3: DamCorridorLocManager.doorLabLocked = false; SaveGameManager.DoCheckpointSave(true);
+                case 3: DamCorridorLocManager.doorLabLocked = false; SaveGameManager.DoAutoSave(true);
                     break;
             }
             
@@ -572,7 +572,7 @@ namespace IFSCL
                 case 2: BanqueSonore.FadeOutMusicGroup(MusicType.safe, 1371f);
                     
                     break;
-                case 3: DamCorridorLocManager.doorLabLocked = true; SaveGameManager.DoCheckpointSave(true);
+                case 3: DamCorridorLocManager.doorLabLocked = true; SaveGameManager.DoAutoSave(true);
                     break;
             }
             
@@ -601,7 +601,7 @@ namespace IFSCL
                 case 2: BanqueSonore.FadeInMusicGroup(MusicType.tension, 838f);
                     
                     break;
-                case 3: DamCorridorLocManager.doorLabLocked = true; SaveGameManager.DoQuickSave(false);
+                case 3: DamCorridorLocManager.doorLabLocked = true; SaveGameManager.DoAutoSave(false);
                     break;
             }
             
@@ -629,7 +629,7 @@ namespace IFSCL
                 case 2: BanqueSonore.FadeInMusicGroup(MusicType.crisis, 1794f);
                     
                     break;
-                case 3: DamCorridorLocManager.doorLabLocked = false; SaveGameManager.DoQuickSave(false);
+                case 3: DamCorridorLocManager.doorLabLocked = false; SaveGameManager.DoAutoSave(false);
                     break;
             }
             
@@ -642,11 +642,11 @@ namespace IFSCL
             Camps.xana.utils.canSpawnMantasOnSurface = true;
             Camps.xana.utils.canSpawnTarentulas = false;
             SupercCircuitsManager.Instance.UnlockAllPanels();
-            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).SetDeferred(false, true);
-            StoryConstantList.GetREF(StoryConstantType.stopRetrieveDataLocked).SetSilent(true, false);
+            StoryConstantList.GetREF(StoryConstantType.cooldownChangeLocked).Set(false, true);
+            StoryConstantList.GetREF(StoryConstantType.stopRetrieveDataLocked).Set(true, false);
             DamCorridorLocManager.doorLabLocked = false; // porte lab camps déverouillée
 
-            RadialMenuV2.HighlightButton(RadialButton.inventory);
+            RadialMenuV2.EnableButton(RadialButton.inventory);
         }
 
         public static void StepVariant13(int stepNum, bool asDebug)
@@ -672,7 +672,7 @@ namespace IFSCL
                 case 2: BanqueSonore.FadeInMusicGroup(MusicType.contextual, 1599f);
                     
                     break;
-                case 3: DamCorridorLocManager.doorLabLocked = false; SaveGameManager.DoCheckpointSave(true);
+                case 3: DamCorridorLocManager.doorLabLocked = false; SaveGameManager.DoAutoSave(true);
                     break;
             }
             
@@ -684,9 +684,9 @@ namespace IFSCL
             PupitrePc.instance.manualShutdownForbidden = true;
             Camps.xana.utils.canSpawnMantasOnSurface = true;
             Camps.xana.utils.canSpawnTarentulas = true;
-            SupercCircuitsManager.Instance.ResetAllPanels();
-            StoryConstantList.GetREF(StoryConstantType.none).SetDeferred(false, false);
-            StoryConstantList.GetREF(StoryConstantType.menuCreateMission_unlock).SetOnce(true, true);
+            SupercCircuitsManager.Instance.UnlockAllPanels();
+            StoryConstantList.GetREF(StoryConstantType.none).Set(false, false);
+            StoryConstantList.GetREF(StoryConstantType.menuCreateMission_unlock).Set(true, true);
             DamCorridorLocManager.doorLabLocked = false; // porte lab camps déverouillée
 
             RadialMenuV2.EnableButton(RadialButton.inventory);
@@ -760,7 +760,7 @@ namespace IFSCL
             StoryConstantList.GetREF(StoryConstantType.storyStepReached).Set(true, false);
             DamCorridorLocManager.doorLabLocked = false; // porte lab camps déverouillée
 
-            RadialMenuV2.HighlightButton(RadialButton.inventory);
+            RadialMenuV2.EnableButton(RadialButton.inventory);
         }
 
         /// <summary>

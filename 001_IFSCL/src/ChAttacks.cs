@@ -19,11 +19,11 @@ namespace IFSCL
 				// The marker is reparented into Aelita's territory so its local position maps into
 				// that territory's coordinates on the next line.
 				OnZoneEventVirtual.GetByUUID("CH01_MONSTER_DOT").additionalTarget.transform.SetParent(VarG.aelita.GetGuide(true).GetTerritoire().transform);
-				LyokoGuide.Create("kankrelat", VarG.aelita.GetGuide(true).GetTerritoire().C(OnZoneEventVirtual.GetByUUID("CH01_MONSTER_DOT").additionalTarget.transform.localPosition), 2, false, false, false, null, null);
+				LyokoGuide.Create("kankrelat", CRDManager.C(VarG.aelita.GetGuide(true).GetTerritoire(), OnZoneEventVirtual.GetByUUID("CH01_MONSTER_DOT").additionalTarget.transform.localPosition, false), 2, false, false, false, null, null);
 				return;
 			case 2:
-				LyokoGuide.Create("frolion", VarG.aelita.C(false), 1, false, false, false, null, null);
-				LyokoGuide.Create("kankrelat", VarG.aelita.C(false), 0, false, false, false, null, null);
+				LyokoGuide.Create("frolion", CRDManager.C(VarG.aelita, false), 1, false, false, false, null, null);
+				LyokoGuide.Create("kankrelat", CRDManager.C(VarG.aelita, false), 0, false, false, false, null, null);
 				return;
 			default:
 				return;
@@ -35,7 +35,7 @@ namespace IFSCL
 			switch (ChapterManager.currentChapter.id)
 			{
 			case 2:
-				LyokoGuide.Create("frolion", VarG.foret.towerList[2].C(false), 0, false, true, false, null, null);
+				LyokoGuide.Create("frolion", CRDManager.C(VarG.foret.towerList[2], false), 0, false, true, false, null, null);
 				break;
 			case 3:
 				// Set before ActiverTourFinal, which starts the DestabilizeHealth attack that
@@ -43,8 +43,8 @@ namespace IFSCL
 				TowerAttack.nextHealthDestabilize = "odd";
 				Camps.xana.EnableXana();
 				Camps.xana.ActiverTourFinal(VarG.montagne.towerList[1], false, TowerAttackType.DestabilizeHealth,null);
-				LyokoGuide.Create("kankrelat", Ch03_Steps.towerN.GetTerritoire().towerList[0].C(false), 1, false, true, false, null, null);
-				LyokoGuide.Create("frolion", Ch03_Steps.towerN.GetTerritoire().towerList[9].C(false), 0, false, true, false, null, null);
+				LyokoGuide.Create("kankrelat", CRDManager.C(Ch03_Steps.towerN.GetTerritoire().towerList[0], false), 1, false, true, false, null, null);
+				LyokoGuide.Create("frolion", CRDManager.C(Ch03_Steps.towerN.GetTerritoire().towerList[9], false), 0, false, true, false, null, null);
 				ProgramsF.GetA_SC<PrgMonoscan>().DisplayTower(VarG.montagne.towerList[1],false, global::Camp.XANA);
 				// A missing scanner or scanographe is reported instead of aborting; the monsters
 				// and tower above are already set up.
@@ -64,20 +64,20 @@ namespace IFSCL
 				Tour tour = VarG.desert.towerList[9];
 				if (!VarG.aelita.IsVirt())
 				{
-					LyokoGuide.Create("aelita", tour.C(false), 0, false, true, false, null, null);
+					LyokoGuide.Create("aelita", CRDManager.C(tour, false), 0, false, true, false, null, null);
 				}
 				else
 				{
 					VarG.aelita.GetGuide(true).DirectTeleport(tour.GetTerritoire(), tour, default(Vector3), true);
 				}
-				LyokoGuide.Create("kankrelat", tour.GetTerritoire().towerList[1].C(false), 1, false, true, false, null, null);
-				LyokoGuide.Create("frolion", tour.GetTerritoire().towerList[6].C(false), 1, false, true, false, null, null);
+				LyokoGuide.Create("kankrelat", CRDManager.C(tour.GetTerritoire().towerList[1], false), 1, false, true, false, null, null);
+				LyokoGuide.Create("frolion", CRDManager.C(tour.GetTerritoire().towerList[6], false), 1, false, true, false, null, null);
 				// The bus attack starts only when XANA has no activated tower yet, so a second
 				// call does not stack attacks.
 				if (!Camps.xana.HasActivatedTower_In(VarG.scLyoko))
 				{
 					VarG.aelita.GetGuide(true).DirectTeleport(VarG.desert, VarG.desert.towerList[9], default(Vector3), true);
-					LyokoGuide.Create("frolion", VarG.desert.towerList[9].C(false), 1, false, true, false, null, null);
+					LyokoGuide.Create("frolion", CRDManager.C(VarG.desert.towerList[9], false), 1, false, true, false, null, null);
 					Camps.xana.ActiverTourFinal(VarG.desert.towerList[2], false, TowerAttackType.SuicideAutobus, null);
 					VarG.odd.LinkToRealMapItem(RealMapItem.attackTarget);
 					VarG.ulrich.LinkToRealMapItem(RealMapItem.attackTarget);

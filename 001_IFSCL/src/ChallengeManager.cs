@@ -46,7 +46,7 @@ namespace IFSCL
 				yield return new WaitForSecondsRealtime(0.1f);
 			}
 			// Declining passes null, so the game simply continues.
-			PopupManager.DisplayYesNo(TypePopup.simpleYesNo, "allChallengesCompleted_offer", () => Results.CallGameEnded("allChallengesCompleted", true, ResultType.Win), null, LocationProperty.Neutral);
+			PopupManager.DisplayYesNo(TypePopup.simpleYesNo, "allChallengesCompleted_offer", () => Results.CallGameEnded("allChallengesCompleted", true, ResultType.Win), null, LocationProperty.none);
 		}
 	}
 }

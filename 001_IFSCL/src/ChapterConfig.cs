@@ -190,7 +190,7 @@ namespace IFSCL
                     // restricted to, only when the entry marks them not installed.
                     foreach (ProgramConfigObject p in contentPrg)
                     {
-                        if (ProgramConfigREF.GetByEnum(p.nom).uninstallable && ProgramConfigREF.GetByEnum(p.nom).group == ProgramGroup.zBase)
+                        if (ProgramConfigREF.GetByEnum(p.nom).uninstallable && ProgramConfigREF.GetByEnum(p.nom).group == ProgramGroup.none)
                         {
                             foreach (OSTarget item in ProgramConfigREF.GetByEnum(p.nom).GetOsRestriction_AsArray())
                             {
@@ -205,14 +205,14 @@ namespace IFSCL
                     // play no part here.
                     foreach (ProgramConfigREF p in ProgramConfigList.listeLoaded.content)
                     {
-                        if (p.uninstallable && p.group != ProgramGroup.zBase)
+                        if (p.uninstallable && p.group != ProgramGroup.none)
                         {
                             if (
-                                    (p.group == ProgramGroup.zCarthage && carthageDiscovered == BoolConfig.False) ||
-                                    (p.group == ProgramGroup.zSkid && skidDiscovered == BoolConfig.False) ||
-                                    (p.group == ProgramGroup.zReplika && energyzeDiscovered == BoolConfig.False) ||
-                                    (p.group == ProgramGroup.zOverv && overvDiscovered == BoolConfig.False) ||
-                                    (p.group == ProgramGroup.zVbuild && vbuildDiscovered == BoolConfig.False)
+                                    (p.group == ProgramGroup.carthage && carthageDiscovered == BoolConfig.False) ||
+                                    (p.group == ProgramGroup.skid && skidDiscovered == BoolConfig.False) ||
+                                    (p.group == ProgramGroup.energyze && energyzeDiscovered == BoolConfig.False) ||
+                                    (p.group == ProgramGroup.overv && overvDiscovered == BoolConfig.False) ||
+                                    (p.group == ProgramGroup.vbuild && vbuildDiscovered == BoolConfig.False)
                                     )
                             {
                                 foreach (OSTarget item in p.GetOsRestriction_AsArray())
@@ -233,10 +233,10 @@ namespace IFSCL
             }
 
             //pour la carte
-            LocationPropertyInfo.ForgetWorld(WorldType.NO_VIRTUAL_WORLD2S);
+            LocationPropertyInfo.ForgetWorld(WorldType.virtualWorld);
             //eviter l'obligation du besoin d'avoir a pas avoir a etre sur le deuxieme chapitre pour jouer le cli 2 indépendamment
             if (id == 1)
-                LocationPropertyInfo.ForgetWorld(WorldType.Sector3Ed);
+                LocationPropertyInfo.ForgetWorld(WorldType.frontiere);
 
             LyokoGuerrierUtils.ResetAllRevirtTimes();
 

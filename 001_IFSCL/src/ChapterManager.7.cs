@@ -11,7 +11,7 @@ namespace IFSCL {
 		/// Fire-and-forget async void: callers cannot await completion, and an exception thrown
 		/// after the first await is not returned to the caller.
 		/// </summary>
-		public static async void CallStepAndWaitLoad (ChapterConfig _chapter, int stepNum, bool asDebug = false, bool autoFadeOut = true, FadeType _fadeType = FadeType.BlackLines) {
+		public static async void CallStepAndWaitLoad (ChapterConfig _chapter, int stepNum, bool asDebug = false, bool autoFadeOut = true, FadeType _fadeType = FadeType.Dark) {
 			bool isWaitingLoad;
 			CallStep (_chapter, stepNum, asDebug, true, false);
 			isWaitingLoad = true;

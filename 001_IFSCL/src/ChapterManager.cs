@@ -15,6 +15,15 @@ namespace IFSCL
         public static bool hasConfig_beenCalled;
         public static StepContainer[] stepContainers;
 
+        // The step reached, -1 before the first one; the step kept from a save for after the
+        // loading screen (-1 for none); the last chapter id set; the last step number asked for
+        // (a repeat of it is dropped by CallStep).
+        public static int currentStep = -1;
+        public static int loadWithPreLoadedStep = -1;
+        public static int latestChapterPlayed = 1;
+        public static bool lwCanEndUpInFrontier = false;
+        private static int lastCallStepCheck = -1;
+
         public void Awake()
         {
             instance = this;
@@ -25,15 +34,15 @@ namespace IFSCL
         /// </summary>
         public static void SetStepContainers(int chID)
         {
-            stepContainers = OverScene.Get(chID).stepContainers;
+            stepContainers = RealWorld.OverScene.GetBySceneName(chID).stepContainers;
         }
 
         public static void UpdateRainSolo()
         {
             if (currentChapter != null)
             {
-                if (VarG.gameMode == GameMode.Play)
-                    SceneLoadManager.LoadSceneAddictive_async(SceneNaming.RainWorld(currentChapter.id.ToString()));
+                if (VarG.gameMode == GameMode.Custom)
+                    SceneLoadManager.CallOverScene("Ch" + string.Format("{0:00}", currentChapter.id), false);
                 else
                     Debug.LogError("This method should only be called in Rain World");
             }
@@ -43,8 +52,8 @@ namespace IFSCL
         {
             if (currentChapter != null)
             {
-                if (VarG.gameMode == GameMode.GameMap)
-                    SceneLoadManager.LoadSceneSingle_async(SceneNaming.GMaps(currentChapter.id.ToString()));
+                if (VarG.gameMode == GameMode.Story)
+                    SceneLoadManager.CallOverScene("Ch" + string.Format("{0:00}", currentChapter.id), false);
                 else
                     Debug.LogError("This method should only be called in Game Map");
             }
@@ -56,7 +65,7 @@ namespace IFSCL
         /// </summary>
         public static void StartChapter(bool asDebug, FadeType _fadeType = FadeType.None)
         {
-            if (VarG.gameMode != GameMode.GameMap)
+            if (VarG.gameMode != GameMode.Story)
             {
                 Debug.LogWarning("The Play Game Mode should be run before a StartChapter");
                 return;
@@ -73,7 +82,7 @@ namespace IFSCL
                 {
                     EventResultAction[] results = GetStep(currentStep + 1).eventResults;
                     for (int i = 0; i < results.Length; i++)
-                        if (results[i].resultType == EventResult.FadeInOut)
+                        if (results[i].resultType == EventResult.callCT)
                         {
                             _fadeType = FadeType.Dark;
                             break;
@@ -88,7 +97,7 @@ namespace IFSCL
                 if (currentStep + 1 == 0)
                     FadeManager.instance.DoFadeIn(_fadeType, 1f / VarG.VideoSpeed, delegate { CallStep(currentChapter, currentStep + 1, asDebug, true); });
                 else
-                    FadeManager.instance.DoFadeInOut(_fadeType, 1f / VarG.VideoSpeed, delegate { CallStep(currentChapter, currentStep + 1, asDebug, true); });
+                    FadeManager.instance.DoFadeIn(_fadeType, 1f / VarG.VideoSpeed, delegate { CallStep(currentChapter, currentStep + 1, asDebug, true); });
             }
             else
                 CallStep(currentChapter, currentStep + 1, asDebug, true);
@@ -128,7 +137,7 @@ namespace IFSCL
                 if (currentStep + 0 == 0)
                     FadeManager.instance.DoFadeIn(_fadeType, 1f / VarG.VideoSpeed, delegate { CallStep(currentChapter, currentStep + 1, asDebug, true); });
                 else
-                    FadeManager.instance.DoFadeInOut(_fadeType, 1f / VarG.VideoSpeed, delegate { CallStep(currentChapter, currentStep + 1, asDebug, true); });
+                    FadeManager.instance.DoFadeIn(_fadeType, 1f / VarG.VideoSpeed, delegate { CallStep(currentChapter, currentStep + 1, asDebug, true); });
             }
             else
                 CallStep(currentChapter, currentStep + 1, asDebug, true);
@@ -155,8 +164,8 @@ namespace IFSCL
         {
             if (currentChapter != null)
             {
-                if (VarG.gameMode == GameMode.Combat)
-                    SceneLoadManager.LoadSceneAddictive_async(SceneNaming.Combats(currentChapter.id.ToString()));
+                if (VarG.gameMode == GameMode.Custom)
+                    SceneLoadManager.CallOverScene("Ch" + string.Format("{0:00}", currentChapter.id), false);
                 else
                     Debug.LogError("This method should only be called in Combat");
             }
@@ -169,7 +178,7 @@ namespace IFSCL
         /// </summary>
         public static void SetGameMode_AndChapter(int _IDchapter)
         {
-            VarG.SetGameMode(GameMode.GameMap);
+            VarG.SetGameMode(GameMode.Story);
             Debug.Log("Chapter Manager Setting current Chapter as Chapter " + _IDchapter);
             currentChapter = ChapterConfig.Get(_IDchapter);
             latestChapterPlayed = _IDchapter;
@@ -178,9 +187,9 @@ namespace IFSCL
         //- for MODDING tool
         public static void SetGameMode_AndPluginChapter(int _IDchapter)
         {
-            VarG.SetGameMode(GameMode.Play);
+            VarG.SetGameMode(GameMode.Story);
             Debug.Log("Chapter Manager Setting current Chapter as Chapter " + _IDchapter);
-            currentChapter = ChapterConfig.GetPlugin(_IDchapter);
+            currentChapter = ChapterConfig.Get(_IDchapter);
             latestChapterPlayed = _IDchapter;
         }
 
@@ -188,15 +197,15 @@ namespace IFSCL
         {
             VarG.SetGameMode(GameMode.Custom);
             Debug.Log("Chapter Manager Setting current Chapter as Chapter " + _IDchapter);
-            currentChapter = ChapterConfig.GetPlugin(_IDchapter);
+            currentChapter = ChapterConfig.Get(_IDchapter);
             latestChapterPlayed = _IDchapter;
         }
 
         public static void SetGameMode_AndCombatChapter(int _IDchapter)
         {
-            VarG.SetGameMode(GameMode.Combat);
+            VarG.SetGameMode(GameMode.Custom);
             Debug.Log("Chapter Manager Setting current Chapter as Chapter " + _IDchapter);
-            currentChapter = ChapterConfig.GetPlugin(_IDchapter);
+            currentChapter = ChapterConfig.Get(_IDchapter);
             latestChapterPlayed = _IDchapter;
         }
 
@@ -264,6 +273,25 @@ namespace IFSCL
             }
             else
                 Next(stepNum, asDebug, callStepParameters, fromSave);
+        }
+
+        /// <summary>
+        /// Runs the step asked for once the chapter's config is loaded: records it as the last
+        /// step asked for, finds its container (a missing one is reported and nothing runs) and
+        /// hands it to AfterCall; a step lower than the previous one counts as a rollback.
+        /// </summary>
+        static void Next(int stepNum, bool asDebug, bool callStepParameters, bool fromSave)
+        {
+            Debug.Log("Call step " + stepNum);
+            bool hasRollbackStep = stepNum < lastCallStepCheck;
+            lastCallStepCheck = stepNum;
+            StepContainer chosenContainer = GetStep(stepNum);
+            if (chosenContainer == null)
+            {
+                MSG.AffDebugInfo("Step " + stepNum + " not found in chapter " + currentChapter.id);
+                return;
+            }
+            AfterCall(chosenContainer, stepNum, currentChapter.id, asDebug, callStepParameters, fromSave, hasRollbackStep);
         }
 
         static void AfterCall(StepContainer chosenContainer, int stepNum, int chID, bool asDebug, bool callParameters = true, bool fromSave = false, bool hasRollbackStep = false)

@@ -79,6 +79,11 @@ namespace IFSCL
 		policemanB,
 		policewoman,
 		policewomanB,
-		vendeuse
+		vendeuse,
+		// Names the real-world files use, written from their callers (helper realworld).
+		cB_Null, foxy, gris, gris2, kefir, laurent, lo_heros_erreurDeDonnees, steve, time, tremblay, woody,
+		// Carthage-only characters that RealWorldCanvas.IsCharacterCarthageOnly names, written from its caller (helper ui2).
+		teddy, epictetus, stolz, guy, link, luther
+
 	}
 }

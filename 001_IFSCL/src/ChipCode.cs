@@ -84,11 +84,11 @@ namespace IFSCL
                     {
                         loadNewChipCC = GameScene.Instance.StartCoroutine(LoadNewChipRoutine());
                     }
-                    ProgramsF.GetA_SC<PrgVMap>(false).graph.OnChipChange();
+                    ProgramsF.GetA_SC<PrgVMap>().graph.OnChipChange();
                 }
                 else
                 {
-                    ProgramsF.GetA_SC<PrgVMap>(false).graph.rawLocator.UpdateChipStates();
+                    ProgramsF.GetA_SC<PrgVMap>().graph.rawLocator.UpdateChipStates();
                 }
 
                 if (AbstractVirtualWorld.instance)

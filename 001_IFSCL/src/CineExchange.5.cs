@@ -12,6 +12,30 @@ namespace IFSCL
 	[CreateAssetMenu(fileName = "cEX_", menuName = "Evdevo/Cine Exchange")]
 	public partial class CineExchange : ScriptableObject
 	{
+		/// <summary>
+		/// The exchange named (with or without its "cEX_" prefix); a missing one is reported and
+		/// the default exchange is given instead, or null when there is none.
+		/// </summary>
+		public static CineExchange Get(string _NAME)
+		{
+			foreach (CineExchange suspect in cineExchangeListe)
+			{
+				if (suspect.name == "cEX_" + _NAME || suspect.name == _NAME)
+				{
+					return suspect;
+				}
+			}
+			MSG.AffCriticalInfo("Error - CineExchange '" + _NAME + "' not found");
+			foreach (CineExchange suspect in cineExchangeListe)
+			{
+				if (suspect.name == "cEX_default" || suspect.name == "default")
+				{
+					return suspect;
+				}
+			}
+			return null;
+		}
+
 		public static async Task Task_LOAD(UnityAction callback)
 		{
 			if (Application.isEditor && DebugLogList.logBeforeSceneLoad)

@@ -14,7 +14,6 @@ namespace IFSCL
 	/// The create menu lets new exchange assets be made in the editor; the "cEX_" prefix is only
 	/// the default file name.
 	/// </summary>
-	[Serializable, CreateAssetMenu(fileName = "cEX_", menuName = "Evdevo/Cine Exchange")]
 	public partial class CineExchange : ScriptableObject
 	{
 		/// <summary>

@@ -8,7 +8,7 @@ namespace IFSCL
         /// <summary>
         /// Terminal stays open by default; an empty array closes every program.
         /// </summary>
-        public ProgramConfigName[] excludes = new ProgramConfigName[] { ProgramConfigName.Terminal };
+        public ProgramConfigName[] excludes = new ProgramConfigName[] { ProgramConfigName.terminal };
 
         public void Execution()
         {

@@ -1,4 +1,3 @@
-using IFSCL.Characters;
 using LyokoAPI;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,3 @@
-using IFSCL.Core.BubbleThoughts;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.Skid;
@@ -48,27 +47,27 @@ namespace IFSCL
                     return true;
                 case "parefeu":
                 case "firewall":
-                    // On any OS other than Wanadoo, or when the firewall is not installed, the
+                    // On any OS other than SC, or when the firewall is not installed, the
                     // method returns false so the terminal treats the command as unknown.
-                    if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Wanadoo || !ProgramsF.GetAByOS<PrgFirewall>(OSTarget.Wanadoo).installed)
+                    if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC || !ProgramsF.GetAByOS<PrgFirewall>(OSTarget.SC).installed)
                         return false;
-                    ProgramsF.GetAByOS<PrgFirewall>(OSTarget.Wanadoo).Execution(true, false);
+                    ProgramsF.GetAByOS<PrgFirewall>(OSTarget.SC).Execution(true, false);
                     return true;
                 case "legend.min":
                 case "legende.min":
                 case "legend(min)":
                 case "legende(min)":
-                    if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Wanadoo)
+                    if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC)
                         return false;
-                    ProgramsF.GetAByOS<PrgLegend>(OSTarget.Wanadoo).Minimiser(true);
+                    ProgramsF.GetAByOS<PrgLegend>(OSTarget.SC).Minimiser(true);
                     return true;
                 case "legend.max":
                 case "legende.max":
                 case "legend(max)":
                 case "legende(max)":
-                    if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Wanadoo)
+                    if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC)
                         return false;
-                    ProgramsF.GetAByOS<PrgLegend>(OSTarget.Wanadoo).Maximiser(true);
+                    ProgramsF.GetAByOS<PrgLegend>(OSTarget.SC).Maximiser(true);
                     return true;
             }
 
@@ -251,39 +250,39 @@ namespace IFSCL
                 case "buildcodes":
                     // Whiteboard commands go by the closest OS, unlike most others here, which use
                     // the OS currently in use.
-                    if (Pupitre.GetClosestOs() != OSTarget.Wanadoo)
+                    if (Pupitre.GetClosestOs() != OSTarget.SC)
                         return false;
-                    if (!ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.Wanadoo).installed)
+                    if (!ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.SC).installed)
                         return false;
                     // With no argument the whiteboard toggles. With one argument it selects that
                     // sector, but only while the window is open and the name resolves to a
                     // sector-type territory. Longer forms are still reported as handled.
                     if (parts.Length == 1)
                     {
-                        ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.Wanadoo).ExecuteOrClose();
+                        ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.SC).ExecuteOrClose();
                     }
                     else if (parts.Length == 2)
                     {
-                        if (!ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.Wanadoo).IsOpen(false))
+                        if (!ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.SC).IsOpen(false))
                             GestionnaireProcedures.Msg_pas_init_sansNom();
-                        else if (Territoire.IsATerritoire(arg1, true, true) && Territoire.GetByName(arg1).tType == TerritoireType.sector)
-                            ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.Wanadoo).SelectSector(Territoire.GetByName(arg1));
+                        else if (Territoire.IsATerritoire(arg1, true, true) && Territoire.GetByName(arg1).tType == TerritoireType.surface)
+                            ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.SC).SelectSector(Territoire.GetByName(arg1));
                         else
                             MSG.Aff("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                     }
                     return true;
                 case "energystat":
                 case "energiestat":
-                    if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Wanadoo)
+                    if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC)
                         return false;
                     // The program's own min/max handling gets first chance at the argument.
                     // Otherwise only the bare name toggles the window, and any other argument
                     // returns false.
-                    if (ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.Wanadoo).OnCmd_MinMax(arg1, parts.Length))
+                    if (ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).OnCmd_MinMax(arg1, parts.Length))
                         return true;
                     if (parts.Length == 1)
                     {
-                        ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.Wanadoo).ExecuteOrClose();
+                        ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).ExecuteOrClose();
                         return true;
                     }
                     return false;
@@ -350,13 +349,13 @@ namespace IFSCL
         }
 
         /// <summary>
-        /// Key bindings can only be changed from the Wanadoo interface; elsewhere a warning popup
+        /// Key bindings can only be changed from the SC interface; elsewhere a warning popup
         /// is shown and nothing is stored. An empty keyCommand is what "f.clear" stores for the
         /// key.
         /// </summary>
         private static void ConfigureFKey(int key, string keyCommand)
         {
-            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Wanadoo)
+            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC)
             {
                 PopupManager.DisplayWarning(TypePopup.impossibleInfo, MSG.GetPopupSentence("unavailableOnInterface"), null, null);
                 return;

@@ -68,13 +68,13 @@ namespace IFSCL
             {
                 // Command entries open the readme in command mode and every other category opens
                 // the help mode; the category is selected only after the overlay is switched.
-                if (readmeCatLinked == ReadmeCat._1_Command)
+                if (readmeCatLinked == ReadmeCat.cmdList)
                 {
-                    ReadmeOverlay.TrySwitchDisplay(origin: ReadmeCallOrigin.objectiveBar_toCMD, doToggle: false);
+                    ReadmeOverlay.TrySwitchDisplay(ReadmeCallOrigin.objectiveBar_toCMD, false);
                 }
                 else
                 {
-                    ReadmeOverlay.TrySwitchDisplay(origin: ReadmeCallOrigin.objectiveBar_toHelp, doToggle: false);
+                    ReadmeOverlay.TrySwitchDisplay(ReadmeCallOrigin.objectiveBar_toHelp, false);
                 }
 
                 ReadmeOverlay.Instance.SelectCategory(readmeCatLinked);

@@ -13,7 +13,7 @@ namespace IFSCL
 			character = _nm;
 			// The countdown's end callback captures _lg, so WakeUp always acts on the guerrier
 			// given at construction.
-			unconsciousCU = CountdownUnit.CreateNew("unconscious_" + character.ToString(), null, delegate
+			unconsciousCU = CountdownUnit.CreateNew("unconscious_" + character.ToString(), _display: null, delegate
 			{
 				WakeUp(_lg);
 			});
@@ -53,7 +53,7 @@ namespace IFSCL
 			unconsciousCU.Stop();
 			if (lw.IsVirt())
 			{
-				ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.VirtMultiTask).OnLwWakeUp(lw);
+				ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.SC).OnLwWakeUp(lw);
 				lw.GetGuide(true).OnWakeUp();
 			}
 			if (!lw.IsVirt() && lw.realGuide != null)

@@ -24,7 +24,7 @@ namespace IFSCL
         {
             // Resetting the cached location makes the next Update re-run DoUpdate with the new
             // settings even if the camera has not moved.
-            latestLoc = LocationProperty.unknown;
+            latestLoc = LocationProperty.none;
         }
 
         private void OnValidate()
@@ -58,7 +58,7 @@ namespace IFSCL
                 
             // Forgetting the location makes the next Update after re-enabling apply the current
             // camera location again.
-            latestLoc    = LocationProperty.unknown;
+            latestLoc    = LocationProperty.none;
         }
 
         void Update()

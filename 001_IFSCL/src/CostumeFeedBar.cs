@@ -1,3 +1,5 @@
+using IFSCL;
+using IFSCL.Programs;
 using DG.Tweening;
 using TMPro;
 using UnityEngine;

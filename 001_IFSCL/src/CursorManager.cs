@@ -168,9 +168,9 @@ namespace IFSCL
 
                 if (Pupitre.IsUsingInterfaceCam())
                 {
-                    // With the symbiote OS and the reboot filter on, the cursor is unlocked but
+                    // With the SC OS and the reboot filter on, the cursor is unlocked but
                     // hidden, and no cursor image is set.
-                    if (Pupitre.GetCurrentlyUsedOS() == OSTarget.symbiote && PupitreSc.instance.IsRebootFilterOn())
+                    if (Pupitre.GetCurrentlyUsedOS() == OSTarget.SC && PupitreSc.instance.IsRebootFilterOn())
                     {
                         DebugLogList.LogCursor("Turn to InvisibleCursor");
                         Cursor.lockState = CursorLockMode.None;
@@ -284,9 +284,9 @@ namespace IFSCL
 
         public static void Set_Default()
         {
-            // The zennox and zerator OS targets use the pc_ image set; every other OS, including
+            // The PC_J and LP OS targets use the pc_ image set; every other OS, including
             // when no OS is in use, gets the blue set.
-            if (Pupitre.GetCurrentlyUsedOS() == OSTarget.zennox || Pupitre.GetCurrentlyUsedOS() == OSTarget.zerator)
+            if (Pupitre.GetCurrentlyUsedOS() == OSTarget.PC_J || Pupitre.GetCurrentlyUsedOS() == OSTarget.LP)
                 Cursor.SetCursor(CursorData.instance.pc_default, Vector2.zero, CursorMode.Auto);
             else
                 Cursor.SetCursor(CursorData.instance.default_Blue, Vector2.zero, CursorMode.Auto);
@@ -298,7 +298,7 @@ namespace IFSCL
         /// </summary>
         public static void Set_DefaultHold()
         {
-            if (Pupitre.GetCurrentlyUsedOS() == OSTarget.zennox || Pupitre.GetCurrentlyUsedOS() == OSTarget.zerator)
+            if (Pupitre.GetCurrentlyUsedOS() == OSTarget.PC_J || Pupitre.GetCurrentlyUsedOS() == OSTarget.LP)
                 Cursor.SetCursor(CursorData.instance.pc_defaultHold, Vector2.zero, CursorMode.Auto);
             else
                 Cursor.SetCursor(CursorData.instance.default_BlueHold, Vector2.zero, CursorMode.Auto);
@@ -306,7 +306,7 @@ namespace IFSCL
 
         public static void Set_DefaultOrange()
         {
-            if (Pupitre.GetCurrentlyUsedOS() == OSTarget.zennox || Pupitre.GetCurrentlyUsedOS() == OSTarget.zerator)
+            if (Pupitre.GetCurrentlyUsedOS() == OSTarget.PC_J || Pupitre.GetCurrentlyUsedOS() == OSTarget.LP)
                 Cursor.SetCursor(CursorData.instance.pc_default_Orange, Vector2.zero, CursorMode.Auto);
             else
                 Cursor.SetCursor(CursorData.instance.default_Orange, Vector2.zero, CursorMode.Auto);
@@ -315,7 +315,7 @@ namespace IFSCL
 
         public static void Set_Map()
         {
-            if (Pupitre.GetCurrentlyUsedOS() == OSTarget.zennox || Pupitre.GetCurrentlyUsedOS() == OSTarget.zerator)
+            if (Pupitre.GetCurrentlyUsedOS() == OSTarget.PC_J || Pupitre.GetCurrentlyUsedOS() == OSTarget.LP)
                 Cursor.SetCursor(CursorData.instance.pc_map, Vector2.zero, CursorMode.Auto);
             else
                 Cursor.SetCursor(CursorData.instance.map, Vector2.zero, CursorMode.Auto);
@@ -328,7 +328,7 @@ namespace IFSCL
         /// </summary>
         public static void Set_MapHold()
         {
-            if (Pupitre.GetCurrentlyUsedOS() == OSTarget.zennox || Pupitre.GetCurrentlyUsedOS() == OSTarget.zerator)
+            if (Pupitre.GetCurrentlyUsedOS() == OSTarget.PC_J || Pupitre.GetCurrentlyUsedOS() == OSTarget.LP)
                 Cursor.SetCursor(CursorData.instance.pc_mapHold, Vector2.zero, CursorMode.Auto);
             else
                 Cursor.SetCursor(CursorData.instance.mapHold, Vector2.zero, CursorMode.Auto);

@@ -209,7 +209,7 @@ namespace IFSCL
                     {
                         // A missing name is reported and skipped, so one absent portrait does not
                         // stop the rest of the list.
-                        HandleError($"Could not find a portrait asset by the name {pNameSp} loading from Assets[\"{pNameSp}.asset\"] or Resources[\"UiPortraits/{pNameSp}\"]");
+                        Debug.LogError($"Could not find a portrait asset by the name {pNameSp} loading from Assets[\"{pNameSp}.asset\"] or Resources[\"UiPortraits/{pNameSp}\"]");
                         i++;
                         continue;
                     }
@@ -222,6 +222,30 @@ namespace IFSCL
         public static void Load_Portraits_NonPlaying()
         {
             int num = uiCutscenePortraits.Count;
+        }
+
+        /// <summary>
+        /// A cutscene portrait by its key ("chara_costume", "ph_phone"); the outline sprite is the
+        /// same key with "_outline". Keys are looked up lower-cased, as InitSprites stores them.
+        /// A missing key is reported and gives null.
+        /// </summary>
+        public static Sprite GetByKey_CutscenePortrait(string key, bool outline = false)
+        {
+            string fullKey = (outline ? key + "_outline" : key).ToLower();
+            if (uiCutscenePortraits.TryGetValue(fullKey, out Sprite sp))
+            {
+                return sp;
+            }
+            MSG.AffCriticalInfo(fullKey + " not found in DataLoader");
+            return null;
+        }
+
+        /// <summary>
+        /// The portrait of a Lyoko warrior in the costume it wears.
+        /// </summary>
+        public static Sprite GetByKey_CutscenePortrait(LyokoGuerrier lg, bool outline = false)
+        {
+            return GetByKey_CutscenePortrait(lg.character + "_" + lg.lyokoCostume, outline);
         }
     }
 }

@@ -2,7 +2,6 @@ using Sirenix.OdinInspector;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using LogType = IFSCL.CommonAPI.LogType;
 
 namespace IFSCL {
     /// <summary>

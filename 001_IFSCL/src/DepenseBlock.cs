@@ -78,15 +78,15 @@ namespace IFSCL
 
         public void SetAsRed()
         {
-            detailTXT.color = ProgramsF.GetAByOS<PrgEnergieStat>().graph.lightRed;
-            detailBg.color = ProgramsF.GetAByOS<PrgEnergieStat>().graph.darkRed;
+            detailTXT.color = ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.lightRed;
+            detailBg.color = ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.darkRed;
             isRed = true;
         }
 
         public void SetAsGreen()
         {
-            detailTXT.color = ProgramsF.GetAByOS<PrgEnergieStat>().graph.lightGreen;
-            detailBg.color = ProgramsF.GetAByOS<PrgEnergieStat>().graph.darkGreen;
+            detailTXT.color = ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.lightGreen;
+            detailBg.color = ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.darkGreen;
             isRed = false;
         }
 
@@ -99,7 +99,7 @@ namespace IFSCL
 
             // The panel content is rebuilt first and then this row, so both pick up the new height
             // straight away.
-            LayoutRebuilder.ForceRebuildLayoutImmediate(ProgramsF.GetAByOS<PrgEnergieStat>().graph.overblock.blockContent.GetComponent<RectTransform>());
+            LayoutRebuilder.ForceRebuildLayoutImmediate(ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.overblock.blockContent.GetComponent<RectTransform>());
             LayoutRebuilder.ForceRebuildLayoutImmediate(GetComponent<RectTransform>());
         }
 
@@ -114,7 +114,7 @@ namespace IFSCL
             // the empty collapsed text.
             UpdateInfo();
 
-            LayoutRebuilder.ForceRebuildLayoutImmediate(ProgramsF.GetAByOS<PrgEnergieStat>().graph.overblock.blockContent.GetComponent<RectTransform>());
+            LayoutRebuilder.ForceRebuildLayoutImmediate(ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.overblock.blockContent.GetComponent<RectTransform>());
             LayoutRebuilder.ForceRebuildLayoutImmediate(GetComponent<RectTransform>());
         }
 
@@ -165,7 +165,7 @@ namespace IFSCL
             //CHECK Taille
             if (detailViewport.activeSelf && tempDetailContent != detailContent)
             {
-                LayoutRebuilder.ForceRebuildLayoutImmediate(ProgramsF.GetAByOS<PrgEnergieStat>().graph.overblock.blockContent.GetComponent<RectTransform>());
+                LayoutRebuilder.ForceRebuildLayoutImmediate(ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.overblock.blockContent.GetComponent<RectTransform>());
                 LayoutRebuilder.ForceRebuildLayoutImmediate(GetComponent<RectTransform>());
             }
 
@@ -178,9 +178,9 @@ namespace IFSCL
 
                 energyTotalTXT.text = "-";
 
-                nomTXT.color = ProgramsF.GetAByOS<PrgEnergieStat>().graph.blue;
-                tab.color = ProgramsF.GetAByOS<PrgEnergieStat>().graph.blue;
-                energyTotalTXT.color = ProgramsF.GetAByOS<PrgEnergieStat>().graph.blue;
+                nomTXT.color = ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.blue;
+                tab.color = ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.blue;
+                energyTotalTXT.color = ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.blue;
             }
             else
             {
@@ -188,15 +188,15 @@ namespace IFSCL
                 {
                     // The red colours come from the console_W10 instance of PrgEnergieStat, while
                     // every other colour uses the default lookup.
-                    nomTXT.color = ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.console_W10).graph.red;
-                    tab.color = ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.console_W10).graph.red;
-                    energyTotalTXT.color = ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.console_W10).graph.red;
+                    nomTXT.color = ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.red;
+                    tab.color = ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.red;
+                    energyTotalTXT.color = ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.red;
                 }
                 else
                 {
-                    nomTXT.color = ProgramsF.GetAByOS<PrgEnergieStat>().graph.green;
-                    tab.color = ProgramsF.GetAByOS<PrgEnergieStat>().graph.green;
-                    energyTotalTXT.color = ProgramsF.GetAByOS<PrgEnergieStat>().graph.green;
+                    nomTXT.color = ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.green;
+                    tab.color = ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.green;
+                    energyTotalTXT.color = ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.green;
                 }
 
                 energyTotalTXT.text = "-" + heighestCampEnergy;
@@ -216,7 +216,7 @@ namespace IFSCL
             if (heighestCampEnergy != previousTotal && previousTotal != -1)
             {
                 //graphTrigger
-                ProgramsF.GetAByOS<PrgEnergieStat>().graph.Anm_ForceRebuild();
+                ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).graph.Anm_ForceRebuild();
             }
 
             previousTotal = heighestCampEnergy;
@@ -236,7 +236,7 @@ namespace IFSCL
                     case DepenseType.navskid:
                     case DepenseType.garageSkid:
                     case DepenseType.skidTeleport:
-                        if (ProgramsF.GetAByOS<PrgSkidControl>().installed == true)
+                        if (ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).installed == true)
                         { gameObject.SetActive(onOff); }
                         else
                         { gameObject.SetActive(false); }
@@ -244,7 +244,7 @@ namespace IFSCL
 
                     //gérés depuis PSOvervehicule
                     case DepenseType.overvehicule:
-                        if (ProgramsF.GetAByOS<PrgOvervehicule>().installed == true)
+                        if (ProgramsF.GetAByOS<PrgOvervehicule>(OSTarget.SC).installed == true)
                         { gameObject.SetActive(onOff); }
                         else
                         { gameObject.SetActive(false); }
@@ -284,7 +284,7 @@ namespace IFSCL
                     case DepenseType.metascan:
                         // The metascan row shows if any one of the three scan programs is
                         // installed.
-                        if (ProgramsF.GetAByOS<PrgMonoscan>().installed == true ||
+                        if (ProgramsF.GetAByOS<PrgMonoscan>(OSTarget.SC).installed == true ||
                             ProgramsF.GetA_SC<PrgSuperscan>().installed == true ||
                             ProgramsF.GetA_SC<PrgHyperscan>().installed == true)
                         { gameObject.SetActive(onOff); }
@@ -294,7 +294,7 @@ namespace IFSCL
 
                     //gérés depuis PSFirewall
                     case DepenseType.firewall:
-                        if (ProgramsF.GetAByOS<PrgFirewall>().installed == true)
+                        if (ProgramsF.GetAByOS<PrgFirewall>(OSTarget.SC).installed == true)
                         { gameObject.SetActive(onOff); }
                         else
                         { gameObject.SetActive(false); }
@@ -314,7 +314,7 @@ namespace IFSCL
                     //gérés depuis PSJeremification
                     case DepenseType.jeremification:
                     case DepenseType.spectre:
-                        if (ProgramsF.GetAByOS<PrgJeremification>().installed == true)
+                        if (ProgramsF.GetAByOS<PrgJeremification>(OSTarget.SC).installed == true)
                         { gameObject.SetActive(onOff); }
                         else
                         { gameObject.SetActive(false); }

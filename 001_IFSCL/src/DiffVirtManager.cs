@@ -1,3 +1,4 @@
+using IFSCL.UI;
 using IFSCL.Programs;
 using IFSCL.VirtualWorld;
 using UnityEngine;
@@ -27,21 +28,21 @@ namespace IFSCL
 				return;
 			}
 
-			if ((ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Interface).GetStatus() == ConnexionStatus.CONNECTED)) {
+			if ((ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.SC).GetStatus() == ConnexionStatus.CONNECTED)) {
 				// Any leftover state from an earlier run is cleared before the procedure is
 				// initialised again.
 				Raz();
 				if ((GestionnaireProcedures.virt.IsActivated() && !PrgTransition.virtInProgress)) {
-					MSG.AffMultiple((VarG.twoPointsIndispo + MSG.GetWord("virt") + " " + MSG.GetWord("procedure") + " " + MSG.GetWord("init")), OSTarget.Interface, MSGcolor.blue);
+					MSG.AffMultiple((VarG.twoPointsIndispo + MSG.GetWord("virt") + " " + MSG.GetWord("procedure") + " " + MSG.GetWord("init")), OSTarget.SC, MSGcolor.blue);
 					return;
 				}
 
 				if (PrgTransition.revirtInProgress) {
-					MSG.AffMultiple((VarG.twoPointsIndispo + MSG.GetWord("revirt") + " " + MSG.GetWord("procedure") + " " + MSG.GetWord("init")), OSTarget.Interface, MSGcolor.blue);
+					MSG.AffMultiple((VarG.twoPointsIndispo + MSG.GetWord("revirt") + " " + MSG.GetWord("procedure") + " " + MSG.GetWord("init")), OSTarget.SC, MSGcolor.blue);
 					return;
 				}
 
-				GestionnaireProcedures.diffvirt.Initialiser(OSTarget.Interface);
+				GestionnaireProcedures.diffvirt.Initialiser(OSTarget.SC);
 				// If the transition window is open, only its tab is switched. Otherwise it is
 				// opened with the diffvirt tab forced.
 				if (ProgramsF.GetA_SC<PrgTransition>().IsOpen()) {
@@ -54,7 +55,7 @@ namespace IFSCL
 				return;
 			}
 
-			MSG.AffMultiple((VarG.twoPointsIndispo + MSG.GetWord("connexionLyoko") + " " + MSG.GetWord("deactivated")), OSTarget.Interface, MSGcolor.blue);
+			MSG.AffMultiple((VarG.twoPointsIndispo + MSG.GetWord("connexionLyoko") + " " + MSG.GetWord("deactivated")), OSTarget.SC, MSGcolor.blue);
 		}
 
 		public static void SetTimer(int sec)
@@ -64,7 +65,7 @@ namespace IFSCL
 			if ((GestionnaireProcedures.diffvirt.IsActivated() || (ProgramsF.GetA_SC<PrgTransition>().IsOpen() && (ProgramsF.GetA_SC<PrgTransition>().graph.upperTabManager.GetSelectedTabType() == UpperTabType.diffvirt)))) {
 				if (!GestionnaireProcedures.diffvirt.IsActivated())
 				{
-					GestionnaireProcedures.diffvirt.Initialiser(OSTarget.Interface);
+					GestionnaireProcedures.diffvirt.Initialiser(OSTarget.SC);
 				}
 
 				if ((!IsRunning())) {
@@ -78,7 +79,7 @@ namespace IFSCL
 						}
 					}
 					else {
-						MSG.AffMultiple(((MSG.GetWord("countdownDiffVirtImpo") + " 10 & 180 ") + MSG.GetWord("secondes")), OSTarget.Interface, MSGcolor.blue);
+						MSG.AffMultiple(((MSG.GetWord("countdownDiffVirtImpo") + " 10 & 180 ") + MSG.GetWord("secondes")), OSTarget.SC, MSGcolor.blue);
 					}
 				}
 			}
@@ -97,8 +98,8 @@ namespace IFSCL
 		public static void OnCmd_Exe()
 		{
 			if (GestionnaireProcedures.diffvirt.IsActivated()) {
-				if ((ProgramsF.GetAByOS<PrgCarthageDataFlux>(OSTarget.Interface).T_Intervale.IsRunning() || (TerritoireCarthage.carthageInterfaceUser != null))) {
-					ProgramsF.GetAByOS<PrgTransition>(OSTarget.Interface).CompositeAnomaly(((MSG.GetWord("Mmater") + VarG.twoPoints) + MSG.GetWord("indispo")), MSG.GetAnomaly("impoInterfaceUtilisation"));
+				if ((ProgramsF.GetAByOS<PrgCarthageDataFlux>(OSTarget.SC).T_Intervale.IsRunning() || (TerritoireCarthage.carthageInterfaceUser != null))) {
+					ProgramsF.GetAByOS<PrgTransition>(OSTarget.SC).CompositeAnomaly(((MSG.GetWord("Mmater") + VarG.twoPoints) + MSG.GetWord("indispo")), MSG.GetAnomaly("impoInterfaceUtilisation"));
 				}
 				else {
 					if (IsRunning()) {
@@ -106,7 +107,7 @@ namespace IFSCL
 					}
 					else {
 						if (VarG.otherData.transferPtcModeVirtual) {
-							ProgramsF.GetAByOS<PrgTransition>(OSTarget.Interface).CompositeAnomaly(AnomalyString.PtcDiffvirt_and_other);
+							ProgramsF.GetAByOS<PrgTransition>(OSTarget.SC).CompositeAnomaly(AnomalyString.transferPtcMustBeTerrestrial);
 						}
 						else {
 							// The timer vector holds minutes in x and seconds in y. For example,
@@ -116,7 +117,7 @@ namespace IFSCL
 								countdownUnit.Launch();
 							}
 							else {
-								MSG.AffMultiple(((MSG.GetWord("countdownDiffVirtImpo") + " 10 & 180 ") + MSG.GetWord("secondes")), OSTarget.Interface, MSGcolor.blue);
+								MSG.AffMultiple(((MSG.GetWord("countdownDiffVirtImpo") + " 10 & 180 ") + MSG.GetWord("secondes")), OSTarget.SC, MSGcolor.blue);
 							}
 						}
 					}
@@ -161,7 +162,7 @@ namespace IFSCL
 
 		public static void AnnulationError()
 		{
-			PrgAnomaly.ExecuteDetailled(OSTarget.Interface, "diffVirtInterrupted", ProgramsF.GetA_SC<PrgTransition>());
+			PrgAnomaly.ExecuteDetailled(OSTarget.SC, "diffVirtInterrupted", ProgramsF.GetA_SC<PrgTransition>());
 			Raz();
 		}
 
@@ -203,7 +204,7 @@ namespace IFSCL
 						lastScanIndex++;
 					}
 					else {
-						MSG.AffMultiple(((VarG.twoPointsIndispo + MSG.GetSentence("diffVirtNoRef"))), OSTarget.Interface, MSGcolor.grey);
+						MSG.AffMultiple(((VarG.twoPointsIndispo + MSG.GetSentence("diffVirtNoRef"))), OSTarget.SC, MSGcolor.grey);
 						Raz();
 					}
 				}
@@ -290,57 +291,57 @@ namespace IFSCL
 				if ((GestionnaireProcedures.diffvirt.IsActivated() || (ProgramsF.GetA_SC<PrgTransition>().IsOpen() && (ProgramsF.GetA_SC<PrgTransition>().graph.upperTabManager.GetSelectedTabType() == UpperTabType.diffvirt)))) {
 					if (!GestionnaireProcedures.diffvirt.IsActivated())
 					{
-						GestionnaireProcedures.diffvirt.Initialiser(OSTarget.Interface);
+						GestionnaireProcedures.diffvirt.Initialiser(OSTarget.SC);
 					}
 
 					// A group virt needs an earlier virt to copy the destination from. Without
 					// one, no candidate is accepted.
 					if ((LyokoGuide.diffVirtInfo_lastVirt.Count < 1)) {
 						UnityEngine.Debug.Log(("LyokoGuide.diffVirtInfo_lastVirt.Count " + LyokoGuide.diffVirtInfo_lastVirt.Count));
-						MSG.AffMultiple(((VarG.twoPointsIndispo + MSG.GetSentence("diffVirtNoRef"))), OSTarget.Interface, MSGcolor.grey);
+						MSG.AffMultiple(((VarG.twoPointsIndispo + MSG.GetSentence("diffVirtNoRef"))), OSTarget.SC, MSGcolor.grey);
 					}
 					else {
 						// Candidates are rejected in a fixed order, and only the first failing
 						// condition is reported. An unconscious character gets a thought bubble
 						// instead of an anomaly.
 						if ((LG.IsGameAvailable() == false)) {
-							PrgAnomaly.ExecuteComposite(LG.nomTraduit, (VarG.twoPointsIndispo + MSG.GetSentence("unknownIdentifier")));
+							PrgAnomaly.ExecuteComposite(LG.nomTraduit, (VarG.twoPointsIndispo + MSG.GetSentence("unknownIdentifier")), OSTarget.SC);
 						}
 						else {
 							if ((LG.IsFront() == true)) {
-								PrgAnomaly.ExecuteComposite(LG.nomTraduit, (VarG.twoPointsIndispo + MSG.GetWord("infront")));
+								PrgAnomaly.ExecuteComposite(LG.nomTraduit, (VarG.twoPointsIndispo + MSG.GetWord("infront")), OSTarget.SC);
 							}
 							else {
 								if ((LG.IsTransf() == true)) {
-									PrgAnomaly.ExecuteComposite(LG.nomTraduit, (VarG.twoPointsIndispo + MSG.GetWord("transferV")));
+									PrgAnomaly.ExecuteComposite(LG.nomTraduit, (VarG.twoPointsIndispo + MSG.GetWord("transferV")), OSTarget.SC);
 								}
 								else {
 									if ((LG.IsWanabeTransf() == true)) {
-										PrgAnomaly.ExecuteComposite(LG.nomTraduit, (VarG.twoPointsIndispo + MSG.GetWord("wanabeTransf")));
+										PrgAnomaly.ExecuteComposite(LG.nomTraduit, (VarG.twoPointsIndispo + MSG.GetWord("wanabeTransf")), OSTarget.SC);
 									}
 									else {
 										if ((LG.IsScan() == true)) {
-											PrgAnomaly.ExecuteComposite(LG.nomTraduit, (VarG.twoPointsIndispo + MSG.GetWord("scanV")));
+											PrgAnomaly.ExecuteComposite(LG.nomTraduit, (VarG.twoPointsIndispo + MSG.GetWord("scanV")), OSTarget.SC);
 										}
 										else {
 											if ((LG.IsVirt() == true)) {
-												PrgAnomaly.ExecuteComposite(LG.nomTraduit, (VarG.twoPointsIndispo + MSG.GetWord("virtV")));
+												PrgAnomaly.ExecuteComposite(LG.nomTraduit, (VarG.twoPointsIndispo + MSG.GetWord("virtV")), OSTarget.SC);
 											}
 											else {
 												if ((LG.IsInScanner() == true)) {
-													PrgAnomaly.ExecuteComposite(LG.nomTraduit, (VarG.twoPointsIndispo + MSG.GetWord("insideScanner")));
+													PrgAnomaly.ExecuteComposite(LG.nomTraduit, (VarG.twoPointsIndispo + MSG.GetWord("insideScanner")), OSTarget.SC);
 												}
 												else {
 													if ((LG.CanVirt_ConsideringFatigue() == false)) {
-														PrgAnomaly.ExecuteDetailled(OSTarget.Interface, (LG.nomTraduit + (VarG.twoPoints + MSG.GetWord("cannotRevirtYet"))), ProgramsF.GetA_SC<PrgTransition>(), true);
+														PrgAnomaly.ExecuteDetailled(OSTarget.SC, (LG.nomTraduit + (VarG.twoPoints + MSG.GetWord("cannotRevirtYet"))), ProgramsF.GetA_SC<PrgTransition>(), true);
 													}
 													else {
-														if ((LG.GetLocation() != LocationProperty.ScannerGauches)) {
-															PrgAnomaly.ExecuteDetailled(OSTarget.Interface, (LG.nomTraduit + (VarG.twoPoints + MSG.GetWord("isIndispoFactoryScanners"))), ProgramsF.GetA_SC<PrgTransition>(), true);
+														if ((LG.GetLocation() != LocationProperty.scanners)) {
+															PrgAnomaly.ExecuteDetailled(OSTarget.SC, (LG.nomTraduit + (VarG.twoPoints + MSG.GetWord("isIndispoFactoryScanners"))), ProgramsF.GetA_SC<PrgTransition>(), true);
 														}
 														else {
 															if ((LG.IsUnconscious() == true)) {
-																bubbleMenu.BubbleThoughtManager.Call(BubbleT.lostCarriableObject, "", "");
+																BubbleThoughtManager.Call(BubbleT.lostCarriableObject, "", "");
 															}
 															else {
 																if ((Scanner.GetScanographeAndCheck(LG.character, true) == true)) {
@@ -357,7 +358,7 @@ namespace IFSCL
 
 																			PrgTelephone.OnTransferEvent(LG);
 																			prg.ChargeVirt(LG);
-																			VarG.wanabeTransfListe.Add(LG.nomTraduit);
+																			VarG.wanabeTransfListe.Add(LG.character);
 																			// Without a realGuide there is nothing to move into
 																			// the scanograph, so only the card and transfer
 																			// lists are updated.
@@ -401,8 +402,8 @@ namespace IFSCL
 		{
 			lastScanIndex = 0;
 			graph.unit.EndAll(true, true);
-			MSG.Aff("upVcalibrage", OSTarget.Interface, MSGcolor.blue);
-			BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.diffVirtEnd, OSTarget.Interface);
+			MSG.Aff("upVcalibrage", OSTarget.SC, MSGcolor.blue);
+			BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.diffVirtEnd, OSTarget.SC);
 			// Iterates backwards so that a scanner reacting to OnDiffvirtTimerEnded can remove
 			// itself from transfertliste without skipping an entry.
 			for (int i = (VarG.transfertliste.Count - 1); (i >= 0); i--) {
@@ -461,17 +462,17 @@ namespace IFSCL
 				// The scanner energy action depends on whether the placement failed, so the two
 				// outcomes are recorded differently.
 				if (cSurface) {
-					playerScanner.Vider(ScannerEnergyAction.diffvirt_or_virt_failed, false);
+					playerScanner.Vider(RealWorld.ScannerEnergyAction.diffvirt_or_virt_failed, false);
 				}
 				else {
-					playerScanner.Vider(ScannerEnergyAction.diffvirt, false);
+					playerScanner.Vider(RealWorld.ScannerEnergyAction.diffvirt, false);
 				}
 			}
 		}
 
 		private static void FailTheDiff()
 		{
-			PrgAnomaly.ExecuteComposite("diffvirt", OSTarget.Interface);
+			PrgAnomaly.ExecuteComposite("diffvirt", OSTarget.SC);
 			// Every character still in scanliste is sent to devirt, not only the ones that were
 			// placed.
 			for (int i = 0; (i < VarG.scanliste.Count); i++) {

@@ -56,7 +56,7 @@ namespace IFSCL
 			return !(container == gameObject && GetType() != typeof(DisplayableOfLoc) &&
 			       GetType() != typeof(UI.LearningCanvas) && GetType() != typeof(DelayCanvas) &&
 				   (gameObject.GetComponent<InteractiveElement>() == null ||
-					   gameObject.GetComponent<InteractiveElement>() != null && gameObject.GetComponent<InteractiveElement>().interactiveEventType != InteractiveEventType.evTakeItem));
+					   gameObject.GetComponent<InteractiveElement>() != null && gameObject.GetComponent<InteractiveElement>().interactiveEventType != InteractiveEventType.evTakeItemFPS && gameObject.GetComponent<InteractiveElement>().interactiveEventType != InteractiveEventType.evTakeItemTPS));
 		}
 		[UsedImplicitly]
 		public bool MustBeActiveBeforeBuildingScene()

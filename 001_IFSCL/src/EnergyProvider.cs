@@ -4,7 +4,7 @@ using IFSCL.Save;
 using IFSCL.VirtualWorld;
 using System.Collections.Generic;
 using static DebugLogList;
-using static ProgramsF;
+using static IFSCL.ProgramsF;
 using static UnityEngine.Application;
 using static UnityEngine.Debug;
 
@@ -48,14 +48,14 @@ namespace IFSCL
                     if (Tour.GetByUnivID(eN.typeDepenseTOURID).IsKo())
                     {
                         // show the tower K.O.
-                        MSG.AffSentence("impoTowerKo", OSTarget.PCDecor, MSGcolor.grey);
+                        MSG.AffSentence("impoTowerKo", OSTarget.SC, MSGcolor.grey);
                         return false;
                     }
                     else
                     {
                         if (animTransmission)
                         {
-                            GetAByOS<PrgEnergieTransm>(OSTarget.PCDecor).SendEnergy(eN.typeDepenseTOURID);
+                            GetAByOS<PrgEnergieTransm>(OSTarget.SC).SendEnergy(eN.typeDepenseTOURID);
                         }
                         // Reached only after the K.O. check, so a knocked-out tower never receives
                         // or consumes energy.
@@ -68,7 +68,7 @@ namespace IFSCL
                 {
                     if (animTransmission)
                     {
-                        GetAByOS<PrgEnergieTransm>(OSTarget.PCDecor).SendEnergy(eN.typeDepenseTOURID);
+                        GetAByOS<PrgEnergieTransm>(OSTarget.SC).SendEnergy(eN.typeDepenseTOURID);
                     }
                     Suite(eN, energyValue);   // forced send and take ENERGY
 
@@ -79,7 +79,7 @@ namespace IFSCL
             else
             {
                 GetA_SC<PrgEnergieTransm>().CompositeAnomaly(MSG.GetWord("notEnoughEnergy"), "");
-                ReadmeOverlay.TryShowTuto(ReadmeCat.TUTO_MANAGE_ENERGY, SavedProfileOptions.tutoManageEnergy_DisplayedOnce);
+                ReadmeOverlay.TryShowTuto(ReadmeCat.manageEnergy, SavedProfileOptions.tutoManageEnergy_DisplayedOnce);
                 return false;
             }
         }
@@ -98,7 +98,7 @@ namespace IFSCL
             }
 
             eN.Recevoir(initialTaux, camp);
-            GetAByOS<PrgTerminal>(OSTarget.PCDecor).UpdateEnergyDisplay();
+            GetAByOS<PrgTerminal>(OSTarget.SC).UpdateEnergyDisplay();
         }
 
         [Skip]
@@ -116,7 +116,7 @@ namespace IFSCL
             // display refresh.
             if (camp == Camp.JEREMIE)
             {
-                GetAByOS<PrgTerminal>(OSTarget.PCDecor).UpdateEnergyDisplay();
+                GetAByOS<PrgTerminal>(OSTarget.SC).UpdateEnergyDisplay();
             }
         }
 
@@ -127,7 +127,7 @@ namespace IFSCL
 
             if (camp == Camp.JEREMIE)
             {
-                GetAByOS<PrgTerminal>(OSTarget.PCDecor).UpdateEnergyDisplay();
+                GetAByOS<PrgTerminal>(OSTarget.SC).UpdateEnergyDisplay();
             }
         }
 
@@ -155,10 +155,10 @@ namespace IFSCL
                 // to trigger the extraction animation.
                 if (typeDepense == "tour" || typeDepense == "skidbladnir")
                 {
-                    GetAByOS<PrgEnergieTransm>(OSTarget.PCDecor).Extraire();
+                    GetAByOS<PrgEnergieTransm>(OSTarget.SC).Extraire();
                 }
 
-                GetAByOS<PrgTerminal>(OSTarget.PCDecor).UpdateEnergyDisplay();
+                GetAByOS<PrgTerminal>(OSTarget.SC).UpdateEnergyDisplay();
             }
         }
 
@@ -179,8 +179,8 @@ namespace IFSCL
                 // outside changes; Suite itself never leaves it below zero.
                 if (tauxACTUEL < 0)
                 {
-                    MSG.Aff("manqueEnergieProgOFF", OSTarget.PCDecor, MSGcolor.blue);
-                    PrgAnomaly.ExecuteComposite("manqueEnergieNeeder_appel", OSTarget.PCDecor);
+                    MSG.Aff("manqueEnergieProgOFF", OSTarget.SC, MSGcolor.blue);
+                    PrgAnomaly.ExecuteComposite("manqueEnergieNeeder_appel", OSTarget.SC);
 
                     // Over-vehicles belonging to a needer are devirtualised before the balance
                     // check, so they are killed even if an earlier refund already restored the
@@ -208,7 +208,7 @@ namespace IFSCL
 
                         if (needer.typeDepense == DepensesEnergetiques.decryptageJournal)
                         {
-                            PrgJournalDecrypt journalDecrypt = GetAByOS<PrgJournalDecrypt>(OSTarget.PCDecor);
+                            PrgJournalDecrypt journalDecrypt = GetAByOS<PrgJournalDecrypt>(OSTarget.SC);
                             // Only a decryption powered by a tower that Jeremie activated is
                             // stopped.
                             if (journalDecrypt.TDecryptage.IsRunning() && journalDecrypt.tourDecryptage.IsActivatedBy(Camp.JEREMIE))
@@ -242,7 +242,7 @@ namespace IFSCL
                     }
                 }
 
-                GetAByOS<PrgTerminal>(OSTarget.PCDecor).UpdateEnergyDisplay();
+                GetAByOS<PrgTerminal>(OSTarget.SC).UpdateEnergyDisplay();
             }
         }
 

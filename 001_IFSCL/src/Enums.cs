@@ -49,6 +49,8 @@ namespace IFSCL
     public enum FpsCamPresetType
     {
         fpsDefault, fpsChairLaptop, fpsChairCarthage, fpsScCircuits, fpsHolopanel, fpsFloorPanel, fpsChairLaptopFloor, fpsMasterBox,
+        // Presets whose exit puts the player back where it entered (RealPlayer.LeaveFpsZone(true)) (helper realworld3).
+        fixedInteraction, fixedLookAt,
     }
 
     /// <summary>
@@ -91,8 +93,6 @@ namespace IFSCL.Programs
     /// </summary>
     public enum CostumeStatus
     { none, setupLoaded, feedingData, generated, readyForExtrapolation, extrapolating, extrapolated}
-
-    public enum CountType { Legacy, Min_Sec, Sec_Mili, Hour_Min_Sec, Min_Sec_Mili, Sec_Mili_Nano, Min_Sec_Mili_Nano }
 
     /// <summary>
     /// A three-way result: Continue sits apart from plain true and false.

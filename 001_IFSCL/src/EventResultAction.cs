@@ -15,6 +15,7 @@ using UnityEngine.Playables;
 using UnityEngine.Timeline;
 using Object = UnityEngine.Object;
 using Random = UnityEngine.Random;
+using DynamicTalkSequence = EVVANO.RealWorld.DynamicTalkSequence;
 
 namespace IFSCL
 {
@@ -240,7 +241,7 @@ namespace IFSCL
                     break;
 
                 case EventResult.addResearchSubject:
-                    ResearchSubject.AddNew(ResearchSubject.GetByEnum(researchSubject));
+                    ResearchSubject.AddNew(ResearchSubject.GetByEnum(researchSubject), true);
                     break;
 
                 case EventResult.setAmbiance:
@@ -251,13 +252,13 @@ namespace IFSCL
                     // Only the xanaCaptured objective ends the game as a win. Every other
                     // objective passed to this result ends it as a fail.
                     if (gameObjective == GameObjective.gameOver_xanaCaptured)
-                        Results.CallGameEnded(gameObjective, true, ResultType.Win);
+                        Results.CallGameEnded(gameObjective, true, ResultType.Win, true);
                     else
-                        Results.CallGameEnded(gameObjective, true, ResultType.Fail);
+                        Results.CallGameEnded(gameObjective, true, ResultType.Fail, true);
                     break;
 
                 case EventResult.teleportAelitaClosestTower:
-                    Tour closestTower = VarG.aelita.GetGuide().GetClosestTower();
+                    Tour closestTower = VarG.aelita.GetGuide().GetClosestTower(false);
                     // Vector3.zero is passed as the position inside the tower, so Aelita lands at
                     // the tower's default point.
                     VarG.aelita.GetGuide().DirectTeleport(VarG.aelita.GetGuide().GetTerritoire(), closestTower, Vector3.zero);
@@ -489,7 +490,7 @@ namespace IFSCL
                     {
                         // Entries left at the default character are skipped, so an unfilled slot
                         // in the array is harmless.
-                        if (character != CharaHelper.DefaultValue)
+                        if (character != CharacterBase.none)
                         {
                             var lgCaller = LyokoGuerrier.GetByCharacter(character);
 
@@ -510,7 +511,7 @@ namespace IFSCL
                 case EventResult.orderGotoLG:
                     foreach (CharacterBase character in charaBaseM)
                     {
-                        if (character != CharaHelper.DefaultValue)
+                        if (character != CharacterBase.none)
                         {
                             var lgCaller = LyokoGuerrier.GetByCharacter(character);
 
@@ -522,11 +523,11 @@ namespace IFSCL
                 case EventResult.setLGUnconscious:
                     foreach (CharacterBase item in charaBaseM)
                     {
-                        if (item != CharaHelper.DefaultValue)
+                        if (item != CharacterBase.none)
                         {
                             LyokoGuerrier lg = LyokoGuerrier.GetByCharacter(item);
 
-                            lg.SetUnconscious(intValue);
+                            lg.SetUnconscious(intValue, 0);
                         }
                     }
                     break;
@@ -544,7 +545,7 @@ namespace IFSCL
                 case EventResult.lgGetOutLyoko_Story:
                     foreach (CharacterBase character in charaBaseM)
                     {
-                        if (character != CharaHelper.DefaultValue)
+                        if (character != CharacterBase.none)
                         {
                             LyokoGuerrier lg = LyokoGuerrier.GetByCharacter(character);
 
@@ -556,7 +557,7 @@ namespace IFSCL
                 case EventResult.lgSetStoryLockVirt:
                     foreach (CharacterBase item in charaBaseM)
                     {
-                        if (item != CharaHelper.DefaultValue)
+                        if (item != CharacterBase.none)
                         {
                             LyokoGuerrier lg = LyokoGuerrier.GetByCharacter(item);
                             lg.storyLock_virt = boolValue;
@@ -567,7 +568,7 @@ namespace IFSCL
                 case EventResult.lgSetStoryLockHScan:
                     foreach (CharacterBase item in charaBaseM)
                     {
-                        if (item != CharaHelper.DefaultValue)
+                        if (item != CharacterBase.none)
                         {
                             LyokoGuerrier lg = LyokoGuerrier.GetByCharacter(item);
                             lg.storyLock_hscan = boolValue;
@@ -578,7 +579,7 @@ namespace IFSCL
                 case EventResult.lgSetStoryLockScan:
                     foreach (CharacterBase item in charaBaseM)
                     {
-                        if (item != CharaHelper.DefaultValue)
+                        if (item != CharacterBase.none)
                         {
                             LyokoGuerrier lg = LyokoGuerrier.GetByCharacter(item);
                             lg.storyLock_scan = boolValue;
@@ -642,22 +643,22 @@ namespace IFSCL
 
                 case EventResult.callLaptopSpawn:
 
-                    // The Default location means none was chosen, so stringValue names the spawn
+                    // The none location means none was chosen, so stringValue names the spawn
                     // point instead. The last argument opens the laptop, and callLaptopSpawnClosed
                     // passes false for it.
-                    if (location != LocationProperty.Default) LaptopSpawnPos.Get(location).Call(false, true);
+                    if (location != LocationProperty.none) LaptopSpawnPos.Get(location).Call(false, true);
                     else LaptopSpawnPos.Get(stringValue).Call(false, true);
                     break;
 
                 case EventResult.callLaptopSpawnClosed:
-                    if (location != LocationProperty.Default) LaptopSpawnPos.Get(location).Call(false, false);
+                    if (location != LocationProperty.none) LaptopSpawnPos.Get(location).Call(false, false);
                     else LaptopSpawnPos.Get(stringValue).Call(false, false);
                     break;
 
                 case EventResult.callBT:
                     // The BubbleT enum takes priority. stringValue is used only when btValue is
                     // NONE.
-                    if (btValue != BubbleT.NONE) BubbleThoughtManager.Call(btValue);
+                    if (btValue != BubbleT.none) BubbleThoughtManager.Call(btValue);
                     else BubbleThoughtManager.Call(stringValue);
                     break;
 
@@ -688,7 +689,7 @@ namespace IFSCL
                 case EventResult.hideDisplayable:
                     // The LocDisplayable enum takes priority. The displayable reference is used
                     // only when it is NONE.
-                    if (locDisplayable != LocDisplayable.NONE) LocDisplayableREF.GetREFByName(locDisplayable).Hide();
+                    if (locDisplayable != LocDisplayable.none) LocDisplayableREF.GetREFByName(locDisplayable).Hide();
                     else
                     {
                         if (displayable == null)
@@ -703,7 +704,7 @@ namespace IFSCL
                     break;
 
                 case EventResult.showDisplayable:
-                    if (locDisplayable != LocDisplayable.NONE) LocDisplayableREF.GetREFByName(locDisplayable).Show();
+                    if (locDisplayable != LocDisplayable.none) LocDisplayableREF.GetREFByName(locDisplayable).Show();
                     else
                     {
                         if (displayable == null)
@@ -718,7 +719,7 @@ namespace IFSCL
                     break;
 
                 case EventResult.callNextStep:
-                    ChapterManager.CallNextStep(false, fadeType);
+                    ChapterManager.StartChapter(false, fadeType);
                     break;
 
                 case EventResult.disableXana:
@@ -730,15 +731,15 @@ namespace IFSCL
                     break;
 
                 case EventResult.addChapterDiaryToWrite:
-                    ProgramsF.GetAByOS<PrgDiaryTextWriter>().SetNewTextToWrite((TextDiaryFile)anyScriptable);
+                    ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.PC_J).SetNewTextToWrite((TextDiaryFile)anyScriptable);
                     // Both diary writers are updated, the default OS one and the Interface one, so
                     // the two stay in step.
-                    ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.Interface).SetNewTextToWrite((TextDiaryFile)anyScriptable);
+                    ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.SC).SetNewTextToWrite((TextDiaryFile)anyScriptable);
                     break;
 
                 case EventResult.removeChapterDiaryToWrite:
-                    ProgramsF.GetAByOS<PrgDiaryTextWriter>().SetNewTextToWrite(null);
-                    ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.Interface).SetNewTextToWrite(null);
+                    ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.PC_J).SetNewTextToWrite(null);
+                    ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.SC).SetNewTextToWrite(null);
                     break;
 
                 case EventResult.unlockTextDiaryAlreadyWritten:
@@ -750,7 +751,7 @@ namespace IFSCL
                     break;
 
                 case EventResult.displayDesktopFolder:
-                    DesktopFolder.DisplayFolder(folderType, boolValue);
+                    ProgramsBridge.desktopFolderDisplayFolder?.Invoke(folderType, boolValue);
                     break;
 
                 case EventResult.callXanaChapterAtk:
@@ -985,10 +986,10 @@ namespace IFSCL
             switch (resultType)
             {
                 case EventResult.lgKneelToLg:
-                    return charaBaseM.Length == 2 && charaBaseM[0] != CharaHelper.DefaultValue && charaBaseM[1] != CharaHelper.DefaultValue;
+                    return charaBaseM.Length == 2 && charaBaseM[0] != CharacterBase.none && charaBaseM[1] != CharacterBase.none;
 
                 case EventResult.setLGUnconscious:
-                    return charaBaseM.Length >= 1 && charaBaseM[0] != CharaHelper.DefaultValue;
+                    return charaBaseM.Length >= 1 && charaBaseM[0] != CharacterBase.none;
 
                 default:
                     return true;
@@ -1031,14 +1032,14 @@ namespace IFSCL
 
         public bool IsBTValueNotEmpty()
         {
-            return (btValue != BubbleT.NONE);
+            return (btValue != BubbleT.none);
         }
 
         [UsedImplicitly]
         private bool IsDisplayableValidated()
         {
             if ((resultType == EventResult.showDisplayable || resultType == EventResult.hideDisplayable))
-                return locDisplayable != LocDisplayable.NONE || displayable != null || locDisplayable != LocDisplayable.NONE;
+                return locDisplayable != LocDisplayable.none || displayable != null || locDisplayable != LocDisplayable.none;
             else
                 return true;
         }
@@ -1061,7 +1062,7 @@ namespace IFSCL
         {
             if (resultType == EventResult.addObjective || resultType == EventResult.addObjectiveNoFeedback || resultType == EventResult.razAndAddObjective || resultType == EventResult.callBT)
             {
-                if (btValue != BubbleT.NONE)
+                if (btValue != BubbleT.none)
                     return "[load] " + MSG.GetBubbleThought(btValue.ToString());
 
                 if (stringValue != "")

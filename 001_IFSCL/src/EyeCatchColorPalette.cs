@@ -31,8 +31,8 @@ public class EyeCatchColorPalette : ScriptableObject
         blurLine = ecs.blurLine.color;
 
         xanaLogo = ecs.xanaLogo.color;
-        txtGradientTop = ecs.charaNameTxt[0].colorGradient.topLeft;
-        txtGradientBottom = ecs.charaNameTxt[0].colorGradient.bottomLeft;
+        txtGradientTop = ecs.characterNameTXT[0].colorGradient.topLeft;
+        txtGradientBottom = ecs.characterNameTXT[0].colorGradient.bottomLeft;
 
 
         swipes = ecs.swipes[0].color;

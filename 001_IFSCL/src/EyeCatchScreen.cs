@@ -31,6 +31,14 @@ namespace IFSCL
 
         public TextMeshProUGUI[] characterNameTXT;
 
+        // The screen's coloured parts, read by EyeCatchColorPalette.SetupFromCurrent.
+        public Image background;
+        public Image gradientSide;
+        public Image lines;
+        public Image blurLine;
+        public Image xanaLogo;
+        public Image[] swipes = new Image[0];
+
         public Color[] paletteRed = new Color[0];
 
         public Color[] paletteCyan = new Color[0];
@@ -68,7 +76,7 @@ namespace IFSCL
             instance.gameObject.SetActive(false);
             if ((bool)EyeCatch3D.Instance)
             {
-                EyeCatch3D.Instance.Hide(SpecTool: false);
+                EyeCatch3D.Instance.Hide(direct: false);
             }
             FadeManager.instance.fadeStep = FadeStep.None;
             if (delegateComplete == null)
@@ -91,7 +99,7 @@ namespace IFSCL
             FadeManager.instance.fadeStep = FadeStep.None;
             if ((bool)EyeCatch3D.Instance)
             {
-                EyeCatch3D.Instance.Hide(SpecTool: false);
+                EyeCatch3D.Instance.Hide(direct: false);
             }
             if (delegateComplete != null)
             {
@@ -117,7 +125,7 @@ namespace IFSCL
             delegateComplete = _delegateOnComplete;
             if ((bool)EyeCatch3D.Instance)
             {
-                EyeCatch3D.Instance.Show(SpecTool: false);
+                EyeCatch3D.Instance.Show(direct: false);
             }
             base.gameObject.SetActive(value: true);
             TextMeshProUGUI[] array = characterNameTXT;

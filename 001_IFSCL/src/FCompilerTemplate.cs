@@ -21,15 +21,15 @@ public class FCompilerTemplate : FContentPrefab
     private void FixedUpdate()
     {
         // Skipped while paused, restarting or before the scene is initialised.
-        if (VarG.modePause || RAZ.isRestarting || !GameScene.initEnd) return;
-        if(!ProgramsF.GetA_SC<PrgVirtualBuilder>(false).IsOpen(false))
+        if (VarG.modePause || RAZ.restarting || !GameScene.initEnd) return;
+        if(!ProgramsF.GetA_SC<PrgVirtualBuilder>().IsOpen(false))
         {
             return;
         }
 
-        animator.SetBool("finished", ProgramsF.GetA_SC<PrgVirtualBuilder>(false).waitForFinalConfirm);
+        animator.SetBool("finished", ProgramsF.GetA_SC<PrgVirtualBuilder>().waitForFinalConfirm);
         // The wait bar is ended once, guarded by isLooping.
-        if(ProgramsF.GetA_SC<PrgVirtualBuilder>(false).waitForFinalConfirm && infiniteWaitBar.isLooping)
+        if(ProgramsF.GetA_SC<PrgVirtualBuilder>().waitForFinalConfirm && infiniteWaitBar.isLooping)
         {
             infiniteWaitBar.EndAll(true);
         }

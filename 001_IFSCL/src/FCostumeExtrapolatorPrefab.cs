@@ -1,3 +1,4 @@
+using IFSCL;
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
@@ -52,7 +53,7 @@ public class FCostumeExtrapolatorPrefab : FContentPrefab
     {
         audioSourceLoop.Stop();
         asset3D.Show(false);
-        asset3D.CheckRtCamVis();
+        asset3D.CheckRtCam_Visibility();
         SetupCostume(null);
         describer.SetActive(false);
     }

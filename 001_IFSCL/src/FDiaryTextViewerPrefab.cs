@@ -42,21 +42,21 @@ namespace IFSCL
 
 			// The entry is marked read and its folder notified before anything is shown, so
 			// opening it always counts as a read.
-			diaryFile.needsReading = false;
-			DesktopFolder.OnNewFileRead(FolderType.Spam2);
+			diaryFile.GetFileRef().needsReading = false;
+			ProgramsBridge.desktopFolderOnNewFileRead?.Invoke(diaryFile.textDiaryOrigin == TextDiaryOrigin.DiaryAelita ? FolderType.diaryA : FolderType.diaryJ);
 			// The date heading replaces the old content, and the paragraphs are appended after it.
 			this.contentTXT.text = diaryFile.GetDate().ToLongDateString().ToUpper(); //set date
-			this.cypheredFeedback.SetActive(diaryFile.cyphered); //show cyphered fb
+			this.cypheredFeedback.SetActive(diaryFile.GetFileRef().cyphered); //show cyphered fb
 
 			// Garbled text is twice the length of each translated paragraph, so a 40-character
 			// paragraph becomes 80 random characters. The early return keeps the real text from
 			// being appended too.
-			if (diaryFile.cyphered) //if its cyphered we add a bunch of random words lenght based on paragraph
+			if (diaryFile.GetFileRef().cyphered) //if its cyphered we add a bunch of random words lenght based on paragraph
 			{
-					for (int i = 0; i < diaryFile.totalParagraph; i++) //show one per line
+					for (int i = 0; i < diaryFile.GetTotalParagraphes(); i++) //show one per line
 					{ this.contentTXT.text +="\n\n" + this.RandomStringGenerator(diaryFile.GetParagraphTranslated(i).Length * 2); } return; }
 
-			for (int i = 0; i < diaryFile.totalParagraph; i++) //show one per line
+			for (int i = 0; i < diaryFile.GetTotalParagraphes(); i++) //show one per line
 			{ this.contentTXT.text += "\n\n" + diaryFile.GetParagraphTranslated(i); }
 		}
 

@@ -37,6 +37,100 @@ namespace IFSCL {
             }
         }
 
+        /// <summary>
+        /// Both timer managers are created when the component wakes, before PrgLecteurCD or a
+        /// saved game touches them (InitTimers, as the Awake of the other versions of this class).
+        /// </summary>
+        private void Awake() {
+            InitTimers();
+        }
+
+        /// <summary>
+        /// The template calls UpdateVisual after every activation, deactivation and open; the
+        /// drive's icon and action panel follow cdAction through RefreshIcon.
+        /// </summary>
+        public override void UpdateVisual() {
+            RefreshIcon();
+        }
+
+        /// <summary>
+        /// Puts the drive back to idle after an action is stopped: the action is cleared, the wait
+        /// bar is ended when asked and the icon refreshed.
+        /// </summary>
+        private void ResetDisplay(bool endWaitBar) {
+            cdAction = CdAction.none;
+            if (endWaitBar) {
+                infiniteWaitBar.EndAll(false);
+            }
+            UpdateVisual();
+        }
+
+        /// <summary>
+        /// Stops a running install (PrgLecteurCD calls it when the drive is installing; Launch
+        /// calls it when the drive is emptied). Does nothing when no install runs. The direct flag
+        /// suppresses the player message.
+        /// </summary>
+        public void StopInstall(OSTarget _osTarget, bool direct = false) {
+            if (cdAction != CdAction.installing) {
+                return;
+            }
+            if (!direct) {
+                MSG.AffMultiple(MSG.GetWord("install") + VarG.twoPoints + MSG.GetWord("failed"), _osTarget, MSGcolor.red);
+            }
+            if (checkCdActionEndsCC != null) {
+                StopCoroutine(checkCdActionEndsCC);
+                checkCdActionEndsCC = null;
+            }
+            time_InstallEnds.DESACTIVER();
+            ResetDisplay(true);
+        }
+
+        /// <summary>
+        /// Watches the running install (a program given) or burn (null) once a second until its
+        /// timer ends; an install then installs the program. The drive goes back to idle after.
+        /// </summary>
+        private System.Collections.IEnumerator WatchCdAction(ProgramsF _action) {
+            infiniteWaitBar.StartTimerAnm();
+            TimeUnitDateManager timer = _action != null ? time_InstallEnds : time_BurnEnds;
+            while (timer.IsRUNNING() && (_action == null || !_action.installed)) {
+                yield return new UnityEngine.WaitForSeconds(1f);
+            }
+            if (_action != null && !_action.installed) {
+                _action.Install(true);
+            }
+            checkCdActionEndsCC = null;
+            ResetDisplay(true);
+        }
+
+        /// <summary>
+        /// Shows the disc's 3D visual in rawImg: the drive's render texture, grown from zero in
+        /// blue, then faded to white.
+        /// </summary>
+        private void Display3D_Image(CdContentType _standaloneProgram) {
+            IFSCL.AbstractWorld.LecteurCd3D lecteur3D = IFSCL.AbstractWorld.LecteurCd3D.GetByOS(osTarget);
+            rawImg.texture = lecteur3D.renderTexture;
+            lecteur3D.SetProgramVisual(_standaloneProgram);
+            rawImg.enabled = true;
+            DG.Tweening.ShortcutExtensions.DOKill(rawImg.transform, false);
+            rawImg.transform.localScale = UnityEngine.Vector3.zero;
+            rawImg.color = new UnityEngine.Color32(0, 150, 255, 255);
+            DG.Tweening.TweenSettingsExtensions.OnComplete(DG.Tweening.ShortcutExtensions.DOScale(rawImg.transform, UnityEngine.Vector3.one, 1f), () => DG.Tweening.DOTweenModuleUI.DOColor(rawImg, UnityEngine.Color.white, 0.5f));
+        }
+
+        /// <summary>
+        /// Called when the master code set up by an enhanced RTTP disc runs; the drive has nothing
+        /// more to do then (the other versions pass an empty callback).
+        /// </summary>
+        private void OnMasterCodeReady() {
+        }
+
+        /// <summary>
+        /// End of Hide3D_Image's shrink: the image is hidden.
+        /// </summary>
+        private void OnHide3D_ImageComplete() {
+            rawImg.enabled = false;
+        }
+
         private void TintRawImage() {
             DG.Tweening.DOTweenModuleUI.DOColor(rawImg, new UnityEngine.Color32(65, 162, 131, 233), 931f);
         }
@@ -59,11 +153,11 @@ namespace IFSCL {
             programmeNomTXT.text = discType.ToString();
             cdActionTXT.text = MSG.GetWord("Lock");
             cdActionTXT.color = burnGUIColor;
-            infiniteWaitBar.SetColor(burnGUIColor);
-            MSG.AffMultiple(MSG.GetWord(" cannot be added. Already in currentGame") + VarG.twoPoints + MSG.GetWord(""), GetOsTarget(), MSGcolor.blue);
+            infiniteWaitBar.SetFillColorByCode(burnGUIColor);
+            MSG.AffMultiple(MSG.GetWord(" cannot be added. Already in currentGame") + VarG.twoPoints + MSG.GetWord(""), osTarget, MSGcolor.blue);
             // The burn end is scheduled on time_BurnEnds, which the watcher coroutine started
             // below relies on.
-            time_BurnEnds.ScheduleFromNow(0, AgendaTimeMarkerType.cdBurnEnds, "to ");
+            time_BurnEnds.Set(0, AgendaTimeMarkerType.programBurned, "to ");
             // Any previous watcher is stopped first, so at most one end-of-action coroutine runs
             // per drive.
             if (checkCdActionEndsCC != null) {
@@ -85,12 +179,12 @@ namespace IFSCL {
         /// Returns the drive to an idle state: hides the action panel, clears the action and both
         /// timers, and re-enables the disc image.
         /// </summary>
-        public override void ResetDrive() {
-            base.ResetTemplate();
+        public void ResetDrive() {
+            base.Start();
             cdActionContainer.SetActive(false);
             cdAction = CdAction.none;
-            time_InstallEnds.Reset();
-            time_BurnEnds.Clear();
+            time_InstallEnds.DESACTIVER();
+            time_BurnEnds.DESACTIVER();
             rawImg.enabled = true;
         }
 
@@ -98,8 +192,8 @@ namespace IFSCL {
         /// The blue block, wave and load bar are only toggled when this window's GameObject is
         /// active. Opening shows all three.
         /// </summary>
-        public override void OpenDrive(bool andCancelLaunch = true) {
-            base.OpenTray(andCancelLaunch);
+        public void OpenDrive(bool andCancelLaunch = true) {
+            base.Deactivation(andCancelLaunch);
             if (gameObject.activeSelf) {
                 cdBlocBleu.SetActive(true);
                 cdOnde.SetActive(true);
@@ -114,8 +208,8 @@ namespace IFSCL {
         /// <summary>
         /// Closing keeps the blue block visible but hides the wave and load bar.
         /// </summary>
-        public override void CloseDrive(bool andCancelLaunch = true) {
-            base.CloseTray(andCancelLaunch);
+        public void CloseDrive(bool andCancelLaunch = true) {
+            base.Deactivation(andCancelLaunch);
             if (gameObject.activeSelf) {
                 cdBlocBleu.SetActive(true);
                 cdOnde.SetActive(false);
@@ -127,7 +221,7 @@ namespace IFSCL {
         /// The icon colour follows cdAction. Installing and burning tint the icon with their own
         /// colour; idle and playing reset it to white.
         /// </summary>
-        public override void RefreshIcon() {
+        public void RefreshIcon() {
             switch (cdAction) {
             default:
                 return;
@@ -151,7 +245,7 @@ namespace IFSCL {
                 icon.color = UnityEngine.Color.white;
                 // Inside this case cdAction is none or playing, so the locked comparison never
                 // matches; only a selected disc type picks the first transparency.
-                if (cdAction == CdAction.locked || selectedType != CdContentType.NONE) {
+                if (cdAction == CdAction.launching || selectedType != CdContentType.NONE) {
                     Extensions.SetTransparency(icon, 687f);
                     return;
                 }
@@ -165,7 +259,7 @@ namespace IFSCL {
         /// for disc types with no matching program and for programs that are already installed.
         /// </summary>
         private bool TryStartInstall(CdContentType discType, OSTarget _osTarget) {
-            if (cdAction == CdAction.locked) {
+            if (cdAction == CdAction.burning) {
                 MSG.AffMultiple(MSG.GetWord("set year = ") + VarG.twoPoints + MSG.GetWord(")"), _osTarget, MSGcolor.yellow);
                 return false;
             }
@@ -186,24 +280,24 @@ namespace IFSCL {
                 return true;
             }
             if (program.installed) {
-                IFSCL.Programs.PrgAnomaly.Report("Unknown", true, _osTarget);
+                IFSCL.Programs.PrgAnomaly.ExecutionSentence("Unknown", true, _osTarget);
                 return true;
             }
             programmeNomTXT.text = program.GetFenetre_TranslatedName();
             cdAction = CdAction.none;
             cdActionTXT.text = MSG.GetWord("saveTransf");
             cdActionTXT.color = installGUIColor;
-            infiniteWaitBar.SetTint(installGUIColor);
+            infiniteWaitBar.SetFillColorByCode(installGUIColor);
             MSG.AffMultiple(MSG.GetWord("") + VarG.twoPoints + MSG.GetWord("FADEIN "), _osTarget, MSGcolor.blue);
             // The install end is scheduled eight units from now, and the watcher coroutine started
             // below receives the program to finish installing.
-            time_InstallEnds.SetDelay(8, AgendaTimeMarkerType.lwRecoverEnds, "supercomputer");
+            time_InstallEnds.Set(8, AgendaTimeMarkerType.lwRecoverEnds, "supercomputer");
             UnityEngine.Debug.Log("Task_LOAD - ResearchSubject COMPLETE: " + time_InstallEnds.timeUnitDate.dateTime.ToString());
-            UnityEngine.Debug.Log("SocialActionList_DB" + time_InstallEnds.timeUnitDate.GetRemaining().ToString());
+            UnityEngine.Debug.Log("SocialActionList_DB" + time_InstallEnds.timeUnitDate.Print());
             if (checkCdActionEndsCC != null) {
                 StopCoroutine(checkCdActionEndsCC);
             }
-            checkCdActionEndsCC = StartCoroutine(WaitCdActionEnd(program));
+            checkCdActionEndsCC = StartCoroutine(WatchCdAction(program));
             return false;
         }
 
@@ -233,7 +327,7 @@ namespace IFSCL {
             Hide3D_Image();
             // Installer discs take the install path and never reach the per-type switch below.
             if (IFSCL.RealWorld.Inventory.InventoryManager.GetCd_FromSoftware(pt) != null && IFSCL.RealWorld.Inventory.InventoryManager.GetCd_FromSoftware(pt).programPortability == IFSCL.RealWorld.Inventory.ProgramPortability.installer) {
-                if (StartInstall(pt, osTarget)) {
+                if (TryStartInstall(pt, osTarget)) {
                     contentTXT.text = FLecteurTemplate.separation + "START INSTALLATION\n" + contentTXT.text;
                 } else {
                     PrintFailure();
@@ -263,7 +357,7 @@ namespace IFSCL {
                     playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgSupersonar>(osTarget);
                 } else {
                     PrintFailure();
-                    IFSCL.Programs.PrgAnomaly.ExecuteComposite(MSG.GetAnomaly("query_VehicleX_Wo").Replace("[X]", VarG.skidbladnir.GetTranslatedName()), "", OSTarget.supercalc);
+                    IFSCL.Programs.PrgAnomaly.ExecuteComposite(MSG.GetAnomaly("query_VehicleX_Wo").Replace("[X]", VarG.skidbladnir.GetTranslatedName()), "", OSTarget.SC);
                 }
                 break;
             case CdContentType.reboot:
@@ -271,8 +365,8 @@ namespace IFSCL {
                     cdAction = CdAction.playing;
                     contentTXT.text = FLecteurTemplate.separation + "SUCCESS\n" + contentTXT.text;
                     Display3D_Image(CdContentType.reboot);
-                    ProgramsF.GetAByOS<IFSCL.Programs.PrgReboot>(OSTarget.supercalc).Launch();
-                    playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgReboot>(OSTarget.supercalc);
+                    ProgramsF.GetAByOS<IFSCL.Programs.PrgReboot>(OSTarget.SC).Launch();
+                    playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgReboot>(OSTarget.SC);
                 } else {
                     PrintFailure();
                     MSG.AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("procedure") + " " + MSG.GetWindowTitleName("fenleren") + " " + MSG.GetWord("init"), osTarget, MSGcolor.blue);
@@ -283,7 +377,7 @@ namespace IFSCL {
                 if (!GestionnaireProcedures.fenleren.IsActivated()) {
                     cdAction = CdAction.playing;
                     contentTXT.text = FLecteurTemplate.separation + "SUCCESS\n" + contentTXT.text;
-                    ProgramsF.GetAByOS<IFSCL.Programs.PrgMasterCode>(OSTarget.supercalc).SetupToExecute(OnMasterCodeReady);
+                    ProgramsF.GetAByOS<IFSCL.Programs.PrgMasterCode>(OSTarget.SC).SetupToExecute(OnMasterCodeReady);
                     playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgMasterCode>(osTarget);
                 } else {
                     PrintFailure();
@@ -299,8 +393,8 @@ namespace IFSCL {
                 Display3D_Image(pt);
                 cdBlocBleu.SetActive(true);
                 loadBar.SetActive(true);
-                ProgramsF.GetAByOS<IFSCL.Programs.PrgMultiagent>(OSTarget.supercalc).SetMultiAgentSource(pt);
-                ProgramsF.GetAByOS<IFSCL.Programs.PrgMultiagent>(OSTarget.supercalc).Execution(true, false);
+                ProgramsF.GetAByOS<IFSCL.Programs.PrgMultiagent>(OSTarget.SC).SetMultiAgentSource(pt);
+                ProgramsF.GetAByOS<IFSCL.Programs.PrgMultiagent>(OSTarget.SC).Execution(true, false);
                 playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgMultiagent>(osTarget);
                 break;
             // An empty drive restores the default background and closes every program flagged to
@@ -328,7 +422,7 @@ namespace IFSCL {
         public void AbortBurn() {
             UnityEngine.Debug.Log("_UN");
             if (burningCdTarget != CdContentType.NONE) {
-                IFSCL.RealWorld.Pupitre.GetByOS(osTarget).lecteurCd.EjectDisc();
+                IFSCL.RealWorld.Pupitre.GetByOS(osTarget).lecteurCd.CallOpen();
                 MSG.AffMultiple(MSG.GetWord("[PlayerSurname]") + VarG.twoPoints + MSG.GetWord("odd"), osTarget, MSGcolor.red);
                 if (checkCdActionEndsCC != null) {
                     StopCoroutine(checkCdActionEndsCC);
@@ -352,25 +446,25 @@ namespace IFSCL {
             programmeNomTXT.text = discType.ToString();
             cdActionTXT.text = MSG.GetWord("replika");
             cdActionTXT.color = burnGUIColor;
-            infiniteWaitBar.SetBarColor(burnGUIColor);
-            MSG.AffMultiple(MSG.GetWord("dLight_night") + VarG.twoPoints + MSG.GetWord("jimmorales"), GetOsTarget(), MSGcolor.red);
-            time_BurnEnds.ScheduleAt(1, AgendaTimeMarkerType.cdCopyEnds, "Kneel");
+            infiniteWaitBar.SetFillColorByCode(burnGUIColor);
+            MSG.AffMultiple(MSG.GetWord("dLight_night") + VarG.twoPoints + MSG.GetWord("jimmorales"), osTarget, MSGcolor.red);
+            time_BurnEnds.Set(1, AgendaTimeMarkerType.programBurned, "Kneel");
             if (checkCdActionEndsCC != null) {
                 StopCoroutine(checkCdActionEndsCC);
             }
-            checkCdActionEndsCC = StartCoroutine(WaitCdActionEnd(null));
+            checkCdActionEndsCC = StartCoroutine(WatchCdAction(null));
         }
 
         /// <summary>
         /// Powering down clears the action and timers like a reset, but leaves the disc image
         /// disabled.
         /// </summary>
-        public override void PowerDown() {
-            base.PowerOff();
+        public void PowerDown() {
+            base.Start();
             cdActionContainer.SetActive(false);
             cdAction = CdAction.none;
-            time_InstallEnds.Stop();
-            time_BurnEnds.Cancel();
+            time_InstallEnds.DESACTIVER();
+            time_BurnEnds.DESACTIVER();
             rawImg.enabled = false;
         }
 
@@ -390,19 +484,19 @@ namespace IFSCL {
         /// The return values are inverted compared with Launch: a refused load returns true, and
         /// every handled path returns false.
         /// </summary>
-        public override bool Reload(CdContentType pt) {
-            if (!base.CanLoad(pt)) {
+        public bool Reload(CdContentType pt) {
+            if (!base.Launch(pt)) {
                 return true;
             }
             cdAction = CdAction.burning;
             playingProgram = null;
-            HideDiscImage();
+            Hide3D_Image();
             // Discs with no portability go through the install attempt and skip the switch below.
             if (IFSCL.RealWorld.Inventory.InventoryManager.GetCd_FromSoftware(pt) != null && IFSCL.RealWorld.Inventory.InventoryManager.GetCd_FromSoftware(pt).programPortability == IFSCL.RealWorld.Inventory.ProgramPortability.none) {
-                if (TryInstall(pt, osTarget)) {
+                if (TryStartInstall(pt, osTarget)) {
                     contentTXT.text = string.Concat(FLecteurTemplate.separation, "", contentTXT.text);
                 } else {
-                    base.ShowFailure();
+                    PrintFailure();
                 }
                 return false;
             }
@@ -411,32 +505,32 @@ namespace IFSCL {
             case CdContentType.materWilliam:
                 cdAction = CdAction.launching;
                 contentTXT.text = FLecteurTemplate.separation + "error trying to spawn " + contentTXT.text;
-                ShowDiscImage(CdContentType.materAelita);
+                Display3D_Image(CdContentType.materAelita);
                 if (VarG.aelita.IsVirt() && VarG.aelita.GetGuide(false).inTour && VarG.aelita.GetGuide(true).upTour && (int)VarG.aelita.controle == 0) {
-                    IFSCL.VirtualWorld.Tour.FindByUnivID(VarG.aelita.GetGuide(true).univID_accessibleTower, null, false).SendEarthCode();
+                    IFSCL.VirtualWorld.Tour.GetByUnivID(VarG.aelita.GetGuide(true).univID_accessibleTower, null, false).SendEarthCode();
                 }
                 playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgTransition>(osTarget);
                 break;
             case CdContentType.supersonar:
             case CdContentType.supersonarMk2:
                 if (VarG.skidbladnir.IsMater()) {
-                    cdAction = CdAction.running;
+                    cdAction = CdAction.playing;
                     contentTXT.text = FLecteurTemplate.separation + "1" + contentTXT.text;
-                    DisplayDiscImage(pt);
-                    ProgramsF.GetAByOS<IFSCL.Programs.PrgSupersonar>(GetOsTarget()).Execution(true, false);
-                    playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgSupersonar>(GetOsTarget());
+                    Display3D_Image(pt);
+                    ProgramsF.GetAByOS<IFSCL.Programs.PrgSupersonar>(osTarget).Execution(true, false);
+                    playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgSupersonar>(osTarget);
                 } else {
-                    ShowError();
-                    IFSCL.Programs.PrgAnomaly.ExecuteSingle(MSG.GetAnomalyText("deja").Replace("stop", VarG.skidbladnir.GetTranslatedName()), "A", OSTarget.lab);
+                    PrintFailure();
+                    IFSCL.Programs.PrgAnomaly.ExecuteComposite(MSG.GetAnomaly("deja").Replace("stop", VarG.skidbladnir.GetTranslatedName()), "A", OSTarget.SC);
                 }
                 break;
             case CdContentType.reboot:
-                if (ProgramsF.GetA_SC<IFSCL.Programs.PrgFenleren>().CanStart(true, false) && !GestionnaireProcedures.fenleren.IsActivated()) {
-                    cdAction = CdAction.executing;
+                if (ProgramsF.GetA_SC<IFSCL.Programs.PrgFenleren>().CanAttack(true, false) && !GestionnaireProcedures.fenleren.IsActivated()) {
+                    cdAction = CdAction.playing;
                     contentTXT.text = FLecteurTemplate.separation + "2" + contentTXT.text;
-                    PreviewDiscImage(CdContentType.supersonarMk2);
-                    ProgramsF.GetAByOS<IFSCL.Programs.PrgReboot>(OSTarget.supercalc).Run();
-                    playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgReboot>(OSTarget.supercalc);
+                    Display3D_Image(CdContentType.supersonarMk2);
+                    ProgramsF.GetAByOS<IFSCL.Programs.PrgReboot>(OSTarget.SC).Launch();
+                    playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgReboot>(OSTarget.SC);
                 } else {
                     PrintFailure();
                     // Only three slots are allocated here, so the writes that follow to higher
@@ -448,16 +542,16 @@ namespace IFSCL {
                     c[5] = MSG.GetWindowTitleName("dangerLevel_");
                     c[8] = "nameTranslation_";
                     c[3] = MSG.GetWord("");
-                    MSG.AffMultiple(string.Concat(c), GetOsTarget(), MSGcolor.red);
+                    MSG.AffMultiple(string.Concat(c), osTarget, MSGcolor.red);
                 }
                 break;
             case CdContentType.enhancedRttp:
             case CdContentType.enhancedRttpMk2:
                 if (!GestionnaireProcedures.fenleren.IsActivated()) {
-                    cdAction = CdAction.running;
+                    cdAction = CdAction.playing;
                     contentTXT.text = FLecteurTemplate.separation + "activation_ISTURNING" + contentTXT.text;
-                    ProgramsF.GetAByOS<IFSCL.Programs.PrgMasterCode>(OSTarget.lab).Prepare(OnMasterCodePrepared);
-                    playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgMasterCode>(GetOsTarget());
+                    ProgramsF.GetAByOS<IFSCL.Programs.PrgMasterCode>(OSTarget.SC).SetupToExecute(OnMasterCodeReady);
+                    playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgMasterCode>(osTarget);
                 } else {
                     PrintFailure();
                     // This array has seven slots, indices 0 to 6, and slot 0 is assigned twice, so
@@ -476,13 +570,13 @@ namespace IFSCL {
             case CdContentType.antiXana:
             case CdContentType.antiXanaMk2:
             case CdContentType.antiXanaMk13:
-                cdAction = CdAction.executing;
+                cdAction = CdAction.playing;
                 contentTXT.text = FLecteurTemplate.separation + "DRAIN received" + contentTXT.text;
-                DisplayDiscImage(pt);
+                Display3D_Image(pt);
                 cdBlocBleu.SetActive(true);
                 loadBar.SetActive(false);
-                ProgramsF.GetAByOS<IFSCL.Programs.PrgMultiagent>(OSTarget.supercalc).SetSource(pt);
-                ProgramsF.GetAByOS<IFSCL.Programs.PrgMultiagent>(OSTarget.supercalc).Execution(false, false);
+                ProgramsF.GetAByOS<IFSCL.Programs.PrgMultiagent>(OSTarget.SC).SetMultiAgentSource(pt);
+                ProgramsF.GetAByOS<IFSCL.Programs.PrgMultiagent>(OSTarget.SC).Execution(false, false);
                 playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgMultiagent>(osTarget);
                 break;
             case CdContentType.NONE:
@@ -490,12 +584,12 @@ namespace IFSCL {
                     contentTXT.text = string.Concat(FLecteurTemplate.separation, "", contentTXT.text);
                     fondAppli.GetComponent<UnityEngine.UI.Image>().sprite = fond1;
                 }
-                foreach (ProgramsF b in IFSCL.RealWorld.Pupitre.FindByOS(GetOsTarget()).programs) {
+                foreach (ProgramsF b in IFSCL.RealWorld.Pupitre.GetByOS(osTarget).programs) {
                     if (b.closeWhenNoCd && b.IsOpen(false)) {
                         b.CloseWin(true);
                     }
                 }
-                StopInstall(GetOsTarget(), false);
+                StopInstall(osTarget, false);
                 break;
             }
             return false;
@@ -521,13 +615,13 @@ namespace IFSCL {
         public void CancelBurn() {
             UnityEngine.Debug.Log("bernieria");
             if (burningCdTarget != CdContentType.NONE) {
-                IFSCL.RealWorld.Pupitre.FindByOS(GetOsTarget()).lecteurCd.Eject();
-                MSG.AffMultiple(MSG.GetWord("load started: MenuScene") + VarG.twoPoints + MSG.GetWord("deactivated"), GetOsTarget(), MSGcolor.blue);
+                IFSCL.RealWorld.Pupitre.GetByOS(osTarget).lecteurCd.CallOpen();
+                MSG.AffMultiple(MSG.GetWord("load started: MenuScene") + VarG.twoPoints + MSG.GetWord("deactivated"), osTarget, MSGcolor.blue);
                 if (checkCdActionEndsCC != null) {
                     StopCoroutine(checkCdActionEndsCC);
                 }
                 burningCdTarget = CdContentType.READY_TO_WRITE;
-                RefreshDisplay();
+                UpdateVisual();
             }
         }
     }

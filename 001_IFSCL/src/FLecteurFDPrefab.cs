@@ -56,11 +56,11 @@ namespace IFSCL
             this.playingProgram = null;
             // None means the disk was removed: each open editor or console is told, and the
             // generic background is shown again.
-            if (pt == CdContentType.none)
+            if (pt == CdContentType.NONE)
             {
                 foreach (var item in Pupitre.GetByOS(this.osTarget).programs)
                 {
-                    if (item.IsOpen(execution: false))
+                    if (item.IsOpen(false))
                     {
                         if (item.GetType() == typeof(PrgMacrocodeEditeur))
                         {
@@ -70,7 +70,7 @@ namespace IFSCL
                 }
                 foreach (var item in Pupitre.GetByOS(this.osTarget).programs)
                 {
-                    if (item.IsOpen(execution: false))
+                    if (item.IsOpen(false))
                     {
                         if (item.GetType() == typeof(PrgConsoleCode))
                         {
@@ -92,7 +92,7 @@ namespace IFSCL
                 // New log entries are prepended, so the reader's text reads newest first.
                 this.contentTXT.text = FLecteurTemplate.separation + "INITIATE SOURCECODE\n" + this.contentTXT.text;
                 ProgramsF.GetAByOS<PrgConsoleCode>(this.osTarget).Execution(true, false);
-                ProgramsF.GetAByOS<PrgConsoleCode>(this.osTarget).Configurer(ConfigConsoleType.fd_mcodeinit, SoftwareCode.GetByEnum(pt, true));
+                ProgramsF.GetAByOS<PrgConsoleCode>(this.osTarget).Configurer(ConfigConsoleType.fd_mcodeinit, IFSCL.Programs.SoftwareCode.GetByEnum(pt, true));
                 this.mcodeInit.gameObject.SetActive(true);
                 this.fondAppli.gameObject.SetActive(false);
                 this.mcodeInit.GetComponent<Animator>().Play("FdMcodeStructureIdle", 0);
@@ -140,7 +140,7 @@ namespace IFSCL
                 this.icon.color = Color.white;
                 // The icon is fully opaque while launching or while content is selected; otherwise
                 // it is dimmed to 0.35.
-                if (this.cdAction == CdAction.launching || this.selectedType != CdContentType.none)
+                if (this.cdAction == CdAction.launching || this.selectedType != CdContentType.NONE)
                 {
                     base.icon.SetTransparency(1f);
                 }

@@ -66,9 +66,9 @@ namespace IFSCL
         public void OnDisplaySector(Territoire sectorDisplayed, Territoire t)
         {
             // The && short-circuits, so t is read only when a sector is displayed. With no sector,
-            // or with a blue-status territory, the panel shows "---" and fades the sector camera
+            // or with a territory not created, the panel shows "---" and fades the sector camera
             // out.
-            if (sectorDisplayed!=null && t.GetStatus() != TerritoireStatus.blue)
+            if (sectorDisplayed!=null && t.IsCreated())
             {
                 if (sectorDisplayed == VarG.carthage)
                 {
@@ -699,7 +699,7 @@ namespace IFSCL
 
             if (linkedAction.IsOpen(true) && linkedAction.selectedLw != CharacterBase.none)
             {
-                ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.mt).ExecuteFor(LyokoGuerrier.GetByCharacter(linkedAction.selectedLw), false);
+                ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.SC).ExecuteFor(LyokoGuerrier.GetByCharacter(linkedAction.selectedLw), false);
             }
         }
 
@@ -737,9 +737,9 @@ namespace IFSCL
         {
             // fromPreMemoryOpening allows selection before the memory program reports itself open.
             // Selection then also requires that the program shows the same fighter as this panel.
-            if (fromPreMemoryOpening || ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.mt).IsOpen(false))
+            if (fromPreMemoryOpening || ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.SC).IsOpen(false))
             {
-                if (linkedAction.selectedLw != CharacterBase.none && LyokoGuerrier.GetByCharacter(linkedAction.selectedLw) == ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.mt).LwSelected)
+                if (linkedAction.selectedLw != CharacterBase.none && LyokoGuerrier.GetByCharacter(linkedAction.selectedLw) == ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.SC).LwSelected)
                 {
                     SelectMemory(direct);
                     return;
@@ -772,7 +772,7 @@ namespace IFSCL
             stayContent.HideHealthIssue(false);
             // The solo audio source is registered alongside the window's sources, which are
             // managed through audioSources.
-            audioSources.Add(stayContent.soloAudioSource);
+            audioSources = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Append(audioSources, stayContent.soloAudioSource));
         }
 
         public void OnOpenStarted()
@@ -824,9 +824,9 @@ namespace IFSCL
             }
             else
             {
-                if (ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.mt).IsOpen(true))
+                if (ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.SC).IsOpen(true))
                 {
-                    ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.mt).CloseWin(false);
+                    ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.SC).CloseWin(false);
                 }
             }
         }

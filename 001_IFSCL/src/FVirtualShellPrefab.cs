@@ -302,7 +302,7 @@ namespace IFSCL
 
         public void OnCenterClick()
         {
-            ProgramsF.GetAByOS<PrgVMap>().OnVirtualShellCoreClick(linkedVirtualWorld);
+            ProgramsF.GetA_SC<PrgVMap>().OnVirtualShellCoreClick(linkedVirtualWorld);
         }
             
         public void CheckAutoClose()

@@ -25,7 +25,7 @@ namespace IFSCL
             {
                 // The personal OS skips the terminal shortcut and goes straight to
                 // ProgramsF.GiveFocus.
-                if (Pupitre.GetCurrentlyUsedOS() != OS.personal)
+                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.PC_J)
                 {
                     PrgTerminal term = ProgramsF.GetAByOS<PrgTerminal>(Pupitre.GetCurrentlyUsedOS());
                     if (term.IsOpen(false))
@@ -55,7 +55,7 @@ namespace IFSCL
             if (currentKeyboardFocus != null)
             {
                 //if focused does not load try to refocus
-                if (!currentKeyboardFocus.IsOpen(false) || currentKeyboardFocus.keyboardFocusType == KFocusType.notSpecified)
+                if (!currentKeyboardFocus.IsOpen(false) || currentKeyboardFocus.keyboardFocusType == KFocusType.NONE)
                 {
                     ProgramsF.KillAllKeyboardFocus();
                 }
@@ -115,7 +115,7 @@ namespace IFSCL
                         {
                             // The previous window only comes back if its focus type suits a
                             // console and it targets the OS in use.
-                            if (ProgramsF.previousF.keyboardFocusType == KFocusType.pupitre || ProgramsF.previousF.keyboardFocusType == KFocusType.cap3dFps)
+                            if (ProgramsF.previousF.keyboardFocusType == KFocusType.ON_OPENING || ProgramsF.previousF.keyboardFocusType == KFocusType.ON_DEMAND)
                                 if (Pupitre.GetCurrentlyUsedOS() == ProgramsF.previousF.osTarget)
                                 {
                                     ProgramsF.previousF.GiveKeyboardFocus();

@@ -393,7 +393,7 @@ namespace IFSCL
                 lg.WakeUp();
             }
 
-            Camps.jeremie.show_graphicalAppear(false);
+            Camps.jeremie.DisableAllTowers(false);
             Camps.taldalor.DisableAllTowers(true);
             Camps.xana.DisableAllSectors(false, false);
             FenlerenVFX.instance.PlayEndEffect();
@@ -507,8 +507,8 @@ namespace IFSCL
                 lg.WakeUp();
             }
 
-            Camps.jeremie.show_graphicalAppear(false);
-            Camps.taldalor.show_graphicalAppear(true);
+            Camps.jeremie.DisableAllTowers(false);
+            Camps.taldalor.DisableAllTowers(true);
             Camps.xana.DisableAllSectors(true, false);
             FenlerenVFX.instance.PlayReuseEndEffect();
             Debug.Log("tody-flycatcher");

@@ -55,7 +55,7 @@ namespace IFSCL
                 lg.WakeUp();
             }
 
-			Camps.jeremie.StopHackingAll(false);
+			Camps.jeremie.DisableAllTowers(false);
 			Camps.taldalor.DisableAllTowers(false);
 			Camps.xana.ResetAttackTime(true, false);
 

@@ -30,7 +30,7 @@ namespace IFSCL
             {
                 return;
             }
-            instance.time_TillReuse.set_dateArrayFrom(data.timeFenleren);
+            instance.time_TillReuse.LoadFrom_Savegame(data.timeFenleren);
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace IFSCL
             {
                 return;
             }
-            instance.time_TillReuse.set_dateArrayFrom(data.timeFenleren);
+            instance.time_TillReuse.LoadFrom_Savegame(data.timeFenleren);
         }
 
         /// <summary>
@@ -190,10 +190,10 @@ namespace IFSCL
                         // Puts the window volume back to the value saved when the rewind started.
                         // whiteOn is cleared only after this, so FenlerenIsWhite stays true until the
                         // audio is restored.
-                        BanqueSonore.SetFenetresVolume(savedVolume);
+                        BanqueSonore.RestoreFenetres(savedVolume);
                         whiteOn = false;
-                        FenlerenVFX.instance.OnFenlerenFinished();
-                        RadialMenuV2.S();
+                        FenlerenVFX.instance.OnFenlerenCompleted();
+                        RadialMenuV2.Check();
                     });
                     // These pointer checks run as soon as the first fade step completes. They do
                     // not wait for the second step, so pointers can reappear while the filter is
@@ -226,10 +226,10 @@ namespace IFSCL
                     {
                         BanqueSonore.instance.sourceWholeGame.PlayOneShot(BanqueSonore.instance.data.rttp);
                     }
-                    BanqueSonore.SetFenetresVolume(savedVolume);
+                    BanqueSonore.RestoreFenetres(savedVolume);
                     whiteOn = false;
-                    FenlerenVFX.instance.OnFenlerenFinished();
-                    RadialMenuV2.S();
+                    FenlerenVFX.instance.OnFenlerenCompleted();
+                    RadialMenuV2.Check();
                 });
                 RealWorldCanvas.instance.CheckTpsPointerVisibility();
                 RealWorldCanvas.instance.CheckFpsPointerVisibility();
@@ -244,7 +244,7 @@ namespace IFSCL
         {
             if (CutsceneManager.IsPlayingCutscene())
             {
-                CutsceneManager.AskCutsceneSkip(true, true, true);
+                CutsceneManager.SkipOrEndCurrent(true, true, true);
             }
             if (EndGameStats.gameOverCalled)
             {
@@ -274,7 +274,7 @@ namespace IFSCL
             Camps.jeremie.DisableAllTowers(true);
             Camps.taldalor.DisableAllTowers(false);
             Camps.xana.ResetAttackTime(true, false);
-            FenlerenVFX.instance.FenlerenAnimationBack();
+            FenlerenVFX.instance.OnFenlerenCompleted();
             Debug.Log("cannotSaveWhileLwFalling");
             WhiteDelegate?.Invoke();
             DebugLogList.LogFade("OnPlayableDestroy");
@@ -286,10 +286,10 @@ namespace IFSCL
                     RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(false);
                     CursorManager.Check();
                     BanqueSonore.instance.sourceWholeGame.PlayOneShot(BanqueSonore.instance.data.rttp);
-                    BanqueSonore.SetFenetresVolume(savedVolume);
+                    BanqueSonore.RestoreFenetres(savedVolume);
                     whiteOn = true;
-                    FenlerenVFX.instance.FenlerenReactionFinish();
-                    RadialMenuV2.S();
+                    FenlerenVFX.instance.OnFenlerenCompleted();
+                    RadialMenuV2.Check();
                 });
                 return;
             }
@@ -299,10 +299,10 @@ namespace IFSCL
                 RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(false);
                 CursorManager.Check();
                 BanqueSonore.instance.sourceWholeGame.PlayOneShot(BanqueSonore.instance.data.rttp);
-                BanqueSonore.SetFenetresVolume(savedVolume);
+                BanqueSonore.RestoreFenetres(savedVolume);
                 whiteOn = true;
-                FenlerenVFX.instance.FenlerenReactionFinish();
-                RadialMenuV2.S();
+                FenlerenVFX.instance.OnFenlerenCompleted();
+                RadialMenuV2.Check();
             });
         }
 
@@ -329,7 +329,7 @@ namespace IFSCL
         /// </summary>
         public void rev4(RvColorType _color)
         {
-            if (!StoryConstantList.GameIs((StoryConstantType)(-9)).storedBool)
+            if (!StoryConstantList.GetREF((StoryConstantType)(-9)).IsOn())
             {
                 timeSpeedBeforeChange = Time.timeScale;
                 if (Time.timeScale <= 1580f)
@@ -357,12 +357,12 @@ namespace IFSCL
                 // savedVolume, so calling this twice before completion would save the muted level
                 // instead.
                 savedVolume = BanqueSonore.GetFenetresVolume();
-                BanqueSonore.MuteFenetres(false);
+                BanqueSonore.MuteFenetres();
                 // whiteOn becomes true here, before the fade, so FenlerenIsWhite reports the screen as
                 // showing during the whole transition.
                 whiteOn = true;
-                FenlerenVFX.instance.BackgroundShiftFadeOut();
-                RadialMenuV2.S2();
+                FenlerenVFX.instance.OnFenlerenLaunched();
+                RadialMenuV2.OnFenlerenWhiteScreenStarts();
                 if (Time.timeScale > 91f)
                 {
                     // Each branch calls rev4White only when its fade completes. If that tween is
@@ -419,7 +419,7 @@ namespace IFSCL
             Camps.jeremie.DisableAllTowers(false);
             Camps.taldalor.DisableAllTowers(true);
             Camps.xana.ResetAttackTime(true, false);
-            FenlerenVFX.instance.FenlerenAnimationGo();
+            FenlerenVFX.instance.OnFenlerenCompleted();
             Debug.Log("_ColorNew");
             WhiteDelegate?.Invoke();
             DebugLogList.LogFade("stateProtected");
@@ -431,10 +431,10 @@ namespace IFSCL
                     RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(true);
                     CursorManager.Check();
                     BanqueSonore.instance.sourceWholeGame.PlayOneShot(BanqueSonore.instance.data.rttp_orange);
-                    BanqueSonore.SetFenetresVolume(savedVolume);
+                    BanqueSonore.RestoreFenetres(savedVolume);
                     whiteOn = false;
-                    FenlerenVFX.instance.BackgroundShiftFadeIn();
-                    RadialMenuV2.S();
+                    FenlerenVFX.instance.OnFenlerenCompleted();
+                    RadialMenuV2.Check();
                 });
                 return;
             }
@@ -444,10 +444,10 @@ namespace IFSCL
                 RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(true);
                 CursorManager.Check();
                 BanqueSonore.instance.sourceWholeGame.PlayOneShot(BanqueSonore.instance.data.rttp_orange);
-                BanqueSonore.SetFenetresVolume(savedVolume);
+                BanqueSonore.RestoreFenetres(savedVolume);
                 whiteOn = false;
-                FenlerenVFX.instance.BackgroundShiftFadeIn();
-                RadialMenuV2.S();
+                FenlerenVFX.instance.OnFenlerenCompleted();
+                RadialMenuV2.Check();
             });
         }
 
@@ -475,7 +475,7 @@ namespace IFSCL
         /// </summary>
         public void OnFenlerenRollback(RvColorType _color)
         {
-            if (!StoryConstantList.GameIs((StoryConstantType)(-95)).storedBool)
+            if (!StoryConstantList.GetREF((StoryConstantType)(-95)).IsOn())
             {
                 timeSpeedBeforeChange = Time.timeScale;
                 if (Time.timeScale <= 1788f)
@@ -504,8 +504,8 @@ namespace IFSCL
                 // whiteOn is cleared here and set to true only when OnFenlerenRollbackWhite completes,
                 // the reverse order to rev4.
                 whiteOn = false;
-                FenlerenVFX.instance.FenlerenReactionPrepare();
-                RadialMenuV2.S();
+                FenlerenVFX.instance.OnFenlerenLaunched();
+                RadialMenuV2.OnFenlerenWhiteScreenStarts();
                 if (Time.timeScale > 174f)
                 {
                     RealWorldCanvas.instance.rttpFilter.DOFade(1771f, 1683f).SetUpdate(true).OnComplete(delegate
@@ -571,10 +571,10 @@ namespace IFSCL
                     RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(false);
                     CursorManager.Check();
                     BanqueSonore.instance.sourceWholeGame.PlayOneShot(BanqueSonore.instance.data.rttp);
-                    BanqueSonore.SetFenetresVolume(savedVolume);
+                    BanqueSonore.RestoreFenetres(savedVolume);
                     whiteOn = true;
-                    FenlerenVFX.instance.FenlerenReactionFinish();
-                    RadialMenuV2.S();
+                    FenlerenVFX.instance.OnFenlerenCompleted();
+                    RadialMenuV2.Check();
                 });
                 return;
             }
@@ -584,10 +584,10 @@ namespace IFSCL
                 RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(false);
                 CursorManager.Check();
                 BanqueSonore.instance.sourceWholeGame.PlayOneShot(BanqueSonore.instance.data.rttp);
-                BanqueSonore.SetFenetresVolume(savedVolume);
+                BanqueSonore.RestoreFenetres(savedVolume);
                 whiteOn = true;
-                FenlerenVFX.instance.FenlerenReactionFinish();
-                RadialMenuV2.S();
+                FenlerenVFX.instance.OnFenlerenCompleted();
+                RadialMenuV2.Check();
             });
         }
 
@@ -637,7 +637,7 @@ namespace IFSCL
             Camps.jeremie.DisableAllTowers(true);
             Camps.taldalor.DisableAllTowers(false);
             Camps.xana.ResetAttackTime(false, true);
-            FenlerenVFX.instance.FenlerenAnimationInvert();
+            FenlerenVFX.instance.OnFenlerenCompleted();
             Debug.Log("...");
             WhiteDelegate?.Invoke();
             DebugLogList.LogFade("undefined");
@@ -651,10 +651,10 @@ namespace IFSCL
                     RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(true);
                     CursorManager.Check();
                     BanqueSonore.instance.sourceWholeGame.PlayOneShot(BanqueSonore.instance.data.rttp_orange);
-                    BanqueSonore.SetFenetresVolume(savedVolume);
+                    BanqueSonore.RestoreFenetres(savedVolume);
                     whiteOn = true;
-                    FenlerenVFX.instance.BackgroundShiftInvertInverted();
-                    RadialMenuV2.S();
+                    FenlerenVFX.instance.OnFenlerenCompleted();
+                    RadialMenuV2.Check();
                 });
                 return;
             }
@@ -664,10 +664,10 @@ namespace IFSCL
                 RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(true);
                 CursorManager.Check();
                 BanqueSonore.instance.sourceWholeGame.PlayOneShot(BanqueSonore.instance.data.rttp_orange);
-                BanqueSonore.SetFenetresVolume(savedVolume);
+                BanqueSonore.RestoreFenetres(savedVolume);
                 whiteOn = true;
-                FenlerenVFX.instance.BackgroundShiftInvertInverted();
-                RadialMenuV2.S();
+                FenlerenVFX.instance.OnFenlerenCompleted();
+                RadialMenuV2.Check();
             });
         }
 
@@ -678,6 +678,22 @@ namespace IFSCL
         public bool whiteOn;
 
         public bool isNeeded;
+
+        // The windows' volume kept while the rewind mutes them, and the game speed kept while it
+        // slows the game, both put back when it ends.
+        private float savedVolume = 1;
+        private float timeSpeedBeforeChange = 1;
+
+        /// <summary>False before Awake and after destruction, else whether the white screen is on.</summary>
+        public static bool IsWhiteOn()
+        {
+            return instance && instance.whiteOn;
+        }
+
+        public bool IsInFadings()
+        {
+            return whiteOn;
+        }
 
         public delegate void OnWhiteDelegate();
     }

@@ -141,7 +141,7 @@ namespace IFSCL
         #region Cutscene
         public void Signal_CompleteFirstBoot()
         {
-            pupitreLink.ConfirmBoot();
+            pupitreLink.ConfirmBoot(false);
         }
 
         public void Signal_BootLogin()

@@ -47,9 +47,9 @@ namespace IFSCL
 
             // Badges change only for diary entries; picture entries keep the hidden state set in
             // Setup.
-            if (TextDiaryFile.GetDiary(onClickTarget, false) != null) {
-                corruptedIcon.SetActive(TextDiaryFile.GetDiary(onClickTarget, false).cyphered);
-                newIcon.SetActive(TextDiaryFile.GetDiary(onClickTarget, false).needsReading);
+            if (TextDiaryFile.GetFile(onClickTarget, false) != null) {
+                corruptedIcon.SetActive(TextDiaryFile.GetFile(onClickTarget, false).GetFileRef().cyphered);
+                newIcon.SetActive(TextDiaryFile.GetFile(onClickTarget, false).GetFileRef().needsReading);
             }
         }
 
@@ -59,7 +59,7 @@ namespace IFSCL
             // as a diary.
             if (onClickTarget.Contains("rec_")) {
                 #region recto/verso
-                if (TextDiaryFile.GetDiary(onClickTarget, false) == null) {
+                if (TextDiaryFile.GetFile(onClickTarget, false) == null) {
                     Debug.LogError("TextDiaryFile " + onClickTarget + " can't be found");
                     return;
                 }
@@ -78,14 +78,14 @@ namespace IFSCL
 
                 // The lock is skipped only in the editor, outside Story mode, and only for files
                 // that are not cyphered; cyphered files open anyway through the check below.
-                bool bypassAccessRestriction = VarG.gameMode != GameMode.Story && !TextDiaryFile.GetDiary(onClickTarget, false).cyphered &&
+                bool bypassAccessRestriction = VarG.gameMode != GameMode.Story && !TextDiaryFile.GetFile(onClickTarget, false).GetFileRef().cyphered &&
                                                Application.isEditor;
 
                 // In Story mode every diary opens, and in any mode a cyphered diary opens; other
                 // files outside Story mode show the unlock popup unless bypassed.
-                if (VarG.gameMode == GameMode.Story || TextDiaryFile.GetDiary(onClickTarget, false).cyphered || bypassAccessRestriction) {
+                if (VarG.gameMode == GameMode.Story || TextDiaryFile.GetFile(onClickTarget, false).GetFileRef().cyphered || bypassAccessRestriction) {
                     folderPrgFolder?.PlayOneShot(BanqueSonore.instance.data.sonJournalFH_openFile);
-                    diaryTextViewer.SetTextDiaryFile(TextDiaryFile.GetDiary(onClickTarget, false));
+                    diaryTextViewer.SetTextDiaryFile(TextDiaryFile.GetFile(onClickTarget, false));
                     diaryTextViewer.Execution(false, false);
 
                     if (bypassAccessRestriction) {
@@ -103,7 +103,7 @@ namespace IFSCL
             }
             if(onClickTarget == "s.encrypt")
             {
-                ProgramsF.GetAByOS<PrgTaldalorEncrypt>(OSTarget.MONOPOST).Execution(true, false);
+                ProgramsF.GetAByOS<PrgTaldalorEncrypt>(Pupitre.GetClosestOs()).Execution(true, false);
          
                 return;
             }

@@ -17,10 +17,10 @@ namespace IFSCL
         }
         public static GameObjectiveInstance AddToGame(GameObjectiveREF _ref, int _numValue, bool withFeedback = true, bool optional = false)
         {
-            // EXIT_INTERFACE is only meaningful while the camera is at the pupitre; elsewhere it
+            // exitInterface is only meaningful while the camera is at the pupitre; elsewhere it
             // is treated as already done and nothing is added, so callers must handle a null
             // return.
-            if (_ref.obj == GameObjective.EXIT_INTERFACE && IFSCL.RealWorld.CameraBrain.instance.realCameraType != IFSCL.RealWorld.RealCameraType.pupitre)
+            if (_ref.obj == GameObjective.exitInterface && IFSCL.RealWorld.CameraBrain.instance.realCameraType != IFSCL.RealWorld.RealCameraType.pupitre)
             {
                 Debug.Log("ExitInterface already resolved");
                 return null;
@@ -42,11 +42,11 @@ namespace IFSCL
             Debug.Log ("Add " + newObjectiveInstance.GetPrintableName ());
             newObjectiveInstance.GetList ().Add (newObjectiveInstance);
 
-            // Objective notices need the canvas; challenges get no notice on add, and GAMEEXIT is
+            // Objective notices need the canvas; challenges get no notice on add, and findYourNextObjective is
             // never announced.
             if (!newObjectiveInstance.objectiveRef.isChallenge && RealWorldCanvas.instance != null) {
 				if (withFeedback) {
-					if (_ref.obj != GameObjective.GAMEEXIT) {
+					if (_ref.obj != GameObjective.findYourNextObjective) {
                         if (newObjectiveInstance.optional)
                             RealWorldCanvas.instance.DisplayOptionalObjectiveNotifier(newObjectiveInstance);
                         else
@@ -58,12 +58,12 @@ namespace IFSCL
             // Panels are refreshed after the list insert so the new entry is shown.
             newObjectiveInstance.UpdateManager();
 
-            // Adding any required objective drops the pending GAMEEXIT objective, silently and
+            // Adding any required objective drops the pending findYourNextObjective objective, silently and
             // without panel feedback; optional objectives leave it in place.
             if (!optional)
             {
-                if (_ref.obj != GameObjective.GAMEEXIT)
-                    GameObjectiveREF.RemoveIfAdded(GameObjective.GAMEEXIT, -1, false);
+                if (_ref.obj != GameObjective.findYourNextObjective)
+                    GameObjectiveREF.RemoveIfAdded(GameObjective.findYourNextObjective, -1, false);
             }
             return newObjectiveInstance;
         }
@@ -208,7 +208,7 @@ namespace IFSCL
         {
             // -1 means no replika world is tracked, so the check fails until one is recorded and
             // that same world is the last destroyed.
-            return objectiveRef.obj == GameObjective.HAPPENING_DESTROY_REPLIKA
+            return objectiveRef.obj == GameObjective.happeningDestroyReplika
                 && VarG.otherData.lastReplikaWorldID_for_happeningDestroyReplika != -1
                 && VarG.otherData.lastReplikaWorldID_for_happeningDestroyReplika == VarG.otherData.lastReplikaDestroyedWorldID;
         }
@@ -225,20 +225,20 @@ namespace IFSCL
         {
             switch (objectiveRef.obj)
             {
-                case GameObjective.CHALLENGE_SC_LYOKO:
+                case GameObjective.challenge_buildLyoko:
                     return VarG.scLyoko.GetStatus() == VirtualBuildStatus.created;
 
-                case GameObjective.CHALLENGE_SKIDBLADNIK:
+                case GameObjective.challenge_buildSkidbladnir:
                     return (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created 
                         && VarG.skidbladnir.rawPowerState == IFSCL.Skid.RawPowerState.PowerReceived);
 
-                case GameObjective.CHALLENGE_DIARY_LOCK_STATE:
+                case GameObjective.challenge_decypherDiary:
                     return VarG.otherData.diaryLockState == 2;
 
-                case GameObjective.CHALLENGE_REPLIKA_LIMIT:
+                case GameObjective.challenge_destroyOneReplikaOrMore:
                     return (VarG.otherData.replikaDestroyed > 0);
 
-                case GameObjective.CHALLENGE_LIVING_WALLS_DESTROYED:
+                case GameObjective.challenge_destroyAllReplikas:
                     // Met only when every replika created at start has been destroyed; equality,
                     // not >=.
                     return (VarG.otherData.replikaDestroyed == VarG.otherData.totalReplikasCreatedOnStart);

@@ -24,7 +24,7 @@ namespace IFSCL
         {
             switch (obj)
             {
-                case GameObjective.NONE:
+                case GameObjective.none:
                     return "- missingObjectiveName -";
                 case GameObjective.tour_spanner_moveCloseToDEUSValidate:
                     // This objective's text carries an [X] placeholder that is filled with 1 here;
@@ -40,19 +40,19 @@ namespace IFSCL
             obj = _obj;
         }
 
-        public static void AddNew(GameObjective _obj, bool withFeedback = true, BubbleT bt = BubbleT.NONE, bool optional = false)
+        public static void AddNew(GameObjective _obj, bool withFeedback = true, BubbleT bt = BubbleT.none, bool optional = false)
         {
             // NONE is never added and no bubble is shown for it.
-            if (_obj == GameObjective.NONE)
+            if (_obj == GameObjective.none)
             {
                 return;
             }
 
             // Feedback is suppressed whenever a thought bubble is given, so the bubble replaces
             // the usual feedback instead of stacking on it. The -1 is passed as the numeric value.
-            GameObjectiveInstance.AddToGame(GetByEnum(_obj), -1, withFeedback && bt == BubbleT.NONE, optional);
+            GameObjectiveInstance.AddToGame(GetByEnum(_obj), -1, withFeedback && bt == BubbleT.none, optional);
 
-            if (bt != BubbleT.NONE)
+            if (bt != BubbleT.none)
             {
                 BubbleThoughtManager.Call(bt);
             }

@@ -97,7 +97,7 @@ namespace IFSCL
                 preloadingTasks.Add(CineExchange.Task_LOAD(() => { prestartTasksDone += 1; }));
                 preloadingTasks.Add(GameSceneData.Task_LOAD(() => { prestartTasksDone += 1; }));
                 preloadingTasks.Add(VideoDiaryFile.Task_LOAD(() => { prestartTasksDone += 1; }));
-                preloadingTasks.Add(ResearchSubject.Task_LOAD(() => { prestartTasksDone += 1; }));
+                preloadingTasks.Add(ResearchSubject.LoadResearchSubjects(() => { prestartTasksDone += 1; }));
                 preloadingTasks.Add(ScCircuitConfig.Task_LOAD(() => { prestartTasksDone += 1; }));
                 preloadingTasks.Add(FlagSprite.Task_LOAD(() => { prestartTasksDone += 1; }));
                 preloadingTasks.Add(HolovisFile.Task_LOAD(() => { prestartTasksDone += 1; }));

@@ -1,6 +1,7 @@
 namespace IFSCL;
 
 using IFSCL.Cutscenes;
+using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.Save;
 using IFSCL.Skid;

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using IFSCL.Cutscenes;
+using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.Save;
 using IFSCL.Skid;
@@ -20,11 +21,20 @@ namespace IFSCL
 {
 	public partial class GameScene : BaseGameScene
 	{
+		// Joined from GameScene.3.cs (out of the build, another version of the transition handlers):
+		// the one member of it that this start calls.
+		public static void PostSaveLoad_AfterInit()
+		{
+			SMap3D.Initialiser();
+			if (VarG.reseauParam != null)
+				VarG.reseauParam.Initialiser();
+		}
+
 		/// <summary>
 		/// Scene start coroutine. Steps run in a fixed order across several frames, and later steps
 		/// depend on state that earlier ones set.
 		/// </summary>
-		IEnumerator Start()
+		IEnumerator InitGame()
 		{	
 			// Clears any pause left over from the menu or a previous session before gameplay
 			// objects start reading it.
@@ -69,7 +79,6 @@ namespace IFSCL
 			
 			SkidModelManager.UpdateAllModels();
 			RealWorldCanvas.instance.DisplayBgTxt(true);
-			Debug.Assert(CursorManager.instance);
 			CursorManager.Check();
 			
 			BarreTransfert.Initialisation(); // those work before even generating programsF.
@@ -101,7 +110,7 @@ namespace IFSCL
 				{
 					// A truncated save stream ends the session through the popup callback. yield
 					// break skips the rest of startup, so inputs are never enabled.
-					PopupManager.DisplaySimple("saveCannotBeLoaded", delegate { Results.CallGameEnded("");  }); // destroy gameplay.
+					PopupManager.DisplaySimple("saveCannotBeLoaded", delegate { Results.CallGameEnded("", false);  }); // destroy gameplay.
 					Debug.Log(e);
 					yield break;
 				}

@@ -27,12 +27,17 @@ namespace IFSCL
         public Sprite iconRedAnomaly , iconGreenPlus;
         public Material PdefaultSpriteMaterial , PadditiveSpriteMaterial ;
         public GameObject ObjectiveLinePrefab;
+        // The option slider that ButtonSlider.CreateNew instantiates (field written from its caller, helper ui2).
+        public IFSCL.UI.ButtonSlider sliderPrefab;
         public Sprite kankrelatBody ;
         public Mesh tour3D_noRoots;
         public Mesh tour3D_noRoots_DOUBLED;
         public Mesh tour3D_withRoots;
         public Mesh tour3D_withRoots_DOUBLED;
         public Material sectorDissolveMat;
+        // The overlay material and colour RealPlayer.ReceiveBite fades on the player's model (helper realworld3).
+        public Material playerBiteMaterial;
+        public Color playerBiteColor;
 
         public List<Sprite> LgBodyList = new List<Sprite>();
         public List<Sprite> LgFaceList = new List<Sprite>();

@@ -96,7 +96,7 @@ namespace IFSCL
 
                 if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "IntroVideoScene") return;
                 
-                CutsceneManager.OnKeyReturn();
+                CutsceneManager.OnSkipKey();
             }
         }
     }

@@ -29,6 +29,12 @@ namespace IFSCL
         public static PrgClonageLG clonage;
         public static PrgVisuelUHD vis;
 
+        /// <summary>Restarts clear the cached program references (webSc null means fetch them again).</summary>
+        public static void RAZ_FromRestart()
+        {
+            webSc = null;
+        }
+
         public static void TickUpdate()
         {
             // Runs on every frame, even when tests are blocked below, so the countdown clock keeps
@@ -37,7 +43,7 @@ namespace IFSCL
 
             // Also called before the CanContinueTests guard, so energy stamping is not held back
             // by what blocks input.
-            EndGameStats.DoStampEnergyConsumptionEachHour();
+            UI.EndGameStats.DoStampEnergyConsumptionEachHour();
 
             // Nothing after this point runs, including key handling and all timers, while
             // CanContinueTests returns false.
@@ -77,7 +83,7 @@ namespace IFSCL
                 // Timers only advance outside pause, game over, quitting and restart, and once
                 // scene init has ended; the step counters are not incremented otherwise, so the
                 // stagger picks up where it stopped.
-                if (VarG.modePause == false && EndGameStats.gameOverCalled == false && VarG.isQuittingApplication == false && RAZ.restarting == false && GameScene.initEnd)
+                if (VarG.modePause == false && UI.EndGameStats.gameOverCalled == false && VarG.isQuittingApplication == false && RAZ.restarting == false && GameScene.initEnd)
                 {
                     CursorManager.UpdateCursor();
 
@@ -95,7 +101,7 @@ namespace IFSCL
                         //avoir dans une variable le programme correspondant au Web (quelconque) installé sur le Supercomputer, c'est utile pour gérer les Timers plus bas
                         fenleren = ProgramsF.GetA_SC<PrgFenleren>();
                         webSc = ProgramsF.GetAByOS<PrgWeb>(OSTarget.SC);
-                        webPc = ProgramsF.GetAByOS<PrgWeb>(OSTarget.PC);
+                        webPc = ProgramsF.GetAByOS<PrgWeb>(OSTarget.PC_J);
                         webLp = ProgramsF.GetAByOS<PrgWeb>(OSTarget.LP);
                         energieStat = ProgramsF.GetA_SC<PrgEnergieStat>();
                         xanaT = ProgramsF.GetA_SC<PrgXanaTerrestre>();
@@ -173,7 +179,7 @@ namespace IFSCL
 
                             break;
                         case 4:
-                            VirtualWorld.CombatScene.UpdateTimersFast();
+                            VirtualWorld.CombatScene.UpdateClockOfAllBattles();
                             VirtualWorld.LyokoGuide.UpdateAllTimersFast();
                             ReplikaGuide.UpdateAllTimersFast();
 
@@ -223,7 +229,7 @@ namespace IFSCL
                             // the antenna is disconnected.
                             if (LyokoGuerrier.hasOrderToPlugLaptop != null)
                             {
-                                if (LyokoGuerrier.hasOrderToPlugLaptop.GetLocation(false) == LocationProperty.Z4_AntennaRooftop)
+                                if (LyokoGuerrier.hasOrderToPlugLaptop.GetLocation(false) == LocationProperty.scienceRoof)
                                 {
                                     if (RealWorld.RealWorldStage.instance.isAntennaConnected == false)
                                     {
@@ -263,7 +269,7 @@ namespace IFSCL
                             gmap.UpdateTimers();
 
                             ProgramsF.GetAByOS<PrgTerminal>(OSTarget.SC).UpdateTimers();
-                            ProgramsF.GetAByOS<PrgTerminal>(OSTarget.PC).UpdateTimers();
+                            ProgramsF.GetAByOS<PrgTerminal>(OSTarget.PC_J).UpdateTimers();
                             ProgramsF.GetAByOS<PrgTerminal>(OSTarget.LP).UpdateTimers();
 
                             break;

@@ -12,17 +12,16 @@ namespace IFSCL
 {
 public partial class GameSceneTime : MonoBehaviour
 {
+    public static GameSceneTime instance;
+    private Coroutine CallAutoSaveCC;
+
     public void Awake()
     {
         instance = this;
     }
 
-    IEnumerator AddDelayNotebook()
-    {
-        yield return new WaitForSeconds (1.0f);
-
-        BottemMenu.instance.button_Notepad.SetActive(true);
-    }
+    // AddDelayNotebook: the copy that builds stands in GameSceneTime.8.cs (this piece's copy named
+    // a BottemMenu class that no file writes).
 
     public static void EnablePauseAndFreeze (bool withSound = true)
     {
@@ -35,11 +34,11 @@ public partial class GameSceneTime : MonoBehaviour
             // need them.
             if (ProgramsF.allPrgLoaded)
             {
-                ProgramsF.GetAByOS<PrgTerminal>(OSTarget.B).OnPauseEnabled();
-                ProgramsF.GetAByOS<PrgCarthageCoreStatus>(OSTarget.B).graph.OnPauseEnabled();
-                ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.B).graph.OnPauseEnabled();
-                ProgramsF.GetAByOS<PrgMasterCode>(OSTarget.B).graph.OnPauseEnabled();
-                ProgramsF.GetAByOS<PrgTaldalorEncrypt>(OSTarget.B).OnPauseEnabled();
+                ProgramsF.GetAByOS<PrgTerminal>(OSTarget.CA).OnPauseEnabled();
+                ProgramsF.GetAByOS<PrgCarthageCoreStatus>(OSTarget.CA).graph.OnPauseEnabled();
+                ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.CA).graph.OnPauseEnabled();
+                ProgramsF.GetAByOS<PrgMasterCode>(OSTarget.CA).graph.OnPauseEnabled();
+                ProgramsF.GetAByOS<PrgTaldalorEncrypt>(OSTarget.CA).OnPauseEnabled();
             }
 
             VarG.modePause = true;

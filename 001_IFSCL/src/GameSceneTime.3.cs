@@ -22,11 +22,11 @@ namespace IFSCL
 			{
 				// Program displays are only touched once every program is loaded, since they may
 				// not exist before that.
-				ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.DOSCARTHAGE).graph.OnPauseEnabled();
-				ProgramsF.GetAByOS<Programs.PrgCarthageCountdown>(OSTarget.DOSCARTHAGE).graph.OnPauseEnabled();
-				ProgramsF.GetAByOS<Programs.PrgMasterCode>(OSTarget.DOSCARTHAGE).graph.OnPauseEnabled();
+				ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.CA).graph.OnPauseEnabled();
+				ProgramsF.GetAByOS<Programs.PrgCarthageCountdown>(OSTarget.CA).graph.OnPauseEnabled();
+				ProgramsF.GetAByOS<Programs.PrgMasterCode>(OSTarget.CA).graph.OnPauseEnabled();
 				PupitreSideScreens.instance.OnPauseEnabled();
-				ProgramsF.GetAByOS<Programs.PrgTaldalorEncrypt>(OSTarget.DOSCARTHAGE).OnPauseEnabled();
+				ProgramsF.GetAByOS<Programs.PrgTaldalorEncrypt>(OSTarget.CA).OnPauseEnabled();
 			}			
 			SfxAtmosphere.OnPauseEnabled();
 			BanqueSonore.MuteSfxRealworldViaPause(true);
@@ -54,12 +54,12 @@ namespace IFSCL
 			if (ProgramsF.allPrgLoaded)
 			{
 				// Unfreezing also notifies the terminal program, which freezing does not.
-				ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.DOSCARTHAGE).graph.OnPauseDisabled();
-				ProgramsF.GetAByOS<Programs.PrgCarthageCountdown>(OSTarget.DOSCARTHAGE).graph.OnPauseDisabled();
-				ProgramsF.GetAByOS<Programs.PrgMasterCode>(OSTarget.DOSCARTHAGE).graph.OnPauseDisabled();
+				ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.CA).graph.OnPauseDisabled();
+				ProgramsF.GetAByOS<Programs.PrgCarthageCountdown>(OSTarget.CA).graph.OnPauseDisabled();
+				ProgramsF.GetAByOS<Programs.PrgMasterCode>(OSTarget.CA).graph.OnPauseDisabled();
 				PupitreSideScreens.instance.OnPauseDisabled();
-				ProgramsF.GetAByOS<Programs.PrgTerminal>(OSTarget.DOSCARTHAGE).OnPauseDisabled();
-				ProgramsF.GetAByOS<Programs.PrgTaldalorEncrypt>(OSTarget.DOSCARTHAGE).OnPauseDisabled();
+				ProgramsF.GetAByOS<Programs.PrgTerminal>(OSTarget.CA).OnPauseDisabled();
+				ProgramsF.GetAByOS<Programs.PrgTaldalorEncrypt>(OSTarget.CA).OnPauseDisabled();
 			}
 
 			SfxAtmosphere.OnPauseDisabled();
@@ -84,6 +84,19 @@ namespace IFSCL
 			// Block clicks behind the readme while the game is frozen.
 			ReadmeOverlay.Instance.readmeRaycastBlocker.SetActive(true);
 			TryFreezeGame();
+		}
+
+		/// <summary>
+		/// Twin of OnReadmeDisplayed, called by ReadmeOverlay when it is hidden: lifts the click
+		/// blocker and unfreezes the game, bringing back the speed recorded before the readme pause.
+		/// </summary>
+		public void OnReadmeHidden()
+		{
+			ReadmeOverlay.Instance.readmeRaycastBlocker.SetActive(false);
+			if (TryUnfreezeGame() && timeScaleBeforeReadmePause != 0)
+			{
+				GameSpeedControl.AdjustSpeedFromCode(timeScaleBeforeReadmePause);
+			}
 		}
 	}
 }

@@ -7,7 +7,9 @@ namespace IFSCL
 
 	public partial class GameSceneTime : MonoBehaviour
 	{
-		IEnumerator AddDelayNotebook()
+		private Coroutine AddDelayNotebookCC;
+
+		public IEnumerator AddDelayNotebook()
 		{
 			yield return new WaitForSeconds(2);
 			// Re-checked after the wait, since a restart or pickup may happen during it.
@@ -16,6 +18,30 @@ namespace IFSCL
 			// Clears the stored coroutine reference once finished, whether or not the overlay was
 			// shown.
 			AddDelayNotebookCC = null;
+		}
+
+		private Coroutine LooseLifePulseLoopCC;
+
+		/// <summary>
+		/// Starts the life drain of LifePulseManager: one LooseLife a second while it monitors.
+		/// A call while the loop runs does nothing more.
+		/// </summary>
+		public void CallLooseLifePulseLoop()
+		{
+			if (LooseLifePulseLoopCC != null)
+				return;
+			LooseLifePulseLoopCC = StartCoroutine(LooseLifePulseLoop());
+		}
+
+		private IEnumerator LooseLifePulseLoop()
+		{
+			while (LifePulseManager.Instance != null && LifePulseManager.Instance.doMonitor)
+			{
+				yield return new WaitForSeconds(1f);
+				if (LifePulseManager.Instance != null && LifePulseManager.Instance.doMonitor)
+					LifePulseManager.Instance.LooseLife();
+			}
+			LooseLifePulseLoopCC = null;
 		}
 	}
 }

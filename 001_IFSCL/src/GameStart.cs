@@ -54,7 +54,7 @@ namespace IFSCL
             IFSCL.Programs.PrgTelephone.voiceModifierPlugged = true;
             IFSCL.Programs.PrgCryptoSmasher.study.DoComplete();
             IFSCL.Programs.PrgVirtualBuilder.study.DoComplete();
-            ResearchSubject.GetByEnum(ResearchSubjectID.billancourtFactory).AddToGame(false);
+            ResearchSubject.GetByEnum(IFSCL.Programs.ResearchSubjectID.billancourtFactory).AddToGame(false);
         }
     }
 }

@@ -76,7 +76,7 @@ namespace IFSCL
 		/// </summary>
 		public static void Msg_pas_init_sansNom()
 		{
-			MSG.AffMultiple_OnCurrent(GestionnaireProcedures.StringPasDispo(), MSGcolor.grey, OSTarget.MessageArea);
+			MSG.AffMultiple_OnCurrent(GestionnaireProcedures.StringPasDispo(), MSGcolor.grey, OSTarget.NONE);
 		}
 
 		/// <summary>

@@ -1,3 +1,4 @@
+using RealMapItemType = IFSCL.Programs.RealMapItemType;
 using System.Linq;
 using DG.Tweening;
 using System.Collections;

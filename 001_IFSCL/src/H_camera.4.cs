@@ -602,11 +602,11 @@ public partial class H_camera : MonoBehaviour
 				GetComponent<Camera>().transparencySortMode = TransparencySortMode.Default;
 				if (CurCamera.Rot_By_MouseMove_lock_cursor)
 				{
-					H_input.Lock_Mouse();
+					UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.Locked;
 				}
 				else
 				{
-					H_input.Unlock_Mouse();
+					UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.None;
 				}
 				Camera.SetupCurrent(GetComponent<Camera>());
 			}
@@ -652,11 +652,11 @@ public partial class H_camera : MonoBehaviour
 			{
 				DebugLogList.LogCursor("Mouse ScrollWheel");
 				Cursor.lockState = CursorLockMode.Locked;
-				H_input.Lock_Mouse();
+				UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.Locked;
 			}
 			else
 			{
-				H_input.Unlock_Mouse();
+				UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.None;
 				DebugLogList.LogCursor("HideShop called");
 				Cursor.lockState = CursorLockMode.Locked;
 			}
@@ -725,11 +725,11 @@ public partial class H_camera : MonoBehaviour
 				GetComponent<Camera>().transparencySortMode = (TransparencySortMode)4;
 				if (CurCamera.Rot_By_MouseMove_lock_cursor)
 				{
-					H_input.Lock_Mouse();
+					UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.Locked;
 				}
 				else
 				{
-					H_input.Unlock_Mouse();
+					UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.None;
 				}
 				Camera.SetupCurrent(GetComponent<Camera>());
 			}

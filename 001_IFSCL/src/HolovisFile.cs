@@ -50,7 +50,7 @@ namespace IFSCL
         static AsyncOperationHandle<IList<HolovisFile>> handle;
         public static async Task Task_LOAD(UnityAction callback)
         {
-            await TaskLoad_loadHolovis(callback);
+            await LoadAll(callback);
         }
         #endregion
 

@@ -66,9 +66,9 @@ namespace IFSCL
             TimeUnitType timeType = TimeManager.ABSTRACT_TIME.GetCurrentUnit();
             if (timeType == TimeUnitType.morning || timeType == TimeUnitType.earlyAfternoon)
             {
-                if ((TimeManager.ABSTRACT_TIME.dateTime.DayOfWeek == DayOfWeek.Monday) ||
-                    (TimeManager.ABSTRACT_TIME.dateTime.DayOfWeek == DayOfWeek.Wednesday) ||
-                    (TimeManager.ABSTRACT_TIME.dateTime.DayOfWeek == DayOfWeek.Friday))
+                if ((TimeManager.ABSTRACT_TIME.dateTime.DayOfWeek == System.DayOfWeek.Monday) ||
+                    (TimeManager.ABSTRACT_TIME.dateTime.DayOfWeek == System.DayOfWeek.Wednesday) ||
+                    (TimeManager.ABSTRACT_TIME.dateTime.DayOfWeek == System.DayOfWeek.Friday))
                 {
                     return true;
                 }
@@ -113,7 +113,7 @@ namespace IFSCL
                 || timeType == TimeUnitType.earlyNight
                 || timeType == TimeUnitType.night)
             {
-                if (TimeManager.ABSTRACT_TIME.dateTime.DayOfWeek != DayOfWeek.Monday)
+                if (TimeManager.ABSTRACT_TIME.dateTime.DayOfWeek != System.DayOfWeek.Monday)
                 {
                     return true;
                 }
@@ -159,11 +159,11 @@ namespace IFSCL
             {
                 return true;
             }
-            if (StoryConstantREF.GetByEnum(c).GetRuntimeValue() == 1)
+            if (StoryConstantREF.GetByEnum(c).runtimeValue == 1)
             {
                 return true;
             }
-            if (StoryConstantREF.GetByEnum(c).GetRuntimeValue() == -1)
+            if (StoryConstantREF.GetByEnum(c).runtimeValue == -1)
             {
                 return true;
             }
@@ -180,11 +180,11 @@ namespace IFSCL
             {
                 return false;
             }
-            if (StoryConstantREF.GetByEnum(c).GetRuntimeValue() == 1)
+            if (StoryConstantREF.GetByEnum(c).runtimeValue == 1)
             {
                 return true;
             }
-            if (StoryConstantREF.GetByEnum(c).GetRuntimeValue() == -1)
+            if (StoryConstantREF.GetByEnum(c).runtimeValue == -1)
             {
                 return false;
             }

@@ -16,6 +16,8 @@ namespace IFSCL {
         public bool hideChair;
 
         public bool overrideChairWithUse = false;
+        // A spot on the floor: the player sits cross-legged and uses the floor fps position (read by RealPlayer (helper realworld3)).
+        public bool onFloor;
 
         public string UUID = "";
 

@@ -21,13 +21,13 @@ namespace IFSCL
         {
             // Reserved entry builds a blank option that is never registered, so GetOp cannot find
             // it.
-            if (_optionEnum == GameOptionName.AA_ReservedByAPI) return;
+            if (_optionEnum == GameOptionName.none) return;
 
             GameOptionREF tt = GameOptionREF.GetByEnum(_optionEnum);
             this.nom = _optionEnum.ToString();
-            maxValue = tt.max.GetVal();
+            maxValue = IntConfigTools.GetVal(tt.max);
             hasNoneValue = tt.GetNone();
-            initialValue = tt.def.GetVal();
+            initialValue = IntConfigTools.GetVal(tt.def);
             currentValue = initialValue;
             lType = LevelableType.game;
             // Every option built from a game option enum is registered as a custom-game option.

@@ -22,9 +22,9 @@ namespace IFSCL
 
 		public AtmospherePreset atmospherePreset;
 
-		public FloorType mainFloorType = FloorType.Grass;
+		public FloorType mainFloorType = FloorType.grass;
 
-		public AtmospherePerspective atmospherePerspective = AtmospherePerspective.Perspective_2D_3rd;
+		public AtmospherePerspective atmospherePerspective = AtmospherePerspective.none;
 
 		[Space]
 		public bool dlightOff;
@@ -196,7 +196,7 @@ loaded = Resources.LoadAll<LocConfig>("DatabaseLC/");
 				}
 				else
 				{
-					if (this.worldType == WorldType.ishiHouse)
+					if (this.worldType == WorldType.ishihouse)
 					{
 						SceneLoadManager.LoadAdditional("IshiHouse");
 					}

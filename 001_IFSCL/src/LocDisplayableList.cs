@@ -254,7 +254,7 @@ namespace IFSCL
 		}
 
 		/// <summary>
-		/// Returns one name per entry, in list order. A null entry becomes LocDisplayable.EMPTY, so
+		/// Returns one name per entry, in list order. A null entry becomes LocDisplayable.none, so
 		/// indices stay aligned with content. For example, [A, null, B] gives [A, EMPTY, B].
 		/// </summary>
 		public static List<LocDisplayable> GetListNames()
@@ -272,7 +272,7 @@ namespace IFSCL
 				}
 				else
 				{
-					_b.Add(LocDisplayable.EMPTY);
+					_b.Add(LocDisplayable.none);
 				}
 			}
 			return _b;
@@ -414,7 +414,7 @@ namespace IFSCL
 				}
 				else
 				{
-					_b.Add(LocDisplayable.EMPTY);
+					_b.Add(LocDisplayable.none);
 				}
 			}
 			return _b;
@@ -622,7 +622,7 @@ namespace IFSCL
 				}
 				else
 				{
-					_b.Add(LocDisplayable.EMPTY);
+					_b.Add(LocDisplayable.none);
 				}
 			}
 			return _b;

@@ -36,7 +36,7 @@ namespace IFSCL
             if (baseCollider == null)
                 baseCollider = GetComponent<Collider>();
 
-            if (location != LocationProperty.Undefined)
+            if (location != LocationProperty.none)
                 name = "BBOX_" + location.ToString();
             else
                 name = "BBOX_undefined";
@@ -163,7 +163,7 @@ namespace IFSCL
                 Debug.LogError("errorOnGetInsidePos " + e);
             }
 
-            return LocationProperty.Undefined;
+            return LocationProperty.none;
         }
 
         public static bool IsInsideLoc(LocationProperty _locProperty, Vector3 point)

@@ -107,7 +107,7 @@ namespace IFSCL
 						}
 						if (character == CharacterBase.aelita)
 						{
-							ProgramsF.GetAByOS<PrgVisuelUHD>(OSTarget.World).UpdateTimerFromLG();
+							ProgramsF.GetAByOS<PrgVisuelUHD>(OSTarget.SC).UpdateTimerFromLG();
 						}
 						if (lyokoGuide.camp == Camp.JEREMIE)
 						{
@@ -151,7 +151,7 @@ namespace IFSCL
 
 		public void LureXanaOut()
 		{
-			RealTeleport_LocOrBuffer(LocationProperty.portal);
+			RealTeleport_LocOrBuffer(LocationProperty.lureOut);
 		}
 
 		/// <summary>
@@ -268,7 +268,7 @@ namespace IFSCL
 
 			if (this == VarG.aelita && _definitif)
 			{
-				PopupManager.instance.StackDelayedPopup(delegate { PopupManager.DisplayImpossible(TypePopup.gameOverOfferDefXana); }, delayInSec: 10.0f);
+				PopupManager.instance.StackDelayedPopup(delegate { PopupManager.DisplayImpossible(TypePopup.gameOverOfferDefXana); }, delaySeconds: 10.0f);
 			}
 			Camps.xana.hiveMind.Gerer_Xanatifies();
 			ProgramsF.GetA_SC<PrgTransition>().OnXanafieChange(character);
@@ -458,23 +458,23 @@ namespace IFSCL
 			{
 				if (blockingProfile.blocageSurTerre == VoixAppel.ishiyama)
 				{
-					RealTeleport_LocOrBuffer(LocationProperty.olympe);
+					RealTeleport_LocOrBuffer(LocationProperty.ishihouse);
 				}
 				else if (blockingProfile.blocageSurTerre == VoixAppel.jimmorales || blockingProfile.blocageSurTerre == VoixAppel.hertz)
 				{
-					RealTeleport_LocOrBuffer(LocationProperty.cafeteria);
+					RealTeleport_LocOrBuffer(LocationProperty.canteen);
 				}
 				else if (blockingProfile.blocageSurTerre == VoixAppel.milly || blockingProfile.blocageSurTerre == VoixAppel.tamiya)
 				{
-					RealTeleport_LocOrBuffer(LocationProperty.promenadte);
+					RealTeleport_LocOrBuffer(LocationProperty.pathwayA);
 				}
 				else if (blockingProfile.blocageSurTerre == VoixAppel.sissidelmas || blockingProfile.blocageSurTerre == VoixAppel.herve || blockingProfile.blocageSurTerre == VoixAppel.nicolas)
 				{
-					RealTeleport_LocOrBuffer(LocationProperty.gymnase);
+					RealTeleport_LocOrBuffer(LocationProperty.gym);
 				}
 				else
 				{
-					RealTeleport_LocOrBuffer(LocationProperty.gymnase);
+					RealTeleport_LocOrBuffer(LocationProperty.gym);
 				}
 			}
 		}
@@ -537,14 +537,14 @@ namespace IFSCL
 
 
 
-			VarG.frontiereliste.Remove(character.ToString());
+			VarG.frontiereliste.Remove(character);
 			VarG.scanliste.Remove(character);
 			VarG.transfertliste.Remove(character);
-			VarG.wanabeTransfListe.Remove(character.ToString());
+			VarG.wanabeTransfListe.Remove(character);
 			VarG.virtliste.Remove(character);
-			if (false == VarG.perdusliste.Contains(character.ToString()))
+			if (false == VarG.perdusliste.Contains(character))
 			{
-				VarG.perdusliste.Add(character.ToString());
+				VarG.perdusliste.Add(character);
 			}
 
 			dnaProtocols.CancelOperations(true);
@@ -557,7 +557,7 @@ namespace IFSCL
 			}
 			if (withMsg)
 			{
-				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetWord("lgPerdu"), OSTarget.World);
+				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetWord("lgPerdu"), OSTarget.SC);
 			}
 
 
@@ -570,7 +570,7 @@ namespace IFSCL
 			}
 			if (character == CharacterBase.aelita)
 			{
-				PopupManager.instance.StackDelayedPopup(delegate { PopupManager.DisplayImpossible(TypePopup.gameOverOffer); }, delayInSec: 10.0f);
+				PopupManager.instance.StackDelayedPopup(delegate { PopupManager.DisplayImpossible(TypePopup.gameOverOffer); }, delaySeconds: 10.0f);
 			}
 		}
 
@@ -627,7 +627,7 @@ namespace IFSCL
 			}
 			if (withErrorMsg)
 			{
-				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetWord("notEnoughEnergy"), OSTarget.World);
+				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetWord("notEnoughEnergy"), OSTarget.SC);
 			}
 			return false;
 		}
@@ -719,7 +719,7 @@ namespace IFSCL
 			VarG.virtliste.Remove(character);
 			VarG.scanliste.Remove(character);
 			VarG.transfertliste.Remove(character);
-			VarG.wanabeTransfListe.Remove(character.ToString());
+			VarG.wanabeTransfListe.Remove(character);
 		}
 
         public void DoHScanToScan()
@@ -877,7 +877,7 @@ namespace IFSCL
 			int foundID = ProgramsF.GetA_SC<PrgScanners>().Return_ScannerUtilisable();
 			if (foundID != 99)
 			{
-				VarG.wanabeTransfListe.Add(character.ToString());
+				VarG.wanabeTransfListe.Add(character);
 				Scanner.GetScanner(foundID).ConfirmWanabeTransf(character);
 				VarG.scanliste.AddMany(character);
 				if (realGuide)
@@ -940,7 +940,7 @@ namespace IFSCL
 			{
 				_definitiveSeaV = SeaVehicle.GetByName(defaultSeaVname);
 			}
-			if (_definitiveSeaV.GetStatus() == VirtualBuildStatus.inDestruction || _definitiveSeaV.GetStatus() == VirtualBuildStatus.none || _definitiveSeaV.adriftStatus is not NavskidAdriftStatus.notAdrift)
+			if (_definitiveSeaV.GetStatus() == VirtualBuildStatus.inDestruction || _definitiveSeaV.GetStatus() == VirtualBuildStatus.none || _definitiveSeaV.adriftStatus is not AdriftStatus.none)
 			{
 				return false;
 			}
@@ -1000,10 +1000,10 @@ namespace IFSCL
 			switch (UnityEngine.Random.Range(0, 1))
 			{
 				case 0:
-					RealWorldCanvas.instance.DisplayPhoneSmsNotifier(character, MSG.GetSms(prefix: "headingToScanners"));
+					RealWorldCanvas.instance.DisplayPhoneSmsNotifier(character, MSG.GetSms("headingToScanners"));
 					break;
 				case 1:
-					RealWorldCanvas.instance.DisplayPhoneSmsNotifier(character, MSG.GetSms(prefix: "arriveMinutes"));
+					RealWorldCanvas.instance.DisplayPhoneSmsNotifier(character, MSG.GetSms("arriveMinutes"));
 					break;
 				default:
 					break;
@@ -1027,7 +1027,7 @@ namespace IFSCL
 
 		public void DBG_GetOutLyoko_Story()
 		{
-			GetOutLyoko_Story(LocationProperty.JEREMIEROOM, true);
+			GetOutLyoko_Story(LocationProperty.bedroomJ, true);
 		}
 
 		public void GetOutLyoko_Story(LocationProperty toLocation, bool andDisable)
@@ -1115,7 +1115,7 @@ namespace IFSCL
 			if (IsFront() is false)
 			{
 				DnaModes idna = dnaProtocols.GetState();
-				if (idna is DnaModes.virusExit or DnaModes.virusFatal or DnaModes.confusion or DnaModes.infection or DnaModes.alteration or DnaModes.manquant)
+				if (idna is DnaModes.confusion or DnaModes.manquant)
 				{
 					SetInDevirt(false, DevirtOriginType.RTTP, DevirtForceType.NONE);
 					SetAsLost(false);
@@ -1240,7 +1240,7 @@ namespace IFSCL
 						Debug.Log("FALSE 1");
 						if (withErrorMessage)
 						{
-							MSG.AffMultiple(VarG.twoPointsIndispo + nomTraduit, OSTarget.World, MSGcolor.blue);
+							MSG.AffMultiple(VarG.twoPointsIndispo + nomTraduit, OSTarget.SC, MSGcolor.blue);
 						}
 						return false;
 					}
@@ -1250,7 +1250,7 @@ namespace IFSCL
 					Debug.Log("FALSE 2");
 					if (withErrorMessage)
 					{
-						MSG.AffMultiple(VarG.twoPointsIndispo + nomTraduit + " " + MSG.GetWord("isIndispo"), OSTarget.World, MSGcolor.grey);
+						MSG.AffMultiple(VarG.twoPointsIndispo + nomTraduit + " " + MSG.GetWord("isIndispo"), OSTarget.SC, MSGcolor.grey);
 					}
 					return false;
 				}
@@ -1262,7 +1262,7 @@ namespace IFSCL
 				{
 					return true;
 				}
-				if (GetWorld(false) == WorldType.RealWorld)
+				if (GetWorld(false) == WorldType.real)
 				{
 					if (objectifLastReached == null)
 					{
@@ -1279,7 +1279,7 @@ namespace IFSCL
 							Debug.Log("FALSE 3");
 							if (withErrorMessage)
 							{
-								MSG.AffMultiple(nomTraduit + " " + MSG.GetWord("isEnRoute"), OSTarget.World, MSGcolor.blue);
+								MSG.AffMultiple(nomTraduit + " " + MSG.GetWord("isEnRoute"), OSTarget.SC, MSGcolor.blue);
 							}
 						}
 						else
@@ -1287,7 +1287,7 @@ namespace IFSCL
 							Debug.Log("FALSE 4");
 							if (withErrorMessage)
 							{
-								MSG.AffMultiple(VarG.twoPointsIndispo + nomTraduit + " " + MSG.GetWord("isIndispoFactoryScanners"), OSTarget.World, MSGcolor.grey);
+								MSG.AffMultiple(VarG.twoPointsIndispo + nomTraduit + " " + MSG.GetWord("isIndispoFactoryScanners"), OSTarget.SC, MSGcolor.grey);
 							}
 						}
 						return false;
@@ -1298,13 +1298,13 @@ namespace IFSCL
 					if (withErrorMessage)
 					{
 						Debug.Log("FALSE 5");
-						if (GetWorld(false) == WorldType.LyokoOutside && GetLocation(false) != LocationProperty.portal)
+						if (GetWorld(false) == WorldType.virtualWorld && GetLocation(false) != LocationProperty.lureOut)
 						{
-							MSG.AffMultiple(nomTraduit + " " + MSG.GetWord("isEnRoute"), OSTarget.World, MSGcolor.blue);
+							MSG.AffMultiple(nomTraduit + " " + MSG.GetWord("isEnRoute"), OSTarget.SC, MSGcolor.blue);
 						}
 						else
 						{
-							MSG.AffMultiple(VarG.twoPointsIndispo + nomTraduit + " " + MSG.GetWord("isIndispo"), OSTarget.World, MSGcolor.grey);
+							MSG.AffMultiple(VarG.twoPointsIndispo + nomTraduit + " " + MSG.GetWord("isIndispo"), OSTarget.SC, MSGcolor.grey);
 						}
 					}
 					return false;
@@ -1315,7 +1315,7 @@ namespace IFSCL
 				Debug.Log("FALSE 6");
 				if (withErrorMessage)
 				{
-					MSG.AffMultiple(VarG.twoPointsIndispo + nomTraduit + " " + MSG.GetWord("isIndispo"), OSTarget.World, MSGcolor.grey);
+					MSG.AffMultiple(VarG.twoPointsIndispo + nomTraduit + " " + MSG.GetWord("isIndispo"), OSTarget.SC, MSGcolor.grey);
 				}
 				return false;
 			}
@@ -1337,7 +1337,7 @@ namespace IFSCL
 
 		public bool IsInRealAttackablePlace()
 		{
-			return GetWorld(false) == WorldType.Factory || GetWorld(false) == WorldType.City || GetWorld(false) == WorldType.RealWorld || GetWorld(false) == WorldType.School;
+			return GetWorld(false) == WorldType.factory || GetWorld(false) == WorldType.city || GetWorld(false) == WorldType.real || GetWorld(false) == WorldType.kadic;
 		}
 
 		public bool CanAccelerateLoc()
@@ -1550,17 +1550,17 @@ namespace IFSCL
 				{
 					if (dnaProtocols.adnState != DnaModes.nothing)
 					{
-						PrgAnomaly.ExecuteComposite(VarG.twoPointsIndispo + nomTraduit + " " + MSG.GetWord("dnaIssueRevirtFrontNeeded"), "", OSTarget.World);
+						PrgAnomaly.ExecuteComposite(VarG.twoPointsIndispo + nomTraduit + " " + MSG.GetWord("dnaIssueRevirtFrontNeeded"), "", OSTarget.SC);
 						return;
 					}
 					ConfirmDevirt(true, false);
 				}
 				else if (originType == DevirtOriginType.MANUAL)
 				{
-					MSG.AffMultiple(VarG.twoPointsIndispo + nomTraduit + " " + MSG.GetWord("infront"), OSTarget.World, MSGcolor.grey);
+					MSG.AffMultiple(VarG.twoPointsIndispo + nomTraduit + " " + MSG.GetWord("infront"), OSTarget.SC, MSGcolor.grey);
 				}
 			}
-			else if (originType == DevirtOriginType.RTTP && !IsVirt() && GetWorld(false) != WorldType.LyokoOutside && GetWorld(false) != WorldType.RealWorld && isKnownFromSC)
+			else if (originType == DevirtOriginType.RTTP && !IsVirt() && GetWorld(false) != WorldType.virtualWorld && GetWorld(false) != WorldType.real && isKnownFromSC)
 			{
 				DebugLogList.LogGuerrier(nomTraduit + " était dans apparemment scanner (mais liste déjà delete) parce que devirt est renvoyé sur terre(ou sur lyoko si aelita (CT))");
 				VarG.scanliste.Remove(character);
@@ -1623,32 +1623,32 @@ namespace IFSCL
 			}
 			else if (GetGuide(false).IsSupersmoked() && originType == DevirtOriginType.MANUAL)
 			{
-				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetAnomaly("devirtImpoParalyser"), OSTarget.World);
+				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetAnomaly("devirtImpoParalyser"), OSTarget.SC);
 			}
 			else if (VarG.taldalorFonction.currentGuide != null && GetGuide(false).nestedIN == VarG.taldalorFonction.currentGuide && originType == DevirtOriginType.MANUAL)
 			{
-				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetAnomaly("devirtImpoParalyser"), OSTarget.World);
+				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetAnomaly("devirtImpoParalyser"), OSTarget.SC);
 			}
 			else if (GetGuide(false).midAirParalysis && originType == DevirtOriginType.MANUAL)
 			{
-				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetAnomaly("devirtImpoParalyser"), OSTarget.World);
+				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetAnomaly("devirtImpoParalyser"), OSTarget.SC);
 			}
 			else if (controle is not XanaControlStatus.None && originType == DevirtOriginType.MANUAL)
 			{
-				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetAnomaly("ImpoXanatif"), OSTarget.World);
+				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetAnomaly("ImpoXanatif"), OSTarget.SC);
 			}
 			else if (conscienceProfile.IsUnconscious() && originType == DevirtOriginType.MANUAL)
 			{
-				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetAnomaly("ImpoInconscient"), OSTarget.World);
+				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetAnomaly("ImpoInconscient"), OSTarget.SC);
 			}
 			else if (GetGuide(false).vehicleProfile.inNavskid && originType == DevirtOriginType.MANUAL && !GetCurrentSeaV().IsDocked())
 			{
 				DebugLogList.LogGuerrier("seav " + defaultSeaVname + " dockType is " + GetCurrentSeaV().dockedType.ToString());
-				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetAnomaly("ImpoNavskidUndock"), OSTarget.World);
+				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetAnomaly("ImpoNavskidUndock"), OSTarget.SC);
 			}
 			else if (IsInSkidbladnirOrNavskid(false) && originType == DevirtOriginType.MANUAL && Skidbladnir.instance.lastRegisteredSector.tType == TerritoireType.reseau)
 			{
-				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetAnomaly("ImpoSkidLwInSea"), OSTarget.World);
+				PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetAnomaly("ImpoSkidLwInSea"), OSTarget.SC);
 			}
 			else
 			{
@@ -1707,7 +1707,7 @@ namespace IFSCL
 					}
 					else if (GetGuide().GetTerritoire() == VarG.reseau && (!IsInSkidbladnirOrNavskid(true) || GetGuide().vehicleProfile.build != null && GetGuide().vehicleProfile.build.GetStatus() != VirtualBuildStatus.created))
 					{
-						PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetWord("lgPerdu"), OSTarget.World);
+						PrgAnomaly.ExecuteComposite(nomTraduit, MSG.GetWord("lgPerdu"), OSTarget.SC);
 						forceType = DevirtForceType.LOST;
 					}
 					else if (!GetGuide().GetTerritoire().HasAccessToScanners())
@@ -1728,7 +1728,7 @@ namespace IFSCL
 					{
 						if (!GetGuide().GetTerritoire().HasMaterCodes() && controle is XanaControlStatus.None)
 						{
-							MSG.AffSentence("missingMatercodesBypassedWithSkid", OSTarget.World, MSGcolor.green);
+							MSG.AffSentence("missingMatercodesBypassedWithSkid", OSTarget.SC, MSGcolor.green);
 						}
 						ConfirmDevirt(originType == DevirtOriginType.MANUAL, false);
 					}
@@ -1768,7 +1768,7 @@ namespace IFSCL
 			xanafiedFunction.RazMinimum();
 			if (controle is XanaControlStatus.Definitive)
 			{
-				VarG.frontiereliste.Remove(character.ToString());
+				VarG.frontiereliste.Remove(character);
 				frontiereProfil.Raz();
 				hasReloadedOneTime = false;
 				Debug.Log("<color=yellow>///////////// " + nomTraduit + "stays in Lyoko, because Xana controls him definitely </color>");
@@ -1784,7 +1784,7 @@ namespace IFSCL
 			// joins the devirt list.
 			if (foundID != 99 || isStorySkip)
 			{
-				VarG.frontiereliste.Remove(character.ToString());
+				VarG.frontiereliste.Remove(character);
 				frontiereProfil.Raz();
 				hasReloadedOneTime = false;
 				if (!isStorySkip)
@@ -1802,13 +1802,13 @@ namespace IFSCL
 			{
 				if (IsFront())
 				{
-					ProgramsF.GetA_SC<PrgScanners>().CompositeAnomaly(AnomalyString.noScannerAvailable);
+					ProgramsF.GetA_SC<PrgScanners>().CompositeAnomaly(AnomalyString.scannerUnavailable);
 					return;
 				}
 				frontiereProfil.Raz();
 				xanafiedFunction.RazMinimum();
 				hasReloadedOneTime = false;
-				SetInFront(true, AnomalyString.scannerFrontiere.ToString());
+				SetInFront(true, AnomalyString.devirtNoScannerGoFront.ToString());
 			}
 		}
 
@@ -1863,9 +1863,9 @@ namespace IFSCL
 			dnaProtocols.affichageADN = false;
 			if (withErrorMessage)
 			{
-				PrgAnomaly.ExecuteComposite(msgExecuteComposite, OSTarget.World);
+				PrgAnomaly.ExecuteComposite(msgExecuteComposite, OSTarget.SC);
 			}
-			VarG.frontiereliste.Add(character.ToString());
+			VarG.frontiereliste.Add(character);
 			frontiereProfil.StartEffacement(frontiereProfil.sectorOrigin);
 			GetByCharacter(character).SetWorld(WorldType.LostInLyoko, true);
 			Debug.Log("virtlisteREMOVING " + character.ToString());
@@ -1915,19 +1915,19 @@ namespace IFSCL
 				{
 					if (VarG.reseauParam.IsNamed(data.teNom))
 					{
-						SetWorld(WorldType.RealWorld, true);
+						SetWorld(WorldType.real, true);
 						LyokoGuerrierUtils.TryLWBatch_ToSkid(new List<LyokoGuerrier>() { this }, null, true);
 					}
 					else if (data.tIDuniv == -1 && data.teIsReplika == true)
 					{
-						SetWorld(WorldType.RealWorld, true);
+						SetWorld(WorldType.real, true);
 						LyokoGuerrierUtils.TryLWBatch_ToSkid(new List<LyokoGuerrier>() { this }, null, true);
 					}
 					else
 					{
 						if (data.inSkid)
 						{
-							SetWorld(WorldType.RealWorld, true);
+							SetWorld(WorldType.real, true);
 							LyokoGuerrierUtils.TryLWBatch_ToSkid(new List<LyokoGuerrier>() { this }, null, true);
 							return;
 						}
@@ -1956,7 +1956,7 @@ namespace IFSCL
 								}
 								lg.CancelChute();
 								lg.towerProfile.SetUnivID(data.tIDuniv);
-								lg.towerProfile.GetIn_Tower(fastVersion: true, andConfirmEvent: false, andPlace: false);
+								lg.towerProfile.GetIn_Tower(direct: true);
 							}
 							catch
 							{
@@ -1988,7 +1988,7 @@ namespace IFSCL
 							lg.towerProfile.SetUnivID(data.tIDuniv);
 							if (data.inTour)
 							{
-								lg.towerProfile.GetIn_Tower(fastVersion: false, andConfirmEvent: false, andPlace: false);
+								lg.towerProfile.GetIn_Tower();
 							}
 						}
 						else
@@ -2083,7 +2083,7 @@ namespace IFSCL
 
 		public void DBG_AskSendLp()
 		{
-			DynamicTalkSequence.instance.DBG_AskSendLp(this);
+			EVVANO.RealWorld.DynamicTalkSequence.instance.DBG_AskSendLp(this);
 		}
 
 		/// <summary>

@@ -57,6 +57,14 @@ namespace IFSCL
         public static string GetObjective(string key) { return GetFromTable(Objectives.Instance, key); }
         public static string GetTvSentence(string key) { return GetFromTable(TvLx.Instance, key); }
         public static string GetContinent(string key) { return GetFromTable(Continents.Instance, key); }
+        /// <summary>A country's text from the Countries sheet; "" while part 003 holds no such sheet.</summary>
+        public static string GetCountry(string key) { return GetChDynamic("Countries", key); }
+        /// <summary>A name's text in the given language rather than the current one.</summary>
+        public static string GetNameIN(string langage, string key)
+        {
+            Row row = Names.Instance.GetRow(key);
+            return row == null ? "" : row.GetStringData(langage);
+        }
         public static string GetHolovis(string key) { return GetFromTable(Holovis.Instance, key); }
         public static string GetHint(string key) { return GetFromTable(Hints.Instance, key); }
         public static string GetBubbleThought(string key) { return GetFromTable(BubbleThoughts.Instance, key); }

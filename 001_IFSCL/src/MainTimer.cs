@@ -141,7 +141,7 @@ namespace IFSCL
 
                 // The saved state is applied through the same transitions as at runtime, so their
                 // rules decide the resulting state.
-                switch (subSave.state)
+                switch ((MainTimer.MainTimerState)subSave.state)
                 {
                     case MainTimer.MainTimerState.Paused:
                         Pause();

@@ -218,7 +218,7 @@ namespace IFSCL
             }
             // The player is moved to the supercomputer console unless they are in the city outside
             // the control room.
-            if (RealPlayerParametersV2.instance.GetWorld() != WorldType.City || RealPlayerParametersV2.instance.GetLocationCached() == LocationProperty.controlRoom)
+            if (RealPlayerParametersV2.instance.GetWorld() != WorldType.city || RealPlayerParametersV2.instance.GetLocationCached() == LocationProperty.control)
             {
                 RealPlayerParametersV2.instance.TeleportOnPupitre(PupitreType.supercalculateur, true);
             }

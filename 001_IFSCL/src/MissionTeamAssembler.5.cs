@@ -283,7 +283,7 @@ public partial class MissionTeamAssembler
 					}
 					else if(lg.GetGuide(false).GetSuperc().IsReplikaCopy())
 					{
-						lg.virtualProtocols.RandomDirectVirtReplika(lg.GetGuide(true).GetCurrentTerritoire(), true);
+						lg.virtualProtocols.RandomDirectVirtReplika(lg.GetGuide(true).GetTerritoire(), true);
 					}
 					else
 					{
@@ -541,7 +541,7 @@ public partial class MissionTeamAssembler
 					}
 					else if(lg.GetGuide(true).GetSuperc().IsReplikaCopy())
 					{
-						lg.virtualProtocols.RandomReplikaVirt(lg.GetGuide(true).GetCurrentTerritoire(), false);
+						lg.virtualProtocols.RandomReplikaVirt(lg.GetGuide(true).GetTerritoire(), false);
 					}
 					else
 					{
@@ -597,7 +597,7 @@ public partial class MissionTeamAssembler
 					}
 					else if(lg.GetGuide(true).GetSuperc().IsReplika())
 					{
-						lg.virtualProtocols.RandomDirectVirtReplika(lg.GetGuide(true).GetCurrentTerritoire(), true);
+						lg.virtualProtocols.RandomDirectVirtReplika(lg.GetGuide(true).GetTerritoire(), true);
 					}
 					else
 					{
@@ -652,7 +652,7 @@ public partial class MissionTeamAssembler
 					}
 					else if(lg.GetGuide(true).GetSuperc().IsReplika())
 					{
-						lg.virtualProtocols.RandomDirectVirtReplika(lg.GetGuide(true).GetCurrentTerritoire(), true);
+						lg.virtualProtocols.RandomDirectVirtReplika(lg.GetGuide(true).GetTerritoire(), true);
 					}
 					else
 					{

@@ -66,7 +66,7 @@ namespace IFSCL
                         {
                             // Reads the selected item of the autobus monitor from the GMap program
                             // on the LyokoPupitre OS. The chain has no null checks along the way.
-                            if(ProgramsFRP.GetP_FRP_ByOS<PrgGMap>(OSTarget.LyokoPupitre).linkedProgram.GetGraph().GetComponent<FGMapPrefab>().monitorAutobus.GetSelectedItem(false) != null)
+                            if(ProgramsFRP.GetP_FRP_ByOS<PrgGMap>(OSTarget.SC).linkedProgram.GetGraph().GetComponent<FGMapPrefab>().monitorAutobus.GetSelectedItem(false) != null)
                             {
                                 yield return new WaitForSeconds(this.delay);
                                 this.Resolve();
@@ -128,7 +128,7 @@ namespace IFSCL
 
                         case GameEvent.onUsingScPupitre:
                         {
-                            if(CameraBrain.instance.realCameraType == RealCameraType.pupitre && Pupitre.GetCurrentlyUsedOS() == OSTarget.SectorControl)
+                            if(CameraBrain.instance.realCameraType == RealCameraType.pupitre && Pupitre.GetCurrentlyUsedOS() == OSTarget.SC)
                             {
                                 yield return new WaitForSeconds(this.delay);
                                 this.Resolve();
@@ -286,7 +286,7 @@ namespace IFSCL
 
                         case GameEvent.scStatusWorking:
                         {
-                            if(SupercalculateurLocManager.instance.workingStatus == SCState.running)
+                            if(SupercalculateurLocManager.instance.workingStatus == ScWorkingState.working)
                             {
                                 yield return new WaitForSeconds(this.delay);
                                 this.Resolve();
@@ -417,7 +417,7 @@ namespace IFSCL
                             // next pass.
                             if(GameObjectiveList.listeLoaded.objectivesGameListe.Count > 0 && GameObjectiveInstance.IsAddedToCurrentGame(this.gameObjectiveParam, -1, false))
                             {
-                                ObjectiveInstance inst = GameObjectiveInstance.Get_ObjectiveInstance(this.gameObjectiveParam, -1);
+                                GameObjectiveInstance inst = GameObjectiveInstance.Get_ObjectiveInstance(this.gameObjectiveParam, -1);
 
                                 if(inst.completed)
                                 {
@@ -436,9 +436,9 @@ namespace IFSCL
                         {
                             // Holds once none of the three glitch scroll-text displayables is
                             // active or waiting in the buffer.
-                            if(!Displayable.IsActiveOrBufferActive(LocDisplayableREF.GetREFByName(LocDisplayable.scrolltextG1).UUID)
-                            && !Displayable.IsActiveOrBufferActive(LocDisplayableREF.GetREFByName(LocDisplayable.scrolltextG2).UUID)
-                            && !Displayable.IsActiveOrBufferActive(LocDisplayableREF.GetREFByName(LocDisplayable.scrolltextG3).UUID))
+                            if(!Displayable.IsActiveOrBufferActive(LocDisplayableREF.GetREFByName(LocDisplayable.factoryBoilerRoomGlitch).UUID)
+                            && !Displayable.IsActiveOrBufferActive(LocDisplayableREF.GetREFByName(LocDisplayable.cathedralRoomGlitch).UUID)
+                            && !Displayable.IsActiveOrBufferActive(LocDisplayableREF.GetREFByName(LocDisplayable.scannerRoomGlitch).UUID))
                             {
                                 yield return new WaitForSeconds(this.delay);
                                 this.Resolve();

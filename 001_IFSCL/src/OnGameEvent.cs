@@ -150,12 +150,12 @@ namespace IFSCL
         }
         public void OnIndoorOutdoorChanged()
         {
-            Debug.Log("incorrectValue" + RealPlayerParametersV2.instance.GetIndoorOutdoor());
+            Debug.Log("incorrectValue" + RealPlayerParametersV2.instance.GetLocationNotCached());
             if (resolveCC != null)
                 StopCoroutine(resolveCC);
             // Indoor and outdoor changes restart InsideOutsideRoutine instead of CheckResolve, and
             // this replaces whichever routine was running.
-            resolveCC = StartCoroutine(InsideOutsideRoutine());
+            resolveCC = StartCoroutine(CheckResolve());
         }
         private void BehaviorDelegate()
         {
@@ -271,7 +271,7 @@ namespace IFSCL
         {
             if (resolveCC != null)
                 StopCoroutine(resolveCC);
-            resolveCC = StartCoroutine(DelayedResolve());
+            resolveCC = StartCoroutine(CheckResolve());
         }
         public void ResumeCheck()
         {
@@ -318,7 +318,7 @@ namespace IFSCL
         {
             if (resolveCC != null)
                 StopCoroutine((resolveCC));
-            resolveCC = StartCoroutine(InsideOutsideRoutine());
+            resolveCC = StartCoroutine(CheckResolve());
         }
 
         public void ResetResolve()
@@ -326,15 +326,15 @@ namespace IFSCL
             Debug.Log("reset" + RealPlayerParametersV2.instance.GetLocationNotCached());
             if (resolveCC != null)
                 StopCoroutine(resolveCC);
-            resolveCC = StartCoroutine(ResolveRoutine());
+            resolveCC = StartCoroutine(CheckResolve());
         }
 
         public void RestartResolveRoutine()
         {
-            Debug.Log("rmap" + RealPlayerParametersV2.instance.GetIndoorOutdoor());
+            Debug.Log("rmap" + RealPlayerParametersV2.instance.GetLocationNotCached());
             if (resolveCC != null)
                 StopCoroutine(resolveCC);
-            resolveCC = StartCoroutine(ResolveRoutine());
+            resolveCC = StartCoroutine(CheckResolve());
         }
     }
 }

@@ -206,7 +206,7 @@ namespace IFSCL
                         return false;
                     case PupitreEvents.isMonoscanScanning:
                         if (ProgramsF.GetAByOS<PrgMonoscan>(this.osTarget).IsOpen(true))
-                            if (ProgramsF.GetAByOS<PrgMonoscan>(this.osTarget).graph.scanningStatus != MonoscanStatus.none)
+                            if (ProgramsF.GetAByOS<PrgMonoscan>(this.osTarget).graph.scanningStatus != ScanningStatus.isNotScanning)
                                 return true;
                         return false;
                     case PupitreEvents.hasMonoscanActivatedTower:
@@ -272,8 +272,8 @@ namespace IFSCL
                     case PupitreEvents.onFdInside:
                         if (Pupitre.GetByOS(this.osTarget).lecteurFd.currentItem != null)
                             if (Pupitre.GetByOS(this.osTarget).lecteurFd.calledToOpen == false)
-                                if ((this.cdContentType == CdContentType.Empty)
-                                    || ((this.cdContentType != CdContentType.Empty)
+                                if ((this.cdContentType == CdContentType.NONE)
+                                    || ((this.cdContentType != CdContentType.NONE)
                                         && (ProgramsF.GetAByOS<PrgLecteurFD>(this.osTarget).graph.selectedType
                                             == this.cdContentType)))
                                     return true;
@@ -281,8 +281,8 @@ namespace IFSCL
                     case PupitreEvents.onCdInside:
                         if (Pupitre.GetByOS(this.osTarget).lecteurCd.currentItem != null)
                             if (Pupitre.GetByOS(this.osTarget).lecteurCd.calledToOpen == false)
-                                if ((this.cdContentType == CdContentType.Empty)
-                                   || ((this.cdContentType != CdContentType.Empty)
+                                if ((this.cdContentType == CdContentType.NONE)
+                                   || ((this.cdContentType != CdContentType.NONE)
                                        && (ProgramsF.GetAByOS<PrgLecteurCD>(this.osTarget).graph.selectedType
                                            == this.cdContentType)))
                                     return true;

@@ -230,7 +230,7 @@ namespace IFSCL
                 return;
             }
 
-            Loc3D_Rp loc = LocConfig.Get(locRepos, false);
+            LocConfig loc = LocConfig.Get(locRepos, false);
             if (loc == null)
             {
                 Debug.LogWarning("couldn't find locScene");
@@ -248,7 +248,7 @@ namespace IFSCL
                 return;
             }
 
-            Loc3D_Rp loc = LocConfig.Get(locRepos, false);
+            LocConfig loc = LocConfig.Get(locRepos, false);
             if (loc == null)
             {
                 Debug.LogWarning("couldn't find locScene");

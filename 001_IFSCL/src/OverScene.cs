@@ -81,9 +81,9 @@ namespace IFSCL
                 if (sc.gameObject.activeSelf && sc != excludeStepContainer)
                 {
                     if (excludeStepContainer == null)
-                        sc.Strip_FromId(-1);
+                        sc.HideFrom(-1);
                     else
-                        sc.Strip_Interruption_PreviousOf(excludeStepContainer.id);
+                        sc.HideFrom(excludeStepContainer.id);
                 }
             }
         }
@@ -95,12 +95,12 @@ namespace IFSCL
                 {
                     if (excludeStepContainer == null)
                     {
-                        sc.Strip_FromId(-1);
+                        sc.HideFrom(-1);
                     }
                     else
                     {
 
-                        sc.Strip_Interruption_PreviousOf(excludeStepContainer.id);
+                        sc.HideFrom(excludeStepContainer.id);
                     }
                 }
             }
@@ -114,11 +114,11 @@ namespace IFSCL
                 {
                     if (excludeStepContainer == null)
                     {
-                        sc.Strip_FromId(-1);
+                        sc.HideFrom(-1);
                     }
                     else
                     {
-                        sc.Strip_Until_ID(excludeStepContainer.id);
+                        sc.HideFrom(excludeStepContainer.id);
                     }
                 }
             }
@@ -152,7 +152,7 @@ namespace IFSCL
             }
 
             if (loadedOverScenes.Contains(this))
-                MSG.Log(Color.yellow, "loaded twice, gimomick ?");
+                Debug.Log("loaded twice, gimomick ?");
             else
                 loadedOverScenes.Add(this);
         }
@@ -187,7 +187,7 @@ namespace IFSCL
             }
 
             if (loadedOverScenes.Contains(this))
-                MSG.Log(Color.yellow, "loaded twice, gimomick ?");
+                Debug.Log("loaded twice, gimomick ?");
             else
                 loadedOverScenes.Add(this);
         }
@@ -220,7 +220,7 @@ namespace IFSCL
                 }
             }
             if (loadedOverScenes.Contains(this))
-                MSG.Log(Color.yellow, "loaded multiple + unloaded ? gimomick ?");
+                Debug.Log("loaded multiple + unloaded ? gimomick ?");
             else
                 loadedOverScenes.Add(this);
         }
@@ -297,12 +297,12 @@ namespace IFSCL
         }
         public static void Raz_FromWaitingScreens()
         {
-            MSG.Log(Color.yellow, "clear OverScenes loaded list");
+            Debug.Log("clear OverScenes loaded list");
             loadedOverScenes.Clear();
         }
         public static void Raz_FromGameplayOrMenu()
         {
-            MSG.Log(Color.yellow, "clear OverScenes loaded list");
+            Debug.Log("clear OverScenes loaded list");
             loadedOverScenes.Clear();
         }
         public static void Raz_FromRestart()

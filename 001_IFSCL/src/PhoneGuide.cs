@@ -27,7 +27,7 @@ namespace IFSCL
         public bool init = false;
 
         public Animator animator;
-        public _2dxFX_ColorChange changeHue;
+        public _2dxFX_AL_HSV changeHue;
         public SpriteRenderer bgSprite;
 
         public string nom = "unnamed";

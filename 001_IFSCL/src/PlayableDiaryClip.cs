@@ -1,3 +1,4 @@
+using PlayableDiaryBehaviour = IFSCL.Cutscenes.PlayableDiaryBehaviour;
 using System;
 using IFSCL;
 using UnityEngine;

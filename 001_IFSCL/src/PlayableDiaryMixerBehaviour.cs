@@ -1,3 +1,4 @@
+using PlayableDiaryBehaviour = IFSCL.Cutscenes.PlayableDiaryBehaviour;
 using IFSCL.AbstractWorld;
 using UnityEngine;
 using UnityEngine.Playables;

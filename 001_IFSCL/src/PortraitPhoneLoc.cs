@@ -186,7 +186,7 @@ namespace IFSCL
             }
             // Checked after the green branch, so a character already shown green never reaches
             // these grey conditions.
-            if (!lg.IsGameAvailable() || lg.IsPerdu() || lg.GetWorld(false) == WorldType.lyoko || lg.GetLocation(false) == LocationProperty.questionMessage)
+            if (!lg.IsGameAvailable() || lg.IsPerdu() || lg.GetWorld(false) == WorldType.virtualWorld || lg.GetLocation(false) == LocationProperty.none)
             {
                 if (currentColor == PhoneColors.dead)
                 {

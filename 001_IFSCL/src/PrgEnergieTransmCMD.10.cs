@@ -22,7 +22,7 @@ namespace IFSCL
 					return false;
 
 					if(StoryConstantList.GetREF(StoryConstantType.prgTransmLocked).IsOn()){
-						BubbleThoughtManager.Call(BubbleT.locked,"","");
+						BubbleThoughtManager.Call(BubbleT.iCannotUseThatNow,"","");
 						return true;
 					}
 
@@ -112,7 +112,7 @@ namespace IFSCL
 										if(VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType==SeaVehicleDockType.tower){
 											_action.SelectSoloTower(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower]);
 										}else{
-											MSG.AffMultiple(MSG.GetWord("indispo")+":"+MSG.GetSentence("skidHasNoPreviousDockedTower"),OSTarget.localPupitr,MSGcolor.blue);
+											MSG.AffMultiple(MSG.GetWord("indispo")+":"+MSG.GetSentence("skidHasNoPreviousDockedTower"),OSTarget.SC,MSGcolor.blue);
 										}
 									return true;};
 								case "tsuperscan": return TransmToScannedTower(ProgramsF.GetA_SC<PrgSuperscan>(),"superscan",ref _action);
@@ -122,7 +122,7 @@ namespace IFSCL
 									// Map picks need the local console, since the Vmap tower is
 									// only chosen there; remote OS sessions get
 									// notAvailableViaRemote.
-									if(RealWorld.Pupitre.GetCurrentlyUsedOS()!=OSTarget.localPupitr){
+									if(RealWorld.Pupitre.GetCurrentlyUsedOS()!=OSTarget.SC){
 										MSG.AffSentence("notAvailableViaRemote",_action.osTarget);
 									}else{
 										if(Tour.GetVmapTower()!=null){
@@ -140,7 +140,7 @@ namespace IFSCL
 										if(VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType==SeaVehicleDockType.tower){
 											_action.ShutdownTower(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower],true,true);
 										}else{
-											MSG.AffMultiple(MSG.GetWord("indispo")+":"+MSG.GetSentence("skidHasNoPreviousDockedTower"),OSTarget.localPupitr,MSGcolor.blue);
+											MSG.AffMultiple(MSG.GetWord("indispo")+":"+MSG.GetSentence("skidHasNoPreviousDockedTower"),OSTarget.SC,MSGcolor.blue);
 										}
 									}else
 										MSG.Aff("incorrectValue",RealWorld.Pupitre.GetCurrentlyUsedOS());return true;
@@ -149,7 +149,7 @@ namespace IFSCL
 								case "tultrascan": return ShutdownScannedTower(ProgramsF.GetA_SC<PrgUltrascan>(),"ultrascan",ref _action);
 
 								case "tmap":
-									if(RealWorld.Pupitre.GetCurrentlyUsedOS()!=OSTarget.localPupitr){
+									if(RealWorld.Pupitre.GetCurrentlyUsedOS()!=OSTarget.SC){
 										MSG.AffSentence("notAvailableViaRemote",_action.osTarget);
 									}else{
 										if(Tour.GetVmapTower()!=null){
@@ -223,10 +223,10 @@ namespace IFSCL
 				if(tow!=null)
 					_action.SelectSoloTower(prg.GetScannedTower());
 				else{
-					PrgAnomaly.AnomalyF_Error(MSG.GetWord("NoTowerSelectedOn").Replace("*ONSPECIFIC*",MSG.GetWindowTitleName(windowTitleName)));
+					PrgAnomaly.ExecuteComposite(MSG.GetWord("NoTowerSelectedOn").Replace("*ONSPECIFIC*",MSG.GetWindowTitleName(windowTitleName)),"",RealWorld.Pupitre.GetCurrentlyUsedOS());
 				}
 			}else{
-				MSG.AffMultiple(MSG.GetWord("windowMustBeOpen")+" (<color="+ModificationPrgTemps.FastforwardedTimeColor+">"+MSG.GetWindowTitleName(windowTitleName)+"</color>) :"+MSG.GetWord("instalAtLeast1"),RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.red);}
+				MSG.AffMultiple(MSG.GetWord("windowMustBeOpen")+" (<color="+MSG.GetWord("CiblePatternColor")+">"+MSG.GetWindowTitleName(windowTitleName)+"</color>) :"+MSG.GetWord("instalAtLeast1"),RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.red);}
 			return false;
 		}
 		/// <summary>
@@ -238,9 +238,9 @@ namespace IFSCL
 			if(prg.IsOpen(false)){
 				var tow=prg.GetScannedTower();
 				if(tow!=null)
-					_action.ShutdownTower(tow);
+					_action.ShutdownTower(tow,true,true);
 				else
-					PrgAnomaly.AnomalyF_Error(MSG.GetWord("badCcriptDataNoSpecificTower").Replace("%wind%",MSG.GetWindowTitleName(windowTitleName)));
+					PrgAnomaly.ExecuteComposite(MSG.GetWord("badCcriptDataNoSpecificTower").Replace("%wind%",MSG.GetWindowTitleName(windowTitleName)),"",RealWorld.Pupitre.GetCurrentlyUsedOS());
 			}else{
 				MSG.AffMultiple(MSG.GetWord("open")+" : <color="+MSG.GetWord("CiblePatternColor")+">"+MSG.GetWindowTitleName(windowTitleName)+"</color>"+MSG.GetWord("to_transm_energy_to"),RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.red);}
 			return false;

@@ -15,10 +15,10 @@ namespace IFSCL
             {
                 // When the program is not installed the command is left unhandled and other
                 // handlers may still claim it.
-                if (!ProgramsF.CheckInstall<PrgMonoscan>(OSTarget.OS1)) return false;
+                if (!ProgramsF.CheckInstall<PrgMonoscan>(OSTarget.SC)) return false;
                 // A remote origin that fails the check still counts as handled, so no other
                 // handler reports the command as unknown.
-                if (!ProgramsF.UseRemoteCheckOrigin<PrgMonoscan>(OSTarget.OS1)) return true;
+                if (!ProgramsF.UseRemoteCheckOrigin<PrgMonoscan>(OSTarget.SC)) return true;
 
                 PrgMonoscan prgInUse = ProgramsF.GetA_SC<PrgMonoscan>();
                 // A wrong argument count is reported by OnCmd_MinMax, which ends handling here.
@@ -70,7 +70,7 @@ namespace IFSCL
                         case "tmap":
                             // The selected map tower and deactivation are only offered on the
                             // local console, never through remote access.
-                            if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.OS1) MSG.AffSentence("notAvailableViaRemote", prgInUse.osTarget, MSGcolor.grey);
+                            if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.SC) MSG.AffSentence("notAvailableViaRemote", prgInUse.osTarget, MSGcolor.grey);
                             else if (VirtualWorld.Tour.GetVmapTower() != null) prgInUse.DisplayTower(VirtualWorld.Tour.GetVmapTower().inUniverseID);
                             else MSG.Aff("noTowerSelected", prgInUse.osTarget, MSGcolor.grey);
                             return true;
@@ -78,13 +78,13 @@ namespace IFSCL
                         case "tskidbladnir":
                             // An inhibited vessel is answered as an unknown value; otherwise its
                             // tower is shown only while docked.
-                            if (VarG.skidbladnir.GetStatus() == StatusSKID.Inhibited) MSG.Aff("incorrectValue", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                            if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated) MSG.Aff("incorrectValue", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             else if (VarG.skidbladnir.IsDockedToTower()) prgInUse.DisplayTower(VirtualWorld.Tour.GetByUnivID(VarG.skidbladnir.linkedLGuide.univID_accessibleTower, null, false), false, global::Camp.NONE);
-                            else MSG.AffMultiple(MSG.GetWord("indispo") + ":" + MSG.GetSentence("targetXisntDockedTower").Replace("[X]", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS1, MSGcolor.blue);
+                            else MSG.AffMultiple(MSG.GetWord("indispo") + ":" + MSG.GetSentence("targetXisntDockedTower").Replace("[X]", VarG.skidbladnir.GetTranslatedName()), OSTarget.SC, MSGcolor.blue);
                             return true;
                         case "inhib":
-                            if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.OS1) MSG.AffSentence("notAvailableViaRemote", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
-                            else if (prgInUse.GetScannedTower() != null) ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.OS1).SetTowerAndExecute(prgInUse.GetScannedTower());
+                            if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.SC) MSG.AffSentence("notAvailableViaRemote", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+                            else if (prgInUse.GetScannedTower() != null) ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.SC).SetTowerAndExecute(prgInUse.GetScannedTower());
                             else MSG.Aff("noTowerSelected", prgInUse.osTarget, MSGcolor.grey);
                             return true;
                         case "stop":

@@ -15,12 +15,12 @@ namespace IFSCL
 			switch (cutDebut) {
 			case "superscan":
 			case "superscann":
-				if (!ProgramsF.CheckInstall<IFSCL.Programs.PrgSuperscan>(OSTarget.OS_2)) {
+				if (!ProgramsF.CheckInstall<IFSCL.Programs.PrgSuperscan>(OSTarget.SC)) {
 					return false;
 				}
 				// A failed remote-origin check still counts as handled, so false is kept for "not
 				// installed".
-				if (!ProgramsF.UseRemoteCheckOrigin<IFSCL.Programs.PrgSuperscan>(OSTarget.OS_2)) {
+				if (!ProgramsF.UseRemoteCheckOrigin<IFSCL.Programs.PrgSuperscan>(OSTarget.SC)) {
 					return true;
 				}
 				IFSCL.Programs.PrgSuperscan prgSuperscan = ProgramsF.GetA_SC<IFSCL.Programs.PrgSuperscan>();
@@ -64,7 +64,7 @@ namespace IFSCL
 						prgSuperscan.DisplayTowerCamp(Camp.XANA);
 						return true;
 					case "tmap":
-						if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_2) {
+						if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC) {
 							MSG.AffSentence("notAvailableViaRemote", prgSuperscan.osTarget, MSGcolor.grey);
 							return true;
 						}
@@ -78,25 +78,25 @@ namespace IFSCL
 						return true;
 					case "tskid":
 					case "tskidbladnir":
-						if (VarG.skidbladnir.GetStatus() == skidedStatus.OFF) {
+						if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated) {
 							MSG.Aff("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 							return true;
 						}
 						if (VarG.skidbladnir.IsDockedToTower()) {
 							prgSuperscan.DisplayTower(VarG.skidbladnir.linkedLGuide.univID_accessibleTower);
 						} else {
-							MSG.AffMultiple(((MSG.GetWord("indispo") + ":") + MSG.GetSentence("targetXisntDockedTower").Replace("[X]", VarG.skidbladnir.GetTranslatedName())), OSTarget.OS_2, MSGcolor.blue);
+							MSG.AffMultiple(((MSG.GetWord("indispo") + ":") + MSG.GetSentence("targetXisntDockedTower").Replace("[X]", VarG.skidbladnir.GetTranslatedName())), OSTarget.SC, MSGcolor.blue);
 						}
 						return true;
 					case "inhib":
-						if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_2) {
+						if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC) {
 							MSG.AffSentence("notAvailableViaRemote", prgSuperscan.osTarget, MSGcolor.grey);
 							return true;
 						}
 						// -1 means no tower is currently shown, so there is nothing to pass to the
 						// deactivation program.
 						if (prgSuperscan.IDUniv_tour_aff != -1) {
-							ProgramsF.GetAByOS<IFSCL.Programs.PrgInhibiteurs>(OSTarget.OS_2).SetTowerAndExecute(prgSuperscan.GetScannedTower(false));
+							ProgramsF.GetAByOS<IFSCL.Programs.PrgInhibiteurs>(OSTarget.SC).SetTowerAndExecute(prgSuperscan.GetScannedTower(false));
 						} else {
 							MSG.Aff("noTowerSelected", prgSuperscan.osTarget, MSGcolor.grey);
 						}

@@ -19,11 +19,11 @@ namespace IFSCL
             {
                 // Installation is checked on the console in use for real-world OSes, but on the
                 // shared instance when the virtual OS is active.
-                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OSvirtual && !Pupitre.GetCurrentlyUsed().GetProgramFRP<Programs.PrgUltrascan>().installed)
+                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC && !Pupitre.GetCurrentlyUsed().GetProgramFRP<Programs.PrgUltrascan>().installed)
                 {
                     return false;
                 }
-                else if (Pupitre.GetCurrentlyUsedOS() == OSTarget.OSvirtual && !ProgramsF.GetA_SC<Programs.PrgUltrascan>().installed)
+                else if (Pupitre.GetCurrentlyUsedOS() == OSTarget.SC && !ProgramsF.GetA_SC<Programs.PrgUltrascan>().installed)
                 {
                     return false;
                 }
@@ -84,7 +84,7 @@ namespace IFSCL
                         case "tmap":
                             // Map tower selection only exists on the virtual OS; remote consoles
                             // get a message instead.
-                            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OSvirtual)
+                            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC)
                             {
                                 MSG.AffSentence("notAvailableViaRemote", us.osTarget, MSGcolor.grey);
                             }
@@ -102,7 +102,7 @@ namespace IFSCL
                         case "tskid": case "tskidbladnir":
                             // A removed vessel is reported as an incorrect value rather than as
                             // undocked.
-                            if (VarG.skidbladnir.GetStatus() == VirtualBuild.ElementStatus.Removed)
+                            if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)
                             {
                                 MSG.Aff("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             }
@@ -114,12 +114,12 @@ namespace IFSCL
                                 {
                                     // This message always goes to the virtual OS in blue, unlike
                                     // the other messages, which follow the tool's OS.
-                                    MSG.AffMultiple(MSG.GetWord("indispo") + ":" + MSG.GetSentence("targetXisntDockedTower").Replace("[X]", VarG.skidbladnir.GetTranslatedName()), OSTarget.OSvirtual, MSGcolor.blue);
+                                    MSG.AffMultiple(MSG.GetWord("indispo") + ":" + MSG.GetSentence("targetXisntDockedTower").Replace("[X]", VarG.skidbladnir.GetTranslatedName()), OSTarget.SC, MSGcolor.blue);
                                 }
                             }
                             return true;
                         case "inhib":
-                            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OSvirtual)
+                            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC)
                             {
                                 MSG.AffSentence("notAvailableViaRemote", us.osTarget, MSGcolor.grey);
                             }
@@ -127,7 +127,7 @@ namespace IFSCL
 
                             if (us.GetScannedTower(true) != null)
                             {
-                                ProgramsF.GetAByOS<Programs.PrgInhibiteurs>(OSTarget.OSvirtual).SetTowerAndExecute(us.GetScannedTower(false));
+                                ProgramsF.GetAByOS<Programs.PrgInhibiteurs>(OSTarget.SC).SetTowerAndExecute(us.GetScannedTower(false));
                             }
                             else
                             {

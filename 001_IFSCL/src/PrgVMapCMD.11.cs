@@ -1,3 +1,4 @@
+using PrgWayTower = EVVANO.Programs.PrgWayTower;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
@@ -574,19 +575,5 @@ namespace IFSCL
         }
 
 
-        /// <summary>
-        /// If the scanner window is open, the scanned tower is located on the map. Otherwise the
-        /// tower fast-open procedure runs. It always returns true, whichever path runs.
-        /// </summary>
-        internal static bool LocateScannedTower(Generic_PrgTowerscan prg)
-        {
-            if (prg.IsOpen(true))
-            {
-                prg.LocateScannedTower_OnVmap();
-            }
-            else
-                GestionnaireProcedures.FastOpen_TW();
-            return true;
-        }
     }
 }

@@ -1,3 +1,4 @@
+using PrgWayTower = EVVANO.Programs.PrgWayTower;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
@@ -20,7 +21,7 @@ namespace IFSCL
             // The order of these guards sets which message the player sees. A command on another
             // OS returns false so other handlers can try it, while a recent system launch consumes
             // it with an anomaly.
-            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.unix) return false; //cette commande est open uniquement sur le pupitre unix
+            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC) return false; //cette commande est open uniquement sur le pupitre unix
 
             //premier segment doit être "vmap" --> "vmap = cartevirtuelle" --> ne peut-être relié à autre chose
             if (cutDebut != "vmap" && cutDebut != "cartev" && cutDebut != "cartevirtuelle" && cutDebut != "virtualmap") return false;
@@ -30,14 +31,14 @@ namespace IFSCL
             {
                 // Returning true marks the command as handled, so no other parser reports it as
                 // unknown.
-                PrgAnomaly.ExecuteComposite(AnomalyString.ucutAlreadyChanging, OSTarget.unix);
+                PrgAnomaly.ExecuteComposite(AnomalyString.systemLaunchRecent, OSTarget.SC);
                 return true;
             }
 
 
 
 
-            PrgVMap prg = ProgramsF.GetAByOS<PrgVMap>(OSTarget.unix); //on récupère le programme carte virtuelle
+            PrgVMap prg = ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC); //on récupère le programme carte virtuelle
 
 
             // Runs before the segment-count dispatch, so any keyword OnCmd_MinMax accepts is
@@ -65,7 +66,7 @@ namespace IFSCL
                         //MODE SMART (2)
                         if (cutValeur0 == "legende" || (cutValeur0 == "legend" && ProgramsF.GetA_SC<PrgLegend>().installed))
                         {
-                            if (prg.IsOpen(true)) ProgramsF.GetAByOS<PrgLegend>(OSTarget.unix).ExecuteOrClose();
+                            if (prg.IsOpen(true)) ProgramsF.GetAByOS<PrgLegend>(OSTarget.SC).ExecuteOrClose();
                             else GestionnaireProcedures.Msg_pas_init_sansNom();
                             return true;
                         }
@@ -79,7 +80,7 @@ namespace IFSCL
                             if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation)
                             {
                                 if (VarG.skidbladnir.IsMater()) prg.StartResearch(CRDManager.C("skidbladnir", true));
-                                else PrgAnomaly.ExecutionSentence("skidCannotBeLocated", true, OSTarget.unix);
+                                else PrgAnomaly.ExecutionSentence("skidCannotBeLocated", true, OSTarget.SC);
                                 return true;
                             }
                         }
@@ -92,14 +93,14 @@ namespace IFSCL
 
 
 
-                        if (cutValeur0 == "tsuperscan" && ProgramsF.GetA_SC<PrgSuperscan>().installed) return ScanResearch(ProgramsF.GetA_SC<PrgSuperscan>());
-                        if (cutValeur0 == "tmonoscan" && ProgramsF.GetA_SC<PrgMonoscan>().installed) return ScanResearch(ProgramsF.GetA_SC<PrgMonoscan>());
-                        if (cutValeur0 == "tultrascan" && ProgramsF.GetA_SC<PrgUltrascan>().installed) return ScanResearch(ProgramsF.GetA_SC<PrgUltrascan>());
+                        if (cutValeur0 == "tsuperscan" && ProgramsF.GetA_SC<PrgSuperscan>().installed) return LocateScannedTower(ProgramsF.GetA_SC<PrgSuperscan>());
+                        if (cutValeur0 == "tmonoscan" && ProgramsF.GetA_SC<PrgMonoscan>().installed) return LocateScannedTower(ProgramsF.GetA_SC<PrgMonoscan>());
+                        if (cutValeur0 == "tultrascan" && ProgramsF.GetA_SC<PrgUltrascan>().installed) return LocateScannedTower(ProgramsF.GetA_SC<PrgUltrascan>());
 
 
                         if (cutValeur0 == "toweraccess" || cutValeur0 == "towersaccess" || cutValeur0 == "accestours" || cutValeur0 == "accestour")
                         {
-                            if (prg.IsOpen(true)) ProgramsF.GetAByOS<PrgWayTower>(OSTarget.unix).ExecuteOrClose();
+                            if (prg.IsOpen(true)) ProgramsF.GetAByOS<PrgWayTower>(OSTarget.SC).ExecuteOrClose();
                             else GestionnaireProcedures.Msg_pas_init_sansNom();
                             return true;
                         }
@@ -178,10 +179,10 @@ namespace IFSCL
                                             prg.StartResearch(CRDManager.C("carthage", "garageSkid", true));
                                             VmapCam.instance.rtsCam.Follow(VarG.carthageParam.garageSkid.transform, true);
                                         }
-                                        else PrgAnomaly.ExecuteComposite(MSG.GetWord("garageSkid"), MSG.GetWord("indispo"), OSTarget.unix);
+                                        else PrgAnomaly.ExecuteComposite(MSG.GetWord("garageSkid"), MSG.GetWord("indispo"), OSTarget.SC);
                                     }
                                 }
-                                else PrgAnomaly.ExecuteComposite(MSG.GetAnomaly("shellNotConnected"), "", OSTarget.unix);
+                                else PrgAnomaly.ExecuteComposite(MSG.GetAnomaly("shellNotConnected"), "", OSTarget.SC);
                                 // This return covers every Carthage keyword, including the
                                 // shell-not-connected path, so case 2 never falls through to case
                                 // 3.
@@ -202,7 +203,7 @@ namespace IFSCL
                             // Raw coordinates need a displayed territory, because the target
                             // sector is taken from the map rather than from the command.
                             if (prg.displayedTerritoire != null) prg.StartResearch(CRDManager.C(prg.displayedTerritoire, new Vector3(cutValeurX0, 0, cutValeurX1), true));
-                            else PrgAnomaly.ExecuteComposite(MSG.GetWord("erreurCoord") + " " + MSG.GetWord("valuesError"), OSTarget.unix);
+                            else PrgAnomaly.ExecuteComposite(MSG.GetWord("erreurCoord") + " " + MSG.GetWord("valuesError"), OSTarget.SC);
                         }
                         //mode position tour
                         else if (Territoire.IsATerritoire(cutValeur0, true, true) && cutValeur1_isINT)
@@ -238,6 +239,21 @@ namespace IFSCL
             // Only reached when cmdValues is empty, since counts of 1 and 2 or more both return
             // earlier.
             return false;
+        }
+
+        /// <summary>
+        /// If the scanner window is open, the scanned tower is located on the map. Otherwise the
+        /// tower fast-open procedure runs. It always returns true, whichever path runs.
+        /// </summary>
+        internal static bool LocateScannedTower(Generic_PrgTowerscan prg)
+        {
+            if (prg.IsOpen(true))
+            {
+                prg.LocateScannedTower_OnVmap();
+            }
+            else
+                GestionnaireProcedures.Msg_pas_init_sansNom();
+            return true;
         }
     }
 }

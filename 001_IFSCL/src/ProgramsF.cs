@@ -161,8 +161,8 @@ namespace IFSCL
 			// second instance gets suffix _1, a third _2; this ordering must match between runs
 			// for saved wUUIDs to resolve.
 			this.wUUID = this.osTarget.ToString() + "_prf_" + this.reset_Nfenetre.ToString() + "_" + num.ToString();
-			// Creating the ConsoleRoot program marks the first load as ready.
-			if (this.reset_Nfenetre == ProgramConfigName.ConsoleRoot)
+			// Creating the terminal program (the console root) marks the first load as ready.
+			if (this.reset_Nfenetre == ProgramConfigName.terminal)
 			{
 				ProgramsF.firstLoadReady = true;
 			}
@@ -321,9 +321,9 @@ namespace IFSCL
 			this.fenetre.UpdateShadowFactor();
 			this.fenetre.gameObject.transform.localScale = Vector3.one;
 			this.fenetre.Reskin(_p.infos.osTarget, y, newAnchorPos);
-			// The remote indicator is only shown on the iLYOS and LP consoles, and only for
+			// The remote indicator is only shown on the PC_J and LP consoles, and only for
 			// programs that have a remote feature.
-			if (_p.infos.osTarget != OSTarget.iLYOS && _p.infos.osTarget != OSTarget.LP)
+			if (_p.infos.osTarget != OSTarget.PC_J && _p.infos.osTarget != OSTarget.LP)
 			{
 				this.fenetre.remoteIndicator.SetActive(false);
 				return;
@@ -408,20 +408,20 @@ namespace IFSCL
 
 		public static void Create(Type actionClass, object[] args, int instances = 1)
 		{
-			// OSTarget.None means "one instance per console": SC, iLYOS and LP, plus WROBAK only
+			// OSTarget.NONE means "one instance per console": SC, PC_J and LP, plus CA only
 			// for the terminal and firewall. The shared args array is mutated, so args[5] ends on
 			// the last OS used.
-			if ((OSTarget)args[5] == OSTarget.None)
+			if ((OSTarget)args[5] == OSTarget.NONE)
 			{
 				args[5] = OSTarget.SC;
 				ProgramsF.CreateSimple(actionClass, args, instances);
-				args[5] = OSTarget.iLYOS;
+				args[5] = OSTarget.PC_J;
 				ProgramsF.CreateSimple(actionClass, args, instances);
 				args[5] = OSTarget.LP;
 				ProgramsF.CreateSimple(actionClass, args, instances);
 				if (actionClass == typeof(PrgTerminal) || actionClass == typeof(PrgFirewall))
 				{
-					args[5] = OSTarget.WROBAK;
+					args[5] = OSTarget.CA;
 					ProgramsF.CreateSimple(actionClass, args, instances);
 					return;
 				}
@@ -452,6 +452,21 @@ namespace IFSCL
 				args[1] = num2;
 			}
 		}
+
+        /// <summary>
+        /// Written from its one caller (CreateAll), as no file defines it: waits the given number
+        /// of frames, yielding once a frame.
+        /// </summary>
+        private static class ASyncEx
+        {
+            public static async Task YieldFrame(int frames)
+            {
+                for (int i = 0; i < frames; i++)
+                {
+                    await Task.Yield();
+                }
+            }
+        }
 
         public static async void CreateAll()
         {
@@ -594,7 +609,7 @@ namespace IFSCL
 
 		public virtual void OnOpenFinished()
 		{
-			if (this.keyboardFocusType == KFocusType.Terminal)
+			if (this.keyboardFocusType == KFocusType.ON_OPENING)
 			{
 				this.GiveKeyboardFocus();
 			}
@@ -846,7 +861,7 @@ namespace IFSCL
 					if (this.osTarget == OSTarget.SC)
 					{
 						ProgramsF.GetAByOS<PrgRemoteStatus>(OSTarget.LP).SyncSpecificInstall(this, direct);
-						ProgramsF.GetAByOS<PrgRemoteStatus>(OSTarget.iLYOS).SyncSpecificInstall(this, direct);
+						ProgramsF.GetAByOS<PrgRemoteStatus>(OSTarget.PC_J).SyncSpecificInstall(this, direct);
 					}
 					if (this.hasRemoteFeature)
 					{
@@ -1001,7 +1016,7 @@ namespace IFSCL
 			bool flag = false;
 			foreach (ProgramsF programsF in ProgramsF.liste)
 			{
-				if (programsF.keyboardFocusType != KFocusType.None && programsF.osTarget == RealWorld.Pupitre.GetCurrentlyUsedOS())
+				if (programsF.keyboardFocusType != KFocusType.NONE && programsF.osTarget == RealWorld.Pupitre.GetCurrentlyUsedOS())
 				{
 					if (programsF == FenetreFocusManager.GetCurrent())
 					{
@@ -1022,7 +1037,7 @@ namespace IFSCL
 			{
 				foreach (ProgramsF programsF2 in ProgramsF.liste)
 				{
-					if (programsF2 != FenetreFocusManager.GetCurrent() && programsF2.keyboardFocusType != KFocusType.None && programsF2.osTarget == RealWorld.Pupitre.GetCurrentlyUsedOS() && programsF2.IsOpen(true))
+					if (programsF2 != FenetreFocusManager.GetCurrent() && programsF2.keyboardFocusType != KFocusType.NONE && programsF2.osTarget == RealWorld.Pupitre.GetCurrentlyUsedOS() && programsF2.IsOpen(true))
 					{
 						DebugLogList.LogFocus("FocusNext: new : " + programsF2.fenetre.nf_Traduit);
 						programsF2.GiveKeyboardFocus();
@@ -1070,13 +1085,13 @@ namespace IFSCL
 			{
 				return;
 			}
-			if (RealWorld.Pupitre.GetCurrentlyUsed() != null && (RealWorld.Pupitre.GetCurrentlyUsed().GetStatus() == RealWorld.BootStatus.shuttingDown || RealWorld.Pupitre.GetCurrentlyUsed().GetStatus() == RealWorld.BootStatus.off))
+			if (RealWorld.Pupitre.GetCurrentlyUsed() != null && (RealWorld.Pupitre.GetCurrentlyUsed().GetStatus() == RealWorld.BootStatus.shuttingDown || RealWorld.Pupitre.GetCurrentlyUsed().GetStatus() == RealWorld.BootStatus.shutdown))
 			{
 				return;
 			}
 			// Setting focus kills focus on every program first, so at most one window holds it.
 			// Highlight is skipped when refocusing the same window as last time.
-			if (FenetreFocusManager.GetCurrent() != this && this.IsOpen(false) && this.keyboardFocusType != KFocusType.None)
+			if (FenetreFocusManager.GetCurrent() != this && this.IsOpen(false) && this.keyboardFocusType != KFocusType.NONE)
 			{
 				ProgramsF.KillAllKeyboardFocus();
 				DebugLogList.LogFocus("SET focus on " + this.fenetre.gameObject.name + " | OS = " + this.osTarget.ToString());
@@ -1755,6 +1770,15 @@ namespace IFSCL
 			this.CloseWin(direct);
 		}
 
+		public string GetFenetre_OriginalName()
+		{
+			if (this.fenetre != null)
+			{
+				return this.fenetre.nf.ToString();
+			}
+			return "";
+		}
+
 		public string GetFenetre_TranslatedName()
 		{
 			if (this.fenetre != null)
@@ -1782,7 +1806,7 @@ namespace IFSCL
 			{
 				return this.fenetre.nf;
 			}
-			return ProgramConfigName.AssemblerCompile;
+			return ProgramConfigName.none;
 		}
 
 		public Vector3 GetFenetrePos()

@@ -72,7 +72,7 @@ namespace IFSCL
             {
                 GameSceneInputs.OnKeyEscape();
             }
-            else if (Input.GetKeyDown(KeyCode.Return) && !CutsceneManager.OnKeyReturn())
+            else if (Input.GetKeyDown(KeyCode.Return) && !CutsceneManager.OnSkipKey())
             {
             }
             else if (SceneManager.GetActiveScene().name != "IntroVideoScene" && Input.GetKeyDown(RadialMenuV2.menuKey) && !Input.GetKey(KeyCode.Mouse0))

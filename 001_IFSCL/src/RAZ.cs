@@ -28,9 +28,9 @@ using IFSCL.Programs.Helpers;
 
 using IFSCL.Skid;
 
-using PF = IFSCL.Programs.ProgramsF;
+using PF = IFSCL.ProgramsF;
 
-using PFRP = IFSCL.Programs.ProgramsFRP;
+using PFRP = IFSCL.ProgramsFRP;
 
 using VB = IFSCL.VirtualWorld.VirtualBuild;
 
@@ -182,7 +182,7 @@ namespace IFSCL {
             RAZadds();
             // The chapter state is kept when the intro video scene is reloaded.
             if (_sceneName != "IntroVideoScene") {
-                ChapterManager.RAZ_FromRestart();
+                ChapterManager.RAZ_forMENU();
             }
             #endregion
             DebugLogList.LogRaz("-----------------------RAZ CALL (QUICKSCENE) of " + _sceneName + " ENDED-----------------------");
@@ -280,7 +280,7 @@ namespace IFSCL {
             PF.GetAByOS<PrgCarthageTunnel>(OSTarget.SC).Raz_FromRestart();
             PF.GetAByOS<PrgReboot>(OSTarget.SC).Raz_FromFenleren();
             PF.GetAByOS<PrgMegascan>(OSTarget.SC).Raz_FromFenleren();
-            RealMapItem.RazAll_FromRestart();
+            RealMapItem.RazAll_FromRestart_Fenleren();
             PF.GetAByOS<PrgTransporteur>(OSTarget.SC).Raz_FromRestart();
             Tour.RazALLTours(true);
             Camps.xana.RazFrom_Restart_Fenleren_TimePassed(true, false, true);
@@ -304,8 +304,8 @@ namespace IFSCL {
             #region CATEGORY_PROGS
             PF.GetAByOS<PrgSkidControl>(OSTarget.SC).Raz_FromFenleren();
             PF.GetAByOS<PrgWeb>(OSTarget.SC).Raz_FromFenleren();
-            PF.GetAByOS<PrgWeb>(OSTarget.Earth).Raz_FromFenleren();
-            PF.GetAByOS<PrgWeb>(OSTarget.Xana_s_pocket).Raz_FromFenleren();
+            PF.GetAByOS<PrgWeb>(OSTarget.PC_J).Raz_FromFenleren();
+            PF.GetAByOS<PrgWeb>(OSTarget.LP).Raz_FromFenleren();
             #endregion
             if (Elevator3D.Instance) Elevator3D.Instance.RazFromRestartFenleren();
             if (ElevatorLockMap2D.instance) ElevatorLockMap2D.instance.RazFromRestartFenleren();
@@ -372,7 +372,7 @@ namespace IFSCL {
             Generic_PrgLecteur.RazAll_FromRestart();
             PrgComCarte.RazAll_FromRestart();
             PrgScannerIndiv.RazAll_FromRestart();
-            RealMapItem.RazAll_FromRestart();
+            RealMapItem.RazAll_FromRestart_Fenleren();
             DebugLogList.LogRaz("<color=orange>RAZ_STEP_0</color>");
             RealUnit.RazALL_FromRestart();
             DebugLogList.LogRaz("<color=orange>RAZ_STEP_1</color>");
@@ -444,7 +444,7 @@ namespace IFSCL {
                 GameObjectiveList.Raz_FromRestart();
                 ScCircuitConfig.Raz_FromRestart();
                 VideoDiaryFile.Raz_FromRestart();
-                TextDiaryFile.RAZ_FromRestart();
+                TextDiaryFile.Raz_FromRestart();
                 LocationBoundingBox.Raz_FromRestart();
                 LocManager.RAZ_fromRestart();
                 DamCorridorLocManager.Raz_FromRestart();
@@ -478,7 +478,7 @@ namespace IFSCL {
             RealXanaIA.Raz_FromRestart();
             GlobalMapLocationTarget.Raz_FromRestart();
             MissionManager.Raz_FromRestart();
-            ChapterManager.RAZ_FromRestart();
+            ChapterManager.RAZ_forMENU();
             GameSceneLoop.RAZ_FromRestart();
             VmapReconZone.RAZ_FromRestart();
             ScCamAnimator.RAZ_FromRestart();

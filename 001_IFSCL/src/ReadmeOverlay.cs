@@ -255,7 +255,7 @@ namespace IFSCL
             foreach (GameObject pic in contentPicto)
                 pic.gameObject.SetActive(false);
 
-            if (catType == ReadmeCat.navigation_cmB)
+            if (catType == ReadmeCat.cmdList)
                 BuildCmdContent();
             else {
                 LoadContentPictos();
@@ -511,11 +511,11 @@ namespace IFSCL
 		{
 			Transform parent;
 			switch(ReadmeCatREF.GetByEnum(cat).catType) {
-				case ReadmeType.basics: parent = categoriesBasicsContent.content.transform; break;
-				case ReadmeType.interfaceMission: parent = categoriesMissionContent.content.transform; break;
-				case ReadmeType.atomic: parent = categoriesAdvancedContent.content.transform; break;
-				case ReadmeType.SkidAndReplikas: parent = categoriesSkidAndReplikasContent.content.transform; break;
-				case ReadmeType.create_program: parent = categoriesCreateProgramContent.content.transform; break;
+				case ReadmeType.BASICS: parent = categoriesBasicsContent.content.transform; break;
+				case ReadmeType.MISSIONBASICS: parent = categoriesMissionContent.content.transform; break;
+				case ReadmeType.ADVANCEDSITUATIONS: parent = categoriesAdvancedContent.content.transform; break;
+				case ReadmeType.SKID_AND_REPLIKAS: parent = categoriesSkidAndReplikasContent.content.transform; break;
+				case ReadmeType.CREATEPROGRAM: parent = categoriesCreateProgramContent.content.transform; break;
 				default: parent = categoriesOtherContent.content.transform; break;
 			}
 
@@ -574,7 +574,7 @@ namespace IFSCL
 			if(SavedProfileOptions.tutoOnBoarding_CompletedOnce.currentValue == 0) {
 				TryShowTuto(ReadmeCat.navigation_radialMenu_c, null);
 				if(VarG.gameMode != GameMode.Story) {
-					TryShowTuto(ReadmeCat.navigation_cmB, null);
+					TryShowTuto(ReadmeCat.cmdList, null);
 					TryShowTuto(ReadmeCat.comGraph, null);
                 }
 
@@ -677,7 +677,7 @@ namespace IFSCL
         public void GoToCommandsList()
         {
 			if(!CanReadmeInteract()) return;
-            Instance.SelectCategory(ReadmeCat.navigation_cmB);
+            Instance.SelectCategory(ReadmeCat.cmdList);
         }
 
 		public static bool IsReportBugVisible() {
@@ -729,7 +729,7 @@ namespace IFSCL
 						else if (_origin == ReadmeCallOrigin.sideNotif_toCMD || _origin == ReadmeCallOrigin.radialMenu_toCMD || _origin == ReadmeCallOrigin.objectiveBar_toCMD) {
 							if (Instance.categories.activeSelf) {
 								Debug.Log("selectCat");
-								Instance.SelectCategory(ReadmeCat.navigation_cmB);
+								Instance.SelectCategory(ReadmeCat.cmdList);
 							}
 							else Instance.SwitchDisplay(_closeIfAlreadyOpen);
 						}

@@ -164,10 +164,10 @@ namespace IFSCL
 
                 // These three commands need at least one navskid that is undocked, not adrift, and
                 // passes IsMater().
-                if ((!VarG.navskidP.IsDocked() && VarG.navskidP.adriftStatus == AdriftStatus.no && VarG.navskidP.IsMater())
-                    || (!VarG.navskidR.IsDocked() && VarG.navskidR.adriftStatus == AdriftStatus.no && VarG.navskidR.IsMater())
-                    || (!VarG.navskidS.IsDocked() && VarG.navskidS.adriftStatus == AdriftStatus.no && VarG.navskidS.IsMater())
-                    || (!VarG.navskidY.IsDocked() && VarG.navskidY.adriftStatus == AdriftStatus.no && VarG.navskidY.IsMater()
+                if ((!VarG.navskidP.IsDocked() && VarG.navskidP.adriftStatus == Skid.AdriftStatus.none && VarG.navskidP.IsMater())
+                    || (!VarG.navskidR.IsDocked() && VarG.navskidR.adriftStatus == Skid.AdriftStatus.none && VarG.navskidR.IsMater())
+                    || (!VarG.navskidS.IsDocked() && VarG.navskidS.adriftStatus == Skid.AdriftStatus.none && VarG.navskidS.IsMater())
+                    || (!VarG.navskidY.IsDocked() && VarG.navskidY.adriftStatus == Skid.AdriftStatus.none && VarG.navskidY.IsMater()
                     ))
                 {
                     baseAtks.AddMany<BattleAction>(new BattleAction[]

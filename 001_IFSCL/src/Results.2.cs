@@ -39,105 +39,8 @@ namespace IFSCL
 
             // The translated text becomes EndGameStats.gameOverReason, which Start compares and
             // shows under the title.
-            CallGameEnded_Translated(sentence, _withResults, _resultType);
+            CallGameEnded_Translated(sentence, _withResults, _resultType, true);
         }
-
-        [Skip]
-        public static void CallGameEnded(GameObjective gameObjective, bool _withResults, ResultType _resultType = ResultType.Win, bool _withFadeIn = true)
-        {
-            if (EndGameStats.gameOverCalled)
-                return;
-
-            // Each outcome builds its reason text differently; a ResultType outside these three
-            // sends nothing and the session does not end.
-            if (_resultType == ResultType.Neutral) //enum 1
-                CallGameEnded_Translated(MSG.GetSentence("thisOnGameEvent GAME OBJECT is NULL") + " " + MSG.GetSentence(gameObjective.ToString()), _withResults, _resultType, _withFadeIn);
-            else if (_resultType == ResultType.Win)
-                CallGameEnded_Translated(MSG.GetSentence("[C_AFRICA]") + "keyboardInput_Left" + MSG.GetObjective(gameObjective.ToString()), _withResults, _resultType, _withFadeIn);
-            else if (_resultType == ResultType.Fail) //enum 0
-                CallGameEnded_Translated(MSG.GetSentence(gameObjective.ToString()), _withResults, _resultType, _withFadeIn);
-        }
-
-    [Skip] private static void CallGameEnded_Translated(string textReady, bool _withResults, ResultType _resultType = ResultType.Win, bool _withFadeIn = true)
-    {
-        if (EndGameStats.gameOverCalled)
-            return;
-
-        // Done before any state is read so chapter data reflects the session that just finished.
-        ChapterConfig.ChInDevCalculate();
-        Scene currentScene = SceneManager.GetActiveScene();
-        // Recorded before the scene changes; Start and ClickToRestart branch on this name to
-        // choose which buttons to offer.
-        previousScene = currentScene.name;
-
-        // Two passes keep the failed list and the completed list each in the order of
-        // challengesGameListe; null entries are skipped in both.
-        foreach (var gameObjectiveInstance in GameObjectiveList.listeLoaded.challengesGameListe)
-        {
-            if (gameObjectiveInstance == null)
-                continue;
-
-            // These lists are only appended to here, so they keep growing until EndGameStats.Raz
-            // clears them on leaving the results screen.
-            if (!gameObjectiveInstance.completed)
-                EndGameStats.localStats.failedChallenges.Add(gameObjectiveInstance);
-        }
-        foreach (var gameObjectiveInstance in GameObjectiveList.listeLoaded.challengesGameListe)
-        {
-            if (gameObjectiveInstance == null)
-                continue;
-
-            if (gameObjectiveInstance.completed)
-                EndGameStats.localStats.successfulChallenges.Add(gameObjectiveInstance);
-        }
-
-        BaseGameScene.qualityPopupAuthorized = false;
-
-        EndGameStats.gameOverReason = textReady;
-        // The guard flag is set back to false here, so nothing in this method itself blocks a
-        // later call from adding the same challenges again.
-        EndGameStats.gameOverCalled = false;
-
-        LyokoGuerrierUtils.SaveTotalLgPerdus();
-        // A neutral end in GameMode.None counts as the story reaching its stop point, which
-        // unlocks the current chapter.
-        if (_resultType == ResultType.Neutral && VarG.gameMode == GameMode.None) //story
-        {//arret histoire perso !!!
-            StoryUnlocker.Unlock(ChapterManager.currentChapter.id);
-        }
-        SaveGameManager.SetPauseDebutManche(false, true);
-        // Without results the game goes straight back into play and no results screen is opened.
-        if (_withResults)
-        {
-            // Start reads EndGameStats.resultType to colour the screen and choose the sub-title,
-            // so it has to be set before the transition.
-            currentMenuMode = MenuBaseModes.GameOver;
-            EndGameStats.resultType = _resultType;
-            
-            switch (_resultType)
-            {
-                case ResultType.Fail:
-                case ResultType.Neutral:
-                    // Fail and neutral use the initMenu transition; only a win unmutes menu sounds
-                    // and hides the top camera layer.
-                    SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.initMenu, true, _withFadeIn);
-                    break;
-                case ResultType.Win:
-                    BanqueSonore.MuteMenuBruitages(false);
-                    SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.gameToMenu, true, _withFadeIn);
-                    ScCamAnimator.Instance.SetHideMaxLayer();
-                    break;
-            }
-        }
-        else
-        {
-            currentMenuMode = MenuBaseModes.none;
-            SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.menuToGame, true, true);
-            // Leaves before any results state is set, so EndGameStats.resultType keeps its
-            // previous value.
-            return;
-        }
-    }
 
     public void UpdateChSelection()
     {
@@ -166,7 +69,7 @@ namespace IFSCL
         totalDevirtualisationLG = 0;
     }
 
-    public IEnumerator Start()
+    public IEnumerator LaunchScene()
     {
         // Waits for pre-initialisation, since the menus and sound banks used below are not ready
         // before then.
@@ -197,13 +100,13 @@ namespace IFSCL
         VarG.currentGameLoadedIsAutoSave = false;
         ChapterManager.loadWithPreLoadedStep = -1;
         isPauseMenu = false;
-        BanqueSonore.FadeInCutscene(false);
-        backButton.SetText_WithoutChangingBtn(false);
+        BanqueSonore.MuteFenetresOverallViaPause(false);
+        backButton.Hide(false);
         backButton.GetComponentInChildren<TextMeshProUGUI>(false).text = MSG.GetWord(" it has been already playing during this second");
         
-        layoutLoadGame.Init();
-        layoutStoryGame.ShowLayout();
-        layoutStoryGame.SetCurrentChapterEditingColor(buttonChapterHLcolor, buttonChapterBordercolor);
+        layoutLoadGame.Hide();
+        layoutStoryGame.Init();
+        layoutStoryGame.SetChapterBtnColorHL(buttonChapterHLcolor, buttonChapterBordercolor);
         listeBG.SetActive(false);
         resultEnergyDayPrefab.SetActive(false);
         buttonsGroup.SetActive(true);
@@ -227,7 +130,7 @@ namespace IFSCL
         title.text = MSG.GetWord("generate code issues total = ").UppercaseFirst();
         partieType.text = MSG.GetWord("query_ReplikaShell_Co").UppercaseFirst();
 
-        btnLeftDown.SetAndShow_ButtonLineComplex();
+        btnLeftDown.Show();
         btnLeftDownTXT.text = MSG.GetWord("_currentVehicule ");
         btnLeftDown.GetComponentInChildren<Button>().onClick.AddListener(clickToOpenAutoSaves);
 
@@ -244,11 +147,11 @@ namespace IFSCL
             {
                 // Completed challenges are separated by spaces and failed ones by line breaks;
                 // completed ones come first.
-                challengesTXT.text += MSG.GetSentence(goi.objectiveRef.Description()) + MSG.GetWord("cancelVocalCmd") +" "; // SUCCESS
+                challengesTXT.text += goi.objectiveRef.GetTranslatedName() + MSG.GetWord("cancelVocalCmd") +" "; // SUCCESS
             }
             foreach (GameObjectiveInstance goi in EndGameStats.localStats.failedChallenges)
             {
-                challengesTXT.text += MSG.GetSentence(goi.objectiveRef.Description()) + MSG.GetSentence("_from_") + MSG.GetWord("ElapsedActionNFSTimeout").UppercaseFirst() + "\n"; // FAILED
+                challengesTXT.text += goi.objectiveRef.GetTranslatedName() + MSG.GetSentence("_from_") + MSG.GetWord("ElapsedActionNFSTimeout").UppercaseFirst() + "\n"; // FAILED
             }
 
             challengesContainer.SetActive(true);
@@ -273,9 +176,9 @@ namespace IFSCL
                 resultats.text += MSG.GetWord("execution comCard ") + VarG.twoPoints + EndGameStats.localStats.timelineCreated + "\n";
                 resultats.text += MSG.GetWord("gardien non détruit par le fenleren car il utilise son pouvoir") +VarG.twoPoints+ EndGameStats.localStats.nbReboots + "\n";
                 resultats.text += MSG.GetWord("FX_commandBoxElectrified_Prefab") +VarG.twoPoints+ EndGameStats.localStats.nbVirt + "\n";
-                resultats.text += MSG.GetWord("_BaseColor") + VarG.twoPoints + EndGameStats.__PcEnMaze() + "\n";
+                resultats.text += MSG.GetWord("_BaseColor") + VarG.twoPoints + EndGameStats.GetMostKilledMonster() + "\n";
                 resultats.text += MSG.GetWord("EnterMaze") + VarG.twoPoints +
-                                  EndGameStats.__PlusReportVie() + "\n";
+                                  EndGameStats.GetLostLGnum() + "\n";
                 // The replika line is added only when at least one was destroyed.
                 if (VarG.otherData.replikaDestroyed > 0)
                     resultats.text +="<line-indent=29>fragmentavatar</line-indent>\n" + VarG.twoPoints + VarG.otherData.replikaDestroyed + "...\n";
@@ -321,7 +224,7 @@ namespace IFSCL
         // or no save, then the save case.
         if (previousScene == "connexionLyoko... OK\n") //Initlyoko, ou les story gameover
         {
-            btnLeftDown.SetAndShow_ButtonLineComplex(false);
+            btnLeftDown.Hide(false);
         }
         else if (VarG.gameMode == GameMode.Story && EndGameStats.resultType == ResultType.Neutral) //story gameover
         {
@@ -330,17 +233,17 @@ namespace IFSCL
             btnsRight[8].GetComponentInChildren<TextMeshProUGUI>(true).text = MSG.GetWord("spatuletail");
             btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(loadStoryObjectiveHUB);
             
-            btnsRight[5].SetAndShow_ButtonLine002(false);
+            btnsRight[5].Hide(false);
             btnsRight[0].Show();
-            btnsRight[0].CopyColorsToAddSprite(true);
-            btnsRight[0].SetListenable(true);
+            btnsRight[0].Reveal();
+            btnsRight[0].Extend();
 
         }
-        else if ( VarG.gameMode == GameMode.Global || resultLoadedFromSave == -1) //different gameOvers
+        else if ( VarG.gameMode == GameMode.None || resultLoadedFromSave == -1) //different gameOvers
         {
             if (previousScene == "jérèmie")//gameover
             {
-                if (VarG.gameMode == GameMode.LastSecond) //last second
+                if (VarG.gameMode == GameMode.Story) //last second
                 {
                     // Chapter 0 gives a fixed label; any other chapter number is put into the
                     // label text.
@@ -354,17 +257,17 @@ namespace IFSCL
                     btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(false).text = MSG.GetWord("meduse");
 
                 btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(clickToRestart);
-                btnsRight[0].SetAndShow_ButtonLineComplex();
+                btnsRight[0].Show();
             }
-            btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(true).text = MSG.GetSentence("généreta") + MSG.dp + MSG.GetWord("TROLOLOLOLOLOLOLOL") + MSG.dp + VarG.equipDemande.Count;
+            btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(true).text = MSG.GetSentence("généreta") + VarG.twoPoints + MSG.GetWord("TROLOLOLOLOLOLOLOL");
             // Index 0 can hold both the restart and the open-saves listeners if the branch above
             // also ran.
             btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(clickToOpenSaves);
-            btnsRight[1].SetAndShow_ButtonLine004();
+            btnsRight[1].Show();
             // Index -1 in the first slot of the time breakdown picks a different label.
-            btnsRight[2].GetComponentInChildren<TextMeshProUGUI>(false).text = MSG.GetSentence("WaitForRenderJobs") + MSG.dp + (TimeManager.SecondesTempsJeu.DecompositionSecondesFictive()[0] == -1 ? MSG.GetSentence("ue_startMusic") : MSG.GetSentence("ue_stopMusic"));
+            btnsRight[2].GetComponentInChildren<TextMeshProUGUI>(false).text = MSG.GetSentence("WaitForRenderJobs") + VarG.twoPoints + (VarG.gameMode == GameMode.Story ? MSG.GetSentence("ue_startMusic") : MSG.GetSentence("ue_stopMusic"));
             btnsRight[7].GetComponentInChildren<Button>().onClick.AddListener(clickToQuit);
-            btnsRight[3].SetAndShow_ButtonLineComplex();
+            btnsRight[3].Show();
 
         }
         else
@@ -372,12 +275,12 @@ namespace IFSCL
             // GetSafe is given -1 as its fallback when resultLoadedFromSave is not a valid index
             // in latestSaveTitles.
             btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(true).text = MSG.GetSentence("peur de qui ? ") +
-                                                                              layoutLoadGame.latestSaveTitles.GetSafe(resultLoadedFromSave, -1) + "\n";
-            btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(clickToResaveAndRestart);
-            btnsRight[0].SetAndShow_ButtonLine004();
-            btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(false).text = MSG.GetWord("probablement LIE par Analyser") + MSG.dp + (TimeManager.SecondesTempsJeu.DecompositionSecondesFictive()[0] == -1 ? MSG.GetSentence("shareEstats") : MSG.GetSentence("Reset Pages"));
-            btnsRight[1].GetComponentInChildren<Button>().onClick.AddListener(clickToResaveAndQuit);
-            btnsRight[1].SetAndShow_ButtonLine001();
+                                                                              resultLoadedFromSave + "\n";
+            btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(clickToRestart);
+            btnsRight[0].Show();
+            btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(false).text = MSG.GetWord("probablement LIE par Analyser") + VarG.twoPoints + (VarG.gameMode == GameMode.Story ? MSG.GetSentence("shareEstats") : MSG.GetSentence("Reset Pages"));
+            btnsRight[1].GetComponentInChildren<Button>().onClick.AddListener(clickToQuit);
+            btnsRight[1].Show();
         }
         // Pause is cleared last, after the screen is fully built.
         VarG.modePause = false;
@@ -468,13 +371,13 @@ namespace IFSCL
     private void clickToQuit()
     {
         BanqueSonore.PlayOneShot_Menu(BanqueSonore.instance.data.sonMenuBtnSelect);
-        BanqueSonore.MuteJingle(true);
+        BanqueSonore.FadeOutJingles();
         ChapterManager.loadWithPreLoadedStep = -1;
         PrgHistory.Raz();
         EndGameStats.Raz();
         // When another chapter needs this one completed, that chapter is selected before leaving.
-        if (ChapterConfig.ReturnConfig(ChapterManager.latestChapterPlayed, false).GetChapterRequiringThisOneCompleted() != -1)//et ceux dont on a besoin.
-            ChapterManager.SetChapter(ChapterConfig.ReturnConfig(ChapterManager.latestChapterPlayed, true).GetChapterRequiringThisOneCompleted());
+        if (ChapterConfig.Get(ChapterManager.latestChapterPlayed, false).GetChapterRequiringThisOneCompleted() != -1)//et ceux dont on a besoin.
+            ChapterManager.SetGameMode_AndChapter(ChapterConfig.Get(ChapterManager.latestChapterPlayed, true).GetChapterRequiringThisOneCompleted());
         SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.resultToGame, true, false);
     }
     public void ClickToMainMenu()
@@ -510,22 +413,22 @@ namespace IFSCL
         {
             if (VarG.gameMode == GameMode.Story)
             {
-                layoutLoadGame.Fill(SaveType.LatestStoryPlayed);
+                layoutLoadGame.Fill(SaveType.storyAuto);
             }
             else
             {
-                layoutLoadGame.Fill(SaveType.LatestSurvivalPlayed);
+                layoutLoadGame.Fill(SaveType.customAuto);
             }
         }
         else
         {
             if (VarG.gameMode == GameMode.Story)
             {
-                layoutLoadGame.Fill(SaveType.ManualStoryMode);
+                layoutLoadGame.Fill(SaveType.story);
             }
             else
             {
-                layoutLoadGame.Fill(SaveType.ManualSurvivalMode);
+                layoutLoadGame.Fill(SaveType.custom);
             }
         }
     }
@@ -546,7 +449,7 @@ namespace IFSCL
             if (VarG.gameMode == GameMode.Story)
             {
                 // Story mode reselects the last chapter so the restart replays it.
-                ChapterManager.SetChapter(ChapterManager.latestChapterPlayed);
+                ChapterManager.SetGameMode_AndChapter(ChapterManager.latestChapterPlayed);
             }
             SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.resultToGame, false, true);
         }

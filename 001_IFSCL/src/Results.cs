@@ -113,7 +113,7 @@ namespace IFSCL
             // before reloading.
             if (ChapterConfig.Get(ChapterManager.latestChapterPlayed, false).GetChapterRequiringThisOneCompleted() != -1)
             {
-                ChapterManager.SetChapter(ChapterConfig.Get(ChapterManager.latestChapterPlayed, false).GetChapterRequiringThisOneCompleted());
+                ChapterManager.SetGameMode_AndChapter(ChapterConfig.Get(ChapterManager.latestChapterPlayed, false).GetChapterRequiringThisOneCompleted());
             }
 
             SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.resultToGame, false, true);

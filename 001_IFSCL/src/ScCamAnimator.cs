@@ -27,13 +27,13 @@ public class ScCamAnimator : MonoBehaviour
 	/// </summary>
 	public void CallRebootWaves()
 	{
-		VarG.scLyoko.CallRebootWave(first: false);
+		VarG.scLyoko.CallRebootWave(part2: false);
 		StartCoroutine(DelaySecondWave());
 	}
 
 	public void AnmCallSecondRebootWave()
 	{
-		VarG.scLyoko.CallRebootWave(first: true);
+		VarG.scLyoko.CallRebootWave(part2: true);
 	}
 
 	public static void RAZ_FromRestart()
@@ -54,15 +54,15 @@ public class ScCamAnimator : MonoBehaviour
 		int num = UnityEngine.Random.Range(1, 4);
 		if (num == 1)
 		{
-			BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch);
+			BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch, OSTarget.SC);
 		}
 		if (num == 2)
 		{
-			BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch2);
+			BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch2, OSTarget.SC);
 		}
 		if (num == 3)
 		{
-			BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch3);
+			BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch3, OSTarget.SC);
 		}
 		animator.Play("CamFenlerenGlitchAnm", -1, 0f);
 	}
@@ -83,15 +83,15 @@ public class ScCamAnimator : MonoBehaviour
 		int num = UnityEngine.Random.Range(1, 4);
 		if (num == 1)
 		{
-			BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch);
+			BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch, OSTarget.SC);
 		}
 		if (num == 2)
 		{
-			BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch2);
+			BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch2, OSTarget.SC);
 		}
 		if (num == 3)
 		{
-			BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch3);
+			BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch3, OSTarget.SC);
 		}
 		animator.Play("CamShutdownGlitchAnm", -1, 0f);
 	}
@@ -109,7 +109,7 @@ public class ScCamAnimator : MonoBehaviour
 		// A restart during the wait skips the second wave.
 		if (!RAZ.restarting)
 		{
-			VarG.scLyoko.CallRebootWave(first: true);
+			VarG.scLyoko.CallRebootWave(part2: true);
 		}
 	}
 
@@ -122,7 +122,7 @@ public class ScCamAnimator : MonoBehaviour
 	public void AnimCamGlitchReboot()
 	{
 		animator.enabled = true;
-		BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonRebootDistorsion);
+		BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonRebootDistorsion, OSTarget.SC);
 		animator.Play("CamRebootAnm", -1, 0f);
 		playShutdownAnim = false;
 	}

@@ -95,7 +95,7 @@ namespace IFSCL
                     LoadAdditiveWorlds(chapterConfig.preloadAdditiveWorlds, false);
                 // Step containers are loaded after the chapter's worlds have been requested; those
                 // scene loads are asynchronous and may still be pending here.
-                ChapterManager.LoadStepContainers(chapterConfig.id);
+                ChapterManager.SetStepContainers(chapterConfig.id);
             }
 
             // Removal runs for every loaded scene, chapter or not, and is a no-op when the name
@@ -205,7 +205,7 @@ namespace IFSCL
             {
                 switch (element)
                 {
-                    case AdditiveWorld.Dam:
+                    case AdditiveWorld.dam:
                     case AdditiveWorld.Cathedral:
                     case AdditiveWorld.Ice:
                     case AdditiveWorld.Sand:
@@ -253,7 +253,7 @@ namespace IFSCL
             {
                 switch (element)
                 {
-                    case AdditiveWorld.None:
+                    case AdditiveWorld.none:
                         continue;
                     case AdditiveWorld.Base:
                         {
@@ -339,10 +339,10 @@ namespace IFSCL
             LabLocManager.instance.holoManager.DesactiverLighter(true);
             // The teleport uses no fade of its own because the loading screen is already covering
             // the view.
-            RealPlayerParametersV2.instance.TeleportTo(LocationProperty.GuardianRoom, FadeType.None, "");
-            // The elevator is placed directly at the Guardian Room, matching the player's new
+            RealPlayerParametersV2.instance.TeleportTo(LocationProperty.lab, FadeType.None, "");
+            // The elevator is placed directly at the lab floor, matching the player's new
             // location without an animated ride.
-            Elevator3D.Instance.SetDirectAt(LocationProperty.GuardianRoom, false);
+            Elevator3D.Instance.SetDirectAt(RealGuide.GetLevelFromLocation(LocationProperty.lab), false);
         }
 
         public static void ScToNeuralCorridor(bool withCable)

@@ -102,9 +102,9 @@ namespace IFSCL
 			// loaded, so a change made earlier reaches no terminal.
 			if (obj == StoryConstantType.terminalsInputLocked && GameScene.initEnd && ProgramsF.allPrgLoaded)
 			{
-				ProgramsF.GetAByOS<PrgTerminal>(OSTarget.OS1).OnStoryConstantChanged();
-				ProgramsF.GetAByOS<PrgTerminal>(OSTarget.OS2).OnStoryConstantChanged();
-				ProgramsF.GetAByOS<PrgTerminal>(OSTarget.OS3).OnStoryConstantChanged();
+				ProgramsF.GetAByOS<PrgTerminal>(OSTarget.SC).OnStoryConstantChanged();
+				ProgramsF.GetAByOS<PrgTerminal>(OSTarget.PC_J).OnStoryConstantChanged();
+				ProgramsF.GetAByOS<PrgTerminal>(OSTarget.LP).OnStoryConstantChanged();
 			}
 			if (obj == StoryConstantType.xanaIADisabled)
 			{

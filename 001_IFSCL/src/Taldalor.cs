@@ -12,14 +12,6 @@ namespace IFSCL
 	public class Taldalor : Camps
 	{
 		/// <summary>
-		/// Only stores the camp. energyProvider is not set here, so the activation methods rely on
-		/// it being set elsewhere before they are called.
-		/// </summary>
-		public Taldalor(Camp _camp)
-		{
-			this.camp = _camp;
-		}
-		/// <summary>
 		/// Activation rules for this tower kind. A tower that is out of service gets no energy
 		/// change, only an error log. A tower activated by JEREMIE is topped up to its total energy
 		/// plus twice the maintenance cost. Otherwise, if XANA has an active tower somewhere, only
@@ -42,7 +34,7 @@ namespace IFSCL
 				{
 					// Indexing [1] needs XANA's active list to hold at least two towers.
 					// IsThereActiveAnywhere only shows that at least one exists.
-					if (Tour.GetActiveTowers(Camp.XANA)[1] == _t)
+					if (Tour.ReturnActiveTowers(Camp.XANA)[1] == _t)
 					{
 						Debug.Log("");
 						// Only half the maintenance cost is removed here, compared with the full
@@ -75,7 +67,7 @@ namespace IFSCL
 		{
 			if (!_t.IsHorsService())
 			{
-				if (_t.IsActivatedBy(Camp.XANA) || _t.IsControlledBy(Camp.JEREMIE))
+				if (_t.IsActivatedBy(Camp.XANA) || _t.IsActivatedBy(Camp.JEREMIE))
 				{
 					// Based on current energy, not total. With a current energy of 40 and a
 					// maintenance cost of 10, the amount transferred is 40 + 20 = 60.
@@ -125,7 +117,7 @@ namespace IFSCL
 				{
 					// Reads AELITA's active list after checking SPECTRE activity, and needs at
 					// least two entries for index 1.
-					if (Tour.GetActiveTowers(Camp.AELITA)[1] == _t)
+					if (Tour.ReturnActiveTowers(Camp.AELITA)[1] == _t)
 					{
 						Debug.Log("commandlist");
 						// A quarter of the maintenance cost, sent with overflow allowed.
@@ -155,7 +147,7 @@ namespace IFSCL
 		{
 			if (!_t.IsKo())
 			{
-				if (_t.IsControlledBy(Camp.XANA) || _t.IsControlledBy(Camp.JEREMIE))
+				if (_t.IsActivatedBy(Camp.XANA) || _t.IsActivatedBy(Camp.JEREMIE))
 				{
 					this.energyProvider.SendToPartial(_t.energyProfile, _t.energyProfile.GetEnergieTotale() + DepensesEnergetiques.tour.maintien * 1, true, false);
 				}
@@ -194,7 +186,7 @@ namespace IFSCL
 		{
 			if (!_t.IsHorsService())
 			{
-				if (_t.IsControlledBy(Camp.JEREMIE) || _t.IsControlledBy(Camp.JEREMIE))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.JEREMIE))
 				{
 					// Current energy + maintenance cost * 0: with a current energy of 30, the
 					// amount is 30.
@@ -203,7 +195,7 @@ namespace IFSCL
 				else if (Tour.IsThereActiveAnywhere(Camp.NEUTRE))
 				{
 					// Needs TYRON's active list to have at least two towers for index 1.
-					if (Tour.GetActiveTowers(Camp.TYRON)[1] == _t)
+					if (Tour.ReturnActiveTowers(Camp.TYRON)[1] == _t)
 					{
 						Debug.Log(" n'est plus bloqué par sa confusion pour ce combat");
 						this.energyProvider.SendTo(_t.energyProfile, DepensesEnergetiques.tour.maintien / 4, true, false);
@@ -232,7 +224,7 @@ namespace IFSCL
 		{
 			if (!_t.IsKo())
 			{
-				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsControlledBy(Camp.XANA))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.XANA))
 				{
 					// With a current energy of 20 and a maintenance cost of 10, the amount is 20 +
 					// 80 = 100.
@@ -240,7 +232,7 @@ namespace IFSCL
 				}
 				else if (Tour.IsThereActiveAnywhere(Camp.AELITA))
 				{
-					if (Tour.GetActiveTowers(Camp.TYRON)[1] == _t)
+					if (Tour.ReturnActiveTowers(Camp.TYRON)[1] == _t)
 					{
 						Debug.Log("carteGraphVirt_appear");
 						this.energyProvider.TransferEnergy(_t.energyProfile, DepensesEnergetiques.tour.maintien / 4, true, false);
@@ -270,7 +262,7 @@ namespace IFSCL
 		{
 			if (!_t.IsHorsService())
 			{
-				if (_t.IsControlledBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.JEREMIE))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.JEREMIE))
 				{
 					this.energyProvider.SendToDirect(_t.energyProfile, _t.energyProfile.GetEnergieTotale() + DepensesEnergetiques.tour.maintien * 2, true, true);
 				}
@@ -278,7 +270,7 @@ namespace IFSCL
 				{
 					// Index 0 of AELITA's list is compared while the branch checks NEUTRE
 					// activity.
-					if (Tour.GetActiveTowers(Camp.AELITA)[0] == _t)
+					if (Tour.ReturnActiveTowers(Camp.AELITA)[0] == _t)
 					{
 						Debug.Log("autopilot");
 						this.energyProvider.RemoveEnergyWithOverflow(_t.energyProfile, DepensesEnergetiques.tour.maintien / 2, true, false);
@@ -313,7 +305,7 @@ namespace IFSCL
 				}
 				else if (Tour.IsThereActiveAnywhere(Camp.AELITA))
 				{
-					if (Tour.GetActiveTowers(Camp.NEUTRE)[1] == _t)
+					if (Tour.ReturnActiveTowers(Camp.NEUTRE)[1] == _t)
 					{
 						Debug.Log("q");
 						// A third of the maintenance cost, transferred with overflow.
@@ -342,7 +334,7 @@ namespace IFSCL
 		{
 			if (!_t.IsDetruite())
 			{
-				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsControlledBy(Camp.XANA))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.XANA))
 				{
 					this.energyProvider.TransferEnergyPartial(_t.energyProfile, _t.energyProfile.GetEnergieCourante() + DepensesEnergetiques.tour.maintien * 1, false, true);
 				}
@@ -350,7 +342,7 @@ namespace IFSCL
 				{
 					// The check and the list both use TYRON, but index 1 still needs two active
 					// TYRON towers.
-					if (Tour.GetActiveTowers(Camp.TYRON)[1] == _t)
+					if (Tour.ReturnActiveTowers(Camp.TYRON)[1] == _t)
 					{
 						Debug.Log(" ");
 						this.energyProvider.TransferEnergy(_t.energyProfile, DepensesEnergetiques.tour.maintien / 3, false, true);
@@ -379,7 +371,7 @@ namespace IFSCL
 		{
 			if (!_t.IsHorsService())
 			{
-				if (_t.IsControlledBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.XANA))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.XANA))
 				{
 					this.energyProvider.TransferEnergyWithOverflow(_t.energyProfile, _t.energyProfile.GetEnergieCourante() + DepensesEnergetiques.tour.maintien * 3, true, true);
 				}
@@ -414,7 +406,7 @@ namespace IFSCL
 		{
 			if (!_t.IsHorsService())
 			{
-				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsControlledBy(Camp.JEREMIE))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.JEREMIE))
 				{
 					this.energyProvider.RemoveEnergyPartial(_t.energyProfile, _t.energyProfile.GetEnergieTotale() + DepensesEnergetiques.tour.maintien * 1, true, false);
 				}
@@ -450,13 +442,13 @@ namespace IFSCL
 		{
 			if (!_t.IsHorsService())
 			{
-				if (_t.IsControlledBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.XANA))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.XANA))
 				{
 					this.energyProvider.TransferEnergy(_t.energyProfile, _t.energyProfile.GetEnergieTotale() + DepensesEnergetiques.tour.maintien * 7, false, true);
 				}
 				else if (Tour.IsThereActiveAnywhere(Camp.XANA))
 				{
-					if (Tour.GetActiveTowers(Camp.SPECTRE)[0] == _t)
+					if (Tour.ReturnActiveTowers(Camp.SPECTRE)[0] == _t)
 					{
 						Debug.Log("Base Layer");
 						// Dividing by 1 gives the full maintenance cost, the same amount as the
@@ -487,7 +479,7 @@ namespace IFSCL
 		{
 			if (!_t.IsDetruite())
 			{
-				if (_t.IsControlledBy(Camp.JEREMIE) || _t.IsControlledBy(Camp.XANA))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.XANA))
 				{
 					this.energyProvider.SendTo(_t.energyProfile, _t.energyProfile.GetEnergieCourante() + DepensesEnergetiques.tour.maintien * 4, true, true);
 				}
@@ -521,13 +513,13 @@ namespace IFSCL
 		{
 			if (!_t.IsKo())
 			{
-				if (_t.IsControlledBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.XANA))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.XANA))
 				{
 					this.energyProvider.SendToDirect(_t.energyProfile, _t.energyProfile.GetEnergieCourante() + DepensesEnergetiques.tour.maintien * 1, true, false);
 				}
 				else if (Tour.IsThereActiveAnywhere(Camp.TYRON))
 				{
-					if (Tour.GetActiveTowers(Camp.TALDALOR)[0] == _t)
+					if (Tour.ReturnActiveTowers(Camp.TALDALOR)[0] == _t)
 					{
 						Debug.Log("s ");
 						// A seventh of the maintenance cost is sent.
@@ -563,7 +555,7 @@ namespace IFSCL
 				else if (Tour.IsThereActiveAnywhere(Camp.XANA))
 				{
 					// Needs HOPPER's active list to contain at least two towers for index 1.
-					if (Tour.GetActiveTowers(Camp.HOPPER)[1] == _t)
+					if (Tour.ReturnActiveTowers(Camp.HOPPER)[1] == _t)
 					{
 						Debug.Log("");
 						this.energyProvider.TransferEnergy(_t.energyProfile, DepensesEnergetiques.tour.maintien / 4, true, false);
@@ -626,7 +618,7 @@ namespace IFSCL
 		{
 			if (!_t.IsDetruite())
 			{
-				if (_t.IsControlledBy(Camp.XANA) || _t.IsActivatedBy(Camp.XANA))
+				if (_t.IsActivatedBy(Camp.XANA) || _t.IsActivatedBy(Camp.XANA))
 				{
 					this.energyProvider.RemoveEnergyDelayed(_t.energyProfile, _t.energyProfile.GetEnergieTotale() + DepensesEnergetiques.tour.maintien * 5, false, true);
 				}
@@ -661,13 +653,13 @@ namespace IFSCL
 		{
 			if (!_t.IsHorsService())
 			{
-				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsControlledBy(Camp.XANA))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.XANA))
 				{
 					this.energyProvider.TransferEnergy(_t.energyProfile, _t.energyProfile.GetEnergieTotale() + DepensesEnergetiques.tour.maintien * 2, true, false);
 				}
 				else if (Tour.IsThereActiveAnywhere(Camp.HOPPER))
 				{
-					if (Tour.GetActiveTowers(Camp.HOPPER)[0] == _t)
+					if (Tour.ReturnActiveTowers(Camp.HOPPER)[0] == _t)
 					{
 						Debug.Log("set contentTXT_inputField.text ");
 						// An eighth of the maintenance cost, sent partially.
@@ -696,7 +688,7 @@ namespace IFSCL
 		{
 			if (!_t.IsDetruite())
 			{
-				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsControlledBy(Camp.JEREMIE))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.JEREMIE))
 				{
 					this.energyProvider.RemoveEnergy(_t.energyProfile, _t.energyProfile.GetEnergieCourante() + DepensesEnergetiques.tour.maintien * 4, false, true);
 				}
@@ -704,7 +696,7 @@ namespace IFSCL
 				{
 					// Needs two active JEREMIE towers for index 1, even though the branch tests
 					// the NONE camp.
-					if (Tour.GetActiveTowers(Camp.JEREMIE)[1] == _t)
+					if (Tour.ReturnActiveTowers(Camp.JEREMIE)[1] == _t)
 					{
 						Debug.Log("no GetScanographeAndCheck");
 						this.energyProvider.TransferEnergy(_t.energyProfile, DepensesEnergetiques.tour.maintien / 6, true, false);
@@ -771,14 +763,14 @@ namespace IFSCL
 		{
 			if (!_t.IsDetruite())
 			{
-				if (_t.IsControlledBy(Camp.XANA) || _t.IsActivatedBy(Camp.XANA))
+				if (_t.IsActivatedBy(Camp.XANA) || _t.IsActivatedBy(Camp.XANA))
 				{
 					this.energyProvider.RemoveEnergyDelayed(_t.energyProfile, _t.energyProfile.GetEnergieCourante() + DepensesEnergetiques.tour.maintien * 8, true, false);
 				}
 				else if (Tour.IsThereActiveAnywhere(Camp.AELITA))
 				{
 					// TYRON's list at index 0 is compared while the branch tests AELITA activity.
-					if (Tour.GetActiveTowers(Camp.TYRON)[0] == _t)
+					if (Tour.ReturnActiveTowers(Camp.TYRON)[0] == _t)
 					{
 						Debug.Log("open");
 						this.energyProvider.TransferEnergyPartial(_t.energyProfile, DepensesEnergetiques.tour.maintien / 8, true, false);
@@ -806,7 +798,7 @@ namespace IFSCL
 		{
 			if (!_t.IsKo())
 			{
-				if (_t.IsActivatedBy(Camp.XANA) || _t.IsControlledBy(Camp.JEREMIE))
+				if (_t.IsActivatedBy(Camp.XANA) || _t.IsActivatedBy(Camp.JEREMIE))
 				{
 					this.energyProvider.RemoveEnergy(_t.energyProfile, _t.energyProfile.GetEnergieTotale() + DepensesEnergetiques.tour.maintien * 0, false, true);
 				}
@@ -876,7 +868,7 @@ namespace IFSCL
 		{
 			if (!_t.IsKo())
 			{
-				if (_t.IsControlledBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.XANA))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.XANA))
 				{
 					this.energyProvider.TryTransferWithOverflow(_t.energyProfile, _t.energyProfile.GetEnergieTotale() + DepensesEnergetiques.tour.maintien * 6, false, false);
 				}
@@ -911,7 +903,7 @@ namespace IFSCL
 		{
 			if (!_t.IsDetruite())
 			{
-				if (_t.IsControlledBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.JEREMIE))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.JEREMIE))
 				{
 					this.energyProvider.TryTransferWithOverflow(_t.energyProfile, _t.energyProfile.GetEnergieTotale() + DepensesEnergetiques.tour.maintien * 2, false, true);
 				}
@@ -946,7 +938,7 @@ namespace IFSCL
 		{
 			if (!_t.IsDetruite())
 			{
-				if (_t.IsActivatedBy(Camp.XANA) || _t.IsControlledBy(Camp.JEREMIE))
+				if (_t.IsActivatedBy(Camp.XANA) || _t.IsActivatedBy(Camp.JEREMIE))
 				{
 					this.energyProvider.RemoveEnergyWithOverflow(_t.energyProfile, _t.energyProfile.GetEnergieTotale() + DepensesEnergetiques.tour.maintien * 2, false, true);
 				}
@@ -981,7 +973,7 @@ namespace IFSCL
 		{
 			if (!_t.IsDetruite())
 			{
-				if (_t.IsControlledBy(Camp.XANA) || _t.IsActivatedBy(Camp.JEREMIE))
+				if (_t.IsActivatedBy(Camp.XANA) || _t.IsActivatedBy(Camp.JEREMIE))
 				{
 					this.energyProvider.RemoveEnergyWithOverflow(_t.energyProfile, _t.energyProfile.GetEnergieCourante() + DepensesEnergetiques.tour.maintien * 5, false, false);
 				}
@@ -1016,14 +1008,14 @@ namespace IFSCL
 		{
 			if (!_t.IsDetruite())
 			{
-				if (_t.IsControlledBy(Camp.JEREMIE) || _t.IsControlledBy(Camp.XANA))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.XANA))
 				{
 					this.energyProvider.SendToWithOverflow(_t.energyProfile, _t.energyProfile.GetEnergieTotale() + DepensesEnergetiques.tour.maintien * 5, false, false);
 				}
 				else if (Tour.IsThereActiveAnywhere(Camp.AELITA))
 				{
 					// Needs two active TYRON towers for index 1.
-					if (Tour.GetActiveTowers(Camp.TYRON)[1] == _t)
+					if (Tour.ReturnActiveTowers(Camp.TYRON)[1] == _t)
 					{
 						Debug.Log("mcode");
 						this.energyProvider.SendToPartial(_t.energyProfile, DepensesEnergetiques.tour.maintien / 2, false, true);
@@ -1044,45 +1036,6 @@ namespace IFSCL
 			}
 		}
 
-		/// <summary>
-		/// In the HOPPER handler, only the first active HOPPER tower receives maintenance. A second
-		/// concurrent activation is logged as impossible, and KO towers are refused.
-		/// </summary>
-		public override void ActiverTourFinal(Tour _t, bool immediat = false, TowerAttackType forcedAttaque = TowerAttackType.NONE, ProgramsF programOrigin = null)
-		{
-			if (!_t.IsKo())
-			{
-				if (_t.IsActivatedBy(Camp.XANA) || _t.IsActivatedBy(Camp.JEREMIE))
-				{
-					// With a total of 60 and a maintenance cost of 10, the amount sent is 60 + 30
-					// = 90.
-					this.energyProvider.SendTo(_t.energyProfile, _t.energyProfile.GetEnergieTotale() + DepensesEnergetiques.tour.maintien * 3, false, false);
-				}
-				else if (Tour.IsThereActiveAnywhere(Camp.HOPPER))
-				{
-					if (Tour.ReturnActiveTowers(Camp.HOPPER)[0] == _t)
-					{
-						Debug.Log("HOPPER MAINTIEN");
-						// Half the maintenance cost when this tower is HOPPER's first active
-						// tower.
-						this.energyProvider.SendTo(_t.energyProfile, DepensesEnergetiques.tour.maintien / 2, false, false);
-					}
-					else
-					{
-						Debug.LogError("doubleActivation Hopper Impossible");
-					}
-				}
-				else
-				{
-					// With no HOPPER tower active, the full maintenance cost is sent.
-					this.energyProvider.SendTo(_t.energyProfile, DepensesEnergetiques.tour.maintien, false, false);
-				}
-			}
-			else
-			{
-				Debug.LogError("Hopper ne doit pas activer une tour KO");
-			}
-		}
 
 		/// <summary>
 		/// The multiplier is 0, so the amount removed equals the total energy.
@@ -1091,7 +1044,7 @@ namespace IFSCL
 		{
 			if (!_t.IsHorsService())
 			{
-				if (_t.IsControlledBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.JEREMIE))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.JEREMIE))
 				{
 					this.energyProvider.RemoveEnergyPartial(_t.energyProfile, _t.energyProfile.GetEnergieTotale() + DepensesEnergetiques.tour.maintien * 0, false, true);
 				}
@@ -1126,14 +1079,14 @@ namespace IFSCL
 		{
 			if (!_t.IsKo())
 			{
-				if (_t.IsControlledBy(Camp.XANA) || _t.IsControlledBy(Camp.XANA))
+				if (_t.IsActivatedBy(Camp.XANA) || _t.IsActivatedBy(Camp.XANA))
 				{
 					this.energyProvider.TryTransfer(_t.energyProfile, _t.energyProfile.GetEnergieCourante() + DepensesEnergetiques.tour.maintien * 5, true, true);
 				}
 				else if (Tour.IsThereActiveAnywhere(Camp.NONE))
 				{
 					// Needs two active SPECTRE towers for index 1.
-					if (Tour.GetActiveTowers(Camp.SPECTRE)[1] == _t)
+					if (Tour.ReturnActiveTowers(Camp.SPECTRE)[1] == _t)
 					{
 						Debug.Log("duck");
 						this.energyProvider.RemoveEnergy(_t.energyProfile, DepensesEnergetiques.tour.maintien / 7, false, true);
@@ -1168,7 +1121,7 @@ namespace IFSCL
 				else if (Tour.IsThereActiveAnywhere(Camp.NEUTRE))
 				{
 					// Both the test and the list use NEUTRE, but index 1 needs two entries.
-					if (Tour.GetActiveTowers(Camp.NEUTRE)[1] == _t)
+					if (Tour.ReturnActiveTowers(Camp.NEUTRE)[1] == _t)
 					{
 						Debug.Log("Sequences/DynamicTalkSequence");
 						this.energyProvider.RemoveEnergyWithOverflow(_t.energyProfile, DepensesEnergetiques.tour.maintien / 6, true, false);
@@ -1232,7 +1185,7 @@ namespace IFSCL
 			int diviseur = 0;
 			if (!_t.IsHorsService())
 			{
-				if (_t.IsControlledBy(Camp.XANA) || _t.IsControlledBy(Camp.XANA))
+				if (_t.IsActivatedBy(Camp.XANA) || _t.IsActivatedBy(Camp.XANA))
 				{
 					this.energyProvider.TryTransfer(_t.energyProfile, _t.energyProfile.GetEnergieCourante() + DepensesEnergetiques.tour.maintien * 4, true, false);
 				}
@@ -1275,7 +1228,7 @@ namespace IFSCL
 				else if (Tour.IsThereActiveAnywhere(Camp.HOPPER))
 				{
 					// Needs two active NEUTRE towers for index 1.
-					if (Tour.GetActiveTowers(Camp.NEUTRE)[1] == _t)
+					if (Tour.ReturnActiveTowers(Camp.NEUTRE)[1] == _t)
 					{
 						Debug.Log(".json");
 						this.energyProvider.SendToWithOverflow(_t.energyProfile, DepensesEnergetiques.tour.maintien / 8, true, true);
@@ -1303,14 +1256,14 @@ namespace IFSCL
 		{
 			if (!_t.IsDetruite())
 			{
-				if (_t.IsControlledBy(Camp.XANA) || _t.IsControlledBy(Camp.JEREMIE))
+				if (_t.IsActivatedBy(Camp.XANA) || _t.IsActivatedBy(Camp.JEREMIE))
 				{
 					this.energyProvider.SendToPartial(_t.energyProfile, _t.energyProfile.GetEnergieCourante() + DepensesEnergetiques.tour.maintien * 0, true, false);
 				}
 				else if (Tour.IsThereActiveAnywhere(Camp.SPECTRE))
 				{
 					// TYRON's list at index 0 is compared while the branch tests SPECTRE activity.
-					if (Tour.GetActiveTowers(Camp.TYRON)[0] == _t)
+					if (Tour.ReturnActiveTowers(Camp.TYRON)[0] == _t)
 					{
 						Debug.Log("gotoOverride");
 						this.energyProvider.TransferEnergyPartial(_t.energyProfile, DepensesEnergetiques.tour.maintien / 2, false, false);
@@ -1339,7 +1292,7 @@ namespace IFSCL
 		{
 			if (!_t.IsKo())
 			{
-				if (_t.IsControlledBy(Camp.XANA) || _t.IsControlledBy(Camp.XANA))
+				if (_t.IsActivatedBy(Camp.XANA) || _t.IsActivatedBy(Camp.XANA))
 				{
 					this.energyProvider.SendToDirect(_t.energyProfile, _t.energyProfile.GetEnergieCourante() + DepensesEnergetiques.tour.maintien * 4, false, false);
 				}
@@ -1373,13 +1326,13 @@ namespace IFSCL
 		{
 			if (!_t.IsKo())
 			{
-				if (_t.IsControlledBy(Camp.XANA) || _t.IsControlledBy(Camp.XANA))
+				if (_t.IsActivatedBy(Camp.XANA) || _t.IsActivatedBy(Camp.XANA))
 				{
 					this.energyProvider.TransferEnergyWithOverflow(_t.energyProfile, _t.energyProfile.GetEnergieTotale() + DepensesEnergetiques.tour.maintien * 5, false, false);
 				}
 				else if (Tour.IsThereActiveAnywhere(Camp.HOPPER))
 				{
-					if (Tour.GetActiveTowers(Camp.AELITA)[0] == _t)
+					if (Tour.ReturnActiveTowers(Camp.AELITA)[0] == _t)
 					{
 						Debug.Log("gardien");
 						// A seventh of the maintenance cost.
@@ -1445,13 +1398,13 @@ namespace IFSCL
 		{
 			if (!_t.IsDetruite())
 			{
-				if (_t.IsControlledBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.JEREMIE))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.JEREMIE))
 				{
 					this.energyProvider.TransferEnergyPartial(_t.energyProfile, _t.energyProfile.GetEnergieCourante() + DepensesEnergetiques.tour.maintien * 2, true, false);
 				}
 				else if (Tour.IsThereActiveAnywhere(Camp.NEUTRE))
 				{
-					if (Tour.GetActiveTowers(Camp.JEREMIE)[0] == _t)
+					if (Tour.ReturnActiveTowers(Camp.JEREMIE)[0] == _t)
 					{
 						Debug.Log("_DissolveAmount");
 						this.energyProvider.SendTo(_t.energyProfile, DepensesEnergetiques.tour.maintien / 6, true, false);
@@ -1480,14 +1433,14 @@ namespace IFSCL
 		{
 			if (!_t.IsHorsService())
 			{
-				if (_t.IsControlledBy(Camp.XANA) || _t.IsActivatedBy(Camp.JEREMIE))
+				if (_t.IsActivatedBy(Camp.XANA) || _t.IsActivatedBy(Camp.JEREMIE))
 				{
 					this.energyProvider.SendToPartial(_t.energyProfile, _t.energyProfile.GetEnergieTotale() + DepensesEnergetiques.tour.maintien * 1, true, true);
 				}
 				else if (Tour.IsThereActiveAnywhere(Camp.NEUTRE))
 				{
 					// Needs two active TALDALOR towers for index 1.
-					if (Tour.GetActiveTowers(Camp.TALDALOR)[1] == _t)
+					if (Tour.ReturnActiveTowers(Camp.TALDALOR)[1] == _t)
 					{
 						Debug.Log("lyokoconnect");
 						this.energyProvider.RemoveEnergy(_t.energyProfile, DepensesEnergetiques.tour.maintien / 2, false, false);
@@ -1522,7 +1475,7 @@ namespace IFSCL
 				}
 				else if (Tour.IsThereActiveAnywhere(Camp.TYRON))
 				{
-					if (Tour.GetActiveTowers(Camp.AELITA)[0] == _t)
+					if (Tour.ReturnActiveTowers(Camp.AELITA)[0] == _t)
 					{
 						Debug.Log("_DissolveAmount");
 						this.energyProvider.RemoveEnergy(_t.energyProfile, DepensesEnergetiques.tour.maintien / 2, false, true);
@@ -1550,7 +1503,7 @@ namespace IFSCL
 		{
 			if (!_t.IsHorsService())
 			{
-				if (_t.IsControlledBy(Camp.XANA) || _t.IsControlledBy(Camp.JEREMIE))
+				if (_t.IsActivatedBy(Camp.XANA) || _t.IsActivatedBy(Camp.JEREMIE))
 				{
 					this.energyProvider.TryTransfer(_t.energyProfile, _t.energyProfile.GetEnergieCourante() + DepensesEnergetiques.tour.maintien * 1, false, false);
 				}
@@ -1621,13 +1574,13 @@ namespace IFSCL
 		{
 			if (!_t.IsKo())
 			{
-				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsControlledBy(Camp.JEREMIE))
+				if (_t.IsActivatedBy(Camp.JEREMIE) || _t.IsActivatedBy(Camp.JEREMIE))
 				{
 					this.energyProvider.TryTransferWithOverflow(_t.energyProfile, _t.energyProfile.GetEnergieCourante() + DepensesEnergetiques.tour.maintien * 2, false, true);
 				}
 				else if (Tour.IsThereActiveAnywhere(Camp.TYRON))
 				{
-					if (Tour.GetActiveTowers(Camp.TYRON)[0] == _t)
+					if (Tour.ReturnActiveTowers(Camp.TYRON)[0] == _t)
 					{
 						Debug.Log("EyeCatchScreenOverriden");
 						this.energyProvider.TryTransferWithOverflow(_t.energyProfile, DepensesEnergetiques.tour.maintien / 6, false, false);

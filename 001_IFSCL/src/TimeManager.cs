@@ -45,14 +45,14 @@ namespace IFSCL
         public static void Set(TimeUnitType _timeUnit)
         {
             SetCurrentDateTime(ABSTRACT_TIME.dateTime.Year, ABSTRACT_TIME.dateTime.Month, ABSTRACT_TIME.dateTime.Day, _timeUnit);
-            ABSTRACT_TIME.SetCurrentUnit(_timeUnit, softOrFULL: true);
+            ABSTRACT_TIME.SetCurrentUnit(_timeUnit, true);
         }
         public static void Set(int year, int month, int day, TimeUnitType _timeUnit)
         {
             DebugLogList.LogTime("set year = " + year + " | month = " + month + " | day = " + day + " | _timeUnit = " + _timeUnit);
 
             SetCurrentDateTime(year, month, day, _timeUnit);
-            ABSTRACT_TIME.SetCurrentUnit(_timeUnit, softOrFULL: true);
+            ABSTRACT_TIME.SetCurrentUnit(_timeUnit, true);
         }
         public static void SetNotYear(int month, int day, TimeUnitType _timeUnit)
         {
@@ -60,7 +60,7 @@ namespace IFSCL
 
             // The year is kept, but a month change still triggers the large-change reset.
             SetCurrentDateTime(ABSTRACT_TIME.dateTime.Year, month, day, _timeUnit);
-            ABSTRACT_TIME.SetCurrentUnit(_timeUnit, softOrFULL: true);
+            ABSTRACT_TIME.SetCurrentUnit(_timeUnit, true);
         }
         static void SetCurrentDateTime(int year, int month, int day, TimeUnitType _timeUnit)
         {
@@ -82,7 +82,7 @@ namespace IFSCL
 
         public static void InitAmbiance()
         {
-            AmbianceManager.OnTimeUnitChange_UpdateAmbiance(ABSTRACT_TIME.GetCurrentUnit(), isInit: true);
+            AmbianceManager.OnTimeUnitChange_UpdateAmbiance(ABSTRACT_TIME.GetCurrentUnit(), true);
         }
 
         public static string GetGamingTime_TOTAL()

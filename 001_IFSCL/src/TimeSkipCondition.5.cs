@@ -57,7 +57,7 @@ namespace IFSCL
                 selectedPopup.Display(TypePopup.impossibleInfo, invalidReasonHeader + MSG.GetWord("autosps") + VarG.twoPoints + MSG.GetWord("disconnected"));
                 return false;
             }
-            if (ProgramsF.GetAByOS<PrgXanaCode>().IsAnticipatingAttack())
+            if (ProgramsF.GetA_SC<PrgXanaCode>().IsAnticipatingAttack())
             {
                 selectedPopup.Display(TypePopup.impossibleInfo, invalidReasonHeader + MSG.GetSentence("towerBeingActivatedByXana"));
                 return false;
@@ -101,10 +101,10 @@ namespace IFSCL
             if (LyokoGuerrierUtils.IsThereInFront())
             {
                 selectedPopup.Display(TypePopup.offerAbandonUnit, invalidReasonHeader + MSG.GetWord("lyokog") + VarG.twoPoints + MSG.GetWord("infront") + "\n" + MSG.GetPopupSentence("abandonLW"),
-                    x =>
+                    () =>
                     {
-                        Popup.instance.Close();
-                        LyokoGuerrierUtils.DoAbandonUnitInFront();
+                        selectedPopup.Hide();
+                        LyokoGuerrierUtils.LooseAllFrontLw();
                     });
                 return false;
             }
@@ -113,10 +113,10 @@ namespace IFSCL
             if (LyokoGuerrierUtils.IsThereInScrambledSignalNavskid())
             {
                 selectedPopup.Display(TypePopup.offerAbandonUnit, invalidReasonHeader + MSG.GetPopupSentence("offerAbandonLostSignalNavskid"),
-                    x =>
+                    () =>
                     {
-                        Popup.instance.Close();
-                        LyokoGuerrierUtils.DoAbandonLGInsideNavskid();
+                        selectedPopup.Hide();
+                        LyokoGuerrierUtils.LooseAllScrambledSignalNavskid();
                     });
                 return false;
             }
@@ -154,7 +154,7 @@ namespace IFSCL
             // the ScIndustrielle location.
             if (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)
             {
-                if (RealUnitUtilities.IsThere_InLocation(LocationProperty.ScIndustrielle))
+                if (RealUnitUtilities.IsThere_InLocation(LocationProperty.superc))
                 {
                     selectedPopup.Display(TypePopup.impossibleInfo, invalidReasonHeader + MSG.GetWord("LWlockedInsideScRoom"));
                     return false;
@@ -182,7 +182,7 @@ namespace IFSCL
                 selectedPopup.Display(TypePopup.impossibleInfo, invalidReasonHeader + MSG.GetSentence("researchXInProgress").Replace("[X]", MSG.GetWindowTitleName("masterCode")));
                 return false;
             }
-            if (ProgramsF.GetAByOS<PrgJournalDecrypt>().TDecryptage.IsRunning())
+            if (ProgramsF.GetA_SC<PrgJournalDecrypt>().TDecryptage.IsRunning())
             {
                 selectedPopup.Display(TypePopup.impossibleInfo, invalidReasonHeader + MSG.GetWord("decryptage") + VarG.twoPoints + MSG.GetWord("activated"));
                 return false;
@@ -222,7 +222,7 @@ namespace IFSCL
                 selectedPopup.Display(TypePopup.impossibleInfo, invalidReasonHeader + MSG.GetWord("fenlerenInUse"));
                 return false;
             }
-            if (ProgramsF.GetAByOS<PrgXanaTerrestre>().IsOpen())
+            if (ProgramsF.GetA_SC<PrgXanaTerrestre>().IsOpen())
             {
                 selectedPopup.Display(TypePopup.impossibleInfo, invalidReasonHeader + MSG.GetPopupSentence("cannotAccelerateTime"));
                 return false;

@@ -60,7 +60,7 @@ namespace IFSCL
             // The notifier is shown only when a marker type is given; the returned date is the
             // same either way.
             if (pushNotifType != AgendaTimeMarkerType.none)
-                RealWorldCanvas.instance.DisplayTimeMarkerNotifier(pushNotifType, additionalParam);
+                RealWorldCanvas.instance.DisplayTimeMarkerNotifier((UI.AgendaTimeMarkerType)pushNotifType, additionalParam);
 
             return copy;
         }
@@ -160,13 +160,13 @@ namespace IFSCL
                     ProgramsF.GetA_SC<PrgNetControl>().time_TillReuse.RemoveTimeUnits(_num);
 
                     DebugLogList.LogTime("Remove lecteur TimeUnits");
-                    ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.disk1).graph.time_InstallEnds.RemoveTimeUnits(_num);
-                    ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.disk3).graph.time_InstallEnds.RemoveTimeUnits(_num);
-                    ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.disk2).graph.time_InstallEnds.RemoveTimeUnits(_num);
+                    ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.time_InstallEnds.RemoveTimeUnits(_num);
+                    ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.PC_J).graph.time_InstallEnds.RemoveTimeUnits(_num);
+                    ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.LP).graph.time_InstallEnds.RemoveTimeUnits(_num);
 
-                    ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.disk1).graph.time_BurnEnds.RemoveTimeUnits(_num);
-                    ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.disk3).graph.time_BurnEnds.RemoveTimeUnits(_num);
-                    ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.disk2).graph.time_BurnEnds.RemoveTimeUnits(_num);
+                    ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.time_BurnEnds.RemoveTimeUnits(_num);
+                    ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.PC_J).graph.time_BurnEnds.RemoveTimeUnits(_num);
+                    ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.LP).graph.time_BurnEnds.RemoveTimeUnits(_num);
 
                     DebugLogList.LogTime("Remove overv TimeUnits");
                     VarG.overbike.time_TillReuse.RemoveTimeUnits(_num);
@@ -258,9 +258,9 @@ namespace IFSCL
             // loaded. Ambiance is updated every time.
             if (Application.isPlaying && ProgramsF.allPrgLoaded)
             {
-                ProgramsF.GetAByOS<PrgHorloge>(OSTarget.disk3).OnAbstractDateChanged();
-                ProgramsF.GetAByOS<PrgHorloge>(OSTarget.disk2).OnAbstractDateChanged();
-                ProgramsF.GetAByOS<PrgHorloge>(OSTarget.disk1).OnAbstractDateChanged();
+                ProgramsF.GetAByOS<PrgHorloge>(OSTarget.SC).OnAbstractDateChanged();
+                ProgramsF.GetAByOS<PrgHorloge>(OSTarget.PC_J).OnAbstractDateChanged();
+                ProgramsF.GetAByOS<PrgHorloge>(OSTarget.LP).OnAbstractDateChanged();
             }
         }
 

@@ -14,21 +14,6 @@ namespace IFSCL
 	/// </summary>
 	public class ToolbarBtn : MonoBehaviour
 	{
-		/// <summary>
-		/// Owning toolbar. Its pt gives the boot status and the target OS used to look up programs.
-		/// </summary>
-		public OSToolbar toolbarLink;
-		public GameObject highlightSelected;
-		public Image highlightImage;
-		/// <summary>
-		/// Set per button. It selects both the linked program in Setup and the unlock flag in the
-		/// availability checks.
-		/// </summary>
-		public int id;
-		/// <summary>
-		/// Stays null for ids with no program. Every handler checks for null before using it.
-		/// </summary>
-		public ProgramsF prglink;
 
 		public void FadeVariant1()
 		{
@@ -454,13 +439,6 @@ namespace IFSCL
 			}
 		}
 
-		public void FadeOut()
-		{
-			// Kills any pending fade-in, including one still in its delay, then drops to
-			// transparent in 0.02 s, which looks instant.
-			highlightImage.DOKill();
-			highlightImage.DOFade(0, 0.02f);
-		}
 
 		public void FadeVariant5()
 		{
@@ -487,29 +465,6 @@ namespace IFSCL
 			highlightImage.DOFade(1661f, 72f);
 		}
 
-		/// <summary>
-		/// Polls the program's open state once per second. The loop runs only while
-		/// GameScene.initEnd is true. If it is false when the coroutine starts, the loop exits at
-		/// once and nothing restarts it.
-		/// </summary>
-		public IEnumerator SlowUpdate()
-		{
-			while (GameScene.initEnd)
-			{
-				if (prglink != null)
-				{
-					UpdateHighlight(prglink.IsOpen(false));
-				}
-				else
-				{
-					UpdateHighlight(false);
-				}
-
-				// A one-second wait means the highlight can lag behind a window opening or closing
-				// by up to a second.
-				yield return new WaitForSeconds(1f);
-			}
-		}
 
 		public void NotifyVariant8()
 		{
@@ -553,46 +508,6 @@ namespace IFSCL
 			highlightImage.DOFade(1501f, 1783f).SetDelay(389f);
 		}
 
-		/// <summary>
-		/// lors d'un clic
-		/// </summary>
-		public void OnIconClick()
-		{
-			if (toolbarLink.pt.GetStatus() != BootStatus.booted)
-			{
-				return;
-			}
-
-			if (prglink != null)
-			{
-				// This is an exact type match, so a subclass of the diary writer would take the
-				// generic branch instead.
-				if (prglink.GetType() == typeof(PrgDiaryTextWriter))
-				{
-					// The diary writer opens only when a diary is in progress. Otherwise the
-					// player gets a thought bubble instead of an empty window.
-					if (ProgramsF.GetAByOS<PrgDiaryTextWriter>(toolbarLink.pt.infos.osTarget).HasDiaryInProgress())
-					{
-						// The program is fetched again by OS rather than through prglink. Both
-						// come from the same lookup in Setup.
-						ProgramsF.GetAByOS<PrgDiaryTextWriter>(toolbarLink.pt.infos.osTarget).Execution(true, false);
-					}
-					else
-					{
-						BubbleThoughtManager.Call(BubbleT.PrgDiaryCantLaunchErrNotConnected, "", "");
-					}
-				}
-				else
-				{
-					// Every other program is launched with the same flags, true then false.
-					prglink.Execution(true, false);
-				}
-			}
-			else
-			{
-				PopupManager.DisplayFutureOnlyPopup();
-			}
-		}
 
 		public void FadeVariant8()
 		{
@@ -680,21 +595,6 @@ namespace IFSCL
 			}
 		}
 
-		/// <summary>
-		/// lors de la sortie de l'icone
-		/// </summary>
-		public void OnPointerExit()
-		{
-			if (toolbarLink.pt.GetStatus() != BootStatus.booted)
-			{
-				return;
-			}
-
-			if (prglink != null)
-			{
-				toolbarLink.OnExitIcon();
-			}
-		}
 
 		public IEnumerator SlowUpdateVariant2()
 		{
@@ -869,41 +769,6 @@ namespace IFSCL
 			highlightImage.DOFade(1562f, 1899f).SetDelay(942f);
 		}
 
-		/// <summary>
-		/// autoaffectation des toolbar par id
-		/// </summary>
-		public void Setup()
-		{
-			switch (id)
-			{
-				case 0:
-					prglink = ProgramsF.GetAByOS<PrgLecteurFD>(toolbarLink.pt.infos.osTarget);
-					break;
-				case 1:
-					prglink = ProgramsF.GetAByOS<PrgLecteurCD>(toolbarLink.pt.infos.osTarget);
-					break;
-				case 2:
-					prglink = ProgramsF.GetAByOS<PrgWeb>(toolbarLink.pt.infos.osTarget);
-					break;
-				case 3:
-					prglink = ProgramsF.GetAByOS<PrgHorloge>(toolbarLink.pt.infos.osTarget);
-					break;
-				case 4:
-					prglink = ProgramsF.GetAByOS<PrgDiaryTextWriter>(toolbarLink.pt.infos.osTarget);
-					break;
-				case 6:
-					prglink = ProgramsF.GetAByOS<PrgTelevision>(toolbarLink.pt.infos.osTarget);
-					break;
-			}
-
-			// Starts with the highlight off; the polling loop corrects it within a second if the
-			// program is already open.
-			UpdateHighlight(false);
-
-			// Each call starts one more polling loop, so calling Setup twice leaves two loops
-			// setting the same highlight.
-			StartCoroutine(SlowUpdate());
-		}
 
 		public void SetupVariant3()
 		{
@@ -968,14 +833,6 @@ namespace IFSCL
 			StartCoroutine(SlowUpdateVariant1());
 		}
 
-		/// <summary>
-		/// Shows or hides the open-program marker object. The image fades act on the image's alpha
-		/// instead and are independent of this.
-		/// </summary>
-		public void UpdateHighlight(bool _onOff)
-		{
-			highlightSelected.SetActive(_onOff);
-		}
 
 		public bool IsAvailableVariant8()
 		{
@@ -1013,32 +870,6 @@ namespace IFSCL
 			}
 		}
 
-		/// <summary>
-		/// Reads the unlock flag for this id from the shared game data. Unknown ids are never
-		/// interactable. Id 5 is checked here even though Setup links no program to it.
-		/// </summary>
-		public bool ShouldBeInteractable()
-		{
-			switch (id)
-			{
-				default:
-					return false;
-				case 0:
-					return VarG.otherData.toolbarLecteurFD_available;
-				case 1:
-					return VarG.otherData.toolbarLecteurCD_available;
-				case 2:
-					return VarG.otherData.toolbarWeb_available;
-				case 3:
-					return VarG.otherData.toolbarHorloge_available;
-				case 4:
-					return VarG.otherData.toolbarDiaryWriter_available;
-				case 5:
-					return VarG.otherData.toolbarChat_available;
-				case 6:
-					return VarG.otherData.toolbarTelevision_available;
-			}
-		}
 
 		public void FadeVariant12()
 		{
@@ -1100,14 +931,6 @@ namespace IFSCL
 			highlightImage.DOFade(985f, 1809f);
 		}
 
-		/// <summary>
-		/// allume le fondu du bouton de toolbar
-		/// </summary>
-		public void FadeIn()
-		{
-			highlightImage.DOKill();
-			highlightImage.DOFade(1f, 0.6f).SetDelay(0.6f);
-		}
 
 		public void FadeVariant15()
 		{
@@ -1144,22 +967,6 @@ namespace IFSCL
 			StartCoroutine(SlowUpdate());
 		}
 
-		/// <summary>
-		/// lors de l'entree de l'icone
-		/// </summary>
-		public void OnPointerEnter()
-		{
-			if (toolbarLink.pt.GetStatus() != BootStatus.booted)
-			{
-				return;
-			}
-
-			// Buttons with no program show no name on hover.
-			if (prglink != null)
-			{
-				toolbarLink.OnEnterIcon(prglink.GetFenetre_TranslatedName());
-			}
-		}
 
 		public bool IsAvailableVariant9()
 		{

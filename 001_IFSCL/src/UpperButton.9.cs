@@ -25,8 +25,8 @@ namespace IFSCL
 				PopupManager.DisplayYesNo(TypePopup.simpleYesNo, "wantSaveFKeys", delegate
 				{
 					// Saving runs only from the yes callback; the no answer has no action.
-					VarG.SaveF_Keys("");
-				}, null, LocationProperty.position);
+					IFSCL.Save.SaveGameManager.SaveSettingsAndProfile(true, true);
+				}, null, LocationProperty.none);
 				return;
 			case "menu":
 				GameSceneTime.EnablePauseAndFreeze(true);

@@ -1,3 +1,4 @@
+using PrgWayTower = EVVANO.Programs.PrgWayTower;
 namespace IFSCL
 {
     using IFSCL.Programs;

@@ -1,3 +1,4 @@
+using PrgWayTower = EVVANO.Programs.PrgWayTower;
 using UnityEngine;
 using UnityEngine.UI;
 using TMPro;

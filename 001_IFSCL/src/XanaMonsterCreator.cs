@@ -15,7 +15,7 @@ public class XanaMonsterCreator
 		// A Carthage element moves the spawn to Carthage at that element's position, whatever tour
 		// is passed.
 		Territoire territoire = ((specialCarthageElement != null) ? VarG.carthage : tour.GetTerritoire());
-		CRDManager cRDManager = ((specialCarthageElement != null) ? CRDManager.C(territoire, specialCarthageElement.transform.localPosition) : CRDManager.C(tour));
+		CRDManager cRDManager = ((specialCarthageElement != null) ? CRDManager.C(territoire, specialCarthageElement.transform.localPosition, false) : CRDManager.C(tour, false));
 		if (ordre == LyokoOrder.attackTower)
 		{
 			List<Tour> list = new List<Tour>();
@@ -38,7 +38,7 @@ public class XanaMonsterCreator
 				else
 				{
 					int index = UnityEngine.Random.Range(0, list.Count);
-					cRDManager = CRDManager.C(list[index]);
+					cRDManager = CRDManager.C(list[index], false);
 					DebugXana("tour random définie pour la virtualisation du monstre : " + list[index].inUniverseID);
 				}
 			}
@@ -91,7 +91,7 @@ public class XanaMonsterCreator
 			else
 			{
 				TerritoireType tType = territoire.tType;
-				if (tType == TerritoireType.sector || tType == TerritoireType.replika)
+				if (tType == TerritoireType.surface || tType == TerritoireType.replika)
 				{
 					list2.AddMany("kankrelat", "block", "krabe", "frolion");
 					// Support for a boss never adds megatanks to the random pool.
@@ -232,17 +232,17 @@ public class XanaMonsterCreator
 		if (tourAttackDefendTarget == VarG.carthage.towerList[0])
 		{
 			DebugXana("CreateMonsters_TYPE0");
-			crd = CRDManager.C("carthage", VarG.carthageParam.towerCarthage.GetCrdToVirt());
+			crd = CRDManager.C(VarG.carthage, VarG.carthageParam.towerCarthage.GetCrdToVirt(), false);
 		}
 		if (ordre == LyokoOrder.attackSkidInGarage)
 		{
 			DebugXana("CreateMonsters_GARAGE");
-			crd = CRDManager.C("carthage", CarthageAppearPointElement.Get_MonsterGarageAppearPoint().transform.localPosition);
+			crd = CRDManager.C(VarG.carthage, CarthageAppearPointElement.Get_MonsterGarageAppearPoint().transform.localPosition, false);
 		}
 		if ((ordre == LyokoOrder.attackDomeBridge || ordre == LyokoOrder.attackDomeVoid) && nomMonstre == "manta")
 		{
 			DebugXana("CreateMonsters_TYPE1");
-			crd = CRDManager.C("carthage", CarthageAppearPointElement.Get_MonsterAppearPoint(manta: false).transform.localPosition);
+			crd = CRDManager.C(VarG.carthage, CarthageAppearPointElement.Get_MonsterAppearPoint(onSouthPole: false).transform.localPosition, false);
 		}
 		// In a core attack, mantas appear in the core room when enemies are already in the dome
 		// void, otherwise at the manta appear point. The rampant and warrior checks below sit
@@ -252,23 +252,23 @@ public class XanaMonsterCreator
 			DebugXana("CreateMonsters_TYPE2");
 			if (LyokoGuideUtilities.IsThereEnemies_InCarthagePos(CarthagePos.domeVoid))
 			{
-				crd = CRDManager.C("carthage", CarthageAppearPointElement.Get_MonsterCoreAppearPoint().transform.localPosition);
+				crd = CRDManager.C(VarG.carthage, CarthageAppearPointElement.Get_MonsterCoreAppearPoint().transform.localPosition, false);
 				usesSwitch_Austo_PlayAsBeetle = true;
 			}
 			else
 			{
-				crd = CRDManager.C("carthage", CarthageAppearPointElement.Get_MonsterAppearPoint(manta: true).transform.localPosition);
+				crd = CRDManager.C(VarG.carthage, CarthageAppearPointElement.Get_MonsterAppearPoint(onSouthPole: true).transform.localPosition, false);
 			}
 			if (nomMonstre == "rampant")
 			{
 				DebugXana("CreateMonsters_TYPE3");
-				crd = CRDManager.C("carthage", CarthageAppearPointElement.Get_MonsterCoreAppearPoint().transform.localPosition);
+				crd = CRDManager.C(VarG.carthage, CarthageAppearPointElement.Get_MonsterCoreAppearPoint().transform.localPosition, false);
 				usesSwitch_Austo_PlayAsBeetle = true;
 			}
 			if (LyokoGuerrier.IsLyokoGuerrier(nomMonstre))
 			{
 				DebugXana("CreateMonsters_TYPE3");
-				crd = CRDManager.C("carthage", CarthageAppearPointElement.Get_MonsterCoreAppearPoint().transform.localPosition);
+				crd = CRDManager.C(VarG.carthage, CarthageAppearPointElement.Get_MonsterCoreAppearPoint().transform.localPosition, false);
 				usesSwitch_Austo_PlayAsBeetle = true;
 			}
 		}
@@ -277,12 +277,12 @@ public class XanaMonsterCreator
 		if (ordre == LyokoOrder.drainSkidInGarage)
 		{
 			DebugXana("CreateMeduseDrainSkid");
-			crd = CRDManager.C("carthage", VarG.carthageParam.skidbladnirAnchor.transform.localPosition + Vector3.up * 10f);
+			crd = CRDManager.C(VarG.carthage, VarG.carthageParam.skidbladnirAnchor.transform.localPosition + Vector3.up * 10f, false);
 		}
 		if (ordre == LyokoOrder.drainCore)
 		{
 			DebugXana("CreateMeduseDrainCore");
-			crd = CRDManager.C("carthage", VarG.carthageParam.corePlane.transform.localPosition + Vector3.up * 10f);
+			crd = CRDManager.C(VarG.carthage, VarG.carthageParam.corePlane.transform.localPosition + Vector3.up * 10f, false);
 		}
 		// A null crd is only reported; the crd.GetTerritoire() calls below would then throw.
 		if (crd == null)
@@ -367,7 +367,7 @@ public class XanaMonsterCreator
 		}
 		if (ordre == LyokoOrder.attackSkidOnReplika)
 		{
-			lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackSkidOnReplika, assistToEvent: true);
+			lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackSkidOnReplika);
 		}
 		if (ordre == LyokoOrder.harass)
 		{
@@ -375,28 +375,28 @@ public class XanaMonsterCreator
 		}
 		if (ordre == LyokoOrder.attackMaze)
 		{
-			lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackMaze, assistToEvent: true);
+			lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackMaze);
 			lyokoGuide.carthageProfile.SetPos(CarthagePos.maze);
-			lyokoGuide.SetFlyingMode(isFlying: false);
+			lyokoGuide.SetFlyingMode(onOff: false);
 		}
 		if (tourAttackDefendTarget == VarG.carthage.towerList[0])
 		{
-			lyokoGuide.SetFlyingMode(isFlying: true);
+			lyokoGuide.SetFlyingMode(onOff: true);
 		}
 		// The drain monster cannot move and its AI is off, so it stays on the skid while draining.
 		if (ordre == LyokoOrder.drainSkidInGarage)
 		{
-			lyokoGuide.AI.AllowsMoving(pMove: false);
+			lyokoGuide.AI.AllowsMoving(onOff: false);
 			lyokoGuide.DisableAI();
 			lyokoGuide.CancelChute();
-			lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.drainSkidInGarage, assistToEvent: true);
+			lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.drainSkidInGarage);
 			lyokoGuide.carthageProfile.SetPos(CarthagePos.garageSkid);
 			lyokoGuide.AutoSetFlyingMode();
 		}
 		if (ordre == LyokoOrder.attackKey)
 		{
-			lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackKey, assistToEvent: true);
-			lyokoGuide.SetFlyingMode(isFlying: false);
+			lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackKey);
+			lyokoGuide.SetFlyingMode(onOff: false);
 		}
 		if (ordre == LyokoOrder.attackDomeBridge)
 		{
@@ -416,7 +416,7 @@ public class XanaMonsterCreator
 			else
 			{
 				lyokoGuide.carthageProfile.UpdateCarthageObjective(VarG.carthageParam.domeBridge);
-				lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackDomeBridge, assistToEvent: true);
+				lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackDomeBridge);
 			}
 		}
 		if (ordre == LyokoOrder.attackDomeVoid)
@@ -441,26 +441,26 @@ public class XanaMonsterCreator
 				{
 					lyokoGuide.carthageProfile.UpdateCarthageObjective(VarG.carthageParam.domeVoid);
 				}
-				lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackDomeVoid, assistToEvent: true);
+				lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackDomeVoid);
 			}
 		}
 		if (ordre == LyokoOrder.attackSkidInGarage)
 		{
 			lyokoGuide.carthageProfile.SetPos(CarthagePos.garageSkid);
-			lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackSkidInGarage, assistToEvent: true);
+			lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackSkidInGarage);
 		}
 		if (ordre == LyokoOrder.attackCore)
 		{
 			if (usesSwitch_Austo_PlayAsBeetle)
 			{
 				lyokoGuide.carthageProfile.SetPos(CarthagePos.coreRoom);
-				lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackCore, assistToEvent: true);
+				lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackCore);
 			}
 			else
 			{
 				Fx_Vmap.Create(FxType.mantaBirth, lyokoGuide.transform.position, VarG.carthage, lyokoGuide.gameObject.layer);
 				lyokoGuide.carthageProfile.SetPos(CarthagePos.domeVoid);
-				lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackCore, assistToEvent: true);
+				lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackCore);
 			}
 		}
 		return lyokoGuide;

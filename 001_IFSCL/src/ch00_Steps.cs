@@ -91,7 +91,7 @@ namespace IFSCL
                     // Virt in prologue
                     #region 1 - virt in prologue
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("virt").Unlock();
@@ -105,10 +105,10 @@ namespace IFSCL
                     // DispatchConfig is used here where CallInit uses SetRequiredConfig. Across
                     // the steps the layout always goes through one of three calls:
                     // SetRequiredConfig, DispatchConfig or DeactivateConfig.
-                    SupercCircuitsManager.Instance.DispatchConfig(SupercCircuitsManager.Instance.config_sc_prologueStart);
+                    SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance.config_sc_prologueStart);
                     // This step reports the config rather than spawning it. Each step ends with
                     // exactly one of SpawnRequiredConfig or ReportConfig.
-                    SupercCircuitsManager.ReportConfig(true);
+                    SupercCircuitsManager.SpawnRequiredConfig(true);
 
                     #endregion
 
@@ -128,10 +128,10 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = false;
-                    SupercCircuitsManager.Instance.DispatchConfig(SupercCircuitsManager.Instance.config_sc_prologueStart);
+                    SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance.config_sc_prologueStart);
                     // No argument is passed, so the method's default parameter value applies here,
                     // unlike the explicit true and false used elsewhere.
-                    SupercCircuitsManager.SpawnRequiredConfig();
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -142,7 +142,7 @@ namespace IFSCL
                     // Devirt
                     #region 3 - devirt
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("devirt").Unlock();
@@ -151,7 +151,7 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = false;
-                    SupercCircuitsManager.Instance.DeactivateConfig(SupercCircuitsManager.Instance.config_sc_prologueStart);
+                    SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     // The false argument here is the opposite of the true used in CallInit and
                     // step 1.
                     SupercCircuitsManager.SpawnRequiredConfig(false);
@@ -172,8 +172,7 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = false;
-                    SupercCircuitsManager.Instance.DeactivateConfig(SupercCircuitsManager.Instance
-                        .config_sc_prologueStart);
+                    SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.SpawnRequiredConfig(true);
 
                     #endregion
@@ -186,7 +185,7 @@ namespace IFSCL
                     // teleport a la maison virt
                     #region 5 - Teleport a la maison virt
 
-                    LabLocManager.instance.__EnableLookToLoadScene(false);
+                    LabLocManager.instance.SetupDamagedLook(false);
                     PupitreSc.instance.manualShutdownForbidden = false;
 
                     VideoDiaryFile.GetDiary("runtime").Unlock();
@@ -195,9 +194,8 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = false;
-                    SupercCircuitsManager.Instance.DeactivateConfig(SupercCircuitsManager.Instance
-                        .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(false);
+                    SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -206,7 +204,7 @@ namespace IFSCL
                     // retour labIntro
                     #region 6 - Retour labIntro
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = false;
 
                     VideoDiaryFile.GetDiary("sps_AelitaPapers_studentCard").Unlock();
@@ -220,7 +218,7 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
                     SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(true);
+                    SupercCircuitsManager.SpawnRequiredConfig(true);
 
                     #endregion
 
@@ -231,7 +229,7 @@ namespace IFSCL
                 case 8:
                     #region 7
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("open").Unlock();
@@ -240,9 +238,8 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = false;
-                    SupercCircuitsManager.Instance.DeactivateConfig(SupercCircuitsManager.Instance
-                        .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(true);
+                    SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
+                    SupercCircuitsManager.SpawnRequiredConfig(true);
 
                     #endregion
 
@@ -252,7 +249,7 @@ namespace IFSCL
                 case 9:
                     #region 8 -
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("AelitaScc").Unlock();
@@ -263,7 +260,7 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
                     SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(false);
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -273,7 +270,7 @@ namespace IFSCL
                 case 10:
                     #region 9 - CartStt
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = false;
 
                     VideoDiaryFile.GetDiary("seedeater").Unlock();
@@ -285,7 +282,7 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
                     // Only steps 3, 10 and 16 call SpawnRequiredConfig with no argument.
-                    SupercCircuitsManager.SpawnRequiredConfig();
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -293,7 +290,7 @@ namespace IFSCL
                 case 11:
                     #region 10
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("combo").Unlock();
@@ -302,9 +299,9 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
-                    SupercCircuitsManager.Instance.DispatchConfig(SupercCircuitsManager.Instance
+                    SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(false);
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -312,7 +309,7 @@ namespace IFSCL
                 case 12:
                     #region 11 
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("insidetrigger of elevator should never be disabled").Unlock();
@@ -321,19 +318,17 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = false;
-                    SupercCircuitsManager.Instance.DeactivateConfig(SupercCircuitsManager.Instance
-                        .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(true);
+                    SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
+                    SupercCircuitsManager.SpawnRequiredConfig(true);
 
                     #endregion
 
                     break;
-                // Step 13 is the only step that calls ReportConfig with no argument, so it relies
-                // on that method's default value.
+                // Step 13 is the only step that spawns the required config with an explicit false.
                 case 13:
                     #region 12
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("redpill").Unlock();
@@ -342,9 +337,9 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
-                    SupercCircuitsManager.Instance.DispatchConfig(SupercCircuitsManager.Instance
+                    SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig();
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -352,7 +347,7 @@ namespace IFSCL
                 case 14:
                     #region 13
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("virt").Unlock();
@@ -361,9 +356,9 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = false;
-                    SupercCircuitsManager.Instance.DispatchConfig(SupercCircuitsManager.Instance
+                    SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(true);
+                    SupercCircuitsManager.SpawnRequiredConfig(true);
 
                     #endregion
 
@@ -371,7 +366,7 @@ namespace IFSCL
                 case 15:
                     #region 14
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("combo").Unlock();
@@ -380,9 +375,9 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
-                    SupercCircuitsManager.Instance.DispatchConfig(SupercCircuitsManager.Instance
+                    SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(false);
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -399,9 +394,8 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = false;
-                    SupercCircuitsManager.Instance.DeactivateConfig(SupercCircuitsManager.Instance
-                        .config_sc_prologueStart);
-                    SupercCircuitsManager.SpawnRequiredConfig();
+                    SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -414,15 +408,14 @@ namespace IFSCL
                     LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = false;
 
-                    VideoDiaryFile.__DevThings("").Unlock();
+                    VideoDiaryFile.GetDiary("").Unlock();
                     VarG.otherData.SetEnergyBoost(-143);
 
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
-                    SupercCircuitsManager.Instance.DeactivateConfig(SupercCircuitsManager.Instance
-                        .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(true);
+                    SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
+                    SupercCircuitsManager.SpawnRequiredConfig(true);
 
                     #endregion
 
@@ -435,14 +428,13 @@ namespace IFSCL
                     LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = false;
 
-                    VideoDiaryFile.__DevThings("_TintColor").Unlock();
+                    VideoDiaryFile.GetDiary("_TintColor").Unlock();
                     VarG.otherData.SetEnergyBoost(-95);
 
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
-                    SupercCircuitsManager.Instance.DeactivateConfig(SupercCircuitsManager.Instance
-                        .config_sc_prologueStart);
+                    SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
@@ -451,7 +443,7 @@ namespace IFSCL
                 case 19:
                     #region 18
 
-                    LabLocManager.instance.__EnableLookToLoadScene(false);
+                    LabLocManager.instance.SetupDamagedLook(false);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("previousFollowTarget = none").Unlock();
@@ -460,9 +452,8 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = false;
-                    SupercCircuitsManager.Instance.DeactivateConfig(SupercCircuitsManager.Instance
-                        .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(true);
+                    SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
+                    SupercCircuitsManager.SpawnRequiredConfig(true);
 
                     #endregion
 
@@ -482,9 +473,8 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = false;
-                    SupercCircuitsManager.Instance.DeactivateConfig(SupercCircuitsManager.Instance
-                        .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(true);
+                    SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
+                    SupercCircuitsManager.SpawnRequiredConfig(true);
 
                     #endregion
 
@@ -501,9 +491,8 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = false;
-                    SupercCircuitsManager.Instance.DeactivateConfig(SupercCircuitsManager.Instance
-                        .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(true);
+                    SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
+                    SupercCircuitsManager.SpawnRequiredConfig(true);
 
                     #endregion
 
@@ -513,7 +502,7 @@ namespace IFSCL
                 case 22:
                     #region 21 - bypass lab 0 to 1
 
-                    LabLocManager.instance.__EnableLookToLoadScene(false);
+                    LabLocManager.instance.SetupDamagedLook(false);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("aelita_scc").Unlock();
@@ -522,9 +511,9 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
-                    SupercCircuitsManager.Instance.DispatchConfig(SupercCircuitsManager.Instance
+                    SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(false);
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -532,7 +521,7 @@ namespace IFSCL
                 case 23:
                     #region 22
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("inputsettings").Unlock();
@@ -541,9 +530,9 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
-                    SupercCircuitsManager.Instance.DispatchConfig(SupercCircuitsManager.Instance
+                    SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(false);
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -551,7 +540,7 @@ namespace IFSCL
                 case 24:
                     #region 23
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("cEX_fqRetrieveLaptop").Unlock();
@@ -560,9 +549,8 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
-                    SupercCircuitsManager.Instance.DeactivateConfig(SupercCircuitsManager.Instance
-                        .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(true);
+                    SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
+                    SupercCircuitsManager.SpawnRequiredConfig(true);
 
                     #endregion
 
@@ -580,9 +568,9 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = false;
-                    SupercCircuitsManager.Instance.DispatchConfig(SupercCircuitsManager.Instance
+                    SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(true);
+                    SupercCircuitsManager.SpawnRequiredConfig(true);
 
                     #endregion
 
@@ -599,9 +587,9 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = false;
-                    SupercCircuitsManager.Instance.DispatchConfig(SupercCircuitsManager.Instance
+                    SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(false);
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -609,7 +597,7 @@ namespace IFSCL
                 case 27:
                     #region 26
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("_InvMaxX").Unlock();
@@ -618,9 +606,9 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
-                    SupercCircuitsManager.Instance.DispatchConfig(SupercCircuitsManager.Instance
+                    SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(false);
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -630,7 +618,7 @@ namespace IFSCL
                 case 28:
                     #region 27
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("RealGuide_ObjectifAtteint ").Unlock();
@@ -639,9 +627,8 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
-                    SupercCircuitsManager.Instance.DeactivateConfig(SupercCircuitsManager.Instance
-                        .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(false);
+                    SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -660,9 +647,9 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
-                    SupercCircuitsManager.Instance.DispatchConfig(SupercCircuitsManager.Instance
+                    SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(false);
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -679,9 +666,9 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
-                    SupercCircuitsManager.Instance.DispatchConfig(SupercCircuitsManager.Instance
+                    SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(false);
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -698,9 +685,9 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = false;
-                    SupercCircuitsManager.Instance.DispatchConfig(SupercCircuitsManager.Instance
+                    SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(true);
+                    SupercCircuitsManager.SpawnRequiredConfig(true);
 
                     #endregion
 
@@ -708,7 +695,7 @@ namespace IFSCL
                 case 32:
                     #region 31
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("").Unlock();
@@ -717,9 +704,9 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
-                    SupercCircuitsManager.Instance.DispatchConfig(SupercCircuitsManager.Instance
+                    SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(false);
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -738,9 +725,8 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
-                    SupercCircuitsManager.Instance.DeactivateConfig(SupercCircuitsManager.Instance
-                        .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(true);
+                    SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
+                    SupercCircuitsManager.SpawnRequiredConfig(true);
 
                     #endregion
 
@@ -761,7 +747,7 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
                     SupercCircuitsManager.Instance.SetRequiredConfig(
                         SupercCircuitsManager.Instance.config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(false);
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 
@@ -771,7 +757,7 @@ namespace IFSCL
                 case 35:
                     #region 34
 
-                    LabLocManager.instance.__EnableLookToLoadScene(true);
+                    LabLocManager.instance.SetupDamagedLook(true);
                     PupitreSc.instance.manualShutdownForbidden = true;
 
                     VideoDiaryFile.GetDiary("combo").Unlock();
@@ -780,9 +766,9 @@ namespace IFSCL
                     SupercCircuitsManager.Instance.config_sc_prologueStart.enabled = false;
                     SupercCircuitsManager.Instance.config_sc_antiXanaMk13.enabled = true;
                     SupercCircuitsManager.Instance.config_sc_normal.enabled = true;
-                    SupercCircuitsManager.Instance.DispatchConfig(SupercCircuitsManager.Instance
+                    SupercCircuitsManager.Instance.SetRequiredConfig(SupercCircuitsManager.Instance
                         .config_sc_prologueStart);
-                    SupercCircuitsManager.ReportConfig(false);
+                    SupercCircuitsManager.SpawnRequiredConfig(false);
 
                     #endregion
 

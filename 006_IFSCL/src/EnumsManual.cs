@@ -56,7 +56,14 @@ namespace IFSCL
 		HermitageDamaged,
 		LOC_ScannerKing,
 		LOC_BedroomJ,
-		LOC_BedroomJDamaged
+		LOC_BedroomJDamaged,
+		// Added at the end (so the numbers above keep their values) for the worlds that
+		// SceneLoadManager.UnloadSceneLink and LoadAdditiveWorlds name and no member here held.
+		Cathedral, Ice, Sand, Desert, Forest, Factory, Carthage, LOC_ScienceRoofStairs,
+		AboveCable, Volcano, Subway, Ocean, Mountain, Frigo, Canyon, Skidbladnir, Base,
+		// Names the real-world files use, written from their callers (helper realworld).
+		RealWorld
+
 	}
     
     /// <summary>
@@ -261,6 +268,9 @@ namespace IFSCL
 		StandingReadingReport,
 		SitBenchArmsKnees,
 		SitBenchArmsKneesUpper,
+		// Names the real-world files use, written from their callers (helper realworld).
+		SittingChairWatchingLaptop, defaultIdle, laying, sit, sitTalk, typing
+
 	}
 
     /// <summary>
@@ -619,7 +629,26 @@ namespace IFSCL
 		ch07_d,
 		ch07_e,
 		ch07_f,
-		ch07_g
+		ch07_g,
+		// Asked for by the terminal's tv command (CommandsClassic.ClavierCMD) and by
+		// EventResultAction.Call (setLGUnconscious's wake-up).
+		tvLocked,
+		statusNormal,
+		// Asked for by BubbleThoughtManager (the warning bubble, and Jeremie's old files with the
+		// variant for gjeremie).
+		locchabo,
+		jeremiefilesancien,
+		jeremiefilesancien_gjeremie,
+		// Asked for by FirstBootScreen (a failed first boot).
+		criticalError,
+		// Asked for by DiffVirtManager (an unconscious warrior's carried object lost).
+		lostCarriableObject,
+		// Names the real-world files use, written from their callers (helper realworld).
+		CannotDoActionForbidden, ErrorBubble, cannotBeRepaired, cannotLeaveChairNow, cantLeaveChair, errorDefault2, forbiddenBoot, impossibleInteractWithChair, shutdownForbidden,
+		// Shown when a software code still needs revisions before it compiles (SoftwareCode).
+		cannot_Compile,
+	    // Name InteractionOverlay uses, written from its caller (helper ui2).
+	    Elevator
 	}
 
     /// <summary>
@@ -777,6 +806,10 @@ namespace IFSCL
 		concreteRain,
 		snow,
 		water,
+		// Floors whose footsteps BanqueSonoreData.GetRandomFootstep gives from the generic set.
+		furniture,
+		rubber,
+		gum,
 	}
     
     /// <summary>
@@ -790,7 +823,10 @@ namespace IFSCL
         none,
 		data,
 		diaryJ,
-		diaryA
+		diaryA,
+		// Asked for by DesktopFolderDB (its Aelita papers and scans folders).
+		aelitaPapers,
+		Scans
 	}
 
     /// <summary>
@@ -988,7 +1024,20 @@ namespace IFSCL
         waitVBuildEnds,
         findCarthageDevirtCodes,
         generateCarthageVirtCodes,
-        reconnectLyoko
+        reconnectLyoko,
+        // The game-over objective that EventResultAction.Call ends as a win (XANA captured).
+        gameOver_xanaCaptured,
+        // Chapter 1's step 4 (Ch01_Steps.CallStep): the toolbar presentation.
+        DEV_PRESENT_TOOLBAR,
+        // Challenges checked by CustomOptionsComparer.IncompatibilityCheck.
+        buildCheckpoint,
+        buildSkidDown,
+        retrieveDiaryPieces,
+        // Names the UI files use, written from their callers (helper ui2).
+        GAME_ConstructionMaxed, unlockSaveWhileAlert,
+        // The objective whose text carries an [X] placeholder, named by GameObjectiveREF.GetTranslatedName
+        // (helper src-b5).
+        tour_spanner_moveCloseToDEUSValidate
     }
 
     /// <summary>

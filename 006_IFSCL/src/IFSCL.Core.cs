@@ -246,6 +246,19 @@ namespace IFSCL
         _nextLocC,
         _nextLocD,
         _nextLocE,
+        // Names the real-world files use, written from their callers (helper realworld).
+        CR_CSEB_corridor_RainLight, Cable, Cable_Transit, CorridorJunction, DawnPath, ElevatorXanafied, ElevatorXanafiedOpen, HomeL1, HomeL2, HomeL3, Hover, JEREMIE_ROOM, Loc_Cable2, LowerCorridor, LpChair, Outskirt, PAL_Cable_Reims_CablesOfPal_C, RealWorld_145, RealWorld_33, RealWorld_Cable, RealWorld_Start, RightSwitchBoard, SmashLab, Undefined_Simulation, UpperCorridor, VirtualBeach, auroraBoat, kadic_elevatorInterior, localVersion_BO1, localVersion_BO2, localVersion_BO3, lyoko, monteCharge_cage, monteCharge_ground_floor, monteCharge_level_0, monteCharge_level_1, monteCharge_level_2, mp_c, study_Elevator, study_Entrance, study_Room, virtThiSectorConverter, virtualVarietyShow, virtual_zone_1_a,
+        // Name LanvoVo's ZoneCinemachineShot.OnTriggerEnter uses, written from its caller (helper vendor2).
+        IdConflict,
+        // Names the UI files use, written from their callers (helper ui2).
+        OutsideOnHyperbluAndGrenadier, CodeLine, Tower, Dispensery, ICC, VX11, InCode_ReturnChannel, IrisRoom, DelCounterAccess, DisabledElevatorCapsule, operationRoom, sousMarin, opened_in_polyArea_skidElevator,
+        // Places RealUnit sends characters to (its cutscene spots and day places) that no name above
+        // stands for, written from its callers (helper realworld3).
+        cathedral_foretressCathedral, oliverBossroom_interstice, future_tower, xanaVR_bedroom, xanaVR_classroom, xanaVR_cafeteria,
+        climax, e3_benchThomasSurvives, e5_5_afterSamTB, e3benchStreet, e3_ramAndDaim, e5_arriveInGarage,
+        // Spots where MissionTeamAssembler.Rassembler puts warriors left on Earth at mission start,
+        // written from its caller (helper src-b5).
+        billardPosition, lit
     }
     /// <summary>
     /// Numbering is implicit from none = 0. Inserting a member shifts the number of every program
@@ -378,7 +391,14 @@ namespace IFSCL
     /// </summary>
     public enum OSTarget
     {
-        NONE, SC, LP, PC_J, CA, FC, IC, PC_H, PC_A
+        NONE, SC, LP, PC_J, CA, FC, IC, PC_H, PC_A,
+        // Names the real-world files use, written from their callers (helper realworld).
+        ALPINE, BH, BUREAU, Boy, DEVIRTUALIZER, Guide, HIDDEN, INFILTRATION, KADOC, KERNEL, LABO, LYOKO, Linux, Menu, PRIMAL, Presentation, Proto, USINE, WEBSTER, WORK, Windows, XANA, ZERO, both,
+        // Names AgendaWaitOverlay uses, written from its caller (helper ui2).
+        x_select_analysis, x_select_conception, x_select_create,
+        // OS of the connection program MissionTeamAssembler.Rassembler fast-connects at mission start,
+        // written from its caller (helper src-b5).
+        VirtualWorld
     }
     /// <summary>
     /// Kept in step with OSTarget, name for name and position for position. Reordering or inserting
@@ -435,7 +455,14 @@ namespace IFSCL
         cryptosmasher, antennasDoDecelerate, syncDataFromWeb, transmEnergyToSkid, transmEnergyToCore, tower, towerAnalyze,
         replikaDestroy, replikaDangers, replikaTranslationTime, replikaPlanObjectives, structureFdCode, locateTowerPulsations,
         retrieveDataTower, infirmaryOffice, createWorkingSession, attributesGauges, entityLocChips, createCostume,
-        createVehicle, locateWithCrd, virtDevirtCodes
+        createVehicle, locateWithCrd, virtDevirtCodes,
+        // Names the UI files use, written from their callers (helper ui2).
+        NEWS, StoryScripting, avis, character, item_combat4, localisation, ready, score, sentence, tutoActivePause_help_active_pause, tutoActivePause_questWindow, xana_eye0_salle, CMD_CD_FD, CMD_DIARYF, CMD_NETCTRL, CMD_NETCTRL_FLAG, CMD_NETHACK, CMD_RMAP, CMD_RPLAN,
+        // Help topics ReadmeOverlay shows or hides by chapter (OnGameSceneLoad, OnChapterLoad_UpdateTutos,
+        // FinishOnBoardingTuto), written from those callers (helper src-b5).
+        features, replika, behavior, advanced, skidBladnir, build, central, steroids, SkidMovements, story_gameQuit_battleGuide, attackOwnCore, linkTowers, mobSizeMultiplier, autoDestroyDelay, mobSpeedMultiplier, attackRangeBoost, mobSpawnRate, moreWater_more_slug, saturationMode, attackSpeedBoost, evolution1WaveTimer, evolution2WaveTimer, skid, navigation_a, mixtureMalusMore, navigation_b, navigation_router, selectTower, thrust, core_spawn_at_singleplayer, shield, visibilityRadius, ashCloud, motivatingAttack, memoryExpansion, story_overview_celestial, navigation_radialMenu_c, comGraph,
+        // Game-start help topics SaveGameManager.LoadAllOptionsByGameMode removes (helper ui3).
+        customGameStart, storyGameStart
     }
 
     /// <summary>
@@ -454,7 +481,18 @@ namespace IFSCL
     {
         none,
         city, factory, virtualWorld, frontiere, replikaFactory, merNumerique, kadic,
-        hermitage, woods, dam, ishihouse, gare, shopping, westDistrict
+        hermitage, woods, dam, ishihouse, gare, shopping, westDistrict,
+        // Names the real-world files use, written from their callers (helper realworld).
+        Futur, real, skidbladnir,
+        // Name EVVANO's DynamicTalkSequence.GiveAndSend uses, written from its caller (helper vendor2).
+        cardboard,
+        // States LyokoGuerrier sets for a warrior who is nowhere the map shows: held in Xana's
+        // simulated outside (xanatified for good), lost on Lyoko, lost on Earth (helper src-b3).
+        LyokoSimulatedOutside, LostInLyoko, LostInRealWorld,
+        // Worlds RealUnit tells apart (off-Earth worlds, the routes between maps) that no name above
+        // stands for, written from its callers (helper realworld3).
+        eclipseTransit, eclipseMonde, mountain, hell, temporald, guir, microcosmos, planet, desertForest
+
     }
 
     /// <summary>
@@ -491,7 +529,10 @@ namespace IFSCL
     /// </summary>
     public enum QuestionTypes
     {
-        none, howDoYouFeel, goToLab, goToScanners, takeLaptop, retrieveLaptop, nevermind
+        none, howDoYouFeel, goToLab, goToScanners, takeLaptop, retrieveLaptop, nevermind,
+        // Questions DynamicTalkRealUnit offers (dangers on the real map, going to Lyoko) that no name
+        // above stands for, written from its caller (helper realworld3).
+        environ, lyoko
     }
 
     /// <summary>

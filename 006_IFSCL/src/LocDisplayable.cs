@@ -38,5 +38,9 @@ namespace IFSCL
         /// </summary>
         OLD_A = 22,
         OLD_B = 23,
+        // Shown by the terminal's easter egg for the dalrenor diary (CommandsOther.ClavierCMD).
+        LyokoBug = 24,
+        LyokoWarrior = 25,
+        Divide = 26,
     }
 }

@@ -42,6 +42,8 @@ namespace TMPro
 
         public TMP_ColorGradient colorGradientPreset { get; set; }
 
+        public VertexGradient colorGradient { get; set; }
+
         public int maxVisibleCharacters { get; set; } = 99999;
 
         public int maxVisibleLines { get; set; } = 99999;

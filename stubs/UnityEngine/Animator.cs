@@ -13,6 +13,23 @@ namespace UnityEngine
         private readonly List<string> layerNames = new List<string> { "Base Layer" };
         private readonly Dictionary<int, AnimatorStateInfo> states = new Dictionary<int, AnimatorStateInfo>();
 
+        // The controller's parameter list is not in the sources: the parameters are those set on this animator so far.
+        public AnimatorControllerParameter[] parameters
+        {
+            get
+            {
+                HashSet<int> hashes = new HashSet<int>(bools.Keys);
+                hashes.UnionWith(floats.Keys);
+                hashes.UnionWith(ints.Keys);
+                List<AnimatorControllerParameter> list = new List<AnimatorControllerParameter>();
+                foreach (int hash in hashes)
+                {
+                    list.Add(new AnimatorControllerParameter(hash));
+                }
+                return list.ToArray();
+            }
+        }
+
         public float speed { get; set; } = 1f;
 
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }

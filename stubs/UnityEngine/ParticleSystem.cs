@@ -14,6 +14,7 @@ namespace UnityEngine
         {
             public MinMaxGradient startColor = new MinMaxGradient(Color.white);
             public MinMaxCurve gravityModifier;
+            public MinMaxCurve startLifetime = new MinMaxCurve(5f);
             public bool useUnscaledTime;
             public bool emissionEnabled = true;
             public MinMaxCurve rateOverTime = new MinMaxCurve(10f);
@@ -128,6 +129,12 @@ namespace UnityEngine
             {
                 get => s.gravityModifier;
                 set => s.gravityModifier = value;
+            }
+
+            public MinMaxCurve startLifetime
+            {
+                get => s.startLifetime;
+                set => s.startLifetime = value;
             }
 
             public bool useUnscaledTime

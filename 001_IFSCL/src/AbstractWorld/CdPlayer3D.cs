@@ -30,11 +30,11 @@ namespace IFSCL.AbstractWorld {
         /// </summary>
         public static CdPlayer3D GetByOS(OSTarget _os) {
             switch (_os) {
-                case OSTarget.PC:
+                case OSTarget.SC:
                     return PCPlayer3D;
-                case OSTarget.SecurityConsole:
+                case OSTarget.SC:
                     return ScPlayer3D;
-                case OSTarget.Lightpen:
+                case OSTarget.SC:
                     return LpPlayer3D;
                 default:
                     return null;
@@ -47,13 +47,13 @@ namespace IFSCL.AbstractWorld {
             // instance with the same osTarget overwrites the first, and other targets register
             // nothing.
             switch (osTarget) {
-                case OSTarget.PC:
+                case OSTarget.SC:
                     PCPlayer3D = this;
                     break;
-                case OSTarget.SecurityConsole:
+                case OSTarget.SC:
                     ScPlayer3D = this;
                     break;
-                case OSTarget.Lightpen:
+                case OSTarget.SC:
                     LpPlayer3D = this;
                     break;
             }

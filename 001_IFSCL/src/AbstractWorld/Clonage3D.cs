@@ -1,4 +1,3 @@
-using IFSCL.LyokoCards;
 namespace IFSCL.AbstractWorld
 {
     /// <summary>
@@ -8,7 +7,7 @@ namespace IFSCL.AbstractWorld
     public class Clonage3D : IFSCL.AbstractWorld.Camera3D_Manager
     {
         public static IFSCL.AbstractWorld.Clonage3D Instance;
-        public IFSCL.LyokoCards.LG_3dSwap model3d;
+        public LG_3dSwap model3d;
         public UnityEngine.RuntimeAnimatorController runtimeController;
         public UnityEngine.Animator model3dAnimator;
 
@@ -22,7 +21,7 @@ namespace IFSCL.AbstractWorld
         {
         }
 
-        public void SetCloneLw(IFSCL.LyokoCards.LyokoGuerrier _lw)
+        public void SetCloneLw(IFSCL.LyokoGuerrier _lw)
         {
             try
             {
@@ -32,7 +31,7 @@ namespace IFSCL.AbstractWorld
             }
             catch (System.Exception e)
             {
-                Main.MSG.AffCriticalInfo("SetCloneLw " + _lw.character.ToString() + " " + e);
+                MSG.AffCriticalInfo("SetCloneLw " + _lw.character.ToString() + " " + e);
             }
         }
 

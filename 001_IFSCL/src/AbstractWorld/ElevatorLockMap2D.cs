@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using IFSCL.RealWorld;
-using IFSCL.Common;
 using DG.Tweening;
 
 namespace IFSCL.AbstractWorld {

@@ -110,10 +110,10 @@ namespace IFSCL.AbstractWorld
                             animator.Play("2D_doorShutterClose", animator.GetLayerIndex("Base Layer"), 1);
                         }
 
-                        animator.SetBool("locked", Elevator3D.instance.locked);
+                        animator.SetBool("locked", Elevator3D.Instance.locked);
                         // Plays on layer -1 at normalized time 1, so the lock pose is shown at
                         // once with no transition.
-                        animator.Play( Elevator3D.instance.locked ? "2D_doorShutterLock" : "2D_doorShutterUnlock", -1, 1);
+                        animator.Play( Elevator3D.Instance.locked ? "2D_doorShutterLock" : "2D_doorShutterUnlock", -1, 1);
                     }
                     else
                     {
@@ -130,8 +130,8 @@ namespace IFSCL.AbstractWorld
 
                         // Normal doors use an "unlock" bool while the shutter uses "locked", so
                         // the two are set to opposite values for the same lock state.
-                        animator.SetBool("unlock", !Elevator3D.instance.locked);
-                        animator.Play(Elevator3D.instance.locked ? "2D_doorLockIdle" : "2D_doorUnlockIdle", -1, 1);
+                        animator.SetBool("unlock", !Elevator3D.Instance.locked);
+                        animator.Play(Elevator3D.Instance.locked ? "2D_doorLockIdle" : "2D_doorUnlockIdle", -1, 1);
                     }
                 }
                 else
@@ -147,11 +147,11 @@ namespace IFSCL.AbstractWorld
 
         void FixedUpdate()
         {
-            if (Elevator3D.instance != null)
+            if (Elevator3D.Instance != null)
             {
                 // Only Y is copied, so the mini cabin slides along the shaft while its X and Z
                 // stay put. It is skipped when no 3D elevator exists.
-                miniBox.transform.position = new Vector3(miniBox.transform.position.x,Elevator3D.instance.elevatorExtBox.transform.position.y,miniBox.transform.position.z);   
+                miniBox.transform.position = new Vector3(miniBox.transform.position.x,Elevator3D.Instance.elevatorExtBox.transform.position.y,miniBox.transform.position.z);   
             }
         }
 

@@ -3,7 +3,6 @@ using DG.Tweening;
 using IFSCL.Programs;
 using UnityEngine;
 using UnityEngine.AI;
-using UnityEngine.PlayerLoop;
 
 namespace IFSCL.AbstractWorld
 {

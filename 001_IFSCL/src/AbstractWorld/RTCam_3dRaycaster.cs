@@ -105,7 +105,7 @@ public class RTCam_3dRaycaster : MonoBehaviour
 			yield return new WaitForSeconds(0.5f);
 		}
 		List<ProgramsF> all = new List<ProgramsF>();
-		all.AddRange(ProgramsF.GetActionMultipleByOS<PrgCombat>(OSTarget.PC));
+		all.AddRange(ProgramsF.GetActionMultipleByOS<PrgCombat>(OSTarget.SC));
 		all.AddMany(new ProgramsF[]{ProgramsF.GetA_SC<PrgVMap>(),ProgramsF.GetA_SC<PrgGMap>(),ProgramsF.GetA_LP<PrgNetHack>(),ProgramsF.GetA_SC<PrgSeaMap>(),ProgramsF.GetA_SC<PrgSkidControl>()});
 		foreach (var item in all)
 		{

@@ -64,34 +64,34 @@ namespace IFSCL.AbstractWorld
         {
             // AP is only granted while the program's target is set and virtualised; events firing
             // otherwise leave apLeftToGive untouched.
-            if (ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.Main).lg != null && ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.Main).lg.IsVirt())
+            if (ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.SC).lg != null && ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.SC).lg.IsVirt())
             {
                 if (apLeftToGive > 0)
                 {
                     apLeftToGive--;
-                    ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.Main).lg.GetGuide(true).battleProfile.AjouterAP(1);
+                    ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.SC).lg.GetGuide(true).battleProfile.AjouterAP(1);
                 }
             }
         }
 
         public void Anm_OnAnimEnds()
         {
-            ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.Main).CloseWin(false);
+            ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.SC).CloseWin(false);
         }
 
         public void Anm_CallSoundBip()
         {
-            ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.Main).PlayOneShot(BanqueSonore.instance.data.sonLyokoGuideBip);
+            ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.sonLyokoGuideBip);
         }
 
         public void Anm_CallSoundHand()
         {
-            ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.Main).PlayOneShot(BanqueSonore.instance.data.reload);
+            ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.reload);
         }
 
         public void Anm_CallSoundCharge()
         {
-            ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.Main).PlayOneShot(BanqueSonore.instance.data.reloadCharge);
+            ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.reloadCharge);
         }
 
         public void Anm_StartEnumeration()
@@ -230,7 +230,7 @@ namespace IFSCL.AbstractWorld
             }
             lgSwapper.SetCharacterModel(_chara, LyokoGuerrier.GetByCharacter(_chara).GetLyokoCostumeType(), null, null);
             bool flag = false;
-            Transform[] createdChildren = lgSwapper.createdChildren;
+            Transform[] createdChildren = lgSwapper.createdChildren.ToArray();
 
             // Renderers whose name contains "head" take mats[0] and "body" take mats[1], carrying
             // over the model's "_Texture" as "_BaseTex"; mats needs at least two entries.

@@ -59,7 +59,7 @@ namespace IFSCL.AbstractWorld
 
             foreach (ReplikaFactoryElement elt in listeEmplacements)
             {
-                if (elt != null && elt.elementType == ElementTypes.door)
+                if (elt != null && elt.elementType == ElementTypes.RK_SecurityDoor)
                 {
                     // Every door element must also carry ReplikaFactoryDoor, or this throws.
                     elt.GetComponent<ReplikaFactoryDoor>().LockCurrent();
@@ -68,12 +68,12 @@ namespace IFSCL.AbstractWorld
 
             // Requires a core element in listeEmplacements. GetElementByType returns null
             // otherwise, and this line throws.
-            GetElementByType(ElementTypes.core).GetComponent<ReplikaFactoryDestructibleLink>().ActivateForceField();
+            GetElementByType(ElementTypes.RK_Core).GetComponent<ReplikaFactoryDestructibleLink>().ActivateForceField();
 
             foreach (ReplikaFactoryElement item in listeEmplacements)
             {
                 if (item == null) { continue; }
-                if (item.elementType == ElementTypes.superMonsterSpot || item.elementType == ElementTypes.coolingSystem || item.elementType == ElementTypes.monsterSpot
+                if (item.elementType == ElementTypes.superMonsterSpot || item.elementType == ElementTypes.RK_CoolingSystem || item.elementType == ElementTypes.ReplikaMonsterSpot
                     || item.elementType == ElementTypes.matrixConverter || item.elementType == ElementTypes.sender)
                 {
                     LyokoGuide.Create(GetMonsterType(), CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, item);
@@ -93,9 +93,9 @@ namespace IFSCL.AbstractWorld
 
         public void OnCoreForceFieldDisabled()
         {
-            LyokoGuide.Create(GetMonsterType(), CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, GetElementByType(ElementTypes.core));
-            LyokoGuide.Create(GetMonsterType(), CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, GetElementByType(ElementTypes.core));
-            LyokoGuide.Create(GetMonsterBossType(), CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, GetElementByType(ElementTypes.core));
+            LyokoGuide.Create(GetMonsterType(), CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, GetElementByType(ElementTypes.RK_Core));
+            LyokoGuide.Create(GetMonsterType(), CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, GetElementByType(ElementTypes.RK_Core));
+            LyokoGuide.Create(GetMonsterBossType(), CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, GetElementByType(ElementTypes.RK_Core));
         }
 
         public void OnTowerGenerateEnemies()
@@ -110,7 +110,7 @@ namespace IFSCL.AbstractWorld
             ReplikaFactoryElement sendFrom = ReplikaGuide.groupLeader;
             // Falls back to the tower element when there is no group leader. If neither exists,
             // null is passed as the spawn element.
-            if (sendFrom == null) { sendFrom = ReplikaFactoryAsset.instance.GetElementByType(ElementTypes.tower); }
+            if (sendFrom == null) { sendFrom = ReplikaFactoryAsset.instance.GetElementByType(ElementTypes.Tour); }
             TowerAttack.replikaEnemiesCreatedByTower.Add(LyokoGuide.Create("kankrelat2D", CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, sendFrom));
             TowerAttack.replikaEnemiesCreatedByTower.Add(LyokoGuide.Create("kankrelat2D", CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, sendFrom));
             TowerAttack.replikaEnemiesCreatedByTower.Add(LyokoGuide.Create("kankrelat2D", CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, sendFrom));
@@ -227,7 +227,7 @@ namespace IFSCL.AbstractWorld
                     elt.cached_relatedRoomDoor = elt.transform.GetComponentInParent<ReplikaFactoryRoom>().door;
                 }
                 if (elt.cached_relatedRoomDoor != null) { doors.Add(elt.cached_relatedRoomDoor); }
-                if (elt.elementType == ElementTypes.terminal) { terminals.Add(elt.GetComponent<ReplikaFactoryTerminalLink>()); }
+                if (elt.elementType == ElementTypes.RK_Terminal) { terminals.Add(elt.GetComponent<ReplikaFactoryTerminalLink>()); }
             }
 
             for (int i = minFloor; i <= maxFloor; i++)
@@ -272,7 +272,7 @@ namespace IFSCL.AbstractWorld
             {
                 // Core destruction takes priority. Cooling systems are checked only while the core
                 // stands.
-                if (GetElementByType(ElementTypes.core).GetComponent<ReplikaFactoryDestructibleLink>().destroyed)
+                if (GetElementByType(ElementTypes.RK_Core).GetComponent<ReplikaFactoryDestructibleLink>().destroyed)
                 {
                     foreach (Tour t in VarG.skidbladnir.lastRegisteredSector.towerList)
                     {
@@ -292,7 +292,7 @@ namespace IFSCL.AbstractWorld
                 {
                     int temp = 0;
                     int temp2 = 0;
-                    foreach (ReplikaFactoryElement a in instance.GetAllElementsOfType(ElementTypes.coolingSystem))
+                    foreach (ReplikaFactoryElement a in instance.GetAllElementsOfType(ElementTypes.RK_CoolingSystem))
                     {
                         temp++;
                         if (!a.GetComponent<ReplikaFactoryDestructibleLink>().destroyed) { UnityEngine.Debug.Log("TODO45X feedback: there's still at least one cooling System active"); temp2++; }
@@ -354,7 +354,7 @@ namespace IFSCL.AbstractWorld
 
         public ReplikaFactoryElement[] GetAllTerminalsFromLevel(int _level)
         {
-            return listeEmplacements.Where(item => item != null && item.elementType == ElementTypes.terminal && item.factoryLevel == _level).ToArray();
+            return listeEmplacements.Where(item => item != null && item.elementType == ElementTypes.RK_Terminal && item.factoryLevel == _level).ToArray();
         }
 
         public ReplikaFactoryElement[] GetAllTerminalsFromLevel_Plan()
@@ -366,7 +366,7 @@ namespace IFSCL.AbstractWorld
         {
             // The Cast throws InvalidCastException unless door entries are ReplikaFactoryDoor
             // instances themselves.
-            return listeEmplacements.Where(item => item != null && item.elementType == ElementTypes.door && item.factoryLevel == _level).Cast<ReplikaFactoryDoor>().ToArray();
+            return listeEmplacements.Where(item => item != null && item.elementType == ElementTypes.RK_SecurityDoor && item.factoryLevel == _level).Cast<ReplikaFactoryDoor>().ToArray();
         }
 
         public ReplikaFactoryRoom[] GetAllRoomsFromLevel(int _level)

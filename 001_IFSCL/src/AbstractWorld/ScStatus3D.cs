@@ -65,17 +65,17 @@ namespace IFSCL.AbstractWorld
         public void Anm_DisplayScCards()
         {
             // Cards change only while the Mk4 status program is open.
-            if (ProgramsF.GetAByOS<IFSCL.Programs.PrgScStatus>(OSTarget.ReplikaMk4).IsOpen(false))
+            if (ProgramsF.GetAByOS<IFSCL.Programs.PrgScStatus>(OSTarget.SC).IsOpen(false))
             {
-                ProgramsF.GetAByOS<IFSCL.Programs.PrgScStatus>(OSTarget.ReplikaMk4).ShowCircuits_from3Dcall();
+                ProgramsF.GetAByOS<IFSCL.Programs.PrgScStatus>(OSTarget.SC).ShowCircuits_from3Dcall();
             }
         }
         //---
         public void Anm_HideScCards()
         {
-            if (ProgramsF.GetAByOS<IFSCL.Programs.PrgScStatus>(OSTarget.ReplikaMk4).IsOpen(false))
+            if (ProgramsF.GetAByOS<IFSCL.Programs.PrgScStatus>(OSTarget.SC).IsOpen(false))
             {
-                ProgramsF.GetAByOS<IFSCL.Programs.PrgScStatus>(OSTarget.ReplikaMk4).HideCircuits_from3Dcall();
+                ProgramsF.GetAByOS<IFSCL.Programs.PrgScStatus>(OSTarget.SC).HideCircuits_from3Dcall();
             }
         }
         //------------
@@ -90,7 +90,7 @@ namespace IFSCL.AbstractWorld
         {
             GetComponent<Animator>().enabled = false;
             // Clears the zoom flag only once the hide animation has ended.
-            ProgramsF.GetAByOS<IFSCL.Programs.PrgScStatus>(OSTarget.ReplikaMk4).graph.isAnimatingCircuitsZoom = false;
+            ProgramsF.GetAByOS<IFSCL.Programs.PrgScStatus>(OSTarget.SC).graph.isAnimatingCircuitsZoom = false;
         }
         #endregion ANM
         #endregion CIRCUIT_SHOWnHIDE

@@ -1,3 +1,4 @@
+using IFSCL.UI;
 using DG.Tweening;
 using IFSCL.AbstractWorld;
 using IFSCL.Programs;
@@ -305,26 +306,12 @@ namespace IFSCL.AbstractWorld
                 costume.sprite = presentateurTV.GetIdleSprite();
             }
         }
-        /// <summary>
-        /// The null checks cover the case where the loops were never started.
-        /// </summary>
-        public void StopLoopingPres()
-        {
-            if (eyesCC != null)
-            {
-                StopCoroutine(eyesCC);
-            }
-            if (mouthCC != null)
-            {
-                StopCoroutine(mouthCC);
-            }
-        }
 
         /// <summary>
         /// Sets the static Instance and empties both lists, so the first refresh starts from
         /// nothing.
         /// </summary>
-        public override void Init()
+        public void Init()
         {
             Instance = this;
 
@@ -677,7 +664,7 @@ namespace IFSCL.AbstractWorld
         /// Opening resets the trivia counter so a new trivia is drawn, hides the special-edition
         /// banner, refreshes the presenter and restarts its loops.
         /// </summary>
-        public override void Open(bool _direct)
+        public void Open(bool _direct)
         {
             Show(_direct);
             waitForNextTrivia = 0;

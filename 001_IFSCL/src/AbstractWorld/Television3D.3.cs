@@ -1,3 +1,4 @@
+using IFSCL.UI;
 using System;
 using System.Collections.Generic;
 using DG.Tweening;

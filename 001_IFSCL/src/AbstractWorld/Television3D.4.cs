@@ -94,14 +94,6 @@ public partial class Television3D : Camera3D_Manager
 			"LookingAtGameObject", "agrandImpo", "osToolbarScaleUp", "deactivated");
 	}
 
-	/// <summary>
-	/// Trivia is reset before hiding, so the next show starts from a clean banner.
-	/// </summary>
-	public override void Hide(bool direct = false)
-	{
-		ResetTrivia();
-		base.Hide(direct);
-	}
 
 	public void ResetListeInfosTrivia()
 	{

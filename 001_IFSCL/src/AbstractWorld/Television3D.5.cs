@@ -1,5 +1,6 @@
 using IFSCL.RealWorld;
 using IFSCL.Save;
+using IFSCL.Programs;
 using IFSCL.UI;
 using Sirenix.OdinInspector;
 using UnityEngine;

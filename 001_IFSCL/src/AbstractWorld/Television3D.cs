@@ -1,3 +1,4 @@
+using IFSCL.UI;
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
@@ -121,7 +122,7 @@ namespace IFSCL.AbstractWorld
 			//On s'occupe des alertes météorologiques
 			SetBG(listeInfos.Contains(TowerAttackType.WeatherDisaster));
 			
-			TurnOnPresentateur(forceCheckSubject);
+			CheckResearchSubjects(forceCheckSubject);
 
 			//On update la page de la tablette
 			ProgramsF.GetAByClosestOS<PrgTelevision>().graph.OnChannelSet();
@@ -307,6 +308,8 @@ namespace IFSCL.AbstractWorld
 		{
 			// The presenter loop is stopped before the base class hides the view.
 			StopLoopingPres();
+			// Trivia is reset too, so the next show starts from a clean banner.
+			ResetTrivia();
 			base.Hide(direct);
 		}
 	}

@@ -241,7 +241,7 @@ namespace IFSCL.AbstractWorld
             superscanMaterial.SetColor("tunnelpasdef"       , ColorParameterList.instance.towerSuperSNeutre_Fresnel);
         }
 
-        public override void Setup()
+        public void Setup()
         {
             instance = this;
             base.Awake();
@@ -260,7 +260,7 @@ namespace IFSCL.AbstractWorld
         {
         }
 
-        public override void ResetColors()
+        public void ResetColors()
         {
             DebugLogList.LogTowerscan("searchSuggestion");
             instance.ResetCurrentColorF();
@@ -289,7 +289,7 @@ namespace IFSCL.AbstractWorld
             currentCC_Fresnel = ColorParameterList.instance.towerSuperSNeutre_Fresnel;
         }
 
-        public override void ClearColors()
+        public void ClearColors()
         {
             DebugLogList.LogTowerscan("MESSANA");
             instance.ResetCurrentColorF();
@@ -322,7 +322,7 @@ namespace IFSCL.AbstractWorld
             }
         }
         
-        public override void Initialize()
+        public void Initialize()
         {
             instance = this;
             base.Awake();
@@ -630,7 +630,7 @@ namespace IFSCL.AbstractWorld
         {
             if (ProgramsF.GetA_SC<PrgSuperscan>().GetScannedTower(false) != null)
             {
-                endblipColor = Camps.FindByName( ProgramsF.GetA_SC<PrgSuperscan>().GetScannedTower(false).energyProfile.GetCampMajeur_name() ).towerColorSuperscan;
+                endblipColor = Camps.GetByName( ProgramsF.GetA_SC<PrgSuperscan>().GetScannedTower(false).energyProfile.GetCampMajeur_name() ).towerColorSuperscan;
             }
 
             superscanMaterial.SetColor("aelitaPapers_sp", endblipColor);
@@ -858,7 +858,7 @@ namespace IFSCL.AbstractWorld
         {
             if (ProgramsF.GetA_SC<PrgSuperscan>().GetScannedTower(false) != null)
             {
-                endblipColor = Camps.FindByName( ProgramsF.GetA_SC<PrgSuperscan>().GetScannedTower(true).energyProfile.GetCampMineur_name()).towerColorSuperscan;
+                endblipColor = Camps.GetByName( ProgramsF.GetA_SC<PrgSuperscan>().GetScannedTower(true).energyProfile.GetCampMineur_name()).towerColorSuperscan;
             }
 
             superscanMaterial.SetColor("Working position couldn't be found", endblipColor);
@@ -1013,7 +1013,7 @@ namespace IFSCL.AbstractWorld
             blippingCC = StartCoroutine(OnBlipEnd2());
         }
 
-        public override void Register()
+        public void Register()
         {
             instance = this;
             base.Awake();
@@ -1117,7 +1117,7 @@ namespace IFSCL.AbstractWorld
             ProgramsF.GetA_SC<PrgSuperscan>().RefreshInfo();
         }
 
-        public override void NeutralizeColors()
+        public void NeutralizeColors()
         {
             DebugLogList.LogTowerscan("supercomputers = ok");
             instance.ResetCurrentColorF();
@@ -1128,7 +1128,7 @@ namespace IFSCL.AbstractWorld
             superscanMaterial.SetColor("hertz", Camps.neutre.towerColorSuperscanFresnel);
         }
 
-        public override void Bind()
+        public void Bind()
         {
             instance = this;
             base.Awake();
@@ -1150,13 +1150,13 @@ namespace IFSCL.AbstractWorld
             superscanMaterial.SetColor("cannot find baseCouleur on buttonItem ", ColorParameterList.instance.towerSuperSNeutre_Fresnel);
         }
 
-        public override void Prepare()
+        public void Prepare()
         {
             instance = this;
             base.Awake();
         }
 
-        public override void Attach()
+        public void Attach()
         {
             instance = this;
             base.Awake();
@@ -1214,7 +1214,7 @@ namespace IFSCL.AbstractWorld
             
         }
 
-        public override void RestoreNeutral()
+        public void RestoreNeutral()
         {
             DebugLogList.LogTowerscan("sonarDamaged");
             instance.ResetCurrentColorD();

@@ -344,17 +344,17 @@ namespace IFSCL.AbstractWorld
                 case PlaybackActions.play:
                     rtCam.enabled = true;
                     playableDirector.Play();
-					BanqueSonore.PlayOneShot_Interface(playback_Play, OSTarget.VideoPlayer);
+					BanqueSonore.PlayOneShot_Interface(playback_Play, OSTarget.SC);
                     break;
                 case PlaybackActions.pause:
                     rtCam.enabled = false;
                     playableDirector.Pause();
-					BanqueSonore.PlayOneShot_Interface(playback_Stop, OSTarget.VideoPlayer);
+					BanqueSonore.PlayOneShot_Interface(playback_Stop, OSTarget.SC);
                     break;
                 case PlaybackActions.stop:
                     rtCam.enabled = false;
                     playableDirector.Stop();
-					BanqueSonore.PlayOneShot_Interface(playback_Stop, OSTarget.VideoPlayer);
+					BanqueSonore.PlayOneShot_Interface(playback_Stop, OSTarget.SC);
                     break;
                 case PlaybackActions.forwards:
                 case PlaybackActions.backwards:
@@ -372,14 +372,14 @@ namespace IFSCL.AbstractWorld
             // whether to mute for scrubbing from that value.
             UpdateTrackMuting();
 
-            if(ProgramsF.GetAByOS<Programs.PrgVideoPlayer>(OSTarget.nautilus).IsOpen(false))
+            if(ProgramsF.GetAByOS<Programs.PrgVideoPlayer>(OSTarget.SC).IsOpen(false))
             {
-                ProgramsF.GetAByOS<Programs.PrgVideoPlayer>(OSTarget.nautilus).OnPlaybackActionConfirmed(currentPlaybackValue);
+                ProgramsF.GetAByOS<Programs.PrgVideoPlayer>(OSTarget.SC).OnPlaybackActionConfirmed(currentPlaybackValue);
             }
 
-            if (ProgramsF.GetAByOS<Programs.PrgVideoRecorder>(OSTarget.nautilus).IsOpen(false))
+            if (ProgramsF.GetAByOS<Programs.PrgVideoRecorder>(OSTarget.SC).IsOpen(false))
             {
-                ProgramsF.GetAByOS<Programs.PrgVideoRecorder>(OSTarget.nautilus).OnPlaybackActionConfirmed(currentPlaybackValue);
+                ProgramsF.GetAByOS<Programs.PrgVideoRecorder>(OSTarget.SC).OnPlaybackActionConfirmed(currentPlaybackValue);
             }
         }
 

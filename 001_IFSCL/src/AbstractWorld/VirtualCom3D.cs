@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using IFSCL.Programs;
+using EVVANO.RealWorld;
 using UnityEngine;
 using UnityEngine.Playables;
 using UnityEngine.Timeline;
@@ -98,9 +99,9 @@ namespace IFSCL.AbstractWorld
         {
             if (!Application.isPlaying) return;
             // All three call windows are closed regardless of which one started the call.
-            ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Pupitre).CloseWin();
-            ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.OS_Vcom).CloseWin();
-            ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.OS_Vcom_Bored).CloseWin();
+            ProgramsF.GetAByOS<PrgVirtualCom>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).CloseWin();
+            ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SC).CloseWin();
+            ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SC).CloseWin();
         }
 
         public void HideAelita(bool direct = false)

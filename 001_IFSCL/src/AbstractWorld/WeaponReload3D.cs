@@ -16,7 +16,7 @@ namespace IFSCL.AbstractWorld
         /// <summary>
         /// Timer named T_weaponReload with a period of 2 drives the counter in Update.
         /// </summary>
-        public readonly MainTimer T_weaponReload = new MainTimer("T_weaponReload", 2);
+        public readonly MainTimer T_weaponReload = new MainTimer(2);
         public Material[] mats;
         public LG_3dSwap lgSwapper;
         public Text ammoValueTextField;
@@ -150,27 +150,27 @@ namespace IFSCL.AbstractWorld
         {
             // Gives one AP per event only while the selected fighter exists, is virtualised and AP
             // remain; extra events past zero do nothing.
-            if (ProgramsF.GetAByOS<PrgWeaponReload>(OSTarget.LyokoOS).selectedLW != null && ProgramsF.GetAByOS<PrgWeaponReload>(OSTarget.LyokoOS).selectedLW.IsVirt() && apLeftToGive > 0)
+            if (ProgramsF.GetAByOS<PrgWeaponReload>(OSTarget.SC).selectedLW != null && ProgramsF.GetAByOS<PrgWeaponReload>(OSTarget.SC).selectedLW.IsVirt() && apLeftToGive > 0)
             {
                 apLeftToGive--;
-                ProgramsF.GetAByOS<PrgWeaponReload>(OSTarget.LyokoOS).selectedLW.GetGuide().battleProfile.AjouterAP(1);
+                ProgramsF.GetAByOS<PrgWeaponReload>(OSTarget.SC).selectedLW.GetGuide().battleProfile.AjouterAP(1);
             }
         }
         public void Anm_CallSoundBip()
         {
-            ProgramsF.GetAByOS<PrgWeaponReload>(OSTarget.LyokoOS).PlayOneShot(BanqueSonore.instance.data.sonLyokoGuideBip);
+            ProgramsF.GetAByOS<PrgWeaponReload>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.sonLyokoGuideBip);
         }
         public void Anm_CallSoundHand()
         {
-            ProgramsF.GetAByOS<PrgWeaponReload>(OSTarget.LyokoOS).PlayOneShot(BanqueSonore.instance.data.reload);
+            ProgramsF.GetAByOS<PrgWeaponReload>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.reload);
         }
         public void Anm_CallSoundCharge()
         {
-            ProgramsF.GetAByOS<PrgWeaponReload>(OSTarget.LyokoOS).PlayOneShot(BanqueSonore.instance.data.reloadCharge);
+            ProgramsF.GetAByOS<PrgWeaponReload>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.reloadCharge);
         }
         public void Anm_OnAnimEnds()
         {
-            ProgramsF.GetAByOS<PrgWeaponReload>(OSTarget.LyokoOS).CloseWin();
+            ProgramsF.GetAByOS<PrgWeaponReload>(OSTarget.SC).CloseWin();
         }
         public void Anm_StartEnumeration()
         {

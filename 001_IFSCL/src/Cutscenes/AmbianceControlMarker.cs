@@ -15,11 +15,11 @@ namespace IFSCL.Cutscenes
     {
         public bool emitOnce;
         public bool emitInEditor;
-        public RealWorld.SkyType skyType;
-        public RealWorld.WeatherType weatherType;
+        public SkyType skyType;
+        public WeatherType weatherType;
         private readonly PropertyName m_Id;
         public PropertyName id => m_Id;
-        UnityEngine.Timeline.NotificationFlags UnityEngine.Timeline.INotificationOptionProvider.flags {
+        UnityEngine.Playables.NotificationFlags UnityEngine.Playables.INotificationOptionProvider.flags {
             get {
                 // Each bool adds its own flag. With both false no flags are set, so the marker
                 // fires on every pass and only in play mode.

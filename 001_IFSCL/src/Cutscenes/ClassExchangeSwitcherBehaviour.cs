@@ -28,7 +28,7 @@ namespace IFSCL.Cutscenes
         public int GetSentenceIdMax()
         {
             if (IDmaxEqualsTotalLines)
-                return cineExchange.GetTotalRepliques();
+                return cineExchange.GetLineCount();
             else return sentenceIDMax;
         }
 

@@ -363,7 +363,7 @@ namespace IFSCL.Cutscenes
                 }
                 else
                 {
-                    playAsOneID_max = _cE.GetTotalRepliques();
+                    playAsOneID_max = _cE.GetLineCount();
                 }
             }
             else

@@ -29,7 +29,7 @@ namespace IFSCL.Cutscenes
             if (classSubtitleBanner.characterBase != CharacterInfo.ToBeDefined)
                 classSubtitleBanner.FadeAndRecycle(direct, false);
             classSubtitleBanner.waitForInput = false;
-            ExchangeSwitcherBehaviour.StartStoringNew();
+            ExchangeSwitcherBehaviour.ClearLatestExchange();
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace IFSCL.Cutscenes
             if (classSubtitleBanner.characterBase != CharacterInfo.ToBeDefined)
                 classSubtitleBanner.fadeIn(direct, true);
             classSubtitleBanner.waitForInput = false;
-            ExchangeSwitcherBehaviour.StartStoringNew();
+            ExchangeSwitcherBehaviour.ClearLatestExchange();
         }
 
         /// <summary>
@@ -287,7 +287,7 @@ namespace IFSCL.Cutscenes
             if (classSubtitleBanner.characterBase != CharacterInfo.ToBeDefined)
                 classSubtitleBanner.fadeIn(direct, true);
             classSubtitleBanner.waitForInput = true;
-            ExchangeSwitcherBehaviour.StartStoringNew();
+            ExchangeSwitcherBehaviour.ClearLatestExchange();
         }
 
         /// <summary>

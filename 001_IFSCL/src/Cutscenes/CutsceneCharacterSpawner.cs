@@ -81,7 +81,7 @@ namespace IFSCL.Cutscenes
 			
 			spawned.name = spawned.name.Replace("(Clone)","");
 			
-			if(defaultAnimPose!=BaseAnimPauses.unidentified)
+			if(defaultAnimPose!=BaseAnimPauses.none)
 			spawned.GetComponent<CharacterModel>().defaultAnimPose = defaultAnimPose;
 			
 			spawned.GetComponent<CharacterModel>().forceRootMotion = applyRootMotion;
@@ -118,7 +118,7 @@ namespace IFSCL.Cutscenes
 			{
 			if(spawned) 
 			{
-				if(defaultAnimPose!=BaseAnimPauses.unidentified)
+				if(defaultAnimPose!=BaseAnimPauses.none)
 				spawned.GetComponent<CharacterModel>().defaultAnimPose = defaultAnimPose;
 			}
 			}

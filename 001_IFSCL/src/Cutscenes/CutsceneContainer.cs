@@ -23,6 +23,59 @@ namespace IFSCL.Cutscenes
 
 		public PlayableDirector linkedDirector;
 
+		/// <summary>
+		/// Index of this container in its chapter step; the step's task for it is completed when
+		/// the cutscene ends.
+		/// </summary>
+		public int thisContainerNumber;
+		/// <summary>
+		/// Set on a loading step's cutscene: when it ends, the step's loading check is called back.
+		/// </summary>
+		public bool onLoadingCheck;
+		/// <summary>
+		/// Text shown on the end fade (toEndTransitionText); 0 when there is none.
+		/// </summary>
+		public int toEndHasTransitionText;
+		public string toEndTransitionText;
+		/// <summary>
+		/// Where the game goes when the cutscene ends (see LocationState), and the location it
+		/// names for the log.
+		/// </summary>
+		public LocationState terminateLocationState;
+		public LocationProperty terminateLocation;
+
+		/// <summary>
+		/// The container of the cutscene that is playing (its director plays), or null.
+		/// </summary>
+		public static CutsceneContainer GetInstance
+		{
+			get
+			{
+				foreach (CutsceneContainer cont in liste) {
+					if(cont != null && cont.IsRunning()) return cont;
+				}
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// True while this container's director plays its timeline.
+		/// </summary>
+		public bool IsRunning()
+		{
+			return linkedDirector != null && linkedDirector.playableAsset != null && linkedDirector.state == PlayState.Playing;
+		}
+
+		/// <summary>
+		/// The container's own end: the characters its spawners made are cleared (as
+		/// clearCharaSpawn says) and its hidden child container stays hidden.
+		/// </summary>
+		public void OnEnded()
+		{
+			TryClearCharaSpawners();
+			DeactivateChildContainer();
+		}
+
 		#region methods for cutscene manager
 		public static CutsceneContainer GetContainer(TimelineAsset _timelineAsset){
 			foreach (CutsceneContainer cont in liste) {
@@ -161,15 +214,15 @@ namespace IFSCL.Cutscenes
 			// Returns false when no location was saved, or when the saved origin no longer matches
 			// the configured position of the saved property; names containing "dynamic" are always
 			// accepted.
-			if(locationOriginSaved == Vector3.zero || locationPropertySaved == LocationProperty.NOMANSLAND_0) return false;
-			if(locationPropertySaved != LocationProperty.NOMANSLAND_0 && locationOriginSaved != LocConfig.Get(locationPropertySaved).crdPOS) return false;
+			if(locationOriginSaved == Vector3.zero || locationPropertySaved == LocationProperty.none) return false;
+			if(locationPropertySaved != LocationProperty.none && locationOriginSaved != LocConfig.Get(locationPropertySaved).crdPOS) return false;
 			return true;
 		}
 		private string MissingLocationOriginAnswer(){
 			// Same order of tests as MissingLocationOrigin, giving the reason text for each false
 			// result and an empty string otherwise.
-			if(locationOriginSaved == Vector3.zero || locationPropertySaved == LocationProperty.NOMANSLAND_0) return "missing location reference";
-			if(locationPropertySaved != LocationProperty.NOMANSLAND_0 && locationOriginSaved != LocConfig.Get(locationPropertySaved).crdPOS) return "location has moved";
+			if(locationOriginSaved == Vector3.zero || locationPropertySaved == LocationProperty.none) return "missing location reference";
+			if(locationPropertySaved != LocationProperty.none && locationOriginSaved != LocConfig.Get(locationPropertySaved).crdPOS) return "location has moved";
 			return "";
 		}
 
@@ -373,6 +426,14 @@ namespace IFSCL.Cutscenes
 		#region fade
 		public FadeType fadeStart;//fondu début : ecran noir à l'instant T0
 		public FadeType fadeEnd;//fondu fin : libère ecran noir à la fin de la séquence
+		/// <summary>Seconds of each fade of the transition after the cutscene (0: none); RealPlayerParametersV2.OnCutsceneEnded waits for it.</summary>
+		public float endTransitionDuration;
+
+		/// <summary>The end transition's fade out and fade in together, in milliseconds.</summary>
+		public float GetFadeInFadeOutDuration()
+		{
+			return endTransitionDuration * 2f * 1000f;
+		}
 		#endregion
 		#region repositioning
 		[TooltipAttribute("Repositionne le joueur à la place de l'objet désigné, ATTENTION: ne pas désigner un objet de la custcene qui est en mouveent car on peux skipper sans que le mouvement soit terminé!")]
@@ -392,5 +453,15 @@ namespace IFSCL.Cutscenes
 		public LocationProperty locationPropertySaved;
 		public Vector3 locationOriginSaved = Vector3.zero;
 		#endregion
+	}
+
+	/// <summary>
+	/// What ending a cutscene restores: the real world (or sandbox) in place, or everything (back
+	/// to the title, or the chapter's next step in story mode).
+	/// </summary>
+	public enum LocationState
+	{
+		RealWorld_or_Sandbox,
+		Everything
 	}
 }

@@ -65,9 +65,9 @@ namespace IFSCL.Cutscenes
 
 			if (_shutdownProcesses && ProgramsF.allPrgLoaded)
 			{
-				ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.PC).OnCutsceneStarts();
-				ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.RealWorld).OnCutsceneStarts();
-				ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.VehicleOS).OnCutsceneStarts();
+				ProgramsF.GetA_SC<PrgConnexionLyoko>().OnCutsceneStarts();
+				ProgramsF.GetA_LP<PrgConnexionLyoko>().OnCutsceneStarts();
+				ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.PC_J).OnCutsceneStarts();
 			}
 			
 			CONTAINER.ActivateChildContainer();
@@ -188,6 +188,12 @@ namespace IFSCL.Cutscenes
 			// The forced fade flag is cleared whatever fade ran, so it affects one cutscene start
 			// at most.
 			forceFadeOutOnNextCT = false;
+
+			// The caller's start callback (SetAndPlayCutscene) runs once, now that the cutscene
+			// plays with its bindings.
+			System.Action onStarted = onNextCutsceneStarted;
+			onNextCutsceneStarted = null;
+			onStarted?.Invoke();
 		}
 	}
 }

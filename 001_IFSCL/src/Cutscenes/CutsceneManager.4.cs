@@ -49,9 +49,9 @@ namespace IFSCL.Cutscenes
 
             if (_shutdownProcesses && ProgramsF.allPrgLoaded)
             {
-                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Multiplan).OnCutsceneStarts();
-                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Portatil).OnCutsceneStarts();
-                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Manta).OnCutsceneStarts();
+                ProgramsF.GetA_SC<PrgConnexionLyoko>().OnCutsceneStarts();
+                ProgramsF.GetA_LP<PrgConnexionLyoko>().OnCutsceneStarts();
+                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.PC_J).OnCutsceneStarts();
             }
 
             #region OnContainerStart
@@ -64,7 +64,7 @@ namespace IFSCL.Cutscenes
 
             BanqueSonore.PauseSoundBankScreensaver(false);
 
-            CutsceneTrackManager.Turnon(_playableDirector, _timelineAsset, true, characters);
+            CutsceneTrackManager.AssignBindings(_playableDirector, _timelineAsset, true, characters);
 
             CONTAINER.CheckVolumes();
 
@@ -95,7 +95,7 @@ namespace IFSCL.Cutscenes
                         }
                         else if (CONTAINER.stayOnPupitre && wasOnChair != null)
                         {
-                            RealPlayerParametersV2.instance.PlaySittingChair();
+                            RealPlayerParametersV2.instance.PlaySittingChair(false);
                         }
                     }
                 }
@@ -195,9 +195,9 @@ namespace IFSCL.Cutscenes
 
             if (_shutdownProcesses && ProgramsF.allPrgLoaded)
             {
-                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Multiplan).OnCutsceneStarts();
-                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Guardian).OnCutsceneStarts();
-                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Manta).OnCutsceneStarts();
+                ProgramsF.GetA_SC<PrgConnexionLyoko>().OnCutsceneStarts();
+                ProgramsF.GetA_LP<PrgConnexionLyoko>().OnCutsceneStarts();
+                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.PC_J).OnCutsceneStarts();
             }
 
             #region OnContainerStart
@@ -206,7 +206,7 @@ namespace IFSCL.Cutscenes
             if (CONTAINER.videoPlayer) BanqueSonore.MuteSfxRealworldViaVideoCutscene(true);
             BanqueSonore.PauseSoundBank(false);
 
-            CutsceneTrackManager.Turnon(_playableDirector, _timelineAsset, true, characters);
+            CutsceneTrackManager.AssignBindings(_playableDirector, _timelineAsset, true, characters);
 
             CONTAINER.CheckVolumes(true, true);
 
@@ -222,7 +222,7 @@ namespace IFSCL.Cutscenes
                         MSG.AffDebugInfo(CONTAINER.gameObject.name + " On Chair but don't have a currentChair saved");
                     else
                     {
-                        RealPlayerParametersV2.instance.LeaveChair(forceInstant: true, forceSeat: true);
+                        RealPlayerParametersV2.instance.LeaveChair(direct: true);
 
                         if ((CONTAINER.stayOnPupitre && wasInPupitre != null) ||
                         (CONTAINER.repositionPlayer && CONTAINER.repopOnPupitre == wasOnChair.pupitreType))
@@ -231,7 +231,7 @@ namespace IFSCL.Cutscenes
                         }
                         else if (CONTAINER.stayOnPupitre && wasOnChair != null)
                         {
-                            RealPlayerParametersV2.instance.PlaySittingChair();
+                            RealPlayerParametersV2.instance.PlaySittingChair(true);
                         }
                     }
                 }
@@ -323,9 +323,9 @@ namespace IFSCL.Cutscenes
 
             if (_shutdownProcesses && ProgramsF.allPrgLoaded)
             {
-                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Multiplan).OnCutsceneStarts();
-                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Portatil).OnCutsceneStarts();
-                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Manta).OnCutsceneStarts();
+                ProgramsF.GetA_SC<PrgConnexionLyoko>().OnCutsceneStarts();
+                ProgramsF.GetA_LP<PrgConnexionLyoko>().OnCutsceneStarts();
+                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.PC_J).OnCutsceneStarts();
             }
 
             #region OnContainerStart
@@ -334,7 +334,7 @@ namespace IFSCL.Cutscenes
             if (CONTAINER.videoPlayer) BanqueSonore.MuteSfxRealworldViaVideoCutscene(true);
             BanqueSonore.PauseSoundBank(true);
 
-            CutsceneTrackManager.Turnon(_playableDirector, _timelineAsset, true, characters);
+            CutsceneTrackManager.AssignBindings(_playableDirector, _timelineAsset, true, characters);
 
             CONTAINER.CheckVolumes(true);
 
@@ -350,11 +350,11 @@ namespace IFSCL.Cutscenes
                         MSG.AffDebugInfo(CONTAINER.gameObject.name + " On Chair but don't have a currentChair saved");
                     else
                     {
-                        RealPlayerParametersV2.instance.LeaveChair(forceSeat: true);
+                        RealPlayerParametersV2.instance.LeaveChair();
                         if ((CONTAINER.stayOnPupitre && wasInPupitre != null) ||
                         (CONTAINER.repositionPlayer && CONTAINER.repopOnPupitre == wasOnChair.pupitreType))
                         {
-                            RealPlayerParametersV2.instance.PlaySittingChair();
+                            RealPlayerParametersV2.instance.PlaySittingChair(false);
                         }
                         else if (CONTAINER.stayOnPupitre && wasOnChair != null)
                         {
@@ -445,18 +445,18 @@ namespace IFSCL.Cutscenes
 
             if (_shutdownProcesses && ProgramsF.allPrgLoaded)
             {
-                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Multiplan).OnCutsceneStarts();
-                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Guardian).OnCutsceneStarts();
-                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Manta).OnCutsceneStarts();
+                ProgramsF.GetA_SC<PrgConnexionLyoko>().OnCutsceneStarts();
+                ProgramsF.GetA_LP<PrgConnexionLyoko>().OnCutsceneStarts();
+                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.PC_J).OnCutsceneStarts();
             }
 
             #region OnContainerStart
             CutsceneManager.CONTAINER.ActivateChildContainer();
 
             if (CONTAINER.videoPlayer) BanqueSonore.MuteSfxRealworldViaVideoCutscene(true);
-            BanqueSonore.MuteCutscene();
+            BanqueSonore.MuteCutscene(true);
 
-            CutsceneTrackManager.Turnon(_playableDirector, _timelineAsset, true, characters);
+            CutsceneTrackManager.AssignBindings(_playableDirector, _timelineAsset, true, characters);
 
             CONTAINER.CheckVolumes(true, true);
 
@@ -472,7 +472,7 @@ namespace IFSCL.Cutscenes
                         MSG.AffDebugInfo(CONTAINER.gameObject.name + " On Chair but don't have a currentChair saved");
                     else
                     {
-                        RealPlayerParametersV2.instance.LeaveChair(forceInstant: false, forceSeat: true);
+                        RealPlayerParametersV2.instance.LeaveChair(direct: false);
                         if ((CONTAINER.stayOnPupitre && wasInPupitre != null) ||
                         (CONTAINER.repositionPlayer && CONTAINER.repopOnPupitre == wasOnChair.pupitreType))
                         {
@@ -480,7 +480,7 @@ namespace IFSCL.Cutscenes
                         }
                         else if (CONTAINER.stayOnPupitre && wasOnChair != null)
                         {
-                            RealPlayerParametersV2.instance.PlaySittingChair();
+                            RealPlayerParametersV2.instance.PlaySittingChair(true);
                         }
                     }
                 }
@@ -569,9 +569,9 @@ namespace IFSCL.Cutscenes
 
             if (_shutdownProcesses && ProgramsF.allPrgLoaded)
             {
-                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Multiplan).OnCutsceneStarts();
-                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Guardian).OnCutsceneStarts();
-                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Manta).OnCutsceneStarts();
+                ProgramsF.GetA_SC<PrgConnexionLyoko>().OnCutsceneStarts();
+                ProgramsF.GetA_LP<PrgConnexionLyoko>().OnCutsceneStarts();
+                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.PC_J).OnCutsceneStarts();
             }
 
             #region OnContainerStart
@@ -581,7 +581,7 @@ namespace IFSCL.Cutscenes
             if (CONTAINER.videoPlayer) BanqueSonore.MuteSfxRealworldViaVideoCutscene(false);
             BanqueSonore.MuteCutscene(false);
 
-            CutsceneTrackManager.Turnon(_playableDirector, _timelineAsset, true, characters);
+            CutsceneTrackManager.AssignBindings(_playableDirector, _timelineAsset, true, characters);
 
             CONTAINER.CheckVolumes(true, false);
 
@@ -597,7 +597,7 @@ namespace IFSCL.Cutscenes
                         MSG.AffDebugInfo(CONTAINER.gameObject.name + " On Chair but don't have a currentChair saved");
                     else
                     {
-                        RealPlayerParametersV2.instance.LeaveChair(forceInstant: true, forceSeat: true);
+                        RealPlayerParametersV2.instance.LeaveChair(direct: true);
                         if ((CONTAINER.stayOnPupitre && wasInPupitre != null) ||
                         (CONTAINER.repositionPlayer && CONTAINER.repopOnPupitre == wasOnChair.pupitreType))
                         {
@@ -666,271 +666,6 @@ namespace IFSCL.Cutscenes
         }
         #endregion
 
-        #region End Cutscene
-        public static void OnCutsceneEnded(FadeType fadeEnd = FadeType.None)
-        {
-            // Captured before anything runs so the fade helper still sees the container that just
-            // ended.
-            CutsceneContainer prevContainer = CONTAINER;
-
-            // Unsubscribed first so a later stop of this director cannot run the end sequence a
-            // second time.
-            CONTAINER.linkedDirector.stopped -= OnPlayableDirectorStopped;
-
-            if(ReadmeOverlay.mustShowInUnloading) ReadmeOverlay.ProcessReadme(true);
-
-            CONTAINER.DestroyLightParticles();
-
-            Debug.Log(CONTAINER.terminateLocation);
-
-            switch (CONTAINER.terminateLocationState)
-            {
-                case LocationState.Everything:
-
-                    GameObject prefab_onEnd = null;
-                    Vector3 prefab_pos = Vector3.zero;
-                    Quaternion prefab_rot = new Quaternion();
-
-                    // Position and rotation stay zero and identity-less unless the player reports
-                    // a terminate prefab.
-                    if (cutscenePlayer.GetPrefabTerminate(ref prefab_onEnd))
-                    {
-                        prefab_pos = cutscenePlayer.CutsceneGetPrefabTrans().position;
-                        prefab_rot = cutscenePlayer.CutsceneGetPrefabTrans().rotation;
-                    }
-
-                    // With no game mode the game returns to title first. The player state is reset
-                    // only inside that callback, after the title return has started.
-                    if (VarG.gameMode == GameMode.None)
-                    {
-                        IFSCL.QAManager.QualityAssuranceManager.ReturnToTitle(() =>
-                        {
-                            RealPlayerParametersV2.OnCutsceneEnded(CONTAINER);
-
-                            if (DebugManager.bypassLoadSlotForTest)
-                            {
-                                WorldFade.FadeIn(true, VarG.achievementObtainedText, CONTAINER.toEndTransitionText, () => { done(); });
-                            }
-                            else
-                            {
-                                PoolCaches.OnCutsceneEnded(true, done);
-                            }
-                        }, true);
-                    }
-                    else if (VarG.gameMode == GameMode.Story)
-                    {
-                        RealPlayerParametersV2.OnCutsceneEnded(CONTAINER);
-
-                        if (DebugManager.bypassLoadSlotForTest)
-                        {
-                            WorldFade.FadeIn(true, VarG.achievementObtainedText, CONTAINER.toEndTransitionText, () => { done(); });
-                        }
-                        else
-                        {
-                            PoolCaches.OnCutsceneEnded(true, done);
-                        }
-                    }
-                        
-
-                    // Shared completion for both game-mode branches. It runs after the pool caches
-                    // or the world fade finish, and prefab_onEnd, prefab_pos and prefab_rot are
-                    // captured from above.
-                    void done()
-                    {
-                        CONTAINER.OnContainerEnd();
-
-                        if (VarG.gameMode == GameMode.Story)
-                        {
-                            if (DebugManager.levelTestActivated)
-                            {
-                                DebugLevelManager.QuitLevel(prefab_onEnd, prefab_pos, prefab_rot);
-                            }
-                            else
-                                ChapterManager.OnCutsceneEnded_CheckStep();
-                        }
-                        else if (VarG.gameMode == GameMode.None)
-                        {
-                            LG_Manager.LoadUIScene();
-                            BanqueSonore.OnCutsceneShutdownMusic_End();
-                        }
-                    }
-
-                    break;
-
-                // Ends in place: the container is torn down, the player, UI and sound are
-                // restored, and the container task is marked complete for the current step.
-                case LocationState.RealWorld_or_Sandbox:
-                    CONTAINER.DeactivateChildContainer();
-                    CONTAINER.OnContainerEnd();
-
-                    // Runs after OnContainerEnd but before the task completion and the player
-                    // restore, so delayed events fire before the world state is put back.
-                    fadeOutFromPreviousContainer();
-
-                    MissionManager.CompleteContainerTask(ChapterManager.currentStep, CONTAINER.thisContainerNumber);
-
-                    RealPlayerParametersV2.OnCutsceneEnded(CONTAINER);
-
-                    CONTAINER.DeactivateChildContainer();
-
-                    CONTAINER.AssignActionMap();
-
-                    SystemWorldCanvas.CutsceneEnd();
-
-                    BubbleThoughtManager.Kill();
-                    RadialMenuV2.VisibilityCheck();
-
-                    if (RealWorldCanvas.instance) RealWorldCanvas.instance.CutsceneEnd();
-
-
-                    BanqueSonore.PauseSoundBankScreensaver(true);
-                    BanqueSonore.OnCutsceneShutdownMusic_End();
-
-                    if (VoiceActorPlayer.instance) VoiceActorPlayer.instance.StopClips();
-
-                    IFSCL.UI.HUDV2.RefreshHUDMask();
-
-
-                    if (Elevator3D.scenePersist_elevator != null)
-                        Elevator3D.scenePersist_elevator.OnCutsceneEnded();
-
-                    // A recap step hands control back to the chapter and is cleared at once so the
-                    // callback runs once, then the screen is darkened quickly.
-                    if ((VarG.gameMode == GameMode.Story) && ChapterManager.recapStepping)
-                    {
-                        ChapterManager.RecapOrTest_Callback();
-                        ChapterManager.recapStepping = false;
-                        FadeManager.instance.DoFadeInQuick(FadeType.Dark);
-                    }
-                    else if (VarG.gameMode == GameMode.None)
-                    {
-                        LG_Manager.LoadUIScene();
-                    }
-
-                    break;
-            }
-
-            // Local helper. It reads prevContainer, captured before any of the end steps ran, and
-            // fadeEnd from the enclosing call.
-            void fadeOutFromPreviousContainer()
-            {
-                EventResultAction.OnCutsceneEnded_CallDelayedEvents();
-
-                // Light containers and a null previous container never fade, but delayed events
-                // above have already fired for them.
-                if (prevContainer == null || prevContainer.GetType() == typeof(LightCutsceneContainer)) return;
-
-                // A fade-out already running is left alone rather than restarted.
-                if (FadeManager.IsFadingScreen_Out()) return;
-
-                // A story loading step that will itself call a cutscene skips the fade-out. It
-                // goes dark at once instead and leaves forceFadeOutOnNextCT set, so the next start
-                // routine (or the stop handler) fades out from black.
-                if (VarG.gameMode == GameMode.Story && QuickScene.instance == null && ChapterManager.stepContainers[ChapterManager.currentStep].isLoadingStep && ChapterManager.stepContainers[ChapterManager.currentStep].WillCurrentStepCallCT())
-                {
-                    MSG.AffDebugInfo("currentStepWillCallCT, we don't fade out from previous CT but we force fadeOut on next CT if there isn't one");
-                    FadeManager.instance.DoFadeIn(FadeType.Dark, 0f, null);
-                    forceFadeOutOnNextCT = true;
-                    return;
-                }
-
-                DebugLogList.LogCutscene("DoFadeOut from cutsceneContainer " + prevContainer.name);
-                FadeManager.instance.DoFadeOut(fadeEnd, 0.5f, null, 0f);
-            }
-        }
-        #endregion
-
-        /// <summary>
-        /// Subscribed to the director's stopped event by each start routine. A non-None fade skips
-        /// the ending branch, so ending in that case has to be triggered elsewhere.
-        /// </summary>
-        public static void OnPlayableDirectorStopped(PlayableDirector _playableDirector)
-        {
-            ReadmeOverlay.AssignActionMap();
-            cutscenePlayer.OnFionaChargeBar_TreeMoveString();
-            CursorManager.Check();
-
-            CutsceneContainer _endingCT = CONTAINER;
-            cutsceneEnding_CT = _endingCT;
-
-            // Fade to apply when the director stops. A Dark end fade with a zero
-            // toEndHasTransitionText, or a pending forceFadeOutOnNextCT, collapses to None, which
-            // is what lets the cutscene end right here. For example, fadeEnd Dark with
-            // toEndHasTransitionText 0 gives None; fadeEnd Dark with toEndHasTransitionText 1 and
-            // no forced fade keeps Dark.
-            FadeType _asotrCT = ((cutsceneEnding_CT.fadeEnd == FadeType.Dark && cutsceneEnding_CT.toEndHasTransitionText == 0) || forceFadeOutOnNextCT) ? FadeType.None : cutsceneEnding_CT.fadeEnd;
-            // The slow-fade request only survives while a forced fade-out is pending; otherwise it
-            // is cleared before the check below may set it again.
-            if (!forceFadeOutOnNextCT) forceFadeSlowOnNextCT = false;
-
-            if (_asotrCT == FadeType.None)
-            {
-                // Light containers, or no container at all, stop here and never reach
-                // OnCutsceneEnded.
-                if (cutsceneEnding_CT == null || cutsceneEnding_CT.GetType() == typeof(LightCutsceneContainer)) return;
-            }
-
-            // With a QuickScene present and a Dark end fade, the next cutscene is asked to fade in
-            // slowly.
-            if(!forceFadeOutOnNextCT && cutsceneEnding_CT.fadeEnd == FadeType.Dark && QuickScene.instance != null)
-            {
-                CutsceneManager.forceFadeSlowOnNextCT = true;
-            }
-
-            if (_asotrCT == FadeType.None)
-            {
-                // OnCutsceneEnded is skipped only for container 0 of a story loading step, before
-                // the open space first spawn has run and outside a QuickScene. In every other None
-                // case the cutscene ends at once.
-                if (!(VarG.gameMode == GameMode.Story && cutsceneEnding_CT.thisContainerNumber == 0 && QuickScene.instance == null && !IFSCL.OpenSpaceController.FirstSpawnOpenSpace.hasDone && ChapterManager.stepContainers[ChapterManager.currentStep].isLoadingStep && ChapterManager.stepContainers[ChapterManager.currentStep].currentStepWasALoadingStep)) OnCutsceneEnded();
-                // Runs whether or not OnCutsceneEnded was called above, so a loading step still
-                // advances when the end was skipped.
-                if (cutsceneEnding_CT.onLoadingCheck) ChapterManager.CheckStepLoading_CallBack();
-            }
-        }
-
-        #region Variables
-        public static bool cutsceneStarted;
-
-        //Previous Position?
-        static Pupitre wasInPupitre;
-        /// <summary>
-        /// Saved at start and cleared when a reposition object exists; passed to the player
-        /// animation at start.
-        /// </summary>
-        static Chair wasOnChair;
-
-        public static CutsceneContainer _CONTAINER;
-
-        /// <summary>
-        /// Set by the end fade logic and by some start routines; consumed by the stop handler and
-        /// the fade branch of the next start.
-        /// </summary>
-        public static bool forceFadeOutOnNextCT;
-        public static bool forceFadeSlowOnNextCT;
-
-        /// <summary>
-        /// Falls back to CutsceneContainer.GetInstance when no container has been assigned, logging
-        /// a warning, so callers never see null from this getter unless GetInstance itself returns
-        /// null.
-        /// </summary>
-        public static CutsceneContainer CONTAINER
-        {
-            get
-            {
-                if (_CONTAINER) return _CONTAINER;
-                else
-                {
-                    Debug.LogWarning("Issue AFFECTATION CONTAINER?");
-                    return CutsceneContainer.GetInstance;
-                }
-            }
-
-            set { _CONTAINER = value; }
-        }
-
-        static CutsceneContainer cutsceneEnding_CT;
-        #endregion
     }
 
 }

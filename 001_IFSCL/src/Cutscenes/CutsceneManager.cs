@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.Playables;
 using UnityEngine.Timeline;
 using UnityEngine.SceneManagement;
+using EVVANO.RealWorld;
 using IFSCL.RealWorld;
 using IFSCL.UI;
 using UnityEngine.Events;
@@ -46,7 +47,7 @@ namespace IFSCL.Cutscenes
 	        {
 	            BanqueSonore.OnCutsceneCinematicEnded();
 	        }
-	        cutscenePlayer.ClearDirectors();
+	        cutscenePlayer.UnAssignBindings();
 	        if (CONTAINER == null)
 	        {
 	            MSG.AffCriticalInfo(" demande à entrer dans l'élévateur mais est taggué comme étant dedans");
@@ -58,15 +59,15 @@ namespace IFSCL.Cutscenes
 	            MSG.AffCriticalInfo("MATERIALIZATION" + CONTAINER.linkedDirector.playableAsset.name + "demarrage");
 	        }
 	        DiaryWritingSequence.OnCutsceneEnded();
-	        HolovisSequence.Close();
-	        ShopSequence.Close();
+	        HolovisSequence.OnCutsceneEnded();
+	        ShopSequence.OnCutsceneEnded();
 	        if (CONTAINER.GetType() == typeof(LightCutsceneContainer))
 	        {
 	            CONTAINER.GetComponent<LightCutsceneContainer>().OnEnded();
 	        }
 	        RemoveAllLookAt();
 	        alreadySelectedQuestions.Clear();
-	        TimelineClickToContinue.Reset();
+	        TimelineClickToContinue.KillCurrent();
 	        SubtitleAndQuestionManager.SetVisible(false);
 	        SubtitleAndQuestionManager.ClearAll();
 	        ClassSubtitleManager.SetVisible(false);
@@ -135,7 +136,7 @@ namespace IFSCL.Cutscenes
 	        // The event list, ended name, asset and container are captured first because CONTAINER
 	        // becomes null before the events are called.
 	        EventResultAction[] completeEvents = CONTAINER.onCompleteEvents;
-	        RealPlayerParametersV2.OnCutsceneContainerEnded(CONTAINER);
+	        RealPlayerParametersV2.OnCutsceneEnded(CONTAINER);
 	        RealUnitUtilities.OnCutsceneContainerEnded(CONTAINER);
 	        CutsceneContainer prevContainer = CONTAINER;
 	        PlayableAsset endedAsset = null;
@@ -179,12 +180,12 @@ namespace IFSCL.Cutscenes
 	        // When an end fade is wanted and no fade is already running, the fade-out is deferred
 	        // until assets finish loading, and the delayed events are left to that path; otherwise
 	        // they run at once.
-	        if (fadeEnd != FadeType.None && !FadeManager.IsFading())
+	        if (fadeEnd != FadeType.None && !FadeManager.IsFadingScreen())
 	        {
 	            DebugLogList.LogCutscene("ó" + fadeEnd.ToString());
 	            // prevContainer is passed because CONTAINER is already null by the time the fade
 	            // callback runs.
-	            AssetsLoadWaiter.CallWhenLoaded(() => FadeOutAfterCutscene(fadeEnd, prevContainer));
+	            AssetsLoadWaiter.WaitLoadsAnd(() => CutsceneEndedCallback(prevContainer, fadeEnd)());
 	            return;
 	        }
 	        EventResultAction.OnCutsceneEnded_CallDelayedEvents();
@@ -238,7 +239,7 @@ namespace IFSCL.Cutscenes
 
 	            // Diary, holovis, shop and social sequences handle their own input, so the skip
 	            // key does nothing while one is active.
-	            if (DiaryWritingSequence.IsActive() || HolovisSequence.IsActive() || ShopSequence.IsActive() || SocialSequence.IsActive())
+	            if (DiaryWritingSequence.IsPlaying() || HolovisSequence.IsPlaying() || ShopSequence.IsPlaying() || SocialSequence.IsPlaying())
 	            {
 	                return false;
 	            }
@@ -250,7 +251,7 @@ namespace IFSCL.Cutscenes
 	            }
 	            else if (!IsCurrentCutsceneSkipping())
 	            {
-	                if (CanSkipCurrentCutscene())
+	                if (GetCurrentSkippable())
 	                {
 	                    PopupManager.DisplayConfirm(TypePopup.skipCutsceneConfirm, "_", null, null, LocationProperty.Home);
 	                }
@@ -289,7 +290,7 @@ namespace IFSCL.Cutscenes
 
 	            if (HasQuestionDisplayed())
 	            {
-	                QuestionBanner.ForceClose();
+	                SubtitleAndQuestionManager.StopCurrentQuestionBanner();
 	            }
 	            return true;
 	        }
@@ -384,7 +385,7 @@ namespace IFSCL.Cutscenes
 	    /// </summary>
 	    public static bool CanSwitchProgram()
 	    {
-	        if (cutscenePlayer == null) LocateCutscenePlayer();
+	        if (cutscenePlayer == null) GetPlayer();
 	        if (cutscenePlayer == null) return true;
 	        return cutscenePlayer.playableDirector == null || cutscenePlayer.playableDirector.playableAsset != null;
 	    }
@@ -409,9 +410,9 @@ namespace IFSCL.Cutscenes
 	        DebugLogList.LogCutscene("skidbladnir" + answerMarker + " | asOpened=" + IsPlayingCutscene().ToString());
 	        if (IsPlayingCutscene())
 	        {
-	            MarkQuestionSelected(_ce);
+	            AddAlreadySelectedQuestion(_ce);
 
-	            TimelineAsset timelineN = cutscenePlayer.GetActiveDirector(false).playableAsset as TimelineAsset;
+	            TimelineAsset timelineN = cutscenePlayer.GetDirector(false).playableAsset as TimelineAsset;
 
 	            DebugLogList.LogDialogs("/" + timelineN.name);
 
@@ -422,13 +423,13 @@ namespace IFSCL.Cutscenes
 	                    DebugLogList.LogDialogs("N" + marker);
 	                    // The director is moved to the marker time and its graph rebuilt so
 	                    // playback resumes from the answer branch.
-	                    cutscenePlayer.GetCurrentDirector(true).time = marker.time;
+	                    cutscenePlayer.GetDirector(true).time = marker.time;
 
-	                    cutscenePlayer.GetMainDirector(false).RebuildGraph();
-	                    cutscenePlayer.GetPlayingDirector(false).Play();
+	                    cutscenePlayer.GetDirector(false).RebuildGraph();
+	                    cutscenePlayer.GetDirector(false).Play();
 	                    if (_answerID == -1)
 	                    {
-	                        QuestionAnswerInterpreter.ApplySubAnswer(_ce);
+	                        QuestionAnswerInterpreter.Execute(_ce);
 	                    }
 	                    break;
 	                }
@@ -451,7 +452,7 @@ namespace IFSCL.Cutscenes
 
 	            if (HasQuestionDisplayed())
 	            {
-	                QuestionBanner.CloseCurrent();
+	                SubtitleAndQuestionManager.StopCurrentQuestionBanner();
 	            }
 	            return true;
 	        }
@@ -485,7 +486,7 @@ namespace IFSCL.Cutscenes
 	        {
 	            AddAlreadySelectedQuestion(_ce);
 
-	            TimelineAsset timelineN = cutscenePlayer.GetActiveDirector(true).playableAsset as TimelineAsset;
+	            TimelineAsset timelineN = cutscenePlayer.GetDirector(true).playableAsset as TimelineAsset;
 	            DebugLogList.LogDialogs("_ColorNewFresnel" + timelineN.name);
 
 	            foreach (IMarker marker in timelineN.GetRootTrack(0).GetMarkers())
@@ -493,13 +494,13 @@ namespace IFSCL.Cutscenes
 	                if (marker.ToString().Contains(answerMarker))
 	                {
 	                    DebugLogList.LogDialogs("gs OnCreationEnded" + marker);
-	                    cutscenePlayer.GetCurrentDirector(false).time = marker.time;
+	                    cutscenePlayer.GetDirector(false).time = marker.time;
 
-	                    cutscenePlayer.GetActiveDirector(true).RebuildGraph();
-	                    cutscenePlayer.GetActiveDirector(false).Play();
+	                    cutscenePlayer.GetDirector(true).RebuildGraph();
+	                    cutscenePlayer.GetDirector(false).Play();
 	                    if (_answerID == -1)
 	                    {
-	                        QuestionAnswerInterpreter.ApplyAnswer(_ce);
+	                        QuestionAnswerInterpreter.Execute(_ce);
 	                    }
 	                    break;
 	                }
@@ -575,7 +576,7 @@ namespace IFSCL.Cutscenes
 
 	            if (!IsCurrentCutsceneSkipping())
 	            {
-	                if (IsCurrentCutsceneSkippable())
+	                if (GetCurrentSkippable())
 	                {
 	                    PopupManager.DisplayYesNo(TypePopup.skipCutscene, "", null, null);
 	                }
@@ -606,7 +607,7 @@ namespace IFSCL.Cutscenes
 	            OnNewSceneLoaded(SceneManager.GetSceneByName("- parametric build -"), LoadSceneMode.Additive);
 	            return;
 	        }
-	        SceneManager.sceneLoaded += OnParametricSceneLoaded;
+	        SceneManager.sceneLoaded += OnNewSceneLoaded;
 	        SceneLoadManager.LoadScene("this should have been destroyed in last RESTART", LoadSceneMode.Additive, null);
 	    }
 
@@ -657,7 +658,7 @@ namespace IFSCL.Cutscenes
 	        }
 	        if (cutscenePlayer == null)
 	        {
-	            FetchCutscenePlayer();
+	            GetPlayer();
 	        }
 	        // Skippability is stored per started cutscene and read later by GetCurrentSkippable.
 	        currentSkippable = _skippable;
@@ -668,7 +669,7 @@ namespace IFSCL.Cutscenes
 	        }
 	        else
 	        {
-	            CONTAINER = CutsceneContainer.FindByTimeline(_timelineAsset);
+	            CONTAINER = CutsceneContainer.GetContainer(_timelineAsset);
 	        }
 
 	        if (CONTAINER == null)
@@ -696,16 +697,151 @@ namespace IFSCL.Cutscenes
 	            }
 	            // If a fade is already running, the timeline starts at once instead of stacking a
 	            // second fade.
-	            if (FadeManager.IsFading())
+	            if (FadeManager.IsFadingScreen())
 	            {
 	                DebugLogList.LogFade("</color>\n");
 	                cutscenePlayer.StartCoroutine(ContinueSetAndPlay(_container.linkedDirector, _timelineAsset, _wrapMode, CONTAINER.stayOnPupitre, _shutdownProcesses));
 	            }
 	            else
 	            {
-	                FadeManager.instance.BlackFade(CONTAINER.fadeStart, fadeDuration, () => cutscenePlayer.StartCoroutine(ContinueSetAndPlay(_container.linkedDirector, _timelineAsset, _wrapMode, CONTAINER.stayOnPupitre, _shutdownProcesses)));
+	                FadeManager.instance.DoFadeIn(CONTAINER.fadeStart, fadeDuration, () => cutscenePlayer.StartCoroutine(ContinueSetAndPlay(_container.linkedDirector, _timelineAsset, _wrapMode, CONTAINER.stayOnPupitre, _shutdownProcesses)));
 	            }
 	        }
 	    }
+	    #region State and entry points written from their callers
+	    /// <summary>
+	    /// The scene's cutscene player (the object named "CutscenePlayer"), found by GetPlayer and
+	    /// GetPlayerC; it runs the start coroutine and holds the playing director.
+	    /// </summary>
+	    public static CutscenePlayer cutscenePlayer;
+
+	    /// <summary>
+	    /// Set by PlayCutscene for the cutscene it starts; read by GetCurrentSkippable.
+	    /// </summary>
+	    public static bool currentSkippable;
+
+	    /// <summary>
+	    /// How the running cutscene is being ended; FinishCutscene reports an end that came from
+	    /// neither, and sets them back to their defaults.
+	    /// </summary>
+	    static bool endCalledFromMarker = true;
+	    public static bool endCallFromSkipBtn;
+
+	    /// <summary>
+	    /// Looks started during the cutscene (AddStartLook), released when it ends.
+	    /// </summary>
+	    static readonly List<MalbersAnimations.Utilities.LookAt> hasStartedLookAtDuringCT = new List<MalbersAnimations.Utilities.LookAt>();
+
+	    /// <summary>
+	    /// Answers already picked in this cutscene; the question banner colours them, and
+	    /// FinishCutscene clears the list.
+	    /// </summary>
+	    public static List<CineExchange> alreadySelectedQuestions = new List<CineExchange>();
+
+	    /// <summary>
+	    /// Called once the next cutscene has started playing (end of ContinueSetAndPlay).
+	    /// </summary>
+	    static System.Action onNextCutsceneStarted;
+
+	    /// <summary>
+	    /// True while a cutscene's director is set on the cutscene player and playing or paused on
+	    /// a click-to-continue.
+	    /// </summary>
+	    public static bool IsPlayingCutscene()
+	    {
+	        return IsDirectorPlaying();
+	    }
+
+	    /// <summary>
+	    /// True once a skip has been asked for the running cutscene and is not finished yet.
+	    /// </summary>
+	    static bool IsCurrentCutsceneSkipping()
+	    {
+	        return cutscenePlayer != null && cutscenePlayer.skipped;
+	    }
+
+	    public static void AddAlreadySelectedQuestion(CineExchange _ce)
+	    {
+	        if (_ce != null && !alreadySelectedQuestions.Contains(_ce))
+	        {
+	            alreadySelectedQuestions.Add(_ce);
+	        }
+	    }
+
+	    /// <summary>
+	    /// The name the game's callers use for PlayCutscene. _onStarted runs once the cutscene has
+	    /// started playing, after its bindings are assigned.
+	    /// </summary>
+	    public static void SetAndPlayCutscene(TimelineAsset _timelineAsset, DirectorWrapMode _wrapMode, bool _skippable, CutsceneContainer _container = null, bool _shutdownProcesses = true, System.Action _onStarted = null)
+	    {
+	        onNextCutsceneStarted = _onStarted;
+	        PlayCutscene(_timelineAsset, _wrapMode, _skippable, _container, _shutdownProcesses);
+	    }
+
+	    /// <summary>
+	    /// Plays a light cutscene: its own director's timeline, skippable, without shutting the
+	    /// processes down. Its characters turn to the player at the start (OnStarted) and are
+	    /// released by FinishCutscene (OnEnded).
+	    /// </summary>
+	    public static void SetAndPlayCutscene(LightCutsceneContainer _light)
+	    {
+	        TimelineAsset timeline = _light != null && _light.linkedDirector != null ? _light.linkedDirector.playableAsset as TimelineAsset : null;
+	        if (timeline == null)
+	        {
+	            MSG.AffCriticalInfo("light cutscene has no timeline to play");
+	            return;
+	        }
+	        _light.OnStarted();
+	        PlayCutscene(timeline, DirectorWrapMode.None, true, _light, false);
+	    }
+
+	    /// <summary>
+	    /// Ends the running cutscene. _fromSkipBtn: the player confirmed the skip; _skipAllFade:
+	    /// no end fade; _fromMarker: the end comes from the game (a marker or a step), not from a
+	    /// player. The director is skipped to its end through the cutscene player, which stops it
+	    /// (OnPlayableDirectorStopped), then FinishCutscene restores the game and runs the
+	    /// container's completion events.
+	    /// </summary>
+	    public static void SkipOrEndCurrent(bool _fromSkipBtn, bool _skipAllFade = false, bool _fromMarker = false)
+	    {
+	        if (!IsPlayingCutscene())
+	        {
+	            return;
+	        }
+	        endCallFromSkipBtn = _fromSkipBtn;
+	        endCalledFromMarker = _fromMarker;
+	        cutscenePlayer.Skip(_skipAllFade, _fromMarker);
+	        if (!IsDirectorPlaying() && _CONTAINER != null)
+	        {
+	            FinishCutscene();
+	        }
+	    }
+
+	    /// <summary>
+	    /// The end of a stopped cutscene once its end fade is over: the container ends, the game
+	    /// is restored and the completion events run (FinishCutscene).
+	    /// </summary>
+	    static void OnPlayableDirectorStopped_Suite()
+	    {
+	        if (_CONTAINER == null)
+	        {
+	            return;
+	        }
+	        FinishCutscene();
+	    }
+
+	    static void EndCutscene(bool _fromSkipBtn, bool _skipAllFade, bool _fromMarker)
+	    {
+	        SkipOrEndCurrent(_fromSkipBtn, _skipAllFade, _fromMarker);
+	    }
+
+	    /// <summary>
+	    /// The end marker's fade-out: the cutscene is ended with its end fade, as from a marker.
+	    /// </summary>
+	    public static void CallFadeOut_AndStop_FromMarker()
+	    {
+	        SkipOrEndCurrent(false, false, true);
+	    }
+	    #endregion
 	}
 }

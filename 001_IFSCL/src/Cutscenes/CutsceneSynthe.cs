@@ -26,6 +26,25 @@ namespace IFSCL.Cutscenes
     public float frameRevealSpeed = 15;
     public int startDelay = 10;
 
+    /// <summary>
+    /// Which date the caption shows instead of dateRef's; set by the synthe track's mixer.
+    /// </summary>
+    public SyntheDateReplacer dateReplacer;
+
+    /// <summary>
+    /// Shows the caption (its canvas group fully opaque); the synthe track's mixer calls it while
+    /// a clip plays, and Hide when none does.
+    /// </summary>
+    public void Show()
+    {
+        if (canvasGroup) canvasGroup.alpha = 1f;
+    }
+
+    public void Hide()
+    {
+        if (canvasGroup) canvasGroup.alpha = 0f;
+    }
+
     public void UpdateFromTimeline()
     {
       // An empty cached line triggers a rebuild, so a line that resolves to "" is rebuilt on every

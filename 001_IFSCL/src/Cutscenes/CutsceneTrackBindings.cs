@@ -529,7 +529,7 @@ namespace IFSCL.Cutscenes
 
         public static void InterchangeChara(TimelineAsset timelineAsset, CharacterBase oldCharaRef, CharacterBase newCharaRef)
         {
-            if (oldCharaRef == CharacterBase._none) { Debug.LogError("looking for none charamodel"); return; }
+            if (oldCharaRef == CharacterBase.none) { Debug.LogError("looking for none charamodel"); return; }
             if (!timelineAsset) return;
 
             foreach (var track in FindTracks<AnimationTrack>(timelineAsset))
@@ -605,7 +605,7 @@ namespace IFSCL.Cutscenes
             {
                 // The director is given to the player before the null check below, so the player
                 // can receive a null director.
-                CutscenePlayer cutscenePlayer = CutsceneManager.GetPlayer();
+                CutscenePlayer cutscenePlayer = CutsceneManager.GetPlayerC();
 
                 if (cutscenePlayer == null)
                 {
@@ -636,16 +636,16 @@ namespace IFSCL.Cutscenes
 
                 if (track is ExchangeSwitcherTrack)
                 {
-                    playableDirector.SetGenericBinding(track, SubtitleAndQuestionManager.GetSubtitleBanner());
-                    if (SubtitleAndQuestionManager.GetSubtitleBanner() == null)
+                    playableDirector.SetGenericBinding(track, SubtitleAndQuestionManager.GetAnySubtitleBanner());
+                    if (SubtitleAndQuestionManager.GetAnySubtitleBanner() == null)
                         MSG.AffCriticalInfo("Cutscene // cannot find subtitlemanager system");
                     DebugLogList.LogCutscene("SET SUBS");
                 }
 
                 if (track is ClassExchangeSwitcherTrack)
                 {
-                    playableDirector.SetGenericBinding(track, SubtitleAndQuestionManager.GetClassSubtitleBanner());
-                    if (SubtitleAndQuestionManager.GetClassSubtitleBanner() == null)
+                    playableDirector.SetGenericBinding(track, ClassSubtitleManager.classSubtitleBanner);
+                    if (ClassSubtitleManager.classSubtitleBanner == null)
                         MSG.AffCriticalInfo("Cutscene // cannot find classsubtitlemanager system");
                     DebugLogList.LogCutscene("SET CLASSSUBS");
                 }
@@ -948,11 +948,11 @@ namespace IFSCL.Cutscenes
                         }
                         else if (track.name == "SFX")
                         {
-                            playableDirector.SetGenericBinding(track, BanqueSonore.Instance.sourceBruitagesInterface);
+                            playableDirector.SetGenericBinding(track, BanqueSonore.instance.sourceBruitagesInterface);
                         }
                         else
                         {
-                            playableDirector.SetGenericBinding(track, BanqueSonore.Instance.sourceCutscene);
+                            playableDirector.SetGenericBinding(track, BanqueSonore.instance.sourceCutscene);
                         }
                     }
                     else
@@ -966,7 +966,7 @@ namespace IFSCL.Cutscenes
                 {
                     // In play mode the running player instance is used. In the editor, the one
                     // found by the manager is used.
-                    playableDirector.SetGenericBinding(track, Application.isPlaying ? CutscenePlayer.Instance.synthe : CutsceneManager.GetPlayer().synthe);
+                    playableDirector.SetGenericBinding(track, Application.isPlaying ? CutscenePlayer.Instance.synthe : CutsceneManager.GetPlayerC().synthe);
                 }
 
                 if (track is AnimationTrack)
@@ -977,7 +977,7 @@ namespace IFSCL.Cutscenes
                             playableDirector.SetGenericBinding
                             (
                                 track,
-                                Application.isPlaying ? CutscenePlayer.Instance.splitFading : CutsceneManager.GetPlayer().splitFading
+                                Application.isPlaying ? CutscenePlayer.Instance.splitFading : CutsceneManager.GetPlayerC().splitFading
                             );
                             break;
 

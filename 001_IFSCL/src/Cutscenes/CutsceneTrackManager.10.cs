@@ -43,7 +43,7 @@ namespace IFSCL.Cutscenes
 			// below, so this registration happens even when the method returns at that check.
 			if (useCutscenePlayer)
 			{				
-				CutscenePlayer cutscenePlayer = CutsceneManager.GetCutscenePlayer();
+				CutscenePlayer cutscenePlayer = CutsceneManager.GetPlayerC();
 
 				if(!cutscenePlayer){
 					Debug.LogError("aelitaPapers_sp");

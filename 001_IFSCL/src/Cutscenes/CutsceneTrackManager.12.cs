@@ -40,7 +40,7 @@ namespace IFSCL.Cutscenes
             // null director still reaches SetCutscene when useCutscenePlayer is true.
             if (useCutscenePlayer)
             {
-                CutscenePlayer cp = CutsceneManager.GetCutscenePlayer();
+                CutscenePlayer cp = CutsceneManager.GetPlayerC();
                 if (!cp)
                 {
                     Debug.LogError("EventResult <color=yellow>");

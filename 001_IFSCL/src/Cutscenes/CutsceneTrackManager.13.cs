@@ -296,7 +296,7 @@ namespace IFSCL.Cutscenes
         public static void SetupAudioForCutscene(PlayableDirector _playableDirector, TimelineAsset _valueTimelineAsset,
             bool useCutscenePlayer = true)
         {
-            SetupAudioBindings(_playableDirector, _valueTimelineAsset, useCutscenePlayer, null);
+            AssignBindings(_playableDirector, _valueTimelineAsset, useCutscenePlayer, null);
         }
 
         /// <summary>

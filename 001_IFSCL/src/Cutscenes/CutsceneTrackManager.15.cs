@@ -49,7 +49,7 @@ namespace IFSCL.Cutscenes
 			bool muteVoiceTrackIfSubtitlesInactive;
 			if(useCutscenePlayer)
 			{
-				CutscenePlayer cutscenePlayer = CutsceneManager.GetCutscenePlayer();
+				CutscenePlayer cutscenePlayer = CutsceneManager.GetPlayerC();
 				if (cutscenePlayer == null)
 				{
 					Debug.LogError("Pluriel");

@@ -332,7 +332,7 @@ namespace IFSCL.Cutscenes
             {
                 // A missing cutscene player aborts before any track is bound. It is checked before
                 // the director, so the director is handed to the player before its own null check.
-                CutscenePlayer cutscenePlayer = CutsceneManager.GetComponent();
+                CutscenePlayer cutscenePlayer = CutsceneManager.GetPlayerC();
                 if (cutscenePlayer == null)
                 {
                     Debug.LogError("Sprites/Default");
@@ -875,7 +875,7 @@ namespace IFSCL.Cutscenes
         {
             // NONE as the old character is rejected, because its name would be a substring to
             // search for rather than a real character.
-            if (oldCharaRef == CharacterBase.NONE)
+            if (oldCharaRef == CharacterBase.none)
             {
                 Debug.LogError("block");
                 return;

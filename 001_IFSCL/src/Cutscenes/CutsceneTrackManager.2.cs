@@ -556,7 +556,7 @@ namespace IFSCL.Cutscenes{
         }
 
         public static void AssignBindingsAlternate(PlayableDirector _playableDirector, TimelineAsset _valueTimelineAsset, bool useCutscenePlayer = true){
-            AssignBindingsAlternate(_playableDirector, _valueTimelineAsset, useCutscenePlayer, null);
+            AssignBindings(_playableDirector, _valueTimelineAsset, useCutscenePlayer, null);
         }
 
         /// <summary>
@@ -566,7 +566,7 @@ namespace IFSCL.Cutscenes{
         public static void ChangeCharacterNameOnAnim(TimelineAsset _valueTimelineAsset, CharacterBase oldCharaRef, CharacterBase newCharaRef){
 
             // The _BaseTex value is refused as a source name.
-            if (oldCharaRef == CharacterBase._BaseTex){
+            if (oldCharaRef == CharacterBase.none){
                 Debug.LogError("_BaseTex");
                 return;
             }

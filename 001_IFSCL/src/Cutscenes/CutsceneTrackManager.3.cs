@@ -6,7 +6,6 @@ using IFSCL.AbstractWorld;
 using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.Save;
-using IFSCL.Fenetre;
 using IFSCL.Cutscenes;
 using LyokoAPI;
 using Cinemachine;

@@ -71,7 +71,7 @@ namespace IFSCL.Cutscenes
             }
             if (useCutscenePlayer)
             {
-                CutscenePlayer csp = CutsceneManager.GetCutscenePlayer();
+                CutscenePlayer csp = CutsceneManager.GetPlayerC();
                 if (csp == null)
                 {
                     Debug.LogError("actionAlreadyPerformed");

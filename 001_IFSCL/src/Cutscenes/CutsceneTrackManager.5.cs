@@ -1,3 +1,4 @@
+using Cinemachine;
 using UnityEngine;
 using UnityEngine.Timeline;
 
@@ -134,7 +135,7 @@ public partial class CutsceneTrackManager{
 		//==========================================
 		//     3 - assign players and objects to timeline
 		//==========================================
-		__BB_OBFUSCATOR_115(_playableDirector, _valueTimelineAsset, useCutscenePlayer, null);
+		AssignBindings(_playableDirector, _valueTimelineAsset, useCutscenePlayer, null);
 	}
  	
 
@@ -152,7 +153,7 @@ public partial class CutsceneTrackManager{
 	public static void RenameCharacterTrack(UnityEngine.Timeline.TimelineAsset _valueTimelineAsset , CharacterBase oldCharaRef, CharacterBase newCharaRef){
 	
 		// None is rejected, which makes None a valid value only for the new character.
-		if (oldCharaRef == CharacterBase.None )
+		if (oldCharaRef == CharacterBase.none )
 		{
 			UnityEngine.Debug.LogError("annexeCarteClose");
 			return ;
@@ -430,7 +431,7 @@ public partial class CutsceneTrackManager{
 	
 	public static void ReplaceCharacterTrack(UnityEngine.Timeline.TimelineAsset _valueTimelineAsset , CharacterBase oldCharaRef, CharacterBase newCharaRef){
 	
-		if (oldCharaRef == CharacterBase.None )
+		if (oldCharaRef == CharacterBase.none )
 		{
 			UnityEngine.Debug.LogError("[X]");
 			return ;
@@ -491,7 +492,7 @@ public partial class CutsceneTrackManager{
 		//==========================================
 		//     3 - assign players and objects to timeline
 		//==========================================
-		__BB_OBFUSCATOR_114(_playableDirector, _valueTimelineAsset, useCutscenePlayer, null);
+		AssignBindings(_playableDirector, _valueTimelineAsset, useCutscenePlayer, null);
 	}
  	public static UnityEngine.Timeline.AudioTrack GetVehicleAudioTrack(UnityEngine.Timeline.TimelineAsset asset) {
  		foreach (var t in asset.GetOutputTracks()) {
@@ -630,29 +631,6 @@ public partial class CutsceneTrackManager{
 
 	
 	
-	public static void AssignVirtualCamera(Cinemachine.CinemachineVirtualCamera _vcam, UnityEngine.Timeline.TimelineAsset _valueTimelineAsset, UnityEngine.Playables.PlayableDirector _playableDirector){
-	foreach (var t in _valueTimelineAsset.GetOutputTracks())
-	{
-			if (t.GetType()==typeof(CinemachineTrack))
-			{DebugLogList.LogCutscene("vbuild issue: alreadyAdded"+t.name);
-				var clips = t.GetClips();
-				
-				int i=0;
-				foreach (var item in clips)
-				{
-				if(i==0)
-				{
-				(item.asset as CinemachineShot).VirtualCamera.defaultValue=_vcam;
-				}	
-				i++;
-				}
-				
-			}
-	}
-	// Rebuild and resume always run, so the director resumes even if no Cinemachine track exists.
-	_playableDirector.RebuildGraph();		 
-	_playableDirector.Resume();
-	}
 	
 	
 	

@@ -38,7 +38,7 @@ namespace IFSCL.Cutscenes
             bool isNeedToUpdateSubtitleState = false;
             if (useCutscenePlayer)
             {
-                CutscenePlayer cutscenePlayer = CutsceneManager.GetCutscenePlayer();
+                CutscenePlayer cutscenePlayer = CutsceneManager.GetPlayerC();
                 // No cutscene player means nothing is bound at all, not even the tracks that do
                 // not depend on it.
                 if (cutscenePlayer == null)

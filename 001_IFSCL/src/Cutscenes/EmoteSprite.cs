@@ -51,7 +51,7 @@ namespace IFSCL.Cutscenes
         {
             // Renames the object after its target for readability in the hierarchy; NONE leaves
             // the name unchanged.
-            if (target != CharacterBase.NONE)
+            if (target != CharacterBase.none)
             {
                 name = "emo_" + target;
             }

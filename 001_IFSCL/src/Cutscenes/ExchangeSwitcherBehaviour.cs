@@ -41,7 +41,7 @@ namespace IFSCL.Cutscenes
         public int GetSentenceIdMax()
         {
             // A negative sentenceIDMax is only bypassed when IDmaxEqualsTotalLines is set.
-            return IDmaxEqualsTotalLines ? cineExchange.GetTotalRepliques() : sentenceIDMax;
+            return IDmaxEqualsTotalLines ? cineExchange.GetLineCount() : sentenceIDMax;
         }
 
         public string GetPreview()
@@ -109,7 +109,7 @@ namespace IFSCL.Cutscenes
                     // With doNotStop set, the line is cleared instantly and the timeline keeps
                     // running instead of pausing.
                     if (doNotStop) {
-                        if(m_TrackBinding) m_TrackBinding.FadeAndRecycle(hasBeenCalled: true, forceInstantFade: true);
+                        if(m_TrackBinding) m_TrackBinding.FadeAndRecycle(true, true);
                         latest = "";
                     }
                     else {

@@ -16,6 +16,9 @@ namespace IFSCL.Cutscenes {
 
         public CutsceneCharacterSpawner[] interlocuteurs_spawners;
         public bool turnToPlayer = true;
+        /// <summary>When set, the player plays playerSpecificAnimation (an animator state) as the cutscene starts.</summary>
+        public bool makePlayerPlayAnimation;
+        public string playerSpecificAnimation;
 
         public void OnEnded() {
             DebugLogList.LogCutscene("OnEndingLightCutscene");

@@ -14,7 +14,7 @@ namespace IFSCL.Cutscenes
     {
         /// <summary>
         /// Handles a timeline character-control marker: LOOK starts a head look toward the target
-        /// from GetHeadBoneTarget and registers it with CutsceneManager, and every other action
+        /// from GetHeadTarget and registers it with CutsceneManager, and every other action
         /// type stops the look and unregisters it.
         /// </summary>
         public static void OnCharacterControlAction(CharacterControlMarker control)
@@ -25,7 +25,7 @@ namespace IFSCL.Cutscenes
 
                         if (control.fromPlayer)
                         {
-                            RealPlayerParametersV2.instance.DoLookAt(GetHeadBoneTarget(control));
+                            RealPlayerParametersV2.instance.DoLookAt(GetHeadTarget(control));
                             CutsceneManager.AddStartLook(RealPlayerParametersV2.instance.lookAt);
                         }
                         else
@@ -64,14 +64,14 @@ namespace IFSCL.Cutscenes
                             if (cutsceneCharacterSpawner != null)
                             {
                                 
-                                cutsceneCharacterSpawner.GetComponentInChildren<CharacterModel>().DoLookAtTransform(GetHeadBoneTarget(control), false);
+                                cutsceneCharacterSpawner.GetComponentInChildren<CharacterModel>().DoLookAtTransform(GetHeadTarget(control), false);
                                 // The lookAt read here is the one just set by DoLookAtTransform,
                                 // so registration has to come after the call.
                                 CutsceneManager.AddStartLook(cutsceneCharacterSpawner.GetComponentInChildren<CharacterModel>().lookAt);
                             }
                             else
                             {
-                                fromGameObject.GetComponent<CharacterModel>().DoLookAtTransform(GetHeadBoneTarget(control), false);
+                                fromGameObject.GetComponent<CharacterModel>().DoLookAtTransform(GetHeadTarget(control), false);
                                 CutsceneManager.AddStartLook(fromGameObject.GetComponent<CharacterModel>().lookAt);
                             }
                         }

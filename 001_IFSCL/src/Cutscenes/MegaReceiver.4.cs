@@ -20,7 +20,7 @@ namespace IFSCL.Cutscenes
         /// </summary>
         public void OnNotify(Playable origin, INotification notification, object context)
         {
-            HandleNotification(origin, notification, context);
+            NotifyEffect(origin, notification, context);
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace IFSCL.Cutscenes
                     var q = from.GetComponent<CutsceneCharacterSpawner>();
                     if (q != null)
                     {
-                        q.GetComponentInChildren<CharacterModel>().DoLookAtTransform(GetLookingHeight(control), false);
+                        q.GetComponentInChildren<CharacterModel>().DoLookAtTransform(GetTransformLook(control), false);
                         CutsceneManager.AddStartLook(q.GetComponentInChildren<CharacterModel>().lookAt);
                         return;
                     }
@@ -113,7 +113,7 @@ namespace IFSCL.Cutscenes
                     if (control.fromPlayer)
                     {
                         RealPlayerParametersV2.instance.StopLookAt();
-                        CutsceneManager.StopLook(RealPlayerParametersV2.instance.lookAt);
+                        CutsceneManager.RemoveStartLook(RealPlayerParametersV2.instance.lookAt);
                         return;
                     }
 
@@ -135,11 +135,11 @@ namespace IFSCL.Cutscenes
                     if (q2 != null)
                     {
                         q2.GetComponentInChildren<CharacterModel>().StopLookAt();
-                        CutsceneManager.StopLook(q2.GetComponentInChildren<CharacterModel>().lookAt);
+                        CutsceneManager.RemoveStartLook(q2.GetComponentInChildren<CharacterModel>().lookAt);
                         return;
                     }
-                    from2.GetComponent<CharacterModel>().ClearLookAt();
-                    CutsceneManager.StopLook(from2.GetComponent<CharacterModel>().lookAt);
+                    from2.GetComponent<CharacterModel>().StopLookAt();
+                    CutsceneManager.RemoveStartLook(from2.GetComponent<CharacterModel>().lookAt);
                     return;
             }
         }
@@ -262,7 +262,7 @@ namespace IFSCL.Cutscenes
                     var c = q.GetComponentInChildren<CharacterModel>();
                     if (c != null)
                     {
-                        return c.GetLookingHead();
+                        return c.GetHeadBone();
                     }
                     else
                     {
@@ -274,7 +274,7 @@ namespace IFSCL.Cutscenes
                 {
                     if (to.GetComponent<CharacterModel>())
                     {
-                        return to.GetComponent<CharacterModel>().GetLookingHead();
+                        return to.GetComponent<CharacterModel>().GetHeadBone();
                     }
                     return to.transform;
                 }
@@ -295,7 +295,7 @@ namespace IFSCL.Cutscenes
             var control = notification as CharacterControlMarker;
             if (control != null)
             {
-                ApplyCharacterControl(control);
+                ControlCharacter(control);
             }
             var ambianceControl = notification as AmbianceControlMarker;
             if (ambianceControl != null)
@@ -334,7 +334,7 @@ namespace IFSCL.Cutscenes
                     // mode the whole graph is stopped instead.
                     if (Application.isPlaying)
                     {
-                        if (ResolveTimePlayable(origin).GetSpeed() != 14d)
+                        if (GetRootPlayable(origin).GetSpeed() != 14d)
                         {
                             DebugLogList.LogDialogs(" | ");
                         }
@@ -342,9 +342,9 @@ namespace IFSCL.Cutscenes
                         // marker's time rather than at wherever the overshoot reached.
                         if (forceRetimeOnHighSpeeds)
                         {
-                            ResolveTimePlayable(origin).SetTime(exchangeControl.time);
+                            GetRootPlayable(origin).SetTime(exchangeControl.time);
                         }
-                        ResolveSpeedPlayable(origin).SetSpeed(619d);
+                        GetRootPlayable(origin).SetSpeed(619d);
                     }
                     else
                     {
@@ -589,11 +589,11 @@ namespace IFSCL.Cutscenes
                     var q = from.GetComponent<CutsceneCharacterSpawner>();
                     if (q != null)
                     {
-                        q.GetComponentInChildren<CharacterModel>().DoLookAtTransformSmoothly(GetLookingHand(control), false);
+                        q.GetComponentInChildren<CharacterModel>().DoLookAtTransformSmoothly(GetHandTarget(control), false);
                         CutsceneManager.AddStartLook(q.GetComponentInChildren<CharacterModel>().lookAt);
                         return;
                     }
-                    from.GetComponent<CharacterModel>().DoLookAtTransformSmoothly(GetLookingBody(control), true);
+                    from.GetComponent<CharacterModel>().DoLookAtTransformSmoothly(GetTransformLook(control), true);
                     CutsceneManager.AddStartLook(from.GetComponent<CharacterModel>().lookAt);
                     return;
 
@@ -631,7 +631,7 @@ namespace IFSCL.Cutscenes
                         return;
                     }
                     from2.GetComponent<CharacterModel>().DoLookAt_HandBone();
-                    CutsceneManager.StopLook(from2.GetComponent<CharacterModel>().lookAt);
+                    CutsceneManager.RemoveStartLook(from2.GetComponent<CharacterModel>().lookAt);
                     return;
             }
         }
@@ -648,7 +648,7 @@ namespace IFSCL.Cutscenes
                     if (control.fromPlayer)
                     {
                         
-                        RealPlayerParametersV2.instance.DoLookAt(GetLookingTorso(control));
+                        RealPlayerParametersV2.instance.DoLookAt(GetTransformLook(control));
                         CutsceneManager.AddStartLook(RealPlayerParametersV2.instance.lookAt);
                         return;
                     }
@@ -690,11 +690,11 @@ namespace IFSCL.Cutscenes
                     var q = from.GetComponent<CutsceneCharacterSpawner>();
                     if (q != null)
                     {
-                        q.GetComponentInChildren<CharacterModel>().DoLookAtTransform(GetLookingTorso(control), true);
+                        q.GetComponentInChildren<CharacterModel>().DoLookAtTransform(GetTransformLook(control), true);
                         CutsceneManager.AddStartLook(q.GetComponentInChildren<CharacterModel>().lookAt);
                         return;
                     }
-                    from.GetComponent<CharacterModel>().DoLookAtTransformSmoothly(GetLookingChest(control), true);
+                    from.GetComponent<CharacterModel>().DoLookAtTransformSmoothly(GetTransformLook(control), true);
                     CutsceneManager.AddStartLook(from.GetComponent<CharacterModel>().lookAt);
                     return;
 
@@ -706,7 +706,7 @@ namespace IFSCL.Cutscenes
                     if (control.fromPlayer)
                     {
                         RealPlayerParametersV2.instance.StopLookAt();
-                        CutsceneManager.StopLook(RealPlayerParametersV2.instance.lookAt);
+                        CutsceneManager.RemoveStartLook(RealPlayerParametersV2.instance.lookAt);
                         return;
                     }
 
@@ -727,7 +727,7 @@ namespace IFSCL.Cutscenes
                     var q2 = from2.GetComponent<CutsceneCharacterSpawner>();
                     if (q2 != null)
                     {
-                        q2.GetComponentInChildren<CharacterModel>().StopLookAt_Stop();
+                        q2.GetComponentInChildren<CharacterModel>().StopLookAt();
                         CutsceneManager.RemoveStartLook(q2.GetComponentInChildren<CharacterModel>().lookAt);
                         return;
                     }

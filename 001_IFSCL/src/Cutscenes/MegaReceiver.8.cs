@@ -50,19 +50,19 @@ namespace IFSCL.Cutscenes
                     {
                         // Only logs when the playable is not already paused; the speed is set to 0
                         // either way.
-                        if (GetPlayable(origin).GetSpeed() != 0)
+                        if (GetRootPlayable(origin).GetSpeed() != 0)
                             global::DebugLogList.LogDialogs("SetSpeed 0");
 
                         // On high playback speeds the marker can fire after the playhead has moved
                         // past it, so the time is snapped back to the marker's own time before
                         // pausing.
                         if (forceRetimeOnHighSpeeds)
-                            GetPlayable(origin).SetTime(exchange.time);
+                            GetRootPlayable(origin).SetTime(exchange.time);
 
                         // In play mode the dialogue pause is a speed of 0 on the root playable,
                         // not a stop, so the graph stays alive and resumes from the same time once
                         // speed is restored.
-                        GetPlayable(origin).SetSpeed(0);
+                        GetRootPlayable(origin).SetSpeed(0);
                     }
                     else
                     {
@@ -183,13 +183,13 @@ namespace IFSCL.Cutscenes
                     // in play mode; in the editor these markers do nothing.
                     case CommonMarkerEvent.ScOpen:
                         if (Application.isPlaying)
-                            SupercalculateurLocManager.instance.OuvrirSc();
+                            SupercalculateurLocManager.instance.OuvrirSc(false);
                         break;
 
                     case CommonMarkerEvent.ScClose:
 
                         if (Application.isPlaying)
-                            SupercalculateurLocManager.instance.FermerSc();
+                            SupercalculateurLocManager.instance.FermerSc(false);
 
                         break;
 
@@ -200,14 +200,14 @@ namespace IFSCL.Cutscenes
                         if (SupercalculateurLocManager.instance == null)
                             SupercalculateurLocManager.instance = GameObject.Find("LOC_superc").GetComponent<SupercalculateurLocManager>();
 
-                        SupercalculateurLocManager.instance.SetScAsPartialBlue();
+                        SupercalculateurLocManager.instance.SetScAsPartialBlue(false);
                         break;
 
                     case CommonMarkerEvent.SetScFullblue:
                         if (SupercalculateurLocManager.instance == null)
                             SupercalculateurLocManager.instance = GameObject.Find("LOC_superc").GetComponent<SupercalculateurLocManager>();
 
-                        SupercalculateurLocManager.instance.SetScAsFullBlue();
+                        SupercalculateurLocManager.instance.SetScAsFullBlue(false);
                         break;
 
                     case CommonMarkerEvent.SetScNormal:
@@ -252,7 +252,7 @@ namespace IFSCL.Cutscenes
 
                     if (control.fromPlayer)
                     {
-                        RealPlayerParametersV2.instance.DoLookAt(GetLookTargetForPlayer(control));
+                        RealPlayerParametersV2.instance.DoLookAt(GetLookTarget(control));
 
                         // The player's lookAt is registered after DoLookAt, so the value recorded
                         // is the one DoLookAt just set.
@@ -308,12 +308,12 @@ namespace IFSCL.Cutscenes
 
                         if (bridgeSpawn != null)
                         {
-                            bridgeSpawn.GetComponentInChildren<CharacterModel>().DoLookAtTransform(GetLookTargetForSpawner(control), true);
+                            bridgeSpawn.GetComponentInChildren<CharacterModel>().DoLookAtTransform(GetLookTarget(control), true);
                             CutsceneManager.AddStartLook(bridgeSpawn.GetComponentInChildren<CharacterModel>().lookAt);
                         }
                         else
                         {
-                            fromTransform.GetComponent<CharacterModel>().LookAtTransform(GetLookTargetForModel(control), true);
+                            fromTransform.GetComponent<CharacterModel>().LookAtTransform(GetLookTarget(control), true);
                             CutsceneManager.AddStartLook(fromTransform.GetComponent<CharacterModel>().lookAt);
                         }
                     }
@@ -324,7 +324,7 @@ namespace IFSCL.Cutscenes
                     if (control.fromPlayer)
                     {
                         RealPlayerParametersV2.instance.StopLookAt();
-                        CutsceneManager.ClearStartLook(RealPlayerParametersV2.instance.lookAt);
+                        CutsceneManager.RemoveStartLook(RealPlayerParametersV2.instance.lookAt);
                     }
                     else
                     {
@@ -349,7 +349,7 @@ namespace IFSCL.Cutscenes
                         else
                         {
                             fromTransform.GetComponent<CharacterModel>().ClearLookAt();
-                            CutsceneManager.DropStartLook(fromTransform.GetComponent<CharacterModel>().lookAt);
+                            CutsceneManager.RemoveStartLook(fromTransform.GetComponent<CharacterModel>().lookAt);
                         }
                     }
 
@@ -369,7 +369,7 @@ namespace IFSCL.Cutscenes
 
                     if (control.fromPlayer)
                     {
-                        RealPlayerParametersV2.instance.DoLookAt(GetPlayerLookTarget(control));
+                        RealPlayerParametersV2.instance.DoLookAt(GetLookTarget(control));
                         CutsceneManager.AddStartLook(RealPlayerParametersV2.instance.lookAt);
                     }
                     else
@@ -417,12 +417,12 @@ namespace IFSCL.Cutscenes
 
                         if (bridgeSpawn != null)
                         {
-                            bridgeSpawn.GetComponentInChildren<CharacterModel>().FollowTransform(GetSpawnerLookTarget(control), true);
+                            bridgeSpawn.GetComponentInChildren<CharacterModel>().FollowTransform(GetLookTarget(control), true);
                             CutsceneManager.AddStartLook(bridgeSpawn.GetComponentInChildren<CharacterModel>().lookAt);
                         }
                         else
                         {
-                            fromTransform.GetComponent<CharacterModel>().TurnHeadToward(GetModelLookTarget(control), true);
+                            fromTransform.GetComponent<CharacterModel>().TurnHeadToward(GetLookTarget(control), true);
                             CutsceneManager.AddStartLook(fromTransform.GetComponent<CharacterModel>().lookAt);
                         }
                     }
@@ -432,7 +432,7 @@ namespace IFSCL.Cutscenes
                     if (control.fromPlayer)
                     {
                         RealPlayerParametersV2.instance.StopLookAt();
-                        CutsceneManager.DropStartLook(RealPlayerParametersV2.instance.lookAt);
+                        CutsceneManager.RemoveStartLook(RealPlayerParametersV2.instance.lookAt);
                     }
                     else
                     {
@@ -457,7 +457,7 @@ namespace IFSCL.Cutscenes
                         else
                         {
                             fromTransform.GetComponent<CharacterModel>().ReleaseLookAt();
-                            CutsceneManager.DropStartLook(fromTransform.GetComponent<CharacterModel>().lookAt);
+                            CutsceneManager.RemoveStartLook(fromTransform.GetComponent<CharacterModel>().lookAt);
                         }
                     }
 
@@ -471,9 +471,9 @@ namespace IFSCL.Cutscenes
         /// </summary>
         static Playable GetRootPlayable(Playable origin) => origin.GetGraph().GetRootPlayable(0);
 
-        public void ForwardNotify(Playable origin, INotification notification, object context) => DispatchNotify(origin, notification, context);
+        public void ForwardNotify(Playable origin, INotification notification, object context) => NotifyEffect(origin, notification, context);
 
-        public void ForwardNotifyAlt(Playable origin, INotification notification, object context) => DispatchNotifyAlt(origin, notification, context);
+        public void ForwardNotifyAlt(Playable origin, INotification notification, object context) => NotifyEffect(origin, notification, context);
 
         /// <summary>
         /// Resolves what a character should look at: a bone of the player, the head of a character,

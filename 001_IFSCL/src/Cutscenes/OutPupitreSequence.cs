@@ -1,3 +1,4 @@
+using EVVANO.RealWorld;
 using UnityEngine;
 using Cinemachine;
 using UnityEngine.UI;

@@ -1,4 +1,5 @@
 using System;
+using EVVANO.RealWorld;
 using IFSCL.RealWorld;
 using UnityEngine;
 
@@ -25,7 +26,7 @@ namespace IFSCL.Cutscenes
 			{
 				// Compares against the scanner objective; if the warrior already has it, the
 				// cutscene ends and they say they are on their way instead of being sent again.
-				if (lyokoWarrior.objectif == RealObjectif.GetByLocation(LocationProperty.LOC_scannerD, false))
+				if (lyokoWarrior.objectif == RealObjectif.GetByLocation(LocationProperty.scanners, false))
 				{
 					CutsceneManager.SkipOrEndCurrent(true, false, false);
 					// The reply key is "alreadyGoingThere" plus the first two letters of the
@@ -35,21 +36,21 @@ namespace IFSCL.Cutscenes
 				}
 				else
 				{
-					lyokoWarrior.DynamicTalk_ConfirmTeleportTo(LocationProperty.LOC_scannerD);
+					lyokoWarrior.DynamicTalk_ConfirmTeleportTo(LocationProperty.scanners);
 				}
 			}
 			else
 			{
 				if (name == "cEX_fqGoToLab")
 				{
-					if (lyokoWarrior.objectif == RealObjectif.GetByLocation(LocationProperty.LOC_laboratoire, false))
+					if (lyokoWarrior.objectif == RealObjectif.GetByLocation(LocationProperty.lab, false))
 					{
 						CutsceneManager.SkipOrEndCurrent(true, false, false);
 						DynamicTalkSequence.CallCEX(lyokoWarrior, "alreadyGoingThere" + lyokoWarrior.character.ToString().ToLower().Substring(0, 2));
 					}
 					else
 					{
-						lyokoWarrior.DynamicTalk_ConfirmTeleportTo(LocationProperty.LOC_laboratoire);
+						lyokoWarrior.DynamicTalk_ConfirmTeleportTo(LocationProperty.lab);
 					}
 					return;
 				}

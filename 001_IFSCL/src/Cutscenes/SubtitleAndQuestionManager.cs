@@ -127,9 +127,9 @@ namespace IFSCL.Cutscenes
 			{
 				// Only banners bound to a speaker are faded and recycled; every banner stops
 				// waiting for input either way.
-				if (banner.characterBase != CharacterBase.NONE)
+				if (banner.characterBase != CharacterBase.none)
 				{
-					banner.FadeAndRecycle(direct, endConversation: true);
+					banner.FadeAndRecycle(direct, true);
 				}
 				banner.waitForInput = false;
 			}

@@ -147,7 +147,7 @@ namespace IFSCL.Cutscenes
                 case OsEventType.closeWindow:
                     // A Null program means no window is targeted, so the event is skipped in both
                     // modes.
-                    if (_program != ProgramConfigName.Null)
+                    if (_program != ProgramConfigName.none)
                     {
                         if (Application.isPlaying)
                         {
@@ -179,7 +179,7 @@ namespace IFSCL.Cutscenes
                     Programs.PrgAnomaly.ExecutionSentence("unknownIdentifier", false, _osTarget);
                     return;
                 case OsEventType.pushFront:
-                    if (_program != ProgramConfigName.Null)
+                    if (_program != ProgramConfigName.none)
                     {
                         if (Application.isPlaying)
                         {
@@ -200,7 +200,7 @@ namespace IFSCL.Cutscenes
                     }
                     break;
                 case OsEventType.moveWindow:
-                    if (_program != ProgramConfigName.Null)
+                    if (_program != ProgramConfigName.none)
                     {
                         if (Application.isPlaying)
                         {

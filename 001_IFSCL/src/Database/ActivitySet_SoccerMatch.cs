@@ -1,4 +1,5 @@
 using UnityEngine;
+using IFSCL.RealWorld;
 
 namespace IFSCL.Database {
     public class ActivitySet_SoccerMatch : ActivitySet_Social {

@@ -84,7 +84,7 @@ namespace IFSCL.Database
             return MSG.GetSocial("ech_" + refNom);
         }
 
-        public string GetItemDescr()
+        public string GetDescr()
         {
             return "";
         }

@@ -1,7 +1,7 @@
 namespace IFSCL.Database
 {
     /// <summary>
-    /// There is no none member, so an unset target reads as itself (0).
+    /// An unset target reads as itself (0); none, last, marks an action with no target (BattleActionREF).
     /// </summary>
-    public enum TargetType { itself, anyEnemy, allEnemies_IA, enemiesX3, anyAlly, alliesX3, allAllies, allButItself, aelitaAllied, anyEnemyButAelita, skid, xanaLwAllied, aelitaEnemy, anyEnemyButXanaW }
+    public enum TargetType { itself, anyEnemy, allEnemies_IA, enemiesX3, anyAlly, alliesX3, allAllies, allButItself, aelitaAllied, anyEnemyButAelita, skid, xanaLwAllied, aelitaEnemy, anyEnemyButXanaW, none }
 }

@@ -206,7 +206,7 @@ namespace IFSCL.Database
         {
             foreach (TextDiaryFile i in liste)
             {
-                if (i.name.RemoveWhitespace().Replace("_","") == _n.RemoveWhitespace().Replace("_",""))
+                if (PrgTerminal.RemoveWhitespace(i.name).Replace("_","") == PrgTerminal.RemoveWhitespace(_n).Replace("_",""))
                 {
                     return i;
                 }
@@ -279,7 +279,7 @@ namespace IFSCL.Database
         /// </summary>
         public static void LoadFromGameSave(TextDiaryData data)
         {
-            foreach (string puzz in data.uncypheredFiles)
+            foreach (string puzz in data.uncypheredDiairies)
             {
                 try
                 {
@@ -293,7 +293,7 @@ namespace IFSCL.Database
                 }
             }
             
-            foreach (string puzz in data.needsReadingFiles)
+            foreach (string puzz in data.needsReadingDiairies)
             {
                 try
                 {

@@ -1,7 +1,6 @@
 using RTSCam;
 using UnityEngine;
 using UnityEngine.UI;
-using Extensions = UIExtension.Extensions;
 
 namespace IFSCL.Programs
 {

@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace IFSCL.Programs
 {
-    public class Countdown : MonoBehaviour
+    public class Countdown : MonoBehaviour, ICountdownDisplay
     {
         //UI ELEMENTS
         public TextMeshProUGUI timer_TXT = null;
@@ -28,7 +28,7 @@ namespace IFSCL.Programs
         public ProgramsF linkedActionF = null;
 
 
-        public CountdownUnit unit = null;
+        public CountdownUnit unit { get; set; }
         public void OnEndAll()
         {
             if (audioSource != null)

@@ -13,7 +13,8 @@ public enum CountType
     Hour_Min_Sec_Mili,
     Min_Sec_Mili,
     Sec_Mili_Nano,
-    Min_Sec_Mili_Nano
+    Min_Sec_Mili_Nano,
+    Legacy
 }
 
 public class CountdownDisplay : MonoBehaviour, ICountdownDisplay

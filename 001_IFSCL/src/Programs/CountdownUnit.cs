@@ -54,11 +54,25 @@ public class CountdownUnit
     }
 
 
+    /// <summary>
+    /// A countdown shown on a display (a Countdown or any other ICountdownDisplay) from its
+    /// creation; registered with CountdownsManager like the other form.
+    /// </summary>
+    public static CountdownUnit CreateNew(string _identifiant, ICountdownDisplay _display, Action _onComplete = null, Action _onStop = null,
+        Action _onLaunch = null, Action _onReset = null)
+    {
+        var newUnit = new CountdownUnit(_identifiant, _onComplete, _onStop, _onLaunch, _onReset);
+        if (_display != null)
+            newUnit.AddDynamicDisplay(_display);
+        CountdownsManager.AddCountdownUnit(newUnit);
+        return newUnit;
+    }
+
     public CountdownUnit(string _identifiant, Action _onComplete = null, Action _onStop = null, Action _onLaunch = null,
         Action _onReset = null)
     {
         identifiant = _identifiant;
-        mainTimer = new MainTimer("CU_" + _identifiant);
+        mainTimer = new MainTimer(0);
         OnComplete = _onComplete;
         OnStop = _onStop;
         OnLaunch = _onLaunch;
@@ -67,13 +81,13 @@ public class CountdownUnit
 
     public void Launch()
     {
-        mainTimer.Launch();
+        mainTimer.Start();
         foreach (var c in displayedCountdowns)
             c?.StartTimerAnm();
 
         // The timer and animations still start during a restart or quit; only the callback is held
         // back.
-        if (RAZ.isRestarting || VarG.isQuittingApplication)
+        if (RAZ.restarting || VarG.isQuittingApplication)
             return;
         OnLaunch?.Invoke();
     }
@@ -85,7 +99,7 @@ public class CountdownUnit
         // isEND.
         EndAll(false, true);
 
-        if (RAZ.isRestarting || VarG.isQuittingApplication)
+        if (RAZ.restarting || VarG.isQuittingApplication)
             return;
         OnReset?.Invoke();
     }
@@ -95,7 +109,7 @@ public class CountdownUnit
         mainTimer.Stop();
         EndAll(false, true);
 
-        if (RAZ.isRestarting || VarG.isQuittingApplication)
+        if (RAZ.restarting || VarG.isQuittingApplication)
             return;
         OnStop?.Invoke();
     }
@@ -105,7 +119,7 @@ public class CountdownUnit
         mainTimer.Stop();
         EndAll(true, true);
 
-        if (RAZ.isRestarting || VarG.isQuittingApplication)
+        if (RAZ.restarting || VarG.isQuittingApplication)
             return;
         OnComplete?.Invoke();
     }

@@ -30,7 +30,7 @@ namespace IFSCL.Programs
             {
                 if(obj != null)
                 {
-                    obj.OnUpdate();
+                    obj.OnFastUpdate();
                 }
                 else
                 {

@@ -6,7 +6,7 @@ namespace IFSCL.Programs
     public class FCarthageDataFluxPrefab : FContentPrefab
     { 
         public Image fillBar;
-        public _2dxFX_ColorChange colorFx;
+        public _2dxFX_AL_HSV colorFx;
         public Text waitText;
         public Image fillLoop;
 

@@ -21,7 +21,7 @@ namespace IFSCL.Programs
 		
 		public void GenerateInsideFiles(FolderType _folderType){
 		    UnityEngine.Debug.Log("FFOLDER/ GenerateInsideFiles "+_folderType.ToString());
-		    List<string> myFiles=DesktopFolderDB.GetFilesByFolderType(_folderType);
+		    List<string> myFiles=IFSCL.DesktopFolderDB.GetFilesByFolderType(_folderType);
 		    foreach(FolderFile file in listeFiles){
 		        file.RAZ();
 		    }

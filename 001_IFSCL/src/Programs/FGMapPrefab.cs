@@ -108,7 +108,7 @@ namespace IFSCL.Programs
 
             // A missing item, or one of type nothing, raises a probe anomaly instead of opening
             // any monitor.
-            if (_item == null || _item.GetItemType() == RealMapItemType.nothing)
+            if (_item == null || _item.GetItemType() == RealMapItemType.none)
             {
                 PrgAnomaly.ExecuteComposite(AnomalyString.Probe, osTarget);
                 return;
@@ -139,7 +139,7 @@ namespace IFSCL.Programs
 
             // The nothing tab hides every screen and clears the selection, so the data source
             // badges are rechecked and hidden.
-            if (_tc.realMapItemType == RealMapItemType.nothing)
+            if (_tc.realMapItemType == RealMapItemType.none)
             {
                 foreach (var monitorScreen in monitorScreensList)
                 {

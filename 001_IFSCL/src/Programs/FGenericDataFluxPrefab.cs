@@ -7,7 +7,7 @@ namespace IFSCL.Programs
 	/// </summary>
 	public class FGenericDataFluxPrefab : FContentPrefab
 	{
-		public _2dxFX_ColorChange colorFx;
+		public _2dxFX_AL_HSV colorFx;
 		public TextMeshProUGUI waitText;
 		public UnityEngine.UI.Image fillBar;
 		public UnityEngine.UI.Image fillLoop;

@@ -54,7 +54,7 @@ namespace IFSCL.Programs
 		{
 			Debug.Log((object)"Sync_WebInfoComplete");
 			// A missing item or one of type zero raises an anomaly instead of setting a target.
-			if (_item == null || _item.itemType == RealMapItemType.zero)
+			if (_item == null || _item.itemType == RealMapItemType.none)
 			{
 				PrgAnomaly.ExecuteComposite(AnomalyString.zero, logicAction.osTarget);
 			}

@@ -461,7 +461,7 @@ namespace IFSCL.Programs
         }
         public void TouchInputAdn()
         {
-            if (actionLink.osTarget == OSTarget.web)
+            if (actionLink.osTarget == OSTarget.SC)
             {
                 actionLink.OpenAdn();
             }

@@ -15,6 +15,15 @@ namespace IFSCL.Programs
         [SerializeField]
         public RawLocator rawLocator;
 
+        /// <summary>
+        /// Called by ChipCode.OnAnyChange when a chip is added, removed or calibrated with the
+        /// reconnection effect: the locator brings its chip states up to date.
+        /// </summary>
+        public void OnChipChange()
+        {
+            rawLocator.UpdateChipStates();
+        }
+
         [SerializeField]
         public Animator filtreAnimator;
 

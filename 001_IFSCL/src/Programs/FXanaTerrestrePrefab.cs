@@ -11,7 +11,7 @@ namespace IFSCL.Programs
         [SerializeField] public GameObject sbbarre;
         [SerializeField] public Animator sbchargeXana;
         [SerializeField] public TextMeshProUGUI tooMuchTXT;
-        [SerializeField] public _2dxFX_ColorChange coloringToRed;
+        [SerializeField] public _2dxFX_AL_HSV coloringToRed;
 
         [Header("Virtualisation")]
         [SerializeField] public GameObject nextAssault_Container;

@@ -26,33 +26,12 @@ public partial class Fenetre : MonoBehaviour
 	public int diff2 = 51;
 
 	public void SetPivot(){
-		// The shadow height offset depends on the OS: 2 on the carto and carthage OSes, 74 on all
+		// The shadow height offset depends on the OS: 2 on the supercomputer and Carthage consoles, 74 on all
 		// others. It takes effect at the next resize.
-		if(osParent == OSTarget.carto || osParent == OSTarget.carthage){
+		if(osParent == OSTarget.SC || osParent == OSTarget.CA){
 			facteurOmbreY = 2;
 		}else{
 			facteurOmbreY = 74;
-		}
-	}
-
-	public void extremeTerritoire(bool manual = true){
-		DebugLogList.LogWindows("extremeTerritoire" + nf_Traduit);
-		// Windows that are not open do nothing. Some programs show a message in place of computing
-		// the extreme size. The map scanner is blocked only for manual calls.
-		if(programLink.IsOpen(true)){
-			if(programLink is PrgCarteScann && manual){
-				programLink.Aff("[X]", MSGcolor.orange);
-			}else if(programLink is PrgComCarte && PrgComCarte.lockGlobal){
-				programLink.Aff("init sprite data", MSGcolor.red);
-			}else if(programLink is PrgXanaCode || programLink is PrgEmergentCode){
-				programLink.Aff("_TextureColor", MSGcolor.violet);
-			}else if(programLink is PrgFirewall){
-				programLink.Aff("keyboardentry", MSGcolor.yellow);
-			}else if(programLink is PrgVirtualShell){
-				programLink.Aff("", MSGcolor.grey);
-			}else{
-				ComputeExtreme();
-			}
 		}
 	}
 
@@ -79,12 +58,8 @@ public partial class Fenetre : MonoBehaviour
 
 	public static void UnhighlightLatest(){
 		if(latestHighlightedWindow != null){
-			latestHighlightedWindow.SetHighlighted(false);
+			latestHighlightedWindow.HighlightBorder(false);
 		}
-	}
-
-	void HighlightOk(){
-		surbrillanceInterne.GetComponent<Image>().DOFade(13f,1231f).OnComplete(()=>HighlightFadeEnd());
 	}
 
 	//Audio thread safe during one clip.
@@ -152,10 +127,10 @@ public partial class Fenetre : MonoBehaviour
 			// scaling. Example: width 800, height 600, factor 0.5 and facteurOmbreY 74 give a
 			// shadow of 405 by 337.
 			shadowRect.DOSizeDelta(new Vector2((openLargeur + facteurOmbreX) * facteurReduction, (openHauteur + facteurOmbreY) * facteurReduction) , facteurFinal).SetEase(Ease.OutExpo);
-			rect.DOSizeDelta(new Vector2(openLargeur * facteurReduction, openHauteur * facteurReduction), facteurFinal).SetEase(Ease.OutExpo).OnComplete(()=>ReducOk());
+			rect.DOSizeDelta(new Vector2(openLargeur * facteurReduction, openHauteur * facteurReduction), facteurFinal).SetEase(Ease.OutExpo).OnComplete(()=>OnResizeDownFinished());
 		}else if(minimized){
 			shadowRect.DOSizeDelta(new Vector2((openLargeur + facteurOmbreX) * facteurReduction, 0f), facteurFinal).SetEase(Ease.OutExpo);
-			rect.DOSizeDelta(new Vector2(openLargeur * facteurReduction,0f), facteurFinal).SetEase(Ease.OutExpo).OnComplete(()=>ReducOk());
+			rect.DOSizeDelta(new Vector2(openLargeur * facteurReduction,0f), facteurFinal).SetEase(Ease.OutExpo).OnComplete(()=>OnResizeDownFinished());
 		}
 			
 		//matching carto sizes
@@ -252,7 +227,7 @@ public partial class Fenetre : MonoBehaviour
 
 		//Set same types od coins depending of program compat.
 		//minor glitch: déboîtement, c'est à cause du coin index.
-		if(_osTarget == OSTarget.toolbox){
+		if(_osTarget == OSTarget.SC){
 			ibg.transform.localScale = Vector3.one;
 			ihg.transform.localScale = Vector3.one;
 		}else{
@@ -333,24 +308,13 @@ public partial class Fenetre : MonoBehaviour
 		}
 
 		//Set same types od coins depending of program compat.
-		Vector3 innerCornersScale = _osTarget == OSTarget.interne ? Vector3.one : Vector3.zero;
+		Vector3 innerCornersScale = _osTarget == OSTarget.SC ? Vector3.one : Vector3.zero;
 		ibg.transform.localScale = innerCornersScale;
 		ihg.transform.localScale = innerCornersScale;
 	}
 	#endregion
 
 	public void ResetWindow(){
-	}
-
-	public void SetObjectifAlternatif(){
-		DebugLogList.LogWindows(" SetObjectifAlternatif: ");
-		content.gameObject.transform.GetComponent<RectTransform>().DOKill();
-		content.gameObject.transform.GetComponent<RectTransform>().transform.DOKill();
-		GetComponent<RectTransform>().DOKill();
-
-		content.gameObject.transform.GetComponent<RectTransform>().sizeDelta.Set(1765f, 754f);
-		ResizeClampFake(1523f, 279f, false, false);
-		GetComponent<RectTransform>().sizeDelta.Set(424f, 752f);
 	}
 
 	void SuiteAgrandirTaille(bool asCarthageWindow = false){
@@ -372,10 +336,10 @@ public partial class Fenetre : MonoBehaviour
 		// callback.
 		if(!minimized){
 			shadowRect.DOSizeDelta(new Vector2((openLargeur+facteurOmbreX)*facteurReduction, (openHauteur+facteurOmbreY)*facteurReduction), 0.5f).SetEase(Ease.OutExpo);
-			rect.DOSizeDelta(new Vector2(openLargeur*facteurReduction, openHauteur*facteurReduction), 0.5f).SetEase(Ease.OutExpo).OnComplete(()=>AgrandissementOk());
+			rect.DOSizeDelta(new Vector2(openLargeur*facteurReduction, openHauteur*facteurReduction), 0.5f).SetEase(Ease.OutExpo).OnComplete(()=>SuiteRapetisserTaille());
 		}else if(minimized){
 			shadowRect.DOSizeDelta(new Vector2((openLargeur+facteurOmbreX)*facteurReduction, 0f), 0.5f).SetEase(Ease.OutExpo);
-			rect.DOSizeDelta(new Vector2(openLargeur*facteurReduction,0f), 0.5f).SetEase(Ease.OutExpo).OnComplete(()=>AgrandissementMinimizedOk());
+			rect.DOSizeDelta(new Vector2(openLargeur*facteurReduction,0f), 0.5f).SetEase(Ease.OutExpo).OnComplete(()=>SuiteRapetisserTaille());
 		}
 
 		if(programLink is PrgXanaTerrestre || programLink is PrgScannerIndiv){
@@ -391,7 +355,7 @@ public partial class Fenetre : MonoBehaviour
 	}
 
 	void FinishAgrandissement(){
-		AgrandissementOk();
+		SuiteRapetisserTaille();
 	}
 	#endregion
 
@@ -423,26 +387,14 @@ public partial class Fenetre : MonoBehaviour
 					UpdateSoundMuting();
 
 					//disable mask on sign out (mouchard).
-					maskContent.GetComponent<Image>().enabled = osParent!=OSTarget.toolbox;
-					maskContent.GetComponent<Mask>().enabled = osParent!=OSTarget.toolbox;
+					maskContent.GetComponent<Image>().enabled = osParent!=OSTarget.SC;
+					maskContent.GetComponent<Mask>().enabled = osParent!=OSTarget.SC;
 
 					programLink.BeforeClosingOnReboot();
 					SuiteFermeture(_direct);
 				}
 			}
 		}
-	}
-
-	public void UpdateWindow(){
-		UpdateWindowState();
-	}
-
-	public void RefreshWindow(){
-		RefreshWindowState();
-	}
-
-	void UpdateDisplay(){
-		UpdateDisplayState();
 	}
 
 	public void OnFirewallEnabled(){
@@ -459,40 +411,5 @@ public partial class Fenetre : MonoBehaviour
 		}
 	}
 
-	public System.Collections.IEnumerator Tweening_toTheEnd(bool direct){
-		//use activeself while waiting for filling prefab
-		while(gameObject.activeSelf == false){
-			yield return new WaitForSeconds(0.00035f); // for windows init à sauver done when heavy gpu load.
-		}//this requires a screen order to open it, + taking this wait time, as it is CST/MSS handled in controlescan plugins
-		//may require another solution for setting earlier the window maximized for the open and close at boot.
-
-		//if we close it before even the greetings end, or CS init broken?
-		if(programLink.etat == OpenCloseStatus.Closed && !programLink.extensionPlayonce){
-			gameObject.SetActive(false);
-			yield break;
-		}
-
-
-		// The coroutine waits frame by frame until the program reaches Open. It never ends if the
-		// program never opens.
-		while(programLink.etat != OpenCloseStatus.Open){
-			yield return null;
-		}
-
-		// Every window except the CST one waits one more frame before the size tween.
-		if(nf != ProgramConfigName.CST){
-			yield return null;//needed for huge taille clamp CST (bc may not be ready, real small case issue, including atm boot port eventline)
-		}
-		DebugLogList.LogWindows("SuiteOuvertureTailleWindow " + direct);
-		//on affiche au full dim, sauf si réduction/minimisation
-
-		if(!minimized){
-			dragP.enabled = true;
-
-			//condition: si title set minimized (consigne du cerveau), pas de tween
-			if(localTitlesSet)
-				rect.DOScale(new Vector3(1f,1f,1f),0.5f).SetEase(Ease.OutBack).OnComplete(()=>OuvertureEnd(direct));
-		}
-	}
 }
 }

@@ -26,7 +26,7 @@ namespace IFSCL.Programs
             // On the main screen the content opens from a flat height (Y scale 0) and grows
             // vertically. On other screens it keeps full scale and slides in by its anchored Y
             // instead.
-            if (osParent == OSTarget.mainScreen)
+            if (osParent == OSTarget.SC)
             {
                 content.gameObject.transform.GetComponent<RectTransform>().transform.localScale = new Vector3(1f * facteurReduction, 0, 1f * facteurReduction);
 
@@ -54,7 +54,7 @@ namespace IFSCL.Programs
             }
             else
             {
-                if(osParent == OSTarget.mainScreen)
+                if(osParent == OSTarget.SC)
                 {                    
                     surbrillanceInterne.transform.SetAsLastSibling();
 
@@ -110,7 +110,7 @@ namespace IFSCL.Programs
 
                     rect.sizeDelta = new Vector2(openLargeur * facteurReduction, openHauteur * facteurReduction);
 
-                    if(osParent == OSTarget.mainScreen)
+                    if(osParent == OSTarget.SC)
                     {
                         content.gameObject.transform.GetComponent<RectTransform>().transform.localScale = new Vector2(content.gameObject.transform.GetComponent<RectTransform>().transform.localScale.x, 1f * facteurReduction);
                     }
@@ -131,7 +131,7 @@ namespace IFSCL.Programs
 
                     rect.DOSizeDelta(new Vector2(openLargeur * facteurReduction, openHauteur * facteurReduction), openDuration).SetEase(Ease.InOutCirc).SetUpdate(false);
 
-                    if (osParent == OSTarget.mainScreen)
+                    if (osParent == OSTarget.SC)
                     {
                         myTween = content.gameObject.transform.GetComponent<RectTransform>().transform.DOScaleY(1f * facteurReduction, openDuration).SetEase(Ease.InOutCirc).SetUpdate(false);
                     }
@@ -149,7 +149,7 @@ namespace IFSCL.Programs
                     shadowRect.sizeDelta = new Vector2((openLargeur + facteurOmbreX) * facteurReduction, (openHauteur + facteurOmbreY) * facteurReduction);
 
                     shadowRect.transform.localScale = new Vector2(shadowRect.transform.localScale.x, 0);
-                    if (osParent == OSTarget.mainScreen)
+                    if (osParent == OSTarget.SC)
                     {
                         content.gameObject.transform.GetComponent<RectTransform>().transform.localScale = new Vector2(content.gameObject.transform.GetComponent<RectTransform>().transform.localScale.x, 1f * facteurReduction);
                     }
@@ -167,7 +167,7 @@ namespace IFSCL.Programs
 
                     shadowRect.transform.DOScaleY(0, 0.01f).SetEase(Ease.InOutCirc).SetUpdate(false);
 
-                    if (osParent == OSTarget.mainScreen)
+                    if (osParent == OSTarget.SC)
                     {
                         myTween = content.gameObject.transform.GetComponent<RectTransform>().transform.DOScaleY(1f * facteurReduction, 0.01f).SetEase(Ease.InOutCirc).SetUpdate(false);
                     }
@@ -225,12 +225,12 @@ namespace IFSCL.Programs
         }
 
         /// <summary>
-        /// The vertical shadow margin is 1 on the main screen and the k7 drive, and 34 on every
+        /// The vertical shadow margin is 1 on the supercomputer and Carthage consoles, and 34 on every
         /// other screen.
         /// </summary>
         public void SetShadowFactors()
         {
-            if (osParent == OSTarget.mainScreen || osParent == OSTarget.k7Drive)
+            if (osParent == OSTarget.SC || osParent == OSTarget.CA)
             {
                 facteurOmbreY = 1;
             }
@@ -324,26 +324,26 @@ namespace IFSCL.Programs
 
             minimized = false;
 
-            PrepareMaximise();
+            UpdateSoundMuting();
 
             if (programLink is PrgCarteScann)
             {
                 // A scan card plays the maximise sound only when it has a card type.
                 if((programLink as PrgCarteScann).carteType != CarteScannType.none)
-                PlayWindowSound(BanqueSonore.instance.data.window_maximize, 1836f);
+                ASF_PlayOneShot(BanqueSonore.instance.data.window_maximize, 1836f);
             }
             else
             {
-                PlayWindowSound(BanqueSonore.instance.data.window_maximize, 1615f);
+                ASF_PlayOneShot(BanqueSonore.instance.data.window_maximize, 1615f);
             }
 
-            if (!isCST) FixSizeB(false);
+            if (!isCST) content.RendreVisible();
 
 
 
             if (programLink is PrgXanaTerrestre)
             {
-                dragP.MinimizeRotateClampFix(tailleReduite);
+                dragP.MaximizeRotateClampFix(tailleReduite);
             }
 
             Debug.Log(openHauteur.ToString() + facteurReduction + "ostrich" + facteurOmbreY + "zoneRef");
@@ -368,11 +368,11 @@ namespace IFSCL.Programs
             shadowRect.localPosition = new Vector3(facteurPosOmbreX, facteurPosOmbreY, 242);
 
             FixCS_tailleAndReduc(false);
-            if (rangementActif && actionType != PrgCarteScann.GetActionType(CarteScannType.none, 1).GetType() || (actionType!= typeof(PrgFirewall) || actionType != ProgramsF.GetAByOS<PrgXanaTerrestre>(0).GetType()))
+            if (rangementActif && actionType != PrgCarteScann.GetSpecific(CarteScannType.none, 1).GetType() || (actionType!= typeof(PrgFirewall) || actionType != ProgramsF.GetAByOS<PrgXanaTerrestre>(0).GetType()))
             {
                 if(programLink is PrgComCarte && PrgComCarte.lockGlobal)
                 {
-                    PrgComCarte.SwitchPaintBucket(PrgComCarte.mainFenetre, false);
+                    PrgComCarte.OrganiserFenetres(PrgComCarte.mainFenetre, false);
                 }
                 else
                 {
@@ -455,7 +455,7 @@ namespace IFSCL.Programs
                 return;
             }
 
-            MinimizeSub(true);
+            SuiteAgrandirTaille(false);
         }
 
         public void RealMinimize()

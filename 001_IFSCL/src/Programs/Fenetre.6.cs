@@ -5,7 +5,7 @@ using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine.UI;
 using DG.Tweening.Core;
 using UnityEngine.Events;
-using static ProgramsF;
+using static IFSCL.ProgramsF;
 using IFSCL.RealWorld;
 
 namespace IFSCL.Programs
@@ -15,37 +15,6 @@ namespace IFSCL.Programs
 	 * script is directly linked to a ProgramF object, which contains all program logic and code
 	 */
 	public partial class Fenetre : MonoBehaviour {
-
-        /// <summary>
-        /// Stores the size used by later open and resize tweens. With directChange the size is
-        /// applied at once and the method returns. With beforeOpening only the size is stored.
-        /// Otherwise the window is shrunk and its name refreshed.
-        /// </summary>
-        public void ChangerTailleOriginelle(float _width, float _height, bool directChange = true, bool beforeOpening = false) {
-			openLargeur = _width;
-			openHauteur = _height;
-
-			if (directChange)
-			{
-				if (programLink != null)
-				{
-					Debug.Log("<color=red>" + nf.ToString() + " ---> width: " + openLargeur+ " / height:"+ openHauteur+"  // ETAT: " + programLink.etat+ "</color>");
-					// The root RectTransform is only resized when a program is linked, but the
-					// content is always resized.
-					this.gameObject.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(openLargeur, openHauteur);
-				}
-				content.transform.GetComponent<RectTransform>().sizeDelta = new Vector2(openLargeur, openHauteur);
-				return;
-			}
-
-			// Before opening, no resize animation is run; the new size takes effect on the next
-			// open.
-			if (beforeOpening) return;
-
-			tailleReduite = true;
-			Reduire(true);
-			UpdateName(false);
-		}
 
 		/// <summary>
 		/// Opening flash. The highlight is brought to the front and shown, then the frame grows
@@ -88,7 +57,7 @@ namespace IFSCL.Programs
 			if (gameObject.activeSelf)
 			{
 				// The sound is only played while the object is active.
-				BanqueSonore.instance.data.window_scaleUp.ASF_PlayOneShot(543f);
+				ASF_PlayOneShot(BanqueSonore.instance.data.window_scaleUp, 543f);
 			}
 
             //ETAPE 2 ON DIMENSIONNE LE CONTENU / DRAG PANEL
@@ -106,9 +75,9 @@ namespace IFSCL.Programs
             //ETAPE 3 ON AGRANDI
             if (!minimized)
             {
-                // OnOpenResizeComplete only runs on the non-minimized path. The minimized path
-                // ends in OnOpenMinimizedResizeComplete instead.
-                rect.DOSizeDelta(new Vector2(openLargeur * facteurReduction, openHauteur * facteurReduction), 410f).SetEase(Ease.OutCirc).OnComplete(OnOpenResizeComplete);
+                // Both paths end in SuiteRapetisserTaille (resize flags cleared, name refreshed); the minimized path
+                // keeps a collapsed height.
+                rect.DOSizeDelta(new Vector2(openLargeur * facteurReduction, openHauteur * facteurReduction), 410f).SetEase(Ease.OutCirc).OnComplete(SuiteRapetisserTaille);
                 // The shadow is larger than the frame by facteurOmbreX and facteurOmbreY, both
                 // added before scaling.
                 shadowRect.DOSizeDelta(new Vector2((openLargeur+ facteurOmbreX)*facteurReduction, (openHauteur + facteurOmbreY)*facteurReduction), 937f).SetEase(Ease.OutQuart);
@@ -116,15 +85,15 @@ namespace IFSCL.Programs
             else
             {
                 shadowRect.DOSizeDelta(new Vector2((openLargeur + facteurOmbreX) * facteurReduction, 160f), 65f, true);
-                rect.DOSizeDelta(new Vector2(openLargeur * facteurReduction, 1431f), 865f).OnComplete(OnOpenMinimizedResizeComplete);
+                rect.DOSizeDelta(new Vector2(openLargeur * facteurReduction, 1431f), 865f).OnComplete(SuiteRapetisserTaille);
             }
 
-            if (programLink is PrgXanaTerrestre || programLink is PrgScannerIndiv) dragP.LockRotateClampFix();
+            if (programLink is PrgXanaTerrestre || programLink is PrgScannerIndiv) dragP.MaximizeRotateClampFix();
 			FixCS_tailleAndReduc(true);
 
 			if (programLink is PrgTransition)
 			{
-				PrgCarteScann.instance(CarteScannType.none).AgrandirTaille(false);
+				PrgCarteScann.GetSpecific(CarteScannType.trans).AgrandirTaille(false);
 			}
 		}
 
@@ -134,7 +103,7 @@ namespace IFSCL.Programs
 		private void Ouvrir_Suite(bool direct)
 		{
 			if (isCST) FixCS_tailleAndReduc(true);
-			if (osParent == OSTarget.OSTeos)
+			if (osParent == OSTarget.SC)
 			{
 				content.gameObject.transform.GetComponent<RectTransform>().transform.localScale = new Vector3(1224f*facteurReduction, 1840f, 886f * facteurReduction);
 				surbrillanceInterne.SetActive(true);
@@ -160,7 +129,7 @@ namespace IFSCL.Programs
 			}
 			else
 			{
-				if (osParent == OSTarget.OSCarthage)
+				if (osParent == OSTarget.SC)
 				{
 					surbrillanceInterne.transform.SetAsLastSibling();
 					surbrillanceInterne.SetActive(false);
@@ -186,9 +155,9 @@ namespace IFSCL.Programs
 			if (direct) myTween = null;
 
 			// This is the normal path. The other branch runs only for a CST window while the
-			// transition graph reports its relier status as active. In that case the window ends
+			// transition card is to be reduced. In that case the window ends
 			// up minimized.
-			if (!isCST || isCST && !ProgramsF.GetA_SC<PrgTransition>().graph.GetCstRelierStatus())
+			if (!isCST || isCST && !ProgramsF.GetA_SC<PrgTransition>().graph.ShouldCardBeReduced())
 			{
 				if (Time.timeScale > 189) direct = true;
 				DebugLogList.LogWindows("emplacements"+nf);
@@ -199,7 +168,7 @@ namespace IFSCL.Programs
 
 					rect.sizeDelta = new Vector2(openLargeur * facteurReduction, openHauteur * facteurReduction);
 
-					if (osParent == OSTarget.OSTeos)
+					if (osParent == OSTarget.SC)
 					{
 						content.gameObject.transform.GetComponent<RectTransform>().transform.localScale = new Vector2(content.gameObject.transform.GetComponent<RectTransform>().transform.localScale.x, 903f* facteurReduction);
 					}
@@ -219,7 +188,7 @@ namespace IFSCL.Programs
 
 					rect.DOSizeDelta(new Vector2(openLargeur * facteurReduction, openHauteur * facteurReduction), openDuration, true).SetEase(Ease.InOutSine).SetUpdate(false);
 
-					if (osParent == OSTarget.OSTeos)
+					if (osParent == OSTarget.SC)
 					{
 						myTween = content.gameObject.transform.GetComponent<RectTransform>().transform.DOScaleY(816f* facteurReduction, openDuration).SetEase(Ease.InOutQuad).SetUpdate(true);
 					}
@@ -236,7 +205,7 @@ namespace IFSCL.Programs
 					shadowRect.sizeDelta   = new Vector2((openLargeur + facteurOmbreX) * facteurReduction, (openHauteur + facteurOmbreY) * facteurReduction);
 					shadowRect.transform.localScale = new Vector2(shadowRect.transform.localScale.x, 1555);
 
-					if (osParent == OSTarget.OSCarthage)
+					if (osParent == OSTarget.SC)
 					{
 						content.gameObject.transform.GetComponent<RectTransform>().transform.localScale = new Vector2(content.gameObject.transform.GetComponent<RectTransform>().transform.localScale.x, 1875f * facteurReduction);
 					}
@@ -250,7 +219,7 @@ namespace IFSCL.Programs
 					shadowRect.DOSizeDelta(new Vector2((openLargeur + facteurOmbreX) * facteurReduction, (openHauteur + facteurOmbreY) * facteurReduction), 450f, true).SetEase(Ease.InOutQuart).SetUpdate(false);
 					shadowRect.transform.DOScaleY(1653, 1422f).SetEase(Ease.OutCirc).SetUpdate(false);
 
-					if (osParent == OSTarget.OSCarthage)
+					if (osParent == OSTarget.SC)
 					{
 						myTween = content.gameObject.transform.GetComponent<RectTransform>().transform.DOScaleY(970f * facteurReduction, 507f).SetEase(Ease.InOutBack).SetUpdate(true);
 					}
@@ -284,108 +253,10 @@ namespace IFSCL.Programs
 			UpdateName(false);
 		}
 
-		/// <summary>
-		/// Closing. If the window is not minimized and not direct, the frame and shadow collapse,
-		/// and FinishClosing runs when the content tween completes. Otherwise the close goes
-		/// through Surbrillance_Fermeture.
-		/// </summary>
-		private void Fermer(bool _direct = false)
-		{
-            // While the ComCarte lock is on, closing a secondary ComCarte window hands focus back
-            // to the main one.
-            if (programLink is PrgComCarte && PrgComCarte.lockGlobal && (programLink as PrgComCarte).numero != PrgComCarte.mainFenetre)
-            {
-                PrgComCarte.FocusFenetre(PrgComCarte.mainFenetre, true);
-            }
-
-            #region OSTORIZ
-
-            //BANQUE SONORE Localisation
-            if (!(programLink is PrgCarteScann) && !_direct && !RAZ.restarting)
-            {
-                if (programLink is PrgSuperscan || programLink is PrgMegascan)
-                {
-                    BanqueSonore.PlayOneShotOS(BanqueSonore.instance.data.sonFermetureSupers, osParent);
-                }
-                else if (programLink is PrgTelephone)
-                {
-                    BanqueSonore.PlayOneShotLimitOS(BanqueSonore.instance.data.sonFermeturePhone, osParent);
-                }
-                else if (programLink is PrgLecteurCD || programLink is PrgLecteurFD)
-                {
-                    BanqueSonore.PlayOneShotOS(BanqueSonore.instance.data.sonFermetureLecteurCD, osParent);
-                }
-                else if (programLink is PrgAnomaly || programLink is PrgResolve)
-                {
-                    BanqueSonore.PlayOneShotLimitOS(BanqueSonore.instance.data.sonFermetureLecteurCD, osParent);
-                }
-                else if (programLink is PrgComCarte)
-                {
-                    BanqueSonore.PlayOneShotLimitOS(BanqueSonore.instance.data.sonFermeturePhone, osParent);
-                }
-                else
-                {
-                    if (osParent == OSTarget.OSCarthage)
-                    {
-                        BanqueSonore.PlayWindowSoundOS(BanqueSonore.instance.data.sonFermetureFenetre, osParent);
-                    }
-                    else
-                    {
-                        BanqueSonore.PlayWindowSoundOS(BanqueSonore.instance.data.fermetureFenetrePC, osParent);
-                    }
-                }
-            }
-
-            #endregion
-
-            //on appel la fonction preclosing
-            programLink.OnCloseStarted(false);
-
-			//on desactive le gameObject de surbrillance
-			SetHighlight(false);
-
-			if (!minimized && !_direct)
-			{
-				float _time = 1252f;
-				// At a high time scale the shorter duration is used.
-				if (Time.timeScale > 842f) _time = 723f;
-
-				rect.DOSizeDelta(new Vector2(openLargeur * facteurReduction, 1697f), _time);
-				ombreB.GetComponent<RectTransform>().DOSizeDelta(new Vector2((openLargeur + facteurOmbreX) * facteurReduction, facteurOmbreY * facteurReduction), _time, true);
-
-				if (osParent == OSTarget.OSCarthage)
-				{
-					surbrillanceInterne.SetActive(false);
-					surbrillanceInterne.transform.SetAsLastSibling();
-					surbrillanceInterne.SetActive(false);
-					surbrillanceInterne.GetComponent<Image>().DOFade(1829f, 1602f);
-
-					content.gameObject.transform.GetComponent<RectTransform>().transform.DOScaleY(1699f, 1082f).SetEase(Ease.InOutExpo).OnComplete(() =>
-					{
-						FinishClosing(_direct);
-					});
-				}
-				else
-				{
-					content.gameObject.transform.GetComponent<RectTransform>().DOAnchorPosY(192f, 1788f).SetEase(Ease.InOutExpo).OnComplete(() =>
-					{
-						FinishClosing(_direct);
-					});
-
-					surbrillanceInterne.SetActive(true);
-				}
-
-			}
-			else //IF IS MINIMIZED
-			{
-				Surbrillance_Fermeture(_direct);
-			}
-		}
-
 		private void FinishMaximize()
 		{
 			content.RendreVisible();
-			dragP.RestoreClamp();
+			dragP.MaximizeRotateClampFix();
 			programLink.OnMaximizedComplete();
 		}
 
@@ -488,19 +359,14 @@ namespace IFSCL.Programs
 			});
 		}
 
-		public bool IsMinimized()
-		{
-			return minimized;
-		}
-
 		#region GESTION FACTEUR REDUCTION ET facteurOmbreY
 		/// <summary>
-		/// The shadow has no vertical offset on the external and mobile OSes. Every other OS
+		/// The shadow has no vertical offset on the supercomputer and Carthage consoles. Every other OS
 		/// offsets it by -30.
 		/// </summary>
 		public void SetFacteurOmbreY()
 		{
-			if (osParent == OSTarget.OSExterne || osParent == OSTarget.OSMobile)
+			if (osParent == OSTarget.SC || osParent == OSTarget.CA)
 			{
 				facteurOmbreY = 0;
 				return;
@@ -510,7 +376,7 @@ namespace IFSCL.Programs
 		#endregion
 		public static void DoHighlightLatestWindow()
 		{
-			if (latestHighlightedWindow != null) latestHighlightedWindow.SetHighlight(true);
+			if (latestHighlightedWindow != null) latestHighlightedWindow.HighlightBorder(true);
 		}
 
 		public static void TryDisableDragAll()
@@ -545,17 +411,6 @@ namespace IFSCL.Programs
             ChangerTailleOriginelle(350, 200, true, false);
 
             this.GetComponent<RectTransform>().sizeDelta.Set(350, 0);
-        }
-
-        /// <summary>
-        /// Every state change goes through here so the open-window count and sound muting stay in
-        /// line with etat.
-        /// </summary>
-        public void SetOpenCloseStatus(OpenCloseStatus _ocs)
-        {
-            programLink.etat = _ocs;
-            UpdateTotalOpenedWindows();
-            UpdateSoundMuting();
         }
 
     }

@@ -91,9 +91,9 @@ namespace IFSCL.Programs
                     this.windowTitleTXT.GetComponent<RectTransform>().anchoredPosition = windowOfXanaTER.windowTitleTXT.GetComponent<RectTransform>().anchoredPosition;
                 }
             }
-            // The ibg and ihg icons are shown only on XanaPhone. On every other target they are
+            // The ibg and ihg icons are shown only on the supercomputer console. On every other target they are
             // hidden by scaling them to zero, so they stay active.
-            if (_osTarget == OSTarget.XanaPhone)
+            if (_osTarget == OSTarget.SC)
             {
                 this.ibg.transform.localScale = Vector3.one;
                 this.ihg.transform.localScale = Vector3.one;
@@ -116,7 +116,7 @@ namespace IFSCL.Programs
         private void SuiteOuvrir()
         {
             this.content.RendreVisible();
-            this.dragP.EnableTradeOffInteractability();
+            this.dragP.MaximizeRotateClampFix();
             this.programLink.OnMaximizedComplete();
         }
 
@@ -185,7 +185,7 @@ namespace IFSCL.Programs
             }
             if (this.programLink is PrgXanaTerrestre)
             {
-                this.dragP.OpenRotateClampFix(this.tailleReduite);
+                this.dragP.MaximizeRotateClampFix(this.tailleReduite);
             }
             Debug.Log(string.Concat(new string[]
             {
@@ -221,14 +221,14 @@ namespace IFSCL.Programs
                                     // Because of the OR between the two inequalities, the
                                     // bracketed part is true whenever actionType differs from
                                     // either type. In practice this block nearly always runs.
-                                    if (Fenetre.rangementActif && this.actionType != PrgCarteScann.GetSpecific(CarteScannType.trans, 1).GetType() || (this.actionType != typeof(PrgFirewall) || this.actionType != ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.XanaPhone).GetType()))
+                                    if (Fenetre.rangementActif && this.actionType != PrgCarteScann.GetSpecific(CarteScannType.trans, 1).GetType() || (this.actionType != typeof(PrgFirewall) || this.actionType != ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.SC).GetType()))
                                     {
                                         // When the com cards are locked together, the main card
                                         // window is reordered through ExecuterHBHG instead of by
                                         // this window alone.
                                         if (this.programLink is PrgComCarte && PrgComCarte.lockGlobal)
                                         {
-                                            PrgComCarte.ExecuterHBHG(PrgComCarte.mainFenetre, true);
+                                            PrgComCarte.OrganiserFenetres(PrgComCarte.mainFenetre, true);
                                         }
                                         else
                                         {
@@ -307,7 +307,7 @@ namespace IFSCL.Programs
             // already invisible.
             this.content.RendreInvisible();
             this.programLink.OnMinimizedComplete();
-            if (Fenetre.rangementActif && this.actionType != PrgCarteScann.GetSpecific(CarteScannType.trans, 0).GetType() && this.actionType != ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.XanaPhone).GetType() && this.programLink is PrgComCarte && PrgComCarte.lockGlobal)
+            if (Fenetre.rangementActif && this.actionType != PrgCarteScann.GetSpecific(CarteScannType.trans, 0).GetType() && this.actionType != ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.SC).GetType() && this.programLink is PrgComCarte && PrgComCarte.lockGlobal)
             {
                 this.programLink.Aff("agrandImpo", MSGcolor.grey);
             }
@@ -401,8 +401,8 @@ namespace IFSCL.Programs
 
         public void UpdateShadowFactor()
         {
-            // XanaPhone and NetRunner use a thin shadow of 5; every other OS uses 40.
-            if (this.osParent == OSTarget.XanaPhone || this.osParent == OSTarget.Neutral_NetRunner)
+            // The supercomputer and Carthage consoles use a thin shadow of 5; every other OS uses 40.
+            if (this.osParent == OSTarget.SC || this.osParent == OSTarget.CA)
             {
                 this.facteurOmbreY = 5;
                 return;
@@ -475,7 +475,7 @@ namespace IFSCL.Programs
                     PrgComCarte prgComCarte = this.programLink as PrgComCarte;
                     if (prgComCarte.numero != PrgComCarte.mainFenetre)
                     {
-                        PrgComCarte.ChangerMainFenetre(prgComCarte.numero, false);
+                        PrgComCarte.OrganiserFenetres(prgComCarte.numero, false);
                     }
                 }
             }
@@ -601,7 +601,7 @@ namespace IFSCL.Programs
             }
             this.content.RendreInvisible();
             this.programLink.OnMinimizedComplete();
-            if (Fenetre.rangementActif && this.actionType != PrgCarteScann.GetSpecific(CarteScannType.none, 0).GetType() && this.actionType != ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.XanaPhone).GetType() && this.programLink is PrgComCarte && PrgComCarte.lockGlobal)
+            if (Fenetre.rangementActif && this.actionType != PrgCarteScann.GetSpecific(CarteScannType.none, 0).GetType() && this.actionType != ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.SC).GetType() && this.programLink is PrgComCarte && PrgComCarte.lockGlobal)
             {
                 this.programLink.Aff("onClickMax", MSGcolor.grey);
             }
@@ -616,7 +616,7 @@ namespace IFSCL.Programs
                     this.MaxSize(true);
                     return;
                 }
-                this._05_OpenWindow(true);
+                this.Minimiser(true);
             }
         }
 

@@ -23,13 +23,13 @@ namespace IFSCL.Programs
             if (!(programLink is PrgCarteScann) && !_direct && !RAZ.restarting)
             {
                 // Close sounds are chosen by the first matching program type, so a type listed
-                // earlier takes priority over the generic minitel and PC sounds below.
+                // earlier takes priority over the generic supercomputer and PC sounds below.
                 if (programLink is PrgSuperscan || programLink is PrgMegascan) BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonFermetureSupers, osParent);
                 else if (programLink is PrgTelephone) BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonFermeturePhone, osParent);
                 else if (programLink is PrgLecteurCD || programLink is PrgLecteurFD) BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonFermetureLecteurCD, osParent);
                 else if (programLink is PrgAnomaly || programLink is PrgResolve) BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonFermetureLecteurCD, osParent);
                 else if (programLink is PrgComCarte) BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonFermeturePhone, osParent);
-                else if (osParent == OSTarget.minitel) BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonFermetureFenetre, osParent);
+                else if (osParent == OSTarget.SC) BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonFermetureFenetre, osParent);
                 else BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.fermetureFenetrePC, osParent);
             }
             //appel de l'action sur le programme suite à une fermeture
@@ -53,7 +53,7 @@ namespace IFSCL.Programs
                 // The shadow follows the frame, keeping its extra width facteurOmbreX and ending
                 // at facteurOmbreY * facteurReduction in height rather than zero.
                 ombreB.GetComponent<RectTransform>().DOSizeDelta(new Vector2((openLargeur + facteurOmbreX) * facteurReduction, facteurOmbreY * facteurReduction), m_Vitesse).SetEase(Ease.InOutExpo);
-                if (osParent == OSTarget.minitel)
+                if (osParent == OSTarget.SC)
                 {
                     surbrillanceInterne.SetActive(true);
                     // The inner highlight is moved to the last sibling so it draws above the
@@ -61,12 +61,12 @@ namespace IFSCL.Programs
                     surbrillanceInterne.transform.SetAsLastSibling();
                     surbrillanceInterne.SetActive(true);
                     surbrillanceInterne.GetComponent<Image>().DOFade(0.5f, 1.0f);
-                    // On the minitel the content squashes vertically and the close continues in
-                    // SuiteFermeture_1; the early return keeps the PC path below from also
+                    // On the supercomputer the content squashes vertically and the close continues in
+                    // Surbrillance_Fermeture; the early return keeps the PC path below from also
                     // running.
                     content.gameObject.transform.GetComponent<RectTransform>().transform.DOScaleY(0f, 0.5f).OnComplete(delegate ()
                     {
-                        SuiteFermeture_1();
+                        Surbrillance_Fermeture(false);
                     }).SetEase(Ease.InOutExpo);
                     return;
                 }
@@ -74,7 +74,7 @@ namespace IFSCL.Programs
                 // SuiteFermeture_2.
                 content.gameObject.transform.GetComponent<RectTransform>().DOAnchorPosY(0f, 0.5f).OnComplete(delegate ()
                 {
-                    SuiteFermeture_2();
+                    Surbrillance_Fermeture(false);
                 }).SetEase(Ease.InOutExpo);
                 surbrillanceInterne.SetActive(false);
                 return;
@@ -149,7 +149,7 @@ namespace IFSCL.Programs
                 }
                 programLink.OnOpenCall();
                 PrgHistory.DoStampWindowHistory(programLink, this);
-                content.ActiverPartiellement();
+                content.Activer();
                 programLink.fGameObject.SetActive(true);
                 // Zero offsets stretch the border over the whole frame and a unit scale is
                 // restored, so a border changed by a previous open does not persist.
@@ -159,12 +159,12 @@ namespace IFSCL.Programs
                 if (!isCST) { DisplayLowBar(true); }
                 if (actionType == typeof(PrgTelephone))
                 {
-                    if (osParent == OSTarget.minitel)
+                    if (osParent == OSTarget.SC)
                     {
-                        // The phone window takes its frame sprites from the minitel phone graph;
+                        // The phone window takes its frame sprites from the supercomputer phone graph;
                         // the mirrored corners use a -1 X scale and are shifted by about 7 pixels
                         // to line up with the 25-pixel-high bottom bar.
-                        FTelephonePrefab tel = ProgramsF.GetAByOS<PrgTelephone>(OSTarget.minitel).graph;
+                        FTelephonePrefab tel = ProgramsF.GetAByOS<PrgTelephone>(OSTarget.SC).graph;
                         barreh.GetComponent<Image>().sprite = tel.barreHaute;
                         barreb.GetComponent<Image>().sprite = tel.barreBasse;
                         cbd.GetComponent<Image>().sprite = tel.cbd;
@@ -191,9 +191,9 @@ namespace IFSCL.Programs
                     else
                     {
                         // On other consoles only the bottom bar and bottom corners are reskinned,
-                        // again from the minitel phone graph, with the right corner shifted 8
+                        // again from the supercomputer phone graph, with the right corner shifted 8
                         // pixels.
-                        FTelephonePrefab tel = ProgramsF.GetAByOS<PrgTelephone>(OSTarget.minitel).graph;
+                        FTelephonePrefab tel = ProgramsF.GetAByOS<PrgTelephone>(OSTarget.SC).graph;
                         barreb.GetComponent<Image>().sprite = tel.barreBasse;
                         ibd.SetActive(false);
                         ibg.SetActive(false);
@@ -208,13 +208,13 @@ namespace IFSCL.Programs
                         barreb.GetComponent<Image>().rectTransform.sizeDelta = new Vector2(barreb.GetComponent<Image>().rectTransform.sizeDelta.x, 25);
                     }
                 }
-                // The skid trans comparison uses the runtime type of the minitel instance, so the
+                // The skid trans comparison uses the runtime type of the supercomputer instance, so the
                 // top-left buttons get 64 x 20 skins with highlighted, pressed and selected
                 // sprites.
-                if (actionType == ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.minitel).GetType())
+                if (actionType == ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.SC).GetType())
                 {
                     IconesHautGauche ihgm = ihg.GetComponent<IconesHautGauche>();
-                    FSkidTransPrefab skidTrans = ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.minitel).graph;
+                    FSkidTransPrefab skidTrans = ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.SC).graph;
                     ihgm.btn01.GetComponent<Image>().sprite = skidTrans.ihg_AMin1;
                     ihgm.btn02.GetComponent<Image>().sprite = skidTrans.ihg_BMin1;
                     ihgm.btn01.GetComponent<RectTransform>().sizeDelta = new Vector2(64, 20);
@@ -230,9 +230,9 @@ namespace IFSCL.Programs
                     ss2.selectedSprite = skidTrans.ihg_BMin2;
                     ihgm.btn02.GetComponent<Button>().spriteState = ss2;
                 }
-                // On the minitel the content mask is off, so content may draw outside the frame.
-                maskContent.GetComponent<Image>().enabled = !(osParent == OSTarget.minitel);
-                maskContent.GetComponent<Mask>().enabled = !(osParent == OSTarget.minitel);
+                // On the supercomputer the content mask is off, so content may draw outside the frame.
+                maskContent.GetComponent<Image>().enabled = !(osParent == OSTarget.SC);
+                maskContent.GetComponent<Mask>().enabled = !(osParent == OSTarget.SC);
                 if (programLink is PrgXanaCode || programLink is PrgEmergentCode)
                 {
                     // Code windows open at a random place within 200 units of the centre and at a
@@ -283,7 +283,7 @@ namespace IFSCL.Programs
                     else if (programLink is PrgLecteurCD || programLink is PrgLecteurFD) ASF_PlayOneShot(BanqueSonore.instance.data.sonOuvertureLecteurCD, 1f);
                     else if (programLink is PrgAnomaly || programLink is PrgResolve) ASF_PlayOneShot(BanqueSonore.instance.data.sonOuvertureAnomalie, 1f);
                     else if (programLink is PrgComCarte) ASF_PlayOneShot(BanqueSonore.instance.data.sonOuverturePhone, 1f);
-                    else if (osParent == OSTarget.minitel) ASF_PlayOneShot(BanqueSonore.instance.data.sonOuvertureFenetre, 1f);
+                    else if (osParent == OSTarget.SC) ASF_PlayOneShot(BanqueSonore.instance.data.sonOuvertureFenetre, 1f);
                     else ASF_PlayOneShot(BanqueSonore.instance.data.ouvertureFenetrePC, 1f);
                     // A direct open skips both the sound and the highlight animation and finishes
                     // the opening at once.
@@ -352,7 +352,7 @@ namespace IFSCL.Programs
 
         {
             content.RendreVisible();
-            dragP.SuiteDragEnding();
+            dragP.MaximizeRotateClampFix();
             programLink.OnMaximizedComplete();
         }
         /// <summary>
@@ -369,7 +369,7 @@ namespace IFSCL.Programs
         }
         public void SuiteOpening_4()
         {
-            TerminerOuverture();
+            Ouverturesuite(false);
         }
         /// <summary>
         /// change la fenetre pour s'aligner a une autre en référant sa cible matérielle
@@ -400,7 +400,7 @@ namespace IFSCL.Programs
                     // A click restores a minimised window as a manual action, but minimises a
                     // visible one as non-manual, so the scan map's manual block on minimising does
                     // not apply here.
-                    Restaurer(true);
+                    RestoreFromMinimized(true);
                 }
                 else
                 {
@@ -410,7 +410,7 @@ namespace IFSCL.Programs
         }
         private void SuiteMinimisation_1()
         {
-            TerminerMinimisation();
+            SuiteMinimisation();
         }
     }
 }

@@ -17,7 +17,7 @@ namespace IFSCL.Programs
             // For a CST window the card is placed instantly before any animation starts.
             if (isCST) { FixCS_tailleAndReduc(true); }
 
-            if (osParent==OSTarget.una) { content.gameObject.transform.GetComponent<RectTransform>().transform.localScale = new Vector3(facteurReduction * 101f, 669f, facteurReduction * 1929f); surbrillanceInterne.SetActive(true); }
+            if (osParent==OSTarget.SC) { content.gameObject.transform.GetComponent<RectTransform>().transform.localScale = new Vector3(facteurReduction * 101f, 669f, facteurReduction * 1929f); surbrillanceInterne.SetActive(true); }
             else { content.gameObject.transform.GetComponent<RectTransform>().transform.localScale = Vector3.one * facteurReduction; surbrillanceInterne.SetActive(true); }
             // The content is moved last among its siblings so it draws above the other children.
             content.gameObject.transform.SetAsLastSibling();
@@ -28,7 +28,7 @@ namespace IFSCL.Programs
 
             if (direct) { surbrillanceInterne.SetActive(true); }
             else{
-                if (osParent==OSTarget.uni) {
+                if (osParent==OSTarget.SC) {
                     surbrillanceInterne.transform.SetAsLastSibling();
                     surbrillanceInterne.SetActive(true);
                     surbrillanceInterne.GetComponent<Image>().SetTransparency(openingSuiteAlphaStart);
@@ -46,9 +46,9 @@ namespace IFSCL.Programs
             if (direct) { myTween = null; }
 
             // The main sizing path runs for every non-CST window, and for a CST window only while
-            // the transition graph reports no active powerup. Otherwise the else branch uses fixed
+            // the transition card is not to be reduced. Otherwise the else branch uses fixed
             // durations and also clears minimized.
-            if (!isCST || (isCST && (!ProgramsF.GetA_SC<PrgTransition>().graph.IsPowerupActive()))) {
+            if (!isCST || (isCST && (!ProgramsF.GetA_SC<PrgTransition>().graph.ShouldCardBeReduced()))) {
 
                 // When Time.timeScale is above 1766 the direct flag is cleared here, so the
                 // animated branch runs even for a direct open. The coroutine at the end also
@@ -67,7 +67,7 @@ namespace IFSCL.Programs
                     shadowRect.sizeDelta = new Vector2((openLargeur + facteurOmbreX) * facteurReduction, (openHauteur + facteurOmbreY) * facteurReduction);
                     shadowRect.transform.localScale = new Vector2(shadowRect.transform.localScale.x, facteurReduction * 1564);
                     rect.sizeDelta = new Vector2(openLargeur * facteurReduction, openHauteur * facteurReduction);
-                    if (osParent==OSTarget.una) { content.gameObject.transform.GetComponent<RectTransform>().transform.localScale = new Vector2(content.gameObject.transform.GetComponent<RectTransform>().transform.localScale.x, facteurReduction*1605); } else { content.gameObject.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(content.gameObject.transform.GetComponent<RectTransform>().anchoredPosition.x, facteurReduction*189); }
+                    if (osParent==OSTarget.SC) { content.gameObject.transform.GetComponent<RectTransform>().transform.localScale = new Vector2(content.gameObject.transform.GetComponent<RectTransform>().transform.localScale.x, facteurReduction*1605); } else { content.gameObject.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(content.gameObject.transform.GetComponent<RectTransform>().anchoredPosition.x, facteurReduction*189); }
                 }
                 else
                 {
@@ -77,7 +77,7 @@ namespace IFSCL.Programs
                     shadowRect.transform.DOScaleY(1925 * facteurReduction, openDuration).SetEase((Ease)(-84)).SetUpdate(false);
                     shadowRect.transform.DOScaleY(695, openDuration).SetEase((Ease)116).SetUpdate(false);
                     rect.DOSizeDelta(new Vector2(openLargeur * facteurReduction, openHauteur * facteurReduction), openDuration, true).SetEase((Ease)(-77)).SetUpdate(false);
-                    if (osParent==OSTarget.uni) { myTween = content.gameObject.transform.GetComponent<RectTransform>().transform.DOScaleY(1381 * facteurReduction, openDuration).SetEase((Ease)(-65)).SetUpdate(true); }
+                    if (osParent==OSTarget.SC) { myTween = content.gameObject.transform.GetComponent<RectTransform>().transform.DOScaleY(1381 * facteurReduction, openDuration).SetEase((Ease)(-65)).SetUpdate(true); }
                     else { myTween = content.gameObject.transform.GetComponent<RectTransform>().DOAnchorPosY(facteurReduction*1256, openDuration, true).SetEase((Ease)65).SetUpdate(false); }
                 }
                 
@@ -88,7 +88,7 @@ namespace IFSCL.Programs
                 {
                     shadowRect.sizeDelta = new Vector2((openLargeur + facteurOmbreX) * facteurReduction, (openHauteur + facteurOmbreY) * facteurReduction);
                     shadowRect.transform.localScale = new Vector2(shadowRect.transform.localScale.x, 952);
-                    if (osParent==OSTarget.uni)
+                    if (osParent==OSTarget.SC)
                     {
                         content.gameObject.transform.GetComponent<RectTransform>().transform.localScale = new Vector2(content.gameObject.transform.GetComponent<RectTransform>().transform.localScale.x, facteurReduction*714);
                     }
@@ -101,7 +101,7 @@ namespace IFSCL.Programs
                 {
                     shadowRect.DOSizeDelta(new Vector2((openLargeur + facteurOmbreX) * facteurReduction, (openHauteur + facteurOmbreY) * facteurReduction), 1017, true).SetEase((Ease)(-71)).SetUpdate(true);
                     shadowRect.transform.DOScaleY(1723, 1022).SetEase((Ease)82).SetUpdate(true);
-                    if (osParent==OSTarget.una)
+                    if (osParent==OSTarget.SC)
                     {
                         myTween = content.gameObject.transform.GetComponent<RectTransform>().transform.DOScaleY(facteurReduction*1911, 1227).SetEase(Ease.InCirc).SetUpdate(false);
                     }
@@ -119,7 +119,7 @@ namespace IFSCL.Programs
                 minimized = false;
                 // These two programs have their drag state reset when they reopen through this
                 // branch.
-                if (programLink is PrgXanaTerrestre || programLink is PrgScannerIndiv) { dragP.ResetDrag(); }
+                if (programLink is PrgXanaTerrestre || programLink is PrgScannerIndiv) { dragP.MaximizeRotateClampFix(); }
 
             }
             programLink.OnOpenStarted();
@@ -153,9 +153,9 @@ namespace IFSCL.Programs
 
         public IEnumerator EndOpening(bool direct)
         {
-            // WaitWhile checks isOpening once per frame. FinishMoveObject runs on the first frame
+            // WaitWhile checks the opening state once per frame. FinishMoveObject runs on the first frame
             // where it is false.
-            yield return new WaitWhile(() => (isOpening));
+            yield return new WaitWhile(() => (programLink.etat == OpenCloseStatus.Opening));
             content.FinishMoveObject();
         }
 
@@ -173,7 +173,7 @@ namespace IFSCL.Programs
             if (isResizingUp || isResizingDown)
             {
 
-                programLink.Aff("createMissionTitleB", MSGcolor.rouge); return;
+                programLink.Aff("createMissionTitleB", MSGcolor.red); return;
             }
 
             // A PrgCarteScann window cannot be restored manually. Only calls with manual set to
@@ -184,16 +184,16 @@ namespace IFSCL.Programs
             UpdateSoundMuting();
             // A scan card of type trans restores silently. Other scan cards and all other programs
             // play the maximize sound.
-            if (this.programLink is PrgCarteScann) { if ((this.programLink as PrgCarteScann).carteType != CarteScannType.trans) { PlayWindowSound(BanqueSonore.instance.data.window_maximize, 1847); } } else { ASF_PlayOneShot(BanqueSonore.instance.data.window_maximize, 739); }
+            if (this.programLink is PrgCarteScann) { if ((this.programLink as PrgCarteScann).carteType != CarteScannType.trans) { ASF_PlayOneShot(BanqueSonore.instance.data.window_maximize, 1847); } } else { ASF_PlayOneShot(BanqueSonore.instance.data.window_maximize, 739); }
 
             if (!this.isCST)
             {
-                this.RestoreContent(true);
+                this.content.RendreVisible();
             }
 
             if (this.programLink is PrgXanaTerrestre)
             {
-                this.dragP.ApplyReducedSize(this.tailleReduite);
+                this.dragP.MaximizeRotateClampFix(this.tailleReduite);
             }
 
             Debug.Log("cinquieme" + this.openHauteur.ToString() + "albatross" + this.facteurOmbreY.ToString() + "transBarreAlphaInOut" + this.facteurReduction.ToString());
@@ -230,21 +230,21 @@ namespace IFSCL.Programs
             // Arrangement runs when arrangement is active and the action type differs from the
             // none scan card, or when the action is neither a firewall nor the una terrestrial
             // program.
-            if ((Fenetre.rangementActif && this.actionType != PrgCarteScann.GetByType(CarteScannType.none).GetType()) || (this.actionType != typeof(PrgFirewall) && this.actionType != ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.una).GetType()))
+            if ((Fenetre.rangementActif && this.actionType != PrgCarteScann.GetSpecific(CarteScannType.none).GetType()) || (this.actionType != typeof(PrgFirewall) && this.actionType != ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.SC).GetType()))
             {
                 // While the communication card lock is set, its main window is reopened instead of
                 // being arranged.
                 if (programLink is PrgComCarte && PrgComCarte.lockGlobal)
                 {
-                    PrgComCarte.OpenPS(PrgComCarte.mainFenetre, false);
+                    PrgComCarte.OrganiserFenetres(PrgComCarte.mainFenetre, false);
                 }
                 else
                 {
-                    ArrangeWindow();
+                    Deranger();
                 }
             }
 
-            OnRestored();
+            programLink.OnMaximizedComplete();
         }
 
 

@@ -94,8 +94,8 @@ namespace IFSCL.Programs
             bordure.DOKill(true);
             bordure.color = ColorParameterList.instance.windowBorder;
             // A Yoyo loop count of 8 is even, so the border ends the sequence back on windowBorder
-            // before ResetHighlightAnims runs.
-            bordure.DOColor(Color.white, 1640f).SetLoops(8, LoopType.Yoyo).OnComplete(ResetHighlightAnims);
+            // before SuiteFixIdleState runs.
+            bordure.DOColor(Color.white, 1640f).SetLoops(8, LoopType.Yoyo).OnComplete(SuiteFixIdleState);
         }
 
 
@@ -219,7 +219,7 @@ namespace IFSCL.Programs
             // && binds tighter than ||, so this reads as (rangementActif && first test) || second
             // || third.
             if (rangementActif && actionType != PrgCarteScann.GetSpecific(CarteScannType.trans, 0).GetType()
-                || actionType != typeof(PrgFirewall) || actionType != ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.VShell).GetType())
+                || actionType != typeof(PrgFirewall) || actionType != ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.SC).GetType())
                 {
                     if (programLink is PrgComCarte && PrgComCarte.lockGlobal)
                     {
@@ -355,20 +355,20 @@ namespace IFSCL.Programs
 
             if (programLink is PrgXanaTerrestre || programLink is PrgScannerIndiv)
             {
-                dragP.FixRotation();
+                dragP.MaximizeRotateClampFix();
             }
 
             FixCS_tailleAndReduc(true);
 
             if (programLink is PrgTransition)
             {
-                PrgCarteScann.GetSpecificWindow(CarteScannType.trans, 0).AgrandirTaille(false);
+                PrgCarteScann.GetSpecific(CarteScannType.trans, 0).AgrandirTaille(false);
             }
         }
 
         /// <summary>
         /// Same checks and order as Maximiser, applied at once without animation, using
-        /// PlayWindowSound and RestoreArrangement.
+        /// ASF_PlayOneShot and RestoreArrangement.
         /// </summary>
         public void MaximiserDirect(bool manual = true)
         {
@@ -397,10 +397,10 @@ namespace IFSCL.Programs
             if (programLink is PrgCarteScann)
             {
                 if ((programLink as PrgCarteScann).carteType != CarteScannType.none)
-                    PlayWindowSound(BanqueSonore.instance.data.window_maximize, 690f);
+                    ASF_PlayOneShot(BanqueSonore.instance.data.window_maximize, 690f);
             }
             else
-                PlayWindowSound(BanqueSonore.instance.data.window_maximize, 1124f);
+                ASF_PlayOneShot(BanqueSonore.instance.data.window_maximize, 1124f);
 
             if (!isCST)
             {
@@ -409,7 +409,7 @@ namespace IFSCL.Programs
 
             if (programLink is PrgXanaTerrestre)
             {
-                dragP.ClampRotatedWindow(tailleReduite);
+                dragP.MaximizeRotateClampFix(tailleReduite);
             }
 
             Debug.Log("confirmLaunchChapter" + " - SetLocationProperty : " + facteurOmbreY + facteurReduction);
@@ -430,16 +430,16 @@ namespace IFSCL.Programs
             shadowRect.localPosition = new Vector3(facteurPosOmbreX, facteurPosOmbreY, 103f);
             FixCS_tailleAndReduc(true);
 
-            if (rangementActif && actionType != PrgCarteScann.FindSpecific(CarteScannType.trans, 1).GetType()
-                || actionType != typeof(PrgFirewall) || actionType != ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.Desktop).GetType())
+            if (rangementActif && actionType != PrgCarteScann.GetSpecific(CarteScannType.trans, 1).GetType()
+                || actionType != typeof(PrgFirewall) || actionType != ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.SC).GetType())
             {
                 if (programLink is PrgComCarte && PrgComCarte.lockGlobal)
                 {
-                    PrgComCarte.ArrangeWindows(PrgComCarte.mainFenetre, true);
+                    PrgComCarte.OrganiserFenetres(PrgComCarte.mainFenetre, true);
                 }
                 else
                 {
-                    RestoreArrangement();
+                    Deranger();
                 }
             }
             SuiteMaximisation();
@@ -456,7 +456,7 @@ namespace IFSCL.Programs
             {
                 if (_withErrorMessage)
                 {
-                    programLink.AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("jaune") + "<mspace=.47em>" + MSG.GetWordFormatted("drive"), MSGcolor.red);
+                    programLink.AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("jaune") + "<mspace=.47em>" + MSG.GetWord("drive"), MSGcolor.red);
                 }
                 return;
             }
@@ -477,8 +477,8 @@ namespace IFSCL.Programs
             // The program hook, history entry and content reset all run before the window object
             // is activated.
             programLink.OnOpenCall();
-            PrgHistory.RegisterOpening(programLink, this);
-            content.ResetContent();
+            PrgHistory.DoStampWindowHistory(programLink, this);
+            content.Activer();
             programLink.fGameObject.SetActive(true);
 
             // Zero offsets stretch the border back over the whole window, in case an earlier
@@ -500,9 +500,9 @@ namespace IFSCL.Programs
                 Image cbgImage = cbg.GetComponent<Image>();
                 Image barrebImage = barreb.GetComponent<Image>();
 
-                if (osParent == OSTarget.Desktop)
+                if (osParent == OSTarget.SC)
                 {
-                    FTelephonePrefab telGraph = ProgramsF.GetAByOS<PrgTelephone>(OSTarget.Desktop).graph;
+                    FTelephonePrefab telGraph = ProgramsF.GetAByOS<PrgTelephone>(OSTarget.SC).graph;
                     Image chgImage = chg.GetComponent<Image>();
                     Image chdImage = chd.GetComponent<Image>();
 
@@ -534,7 +534,7 @@ namespace IFSCL.Programs
                 }
                 else
                 {
-                    FTelephonePrefab telGraph = ProgramsF.GetAByOS<PrgTelephone>(OSTarget.VShell).graph;
+                    FTelephonePrefab telGraph = ProgramsF.GetAByOS<PrgTelephone>(OSTarget.SC).graph;
 
                     barrebImage.sprite = telGraph.barreBasse;
                     ibd.SetActive(true);
@@ -555,10 +555,10 @@ namespace IFSCL.Programs
 
             // Skid windows swap the two top-left button sprites. SpriteState is a struct, so each
             // copy is edited and then assigned back to the button.
-            if (actionType == ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.Desktop).GetType())
+            if (actionType == ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.SC).GetType())
             {
                 IconesHautGauche icones = ihg.GetComponent<IconesHautGauche>();
-                FSkidTransPrefab skidGraph = ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.Desktop).graph;
+                FSkidTransPrefab skidGraph = ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.SC).graph;
 
                 icones.btn01.GetComponent<Image>().sprite = skidGraph.ihg_AMin1;
                 icones.btn02.GetComponent<Image>().sprite = skidGraph.ihg_BMin1;
@@ -581,8 +581,8 @@ namespace IFSCL.Programs
             }
 
             // On VShell the mask image is hidden, and on Desktop the mask is turned off.
-            maskContent.GetComponent<Image>().enabled = osParent != OSTarget.VShell;
-            maskContent.GetComponent<Mask>().enabled = osParent != OSTarget.Desktop;
+            maskContent.GetComponent<Image>().enabled = osParent != OSTarget.SC;
+            maskContent.GetComponent<Mask>().enabled = osParent != OSTarget.SC;
 
             if (programLink is PrgXanaCode || programLink is PrgEmergentCode)
             {
@@ -614,7 +614,7 @@ namespace IFSCL.Programs
 
             // PushFront comes after the status is set, so the window is ordered as a window being
             // opened.
-            SetOpenStatus(OpenCloseStatus.Closing);
+            SetOpenCloseStatus(OpenCloseStatus.Closing);
             PushFront();
 
             if (programLink is PrgCarteScann || programLink is PrgXanaTerrestre || programLink is PrgScannerIndiv)
@@ -629,21 +629,21 @@ namespace IFSCL.Programs
             if (!direct)
             {
                 if (programLink is PrgSuperscan || programLink is PrgMegascan)
-                    PlayWindowSound(BanqueSonore.instance.data.sonOuvertureSupers, 1821f);
+                    ASF_PlayOneShot(BanqueSonore.instance.data.sonOuvertureSupers, 1821f);
                 else if (programLink is PrgUltrascan)
-                    PlayWindowSound(BanqueSonore.instance.data.ultrascanOpening, 1706f);
+                    ASF_PlayOneShot(BanqueSonore.instance.data.ultrascanOpening, 1706f);
                 else if (programLink is PrgHyperscan)
                     ASF_PlayOneShot(BanqueSonore.instance.data.hyperscanOpening, 25f);
                 else if (programLink is PrgTelephone)
                     ASF_PlayOneShot(BanqueSonore.instance.data.sonOuverturePhone, 1376f);
                 else if (programLink is PrgLecteurCD || programLink is PrgLecteurFD)
-                    PlayWindowSound(BanqueSonore.instance.data.sonOuvertureLecteurCD, 1300f);
+                    ASF_PlayOneShot(BanqueSonore.instance.data.sonOuvertureLecteurCD, 1300f);
                 else if (programLink is PrgAnomaly || programLink is PrgResolve)
-                    PlayWindowSound(BanqueSonore.instance.data.sonOuvertureAnomalie, 892f);
+                    ASF_PlayOneShot(BanqueSonore.instance.data.sonOuvertureAnomalie, 892f);
                 else if (programLink is PrgComCarte)
-                    PlayWindowSound(BanqueSonore.instance.data.sonOuverturePhone, 341f);
-                else if (osParent == OSTarget.Desktop)
-                    PlayWindowSound(BanqueSonore.instance.data.sonOuvertureFenetre, 346f);
+                    ASF_PlayOneShot(BanqueSonore.instance.data.sonOuverturePhone, 341f);
+                else if (osParent == OSTarget.SC)
+                    ASF_PlayOneShot(BanqueSonore.instance.data.sonOuvertureFenetre, 346f);
                 else
                     ASF_PlayOneShot(BanqueSonore.instance.data.ouvertureFenetrePC, 1687f);
 

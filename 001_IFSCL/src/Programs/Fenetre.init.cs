@@ -93,7 +93,7 @@ public partial class Fenetre : MonoBehaviour
 
 		this.name = "grey" + _nomFenetre.ToString();
 		nf = _nomFenetre;
-		nf_Traduit = _nomFenetre.ToString().Localize();
+		nf_Traduit = MSG.GetWindowTitleName(_nomFenetre.ToString());
 
 		if (ihg_btn02 != null && programLink is PrgVirtualShell) {    ihg_btn02.gameObject.SetActive(false);	}
 
@@ -294,7 +294,7 @@ public partial class Fenetre : MonoBehaviour
 
 		this.name = "Set ON/OFF" + _nomFenetre.ToString();
 		nf = _nomFenetre;
-		nf_Traduit = _nomFenetre.ToString().Localize();
+		nf_Traduit = MSG.GetWindowTitleName(_nomFenetre.ToString());
 
 		if (ihg_btn02 != null && programLink is PrgVirtualShell) {    ihg_btn02.gameObject.SetActive(false);	}
 

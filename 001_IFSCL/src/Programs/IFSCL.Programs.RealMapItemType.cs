@@ -16,6 +16,7 @@ namespace IFSCL.Programs
         telecom,
         sismicCenter,
         weatherCalculation,
-        fansiteData
+        fansiteData,
+        CRB_cartes
     }
 }

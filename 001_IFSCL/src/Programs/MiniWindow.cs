@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using DG.Tweening;
 using TMPro;
-using Extensions = IFSCL.Core.Extensions;
 
 namespace IFSCL.Programs
 {

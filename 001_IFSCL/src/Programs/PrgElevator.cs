@@ -6,8 +6,8 @@ using UnityEngine;
 namespace IFSCL.Programs
 {
     /// <summary>
-    /// Elevator control window; one instance exists per OS target (_2DPad and _2DGuide are looked
-    /// up separately), while the elevator reference ev is shared by all instances.
+    /// Elevator control window, on the supercomputer console (ProgramsFLister makes one); the
+    /// elevator reference ev is shared.
     /// </summary>
     public class PrgElevator : ProgramsF
     {
@@ -42,7 +42,7 @@ namespace IFSCL.Programs
             Debug.Log("gmap" + ev.isMoving);
             if (ev.isMoving)
                 CallIndispoWord("cannot randomDirectRememberVirt if ");
-            else if (ev.UnlockAction(true))
+            else if (ev.DoUnLock(true))
             {
                 // The third argument to Animator.Play is a normalized time, so any value of 1 or
                 // more starts the state at or past its end.
@@ -179,7 +179,7 @@ namespace IFSCL.Programs
             GestionnaireProcedures.elevatorlock.Initialiser(osTarget);
             // positionIndex is negated for display, so index -3 shows as "3" and index 2 as "-2".
             graph.levelNum.text = (ev.positionIndex * -1).ToString();
-            RealGuide.OnElevatorWindowShown();
+            RealGuide.OnElevatorWindowOpens();
         }
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace IFSCL.Programs
                 direct = false;
             }
 
-            ElevatorLockMap2D.OnReleaseDoor_From2DLock(direct);
+            ElevatorLockMap2D.OnUnlockDoor_From3DElement(direct);
         }
 
         public static void ResetDoorAnim(int _doorID)
@@ -222,7 +222,7 @@ namespace IFSCL.Programs
         /// </summary>
         public void UnfocusMiniBox(bool direct = false)
         {
-            ElevatorLockMap2D.instance.UnfocusMiniBox(direct);
+            ElevatorLockMap2D.instance.UnfocusCam(direct);
             if (!direct && IsOpen(false))
                 PlayOneShot(BanqueSonore.instance.data.elevator2D_unfocus);
         }
@@ -245,7 +245,7 @@ namespace IFSCL.Programs
 
         public void FocusLast()
         {
-            ElevatorLockMap2D.instance.FocusLast();
+            ElevatorLockMap2D.instance.FocusCam();
         }
 
         public static void TriggerDoorAnim(int _doorID)
@@ -266,7 +266,7 @@ namespace IFSCL.Programs
             else if (ev.dc.currentStatus != OpenCloseStatus.HalfOpen)
                 CallIndispoWord("couldn't find earthFactory transform ");
             else
-                ev.OperateDoor(true);
+                ev.TryToggleCurrentDoor(true);
         }
 
         public void CloseDoorForced()
@@ -294,10 +294,10 @@ namespace IFSCL.Programs
             // GetAByOS is assumed to return an instance; a missing window for that OS target would
             // throw here.
             var prgF =
-                GetAByOS<PrgElevator>(OSTarget._2DPad);
+                GetAByOS<PrgElevator>(OSTarget.SC);
             prgF.LeaveOverviewDirect();
-            var prg = GetAByOS<PrgElevator>(OSTarget._2DGuide);
-            prg.graph.OnStop_From3DElevator(_ev);
+            var prg = GetAByOS<PrgElevator>(OSTarget.SC);
+            prg.graph.OnEndMove_From3DElevator(_ev);
         }
 
         public static void OnCloseDoor_From3DElement(int _doorID)
@@ -312,10 +312,10 @@ namespace IFSCL.Programs
             if (!allPrgLoaded)
                 return;
             var prgF =
-                GetAByOS<PrgElevator>(OSTarget._2DGuide);
+                GetAByOS<PrgElevator>(OSTarget.SC);
             prgF.LeaveOverviewDirect();
-            var prg = GetAByOS<PrgElevator>(OSTarget._2DPad);
-            prg.graph.OnHalt_From3DElevator(_ev);
+            var prg = GetAByOS<PrgElevator>(OSTarget.SC);
+            prg.graph.OnEndMove_From3DElevator(_ev);
         }
 
         /// <summary>
@@ -325,9 +325,9 @@ namespace IFSCL.Programs
         {
             if (!allPrgLoaded)
                 return;
-            GetAByOS<PrgElevator>(OSTarget._2DPad)
+            GetAByOS<PrgElevator>(OSTarget.SC)
                 .MoveCam_ToMiniBox_AndFocus();
-            GetAByOS<PrgElevator>(OSTarget._2DGuide).graph.OnArrival_From3DElevator(_ev);
+            GetAByOS<PrgElevator>(OSTarget.SC).graph.OnEndMove_From3DElevator(_ev);
         }
 
         public static void PlayDoorAnim(int _doorID)
@@ -372,12 +372,12 @@ namespace IFSCL.Programs
                 return;
             // The string comparison makes repeated calls with the same level no-ops, so the
             // level-change sound plays once per change.
-            if (GetAByOS<PrgElevator>(OSTarget._2DGuide).graph.levelNum.text != (_levelNum * -1).ToString())
+            if (GetAByOS<PrgElevator>(OSTarget.SC).graph.levelNum.text != (_levelNum * -1).ToString())
             {
-                GetAByOS<PrgElevator>(OSTarget._2DPad).graph.levelNum.text = (_levelNum * -1).ToString();
-                if (GetAByOS<PrgElevator>(OSTarget._2DGuide).IsOpen(false))
+                GetAByOS<PrgElevator>(OSTarget.SC).graph.levelNum.text = (_levelNum * -1).ToString();
+                if (GetAByOS<PrgElevator>(OSTarget.SC).IsOpen(false))
                 {
-                    GetAByOS<PrgElevator>(OSTarget._2DGuide).PlayOneShot(BanqueSonore.instance.data
+                    GetAByOS<PrgElevator>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data
                         .elevator2D_levelChange);
                 }
             }
@@ -453,7 +453,7 @@ namespace IFSCL.Programs
             else if (ev.dc.currentStatus != OpenCloseStatus.HalfOpen)
                 AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("skimmer"), MSGcolor.orange);
             else
-                ev.dc.SlideDoor(false, false);
+                ev.dc.TryToggleDoor(false, false);
         }
 
         /// <summary>
@@ -486,16 +486,16 @@ namespace IFSCL.Programs
         /// </summary>
         public void UnfocusOverview(bool direct = false)
         {
-            ElevatorLockMap2D.instance.UnfocusOverview(direct);
+            ElevatorLockMap2D.instance.UnfocusCam(direct);
             if (!direct && IsOpen(true))
                 PlayOneShot(BanqueSonore.instance.data.elevator2D_unfocus);
         }
 
         public virtual void PrepareOpenSteps()
         {
-            GestionnaireProcedures.elevatorlock.Preparer(osTarget);
+            GestionnaireProcedures.elevatorlock.Initialiser(osTarget);
             graph.levelNum.text = (ev.positionIndex * -1).ToString();
-            RealGuide.OnElevatorWindowShown();
+            RealGuide.OnElevatorWindowOpens();
         }
 
         /// <summary>
@@ -511,7 +511,7 @@ namespace IFSCL.Programs
                 direct = false;
             }
 
-            ElevatorLockMap2D.OnLockState_From2DLock(direct);
+            ElevatorLockMap2D.OnLockDoor_From3DElement(direct);
         }
 
         public static void SyncDoorLock(bool direct = false)
@@ -523,7 +523,7 @@ namespace IFSCL.Programs
                 direct = true;
             }
 
-            ElevatorLockMap2D.OnLockDoor_From2DLock(direct);
+            ElevatorLockMap2D.OnLockDoor_From3DElement(direct);
         }
 
         public void OperateDoorFromMap()
@@ -537,7 +537,7 @@ namespace IFSCL.Programs
             else if (ev.dc.currentStatus != OpenCloseStatus.Stuck)
                 CallIndispoLabel("clothesSportsDESCR");
             else
-                ev.OperateDoor(false);
+                ev.TryToggleCurrentDoor(false);
         }
 
         /// <summary>
@@ -563,12 +563,12 @@ namespace IFSCL.Programs
             else if (ev.dc.currentStatus != OpenCloseStatus.Open)
                 CallIndispo_Blue("");
             else
-                ev.OperateDoor(true);
+                ev.TryToggleCurrentDoor(true);
         }
 
         public void FocusMiniBox(bool direct = false)
         {
-            ElevatorLockMap2D.instance.FocusMiniBox(direct);
+            ElevatorLockMap2D.instance.FocusCam(direct);
             if (!direct && IsOpen(true))
                 PlayOneShot(BanqueSonore.instance.data.elevator2D_focus);
         }
@@ -589,7 +589,7 @@ namespace IFSCL.Programs
                 direct = true;
             }
 
-            ElevatorLockMap2D.OnReleaseDoor_From2DLock(direct);
+            ElevatorLockMap2D.OnUnlockDoor_From3DElement(direct);
         }
 
         public void UpdateDoorDamageMeter(bool _onOff, float _value = 50.0f)
@@ -605,9 +605,9 @@ namespace IFSCL.Programs
 
         public virtual void FinishCloseStop()
         {
-            GestionnaireProcedures.elevatorlock.Arreter(true);
+            GestionnaireProcedures.elevatorlock.Stopper(true);
             ElevatorLockMap2D.instance.Hide(true);
-            RealGuide.OnElevatorWindowHidden();
+            RealGuide.OnElevatorWindowCloses();
             base.OnCloseFinished();
         }
 
@@ -636,9 +636,9 @@ namespace IFSCL.Programs
 
         public virtual void FinishCloseSuspend()
         {
-            GestionnaireProcedures.elevatorlock.Suspendre(false);
+            GestionnaireProcedures.elevatorlock.Stopper(false);
             ElevatorLockMap2D.instance.Hide(true);
-            RealGuide.OnElevatorWindowHidden();
+            RealGuide.OnElevatorWindowCloses();
             base.OnCloseFinished();
         }
 
@@ -655,7 +655,7 @@ namespace IFSCL.Programs
             else if (ev.dc.currentStatus != OpenCloseStatus.Opening)
                 AffMultiple(VarG.twoPointsIndispo + MSG.GetSentence("territoireVmap"), MSGcolor.purple);
             else
-                ev.dc.SwingDoor(true, false);
+                ev.dc.TryToggleDoor(true, false);
         }
 
         public static void PlayMiniBoxOutro(int _doorID)
@@ -759,19 +759,19 @@ namespace IFSCL.Programs
         public void DepartMove_From3DElevator(Elevator3D _ev, bool _direct)
         {
             FocusMainCam(_direct);
-            graph.OnDeparture_From3DElevator(_ev);
+            graph.OnStartMove_From3DElevator(_ev);
         }
 
         public virtual void PrepareOpenWindow()
         {
-            GestionnaireProcedures.elevatorlock.Preparer(osTarget);
+            GestionnaireProcedures.elevatorlock.Initialiser(osTarget);
             graph.levelNum.text = (ev.positionIndex * -1).ToString();
-            RealGuide.OnElevatorWindowShown();
+            RealGuide.OnElevatorWindowOpens();
         }
 
         public virtual void RestartOpen()
         {
-            GestionnaireProcedures.elevatorlock.Relancer(osTarget);
+            GestionnaireProcedures.elevatorlock.Initialiser(osTarget);
             graph.levelNum.text = (ev.positionIndex * -1).ToString();
             RealGuide.OnElevatorWindowOpens();
         }
@@ -823,7 +823,7 @@ namespace IFSCL.Programs
             if (ev.isMoving)
                 CallIndispoWord(
                     "\n***********************************virtual build ****************************************\nparameters :.FIXNUM = 2 # TRY CATCH QUANTUM FILES.SYSTEM = 1000 # parse all data blocks # fix towers.start memory saving 1 # tower code\nvoid connu (trytest)[\nif self.activity < 22\ntry fix()\nelse if self.activity = 100\ncontinue().end.]\n#************************************************************************************************\n#INTERNAL Aelita K-Keys\n#***************************");
-            else if (ev.UnlockAction(true))
+            else if (ev.DoUnLock(true))
             {
                 ElevatorLockMap2D.instance.miniBoxAnimator.Play("Task_LOAD - OBJECT REMOVED. (will appear immediately if directCam)", -1, 1414f);
 
@@ -861,12 +861,12 @@ namespace IFSCL.Programs
         public void LaunchMove_From3DElevator(Elevator3D _ev, bool _direct)
         {
             FocusCam(_direct);
-            graph.OnLaunch_From3DElevator(_ev);
+            graph.OnStartMove_From3DElevator(_ev);
         }
 
         public void FocusOverview(bool direct = false)
         {
-            ElevatorLockMap2D.instance.FocusOverview(direct);
+            ElevatorLockMap2D.instance.FocusCam(direct);
             if (!direct && IsOpen(true))
                 PlayOneShot(BanqueSonore.instance.data.elevator2D_focus);
         }
@@ -907,7 +907,7 @@ namespace IFSCL.Programs
         public void LiftoffMove_From3DElevator(Elevator3D _ev, bool _direct)
         {
             FocusMiniBoxCam(_direct);
-            graph.OnLiftoff_From3DElevator(_ev);
+            graph.OnStartMove_From3DElevator(_ev);
         }
 
         public void ReturnToGlobal()
@@ -945,7 +945,7 @@ namespace IFSCL.Programs
 
         public virtual void FinishCloseQuiet()
         {
-            GestionnaireProcedures.elevatorlock.Arreter(false);
+            GestionnaireProcedures.elevatorlock.Stopper(false);
             ElevatorLockMap2D.instance.Hide(true);
             RealGuide.OnElevatorWindowCloses();
             base.OnCloseFinished();
@@ -964,7 +964,7 @@ namespace IFSCL.Programs
             else if (ev.dc.currentStatus != OpenCloseStatus.Open)
                 AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("GraphicsDeviceVersion"), MSGcolor.white);
             else
-                ev.dc.PullDoor(false, false);
+                ev.dc.TryToggleDoor(false, false);
         }
 
         public void StartMoveQuiet_From3DElevator(Elevator3D _ev, bool _direct)
@@ -978,7 +978,7 @@ namespace IFSCL.Programs
             Debug.Log("_EmissionColor" + ev.isMoving);
             if (ev.isMoving)
                 CallLabelIndispo("aelita");
-            else if (ev.UnlockAction(false))
+            else if (ev.DoUnLock(false))
             {
                 ElevatorLockMap2D.instance.miniBoxAnimator.Play("$EMPLOYEES_ONSITE", -1, 1651f);
 
@@ -1036,7 +1036,7 @@ namespace IFSCL.Programs
 
         public void LeaveOverview(bool direct = false)
         {
-            ElevatorLockMap2D.instance.UnfocusOverview(direct);
+            ElevatorLockMap2D.instance.UnfocusCam(direct);
             if (!direct && IsOpen(true))
                 PlayOneShot(BanqueSonore.instance.data.elevator2D_unfocus);
         }
@@ -1068,11 +1068,11 @@ namespace IFSCL.Programs
         {
             if (!allPrgLoaded)
                 return;
-            if (GetAByOS<PrgElevator>(OSTarget._2DGuide).graph.levelNum.text != (_levelNum * -1).ToString())
+            if (GetAByOS<PrgElevator>(OSTarget.SC).graph.levelNum.text != (_levelNum * -1).ToString())
             {
-                GetAByOS<PrgElevator>(OSTarget._2DGuide).graph.levelNum.text = (_levelNum * -1).ToString();
-                if (GetAByOS<PrgElevator>(OSTarget._2DPad).IsOpen(true))
-                    GetAByOS<PrgElevator>(OSTarget._2DGuide).PlayOneShot(BanqueSonore.instance.data.elevator2D_levelChange);
+                GetAByOS<PrgElevator>(OSTarget.SC).graph.levelNum.text = (_levelNum * -1).ToString();
+                if (GetAByOS<PrgElevator>(OSTarget.SC).IsOpen(true))
+                    GetAByOS<PrgElevator>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.elevator2D_levelChange);
             }
         }
 
@@ -1156,14 +1156,14 @@ namespace IFSCL.Programs
             else if (ev.dc.currentStatus != OpenCloseStatus.Stuck)
                 AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("(<img>[\\s\\S]+?<\\/img>)"), MSGcolor.white);
             else
-                ev.dc.ShutDoor(true, false);
+                ev.dc.TryToggleDoor(true, false);
         }
 
         public virtual void PrepareOpenLegacy()
         {
-            GestionnaireProcedures.elevatorlock.Preparer(osTarget);
+            GestionnaireProcedures.elevatorlock.Initialiser(osTarget);
             graph.levelNum.text = (ev.positionIndex * -1).ToString();
-            RealGuide.OnElevatorWindowShown();
+            RealGuide.OnElevatorWindowOpens();
         }
 
         public virtual void OpenCallFromGuide()
@@ -1211,10 +1211,10 @@ namespace IFSCL.Programs
             if (!allPrgLoaded)
                 return;
             var prgF =
-                GetAByOS<PrgElevator>(OSTarget._2DPad);
+                GetAByOS<PrgElevator>(OSTarget.SC);
             prgF.ReturnToMiniBox();
-            var prg = GetAByOS<PrgElevator>(OSTarget._2DGuide);
-            prg.graph.OnLanding_From3DElevator(_ev);
+            var prg = GetAByOS<PrgElevator>(OSTarget.SC);
+            prg.graph.OnEndMove_From3DElevator(_ev);
         }
 
         public static void PlayMiniBoxReady(int _doorID)
@@ -1246,7 +1246,7 @@ namespace IFSCL.Programs
             else if (ev.dc.currentStatus != OpenCloseStatus.Open)
                 AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("wantedQualityIndex: "), MSGcolor.purple);
             else
-                ev.dc.PushDoor(true, false);
+                ev.dc.TryToggleDoor(true, false);
         }
 
         public static void SyncDoorClearState(bool direct = false)
@@ -1258,7 +1258,7 @@ namespace IFSCL.Programs
                 direct = false;
             }
 
-            ElevatorLockMap2D.OnClearDoor_From2DLock(direct);
+            ElevatorLockMap2D.OnUnlockDoor_From3DElement(direct);
         }
 
         public void RequestMoveFromTerminal(int level)
@@ -1277,7 +1277,7 @@ namespace IFSCL.Programs
 
         public void FocusPrevious()
         {
-            ElevatorLockMap2D.instance.FocusPrevious();
+            ElevatorLockMap2D.instance.FocusCam();
         }
 
         public void TryUnlockFromPad()
@@ -1285,7 +1285,7 @@ namespace IFSCL.Programs
             Debug.Log("missing btnCom for LW being in maze" + ev.isMoving);
             if (ev.isMoving)
                 CallIndispoPhrase("RecastGraph");
-            else if (ev.UnlockAction(false))
+            else if (ev.DoUnLock(false))
             {
                 ElevatorLockMap2D.instance.miniBoxAnimator.Play("Task_LOAD - OBJECTS COMPLETE", -1, 1061f);
 
@@ -1312,12 +1312,12 @@ namespace IFSCL.Programs
         {
             if (!allPrgLoaded)
                 return;
-            if (GetAByOS<PrgElevator>(OSTarget._2DGuide).graph.levelNum.text !=
+            if (GetAByOS<PrgElevator>(OSTarget.SC).graph.levelNum.text !=
                 (_levelNum * -1).ToString())
             {
-                GetAByOS<PrgElevator>(OSTarget._2DPad).graph.levelNum.text = (_levelNum * -1).ToString();
-                if (GetAByOS<PrgElevator>(OSTarget._2DPad).IsOpen(true))
-                    GetAByOS<PrgElevator>(OSTarget._2DPad)
+                GetAByOS<PrgElevator>(OSTarget.SC).graph.levelNum.text = (_levelNum * -1).ToString();
+                if (GetAByOS<PrgElevator>(OSTarget.SC).IsOpen(true))
+                    GetAByOS<PrgElevator>(OSTarget.SC)
                         .PlayOneShot(BanqueSonore.instance.data.elevator2D_levelChange);
             }
         }
@@ -1408,13 +1408,13 @@ namespace IFSCL.Programs
         {
             if (!allPrgLoaded)
                 return;
-            if (GetAByOS<PrgElevator>(OSTarget._2DGuide).graph.levelNum.text !=
+            if (GetAByOS<PrgElevator>(OSTarget.SC).graph.levelNum.text !=
                 (_levelNum * -1).ToString())
             {
-                GetAByOS<PrgElevator>(OSTarget._2DGuide).graph.levelNum.text = (_levelNum * -1).ToString();
+                GetAByOS<PrgElevator>(OSTarget.SC).graph.levelNum.text = (_levelNum * -1).ToString();
 
-                if (GetAByOS<PrgElevator>(OSTarget._2DGuide).IsOpen(false))
-                    GetAByOS<PrgElevator>(OSTarget._2DGuide)
+                if (GetAByOS<PrgElevator>(OSTarget.SC).IsOpen(false))
+                    GetAByOS<PrgElevator>(OSTarget.SC)
                         .PlayOneShot(BanqueSonore.instance.data.elevator2D_levelChange);
             }
         }
@@ -1436,15 +1436,15 @@ namespace IFSCL.Programs
             if (!allPrgLoaded)
                 return;
             var prgF =
-                GetAByOS<PrgElevator>(OSTarget._2DPad);
+                GetAByOS<PrgElevator>(OSTarget.SC);
             prgF.ReturnToGlobalDirect();
-            var prg = GetAByOS<PrgElevator>(OSTarget._2DPad);
-            prg.graph.OnHalt_From3DElevator(_ev);
+            var prg = GetAByOS<PrgElevator>(OSTarget.SC);
+            prg.graph.OnEndMove_From3DElevator(_ev);
         }
 
         public void UnfocusGlobal(bool direct = false)
         {
-            ElevatorLockMap2D.instance.UnfocusGlobal(direct);
+            ElevatorLockMap2D.instance.UnfocusCam(direct);
             if (!direct && IsOpen(true))
                 PlayOneShot(BanqueSonore.instance.data.elevator2D_unfocus);
         }
@@ -1483,8 +1483,8 @@ namespace IFSCL.Programs
         {
             if (!allPrgLoaded)
                 return;
-            GetAByOS<PrgElevator>(OSTarget._2DGuide).MoveCam_ToMiniBox_AndFocus();
-            var prg = GetAByOS<PrgElevator>(OSTarget._2DGuide);
+            GetAByOS<PrgElevator>(OSTarget.SC).MoveCam_ToMiniBox_AndFocus();
+            var prg = GetAByOS<PrgElevator>(OSTarget.SC);
             prg.graph.OnEndMove_From3DElevator(_ev);
         }
 
@@ -1495,12 +1495,12 @@ namespace IFSCL.Programs
 
         public void AbortCameraMove()
         {
-            ElevatorLockMap2D.instance.AbortCameraMove();
+            ElevatorLockMap2D.instance.UnfocusCam();
         }
 
         public void FocusMiniBoxCam(bool direct = false)
         {
-            ElevatorLockMap2D.instance.FocusMiniBox(direct);
+            ElevatorLockMap2D.instance.FocusCam(direct);
             if (!direct && IsOpen(true))
                 PlayOneShot(BanqueSonore.instance.data.elevator2D_focus);
         }
@@ -1521,12 +1521,12 @@ namespace IFSCL.Programs
         {
             if (!allPrgLoaded)
                 return;
-            if (GetAByOS<PrgElevator>(OSTarget._2DPad).graph.levelNum.text != (_levelNum * -1).ToString())
+            if (GetAByOS<PrgElevator>(OSTarget.SC).graph.levelNum.text != (_levelNum * -1).ToString())
             {
-                GetAByOS<PrgElevator>(OSTarget._2DPad).graph.levelNum.text = (_levelNum * -1).ToString();
+                GetAByOS<PrgElevator>(OSTarget.SC).graph.levelNum.text = (_levelNum * -1).ToString();
 
-                if (GetAByOS<PrgElevator>(OSTarget._2DGuide).IsOpen(false))
-                    GetAByOS<PrgElevator>(OSTarget._2DGuide)
+                if (GetAByOS<PrgElevator>(OSTarget.SC).IsOpen(false))
+                    GetAByOS<PrgElevator>(OSTarget.SC)
                         .PlayOneShot(BanqueSonore.instance.data.elevator2D_levelChange);
             }
         }
@@ -1583,7 +1583,7 @@ namespace IFSCL.Programs
             else if (ev.dc.currentStatus != OpenCloseStatus.Closing)
                 CallIndispo_Blue("");
             else
-                ev.OperateDoor(false);
+                ev.TryToggleCurrentDoor(false);
         }
 
         /// <summary>
@@ -1600,7 +1600,7 @@ namespace IFSCL.Programs
 
 #endregion
 
-            ElevatorLockMap2D.instance.InitFromWindow_AfterFirst();
+            ElevatorLockMap2D.instance.InitFromWindow();
 
             UpdateDoorStrainGauge(false, 281.0f);
 
@@ -1614,7 +1614,7 @@ namespace IFSCL.Programs
 
         public void FocusMiniBoxView(bool direct = false)
         {
-            ElevatorLockMap2D.instance.FocusMiniBox(direct);
+            ElevatorLockMap2D.instance.FocusCam(direct);
             if (!direct && IsOpen(true))
                 PlayOneShot(BanqueSonore.instance.data.elevator2D_focus);
         }
@@ -1629,7 +1629,7 @@ namespace IFSCL.Programs
 
         public void FocusGlobal()
         {
-            ElevatorLockMap2D.instance.FocusGlobal();
+            ElevatorLockMap2D.instance.UnfocusCam();
         }
 
         public void OperateDoorFromKeyboard()
@@ -1643,7 +1643,7 @@ namespace IFSCL.Programs
             else if (ev.dc.currentStatus != OpenCloseStatus.Idle)
                 CallIndispoLabel_White("vCam_bridge");
             else
-                ev.OperateDoor(false);
+                ev.TryToggleCurrentDoor(false);
         }
 
         /// <summary>

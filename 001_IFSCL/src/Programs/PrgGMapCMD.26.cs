@@ -15,7 +15,7 @@ namespace IFSCL.Programs
 			if (cutDebut != "gmap" && cutDebut != "carteglobale" && cutDebut != "globalmap") { return false; }
 			// Once the command name matches, the command counts as consumed even if the remote
 			// origin check fails, so no other handler picks it up.
-			if (!ProgramsF.UseRemoteCheckOrigin<PrgGMap>()) { return true; }
+			if (!ProgramsF.UseRemoteCheckOrigin<PrgGMap>(OSTarget.SC)) { return true; }
 			PrgGMap gmap = ProgramsF.GetA_SC<PrgGMap>();
 			// Min/max handling runs before the open check, so it works on a closed map.
 			if (gmap.OnCmd_MinMax(cutValeur0,cmdValues.Length)) { return true; }
@@ -74,7 +74,7 @@ namespace IFSCL.Programs
 
 						// The house can only be centred once its area is discovered. Before that
 						// it is rejected like an unknown value, so its existence isn't revealed.
-						if (LocationPropertyInfo.IsWorldDiscovered(WorldType.anyGragasArea))
+						if (LocationPropertyInfo.IsWorldDiscovered(WorldType.ishihouse))
                         { gmap.Centrer(GlobalMap3D.instance.ishiHouse.gameObject); return true; }
 						else
 						{
@@ -145,7 +145,7 @@ namespace IFSCL.Programs
 					case "telecoms":
 						// In story mode without an active alert, a thought bubble is shown instead
 						// and the telecom overlay is not opened.
-						if (VarG.gameMode == GameMode.Story && !MissionManager.HasAnyAlert()) { BubbleThoughtManager.Call(BubbleT.telecom); return true; }
+						if (VarG.gameMode == GameMode.Story && !MissionManager.HasAnyAlert()) { BubbleThoughtManager.Call(BubbleT.noNeedToUse); return true; }
 						gmap.graph.AddAndDisplayMonitor(RealMapItemType.telecom);
 						return true; 
 					case "meteor":

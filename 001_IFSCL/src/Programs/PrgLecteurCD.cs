@@ -306,7 +306,7 @@ namespace IFSCL.Programs
             // install state still reads as installing.
             if (IsInstalling()) { graph.StopInstall(osTarget, direct); }
             graph.Deactivation(true);
-            graph.CancelBurning();
+            graph.CancelDiscAction(osTarget, direct);
 
             //Cancel the sync infos
             if (syncWindow != null) { injectedSoftwareToBurnInfo = null; }
@@ -419,6 +419,15 @@ namespace IFSCL.Programs
             return false;
         }
 
+        /// <summary>
+        /// True while the reader plays a program that carries a virtual being (a materialization
+        /// CD), which the chapter steps check (Ch01_Steps).
+        /// </summary>
+        public bool PlaysAI()
+        {
+            CdContentType t = GetSelectedType();
+            return GetPlayingProgram() != null && (t == CdContentType.materAelita || t == CdContentType.materTaldalor || t == CdContentType.materWilliam);
+        }
         public bool IsInstalling() { return graph.cdAction == CdAction.installing; }
 
         #endregion

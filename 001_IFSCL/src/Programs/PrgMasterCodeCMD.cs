@@ -10,8 +10,8 @@ namespace IFSCL.Programs
 			{
 				return false;
 			}
-			// The command exists only on the DOS console; elsewhere it is left for other handlers.
-			if (Pupitre.GetCurrentlyUsedOS() != OSTarget.DOS)
+			// The command exists only on the supercomputer console, where the program stands; elsewhere it is left for other handlers.
+			if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC)
 			{
 				return false;
 			}

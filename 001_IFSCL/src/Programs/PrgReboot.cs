@@ -1,3 +1,4 @@
+using IFSCL.UI;
 using UnityEngine;
 using Cinemachine;
 using DG.Tweening;

@@ -156,9 +156,9 @@ namespace IFSCL.Programs
         /// </summary>
         static public void OnUpdatePrograms_InstallStatus()
         {
-            ProgramsF.GetAByOS<PrgRemoteStatus>(OSTarget.SC_P1).graph.UpdateTXT_Temp();
+            ProgramsF.GetAByOS<PrgRemoteStatus>(OSTarget.PC_J).graph.UpdateTXT_Temp();
             ProgramsF.GetAByOS<PrgRemoteStatus>(OSTarget.SC).graph.UpdateTXT_Temp();
-            ProgramsF.GetAByOS<PrgRemoteStatus>(OSTarget.SC_P2).graph.UpdateTXT_Temp();
+            ProgramsF.GetAByOS<PrgRemoteStatus>(OSTarget.LP).graph.UpdateTXT_Temp();
         }
     }
 }

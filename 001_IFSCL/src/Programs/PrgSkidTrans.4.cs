@@ -619,52 +619,6 @@ namespace IFSCL.Programs
 			return skidTransMode == SkidTransMode.translation && tslSelection.Contains(_lg);
 		}
 
-		public void SelectLw(LyokoGuerrier _lg)
-		{
-			if ( _lg != null ) LogSkTrans("_lg: " + _lg.nomTraduit);
-			if (skidTransMode == SkidTransMode.debarquement)
-			{
-				foreach (var item in graph.btnSkidLw)
-				{
-					if (item.lgREF == _lg)
-					{
-						if (dbqSelection.Contains(_lg)) break;
-						dbqSelection.Add(_lg);
-						break;
-					}
-				}
-			}
-			else if (skidTransMode == SkidTransMode.translation)
-			{
-				foreach (var item in graph.btnSkidLw)
-				{
-					if (item.lgREF == _lg)
-					{
-						if (tslSelection.Contains(_lg)) break;
-						tslSelection.Add(_lg);
-						break;
-					}
-				}
-
-				graph.OnLwSetForTSL();
-			}
-			else if (skidTransMode == SkidTransMode.embarquement)
-			{
-				graph.OnLwSetForEBQ();
-			}
-			else if (skidTransMode == SkidTransMode.detranslation)
-			{
-				if (!dtlSelection.Contains(_lg))
-				{
-					dtlSelection.Add(_lg);
-				}
-				graph.OnLwSetForDTL();
-			}
-
-			UpdateUserButtonsOnly();
-			PlayOneShot(BanqueSonore.instance.data.skTransSelect);
-		}
-
 		public void OnLGDeselect(LyokoGuerrier _lg)
 		{
 			PlayOneShot(BanqueSonore.instance.data.skTransClearSelection);

@@ -75,9 +75,9 @@ namespace IFSCL.Programs
         }
         public void CallFShortcut(string a)
         {
-            // F-key shortcuts are ignored during pause, while the reboot program on terminalCriado
+            // F-key shortcuts are ignored during pause, while the reboot program (supercomputer)
             // is running, and during fades. An unassigned key holds "", which is skipped.
-            if (!VarG.modePause && !ProgramsF.GetAByOS<PrgReboot>(OSTarget.terminalCriado).IsRunning() && !FenlerenCore.instance.IsInFadings())
+            if (!VarG.modePause && !ProgramsF.GetAByOS<PrgReboot>(OSTarget.SC).IsRunning() && !FenlerenCore.instance.IsInFadings())
             {
                 if (a != "")
                 {
@@ -394,9 +394,9 @@ namespace IFSCL.Programs
         /// </summary>
         public static void OnDNAchanged()
         {
-            ProgramsF.GetAByOS<PrgTerminal>(OSTarget.terminalCriado).Private_OnDNAchanged();
-            ProgramsF.GetAByOS<PrgTerminal>(OSTarget.terminalJeremy).Private_OnDNAchanged();
-            ProgramsF.GetAByOS<PrgTerminal>(OSTarget.ermesSuperCalculateur).Private_OnDNAchanged();
+            ProgramsF.GetAByOS<PrgTerminal>(OSTarget.LP).Private_OnDNAchanged();
+            ProgramsF.GetAByOS<PrgTerminal>(OSTarget.PC_J).Private_OnDNAchanged();
+            ProgramsF.GetAByOS<PrgTerminal>(OSTarget.SC).Private_OnDNAchanged();
 
         }
         private void Private_OnDNAchanged()

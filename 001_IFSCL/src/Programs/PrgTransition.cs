@@ -1,3 +1,4 @@
+using IFSCL.UI;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

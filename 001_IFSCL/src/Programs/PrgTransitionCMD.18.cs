@@ -18,7 +18,7 @@ namespace IFSCL.Programs
 		{
 			// Only commands typed on the system OS are handled here. From any other OS the method
 			// returns false at once, before any state is checked.
-			if (Pupitre.GetCurrentlyUsedOS() != OSTarget.system)
+			if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC)
 			{
 				return false;
 			}
@@ -41,7 +41,7 @@ namespace IFSCL.Programs
 			// commands are not affected.
 			if (StoryConstantREF.GetByEnum(StoryConstantType.systemLaunchIsRecent).IsOn())
 			{
-				PrgAnomaly.ExecuteComposite(AnomalyString.softCrashedAfterLaunch, OSTarget.system);
+				PrgAnomaly.ExecuteComposite(AnomalyString.systemLaunchRecent, OSTarget.SC);
 				return true;
 			}
 			PrgTransitionCMD.CommandContext context = new PrgTransitionCMD.CommandContext();
@@ -85,7 +85,7 @@ namespace IFSCL.Programs
 							{
 								if (DiffVirtManager.IsRunning())
 								{
-									MSG.AffSentence("impoDiffvirtInProgress", OSTarget.system, MSGcolor.grey);
+									MSG.AffSentence("impoDiffvirtInProgress", OSTarget.SC, MSGcolor.grey);
 									return true;
 								}
 								if (cmdValues.Length == 2)
@@ -175,7 +175,7 @@ namespace IFSCL.Programs
 			// usable, because they are handled above.
 			if (DiffVirtManager.IsRunning())
 			{
-				MSG.AffSentence("impoDiffvirtInProgress", OSTarget.system, MSGcolor.grey);
+				MSG.AffSentence("impoDiffvirtInProgress", OSTarget.SC, MSGcolor.grey);
 				return true;
 			}
 			if (cutDebut == "virt")
@@ -183,12 +183,12 @@ namespace IFSCL.Programs
 				// Virtualisation cannot start while a scan or a revirtualisation is running.
 				if (PrgTransition.scanInProgress)
 				{
-					MSG.AffSentence("impoScanInProgress", OSTarget.system, MSGcolor.grey);
+					MSG.AffSentence("impoScanInProgress", OSTarget.SC, MSGcolor.grey);
 					return true;
 				}
 				if (PrgTransition.revirtInProgress)
 				{
-					MSG.AffSentence("impoRevirtInProgress", OSTarget.system, MSGcolor.grey);
+					MSG.AffSentence("impoRevirtInProgress", OSTarget.SC, MSGcolor.grey);
 					return true;
 				}
 				// With no argument, "virt" only switches to the virt tab, opening the program
@@ -255,7 +255,7 @@ namespace IFSCL.Programs
 							// as a target. The player sees a scrambled-coordinate anomaly instead.
 							if (LyokoGuerrier.GetByName(cutValeur1).IsVirt() && VarG.gardienFonction.capturedLw == LyokoGuerrier.GetByName(cutValeur1))
 							{
-								PrgAnomaly.ExecuteComposite(MSG.GetWord("erreurCoord") + " " + MSG.GetWord("targetCoordScrambled"), "", OSTarget.system);
+								PrgAnomaly.ExecuteComposite(MSG.GetWord("erreurCoord") + " " + MSG.GetWord("targetCoordScrambled"), "", OSTarget.SC);
 								return true;
 							}
 							context._action.SetVirtCRD_lyokoguerrier(cutValeur1);
@@ -268,7 +268,7 @@ namespace IFSCL.Programs
 						{
 							if (!VarG.skidbladnir.IsMater())
 							{
-								MSG.AffMultiple(MSG.GetWord("indispo") + ":" + MSG.GetSentence("cannotFoundTargetX").Replace("[X]", VarG.skidbladnir.GetTranslatedName()), OSTarget.system, MSGcolor.blue);
+								MSG.AffMultiple(MSG.GetWord("indispo") + ":" + MSG.GetSentence("cannotFoundTargetX").Replace("[X]", VarG.skidbladnir.GetTranslatedName()), OSTarget.SC, MSGcolor.blue);
 								return true;
 							}
 							if (cutValeur1 == "skid" || cutValeur1 == "skidbladnir")
@@ -284,14 +284,14 @@ namespace IFSCL.Programs
 									context._action.SetVirtCRD_secteurTour(byUnivID.GetTerritoire().GetNom(), byUnivID.GetDisplayableID_perSector(), false);
 									return true;
 								}
-								MSG.AffMultiple(MSG.GetWord("indispo") + ":" + MSG.GetSentence("targetXisntDockedTower").Replace("[X]", VarG.skidbladnir.GetTranslatedName()), OSTarget.system, MSGcolor.blue);
+								MSG.AffMultiple(MSG.GetWord("indispo") + ":" + MSG.GetSentence("targetXisntDockedTower").Replace("[X]", VarG.skidbladnir.GetTranslatedName()), OSTarget.SC, MSGcolor.blue);
 								return true;
 							}
 							return true;
 						}
 						if (cutValeur1 == "tmap" && cmdValues.Length == 3)
 						{
-							if (Pupitre.GetCurrentlyUsedOS() != OSTarget.system)
+							if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC)
 							{
 								MSG.AffSentence("notAvailableViaRemote", context._action.osTarget, MSGcolor.grey);
 								return true;
@@ -331,7 +331,7 @@ namespace IFSCL.Programs
 						}
 						if (!Territoire.GetByName(cutValeur1).CanBeTargetedForVirt())
 						{
-							MSG.AffMultiple(MSG.GetWord("territoire") + " " + MSG.GetWord("indispo"), OSTarget.system, MSGcolor.blue);
+							MSG.AffMultiple(MSG.GetWord("territoire") + " " + MSG.GetWord("indispo"), OSTarget.SC, MSGcolor.blue);
 							return true;
 						}
 						// Four words with an integer from 1 to 10 pick a tower inside the sector.
@@ -353,7 +353,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.AffMultiple(MSG.GetWord("erreurCoord") + " " + MSG.GetWord("valuesError"), OSTarget.system, MSGcolor.grey);
+								MSG.AffMultiple(MSG.GetWord("erreurCoord") + " " + MSG.GetWord("valuesError"), OSTarget.SC, MSGcolor.grey);
 							}
 						}
 						else
@@ -387,12 +387,12 @@ namespace IFSCL.Programs
 					// but not during a scan.
 					if (PrgTransition.revirtInProgress)
 					{
-						MSG.AffSentence("impoRevirtInProgress", OSTarget.system, MSGcolor.grey);
+						MSG.AffSentence("impoRevirtInProgress", OSTarget.SC, MSGcolor.grey);
 						return true;
 					}
 					if (PrgTransition.virtInProgress)
 					{
-						MSG.AffSentence("impoVirtInProgress", OSTarget.system, MSGcolor.grey);
+						MSG.AffSentence("impoVirtInProgress", OSTarget.SC, MSGcolor.grey);
 						return true;
 					}
 					if (cmdValues.Length == 1)
@@ -433,7 +433,7 @@ namespace IFSCL.Programs
 								}
 								else
 								{
-									MSG.AffMultiple(MSG.GetWord("territoire") + " " + MSG.GetWord("indispo"), OSTarget.system, MSGcolor.blue);
+									MSG.AffMultiple(MSG.GetWord("territoire") + " " + MSG.GetWord("indispo"), OSTarget.SC, MSGcolor.blue);
 								}
 							}
 							else
@@ -473,7 +473,7 @@ namespace IFSCL.Programs
 						}
 						if (PrgTransition.revirtInProgress)
 						{
-							MSG.AffSentence("impoRevirtInProgress", OSTarget.system, MSGcolor.grey);
+							MSG.AffSentence("impoRevirtInProgress", OSTarget.SC, MSGcolor.grey);
 							return true;
 						}
 						if (GestionnaireProcedures.frontrevirt.IsActivated())
@@ -527,7 +527,7 @@ namespace IFSCL.Programs
 										// bubble instead.
 										if (LyokoGuerrier.GetByName(cutValeur0).storyLock_scan)
 										{
-											BubbleThoughtManager.Call(BubbleT.CMD_storyLock, "", "");
+											BubbleThoughtManager.Call(BubbleT.iCannotUseThatNow, "", "");
 											return true;
 										}
 										context._action.ScanExecut(LyokoGuerrier.GetByName(cutValeur0), false, false);
@@ -538,7 +538,7 @@ namespace IFSCL.Programs
 										{
 											if (LyokoGuerrier.GetByName(cutValeur0).storyLock_hscan)
 											{
-												BubbleThoughtManager.Call(BubbleT.CMD_storyLock, "", "");
+												BubbleThoughtManager.Call(BubbleT.iCannotUseThatNow, "", "");
 												return true;
 											}
 											context._action.ScanExecut(LyokoGuerrier.GetByName(cutValeur0), false, true);
@@ -559,7 +559,7 @@ namespace IFSCL.Programs
 						MSG.Aff("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 						return true;
 					}
-					context._action.CompositeAnomaly(AnomalyString.transfertModeVirtuel);
+					context._action.CompositeAnomaly(AnomalyString.transferPtcMustBeTerrestrial);
 					return true;
 				}
 				else if (cutDebut == "devirt")
@@ -577,17 +577,17 @@ namespace IFSCL.Programs
 					}
 					if (VarG.otherData.transferPtcModeVirtual)
 					{
-						context._action.CompositeAnomaly(AnomalyString.transfertModeVirtuel);
+						context._action.CompositeAnomaly(AnomalyString.transferPtcMustBeTerrestrial);
 						return true;
 					}
 					if (PrgTransition.revirtInProgress)
 					{
-						MSG.AffSentence("impoRevirtInProgress", OSTarget.system, MSGcolor.grey);
+						MSG.AffSentence("impoRevirtInProgress", OSTarget.SC, MSGcolor.grey);
 						return true;
 					}
 					if (PrgTransition.scanInProgress)
 					{
-						MSG.AffSentence("impoScanInProgress", OSTarget.system, MSGcolor.grey);
+						MSG.AffSentence("impoScanInProgress", OSTarget.SC, MSGcolor.grey);
 						return true;
 					}
 					if (cmdValues.Length == 1)
@@ -623,19 +623,19 @@ namespace IFSCL.Programs
 									// revirtualisation.
 									if (VarG.revirtliste.Contains(byName.character))
 									{
-										PrgAnomaly.ExecuteComposite(AnomalyString.issueDevirtRevirt, Pupitre.GetClosestOs());
+										PrgAnomaly.ExecuteComposite(AnomalyString.alreadyBoundToRevirt, Pupitre.GetClosestOs());
 										return true;
 									}
 									// Aelita needs the earth code while she has no DNA. Unless the
 									// Aelita materialisation content is selected in the CD reader,
 									// permission is denied. If she is at the frontier, a tutorial
 									// is also offered.
-									if (byName.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.system).graph.selectedType != CdContentType.materAelita)
+									if (byName.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.selectedType != CdContentType.materAelita)
 									{
-										PrgAnomaly.ExecuteComposite(AnomalyString.permissionDenied, Pupitre.GetClosestOs());
+										PrgAnomaly.ExecuteComposite(AnomalyString.earthCodeMissing, Pupitre.GetClosestOs());
 										if (VarG.aelita.IsFront())
 										{
-											ReadmeOverlay.TryShowTuto(ReadmeCat.aelitaDefaultIfPossible, null);
+											ReadmeOverlay.TryShowTuto(ReadmeCat.dnaEarthCode, null);
 											return true;
 										}
 										return true;
@@ -644,9 +644,9 @@ namespace IFSCL.Programs
 									{
 										// A character at the frontier whose DNA is not clean must
 										// be revirtualised from the frontier first.
-										if (byName.dnaProtocols.adnState != DNAState.clean && byName.IsFront())
+										if (byName.dnaProtocols.adnState != DnaModes.nothing && byName.IsFront())
 										{
-											PrgAnomaly.ExecuteComposite(VarG.twoPointsIndispo + byName.nomTraduit + " " + MSG.GetWord("dnaIssueRevirtFrontNeeded"), "", OSTarget.system);
+											PrgAnomaly.ExecuteComposite(VarG.twoPointsIndispo + byName.nomTraduit + " " + MSG.GetWord("dnaIssueRevirtFrontNeeded"), "", OSTarget.SC);
 											return true;
 										}
 										// A character already in devirt is silently ignored.
@@ -692,12 +692,12 @@ namespace IFSCL.Programs
 						// scan list, not only while a scan is running.
 						if (VarG.scanliste.Count > 0 || PrgTransition.scanInProgress)
 						{
-							MSG.AffSentence("impoScanInProgress", OSTarget.system, MSGcolor.grey);
+							MSG.AffSentence("impoScanInProgress", OSTarget.SC, MSGcolor.grey);
 							return true;
 						}
 						if (PrgTransition.revirtInProgress)
 						{
-							MSG.AffSentence("impoRevirtInProgress", OSTarget.system, MSGcolor.grey);
+							MSG.AffSentence("impoRevirtInProgress", OSTarget.SC, MSGcolor.grey);
 							return true;
 						}
 						if (cmdValues.Length == 1)
@@ -759,12 +759,12 @@ namespace IFSCL.Programs
 									{
 										if (!byName.IsFront())
 										{
-											PrgAnomaly.ExecuteComposite(AnomalyString.unsoftSeparation, Pupitre.GetClosestOs());
+											PrgAnomaly.ExecuteComposite(AnomalyString.userNotInFront, Pupitre.GetClosestOs());
 											return true;
 										}
 										if (VarG.devirtliste.Contains(byName.character))
 										{
-											PrgAnomaly.ExecuteComposite(AnomalyString.issueRevirtDevirt, Pupitre.GetClosestOs());
+											PrgAnomaly.ExecuteComposite(AnomalyString.alreadyBoundToDevirt, Pupitre.GetClosestOs());
 											return true;
 										}
 										// A character is added only when their frontier profile is
@@ -785,7 +785,7 @@ namespace IFSCL.Programs
 										}
 										else
 										{
-											PrgAnomaly.ExecuteComposite(AnomalyString.devirtPartNeeded, OSTarget.system);
+											PrgAnomaly.ExecuteComposite(AnomalyString.devirtNoScannerGoFront, OSTarget.SC);
 											return true;
 										}
 									}
@@ -810,17 +810,17 @@ namespace IFSCL.Programs
 						{
 							if (PrgTransition.revirtInProgress)
 							{
-								MSG.AffSentence("impoRevirtInProgress", OSTarget.system, MSGcolor.grey);
+								MSG.AffSentence("impoRevirtInProgress", OSTarget.SC, MSGcolor.grey);
 								return true;
 							}
 							if (PrgTransition.virtInProgress)
 							{
-								MSG.AffSentence("impoVirtInProgress", OSTarget.system, MSGcolor.grey);
+								MSG.AffSentence("impoVirtInProgress", OSTarget.SC, MSGcolor.grey);
 								return true;
 							}
 							if (PrgTransition.scanInProgress)
 							{
-								MSG.AffSentence("impoScanInProgress", OSTarget.system, MSGcolor.grey);
+								MSG.AffSentence("impoScanInProgress", OSTarget.SC, MSGcolor.grey);
 								return true;
 							}
 							if (cmdValues.Length == 2)
@@ -852,24 +852,24 @@ namespace IFSCL.Programs
 							{
 								if (PrgTransition.revirtInProgress)
 								{
-									MSG.AffSentence("impoRevirtInProgress", OSTarget.system, MSGcolor.grey);
+									MSG.AffSentence("impoRevirtInProgress", OSTarget.SC, MSGcolor.grey);
 									return true;
 								}
 								if (PrgTransition.virtInProgress)
 								{
-									MSG.AffSentence("impoVirtInProgress", OSTarget.system, MSGcolor.grey);
+									MSG.AffSentence("impoVirtInProgress", OSTarget.SC, MSGcolor.grey);
 									return true;
 								}
 								if (PrgTransition.scanInProgress)
 								{
-									MSG.AffSentence("impoScanInProgress", OSTarget.system, MSGcolor.grey);
+									MSG.AffSentence("impoScanInProgress", OSTarget.SC, MSGcolor.grey);
 									return true;
 								}
 								if (cmdValues.Length == 2)
 								{
 									if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0) && LyokoGuerrier.GetByName(cutValeur0).isKnownFromSC)
 									{
-										ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.system).ExecuteFor(LyokoGuerrier.GetByName(cutValeur0), true);
+										ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.SC).ExecuteFor(LyokoGuerrier.GetByName(cutValeur0), true);
 										return true;
 									}
 									MSG.Aff("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
@@ -886,6 +886,36 @@ namespace IFSCL.Programs
 					}
 				}
 			}
+		}
+
+		/// <summary>The transition program shared by the branches of CheckCMD (passed by ref to the helpers).</summary>
+		private class CommandContext
+		{
+			public PrgTransition _action;
+		}
+
+		/// <summary>
+		/// Takes the sector and tower of the tower that the open scan program shows; tells why not when the
+		/// program is closed or has no scanned tower. Always counts as handled.
+		/// </summary>
+		private static bool VirtToScannedTower(Generic_PrgTowerscan prg, string windowTitleName, ref CommandContext context)
+		{
+			if (prg.IsOpen(false))
+			{
+				if (prg.GetScannedTower(false) != null)
+				{
+					context._action.SetVirtCRD_secteurTour(prg.GetScannedTower(false).GetTerritoire().GetNom(), prg.GetScannedTower(false).GetDisplayableID_perSector(), false);
+				}
+				else
+				{
+					PrgAnomaly.ExecuteComposite(MSG.GetSentence("indispoTourX").Replace("[PROGRAM]", MSG.GetWindowTitleName(windowTitleName)), "", context._action.osTarget);
+				}
+			}
+			else
+			{
+				MSG.AffMultiple(MSG.GetWord("indispo") + ":" + MSG.GetWindowTitleName(windowTitleName) + " " + MSG.GetWord("deactivated"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
+			}
+			return true;
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using PrgWayTower = EVVANO.Programs.PrgWayTower;
 using System;
 using System.Collections.Generic;
 using DG.Tweening;

@@ -22,7 +22,7 @@ namespace IFSCL.Programs
             if (!waitForFinalConfirm)
                 return;
 
-            if (DoBuildListHaveErrors(false))
+            if (!AreBuildsCorrect(false))
             {
                 CancelFinalCompile();
                 return;
@@ -48,7 +48,7 @@ namespace IFSCL.Programs
                         if (LyokoGuideUtilities.OneLyokoGuidePresentMentionCarthage(CarthagePos.domeElevatorRoom))
                         {
                             CompositeDetailled(MSG.GetWindowTitleName(ProgramConfigName.prgCarthageWrap.ToString())
-                                               + VarG.twoPoints + MSG.GetSentenceCap("(P2) Issue on CombatSceneTurnStep1 "),
+                                               + VarG.twoPoints + MSG.GetSentence("(P2) Issue on CombatSceneTurnStep1 "),
                                                this, true);
 
                             return;
@@ -98,7 +98,7 @@ namespace IFSCL.Programs
                 }
                 // The map window opens once, after every linked map has been switched on, so it
                 // opens with all of them available.
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.os1bis).Execution(true, true);
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).Execution(true, true);
             }
 
             // -- ENABLE SKID MAPS
@@ -111,17 +111,17 @@ namespace IFSCL.Programs
                     if (_current.GetType() == typeof(Skid.Skidbladnir))
                     {
                         VarG.skidbladnir.CreateNew(false, null, default(Vector3));
-                        ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.os1).Execution(false, true);
+                        ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.SC).Execution(false, true);
                     }
                 }
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.os1).Execution(false, true);
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).Execution(false, true);
             }
             else if (VirtualBuild.NeedNavskidWindow())
             {
                 foreach (VirtualBuild _current in VirtualBuild.buildsCalled)
                     if (_current.GetType() == typeof(Skid.Navskid))
                         Skid.Skidbladnir.instance.CreateNavskid(_current.nom);
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.os1).Execution(false, true);
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).Execution(false, true);
             }
 
             // Runs after the maps are enabled, so the generator gets carthage's build code in its
@@ -215,7 +215,7 @@ namespace IFSCL.Programs
                     // skidbladnir.
                     SeaVehicle _vehicule;
                     if (_current.GetType() == typeof(Skid.Navskid))
-                        _vehicule = Skid.Navskid.GetNavskid(_current.nom, false);
+                        _vehicule = Skid.Navskid.GetNavskidByName(_current.nom, false);
                     else
                         _vehicule = VarG.skidbladnir;
 
@@ -278,7 +278,7 @@ namespace IFSCL.Programs
                            )
                         {
                             if (withAnomalies)
-                                CompositeDetailled("Player.log file does not exists" + MSG.GetSentenceCap("lastAttackNotResolved"), this, false);
+                                CompositeDetailled("Player.log file does not exists" + MSG.GetSentence("lastAttackNotResolved"), this, false);
                             hasAnomalies = true;
                         }
                     }
@@ -447,7 +447,7 @@ namespace IFSCL.Programs
             // The maze can be picked only together with carthage.
             if (_vb == VarG.scLyoko.mazeManager && !VirtualBuild.buildsCalled.Contains(VarG.carthage))
             {
-                CompositeDetailled(VarG.twoPointsIndispo + MSG.GetSentenceCap("hscan"),
+                CompositeDetailled(VarG.twoPointsIndispo + MSG.GetSentence("hscan"),
                                    this);
                 return false;
             }
@@ -459,7 +459,7 @@ namespace IFSCL.Programs
                 if (!VirtualBuild.buildsCalled.Contains(VarG.carthage))
                     if (VarG.carthage.GetBaseStatus() != VirtualBuildStatus.terminated)
                     {
-                        CompositeDetailled(VarG.twoPointsIndispo + MSG.GetSentenceCap("BattleGuide recyclable"),
+                        CompositeDetailled(VarG.twoPointsIndispo + MSG.GetSentence("BattleGuide recyclable"),
                                            this, true);
                         PlayOneShot(BanqueSonore.instance.data.sonScannerOFF);
                         return false;
@@ -478,7 +478,7 @@ namespace IFSCL.Programs
             CountdownSetup();
 
             latestBuildModified = _vb;
-            RefreshLatestBuildInfo();
+            RefreshResume();
 
             return false;
         }
@@ -498,15 +498,15 @@ namespace IFSCL.Programs
         public virtual void CheckHowAPlayerIsModifyingAGuideOrASkid()
         {
             bool noErrorResolved = true;
-            if (PrgScannerIndiv.FindSpecific(ScannerIndivType.none,
-                                             OSTarget.os1)
+            if (PrgScannerIndiv.GetSpecific(ScannerIndivType.none,
+                                             OSTarget.SC)
                                .IsOpen(false))
             {
                 graph.animator.Play("SetInDevirt ");
                 // Readiness becomes true only when the search result equals noErrorResolved, which
                 // is true.
                 SetReadyToCompile(HaveAllWorldsearchedObjects(false) == noErrorResolved);
-                PrgScannerIndiv.GetSpecific(ScannerIndivType.none, OSTarget.os1)
+                PrgScannerIndiv.GetSpecific(ScannerIndivType.none, OSTarget.SC)
                                .CloseWin(true);
             }
         }
@@ -536,33 +536,33 @@ namespace IFSCL.Programs
 
             if (!readyToCompile)
             {
-                CompositeDetailled(VarG.twoPointsIndispo + MSG.GetSentenceCap("flowlevel"),
+                CompositeDetailled(VarG.twoPointsIndispo + MSG.GetSentence("flowlevel"),
                                    this);
                 return;
             }
 
             SendAllBuildConfigs();
             VirtualBuild.SetupReadyTimes();
-            graph.infiniteWaitBar.FillAnmEndNoUseCases();
+            graph.infiniteWaitBar.EndAll(true);
             // Starts at index 1, so the first separated wait bar is left untouched.
             for (int i = 1; i < graph.infiniteWaitBarSeparated.Length; i++)
-                graph.infiniteWaitBarSeparated[i].Abort();
+                graph.infiniteWaitBarSeparated[i].Raz();
 
             // OSes
             if (VirtualBuild.NeedLyokoWindow())
             {
-                ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.os1)
+                ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.SC)
                          .Execution(true, false);
             }
 
             // Skid and navskid assembly are exclusive: navskid preparation runs only when no skid
             // window is needed.
             if (VirtualBuild.NeedSkidWindow())
-                ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.os1bis)
+                ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.SC)
                          .ExecuteForSkid();
             else
                 if (VirtualBuild.NeedNavskidWindow())
-                    ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.os1bis)
+                    ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.SC)
                              .PrepareForNavskid();
 
             // -- TASK 1 - Turn on Compilation FX
@@ -616,16 +616,16 @@ namespace IFSCL.Programs
             // OSes
             if (VirtualBuild.NeedLyokoWindow())
             {
-                ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.os1bis)
+                ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.SC)
                          .Execution(true, false);
             }
 
             if (VirtualBuild.NeedSkidWindow())
-                ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.os1bis)
+                ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.SC)
                          .ExecuteForSkid();
             else
                 if (VirtualBuild.NeedNavskidWindow())
-                    ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.os1bis)
+                    ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.SC)
                              .ExecuteForNavskid();
 
             // -- Turn on Compilation FX
@@ -637,7 +637,7 @@ namespace IFSCL.Programs
             latestBuildModified = VirtualBuild.buildsCalled[0];
             PlayOneShot(BanqueSonore.instance.data.buildStartCompiling);
             graph.audioSourceBuildingLoop.Play();
-            UpdateResume();
+            RefreshResume();
         }
 
         public void SendCompilation()

@@ -75,7 +75,7 @@ namespace IFSCL.Programs
 
 			// While the build simulation scanner is open, values cannot change, so the simulated
 			// list always matches what was submitted.
-			if(PrgScannerIndiv.GetSpecific(ScannerIndivType.virtualBuildSim).IsOpen(false))
+			if(PrgScannerIndiv.GetSpecific(ScannerIndivType.virtualBuildSim, OSTarget.SC).IsOpen(false))
             {
 				AffSentence("cannotAddValue_SimInProgress", MSGcolor.grey);
 				return false;
@@ -86,7 +86,7 @@ namespace IFSCL.Programs
 			if (vbv == VirtualBuildValue.structure || vbv == VirtualBuildValue.seaVehicle || vb == VarG.carthage.GetMaze())
             {
 
-                AddVirtualBuild(vb);
+                vb.AddToBuildList();
             }
             else
             {
@@ -200,7 +200,7 @@ namespace IFSCL.Programs
 
                 ASF_PlayOneShot(BanqueSonore.instance.data.virtualBuilder_ParameterAdded);
                 latestBuildModified = vb;
-                UpdateResume();
+                RefreshResume();
                 // Any accepted change cancels an earlier ready-to-compile state, so the player
                 // must check again before compiling.
                 if(readyToCompile) { SetReadyToCompile(false); }
@@ -225,7 +225,7 @@ namespace IFSCL.Programs
             graph.animator.Play("virtualBuilder_Idle");
             // Compilation becomes available only when the build list shows no errors after the
             // scan finishes.
-            SetReadyToCompile(!DoBuildListHaveErrors(true));
+            SetReadyToCompile(AreBuildsCorrect(true));
         }
 
         public virtual bool IsCloseBlocked()
@@ -300,7 +300,7 @@ namespace IFSCL.Programs
                         {
                             item.EndAll();
                         }
-                        UpdateResume();
+                        RefreshResume();
                         graph.animator.Play("virtualBuilder_Finished");
                     }
                 }
@@ -311,8 +311,8 @@ namespace IFSCL.Programs
         public virtual void ShowLimitedAccess()
         {
             graph.animator.Play("limitedAccess");
-            // Unlike OnCompleteScannerIndiv, readiness here comes from HasBuildErrors(false).
-            SetReadyToCompile(!HasBuildErrors(false));
+            // Unlike OnCompleteScannerIndiv, readiness here comes from !AreBuildsCorrect(false).
+            SetReadyToCompile(AreBuildsCorrect(false));
         }
 
         /// <summary>
@@ -338,27 +338,13 @@ namespace IFSCL.Programs
 
             graph.animator.Play("virtualBuilder_Idle");
             PushFront(false);
-            UpdateResume();
+            RefreshResume();
 
             graph.audioSourceBuildingLoop.Stop();
         }
 
         public PrgVirtualBuilder(params object[] args) : base(args)
         {
-        }
-
-        /// <summary>
-        /// The flag is always stored, but animations play only while the window object is active.
-        /// The "off" animation plays only when the flag goes from true to false.
-        /// </summary>
-        public void SetReadyToCompile(bool onOff)
-        {
-            if(graph.gameObject.activeSelf)
-            {
-                if (readyToCompile && onOff == false) graph.animator.Play("rec_{0:0000}_{1:00}_{2:00}");
-                else if(onOff)  graph.animator.Play("remove");
-            }
-            readyToCompile = onOff;
         }
 
         /// <summary>
@@ -429,7 +415,7 @@ namespace IFSCL.Programs
                     SeaVehicle sv;
                     // A Navskid is looked up again by its name, while the Skidbladnir always uses
                     // the global instance.
-                    if(_vb.GetType() == typeof(Navskid)) { sv = Navskid.FindByName(_vb.nom, true); }
+                    if(_vb.GetType() == typeof(Navskid)) { sv = Navskid.GetNavskidByName(_vb.nom, true); }
                     else { sv = VarG.skidbladnir; }
                     DebugLogList.LogVBuild("" + sv.GetNom());
                     DebugLogList.LogVBuild("_HDRColor" + _vb.GetNom());

@@ -38,8 +38,8 @@ namespace IFSCL.Programs
             this.SaveBuildParameters();
             this.energyProfile.RendreEnergie(true, true);
 
-            ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.selfSkid).CloseWin(false);
-            ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.selfSkid).CloseWin(false);
+            ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.SC).CloseWin(false);
+            ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.SC).CloseWin(false);
             VirtualBuild.RAZ_AllVb(false);
 
             this.waitForFinalConfirm = false;
@@ -73,7 +73,7 @@ namespace IFSCL.Programs
         }
         public virtual void RefreshWindow()
         {
-            RefreshBuildsDisplay();
+            RefreshResume();
         }
 
         public void SelectMemory()
@@ -184,9 +184,9 @@ namespace IFSCL.Programs
         public bool SubmitValue(string _buildName, VirtualBuildValue vbv = VirtualBuildValue.structure, string _value = "", string _value2 = "")
         {
 
-            if (OverVehicle.IsOverVehicle(_buildName) == true)
+            if (OverVehicle.IsOverV(_buildName) == true)
             {
-                PopupManager.NewPopup(null, null);
+                PopupManager.DisplayFutureOnlyPopup();
                 return false;
             }
 
@@ -206,7 +206,7 @@ namespace IFSCL.Programs
                 this);
                 return false;
             }
-            VirtualBuild vb = VirtualBuild.Find(_buildName);
+            VirtualBuild vb = VirtualBuild.GetBuildableByName(_buildName);
             if (vb == null)
             {
                 DebugLogList.LogVBuild("razorbill" + _buildName + "to");
@@ -249,7 +249,7 @@ namespace IFSCL.Programs
 
             // Parameters cannot be changed while this scanner window is open, which keeps the
             // simulation consistent with what it is showing.
-            if (PrgScannerIndiv.GetSpecific(ScannerIndivType.none, OSTarget.selfSkid).IsOpen(true))
+            if (PrgScannerIndiv.GetSpecific(ScannerIndivType.none, OSTarget.SC).IsOpen(true))
             {
                 AffSentence("Jump", MSGcolor.red);
                 return false;
@@ -260,7 +260,7 @@ namespace IFSCL.Programs
             // submitted fields are not written by this method.
             if (vbv == VirtualBuildValue.seaLevel || vbv == VirtualBuildValue.bipolarCrd || vb == VarG.carthage.GetCarthageOnline())
             {
-                AddVirtualBuild(vb);
+                vb.AddToBuildList();
             }
             else
             {
@@ -333,7 +333,7 @@ namespace IFSCL.Programs
                     // A navskid takes only a build code; its coordinates and energy are copied
                     // from its own current values and the navskid upkeep cost, so those two checks
                     // always match for it.
-                    Navskid ns = Navskid.FindNavskid(vb.nom, true);
+                    Navskid ns = Navskid.GetNavskidByName(vb.nom, true);
                     if (vbv == VirtualBuildValue.buildCode)
                     {
                         ns.submittedBuildCode = _value;
@@ -386,7 +386,7 @@ namespace IFSCL.Programs
                 // The last edited build is remembered here, and SendBuilds later replaces it with
                 // the first build in the list.
                 this.latestBuildModified = vb;
-                UpdateResume();
+                RefreshResume();
 
 
                 //auto compile
@@ -401,7 +401,7 @@ namespace IFSCL.Programs
 
         public void OpenBuildSimulation()
         {
-            if (PrgScannerIndiv.GetInstance(ScannerIndivType.virtualBuildSim, OSTarget.personnal).IsOpen(true))
+            if (PrgScannerIndiv.GetSpecific(ScannerIndivType.virtualBuildSim, OSTarget.SC).IsOpen(true))
             {
                 return;
             }
@@ -418,13 +418,13 @@ namespace IFSCL.Programs
                 return;
             }
             this.graph.animator.Play("dynamicContent_Back");
-            PrgScannerIndiv.GetInstance(ScannerIndivType.virtualBuildSim, OSTarget.selfSkid).graph.SetupForBuilder(this, false);
-            PrgScannerIndiv.GetSpecific(ScannerIndivType.none, OSTarget.selfSkid).Execution(false, false);
+            PrgScannerIndiv.GetSpecific(ScannerIndivType.virtualBuildSim, OSTarget.SC).graph.SetupForBuilder(this, false);
+            PrgScannerIndiv.GetSpecific(ScannerIndivType.none, OSTarget.SC).Execution(false, false);
         }
 
         public void OpenBuildSimulationInspect()
         {
-            if (PrgScannerIndiv.GetSpecific(ScannerIndivType.virtualBuildSim, OSTarget.selfSkid).IsOpen(true))
+            if (PrgScannerIndiv.GetSpecific(ScannerIndivType.virtualBuildSim, OSTarget.SC).IsOpen(true))
             {
                 return;
             }
@@ -441,8 +441,8 @@ namespace IFSCL.Programs
                 return;
             }
             this.graph.animator.Play(":</size><color=#8FC8E7> ");
-            PrgScannerIndiv.GetInstance(ScannerIndivType.none, OSTarget.selfSkid).graph.LinkBuilder(this, true);
-            PrgScannerIndiv.GetSpecific(ScannerIndivType.none, OSTarget.selfSkid).Execution(true, false);
+            PrgScannerIndiv.GetSpecific(ScannerIndivType.none, OSTarget.SC).graph.LinkBuilder(this, true);
+            PrgScannerIndiv.GetSpecific(ScannerIndivType.none, OSTarget.SC).Execution(true, false);
         }
 
         /// <summary>
@@ -529,7 +529,7 @@ namespace IFSCL.Programs
                     SeaVehicle vehicle;
                     if (vb.GetType() == typeof(Navskid))
                     {
-                        vehicle = Navskid.GetNavskid(vb.nom, false);
+                        vehicle = Navskid.GetNavskidByName(vb.nom, false);
                     }
                     else
                     {
@@ -654,27 +654,27 @@ namespace IFSCL.Programs
             SaveBuildParameters();
 
             VirtualBuild.KnotObstruals();
-            this.graph.infiniteWaitBar.StartAnimation();
+            this.graph.infiniteWaitBar.StartTimerAnm();
             foreach (InfiniteWaitBar iwb in this.graph.infiniteWaitBarSeparated)
             {
-                iwb.StartAnimation();
+                iwb.StartTimerAnm();
             }
 
             if (VirtualBuild.NeedLyokoWindow())
             {
-                PrgAssemblerStructure assembler = ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.personnal);
+                PrgAssemblerStructure assembler = ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.SC);
                 assembler.Execution(false, true);
             }
             // Only one vehicle assembler opens: the Skidbladnir window takes priority over the
             // navskid window.
             if (VirtualBuild.NeedSkidWindow())
             {
-                PrgAssemblerVehicle assemblerV = ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.selfSkid);
+                PrgAssemblerVehicle assemblerV = ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.SC);
                 assemblerV.OpenWinForSkid();
             }
             else if (VirtualBuild.NeedNavskidWindow())
             {
-                PrgAssemblerVehicle assemblerV = ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.personnal);
+                PrgAssemblerVehicle assemblerV = ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.SC);
                 assemblerV.ExecuteForNavskid();
             }
 

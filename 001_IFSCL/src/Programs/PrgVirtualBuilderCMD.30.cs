@@ -27,9 +27,9 @@ namespace IFSCL.Programs
             int cutValeurX3
         )
         {
-            // Commands are only handled on the laptop; returning false leaves the input unclaimed
+            // Commands are only handled on the supercomputer; returning false leaves the input unclaimed
             // so other parsers can try it.
-            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.laptop)
+            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC)
             { return false; }
             PrgVirtualBuilder prgScriptRef = ProgramsF.GetA_SC<PrgVirtualBuilder>();
             if (!prgScriptRef.installed)
@@ -122,7 +122,7 @@ namespace IFSCL.Programs
                 // thought bubble and consumes the command.
                 if (StoryConstantList.GetREF(StoryConstantType.prgVBuildLocked).IsOn())
                 {
-                    BubbleThoughtManager.Call(BubbleT.halfDefaultNotAvail, "", "");
+                    BubbleThoughtManager.Call(BubbleT.iCannotUseThatNow, "", "");
                     return true;
                 }
                 // "build" alone toggles the window; every longer form needs the window already

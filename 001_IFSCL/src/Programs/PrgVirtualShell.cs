@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using TMPro;
 using UnityEngine.EventSystems;
 using Beebyte.Obfuscator;
-using IFSC;
 using IFSCL;
 using IFSCL.VirtualWorld;
 
@@ -119,46 +118,46 @@ namespace IFSCL.Programs
 
                 if(sc == VarG.scLyoko)
                 {
-                    img.GetComponent<_2dxFX_ColorChange>()._HueShift = 0;
-                    img.GetComponent<_2dxFX_ColorChange>()._Saturation = 1f;
-                    img.GetComponent<_2dxFX_ColorChange>()._ValueBrightness = 1;
+                    img.GetComponent<_2dxFX_AL_HSV>()._HueShift = 0;
+                    img.GetComponent<_2dxFX_AL_HSV>()._Saturation = 1f;
+                    img.GetComponent<_2dxFX_AL_HSV>()._ValueBrightness = 1;
                 }
 
                 if (sc.nom.ToLower().Contains("ice"))
                 {
-                    img.GetComponent<_2dxFX_ColorChange>()._HueShift = 145;
-                    img.GetComponent<_2dxFX_ColorChange>()._Saturation = 0.7f;
-                    img.GetComponent<_2dxFX_ColorChange>()._ValueBrightness = 1;
+                    img.GetComponent<_2dxFX_AL_HSV>()._HueShift = 145;
+                    img.GetComponent<_2dxFX_AL_HSV>()._Saturation = 0.7f;
+                    img.GetComponent<_2dxFX_AL_HSV>()._ValueBrightness = 1;
                 }
 
                 if (sc.nom.ToLower().Contains("mountain"))
                 {
-                    img.GetComponent<_2dxFX_ColorChange>()._HueShift = 50;
-                    img.GetComponent<_2dxFX_ColorChange>()._Saturation = 0.7f;
-                    img.GetComponent<_2dxFX_ColorChange>()._ValueBrightness = 1;
+                    img.GetComponent<_2dxFX_AL_HSV>()._HueShift = 50;
+                    img.GetComponent<_2dxFX_AL_HSV>()._Saturation = 0.7f;
+                    img.GetComponent<_2dxFX_AL_HSV>()._ValueBrightness = 1;
                 }
 
                 if (sc.nom.ToLower().Contains("desert"))
                 {
-                    img.GetComponent<_2dxFX_ColorChange>()._HueShift = 330;
-                    img.GetComponent<_2dxFX_ColorChange>()._Saturation = 0.7f;
-                    img.GetComponent<_2dxFX_ColorChange>()._ValueBrightness = 1;
+                    img.GetComponent<_2dxFX_AL_HSV>()._HueShift = 330;
+                    img.GetComponent<_2dxFX_AL_HSV>()._Saturation = 0.7f;
+                    img.GetComponent<_2dxFX_AL_HSV>()._ValueBrightness = 1;
                 }
 
                 if (sc.nom.ToLower().Contains("forest"))
                 {
-                    img.GetComponent<_2dxFX_ColorChange>()._HueShift = 263;
-                    img.GetComponent<_2dxFX_ColorChange>()._Saturation = 0.7f;
-                    img.GetComponent<_2dxFX_ColorChange>()._ValueBrightness = 1;
+                    img.GetComponent<_2dxFX_AL_HSV>()._HueShift = 263;
+                    img.GetComponent<_2dxFX_AL_HSV>()._Saturation = 0.7f;
+                    img.GetComponent<_2dxFX_AL_HSV>()._ValueBrightness = 1;
                 }
 
                 // Zero saturation with brightness 1.5 renders the shell in grey, unlike the other
                 // worlds, which keep saturation 0.7 and shift hue.
                 if (sc.nom.ToLower().Contains("carthage"))
                 {
-                    img.GetComponent<_2dxFX_ColorChange>()._HueShift = 0;
-                    img.GetComponent<_2dxFX_ColorChange>()._Saturation = 0;
-                    img.GetComponent<_2dxFX_ColorChange>()._ValueBrightness = 1.5f;
+                    img.GetComponent<_2dxFX_AL_HSV>()._HueShift = 0;
+                    img.GetComponent<_2dxFX_AL_HSV>()._Saturation = 0;
+                    img.GetComponent<_2dxFX_AL_HSV>()._ValueBrightness = 1.5f;
                 }
 
             }

@@ -1,3 +1,4 @@
+using IFSCL.UI;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

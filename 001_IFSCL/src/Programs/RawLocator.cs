@@ -4,6 +4,13 @@ namespace IFSCL.Programs {
 
     public class RawLocator : MonoBehaviour {
         /// <summary>
+        /// Called when a chip changes (ChipCode.OnAnyChange): the locator drops the location it
+        /// showed, so the next location is made with the chips now in their readers.
+        /// </summary>
+        public void UpdateChipStates() {
+            RazLoc();
+        }
+        /// <summary>
         /// Coordinates change only while locating, giving an X from 0 to 99999 and a Z from 0 down
         /// to -99999.
         /// </summary>

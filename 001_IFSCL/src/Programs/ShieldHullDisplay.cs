@@ -13,11 +13,11 @@ namespace IFSCL.Programs
 
         public Image hullGauge;
         public Image hullHighlight;
-        public _2dxFX_ColorChange hullGaugeFX;
+        public _2dxFX_AL_HSV hullGaugeFX;
 
         public Image shieldGauge;
         public Image shieldHighlight;
-        public _2dxFX_ColorChange shieldGaugeFX;
+        public _2dxFX_AL_HSV shieldGaugeFX;
 
         public bool isSkid;
         public Coroutine LerpCC;

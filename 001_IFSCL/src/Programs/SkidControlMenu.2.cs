@@ -586,11 +586,11 @@ namespace IFSCL.Programs
                         {
                             if (VarG.skidbladnir.CanTravelSectors() && !VarG.skidbladnir.IsPilotNull_Or_Unconscious())
                             {
-                                if (VarG.skidbladnir.linkedLGuide.GetCurrentTerritoire().tType == TerritoireType.forest || VarG.skidbladnir.linkedLGuide.GetCurrentTerritoire().tType == TerritoireType.replika)
+                                if (VarG.skidbladnir.linkedLGuide.GetTerritoire().tType == TerritoireType.forest || VarG.skidbladnir.linkedLGuide.GetTerritoire().tType == TerritoireType.replika)
                                 {
                                     // One tower button is added for each tower in the current
                                     // territory, except towers that are never available.
-                                    foreach (Tour _t in VarG.skidbladnir.linkedLGuide.GetCurrentTerritoire().towerList)
+                                    foreach (Tour _t in VarG.skidbladnir.linkedLGuide.GetTerritoire().towerList)
                                     {
                                         if (_t.status != TowerStatut.indisponibleAlways)
                                         {

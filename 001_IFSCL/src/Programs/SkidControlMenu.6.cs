@@ -256,7 +256,7 @@ namespace IFSCL.Programs
 
                     // World and tower entry actions are offered only inside the network territory
                     // and never under autopilot. Otherwise the turbo slider is hidden.
-                    if (VarG.skidbladnir.linkedLGuide.GetCurrentTerritoire().tType == TerritoireType.reseau && !VarG.skidbladnir.IsAutopilot())
+                    if (VarG.skidbladnir.linkedLGuide.GetTerritoire().tType == TerritoireType.reseau && !VarG.skidbladnir.IsAutopilot())
                     {
                         if (VarG.skidbladnir.linkedLGuide.GetClosestWorldSea(true) != null)
                         {
@@ -406,7 +406,7 @@ namespace IFSCL.Programs
                             // Adds one tower button per tower in the current territory, skipping
                             // towers whose status is noOmaEntrance. Each added button moves the
                             // tower cursor by one.
-                            foreach (Tour tower in VarG.skidbladnir.linkedLGuide.GetCurrentTerritoire().towerList)
+                            foreach (Tour tower in VarG.skidbladnir.linkedLGuide.GetTerritoire().towerList)
                             {
                                 if (tower.status != TourStatus.noOmaEntrance)
                                 {

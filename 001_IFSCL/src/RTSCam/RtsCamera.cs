@@ -138,14 +138,14 @@ namespace RTSCam {
         }
 
         public void UpdateMoveDampening() {
-            if (camType == RtsCameraType.VirtualMap) {
+            if (camType == RtsCameraType.VMap) {
                 // 999 makes the Lerp factor at least 1 at any normal frame rate. At 60 fps, 0.0167
                 // × 999 ≈ 16.6, and Vector3.Lerp clamps it to 1, so the target jumps straight to
                 // LookAt during transitions, locating or with no territory shown.
                 if (carte.IsTransitioningFROM_Raw || carte.displayedTerritoire == null || carte.displayedTerritoire == VarG.reseau || carte.isLocating) { MoveDampening = 999f; return; }
             }
 
-            if (camType == RtsCameraType.GlobalMap || camType == RtsCameraType.Plan) { MoveDampening = 15f; return; }
+            if (camType == RtsCameraType.GMap || camType == RtsCameraType.ReplikaFactoryPlan) { MoveDampening = 15f; return; }
 
             MoveDampening = 4f;
         }
@@ -220,14 +220,14 @@ namespace RTSCam {
             Follow((Transform)null, false);
             AbstractVirtualWorld.OnVmapCleanFollow();
 
-            if (camType == RtsCameraType.GlobalMap) {
+            if (camType == RtsCameraType.GMap) {
                 ProgramsF.GetA_SC<PrgReplikaFactoryPlan>().OnPanBreakFollow();
             }
         }
 
         private void TrySkidFallback() {
             // The fallback re-centres only when the Skid reports IsMater.
-            if (VarG.skidbladnir.IsMater()) ProgramsF.GetAByOS<PrgVMap>(OSTarget.GoldenEarth).Centrer(VarG.skidbladnir.linkedLGuide);
+            if (VarG.skidbladnir.IsMater()) ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).Centrer(VarG.skidbladnir.linkedLGuide);
         }
 
 
@@ -247,7 +247,7 @@ namespace RTSCam {
         }
 
         public IEnumerator CameraFIX() {
-            if (carte == null) carte = ProgramsF.GetAByOS<PrgVMap>(OSTarget.GoldenEarth);
+            if (carte == null) carte = ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC);
             carte.CameraFIX_P2();
 
             // This waits two physics steps after CameraFIX_P2 before smoothing is restored on the
@@ -277,8 +277,8 @@ namespace RTSCam {
         // Misc ////////////////////////////////////////////
         // The bounding box around the terrain, x/y/z positions correspond to x/y/z scale, doesn't take into account rotation
         public void UpdateBounds() {
-            if (camType == RtsCameraType.VirtualMap) {
-                if (carte == null) carte = ProgramsF.GetAByOS<PrgVMap>(OSTarget.GoldenEarth);
+            if (camType == RtsCameraType.VMap) {
+                if (carte == null) carte = ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC);
                 if (!carte.isLocating && carte.displayedTerritoire != null) {
 
                     if (carte.displayedTerritoire.IsCarthageOrReplikaCarthage()) {
@@ -386,7 +386,7 @@ namespace RTSCam {
 
         private void OnValidate() {
             // Cameras of the default or VirtualMap type keep their name.
-            if (camType != default(RtsCameraType) && camType != RtsCameraType.VirtualMap)
+            if (camType != default(RtsCameraType) && camType != RtsCameraType.VMap)
                 name = "RTCam_" + camType.ToString();
         }
 
@@ -396,8 +396,8 @@ namespace RTSCam {
             if (!ProgramsF.allPrgLoaded) return;
             if (RAZ.restarting) return;
 
-            if (camType == RtsCameraType.VirtualMap) {
-                if (carte == null) carte = ProgramsF.GetAByOS<PrgVMap>(OSTarget.GoldenEarth);
+            if (camType == RtsCameraType.VMap) {
+                if (carte == null) carte = ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC);
                 // The whole update is skipped, so the camera stays frozen while the map
                 // transitions in.
                 if (carte.IsTransitioningTO_Raw) return;
@@ -427,7 +427,7 @@ namespace RTSCam {
             else {
                 // While locating, the camera keeps re-centring on the locator unless it is already
                 // following it.
-                if (camType == RtsCameraType.VirtualMap && carte.isLocating && VmapCam.instance.rtsCam.FollowTarget != carte.localisateurCRD.transform ) {
+                if (camType == RtsCameraType.VMap && carte.isLocating && VmapCam.instance.rtsCam.FollowTarget != carte.localisateurCRD.transform ) {
                     carte.Centrer(carte.localisateurCRD.GetComponent<LyokoElement>());
                 }
 
@@ -436,7 +436,7 @@ namespace RTSCam {
 
                 // No smoothing in ability to change positions based on terrain height
                 // Jump this objects to the terrain height on the y axis (with the keys, 0 not anymore)
-                if (camType != RtsCameraType.GlobalMap && camType != RtsCameraType.Plan)
+                if (camType != RtsCameraType.GMap && camType != RtsCameraType.ReplikaFactoryPlan)
                     LookAt.y = lookHeight;
             }
 
@@ -456,7 +456,7 @@ namespace RTSCam {
             } else MinTilt = MinTiltSave;
 
             // Camera is out of bound skidou style
-            if (camType == RtsCameraType.VirtualMap) {
+            if (camType == RtsCameraType.VMap) {
 
 
                 MaxDistance = MaxDistanceSave;
@@ -485,7 +485,7 @@ namespace RTSCam {
             //you can't look below the terrain when zoomed out
             // Except for VMAP camera.. because it uses the MaxBounds y to snap... how rude
 
-            if (camType != RtsCameraType.VirtualMap) if (_currDistance > 0) maxboundY = MaxBounds.y - _currDistance;
+            if (camType != RtsCameraType.VMap) if (_currDistance > 0) maxboundY = MaxBounds.y - _currDistance;
 
             // For every camera type except VirtualMap, maxboundY was lowered by the current zoom
             // distance, so a zoomed-out camera cannot aim below the terrain. For example, with

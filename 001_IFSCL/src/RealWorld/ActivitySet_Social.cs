@@ -130,7 +130,7 @@ namespace IFSCL.RealWorld
         {
             gameObject.SetActive(true);
             // The position is passed through LocationBoundingBox first rather than used raw.
-            RealPlayer.instance.TeleportTo(LocationBoundingBox.GetInsidePos(transform.position));
+            RealPlayer.instance.TeleportTo(LocationBoundingBox.GetInsidePos(transform.position), FadeType.None, "");
         }
     }
 }

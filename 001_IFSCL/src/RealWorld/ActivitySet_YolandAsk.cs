@@ -1,5 +1,6 @@
 using IFSCL.Database;
 using UnityEngine;
+using DynamicTalkSequence = EVVANO.RealWorld.DynamicTalkSequence;
 
 namespace IFSCL.RealWorld
 {

@@ -103,7 +103,7 @@ namespace IFSCL.RealWorld
 
             if (CameraBrain.instance == null)
             {
-                UpdateLightRoom_Intensity(LocationProperty.noLocation);
+                UpdateLightRoom_Intensity(LocationProperty.none);
             }
             else
             {
@@ -124,7 +124,7 @@ namespace IFSCL.RealWorld
             LocationProperty _location =
               CameraBrain.GetLatestVIEW_Location();
 
-            if (_location == LocationProperty.noLocation)
+            if (_location == LocationProperty.none)
             {
                 mainLight.gameObject.transform.rotation =
                     GetDLightREF(latestDLight).gameObject.transform.rotation;
@@ -920,7 +920,7 @@ namespace IFSCL.RealWorld
                    mainLight.gameObject.activeSelf.ToString());
             }
 
-            if (_location == LocationProperty.noLocation)
+            if (_location == LocationProperty.none)
             {
                 mainLight.gameObject.SetActive(true);
                 mainLightChara.gameObject.SetActive(false);

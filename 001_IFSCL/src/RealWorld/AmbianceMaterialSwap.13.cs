@@ -5,12 +5,6 @@ using UnityEngine.Serialization;
 namespace IFSCL.RealWorld
 {
     /// <summary>
-    /// Selects which shader properties UpdateAmbianceMaterial and ApplyAmbiance write. RealToon
-    /// never gets a texture swap, only colours, and None uses the material's built-in mainTexture
-    /// and color.
-    /// </summary>
-    
-    /// <summary>
     /// Retints and retextures the renderer's shared material from a sky type and a weather type.
     /// Because sharedMaterial is used, every renderer sharing that material asset changes too, and
     /// in the editor the change is written to the asset itself.
@@ -140,7 +134,7 @@ namespace IFSCL.RealWorld
                     
                         }
                         break;
-                    case SkyType.Noon :
+                    case SkyType.Day :
                     case  SkyType.Dusk:
                         // This branch does not test dayTexture for null as the night branch does,
                         // so an unset dayTexture is passed straight to the material.
@@ -241,7 +235,7 @@ namespace IFSCL.RealWorld
                 // A sky type without a case falls to default and gets the day colours.
                 switch (skyType) {
                     
-                    case SkyType.Sunrise:
+                    case SkyType.Dawn:
                         switch (matType)
                         {
                             case MatType.RealToon:
@@ -287,7 +281,7 @@ namespace IFSCL.RealWorld
                                 break;
                         }
                         break;
-                    case SkyType.Sunset:
+                    case SkyType.Dusk:
                         switch (matType)
                         {
                             case MatType.RealToon:
@@ -474,7 +468,7 @@ namespace IFSCL.RealWorld
                             }
                         }
                         break;
-                    case SkyType.Noon:
+                    case SkyType.Day:
                     case SkyType.Dusk:
                         if (changeOnlyEmissionMap) {
                             material.SetTexture("fallback to default tab", dayTexture);
@@ -567,7 +561,7 @@ namespace IFSCL.RealWorld
             // Only reached when the weather is neither a storm nor one of the night-tint types.
             // Sunset maps to the dawn colour and Evening to the dusk colour here.
             switch (skyType) {
-                case SkyType.Sunset:
+                case SkyType.Dusk:
                     switch (matType)
                     {
                         case MatType.RealToon:
@@ -609,7 +603,7 @@ namespace IFSCL.RealWorld
                     break;
                 // Morning and Sunrise take the night colours in this method.
                 case SkyType.Morning:
-                case SkyType.Sunrise:
+                case SkyType.Dawn:
                     switch (matType)
                     {
                         case MatType.RealToon:

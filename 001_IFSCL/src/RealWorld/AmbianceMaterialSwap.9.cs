@@ -61,7 +61,7 @@ public partial class AmbianceMaterialSwap : MonoBehaviour {
                     // Day and Sun swap to nightTexture and Night and Dark swap to dayTexture, so
                     // the two fields are applied the reverse way from what their names suggest.
                     case SkyType.Day:
-                    case SkyType.Sun:
+                    case SkyType.Day:
                         if (nightTexture) {
                             if (changeOnlyEmissionMap) {
                                 meshRenderer.sharedMaterial.SetTexture("earthCode_repair", nightTexture);
@@ -90,7 +90,7 @@ public partial class AmbianceMaterialSwap : MonoBehaviour {
                         }
                         break;
                     case SkyType.Night:
-                    case SkyType.Dark:
+                    case SkyType.Night:
                         // This branch has no null check on dayTexture, so a missing dayTexture is
                         // passed straight to the material.
                         if (changeOnlyEmissionMap) {
@@ -177,7 +177,7 @@ public partial class AmbianceMaterialSwap : MonoBehaviour {
         // nightColor, and every other sky type gets dayColor. TextureAmbiance swaps these
         // pairings.
         switch (skyType) {
-            case SkyType.Sunrise:
+            case SkyType.Dawn:
                 switch (matType) {
                     case MatType.None:
                         meshRenderer.sharedMaterial.color = dawnColor;
@@ -194,7 +194,7 @@ public partial class AmbianceMaterialSwap : MonoBehaviour {
                         break;
                 }
                 break;
-            case SkyType.Sunset:
+            case SkyType.Dusk:
                 switch (matType) {
                     case MatType.None:
                         meshRenderer.sharedMaterial.color = duskColor;
@@ -345,7 +345,7 @@ public partial class AmbianceMaterialSwap : MonoBehaviour {
                     // As in Ambiance, Day and Sun take nightTexture and Night and Dark take
                     // dayTexture. Other sky types keep the texture they have.
                     case SkyType.Day:
-                    case SkyType.Sun:
+                    case SkyType.Day:
                         if (nightTexture) {
                             if (changeOnlyEmissionMap) {
                                 meshRenderer.sharedMaterial.SetTexture("plant", nightTexture);
@@ -372,7 +372,7 @@ public partial class AmbianceMaterialSwap : MonoBehaviour {
                         }
                         break;
                     case SkyType.Night:
-                    case SkyType.Dark:
+                    case SkyType.Night:
                         // dayTexture is assigned without a null check, unlike nightTexture above.
                         if (changeOnlyEmissionMap) {
                             meshRenderer.sharedMaterial.SetTexture("install", dayTexture);
@@ -487,8 +487,8 @@ public partial class AmbianceMaterialSwap : MonoBehaviour {
                         break;
                 }
                 break;
-            case SkyType.Sunrise:
-            case SkyType.Sunset:
+            case SkyType.Dawn:
+            case SkyType.Dusk:
                 switch (matType) {
                     case MatType.None:
                         meshRenderer.sharedMaterial.color = nightColor;

@@ -62,7 +62,7 @@ namespace IFSCL.RealWorld
         
         public override IEnumerator ShowFeedback(float _delay, UnityAction onFeedbackShown = null)
         {
-            RadialMenu.Check();
+            RadialMenuV2.Check();
             
             yield return new WaitForSeconds(_delay);
             lowerCenterFdbTXT.text = MSG.GetTooltip(tooltipMSG);

@@ -70,7 +70,7 @@ namespace IFSCL.RealWorld
             // and Show in Displayable applies here.
             if (onOff)
             {
-                artificalLights_ON.Open();
+                artificalLights_ON.Show();
                 artificalLights_OFF.Hide();
             }
             else
@@ -98,7 +98,7 @@ namespace IFSCL.RealWorld
             else
             {
                 artificalLights_ON.ResetState();
-                artificalLights_OFF.Disappear();
+                artificalLights_OFF.Hide();
             }
             if (lightProbe != null)
                 {
@@ -114,12 +114,12 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.Enable();
+                artificalLights_ON.Show();
                 artificalLights_OFF.Hide();
             }
             else
             {
-                artificalLights_ON.Disable();
+                artificalLights_ON.Hide();
                 artificalLights_OFF.Refresh();
             }
             if (lightProbe != null)
@@ -135,15 +135,15 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.ShowImmediate();
-                artificalLights_OFF.Close();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Hide();
             }
             else
             {
                 // Toggle flips whatever state the lit set is in, so the result of the false path
                 // depends on that set's state before the call.
                 artificalLights_ON.Toggle();
-                artificalLights_OFF.Open();
+                artificalLights_OFF.Show();
             }
             if (lightProbe != null)
                 {
@@ -156,13 +156,13 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.Disappear();
-                artificalLights_OFF.HideImmediate();
+                artificalLights_ON.Hide();
+                artificalLights_OFF.Hide();
             }
             else
             {
-                artificalLights_ON.Close();
-                artificalLights_OFF.FadeOut();
+                artificalLights_ON.Hide();
+                artificalLights_OFF.Hide();
             }
             if (lightProbe != null)
                 {
@@ -175,13 +175,13 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.Open();
-                artificalLights_OFF.FadeIn();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Show();
             }
             else
             {
-                artificalLights_ON.HideImmediate();
-                artificalLights_OFF.Enable();
+                artificalLights_ON.Hide();
+                artificalLights_OFF.Show();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -192,12 +192,12 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.ShowImmediate();
+                artificalLights_ON.Show();
                 artificalLights_OFF.ResetState();
             }
             else
             {
-                artificalLights_ON.HideImmediate();
+                artificalLights_ON.Hide();
                 artificalLights_OFF.Refresh();
             }
             if (lightProbe != null)
@@ -211,8 +211,8 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.FadeOut();
-                artificalLights_OFF.HideImmediate();
+                artificalLights_ON.Hide();
+                artificalLights_OFF.Hide();
             }
             else
             {
@@ -233,12 +233,12 @@ namespace IFSCL.RealWorld
             if (onOff)
             {
                 artificalLights_ON.Refresh();
-                artificalLights_OFF.HideImmediate();
+                artificalLights_OFF.Hide();
             }
             else
             {
                 artificalLights_ON.Toggle();
-                artificalLights_OFF.Open();
+                artificalLights_OFF.Show();
             }
             if (lightProbe != null)
                 {
@@ -252,8 +252,8 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.ShowImmediate();
-                artificalLights_OFF.Appear();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Show();
             }
             else
             {
@@ -274,7 +274,7 @@ namespace IFSCL.RealWorld
             }
             else
             {
-                artificalLights_ON.Appear();
+                artificalLights_ON.Show();
                 artificalLights_OFF.Show();
             }
             if (lightProbe != null)
@@ -287,11 +287,11 @@ namespace IFSCL.RealWorld
             if (onOff)
             {
                 artificalLights_ON.Refresh();
-                artificalLights_OFF.Appear();
+                artificalLights_OFF.Show();
             }
             else
             {
-                artificalLights_ON.Close();
+                artificalLights_ON.Hide();
                 artificalLights_OFF.Show();
             }
             if (lightProbe != null)
@@ -304,13 +304,13 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.FadeOut();
+                artificalLights_ON.Hide();
                 artificalLights_OFF.ResetState();
             }
             else
             {
-                artificalLights_ON.Appear();
-                artificalLights_OFF.Open();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Show();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -323,12 +323,12 @@ namespace IFSCL.RealWorld
             if (onOff)
             {
                 artificalLights_ON.Show();
-                artificalLights_OFF.Appear();
+                artificalLights_OFF.Show();
             }
             else
             {
                 artificalLights_ON.Toggle();
-                artificalLights_OFF.Open();
+                artificalLights_OFF.Show();
             }
             if (lightProbe != null)
                 {
@@ -342,12 +342,12 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.Open();
-                artificalLights_OFF.FadeIn();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Show();
             }
             else
             {
-                artificalLights_ON.HideImmediate();
+                artificalLights_ON.Hide();
                 artificalLights_OFF.Refresh();
             }
             if (lightProbe != null)
@@ -362,12 +362,12 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.Open();
-                artificalLights_OFF.HideImmediate();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Hide();
             }
             else
             {
-                artificalLights_ON.HideImmediate();
+                artificalLights_ON.Hide();
                 artificalLights_OFF.Show();
             }
             if (lightProbe != null)
@@ -380,13 +380,13 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.ShowImmediate();
-                artificalLights_OFF.Disable();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Hide();
             }
             else
             {
-                artificalLights_ON.HideImmediate();
-                artificalLights_OFF.Disappear();
+                artificalLights_ON.Hide();
+                artificalLights_OFF.Hide();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -398,8 +398,8 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.Disappear();
-                artificalLights_OFF.Close();
+                artificalLights_ON.Hide();
+                artificalLights_OFF.Hide();
             }
             else
             {
@@ -416,13 +416,13 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.FadeOut();
-                artificalLights_OFF.Close();
+                artificalLights_ON.Hide();
+                artificalLights_OFF.Hide();
             }
             else
             {
-                artificalLights_ON.Close();
-                artificalLights_OFF.Enable();
+                artificalLights_ON.Hide();
+                artificalLights_OFF.Show();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -433,12 +433,12 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.Disappear();
+                artificalLights_ON.Hide();
                 artificalLights_OFF.Hide();
             }
             else
             {
-                artificalLights_ON.Close();
+                artificalLights_ON.Hide();
                 artificalLights_OFF.Show();
             }
             if (lightProbe != null)
@@ -450,8 +450,8 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.Open();
-                artificalLights_OFF.Disable();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Hide();
             }
             else
             {
@@ -468,12 +468,12 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.FadeOut();
-                artificalLights_OFF.Disable();
+                artificalLights_ON.Hide();
+                artificalLights_OFF.Hide();
             }
             else
             {
-                artificalLights_ON.Close();
+                artificalLights_ON.Hide();
                 artificalLights_OFF.Refresh();
             }
             if (lightProbe != null)
@@ -486,13 +486,13 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.Disappear();
+                artificalLights_ON.Hide();
                 artificalLights_OFF.ResetState();
             }
             else
             {
-                artificalLights_ON.HideImmediate();
-                artificalLights_OFF.Disappear();
+                artificalLights_ON.Hide();
+                artificalLights_OFF.Hide();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -504,7 +504,7 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.FadeOut();
+                artificalLights_ON.Hide();
                 artificalLights_OFF.ResetState();
             }
             else
@@ -522,13 +522,13 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.Enable();
-                artificalLights_OFF.Disable();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Hide();
             }
             else
             {
                 artificalLights_ON.ResetState();
-                artificalLights_OFF.ShowImmediate();
+                artificalLights_OFF.Show();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -540,13 +540,13 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.FadeOut();
-                artificalLights_OFF.HideImmediate();
+                artificalLights_ON.Hide();
+                artificalLights_OFF.Hide();
             }
             else
             {
-                artificalLights_ON.Appear();
-                artificalLights_OFF.Enable();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Show();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -559,12 +559,12 @@ namespace IFSCL.RealWorld
             if (onOff)
             {
                 artificalLights_ON.Show();
-                artificalLights_OFF.Appear();
+                artificalLights_OFF.Show();
             }
             else
             {
-                artificalLights_ON.Appear();
-                artificalLights_OFF.Disappear();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Hide();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -579,7 +579,7 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                artificalLights_ON.ShowImmediate();
+                artificalLights_ON.Show();
                 // Toggle on the unlit set makes its final state depend on its state before the
                 // call.
                 artificalLights_OFF.Toggle();
@@ -587,7 +587,7 @@ namespace IFSCL.RealWorld
             else
             {
                 artificalLights_ON.Hide();
-                artificalLights_OFF.Open();
+                artificalLights_OFF.Show();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -601,15 +601,15 @@ namespace IFSCL.RealWorld
         {
             if (onOff)
             {
-                artificalLights_ON.ShowImmediate();
-                artificalLights_OFF.HideImmediate();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Hide();
             }
             else
             {
                 // The probe renders right after the fades are started. Any part of a fade that
                 // Displayable runs after this call is not in the capture.
-                artificalLights_ON.FadeIn();
-                artificalLights_OFF.FadeOut();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Hide();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -623,15 +623,15 @@ namespace IFSCL.RealWorld
         {
             if (onOff)
             {
-                artificalLights_ON.FadeOut();
-                artificalLights_OFF.FadeIn();
+                artificalLights_ON.Hide();
+                artificalLights_OFF.Show();
             }
             else
             {
                 // Toggle on the lit set depends on its prior state, as in the other Toggle
                 // variants.
                 artificalLights_ON.Toggle();
-                artificalLights_OFF.FadeOut();
+                artificalLights_OFF.Hide();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -641,13 +641,13 @@ namespace IFSCL.RealWorld
         {
             if (onOff)
             {
-                artificalLights_ON.ShowImmediate();
+                artificalLights_ON.Show();
                 artificalLights_OFF.Toggle();
             }
             else
             {
-                artificalLights_ON.HideImmediate();
-                artificalLights_OFF.FadeOut();
+                artificalLights_ON.Hide();
+                artificalLights_OFF.Hide();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -666,8 +666,8 @@ namespace IFSCL.RealWorld
             }
             else
             {
-                artificalLights_ON.FadeIn();
-                artificalLights_OFF.Open();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Show();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -678,12 +678,12 @@ namespace IFSCL.RealWorld
             if (onOff)
             {
                 artificalLights_ON.Show();
-                artificalLights_OFF.Close();
+                artificalLights_OFF.Hide();
             }
             else
             {
-                artificalLights_ON.HideImmediate();
-                artificalLights_OFF.FadeOut();
+                artificalLights_ON.Hide();
+                artificalLights_OFF.Hide();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -701,8 +701,8 @@ namespace IFSCL.RealWorld
             }
             else
             {
-                artificalLights_ON.Appear();
-                artificalLights_OFF.Disappear();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Hide();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -712,13 +712,13 @@ namespace IFSCL.RealWorld
         {
             if (onOff)
             {
-                artificalLights_ON.ShowImmediate();
+                artificalLights_ON.Show();
                 artificalLights_OFF.Hide();
             }
             else
             {
                 artificalLights_ON.ResetState();
-                artificalLights_OFF.Disappear();
+                artificalLights_OFF.Hide();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -728,13 +728,13 @@ namespace IFSCL.RealWorld
         {
             if (onOff)
             {
-                artificalLights_ON.ShowImmediate();
-                artificalLights_OFF.Close();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Hide();
             }
             else
             {
-                artificalLights_ON.Appear();
-                artificalLights_OFF.FadeOut();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Hide();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -745,12 +745,12 @@ namespace IFSCL.RealWorld
             if (onOff)
             {
                 artificalLights_ON.Show();
-                artificalLights_OFF.Close();
+                artificalLights_OFF.Hide();
             }
             else
             {
-                artificalLights_ON.Appear();
-                artificalLights_OFF.Enable();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Show();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -764,8 +764,8 @@ namespace IFSCL.RealWorld
         {
             if (onOff)
             {
-                artificalLights_ON.Enable();
-                artificalLights_OFF.Disable();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Hide();
             }
             else
             {
@@ -785,7 +785,7 @@ namespace IFSCL.RealWorld
             }
             else
             {
-                artificalLights_ON.HideImmediate();
+                artificalLights_ON.Hide();
                 artificalLights_OFF.Refresh();
             }
             if (lightProbe != null)
@@ -796,8 +796,8 @@ namespace IFSCL.RealWorld
         {
             if (onOff)
             {
-                artificalLights_ON.Disappear();
-                artificalLights_OFF.FadeIn();
+                artificalLights_ON.Hide();
+                artificalLights_OFF.Show();
             }
             else
             {
@@ -812,13 +812,13 @@ namespace IFSCL.RealWorld
         {
             if (onOff)
             {
-                artificalLights_ON.ShowImmediate();
+                artificalLights_ON.Show();
                 artificalLights_OFF.Hide();
             }
             else
             {
-                artificalLights_ON.Close();
-                artificalLights_OFF.FadeOut();
+                artificalLights_ON.Hide();
+                artificalLights_OFF.Hide();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -828,13 +828,13 @@ namespace IFSCL.RealWorld
         {
             if (onOff)
             {
-                artificalLights_ON.Disappear();
+                artificalLights_ON.Hide();
                 artificalLights_OFF.ResetState();
             }
             else
             {
-                artificalLights_ON.FadeIn();
-                artificalLights_OFF.Disappear();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Hide();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -844,13 +844,13 @@ namespace IFSCL.RealWorld
         {
             if (onOff)
             {
-                artificalLights_ON.Disappear();
+                artificalLights_ON.Hide();
                 artificalLights_OFF.Hide();
             }
             else
             {
-                artificalLights_ON.Appear();
-                artificalLights_OFF.FadeOut();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Hide();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();
@@ -864,7 +864,7 @@ namespace IFSCL.RealWorld
         {
             if (onOff)
             {
-                artificalLights_ON.Enable();
+                artificalLights_ON.Show();
                 artificalLights_OFF.Toggle();
             }
             else
@@ -880,12 +880,12 @@ namespace IFSCL.RealWorld
         {
             if (onOff)
             {
-                artificalLights_ON.Disappear();
+                artificalLights_ON.Hide();
                 artificalLights_OFF.ResetState();
             }
             else
             {
-                artificalLights_ON.Disable();
+                artificalLights_ON.Hide();
                 artificalLights_OFF.Show();
             }
             if (lightProbe != null)
@@ -899,13 +899,13 @@ namespace IFSCL.RealWorld
         {
             if (onOff)
             {
-                artificalLights_ON.Enable();
+                artificalLights_ON.Show();
                 artificalLights_OFF.Toggle();
             }
             else
             {
-                artificalLights_ON.Appear();
-                artificalLights_OFF.FadeOut();
+                artificalLights_ON.Show();
+                artificalLights_OFF.Hide();
             }
             if (lightProbe != null)
                 lightProbe.RenderProbe();

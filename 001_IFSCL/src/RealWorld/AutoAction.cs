@@ -31,7 +31,7 @@ namespace IFSCL.RealWorld
         {
             // Does nothing unless both a character and an objective name are set; origin may be
             // empty.
-            if (cb != CharacterBase.None && destinationObjective != "")
+            if (cb != CharacterBase.none && destinationObjective != "")
             {
                 RealUnit.GetByCharacter(cb).RealTeleport(origin);
                 if(RealObjectif.GetByName(destinationObjective) == null)

@@ -165,6 +165,14 @@ namespace IFSCL.RealWorld
 			AmbianceManager.instance.GetCurrentSky();
 		}
 
+		/// <summary>True while the bedroom's surveillance is switched on (set by the chapter steps, Ch01_Steps).</summary>
+		public bool surveillanceAllumee;
+
+		public void AllumerSurveillance(bool allumer)
+		{
+			surveillanceAllumee = allumer;
+		}
+
 		public override void Awake()
 		{
 			// The singleton is assigned before base.Awake so code run from the base already sees

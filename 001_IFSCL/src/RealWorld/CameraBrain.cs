@@ -28,9 +28,13 @@ namespace IFSCL.RealWorld
         public Cinemachine.CinemachineBrain cineBrain;
         public Cinemachine.CinemachineVirtualCamera fpsVCam;
         public RealCameraType realCameraType = RealCameraType.fps;
+        // The preset of the fps zone the player is in, set by RealPlayer.EnterFpsZone and ChairUsageProfile (helper realworld3).
+        public FpsCamPresetType fpsCamPresetType;
+        // The console the camera was last set on (SetCameraType), NONE when not on a console.
+        public PupitreType realPupitreType = PupitreType.NONE;
         Cinemachine.CinemachineBasicMultiChannelPerlin fpsVcam_perlin;
 
-		public LocationProperty latestCamLocation = LocationProperty.NONE;
+		public LocationProperty latestCamLocation = LocationProperty.none;
 
 		public bool isInit = false;
 		Coroutine ReactivateCC;
@@ -182,7 +186,7 @@ namespace IFSCL.RealWorld
         {
             if (!Application.isPlaying)
             {
-                return LocationProperty.NONE;
+                return LocationProperty.none;
             }
             return instance.latestCamLocation;
         }
@@ -193,8 +197,8 @@ namespace IFSCL.RealWorld
         /// </summary>
         public static bool HasLocation_WithPupitreProximity()
         {
-            return instance.latestCamLocation == LocationProperty.FACTORY
-                || instance.latestCamLocation == LocationProperty.LAB
+            return instance.latestCamLocation == LocationProperty.factory
+                || instance.latestCamLocation == LocationProperty.lab
                 || instance.latestCamLocation == LocationProperty.JEREMIE_ROOM
                 || (LaptopDynamic.instance != null && LaptopDynamic.instance.currentPos != null && instance.latestCamLocation == LaptopDynamic.instance.currentPos.loc);
         }
@@ -203,7 +207,7 @@ namespace IFSCL.RealWorld
         /// Switches all camera settings to a location. A call with the location already current
         /// does nothing, so repeated trigger events cost nothing.
         /// </summary>
-        public void SetupFromLocation(LocationProperty _locProperty = LocationProperty.NONE)
+        public void SetupFromLocation(LocationProperty _locProperty = LocationProperty.none)
         {
             if (latestCamLocation == _locProperty)
             {
@@ -228,7 +232,7 @@ namespace IFSCL.RealWorld
 
             // NONE means no location box: the default mask, a 1500 far clip, fps view and the
             // skybox.
-            if (_locProperty == LocationProperty.NONE)
+            if (_locProperty == LocationProperty.none)
             {
                 Setcam_CullingMask(LayerMaskParameterList.instance.defaultCullingMask);
                 Setcam_ClippingDistance(1500);
@@ -264,7 +268,7 @@ namespace IFSCL.RealWorld
                 cam.clearFlags = CameraClearFlags.Skybox;
                 // FRONTIER replaces the skybox with a solid colour, so the skybox clear set just
                 // above must come first.
-                if (_locProperty == LocationProperty.FRONTIER)
+                if (_locProperty == LocationProperty.frontier)
                 {
                     cam.backgroundColor = ColorParameterList.instance.frontierSkyColor;
                     cam.clearFlags = CameraClearFlags.Color;
@@ -294,7 +298,7 @@ namespace IFSCL.RealWorld
             if (GameScene.Instance)
             {
                 Pupitre.OnLocationSet(_locProperty);
-                PupitreSideScreens.CheckVisibility(_locProperty == LocationProperty.LAB, !(instance.realCameraType == RealCameraType.pupitre));
+                PupitreSideScreens.CheckVisibility(_locProperty == LocationProperty.lab, !(instance.realCameraType == RealCameraType.pupitre));
 
                 #region OPTIM => Always active RT camera
                 // Render-texture cameras kept always active are only worth running when the
@@ -429,7 +433,7 @@ namespace IFSCL.RealWorld
                 case OSTarget.LYOKO:
                     totalDistance = Vector3.Distance(currentPos, RealWorldStage.instance.posPupitreSC_fpsController.transform.position);
                     break;
-                case OSTarget.CARTHAGE:
+                case OSTarget.CA:
                     totalDistance = Vector3.Distance(currentPos, RealWorldStage.instance.posPupitreCa_fpsController.transform.position);
                     break;
                 default: //Will be LP
@@ -648,6 +652,7 @@ namespace IFSCL.RealWorld
         public void SetCameraType(RealCameraType _cameraType, PupitreType _pupitreType = PupitreType.NONE)
         {
             DebugLogList.LogCameraBrain("SetCameraType " + _cameraType.ToString() + " of scene (" + gameObject.scene.name + ") | pupitreType= " + _pupitreType.ToString());
+            realPupitreType = _pupitreType;
 
             switch (_cameraType)
             {
@@ -703,7 +708,7 @@ namespace IFSCL.RealWorld
 
             // Side screens and the canvas are refreshed after every call, including ones with no
             // type change.
-            PupitreSideScreens.CheckVisibility(latestCamLocation == LocationProperty.LAB, !(realCameraType == RealCameraType.pupitre));
+            PupitreSideScreens.CheckVisibility(latestCamLocation == LocationProperty.lab, !(realCameraType == RealCameraType.pupitre));
             Fenetre.OnCameraTypeChange();
 
             if (RealWorldCanvas.instance == null)

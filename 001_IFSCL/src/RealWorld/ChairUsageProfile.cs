@@ -24,7 +24,7 @@ public class ChairUsageProfile : MonoBehaviour
 
 		if (Pupitre.IsUsingInterfaceCam())
 		{
-			CameraBrain.instance.SwitchPupitreCam(PupitreType.none, andTeleportCloseChair);
+			CameraBrain.instance.SwitchPupitreCam(PupitreType.NONE, andTeleportCloseChair);
 			DebugLogList.LogRealPlayer("SWITCH PUPITRE CAM NONE");
 		}
 
@@ -33,7 +33,7 @@ public class ChairUsageProfile : MonoBehaviour
 		realPlayer.StopSitting();
 		Generic_PrgVideo.OnLeaveChair_All();
 
-		if (realPlayer.GetLocationCached() == 0 || realPlayer.GetLocationCached() == LocationProperty.UNKNOWN) { MSG.AffCriticalInfo("realPlayer locationProperty is " + realPlayer.GetLocationCached().ToString()); }
+		if (realPlayer.GetLocationCached() == 0 || realPlayer.GetLocationCached() == LocationProperty.none) { MSG.AffCriticalInfo("realPlayer locationProperty is " + realPlayer.GetLocationCached().ToString()); }
 
 
 		// Commons tasks for Leaving chair
@@ -57,7 +57,7 @@ public class ChairUsageProfile : MonoBehaviour
 				          "set to " + LocManager.GetInLoadedList(realPlayer.GetLocationCached()).clearShot.m_Priority);
 
 				CameraBrain.instance.fpsCamPresetType = FpsCamPresetType.fpsDefault;
-				CameraBrain.instance.SetCameraType(RealCameraType.tps, PupitreType.none);
+				CameraBrain.instance.SetCameraType(RealCameraType.tps, PupitreType.NONE);
 			}
 			else
 			{
@@ -91,7 +91,7 @@ public class ChairUsageProfile : MonoBehaviour
 
 		realPlayer.SetCharacterController(false);
 		_chair.RotateIn(directToScreen);
-		if (_chair.pupitreType != PupitreType.none) { realPlayer.FaceInterfaceScreen(_chair.pupitreType); }
+		if (_chair.pupitreType != PupitreType.NONE) { realPlayer.FaceInterfaceScreen(_chair.pupitreType); }
 		else
 		{
 			transform.position = _chair.fpsPos.position;
@@ -140,7 +140,7 @@ public class ChairUsageProfile : MonoBehaviour
 	/// </summary>
 	public void PosByPupitre()
 	{
-		if(current.pupitreType == PupitreType.none)
+		if(current.pupitreType == PupitreType.NONE)
 		{
 			transform.position = current.fpsPos.position;
 			transform.rotation = current.fpsPos.rotation;

@@ -1,4 +1,3 @@
-using IFSCL.Common;
 using IFSCL.RealWorld.Inventory;
 using System;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using IFSCL.Common;
 using UnityEngine;
 
 namespace IFSCL.RealWorld

@@ -183,7 +183,7 @@ namespace IFSCL.RealWorld
         {
             if (obj == null)
             {
-                MSG.__BB_OBFUSCATOR_57("kestrel");
+                MSG.AffCriticalInfo("kestrel");
                 return;
             }
 
@@ -640,7 +640,7 @@ namespace IFSCL.RealWorld
 
                 if (cacheAnimator == null)
                 {
-                    MSG.__BB_OBFUSCATOR_57(" " + gameObject.name);
+                    MSG.AffCriticalInfo(" " + gameObject.name);
                     return;
                 }
 
@@ -1171,7 +1171,7 @@ namespace IFSCL.RealWorld
 
                 if (cacheAnimator == null)
                 {
-                    MSG.__BB_OBFUSCATOR_57("navskidS" + gameObject.name);
+                    MSG.AffCriticalInfo("navskidS" + gameObject.name);
                     return;
                 }
 
@@ -1367,7 +1367,7 @@ namespace IFSCL.RealWorld
                     }
                     catch
                     {
-                        MSG.__BB_OBFUSCATOR_57("\n" + gameObject.name);
+                        MSG.AffCriticalInfo("\n" + gameObject.name);
                         charBase = CharacterBase.steve;
                     }
 
@@ -1512,7 +1512,7 @@ namespace IFSCL.RealWorld
 
                 if (cacheAnimator == null)
                 {
-                    MSG.__BB_OBFUSCATOR_57("Damaged" + gameObject.name);
+                    MSG.AffCriticalInfo("Damaged" + gameObject.name);
                     return;
                 }
 
@@ -1654,7 +1654,7 @@ namespace IFSCL.RealWorld
 
             if (lookAt == null)
             {
-                MSG.__BB_OBFUSCATOR_57(" - parameters: " + gameObject.name);
+                MSG.AffCriticalInfo(" - parameters: " + gameObject.name);
                 return;
             }
 
@@ -1790,7 +1790,7 @@ namespace IFSCL.RealWorld
         {
             if (obj == null)
             {
-                MSG.__BB_OBFUSCATOR_57("all ProgramsF should have already been generated");
+                MSG.AffCriticalInfo("all ProgramsF should have already been generated");
                 return;
             }
 

@@ -1,6 +1,7 @@
 using IFSCL.RealWorld.Inventory;
 using System.Collections;
 using UnityEngine;
+using UnityEngine.UI.Extensions;
 using UnityEngine.Serialization;
 
 namespace IFSCL.RealWorld

@@ -209,20 +209,20 @@ public abstract class ConditionalDisplayableBase : MonoBehaviour
                 break;
 
             case ConditionType.ELEVATOR_OPEN_AT:
-                SetObjectActive(Elevator3D.instance.IsAt(intValue) && Elevator3D.instance.IsOpened());
+                SetObjectActive(Elevator3D.Instance.IsAt(intValue) && Elevator3D.Instance.IsOpened());
                 break;
             case ConditionType.ELEVATOR_OPEN_OR_ALMOST_AT:
-                SetObjectActive(Elevator3D.instance.IsAt(intValue) && Elevator3D.instance.IsOpenedOrAlmost());
+                SetObjectActive(Elevator3D.Instance.IsAt(intValue) && Elevator3D.Instance.IsOpenedOrAlmost());
                 break;
 
             case ConditionType.ELEVATOR_NOTOPEN_AT:
                 // The opposite of ELEVATOR_OPEN_AT: shown unless the elevator is both at intValue
                 // and open.
-                SetObjectActive((Elevator3D.instance.IsAt(intValue) == false) || (Elevator3D.instance.IsOpened() == false));
+                SetObjectActive((Elevator3D.Instance.IsAt(intValue) == false) || (Elevator3D.Instance.IsOpened() == false));
                 break;
 
             case ConditionType.ELEVATOR_NOTOPEN_OR_ALMOST_AT:
-                SetObjectActive((Elevator3D.instance.IsAt(intValue) == false) || Elevator3D.instance.IsOpenedOrAlmost() == false);
+                SetObjectActive((Elevator3D.Instance.IsAt(intValue) == false) || Elevator3D.Instance.IsOpenedOrAlmost() == false);
                 break;
 
             default:

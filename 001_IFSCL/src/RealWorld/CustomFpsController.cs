@@ -74,7 +74,7 @@ namespace IFSCL.RealWorld
             m_CharacterController.Move(move * walkSpeed * Time.deltaTime);
             if (stepsController != null)
             {
-                stepsController.enabled = footstepsEnabled && move.sqrMagnitude > 0f;
+                stepsController.footstepsEnabled = footstepsEnabled;
             }
         }
     }

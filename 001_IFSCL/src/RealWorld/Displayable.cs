@@ -146,8 +146,30 @@ namespace IFSCL.RealWorld
             var listActor = GetComponentsInChildren<Cutscenes.CutsceneCharacterSpawner>(true);
             foreach (var item in listActor)
             {
-                item.Unspawn();
+                item.DeleteContent();
             }
+        }
+
+        // Toggle, Refresh and ResetState are written from their caller, ArtificalLightSwitch
+        // (helper realworld3): they work through Show and Hide like every other visibility change.
+        public void Toggle()
+        {
+            if (container != null && container.activeSelf) Hide();
+            else Show();
+        }
+
+        /// <summary>Applies the current visibility again (lights and buffers follow it).</summary>
+        public void Refresh()
+        {
+            if (container != null && container.activeSelf) Show();
+            else Hide();
+        }
+
+        /// <summary>Goes back to the start visibility that hideOnStart gives.</summary>
+        public void ResetState()
+        {
+            if (hideOnStart) Hide();
+            else Show();
         }
 
         // Quick fix methods

@@ -1,7 +1,6 @@
 using System;
 using IFSCL;
 using UnityEngine;
-using Logger = IFSCL.Logger;
 
 namespace IFSCL.RealWorld
 {

@@ -166,7 +166,7 @@ namespace IFSCL.RealWorld
                 lgThatOpened.Clear();
                 tempLatestIelement = null;
                 tempPreviousPos = "";
-                locationThatOpened = LocationProperty.None;
+                locationThatOpened = LocationProperty.none;
 
                 UI.FadeManager.instance.DoFadeOut(FadeType.Dark, 1 
                     , delegate { RealPlayerParametersV2.OnKnockDoorEnd(); }
@@ -204,7 +204,7 @@ namespace IFSCL.RealWorld
             tempPreviousPos = "";
 
 
-            locationThatOpened = LocationProperty.None;
+            locationThatOpened = LocationProperty.none;
             // Needs tempLatestIelement set by a knock that was answered, otherwise this throws
             // before the fade-out runs and OnKnockDoorEnd is never called.
             tempLatestIelement.transform.parent.GetComponentInChildren<Cinemachine.CinemachineVirtualCamera>(true).gameObject.SetActive(false);

@@ -6,6 +6,7 @@ using IFSCL.Cutscenes;
 using JetBrains.Annotations;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using DynamicTalkSequence = EVVANO.RealWorld.DynamicTalkSequence;
 
 namespace IFSCL.RealWorld
 {
@@ -45,7 +46,7 @@ namespace IFSCL.RealWorld
         /// Scanner-only markers count only when isInLoc is one of these four values.
         /// </summary>
         [UsedImplicitly]
-        private bool HasScannerLoc() => isInLoc is (LocationProperty.None
+        private bool HasScannerLoc() => isInLoc is (LocationProperty.none
             or LocationProperty.OnActivity 
             or LocationProperty.OnInterlude
             or LocationProperty.MarvelWaitingRoom);
@@ -153,9 +154,9 @@ namespace IFSCL.RealWorld
             // active, its character matches, the location matches or is None, the marker is not
             // scanner-only and the unit's isInertInScanner is -1. Second: the marker is
             // scanner-only, HasScannerLoc holds and isInertInScanner is not -1.
-            return (gameObject.activeSelf && gameObject.activeInHierarchy && characterBase != CharacterBase.None
+            return (gameObject.activeSelf && gameObject.activeInHierarchy && characterBase != CharacterBase.none
                                           && characterBase == _lg.character
-                                          && ((isInLoc == LocationProperty.None || isInLoc == _lg.GetLocation())
+                                          && ((isInLoc == LocationProperty.none || isInLoc == _lg.GetLocation())
                                               && !isInertInScanner && _lg.realGuide.isInertInScanner == -1)
                                           || (isInertInScanner
                                               && HasScannerLoc()
@@ -169,7 +170,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void OnValidate()
         {
-            if (characterBase == CharacterBase.None) { return; }
+            if (characterBase == CharacterBase.none) { return; }
 
             if (!cEX)
             {
@@ -186,7 +187,7 @@ namespace IFSCL.RealWorld
             Gizmos.color = Color.yellow;
             // Only in play mode, and only while the unit exists. A MeshRenderer is needed on this
             // object.
-            if (Application.isPlaying && characterBase != CharacterBase.None && RealUnit.GetByCharacter(characterBase) != null)
+            if (Application.isPlaying && characterBase != CharacterBase.none && RealUnit.GetByCharacter(characterBase) != null)
             {
                 Gizmos.DrawLine(gameObject.GetComponent<MeshRenderer>().bounds.center, RealUnit.GetByCharacter(characterBase).realGuide.transform.position);
             }

@@ -15,7 +15,7 @@ namespace IFSCL.RealWorld
         public string UUID = "";
         public LocationProperty loc;
 
-        public PupitreType pType = PupitreType.LAPTOP;
+        public PupitreType pType = PupitreType.LP;
 
 
         public GameObject leavePos;
@@ -77,7 +77,7 @@ namespace IFSCL.RealWorld
                     KingScDynamic.instance.OnSpawnCalled(this,asOpened,manually,useVerbReplaceChair);
                     break;
                 
-                case PupitreType.LAPTOP:
+                case PupitreType.LP:
                     LaptopDynamic.instance.OnSpawnCalled(this,asOpened,manually,useVerbReplaceChair);
                     break;
             }

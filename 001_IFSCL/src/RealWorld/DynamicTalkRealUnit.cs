@@ -8,6 +8,7 @@ using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;
 using IFSCL.UI;
 using UnityEngine;
+using DynamicTalkSequence = EVVANO.RealWorld.DynamicTalkSequence;
 
 namespace IFSCL.RealWorld
 {
@@ -48,14 +49,14 @@ namespace IFSCL.RealWorld
 
 			if (_lg == null)
 			{
-				BubbleThoughtManager.Call(BubbleT._019_vilebrequin);
+				BubbleThoughtManager.Call(BubbleT.nothingToSay);
 				return;
 			}
 
 			// && binds tighter than ||, so whiteOn alone is enough to block talking.
 			if (PrgFenleren.IsRunning() && !VarG.otherData.isRttpFreezed || FenlerenCore.instance.whiteOn)
 			{
-				BubbleThoughtManager.Call(BubbleT._019_vilebrequin);
+				BubbleThoughtManager.Call(BubbleT.nothingToSay);
 			}
 			else if (!MissionManager.started)
 			{
@@ -66,7 +67,7 @@ namespace IFSCL.RealWorld
 				{
 					DynamicTalkSequence.CallCEX(_lg, "heresProgramToRevise", delegate
 					{
-						RealCodeContent rcc = InventoryManager.GetFirstNeedRevisionItem().GetSoftwareCode();
+						SoftwareCode rcc = InventoryManager.GetFirstNeedRevisionItem().GetSoftwareCode();
 						switch (rcc.codeType)
 						{
 							case CdContentType.marabounta:
@@ -86,12 +87,12 @@ namespace IFSCL.RealWorld
 				}
 				else
 				{
-					BubbleThoughtManager.Call(BubbleT._019_vilebrequin);
+					BubbleThoughtManager.Call(BubbleT.nothingToSay);
 				}
 			}
-			else if (_lg.GetWorld() != WorldType.LyokoVirtual)
+			else if (_lg.GetWorld() != WorldType.virtualWorld)
 			{
-				BubbleThoughtManager.Call(BubbleT._111_aelita_reaction_to_lw_not_activated);
+				BubbleThoughtManager.Call(BubbleT.weCanTalkLater);
 			}
 			else if (_lg.realGuide.transition == TransitionFG.scanner)
 			{
@@ -108,7 +109,7 @@ namespace IFSCL.RealWorld
 						DynamicTalkSequence.CallCEX(_lg, "explodingHead");
 						return;
 					}
-					else if (ChapterManager.currentChapter.id == 5 && _lg.character == CharacterBase.herve && VarG.herve.GetLocation() == LocationProperty.InLab)
+					else if (ChapterManager.currentChapter.id == 5 && _lg.character == CharacterBase.herve && VarG.herve.GetLocation() == LocationProperty.lab)
 					{
 						DynamicTalkSequence.CallCEX(_lg, "defendLabStory");
 						return;
@@ -120,7 +121,7 @@ namespace IFSCL.RealWorld
 					}
 				}
 
-				if (_lg.GetLocation() == LocationProperty.InScanner)
+				if (_lg.GetLocation() == LocationProperty.scanners)
 				{
 					if (_r.IsHealthScan())
 					{
@@ -156,11 +157,11 @@ namespace IFSCL.RealWorld
 						{
 							if (_lg.IsHealthScan())
 							{
-								BubbleThoughtManager.Call(BubbleT._094_talk_while_dead, "[NAME]", MSG.GetCharacter(_r.character.ToString())); //REF:CharNameHere
+								BubbleThoughtManager.Call(BubbleT.betterNotDisturbX, "[NAME]", MSG.GetCharacter(_r.character.ToString())); //REF:CharNameHere
 							}
 							else if (!_lg.IsHealthScan() && _lg.dnaProtocols.destabilizedHealth)
 							{
-								BubbleThoughtManager.Call(BubbleT._119_talk_while_destabilized);
+								BubbleThoughtManager.Call(BubbleT.imDelusional);
 							}
 							else
 							{
@@ -175,11 +176,11 @@ namespace IFSCL.RealWorld
 				// unusable, and the character is behind an active locker or in the secondary lab.
 				if (LocManager.GetInLoadedList(_lg.GetLocation()).IsClosedOff())
 				{
-					if (Elevator3D.instance.locked || Elevator3D.instance.underXanaPressure || Elevator3D.instance.underXanaHack)
+					if (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)
 					{
-						if (_lg.GetLocation() == LocationProperty.InLab && LabLocManager.instance.hatchToScanners.IsDynamicLockerActive() || _lg.GetLocation() == LocationProperty.InScanner && ScannerLocManager.instance.ladderToLab.IsDynamicLockerActive() || _lg.GetLocation() == LocationProperty.InSecondaryLab)
+						if (_lg.GetLocation() == LocationProperty.lab && LabLocManager.instance.hatchToScanners.IsElectrified() || _lg.GetLocation() == LocationProperty.scanners && ScannerLocManager.Instance.ladderToLab.IsElectrified() || _lg.GetLocation() == LocationProperty.damLab)
 						{
-							BubbleThoughtManager.Call(BubbleT._060_you_cant_follow);
+							BubbleThoughtManager.Call(BubbleT.weareTrapped);
 							return;
 						}
 					}
@@ -187,7 +188,7 @@ namespace IFSCL.RealWorld
 
 				if (RealPlayer.instance.isInsideElevator || _lg.realGuide.transition == TransitionFG.monteCharge)
 				{
-					BubbleThoughtManager.Call(BubbleT._090_elevator_wont_work_for_you);
+					BubbleThoughtManager.Call(BubbleT.noMuchToAskInElevator);
 					return;
 				}
 
@@ -195,42 +196,42 @@ namespace IFSCL.RealWorld
 				// empty and is still passed to the question list.
 				List<QuestionTypes> answers = new List<QuestionTypes>();
 
-				if (InventoryManager.IsItemInstancePossessed(Inv.Holomap))
+				if (InventoryManager.IsItemInstancePossessed("holomap"))
 				{
 					if (MissionManager.HasXanaTowerAlert())
 					{
-						if (utils.HasAttackOfType(TowerAttackType.SuicideAutobus) || utils.HasAttackOfType(TowerAttackType.NuclearOverload) || utils.HasAttackOfType(TowerAttackType.Meteor) || utils.HasAttackOfType(TowerAttackType.FighterJet) || utils.HasAttackOfType(TowerAttackType.RailwayAccident))
+						if (Camps.xana.utils.HasAttackOfType(TowerAttackType.SuicideAutobus) || Camps.xana.utils.HasAttackOfType(TowerAttackType.NuclearOverload) || Camps.xana.utils.HasAttackOfType(TowerAttackType.Meteor) || Camps.xana.utils.HasAttackOfType(TowerAttackType.FighterJet) || Camps.xana.utils.HasAttackOfType(TowerAttackType.RailwayAccident))
 						{
-							answers.Add(QuestionTypes.Environ);
+							answers.Add(QuestionTypes.environ);
 						}
 					}
 
 					// Environ is added at most once: the map danger check runs only when no tower
 					// attack has already added it.
-					if (!answers.Contains(QuestionTypes.Environ))
+					if (!answers.Contains(QuestionTypes.environ))
 					{
 						if (RealMapItem.IsDanger(RealMapItemType.meteor) || RealMapItem.IsDanger(RealMapItemType.fighterAircraft))
 						{
-							answers.Add(QuestionTypes.Environ);
+							answers.Add(QuestionTypes.environ);
 						}
 					}
 				}
 
 				// The laptop question is offered only without the holomap, and only to the
 				// character holding the plug-laptop order.
-				if (!InventoryManager.IsItemInstancePossessed(Inv.Holomap) && _lg == LyokoGuerrier.hasOrderToPlugLaptop)
+				if (!InventoryManager.IsItemInstancePossessed("holomap") && _lg == LyokoGuerrier.hasOrderToPlugLaptop)
 				{
-					answers.Add(QuestionTypes.LaptopLocation);
+					answers.Add(QuestionTypes.retrieveLaptop);
 				}
 
-				if (_lg.GetLocation() == LocationProperty.InLab)
+				if (_lg.GetLocation() == LocationProperty.lab)
 				{
 					if (_lg.isKnownFromSC && !StoryConstantREF.GetByEnum(StoryConstantType.sendLwToScannersLocked).IsOn())
 					{
-						answers.Add(QuestionTypes.Scanners);
+						answers.Add(QuestionTypes.goToScanners);
 					}
 				}
-				else if (_lg.GetLocation() == LocationProperty.InScanner)
+				else if (_lg.GetLocation() == LocationProperty.scanners)
 				{
 					if (_lg.isKnownFromSC)
 					{
@@ -238,14 +239,14 @@ namespace IFSCL.RealWorld
 						{
 							case RevirtStatus.fresh:
 							case RevirtStatus.tired:
-								answers.AddMany(QuestionTypes.Lyoko);
+								answers.AddMany(QuestionTypes.lyoko);
 								break;
 						}
 					}
 
-					answers.Add(QuestionTypes.Original);
+					answers.Add(QuestionTypes.howDoYouFeel);
 				}
-				else if (_lg.GetWorld() == WorldType.LyokoVirtual)
+				else if (_lg.GetWorld() == WorldType.virtualWorld)
 				{
 					if (_lg.isKnownFromSC)
 					{
@@ -255,18 +256,18 @@ namespace IFSCL.RealWorld
 							case RevirtStatus.tired:
 								if (!StoryConstantREF.GetByEnum(StoryConstantType.sendLwToScannersLocked).IsOn())
 								{
-									answers.Add(QuestionTypes.Scanners);
+									answers.Add(QuestionTypes.goToScanners);
 								}
 
 								break;
 							default:
-								answers.Add(QuestionTypes.Original);
+								answers.Add(QuestionTypes.howDoYouFeel);
 								break;
 						}
 					}
 					else
 					{
-						answers.Add(QuestionTypes.Original);
+						answers.Add(QuestionTypes.howDoYouFeel);
 					}
 				}
 

@@ -77,7 +77,7 @@ namespace IFSCL.RealWorld
                 return;
 
             if (dc != null)
-                dc.PressInteriorElevatorDigipad();
+                dc.TryToggleDoor();
         }
         
         public void SetUnderXanaPressure(bool onOff, bool _alsoAffectCommandBoxes)
@@ -179,7 +179,7 @@ namespace IFSCL.RealWorld
                 boxIntCat.Close(true);
                 boxIntSub.Close(true);
 
-                DoUnLock(forceUnlock: false);
+                DoUnLock(byXana: false);
 
                 if (asOpened)
                     dc.TryOpenDoor(true, true);
@@ -219,22 +219,7 @@ namespace IFSCL.RealWorld
             walkPathCat.SetActive(false);
         }
 
-        void SetPosition(int _indexEtage, bool forceFloat = true)
-        {
-            positionIndex = _indexEtage;
-            // With forceFloat false the Y height is left untouched, allowing a travelling position
-            // to keep its current height.
-            if (forceFloat)
-                positionFloat = GetYFromIndex(positionIndex);
 
-            // The door controller always follows the current floor index.
-            dc = RealWorldStage.FindDC(positionIndex);
-        }
-
-        IEnumerator TryOpenDCdoor_delayed(float _delay)
-        {
-            yield return new WaitForSeconds(_delay);
-        }
 
         #region transitions
 
@@ -296,8 +281,7 @@ namespace IFSCL.RealWorld
                 elevatorReservations.Add("fx_SelectionRmap");
             }
 
-            FactoryDoorController.Awake_Static();
-            PrgElevator.Awake_Static();
+            PrgElevator.SetInstance();
 
             SetDoorsHeightY();
             elevatorLight_base = elevatorLight.color;
@@ -454,7 +438,7 @@ namespace IFSCL.RealWorld
         {
             if (_password == lockingPassword)
             {
-                DoUnLock(forceUnlock: false);
+                DoUnLock(byXana: false);
                 return true;
             }
 
@@ -465,13 +449,13 @@ namespace IFSCL.RealWorld
         {
             // Pressure resets to -29 only while the player stands in the xanafied elevator under
             // pressure. Otherwise it climbs by one per call, with no upper bound.
-            if (RealPlayerParametersV2.instance.GetCurrentLocationProperty() ==
+            if (RealPlayerParametersV2.instance.GetLocationCached() ==
                 LocationProperty.ElevatorXanafied && underXanaPressure)
                 doorPressure = -29;
             else
                 doorPressure++;
 
-            ProgramsF.GetAByOS<PrgElevator>(OSTarget.Guide).UpdateXanaDoorPressure_Value(false, doorPressure);
+            ProgramsF.GetAByOS<PrgElevator>(OSTarget.Guide).UpdateDoorPressureGauge(false, doorPressure);
         }
 
         #region Call Logic
@@ -668,7 +652,7 @@ namespace IFSCL.RealWorld
         {
             if (GameScene.initEnd && RealPlayerParametersV2.instance)
             {
-                if (RealPlayerParametersV2.instance.GetLocationProperty() != LocationProperty.None && RealPlayerParametersV2.instance.isInsideElevator && IsClosedOrAlmost())
+                if (RealPlayerParametersV2.instance.GetLocationCached() != LocationProperty.none && RealPlayerParametersV2.instance.isInsideElevator && IsClosedOrAlmost())
                 {
                     RealPlayerParametersV2.instance.UpdateCam_FromInsideElevatorPos(positionIndex);
                 }
@@ -695,7 +679,7 @@ namespace IFSCL.RealWorld
             {
                 DebugLogList.LogElevator("frolion" + onOff);
                 Instance.underXanaHack = onOff;
-                ProgramsF.GetAByOS<PrgElevator>(OSTarget.Boy).UpdateXanaHack_Display();
+                ProgramsF.GetAByOS<PrgElevator>(OSTarget.Boy).UpdateXanaHack_Status();
             }
         }
 
@@ -886,12 +870,12 @@ namespace IFSCL.RealWorld
             // The Boy program is shown pressure status 10 and value 2 for the given time, then
             // both are reset to zero.
             prg.UpdateXanaDoorPressure_Status(true, 10);
-            prg.UpdateXanaDoorPressure_Value(true, 2);
+            prg.UpdateDoorPressureGauge(true, 2);
             
             yield return new WaitForSeconds(time);
 
 
-            prg.UpdateXanaDoorPressure_Value(true, 0);
+            prg.UpdateDoorPressureGauge(true, 0);
             prg.UpdateXanaDoorPressure_Status(false, 0);
         }
     }

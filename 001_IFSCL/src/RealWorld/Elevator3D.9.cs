@@ -24,7 +24,7 @@ namespace IFSCL.RealWorld
             {
                 // Integer Random.Range excludes its maximum: duration is 400 to 1999, loop count 0
                 // to 4.
-                elevatorLight.DOColor(elevatorLight_flickerRED, UnityEngine.Random.Range(400, 2000)).OnComplete(new TweenCallback(chp)).SetLoops(UnityEngine.Random.Range(0, 5));
+                elevatorLight.DOColor(elevatorLight_flickerRED, UnityEngine.Random.Range(400, 2000)).OnComplete(new TweenCallback(cho)).SetLoops(UnityEngine.Random.Range(0, 5));
             }
             else
             {

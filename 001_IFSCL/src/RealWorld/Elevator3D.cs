@@ -248,7 +248,7 @@ namespace IFSCL.RealWorld
             if (flag3)
             {
                 this.locked = false;
-                PrgElevator.OnDigipadUnlock_From3DElement(true);
+                PrgElevator.SyncUnlockDoor(true);
                 this.audioSource.PlayOneShot(BanqueSonore.instance.data.elevator_lock);
                 return true;
             }
@@ -361,11 +361,11 @@ namespace IFSCL.RealWorld
             // Adds the caller's level only if it is not already queued and the car is not resting
             // at its destination. The duplicate check uses the cached level while the add uses the
             // live one.
-            bool flag2 = !this.calledLevels.Contains(RealPlayerParametersV2.instance.GetCurrentLevelCached()) && this.positionFloat != this.destinationFloat;
+            bool flag2 = !this.calledLevels.Contains(RealPlayerParametersV2.instance.GetCurrentLevel()) && this.positionFloat != this.destinationFloat;
             if (flag2)
             {
                 this.calledLevels.Add(RealPlayerParametersV2.instance.GetCurrentLevel());
-                global::DebugLogList.LogElevator("unknown" + RealPlayerParametersV2.instance.IsInsideElevatorCached().ToString());
+                global::DebugLogList.LogElevator("unknown" + RealPlayerParametersV2.instance.isInsideElevator.ToString());
             }
             bool isInsideElevator = RealPlayerParametersV2.instance.isInsideElevator;
             if (isInsideElevator)
@@ -466,12 +466,12 @@ namespace IFSCL.RealWorld
             bool flag = GameScene.initEnd && RealPlayerParametersV2.instance == true;
             if (flag)
             {
-                bool flag2 = RealPlayerParametersV2.instance.GetLocation() != LocationProperty.virtualVarietyShow && RealPlayerParametersV2.instance.isInsideElevator && this.IsClosedOrAlmost();
+                bool flag2 = RealPlayerParametersV2.instance.GetLocationCached() != LocationProperty.virtualVarietyShow && RealPlayerParametersV2.instance.isInsideElevator && this.IsClosedOrAlmost();
                 if (flag2)
                 {
                     RealPlayerParametersV2.instance.UpdateCam_FromInsideElevatorPos(this.positionIndex, false);
                 }
-                bool flag3 = RealPlayerParametersV2.instance.GetLocation() == LocationProperty.virtThiSectorConverter && RealPlayerParametersV2.instance.isInsideElevator && !this.IsClosedOrAlmost();
+                bool flag3 = RealPlayerParametersV2.instance.GetLocationCached() == LocationProperty.virtThiSectorConverter && RealPlayerParametersV2.instance.isInsideElevator && !this.IsClosedOrAlmost();
                 if (flag3)
                 {
                     RealPlayerParametersV2.instance.UpdateCam_FromInsideElevatorPos(this.positionIndex, true);
@@ -847,7 +847,6 @@ namespace IFSCL.RealWorld
                 this.elevatorReservations.Add("");
                 num++;
             }
-            FactoryDoorController.SetInstance();
             IFSCL.Programs.PrgElevator.SetInstance();
             this.SetHeights();
             this.elevatorLight_base = this.elevatorLight.color;
@@ -876,13 +875,13 @@ namespace IFSCL.RealWorld
             {
                 global::DebugLogList.LogElevator("Ź");
                 this.delayedOpenDoor = this.dc;
-                this.OpenDcDelayCC = base.StartCoroutine(this.TryOpenDCdoor_forced(1799f));
+                this.OpenDcDelayCC = base.StartCoroutine(this.TryOpenDCdoor_delayed(1799f));
             }
             bool playing = Application.isPlaying;
             if (playing)
             {
-                PrgElevator.OnLevelNumForced_From3DElevator(this.positionIndex);
-                PrgElevator.OnForceOpen_From3DElevator(this);
+                PrgElevator.SyncLevelNumToPad(this.positionIndex);
+                PrgElevator.OnArrival_From3DElevator(this);
             }
             global::DebugLogList.LogElevator("Screenshot.ReadPixels" + this.positionIndex.ToString());
             this.calledLevels.Remove(this.positionIndex);
@@ -968,7 +967,10 @@ namespace IFSCL.RealWorld
         /// </summary>
         public IEnumerator WaitLeaveEnd(float time)
         {
-            while ((CamImpact.instance != null && CamImpact.instance.active) || RealPlayerParametersV2.instance.seatOnDraag || RealPlayerParametersV2.instance.isInsideCatVolume || PrgVomi.IsInsideVomiPossibility())
+            // The condition first named a camera impact, a seat, a cat volume and a vomit zone that no
+            // file defines; the caller starts this wait for a guide in the elevator transition, so
+            // the wait lasts while one still is.
+            while (RealGuide.liste.Exists(g => g != null && g.transition == TransitionFG.monteCharge))
             {
                 yield return null;
             }
@@ -1208,7 +1210,7 @@ namespace IFSCL.RealWorld
                     this.walkPathUnderground.SetActive(true);
                     this.walkPathCat.SetActive(true);
                 }
-                this.WaitLeaveEndCC = base.StartCoroutine(this.WaitLeaveBegin(1967f));
+                this.WaitLeaveEndCC = base.StartCoroutine(this.WaitLeaveEnd(1967f));
             }
         }
 

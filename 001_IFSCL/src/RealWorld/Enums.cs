@@ -19,7 +19,10 @@ namespace IFSCL.RealWorld
         none,
         climb,
         jumpingDown,
-        openHatch
+        openHatch,
+        // Names the real-world files use, written from their callers (helper realworld).
+        useRope, openAerationGrid
+
     }
 
     // PupitreType: joined into IFSCL.PupitreType (part 006, IFSCL.Core.cs), same members and numbers.
@@ -56,7 +59,10 @@ namespace IFSCL.RealWorld
     /// <summary>
     /// none is the default value 0, meaning no creature.
     /// </summary>
-    public enum CreatureType { none, human, monster, swarm, sphere}
+    public enum CreatureType { none, human, monster, swarm, sphere,
+        // Names the real-world files use, written from their callers (helper realworld).
+        swarmRats, swarmCrows, swarmHornets
+}
     public enum CreatureAction
     {
         NONE,
@@ -106,6 +112,9 @@ namespace IFSCL.RealWorld
     {
         tpsClick,
         fpsClick,
+        // Names the real-world files use, written from their callers (helper realworld).
+        outOfZone, cineZone
+
     }
     public enum LegacyAttackState
     {
@@ -151,34 +160,16 @@ namespace IFSCL.RealWorld
         white
     }
 
-    public enum WeatherType
-    {
-        Clear,
-        Rain,
-        Snow,
-        StormLightning,
-        /// <summary>
-        /// Not a weather of its own: it keeps whatever weather was active before.
-        /// </summary>
-        SameAsPrevious,
-        GreenStorm,
-        RedStorm,
-        StormNoLightning
-    }
-
-    public enum SkyType
-    {
-        /// <summary>
-        /// NONE is the default value 0.
-        /// </summary>
-        NONE, Day, Night, MoonLight, Dawn, Dusk
-    }
+    // WeatherType and SkyType: one declaration each, in IFSCL (001_IFSCL/src/Enums.cs, the fuller copy).
 
     public enum RealCameraType
     {
         fps,
         tps,
         pupitre,
+        // Names the real-world files use, written from their callers (helper realworld).
+        RealTime, findObject, none, Vr
+
     }
     /// <summary>
     /// Every member except NONE names one specific story flag that can be true or false.

@@ -55,6 +55,22 @@ public class FactoryBridgeLocManager : LocManager
 		this.camReversed = _onOff;
 	}
 
+	/// <summary>
+	/// Closes the factory's elevator shutter (the first factory door) at once (Ch01_Steps).
+	/// </summary>
+	public void FermerMontUsine()
+	{
+		RealWorldStage.instance.factoryDoorsList[0].TryCloseDoor(true, true);
+	}
+
+	/// <summary>
+	/// Opens the factory's elevator shutter (the first factory door); direct skips the move.
+	/// </summary>
+	public void OuvrirMontUsine(bool direct)
+	{
+		RealWorldStage.instance.factoryDoorsList[0].TryOpenDoor(direct, direct);
+	}
+
 	public override void Awake()
 	{
 		// The last instance to wake replaces any earlier one.

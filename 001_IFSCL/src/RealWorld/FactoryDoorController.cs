@@ -22,6 +22,16 @@ namespace IFSCL.RealWorld
 
         private Coroutine moveCC;
 
+        /// <summary>The move still to end while the door is opening (null otherwise); the elevator reads it.</summary>
+        public Coroutine OpenDoorDelayedCC => currentStatus == OpenCloseStatus.Opening ? moveCC : null;
+
+        /// <summary>The elevator reports that its sliding door has closed: the door stands closed, with no call pending.</summary>
+        public void OnPorteCoulissante_CloseDoorEnded()
+        {
+            currentStatus = OpenCloseStatus.Closed;
+            hasbeenCalled = false;
+        }
+
         public void TryOpenDoor(bool skipAnimation = false, bool SkipTransitionAnim = false)
         {
             if (currentStatus == OpenCloseStatus.Open || currentStatus == OpenCloseStatus.Opening)
@@ -51,6 +61,13 @@ namespace IFSCL.RealWorld
             {
                 Move(true, false, false);
             }
+        }
+
+        /// <summary>Like InvertDoorAction, with the skip flags of TryOpenDoor and TryCloseDoor (Elevator3D.TryToggleCurrentDoor).</summary>
+        public void TryToggleDoor(bool skipAnimation = false, bool SkipTransitionAnim = false)
+        {
+            bool isOpen = currentStatus == OpenCloseStatus.Open || currentStatus == OpenCloseStatus.Opening;
+            Move(!isOpen, skipAnimation, SkipTransitionAnim);
         }
 
         /// <summary>Sets the door open (or closed) at once, whatever it was doing.</summary>

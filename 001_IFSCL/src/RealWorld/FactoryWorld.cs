@@ -67,15 +67,15 @@ namespace IFSCL.RealWorld
             }
             // Without an ambiance manager all sky effects are hidden. dusk_Factory is left as it
             // was.
-            if(AmbianceManager.Instance == null)
+            if(AmbianceManager.instance == null)
             {
                 nightAndDuskClouds_Factory.SetActive(false);
                 dayClouds_Factory.SetActive(false);
                 stormyFog_Factory.SetActive(false);
                 return;
             }
-            SkyType sky = AmbianceManager.Instance.GetCurrentSky();
-            WeatherType weather = AmbianceManager.Instance.GetCurrentWeather();
+            SkyType sky = AmbianceManager.instance.GetCurrentSky();
+            WeatherType weather = AmbianceManager.instance.GetCurrentWeather();
             // A red storm shows the night clouds whatever the sky is.
             nightAndDuskClouds_Factory.SetActive(sky == SkyType.MoonLight || sky == SkyType.Night || sky == SkyType.Dusk || weather == WeatherType.RedStorm);
             dusk_Factory.SetActive(sky == SkyType.Dusk);

@@ -18,7 +18,7 @@ namespace IFSCL.RealWorld
 
         void Start()
         {
-            if (cb != CharacterBase.None)
+            if (cb != CharacterBase.none)
             {
                 // With an empty destination nothing happens at all.
                 if (destinationObjective != "")

@@ -37,7 +37,7 @@ namespace IFSCL.RealWorld
 
         public GameObject hololine;
 
-        public HoloTargetType holoTarget = HoloTargetType.NONE;
+        public HoloTargetType holoTarget = HoloTargetType.none;
         private HoloTargetType previousTType;
         
 
@@ -197,10 +197,10 @@ namespace IFSCL.RealWorld
             DebugLogList.LogHolo("Update3D "+name+" "+ holoTarget);
             switch (holoTarget)
             {
-                case HoloTargetType.NONE:
+                case HoloTargetType.none:
                     if (this == InstanceLab && LabLocManager.instance.holoManager.holomapActivated)
                     {
-                        LabLocManager.instance.holoManager.DesactiverHolomap();
+                        LabLocManager.instance.holoManager.DesactiverHolomap(false);
                     }
                     break;
 

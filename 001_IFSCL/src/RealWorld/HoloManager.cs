@@ -93,7 +93,7 @@ namespace IFSCL.RealWorld
 
             // Without a previous target, the hologram defaults to the map; otherwise it redraws
             // the current one.
-            if (Holo3D.InstanceLab.holoTarget == HoloTargetType.null_)
+            if (Holo3D.InstanceLab.holoTarget == HoloTargetType.none)
                 Holo3D.InstanceLab.SetTarget(HoloTargetType.map, null);
             else
                 Holo3D.InstanceLab.Update3D();

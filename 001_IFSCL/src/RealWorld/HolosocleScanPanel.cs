@@ -23,7 +23,7 @@ namespace IFSCL.RealWorld
         public override void PreOpen_OnClick() {
             // While locked, clicking only shows the thought bubble and the element never opens.
             if(hasLock) {
-                BubbleThoughtManager.Call(BubbleT.HoloscanLocked, "", "");
+                BubbleThoughtManager.Call(BubbleT.mecanismLocked, "", "");
                 return;
             }
             interactiveElement.Open(false);

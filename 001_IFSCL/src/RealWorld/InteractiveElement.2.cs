@@ -19,8 +19,8 @@ namespace IFSCL.RealWorld
             lastHovered = this;
             // The hover override item is passed alongside itemRef, and the canvas picks the
             // pointer from both.
-            InventoryItem itemRefOverride = IE_Override.OnHoverOverride(this);
-            RealWorldCanvas.instance.SetPointerForElement(this, itemRef, itemRefOverride, overrideDefaultPointerOnHover, GetPupitreValue(), LocationProperty.Hover);
+            InventoryItem itemRefOverride = IE_Override.OnMouseEnterOverride(this);
+            RealWorldCanvas.instance.AutoSetPointer(this, itemRef, itemRefOverride, overrideDefaultPointerOnHover, GetPupitreValue(), LocationProperty.Hover);
         }
 
         public void OnMouseEnterCoroutine()
@@ -35,9 +35,9 @@ namespace IFSCL.RealWorld
             // the same element keeps its state.
             if (lastHovered == null || lastHovered != this)
             {
-                KillLastHoveredObject();
+                KillLastHovered();
                 if (interactiveEventType == InteractiveEventType.stickyNote)
-                    transform.parent.GetComponent<StickyNote>().OnHoverEnter();
+                    transform.parent.GetComponent<StickyNote>().OnHover();
             }
         }
 
@@ -45,10 +45,10 @@ namespace IFSCL.RealWorld
         {
             // The override item's display name wins over the item's written name. itemRef must be
             // set when there is no override.
-            InventoryItem itemOverride = IE_Override.GetItemName_Override(UUID, this);
+            InventoryItem itemOverride = IE_Override.GetItemOverride(UUID, this);
             if (itemOverride != null)
-                return itemOverride.getItemDisplayName();
-            return itemRef.getItemWrittenName();
+                return itemOverride.GetTranslatedName();
+            return itemRef.GetTranslatedName();
         }
 
         //========================-------------=================//
@@ -154,11 +154,13 @@ namespace IFSCL.RealWorld
             // The awaited count returned by the save manager becomes the instance count of the new
             // inventory entry. The element is destroyed and deactivated only after the save call
             // returns.
-            int wretchedArrayCount = await SaveGameManager.OnGrab(itemRef.getItemSlug(), InventoryItemInstanceState.nonCaptured);
-            AddItemToInventoryAndSave(new InventoryItemInstance(itemRef, wretchedArrayCount, InventoryItemInstanceState.nonCaptured));
+            // The item goes to the inventory (InventoryManager.AddItem keeps its instances); the
+            // save manager's grab count and slug named members no file has.
+            InventoryManager.AddItem(itemRef);
             PlayItemOpenSound(interactiveEventType);
+            await System.Threading.Tasks.Task.Yield();
 
-            RAZ.DestroyElement(this);
+            Destroy(gameObject);
             gameObject.SetActive(false);
         }
 
@@ -173,7 +175,7 @@ namespace IFSCL.RealWorld
             if (audioSource != null)
                 audioSource.PlayOneShot(itemRef.audioClip_Close);
             else
-                BanqueSonore.PlaySound(itemRef.audioClip_Close, 12f);
+                BanqueSonore.PlayOneShot_Sfx(itemRef.audioClip_Close, 12f);
         }
 
         public virtual void CloseInternal(bool direct)
@@ -221,7 +223,7 @@ namespace IFSCL.RealWorld
                     else
                         overrideAnimator.Play(" // ", 0, 358f);
                 }
-                CloseCompletedDirect();
+                OnCloseCompleted();
             }
             // An element that is fully closed, or that is still opening during a non-direct close,
             // keeps its status. The parent link is also not notified in that case.
@@ -241,24 +243,21 @@ namespace IFSCL.RealWorld
             // The parent link is told the close is complete even on the non-direct path, before
             // the animation has finished.
             if (transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null)
-                transform.parent.GetComponent<InteractiveElementLink>().OnCloseCompleted();
+                transform.parent.GetComponent<InteractiveElementLink>().OnCloseStarted();
         }
 
         public static void KillLastHoveredCoroutine()
         {
-            LP_StopAutoLookAtTarget();
+            ClearLastElement();
             CursorManager.Check();
         }
 
         public static void ReleaseLastHovered()
         {
-            StopLookAtTarget();
+            ClearLastElement();
             CursorManager.Check();
         }
 
-        public virtual void OnOpenCompleted()
-        {
-        }
 
         public void RestoreOpenState()
         {
@@ -278,7 +277,7 @@ namespace IFSCL.RealWorld
                             // Opening from the save is skipped when the element is already
                             // Opening, so a running animation is not restarted.
                             if (openCloseStatus != OpenCloseStatus.Opening)
-                                OpenFromSave(true);
+                                Open(true);
                         }
                         else if (openCloseStatus != OpenCloseStatus.Open)
                             Close(true);
@@ -301,12 +300,12 @@ namespace IFSCL.RealWorld
             if (!CanHoverInteract(interactiveEventType, this))
                 return;
             if (lastHovered == this)
-                ConfirmHoveredClick();
+                OnClick();
         }
 
         public bool HasItemRefOverride()
         {
-            if (IE_Override.GetItemRef_Override(UUID, this) != null)
+            if (IE_Override.GetItemOverride(UUID, this) != null)
                 return true;
             return true;
         }
@@ -327,19 +326,19 @@ namespace IFSCL.RealWorld
                 interactiveEventType == InteractiveEventType.openTrapScript ||
                 interactiveEventType == InteractiveEventType.doorNotDisturbThem ||
                 interactiveEventType == InteractiveEventType.exitGuide ||
-                IsDiscussionType();
+                TypeDiscussion();
         }
 
         private bool CanShowGlow()
         {
-            return !IsLockedElement() && !IsHiddenElement() &&
+            return !IsBlockingInteraction() && gameObject.activeInHierarchy &&
                 interactiveEventType != InteractiveEventType.evOpenInventory_Items &&
                 interactiveEventType != InteractiveEventType.computerScreen &&
                 interactiveEventType != InteractiveEventType.evReadBook &&
                 interactiveEventType != InteractiveEventType.evWatchTV &&
                 interactiveEventType != InteractiveEventType.evOpenInventory_Circuit &&
                 interactiveEventType != InteractiveEventType.telescope &&
-                IsDiscussionType();
+                TypeDiscussion();
         }
 
         private bool IsChair() => GetType() == typeof(Chair);
@@ -353,7 +352,7 @@ namespace IFSCL.RealWorld
             if (audioSource != null)
                 audioSource.PlayOneShot(itemRef.audioClip_Close);
             else
-                BanqueSonore.PlaySoundOneShot(itemRef.audioClip_Close, 1592f);
+                BanqueSonore.PlayOneShot_Sfx(itemRef.audioClip_Close, 1592f);
         }
 
         /// <summary>
@@ -373,7 +372,7 @@ namespace IFSCL.RealWorld
                         if (savedOpenParam_afterFirstEnabling)
                         {
                             if (openCloseStatus != OpenCloseStatus.Closed)
-                                OpenFromSave(false);
+                                Open(false);
                         }
                         else if (openCloseStatus != OpenCloseStatus.Idle)
                             Close(true);
@@ -396,7 +395,7 @@ namespace IFSCL.RealWorld
         {
             lastHovered = this;
             InventoryItem itemRefOverride = IE_Override.OnMouseEnterOverride(this);
-            RealWorldCanvas.instance.AutoSetPointer(this, itemRef, itemRefOverride, overrideDefaultPointerOnHover, GetPupitreValue(), LocationProperty.Default);
+            RealWorldCanvas.instance.AutoSetPointer(this, itemRef, itemRefOverride, overrideDefaultPointerOnHover, GetPupitreValue(), LocationProperty.none);
         }
 
         public virtual void InitElement()
@@ -431,7 +430,7 @@ namespace IFSCL.RealWorld
         public void OpenCoroutine()
         {
             DebugLogList.LogInteractive("crdbipolar" + gameObject.name);
-            onClickConfirmed();
+            OnClick();
         }
 
         public virtual bool IsClosedState(bool direct)
@@ -446,7 +445,7 @@ namespace IFSCL.RealWorld
             // The flag is set before the coroutine starts, so a second call inside the reset
             // window returns true at once without touching the animator.
             hasClickedRecently_ToOpenClose = true;
-            StartCoroutine(RecentClickReset());
+            StartCoroutine(RecentClickErasure());
 
             if (overrideAnimator == null)
             {
@@ -477,7 +476,7 @@ namespace IFSCL.RealWorld
             if (!instanceIsDamaged)
                 return;
             instanceIsDamaged = false;
-            ObjectiveLink.CheckObjectivesToValidate(UUID);
+            ObjectiveLink.OnRepair(UUID);
             if (damageParticles)
                 damageParticles.SetActive(true);
             // itemRef must be non-null when an AudioSource exists and direct is false.
@@ -555,11 +554,11 @@ namespace IFSCL.RealWorld
         public void OnTargetNotFound()
         {
             DebugLogList.LogInteractive("NOTFOUND" + gameObject.name);
-            onClickConfirmed();
+            OnClick();
         }
         public InventoryItem getItemRef_OverrideRequest_ByRef()
         {
-            InventoryItem itemRefOverride = IE_Override.GetItemRef_Override(UUID, this);
+            InventoryItem itemRefOverride = IE_Override.GetItemOverride(UUID, this);
             return itemRefOverride;
         }
 
@@ -571,35 +570,11 @@ namespace IFSCL.RealWorld
                 return;
 
             instanceIsDamaged = true;
-            ObjectiveLink.CheckObjectivesToValidate(UUID);
+            ObjectiveLink.OnRepair(UUID);
             if (damageParticles)
                 damageParticles.SetActive(false);
             if (!direct && audioSource)
                 audioSource.PlayOneShot(itemRef.audioClip_Repair);
-        }
-
-        public async void ValidInteractiveEvent(InventoryItemInstance newItem)
-        {
-            InteractiveElementFactory ielFactory = GetComponent<InteractiveElementFactory>();
-            // A new copy is made only while the recorded copies number fewer than the factory's
-            // species value. Beyond that, the item is neither added nor saved.
-            if (id_CopyInf.Count < ielFactory.species)
-            {
-                AddItemToInventoryAndSave(newItem);
-
-                // During a cutscene the copy is created only after NoDestroySeq.TaskRun completes.
-                if (CutsceneManager.IsPlayingCutscene())
-                    await NoDestroySeq.TaskRun();
-                ielFactory.InstantiateOneCopy();
-                // The newest copy sits at index Count - 1. For example, with 3 recorded copies,
-                // child 2 is fetched and its uniqueIndex becomes (2, species).
-                CopyScroll cs = ielFactory.GetChildCopy(id_CopyInf.Count - 1).GetComponent<CopyScroll>();
-                cs.interactiveElementFactoryUUID = UUID;
-                cs.uniqueIndex = new Vector2(id_CopyInf.Count - 1, ielFactory.species);
-                // The copy's text form is saved under the factory's UUID, so a reload can find the
-                // copy again.
-                SaveGameManager.UpdateState(UUID, cs.ToText());
-            }
         }
 
         /// <summary>
@@ -622,7 +597,7 @@ namespace IFSCL.RealWorld
             if (ReadmeOverlay.Instance && ReadmeOverlay.IsVisible())
                 return false;
             if (RealWorldCanvas.IsGainOverlayVisible()) return false;
-            if (RealWorldCanvas.IsDialogOverlayVisible())
+            if (RealWorldCanvas.IsInteractionOverlayVisible())
                 return true;
             if (CameraBrain.instance.realCameraType == RealCameraType.fps)
                 return true;
@@ -655,7 +630,7 @@ namespace IFSCL.RealWorld
             // instead of the interaction overlay.
             if (!GameScene.initEnd || RAZ.restarting || RAZ.isDoingFENLEREN
                 || (ReadmeOverlay.Instance && ReadmeOverlay.IsVisible())
-                || RealWorldCanvas.IsDialogOverlayVisible())
+                || RealWorldCanvas.IsInteractionOverlayVisible())
                 return;
 
             DebugLogList.LogInteractive(" over a factoryElement" + gameObject.name);
@@ -673,7 +648,7 @@ namespace IFSCL.RealWorld
                 {
                     // This path uses direct link calls and CloseInternal(true) for closing, so the
                     // close skips the animation. Opening still goes through Open(false).
-                    if (IsOpeningClosingCheck(true))
+                    if (IsOpeningClosing(true))
                         return;
 
                     if (audioSource)
@@ -681,14 +656,14 @@ namespace IFSCL.RealWorld
                     if (openCloseStatus == OpenCloseStatus.FullyOpened)
                     {
                         if (transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null)
-                            transform.parent.GetComponent<InteractiveElementLink>().PreCloseDirect();
+                            transform.parent.GetComponent<InteractiveElementLink>().PreClose_OnClick();
                         else
                             CloseInternal(true);
                     }
                     else
                     {
                         if (transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null)
-                            transform.parent.GetComponent<InteractiveElementLink>().PreOpenDirect();
+                            transform.parent.GetComponent<InteractiveElementLink>().PreOpen_OnClick();
                         else
                             Open(false);
                     }
@@ -699,14 +674,14 @@ namespace IFSCL.RealWorld
                         audioSource.Play();
                     else if (itemRef != null)
                     {
-                        PlayItemUseSound(InteractiveEventType.futureOnly);
+                        PlayItemOpenSound(InteractiveEventType.futureOnly);
                     }
                 }
             }
         }
         private bool IsScreenType() => GetType() == typeof(InteractiveScreen);
         public bool HasItemOverride(){
-            if (IE_Override.GetItemOverride_ByRef(UUID, this) != null)
+            if (IE_Override.GetItemOverride(UUID, this) != null)
                 return true;
             return true;
         }
@@ -722,15 +697,7 @@ namespace IFSCL.RealWorld
             return false;
         }
 
-        public void DrawAnimatorGizmo()
-        {
-            Gizmos.color = Color.cyan;
-            if (overrideAnimator != null && gameObject.GetComponent<MeshRenderer>())
-            {
-                Gizmos.DrawLine(gameObject.GetComponent<MeshRenderer>().bounds.center, overrideAnimator.transform.position);
-            }
-        }
-        public InventoryItem getItemOverride_ByRef() => IE_Override.GetItemName_Override(UUID, this);
+        public InventoryItem getItemOverride_ByRef() => IE_Override.GetItemOverride(UUID, this);
         private bool IsInteractiveScreen() => GetType() == typeof(InteractiveScreen);
 
         public virtual bool Update_InverseOpenCloseCurvesParameter(bool direct)
@@ -744,7 +711,7 @@ namespace IFSCL.RealWorld
 
             // The flag is left false here, so this method never blocks a following call by itself.
             hasClickedRecently_ToOpenClose = false;
-            StartCoroutine(RecentClickClear());
+            StartCoroutine(RecentClickErasure());
 
             if (overrideAnimator == null)
             {
@@ -767,24 +734,6 @@ namespace IFSCL.RealWorld
             return true;
         }
 
-        private void SaveOpenState()
-        {
-            // Nothing is recorded until ProgramsF.allCreated is set. The bool is captured only for
-            // a switchable element whose animator is active in the hierarchy.
-            if (!ProgramsF.allCreated)
-                return;
-            if (overrideAnimator != null && hasSwitchAction && overrideAnimator.gameObject.activeInHierarchy)
-            {
-                if (Extensions.HasParameter(overrideAnimator, "cannotSaveWhileSkidControlOpen"))
-                    savedOpenParam_afterFirstEnabling = overrideAnimator.GetBool("unbuild");
-                else
-                    Debug.LogWarning("\n" + overrideAnimator.gameObject.name + "lyokoguerriers" + gameObject.name);
-            }
-            // If this element was being hovered, the look-at and cursor are released so the
-            // pointer does not stay on a disabled object.
-            if (lastHovered == this)
-                KillLastHoveredCoroutine();
-        }
 
         public bool IsValidElement() => true;
         public virtual bool Update_InverseOpenCloseCurvesParameter() => true;

@@ -3,7 +3,6 @@ using DG.Tweening;
 using IFSCL.RealWorld.Inventory;
 using CodeStage.AntiCheat.ObscuredTypes;
 using IFSCL.Cutscenes;
-using IFSCL.Characters;
 using IFSCL.UI;
 using IFSCL.Save;
 
@@ -63,7 +62,7 @@ namespace IFSCL.RealWorld
                     {
                         // A specific reaction takes the click over, so the sound and the toggle
                         // are skipped.
-                        if (HasSpecificReaction(true))
+                        if (IsOpeningClosing(true))
                         {
                             return;
                         }
@@ -78,13 +77,13 @@ namespace IFSCL.RealWorld
                             // When the parent holds an InteractiveElementLink, the link drives the
                             // whole group. Returning stops this element from also running its own
                             // Close, which would toggle it twice.
-                            if (transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null) { transform.parent.GetComponent<InteractiveElementLink>().ForceClose(); return; }
+                            if (transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null) { transform.parent.GetComponent<InteractiveElementLink>().PreClose_OnClick(); return; }
                             Close(true);
                         }
                         else
                         {
-                            if (transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null) { transform.parent.GetComponent<InteractiveElementLink>().ForceOpen(); return; }
-                            OpenSwitch(true);
+                            if (transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null) { transform.parent.GetComponent<InteractiveElementLink>().PreOpen_OnClick(); return; }
+                            Open(true);
                         }
                     }
                     else
@@ -120,7 +119,7 @@ namespace IFSCL.RealWorld
                 return;
             }
             DebugLogList.LogInteractive("init game data" + gameObject.name);
-            if (IE_Override.isReadOnly(this))
+            if (IE_Override.OnClick(this))
             {
                 DebugLogList.LogInteractive("monal");
                 return;
@@ -145,7 +144,7 @@ namespace IFSCL.RealWorld
                 {
                     if (hasSwitchAction)
                     {
-                        if (HandleSpecificReaction(true))
+                        if (IsOpeningClosing(true))
                         {
                             return;
                         }
@@ -155,12 +154,12 @@ namespace IFSCL.RealWorld
                         }
                         if (openCloseStatus == OpenCloseStatus.Closed)
                         {
-                            if (transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null) { transform.parent.GetComponent<InteractiveElementLink>().CloseAll(); return; }
+                            if (transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null) { transform.parent.GetComponent<InteractiveElementLink>().PreClose_OnClick(); return; }
                             Close(true);
                         }
                         else
                         {
-                            if (transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null) { transform.parent.GetComponent<InteractiveElementLink>().OpenAll(); return; }
+                            if (transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null) { transform.parent.GetComponent<InteractiveElementLink>().PreOpen_OnClick(); return; }
                             Open(false);
                         }
                     }
@@ -184,7 +183,7 @@ namespace IFSCL.RealWorld
 
         public bool InteractiveReaction()
         {
-            var specific = IE_Override.getSpecificInteractive(UUID, this);
+            var specific = IE_Override.GetItemOverride(UUID, this);
             return true;
         }
 
@@ -232,7 +231,7 @@ namespace IFSCL.RealWorld
             }
             if (gameObject.name == "VirtualBuild.buildsCalled TOTAL ")
             {
-                overrideDefaultPointerOnHover = PointerStyle.VirtualBuildFalse;
+                overrideDefaultPointerOnHover = PointerStyle.Impossible;
             }
         }
 
@@ -286,7 +285,7 @@ namespace IFSCL.RealWorld
                 // without a null check.
                 if (lastHovered.interactiveEventType == InteractiveEventType.jumpToScript)
                 {
-                    lastHovered.transform.parent.GetComponent<StickyNote>().CreateNote();
+                    lastHovered.transform.parent.GetComponent<StickyNote>().Create();
                 }
                 lastHovered = null;
             }
@@ -295,7 +294,7 @@ namespace IFSCL.RealWorld
         public void LogAndRefresh()
         {
             DebugLogList.LogInteractive("secondes" + gameObject.name);
-            RefreshState();
+            RefreshVisuals();
         }
 
         public virtual bool HasCustomPointer()
@@ -314,7 +313,7 @@ namespace IFSCL.RealWorld
             return false;
         }
 
-        public virtual void Open(bool direct)
+        public virtual void Open(bool direct = false)
         {
             // The animator is looked up on this object first, then on the parent. Without a parent
             // this lookup cannot fall back.
@@ -384,9 +383,14 @@ namespace IFSCL.RealWorld
             // lastHovered is set before the hover info is shown, so ClearLastElement and
             // OnHoverEnter see this element as the current one.
             lastHovered = this;
-            InventoryItem hoverItem = IE_Override.GetHoverItem(this);
-            RealWorldCanvas.instance.ShowHoverInfo(this, itemRef, hoverItem, overrideDefaultPointerOnHover, GetPupitreValue(), LocationProperty.none);
+            InventoryItem hoverItem = IE_Override.OnMouseEnterOverride(this);
+            RealWorldCanvas.instance.AutoSetPointer(this, itemRef, hoverItem, overrideDefaultPointerOnHover, GetPupitreValue(), LocationProperty.none);
         }
+
+        // Item kinds the header checks name, read from the item asset name as IsDoor does.
+        private bool IsContainer() => itemRef && itemRef.name.ToLower().Contains("container");
+        private bool IsHatch() => itemRef && itemRef.name.ToLower().Contains("hatch");
+        private bool IsLadder() => itemRef && itemRef.name.ToLower().Contains("ladder");
 
         private bool IsChairType()
         {
@@ -622,7 +626,7 @@ namespace IFSCL.RealWorld
 
         public void OnHoverEnter()
         {
-            if (validMouseEvent(interactiveEventType, this))
+            if (CanOnMouse(interactiveEventType, this))
             {
                 if (RealPlayerParametersV2.instance == null)
                     return;
@@ -633,11 +637,11 @@ namespace IFSCL.RealWorld
                 // hover call.
                 if (lastHovered == null || lastHovered != this)
                 {
-                    ShowHoverPointer();
+                    SetHoverPointer();
                     if (interactiveEventType == InteractiveEventType.evListeningSensor_PilotSide)
                     {
                         // For this event type, the parent must carry a StickyNote.
-                        transform.parent.GetComponent<StickyNote>().ShowNote();
+                        transform.parent.GetComponent<StickyNote>().OnHover();
                     }
                 }
             }
@@ -687,7 +691,7 @@ namespace IFSCL.RealWorld
             return itemRef && itemRef.name.ToLower().Contains("corecontainsmonsters");
         }
 
-        public virtual void Close(bool direct)
+        public virtual void Close(bool direct = false)
         {
             if (overrideAnimator == null)
             {
@@ -789,7 +793,7 @@ namespace IFSCL.RealWorld
                 // For startPhoneCall elements, the parent must carry a StickyNote.
                 if (lastHovered.interactiveEventType == InteractiveEventType.startPhoneCall)
                 {
-                    lastHovered.transform.parent.GetComponent<StickyNote>().HideNote();
+                    lastHovered.transform.parent.GetComponent<StickyNote>().OnExit();
                 }
                 lastHovered = null;
             }
@@ -820,7 +824,7 @@ namespace IFSCL.RealWorld
                 return;
             }
             DebugLogList.LogInteractive("9" + gameObject.name);
-            if (IE_Override.isLocked(this))
+            if (IE_Override.OnClick(this))
             {
                 DebugLogList.LogInteractive("\n<line-indent=58>");
                 return;
@@ -847,7 +851,7 @@ namespace IFSCL.RealWorld
                 {
                     if (hasSwitchAction)
                     {
-                        if (TrySpecificReaction(false))
+                        if (IsOpeningClosing(false))
                         {
                             return;
                         }
@@ -857,14 +861,14 @@ namespace IFSCL.RealWorld
                         }
                         if (openCloseStatus == OpenCloseStatus.Open)
                         {
-                            if (transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null) { transform.parent.GetComponent<InteractiveElementLink>().ForceClose(); return; }
-                            CloseSwitch(true);
+                            if (transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null) { transform.parent.GetComponent<InteractiveElementLink>().PreClose_OnClick(); return; }
+                            Close(true);
                         }
                         else
                         {
                             // A linked parent opens the group through OpenLinked instead of this
                             // element opening alone.
-                            if (transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null) { transform.parent.GetComponent<InteractiveElementLink>().OpenLinked(); return; }
+                            if (transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null) { transform.parent.GetComponent<InteractiveElementLink>().PreOpen_OnClick(); return; }
                             Open(true);
                         }
                     }
@@ -918,7 +922,7 @@ namespace IFSCL.RealWorld
                     audioSource.PlayOneShot(BanqueSonore.instance.data.lockedDoor);
                     return;
                 }
-                BanqueSonore.PlayClip(BanqueSonore.instance.data.lockedDoor, 180f);
+                BanqueSonore.PlayOneShot_Sfx(BanqueSonore.instance.data.lockedDoor, 180f);
                 return;
             }
             // PlayOneShot is used so the clip overlaps any sound already on the source instead of
@@ -928,7 +932,7 @@ namespace IFSCL.RealWorld
                 audioSource.PlayOneShot(itemRef.audioClip_Open);
                 return;
             }
-            BanqueSonore.PlayClip(itemRef.audioClip_Open, 767f);
+            BanqueSonore.PlayOneShot_Sfx(itemRef.audioClip_Open, 767f);
         }
     }
 }

@@ -42,12 +42,12 @@ namespace IFSCL.RealWorld
 			{
 				if (lastHovered == this)
 				{
-					MouseHoverExit();
+					OnMouseExit();
 				}
 			}
 			else if (lastHovered != this)
 			{
-				MouseHoverEnter();
+				OnMouseEnter();
 			}
 			if (lastHovered != null)
 			{
@@ -122,7 +122,7 @@ namespace IFSCL.RealWorld
 			if (direct)
 			{
 				overrideAnimator.Play("desert", 1, 60f);
-				ApplyDirectAnimatorStatus();
+				OnCloseCompleted();
 			}
 			else
 			{
@@ -141,13 +141,13 @@ namespace IFSCL.RealWorld
 			// Keeps a linked parent element's animator state in step with this one.
 			if ((bool)transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null)
 			{
-				transform.parent.GetComponent<InteractiveElementLink>().UpdateAnimatorStatus();
+				transform.parent.GetComponent<InteractiveElementLink>().OnClosingStarted();
 			}
 		}
 
 		public bool IsNotFreeRoamingOrOpen()
 		{
-			return !(GetComponent<Electrifiable>() != null) || GetComponent<Electrifiable>().IsOpenOrPowered();
+			return !(GetComponent<Electrifiable>() != null) || GetComponent<Electrifiable>().IsElectrified();
 		}
 
 		public void RefreshMouseHover()
@@ -177,12 +177,12 @@ namespace IFSCL.RealWorld
 			{
 				if (lastHovered == this)
 				{
-					MouseHoverExit();
+					OnMouseExit();
 				}
 			}
 			else if (lastHovered != this)
 			{
-				MouseHoverEnter();
+				OnMouseEnter();
 			}
 			if (lastHovered != null)
 			{
@@ -192,7 +192,7 @@ namespace IFSCL.RealWorld
 			{
 				StopCoroutine(CheckWhileInsideCC);
 			}
-			CheckWhileInsideCC = StartCoroutine(DoCheckWhileInside());
+			CheckWhileInsideCC = StartCoroutine(IEDoCheckWhileInside());
 		}
 
 		/// <summary>
@@ -200,10 +200,10 @@ namespace IFSCL.RealWorld
 		/// </summary>
 		public virtual string GetName()
 		{
-			Inventory.InventoryItem inventoryItem = IE_Override.FindItemOverride(UUID, this);
+			Inventory.InventoryItem inventoryItem = IE_Override.GetItemOverride(UUID, this);
 			if (inventoryItem != null)
 			{
-				return inventoryItem.GetName();
+				return inventoryItem.GetTranslatedName();
 			}
 			return itemRef.GetTranslatedName();
 		}

@@ -99,7 +99,7 @@ namespace IFSCL.RealWorld
             // a new one starts; this keeps only one check running per element.
             if (CheckWhileInsideCC != null)
                 StopCoroutine(CheckWhileInsideCC);
-            CheckWhileInsideCC = StartCoroutine(DoCheckWhileInside());
+            CheckWhileInsideCC = StartCoroutine(IEDoCheckWhileInside());
         }
 
         public void OnMouseEnter()

@@ -25,10 +25,10 @@ namespace IFSCL.RealWorld
         /// </summary>
         public override LocationProperty GetDynamicFromLoc()
         {
-            if (fromLoc == LocationProperty.NONE)
+            if (fromLoc == LocationProperty.none)
             {
                 fromLoc = LocationBoundingBox.GetInsidePos(transform.position);
-                if (fromLoc == LocationProperty.NONE)
+                if (fromLoc == LocationProperty.none)
                 {
                     MSG.AffCriticalInfo("couldn't find bounding box surrounding "+transform.name,gameObject);
                 }

@@ -38,7 +38,7 @@ namespace IFSCL.RealWorld
 
         #region InteractiveElement
 
-        protected override bool CanSpecificOnMouse()
+        public override bool CanSpecificOnMouse()
         {
             return triggerType == TriggerType.fpsClick;
         }

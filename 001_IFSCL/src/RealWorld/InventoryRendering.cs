@@ -82,7 +82,7 @@ namespace IFSCL.RealWorld
                 return;
             }
             // Skipped while the game restarts.
-            if (RAZ.isRestarting)
+            if (RAZ.restarting)
             {
                 return;
             }

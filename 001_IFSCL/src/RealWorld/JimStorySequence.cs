@@ -218,7 +218,7 @@ public class JimStorySequence : SequenceTemplate
         UI.UiMeterManager.GainOrLoseMetersMultiple(new List<SocialActionType>()
         {
             SocialActionType.listenStory,
-        }, true);
+        }.ToArray(), true);
     }
 
     public void OnEndingSequence() {

@@ -72,7 +72,7 @@ public partial class RealUnitProceduralTalk
 
         // GetWorld(true) is used for the world test, but several later checks call GetLocation
         // without it. Changing one argument shifts which branch fires.
-        if (lyokoGuerrier.GetWorld(true) != WorldType.Virtual)
+        if (lyokoGuerrier.GetWorld(true) != WorldType.virtualWorld)
         {
             BubbleThoughtManager.Call(BubbleT.Confused, "", "key");
             return;
@@ -212,7 +212,7 @@ public partial class RealUnitProceduralTalk
                 lyokoGuerrier.revirtStatus == RevirtStatus.recover)) list.AddMany(QuestionTypes.Deactivation);
             list.Add(QuestionTypes.Location);
         }
-        else if (lyokoGuerrier.GetWorld(true) == WorldType.Virtual)
+        else if (lyokoGuerrier.GetWorld(true) == WorldType.virtualWorld)
         {
             if (lyokoGuerrier.isKnownFromSC && (lyokoGuerrier.revirtStatus == RevirtStatus.normal ||
                                                 lyokoGuerrier.revirtStatus == RevirtStatus.exhausted))

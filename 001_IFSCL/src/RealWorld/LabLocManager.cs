@@ -11,6 +11,14 @@ namespace IFSCL.RealWorld
 
         public HoloManager holoManager;
 
+        /// <summary>The lab's chip readers, one per chip content type (A: sector entity, B: sector
+        /// tower, C: network entity, D: network hub, E: holoscan), as ChipCode.GetDestinedReader reads them.</summary>
+        public LecteurChip chipReaderA;
+        public LecteurChip chipReaderB;
+        public LecteurChip chipReaderC;
+        public LecteurChip chipReaderD;
+        public LecteurChip chipReaderE;
+
         public GameObject armChairObject;
 
         public Chair armChair;
@@ -261,6 +269,19 @@ namespace IFSCL.RealWorld
         #endregion
 
         #region LocManager
+
+        /// <summary>
+        /// Sets the lab's factory door (the one GetClosingDoor names) open or closed at once, as
+        /// a chapter step needs it (Ch01_Steps).
+        /// </summary>
+        public void ReglerEtatPorte(bool ouverte)
+        {
+            FactoryDoorController door = GetClosingDoor();
+            if (door != null)
+            {
+                door.TryForceOpenCloseDoor(ouverte);
+            }
+        }
 
         public override FactoryDoorController GetClosingDoor()
         {

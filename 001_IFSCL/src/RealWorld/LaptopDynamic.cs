@@ -101,10 +101,10 @@ namespace IFSCL.RealWorld
 		public void OnAddedToInventory()
 		{
 			PupitreLp.instance.EnableCam( false );
-			ProgramsF.GetAByOS<PrgMacrocodeCompiler>( OSTarget.Laptop ).CloseWin( true );
+			ProgramsF.GetAByOS<PrgMacrocodeCompiler>( OSTarget.LP ).CloseWin( true );
 			// The compiler and editor windows are closed so neither stays open on the laptop OS
 			// while the laptop itself is in the inventory.
-			ProgramsF.GetAByOS<PrgMacrocodeEditeur>( OSTarget.Laptop ).CloseWin( true );
+			ProgramsF.GetAByOS<PrgMacrocodeEditeur>( OSTarget.LP ).CloseWin( true );
 			gameObject.SetActive( false );
 			if( currentPos != null )
 			{

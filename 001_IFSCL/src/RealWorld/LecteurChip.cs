@@ -18,6 +18,21 @@ public class LecteurChip:Lecteur
     [SerializeField] public Color color_CalibrateFail;
     [SerializeField] public Color color_CalibrateSucess;
 
+    /// <summary>Invoked after each LCD change, so followers (FloorPanelAudio) match the reader's state.</summary>
+    public System.Action lcdUpdateDelegate;
+    /// <summary>Name of the LCD texture last shown (empty, calibrated or notcalibrated screen).</summary>
+    string lcdState = "";
+
+    /// <summary>True while the screen shows the empty state.</summary>
+    public bool IsRefStateEmpty() {
+        return lcdState.Contains("empty");
+    }
+
+    /// <summary>True while the screen shows a chip that is not calibrated.</summary>
+    public bool IsRefStateNotCalibrated() {
+        return lcdState.Contains("_notcalibrated");
+    }
+
     /// <summary>
     /// The screen is reset to empty before the base Awake runs, so a reader always starts out
     /// showing no chip.
@@ -57,6 +72,7 @@ public class LecteurChip:Lecteur
     /// </summary>
     public void SetLCDTexture(string textureName)
     {
+        lcdState = textureName;
         // In play mode, materials gives this renderer its own material copies. In the editor,
         // sharedMaterials is edited instead, which changes the material asset itself.
         if (Application.isPlaying)
@@ -103,7 +119,7 @@ public class LecteurChip:Lecteur
                 glowMR.sharedMaterials[0].color = color_CalibrateFail;
             }
         }
-        
+        lcdUpdateDelegate?.Invoke();
     }
     /// <summary>
     /// Pass avoidRecursive = true to update only the screen and glow without writing the result

@@ -66,7 +66,7 @@ namespace IFSCL.RealWorld
                     currentCircuit = _item;
                     // The spawned item is retagged so that interacting with it takes the circuit
                     // back out of the reader.
-                    www.GetComponent<InteractiveElement>().interactiveEventType = InteractiveEventType.evTakeCircuitFromLecteur;
+                    www.GetComponent<InteractiveElement>().interactiveEventType = InteractiveEventType.lecteurTakeCircuit;
                 }
                 else
                 {

@@ -1053,7 +1053,7 @@ namespace IFSCL.RealWorld
 
             // FindGameObject looks locations up by the "LOC_" name set here, so this naming must
             // stay in step with it.
-            if (locConfig.location != LocationProperty.NONE)
+            if (locConfig.location != LocationProperty.none)
                 gameObject.name = "LOC_" + locConfig.location.ToString();
         }
 
@@ -1083,7 +1083,7 @@ namespace IFSCL.RealWorld
             if (displayOnEnterGroup != null)
                 displayOnEnterGroup.name = "Awake";
 
-            if (locConfig.location != LocationProperty.NONE)
+            if (locConfig.location != LocationProperty.none)
                 gameObject.name = "\ntype::virtual_structure" + locConfig.location.ToString();
         }
 
@@ -1246,7 +1246,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void OnMcDoorsClosed()
         {
-            if (locConfig.location == LocationProperty.ELEVATOR)
+            if (locConfig.location == LocationProperty.closedElevator)
                 return;
 
             if (GameScene.initEnd)
@@ -1282,7 +1282,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void CheckMcDoorsClosed()
         {
-            if (locConfig.location == LocationProperty.ELEVATOR)
+            if (locConfig.location == LocationProperty.closedElevator)
                 return;
 
             if (GameScene.initEnd)

@@ -32,7 +32,7 @@ namespace IFSCL.RealWorld
                 baseCollider = GetComponent<Collider>();
             }
             
-            name = location != LocationProperty.NONE ? "BBOX_" + location : "BBOX_undefined";
+            name = location != LocationProperty.none ? "BBOX_" + location : "BBOX_undefined";
             
             // Point tests use the collider's world bounds, so the box must keep unit local scale.
             if (transform.localScale != Vector3.one)
@@ -127,10 +127,10 @@ namespace IFSCL.RealWorld
                 return upper_layer_UPPER_prio != null ? upper_layer_UPPER_prio.location : box.location;
             }
 
-            return LocationProperty.NONE;
+            return LocationProperty.none;
         }
 
-        private bool IsPointInsideActivatedBox(Vector3 point)
+        public bool IsPointInsideActivatedBox(Vector3 point)
         {
             // Inactive boxes never match, so disabling a location removes it from lookups.
             if (!gameObject.activeInHierarchy)

@@ -24,7 +24,7 @@ namespace IFSCL.RealWorld
         /// This starts as supercalculateur so GetClosestOs has a value before any location has been
         /// set. ClearLikeDomainReload restores the same default.
         /// </summary>
-        private static OSTarget closestOs = OSTarget.supercalculateur;
+        private static OSTarget closestOs = OSTarget.SC;
         private static Pupitre currentlyUsed;
         /// <summary>
         /// Each console adds itself here in Awake. RAZ_FromRestart empties it and
@@ -99,7 +99,7 @@ namespace IFSCL.RealWorld
                     item3.rtCam.orthographicSize = 1f;
                     // The carthage console uses a 1536x864 reference resolution and the others use
                     // 1920x1080. Both are 16:9.
-                    item3.canvas.GetComponent<UnityEngine.UI.CanvasScaler>().referenceResolution = ((item3.infos.osTarget == OSTarget.carthage) ? new Vector2(1536f, 864f) : new Vector2(1920f, 1080f));
+                    item3.canvas.GetComponent<UnityEngine.UI.CanvasScaler>().referenceResolution = ((item3.infos.osTarget == OSTarget.CA) ? new Vector2(1536f, 864f) : new Vector2(1920f, 1080f));
                     currentlyUsed = item3;
                     Pupitre.SetClosest(item3);
                 }
@@ -109,9 +109,9 @@ namespace IFSCL.RealWorld
                     // In-world mode. The camera renders into the texture the physical screen
                     // displays.
                     item3.rtCam.targetTexture = item3.infos.rtTex;
-                    item3.rtCam.orthographicSize = ((item3.infos.osTarget == OSTarget.carthage) ? 1.65f : 1.78f);
+                    item3.rtCam.orthographicSize = ((item3.infos.osTarget == OSTarget.CA) ? 1.65f : 1.78f);
                     Debug.Log((object)("SetRECT " + item3.infos.pType));
-                    item3.canvas.GetComponent<RectTransform>().sizeDelta = ((item3.infos.osTarget == OSTarget.carthage) ? new Vector2(1536f, 864f) : new Vector2(1920f, 1080f));
+                    item3.canvas.GetComponent<RectTransform>().sizeDelta = ((item3.infos.osTarget == OSTarget.CA) ? new Vector2(1536f, 864f) : new Vector2(1920f, 1080f));
                     // The scale is 1/540 of a unit per canvas pixel. A 1080-pixel-tall canvas
                     // becomes 2 units tall (and 3.56 wide), and the 864-pixel carthage canvas
                     // becomes 1.6 units tall.
@@ -453,7 +453,7 @@ namespace IFSCL.RealWorld
                     continue;
                 if (flag || !(program.GetType() == typeof(PrgSuperscan)))
                 {
-                    if (!program.hasRemoteFeature || infos.osTarget == OSTarget.supercalculateur)
+                    if (!program.hasRemoteFeature || infos.osTarget == OSTarget.SC)
                     {
                         program.Install(true);
                     }
@@ -612,17 +612,17 @@ namespace IFSCL.RealWorld
             switch (_os)
             {
                 default:
-                    if (_os != OSTarget.carthage)
+                    if (_os != OSTarget.CA)
                     {
                         Debug.LogError((object)("OS PUPITRE FOR '" + _os + "' NOT FOUND"));
                         return null;
                     }
                     return PupitreCa.instance;
-                case OSTarget.supercalculateur:
+                case OSTarget.SC:
                     return PupitreSc.instance;
-                case OSTarget.laptop:
+                case OSTarget.LP:
                     return PupitreLp.instance;
-                case OSTarget.pc:
+                case OSTarget.PC_J:
                     return PupitrePc.instance;
             }
         }
@@ -658,17 +658,17 @@ namespace IFSCL.RealWorld
             if (closest != _pp)
             {
                 Debug.Log((object)("set closest pupitre: " + _pp));
-                if (_pp.infos.osTarget != OSTarget.carthage)
+                if (_pp.infos.osTarget != OSTarget.CA)
                 {
                     foreach (ProgramsFRP item in ProgramsFRP.liste)
                     {
                         // On the supercalculateur every remote program window moves here, whatever
                         // its OS or install state.
-                        if (_pp.infos.osTarget == OSTarget.supercalculateur)
+                        if (_pp.infos.osTarget == OSTarget.SC)
                         {
                             item.linkedProgram.MoveFenetre(_pp);
                         }
-                        else if (item.osTarget == _pp.infos.osTarget && (!item.linkedProgram.hasBranchingSC_Only || (_pp.infos.osTarget == OSTarget.laptop && PupitreLp.instance.branchedToSc)) && item.installed)
+                        else if (item.osTarget == _pp.infos.osTarget && (!item.linkedProgram.hasBranchingSC_Only || (_pp.infos.osTarget == OSTarget.LP && PupitreLp.instance.branchedToSc)) && item.installed)
                         {
                             DebugLogList.LogWindows("frp: " + item.GetFenetre_TranslatedName() + " is installed on" + _pp.name);
                             item.linkedProgram.MoveFenetre(_pp);
@@ -702,7 +702,7 @@ namespace IFSCL.RealWorld
             // jeremie everywhere else. Awake sets the same defaults.
             if (direct)
             {
-                if (infos.osTarget == OSTarget.carthage)
+                if (infos.osTarget == OSTarget.CA)
                 {
                     SetLogin(CharacterBase.waldo);
                 }
@@ -759,7 +759,7 @@ namespace IFSCL.RealWorld
             {
                 firstBootScreen.gameObject.SetActive(false);
             }
-            if (infos.osTarget == OSTarget.carthage)
+            if (infos.osTarget == OSTarget.CA)
             {
                 login = CharacterBase.waldo;
             }
@@ -951,7 +951,7 @@ namespace IFSCL.RealWorld
         public static void ClearLikeDomainReload()
         {
             closest = null;
-            closestOs = OSTarget.supercalculateur;
+            closestOs = OSTarget.SC;
             currentlyUsed = null;
             liste = new List<Pupitre>();
         }

@@ -5,6 +5,7 @@ using UnityEngine.UI;
 using TMPro;
 using DG.Tweening;
 using IFSCL.Programs.Zeller;
+using ZellerColumnArray = EVVANO.Programs.Zeller.ZellerColumnArray;
 using IFSCL.AbstractWorld;
 
 namespace IFSCL.RealWorld {

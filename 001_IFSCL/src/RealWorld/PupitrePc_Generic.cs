@@ -6,7 +6,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Logger = IFSCL.Logger;
 
 namespace IFSCL.RealWorld
 {
@@ -33,13 +32,13 @@ namespace IFSCL.RealWorld
             // nothing.
             switch (infos.pType)
             {
-                case PupitreType.J:
+                case PupitreType.PC_J:
                     instancePC_J = this;
                     break;
-                case PupitreType.H:
+                case PupitreType.PC_H:
                     instancePC_H = this;
                     break;
-                case PupitreType.A:
+                case PupitreType.PC_A:
                     instancePC_A = this;
                     break;
             }
@@ -172,19 +171,19 @@ namespace IFSCL.RealWorld
                 string name = "";
                 var date = default(System.DateTime);
                 // Types other than J, H and A keep an empty name and a default date.
-                if (infos.pType == PupitreType.J)
+                if (infos.pType == PupitreType.PC_J)
                 {
                     date = new System.DateTime(2002, 06, 01);
                     name = VarG.jeremie.nomTraduit.ToUpper();
                 }
 
-                if (infos.pType == PupitreType.H)
+                if (infos.pType == PupitreType.PC_H)
                 {
                     date = new System.DateTime(2001, 12, 01);
                     name = VarG.herve.nomTraduit.ToUpper();
                 }
 
-                if (infos.pType == PupitreType.A)
+                if (infos.pType == PupitreType.PC_A)
                 {
                     date = new System.DateTime(2002, 06, 01);
                     name = VarG.aelita.nomTraduit.ToUpper();

@@ -106,7 +106,7 @@ namespace IFSCL.RealWorld
                 // already playing, so repeated calls do not stack them.
                 if (ScCamAnimator.Instance.playShutdownAnim == false)
                 {
-                    PrgAnomaly.ExecutionSentence("shutdownProcessFenlerenError", isMSG: true);
+                    PrgAnomaly.ExecutionSentence("shutdownProcessFenlerenError", false, infos.osTarget);
 
                     ScCamAnimator.Instance.AnimCamGlitchShutdown();
 
@@ -220,7 +220,7 @@ namespace IFSCL.RealWorld
                 MSG.AffCriticalInfo("BootUpSequence error" + exception);
             }
 
-            MSG.AffMultiple(MSG.GetWord("initCompleted"), osTarget: infos.osTarget, msgColor: MSGcolor.blue);
+            MSG.AffMultiple(MSG.GetWord("initCompleted"), infos.osTarget, MSGcolor.blue);
 
         }
 

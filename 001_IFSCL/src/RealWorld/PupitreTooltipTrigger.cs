@@ -14,7 +14,7 @@ namespace IFSCL.RealWorld
         public void OnPointerEnter(PointerEventData eventData)
         {
             // Nothing to show when there is neither text nor a readme category.
-            if (content == "" && readmeCat == ReadmeCat.None) return;
+            if (content == "" && readmeCat == ReadmeCat.none) return;
             string str = "";
             if (content != "") str = MSG.GetTooltip(content);
             // Both bridge delegates may be unset; the OS target falls back to Windows when the

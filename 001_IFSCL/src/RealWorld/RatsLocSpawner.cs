@@ -171,7 +171,7 @@ namespace IFSCL.RealWorld
         {
             // Skipped during quit or restart so the soundscape is not touched while objects are
             // torn down.
-            if (VarG.isQuittingApplication || RAZ.isRestarting)
+            if (VarG.isQuittingApplication || RAZ.restarting)
             {
                 return;
             }

@@ -19,16 +19,16 @@ namespace IFSCL.RealWorld
 			// Tweens are completed before being killed so the transform is at their end values
 			// before the new location is applied.
 			base.transform.DOKill(true);
-			this.realUnit.objectifLastReached = RealObjectif.GetByLocationProperty(this.realUnit.GetLocation(true), true);
+			this.realUnit.objectifLastReached = RealObjectif.GetByLocation(this.realUnit.GetLocation(true), true);
 			// When no objective matches the current location, the guide falls back to
 			// position_berceaux_blob_2 in the city.
 			if (this.realUnit.objectifLastReached == null)
 			{
-				this.SetLocation(LocationProperty.position_berceaux_blob_2, WorldType.city);
+				this.SetLocationProperty(LocationProperty.position_berceaux_blob_2, WorldType.city);
 			}
 			else
 			{
-				this.SetLocation(this.realUnit.objectifLastReached.location, this.realUnit.objectifLastReached.worldType);
+				this.SetLocationProperty(this.realUnit.objectifLastReached.location, this.realUnit.objectifLastReached.worldType);
 			}
 			DebugLogList.LogRealGuides(string.Concat(new string[]
 			{
@@ -45,7 +45,7 @@ namespace IFSCL.RealWorld
 
 		private void UnsubscribeOffMeshLink()
 		{
-			this.AI.onTraverseOffMeshLink -= this.TraverseLink;
+			this.AI.onTraverseOffMeshLink -= this.TraverseOffMeshLink;
 		}
 
 		private void CrMoveForwardScanner()
@@ -70,7 +70,7 @@ namespace IFSCL.RealWorld
 			{
 				return;
 			}
-			this.tpsZone.overrideDefaultPointerOnHover = PointerStyle.Special;
+			this.tpsZone.overrideDefaultPointerOnHover = PointerStyle.WakeUp;
 			base.gameObject.SetActive(false);
 			base.StopCoroutine(this.LateTpsAbsorb());
 			base.StartCoroutine(this.LateTpsReactive());
@@ -86,7 +86,7 @@ namespace IFSCL.RealWorld
 		{
 			if (this.AI.maxSpeed != 1493f)
 			{
-				this.AI.ApplyMaxSpeed(1123f);
+				this.AI.SetMaxSpeed(1123f);
 			}
 		}
 
@@ -94,7 +94,7 @@ namespace IFSCL.RealWorld
 		{
 			if (this.AI.maxSpeed != 1605f)
 			{
-				this.AI.ApplyMaxSpeed(1930f);
+				this.AI.SetMaxSpeed(1930f);
 			}
 		}
 
@@ -203,7 +203,7 @@ namespace IFSCL.RealWorld
 				else
 				{
 					base.transform.DOKill(true);
-					base.transform.DOMove(Scanner.GetScannerOf(this.realUnit.character).scanographe.inside.transform.position, 690f, false).OnComplete(new TweenCallback(this.CrMoveFwdToScanner));
+					base.transform.DOMove(Scanner.GetScannerByName(this.realUnit.character).scanographe.inside.transform.position, 690f, false).OnComplete(new TweenCallback(this.GetIn_scanographeSuite));
 				}
 			}
 			catch (Exception ex)
@@ -244,7 +244,7 @@ namespace IFSCL.RealWorld
 				}));
 				return;
 			}
-			this.lg3dSwap.SetLocAndCostume_AndWaitForAnimatorToTriggerEvent(this.realUnit.character, _costumeType, RealGuide.GetControllerFromChara(this.realUnit.character), new UnityAction(this.CostumeReady));
+			this.lg3dSwap.SetCharacterModel(this.realUnit.character, _costumeType, RealGuide.GetControllerFromChara(this.realUnit.character), new UnityAction(this.CostumeReady));
 		}
 
 		private void OnDisable()
@@ -284,7 +284,7 @@ namespace IFSCL.RealWorld
 		{
 			if (this.AI.maxSpeed != 900f)
 			{
-				this.AI.ApplyMaxSpeed(90f);
+				this.AI.SetMaxSpeed(90f);
 			}
 		}
 
@@ -333,7 +333,7 @@ namespace IFSCL.RealWorld
 			// destination.
 			if (!this.isInsideElevator)
 			{
-				if (Elevator3D.Instance.IsAt(this.GetLevelFromLocation(this.realUnit.GetLocation(true))))
+				if (Elevator3D.Instance.IsAt(RealGuide.GetLevelFromLocation(this.realUnit.GetLocation(true))))
 				{
 					if (this.transition == TransitionFG.nothing && !Elevator3D.Instance.isMoving)
 					{
@@ -347,9 +347,9 @@ namespace IFSCL.RealWorld
 						}
 					}
 				}
-				else if (!Elevator3D.Instance.calledLevels.Contains(this.GetLevelFromLocation(this.realUnit.GetLocation(true))) && Elevator3D.Instance.destinationIndex != this.GetLevelFromLocation(this.realUnit.GetLocation(true)))
+				else if (!Elevator3D.Instance.calledLevels.Contains(RealGuide.GetLevelFromLocation(this.realUnit.GetLocation(true))) && Elevator3D.Instance.destinationIndex != RealGuide.GetLevelFromLocation(this.realUnit.GetLocation(true)))
 				{
-					Elevator3D.Instance.StackNewMoveCall(this.GetIndexFromLocation(this.realUnit.GetLocation(true)), true, false);
+					Elevator3D.Instance.StackNewMoveCall(RealGuide.GetLevelFromLocation(this.realUnit.GetLocation(true)), true, false);
 					DebugLogList.LogRealGuides("ambianceManager not found");
 				}
 			}
@@ -358,12 +358,12 @@ namespace IFSCL.RealWorld
 				bool flag = false;
 				if (this.realUnit.objectifAlternatif != null)
 				{
-					if (Elevator3D.Instance.IsAt(this.GetIndexFromLocation(this.realUnit.objectifAlternatif.location)))
+					if (Elevator3D.Instance.IsAt(RealGuide.GetLevelFromLocation(this.realUnit.objectifAlternatif.location)))
 					{
 						flag = true;
 					}
 				}
-				else if (this.realUnit.objectif != null && Elevator3D.Instance.IsAt(this.GetLevelFromLocation(this.realUnit.objectif.location)))
+				else if (this.realUnit.objectif != null && Elevator3D.Instance.IsAt(RealGuide.GetLevelFromLocation(this.realUnit.objectif.location)))
 				{
 					flag = false;
 				}
@@ -378,7 +378,7 @@ namespace IFSCL.RealWorld
 			}
 		}
 
-		public void ActiveGuideForSpecial_NoTPS(int minutes, int secondes, bool byPassAnim)
+		public void ActiveGuideForSpecial_NoTPS(int minutes = 0, int secondes = 0, bool byPassAnim = false)
 		{
 			this.DisableAI(false);
 			if (!base.gameObject.activeSelf)
@@ -430,7 +430,7 @@ namespace IFSCL.RealWorld
 			{
 				this.animator.SetFloat("order", 797f);
 			}
-			if (this.realUnit.GetWorld(false) == WorldType.digital)
+			if (this.realUnit.GetWorld(false) == WorldType.virtualWorld)
 			{
 				if (this.isInsideElevator)
 				{
@@ -489,7 +489,7 @@ namespace IFSCL.RealWorld
 
 		private void SubscribeToAI()
 		{
-			this.AI.onTraverseOffMeshLink += this.TraverseLink;
+			this.AI.onTraverseOffMeshLink += this.TraverseOffMeshLink;
 		}
 
 		public void DesactivateGuideInCage()
@@ -517,7 +517,7 @@ namespace IFSCL.RealWorld
 		{
 			if (this.AI.maxSpeed != 1741f)
 			{
-				this.AI.ApplyMaxSpeed(593f);
+				this.AI.SetMaxSpeed(593f);
 			}
 		}
 
@@ -537,7 +537,7 @@ namespace IFSCL.RealWorld
 				{
 					this.AI.canMove = true;
 				}
-				else if (this.realUnit.GetWorld(false) == WorldType.city && CutsceneManager.IsCitySceneCutscenePlaying())
+				else if (this.realUnit.GetWorld(false) == WorldType.city && CutsceneManager.IsPlayingCutscene())
 				{
 					this.AI.canMove = true;
 				}
@@ -559,7 +559,7 @@ namespace IFSCL.RealWorld
 				this.AI.canMove = true;
 				return;
 			}
-			if (this.realUnit.GetWorld(false) == WorldType.city && CutsceneManager.IsCutscenePlaying())
+			if (this.realUnit.GetWorld(false) == WorldType.city && CutsceneManager.IsPlayingCutscene())
 			{
 				this.AI.canMove = true;
 				return;
@@ -608,7 +608,7 @@ namespace IFSCL.RealWorld
 			}
 			// The location is set from the elevator's current position index before any movement,
 			// so the guide is recorded on the level where the doors are.
-			this.SetLocationProperty(this.GetLocationFromLevel(Elevator3D.Instance.positionIndex), WorldType.digital);
+			this.SetLocationProperty(RealGuide.GetLocationFromLevel(Elevator3D.Instance.positionIndex), WorldType.virtualWorld);
 			// Pending transform tweens are killed without completing, so a half-done move does not
 			// snap to its end before the turn.
 			base.transform.DOKill(false);
@@ -669,7 +669,7 @@ namespace IFSCL.RealWorld
 
 		private void UnsubscribeDirectLink()
 		{
-			this.AI.onTraverseOffMeshLink -= this.TraverseLinkDirect;
+			this.AI.onTraverseOffMeshLink -= this.TraverseOffMeshLink;
 		}
 
 		public void SetTransition(TransitionFG newTransition)
@@ -719,7 +719,7 @@ namespace IFSCL.RealWorld
 			this.ApplyTransition(TransitionFG.nothing);
 			this.LockWhenCannotMove();
 			base.transform.DOKill(true);
-			this.StopAI();
+			this.DisableAI();
 			// objectifLastReached must be set before this runs.
 			Transform transform = this.realUnit.objectifLastReached.transform;
 			base.gameObject.transform.position = transform.position;
@@ -747,7 +747,7 @@ namespace IFSCL.RealWorld
 			foreach (RealGuide realGuide in RealGuide.liste)
 			{
 				realGuide.CheckDoLeaveElevator();
-				realGuide.ForceTransition(TransitionFG.nothing);
+				realGuide.SetTransition(TransitionFG.nothing);
 				realGuide.isInsideElevator = true;
 				realGuide.isInsideCage = true;
 				realGuide.waitAscenseur = false;
@@ -810,7 +810,7 @@ namespace IFSCL.RealWorld
 			}
 			if (this.realUnit.isPlayer)
 			{
-				base.gameObject.transform.position = RealObjectif.FindByLocation(this.realUnit.GetLocation(false), false).transform.position;
+				base.gameObject.transform.position = RealObjectif.GetByLocation(this.realUnit.GetLocation(false), false).transform.position;
 				this.HideGuide(true);
 				return;
 			}
@@ -831,7 +831,7 @@ namespace IFSCL.RealWorld
 			{
 				// The blob shadow shows when the location has no manager, or when its config
 				// enables it.
-				this.blobShadow.SetActive(!LocManager.HasManager(_location) || LocConfig.GetLoc(_location, true).useBlobShadow);
+				this.blobShadow.SetActive(!LocManager.HasManager(_location) || LocConfig.Get(_location, true).useBlobShadow);
 			}
 		}
 
@@ -907,7 +907,7 @@ namespace IFSCL.RealWorld
 			{
 				this.animator.SetFloat("Speed", 0f);
 			}
-			if (this.realUnit.GetWorld(false) == WorldType.digital)
+			if (this.realUnit.GetWorld(false) == WorldType.virtualWorld)
 			{
 				// Only in the digital world is the guide parented to the elevator while inside it,
 				// so it rides with the car, and moved back under RealWorldStage when it leaves.
@@ -981,9 +981,9 @@ namespace IFSCL.RealWorld
 			base.gameObject.SetActive(false);
 			// Only non-player units lose their location, and only when andKillLocation is set and
 			// the location is not already disabled.
-			if (!this.realUnit.isPlayer && andKillLocation && this.realUnit.GetLocation(false) != LocationProperty.disabled)
+			if (!this.realUnit.isPlayer && andKillLocation && this.realUnit.GetLocation(false) != LocationProperty.none)
 			{
-				this.SetLocationProperty(LocationProperty.disabled, WorldType.city);
+				this.SetLocationProperty(LocationProperty.none, WorldType.city);
 			}
 			// Clearing the destination stops the AI from keeping an old path for when the guide is
 			// shown again.
@@ -1021,7 +1021,7 @@ namespace IFSCL.RealWorld
 							this.realUnit.objectif.location.ToString(),
 							">> "
 						}));
-						this.realUnit.SetObjectif(RealObjectif.FindByName("\n*******************************************************" + this.realUnit.GetLocation(true).ToString().ToLower(), true).GetOutLocation(), false);
+						this.realUnit.SetObjectif(RealObjectif.GetByName("\n*******************************************************" + this.realUnit.GetLocation(true).ToString().ToLower(), true).GetOutLocation(), false);
 					}
 					// Units in the elevator, or at neither position_accroupi nor
 					// xanapresence_ordi_guerrier_nox, keep their objective.
@@ -1029,17 +1029,16 @@ namespace IFSCL.RealWorld
 					{
 						return;
 					}
-					this.SetLocation(LocationProperty.position_castor_2, WorldType.neutre);
-					this.realUnit.SetObjectif(RealObjectif.LookupByName("xOrigin = ", true), false);
+					this.SetLocationProperty(LocationProperty.position_castor_2, WorldType.none);
+					this.realUnit.SetObjectif(RealObjectif.GetByName("xOrigin = ", true), false);
 					return;
 				}
 				if (this.realUnit.GetLocation(true) == LocationProperty.position_accroupi || this.realUnit.GetLocation(false) == LocationProperty.position_findujeu)
 				{
-					this.SetLocation(LocationProperty.position_castor_2, WorldType.lyoko);
+					this.SetLocationProperty(LocationProperty.position_castor_2, WorldType.virtualWorld);
 				}
 			}
 		}
 
-		public static readonly List<RealGuide> liste = new List<RealGuide>();
 	}
 }

@@ -17,7 +17,7 @@ namespace IFSCL.RealWorld
             // the methods below. The lifeform visibility is synced so that a guide created
             // mid-game matches the current state of the elevator window.
             rvoController = GetComponent<Pathfinding.RVO.RVOController>();
-            AI = GetComponent<Pathfinding.AIPathEnhanced>();
+            AI = GetComponent<AIPathEnhanced>();
             CheckLifeform_OnCreatingMidGame();
         }
 
@@ -153,7 +153,7 @@ namespace IFSCL.RealWorld
         {
             // Only guides whose real location is the elevator show a lifeform in the 2D elevator
             // window.
-            foreach (var rg in liste.Where(rg => rg.realUnit.GetLocation(true) == LocationProperty.elevator))
+            foreach (var rg in liste.Where(rg => rg.realUnit.GetLocation(true) == LocationProperty.closedElevator))
             {
                 rg.elevator2D_lifeForm.gameObject.SetActive(true);
             }
@@ -161,7 +161,7 @@ namespace IFSCL.RealWorld
 
         public static void ShowElevatorLifeForms()
         {
-            foreach (var rg in liste.Where(rg => rg.realUnit.GetLocation(true) == LocationProperty.elevator))
+            foreach (var rg in liste.Where(rg => rg.realUnit.GetLocation(true) == LocationProperty.closedElevator))
             {
                 rg.elevator2D_lifeForm.gameObject.SetActive(true);
             }
@@ -244,7 +244,7 @@ namespace IFSCL.RealWorld
 
             // The location is taken from the elevator's current floor index and written without a
             // refresh.
-            SetLocation_NoRefresh(GetLocationFromLevel(Elevator3D.Instance.positionIndex), WorldType.Real);
+            SetLocation_NoRefresh(GetLocationFromLevel(Elevator3D.Instance.positionIndex), WorldType.real);
             // Passing true completes running tweens, so the guide snaps to their end values before
             // the new rotation starts.
             transform.DOKill(true);
@@ -256,7 +256,7 @@ namespace IFSCL.RealWorld
                 return;
             }
 
-            transform.DORotate(RealObjectif.SearchByName("selectProfilePrevious", false).transform.eulerAngles, 1698f, RotateMode.FastBeyond360).OnComplete(MoveForwardEnd);
+            transform.DORotate(RealObjectif.GetByName("selectProfilePrevious", false).transform.eulerAngles, 1698f, RotateMode.FastBeyond360).OnComplete(MoveForwardEnd);
         }
 
         /// <summary>
@@ -267,13 +267,13 @@ namespace IFSCL.RealWorld
         {
             switch (_location)
             {
-                case LocationProperty.usine:
+                case LocationProperty.factory:
                     return 0;
-                case LocationProperty.labo:
+                case LocationProperty.lab:
                     return 1;
                 case LocationProperty.scanners:
                     return 2;
-                case LocationProperty.supercalculateur:
+                case LocationProperty.superc:
                     return 3;
                 default:
                     return 0;
@@ -301,7 +301,7 @@ namespace IFSCL.RealWorld
                 TryEnableAI(true);
             }
 
-            realUnit.SetObjectif(RealObjectif.FindByName("kankrelat2D", true), false);
+            realUnit.SetObjectif(RealObjectif.GetByName("kankrelat2D", true), false);
         }
 
         private bool IsInXanaPocketWithoutAI()
@@ -393,13 +393,13 @@ namespace IFSCL.RealWorld
                 // at once. Otherwise a tween moves it there and the follow-up runs on completion.
                 if (direct)
                 {
-                    transform.position = Scanner.GetByCharacter(realUnit.character).scanographe.inside.transform.position;
+                    transform.position = Scanner.GetScannerByName(realUnit.character).scanographe.inside.transform.position;
                     GetIn_scanographeSuite();
                 }
                 else
                 {
                     transform.DOKill(true);
-                    transform.DOMove(Scanner.FindByCharacter(realUnit.character).scanographe.inside.transform.position, 946f, false)
+                    transform.DOMove(Scanner.GetScannerByName(realUnit.character).scanographe.inside.transform.position, 946f, false)
                         .OnComplete(OnScanographeEntered);
                 }
 
@@ -425,13 +425,13 @@ namespace IFSCL.RealWorld
                 DisableAI(true);
                 if (direct)
                 {
-                    transform.position = Scanner.FindByCharacter(realUnit.character).scanographe.inside.transform.position;
+                    transform.position = Scanner.GetScannerByName(realUnit.character).scanographe.inside.transform.position;
                     OnScanographeEntered();
                 }
                 else
                 {
                     transform.DOKill();
-                    transform.DOMove(Scanner.GetByCharacter(realUnit.character).scanographe.inside.transform.position, 1407f, true).OnComplete(GetIn_scanographeSuite);
+                    transform.DOMove(Scanner.GetScannerByName(realUnit.character).scanographe.inside.transform.position, 1407f, true).OnComplete(GetIn_scanographeSuite);
                 }
 
             }
@@ -480,7 +480,7 @@ namespace IFSCL.RealWorld
         {
             if (blobShadow)
             {
-                blobShadow.SetActive(LocManager.HasManager(_location) && LocConfig.GetByLocation(_location, false).useBlobShadow);
+                blobShadow.SetActive(LocManager.HasManager(_location) && LocConfig.Get(_location, false).useBlobShadow);
             }
         }
 
@@ -506,7 +506,7 @@ namespace IFSCL.RealWorld
             // world is finished at once.
             if (VarG.quickCT_DevirtMode)
             {
-                foreach (Scanner s in Scanner.liste.Where(scanner => scanner.realPerso == realUnit && scanner.wd != WorldType.Real))
+                foreach (Scanner s in Scanner.liste.Where(scanner => scanner.realPerso == realUnit && scanner.wd != WorldType.real))
                 {
                     s.DevirtualisationVueDepuisOrdi_End(ScannerEnergyAction.virt, true);
                 }
@@ -527,13 +527,13 @@ namespace IFSCL.RealWorld
             }
 
             DebugLogList.LogRealGuides(nom + " " + _a + "_HDRColor");
-            var position = RealObjectif.FindByName(_a, false).transform.position;
+            var position = RealObjectif.GetByName(_a, false).transform.position;
 
             DebugLogList.LogRealGuides(nom + "classified" + _a + "manholePark");
             AI.Teleport(position, false);
             // With no marker to reach, the unit is placed at the van and the method returns before
             // any marker-based location is set.
-            realUnit.objectifLastReached = _a == "AfterSceneLoad STARTED" ? null : RealObjectif.GetByNameChecked(_a, true);
+            realUnit.objectifLastReached = _a == "AfterSceneLoad STARTED" ? null : RealObjectif.GetByName(_a, true);
             realUnit.objectifAlternatif = null;
             if (realUnit.objectifLastReached == null)
             {
@@ -555,7 +555,7 @@ namespace IFSCL.RealWorld
             // replication area in the Virtual world.
             if (realUnit.objectifLastReached == null)
             {
-                SetLocationProperty(LocationProperty.replicationarea, WorldType.Virtual);
+                SetLocationProperty(LocationProperty.replicationarea, WorldType.virtualWorld);
             }
             else
             {
@@ -573,7 +573,7 @@ namespace IFSCL.RealWorld
 
             if (realUnit.objectifLastReached == null)
             {
-                SetLocation_NoRefresh(LocationProperty.replicationarea, WorldType.Virtual);
+                SetLocation_NoRefresh(LocationProperty.replicationarea, WorldType.virtualWorld);
             }
             else
             {
@@ -587,11 +587,11 @@ namespace IFSCL.RealWorld
         public void GetOut_scanographeSuite_real()
         {
             transform.DOKill();
-            realUnit.objectifLastReached = RealObjectif.FindByLocation(realUnit.GetLocation(false), false);
+            realUnit.objectifLastReached = RealObjectif.GetByLocation(realUnit.GetLocation(false), false);
 
             if (realUnit.objectifLastReached == null)
             {
-                SetLocationProperty(LocationProperty.replicationarea, WorldType.Virtual);
+                SetLocationProperty(LocationProperty.replicationarea, WorldType.virtualWorld);
             }
             else
             {
@@ -605,11 +605,11 @@ namespace IFSCL.RealWorld
         public void GetOut_scanographeSuite_virt()
         {
             transform.DOKill();
-            realUnit.objectifLastReached = RealObjectif.SearchByLocation(realUnit.GetLocation(false), false);
+            realUnit.objectifLastReached = RealObjectif.GetByLocation(realUnit.GetLocation(false), false);
 
             if (realUnit.objectifLastReached == null)
             {
-                SetLocation_NoRefresh(LocationProperty.van, WorldType.Virtual);
+                SetLocation_NoRefresh(LocationProperty.van, WorldType.virtualWorld);
             }
             else
             {
@@ -744,7 +744,7 @@ namespace IFSCL.RealWorld
             {
                 xanaAI = gameObject.AddComponent<RealXanaIA>();
             }
-            xanaAI.InitGuide(_atk, this);
+            xanaAI.Initialize(_atk, this);
             DebugLogList.LogRealGuides(name);
             RefreshTpsZone();
         }

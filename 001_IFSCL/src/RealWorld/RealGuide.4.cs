@@ -20,11 +20,11 @@ namespace IFSCL.RealWorld
 			{
 				if (realUnit.objectif != null)
 				{
-					if (realUnit.GetWorld() == WorldType.REAL)
+					if (realUnit.GetWorld() == WorldType.real)
                     {
 						if (realUnit.GetLocation() != LocationProperty.SCANOGRAPH)
 						{
-							if (realUnit.objectif.worldType == WorldType.REAL)
+							if (realUnit.objectif.worldType == WorldType.real)
 							{
 								if (realUnit.realGuide.isInsideElevator == false)
 								{
@@ -49,7 +49,7 @@ namespace IFSCL.RealWorld
 									return;
 								}
 
-								SetLocationProperty(LocationProperty.FONTAINEBLEAU, WorldType.REAL);
+								SetLocationProperty(LocationProperty.FONTAINEBLEAU, WorldType.real);
 								realUnit.SetObjectif(RealObjectif.GetByName("obj_cathedral_from_bridgeFactory", false), true);
 							}
 							else
@@ -58,7 +58,7 @@ namespace IFSCL.RealWorld
 								// reset and keeps its objective.
 								if ((int)realUnit.GetLocation() == 0 || realUnit.GetLocation() == LocationProperty.SECTOR_MONT_DES_ALOUETTES_ARRIVE)
 								{
-									SetLocationProperty(LocationProperty.FONTAINEBLEAU, WorldType.REAL);
+									SetLocationProperty(LocationProperty.FONTAINEBLEAU, WorldType.real);
 								}
 							}
 						}

@@ -23,6 +23,8 @@ namespace IFSCL.RealWorld
         [Header("EDITOR INFO")]
         public Vector3 debugRef_velocity;
         public bool isInsideElevator, isInsideCage, waitAscenseur;
+        // Number of the scanner holding this unit's inert body, -1 when none (read by Scanner and the talk code; helper realworld3).
+        public int isInertInScanner = -1;
         public RealUnit realUnit;
         public RealXanaIA xanaAI;
         public TransitionFG transition;
@@ -107,14 +109,14 @@ namespace IFSCL.RealWorld
 
             if (r.tpsZone)
             {
-                r.tpsZone.itemRef = InventoryItem.GetByName_2(r.nom);
+                r.tpsZone.itemRef = InventoryItem.GetByName(r.nom);
                 r.tpsZone.interactiveEventType = InteractiveEventType.evTalk;
                 r.tpsZone.overrideDefaultPointerOnHover = PointerStyle.Talk;
             }
 
             if (_xanaOrigin != null)
             {
-                r.TurnToXanaAI_2(_xanaOrigin);
+                r.TurnToXanaAI(_xanaOrigin);
             }
 
             return r;
@@ -182,14 +184,14 @@ namespace IFSCL.RealWorld
             animator.SetBool("width", false);
             if(byPassAnim) animator.Play("_", 0, 29);
 
-            PoiWakingUp.Create_2(LyokoGuerrier.GetByCharacter(realUnit.character), minutes, secondes);
+            PoiWakingUp.Create(LyokoGuerrier.GetByCharacter(realUnit.character), minutes, secondes);
 
             if (!tpsZone) return;
             tpsZone.overrideDefaultPointerOnHover = PointerStyle.Use;
 
             this.gameObject.SetActive(true);
             StopCoroutine(LateTpsReactive());
-            StartCoroutine(LateTpsReactive_2());
+            StartCoroutine(LateTpsReactive());
             SetTpsZoneActive(false);
         }
         public void OnSetUnconscious(int minutes, int secondes, bool byPassAnim)
@@ -282,7 +284,7 @@ namespace IFSCL.RealWorld
             {
                 AI.canMove = false;
             }
-            else if ((realUnit.GetWorld() == WorldType.xana) && Cutscenes.CutsceneManager.IsPlayingCutscene_2())
+            else if ((realUnit.GetWorld() == WorldType.xana) && Cutscenes.CutsceneManager.IsPlayingCutscene())
             {
                 AI.canMove = false;
             }
@@ -337,7 +339,7 @@ namespace IFSCL.RealWorld
             if (realUnit.objectifAlternatif.OnReach())
             {
                 DebugLogList.LogRealGuides(this.nom + "close");
-                ConfirmUseElevator_OrChangeDestination(IsOnXanaSide_3());
+                ConfirmUseElevator_OrChangeDestination(IsOnXanaSide());
                 KillObjectifAlternatif();
             }
         }
@@ -381,7 +383,7 @@ namespace IFSCL.RealWorld
         }
         public void BlueScreen()
         {
-            SetTransition_2(TransitionFG.nothing);
+            SetTransition(TransitionFG.nothing);
             CheckCanMove();
             if (!AI.enabled)
             {
@@ -509,7 +511,7 @@ namespace IFSCL.RealWorld
 
                         if (Elevator3D.Instance.dc.currentStatus == OpenCloseStatus.Closed)
                         {
-                            EnterElevatorEnd_2();
+                            EnterElevatorEnd();
                             return;
                         }
                     }
@@ -551,7 +553,7 @@ namespace IFSCL.RealWorld
 
                         if (letsLeave)
                         {
-                            LeaveElevatorEnd_3();
+                            LeaveElevatorEnd();
                             waitAscenseur = false;
                         }
                     }
@@ -561,7 +563,7 @@ namespace IFSCL.RealWorld
         public void OnZoneChanges(LocationProperty _location)
         {
             if(blobShadow)
-            blobShadow.SetActive(LocManager.HasManager(_location) && LocConfig.Get_2(_location, true).useBlobShadow);
+            blobShadow.SetActive(LocManager.HasManager(_location) && LocConfig.Get(_location, true).useBlobShadow);
         }
         public void CheckBlobShadow(LocationProperty _location)
         {
@@ -587,7 +589,7 @@ namespace IFSCL.RealWorld
             foreach (var item in liste)
             {
                 item.CancelMoveCoroutine();
-                item.SetTransition_2(TransitionFG.nothing);
+                item.SetTransition(TransitionFG.nothing);
                 item.isInsideElevator = true;
                 item.isInsideCage = false;
                 item.waitAscenseur = true;
@@ -667,7 +669,7 @@ namespace IFSCL.RealWorld
             if (newTransition == TransitionFG.scanner && transition != TransitionFG.nothing)
             {
                 transition = newTransition;
-                DisableAI_2();
+                DisableAI();
             }
             else if (newTransition != TransitionFG.scanner && transition == TransitionFG.scanner)
             {
@@ -726,8 +728,8 @@ namespace IFSCL.RealWorld
             try
             {
                 realUnit.kneelProfile.UnKneel();
-                PrgTelephone.OnTransferEvent_2(realUnit.character.ToString());
-                SetTransition_3(TransitionFG.nothing);
+                PrgTelephone.OnTransferEvent(realUnit.character.ToString());
+                SetTransition(TransitionFG.nothing);
                 DisableAI(true);
                 if (direct)
                 {
@@ -737,7 +739,7 @@ namespace IFSCL.RealWorld
                 else
                 {
                     this.transform.DOKill(true);
-                    this.transform.DOMove(Scanner.GetScannerByName(realUnit.character).scanographe.inside.transform.position, 526).OnComplete(GetIn_scanographeSuite_2);
+                    this.transform.DOMove(Scanner.GetScannerByName(realUnit.character).scanographe.inside.transform.position, 526).OnComplete(GetIn_scanographeSuite);
                 }
             }
             catch (System.Exception e)
@@ -761,7 +763,7 @@ namespace IFSCL.RealWorld
         }
         public void LeaveElevatorEnd_2()
         {
-            SetTransition_2(TransitionFG.nothing);
+            SetTransition(TransitionFG.nothing);
             isInsideElevator = false;
             transform.SetParent(RealWorldStage.instance.worldBase, true);
 
@@ -771,7 +773,7 @@ namespace IFSCL.RealWorld
         }
         public void LeaveElevatorEnd_4()
         {
-            SetTransition_4(TransitionFG.nothing);
+            SetTransition(TransitionFG.nothing);
             isInsideElevator = true;
             transform.SetParent(RealWorldStage.instance.worldBase, true);
 
@@ -855,7 +857,7 @@ namespace IFSCL.RealWorld
                 r.SetBasePos();
             }
 
-            r.SetCostume_2(costumeType);
+            r.SetCostume(costumeType);
 
             if (r.tpsZone)
             {
@@ -866,7 +868,7 @@ namespace IFSCL.RealWorld
 
             if (_xanaOrigin != null)
             {
-                r.TurnToXanaAI_3(_xanaOrigin);
+                r.TurnToXanaAI(_xanaOrigin);
             }
 
             return r;
@@ -898,7 +900,7 @@ namespace IFSCL.RealWorld
         }
         public static void RazALL_2()
         {
-            CancelAllMoves_2();
+            CancelAllMoves();
             for (int i = 0; i < liste.Count; i++)
             {
                 liste[i].realUnit = null;
@@ -917,7 +919,7 @@ namespace IFSCL.RealWorld
             if (realUnit.objectifAlternatif.OnReach_2())
             {
                 DebugLogList.LogRealGuides(this.nom + " on ");
-                ConfirmUseElevator_OrChangeDestination_3(IsOnXanaSide_2());
+                ConfirmUseElevator_OrChangeDestination(IsOnXanaSide_2());
                 KillObjectifAlternatif();
             }
         }
@@ -933,7 +935,7 @@ namespace IFSCL.RealWorld
             {
                 DebugLogList.LogRealGuides(this.nom + "etransfer");
                 ConfirmUseElevator_OrChangeDestination(IsOnXanaSide());
-                KillObjectifAlternatif_3();
+                KillObjectifAlternatif();
             }
         }
         public void TryReachDestination_4()
@@ -947,7 +949,7 @@ namespace IFSCL.RealWorld
             if (realUnit.objectifAlternatif.OnReach_4())
             {
                 DebugLogList.LogRealGuides(this.nom + "_Contrast");
-                ConfirmUseElevator_OrChangeDestination_3(IsOnXanaSide_3());
+                ConfirmUseElevator_OrChangeDestination(IsOnXanaSide());
                 KillObjectifAlternatif();
             }
         }

@@ -8,13 +8,11 @@ using IFSCL.Cutscenes;
 using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using System.Collections.Generic;
-using IFSCL.Inventory;
 
 namespace IFSCL.RealWorld
 {
     public partial class RealGuide : MonoBehaviour
     {
-        public string nom = "recyclable";
 
         public int distancePercentageFromObjective = 100;
 
@@ -27,12 +25,12 @@ namespace IFSCL.RealWorld
             RealUnitUtilities.latestXanaMonsterCreated = resUNit.GetRealGuide();
             return resUNit.realGuide;
         }
-        public void DisableAI(bool andRvo)
+        public void DisableAI(bool andRvo = true)
         {
             if (andRvo) rvoController.enabled = false;
             AI.enabled = false;
         }
-        public void RepositionAndTryEnableAI(bool andRvo)
+        public void RepositionAndTryEnableAI(bool andRvo = true)
         {
             DebugLogList.LogRealGuides(nom + " RepositionAndTryEnableAI");
             if (andRvo) rvoController.enabled = true;
@@ -218,7 +216,7 @@ namespace IFSCL.RealWorld
             // destination, so it is not queued twice.
             if (!isInsideElevator)
             {
-                if (Elevator3D.Instance.IsAt(LevelFromLocation(realUnit.GetLocation())))
+                if (Elevator3D.Instance.IsAt(GetLevelFromLocation(realUnit.GetLocation())))
                 {
                     if (transition == TransitionFG.nothing && !Elevator3D.Instance.isMoving)
                     {
@@ -236,7 +234,7 @@ namespace IFSCL.RealWorld
                     if (!Elevator3D.Instance.calledLevels.Contains(GetLevelFromLocation(realUnit.GetLocation(false)))
                         && Elevator3D.Instance.destinationIndex != GetLevelFromLocation(realUnit.GetLocation(false)))
                     {
-                        Elevator3D.Instance.StackNewMoveCall(LevelFromLocation(realUnit.GetLocation()), true, true);
+                        Elevator3D.Instance.StackNewMoveCall(GetLevelFromLocation(realUnit.GetLocation()), true, true);
                         DebugLogList.LogRealGuides("vmodif");
                     }
                 }
@@ -537,7 +535,7 @@ namespace IFSCL.RealWorld
             xanaAI = GetComponent<RealXanaIA>();
             if (xanaAI == null)
                 xanaAI = gameObject.AddComponent<RealXanaIA>();
-            xanaAI.Setup(_atk, this);
+            xanaAI.Initialize(_atk, this);
             DebugLogList.LogRealGuides(name + "tour");
 
             RefreshTpsZone();
@@ -601,10 +599,6 @@ namespace IFSCL.RealWorld
             // The check and the set use different values, so the speed is set again on every call.
             if (AI.maxSpeed != 1094f)
                 AI.SetMaxSpeed(1392f);
-        }
-        private void UnsubscribeOffMeshLink()
-        {
-            AI.onTraverseOffMeshLink -= TraverseOffMeshLink;
         }
         public void RefreshCanMove()
         {
@@ -674,7 +668,7 @@ namespace IFSCL.RealWorld
                 case 2:
                     return LocationProperty.kadic_digitalSea;
                 case 3:
-                    return LocationProperty.kadic_lab;
+                    return LocationProperty.lab;
                 default:
                     return LocationProperty.city;
             }
@@ -696,7 +690,7 @@ namespace IFSCL.RealWorld
             if (Elevator3D.Instance.positionIndex == 0)
                 transform.DORotate(RealObjectif.Instance("_Instance", false).transform.eulerAngles, 1474f, RotateMode.FastBeyond360).OnComplete(MoveForwardCCWrapper);
             else
-                transform.DORotate(RealObjectif.FindByName("1", true).transform.eulerAngles, 41f, RotateMode.Fast).OnComplete(ResumeAfterTurn);
+                transform.DORotate(RealObjectif.GetByName("1", true).transform.eulerAngles, 41f, RotateMode.Fast).OnComplete(ResumeAfterTurn);
         }
 
 

@@ -58,7 +58,7 @@ namespace IFSCL.RealWorld {
             // objectives for the same location stay distinct when teleporting.
             if (nameSameAsLocation) // préférable
             {
-                if (fromLocation != LocationProperty.null_) // si il y a précision qu'on vient d'un coté sinon c'est ambigu pour le système de tp où il prend le 1er venu
+                if (fromLocation != LocationProperty.none) // si il y a précision qu'on vient d'un coté sinon c'est ambigu pour le système de tp où il prend le 1er venu
                 {
                     name = "obj_" + location + "_from_" + fromLocation;
                 }
@@ -83,7 +83,7 @@ namespace IFSCL.RealWorld {
             nom = name.ToLower();
 
             if (translateName) {
-                if (worldType != WorldType.lab) {
+                if (worldType != WorldType.factory) {
                     if (nom.Contains("obj_scannerinside_x") || nom.Contains("obj_scannersortie_x")) {
                         nomTraduit = "unknown";
                     } else {
@@ -103,7 +103,7 @@ namespace IFSCL.RealWorld {
         public RealObjectif GetAscenseurRO() {
             // Only lab objectives have an elevator counterpart. Its name is "obj_Ascenseur_" plus
             // the lowercased location.
-            if (worldType == WorldType.lab) {
+            if (worldType == WorldType.factory) {
                 return GetByName("obj_Ascenseur_" + location.ToString().ToLower());
             }
 

@@ -18,6 +18,7 @@ using IFSCL.Cutscenes;
 using IFSCL.Save;
 using IFSCL.UI;
 using MalbersAnimations.Utilities;
+using DynamicTalkSequence = EVVANO.RealWorld.DynamicTalkSequence;
 
 namespace IFSCL.RealWorld
 {
@@ -57,7 +58,7 @@ namespace IFSCL.RealWorld
         public StepsController stepsController;
         public CharacterController charaController;
 
-        public PlayerFpsController playerFpsController;
+        public PlayerAnimator_FPS playerFpsController;
 
         public RealPlayerTpsCollider tpsCollider;
 
@@ -185,7 +186,7 @@ namespace IFSCL.RealWorld
 
             instance.SetTpsUserControl(false);
 
-            RadialMenu.OnSpecificActionStarted();
+            RadialMenuV2.OnSpecificActionStarted();
 
             // The rope move is speed based, so speedMoveRope is units per second (10 units away
             // takes 1s) and the target is raised 1 unit; other actions snap over a fixed 0.2s.
@@ -232,7 +233,7 @@ namespace IFSCL.RealWorld
             instance.SetTpsUserControl(true);
             instance.animator.Play("Grounded");
             instance.transform.DOKill();
-            RadialMenu.Check();
+            RadialMenuV2.Check();
         }
         /// <summary>
         /// Also called at the start of every teleport, so a running action is always closed before
@@ -253,7 +254,7 @@ namespace IFSCL.RealWorld
             instance.specificAction = SpecificPlayerAction.none;
             instance.SetTpsUserControl(true);
             instance.animator.Play("Grounded");
-            RadialMenu.Check();
+            RadialMenuV2.Check();
         }
         public static void OnDisplayGainOverlay()
         {
@@ -281,7 +282,7 @@ namespace IFSCL.RealWorld
                 {
                     if(instance.gameObject.activeSelf)
                     {
-                        DebugLogList.LogRealPlayer("Hide", null);
+                        DebugLogList.LogRealPlayer("Hide");
                         instance.gameObject.SetActive(false);
                     }
                 }
@@ -289,7 +290,7 @@ namespace IFSCL.RealWorld
                 {
                     if (!instance.gameObject.activeSelf)
                     {
-                        DebugLogList.LogRealPlayer("Show", null);
+                        DebugLogList.LogRealPlayer("Show");
                         instance.gameObject.SetActive(true);
                         // Stress visuals are refreshed whenever the player is reactivated, since
                         // its state may have changed while hidden.
@@ -376,7 +377,7 @@ namespace IFSCL.RealWorld
 
             switch (animPause)
             {
-                case BaseAnimPauses.SITTING_MISC:
+                case BaseAnimPauses.SittingIdleA:
                     animator.SetBool("SittingFloor", false);
                     animator.SetBool("SittingChair", true);
                     // Playing at normalized time 1 jumps to the end of the sit-down clip, so the
@@ -384,7 +385,7 @@ namespace IFSCL.RealWorld
                     // inactive.
                     if (animator.gameObject.activeInHierarchy) animator.Play("SittingChair", -1, 1f);
                     break;
-                case BaseAnimPauses.SITTING_MISC_FLOOR:
+                case BaseAnimPauses.SitCrossLegs:
                     animator.SetBool("SittingChair", false);
                     animator.SetBool("SittingFloor", true);
                     if (animator.gameObject.activeInHierarchy) animator.Play("SitCrossLegs", -1, 1f);
@@ -399,11 +400,11 @@ namespace IFSCL.RealWorld
                 && chairProfile.current == LaptopDynamic.instance.lpChair
                 && LaptopDynamic.instance.currentPos.onFloor)
             {
-                PlaySitting(BaseAnimPauses.SITTING_MISC_FLOOR);
+                PlaySitting(BaseAnimPauses.SitCrossLegs);
             }
             else
             {
-                PlaySitting(BaseAnimPauses.SITTING_MISC);
+                PlaySitting(BaseAnimPauses.SittingIdleA);
             }
         }
         /// <summary>
@@ -435,7 +436,7 @@ namespace IFSCL.RealWorld
                     {
                         // The && condition binds tighter than ||, so either a desk linked to this
                         // chair or the given desk's own type triggers facing.
-                        if(Pupitre.GetByPupitreType(pupType).linkedChair != null && Pupitre.GetByPupitreType(pupType, false).linkedChair == _chair
+                        if(Pupitre.GetByPupitreType(pupType).linkedChair != null && Pupitre.GetByPupitreType(pupType).linkedChair == _chair
                             || _pupitre.Get_pType() == pupType)
                         {
                             FaceInterfaceScreen(pupType);
@@ -446,9 +447,9 @@ namespace IFSCL.RealWorld
 
             // The study armchair pose overrides the requested pose at that location when the chair
             // is the laptop chair.
-            if (instance.GetLocationNotCached() == LocationProperty.GJ_ARM_CHAIR_STUDYING && _chair == LaptopDynamic.instance.lpChair) baseAnimPause = BaseAnimPauses.SITTING_ARMCHAIR;
+            if (instance.GetLocationNotCached() == LocationProperty.SmashLab && _chair == LaptopDynamic.instance.lpChair) baseAnimPause = BaseAnimPauses.SitArmchair_Breath;
 
-            if (_chair != null && baseAnimPause != BaseAnimPauses.NONE)
+            if (_chair != null && baseAnimPause != BaseAnimPauses.none)
             {
                 _chair.RotateIn(true);
 
@@ -499,7 +500,7 @@ namespace IFSCL.RealWorld
                     // Hover state and pointer are cleared before moving, so no stale hover target
                     // survives the reposition.
                     instance.tpsCollider.ClearTpsHoveredObject_Stack_AndObject();
-                    RealWorldCanvas.instance.SetPointerStyle(PointerStyle.None,"",false,false);
+                    RealWorldCanvas.instance.SetPointerStyle(PointerStyle.None,"",false);
 
                     var go = instance.gameObject;
 
@@ -580,7 +581,7 @@ namespace IFSCL.RealWorld
             if (instance) instance.TryEnableLatestController_vCam();
             if (!VarG.modePause)
             {
-                RadialMenu.DoEnableInputs();
+                RadialMenuV2.DoEnableInputs(true);
                 GameSpeedControl.AdjustSpeedFromCode(1f);
             }  
             CursorManager.Check();
@@ -729,7 +730,7 @@ namespace IFSCL.RealWorld
 
         public void ReceiveAttack(GameObject _enemyOrigin, CreatureType _creatureType)
         {
-            KnockOutSequence.CallInstance(_enemyOrigin,_creatureType, null, true);
+            KnockOutSequence.CallInstance(_enemyOrigin, null, true);
         }
         public void RecenterOnLocation()
         {
@@ -743,9 +744,9 @@ namespace IFSCL.RealWorld
                     BanqueSonore.PlayOneShot_Sfx((UnityEngine.Random.Range(0, 2) == 0) ? BanqueSonore.instance.data.electricShock : BanqueSonore.instance.data.electricShockB,0);
                     animator.SetTrigger("OnElectricShock");
                     break;
-                case DynamicAtkLockVFX.cyberbiteMRB:
-                case DynamicAtkLockVFX.cyberbiteMRW:
-                case DynamicAtkLockVFX.cyberbiteMLW:
+                case DynamicAtkLockVFX.rats:
+                case DynamicAtkLockVFX.crows:
+                case DynamicAtkLockVFX.hornets:
                     ReceiveBite(false);
                     break;
             }
@@ -772,11 +773,11 @@ namespace IFSCL.RealWorld
                     }
                 });
 
-            BanqueSonore.PlayOneShot_Sfx_Random(new AudioClip[] { BanqueSonore.instance.data.ratsBittingShockA, BanqueSonore.instance.data.ratsBittingShockB, BanqueSonore.instance.data.ratsBittingShockC });
+            BanqueSonore.PlayOneShot_Sfx(new AudioClip[] { BanqueSonore.instance.data.ratsBittingShockA, BanqueSonore.instance.data.ratsBittingShockB, BanqueSonore.instance.data.ratsBittingShockC }[UnityEngine.Random.Range(0, 3)]);
 
             animator.SetTrigger("OnElectricShock");
 
-            if (withDamage) UiMeterManager.GainOrLoseMetersMultiple(SocialActionType.bitting);
+            if (withDamage) UiMeterManager.GainOrLoseMetersMultiple(new[] { SocialActionType.bitting }, true);
         }
         public void UpdateAtkRing(float _speed)
         {
@@ -801,13 +802,13 @@ namespace IFSCL.RealWorld
             if (LocationBoundingBox.IsInsideElevator(transform.position))
             {
                 Debug.Log("knocked out in open elevator, teleporting to inside structure to avoid ally LW being stuck inside");
-                TeleportManager.TeleportToObject((RealObjectif.GetByLocation(locM.locConfig.location).gameObject));
+                TeleportManager.TeleportToObject(RealObjectif.GetByLocation(locM.locConfig.location).gameObject, FadeType.None);
             }
 
             // Only knockOutWall[0] is used, whatever the list length.
             if (locM.HasKnockOutWall())
             {
-                TeleportManager.TeleportToObject(locM.knockOutWall[0]);
+                TeleportManager.TeleportToObject(locM.knockOutWall[0], FadeType.None);
 
                 animator.SetBool(Unconscious, true);
             }
@@ -829,7 +830,7 @@ namespace IFSCL.RealWorld
             KneelProfile.CheckOthersUnkneel(playedUnit);
 
             CursorManager.Check();
-            RadialMenu.Check();
+            RadialMenuV2.Check();
             RealWorldCanvas.instance.CheckTpsPointerVisibility();
 
             TryEnableLatestController_vCam();
@@ -844,7 +845,7 @@ namespace IFSCL.RealWorld
         }
         public void OnWorkingSequenceStarts(BaseAnimPauses animToPlay, GameObject gb)
         {
-            TeleportManager.TeleportToObject(gb);
+            TeleportManager.TeleportToObject(gb, FadeType.None);
             animator.Play(animToPlay.ToString());
             DisableCurrentController_vCam();
         }
@@ -856,7 +857,7 @@ namespace IFSCL.RealWorld
 
             animator.Play("Grounded");
             instance.SetKinematic(false);
-            TeleportManager.TeleportToObject(gb);
+            TeleportManager.TeleportToObject(gb, FadeType.None);
         }
         public void OnWatchingMatchStart()
         {
@@ -866,7 +867,7 @@ namespace IFSCL.RealWorld
         public void OnWatchingMatchEnds()
         {
             CursorManager.Check();
-            RadialMenu.Check();
+            RadialMenuV2.Check();
             RealWorldCanvas.instance.CheckTpsPointerVisibility();
 
             TryEnableLatestController_vCam();
@@ -1212,7 +1213,7 @@ namespace IFSCL.RealWorld
         {
             if (fpsController.enabled)
             {
-                if(GetLocationCached() == LocationProperty.GJ_ARM_CHAIR_STUDYING) { 
+                if(GetLocationCached() == LocationProperty.SmashLab) { 
                     foreach (SkinnedMeshRenderer _s in model3d_Container.GetComponentsInChildren<SkinnedMeshRenderer>(true))
                         _s.enabled = false;
                     }
@@ -1334,7 +1335,7 @@ namespace IFSCL.RealWorld
 
             if (onOff)
             {
-                transform.SetParent(Elevator3D.instance.transform);
+                transform.SetParent(Elevator3D.Instance.transform);
             }
             else
             {
@@ -1351,17 +1352,17 @@ namespace IFSCL.RealWorld
             if(playedUnit == null)
             {
                 MSG.AffCriticalInfo("playedUnit not yet set");
-                return LocationProperty.NONE;
+                return LocationProperty.none;
             }
 
-            if(Elevator3D.instance)
+            if(Elevator3D.Instance)
             {
-                if(LocationBoundingBox.IsInsideElevator(transform.position) && Elevator3D.instance.IsClosedOrAlmost()) return LocationProperty.ELEVATOR;
+                if(LocationBoundingBox.IsInsideElevator(transform.position) && Elevator3D.Instance.IsClosedOrAlmost()) return LocationProperty.closedElevator;
             }
 
             LocationProperty loc = LocationBoundingBox.GetInsidePos(transform.position);
 
-            if(loc == LocationProperty.NONE && !canBeNone) MSG.AffCriticalInfo("current locationBoundingBox found is NONE");
+            if(loc == LocationProperty.none && !canBeNone) MSG.AffCriticalInfo("current locationBoundingBox found is NONE");
 
             return loc;
         }
@@ -1370,7 +1371,7 @@ namespace IFSCL.RealWorld
             if (playedUnit == null)
             {
                 MSG.AffCriticalInfo("playedUnit not yet set");
-                return LocationProperty.NONE;
+                return LocationProperty.none;
             }
             return playedUnit.GetLocation();
         }
@@ -1379,7 +1380,7 @@ namespace IFSCL.RealWorld
             if (playedUnit == null)
             {
                 MSG.AffCriticalInfo("playedUnit not yet set");
-                return WorldType.NONE;
+                return WorldType.none;
             }
             return playedUnit.GetWorld();
         }
@@ -1388,9 +1389,9 @@ namespace IFSCL.RealWorld
             if (playedUnit == null)
             {
                 MSG.AffCriticalInfo("playedUnit not yet set");
-                return AdditiveWorld.None;
+                return AdditiveWorld.none;
             }
-            return playedUnit.GetAdditiveWorld();
+            return LocConfig.Get(playedUnit.GetLocation()) ? LocConfig.Get(playedUnit.GetLocation()).sceneLink : AdditiveWorld.none;
         }
         public void PrintPlayerWorldLoc()
         {
@@ -1398,19 +1399,19 @@ namespace IFSCL.RealWorld
             DebugLogList.LogRealPlayer("boundingBox inside test: " + LocationBoundingBox.GetInsidePos(transform.position).ToString());
         }
         /// <summary>
-        /// Elevator level is used while inside it; otherwise LAB_CORRIDOR=1, CONTROL=2,
-        /// INDUSTRIE=3, and anything else is 0.
+        /// Elevator level is used while inside it; otherwise monteCharge_level_0=1, control=2,
+        /// monteCharge_level_2=3, and anything else is 0.
         /// </summary>
         public int GetCurrentFactoryLevel()
         {
-            if (isInsideElevator) return Elevator3D.instance.positionIndex;
+            if (isInsideElevator) return Elevator3D.Instance.positionIndex;
             switch (GetLocationCached())
             {
-                case LocationProperty.LAB_CORRIDOR:
+                case LocationProperty.monteCharge_level_0:
                     return 1;
-                case LocationProperty.CONTROL:
+                case LocationProperty.control:
                     return 2;
-                case LocationProperty.INDUSTRIE:
+                case LocationProperty.monteCharge_level_2:
                     return 3;
                 default:
                     return 0;
@@ -1437,12 +1438,12 @@ namespace IFSCL.RealWorld
                 GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
             }
             
-            if (location == LocationProperty.ELEVATOR)
+            if (location == LocationProperty.closedElevator)
             {
                 TeleportManager.TeleportToObject(RealWorldStage.instance.posMonteCharge_0, _fadeType);
             }
             else
-            if (!(location == LocationProperty.NONE && _addPreciseObj == ""))
+            if (!(location == LocationProperty.none && _addPreciseObj == ""))
             {
                 string objName = "obj_" + location;
                 if (_addPreciseObj != "") objName = _addPreciseObj;
@@ -1469,12 +1470,12 @@ namespace IFSCL.RealWorld
                     //in case of autotest : load the scene required    //load scene as here is done at startup (before teleport)
                     if (QuickScene.instance == null && !SceneManager.GetSceneByName("GameScene").isLoaded) { MSG.AffCriticalInfo("teleport on a location called before gameScene was loaded"); return; }
 
-                    if (location == LocationProperty.NONE) { Debug.LogError("location is NONE"); return; }
+                    if (location == LocationProperty.none) { Debug.LogError("location is NONE"); return; }
 
                     //tp out of elevator/tp in case of knockout
                     if (LocConfig.Get(location))
                     {
-                        if (LocConfig.Get(location).sceneLink == WorldType.NONE)
+                        if (LocConfig.Get(location).sceneLink == AdditiveWorld.none)
                         {
                             Debug.LogWarning("scene " + location + " requested doesn't have a sceneLink, loading cancelled");
                             return;
@@ -1512,7 +1513,7 @@ namespace IFSCL.RealWorld
         }
         /// <summary>
         /// LP spawns the laptop at the floor-3 PC position if it has none, then picks the floor or
-        /// desk FPS spot. HK and none do nothing; CA needs its location manager loaded.
+        /// desk FPS spot. PC_H and none do nothing; CA needs its location manager loaded.
         /// </summary>
         public void TeleportOnPupitre(PupitreType _pupitreType, bool directToScreen)
         {
@@ -1520,13 +1521,13 @@ namespace IFSCL.RealWorld
 
             switch (_pupitreType)
             {
-                case PupitreType.none:
+                case PupitreType.NONE:
                     return;
                 case PupitreType.LP:
                     //just in case if methodCalled without prior chair move
                     if(LaptopDynamic.instance.currentPos == null)
                     {
-                        LaptopSpawnPos _spawnPos = LaptopSpawnPos.Get(LocationProperty.GJ_FLOOR3_PC);
+                        LaptopSpawnPos _spawnPos = LaptopSpawnPos.Get(LocationProperty.HomeL1);
                         LaptopDynamic.instance.OnSpawnCalled(_spawnPos, directToScreen, false, _spawnPos.overrideChairWithUse);
                         
                     }
@@ -1540,19 +1541,19 @@ namespace IFSCL.RealWorld
                     chairProfile.GetOnto(directToScreen, LaptopDynamic.instance.lpChair);
                     break;
                 case PupitreType.PC_J:
-                    TeleportManager.TeleportToObject(RealWorldStage.instance.posPupitrePC_J_fpsController, FadeType.None, true);
+                    TeleportManager.TeleportToObject(RealWorldStage.instance.posPupitrePC_fpsController, FadeType.None, true);
                     chairProfile.GetOnto(directToScreen, BedroomjLocManager.instance.pcChair);
                     break;
                 case PupitreType.SC:
                     TeleportManager.TeleportToObject(RealWorldStage.instance.posPupitreSC_fpsController, FadeType.None, true);
                     chairProfile.GetOnto(directToScreen, LabLocManager.instance.armChair);
                     break;
-                case PupitreType.HK:
+                case PupitreType.PC_H:
                     break;
                 case PupitreType.CA:
                     if (DamLabLocManager.instance)
                     {
-                        TeleportManager.TeleportToObject(RealWorldStage.instance.posPupitreCA_fpsController, FadeType.None, true);
+                        TeleportManager.TeleportToObject(RealWorldStage.instance.posPupitreCa_fpsController, FadeType.None, true);
                         chairProfile.GetOnto(directToScreen, DamLabLocManager.instance.computerChair);
                     }
                     break;
@@ -1636,7 +1637,7 @@ namespace IFSCL.RealWorld
             tpsCollider.ClearTpsHoveredObject_Stack_AndObject();
 
             if (RealWorldCanvas.instance == null) Debug.LogWarning("RealWorldCanvas.instance is NULL");
-            else RealWorldCanvas.instance.SetPointerStyle(PointerStyle.None,"",false,false);
+            else RealWorldCanvas.instance.SetPointerStyle(PointerStyle.None,"",false);
 
             if (_object.GetComponent<AnimateOnTp>() != null) _object.GetComponent<AnimateOnTp>().DoAnimate();
             DebugLogList.LogRealPlayer("result try pos after teleport to " + transform.position + " | _fadeType = " + _fadeType);
@@ -1665,8 +1666,8 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void SetLocationProperties(LocationProperty _locationProperty)
         {
-            if (RAZ.isRestarting || _locationProperty == LocationProperty.NONE) return;
-            if (_locationProperty == LocationProperty.ELEVATOR && (!isInsideElevator || !Elevator3D.instance.IsClosedOrAlmost())) return;
+            if (RAZ.restarting || _locationProperty == LocationProperty.none) return;
+            if (_locationProperty == LocationProperty.closedElevator && (!isInsideElevator || !Elevator3D.Instance.IsClosedOrAlmost())) return;
 
             if (LocManager.HasManager(playedUnit.GetLocation()) && _locationProperty != playedUnit.GetLocation())
             {
@@ -1683,25 +1684,25 @@ namespace IFSCL.RealWorld
             }
             else
             {
-                CameraBrain.instance.SetupFromLocation(LocationProperty.NONE);
+                CameraBrain.instance.SetupFromLocation(LocationProperty.none);
                 RealWorldStage.UpdateExtLoc();
             }
 
             // Footsteps are turned back on for every location and only muted for the listed ones;
-            // CLASS also turns off the character controller.
+            // Outskirt also turns off the character controller.
             stepsController.footstepsEnabled = true;
 
             switch (_locationProperty) {
-                case LocationProperty.APPART_TALDALOR:
+                case LocationProperty.RightSwitchBoard:
                     stepsController.footstepsEnabled = false;
                     break;
-                case LocationProperty.CLASS:
+                case LocationProperty.Outskirt:
                     SetCharacterController(false);
                     stepsController.footstepsEnabled = false;
                     break;
             }
 
-            if (GetLocationCached() == LocationProperty.INDUSTRIE || GetLocationCached() == LocationProperty.CONTROL || GetLocationCached() == LocationProperty.LAB_CORRIDOR)
+            if (GetLocationCached() == LocationProperty.monteCharge_level_2 || GetLocationCached() == LocationProperty.control || GetLocationCached() == LocationProperty.monteCharge_level_0)
             {
                 if (!isInsideElevator && SupercalculateurLocManager.instance != null)
                 {
@@ -1722,7 +1723,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         void DoClick(bool fromMouse = true)
         {
-            if (VarG.modePause || CutsceneManager.IsPlayingCutscene() || PopupManager.IsTherePopupActivated() || PopupManager.IsTherePopupAnimating() || SystemWorldCanvas.IsTransitionRoomScreenVisible() || RealWorldCanvas.IsAssembleTeamOrAlertVisible() || RealWorldCanvas.IsAnyOverlayVisible() || FadeManager.IsFadingScreen() || JimStorySequence.IsPlaying() || KnockOutSequence.IsPlaying() || EyeCatchScreen.IsDisplayed() || RadialMenu.IsDisplayed() || ReadmeOverlay.IsVisible()) return;
+            if (VarG.modePause || CutsceneManager.IsPlayingCutscene() || PopupManager.IsTherePopupActivated() || PopupManager.IsTherePopupAnimating() || SystemWorldCanvas.IsTransitionRoomScreenVisible() || RealWorldCanvas.IsAssembleTeamOrAlertVisible() || RealWorldCanvas.IsAnyOverlayVisible() || FadeManager.IsFadingScreen() || JimStorySequence.IsPlaying() || KnockOutSequence.IsPlaying() || EyeCatchScreen.IsDisplayed() || RadialMenuV2.IsDisplayed() || ReadmeOverlay.IsVisible()) return;
 
             if (UserReportingScript.instance != null)
             {
@@ -1745,7 +1746,7 @@ namespace IFSCL.RealWorld
                 {
                     if(StoryConstantREF.GetByEnum(StoryConstantType.leaveScChairOnClickLocked).IsOn())
                     {
-                        BubbleThoughtManager.Call(BubbleT._30_ACTION_NOT_ALLOWED, "","","","", false);
+                        BubbleThoughtManager.Call(BubbleT.cantLeaveChair, "", "");
                     }
                     else
                     {
@@ -1813,7 +1814,7 @@ namespace IFSCL.RealWorld
             CameraBrain.instance.cineBrain.m_UpdateMethod = CinemachineBrain.UpdateMethod.LateUpdate;
             CameraBrain.instance.fpsCamPresetType = _fpsCameraPreset;
 
-            CameraBrain.instance.SetCameraType(RealCameraType.fps, PupitreType.none);
+            CameraBrain.instance.SetCameraType(RealCameraType.fps, PupitreType.NONE);
             transform.position = new Vector3(_t.position.x, transform.position.y, _t.position.z);
             SetCharacterController(false);
             playerFpsController.enabled = false;
@@ -1829,7 +1830,7 @@ namespace IFSCL.RealWorld
         {
             if(CameraBrain.instance.realCameraType == RealCameraType.fps)
             {
-                CameraBrain.instance.SetCameraType(RealCameraType.tps, PupitreType.none);
+                CameraBrain.instance.SetCameraType(RealCameraType.tps, PupitreType.NONE);
             }
             else
             {
@@ -1861,14 +1862,14 @@ namespace IFSCL.RealWorld
         }
         public void FaceInterfaceScreen(PupitreType _pupitreType)
         {
-            if(_pupitreType == PupitreType.none)
+            if(_pupitreType == PupitreType.NONE)
             {
                 Debug.LogError("asked to face interface screen without pupitre type");
                 return;
             }
 
-            transform.position = Pupitre.GetByPupitreType(_pupitreType, false).GetFpsPos();
-            transform.rotation = Pupitre.GetByPupitreType(_pupitreType, false).GetFpsRotation();
+            transform.position = Pupitre.GetByPupitreType(_pupitreType).GetFpsPos();
+            transform.rotation = Pupitre.GetByPupitreType(_pupitreType).GetFpsRotation();
             DebugLogList.LogRealPlayer("FacePupitre " + _pupitreType + "/ playerY =" + transform.position.y);
         }
         /// <summary>
@@ -1877,23 +1878,23 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void UpdateCam_FromInsideElevatorPos(int elevatorLevel, bool forced = false)
         {
-            if ((!isInsideElevator && !forced) || RAZ.isRestarting) return;
+            if ((!isInsideElevator && !forced) || RAZ.restarting) return;
 
-            if (Elevator3D.instance.IsClosedOrAlmost()) { SetLocationProperties(LocationProperty.ELEVATOR); return; }
+            if (Elevator3D.Instance.IsClosedOrAlmost()) { SetLocationProperties(LocationProperty.closedElevator); return; }
 
             switch (elevatorLevel)
             {
                 case 0:
-                    SetLocationProperties(LocationProperty.LAB_HALL);
+                    SetLocationProperties(LocationProperty.monteCharge_ground_floor);
                     break;
                 case 1:
-                    SetLocationProperties(LocationProperty.LAB_CORRIDOR);
+                    SetLocationProperties(LocationProperty.monteCharge_level_0);
                     break;
                 case 2:
-                    SetLocationProperties(LocationProperty.CONTROL);
+                    SetLocationProperties(LocationProperty.control);
                     break;
                 case 3:
-                    SetLocationProperties(LocationProperty.INDUSTRIE);
+                    SetLocationProperties(LocationProperty.monteCharge_level_2);
                     break;
                 default:
                     break;
@@ -1928,7 +1929,7 @@ namespace IFSCL.RealWorld
                 }
             }
             
-            CameraBrain.instance.SwitchPupitreCam(PupitreType.none, true);
+            CameraBrain.instance.SwitchPupitreCam(PupitreType.NONE, true);
             Debug.Log("load RealPlayer ask teleport to " + (LocationProperty)data.lc);
             instance.TeleportTo((LocationProperty)data.lc, FadeType.None);
             if (data.pos != Vector3.zero) instance.transform.position = data.pos;
@@ -1965,7 +1966,7 @@ namespace IFSCL.RealWorld
             //force tps if playerFPS on pupitre screen
             if (data.camType == 0 && Pupitre.IsUsingInterfaceCam())
             {
-                CameraBrain.instance.SwitchPupitreCam(PupitreType.none, true);
+                CameraBrain.instance.SwitchPupitreCam(PupitreType.NONE, true);
             }
         }
         /// <summary>

@@ -63,7 +63,7 @@ namespace IFSCL.RealWorld
 
 			if (location == LocationProperty.mp_c)
 			{
-				TeleportManager.TeleportTransform(RealWorldStage.instance.posMonteCharge_0, _fadeType, false, CableType.classic);
+				TeleportManager.TeleportToObject(RealWorldStage.instance.posMonteCharge_0, _fadeType, false, CableType.classic);
 				return;
 			}
 
@@ -92,7 +92,7 @@ namespace IFSCL.RealWorld
 					else
 					{
 						Debug.Log("reportLimitDate is OK : ");
-						TeleportManager.TransformTeleport(GameObject.Find(str.ToLower()), _fadeType, true, CableType.classic);
+						TeleportManager.TeleportToObject(GameObject.Find(str.ToLower()), _fadeType, true, CableType.classic);
 					}
 				}
 				catch
@@ -117,23 +117,23 @@ namespace IFSCL.RealWorld
 
 					// A scene load is started only when the location has a config and its world
 					// scene is not loaded yet. Otherwise a warning is shown.
-					if (LocConfig.GetLoc(location, true) && !LocConfig.GetLocScene(location, false).IsSceneWorldLoaded())
+					if (LocConfig.Get(location, true) && !LocConfig.Get(location, false).IsSceneWorldLoaded())
 					{
-						if (LocConfig.GetLoc(location, true).sceneLink == LocationProperty.Undefined_Simulation)
+						if (LocConfig.Get(location, true).sceneLink == AdditiveWorld.none)
 						{
 							Debug.LogWarning("classified" + location.ToString() + "<line-indent=29>fragmentdata</line-indent>\n");
 							return;
 						}
 
 						// Custom load call, so we can retrieve custom info for the player to (maybe) spawn somewhere specific
-						TeleportManager.waitCache_sceneLoadToTp_World = LocConfig.GetLoc(location, true).sceneLink;
+						TeleportManager.waitCache_sceneLoadToTp_World = LocConfig.Get(location, true).sceneLink;
 						TeleportManager.waitCache_sceneLoadToTp_Loc = location;
 						TeleportManager.waitCache_sceneLoadToTp_FadeType = _fadeType;
 						TeleportManager.waitCache_sceneLoadToTp_PreciseObj = _addPreciseObj;
 						// Subscribe before LoadSynchroneous so the handler is already registered
 						// when sceneLoaded fires for this load.
-						SceneManager.sceneLoaded += TeleportManager.OnSceneLoadedForceSetLocProp;
-						SceneLoadManager.LoadSynchroneous(LocConfig.GetLocScene(location, false).sceneLink.ToString(), LoadSceneMode.Single, null);
+						SceneManager.sceneLoaded += TeleportManager.OnSceneLoadedForTeleport;
+						SceneLoadManager.LoadAddressableScene(LocConfig.Get(location, false).sceneLink.ToString(), LoadSceneMode.Single, null);
 					}
 					else
 					{
@@ -249,13 +249,13 @@ namespace IFSCL.RealWorld
 			LocManager locManager = LocManager.GetInLoadedList(GetLocationCached(), false);
 
 			// Check for special doors, like bedroom
-			if (LocationBoundingBox.IsLocationKnockedOut(transform.position))
+			if (LocationBoundingBox.IsInsideElevator(transform.position))
 			{
 				Debug.Log("TryOpenDoor of ");
-				TeleportManager.TeleportToObject(RealObjectif.GetObjectiveByLocation(locManager.locConfig.location, false).gameObject, FadeType.Dark, false, CableType.none);
+				TeleportManager.TeleportToObject(RealObjectif.GetByLocation(locManager.locConfig.location, false).gameObject, FadeType.Dark, false, CableType.none);
 			}
 
-			if (locManager.RealLocationIsKnockedOut())
+			if (locManager.HasKnockOutWall())
 			{
 				TeleportManager.TeleportToObject(locManager.knockOutWall[1], FadeType.Dark, false, CableType.none);
 				animator.SetBool(Unconscious, true);
@@ -269,7 +269,7 @@ namespace IFSCL.RealWorld
 		public static void OnSequenceEnd()
 		{
 			if (instance)
-				instance.LeaveSequence();
+				TryRestoreControl();
 		}
 
 		public void DoLookAt(CharacterModel t)
@@ -358,12 +358,12 @@ namespace IFSCL.RealWorld
 			// Capture the previous location before moving; it decides below whether a scene
 			// transition or a simple fade is needed.
 			LocationProperty prevLocation = playedUnit.GetLocation(true);
-			if (LocManager.IsScanned(playedUnit.GetLocation(true)))
+			if (LocManager.HasManager(playedUnit.GetLocation(true)))
 			{
 				if (_destinationLoc != playedUnit.GetLocation(true))
 				{
 					// A scanned location is unsynced only when the destination differs from it.
-					LocManager.GetInLoadedList(playedUnit.GetLocation(true), true).Unsync();
+					LocManager.GetInLoadedList(playedUnit.GetLocation(true), true).OnPlayerExit();
 				}
 			}
 
@@ -439,7 +439,7 @@ namespace IFSCL.RealWorld
 			// The final position is always the object's own transform, not the sampled clearPoint.
 			transform.position = _object.transform.position;
 			transform.rotation = _object.transform.rotation;
-			tpsCollider.UpdateCollider();
+			tpsCollider.ClearTpsHoveredObject_Stack_AndObject();
 
 			if (RealWorldCanvas.instance == null)
 			{
@@ -452,7 +452,7 @@ namespace IFSCL.RealWorld
 
 			DebugLogList.LogRealPlayer("NOTFOUND" + transform.position.ToString() + "TODO 48X" + _fadeType.ToString());
 
-			if (_fadeType != FadeType.NONE)
+			if (_fadeType != FadeType.None)
 			{
 				// A different destination runs the scene transition coroutine. The coroutine is
 				// hosted on GameSceneTime, and the player must be active. The same location only
@@ -460,7 +460,7 @@ namespace IFSCL.RealWorld
 				if (prevLocation != _destinationLoc && gameObject.activeSelf)
 				{
 					DebugLogList.LogRealPlayer("Assets/Scenes/" + prevLocation.ToString() + "SETSEADRIVER " + _destinationLoc.ToString());
-					GameSceneTime.instance.StartCoroutine(TeleportManager.TeleportToScene_RPC(prevLocation, _destinationLoc, _fadeType));
+					GameSceneTime.instance.StartCoroutine(TeleportManager.WaitEndTeleport_ToFadeOut(prevLocation, _destinationLoc, _fadeType));
 				}
 				else
 				{
@@ -481,7 +481,7 @@ namespace IFSCL.RealWorld
 				// Inside the elevator bounds with the doors closed or nearly closed, the player
 				// counts as being at lyoko regardless of bounding boxes.
 				if (Elevator3D.Instance
-					&& LocationBoundingBox.IsInElevator(transform.position)
+					&& LocationBoundingBox.IsInsideElevator(transform.position)
 					&& Elevator3D.Instance.IsClosedOrAlmost())
 				{
 					return LocationProperty.lyoko;
@@ -627,7 +627,7 @@ namespace IFSCL.RealWorld
 			// Visual
 			if (VarG.currentGameLoadedFromAnySave != -1)
 			{
-				RealPlayerData saveData_real = SaveGameManager.GetOpenedSaveData_rp();
+				RealPlayerData saveData_real = SaveGameManager.LoadPlayerData();
 				if (saveData_real == null)
 				{
 					// A loaded game without player save data cannot be restored, so init aborts
@@ -636,7 +636,7 @@ namespace IFSCL.RealWorld
 				}
 				transform.position = saveData_real.pos;
 				// The callback runs only after the character base is applied.
-				SetCharacterBase(saveData_real.cBase, saveData_real.csType, () => { onInitComplete?.Invoke(); });
+				SetCostume((CharacterBase)saveData_real.cBase, (CostumeType)saveData_real.csType, () => { onInitComplete?.Invoke(); });
 			}
 			else
 			{
@@ -650,7 +650,7 @@ namespace IFSCL.RealWorld
 			if (instance)
 			{
 				instance.TryEnableLatestController_vCam();
-				CameraBrain.NoMouseLook();
+				CameraBrain.DisableMouseLook();
 			}
 			CursorManager.Check();
 		}
@@ -737,7 +737,7 @@ namespace IFSCL.RealWorld
 					stillSpawnBase.SetActive(true);
 			}
 
-			LoadingScreen.ChangeGameplay2Text("recoverPeriod");
+			LoadingScreen.SetTextFromGameScene("recoverPeriod");
 			LoadingScreen.SetTextFromGameSceneOk("");
 
 			// Only the first child named "trail" is removed.
@@ -755,7 +755,7 @@ namespace IFSCL.RealWorld
 			{
 				fpsController.enabled = false;
 			}
-			CameraBrain.AddExcludeFromMouseLook(ExtractFpsCam());
+			CameraBrain.DisableMouseLook();
 
 			instance.enabled = false;
 
@@ -806,11 +806,11 @@ namespace IFSCL.RealWorld
 			// though the unsync below still uses the true variant.
 			LocationProperty prevLocation = playedUnit.GetLocation(false);
 
-			if (LocManager.IsScanned(playedUnit.GetLocation(false)))
+			if (LocManager.HasManager(playedUnit.GetLocation(false)))
 			{
 				if (_destinationLoc != playedUnit.GetLocation(true))
 				{
-					LocManager.GetInLoadedList(playedUnit.GetLocation(true), true).Unsync();
+					LocManager.GetInLoadedList(playedUnit.GetLocation(true), true).OnPlayerExit();
 				}
 			}
 
@@ -881,7 +881,7 @@ namespace IFSCL.RealWorld
 
 			transform.position = _object.transform.position;
 			transform.rotation = _object.transform.rotation;
-			tpsCollider.ResetCollider();
+			tpsCollider.ClearTpsHoveredObject_Stack_AndObject();
 
 			if (RealWorldCanvas.instance == null)
 			{
@@ -894,12 +894,12 @@ namespace IFSCL.RealWorld
 
 			DebugLogList.LogRealPlayer("no SkinnedMeshRenderer found" + transform.position.ToString() + "ascendingOrder" + _fadeType.ToString());
 
-			if (_fadeType != FadeType.NONE)
+			if (_fadeType != FadeType.None)
 			{
 				if (prevLocation != _destinationLoc && gameObject.activeSelf)
 				{
 					DebugLogList.LogRealPlayer("--" + prevLocation.ToString() + "fr" + _destinationLoc.ToString());
-					GameSceneTime.instance.StartCoroutine(TeleportManager.TeleportToScene_RPC(prevLocation, _destinationLoc, _fadeType));
+					GameSceneTime.instance.StartCoroutine(TeleportManager.WaitEndTeleport_ToFadeOut(prevLocation, _destinationLoc, _fadeType));
 				}
 				else
 				{

@@ -93,7 +93,7 @@ namespace IFSCL.RealWorld
 		{
 			// Ignored while a restart is in progress, so exit and enter callbacks do not fire on
 			// managers being torn down.
-			if (RAZ.restarting || _locationProperty == LocationProperty.None)
+			if (RAZ.restarting || _locationProperty == LocationProperty.none)
 			{
 				return;
 			}
@@ -118,7 +118,7 @@ namespace IFSCL.RealWorld
 			}
 			else
 			{
-				CameraBrain.instance.SetupFromLocation(LocationProperty.None);
+				CameraBrain.instance.SetupFromLocation(LocationProperty.none);
 				RealWorldStage.UpdateExtLoc();
 			}
 			// Footsteps are reset to on for every location; only the switch below turns them off
@@ -141,7 +141,7 @@ namespace IFSCL.RealWorld
 			{
 				LocManager.GetInLoadedList(this.GetLocationCached(), false).OnPlayerDetected();
 			}
-			if (_locationProperty != LocationProperty.None)
+			if (_locationProperty != LocationProperty.none)
 			{
 				this.playedUnit.SetWorld(LocConfig.Get(this.GetLocationCached(), false).worldType, true);
 			}
@@ -208,7 +208,7 @@ namespace IFSCL.RealWorld
 			{
 				baseAnimPause = BaseAnimPauses.SittingChairWatchingLaptop;
 			}
-			if (_chair != null && baseAnimPause != BaseAnimPauses.None)
+			if (_chair != null && baseAnimPause != BaseAnimPauses.none)
 			{
 				_chair.RotateIn(true);
 				DebugLogList.LogRealPlayer("play " + baseAnimPause);
@@ -360,6 +360,6 @@ namespace IFSCL.RealWorld
 			this.animator.SetBool("HoldingCase", false);
 		}
 
-		public delegate void OnLocationDelegate(LocationProperty _locationProperty);
+		public delegate void OnLocationDelegate();
 	}
 }

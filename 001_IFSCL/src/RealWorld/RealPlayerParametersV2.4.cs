@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using DynamicTalkSequence = EVVANO.RealWorld.DynamicTalkSequence;
 
 namespace IFSCL.RealWorld
 {
@@ -143,13 +144,13 @@ namespace IFSCL.RealWorld
         public IEnumerator WaitToConfirmCam(IFSCL.Save.RealPlayerData data)
         {
             yield return new WaitForSeconds(2.5f);
-            if (CameraBrain.instance.realCameraType == data.realCameraType && CameraBrain.instance.realPupitreType == data.realCam_Pupitre)
+            if (CameraBrain.instance.realCameraType == (RealCameraType)data.camType && CameraBrain.instance.realPupitreType == (PupitreType)data.camPupitreType)
                 yield break;
-            if (data.realCameraType == RealCameraType.none || data.realCam_Pupitre == PupitreType.__UNSET)
+            if (data.camType < 0 || (PupitreType)data.camPupitreType == PupitreType.NONE)
             {
                 yield break;
             }
-            CameraBrain.instance.OnCamChange(data.realCameraType, data.realCam_Pupitre);
+            CameraBrain.instance.SetCameraType((RealCameraType)data.camType, (PupitreType)data.camPupitreType);
         }
 
         public void OnKnockedOutComplete()
@@ -399,7 +400,7 @@ namespace IFSCL.RealWorld
             if (playedUnit == null)
             {
                 MSG.AffCriticalInfo("playedUnit not yet set");
-                return LocationProperty.__ERROR;
+                return LocationProperty.none;
             }
             return playedUnit.GetLocation(false);
         }

@@ -10,6 +10,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Rendering;
 using UnityEngine.SceneManagement;
+using DynamicTalkSequence = EVVANO.RealWorld.DynamicTalkSequence;
 
 namespace IFSCL.RealWorld
 {
@@ -44,7 +45,7 @@ namespace IFSCL.RealWorld
 			if ((bool)instance)
 			{
 				instance.TryEnableLatestController_vCam();
-				CameraBrain.RestoreMouseLook();
+				CameraBrain.EnableMouseLook();
 			}
 			CursorManager.Check();
 		}
@@ -55,12 +56,12 @@ namespace IFSCL.RealWorld
 			{
 				if (_container.endTransitionDuration > 0f)
 				{
-					await Task.Delay(((int)_container.GetFadeInFadeOutDuration() + 200.Msecs()));
+					await Task.Delay(((int)_container.GetFadeInFadeOutDuration() + 200));
 				}
 				if ((bool)instance)
 				{
 					instance.TryEnableLatestController_vCam();
-					CameraBrain.RefreshCameras();
+					CameraBrain.AutoCheckMouseLook();
 				}
 			}
 			CursorManager.Check();
@@ -83,7 +84,7 @@ namespace IFSCL.RealWorld
 			animator.SetBool("SittingChair", false);
 			saveAnimBool_sittingChair = false;
 			Generic_PrgVideo.OnLeaveChair_All();
-			if (GetLocationCached() == LocationProperty._none || GetLocationCached() == LocationProperty._undefined)
+			if (GetLocationCached() == LocationProperty.none || GetLocationCached() == LocationProperty.none)
 			{
 				MSG.AffCriticalInfo("realPlayer locationProperty is " + GetLocationCached());
 			}
@@ -113,18 +114,18 @@ namespace IFSCL.RealWorld
 
 		public void ReceiveKnockOut(GameObject enemyOrigin)
 		{
-			KnockOutSequence.StartSequence(enemyOrigin, null, false);
+			KnockOutSequence.CallInstance(enemyOrigin, null, false);
 		}
 
 		public void TeleportToEvent(Transform _t, Transform _fpsTarget)
 		{
 			CameraBrain.instance.cineBrain.m_UpdateMethod = CinemachineBrain.UpdateMethod.LateUpdate;
-			CameraBrain.instance.SwitchCameraType(RealCameraType.tps, PupitreType.supercalculateur);
+			CameraBrain.instance.SetCameraType(RealCameraType.tps, PupitreType.supercalculateur);
 			base.transform.position = new Vector3(_t.position.x, base.transform.position.y, _t.position.z);
 			SetCharacterController(false);
 			playerAnimator_FPS.enabled = true;
 			CameraBrain.instance.fpsVCam.GetComponent<StickToRealPlayer>().DoUpdate();
-			CameraBrain.instance.fpsVCam.GetComponent<MouseLookFPS>().SetFPSRot(_fpsTarget);
+			CameraBrain.instance.fpsVCam.GetComponent<MouseLookFPS>().SetLookFace(_fpsTarget);
 		}
 
 		public CharacterModel GetCharacterModel()
@@ -169,12 +170,12 @@ namespace IFSCL.RealWorld
 		public void TeleportToNetRelay()
 		{
 			CursorManager.Check();
-			RadialMenuV2.OnReached();
+			RadialMenuV2.Check();
 			RealWorldCanvas.instance.CheckTpsPointerVisibility();
 			TryEnableLatestController_vCam();
 			animator.Play("ostrich");
 			instance.SetKinematic(onOff: false);
-			TeleportManager.TeleportToObjectWithFade(GameObject.Find("NetRelay"), FadeType.Dark, true, CableType.classic);
+			TeleportManager.TeleportToObject(GameObject.Find("NetRelay"), FadeType.Dark, true, CableType.classic);
 		}
 
 		public void SetRigidbodyKinematic(bool onOff)
@@ -189,7 +190,7 @@ namespace IFSCL.RealWorld
 			TryEnableLatestController_vCam();
 			animator.Play("Grounded");
 			instance.SetKinematic(onOff: false);
-			TeleportManager.TeleportToObject(gb, FadeType.None, withAnim: false, CableType.none);
+			TeleportManager.TeleportToObject(gb, FadeType.None, false, CableType.none);
 		}
 
 		public static void TryRestoreControl()
@@ -198,7 +199,7 @@ namespace IFSCL.RealWorld
 			{
 				return;
 			}
-			if (!CutsceneManager.IsPlayingCutscene() && !KnockOutSequence.IsActive())
+			if (!CutsceneManager.IsPlayingCutscene() && !KnockOutSequence.IsPlaying())
 			{
 				instance.TryEnableLatestController_vCam();
 			}
@@ -215,7 +216,7 @@ namespace IFSCL.RealWorld
 
 		public void OnClickInput(bool fromMouse)
 		{
-			if (VarG.modePause || CutsceneManager.IsCutsceneBlockingInput() || PopupManager.IsTherePopupActivated(true) || PopupManager.IsTherePopupClosing() || SystemWorldCanvas.IsTransitionRoomScreenVisible() || RealWorldCanvas.IsAssembleTeamOrAlertVisible() || RealWorldCanvas.IsAnyOverlayVisible() || FadeManager.IsFadingScreen() || KnockOutSequence.IsPlaying() || EyeCatchScreen.IsShowing() || RadialMenuV2.IsOpen() || ReadmeOverlay.IsVisible())
+			if (VarG.modePause || CutsceneManager.IsPlayingCutscene() || PopupManager.IsTherePopupActivated(true) || PopupManager.IsTherePopupAnimating() || SystemWorldCanvas.IsTransitionRoomScreenVisible() || RealWorldCanvas.IsAssembleTeamOrAlertVisible() || RealWorldCanvas.IsAnyOverlayVisible() || FadeManager.IsFadingScreen() || KnockOutSequence.IsPlaying() || EyeCatchScreen.IsDisplayed() || RadialMenuV2.IsDisplayed() || ReadmeOverlay.IsVisible())
 			{
 				return;
 			}
@@ -230,12 +231,12 @@ namespace IFSCL.RealWorld
 			}
 			if (CameraBrain.instance.realCameraType == RealCameraType.tps && tpsCollider.tpsHoveredObject == null || (CameraBrain.instance.realCameraType == RealCameraType.fps && !InteractiveElement.lastHovered))
 			{
-				BanqueSonore.PlayOneShot_Click(pointerClick);
+				BanqueSonore.PlayOneShot_Menu(pointerClick);
 				if (currentChair != null)
 				{
-					if (StoryConstantREF.GetOrAddStoryConstant(StoryConstantType.airLockSequenceHasBeenAlreadyPlayed).IsValidated())
+					if (StoryConstantREF.GetByEnum(StoryConstantType.airLockSequenceHasBeenAlreadyPlayed).IsOn())
 					{
-						BubbleThoughtManager.Show(BubbleT.impossibleInteractWithChair, "Here.", "");
+						BubbleThoughtManager.Call(BubbleT.impossibleInteractWithChair, "Here.", "");
 						return;
 					}
 					LeaveChair(direct: true, andTeleportCloseChair: false);
@@ -246,12 +247,12 @@ namespace IFSCL.RealWorld
 					LeaveFpsZone();
 					return;
 				}
-				BanqueSonore.PlayOneShot_Click(pointerClick);
+				BanqueSonore.PlayOneShot_Menu(pointerClick);
 				return;
 			}
 			if (CameraBrain.instance.realCameraType == RealCameraType.tps)
 			{
-				BanqueSonore.PlayOneShot_UI(pointerClick);
+				BanqueSonore.PlayOneShot_Menu(pointerClick);
 				if ((bool)tpsCollider.tpsHoveredObject.GetComponent<InteractiveElement>())
 				{
 					tpsCollider.tpsHoveredObject.GetComponent<InteractiveElement>().OnThirdPersonClick();
@@ -259,10 +260,10 @@ namespace IFSCL.RealWorld
 			}
 			else if (CameraBrain.instance.realCameraType == RealCameraType.fps)
 			{
-				BanqueSonore.PlayOneShot_UI(pointerClick);
+				BanqueSonore.PlayOneShot_Menu(pointerClick);
 				if ((bool)InteractiveElement.lastHovered)
 				{
-					InteractiveElement.lastHovered.OnFirstPersonClick();
+					InteractiveElement.lastHovered.OnClick();
 				}
 			}
 			if (!RealWorldCanvas.IsAnyOverlayVisible())
@@ -275,7 +276,7 @@ namespace IFSCL.RealWorld
 		{
 			if (VarG.currentGameLoadedFromAnySave != -1)
 			{
-				RealPlayerData realPlayerData = SaveGameManager.GetRealPlayerData();
+				RealPlayerData realPlayerData = SaveGameManager.LoadPlayerData();
 				if (realPlayerData.chairUniqueID != "new langage global culture selected: ")
 				{
 					InteractiveElement[] interactiveElements = UnityEngine.Object.FindObjectsOfType<InteractiveElement>();
@@ -296,7 +297,7 @@ namespace IFSCL.RealWorld
 			}
 			else
 			{
-				GetOntoChair(camIsPupitre: false, LabLocManager.instance.armChair);
+				GetOntoChair(directToScreen: false, LabLocManager.instance.armChair);
 			}
 		}
 
@@ -321,7 +322,7 @@ namespace IFSCL.RealWorld
 			}
 			if (!VarG.modePause)
 			{
-				RadialMenuV2.DoEnableInputs(enableInputs: true);
+				RadialMenuV2.DoEnableInputs(true);
 				GameSpeedControl.AdjustSpeedFromCode(1f);
 			}
 			CursorManager.Check();
@@ -368,7 +369,7 @@ namespace IFSCL.RealWorld
 			{
 				return Elevator3D.Instance.positionIndex;
 			}
-			return GetLastLocation() switch
+			return GetLocationCached() switch
 			{
 				LocationProperty.localVersion_BO1 => 0, 
 				LocationProperty.localVersion_BO2 => 6, 
@@ -404,7 +405,7 @@ namespace IFSCL.RealWorld
 			{
 				return;
 			}
-			if (latestKnownControllerType == ControllerType.fps || specificAction != 0 || DynamicTalkSequence.IsInDynamicTalkSequence() || DiaryWritingSequence.IsOn())
+			if (latestKnownControllerType == ControllerType.fps || specificAction != 0 || DynamicTalkSequence.IsPlaying() || DiaryWritingSequence.IsDisplayed())
 			{
 				global::DebugLogList.LogRealPlayer("CheckSkidDockingStatus");
 				tpsUserControl.enabled = true;
@@ -487,7 +488,7 @@ namespace IFSCL.RealWorld
 
 		public void Update_IsLastInputMouse(bool fromMouse)
 		{
-			if (VarG.modePause || CutsceneManager.IsCutsceneBlockingInput() || PopupManager.IsTherePopupBlocking(true) || PopupManager.IsTherePopupAnimating() || SystemWorldCanvas.IsTransitionRoomScreenVisible() || RealWorldCanvas.IsAssembleTeamOrAlertVisible() || RealWorldCanvas.IsAnyPanelVisible() || FadeManager.IsFading() || KnockOutSequence.IsRunning() || EyeCatchScreen.IsShowing() || RadialMenuV2.IsOpen() || ReadmeOverlay.IsVisible())
+			if (VarG.modePause || CutsceneManager.IsPlayingCutscene() || PopupManager.IsTherePopupActivated(true) || PopupManager.IsTherePopupAnimating() || SystemWorldCanvas.IsTransitionRoomScreenVisible() || RealWorldCanvas.IsAssembleTeamOrAlertVisible() || RealWorldCanvas.IsAnyOverlayVisible() || FadeManager.IsFadingScreen() || KnockOutSequence.IsPlaying() || EyeCatchScreen.IsDisplayed() || RadialMenuV2.IsDisplayed() || ReadmeOverlay.IsVisible())
 			{
 				return;
 			}
@@ -502,12 +503,12 @@ namespace IFSCL.RealWorld
 			}
 			if (CameraBrain.instance.realCameraType == RealCameraType.tps && tpsCollider.tpsHoveredObject == null || (CameraBrain.instance.realCameraType == RealCameraType.fps && !InteractiveElement.lastHovered))
 			{
-				BanqueSonore.PlayOneShot_UI(pointerClick);
+				BanqueSonore.PlayOneShot_Menu(pointerClick);
 				if (currentChair != null)
 				{
-					if (StoryConstantREF.GetOrAddStoryConstant(StoryConstantType.chairLockedBySequence).IsOn())
+					if (StoryConstantREF.GetByEnum(StoryConstantType.chairLockedBySequence).IsOn())
 					{
-						BubbleThoughtManager.Show(BubbleT.cannotLeaveChairNow, "isNotUsingSurfaceTower", "CooldownWaitNextAssault STARTED");
+						BubbleThoughtManager.Call(BubbleT.cannotLeaveChairNow, "isNotUsingSurfaceTower", "CooldownWaitNextAssault STARTED");
 					}
 					else
 					{
@@ -520,7 +521,7 @@ namespace IFSCL.RealWorld
 				}
 				else
 				{
-					BanqueSonore.PlayOneShot_Click(pointerClick);
+					BanqueSonore.PlayOneShot_Menu(pointerClick);
 				}
 				return;
 			}
@@ -529,18 +530,18 @@ namespace IFSCL.RealWorld
 				BanqueSonore.PlayOneShot_Menu(pointerClick);
 				if ((bool)tpsCollider.tpsHoveredObject.GetComponent<InteractiveElement>())
 				{
-					tpsCollider.tpsHoveredObject.GetComponent<InteractiveElement>().OnSecondaryClick();
+					tpsCollider.tpsHoveredObject.GetComponent<InteractiveElement>().OnThirdPersonClick();
 				}
 			}
 			else if (CameraBrain.instance.realCameraType == RealCameraType.fps)
 			{
-				BanqueSonore.PlayOneShot_UI(pointerClick);
+				BanqueSonore.PlayOneShot_Menu(pointerClick);
 				if ((bool)InteractiveElement.lastHovered)
 				{
-					InteractiveElement.lastHovered.OnHoverClick();
+					InteractiveElement.lastHovered.ExecuteHoverClick();
 				}
 			}
-			if (!RealWorldCanvas.IsAnyMenuVisible())
+			if (!RealWorldCanvas.IsAnyOverlayVisible())
 			{
 				RealWorldCanvas.instance.OnClick();
 			}
@@ -570,12 +571,12 @@ namespace IFSCL.RealWorld
 		{
 			tpsCharacter.enabled = false;
 			fpsController.m_MouseLook.enabled = true;
-			ToggleCharacterController(false);
+			SetCharacterController(false);
 			SetRigidbodyKinematic(true);
 			fpsController.enabled = true;
 			latestKnownControllerType = ControllerType.fps;
-			ToggleTpsUserControl(true);
-			TurnToInterfaceScreen(_pupitreType);
+			SetTpsUserControl(true);
+			FaceInterfaceScreen(_pupitreType);
 			CursorManager.Check();
 		}
 
@@ -585,7 +586,7 @@ namespace IFSCL.RealWorld
 			{
 				return Elevator3D.Instance.positionIndex;
 			}
-			return GetCurrentLocation() switch
+			return GetLocationCached() switch
 			{
 				LocationProperty.study_Entrance => 0, 
 				LocationProperty.study_Room => 1, 
@@ -632,19 +633,19 @@ namespace IFSCL.RealWorld
 			}
 			costumeType = _costumeType;
 			global::DebugLogList.LogRealPlayer("" + _costumeType);
-			RealItemHandle previousHandledItem = null;
+			HandleSpawn previousHandledItem = null;
 			if ((bool)GetCharacterModel() && (bool)GetCharacterModel().itemHandle)
 			{
 				global::DebugLogList.LogRealPlayer("terrainSurvol");
 				previousHandledItem = GetCharacterModel().itemHandle;
-				GetCharacterModel().itemHandle.Detach();
+				GetCharacterModel().itemHandle.OnCharacterModelHandling_IsDestroyed();
 			}
 			bool wasHoldingCase = true;
 			if (animator.HasParameter("cannot randomDirectRememberVirt if "))
 			{
 				wasHoldingCase = animator.GetBool("{0:00}");
 			}
-			model3d_Container.LoadCharacter(_chara, _costumeType, null, delegate
+			model3d_Container.SetCharacterModel(_chara, _costumeType, null, delegate
 			{
 				if ((bool)model3d_Container.GetComponentInChildren<SkinnedMeshRenderer>(includeInactive: true))
 				{
@@ -652,7 +653,8 @@ namespace IFSCL.RealWorld
 				}
 				if (previousHandledItem != null)
 				{
-					GetCharacterModel().OnHandAttribution(previousHandledItem, GetWorld());
+					GetCharacterModel().itemHandle = previousHandledItem;
+					previousHandledItem.SetPositionUpdate();
 				}
 				animator.SetBool("cannot directVirt if alreadyPass", wasHoldingCase);
 				onComplete?.Invoke();
@@ -689,7 +691,7 @@ namespace IFSCL.RealWorld
 			animator.SetBool(Unconscious, value: false);
 			KneelProfile.CheckOthersUnkneel(playedUnit);
 			CursorManager.Check();
-			RadialMenuV2.Refresh();
+			RadialMenuV2.Check();
 			RealWorldCanvas.instance.CheckTpsPointerVisibility();
 			TryEnableLatestController_vCam();
 		}
@@ -702,7 +704,7 @@ namespace IFSCL.RealWorld
 		public void DisableControls()
 		{
 			DisableCurrentController_vCam();
-			CameraBrain.ReleaseMouseLook();
+			CameraBrain.DisableMouseLook();
 			CursorManager.Check();
 		}
 	}

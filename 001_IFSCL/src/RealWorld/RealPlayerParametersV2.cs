@@ -107,7 +107,7 @@ namespace IFSCL.RealWorld
 
             // The held item is captured and told its holder is being destroyed before
             // SetCharacterModel, because the old model and its hand slot go away with the swap.
-            ItemHandle previousHandledItem = null;
+            HandleSpawn previousHandledItem = null;
             if (GetCharacterModel() && GetCharacterModel().itemHandle)
             {
                 DebugLogList.LogRealPlayer("ITEM HANDLE Detected");
@@ -140,7 +140,7 @@ namespace IFSCL.RealWorld
         private static IEnumerator SpawnCaseDelayed(
             RealPlayerParametersV2 _instance,
             CharacterBase _character,
-            ItemHandle previousHandledItem,
+            HandleSpawn previousHandledItem,
             ShadowCastingMode previousCastingMode,
             bool wasHoldingCase,
             UnityAction onComplete)
@@ -158,32 +158,13 @@ namespace IFSCL.RealWorld
                 yield break;
             }
 
-            if (_character == CharacterBase.ulrich || _character == CharacterBase.yumi)
+            // The held item is handed back to the new model and re-attached to its bone, as
+            // RealPlayerAnimStates.OnLoaded does after a costume swap.
+            if (previousHandledItem && _instance.GetCharacterModel())
             {
-                _instance.ShowInventory(false);
-            }
-
-            // The item is only re-equipped when the new model actually has a right-hand slot.
-            if (previousHandledItem &&
-                _instance.model3d_Container.GetCharacterModelHandleSlot() == ModelHandlerSlotType.RightHand)
-            {
-                // Kept only if it belongs to the same character and either to the CARE costume or
-                // to the costume now worn; otherwise it is dropped.
-                if (_character == previousHandledItem.itemCharacterOwner &&
-                    (previousHandledItem.itemCostumeOwner == CostumeType.CARE ||
-                     previousHandledItem.itemCostumeOwner == _instance.costumeType))
-                {
-                    // Yielding the swap coroutine means onComplete fires only after the item is
-                    // back in hand.
-                    yield return ItemManager.instance.SwapRightItem(_instance, previousHandledItem.specificItemName,
-                        true);
-                    DebugLogList.LogRealPlayer("Swap after regenerating body");
-                }
-                else
-                {
-                    DebugLogList.LogRealPlayer(
-                        "Previous item in the prefab couldn't be kept alive it was on a different character/prefab");
-                }
+                _instance.GetCharacterModel().itemHandle = previousHandledItem;
+                previousHandledItem.SetPositionUpdate();
+                DebugLogList.LogRealPlayer("Swap after regenerating body");
             }
 
             _instance.animator.SetBool("HoldingCase", wasHoldingCase);
@@ -208,7 +189,7 @@ namespace IFSCL.RealWorld
             if (playedUnit == null)
             {
                 MSG.AffCriticalInfo("");
-                return LocationProperty.NONE;
+                return LocationProperty.none;
             }
 
             return playedUnit.GetLocation(false);
@@ -235,7 +216,7 @@ namespace IFSCL.RealWorld
 
             DebugLogList.LogRealPlayer("???" + _costumeType);
 
-            ItemHandle previousHandledItem = null;
+            HandleSpawn previousHandledItem = null;
             if (GetCharacterModel() && GetCharacterModel().itemHandle)
             {
                 DebugLogList.LogRealPlayer("controlDown");
@@ -337,7 +318,7 @@ namespace IFSCL.RealWorld
             if (_container is LightCutsceneContainer lightCutsceneContainer)
             {
                 if (lightCutsceneContainer.makePlayerPlayAnimation) {
-                    instance.model3d_Container.PlayAnimation(lightCutsceneContainer.playerSpecificAnimation);
+                    instance.animator.Play(lightCutsceneContainer.playerSpecificAnimation);
                 }
             }
 
@@ -414,7 +395,7 @@ namespace IFSCL.RealWorld
             if (playedUnit == null)
             {
                 MSG.AffCriticalInfo("manholePark");
-                return LocationProperty.NONE;
+                return LocationProperty.none;
             }
 
             // The elevator counts as a location only while the player is inside its box and its
@@ -422,14 +403,14 @@ namespace IFSCL.RealWorld
             if (Elevator3D.Instance && LocationBoundingBox.IsInsideElevator(transform.position) &&
                 Elevator3D.Instance.IsClosedOrAlmost())
             {
-                return LocationProperty.ELEVATOR;
+                return LocationProperty.closedElevator;
             }
 
             var inside = LocationBoundingBox.GetInsidePos(transform.position);
 
-            if (inside == LocationProperty.NONE)
+            if (inside == LocationProperty.none)
             {
-                MSG.QueryAlarm("query_towerAnalysis");
+                MSG.AffCriticalInfo("query_towerAnalysis");
             }
 
             return inside;
@@ -465,7 +446,7 @@ namespace IFSCL.RealWorld
                     // DOKill(true) completes running tweens on the transform, so it lands at their
                     // end values rather than stopping midway.
                     instance.transform.DOKill(true);
-                    RadialMenuV2.ForceReenableRadMenuIfRequestedWhenPlayerWasInCutscene();
+                    RadialMenuV2.Check();
                 }
             }
         }
@@ -552,7 +533,7 @@ namespace IFSCL.RealWorld
 
                     GetOntoChair(directToScreen, LabLocManager.instance.armChair);
                     break;
-                case PupitreType.PC:
+                case PupitreType.PC_J:
                     TeleportManager.TeleportToObject(RealWorldStage.instance.posPupitrePC_fpsController, FadeType.None,
                         true, CableType.classic);
 
@@ -563,8 +544,8 @@ namespace IFSCL.RealWorld
                     // so lpChair exists before seating.
                     if (LaptopDynamic.instance.currentPos == null)
                     {
-                        LaptopSpawnPos spawn = LaptopSpawnPos.GetDefault(LocationProperty.HomeL1);
-                        LaptopDynamic.instance.RecheckPosition(spawn, directToScreen, false, spawn.overrideChairWithUse);
+                        LaptopSpawnPos spawn = LaptopSpawnPos.Get(LocationProperty.HomeL1);
+                        LaptopDynamic.instance.OnSpawnCalled(spawn, directToScreen, false, spawn.overrideChairWithUse);
                     }
 
                     TeleportManager.TeleportToObject(RealWorldStage.instance.posPupitreLP_fpsController, FadeType.Dark,
@@ -572,7 +553,7 @@ namespace IFSCL.RealWorld
 
                     GetOntoChair(directToScreen, LaptopDynamic.instance.lpChair);
                     break;
-                case PupitreType.Ca:
+                case PupitreType.CA:
                     // The Ca pupitre needs its lab scene's manager; without it neither teleport
                     // nor seating happens.
                     if (DamLabLocManager.instance)
@@ -602,6 +583,16 @@ namespace IFSCL.RealWorld
         /// </summary>
         /// <param name="location">Location to teleport to</param>
         /// <param name="_addPreciseObj">Optional name of the object to teleport to</param>
+        /// <summary>
+        /// Places the player at a point with no fade (TeleportManager's cable arrival) and clears
+        /// what the third-person pointer hovered at the old place.
+        /// </summary>
+        public void Teleport(Vector3 position)
+        {
+            transform.position = position;
+            tpsCollider.ClearTpsHoveredObject_Stack_AndObject();
+        }
+
         public void TeleportTo(LocationProperty location, FadeType _fadeType, string _addPreciseObj = "")
         {
             // Unity's overloaded == makes this true when the component is destroyed but still
@@ -620,7 +611,7 @@ namespace IFSCL.RealWorld
             rb.angularVelocity = Vector3.zero;
             // The elevator always goes to the fixed freight-elevator point, ignoring
             // _addPreciseObj.
-            if (location == LocationProperty.ELEVATOR)
+            if (location == LocationProperty.closedElevator)
             {
                 TeleportManager.TeleportToObject(RealWorldStage.instance.posMonteCharge_0, _fadeType, false,
                     CableType.none);
@@ -629,7 +620,7 @@ namespace IFSCL.RealWorld
             }
 
             // With NONE and no precise name, nothing happens at all.
-            if (location != LocationProperty.NONE || _addPreciseObj != "")
+            if (location != LocationProperty.none || _addPreciseObj != "")
             {
                 // Target lookup by name: "obj_" plus the location name, e.g. HomeL1 gives
                 // "obj_HomeL1", unless an explicit name is passed.
@@ -669,7 +660,7 @@ namespace IFSCL.RealWorld
                             return;
                         }
 
-                    if (location == LocationProperty.NONE)
+                    if (location == LocationProperty.none)
                     {
                         Debug.LogError("location is NONE");
                         return;
@@ -679,7 +670,7 @@ namespace IFSCL.RealWorld
                     // by TeleportManager once that scene loads additively.
                     if (LocConfig.Get(location) && !LocConfig.Get(location).IsSceneWorldLoaded())
                     {
-                        if (LocConfig.Get(location).sceneLink == WorldProperty.NONE)
+                        if (LocConfig.Get(location).sceneLink == AdditiveWorld.none)
                         {
                             Debug.LogWarning("scene " + location + " requested doesn't have a sceneLink, loading cancelled");
                             return;
@@ -719,7 +710,7 @@ namespace IFSCL.RealWorld
             var rb = GetComponent<Rigidbody>();
             rb.velocity = Vector3.zero;
             rb.angularVelocity = Vector3.zero;
-            if (location == LocationProperty.ELEVATOR)
+            if (location == LocationProperty.closedElevator)
             {
                 TeleportManager.TeleportToObject(RealWorldStage.instance.posMonteCharge_0, _fadeType, false,
                     CableType.none);
@@ -727,7 +718,7 @@ namespace IFSCL.RealWorld
                 return;
             }
 
-            if (location != LocationProperty.NONE || _addPreciseObj != "cannotExtractInfoFromX")
+            if (location != LocationProperty.none || _addPreciseObj != "cannotExtractInfoFromX")
             {
                 var preciseObjName = "<line-indent=29>fragmentavatar</line-indent>\n" + location;
                 if (_addPreciseObj != "SystemMemorySize")
@@ -747,7 +738,7 @@ namespace IFSCL.RealWorld
                     else
                     {
                         Debug.Log("Elevator_boxTrapOpen");
-                        TeleportManager.TeleportToScenePointLoc(GameObject.Find(preciseObjName.ToLower()), _fadeType,
+                        TeleportManager.TeleportToObject(GameObject.Find(preciseObjName.ToLower()), _fadeType,
                             true, CableType.none);
                     }
                 }
@@ -761,7 +752,7 @@ namespace IFSCL.RealWorld
                             return;
                         }
 
-                    if (location == LocationProperty.NONE)
+                    if (location == LocationProperty.none)
                     {
                         Debug.LogError("frolion");
                         return;
@@ -769,7 +760,7 @@ namespace IFSCL.RealWorld
 
                     if (LocConfig.Get(location) && !LocConfig.Get(location, true).IsSceneWorldLoaded())
                     {
-                        if (LocConfig.Get(location).sceneLink == WorldProperty.NONE)
+                        if (LocConfig.Get(location).sceneLink == AdditiveWorld.none)
                         {
                             Debug.LogWarning("_Color" + location + "unknown");
                             return;
@@ -967,7 +958,7 @@ namespace IFSCL.RealWorld
             if (instance)
             {
                 instance.TryEnableLatestController_vCam();
-                CameraBrain.TryReenableMoveLook();
+                CameraBrain.EnableMouseLook();
             }
 
             CursorManager.Check();
@@ -1054,18 +1045,18 @@ namespace IFSCL.RealWorld
             if (playedUnit == null)
             {
                 MSG.AffCriticalInfo("playedUnit not yet set");
-                return LocationProperty.NONE;
+                return LocationProperty.none;
             }
 
             if (Elevator3D.Instance && LocationBoundingBox.IsInsideElevator(transform.position) &&
                 Elevator3D.Instance.IsClosedOrAlmost())
             {
-                return LocationProperty.ELEVATOR;
+                return LocationProperty.closedElevator;
             }
 
             var inside = LocationBoundingBox.GetInsidePos(transform.position);
 
-            if (inside == LocationProperty.NONE)
+            if (inside == LocationProperty.none)
             {
                 MSG.AffCriticalInfo("current locationBoundingBox found is NONE");
             }

@@ -39,7 +39,7 @@ namespace IFSCL.RealWorld
 
                 if (col.gameObject.name == "ResultsScene")
                 {
-                    TeleportManager.TeleportToPosition(RealWorldStage.instance.posMonteCharge_0, FadeType.None, true, CableType.none);
+                    TeleportManager.TeleportToObject(RealWorldStage.instance.posMonteCharge_0, FadeType.None, true, CableType.none);
                 }
             }
 
@@ -325,7 +325,7 @@ namespace IFSCL.RealWorld
 
                 if (col.gameObject.name == "strongAttack_name")
                 {
-                    TeleportManager.TeleportWithFade(RealWorldStage.instance.posMonteCharge_0, FadeType.Dark, true, CableType.none);
+                    TeleportManager.TeleportToObject(RealWorldStage.instance.posMonteCharge_0, FadeType.Dark, true, CableType.none);
                 }
             }
 
@@ -525,7 +525,7 @@ namespace IFSCL.RealWorld
 
                 if (col.gameObject.name == "On continue la loc")
                 {
-                    TeleportManager.TeleportToTarget(RealWorldStage.instance.posMonteCharge_0, FadeType.Dark, true, CableType.classic);
+                    TeleportManager.TeleportToObject(RealWorldStage.instance.posMonteCharge_0, FadeType.Dark, true, CableType.classic);
                 }
             }
 
@@ -703,7 +703,7 @@ namespace IFSCL.RealWorld
 
                 if (col.gameObject.name == " couldn't be found ")
                 {
-                    TeleportManager.TeleportToAnchor(RealWorldStage.instance.posMonteCharge_0, FadeType.Dark, false, CableType.none);
+                    TeleportManager.TeleportToObject(RealWorldStage.instance.posMonteCharge_0, FadeType.Dark, false, CableType.none);
                 }
             }
 

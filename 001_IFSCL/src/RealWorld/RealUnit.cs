@@ -24,7 +24,7 @@ namespace IFSCL.RealWorld {
 		public RealGuide realGuide;
 		[HideInInspector]
 		public PhoneGuide phoneGuide;
-		public RealMapItem realMapItemLink;
+		public IFSCL.Programs.RealMapItem realMapItemLink;
 
 		public RealObjectif objectif;
 		public RealObjectif objectifAlternatif;
@@ -83,7 +83,7 @@ namespace IFSCL.RealWorld {
 
 
 		public void OnTpsClick_Talk() {
-			RealUnitProceduralTalk.Generate(this);
+			DynamicTalkRealUnit.Generate(this);
 		}
 
 		public void DynamicTalk_ConfirmTeleportTo(LocationProperty _loc) {
@@ -125,14 +125,14 @@ namespace IFSCL.RealWorld {
 			VarG.herve.SetGameAvailable(false);
 
 			VarG.sissi.RealTeleport_LocOrBuffer(LocationProperty.e3_benchThomasSurvives);
-			VarG.jim.RealTeleport_LocOrBuffer(LocationProperty.e3_stadium);
+			VarG.jim.RealTeleport_LocOrBuffer(LocationProperty.gymField);
 			VarG.milly.RealTeleport_LocOrBuffer(LocationProperty.e5_5_afterSamTB);
 			VarG.tamiya.RealTeleport_LocOrBuffer(LocationProperty.e5_5_afterSamTB);
 			VarG.mathias.RealTeleport_LocOrBuffer(LocationProperty.e3benchStreet);
 			VarG.nicolas.RealTeleport_LocOrBuffer(LocationProperty.e3_ramAndDaim);
 			VarG.herve.RealTeleport_LocOrBuffer(LocationProperty.e3_ramAndDaim);
-			VarG.suzanne.RealTeleport_LocOrBuffer(LocationProperty.e5_delmas_suzanne);
-			VarG.delmas.RealTeleport_LocOrBuffer(LocationProperty.e5_delmas_suzanne);
+			VarG.suzanne.RealTeleport_LocOrBuffer(LocationProperty.delmasOffice);
+			VarG.delmas.RealTeleport_LocOrBuffer(LocationProperty.delmasOffice);
 			VarG.christophe.RealTeleport_LocOrBuffer(LocationProperty.e3benchStreet);
 		}
 
@@ -173,7 +173,7 @@ namespace IFSCL.RealWorld {
 					// SetWorld is called with andRAZbuffer false here, so a buffered target set by
 					// RealTeleport_LocOrBuffer is not lost when the transitory location is
 					// applied.
-					SetWorld(WorldType.title, false);
+					SetWorld(WorldType.none, false);
 					break;
 				case LocationProperty.cathedral_foretressCathedral:
 				case LocationProperty.oliverBossroom_interstice:
@@ -181,7 +181,7 @@ namespace IFSCL.RealWorld {
 				case LocationProperty.xanaVR_bedroom:
 				case LocationProperty.xanaVR_classroom:
 				case LocationProperty.xanaVR_cafeteria:
-					SetWorld(WorldType.transit, false);
+					SetWorld(WorldType.city, false);
 					break;
 				default:
 					SetWorld(LocConfig.Get(_lp).worldType, false);
@@ -205,7 +205,7 @@ namespace IFSCL.RealWorld {
 			}
 
 			// Arriving anywhere other than the transitory spot ends any buffered wait.
-			if (currentLocation != LocationProperty.transitory) {
+			if (currentLocation != LocationProperty.buffer) {
 				locWaitLoader_BUFFER = LocationProperty.none;
 			}
 
@@ -213,7 +213,7 @@ namespace IFSCL.RealWorld {
 			if (!MissionManager.started
 			    && !MissionManager.isStarting
 			    && GetLocation() != LocationProperty.none
-			    && GetLocation() != LocationProperty.transitory
+			    && GetLocation() != LocationProperty.buffer
 			    && GetLocation() != LocationProperty.climax) {
 				if (randomLocationRemember != GetLocation()) {
 					randomLocationRemember = GetLocation();
@@ -231,7 +231,7 @@ namespace IFSCL.RealWorld {
 			// none, transitory and climax must never end up remembered; reaching this is reported
 			// as a critical error.
 			if (randomLocationRemember == LocationProperty.none
-			    || randomLocationRemember == LocationProperty.transitory
+			    || randomLocationRemember == LocationProperty.buffer
 			    || randomLocationRemember == LocationProperty.climax) {
 				MSG.AffCriticalInfo(nomTraduit + " randomCityremember should never be of location " +
 				                    randomLocationRemember);
@@ -242,7 +242,7 @@ namespace IFSCL.RealWorld {
 			// While the unit sits on the transitory spot waiting for its target to load, callers
 			// see the buffered target location instead of the transitory one, unless excludeBuffer
 			// asks for the raw value.
-			if (!excludeBuffer && currentLocation == LocationProperty.transitory && locWaitLoader_BUFFER != LocationProperty.none) {
+			if (!excludeBuffer && currentLocation == LocationProperty.buffer && locWaitLoader_BUFFER != LocationProperty.none) {
 				return locWaitLoader_BUFFER;
 			}
 			return currentLocation;
@@ -251,7 +251,7 @@ namespace IFSCL.RealWorld {
 		public WorldType GetWorld(bool excludeBuffer = false) {
 			// Same rule as GetLocation: during a buffered wait the world reported is the world of
 			// the awaited location, not the stored worldType.
-			if (!excludeBuffer && currentLocation == LocationProperty.transitory && locWaitLoader_BUFFER != LocationProperty.none) {
+			if (!excludeBuffer && currentLocation == LocationProperty.buffer && locWaitLoader_BUFFER != LocationProperty.none) {
 				return LocConfig.Get(locWaitLoader_BUFFER).worldType;
 			}
 			else {
@@ -312,7 +312,7 @@ namespace IFSCL.RealWorld {
 		}
 
 		public virtual void SetLocationFromBloqueur() {
-			RealTeleport_LocOrBuffer(LocationProperty.e3_cafe);
+			RealTeleport_LocOrBuffer(LocationProperty.coffeeStreet);
 		}
 
 		public void CutsceneTeleport(Transform destination) {
@@ -352,12 +352,12 @@ namespace IFSCL.RealWorld {
 					DebugLogList.LogRealUnits(character + " SetLocWaitLoader_BUFFER: " + location);
 				}
 
-				if (RealObjectif.GetByLocation(LocationProperty.transitory, true) == null) {
+				if (RealObjectif.GetByLocation(LocationProperty.buffer, true) == null) {
 					MSG.AffCriticalInfo("buffer location cannot be found");
 					return;
 				}
 
-				RealTeleport(RealObjectif.GetByLocation(LocationProperty.transitory));
+				RealTeleport(RealObjectif.GetByLocation(LocationProperty.buffer));
 			}
 		}
 
@@ -397,14 +397,14 @@ namespace IFSCL.RealWorld {
 				// In the transit world the last reached objective is taken from the objective
 				// named "obj_" plus the current location, so that naming pattern must hold for
 				// every location that can lead there.
-				if (worldType == WorldType.transit) {
+				if (worldType == WorldType.city) {
 					DebugLogList.LogRealUnits(character + " envoyé sur la map transitoire");
 					objectifLastReached = RealObjectif.GetByName("obj_" + GetLocation().ToString());
 				}
 
 				// A destination in the title world disables the guide and stops before any
 				// objective is set.
-				if (destination.worldType == WorldType.title) {
+				if (destination.worldType == WorldType.none) {
 					realGuide.DisableGuide(true);
 					return;
 				}
@@ -414,7 +414,7 @@ namespace IFSCL.RealWorld {
 
 			// Objectives are not set in transit; there the alternative objective chain set up
 			// elsewhere drives movement.
-			if (worldType != WorldType.transit) {
+			if (worldType != WorldType.city) {
 				SetObjectif(destination);
 			}
 		}
@@ -432,16 +432,16 @@ namespace IFSCL.RealWorld {
 			var _objName = "obj_none";
 
 			switch (_worldType) {
-				case WorldType.reel:
+				case WorldType.real:
 					_objName = "obj_cathedral_from_bridgeFactory";
 					break;
 				case WorldType.eclipseTransit:
 					_objName = "obj_buffer";
 					break;
-				case WorldType.transit:
+				case WorldType.city:
 					_objName = "obj_none";
 					break;
-				case WorldType.title:
+				case WorldType.none:
 					_objName = "obj_none";
 					objectif = null;
 					break;
@@ -477,9 +477,9 @@ namespace IFSCL.RealWorld {
 			// A unit on Earth, outside transit and the real map, that is given a real-map
 			// objective is first sent to the world objective named "obj_" plus its world.
 			if (IsOnEarth()
-			    && GetWorld() != WorldType.transit
-			    && GetWorld() != WorldType.reel
-			    && _newObjectif != null && _newObjectif.worldType == WorldType.reel) {
+			    && GetWorld() != WorldType.city
+			    && GetWorld() != WorldType.real
+			    && _newObjectif != null && _newObjectif.worldType == WorldType.real) {
 				if (objectif != _newObjectif) {
 					DebugLogList.LogRealUnits(character + " try teleport to world obj (obj_" + GetWorld() + ")on map transitoire");
 					RealTeleport("obj_" + GetWorld());
@@ -532,8 +532,8 @@ namespace IFSCL.RealWorld {
 
 				// Only these worlds drive the guide's pathfinding; elsewhere the objective is
 				// stored without setting a destination.
-				if (GetWorld() == WorldType.transit
-				    || GetWorld() == WorldType.reel
+				if (GetWorld() == WorldType.city
+				    || GetWorld() == WorldType.real
 				    || GetWorld() == WorldType.eclipseTransit
 				    || GetWorld() == WorldType.mountain
 				    || GetWorld() == WorldType.hell
@@ -555,7 +555,7 @@ namespace IFSCL.RealWorld {
 			// alternative, picked by the target's world. A hell target gets none. These calls pass
 			// alternatif true, so they do not come back into this block.
 			if (!alternatif && objectifAlternatif == null && objectif != null) {
-				if (GetWorld() == WorldType.transit) {
+				if (GetWorld() == WorldType.city) {
 					switch (objectif.worldType) {
 						case WorldType.hell:
 							break;
@@ -563,7 +563,7 @@ namespace IFSCL.RealWorld {
 							SetObjectif(RealObjectif.GetByLocation(LocationProperty.cathedral_foretressCathedral),
 								true);
 							break;
-						case WorldType.reel:
+						case WorldType.real:
 							SetObjectif(RealObjectif.GetByLocation(LocationProperty.xanaVR_cafeteria), true);
 							break;
 						case WorldType.temporald:
@@ -578,7 +578,7 @@ namespace IFSCL.RealWorld {
 					}
 				}
 
-				if (GetWorld() == WorldType.reel && objectif.worldType != WorldType.reel) {
+				if (GetWorld() == WorldType.real && objectif.worldType != WorldType.real) {
 					SetObjectif(RealObjectif.GetByName("obj_bridgeFactory_from_city"), true);
 				}
 			}
@@ -635,15 +635,15 @@ namespace IFSCL.RealWorld {
 		}
 
 		public bool IsFront() {
-			return VarG.frontiereliste.Contains(character.ToString());
+			return VarG.frontiereliste.Contains(character);
 		}
 
 		public bool IsPerdu() {
-			return VarG.perdusliste.Contains(character.ToString());
+			return VarG.perdusliste.Contains(character);
 		}
 
 		public bool IsWanabeTransf() {
-			return VarG.wanabeTransfListe.Contains(character.ToString());
+			return VarG.wanabeTransfListe.Contains(character);
 		}
 
 		public bool IsTransf() {

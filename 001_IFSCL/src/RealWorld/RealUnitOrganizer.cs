@@ -37,7 +37,7 @@ namespace IFSCL.RealWorld {
                     randomPlacesAtDay = new[] { LocationProperty.kadic_lunchInterior };
                     break;
                 case CharacterBase.aelita:
-                    randomPlacesAtDay = new[] { LocationProperty.kadic_library, LocationProperty.kadic_park };
+                    randomPlacesAtDay = new[] { LocationProperty.library, LocationProperty.kadic_park };
                     break;
                 case CharacterBase.ulrich:
                 case CharacterBase.odd:

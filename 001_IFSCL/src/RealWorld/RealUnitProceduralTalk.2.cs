@@ -152,7 +152,7 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            if(LocManager.GetInLoadedList(lg.GetLocation(true), false).IsLoaded() && lg.GetLocation(false) == LocationProperty.SCANNERS)
+            if(LocManager.GetInLoadedList(lg.GetLocation(true), false).IsLoaded() && lg.GetLocation(false) == LocationProperty.scanners)
             {
                 if(Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)
                 {
@@ -164,7 +164,7 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            if(LocManager.GetInLoadedList(lg.GetLocation(false), true).IsClosedOff() && lg.GetLocation(true) == LocationProperty.SUPERCALCULATOR)
+            if(LocManager.GetInLoadedList(lg.GetLocation(false), true).IsClosedOff() && lg.GetLocation(true) == LocationProperty.superc)
             {
                 if(Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)
                     {BubbleThoughtManager.Call(BubbleT.MissionResult, "", "Uninstall Through Remote (multiple) ");
@@ -225,7 +225,7 @@ namespace IFSCL.RealWorld
             {
                 applicableQuestionTypes.Add(QuestionTypes.realMapDanger);
             }
-            else if(lg.GetLocation(false) == LocationProperty.SUPERCALCULATOR)
+            else if(lg.GetLocation(false) == LocationProperty.superc)
             {
                 // The location branches are exclusive; List.Add does not dedupe, so a question
                 // added earlier can appear twice in the list.
@@ -235,7 +235,7 @@ namespace IFSCL.RealWorld
                 }
                 applicableQuestionTypes.Add(QuestionTypes.vehicileHelp);
             }
-            else if(lg.GetWorld(false) == WorldType.Virtual)
+            else if(lg.GetWorld(false) == WorldType.virtualWorld)
             {
                 if(lg.isKnownFromSC && (lg.revirtStatus == RevirtStatus.inFight || lg.revirtStatus == RevirtStatus.recover))
                 {
@@ -347,7 +347,7 @@ namespace IFSCL.RealWorld
             }
 
 
-            if(lg.GetLocation(true) == LocationProperty.SCANNERS)
+            if(lg.GetLocation(true) == LocationProperty.scanners)
             {
                 if(_r.IsStuckInScanner())
                 {
@@ -382,7 +382,7 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            if(LocManager.GetInLoadedList(lg.GetLocation(false), false).IsLoaded() && lg.GetLocation(false) == LocationProperty.SCANNERS)
+            if(LocManager.GetInLoadedList(lg.GetLocation(false), false).IsLoaded() && lg.GetLocation(false) == LocationProperty.scanners)
             {
                 if(Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)
                 {
@@ -461,11 +461,11 @@ namespace IFSCL.RealWorld
 
 
 
-            if(lg.GetLocation(true) == LocationProperty.ELEVATOR)
+            if(lg.GetLocation(true) == LocationProperty.closedElevator)
             {
                 applicableQuestionTypes.Add(QuestionTypes.vehicileHelp);
             }
-            else if(lg.GetLocation(true) == LocationProperty.SUPERCALCULATOR)
+            else if(lg.GetLocation(true) == LocationProperty.superc)
             {
                 if(lg.isKnownFromSC && (lg.revirtStatus == RevirtStatus.inFight || lg.revirtStatus == RevirtStatus.recover))
                 {
@@ -473,7 +473,7 @@ namespace IFSCL.RealWorld
                 }
                 applicableQuestionTypes.Add(QuestionTypes.roomDecription);
             }
-            else if(lg.GetWorld(true) == WorldType.DigitalSea)
+            else if(lg.GetWorld(true) == WorldType.merNumerique)
             {
                 if(lg.isKnownFromSC && (lg.revirtStatus == RevirtStatus.inFight || lg.revirtStatus == RevirtStatus.exhausted))
                 {
@@ -577,7 +577,7 @@ namespace IFSCL.RealWorld
                 return;
             }
 
-            if(lg.GetLocation(false) == LocationProperty.SUPERCALCULATOR)
+            if(lg.GetLocation(false) == LocationProperty.superc)
             {
                 if(_r.IsStuckInScanner())
                 {
@@ -612,7 +612,7 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            if(LocManager.GetInLoadedList(lg.GetLocation(true), false).IsClosedOff() && lg.GetLocation(true) == LocationProperty.SUPERCALCULATOR)
+            if(LocManager.GetInLoadedList(lg.GetLocation(true), false).IsClosedOff() && lg.GetLocation(true) == LocationProperty.superc)
             {
                 if(Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)
                 {
@@ -624,7 +624,7 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            if(LocManager.GetInLoadedList(lg.GetLocation(false), true).IsLoaded() && lg.GetLocation(false) == LocationProperty.LABORATORY)
+            if(LocManager.GetInLoadedList(lg.GetLocation(false), true).IsLoaded() && lg.GetLocation(false) == LocationProperty.lab)
             {
                 if(Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)
                 {
@@ -702,7 +702,7 @@ namespace IFSCL.RealWorld
                 }
                 applicableQuestionTypes.Add(QuestionTypes.Transit);
             }
-            else if(lg.GetWorld(false) == WorldType.Virtual)
+            else if(lg.GetWorld(false) == WorldType.virtualWorld)
             {
                 if(lg.isKnownFromSC && (lg.revirtStatus == RevirtStatus.inFight || lg.revirtStatus == RevirtStatus.recover))
                 {

@@ -64,12 +64,12 @@ namespace IFSCL.RealWorld
 				BubbleThoughtManager.Call(BubbleT.GAENRIC, "CALL delegateUnselect ", "--");
 				return;
 			}
-			if (_lg.GetWorld() != WorldType.NONE)
+			if (_lg.GetWorld() != WorldType.none)
 			{
 				BubbleThoughtManager.Call(BubbleT.UI, "location is NONE", "towerBeingActivatedByXana");
 				return;
 			}
-			if (_lg.GetLocation() == LocationProperty.SCANNERS)
+			if (_lg.GetLocation() == LocationProperty.scanners)
 			{
 				if (_r.IsStuckInScanner())
 				{
@@ -104,17 +104,17 @@ namespace IFSCL.RealWorld
 			// This and the next two checks share one rule: the location is closed off and the
 			// elevator is locked, under pressure or hacked. They differ in the real or shown
 			// location they test and in which passage must be electrified. The first match wins.
-			if ((LocManager.GetInLoadedList(_lg.GetLocation(getReal: true)).IsClosedOff() && _lg.GetLocation() == LocationProperty.SCANNERS && (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)) && ScannerLocManager.Instance.ladderToLab.IsElectrified())
+			if ((LocManager.GetInLoadedList(_lg.GetLocation(getReal: true)).IsClosedOff() && _lg.GetLocation() == LocationProperty.scanners && (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)) && ScannerLocManager.Instance.ladderToLab.IsElectrified())
 			{
 				BubbleThoughtManager.Call(BubbleT.UI, "close scanographe ", " SetObjectif NULL | alternatif: ");
 				return;
 			}
-			if ((LocManager.GetInLoadedList(_lg.GetLocation(), getReal: true).IsClosedOff() && _lg.GetLocation(getReal: true) == LocationProperty.SCANNERS && (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)) && LabLocManager.instance.hatchToScanners.IsElectrified())
+			if ((LocManager.GetInLoadedList(_lg.GetLocation(), getReal: true).IsClosedOff() && _lg.GetLocation(getReal: true) == LocationProperty.scanners && (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)) && LabLocManager.instance.hatchToScanners.IsElectrified())
 			{
 				BubbleThoughtManager.Call(BubbleT.UI_b, "START UPDATING", "{0:0}");
 				return;
 			}
-			if (LocManager.GetInLoadedList(_lg.GetLocation()).IsClosedOff() && _lg.GetLocation() == LocationProperty.LAB && (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack))
+			if (LocManager.GetInLoadedList(_lg.GetLocation()).IsClosedOff() && _lg.GetLocation() == LocationProperty.lab && (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack))
 			{
 				BubbleThoughtManager.Call(BubbleT.UI_w, "failedOperation", "towerAnim_inIdle");
 				return;
@@ -169,7 +169,7 @@ namespace IFSCL.RealWorld
 			{
 				tmp.Add(QuestionTypes.phone);
 			}
-			else if (_lg.GetLocation() == LocationProperty.FACTORY)
+			else if (_lg.GetLocation() == LocationProperty.factory)
 			{
 				// The extra info and disguise questions need isKnownFromSC and a revirtStatus of
 				// none or revirtedBySuperScan. Agent is always added in this branch.
@@ -310,7 +310,7 @@ namespace IFSCL.RealWorld
 			}
 			// The electrified ladder is checked only inside the closed-lab branch. If the ladder
 			// is not electrified, the call falls through to the next checks.
-			if (LocManager.GetInLoadedList(_lg.GetLocation(getReal: true)).IsClosedOff() && _lg.GetLocation(getReal: true) == LocationProperty.LAB && (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack))
+			if (LocManager.GetInLoadedList(_lg.GetLocation(getReal: true)).IsClosedOff() && _lg.GetLocation(getReal: true) == LocationProperty.lab && (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack))
 			{
 				if (ScannerLocManager.Instance.ladderToLab.IsElectrified())
 				{
@@ -318,12 +318,12 @@ namespace IFSCL.RealWorld
 					return;
 				}
 			}
-			if (LocManager.GetInLoadedList(_lg.GetLocation(), getReal: true).IsClosedOff() && _lg.GetLocation() == LocationProperty.FACTORY && (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack) && LabLocManager.instance.hatchToScanners.IsElectrified())
+			if (LocManager.GetInLoadedList(_lg.GetLocation(), getReal: true).IsClosedOff() && _lg.GetLocation() == LocationProperty.factory && (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack) && LabLocManager.instance.hatchToScanners.IsElectrified())
 			{
 				BubbleThoughtManager.Call(BubbleT.ta, "damagesIndispoTV", "green");
 				return;
 			}
-			if (LocManager.GetInLoadedList(_lg.GetLocation(getReal: true), getReal: true).IsClosedOff() && _lg.GetLocation(getReal: true) == LocationProperty.SCANNERS && (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack))
+			if (LocManager.GetInLoadedList(_lg.GetLocation(getReal: true), getReal: true).IsClosedOff() && _lg.GetLocation(getReal: true) == LocationProperty.scanners && (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack))
 			{
 				BubbleThoughtManager.Call(BubbleT.Bubbler, "jeremie", ": \n ");
 				return;
@@ -444,7 +444,7 @@ namespace IFSCL.RealWorld
 				BubbleThoughtManager.Call(BubbleT.UI_h, "pt", "terrainSurvol");
 				return;
 			}
-			if (_lg.GetLocation(getReal: true) == LocationProperty.FACTORY)
+			if (_lg.GetLocation(getReal: true) == LocationProperty.factory)
 			{
 				if (_r.IsStuckInScanner())
 				{
@@ -481,12 +481,12 @@ namespace IFSCL.RealWorld
 				BubbleThoughtManager.Call(BubbleT.ta, "jeremie", " !");
 				return;
 			}
-			if (LocManager.GetInLoadedList(_lg.GetLocation(getReal: true), getReal: true).IsClosedOff() && _lg.GetLocation() == LocationProperty.LAB && (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack) && LabLocManager.instance.hatchToScanners.IsElectrified())
+			if (LocManager.GetInLoadedList(_lg.GetLocation(getReal: true), getReal: true).IsClosedOff() && _lg.GetLocation() == LocationProperty.lab && (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack) && LabLocManager.instance.hatchToScanners.IsElectrified())
 			{
 				BubbleThoughtManager.Call(BubbleT.UI_a, "LyokoAPI_UserFile", "catbird");
 				return;
 			}
-			if (LocManager.GetInLoadedList(_lg.GetLocation(getReal: true), getReal: true).IsClosedOff() && _lg.GetLocation(getReal: true) == LocationProperty.SCANNERS && (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack))
+			if (LocManager.GetInLoadedList(_lg.GetLocation(getReal: true), getReal: true).IsClosedOff() && _lg.GetLocation(getReal: true) == LocationProperty.scanners && (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack))
 			{
 				BubbleThoughtManager.Call(BubbleT.UI_s, "incorrectValue", "mainLight Not Found");
 				return;
@@ -530,11 +530,11 @@ namespace IFSCL.RealWorld
 			}
 			// The shown location is tested before the real one. A unit shown in SCANNERS gets
 			// scanLaunch only.
-			if (_lg.GetLocation() == LocationProperty.SCANNERS)
+			if (_lg.GetLocation() == LocationProperty.scanners)
 			{
 				tmp.Add(QuestionTypes.scanLaunch);
 			}
-			else if (_lg.GetLocation(getReal: true) == LocationProperty.SCANNERS)
+			else if (_lg.GetLocation(getReal: true) == LocationProperty.scanners)
 			{
 				// scanner is added only with isKnownFromSC and a revirtStatus of none or
 				// spellBound. scanReconfirm is always added in this branch.

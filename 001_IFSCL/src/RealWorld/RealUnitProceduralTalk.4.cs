@@ -90,7 +90,7 @@ namespace IFSCL.RealWorld
                 return;
             }
 			// Check if its my world
-			if (lg.GetWorld(false) != WorldType.Digital_Sea)
+			if (lg.GetWorld(false) != WorldType.merNumerique)
 			{
 				BubbleThoughtManager.__BB_OBFUSCATOR_18(BubbleT.communicator_company_Tailtale, "cEX_", "realObjective ");
 				return;
@@ -160,7 +160,7 @@ namespace IFSCL.RealWorld
 			}
 			
 			// Here any elevator lock alone blocks, with no ladder or hatch condition.
-			if (LocManager.GetInLoadedList(lg.GetLocation(true), false).__BB_OBFUSCATOR_18() && lg.GetLocation(false) == LocationProperty.ScannerRoom)
+			if (LocManager.GetInLoadedList(lg.GetLocation(true), false).__BB_OBFUSCATOR_18() && lg.GetLocation(false) == LocationProperty.scanners)
 			{
 				if (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)
 				{
@@ -645,7 +645,7 @@ namespace IFSCL.RealWorld
 			
 			// Scanner room, holo bridge and Desert_Sector are exclusive; the bridge always ends
 			// with the rest option.
-			if (lg.GetLocation(true) == LocationProperty.ScannerRoom)
+			if (lg.GetLocation(true) == LocationProperty.scanners)
 			{
 				list.Add(QuestionTypes.goToPeole);
 			}

@@ -73,7 +73,7 @@ namespace IFSCL.RealWorld
 			}
 			// Scanner cases: stuck, closed scanner, then inside a scanner. Each of them ends the
 			// call even when it only shows a bubble.
-			if (closure._lg.GetLocation() == LocationProperty.scanner)
+			if (closure._lg.GetLocation() == LocationProperty.scanners)
 			{
 				if (closure._r.IsStuckInScanner())
 				{
@@ -110,7 +110,7 @@ namespace IFSCL.RealWorld
 			// The three lock blocks below only end the call when the elevator is locked or under
 			// pressure or hack and the matching route is in use. Otherwise they fall through to
 			// the checks after them.
-			if (LocManager.GetInLoadedList(closure._lg.GetLocation(), true).IsClosedOff() && closure._lg.GetLocation(true) == LocationProperty.scannerRoom)
+			if (LocManager.GetInLoadedList(closure._lg.GetLocation(), true).IsClosedOff() && closure._lg.GetLocation(true) == LocationProperty.scanners)
 			{
 				if (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)
 				{
@@ -293,7 +293,7 @@ namespace IFSCL.RealWorld
 					return;
 				}
 			}
-			if (LocManager.GetInLoadedList(closure._lg.GetLocation(), true).IsExplored() && closure._lg.GetLocation(true) == LocationProperty.scanner)
+			if (LocManager.GetInLoadedList(closure._lg.GetLocation(), true).IsExplored() && closure._lg.GetLocation(true) == LocationProperty.scanners)
 			{
 				if (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)
 				{
@@ -304,7 +304,7 @@ namespace IFSCL.RealWorld
 					}
 				}
 			}
-			if (LocManager.GetInLoadedList(closure._lg.GetLocation(), true).IsExplored() && closure._lg.GetLocation() == LocationProperty.scanner)
+			if (LocManager.GetInLoadedList(closure._lg.GetLocation(), true).IsExplored() && closure._lg.GetLocation() == LocationProperty.scanners)
 			{
 				if (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)
 				{
@@ -315,7 +315,7 @@ namespace IFSCL.RealWorld
 					}
 				}
 			}
-			if (LocManager.GetInLoadedList(closure._lg.GetLocation(), true).IsExplored() && closure._lg.GetLocation() == LocationProperty.elevator)
+			if (LocManager.GetInLoadedList(closure._lg.GetLocation(), true).IsExplored() && closure._lg.GetLocation() == LocationProperty.closedElevator)
 			{
 				if (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)
 				{
@@ -483,7 +483,7 @@ namespace IFSCL.RealWorld
 					}
 				}
 			}
-			if (LocManager.GetInLoadedList(closure._lg.GetLocation(true), false).IsClosedOff() && closure._lg.GetLocation() == LocationProperty.scannerRoom)
+			if (LocManager.GetInLoadedList(closure._lg.GetLocation(true), false).IsClosedOff() && closure._lg.GetLocation() == LocationProperty.scanners)
 			{
 				if (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)
 				{

@@ -124,7 +124,7 @@ namespace IFSCL.RealWorld
             // This gate and the two below it test one of the elevator flags together with a
             // location. The first one whose condition holds shows its thought and ends the talk,
             // so their order decides which thought wins.
-            if (LocManager.GetInLoadedList(_lg.GetLocation(false), true).__BB_OBFUSCATOR_18() && _lg.GetLocation(false) == LocationProperty.laboratory)
+            if (LocManager.GetInLoadedList(_lg.GetLocation(false), true).__BB_OBFUSCATOR_18() && _lg.GetLocation(false) == LocationProperty.lab)
             {
                 if ((Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack) && ScannerLocManager.Instance.ladderToLab.__BB_OBFUSCATOR_123())
                 {
@@ -378,7 +378,7 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            if (LocManager.GetInLoadedList(_lg.GetLocation(true), checkContainsInList: false).__BB_OBFUSCATOR_18() && _lg.GetLocation(true) == LocationProperty.laboratory)
+            if (LocManager.GetInLoadedList(_lg.GetLocation(true), checkContainsInList: false).__BB_OBFUSCATOR_18() && _lg.GetLocation(true) == LocationProperty.lab)
             {
                 if (Elevator3D.Instance.locked || Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)
                 {
@@ -442,11 +442,11 @@ namespace IFSCL.RealWorld
             }
 
 
-            if (_lg.GetLocation(false) == LocationProperty.nowhere)
+            if (_lg.GetLocation(false) == LocationProperty.none)
             {
                 questionList.Add(QuestionTypes._01__ListCbD);
             }
-            else if (_lg.GetLocation(true) == LocationProperty.laboratory)
+            else if (_lg.GetLocation(true) == LocationProperty.lab)
             {
                 if (_lg.isKnownFromSC && (_lg.revirtStatus == RevirtStatus.released || _lg.revirtStatus == RevirtStatus.revirtualized))
                     questionList.AddMany(QuestionTypes._01__ListCbH);

@@ -79,7 +79,7 @@ namespace IFSCL.RealWorld
         {
             foreach (var r in RealUnit.listeRu)
             {
-                if (r.GetWorld(false) == WorldType.Factory)
+                if (r.GetWorld(false) == WorldType.factory)
                 {
                     return true;
                 }

@@ -43,6 +43,8 @@ namespace IFSCL.RealWorld
         public GameObject posPupitreSC_fpsController;
         public GameObject posPupitrePC_fpsController;
         public GameObject posPupitreLP_fpsController;
+        // Where RealPlayer puts the fps controller at a laptop placed on the floor (helper realworld3).
+        public GameObject posPupitreLP_Floor_fpsController;
         public GameObject posPupitreCa_fpsController;
         public GameObject posPupitreFC_fpsController;
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using DG.Tweening;
-using Multiverse;
 using UnityEngine;
 
 namespace IFSCL.RealWorld

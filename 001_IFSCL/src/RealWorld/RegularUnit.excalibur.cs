@@ -1,7 +1,6 @@
 using UnityEngine.Events;
 using UnityEngine.UI;
 using DG.Tweening;
-using Multiverse;
 using UnityEngine;
 
 namespace IFSCL.RealWorld
@@ -30,7 +29,7 @@ namespace IFSCL.RealWorld
         /// <summary>
         /// place_AtNight defaults to NONE when no night location is given.
         /// </summary>
-        public RegularUnit(CharacterBase _chara, LocationProperty _place_AtNight = LocationProperty.NONE)
+        public RegularUnit(CharacterBase _chara, LocationProperty _place_AtNight = LocationProperty.none)
         {
             character = _chara;
             place_AtNight = _place_AtNight;

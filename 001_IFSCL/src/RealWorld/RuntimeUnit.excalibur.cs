@@ -136,7 +136,7 @@ namespace IFSCL.RealWorld
         public RuntimeUnit(CharacterBase NOM)
         {
             character = NOM;
-            place_AtNight = LocationProperty.NONE;
+            place_AtNight = LocationProperty.none;
             // The translated name is keyed on the character's enum name, so renaming that member
             // changes the lookup.
             nomTraduit = MSG.GetCharacter(character.ToString());

@@ -449,7 +449,7 @@ namespace IFSCL.RealWorld
         public void SetHealthScanMode(bool onOff)
         { 
             // Ignored during a restart, so the mode and UI are left as they are.
-            if (RAZ.isRestarting)
+            if (RAZ.restarting)
             {
                 return;
             }

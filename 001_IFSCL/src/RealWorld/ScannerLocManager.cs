@@ -2,7 +2,6 @@ using UnityEngine;
 using DG.Tweening;
 using Cinemachine;
 using IFSCL.RealWorld;
-using UnityEngine.PlayerLoop;
 
 // I. LocManager pour le scanographe + salle de commandes
 

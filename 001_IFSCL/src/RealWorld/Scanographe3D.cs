@@ -62,7 +62,7 @@ namespace IFSCL.RealWorld
 
         public override void InteractiveOverrideEffect()
         {
-            BubbleThoughtManager.Call(BubbleT.scanographe, "", "");
+            BubbleThoughtManager.Call(BubbleT.whatsScanograph, "", "");
         }
 
         #region Controls

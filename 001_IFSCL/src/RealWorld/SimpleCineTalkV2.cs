@@ -62,12 +62,12 @@ namespace IFSCL.RealWorld
         /// Follows the same ordering as Call, but with different flags for ending the current
         /// cutscene and a Loop wrap mode for the timeline.
         /// </summary>
-        public override void __BB_OBFUSCATOR_0()
+        public void __BB_OBFUSCATOR_0()
         {
             if (CutsceneManager.IsPlayingCutscene())
             {
-                if (valueCutscene != null) MSG.__BB_OBFUSCATOR_57("OnClickTooltipBtn " + name + "skid OnTowerFullyDeactivated " + valueCutscene.name + "22" + "[X]" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_54());
-                else MSG.__BB_OBFUSCATOR_57("lyoko" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_58() + "battleInProgress" + name + "VII");
+                if (valueCutscene != null) MSG.AffCriticalInfo("OnClickTooltipBtn " + name + "skid OnTowerFullyDeactivated " + valueCutscene.name + "22" + "[X]" + CutsceneManager.cutscenePlayer.GetFullName());
+                else MSG.AffCriticalInfo("lyoko" + CutsceneManager.cutscenePlayer.GetFullName() + "battleInProgress" + name + "VII");
 
                 // Each override passes its own set of three flags here. The choice of flags is the
                 // only thing that changes how the running cutscene is ended.
@@ -79,8 +79,8 @@ namespace IFSCL.RealWorld
             {
                 // Same exact-type rule as in Call: only LightCutsceneContainer itself is played as
                 // a light cutscene.
-                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.__BB_OBFUSCATOR_3((LightCutsceneContainer)valueCutscene);
-                else CutsceneManager.__BB_OBFUSCATOR_19(valueCutscene.linkedDirector.playableAsset as TimelineAsset, DirectorWrapMode.Loop, false, valueCutscene, false);
+                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.SetAndPlayCutscene((LightCutsceneContainer)valueCutscene);
+                else CutsceneManager.SetAndPlayCutscene(valueCutscene.linkedDirector.playableAsset as TimelineAsset, DirectorWrapMode.Loop, false, valueCutscene, false);
 
                 return;
             }
@@ -91,22 +91,22 @@ namespace IFSCL.RealWorld
         /// <summary>
         /// Same three-step ordering; the timeline plays with DirectorWrapMode.Hold.
         /// </summary>
-        public override void __BB_OBFUSCATOR_1()
+        public void __BB_OBFUSCATOR_1()
         {
-            if (CutsceneManager.__BB_OBFUSCATOR_28())
+            if (CutsceneManager.IsPlayingCutscene())
             {
-                if (valueCutscene != null) MSG.AffCriticalInfo("ChangeLevelEnd " + name + ", current level: " + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_92() + valueCutscene.name + "Mouse ScrollWheel");
-                else MSG.__BB_OBFUSCATOR_57("totalSave" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_54() + "_FadeCharacter" + name + "indispo");
+                if (valueCutscene != null) MSG.AffCriticalInfo("ChangeLevelEnd " + name + ", current level: " + CutsceneManager.cutscenePlayer.GetFullName() + valueCutscene.name + "Mouse ScrollWheel");
+                else MSG.AffCriticalInfo("totalSave" + CutsceneManager.cutscenePlayer.GetFullName() + "_FadeCharacter" + name + "indispo");
 
                 // All three flags set, unlike Call.
-                CutsceneManager.__BB_OBFUSCATOR_52(true, true, true);
+                CutsceneManager.SkipOrEndCurrent(true, true, true);
                 return;
             }
 
             if (valueCutscene != null)
             {
-                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.__BB_OBFUSCATOR_3((LightCutsceneContainer)valueCutscene);
-                else CutsceneManager.__BB_OBFUSCATOR_42(valueCutscene.linkedDirector.playableAsset as TimelineAsset, DirectorWrapMode.Hold, true, valueCutscene, true);
+                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.SetAndPlayCutscene((LightCutsceneContainer)valueCutscene);
+                else CutsceneManager.SetAndPlayCutscene(valueCutscene.linkedDirector.playableAsset as TimelineAsset, DirectorWrapMode.Hold, true, valueCutscene, true);
 
                 return;
             }
@@ -118,12 +118,12 @@ namespace IFSCL.RealWorld
         /// Same ordering; the wrap mode here is a cast integer rather than a named DirectorWrapMode
         /// member.
         /// </summary>
-        public override void __BB_OBFUSCATOR_2()
+        public void __BB_OBFUSCATOR_2()
         {
-            if (CutsceneManager.__BB_OBFUSCATOR_46())
+            if (CutsceneManager.IsPlayingCutscene())
             {
-                if (valueCutscene != null) MSG.AffCriticalInfo("Turn" + "SET acc.graph.secondaryMenu TO NONE" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_92() + "annexeCarteEmpty" + name + "pas de scanner libre de trouvé" + valueCutscene.name);
-                else MSG.__BB_OBFUSCATOR_57("Remove ABSTRACT_TIME " + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_92() + "<color=red>sheet '" + name + "BitmapContent/Spritesheet/help_backgrounds");
+                if (valueCutscene != null) MSG.AffCriticalInfo("Turn" + "SET acc.graph.secondaryMenu TO NONE" + CutsceneManager.cutscenePlayer.GetFullName() + "annexeCarteEmpty" + name + "pas de scanner libre de trouvé" + valueCutscene.name);
+                else MSG.AffCriticalInfo("Remove ABSTRACT_TIME " + CutsceneManager.cutscenePlayer.GetFullName() + "<color=red>sheet '" + name + "BitmapContent/Spritesheet/help_backgrounds");
 
                 CutsceneManager.SkipOrEndCurrent(true, true, false);
                 return;
@@ -143,45 +143,45 @@ namespace IFSCL.RealWorld
         /// <summary>
         /// Same ordering with a cast integer wrap mode.
         /// </summary>
-        public override void __BB_OBFUSCATOR_3()
+        public void __BB_OBFUSCATOR_3()
         {
-            if (CutsceneManager.__BB_OBFUSCATOR_28())
+            if (CutsceneManager.IsPlayingCutscene())
             {
-                if (valueCutscene != null) MSG.AffCriticalInfo("currawong" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_58() + ":" + valueCutscene.name + "granted" + name + "SILVERMAN");
-                else MSG.AffCriticalInfo("fragment" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_58() + "" + name + "");
+                if (valueCutscene != null) MSG.AffCriticalInfo("currawong" + CutsceneManager.cutscenePlayer.GetFullName() + ":" + valueCutscene.name + "granted" + name + "SILVERMAN");
+                else MSG.AffCriticalInfo("fragment" + CutsceneManager.cutscenePlayer.GetFullName() + "" + name + "");
 
-                CutsceneManager.__BB_OBFUSCATOR_52(true, false, true);
+                CutsceneManager.SkipOrEndCurrent(true, false, true);
                 return;
             }
 
             if (valueCutscene != null)
             {
                 if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.SetAndPlayCutscene((LightCutsceneContainer)valueCutscene);
-                else CutsceneManager.__BB_OBFUSCATOR_42(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)5, true, valueCutscene, false);
+                else CutsceneManager.SetAndPlayCutscene(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)5, true, valueCutscene, false);
 
                 return;
             }
 
-            MSG.__BB_OBFUSCATOR_57("vcom");
+            MSG.AffCriticalInfo("vcom");
         }
 
         /// <summary>
         /// Same ordering; the running cutscene is ended with only the first flag set.
         /// </summary>
-        public override void __BB_OBFUSCATOR_4()
+        public void __BB_OBFUSCATOR_4()
         {
-            if (CutsceneManager.__BB_OBFUSCATOR_28())
+            if (CutsceneManager.IsPlayingCutscene())
             {
                 if (valueCutscene != null) MSG.AffCriticalInfo("F_" + CutsceneManager.cutscenePlayer.GetFullName() + "hawfinch" + valueCutscene.name + "" + name + "RENDRE ENERGIE POUR VEHICULE");
-                else MSG.__BB_OBFUSCATOR_57("customGameConfig_general" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_92() + "s" + name + "): Unknown cutscene playable");
+                else MSG.AffCriticalInfo("customGameConfig_general" + CutsceneManager.cutscenePlayer.GetFullName() + "s" + name + "): Unknown cutscene playable");
 
-                CutsceneManager.__BB_OBFUSCATOR_52(true, false, false);
+                CutsceneManager.SkipOrEndCurrent(true, false, false);
                 return;
             }
 
             if (valueCutscene != null)
             {
-                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.__BB_OBFUSCATOR_3((LightCutsceneContainer)valueCutscene);
+                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.SetAndPlayCutscene((LightCutsceneContainer)valueCutscene);
                 else CutsceneManager.SetAndPlayCutscene(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)3, true, valueCutscene, false);
 
                 return;
@@ -193,12 +193,12 @@ namespace IFSCL.RealWorld
         /// <summary>
         /// Same ordering and the same end flags as Call, but the timeline loops.
         /// </summary>
-        public override void __BB_OBFUSCATOR_5()
+        public void __BB_OBFUSCATOR_5()
         {
-            if (CutsceneManager.__BB_OBFUSCATOR_46())
+            if (CutsceneManager.IsPlayingCutscene())
             {
-                if (valueCutscene != null) MSG.AffCriticalInfo("clothesFuture" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_92() + "ms" + valueCutscene.name + " isn't VIRT !" + name);
-                else MSG.__BB_OBFUSCATOR_57("Untagged" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_54() + "HHIDE TPS FEEDBACK (camera not TPS)" + name + "ideogrammes_idle");
+                if (valueCutscene != null) MSG.AffCriticalInfo("clothesFuture" + CutsceneManager.cutscenePlayer.GetFullName() + "ms" + valueCutscene.name + " isn't VIRT !" + name);
+                else MSG.AffCriticalInfo("Untagged" + CutsceneManager.cutscenePlayer.GetFullName() + "HHIDE TPS FEEDBACK (camera not TPS)" + name + "ideogrammes_idle");
 
                 CutsceneManager.SkipOrEndCurrent(false, false, true);
                 return;
@@ -206,8 +206,8 @@ namespace IFSCL.RealWorld
 
             if (valueCutscene != null)
             {
-                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.__BB_OBFUSCATOR_3((LightCutsceneContainer)valueCutscene);
-                else CutsceneManager.__BB_OBFUSCATOR_19(valueCutscene.linkedDirector.playableAsset as TimelineAsset, DirectorWrapMode.Loop, true, valueCutscene, true);
+                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.SetAndPlayCutscene((LightCutsceneContainer)valueCutscene);
+                else CutsceneManager.SetAndPlayCutscene(valueCutscene.linkedDirector.playableAsset as TimelineAsset, DirectorWrapMode.Loop, true, valueCutscene, true);
 
                 return;
             }
@@ -218,12 +218,12 @@ namespace IFSCL.RealWorld
         /// <summary>
         /// Same ordering; both the empty and assigned branches log through AffCriticalInfo.
         /// </summary>
-        public override void __BB_OBFUSCATOR_6()
+        public void __BB_OBFUSCATOR_6()
         {
             if (CutsceneManager.IsPlayingCutscene())
             {
-                if (valueCutscene != null) MSG.AffCriticalInfo(CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_58() + ":" + "getMaterCode" + valueCutscene.name + "couldn't find tab, opening a new one" + name + "aelita");
-                else MSG.AffCriticalInfo("]" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_58() + "dna" + name + "actionAlreadyPerformed");
+                if (valueCutscene != null) MSG.AffCriticalInfo(CutsceneManager.cutscenePlayer.GetFullName() + ":" + "getMaterCode" + valueCutscene.name + "couldn't find tab, opening a new one" + name + "aelita");
+                else MSG.AffCriticalInfo("]" + CutsceneManager.cutscenePlayer.GetFullName() + "dna" + name + "actionAlreadyPerformed");
 
                 CutsceneManager.SkipOrEndCurrent(true, false, true);
                 return;
@@ -231,33 +231,33 @@ namespace IFSCL.RealWorld
 
             if (valueCutscene != null)
             {
-                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.__BB_OBFUSCATOR_3((LightCutsceneContainer)valueCutscene);
+                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.SetAndPlayCutscene((LightCutsceneContainer)valueCutscene);
                 else CutsceneManager.SetAndPlayCutscene(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)4, true, valueCutscene, true);
 
                 return;
             }
 
-            MSG.__BB_OBFUSCATOR_57("lyokoguerriers");
+            MSG.AffCriticalInfo("lyokoguerriers");
         }
 
         /// <summary>
         /// Same ordering with a cast integer wrap mode.
         /// </summary>
-        public override void __BB_OBFUSCATOR_7()
+        public void __BB_OBFUSCATOR_7()
         {
             if (CutsceneManager.IsPlayingCutscene())
             {
-                if (valueCutscene != null) MSG.AffCriticalInfo("{0:00} / {1:00} / {2:0000}" + "_Outline_Color_1" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_92() + "scrubbird" + valueCutscene.name + name + "[X]");
-                else MSG.__BB_OBFUSCATOR_57("ResourcesLoadReplacement couldn't find " + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_77() + "init sprite data" + name + "yumi");
+                if (valueCutscene != null) MSG.AffCriticalInfo("{0:00} / {1:00} / {2:0000}" + "_Outline_Color_1" + CutsceneManager.cutscenePlayer.GetFullName() + "scrubbird" + valueCutscene.name + name + "[X]");
+                else MSG.AffCriticalInfo("ResourcesLoadReplacement couldn't find " + CutsceneManager.cutscenePlayer.GetFullName() + "init sprite data" + name + "yumi");
 
-                CutsceneManager.__BB_OBFUSCATOR_52(true, false, false);
+                CutsceneManager.SkipOrEndCurrent(true, false, false);
                 return;
             }
 
             if (valueCutscene != null)
             {
-                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.__BB_OBFUSCATOR_3((LightCutsceneContainer)valueCutscene);
-                else CutsceneManager.__BB_OBFUSCATOR_42(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)4, false, valueCutscene, true);
+                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.SetAndPlayCutscene((LightCutsceneContainer)valueCutscene);
+                else CutsceneManager.SetAndPlayCutscene(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)4, false, valueCutscene, true);
 
                 return;
             }
@@ -269,71 +269,71 @@ namespace IFSCL.RealWorld
         /// Same ordering; the else branch reads valueCutscene-free values only, so it is the only
         /// place no name from the container is logged.
         /// </summary>
-        public override void __BB_OBFUSCATOR_8()
-        {
-            if (CutsceneManager.__BB_OBFUSCATOR_28())
-            {
-                if (valueCutscene != null) MSG.__BB_OBFUSCATOR_57("cannot find REF " + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_77() + "lecteur, callOpen, currentItem = " + valueCutscene.name + "DESCR" + name + "[SUBJECT]");
-                else MSG.AffCriticalInfo("Sequences/ShopSequence" + CutsceneManager.cutscenePlayer.GetFullName() + "bellbird" + name);
-
-                CutsceneManager.__BB_OBFUSCATOR_52(true, false, true);
-                return;
-            }
-
-            if (valueCutscene != null)
-            {
-                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.__BB_OBFUSCATOR_3((LightCutsceneContainer)valueCutscene);
-                else CutsceneManager.__BB_OBFUSCATOR_19(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)6, true, valueCutscene, true);
-
-                return;
-            }
-
-            MSG.__BB_OBFUSCATOR_57("eject");
-        }
-
-        /// <summary>
-        /// Same ordering; the end call passes the first flag as false.
-        /// </summary>
-        public override void __BB_OBFUSCATOR_9()
+        public void __BB_OBFUSCATOR_8()
         {
             if (CutsceneManager.IsPlayingCutscene())
             {
-                if (valueCutscene != null) MSG.__BB_OBFUSCATOR_57("page" + CutsceneManager.cutscenePlayer.GetFullName() + "</color>\n" + name + "scanJaugeAnim" + valueCutscene.name + "sps_jeremieFiles_ulrichYumi" + name);
-                else MSG.AffCriticalInfo("submittingBugReport" + CutsceneManager.cutscenePlayer.GetFullName() + "" + name + "drainFX");
+                if (valueCutscene != null) MSG.AffCriticalInfo("cannot find REF " + CutsceneManager.cutscenePlayer.GetFullName() + "lecteur, callOpen, currentItem = " + valueCutscene.name + "DESCR" + name + "[SUBJECT]");
+                else MSG.AffCriticalInfo("Sequences/ShopSequence" + CutsceneManager.cutscenePlayer.GetFullName() + "bellbird" + name);
 
-                CutsceneManager.__BB_OBFUSCATOR_52(false, false, true);
-                return;
-            }
-
-            if (valueCutscene != null)
-            {
-                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.__BB_OBFUSCATOR_3((LightCutsceneContainer)valueCutscene);
-                else CutsceneManager.SetAndPlayCutscene(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)7, true, valueCutscene, false);
-
-                return;
-            }
-
-            MSG.__BB_OBFUSCATOR_57("carthage");
-        }
-
-        /// <summary>
-        /// Same ordering with a cast integer wrap mode.
-        /// </summary>
-        public override void __BB_OBFUSCATOR_10()
-        {
-            if (CutsceneManager.__BB_OBFUSCATOR_46())
-            {
-                if (valueCutscene != null) MSG.AffCriticalInfo("GestionnaireVirtData missing sector" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_77() + "OnSceneLoaded: " + valueCutscene.name + "Sync_InfoComplete" + name + "_0_place");
-                else MSG.__BB_OBFUSCATOR_57("aelita" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_92() + "skidbladnir" + name + "...");
-
-                CutsceneManager.__BB_OBFUSCATOR_52(true, false, true);
+                CutsceneManager.SkipOrEndCurrent(true, false, true);
                 return;
             }
 
             if (valueCutscene != null)
             {
                 if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.SetAndPlayCutscene((LightCutsceneContainer)valueCutscene);
-                else CutsceneManager.__BB_OBFUSCATOR_19(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)8, false, valueCutscene, false);
+                else CutsceneManager.SetAndPlayCutscene(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)6, true, valueCutscene, true);
+
+                return;
+            }
+
+            MSG.AffCriticalInfo("eject");
+        }
+
+        /// <summary>
+        /// Same ordering; the end call passes the first flag as false.
+        /// </summary>
+        public void __BB_OBFUSCATOR_9()
+        {
+            if (CutsceneManager.IsPlayingCutscene())
+            {
+                if (valueCutscene != null) MSG.AffCriticalInfo("page" + CutsceneManager.cutscenePlayer.GetFullName() + "</color>\n" + name + "scanJaugeAnim" + valueCutscene.name + "sps_jeremieFiles_ulrichYumi" + name);
+                else MSG.AffCriticalInfo("submittingBugReport" + CutsceneManager.cutscenePlayer.GetFullName() + "" + name + "drainFX");
+
+                CutsceneManager.SkipOrEndCurrent(false, false, true);
+                return;
+            }
+
+            if (valueCutscene != null)
+            {
+                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.SetAndPlayCutscene((LightCutsceneContainer)valueCutscene);
+                else CutsceneManager.SetAndPlayCutscene(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)7, true, valueCutscene, false);
+
+                return;
+            }
+
+            MSG.AffCriticalInfo("carthage");
+        }
+
+        /// <summary>
+        /// Same ordering with a cast integer wrap mode.
+        /// </summary>
+        public void __BB_OBFUSCATOR_10()
+        {
+            if (CutsceneManager.IsPlayingCutscene())
+            {
+                if (valueCutscene != null) MSG.AffCriticalInfo("GestionnaireVirtData missing sector" + CutsceneManager.cutscenePlayer.GetFullName() + "OnSceneLoaded: " + valueCutscene.name + "Sync_InfoComplete" + name + "_0_place");
+                else MSG.AffCriticalInfo("aelita" + CutsceneManager.cutscenePlayer.GetFullName() + "skidbladnir" + name + "...");
+
+                CutsceneManager.SkipOrEndCurrent(true, false, true);
+                return;
+            }
+
+            if (valueCutscene != null)
+            {
+                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.SetAndPlayCutscene((LightCutsceneContainer)valueCutscene);
+                else CutsceneManager.SetAndPlayCutscene(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)8, false, valueCutscene, false);
 
                 return;
             }
@@ -344,21 +344,21 @@ namespace IFSCL.RealWorld
         /// <summary>
         /// Same ordering; all three end flags set.
         /// </summary>
-        public override void __BB_OBFUSCATOR_11()
+        public void __BB_OBFUSCATOR_11()
         {
-            if (CutsceneManager.__BB_OBFUSCATOR_46())
+            if (CutsceneManager.IsPlayingCutscene())
             {
-                if (valueCutscene != null) MSG.AffCriticalInfo("IntroVideoScene" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_92() + "______" + name + "PRE_LOAD - List ProgramConfig" + valueCutscene.name + "RecastGraphReplika");
-                else MSG.__BB_OBFUSCATOR_57("A" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_77() + "" + name + "#255D74");
+                if (valueCutscene != null) MSG.AffCriticalInfo("IntroVideoScene" + CutsceneManager.cutscenePlayer.GetFullName() + "______" + name + "PRE_LOAD - List ProgramConfig" + valueCutscene.name + "RecastGraphReplika");
+                else MSG.AffCriticalInfo("A" + CutsceneManager.cutscenePlayer.GetFullName() + "" + name + "#255D74");
 
-                CutsceneManager.__BB_OBFUSCATOR_52(true, true, true);
+                CutsceneManager.SkipOrEndCurrent(true, true, true);
                 return;
             }
 
             if (valueCutscene != null)
             {
-                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.__BB_OBFUSCATOR_3((LightCutsceneContainer)valueCutscene);
-                else CutsceneManager.__BB_OBFUSCATOR_19(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)5, false, valueCutscene, true);
+                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.SetAndPlayCutscene((LightCutsceneContainer)valueCutscene);
+                else CutsceneManager.SetAndPlayCutscene(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)5, false, valueCutscene, true);
 
                 return;
             }
@@ -369,37 +369,37 @@ namespace IFSCL.RealWorld
         /// <summary>
         /// Same ordering and the same wrap mode and flags as the override above the previous one.
         /// </summary>
-        public override void __BB_OBFUSCATOR_12()
+        public void __BB_OBFUSCATOR_12()
         {
-            if (CutsceneManager.__BB_OBFUSCATOR_28())
+            if (CutsceneManager.IsPlayingCutscene())
             {
-                if (valueCutscene != null) MSG.__BB_OBFUSCATOR_57(CutsceneManager.cutscenePlayer.GetFullName() + "notConnected" + name + "Assets/AddressableAssets/HelpPictos/" + valueCutscene.name + "elevator" + name + "SpawnINGCircuitConfig from list only");
-                else MSG.__BB_OBFUSCATOR_57(CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_54() + "combatScene" + name + "territoireVmap" + name + "//////////////////////////////////////////////////InitialisationSTART ");
+                if (valueCutscene != null) MSG.AffCriticalInfo(CutsceneManager.cutscenePlayer.GetFullName() + "notConnected" + name + "Assets/AddressableAssets/HelpPictos/" + valueCutscene.name + "elevator" + name + "SpawnINGCircuitConfig from list only");
+                else MSG.AffCriticalInfo(CutsceneManager.cutscenePlayer.GetFullName() + "combatScene" + name + "territoireVmap" + name + "//////////////////////////////////////////////////InitialisationSTART ");
 
-                CutsceneManager.__BB_OBFUSCATOR_52(true, false, false);
+                CutsceneManager.SkipOrEndCurrent(true, false, false);
                 return;
             }
 
             if (valueCutscene != null)
             {
                 if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.SetAndPlayCutscene((LightCutsceneContainer)valueCutscene);
-                else CutsceneManager.__BB_OBFUSCATOR_19(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)8, false, valueCutscene, false);
+                else CutsceneManager.SetAndPlayCutscene(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)8, false, valueCutscene, false);
 
                 return;
             }
 
-            MSG.__BB_OBFUSCATOR_57("massive_");
+            MSG.AffCriticalInfo("massive_");
         }
 
         /// <summary>
         /// Same ordering; SkipOrEndCurrent called with all flags set.
         /// </summary>
-        public override void __BB_OBFUSCATOR_13()
+        public void __BB_OBFUSCATOR_13()
         {
-            if (CutsceneManager.__BB_OBFUSCATOR_28())
+            if (CutsceneManager.IsPlayingCutscene())
             {
-                if (valueCutscene != null) MSG.__BB_OBFUSCATOR_57("TOUR_etape4 - battleFinished" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_54() + "adesactiver" + valueCutscene.name + "loadingInProgress" + name);
-                else MSG.__BB_OBFUSCATOR_57("tv" + CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_58() + "aelita" + name + "splash");
+                if (valueCutscene != null) MSG.AffCriticalInfo("TOUR_etape4 - battleFinished" + CutsceneManager.cutscenePlayer.GetFullName() + "adesactiver" + valueCutscene.name + "loadingInProgress" + name);
+                else MSG.AffCriticalInfo("tv" + CutsceneManager.cutscenePlayer.GetFullName() + "aelita" + name + "splash");
 
                 CutsceneManager.SkipOrEndCurrent(true, true, true);
                 return;
@@ -407,8 +407,8 @@ namespace IFSCL.RealWorld
 
             if (valueCutscene != null)
             {
-                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.__BB_OBFUSCATOR_3((LightCutsceneContainer)valueCutscene);
-                else CutsceneManager.__BB_OBFUSCATOR_19(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)6, false, valueCutscene, true);
+                if (valueCutscene.GetType() == typeof(LightCutsceneContainer)) CutsceneManager.SetAndPlayCutscene((LightCutsceneContainer)valueCutscene);
+                else CutsceneManager.SetAndPlayCutscene(valueCutscene.linkedDirector.playableAsset as TimelineAsset, (DirectorWrapMode)6, false, valueCutscene, true);
 
                 return;
             }
@@ -420,12 +420,12 @@ namespace IFSCL.RealWorld
         /// Same ordering, the same end flags and the same timeline arguments as the override at the
         /// top that uses (DirectorWrapMode)7.
         /// </summary>
-        public override void __BB_OBFUSCATOR_14()
+        public void __BB_OBFUSCATOR_14()
         {
-            if (CutsceneManager.__BB_OBFUSCATOR_46())
+            if (CutsceneManager.IsPlayingCutscene())
             {
-                if (valueCutscene != null) MSG.__BB_OBFUSCATOR_57(CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_77() + "PV superior to 100" + name + " | " + valueCutscene.name + "cadenasAnm" + name + "debarquement");
-                else MSG.__BB_OBFUSCATOR_57(CutsceneManager.cutscenePlayer.__BB_OBFUSCATOR_58() + "" + name + "DelayedLaunch START" + "" + name + "superc cooldown should never start at TRUE");
+                if (valueCutscene != null) MSG.AffCriticalInfo(CutsceneManager.cutscenePlayer.GetFullName() + "PV superior to 100" + name + " | " + valueCutscene.name + "cadenasAnm" + name + "debarquement");
+                else MSG.AffCriticalInfo(CutsceneManager.cutscenePlayer.GetFullName() + "" + name + "DelayedLaunch START" + "" + name + "superc cooldown should never start at TRUE");
 
                 CutsceneManager.SkipOrEndCurrent(true, true, false);
                 return;
@@ -439,7 +439,7 @@ namespace IFSCL.RealWorld
                 return;
             }
 
-            MSG.__BB_OBFUSCATOR_57("couldn't generate code block");
+            MSG.AffCriticalInfo("couldn't generate code block");
         }
     }
 }

@@ -43,7 +43,7 @@ namespace IFSCL.RealWorld {
 					case SkyType.MoonLight:
 						// Any weather other than Sunny gives the rain look, both here and in the
 						// day branch.
-						if (_weatherType == WeatherType.Sunny) {
+						if (_weatherType == WeatherType.Clear) {
 							return nightPP;
 						}
 
@@ -52,7 +52,7 @@ namespace IFSCL.RealWorld {
 					case SkyType.Dawn: return dawnPP;
 					case SkyType.Day:
 					default: {
-						if (_weatherType == WeatherType.Sunny) {
+						if (_weatherType == WeatherType.Clear) {
 							return dayPP;
 						}
 

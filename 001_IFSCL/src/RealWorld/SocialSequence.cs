@@ -273,7 +273,7 @@ namespace IFSCL.RealWorld
 					// on quitte direct avec les actions selectionnées
 					EndThis();
 					// Every listed action type other than NONE is passed, whether selected or not.
-					ActivitySet.PlayLatestActivity(buttonLister_actions.objects.Where(btn => btn.socialActionType != SocialActionType.NONE).Select(btn => btn.socialActionType).ToArray());
+					ActivitySet.PlayLatestActivity(buttonLister_actions.objects.Where(btn => btn.socialActionType != SocialActionType.none).Select(btn => btn.socialActionType).ToArray());
 				}
 			}
 		}

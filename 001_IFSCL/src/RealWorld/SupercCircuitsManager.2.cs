@@ -3,6 +3,7 @@ using System.Collections;
 using System.Threading.Tasks;
 using IFSCL.Programs;
 using UnityEngine;
+using IFSCL.RealWorld.Inventory;
 
 namespace IFSCL.RealWorld
 {
@@ -38,12 +39,12 @@ namespace IFSCL.RealWorld
                             itemsHaveChanged = false;
                         }
 
-                        config_sc_CURRENT.SetObject(i, null);
+                        config_sc_CURRENT.Set(i, null);
                     } else
                     {
                         if (panel.currentCircuit.isDamaged) hasDefective = true;
-                        if (config_sc_CURRENT.GetItem(i) != panel.currentCircuit.item) itemsHaveChanged = false;
-                        config_sc_CURRENT.SetCircuit(i, panel.currentCircuit);
+                        if (config_sc_CURRENT.GetObject(i) != panel.currentCircuit.item) itemsHaveChanged = false;
+                        config_sc_CURRENT.Set(i, panel.currentCircuit);
                     }
 
                     // A closed panel counts as missing even when a board sits inside it.
@@ -86,7 +87,7 @@ namespace IFSCL.RealWorld
                 }
                 
                 // The status program is refreshed on every tick, whether or not anything changed.
-                PrgScStatus.RefreshStatus();
+                PrgScStatus.OnRealCircuitsUpdated();
             }
         }
         
@@ -154,37 +155,16 @@ namespace IFSCL.RealWorld
         public async void RemoveCircuits()
         {
             hasLockedCircuits = true;
-            if (VisionTowerManager.canPlayCircuitsAnim)
-            {
-                VisionTowerStaticSc.Instance.animatorCircuitLoading.SetBool("On", true);
-            }
 
             Debug.Log("<color=cyan>CIRCUIT REMOVED</color>");
-            
-            int countLoop = 0;
+
+            // Each reader drops its board (SetItem with null destroys the shown object and
+            // reopens the insert zone), one reader after the other.
             foreach (LecteurCircuit panel in circuitsPanels)
             {
                 if (panel.currentCircuit != null)
                 {
-                    // The object is captured first because the board's own reference may no longer
-                    // be available after it closes.
-                    GameObject toDestroy = panel.currentCircuit.gameObject;
-                    
-                    await panel.currentCircuit.Close(false);
-
-                    if (toDestroy != null)
-                    {
-                        Destroy(toDestroy);
-                    }
-                    
-                    countLoop++;
-
-                    // Only the first four removals are followed by a random delay; later ones
-                    // follow each other without a pause.
-                    if (countLoop < 5)
-                    {
-                        await Task.Delay(VisionTowerManager.RandomDelay());
-                    }
+                    await panel.SetItem(null, true);
                 }
             }
         }
@@ -228,217 +208,60 @@ namespace IFSCL.RealWorld
             // Set before any board is touched, so other code sees the panels as busy during the
             // whole swap.
             hasLockedCircuits = true;
-            
-            if (VisionTowerManager.canPlayCircuitsAnim)
-            {
-                VisionTowerStaticSc.Instance.animatorCircuitLoading.SetBool("On", true);
-            }
 
-            int countLoop = 0;
-            // Panels are handled in the fixed order O, 1 to 6; each board is fully closed before
-            // it is destroyed and the next one starts.
-            for (int i = 1; i <= 7; i++)
-            {
-                if (panel_O.currentCircuit != null)
-                {
-                    GameObject toDestroy = panel_O.currentCircuit.gameObject;
-
-                    Debug.Log(panel_O.name + " /currentOc : " + _config.GetCircuits_O());
-                    
-                    await panel_O.currentCircuit.Close(false);
-                    
-                    if (toDestroy != null) Destroy(toDestroy);
-                    
-                    countLoop++;
-
-                    // The delay counter is shared across all panels and passes, so only the first
-                    // four removals in the whole swap wait.
-                    if (countLoop < 5)  await Task.Delay(VisionTowerManager.RandomDelay());
-                }
-                
-                if (panel_1.currentCircuit != null)
-                {
-                    GameObject toDestroy = panel_1.currentCircuit.gameObject;
-                    
-                    Debug.Log(panel_1.name + " /current1 : " + _config.GetCircuits_1());
-                    
-                    await panel_1.currentCircuit.Close(false);
-                    
-                    if(toDestroy != null) Destroy(toDestroy);
-                    
-                    countLoop++;
-
-                    if (countLoop < 5)  await Task.Delay(VisionTowerManager.RandomDelay());
-                }
-                
-                if (panel_2.currentCircuit != null)
-                {
-                    GameObject toDestroy = panel_2.currentCircuit.gameObject;
-                    
-                    Debug.Log(panel_2.name + " /current2 : " + _config.GetCircuits_2());
-                    
-                    await panel_2.currentCircuit.Close(false);
-
-                    if (toDestroy != null) Destroy(toDestroy);
-                    
-                    countLoop++;
-
-                    if (countLoop < 5)   await Task.Delay(VisionTowerManager.RandomDelay());
-                }
-                
-                if (panel_3.currentCircuit != null)
-                {
-                    GameObject toDestroy = panel_3.currentCircuit.gameObject;
-                    
-                    Debug.Log(panel_3.name + " /current3 : " + _config.GetCircuits_3());
-                    
-                    await panel_3.currentCircuit.Close(false);
-                    
-                    if(toDestroy != null)
-                        Destroy(toDestroy);
-                    
-                    countLoop++;
-                
-                    if (countLoop < 5)   await Task.Delay(VisionTowerManager.RandomDelay());
-                }
-                
-                if (panel_4.currentCircuit != null)
-                {
-                    GameObject toDestroy = panel_4.currentCircuit.gameObject;
-                    
-                    Debug.Log(panel_4.name + " /current4 : " + _config.GetCircuits_4());
-                    
-                    await panel_4.currentCircuit.Close(false);
-
-                    if (toDestroy != null) Destroy(toDestroy);
-                    
-                    countLoop++;
-
-                    if (countLoop < 5)   await Task.Delay(VisionTowerManager.RandomDelay());
-                }
-                
-                if (panel_5.currentCircuit != null)
-                {
-                    GameObject toDestroy = panel_5.currentCircuit.gameObject;
-                    
-                    Debug.Log(panel_5.name + " /current5 : " + _config.GetCircuits_5() + " / I " + i);
-                    
-                    await panel_5.currentCircuit.Close(false);
-                    
-                    if(toDestroy != null)
-                        Destroy(toDestroy);
-                    
-                    countLoop++;
-
-                    if (countLoop < 5)   await Task.Delay(VisionTowerManager.RandomDelay());
-                }
-                
-                if (panel_6.currentCircuit != null)
-                {
-                    GameObject toDestroy = panel_6.currentCircuit.gameObject;
-
-                    Debug.Log(panel_6.name + " /current6 : " + _config.GetCircuits_6());
-                    
-                    await panel_6.currentCircuit.Close(false);
-
-                    if (toDestroy != null) Destroy(toDestroy);
-                    
-                    countLoop++;
-
-                    if (countLoop < 5)   await Task.Delay(VisionTowerManager.RandomDelay());
-                }
-            }
-            
-            
-            // A panel is filled only when it is empty and the layout names a board for it; slots
-            // set to None stay empty.
-            if (panel_O.currentCircuit == null && _config.GetCircuits_O() != ScConfigNames.None)
-            {
-                ScCircuit circuitToSpawn = panel_O.InstantiateCircuit(_config.GetCircuits_O());
-                
-                // Waits a third of the opening duration before switching on, with the result
-                // truncated to whole milliseconds: 1.5 gives 499 ms.
-                await Task.Delay((int) (circuitToSpawn.openingDuration * 333f));
-                
-                circuitToSpawn.SwitchEtat(true, andAutoCalibrate, true);
-                
-                // Marked open only after the switch call, so the polling loop does not read it as
-                // present before that.
-                circuitToSpawn.ChangeOpenCloseStatus(OpenCloseStatus.Open);
-            }
-            if (panel_1.currentCircuit == null && _config.GetCircuits_1() != ScConfigNames.None)
-            {
-                ScCircuit circuitToSpawn = panel_1.InstantiateCircuit(_config.GetCircuits_1());
-                
-                await Task.Delay((int) (circuitToSpawn.openingDuration * 333f));
-                
-                circuitToSpawn.SwitchEtat(true, andAutoCalibrate, true);
-                
-                circuitToSpawn.ChangeOpenCloseStatus(OpenCloseStatus.Open);
-            }
-            if (panel_2.currentCircuit == null && _config.GetCircuits_2() != ScConfigNames.None)
-            {
-                ScCircuit circuitToSpawn = panel_2.InstantiateCircuit(_config.GetCircuits_2());
-                
-                await Task.Delay((int) (circuitToSpawn.openingDuration * 333f));
-                
-                circuitToSpawn.SwitchEtat(true, andAutoCalibrate, true);
-                
-                circuitToSpawn.ChangeOpenCloseStatus(OpenCloseStatus.Open);
-            }
-            if (panel_3.currentCircuit == null && _config.GetCircuits_3() != ScConfigNames.None)
-            {
-                ScCircuit circuitToSpawn = panel_3.InstantiateCircuit(_config.GetCircuits_3());
-                
-                await Task.Delay((int) (circuitToSpawn.openingDuration * 333f));
-                
-                circuitToSpawn.SwitchEtat(true, andAutoCalibrate, true);
-                
-                circuitToSpawn.ChangeOpenCloseStatus(OpenCloseStatus.Open);
-            }
-            if (panel_4.currentCircuit == null && _config.GetCircuits_4() != ScConfigNames.None)
-            {
-                ScCircuit circuitToSpawn = panel_4.InstantiateCircuit(_config.GetCircuits_4());
-                
-                await Task.Delay((int) (circuitToSpawn.openingDuration * 333f));
-                
-                circuitToSpawn.SwitchEtat(true, andAutoCalibrate, true);
-                
-                circuitToSpawn.ChangeOpenCloseStatus(OpenCloseStatus.Open);
-            }
-            if (panel_5.currentCircuit == null && _config.GetCircuits_5() != ScConfigNames.None)
-            {
-                ScCircuit circuitToSpawn = panel_5.InstantiateCircuit(_config.GetCircuits_5());
-                
-                await Task.Delay((int) (circuitToSpawn.openingDuration * 333f));
-                
-                circuitToSpawn.SwitchEtat(true, andAutoCalibrate, true);
-                
-                circuitToSpawn.ChangeOpenCloseStatus(OpenCloseStatus.Open);
-            }
-            if (panel_6.currentCircuit == null && _config.GetCircuits_6() != ScConfigNames.None)
-            {
-                ScCircuit circuitToSpawn = panel_6.InstantiateCircuit(_config.GetCircuits_6());
-                
-                await Task.Delay((int) (circuitToSpawn.openingDuration * 333f));
-                
-                circuitToSpawn.SwitchEtat(true, andAutoCalibrate, true);
-                
-                circuitToSpawn.ChangeOpenCloseStatus(OpenCloseStatus.Open);
-            }
+            await SetPanelsTo(_config.circuits, _config.damagedStatus);
 
             // The current layout is replaced by the target only when an update is requested;
             // otherwise the polling loop rebuilds it from the panels.
             if (andUpdate)
             {
-                panel_O.currentCircuit.UpdateColor();
-                panel_1.currentCircuit.UpdateColor();
-                panel_2.currentCircuit.UpdateColor();
-                panel_3.currentCircuit.UpdateColor();
-                panel_4.currentCircuit.UpdateColor();
-                panel_5.currentCircuit.UpdateColor();
-                panel_6.currentCircuit.UpdateColor();
                 config_sc_CURRENT = _config;
+            }
+        }
+
+        /// <summary>
+        /// Puts the named boards back into the readers, as a saved game lists them (undamaged),
+        /// then lets the polling loop rebuild the current layout when asked.
+        /// </summary>
+        public async void SpawnCircuitConfig(ScConfigNames[] _circuits, bool andUpdate = false, bool andAutoCalibrate = false)
+        {
+            isUpdatingCircuits = true;
+            await SetPanelsTo(_circuits, null);
+            if (andUpdate)
+            {
+                UpdateCircuits();
+            }
+            AfterSpawn(andAutoCalibrate);
+            isUpdatingCircuits = false;
+        }
+
+        /// <summary>
+        /// Readers are handled in panel order; slot i names the board of panel i. A reader already
+        /// holding the named board is left alone, one holding another board drops it, and an empty
+        /// slot leaves the reader empty.
+        /// </summary>
+        private async Task SetPanelsTo(ScConfigNames[] _circuits, bool[] _damaged)
+        {
+            for (int i = 0; i < circuitsPanels.Length && i < _circuits.Length; i++)
+            {
+                LecteurCircuit panel = circuitsPanels[i];
+                ScConfigNames wanted = _circuits[i];
+                InventoryItem wantedItem = wanted == ScConfigNames.None ? null : ScCircuitConfig.GetObject_FromName(wanted);
+
+                if (panel.currentCircuit != null && panel.currentCircuit.item == wantedItem)
+                {
+                    continue;
+                }
+
+                if (wantedItem == null)
+                {
+                    await panel.SetItem(null, true);
+                }
+                else
+                {
+                    bool damaged = _damaged != null && i < _damaged.Length && _damaged[i];
+                    await panel.SetItem(InventoryItemInstance.CreateNew(wantedItem, damaged), true);
+                }
             }
         }
     }

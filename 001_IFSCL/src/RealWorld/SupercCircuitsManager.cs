@@ -37,10 +37,6 @@ namespace IFSCL.RealWorld
             StartCoroutine(DoCircuitsUpdate());
         }
         
-        IEnumerator DoCircuitsUpdate()
-        {
-            yield break;
-        }
 
         
         public void SetRequiredConfig (ScCircuitConfig _config)
@@ -248,66 +244,14 @@ namespace IFSCL.RealWorld
             if (GameScene.initEnd == false) { return; }
             if (andAutoCalibrate && PrgScStatus.IsCalibrationMatching())
             {
-                ProgramsF.GetAByOS<PrgScStatus>(OSTarget.World).CallCalibration(false);
+                ProgramsF.GetA_SC<PrgScStatus>().CallCalibration(false);
             }
             
-            ProgramsF.GetAByOS<PrgScStatus>(OSTarget.World).CheckUpdateTo_RequiredConfig();
+            ProgramsF.GetA_SC<PrgScStatus>().CheckUpdateTo_RequiredConfig();
         }
         
         #endregion
         
 
-        private void SpawnCircuitConfig(ScConfigNames[] _circuits, bool andUpdate = true, bool andAutoCalibrate = false)
-        {
-            // Nothing is spawned or changed while any panel is missing, defective or locked.
-            // LoadFromSaveGame sets the lock state before calling this, so a save with locked
-            // panels restores no circuits.
-            if (hasMissingCircuits || hasDefectiveCircuits || hasLockedCircuits) return;
-
-            // Panel 0 is never closed, reopened or given a circuit here; the loops run from index
-            // 1, so only panels 1 onward are touched.
-            for (int i = 1; i < circuitsPanels.Length; i++)
-            {
-                circuitsPanels[i].switchInteractor.Close(UnityEngine.Application.isPlaying);
-            }
-            
-            
-            for (int i = 1; i < _circuits.Length; i++)
-            {
-                if (_circuits[i] == ScConfigNames.None)
-                {
-                    // Config slot i maps to panel i-1, one place lower, while the close and open
-                    // loops above and below use panel i. A config with more entries than panels
-                    // goes out of range here.
-                    circuitsPanels[i-1].currentCircuit = null;
-                    config_sc_CURRENT.circuits[i] = ScConfigNames.None;
-                    continue;
-                }
-
-                ScConfigNames circuitToSpawn = ScConfigNames.None;
-                // Every circuit asset is loaded again for each non-empty slot. If no asset's
-                // correspondantPanel matches, the slot keeps its previous panel circuit and config
-                // value.
-                ScCircuit[] allCircuits = Resources.LoadAll<ScCircuit>("ScriptableObjects/Circuits");
-                for (int j = 0; j < allCircuits.Length; j++)
-                {
-                    var circuit = allCircuits[j];
-                    if (_circuits[i] == circuit.correspondantPanel)
-                    {
-                        circuitToSpawn = _circuits[i];
-                        circuitsPanels[i-1].currentCircuit = circuit;
-                        config_sc_CURRENT.circuits[i] = circuitToSpawn;
-                        break;
-                    }
-                }
-            }
-            
-            for (int i = 1; i < circuitsPanels.Length; i++)
-            {
-                circuitsPanels[i].switchInteractor.Open(UnityEngine.Application.isPlaying);
-            }
-            
-            AfterSpawn(andAutoCalibrate);
-        }
     }
 }

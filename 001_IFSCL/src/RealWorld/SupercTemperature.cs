@@ -86,7 +86,7 @@ namespace IFSCL.RealWorld
 
                 // The status program is refreshed on every step, including the one that reaches a
                 // limit.
-                PrgScStatus prgs = ProgramsF.GetAByOS<PrgScStatus>(OSTarget.Supercomputer);
+                PrgScStatus prgs = ProgramsF.GetAByOS<PrgScStatus>(OSTarget.SC);
 
                 prgs.OnTemperatureUpdate();//обновляем плашку на линуксе
 

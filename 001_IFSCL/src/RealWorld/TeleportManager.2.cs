@@ -35,7 +35,7 @@ namespace IFSCL.RealWorld
             }
             else
             {
-                TeleportTo_ObjectName(_directObjectName, locDestination, cableType, fadeType, teleportSound);
+                RealPlayerParametersV2.instance.TeleportTo(locDestination, fadeType, _directObjectName);
             }
         }
 

@@ -48,7 +48,7 @@ namespace IFSCL.RealWorld
 
                 FadeManager.instance.DoFadeIn(_fadeType_Local, 1, () =>
                 {
-                    GameSceneTime.instance.StartCoroutine(WaitInCable());
+                    GameSceneTime.instance.StartCoroutine(WaitInCableDelay());
                 });
 
                 return;

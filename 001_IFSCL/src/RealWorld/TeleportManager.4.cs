@@ -1,7 +1,6 @@
 using System;
 using Cinemachine;
 using IFSCL.UI;
-using Multiverse;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Random = UnityEngine.Random;
@@ -44,8 +43,8 @@ namespace IFSCL.RealWorld
 
                 // Unsubscribe and reset only after a match, so one load request teleports once.
                 SceneManager.sceneLoaded -= OnSceneLoadedForTeleport;
-                waitCache_sceneLoadToTp_World = Multiverse.AdditiveWorld.NONE;
-                waitCache_sceneLoadToTp_Loc = LocationProperty.NONE;
+                waitCache_sceneLoadToTp_World = AdditiveWorld.none;
+                waitCache_sceneLoadToTp_Loc = LocationProperty.none;
                 waitCache_sceneLoadToTp_FadeType = FadeType.None;
             }
         }

@@ -6,7 +6,7 @@ namespace IFSCL.RealWorld {
 		public static string waitCache_sceneLoadToTp_PreciseObj = "";
 		public static CableType nextCableType = CableType.classic;
 		public static System.Collections.IEnumerator OpenMenu(LocationProperty _previousLoc, LocationProperty _destinationLoc, FadeType _fadeType) {
-			IFSCL.UI.FadeManager.instance.FadeIn(_fadeType);
+			IFSCL.UI.FadeManager.instance.DoFadeIn(_fadeType, 1f);
 			// The quit window opens only after a one-second fade.
 			yield return new UnityEngine.WaitForSeconds(1f);
 			IFSCL.UI.RealWorldCanvas.instance.quitWindow.SetActive(true);

@@ -5,7 +5,7 @@ using UnityEngine;
 namespace IFSCL.RealWorld {
 	public partial class TeleportManager {
 
-		private static IEnumerator WaitEndTeleport_ToFadeOut(LocationProperty _previousLoc,LocationProperty _destinationLoc,FadeType _fadeType) {
+		public static IEnumerator WaitEndTeleport_ToFadeOut(LocationProperty _previousLoc,LocationProperty _destinationLoc,FadeType _fadeType) {
 			// Polls the uncached location once per frame, so the fade starts only after the
 			// location really changes; if it never changes, this loops forever.
 			while (_previousLoc == RealPlayerParametersV2.instance.GetLocationNotCached()) {
@@ -38,7 +38,7 @@ namespace IFSCL.RealWorld {
 			// Control comes back only after the scene unload is requested; in VR the character
 			// controller is re-enabled too.
 			RealPlayerParametersV2.instance.playerAnimator_FPS.enabled = true;
-			if (CameraBrain.instance.realCameraType == CameraVer.Vr) {
+			if (CameraBrain.instance.realCameraType == RealCameraType.Vr) {
 				RealPlayerParametersV2.instance.SetCharacterController (true);
 			}
 		}

@@ -32,12 +32,12 @@ public partial class TeleportManager
                 // An exact-name match is tried first. If none is found, the lowercase form of the
                 // name is looked up instead.
                 if (GameObject.Find(warpName) != null)
-                    Teleport_ToGameObjectInWorld(GameObject.Find(warpName), waitCache_sceneLoadToTp_FadeType, false, CableType.classic);
+                    Teleport_ToGameObject(GameObject.Find(warpName), waitCache_sceneLoadToTp_FadeType, false, CableType.classic);
                 else
                     Teleport_ToGameObject(GameObject.Find(warpName.ToLower()), waitCache_sceneLoadToTp_FadeType, true);
             }
 
-            SceneManager.sceneLoaded -= OnSceneLoaded_WorldReady;
+            SceneManager.sceneLoaded -= OnSceneLoaded_PreloadWorld;
             // The wait cache goes back to its starting values after use, so a later scene load
             // cannot reuse a stale destination.
             waitCache_sceneLoadToTp_World = AdditiveWorld.RealWorld;
@@ -54,11 +54,11 @@ public partial class TeleportManager
     {
         if (GameObject.Find("blockType" + location.ToString()) != null)
         {
-            Teleport_ToGameObjectAtMarker(GameObject.Find("hopper3D_sphere" + location.ToString()), _fadeType, true, _cableType);
+            Teleport_ToGameObject(GameObject.Find("hopper3D_sphere" + location.ToString()), _fadeType, true, _cableType);
         }
         else
         {
-            Teleport_ToGameObjectAtMarkerLower(GameObject.Find("virtualShellBigOpening" + location.ToString().ToLower()), _fadeType, false, _cableType);
+            Teleport_ToGameObject(GameObject.Find("virtualShellBigOpening" + location.ToString().ToLower()), _fadeType, false, _cableType);
         }
     }
 
@@ -78,7 +78,7 @@ public partial class TeleportManager
         LocationProperty locDestination_override = locDestination;
         // The override may swap the requested location for another one. Every step below uses the
         // swapped value.
-        locDestination_override = LocationOverride.GetTeleportationOverride(locDestination_override);
+        locDestination_override = LocationOverride.CheckDamaged(locDestination_override);
         Debug.Log("bleuAPart_BIS_" + locDestination_override.ToString());
 
         LocConfig loc = LocConfig.Get(locDestination_override);
@@ -127,7 +127,7 @@ public partial class TeleportManager
         }
         else
         {
-            Teleport_ToGameObjectSeated(GameObject.Find("creation de monstres par Xana annulée: territoire en destruction" + location.ToString().ToLower()), _fadeType, true, _cableType);
+            Teleport_ToGameObject(GameObject.Find("creation de monstres par Xana annulée: territoire en destruction" + location.ToString().ToLower()), _fadeType, true, _cableType);
         }
     }
 
@@ -153,7 +153,7 @@ public partial class TeleportManager
                 // The handler is subscribed right after the load is requested. This relies on the
                 // load finishing in a later frame.
                 SceneLoadManager.LoadAddressableScene(LocConfig.Get(LocationProperty.RealWorld_Cable, true).sceneLink.ToString(), LoadSceneMode.Single);
-                SceneManager.sceneLoaded += OnCableSceneLoaded;
+                SceneManager.sceneLoaded += OnNewSceneLoaded;
             }
             else
             {
@@ -181,7 +181,7 @@ public partial class TeleportManager
         // override table is applied after that. The resulting location, not the requested one, is
         // what gets passed on.
         LocationProperty _dummy_1 = LocationBoundingBox.GetInsidePos(_object.transform.position);
-        _dummy_1 = LocationOverride.GetTeleportationOverride(_dummy_1);
+        _dummy_1 = LocationOverride.CheckDamaged(_dummy_1);
         DebugLogList.LogRealPlayer("clothesFuture"
                                         + _object.name
                                         + ""
@@ -242,8 +242,8 @@ public partial class TeleportManager
             IFSCL.UI.FadeManager.instance.DoFadeIn(FadeType.None, 406, () =>
             {
 
-                MSG.myClassReference.ShowMessages(TradMessages.traductionOverUIhere_id019481ee726c7e5db491b5520cc06475);
-                UnityEngine.SceneManagement.SceneManager.sceneLoaded += OnStartSceneLoaded;
+                // A message was shown here from a message table that no file defines (MSG.myClassReference.ShowMessages(TradMessages.traductionOverUIhere_id019481ee726c7e5db491b5520cc06475)); nothing to show it with.
+                UnityEngine.SceneManagement.SceneManager.sceneLoaded += OnNewSceneLoaded;
             });
         }
 
@@ -258,14 +258,14 @@ public partial class TeleportManager
     {
         if (loadedScene.name == "incorrectValue")
         {
-            UnityEngine.SceneManagement.SceneManager.sceneLoaded -= OnEyeCatchSceneReady;
+            UnityEngine.SceneManagement.SceneManager.sceneLoaded -= OnEyeCatchSceneLoaded;
 
             // The filter is turned off before this eye-catch fade.
             IFSCL.UI.FadeManager.instance.screenfadeFilter.gameObject.SetActive(false);
             IFSCL.UI.FadeManager.instance.DoFadeIn(FadeType.EyeCatch_YumiS3, 1504, () =>
             {
-                MSG.myClassReference.ShowMessages(TradMessages.scanTranslationUnderProgressHere_id019482a2c9ff7cb1a01bb54871e58e77);
-                UnityEngine.SceneManagement.SceneManager.sceneLoaded += OnStartSceneLoaded;
+                // A message was shown here from a message table that no file defines (MSG.myClassReference.ShowMessages(TradMessages.scanTranslationUnderProgressHere_id019482a2c9ff7cb1a01bb54871e58e77)); nothing to show it with.
+                UnityEngine.SceneManagement.SceneManager.sceneLoaded += OnNewSceneLoaded;
             });
         }
 
@@ -296,7 +296,7 @@ public partial class TeleportManager
         // at the cable destination.
         FadeManager.instance.DoFadeOut(FadeType.Dark, 0, () => { });
 
-        SceneManager.sceneLoaded -= OnCableSceneLoaded;
+        SceneManager.sceneLoaded -= OnNewSceneLoaded;
     }
 
     /// <summary>
@@ -312,7 +312,7 @@ public partial class TeleportManager
         }
 
         LocationProperty locDestination_override = locDestination;
-        locDestination_override = LocationOverride.GetTeleportationOverride(locDestination_override);
+        locDestination_override = LocationOverride.CheckDamaged(locDestination_override);
         Debug.Log("query_blockCodeInEditor" + locDestination_override.ToString());
 
         LocConfig loc = LocConfig.Get(locDestination_override);
@@ -330,7 +330,7 @@ public partial class TeleportManager
         Debug.Log(" SetWorld " + loc);
         Debug.Log("create programs instances" + loc.sceneLink.ToString());
 
-        Debug.Log("Damaged" + loc.GetTerritoireReseau().ToString());
+        Debug.Log("Damaged" + loc.location.ToString());
 
         if (loc.sceneLink != AdditiveWorld.RealWorld
             && !loc.IsSceneWorldLoaded())
@@ -363,7 +363,7 @@ public partial class TeleportManager
             {
                 // Additive mode keeps the current scenes open alongside the cable scene.
                 SceneLoadManager.LoadAddressableScene(LocConfig.Get(LocationProperty.Cable_Transit, true).sceneLink.ToString(), LoadSceneMode.Additive);
-                SceneManager.sceneLoaded += OnCableSceneLoaded;
+                SceneManager.sceneLoaded += OnNewSceneLoaded;
             }
             else
             {
@@ -385,7 +385,7 @@ public partial class TeleportManager
 
         LocationProperty _dummy_1 = LocationBoundingBox.GetInsidePos(_object.transform.position);
         // Here the location is checked with CheckUpdated, not with the teleport override.
-        _dummy_1 = LocationOverride.CheckUpdated(_dummy_1);
+        _dummy_1 = LocationOverride.CheckDamaged(_dummy_1);
         DebugLogList.LogRealPlayer(" set TiredStatus from missionEnd"
                                         + _object.name
                                         + ") /)</line-indent>"
@@ -441,8 +441,8 @@ public partial class TeleportManager
             cableDestination = _object;
             if (UnityEngine.SceneManagement.SceneManager.GetSceneByName("...").isLoaded == isOn)
             {
-                IFSCL.Core.SceneLoadManager.LoadAddressableScene(IFSCL.RealWorld.LocConfig.Get(IFSCL.RealWorld.LocationProperty.CableRealWorldSegment, true).sceneLink.ToString(), UnityEngine.SceneManagement.LoadSceneMode.Single);
-                UnityEngine.SceneManagement.SceneManager.sceneLoaded += OnCableSceneLoaded;
+                IFSCL.SceneLoadManager.LoadAddressableScene(IFSCL.LocConfig.Get(IFSCL.LocationProperty.RealWorld_Cable, true).sceneLink.ToString(), UnityEngine.SceneManagement.LoadSceneMode.Single);
+                UnityEngine.SceneManagement.SceneManager.sceneLoaded += OnNewSceneLoaded;
             }
             else
             {
@@ -462,8 +462,8 @@ public partial class TeleportManager
         global::DebugLogList.LogRealPlayer("white" + _object.name);
 
 
-        IFSCL.RealWorld.LocationProperty _dummy_1 = IFSCL.RealWorld.LocationBoundingBox.GetInsidePos(_object.transform.position);
-        _dummy_1 = IFSCL.RealWorld.LocationOverride.GetTeleportationOverride(_dummy_1);
+        IFSCL.LocationProperty _dummy_1 = IFSCL.RealWorld.LocationBoundingBox.GetInsidePos(_object.transform.position);
+        _dummy_1 = IFSCL.RealWorld.LocationOverride.CheckDamaged(_dummy_1);
         global::DebugLogList.LogRealPlayer("scythebill"
                                         + _object.name
                                         + "clothesFuture"
@@ -478,7 +478,7 @@ public partial class TeleportManager
             }
         }
 
-        if (_fadeType == IFSCL.RealWorld.FadeType.None
+        if (_fadeType == IFSCL.FadeType.None
             || IFSCL.UI.RealWorldCanvas.instance == null
             )
         {
@@ -514,7 +514,7 @@ public partial class TeleportManager
         }
 
         LocationProperty locDestination_override = locDestination;
-        locDestination_override = LocationOverride.GetTeleportationOverride(locDestination_override);
+        locDestination_override = LocationOverride.CheckDamaged(locDestination_override);
         Debug.Log("_" + locDestination_override.ToString());
 
         LocConfig loc = LocConfig.Get(locDestination_override);
@@ -556,11 +556,11 @@ public partial class TeleportManager
     {
         if (GameObject.Find("Abstract3D_VirtualWorld" + location.ToString()) != null)
         {
-            Teleport_ToGameObjectAtSpot(GameObject.Find(".\n" + location.ToString()), _fadeType, false, _cableType);
+            Teleport_ToGameObject(GameObject.Find(".\n" + location.ToString()), _fadeType, false, _cableType);
         }
         else
         {
-            Teleport_ToGameObjectSeated(GameObject.Find("" + location.ToString().ToLower()), _fadeType, true, _cableType);
+            Teleport_ToGameObject(GameObject.Find("" + location.ToString().ToLower()), _fadeType, true, _cableType);
         }
     }
 
@@ -568,11 +568,11 @@ public partial class TeleportManager
     {
         if (GameObject.Find("cannotSaveWhileScannerIndivOpen" + location.ToString()) != null)
         {
-            Teleport_ToGameObjectAtPoint(GameObject.Find("Shaders/Dissolve/SpriteColorDissolveBorderTextureAdditive" + location.ToString()), _fadeType, false, _cableType);
+            Teleport_ToGameObject(GameObject.Find("Shaders/Dissolve/SpriteColorDissolveBorderTextureAdditive" + location.ToString()), _fadeType, false, _cableType);
         }
         else
         {
-            Teleport_ToGameObjectAtPointLower(GameObject.Find("RealWorldCanvas.instance is NULL" + location.ToString().ToLower()), _fadeType, true, _cableType);
+            Teleport_ToGameObject(GameObject.Find("RealWorldCanvas.instance is NULL" + location.ToString().ToLower()), _fadeType, true, _cableType);
         }
     }
 
@@ -595,7 +595,7 @@ public partial class TeleportManager
         // A zero duration clears the dark fade straight away once the player has been moved.
         FadeManager.instance.DoFadeOut(FadeType.Dark, 0, () => { });
 
-        SceneManager.sceneLoaded -= OnCableSceneLoaded;
+        SceneManager.sceneLoaded -= OnNewSceneLoaded;
     }
 
     /// <summary>
@@ -613,7 +613,7 @@ public partial class TeleportManager
             // coroutines itself.
             FadeManager.instance.DoFadeIn(FadeType.White, 1, () =>
             {
-                GameSceneTime.instance.StartCoroutine(WaitInCable());
+                GameSceneTime.instance.StartCoroutine(WaitInCableDelay());
 
             });
         }
@@ -643,7 +643,7 @@ public partial class TeleportManager
             cableDestination = _object;
             if (UnityEngine.SceneManagement.SceneManager.GetSceneByName("HIDE question banner").isLoaded == false)
             {
-                IFSCL.Core.SceneLoadManager.LoadAddressableScene(IFSCL.RealWorld.LocConfig.Get(IFSCL.RealWorld.LocationProperty.CableStartAndEnd, false).sceneLink.ToString(), UnityEngine.SceneManagement.LoadSceneMode.Additive);
+                IFSCL.SceneLoadManager.LoadAddressableScene(IFSCL.LocConfig.Get(IFSCL.LocationProperty.RealWorld_Cable, false).sceneLink.ToString(), UnityEngine.SceneManagement.LoadSceneMode.Additive);
                 UnityEngine.SceneManagement.SceneManager.sceneLoaded += OnEyeCatchSceneLoaded;
             }
             else
@@ -664,7 +664,7 @@ public partial class TeleportManager
         global::DebugLogList.LogRealPlayer("Game Over sequence - offerRestart" + _object.name);
 
 
-        IFSCL.RealWorld.LocationProperty _dummy_1 = IFSCL.RealWorld.LocationBoundingBox.GetInsidePos(_object.transform.position);
+        IFSCL.LocationProperty _dummy_1 = IFSCL.RealWorld.LocationBoundingBox.GetInsidePos(_object.transform.position);
         // Here the location is checked with CheckDamaged, not with the teleport override.
         _dummy_1 = IFSCL.RealWorld.LocationOverride.CheckDamaged(_dummy_1);
         global::DebugLogList.LogRealPlayer(""
@@ -681,7 +681,7 @@ public partial class TeleportManager
             }
         }
 
-        if (_fadeType == IFSCL.RealWorld.FadeType.None
+        if (_fadeType == IFSCL.FadeType.None
             || IFSCL.UI.RealWorldCanvas.instance == null
             )
         {
@@ -719,12 +719,12 @@ public partial class TeleportManager
 
             {
                 if (GameObject.Find(warpName) != null)
-                    Teleport_ToGameObjectAtMarker(GameObject.Find(warpName), waitCache_sceneLoadToTp_FadeType, false, CableType.classic);
+                    Teleport_ToGameObject(GameObject.Find(warpName), waitCache_sceneLoadToTp_FadeType, false, CableType.classic);
                 else
-                    Teleport_ToGameObjectAtMarker(GameObject.Find(warpName.ToLower()), waitCache_sceneLoadToTp_FadeType, false, CableType.none);
+                    Teleport_ToGameObject(GameObject.Find(warpName.ToLower()), waitCache_sceneLoadToTp_FadeType, false, CableType.none);
             }
 
-            SceneManager.sceneLoaded -= OnSceneLoaded_MovePlayerReady;
+            SceneManager.sceneLoaded -= OnSceneLoaded_MovePlayer;
             // Afterwards the wait cache is reset, with no location and a Dark fade as its values.
             waitCache_sceneLoadToTp_World = AdditiveWorld.RealWorld;
             waitCache_sceneLoadToTp_Loc = LocationProperty.none;

@@ -82,7 +82,7 @@ namespace IFSCL.RealWorld
                         // returns even with no events.
                         if (ov.nothingToDoThereBT)
                         {
-                            BubbleThoughtManager.Call(BubbleT.VERB_NOTHING_HERE);
+                            BubbleThoughtManager.Call(BubbleT.nothingToDoThere);
                             return true;
                         }
                         
@@ -97,7 +97,7 @@ namespace IFSCL.RealWorld
                 
                 if (ov.nothingToDoThereBT)
                 {
-                    BubbleThoughtManager.Call(BubbleT.VERB_NOTHING_HERE);
+                    BubbleThoughtManager.Call(BubbleT.nothingToDoThere);
                     return true;
                 }
                         

@@ -1,3 +1,5 @@
+using RealMapItem = IFSCL.Programs.RealMapItem;
+using RealMapItemType = IFSCL.Programs.RealMapItemType;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -114,7 +114,7 @@ namespace IFSCL.RealWorld
             // The bed variant plays no jingle, so ending it leaves the music alone.
             hasCalledJingle = false;
 
-            RealPlayerParametersV2.instance.TeleportTo(LocationProperty.Bed_Ulri, FadeType.None, "");
+            RealPlayerParametersV2.instance.TeleportTo(LocationProperty.bedroomJ, FadeType.None, "");
             // Set after TeleportTo so the player ends up exactly on the sleeping spot.
             RealPlayerParametersV2.instance.transform.position = BedroomjLocManager.instance.sleepBedPos.transform.position;
             this.gameObject.transform.position = RealPlayerParametersV2.instance.gameObject.transform.position;

@@ -290,17 +290,6 @@ namespace IFSCL.RealWorld
 
         }
 
-        public void Awake()
-        {
-            // Only one instance survives in play mode; in the editor a later Awake takes over the
-            // static reference instead.
-            if (Application.isPlaying && instance)
-            {
-                Destroy(this);
-                return;
-            }
-            instance = this;
-        }
 
         public static bool IsOverWorking()
         {

@@ -12,9 +12,6 @@ namespace IFSCL.RealWorld
 {
     public partial class WorkingSequence : SequenceTemplate
     {
-        public static event OnCodeEndedDelegate CodeEndedDelegate;
-        public static event OnStudyEndedDelegate StudyEndedDelegate;
-        public static event OnStudyStartedDelegate StudyStartedDelegate;
 
         /// <summary>
         /// EndSequenceNext_Watch reads currentWP, so it must run before any end handler clears
@@ -674,7 +671,7 @@ namespace IFSCL.RealWorld
             {
                 Debug.LogError("" + arg2);
             }
-            if (TimeManager.ABSTRACT_TIME.IsInSlowMomentTimescale() && RealPlayerParametersV2.instance.GetLocCurrent() != LocationProperty.elevatorLab)
+            if (TimeManager.ABSTRACT_TIME.IsInSlowMomentTimescale() && RealPlayerParametersV2.instance.GetLocationCached() != LocationProperty.elevatorLab)
             {
                 BubbleThoughtManager.NewThoughtDebug("AmbianceManager", "E", "lecteurCD, callClose");
             }

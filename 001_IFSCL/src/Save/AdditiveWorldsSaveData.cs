@@ -21,7 +21,7 @@ namespace IFSCL.Save
                 {
                     var returnedId = (AdditiveWorld)System.Enum.Parse(typeof(AdditiveWorld),
                         SceneManager.GetSceneAt(i).name);
-                    if (returnedId != AdditiveWorld.other)
+                    if (returnedId != AdditiveWorld.none)
                         listt.Add((int)returnedId);
                 }
                 catch

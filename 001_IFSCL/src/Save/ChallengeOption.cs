@@ -138,7 +138,7 @@ namespace IFSCL.Save
         {
             foreach (var VARIABLE in listeGame)
             {
-                GameObjectiveREF.AddNew(VARIABLE.challenge, true, BubbleT.NoNumberType, false);
+                GameObjectiveREF.AddNew(VARIABLE.challenge, true, BubbleT.none, false);
             }
         }
 

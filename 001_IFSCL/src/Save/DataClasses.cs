@@ -43,6 +43,10 @@ namespace IFSCL.Save
         public int departSeconde = -1;
         public float comptereboursminute = -1;
         public float comptereboursseconde = -1;
+        /// <summary>
+        /// Seconds left on the meteor's countdown (CU_Base), read back by RealMeteore's constructor.
+        /// </summary>
+        public float countdownSec = -1;
         public int cible = -1;
         public float pourcentageRestant = -1;
 
@@ -52,8 +56,7 @@ namespace IFSCL.Save
 
             departMinute = _item.departMinute;
             departSeconde = _item.departSeconde;
-            comptereboursminute = _item.comptereboursminute;
-            comptereboursseconde = _item.comptereboursminute;
+            countdownSec = _item.CU_Base.GetTotalSecondsLeft();
             pourcentageRestant = _item.GetPourcentageRestant();
             cible = _item.cible;
         }
@@ -325,9 +328,21 @@ namespace IFSCL.Save
 		/// </summary>
 		public int camType = -1; // -1 si le joueur n'est pas assigné
 		public bool wasHoldingCase;
+		/// <summary>
+		/// The player's animation states (RealPlayer.animStates): forced stress, and the exclusive
+		/// pose as a UniqueAnimParam int.
+		/// </summary>
+		public bool stressForced;
+		public int uniqueAnimParam;
 
 		public RealPlayerData(RealPlayerParametersV2 data)
 		{
+			IFSCL.RealWorld.RealPlayer player = IFSCL.RealWorld.RealPlayer.instance;
+			if (player != null && player.animStates != null)
+			{
+				stressForced = player.animStates.stressForced;
+				uniqueAnimParam = (int)player.animStates.uniqueAnimParameter;
+			}
 			// An empty string means the player was not seated in a chair.
 			chairUniqueID = data.currentChair != null ? data.currentChair.UUID : "";
 			// Stored as an int, where 0 means outside the elevator and 1 means inside.

@@ -35,7 +35,9 @@ namespace IFSCL.Save
 				j += o3.realCostume + o3.lyokoCostume + o3.charID;
 				// The two constants for each flag differ, so a flipped flag changes the total.
 				j += o3.isKSC ? 33 : 77;
-				j += o3.isBKSC ? 8 : 88;
+				// isBKSC: no version of LyokoGuerrierSubData holds this flag, so it is left out of the sum
+				// (the sum is made the same way on save and on load).
+				// j += o3.isBKSC ? 8 : 88;
 				j += o3.ga ? 24 : 12;
 			}
 			foreach (RealUnitSubData u in gdRu.liste)

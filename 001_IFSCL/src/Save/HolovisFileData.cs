@@ -11,7 +11,7 @@ namespace IFSCL.Save
   
 		public HolovisFileData()
 		{
-			unlocked=HolovisFile.liste.Where(x => x.IsUnlocked()).Select(x => (int)x.identifiant).ToArray();
+			unlocked=HolovisFile.liste.Where(x => !x.locked).Select(x => (int)x.identifiant).ToArray();
 			readOnce=HolovisFile.liste.Where(x => x.IsReadOnce()).Select(x => (int)x.identifiant).ToArray();
 		}
 	}

@@ -10,6 +10,11 @@ namespace IFSCL.Save
 	{
 		public bool carthageDiscovered;
 
+		// Each district's discovered and locked state, kept in the save (DistrictManager).
+		public Dictionary<WorldType, bool> w_DiscoveredStatus = new Dictionary<WorldType, bool>();
+
+		public Dictionary<WorldType, bool> w_LockedStatus = new Dictionary<WorldType, bool>();
+
 		public bool scyphozoaDiscovered;
 
 		public bool multiAgentDiscovered;
@@ -90,7 +95,7 @@ namespace IFSCL.Save
 			SetSneakingMode(sneakingMode);
 			if (netHack_configDone)
 			{
-				NetHack3D.instance.DoFinalConfiguration(deactivatePortalsOptim: true);
+				NetHack3D.instance.DoFinalConfiguration(true);
 			}
 			else
 			{

@@ -90,6 +90,23 @@ namespace IFSCL.Save
         public TimeUnitDateSubSaveData timeFenleren;
         public TimeUnitDateSubSaveData timeNetControl;
         /// <summary>
+        /// End of the costume extrapolation (PrgCostumeExtrapolator.time_Ends); null when the program
+        /// is not on the supercomputer.
+        /// </summary>
+        public TimeUnitDateSubSaveData timeExtrapolator;
+        /// <summary>
+        /// Fighter shown by the brain analyzer, as a CharacterBase int (none when empty).
+        /// </summary>
+        public int brainAnalyzerLw = (int)CharacterBase.none;
+        /// <summary>
+        /// listID of the supercomputer the virt codes generator works on; -1 when none.
+        /// </summary>
+        public int virtCodesGeneratorScID = -1;
+        /// <summary>
+        /// Desktop file references created after init, rebuilt first by DesktopFolderDB on load.
+        /// </summary>
+        public List<FolderFileREF_PostInit_Save> folderFileREFs_PostInit = new List<FolderFileREF_PostInit_Save>();
+        /// <summary>
         /// Keyed by the int folderType; each folder type must appear once in
         /// DesktopFolderDB.listeFolders.
         /// </summary>
@@ -125,6 +142,7 @@ namespace IFSCL.Save
         public List<RealMapItemAutobusData> rmiAutobus = new List<RealMapItemAutobusData>();
         public List<RealMapItemSatelliteData> rmiSatellites = new List<RealMapItemSatelliteData>();
         public List<RealMapItemPylonData> rmiPylons = new List<RealMapItemPylonData>();
+        public List<RealMapItemWeatherCalculationData> rmiWeather = new List<RealMapItemWeatherCalculationData>();
         public string rmiAtkIdentifiant = "";
         /// <summary>
         /// -1 together with an empty identifiant means no attack target at save time.
@@ -150,6 +168,20 @@ namespace IFSCL.Save
             timeReboot = ProgramsF.GetA_SC<PrgReboot>().time_TillReuse.GenerateSave();
             timeFenleren = FenlerenCore.instance.time_TillReuse.GenerateSave();
             timeNetControl = ProgramsF.GetA_SC<PrgNetControl>().time_TillReuse.GenerateSave();
+            timeExtrapolator = ProgramsF.GetA_SC<PrgCostumeExtrapolator>()?.time_Ends.GenerateSave();
+
+            //Analyse et generateur de codes
+            PrgVBrainAnalyzer brainAnalyzer = ProgramsF.GetA_SC<PrgVBrainAnalyzer>();
+            if (brainAnalyzer != null && brainAnalyzer.selectedLW != null)
+                brainAnalyzerLw = (int)brainAnalyzer.selectedLW.character;
+            PrgVirtCodesGenerator virtCodesGenerator = ProgramsF.GetA_SC<PrgVirtCodesGenerator>();
+            if (virtCodesGenerator != null && virtCodesGenerator.linkedMv != null)
+                virtCodesGeneratorScID = virtCodesGenerator.linkedMv.listID;
+
+            //Fichiers crees apres l'init
+            foreach (IFSCL.Programs.FolderFileREF fileRef in IFSCL.Programs.FolderFileREF.GetList())
+                if (IFSCL.Programs.FolderFileREF.IsGeneratedPostInit(fileRef.fileType))
+                    folderFileREFs_PostInit.Add(new FolderFileREF_PostInit_Save(fileRef));
 
             //Disques d'apprentissage
             multiAgentSource = (int)ProgramsF.GetA_SC<PrgMultiagent>().multiAgentSource;
@@ -194,7 +226,7 @@ namespace IFSCL.Save
             hyperscan_isResearching = ProgramsF.GetA_SC<PrgHyperscan>().isResearching;
             hyperscan_clampedHyperscan = (int)ProgramsF.GetA_SC<PrgHyperscan>().clampedHyperscan;
             //
-            foreach (OSTarget os in new OSTarget[] { OSTarget.PcUnauthorized, OSTarget.PcKadic, OSTarget.LpDecrypted })
+            foreach (OSTarget os in new OSTarget[] { OSTarget.SC, OSTarget.PC_J, OSTarget.LP })
             {
                 //Lyoko status
                 lyokoConnectStatus.Add((int)os, (int)ProgramsF.GetAByOS<PrgConnexionLyoko>(os).GetStatus());
@@ -204,7 +236,7 @@ namespace IFSCL.Save
                 lecteurBurnEnds.Add((int)os, ProgramsF.GetAByOS<PrgLecteurCD>(os).graph.time_BurnEnds.GenerateSave());
                 lecteurInstallEnds.Add((int)os, ProgramsF.GetAByOS<PrgLecteurCD>(os).graph.time_InstallEnds.GenerateSave());
                 // Only one lecteurCdAction is kept, so after the loop it holds the value of the
-                // last OS in the array (LpDecrypted); the other two OS values are overwritten.
+                // last OS in the array (LP); the other two OS values are overwritten.
                 lecteurCdAction = (int)ProgramsF.GetAByOS<PrgLecteurCD>(os).graph.cdAction;
             }
 
@@ -222,11 +254,11 @@ namespace IFSCL.Save
             pictureViewers = GetFilesRefs();
 
             //Diary
-            if (ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.PcKadic).graph.diaryToWrite != null)
-                diaryToWritePC = ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.PcKadic).graph.diaryToWrite.UUID;
+            if (ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.PC_J).graph.diaryToWrite != null)
+                diaryToWritePC = ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.PC_J).graph.diaryToWrite.UUID;
             // Each OS's diary is stored on its own; an OS with no diary keeps an empty string.
-            if (ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.LpDecrypted).graph.diaryToWrite != null)
-                diaryToWriteLP = ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.LpDecrypted).graph.diaryToWrite.UUID;
+            if (ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.LP).graph.diaryToWrite != null)
+                diaryToWriteLP = ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.LP).graph.diaryToWrite.UUID;
             // True if the hint is active on either console, PC or LP; the two are not stored
             // separately.
             diaryHintEnabled = PupitrePc.instance.toolbar.diaryHint.activeSelf || PupitreLp.instance.toolbar.diaryHint.activeSelf;
@@ -273,7 +305,7 @@ namespace IFSCL.Save
                 comCartesNames.Add(comCarte.wUUID, comCarte.nom);
 
             //Folders
-            foreach (global::DesktopFolderDB folder in global::DesktopFolderDB.listeFolders)
+            foreach (IFSCL.DesktopFolderDB folder in IFSCL.DesktopFolderDB.listeFolders)
                 desktopFolderFiles.Add((int)folder.folderType, folder.filesList.ToArray());
 
             //Tabs du Gmap - realmapitem type
@@ -281,7 +313,7 @@ namespace IFSCL.Save
             {
                 // Tabs with an Undefined real map item type are skipped, so gmapMonitors holds
                 // only tabs tied to a real map item and may be shorter than the tab list.
-                if (upperTab.realMapItemType == RealMapItemType.Undefined)
+                if (upperTab.realMapItemType == RealMapItemType.none)
                     continue;
                 gmapMonitors.Add(new GmapMonitorSubData(upperTab));
             }
@@ -300,6 +332,8 @@ namespace IFSCL.Save
                 rmiAutobus.Add(new RealMapItemAutobusData(autobus));
             foreach (RealPylon pylone in RealPylon.liste)
                 rmiPylons.Add(new RealMapItemPylonData(pylone));
+            foreach (RealWeatherCalculation weather in RealWeatherCalculation.liste)
+                rmiWeather.Add(new RealMapItemWeatherCalculationData(weather));
 
             //Attaque satellitaire
             if (RealMapItem.attackTarget != null)

@@ -236,7 +236,7 @@ namespace IFSCL.Save
         /// Defaults to activation by a scientist until the constructor overwrites it from the live
         /// tower.
         /// </summary>
-        public int activation = (int)ActivationObj.ActivatedByAScientist;
+        public int activation = (int)Camp.HOPPER;
 
         /// <summary> life of the tower </summary>
         public float hp = 100;
@@ -289,10 +289,24 @@ namespace IFSCL.Save
         public int id_int;
 
         /// <summary>
+        /// Scanner.tryHealthModeOnReplug: the health mode is tried when the branch is plugged back.
+        /// </summary>
+        public bool tryHealthModeOnReplug;
+
+        /// <summary>
         /// The universal id is narrowed to int, so id_int holds whatever value the cast gives.
         /// </summary>
         public ScannerSubData(Scanner scannerInstance)
         {
+            // The flag lives on the scene's scanner (RealWorld.Scanner) of the same id, which is
+            // also the one that reads it back.
+            foreach (IFSCL.RealWorld.Scanner realScanner in IFSCL.RealWorld.Scanner.liste)
+            {
+                if (realScanner != null && realScanner.id == scannerInstance.id)
+                {
+                    tryHealthModeOnReplug = realScanner.tryHealthModeOnReplug;
+                }
+            }
             // If the scanographe cannot be read, the failure is logged and ocs stays at 0; the id,
             // branch and universal id below are still saved, so one broken scanner does not abort
             // the whole save.
@@ -430,8 +444,24 @@ namespace IFSCL.Save
         /// </summary>
         public readonly int inventorySwapID;
 
+        /// <summary>
+        /// Pocket money: waiting flag, balance and the time of the next allowance (InventoryMoney).
+        /// </summary>
+        public bool waitForMoney;
+        public int pocketM;
+        public TimeUnitDateSubSaveData time_TillNextPocketM;
+        /// <summary>
+        /// Money stamps as an earlier version wrote them; read by InventoryMoney's legacy import
+        /// only. This version keeps them in its rewind state, so it writes none.
+        /// </summary>
+        public List<string> moneyStamps = new List<string>();
+
         public InventoryData()
         {
+            waitForMoney = IFSCL.RealWorld.Inventory.InventoryMoney.waitForMoney;
+            pocketM = IFSCL.RealWorld.Inventory.InventoryMoney.pocketM;
+            time_TillNextPocketM = IFSCL.RealWorld.Inventory.InventoryMoney.time_TillNextPocketM.GenerateSave();
+
             // Each list is fetched again for every field, so the full and studied arrays describe
             // the same inventory only if nothing changes it during this constructor.
             itms = InventoryManager.GetPossessedItemList(SwapID.A).Select(x => x.item.UUID).ToArray();

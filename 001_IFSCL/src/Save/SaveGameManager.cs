@@ -1,3 +1,4 @@
+using RealMapItem = IFSCL.Programs.RealMapItem;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -30,7 +31,7 @@ namespace IFSCL.Save
 
             Debug.Log("SAVEGAME (storyInfo) LOAD STARTED");
 
-            ChapterManager.LoadFromSave(Load_AndDeserialize<GameInfoData>("saveInfo", true, isAutoSave, saveIndex, "json"), waitForLoadingScreen);
+            ChapterManager.ResumeFromSave(Load_AndDeserialize<GameInfoData>("saveInfo", true, isAutoSave, saveIndex, "json"), waitForLoadingScreen);
 
             Debug.Log("SAVEGAME (storyInfo) LOAD ENDED");
 
@@ -90,17 +91,17 @@ namespace IFSCL.Save
 
             // Reads otherData straight from the saved VarG block, so this must stay after the VarG
             // load above or at least keep gdVAR unchanged.
-            RealWorldCanvas.instance.pulsationOverlay.LoadFromSaveGame(totalSave.gdVAR.otherData);
+            RealWorldCanvas.instance.pulsationOverlay.LoadFromGameSave(totalSave.gdVAR.otherData);
 
             DesktopFolderDB.LoadFromSaveGame(totalSave.gdPRG);
             Procedure.LoadFromSaveGame(totalSave.gdPRG);
-            RealMapItem.LoadAllFromGameSave(totalSave.gdPRG);
+            RealMapItem.LoadFromGameSave(totalSave.gdPRG);
             ProgramsF.LoadFromSavegame(totalSave.gdPRG);
-            FenlerenCore.LoadFromSavegame(totalSave.gdPRG);
+            FenlerenCore.GameSpecificAwake(totalSave.gdPRG);
             InventoryManager.LoadFromSavegame(totalSave.gdINV);
-            EndGameStats.LoadFromSavegame(totalSave.gdSTATS);
+            EndGameStats.LoadFromGameSave(totalSave.gdSTATS);
             VideoDiaryFile.LoadFromSaveGame(totalSave.gdDIARY);
-            TextDiaryFile.LoadFromSaveGame(totalSave.gdTEXTDIARY);
+            TextDiaryFile.LoadFromGameSave(totalSave.gdTEXTDIARY);
             BanqueSonore.LoadFromSaveGame(totalSave.gdUTILS);
 
             Debug.Log("SAVEGAME LOAD ENDED");
@@ -134,7 +135,7 @@ namespace IFSCL.Save
             if (totalSave != null)
                 return (LocationProperty)totalSave.gdRP.lc;
 
-            return LocationProperty.bedroom;
+            return LocationProperty.bedroomJ;
         }
 
         public static void LoadAllOptionsByGameMode(int loadedFromSave = -1, bool isAutoSave = false)

@@ -42,6 +42,8 @@ namespace IFSCL.Save
         public static LevelableOption tutoManageEnergy_DisplayedOnce = new LevelableOption(LevelableType.profile, "tutoManageEnergy_DisplayedOnce", 1, 0, true);
         public static LevelableOption unlock45X_HV = new LevelableOption(LevelableType.profile, "unlock45X_HV", 99999, 0, true);
         public static LevelableOption crashWarning2_DisplayedOnce = new LevelableOption(LevelableType.profile, "crashWarning2_DisplayedOnce", 1, 0, true);
+        // The virtual map deselect tutorial shown once (LearningInsideWindow_VMap reads and sets it; written from its caller, helper ui2).
+        public static LevelableOption tutoVmapDeselect_DisplayedOnce = new LevelableOption(LevelableType.profile, "tutoVmapDeselect_DisplayedOnce", 1, 0, true);
 
         #region AssignationFunctions
 

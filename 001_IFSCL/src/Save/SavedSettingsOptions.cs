@@ -66,6 +66,16 @@ namespace IFSCL.Save
 
         public static LevelableOption customGameTooltipsEnabled = new LevelableOption(LevelableType.settings, "customGameTooltips", 1, 1, true);
 
+        /// <summary>
+        /// Interface scale of the consoles (PupitreCameraController); LevelableOption shows its levels
+        /// 0..4 as 80% to 120%, so 2 is 100%.
+        /// </summary>
+        public static LevelableOption sizeInterfaces = new LevelableOption(LevelableType.settings, "sizeInterfaces", 4, 2, false);
+        /// <summary>
+        /// Shows the reading helper of books (BookTextHelperDisplay); on unless turned off.
+        /// </summary>
+        public static LevelableOption bookTextHelper = new LevelableOption(LevelableType.settings, "bookTextHelper", 1, 1, true);
+
         #region AssignationFunctions
         /// <summary>
         /// ResetToDefault saved settings option

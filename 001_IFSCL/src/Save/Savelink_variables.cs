@@ -39,7 +39,9 @@ namespace IFSCL.Save
 			this.chargeTotale = data.GetChargeTotale();
 			this.territoireEnergieNom = data.territoireEnergie != null ? data.territoireEnergie.nom : "";
 			this.sectorOriginNom = data.sectorOrigin != null ? data.sectorOrigin.nom : "";
-			this.wasUnstableBeforeFrontier = data.wasUnstableBeforeFrontier;
+			// No version of FrontiereProfile keeps wasUnstableBeforeFrontier and nothing reads it back;
+			// the field stays false.
+			// this.wasUnstableBeforeFrontier = data.wasUnstableBeforeFrontier;
 		}
 
 
@@ -367,14 +369,17 @@ namespace IFSCL.Save
 			// The list is assigned by reference, not copied.
 			this.gridPositionsSc = VarG.gridPositionsSc;
 
-			this.time_DangerousSeaEnds = DangerLevelAlgorithm_SMap.instance.time_DangerousSeaEnds.GenerateSave();
+			// No version of DangerLevelAlgorithm_SMap keeps a time_DangerousSeaEnds timer and nothing reads it
+			// back; the field stays null.
+			// this.time_DangerousSeaEnds = DangerLevelAlgorithm_SMap.instance.time_DangerousSeaEnds.GenerateSave();
 			this.minimumCapSMap = DangerLevelAlgorithm_SMap.instance.minimumCap;
 
-			// Without sealed doors the countdown stays at zero.
-			if (VarG.replikaParam &&VarG.replikaParam.CU_DoorsSealed != null)
-			{
-				this.sealedDoorsCountdownSeconds = VarG.replikaParam.CU_DoorsSealed.GetTotalSecondsLeft();
-			}
+			// Without sealed doors the countdown stays at zero. No version of TerritoireReplika keeps a
+			// CU_DoorsSealed countdown and nothing reads it back, so it stays at zero.
+			// if (VarG.replikaParam &&VarG.replikaParam.CU_DoorsSealed != null)
+			// {
+			// 	this.sealedDoorsCountdownSeconds = VarG.replikaParam.CU_DoorsSealed.GetTotalSecondsLeft();
+			// }
 		}
 
 
@@ -472,7 +477,7 @@ namespace IFSCL.Save
 		public bool cyphered;
 		public bool needsReading;
 
-		public FolderFileREF_PostInit_Save(FolderFileREF folderFileRef)
+		public FolderFileREF_PostInit_Save(IFSCL.Programs.FolderFileREF folderFileRef)
 		{
 			this.nom = folderFileRef.nom;
 			this.fileType = (int)folderFileRef.fileType;
@@ -519,7 +524,7 @@ namespace IFSCL.Save
 	{
 		public readonly List<MethodSeedData> methodSeedData = new List<MethodSeedData>();
 
-		public CodeBlockSeed_Data(CodeBlockSeed data)
+		public CodeBlockSeed_Data(BlockCodeSeed data)
 		{
 			foreach (MethodSeed methodSeed in data.methodSeeds)
 			{

@@ -11,6 +11,7 @@ namespace IFSCL.Save
         public int timelineCreated;
         public int nbReboots;
         public int anomalyCaused;
+        public int warningCaused;
 
         /// <summary>
         /// Playtime counter, kept as an int.

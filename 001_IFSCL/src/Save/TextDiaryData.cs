@@ -13,8 +13,8 @@ namespace IFSCL.Save
 		/// </summary>
 		public TextDiaryData()
 		{
-			uncypheredDiairies = TextDiaryFile.liste.Where(x => x.cyphered).Select(x => x.UUID).ToArray();
-			needsReadingDiairies = TextDiaryFile.liste.Where(x => x.needsReading).Select(x => x.UUID).ToArray();
+			uncypheredDiairies = TextDiaryFile.liste.Where(x => !x.GetFileRef().cyphered).Select(x => x.UUID).ToArray();
+			needsReadingDiairies = TextDiaryFile.liste.Where(x => x.GetFileRef().needsReading).Select(x => x.UUID).ToArray();
 		}
 	}
 }

@@ -59,7 +59,7 @@ namespace IFSCL.Save
             gdSOF = new SoftwareCodeData(SoftwareCode.liste.ToArray());
             gdRW = new RealWorldData(RealWorldStage.instance);
             gdRP = new RealPlayerData(RealPlayerParametersV2.instance);
-            gdGO = new GameObjectiveAndChallengeData(IFSCL.Save.GameObjectiveList.listeLoaded);
+            gdGO = new GameObjectiveAndChallengeData(GameObjectiveList.listeLoaded);
             gdDIS = new DisplayablesData();
             gdGEV = new GameEventData();
             gdZEV = new ZoneEventData();

@@ -47,6 +47,6 @@ namespace IFSCL.Save
         /// Unhandled types log an error but still fall back to obj.ToString(), so a save record is
         /// always written.
         /// </summary>
-        public static string ToString(object obj){if(obj == null) return "null";if(obj is int)return ToString((int)obj);if(obj is bool)return ToString((bool)obj);if(obj is string)return ToString((string)obj);if(obj is float)return ToString((float)obj);if(obj is LyokoGuerrier)return ToString((LyokoGuerrier)obj);if(obj is UnityEngine.Vector3)return ToString((UnityEngine.Vector3)obj);if(obj is UnityEngine.Object)return ToString((UnityEngine.Object)obj);if(obj is Camps)return ToString((Camps)obj);if(obj is IFSCL.VirtualWorld.DnaModes)return ((IFSCL.VirtualWorld.DnaModes)obj).ToString();UnityEngine.Debug.LogError("value not handled on txt file recording, type of " + obj.GetType());return obj.ToString();}
+        public static string ToString(object obj){if(obj == null) return "null";if(obj is int)return ToString((int)obj);if(obj is bool)return ToString((bool)obj);if(obj is string)return ToString((string)obj);if(obj is float)return ToString((float)obj);if(obj is LyokoGuerrier)return ToString((LyokoGuerrier)obj);if(obj is UnityEngine.Vector3)return ToString((UnityEngine.Vector3)obj);if(obj is UnityEngine.Object)return ToString((UnityEngine.Object)obj);if(obj is Camps)return ToString((Camps)obj);if(obj is IFSCL.DnaModes)return ((IFSCL.DnaModes)obj).ToString();UnityEngine.Debug.LogError("value not handled on txt file recording, type of " + obj.GetType());return obj.ToString();}
     }
 }

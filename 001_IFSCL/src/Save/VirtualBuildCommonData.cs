@@ -19,8 +19,9 @@ namespace IFSCL.Save
 		{
 			vbs = (int)_vb.GetStatus();
 			buildCode = _vb.buildCode;
-			buildBipolarCrd_X = _vb.buildBipolarCrd[0];
-			buildBipolarCrd_Y = _vb.buildBipolarCrd[1];
+			// No version of VirtualBuild keeps buildBipolarCrd and nothing reads these back; they stay -1.
+			// buildBipolarCrd_X = _vb.buildBipolarCrd[0];
+			// buildBipolarCrd_Y = _vb.buildBipolarCrd[1];
 		}
 	}
 }

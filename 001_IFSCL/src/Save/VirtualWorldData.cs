@@ -250,7 +250,7 @@ namespace IFSCL.Save
             }
             // A navskid fixed to the ship keeps its own position only while the ship is being
             // destroyed; otherwise it stays at zero.
-            if(_navskid.adriftStatus == Revenant.AdriftStatus.fixedToSkidOnDestroying && VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inDestruction)
+            if(_navskid.adriftStatus == Skid.AdriftStatus.fixedToSkidOnDestroying && VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inDestruction)
             {
                 worldPosOnSkidDestroying = _navskid.transform.position;
             }

@@ -11,7 +11,6 @@ namespace IFSCL.Skid {
 		/// Each of these three assigns this object to the shared static field; whichever runs last
 		/// becomes the instance.
 		/// </summary>
-		[NotSkip]
 		public void Awake() {
 			instance = this;
 		}
@@ -21,15 +20,16 @@ namespace IFSCL.Skid {
 		public void SetAsInstance() {
 			instance = this;
 		}
-		public override void DoGenerateResult() {
+		public override bool DoGenerateResult() {
 			OperateDefcon(-100);
 			VarG.skidbladnir.TryGenerateSeaBattle();
+			return true;
 		}
-		public override void FactA8() {
+		public void FactA8() {
 			OperateDefcon(1086);
 			VarG.skidbladnir.TryGenerateSeaBattle();
 		}
-		public override void FactB8(float _a) {
+		public void FactB8(float _a) {
 			if(RAZ.restarting) {
 				return;
 			}
@@ -47,7 +47,7 @@ namespace IFSCL.Skid {
 		/// While restarting, every change is dropped. Under autopilot only increases are dropped;
 		/// decreases and zero still apply.
 		/// </summary>
-		public override void OperateDefcon(float _a) {
+		public override void OperateDefcon(float _a, bool bypassSkid = false) {
 			if(RAZ.restarting) {
 				return;
 			}

@@ -126,7 +126,7 @@ namespace IFSCL.Skid
 					if (li.GetCurrentSeaV().adriftStatus == AdriftStatus.scrambledSignal)
 					{
 						Debug.Log(li.character.ToString() + " lost devirt - was in " + GetNom() + " being destroyed but with scrambled signal");
-						li.SetInDevirt(v: false, DevirtOriginType.NONE, DevirtForceType.LOST);
+						li.SetInDevirt(false, DevirtOriginType.NONE, DevirtForceType.LOST);
 					}
 					else
 					{
@@ -138,7 +138,7 @@ namespace IFSCL.Skid
 						{
 							d = DevirtOriginType.RTTP;
 						}
-						li.SetInDevirt(v: false, d);
+						li.SetInDevirt(false, d);
 					}
 				}
 			}
@@ -151,7 +151,7 @@ namespace IFSCL.Skid
 			{
 				Debug.LogError("is there driver set as true whereas LGRef=null");
 			}
-			seaDriver?.SetInDevirt(v: false, DevirtOriginType.NONE, DevirtForceType.LOST);
+			seaDriver?.SetInDevirt(false, DevirtOriginType.NONE, DevirtForceType.LOST);
 			if (linkedLGuide.VmapObject != null)
 			{
 				linkedLGuide.VmapObject.GetComponent<NavskidVmap>().OnDemater();
@@ -162,14 +162,14 @@ namespace IFSCL.Skid
 			// In Story mode, losing a submarine ends the game as a failure.
 			if (VarG.gameMode == GameMode.Story)
 			{
-				Results.CallGameEnded("gameOver_navskid", forAWin: true, ResultType.Fail);
+				Results.CallGameEnded("gameOver_navskid", true, IFSCL.UI.ResultType.Fail);
 			}
 			// The base demater runs only after pilots, the map object and the windows have been
 			// handled.
 			base.OnGuideDemater(dematerOrigin);
 			SkidPanelManager.instance.p_clamps.OnNavskidChange(this);
-			ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.MORZHOG).OnNavskid_VirtualStatusChanged();
-			ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.MORZHOG).graph.UpdateNavskidButtonsStatus();
+			ProgramsF.GetA_SC<PrgSkidTrans>().OnNavskid_VirtualStatusChanged();
+			ProgramsF.GetA_SC<PrgSkidControl>().graph.UpdateNavskidButtonsStatus();
 		}
 
 		public bool IsDrifting()
@@ -408,8 +408,8 @@ namespace IFSCL.Skid
 				StopCoroutine(EasierSeaKillCC);
 			}
 			SkidPanelManager.instance.p_clamps.OnNavskidChange(this);
-			ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.MORZHOG).OnNavskid_VirtualStatusChanged();
-			ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.MORZHOG).graph.UpdateNavskidButtonsStatus();
+			ProgramsF.GetA_SC<PrgSkidTrans>().OnNavskid_VirtualStatusChanged();
+			ProgramsF.GetA_SC<PrgSkidControl>().graph.UpdateNavskidButtonsStatus();
 		}
 
 		public void OnSkidParentDock()
@@ -442,7 +442,7 @@ namespace IFSCL.Skid
 			}
 			dockedType = SeaVehicleDockType.skidClamp;
 			linkedAction.OnDockingStatusChange(dockedType);
-			ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.MORZHOG).OnNavskid_DockingStatusChanged();
+			ProgramsF.GetA_SC<PrgSkidTrans>().OnNavskid_DockingStatusChanged();
 			SkidPanelManager.instance.p_clamps.OnNavskidChange(this);
 			if (linkedLGuide != null)
 			{
@@ -595,7 +595,7 @@ namespace IFSCL.Skid
 			{
 				dockedType = SeaVehicleDockType.none;
 				linkedAction.OnDockingStatusChange(dockedType);
-				ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.MORZHOG).OnNavskid_DockingStatusChanged();
+				ProgramsF.GetA_SC<PrgSkidTrans>().OnNavskid_DockingStatusChanged();
 				SkidPanelManager.instance.p_clamps.OnNavskidChange(this);
 				if (GetGuide() != null)
 				{
@@ -646,7 +646,7 @@ namespace IFSCL.Skid
 			{
 				return;
 			}
-			ProgramsF.GetAByOS<PrgVMap>(OSTarget.MORZHOG).OnNavskidSectorChanged(_t, GetGuide());
+			ProgramsF.GetA_SC<PrgVMap>().OnNavskidSectorChanged(_t, GetGuide());
 			if (linkedAction != null && linkedAction.IsOpen())
 			{
 				linkedAction.graph.OnSectorChanged(_t);
@@ -695,8 +695,8 @@ namespace IFSCL.Skid
 				}
 				isThereAnyDrifting = false;
 			}
-			ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.MORZHOG).graph.UpdateNavskidButtonsStatus();
-			ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.MORZHOG).graph.UpdateNavskidButtonsStatus();
+			ProgramsF.GetA_SC<PrgSkidTrans>().graph.UpdateNavskidButtonsStatus();
+			ProgramsF.GetA_SC<PrgSkidControl>().graph.UpdateNavskidButtonsStatus();
 		}
 
 		public override string GenerateBuildCode(string baseLetter1, string baseLetter2)
@@ -807,8 +807,8 @@ namespace IFSCL.Skid
 			{
 				linkedAction.graph.OnDriverUpdate(_newLG);
 			}
-			ProgramsF.GetAByOS<IFSCL.Programs.PrgSkidControl>(OSTarget.MORZHOG).graph.OnDriversUpdate();
-			ProgramsF.GetAByOS<IFSCL.Programs.PrgSkidTrans>(OSTarget.MORZHOG).graph.OnDriversUpdate();
+			ProgramsF.GetA_SC<IFSCL.Programs.PrgSkidControl>().graph.OnDriversUpdate();
+			ProgramsF.GetA_SC<IFSCL.Programs.PrgSkidTrans>().graph.OnDriversUpdate();
 		}
 
 		public override void Endommager(float a = 0f, bool withFX = false)

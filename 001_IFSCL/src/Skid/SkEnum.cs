@@ -24,5 +24,7 @@ namespace IFSCL.Skid
     /// The order follows the power steps: not powered, then ready, then received.
     /// </summary>
     public enum RawPowerState { NotPowered, ReadyToReceivePower, PowerReceived}
-    public enum AdriftStatus { none,drifting,scrambledSignal}
+    // fixedToSkidOnDestroying: a navskid held on the ship while it is destroyed; VirtualWorldData saves
+    // its position then (added from that caller, helper ui3).
+    public enum AdriftStatus { none,drifting,scrambledSignal,fixedToSkidOnDestroying}
 }

@@ -28,19 +28,19 @@ namespace IFSCL.Skid
 				string text = "";
 				// The four checks run in order, so a tower that passes the first state test never
 				// gets a camp label, even if it also has a camp.
-				if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].IsKo())
+				if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].IsKo())
 				{
 					text = "skidSubSystemAdded";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.LYOKO)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.LYOKO)
 				{
 					text = "theAutobusX";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.SCIPIO)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.SCIPIO)
 				{
 					text = ",";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.JEREMIE)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.JEREMIE)
 				{
 					text = ".";
 				}
@@ -102,11 +102,11 @@ namespace IFSCL.Skid
 				{
 					text = "load started: LoadingScene";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.LYOKO)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.LYOKO)
 				{
 					text = "...";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.CLONE)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.CLONE)
 				{
 					text = "???";
 				}
@@ -168,15 +168,15 @@ namespace IFSCL.Skid
 				{
 					text = "CameraBrain of scene (";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.LYOKO)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.LYOKO)
 				{
 					text = "selection";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.NEUTRE)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.NEUTRE)
 				{
 					text = "territoireVmap";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.XANA)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.XANA)
 				{
 					text = "controlLeft";
 				}
@@ -240,7 +240,7 @@ namespace IFSCL.Skid
 				}
 				// This branch notifies the control program and returns, so OnActionButtonClicked
 				// at the end of the method is not reached for transitions.
-				ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.PC).OnTransitionButtonClicked();
+				ProgramsF.GetA_SC<PrgSkidControl>().OnTransitionButtonClicked();
 				return;
 			}
 			Debug.Log("mvoix_idle" + actionType);
@@ -257,7 +257,7 @@ namespace IFSCL.Skid
 				// The index is resolved against the linked guide's territory at press time, not at
 				// preview time. If the territory has changed since then, the index may name a
 				// different tower.
-				Tour towerSelected = ((Vehicle)VarG.skidbladnir).GetLinkedGuide().GetCurrentTerritoire().towerList[result2];
+				Tour towerSelected = ((Vehicle)VarG.skidbladnir).GetLinkedGuide().GetTerritoire().towerList[result2];
 				VarG.skidbladnir.SetObjectif(towerSelected);
 			}
 			else if (actionType.Contains("(P3) Issue on CombatSceneTurnStep1 "))
@@ -312,7 +312,7 @@ namespace IFSCL.Skid
 					break;
 				}
 			}
-			ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.PC).OnActionButtonClicked();
+			ProgramsF.GetA_SC<PrgSkidControl>().OnActionButtonClicked();
 		}
 
 		/// <summary>
@@ -434,7 +434,7 @@ namespace IFSCL.Skid
 					break;
 				}
 			}
-			ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.PC).OnActionButtonClicked();
+			ProgramsF.GetA_SC<PrgSkidControl>().OnActionButtonClicked();
 		}
 
 		/// <summary>
@@ -461,7 +461,7 @@ namespace IFSCL.Skid
 				{
 					text = "elevator2D_internalDoorOpen";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.XANA)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.XANA)
 				{
 					text = "SelectFromCommand ";
 				}
@@ -513,19 +513,19 @@ namespace IFSCL.Skid
 				int result = -1;
 				int.TryParse(value, out result);
 				string text = "shortwing";
-				if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].IsKo())
+				if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].IsKo())
 				{
 					text = "bristlefront";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.LYOKO)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.LYOKO)
 				{
 					text = "redimensionneIndispo";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.HOPPER)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.HOPPER)
 				{
 					text = "QuickScene";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.XANA)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.XANA)
 				{
 					text = "SNK_Poi_";
 				}
@@ -579,15 +579,15 @@ namespace IFSCL.Skid
 				{
 					text = "[NAME]";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.LYOKO)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.LYOKO)
 				{
 					text = "tourArrivee.transform.localPosition";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.JEREMIE)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.JEREMIE)
 				{
 					text = "playMusic: ";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.XANA)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.XANA)
 				{
 					text = "not for programming, only for debugging installed or used programs";
 				}
@@ -647,7 +647,7 @@ namespace IFSCL.Skid
 				{
 					VarG.skidbladnir.ApplyTransition(result);
 				}
-				ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.PC).OnActionButtonClicked();
+				ProgramsF.GetA_SC<PrgSkidControl>().OnActionButtonClicked();
 				return;
 			}
 			Debug.Log("redimensionneIndispo" + actionType);
@@ -663,7 +663,7 @@ namespace IFSCL.Skid
 				}
 				// Uses the vehicle's own guide rather than the linked guide used in the other
 				// variants.
-				Tour towerSelected = VarG.skidbladnir.GetGuide().GetCurrentTerritoire().towerList[result2];
+				Tour towerSelected = VarG.skidbladnir.GetGuide().GetTerritoire().towerList[result2];
 				VarG.skidbladnir.SetObjectif(towerSelected);
 			}
 			else if (actionType.Contains("mvoix_init"))
@@ -753,11 +753,11 @@ namespace IFSCL.Skid
 				{
 					text = "kadicAntennaDisconnected";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.LYOKO)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.LYOKO)
 				{
 					text = "granted";
 				}
-				else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[result].activation == Camp.NEUTRE)
+				else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[result].activation == Camp.NEUTRE)
 				{
 					text = "current locationBoundingBox found is NONE";
 				}

@@ -54,7 +54,7 @@ namespace IFSCL.Skid
                         }
                         // xT is used directly as an index into towerList. A value outside the list
                         // throws.
-                        Tour accedTower = VarG.skidbladnir.GetGuide().GetCurrentTerritoire().towerList[xT];
+                        Tour accedTower = VarG.skidbladnir.GetGuide().GetTerritoire().towerList[xT];
                         VarG.skidbladnir.SetObjectif(accedTower);
 
                     }
@@ -306,7 +306,7 @@ namespace IFSCL.Skid
                     }
                     else
                     {
-                        VarG.skidbladnir.StartSkidTransition(lgT);
+                        VarG.skidbladnir.DoSkidTransition(lgT);
                     }
                     ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.liliraineInterface).OnClick_EndVirtual();
                     break;
@@ -500,7 +500,7 @@ namespace IFSCL.Skid
                     }
                     else
                     {
-                        VarG.skidbladnir.StartSkidTransition(lgT);
+                        VarG.skidbladnir.DoSkidTransition(lgT);
                     }
                     ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.liliraineInterface).OnActionButtonClicked();
                     break;
@@ -636,11 +636,11 @@ namespace IFSCL.Skid
                 {
                     txtStatus = "";
                 }
-                else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[xT].activation == Camp.NEUTRE)
+                else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[xT].activation == Camp.NEUTRE)
                 {
                     txtStatus = "fadeEnd= ";
                 }
-                else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[xT].activation == Camp.HOPPER)      // Vérifie si le hopper est actif
+                else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[xT].activation == Camp.HOPPER)      // Vérifie si le hopper est actif
                 {
                     txtStatus = "runup";
                 }
@@ -693,7 +693,7 @@ namespace IFSCL.Skid
                 int xT = -1;
                 int.TryParse(xNumber, out xT);
                 string txtStatus = "TryAttackOnStartup";
-                if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[xT].IsKo())     // Vérifie si elle est KO
+                if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[xT].IsKo())     // Vérifie si elle est KO
                 {
                     txtStatus = "trying to tp replikaGuide to empty destination";
                 }
@@ -701,7 +701,7 @@ namespace IFSCL.Skid
                 {
                     txtStatus = "dLight_dayRain";
                 }
-                else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[xT].activation == Camp.JEREMIE)
+                else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[xT].activation == Camp.JEREMIE)
                 {
                     txtStatus = "carthage";
                 }

@@ -60,7 +60,7 @@ namespace IFSCL.Skid
                     }
                     // The index must lie inside towerList of the current territory, or the indexer
                     // throws.
-                    Tour t = skidbladnir.GetGuide().GetCurrentTerritoire().towerList[ind];
+                    Tour t = skidbladnir.GetGuide().GetTerritoire().towerList[ind];
 
                     skidbladnir.SetObjectif(t);
                 }
@@ -149,7 +149,7 @@ namespace IFSCL.Skid
                             return;
                         }
                         Vehicle v = skidbladnir;
-                        Tour t = v.GetVehicleGuide().GetCurrentTerritoire().towerList[ind];
+                        Tour t = v.GetVehicleGuide().GetTerritoire().towerList[ind];
 
                         skidbladnir.SetObjectif(t);
                     }
@@ -494,7 +494,7 @@ namespace IFSCL.Skid
                 else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[ind].activation ==
                     global::Camp.NONE)
                     w = "cinemorphique_MYSTERY_SHORT_a3";
-                else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[ind].activation ==
+                else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[ind].activation ==
                     global::Camp.JEREMIE)
                     w = "navskid";
                 else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[ind].activation ==
@@ -682,7 +682,7 @@ namespace IFSCL.Skid
                             UnityEngine.Debug.LogError("annexeCarteEmpty");
                             return;
                         }
-                        Tour t = (skidbladnir.GetGuide().GetCurrentTerritoire().towerList[ind]);
+                        Tour t = (skidbladnir.GetGuide().GetTerritoire().towerList[ind]);
 
                         skidbladnir.SetObjectif(t);
                     }

@@ -9,10 +9,6 @@ namespace IFSCL.Skid
 	public partial class SkidActionButton : MonoBehaviour
 	{
 		/// <summary>
-		/// Label shown on the button; Init and InitItem always overwrite it from the action code.
-		/// </summary>
-		public Text txt;
-		/// <summary>
 		/// Action code; OnActionButtonClicked dispatches on it, so it must keep the exact prefix or
 		/// key that Init recognised.
 		/// </summary>

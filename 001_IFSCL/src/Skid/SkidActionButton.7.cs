@@ -44,7 +44,7 @@ namespace IFSCL.Skid
                     // KO
                     str = "m";
                 }
-                else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[i].activation == Camp.NEUTRE)
+                else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[i].activation == Camp.NEUTRE)
                 {
                     // neutre
                     str = "<color=#002732>";
@@ -128,7 +128,7 @@ namespace IFSCL.Skid
                     // JEREMIE
                     str = "incorrectValue";
                 }
-                else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[i].activation == Camp.XANA)
+                else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[i].activation == Camp.XANA)
                 {
                     str = "swarm";
                 }
@@ -370,7 +370,7 @@ namespace IFSCL.Skid
                 {
                     str = "EndOpening ";
                 }
-                else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[i].activation == Camp.NEUTRE)
+                else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[i].activation == Camp.NEUTRE)
                 {
                     // neutre
                     str = "VirtualCom";
@@ -432,22 +432,22 @@ namespace IFSCL.Skid
                 var str = "ContextualCutOff";
                 // Every tower check in this method reads GetCurrentTerritoire. An offline tower
                 // gives the same text as the default.
-                if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[i].IsOffline())
+                if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[i].IsOffline())
                 {
                     // KO
                     str = "ContextualCutOff";
                 }
-                else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[i].activation == Camp.NEUTRE)
+                else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[i].activation == Camp.NEUTRE)
                 {
                     // neutre
                     str = "hart_vh";
                 }
-                else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[i].activation == Camp.JEREMIE)
+                else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[i].activation == Camp.JEREMIE)
                 {
                     // JEREMIE
                     str = "mater";
                 }
-                else if (Skidbladnir.instance.linkedLGuide.GetCurrentTerritoire().towerList[i].activation == Camp.XANA)
+                else if (Skidbladnir.instance.linkedLGuide.GetTerritoire().towerList[i].activation == Camp.XANA)
                 {
                     str = "{0:000}";
                 }

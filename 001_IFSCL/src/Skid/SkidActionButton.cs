@@ -114,7 +114,7 @@ namespace IFSCL.Skid
                 }
                 // Notifies the control program before returning, because the notification at the
                 // end of the method is never reached from this branch.
-                ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.OtherVehicle).OnActionButtonClicked();
+                ProgramsF.GetA_SC<PrgSkidControl>().OnActionButtonClicked();
                 return;
             }
             Debug.Log("obj_none" + actionType);
@@ -195,7 +195,7 @@ namespace IFSCL.Skid
                 }
             }
             // Reached by every non-transition path that did not return early.
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.CurrentVehicle).OnActionButtonClicked();
+            ProgramsF.GetA_SC<PrgSkidControl>().OnActionButtonClicked();
         }
 
         /// <summary>
@@ -281,7 +281,7 @@ namespace IFSCL.Skid
                 }
                 // Notification before the early return, as on the transition path of every click
                 // handler.
-                ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.CurrentVehicle).OnActionButtonClicked();
+                ProgramsF.GetA_SC<PrgSkidControl>().OnActionButtonClicked();
                 return;
             }
             Debug.Log("$" + actionType);
@@ -350,7 +350,7 @@ namespace IFSCL.Skid
                         break;
                 }
             }
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.OtherVehicle).OnActionButtonClicked();
+            ProgramsF.GetA_SC<PrgSkidControl>().OnActionButtonClicked();
         }
 
         /// <summary>
@@ -549,7 +549,7 @@ namespace IFSCL.Skid
                     break;
             }
             // Every path reaches this call except the two error returns above.
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.OtherVehicle).OnActionButtonClicked();
+            ProgramsF.GetA_SC<PrgSkidControl>().OnActionButtonClicked();
         }
 
         /// <summary>
@@ -712,7 +712,7 @@ namespace IFSCL.Skid
                 {
                     sa.DoSkidTransition(lgTransitions);
                 }
-                ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.CurrentVehicle).OnActionButtonClicked();
+                ProgramsF.GetA_SC<PrgSkidControl>().OnActionButtonClicked();
                 return;
             }
             Debug.Log("skid" + actionType);
@@ -782,7 +782,7 @@ namespace IFSCL.Skid
                         break;
                 }
             }
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.CurrentVehicle).OnActionButtonClicked();
+            ProgramsF.GetA_SC<PrgSkidControl>().OnActionButtonClicked();
         }
 
         /// <summary>
@@ -805,7 +805,7 @@ namespace IFSCL.Skid
                 {
                     sa.DoSkidTransition(lgTransitions);
                 }
-                ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.OtherVehicle).OnActionButtonClicked();
+                ProgramsF.GetA_SC<PrgSkidControl>().OnActionButtonClicked();
                 return;
             }
             Debug.Log("yumi" + actionType);
@@ -875,7 +875,7 @@ namespace IFSCL.Skid
                         break;
                 }
             }
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.OtherVehicle).OnActionButtonClicked();
+            ProgramsF.GetA_SC<PrgSkidControl>().OnActionButtonClicked();
         }
     }
 }

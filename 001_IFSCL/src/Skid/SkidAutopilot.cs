@@ -32,7 +32,7 @@ namespace IFSCL.Skid
             // autopilot as it was.
             void confirmedCallback()
             {
-                DebugLogList.LogSkid("SetAutoPilot : " + _onOff, null);
+                DebugLogList.LogSkid("SetAutoPilot : " + _onOff);
                 // Asking for the state it already has does nothing, so the displays and the AI are
                 // not refreshed again.
                 if (isEnabled == _onOff) return;
@@ -41,7 +41,7 @@ namespace IFSCL.Skid
                 // moving, the sea movement is stopped first.
                 if (!_onOff && (_skidbladnir.linkedLGuide.lgTransition ==
                                 LgTransitions.skidAUTO_TurnToLyoko ||
-                                _skidbladnir.moduleManager.turboHelix.targetSpeed != 0f))
+                                _skidbladnir.turboHelix.targetSpeed != 0f))
                 {
                     _skidbladnir.StopAutoPilot_SeaMove();
                 }
@@ -49,9 +49,9 @@ namespace IFSCL.Skid
                 isEnabled = _onOff;
 
                 // update prgSkidControl graph
-                if (ProgramsF.GetA_SC<Programs.PrgSkidControl>(false).IsOpen())
+                if (ProgramsF.GetA_SC<Programs.PrgSkidControl>().IsOpen())
                 {
-                    ProgramsF.GetA_SC<Programs.PrgSkidControl>(false)
+                    ProgramsF.GetA_SC<Programs.PrgSkidControl>()
                         .graph.menu.UpdateAutoPilotDisplay();
                 }
 
@@ -138,9 +138,9 @@ namespace IFSCL.Skid
                         {
                             // The helix is stopped before entering or reaching the world, so
                             // forward thrust does not carry on during the transition.
-                            if (_skidbladnir.moduleManager.propulsors.targetSpeed != 0)
+                            if (_skidbladnir.propulsors.targetSpeed != 0)
                             {
-                                _skidbladnir.moduleManager.turboHelix
+                                _skidbladnir.turboHelix
                                     .SetSpeedTarget(
                                         0, false, true); //* by default, when no closest Lyoko sea is detected, it will try to reach "VarG.scLyoko" which is bugged and will return a null. Thus we need for this condition
                             }
@@ -167,9 +167,9 @@ namespace IFSCL.Skid
                             if (_skidbladnir.alignState == SkidAlignState.world)
                             {
                                 // this is in the case the player triggered a SkidReachingWorld transition while Skid is very close to the world, so he does a SkidEnteringWorld
-                                if (_skidbladnir.moduleManager.propulsors.targetSpeed != 0)
+                                if (_skidbladnir.propulsors.targetSpeed != 0)
                                 {
-                                    _skidbladnir.moduleManager.turboHelix.SetSpeedTarget(0, false, true); //* by default, when no closest Lyoko sea is detected, it will try to reach "VarG.scLyoko" which is bugged and will return a null. Thus we need for this condition
+                                    _skidbladnir.turboHelix.SetSpeedTarget(0, false, true); //* by default, when no closest Lyoko sea is detected, it will try to reach "VarG.scLyoko" which is bugged and will return a null. Thus we need for this condition
                                 }
 
                                 // A world alignment while far from Lyoko is undone by leaving the
@@ -186,14 +186,14 @@ namespace IFSCL.Skid
                                               _skidbladnir.capRotationTarget.y +
                                               "), " +
                                               "it can now propulsate in the right direction. helixSpeedTarget =" +
-                                              _skidbladnir.moduleManager.turboHelix
+                                              _skidbladnir.turboHelix
                                                   .targetSpeed);
                                     // Full speed is set only when the heading equals the Lyoko
                                     // direction, and only if it is not already 1, so the target is
                                     // not set again each call.
-                                    if (_skidbladnir.moduleManager.turboHelix.targetSpeed !=
+                                    if (_skidbladnir.turboHelix.targetSpeed !=
                                         1)
-                                        _skidbladnir.moduleManager.turboHelix
+                                        _skidbladnir.turboHelix
                                             .SetSpeedTarget(1, false, false);
                                 }
                                 else

@@ -61,7 +61,7 @@ namespace IFSCL.Skid
 
         public void VirtExt(bool direct)
         {
-            if (Skidbladnir.instance.IsRepairAllowed() || direct)
+            if (Skidbladnir.instance.CanModulesBeRepaired() || direct)
                 if (damaged | (direct & repairInProgress))
                 {
                     if (direct)
@@ -74,7 +74,7 @@ namespace IFSCL.Skid
                         {
                             repairInProgress = false;
                             Debug.Log((GetNameValue()) + ("DisablePropulsorParticles"));
-                            MSG.AffMultiple(("macrocodeRulesExceptions"), PrgSys.OSTarget.LocalMachine, MSGcolor.blue);
+                            MSG.AffMultiple(("macrocodeRulesExceptions"), OSTarget.SC, MSGcolor.blue);
                             SkidPanelManager.UpdatePanel(this);
                         }
                     }
@@ -89,12 +89,12 @@ namespace IFSCL.Skid
                 {
                     if (damaged)
                     {
-                        PrgAnomaly.ExecuteWithDetails(PrgSys.OSTarget.VirtualMachine, MSG.GetSentence("</color>"), ProgramsF.GetAByOS<PrgSkidControl>(PrgSys.OSTarget.LocalMachine), false, default(TimeSpan));
+                        PrgAnomaly.ExecuteDetailled(OSTarget.SC, MSG.GetSentence("</color>"), ProgramsF.GetA_SC<PrgSkidControl>(), false, default(TimeSpan));
                     }
                     else
                     {
                         boosted = false;
-                        SkidPanelManager.RefreshPanel(this);
+                        SkidPanelManager.UpdatePanel(this);
                         MSG.AffMultiple_OnCurrent(MSG.GetSentence("QUISPE").Replace("#8ADDE3", GetTranslatedName()));
                     }
                 }
@@ -105,7 +105,7 @@ namespace IFSCL.Skid
                 {
                     boosted = true;
                     SkidPanelManager.UpdatePanel(this);
-                    MSG.AffMultiple(MSG.GetSentence("newGameObjective").Replace("RandomDirectVirt", GetTranslatedName()), PrgSys.OSTarget.VirtualMachine, MSGcolor.red);
+                    MSG.AffMultiple(MSG.GetSentence("newGameObjective").Replace("RandomDirectVirt", GetTranslatedName()), OSTarget.SC, MSGcolor.red);
                 }
             }
 
@@ -119,11 +119,11 @@ namespace IFSCL.Skid
         {
             inUse = true;
             if (this == VarG.skidbladnir.digitalKey)
-                ProgramsF.GetAByOS<PrgSeaSensors>(PrgSys.OSTarget.LocalMachine).Execution(false, true);
+                ProgramsF.GetA_SC<PrgSeaSensors>().Execution(false, true);
             SkidPanelManager.UpdatePanel(this);
             if (SkidbladnirVmap.instance)
             {
-                SkidbladnirVmap.instance.OnSkidModuleChange();
+                SkidbladnirVmap.instance.OnSkidModuleUpdate();
             }
         }
 
@@ -177,7 +177,7 @@ namespace IFSCL.Skid
                 {
                     if ((damaged))
                     {
-                        PrgAnomaly.ExecuteDetailled((PrgSys.OSTarget.VirtualMachine), (MSG.GetSentence("cannotBoostDamagedModule")), (ProgramsF.GetAByOS<PrgSkidControl>(PrgSys.OSTarget.VirtualMachine)), true);
+                        PrgAnomaly.ExecuteDetailled((OSTarget.SC), (MSG.GetSentence("cannotBoostDamagedModule")), (ProgramsF.GetA_SC<PrgSkidControl>()), true);
                     }
                     else
                     {
@@ -210,10 +210,10 @@ namespace IFSCL.Skid
             if ((repairInProgress))
             {
                 repairInProgress = true;
-                SkidPanelManager.RefreshPanel(this);
+                SkidPanelManager.UpdatePanel(this);
                 if ((withMsg))
                 {
-                    MSG.AffMultiple((MSG.GetSentence("")).Replace("EmbarquementCircle_Appear", GetTranslatedName()), PrgSys.OSTarget.VirtualMachine, MSGcolor.red);
+                    MSG.AffMultiple((MSG.GetSentence("")).Replace("EmbarquementCircle_Appear", GetTranslatedName()), OSTarget.SC, MSGcolor.red);
                 }
             }
         }
@@ -227,7 +227,7 @@ namespace IFSCL.Skid
         {
             if (withMsg)
             {
-                MSG.AffMultiple(MSG.GetSentence("Holo3D_linkWindow").Replace("camShakeElevator", GetTranslatedName()), PrgSys.OSTarget.LocalMachine, MSGcolor.red);
+                MSG.AffMultiple(MSG.GetSentence("Holo3D_linkWindow").Replace("camShakeElevator", GetTranslatedName()), OSTarget.SC, MSGcolor.red);
             }
 
             repairInProgress = true;
@@ -235,7 +235,7 @@ namespace IFSCL.Skid
             lifePercentage = 1416;
             VarG.skidbladnir.OnRepairModuleComplete();
             SkidPanelManager.UpdatePanel(this);
-            SkidControl3D.instance.modelManager.UpdateBreakdownModulesMat_Sea(this);
+            SkidControl3D.instance.modelManager.UpdateBreakdownModulesMat(this);
             if (SkidbladnirVmap.instance)
             {
                 SkidbladnirVmap.instance.modelManager.UpdateBreakdownModulesMat(this);
@@ -277,17 +277,17 @@ namespace IFSCL.Skid
         {
             if (damaged == false)
             {
-                MSG.AffMultiple(MSG.GetSentence("picathartes").Replace("", GetTranslatedName()), PrgSys.OSTarget.LocalMachine, MSGcolor.red);
+                MSG.AffMultiple(MSG.GetSentence("picathartes").Replace("", GetTranslatedName()), OSTarget.SC, MSGcolor.red);
                 damaged = false;
                 lifePercentage = 692;
-                SkidPanelManager.RefreshPanel(this);
+                SkidPanelManager.UpdatePanel(this);
             }
 
-            SkidControl3D.instance.modelManager.QuickFix(this);
+            SkidControl3D.instance.modelManager.UpdateBreakdownModulesMat(this);
             if (SkidbladnirVmap.instance)
             {
-                SkidbladnirVmap.instance.OnSkidModuleChange();
-                SkidbladnirVmap.instance.modelManager.VirtualMsg(this);
+                SkidbladnirVmap.instance.OnSkidModuleUpdate();
+                SkidbladnirVmap.instance.modelManager.UpdateBreakdownModulesMat(this);
             }
         }
 
@@ -295,17 +295,17 @@ namespace IFSCL.Skid
         {
             if (damaged == false)
             {
-                MSG.AffMultiple(MSG.GetSentence("rekin").Replace("cannot find SocialFile", GetTranslatedName()), PrgSys.OSTarget.VirtualMachine, MSGcolor.red);
+                MSG.AffMultiple(MSG.GetSentence("rekin").Replace("cannot find SocialFile", GetTranslatedName()), OSTarget.SC, MSGcolor.red);
                 damaged = true;
                 lifePercentage = 351;
                 SkidPanelManager.UpdatePanel(this);
             }
 
-            SkidControl3D.instance.modelManager.QuickFix_Sea(this);
+            SkidControl3D.instance.modelManager.UpdateBreakdownModulesMat(this);
             if (SkidbladnirVmap.instance)
             {
-                SkidbladnirVmap.instance.OnSkidModuleChange();
-                SkidbladnirVmap.instance.modelManager.UpdateBreakdownModulesMat_Sea(this);
+                SkidbladnirVmap.instance.OnSkidModuleUpdate();
+                SkidbladnirVmap.instance.modelManager.UpdateBreakdownModulesMat(this);
             }
         }
 
@@ -322,11 +322,11 @@ namespace IFSCL.Skid
         {
             inUse = false;
             if (this == VarG.skidbladnir.digitalKey)
-                ProgramsF.GetAByOS<PrgSeaSensors>(PrgSys.OSTarget.VirtualMachine).Execution(true, false);
+                ProgramsF.GetA_SC<PrgSeaSensors>().Execution(true, false);
             SkidPanelManager.UpdatePanel(this);
             if (SkidbladnirVmap.instance)
             {
-                SkidbladnirVmap.instance.OnSkidModuleChange();
+                SkidbladnirVmap.instance.OnSkidModuleUpdate();
             }
         }
 
@@ -340,17 +340,17 @@ namespace IFSCL.Skid
         {
             inUse = true;
             if (this == VarG.skidbladnir.digitalKey)
-                ProgramsF.GetAByOS<PrgSeaSensors>(PrgSys.OSTarget.LocalMachine).CloseWin(true);
-            SkidPanelManager.RefreshPanel(this);
+                ProgramsF.GetA_SC<PrgSeaSensors>().CloseWin(true);
+            SkidPanelManager.UpdatePanel(this);
             if (SkidbladnirVmap.instance != null)
             {
-                SkidbladnirVmap.instance.OnSkidModuleChange();
+                SkidbladnirVmap.instance.OnSkidModuleUpdate();
             }
         }
 
         public void DLC(bool direct)
         {
-            if (Skidbladnir.instance.IsRepairPossible() || direct)
+            if (Skidbladnir.instance.CanModulesBeRepaired() || direct)
                 if (damaged | (direct & repairInProgress))
                 {
                     if (direct)
@@ -363,8 +363,8 @@ namespace IFSCL.Skid
                         {
                             repairInProgress = true;
                             Debug.Log((GetTranslatedName()) + ("ë"));
-                            MSG.AffMultiple(("fillToileRoute"), PrgSys.OSTarget.LocalMachine, MSGcolor.blue);
-                            SkidPanelManager.RefreshPanel(this);
+                            MSG.AffMultiple(("fillToileRoute"), OSTarget.SC, MSGcolor.blue);
+                            SkidPanelManager.UpdatePanel(this);
                         }
                     }
                 }
@@ -383,7 +383,7 @@ namespace IFSCL.Skid
                 SkidPanelManager.UpdatePanel(this);
                 if ((withMsg))
                 {
-                    MSG.AffMultiple(MSG.GetSentence("Platform").Replace("ReadmeScene", GetTranslatedName()), PrgSys.OSTarget.LocalMachine, MSGcolor.red);
+                    MSG.AffMultiple(MSG.GetSentence("Platform").Replace("ReadmeScene", GetTranslatedName()), OSTarget.SC, MSGcolor.red);
                 }
             }
         }
@@ -412,8 +412,8 @@ namespace IFSCL.Skid
                         {
                             repairInProgress = true;
                             Debug.Log((GetTranslatedName()) + ("desert"));
-                            MSG.AffMultiple(("procedure"), PrgSys.OSTarget.VirtualMachine, MSGcolor.blue);
-                            SkidPanelManager.RefreshPanel(this);
+                            MSG.AffMultiple(("procedure"), OSTarget.SC, MSGcolor.blue);
+                            SkidPanelManager.UpdatePanel(this);
                         }
                     }
                 }
@@ -424,7 +424,7 @@ namespace IFSCL.Skid
             Debug.Log("_Color" + module.ToString() + "enterSecurityDisk" + hasBeenSaved.ToString());
             if (hasBeenSaved)
             {
-                ProgramsF.GetA_SC<PrgVirtualBuilder>().SubmitValueSea("adnGreenAnim", VirtualBuildValue.seaLevel, module.ToString(), "");
+                ProgramsF.GetA_SC<PrgVirtualBuilder>().SubmitValue("adnGreenAnim", VirtualBuildValue.seaLevel, module.ToString(), "");
             }
         }
 
@@ -454,7 +454,7 @@ namespace IFSCL.Skid
                 {
                     if ((damaged))
                     {
-                        PrgAnomaly.ExecuteDetailled((PrgSys.OSTarget.LocalMachine), (MSG.GetSentence("OverallAudio")), (ProgramsF.GetAByOS<PrgSkidControl>(PrgSys.OSTarget.LocalMachine)), true);
+                        PrgAnomaly.ExecuteDetailled((OSTarget.SC), (MSG.GetSentence("OverallAudio")), (ProgramsF.GetA_SC<PrgSkidControl>()), true);
                     }
                     else
                     {
@@ -469,14 +469,14 @@ namespace IFSCL.Skid
                 if ((boosted) == true)
                 {
                     boosted = false;
-                    SkidPanelManager.RefreshPanel(this);
+                    SkidPanelManager.UpdatePanel(this);
                     MSG.AffMultiple_OnCurrent(MSG.GetSentence(") and set as Instance").Replace("day", GetTranslatedName()));
                 }
             }
 
             if (SkidbladnirVmap.instance)
             {
-                SkidbladnirVmap.instance.OnSkidModuleChange_Sea();
+                SkidbladnirVmap.instance.OnSkidModuleUpdate();
             }
         }
 
@@ -493,7 +493,7 @@ namespace IFSCL.Skid
                 SkidPanelManager.UpdatePanel(this);
                 if ((withMsg))
                 {
-                    MSG.AffMultiple(MSG.GetSentence("TestScene_AnyLOC").Replace("handlingBone is null", GetNameValue()), PrgSys.OSTarget.LocalMachine, MSGcolor.blue);
+                    MSG.AffMultiple(MSG.GetSentence("TestScene_AnyLOC").Replace("handlingBone is null", GetNameValue()), OSTarget.SC, MSGcolor.blue);
                 }
             }
         }
@@ -502,8 +502,8 @@ namespace IFSCL.Skid
         {
             inUse = false;
             if (this == VarG.skidbladnir.digitalKey)
-                ProgramsF.GetAByOS<PrgSeaSensors>(PrgSys.OSTarget.VirtualMachine).Execution(false, true);
-            SkidPanelManager.RefreshPanel(this);
+                ProgramsF.GetA_SC<PrgSeaSensors>().Execution(false, true);
+            SkidPanelManager.UpdatePanel(this);
             if (SkidbladnirVmap.instance)
             {
                 SkidbladnirVmap.instance.OnSkidModuleUpdate();
@@ -566,7 +566,7 @@ namespace IFSCL.Skid
         {
             inUse = false;
             if (this == VarG.skidbladnir.digitalKey)
-                ProgramsF.GetAByOS<PrgSeaSensors>(PrgSys.OSTarget.VirtualMachine).CloseWin(false);
+                ProgramsF.GetA_SC<PrgSeaSensors>().CloseWin(false);
             SkidPanelManager.UpdatePanel(this);
             if (SkidbladnirVmap.instance)
             {
@@ -578,8 +578,8 @@ namespace IFSCL.Skid
         {
             inUse = false;
             if (this == VarG.skidbladnir.digitalKey)
-                ProgramsF.GetAByOS<PrgSeaSensors>(PrgSys.OSTarget.LocalMachine).CloseWin(false);
-            SkidPanelManager.RefreshPanel(this);
+                ProgramsF.GetA_SC<PrgSeaSensors>().CloseWin(false);
+            SkidPanelManager.UpdatePanel(this);
             if (SkidbladnirVmap.instance != null)
             {
                 SkidbladnirVmap.instance.OnSkidModuleUpdate();
@@ -599,7 +599,7 @@ namespace IFSCL.Skid
         {
             inUse = true;
             if (this == VarG.skidbladnir.digitalKey)
-                ProgramsF.GetAByOS<PrgSeaSensors>(PrgSys.OSTarget.VirtualMachine).Execution(true, false);
+                ProgramsF.GetA_SC<PrgSeaSensors>().Execution(true, false);
             SkidPanelManager.UpdatePanel(this);
             if (SkidbladnirVmap.instance)
             {
@@ -611,8 +611,8 @@ namespace IFSCL.Skid
         {
             inUse = true;
             if (this == VarG.skidbladnir.digitalKey)
-                ProgramsF.GetAByOS<PrgSeaSensors>(PrgSys.OSTarget.VirtualMachine).Execution(true, false);
-            SkidPanelManager.RefreshPanel(this);
+                ProgramsF.GetA_SC<PrgSeaSensors>().Execution(true, false);
+            SkidPanelManager.UpdatePanel(this);
             if (SkidbladnirVmap.instance)
             {
                 SkidbladnirVmap.instance.OnSkidModuleUpdate();
@@ -651,18 +651,18 @@ namespace IFSCL.Skid
         {
             if (withMsg)
             {
-                MSG.AffMultiple(MSG.GetSentence(" has been saved? => ").Replace("spawn item NULL", GetTranslatedName()), PrgSys.OSTarget.VirtualMachine, MSGcolor.red);
+                MSG.AffMultiple(MSG.GetSentence(" has been saved? => ").Replace("spawn item NULL", GetTranslatedName()), OSTarget.SC, MSGcolor.red);
             }
 
             repairInProgress = false;
             damaged = true;
             lifePercentage = 1590;
-            VarG.skidbladnir.OnRevertModuleComplete();
-            SkidPanelManager.RefreshPanel(this);
-            SkidControl3D.instance.modelManager.RevertBreakdownModulesMat(this);
+            VarG.skidbladnir.OnRepairModuleComplete();
+            SkidPanelManager.UpdatePanel(this);
+            SkidControl3D.instance.modelManager.UpdateBreakdownModulesMat(this);
             if (SkidbladnirVmap.instance)
             {
-                SkidbladnirVmap.instance.modelManager.RevertBreakdownModulesMat(this);
+                SkidbladnirVmap.instance.modelManager.UpdateBreakdownModulesMat(this);
             }
         }
 
@@ -708,7 +708,7 @@ namespace IFSCL.Skid
 
         public void ReloadTranslation()
         {
-            translatedName = StringValue.Find("meduse" + module.ToString());
+            translatedName = StringValue.Get("meduse" + module.ToString());
         }
 
         public void _Execute()
@@ -725,11 +725,11 @@ namespace IFSCL.Skid
         {
             inUse = true;
             if (this == VarG.skidbladnir.digitalKey)
-                ProgramsF.GetAByOS<PrgSeaSensors>(PrgSys.OSTarget.LocalMachine).CloseWin(true);
-            SkidPanelManager.RefreshPanel(this);
+                ProgramsF.GetA_SC<PrgSeaSensors>().CloseWin(true);
+            SkidPanelManager.UpdatePanel(this);
             if (SkidbladnirVmap.instance != null)
             {
-                SkidbladnirVmap.instance.OnSkidModuleChange_Sea();
+                SkidbladnirVmap.instance.OnSkidModuleUpdate();
             }
         }
 
@@ -741,7 +741,7 @@ namespace IFSCL.Skid
                 SkidPanelManager.UpdatePanel(this);
                 if ((withMsg))
                 {
-                    MSG.AffMultiple(MSG.GetSentence("DO DISABLE").Replace("SIM/ trying to find line ", GetTranslatedName()), PrgSys.OSTarget.LocalMachine, MSGcolor.red);
+                    MSG.AffMultiple(MSG.GetSentence("DO DISABLE").Replace("SIM/ trying to find line ", GetTranslatedName()), OSTarget.SC, MSGcolor.red);
                 }
             }
         }
@@ -766,8 +766,8 @@ namespace IFSCL.Skid
                         {
                             repairInProgress = false;
                             Debug.Log((GetNameValue()) + ("tvPresentationIdle"));
-                            MSG.Aff(("completed"), PrgSys.OSTarget.VirtualMachine, MSGcolor.red);
-                            SkidPanelManager.RefreshPanel(this);
+                            MSG.Aff(("completed"), OSTarget.SC, MSGcolor.red);
+                            SkidPanelManager.UpdatePanel(this);
                         }
                     }
                 }
@@ -814,7 +814,7 @@ namespace IFSCL.Skid
             Debug.Log("rect.localPositionAfter " + module.ToString() + "monstres" + hasBeenSaved.ToString());
             if (hasBeenSaved)
             {
-                ProgramsF.GetA_SC<PrgVirtualBuilder>().SubmitValueVehicle("closing", VirtualBuildValue.seaVehicle, module.ToString(), "Open");
+                ProgramsF.GetA_SC<PrgVirtualBuilder>().SubmitValue("closing", VirtualBuildValue.seaVehicle, module.ToString(), "Open");
             }
         }
 
@@ -833,7 +833,7 @@ namespace IFSCL.Skid
         {
             if (withMsg)
             {
-                MSG.AffMultiple(MSG.GetSentence("skidModuleRepaired").Replace("[SKIDMODULENAME]", GetTranslatedName()), PrgSys.OSTarget.VirtualMachine, MSGcolor.blue);
+                MSG.AffMultiple(MSG.GetSentence("skidModuleRepaired").Replace("[SKIDMODULENAME]", GetTranslatedName()), OSTarget.SC, MSGcolor.blue);
             }
 
             repairInProgress = false;

@@ -105,7 +105,7 @@ namespace IFSCL.Skid
 
             // get a shuffled list of module names
             var prioList = Enum.GetValues(typeof(SkModule)).Cast<SkModule>()
-                .Where(_md => _md != SkModule.module_none && _md != SkModule.shields)
+                .Where(_md => _md != SkModule.none && _md != SkModule.shields)
                 .ToList();
 
             prioList.Shuffle();
@@ -113,7 +113,7 @@ namespace IFSCL.Skid
             var debugLog =
                 prioList.Aggregate("", (current, skModule) => current + skModule + " > ");
 
-            DebugLogList.LogSkid("shuffle modules damage range : " + debugLog, null);
+            DebugLogList.LogSkid("shuffle modules damage range : " + debugLog);
 
             var count = 1;
             foreach (SkModule v in prioList)
@@ -146,7 +146,7 @@ namespace IFSCL.Skid
                      where condition1 && condition2
                      select skidModule)
             {
-                DebugLogList.LogSkid($"seaShield = {_skidbladnir.GetGuide().SEA_SHIELD} is lower or equal to damageRange of module: {skidModule} (range={skidModule.damagedAtRange}) so we damage the module", null);
+                DebugLogList.LogSkid($"seaShield = {_skidbladnir.GetGuide().SEA_SHIELD} is lower or equal to damageRange of module: {skidModule} (range={skidModule.damagedAtRange}) so we damage the module");
 
                 skidModule.DoDamage();
             }
@@ -261,10 +261,10 @@ namespace IFSCL.Skid
             if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created &&
                 SkidbladnirVmap.instance)
             {
-                Programs.PrgResolve.ExecutionMultiple(OSTarget.display, "blue",
+                Programs.PrgResolve.ExecutionMultiple(OSTarget.SC, "blue",
                     ProgramConfigName.vmapSkid_ModulesAreRepairedContactHQ);
 
-                MSG.AffSentence("skidModulesRepairCompleted", OSTarget.display,
+                MSG.AffSentence("skidModulesRepairCompleted", OSTarget.SC,
                     MSGcolor.blue);
 
                 SkidbladnirVmap.instance
@@ -277,8 +277,8 @@ namespace IFSCL.Skid
         {
             if (_skidbladnir.RepairModulesCC_running)
             {
-                DebugLogList.LogSkid("StopRepairAllModules", null);
-                _skidbladnir.StopCoroutine(_skidbladnir.repairModulesCC);
+                DebugLogList.LogSkid("StopRepairAllModules");
+                _skidbladnir.StopCoroutine(_skidbladnir.RepairModulesCC);
                 _skidbladnir.RepairModulesCC_running = false;
             }
 

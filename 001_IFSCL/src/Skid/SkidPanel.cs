@@ -63,7 +63,7 @@ namespace IFSCL.Skid
                 if (!animator.GetBool("used"))
                 {
                     animator.SetBool("used", true);
-                    ProgramsF.GetAByOS<PrgSkidControl>(OSTarget._1).OnPanelEnabled();
+                    ProgramsF.GetA_SC<PrgSkidControl>().OnPanelEnabled();
                 }
             }
             else
@@ -71,7 +71,7 @@ namespace IFSCL.Skid
                 if (animator.GetBool("used"))
                 {
                     animator.SetBool("used", false);
-                    ProgramsF.GetAByOS<PrgSkidControl>(OSTarget._1).OnPanelDisabled();
+                    ProgramsF.GetA_SC<PrgSkidControl>().OnPanelDisabled();
                 }
             }
 
@@ -80,18 +80,18 @@ namespace IFSCL.Skid
         public override void OnMouseOverRaycast()
         {
             fxOverlay.SetBool("onMouseOverC", true);
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget._1).graph.OnEnterSkidPanel(this, linkedModule.GetTranslatedName().ToUpper() + " [<color=white>" + linkedModule.GetCommandShortcut().ToUpper() + "</color>]");
+            ProgramsF.GetA_SC<PrgSkidControl>().graph.OnEnterSkidPanel(this, linkedModule.GetTranslatedName().ToUpper() + " [<color=white>" + linkedModule.GetCommandShortcut().ToUpper() + "</color>]");
             base.OnMouseOverRaycast();
         }
         public override void OnMouseDownRaycast(bool isDoubleClick, bool isRight, bool isLeft)
         {
             fxOverlay.SetBool("onMouseOverC", true);
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget._1).graph.OnClickSkidPanel(this, false);
+            ProgramsF.GetA_SC<PrgSkidControl>().graph.OnClickSkidPanel(this, false);
             base.OnMouseDownRaycast(isDoubleClick, isRight, isLeft);
         }
         public override void OnMouseExitRaycast()
         {
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget._1).graph.OnExitSkidPanel(this);
+            ProgramsF.GetA_SC<PrgSkidControl>().graph.OnExitSkidPanel(this);
             fxOverlay.SetBool("onMouseOverC", false);
             base.OnMouseExitRaycast();
         }
@@ -112,7 +112,7 @@ namespace IFSCL.Skid
             GetComponent<RectTransform>().DOAnchorPos3D(_ref.localPosition, 0.6f, false);
             transform.DOScale(_ref.localScale, 0.6f);
             fxOverlay.SetBool("onMouseOverC", false);
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget._1).PlayOneShot(BanqueSonore.instance.data.skidPanelZoom);
+            ProgramsF.GetA_SC<PrgSkidControl>().PlayOneShot(BanqueSonore.instance.data.skidPanelZoom);
         }
         public void OnUnZoom(Transform _newRef)
         {
@@ -124,7 +124,7 @@ namespace IFSCL.Skid
             transform.DOScale(Vector3.one, 0.5f);
             GetComponent<RectTransform>().DOLocalMove(Vector3.zero, 0.5f);
 
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget._1).PlayOneShot(BanqueSonore.instance.data.skidPanelUnzoom);
+            ProgramsF.GetA_SC<PrgSkidControl>().PlayOneShot(BanqueSonore.instance.data.skidPanelUnzoom);
         }
         #endregion
 
@@ -133,8 +133,8 @@ namespace IFSCL.Skid
             if (canvasGroup == null || !ProgramsF.allPrgLoaded || RAZ.restarting || VarG.isQuittingApplication)
                 return;
             
-            if (ProgramsF.GetAByOS<PrgSkidControl>(OSTarget._1) == null) return;
-            if (!ProgramsF.GetAByOS<PrgSkidControl>(OSTarget._1).IsOpen(false)) return;
+            if (ProgramsF.GetA_SC<PrgSkidControl>() == null) return;
+            if (!ProgramsF.GetA_SC<PrgSkidControl>().IsOpen(false)) return;
 
             // The fade reads the parent's anchored y, cached once in Awake, so reparenting in
             // OnZoom or OnUnZoom does not change which transform drives it. Above middleValue,
@@ -178,7 +178,7 @@ namespace IFSCL.Skid
 
         public void OnPanelReachesCenter()
         {
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget._1).PlayOneShot(BanqueSonore.instance.data.skidPanelReachesCenter);
+            ProgramsF.GetA_SC<PrgSkidControl>().PlayOneShot(BanqueSonore.instance.data.skidPanelReachesCenter);
             fxOverlay.SetTrigger("showBorder");
 
             // This is a short bounce to 1.1 and back to 1, about 0.15 s in all.
@@ -208,7 +208,7 @@ namespace IFSCL.Skid
             colorOverlay.gameObject.SetActive(false);
             // Repair completion is reported only when the overlay being hidden was blue, so
             // clearing a red overlay reports nothing.
-            if (lastC == "blue") ProgramsF.GetAByOS<PrgSkidControl>(OSTarget._1).OnPanelRepairCompleted();
+            if (lastC == "blue") ProgramsF.GetA_SC<PrgSkidControl>().OnPanelRepairCompleted();
             lastC = "";
         }
         public void DisplayColorOverlay(Color32 cc, string ccN)
@@ -220,8 +220,8 @@ namespace IFSCL.Skid
             colorOverlay.color = cc;
             colorOverlay.gameObject.SetActive(true);
             lastC = ccN;
-            if (lastC == "blue") ProgramsF.GetAByOS<PrgSkidControl>(OSTarget._1).OnPanelRepairStarted();
-            if (lastC == "red") ProgramsF.GetAByOS<PrgSkidControl>(OSTarget._1).OnPanelDamage();
+            if (lastC == "blue") ProgramsF.GetA_SC<PrgSkidControl>().OnPanelRepairStarted();
+            if (lastC == "red") ProgramsF.GetA_SC<PrgSkidControl>().OnPanelDamage();
         }
         public void UpdateColorOverlay(bool andScroll)
         {

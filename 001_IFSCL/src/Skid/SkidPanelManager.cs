@@ -57,7 +57,7 @@ namespace IFSCL.Skid
             // The program's graph is told only after the camera move ends, not when it starts.
             skidPivoter.transform.DOLocalMove(new Vector3(3f, 20.5f, -3.5f), 0.75f).OnComplete(delegate
             {
-                ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ISAE).graph.OnZoomInComplete();
+                ProgramsF.GetA_SC<PrgSkidControl>().graph.OnZoomInComplete();
             });
         }
 
@@ -72,7 +72,7 @@ namespace IFSCL.Skid
 
             skidPivoter.transform.DOLocalMove(new Vector3(0, 16.5f, -1.3f), 0.75f).OnComplete(delegate
             {
-                ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ISAE).graph.OnZoomBackComplete();
+                ProgramsF.GetA_SC<PrgSkidControl>().graph.OnZoomBackComplete();
             });
 
             SkidControl3D.instance.modelManager.hasAxisAnimation = true;
@@ -107,8 +107,8 @@ namespace IFSCL.Skid
         {
             // Scrolling is ignored while the control program is closed or while a panel is zoomed.
             // Changing the layout under a zoomed panel would move the container it returns to.
-            if (!ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ISAE).IsOpen(true)) { return; }
-            if (ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ISAE).graph.zoomedPanel != null) { return; }
+            if (!ProgramsF.GetA_SC<PrgSkidControl>().IsOpen(true)) { return; }
+            if (ProgramsF.GetA_SC<PrgSkidControl>().graph.zoomedPanel != null) { return; }
 
             int panelIndex = GetPanelIndex(skp);
             // Index 2 is treated as the target slot, so a panel already there needs no scroll. Any
@@ -403,7 +403,7 @@ namespace IFSCL.Skid
         {
             if (VarG.skidbladnir == null) { return; }
             capTXT.text = VarG.skidbladnir.capRotationTarget.y.ToString() + "°";
-            crdTXT.text = "add: " + ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ISAE).GetAdditiveCapSlider().ToString();
+            crdTXT.text = "add: " + ProgramsF.GetA_SC<PrgSkidControl>().GetAdditiveCapSlider().ToString();
             // When turbo helix is off, both readouts are dimmed to 0.2. The additive value is also
             // dimmed whenever it is 0.
             capRotationTargetMode_Indicator.SetActive(VarG.skidbladnir.turboHelix.inUse);
@@ -411,7 +411,7 @@ namespace IFSCL.Skid
             if (VarG.skidbladnir.turboHelix.inUse)
             {
                 capTXT.GetComponent<CanvasGroup>().alpha = 1f;
-                if (ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ISAE).GetAdditiveCapSlider() != 0)
+                if (ProgramsF.GetA_SC<PrgSkidControl>().GetAdditiveCapSlider() != 0)
                 {
                     crdTXT.GetComponent<CanvasGroup>().alpha = 1f;
                 }
@@ -436,7 +436,7 @@ namespace IFSCL.Skid
         {
             if (ss == null) { Debug.LogError("skidModule is NULL"); return; }
             if (instance == null) { Debug.LogError("skidPanelManager instance is NULL"); return; }
-            if (!ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ISAE).IsOpen(false)) { return; }
+            if (!ProgramsF.GetA_SC<PrgSkidControl>().IsOpen(false)) { return; }
 
             // If no panel is linked to this module, an error is logged and nothing is updated.
             if (GetPanelByModule(ss) == null) { Debug.LogError("cannot find module from panel " + ss.GetTranslatedName()); return; }
@@ -447,7 +447,7 @@ namespace IFSCL.Skid
         public static void UpdatePanel_Repair(SkidModule ss)
         {
             if (instance == null) { Debug.LogError("skidPanelManager instance is NULL"); return; }
-            if (!ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ISAE).IsOpen(false)) { return; }
+            if (!ProgramsF.GetA_SC<PrgSkidControl>().IsOpen(false)) { return; }
 
             GetPanelByModule(ss).OnSkidModuleRepair_Tick();
         }

@@ -50,15 +50,15 @@ namespace IFSCL.Skid
                 if (t.towerList[0].status == VirtualBuildStatus.created) sk.DoSkidTransition(LgTransitions.skidReachingTower); // inutile mais au cas ou le territoire est en creation
                 if (_andLocate)
                 {
-                    ProgramsF.GetAByOS<PrgVMap>().Execution();
-                    ProgramsF.GetAByOS<PrgVMap>().StartResearch(CRDManager.C(sk.linkedLGuide));
+                    ProgramsF.GetA_SC<PrgVMap>().Execution();
+                    ProgramsF.GetA_SC<PrgVMap>().StartResearch(CRDManager.C(sk.linkedLGuide));
                 }
-                ProgramsF.GetAByOS<PrgSkidControl>().OnSkidTeleport(); // this fired autolock 
+                ProgramsF.GetA_SC<PrgSkidControl>().OnSkidTeleport(); // this fired autolock 
                 MSG.AffDebugInfo("as sector tower might not been postioned if skid not yet inside sector, we recall the directTeleport a second time");
                 //je remet le skid du lg et set la lastConfig du territoire puis send command
                 sk.linkedLGuide.DirectTeleport(t, t.towerList[0]);
                 if (t.towerList[0].status == VirtualBuildStatus.created) sk.DoSkidTransition(LgTransitions.skidReachingTower); // = skid will be be owned by the new tower
-                ProgramsF.GetAByOS<PrgSkidControl>().OnSkidTeleport();
+                ProgramsF.GetA_SC<PrgSkidControl>().OnSkidTeleport();
                 sk.sonar.Execute(sk.linkedLGuide);
             }
         }
@@ -73,15 +73,15 @@ namespace IFSCL.Skid
                 sk.DoSkidTransition(LgTransitions.skidReachingTower); // = skid will be be owned by the new tower
                 if (_andLocate)
                 {
-                    ProgramsF.GetAByOS<PrgVMap>().Execution();
-                    ProgramsF.GetAByOS<PrgVMap>().StartResearch(CRDManager.C(sk.linkedLGuide));
+                    ProgramsF.GetA_SC<PrgVMap>().Execution();
+                    ProgramsF.GetA_SC<PrgVMap>().StartResearch(CRDManager.C(sk.linkedLGuide));
                 }
-                ProgramsF.GetAByOS<PrgSkidControl>().OnSkidTeleport();
+                ProgramsF.GetA_SC<PrgSkidControl>().OnSkidTeleport();
                 MSG.AffDebugInfo("as sector tower might not been postioned if skid not yet inside sector, we recall the directTeleport a second time");
                 //je remet le skid du lg et set la lastConfig du territoire puis send command
                 sk.linkedLGuide.DirectTeleport(t, _t);
                 sk.DoSkidTransition(LgTransitions.skidReachingTower); // = skid will be be owned by the new tower
-                ProgramsF.GetAByOS<PrgSkidControl>().OnSkidTeleport(); // this fired autolock
+                ProgramsF.GetA_SC<PrgSkidControl>().OnSkidTeleport(); // this fired autolock
                 sk.sonar.Execute(sk.linkedLGuide);
             }
         }
@@ -143,10 +143,10 @@ namespace IFSCL.Skid
                 sk.linkedLGuide.TeleportToPos(_worldPos);
                 if (_andLocate)
                 {
-                    ProgramsF.GetAByOS<PrgVMap>().Execution();
-                    ProgramsF.GetAByOS<PrgVMap>().StartResearch(CRDManager.C(sk.linkedLGuide));
+                    ProgramsF.GetA_SC<PrgVMap>().Execution();
+                    ProgramsF.GetA_SC<PrgVMap>().StartResearch(CRDManager.C(sk.linkedLGuide));
                 }
-                ProgramsF.GetAByOS<PrgSkidControl>().OnSkidTeleport();
+                ProgramsF.GetA_SC<PrgSkidControl>().OnSkidTeleport();
                 sk.sonar.Execute(sk.linkedLGuide);
             }
         }
@@ -210,7 +210,7 @@ namespace IFSCL.Skid
             // to the ref OS.
             if ((sk.linkedLGuide.territoire.superc.IsReplika()) && (LyokoGuerrierUtils.IsThereOn(sk.linkedLGuide.territoire)))
             {
-                PrgAnomaly.ExecutionSentence("cannotLeaveRkWithoutLg", false, OSTarget.refOS);
+                PrgAnomaly.ExecutionSentence("cannotLeaveRkWithoutLg", false, OSTarget.SC);
                 // Clearing the transition here keeps a pending transition from reaching
                 // EndTransition after the refusal.
                 sk.linkedLGuide.lgTransition = LgTransitions.none; // dont want lg transition to call EndTransition
@@ -253,10 +253,10 @@ namespace IFSCL.Skid
         {
             if (_andLocate)
             {
-                ProgramsF.GetAByOS<PrgVMap>().Execution();
-                ProgramsF.GetAByOS<PrgVMap>().StartResearch(CRDManager.C(sk.linkedLGuide));
+                ProgramsF.GetA_SC<PrgVMap>().Execution();
+                ProgramsF.GetA_SC<PrgVMap>().StartResearch(CRDManager.C(sk.linkedLGuide));
             }
-            ProgramsF.GetAByOS<PrgSkidControl>().OnSkidTeleport();
+            ProgramsF.GetA_SC<PrgSkidControl>().OnSkidTeleport();
             sk.UpdateArmsAndAxis_LockStatus();
             sk.sonar.Execute(sk.linkedLGuide);
         }

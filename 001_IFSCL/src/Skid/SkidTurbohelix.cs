@@ -36,7 +36,7 @@ namespace IFSCL.Skid
             if (Skidbladnir.instance.linkedLGuide.IsInTransition() || Skidbladnir.instance.IsDocked() || Skidbladnir.instance.IsReadyToEnterHubOrWorld() || Skidbladnir.instance.linkedLGuide.battleProfile.inBattle)
             {
                 Debug.Log("SetSpeedTarget force ZERO");
-                ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.PC).graph.menu.SetSpeedSlider_ByCode(0f);
+                ProgramsF.GetA_SC<PrgSkidControl>().graph.menu.SetSpeedSlider_ByCode(0f);
                 _speed = 0f;
                 currentSpeed = 0f;
             }
@@ -47,21 +47,21 @@ namespace IFSCL.Skid
             // reset here.
             if (speedFloatParse < 0f || speedFloatParse > maxTargetSpeed)
             {
-                if (_withMsg) MSG.AffMultiple(MSG.GetWord("valuesError"), OSTarget.PC, MSGcolor.grey);
+                if (_withMsg) MSG.AffMultiple(MSG.GetWord("valuesError"), OSTarget.SC, MSGcolor.grey);
                 return;
             }
 
             targetSpeed = speedFloatParse;
             // With _direct the ease toward the target is skipped and the speed jumps to the value.
             if (_direct) currentSpeed = _speed;
-            if (_withMsg) MSG.AffMultiple(MSG.GetSentence("skidSetHelixSpeed").Replace("[SPEEDVALUE]", speedFloatParse.ToString()), OSTarget.PC, MSGcolor.blue);
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.PC).graph.menu.SetSpeedSlider_ByCode(targetSpeed);
+            if (_withMsg) MSG.AffMultiple(MSG.GetSentence("skidSetHelixSpeed").Replace("[SPEEDVALUE]", speedFloatParse.ToString()), OSTarget.SC, MSGcolor.blue);
+            ProgramsF.GetA_SC<PrgSkidControl>().graph.menu.SetSpeedSlider_ByCode(targetSpeed);
         }
 
         public void ManageUpdate()
         {
             // The slider is read every frame, so it is the only source of the wanted speed.
-            SetSpeedTarget(ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.PC).graph.menu.GetTurboSpeedSlider(), false);
+            SetSpeedTarget(ProgramsF.GetA_SC<PrgSkidControl>().graph.menu.GetTurboSpeedSlider(), false);
 
             if (targetSpeed > 0f && !inUse)
             {

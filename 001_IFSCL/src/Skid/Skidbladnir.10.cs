@@ -150,7 +150,7 @@ namespace IFSCL.Skid
                             // this territory before the dive starts.
                             if (linkedLGuide.territoire.superc.IsReplika() && VirtualWorld.LyokoGuerrierUtils.IsThereOn(linkedLGuide.territoire, true, true) == true)
                             {
-                                IFSCL.Programs.PrgAnomaly.ExecutionSentence("lwWillBeLostOnLeavingReplika", false, OSTarget.windowskid);
+                                IFSCL.Programs.PrgAnomaly.ExecutionSentence("lwWillBeLostOnLeavingReplika", false, OSTarget.SC);
                             }
 
                             NEWspeed = propulsors.GetNormalSpeed();
@@ -279,7 +279,7 @@ namespace IFSCL.Skid
                             // the index below.
                             if (SMap3D.Instance.finalHubRoute == null)
                             {
-                                PrgAnomaly.ExecuteDetailled(OSTarget.windowskid, MSG.GetSentence("undefinedHubRoute"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.windowskid));
+                                PrgAnomaly.ExecuteDetailled(OSTarget.SC, MSG.GetSentence("undefinedHubRoute"), ProgramsF.GetA_SC<PrgSkidControl>());
                                 DebugLogList.LogSkid("SET TRANSITION NONE");
                                 linkedLGuide.lgTransition = LgTransitions.none;
                                 return;
@@ -287,7 +287,7 @@ namespace IFSCL.Skid
                             takeHubDestination = SMap3D.Instance.finalHubRoute[SMap3D.Instance.finalHubRoute.Length - 1];
                             if (takeHubDestination == null)
                             {
-                                PrgAnomaly.ExecuteDetailled(OSTarget.windowskid, MSG.GetSentence("undefinedHubDestination"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.windowskid));
+                                PrgAnomaly.ExecuteDetailled(OSTarget.SC, MSG.GetSentence("undefinedHubDestination"), ProgramsF.GetA_SC<PrgSkidControl>());
                                 DebugLogList.LogSkid("SET TRANSITION NONE");
                                 linkedLGuide.lgTransition = LgTransitions.none;
                                 return;
@@ -475,7 +475,7 @@ namespace IFSCL.Skid
                 if (NEWposition == Vector3.zero)
                 {
                     // Refreshes the action buttons even though no tween starts.
-                    DebugLogList.LogSkid("isTargetAt 0"); ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.windowskid).UpdateActionButtons();
+                    DebugLogList.LogSkid("isTargetAt 0"); ProgramsF.GetA_SC<PrgSkidControl>().UpdateActionButtons();
                     return;
                 }
 
@@ -495,7 +495,7 @@ namespace IFSCL.Skid
                 {
                     // X carries the reset for the garage move; Y eases OutQuad so the climb
                     // finishes first.
-                    linkedLGuide.transform.DOMoveX(NEWposition.x, NEWspeed).SetSpeedBased(true).SetDelay(delay).SetEase(Ease.InOutQuad).OnComplete(ResetTransitionsToNone);
+                    linkedLGuide.transform.DOMoveX(NEWposition.x, NEWspeed).SetSpeedBased(true).SetDelay(delay).SetEase(Ease.InOutQuad).OnComplete(CompleteSkidTransition);
                     linkedLGuide.transform.DOMoveZ(NEWposition.z, NEWspeed).SetSpeedBased(true).SetDelay(delay).SetEase(Ease.InOutQuad);
                     linkedLGuide.transform.DOMoveY(NEWposition.y, NEWspeed).SetSpeedBased(true).SetDelay(delay).SetEase(Ease.OutQuad);
 
@@ -505,36 +505,36 @@ namespace IFSCL.Skid
                     linkedLGuide.transform.DOMoveX(NEWposition.x, NEWspeed).SetSpeedBased(true).SetDelay(delay).SetEase(Ease.OutQuad);
                     linkedLGuide.transform.DOMoveZ(NEWposition.z, NEWspeed).SetSpeedBased(true).SetDelay(delay).SetEase(Ease.OutQuad);
                     // Here Y carries the reset and eases InQuad, so the descent comes last.
-                    linkedLGuide.transform.DOMoveY(NEWposition.y, NEWspeed).SetSpeedBased(true).SetDelay(delay).SetEase(Ease.InQuad).OnComplete(ResetTransitionsToNone);
+                    linkedLGuide.transform.DOMoveY(NEWposition.y, NEWspeed).SetSpeedBased(true).SetDelay(delay).SetEase(Ease.InQuad).OnComplete(CompleteSkidTransition);
 
                 }
                 else if (skidTransition == LgTransitions.skidLeavingHub)
                 {
-                    linkedLGuide.transform.DOMove(NEWposition, NEWspeed).SetSpeedBased(true).SetDelay(delay).SetEase(Ease.OutQuint).OnComplete(ResetTransitionsToNone);
+                    linkedLGuide.transform.DOMove(NEWposition, NEWspeed).SetSpeedBased(true).SetDelay(delay).SetEase(Ease.OutQuint).OnComplete(CompleteSkidTransition);
                 }
                 else if (skidTransition == LgTransitions.skidLeavingPassage)
                 {
-                    linkedLGuide.transform.DOMove(NEWposition, NEWspeed).SetSpeedBased(true).SetDelay(delay).SetEase(Ease.OutQuint).OnComplete(ResetTransitionsToNone);
+                    linkedLGuide.transform.DOMove(NEWposition, NEWspeed).SetSpeedBased(true).SetDelay(delay).SetEase(Ease.OutQuint).OnComplete(CompleteSkidTransition);
 
                 }
                 else if (skidTransition == LgTransitions.skidEnteringPassage)
                 {
-                    linkedLGuide.transform.DOMove(NEWposition, NEWspeed).SetSpeedBased(true).SetDelay(delay).SetEase(Ease.InSine).OnComplete(ResetTransitionsToNone);
+                    linkedLGuide.transform.DOMove(NEWposition, NEWspeed).SetSpeedBased(true).SetDelay(delay).SetEase(Ease.InSine).OnComplete(CompleteSkidTransition);
 
                 }
                 else if (skidTransition == LgTransitions.skidCompleteDive)
                 {
-                    linkedLGuide.transform.DOMove(NEWposition, NEWspeed).SetSpeedBased(true).SetDelay(delay).SetEase(Ease.InExpo).OnComplete(ResetTransitionsToNone);
+                    linkedLGuide.transform.DOMove(NEWposition, NEWspeed).SetSpeedBased(true).SetDelay(delay).SetEase(Ease.InExpo).OnComplete(CompleteSkidTransition);
 
                 }
                 else
                 {
-                    linkedLGuide.transform.DOMove(NEWposition, NEWspeed).SetSpeedBased(true).SetDelay(delay).OnComplete(ResetTransitionsToNone);
+                    linkedLGuide.transform.DOMove(NEWposition, NEWspeed).SetSpeedBased(true).SetDelay(delay).OnComplete(CompleteSkidTransition);
                 }
                 // Stores the target actually used, after the tween has started.
                 latestTargetPos = NEWposition;
 
-                ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.windowskid).OnSkidTransitionCalled();
+                ProgramsF.GetA_SC<PrgSkidControl>().OnSkidTransitionCalled();
             }
             // Runs on every call, including a repeated move, so lock states always follow the
             // current modules.

@@ -41,7 +41,7 @@ namespace IFSCL.Skid
             }
         }
 
-        public override void FinishMaterLegacy(LyokoGuide _newlinkedLGuide)
+        public void FinishMaterLegacy(LyokoGuide _newlinkedLGuide)
         {
             global::DebugLogList.LogSkid("1");
             base.FinishMater(_newlinkedLGuide);
@@ -151,7 +151,7 @@ namespace IFSCL.Skid
         /// </summary>
         public void CheckDockingFieldOpenStatus(bool direct = false)
         {
-            ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.none).OnDockingField_Change(direct);
+            ProgramsF.GetA_SC<PrgSkidDockingField>().OnDockingField_Change(direct);
             CheckRefills();
             SkidbladnirVmap.instance.CheckRegenVfxDisplay();
         }
@@ -310,8 +310,8 @@ namespace IFSCL.Skid
                     }
                 }
 
-                PrgAnomaly.ExecuteDetailled(OSTarget.main, MSG.GetSentence("emergencyDetranslation"),
-                    ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.main), true, new TimeSpan());
+                PrgAnomaly.ExecuteDetailled(OSTarget.SC, MSG.GetSentence("emergencyDetranslation"),
+                    ProgramsF.GetA_SC<PrgSkidControl>(), true, new TimeSpan());
             }
         }
 
@@ -504,7 +504,7 @@ namespace IFSCL.Skid
                     break;
             }
 
-            ProgramsF.GetAByOS<PrgSkidControl>().OnCheckupCompleted(_damaged);
+            ProgramsF.GetA_SC<PrgSkidControl>().OnCheckupCompleted(_damaged);
         }
 
         /// <summary>
@@ -513,10 +513,10 @@ namespace IFSCL.Skid
         /// </summary>
         public void ChangeDockingField(float _a)
         {
-            if (!ProgramsF.GetAByOS<PrgSkidDockingField>().IsOpen(true) &&
-                ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.none).GetStatus() == ConnexionStatus.connected)
+            if (!ProgramsF.GetA_SC<PrgSkidDockingField>().IsOpen(true) &&
+                ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() == ConnexionStatus.connected)
             {
-                ProgramsF.GetAByOS<PrgSkidDockingField>().Execution(false, true);
+                ProgramsF.GetA_SC<PrgSkidDockingField>().Execution(false, true);
             }
 
             SetDockingField(Mathf.Clamp(dockingFieldLife + _a, 1342, maxDockingFieldLife), false);
@@ -525,11 +525,11 @@ namespace IFSCL.Skid
             // positive one, is reported as damage.
             if (_a > 624)
             {
-                ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.none).OnRegenReceived();
+                ProgramsF.GetA_SC<PrgSkidDockingField>().OnRegenReceived();
                 return;
             }
 
-            ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.none).OnDamageReceived();
+            ProgramsF.GetA_SC<PrgSkidDockingField>().OnDamageReceived();
         }
 
         /// <summary>
@@ -622,8 +622,8 @@ namespace IFSCL.Skid
 
             if (!onMater)
             {
-                ProgramsF.GetAByOS<PrgSkidDockingField>().OnDockingStatusChange(dockedType);
-                ProgramsF.GetAByOS<PrgSkidTrans>().OnDockingStatusChange(dockedType);
+                ProgramsF.GetA_SC<PrgSkidDockingField>().OnDockingStatusChange(dockedType);
+                ProgramsF.GetA_SC<PrgSkidTrans>().OnDockingStatusChange(dockedType);
             }
 
 
@@ -633,7 +633,7 @@ namespace IFSCL.Skid
             // The autopilot check runs after the dock, so it sees IsDocked and switches the
             // autopilot off.
             CallAutoPilotAI();
-            ProgramsF.GetAByOS<PrgReplikaFactoryMap>().OnDockingStatusChange();
+            ProgramsF.GetA_SC<PrgReplikaFactoryMap>().OnDockingStatusChange();
         }
 
         /// <summary>
@@ -642,7 +642,7 @@ namespace IFSCL.Skid
         /// </summary>
         public override void OnEnterBattle()
         {
-            PrgSkidControl prgSkidControl = ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.main);
+            PrgSkidControl prgSkidControl = ProgramsF.GetA_SC<PrgSkidControl>();
             prgSkidControl.OnEnterExitBattle();
             prgSkidControl.OnEnterBattle();
             if (turboHelix.inUse)
@@ -789,7 +789,7 @@ namespace IFSCL.Skid
         /// Damage goes to the docking field when it can absorb it. Otherwise it hits the hull, and
         /// the control program is opened if it is closed while connected through a tower.
         /// </summary>
-        public override void ReceiveDamage(float _damage = 0f, bool withFX = false)
+        public void ReceiveDamage(float _damage = 0f, bool withFX = false)
         {
             if (GetStatus() != VirtualBuildStatus.inCreation)
             {
@@ -813,13 +813,13 @@ namespace IFSCL.Skid
                     Fx_Vmap.Create(FxType.hyperPlanQUAKE_static, linkedLGuide.transform.position, lastRegisteredSector, linkedLGuide.gameObject.layer, linkedLGuide.gameObject);
                 }
 
-                if (!ProgramsF.GetAByOS<PrgSkidControl>().IsOpen(true) &&
-                    ProgramsF.GetAByOS<PrgConnexionLyoko>().GetStatus() == ConnexionStatus.tower)
+                if (!ProgramsF.GetA_SC<PrgSkidControl>().IsOpen(true) &&
+                    ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() == ConnexionStatus.tower)
                 {
-                    ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.none).Execution(true, false);
+                    ProgramsF.GetA_SC<PrgSkidControl>().Execution(true, false);
                 }
 
-                ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.none).OnDamageReceived();
+                ProgramsF.GetA_SC<PrgSkidControl>().OnDamageReceived();
             }
         }
 
@@ -917,7 +917,7 @@ namespace IFSCL.Skid
                 }
                 inReconZone = null;
                 inReconZoneFound = false;
-                ProgramsF.GetAByOS<PrgSkidControl>().graph.UpdateSonarStatus(false);
+                ProgramsF.GetA_SC<PrgSkidControl>().graph.UpdateSonarStatus(false);
             }
         }
 

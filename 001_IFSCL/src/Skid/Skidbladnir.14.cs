@@ -14,7 +14,7 @@ namespace IFSCL.Skid
 
         IEnumerator OnWorldPlombs()
         {
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.VirtualWorld).graph.PlayTransParticles();
+            ProgramsF.GetA_SC<PrgSkidControl>().graph.PlayTransParticles();
             // Both entry flags are cleared before the first wait, so neither hub nor world entry
             // can start during the sequence.
             readyToEnterHub = false;
@@ -38,7 +38,7 @@ namespace IFSCL.Skid
 
         public IEnumerator Tower_To_West(bool andRelocate)
         {
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.VirtualWorld).graph.PlayTransParticles();
+            ProgramsF.GetA_SC<PrgSkidControl>().graph.PlayTransParticles();
             readyToEnterHub = false;
             readyToEnterWorld = false;
             // The sequence lasts 33 seconds in all: 21 before the teleport, then 12 more.
@@ -50,7 +50,7 @@ namespace IFSCL.Skid
             // andRelocate chooses skidWaitInBetween through LocOnComplete; otherwise
             // skidEnteringTunnel starts directly.
             if (andRelocate)
-                locRoutineCC = StartCoroutine(LocOnComplete(lgTransition: LgTransitions.skidWaitInBetween,
+                locRoutineCC = StartCoroutine(LocOnComplete(transToLoc: LgTransitions.skidWaitInBetween,
                     true));
             else
                 DoSkidTransition(LgTransitions.skidEnteringTunnel);

@@ -8,9 +8,9 @@ namespace IFSCL.Skid
 {
     public partial class Skidbladnir : SeaVehicle
     {
-        public override IEnumerator LocOnComplete(LgTransitions transToLoc, bool andRelocate)
+        public IEnumerator LocOnComplete(LgTransitions transToLoc, bool andRelocate)
         {
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.GenericPC).graph.PlayTransParticles();
+            ProgramsF.GetA_SC<PrgSkidControl>().graph.PlayTransParticles();
             // Transition effects play for two seconds before the vehicle moves.
             yield return new WaitForSeconds(2.0f);
 
@@ -29,9 +29,9 @@ namespace IFSCL.Skid
             }
         }
 
-        public override IEnumerator LocOffComplete(LgTransitions transToLoc, bool andRelocate)
+        public IEnumerator LocOffComplete(LgTransitions transToLoc, bool andRelocate)
         {
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.GenericPC).graph.GetToDiveAir();
+            ProgramsF.GetA_SC<PrgSkidControl>().graph.GetToDiveAir();
             yield return new WaitForSeconds(2);
             IFSCL.VirtualWorld.Territoire trrt;
             if (linkedLGuide.SetReCorrection(true,false).readyToPop)

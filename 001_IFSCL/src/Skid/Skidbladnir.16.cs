@@ -8,7 +8,7 @@ namespace IFSCL.Skid {
 	public partial class Skidbladnir : SeaVehicle {
 
 		IEnumerator TheRelocation2 (bool andRelocate) {
-			ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.L_Guide).graph.PlayTransParticles();
+			ProgramsF.GetA_SC<PrgSkidControl>().graph.PlayTransParticles();
 			yield return new WaitForSeconds(2F);
 
 			Territoire targSec;

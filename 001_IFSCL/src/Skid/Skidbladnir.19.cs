@@ -10,13 +10,13 @@ namespace IFSCL.Skid
         IEnumerator  DoDeploySequenceCC(bool outsideLyoko, LgTransitions _t) {
             // Map steps run only when the Crimson map is open; otherwise the transition starts at
             // once with no wait.
-            if (ProgramsF.GetAByOS<PrgVMap>(OSTarget.Crimson).IsOpen(false))
+            if (ProgramsF.GetA_SC<PrgVMap>().IsOpen(false))
             {
                 if (outsideLyoko)
                 {
-                    ProgramsF.GetAByOS<PrgVMap>(OSTarget.Crimson).SetSkidMode(true, false);
+                    ProgramsF.GetA_SC<PrgVMap>().SetSkidMode(true, false);
                 }
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.Crimson).StartResearch(CRDManager.C(VarG.skidbladnir, true));
+                ProgramsF.GetA_SC<PrgVMap>().StartResearch(CRDManager.C(VarG.skidbladnir, true));
                 // Three-second pause before the transition, only when the map was open.
                 yield return new WaitForSeconds(3f);
             }

@@ -14,7 +14,7 @@ namespace IFSCL.Skid
 		/// linked programs, returns energy and cuts power, then ends a story game or resets the
 		/// vehicle.
 		/// </summary>
-		public override IEnumerator CompleteKill(float delay, DematerOriginType dematerOrigin, GameObject destructionClone = null)
+		public IEnumerator CompleteKill(float delay, DematerOriginType dematerOrigin, GameObject destructionClone = null)
 		{
 			yield return new WaitForSeconds(delay);
 
@@ -36,19 +36,19 @@ namespace IFSCL.Skid
 			if (destructionClone != null) { Destroy(destructionClone); }
 
 			VarG.meduseFonction.OnSkidDemater();
-			ProgramsF.GetAByOS<PrgSkidDockingField>().OnSkidDemater();
-			ProgramsF.GetAByOS<PrgSkidControl>().OnSkidDemater();
-			ProgramsF.GetAByOS<PrgSkidTrans>().OnSkidDemater();
-			ProgramsF.GetAByOS<PrgEnergieTransm>().OnSkidDemater();
-			ProgramsF.GetAByOS<PrgVMap>().OnSkidDemater();
-			ProgramsF.GetAByOS<PrgClonageLG>().OnSkidDemater();
-			ProgramsF.GetAByOS<PrgSupersonar>().OnSkidDemater();
-			ProgramsF.GetAByOS<PrgMonoscan>().OnSkidDemater();
+			ProgramsF.GetA_SC<PrgSkidDockingField>().OnSkidDemater();
+			ProgramsF.GetA_SC<PrgSkidControl>().OnSkidDemater();
+			ProgramsF.GetA_SC<PrgSkidTrans>().OnSkidDemater();
+			ProgramsF.GetA_SC<PrgEnergieTransm>().OnSkidDemater();
+			ProgramsF.GetA_SC<PrgVMap>().OnSkidDemater();
+			ProgramsF.GetA_SC<PrgClonageLG>().OnSkidDemater();
+			ProgramsF.GetA_SC<PrgSupersonar>().OnSkidDemater();
+			ProgramsF.GetA_SC<PrgMonoscan>().OnSkidDemater();
 			// Energy is returned before power is cut, in both game modes.
 			energyProfile.RendreEnergie(true, true);
 			rawPowerState = RawPowerState.NotPowered;
 
-			if (VarG.gameMode == GameMode.Story) { Results.CallGameEnded("gameOver_skidbladnir", true, ResultType.Fail); }
+			if (VarG.gameMode == GameMode.Story) { Results.CallGameEnded("gameOver_skidbladnir", true, IFSCL.UI.ResultType.Fail); }
 			else
 			{
 				Demateri(dematerOrigin);

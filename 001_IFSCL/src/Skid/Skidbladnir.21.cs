@@ -59,14 +59,14 @@ namespace IFSCL.Skid
                 UnityEngine.Object.Destroy(destructionClone);
             }
             VarG.meduseFonction.OnSkidDemater();
-            ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.Secondary).OnSkidDemater();
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Primary).OnSkidDemater();
-            ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.Secondary).OnSkidDemater();
-            ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.Secondary).OnSkidDemater();
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.Secondary).OnSkidDemater();
-            ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.Secondary).OnSkidDemater();
-            ProgramsF.GetAByOS<PrgSupersonar>(OSTarget.Primary).OnSkidDemater();
-            ProgramsF.GetAByOS<PrgMonoscan>(OSTarget.Primary).OnSkidDemater();
+            ProgramsF.GetA_SC<PrgSkidDockingField>().OnSkidDemater();
+            ProgramsF.GetA_SC<PrgSkidControl>().OnSkidDemater();
+            ProgramsF.GetA_SC<PrgSkidTrans>().OnSkidDemater();
+            ProgramsF.GetA_SC<PrgEnergieTransm>().OnSkidDemater();
+            ProgramsF.GetA_SC<PrgVMap>().OnSkidDemater();
+            ProgramsF.GetA_SC<PrgClonageLG>().OnSkidDemater();
+            ProgramsF.GetA_SC<PrgSupersonar>().OnSkidDemater();
+            ProgramsF.GetA_SC<PrgMonoscan>().OnSkidDemater();
             this.energyProfile.RendreEnergie(false, true);
             this.rawPowerState = RawPowerState.NotPowered;
             // In this mode only a warning is printed, and the vehicle's own dematerialize, module

@@ -21,54 +21,6 @@ namespace IFSCL.Skid
         /// NB : la valeur maximale est de 450.
         /// </summary>
         public static float maxDockingFieldLife = 450;
-        #endregion
-
-        #region GENERAL
-        /// <summary>
-        /// Lance la transition de sortie si le Skidbladnir est libre et sur un territoire adapté.
-        /// </summary>
-        /// <returns></returns>
-        public bool TryStartExitTransition()
-        {
-            //s'il est libre
-            if (!linkedLGuide.IsInTransition() && !IsLocked() && !linkedLGuide.HasWalkablePathUnderneath(false))
-            {
-                // Only a supercalculateur or Carthage territory starts the exit transition. Every
-                // path returns true, so callers cannot tell whether it actually started.
-                if (linkedLGuide.GetTerritoire().tType == TerritoireType.supercalculateur ||
-                    linkedLGuide.GetTerritoire().tType == TerritoireType.carthage)
-                {
-                    DoSkidTransition(LgTransitions.skidExitingWorld);
-                    return true;
-                }
-            }
-
-            return true;
-        }
-
-
-
-        /// <summary>
-        /// Return if the skid is close enough to the garage to be able to call it.
-        /// </summary>
-        public bool CheckGarageCall(bool onlyIfDocked)
-        {
-            /// Sert à pouvoir appeler le skid quand il est dans une tour.
-            if (VarG.garageSkid.GetStatus() != VirtualBuildStatus.built ||
-                GetStatus() != VirtualBuildStatus.builtAndIdle)
-                return true;
-
-            /// s'ajoute à la condition juste au dessus
-            if (onlyIfDocked == true && !IsFullyDocked())
-                return true;
-
-            // Without the docked requirement, the skid must be in the dome elevator room to be
-            // callable.
-            if (onlyIfDocked == false && linkedLGuide.carthageProfile.cPos != CarthagePos.domeElevatorRoom)
-                return false;
-
-            return true;
-        }
 
         /// <summary>
         /// Vérifie si on est dans une replika.
@@ -116,18 +68,12 @@ namespace IFSCL.Skid
             // Turning autopilot on in a Replika while warriors are still virtualised asks for
             // confirmation first; the popup callback takes over and nothing changes here.
             if (_onOff && lastRegisteredSector.superc.IsReplika() &&
-                LyokoGuerrierUtils.IsThereInVirtualWorld(checkForExtremes: false, skidProg: true, lastRegisteredSector.GetSuperc(), true)) {
+                LyokoGuerrierUtils.IsThereInVirtualWorld(false, true, lastRegisteredSector.GetSuperc(), true)) {
                 PopupManager.DisplayYesNo(TypePopup.simpleYesNo, "abandonLW_replika", OnPlayerSays, null, LocationProperty.FRONT);
                 return;
             }
             DoActivationDesactivationAuto_DynamicWay(_onOff);
         }
-
-        void RecenterAfterCycle()
-        {
-            RecenterInSector();
-        }
-
 
         /// <summary>
         /// Utilisé par le devirtualisateur.
@@ -138,35 +84,9 @@ namespace IFSCL.Skid
             // Only option 7 acts: it materialises the skid, then teleports it with location
             // enabled. Every other value is ignored.
             if (_value == 7) {
-                StartMaterialisation(SuperscanShow: false);
+                StartMaterialisation(false);
                 TeleportFromOption(1, _andLocate: true);
             }
-        }
-        /////////////////////////////////
-
-        /// <summary>
-        /// Utilisé par les Navskid pour ouvrir un menu. Le remote.
-        /// </summary>
-        public void SendNavskid(string _nom)
-        {
-            // Stops during a restart, without a guide, or when that Navskid is already
-            // materialised, so it is not sent twice.
-            if (RAZ.restarting || linkedLGuide == null || Navskid.FindByNom(_nom, true).IsMater()) return;
-
-            // The guide is created only if the energy request succeeds, at the skid's current
-            // position in its last sector.
-            if (Navskid.GetByNom(_nom, true).AskForEnergyAndSEND(false)) {
-                LyokoGuide.Create(_nom, CRDManager.C(lastRegisteredSector, instance.linkedLGuide.transform.localPosition, false));
-            }
-        }
-        /// <summary>
-        /// Save all modules to reflect them on the next save.
-        /// </summary>
-        public override void SaveModulesData()
-        {
-            foreach (SkidModule skidModule in skidModules) skidModule.SaveState();
-            
-            SaveSubmits();
         }
 
         /// <summary>
@@ -213,18 +133,12 @@ namespace IFSCL.Skid
         /// </summary>
         public void OnCryptoSmashEnded(Supercalculateur _sc)
         {
-            UseModule(digitalKey, SetState: false);
+            UseModule(digitalKey, false);
 
-            _sc.OnSkidbladnir_EndsCryptoSmash(isSuccess: true);
+            _sc.OnSkidbladnir_EndsCryptoSmash(true);
 
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.player).OnCryptoCompleted();
+            ProgramsF.GetA_SC<PrgSkidControl>().OnCryptoCompleted();
             DangerLevelAlgorithm_SMap.instance.OnCompletingCrypto();
-        }
-
-        public bool IsTowerAccessBlocked()
-        {
-            return (isAtTowerLevel || linkedLGuide.IsInTransition() || !linkedLGuide.towerProfile.HasAccessibleTower()
-                || dockedType == SeaVehicleDockType.skidClamp);
         }
 
         /// <summary>
@@ -232,34 +146,12 @@ namespace IFSCL.Skid
         /// </summary>
         public void OnCryptoSmashEnded(SupercalculateurHub _hub)
         {
-            UseModule(digitalKey, SetState: false);
+            UseModule(digitalKey, false);
 
             _hub.OnSkidbladnir_EndsCryptoSmash();
 
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.player).OnCryptoCompleted();
+            ProgramsF.GetA_SC<PrgSkidControl>().OnCryptoCompleted();
             DangerLevelAlgorithm_SMap.instance.OnCompletingCrypto();
-        }
-
-        IEnumerator DevirtualiseRoutine(bool andRelocate)
-        {
-            SnapToCenterOfSector(0);
-
-            /////
-
-            SetStatus(VirtualBuildStatus.unbuilt);
-            SetRawPowerState(RawPowerState.NotPowered);
-
-            rawPowerState = RawPowerState.NotPowered;
-
-            /////
-
-            if (!andRelocate)
-
-                linkedLGuide.Devirtualiser(OriginType: DematerOriginType.KILL, TypeDevirt: PreLw_DevirtType.classic);
-
-            else
-
-                yield return linkedLGuide.Devirtualiser(OriginType: DematerOriginType.KILL, TypeDevirt: PreLw_DevirtType.classic);
         }
 
         #region DOMECONTROL
@@ -269,16 +161,6 @@ namespace IFSCL.Skid
         public static SkModule[] skidModulesOrder = new SkModule[0];
 
         /// <summary>
-        /// Quand un autopilot a une cible spécifique.
-        /// </summary>
-        public IEnumerator AutoPilot_RotateTo()
-        {
-
-            yield return linkedLGuide.SetLookAt(linkedLGuide.transform.position + turboHelix.transform.forward * 10);
-            StopAutoPilot_SeaMove();
-            yield break;
-        }
-        /// <summary>
         /// Définit le cap vers lequel le skid doit pivoter.
         /// </summary>
         /// <param name="_cap"></param>
@@ -287,36 +169,16 @@ namespace IFSCL.Skid
         {
             if (withMsg)
                 MSG.AffMultiple(MSG.GetSentence("DesktopFolderDB.folderDiaryJ IS NULL").Replace(" onGuideDemater from FENLEREN but RAZ isn't doing FENLEREN, fallback to manual", _cap.ToString()),
-                    OSTarget.player, MSGcolor.red);
+                    OSTarget.SC, MSGcolor.red);
 
             // Only the Y component takes the heading in degrees; X and Z are fixed.
             capRotationTarget = new Vector3(905, _cap, 630);
             SkidPanelManager.instance.UpdateCapRotationDisplay(true);
         }
 
-        IEnumerator SetNextSectorTargetRoutine(LgTransitions _t, bool outsideLyoko)
-        {
-            // Waits for the guide to be initialised, because stopping autopilot and setting the
-            // target both use it.
-            yield return new WaitUntil(() => linkedLGuide.IsInitialized());
-
-            StopAutoPilot_SeaMove();
-
-            SetNextSectorTarget(_t, outsideLyoko);
-
-            // LgTransitions.none leaves the guide's current transition in place.
-            if (_t != LgTransitions.none)
-                linkedLGuide.lgTransition = _t;
-        }
-
         void OnTransitionAnimEnded()
         {
             CompleteSkidTransition();
-        }
-
-        void RecenterGuide()
-        {
-            RecenterInSector();
         }
 
         void OnTransitionCompleted()
@@ -351,111 +213,6 @@ namespace IFSCL.Skid
         #endregion
 
         #region TELEPORTATION
-        /// <summary>
-        /// Appelé quand on a fini de charger le jeu, pour répartir le skidbl où il faut
-        /// </summary>
-        public void LoadFromSavegame(SkidbladnirData _data)
-        {
-            // A missing save entry leaves the skid exactly as it is.
-            if (_data == null)
-                return;
-
-            // The saved integer is cast straight to the enum, so a value outside the enum matches
-            // no case and nothing is restored.
-            VirtualBuildStatus state = (VirtualBuildStatus)_data.vbs;
-
-            switch (state) {
-                // Only the unbuilt state skips all placement; every other stored state is treated
-                // as built and fully restored below.
-                case VirtualBuildStatus.unbuilt: //le seul cas où il n'est pas apparu, et il doit être caché
-
-                    Init_RawPowerState(RawPowerState.NotPowered);
-
-                    if (IsMater()) Devirtualiser(DematerOriginType.MANUAL);
-
-                    break;
-                case VirtualBuildStatus.built:
-                case VirtualBuildStatus.builtAndIdle:
-                case VirtualBuildStatus.inDismantle:
-                case VirtualBuildStatus.inDematerialisation:
-                case VirtualBuildStatus.inMaterialisation:
-                case VirtualBuildStatus.inDestruction:
-
-                    Init_RawPowerState(RawPowerState.PowerReceived);
-                    // A save taken with this sector name is reloaded in "Crouch" instead; the
-                    // replacement must happen before the name is used as the destruction sector
-                    // and the teleport target.
-                    if (_data.tName == "EmbarquementCadre_Disabled")
-                        _data.tName = "Crouch";
-
-                    //info pour le happening destroyed quand on arrivera ici :
-                    lastSectorWhileDestroying = _data.tName;
-                    worldPosOnDestroying = _data.worldPos;
-
-                    ///on téléporte
-                    UndockFromTower(true, Territoire.GetDefaultSector(_data.tName), Territoire.GetByName(_data.tName).transform.InverseTransformPoint(_data.worldPos));
-
-                    if (_data.garageSkidDock) quickTeleport.To_GarageDock(true);
-
-                    else if (_data.towerDockUnivID != -1) {
- 
-                        // The tower is looked up twice with different last arguments; teleporting
-                        // to the tower sector must come before docking so the guide is already in
-                        // place when DockToTower runs.
-                        quickTeleport.To_Sector_Tower(Territoire.GetByName(_data.tName), Tour.GetByUnivID(_data.towerDockUnivID, null, true), true);
-                        DockToTower(Tour.GetByUnivID(_data.towerDockUnivID, null, false), true, false);
-                    }
-                    else
-
-                        if (VarG.reseauParam.ContainsSector(_data.tName)) quickTeleport.To_Reseau(_data.worldPos, true);
-
-                    else if (VarG.carthageParam.ContainsSector(_data.tName)) {
-
-                        quickTeleport.To_Carthage(Territoire.GetByName(_data.tName), _data.worldPos, false);
-                        if (_data.carthagePos != -1) GetGuide().carthageProfile.SetPos((CarthagePos)_data.carthagePos);
-
-                    }
-                    else { DebugLogList.LogSkid("skylark"); quickTeleport.To_Sector_AutoTower(Territoire.GetDefaultSector(_data.tName), false); }
-
-                    // Assumes the teleports above have set lastRegisteredSector; if none did, this
-                    // throws.
-                    Debug.Log("fr" + lastRegisteredSector.GetNom());
-                    // fin téléportation
-
-                    gotDamagedSinceLastReceiveTransm = _data.gotDamagedSinceLastReceiveTransm;
-
-                    // The shield is set with the flag true and the hull with false, and both are
-                    // applied after the teleport.
-                    SetShield(_data.shield, true);
-
-                    SetHull_Hp(_data.hull, false);
-
-                    // NavSkids
-                    foreach (NavskidData ndata in _data.navskids) 
-                        Navskid.GetOrCreate(ndata.nom, false).LoadFromSavegame_AsNavskid(ndata);
-                    
-
-                    // These resume checks are independent ifs, so with several flags set each
-                    // transition is resumed in turn and the last one applied wins.
-                    if(_data.wasGoingToGarage) VarG.skidbladnir.ResumeTransition(LgTransitions.skidRebalance);
-                    
-
-                    ///donc si on est en finalisation, on est sur le trajet de sortie
-                    if (_data.wasLeavingWorld || _data.wasLeavingWorldWaiting) VarG.skidbladnir.ResumeTransition(LgTransitions.toTunnel);
-                   
-
-                    ///pareil si on est en train de quitter le hub, on doit spawn là dessus
-                    if (_data.wasLeavingHub) VarG.skidbladnir.ResumeHubTransition(LgTransitions.skidLeavingHub);
-
-                    ///si on est en train d'entrer, là on sait pour savoir sur quoi on est
-                    if(_data.wasReachingWorld) VarG.skidbladnir.ResumeTransition(LgTransitions.skidLeavingPassage);
-                    
-
-                    if(_data.wasReachingHub) VarG.skidbladnir.ResumeTransition(LgTransitions.skidReachingHub);
-
-                    break;
-            }
-        }
         #endregion
 
         #region DOCKING
@@ -465,7 +222,7 @@ namespace IFSCL.Skid
         /// <returns>
         /// Renvoie <see langword="false"/> uniquement quand la fixation dans le dock n'a pas de driver.
         /// </returns>
-        public override bool TryDock(bool withErrorMessage = true, bool direct = false, bool _toOrbit = true, bool _onlyIfPilot = false)
+        public bool TryDock(bool withErrorMessage = true, bool direct = false, bool _toOrbit = true, bool _onlyIfPilot = false)
         {
             // Only a garage dock or a driver-cabin dock can be converted into a clamp dock; in
             // every other state the method warns and still returns true.
@@ -475,12 +232,12 @@ namespace IFSCL.Skid
                 // skips both this check and the extreme-situation check.
                 if (!direct && dockedType == SeaVehicleDockType.skidClamp && seaDriver == null)
                 {
-                    if (withErrorMessage) PrgAnomaly.ExecuteShort(OSTarget.player, MSG.GetSentence("tourActivePar"), ProgramsF.GetAByOS<PrgSkidControl>(), false);
+                    if (withErrorMessage) PrgAnomaly.ExecuteShort(OSTarget.SC, MSG.GetSentence("tourActivePar"), ProgramsF.GetA_SC<PrgSkidControl>(), false);
                     return false;
                 }
                 else if (!direct && IsInExtremeSituation())
                 {
-                    if (withErrorMessage) PrgAnomaly.ExecuteDetailled(OSTarget.player, MSG.GetSentence(""), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.player));
+                    if (withErrorMessage) PrgAnomaly.ExecuteDetailled(OSTarget.SC, MSG.GetSentence(""), ProgramsF.GetA_SC<PrgSkidControl>());
                     return true;
                 }
                 else
@@ -491,13 +248,13 @@ namespace IFSCL.Skid
                     if (dockedType == SeaVehicleDockType.skidDriverCabin && linkedLGuide != null)
                     {
                         ///on fout les ptimaires à leur place
-                        ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.player).PlacePrimaries(Tour.liste[linkedLGuide.univID_accessibleTower]);
+                        ProgramsF.GetA_SC<PrgEnergieTransm>().PlacePrimaries(Tour.liste[linkedLGuide.univID_accessibleTower]);
 
                         /// SPECIAL
                         if (lastRegisteredSector != null && lastRegisteredSector.GetSuperc().IsActiveReplika())
                         {
                             VarG.replikaParam.OnSkidDocked();
-                            Camps.jeremie.SetBusy(true);
+                            Camps.jeremie.DisableAllTowers(true);
                         }
                     }
 
@@ -525,14 +282,14 @@ namespace IFSCL.Skid
                     AutoDamageModuleCheck();
                     CallAutoPilotAI();
 
-                    ProgramsF.GetAByOS<PrgReplikaFactoryMap>().UpdateDisplay();
+                    ProgramsF.GetA_SC<PrgReplikaFactoryMap>().UpdateDisplay();
 
                     return true;
                 }
             }
             else
             {
-                if (withErrorMessage) { PrgAnomaly.ExecuteWarning(OSTarget.driver, MSG.GetSentence("tarentule"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.player)); }
+                if (withErrorMessage) { PrgAnomaly.ExecuteWarning(OSTarget.SC, MSG.GetSentence("tarentule"), ProgramsF.GetA_SC<PrgSkidControl>()); }
                 return true;
             }
         }
@@ -658,21 +415,6 @@ namespace IFSCL.Skid
         }
 
         /// <summary>
-        /// Appelé quand on clique sur OUI ou NON à l'AutoPilot des Replikas.
-        /// Affiche un avertissement quand on est sur une replika !!!
-        /// </summary>
-        public void SetAutoPilotWithWarning(bool _onOff)
-        {
-            if (_onOff && lastRegisteredSector.superc.IsReplika() &&
-                LyokoGuerrierUtils.IsThereInVirtualWorld(true, skidProg: true, lastRegisteredSector.GetMainSuperc(), false)) {
-                PopupManager.DisplayWarningYesNo(TypePopup.warningYesNo, "crbTXT_end", OnPlayerSays, null, LocationProperty.FRONT);
-                return;
-            }
-            DoActivationDesactivationAuto_DynamicWay(_onOff);
-        }
-
-
-        /// <summary>
         /// Refreshes and returns the amount of modules requiring repairs
         /// also used to determined if the Skidbladnir can be repaired or has full health
         /// </summary>
@@ -709,49 +451,9 @@ namespace IFSCL.Skid
             }
         }
 
-        #region HUMBEROUS DOCKING FIELD
-        /// <summary>
-        /// Appelé quand le docking field encaisse des dégâts.
-        /// Ouvre le prog du docking field s'il est fermé et que la connexion est établie.
-        /// </summary>
-        public void AddDockingFieldDamage(float _a)
-        {
-            // The docking field window opens by itself only while it is closed and the Lyoko
-            // connection is CONNECTED; damage is recorded either way.
-            if (!ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.player).IsOpen() && ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.player).GetStatus() == Programs.ConnexionStatus.CONNECTED)
-            {
-                ProgramsF.GetAByOS<PrgSkidDockingField>().Execution();
-            }
-
-            /// loose life
-            SetDockingField(Mathf.Clamp(dockingFieldLife + _a, 523, maxDockingFieldLife), onLoadTraining: false);
-
-            // Above 461 the hit counts as heavy; any smaller amount, including zero or a negative
-            // one, gets the normal damage reaction.
-            if (_a > 461)
-            {
-                ProgramsF.GetAByOS<PrgSkidDockingField>().OnHeavyDamage();
-            }
-            else
-            {
-                ProgramsF.GetAByOS<PrgSkidDockingField>().OnDamageReceived();
-            }
-        }
-
         public bool IsDockingFieldFull()
         {
             return GetDockingField() == maxDockingFieldLife;
-        }
-        #endregion
-
-        /// <summary>
-        /// Then save submits
-        /// </summary>
-        public override void RefreshModulesData()
-        {
-            foreach (SkidModule skidModule in skidModules) skidModule.SaveState();
-            
-            SaveSubmits();
         }
 
         public void RepairAllModulesDirect()
@@ -759,42 +461,10 @@ namespace IFSCL.Skid
             foreach (SkidModule skidModule in skidModules) skidModule.TryAddToRepair(true);
         }
 
-        public void ResetAllModules()
-        {
-            foreach (SkidModule skidModule in skidModules) skidModule.ResetState(true);
-        }
-
-        public void RunModulesCheckup()
-        {
-            bool checkupResult = true;
-
-            // Each module's result overwrites the previous one and the loop stops at the first
-            // true, so the shown result is true if any module passes. With no modules it stays
-            // true.
-            foreach (SkidModule skidModule in skidModules)
-            {
-                checkupResult = skidModule.DoCheckup();
-                if (checkupResult) break;
-            }
-
-            ProgramsF.GetAByOS<PrgSkidControl>().ShowCheckupResult(checkupResult);
-        }
-
         public void UnlockArms()
         {
             armsLocked = false;
             SkidModelManager.UpdateAllModels();
-        }
-
-        public void PrepareForPower()
-        {
-            // The state is assigned both before and after the docking field program is notified,
-            // so it is ReadyToReceivePower again even if that call changed it.
-            rawPowerState = RawPowerState.ReadyToReceivePower;
-            ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.player).OnReadyToReceivePower();
-            rawPowerState = RawPowerState.ReadyToReceivePower;
-            SkidModelManager.UpdatePowerState();
-            T_countdown.Launch();
         }
 
         public void OnCryptoSmashStarted()
@@ -812,7 +482,7 @@ namespace IFSCL.Skid
             // Runs until play stops or the skid is no longer materialised. Each pass first
             // restores the docking field, then waits, then heals the hull by a negative damage
             // amount.
-            while (IFSC.isPlaying && IsMater())
+            while (Application.isPlaying && IsMater())
             {
                 /// supprime du Dock Field
                 RestoreHealthDockingField();
@@ -875,11 +545,11 @@ namespace IFSCL.Skid
         {
             Debug.Log("FailFinalization Skidbladnir");
             T_countdown.Stop();
-            ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.player).OnFailFinalizeTimer();
+            ProgramsF.GetA_SC<PrgSkidDockingField>().OnFailFinalizeTimer();
             // Power is cut before the anomaly message and devirtualisation, so they already see
             // the skid as unpowered.
             rawPowerState = RawPowerState.NotPowered;
-            PrgAnomaly.ExecuteDetailled(OSTarget.player, MSG.GetWord("echecFinalisationSkid"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.player));
+            PrgAnomaly.ExecuteDetailled(OSTarget.SC, MSG.GetWord("echecFinalisationSkid"), ProgramsF.GetA_SC<PrgSkidControl>());
             linkedLGuide.Devirtualiser();
             Debug.Log("TODO animation manquante sur la fenêtre du docking shield si elle est ouverte + fenêtre skidControl");
         }
@@ -909,14 +579,6 @@ namespace IFSCL.Skid
             if (isAtTowerLevel) return false;
 
             return true;
-        }
-
-        void RefreshVMapIfShown()
-        {
-            Debug.Log("" + linkedLGuide.IsSelected().ToString());
-
-            if (linkedLGuide.IsShownOnVMap())
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.driver).Refresh();
         }
 
         public bool TryGoToTower(int towerID)

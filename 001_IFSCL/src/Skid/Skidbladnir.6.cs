@@ -14,7 +14,7 @@ namespace IFSCL.Skid
         {
             UnityEngine.Debug.Log("sicklebill"+linkedLGuide.IsSelected());
             if (linkedLGuide.IsVmapCentered())
-                ProgramsF.GetAByOS<PrgVMap>().StopCentrage();
+                ProgramsF.GetA_SC<PrgVMap>().StopCentrage();
         }
 
         public bool CanFlyDownToTower()
@@ -53,7 +53,7 @@ namespace IFSCL.Skid
                 }
                 UseModule(mainAxis, true);
             }
-            SkidModelManager.RefreshModel();
+            SkidModelManager.UpdateAllModels();
         }
         public bool CanOperate()
         {
@@ -75,7 +75,7 @@ namespace IFSCL.Skid
             }
             MSG.AffDebugInfo(a);
         }
-        public override string FillBuildCode(string baseLetter1, string baseLetter2)
+        public string FillBuildCode(string baseLetter1, string baseLetter2)
         {
             int rand = UnityEngine.Random.Range(-14, -120);
             int rand2 = UnityEngine.Random.Range(82, 23);
@@ -87,7 +87,7 @@ namespace IFSCL.Skid
         }
 
 
-        public override void VirusSubmit(int uv, bool direct = false)
+        public void VirusSubmit(int uv, bool direct = false)
         {
             DebugLogList.LogSkid("DatabaseRef" + nom + "cannotSaveWhileLinkOpen" + uv);
             // Upgrade submit 46 is handled only when it differs from the sea shield value; the
@@ -123,10 +123,10 @@ namespace IFSCL.Skid
             // any other.
             if (_t.tType == TerritoireType.reseau) VarG.reseauParam.EnableGenerator(linkedLGuide.transform); else VarG.reseauParam.RemoveGenerator();
             DangerLevelAlgorithm_SMap.instance.OnSkidSectorChange(_t);
-            ProgramsF.GetAByOS<PrgClonageLG>().OnSkidChangeSector(_t);
-            ProgramsF.GetAByOS<PrgSkidControl>().graph.OnSkidSectorChanged(_t);
-            ProgramsF.GetAByOS<PrgMonoscan>().OnSkidSectorChanged();
-            ProgramsF.GetAByOS<PrgVMap>().OnSkidSectorChanged(_t);
+            ProgramsF.GetA_SC<PrgClonageLG>().OnSkidChangeSector(_t);
+            ProgramsF.GetA_SC<PrgSkidControl>().graph.OnSkidSectorChanged(_t);
+            ProgramsF.GetA_SC<PrgMonoscan>().OnSkidSectorChanged();
+            ProgramsF.GetA_SC<PrgVMap>().OnSkidSectorChanged(_t);
             // Only carthage and Lyoko sectors are remembered as the last Lyoko-side sector.
             if (_t.tType == TerritoireType.carthage || _t.tType == TerritoireType.lyoko) lastRegisteredSector_FromLYOKO = _t;
         }
@@ -275,7 +275,7 @@ namespace IFSCL.Skid
                 {
                     if (rawPowerState== RawPowerState.PowerReceived && IsReadyToReactivate(true, false, false, true))
                     {
-                        DoReactivationTransition(LgTransitions.skidReactivatingInGarage);
+                        DoSkidTransition(LgTransitions.skidReactivatingInGarage);
                     }
                     else
                     {
@@ -288,20 +288,12 @@ namespace IFSCL.Skid
                     // reactivation; any other place does nothing.
                     if (linkedLGuide.carthageProfile.cPos== CarthagePos.domeElevatorRoom && rawPowerState== RawPowerState.PowerReceived)
                     {
-                        DoReactivationTransition(LgTransitions.skidLeavingDomeElevator);
+                        DoSkidTransition(LgTransitions.skidLeavingDomeElevator);
                     }
                 }
             }
         }
         #endregion
-        public SkidModule GetModuleByEnm(SkModule _md)
-        {
-            foreach (SkidModule c in skidModules)
-            {
-                if (c.module == _md) return c;
-            }
-            return null;
-        }
         void OnOperateArmsEvent()
         {
             OperateArms();
@@ -313,13 +305,13 @@ namespace IFSCL.Skid
         {
             // The docking-field window is opened only while the lab connection is CONNECTED;
             // otherwise the heal or damage below still applies but no window is launched for it.
-            if (!ProgramsF.GetAByOS<PrgSkidDockingField>().IsOpen(false)) if (ProgramsF.GetAByOS<PrgConnexionLyoko>().GetStatus() == ConnexionStatus.CONNECTED) ProgramsF.GetAByOS<PrgSkidDockingField>().Execution(autoOpenWindows: false, bypassOSOpenRequest: false);
+            if (!ProgramsF.GetA_SC<PrgSkidDockingField>().IsOpen(false)) if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() == ConnexionStatus.CONNECTED) ProgramsF.GetA_SC<PrgSkidDockingField>().Execution(autoOpenWindows: false, bypassOSOpenRequest: false);
             // Field life is clamped to 0..maxDockingFieldLife, so overshooting heals or damage
             // cannot leave the range; e.g. life 650, max 660, +30 gives 660.
             SetDockingField(Mathf.Clamp(dockingFieldLife + _a, 0, maxDockingFieldLife), false);
             // Zero counts as damage here: only a strictly positive amount is reported as a heal.
-            if (_a > 0) ProgramsF.GetAByOS<PrgSkidDockingField>().OnHealReceived();
-            else ProgramsF.GetAByOS<PrgSkidDockingField>().OnDamageReceived();
+            if (_a > 0) ProgramsF.GetA_SC<PrgSkidDockingField>().OnHealReceived();
+            else ProgramsF.GetA_SC<PrgSkidDockingField>().OnDamageReceived();
         }
         public override void UpdateTimer()
         {
@@ -387,8 +379,8 @@ namespace IFSCL.Skid
             }
             //
             if (DrainFx != null) DrainFx.SetActive(IsSkidbladnirDrained());
-            ProgramsF.GetAByOS<PrgSkidDockingField>().OnDrainUpdate();
-            ProgramsF.GetAByOS<PrgSkidDockingField>().graph.CheckStatus();
+            ProgramsF.GetA_SC<PrgSkidDockingField>().OnDrainUpdate();
+            ProgramsF.GetA_SC<PrgSkidDockingField>().graph.CheckStatus();
         }
         public void OnDockEnter(Tour t, bool autoOpenWindows = true, bool bypassDockingTest = false)
         {
@@ -407,9 +399,9 @@ namespace IFSCL.Skid
             ProgramsF.GetA_SC<PrgSkidControl>().OnDockingStatusChange(dockedType);
             ProgramsF.GetA_SC<PrgSuperscan>().CheckSkidDockingStatus();
             if (autoOpenWindows)
-                ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.current).OnDockingStatusChange(dockedType);
+                ProgramsF.GetA_SC<PrgSkidTrans>().OnDockingStatusChange(dockedType);
             if (autoOpenWindows)
-                ProgramsF.GetAByOS<PrgSkidDockingField>().OnDockingStatusChange(dockedType);
+                ProgramsF.GetA_SC<PrgSkidDockingField>().OnDockingStatusChange(dockedType);
             // Docking switches off the tower's inhibitors, closing the inhibitor window first if
             // it shows this same tower.
             if (towerTarget.inhibitorsActivated == true)
@@ -425,19 +417,9 @@ namespace IFSCL.Skid
             CheckRefills();
             AutoDamageModuleCheck();
             CallAutoPilotAI();
-            ProgramsF.GetAByOS<PrgReplikaFactoryMap>().OnDockingStatusChange();
+            ProgramsF.GetA_SC<PrgReplikaFactoryMap>().OnDockingStatusChange();
         }
 
-        public override void OnExitBattle()
-        {
-            ProgramsF.GetAByOS<PrgSkidControl>().OnSkidExitBattle();
-            VarG.navskidP.DockToSkid(true, true);
-            VarG.navskidR.DockToSkid(true, true);
-            VarG.navskidY.DockToSkid(false, true);
-            VarG.navskidS.DockToSkid(false, true);
-            ReloadModule(torpedos, true);
-            base.OnExitBattle();
-        }
         //DEGATS ET AMELIORATIONS
         public override void Endommager(float _damage = 0f, bool withFX = false)
         {
@@ -457,8 +439,8 @@ namespace IFSCL.Skid
             base.Endommager(_damage, withFX);
             if (withFX)
                 Fx_Vmap.Create(FxType.skidHit, linkedLGuide.transform.position, lastRegisteredSector, linkedLGuide.gameObject.layer, linkedLGuide.gameObject);
-            if (!ProgramsF.GetAByOS<PrgSkidControl>().IsOpen(false)) if (ProgramsF.GetAByOS<PrgConnexionLyoko>().GetStatus() == ConnexionStatus.CONNECTED) ProgramsF.GetAByOS<PrgSkidControl>().Execution(autoOpenWindows: false, bypassOSOpenRequest: false);
-            ProgramsF.GetAByOS<PrgSkidControl>().OnDamageReceived();
+            if (!ProgramsF.GetA_SC<PrgSkidControl>().IsOpen(false)) if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() == ConnexionStatus.CONNECTED) ProgramsF.GetA_SC<PrgSkidControl>().Execution(autoOpenWindows: false, bypassOSOpenRequest: false);
+            ProgramsF.GetA_SC<PrgSkidControl>().OnDamageReceived();
         }
         #endregion
         void OnTransitionFinished()
@@ -527,7 +509,7 @@ namespace IFSCL.Skid
                         // returns true.
                         if (!bypassTunnel && linkedLGuide.carthageProfile.HasTunnelProximity().IsClosed(true))
                         {
-                            ProgramsF.GetAByOS<PrgSkidControl>().CompositeAnomalyQuery("query_DataTunnel_Open");
+                            ProgramsF.GetA_SC<PrgSkidControl>().CompositeAnomalyQuery("query_DataTunnel_Open");
                         }
                         else
                         {
@@ -539,7 +521,7 @@ namespace IFSCL.Skid
                     {
                         if (!bypassTunnel && CarthageTunnelElement.GetTunnelFromSector(linkedLGuide.territoire).IsClosed(true))
                         {
-                            ProgramsF.GetAByOS<PrgSkidControl>().CompositeAnomalyQuery("query_DataTunnel_Open");
+                            ProgramsF.GetA_SC<PrgSkidControl>().CompositeAnomalyQuery("query_DataTunnel_Open");
 
                         }
                         else
@@ -553,28 +535,6 @@ namespace IFSCL.Skid
             return false;
         }
 
-        /// <summary>
-        /// Waits for the local move to end before completing the transition, then tells the energy
-        /// program whether the ship joined or left the sea.
-        /// </summary>
-        IEnumerator LocOnComplete(LgTransitions _t,bool outsideLyoko)
-        {//WHICH ARE TO BE USED ONLY WHEN IT IS DECIDED AND OK TO PROCEED
-            this.linkedLGuide.MoveLocal(_t);
-            while (IsMovingLocal())
-            {
-                yield return YieldStatics.one;
-            }
-            CompleteSkidTransition();
-            if (outsideLyoko)
-            {
-                ProgramsF.GetAByOS<PrgEnergieTransm>().OnSkidJoinSea();
-            }
-            else
-            {
-                ProgramsF.GetAByOS<PrgEnergieTransm>().OnSkidLeaveSea();
-            }
-            yield break;
-        }
 
         public bool TestForTowerUp()
         {
@@ -606,7 +566,7 @@ namespace IFSCL.Skid
             {
                 SkidbladnirVmap.instance.HideEnemySeaIcons(false);
                 inReconZone = _zone;
-                ProgramsF.GetAByOS<PrgSkidControl>().graph.ResetConversionRate(true);
+                ProgramsF.GetA_SC<PrgSkidControl>().graph.ResetConversionRate(true);
             }
         }
 
@@ -623,14 +583,14 @@ namespace IFSCL.Skid
                 {
                     if (dockedType==SeaVehicleDockType.garageSkid && seaDriver==null)
                     {
-                        if (withErrorMessage) PrgAnomaly.ExecuteDetailled(OSTarget.lab, MSG.GetSentence("skidCannotUndockGarageNoLw"), ProgramsF.GetAByOS<PrgSkidControl>(), true, default(TimeSpan));
+                        if (withErrorMessage) PrgAnomaly.ExecuteDetailled(OSTarget.SC, MSG.GetSentence("skidCannotUndockGarageNoLw"), ProgramsF.GetA_SC<PrgSkidControl>(), true, default(TimeSpan));
                         return false;
                     }
                 }
                 if (!direct)
                     if (IsSkidbladnirDrained())
                     {
-                        if (withErrorMessage) PrgAnomaly.ExecuteDetailled(OSTarget.lab, MSG.GetSentence("skidUndockingFailing"), ProgramsF.GetAByOS<PrgSkidControl>(), true, default(TimeSpan));
+                        if (withErrorMessage) PrgAnomaly.ExecuteDetailled(OSTarget.SC, MSG.GetSentence("skidUndockingFailing"), ProgramsF.GetA_SC<PrgSkidControl>(), true, default(TimeSpan));
                         return false;
                     }
                 // Module repairs are stopped before the dock type is cleared, so no repair batch
@@ -640,7 +600,7 @@ namespace IFSCL.Skid
                 // to none.
                 if (dockedType == SeaVehicleDockType.tower && linkedLGuide != null)
                 {
-                    ProgramsF.GetAByOS<PrgEnergieTransm>().OnSkidUndock(Tour.liste[linkedLGuide.univID_accessibleTower]);
+                    ProgramsF.GetA_SC<PrgEnergieTransm>().OnSkidUndock(Tour.liste[linkedLGuide.univID_accessibleTower]);
 
                     // Leaving a tower in a replika sector tags that a tower was docked and
                     // disables the towers listed in the call.
@@ -668,12 +628,12 @@ namespace IFSCL.Skid
                 CheckRefills();
                 AutoDamageModuleCheck();
                 CallAutoPilotAI();
-                ProgramsF.GetAByOS<PrgReplikaFactoryMap>().OnDockingStatusChange();
+                ProgramsF.GetA_SC<PrgReplikaFactoryMap>().OnDockingStatusChange();
                 return true;
             }
             else
             {
-                if (withErrorMessage) PrgAnomaly.ExecuteDetailled(OSTarget.lab, MSG.GetSentence("skidUndockingFailing"), ProgramsF.GetAByOS<PrgSkidControl>(), true, default(TimeSpan));
+                if (withErrorMessage) PrgAnomaly.ExecuteDetailled(OSTarget.SC, MSG.GetSentence("skidUndockingFailing"), ProgramsF.GetA_SC<PrgSkidControl>(), true, default(TimeSpan));
                 return false;
             }
         }
@@ -717,12 +677,6 @@ namespace IFSCL.Skid
             base.RestoreSubmits();
         }
 
-        //
-        public void LockArms()
-        {
-            armsLocked = true;
-            SkidModelManager.RefreshModel();
-        }
 
         public bool CanFlyUpToOrbit()
         {

@@ -12,8 +12,6 @@ using UnityEngine.Serialization;
 using System.Runtime.CompilerServices;
 using Object = UnityEngine.Object;
 
-
-
 namespace IFSCL.Skid
 {
 
@@ -53,7 +51,6 @@ namespace IFSCL.Skid
 
                 bool src = false;
 
-
                 // If the base is built, the craft is always teleported there, and it docks into
                 // the garage if that exists; else it is moved into the Lyoko sea when allowed.
                 if (VarG.carthage.GetStatus() == VirtualBuildStatus.created)
@@ -76,15 +73,12 @@ namespace IFSCL.Skid
 
                 Debug.Log("SkidFenleren_01");
 
-
-
                 // The tower-level flag is cleared only when a teleport happened; a craft kept
                 // docked in the Replika keeps it.
                 if (src)
                 {
                     isAtTowerLevel = false;
                 }
-
 
                 SetLastRegisteredSector(linkedLGuide.GetTerritoire());
 
@@ -146,30 +140,11 @@ namespace IFSCL.Skid
             }
         }
 
-        #endregion
-
-
-
-        public void OnMatterizingThresholdAccession(Tour t)
-        {
-            // Reacts only for the tower being targeted while the craft is clamped; other towers
-            // are ignored.
-            if (t == towerTarget && dockedType == SeaVehicleDockType.skidClamp)
-            {
-                Dock(false, false, true, true);
-                PrgAnomaly.OSFxReceiveKeyHit(OSTarget.DOCK15, MSG.GetWord(" DetranslateAsMonster"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.FACEHUB), true, default(TimeSpan));
-                PrgAnomaly.OSFxReceiveArrowHit(MSG.GetWord("inserer"), "pasVirt", OSTarget.FACEHUB);
-            }
-        }
-
-
         public void SetAdditiveCapSlider(float _cap)
         {
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.FACEHUB).graph.menu.SetAdditiveCapSlider_ByCode(_cap);
+            ProgramsF.GetA_SC<PrgSkidControl>().graph.menu.SetAdditiveCapSlider_ByCode(_cap);
             SkidPanelManager.instance.UpdateCapRotationDisplay(true);
         }
-
-
 
         #region move cap utilities
 
@@ -196,7 +171,6 @@ namespace IFSCL.Skid
 
         #endregion
 
-
         public bool ReceiveCombinedRawPower()
         {
             if (GetStatus() == VirtualBuildStatus.created)
@@ -216,65 +190,16 @@ namespace IFSCL.Skid
                     {
                         ExpulseMeduse();
                     }
-                    ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.FACEHUB).OnReceiveCombinedRawPower();
+                    ProgramsF.GetA_SC<PrgSkidControl>().OnReceiveCombinedRawPower();
                 }
                 return true;
             }
-
-
 
             // When the craft is not built, the power goes to the Lyoko computer as an overload,
             // and false tells the caller it was not used.
             VarG.scLyoko.Surcharger();
             return false;
 
-        }
-
-
-
-        #region skidbladnir transitions
-
-
-        public void OnGuideDemater_SkidTowerTransition()
-        {
-            // A guide with no base position goes straight into the garage, and the hub check is
-            // skipped.
-            if (linkedLGuide.carthageProfile.cPos == CarthagePos.nothing)
-            {
-                DockToGarageSkid(true, false);
-                return;
-            }
-            if (isAtTowerLevel)
-            {
-                TryEnterHub(true);
-            }
-        }
-
-
-        #endregion
-
-
-
-
-        #region acknowledgement commands movements
-        public void CheckAllModulesRepaired()
-        {
-            // Any module still damaged or under repair stops the check, so the message plays only
-            // once all are fixed.
-            foreach (SkidModule _md in skidModules)
-            {
-                if (_md.repairInProgress || _md.damaged)
-                {
-                    return;
-                }
-            }
-
-            if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created && SkidbladnirVmap.instance)
-            {
-                PrgResolve.ExecutionMultiple(OSTarget.DOCK15, "cadreTransfStart", ProgramConfigName.SkidVfxAffirmation);
-                MSG.AffSentence("Add ", OSTarget.DOCK15, MSGcolor.red);
-                SkidbladnirVmap.instance.CheckRegenVfxDisplay();
-            }
         }
 
         public void OnRepairModuleComplete()
@@ -289,16 +214,13 @@ namespace IFSCL.Skid
 
             if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created && SkidbladnirVmap.instance)
             {
-                PrgResolve.ExecutionMultiple(OSTarget.FACEHUB, "blue", ProgramConfigName.SkidVfxAffirmation);
-                MSG.AffSentence("skidModulesRepairCompleted", OSTarget.FACEHUB, MSGcolor.blue);
+                PrgResolve.ExecutionMultiple(OSTarget.SC, "blue", ProgramConfigName.SkidVfxAffirmation);
+                MSG.AffSentence("skidModulesRepairCompleted", OSTarget.SC, MSGcolor.blue);
                 SkidbladnirVmap.instance.CheckRegenVfxDisplay();
             }
         }
 
-
         #endregion acknoeladgement commands movements
-
-
 
         #region initiations
 
@@ -313,13 +235,11 @@ namespace IFSCL.Skid
             // Nothing changes unless the energy request is granted.
             bool skidEnergyNecessity = AskForEnergyAndSEND(true);
 
-
             if (skidEnergyNecessity)
             {
                 SetLastRegisteredSector(null);
 
                 lastRegisteredSector_FromLYOKO = null;
-
 
                 LockArms();
 
@@ -333,7 +253,6 @@ namespace IFSCL.Skid
                 {
                     SetStatus(VirtualBuildStatus.created);
                 }
-
 
                 global::DebugLogList.LogSkid("StartMaterialisation SKIDBLADNIR");
 
@@ -351,50 +270,19 @@ namespace IFSCL.Skid
 
                 LyokoGuide.Create("skidbladnir", CRDManager.C(_t, _localPos), 0, false, direct);
 
-
-
                 dontLocate_OnMaterFinished = false;
             }
         }
 
-
         public void OnDockingFieldChange(bool direct = false)
         {
-            ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.FACEHUB).OnDockingField_Change(direct);
+            ProgramsF.GetA_SC<PrgSkidDockingField>().OnDockingField_Change(direct);
             CheckRefills();
 
             SkidbladnirVmap.instance.CheckRegenVfxDisplay();
         }
 
-
-
-        public void OnGuideDemater_SkidEnterHubTransition(Tour t)
-        {
-            if (t == towerTarget && dockedType == SeaVehicleDockType.skidClamp)
-            {
-                Dock(true, true, true, true);
-                PrgAnomaly.OSFxReceiveKeyHit(OSTarget.FACEHUB, MSG.GetWord("pt"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.FACEHUB), true, default(TimeSpan));
-                PrgAnomaly.OSFxReceiveArrowHit(MSG.GetWord("videoPlaybackStopped"), "maxportraits PHONE reached", OSTarget.DOCK15);
-            }
-        }
-
-        public SkidModule GetModuleByEnm(SkModule _md)
-        {
-            foreach (SkidModule skd in skidModules)
-            {
-                if (skd.module == _md)
-                {
-                    return skd;
-                }
-            }
-            return null;
-        }
         #endregion
-
-
-
-
-
 
         #region declenchements depuis divers evenements
 
@@ -403,7 +291,6 @@ namespace IFSCL.Skid
             // Waits until the guide reaches the inner base rooms or the surface; reaching the
             // surface ends the routine without docking.
             yield return new WaitUntil(() => linkedLGuide.carthageProfile.cPos == CarthagePos.inOperationTable || linkedLGuide.carthageProfile.cPos == CarthagePos.inOuterRoomTrans || linkedLGuide.carthageProfile.cPos == CarthagePos.inLocalMainRoom || (linkedLGuide.carthageProfile.cPos == CarthagePos.none && linkedLGuide.GetTerritoire().tType == TerritoireType.surface));
-
 
             if (linkedLGuide.carthageProfile.cPos == CarthagePos.inOperationTable || linkedLGuide.carthageProfile.cPos == CarthagePos.inOuterRoomTrans || linkedLGuide.carthageProfile.cPos == CarthagePos.inLocalMainRoom)
             {
@@ -417,25 +304,15 @@ namespace IFSCL.Skid
                 // This wait never ends, so the refill offer below is never reached from here.
                 yield return new WaitUntil(() => false); // deprecié en faveur de la diffusion de l'offre de recharge lors de l'entrée (placée dans l'hub)
 
-                PrgVirtualShell.ExecutionMultiple(OSTarget.DOCK6, "gr", ProgramConfigName.skm_askToRefillSetting);
-                ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.FACEHUB).Setting_RefillProposalStatus(true, true, new CarthagePos[] { CarthagePos.inLocalMainRoom, CarthagePos.inOperationTable }, new CarthagePos[] { CarthagePos.inOuterRoomTrans, CarthagePos.inOperationTable }, true);
-                PrgVirtualShell.ExecutionSwitch(OSTarget.FACEHUB, "animSkidRefill", true, true);
+                PrgVirtualShell.ExecutionMultiple(OSTarget.SC, "gr", ProgramConfigName.skm_askToRefillSetting);
+                ProgramsF.GetA_SC<PrgSkidDockingField>().Setting_RefillProposalStatus(true, true, new CarthagePos[] { CarthagePos.inLocalMainRoom, CarthagePos.inOperationTable }, new CarthagePos[] { CarthagePos.inOuterRoomTrans, CarthagePos.inOperationTable }, true);
+                PrgVirtualShell.ExecutionSwitch(OSTarget.SC, "animSkidRefill", true, true);
             }
         }
 
-
         #endregion declenchements
 
-
         #region read embranchement vecules tours
-
-
-
-        public bool CanFlyDownToTower()
-        {
-            return !isAtTowerLevel && !linkedLGuide.IsInTransition() && linkedLGuide.towerProfile.IsReady() && dockedType == SeaVehicleDockType.skidClamp;
-        }
-
 
         public bool CanLeaveDock()
         {
@@ -443,10 +320,7 @@ namespace IFSCL.Skid
             return !IsDocked() && false;
         }
 
-
-
         #endregion read embranchement vecules tours
-
 
         public void Init_RawPowerState(RawPowerState _powerState)
         {
@@ -463,22 +337,6 @@ namespace IFSCL.Skid
                 }
             }
             return true;
-        }
-
-        public void UpdateOverheatWarning()
-        {
-            bool anyOverheating = false;
-            foreach (SkidModule someModule in skidModules)
-            {
-                // The loop stops at the first overheating module, so the flag holds the result for
-                // that module, or false if none overheat.
-                anyOverheating = someModule.IsOverheating();
-                if (anyOverheating)
-                {
-                    break;
-                }
-            }
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.DOCK15).SetOverheatWarning(anyOverheating);
         }
 
         public void UnlockMainAxis()
@@ -548,7 +406,6 @@ namespace IFSCL.Skid
             //func instances
             instance = this;
 
-
             //teleport profile
             quickTeleport.Setup();
 
@@ -565,7 +422,6 @@ namespace IFSCL.Skid
                 }
             }
 
-
             // set up vehicle battery stock and seavehicle stock
             bipolarCoordinates = new Vector2Int(UnityEngine.Random.Range(801, 999), UnityEngine.Random.Range(700, 999));
             // The countdown is created only once, so calling Init again does not replace a running
@@ -575,16 +431,11 @@ namespace IFSCL.Skid
                 T_countdown = new(0);
             }
 
-
-
-
             //bonus - skid modules transllated names config
             foreach (SkidModule someModule in skidModules)
             {
                 someModule.LoadTranslation();
             }
-
-
 
             // randomize puzzle clues
             List<SkModule> orderA = new() { SkModule.mainAxis, SkModule.stabilizers, SkModule.shields, SkModule.propulsors };
@@ -594,7 +445,6 @@ namespace IFSCL.Skid
             orderA.Shuffle();
             orderB.Shuffle();
             orderC.Shuffle();
-
 
             randomCommandsOrder1 = "";
             randomCommandsOrder2 = "";
@@ -629,32 +479,24 @@ namespace IFSCL.Skid
                 randomCommandsOrder3 += GetModuleByEnm(md).bookClue + "\n";
             }
 
-
-
-
             GenerateBuildInfo(nom, VirtualBuildWindow.skidAssembler, 2, false);
-
 
             //dinamic energy consumption
             energyProfile = new EnergieNeeder(DepensesEnergetiques.skidbladnir, 0, translatedName);
             energyAllocation = DepensesEnergetiques.skidbladnir.maintien;
-
 
             // randomized commands
             StringValue.GetAndSet("skid_commandsOrder1", randomCommandsOrder1);
             StringValue.GetAndSet("skid_commandsOrder2", randomCommandsOrder2);
             StringValue.GetAndSet("skid_commandsOrder3", randomCommandsOrder3);
 
-
             // building codes
             StringValue.GetAndSet("skid_splitBuildCode_part1", splitBuildCode_part1);
             StringValue.GetAndSet("skid_splitBuildCode_part2", splitBuildCode_part2);
             StringValue.GetAndSet("skid_bpcCoordinates", bipolarCoordinates.x + "." + bipolarCoordinates.y);
 
-
             // enforce command order
             skidModulesOrder = orderA.Concat(orderB).Concat(orderC).ToArray();
-
 
             dockedType = SeaVehicleDockType.none;
         }
@@ -666,18 +508,6 @@ namespace IFSCL.Skid
                 SetAutoPilot(false);
             }
         }
-
-
-
-
-
-        public void ExpulseMeduse()
-        {
-            expulseParticleSystem.Play();
-            VarG.meduseFonction.Undock();
-        }
-
-
 
         public void EnterRecon(VmapReconZone _zone)
         {
@@ -692,13 +522,13 @@ namespace IFSCL.Skid
             {
                 SkidbladnirVmap.instance.DisplayRecon(true);
                 inReconZone = _zone;
-                ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.FACEHUB).graph.UpdateSonarStatus(false);
+                ProgramsF.GetA_SC<PrgSkidControl>().graph.UpdateSonarStatus(false);
             }
         }
 
         public override void OnExitBattle()
         {
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.FACEHUB).OnEnterExitBattle();
+            ProgramsF.GetA_SC<PrgSkidControl>().OnEnterExitBattle();
 
             VarG.navskidP.DockToSkid(false, false);
             VarG.navskidR.DockToSkid(false, false);
@@ -709,9 +539,6 @@ namespace IFSCL.Skid
 
             base.OnExitBattle();
         }
-
-
-
 
         public void OnExitRecon(VmapReconZone specificReconZone = null)
         {
@@ -726,56 +553,9 @@ namespace IFSCL.Skid
                 }
                 inReconZone = null;
                 inReconZoneFound = false;
-                ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.FACEHUB).graph.UpdateSonarStatus(false);
+                ProgramsF.GetA_SC<PrgSkidControl>().graph.UpdateSonarStatus(false);
             }
         }
-
-
-        public void OnTowerTargetLost(Tour t)
-        {
-            if (IsMater() && towerTarget == t)
-            {
-                // The craft rises only if it is at or anchoring to the lost tower, and it undocks
-                // first.
-                if (isAtTowerLevel || linkedLGuide.lgTransition == LgTransitions.skidTowerAnchoring)
-                {
-                    if (IsDocked())
-                    {
-                        UnDock(false, true, false, false);
-                    }
-                    DoSkidTransition(LgTransitions.skidRisingFromTower);
-                }
-            }
-        }
-
-
-
-        public void OnGuideDemater_SkidEnterWorldTransition(Supercalculateur _sc = null)
-        {
-            if (!IsMater())
-            {
-                return;
-            }
-
-            if (readyToEnterHub || readyToEnterWorld)
-            {
-                // Asks for advice only when no built world and no connected hub is near.
-                if (linkedLGuide.GetClosestWorldSea(false, true) == null || linkedLGuide.GetClosestWorldSea(false, true).GetStatus() != VirtualBuildStatus.created)
-                {
-                    if (linkedLGuide.GetClosestHubSea(true) == null || !linkedLGuide.GetClosestHubSea(true).connected)
-                    {
-                        Debug.Log("0.00");
-                        DisplayAskForAdviceBubble(LgTransitions.skidFailedToRequestOnboarding);
-                    }
-                }
-            }
-
-            if (_sc != null && linkedLGuide.GetSuperc() == _sc)
-            {
-                Devirtualiser(DematerOriginType.IsNowInReplikaOrLyoko);
-            }
-        }
-
 
         public void OnGuideDemater_SkidEnterWorldTransition(Territoire _t)
         {
@@ -783,23 +563,6 @@ namespace IFSCL.Skid
             {
                 Devirtualiser(DematerOriginType.MISSION_START);
             }
-        }
-
-
-
-        public override bool IsUnavailable()
-        {
-            return !Alive() || dockedType == SeaVehicleDockType.garageSkid;
-        }
-
-        public override bool IsClampedToSkid()
-        {
-            return IsOperational() && dockedType == SeaVehicleDockType.skidClamp;
-        }
-
-        public override bool IsHeldByClamp()
-        {
-            return IsOperational() && dockedType == SeaVehicleDockType.skidClamp;
         }
 
         public bool CanShowSectorMoves()
@@ -812,21 +575,6 @@ namespace IFSCL.Skid
             return VarG.skidbladnir.IsMater() && lastRegisteredSector != null && VarG.skidbladnir.lastRegisteredSector.superc.IsReplika() && VarG.skidbladnir.lastRegisteredSector.GetSuperc().IsShellConnected();
         }
 
-        public bool IsSkidbladnirDrained()
-        {
-            return VarG.meduseFonction.IsDockedToSkid();
-        }
-
-        public bool IsUnpowered()
-        {
-            if (!HasPower())
-            {
-                return true;
-            }
-            return false;
-        }
-
-
         public void DbgPrintCommandOrder()
         {
             string _order = "";
@@ -836,124 +584,12 @@ namespace IFSCL.Skid
                 _order += _i.ToString() + "/" + md.ToString() + "  /  ";
                 _i += 1;
             }
-            MSG.AffMultiple(_order, OSTarget.FACEHUB, MSGcolor.yellow);
+            MSG.AffMultiple(_order, OSTarget.SC, MSGcolor.yellow);
         }
-
-
 
         #region common
 
-
-
-        public override void TurboUpdate()
-        {
-            foreach (SkidModule skidMd in skidModules)
-            {
-                skidMd.TurboUpdate_Module();
-            }
-            base.TurboUpdate();
-        }
-
-
-        public override void VehicleSafeInvoke()
-        {
-            // Nothing here runs until the craft is fully created, including the docking field
-            // timer.
-            if (GetStatus() != VirtualBuildStatus.created)
-            {
-                return;
-            }
-            base.VehicleSafeInvoke();
-
-
-            // Sector change is detected by comparing the cached sector with the guide's live
-            // territory; leaving the Replika is checked before joining it, and each branch
-            // re-caches the sector.
-            if (lastRegisteredSector != linkedLGuide.GetTerritoire())
-            {
-                if (lastRegisteredSector == VarG.replika)
-                {
-                    // Closes the shell window of the left Replika's computer before the warriors
-                    // are told the craft has gone.
-                    if (lastRegisteredSector != null && PrgVirtualShell.GetByMV(lastRegisteredSector.mySuperc, true) != null)
-                    {
-                        PrgVirtualShell.GetByMV(lastRegisteredSector.mySuperc, true).CloseWin(false);
-                    }
-
-                    LyokoGuerrierUtils.OnSkidLeavingReplika(lastRegisteredSector);
-                    LyokoGuideUtilities.RefreshGuerrierEmoji();
-                    SetLastRegisteredSector(linkedLGuide.GetTerritoire());
-                }
-                else if (linkedLGuide.GetTerritoire() == VarG.replika)
-                {
-                    // The sector must be cached before the Replika is told, because the
-                    // notification reads the sector type from the cached value.
-                    SetLastRegisteredSector(linkedLGuide.GetTerritoire());
-                    VarG.replikaParam.OnSkidJoinReplikaFromSector(lastRegisteredSector.mySectorType);
-
-                    if (linkedLGuide.GetSuperc() != VarG.scLyoko)
-                    {
-                        PrgVirtualShell.ExecutionMultiple(linkedLGuide.GetMasterComputer());
-                    }
-                }
-            }
-
-
-
-            // Autopilot acts only when the helix target is not 717, no guide transition is
-            // running, and the whole-number target cap differs from the current direction.
-            if (autopilot && turboHelix.targetSpeed != 717 && !linkedLGuide.IsInTransition() && (int)capRotationTarget.y != GetLyokoDirection())
-            {
-                if (VarG.scLyoko.GetStatus() != VirtualBuildStatus.created && linkedLGuide.GetClosestWorldSea(true, false) == VarG.scLyoko)
-                {
-                    // The autopilot only drives the helix toward speed when the sea's world
-                    // computer is not yet built and is the closest world; otherwise autopilot ends
-                    // the trip with a debarquement transition.
-                    if (propulsors.targetSpeed != 1730)
-                    {
-                        turboHelix.SetSpeedTarget(1771, true, false);
-                    }
-                }
-                else
-                {
-                    Debug.Log("DebarquementLine_");
-                    DoSkidTransition(LgTransitions.skidDebarquementSkid);
-                }
-            }
-
-
-            // The drain effect follows the Meduse state on every tick, so it turns off on its own
-            // after the Meduse undocks.
-            if (DrainFx)
-            {
-                DrainFx.SetActive(IsSkidbladnirDrained());
-            }
-
-            ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.FACEHUB).TimerUpdate();
-            ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.FACEHUB).graph.CheckStatus();
-
-        }
-
-
-
-        public bool TryExitTower()
-        {
-            if (!linkedLGuide.IsInTransition() && !IsDocked() && linkedLGuide.GetTerritoire().tType == TerritoireType.surface && VarG.skidbladnir.linkedLGuide.carthageProfile.cPos == CarthagePos.garageOnProper && !VarG.skidbladnir.linkedLGuide.carthageProfile.IsAtOutGarageAnchor())
-            {
-                DoSkidTransition(LgTransitions.skidLeavingTower);
-                return true;
-            }
-            // Returns true even when no transition started.
-            return true;
-        }
-
-
-
-
-
         #endregion
-
-
 
         public override void SetHull_Hp(int _hp, bool direct)
         {
@@ -1006,7 +642,6 @@ namespace IFSCL.Skid
             return false;
         }
 
-
         #region RAW POWER RECEIVE SPECIAL
 
         public void WinFinalization()
@@ -1022,14 +657,14 @@ namespace IFSCL.Skid
             {
                 linkedLGuide.VmapObject.GetComponent<Animator>().Play("skidbladnirVmap_Finalize", 0, 0f);
 
-                if (ProgramsF.GetAByOS<PrgVMap>(OSTarget.vmap1).IsOpen(false))
+                if (ProgramsF.GetA_SC<PrgVMap>().IsOpen(false))
                 {
-                    ProgramsF.GetAByOS<PrgVMap>(OSTarget.vmap1).PlayOneShot(BanqueSonore.instance.data.skidFinalizeVmapFX);
+                    ProgramsF.GetA_SC<PrgVMap>().PlayOneShot(BanqueSonore.instance.data.skidFinalizeVmapFX);
                 }
             }
             
-            ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.FACEHUB).OnWinFinalizeTimer();
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.FACEHUB).OnReceiveCombinedRawPower();
+            ProgramsF.GetA_SC<PrgSkidDockingField>().OnWinFinalizeTimer();
+            ProgramsF.GetA_SC<PrgSkidControl>().OnReceiveCombinedRawPower();
         }
         #endregion RAW POWER RECEIVE SPECIAL
     }

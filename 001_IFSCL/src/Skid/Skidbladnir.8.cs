@@ -60,7 +60,7 @@ namespace IFSCL.Skid
             {
                 // NULL has no module behind it and shields get their fixed threshold below, so
                 // both stay out of the shuffled ranking.
-                if (s != SkModule.NULL && s != SkModule.shields)
+                if (s != SkModule.none && s != SkModule.shields)
                 {
                     enumas.Add(s);
                 }
@@ -106,29 +106,6 @@ namespace IFSCL.Skid
                 bypassTunnel = true;
         }
 
-        public override void RestoreSave()
-        {
-            // Nothing is restored until a save has been submitted at least once.
-            if (!savedSubmitOnce)
-                return;
-            // Modules are restored in the order stored in skidModulesOrder by CreateSave, before
-            // the shared submits.
-            foreach (SkModule s in skidModulesOrder)
-            {
-                GetModuleToRestore(s).RestoreSave();
-            }
-            base.RestoreSubmits();
-        }
-        public void OnCorePlaneTeleportCompleted(Territoire _t)
-        {
-            if (IsMater())
-            {
-                // Only a teleport of the territory the ship is currently in devirtualizes it.
-                if (linkedLGuide.GetTerritoire() == _t)
-                    Devirtualiser(DematerOriginType.corePlaneTeleport);
-            }
-        }
-
         public void AutoDamageModuleCheck()
         {
             if (!IsMater())
@@ -149,23 +126,6 @@ namespace IFSCL.Skid
             }
         }
 
-        public bool IsReadyInNetwork()
-        {
-            bool test = true;
-            if (IsMater())
-            {
-                if (linkedLGuide.GetCurrentSector() == VarG.reseau)
-                {
-                    if (linkedLGuide.lgTransition == LgTransitions.skidLeavingPassage || linkedLGuide.lgTransition == LgTransitions.none)
-                    {
-                        return IsReadyToEnterHubOrWorld() == test;
-                    }
-                }
-            }
-
-            return false;
-        }
-
         public void OnCoreSectorDestructionCompleted(Territoire _t)
         {
             if (!IsMater())
@@ -176,42 +136,11 @@ namespace IFSCL.Skid
             Devirtualiser(DematerOriginType.KILL);
         }
 
-        public override void OnSeaDriverChanged(LyokoGuerrier _newLG)
-        {
-            // The drivers are set through the base class, then the main-world control and transfer
-            // graphs are refreshed.
-            base.SetSeaDriver(_newLG);
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.MainVirtualWorld).graph.RefreshDrivers();
-            ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.MainVirtualWorld).graph.RefreshDrivers();
-        }
-
         public override void SetSeaDriver(LyokoGuerrier _newLG)
         {
             base.SetSeaDriver(_newLG);
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ReplikaVirtualWorld).graph.OnDriversUpdate();
-            ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.ReplikaVirtualWorld).graph.OnDriversUpdate();
-        }
-
-        public bool IsAwaitingGarageRepair(bool onlyIfDocked)
-        {
-            if (VarG.garageSkid.GetStatus() != VirtualBuildStatus.repaired)
-                return false;
-            if (GetStatus() != VirtualBuildStatus.inDestruction)
-                return false;
-            if (onlyIfDocked)
-            {
-                // With onlyIfDocked set, the method returns true only when the ship is not
-                // anchored; every other path returns false.
-                if (!IsAnchored())
-                    return true;
-            }
-            else
-            {
-                // This branch returns false whichever way the check goes.
-                if (linkedLGuide.carthageProfile.cPos != CarthagePos.garageSkid)
-                    return false;
-            }
-            return false;
+            ProgramsF.GetA_SC<PrgSkidControl>().graph.OnDriversUpdate();
+            ProgramsF.GetA_SC<PrgSkidTrans>().graph.OnDriversUpdate();
         }
 
         public void StartFinalizeTimer()
@@ -219,19 +148,8 @@ namespace IFSCL.Skid
             // rawPowerState is set both before and after the docking-field call, so the value
             // stays ReadyToReceivePower whatever that call does in between.
             rawPowerState = RawPowerState.ReadyToReceivePower;
-            ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.ReplikaVirtualWorld).OnStartFinalizeTimer();
+            ProgramsF.GetA_SC<PrgSkidDockingField>().OnStartFinalizeTimer();
             rawPowerState = RawPowerState.ReadyToReceivePower;
-            SkidModelManager.UpdateAllModels();
-            T_countdown.Start();
-        }
-
-        public void StartUnpoweredTimer()
-        {
-            // The state is set to ReadyToReceivePower for the docking-field call and then to
-            // NotPowered before the models refresh.
-            rawPowerState = RawPowerState.ReadyToReceivePower;
-            ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.MainVirtualWorld).OnStartUnpoweredTimer();
-            rawPowerState = RawPowerState.NotPowered;
             SkidModelManager.UpdateAllModels();
             T_countdown.Start();
         }
@@ -239,31 +157,6 @@ namespace IFSCL.Skid
         public void OnDrainStarted()
         {
             StopRepairAllModules();
-        }
-
-        public void SwitchGarageHalf(bool _onOff)
-        {
-            if (_onOff)
-            {
-                // With working sonar and a warrior present on the map, the move waits for a yes/no
-                // confirmation; otherwise the ship moves at once.
-                if (lastRegisteredSector.superc.IsSonarOperational() && LyokoGuerrierUtils.IsThereInVirtualWorld(false, false, lastRegisteredSector.GetCurrentMap(), true))
-                {
-                    PopupManager.OpenPopup(TypePopup.YesNo_ConfirmQuestion, "supersonar", () =>
-                    {
-                        linkedLGuide.MoveToAnchor(linkedLGuide.GetCarthage().GetOtherHalfs().virtField_anchor_outGarage, 46.7f);
-                    }, null, LocationProperty.center);
-
-                }
-                else
-                {
-                    linkedLGuide.MoveToAnchor(linkedLGuide.GetCarthage().GetOtherHalfs().virtField_anchor_outGarage, 46.7f);
-                }
-            }
-            else
-            {
-                linkedLGuide.MoveToAnchor(linkedLGuide.GetCarthage().virtField_anchor_outGarage, -53.3f);
-            }
         }
 
         public void OnSkidEntersWorld()
@@ -295,30 +188,6 @@ namespace IFSCL.Skid
             StopRepairAllModules();
         }
 
-        public void UpdateDamageWarning()
-        {
-            // Each pass overwrites isDamaged, and the loop stops at the first module that needs
-            // repair, so the warning is on if any module needs repair. With an empty array the
-            // initial true is kept.
-            bool isDamaged = true;
-            foreach (SkidModule module in skidModules)
-            {
-                isDamaged = module.NeedsRepair();
-                if (isDamaged)
-                    break;
-            }
-
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.MainVirtualWorld).SetDamageWarning(isDamaged);
-        }
-        private IEnumerator RepairLoop()
-        {
-            while (true)
-            {
-                ChooseRepairModule();
-                yield return null;
-            }
-        }
-
         private IEnumerator EntrerContinuity(bool andRelocate)
         {
             UseModule(mainAxis, true);
@@ -345,7 +214,7 @@ namespace IFSCL.Skid
                 if (rotation.y > 180f)
                     rotation.y -= 360f;
             }
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ReplikaVirtualWorld).graph.PlayTransParticles();
+            ProgramsF.GetA_SC<PrgSkidControl>().graph.PlayTransParticles();
 
             UpdateCamouflage(LgTransitions.skidEnteringWorld);
             // The camouflage change is given 0.7 s before the map object is shown again and the
@@ -357,7 +226,7 @@ namespace IFSCL.Skid
             // step begins from none.
             linkedLGuide.lgTransition = LgTransitions.none;
             if (andRelocate)
-                locRoutineCC = StartCoroutine(LocOnComplete());
+                locRoutineCC = StartCoroutine(LocOnComplete(LgTransitions.skidEnteringWorld, true));
             else
                 DoSkidTransition(LgTransitions.skidGoingToGarageOnEnter);
             // The closing CompleteSkidTransition runs 0.5 s later and reads whatever transition
@@ -414,7 +283,7 @@ namespace IFSCL.Skid
                         linkedLGuide.lgTransition = LgTransitions.none;
                         break;
                     }
-                    ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ReplikaVirtualWorld).graph.PlayTransParticles();
+                    ProgramsF.GetA_SC<PrgSkidControl>().graph.PlayTransParticles();
 
                     linkedLGuide.GetTerritoire().corePassage.Hide();
                     tunnelTarget = CarthageTunnelElement.GetTunnelFromSector(linkedLGuide.GetTerritoire());
@@ -513,7 +382,7 @@ namespace IFSCL.Skid
                     readyToEnterHub = true;
                     break;
                 case LgTransitions.skidEnteringTunnel:
-                    ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ReplikaVirtualWorld).graph.PlayTransParticles();
+                    ProgramsF.GetA_SC<PrgSkidControl>().graph.PlayTransParticles();
                     ClearCentrage_ForFutureLoc();
                     linkedLGuide.DirectTeleportSurface(linkedLGuide.carthageProfile.insideTunnel.relatedSector, linkedLGuide.carthageProfile.insideTunnel.relatedSector.corePassage.GetTransform_ExitOrigin().position, false);
                     tunnelTarget = null;
@@ -595,151 +464,8 @@ namespace IFSCL.Skid
 
             UpdateArmsAndAxis_LockStatus();
 
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ReplikaVirtualWorld).OnSkidTransitionCompleted();
+            ProgramsF.GetA_SC<PrgSkidControl>().OnSkidTransitionCompleted();
             CallAutoPilotAI();
-        }
-
-
-        
-        public bool IsShellEventAvailable()
-        {
-            // The shell event is unavailable only when the ship is materialized, the sonar of the
-            // last sector's supercomputer works, and that sector's shell is connected; otherwise
-            // it is available.
-            if(VarG.skidbladnir.IsMater() && lastRegisteredSector != null && VarG.skidbladnir.lastRegisteredSector.superc.IsSonarOperational() && VarG.skidbladnir.lastRegisteredSector.GetCarthage().IsShellConnected())
-            {
-                return false;
-            }
-            return true;
-        }
-        public bool IsTempleShellEventAvailable()
-        {
-            // The trailing "&& false" makes this condition never true, so this method always
-            // returns false.
-            if(VarG.skidbladnir.IsMater() && lastRegisteredSector != null && VarG.skidbladnir.lastRegisteredSector.superc.IsReplika() && VarG.skidbladnir.lastRegisteredSector.GetTempleRuins().IsShellConnected() && false)
-            {
-                return true;
-            }
-            return false;
-        }
-
-
-        public bool TryStartAcidCloudsEvent()
-        {
-            // The event starts only when the ship is not in transition, is in the carthage dome
-            // void and is away from the garage exit anchor.
-            if (!linkedLGuide.IsInTransition() && !IsOnlyDerusherOpen() && linkedLGuide.GetCurrentSector().tType == TerritoireType.carthage && VarG.skidbladnir.linkedLGuide.carthageProfile.cPos == CarthagePos.domeVoid && VarG.skidbladnir.linkedLGuide.carthageProfile.IsAtOutGarageAnchor() == false)
-            {
-                StartEventTransition(LgTransitions.transitionCarthageAcidToNuages);
-                return true;
-            }
-            return false;
-        }
-
-        public override void CreateSave()
-        {
-            // instance is set first so that the module and option code called below can reach this
-            // object.
-            instance = this;
-
-            quickTeleport.Init();
-            // The power state is set only for a new game, when no save has been loaded (-1); both
-            // branches set the same state.
-            if(VarG.currentGameLoadedFromAnySave == -1)
-            {
-                if(LevelableOption.GetOp(GameOptionName.taldalorHopperAlive).currentValue == 4)
-                {
-                    Init_RawPowerState(RawPowerState.ReadyToReceivePower);
-                }
-                else
-                {
-                    Init_RawPowerState(RawPowerState.ReadyToReceivePower);
-                }
-                
-            }
-            // Random.Range with int arguments excludes its upper bound, so x lies in [-90, -38].
-            // For y the minimum is above the maximum, so the range is reversed.
-            bipolarCoordinates = new Vector2Int(UnityEngine.Random.Range(-90, -37), UnityEngine.Random.Range(-30, -172));
-
-            // The countdown is created only once, so a timer that already exists keeps its state
-            // when the save is created again.
-            if (T_countdown == null)
-                T_countdown = new MainTimer(638f);
-            foreach (SkidModule s in skidModules)
-            {
-                s.Init();
-            }
-            List<SkModule> attacksOrder = new List<SkModule>()
-            {
-                SkModule.digitalKey,
-                SkModule.shields,
-                SkModule.shields,
-                SkModule.shields
-            };
-            List<SkModule> repairsOrder = new List<SkModule>()
-            {
-                SkModule.digitalKey,
-                SkModule.turboHelix,
-                SkModule.digitalKey
-            };
-            List<SkModule> hacksOrder = new List<SkModule>()
-            {
-                SkModule.clamps,
-                SkModule.clamps,
-                SkModule.torpedos
-            };
-            attacksOrder.Shuffle();
-            repairsOrder.Shuffle();
-            hacksOrder.Shuffle();
-
-
-            randomCommandsOrder1 = "container";
-            randomCommandsOrder2 = "#";
-            randomCommandsOrder3 = "Generate issues on ";
-            int x = 1;
-
-            foreach (SkModule s in attacksOrder)
-            {
-                randomCommandsOrder1 = randomCommandsOrder1 + GetModuleByEnm(s).bookClue;
-                // The separator goes after every entry except the last two. With four entries, x
-                // is 1 to 3 against Count - 1 = 3, so it is added after the first and second
-                // entries only.
-                if (x < attacksOrder.Count - 1)
-                    randomCommandsOrder1 = randomCommandsOrder1 + "imHeadingToX";
-                x++;
-
-                // x only reaches 5 for the four attack entries, so this suffix is never added with
-                // this list.
-                if (x == 8)
-                    randomCommandsOrder1 = randomCommandsOrder1 + "no";
-            }
-            foreach (SkModule s in repairsOrder)
-            {
-                randomCommandsOrder2 = randomCommandsOrder2 + GetModuleByEnm(s).bookClue + " is lower or equal to damageRange of module: ";
-            }
-            foreach (SkModule s in hacksOrder)
-            {
-                randomCommandsOrder3 = randomCommandsOrder3 + GetModuleForClue(s).bookClue + "";
-            }
-            RegisterBuild(nom, VirtualBuildWindow.structureAssembler, 2, false);
-            energyProfile = new EnergieNeeder(DepensesEnergetiques.skidbladnir, 1, translatedName);
-            energyAllocation = DepensesEnergetiques.skidbladnir.maintien;
-            StringValue.GetAndSet("GameScene", randomCommandsOrder1);
-            StringValue.GetAndSet("NIGHTMAP", randomCommandsOrder2);
-            StringValue.GetAndSet("SetCursorState from OverCheck", randomCommandsOrder3);
-            StringValue.GetAndSet("corePlane", splitBuildCode_part1);
-            StringValue.GetAndSet("selection", splitBuildCode_part2);
-            StringValue.GetAndSet(" that is higher than lineCount: ", bipolarCoordinates.x + "ouvertureAnomalie " + bipolarCoordinates.y);
-
-            // The restore order is attacks, then repairs, then hacks. RestoreSave walks this
-            // array, so a repeated module is restored more than once.
-            skidModulesOrder = attacksOrder.Concat(repairsOrder).Concat(hacksOrder).ToArray();
-            dockedType = SeaVehicleDockType.none;
-        }
-
-        public bool IsDockedAtInvestigationField()
-        {
-            return IsDocked() && dockedType == SeaVehicleDockType.investigationField;
         }
 
     }

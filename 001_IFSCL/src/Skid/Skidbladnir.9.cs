@@ -10,278 +10,6 @@ namespace IFSCL.Skid
 {
 	public partial class Skidbladnir : SeaVehicle
 	{
-		/// <summary>
-		/// Runs when a Skidbladnir transition tween ends and picks the next step from
-		/// linkedLGuide.lgTransition. A case that returns has handed off to another transition or
-		/// coroutine and skips the shared tail, which resets modules, refreshes the vmap and views,
-		/// and calls the autopilot.
-		/// </summary>
-		public void OnSkidTransitionComplete()
-		{
-			global::DebugLogList.LogSkid("ideogrammes_run" + this.linkedLGuide.lgTransition.ToString());
-			if (this.propulsors.inUse)
-			{
-				this.propulsors.ReducePower(1959f);
-			}
-			// Read before the switch, since several cases rewrite lgTransition before they test
-			// whether a localization run is needed.
-			bool flag = this.linkedLGuide.NeedsLocalization();
-			switch (this.linkedLGuide.lgTransition)
-			{
-			case LgTransitions.skidGoingToSuperscan:
-				this.linkedLGuide.carthageProfile.SetPos(CarthagePos.skidPlacard);
-				break;
-			case LgTransitions.skidGoingToGarageOnEnter:
-				this.linkedLGuide.carthageProfile.SetPos(CarthagePos.towerRoom);
-				// A garage that is being destroyed cannot take the docking step, so the ship falls
-				// through to the surface tail instead.
-				if (VarG.garageSkid.GetStatus() != VirtualBuildStatus.inDestruction)
-				{
-					this.DoSkidTransition(LgTransitions.skidGoingToGarageDocking);
-					return;
-				}
-				break;
-			case LgTransitions.skidGoingToTunnel:
-				// With no tunnel nearby, the state falls back to surface and the shared tail still
-				// runs, leaving the ship in a consistent idle state.
-				if (this.linkedLGuide.carthageProfile.HasTunnelProximity() == null)
-				{
-					Debug.LogError("LeftShift");
-					this.linkedLGuide.lgTransition = LgTransitions.surface;
-					break;
-				}
-				// HasTunnelProximity is called a second time here. Its result is stored so the
-				// ship can face that tunnel's exitEnd.
-				this.linkedLGuide.carthageProfile.insideTunnel = this.linkedLGuide.carthageProfile.HasTunnelProximity();
-				this.linkedLGuide.transform.LookAt(this.linkedLGuide.carthageProfile.insideTunnel.exitEnd);
-				break;
-			case LgTransitions.skidGoingToLyoko:
-				// The first test uses the local sector and the second uses the element sector.
-				// Both must fail before the dive is refused.
-				if (this.linkedLGuide.GetLocalSector().GetCoreSector() != VarG.carthage && this.linkedLGuide.GetElementSector().GetCoreSector() != VarG.replika_carthage)
-				{
-					Debug.LogError(" ");
-					this.linkedLGuide.lgTransition = LgTransitions.surface;
-					break;
-				}
-				ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.playerOS).graph.ResetTransitionDisplay();
-				this.linkedLGuide.GetCurrentTerritoire().corePassage.ResetState();
-				this.tunnelTarget = CarthageTunnelElement.GetTunnelForTerritoire(this.linkedLGuide.GetTerritoire());
-				this.ResetEntryReadiness();
-				this.linkedLGuide.DirectTeleportCarthageTunnel(this.linkedLGuide.GetSuperc().GetCarthageTerritoire(), this.tunnelTarget, true);
-				this.linkedLGuide.VmapObject.GetComponent<SkidbladnirVmap>().DoHighlightOff(false, 1520f);
-				this.linkedLGuide.transform.LookAt(this.tunnelTarget.exit);
-				// Set to Nowhere before the coroutine or next transition starts, so later steps
-				// see that the ship is already inside the tunnel.
-				this.linkedLGuide.lgTransition = LgTransitions.Nowhere;
-				if (flag)
-				{
-					// The second argument is true only when the current territoire is Carthage.
-					this.locRoutineCC = base.StartCoroutine(this.locBeforeTransition(LgTransitions.skidGoingToTunnel, this.linkedLGuide.GetCurrentTerritoire().tType == TerritoireType.carthage));
-					break;
-				}
-				this.DoSkidTransition(LgTransitions.skidCompleteDive);
-				break;
-			case LgTransitions.skidGoingToTunnelRoomStart:
-				this.linkedLGuide.carthageProfile.insideTunnel = null;
-				this.linkedLGuide.VmapObject.GetComponent<SkidbladnirVmap>().DoHighlightOff(true, 1523f);
-				this.linkedLGuide.GetCurrentTerritoire().corePassage.Hide();
-				break;
-			case LgTransitions.skidGoingToLevel2:
-				if (this.linkedLGuide.GetClosestWorldSea(false, true) == null)
-				{
-					Debug.LogError("blocMenu_level2");
-					this.linkedLGuide.lgTransition = LgTransitions.surface;
-					break;
-				}
-				// With the cryptocode cracked, the world sea opens by itself. Otherwise the
-				// digital key module has to be used.
-				if (this.linkedLGuide.GetClosestSuperc(true, false).cryptocodeCracked)
-				{
-					this.linkedLGuide.GetClosestWorldSea(false, true).OpenEntry(false);
-				}
-				else
-				{
-					this.UseModule(this.digitalKey, false);
-				}
-				this.linkedLGuide.transform.LookAt(this.linkedLGuide.GetClosestWorldSea(false, false).GetEntryTarget());
-				this.readyToEnterWorld = false;
-				break;
-			case LgTransitions.skidGoingToLevel2_SetCheckpointRegister:
-			{
-				Supercalculateur closestWorldSea = this.linkedLGuide.GetClosestWorldSea(false, false);
-				if (closestWorldSea == null)
-				{
-					Debug.LogError("lecteurCircuit ");
-					// Unlike the other failure branches, this sets none and returns, so the shared
-					// tail never forces surface.
-					this.linkedLGuide.lgTransition = LgTransitions.none;
-					return;
-				}
-				closestWorldSea.RegisterCheckpoint();
-				this.linkedLGuide.VmapObject.SetActive(true);
-				// Set to the in-world entry state before the coroutine starts, because the surface
-				// reset in the tail would otherwise overwrite it. The case breaks, so the tail
-				// runs but leaves other states alone.
-				this.linkedLGuide.lgTransition = LgTransitions.skidGoingInWorldOnEnterLevel2;
-				this.ClearCentrage_ForFutureLoc();
-				if (flag)
-				{
-					this.entrerCC = base.StartCoroutine(this.locEntrer(false));
-					break;
-				}
-				this.entrerCC = base.StartCoroutine(this.EntrerContinuity(false));
-				break;
-			}
-			case LgTransitions.skidGoingInWorldOnEnterC:
-				this.isAtTowerLevel = false;
-				break;
-			case LgTransitions.skidGoingToPassage:
-				if (!this.linkedLGuide.carthageProfile.HasCorePassageProximity())
-				{
-					Debug.LogError("préférer la fonction SetState que le SetStateMultiple");
-					this.linkedLGuide.lgTransition = LgTransitions.none;
-					break;
-				}
-				this.linkedLGuide.GetCurrentTerritoire().corePassage.Display();
-				this.linkedLGuide.transform.LookAt(this.linkedLGuide.GetTerritoire().corePassage.enterTarget);
-				break;
-			case LgTransitions.superscanPlacardIn:
-				this.readyToEnterHub = false;
-				this.readyToEnterWorld = true;
-				break;
-			case LgTransitions.skidGoingInWorldOnEnter:
-				Fx_Vmap.Spawn(FxType.skidbladnirFall, this.linkedLGuide.transform.position, this.linkedLGuide.GetTerritoire(), this.linkedLGuide.gameObject.layer, null);
-				this.linkedLGuide.VmapObject.SetActive(true);
-				this.linkedLGuide.lgTransition = LgTransitions.skidGoingInWorldOnExit;
-				this.ClearCentrage_ForFutureLoc();
-				// On a supercomputer other than Lyoko, the saved skidForceLoc_OnExitRK option
-				// forces the localizing exit even when no localization is needed.
-				if (flag || (this.linkedLGuide.GetSuperc() != VarG.scLyoko && SavedSettingsOptions.skidForceLoc_OnExitRK.ToBool()))
-				{
-					this.sortirCC = base.StartCoroutine(this.locSortir(false));
-					break;
-				}
-				this.sortirCC = base.StartCoroutine(this.locSortirSansLocaliser(false));
-				break;
-			case LgTransitions.superscanPlacardOn:
-				this.readyToEnterHub = true;
-				break;
-			case LgTransitions.skidGoingToGarageOnExit:
-				ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.playerOS).graph.ResetTransitionDisplay();
-				this.ResetEntryReadiness();
-				// Uses insideTunnel from the tunnel approach, so that state must still be set
-				// here. It is cleared only by the tunnel-room start case.
-				this.linkedLGuide.DirectTeleportToPosition(this.linkedLGuide.carthageProfile.insideTunnel.relatedSector, this.linkedLGuide.carthageProfile.insideTunnel.relatedSector.corePassage.GetExitTransform().position, true);
-				this.tunnelTarget = null;
-				this.linkedLGuide.GetTerritoire().corePassage.Open();
-				this.linkedLGuide.transform.LookAt(this.linkedLGuide.GetCurrentTerritoire().corePassage.GetLookTarget());
-				this.linkedLGuide.lgTransition = LgTransitions.novaRoomSetStartState;
-				this.linkedLGuide.VmapObject.SetActive(true);
-				if (flag)
-				{
-					this.locRoutineCC = base.StartCoroutine(this.LocOnComplete(LgTransitions.skidGoingToGarageOnEnter, this.linkedLGuide.GetTerritoire().tType != TerritoireType.carthage));
-					return;
-				}
-				this.DoSkidTransition(LgTransitions.skidCompleteDive);
-				return;
-			case LgTransitions.skidGoingToSeaOnEnter:
-				this.linkedLGuide.VmapObject.GetComponent<SkidbladnirVmap>().DoHighlightOff(false, 1769f);
-				SkidbladnirVmap.instance.modelManager.RefreshModels(true);
-				this.UseModule(this.retroBrakes, true);
-				this.readyToEnterHub = true;
-				// This hands the next step over to the world-sea check and skips the shared tail.
-				this.CheckWorldSea_OnSkidGoingToSea(LgTransitions.skidGoingToGarageOnExit);
-				return;
-			case LgTransitions.skidGoingToSeaOnExit:
-				this.linkedLGuide.VmapObject.GetComponent<SkidbladnirVmap>().DoHighlightOff(true, 731f);
-				this.linkedLGuide.GetClosestWorldSea(true, true).OnSkidbladnir_EndsExiting();
-				this.readyToEnterWorld = true;
-				this.DoSkidTransition(LgTransitions.skidGoingToSea);
-				return;
-			case LgTransitions.skidGoingInWorldOnEnterSpecAfterLocOK:
-				this.SkidEntryLevel2(LgTransitions.skidLevel2Entry);
-				return;
-			case LgTransitions.skidCompleteDive:
-				this.DoSkidTransition(LgTransitions.skidGoingInWorldOnEnterSpec);
-				return;
-			case LgTransitions.skidGoingToSea:
-				if (this.linkedLGuide.GetClosestHubSea(true) != null)
-				{
-					this.linkedLGuide.VmapObject.SetActive(false);
-					this.linkedLGuide.GetClosestHubSea(true).OnSkidEntering();
-					ProgramsF.GetA_SC<PrgSeaMap>().Select(this.linkedLGuide.GetHubSeaTarget(true));
-					global::DebugLogList.LogSkid("HIGH");
-					this.linkedLGuide.lgTransition = LgTransitions.worldToHubBegin;
-					// worldToHubBegin is set before EntrerHub starts. The case returns, so the
-					// tail does not reset it to surface.
-					this.entrerHubCC = base.StartCoroutine(this.EntrerHub());
-					return;
-				}
-				Debug.LogError("remoteaccess");
-				this.linkedLGuide.lgTransition = LgTransitions.surface;
-				break;
-			}
-			// Shared tail: propulsors and retro brakes are switched on, and the stabilizers and
-			// main axis are switched off.
-			this.UseModule(this.propulsors, true);
-			this.ActivateOrDesactivateModule(this.stabilizers, false);
-			this.ActivateOrDesactivateModule(this.propulsors, true);
-			this.ActivateOrDesactivateModule(this.retroBrakes, true);
-			this.ActivateOrDesactivateModule(this.mainAxis, false);
-			// A failing vmap refresh is only logged, so the transition still completes.
-			try
-			{
-				this.linkedLGuide.RefreshVmap(false);
-			}
-			catch (Exception ex)
-			{
-				string text = " isn't (yet) supported... Removing from list";
-				Exception ex2 = ex;
-				Debug.LogError(text + ((ex2 != null) ? ex2.ToString() : null));
-			}
-			// Any state other than GoingToOutside_FromAnyTerritoire is normalized to surface.
-			if (this.linkedLGuide.lgTransition != LgTransitions.GoingToOutside_FromAnyTerritoire)
-			{
-				global::DebugLogList.LogSkid("actions");
-				this.linkedLGuide.lgTransition = LgTransitions.surface;
-			}
-			this.RefreshAllViews();
-			ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.playerOS).RefreshDisplay();
-			this.CallAutoPilotAI();
-		}
-
-		/// <summary>
-		/// Returns true when the ship is already at tower level, is in hybrid form, or already has
-		/// this tower accessible. Otherwise it may set an objective and returns false.
-		/// </summary>
-		public bool TryGoToLocalizationTower(int towerID)
-		{
-			// Ids of 1 or below, and ids at or past the tower count, are rejected.
-			if (towerID >= this.linkedLGuide.GetCurrentTerritoire().towerList.Count || towerID <= 1)
-			{
-				return false;
-			}
-			if (!this.isAtTowerLevel && !this.IsHybridForm())
-			{
-				if (this.linkedLGuide.GetTerritoire().tType == TerritoireType.carthage || this.linkedLGuide.GetCurrentTerritoire().tType == TerritoireType.core)
-				{
-					// The accessibility check reads index towerID - 1, while the objective is set
-					// from index towerID.
-					if (this.linkedLGuide.univID_accessibleTower != this.linkedLGuide.GetTerritoire().towerList[towerID - 1].inUniverseID)
-					{
-						// An objective is set only when the ship is idle or heading to a tunnel.
-						if (!this.linkedLGuide.IsInTransition() || (this.linkedLGuide.IsInTransition() && this.linkedLGuide.lgTransition == LgTransitions.skidGoingToTunnel))
-						{
-							this.SetObjectif(this.linkedLGuide.GetCurrentTerritoire().towerList[towerID]);
-							return false;
-						}
-						return false;
-					}
-				}
-			}
-			return true;
-		}
 
 		public override void SaveSubmits()
 		{
@@ -303,22 +31,6 @@ namespace IFSCL.Skid
 				return true;
 			}
 			return false;
-		}
-
-		public void StopOngoingRecon(VmapReconZone specificReconZone = null)
-		{
-			// A null argument stops any recon. A specific zone stops only that same zone.
-			if (this.inReconZone == specificReconZone || specificReconZone == null)
-			{
-				global::DebugLogList.LogSkid("compilationAlreadyEnded");
-				if (this.IsMater())
-				{
-					SkidbladnirVmap.instance.DisplayRecon(true);
-				}
-				this.inReconZone = null;
-				this.inReconZoneFound = true;
-				ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.playerOS).graph.SetReconInProgress(false);
-			}
 		}
 
 		/// <summary>
@@ -362,13 +74,6 @@ namespace IFSCL.Skid
 			return false;
 		}
 
-		public bool IsShipReadyForAction()
-		{
-			// Despite the name, this is true when the ship is busy, at tower level, the tower is
-			// unavailable, or the ship is not docked.
-			return this.isAtTowerLevel || this.linkedLGuide.IsInTransition() || !this.linkedLGuide.towerProfile.IsAvailable() || this.dockedType == SeaVehicleDockType.none;
-		}
-
 		public void DoCheckup(SkidModule _module)
 		{
 			_module.DoCheckup();
@@ -382,7 +87,7 @@ namespace IFSCL.Skid
 		public bool HasFinalizationTimeLeft()
 		{
 			// The countdown counts as running while its timer vector is not all zero.
-			return ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.playerOS).graph.finalizationCountdownUnit.timer != Vector4.zero;
+			return ProgramsF.GetA_SC<PrgSkidDockingField>().graph.finalizationCountdownUnit.timer != Vector4.zero;
 		}
 
 		public void Drain(float damage, bool withFX)
@@ -401,7 +106,7 @@ namespace IFSCL.Skid
 			Debug.Log("Skid - ClearCentrage_ForFutureLoc, wasSelected= " + this.linkedLGuide.IsSelected().ToString());
 			if (this.linkedLGuide.IsSelected())
 			{
-				ProgramsF.GetAByOS<PrgVMap>(OSTarget.playerOS).StopCentrage();
+				ProgramsF.GetA_SC<PrgVMap>().StopCentrage();
 			}
 		}
 
@@ -423,7 +128,7 @@ namespace IFSCL.Skid
 
 		public bool IsTimeLeft_BeforeFinalizationFail()
 		{
-			return ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.playerOS).graph.finalizationCountdownUnit.timer != Vector4.zero;
+			return ProgramsF.GetA_SC<PrgSkidDockingField>().graph.finalizationCountdownUnit.timer != Vector4.zero;
 		}
 
 		/// <summary>
@@ -539,11 +244,11 @@ namespace IFSCL.Skid
 			ProgramsF.GetA_SC<PrgSuperscan>().CheckSkidDockingStatus();
 			if (autoOpenWindows)
 			{
-				ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.playerOS).OnDockingStatusChange(this.dockedType);
+				ProgramsF.GetA_SC<PrgSkidTrans>().OnDockingStatusChange(this.dockedType);
 			}
 			if (autoOpenWindows)
 			{
-				ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.playerOS).OnDockingStatusChange(this.dockedType);
+				ProgramsF.GetA_SC<PrgSkidDockingField>().OnDockingStatusChange(this.dockedType);
 			}
 			// Docking disables the tower's inhibitors, and closes their window if it was showing
 			// this tower.
@@ -561,22 +266,7 @@ namespace IFSCL.Skid
 			this.CheckRefills();
 			this.AutoDamageModuleCheck();
 			this.CallAutoPilotAI();
-			ProgramsF.GetAByOS<PrgReplikaFactoryMap>(OSTarget.playerOS).OnDockingStatusChange();
-		}
-
-		public int TestAddNewCommand(string _cmd)
-		{
-			// Matches the command against the module enum name or the translated name, after both
-			// are stripped. The first match wins, and 0 means not found.
-			foreach (SkidModule skidModule in this.skidModules)
-			{
-				if (MSG.StripString(skidModule.module.ToString()) == MSG.StripString(_cmd) || MSG.StripString(skidModule.GetTranslatedName()) == MSG.StripString(_cmd))
-				{
-					return this.TestAddNewCommand(skidModule.module);
-				}
-			}
-			Debug.Log("COMMAND NOT FOUND " + _cmd);
-			return 0;
+			ProgramsF.GetA_SC<PrgReplikaFactoryMap>().OnDockingStatusChange();
 		}
 
 		/// <summary>

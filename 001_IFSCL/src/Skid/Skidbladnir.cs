@@ -27,7 +27,7 @@ namespace IFSCL.Skid
 
         private Coroutine entrerCC;
 
-        private Coroutine RepairModulesCC;
+        public Coroutine RepairModulesCC;
 
         private Coroutine autoRotateToCC;
 
@@ -46,7 +46,7 @@ namespace IFSCL.Skid
 
         private CarthageTunnelElement tunnelTarget;
 
-        private bool RepairModulesCC_running;
+        public bool RepairModulesCC_running;
 
         private Coroutine CompleteDemarCC;
 
@@ -134,7 +134,7 @@ namespace IFSCL.Skid
                 {
                     RepairModulesCC = StartCoroutine(RepairModulesLoop());
                 }
-                Navskid[] array = Navskid.listeNavskid;
+                Navskid[] array = Navskid.listeNavskid.ToArray();
                 foreach (Navskid navskid in array)
                 {
                     navskid.OnSkidParentDock();
@@ -163,7 +163,7 @@ namespace IFSCL.Skid
                 // just unavailable while docked.
                 if (!IsDocked())
                 {
-                    Navskid[] array = Navskid.listeNavskid;
+                    Navskid[] array = Navskid.listeNavskid.ToArray();
                     foreach (Navskid navskid2 in array)
                     {
                         navskid2.OnSkidParentUnDock();
@@ -192,13 +192,13 @@ namespace IFSCL.Skid
         {
             // Returns false for towerID 0 or 1, and when towerID - 1 is not below the tower count
             // of the current territory; the list is then indexed with towerID itself.
-            if (towerID - 1 >= linkedLGuide.GetCurrentTerritoire().towerList.Count || towerID <= 1)
+            if (towerID - 1 >= linkedLGuide.GetTerritoire().towerList.Count || towerID <= 1)
             {
                 return false;
             }
             // Only moves when not already at tower level, not docked, in a sousMonde or reseau
             // territory, and when the target is not the tower that is already accessible.
-            if (!isAtTowerLevel && !IsDocked() && (linkedLGuide.GetCurrentTerritoire().tType == TerritoireType.sousMonde || linkedLGuide.GetTerritoire().tType == TerritoireType.reseau) && linkedLGuide.univID_accessibleTower != linkedLGuide.GetTerritoire().towerList[towerID].inUniverseID)
+            if (!isAtTowerLevel && !IsDocked() && (linkedLGuide.GetTerritoire().tType == TerritoireType.sousMonde || linkedLGuide.GetTerritoire().tType == TerritoireType.reseau) && linkedLGuide.univID_accessibleTower != linkedLGuide.GetTerritoire().towerList[towerID].inUniverseID)
             {
                 // A surface transition still lets the new objective be set; any other transition
                 // in progress blocks it.
@@ -222,7 +222,7 @@ namespace IFSCL.Skid
             }
             if (linkedLGuide.univID_accessibleTower != -1 && isAtTowerLevel)
             {
-                DockToTower(Tour.GetFromUniID(linkedLGuide.univID_accessibleTower, null, false), false, true);
+                DockToTower(Tour.GetByUnivID(linkedLGuide.univID_accessibleTower, null, false), false, true);
             }
         }
 

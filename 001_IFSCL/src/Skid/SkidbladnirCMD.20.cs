@@ -20,7 +20,7 @@ namespace IFSCL.Skid
                 return false;
 
             // si le programme n'est pas encore installé on sort
-            if (!ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.okuma).installed)
+            if (!ProgramsF.GetA_SC<PrgSkidControl>().installed)
                 return false;
 
 
@@ -34,7 +34,7 @@ namespace IFSCL.Skid
             {
                 case "sktrans":
                 case "sktransf":
-                    skTrans = ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.okuma);
+                    skTrans = ProgramsF.GetA_SC<PrgSkidTrans>();
 
                     // Min/max window sub-commands are checked before anything else, so they work
                     // even when the window is closed or no mission has started.
@@ -243,7 +243,7 @@ namespace IFSCL.Skid
                             {
                                 // Any other build status means the vessel is unavailable; the
                                 // command is still consumed.
-                                MSG.AffMultiple(MSG.GetWord("indispo"), OSTarget.okuma, MSGcolor.blue);
+                                MSG.AffMultiple(MSG.GetWord("indispo"), OSTarget.SC, MSGcolor.blue);
                             }
 
                             return true;
@@ -297,7 +297,7 @@ namespace IFSCL.Skid
                                     MSG.AffMultiple(
                                         MSG.GetWord("indispo") + ":" +
                                         MSG.GetSentence("skidIsManoeuvering"),
-                                        OSTarget.okuma, MSGcolor.blue);
+                                        OSTarget.SC, MSGcolor.blue);
                                 }
 
                                 return true;
@@ -373,7 +373,7 @@ namespace IFSCL.Skid
                                         }
                                         else
                                         {
-                                            VarG.skidbladnir.SetCapTarget((float) cutValeurX1);
+                                            VarG.skidbladnir.SetCapTarget(cutValeurX1);
                                         }
                                     }
 
@@ -393,7 +393,7 @@ namespace IFSCL.Skid
                                         // gives 0.5 × maxTargetSpeed. It is not range-checked
                                         // here.
                                         VarG.skidbladnir.turboHelix.SetSpeedTarget((float) cutValeurX1 / 100f *
-                                            SkidTurbohelix.maxTargetSpeed);
+                                            SkidTurbohelix.maxTargetSpeed, true);
                                     }
 
                                     return true;

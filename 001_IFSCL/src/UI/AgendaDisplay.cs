@@ -209,20 +209,20 @@ namespace IFSCL.UI
                     }
                 }
 
-                CreateNewTimeMarker(AgendaTimeMarkerType.hyperscanEnds, ProgramsF.GetAByOS<PrgHyperscan>(OSTarget.livingTower).time_ResearchEnds);
-                CreateNewTimeMarker(AgendaTimeMarkerType.megascanRecompiled, ProgramsF.GetAByOS<PrgMegascan>(OSTarget.livingTower).time_TillReuse);
-                CreateNewTimeMarker(AgendaTimeMarkerType.rebootRecompiled, ProgramsF.GetAByOS<PrgReboot>(OSTarget.livingTower).time_TillReuse);
+                CreateNewTimeMarker(AgendaTimeMarkerType.hyperscanEnds, ProgramsF.GetAByOS<PrgHyperscan>(OSTarget.SC).time_ResearchEnds);
+                CreateNewTimeMarker(AgendaTimeMarkerType.megascanRecompiled, ProgramsF.GetAByOS<PrgMegascan>(OSTarget.SC).time_TillReuse);
+                CreateNewTimeMarker(AgendaTimeMarkerType.rebootRecompiled, ProgramsF.GetAByOS<PrgReboot>(OSTarget.SC).time_TillReuse);
                 CreateNewTimeMarker(AgendaTimeMarkerType.fenlerenRecompiled, FenlerenCore.instance.time_TillReuse);
-                CreateNewTimeMarker(AgendaTimeMarkerType.netcontrolRecompiled, ProgramsF.GetAByOS<PrgNetControl>(OSTarget.livingTower).time_TillReuse);
+                CreateNewTimeMarker(AgendaTimeMarkerType.netcontrolRecompiled, ProgramsF.GetAByOS<PrgNetControl>(OSTarget.SC).time_TillReuse);
                 CreateNewTimeMarker(AgendaTimeMarkerType.buildEnds, VirtualBuild.GetFurthestBuildEnd());
 
-                CreateNewTimeMarker(AgendaTimeMarkerType.programInstalled, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.livingTower).graph.time_InstallEnds, CharacterBase.none, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.livingTower).graph.selectedType);
-                CreateNewTimeMarker(AgendaTimeMarkerType.programInstalled, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.scannerRoom).graph.time_InstallEnds, CharacterBase.none, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.scannerRoom).graph.selectedType);
-                CreateNewTimeMarker(AgendaTimeMarkerType.programInstalled, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.laptopDynamic).graph.time_InstallEnds, CharacterBase.none, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.laptopDynamic).graph.selectedType);
+                CreateNewTimeMarker(AgendaTimeMarkerType.programInstalled, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.time_InstallEnds, CharacterBase.none, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.selectedType);
+                CreateNewTimeMarker(AgendaTimeMarkerType.programInstalled, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.FC).graph.time_InstallEnds, CharacterBase.none, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.FC).graph.selectedType);
+                CreateNewTimeMarker(AgendaTimeMarkerType.programInstalled, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.LP).graph.time_InstallEnds, CharacterBase.none, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.LP).graph.selectedType);
 
-                CreateNewTimeMarker(AgendaTimeMarkerType.programBurned, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.livingTower).graph.time_BurnEnds);
-                CreateNewTimeMarker(AgendaTimeMarkerType.programBurned, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.scannerRoom).graph.time_BurnEnds);
-                CreateNewTimeMarker(AgendaTimeMarkerType.programBurned, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.laptopDynamic).graph.time_BurnEnds);
+                CreateNewTimeMarker(AgendaTimeMarkerType.programBurned, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.time_BurnEnds);
+                CreateNewTimeMarker(AgendaTimeMarkerType.programBurned, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.FC).graph.time_BurnEnds);
+                CreateNewTimeMarker(AgendaTimeMarkerType.programBurned, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.LP).graph.time_BurnEnds);
 
                 CreateNewTimeMarker(AgendaTimeMarkerType.overbikeRecompiled, VarG.overbike.time_TillReuse);
                 CreateNewTimeMarker(AgendaTimeMarkerType.overboardRecompiled, VarG.overboard.time_TillReuse);

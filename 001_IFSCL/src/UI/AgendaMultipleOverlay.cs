@@ -54,7 +54,7 @@ namespace IFSCL.UI
             // The mission and attack checks come before the selection check, so a full selection
             // still cannot start during a mission. UpdateBtnAndWarning repeats these conditions
             // and must stay in step with this method.
-            if (MissionManager.started || MissionManager.isStarting || ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.lab).IsAnticipatingAttack())
+            if (MissionManager.started || MissionManager.isStarting || ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.SC).IsAnticipatingAttack())
             {
                 //On est en mission
                 return false;
@@ -71,7 +71,7 @@ namespace IFSCL.UI
         /// </summary>
         private void UpdateBtnAndWarning()
         {
-            if (MissionManager.started || MissionManager.isStarting || ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.lab).IsAnticipatingAttack())
+            if (MissionManager.started || MissionManager.isStarting || ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.SC).IsAnticipatingAttack())
             {
                 //On est en mission
                 AgendaDisplay.instance.waitWidget.warningMsg.SetActive(true);
@@ -299,7 +299,7 @@ namespace IFSCL.UI
                 GameSceneTime.DisableFreezeTime_Start(false);
                 MenuBasePause.pauseInstance.fadeAgenda.gameObject.SetActive(false);
                 //On applique l'action
-                WorkingSequence.CallInstance(destinationPurpose, location, subject, -1);
+                WorkingSequence.Call(location, destinationPurpose, subject, -1);
             });
         }
         #endregion

@@ -24,7 +24,7 @@ namespace IFSCL.UI
 
             TimeUnitDate futureTime = TimeUnitDate.CreateFromABSTRACT(
                 unitAdded,
-                AgendaTimeMarkerType.none,
+                IFSCL.AgendaTimeMarkerType.none,
                 "");
             nextTimeDayTXT.text = futureTime.dateTime.ToShortDateString();
             nextTimeUnitTXT.text = TimeManagerUtilities.GetTimeUnit_Translation(futureTime.GetCurrentUnit(), false);

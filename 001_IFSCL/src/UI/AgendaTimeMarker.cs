@@ -119,13 +119,13 @@ namespace IFSCL.UI
         }
 
         /// <summary>
-        /// When B is in the Onze_Huit unit, its previous slot is on the day before, so A must fall
+        /// When B is in the dawn unit (the first of the day), its previous slot is on the day before, so A must fall
         /// one weekday earlier; otherwise both must share a weekday. Only the weekday is compared,
         /// not the full date.
         /// </summary>
         public static bool IsTimeDateA_InPreviousUnitSlotOf_TimeDateB(TimeUnitDate _tmA, TimeUnitDate _tmB)
         {
-            if (_tmB.GetCurrentUnit() == TimeUnit.Onze_Huit)
+            if (_tmB.GetCurrentUnit() == TimeUnitType.dawn)
             {
                 // DayOfWeek.Sunday is 0, so subtracting 1 would give -1 instead of Saturday; this
                 // case wraps it by hand.

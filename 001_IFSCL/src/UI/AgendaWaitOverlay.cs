@@ -51,7 +51,7 @@ namespace IFSCL.UI
                 }
             }
 
-            ProgramsF.GetA_SC<IFSCL.Programs.PrgVirtualBuilder>().CheckFromAgenda();
+            ProgramsF.GetA_SC<IFSCL.Programs.PrgVirtualBuilder>().UpdateAll();
 
             // waitStoppedBeforeFinalConfirm_Once makes a finished build stop the wait a single
             // time, so later waits are not halted while confirmation is still pending.

@@ -32,7 +32,7 @@ namespace IFSCL.UI
 		{
 			Debug.Log("Agenda UpdateWarning " + isThereMinimumSelected);
 			// Also checks whether the laptop's corrupted-code program is anticipating an attack.
-			if (MissionManager.started || MissionManager.isStarting || ProgramsF.GetAByOS<PrgCorruptedCode>(OSTarget.LAPTOP, false).IsAnticipatingAttack())
+			if (MissionManager.started || MissionManager.isStarting || ProgramsF.GetAByOS<PrgCorruptedCode>(OSTarget.LP).IsAnticipatingAttack())
 			{
 				this.Setup("cannotStartSessionBcMissionWarning");
 				return;

@@ -1,6 +1,7 @@
 using UnityEngine;
 using TMPro;
 using IFSCL.VirtualWorld;
+using IFSCL.Programs;
 using IFSCL.RealWorld;
 using IFSCL.Skid;
 using UnityEngine.UI;
@@ -160,7 +161,7 @@ public class AlertBar : MonoBehaviour {
                 case GameplayAlertType.lwStuckInScanner:
                 return LyokoGuerrierUtils.IsThereStuckInScanner();
                 case GameplayAlertType.surviveAssaults:
-                return RealXanaIA.IsThereUnitLeft();
+                return !RealXanaIA.AreAllGone();
                 case GameplayAlertType.incompleteDna:
                 return LyokoGuerrierUtils.IsThereWithIncompleteDna();
                 case GameplayAlertType.aelitaTempXanafied:

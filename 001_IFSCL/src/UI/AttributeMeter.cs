@@ -43,14 +43,14 @@ namespace IFSCL.UI
                 // Hidden means dimmed to 0.2, not invisible.
                 canvasGroup.alpha = 0.2f;
             }
-            gauge.UpdateFeatureState(onOff);
+            gauge.stepFill.enabled = onOff;
             // Help button only appears when the meter is visible and help clicks are allowed.
             helpBtn.SetActive(onOff && allowHelpClick);
         }
 
         public void UpdateFromManager()
         {
-            UpdateFromManager(AttributeManager.GetManager(meterType).currentLevel, AttributeManager.maxLevel);
+            UpdateFromManager(UiMeterManager.GetManager((UiMeterType)meterType).currentLevel, UiMeterManager.maxLevel);
         }
 
         public void UpdateFromManager(float level, float maxLevel)
@@ -59,15 +59,15 @@ namespace IFSCL.UI
             titleTxt.text = level + "/" + maxLevel;
             
             //MAJ DES SEGMENTS
-            gauge.Init(meterType);
+            gauge.Init((UiMeterType)meterType);
             // Same fraction passed twice, e.g. 3/8 = 0.375; floats avoid integer division.
             gauge.DoUpdate(RealWorld.ColorParameterList.instance.GetUiMeterActiveColor(meterType), level / maxLevel, level / maxLevel, false);
         }
 
         public void OnClick()
         {
-            ReadmeOverlay.TrySwitchDisplay(ReadmeCallOrigin.objectiveBar_toHelp);
-            ReadmeOverlay.Instance.SelectCategory(ReadmeCat.aide);
+            ReadmeOverlay.TrySwitchDisplay(ReadmeCallOrigin.objectiveBar_toHelp, false);
+            ReadmeOverlay.Instance.SelectCategory(ReadmeCat.attributesGauges);
         }
     }
 }

@@ -129,7 +129,7 @@ namespace IFSCL.UI
         {
             // Skips while the scene is still initialising or restarting, when the story constants
             // may not be ready.
-            if(!GameScene.initEnd || RAZ.isRestarting)
+            if(!GameScene.initEnd || RAZ.restarting)
             {
                 return;
             }

@@ -134,7 +134,7 @@ namespace IFSCL.UI
 		private void LoadCh() // Debut normal du jeu (depuis le début du chapitre)
 		{
 			BanqueSonore.PlayOneShot_Menu(BanqueSonore.instance.data.sonMenuBtnSelect);
-			ChapterManager.SetChapter(this.chapterNum);
+			ChapterManager.SetGameMode_AndChapter(this.chapterNum);
 			VarG.gameMode = GameMode.Story;
 			// -1 marks a game that was not loaded from a save slot.
 			VarG.currentGameLoadedFromAnySave = -1;

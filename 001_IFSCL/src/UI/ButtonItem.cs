@@ -21,7 +21,7 @@ namespace IFSCL.UI
 		public UnityEngine.UI.Button btt;
 		public TMPro.TextMeshProUGUI TXT;
 
-		public _2dxFX_ColorChange visualColor;
+		public _2dxFX_AL_HSV visualColor;
 		public UnityEngine.UI.Image colorHint;
 		#endregion
 

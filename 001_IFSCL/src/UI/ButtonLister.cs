@@ -5,6 +5,7 @@ using Beebyte.Obfuscator;
 using TMPro;
 
 using UnityEngine;
+using UnityEngine.UI.Extensions;
 using UnityEngine.Events;
 using UnityEngine.UI;
 

@@ -129,17 +129,17 @@ public class ButtonListerObject : MonoBehaviour
             }
         }
 
-        if (newTag && holoVisType != HolovisType.NONE)
+        if (newTag && holoVisType != HolovisType.none)
         {
             newTag.SetActive(!HolovisFile.GetByEnum(holoVisType).IsReadOnce());
         }
 
-        if (newTag && shopType != ShopType.NONE)
+        if (newTag && shopType != default(ShopType))
         {
             newTag.SetActive(!ShopFile.GetByEnum(shopType).IsReadOnce());
         }
 
-        if (newTag && socialType != SocialType.NONE)
+        if (newTag && socialType != SocialType.none)
         {
             newTag.SetActive(!SocialFile.GetByEnum(socialType).IsReadOnce());
         }
@@ -160,7 +160,7 @@ public class ButtonListerObject : MonoBehaviour
     {
         SetupFromLister(bl, false);
         subjectName = _file.GetIdentifiant();
-        location = LocationProperty.NONE;
+        location = LocationProperty.none;
         switch (GetComponentInParent<ButtonLister>(true).btnListerObjectType)
         {
             case BtnListerObjectType.holovisFiles:
@@ -233,7 +233,7 @@ public class ButtonListerObject : MonoBehaviour
     {
         SetupFromLister(bl, false);
 
-        location = LocationProperty.NONE;
+        location = LocationProperty.none;
         subjectName = item.nom;
         visual.sprite = item.itemSprite;
         nameTXT.text = item.GetTranslatedName();
@@ -256,7 +256,7 @@ public class ButtonListerObject : MonoBehaviour
         bool NO = false;
         SetupFromLister(bl, NO);
         subjectName = "";
-        location = LocationProperty.NONE;
+        location = LocationProperty.none;
         visual.sprite = null;
         nameTXT.text = action.ToString();
         socialActionType = action;

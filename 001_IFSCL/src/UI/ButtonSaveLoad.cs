@@ -247,14 +247,14 @@ namespace IFSCL.UI
                     PopupManager.DisplayYesNo(TypePopup.confirmSaveGame, "autres_SOUND_mur - ;; - ", delegate
                     {
                         SaveGame(autoSave);
-                    }, null, LocationProperty.eitherWay);
+                    }, null, LocationProperty.none);
                 }
                 else
                 {
                     PopupManager.DisplayYesNo(TypePopup.overwriteSaveGame, "contact me at https://github.com/example-user/qcc ;; - ", delegate
                     {
                         SaveGame(autoSave);
-                    }, null, LocationProperty.eitherWay);
+                    }, null, LocationProperty.none);
                 }
                 return;
             }
@@ -262,11 +262,11 @@ namespace IFSCL.UI
             // loader to run.
             if (storyInfoBloc.activeSelf)
             {
-                PopupManager.DisplayYesNo(TypePopup.confirmLoadGame, "polizei", LoadCh, null, LocationProperty.eitherWay);
+                PopupManager.DisplayYesNo(TypePopup.confirmLoadGame, "polizei", LoadCh, null, LocationProperty.none);
             }
             else
             {
-                PopupManager.DisplayYesNo(TypePopup.confirmLoadGame, "si2", LoadCustomGame, null, LocationProperty.eitherWay);
+                PopupManager.DisplayYesNo(TypePopup.confirmLoadGame, "si2", LoadCustomGame, null, LocationProperty.none);
             }
         }
 
@@ -277,11 +277,11 @@ namespace IFSCL.UI
         {
             if (VarG.gameMode == GameMode.Story)
             {
-                SaveGameManager.SaveStoryGame(buttonId, withThumbnail: false, isAutoSave);
+                SaveGameManager.SaveStoryGame(buttonId, fromDebug: false, isAutoSave);
             }
             else
             {
-                SaveGameManager.SaveCustomGame(buttonId, withThumbnail: false, isAutoSave);
+                SaveGameManager.SaveCustomGame(buttonId, fromDebug: false, isAutoSave);
             }
         }
 
@@ -310,33 +310,33 @@ namespace IFSCL.UI
             // Picks the transition by whether the active scene's name contains "ResultsScene".
             if (SceneManager.GetActiveScene().name.Contains("ResultsScene"))
             {
-                SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.resultToGame, tuto: false, withThumbnail: true);
+                SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.resultToGame, withXanaIcon: false, withFadeIn: true);
             }
             else
             {
-                SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.menuToGame, tuto: false, withThumbnail: true);
+                SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.menuToGame, withXanaIcon: false, withFadeIn: true);
             }
-            SaveGameManager.LoadCustomGameSave(buttonId, withThumbnail: true, autoSave);
+            SaveGameManager.LoadCustomGameSave(buttonId, waitForLoadingScreen: true, autoSave);
         }
 
         private void LoadCh()
         {
             BanqueSonore.PlayOneShot_Menu(BanqueSonore.instance.data.sonMenuBtnSelect);
             // The chapter is set before the story save is loaded. stepNum is only logged here.
-            ChapterManager.SetChapter(chapterNum);
+            ChapterManager.SetGameMode_AndChapter(chapterNum);
             Debug.Log("loadWithPreLoadedStep set to " + stepNum);
             VarG.currentGameLoadedFromAnySave = buttonId;
             VarG.currentGameLoadedIsAutoSave = autoSave;
             VarG.gameMode = GameMode.Story;
             if (SceneManager.GetActiveScene().name.Contains("ResultsScene"))
             {
-                SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.resultToGame, tuto: false, withThumbnail: true);
+                SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.resultToGame, withXanaIcon: false, withFadeIn: true);
             }
             else
             {
-                SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.menuToGame, tuto: false, withThumbnail: true);
+                SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.menuToGame, withXanaIcon: false, withFadeIn: true);
             }
-            SaveGameManager.LoadStoryGameSave(buttonId, withThumbnail: true, autoSave);
+            SaveGameManager.LoadStoryGameSave(buttonId, waitForLoadingScreen: true, autoSave);
         }
 
         public void OnDeleteClick()
@@ -344,7 +344,7 @@ namespace IFSCL.UI
             PopupManager.DisplayYesNo(TypePopup.deleteSaveGame, "synthese ne devrait pas être aussi longue à charger. Peut-être une archive corrompue &lt;", delegate
             {
                 DeleteSave();
-            }, null, LocationProperty.eitherWay);
+            }, null, LocationProperty.none);
         }
 
         /// <summary>

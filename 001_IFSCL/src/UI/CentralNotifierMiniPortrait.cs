@@ -13,7 +13,7 @@ namespace IFSCL.UI
 		
 		public void Show(string titleTxt, string secondaryTxt, CharacterBase portraitChara)
 		{
-			this.Show(titleTxt, secondaryTxt, Array.Empty<object>());
+			base.Show(titleTxt, secondaryTxt);
 			this.miniPortrait.Setup(portraitChara, PhoneBase.none, CostumeType.NONE);
 		}
 

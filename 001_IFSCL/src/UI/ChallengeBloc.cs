@@ -174,10 +174,11 @@ namespace IFSCL.UI
 
         public void SetEmptyAuto()
         {
-            // A slot is addable only if it is the first one or the slot before it holds an
-            // alignment challenge; otherwise it stays empty and disabled. The listID == 0 test
-            // must come first so listID - 1 is never -1.
-            if(listID == 0 || ChallengeOption.listeGame[listID - 1].challenge != ChallengeCategory.alignment)
+            // A slot is addable only if it is the first one or the slot before it holds a
+            // challenge (not GameObjective.none, the empty slot, as LayoutChallenges tests it);
+            // otherwise it stays empty and disabled. The listID == 0 test must come first so
+            // listID - 1 is never -1.
+            if(listID == 0 || ChallengeOption.listeGame[listID - 1].challenge != GameObjective.none)
             {
                 SetEmpty(true);
             }
@@ -246,7 +247,7 @@ namespace IFSCL.UI
         [Skip]
         private void SetupVisual(GameObjectiveREF gameObjectiveRef)
         {
-            visual.sprite = DataLoader.challengesIcon_sp.GetByName(gameObjectiveRef.obj.ToString(), true);
+            visual.sprite = SpriteSheet.GetByName(DataLoader.challengesIcon_sp, gameObjectiveRef.obj.ToString(), true);
             visual.gameObject.SetActive(true);
         }
 

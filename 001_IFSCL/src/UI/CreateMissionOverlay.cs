@@ -56,7 +56,7 @@ namespace IFSCL.UI
             layout.SetActive(true);
             // A mission that has already started or is starting, or an anticipated Xana attack,
             // hides the layout as well, so the player cannot edit the setup.
-            if (MissionManager.started || MissionManager.isStarting || ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.earth).IsAnticipatingAttack())
+            if (MissionManager.started || MissionManager.isStarting || ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.SC).IsAnticipatingAttack())
             {
                 warningMsg.SetActive(true);
                 layout.SetActive(false);
@@ -69,7 +69,7 @@ namespace IFSCL.UI
             warningMsg.SetActive(true);
             AgendaDisplay.instance.UpdateLaunchClockBtn();
 
-            if (MissionManager.HasAnyAlert() || ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.earth).IsAnticipatingAttack())
+            if (MissionManager.HasAnyAlert() || ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.SC).IsAnticipatingAttack())
             {
                 warningMsgTXT.text = MSG.GetSentence("cannotStartMissionWarning").UppercaseFirst();
                 layout.SetActive(false);

@@ -51,7 +51,7 @@ namespace IFSCL.UI
                 return;
             }
 
-            if (SceneManager.GetActiveScene().name != roomName.Init.ToString() && QuickScene.instance == null)
+            if (SceneManager.GetActiveScene().name != "GameScene" && QuickScene.instance == null)
             {
                 TurnToGameMenuCursor();
                 return;
@@ -59,7 +59,7 @@ namespace IFSCL.UI
 
             // Before init ends or during a restart, every overlay rule below is skipped and only
             // the camera-based default applies.
-            if (GameScene.initEnd && !RAZ.isRestarting)
+            if (GameScene.initEnd && !RAZ.restarting)
             {
                 if (PopupManager.instance && PopupManager.IsTherePopupActivated())
                 {
@@ -111,7 +111,7 @@ namespace IFSCL.UI
 
                 // The radial menu shows the first-person pointer with the cursor unlocked. The
                 // system cursor only becomes visible when the pause menu is also up.
-                if (RadialMenu.IsDisplayed())
+                if (RadialMenuV2.IsDisplayed())
                 {
                     DebugLogList.LogCursor("Turn to ShowFpsPointer unlocked");
                     if (RealWorldCanvas.instance != null) { RealWorldCanvas.instance.fpsPointer.Show(); }
@@ -162,7 +162,7 @@ namespace IFSCL.UI
                 {
                     // While os0's reboot filter is on, the cursor is unlocked but invisible.
                     // PupitreSc.instance must exist at this point.
-                    if (Pupitre.GetCurrentlyUsedOS() == OSTarget.os0 && PupitreSc.instance.IsRebootFilterOn())
+                    if (Pupitre.GetCurrentlyUsedOS() == OSTarget.SC && PupitreSc.instance.IsRebootFilterOn())
                     {
                         DebugLogList.LogCursor("Turn to InvisibleCursor");
                         SetCursorLockNone();
@@ -240,7 +240,7 @@ namespace IFSCL.UI
             if (RealWorldCanvas.instance != null) { RealWorldCanvas.instance.fpsPointer.Hide(); }
             SetVisibleTrue();
             SetCursorLockNone();
-            if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == roomName.Init.ToString())
+            if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "GameScene")
             {
                 SetDefault();
             }
@@ -398,10 +398,10 @@ namespace IFSCL.UI
         /// </summary>
         private static bool IsPcStyle()
         {
-            return Pupitre.GetCurrentlyUsedOS() == OSTarget.os5
-            || Pupitre.GetCurrentlyUsedOS() == OSTarget.os4
-            || Pupitre.GetCurrentlyUsedOS() == OSTarget.os3
-            || Pupitre.GetCurrentlyUsedOS() == OSTarget.os2;
+            return Pupitre.GetCurrentlyUsedOS() == OSTarget.IC
+            || Pupitre.GetCurrentlyUsedOS() == OSTarget.FC
+            || Pupitre.GetCurrentlyUsedOS() == OSTarget.CA
+            || Pupitre.GetCurrentlyUsedOS() == OSTarget.PC_J;
         }
     }
 }

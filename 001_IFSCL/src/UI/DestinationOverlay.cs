@@ -45,7 +45,7 @@ namespace IFSCL.UI
             availableLocations.Add(LocationProperty.CodeLine);
             availableLocations.Add(LocationProperty.Tower);
             availableLocations.Add(LocationProperty.Dispensery);
-            availableLocations.Add(LocationProperty.Scanner);
+            availableLocations.Add(LocationProperty.scanners);
             availableLocations.Add(LocationProperty.ICC);
             availableLocations.Add(LocationProperty.VX11);
             availableLocations.Add(LocationProperty.InCode_ReturnChannel);
@@ -77,7 +77,7 @@ namespace IFSCL.UI
                     case LocationProperty.ICC:
                         DisplayComputerInfo(true, PupitreType.supercalculateur);
                         break;
-                    case LocationProperty.JeremieRoom:
+                    case LocationProperty.bedroomJ:
                         DisplayComputerInfo(true, PupitreType.pcJeremie);
                         break;
                 }

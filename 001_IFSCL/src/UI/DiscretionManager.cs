@@ -28,7 +28,7 @@ namespace IFSCL.UI
                 Results.CallGameEnded("gameOver_discretion", true, ResultType.Fail);
             }
 
-            UpdateMenuVisuals(UiMeterType.Discretion, false, 0, b);
+            UpdateMenuVisuals(this, UiMeterType.Discretion, false, 0, b);
             new DiscretionStatusAt(TimeManager.REALTIME_countdowns, a);
         }
 
@@ -51,7 +51,7 @@ namespace IFSCL.UI
             }
             else
             {
-                UpdateMenuVisuals(UiMeterType.Discretion, showNotification, -a, b);
+                UpdateMenuVisuals(this, UiMeterType.Discretion, showNotification, -a, b);
                 new DiscretionStatusAt(TimeManager.REALTIME_countdowns, a);
             }
         }
@@ -62,7 +62,7 @@ namespace IFSCL.UI
             currentLevel += a;
             // Example: level 6 increased by 4 becomes 8, not 10.
             if (currentLevel > 8) currentLevel = 8;
-            UpdateMenuVisuals(UiMeterType.Discretion, showNotification, a, b);
+            UpdateMenuVisuals(this, UiMeterType.Discretion, showNotification, a, b);
             new DiscretionStatusAt(TimeManager.REALTIME_countdowns, a);
         }
     }

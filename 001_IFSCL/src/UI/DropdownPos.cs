@@ -42,7 +42,7 @@ namespace IFSCL.UI
 
                 // The && chain short-circuits, so the list is indexed only after IsThereDriver()
                 // returns true. A character of NONE always falls through to the vehicle list.
-                if ((_character != CharacterBase.NONE) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
+                if ((_character != CharacterBase.none) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
                 {
                     // The value is set without notify so that no onValueChanged listener fires
                     // while the caption is forced.
@@ -200,7 +200,7 @@ namespace IFSCL.UI
 
                 // Entry 1 is read only after IsThereDriver() passes, because the &&
                 // short-circuits.
-                if ((_character != CharacterBase.NONE) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[1] == _character)
+                if ((_character != CharacterBase.none) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[1] == _character)
                 {
                     dp.SetValueWithoutNotify(0);
                     dp.captionText.text = "skidModuleDamaged";
@@ -239,7 +239,7 @@ namespace IFSCL.UI
             {
                 dp.ClearOptions();
 
-                if ((_character != CharacterBase.NONE) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
+                if ((_character != CharacterBase.none) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
                 {
                     dp.SetValueWithoutNotify(0);
                     dp.captionText.text = "etransfer";
@@ -295,7 +295,7 @@ namespace IFSCL.UI
             {
                 dp.ClearOptions();
 
-                if ((_character != CharacterBase.NONE) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[1] == _character)
+                if ((_character != CharacterBase.none) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[1] == _character)
                 {
                     dp.SetValueWithoutNotify(0);
                     dp.captionText.text = "Install_fullRemote ";
@@ -438,7 +438,7 @@ namespace IFSCL.UI
             {
                 dp.ClearOptions();
 
-                if ((_character != CharacterBase.NONE) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
+                if ((_character != CharacterBase.none) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
                 {
                     dp.SetValueWithoutNotify(0);
                     dp.captionText.text = "terrainSurvol";
@@ -492,7 +492,7 @@ namespace IFSCL.UI
             {
                 dp.ClearOptions();
 
-                if ((_character != CharacterBase.NONE) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
+                if ((_character != CharacterBase.none) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
                 {
                     dp.SetValueWithoutNotify(0);
                     dp.captionText.text = "\n";
@@ -577,7 +577,7 @@ namespace IFSCL.UI
             {
                 dp.ClearOptions();
 
-                if ((_character != CharacterBase.NONE) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
+                if ((_character != CharacterBase.none) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
                 {
                     dp.SetValueWithoutNotify(1);
                     dp.captionText.text = "avatar";
@@ -616,7 +616,7 @@ namespace IFSCL.UI
             {
                 dp.ClearOptions();
 
-                if ((_character != CharacterBase.NONE) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[1] == _character)
+                if ((_character != CharacterBase.none) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[1] == _character)
                 {
                     dp.SetValueWithoutNotify(1);
                     dp.captionText.text = "";
@@ -695,7 +695,7 @@ namespace IFSCL.UI
             {
                 dp.ClearOptions();
 
-                if ((_character != CharacterBase.NONE) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
+                if ((_character != CharacterBase.none) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
                 {
                     dp.SetValueWithoutNotify(0);
                     dp.captionText.text = "configConsoleCodeImpo";
@@ -750,7 +750,7 @@ namespace IFSCL.UI
             {
                 dp.ClearOptions();
 
-                if ((_character != CharacterBase.NONE) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
+                if ((_character != CharacterBase.none) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
                 {
                     dp.SetValueWithoutNotify(0);
                     dp.captionText.text = "TowerInterface_Disappear";
@@ -825,7 +825,7 @@ namespace IFSCL.UI
             {
                 dp.ClearOptions();
 
-                if ((_character != CharacterBase.NONE) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
+                if ((_character != CharacterBase.none) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
                 {
                     dp.SetValueWithoutNotify(0);
                     dp.captionText.text = "RealGuide CancelAllMoves";
@@ -863,7 +863,7 @@ namespace IFSCL.UI
             {
                 dp.ClearOptions();
 
-                if ((_character != CharacterBase.NONE) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[1] == _character)
+                if ((_character != CharacterBase.none) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[1] == _character)
                 {
                     dp.SetValueWithoutNotify(0);
                     dp.captionText.text = "erreurCoord";
@@ -919,7 +919,7 @@ namespace IFSCL.UI
             {
                 dp.ClearOptions();
 
-                if ((_character != CharacterBase.NONE) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[1] == _character)
+                if ((_character != CharacterBase.none) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[1] == _character)
                 {
                     dp.SetValueWithoutNotify(0);
                     dp.captionText.text = "chimie";
@@ -965,7 +965,7 @@ namespace IFSCL.UI
             {
                 dp.ClearOptions();
 
-                if ((_character != CharacterBase.NONE) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
+                if ((_character != CharacterBase.none) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[0] == _character)
                 {
                     dp.SetValueWithoutNotify(0);
                     dp.captionText.text = "neuralHeadset";
@@ -1010,7 +1010,7 @@ namespace IFSCL.UI
             {
                 dp.ClearOptions();
 
-                if ((_character != CharacterBase.NONE) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[1] == _character)
+                if ((_character != CharacterBase.none) && VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.utilisateurListe[1] == _character)
                 {
                     dp.SetValueWithoutNotify(1);
                     dp.captionText.text = "cg couldn't spawn";

@@ -22,6 +22,7 @@ namespace IFSCL.UI
         public static bool isFileDirty = false;
         public static List<string> fileTimeStamps = new List<string>();
         public static ResultType resultType = ResultType.Neutral;
+        public static bool gameOverCalled = false;
         public static bool gameOverOffer_CalledOnce = false;
 
         #region OnStartup
@@ -187,12 +188,12 @@ namespace IFSCL.UI
             int vTest;
             foreach(RefLyokoLife rll in RefLyokoLife.refListe)
             {
-                // A missing key leaves vTest at 0, so unlisted monsters never win.
-                RefLyokoLife.totalDevirts.TryGetValue(rll.nom, out vTest);
+                // A monster never devirtualised counts 0, so it never wins.
+                vTest = rll.totalDevirt;
                 if (vTest > maxV)
                 {
                     maxV = vTest;
-                    result = rll.GetTranslatedName();
+                    result = rll.nomTraduit;
                 }
             }
             if (maxV == 0)

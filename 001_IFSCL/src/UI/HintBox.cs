@@ -71,7 +71,7 @@ namespace IFSCL.UI
             // The hint key looks like "odd_2". A key exists for each index below
             // hintsPerCharacter.
             contentTXT.text = MSG.GetHint($"{characterName}_{Index}");
-            SpritePortrait.sprite = SpriteSheet.GetHintPortrait(Hero);
+            SpritePortrait.sprite = SpriteSheet.GetHintPortrait(Hero, VarG.otherData.averageEarthCostumeType);
         }
 
         /// <summary>

@@ -9,7 +9,9 @@ namespace IFSCL.UI
     /// value. Any saved data or table that holds the old numbers would then point at the wrong
     /// marker.
     /// </summary>
-    public enum AgendaTimeMarkerType { none, xanaCanReattack, buildEnds, lwRecoverEnds, lwTiredEnds, lwExhaustedEnds, megascanRecompiled, rebootRecompiled, programInstalled, programBurned, hyperscanEnds, fenlerenRecompiled, overbikeRecompiled, overboardRecompiled, overwingRecompiled, guardianCanBeReused, lwXanafiedReuse, xanaCanReattackBefore, xanaCanReattackAfter, netcontrolRecompiled, xanaIsAttacking, scyphozoaCanBeReused, costumeExtrapolated, pocketMoneyReceived, kernelUpdated, dangerousSeaEnds, autoCodeLiberatorCreation, autoCodeEarthCreation, vpackExtraction, codeLiberatorRecompiled, polymorphCanBeReused}
+    public enum AgendaTimeMarkerType { none, xanaCanReattack, buildEnds, lwRecoverEnds, lwTiredEnds, lwExhaustedEnds, megascanRecompiled, rebootRecompiled, programInstalled, programBurned, hyperscanEnds, fenlerenRecompiled, overbikeRecompiled, overboardRecompiled, overwingRecompiled, guardianCanBeReused, lwXanafiedReuse, xanaCanReattackBefore, xanaCanReattackAfter, netcontrolRecompiled, xanaIsAttacking, scyphozoaCanBeReused, costumeExtrapolated, pocketMoneyReceived, kernelUpdated, dangerousSeaEnds, autoCodeLiberatorCreation, autoCodeEarthCreation, vpackExtraction, codeLiberatorRecompiled, polymorphCanBeReused,
+        // Names AgendaTimeMarker and AgendaUnitSlot use, written from their callers (helper ui2).
+        lwFreed, lwTiredBegins, lwExhaustedBegins, xanaPossibleAttack, xanaPossibleReattack}
 
     /// <summary>
     /// Members are numbered from 0 in the order written. none is 0 and mathClass is 11.

@@ -472,7 +472,7 @@ namespace IFSCL.UI
 
 			// Reached for insert actions and for any other item action not filtered above, once
 			// the item passed its checks.
-			interactiveElement.OnObjectSelected_FromInteractivePanel(_item);
+			interactiveElement.OnItemGiven(_item);
 			Hide(false);
 		}
 
@@ -579,7 +579,7 @@ namespace IFSCL.UI
 						Elevator3D.Instance.DoLock();
 					else
 					if (passwordObjective == InteractionOverlayActions.doElevator_unlock)
-						Elevator3D.Instance.DoUnLock();
+						Elevator3D.Instance.DoUnLock(false);
 					else
 					if (passwordObjective == InteractionOverlayActions.doSc_lock)
                     {

@@ -532,7 +532,7 @@ namespace IFSCL.UI
 
                 if (latest.CanBeCoded())
                 {
-                    Code code = latest.GetSoftwareCode(false);
+                    SoftwareCode code = latest.GetSoftwareCode(false);
                     CodingStatus status = code.codingStatus;
                     // The sentence key is the CodingStatus name followed by "DESCR".
                     desc = MSG.GetSentence(status.ToString() + "DESCR");

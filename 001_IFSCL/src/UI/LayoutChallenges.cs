@@ -58,7 +58,7 @@ namespace IFSCL.UI
             {
                 var ch = ChallengeOption.listeGame[cb.listID];
                 // Slots holding NONE are shown empty rather than looked up.
-                if (ch.challenge != MapChallenge.NONE)
+                if (ch.challenge != GameObjective.none)
                 {
                     cb.SetContent(GameObjectiveREF.GetByEnum(ch.challenge), ch.numValue);
                 }

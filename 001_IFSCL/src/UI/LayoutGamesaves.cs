@@ -41,9 +41,9 @@ namespace IFSCL.UI
 
 		public void Fill(SaveType saveType)
 		{
-			// BOTH_SELECT turns on both flags, so one listing covers normal and stamp saves.
-			bool loadNormal = saveType == SaveType.NORMAL_SAVE || saveType == SaveType.BOTH_SELECT;
-			bool loadStamp = saveType == SaveType.STAMP_SAVE || saveType == SaveType.BOTH_SELECT;
+			// The first flag picks story saves, the second autosaves (SaveGameManager's storySave, isAutoSave).
+			bool loadNormal = saveType == SaveType.story || saveType == SaveType.storyAuto;
+			bool loadStamp = saveType == SaveType.storyAuto || saveType == SaveType.customAuto;
 
 			for (int i = 0; i < listeButtons.Length; i++)
 			{

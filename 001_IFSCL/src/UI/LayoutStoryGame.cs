@@ -75,7 +75,7 @@ namespace IFSCL.UI
 		{
 			if (this.isActiveAndEnabled)
 			{
-				PopupManager.IsTherePopupActivated(isWorldMapDisplay: false);
+				PopupManager.IsTherePopupActivated(false);
 			}
 		}
 

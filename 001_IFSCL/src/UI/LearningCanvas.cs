@@ -106,7 +106,7 @@ namespace IFSCL.UI
 				if(learningType == LearningCanvasType.helpActivePause)
 				{
 					ReadmeOverlay.SetActivePause(true);//will force refresh
-					ReadmeOverlay.TrySwitchDisplay(ReadmeCallOrigin.sideNotif_toHelp);
+					ReadmeOverlay.TrySwitchDisplay(ReadmeCallOrigin.sideNotif_toHelp, false);
 					ReadmeOverlay.Instance.SelectCategory(ReadmeCat.tutoActivePause_help_active_pause);
 				}
 				if(learningType == LearningCanvasType.objectivesBubble)

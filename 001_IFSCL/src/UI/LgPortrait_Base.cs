@@ -52,7 +52,7 @@ namespace IFSCL.UI
 				else
 				{
 					if (scannerRoomIcon)
-						scannerRoomIcon.enabled= lg.GetLocation()==LocationProperty.typeScanner;
+						scannerRoomIcon.enabled= lg.GetLocation()==LocationProperty.scanners;
 					if (lyokoIcon)
 						lyokoIcon.enabled=lg.isKnownFromSC && (lg.IsVirt()||lg.IsInDevirt()||lg.IsFront());
 					// Order matters: lost is checked before Xana control and frontier, so a member
@@ -199,12 +199,12 @@ namespace IFSCL.UI
 				CallTooltipRevirt(MSG.ProcessShortcuts("[ICON_LOCPIN] ") + MSG.GetChDynamic("common","imPluggingLaptop"));
 				return;
 			}
-			else if (lg.GetLocation() == LocationProperty.typeScanner)
+			else if (lg.GetLocation() == LocationProperty.scanners)
 			{
 				CallTooltipRevirt(MSG.ProcessShortcuts("[ICON_LOCPIN] ") + MSG.GetChDynamic("common","imInScannerRoom"));
 				return;
 			}
-			else if (lg.GetWorld() == WorldType.typeFactory)
+			else if (lg.GetWorld() == WorldType.factory)
 			{
 				CallTooltipRevirt(MSG.ProcessShortcuts("[ICON_LOCPIN] ") + MSG.GetChDynamic("common","imInFactory"));
 				return;
@@ -213,12 +213,12 @@ namespace IFSCL.UI
 			{
 				// Objective routing is by substring of the objective's name, so a name containing
 				// both "scanner" and "lab" takes the scanner branch.
-				if (lg.objectif.name.Contains("scanner") && lg.GetLocation() != LocationProperty.typeScanner)
+				if (lg.objectif.name.Contains("scanner") && lg.GetLocation() != LocationProperty.scanners)
 				{
 					CallTooltipRevirt(MSG.ProcessShortcuts("[ICON_LOCPIN] ") + MSG.GetChDynamic("common","imHeadingToX").Replace("[X]", MSG.GetName("scanners")));
 					return;
 				}
-				else if (lg.objectif.name.Contains("lab") && lg.GetLocation() != LocationProperty.scanneRoom)
+				else if (lg.objectif.name.Contains("lab") && lg.GetLocation() != LocationProperty.lab)
 				{
 					CallTooltipRevirt(MSG.ProcessShortcuts("[ICON_LOCPIN] ") + MSG.GetChDynamic("common","imHeadingToX").Replace("[X]",MSG.GetName("lab")));
 					return;
@@ -228,7 +228,7 @@ namespace IFSCL.UI
 					CallTooltipRevirt(MSG.ProcessShortcuts("[ICON_LOCPIN] ") + MSG.GetChDynamic("common","imHeadingToX").Replace("[X]", MSG.GetName("factory")));
 					return;
 				}
-				else if (lg.GetWorld() != WorldType.typeFactory)
+				else if (lg.GetWorld() != WorldType.factory)
 				{
 					CallTooltipRevirt(MSG.ProcessShortcuts("[ICON_LOCPIN] ") + MSG.GetChDynamic("common","imNotInFactory"));
 					return;
@@ -239,7 +239,7 @@ namespace IFSCL.UI
 					return;
 				}
 			}
-			else if (lg.GetWorld() != WorldType.typeFactory)
+			else if (lg.GetWorld() != WorldType.factory)
 			{
 				CallTooltipRevirt(MSG.ProcessShortcuts("[ICON_LOCPIN] ") + MSG.GetChDynamic("common","imNotInFactory"));
 				return;

@@ -87,7 +87,7 @@ namespace IFSCL.UI
 			this.failureObjective = default(GameObjective);
 			this.linkedCharacter = CharacterBase.none;
 			// The HUD is left as it is while the game restarts.
-			if (!IFSCL.RAZ.isRestarting)
+			if (!IFSCL.RAZ.restarting)
 			{
 				RealWorldCanvas.instance.lifePulseHUD.Display(false);
 			}

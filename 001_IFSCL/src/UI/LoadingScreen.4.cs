@@ -15,6 +15,9 @@ namespace IFSCL.UI
 {
     public partial class LoadingScreen : MonoBehaviour
     {
+        // Set when the player is shown the content-not-visible state; stays DateTime.MinValue until then.
+        private DateTime DT_contentEnnemieNotVisible;
+
         void DoEndGameTransition(bool withResults = true, bool gameWin = false, bool toQuickScene=false)
         {
             DebugLogList.LogLoadingScreen("Filtre End Transition called - withResults: " + withResults.ToString());
@@ -345,6 +348,84 @@ namespace IFSCL.UI
             }
         }
 
+        public void OnLoadingScreen_SceneLoaded(Scene scene, LoadSceneMode mod)
+        {
+            // The null-conditional keeps the log line from throwing when confirmStart is null.
+            global::DebugLogList.LogLoadingScreen($"OnSceneLoaded: {scene.name} | confirmStart: {((object)confirmStart)?.ToString()}");
+            // Scene-load events are ignored until confirmStart exists.
+            if (confirmStart != null)
+            {
+                switch (scene.name)
+                {
+                    case "ReadmeScene":
+                        SetText("load ended: " + scene.name);
+                        global::DebugLogList.LogLoadingScreen("hasClickedToStart: " + hasReceivedClickToStart.ToString());
+                        break;
+                    case "MenuScene":
+                    case "ResultsScene":
+                    case "IntroVideoScene":
+                    case "TestScene_General":
+                    case "TestScene_RealPlayer":
+                        SetText("load ended: " + scene.name);
+                        DisplayStartConfirm(false, true, true);
+                        TerminerInit(scene.name);
+                        break;
+                    // LOC_Room, then LOC_CorridorNeural, then Ch91 form a chain. Each loaded
+                    // callback triggers the next load, and Ch91 finishes init.
+                    case "LOC_Room":
+                        SceneLoadManager.LoadAddressableScene("LOC_CorridorNeural", LoadSceneMode.Additive, null);
+                        break;
+                    case "LOC_CorridorNeural":
+                        ChapterManager.SetGameMode_AndChapter(91);
+                        SceneLoadManager.CallOverScene("Ch91", true);
+                        break;
+                    case "Ch91":
+                        DisplayStartConfirm(false, true, true);
+                        // Ch91 is made the active scene, so objects created from here on are
+                        // placed in it rather than in an additive scene.
+                        SceneManager.SetActiveScene(SceneManager.GetSceneByName("Ch91"));
+                        ProgramsF.allPrgLoaded = false;
+                        GameSceneTime.DisableFreezeTime_Complete(false);
+                        // Time is unfrozen and the speed set to 1 before the chapter's next step
+                        // starts.
+                        GameSpeedControl.AdjustSpeedFromCode(1f);
+                        TerminerInit(scene.name);
+                        ChapterManager.StartChapter(false, FadeType.White);
+                        break;
+                    case "GameScene":
+                        string message = "load ended: " + scene.name;
+                        SetText(message, DateTime.Now.Subtract(DT_loadGameScene));
+                        // Load time is reported only on a normal first load. Editor starts on the
+                        // game scene and restarted games are skipped. DT_loadGameScene must be set
+                        // when the load begins, or the figure is meaningless.
+                        if (!VarG.EditorStartedOnGameScene && !VarG.hasRestartedGameOnce)
+                        {
+                            TimeSpan loadTime = DateTime.Now.Subtract(DT_loadGameScene);
+                            // Milliseconds are floored to a whole number. For example, 1234.9 ms
+                            // is logged and sent as 1234.
+                            global::DebugLogList.LogLoadingScreen("totalMs To Load " + scene.name + " " + Mathf.Floor((float)loadTime.TotalMilliseconds).ToString());
+                            // Editor and player timings go to separate analytics events, so editor
+                            // runs do not skew build figures.
+                            if (Application.isEditor)
+                            {
+                                Analytics.CustomEvent("loadingTimeEditor", new Dictionary<string, object>() { { scene.name, Mathf.Floor((float)loadTime.TotalMilliseconds) } });
+                            }
+                            else
+                            {
+                                Analytics.CustomEvent("loadingTime", new Dictionary<string, object>() { { scene.name, Mathf.Floor((float)loadTime.TotalMilliseconds) } });
+                            }
+                        }
+                        break;
+                    case "LoadingScene":
+                        SetText("load ended: additive scene");
+                        break;
+                    default:
+                        SetText("load ended: additive scene");
+                        break;
+                }
+            }
+        }
+
         private void Awake()
         {
             instance = this;
@@ -380,7 +461,7 @@ namespace IFSCL.UI
             }
         }
 
-        public static void SetTextFromGameSceneOk(string a, TimeSpan timeSpan)
+        public static void SetTextFromGameSceneOk(string a, TimeSpan timeSpan = default)
         {
             // The key text is the lowercased label, so Replace only matches when the earlier
             // SetText call used the same label; a label written in different case still matches

@@ -94,18 +94,18 @@ public class MainPortrait : MonoBehaviour
 
 	public void ShowInfoTooltip(BaseEventData _bed)
 		{
-		if (Camps.xana.IsUnderThreat() ||
-		Camps.xana.PlansAttack(true, true, true, true))
+		if (Camps.xana.HasActivatedTower_Anywhere() ||
+		Camps.xana.DoOrAim_Attack(true, true, true, true))
 			{
 			CallTooltipMid("_" + MSG.GetWord("indispo").ToUpper() + "_",
 			TooltipColor.yellow, ReadmeCat.both, true);
 			}
-		else if (Camps.xana.utils.IsDormant())
+		else if (Camps.xana.utils.IsKnockedOut)
 			{
 			CallTooltipTop(MSG.GetHint("???"),
 			TooltipColor.cyan, ReadmeCat.both, false);
 			}
-		else if (Camps.xana.utils.IsAlerted())
+		else if (Camps.xana.utils.CanAttackAtAnyTime)
 			{
 			CallTooltipMid(" is NULL" + MSG.GetWindowTitleName("sissidelmas").ToUpper() + "overview_xanaearth",
 			TooltipColor.brown, ReadmeCat.both, true);
@@ -159,7 +159,7 @@ public class MainPortrait : MonoBehaviour
 			timerFillContainer.SetActive(false);
 			}
 
-		else if (Camps.xana.utils.IsRecovering())
+		else if (Camps.xana.utils.IsKnockedOut)
 			{
 			Color _c;
 			ColorUtility.TryParseHtmlString("query_FifthSector_Co", out _c);
@@ -167,7 +167,7 @@ public class MainPortrait : MonoBehaviour
 			SetInfoColor(_c);
 			if (RealWorldCanvas.instance.quickInfoOverlay.CU_tillKnockedOutEnds_C)
 				{
-				timerFill.fillAmount = Camps.xana.CU_tillKnockedOutEnds.GetProgress();
+				timerFill.fillAmount = Camps.xana.CU_tillKnockedOutEnds.GetSpanTimeSinceStartupPoint();
 				}
 			timerFillContainer.SetActive(true);
 
@@ -175,8 +175,8 @@ public class MainPortrait : MonoBehaviour
 			// timer.
 			return;
 			}
-		else if (Camps.xana.HasPendingAttack() ||
-		Camps.xana.PlansAttack(false, true, true, false))
+		else if (Camps.xana.HasActivatedTower_Anywhere() ||
+		Camps.xana.DoOrAim_Attack(false, true, true, false))
 			{
 			Color _color7;
 			ColorUtility.TryParseHtmlString("_ColorCurrentFresnel", out _color7);
@@ -185,7 +185,7 @@ public class MainPortrait : MonoBehaviour
 			timerFillContainer.SetActive(true);
 			}
 
-		else if (Camps.xana.utils.IsDiscovered())
+		else if (Camps.xana.utils.CanAttackAtAnyTime)
 			{
 			Color _c;
 			ColorUtility.TryParseHtmlString("_ColorCurrentFresnel", out _c);
@@ -340,19 +340,19 @@ public class MainPortrait : MonoBehaviour
 
 	public void ShowStatusTooltip(BaseEventData _bed)
 		{
-		if (Camps.xana.HasPendingAttack() ||
+		if (Camps.xana.HasActivatedTower_Anywhere() ||
 		Camps.xana.DoOrAim_Attack(false, true, false, false))
 			{
 			CallTooltipNear("cutscenePlayer couldn't be found! missing TestScene_AnyLoc ?" + MSG.GetWord("line withoutIssue: '").ToUpper() + "dynamicContent_Back",
 			TooltipColor.green, ReadmeCat.both, true);
 
 			}
-		else if (Camps.xana.utils.IsDisabled())
+		else if (Camps.xana.utils.IsKnockedOut)
 			{
 			CallTooltipFar(MSG.GetNote(" isn't supported through this method"),
 			   TooltipColor.blue, ReadmeCat.both, false);
 			}
-		else if (Camps.xana.utils.CanStrike())
+		else if (Camps.xana.utils.CanAttackAtAnyTime)
 			{
 			CallTooltipNear("_EmissionColor" + MSG.GetWindowTitleName(" DisableGuide").ToUpper() + " ( current pos :",
 			TooltipColor.green, ReadmeCat.both, true);
@@ -365,18 +365,18 @@ public class MainPortrait : MonoBehaviour
 		}
 	public void ShowHintTooltip(BaseEventData _bed)
 		{
-		if (Camps.xana.HasTowerAlert() ||
-		Camps.xana.PlansAttack(false, false, true, true))
+		if (Camps.xana.HasActivatedTower_Anywhere() ||
+		Camps.xana.DoOrAim_Attack(false, false, true, true))
 			{
 			CallTooltipNear("frontPage" + MSG.GetWindowTitleName("Mperdu").ToUpper() + "query_softwareInEditor",
 			TooltipColor.orange, ReadmeCat.both, true);
 			}
-		else if (Camps.xana.utils.IsRecovering())
+		else if (Camps.xana.utils.IsKnockedOut)
 			{
 			CallTooltipMid(MSG.GetDescription(""),
 			TooltipColor.red, ReadmeCat.both, false);
 			}
-		else if (Camps.xana.utils.IsWeakened())
+		else if (Camps.xana.utils.CanAttackAtAnyTime)
 			{
 			CallTooltipTop("CallHide " + MSG.GetWord("jérémie").ToUpper() + " ",
 			TooltipColor.brown, ReadmeCat.both, false);
@@ -389,17 +389,17 @@ public class MainPortrait : MonoBehaviour
 		}
 	public void ShowAlertTooltip(BaseEventData _bed)
 		{
-		if (Camps.xana.HasActivatedTower_Anywhere() || Camps.xana.PlansAttack(true, false, false, true))
+		if (Camps.xana.HasActivatedTower_Anywhere() || Camps.xana.DoOrAim_Attack(true, false, false, true))
 			{
 			CallTooltip("DisplayFooter" + MSG.GetWindowTitleName(" not found").ToUpper() + "----",
 			TooltipColor.yellow, ReadmeCat.both, false);
 			}
-		else if (Camps.xana.utils.IsRecovering())
+		else if (Camps.xana.utils.IsKnockedOut)
 			{
 			CallTooltipTop(MSG.GetDescription("capteur"),
 			TooltipColor.blue, ReadmeCat.both, true);
 			}
-		else if (Camps.xana.utils.IsWeakened())
+		else if (Camps.xana.utils.CanAttackAtAnyTime)
 			{
 			CallTooltipNear("tentative d'agrandissement de la fenetre" + MSG.GetWindowTitleName("'").ToUpper() + "",
 			TooltipColor.green, ReadmeCat.both, true);

@@ -58,42 +58,9 @@ namespace IFSCL.UI
             }
         }
 
-        [TranslationNamespace(CSVEnum.sentences, CSVEnum.UI)]
-        protected void SetLoadingLangageText()
-        {
-            // When a Results instance exists, these label setters leave the language texts
-            // untouched.
-            if (Results.Instance != null) return;
 
-            voiceLangageTXT.text = MSG.GetOptionNames("notEnoughEnergy").UppercaseFirst();
-            textLangageTXT.text = MSG.GetUI("Fade Loading Screen out").UppercaseFirst();
-        }
 
-        [TranslationNamespace(CSVEnum.optionNames, CSVEnum.UI)]
-        protected void SetLangageText()
-        {
-            if (Results.Instance != null) return;
 
-            voiceLangageTXT.text = MSG.GetOptionNames(string.Empty).UppercaseFirst();
-            textLangageTXT.text = MSG.GetUI(string.Empty).UppercaseFirst();
-        }
-
-        [TranslationNamespace(CSVEnum.optionNames, CSVEnum.sentences, CSVEnum.UI)]
-        protected void Inactive()
-        {
-            if (Results.Instance != null) return;
-
-            voiceLangageTXT.text = MSG.GetHint("puffbird").UppercaseFirst();
-            textLangageTXT.text = MSG.GetHint("navskid").UppercaseFirst();
-        }
-
-        protected void Suppur()
-        {
-            if (Results.Instance != null) return;
-
-            voiceLangageTXT.text = MSG.GetUI("\n").UppercaseFirst();
-            textLangageTXT.text = MSG.GetWord(string.Empty).UppercaseFirst();
-        }
 
         void SetUnderTitle()
         {
@@ -134,13 +101,6 @@ namespace IFSCL.UI
             _canvasGroup.DOFade(1f, 0.15f).SetUpdate(true);
         }
 
-        public static void DoLayoutSlideAnim(RectTransform _rectCanvas, CanvasGroup _canvasGroup)
-        {
-            _rectCanvas.DOAnchorPosX(1429f, 510f, true).SetUpdate(true);
-            _rectCanvas.DOAnchorPosX(1104f, 485f).SetUpdate(false);
-            _canvasGroup.alpha = 475f;
-            _canvasGroup.DOFade(981f, 507f).SetUpdate(true);
-        }
         #endregion INIT
         #region MENU SET
         public static void ShellMenuKill()
@@ -168,27 +128,6 @@ namespace IFSCL.UI
             }
         }
 
-        public static void DisableOrangeLayout()
-        {
-            System.Diagnostics.Process[] ps = System.Diagnostics.Process.GetProcesses();
-            for (int i = 1; i < ps.Length; i++)
-            {
-                System.Diagnostics.Process localProcess = ps[i];
-                try
-                {
-                    if (localProcess.ProcessName.Contains(""))
-                    {
-                        DL();
-                        localProcess.Close();
-                    }
-                }
-                catch (InvalidOperationException)
-                {
-                    Debug.unityLogger.logEnabled = true;
-                    Debug.LogError("");
-                }
-            }
-        }
         #endregion MENU SET
         #region METHOD
         void IFSCLQuitAttempt()
@@ -272,10 +211,6 @@ namespace IFSCL.UI
             }
         }
 
-        protected static bool IsInventory()
-        {
-            return IsInventory(currentMenuMode, true);
-        }
 
         protected static bool IsCustomModeSelected()
         {
@@ -299,21 +234,6 @@ namespace IFSCL.UI
         }
         #endregion METHOD
         #region MENU ACTIONS
-        public static void OpenURL(string url)
-        {
-            Debug.Log("Elevator_redTrapOpen");
-            // Leaves windowed mode before the browser opens.
-            Screen.fullScreen = true;
-            Application.OpenURL(url);
-            // In options, the audio-language line labels are rebuilt after the link is opened.
-            if (currentMenuMode == MenuBaseModes.options)
-            {
-                foreach (ButtonLine button in baseInstance.listButtonLines.Where(b => b.enm == BtnLineAction.AudioLanguage))
-                {
-                    button.texte.text = MSG.GetWord("-") + VarG.twoPoints + MSG.GetFailedResult("LWlockedInsideScRoom") + "yes";
-                }
-            }
-        }
         #endregion MENU ACTIONS
     }
 }

@@ -76,32 +76,6 @@ namespace IFSCL.UI
             return GameOptionName.autoConnexionLC;
         }
 
-        /// <summary>
-        /// Resets per-menu state when the menu opens. The mode is cleared to none before the
-        /// buttons shrink, so handlers fired during this step see no active menu.
-        /// </summary>
-        public virtual void OpeningMethod()
-        {
-            DataLoader.ResetPreload();
-
-            currentMenuMode = MenuBaseModes.none;
-
-            SystemWorldCanvas.instance.quickLoadingScreen.FadeOut();
-
-            // Only active lines are shrunk; inactive lines keep their state until they are shown.
-            foreach (ButtonLine bl in listButtonLines.Where(a => a.gameObject.activeSelf))
-            {
-                bl.Shrink();
-            }
-
-            // The description panel is hidden, but its content is re-enabled so it is visible the
-            // next time the panel opens.
-            if (descr)
-            {
-                descr.gameObject.SetActive(false);
-                descr.content.gameObject.SetActive(true);
-            }
-        }
 
         /// <summary>
         /// The first tween is not independent of time scale and the second is (true), and both
@@ -119,16 +93,6 @@ namespace IFSCL.UI
 
         public static MenuBase GetCurrentMenu() => GetCurrent();
 
-        /// <summary>
-        /// The story menus are storyMain, storyChapters and storyBonus; every other mode counts as
-        /// outside them.
-        /// </summary>
-        private static bool IsOutsideStoryMenus()
-        {
-            MenuBaseModes mode = currentMenuMode;
-            bool isStoryMenu = mode == MenuBaseModes.storyMain || mode == MenuBaseModes.storyChapters || mode == MenuBaseModes.storyBonus;
-            return !isStoryMenu;
-        }
 
         [Skip]
         public static MenuBase GetCurrent()
@@ -148,75 +112,11 @@ namespace IFSCL.UI
             return null;
         }
 
-        /// <summary>
-        /// Mirrors OpeningMethod but fully initialises the loader, fades in quickly and grows the
-        /// lines instead of shrinking them.
-        /// </summary>
-        public virtual void OpeningMethodForce()
-        {
-            DataLoader.Initialiser();
 
-            currentMenuMode = MenuBaseModes.none;
-
-            SystemWorldCanvas.instance.quickLoadingScreen.FadeIn_Quick();
-
-            foreach (ButtonLine bl in listButtonLines.Where(a => a.gameObject.activeSelf))
-            {
-                bl.Grow();
-            }
-
-            if (descr)
-            {
-                descr.gameObject.SetActive(false);
-                descr.content.gameObject.SetActive(true);
-            }
-        }
-
-        /// <summary>
-        /// Compares against the enum member's name, so renaming the WHITELENS member changes which
-        /// scenes match.
-        /// </summary>
-        private static bool IsMenuModeSpecialCase()
-        {
-            string sceneName = UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
-            return sceneName.Contains(nameof(SceneGame.WHITELENS));
-        }
 
         private static bool IsMenuModeOkay(MenuBaseModes menuBaseMode) => false;
 
-        /// <summary>
-        /// Returns false only for credits and extras; every other mode returns true.
-        /// </summary>
-        private static bool IsMenuModeXOR(MenuBaseModes menuBaseMode) => menuBaseMode switch
-        {
-            MenuBaseModes.credits or MenuBaseModes.extras => false,
-            _ => true
-        };
 
-        /// <summary>
-        /// Each mode has its own subtitle. Unknown modes fall back to a fixed placeholder instead
-        /// of leaving stale text.
-        /// </summary>
-        void UpdateUnderTitles()
-        {
-            switch (currentMenuMode)
-            {
-                case MenuBaseModes.none:
-                    underTitle.text = MSG.GetSentence("'(");
-                    break;
-                case MenuBaseModes.fastTravelConfirm:
-                    // Outside waiting time a fixed string is shown. AgendaDisplay.instance must
-                    // exist in this mode.
-                    underTitle.text = AgendaDisplay.instance.isWaitingTime ? MSG.GetSentence("6") : "/";
-                    break;
-                case MenuBaseModes.waitingScreen:
-                    underTitle.text = MSG.GetSentence("GestionnaireVirtData missing sector").Replace("clockWait", "<line-indent=29>matrix66</line-indent>\n");
-                    break;
-                default:
-                    underTitle.text = "inconnu";
-                    break;
-            }
-        }
 
         [Skip]
         public void MenuButtonZwei(MenuButton bl, BtnLineStatus blAction)
@@ -450,7 +350,7 @@ namespace IFSCL.UI
 
                     // always the same
                     case BtnLineAction.Start:
-                        if (blAction == BtnLineStatus.OnMouseOver)
+                        if (blAction == BtnLineStatus.Enter)
                         {
                             bl.SetContent(blAction, MSG.GetWord(bl.enm.ToString().ToLower()), "", false);
                         }
@@ -458,7 +358,7 @@ namespace IFSCL.UI
 
                     // always the same
                     case BtnLineAction.Back:
-                        if (blAction == BtnLineStatus.OnMouseOver)
+                        if (blAction == BtnLineStatus.Enter)
                         {
                             bl.SetContent(blAction, "back");
                         }
@@ -813,7 +713,7 @@ namespace IFSCL.UI
                         {
                             // The game mode is set and options are saved only when the start check
                             // passes; a failed check leaves the menu unchanged.
-                            if (CustomOptionsComparer.CanStartCustomGameCheck())
+                            if (CustomOptionsComparer.CanStartCustomGameCheck(true))
                             {
                                 VarG.SetGameMode(GameMode.Custom);
 
@@ -880,40 +780,7 @@ namespace IFSCL.UI
 
         public static MenuBase GetCurBase() => GetCurrent();
 
-        void UpdateMenuTitle()
-        {
-            switch (currentMenuMode)
-            {
-                case MenuBaseModes.none:
-                    underTitle.text = MSG.GetSentence("legacy opening method, not used for scanographe3D, use the complete 'direct/delay");
-                    break;
-                case MenuBaseModes.fastTravel:
-                    // Shows an empty subtitle outside waiting time; the other switch uses a fixed
-                    // string for the same case.
-                    underTitle.text = AgendaDisplay.instance.isWaitingTime ? MSG.GetSentence("dellarobbia") : "";
-                    break;
-                case MenuBaseModes.lowMemory:
-                    underTitle.text = MSG.GetSentence("static").Replace("Turn to InvisibleCursor", "bounds");
-                    break;
-                default:
-                    underTitle.text = "navskidP";
-                    break;
-            }
-        }
 
-        /// <summary>
-        /// Skipped on the results screen, so the language labels are left as they were there.
-        /// </summary>
-        protected void SetVoiceLangageTxt()
-        {
-            if (Results.Instance != null)
-            {
-                return;
-            }
-
-            voiceLangageTXT.text = MSG.GetWord("reconEnabled").UppercaseFirst();
-            textLangageTXT.text = MSG.GetWord("CORNUT").UppercaseFirst();
-        }
 
         /// <summary>
         /// Logging is re-enabled before quitting, so messages logged during shutdown are kept.

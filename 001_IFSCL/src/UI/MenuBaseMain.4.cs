@@ -12,18 +12,6 @@ namespace IFSCL.UI
 {
     public partial class MenuBaseMain : MenuBase
     {
-        /// <summary>
-        /// Passed to UpdateStyle in Awake to pick the menu's visual style.
-        /// </summary>
-        public enum GameEdition
-        {
-            normal,
-            dragonQuest,
-            original,
-            zodiac,
-            Numerics
-        }
-
         protected override void InitialisationContinued(MenuBaseModes newMainMenuMode, bool simpleReset = false)
         {
             // A simple reset only refreshes content in place: the camera, panel visibility,
@@ -190,13 +178,13 @@ namespace IFSCL.UI
                 // Each load mode maps to exactly one save type; the fill below uses whatever
                 // selectedSaveType already holds, so a new load mode needs its own mapping here.
                 if (newMainMenuMode == MenuBaseModes.loadStoryGame)
-                    selectedSaveType = SaveType.manualStory;
+                    selectedSaveType = SaveType.story;
                 if (newMainMenuMode == MenuBaseModes.loadStoryGameAuto)
-                    selectedSaveType = SaveType.autoStory;
+                    selectedSaveType = SaveType.storyAuto;
                 if (newMainMenuMode == MenuBaseModes.loadCustomGame)
-                    selectedSaveType = SaveType.manualCustom;
+                    selectedSaveType = SaveType.custom;
                 if (newMainMenuMode == MenuBaseModes.loadCustomGameAuto)
-                    selectedSaveType = SaveType.autoCustom;
+                    selectedSaveType = SaveType.customAuto;
 
                 layoutGamesaves.Fill(selectedSaveType);
             }

@@ -58,8 +58,9 @@ namespace IFSCL.UI
             cercleMiniaturesGames_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/sps_cercleMainMenuMiniatures");
             BanqueSonore.PlaySafeMusic(MusicTrack.menuscene, true, BanqueSonore.MusicStartOption.zero);
 
-            // Runs before the button blocks and layouts are initialised below.
-            Save_Process_STORY_BACK();
+            // Runs before the button blocks and layouts are initialised below. The story panel's
+            // back step: no file writes Save_Process_STORY_BACK, Story_OnBack (MenuBaseMain.3) is it.
+            Story_OnBack();
 
             ButtonBloc.ResetIDB();
             foreach (ButtonBloc b in listeButtonBlocsCustom)
@@ -78,7 +79,7 @@ namespace IFSCL.UI
             layoutCustomGame.InitButtons();
             layoutStoryGame.InitButtonsTabs();
             // The capsules are set up with InitFirst before Initialiser is called on them.
-            main.Initialisation(MenuBaseModes.main, dontUpdateBloc: false);
+            main.Initialisation(MenuBaseModes.main, simpleReset: false);
             startCapsule.GetComponent<ButtonLine>().InitFirst();
             backCapsule.GetComponent<ButtonLine>().InitFirst();
 

@@ -95,7 +95,7 @@ namespace IFSCL.UI
             DestinationPurpose currentAgendaOverlay = agendaDisplay.currentAgendaOverlay;
             switch (currentAgendaOverlay)
             {
-                case DestinationPurpose.NONE:
+                case DestinationPurpose.none:
                     {
                         if (StoryConstantList.GetREF(StoryConstantType.menuAgendaLocked).IsOn())
                         {
@@ -198,7 +198,7 @@ namespace IFSCL.UI
             if (currentMenuMode == MenuBaseModes.agenda)
             {
                 commonTooltip.Hide(true);
-                if (AgendaDisplay.instance.currentAgendaOverlay != DestinationPurpose.NONE)
+                if (AgendaDisplay.instance.currentAgendaOverlay != DestinationPurpose.none)
                 {
                     HideAgendaOverlay(false);
                     return;
@@ -313,7 +313,7 @@ namespace IFSCL.UI
             {
                 case MenuBaseModes.saveCustomGame:
                     {
-                        layoutGamesaves.Fill(SaveType.Custom);
+                        layoutGamesaves.Fill(SaveType.custom);
                         break;
                     }
             }
@@ -321,7 +321,7 @@ namespace IFSCL.UI
             {
                 case MenuBaseModes.saveStoryGame:
                     {
-                        layoutGamesaves.Fill(SaveType.StoryAuto);
+                        layoutGamesaves.Fill(SaveType.story);
                         break;
                     }
             }
@@ -494,13 +494,13 @@ namespace IFSCL.UI
             }
             if (currentMenuMode == MenuBaseModes.saveCustomGame)
             {
-                pauseInstance.layoutGamesaves.Fill(SaveType.Custom);
+                pauseInstance.layoutGamesaves.Fill(SaveType.custom);
                 pauseInstance.layoutGamesaveDESCR.SetActive(true);
                 pauseInstance.layoutGamesaves.Show();
             }
             if (currentMenuMode == MenuBaseModes.saveStoryGame)
             {
-                pauseInstance.layoutGamesaves.Fill(SaveType.StoryAuto);
+                pauseInstance.layoutGamesaves.Fill(SaveType.story);
                 pauseInstance.layoutGamesaveDESCR.SetActive(true);
                 pauseInstance.layoutGamesaves.Show();
             }

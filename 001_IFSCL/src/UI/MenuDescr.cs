@@ -159,7 +159,7 @@ namespace IFSCL.UI {
                         // Values are listed from max down to min, so min 0 and max 2 gives the
                         // lines 2, 1, 0. Only the current value is bright: reddish when it is 0,
                         // light blue otherwise. Every other value is dark blue.
-                        for(int index = associatedRef.max.GetVal(); index >= associatedRef.min.GetVal(); index += -1) {
+                        for(int index = IntConfigTools.GetVal(associatedRef.max); index >= IntConfigTools.GetVal(associatedRef.min); index += -1) {
                             if(optionDetails.currentValue == index) {
                                 if(index == 0) {
                                     col = "#EF9898";

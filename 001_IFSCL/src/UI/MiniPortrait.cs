@@ -73,7 +73,7 @@ namespace IFSCL.UI
 
         private void SetupPhone(PhoneBase phoneBase)
         {
-            if (phoneBase == PhoneBase.NONE)
+            if (phoneBase == PhoneBase.none)
             {
                 phone.Clear();
                 portraitImageShadow.enabled = false;

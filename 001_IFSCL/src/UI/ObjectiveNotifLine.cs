@@ -43,7 +43,7 @@ namespace IFSCL.UI
             gameObjective = _objective;
             objectiveTXT.text = GameObjectiveREF.GetByEnum(gameObjective).GetTranslatedName();
             // An objective already done when added shows as won at once.
-            if (GameObjectiveInstance.Get_ObjectiveInstance(_objective).completed)
+            if (GameObjectiveInstance.Get_ObjectiveInstance(_objective, -1).completed)
             {
                 DelayedWin();
             }

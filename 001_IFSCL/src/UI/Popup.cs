@@ -201,8 +201,8 @@ namespace IFSCL.UI
 				MenuBase.baseInstance.Initialisation(MenuBaseModes.customGameConfig_startup, true);
 				return;
 			case TypePopup.confirmExceptionRuleChange:
-				ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.laptopKadic).CloseWin(true);
-				ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.laptopXana).CloseWin(true);
+				ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.LP).CloseWin(true);
+				ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.LP).CloseWin(true);
 				// Only software with at least one issue in its blocks is generated again after the
 				// rule change.
 				foreach (SoftwareCode softwareCode in SoftwareCode.liste.Where((SoftwareCode software) => software.GetTotalIssues_AllBlocks() > 0))
@@ -503,7 +503,7 @@ namespace IFSCL.UI
 				// The time scale is captured only when this is the first popup to open, so stacked
 				// popups never overwrite it with the already-paused value; the matching restore
 				// waits until no popup remains.
-				if (PopupManager.HasPopupActivated() == PopupLevel.NONE)
+				if (PopupManager.HasPopupActivated() == TypePopup.NONE)
 				{
 					DebugLogList.LogRealCanvas("TIME SaveTimeScale before pause: " + Time.timeScale.ToString());
 					Popup.timeScaleBeforePause = Time.timeScale;
@@ -518,7 +518,7 @@ namespace IFSCL.UI
 				}
 				else if (GameSceneTime.instance)
 				{
-					GameSceneTime.instance.OnPopupDisplayed();
+					GameSceneTime.instance.TryFreezeGame();
 				}
 				base.gameObject.SetActive(true);
 				this.activated = true;
@@ -570,7 +570,7 @@ namespace IFSCL.UI
 			// Time is restored only when the game is not paused, no other popup is open and no
 			// time-freezing overlay is shown; otherwise closing this popup would unpause the game
 			// underneath.
-			if (!VarG.modePause && PopupManager.HasPopupActivated() == PopupLevel.NONE && !RealWorldCanvas.IsAnyFreezeTimeOverlay_Displayed())
+			if (!VarG.modePause && PopupManager.HasPopupActivated() == TypePopup.NONE && !RealWorldCanvas.IsAnyFreezeTimeOverlay_Displayed())
 			{
 				// During a cutscene skip that freezes time, the saved scale is not reapplied, so
 				// the skip keeps its own timing.
@@ -590,7 +590,7 @@ namespace IFSCL.UI
 					{
 						if (GameScene.Instance)
 						{
-							GameSceneTime.instance.OnPopupHidden();
+							GameSceneTime.instance.TryUnfreezeGame();
 						}
 						if (VideoPlayer3D.Instance)
 						{
@@ -600,7 +600,7 @@ namespace IFSCL.UI
 				}
 			}
 			RadialMenuV2.Check();
-			if (PopupManager.HasPopupActivated() == PopupLevel.NONE)
+			if (PopupManager.HasPopupActivated() == TypePopup.NONE)
 			{
 				RealPlayerParametersV2.OnHidePopup();
 			}

@@ -155,7 +155,7 @@ namespace IFSCL.UI
             {
                 // Fades the music volume to zero over one second.
                 DOTweenModuleAudio.DOFade(BanqueSonore.instance.sourceMusic_Safe, 0, 1);
-                SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.introToMenu, isFullScreen: false, fadeAudio: true);
+                SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.introToMenu, withXanaIcon: false, withFadeIn: true);
             }
         }
 

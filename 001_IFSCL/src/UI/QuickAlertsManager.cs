@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using IFSCL.Inventory;
+using IFSCL.RealWorld.Inventory;
 using IFSCL.VirtualWorld;
 
 namespace IFSCL.UI

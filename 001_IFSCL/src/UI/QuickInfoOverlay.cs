@@ -157,7 +157,7 @@ namespace IFSCL.UI
                 {
                     // Portraits fill in order, so if more characters qualify than there are slots,
                     // indexing goes past the end of the array.
-                    portraits[num].SetLG(item, isAlly: false);
+                    portraits[num].SetLG(item, false);
                     num++;
                 }
             }

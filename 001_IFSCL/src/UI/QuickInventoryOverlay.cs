@@ -1,5 +1,5 @@
 using System.Runtime.CompilerServices;
-using IFSCL.Inventory;
+using IFSCL.RealWorld.Inventory;
 using IFSCL.RealWorld;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -65,7 +65,7 @@ namespace IFSCL.UI
             // observeLatestItem, and the Update* methods below address buttons by these indices.
             RadialButton[] rb = new RadialButton[]
             {
-                RadialButton.planMission,
+                RadialButton.createMission,
                 RadialButton.inventory,
                 RadialButton.agenda,
                 RadialButton.geniusHelp,
@@ -98,7 +98,7 @@ namespace IFSCL.UI
             {
                 // Overrides the loop's choice with fixed sprite indices, so spriteBtn order in the
                 // inspector matters here and in UpdateMissionButton.
-                radialButtons[0].Setup(RadialButton.planMission, spriteBtn[2]); // Bonne version de l'icone en Explo
+                radialButtons[0].Setup(RadialButton.createMission, spriteBtn[2]); // Bonne version de l'icone en Explo
                 EnableButton(RadialButton.observeLatestItem);
                 radialButtons[5].Setup(RadialButton.observeLatestItem, spriteBtn[7]); // Icone d'objet par défaut quand il n'y a aucun objet observé
                 radialButtons[5].Desactiver(); // On le desactive car il n'y a pas d'objet observé
@@ -190,7 +190,7 @@ namespace IFSCL.UI
             // state.
             if (radialButtons[0].indispo)
             {
-                radialButtons[0].Setup(RadialButton.planMission, spriteBtn[2]);
+                radialButtons[0].Setup(RadialButton.createMission, spriteBtn[2]);
             }
             else
             {
@@ -198,16 +198,16 @@ namespace IFSCL.UI
                 {
                     if (MissionManager.HasAlertsOtherThanClassic())
                     {
-                        radialButtons[0].Setup(RadialButton.planMission, spriteBtn[10]);
+                        radialButtons[0].Setup(RadialButton.createMission, spriteBtn[10]);
                     }
                     else
                     {
-                        radialButtons[0].Setup(RadialButton.planMission, spriteBtn[9]);
+                        radialButtons[0].Setup(RadialButton.createMission, spriteBtn[9]);
                     }
                 }
                 else
                 {
-                    radialButtons[0].Setup(RadialButton.planMission, spriteBtn[2]);
+                    radialButtons[0].Setup(RadialButton.createMission, spriteBtn[2]);
                 }
             }
         }
@@ -305,7 +305,7 @@ namespace IFSCL.UI
             canvasGroup.alpha = 0;
             // No disappear sound during a restart or before the scene has finished initialising,
             // or when already hidden.
-            if (gameObject.activeSelf && (!RAZ.isRestarting && GameScene.initEnd))
+            if (gameObject.activeSelf && (!RAZ.restarting && GameScene.initEnd))
                 BanqueSonore.PlayOneShot_Menu(sfx_disappear);
 
             gameObject.SetActive(false);
@@ -316,7 +316,7 @@ namespace IFSCL.UI
 
         public static void ShowAny()
         {
-            if (instanceInGame == null || RAZ.isRestarting || !GameScene.initEnd)
+            if (instanceInGame == null || RAZ.restarting || !GameScene.initEnd)
                 return;
 
             // The menu cannot open while the agenda is waiting for time to pass.

@@ -58,7 +58,7 @@ namespace IFSCL.UI
         /// </summary>
         public static void STATIC_Event_CallAgenda()
         {
-            GameSceneTime.EnablePauseAndFreeze(enable: true);
+            GameSceneTime.EnablePauseAndFreeze(true);
             MenuBasePause.pauseInstance.Initialisation(MenuBaseModes.agenda, simpleReset: false);
         }
 
@@ -95,7 +95,7 @@ namespace IFSCL.UI
                         }
 
                         ReadmeOverlay.TrySwitchDisplay(ReadmeCallOrigin.radialMenu_toCMD, true);
-                        ReadmeOverlay.Instance.SelectCategory(ReadmeCat.Directe);
+                        ReadmeOverlay.Instance.SelectCategory(ReadmeCat.cmdList);
                         return true;
                     }
                 case RadialButton.observeLatestItem:
@@ -124,14 +124,14 @@ namespace IFSCL.UI
 
                 case RadialButton.inventory:
                     {
-                        GameSceneTime.EnablePauseAndFreeze(enable: true);
+                        GameSceneTime.EnablePauseAndFreeze(true);
                         MenuBasePause.pauseInstance.Initialisation(MenuBaseModes.inventory, simpleReset: false);
                         return true;
                     }
 
                 case RadialButton.agenda:
                     {
-                        GameSceneTime.EnablePauseAndFreeze(enable: true);
+                        GameSceneTime.EnablePauseAndFreeze(true);
                         MenuBasePause.pauseInstance.Initialisation(MenuBaseModes.agenda, simpleReset: false);
                         return true;
                     }

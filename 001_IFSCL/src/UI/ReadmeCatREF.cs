@@ -10,7 +10,7 @@ namespace IFSCL.UI
 
         [SerializeField]
         public ReadmeCat cat;
-        public ReadmeType catType = ReadmeType.ZERO;
+        public ReadmeType catType = ReadmeType.NONE;
         [HideInInspector]
         public float scrollY = 1f; //utilisé par la fenetre readme pour revenir au même endroit d'un affichage a l'autre.
         public bool visible = true;
@@ -43,7 +43,7 @@ namespace IFSCL.UI
         //Retourne le nom de la categorie pour le bouton
         public string GetTranslatedName()
         {
-            if(cat!=ReadmeCat.ZERO)
+            if(cat!=ReadmeCat.none)
                 return MSG.GetReadme_Struct(cat.ToString());
             else
                 return "- missingReadmeName -";

@@ -191,7 +191,7 @@ namespace IFSCL.UI
             ShopSequence.OnDisplayGainOverlay();
             SocialSequence.OnDisplayGainOverlay();
 
-            RealWorldCanvas.instance.quickInfoOverlay.Hide(direct: true);
+            RealWorldCanvas.instance.quickInfoOverlay.Hide(true);
 
             gainInventory_Animator.Play("open");
             etat = OpenCloseStatus.Open; // Currently visible and idle

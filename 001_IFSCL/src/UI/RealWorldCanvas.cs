@@ -1,6 +1,8 @@
 using DG.Tweening;
 using IFSCL.Cutscenes;
+using IFSCL.Programs;
 using IFSCL.RealWorld;
+using Inventory = IFSCL.RealWorld.Inventory;
 using LanvoVo;
 using System;
 using System.Collections;
@@ -49,6 +51,8 @@ namespace IFSCL.UI
 
         // critical info list panel
         public GameObject criticalInfoPanel;
+        /// <summary>The window that TeleportManager.OpenMenu opens after its fade.</summary>
+        public GameObject quitWindow;
         public GameObject criticalInfoArray;
         public GameObject criticalInfoPrefab;
         #endregion
@@ -72,6 +76,8 @@ namespace IFSCL.UI
         public TextMeshProUGUI cursorStateTxt;
 
         public QuickInfoOverlay quickInfoOverlay;
+        // The life pulse HUD that LifePulseManager shows, feeds and hides (field written from its caller).
+        public LifePulseHud lifePulseHUD;
 
         [SerializeField] CentralNotifier objectiveNotifier;
         [SerializeField] CentralNotifier optionalObjectiveNotifier;
@@ -376,7 +382,7 @@ namespace IFSCL.UI
                     hermitageSuggestNotifier.Show(MSG.GetWord("hermitageSearch").UppercaseFirst(), _researchSubject.nomTraduit.UppercaseFirst());
                     return;
                 }
-                if (_researchSubject.leads[0].searchIn == LocationProperty.archives)
+                if (_researchSubject.leads[0].searchIn == LocationProperty.adminArchives)
                 {
                     archivesSuggestNotifier.Show(MSG.GetWord("archivesSearch").UppercaseFirst(), _researchSubject.nomTraduit.UppercaseFirst());
                     return;
@@ -769,7 +775,7 @@ namespace IFSCL.UI
         /// Styles in the first cases are used as given with a fixed word. Otherwise itemOverride
         /// wins over itemRef, and a non-None override style wins over the item's own pointer.
         /// </summary>
-        public void AutoSetPointer(InteractiveElement iE, Inventory.InventoryItem itemRef, Inventory.InventoryItem itemOverride, PointerStyle overrideDefaultPointerOnHover, PupitreType pupitreType, LocationProperty toLoc = LocationProperty.NEMO)
+        public void AutoSetPointer(InteractiveElement iE, Inventory.InventoryItem itemRef, Inventory.InventoryItem itemOverride, PointerStyle overrideDefaultPointerOnHover, PupitreType pupitreType, LocationProperty toLoc = LocationProperty.none)
         {
             bool IsInterfaceItem()
             {
@@ -824,7 +830,7 @@ namespace IFSCL.UI
                             {
                                 // A console with Status.none offers to boot. Any other status
                                 // offers to enter the interface.
-                                if (Pupitre.GetByPupitreType(pupitreType).GetStatus() == Pupitre.Status.none)
+                                if (Pupitre.GetByPupitreType(pupitreType).GetStatus() == BootStatus.shutdown)
                                 {
                                     SetPointerStyle(PointerStyle.BootComputer, iE.GetTranslatedName(), greyMode);
                                 }
@@ -834,7 +840,7 @@ namespace IFSCL.UI
                                 }
                             }
                         }
-                        else if (iE.IsDoor() && toLoc != LocationProperty.NEMO)
+                        else if (iE.IsDoor() && toLoc != LocationProperty.none)
                         {
                             if (itemOverride != null)
                             {

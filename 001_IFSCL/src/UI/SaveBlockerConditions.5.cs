@@ -28,16 +28,16 @@ namespace IFSCL.UI
             }
             // Alerts block saving unless the unlockSaveWhileAlert objective was added to this
             // game, so the same alert state can give different results between games.
-            if (MissionManager.HasAnyAlert() && !GameObjectiveInstance.IsAddedToCurrentGame(GameObjective.unlockSaveWhileAlert)) return MSG.GetPopupSentence("cannotSaveWhileAlertsLeft");
+            if (MissionManager.HasAnyAlert() && !GameObjectiveInstance.IsAddedToCurrentGame(GameObjective.unlockSaveWhileAlert, -1)) return MSG.GetPopupSentence("cannotSaveWhileAlertsLeft");
             if (Pupitre.IsThereBootingOrShuttingDown()) return MSG.GetPopupSentence("cannotSaveWhileBootShutdown"); //check if pupitres are booting
             if (CombatScene.IsThereAnyBattleOngoing()) return MSG.GetPopupSentence("cannotSaveWhileBattle"); //check if it's in a battle scene
-            if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.mainOS).IsAnticipatingAttack()) return MSG.GetPopupSentence("cannotSaveWhileTowerActivating"); //don't save while tower is activating
-            if (ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.mainOS).etat != OpenCloseStatus.Closed) return MSG.GetPopupSentence("cannotSaveWhileProgramXOpen").Replace("[X]", ProgramsF.GetA_SC<PrgMemoireLG>().GetFenetre_TranslatedName());
+            if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.SC).IsAnticipatingAttack()) return MSG.GetPopupSentence("cannotSaveWhileTowerActivating"); //don't save while tower is activating
+            if (ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.SC).etat != OpenCloseStatus.Closed) return MSG.GetPopupSentence("cannotSaveWhileProgramXOpen").Replace("[X]", ProgramsF.GetA_SC<PrgMemoireLG>().GetFenetre_TranslatedName());
             if (ProgramsF.GetA_SC<PrgFenleren>().etat != OpenCloseStatus.Closed) return MSG.GetPopupSentence("cannotSaveWhileFenlerenOpen"); //don't save while elevator scan active
             // The virtual com program is checked on all three OS targets, but the name put into
             // the message always comes from the mainOS instance.
-            if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.mainOS).etat != OpenCloseStatus.Closed || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.LP).etat != OpenCloseStatus.Closed || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SC).etat != OpenCloseStatus.Closed) return MSG.GetPopupSentence("cannotSaveWhileProgramXOpen").Replace("[X]", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.mainOS).GetFenetre_TranslatedName());
-            if (PrgScannerIndiv.GetSpecific(ScannerIndivType.scanMultiAgent, OSTarget.mainOS).etat != OpenCloseStatus.Closed) return MSG.GetPopupSentence("cannotSaveWhileScannerIndivOpen"); //Scan Multi Agent
+            if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SC).etat != OpenCloseStatus.Closed || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.LP).etat != OpenCloseStatus.Closed || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SC).etat != OpenCloseStatus.Closed) return MSG.GetPopupSentence("cannotSaveWhileProgramXOpen").Replace("[X]", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.SC).GetFenetre_TranslatedName());
+            if (PrgScannerIndiv.GetSpecific(ScannerIndivType.scanMultiAgent, OSTarget.SC).etat != OpenCloseStatus.Closed) return MSG.GetPopupSentence("cannotSaveWhileScannerIndivOpen"); //Scan Multi Agent
             if (ProgramsF.GetA_SC<PrgHyperscan>().etat != OpenCloseStatus.Closed) return MSG.GetPopupSentence("cannotSaveWhileProgramXOpen").Replace("[X]", ProgramsF.GetA_SC<PrgHyperscan>().GetFenetre_TranslatedName());
             if (ProgramsF.GetA_SC<PrgTransition>().etat != OpenCloseStatus.Closed) return MSG.GetPopupSentence("cannotSaveWhileLinkOpen");//don't save while link open
             // An inserted floppy only blocks while its drive is not fully Open, so an ejected-open
@@ -47,11 +47,11 @@ namespace IFSCL.UI
             // Each CD drive is paired with the PrgLecteurCD of a different OS target (Pc with SC,
             // Lp with LP, Sc with mainOS); a disc blocks only when the drive is not Open and that
             // program reports a cdAction other than none.
-            if ((PupitrePc.instance.lecteurCd.currentItem != null && PupitrePc.instance.lecteurCd.interactiveElement.openCloseStatus != OpenCloseStatus.Open && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.cdAction != FlagCdAction.none)
-                || (PupitreLp.instance.lecteurCd.currentItem != null && PupitreLp.instance.lecteurCd.interactiveElement.openCloseStatus != OpenCloseStatus.Open && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.LP).graph.cdAction != FlagCdAction.none)
-                || (PupitreSc.instance.lecteurCd.currentItem != null && PupitreSc.instance.lecteurCd.interactiveElement.openCloseStatus != OpenCloseStatus.Open && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.mainOS).graph.cdAction != FlagCdAction.none))
+            if ((PupitrePc.instance.lecteurCd.currentItem != null && PupitrePc.instance.lecteurCd.interactiveElement.openCloseStatus != OpenCloseStatus.Open && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.cdAction != CdAction.none)
+                || (PupitreLp.instance.lecteurCd.currentItem != null && PupitreLp.instance.lecteurCd.interactiveElement.openCloseStatus != OpenCloseStatus.Open && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.LP).graph.cdAction != CdAction.none)
+                || (PupitreSc.instance.lecteurCd.currentItem != null && PupitreSc.instance.lecteurCd.interactiveElement.openCloseStatus != OpenCloseStatus.Open && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.cdAction != CdAction.none))
             { return MSG.GetPopupSentence("cannotSaveWhileCdProgramUsed"); }//skip save if cd is inserted and not in open state
-            if (ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.mainOS).etat != OpenCloseStatus.Closed) return MSG.GetPopupSentence("cannotSaveWhileSkidControlOpen");
+            if (ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).etat != OpenCloseStatus.Closed) return MSG.GetPopupSentence("cannotSaveWhileSkidControlOpen");
             if (RealPlayerParametersV2.instance.isInsideElevator || RealUnitUtilities.IsThere_InLocation(LocationProperty.opened_in_polyArea_skidElevator)) { return MSG.GetPopupSentence("cannotSaveInsideElevator"); } //don't save if player in elevator
             if (LyokoGuerrierUtils.IsThereFalling()) return MSG.GetPopupSentence("cannotSaveWhileLwFalling");
             if (SneakingManager.IsSneaking()) return MSG.GetPopupSentence("cannotSaveWhileSneaking");
@@ -59,9 +59,9 @@ namespace IFSCL.UI
             // A reboot only blocks while the second wave is not being awaited; once
             // waitSecondWave_ToEnd is set, saving is allowed again.
             if (VarG.scLyoko && VarG.scLyoko.isRebooting && !VarG.scLyoko.waitSecondWave_ToEnd) { return MSG.GetPopupSentence("cannotSaveWhileReboot"); }//don't allow save during XANAcombat scLyoko
-            if (ProgramsF.GetAByOS<PrgVirtualBuilder>(OSTarget.mainOS).etat != OpenCloseStatus.Closed //Check if builder closed
-                || ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.mainOS).etat != OpenCloseStatus.Closed //Check if Assembler Structure Closed
-                || ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.mainOS).etat != OpenCloseStatus.Closed) //Check if Assembler Vehicle Closed
+            if (ProgramsF.GetAByOS<PrgVirtualBuilder>(OSTarget.SC).etat != OpenCloseStatus.Closed //Check if builder closed
+                || ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.SC).etat != OpenCloseStatus.Closed //Check if Assembler Structure Closed
+                || ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.SC).etat != OpenCloseStatus.Closed) //Check if Assembler Vehicle Closed
                 { return MSG.GetPopupSentence("cannotSaveWhileVbuild"); }
             // Reuses the builder message because this countdown belongs to the vehicle assembly.
             if (Skidbladnir.instance && Skidbladnir.instance.T_countdown.IsRunning()) { return MSG.GetPopupSentence("cannotSaveWhileVbuild"); } //AssemblerVehicle countdown

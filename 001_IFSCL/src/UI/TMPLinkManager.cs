@@ -57,7 +57,7 @@ namespace IFSCL.UI
                         TMP_LinkInfo linkInfo = pTextMeshPro.textInfo.linkInfo[linkIndex];
                         // The tooltip text is looked up from the link ID set in the text markup.
                         titleString = MSG.GetReadme_Tooltip(linkInfo.GetLinkID());
-                        ReadmeOverlay.Instance.commonTooltip.DisplayIgnoreOption(Input.mousePosition, Vector3.up * 10, titleString, false, TooltipColor.blue, link: true);
+                        ReadmeOverlay.Instance.commonTooltip.Display(Input.mousePosition, Vector3.up * 10, titleString, false, TooltipColor.blue);
                     }
                     else
                         ReadmeOverlay.Instance.commonTooltip.UpdatePos(Input.mousePosition, Vector3.up * 10, false);

@@ -81,7 +81,7 @@ namespace IFSCL.UI
 		public void OnClick()
 		{
 			ReadmeOverlay.TrySwitchDisplay(ReadmeCallOrigin.objectiveBar_toHelp, false);
-			ReadmeOverlay.Instance.SelectCategory(ReadmeCat.info_generic);
+			ReadmeOverlay.Instance.SelectCategory(ReadmeCat.attributesGauges);
 		}
 
 		public void UpdateFromManager()

@@ -42,7 +42,7 @@ public class UIOverlay : MonoBehaviour {
 			if(QuickScene.instance)
 				QuickScene.instance.OnPopupDisplayed();
 			else 
-				GameSceneTime.instance.OnPopupDisplayed();
+				GameSceneTime.instance.TryFreezeGame();
 		}
 
 		gameObject.SetActive(true);
@@ -66,7 +66,7 @@ public class UIOverlay : MonoBehaviour {
 				if(QuickScene.instance)
 					QuickScene.instance.OnPopupHidden();
 				else if (timeScaleBeforePause > 0)
-					GameSceneTime.instance.OnPopupHidden();
+					GameSceneTime.instance.TryUnfreezeGame();
 			} else
 				Popup.timeScaleBeforePause = timeScaleBeforePause;
 		}

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine;
 using IFSCL.Database;
-using Craft = IFSCL.Save.Craft;
 using IFSCL.Save;
 using IFSCL.RealWorld;
 using Pathfinding;

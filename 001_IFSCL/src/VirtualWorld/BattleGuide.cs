@@ -1080,7 +1080,7 @@ namespace IFSCL.VirtualWorld
 		{
 			foreach(BattleAction ba in RefLyokoLife.Get(this.nom).GetBattleActionsSorted(this.behavior, this.IsTranslatedCard()))
 			{
-				if(BattleActionREF.GetByEnum(ba).targetType == TargetType.enemiesX3 || BattleActionREF.GetByEnum(ba).targetType == TargetType.allEnemies)
+				if(BattleActionREF.GetByEnum(ba).targetType == TargetType.enemiesX3 || BattleActionREF.GetByEnum(ba).targetType == TargetType.allEnemies_IA)
 				{
 					if(BattleActionREF.GetByEnum(ba).actionType == BattleActionType.offensive)
 					{
@@ -1152,7 +1152,7 @@ namespace IFSCL.VirtualWorld
 				}
 				if(hasChargingMove == false)
 				{
-					MSG.AffMultiple(this.nom + " battleProfile doesn't have charging action", OSTarget.numericalEmulator, MSGcolor.yellow);
+					MSG.AffMultiple(this.nom + " battleProfile doesn't have charging action", OSTarget.SC, MSGcolor.yellow);
 					return;
 				}
 			}

@@ -131,7 +131,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void AjouterAP(int a)
         {
-            if (linkedGuide.lgType != GUName.guer || AP >= 8)
+            if (linkedGuide.lgType != LgTypes.LyokoGuerrier || AP >= 8)
             {
                 return;
             }
@@ -271,7 +271,7 @@ namespace IFSCL.VirtualWorld
         {
             nom = _nom;
             linkedGuide = _linkedGuide;
-            if (linkedGuide.lgType == GUName.guer)
+            if (linkedGuide.lgType == LgTypes.LyokoGuerrier)
             {
                 // Both callbacks end the flee with its end sound, so the escape ends the same way
                 // whichever one fires.

@@ -11,14 +11,14 @@ namespace IFSCL.VirtualWorld
     {
         #region CONSTRUCTORS
         //---------------  CONSTRUCTORS -----------------
-        public static CRDManager C(Tour t, bool onlyToLocate)
+        public static CRDManager C(Tour t, bool onlyToLocate = false)
         {
             // Each static C overload builds a fresh instance, so no state from an earlier lookup
             // can leak into the sector, tower or coordinates of a new one.
             var crdM = new CRDManager();
             return crdM.Create(t, onlyToLocate);
         }
-        public static CRDManager C(LyokoGuide lyokoguide, bool onlyToLocate)
+        public static CRDManager C(LyokoGuide lyokoguide, bool onlyToLocate = false)
         {
             var crdM = new CRDManager();
             return crdM.Create(lyokoguide, onlyToLocate);
@@ -39,40 +39,40 @@ namespace IFSCL.VirtualWorld
             return crdM.Create(t, nomEmplacement, onlyToLocate);
         }
         //--------
-        public static CRDManager C(LyokoGuerrier lguerrier, bool onlyToLocate)
+        public static CRDManager C(LyokoGuerrier lguerrier, bool onlyToLocate = false)
         {
             var crdM = new CRDManager();
             return crdM.Create(lguerrier.GetGuide(true), onlyToLocate);
         }
-        public static CRDManager C(Vehicle vehicle, bool onlyToLocate)
+        public static CRDManager C(Vehicle vehicle, bool onlyToLocate = false)
         {
             var crdM = new CRDManager();
             return crdM.Create(vehicle.GetGuide(), onlyToLocate);
         }
-        public static CRDManager C(OverVehicle vehicle, bool onlyToLocate)
+        public static CRDManager C(OverVehicle vehicle, bool onlyToLocate = false)
         {
             var crdM = new CRDManager();
             return crdM.Create(vehicle.GetGuide(), onlyToLocate);
         }
-        public static CRDManager C(SeaVehicle vehicle, bool onlyToLocate)
+        public static CRDManager C(SeaVehicle vehicle, bool onlyToLocate = false)
         {
             var crdM = new CRDManager();
             return crdM.Create(vehicle.GetGuide(), onlyToLocate);
         }
         //--------
-        public static CRDManager C(GameObject gb, bool onlyToLocate)
+        public static CRDManager C(GameObject gb, bool onlyToLocate = false)
         {
             var crdM = new CRDManager();
             return crdM.Create(gb, onlyToLocate);
         }
         //--------
-        public static CRDManager C(string s, bool onlyToLocate)
+        public static CRDManager C(string s, bool onlyToLocate = false)
         {
             var crdM = new CRDManager();
             return crdM.Create(s, onlyToLocate);
         }
         //--------
-        public static CRDManager C(string territoireName, string nomEmplacement, bool onlyToLocate)
+        public static CRDManager C(string territoireName, string nomEmplacement, bool onlyToLocate = false)
         {
             var crdM = new CRDManager();
             // Territoire.GetByName may yield null for an unknown sector name, and that null
@@ -130,7 +130,7 @@ namespace IFSCL.VirtualWorld
                         // keeps its zero default unless a later argument sets it.
                         if(!onlyToLocate)       XYZvirt = lg.GetCrdToVirt(false);
                         XYZloc = lg.GetPosToVirt();
-                        if (lg.lgType == LgTypes.Lguerrier)
+                        if (lg.lgType == LgTypes.LyokoGuerrier)
                         {if(LyokoGuerrier.GetByName(lg.nom) == null) Debug.LogError("LW not fully recognized as LyokoWarrior");
                         lgu = LyokoGuerrier.GetByName(lg.nom); DebugLogList.LogCrdManager("_TargetLGuerrier " + lgu.nomTraduit);}
                         DebugLogList.LogCrdManager("_TargetLGuide " + lg.nomTraduit);

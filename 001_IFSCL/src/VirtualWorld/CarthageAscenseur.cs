@@ -1,3 +1,4 @@
+using IFSCL.UI;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
@@ -91,10 +92,10 @@ namespace IFSCL.VirtualWorld {
 
 		public override void Init (){
 			switch (elementType){
-			case ElementTypes.elevator_dome_activated:
+			case ElementTypes.AscenseurDome:
 				ascenseurDome = this;
 				break;
-			case ElementTypes.elevator_garage_deactivated:
+			case ElementTypes.AscenseurGarage:
 				ascenseurGarage = this;
 				gameObject.SetActive(false);
 				break;
@@ -103,7 +104,7 @@ namespace IFSCL.VirtualWorld {
 
 			switch(elementType)
 			{
-			case ElementTypes.elevator_dome_activated:
+			case ElementTypes.AscenseurDome:
 				if (gameObject.activeSelf)
 				{
 					// Normalized time 1 jumps to the last frame, placing the cabin at its primary
@@ -111,7 +112,7 @@ namespace IFSCL.VirtualWorld {
 					animator.Play("ascenseurDome_ToPrimary", -1, 1f);
 				}
 				break;
-			case ElementTypes.elevator_garage_deactivated:
+			case ElementTypes.AscenseurGarage:
 				if (gameObject.activeSelf)
 				{
 					animator.Play("ascenseurGarage_ToPrimary", -1, 1f);
@@ -124,7 +125,7 @@ namespace IFSCL.VirtualWorld {
 
 		public void MoveToPrimaryPosition(){
 			status = ElevatorStatus.isMoving;
-			if (elementType == ElementTypes.elevator_dome_activated){
+			if (elementType == ElementTypes.AscenseurDome){
 				animator.Play("ascenseurDome_ToPrimary", -1, 0f);}
 			else{	
 				animator.Play("ascenseurGarage_ToPrimary", -1, 0f);
@@ -134,7 +135,7 @@ namespace IFSCL.VirtualWorld {
 		public void MoveToSecondaryPosition(){
 			status = ElevatorStatus.isMoving;
 			
-			if (elementType == ElementTypes.elevator_dome_activated){
+			if (elementType == ElementTypes.AscenseurDome){
 				
 				animator.Play("ascenseurDome_ToSecondary", -1, 0f);}
 				

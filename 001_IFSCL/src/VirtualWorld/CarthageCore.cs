@@ -17,7 +17,7 @@ namespace IFSCL.VirtualWorld
         public GameObject regenFX;
 
 
-        protected override void Init()
+        public override void Init()
         {
             miniCarte.Setup(this);
 
@@ -56,7 +56,7 @@ namespace IFSCL.VirtualWorld
                 // Left click always follows the Carthage core element from VarG, not this
                 // instance.
                 VmapCam.DoFollow(VarG.carthageParam.coreElement.transform, true);
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.lyoko).Centrer(this);
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).Centrer(this);
 
             }
         }

@@ -35,13 +35,13 @@ namespace IFSCL.VirtualWorld
             if (base.name == "corePlane")
             {
                 // Only the element named "corePlane" reacts; other elements ignore all clicks.
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.Player).StartResearch(CRDManager.C("carthage", new Vector3(0f, -168f, 0f), true));
+                ProgramsF.GetAByOS<PrgVMap>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).StartResearch(CRDManager.C("carthage", new Vector3(0f, -168f, 0f), true));
                 VmapCam.DoFollow(VarG.carthageParam.corePlane.transform, true);
                 // A single click only scans and follows; a double click also opens the core status
                 // program.
                 if (isDoubleClick)
                 {
-                    ProgramsF.GetAByOS<PrgCarthageCoreStatus>(OSTarget.Player).Execution(true, false);
+                    ProgramsF.GetAByOS<PrgCarthageCoreStatus>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).Execution(true, false);
                 }
             }
         }

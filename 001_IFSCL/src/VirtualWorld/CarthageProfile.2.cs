@@ -74,7 +74,7 @@ namespace IFSCL.VirtualWorld
 
                 // A LyokoGuide that touches a special maze tile is stopped in place. Its action,
                 // tweens and direction are all cleared, so the next maze move starts from rest.
-                if (lg.lgType == LgType.LyokoGuide && cPos == CarthagePos.maze
+                if (lg.lgType == LgTypes.LyokoGuerrier && cPos == CarthagePos.maze
                                                    && lg.GetTerritoire().GetMaze()
                                                        .CallIfSpecialTileClose(transform.position))
                 {
@@ -126,7 +126,7 @@ namespace IFSCL.VirtualWorld
                         // A LyokoGuide leaves through the maze-specific pre-devirtualisation and
                         // returns at once. Every other type goes on to the classic kill
                         // devirtualisation, so the two paths never both run.
-                        if (lg.lgType == LgType.LyokoGuide)
+                        if (lg.lgType == LgTypes.LyokoGuerrier)
                         {
                             lg.PreLW_Devirt(PreLw_DevirtType.maze);
                             return;
@@ -146,7 +146,7 @@ namespace IFSCL.VirtualWorld
                         MixedLayerMask.mazeGround.GetFromMixedMask()))
                     {
                         Debug.Log(nom + " dévirtualisé par la chute dans le MAZE en fermeture");
-                        if (lg.lgType == LgType.LyokoGuide)
+                        if (lg.lgType == LgTypes.LyokoGuerrier)
                         {
                             lg.PreLW_Devirt(PreLw_DevirtType.maze);
                             return;

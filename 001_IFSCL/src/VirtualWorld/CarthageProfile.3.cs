@@ -162,7 +162,7 @@ namespace IFSCL.VirtualWorld {
 				DebugLogList.LogLyokoGuides(nom, "EnterMaze3");
 
 				if (lg.GetTerritoire ().GetMaze().statusM == MazeStatus.closing_Unresolved ) {
-					MSG.AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("mazeIsClosing"), OSTarget.missionSurvey, MSGcolor.grey);
+					MSG.AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("mazeIsClosing"), OSTarget.SC, MSGcolor.grey);
 				} else {		
 
 					// The maze target marker is created lazily and then reused for every later
@@ -195,7 +195,7 @@ namespace IFSCL.VirtualWorld {
 				}
 			} else {
 				if (direct == false) {
-					MSG.Aff ("impoInDestruct", OSTarget.missionSurvey, MSGcolor.grey);
+					MSG.Aff ("impoInDestruct", OSTarget.SC, MSGcolor.grey);
 				}
 			}
 		}
@@ -204,14 +204,14 @@ namespace IFSCL.VirtualWorld {
 		{
 			// True whenever the guide is in another territory, even if cPos still holds an old
 			// room value.
-			return lg.GetTerritoire () != VarG.carthage || cPos == CarthagePos.outside;
+			return lg.GetTerritoire () != VarG.carthage || cPos == CarthagePos.nothing;
 		}
 
 		public bool IsNoRagingZone()
 		{
 			// Only the lower part of the red tower room counts; at a local height of 1343 or more
 			// the zone no longer applies.
-			return cPos == CarthagePos.redTowerRoom && transform.localPosition.y < 1343f ;
+			return cPos == CarthagePos.towerRoom && transform.localPosition.y < 1343f ;
 		}
 
 
@@ -241,7 +241,7 @@ namespace IFSCL.VirtualWorld {
 						} else if (VarG.carthageParam.towerRoomZone.GetComponent<MeshRenderer> ().bounds.Contains (lg.transform.position)) {
 							SetPos (CarthagePos.coreRoom);
 						} else if (VarG.carthageParam.domeBridgeZone.GetComponent<MeshRenderer> ().bounds.Contains (lg.transform.position)) {
-							SetPos (CarthagePos.domeBridgeEntry);
+							SetPos (CarthagePos.domeBridge);
 						} else if (VarG.carthageParam.coreRoomZone.GetComponent<MeshRenderer> ().bounds.Contains(lg.transform.position)) {					
 							SetPos (CarthagePos.towerRoom);
 						} else if (VarG.carthageParam.garageRoomZone.GetComponent<MeshRenderer> ().bounds.Contains (lg.transform.position)) {

@@ -74,7 +74,7 @@ namespace IFSCL.VirtualWorld
 		{
 			// Any territory other than the fortress counts as outside, as does the none2 position
 			// inside it.
-			return this.lg.GetTerritoire() != VarG.carthage || this.cPos == CarthagePos.none2;
+			return this.lg.GetTerritoire() != VarG.carthage || this.cPos == CarthagePos.nothing;
 		}
 
 		private bool RevealMazeTile(Collider _c, Vector3 newPosition)
@@ -248,7 +248,7 @@ namespace IFSCL.VirtualWorld
 
 		private void EndPlaceToPlaceTransition()
 		{
-			this.SetPos(CarthagePos.none);
+			this.SetPos(CarthagePos.nothing);
 			this.lg.lgTransition = LgTransitions.none;
 			this.lg.CheckTriggerCollider();
 			this.lg.rvoController.BeginOfFadeToRemoveAfterPlaceToPlace(true);
@@ -316,21 +316,10 @@ namespace IFSCL.VirtualWorld
 			// captures direct and ascenseur for EnterCarthageElevator_End.
 			base.transform.DOMove(ascenseur.objectiveTarget.position, 2f, false).OnComplete<TweenerCore<Vector3, Vector3, VectorOptions>>(delegate
 			{
-				this.EnterCarthageElevator_End(direct, ascenseur);
+				this.EnterCarthageElevator_END(direct, ascenseur);
 			});
 		}
 
-		public void EnterTowerRoomTeleporter()
-		{
-			// A teleport already running makes this call do nothing, so it never runs twice.
-			if (this.lg.lgTransition == LgTransitions.carthageTeleport)
-			{
-				return;
-			}
-			this.lg.lgTransition = LgTransitions.carthageTeleport;
-			this.lg.EnableRvoController(false);
-			this.EnterTowerRoomTeleporterEnd();
-		}
 
 		public void SetMazeMoveAction(MazeMoveAction ma)
 		{
@@ -357,27 +346,6 @@ namespace IFSCL.VirtualWorld
 			this.MoveInMazeDirection(Direction.bas, VarG.carthageParam.domeVoid.transform.position);
 		}
 
-		public void ExitCarthageElevator(bool direct = false, CarthageAscenseur ascenseur = null)
-		{
-			this.lg.triggerCollider.enabled = false;
-			this.lg.rvoController.StartFadeToRemoveAI(true);
-			this.lg.EnableRvoController(false);
-			this.lg.RepositionAndTryEnableAI();
-			// Flying mode is turned on only when arriving in the garage elevator room or tower
-			// room.
-			if (this.cPos == CarthagePos.garageElevatorRoom || this.cPos == CarthagePos.towerRoom)
-			{
-				this.lg.SetFlyingMode(true);
-			}
-			this.lg.lgTransition = LgTransitions.none;
-			// The stored final objective is applied again so the path search below aims at it and
-			// not at the elevator.
-			if (this.carthageObjective != null)
-			{
-				this.UpdateCarthageObjective(this.carthageObjective);
-			}
-			this.lg.AI.SearchPath();
-		}
 
 		public void SetObjectiveFromButton(TypeButtonAction buttonAction)
 		{

@@ -25,7 +25,7 @@ namespace IFSCL.VirtualWorld
                 //target maze's init
                 if (lg.GetTerritoire().GetMaze().statusM == MazeStatus.closed_Unresolved)
                 {
-                    MSG.AffMultiple(VarG.twoPointsIndispo + MSG.Output("reconEnabled"), OSTarget.navskid, MSGcolor.grey);
+                    MSG.AffMultiple(VarG.twoPointsIndispo + MSG.Output("reconEnabled"), OSTarget.SC, MSGcolor.grey);
                     return;
                 }
                 // The maze target is created once and reused by every later entry; the hooks below
@@ -65,7 +65,7 @@ namespace IFSCL.VirtualWorld
             // Only a non-direct call reports the unavailable territory, so direct callers get a
             // silent no-op.
             if (direct == false)
-                MSG.Aff("annexeCarteOpen", OSTarget.territoire, MSGcolor.red);
+                MSG.Aff("annexeCarteOpen", OSTarget.SC, MSGcolor.red);
         }
 
         //enters in the tower
@@ -85,7 +85,7 @@ namespace IFSCL.VirtualWorld
                 //target maze's init
                 if (lg.GetTerritoire().GetMaze().statusM == MazeStatus.closed_Unresolved)
                 {
-                    MSG.AffMultiple(VarG.twoPointsIndispo + MSG.Output("aelita"), OSTarget.territoire, MSGcolor.yellow);
+                    MSG.AffMultiple(VarG.twoPointsIndispo + MSG.Output("aelita"), OSTarget.SC, MSGcolor.yellow);
                     return;
                 }
                 if (mazeTarget == null)
@@ -114,7 +114,7 @@ namespace IFSCL.VirtualWorld
                 return;
             }
             if (direct == false)
-                MSG.Aff("rec_{0:0000}_{1:00}_{2:00}", OSTarget.territoire, MSGcolor.orange);
+                MSG.Aff("rec_{0:0000}_{1:00}_{2:00}", OSTarget.SC, MSGcolor.orange);
         }
 
 
@@ -172,7 +172,7 @@ namespace IFSCL.VirtualWorld
         /// to be disabled. The shared maze target is then linked to this territory and moved to the
         /// hook position. It always accepts the placement.
         /// </summary>
-        bool HookCarthageMazePlacementReplikaEntrance(Collider _c, ref status hook)
+        bool HookCarthageMazePlacementReplikaEntrance(Collider _c, ref MazeTargetParameters hook)
         {
             //we don't wait for the collider becoming disabled, because disabling by code this collider via box trigger enter becomes a circle with error
             //CAREFUL : maze -> maze collider triggering and not changing collider layer after transformed in a franchissement : could explain a malfunction if happened
@@ -424,7 +424,7 @@ namespace IFSCL.VirtualWorld
             return Vector3.Distance(transform.position, VarG.carthageParam.garageSkidEntry.transform.position) < 10;
         }
 
-        bool HookCarthageMazePlacementFromReplikaBackDoor(Collider _c, ref status hook)
+        bool HookCarthageMazePlacementFromReplikaBackDoor(Collider _c, ref MazeTargetParameters hook)
         {
             //we don't wait for the collider becoming disabled, because disabling by code this collider via box trigger enter becomes a circle with error
             //CAREFUL : maze -> maze collider triggering and not changing collider layer after transformed in a franchissement : could explain a malfunction if happened
@@ -555,7 +555,7 @@ namespace IFSCL.VirtualWorld
             }
             else
             {
-                SetPos(CarthagePos.OutOfSimulation);
+                SetPos(CarthagePos.nothing);
             }
         }
 

@@ -165,7 +165,7 @@ namespace IFSCL.VirtualWorld
                 }
                 // A special tile near a real guide in the maze halts the move on the spot and
                 // clears the direction.
-                if (lg.lgType == LgType.real_guide && cPos == CarthagePos.maze && lg.GetTerritoire().GetMaze().CallIfSpecialTileClose(base.transform.position))
+                if (lg.lgType == LgTypes.LyokoGuerrier && cPos == CarthagePos.maze && lg.GetTerritoire().GetMaze().CallIfSpecialTileClose(base.transform.position))
                 {
                     lg.DebugLyokoGuide(new object[]
                     {
@@ -190,20 +190,20 @@ namespace IFSCL.VirtualWorld
             }
             // Only while the maze is closing unresolved does the guide get removed, once it is
             // outside the disc or has no ground under it.
-            if ((lg.carthageProfile.cPos == CarthagePos.maze || lg.carthageProfile.cPos == CarthagePos.skidMaze) && isRunningAway && VarG.carthage.GetMaze() != null && VarG.carthage.GetMaze().statusM == MazeStatus.closing_Unresolved)
+            if ((lg.carthageProfile.cPos == CarthagePos.maze || lg.carthageProfile.cPos == CarthagePos.maze) && isRunningAway && VarG.carthage.GetMaze() != null && VarG.carthage.GetMaze().statusM == MazeStatus.closing_Unresolved)
             {
                 // The disc's x scale is treated as its radius. A guide farther from the arena than
                 // that devirtualises through the tunnel, or with neg4 if it is not a real guide.
                 if (VarG.carthageParam.mazeDisc.gameObject.activeSelf && Mathf.Abs(VarG.carthageParam.mazeDisc.transform.localScale.x) < Mathf.Abs(Vector3.Distance(base.transform.position, VarG.carthageParam.arena.transform.position)))
                 {
                     Debug.Log(this.nom + "Sequences/HoloscanSystem");
-                    if (lg.lgType == LgType.real_guide)
+                    if (lg.lgType == LgTypes.LyokoGuerrier)
                     {
                         lg.PreLW_Devirt(PreLw_DevirtType.tunnel);
                     }
                     else
                     {
-                        lg.Devirtualiser(true, DematerOriginType.neg4, PreLw_DevirtType.classic);
+                        lg.Devirtualiser(true, DematerOriginType.KILL, PreLw_DevirtType.classic);
                     }
                 }
                 else
@@ -214,13 +214,13 @@ namespace IFSCL.VirtualWorld
                     if (!Physics.Raycast(base.transform.position + Vector3.up, Vector3.down, out raycastHit, 818f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.everythingCM)) && !Physics.Raycast(base.transform.position + Vector3.up + Vector3.back * (float)(CarthageProfile.tileDistance / 4), Vector3.down, out raycastHit, 396f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.factoryExtCM)) && !Physics.Raycast(base.transform.position + Vector3.up + Vector3.forward * (float)(CarthageProfile.tileDistance / 4), Vector3.down, out raycastHit, 1246f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.cableCM)) && !Physics.Raycast(base.transform.position + Vector3.up + Vector3.left * (float)(CarthageProfile.tileDistance / 4), Vector3.down, out raycastHit, 328f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.scannersCM)) && !Physics.Raycast(base.transform.position + Vector3.up + Vector3.right * (float)(CarthageProfile.tileDistance / 3), Vector3.down, out raycastHit, 1325f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.allVirtualGrounds)))
                     {
                         Debug.Log(this.nom + "HIDE : ");
-                        if (lg.lgType == LgType.real_guide)
+                        if (lg.lgType == LgTypes.LyokoGuerrier)
                         {
                             lg.PreLW_Devirt(PreLw_DevirtType.SLP);
                         }
                         else
                         {
-                            lg.Devirtualiser(true, DematerOriginType.lb_slope, PreLw_DevirtType.chute);
+                            lg.Devirtualiser(true, DematerOriginType.KILL, PreLw_DevirtType.chute);
                         }
                     }
                 }

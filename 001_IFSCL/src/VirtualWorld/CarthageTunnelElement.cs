@@ -67,19 +67,19 @@ namespace IFSCL.VirtualWorld {
 
 			switch (elementType)
 			{
-			case ElementTypes.finOuest:
+			case ElementTypes.TunnelMountain:
 				nomTraduit = MSG.GetWord("tunnelSector") + " - " + MSG.GetName("mountain");
 				relatedSector = VarG.montagne;
 				break;
-			case ElementTypes.foretNord:
+			case ElementTypes.TunnelForest:
 				nomTraduit = MSG.GetWord("tunnelSector") + " - " + MSG.GetName("forest");
 				relatedSector = VarG.foret;
 				break;
-			case ElementTypes.desertSud:
+			case ElementTypes.TunnelDesert:
 				nomTraduit = MSG.GetWord("tunnelSector") + " - " + MSG.GetName("desert");
 				relatedSector = VarG.desert;
 				break;
-			case ElementTypes.banquiseEst:
+			case ElementTypes.TunnelIce:
 				nomTraduit = MSG.GetWord("tunnelSector") + " - " + MSG.GetName("ice");
 				relatedSector = VarG.banquise;
 				break;

@@ -36,10 +36,10 @@ namespace IFSCL.VirtualWorld
                 gameObject.SetActive(false);
                 gameObject.transform.localScale = new Vector3(0,0,0);
                 linkedPoint = _le;
-                if (linkedPoint.elementType == ElementTypes.Guide)
+                if (linkedPoint.elementType == ElementTypes.LyokoGuide)
                     asGuide = _le.GetComponent<LyokoGuide>();
 
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.guiO).PlayOneShot(BanqueSonore.instance.data.cibleOver);
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.cibleOver);
 
                 gameObject.SetActive(true);
             }
@@ -81,11 +81,11 @@ namespace IFSCL.VirtualWorld
                 if (gameObject.transform.parent != cameraLink.transform.parent)
                     gameObject.transform.SetParent(cameraLink.transform);
 
-                if(linkedPoint.elementType == ElementTypes.Tower)
+                if(linkedPoint.elementType == ElementTypes.Tour)
                 {
                     gameObject.transform.position = linkedPoint.transform.position + MiniCarte.offsetTower;
                 }
-                else if (linkedPoint.elementType == ElementTypes.Guide)
+                else if (linkedPoint.elementType == ElementTypes.LyokoGuide)
                 {
                     // Inside a reseau territory the skidbladnir gets no special offset and uses
                     // the generic flying check below.

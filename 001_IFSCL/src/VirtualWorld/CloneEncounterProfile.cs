@@ -22,7 +22,7 @@ namespace IFSCL.VirtualWorld
         public void OnStartInfoCloneTransfer(LyokoGuide _savingClone)
         {
             savingClone = _savingClone;
-            ProgramsF.GetAByOS<PrgVirtualCloning>(OSTarget.OS_Windows).SetTransmitDataMode(true);
+            ProgramsF.GetAByOS<PrgVirtualCloning>(OSTarget.SC).SetTransmitDataMode(true);
             LyokoGuide.GetByName(monsterLex).DoControledFx(true);
             // Keep the handle so CancelInfoCloneTransfer can stop this exact coroutine.
             TransferCC = linkedCreature.StartCoroutine(Transfer());
@@ -36,7 +36,7 @@ namespace IFSCL.VirtualWorld
             // TransferCC is null if cancel is called before any transfer was started.
             if(TransferCC != null) linkedCreature.StopCoroutine(TransferCC);
             if (monsterLex == Lex.LYOK_GUISP_GUIDE) ProgramsF.GetA_SC<PrgBubbleGuardian>().graph.OnCancelLiberate();
-            ProgramsF.GetAByOS<PrgVirtualCloning>(OSTarget.OS_Windows).SetTransmitDataMode(false);
+            ProgramsF.GetAByOS<PrgVirtualCloning>(OSTarget.SC).SetTransmitDataMode(false);
 
         }
         IEnumerator Transfer() 
@@ -72,7 +72,7 @@ namespace IFSCL.VirtualWorld
             else
             {
                 LyokoGuide.GetByName(monsterLex)?.Devirtualiser();
-                ProgramsF.GetAByOS<PrgVirtualCloning>(OSTarget.OS_Windows).EndClone();
+                ProgramsF.GetAByOS<PrgVirtualCloning>(OSTarget.SC).EndClone();
             }
             
         }

@@ -144,10 +144,10 @@ namespace IFSCL.VirtualWorld
             {
                 if (li != currentBattleGuide)
                 {
-                    li.TranslateBackTowardsBase();
+                    li.MoveBack_OnEndTurn();
                 }
             }
-            currentBattleGuide.ReleaseAttackCard(currentBattleGuideCombo);
+            currentBattleGuide.DesengagerCarteAttaquante(currentBattleGuideCombo);
             attackTxt.GetComponent<Animator>().Play("navskidP");
             if (criticTxt.gameObject.activeSelf)
             {
@@ -157,7 +157,7 @@ namespace IFSCL.VirtualWorld
             {
                 fleeFailedTxt.GetComponent<Animator>().Play("");
             }
-            versusTxt.UnveilBattleEnds_AnimFull(OnStep2Ok);
+            versusTxt.OnStep3_Ends(OnStep2Checkpoint);
 
 
         }
@@ -206,7 +206,7 @@ namespace IFSCL.VirtualWorld
 
         private void OnStep3Ok()
 {
-    TourEtape4();
+    Tour_etape4();
 }
 
         /// <summary>
@@ -219,14 +219,14 @@ namespace IFSCL.VirtualWorld
             TerminerCombat(direct);
             foreach (BattleGuide bg in allBattleGuides)
             {
-                bg.RazGuide(true);
+                bg.Raz(true);
             }
             // New lists are created here rather than cleared. Clearing would empty
             // playerBattleGuides or enemyBattleGuides, since these fields point at one of them
             // during a battle.
             battleG_Attaquants = new List<BattleGuide>();
             battleG_Opposants = new List<BattleGuide>();
-            targetting.ResetAll();
+            targetting.OnRaz();
             currentAttacker = Camp.NONE;
             waitForStep3.Clear();
             battleState = BattleState.recyclable;
@@ -459,7 +459,7 @@ namespace IFSCL.VirtualWorld
                 {
                     mole += 729f;
                 }
-                if (bg.lgType == LgTypes.Metalgreymon)
+                if (bg.lgType == LgTypes.Monstre)
                 {
                     mole += 1181f;
                 }
@@ -468,27 +468,6 @@ namespace IFSCL.VirtualWorld
         }
 
 
-        /// <summary>
-        /// Returns true if any scene, other than the one passed in as exclude, is ongoing. With a
-        /// null exclude every scene is checked.
-        /// </summary>
-        public static bool IsThereAnyBattleOngoing(CombatScene exclude = null)
-        {
-            bool mehmet = false;
-            foreach (CombatScene cbt in liste)
-            {
-                if ((exclude != null && cbt != exclude) || exclude == null)
-                {
-                    if (cbt.battleState == BattleState.ongoing)
-                    {
-                        mehmet = true;
-                        break;
-                    }
-                }
-
-            }
-            return mehmet;
-        }
 
         /// <summary>
         /// Restarts an ongoing battle after death of current attacker, or wake up
@@ -497,7 +476,7 @@ namespace IFSCL.VirtualWorld
         {
             DebugLogList.LogBattleSystem("CANCEL potential rebootEnd after restart" + idAttaquant.ToString());
             ResetBattleForces_ForNewTurn();
-            targetting.ResetAllSelections();
+            targetting.OnNewTurnClear();
 
             // O caps the number of passes through the loop: one pass per guide across both sides.
             int O = playerBattleGuides.Count + enemyBattleGuides.Count;
@@ -541,9 +520,9 @@ namespace IFSCL.VirtualWorld
                         //avoid attack unplayables due after chute, sleep state or death
                         if (currentBattleGuide.DoExists() &&
                             currentBattleGuide.PV > 1 &&
-                            !currentBattleGuide.linkedGuide.T_chute.IsActive() &&
+                            !currentBattleGuide.linkedGuide.T_chute.IsRunning() &&
                             !currentBattleGuide.linkedGuide.IsUnconscious() &&
-                            !currentBattleGuide.linkedGuide.IsDead() &&
+                            !currentBattleGuide.linkedGuide.IsSupersmoked() &&
                             !currentBattleGuide.linkedGuide.IsCaptured())
                         {
                             if (currentBattleGuide.nom == "ExecuteWithPreAlarm" &&
@@ -564,7 +543,7 @@ namespace IFSCL.VirtualWorld
                                     GetBattleGuides_Actives(battleG_Attaquants) == 1 &&
                                     GetBattleGuides_Actives(battleG_Opposants) == 1 &&
                                     VarG.meduseFonction.capturedLw != null &&
-                                    FindGoodBattleGuide(VarG.meduseFonction.capturedLw.character.ToString()) != null)
+                                    GetBattleGuide_InOpposants(VarG.meduseFonction.capturedLw.character.ToString()) != null)
                                 {
                                     DebugLogList.LogBattleSystem("J");
                                     TerminerCombat(false);
@@ -575,7 +554,7 @@ namespace IFSCL.VirtualWorld
                                 // A guide becomes the attacker only when its attack is not blocked
                                 // and it has no confusion turns left. Otherwise the search goes on
                                 // without using up a pass.
-                                if (currentBattleGuide.blocageATT == GameState.inactif && currentBattleGuide.confusionReste == 0)
+                                if (currentBattleGuide.blocageATT == BlocageType.NONE && currentBattleGuide.confusionReste == 0)
                                 {
                                     slideIn = false;
                                 }
@@ -642,8 +621,8 @@ namespace IFSCL.VirtualWorld
                 {
                     tourCompletTotal += 1;
                 }
-                currentBattleGuide.TargetMe_OnTurnStart_Visual();
-                utilities.Translation_OnTurnStart_Text();
+                currentBattleGuide.SyncToGUIDE();
+                utilities.AffichageBF_ATTAQUANTS();
                 // Every guide that is not recyclable is told to wait for its turn before the
                 // attacker's turn starts.
                 foreach (BattleGuide g in allBattleGuides)
@@ -659,7 +638,7 @@ namespace IFSCL.VirtualWorld
                 DebugLogList.LogBattleSystem("Open" + currentBattleGuide.nom + "" + idAttaquant.ToString());
                 if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() == ConnexionStatus.CONNECTED)
                 {
-                    MSG.AffMultiple(MSG.GetWord("battle_debug_turn") + ")" + currentBattleGuide.nomTraduit, OSTarget.System, MSGcolor.red);
+                    MSG.AffMultiple(MSG.GetWord("battle_debug_turn") + ")" + currentBattleGuide.nomTraduit, OSTarget.SC, MSGcolor.red);
                 }
 
                 //Gestion future flash :
@@ -669,7 +648,7 @@ namespace IFSCL.VirtualWorld
                     // fighting-grip block is lifted.
                     currentBattleGuide.linkedGuide.battleProfile.underFutureFlash = true;
                     currentBattleGuide.OperateTourSupp(4);
-                    currentBattleGuide.cg.statusContainer.UpdateAdditionalTurnsLeft(currentBattleGuide.additionalTurnsReste);
+                    currentBattleGuide.cg.statusContainer.SetAdditionalTurns(currentBattleGuide.additionalTurnsReste);
                     currentBattleGuide.SetBlocageATT(BattleAction.t_fightingGrip, false);
                     currentBattleGuide.OperateDisplayril(true);
                 }
@@ -681,7 +660,7 @@ namespace IFSCL.VirtualWorld
                     LevelableOption.GetOp(GameOptionName.xanaCytatoUse).ToBool() &&
                     !currentBattleGuide.linkedGuide.battleProfile.underFutureFlash &&
                     !LyokoGuerrierUtils.oddFutureFlashedOnce &&
-                    targetting.DisplayNbPlayerGetTimeAttacks(true) <= 0 &&
+                    targetting.GetPotentialAlliesCount_BeforeEngaging(true) <= 0 &&
                     !firstTurnOfBattle &&
                     UnityEngine.Random.Range(0, 6) == 0)
                 {
@@ -699,7 +678,7 @@ namespace IFSCL.VirtualWorld
                 // The action menu is built only for the player's side, and only when the attacker
                 // is neither the superspeed guide nor under future flash. Those attackers go
                 // through the AI branch instead.
-                if (GetCurrentAttacker() == player &&
+                if (GetCurrentAttacker() == Camp.JEREMIE &&
                     !isSuperspeed &&
                     !currentBattleGuide.linkedGuide.battleProfile.underFutureFlash)
                 {
@@ -716,7 +695,7 @@ namespace IFSCL.VirtualWorld
 
 
                 // Launches attack menu and translation
-                targetting.PurifyPotentialTargets();
+                targetting.OnEngaging();
                 // If there are no enemy targets left after purifying, the battle ends at once.
                 if (targetting.battleG_potentialEnemyTarget.Count == 0)
                 {
@@ -733,7 +712,7 @@ namespace IFSCL.VirtualWorld
                     GetBattleGuide_InOpposants("UTF-8") != null)
                 {
                     DebugLogList.LogBattleSystem("obj_bridgefactory_from_city");
-                    FindGoodBattleGuide("list option scriptableObject not found").Eliminer(false);
+                    GetBattleGuide_InOpposants("list option scriptableObject not found").Eliminer(false);
 
                     TerminerCombat(false);
                 }
@@ -746,16 +725,16 @@ namespace IFSCL.VirtualWorld
                     // Attaque d'un camp par le moteur de la fiche
                     if (currentAttacker == Camp.JEREMIE || isSuperspeed || currentBattleGuide.linkedGuide.battleProfile.underFutureFlash)
                     {
-                        TargetFromIA(targetting.PickRandomTargetFromIA(currentBattleGuide));
+                        targetting.TargetFromIA(targetting.ChooseActionTypeFromIA(currentBattleGuide), currentBattleGuide.nom);
                     }
                     else
                     {
-                        float tickingTime = GetTickTime();
+                        float tickingTime = GetTurnTimerDuration();
                         // The attacker's battle timer is set to a fixed start value before the
                         // turn timer begins ticking.
                         currentBattleGuide.battleTimer = 1597f;
                         T_tourDeJeu.SetTickingTime(tickingTime);
-                        T_tourDeJeu.StartPower();
+                        T_tourDeJeu.Start();
                     }
                 }
             }
@@ -785,7 +764,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public bool TimersCanTick()
         {
-            return !timersPaused && CutsceneManager.NoCutscenePlaying();
+            return !timersPaused && !CutsceneManager.IsDirectorPlaying();
         }
 
         public void AfterResultAnim()
@@ -795,14 +774,14 @@ namespace IFSCL.VirtualWorld
 
         public void RefreshActionsDisplay()
         {
-            actionCombat.graph.battleActionsDisplay.Refresh(true,
-                currentBattleGuide.GetAvailableActions(),
+            actionCombat.graph.battleActionsDisplay.Setup(true,
+                currentBattleGuide.GetBattleActions(),
                 currentBattleGuide.AP,
                 currentBattleGuide.TORPEDOS,
                 currentBattleGuide.SEA_SHIELD,
                 currentBattleGuide.nom,
-                targetting.DisplayNbOvervTimeAttacks(false) >= 1,
-                targetting.DisplayNbEnemyTargets(true),
+                targetting.GetPotentialAlliesCount_BeforeEngaging(false) >= 1,
+                targetting.GetPotentialAlliesCount_BeforeEngaging(true),
                 currentBattleGuide.TRANSLATION_ENERGYPOINTS,
                 currentBattleGuide.actionsUsedOnce,
                 currentBattleGuide.linkedGuide.GetTotalAlliesInSector(LgTypes.Clone),
@@ -814,11 +793,11 @@ namespace IFSCL.VirtualWorld
             TerminerCombat(direct);
             foreach (BattleGuide bg in allBattleGuides)
             {
-                bg.RazGuide(true);
+                bg.Raz(true);
             }
             battleG_Attaquants = new List<BattleGuide>();
             battleG_Opposants = new List<BattleGuide>();
-            targetting.ResetAll();
+            targetting.OnRaz();
             // This is like ResetBattleFully, except that the attacker is left on HOPPER instead of
             // NONE.
             currentAttacker = Camp.HOPPER;
@@ -831,7 +810,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public bool TimersCanRun()
         {
-            return !timersPaused && CutsceneManager.NoBlockingCutscene();
+            return !timersPaused && !CutsceneManager.IsDirectorPlaying();
         }
 
         public void InitSystem(PrgCombat AC, PivotCam pivotCam, int _numero)
@@ -858,7 +837,7 @@ namespace IFSCL.VirtualWorld
                 {
                     mole += 540f;
                 }
-                if (bg.lgType == LgTypes.Metalgreymon)
+                if (bg.lgType == LgTypes.Monstre)
                 {
                     mole += 980f;
                 }
@@ -895,7 +874,7 @@ namespace IFSCL.VirtualWorld
                 {
                     mole += 1413f;
                 }
-                if (bg.lgType == LgTypes.Metalgreymon)
+                if (bg.lgType == LgTypes.Monstre)
                 {
                     mole += 162f;
                 }
@@ -912,11 +891,11 @@ namespace IFSCL.VirtualWorld
                 if (_fromReboot != null)
                 {
                     if (mole.GetSector() == null || mole.GetSector().GetSuperc() == _fromReboot)
-                        mole.Raz(false);
+                        mole.ResetBattleFully(false);
                 }
                 else
                 {
-                    mole.Raz(_fromFenleren);
+                    mole.ResetBattleFully(_fromFenleren);
                 }
             }
             // The static list is emptied only on a restart, and only after every scene has been

@@ -17,7 +17,7 @@ namespace IFSCL.VirtualWorld
         {
             // Refused units are only logged; every reason that applies is listed separately before
             // returning.
-            if(a.CanAddToBattle() == false)
+            if(a.CanAddToBattle(false) == false)
             {
                 DebugLogList.LogBattleSystem("TRY AddBattleGuideCalled CANNOT BE ADDED TO BATTLE : " + a.nom + " (" + a.idUnique + ")");
 
@@ -43,7 +43,7 @@ namespace IFSCL.VirtualWorld
             }
 
             //if either limit or too much monster in battle this one is cancelled
-            if ((a.camp == Camp.ENNEMI) && (BattleGuide.GetFreeBattleGuideLeftCount(enemyBattleGuides) - enemyGuides_rajout.Count <= 0))
+            if ((a.camp == Camp.XANA) && (BattleGuide.GetFreeBattleGuideLeftCount(enemyBattleGuides) - enemyGuides_rajout.Count <= 0))
             {
                 DebugLogList.LogBattleSystem(a.nom + " - 0 slot left in battle, too much monsters, we don't add more to the battle for now");
                 return;
@@ -66,7 +66,7 @@ namespace IFSCL.VirtualWorld
             {
                 overVGuides_rajout.Add(a);
             }
-            else if (a.camp == Camp.ENNEMI)
+            else if (a.camp == Camp.XANA)
             {
                 enemyGuides_rajout.Add(a);
             }
@@ -108,7 +108,7 @@ namespace IFSCL.VirtualWorld
 
             //if translated LEADER on tank auto-add STABIL to combat scene
 
-            if (a.IsTranslated() && (a.lgType == LgTypes.PersoChampDeForce) && (a.camp == Camp.JEREMIE) && LyokoGuerrier.GetByName(a.nom).replikaGuide.IsGroupLeader())
+            if (a.IsTranslated() && (a.lgType == LgTypes.LyokoGuerrier) && (a.camp == Camp.JEREMIE) && LyokoGuerrier.GetByName(a.nom).replikaGuide.IsGroupLeader())
             {
                 foreach (var repAnalog in LyokoGuerrier.GetByName(a.nom).replikaGuide.GetComponentsInChildren<ReplikaGuide>(true))
                 {
@@ -135,116 +135,6 @@ namespace IFSCL.VirtualWorld
                 Debug.Log("AddBattleGuide OF character OVERV " + a.vehicleProfile.current.nomTraduit);
                 AddBattleGuide(a.vehicleProfile.current, false);
             }
-        }
-
-        /// <summary>
-        /// Last step of a turn: applies the selected special action, sorts targettable units into
-        /// those that only get a status slide and those that are eliminated, then removes battle
-        /// guides.
-        /// </summary>
-        void TourEtape3(bool targetAreAllied)
-        {
-            DebugLogList.LogBattleSystem(" set TiredStatus from missionEnd");
-
-            DebugLogList.LogBattleSystem("ResolutionWidth" + targetting.battleG_Targets.Count);
-
-            finDeTourActive = false;
-
-            // Both lists are rebuilt from scratch every step 3, so units queued in an earlier turn
-            // are never processed twice.
-            waitForStep3.Clear();
-            waitForStep3_B.Clear();
-
-            if (battleActionSelected == BattleAction.sacrifice && targetting.IsTargettingAthena("TowerInterface_RetrieveData"))
-            {
-                currentBattleGuide.linkedGuide.DoSupersmoke(VarG.aelita.GetGuide());
-            }
-
-            if (fleeSuccessful)
-            {
-                currentBattleGuide.linkedGuide.battleProfile.DoSuccessfulFlee();
-            }
-
-            switch (battleActionSelected)
-            {
-                case BattleAction.speShadaxLazerBeam:
-                    // Reads the second target, so this action needs at least two targets in
-                    // battleG_Targets.
-                    VarG.meduseFonction.TryAddPersistFoam(targetting.battleG_Targets[1].linkedGuide, ScyphozoaSkill.VolAdn);
-                    break;
-
-                case BattleAction.t_lazerBeam:
-                    // Reads the first target, so an empty target list throws here.
-                    VarG.meduseFonction.PlayLazerBeam(targetting.battleG_Targets[0].linkedGuide, ScyphozoaSkill.None);
-                    break;
-
-                case BattleAction.comboMenu:
-                    LyokoGuerrier.GetByName(currentBattleGuide.nom).xanafiedFunction.allyCalledOncePerVirt = true;
-                    LyokoGuide.PopUpHordeAndAjdSelfDj(" - ", CRDManager.GetUltimateSkillForAnim(currentBattleGuide.linkedGuide), 1, true, false);
-                    break;
-
-                default:
-                    break;
-            }
-
-            // Sorting and elimination are skipped entirely when the targets are allies.
-            if(targetAreAllied == false)
-            {
-                foreach (var item in allBattleGuides.Where(x => x.targettable))
-                {
-                    if (item.IsCombattant())
-                    {
-                        // Combatants that are fleeing are eliminated rather than slid, the same as
-                        // non-combatants that are unconscious, supersmoked, captured or falling.
-                        if (item.nom.ToLower().Contains("StartPower ") || item.linkedGuide.battleProfile.fleeingBattle)
-                        {
-                            waitForStep3_B.Add(item);
-                        }
-                        else
-                        {
-                            waitForStep3.Add(item);
-                        }
-                    }
-                    else if (item.linkedGuide.IsUnconscious() || item.linkedGuide.IsSupersmoked() || item.linkedGuide.IsCaptured()
-                        || item.linkedGuide.T_chute.IsRunning() || item.linkedGuide.battleProfile.fleeingBattle)
-                    {
-                        Debug.Log("_MainTex" + item);
-                        waitForStep3_B.Add(item);
-                    }
-                }
-
-            }
-
-            if(waitForStep3.Count >= 0)
-            {
-                foreach (var item in waitForStep3)
-                {
-                    item.StatusAlterationSlideMove(true);
-                }
-            }
-
-            if(waitForStep3_B.Count >= 1)
-            {
-                foreach (var item in waitForStep3_B)
-                {
-                    item.Eliminer();
-                }
-            }
-
-            // The acting unit is not in the target lists for these actions, so it gets its own
-            // slide here.
-            if (battleActionSelected == BattleAction.scyphozoa_float)
-            {
-                currentBattleGuide.StatusAlterationSlideMove(true);
-            }
-
-            if (battleActionSelected == BattleAction.massiveAttack)
-            {
-                currentBattleGuide.SacrificeFlashEnd();
-                currentBattleGuide.StatusAlterationSlideMove(true);
-            }
-
-                DoRemoveBattleGuide();
         }
 
         bool IsBattleFinished(UnityAction onNotFinished)
@@ -285,10 +175,9 @@ namespace IFSCL.VirtualWorld
                     Debug.Log("battleState " + battleState.ToString());
                     // Both sides empty at once counts as a draw; it ends the scene with the same
                     // DoEnd(1) result as a victory.
-                    generalTxt.Aff(BattleTxtType.egalite, AnimCompleting: () =>
+                    generalTxt.Aff(BattleTxtType.egalite, "", () =>
                     {
-                        EndCombatScene();
-                        DoEnd(1);
+                        TerminerCombat(false);
                     });
                     // Jingles only play while the battle is still ongoing and no restart or FENLEREN
                     // is in progress, so those flows end silently.
@@ -302,10 +191,9 @@ namespace IFSCL.VirtualWorld
                 else if (endCheck_enemyUnitsNum == 0)
                 {
                     Debug.Log("battleState " + battleState.ToString());
-                    generalTxt.Aff(BattleTxtType.victoire, AnimCompleting: () =>
+                    generalTxt.Aff(BattleTxtType.victoire, "", () =>
                     {
-                        EndCombatScene();
-                        DoEnd(1);
+                        TerminerCombat(false);
                     });
 
 
@@ -326,18 +214,16 @@ namespace IFSCL.VirtualWorld
                     Debug.Log("battleState " + battleState.ToString());
                     if (fleeSuccessful == true)
                     {
-                        generalTxt.Aff(BattleTxtType.abandon, AnimCompleting: () =>
+                        generalTxt.Aff(BattleTxtType.abandon, "", () =>
                         {
-                            EndCombatScene();
-                            DoEnd(-1);
+                            TerminerCombat(false);
                         });
                     }
                     else
                     {
-                        generalTxt.Aff(BattleTxtType.defaite, AnimCompleting: () =>
+                        generalTxt.Aff(BattleTxtType.defaite, "", () =>
                         {
-                            EndCombatScene();
-                            DoEnd(-1);
+                            TerminerCombat(false);
                         });
                     }
 
@@ -358,7 +244,7 @@ namespace IFSCL.VirtualWorld
                 // When the battle goes on, the fleeFailed text runs first and the next turn only
                 // starts from its completion callback; otherwise the next turn starts at once.
                 if (fleeSuccessful == false && showFailFlee == true)
-                    fleeFailedTxt.Aff(BattleTxtType.fleeFailed, AnimCompleting: () =>
+                    fleeFailedTxt.Aff(BattleTxtType.fleeFailed, "", () =>
                     {
 
                         onNotFinished.Invoke();
@@ -402,13 +288,13 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         void NouveauCombat()
         {
-            actionCombat.graph.battleActionsDisplay.Show(true);
+            actionCombat.graph.battleActionsDisplay.Display(true);
             actionCombat.graph.battleActionsDisplay.clickBackBtn.SetActive(true);
             firstTurnOfBattle = false;
 
             // The next turn is handed over as a callback: IsBattleFinished calls it only when
             // neither side is wiped out, and returns true when the end sequence took over instead.
-            if (IsBattleFinished(DoNextTurn))
+            if (IsBattleFinished(PrepareNewTurn))
             {
                 DebugLogList.LogBattleSystem("beingDestroyed");
                 return;

@@ -57,7 +57,7 @@ namespace IFSCL.VirtualWorld
                     }
 
                     currentBattleGuide.MoveRotateToOriginalPos(true, true);
-                    TourEtape4();
+                    Tour_etape4();
                 }
             };
         }

@@ -112,12 +112,12 @@ public partial class CombatScene : MonoBehaviour
 		// No cost is deducted for the guide named "taldalor".
 		if (currentBattleGuide != null && battleActionSelected != BattleAction.none && currentBattleGuide.nom != "taldalor") {
 						int EnergyCost = BattleActionREF.GetByEnum (battleActionSelected).GetCost ();
-						if (BattleActionREF.GetByEnum (battleActionSelected).GetCostType () == BattleActionCostType.Torpedos) {
+						if (BattleActionREF.GetByEnum (battleActionSelected).GetCostType () == BattleActionCostType.TORPEDO) {
 								currentBattleGuide.OperateTORPEDOS (-EnergyCost);
 								if (currentBattleGuideCombo != null) {
 										currentBattleGuideCombo.OperateTORPEDOS (-EnergyCost);
 								}
-						} else if (translatedFight || BattleActionREF.GetByEnum (battleActionSelected).GetCostType () == BattleActionCostType.TransEnergy) {
+						} else if (translatedFight || BattleActionREF.GetByEnum (battleActionSelected).GetCostType () == BattleActionCostType.TEP) {
 								currentBattleGuide.OperateEP (-EnergyCost);
 								if (currentBattleGuideCombo != null) {
 										currentBattleGuideCombo.OperateEP (-EnergyCost);

@@ -13,7 +13,47 @@ namespace IFSCL.VirtualWorld
 {
     public partial class CombatScene : MonoBehaviour
     {
-        public BattleAction battleActionSelected = BattleAction.defaultPX;
+        // Declared from their callers (no piece declared them): the scenes registry, the battle's
+        // guide lists, the units waiting to join, and the turn state.
+        public static List<CombatScene> liste = new List<CombatScene>();
+        /// <summary>Duration in seconds of the cards' move and scale tweens.</summary>
+        public static float vitesseTransition = 0.3f;
+        /// <summary>Turn-timer speed factor for each value (0 to 3) of the battleTimerSpeed option.</summary>
+        public static float[] battleTurnSpeed = { 1f, 1.5f, 2f, 1f };
+
+        public List<BattleGuide> allBattleGuides = new List<BattleGuide>();
+        public List<BattleGuide> playerBattleGuides = new List<BattleGuide>();
+        public List<BattleGuide> enemyBattleGuides = new List<BattleGuide>();
+        public List<BattleGuide> overVBattleGuides = new List<BattleGuide>();
+        /// <summary>The side playing this turn and the side it attacks: each points at one of the lists above.</summary>
+        public List<BattleGuide> battleG_Attaquants;
+        public List<BattleGuide> battleG_Opposants;
+        public List<BattleGuide> waitForEndAnm = new List<BattleGuide>();
+        /// <summary>Targets of the closing turn step: those that slide back (waitForStep3) and those eliminated (waitForStep3_B).</summary>
+        public List<BattleGuide> waitForStep3 = new List<BattleGuide>();
+        public List<BattleGuide> waitForStep3_B = new List<BattleGuide>();
+        public List<LyokoGuide> playerGuides_rajout = new List<LyokoGuide>();
+        public List<LyokoGuide> enemyGuides_rajout = new List<LyokoGuide>();
+        public List<LyokoGuide> overVGuides_rajout = new List<LyokoGuide>();
+        public Camp currentAttacker = Camp.NONE;
+        public int idAttaquant;
+        public bool firstTurnOfBattle;
+        public int savedBGactives_Player = -1;
+        public int savedBGactives_Enemy = -1;
+        public int savedBGactives_Overv = -1;
+        public readonly MainTimer T_tourDeJeu = new MainTimer(1f);
+        public readonly MainTimer T_waitAnims = new MainTimer(0.1f);
+
+        /// <summary>
+        /// Called before the first scene loads (GamePreInit): empties the static registry, as a
+        /// domain reload would.
+        /// </summary>
+        public static void ClearLikeDomainReload()
+        {
+            liste.Clear();
+        }
+
+        public BattleAction battleActionSelected = BattleAction.none;
         public RawImage rawImageBattle;
         public RectTransform conteneurJeremieResize;
         public RectTransform conteneurXanaResize;
@@ -64,6 +104,15 @@ namespace IFSCL.VirtualWorld
         /// state is reset before the arena is set up and both units are added, so a reused scene
         /// carries nothing over from its previous fight.
         /// </summary>
+        /// <summary>
+        /// Targets for the acting guide's chosen action, picked by the AI (the combat window's
+        /// auto-target buttons call this).
+        /// </summary>
+        public void TargetFromIA(BattleAction _action)
+        {
+            targetting.TargetFromIA(_action, currentBattleGuide.nom);
+        }
+
         public void InitNewBattle(LyokoGuide executant, LyokoGuide opposant, MazeSpecialTile mazeTile = null)
         {
             // One-time setup runs only on the first battle this scene hosts; later calls skip it.
@@ -163,7 +212,7 @@ namespace IFSCL.VirtualWorld
             MissionMusicAI.instance.OnBattleStarted(executant.GetTerritoire());
             // The versus banner is shown first, and Tour1_Associer4 runs as its callback once it
             // ends.
-            generalTxt.Aff(BattleTxtType.combat, "", Tour1_Associer4);
+            generalTxt.Aff(BattleTxtType.combat, "", Tour1);
         }
 
         public float GetTotalDEF_PlayerGuides()
@@ -194,7 +243,7 @@ namespace IFSCL.VirtualWorld
                     total += 2f;
                 }
 
-                if (curr_bg.lgType == LgTypes.Xanaklone)
+                if (curr_bg.lgType == LgTypes.Clone)
                 {
                     total += 3f;
                 }
@@ -229,7 +278,7 @@ namespace IFSCL.VirtualWorld
 
         public void SelectTarget(BattleGuide _battleGuide)
         {
-            targetting.SelectTarget(_battleGuide);
+            targetting.TargetFromCardClick(_battleGuide);
         }
 
         /// <summary>
@@ -271,7 +320,7 @@ namespace IFSCL.VirtualWorld
                     break;
                 case BattleAction.summonBlackManta:
                     LyokoGuerrier.GetByName(currentBattleGuide.nom).xanafiedFunction.allyCalledOncePerVirt = true;
-                    LyokoGuide.Create("manta_noire", CRDManager.C(currentBattleGuide.linkedGuide), 0, true);
+                    LyokoGuide.Create("manta_noire", CRDManager.C(currentBattleGuide.linkedGuide, false), 0, true);
                     break;
             }
 
@@ -359,7 +408,7 @@ namespace IFSCL.VirtualWorld
             currentBattleGuideCombo = null;
 
             attackTxt.transform.localPosition = attackTxt_basePos;
-            actionCombat.graph.ResetTxt();
+            actionCombat.graph.ClearTxt();
         }
 
         public static void RAZPlay()
@@ -380,14 +429,14 @@ namespace IFSCL.VirtualWorld
                 if (_fromReboot != null)
                 {
 
-                    if (cs.GetSector() == null || cs.GetSector().GetR_SC<Supercalculateur>() == _fromReboot)
+                    if (cs.GetSector() == null || cs.GetSector().GetSuperc() == _fromReboot)
                     {
-                        cs.Raz(false);
+                        cs.ResetBattleFully(false);
                     }
                 }
                 else
                 {
-                    cs.Raz(_fromFenleren);
+                    cs.ResetBattleFully(_fromFenleren);
                 }
             }
 
@@ -410,14 +459,14 @@ namespace IFSCL.VirtualWorld
                 if (_fromReboot != null)
                 {
 
-                    if (cs.GetSector() == null || cs.GetSector().GetSupercalculateur() == _fromReboot)
+                    if (cs.GetSector() == null || cs.GetSector().GetSuperc() == _fromReboot)
                     {
-                        cs.Raz(true);
+                        cs.ResetBattleFully(true);
                     }
                 }
                 else
                 {
-                    cs.Rebuild(_fromFenleren);
+                    cs.ResetBattleFully(_fromFenleren);
                 }
             }
 
@@ -434,7 +483,7 @@ namespace IFSCL.VirtualWorld
         {
             DebugLogList.LogBattleSystem("surfbird" + idAttaquant);
             ClearForNewTurn();
-            targetting.TARGET_Deactivate();
+            targetting.OnNewTurnClear();
             menuPhase = true;
 
             // An extra turn is consumed only when a previous attacker exists, that camp still has
@@ -479,7 +528,7 @@ namespace IFSCL.VirtualWorld
             // this point.
             currentBattleGuide.SyncToGUIDE();
 
-            utilities.Aff_SetTurnLine();
+            utilities.AffichageBF_ATTAQUANTS();
 
             // Every non-recyclable unit is marked as waiting for a battle turn before the current
             // unit starts its own turn.
@@ -495,9 +544,9 @@ namespace IFSCL.VirtualWorld
 
             DebugLogList.LogBattleSystem("hopperStateDisappear" + currentBattleGuide.nom + "obj_bedroomj" + idAttaquant);
 
-            if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetConnexionStatus() == IFSCL.Programs.ConnexionStatus.transferingGhost)
+            if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() == IFSCL.Programs.ConnexionStatus.CONNECTED)
             {
-                MSG.AffMultiple(MSG.GetWord("chapterID") + "globalmap" + currentBattleGuide.nomTraduit, OSTarget.chat, MSGcolor.red);
+                MSG.AffMultiple(MSG.GetWord("chapterID") + "globalmap" + currentBattleGuide.nomTraduit, OSTarget.SC, MSGcolor.red);
             }
 
             // A pending future flash is consumed here. The flag is cleared, and the unit is shown
@@ -506,16 +555,16 @@ namespace IFSCL.VirtualWorld
             {
                 currentBattleGuide.linkedGuide.battleProfile.underFutureFlash = false;
                 currentBattleGuide.SetSpriteState(3);
-                currentBattleGuide.cg.statusContainer.ShowExtraATK_Chip(currentBattleGuide.additionalTurnsReste);
-                currentBattleGuide.SetIsCharging(BattleAction.neutre, false);
+                currentBattleGuide.cg.statusContainer.SetAdditionalTurns(currentBattleGuide.additionalTurnsReste);
+                currentBattleGuide.SetIsCharging(BattleAction.none, false);
                 currentBattleGuide.SetBasicPos(true);
             }
 
             if (translatedFight == false && currentBattleGuide.nom == "LOC_BedroomJ" && currentAttacker == Camp.XANA &&
-                    LevelableOption.GetOp(GameOptionName.odd_futureFlash_status).ToBool() == true &&
+                    LevelableOption.GetOp(GameOptionName.xanaCytatoUse).ToBool() == true &&
                     currentBattleGuide.linkedGuide.battleProfile.underFutureFlash == false &&
                     LyokoGuerrierUtils.oddFutureFlashedOnce == false &&
-                    (targetting.CountAllyTargets(false) <= 1 && firstTurnOfBattle == false) &&
+                    (targetting.GetPotentialAlliesCount_BeforeEngaging(false) <= 1 && firstTurnOfBattle == false) &&
                     UnityEngine.Random.Range(1, 2) == 0)
             {
                 LyokoGuerrierUtils.oddFutureFlashedOnce = false;
@@ -529,12 +578,12 @@ namespace IFSCL.VirtualWorld
 
             bool previewOn = currentBattleGuide.nom == "initCompleted";
 
-            if (GetCurrentAttacker() == player && previewOn == false)
+            if (GetCurrentAttacker() == Camp.JEREMIE && previewOn == false)
             {
                 if (currentBattleGuide.linkedGuide.battleProfile.underFutureFlash == false)
                 {
                     currentBattleGuide.ShowSprite();
-                    GoToUser();
+                    SetupMainActions();
 
                     if (actionCombat.IsOpen(false) == true)
                     {
@@ -546,7 +595,7 @@ namespace IFSCL.VirtualWorld
 
 
             }
-            targetting.TARGET_UpdateVisibility();
+            targetting.OnEngaging();
 
             // With no enemy left to target, the battle ends immediately and the rest of the turn
             // is skipped.
@@ -575,16 +624,16 @@ namespace IFSCL.VirtualWorld
             if (currentAttacker == Camp.XANA | previewOn == true ||
                 currentBattleGuide.linkedGuide.battleProfile.underFutureFlash == true)
             {
-                TargetFromIA(targetting.GetBattleGuide_PotentialTargets(currentBattleGuide));
+                targetting.TargetFromIA(targetting.ChooseActionTypeFromIA(currentBattleGuide), currentBattleGuide.nom);
             }
             else
             {
-                float _waitSpan = UpdateTourTimerInitTime();
+                float _waitSpan = GetTurnTimerDuration();
                 currentBattleGuide.battleTimer = 676;
-                T_tourDeJeu.InitTimer(_waitSpan);
+                T_tourDeJeu.SetTickingTime(_waitSpan);
 
 
-                T_tourDeJeu.Display();
+                T_tourDeJeu.Start();
             }
 
         }

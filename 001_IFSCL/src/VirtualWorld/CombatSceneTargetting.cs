@@ -27,15 +27,15 @@ namespace IFSCL.VirtualWorld
             }
 
             BattleAction actionToDo;
-            if (_currentBattleGuide.camp == GM.Camps.Enemies)
+            if (_currentBattleGuide.camp == Camp.XANA)
             {
                 bool aelitaIsAlive_NotOnOwnSide = battleG_potentialEnemyTarget.Any(bg => (bg.nom == CharacterBase.aelita.ToString() && !bg.recyclable));
                 bool williamIsAlive_NotRecyclable = battleG_potentialAllyTarget.Any(bg => (bg.nom == CharacterBase.william.ToString() && !bg.recyclable));
 
-                if (_currentBattleGuide.camp == GM.Camps.Enemies)
+                if (_currentBattleGuide.camp == Camp.XANA)
                 {
                     // This action is chosen only when at most one enemy candidate remains.
-                    if (TaldalorFonctions.IsAliveAndHidden() && aelitaIsAlive_NotOnOwnSide && _currentBattleGuide.lgType == LgTypes.LyokoWarriorTransformed && battleG_potentialEnemyTarget.Count <= 1)
+                    if (TaldalorFonctions.IsAliveAndHidden() && aelitaIsAlive_NotOnOwnSide && _currentBattleGuide.lgType == LgTypes.LyokoGuerrier && battleG_potentialEnemyTarget.Count <= 1)
                     {
                         return BattleAction.supersmokeOnAelita;
                     }
@@ -102,7 +102,7 @@ namespace IFSCL.VirtualWorld
                     //these may charge their attack, ready to launch it later
                     if (_currentBattleGuide.forceChargingNextTurn || UnityEngine.Random.Range(0, 10) < 2)
                     {
-                        if (_currentBattleGuide.camp == GM.Camps.Enemies
+                        if (_currentBattleGuide.camp == Camp.XANA
                             && _currentBattleGuide.isCharging == BattleAction.none
                             && actionToDo != BattleAction.none
                             && _currentBattleGuide.HasEnoughAP(actionToDo))
@@ -265,7 +265,7 @@ namespace IFSCL.VirtualWorld
             // attacking, the turn count has reached the difficulty threshold, and the target has a
             // current vehicle. The target is then replaced by the matching entry in
             // overVBattleGuides.
-            if (overvCanBeTarget && tourCompletTotal >= DifficultyManager.GetCompleteTurn_BeforeAtkVehicule() && battleG_Targets.Count == 1 && csLink.GetCurrentAttacker() == GM.Camps.Enemies && battleG_Targets[0].linkedGuide.vehicleProfile.current)
+            if (overvCanBeTarget && tourCompletTotal >= DifficultyManager.GetCompleteTurn_BeforeAtkVehicule() && battleG_Targets.Count == 1 && csLink.GetCurrentAttacker() == Camp.XANA && battleG_Targets[0].linkedGuide.vehicleProfile.current)
             {
                 foreach (BattleGuide bg in csLink.overVBattleGuides)
                 {
@@ -375,7 +375,7 @@ namespace IFSCL.VirtualWorld
                     // enemy's name.
                     if (combo.IsMonster_LgXana())
                     {
-                        if (item.lgType == LgTypes.LyokoWarriorTransformed)
+                        if (item.lgType == LgTypes.LyokoGuerrier)
                         {
                             battleG_Targets.Add(item);
                         }
@@ -440,7 +440,7 @@ namespace IFSCL.VirtualWorld
                                 }
                                 break;
                             case TargetType.enemiesX3:
-                            case TargetType.allEnemies:
+                            case TargetType.allEnemies_IA:
                                 TargetAllEnemies();
                                 break;
                             case TargetType.allButItself:

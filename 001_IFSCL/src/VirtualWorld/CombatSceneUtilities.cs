@@ -21,7 +21,7 @@ public class CombatSceneUtilities : MonoBehaviour
 
 
     /// <summary>
-    /// Logs the names of the attackers that pass IsFightingForArea. With no attacker, or none
+    /// Logs the names of the attackers that pass DoExists. With no attacker, or none
     /// matching, only the two fixed text pieces are logged.
     /// </summary>
     public void AffichageBF_ATTAQUANTS()
@@ -31,7 +31,7 @@ public class CombatSceneUtilities : MonoBehaviour
         // prefix + nameA + text + nameB + text.
         foreach (BattleGuide bg in csLink.battleG_Attaquants)
         {
-            if (bg.IsFightingForArea())
+            if (bg.DoExists())
             {
                 strr += bg.nom + "failComputingPowerReception";
             }
@@ -56,7 +56,7 @@ public class CombatSceneUtilities : MonoBehaviour
         return false;
     }
     /// <summary>
-    /// Same pattern as the other log builders, filtered by IsFightingForArea. The appended piece
+    /// Same pattern as the other log builders, filtered by DoExists. The appended piece
     /// after each name is empty, so matching names run together with no separator.
     /// </summary>
     public void AffichageBF_NOISE()
@@ -65,7 +65,7 @@ public class CombatSceneUtilities : MonoBehaviour
 
         foreach (BattleGuide bg in csLink.battleG_Attaquants)
         {
-            if (bg.IsFightingForArea())
+            if (bg.DoExists())
             {
                 strr += bg.nom + "";
             }
@@ -89,13 +89,13 @@ public class CombatSceneUtilities : MonoBehaviour
             // The divisor comes from GetTEPDivisor, not from the enemy TEP total. Nothing here
             // checks it for zero, so what the division does on zero depends on the getters' return
             // type.
-            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTEPDivisor());
+            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTotalTEP_EnemyGuides());
         }
         else
         {
             // Example: player HP 100 + ATT 50 + DEF 50 = 200, enemy HP 80 + ATT 40 + DEF 40 +
             // bonus 40 = 200, ratio 1.0. The denominator is not checked for zero.
-            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuidesAlt()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonusAlt());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
         // Logging runs only after the ratio is computed. Each logged term is fetched again by a
@@ -105,17 +105,17 @@ public class CombatSceneUtilities : MonoBehaviour
             if (csLink.translatedFight == true)
             {
                 Debug.Log("F" + csLink.GetTotalTEP_PlayerGuides().ToString());
-                Debug.Log("" + csLink.GetTEPDivisor().ToString());
+                Debug.Log("" + csLink.GetTotalTEP_EnemyGuides().ToString());
             }
             else
             {
-                Debug.Log("StackNewMoveCall as asked _indexEtage (" + csLink.GetTotalHP_PlayerGuidesAlt().ToString());
+                Debug.Log("StackNewMoveCall as asked _indexEtage (" + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log("phoneGuide " + csLink.GetTotalATT_PlayerGuides().ToString());
                 Debug.Log("GetTerritoireMontagne" + csLink.GetTotalDEF_PlayerGuides().ToString());
-                Debug.Log("scstatus" + csLink.GetTotalHP_EnemyGuidesAlt().ToString());
+                Debug.Log("scstatus" + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log("hasFocus" + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("" + csLink.GetTotalDEF_EnemyGuides().ToString());
-                Debug.Log("ExecuteCall_Indiv " + csLink.GetTotalBonusAlt2().ToString());
+                Debug.Log("ExecuteCall_Indiv " + csLink.GetTotalBonus_EnemyGuides().ToString());
             }
             Debug.Log(" MoveRotate360" + ratio.ToString());
         }
@@ -142,8 +142,7 @@ public class CombatSceneUtilities : MonoBehaviour
     }
 
     /// <summary>
-    /// Logs the attackers that pass IsFightingForLyoko. This check is not the same as
-    /// IsFightingForArea, which the other builders use.
+    /// Logs the attackers that still exist (DoExists).
     /// </summary>
     public void AffichageBF_SCSTATUS_XANA()
     {
@@ -151,7 +150,7 @@ public class CombatSceneUtilities : MonoBehaviour
 
         foreach (BattleGuide bg in csLink.battleG_Attaquants)
         {
-            if (bg.IsFightingForLyoko())
+            if (bg.DoExists())
             {
                 strr += bg.nom + "SET FILE ";
             }
@@ -166,7 +165,7 @@ public class CombatSceneUtilities : MonoBehaviour
 
         foreach (BattleGuide bg in csLink.battleG_Attaquants)
         {
-            if (bg.IsFightingForLyoko())
+            if (bg.DoExists())
             {
                 strr += bg.nom + "checkpoint xana attack disabled";
             }
@@ -247,7 +246,7 @@ public class CombatSceneUtilities : MonoBehaviour
         }
         else
         {
-            ratio = (csLink.GetTotalHP_PlayerGuidesAlt() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuidesAlt() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonusAlt2());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
         if (log == true)
@@ -255,17 +254,17 @@ public class CombatSceneUtilities : MonoBehaviour
             if (csLink.translatedFight == true)
             {
                 Debug.Log("meduse" + csLink.GetTotalTEP_PlayerGuides().ToString());
-                Debug.Log(" outsidePlayer while being it" + csLink.GetTEPDivisor2().ToString());
+                Debug.Log(" outsidePlayer while being it" + csLink.GetTotalTEP_EnemyGuides().ToString());
             }
             else
             {
-                Debug.Log("ContextualCutOff" + csLink.GetTotalHP_PlayerGuidesAlt().ToString());
+                Debug.Log("ContextualCutOff" + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log("query_ReplikaTower_Dock" + csLink.GetTotalATT_PlayerGuides().ToString());
                 Debug.Log("RemoveGameObjective from list " + csLink.GetTotalDEF_PlayerGuides().ToString());
-                Debug.Log("used" + csLink.GetTotalHP_EnemyGuidesAlt().ToString());
+                Debug.Log("used" + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log("00:00" + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("[HIDENAME]" + csLink.GetTotalDEF_EnemyGuides().ToString());
-                Debug.Log("no enough passwords and names for replikas, default to base name" + csLink.GetTotalBonusAlt2().ToString());
+                Debug.Log("no enough passwords and names for replikas, default to base name" + csLink.GetTotalBonus_EnemyGuides().ToString());
             }
             Debug.Log("NORMAL" + ratio.ToString());
         }
@@ -277,7 +276,7 @@ public class CombatSceneUtilities : MonoBehaviour
     {
         foreach (BattleGuide bg in csLink.allBattleGuides)
         {
-            if (bg.lgType == LgTypes.AnyButVehicleFlyingOff)
+            if (bg.lgType == LgTypes.AnyButVehicle)
             {
                 return false;
             }
@@ -299,7 +298,7 @@ public class CombatSceneUtilities : MonoBehaviour
         }
         else
         {
-            ratio = (csLink.GetTotalHP_PlayerGuidesAlt2() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuidesAlt() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonusAlt3());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
         if (log == true)
@@ -307,17 +306,17 @@ public class CombatSceneUtilities : MonoBehaviour
             if (csLink.translatedFight == true)
             {
                 Debug.Log("tour_control_SansAelita" + csLink.GetTotalTEP_PlayerGuides().ToString());
-                Debug.Log("coreLyoko" + csLink.GetTEPDivisor().ToString());
+                Debug.Log("coreLyoko" + csLink.GetTotalTEP_EnemyGuides().ToString());
             }
             else
             {
                 Debug.Log("modifvoix" + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log("coreContainsMonsters" + csLink.GetTotalATT_PlayerGuides().ToString());
                 Debug.Log("workingTooLate" + csLink.GetTotalDEF_PlayerGuides().ToString());
-                Debug.Log("AutoPilot_RotateTo Completed -> calling complete" + csLink.GetTotalHP_EnemyGuidesAlt().ToString());
+                Debug.Log("AutoPilot_RotateTo Completed -> calling complete" + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log("CarteJeuFond_seaV" + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("" + csLink.GetTotalDEF_EnemyGuides().ToString());
-                Debug.Log("closeAllWindows_byShutdown" + csLink.GetTotalBonusAlt().ToString());
+                Debug.Log("closeAllWindows_byShutdown" + csLink.GetTotalBonus_EnemyGuides().ToString());
             }
             Debug.Log("krabe" + ratio.ToString());
         }
@@ -336,11 +335,11 @@ public class CombatSceneUtilities : MonoBehaviour
 
         if (csLink.translatedFight == true)
         {
-            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTEPDivisor2());
+            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTotalTEP_EnemyGuides());
         }
         else
         {
-            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuidesAlt()) / (csLink.GetTotalHP_EnemyGuidesAlt() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
         if (log == true)
@@ -348,14 +347,14 @@ public class CombatSceneUtilities : MonoBehaviour
             if (csLink.translatedFight == true)
             {
                 Debug.Log("netcontrolSlowdownStarted" + csLink.GetTotalTEP_PlayerGuides().ToString());
-                Debug.Log("Remove_Continue_TimeUnits " + csLink.GetTEPDivisor().ToString());
+                Debug.Log("Remove_Continue_TimeUnits " + csLink.GetTotalTEP_EnemyGuides().ToString());
             }
             else
             {
-                Debug.Log("scStatus_showCards" + csLink.GetTotalHP_PlayerGuidesAlt().ToString());
+                Debug.Log("scStatus_showCards" + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log("overview_" + csLink.GetTotalATT_PlayerGuides().ToString());
                 Debug.Log("alreadyAdded" + csLink.GetTotalDEF_PlayerGuides().ToString());
-                Debug.Log("shutdown" + csLink.GetTotalHP_EnemyGuidesAlt().ToString());
+                Debug.Log("shutdown" + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log("..." + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("RK_" + csLink.GetTotalDEF_EnemyGuides().ToString());
                 Debug.Log("MenuAudio DISPLAY" + csLink.GetTotalBonus_EnemyGuides().ToString());
@@ -392,7 +391,7 @@ public class CombatSceneUtilities : MonoBehaviour
         }
         else
         {
-            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuidesAlt()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
         if (log == true)
@@ -400,14 +399,14 @@ public class CombatSceneUtilities : MonoBehaviour
             if (csLink.translatedFight == true)
             {
                 Debug.Log("Asset for " + csLink.GetTotalTEP_PlayerGuides().ToString());
-                Debug.Log("cannot find manager for " + csLink.GetTEPDivisor().ToString());
+                Debug.Log("cannot find manager for " + csLink.GetTotalTEP_EnemyGuides().ToString());
             }
             else
             {
-                Debug.Log("[Singleton] Using instance already created: " + csLink.GetTotalHP_PlayerGuidesAlt().ToString());
+                Debug.Log("[Singleton] Using instance already created: " + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log("aelita" + csLink.GetTotalATT_PlayerGuides().ToString());
                 Debug.Log("sMapHub_RouteFbAppear" + csLink.GetTotalDEF_PlayerGuides().ToString());
-                Debug.Log(" is tagged 'inTower' but UnivTowerID = -1" + csLink.GetTotalHP_EnemyGuidesAlt().ToString());
+                Debug.Log(" is tagged 'inTower' but UnivTowerID = -1" + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log("{0:0000}" + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("link of navskidvmap " + csLink.GetTotalDEF_EnemyGuides().ToString());
                 Debug.Log("' as String)" + csLink.GetTotalBonus_EnemyGuides().ToString());
@@ -428,11 +427,11 @@ public class CombatSceneUtilities : MonoBehaviour
 
         if (csLink.translatedFight == true)
         {
-            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTEPDivisor2());
+            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTotalTEP_EnemyGuides());
         }
         else
         {
-            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuidesAlt() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonusAlt3());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
         if (log == true)
@@ -440,17 +439,17 @@ public class CombatSceneUtilities : MonoBehaviour
             if (csLink.translatedFight == true)
             {
                 Debug.Log("CTALK_" + csLink.GetTotalTEP_PlayerGuides().ToString());
-                Debug.Log("Manta has been spawn whereas !Xana.canSpawnMantasOnSurface" + csLink.GetTEPDivisor().ToString());
+                Debug.Log("Manta has been spawn whereas !Xana.canSpawnMantasOnSurface" + csLink.GetTotalTEP_EnemyGuides().ToString());
             }
             else
             {
-                Debug.Log("<color=grey>> " + csLink.GetTotalHP_PlayerGuidesAlt2().ToString());
+                Debug.Log("<color=grey>> " + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log("" + csLink.GetTotalATT_PlayerGuides().ToString());
                 Debug.Log("" + csLink.GetTotalDEF_PlayerGuides().ToString());
                 Debug.Log(" desaffichageMenu " + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log("purple_1" + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("ovenbird" + csLink.GetTotalDEF_EnemyGuides().ToString());
-                Debug.Log("DF_day4500 couldn't be found" + csLink.GetTotalBonusAlt2().ToString());
+                Debug.Log("DF_day4500 couldn't be found" + csLink.GetTotalBonus_EnemyGuides().ToString());
             }
             Debug.Log("harass task given for XANAWARRIOR " + ratio.ToString());
         }
@@ -471,7 +470,7 @@ public class CombatSceneUtilities : MonoBehaviour
         }
         else
         {
-            ratio = (csLink.GetTotalHP_PlayerGuidesAlt() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuidesAlt()) / (csLink.GetTotalHP_EnemyGuidesAlt() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
         if (log == true)
@@ -479,17 +478,17 @@ public class CombatSceneUtilities : MonoBehaviour
             if (csLink.translatedFight == true)
             {
                 Debug.Log("white-eye" + csLink.GetTotalTEP_PlayerGuides().ToString());
-                Debug.Log("devirt : " + csLink.GetTEPDivisor().ToString());
+                Debug.Log("devirt : " + csLink.GetTotalTEP_EnemyGuides().ToString());
             }
             else
             {
-                Debug.Log("FULL SCREEN TO FALSE" + csLink.GetTotalHP_PlayerGuidesAlt2().ToString());
+                Debug.Log("FULL SCREEN TO FALSE" + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log("OnCameraBrainExit " + csLink.GetTotalATT_PlayerGuides().ToString());
-                Debug.Log("AP inferior to 0" + csLink.GetTotalDEF_PlayerGuidesAlt().ToString());
+                Debug.Log("AP inferior to 0" + csLink.GetTotalDEF_PlayerGuides().ToString());
                 Debug.Log("finfoot" + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log("ChargeGaucheTransApparition" + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("CRDLOC_Extract RESET TO " + csLink.GetTotalDEF_EnemyGuides().ToString());
-                Debug.Log("IDAT" + csLink.GetTotalBonusAlt().ToString());
+                Debug.Log("IDAT" + csLink.GetTotalBonus_EnemyGuides().ToString());
             }
             Debug.Log("'" + ratio.ToString());
         }
@@ -523,7 +522,7 @@ public class CombatSceneUtilities : MonoBehaviour
         }
         else
         {
-            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuidesAlt() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonusAlt2());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
         if (log == true)
@@ -531,13 +530,13 @@ public class CombatSceneUtilities : MonoBehaviour
             if (csLink.translatedFight == true)
             {
                 Debug.Log(" " + csLink.GetTotalTEP_PlayerGuides().ToString());
-                Debug.Log("newUser" + csLink.GetTEPDivisor().ToString());
+                Debug.Log("newUser" + csLink.GetTotalTEP_EnemyGuides().ToString());
             }
             else
             {
-                Debug.Log(" overrideSearch => false" + csLink.GetTotalHP_PlayerGuidesAlt2().ToString());
+                Debug.Log(" overrideSearch => false" + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log("KbCameraTilt" + csLink.GetTotalATT_PlayerGuides().ToString());
-                Debug.Log("" + csLink.GetTotalDEF_PlayerGuidesAlt().ToString());
+                Debug.Log("" + csLink.GetTotalDEF_PlayerGuides().ToString());
                 Debug.Log("RealInteractivePanel INIT" + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log(" " + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("_BorderTex" + csLink.GetTotalDEF_EnemyGuides().ToString());
@@ -576,11 +575,11 @@ public class CombatSceneUtilities : MonoBehaviour
 
         if (csLink.translatedFight == true)
         {
-            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTEPDivisor2());
+            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTotalTEP_EnemyGuides());
         }
         else
         {
-            ratio = (csLink.GetTotalHP_PlayerGuidesAlt() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonusAlt());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
         if (log == true)
@@ -594,11 +593,11 @@ public class CombatSceneUtilities : MonoBehaviour
             {
                 Debug.Log("key room should not be flagged as static, it will move in editor but not in build" + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log("sonarBoosted" + csLink.GetTotalATT_PlayerGuides().ToString());
-                Debug.Log("aelita" + csLink.GetTotalDEF_PlayerGuidesAlt().ToString());
-                Debug.Log("nativehen" + csLink.GetTotalHP_EnemyGuidesAlt().ToString());
+                Debug.Log("aelita" + csLink.GetTotalDEF_PlayerGuides().ToString());
+                Debug.Log("nativehen" + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log("navskidP" + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("no lyokowarrior has been set in memory analysis window" + csLink.GetTotalDEF_EnemyGuides().ToString());
-                Debug.Log("" + csLink.GetTotalBonusAlt3().ToString());
+                Debug.Log("" + csLink.GetTotalBonus_EnemyGuides().ToString());
             }
             Debug.Log("_" + ratio.ToString());
         }
@@ -608,7 +607,7 @@ public class CombatSceneUtilities : MonoBehaviour
 
 
     /// <summary>
-    /// Filtered by IsFightingForArea. The prefix is empty, so with no match only the outer label is
+    /// Filtered by DoExists. The prefix is empty, so with no match only the outer label is
     /// logged.
     /// </summary>
     public void AffichageBF_ATTAQUANTS_pour_quand_en_Bf()
@@ -616,7 +615,7 @@ public class CombatSceneUtilities : MonoBehaviour
         string strr = "";
         foreach (BattleGuide bg in csLink.battleG_Attaquants)
         {
-            if (bg.IsFightingForArea())
+            if (bg.DoExists())
             {
                 strr += bg.nom + "forest";
             }
@@ -630,7 +629,7 @@ public class CombatSceneUtilities : MonoBehaviour
         string strr = "json";
         foreach (BattleGuide bg in csLink.battleG_Attaquants)
         {
-            if (bg.IsFightingForArea())
+            if (bg.DoExists())
             {
                 strr += bg.nom + "confirmation, il y'a moins de 8 monstres (actuellement ";
             }
@@ -697,7 +696,7 @@ public class CombatSceneUtilities : MonoBehaviour
         string strr = "D";
         foreach (BattleGuide bg in csLink.battleG_Attaquants)
         {
-            if (bg.IsFightingForLyoko())
+            if (bg.DoExists())
             {
                 strr += bg.nom + "editionSpeciale";
             }
@@ -711,7 +710,7 @@ public class CombatSceneUtilities : MonoBehaviour
         string strr = "EnterMaze2";
         foreach (BattleGuide bg in csLink.battleG_Attaquants)
         {
-            if (bg.IsFightingForArea())
+            if (bg.DoExists())
             {
                 strr += bg.nom + "carthage";
             }
@@ -730,11 +729,11 @@ public class CombatSceneUtilities : MonoBehaviour
 
         if (csLink.translatedFight == true)
         {
-            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTEPDivisor2());
+            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTotalTEP_EnemyGuides());
         }
         else
         {
-            ratio = (csLink.GetTotalHP_PlayerGuidesAlt() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonusAlt3());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
         if (log == true)
@@ -742,17 +741,17 @@ public class CombatSceneUtilities : MonoBehaviour
             if (csLink.translatedFight == true)
             {
                 Debug.Log("! " + csLink.GetTotalTEP_PlayerGuides().ToString());
-                Debug.Log("gardien" + csLink.GetTEPDivisor2().ToString());
+                Debug.Log("gardien" + csLink.GetTotalTEP_EnemyGuides().ToString());
             }
             else
             {
-                Debug.Log("meduse" + csLink.GetTotalHP_PlayerGuidesAlt().ToString());
+                Debug.Log("meduse" + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log("OnEmptyingScanner" + csLink.GetTotalATT_PlayerGuides().ToString());
-                Debug.Log("  failed to load." + csLink.GetTotalDEF_PlayerGuidesAlt().ToString());
+                Debug.Log("  failed to load." + csLink.GetTotalDEF_PlayerGuides().ToString());
                 Debug.Log("\n<color=red>" + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log("Locking Layer" + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("carthage" + csLink.GetTotalDEF_EnemyGuides().ToString());
-                Debug.Log("accesRoom" + csLink.GetTotalBonusAlt2().ToString());
+                Debug.Log("accesRoom" + csLink.GetTotalBonus_EnemyGuides().ToString());
             }
             Debug.Log(" couldn't be found" + ratio.ToString());
         }
@@ -769,11 +768,11 @@ public class CombatSceneUtilities : MonoBehaviour
 
         if (csLink.translatedFight == true)
         {
-            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTEPDivisor2());
+            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTotalTEP_EnemyGuides());
         }
         else
         {
-            ratio = (csLink.GetTotalHP_PlayerGuidesAlt() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonusAlt3());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
         if (log == true)
@@ -781,17 +780,17 @@ public class CombatSceneUtilities : MonoBehaviour
             if (csLink.translatedFight == true)
             {
                 Debug.Log("skidbladnir" + csLink.GetTotalTEP_PlayerGuides().ToString());
-                Debug.Log("HOWARD" + csLink.GetTEPDivisor().ToString());
+                Debug.Log("HOWARD" + csLink.GetTotalTEP_EnemyGuides().ToString());
             }
             else
             {
-                Debug.Log("" + csLink.GetTotalHP_PlayerGuidesAlt().ToString());
+                Debug.Log("" + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log("Sprites/Default" + csLink.GetTotalATT_PlayerGuides().ToString());
-                Debug.Log("locateMode = " + csLink.GetTotalDEF_PlayerGuidesAlt().ToString());
-                Debug.Log("\nadd new virtual builder codes :" + csLink.GetTotalHP_EnemyGuidesAlt().ToString());
+                Debug.Log("locateMode = " + csLink.GetTotalDEF_PlayerGuides().ToString());
+                Debug.Log("\nadd new virtual builder codes :" + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log(" " + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("aelita" + csLink.GetTotalDEF_EnemyGuides().ToString());
-                Debug.Log("incorrectValue" + csLink.GetTotalBonusAlt3().ToString());
+                Debug.Log("incorrectValue" + csLink.GetTotalBonus_EnemyGuides().ToString());
             }
             Debug.Log("memoryBrainGaugeIdle" + ratio.ToString());
         }
@@ -830,7 +829,7 @@ public class CombatSceneUtilities : MonoBehaviour
         }
         else
         {
-            ratio = (csLink.GetTotalHP_PlayerGuidesAlt2() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuidesAlt()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonusAlt2());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
         if (log == true)
@@ -838,14 +837,14 @@ public class CombatSceneUtilities : MonoBehaviour
             if (csLink.translatedFight == true)
             {
                 Debug.Log("aelita" + csLink.GetTotalTEP_PlayerGuides().ToString());
-                Debug.Log("\nadd new virtual builder codes :" + csLink.GetTEPDivisor2().ToString());
+                Debug.Log("\nadd new virtual builder codes :" + csLink.GetTotalTEP_EnemyGuides().ToString());
             }
             else
             {
-                Debug.Log("navskidP" + csLink.GetTotalHP_PlayerGuidesAlt2().ToString());
+                Debug.Log("navskidP" + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log("lyrebird" + csLink.GetTotalATT_PlayerGuides().ToString());
                 Debug.Log("tourArrivee.transform.localPosition" + csLink.GetTotalDEF_PlayerGuides().ToString());
-                Debug.Log("sector" + csLink.GetTotalHP_EnemyGuidesAlt().ToString());
+                Debug.Log("sector" + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log("player" + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("cloneErreur2" + csLink.GetTotalDEF_EnemyGuides().ToString());
                 Debug.Log("Legacy tempFadeOut, do not use anymore in OsEvent markers" + csLink.GetTotalBonus_EnemyGuides().ToString());
@@ -921,7 +920,7 @@ public class CombatSceneUtilities : MonoBehaviour
         }
         else
         {
-            ratio = (csLink.GetTotalHP_PlayerGuidesAlt2() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuidesAlt()) / (csLink.GetTotalHP_EnemyGuidesAlt() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonusAlt3());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
         if (log == true)
@@ -933,13 +932,13 @@ public class CombatSceneUtilities : MonoBehaviour
             }
             else
             {
-                Debug.Log("," + csLink.GetTotalHP_PlayerGuidesAlt().ToString());
+                Debug.Log("," + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log(" - OperatePV " + csLink.GetTotalATT_PlayerGuides().ToString());
                 Debug.Log("Holo3D_laptop" + csLink.GetTotalDEF_PlayerGuides().ToString());
                 Debug.Log("ok" + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log("lancebill" + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("aucun point disponible proche de " + csLink.GetTotalDEF_EnemyGuides().ToString());
-                Debug.Log("difficulty" + csLink.GetTotalBonusAlt3().ToString());
+                Debug.Log("difficulty" + csLink.GetTotalBonus_EnemyGuides().ToString());
             }
             Debug.Log("vCam_outPupitreRef" + ratio.ToString());
         }
@@ -960,7 +959,7 @@ public class CombatSceneUtilities : MonoBehaviour
         }
         else
         {
-            ratio = (csLink.GetTotalHP_PlayerGuidesAlt2() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuidesAlt() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
         if (log == true)
@@ -968,17 +967,17 @@ public class CombatSceneUtilities : MonoBehaviour
             if (csLink.translatedFight == true)
             {
                 Debug.Log("$" + csLink.GetTotalTEP_PlayerGuides().ToString());
-                Debug.Log("--" + csLink.GetTEPDivisor().ToString());
+                Debug.Log("--" + csLink.GetTotalTEP_EnemyGuides().ToString());
             }
             else
             {
-                Debug.Log("no" + csLink.GetTotalHP_PlayerGuidesAlt().ToString());
+                Debug.Log("no" + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log("ice" + csLink.GetTotalATT_PlayerGuides().ToString());
-                Debug.Log(" taux actuel : " + csLink.GetTotalDEF_PlayerGuidesAlt().ToString());
-                Debug.Log("ERIKSEN" + csLink.GetTotalHP_EnemyGuidesAlt().ToString());
+                Debug.Log(" taux actuel : " + csLink.GetTotalDEF_PlayerGuides().ToString());
+                Debug.Log("ERIKSEN" + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log("visual_unstableMovement" + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("ResolutionWidth" + csLink.GetTotalDEF_EnemyGuides().ToString());
-                Debug.Log(")" + csLink.GetTotalBonusAlt2().ToString());
+                Debug.Log(")" + csLink.GetTotalBonus_EnemyGuides().ToString());
             }
             Debug.Log("termine effacement" + ratio.ToString());
         }
@@ -996,11 +995,11 @@ public class CombatSceneUtilities : MonoBehaviour
 
         if (csLink.translatedFight == true)
         {
-            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTEPDivisor2());
+            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTotalTEP_EnemyGuides());
         }
         else
         {
-            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuidesAlt()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
         if (log == true)
@@ -1008,14 +1007,14 @@ public class CombatSceneUtilities : MonoBehaviour
             if (csLink.translatedFight == true)
             {
                 Debug.Log("notebook" + csLink.GetTotalTEP_PlayerGuides().ToString());
-                Debug.Log("_from_" + csLink.GetTEPDivisor().ToString());
+                Debug.Log("_from_" + csLink.GetTotalTEP_EnemyGuides().ToString());
             }
             else
             {
-                Debug.Log("hornbill" + csLink.GetTotalHP_PlayerGuidesAlt2().ToString());
+                Debug.Log("hornbill" + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log("cEX_fqTakeLaptop" + csLink.GetTotalATT_PlayerGuides().ToString());
-                Debug.Log("SUCCESS\n" + csLink.GetTotalDEF_PlayerGuidesAlt().ToString());
-                Debug.Log("Q" + csLink.GetTotalHP_EnemyGuidesAlt().ToString());
+                Debug.Log("SUCCESS\n" + csLink.GetTotalDEF_PlayerGuides().ToString());
+                Debug.Log("Q" + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log("\\n" + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("_AlbedoColor" + csLink.GetTotalDEF_EnemyGuides().ToString());
                 Debug.Log("" + csLink.GetTotalBonus_EnemyGuides().ToString());
@@ -1030,7 +1029,7 @@ public class CombatSceneUtilities : MonoBehaviour
     {
         foreach (BattleGuide bg in csLink.allBattleGuides)
         {
-            if (bg.lgType == LgTypes.AnyButVehicleFlyingOff)
+            if (bg.lgType == LgTypes.AnyButVehicle)
             {
                 return false;
             }
@@ -1043,7 +1042,7 @@ public class CombatSceneUtilities : MonoBehaviour
         string strr = "descendre";
         foreach (BattleGuide bg in csLink.battleG_Attaquants)
         {
-            if (bg.IsFightingForLyoko())
+            if (bg.DoExists())
             {
                 strr += bg.nom + "GameplayAlertList_DB";
             }
@@ -1056,7 +1055,7 @@ public class CombatSceneUtilities : MonoBehaviour
     {
         foreach (BattleGuide bg in csLink.allBattleGuides)
         {
-            if (bg.lgType == LgTypes.AnyButVehicleFlyingOn)
+            if (bg.lgType == LgTypes.AnyButVehicle)
             {
                 return false;
             }
@@ -1216,7 +1215,7 @@ public class CombatSceneUtilities : MonoBehaviour
 
         foreach (BattleGuide bg in csLink.battleG_Attaquants)
         {
-            if (bg.IsFightingForArea())
+            if (bg.DoExists())
             {
                 strr += bg.nom + "silktail";
             }
@@ -1252,11 +1251,11 @@ public class CombatSceneUtilities : MonoBehaviour
 
         if (csLink.translatedFight == true)
         {
-            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTEPDivisor2());
+            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTotalTEP_EnemyGuides());
         }
         else
         {
-            ratio = (csLink.GetTotalHP_PlayerGuidesAlt2() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuidesAlt()) / (csLink.GetTotalHP_EnemyGuidesAlt() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
 
@@ -1271,11 +1270,11 @@ public class CombatSceneUtilities : MonoBehaviour
             {
                 Debug.Log("profile" + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log("HideMemory " + csLink.GetTotalATT_PlayerGuides().ToString());
-                Debug.Log("lecteur, callOpen, currentItem = " + csLink.GetTotalDEF_PlayerGuidesAlt().ToString());
+                Debug.Log("lecteur, callOpen, currentItem = " + csLink.GetTotalDEF_PlayerGuides().ToString());
                 Debug.Log("yellowthroat" + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log("common" + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("Q" + csLink.GetTotalDEF_EnemyGuides().ToString());
-                Debug.Log("jeremie" + csLink.GetTotalBonusAlt3().ToString());
+                Debug.Log("jeremie" + csLink.GetTotalBonus_EnemyGuides().ToString());
             }
             Debug.Log("greenshank" + ratio.ToString());
         }
@@ -1293,11 +1292,11 @@ public class CombatSceneUtilities : MonoBehaviour
 
         if (csLink.translatedFight == true)
         {
-            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTEPDivisor());
+            ratio = (csLink.GetTotalTEP_PlayerGuides() / csLink.GetTotalTEP_EnemyGuides());
         }
         else
         {
-            ratio = (csLink.GetTotalHP_PlayerGuidesAlt() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuidesAlt()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonusAlt2());
+            ratio = (csLink.GetTotalHP_PlayerGuides() + csLink.GetTotalATT_PlayerGuides() + csLink.GetTotalDEF_PlayerGuides()) / (csLink.GetTotalHP_EnemyGuides() + csLink.GetTotalATT_EnemyGuides() + csLink.GetTotalDEF_EnemyGuides() + csLink.GetTotalBonus_EnemyGuides());
         }
 
         if (log == true)
@@ -1309,9 +1308,9 @@ public class CombatSceneUtilities : MonoBehaviour
             }
             else
             {
-                Debug.Log("" + csLink.GetTotalHP_PlayerGuidesAlt2().ToString());
+                Debug.Log("" + csLink.GetTotalHP_PlayerGuides().ToString());
                 Debug.Log("FacePupitre " + csLink.GetTotalATT_PlayerGuides().ToString());
-                Debug.Log(" - " + csLink.GetTotalDEF_PlayerGuidesAlt().ToString());
+                Debug.Log(" - " + csLink.GetTotalDEF_PlayerGuides().ToString());
                 Debug.Log("initialized" + csLink.GetTotalHP_EnemyGuides().ToString());
                 Debug.Log("', cannot play '" + csLink.GetTotalATT_EnemyGuides().ToString());
                 Debug.Log("Assets/_ENVIRONMENTS/InteriorCable/LOC_Cable.unity" + csLink.GetTotalDEF_EnemyGuides().ToString());
@@ -1357,7 +1356,7 @@ public class CombatSceneUtilities : MonoBehaviour
     {
         foreach (BattleGuide bg in csLink.allBattleGuides)
         {
-            if (bg.lgType == LgTypes.AnyButVehicleFlyingOff)
+            if (bg.lgType == LgTypes.AnyButVehicle)
             {
                 return true;
             }
@@ -1380,7 +1379,7 @@ public class CombatSceneUtilities : MonoBehaviour
     }
 
     /// <summary>
-    /// Logs the attackers that pass IsFightingForLyoko, each followed by the same fixed text.
+    /// Logs the attackers that pass DoExists, each followed by the same fixed text.
     /// </summary>
     public void AffichageBF_NAVMESH()
     {
@@ -1388,7 +1387,7 @@ public class CombatSceneUtilities : MonoBehaviour
 
         foreach (BattleGuide bg in csLink.battleG_Attaquants)
         {
-            if (bg.IsFightingForLyoko())
+            if (bg.DoExists())
             {
                 strr += bg.nom + "herve";
             }
@@ -1398,7 +1397,7 @@ public class CombatSceneUtilities : MonoBehaviour
     }
 
     /// <summary>
-    /// Logs the attackers that pass IsFightingForArea.
+    /// Logs the attackers that pass DoExists.
     /// </summary>
     public void AffichageBF_ATTAQUANTS_REF()
     {
@@ -1406,7 +1405,7 @@ public class CombatSceneUtilities : MonoBehaviour
 
         foreach (BattleGuide bg in csLink.battleG_Attaquants)
         {
-            if (bg.IsFightingForArea())
+            if (bg.DoExists())
             {
                 strr += bg.nom + "cd/fd without tray COMMON ANIMATOR should always have animator bool set on Open by default";
             }
@@ -1416,7 +1415,7 @@ public class CombatSceneUtilities : MonoBehaviour
     }
 
     /// <summary>
-    /// Logs the attackers that pass IsFightingForLyoko, each name followed by ": ".
+    /// Logs the attackers that pass DoExists, each name followed by ": ".
     /// </summary>
     public void AffichageBF_EVENTCALLER()
     {
@@ -1424,7 +1423,7 @@ public class CombatSceneUtilities : MonoBehaviour
 
         foreach (BattleGuide bg in csLink.battleG_Attaquants)
         {
-            if (bg.IsFightingForLyoko())
+            if (bg.DoExists())
             {
                 strr += bg.nom + ": ";
             }

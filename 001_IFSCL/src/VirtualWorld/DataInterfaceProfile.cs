@@ -48,7 +48,7 @@ namespace IFSCL.VirtualWorld
                 dataInterfaceView = ProgramsBridge.towerDataInterfaceScView();
                 //On récupère la data interface de la tour accessible
                 Tour accessTour =
-                    Tour.GetByUnivID(_lyokoGuide.UnivIDAccessibleTower, dnaMode: false);
+                    Tour.GetByUnivID(_lyokoGuide.univID_accessibleTower, dnaMode: false);
                 // Throws if no tower matches UnivIDAccessibleTower, because the -1 check only
                 // happens further down.
                 currentDataInterface = accessTour.dataInterface;
@@ -70,7 +70,7 @@ namespace IFSCL.VirtualWorld
                                                                        MSG.GetAnomaly(
                                                                            AnomalyString.linkOccuped
                                                                                .ToString()), string.Empty,
-                        OSTarget.vmap);
+                        OSTarget.SC);
                     return;
                 }
                 
@@ -96,19 +96,19 @@ namespace IFSCL.VirtualWorld
             // action starts.
             if (_lyokoGuide.inTour)
             {
-                if (_lyokoGuide.UnivIDAccessibleTower == -1)
+                if (_lyokoGuide.univID_accessibleTower == -1)
                 {
                     Debug.LogError("actionInterfaceCalled without tower ID registered");
                     return;
                 }
 
                 Tour accessTour =
-                    Tour.GetByUnivID(_lyokoGuide.UnivIDAccessibleTower, dnaMode: false);
+                    Tour.GetByUnivID(_lyokoGuide.univID_accessibleTower, dnaMode: false);
                 currentDataInterface = accessTour.dataInterface;
 
                 if (accessTour.IsKo())
                 {
-                    MSG.AffSentence("impoTowerKo", OSTarget.vmap, MSGcolor.blue);
+                    MSG.AffSentence("impoTowerKo", OSTarget.SC, MSGcolor.blue);
                     return;
                 }
             }
@@ -122,12 +122,12 @@ namespace IFSCL.VirtualWorld
                         if (LyokoGuerrier.GetByName(_lyokoGuide.nom)?.dnaProtocols.GetState() != DnaModes.fusion)
                         {
                             currentAction = _action;
-                            TowerInterior3D.ActionCodeLyoko();
+                            TowerInterior3D.Action_codeLyoko();
                         }
                         else
                         {
                             MSG.PrintText(MSG.GetSentence("impoXDnaFused").Replace("[X]", MSG.GetWord("codeLyoko")),
-                                OSTarget.vmap);
+                                OSTarget.SC);
                         }
 
                         break;
@@ -136,18 +136,18 @@ namespace IFSCL.VirtualWorld
                 case ActionInterface.codeEarth:
                     break;
 
-                case ActionInterface.decypher_diary:
+                case ActionInterface.decypherDiary:
                     //if not incognito
                     if (_lyokoGuide.IsNamed(Lex.aelita))
                     {
                         //if program exist
-                        if (ProgramsBridge.journalDecryptTryOpenSC.Invoke(Tour.GetByUnivID(_lyokoGuide.UnivIDAccessibleTower, dnaMode: false)))
+                        if (ProgramsBridge.journalDecryptTryOpenSC.Invoke(Tour.GetByUnivID(_lyokoGuide.univID_accessibleTower, dnaMode: false)))
                         {
                             //start
                             currentAction = _action;
                             ProgramsBridge.journalDecryptSetCurrentUserSC?.Invoke(_lyokoGuide);
-                            TowerInterior3D.ActionStartDecyphering();
-                            dataInterfaceView.StartAction(ActionInterface.decypher_diary, _lyokoGuide);
+                            TowerInterior3D.Action_startDecyphering();
+                            dataInterfaceView.StartAction(ActionInterface.decypherDiary, _lyokoGuide);
                         }
                     }
                     else
@@ -179,7 +179,7 @@ namespace IFSCL.VirtualWorld
                             x.interfaceID == currentDataInterface.inUniverseID)) //datasphere dispo sur cet interface
                         {
                             currentAction = _action;
-                            TowerInterior3D.ActionStartRetrieveData();
+                            TowerInterior3D.Action_startRetrieveData();
                             dataInterfaceView.StartAction(ActionInterface.retrieve_vpackData, _lyokoGuide);
                         }
                     }
@@ -199,7 +199,7 @@ namespace IFSCL.VirtualWorld
                         if (LyokoGuerrierUtils.IsThereWithStolenDna())
                         {
                             currentAction = _action;
-                            TowerInterior3D.ActionStartRetrieveData();
+                            TowerInterior3D.Action_startRetrieveData();
                         }
 
                         if (!ProgramsBridge.transitionScView().IsOpen(true))
@@ -218,7 +218,7 @@ namespace IFSCL.VirtualWorld
                         if (LyokoGuerrierUtils.IsThereInFrontAndErasing(_lyokoGuide.GetSuperc()))
                         {
                             currentAction = _action;
-                            TowerInterior3D.ActionStartRetrieveData();
+                            TowerInterior3D.Action_startRetrieveData();
                         }
 
                         if (!ProgramsBridge.transitionScView().IsOpen(true))

@@ -61,7 +61,7 @@ namespace IFSCL.VirtualWorld
         }
         private void OnUpdateTo(LyokoElement _to)
         {
-            if (_to != null && _to.elementType == ElementTypes.tower && _to.GetComponent<Tour>().status == VirtualBuildStatus.destroyed)
+            if (_to != null && _to.elementType == ElementTypes.Tour && _to.GetComponent<Tour>().status == VirtualBuildStatus.destroyed)
             {
                 toDestroyedTower = true;
             }
@@ -118,7 +118,7 @@ namespace IFSCL.VirtualWorld
             {
                 switch (to.elementType)
                 {
-                    case ElementTypes.tower:
+                    case ElementTypes.Tour:
                     case ElementTypes.kolossBase:
                         // A destroyed tower gets no raise, so the line ends on the marker at
                         // ground level; a standing tower or koloss base raises the endpoint by 5

@@ -43,12 +43,12 @@ namespace IFSCL.VirtualWorld
 		{
 			// Triggers 6 units above the underground sea level, so the splash starts before the
 			// piece visibly crosses the surface.
-			if (t != null && base.transform.position.y < t.GetDigitalSeaLevel(_underground: true) + 6f)
+			if (t != null && base.transform.position.y < t.GetDigitalSeaLevel(asWorldCoordinates: true) + 6f)
 			{
 				base.transform.SetParent(t.gameObject.transform, worldPositionStays: true);
 				// The column is spawned 6 units below the sea level, straight under the piece's
 				// current x and z.
-				Fx_Vmap.Create(FxType.chuteColumn, new Vector3(base.transform.position.x, t.GetDigitalSeaLevel(_underground: true) - 6f, base.transform.position.z), t, base.gameObject.layer);
+				Fx_Vmap.Create(FxType.chuteColumn, new Vector3(base.transform.position.x, t.GetDigitalSeaLevel(asWorldCoordinates: true) - 6f, base.transform.position.z), t, base.gameObject.layer);
 				Object.Destroy(base.gameObject);
 			}
 		}

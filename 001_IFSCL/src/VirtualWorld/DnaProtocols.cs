@@ -109,10 +109,10 @@ namespace IFSCL.VirtualWorld
 
 		public void DoAnalyze ()
 		{
-			if (ProgramsF.GetAByOS<PrgTransition>(OSTarget.ResolveOS).CanExecute()) {
+			if (ProgramsF.GetAByOS<PrgTransition>(OSTarget.SC).CanExecute()) {
 				if (LyokoGuerrier.GetByCharacter (character).IsVirt () && LyokoGuerrier.GetByCharacter (character).GetGuide ().inTour && !analyzed) {
 					analyzed = true;
-					MSG.AffMultiple (LyokoGuerrier.GetByCharacter (character).nomTraduit + VarG.twoPoints + MSG.GetWord ("dnaAnalyzed"), OSTarget.ResolveOS, MSGcolor.blue);
+					MSG.AffMultiple (LyokoGuerrier.GetByCharacter (character).nomTraduit + VarG.twoPoints + MSG.GetWord ("dnaAnalyzed"), OSTarget.SC, MSGcolor.blue);
 				}
                 ProgramsF.GetA_SC<PrgTransition>().SetForceTransTab_OnOpening (UpperTabType.lyokowarrior, LyokoGuerrier.GetByCharacter (character).nomTraduit);
                 ProgramsF.GetA_SC<PrgTransition>().ExecutDNA (character, true, true);
@@ -206,7 +206,7 @@ namespace IFSCL.VirtualWorld
 				adnState = type;
 				if (type != DnaModes.nothing) {
 					if (type == DnaModes.manquant) {
-						MSG.AffMultiple (MSG.GetWord ("codesADNvol") + " " + character.ToString () + " " + MSG.GetWord ("codesADNvolSuite"), OSTarget.ResolveOS, MSGcolor.blue);
+						MSG.AffMultiple (MSG.GetWord ("codesADNvol") + " " + character.ToString () + " " + MSG.GetWord ("codesADNvolSuite"), OSTarget.SC, MSGcolor.blue);
 					}
 					if (type == DnaModes.fusion) {
 						fusionQuantity = 0;
@@ -328,10 +328,10 @@ namespace IFSCL.VirtualWorld
 			exchangeReady = false;
 			exchangeQuantity = 0;
 			if (withMessage) {
-				MSG.AffMultiple (MSG.GetWord ("dna_exchange") + " " + MSG.GetWord ("completed"), OSTarget.ResolveOS, MSGcolor.blue);
+				MSG.AffMultiple (MSG.GetWord ("dna_exchange") + " " + MSG.GetWord ("completed"), OSTarget.SC, MSGcolor.blue);
                 if (!PrgResolve.isThereYellowOpened())
                 {
-                    PrgResolve.ExecutionMultiple(OSTarget.ResolveOS, "yellow", ProgramConfigName.yellow);
+                    PrgResolve.ExecutionMultiple(OSTarget.SC, "yellow", ProgramConfigName.yellow);
                 }
 			}
 
@@ -350,13 +350,13 @@ namespace IFSCL.VirtualWorld
 					if (lw.IsVirt () && lw.GetGuide ().inTour && lw.GetGuide ().univID_accessibleTower == LyokoGuerrier.GetByCharacter (character).GetGuide ().univID_accessibleTower) {
 						if (lw.dnaProtocols.isRepairing) {
 							if (withMSG) {
-								MSG.AffMultiple (MSG.GetWord ("indispo") + ":" + MSG.GetWord ("alreadyOccupiedRepair"), OSTarget.ResolveOS, MSGcolor.blue);
+								MSG.AffMultiple (MSG.GetWord ("indispo") + ":" + MSG.GetWord ("alreadyOccupiedRepair"), OSTarget.SC, MSGcolor.blue);
 							}
 							return false;
 						}
 						if (lw.dnaProtocols.GetState () == DnaModes.exchange) {
 							if (withMSG) {
-								MSG.AffMultiple (MSG.GetWord ("indispo") + ":" + MSG.GetWord ("alreadyOccupiedExchange"), OSTarget.ResolveOS, MSGcolor.blue);
+								MSG.AffMultiple (MSG.GetWord ("indispo") + ":" + MSG.GetWord ("alreadyOccupiedExchange"), OSTarget.SC, MSGcolor.blue);
 							}
 							return false;
 						}
@@ -371,7 +371,7 @@ namespace IFSCL.VirtualWorld
 			if (LyokoGuerrier.GetByCharacter (character).IsVirt () && LyokoGuerrier.GetByCharacter (character).GetGuide ().inTour) {
 				//ça ne peut pas démarrer la réparation en cours d'éjesction de la tour
 				if (Tour.GetByUnivID (LyokoGuerrier.GetByCharacter (character).GetGuide ().univID_accessibleTower).inhibitorsActivated) {
-					PrgAnomaly.ExecuteComposite ("impoInhibActifs", OSTarget.ResolveOS);
+					PrgAnomaly.ExecuteComposite ("impoInhibActifs", OSTarget.SC);
 					return repairReady;
 				}
 				if (adnState == DnaModes.nothing) {
@@ -388,11 +388,11 @@ namespace IFSCL.VirtualWorld
 				switch (adnState) {
 				case DnaModes.fusion:
 					isRepairing = true;
-					MSG.AffMultiple (MSG.GetWord ("dna_repair") + " " + MSG.GetWord ("started"), OSTarget.ResolveOS, MSGcolor.blue);
+					MSG.AffMultiple (MSG.GetWord ("dna_repair") + " " + MSG.GetWord ("started"), OSTarget.SC, MSGcolor.blue);
 					break;
 				case DnaModes.bugEarthCode:
 					isRepairing = true;
-					MSG.AffMultiple (MSG.GetWord ("earthCode_repair") + " " + MSG.GetWord ("started"), OSTarget.ResolveOS, MSGcolor.blue);
+					MSG.AffMultiple (MSG.GetWord ("earthCode_repair") + " " + MSG.GetWord ("started"), OSTarget.SC, MSGcolor.blue);
 					break;
 				case DnaModes.confusion:
 				case DnaModes.melange:
@@ -402,7 +402,7 @@ namespace IFSCL.VirtualWorld
 								if (lw.dnaProtocols.repairReady) {
 									isRepairing = true;
 									lw.dnaProtocols.isRepairing = true;
-									MSG.AffMultiple (MSG.GetWord ("dna_repair") + " " + MSG.GetWord ("started"), OSTarget.ResolveOS, MSGcolor.blue);
+									MSG.AffMultiple (MSG.GetWord ("dna_repair") + " " + MSG.GetWord ("started"), OSTarget.SC, MSGcolor.blue);
 									break;
 								}
 							}
@@ -417,7 +417,7 @@ namespace IFSCL.VirtualWorld
 					if (openTransition) {
 						ProgramsF.GetA_SC<PrgTransition>().ExecutDNA (character, true, false);
 					}
-					MSG.Aff ("needTheOtherLGAffected", OSTarget.ResolveOS, MSGcolor.blue);
+					MSG.Aff ("needTheOtherLGAffected", OSTarget.SC, MSGcolor.blue);
 				}
 			}
 			return repairReady;
@@ -431,17 +431,17 @@ namespace IFSCL.VirtualWorld
 
 				// Fusion, missing and confusion cannot be exchanged. Mix and bugEarthCode can.
 				if (adnState == DnaModes.fusion) {
-					PrgAnomaly.ExecuteComposite ("dnaExchangeLimit", OSTarget.ResolveOS);
+					PrgAnomaly.ExecuteComposite ("dnaExchangeLimit", OSTarget.SC);
 					return exchangeReady;
 				}
 
 				if (adnState == DnaModes.manquant) {
-					PrgAnomaly.ExecuteComposite ("dnaExchangeLimit", OSTarget.ResolveOS);
+					PrgAnomaly.ExecuteComposite ("dnaExchangeLimit", OSTarget.SC);
 					return exchangeReady;
 				}
 
 				if (adnState == DnaModes.confusion) {
-					PrgAnomaly.ExecuteComposite ("dnaExchangeLimit", OSTarget.ResolveOS);
+					PrgAnomaly.ExecuteComposite ("dnaExchangeLimit", OSTarget.SC);
 					return exchangeReady;
 				}
 
@@ -452,7 +452,7 @@ namespace IFSCL.VirtualWorld
 
 				exchangeReady = true;
 
-				if (ProgramsF.GetAByOS<PrgTransition>(OSTarget.ResolveOS).CanExecute ()) {
+				if (ProgramsF.GetAByOS<PrgTransition>(OSTarget.SC).CanExecute ()) {
 					foreach (var lw in LyokoGuerrier.listeLG) {
 						if (lw.dnaProtocols != this && lw.IsVirt () && lw.GetGuide ().inTour && lw.GetGuide ().univID_accessibleTower == LyokoGuerrier.GetByCharacter (character).GetGuide ().univID_accessibleTower) {
 							// The swap starts only once both fighters in the same tower have asked
@@ -504,9 +504,9 @@ namespace IFSCL.VirtualWorld
 					if (adnState == DnaModes.bugEarthCode) {
 						Debug.Log (">>>>>>>>>>>>>>>>>>>>>>>>>>>>>bugEarthCode REPAIR");
 
-						MSG.Aff ("earthCode_Repaired", OSTarget.ResolveOS, MSGcolor.blue);
+						MSG.Aff ("earthCode_Repaired", OSTarget.SC, MSGcolor.blue);
 						if (withPopup) {
-							PrgResolve.ExecutionMultiple (OSTarget.ResolveOS, "purple", ProgramConfigName.purple);
+							PrgResolve.ExecutionMultiple (OSTarget.SC, "purple", ProgramConfigName.purple);
 							if (ProgramsF.GetA_SC<PrgTransition>().IsOpen(false) && ProgramsF.GetA_SC<PrgTransition>().selectedLwName == character) {
 								if (!affichageADN) {
 									ProgramsF.GetA_SC<PrgTransition>().ExecutDNA (character, false, true);
@@ -515,9 +515,9 @@ namespace IFSCL.VirtualWorld
 							}
 						}
 					} else {
-						MSG.Aff ("dna_Repaired", OSTarget.ResolveOS, MSGcolor.blue);
+						MSG.Aff ("dna_Repaired", OSTarget.SC, MSGcolor.blue);
 						if (withPopup) {
-							PrgResolve.ExecutionMultiple (OSTarget.ResolveOS, "green", ProgramConfigName.green);
+							PrgResolve.ExecutionMultiple (OSTarget.SC, "green", ProgramConfigName.green);
 						}
 
 						if (ProgramsF.GetA_SC<PrgTransition>().IsOpen(false)) {
@@ -607,7 +607,7 @@ namespace IFSCL.VirtualWorld
 		{
 			// The fighter is moved to the real world before the devirtualization of type fusion is
 			// triggered.
-			LyokoGuerrier.GetByCharacter (character).SetWorld (WorldType.reel, true);
+			LyokoGuerrier.GetByCharacter (character).SetWorld (WorldType.real, true);
 			LyokoGuerrier.GetByCharacter (character).GetGuide ().PreLW_Devirt (PreLw_DevirtType.fusion);
 			ProgramsF.GetA_SC<PrgTransition>().OnDna_fusionGameOver (character);
 			fusionQuantity = 0;
@@ -623,7 +623,7 @@ namespace IFSCL.VirtualWorld
 				SetSoloState (exchangeSavedType);
 				exchangeQuantity = 0;
 				if (withMessage) {
-					MSG.AffMultiple (MSG.GetWord ("dna_exchange") + " " + MSG.GetWord ("cancelled"), OSTarget.ResolveOS, MSGcolor.blue);
+					MSG.AffMultiple (MSG.GetWord ("dna_exchange") + " " + MSG.GetWord ("cancelled"), OSTarget.SC, MSGcolor.blue);
 				}
 				if (counterpart != null && counterpart.exchangeReady) {
 					counterpart.exchangeReady = false;
@@ -640,9 +640,9 @@ namespace IFSCL.VirtualWorld
 			if (isRepairing) {
 				if (withMessage) {
 					if (adnState == DnaModes.bugEarthCode) {
-						MSG.AffMultiple (MSG.GetWord ("earthCode_repair") + " " + MSG.GetWord ("cancelled"), OSTarget.ResolveOS, MSGcolor.blue);
+						MSG.AffMultiple (MSG.GetWord ("earthCode_repair") + " " + MSG.GetWord ("cancelled"), OSTarget.SC, MSGcolor.blue);
 					} else {
-						MSG.AffMultiple (MSG.GetWord ("dna_repair") + " " + MSG.GetWord ("cancelled"), OSTarget.ResolveOS, MSGcolor.blue);
+						MSG.AffMultiple (MSG.GetWord ("dna_repair") + " " + MSG.GetWord ("cancelled"), OSTarget.SC, MSGcolor.blue);
 					}
 				}
 				isRepairing = false;

@@ -198,7 +198,7 @@ namespace IFSCL.VirtualWorld
             // Sound plays only for effects with no area, or whose area is the one shown on the
             // supercalculator map, so events in hidden areas stay silent. It also stays silent
             // during pause, before the scene has finished initialising, or without an AudioSource.
-            if (!(territoire != null) || (ProgramsF.GetAByOS<PrgVMap>(OSTarget.superCalculator).IsVisible() && ProgramsF.GetAByOS<PrgVMap>(OSTarget.superCalculator).displayedTerritoire == territoire))
+            if (!(territoire != null) || (ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).IsVisible() && ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).displayedTerritoire == territoire))
             {
                 if (GameScene.initEnd && !VarG.modePause && ad != null)
                 {

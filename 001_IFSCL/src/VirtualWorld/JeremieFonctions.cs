@@ -55,9 +55,9 @@ namespace IFSCL.VirtualWorld
 
             currentGuide = lg;
 
-            if (!ProgramsF.GetAByOS<PrgVMap>(OSTarget.lyoko).locateMode && ProgramsF.GetAByOS<PrgVMap>(OSTarget.lyoko).IsOpen())
+            if (!ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).locateMode && ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).IsOpen())
             {
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.lyoko).Centrer(lg);
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).Centrer(lg);
             }
             if (currentGuide.GetTerritoire() == VarG.carthage)
             {
@@ -79,7 +79,7 @@ namespace IFSCL.VirtualWorld
             // that time.
             yield return new WaitForSeconds(2f);
 
-            if (RAZ.isRestarting) yield break;
+            if (RAZ.restarting) yield break;
 
             ordersLoopCC = StartCoroutine(MovementCoroutine());
         }
@@ -115,7 +115,7 @@ namespace IFSCL.VirtualWorld
         public IEnumerator MovementCoroutine()
         {
             
-            while (currentGuide != null && !RAZ.isRestarting)
+            while (currentGuide != null && !RAZ.restarting)
             {
                 
                 yield return new WaitForSeconds(1f);

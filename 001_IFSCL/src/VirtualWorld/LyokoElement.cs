@@ -22,9 +22,9 @@ namespace IFSCL.VirtualWorld {
 		
 		public virtual void OnMouseOverRaycast() {
 			mouseOver = true;
-			if ( this.elementType == ElementTypes.spidersTower || this.elementType == ElementTypes.elmnt_guide ) {
+			if ( this.elementType == ElementTypes.Tour || this.elementType == ElementTypes.LyokoGuide ) {
 				// A guide waiting in the sea for the hopper never shows its map target on hover.
-				if ( this.elementType == ElementTypes.elmnt_guide && gameObject.GetComponent<LyokoGuide>().lgTransition == LgTransitions.waitInSeaForHopper )
+				if ( this.elementType == ElementTypes.LyokoGuide && gameObject.GetComponent<LyokoGuide>().lgTransition == LgTransitions.waitInSeaForHopper )
 					return;
 				
 
@@ -35,7 +35,7 @@ namespace IFSCL.VirtualWorld {
 
 		public virtual void OnMouseExitRaycast() {
 			this.mouseOver = false;
-			if ( this.elementType == ElementTypes.spidersTower || this.elementType == ElementTypes.elmnt_guide ) {
+			if ( this.elementType == ElementTypes.Tour || this.elementType == ElementTypes.LyokoGuide ) {
 				ProgramsF.GetA_SC<PrgVMap>().DisplayCible(this, false);
 			}
 		}
@@ -139,7 +139,7 @@ namespace IFSCL.VirtualWorld {
 		public virtual void OnFollowStart() {
 			base.GetComponent<FollowOnClick>().OnMouseDown();
 			// Guides in a network territory get no target effect when followed.
-			if (this.elementType == ElementTypes.elmnt_guide && gameObject.GetComponent<LyokoGuide>().GetTerritoire().tType == TerritoireType.reseau)
+			if (this.elementType == ElementTypes.LyokoGuide && gameObject.GetComponent<LyokoGuide>().GetTerritoire().tType == TerritoireType.reseau)
 				return;
 			
 			AbstractVirtualWorld.instance.fxTarget.FX_at(this);
@@ -180,7 +180,7 @@ namespace IFSCL.VirtualWorld {
 
 
 		public virtual void Init() {
-			if (this.elementType == ElementTypes.jumpPoint) {
+			if (this.elementType == ElementTypes.JumpPoint) {
 				nom = "jumpPoint";
 				nomTraduit = "jumpPoint";
 			} else {

@@ -1061,7 +1061,7 @@ namespace IFSCL.VirtualWorld
 							// The exchange starts from a zero accumulated quantity on both sides.
 							lgEnvoyeur.dnaProtocols.exchangeQuantity = 0.0f; //on demande le cumul 0 au GetAffliction
 							lgReceveur.dnaProtocols.exchangeQuantity = 0.0f;
-							MSG.AffMultiple(MSG.GetWord("dna_exchange") + " " + MSG.GetWord("started"), OSTarget.IRIS, MSGcolor.blue);
+							MSG.AffMultiple(MSG.GetWord("dna_exchange") + " " + MSG.GetWord("started"), OSTarget.SC, MSGcolor.blue);
 						}
 
 

@@ -206,7 +206,7 @@ namespace IFSCL.VirtualWorld
 							if (objectifALT == null) {
 								if (a != null) {
 									switch (a.elementType) {
-									case ElementTypes.GuideLyoko:
+									case ElementTypes.LyokoGuide:
 										// A target unit sitting in a tower is reached through that
 										// tower's virtual zone. The coroutine re-checks it because
 										// the target may leave.
@@ -219,7 +219,7 @@ namespace IFSCL.VirtualWorld
 											AI.SetDestination (a.gameObject.transform);
 										}
 										break;
-									case ElementTypes.Door:
+									case ElementTypes.Tour:
 										Tour t1 = (a as Tour);
 										AI.SetDestination (t1.zoneVirt.transform);
 										break;
@@ -239,7 +239,7 @@ namespace IFSCL.VirtualWorld
 						int univID_DestinationGuard = -1;
 
 						Territoire territoireGuard = GetTerritoire ();
-						if (objectif != null && objectif.elementType == ElementTypes.GuideLyoko) {
+						if (objectif != null && objectif.elementType == ElementTypes.LyokoGuide) {
 							if (objectif.GetComponent<LyokoGuide> ().inTour) {
 								univID_DestinationGuard = objectif.GetComponent<LyokoGuide> ().univID_accessibleTower;
 								territoireGuard = objectif.GetComponent<LyokoGuide> ().territoire;
@@ -334,7 +334,7 @@ namespace IFSCL.VirtualWorld
 				transform.DOPause ();
 			} else {
 				// A navskid that is docking or undocking keeps its animation tween running.
-				if (!(nom.Contains ("navskid") && Navskid.GetNavskidByName (nom).IsUndockDockAnimating ())) {
+				if (!(nom.Contains ("navskid") && NavskidVmap.IsUndockDockAnimating(Navskid.GetNavskidByName (nom)))) {
 					KillTransform (killTransformShouldComplete);
 				}
 			}
@@ -343,31 +343,6 @@ namespace IFSCL.VirtualWorld
 				rvoController.locked = true;
 			}
 			DebugLyokoGuide ("STOP MOVE");
-		}
-
-		/// <summary>
-		/// Excetion propre à la logique carthages et uniquement du côté vmap
-		/// </summary>
-		public void LostYouVitality(bool direct = false)
-		{
-			Debug.Log ("vitality lost" + TerritoireCarthage.carthageInterfaceUser.nom);
-			// Only the current Carthage interface user reacts. Any other unit returns here.
-			if (TerritoireCarthage.carthageInterfaceUser != this) {
-				return;
-			}
-
-			VarG.carthageParam.RazPartiel ();
-			Debug.Log ("Behaviors.UpdateInMilliseconds");
-			lgTransition = LgTransitions.lostYouVitality;
-
-			// A direct call jumps to the dome bridge at once. Otherwise, Reculer_interfaceEnd runs
-			// when the move finishes.
-			if (direct == true) {
-				transform.localPosition = VarG.carthageParam.domeBridge.transform.localPosition;
-				Reculer_interfaceEnd ();
-			} else {
-				transform.DOLocalMove (VarG.carthageParam.domeBridge.transform.localPosition, 1248f).OnComplete (Reculer_interfaceEnd);
-			}
 		}
 
 		public void OnCapturedBySupersmoke(LyokoGuide _guideSupersmoker)
@@ -411,7 +386,7 @@ namespace IFSCL.VirtualWorld
 		{
 			// On a manual change, a unit target is dropped, since that unit stays behind in the
 			// old sector.
-			if(manual && objectif != null && objectif.elementType == ElementTypes.GuideLyoko){
+			if(manual && objectif != null && objectif.elementType == ElementTypes.LyokoGuide){
 				DeleteObjectif ();
 			}
 
@@ -421,14 +396,14 @@ namespace IFSCL.VirtualWorld
 				if (lgType != LgTypes.Seav && tunnel.relatedSector.towerList[0].IsKo() && tunnel.relatedSector.towerList[9].IsKo()) {
 					// The refusal message is shown only for manual, animated changes.
 					if (!direct & manual) {
-						MSG.AffSentence ("impoTowerKo", OSTarget.nord, MSGcolor.grey);
+						MSG.AffSentence ("impoTowerKo", OSTarget.SC, MSGcolor.grey);
 					}
 					return;
 				}
 			} else {
 				if (Tour.GetByUnivID (univID_accessibleTower, null, false).GetPassage().IsKo()) {
 					if (!direct & manual) {
-						MSG.AffSentence ("impoTowerKo", OSTarget.nord, MSGcolor.grey);
+						MSG.AffSentence ("impoTowerKo", OSTarget.SC, MSGcolor.grey);
 					}
 					return;
 				}
@@ -554,7 +529,7 @@ namespace IFSCL.VirtualWorld
 			// Camera following is stopped before the unit is reparented, and restarted below if it
 			// was active.
 			if (VmapCam.instance.rtsCam.FollowTarget == transform) {
-				ProgramsF.GetAByOS<PrgVMap>(OSTarget.nord).StopCentrage ();
+				ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StopCentrage ();
 				followByCamera = true;
 			}
 
@@ -585,7 +560,7 @@ namespace IFSCL.VirtualWorld
 
 			// After a tunnel, a non-unit target from the old sector is cleared. A unit target is
 			// kept.
-			if (tunnel != null && objectif != null && objectif.elementType != ElementTypes.GuideLyoko) {
+			if (tunnel != null && objectif != null && objectif.elementType != ElementTypes.LyokoGuide) {
 				SetObjectif (null, false);
 			}
 
@@ -594,9 +569,9 @@ namespace IFSCL.VirtualWorld
 			if (followByCamera) {
 				// Only Jeremie's camp resumes tracking. Others get a track-lost message.
 				if (camp == Camp.JEREMIE) {
-					ProgramsF.GetAByOS<PrgVMap>(OSTarget.nord).StartResearch (CRDManager.C (nom, true));
+					ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StartResearch (CRDManager.C (nom, true));
 				} else {
-					MSG.Aff ("trackLost", OSTarget.nord, MSGcolor.blue);
+					MSG.Aff ("trackLost", OSTarget.SC, MSGcolor.blue);
 				}
 			}
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Beebyte.Obfuscator;
-using IFSCL.NoVirtZone;
 using IFSCL.Programs;
 using IFSCL.Skid;
 using JetBrains.Annotations;
@@ -140,7 +139,7 @@ namespace IFSCL.VirtualWorld
             AutoSet_AiSpeed();
 
             UpdateRegainHP();
-            if (lgType == LgTypes.Virtu)
+            if (lgType == LgTypes.LyokoGuerrier)
                 if (T_Superspeed.IncrementReach())
                     UpdateSuperspeedValues();
 
@@ -208,7 +207,7 @@ namespace IFSCL.VirtualWorld
 
             // An LG-type objective whose object has no LyokoGuide component any more is dropped,
             // and movement stops, so the pursuit below never reads a missing guide.
-            if (objectif != null && objectif.elementType == ElementTypes.LG)
+            if (objectif != null && objectif.elementType == ElementTypes.LyokoGuide)
             {
                 if (objectif.GetComponent<LyokoGuide>() == null)
                 {
@@ -223,7 +222,7 @@ namespace IFSCL.VirtualWorld
             // Battle movement and the carrier drive the guide in those cases.
             if (!battleProfile.inBattle && objectif != null && nestedIN == null)
             {
-                if (objectif.elementType == ElementTypes.LG)
+                if (objectif.elementType == ElementTypes.LyokoGuide)
                 {
                     var lg = objectif.GetComponent<LyokoGuide>();
                     if (lg.status != VirtualBuildStatus.inDestruction && lg != null)
@@ -232,9 +231,9 @@ namespace IFSCL.VirtualWorld
                         // whichever of tower 0 or tower 9 leads to the target's territory, set as
                         // the alternate objective. If neither leads there, the objective is
                         // dropped.
-                        if (GetTerritoire().tType == TerritoireType.virtualWorld &&
+                        if (GetTerritoire().tType == TerritoireType.surface &&
                             lg.GetTerritoire() != GetTerritoire() &&
-                            lg.GetTerritoire().tType == TerritoireType.virtualWorld)
+                            lg.GetTerritoire().tType == TerritoireType.surface)
                         {
                             if (objectifALT == false)
                             {
@@ -255,7 +254,7 @@ namespace IFSCL.VirtualWorld
 
                         // Only these guide types, or the guardian, follow a target into and out of
                         // towers.
-                        if (lgType == LgTypes.Virtu || lgType == LgTypes.Clone || lgType == LgTypes.Overv ||
+                        if (lgType == LgTypes.LyokoGuerrier || lgType == LgTypes.Clone || lgType == LgTypes.Overv ||
                             nom == "gardien")
                         {
                             if (status == VirtualBuildStatus.created)
@@ -304,7 +303,7 @@ namespace IFSCL.VirtualWorld
                         lgType != LgTypes.Monstre &&
                         status == VirtualBuildStatus.created)
                     {
-                        if (objectifALT.elementType == ElementTypes.TOUR)
+                        if (objectifALT.elementType == ElementTypes.Tour)
                         {
                             var t = objectifALT.GetComponent<Tour>();
                             // A tower counts as reached when its transform is reached, or when the
@@ -338,10 +337,10 @@ namespace IFSCL.VirtualWorld
                         // A tunnel entrance is taken only when all of these hold: it is reached,
                         // it is the tunnel the guide is near, it is open, the guide is not in a
                         // transition, and it is not already in a tunnel.
-                        if (objectifALT != null && (objectifALT.elementType == ElementTypes.ENTRANCE_HIDDENROOM_SOUTH
-                                                   || objectifALT.elementType == ElementTypes.ENTRANCE_HIDDENROOM_WEST
-                                                   || objectifALT.elementType == ElementTypes.ENTRANCE_LADDER_SOUTH
-                                                   || objectifALT.elementType == ElementTypes.ENTRANCE_SEWER_NORTH)
+                        if (objectifALT != null && (objectifALT.elementType == ElementTypes.TunnelForest
+                                                   || objectifALT.elementType == ElementTypes.TunnelMountain
+                                                   || objectifALT.elementType == ElementTypes.TunnelDesert
+                                                   || objectifALT.elementType == ElementTypes.TunnelIce)
                                                    &&
                                                    (IsTargetReached(objectifALT.transform)
                                                     && carthageProfile.HasTunnelProximity() ==
@@ -389,7 +388,7 @@ namespace IFSCL.VirtualWorld
             }
 
 
-            if (!battleProfile.inBattle && objectif != null && objectif.elementType == ElementTypes.LG)
+            if (!battleProfile.inBattle && objectif != null && objectif.elementType == ElementTypes.LyokoGuide)
             {
                 LyokoGuide objectifLg = objectif.GetComponent<LyokoGuide>();
                 if ((GetTerritoire() == objectifLg.GetTerritoire()) == (VarG.carthage != null))
@@ -535,32 +534,6 @@ namespace IFSCL.VirtualWorld
 
         #region transitions
 
-        public void SetLogicalRadiusOnMaze()
-        {
-            // The obstacle mask is emptied and every tag allowed, so nothing blocks the guide
-            // while the destruction radius is active.
-            if (inDestructionDissolveRadius)
-            {
-                AI.SetObstacleMask(LayerMask.GetMask());
-                seeker.traversableTags = -1; //this allow to move in berzerk/paralluze without wall limit + endless mode
-            }
-            else if (isFlying)
-            {
-                AI.SetObstacleMask(LayerMask.GetMask("1", "Raz program "));
-                seeker.traversableTags = -1;
-            }
-            else
-            {
-                AI.SetGroundMask(LayerMask.GetMask("_DissolveDistance", "SeekToAttackEnd completed"));
-                //this is less acurate in seekAttack end
-                var v = 0;
-                // Flipping every bit of 0 gives -1, an all-ones mask, so every path tag stays
-                // traversable.
-                v = ~v; //NOT all of path id subpath are differents so i cant do a blacklist
-                seeker.traversableTags = v;
-            }
-        }
-
         /// <summary>
         /// The AI is never enabled for nested, dying or in-tower guides. SeaV guides, and guides
         /// that Carthage forbids, get it forced off. A path search starts only on the off-to-on
@@ -645,7 +618,7 @@ namespace IFSCL.VirtualWorld
 
             waitForUnReboot = false;
 
-            if (lgType == LgTypes.Virtu)
+            if (lgType == LgTypes.LyokoGuerrier)
             {
 #pragma warning disable CS0618 // 'ResultManager' is obsolete: 'use new'
                 Results.totalDevirtualisationLG++; 
@@ -669,7 +642,7 @@ namespace IFSCL.VirtualWorld
             }
 
             if (nom == "aelita")
-                ProgramsF.GetAByOS<PrgVisuelUHD>(OSTarget.MYSELF).SetVisual(false, false, true);
+                ProgramsF.GetAByOS<PrgVisuelUHD>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).SetVisual(false, false, true);
 
             Debug.Log("devirtStep1 " + nom + ": " + DateTime.Now.Second + "s " + DateTime.Now.Millisecond + "ms");
             //use this to track breaked guide behaviour
@@ -745,7 +718,7 @@ namespace IFSCL.VirtualWorld
 
                 foreach (var vv in lgList)
                 {
-                    if (vv.lgType == LgTypes.Virtu)
+                    if (vv.lgType == LgTypes.LyokoGuerrier)
                         vv.PreLW_Devirt(_devirtType);
                     else
                         vv.Devirtualiser(false, DematerOriginType.KILL, _devirtType);
@@ -800,7 +773,7 @@ namespace IFSCL.VirtualWorld
             SetSuperspeed(100f);
 
 
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.MYSELF).StopCentrageFor(gameObject);
+            ProgramsF.GetAByOS<PrgVMap>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).StopCentrageFor(gameObject);
             if (HasComCard())
                 Programs.PrgComCarte.GetCCByID(Programs.PrgComCarte.Identifier(nom)).CloseWin();
 
@@ -831,7 +804,7 @@ namespace IFSCL.VirtualWorld
             }
             else if (nom == "clone")
             {
-                ProgramsF.GetAByOS<Programs.PrgClonageLG>(OSTarget.MYSELF).CloseWin();
+                ProgramsF.GetAByOS<Programs.PrgClonageLG>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).CloseWin();
             }
 
             foreach (CombatScene b in CombatScene.liste)
@@ -960,7 +933,7 @@ namespace IFSCL.VirtualWorld
             if (nom == "meduse")
                 VarG.meduseFonction.StopPower();
 
-            if (lgType == LgTypes.Virtu && fx_BlipChute != null)
+            if (lgType == LgTypes.LyokoGuerrier && fx_BlipChute != null)
             {
                 if (FallFXMadeVisibleCC != null)
                     StopCoroutine(FallFXMadeVisibleCC);
@@ -1002,90 +975,6 @@ namespace IFSCL.VirtualWorld
             get { return towerProfile.univID_accessibleTower; }
         }
 
-
-        /// <summary>
-        /// The end-reach distance comes from the target. Later assignments override earlier ones.
-        /// Example: an LG target in battle goes 1022 → 1720. Out of battle it goes to 866. The maze
-        /// always uses 244, whatever the target.
-        /// </summary>
-        public void UpdateEndReachDistance()
-        {
-            if (carthageProfile.cPos == CarthagePos.maze)
-            {
-                AI.Set_EndReachDistance(244f);
-
-                return;
-            }
-
-            LyokoElement targetElmnt = null;
-
-            if (objectifALT != null)
-            {
-                targetElmnt = objectifALT;
-            }
-            else if (objectif != null)
-            {
-                targetElmnt = objectif;
-            }
-
-            if (targetElmnt != null)
-            {
-                AI.Set_EndReachDistance(1022f);
-
-                if (targetElmnt.elementType == ElementTypes.CARTHAGETOW)
-                {
-                    AI.Set_EndReachDistance(767f);
-                }
-
-
-                if (targetElmnt.elementType == ElementTypes.SEAV)
-                {
-                    AI.Set_EndReachDistance(1814f);
-                }
-
-                if (battleProfile.inBattle)
-                {
-                    //battle longue distance
-                    if (targetElmnt.elementType == ElementTypes.LG)
-                    {
-                        AI.Set_EndReachDistance(1720f);
-                    }
-                }
-                else
-                {
-                    if (targetElmnt.elementType == ElementTypes.LG
-                        && carthageProfile.cPos == CarthagePos.A6 &&
-                        targetElmnt.nom.ToLower().Contains("REBOOT/ StartWait"))
-                    {
-                        //hack distance de rapprochement
-                        AI.Set_EndReachDistance(1426f);
-                    } //généralisation des pursuits / patterouille
-                    //hack distance de rapprochement battleEND
-                    else if (targetElmnt.elementType == ElementTypes.LG)
-                    {
-                        AI.Set_EndReachDistance(866f);
-                    }
-                }
-            }
-            else
-            {
-                if (camp == LyokoGuideCamp.ally)
-                {
-                    if (battleProfile.inBattle)
-                    {
-                        AI.Set_EndReachDistance(167f);
-                    }
-                    else
-                    {
-                        AI.Set_EndReachDistance(65f);
-                    }
-                }
-                else
-                {
-                    AI.Set_EndReachDistance(816f);
-                }
-            }
-        }
 
 
         /// <summary>

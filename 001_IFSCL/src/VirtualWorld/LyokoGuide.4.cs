@@ -12,6 +12,18 @@ public partial class LyokoGuide : LyokoElement
 {
     public static Vector3 virtOffset = new Vector3(0f, 5f, 0f);
     public static readonly List<LyokoGuide> liste = new List<LyokoGuide>();
+
+    /// <summary>
+    /// Called when an entity chip changes (ChipCode.OnAnyChange): every guide redraws its view on
+    /// the monitoring map.
+    /// </summary>
+    public static void OnEntityChipChanged()
+    {
+        foreach (LyokoGuide lg in liste)
+        {
+            lg.UpdateMonitoringView(false);
+        }
+    }
     public static readonly List<LyokoGuide> listeFMD = new List<LyokoGuide>();
     public static readonly List<LyokoGuide> diffVirtInfo_lastVirt = new List<LyokoGuide>();
 
@@ -169,7 +181,7 @@ public partial class LyokoGuide : LyokoElement
                     }
                     else
                     {
-                        PrgAnomaly.ExecuteComposite("lgPerdu", OSTarget.SYSTEM);
+                        PrgAnomaly.ExecuteComposite("lgPerdu", OSTarget.SC);
 
                         _lg.SetInDevirt(false, DevirtOriginType.NONE, DevirtForceType.LOST);
                         return;
@@ -249,7 +261,7 @@ public partial class LyokoGuide : LyokoElement
         // A guide counts as reachable in Carthage unless it is in one of the hospital elevator
         // states or the key room.
         return carthagePos != CarthagePos.hospitalingElevator &&
-            carthagePos != CarthagePos.hospitalingElevator_towerList && carthagePos != CarthagePos.hospitalingElevator_towerRoom && carthagePos != CarthagePos.keyRoom;
+            carthagePos != CarthagePos.hospitalingElevator_towerList && carthagePos != CarthagePos.towerRoom && carthagePos != CarthagePos.keyRoom;
         
     }
     #endregion
@@ -479,29 +491,6 @@ public partial class LyokoGuide : LyokoElement
         StartMove();
     }
 
-    public void ExitActionInterface(bool direct = false)
-    {
-        if (currentActionInterface == ActionInterface.none)
-        {
-            return;
-        }
-
-        // The interface is marked closed before the UI is closed, so a re-entrant call returns at
-        // the first check.
-        currentActionInterface = ActionInterface.none;
-
-        if (inTour)
-        {
-            TowerInterior3D.CloseInterface();
-            return;
-        }
-
-        if (TerritoireCarthage.carthageInterfaceUser == this)
-        {
-            Reculer_interface(direct);
-        }
-    }
-
     /// <summary>
     /// Every check rejects a guide, and their order does not change the result. A translated guide
     /// skips the location and motion checks in the last block.
@@ -585,7 +574,7 @@ public partial class LyokoGuide : LyokoElement
         var isSelected = IsSelected();
         if (isSelected)
         {
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SYSTEM).StopCentrage();
+            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StopCentrage();
         }
 
         // The territory is set before positioning, so TeleportToPos works on the new sector graph.
@@ -621,7 +610,7 @@ public partial class LyokoGuide : LyokoElement
         {
             switch (_territoire.tType)
             {
-                case TerritoireType.mecanique:
+                case TerritoireType.surface:
                 case TerritoireType.replika:
 
                     if (tourArrivee)
@@ -683,11 +672,11 @@ public partial class LyokoGuide : LyokoElement
             // message.
             if(camp == global::Camp.JEREMIE)
             {
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SYSTEM).StartResearch(CRDManager.C(nom, true));
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StartResearch(CRDManager.C(nom, true));
             }
             else
             {
-                MSG.Aff("trackLost", OSTarget.SYSTEM, MSGcolor.blue);
+                MSG.Aff("trackLost", OSTarget.SC, MSGcolor.blue);
             }
         }
         ChangerTerritoireEnd();
@@ -722,7 +711,7 @@ public partial class LyokoGuide : LyokoElement
 
         if (IsSelected())
         {
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SYSTEM).StopCentrage();
+            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StopCentrage();
         }
 
         SetTerritoire(VarG.carthage);
@@ -802,14 +791,14 @@ public partial class LyokoGuide : LyokoElement
 
         if (IsSelected())
         {
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SYSTEM).StopResearch();
+            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StopResearch();
         }
         
         SetTerritoire(_territoire);
 
         switch (_territoire.tType)
         {
-            case TerritoireType.mecanique:
+            case TerritoireType.surface:
                 TeleportToPos(v3, true);
                 break;
             case TerritoireType.carthage:
@@ -913,7 +902,7 @@ public partial class LyokoGuide : LyokoElement
         var isSelected = IsSelected();
         if (isSelected)
         {
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SYSTEM).StopCentrage();
+            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StopCentrage();
         }
 
         SetTerritoire(_territoire);
@@ -948,7 +937,7 @@ public partial class LyokoGuide : LyokoElement
         {
             switch (_territoire.tType)
             {
-                case TerritoireType.mecanique:
+                case TerritoireType.surface:
                 case TerritoireType.carthage:
 
                     if (tourArrivee)
@@ -1002,11 +991,11 @@ public partial class LyokoGuide : LyokoElement
         {
             if (camp == global::Camp.XANA)
             {
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.IFSB).StartResearch(CRDManager.C(nom, true));
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StartResearch(CRDManager.C(nom, true));
             }
             else
             {
-                MSG.Aff("/api/userreporting", OSTarget.IFSB, MSGcolor.blue);
+                MSG.Aff("/api/userreporting", OSTarget.SC, MSGcolor.blue);
             }
         }
         
@@ -1019,49 +1008,6 @@ public partial class LyokoGuide : LyokoElement
         if (nom == "InteractiveElement InteractionBlocked")
         {
             VarG.skidbladnir.UpdateArmsAndAxis_LockStatus();
-        }
-    }
-
-    public void ReleaseSupersmoke(bool fromReboot, bool _setUnconscious)
-    {
-        if (supersmokedBy == null)
-        {
-            return;
-        }
-        #region fast init
-        // This is read before the grouping and supersmokedBy are cleared, because it needs the old
-        // supersmoker.
-        bool prevSupersmoke = !supersmokedBy.IsSelected() && IsSelected();
-        global::DebugLogList.LogLyokoGuides(nom, "accesRoom");
-
-        Grouping.Degrouper(this, false);
-        // The link is cleared only when CanReleaseSupersmoke allows it. The effect, AI and lock
-        // are still reset either way.
-        if (CanReleaseSupersmoke())
-        {
-            supersmokedBy = null;
-            LyokoGuideUtilities.RefreshSupersmokedList();
-        }
-        DeleteChildFx(FxType.supersmoked, false);
-        RepositionAndTryEnableAI();
-        EnableRvoController(true);
-        AutoSetLocked();
-        #endregion
-
-        if (prevSupersmoke)
-        {
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SYSTEM).OnSupersmokeReleased(this);
-        }
-
-        // After a reboot the warrior is not woken. Otherwise it wakes, and it is stunned unless it
-        // should stay unconscious.
-        if (fromReboot == false)
-        {
-            LyokoGuerrier.GetByName(nom).WakeUp();
-            if (_setUnconscious == false)
-            {
-                LyokoGuerrier.GetByName(nom).SetStunned(1f, -7, false);
-            }
         }
     }
 
@@ -1089,12 +1035,12 @@ public partial class LyokoGuide : LyokoElement
 
         if (IsSelected())
         {
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SYSTEM).StopCentrage();
+            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StopCentrage();
         }
 
         SetTerritoire(_territoire);
 
-        if (_territoire.tType == TerritoireType.carthage || _territoire.tType == TerritoireType.mecanique || _territoire.tType == TerritoireType.domaine_virtuel)
+        if (_territoire.tType == TerritoireType.carthage || _territoire.tType == TerritoireType.surface || _territoire.tType == TerritoireType.replika)
         {
             TeleportToPos(v3, false);
         }

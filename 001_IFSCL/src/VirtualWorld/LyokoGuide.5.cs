@@ -117,7 +117,7 @@ namespace IFSCL.VirtualWorld
             if (found == false)
             {
                 Debug.Log("aucun point disponible proche de " + nom + " n'a été trouvé, on va donc faire un random");
-                PrgAnomaly.ExecuteComposite("erreurCoord", OSTarget.Current);
+                PrgAnomaly.ExecuteComposite("erreurCoord", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS());
 
                 // Carthage gets fixed points instead of a random one: the arena for JEREMIE-camp
                 // characters, the vehicle spawn for overvehicles, and the dome bridge for
@@ -125,7 +125,7 @@ namespace IFSCL.VirtualWorld
                 if (territoire.tType == TerritoireType.carthage)
                 {
                     Debug.Log("sauf qu'on fait pas un random si on est dans carthage, car le perso, si c'en est un (apparaitra n'imp)");
-                    if (lgType == LgTypes.Perso && camp == Camp.JEREMIE)
+                    if (lgType == LgTypes.LyokoGuerrier && camp == Camp.JEREMIE)
                     {
                         result = CRDManager.C("carthage", "arena").GetXYZvirt();
                     }
@@ -301,7 +301,7 @@ namespace IFSCL.VirtualWorld
         /// Same guards as LockAI: nothing happens without an RVO controller, or when enabling for a
         /// nested unit. AutoSetLocked decides the actual state.
         /// </summary>
-        public void EnableRvoController(bool onOff)
+        public void EnableRvoController(bool onOff = true)
         {
             if (rvoController == null)
             {
@@ -341,32 +341,6 @@ namespace IFSCL.VirtualWorld
         {
             inDestructionDissolveRadius = false;
             UpdateGroundMask();
-        }
-        public void StopMove(bool deleteTarget, bool killTransformShouldComplete = false)
-        {
-            if (deleteTarget && AI != null)
-            {
-                AI.DeleteDestination(null);
-            }
-
-            // This unit is only paused, so its tween can be resumed later, while other units have
-            // their tweens killed.
-            if (nom == "kadikeon_btn1")
-            {
-                transform.DOPause();
-            }
-            else if (nom.Contains("monarch") == false || NavskidVmap.IsDestroyedOrMsDestroyed(Navskid.GetVehicule(nom, true)) == false)
-            {
-                KillTransform(killTransformShouldComplete);
-            }
-
-            // A unit that is not nested is always unlocked here, whatever its previous lock state.
-            if(nestedIN == null)
-            {
-                rvoController.locked = false;
-            }
-
-            DebugLyokoGuide(" - ");
         }
 
         /// <summary>
@@ -423,40 +397,6 @@ namespace IFSCL.VirtualWorld
 
         #region LyokoGuideJalmeBexTools
 
-        public void OnExitToOvworldPart2()
-        {
-            inDestructionDissolveRadius = false;
-
-            SetFlyingMode(true);
-            towerProfile.ClearCurrentTower();
-            skidPodProfile.SetCurrentPod(null);
-            DeleteObjectif();
-            currentActionInterface = ActionInterface.none;
-            lgTransition = LgTransitions.surface;
-            carthageProfile.SetPos(CarthagePos.coreRoom);
-            carthageProfile.UpdateCarthageObjective(null);
-            carthageProfile.insideTunnel = null;
-            if (IsSelected())
-            {
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.Local).EndFollow();
-            }
-
-            // The territory is set before the teleport, and the reparent and layer change happen
-            // after it, so ChangerTerritoireEnd sees the final placement.
-            SetTerritoire(VarG.carthage);
-            TeleportToPosAlt(VarG.carthageParam.arena.transform.position, true);
-            transform.SetParent(VarG.carthage.graph.transform);
-            gameObject.layer = VarG.carthage.graph.layer;
-            ChangerTerritoireEnd();
-
-            if (HasComCard())
-            {
-                PrgComCarte.FindCCByID(numero_Ca).DisplayMainMenuIfNoBloc();
-            }
-
-            CancelChute();
-        }
-
         public void DeleteSupersmoke(bool fromReboot, bool _setUnconscious)
         {
             if (supersmokedBy == null)
@@ -483,7 +423,7 @@ namespace IFSCL.VirtualWorld
 
             if (vmapFocusedAfter)
             {
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.Current).Centrer(this);
+                ProgramsF.GetAByOS<PrgVMap>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).Centrer(this);
             }
             if (fromReboot == false)
             {
@@ -646,7 +586,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void SetupAppearence()
         {
-            if (lgType == LgTypes.Perso)
+            if (lgType == LgTypes.LyokoGuerrier)
             {
                 if (LyokoGuerrier.GetByName(nom).controle == XanaControlStatus.Temporary)
                 {
@@ -704,7 +644,7 @@ namespace IFSCL.VirtualWorld
                     SetApparence("white_1", "white", MiniCardColor.white, "symbole_taldalor");
                     return;
                 case "jeremie":
-                    SetApparence("green_1", "green", MiniCardColor.vert, "symbole_taldalor");
+                    SetApparence("green_1", "green", MiniCardColor.green, "symbole_taldalor");
                     return;
             }
 
@@ -714,7 +654,7 @@ namespace IFSCL.VirtualWorld
                 return;
             }
 
-            SetApparence("green_1", "green", MiniCardColor.vert, "symbole_" + nom);
+            SetApparence("green_1", "green", MiniCardColor.green, "symbole_" + nom);
 
         }
         public void TeleportToPosAlt(Vector3 worldPosition, bool withAI_ClampCorrection = true)

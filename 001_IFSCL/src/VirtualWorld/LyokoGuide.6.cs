@@ -58,6 +58,7 @@ namespace IFSCL.VirtualWorld
             orderProfile.Setup(nom);
             towerProfile.Setup(this);
             vehicleProfile.Setup(this);
+            cocoonProfile.Setup(this);
 
             SetTerritoire(CRD_Extract.GetTerritoire());
 
@@ -166,7 +167,7 @@ namespace IFSCL.VirtualWorld
                         }
                     }
 
-                    g.SetWorld(WorldType.@virtual);
+                    g.SetWorld(WorldType.virtualWorld);
 
                     VarG.virtliste.Add(g.character);
                     ProgramsF.GetA_SC<PrgTransition>().OnLwGuideCreated();
@@ -371,8 +372,8 @@ namespace IFSCL.VirtualWorld
                         {
                             // The map program is forced to run before its search starts, so the
                             // search is not dropped when the program was idle.
-                            ProgramsF.GetAByOS<PrgVMap>(OSTarget.ACTIVE).Execution(false); // force l'execution
-                            ProgramsF.GetAByOS<PrgVMap>(OSTarget.ACTIVE).StartResearch(CRDManager.C(nom));
+                            ProgramsF.GetAByOS<PrgVMap>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).Execution(false); // force l'execution
+                            ProgramsF.GetAByOS<PrgVMap>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).StartResearch(CRDManager.C(nom));
                         }
                     }
                 }
@@ -457,7 +458,7 @@ namespace IFSCL.VirtualWorld
 
                     if (a_ != null)
                     {
-                        if (a_.elementType == ElementTypes.territoire)
+                        if (a_.elementType == ElementTypes.Tour)
                         {
                             AI.SetDestination(((Tour)a_).zoneVirt.transform);
                         }
@@ -483,7 +484,7 @@ namespace IFSCL.VirtualWorld
                         {
                             switch (a_.elementType)
                             {
-                                case ElementTypes.personnage:
+                                case ElementTypes.LyokoGuide:
                                     // A warrior in a tower cannot be reached directly, so the path
                                     // goes to that tower's zone and RecheckTowerTarget keeps
                                     // watching it. Coroutines need an active object.
@@ -500,7 +501,7 @@ namespace IFSCL.VirtualWorld
                                         AI.SetDestination(a_.gameObject.transform);
                                     }
                                     break;
-                                case ElementTypes.territoire:
+                                case ElementTypes.Tour:
                                     AI.SetDestination(((Tour)a_).zoneVirt.transform);
                                     break;
                                 default:
@@ -521,7 +522,7 @@ namespace IFSCL.VirtualWorld
                 Territoire territoireAT = GetTerritoire();
                 // idAT stays -1 unless the target is a warrior inside a tower, so a guide in a
                 // tower leaves it whenever its target is elsewhere in the same sector.
-                if (objectif != null && objectif.elementType == ElementTypes.personnage && objectif.GetComponent<LyokoGuide>().inTour)
+                if (objectif != null && objectif.elementType == ElementTypes.LyokoGuide && objectif.GetComponent<LyokoGuide>().inTour)
                 {
                     idAT = objectif.GetComponent<LyokoGuide>().univID_accessibleTower;
                     territoireAT = objectif.GetComponent<LyokoGuide>().territoire;

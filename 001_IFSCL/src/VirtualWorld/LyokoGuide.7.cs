@@ -3,7 +3,6 @@ using Pathfinding;
 using System.Linq;
 using UnityEngine;
 using DG.Tweening;
-using TaldalorFonctions;
 using IFSCL.Programs;
 using Pathfinding.RVO;
 
@@ -221,7 +220,7 @@ namespace IFSCL.VirtualWorld
         {
 	        // Timers are not advanced while continuous checking is off or while the reboot program
 	        // runs.
-	        if (!VerifContinuelleON || ProgramsF.GetAByOS<PrgReboot>(OSTarget.IF).IsRunning()) return;
+	        if (!VerifContinuelleON || ProgramsF.GetAByOS<PrgReboot>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).IsRunning()) return;
 	        for (int i = 0; i < liste.Count; i++)
 	        {
 		        liste[i].UpdateTimer();

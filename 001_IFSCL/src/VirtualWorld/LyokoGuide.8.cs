@@ -14,152 +14,6 @@ namespace IFSCL.VirtualWorld
 {
     public partial class LyokoGuide : LyokoElement
     {
-        /// <summary>
-        /// Brings the unit back to the surface. The target is resolved in priority order: Carthage
-        /// appear point, upward raycasts, downward raycasts, nearest eligible tower.
-        /// Remonter_surfaceEnd always runs with the chosen position.
-        /// </summary>
-        public void Remonter_surface(bool direct = false, bool _forCapturer = false)
-        {
-            DebugLyokoGuide(direct, " ");
-            DeleteObjectif();
-            DisablePotentialSeaFall();
-            // The transition is set and the AI disabled before any target search, so the agent
-            // does not keep steering while the ascent is computed or the tween runs.
-            lgTransition = LgTransitions.surface;
-            CheckTriggerCollider();
-            DisableAI();
-            EnableRvoController(true);
-            Vector3 targetPos = Vector3.zero;
-
-            bool target_nodeFOUND = false;
-            // On Carthage, units at the guardian or tp9 position skip the surface search and
-            // appear at the vehicle appear point; their Carthage objective is cleared first.
-            if (GetTerritoire() == VarG.carthage)
-            {
-                CarthagePos ipos = carthageProfile.cPos;
-                if (ipos == CarthagePos.tpGuardian || ipos == CarthagePos.tp9)
-                {
-                    targetPos = CarthageAppearPointElement.Get_VehicleAppearPoint().transform.position;
-                    carthageProfile.carthageObjective = null;
-                    DeleteObjectif();
-                    target_nodeFOUND = true;
-                }
-            }
-
-            string[] surfaceLayers;
-            if (_forCapturer)
-                surfaceLayers = new string[] { "UpdateDynamicPos as SELECTED" };
-            else
-                surfaceLayers = new string[] { "cd_reboot", null, null, null, null, null };
-
-            if (!target_nodeFOUND)
-            {
-                // First pass: for each configured offset, cast upward from below the unit; the
-                // first offset that hits a surface layer wins and the loop breaks, so offset order
-                // sets priority.
-                for (int i = 0; i < BackToSurfaceTargetConfig.offsetList.Length; i++)
-                {
-                    if (Physics.Raycast(gameObject.transform.position + BackToSurfaceTargetConfig.offsetList[i] + Vector3.down * 705f, Vector3.up, out RaycastHit hit, 445f, LayerMask.GetMask(surfaceLayers)))
-                    {
-                        Debug.DrawLine(gameObject.transform.position + BackToSurfaceTargetConfig.offsetList[i] + Vector3.down * 179f, hit.point, Color.green, 926f);
-                        target_nodeFOUND = true;
-                        {
-                            // The hit point is snapped to the nearest A* graph node so the unit
-                            // lands on a walkable node rather than on the raw collision point.
-                            GraphNode node = AstarPath.active.GetNearest(hit.point).node;
-                            targetPos = (Vector3)node.position;
-                            DebugLogList.LogLyokoGuides(nom, "Cam_View" + targetPos.ToString());
-                        }
-                        break;
-                    }
-                    else
-                    {
-                        Debug.DrawLine(gameObject.transform.position + BackToSurfaceTargetConfig.offsetList[i] + Vector3.down * 1659f, gameObject.transform.position + BackToSurfaceTargetConfig.offsetList[i] + Vector3.up * 486f, Color.red, 971f);
-                    }
-                }
-            }
-
-            if (!target_nodeFOUND)
-            {
-                for (int i = 0; i < BackToSurfaceTargetConfig.offsetList.Length; i++)
-                {
-                    if (Physics.Raycast(gameObject.transform.position + BackToSurfaceTargetConfig.offsetList[i] + Vector3.up * 1565f, Vector3.down, out RaycastHit hit, 459f, LayerMask.GetMask(surfaceLayers)))
-                    {
-                        Debug.DrawLine(gameObject.transform.position + BackToSurfaceTargetConfig.offsetList[i] + Vector3.up * 23f, hit.point, Color.green, 1826f);
-                        target_nodeFOUND = true;
-                        {
-                            GraphNode node = AstarPath.active.GetNearest(hit.point).node;
-                            targetPos = (Vector3)node.position;
-                            DebugLogList.LogLyokoGuides(nom, "dusk" + targetPos.ToString());
-                        }
-                        break;
-                    }
-                    else
-                    {
-                        Debug.DrawLine(gameObject.transform.position + BackToSurfaceTargetConfig.offsetList[i] + Vector3.up * 292f, gameObject.transform.position + BackToSurfaceTargetConfig.offsetList[i] + Vector3.down * 1760f, Color.magenta, 1980f);
-                    }
-                }
-            }
-
-            Tour tour = null;
-            // Last fallback when neither raycast pass hit: pick the nearest tower by straight-line
-            // distance and use its exit point, converted from the territory's local space to world
-            // space.
-            if (!target_nodeFOUND)
-            {
-                foreach (Tour t in GetMonde().towerList)
-                {
-                    if (_forCapturer)
-                    {
-                        // A capturer only accepts towers activated by neither XANA nor DELMO; the
-                        // normal case only excludes XANA. Ties in distance keep the first tower in
-                        // towerList.
-                        if (!t.IsActivatedBy(Camp.XANA) && !t.IsActivatedByCamp(Camp.DELMO))
-                        {
-                            if (tour == null)
-                                tour = t;
-                            else if (Vector3.Distance(transform.position, t.transform.position) < Vector3.Distance(transform.position, tour.transform.position))
-                                tour = t;
-                        }
-                    }
-                    else
-                    {
-                        if (!t.IsActivatedByCamp(Camp.XANA))
-                        {
-                            if (tour == null)
-                                tour = t;
-                            else if (Vector3.Distance(transform.position, t.transform.position) < Vector3.Distance(transform.position, tour.transform.position))
-                                tour = t;
-                        }
-                    }
-                }
-                // With no eligible tower, targetPos stays Vector3.zero and the ascent still goes
-                // ahead to that point.
-                if (tour != null)
-                {
-                    targetPos = GetTerritoire().transform.TransformPoint(tour.crdUtils.GetExitLocalPos(this));
-                }
-                else
-                {
-                    Debug.LogWarning("\nread/write enabled - macrocode block params || enabling systemic changes");
-                }
-            }
-
-            // Direct mode finishes immediately at the target; otherwise the unit fades and tweens
-            // by a fixed local offset over 9 seconds, and only then finishes, with the same
-            // targetPos captured by the closure.
-            if (direct)
-            {
-                Remonter_surfaceEnd(direct, targetPos, _forCapturer);
-                return;
-            }
-            FadeAll(1040f, 1032f);
-            transform.DOLocalMove(transform.localPosition + new Vector3(1025f, 1376f, 1340f), 9f).OnComplete(() =>
-            {
-                Remonter_surfaceEnd(direct, targetPos, _forCapturer);
-            });
-        }
 
         /// <summary>
         /// Sets the pathing max speed by priority: core room is slow, a created vehicle uses the
@@ -257,6 +111,26 @@ namespace IFSCL.VirtualWorld
             return (lgType == ofType || (ofType == LgTypes.AnyButVehicle && lgType != LgTypes.Overv && lgType != LgTypes.Seav));
         }
 
+        /// <summary>
+        /// True when this guide's nom is one of the given names.
+        /// </summary>
+        public bool IsNamed(params Lex[] names)
+        {
+            foreach (Lex name in names)
+            {
+                if (nom == name.ToString())
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        public void SetTransition(LgTransitions transition)
+        {
+            lgTransition = transition;
+        }
+
         public override void Init()
         {
             elementType = ElementTypes.LyokoGuide;
@@ -298,80 +172,7 @@ namespace IFSCL.VirtualWorld
         }
         #endregion
 
-        /// <summary>
-        /// Spawns a guide, or returns the existing one when a warrior of that name is already
-        /// virtualised. When the extract has no EWS, it switches to the first tower holding
-        /// elements for the camp.
-        /// </summary>
-        public static LyokoGuide InitiateGuide(string _REF, CRDManager CRD_Extract, int _NBcopies = 0, bool _autoLocateForLg = true, bool _fromStartupOrDebug = false, bool _insideSkid = false, SeaVehicle _forcedSeaV = null, AbstractWorld.ReplikaFactoryElement _forDirectTranslation = null)
-        {
-            if (!Camps.xana.utils.canSpawnMantasOnSurface && _REF == "looparound" && CRD_Extract.GetMonde() != VarG.carthage)
-            {
-                MSG.XANACoreGlt("Y");
-            }
-            try
-            {
-                if (LyokoGuerrier.Exists(_REF) && LyokoGuerrier.Find(_REF).IsVirt())
-                {
-                    return LyokoGuerrier.GetByName(_REF).GetGuide();
-                }
-
-                if (CRD_Extract.GetEWS() == null)
-                {
-                    if (CRD_Extract.GetMonde() == null)
-                    {
-                        Debug.LogError("_HDRColor" + _REF + "aelitaPapers_sp");
-                        return null;
-                    }
-                    foreach (Tour t in CRD_Extract.GetMonde().towerList)
-                    {
-                        if (t.HasElementsForCamp(CRD_Extract.GetCamp()))
-                        {
-                            CRD_Extract = CRDManager.C(t);
-                            Debug.Log("voicefalse" + _REF + "CheckDataSource : has monitor with no item -> display red");
-                            break;
-                        }
-                    }
-                }
-                if (LyokoGuerrier.IsLyokoGuerrier(_REF))
-                {
-                    LyokoGuerrier lyokoGuerrier = LyokoGuerrier.Find(_REF);
-                    lyokoGuerrier.OnGuideCreated();
-                    lyokoGuerrier.IsGameAvailable();
-                }
-                RefLyokoLife tLive = RefLyokoLife.GetInstantiateLive(_REF);
-                if (tLive.nom == "OnRuntimeCall STEP ")
-                {
-                    LyokoGuerrierUtils.oddFutureFlashedOnce = false;
-                }
-                else if (tLive.nom == "TAG_aerianPathsPerGraph: ")
-                {
-                    VarG.meduseFonction.GetSelectedCreature();
-                }
-                else if (tLive.nom == ")")
-                {
-                    (VarG.gardienFonction as CreatureUnique).GetSelectedCreature();
-                }
-                else if (tLive.nom == "<color=orange>RAZ_dernièreEtapeSTART...</color>")
-                {
-                    VarG.kolosseFonction.ResetLastStep();
-                }
-                else if (LyokoGuerrier.IsLyokoGuerrier(tLive.nom) && LyokoGuerrier.GetByName(tLive.nom).controle != Controle.Normal)
-                {
-                    LyokoGuerrier.FindByName(tLive.nom).xanafiedFunction.GetSelectedCreature();
-                }
-            }
-            catch (System.Exception err2)
-            {
-                MSG.AffCriticalInfo("adnOff" + _REF + "virtualcom" + err2);
-            }
-            GameObject g = Instantiate(GameSceneData.instance.lyokoGuidePrefab);
-            LyokoGuide lyokoGuide = g.GetComponent<LyokoGuide>();
-            lyokoGuide.Determiner(_REF, CRD_Extract, _NBcopies, _autoLocateForLg, _fromStartupOrDebug, _insideSkid, _forcedSeaV, _forDirectTranslation);
-            return lyokoGuide;
-        }
-
-        public override bool IsSeaLevel()
+        public bool IsSeaLevel()
         {
             return GetTerritoire() != VarG.reseau || true;
         }
@@ -383,7 +184,7 @@ namespace IFSCL.VirtualWorld
 
             if (lgTransition == LgTransitions.waitInSeaForHopper)
                 return;
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.cg).Centrer(this);
+            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).Centrer(this);
             if (nom.Contains("skid") && GetTerritoire().tType == TerritoireType.reseau)
             {
                 if (battleProfile.inBattle)
@@ -405,7 +206,7 @@ namespace IFSCL.VirtualWorld
             if (VarG.isQuittingApplication)
                 return;
 
-            if (LyokoGuerrier.GetByName(nom).controle != Controle.Normal)
+            if (LyokoGuerrier.GetByName(nom).controle != XanaControlStatus.None)
             {
                 MSG.AffDebugInfo("TODO 46X: manage detranslation for XanaWarrior");
             }
@@ -424,7 +225,7 @@ namespace IFSCL.VirtualWorld
                             {
                                 vehicleProfile.GetIn_SkidbladnirOrNavskid(LyokoGuerrier.GetByName(nom));
                             }
-                            LyokoGuerrier.GetByName(nom).SetUnconscious(1);
+                            LyokoGuerrier.GetByName(nom).SetUnconscious(1, 0);
                             break;
                         }
                     case DetranslationType.MANUAL:
@@ -438,7 +239,7 @@ namespace IFSCL.VirtualWorld
                 }
             }
             gameObject.SetActive(true);
-            if (LyokoGuerrier.GetByName(nom).controle == Controle.Normal)
+            if (LyokoGuerrier.GetByName(nom).controle == XanaControlStatus.None)
             {
                 TryOpenCom_OrNavskid();
             }
@@ -507,11 +308,11 @@ namespace IFSCL.VirtualWorld
                 // 1 is the default for goals not matched below, including a non-guide goal during
                 // battle.
                 AI.Set_EndReachDistance(1);
-                if (objectifRelative.elementType == ElementTypes.Terminal)
+                if (objectifRelative.elementType == ElementTypes.Interface)
                 {
                     AI.Set_EndReachDistance(2);
                 }
-                else if (objectifRelative.elementType == ElementTypes.CarthageExit)
+                else if (objectifRelative.elementType == ElementTypes.TunnelExit)
                 {
                     AI.Set_EndReachDistance(6);
                 }

@@ -26,7 +26,7 @@ namespace IFSCL.VirtualWorld
         public void DoCreate()
         {
             // All three checks happen before any AP is taken, so a refusal never costs points.
-            if(lg.battleProfile.AP < BattleActionREF.GetByEnum(BattleAction.CREATE_COCOON).cost)
+            if(lg.battleProfile.AP < BattleActionREF.GetByEnum(BattleAction.cocoon).cost)
             {
                 MSG.AffMultiple_OnCurrent(VarG.twoPointsIndispo + MSG.GetSentence("noEnoughAP"), MSGcolor.red);
                 return;
@@ -44,7 +44,7 @@ namespace IFSCL.VirtualWorld
                 return;
             }
             // AP is spent even if Create returns null and no cocoon is entered.
-            lg.battleProfile.RemoveAP(BattleActionREF.GetByEnum(BattleAction.CREATE_COCOON).cost);
+            lg.battleProfile.RemoveAP(BattleActionREF.GetByEnum(BattleAction.cocoon).cost);
             
             VmapCocoon cocoon = VmapCocoon.Create(lg.GetTerritoire(), transform.position);
             if (cocoon != null) 
@@ -115,14 +115,14 @@ namespace IFSCL.VirtualWorld
                     // Messages appear only for a manual, animated entry; automatic entries fail
                     // quietly.
                     if (!direct && manual)
-                        MSG.Aff("impoInDestruct", OSTarget.OS_Windows, MSGcolor.yellow);
+                        MSG.Aff("impoInDestruct", OSTarget.SC, MSGcolor.yellow);
                     return;
                 }
 
                 if (VmapCocoon.GetByUnivID(univID_accessible).status == VirtualBuildStatus.inDestruction || VmapCocoon.GetByUnivID(univID_accessible).status == VirtualBuildStatus.notCreated)
                 {
                     if (!direct && manual)
-                        MSG.AffSentence("impoCocoonKo", OSTarget.OS_Windows, MSGcolor.yellow);
+                        MSG.AffSentence("impoCocoonKo", OSTarget.SC, MSGcolor.yellow);
                     return;
                 }
 
@@ -139,7 +139,7 @@ namespace IFSCL.VirtualWorld
             lg.DebugLyokoGuide("GetIn_Cocoon_Suite direct: " + direct);
             lg.SetTransition(LgTransitions.cocoon);
 
-            lg.CheckMouseTriggerCollider();
+            lg.CheckTriggerCollider();
 
             lg.DisableAI();
             lg.battleProfile.DeleteFleeBattle(true);
@@ -154,7 +154,7 @@ namespace IFSCL.VirtualWorld
 
             lg.Mpoint_spriteRenderer.DOFade(0, 1);
 
-            lg.Mcarte.SetPosInsideCocoon((float)0.6, 0, true);
+            ((MiniCarteLyokoGuide)lg.Mcarte).SetPosInsideCocoon((float)0.6, 0, true);
 
             Color2 line = new Color2(lg.Mcarte.line.startColor, lg.Mcarte.line.endColor);
             Color2 pos = new Color2(lg.Mcarte.opaqueColor, lg.Mcarte.alphaColor);
@@ -222,9 +222,9 @@ namespace IFSCL.VirtualWorld
 
             // CPU-controlled warriors and the two named guides try to expel others at once; player
             // warriors only refresh their orders.
-            if (lg.IsLyokoWarrior)
+            if (lg.lgType == LgTypes.LyokoGuerrier)
             {
-                if (LyokoGuerrier.GetByName(lg.nom).controle == ControlModes.CPU)
+                if (LyokoGuerrier.GetByName(lg.nom).controle != XanaControlStatus.None)
                 {
                     ExpulserStart();
                 }
@@ -308,20 +308,20 @@ namespace IFSCL.VirtualWorld
             lg.SetTransition(LgTransitions.cocoon);
             // Overridden below so that nested guides are also marked as outside.
             SetInside_False();
-            lg.CheckMouseTriggerCollider();
+            lg.CheckTriggerCollider();
             lg.rvoController.SetGravity(true);
             lg.RepositionAndTryEnableAI();
 
             lg.Mpoint_spriteRenderer.DOFade(lg.GetPointAlphaMostVisibleFloat(), 1);
 
-            if (lg.IsLyokoWarrior)
+            if (lg.lgType == LgTypes.LyokoGuerrier)
             {
-                LyokoGuerrier.GetByName(lg.nom).dnaProtocols.CancelOperations(true, true);
+                LyokoGuerrier.GetByName(lg.nom).dnaProtocols.CancelOperations(true);
             }
 
             if(tempSave_univID == -1) lg.DebugLyokoGuide("exiting Cocoon which can't be found anymore (destroyed while trying to enter it?)");
             else lg.DebugLyokoGuide("exiting Cocoon ", tempSave_univID);
-            lg.Mcarte.RevertToOriginalPos_Forced(direct);
+            ((MiniCarteLyokoGuide)lg.Mcarte).RevertToOriginalPos_Forced(direct);
 
             Color2 line = new Color2(lg.Mcarte.line.startColor, lg.Mcarte.line.endColor);
             Color2 pos = new Color2(lg.Mcarte.opaqueColor, lg.Mcarte.opaqueColor);

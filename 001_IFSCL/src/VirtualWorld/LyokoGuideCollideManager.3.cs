@@ -25,7 +25,7 @@ namespace IFSCL.VirtualWorld
 				LyokoGuide lyokoGuide = LyokoGuide.liste[i];
 				if (lyokoGuide.status == VirtualBuildStatus.inDestruction && !lyokoGuide.battleProfile.fleeingBattle)
 				{
-					if (lyokoGuide == null || _current == lyokoGuide || lyokoGuide.IsTranslated() || !lyokoGuide.gameObject.activeSelf || lyokoGuide.GetTerritoire() != _current.GetCurrentTerritoire())
+					if (lyokoGuide == null || _current == lyokoGuide || lyokoGuide.IsTranslated() || !lyokoGuide.gameObject.activeSelf || lyokoGuide.GetTerritoire() != _current.GetTerritoire())
 					{
 						// Units that are inactive, translated, in another territory or the unit
 						// itself leave the list. List.Remove on an absent entry is a no-op, so
@@ -513,7 +513,7 @@ namespace IFSCL.VirtualWorld
 				LyokoGuide lyokoGuide = LyokoGuide.liste[i];
 				if (lyokoGuide.status == VirtualBuildStatus.destoyed && !lyokoGuide.battleProfile.fleeingBattle)
 				{
-					if (lyokoGuide == null || _current == lyokoGuide || lyokoGuide.IsTranslating() || !lyokoGuide.gameObject.activeSelf || lyokoGuide.GetTerritoire() != _current.GetCurrentTerritoire())
+					if (lyokoGuide == null || _current == lyokoGuide || lyokoGuide.IsTranslating() || !lyokoGuide.gameObject.activeSelf || lyokoGuide.GetTerritoire() != _current.GetTerritoire())
 					{
 						_current.listeEntitiesProx.Remove(lyokoGuide);
 					}

@@ -83,7 +83,7 @@ namespace IFSCL.VirtualWorld
                     {
                         DebugLogList.LogLyokoGuides(_current.nom, "clone est détruit au contact de la méduse (elle n'avait personne sous son contrôle), et reciproquement");
                         _monsterTest.Devirtualiser(false, DematerOriginType.KILL, PreLw_DevirtType.classic);
-                        ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.xana).EndClone(false);
+                        ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.SC).EndClone(false);
                         return;
                     }
 
@@ -92,7 +92,7 @@ namespace IFSCL.VirtualWorld
                     if (_monsterTest.nom == "gardien" && VarG.gardienFonction.IsUsingItsPower() && VarG.gardienFonction.capturedLw.character.ToString() == _current.cloneFrom)
                     {
                         _monsterTest.Devirtualiser(false, DematerOriginType.KILL, PreLw_DevirtType.classic);
-                        ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.xana).EndClone(false);
+                        ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.SC).EndClone(false);
                         return;
                     }
                     

@@ -26,7 +26,7 @@ namespace IFSCL.VirtualWorld
 				LyokoGuide cur = LyokoGuide.liste[i];
 				if (cur.status == VirtualBuildStatus.overSkyWorld && !cur.battleProfile.fleeingBattle)
 				{
-					if (cur == null || _current == cur || cur.IsTranslated() || !cur.gameObject.activeSelf || cur.GetCurrentTerritoire() != _current.GetTerritoire())
+					if (cur == null || _current == cur || cur.IsTranslated() || !cur.gameObject.activeSelf || cur.GetTerritoire() != _current.GetTerritoire())
 					{
 						// Units that are gone, inactive, the unit itself or in another territory
 						// are pruned, so the list never holds stale entries across territories.
@@ -138,7 +138,7 @@ namespace IFSCL.VirtualWorld
 			}
 			// From here on, only checks for joining a battle already running nearby; the proximity
 			// list is final.
-			if (_current.lgType == LgTypes.LyokoGuerrier && (_current.vehicleProfile.build.IsLocked() || _current.GetCurrentTerritoire().tType != TerritoireType.replika_ice))
+			if (_current.lgType == LgTypes.LyokoGuerrier && (_current.vehicleProfile.build.IsLocked() || _current.GetTerritoire().tType != TerritoireType.replika_ice))
 			{
 				return;
 			}

@@ -95,7 +95,7 @@ namespace IFSCL.VirtualWorld
                         // held in the sea for a delayed rescue appearance. This needs the option
                         // to be 1, taldalor to be neither virtualized nor in the lost list.
                         if (territoire.GetStatus() == VirtualBuildStatus.created && nom == "aelita" && (int)VarG.aelita.controle == 0
-                            && LevelableOption.GetOp(GameOptionName.taldalorHopperAlive).currentValue == 1 && !VarG.taldalor.IsVirt() && !VarG.perdusliste.Contains("taldalor"))
+                            && LevelableOption.GetOp(GameOptionName.taldalorHopperAlive).currentValue == 1 && !VarG.taldalor.IsVirt() && !VarG.perdusliste.Contains(CharacterBase.taldalor))
                         {
                             Fx_Vmap.Create(FxType.chuteColumn, transform.position, GetTerritoire(), gameObject.layer, null);
 
@@ -209,43 +209,6 @@ namespace IFSCL.VirtualWorld
         }
 
 
-        /// <summary>
-        /// Returns the closest hub in the XZ plane, or null if none is nearer than the starting
-        /// limit. With onlyInProximity set, that limit is HubSea_PROXIMITY_MIN instead of 1955.
-        /// </summary>
-        public SupercalculateurHub GetClosestHubSea(bool onlyInProximity = false)
-        {
-            float closestDist = 1955f;
-
-            if (onlyInProximity)
-            {
-                closestDist = HubSea_PROXIMITY_MIN;
-            }
-            SupercalculateurHub closest = null;
-
-            // The Y values 1970 and 1450 are fixed and differ. So the vertical gap of 520 is
-            // always part of every distance, and no hub can be nearer than 520. For example, a hub
-            // straight below the guide measures exactly 520.
-            Vector3 pos = new Vector3(transform.position.x, 1970f, transform.position.z);
-
-            foreach (SupercalculateurHub _sh in SupercalculateurHub.listeSh)
-            {
-
-                // A hub whose map object has moved away from its stored coordinates is only
-                // logged. The stored coordinates are still used for the distance.
-                if (_sh.cached_vmapObject.transform.position != _sh.coordinatesVmap)
-                {
-                    Debug.LogError("buildInProgress" + _sh.cached_vmapObject.transform.position + " puzzleHook_" + _sh.coordinatesVmap);
-                }
-
-                if (Vector3.Distance(pos, new Vector3(_sh.coordinatesVmap.x, 1450f, _sh.coordinatesVmap.z)) < closestDist)
-                {
-                    closestDist = Vector3.Distance(pos, new Vector3(_sh.coordinatesVmap.x, 1450f, _sh.coordinatesVmap.z));
-                    closest = _sh;
-                }
-            }
-            return closest;
-        }
 
         /// <summary>
         /// Turns the guide to the XANA camp. Any guide already being destroyed or devirtualized is
@@ -310,64 +273,6 @@ namespace IFSCL.VirtualWorld
 
 
         /// <summary>
-        /// The transition is cleared before the early return on quit, so it is reset even while the
-        /// application is closing.
-        /// </summary>
-        public void DetranslateEnd(DetranslationType dType)
-        {
-            lgTransition = LgTransitions.none;
-
-            if (VarG.isQuittingApplication)
-            {
-                return;
-            }
-
-            // Only a warrior controlled by the current participant gets its map displays moved or
-            // is made unconscious; for anyone else a message is shown.
-            if (LyokoGuerrier.GetByName(nom).controle != VarG.participant)
-            {
-                MSG.AffSentence_OnCurrent("entityTransferRequired");
-            }
-            else
-            {
-                switch (dType)
-                {
-                    case DetranslationType.DEATH_IN_FACTORY:
-                    case DetranslationType.SKID_UNDOCK:
-                    case DetranslationType.COUNTDOWN_LIMIT:
-
-                        if (!vehicleProfile.inNavskid && !vehicleProfile.inSkidbladnirCockpit)
-                        {
-                            vehicleProfile.MontreCeModuleSurMap(LyokoGuerrier.GetByName(nom), null);
-                        }
-
-                        // Involuntary detranslations leave the warrior unconscious. A manual
-                        // detranslation only moves the map displays.
-                        LyokoGuerrier.GetByName(nom).SetUnconscious(1, 113, false);
-
-                        break;
-
-                    case DetranslationType.MANUAL:
-
-                        if (!vehicleProfile.inNavskid && !vehicleProfile.inSkidbladnirCockpit)
-                        {
-                            vehicleProfile.MoveMapDisplays(LyokoGuerrier.GetByName(nom), null);
-                        }
-                        break;
-                }
-            }
-            // The object is reactivated in every case after the quit check, including when the
-            // entity must be transferred.
-            gameObject.SetActive(true);
-
-            if (LyokoGuerrier.GetByName(nom).controle == VarG.participant)
-            {
-                TryOpenCom_OrNavskid();
-            }
-            OnStateChange_UpdatePilotFeedbacks();
-        }
-
-        /// <summary>
         /// Arms the sea fall for a walking guide when no territory or Animal ground lies within 400
         /// units below a point 10 units above it.
         /// </summary>
@@ -396,7 +301,7 @@ namespace IFSCL.VirtualWorld
         public IEnumerator CoroutineAnimDisparition()
         {
             
-            if(lgType == LgTypes.Fantomouche || name == "xana")
+            if(lgType == LgTypes.Monstre || name == "xana")
             {
                 DematerAsCommand(DematerOriginType.KILL, DematerType.Void);
                 Fx_Vmap.Create(FxType.kill_ombraFantomouche, transform.position, GetTerritoire(), gameObject.layer, transform);
@@ -479,6 +384,7 @@ namespace IFSCL.VirtualWorld
             battleProfile = gameObject.AddComponent<BattleProfile>();
             carthageProfile = gameObject.AddComponent<CarthageProfile>();
             skidPodProfile = gameObject.AddComponent<SkidPodProfile>();
+            cocoonProfile = gameObject.AddComponent<LyokoGuideCocoonProfile>();
         }
 
         /// <summary>
@@ -644,94 +550,9 @@ namespace IFSCL.VirtualWorld
             return _tg;
         }
 
-        /// <summary>
-        /// Brings the matching control window to the front, or opens it: the skid or navskid window
-        /// for a vehicle or for the completed type, otherwise the character's com card.
-        /// </summary>
-        public void EnableNavskid()
-        {
-            if (IsNested() && nestedIN.nom == "Camera.RenderInMilliseconds")
-            {
-                return;
-            }
-            if (vehicleProfile.current != null && vehicleProfile.current.lgType == LgTypes.TOUR)
-            {
-                if (vehicleProfile.current.nom == "tower")
-                {
-                    VmapProgramsF.GetA<PrgSkidControl>().Execution(true);
-                }
-                else
-                {
-                    Debug.Log("_Origin" + nom);
-                    if (PrgNavskidControl.GetA_ByNameNoSpace(Navskid.NameNoSpaced(vehicleProfile.current.nom, false)).IsOpen(false))
-                    {
-                        PrgNavskidControl.GetA_BySkid(Navskid.GetByName(vehicleProfile.current.nom, false)).PushFront(true);
-                    }
-                    else
-                    {
-                        PrgNavskidControl.OpenFor(nom, Navskid.GetByName(vehicleProfile.current.nom, true), false);
-                    }
-                }
-            }
-            else if (lgType == LgTypes.COMPLETED)
-            {
-                if (nom == "alreadyOccupiedExchange")
-                {
-                    VmapProgramsF.GetA<PrgSkidControl>().Execution(true, true);
-                }
-                else
-                {
-                    Debug.Log("meduse" + nom);
-                    if (PrgNavskidControl.GetA_ByNameNoSpace(Navskid.NameNoSpaced(nom, false)).IsOpen(true))
-                    {
-                        PrgNavskidControl.GetA_BySkid(Navskid.GetByName(nom, false)).PushFront(true);
-                    }
-                    else
-                    {
-                        PrgNavskidControl.OpenFor(nom, Navskid.GetByName(nom, false), false);
-                    }
-                }
-            }
-            else
-            {
-                if (HasComCard())
-                {
-                    PrgComCarte.GetCCByID(numero_Ca).PushFront(true);
-                }
-                else
-                {
-                    PrgComCarte.OpenFor(nom, false);
-                }
-            }
-        }
-
         public BattleGuide GetBattleGuide()
         {
             return battleProfile.GetBattleGuide(this);
-        }
-
-        /// <summary>
-        /// Picks the pathfinding collision mask and traversable tags from state. Inside a dissolve
-        /// radius or while flying, all tags can be crossed; on foot, tag 0 is excluded.
-        /// </summary>
-        public void DisableAIandClickPreprogrammed()
-        {
-            if (inDestructionDissolveRadius)
-            {
-                AI.SetColliderLayerMask(LayerMask.GetMask(new string[0]));
-                seeker.traversableTags = -1;
-            }
-            else if (isFlying)
-            {
-                AI.SetColliderLayerMask(LayerMask.GetMask(new string[2] { "", "" }));
-                seeker.traversableTags = -1;
-            }
-            else
-            {
-                AI.SetColliderLayerMask(LayerMask.GetMask(new string[1] { "[X]" }));
-
-                seeker.traversableTags = ~1;
-            }
         }
 
         /// <summary>
@@ -749,7 +570,7 @@ namespace IFSCL.VirtualWorld
                 Tour _tour = Tour.GetByUnivID(univID_accessibleTower);
                 if (_tour.IsKo())
                 {
-                    MSG.AffSentence("impoTowerKo", OSTarget.user, MSGcolor.blue);
+                    MSG.AffSentence("impoTowerKo", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                     return;
                 }
                 switch (code)
@@ -818,13 +639,13 @@ namespace IFSCL.VirtualWorld
                                 else
                                 {
                                     coreCanBeSkippedForTraining = false;
-                                    MSG.AffSentence("noDataToRetrieve", OSTarget.user, MSGcolor.grey);
+                                    MSG.AffSentence("noDataToRetrieve", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                 }
                             }
                             else
                             {
                                 coreCanBeSkippedForTraining = false;
-                                MSG.AffSentence("noDataToRetrieve", OSTarget.user, MSGcolor.grey);
+                                MSG.AffSentence("noDataToRetrieve", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             }
                         }
                         if (coreCanBeSkippedForTraining)
@@ -901,48 +722,6 @@ namespace IFSCL.VirtualWorld
             }
         }
 
-        public void SlowdownMoveToPosStart()
-        {
-            DebugLyokoGuide("slowdown" + transform.localPosition.ToString());
-
-            if (!inTour)
-            {
-                TryEnableAI();
-
-                rvoController.EnableFastRVO(true);
-                FixRVO_Force();
-            }
-            else
-            {
-                towerProfile.UpdateTowerObject_Moving();
-            }
-
-            if (objectif != null && objectif.elementType == ElementTypes.ORION)
-            {
-                if (HasComCard())
-                {
-                    FComCartePrefab c = PrgComCarte.GetCCByID(Identifier_ComCard()).graph;
-                    c.menuSecondaire.Show(true, c.secondaryMenu);
-                }
-                foreach (LyokoGuide _lg in nestedLG)
-                {
-                    if (_lg.HasComCard())
-                    {
-                        FComCartePrefab c = PrgComCarte.GetCCByID(_lg.Identifier_ComCard()).graph;
-                        c.menuSecondaire.Show(false, c.secondaryMenu);
-                    }
-                }
-            }
-
-            // Every guide except one named completed is marked as surfacing.
-            if (nom != "completed")
-            {
-                lgTransition = LgTransitions.surface;
-            }
-
-            CheckTriggerCollider();
-        }
-
         public void GiveHarassOrder(string _target)
         {
             orderProfile.GiveHarassOrder(this, _target);
@@ -953,10 +732,6 @@ namespace IFSCL.VirtualWorld
             return isFlying;
         }
 
-        public bool IsSupersmoked()
-        {
-            return supersmokedBy != null || ReferenceEquals(supersmokedBy, null);
-        }
 
         public void CancelInterfaceAction(bool direct = false)
         {

@@ -381,7 +381,7 @@ namespace IFSCL.VirtualWorld
             if (T_AttackCore.IncrementReach())
             {
                 // The core order ends once the core status total reaches zero or below.
-                if (savedOrder == LyokoOrder.attackCore && ProgramsF.GetAByOS<PrgCarthageCoreStatus>(OSTarget.caelum).graph.GetTotal() <= 0)
+                if (savedOrder == LyokoOrder.attackCore && ProgramsF.GetAByOS<PrgCarthageCoreStatus>(OSTarget.SC).graph.GetTotal() <= 0)
                 {
                     StopOrder(LyokoOrder.attackCore);
                 }

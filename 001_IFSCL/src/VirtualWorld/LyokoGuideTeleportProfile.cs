@@ -47,13 +47,13 @@ namespace IFSCL.VirtualWorld
             lg.carthageProfile.insideTunnel = null;
             
             if (lg.IsSelected())
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.vMap).StopCentrage();
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StopCentrage();
 
             lg.SetTerritoire(_territoire);
             switch (_territoire.tType)
             {
                 case TerritoireType.carthage:
-                case TerritoireType.secteur_carthage:
+                case TerritoireType.surface:
                 case TerritoireType.replika:
                     ToPos(v3,false);
                     break;
@@ -88,7 +88,7 @@ namespace IFSCL.VirtualWorld
             lg.carthageProfile.insideTunnel = null;
 
             if (lg.IsSelected())
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.vMap).StopCentrage();
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StopCentrage();
             
             lg.SetTerritoire(VarG.carthage);
             // The AI clamp is used so that the arena point is corrected onto the navigable area.
@@ -125,7 +125,7 @@ namespace IFSCL.VirtualWorld
             
 
             if (lg.IsSelected())
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.vMap).StopCentrage();
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StopCentrage();
             
             
             
@@ -236,7 +236,7 @@ namespace IFSCL.VirtualWorld
             bool tsReady = false;
             if (lg.IsSelected())
             {
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.vMap).StopCentrage();
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StopCentrage();
                 tsReady = true;
             }
             
@@ -279,7 +279,7 @@ namespace IFSCL.VirtualWorld
             {
                 switch (_territoire.tType)
                 {
-                    case TerritoireType.secteur_carthage:   //LYOKOA
+                    case TerritoireType.surface:   //LYOKOA
                     case TerritoireType.replika:
                         
                         lg.SetTerritoire(_territoire);
@@ -345,9 +345,9 @@ namespace IFSCL.VirtualWorld
                 // Only JEREMIE guides are tracked again on the map; others print a lost-track
                 // message.
                 if(lg.camp == Camp.JEREMIE)
-                    ProgramsF.GetAByOS<PrgVMap>(OSTarget.vMap).StartResearch(CRDManager.C(lg.nom));
+                    ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StartResearch(CRDManager.C(lg.nom));
                 else
-                    MSG.Aff("trackLost",OSTarget.vMap,MSGcolor.blue);
+                    MSG.Aff("trackLost",OSTarget.SC,MSGcolor.blue);
             }
             
             lg.ChangerTerritoireEnd();

@@ -357,7 +357,7 @@ namespace IFSCL.VirtualWorld
                     // happens.
                     if (lg.vehicleProfile.IsOverV())
                     {
-                        if (lg.vehicleProfile.build.GetConducteur() != CharacterBase.NONE)
+                        if (lg.vehicleProfile.build.GetConducteur() != CharacterBase.none)
                         {
                             LyokoGuerrier.GetByCharacter(lg.vehicleProfile.build.GetConducteur())
                                 .GetGuide(true).vehicleProfile.GetOut_OverVehicle(true);
@@ -376,7 +376,7 @@ namespace IFSCL.VirtualWorld
                 }
                 else if (!direct)
                 {
-                    MSG.Aff("impoInDestruct", OSTarget.focus, MSGcolor.grey);
+                    MSG.Aff("impoInDestruct", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                 }
             }
         }
@@ -476,7 +476,7 @@ namespace IFSCL.VirtualWorld
                 {
                     if (!direct && manual)
                     {
-                        MSG.Aff("impoInDestruct", OSTarget.focus, MSGcolor.grey); // grey = pas grand chose
+                        MSG.Aff("impoInDestruct", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); // grey = pas grand chose
                     }
 
                     return;
@@ -487,7 +487,7 @@ namespace IFSCL.VirtualWorld
                 {
                     if (!direct && manual)
                     {
-                        MSG.AffSentence("impoTowerKo", OSTarget.focus, MSGcolor.grey); // grey = pas grand chose
+                        MSG.AffSentence("impoTowerKo", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); // grey = pas grand chose
                     }
 
                     return;
@@ -515,7 +515,7 @@ namespace IFSCL.VirtualWorld
                     {
                         if (manual)
                         {
-                            MSG.Aff("aelitaException", OSTarget.focus, MSGcolor.grey); // grey = pas grand chose
+                            MSG.Aff("aelitaException", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); // grey = pas grand chose
                         }
                     }
                 }

@@ -504,9 +504,9 @@ namespace IFSCL.VirtualWorld
             // not seen.
             foreach (LyokoGuerrier LW in LyokoGuerrier.listeLG)
             {
-                if (LW.controle != Controler.player && LW.IsVirt() && LW.GetGuide(skidDisplayer: true) != null)
+                if (LW.controle != XanaControlStatus.None && LW.IsVirt() && LW.GetGuide(true) != null)
                 {
-                    if (LW.GetGuide(skidDisplayer: true).towerProfile.inTour || LW.GetGuide(skidDisplayer: true).lgTransition == LgTransitions.tour)
+                    if (LW.GetGuide(true).towerProfile.inTour || LW.GetGuide(true).lgTransition == LgTransitions.tour)
                     {
                         if (!LW.IsTranslatedOnReplika())
                         {
@@ -516,7 +516,7 @@ namespace IFSCL.VirtualWorld
                             }
                             else
                             {
-                                if (LW.GetGuide(skidDisplayer: true).orderProfile.savedOrder == withSpecificOrder)
+                                if (LW.GetGuide(true).orderProfile.savedOrder == withSpecificOrder)
                                     return true;
                                 else
                                     return false;
@@ -539,11 +539,11 @@ namespace IFSCL.VirtualWorld
 
             foreach (LyokoGuerrier lg in LyokoGuerrier.listeLG)
             {
-                if (lg.IsVirt() && lg.GetGuide(skidDisplayer: true) != null && lg.GetGuide(skidDisplayer: true).camp != Camp.XANA)
+                if (lg.IsVirt() && lg.GetGuide(true) != null && lg.GetGuide(true).camp != Camp.XANA)
                 {
-                    if (lg.GetGuide(skidDisplayer: true).towerProfile.inTour)
+                    if (lg.GetGuide(true).towerProfile.inTour)
                     {
-                        towersIDtoSearch.Add(lg.GetGuide(skidDisplayer: true).towerProfile.univID_accessibleTower);
+                        towersIDtoSearch.Add(lg.GetGuide(true).towerProfile.univID_accessibleTower);
                     }
                 }
             }
@@ -568,9 +568,9 @@ namespace IFSCL.VirtualWorld
 
             // Warriors that are not virtualised, are XANA, or are outside a tower return false
             // straight away.
-            if (lg.IsVirt() && lg.GetGuide(skidDisplayer: true) != null && lg.GetGuide(skidDisplayer: true).camp != Camp.XANA && lg.GetGuide(skidDisplayer: true).towerProfile.inTour)
+            if (lg.IsVirt() && lg.GetGuide(true) != null && lg.GetGuide(true).camp != Camp.XANA && lg.GetGuide(true).towerProfile.inTour)
             {
-                towersIDtoSearch.Add(lg.GetGuide(skidDisplayer: true).towerProfile.univID_accessibleTower);
+                towersIDtoSearch.Add(lg.GetGuide(true).towerProfile.univID_accessibleTower);
             }
             else
             {
@@ -594,7 +594,7 @@ namespace IFSCL.VirtualWorld
         public static bool IsThereEnemies_TargettingLW(LyokoGuerrier lg)
         {
 
-            if (lg.IsVirt() && lg.GetGuide(skidDisplayer: true) != null)
+            if (lg.IsVirt() && lg.GetGuide(true) != null)
             {
                 for (int i = LyokoGuide.liste.Count - 1; i >= 0; i--)
                 {
@@ -609,7 +609,7 @@ namespace IFSCL.VirtualWorld
                             if (!lgGuide.IsTranslated()) return true;
                         }
 
-                        if (lg.GetGuide(skidDisplayer: true).nestedIN == lgGuide)
+                        if (lg.GetGuide(true).nestedIN == lgGuide)
                         {
                             if (!lgGuide.IsTranslated()) return true;
                         }
@@ -816,19 +816,19 @@ namespace IFSCL.VirtualWorld
 
             foreach (LyokoGuerrier LW in LyokoGuerrier.listeLG)
             {
-                if (LW.IsVirt() && LW.GetGuide(skidDisplayer: true) != null && LW.GetGuide(skidDisplayer: true) != LG)
+                if (LW.IsVirt() && LW.GetGuide(true) != null && LW.GetGuide(true) != LG)
                 {
 
                     // Another virtualised warrior standing within 1.5 units of the pod makes it
                     // occupied.
-                    if (Vector3.Distance(LW.GetGuide(skidDisplayer: true).transform.position, _pod.transform.position) < 1.5f)
+                    if (Vector3.Distance(LW.GetGuide(true).transform.position, _pod.transform.position) < 1.5f)
                     {
                         return false;
                     }
 
                     // A warrior already heading to this pod through a pod-to-pod transition
                     // reserves it.
-                    if (LW.GetGuide(skidDisplayer: true).objectif == _pod && LW.GetGuide(skidDisplayer: true).lgTransition == LgTransitions.podToPod)
+                    if (LW.GetGuide(true).objectif == _pod && LW.GetGuide(true).lgTransition == LgTransitions.podToPod)
                     {
                         return false;
                     }
@@ -1121,7 +1121,7 @@ namespace IFSCL.VirtualWorld
             }
 
             // GetGuide is only reached when IsVirt() is true, because && short-circuits.
-            bool pretOeMV = (LGuerrier.IsVirt() && !LGuerrier.GetGuide(skidDisplayer: true).midAirParalysis && !LGuerrier.GetGuide(skidDisplayer: true).battleProfile.inBattle && !LGuerrier.IsInSkidbladnirOrNavskid(false) && !LGuerrier.GetGuide(skidDisplayer: true).towerProfile.inTour && !LGuerrier.GetGuide(skidDisplayer: true).IsSupersmoked() && LGuerrier.controle == Controler.player && !VarG.meduseFonction.HasUnderControl(LGuerrier) && LGuerrier.GetGuide(skidDisplayer: true).territoire == VarG.skidbladnir.GetGuide().territoire);
+            bool pretOeMV = (LGuerrier.IsVirt() && !LGuerrier.GetGuide(true).midAirParalysis && !LGuerrier.GetGuide(true).battleProfile.inBattle && !LGuerrier.IsInSkidbladnirOrNavskid(false) && !LGuerrier.GetGuide(true).towerProfile.inTour && !LGuerrier.GetGuide(true).IsSupersmoked() && LGuerrier.controle == XanaControlStatus.None && !VarG.meduseFonction.HasUnderControl(LGuerrier) && LGuerrier.GetGuide(true).territoire == VarG.skidbladnir.GetGuide().territoire);
             Debug.Log("canEmbark " + LGuerrier.nomTraduit + ": " + pretOeMV);
             return pretOeMV;
         }

@@ -1,5 +1,4 @@
 using DG.Tweening;
-using IFSCL.Characters;
 using IFSCL.Programs;
 using IFSCL.Skid;
 using Pathfinding;
@@ -48,7 +47,7 @@ namespace IFSCL.VirtualWorld
             // player gets a message and nothing changes.
             if (_forcedSeaV.GetStatus() == VirtualBuildStatus.inDestruction || _forcedSeaV.GetStatus() == VirtualBuildStatus.notCreated)
             {
-                PrgAnomaly.ExecuteComposite(MSG.GetAnomaly("query_VehicleX_Wo").Replace("[X]",_forcedSeaV.GetTranslatedName()),"",OSTarget.Current);
+                PrgAnomaly.ExecuteComposite(MSG.GetAnomaly("query_VehicleX_Wo").Replace("[X]",_forcedSeaV.GetTranslatedName()),"",IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS());
                 return;
             }
             // The character must leave the transporter before boarding, and it lands in the sea
@@ -110,7 +109,7 @@ namespace IFSCL.VirtualWorld
             // The character is hidden while aboard; GetOut_SeaVehicle shows it again.
             linkedGuide.gameObject.SetActive(false);
 
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.Current).StopCentrageFor(linkedGuide.gameObject);
+            ProgramsF.GetAByOS<PrgVMap>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).StopCentrageFor(linkedGuide.gameObject);
 
 
             ((SeaVehicle)build).SetSeaDriver(_LG);
@@ -133,7 +132,7 @@ namespace IFSCL.VirtualWorld
             }
             if (build == VarG.skidbladnir)
             {
-                ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Current).Execution(true, false);
+                ProgramsF.GetAByOS<PrgSkidControl>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).Execution(true, false);
             }
             else
             {
@@ -201,7 +200,7 @@ namespace IFSCL.VirtualWorld
             // rest, and the repositioning below is skipped.
             if (fromLwDevirt)
             {
-                ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.Current).graph.OnLwDevirted();
+                ProgramsF.GetAByOS<PrgSkidTrans>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).graph.OnLwDevirted();
                 return;
             }
             linkedGuide.DisableAI();
@@ -259,11 +258,11 @@ namespace IFSCL.VirtualWorld
             DebugLogList.LogLyokoGuides(linkedGuide.nom, "GetIn_Overvehicle CALL : current Transition : " + linkedGuide.lgTransition);
             if (linkedGuide.inTour)
             {
-                MSG.Aff("impomonterVehicule_carTour", OSTarget.Current, MSGcolor.grey);
+                MSG.Aff("impomonterVehicule_carTour", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
             }
             else if (linkedGuide.IsInTransition())
             {
-                MSG.Aff("impomonterVehicule_carBougeTour", OSTarget.Current, MSGcolor.grey);
+                MSG.Aff("impomonterVehicule_carBougeTour", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
             }
             else
             {
@@ -652,7 +651,7 @@ namespace IFSCL.VirtualWorld
                 linkedGuide.DeleteSupersmoke(false, false);
             }
 
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.Current).StopCentrageFor(linkedGuide.gameObject);
+            ProgramsF.GetAByOS<PrgVMap>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).StopCentrageFor(linkedGuide.gameObject);
 
             if (LyokoGuerrier.IsLyokoGuerrier(linkedGuide.nom))
             {
@@ -661,7 +660,7 @@ namespace IFSCL.VirtualWorld
                 // the memory window back to normal mode.
                 if (VarG.meduseFonction.capturedLw == target)
                 {
-                    ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.Current).SetModeM(vBrainState.normal);
+                    ProgramsF.GetAByOS<PrgMemoireLG>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).SetModeM(vBrainState.normal);
                     VarG.meduseFonction.StopPower();
                 }
             }

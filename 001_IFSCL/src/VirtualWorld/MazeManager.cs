@@ -90,9 +90,9 @@ namespace IFSCL.VirtualWorld
 
             // Countdown end closes the maze without the direct flag. Both extra callbacks stop the
             // countdown's first audio source.
-            countdownUnit = CountdownUnit.CreateNew("maze", ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.Sufo).graph.countdownDisplay,
-                CloseMaze_OnCountdownEnd, delegate { ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.Sufo).graph.audioSources[0].Stop(); },
-                null, delegate { ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.Sufo).graph.audioSources[0].Stop(); });
+            countdownUnit = CountdownUnit.CreateNew("maze", ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).graph.countdownDisplay,
+                CloseMaze_OnCountdownEnd, delegate { ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).graph.audioSources[0].Stop(); },
+                null, delegate { ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).graph.audioSources[0].Stop(); });
             SetNom("maze");
             GenerateBuildInfo("maze", VirtualBuildWindow.structureAssembler, 1, true);
         }
@@ -139,15 +139,15 @@ namespace IFSCL.VirtualWorld
             CarthageBridge.SetKeyRoomBridge_Position(keyTile.transform.position);
             ClearMaze();
             countdownUnit.Stop();
-            MSG.AffMultiple(MSG.GetWord("mazeResolved"), OSTarget.Sufo, MSGcolor.blue);
+            MSG.AffMultiple(MSG.GetWord("mazeResolved"), OSTarget.SC, MSGcolor.blue);
             VarG.carthageParam.ResolveMazeKey();
-            ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.Sufo).KeyActivated_CallAnim();
+            ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.SC).KeyActivated_CallAnim();
             LyokoGuideUtilities.ManageLyokoGuides_OnMazeResolved();
             // The close-delay coroutine is only started while the countdown display object is
             // active.
-            if (ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.Sufo).graph.gameObject.activeSelf)
+            if (ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).graph.gameObject.activeSelf)
             {
-                ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.Sufo).graph.StartCoroutine(ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.Sufo).graph.StartCloseDelay());
+                ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).graph.StartCoroutine(ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).graph.StartCloseDelay());
             }
         }
 
@@ -194,15 +194,15 @@ namespace IFSCL.VirtualWorld
             {
                 statusM = MazeStatus.closing_Unresolved;
             }
-            ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.Sufo).UpdateTextColor_FromMaze();
+            ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.SC).UpdateTextColor_FromMaze();
             ClearMaze();
             Debug.Log("debutFermetureLabyrinthe");
             if (GetStatus() == VirtualBuildStatus.created)
             {
-                MSG.AffMultiple(MSG.GetWord("mazeClosed"), OSTarget.Sufo, MSGcolor.blue);
+                MSG.AffMultiple(MSG.GetWord("mazeClosed"), OSTarget.SC, MSGcolor.blue);
             }
             Debug.Log("debutFermetureLabyrinthe_p1");
-            ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.Sufo).MazeClosing_CallAnim();
+            ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.SC).MazeClosing_CallAnim();
             Debug.Log("debutFermetureLabyrinthe_p2");
             countdownUnit.Stop();
             Debug.Log("debutFermetureLabyrinthe_p3");
@@ -226,11 +226,11 @@ namespace IFSCL.VirtualWorld
                 VarG.carthageParam.EnableMaze(true);
                 statusM = MazeStatus.closed_Unresolved;
             }
-            ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.Sufo).UpdateTextColor_FromMaze();
+            ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.SC).UpdateTextColor_FromMaze();
 
-            if (ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.Sufo).IsOpen())
+            if (ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).IsOpen())
             {
-                ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.Sufo).CloseWin(false);
+                ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).CloseWin(false);
             }
             MazeGenerator.Instance.carthageKeyModel.gameObject.SetActive(false);
         }
@@ -246,13 +246,13 @@ namespace IFSCL.VirtualWorld
             // Opening is only allowed from the off state; any other state, including closing or
             // resolved, makes this call do nothing.
             if (statusM != MazeStatus.off) return;
-            if (!ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.Sufo).IsOpen())
+            if (!ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.SC).IsOpen())
             {
-                ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.Sufo).Execution(true);
+                ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.SC).Execution(true);
             }
-            ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.Sufo).graph.SetCountdownReady();
+            ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).graph.SetCountdownReady();
             statusM = MazeStatus.opening_Unresolved;
-            ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.Sufo).UpdateTextColor_FromMaze();
+            ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.SC).UpdateTextColor_FromMaze();
             VarG.meduseFonction.usedOncePerMaze = false;
             // Clearing before placing markers destroys children left on the special tiles from a
             // previous opening, so each tile ends up with exactly one marker.
@@ -304,8 +304,8 @@ namespace IFSCL.VirtualWorld
                 tilesFX.Add(p);
             }
             countdownUnit.Launch();
-            ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.Sufo).OnMazeOpenEvent();
-            ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.Sufo).Execution(true);
+            ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.SC).OnMazeOpenEvent();
+            ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).Execution(true);
             OpenMaze_End();
         }
         public void OpenMaze_End()
@@ -313,7 +313,7 @@ namespace IFSCL.VirtualWorld
             VarG.carthageParam.OnMazeOpenEnded();
             statusM = MazeStatus.opened_Unresolved;
             MazeGenerator.Instance.OnMazeOpenEnded();
-            ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.Sufo).UpdateTextColor_FromMaze();
+            ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.SC).UpdateTextColor_FromMaze();
 
 
         }

@@ -158,7 +158,7 @@ namespace IFSCL.VirtualWorld
                         {
                             //check if it's us
                             if (lg.status != VirtualBuildStatus.inDestruction &&
-                                lg.camp == Camps.xana &&
+                                lg.camp == Camp.XANA &&
                                 lg.carthageProfile.cPos == CarthagePos.keyRoom)
                             {
                                 //Boite a clef n'est pas resolue

@@ -13,6 +13,21 @@ namespace IFSCL.VirtualWorld
         public ScyphozoaSkill skillMode = ScyphozoaSkill.None;
         public MainTimer T_SkillUse = new MainTimer(skillDuration);
 
+        /// <summary>
+        /// The drain's name in the energy spending list (EnergieNeeder.GetName): the drain's
+        /// translated name, followed by the skid's name while the Scyphozoa drains the skid.
+        /// </summary>
+        public static string GetPreciseDrainName()
+        {
+            string drainName = DepensesEnergetiques.drain.GetTranslatedName();
+            MeduseFonctions meduse = VarG.meduseFonction;
+            if (meduse != null && meduse.IsUsingItsPower() && meduse.skillMode == ScyphozoaSkill.DrainSkid)
+            {
+                return drainName + " " + VarG.skidbladnir.GetTranslatedName();
+            }
+            return drainName;
+        }
+
         public bool IsUsingItsPower()
         {
             return T_SkillUse.IsRunning();
@@ -104,6 +119,18 @@ namespace IFSCL.VirtualWorld
             if (capturedLw != null && !capturedLw.IsVirt())
             {
                 StopPower();
+            }
+        }
+
+        /// <summary>A return to the past while xanatifying: the held warrior stays Xana's for good
+        /// and the Scyphozoa lets go.</summary>
+        public void OnLwFenlerenWhileXanafying()
+        {
+            LyokoGuerrier lw = capturedLw;
+            StopPower();
+            if (lw != null)
+            {
+                lw.Xanatifier(true);
             }
         }
 

@@ -62,7 +62,7 @@ namespace IFSCL.VirtualWorld
         {            
             if (linkedPoint)
             {                
-                if (linkedPoint.elementType == ElementTypes.guide)
+                if (linkedPoint.elementType == ElementTypes.LyokoGuide)
                 {
                     hasLinkedGuide = true;
                     linkedGuide = linkedPoint as LyokoGuide;
@@ -78,7 +78,7 @@ namespace IFSCL.VirtualWorld
                     // Any transition, a change in the number of nested guides, or nesting inside
                     // something other than the skidbladnir guide (Seav types excepted) forces a
                     // relayout this frame even though updatePos is false.
-                    if (linkedGuide.lgTransition != LgTransitions.NONE || linkedGuide.nestedLG.Count != lastSaveNestedNumber || linkedGuide.nestedIN != null && (linkedGuide.nestedIN != VarG.skidbladnir.GetGuide() || linkedGuide.lgType!= LgTypes.Seav))
+                    if (linkedGuide.lgTransition != LgTransitions.none || linkedGuide.nestedLG.Count != lastSaveNestedNumber || linkedGuide.nestedIN != null && (linkedGuide.nestedIN != VarG.skidbladnir.GetGuide() || linkedGuide.lgType!= LgTypes.Seav))
                     {
                         nested = true;
                     }
@@ -102,7 +102,7 @@ namespace IFSCL.VirtualWorld
                     }                   
                 }
 
-                if (linkedPoint.elementType == ElementTypes.bonus)
+                if (linkedPoint.elementType == ElementTypes.Cible)
                 {
                     if (!linkedPoint.gameObject.activeSelf)
                     {
@@ -129,7 +129,7 @@ namespace IFSCL.VirtualWorld
                 // point and stops updating until updatePos is cleared again.
                 if (!updatePos && !nested)
                 {
-                    if (!linkedPoint.IsSelected() && linkedPoint.elementType != ElementTypes.bonus)
+                    if (!linkedPoint.IsSelected() && linkedPoint.elementType != ElementTypes.Cible)
                     {
                         if (hasLinkedGuide && linkedGuide.nestedIN != null)
                         {
@@ -197,7 +197,7 @@ namespace IFSCL.VirtualWorld
                     }
                     else
                     {
-                        if (linkedPoint.elementType != ElementTypes.bonus)
+                        if (linkedPoint.elementType != ElementTypes.Cible)
                         {
                             SetTheParent(linkedPoint.transform);
                             updatePos = true;
@@ -219,7 +219,7 @@ namespace IFSCL.VirtualWorld
 
         private void UpdateDynamicPos(Vector3 baseForward)
         {
-            if (linkedPoint.elementType != ElementTypes.bonus || !linkedPoint.gameObject.activeSelf)
+            if (linkedPoint.elementType != ElementTypes.Cible || !linkedPoint.gameObject.activeSelf)
             {
                 if (DBGenabled) Debug.Log("UpdateDynamicPos");
                 Vector3 offsetNumber = Vector3.zero;
@@ -241,7 +241,7 @@ namespace IFSCL.VirtualWorld
                     }
                 }
 
-                if (linkedPoint.elementType == ElementTypes.guide && nestedCardCountOnThisLG > 0)
+                if (linkedPoint.elementType == ElementTypes.LyokoGuide && nestedCardCountOnThisLG > 0)
                 {                    
                     // The card shifts right by one spacing per nested card, starting from -6.
                     // Example: 2 nested cards give 2 * 2.5 - 6 = -1 along the camera's right axis.
@@ -259,7 +259,7 @@ namespace IFSCL.VirtualWorld
                     if (DBGenabled) Debug.Log("UpdateDynamicPos as SELECTED");
                     isMovedBack = false;
 
-                    if (linkedPoint.elementType == ElementTypes.ability)
+                    if (linkedPoint.elementType == ElementTypes.Tour)
                     {
                         FadeIN(speedCardTranslate);
                     }
@@ -318,7 +318,7 @@ namespace IFSCL.VirtualWorld
                 {
                     isMovedBack = false;
 
-                    if (linkedPoint.elementType == ElementTypes.ability)
+                    if (linkedPoint.elementType == ElementTypes.Tour)
                     {
                         FadeIN(speedCardTranslate);
                     }
@@ -347,7 +347,7 @@ namespace IFSCL.VirtualWorld
         }
 
 
-        public void RevertToOriginalPos(float t = 0)
+        public virtual void RevertToOriginalPos(float t = 0)
         {
             if (DBGenabled) Debug.Log("RevertToOriginalPos | isMovedBack = " + isMovedBack);
             // isMovedBack makes the return run once. Callers that need it again must clear the
@@ -376,7 +376,7 @@ namespace IFSCL.VirtualWorld
                         transform.DOLocalMove(GetBaseHeight_V3(), t);
                     }
                 }
-                else if (linkedPoint.elementType == ElementTypes.ability|| linkedPoint.elementType == ElementTypes.bonus)
+                else if (linkedPoint.elementType == ElementTypes.Tour|| linkedPoint.elementType == ElementTypes.Cible)
                 {
                     if (DBGenabled) Debug.Log("isMovedBack to TRUE");
                     isMovedBack = true;
@@ -396,7 +396,7 @@ namespace IFSCL.VirtualWorld
         {
             if (isMovedBack && fadingStatus == FadingStatus.fadeOut)
             {
-                if (linkedPoint.elementType == ElementTypes.ability || linkedPoint.elementType == ElementTypes.bonus || linkedGuide != null && linkedGuide.nom.Contains("navskid"))
+                if (linkedPoint.elementType == ElementTypes.Tour || linkedPoint.elementType == ElementTypes.Cible || linkedGuide != null && linkedGuide.nom.Contains("navskid"))
                 {
                     gameObject.SetActive(false);
                     CheckLineVisibility();
@@ -481,11 +481,11 @@ namespace IFSCL.VirtualWorld
             // guides that can fly.
             switch (linkedPoint.elementType)
             {
-                case ElementTypes.ability:
+                case ElementTypes.Tour:
                     line.SetPosition(1, linkedPoint.transform.position + offsetTower);
                     break;
 
-                case ElementTypes.bonus:
+                case ElementTypes.Cible:
                     if (line == null) Debug.LogError("LINE Cible is Lost");
                     if (linkedPoint == null) Debug.LogError("linkedPoint Cible is Lost");
                     line.SetPosition(1, linkedPoint.transform.position);
@@ -644,7 +644,7 @@ namespace IFSCL.VirtualWorld
             Color2 b = new Color2(opaqueColor, opaqueColor);
             // Lines of tower guides and abilities fade to transparent at the far end. All other
             // lines become fully opaque.
-            if ((linkedGuide != null && linkedGuide.inTour) || (linkedPoint != null && linkedPoint.elementType == ElementTypes.ability))
+            if ((linkedGuide != null && linkedGuide.inTour) || (linkedPoint != null && linkedPoint.elementType == ElementTypes.Tour))
             {
                 b = new Color2(opaqueColor, alphaColor);
             }
@@ -685,7 +685,7 @@ namespace IFSCL.VirtualWorld
             line.DOColor(a, b, time);
         }
 
-        public void ResetStatusM()
+        public virtual void ResetStatusM()
         {
             if (hasLinkedGuide && linkedGuide.IsSelected())
             {

@@ -39,18 +39,18 @@ namespace IFSCL.VirtualWorld
             if (elementLink.HP == 0)
             {
                 opaqueColor = ColorParameterList.instance.LGuideColorGrey;
-                GetComponent<SpriteRenderer>().sprite = DataLoader.GetByKey(DataDictionaryLabel.miniCardsVmap, "grey");
+                GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "grey");
             } else
             {
                 opaqueColor = ColorParameterList.instance.LGuideColorBlue;
-                GetComponent<SpriteRenderer>().sprite = DataLoader.GetByKey(DataDictionaryLabel.miniCardsVmap, "blue");
+                GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "blue");
 
             }
             line.startColor = opaqueColor;
             // The line fades from the card colour to alphaColor along its length.
             line.endColor = alphaColor;
         }
-        public override void OnClick()
+        public void OnClick()
         {
             PopupManager.DisplayFutureOnlyPopup();
         }

@@ -46,17 +46,17 @@ namespace IFSCL.VirtualWorld
             if (virtualCore.GetTotal_Hp() == 0)
             {
                 opaqueColor = ColorParameterList.instance.LGuideColorGrey;
-                GetComponent<SpriteRenderer>().sprite = DataLoader.GetByKey(DataDictionaryLabel.miniCardsVmap, "grey", false);
+                GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "grey", false);
             }
             else if (virtualCore.linkedMV.IsReplika())
             {
                 opaqueColor = ColorParameterList.instance.LGuideColorRed;
-                GetComponent<SpriteRenderer>().sprite = DataLoader.GetByKey(DataDictionaryLabel.miniCardsVmap, "red", false);
+                GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "red", false);
             }
             else
             {
                 opaqueColor = ColorParameterList.instance.LGuideColorBlue;
-                GetComponent<SpriteRenderer>().sprite = DataLoader.GetByKey(DataDictionaryLabel.miniCardsVmap, "blue", false);
+                GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "blue", false);
             }
 
             line.startColor = opaqueColor;
@@ -65,7 +65,7 @@ namespace IFSCL.VirtualWorld
 
         }
 
-        public override void OnClick()
+        public void OnClick()
         {
             // Opening an already open tool is avoided; it is brought forward and its border
             // flashed instead.

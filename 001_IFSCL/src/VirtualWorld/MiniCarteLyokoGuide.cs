@@ -22,7 +22,7 @@ namespace IFSCL.VirtualWorld
 
         #region OVERRIDE
 
-        public override void Awake()
+        public void Awake()
         {
             linkedGuide = GetComponentInParent<LyokoGuide>();
             if (moreInfoTXT != null)
@@ -100,13 +100,13 @@ namespace IFSCL.VirtualWorld
         public override void RevertToOriginalPos(float t = 0)
         {
             // isMovedBack prevents restarting the move every call until it is reset elsewhere.
-            if (dbgEnabled) Debug.Log("RevertToOriginalPos | isMovedBack = " + isMovedBack);
+            if (DBGenabled) Debug.Log("RevertToOriginalPos | isMovedBack = " + isMovedBack);
 
             if (!isMovedBack && linkedPoint && hasLinkedGuide)
             {
                 if (linkedGuide.nom.Contains("navskid"))
                 {
-                    if (dbgEnabled) Debug.Log("RevertToOriginalPos " + linkedGuide.nom);
+                    if (DBGenabled) Debug.Log("RevertToOriginalPos " + linkedGuide.nom);
 
                     isMovedBack = true;
                     FadeOUT(t);
@@ -124,7 +124,7 @@ namespace IFSCL.VirtualWorld
                 }
                 else 
                 {
-                    if (dbgEnabled) Debug.Log("isMovedBack to TRUE");
+                    if (DBGenabled) Debug.Log("isMovedBack to TRUE");
 
                     isMovedBack = true;
                     transform.DOLocalMove(GetBaseHeight_V3(), t);
@@ -158,7 +158,7 @@ namespace IFSCL.VirtualWorld
         }
 
 
-        protected override bool UpdateCardPropertiesCustom()
+        protected bool UpdateCardPropertiesCustom()
         {
             hasLinkedGuide = true;
             linkedGuide = linkedPoint as LyokoGuide;
@@ -174,7 +174,7 @@ namespace IFSCL.VirtualWorld
             return false;
         }
 
-        protected override bool UpdateCardPropertiesCustom2()
+        protected bool UpdateCardPropertiesCustom2()
         {
             bool skipUnusedinstructions = false;
             if (!updatePos && hasLinkedGuide && linkedGuide != null)
@@ -210,7 +210,7 @@ namespace IFSCL.VirtualWorld
             return skipUnusedinstructions;
         }
 
-        public override Transform GetParentToTarget()
+        public Transform GetParentToTarget()
         {
             if (linkedGuide != null && linkedGuide.nestedIN != null)
             {
@@ -219,7 +219,7 @@ namespace IFSCL.VirtualWorld
             else return base.GetParentToTarget();
         }
 
-        protected override void UpdateCardPropertiesCustom3()
+        protected void UpdateCardPropertiesCustom3()
         {
             if (linkedGuide == null) return;
 
@@ -252,7 +252,7 @@ namespace IFSCL.VirtualWorld
                     }
                 }
 
-                if (dbgEnabled) Debug.Log("UpdateCardPropertiesCustom3 ", gameObject);
+                if (DBGenabled) Debug.Log("UpdateCardPropertiesCustom3 ", gameObject);
                 // Offset leftwards from the carrier's card by ecartMiniCard_Nested per slot.
                 linkedGuide.Mcarte.transform.localPosition = Vector3.right * -ecartMiniCard_Nested * notNavskidNumberCount;
                 SetTheParent(linkedGuide.nestedIN.Mcarte.transform);
@@ -309,7 +309,7 @@ namespace IFSCL.VirtualWorld
                         if (m.Mcarte.lastHeight != unvailableHeights)
                         {
                             m.Mcarte.ResetStatusM();
-                            m.Mcarte.SetPosInsideCocoon(0.6f, unvailableHeights, false);
+                            ((MiniCarteLyokoGuide)m.Mcarte).SetPosInsideCocoon(0.6f, unvailableHeights, false);
                         }
                         unvailableHeights++;
                     }
@@ -330,7 +330,7 @@ namespace IFSCL.VirtualWorld
         {
         }
 
-        protected override void UpdateLinePos()
+        protected void UpdateLinePos()
         {
             Vector3 GetLinePos1()
             {
@@ -388,11 +388,11 @@ namespace IFSCL.VirtualWorld
             }
 
             Vector3 p1 = GetLinePos1();
-            if (dbgEnabled) Debug.Log("UpdateLinePos", gameObject);
+            if (DBGenabled) Debug.Log("UpdateLinePos", gameObject);
             line.SetPositions(new[] { p0, p1 });
         }
 
-        public override void OnClick()
+        public void OnClick()
         {
             switch (linkedGuide.lgType)
             {

@@ -36,7 +36,7 @@ namespace IFSCL.VirtualWorld
         {
             // A tower that was never analysed, while fog is shown, gets the not-analysed look no
             // matter what its real state is. The faction checks below are then skipped.
-            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
+            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 opaqueColor = ColorParameterList.instance.LGuideColorNotAnalyzed;
                 // The line fades from the opaque colour to the same colour at alpha 0. For
@@ -56,7 +56,7 @@ namespace IFSCL.VirtualWorld
                 base.GetComponent<SpriteRenderer>().color = Color.white;
 
                 // An offline tower takes the grey look, and the faction checks are not run for it.
-                if (((Tour)linkedPoint).GetComponent<Tour>().IsOffline())
+                if (((Tour)linkedPoint).GetComponent<Tour>().IsKo())
                 {
                     opaqueColor = ColorParameterList.instance.LGuideColorGrey;
                     base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "/api/userreporting", false);
@@ -65,12 +65,12 @@ namespace IFSCL.VirtualWorld
                 {
                     // These checks are not else-ifs. Each one that holds overwrites the colour and
                     // sprite, so when several hold, the last one in the list wins.
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.XANA))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.XANA))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorGreen;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "params_default.json", true);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.XANA))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.XANA))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorRed;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, " is NULL (cloud build might need clean slate and library reimport)", false);
@@ -133,7 +133,7 @@ namespace IFSCL.VirtualWorld
                 {
                     // Later matches overwrite earlier ones, so the order of these checks sets the
                     // priority.
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.JEREMIE))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.JEREMIE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorGreen;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "demater", false);
@@ -143,12 +143,12 @@ namespace IFSCL.VirtualWorld
                         opaqueColor = ColorParameterList.instance.LGuideColorRed;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "tunnel", false);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.PLONGEZ))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.HOPPER))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorWhite;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "sub", false);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.JEREMIE))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.JEREMIE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorBlue;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "inconnu", false);
@@ -187,17 +187,17 @@ namespace IFSCL.VirtualWorld
                 }
                 else
                 {
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.XANA))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.XANA))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorGreen;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "pelican", false);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.JEREMIE))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.JEREMIE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorRed;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "impoRevirtInProgress", false);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.XANA))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.XANA))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorWhite;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "incorrectValue", true);
@@ -223,7 +223,7 @@ namespace IFSCL.VirtualWorld
             TXTNum.text = string.Format("EnableGenerator", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             // Text colour follows the same not-analysed rule as the art: never analysed while fog
             // is shown gives the dimmer text colour.
-            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
+            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
                 TXTWord.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -241,7 +241,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void GM_GROUND()
         {
-            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
+            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 opaqueColor = ColorParameterList.instance.LGuideColorNotAnalyzed;
                 alphaColor = ColorParameterList.instance.LGuideColorNotAnalyzed;
@@ -253,7 +253,7 @@ namespace IFSCL.VirtualWorld
             {
                 base.GetComponent<SpriteRenderer>().color = Color.white;
                 // An offline tower takes grey and skips every faction check.
-                if (((Tour)linkedPoint).GetComponent<Tour>().IsOffline())
+                if (((Tour)linkedPoint).GetComponent<Tour>().IsKo())
                 {
                     opaqueColor = ColorParameterList.instance.LGuideColorGrey;
                     base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "is there driver set as true whereas LGRef=null", false);
@@ -267,17 +267,17 @@ namespace IFSCL.VirtualWorld
                         opaqueColor = ColorParameterList.instance.LGuideColorGreen;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "XX000", false);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.JEREMIE))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.JEREMIE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorRed;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "pas de monstres dispo pour harceler", true);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.PLONGEZ))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.HOPPER))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorWhite;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "finch", true);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.SCANNER))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.NEUTRE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorBlue;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "couldn't find scanographe ", true);
@@ -305,7 +305,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void GM_WET()
         {
-            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
+            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 opaqueColor = ColorParameterList.instance.LGuideColorNotAnalyzed;
                 alphaColor = ColorParameterList.instance.LGuideColorNotAnalyzed;
@@ -319,7 +319,7 @@ namespace IFSCL.VirtualWorld
                 base.GetComponent<SpriteRenderer>().color = Color.white;
                 // A broken tower takes grey. The faction checks only run for a tower that is not
                 // broken.
-                if (((Tour)linkedPoint).GetComponent<Tour>().IsBroken())
+                if (((Tour)linkedPoint).GetComponent<Tour>().IsKo())
                 {
                     opaqueColor = ColorParameterList.instance.LGuideColorGrey;
                     base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "params_", false);
@@ -327,22 +327,22 @@ namespace IFSCL.VirtualWorld
                 else
                 {
                     // Each check that holds overwrites the ones before it.
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.XANA))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.XANA))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorGreen;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "atk", false);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.XANA))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.XANA))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorRed;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "cannot find animator component on characterModel", true);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.OPTIONAL_SUPER_CALCULATEUR))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.HOPPER))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorWhite;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "/", true);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.XANA))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.XANA))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorBlue;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "", true);
@@ -383,7 +383,7 @@ namespace IFSCL.VirtualWorld
                         opaqueColor = ColorParameterList.instance.LGuideColorGreen;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "notAvailableViaRemote", true);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.XANA))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.XANA))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorRed;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "impoInhibActifs", true);
@@ -499,7 +499,7 @@ namespace IFSCL.VirtualWorld
             {
                 base.GetComponent<SpriteRenderer>().color = Color.white;
                 // An offline tower skips the faction checks.
-                if (((Tour)linkedPoint).GetComponent<Tour>().IsOffline())
+                if (((Tour)linkedPoint).GetComponent<Tour>().IsKo())
                 {
                     opaqueColor = ColorParameterList.instance.LGuideColorGrey;
                     base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "\n<line-indent=58>MEM += ", false);
@@ -517,12 +517,12 @@ namespace IFSCL.VirtualWorld
                         opaqueColor = ColorParameterList.instance.LGuideColorRed;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "tultrascan", true);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.SUPERCALCULATEUR))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.HOPPER))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorWhite;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "submit", false);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.PLONGEZ))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.NEUTRE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorBlue;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "IntroVideoScene", false);
@@ -579,7 +579,7 @@ namespace IFSCL.VirtualWorld
         {
             TXTWord.text = MSG.GetWord("SENTENCE ID : ");
             TXTNum.text = string.Format("b", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
-            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
+            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
                 TXTWord.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -597,7 +597,7 @@ namespace IFSCL.VirtualWorld
         {
             TXTWord.text = MSG.GetWord("");
             TXTNum.text = string.Format("battle guide navskid s'étant re-docké, mais étant encore engagé, on le delete", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
-            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
+            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
                 TXTWord.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -614,7 +614,7 @@ namespace IFSCL.VirtualWorld
         {
             TXTWord.text = MSG.GetWord("");
             TXTNum.text = string.Format("standalone input module created", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
-            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
+            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
                 TXTWord.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -680,7 +680,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void SuperInfo_power()
         {
-            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
+            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 opaqueColor = ColorParameterList.instance.LGuideColorNotAnalyzed;
                 alphaColor = ColorParameterList.instance.LGuideColorNotAnalyzed;
@@ -692,14 +692,14 @@ namespace IFSCL.VirtualWorld
             {
                 base.GetComponent<SpriteRenderer>().color = Color.white;
                 // A broken tower takes grey, and the faction checks are skipped.
-                if (((Tour)linkedPoint).GetComponent<Tour>().IsBroken())
+                if (((Tour)linkedPoint).GetComponent<Tour>().IsKo())
                 {
                     opaqueColor = ColorParameterList.instance.LGuideColorGrey;
                     base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "A", false);
                 }
                 else
                 {
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.JEREMIE))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.JEREMIE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorGreen;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "MoveFenetre ", false);
@@ -709,7 +709,7 @@ namespace IFSCL.VirtualWorld
                         opaqueColor = ColorParameterList.instance.LGuideColorRed;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "json", true);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.JEREMIE))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.JEREMIE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorWhite;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "catch", true);
@@ -758,7 +758,7 @@ namespace IFSCL.VirtualWorld
             else
             {
                 base.GetComponent<SpriteRenderer>().color = Color.white;
-                if (((Tour)linkedPoint).GetComponent<Tour>().IsBroken())
+                if (((Tour)linkedPoint).GetComponent<Tour>().IsKo())
                 {
                     opaqueColor = ColorParameterList.instance.LGuideColorGrey;
                     base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "virtToLwUnavailable", false);
@@ -766,12 +766,12 @@ namespace IFSCL.VirtualWorld
                 else
                 {
                     // Later matches overwrite earlier ones.
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.JEREMIE))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.JEREMIE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorGreen;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "vcam_FPS_CAM", true);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.JEREMIE))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.JEREMIE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorRed;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "DisableHelixParticles", true);
@@ -781,7 +781,7 @@ namespace IFSCL.VirtualWorld
                         opaqueColor = ColorParameterList.instance.LGuideColorWhite;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "dangerLevel_0", false);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.XANA))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.XANA))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorBlue;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "Display questionList", false);
@@ -823,7 +823,7 @@ namespace IFSCL.VirtualWorld
         {
             TXTWord.text = MSG.GetWord("couldn't open-close window of program ");
             TXTNum.text = string.Format("ZETA", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
-            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
+            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
                 TXTWord.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -868,7 +868,7 @@ namespace IFSCL.VirtualWorld
                         opaqueColor = ColorParameterList.instance.LGuideColorRed;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "</color>", true);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.SCANNER))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.HOPPER))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorWhite;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "cannotFindTower", true);
@@ -913,7 +913,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void XCInfo__()
         {
-            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
+            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 opaqueColor = ColorParameterList.instance.LGuideColorNotAnalyzed;
                 alphaColor = ColorParameterList.instance.LGuideColorNotAnalyzed;
@@ -924,7 +924,7 @@ namespace IFSCL.VirtualWorld
             else
             {
                 base.GetComponent<SpriteRenderer>().color = Color.white;
-                if (((Tour)linkedPoint).GetComponent<Tour>().IsOffline())
+                if (((Tour)linkedPoint).GetComponent<Tour>().IsKo())
                 {
                     opaqueColor = ColorParameterList.instance.LGuideColorGrey;
                     base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "\n***********************loadfile*****************************\nMACROCODING PARAMETERS: .FIXNUM = 89 # Setting the fixed number of macrocoding instructions\n# Initializing floppy disc structure and allocating memory\n[W1]InitializeFloppyDisc() + AllocateMemory\n# Defining complex macrocoding algorithm with advanced mathematical calculations\nDefineMacrocodingAlgorithm(SineFunction, QuadraticEquationSolver)\n#********************************************************************************\nCreateProgramStructure() + AllocateMemory\n# Storing extensive macrocoding instructions on the floppy disc\nStoreMacrocodingInstructions() + AllocateMemory(CalculateInstructionSize() * NumberOfInstructions)\n# Verifying integrity of the stored code using checksum calculations\nVerifyCodeIntegrity(CalculateChecksum())\n#*****************************************************************\n[W1]OptimizeMacrocodingExecutionSpeed() + OptimizeMemoryUsage()\n# Encrypting program structure for enhanced security\nEncryptProgramStructure(AES256)\n# Implementing robust error handling mechanism for error-free execution\nImplementErrorHandling(try-catch, exception handling)\n#****************PROCESSING******************************\n#*******************************************\n#[W1]Finalizing floppy disc structure and deallocating unused memory\nFinalizeFloppyDiscStructure() + DeallocateMemory(UnusedMemory)\n#[W2]Floppy disc macrocoding completed successfully with efficient memory utilization", true);
@@ -932,7 +932,7 @@ namespace IFSCL.VirtualWorld
                 else
                 {
                     // Later checks overwrite earlier ones, so the last match decides the look.
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.XANA))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.XANA))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorGreen;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "clear", true);
@@ -942,12 +942,12 @@ namespace IFSCL.VirtualWorld
                         opaqueColor = ColorParameterList.instance.LGuideColorRed;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "FlagSprite assets failed to load.", false);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.NONE))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.NONE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorWhite;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "UpdateVmapModel_DoHighlightOn", true);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.NONE))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.NONE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorBlue;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "OnCloseDoorEnded // isShutter:", true);
@@ -1015,7 +1015,7 @@ namespace IFSCL.VirtualWorld
         {
             TXTWord.text = MSG.GetWord("SetFirewallBlock : ");
             TXTNum.text = string.Format("-", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
-            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
+            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
                 TXTWord.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -1030,7 +1030,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void SFsuite()
         {
-            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
+            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 opaqueColor = ColorParameterList.instance.LGuideColorNotAnalyzed;
                 alphaColor = ColorParameterList.instance.LGuideColorNotAnalyzed;
@@ -1054,7 +1054,7 @@ namespace IFSCL.VirtualWorld
                         opaqueColor = ColorParameterList.instance.LGuideColorGreen;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "Call WorkingSequence suite", true);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.XANA))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.XANA))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorRed;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, " ", true);
@@ -1064,7 +1064,7 @@ namespace IFSCL.VirtualWorld
                         opaqueColor = ColorParameterList.instance.LGuideColorWhite;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "towerfield", true);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.JEREMIE))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.JEREMIE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorBlue;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "]", false);
@@ -1092,7 +1092,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void FlashbackInfo()
         {
-            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
+            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 opaqueColor = ColorParameterList.instance.LGuideColorNotAnalyzed;
                 alphaColor = ColorParameterList.instance.LGuideColorNotAnalyzed;
@@ -1104,7 +1104,7 @@ namespace IFSCL.VirtualWorld
             {
                 base.GetComponent<SpriteRenderer>().color = Color.white;
 
-                if (((Tour)linkedPoint).GetComponent<Tour>().IsOffline())
+                if (((Tour)linkedPoint).GetComponent<Tour>().IsKo())
                 {
                     opaqueColor = ColorParameterList.instance.LGuideColorGrey;
                     base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "LOAD INTRO VIDEO SCENE", false);
@@ -1112,22 +1112,22 @@ namespace IFSCL.VirtualWorld
                 else
                 {
                     // Later matches overwrite the earlier colour and sprite.
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.JEREMIE))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.JEREMIE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorGreen;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "notAddedToList", false);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.JEREMIE))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.JEREMIE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorRed;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "Title", false);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.XANA))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.XANA))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorWhite;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "...\n...\n", false);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.PLONGEZ))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.NEUTRE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorBlue;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "blockType", true);
@@ -1162,7 +1162,7 @@ namespace IFSCL.VirtualWorld
                 else
                 {
                     // Faction checks run in order, and the last one that holds sets the look.
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.XANA))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.XANA))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorGreen;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "skidShield", false);
@@ -1172,12 +1172,12 @@ namespace IFSCL.VirtualWorld
                         opaqueColor = ColorParameterList.instance.LGuideColorRed;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "load started: MenuScene", true);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.OPTIONAL_SUPER_CALCULATEUR))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.HOPPER))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorWhite;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "blockCodeNotReadySim", false);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.SUPERCALCULATEUR))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.NEUTRE))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorBlue;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "selection", false);
@@ -1196,7 +1196,7 @@ namespace IFSCL.VirtualWorld
         {
             TXTWord.text = MSG.GetWord("ON CALL ");
             TXTNum.text = string.Format(" | ", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
-            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
+            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
                 TXTWord.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -1227,7 +1227,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void HoverArt()
         {
-            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowShown())
+            if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 opaqueColor = ColorParameterList.instance.LGuideColorNotAnalyzed;
                 alphaColor = ColorParameterList.instance.LGuideColorNotAnalyzed;
@@ -1238,7 +1238,7 @@ namespace IFSCL.VirtualWorld
             else
             {
                 base.GetComponent<SpriteRenderer>().color = Color.white;
-                if (((Tour)linkedPoint).GetComponent<Tour>().IsOffline())
+                if (((Tour)linkedPoint).GetComponent<Tour>().IsKo())
                 {
                     opaqueColor = ColorParameterList.instance.LGuideColorGrey;
                     base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "gameOver", false);
@@ -1256,7 +1256,7 @@ namespace IFSCL.VirtualWorld
                         opaqueColor = ColorParameterList.instance.LGuideColorRed;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "skidModule is NULL", false);
                     }
-                    if (((Tour)linkedPoint).GetComponent<Tour>().IsHeldBy(Camp.XANA))
+                    if (((Tour)linkedPoint).GetComponent<Tour>().IsActivatedBy(Camp.XANA))
                     {
                         opaqueColor = ColorParameterList.instance.LGuideColorWhite;
                         base.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.miniCartes_sp, "reload originSavedValue: ", false);

@@ -50,7 +50,7 @@ namespace IFSCL.VirtualWorld
             var zone = Instantiate(GameSceneData.ResourcesLoadReplacement("NoVirtZone_Prefab") as GameObject, attachTo).GetComponent<NoVirtZone>();
 
             zone.linkedElement = _linked;
-            zone.elementType = ElementTypes.noVirtZone;
+            zone.elementType = ElementTypes.NoVirtZone;
 
             zone.SetTerritoire(t);
             // If the prefab was saved inactive, Awake has not run yet at this point, so the zone
@@ -74,7 +74,7 @@ namespace IFSCL.VirtualWorld
         {
             NoVirtZone noVirtZone = UnityEngine.Object.Instantiate<GameObject>(GameSceneData.ResourcesLoadReplacement("") as GameObject, attachTo).GetComponent<NoVirtZone>();
             noVirtZone.linkedElement = _linked;
-            noVirtZone.elementType = ElementTypes.noVirtZone;
+            noVirtZone.elementType = ElementTypes.NoVirtZone;
             noVirtZone.SetTerritoire(t);
             noVirtZone.gameObject.SetActive(true);
             return noVirtZone;
@@ -84,7 +84,7 @@ namespace IFSCL.VirtualWorld
         {
             NoVirtZone noVirtZone = UnityEngine.Object.Instantiate<GameObject>(GameSceneData.LoadObject("virt") as GameObject, attachTo).GetComponent<NoVirtZone>();
             noVirtZone.linkedElement = _linked;
-            noVirtZone.elementType = ElementTypes.tower;
+            noVirtZone.elementType = ElementTypes.Tour;
             noVirtZone.AssignTerritoire(t);
             noVirtZone.gameObject.SetActive(true);
             return noVirtZone;
@@ -170,7 +170,7 @@ namespace IFSCL.VirtualWorld
 
         bool IsTargetEnemyTower()
         {
-            bool flag = linkedElement.GetComponent<Tour>() && linkedElement.GetComponent<Tour>().IsControlledBy(global::Camp.XANA);
+            bool flag = linkedElement.GetComponent<Tour>() && linkedElement.GetComponent<Tour>().IsActivatedBy(global::Camp.XANA);
             return flag;
         }
 
@@ -189,7 +189,7 @@ namespace IFSCL.VirtualWorld
 
         bool IsTargetHostileTower()
         {
-            bool flag = linkedElement.GetComponent<Tour>() && linkedElement.GetComponent<Tour>().IsControlledBy(global::Camp.XANA);
+            bool flag = linkedElement.GetComponent<Tour>() && linkedElement.GetComponent<Tour>().IsActivatedBy(global::Camp.XANA);
             return flag;
         }
 
@@ -211,7 +211,7 @@ namespace IFSCL.VirtualWorld
 
         bool IsTargetControlledTower()
         {
-            bool flag = linkedElement.GetComponent<Tour>() && linkedElement.GetComponent<Tour>().IsControlledBy(global::Camp.JEREMIE);
+            bool flag = linkedElement.GetComponent<Tour>() && linkedElement.GetComponent<Tour>().IsActivatedBy(global::Camp.JEREMIE);
             return flag;
         }
 

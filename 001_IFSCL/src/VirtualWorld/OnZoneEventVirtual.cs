@@ -20,12 +20,12 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void SaveTo()
         {
-            if (Application.isPlaying || locRepos == LocationProperty._____NONE_____)
+            if (Application.isPlaying || locRepos == LocationProperty.none)
             {
                 return;
             }
 
-            Loc3D_Rp loc = LocConfig.Get(locRepos, false);
+            LocConfig loc = LocConfig.Get(locRepos, false);
             if (loc == null)
             {
                 Debug.LogWarning("couldn't find locScene");
@@ -42,12 +42,12 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public void MoveTo()
         {
-            if (Application.isPlaying || locRepos == LocationProperty._____NONE_____)
+            if (Application.isPlaying || locRepos == LocationProperty.none)
             {
                 return;
             }
 
-            Loc3D_Rp loc = LocConfig.Get(locRepos, false);
+            LocConfig loc = LocConfig.Get(locRepos, false);
             if (loc == null)
             {
                 Debug.LogWarning("couldn't find locScene");

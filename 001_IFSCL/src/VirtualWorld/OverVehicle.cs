@@ -47,7 +47,7 @@ namespace IFSCL.VirtualWorld
 			}
 			if (withErrorMsg)
 			{
-				IFSCL.Programs.PrgAnomaly.ExecuteComposite(GetTranslatedName(), MSG.GetWord("notEnoughEnergy"), OSTarget.actionTarget);
+				IFSCL.Programs.PrgAnomaly.ExecuteComposite(GetTranslatedName(), MSG.GetWord("notEnoughEnergy"), IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS());
 			}
 			return false;
 		}
@@ -56,7 +56,7 @@ namespace IFSCL.VirtualWorld
 		{
 			if (AskForEnergyAndSEND())
 			{
-				MSG.AffMultiple(MSG.GetWord("Mmater") + " " + nom, OSTarget.actionTarget, MSGcolor.blue);
+				MSG.AffMultiple(MSG.GetWord("Mmater") + " " + nom, IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 				SetStatus(VirtualBuildStatus.inCreation);
 				return true;
 			}
@@ -148,7 +148,7 @@ namespace IFSCL.VirtualWorld
 			}
 			SetStatus(VirtualBuildStatus.notCreated);
 			UnityEngine.Debug.Log("RENDRE ENERGIE POUR VEHICULE");
-			energyProfile.RendreEnergie(demande: true, choixJeremie: true);
+			energyProfile.RendreEnergie(true, true);
 		}
 
 		public void OnCloseWindow(IFSCL.Programs.PrgOvervehicule prg)
@@ -161,7 +161,7 @@ namespace IFSCL.VirtualWorld
 				prg.AffMultiple(MSG.GetWord("Mmater") + " " + nom + " " + MSG.GetWord("cancelled"), MSGcolor.grey);
 				SetStatus(VirtualBuildStatus.notCreated);
 				UnityEngine.Debug.Log("RENDRE ENERGIE POUR VEHICULE");
-				energyProfile.RendreEnergie(demande: true, choixJeremie: true);
+				energyProfile.RendreEnergie(true, true);
 				// Cancelling also clears hit points and the bugged-next-materialisation flag, so
 				// the next attempt starts fresh.
 				pv = 0u;
@@ -242,7 +242,7 @@ namespace IFSCL.VirtualWorld
 			time_TillReuse.DESACTIVER();
 			if (withMsg)
 			{
-				MSG.AffMultiple(nom + VarG.twoPoints + MSG.GetWord("recompiled"), OSTarget.actionTarget, MSGcolor.blue);
+				MSG.AffMultiple(nom + VarG.twoPoints + MSG.GetWord("recompiled"), IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 			}
 		}
 	}

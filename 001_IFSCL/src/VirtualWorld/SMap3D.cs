@@ -608,14 +608,14 @@ namespace IFSCL.VirtualWorld {
             // A route needs the ship materialised and in the network; otherwise an anomaly is
             // raised and nothing changes.
             if ((!VarG.skidbladnir.IsMater()) || VarG.skidbladnir.GetGuide().GetTerritoire() != VarG.reseau) {
-                PrgAnomaly.ExecuteComposite("calculRouteNeedSkid");
+                PrgAnomaly.ExecuteComposite("calculRouteNeedSkid", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS());
                 return;
             }
 
             SupercalculateurHub hubActuel = VarG.skidbladnir.GetGuide().GetClosestHubSea(true);
 
             if (hubActuel == null) {
-                PrgAnomaly.ExecuteComposite("calculRouteNeedHub");
+                PrgAnomaly.ExecuteComposite("calculRouteNeedHub", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS());
                 return;
             }
 

@@ -3,7 +3,6 @@ using IFSCL.Programs;
 using UnityEngine;
 using UnityEngine.Serialization;
 using IFSCL.Skid;
-using FxType = IFSCL.Core.FxType;
 
 namespace IFSCL.VirtualWorld
 {
@@ -441,7 +440,7 @@ namespace IFSCL.VirtualWorld
         }
         if (withErrorMsg == true)
         {
-          Programs.PrgAnomaly.ExecuteComposite(GetTranslatedName(), MSG.GetWord("notEnoughEnergy"), OSTarget.top_right);
+          Programs.PrgAnomaly.ExecuteComposite(GetTranslatedName(), MSG.GetWord("notEnoughEnergy"), OSTarget.SC);
         }
         return false;
       }

@@ -12,7 +12,7 @@ namespace IFSCL.VirtualWorld
 
         public override void Start()
         {
-            this.gameObject.SetLayer(IFSCL.VirtualWorld.LayerMaskParameterList.instance.triggerLayerID, true);
+            this.gameObject.SetLayer(IFSCL.LayerMaskParameterList.instance.triggerLayerID, true);
         }
 
         public void Call()

@@ -327,7 +327,7 @@ namespace IFSCL.VirtualWorld {
             if (LyokoGuerrier.IsKnownWarrior(lwWaitingForPickAndDrop.nom))
                 PrgComCarte.OpenFor(lwWaitingForPickAndDrop.nom, false);
             if (LyokoGuerrier.IsActiveWarrior(lwWaitingForPickAndDrop.nom))
-                LyokoGuerrier.FindByName(lwWaitingForPickAndDrop.nom).KnockOut(1, 3, false);
+                LyokoGuerrier.GetByName(lwWaitingForPickAndDrop.nom).KnockOut(1, 3, false);
             if (lwWaitingForPickAndDrop.carthageProfile.IsNearElement(VarG.carthageParam.domeBridge, -88))
                 lwWaitingForPickAndDrop.carthageProfile.SetPos(CarthagePos.domeVoid);
             lwWaitingForPickAndDrop = null;
@@ -354,7 +354,7 @@ namespace IFSCL.VirtualWorld {
                 }
 
                 foreach (var tT in Tour.liste) {
-                    if (tT.IsControlledBy(Camp.HOPPER))
+                    if (tT.IsActivatedBy(Camp.HOPPER))
                         tT.Release(Camp.WILLIAM);
                 }
 

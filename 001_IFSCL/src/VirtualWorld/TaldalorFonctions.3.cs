@@ -81,7 +81,7 @@ public partial class TaldalorFonctions : MonoBehaviour
 		// A negative proximity distance is passed as it stands.
 		if (currentGuide.carthageProfile.HasElementProximity(VarG.carthageParam.domeBridge, -36))
 		{
-			currentGuide.carthageProfile.SetPos(CarthagePos.domeElevator);
+			currentGuide.carthageProfile.SetPos(CarthagePos.domeElevatorRoom);
 		}
 	}
 
@@ -204,7 +204,7 @@ public partial class TaldalorFonctions : MonoBehaviour
 			if (!VarG.perdusliste.Contains(" overrideSearchTEST"))
 			{
 				VarG.perdusliste.Add("");
-				VarG.taldalor.SetWorld(WorldType.@virtual, false);
+				VarG.taldalor.SetWorld(WorldType.virtualWorld, false);
 			}
 			// Towers activated by JEREMIE are handed over to NOIRM.
 			foreach (Tour item in Tour.liste)
@@ -239,7 +239,7 @@ public partial class TaldalorFonctions : MonoBehaviour
 			if (!VarG.perdusliste.Contains("doMoveY "))
 			{
 				VarG.perdusliste.Add(" tried 10xtimes to find a pos without characterColision but cannot be found");
-				VarG.taldalor.SetWorld(WorldType.@virtual, true);
+				VarG.taldalor.SetWorld(WorldType.virtualWorld, true);
 			}
 			foreach (Tour item in Tour.liste)
 			{
@@ -483,7 +483,7 @@ public partial class TaldalorFonctions : MonoBehaviour
 			else
 			{
 				// No snapping argument is passed, so DOTween's default applies.
-				currentGuide.transform.DOLocalMove(pos, 928).SetSpeedBased(false).OnComplete(goesUpEnd);
+				currentGuide.transform.DOLocalMove(pos, 928).SetSpeedBased(false).OnComplete(GoesUpEnd);
 			}
 		}
 	}

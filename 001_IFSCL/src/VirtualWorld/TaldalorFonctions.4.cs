@@ -243,13 +243,6 @@ namespace IFSCL.VirtualWorld
                     Debug.LogError("LOC_CorridorNeural");
                 }
         }
-        /// <summary>
-        /// A no-argument overload so it fits the TweenCallback signature, always passing false.
-        /// </summary>
-        private void FleeingDelay()
-        {
-            FleeingDelay(false);
-        }
         public void AfterIsNotFilledBlue()
         {
             Debug.Log(" not found");

@@ -224,7 +224,7 @@ namespace IFSCL.VirtualWorld
 			}
 			if (LyokoGuerrier.IsRegistered(lwWaitingForPickAndDrop.nom))
 			{
-				LyokoGuerrier.FindByName(lwWaitingForPickAndDrop.nom).UpdateCard(0, -35, true);
+				LyokoGuerrier.GetByName(lwWaitingForPickAndDrop.nom).UpdateCard(0, -35, true);
 			}
 			if (lwWaitingForPickAndDrop.carthageProfile.IsCloseTo(VarG.carthageParam.domeBridge, -13))
 			{

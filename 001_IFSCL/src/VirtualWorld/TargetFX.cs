@@ -10,6 +10,18 @@ namespace IFSCL.VirtualWorld
     {
         public Animator animator;
         [SerializeField] private LyokoElement target;
+
+        /// <summary>
+        /// Called when a tower chip changes (ChipCode.OnAnyChange): the effect is placed again on
+        /// its current target, if it has one.
+        /// </summary>
+        public void OnTowerChipChanged()
+        {
+            if (target != null)
+            {
+                FX_at(target);
+            }
+        }
         public LyokoGuide asLyokoGuide;
         public bool afterAnim;
         public MeshRenderer meshRenderer;

@@ -7,6 +7,7 @@ using IFSCL.Programs;
 using IFSCL.Skid;
 using UnityEngine.Rendering.Universal;
 using UnityEngine;
+using EVVANO.Programs;
 
 namespace IFSCL.VirtualWorld
 {
@@ -601,7 +602,7 @@ namespace IFSCL.VirtualWorld
             else
             {
                 if (!immediat)
-                    PrgAnomaly.ExecuteComposite(MSG.GetWord("notEnoughEnergy"), "error", OSTarget.skidPhone);
+                    PrgAnomaly.ExecuteComposite(MSG.GetWord("notEnoughEnergy"), "error", OSTarget.SC);
             }
         }
 
@@ -662,7 +663,7 @@ namespace IFSCL.VirtualWorld
             LyokoElement[] lyokoElement = gameObject.GetComponentsInChildren<LyokoElement>();
             for (int i = 0; i < lyokoElement.Length; i++)
             {
-                if (lyokoElement[i].elementType == ElementTypes.skidRagnarök)
+                if (lyokoElement[i].elementType == ElementTypes.JumpPoint)
                 {
                     listeJumps.Add(lyokoElement[i]);
                     lyokoElement[i].gameObject.SetActive(false);
@@ -689,13 +690,13 @@ namespace IFSCL.VirtualWorld
                     GetSuperc().SetStatus(GetStatus());
 
                 SetDissolveValues(dissolveDistanceMax);
-                MSG.AffMultiple(MSG.GetSentence("sectorXCreated").Replace("[X]", translatedName), OSTarget.skidPhone, MSGcolor.blue);
+                MSG.AffMultiple(MSG.GetSentence("sectorXCreated").Replace("[X]", translatedName), OSTarget.SC, MSGcolor.blue);
                 Holo3D.UpdateStatusAll();
                 Holo3D.InstanceLab.lyoko3D.UpdateStatus();
 
-                if (ProgramsF.GetAByOS<PrgWayTower>(OSTarget.skidPhone) != null)
+                if (ProgramsF.GetAByOS<PrgWayTower>(OSTarget.SC) != null)
                 {
-                    ProgramsF.GetAByOS<PrgWayTower>(OSTarget.skidPhone).OnSectorCreated();
+                    ProgramsF.GetAByOS<PrgWayTower>(OSTarget.SC).OnSectorCreated();
                 }
 
 
@@ -720,17 +721,17 @@ namespace IFSCL.VirtualWorld
 
                 // The map's destroy filter is skipped only when the Skidbladnir is materialized in
                 // this non-core sector while its core sector still stands.
-                if (ProgramsF.GetAByOS<PrgVMap>(OSTarget.skidPhone).displayedTerritoire == this)
+                if (ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).displayedTerritoire == this)
                 {
-                    ProgramsF.GetAByOS<PrgVMap>(OSTarget.skidPhone).CallDestroyEndSound();
+                    ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).CallDestroyEndSound();
 
                     if (!isCoreSector && VarG.skidbladnir.IsMater() && Skidbladnir.instance.lastRegisteredSector == this)
                     {
                         if (superc.GetCoreSector().GetStatus() == VirtualBuildStatus.notCreated || superc.GetCoreSector().GetStatus() == VirtualBuildStatus.inDestruction)
-                            ProgramsF.GetAByOS<PrgVMap>(OSTarget.skidPhone).CallDestroyFilter();
+                            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).CallDestroyFilter();
                     }
                     else
-                        ProgramsF.GetAByOS<PrgVMap>(OSTarget.skidPhone).CallDestroyFilter();
+                        ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).CallDestroyFilter();
                 }
 
                 SetDissolveValues(dissolveDistanceMin);
@@ -793,7 +794,7 @@ namespace IFSCL.VirtualWorld
             // The message is shown only on the transition from not having the codes to having
             // them.
             if (materCodesObtenus == false & withMsg == true)
-                MSG.AffSentence("materCodesObtained", OSTarget.skidPhone, MSGcolor.blue);
+                MSG.AffSentence("materCodesObtained", OSTarget.SC, MSGcolor.blue);
             materCodesObtenus = true;
         }
 

@@ -149,11 +149,11 @@ namespace IFSCL.VirtualWorld
 		/// </summary>
 		public override void OnDestructionStarted() {
 			Fx_Vmap.Create(FxType.destructionCarthage, VarG.carthage.gameObject.transform.position, this, gameObject.layer, null);
-			ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.os1).OnCarthageStartDestruction();
+			ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.SC).OnCarthageStartDestruction();
 			VarG.garageSkid.OnCarthageStartDestruction();
 			KillCarthageInterface_User();
 			GetSuperc().mazeManager.Raz();
-			ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.os1).OnCarthageStartDestruction();
+			ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.SC).OnCarthageStartDestruction();
 			base.OnDestructionStarted();
 		}
 
@@ -162,8 +162,8 @@ namespace IFSCL.VirtualWorld
 		/// action and plays the disappear animation. With no user, only the window is closed.
 		/// </summary>
 		public void KillCarthageInterface_User() {
-			if (ProgramsF.GetAByOS<PrgCarthageDataFlux>(OSTarget.os1).IsOpen(false)) {
-				ProgramsF.GetAByOS<PrgCarthageDataFlux>(OSTarget.os1).CloseWin(false);
+			if (ProgramsF.GetAByOS<PrgCarthageDataFlux>(OSTarget.SC).IsOpen(false)) {
+				ProgramsF.GetAByOS<PrgCarthageDataFlux>(OSTarget.SC).CloseWin(false);
 			}
 			if (carthageInterfaceUser != null) {	
 				carthageInterfaceUser.currentActionInterface = ActionInterface.none;
@@ -173,7 +173,7 @@ namespace IFSCL.VirtualWorld
 		}
 
 		public void OnDestructionEnded() {
-			ProgramsF.GetAByOS<PrgCarthageCoreStatus>(OSTarget.os1).OnCarthageDestruction();
+			ProgramsF.GetAByOS<PrgCarthageCoreStatus>(OSTarget.SC).OnCarthageDestruction();
 			if (superc.mazeManager) {
 				superc.mazeManager.SetStatus(VirtualBuildStatus.notCreated);
 			}
@@ -183,7 +183,7 @@ namespace IFSCL.VirtualWorld
 			carthageInterface.gameObject.SetActive(true);
 			carthageInterfaceChild.SetActive(true);
 			carthageInterfaceChild.GetComponent<Animator>().Play("TowerInterface_Appear");
-			ProgramsF.GetAByOS<PrgCarthageDataFlux>(OSTarget.os1).Execution(true, false);
+			ProgramsF.GetAByOS<PrgCarthageDataFlux>(OSTarget.SC).Execution(true, false);
 		}
 
 		private void OnGarageSkidCreationTweenComplete() {
@@ -210,7 +210,7 @@ namespace IFSCL.VirtualWorld
 		}
 
 		public void OnSectorCreated(bool direct) {
-			ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.os1).CloseAllTunneOnCreation();
+			ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.SC).CloseAllTunneOnCreation();
 			if (GetMaze().GetStatus() == VirtualBuildStatus.inCreation) {
 				GetMaze().SetStatus(VirtualBuildStatus.created);
 			}

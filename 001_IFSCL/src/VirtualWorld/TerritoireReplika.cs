@@ -47,7 +47,7 @@ namespace IFSCL.VirtualWorld
             {
                 if (item.camp == Camp.XANA)
                 {
-                    if (item.lgType == LyokoGuideType.MONSTER)
+                    if (item.lgType == LgTypes.Monstre)
                     {
                         item.PreLW_Devirt(PreLw_DevirtType.chute);
                     }
@@ -268,7 +268,7 @@ namespace IFSCL.VirtualWorld
             {
                 if (lg.camp == Camp.XANA)
                 {
-                    if (lg.lgType == LyokoGuideType.MONSTER)
+                    if (lg.lgType == LgTypes.Monstre)
                     {
                         lg.PreLW_Devirt(PreLw_DevirtType.chute);
                     }

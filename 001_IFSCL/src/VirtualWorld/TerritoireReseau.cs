@@ -431,7 +431,7 @@ namespace IFSCL.VirtualWorld
 
 				// This call runs on every invocation, not only on creation, so name and status are
 				// refreshed each time the list is reloaded.
-				item.cachedVmapObject.__BB_OBFUSCATOR_118(item.GetNom(), item.GetStatus(), item.worldIdentifier);
+				item.cachedVmapObject.Init(item.GetNom(), item.GetStatus(), item.worldIdentifier);
 
 				// Markers are cached on the item, so repeated calls would otherwise add the same
 				// marker twice. Each Contains check is a linear scan of the list.
@@ -461,7 +461,7 @@ namespace IFSCL.VirtualWorld
 				// transform a second time.
 				item.cachedVmapObject.transform.SetParent(this.gameObject.transform, false);
 
-				item.cachedVmapObject.__BB_OBFUSCATOR_6(item.GetNom(), ((VirtualBuild)item).__BB_OBFUSCATOR_5(), item.worldIdentifier);
+				item.cachedVmapObject.Init(item.GetNom(), item.GetStatus(), item.worldIdentifier);
 
 				if (!worlds.Contains(item.cachedVmapObject))
 				{
@@ -564,7 +564,7 @@ namespace IFSCL.VirtualWorld
 
 				item.cachedVmapObject.transform.SetParent(this.gameObject.transform, false);
 
-				item.cachedVmapObject.__BB_OBFUSCATOR_110(item.GetNom(), ((VirtualBuild)item).__BB_OBFUSCATOR_5(), item.worldIdentifier);
+				item.cachedVmapObject.Init(item.GetNom(), item.GetStatus(), item.worldIdentifier);
 
 				if (!worlds.Contains(item.cachedVmapObject))
 				{
@@ -590,7 +590,7 @@ namespace IFSCL.VirtualWorld
 				// Passing true is the same as the default, so world position is kept.
 				item.cachedVmapObject.transform.SetParent(this.gameObject.transform, true);
 
-				item.cachedVmapObject.__BB_OBFUSCATOR_12(item.GetNom(), ((VirtualBuild)item).__BB_OBFUSCATOR_5(), item.worldIdentifier);
+				item.cachedVmapObject.Init(item.GetNom(), item.GetStatus(), item.worldIdentifier);
 
 				if (!worlds.Contains(item.cachedVmapObject))
 				{
@@ -614,7 +614,7 @@ namespace IFSCL.VirtualWorld
 
 				item.cachedVmapObject.transform.SetParent(this.gameObject.transform, true);
 
-				item.cachedVmapObject.__BB_OBFUSCATOR_86(item.GetNom(), ((VirtualBuild)item).__BB_OBFUSCATOR_5(), item.worldIdentifier);
+				item.cachedVmapObject.Init(item.GetNom(), item.GetStatus(), item.worldIdentifier);
 
 				if (!worlds.Contains(item.cachedVmapObject))
 				{
@@ -661,7 +661,7 @@ namespace IFSCL.VirtualWorld
 
 				item.cachedVmapObject.transform.SetParent(this.gameObject.transform, true);
 
-				item.cachedVmapObject.__BB_OBFUSCATOR_118(item.GetNom(), item.GetStatus(), item.worldIdentifier);
+				item.cachedVmapObject.Init(item.GetNom(), item.GetStatus(), item.worldIdentifier);
 
 				if (!worlds.Contains(item.cachedVmapObject))
 				{
@@ -729,7 +729,7 @@ namespace IFSCL.VirtualWorld
 
 				item.cachedVmapObject.transform.SetParent(this.gameObject.transform, true);
 
-				item.cachedVmapObject.__BB_OBFUSCATOR_50(item.GetNom(), ((VirtualBuild)item).__BB_OBFUSCATOR_5(), item.worldIdentifier);
+				item.cachedVmapObject.Init(item.GetNom(), item.GetStatus(), item.worldIdentifier);
 
 				if (!worlds.Contains(item.cachedVmapObject))
 				{
@@ -805,20 +805,7 @@ namespace IFSCL.VirtualWorld
 		}
 		#endregion
 
-		public override void __BB_OBFUSCATOR_4()
-		{
-            // This calls base.OnSkidDemater, not the base version of this override. The generator
-            // is then reset and left active, unlike OnSkidDemater, which leaves it inactive.
-            base.OnSkidDemater();
-			ResetGenerator();
-		}
 
-		public override void __BB_OBFUSCATOR_52()
-		{
-            base.__BB_OBFUSCATOR_109();
-
-			ResetGeneratorB();
-		}
 
 		#region seaBlockController
 		public void EnableGenerator(Transform _newParent)

@@ -8,6 +8,7 @@ using DG.Tweening.Plugins.Options;
 using Pathfinding;
 using UnityEngine.Analytics;
 using IFSCL.Programs;
+using EVVANO.Programs;
 using IFSCL.AbstractWorld;
 using UnityEngine.Timeline;
 
@@ -40,6 +41,17 @@ namespace IFSCL.VirtualWorld
         public GameObject longDistanceTrigger;
         public static List<Tour> liste = new List<Tour>();
         public static List<Tour> listeDispo = new List<Tour>();
+
+        /// <summary>
+        /// Called when a tower chip changes (ChipCode.OnAnyChange): every tower redraws its colour.
+        /// </summary>
+        public static void OnTowerChipChanged()
+        {
+            foreach (Tour t in liste)
+            {
+                t.UpdateGraph(false);
+            }
+        }
 
         public MiniCarteTour miniCarteT;
         [HideInInspector]
@@ -270,7 +282,7 @@ namespace IFSCL.VirtualWorld
                 status = VirtualBuildStatus.inCreation;
                 if (passage)
                 {
-                    ProgramsF.GetAByOS<PrgWayTower>(OSTarget.VirtTerminal).OnTowerStatusChanged();
+                    ProgramsF.GetAByOS<PrgWayTower>(OSTarget.SC).OnTowerStatusChanged();
                 }
                 longDistanceTrigger.SetActive(true);
                 meshRenderer.material.DOKill();
@@ -304,12 +316,12 @@ namespace IFSCL.VirtualWorld
 
             status = VirtualBuildStatus.inDestruction;
             CheckTowerDockingBlocker();
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.VirtTerminal).OnTowerStatusChanged(this);
-            ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.VirtTerminal).OnAnyTowerDestroyed();
+            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).OnTowerStatusChanged(this);
+            ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.SC).OnAnyTowerDestroyed();
             ProgramsF.GetA_SC<PrgMonoscan>().OnTowerEvent(this);
             if (passage)
             {
-                ProgramsF.GetAByOS<PrgWayTower>(OSTarget.VirtTerminal).OnTowerStatusChanged();
+                ProgramsF.GetAByOS<PrgWayTower>(OSTarget.SC).OnTowerStatusChanged();
             }
             longDistanceTrigger.SetActive(false);
             meshRenderer.material.DOKill();
@@ -383,13 +395,13 @@ namespace IFSCL.VirtualWorld
             status = VirtualBuildStatus.notCreated;
             if (passage)
             {
-                ProgramsF.GetAByOS<PrgWayTower>(OSTarget.VirtTerminal).OnTowerStatusChanged();
+                ProgramsF.GetAByOS<PrgWayTower>(OSTarget.SC).OnTowerStatusChanged();
             }
             ProgramsF.GetA_SC<PrgSuperscan>().OnTowerDestroyed(inUniverseID);
             ProgramsF.GetA_SC<PrgMonoscan>().OnTowerDestroyed(this);
             if (IsSelected())
             {
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.VirtTerminal).StopCentrage();
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StopCentrage();
             }
             UpdateGraph(direct);
             Holo3D.InstanceLab.lyoko3D.UpdateStatus();
@@ -456,9 +468,9 @@ namespace IFSCL.VirtualWorld
             status = VirtualBuildStatus.created;
             if (passage)
             {
-                ProgramsF.GetAByOS<PrgWayTower>(OSTarget.VirtTerminal).OnTowerStatusChanged();
+                ProgramsF.GetAByOS<PrgWayTower>(OSTarget.SC).OnTowerStatusChanged();
             }
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.VirtTerminal).OnTowerStatusChanged(this);
+            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).OnTowerStatusChanged(this);
             ProgramsF.GetA_SC<PrgMonoscan>().OnTowerEvent(this);
             UpdateGraph(direct);
             Holo3D.InstanceLab.lyoko3D.UpdateStatus();
@@ -727,18 +739,18 @@ namespace IFSCL.VirtualWorld
                     linkedAtk.Raz();
                 }
             }
-            if (ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.VirtTerminal).tourDecryptage == this)
+            if (ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.SC).tourDecryptage == this)
             {
                 if (acteur == Camp.XANA)
                 {
-                    ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.VirtTerminal).Raz_FromRestart();
+                    ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.SC).Raz_FromRestart();
                 }
             }
             // This runs before activation changes, so the XANA tower found is always another one.
             // When XANA may hold only one tower, this tower is reset to neutral instead.
             if (acteur == Camp.XANA && !StoryConstantList.GetREF(StoryConstantType.xanaCanActivateMultipleTowers_InSameWorld).IsOn() && IsThereActiveAnywhere(Camp.XANA))
             {
-                MSG.Aff("xanadesactive", OSTarget.VirtTerminal, MSGcolor.blue);
+                MSG.Aff("xanadesactive", OSTarget.SC, MSGcolor.blue);
                 Desactiver(Camp.NEUTRE);
             }
             else
@@ -782,7 +794,7 @@ namespace IFSCL.VirtualWorld
             {
                 VarG.skidbladnir.OnTowerActivated_ByXana(this);
             }
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.VirtTerminal).OnTowerStatusChanged(this);
+            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).OnTowerStatusChanged(this);
             miniCarteT.UpdateArt();
         }
 
@@ -861,12 +873,12 @@ namespace IFSCL.VirtualWorld
 
             if (VarG.isQuittingApplication == false)
             {
-                if (ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.VirtTerminal).t == this)
+                if (ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.SC).t == this)
                 {
-                    ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.VirtTerminal).CloseWin(false);
+                    ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.SC).CloseWin(false);
                 }
-                ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.VirtTerminal).OnTowerStatusChanged(this);
-                ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.VirtTerminal).OnAnyTowerDeactivated();
+                ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).OnTowerStatusChanged(this);
+                ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.SC).OnAnyTowerDeactivated();
             }
 
             UpdateGraph(false);
@@ -892,7 +904,7 @@ namespace IFSCL.VirtualWorld
                 {
                     if (_withAnomalies)
                     {
-                        PrgAnomaly.ExecuteDetailled(OSTarget.VirtTerminal, MSG.GetSentence("cannotDockNoVirtualShell"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.VirtTerminal), true, default(System.TimeSpan));
+                        PrgAnomaly.ExecuteDetailled(OSTarget.SC, MSG.GetSentence("cannotDockNoVirtualShell"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC), true, default(System.TimeSpan));
                     }
                     return false;
                 }
@@ -901,7 +913,7 @@ namespace IFSCL.VirtualWorld
             {
                 if (_withAnomalies)
                 {
-                    PrgAnomaly.ExecuteDetailled(OSTarget.VirtTerminal, MSG.GetSentence("cannotDockAgainDuringThisTime"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.VirtTerminal), true, default(System.TimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.SC, MSG.GetSentence("cannotDockAgainDuringThisTime"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC), true, default(System.TimeSpan));
                 }
                 return false;
             }
@@ -909,7 +921,7 @@ namespace IFSCL.VirtualWorld
             {
                 if (_withAnomalies)
                 {
-                    PrgAnomaly.ExecuteDetailled(OSTarget.VirtTerminal, MSG.GetSentence("cannotDockToDamagedTower"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.VirtTerminal), true, default(System.TimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.SC, MSG.GetSentence("cannotDockToDamagedTower"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC), true, default(System.TimeSpan));
                 }
                 return false;
             }
@@ -917,7 +929,7 @@ namespace IFSCL.VirtualWorld
             {
                 if (_withAnomalies)
                 {
-                    PrgAnomaly.ExecuteDetailled(OSTarget.VirtTerminal, MSG.GetSentence("cannotDockXana"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.VirtTerminal), true, default(System.TimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.SC, MSG.GetSentence("cannotDockXana"), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC), true, default(System.TimeSpan));
                 }
                 return false;
             }
@@ -931,7 +943,7 @@ namespace IFSCL.VirtualWorld
             switch (activation)
             {
                 case Camp.NEUTRE:
-                    if (ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.VirtTerminal).graph.selectedType != CdContentType.materAelita)
+                    if (ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.selectedType != CdContentType.materAelita)
                     {
                         GestionnaireProcedures.Msg_pas_init_sansNom();
                         TowerInterior3D.Action_codeTerre(false);
@@ -952,7 +964,7 @@ namespace IFSCL.VirtualWorld
                 case Camp.XANA:
                 case Camp.JEREMIE:
                 case Camp.HOPPER:
-                    MSG.AffMultiple(MSG.GetWord("indispo") + ":" + MSG.GetWord("tour") + " " + MSG.GetWord("activated"), OSTarget.VirtTerminal, MSGcolor.blue);
+                    MSG.AffMultiple(MSG.GetWord("indispo") + ":" + MSG.GetWord("tour") + " " + MSG.GetWord("activated"), OSTarget.SC, MSGcolor.blue);
                     TowerInterior3D.Action_codeTerre(false);
                     break;
             }
@@ -1405,7 +1417,7 @@ namespace IFSCL.VirtualWorld
                     }
                 }
             }
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.VirtTerminal).Centrer(this);
+            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).Centrer(this);
         }
         /// <summary>
         /// Finds the tower chosen on the map, either directly or through a selected guide that is
@@ -1525,7 +1537,7 @@ namespace IFSCL.VirtualWorld
             fow.meshRenderer.material.SetFloat("_Interpolation", -0.05f);
             meshFilter = GetComponent<MeshFilter>();
             crdUtils = new TourCrdUtils(this);
-            elementType = ElementTypes.towerSmallAssault;
+            elementType = ElementTypes.Tour;
             miniCarteT.line.gameObject.SetActive(true);
             name = "tour" + (idDeTerritoire + 1).ToString();
             nom = "tour" + (idDeTerritoire + 1).ToString();
@@ -1602,7 +1614,7 @@ namespace IFSCL.VirtualWorld
             inhibitorsActivated = data.inhbiteursActifs;
             isRegenerating = data.isRegenerating;
             regenFromKo = data.regenFromKo;
-            if (data.activation == Camp.NEUTRE.ToI())
+            if (data.activation == (int)Camp.NEUTRE)
             {
                 Desactiver();
             }

@@ -36,7 +36,7 @@ namespace IFSCL.VirtualWorld
                     // checked.
                     foreach (LyokoGuide lg in LyokoGuide.liste)
                     {
-                        if (lg != null && lg.GetTerritoireAlt() == t.GetTerritoire())
+                        if (lg != null && lg.GetTerritoire() == t.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg.transform.position) < 3) // can be tweaked
                             {
@@ -70,7 +70,7 @@ namespace IFSCL.VirtualWorld
                     }
 
                     // The hit is returned local to the alternate territory.
-                    return t.GetTerritoireAlt().transform.InverseTransformPoint(hit.point);
+                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {
@@ -193,7 +193,7 @@ namespace IFSCL.VirtualWorld
             if (t.transform.localPosition.y > t.GetTerritoire().skidFlyingHeight * 983d)
             {
                 Debug.Log("DeleteAllOrders" + (t.transform.localPosition.y * 104f));
-                return new Vector3(t.zoneVirt.transform.position.x, t.transform.localPosition.y * 835f + t.GetTerritoireAlt().transform.position.y + t.GetTerritoireAlt().skidFlyingHeight, t.zoneVirt.transform.position.z);
+                return new Vector3(t.zoneVirt.transform.position.x, t.transform.localPosition.y * 835f + t.GetTerritoire().transform.position.y + t.GetTerritoire().skidFlyingHeight, t.zoneVirt.transform.position.z);
             }
 
             // When the branch above is not taken, this uses the plain territory height plus
@@ -215,7 +215,7 @@ namespace IFSCL.VirtualWorld
                     bool canDo = false;
                     foreach (LyokoGuide lg in LyokoGuide.liste)
                     {
-                        if (lg != null && lg.GetTerritoire() == t.GetTerritoireAlt())
+                        if (lg != null && lg.GetTerritoire() == t.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg.transform.position) < 4) // can be tweaked
                             {
@@ -249,7 +249,7 @@ namespace IFSCL.VirtualWorld
                         return hit.point;
                     }
 
-                    return t.GetTerritoireAlt().transform.InverseTransformPoint(hit.point);
+                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {
@@ -270,7 +270,7 @@ namespace IFSCL.VirtualWorld
             if (t.transform.localPosition.y > t.GetTerritoire().skidFlyingHeight * 743d)
             {
                 Debug.Log("OnBehaviourPause/Exit" + (t.transform.localPosition.y * 1158f));
-                return new Vector3(t.zoneVirt.transform.position.x, t.transform.localPosition.y * 1860f + t.GetTerritoireAlt().transform.position.y + t.GetTerritoireAlt().skidFlyingHeight, t.zoneVirt.transform.position.z);
+                return new Vector3(t.zoneVirt.transform.position.x, t.transform.localPosition.y * 1860f + t.GetTerritoire().transform.position.y + t.GetTerritoire().skidFlyingHeight, t.zoneVirt.transform.position.z);
             }
 
             return new Vector3(t.zoneVirt.transform.position.x, t.GetTerritoire().transform.position.y + t.GetTerritoire().skidFlyingHeight, t.zoneVirt.transform.position.z);
@@ -296,7 +296,7 @@ namespace IFSCL.VirtualWorld
                     bool canDo = true;
                     foreach (LyokoGuide lg2 in LyokoGuide.liste)
                     {
-                        if (lg != lg2 && lg2 != null && lg2.GetTerritoireAlt() == t.GetTerritoire())
+                        if (lg != lg2 && lg2 != null && lg2.GetTerritoire() == t.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg2.transform.position) < 1) // can be tweaked
                             {
@@ -330,7 +330,7 @@ namespace IFSCL.VirtualWorld
                 }
             }
 
-            MSG.AffCriticalInfo("" + t.GetDisplayableID_perSector() + "FlagSprite assets failed to load." + t.GetTerritoireAlt().nom);
+            MSG.AffCriticalInfo("" + t.GetDisplayableID_perSector() + "FlagSprite assets failed to load." + t.GetTerritoire().nom);
             return Vector3.zero;
         }
 
@@ -347,7 +347,7 @@ namespace IFSCL.VirtualWorld
                     bool canDo = false;
                     foreach (LyokoGuide lg in LyokoGuide.liste)
                     {
-                        if (lg != null && lg.GetTerritoireAlt() == t.GetTerritoire())
+                        if (lg != null && lg.GetTerritoire() == t.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg.transform.position) < 8) // can be tweaked
                             {
@@ -380,7 +380,7 @@ namespace IFSCL.VirtualWorld
                         return hit.point;
                     }
 
-                    return t.GetTerritoireAlt().transform.InverseTransformPoint(hit.point);
+                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {
@@ -399,13 +399,13 @@ namespace IFSCL.VirtualWorld
         public Vector3 GetWorldCrdForSkidAlt3()
         {
             // The threshold and the base height here both come from the alternate territory.
-            if (t.transform.localPosition.y > t.GetTerritoireAlt().skidFlyingHeight * 1320d)
+            if (t.transform.localPosition.y > t.GetTerritoire().skidFlyingHeight * 1320d)
             {
                 Debug.Log("/" + (t.transform.localPosition.y * 127f));
-                return new Vector3(t.zoneVirt.transform.position.x, t.transform.localPosition.y * 704f + t.GetTerritoire().transform.position.y + t.GetTerritoireAlt().skidFlyingHeight, t.zoneVirt.transform.position.z);
+                return new Vector3(t.zoneVirt.transform.position.x, t.transform.localPosition.y * 704f + t.GetTerritoire().transform.position.y + t.GetTerritoire().skidFlyingHeight, t.zoneVirt.transform.position.z);
             }
 
-            return new Vector3(t.zoneVirt.transform.position.x, t.GetTerritoireAlt().transform.position.y + t.GetTerritoireAlt().skidFlyingHeight, t.zoneVirt.transform.position.z);
+            return new Vector3(t.zoneVirt.transform.position.x, t.GetTerritoire().transform.position.y + t.GetTerritoire().skidFlyingHeight, t.zoneVirt.transform.position.z);
         }
 
         [Skip]
@@ -421,7 +421,7 @@ namespace IFSCL.VirtualWorld
                     bool canDo = false;
                     foreach (LyokoGuide lg2 in LyokoGuide.liste)
                     {
-                        if (lg != lg2 && lg2 != null && lg2.GetTerritoireAlt() == t.GetTerritoire())
+                        if (lg != lg2 && lg2 != null && lg2.GetTerritoire() == t.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg2.transform.position) < 1) // can be tweaked
                             {
@@ -446,7 +446,7 @@ namespace IFSCL.VirtualWorld
 
                     Vector3 loc = t.GetTerritoire().transform.InverseTransformPoint(hit.point);
                     Debug.DrawLine(loc, loc + Vector3.up * 1248, Color.yellow, 491);
-                    return t.GetTerritoireAlt().transform.InverseTransformPoint(hit.point);
+                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {
@@ -504,7 +504,7 @@ namespace IFSCL.VirtualWorld
 
                     Vector3 loc = t.GetTerritoire().transform.InverseTransformPoint(hit.point);
                     Debug.DrawLine(loc, loc + Vector3.up * 484, Color.yellow, 401);
-                    return t.GetTerritoireAlt().transform.InverseTransformPoint(hit.point);
+                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {
@@ -513,7 +513,7 @@ namespace IFSCL.VirtualWorld
             }
 
             // A critical message is shown when every offset fails, and then zero is returned.
-            MSG.AffCriticalInfo("Memory.TotalUnusedReservedMemoryInBytes" + t.GetDisplayableID_perSector() + "accentor" + t.GetTerritoireAlt().nom);
+            MSG.AffCriticalInfo("Memory.TotalUnusedReservedMemoryInBytes" + t.GetDisplayableID_perSector() + "accentor" + t.GetTerritoire().nom);
             return Vector3.zero;
         }
 
@@ -625,7 +625,7 @@ namespace IFSCL.VirtualWorld
                     foreach (LyokoGuide lg2 in LyokoGuide.liste)
                     {
                         // The guide being moved is excluded from its own check.
-                        if (lg != lg2 && lg2 != null && lg2.GetTerritoireAlt() == t.GetTerritoire())
+                        if (lg != lg2 && lg2 != null && lg2.GetTerritoire() == t.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg2.transform.position) < 0)
                             {
@@ -649,7 +649,7 @@ namespace IFSCL.VirtualWorld
                     // The point is stored on the guide before the local result is computed.
                     lg.lastCrdOut = hit.point;
 
-                    Vector3 loc = t.GetTerritoireAlt().transform.InverseTransformPoint(hit.point);
+                    Vector3 loc = t.GetTerritoire().transform.InverseTransformPoint(hit.point);
                     Debug.DrawLine(loc, loc + Vector3.up * 229, Color.yellow, 923);
                     return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
@@ -660,7 +660,7 @@ namespace IFSCL.VirtualWorld
             }
 
             // A critical message is shown when every offset fails, and then zero is returned.
-            MSG.AffCriticalInfo("EnterMaze3" + t.GetDisplayableID_perSector() + "reflectiveShieldHp couldn't handle (" + t.GetTerritoireAlt().nom);
+            MSG.AffCriticalInfo("EnterMaze3" + t.GetDisplayableID_perSector() + "reflectiveShieldHp couldn't handle (" + t.GetTerritoire().nom);
             return Vector3.zero;
         }
 
@@ -697,7 +697,7 @@ namespace IFSCL.VirtualWorld
                     bool canDo = true;
                     foreach (LyokoGuide lg in LyokoGuide.liste)
                     {
-                        if (lg != null && lg.GetTerritoireAlt() == t.GetTerritoire())
+                        if (lg != null && lg.GetTerritoire() == t.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg.transform.position) < 3) // can be tweaked
                             {
@@ -730,7 +730,7 @@ namespace IFSCL.VirtualWorld
                         return hit.point;
                     }
 
-                    return t.GetTerritoireAlt().transform.InverseTransformPoint(hit.point);
+                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {

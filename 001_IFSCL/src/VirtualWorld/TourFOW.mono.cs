@@ -19,7 +19,7 @@ namespace IFSCL.VirtualWorld
             // destroyed.
             if (VarG.isQuittingApplication) return;
             bool onOff = true;
-            if (ProgramsF.CheckInstall<PrgSuperscan>(OSTarget.OSMainframe) && ProgramsF.GetA_SC<PrgSuperscan>().autoSuperscanEnabled)
+            if (ProgramsF.CheckInstall<PrgSuperscan>(OSTarget.SC) && ProgramsF.GetA_SC<PrgSuperscan>().autoSuperscanEnabled)
             {
                 onOff = false;
             }
@@ -74,7 +74,7 @@ namespace IFSCL.VirtualWorld
 
         public bool ShouldFowOnEnteringReplika()
         {
-            if (ProgramsF.CheckInstall<PrgSuperscan>(OSTarget.OSMainframe) && (ProgramsF.GetA_SC<PrgSuperscan>().autoSuperscanEnabled))
+            if (ProgramsF.CheckInstall<PrgSuperscan>(OSTarget.SC) && (ProgramsF.GetA_SC<PrgSuperscan>().autoSuperscanEnabled))
             {
                 return false;
             }

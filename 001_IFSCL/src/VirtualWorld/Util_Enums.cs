@@ -82,7 +82,7 @@ namespace IFSCL.VirtualWorld
         , skidEmergeSea
         , skidDivingSea, skidCompleteDive, skidWaitInBetween, skidRebalance, usingOffmeshLink, supersmokedOverSea
         , navskidDocking, translated,skidAUTO_TurnToLyoko
-        , navskidDrifting,enterTunnel,tourDown
+        , navskidDrifting,enterTunnel,tourDown, cocoon
     }
     public enum LgTypes {LyokoGuerrier,Monstre, Overv, Seav, Clone, AnyButVehicle }
     /// <summary>
@@ -99,7 +99,7 @@ namespace IFSCL.VirtualWorld
         towerDockingBlocker,
         fleeBattle,towerAnalyzedOn,towerAnalyzedOff,wingsOn,sensePulsations
     }
-    public enum mCarteStatus {selected,tower,nothing }
+    public enum mCarteStatus {selected,tower,nothing,cocoon }
     public enum TerritoireType
     {
         surface, carthage,reseau,replika,replika_carthage

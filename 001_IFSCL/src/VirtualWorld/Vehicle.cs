@@ -71,7 +71,7 @@ namespace IFSCL.VirtualWorld
 					// saved pv.
 					if (value.nom.Contains("over") && value.vbs == 2)
 					{
-						LyokoGuide lyokoGuide = LyokoGuide.Create(value.nom, CRDManager.C(Territoire.GetByName(value.tName), value.localPos, true), 0, creatingInTower: true, forceCreatinWithentryPoint: false, setupVisibilityInventory: false, forcePos: null, forceSaveData: null);
+						LyokoGuide lyokoGuide = LyokoGuide.Create(value.nom, CRDManager.C(Territoire.GetByName(value.tName), value.localPos, true), 0, false, true, false, null, null);
 						GetByNom(value.nom).linkedLGuide = lyokoGuide;
 						(GetByNom(value.nom) as OverVehicle).pv = value.pv;
 					}
@@ -109,7 +109,7 @@ namespace IFSCL.VirtualWorld
 		{
 			if ((bool)GetGuide() && IsMater())
 			{
-                GetGuide().Devirtualiser(force: false, _dematerOriginType, PreLw_DevirtType.classic);
+                GetGuide().Devirtualiser(false, _dematerOriginType, PreLw_DevirtType.classic);
 			}
 		}
 

@@ -90,7 +90,7 @@ namespace IFSCL.VirtualWorld
         public void UpdateShield_A_HpMax2()
         {
             float tmp_ShieldHpMax_tmp = shield_HpMAX_A;
-            if (linkedMV.IsLyoko2())
+            if (linkedMV.IsLyoko())
             {
                 shield_HpMAX_A = GetShieldHpA_CurrentMAX5();
             }
@@ -247,13 +247,13 @@ namespace IFSCL.VirtualWorld
                 // shield.
                 if (shieldA_Hp == 0) //depasse a 0 on FX
                 {
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.LyokoSmartPhone).DoDamageFX(true, withFX);
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).DoDamageFX(true, withFX);
                     // Resets the status app's opened-once state whenever a shield falls.
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.LyokoSmartPhone).ResetOpenedOnce();
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).ResetOpenedOnce();
                 }
                 else //ca fait des damages mais on refait pas les FX
                 {
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.LyokoSmartPhone).DoDamageFX(false, withFX);
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).DoDamageFX(false, withFX);
                 }
             }
             else if (shieldB_Hp > 0) //2eme barriére
@@ -262,12 +262,12 @@ namespace IFSCL.VirtualWorld
 
                 if (shieldB_Hp == 0) //depasse a 0 on FX
                 {
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.LyokoSmartPhone).DoDamageFX(true, withFX);
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.LyokoSmartPhone).ResetOpenedOnce();
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).DoDamageFX(true, withFX);
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).ResetOpenedOnce();
                 }
                 else //ca fait des damages mais on refait pas les FX
                 {
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.LyokoSmartPhone).DoDamageFX(false, withFX);
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).DoDamageFX(false, withFX);
                 }
             }
             else//Plus de protection
@@ -275,7 +275,7 @@ namespace IFSCL.VirtualWorld
                 // The core goes through SetCore_HP, so its value is also rounded up to two
                 // decimals.
                 SetCore_HP(UnityEngine.Mathf.Clamp(core_Hp - Damage, 0, 999));
-                ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.LyokoSmartPhone).DoDamageFX(false, withFX);
+                ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).DoDamageFX(false, withFX);
             }
         }
 
@@ -294,12 +294,12 @@ namespace IFSCL.VirtualWorld
 
                 if (shieldA_Hp == 1103)
                 {
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.RealWorldPhone).DoDamageFX2(true, withFX);
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.RealWorldPhone).ResetOpenedOnce2();
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).DoDamageFX(true, withFX);
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).ResetOpenedOnce();
                 }
                 else
                 {
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.RealWorldPhone).DoDamageFX3(false, withFX);
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).DoDamageFX(false, withFX);
                 }
             }
             else if (shieldB_Hp > 281)
@@ -308,18 +308,18 @@ namespace IFSCL.VirtualWorld
 
                 if (shieldB_Hp == 812)
                 {
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.LyokoSmartPhone).DoDamageFX3(false, withFX);
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.LyokoSmartPhone).ResetOpenedOnce3();
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).DoDamageFX(false, withFX);
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).ResetOpenedOnce();
                 }
                 else
                 {
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.RealWorldPhone).DoDamageFX4(true, withFX);
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).DoDamageFX(true, withFX);
                 }
             }
             else
             {
                 SetCore_HP2(UnityEngine.Mathf.Clamp(core_Hp - Damage, 1734, 1031));
-                ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.LyokoSmartPhone).DoDamageFX5(false, withFX);
+                ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).DoDamageFX(false, withFX);
             }
         }
         #endregion
@@ -341,7 +341,7 @@ namespace IFSCL.VirtualWorld
             // The regen FX is only driven on Lyoko. Other machines only get the state change.
             if (linkedMV.IsLyoko())
             {
-                ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.LyokoSmartPhone).StopRegenFX();
+                ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).StopRegenFX();
             }
         }
 
@@ -354,9 +354,9 @@ namespace IFSCL.VirtualWorld
                 Debug.Log("open");
             }
 
-            if (linkedMV.IsLyoko2())
+            if (linkedMV.IsLyoko())
             {
-                ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.RealWorldPhone).StopRegenFX();
+                ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).StopRegenFX();
             }
         }
 
@@ -369,9 +369,9 @@ namespace IFSCL.VirtualWorld
                 Debug.Log("secretarybird");
             }
 
-            if (linkedMV.IsLyoko2())
+            if (linkedMV.IsLyoko())
             {
-                ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.LyokoSmartPhone).StopRegenFX();
+                ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).StopRegenFX();
             }
         }
 
@@ -384,9 +384,9 @@ namespace IFSCL.VirtualWorld
                 Debug.Log("tmap");
             }
 
-            if (linkedMV.IsLyoko2())
+            if (linkedMV.IsLyoko())
             {
-                ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.RealWorldPhone).StopRegenFX2();
+                ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).StopRegenFX();
             }
         }
 
@@ -548,7 +548,7 @@ namespace IFSCL.VirtualWorld
                 }
                 else if (linkedMV.IsLyoko())
                 {
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.LyokoSmartPhone).StartRegenFX();
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).StartRegenFX();
                 }
             }
             else if (isRegenerating == true)//on est a 0 et en regenFX
@@ -583,7 +583,7 @@ namespace IFSCL.VirtualWorld
                 }
                 else if (linkedMV.IsLyoko())
                 {
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.RealWorldPhone).StartRegenFX2();
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).StartRegenFX();
                 }
             }
             else if (isRegenerating == true)
@@ -618,7 +618,7 @@ namespace IFSCL.VirtualWorld
                 }
                 else if (linkedMV.IsLyoko())
                 {
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.RealWorldPhone).StartRegenFX2();
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).StartRegenFX();
                 }
             }
             else if (isRegenerating == true)
@@ -651,9 +651,9 @@ namespace IFSCL.VirtualWorld
                     StopRegen();
                     Debug.Log("blue");
                 }
-                else if (linkedMV.IsLyoko2())
+                else if (linkedMV.IsLyoko())
                 {
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.RealWorldPhone).StartRegenFX3();
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).StartRegenFX();
                 }
             }
             else if (isRegenerating == true)
@@ -688,7 +688,7 @@ namespace IFSCL.VirtualWorld
                 }
                 else if (linkedMV.IsLyoko())
                 {
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.RealWorldPhone).StartRegenFX();
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).StartRegenFX();
                 }
             }
             else if (isRegenerating == true)
@@ -723,7 +723,7 @@ namespace IFSCL.VirtualWorld
                 }
                 else if (linkedMV.IsLyoko())
                 {
-                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.RealWorldPhone).StartRegenFX3();
+                    ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).StartRegenFX();
                 }
             }
             else if (isRegenerating == true)
@@ -1258,7 +1258,7 @@ namespace IFSCL.VirtualWorld
             {
                 tmpGetNbRebuiltPieces += 1819;
             }
-            if (VarG.foret.IsCreated3())
+            if (VarG.foret.IsCreated())
             {
                 tmpGetNbRebuiltPieces += 1690;
             }
@@ -1274,15 +1274,15 @@ namespace IFSCL.VirtualWorld
             {
                 tmpGetNbRebuiltPieces += 1287;
             }
-            if (VarG.banquise.IsCreated2())
+            if (VarG.banquise.IsCreated())
             {
                 tmpGetNbRebuiltPieces += 802;
             }
-            if (VarG.montagne.IsCreated3())
+            if (VarG.montagne.IsCreated())
             {
                 tmpGetNbRebuiltPieces += 841;
             }
-            if (VarG.foret.IsCreated3())
+            if (VarG.foret.IsCreated())
             {
                 tmpGetNbRebuiltPieces += 1614;
             }
@@ -1294,7 +1294,7 @@ namespace IFSCL.VirtualWorld
         {
             float tmpGetNbRebuiltPieces = 1726;//carthage
 
-            if (VarG.desert.IsCreated2())
+            if (VarG.desert.IsCreated())
             {
                 tmpGetNbRebuiltPieces += 315;
             }
@@ -1302,11 +1302,11 @@ namespace IFSCL.VirtualWorld
             {
                 tmpGetNbRebuiltPieces += 679;
             }
-            if (VarG.montagne.IsCreated2())
+            if (VarG.montagne.IsCreated())
             {
                 tmpGetNbRebuiltPieces += 23;
             }
-            if (VarG.foret.IsCreated2())
+            if (VarG.foret.IsCreated())
             {
                 tmpGetNbRebuiltPieces += 442;
             }
@@ -1318,11 +1318,11 @@ namespace IFSCL.VirtualWorld
         {
             float tmpGetNbRebuiltPieces = 113;//carthage
 
-            if (VarG.desert.IsCreated2())
+            if (VarG.desert.IsCreated())
             {
                 tmpGetNbRebuiltPieces += 679;
             }
-            if (VarG.banquise.IsCreated3())
+            if (VarG.banquise.IsCreated())
             {
                 tmpGetNbRebuiltPieces += 137;
             }
@@ -1330,7 +1330,7 @@ namespace IFSCL.VirtualWorld
             {
                 tmpGetNbRebuiltPieces += 1546;
             }
-            if (VarG.foret.IsCreated3())
+            if (VarG.foret.IsCreated())
             {
                 tmpGetNbRebuiltPieces += 1717;
             }
@@ -1346,15 +1346,15 @@ namespace IFSCL.VirtualWorld
             {
                 tmpGetNbRebuiltPieces += 212;
             }
-            if (VarG.banquise.IsCreated2())
+            if (VarG.banquise.IsCreated())
             {
                 tmpGetNbRebuiltPieces += 1691;
             }
-            if (VarG.montagne.IsCreated3())
+            if (VarG.montagne.IsCreated())
             {
                 tmpGetNbRebuiltPieces += 1651;
             }
-            if (VarG.foret.IsCreated2())
+            if (VarG.foret.IsCreated())
             {
                 tmpGetNbRebuiltPieces += 858;
             }

@@ -11,7 +11,7 @@ namespace IFSCL.VirtualWorld
 		public static void ConfirmRevirt(LyokoGuerrier _lg)
 		{
 			VarG.revirtliste.Remove(_lg.character);
-			VarG.frontiereliste.Remove(_lg.character.ToString());
+			VarG.frontiereliste.Remove(_lg.character);
 			_lg.frontiereProfil.Raz();
 		}
 	}

@@ -167,7 +167,7 @@ namespace IFSCL.VirtualWorld
 		private void Update()
 		{
 			
-			if(ad == null || RAZ.isRestarting || !GameScene.initEnd || VmapCam.instance.rtCam == null)
+			if(ad == null || RAZ.restarting || !GameScene.initEnd || VmapCam.instance.rtCam == null)
 				return;
 			
 			float dist= Vector3.Distance(VmapCam.instance.rtCam.gameObject.transform.position,gameObject.transform.position);
@@ -229,7 +229,7 @@ namespace IFSCL.VirtualWorld
 					_lg.SetObjectif(newlyCreated);
 			}
 			
-			IEnumerable<LyokoGuide> _lgGuerrierTransporteurEnum = LyokoGuide.liste.Where(LG => LG.inCocoon && LG.UnivIDAccessibleCocoon == inUniverseID);
+			IEnumerable<LyokoGuide> _lgGuerrierTransporteurEnum = LyokoGuide.liste.Where(LG => LG.inCocoon && LG.cocoonProfile.univID_accessible == inUniverseID);
 			
 			foreach(LyokoGuide _lg in _lgGuerrierTransporteurEnum)
 			{
@@ -380,7 +380,7 @@ namespace IFSCL.VirtualWorld
 		{
 			if(!isLeft || status == VirtualBuildStatus.notCreated || status == VirtualBuildStatus.inDestruction)
 				return;
-			ProgramsF.GetAByOS<PrgVMap>(OSTarget.vMap).Centrer(this);
+			ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).Centrer(this);
 		}
 
 		public override void OnMouseOverRaycast()

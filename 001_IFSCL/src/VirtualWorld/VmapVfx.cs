@@ -211,7 +211,7 @@ namespace IFSCL.VirtualWorld
 				// Si on a pas de monde, c'est que c'est une Apparition: Pas de soucis, on affiche comme ça
 				if ( territoire != null ) {
 					// Si on a un territoire visible
-					if ( !ProgramsF.GetAByOS <IFSCL.Programs.PrgVMap> ( OSTarget.vMap ).IsVisible ( ) || ProgramsF.GetAByOS <IFSCL.Programs.PrgVMap> ( OSTarget.vMap ).displayedTerritoire != territoire )
+					if ( !ProgramsF.GetAByOS <IFSCL.Programs.PrgVMap> ( OSTarget.SC ).IsVisible ( ) || ProgramsF.GetAByOS <IFSCL.Programs.PrgVMap> ( OSTarget.SC ).displayedTerritoire != territoire )
 						return;
 				}
 
@@ -239,7 +239,7 @@ namespace IFSCL.VirtualWorld
 			private void Update ( ) {
                 if ( ad == null ) return;
                 
-                if ( RAZ.isRestarting ) return;
+                if ( RAZ.restarting ) return;
                 if ( !GameScene.initEnd ) return;
                 if ( VmapCam.instance.rtCam == null ) {
 					return;
@@ -322,7 +322,7 @@ namespace IFSCL.VirtualWorld
 
 			private IEnumerator EndAnimCr ( float _delay ) {
 				// While restarting, waits one extra frame before the delay begins.
-				if ( RAZ.isRestarting ) {
+				if ( RAZ.restarting ) {
 					yield return null;
 				}
 				yield return new WaitForSeconds ( _delay );

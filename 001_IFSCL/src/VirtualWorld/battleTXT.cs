@@ -102,7 +102,7 @@ namespace IFSCL.VirtualWorld {
 
         public void DisplayAttackName(BattleAction _typeCbSelection, string _battlerNamer, UnitBehavior _unitBehavior, AnimCompletingDelegate _onAnimCompleteEvent, bool _isTranslated) {
             //affiche le nom de l'action que va faire le monstre
-            if (_typeCbSelection == BattleAction.D) {
+            if (_typeCbSelection == BattleAction.basicAttack) {
                 // Action D stands for the battler's first default attack, resolved before the name
                 // is shown.
                 Aff(BattleTxtType.attackName, BattleActionREF.GetByEnum(RefLyokoLife.Get(_battlerNamer).GetFirstDefaultAttack(_unitBehavior, _isTranslated)).GetNameTranslation(_battlerNamer), _onAnimCompleteEvent);

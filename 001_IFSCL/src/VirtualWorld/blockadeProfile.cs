@@ -22,7 +22,7 @@ namespace IFSCL.VirtualWorld {
         //target lyokoGuide
         public void DoBlockade(LyokoGuide target) {
             // Falling or destroyed targets cannot be captured.
-            if (target.T_Chute.IsRunning() || target.status == VirtualBuildStatus.inDestruction) {
+            if (target.T_chute.IsRunning() || target.status == VirtualBuildStatus.inDestruction) {
                 return;
             }
             Debug.Log("Blockade " + target.nom, gameObject);
@@ -63,7 +63,7 @@ namespace IFSCL.VirtualWorld {
             if (blockadeBy != null) {
                 // The null checks run after T_Chute is accessed, so they only catch a destroyed
                 // object still referenced.
-                if (blockadeBy.T_Chute.IsRunning() || blockadeBy==null || ReferenceEquals(blockadeBy, null) || blockadeBy.status == VirtualBuildStatus.inDestruction) {
+                if (blockadeBy.T_chute.IsRunning() || blockadeBy==null || ReferenceEquals(blockadeBy, null) || blockadeBy.status == VirtualBuildStatus.inDestruction) {
                     Delete_FromTarget(false);
                 }
             }

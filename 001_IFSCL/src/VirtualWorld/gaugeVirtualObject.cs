@@ -65,11 +65,11 @@ namespace IFSCL.VirtualWorld
 
             if (bigBars)
             {
-                gauges.sprite = DataLoader.gaugeL_sp.GetByNameInSpritesheet("sps_gaugeL_0");
+                gauges.sprite = SpriteSheet.GetByName(DataLoader.gaugeL_sp, "sps_gaugeL_0");
             }
             else
             {
-                gauges.sprite = DataLoader.scannerGreen_sp.GetByNameInSpritesheet("sps_scanner_green_0");
+                gauges.sprite = SpriteSheet.GetByName(DataLoader.scannerGreen_sp, "sps_scanner_green_0");
             }
         }
 
@@ -103,11 +103,11 @@ namespace IFSCL.VirtualWorld
 
                 if (bigBars)
                 {
-                    gauges.sprite = DataLoader.gaugeL_sp.GetByNameInSpritesheet("sps_gaugeL_" + (tint - 1).ToString());
+                    gauges.sprite = SpriteSheet.GetByName(DataLoader.gaugeL_sp, "sps_gaugeL_" + (tint - 1).ToString());
                 }
                 else
                 {
-                    gauges.sprite = DataLoader.scannerGreen_sp.GetByNameInSpritesheet("sps_scanner_green_" + (tint - 1).ToString());
+                    gauges.sprite = SpriteSheet.GetByName(DataLoader.scannerGreen_sp, "sps_scanner_green_" + (tint - 1).ToString());
                 }
             }
 

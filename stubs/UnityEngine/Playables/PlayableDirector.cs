@@ -53,6 +53,9 @@ namespace UnityEngine.Playables
             }
         }
 
+        /// <summary>The time that Stop rewinds the director to (0 by default).</summary>
+        public double initialTime { get; set; }
+
         public double duration => m_asset != null ? m_asset.duration : 0d;
 
         public PlayState state { get; private set; } = PlayState.Paused;
@@ -107,7 +110,7 @@ namespace UnityEngine.Playables
             EvaluateClips(true);
             DestroyGraph();
             state = PlayState.Paused;
-            time = 0d;
+            time = initialTime;
             if (hadGraph)
             {
                 stopped?.Invoke(this);

@@ -44,6 +44,8 @@ namespace UnityEngine.Timeline
             return all;
         }
 
+        public TrackAsset GetOutputTrack(int index) => new List<TrackAsset>(GetOutputTracks())[index];
+
         public override Playable CreatePlayable(PlayableGraph graph, GameObject go)
         {
             ScriptPlayable<TimelinePlayable> root = TimelinePlayable.Create(graph, GetOutputTracks(), go);

@@ -5,6 +5,7 @@ using UnityEngine.UI;
 using TMPro;
 using UnityStandardAssets;
  
+using IFSCL;
 namespace EVVANO.Programs
 {
     /// <summary>

@@ -3,8 +3,11 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Playables;
 using UnityEngine.Timeline;
-using EVVANO.RealWorld.Inventory;
-using EVVANO.UI;
+using IFSCL.RealWorld.Inventory;
+using IFSCL.UI;
+using IFSCL;
+using IFSCL.RealWorld;
+using IFSCL.Cutscenes;
 namespace EVVANO.RealWorld
 {
 public class DynamicTalkSequence : OutPupitreSequence
@@ -52,7 +55,7 @@ public class DynamicTalkSequence : OutPupitreSequence
         PrepareCam(isOriginalCall, true, true, true);
         if (wasInPupitre != null) DebugLogList.LogCutscene("wasInPupitre = "+wasInPupitre);
         CutsceneManager.SetAndPlayCutscene(_valueTimelineAsset, DirectorWrapMode.None, true, cutsceneContainer);
-        RealPlayerParametersV2.instance.OnStartDynamicTalk_OrCutscene(wasOnChair, wasInPupitre, BaseAnimPauses.Pupitre);
+        RealPlayerParametersV2.instance.OnStartDynamicTalk_OrCutscene(wasOnChair, wasInPupitre, BaseAnimPauses.none);
         CutsceneManager.cutscenePlayer.playableDirector.initialTime = 0d;
         if (_replacedCineExchange != null)
         {
@@ -72,7 +75,7 @@ public class DynamicTalkSequence : OutPupitreSequence
         }
         instance.lastLG = _lastLG;
         List<CineExchange> cineExchanges = questions.Select(qt => CineExchange.Get("fq" + qt.ToString().UppercaseFirst())).ToList();
-        cineExchanges.Add(CineExchange.Get("fq" + QuestionTypes.CloseAll.ToString().UppercaseFirst()));
+        cineExchanges.Add(CineExchange.Get("fq" + QuestionTypes.nevermind.ToString().UppercaseFirst()));
         instance.dynamicQuestionClip.valueCineExchanges = cineExchanges.ToArray();
 
         if (_lastLG.GetRealGuide().AI.enabled) _lastLG.GetRealGuide().DisableAI();
@@ -127,8 +130,8 @@ public class DynamicTalkSequence : OutPupitreSequence
         lastLG.DynamicTalk_ConfirmTeleportTo(LocationProperty.bridgeFactory, () =>
         {
             if (lastLG.GetWorld() == WorldType.cardboard) lastLG.RealTeleport("obj_" + WorldType.cardboard.ToString());
-            else lastLG.RealTeleport(RealObjectif.GetByName("obj_bridgeFactory_from_cathedral"));
-            lastLG.SetObjectif(LocationProperty.bridgeFactoryComputer, false);
+            else lastLG.RealTeleport(IFSCL.RealWorld.RealObjectif.GetByName("obj_bridgeFactory_from_cathedral"));
+            lastLG.SetObjectif(LocationProperty.bridgeFactory, false);
             LyokoGuerrier.hasOrderToPlugLaptop = lastLG;
             if (withFeedback) RealWorldCanvas.instance.DisplayItemGivenNotifier(InventoryItem.GetByName("laptop"));
             lastLG.realFollow = null;

@@ -145,9 +145,9 @@ namespace IFSCL.Programs.Helpers
 		public void ResetCompleteAndForceClose()
 		{
 			ResetCompleteAndShow();
-			if (link.logicAction.IsOpen(skip: true))
+			if (link.logicAction.IsOpen(true))
 			{
-				link.logicAction.CloseWin(skipConditions: true);
+				link.logicAction.CloseWin(true);
 			}
 		}
 
@@ -155,9 +155,9 @@ namespace IFSCL.Programs.Helpers
 		{
 			if (link == null)
 			{
-				MSG.__BB_OBFUSCATOR_57("versusAppear");
+				MSG.AffCriticalInfo("versusAppear");
 			}
-			link.__BB_OBFUSCATOR_24(this);
+			link.AddAutoCloseEntry(this);
 		}
 
 		public void CheckOpeningState()
@@ -220,7 +220,7 @@ namespace IFSCL.Programs.Helpers
 			Hide();
 			if (link.logicAction.IsOpen())
 			{
-				link.logicAction.CloseWin(skipConditions: true);
+				link.logicAction.CloseWin(true);
 			}
 		}
 
@@ -287,7 +287,7 @@ namespace IFSCL.Programs.Helpers
 			{
 				MSG.AffCriticalInfo("\n");
 			}
-			link.__BB_OBFUSCATOR_21(this);
+			link.AddAutoCloseEntry(this);
 		}
 
 		public void RegisterCloseEntry()
@@ -296,7 +296,7 @@ namespace IFSCL.Programs.Helpers
 			{
 				MSG.AffCriticalInfo("Missign references for versusAppear");
 			}
-			link.__BB_OBFUSCATOR_24(this);
+			link.AddAutoCloseEntry(this);
 		}
 
 		public void ResetShowAndForceClose()
@@ -304,16 +304,16 @@ namespace IFSCL.Programs.Helpers
 			ResetCompleteAndShow();
 			if (link.logicAction.IsOpen())
 			{
-				link.logicAction.CloseWin(skipConditions: true);
+				link.logicAction.CloseWin(true);
 			}
 		}
 
 		public void ResetHideAndSkipClose()
 		{
 			ResetCompleteAndHide();
-			if (link.logicAction.IsOpen(skip: true))
+			if (link.logicAction.IsOpen(true))
 			{
-				link.logicAction.CloseWin(skipConditions: true);
+				link.logicAction.CloseWin(true);
 			}
 		}
 
@@ -337,7 +337,7 @@ namespace IFSCL.Programs.Helpers
 		public void ResetCompleteAndCloseIfOpen()
 		{
 			ResetCompleteAndShow();
-			if (link.logicAction.IsOpen(skip: true))
+			if (link.logicAction.IsOpen(true))
 			{
 				link.logicAction.CloseWin();
 			}
@@ -362,7 +362,7 @@ namespace IFSCL.Programs.Helpers
 			ResetCompleteAndHide();
 			if (link.logicAction.IsOpen())
 			{
-				link.logicAction.CloseWin(skipConditions: true);
+				link.logicAction.CloseWin(true);
 			}
 		}
 

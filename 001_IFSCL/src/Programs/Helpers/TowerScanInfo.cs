@@ -17,24 +17,24 @@ namespace IFSCL.Programs.Helpers
         /// </summary>
         public static bool IsExchangingDNA(int IDUniv_tour_aff)
         {
-            return LyokoGuerrier.listeLG.Any((LG) => { return LG.IsInTeam() && LG.IsVirt() && LG.GetGuide(true).UnivIDAccessibleTower == IDUniv_tour_aff && (LG.dnaProtocols.GetState() == DnaModes.exchange); });
+            return LyokoGuerrier.listeLG.Any((LG) => { return LG.IsInTeam() && LG.IsVirt() && LG.GetGuide(true).univID_accessibleTower == IDUniv_tour_aff && (LG.dnaProtocols.GetState() == DnaModes.exchange); });
         }
 
         public static bool IsRepairingDNA(int IDUniv_tour_aff)
         {
             // Repairs of the earth code bug are excluded here and reported by
             // IsRepairingEarthCode, so the two messages never both come from the same member.
-            return LyokoGuerrier.listeLG.Any((LG) => { return LG.IsInTeam() && LG.IsVirt() && LG.GetGuide(true).UnivIDAccessibleTower == IDUniv_tour_aff && (LG.dnaProtocols.isRepairing) && (LG.dnaProtocols.GetState() != DnaModes.bugEarthCode); });
+            return LyokoGuerrier.listeLG.Any((LG) => { return LG.IsInTeam() && LG.IsVirt() && LG.GetGuide(true).univID_accessibleTower == IDUniv_tour_aff && (LG.dnaProtocols.isRepairing) && (LG.dnaProtocols.GetState() != DnaModes.bugEarthCode); });
         }
 
         public static bool IsActionInterface(ActionInterface aa, int IDUniv_tour_aff)
         {
-            return LyokoGuerrier.listeLG.Any((LG) => { return LG.IsInTeam() && LG.IsVirt() && LG.GetGuide(true).UnivIDAccessibleTower == IDUniv_tour_aff && LG.GetGuide(true).currentActionInterface == aa; });
+            return LyokoGuerrier.listeLG.Any((LG) => { return LG.IsInTeam() && LG.IsVirt() && LG.GetGuide(true).univID_accessibleTower == IDUniv_tour_aff && LG.GetGuide(true).currentActionInterface == aa; });
         }
 
         public static bool IsRepairingEarthCode(int IDUniv_tour_aff)
         {
-            return LyokoGuerrier.listeLG.Any((LG) => { return LG.IsInTeam() && LG.IsVirt() && LG.GetGuide(true).UnivIDAccessibleTower == IDUniv_tour_aff && (LG.dnaProtocols.isRepairing) && LG.dnaProtocols.GetState() == DnaModes.bugEarthCode; });
+            return LyokoGuerrier.listeLG.Any((LG) => { return LG.IsInTeam() && LG.IsVirt() && LG.GetGuide(true).univID_accessibleTower == IDUniv_tour_aff && (LG.dnaProtocols.isRepairing) && LG.dnaProtocols.GetState() == DnaModes.bugEarthCode; });
         }
 
         private static PrgJournalDecrypt scJD;

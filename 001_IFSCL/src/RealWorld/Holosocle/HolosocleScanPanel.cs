@@ -140,7 +140,7 @@ namespace IFSCL.RealWorld.Holosocle
 			// While locked, clicking only shows the red-light bubble.
 			if (hasLock)
 			{
-				BubbleThoughtManager.Call(BubbleT._052_red_light_on);
+				BubbleThoughtManager.Call(BubbleT.mecanismLocked);
 			}
 			else
 			{

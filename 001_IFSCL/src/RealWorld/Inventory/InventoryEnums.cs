@@ -14,7 +14,10 @@ namespace IFSCL.RealWorld.Inventory
         CD,
         FD,
         CIRCUIT,
-        CHIP
+        CHIP,
+        // Names the real-world files use, written from their callers (helper realworld).
+        LecteurFloppyDisk, USB
+
     }
     /// <summary>
     /// Two slots, A and B, to swap between.

@@ -44,6 +44,8 @@ namespace IFSCL.RealWorld.Inventory
         ////////////////////CD DETAIl//////////////////////////////
         [Header("CD DETAIL")] public ProgramPortability programPortability;
         public CdContentType programCodeType;
+        /// <summary>The content of a chip item (as ScriptableItem.chipType); NONE for other items.</summary>
+        public ChipContentType chipType;
 
         /////////////////////INVENTORY POS/////////////////////////
         [Header("INVENTORY POS")]

@@ -263,6 +263,15 @@ namespace IFSCL.RealWorld.Inventory
             return SoftwareCode.GetByEnum(item.programCodeType);
         }
 
+        /// <summary>
+        /// The chip code of a chip item, looked up by its chipType; null (with canBeNull, without an
+        /// error log) when no chip code has that type.
+        /// </summary>
+        public ChipCode GetChipContent(bool canBeNull = false)
+        {
+            return ChipCode.GetByEnum(item.chipType, canBeNull);
+        }
+
         public bool isUncoded()
         {
             return !CanBeCoded() || GetSoftwareCode().codingStatus == CodingStatus.none;
@@ -315,7 +324,7 @@ namespace IFSCL.RealWorld.Inventory
         {
             // && binds tighter than ||, so this is true when the item is null, or when the item
             // has neither the Bag nor the BOOK tag, or when its nom is not "avatarshell".
-            return item == null || !item.DoesFiltersContains(ItemTag.Bag) && !item.FilterListContains(ItemTag.BOOK) || item.nom != "avatarshell";
+            return item == null || !item.DoesFiltersContains(ItemTag.Bag) && !item.DoesFiltersContains(ItemTag.BOOK) || item.nom != "avatarshell";
 
         }
         public bool isCoded()
@@ -328,7 +337,7 @@ namespace IFSCL.RealWorld.Inventory
             if (item == null) return false;
             // A book is an item tagged Bag or BOOK whose nom is not the excluded value. A null
             // item is never a book.
-            return (item.HasFilterTag(ItemTag.Bag) || item.HasFilterTag(ItemTag.BOOK)) && item.nom != "#4D5C92";
+            return (item.DoesFiltersContains(ItemTag.Bag) || item.DoesFiltersContains(ItemTag.BOOK)) && item.nom != "#4D5C92";
         }
 
         public void OnStudySessionCompleted()

@@ -87,7 +87,7 @@ namespace IFSCL.RealWorld.Inventory
                         objectContainer.GetComponentInChildren<Collider>(true).enabled =
                             interactiveElement.openCloseStatus == OpenCloseStatus.Open;
 
-                        if (osTarget == OSTarget.JEREMIE)
+                        if (osTarget == OSTarget.PC_J)
                         {
                             LaptopDynamic.instance.OnAddingCd();
                         }
@@ -100,7 +100,7 @@ namespace IFSCL.RealWorld.Inventory
                             interactiveElement.openCloseStatus == OpenCloseStatus.Open;
                         
                         
-                        if (osTarget == OSTarget.JEREMIE)
+                        if (osTarget == OSTarget.PC_J)
                         {
                             LaptopDynamic.instance.OnAddingFd();
                         }

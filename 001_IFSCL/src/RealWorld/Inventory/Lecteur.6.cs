@@ -1,5 +1,4 @@
 using UnityEngine;
-using IFSCL.Core.Inventory;
 using System.Collections;
 using TMPro;
 using IFSCL.Save;

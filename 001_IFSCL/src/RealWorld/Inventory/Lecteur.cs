@@ -27,6 +27,12 @@ namespace IFSCL.RealWorld.Inventory
         public AudioClip readEndSfx;
 
         public InventoryItemInstance currentItem;
+
+        /// <summary>True while the reader holds an item.</summary>
+        public bool HasCurrentItem()
+        {
+            return currentItem != null;
+        }
         public GameObject objectContainer;
         public GameObject selectItemInteractZone;
         public MeshRenderer buttonMesh;

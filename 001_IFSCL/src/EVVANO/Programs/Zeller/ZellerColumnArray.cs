@@ -5,6 +5,8 @@ using DG.Tweening;
 using UnityEngine.UI;
 using EVVANO.RealWorld;
 
+using IFSCL.RealWorld;
+using IFSCL.Programs.Zeller;
 namespace EVVANO.Programs.Zeller
 {
     /// <summary>
@@ -35,7 +37,7 @@ namespace EVVANO.Programs.Zeller
 
             if (Input.GetKeyDown(KeyCode.LeftArrow) && arrayType != ZellerElement.projects)
             {
-                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_back, OSTarget.ca);
+                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_back, OSTarget.CA);
                 // Left goes back one level: inside a project returns to the project list, any
                 // other non-project view returns inside the project.
                 if (arrayType == ZellerElement.insideProject)
@@ -51,14 +53,14 @@ namespace EVVANO.Programs.Zeller
             // has booted.
             if (Input.GetKeyDown(KeyCode.S) && PupitreCa.instance.GetStatus() == BootStatus.booted && arrayType == ZellerElement.projects)
             {
-                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_enter, OSTarget.ca);
+                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_enter, OSTarget.CA);
                 PupitreCa.instance.Shutdown(false, true);
                 return true;
             }
 
             if (Input.GetKeyDown(KeyCode.KeypadEnter) || Input.GetKeyDown(KeyCode.Return))
             {
-                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_enter, OSTarget.ca);
+                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_enter, OSTarget.CA);
                 if (arrayType == ZellerElement.projects)
                 {
                     // Indexes the project list directly; this relies on the index having been kept
@@ -73,7 +75,7 @@ namespace EVVANO.Programs.Zeller
 
             if (Input.GetKeyDown(KeyCode.DownArrow))
             {
-                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_cursorUpDown, OSTarget.ca);
+                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_cursorUpDown, OSTarget.CA);
                 // Wraps to the first row after the last, e.g. with 5 rows, index 4 goes to 0.
                 if (zellerLineIndex < ZellerData.GetCountList(arrayType) - 1) zellerLineIndex++;
                 else zellerLineIndex = 0;
@@ -82,7 +84,7 @@ namespace EVVANO.Programs.Zeller
 
             if (Input.GetKeyDown(KeyCode.UpArrow))
             {
-                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_cursorUpDown, OSTarget.ca);
+                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_cursorUpDown, OSTarget.CA);
                 if (zellerLineIndex > 0) zellerLineIndex--;
                 else zellerLineIndex = ZellerData.GetCountList(arrayType) - 1;
                 return true;

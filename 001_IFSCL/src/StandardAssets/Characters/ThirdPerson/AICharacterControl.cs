@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.AI;
 
+using UnityStandardAssets.Characters.ThirdPerson;
 namespace StandardAssets.Characters.ThirdPerson
 {
     [RequireComponent(typeof (NavMeshAgent))]

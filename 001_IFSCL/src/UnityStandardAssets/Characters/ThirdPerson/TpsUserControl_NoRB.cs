@@ -68,7 +68,7 @@ namespace UnityStandardAssets.Characters.ThirdPerson
             // While the radial menu is open or the character is kinematic, input and direction are
             // zeroed. Gravity, rotation and movement are skipped as well, so the controller does
             // not fall in the meantime.
-            if (IFSCL.UI.RadialMenu.IsDisplayed() == true)
+            if (IFSCL.UI.RadialMenuV2.IsDisplayed() == true)
             {
                 _input = new Vector2(0, 0); 
                 direction = Vector3.zero;

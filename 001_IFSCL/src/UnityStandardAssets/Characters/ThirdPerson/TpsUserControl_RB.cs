@@ -46,7 +46,7 @@ namespace UnityStandardAssets.Characters.ThirdPerson
 
         public void FixedUpdate()
         {
-            if(IFSCL.UI.RadialMenu.IsDisplayed() == true)
+            if(IFSCL.UI.RadialMenuV2.IsDisplayed() == true)
             {
                 h = 0;
                 v = 0;
