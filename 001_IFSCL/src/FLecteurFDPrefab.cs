@@ -92,7 +92,7 @@ namespace IFSCL
                 // New log entries are prepended, so the reader's text reads newest first.
                 this.contentTXT.text = FLecteurTemplate.separation + "INITIATE SOURCECODE\n" + this.contentTXT.text;
                 ProgramsF.GetAByOS<PrgConsoleCode>(this.osTarget).Execution(true, false);
-                ProgramsF.GetAByOS<PrgConsoleCode>(this.osTarget).Configurer(ConfigConsoleType.fd_mcodeinit, IFSCL.Programs.SoftwareCode.GetByEnum(pt, true));
+                ProgramsF.GetAByOS<PrgConsoleCode>(this.osTarget).Configurer(ConfigConsoleType.fd_mcodeinit, IFSCL.SoftwareCode.GetByEnum(pt, true));
                 this.mcodeInit.gameObject.SetActive(true);
                 this.fondAppli.gameObject.SetActive(false);
                 this.mcodeInit.GetComponent<Animator>().Play("FdMcodeStructureIdle", 0);

@@ -91,7 +91,7 @@ namespace IFSCL
 
                     break;
 
-                    case InteractiveEventType.evTakeCircuitFromLecteur:
+                    case InteractiveEventType.lecteurTakeCircuit:
 					case InteractiveEventType.evTakeCdFromLecteur:
 					case InteractiveEventType.evTakeFdFromLecteur:
 						Debug.Log("evTakeFromLecteur");
@@ -242,7 +242,7 @@ namespace IFSCL
 				/// <summary>
                 ///     SUPERCOMPUTER LIFT SECURITY PASSWORD BOX
                 /// </summary>
-			    case InteractiveEventType.evPasswordBox:
+			    case InteractiveEventType.digicodePassword:
                         if (CameraBrain.instance.realCameraType == RealCameraType.tps)
                             RealPlayerParametersV2.instance.DOTurnTo(iElement.faceTarget == null ? iElement.transform : iElement.faceTarget.transform);
 
@@ -253,7 +253,7 @@ namespace IFSCL
 				/// <summary>
                 ///     SUPERCOMPUTER LIFT SECURITY PASSWORD BOX
                 /// </summary>
-			    case InteractiveEventType.evDigicodeSc:
+			    case InteractiveEventType.digicodeSuperC:
                         if (CameraBrain.instance.realCameraType == RealCameraType.tps)
                             RealPlayerParametersV2.instance.DOTurnTo(iElement.faceTarget == null ? iElement.transform : iElement.faceTarget.transform);
 
@@ -725,11 +725,11 @@ namespace IFSCL
                             BubbleThoughtManager.Call(BubbleT.mainframeCable1);
                         break;
 				
-			    case InteractiveEventType.evScManettePush: //ManettePush
+			    case InteractiveEventType.supercPushLever: //ManettePush
                     SupercalculateurLocManager.instance.OnInteraction(iElement.interactiveEventType);
                     break;
 					
-				case InteractiveEventType.evScBatteryPut: //BatteryInsert
+				case InteractiveEventType.supercPutBattery: //BatteryInsert
 						if (CameraBrain.instance.realCameraType == RealCameraType.tps)
                             RealPlayerParametersV2.instance.DOTurnTo(iElement.faceTarget == null ? iElement.transform : iElement.faceTarget.transform);
 
@@ -781,7 +781,7 @@ namespace IFSCL
                             RealPlayerParametersV2.instance.DOTurnTo(iElement.faceTarget == null ? iElement.transform : iElement.faceTarget.transform);
 				break;
 				
-				case InteractiveEventType.evNuclearDisplay:
+				case InteractiveEventType.lookAtNuclearDisplay:
 						// The energy thresholds are checked from the highest down, so each value
 						// picks one bubble. At 60 or more the first bubble shows, then 40 to 60,
 						// then 20 to 40, and anything below 20, including negatives, gets the 0%

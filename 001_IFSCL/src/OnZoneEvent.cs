@@ -225,7 +225,7 @@ namespace IFSCL
         public void SaveTo()
         {
             // Editor-only: repositioning is skipped in play mode and when no location is chosen.
-            if (Application.isPlaying || locRepos == LocationProperty._____NONE_____)
+            if (Application.isPlaying || locRepos == LocationProperty.none)
             {
                 return;
             }
@@ -243,7 +243,7 @@ namespace IFSCL
 
         public void MoveTo()
         {
-            if (Application.isPlaying || locRepos == LocationProperty._____NONE_____)
+            if (Application.isPlaying || locRepos == LocationProperty.none)
             {
                 return;
             }

@@ -12,7 +12,7 @@ using Object = UnityEngine.Object;
 
 namespace IFSCL
 {
-    public class OverScene: MonoBehaviour
+    public partial class OverScene: MonoBehaviour
     {
 
         //the 2 following arrays are only used in scenario pictos / DIY scripting mod (avoiding to drag n drop containers to materialize that have already been scanned)
@@ -123,75 +123,6 @@ namespace IFSCL
                 }
             }
         }
-
-        public void LoadAll()
-        {
-            foreach (StepContainer c in stepContainers)
-            {
-                if (c == null)
-                {
-                    Debug.LogError("One of the containers is NULL");
-                    return;
-                }
-                foreach (CutsceneContainer _c in c.GetComponentsInChildren<CutsceneContainer>(false))
-                {
-                    _c.GenerateAssets();
-                }
-            }
-            foreach (StepContainerM c in stepContainersM)
-            {
-                if (c == null)
-                {
-                    Debug.LogError("One of the containers is NULL");
-                    return;
-                }
-                foreach (CutsceneContainer _c in c.GetComponentsInChildren<CutsceneContainer>(true))
-                {
-                    _c.GenerateAssets();
-                }
-            }
-
-            if (loadedOverScenes.Contains(this))
-                Debug.Log("loaded twice, gimomick ?");
-            else
-                loadedOverScenes.Add(this);
-        }
-
-
-
-        public void LoadAllLight()
-        {
-            foreach (StepContainer c in stepContainers)
-            {
-                if (c == null)
-                {
-                    Debug.LogError("One of the containers is NULL");
-                    return;
-                }
-                foreach (CutsceneContainer _c in c.GetComponentsInChildren<CutsceneContainer>(false))
-                {
-                    _c.GenerateAssetsIfNoPlayerRefinedVisibility();
-                }
-            }
-            foreach (StepContainerM c in stepContainersM)
-            {
-                if (c == null)
-                {
-                    Debug.LogError("One of the containers is NULL");
-                    return;
-                }
-                foreach (CutsceneContainer _c in c.GetComponentsInChildren<CutsceneContainer>(true))
-                {
-                    _c.GenerateAssetsIfNoPlayerRefinedVisibility();
-                }
-            }
-
-            if (loadedOverScenes.Contains(this))
-                Debug.Log("loaded twice, gimomick ?");
-            else
-                loadedOverScenes.Add(this);
-        }
-
 
         public void Unload_All()
         {

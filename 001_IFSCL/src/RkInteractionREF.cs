@@ -47,7 +47,7 @@ namespace IFSCL
         public string GetTextForButton()
         {
             // The empty value gets a fixed placeholder instead of a MSG lookup.
-            if (obj == RkInteractionType.empty)
+            if (obj == RkInteractionType.none)
                 return "- missingName -";
 
             return MSG.GetWord(obj.ToString());

@@ -36,9 +36,9 @@ public class SetTextViaStringValue : MonoBehaviour
         {
             // The logged value comes from Find, but the displayed text comes from Fetch, so the
             // two may differ depending on how those lookups behave.
-            Debug.Log("_HDRColor" + stringValue.name + "0123456789+-.eE" + StringValue.Find(stringValue.name).value);
+            Debug.Log("_HDRColor" + stringValue.name + "0123456789+-.eE" + StringValue.Get(stringValue.name).value);
         }
-        GetComponent<TextMeshPro>().text = stringValue != null ? StringValue.Fetch(stringValue.name).value : "............................................................\n";
+        GetComponent<TextMeshPro>().text = stringValue != null ? StringValue.Get(stringValue.name).value : "............................................................\n";
     }
 
     public void RefreshKnock1()
@@ -51,9 +51,9 @@ public class SetTextViaStringValue : MonoBehaviour
         if (stringValue != null)
         {
             // Here the log uses Lookup while the text uses Find.
-            Debug.Log("no enough energy on recreating seaVehicle, there's an issue in save data loading" + stringValue.name + "lgPerdu" + StringValue.Lookup(stringValue.name).value);
+            Debug.Log("no enough energy on recreating seaVehicle, there's an issue in save data loading" + stringValue.name + "lgPerdu" + StringValue.Get(stringValue.name).value);
         }
-        GetComponent<TextMeshPro>().text = stringValue != null ? StringValue.Find(stringValue.name).value : "DESCR";
+        GetComponent<TextMeshPro>().text = stringValue != null ? StringValue.Get(stringValue.name).value : "DESCR";
     }
 
     public void Register1()
@@ -77,7 +77,7 @@ public class SetTextViaStringValue : MonoBehaviour
         {
             Debug.Log("_EmissionMap" + stringValue.name + "tour" + StringValue.Get(stringValue.name).value);
         }
-        GetComponent<TextMeshPro>().text = stringValue != null ? StringValue.Find(stringValue.name).value : "diffvirt";
+        GetComponent<TextMeshPro>().text = stringValue != null ? StringValue.Get(stringValue.name).value : "diffvirt";
     }
 
     public void Register2()
@@ -140,9 +140,9 @@ public class SetTextViaStringValue : MonoBehaviour
     {
         if (stringValue != null)
         {
-            Debug.Log("stateProtected" + stringValue.name + "exe" + StringValue.Find(stringValue.name).value);
+            Debug.Log("stateProtected" + stringValue.name + "exe" + StringValue.Get(stringValue.name).value);
         }
-        GetComponent<TextMeshPro>().text = stringValue != null ? StringValue.Fetch(stringValue.name).value : "DESTINATION_KNOCK";
+        GetComponent<TextMeshPro>().text = stringValue != null ? StringValue.Get(stringValue.name).value : "DESTINATION_KNOCK";
     }
 
     public static void NotifyKnock2(StringValue STV)
@@ -350,7 +350,7 @@ public class SetTextViaStringValue : MonoBehaviour
         if (stringValue != null)
         {
             // Here the log uses Fetch while the text uses Get.
-            Debug.Log("MenuButton/ButtonItem: SetText for " + stringValue.name + "_BaseColor" + StringValue.Fetch(stringValue.name).value);
+            Debug.Log("MenuButton/ButtonItem: SetText for " + stringValue.name + "_BaseColor" + StringValue.Get(stringValue.name).value);
         }
         GetComponent<TextMeshPro>().text = stringValue != null ? StringValue.Get(stringValue.name).value : "0123";
     }
@@ -484,9 +484,9 @@ public class SetTextViaStringValue : MonoBehaviour
         if (stringValue != null)
         {
             // Here the log uses Find while the text uses Lookup.
-            Debug.Log("sps_jeremieFiles_odd" + stringValue.name + "" + StringValue.Find(stringValue.name).value);
+            Debug.Log("sps_jeremieFiles_odd" + stringValue.name + "" + StringValue.Get(stringValue.name).value);
         }
-        GetComponent<TextMeshPro>().text = stringValue != null ? StringValue.Lookup(stringValue.name).value : "navskidP";
+        GetComponent<TextMeshPro>().text = stringValue != null ? StringValue.Get(stringValue.name).value : "navskidP";
     }
 
     public static void ClearAll7()
@@ -516,7 +516,7 @@ public class SetTextViaStringValue : MonoBehaviour
             // Here the log uses Get while the text uses Fetch.
             Debug.Log("a" + stringValue.name + "currentBattleGuide is NULL" + StringValue.Get(stringValue.name).value);
         }
-        GetComponent<TextMeshPro>().text = stringValue != null ? StringValue.Fetch(stringValue.name).value : "https://docs.google.com/document/d/DOCUMENT_ID/";
+        GetComponent<TextMeshPro>().text = stringValue != null ? StringValue.Get(stringValue.name).value : "https://docs.google.com/document/d/DOCUMENT_ID/";
     }
 
     public void Register9()

@@ -8,7 +8,7 @@ namespace IFSCL
 	{
 		public global::UnityEngine.UI.Image lgBody;
 
-		private global::LyokoGuerrier lgRef;
+		private global::IFSCL.LyokoGuerrier lgRef;
 
 		public bool isDisabled = false;
 
@@ -19,14 +19,14 @@ namespace IFSCL
 
 		public void AnimDebarquer()
 		{
-			if ((global::LyokoGuerrier)null != lgRef){
+			if ((global::IFSCL.LyokoGuerrier)null != lgRef){
 				// While boarding, only members standing on a pod animate; while leaving, only
 				// those in the chosen selection.
-				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.embarquement && !lgRef.GetGuide(true).skidPodProfile.IsOnAnyPod())
+				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.embarquement && !lgRef.GetGuide(true).skidPodProfile.IsOnAnyPod())
 				{
 					return;
 				}
-				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.debarquement && !global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::OSTarget.secondary).dbqSelection.Contains(lgRef))
+				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.debarquement && !global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).dbqSelection.Contains(lgRef))
 				{
 					return;
 				}
@@ -46,16 +46,16 @@ namespace IFSCL
 
 		public void AnimEmbarquer(bool onlyThoseAlreadyInsideSkid)
 		{
-			if ((global::LyokoGuerrier)null != lgRef){
+			if ((global::IFSCL.LyokoGuerrier)null != lgRef){
 				if (onlyThoseAlreadyInsideSkid && !lgRef.IsInSkidbladnirOrNavskid(true))
 				{
 					return;
 				}
-				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.embarquement && !lgRef.GetGuide(true).skidPodProfile.IsOnAnyPod())
+				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.embarquement && !lgRef.GetGuide(true).skidPodProfile.IsOnAnyPod())
 				{
 					return;
 				}
-				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.debarquement && !global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::OSTarget.secondary).dbqSelection.Contains(lgRef))
+				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.debarquement && !global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).dbqSelection.Contains(lgRef))
 				{
 					return;
 				}
@@ -87,11 +87,11 @@ namespace IFSCL
 			}
 		}
 
-		public void SetLw(global::LyokoGuerrier _LG = null)
+		public void SetLw(global::IFSCL.LyokoGuerrier _LG = null)
 		{
 			// Clearing hides the portrait, drops its sprite and returns the frame to the idle or
 			// disabled look, so isDisabled should be set before clearing.
-			if ((global::LyokoGuerrier)null == _LG){
+			if ((global::IFSCL.LyokoGuerrier)null == _LG){
 				lgRef = null;
 				lgBody.gameObject.SetActive(false);
 				lgBody.sprite = (global::UnityEngine.Sprite)null;
@@ -115,18 +115,18 @@ namespace IFSCL
 
 		public void AnimDetranslater(bool onlyThoseAlreadyInsideSkid)
 		{
-			if ((global::LyokoGuerrier)null != lgRef){
+			if ((global::IFSCL.LyokoGuerrier)null != lgRef){
 				if (onlyThoseAlreadyInsideSkid && !lgRef.IsInSkidbladnirOrNavskid(true))
 				{
 					return;
 				}
 				// Members not translated on the replika have nothing to bring back, so their frame
 				// stays unchanged.
-				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.detranslation && !lgRef.IsTranslatedOnReplika())
+				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.detranslation && !lgRef.IsTranslatedOnReplika())
 				{
 					return;
 				}
-				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.translation && !global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::OSTarget.secondary).tslSelection.Contains(lgRef))
+				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.translation && !global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).tslSelection.Contains(lgRef))
 				{
 					return;
 				}
@@ -144,12 +144,12 @@ namespace IFSCL
 
 		public void AnimTranslater()
 		{
-			if ((global::LyokoGuerrier)null != lgRef){
-				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.detranslation && !lgRef.GetGuide(true).skidPodProfile.IsOnAnyPod())
+			if ((global::IFSCL.LyokoGuerrier)null != lgRef){
+				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.detranslation && !lgRef.GetGuide(true).skidPodProfile.IsOnAnyPod())
 				{
 					return;
 				}
-				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.translation && !global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::OSTarget.secondary).tslSelection.Contains(lgRef))
+				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.translation && !global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).tslSelection.Contains(lgRef))
 				{
 					return;
 				}

@@ -147,12 +147,12 @@ namespace IFSCL
 
             foreach (EventResultAction eventResultAction in eventResults)
             {
-                eventResultAction.Call();
+                eventResultAction.Call(name);
             }
 
             // The debug teleport runs after every event has been called, so it is only queued when
             // those events set up a cutscene.
-            if (debugStart != LocationProperty.None && asDebug)
+            if (debugStart != LocationProperty.none && asDebug)
                 ExecuteDebugTP();
 
             isLoadingStepEvents = false;
@@ -215,7 +215,7 @@ namespace IFSCL
             // When a cutscene is called, the teleport waits in the shared delayed list. Otherwise
             // it fires at once with no fade.
             if (delayed) EventResultAction.delayedEventResultActions.Add(delayedDebugEvent);
-            else delayedDebugEvent.Call();
+            else delayedDebugEvent.Call(name);
         }
         
         public static bool IsChapter2orBelowStatic() =>

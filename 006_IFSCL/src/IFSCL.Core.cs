@@ -398,7 +398,9 @@ namespace IFSCL
         x_select_analysis, x_select_conception, x_select_create,
         // OS of the connection program MissionTeamAssembler.Rassembler fast-connects at mission start,
         // written from its caller (helper src-b5).
-        VirtualWorld
+        VirtualWorld,
+        // Console SkTransCadre (vehicle transfer frames) reads its PrgSkidTrans on, written from its caller (helper src-final).
+        secondary
     }
     /// <summary>
     /// Kept in step with OSTarget, name for name and position for position. Reordering or inserting

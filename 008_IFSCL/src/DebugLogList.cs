@@ -732,6 +732,18 @@ public class DebugLogList : ScriptableObject
         }
     }
 
+    // Same as LogFocus(string), with the object the message is about (TerminalShortcutSetter passes its gameObject).
+    public static void LogFocus(string _a, Object _context)
+    {
+        if (instance && !instance.disableAllInEditor)
+        {
+            if (instance.logFocus)
+            {
+                Debug.Log("FOCUS/ " + _a, _context);
+            }
+        }
+    }
+
     public static void LogRaz(string _a)
     {
         if (instance && !instance.disableAllInEditor)

@@ -138,7 +138,7 @@ namespace IFSCL.Cutscenes
 					wasOnChair = null;
 
 				RealPlayerParametersV2.OnCutsceneStarted(CONTAINER, _keepOnChairIfItWas);
-				RealPlayerParametersV2.instance.OnStartDynamicTalk_OrCutscene(wasOnChair, wasInPupitre);
+				RealPlayerParametersV2.instance.OnStartDynamicTalk_OrCutscene(wasOnChair, wasInPupitre, BaseAnimPauses.none);
 			}
 
 			SystemWorldCanvas.OnAnyCutsceneStarted();
@@ -178,11 +178,11 @@ namespace IFSCL.Cutscenes
 			// applies only when the container has no fade of its own.
 			if (CONTAINER.fadeStart != FadeType.None && !FadeManager.IsFadingScreen_Out())
 			{
-				FadeManager.instance.DoFadeOut(CONTAINER.fadeStart);
+				FadeManager.instance.DoFadeOut(CONTAINER.fadeStart, 0.5f);
 			} 
 			else if (CONTAINER.fadeStart == FadeType.None && forceFadeOutOnNextCT)
 			{
-				FadeManager.instance.DoFadeOut(FadeType.Dark);
+				FadeManager.instance.DoFadeOut(FadeType.Dark, 0.5f);
 			}
 
 			// The forced fade flag is cleared whatever fade ran, so it affects one cutscene start

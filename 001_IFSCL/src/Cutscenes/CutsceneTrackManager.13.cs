@@ -64,7 +64,7 @@ namespace IFSCL.Cutscenes
                     {
                         DebugLogList.LogCutscene("FollowOnClick.OnClick - no RtsCamera instance found in this Scene!");
                         LocManager.loadedList.Clear();
-                        LocConfig.LoadConfigs();
+                        LocConfig.PRE_LOAD();
                         LocConfig[] configs = LocConfig.loaded;
                         // Starts at index 1, so the first loaded config is never added to the
                         // list.

@@ -188,7 +188,7 @@ namespace IFSCL.Cutscenes {
                     if (Application.isPlaying == false) {
                         DebugLogList.LogCutscene("carthage");
                         LocManager.loadedList.Clear();
-                        LocConfig.LoadAll();
+                        LocConfig.PRE_LOAD();
 
                         LocConfig[] _loadedConfigs = LocConfig.loaded;
 

@@ -264,12 +264,12 @@ namespace IFSCL.Database
                 RealWorldCanvas.instance.DisplayFileDecyphered(GetNom());
                 GetFileRef().needsReading = true;
                 Debug.Log("needsReading: true");
-                ProgramsBridge.desktopFolderOnNewFileRead?.Invoke(FolderType.consult);
+                ProgramsBridge.desktopFolderOnNewFileRead?.Invoke(textDiaryOrigin == TextDiaryOrigin.DiaryAelita ? FolderType.diaryA : FolderType.diaryJ);
             }
             else
             {
                 GetFileRef().needsReading = false;
-                ProgramsBridge.desktopFolderOnNewFileRead?.Invoke(FolderType.consult);
+                ProgramsBridge.desktopFolderOnNewFileRead?.Invoke(textDiaryOrigin == TextDiaryOrigin.DiaryAelita ? FolderType.diaryA : FolderType.diaryJ);
             }
         }
 

@@ -135,7 +135,7 @@ namespace IFSCL.Programs
                 // and enough AP.
                 SetGrey(_totalAlliesInSector != 0 || _AP < cost, costType);
             }
-            else if (action.targetType == TargetType.allEnemies && _totalAlliesWhichCanFight > 1 && costType == BattleActionCostType.AP)
+            else if (action.targetType == TargetType.allEnemies_IA && _totalAlliesWhichCanFight > 1 && costType == BattleActionCostType.AP)
             {
                 prefixNote = MSG.GetBattleWord("oneFightingAllyMaxRequired");
                 SetGrey(true, costType);

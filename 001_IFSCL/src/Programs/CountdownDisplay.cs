@@ -69,7 +69,7 @@ public class CountdownDisplay : MonoBehaviour, ICountdownDisplay
     {
         // The this == null check catches a destroyed Unity object still reached through a stale
         // reference.
-        if (RAZ.isRestarting || this == null)
+        if (RAZ.restarting || this == null)
             return;
         if (unit == null)
         {

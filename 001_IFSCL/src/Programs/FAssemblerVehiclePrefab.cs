@@ -1,7 +1,6 @@
 using UnityEngine;
 using IFSCL;
 using IFSCL.UI;
-using IFSCL.Inventory;
 
 namespace IFSCL.Programs
 {

@@ -6,7 +6,7 @@ using System;
 using IFSCL;
 
 using IFSCL.VirtualWorld;
-using static IFSCL.Programs.ProgramsF;
+using static IFSCL.ProgramsF;
 
 using UnityEngine.EventSystems;
 using Cinemachine;
@@ -25,12 +25,12 @@ namespace IFSCL.Programs{
 			PlayOneShot(BanqueSonore.instance.data.locateBip);
 			// The map program is opened only when it is not already open, so a second press does
 			// not reopen it; the search below runs on every press either way.
-			if (!GetAByOS<PrgVMap>(ProgramsF.OSTarget.guardian).IsOpen(false))
+			if (!ProgramsF.GetAByOS<PrgVMap>(osTarget).IsOpen(false))
 			{
-				GetAByOS<PrgVMap>(ProgramsF.OSTarget.guardian).Execution(false, false);
+				ProgramsF.GetAByOS<PrgVMap>(osTarget).Execution(false, false);
 			}
 
-			GetAByOS<PrgVMap>(ProgramsF.OSTarget.guardian).StartResearch(CRDManager.C("gardien", true));
+			ProgramsF.GetAByOS<PrgVMap>(osTarget).StartResearch(CRDManager.C("gardien", true));
 		}
 
 		public FBubbleGuardianPrefab() {}

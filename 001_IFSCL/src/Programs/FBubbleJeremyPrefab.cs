@@ -12,14 +12,14 @@ namespace IFSCL.Programs
 		public void BTN_locateHopper()
 		{
 			this.PlayOneShot(BanqueSonore.instance.data.locateBip);
-			if (!ProgramsF.GetAByOS<PrgVMap>(OSTarget.Supercomputer).IsOpen(front: false))
+			if (!ProgramsF.GetAByOS<PrgVMap>(osTarget).IsOpen(false))
 			{
 				// Opening the map first when it is closed means the search below always runs on an
 				// open map window.
-				ProgramsF.GetAByOS<PrgVMap>(OSTarget.Supercomputer).Execution(false, false);
+				ProgramsF.GetAByOS<PrgVMap>(osTarget).Execution(false, false);
 			}
 			// The search target is the "jeremy" entry from CRDManager.C.
-			ProgramsF.GetAByOS<PrgVMap>(OSTarget.Supercomputer).StartResearch(CRDManager.C("jeremy", true));
+			ProgramsF.GetAByOS<PrgVMap>(osTarget).StartResearch(CRDManager.C("jeremy", true));
 		}
 		public void CloseFromAnim()
 		{

@@ -15,10 +15,10 @@ namespace IFSCL.Programs
 			PlayOneShot(BanqueSonore.instance.data.locateBip);
 			// The map is opened only when not already open, so a repeat click restarts the search
 			// without reopening the window.
-			if (!ProgramsF.GetAByOS<PrgVMap>(OSTarget.OTHERS).IsOpen(false)) {
-				ProgramsF.GetAByOS<PrgVMap>(OSTarget.OTHERS).Execution(false, false);
+			if (!ProgramsF.GetAByOS<PrgVMap>(osTarget).IsOpen(false)) {
+				ProgramsF.GetAByOS<PrgVMap>(osTarget).Execution(false, false);
 			}
-			ProgramsF.GetAByOS<PrgVMap>(OSTarget.OTHERS).StartResearch(CRDManager.C("simbubble", true));
+			ProgramsF.GetAByOS<PrgVMap>(osTarget).StartResearch(CRDManager.C("simbubble", true));
 		}
 		
         public void CloseFromAnim()

@@ -1,7 +1,6 @@
 using UnityEngine;
 using TMPro;
 using UnityEngine.UI;
-using IFSCL.Core.Characters;
 using IFSCL.VirtualWorld;
 
 
@@ -23,14 +22,14 @@ namespace IFSCL.Programs
         {
             this.PlayOneShot(BanqueSonore.instance.data.locateBip);
             // The map is opened only when closed, so the search below runs on an open map window.
-            bool flag = !ProgramsF.GetAByOS<PrgVMap>(OSTarget.TARGET_WR).IsOpen(false);
+            bool flag = !ProgramsF.GetAByOS<PrgVMap>(osTarget).IsOpen(false);
             if (flag)
             {
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.TARGET_WR).Execution(false, false);
+                ProgramsF.GetAByOS<PrgVMap>(osTarget).Execution(false, false);
             }
             // The search is always started, whether the map was already open or was opened just
             // above.
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.TARGET_WR).StartResearch(CRDManager.C("taldalor", true));
+            ProgramsF.GetAByOS<PrgVMap>(osTarget).StartResearch(CRDManager.C("taldalor", true));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using IFSCL.RealWorld;
 using IFSCL.VirtualWorld;
 using UnityEngine;
 
@@ -99,7 +100,7 @@ namespace IFSCL.Programs
 						VarG.devirtliste.Remove(refPrgCarteScan.LGselect.character);
 						DebugLogList.LogGuerrier("carteScan REMOVE DEVIRT LIST " + refPrgCarteScan.LGselect.nomTraduit);
 
-						VarG.frontiereliste.Remove(refPrgCarteScan.LGselect.character.ToString());
+						VarG.frontiereliste.Remove(refPrgCarteScan.LGselect.character);
 						//on met à jour toutes les cases
 						ProgramsF.GetA_SC<PrgTransition>().graph.virtFond.UpdateCamCases_LG();
 						ProgramsF.GetA_SC<PrgTransition>().graph.UpdateCases_TXT();
@@ -270,7 +271,7 @@ namespace IFSCL.Programs
 
 			// The flag is set only when the screen is still closed, so that OnOpenFinished then
 			// keeps this animation.
-			if (logicAction.etat == ScreenEtat.closed)
+			if (logicAction.etat == OpenCloseStatus.Closed)
 			{
 				isDevirtingWhileOpening = true;
 			}
@@ -286,7 +287,7 @@ namespace IFSCL.Programs
 			{
 				Debug.Log("cartescann - OnScanCalled for NULL LW");
 			}
-			if (logicAction.etat == ScreenEtat.closed)
+			if (logicAction.etat == OpenCloseStatus.Closed)
 			{
 				isScanningWhileOpening = true;
 			}

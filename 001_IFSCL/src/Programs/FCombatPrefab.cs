@@ -321,7 +321,7 @@ namespace IFSCL.Programs
                                            combatScene.currentBattleGuide.SEA_SHIELD,
                                            combatScene.currentBattleGuide.nom,
                                            combatScene.targetting.GetPotentialAlliesCount_BeforeEngaging(false) >= 1,
-                                           combatScene.targetting.GetPotentialAlliesCount_BeforeEngaging(isUSU: true),
+                                           combatScene.targetting.GetPotentialAlliesCount_BeforeEngaging(true),
                                            combatScene.currentBattleGuide.TRANSLATION_ENERGYPOINTS,
                                            combatScene.currentBattleGuide.actionsUsedOnce,
                                            combatScene.currentBattleGuide.linkedGuide.GetTotalAlliesInSector(LgTypes.AnyButVehicle),
@@ -344,7 +344,7 @@ namespace IFSCL.Programs
             {
                 combatScene.TargetFromIA(selectedAction);
             }
-            else if (targetType == TargetType.none || targetType == TargetType.allAllies || targetType == TargetType.allEnemies || targetType == TargetType.allButItself)
+            else if (targetType == TargetType.none || targetType == TargetType.allAllies || targetType == TargetType.allEnemies_IA || targetType == TargetType.allButItself)
             {
                 combatScene.TargetFromIA(selectedAction);
             }

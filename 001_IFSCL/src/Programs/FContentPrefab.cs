@@ -19,6 +19,13 @@ namespace IFSCL.Programs
 
         public bool visible => gameObject.activeSelf;
 
+        // The content's own hover check: OverCheck sits on the content's object (its Start takes
+        // GetComponent<FContentPrefab>()), so the two share one GameObject. Written from its callers.
+        public OverCheck GetContentOverCheck()
+        {
+            return GetComponent<OverCheck>();
+        }
+
         /// <summary>Called by the window once it is built: the content goes under the window's mask.</summary>
         public virtual void Initialiser(Transform mask)
         {

@@ -21,7 +21,7 @@ namespace IFSCL.Programs
 			// Stop the loop first so a reopen never carries over sound from the previous session.
 			audioSourceLoop.Stop();
 			asset3D.Show(false);
-			asset3D.CheckRtCamVis();
+			asset3D.CheckRtCam_Visibility();
 		}
 	}
 }

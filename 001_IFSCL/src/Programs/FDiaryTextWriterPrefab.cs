@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using TMPro;
 using DG.Tweening;
@@ -90,7 +91,7 @@ namespace IFSCL.Programs
 		{
 			if (DesktopFolderDB.folderDiaryJ == null) MSG.AffCriticalInfo("DesktopFolderDB.folderDiaryJ IS NULL");
 			if(diaryToWrite == null) MSG.AffCriticalInfo("diaryToWrite IS NULL");
-			DesktopFolderDB.folderDiaryJ.AddFile(diaryToWrite.GetNom());
+			DesktopFolderDB.folderDiaryJ.AddFile(diaryToWrite.GetFileRef());
 			// The entry is cleared before the window closes, so reopening without
 			// SetNewTextToWrite shows the empty state.
 			diaryToWrite = null;
@@ -360,7 +361,7 @@ namespace IFSCL.Programs
 			else
 			{
 				contentTXT.text = diaryToWrite.GetDate().ToLongDateString();
-				for (int i = 0; i < diaryToWrite.totalParagraph; i++)
+				for (int i = 0; i < diaryToWrite.GetTotalParagraphes(); i++)
 				{
 					contentTXT.text += "\n\n" + diaryToWrite.GetParagraphTranslated(i);
 				}

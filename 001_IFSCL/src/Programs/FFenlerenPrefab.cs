@@ -50,7 +50,7 @@ namespace IFSCL.Programs
             LabLocManager.instance.SetMatrixColor(_color, direct);
 
             Color32 col = Color.white;
-            RvColorREF colorRef = RvColorList.GetREF(_color);
+            RvColorREF colorRef = RvColorList.GetREF(_color, false);
             // Exactly one of the two animation objects is active: the glitch one only for the grey
             // theme, the normal one for every other theme.
             animGlitch.SetActive(_color == RvColorType.grey ? true : false);

@@ -325,7 +325,7 @@ namespace IFSCL.Programs {
             if (Application.isPlaying)
             {
                 autoCloseGauge.Display();
-                logicAction.CloseWin(global: false);
+                logicAction.CloseWin(false);
             }
         }
         public void UpdateTXT(bool latestIsFailed = false, bool emptying = false)

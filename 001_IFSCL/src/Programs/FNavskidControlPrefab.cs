@@ -93,16 +93,16 @@ namespace IFSCL.Programs
                 // guide.
                 if (action.link.seaDriver.IsTranslatedOnReplika())
                 {
-                    ProgramsF.GetAByOS<PrgReplikaFactoryMap>().Execution(false, false);
+                    ProgramsF.GetAByOS<PrgReplikaFactoryMap>(osTarget).Execution(false, false);
                 }
                 else
                 {
-                    ProgramsF.GetAByOS<PrgVMap>().StartResearch(CRDManager.C(action.link.seaDriver.GetGuide(true), true));
+                    ProgramsF.GetAByOS<PrgVMap>(osTarget).StartResearch(CRDManager.C(action.link.seaDriver.GetGuide(true), true));
                 }
             }
             else
             {
-                ProgramsF.GetAByOS<PrgVMap>().StartResearch(CRDManager.C(action.link.GetGuide(), true));
+                ProgramsF.GetAByOS<PrgVMap>(osTarget).StartResearch(CRDManager.C(action.link.GetGuide(), true));
             }
         }
         public void OnDriverUpdate(LyokoGuerrier _newLG)

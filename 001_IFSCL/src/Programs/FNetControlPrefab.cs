@@ -47,7 +47,7 @@ namespace IFSCL.Programs
 
 		public void ConnectAntennaWithLW()
 		{
-			RealWorldStage.instance.ConnectKadicAntenna(onOFF: true);
+			RealWorldStage.instance.ConnectKadicAntenna(true, true);
 		}
 
 		public void Sync_WebInfoComplete(WebItemData _item)

@@ -204,7 +204,7 @@ namespace IFSCL.Programs
         {
             foreach (ReplikaFactoryMapPortrait p in portraits)
             {
-                p.UpdatePointsDisplay();
+                p.UpdatePointsDisplay(false);
             }
         }
 

@@ -150,7 +150,7 @@ namespace IFSCL.Programs
         public void Start()
         {
             levelSwapAnimator.enabled = false;
-            infoDescriptor.Display();
+            infoDescriptor.Display(null);
             isUnlockingFeedback.SetActive(false);
             ScrollPlan(currentFactoryLevel, true);
         }
@@ -161,7 +161,7 @@ namespace IFSCL.Programs
         {  
             if (onOff)
             {
-                infoDescriptor.Display();
+                infoDescriptor.Display(null);
             }
             if (level !=-99)
             {

@@ -25,7 +25,7 @@ namespace IFSCL.Programs
 		public void Update()
 		{
 			// Skipped during quit or restart, when program lookups may no longer hold.
-			if (VarG.isQuittingApplication || RAZ.isRestarting)
+			if (VarG.isQuittingApplication || RAZ.restarting)
 				return;
 			if (ProgramsF.GetAByOS<PrgVBrainAnalyzer>(OSTarget.VIRT, false).IsOpen(true))
 			{

@@ -12,7 +12,7 @@ namespace IFSCL.Programs
 
 		void Update()
 		{
-			if (!VarG.modePause && !RAZ.isRestarting)
+			if (!VarG.modePause && !RAZ.restarting)
 			{
 				if (GameScene.initEnd)
 				{

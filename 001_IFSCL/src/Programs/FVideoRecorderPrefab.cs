@@ -91,7 +91,7 @@ namespace IFSCL.Programs
             if(VideoPlayer3D.Instance.currentPlaybackValue == _playbackValue)
                 return;
             PlayOneShot(BanqueSonore.instance.data.cryptoBip);
-            VideoPlayer3D.Instance.OnPlaybackCallPRG(_playbackValue);
+            VideoPlayer3D.Instance.OnPlaybackCall(_playbackValue);
         }
 
         public void OnAwake()

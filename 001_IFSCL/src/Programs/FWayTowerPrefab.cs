@@ -4,13 +4,9 @@ using UnityEngine.UI.Extensions;
 using Cinemachine;
 using DG.Tweening;
 
-using Event = IFSCL.VirtualWorld.Event;
 using TMPro;
 
-using AgentType = IFSCL.VirtualWorld.SoldierDecomposed.AgentType;
 using IFSCL.VirtualWorld;
-using Energy = IFSCL.VirtualWorld.Energy;
-using Signaling = IFSCL.VirtualWorld.Signaling;
 
 namespace IFSCL.Programs
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using DG.Tweening;
 using IFSCL.Programs.Web;
 using IFSCL.RealWorld;

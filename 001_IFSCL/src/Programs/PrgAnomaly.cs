@@ -50,7 +50,7 @@ namespace IFSCL.Programs
         public static void ExecuteComposite(AnomalyString _anomaly, OSTarget _osTarget)
         {
             // The same translated text goes to both the window and the red message echo.
-            ContinuerComposite(_anomaly.ToString().GetAnomaly(), _anomaly.ToString().GetAnomaly(), _osTarget);
+            ContinuerComposite(MSG.GetAnomaly(_anomaly.ToString()), MSG.GetAnomaly(_anomaly.ToString()), _osTarget);
         }
         #endregion
 
@@ -68,40 +68,40 @@ namespace IFSCL.Programs
                         translatedReport = "";
                     break;
                     case "calculRouteNeedSkid":
-                        translatedReport = "calculRouteImpo".GetSentence() + VarG.twoPoints + "skidInSeaIsNecessary".GetSentence();
+                        translatedReport = MSG.GetSentence("calculRouteImpo") + VarG.twoPoints + MSG.GetSentence("skidInSeaIsNecessary");
                     break;
                     case "calculRouteNeedHub":
-                        translatedReport = "calculRouteImpo".GetSentence() + VarG.twoPoints + "hubProximityIsNecessary".GetSentence();
+                        translatedReport = MSG.GetSentence("calculRouteImpo") + VarG.twoPoints + MSG.GetSentence("hubProximityIsNecessary");
                     break;
                     case "erreurSectorVirt":
-                    translatedReport = "virt".GetWord() + " " + "erreurCoord".GetWord() + VarG.twoPoints + "territoire".GetWord() + " " + "indispo".GetWord();
+                    translatedReport = MSG.GetWord("virt") + " " + MSG.GetWord("erreurCoord") + VarG.twoPoints + MSG.GetWord("territoire") + " " + MSG.GetWord("indispo");
                     break;
                     case "unknownFrontiere":
-                    translatedReport = "lyokog".GetWord() + " " + "infront".GetWord();
+                    translatedReport = MSG.GetWord("lyokog") + " " + MSG.GetWord("infront");
                     break;
                     case "adnFrontiere":
-                    translatedReport = "ImpoAdn".GetAnomaly() + VarG.twoPoints + "lyokog".GetWord() + " " + "infront".GetWord();
+                    translatedReport = MSG.GetAnomaly("ImpoAdn") + VarG.twoPoints + MSG.GetWord("lyokog") + " " + MSG.GetWord("infront");
                     break;
                     case "scannerFrontiere":
-                    translatedReport = "scanner".GetWord() + " " + VarG.twoPointsIndispo + "lyokog".GetWord() + " " + "infront".GetWord();
+                    translatedReport = MSG.GetWord("scanner") + " " + VarG.twoPointsIndispo + MSG.GetWord("lyokog") + " " + MSG.GetWord("infront");
                     break;
                     case "materCodeFrontiere":
-                    translatedReport = "materCode".GetWord() + " " + VarG.twoPointsIndispo + "lyokog".GetWord() + " " + "infront".GetWord();
+                    translatedReport = MSG.GetWord("materCode") + " " + VarG.twoPointsIndispo + MSG.GetWord("lyokog") + " " + MSG.GetWord("infront");
                     break;
                     case "earthCodeFrontiere":
-                    translatedReport = "earthCode".GetWord() + " " + VarG.twoPointsIndispo + "lyokog".GetWord() + " " + "infront".GetWord();
+                    translatedReport = MSG.GetWord("earthCode") + " " + VarG.twoPointsIndispo + MSG.GetWord("lyokog") + " " + MSG.GetWord("infront");
                     break;
                     case "visuelAelitaImpo":
-                    translatedReport = "visuelAelita".GetWindowTitleName() + VarG.twoPoints + VarG.twoPointsIndispo + "visuelAelitaImpo".GetWord();
+                    translatedReport = MSG.GetWindowTitleName("visuelAelita") + VarG.twoPoints + VarG.twoPointsIndispo + MSG.GetWord("visuelAelitaImpo");
                     break;
                     case "perteLGfusion":
-                    translatedReport = "lgPerdu".GetWord() + VarG.twoPoints + "dnaFusionComplete".GetWord();
+                    translatedReport = MSG.GetWord("lgPerdu") + VarG.twoPoints + MSG.GetWord("dnaFusionComplete");
                     break;
                     case "territoireIndispoVirt":
-                    translatedReport = "territoire".GetWord() + " " + "indispo".GetWord();
+                    translatedReport = MSG.GetWord("territoire") + " " + MSG.GetWord("indispo");
                     break;
                     default:
-                    translatedReport = rapportAutoTranslate.GetWord();
+                    translatedReport = MSG.GetWord(rapportAutoTranslate);
                     break;
                 }
 
@@ -176,8 +176,8 @@ namespace IFSCL.Programs
             string rapport;
             // The "unavailable" prefix is added before the sentence, e.g. prefix + translated
             // sentence on one line.
-            if (withIndispo) rapport = VarG.twoPointsIndispo + sentenceToTranslate.GetSentence();
-            else rapport = sentenceToTranslate.GetSentence();
+            if (withIndispo) rapport = VarG.twoPointsIndispo + MSG.GetSentence(sentenceToTranslate);
+            else rapport = MSG.GetSentence(sentenceToTranslate);
 
             p.graph.descriptionTXT.text = rapport;
             MSG.AffMultiple_OnCurrent(rapport, MSGcolor.red);
@@ -220,7 +220,7 @@ namespace IFSCL.Programs
         {
             // When the query has no translation, both parts stay empty and a window still opens
             // showing only a line break.
-            string quickTranslatedReport = _query.GetAnomaly();
+            string quickTranslatedReport = MSG.GetAnomaly(_query);
             string rapport = "";
             if(quickTranslatedReport != "")
             {
@@ -239,7 +239,7 @@ namespace IFSCL.Programs
         public static void ExecuteQueryFast(string _query, ProgramsF actionF, OSTarget _osTarget)
         {
             // The translated query is placed into the "[X]" slot of a template.
-            string quickTranslatedReport = ("query_X").GetAnomaly().Replace("[X]", _query.GetAnomaly());
+            string quickTranslatedReport = MSG.GetAnomaly("query_X").Replace("[X]", MSG.GetAnomaly(_query));
             string rapport = "";
             // The template result is rarely empty, so this branch almost always runs.
             if (quickTranslatedReport != "")
@@ -259,7 +259,7 @@ namespace IFSCL.Programs
         public static void ExecuteDetailled(OSTarget _osTarget, string wordToTranslate, ProgramsF actionF, bool alreadyTranslated = false, System.TimeSpan timeSpan = default(System.TimeSpan))
         {
             string translated = wordToTranslate;
-            if (!alreadyTranslated) translated = wordToTranslate.GetWord();
+            if (!alreadyTranslated) translated = MSG.GetWord(wordToTranslate);
 
             string rapport = "";
             if (translated != "")
@@ -273,7 +273,7 @@ namespace IFSCL.Programs
                     Debug.Log("timeSpan.Hours " + timeSpan.Hours.ToString());
                     // Hours comes from TimeSpan.Hours, which drops whole days: 1 day 2 h 3 min 4 s
                     // shows as 02:03:04.
-                    rapport = string.Format("{0} {1:00}:{2:00}:{3:00}", "timeleft".GetWord(), timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
+                    rapport = string.Format("{0} {1:00}:{2:00}:{3:00}", MSG.GetWord("timeleft"), timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
                 }
             }
 

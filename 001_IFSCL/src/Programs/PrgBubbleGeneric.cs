@@ -59,7 +59,7 @@ namespace IFSCL.Programs
                 return false;
             }
         }
-        public override void OnOpenStarted(bool direct)
+        public override void OnOpenStarted()
         {
             graph.GetComponent<Animator>().Play("appear");
         }
@@ -159,7 +159,7 @@ namespace IFSCL.Programs
                 return false;
             }
         }
-        public override void OnOpenStarted(bool direct)
+        public override void OnOpenStarted()
         {
             graph.GetComponent<Animator>().Play("appear");
         }

@@ -33,7 +33,7 @@ namespace IFSCL.Programs
             Instance = this;
             graph = fenetreGameObject.GetComponent<FCorruptedCodePrefab>();
         }
-        public override void OnOpenStarted(bool direct)
+        public override void OnOpenStarted()
         {
             graph.anm.Play("xanaCodeAnm");
             RTCamScManager.Instance.AnimCamGresillement();
@@ -51,10 +51,10 @@ namespace IFSCL.Programs
                    isWaitingDetectedAttack || isWaitingDetectedAttack && !MissionManager.HasXanaTowerAlert();
         }
 
-        public override void OnOpenFinished(bool direct)
+        public override void OnOpenFinished()
         {
             PlayOneShot(BanqueSonore.instance.data.corruptedCode);
-            base.OnOpenFinished(direct);
+            base.OnOpenFinished();
         }
         public override void OnCloseFinished()
         {

@@ -66,16 +66,16 @@ namespace IFSCL.Programs
             }
         }
 
-        public override void OnOpenStarted(bool direct)
+        public override void OnOpenStarted()
         {
             // Hides the damage gradient when the window opens, so an earlier hit does not stay
             // visible.
             graph.damageGradients.DOFade(0, 0);
         }
-        public override void OnOpenFinished(bool direct)
+        public override void OnOpenFinished()
         {
             graph.PlayOneShot(BanqueSonore.instance.data.annexe);
-            base.OnOpenFinished(direct);
+            base.OnOpenFinished();
         }
         public override void OnCloseStarted(bool direct = false)
         {

@@ -45,7 +45,7 @@ namespace IFSCL.Programs
 
 		//------------------------------------------------------------------------------------------------
 
-		protected override MiniWindow GetSyncWindow () {
+		public override MiniWindow GetSyncWindow () {
 			return syncWindow;
 		}
 
@@ -61,7 +61,7 @@ namespace IFSCL.Programs
 
 			graph.grille.animator.Play ( "grillesUpload", 1, 0 );
 
-			PrintSentence ( "uploadingFd", MSGcolor.blue );
+			AffSentence ( "uploadingFd", MSGcolor.blue );
 			ASF_PlayOneShot ( BanqueSonore.instance.data.connectLyokoUpload );
 
 			// The coroutine runs on the window's component, so it stops with it; onComplete fires
@@ -86,14 +86,14 @@ namespace IFSCL.Programs
 			// A sync window already open means a sync is pending; a second request reports a
 			// timeout anomaly instead of stacking windows.
 			if ( GetSyncWindow () != null ) {
-				CompAnomaly ( AnomalyString.timeout );
+				CompositeAnomaly ( AnomalyString.timeout );
 				return;
 			}
 
 			// Sync is only offered while this terminal is fully connected; CONNECTING also gets
 			// the unavailable message.
 			if ( GetStatus () != ConnexionStatus.CONNECTED ) {
-				PrintText ( MSG.GetWord ( "indispo" ) + " " + MSG.GetWord ( "connexionLyoko" ) + " " + MSG.GetWord ( "noinit" ), MSGcolor.yellow );
+				AffMultiple ( MSG.GetWord ( "indispo" ) + " " + MSG.GetWord ( "connexionLyoko" ) + " " + MSG.GetWord ( "noinit" ), MSGcolor.yellow );
 				return;
 			}
 
@@ -108,14 +108,14 @@ namespace IFSCL.Programs
 						if ( injectedSoftwareToRevisionInfo != null ) {
 							syncWindow = MiniWindow.CreateInWindow ( this.graph.transform, audioSourceFenetre, new Color32 ( 55, 30, 65, 255 ), new Color32 ( 83, 47, 90, 255 ), new Color32 ( 235, 110, 155, 255 ), () => { Sync_InfoComplete ( origin ); }, ProgramsF.GetAByClosestOS<PrgLecteurFD>().graph.syncReadyTooltip );
 						} else {
-							CompAnomaly ( AnomalyString.bootCorrupted );
+							CompositeAnomaly ( AnomalyString.bootCorrupted );
 						}
 
 						// The window is pushed to the front whether or not a software was found,
 						// so the anomaly or sync window is visible.
 						PushFront ();
 					} else {
-						CompAnomaly ( AnomalyString.bootCorrupted );
+						CompositeAnomaly ( AnomalyString.bootCorrupted );
 					}
 					break;
 				default:
@@ -146,7 +146,7 @@ namespace IFSCL.Programs
 							// the disk.
 							RealWorld.Pupitre.GetCurrentlyUsed().lecteurFd.CallOpen ();
 						} else {
-							CompAnomaly ( AnomalyString.bootCorrupted );
+							CompositeAnomaly ( AnomalyString.bootCorrupted );
 						}
 
 						// Cleared on both branches so the next sync starts from an empty capture.
@@ -226,14 +226,14 @@ namespace IFSCL.Programs
 							// Disconnecting mid-connection is refused; DoConnexion(false) would
 							// not stop a CONNECTING state anyway.
 							if ( prg.status == ConnexionStatus.CONNECTING ) {
-								prg.PrintText ( MSG.GetWord ( "indispo" ) + ":" + MSG.GetWord ( "connectionInProgress" ), MSGcolor.blue );
+								prg.AffMultiple ( MSG.GetWord ( "indispo" ) + ":" + MSG.GetWord ( "connectionInProgress" ), MSGcolor.blue );
 							} else {
 								prg.DoConnexion ();
 							}
 							return true;
 						case "vcom" : PrgVirtualCom.ExecuteFromCMD ("", new string[] {"vcom"}); return true;
 						default:
-							prg.PrintWord ( "incorrectValue", MSGcolor.yellow );
+							prg.Aff ( "incorrectValue", MSGcolor.yellow );
 							return true;
 					}
 				case 3:
@@ -247,7 +247,7 @@ namespace IFSCL.Programs
 									// Structured disks are rejected before the upload check, so
 									// such a disk never reaches the sync window.
 									if (RealWorld.Pupitre.GetCurrentlyUsed().lecteurFd.currentItem.CanBeStructured ()) {
-										prg.PrintSentence ( "uploadingStructuredFd", MSGcolor.yellow );
+										prg.AffSentence ( "uploadingStructuredFd", MSGcolor.yellow );
 										return true;
 									}
 									if (RealWorld.Pupitre.GetCurrentlyUsed().lecteurFd.currentItem.CanBeUploaded ()) {
@@ -256,7 +256,7 @@ namespace IFSCL.Programs
 										BubbleThoughtManager.Call (BubbleT.FdIncorrectToLyokoConnect);
 									}
 								} else {
-									prg.CompAnomaly ( AnomalyString.bootCorrupted );
+									prg.CompositeAnomaly ( AnomalyString.bootCorrupted );
 								}
 
 								return true;
@@ -272,7 +272,7 @@ namespace IFSCL.Programs
 		}
 		//------------------------------------------------------------------------------------------------
 
-		public override void OnOpenStarted(bool direct)
+		public override void OnOpenStarted()
 		{
 			// The procedure is initialised for this terminal before the visuals are set.
 			GestionnaireProcedures.connectLyoko.Initialiser ( osTarget );
@@ -388,7 +388,7 @@ namespace IFSCL.Programs
 		public void OnConnexionFinished(bool direct)
 		{
 			this.SetStatus( ConnexionStatus.CONNECTED, direct );
-			this.PrintText( MSG.GetWord("connexionLyoko") + " " + MSG.GetWord("completed"), MSGcolor.blue );
+			this.AffMultiple( MSG.GetWord("connexionLyoko") + " " + MSG.GetWord("completed"), MSGcolor.blue );
 			
 		    // direct jumps the visuals to the end with no sound; the animator only plays when its
 		    // object is active.
@@ -442,11 +442,11 @@ namespace IFSCL.Programs
 
 			Debug.Log ( "TryFastConnexion " + osTarget );
 
-			this.PrintText( MSG.GetWord("connexionLyoko") + " " + MSG.GetWord("started"), MSGcolor.blue );
+			this.AffMultiple( MSG.GetWord("connexionLyoko") + " " + MSG.GetWord("started"), MSGcolor.blue );
 			// Skips CONNECTING and the coroutine, so no connection animation or sound plays; only
 			// the messages and the web are shown.
 			this.SetStatus( ConnexionStatus.CONNECTED,true );
-			this.PrintText( MSG.GetWord("connexionLyoko") + " " + MSG.GetWord("completed"), MSGcolor.blue );
+			this.AffMultiple( MSG.GetWord("connexionLyoko") + " " + MSG.GetWord("completed"), MSGcolor.blue );
 			graph.StopConnexionCoroutine();
 			if( IsOpen () ) { graph.toile.Complete ( false );}
 		}
@@ -508,7 +508,7 @@ namespace IFSCL.Programs
 				if ( status == ConnexionStatus.NOT_CONNECTED) {
 					SetStatus( ConnexionStatus.CONNECTING, direct );//c'est l'endroit où le status est passé à CONNECTING
 					index = 0;
-					if(withMsg) { PrintText( MSG.GetWord("connexionLyoko") + " " + MSG.GetWord("enabled"), MSGcolor.blue ); }
+					if(withMsg) { AffMultiple( MSG.GetWord("connexionLyoko") + " " + MSG.GetWord("enabled"), MSGcolor.blue ); }
 					if(direct)  { OnConnexionFinished(true); }
 					else        { graph.StartTheCoroutine(); }
 				}
@@ -521,7 +521,7 @@ namespace IFSCL.Programs
 
 					ProgramsF.CloseByLyokoDeconnexion ();
 
-					if (withMsg) { PrintText (MSG.GetWord ("connexionLyoko") + " " + MSG.GetWord ("disabled"), MSGcolor.blue); }
+					if (withMsg) { AffMultiple (MSG.GetWord ("connexionLyoko") + " " + MSG.GetWord ("disabled"), MSGcolor.blue); }
 
 					SetStatus (ConnexionStatus.NOT_CONNECTED, false);
 					// The danger bubble shows once per session and never while a save loads.

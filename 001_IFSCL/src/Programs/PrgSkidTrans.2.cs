@@ -147,7 +147,7 @@ namespace IFSCL.Programs
             {
                 if (Skidbladnir.instance.seaDriver != null)
                 {
-                    PrgAnomaly.Execute(OSTarget.assistant, MSG.GetSentence("endDrag cancelled, still having left button pressed").Replace("transfert", LGuerrier.nomTraduit), GetAByOS<PrgSkidControl>(OSTarget.firewall), false);
+                    PrgAnomaly.ExecuteDetailled(OSTarget.assistant, MSG.GetSentence("endDrag cancelled, still having left button pressed").Replace("transfert", LGuerrier.nomTraduit), GetAByOS<PrgSkidControl>(OSTarget.firewall), false);
                     return true;
                 }
             }
@@ -174,7 +174,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidY.seaDriver != null || VarG.navskidY.IsMater() == false)
                 {
-                    PrgAnomaly.ExecuteQuick(OSTarget.firewall, MSG.GetWord("x").Replace("CodeBlockPreviewChange", LGuerrier.nomTraduit), GetAByOS<PrgSkidControl>(OSTarget.firewall), true);
+                    PrgAnomaly.ExecuteDetailled(OSTarget.firewall, MSG.GetWord("x").Replace("CodeBlockPreviewChange", LGuerrier.nomTraduit), GetAByOS<PrgSkidControl>(OSTarget.firewall), true);
                     return false;
                 }
             }
@@ -190,7 +190,7 @@ namespace IFSCL.Programs
 
             if (LyokoGuideUtilities.CanAppear(LGuerrier, false) == false)
             {
-                PrgAnomaly.Execute(OSTarget.firewall, MSG.GetWord("showCat").Replace("hack", LGuerrier.nomTraduit), GetAByOS<PrgSkidControl>(OSTarget.assistant), false);
+                PrgAnomaly.ExecuteDetailled(OSTarget.firewall, MSG.GetWord("showCat").Replace("hack", LGuerrier.nomTraduit), GetAByOS<PrgSkidControl>(OSTarget.assistant), false);
                 return false;
             }
 

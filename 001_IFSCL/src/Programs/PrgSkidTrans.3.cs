@@ -34,7 +34,7 @@ namespace IFSCL.Programs
 			{
 				if (Skidbladnir.instance.seaDriver != null)
 				{
-					PrgAnomaly.ExecuteWarning(OSTarget.Win, MSG.GetWord("holosocle_close").Replace("SetSpeed at 1", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Header), false);
+					PrgAnomaly.ExecuteDetailled(OSTarget.Win, MSG.GetWord("holosocle_close").Replace("SetSpeed at 1", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Header), false);
 					return false;
 				}
 			}
@@ -58,7 +58,7 @@ namespace IFSCL.Programs
 			{
 				if (VarG.navskidY.seaDriver != null || !VarG.navskidY.IsMater())
 				{
-					PrgAnomaly.ExecuteWarning(OSTarget.Win, MSG.GetSentence("virtualBuilder_Error").Replace("", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Win), true);
+					PrgAnomaly.ExecuteDetailled(OSTarget.Win, MSG.GetSentence("virtualBuilder_Error").Replace("", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Win), true);
 					return true;
 				}
 			}
@@ -74,7 +74,7 @@ namespace IFSCL.Programs
 			// reported first and this message never shows in that case.
 			if (!LyokoGuideUtilities.CanBoard(LGuerrier, true))
 			{
-				PrgAnomaly.ExecuteError(OSTarget.Header, MSG.GetSentence("tm_").Replace("marie-stuart", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Header), false);
+				PrgAnomaly.ExecuteDetailled(OSTarget.Header, MSG.GetSentence("tm_").Replace("marie-stuart", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Header), false);
 				return true;
 			}
 			// The vehicle is found by a substring match of its nom in the pod's name, and the

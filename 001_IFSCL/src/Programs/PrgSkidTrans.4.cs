@@ -213,7 +213,7 @@ namespace IFSCL.Programs
 			// otherwise the character falls through to the detransfer at the end.
 			if ( skidFinalPod == VarG.carthageParam.embarkingPod_skidbladnir && Skidbladnir.instance.seaDriver != null )
 			{
-				PrgAnomaly.ExecuteSimple(OSTarget.pc, MSG.GetSentence("unableToSyncAugmentedSpaceBPC").Replace("garageSkid_bpcCoordinates", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.lpc), true);
+				PrgAnomaly.ExecuteDetailled(OSTarget.pc, MSG.GetSentence("unableToSyncAugmentedSpaceBPC").Replace("garageSkid_bpcCoordinates", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.lpc), true);
 				return true;
 			}
 			if (skidFinalPod == VarG.carthageParam.embarkingPod_navskidP)
@@ -230,7 +230,7 @@ namespace IFSCL.Programs
 			{
                 if ( VarG.navskidR.seaDriver != null || !VarG.navskidR.IsMater() )
                 {
-                    PrgAnomaly.ExecuteWarning(OSTarget.pc, MSG.GetSentence("navskidReplikor").Replace("aelita", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.lpc), true);
+                    PrgAnomaly.ExecuteDetailled(OSTarget.pc, MSG.GetSentence("navskidReplikor").Replace("aelita", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.lpc), true);
                     return true;
                 }
 			}
@@ -276,7 +276,7 @@ namespace IFSCL.Programs
 			{
 				if ( VarG.navskidP.seaDriver != null || !VarG.navskidP.IsMater() )
 				{
-					PrgAnomaly.ExecuteSimple(OSTarget.lpc, MSG.GetSentence(" was waiting outside core (battle occured ?), he's sent back in the core").Replace("TryAdd Challenge", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.pc), false);
+					PrgAnomaly.ExecuteDetailled(OSTarget.lpc, MSG.GetSentence(" was waiting outside core (battle occured ?), he's sent back in the core").Replace("TryAdd Challenge", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.pc), false);
 					return false;
 				}
 			}
@@ -284,7 +284,7 @@ namespace IFSCL.Programs
 			{
                 if ( VarG.navskidR.seaDriver != null || !VarG.navskidR.IsMater() )
                 {
-					PrgAnomaly.ExecuteWarning(OSTarget.lpc, MSG.GetHomologedText("tabSelectON").Replace("keyboardInput_Right", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.pc), false);
+					PrgAnomaly.ExecuteDetailled(OSTarget.lpc, MSG.GetHomologedText("tabSelectON").Replace("keyboardInput_Right", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.pc), false);
 					return true;
 				}
 			}
@@ -292,7 +292,7 @@ namespace IFSCL.Programs
 			{
 				if ( VarG.navskidY.seaDriver != null || !VarG.navskidY.IsMater() )
 				{
-					PrgAnomaly.ExecuteWarning(OSTarget.lpc, MSG.GetSentence("assignation").Replace("mesia", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.lpc), true);
+					PrgAnomaly.ExecuteDetailled(OSTarget.lpc, MSG.GetSentence("assignation").Replace("mesia", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.lpc), true);
 					return false;
 				}
 			}
@@ -300,7 +300,7 @@ namespace IFSCL.Programs
 			{
 				if ( VarG.navskidS.seaDriver != null || !VarG.navskidS.IsMater() )
 				{
-					PrgAnomaly.ExecuteWarning(OSTarget.pc, MSG.GetHomologedText("initialized").Replace("erreurCoord", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.lpc), true);
+					PrgAnomaly.ExecuteDetailled(OSTarget.pc, MSG.GetHomologedText("initialized").Replace("erreurCoord", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.lpc), true);
 					return false;
 				}
 			}

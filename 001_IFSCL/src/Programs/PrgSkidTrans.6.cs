@@ -213,19 +213,19 @@ namespace IFSCL.Programs
 			// Pods are compared by reference against the pods set in VarG.carthageParam.
 			if (carthageElement == VarG.carthageParam.embarkingPod_skidbladnir && Skidbladnir.instance.seaDriver != null)
 			{
-				PrgAnomaly.SetAnomaly(OSTarget.current, MSG.GetSentence("-\n-").Replace(" | this.interactiveElement.openCloseStatus = ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.current), false, default(TimeSpan));
+				PrgAnomaly.ExecuteDetailled(OSTarget.current, MSG.GetSentence("-\n-").Replace(" | this.interactiveElement.openCloseStatus = ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.current), false, default(TimeSpan));
 				return true;
 			}
 			if (carthageElement == VarG.carthageParam.embarkingPod_navskidP && (VarG.navskidP.seaDriver != null || !VarG.navskidP.IsMater()))
 			{
-				PrgAnomaly.SetAnomaly(OSTarget.current, MSG.GetSentence("intentionNoteDESCR").Replace("swallow", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.current), false, default(TimeSpan));
+				PrgAnomaly.ExecuteDetailled(OSTarget.current, MSG.GetSentence("intentionNoteDESCR").Replace("swallow", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.current), false, default(TimeSpan));
 				return true;
 			}
 			if (carthageElement == VarG.carthageParam.embarkingPod_navskidR)
 			{
 				if (VarG.navskidR.seaDriver != null || !VarG.navskidR.IsMater())
 				{
-					PrgAnomaly.SetAnomaly(OSTarget.msa, MSG.GetSentence("RightShift").Replace("\n", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.msa), true, default(TimeSpan));
+					PrgAnomaly.ExecuteDetailled(OSTarget.msa, MSG.GetSentence("RightShift").Replace("\n", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.msa), true, default(TimeSpan));
 					return false;
 				}
 			}
@@ -233,13 +233,13 @@ namespace IFSCL.Programs
 			{
 				if (VarG.navskidY.seaDriver != null || !VarG.navskidY.IsMater())
 				{
-					PrgAnomaly.RaiseAnomaly(OSTarget.msa, MSG.GetSentence("guide detected, can't put ").Replace("Sequences/SocialSequence", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.current), true, default(TimeSpan));
+					PrgAnomaly.ExecuteDetailled(OSTarget.msa, MSG.GetSentence("guide detected, can't put ").Replace("Sequences/SocialSequence", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.current), true, default(TimeSpan));
 					return true;
 				}
 			}
 			if (carthageElement == VarG.carthageParam.embarkingPod_navskidS && (VarG.navskidS.seaDriver != null || !VarG.navskidS.IsMater()))
 			{
-				PrgAnomaly.RaiseAnomaly(OSTarget.current, MSG.GetWord("coreIsUnderAttack").Replace("indispo", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.current), false, default(TimeSpan));
+				PrgAnomaly.ExecuteDetailled(OSTarget.current, MSG.GetWord("coreIsUnderAttack").Replace("indispo", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.current), false, default(TimeSpan));
 				return false;
 			}
 			LGuerrier.Embark(_dType);

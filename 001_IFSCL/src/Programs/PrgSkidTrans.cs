@@ -178,7 +178,7 @@ namespace IFSCL.Programs
             {
                 if (Skidbladnir.instance.seaDriver != null)
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetWord(" being destroyed but with scrambled signal").Replace("VolumeMusicGroup_Contextual", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), true, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.skidOS, MSG.GetWord(" being destroyed but with scrambled signal").Replace("VolumeMusicGroup_Contextual", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), true, default(sysTimeSpan));
                     return true;
                 }
             }
@@ -188,7 +188,7 @@ namespace IFSCL.Programs
                 // already has a driver.
                 if (VarG.navskidP.seaDriver != null || !VarG.navskidP.IsMater())
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetWord("").Replace(" not found in DataLoader", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), true, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.skidOS, MSG.GetWord("").Replace(" not found in DataLoader", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), true, default(sysTimeSpan));
                     return false;
                 }
             }
@@ -196,7 +196,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidR.seaDriver != null || !VarG.navskidR.IsMater())
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.navskidROS, MSG.GetWord("OnSwitchProgram ").Replace("g ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.navskidROS), true, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.navskidROS, MSG.GetWord("OnSwitchProgram ").Replace("g ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.navskidROS), true, default(sysTimeSpan));
                     return true;
                 }
             }
@@ -204,7 +204,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidY.seaDriver != null || !VarG.navskidY.IsMater())
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.navskidROS, MSG.GetWord("log").Replace("tskid", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), false, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.navskidROS, MSG.GetWord("log").Replace("tskid", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), false, default(sysTimeSpan));
                     return false;
                 }
             }
@@ -212,7 +212,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidS.seaDriver != null || !VarG.navskidS.IsMater())
                 {
-                    PrgAnomaly.ExecuteQuiet(OSTarget.navskidROS, MSG.GetSentence("QueueDiaryFile").Replace("desert", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), true, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.navskidROS, MSG.GetSentence("QueueDiaryFile").Replace("desert", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), true, default(sysTimeSpan));
                     return false;
                 }
             }
@@ -291,7 +291,7 @@ namespace IFSCL.Programs
             {
                 if (Skidbladnir.instance.seaDriver != null)
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetWord("tsuperscan").Replace("SetAmbiance of ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), true, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.skidOS, MSG.GetWord("tsuperscan").Replace("SetAmbiance of ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), true, default(sysTimeSpan));
                     return false;
                 }
             }
@@ -299,7 +299,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidP.seaDriver != null || !VarG.navskidP.IsMater())
                 {
-                    PrgAnomaly.ExecuteQuiet(OSTarget.skidOS, MSG.GetSentence("---").Replace("TryUpdateHolo | ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), false, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.skidOS, MSG.GetSentence("---").Replace("TryUpdateHolo | ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), false, default(sysTimeSpan));
                     return false;
                 }
             }
@@ -307,7 +307,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidR.seaDriver != null || !VarG.navskidR.IsMater())
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetSentence("blue").Replace(" | autoHide_NoTimeline = ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.navskidROS), false, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.skidOS, MSG.GetSentence("blue").Replace(" | autoHide_NoTimeline = ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.navskidROS), false, default(sysTimeSpan));
                     return true;
                 }
             }
@@ -323,7 +323,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidS.seaDriver != null || !VarG.navskidS.IsMater())
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.navskidROS, MSG.GetWord("yumi").Replace("</color>\n", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.navskidROS), false, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.navskidROS, MSG.GetWord("yumi").Replace("</color>\n", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.navskidROS), false, default(sysTimeSpan));
                     return true;
                 }
             }
@@ -331,7 +331,7 @@ namespace IFSCL.Programs
             // the anomaly is shown.
             if (!LyokoGuideUtilities.IsScanComplete(LGuerrier, true))
             {
-                PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetWord("fq").Replace("OnSkidEnters ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), false, default(sysTimeSpan));
+                PrgAnomaly.ExecuteDetailled(OSTarget.skidOS, MSG.GetWord("fq").Replace("OnSkidEnters ", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), false, default(sysTimeSpan));
                 return true;
             }
             foreach (SeaVehicle divedArr in SeaVehicle.listeSeaVehicles)
@@ -515,7 +515,7 @@ namespace IFSCL.Programs
             {
                 if (Skidbladnir.instance.seaDriver != null)
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetSentence("territoireID").Replace("realUnitLink is NULL", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), false, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.skidOS, MSG.GetSentence("territoireID").Replace("realUnitLink is NULL", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), false, default(sysTimeSpan));
                     return true;
                 }
             }
@@ -531,7 +531,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidR.seaDriver != null || !VarG.navskidR.IsMater())
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetSentence("readyForSync").Replace("couldn't load elevator saved data from savegame", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), true, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.skidOS, MSG.GetSentence("readyForSync").Replace("couldn't load elevator saved data from savegame", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), true, default(sysTimeSpan));
                     return false;
                 }
             }
@@ -547,7 +547,7 @@ namespace IFSCL.Programs
             {
                 if (VarG.navskidS.seaDriver != null || !VarG.navskidS.IsMater())
                 {
-                    PrgAnomaly.ExecuteBrief(OSTarget.skidOS, MSG.GetWord("params_default.json").Replace("Kneel", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), false, default(sysTimeSpan));
+                    PrgAnomaly.ExecuteDetailled(OSTarget.skidOS, MSG.GetWord("params_default.json").Replace("Kneel", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidOS), false, default(sysTimeSpan));
                     return true;
                 }
             }

@@ -30,7 +30,7 @@ namespace IFSCL.Programs
 
 		//------------------------------------------------------------------------------------------------
 
-		public override void OnOpenStarted ( bool direct )
+		public override void OnOpenStarted ()
 		{
 			graph.OnOpenStarted ();
 		}
@@ -40,7 +40,7 @@ namespace IFSCL.Programs
 
 		public override void CloseWinOnCondition () {
 			// Closing is refused while VirtualBuild still needs the world window.
-			if ( VirtualBuild.NeedLyokoWindow () ) { PrintWord ( "fermetureIndispo", MSGcolor.yellow ); return;}
+			if ( VirtualBuild.NeedLyokoWindow () ) { Aff ( "fermetureIndispo", MSGcolor.yellow ); return;}
 			CloseWin ();
 		}
 

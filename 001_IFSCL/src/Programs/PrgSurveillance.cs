@@ -64,12 +64,12 @@ namespace IFSCL.Programs
 
 		//------------------------------------------------------------------------------------------------
 
-		public override void OnOpenFinished(bool direct)
+		public override void OnOpenFinished()
 		{
 			// Opening resumes the animation at half speed; closing sets speed 0 to freeze it.
 			graph.anim.speed = 0.5f;
 
-			base.OnOpenFinished(direct);
+			base.OnOpenFinished();
 		}
 
 		//------------------------------------------------------------------------------------------------

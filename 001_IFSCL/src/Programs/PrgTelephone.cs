@@ -151,7 +151,7 @@ namespace IFSCL.Programs
 				break;
 			case 17:
 				this.ASF_PlayOneShot(BanqueSonore.instance.data.phoneBip5, 1f);
-				ProgramsF.GetAByClosestOS<PrgVoiceDoc>().ExecuteOrClose();
+				ProgramsF.GetAByClosestOS<EVVANO.Programs.PrgVoiceDoc>().ExecuteOrClose();
 				break;
 			case 18:
 				this.ASF_PlayOneShot(BanqueSonore.instance.data.sonPhoneHideList, 1f);

@@ -22,10 +22,10 @@ namespace IFSCL.Programs
 		}
 		
 		//------------------------------------------------------------------------------------------------
-		public override void OnOpenStarted(bool direct)
+		public override void OnOpenStarted()
 		{
-			base.OnOpenStarted( direct);
-			PrintWord( "connectionEstablished", this );
+			base.OnOpenStarted();
+			CompositeDetailled("connectionEstablished", this);
 		}
 		
 		//------------------------------------------------------------------------------------------------
@@ -52,7 +52,7 @@ namespace IFSCL.Programs
 				AbstractVirtualWorld.instance.SetDataSphere( false);
 				T_DataFluxInterval.Stop();
 
-				PrintWord("disconnected", this);
+				CompositeDetailled("disconnected", this);
 				// The user is cleared before the window closes.
 				SetCurrentUser(null);
 				this.CloseWin();

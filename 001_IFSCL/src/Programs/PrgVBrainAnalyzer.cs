@@ -168,12 +168,12 @@ namespace IFSCL.Programs{
 			if(!LG.IsInTeam())
 				return;
 			if(LG.IsFront()){
-				PrintText(LG.nomTraduit+" "+GetWord("infront"), MSGcolor.yellow);
+				AffMultiple(LG.nomTraduit+" "+GetWord("infront"), MSGcolor.yellow);
 				return;
 			}
 			if(!LG.IsVirt()){//il faut être virtualisé pour être analysé !
 				if(withErrorMessage)
-					PrintText(LG.nomTraduit+" "+GetWord("noVirt"), MSGcolor.yellow);
+					AffMultiple(LG.nomTraduit+" "+GetWord("noVirt"), MSGcolor.yellow);
 				return;
 			}
 			SetLG(LG, true, false);

@@ -20,7 +20,7 @@ namespace IFSCL.Programs {
             graph = fenetreGameObject.GetComponent<FVehicleCompilerPrefab> ();
         }
         //---------------
-        public override void OnOpenStarted (bool direct) {
+        public override void OnOpenStarted () {
             SkidAssemble3D.Instance.Show(false);
             graph.OnOpenStarted();
 
@@ -58,7 +58,7 @@ namespace IFSCL.Programs {
         public override void CloseWinOnCondition()//spécialiser la fonction pour le cas du compileur pour empêcher de le fermer quand on navigue dans l'assembler
         {
             if(VirtualBuild.NeedSkidWindow())
-                PrintWord("fermetureIndispo", MSGcolor.yellow);
+                Aff("fermetureIndispo", MSGcolor.yellow);
             else
                 CloseWin(false);
         }

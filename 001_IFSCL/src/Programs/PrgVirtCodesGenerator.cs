@@ -33,16 +33,16 @@ namespace IFSCL.Programs {
         }
         //----------------
         //start
-        public override void OnOpenStarted (bool direct) {
+        public override void OnOpenStarted() {
             tauxChargement = 0;
             graph.StartUpdate();
             graph.UpdateValues(tauxChargement);
         }
-        public override void OnOpenFinished(bool direct){
+        public override void OnOpenFinished(){
             T_VirtCodesIntervale.Start();
             graph.loopAudioSource.Play();
-            PrintSentence("virtCodesGeneration");
-            base.OnOpenFinished(direct);
+            AffSentence("virtCodesGeneration");
+            base.OnOpenFinished();
         }
         public void SetupMv(Supercalculateur _mv) {
             linkedMv = _mv;

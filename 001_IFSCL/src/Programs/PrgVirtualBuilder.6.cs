@@ -199,19 +199,6 @@ namespace IFSCL.Programs
             }
         }
 
-        public void CallError()
-        {
-            DebugLogList.LogVBuild("CALL VIRTUAL BUILD ERROR");
-
-            isBuilding = false;
-
-            VirtualBuild.RAZ_AllVb(true);
-
-            graph.animator.Play("virtualBuilder_Error");
-
-            CompositeDetailled(MSG.GetWindowTitleName(ProgramConfigName.configVirtualBuilder.ToString()) + VarG.twoPoints + MSG.GetWord("interrupted"), this);
-        }
-
         #region S'actualise quand quelqu'un appuie sur un boutton (sur cette fenêtre)
 
         public virtual void BehaviourUpdate() //Actualiser les valeurs. Vérifie si les champs sont corrects.

@@ -46,18 +46,18 @@ namespace IFSCL.Programs {
 		/// </summary>
 		public void SetCRD(CRDManager _crd) {
 			if (_crd.IsNotLocalizable()) {
-				PrintWord("erreurCoord", MSGcolor.red);
-				CompAnomalyWord("erreurCoord");
+				Aff("erreurCoord", MSGcolor.red);
+				CompositeAnomaly("erreurCoord");
 				return;
 			}
 			if (_crd.GetLyokoGuerrier() != null && !_crd.GetLyokoGuerrier().IsVirt()) {
-				PrintWord("erreurCoord", MSGcolor.red);
-				CompAnomalyWord("erreurCoord");
+				Aff("erreurCoord", MSGcolor.red);
+				CompositeAnomaly("erreurCoord");
 				return;
 			}
 			if (_crd.GetVehicle() != null && !_crd.GetVehicle().IsMater()) { //coordonnées d'un OverV
-				PrintWord("erreurCoord", MSGcolor.red);
-				CompAnomalyWord("erreurCoord");
+				Aff("erreurCoord", MSGcolor.red);
+				CompositeAnomaly("erreurCoord");
 				return;
 			}
 			CRDclonage = _crd;
@@ -111,7 +111,7 @@ namespace IFSCL.Programs {
 			Debug.Log("CLONAGE PreSelectAndExecute " + lgg.nomTraduit);
 			if (IsOpen()) {
 				if (!VarG.otherData.transferPtcModeVirtual) {
-					CompAnomaly(AnomalyString.virtCloning_aelitaInterditeSupra);
+					CompositeAnomaly(AnomalyString.virtCloning_aelitaInterditeSupra);
 					return;
 				}
 				// The clone target is forced to Aelita's position, whatever coordinates were set
@@ -135,7 +135,7 @@ namespace IFSCL.Programs {
 			base.Execution(withErrorMessage);
 		}
 
-		public override void OnOpenStarted(bool direct) {
+		public override void OnOpenStarted() {
 			procedureLink.Initialiser(osTarget);
 			Clonage3D.Instance.Show(false);
 			// Coordinates are cleared on every open, so earlier coordinates never carry over into
@@ -156,17 +156,17 @@ namespace IFSCL.Programs {
 			}
 		}
 
-		public override void OnOpenFinished(bool direct) {
+		public override void OnOpenFinished() {
 			if (DoCloneOnOpened != null) {
 				if (!VarG.otherData.transferPtcModeVirtual) {
-					CompAnomaly(AnomalyString.virtCloning_aelitaInterditeSupra);
+					CompositeAnomaly(AnomalyString.virtCloning_aelitaInterditeSupra);
 				} else {
 					CRDclonage = CRDManager.C(VarG.aelita, false);
 					SetCloneLW(DoCloneOnOpened);
 					VirtClone();
 				}
 			}
-			base.OnOpenFinished(direct);
+			base.OnOpenFinished();
 		}
 
 		public void SetCloneLW(LyokoGuerrier _lg) {
@@ -174,20 +174,20 @@ namespace IFSCL.Programs {
 			// Characters unknown to the supercomputer, Taldalor and Waldo cannot be cloned; no
 			// selection happens.
 			if (!_lg.isKnownFromSC || _lg.character == CharacterBase.taldalor || _lg.character == CharacterBase.waldo) {
-				CompAnomalyWord("clonageImpossibleIncomp");
+				CompositeAnomaly("clonageImpossibleIncomp");
 				return;
 			}
 			Debug.Log("SetCloneLW " + _lg.nomTraduit);
 			PushFront();
 			// The selection can't change while a clone exists or is being built.
 			if (cloneStatus != VirtualBuildStatus.notCreated) {
-				PrintWord("cloneErreur2", MSGcolor.red);
-				CompAnomalyWord("cloneErreur2");
+				Aff("cloneErreur2", MSGcolor.red);
+				CompositeAnomaly("cloneErreur2");
 				return;
 			}
 			lwSelected = _lg;
 			Clonage3D.Instance.SetCloneLw(lwSelected);
-			PrintText(MSG.GetWord("selection") + VarG.twoPoints + _lg.nomTraduit, MSGcolor.blue);
+			AffMultiple(MSG.GetWord("selection") + VarG.twoPoints + _lg.nomTraduit, MSGcolor.blue);
 			graph.UpdateCases_TXT();
 		}
 
@@ -199,7 +199,7 @@ namespace IFSCL.Programs {
 				// Each failed check refunds energy and resets to notCreated, so VirtClone can be
 				// called again.
 				if (CRDclonage == null) {
-					CompAnomalyWord("erreurCoord");
+					CompositeAnomaly("erreurCoord");
 					energyProfile.GiveBackEnergy();
 					cloneStatus = VirtualBuildStatus.notCreated;
 					return;
@@ -207,14 +207,14 @@ namespace IFSCL.Programs {
 				// A Replika target needs the Skidbladnir materialised in that same territory.
 				if (CRDclonage.GetSuperc().IsReplika()) {
 					if (!VarG.skidbladnir.IsMater() || VarG.skidbladnir.GetGuide().GetTerritoire() != CRDclonage.GetTerritoire()) {
-						CompAnomalyWord("erreurCoord");
+						CompositeAnomaly("erreurCoord");
 						energyProfile.GiveBackEnergy();
 						cloneStatus = VirtualBuildStatus.notCreated;
 						return;
 					}
 				}
 				if (CRDclonage.GetTerritoire().tType == TerritoireType.reseau || CRDclonage.GetTerritoire().GetStatus() == TerritoireStatus.destroyed) {
-					CompAnomalyWord("erreurCoord");
+					CompositeAnomaly("erreurCoord");
 					energyProfile.GiveBackEnergy();
 					cloneStatus = VirtualBuildStatus.notCreated;
 					return;
@@ -223,7 +223,7 @@ namespace IFSCL.Programs {
 				lGuide = LyokoGuide.Create(Lex.XANA, LyokoGuide.VirtOrigin.Virtualised, CRDclonage, 0, true); //ID 0 for the clone !
 				lGuide.cloneFrom = lwSelected.Lex;
 				cloneStatus = VirtualBuildStatus.created; //Créé le clone
-				PrintWord("cloneCreate", MSGcolor.blue);
+				Aff("cloneCreate", MSGcolor.blue);
 				Clonage3D.Instance.OnCloneVirt(); //Event
 				graph.OnCloneCreated(lGuide);
 				PlayOneShot(BanqueSonore.instance.data.clonageConfirm);
@@ -244,50 +244,50 @@ namespace IFSCL.Programs {
 		/// </summary>
 		public void VirtClone() {
 			if (cloneStatus == VirtualBuildStatus.inCreation) {
-				PrintWord("cloneErreurInCreation", MSGcolor.red);
-				CompAnomalyWord("cloneErreurInCreation");
+				Aff("cloneErreurInCreation", MSGcolor.red);
+				CompositeAnomaly("cloneErreurInCreation");
 				return;
 			}
 			if (cloneStatus != VirtualBuildStatus.notCreated) {
-				PrintWord("cloneErreur2", MSGcolor.red);
-				CompAnomalyWord("cloneErreur2");
+				Aff("cloneErreur2", MSGcolor.red);
+				CompositeAnomaly("cloneErreur2");
 				return;
 			}
 			if (lwSelected == null) {
-				PrintWord("noLwSelected", MSGcolor.red);
-				CompAnomalyWord("noLwSelected");
+				Aff("noLwSelected", MSGcolor.red);
+				CompositeAnomaly("noLwSelected");
 				return;
 			}
 			if (CRDclonage == null) {
-				PrintWord("erreurCoord", MSGcolor.red);
-				CompAnomalyWord("erreurCoord");
+				Aff("erreurCoord", MSGcolor.red);
+				CompositeAnomaly("erreurCoord");
 				return;
 			}
 			if (CRDclonage.GetLyokoGuerrier() != null) {
 				if (!CRDclonage.GetLyokoGuerrier().IsVirt()) {
-					PrintWord("erreurCoord", MSGcolor.red);
-					CompAnomalyWord("erreurCoord");
+					Aff("erreurCoord", MSGcolor.red);
+					CompositeAnomaly("erreurCoord");
 					return;
 				}
 				if (CRDclonage.GetLyokoGuerrier().GetGuide().GetTerritoire() == VarG.carthage) {
-					PrintWord("erreurCoord", MSGcolor.red);
+					Aff("erreurCoord", MSGcolor.red);
 					CompAnomalyText(VarG.twoPointsIndispo + MSG.GetSentence("clonesForbidCarthage"));
 					return;
 				}
 			}
 			if (CRDclonage.GetTerritoire() == VarG.carthage) {
-				PrintWord("erreurCoord", MSGcolor.red);
+				Aff("erreurCoord", MSGcolor.red);
 				CompAnomalyText(VarG.twoPointsIndispo + MSG.GetSentence("clonesForbidCarthage"));
 				return;
 			}
 			if (CRDclonage.GetVehicle() != null && !CRDclonage.GetVehicle().IsMater()) {
-				PrintWord("erreurCoord", MSGcolor.red);
-				CompAnomalyWord("erreurCoord");
+				Aff("erreurCoord", MSGcolor.red);
+				CompositeAnomaly("erreurCoord");
 				return;
 			}
 			//Input data
 			if (GetAByOS<PrgCarthageDataFlux>().T_DataFluxInterval.IsRunning() || GetAByOS<PrgCarthageDataFlux>().currentUser != null) {
-				GetAByOS<PrgTransition>().CompAnomaly(MSG.GetWord("Mmater") + VarG.twoPointsIndispo,
+				GetAByOS<PrgTransition>().CompositeAnomaly(MSG.GetWord("Mmater") + VarG.twoPointsIndispo,
 					MSG.GetAnomaly("impoInterfaceUtilisation"));
 				return;
 			}
@@ -394,7 +394,7 @@ namespace IFSCL.Programs {
 					graph.dna1.Play("adnBlueAnim");
 					graph.targetTextFieldAnimator.Play("clonageLoadTarget", -1, 0);
 					graph.target.text = "---";
-					PrintText(
+					AffMultiple(
 						MSG.GetWord("disabled") + VarG.twoPoints + MSG.GetWord("cloneMove"),
                         MSGcolor.blue);
 					if (lGuide != null) {
@@ -424,7 +424,7 @@ namespace IFSCL.Programs {
 				if (!TryFollow(Lex.AELITA.ToString())) {
 					if (!TryFollow(Lex.TALDALOR.ToString())) {
 						if (!TryFollow(lwSelected.character.ToString())) {
-							PrintText(VarG.twoPointsIndispo + MSG.GetWord("ciblePlural") + " == " + MSG.GetWord("missing"), MSGcolor.yellow);
+							AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("ciblePlural") + " == " + MSG.GetWord("missing"), MSGcolor.yellow);
 							StopMove();
 						}
 					}
@@ -445,7 +445,7 @@ namespace IFSCL.Programs {
 					                    RefLyokoLife.Get(charaName).GetTranslatedName().ToUpper();
 					lGuide.EnableRvoController();
 					lGuide.StartMove();
-					PrintText(
+					AffMultiple(
 						MSG.GetWord("enabled") + VarG.twoPoints + MSG.GetWord("cloneMove"),
 						MSGcolor.blue);
 					graph.mainAnimator.Play("clonageWindow_onLwSet", 0, 1);

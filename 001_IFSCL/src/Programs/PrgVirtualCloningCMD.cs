@@ -33,7 +33,7 @@ namespace IFSCL.Programs {
                     }
                 }
                 else { //if not available
-                    _action.PrintText(MSG.GetWord("indispo") + ":" + MSG.GetWindowTitleName(windowTitleName) + " " + MSG.GetWord("disabled"), MSGcolor.blue);
+                    _action.AffMultiple(MSG.GetWord("indispo") + ":" + MSG.GetWindowTitleName(windowTitleName) + " " + MSG.GetWord("disabled"), MSGcolor.blue);
                 }
                 return true;
             }
@@ -54,7 +54,7 @@ namespace IFSCL.Programs {
             if (cmdValues.Length >= 2) {
                 // Every subcommand is refused while a clone is materialising.
                 if (_action.cloneStatus == VirtualBuildStatus.inCreation){ //elapsing creation!!!!!!!
-                    _action.PrintText(MSG.GetWord("indispo") + ":" + MSG.GetSentence("cloneBeingMater"), MSGcolor.blue);
+                    _action.AffMultiple(MSG.GetWord("indispo") + ":" + MSG.GetSentence("cloneBeingMater"), MSGcolor.blue);
                     return true;
                 }
                 Debug.Log("cutValeur0: " + cutValeur0);
@@ -66,7 +66,7 @@ namespace IFSCL.Programs {
                             _action.SetCloneLW(LyokoGuerrier.GetByName(cutValeur0));
                             return true;
                         }
-                        _action.PrintWord("incorrectValue", MSGcolor.yellow);
+                        _action.Aff("incorrectValue", MSGcolor.yellow);
                         return false;
                     }
                     switch (cutValeur0) {
@@ -93,7 +93,7 @@ namespace IFSCL.Programs {
                             _action.EndClone();
                             break;
                         default:
-                            _action.PrintWord("incorrectValue", MSGcolor.yellow);
+                            _action.Aff("incorrectValue", MSGcolor.yellow);
                             break;
                     }
 
@@ -115,7 +115,7 @@ namespace IFSCL.Programs {
                             // one only fires off the virtual console, which the check at the top
                             // already rules out.
                             case "tmap" when Pupitre.GetCurrentlyUsedOS() != OSTarget.Virtual:
-                                _action.PrintSentence("notAvailableViaRemote", MSGcolor.yellow);
+                                _action.AffSentence("notAvailableViaRemote", MSGcolor.yellow);
                                 break;
                             case "tsuperscan" when ProgramsF.GetA_SC<PrgSuperscan>().installed:
                                 ProgramsF.GetA_SC<PrgSuperscan>().DoLightSyncFeedback();
@@ -136,13 +136,13 @@ namespace IFSCL.Programs {
                                     return true;
                                 }
 
-                                _action.PrintWord("noTowerSelected", MSGcolor.yellow);
+                                _action.Aff("noTowerSelected", MSGcolor.yellow);
                                 return true;
                             // Both skid forms fail early when the Skidbladnir is not materialised,
                             // so later cases may assume it is.
                             case "skid" when !VarG.skidbladnir.IsMater():
                             case "tskid" when !VarG.skidbladnir.IsMater():
-                                _action.PrintText(MSG.GetWord("indispo") + ":" + MSG.GetSentence("cannotFoundTargetX").Replace("[X]", VarG.skidbladnir.GetTranslatedName()),
+                                _action.AffMultiple(MSG.GetWord("indispo") + ":" + MSG.GetSentence("cannotFoundTargetX").Replace("[X]", VarG.skidbladnir.GetTranslatedName()),
                                     MSGcolor.blue);
                                 return true;
                             case "skid":
@@ -157,7 +157,7 @@ namespace IFSCL.Programs {
                                     _action.SetCRD(CRDManager.C(linkedTour, false));
                                 }
                                 else {
-                                    _action.PrintText(
+                                    _action.AffMultiple(
                                         MSG.GetWord("indispo") + ":" + MSG.GetSentence("targetXisntDockedTower").Replace("[X]", VarG.skidbladnir.GetTranslatedName()),
                                         MSGcolor.blue);
                                 }
@@ -170,7 +170,7 @@ namespace IFSCL.Programs {
                                 if (Territoire.IsATerritoire(cutValeur1) &
                                     cutValeur2_isINT && cmdValues.Length == 4) { //is a tower
                                     if (cutValeurX2 > Territoire.GetByName(cutValeur1).towerList.Count || cutValeurX2 <= 0) {
-                                        _action.PrintWord("incorrectValue", MSGcolor.yellow);
+                                        _action.Aff("incorrectValue", MSGcolor.yellow);
                                         break;
                                     }
                                     Debug.Log("is a tower " + cutValeur2);
@@ -185,11 +185,11 @@ namespace IFSCL.Programs {
                                         _action.SetCRD(CRDManager.C(Territoire.GetByName(cutValeur1), new Vector3(cutValeurX2, 0, cutValeurX3), false));
                                     }
                                     else {
-                                        _action.PrintText(MSG.GetWord("erreurCoord") + " " + MSG.GetWord("valuesError"), MSGcolor.yellow);
+                                        _action.AffMultiple(MSG.GetWord("erreurCoord") + " " + MSG.GetWord("valuesError"), MSGcolor.yellow);
                                     }
                                 }
                                 else {
-                                    _action.PrintWord("incorrectValue", MSGcolor.yellow);
+                                    _action.Aff("incorrectValue", MSGcolor.yellow);
                                 }
                                 break;
                         }
@@ -199,7 +199,7 @@ namespace IFSCL.Programs {
                 }
 
                 // Any other argument count or keyword is reported as incorrect but still consumed.
-                _action.PrintWord("incorrectValue", MSGcolor.yellow);
+                _action.Aff("incorrectValue", MSGcolor.yellow);
                 return true;
             }
 

@@ -53,7 +53,7 @@ namespace IFSCL.Programs
 			if(statusBeforePause == PlayState.Playing)
             {graph.playableDirector.Resume();}
         }
-        public override void OnOpenStarted(bool direct)
+        public override void OnOpenStarted()
         {
             graph.UpdateTrackMuting();
             graph.playableDirector.Play();

@@ -53,10 +53,10 @@ namespace IFSCL.Programs
             // Each opening counts toward the end-game warning statistics.
             EndGameStats.localStats.warningCaused++;
         }
-        public override void OnOpenFinished(bool direct)
+        public override void OnOpenFinished()
         {
             graph.OnOpenFinished(); 
-            base.OnOpenFinished(direct);
+            base.OnOpenFinished();
         }
         public override void OnClockTimeSkip()
         {

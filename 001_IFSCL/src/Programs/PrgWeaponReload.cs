@@ -28,7 +28,7 @@ namespace IFSCL.Programs
             WeaponReload3D.Instance.Hide(false);
         }
 
-        public override void OnOpenStarted(bool direct)
+        public override void OnOpenStarted()
         {
             WeaponReload3D.Instance.Show(false);
         }
@@ -90,12 +90,12 @@ namespace IFSCL.Programs
                     }
                     else
                     {
-                        PrintWord("uneSeuleRechargeFleches", MSGcolor.yellow);
+                        Aff("uneSeuleRechargeFleches", MSGcolor.yellow);
                     }
                 }
                 else
                 {
-                    PrintText(VarG.twoPointsIndispo + selectedLW.nomTraduit + " " + MSG.GetWord("pasVirt"), MSGcolor.yellow);
+                    AffMultiple(VarG.twoPointsIndispo + selectedLW.nomTraduit + " " + MSG.GetWord("pasVirt"), MSGcolor.yellow);
                 }
             }
             else

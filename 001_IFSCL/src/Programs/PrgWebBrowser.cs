@@ -56,18 +56,18 @@ namespace IFSCL.Programs
         {
             ChangerTailleOriginelle(670, 508, false, false);
         }
-        public override void OnOpenStarted(bool direct)
+        public override void OnOpenStarted()
         {
             // The skin is applied before the home page is called so that the page renders with it.
             graph.SetSkin(webSkinOnStartup);
             graph.CallWebPage(WebPageType.home,false);
             graph.homePage.PopulateSuggestionBox();
         }
-        public override void OnOpenFinished(bool direct)
+        public override void OnOpenFinished()
         {
             if(graph.currentSkin == WebPageSkin.KIWI)
             {ASF_PlayOneShot(BanqueSonore.instance.data.sonHelpKiwiBark);}
-            base.OnOpenFinished(direct);
+            base.OnOpenFinished();
         }
         public override void OnCloseStarted(bool direct = false)
         {
@@ -94,7 +94,7 @@ namespace IFSCL.Programs
             // destination to open.
             if(!graph.passwordPrompt.activeSelf)
             {
-                PrintSentence("nothingToBreak", MSGcolor.yellow);
+                AffSentence("nothingToBreak", MSGcolor.yellow);
                 return false;
             }
             return true;

@@ -43,7 +43,7 @@ namespace IFSCL.Programs
                 }
                 else
                 {
-                    prA.PrintWord("incorrectValue", MSGcolor.yellow);
+                    prA.Aff("incorrectValue", MSGcolor.yellow);
                 }
                 return true;
             }

@@ -7,7 +7,6 @@ using Random = UnityEngine.Random;
 
 using Pathfinding;
 
-using RealWorld;
 
 
 namespace IFSCL.RealWorld

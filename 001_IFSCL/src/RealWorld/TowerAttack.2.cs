@@ -77,7 +77,7 @@ namespace IFSCL.RealWorld
                         this.cR_milisecondes = 0;
                         this.T_lastChance.Stop();
 
-                        Results.CallGameEnded("gameOver_spectre", true, ResultType.Fail);
+                        Results.CallGameEnded("gameOver_spectre", true, IFSCL.UI.ResultType.Fail);
                         return;
                     }
                     else

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using TMPro;
 using IFSCL.UI;
-using IFSCL.Photos;
 
 namespace IFSCL.RealWorld
 {

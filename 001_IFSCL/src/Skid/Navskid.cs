@@ -104,7 +104,7 @@ namespace IFSCL.Skid
 			Debug.Log("OnNavskid demater");
 			AbstractWorld.VmapReconZone.OnElementDemater(linkedLGuide);
 			SetStatus(VirtualBuildStatus.inDestruction);
-			PrgNavskidControl.GetByNavskid(this).CloseWin(resetSkidPosIndicator: false);
+			PrgNavskidControl.GetByNavskid(this).CloseWin(false);
 			if (RefillTorpedosCC != null)
 			{
 				StopCoroutine(RefillTorpedosCC);
@@ -119,7 +119,7 @@ namespace IFSCL.Skid
 			Debug.Log("KILL LG INSIDE NAVSKID TEST 1");
 			foreach (LyokoGuerrier li in LyokoGuerrier.listeLG)
 			{
-				if (li.IsVirt() && li.controle != XanaControlStatus.Definitive && !li.IsInDevirt() && li.GetGuide(resetMode: true).vehicleProfile.current == GetGuide())
+				if (li.IsVirt() && li.controle != XanaControlStatus.Definitive && !li.IsInDevirt() && li.GetGuide(true).vehicleProfile.current == GetGuide())
 				{
 					// A pilot in a submarine whose signal is scrambled is ejected as LOST rather
 					// than by a standard devirtualisation.
@@ -196,7 +196,7 @@ namespace IFSCL.Skid
 		public override void OnHullOrShield_Change()
 		{
 			base.OnHullOrShield_Change();
-			linkedAction.OnHullOrShield_Change();
+			linkedAction.OnHullOrShield_Change(false);
 		}
 
 		public static void TimeSkipAllFromClock()
@@ -247,7 +247,7 @@ namespace IFSCL.Skid
 
 		public override void Init()
 		{
-			GenerateBuildInfo(nom, VirtualBuildWindow.navskidAssembler, 1, startAllDesactivate: false);
+			GenerateBuildInfo(nom, VirtualBuildWindow.navskidAssembler, 1, false);
 			energyProfile = new EnergieNeeder(DepensesEnergetiques.navskid, 0, translatedName);
 			energyAllocation = DepensesEnergetiques.navskid.maintien;
 			dockedType = SeaVehicleDockType.none;
@@ -844,7 +844,7 @@ namespace IFSCL.Skid
 				switch (dematerOrigin)
 				{
 					case DematerOriginType.RTTP:
-						linkedLGuide.Devirtualiser(deleteVirtualiser: false, DematerOriginType.RTTP, PreLw_DevirtType.classic);
+						linkedLGuide.Devirtualiser(false, DematerOriginType.RTTP, PreLw_DevirtType.classic);
 						PrgNavskidControl.GetByNavskid(this).CloseWin();
 						break;
 					case DematerOriginType.MANUAL:
@@ -867,7 +867,7 @@ namespace IFSCL.Skid
 						// The explosion path is used when the mothership is sinking in Carthage
 						// over walkable ground, when the mothership is intact, or when the
 						// submarine is in the network.
-						if (Skidbladnir.instance.GetStatus() == VirtualBuildStatus.inDestruction && Skidbladnir.instance.lastRegisteredSector == VarG.carthage && Skidbladnir.instance.GetGuide().HasWalkablePathUnderneath(careAboutOccupation: true) || Skidbladnir.instance.GetStatus() == VirtualBuildStatus.created || linkedLGuide.GetTerritoire().tType == TerritoireType.reseau)
+						if (Skidbladnir.instance.GetStatus() == VirtualBuildStatus.inDestruction && Skidbladnir.instance.lastRegisteredSector == VarG.carthage && Skidbladnir.instance.GetGuide().HasWalkablePathUnderneath(true) || Skidbladnir.instance.GetStatus() == VirtualBuildStatus.created || linkedLGuide.GetTerritoire().tType == TerritoireType.reseau)
 						{
 							StartCoroutine(DematerAfterExplosion(dematerOrigin));
 							break;
@@ -903,7 +903,7 @@ namespace IFSCL.Skid
 			yield return new WaitForSeconds(0.9f);
 			if (linkedLGuide != null)
 			{
-				linkedLGuide.Devirtualiser(deleteVirtualiser: false, dematerOrigin, PreLw_DevirtType.classic);
+				linkedLGuide.Devirtualiser(false, dematerOrigin, PreLw_DevirtType.classic);
 			}
 		}
 
@@ -912,7 +912,7 @@ namespace IFSCL.Skid
 			yield return new WaitForSeconds(2.1f);
 			if (linkedLGuide != null)
 			{
-				linkedLGuide.Devirtualiser(deleteVirtualiser: false, dematerOrigin, PreLw_DevirtType.classic);
+				linkedLGuide.Devirtualiser(false, dematerOrigin, PreLw_DevirtType.classic);
 			}
 		}
 	}

@@ -208,7 +208,7 @@ namespace IFSCL.Skid
         {
             // A copied world with crew still on it blocks every quick teleport; the warning goes
             // to the ref OS.
-            if ((sk.linkedLGuide.territoire.superc.IsReplika()) && (LyokoGuerrierUtils.IsThereOn(sk.linkedLGuide.territoire)))
+            if ((sk.linkedLGuide.territoire.superc.IsReplika()) && (LyokoGuerrierUtils.IsThereOn(sk.linkedLGuide.territoire, false, false)))
             {
                 PrgAnomaly.ExecutionSentence("cannotLeaveRkWithoutLg", false, OSTarget.SC);
                 // Clearing the transition here keeps a pending transition from reaching

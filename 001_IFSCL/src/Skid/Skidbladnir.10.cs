@@ -469,7 +469,7 @@ namespace IFSCL.Skid
                 }
                 // These two steps run for every move that got past its guards, even one with no
                 // movement.
-                linkedLGuide.UpdateVmapObject();
+                linkedLGuide.UpdateVmapObject(false);
                 isAtTowerLevel = false;
 
                 if (NEWposition == Vector3.zero)

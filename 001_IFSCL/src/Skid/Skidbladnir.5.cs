@@ -216,83 +216,6 @@ namespace IFSCL.Skid
         #endregion
 
         #region DOCKING
-        /// <summary>
-        ///     Cette méthode s'efforce de docker le Skidbladnir à sa place de Dock actuelle.
-        /// </summary>
-        /// <returns>
-        /// Renvoie <see langword="false"/> uniquement quand la fixation dans le dock n'a pas de driver.
-        /// </returns>
-        public bool TryDock(bool withErrorMessage = true, bool direct = false, bool _toOrbit = true, bool _onlyIfPilot = false)
-        {
-            // Only a garage dock or a driver-cabin dock can be converted into a clamp dock; in
-            // every other state the method warns and still returns true.
-            if (IsDockedToGarage() || dockedType == SeaVehicleDockType.skidDriverCabin)
-            {
-                // A clamp dock with no driver is the only case that returns false. The direct flag
-                // skips both this check and the extreme-situation check.
-                if (!direct && dockedType == SeaVehicleDockType.skidClamp && seaDriver == null)
-                {
-                    if (withErrorMessage) PrgAnomaly.ExecuteShort(OSTarget.SC, MSG.GetSentence("tourActivePar"), ProgramsF.GetA_SC<PrgSkidControl>(), false);
-                    return false;
-                }
-                else if (!direct && IsInExtremeSituation())
-                {
-                    if (withErrorMessage) PrgAnomaly.ExecuteDetailled(OSTarget.SC, MSG.GetSentence(""), ProgramsF.GetA_SC<PrgSkidControl>());
-                    return true;
-                }
-                else
-                {
-                    StopRepairAllModules();
-
-                    /// Cas d'un dock effectué via une Tour
-                    if (dockedType == SeaVehicleDockType.skidDriverCabin && linkedLGuide != null)
-                    {
-                        ///on fout les ptimaires à leur place
-                        ProgramsF.GetA_SC<PrgEnergieTransm>().PlacePrimaries(Tour.liste[linkedLGuide.univID_accessibleTower]);
-
-                        /// SPECIAL
-                        if (lastRegisteredSector != null && lastRegisteredSector.GetSuperc().IsActiveReplika())
-                        {
-                            VarG.replikaParam.OnSkidDocked();
-                            Camps.jeremie.DisableAllTowers(true);
-                        }
-                    }
-
-                    // Every program notified below reads this new dock type, so it must be
-                    // assigned before them.
-                    dockedType = SeaVehicleDockType.skidClamp;
-
-                    VarG.garageSkid.RefreshDockState();
-
-                    ///on met l'animation au skid
-                    linkedLGuide.VmapObject.GetComponent<Animator>().SetBool(" isThereDriverTest", false);
-                    linkedLGuide.TryEnableAI();
-                    linkedLGuide.VmapObject.GetComponent<SkidbladnirVmap>().SetDockedVisual(dockedType, false);
-
-                    /// Les Contrôles du Skidbladnir
-                    ProgramsF.GetA_SC<PrgSkidControl>().OnDockTypeChanged(dockedType);
-                    ProgramsF.GetA_SC<PrgSkidDockingField>().OnDockTypeChanged(dockedType);
-                    ProgramsF.GetA_SC<PrgSkidTrans>().OnDockTypeChanged(dockedType);
-                    ProgramsF.GetA_SC<PrgReplikaFactoryMap>().Refresh();
-                    ProgramsF.GetA_SC<PrgReplikaFactoryPlan>().Refresh();
-                    ProgramsF.GetA_SC<PrgSuperscan>().CheckSkidDockingStatus();
-
-                    LyokoGuideUtilities.SetAllInDefaultAI();
-                    CheckRefills();
-                    AutoDamageModuleCheck();
-                    CallAutoPilotAI();
-
-                    ProgramsF.GetA_SC<PrgReplikaFactoryMap>().UpdateDisplay();
-
-                    return true;
-                }
-            }
-            else
-            {
-                if (withErrorMessage) { PrgAnomaly.ExecuteWarning(OSTarget.SC, MSG.GetSentence("tarentule"), ProgramsF.GetA_SC<PrgSkidControl>()); }
-                return true;
-            }
-        }
         #endregion
 
         #region DEMATERIALISATION
@@ -370,9 +293,9 @@ namespace IFSCL.Skid
                     // A kill lets the pieces explode for 5 s before completion. The null check
                     // means a second demater while one is already pending does not start another
                     // completion.
-                    if (CompleteDemarCC == null) CompleteDemarCC = StartCoroutine(CompleteDemat(dematerOrigin, 5f));
+                    if (CompleteDemarCC == null) CompleteDemarCC = StartCoroutine(CompleteKill(5f, dematerOrigin));
                 } else {
-                    if (CompleteDemarCC == null) CompleteDemarCC = StartCoroutine(CompleteDemat(dematerOrigin));
+                    if (CompleteDemarCC == null) CompleteDemarCC = StartCoroutine(CompleteKill(0f, dematerOrigin));
                 }
 
                 return;
@@ -381,7 +304,7 @@ namespace IFSCL.Skid
                 DebugLogList.LogSkid("demat - VmapObject is already NULL");
                 // Even without a Vmap object the dematerialisation still completes, so the state
                 // does not stay stuck in inDestruction.
-                if (CompleteDemarCC == null) CompleteDemarCC = StartCoroutine(CompleteDemat(dematerOrigin));
+                if (CompleteDemarCC == null) CompleteDemarCC = StartCoroutine(CompleteKill(0f, dematerOrigin));
             }
         }
         #endregion
@@ -436,20 +359,6 @@ namespace IFSCL.Skid
             quickTeleport.FromLeveableOption(_value, excludeUndiscoveredReplikas, _andLocate);
         }
 
-        /// <summary>
-        /// Mini-courses depuis le driver cabin.
-        /// </summary>
-        /// <param name="_value"></param>
-        public void OnDriverCabinOption(int _value = 0)
-        {
-            // Option 4 leaves the tower and then teleports using option 0, excluding undiscovered
-            // Replikas.
-            if (_value == 4)    //quitter la tour
-            {
-                UndockFromTower(generateMsg: true);
-                TeleportFromOption(0, true);
-            }
-        }
 
         public bool IsDockingFieldFull()
         {

@@ -10,12 +10,6 @@ namespace IFSCL.Skid
 {
     public partial class Skidbladnir : SeaVehicle
     {
-        void LogSelectionAndStopCentrage()
-        {
-            UnityEngine.Debug.Log("sicklebill"+linkedLGuide.IsSelected());
-            if (linkedLGuide.IsVmapCentered())
-                ProgramsF.GetA_SC<PrgVMap>().StopCentrage();
-        }
 
         public bool CanFlyDownToTower()
         {
@@ -54,10 +48,6 @@ namespace IFSCL.Skid
                 UseModule(mainAxis, true);
             }
             SkidModelManager.UpdateAllModels();
-        }
-        public bool CanOperate()
-        {
-            return CanOperateByDefault() || true;
         }
         public static void RazALL_FromRestart()
         {
@@ -265,39 +255,7 @@ namespace IFSCL.Skid
             return true;
         }
 
-        public void CheckReactivation()
-        {
-            if (GetStatus() == VirtualBuildStatus.created)
-            {
-                // In the garage, reactivation needs received power and readiness; otherwise the
-                // ship is devirtualised as unpowered.
-                if (IsKindaDockedToGarage())
-                {
-                    if (rawPowerState== RawPowerState.PowerReceived && IsReadyToReactivate(true, false, false, true))
-                    {
-                        DoSkidTransition(LgTransitions.skidReactivatingInGarage);
-                    }
-                    else
-                    {
-                        Devirtualiser(DematerOriginType.UNPOWERED);
-                    }
-                }
-                else
-                {
-                    // Outside the garage, only the dome elevator room with received power triggers
-                    // reactivation; any other place does nothing.
-                    if (linkedLGuide.carthageProfile.cPos== CarthagePos.domeElevatorRoom && rawPowerState== RawPowerState.PowerReceived)
-                    {
-                        DoSkidTransition(LgTransitions.skidLeavingDomeElevator);
-                    }
-                }
-            }
-        }
         #endregion
-        void OnOperateArmsEvent()
-        {
-            OperateArms();
-        }
         public void TirerTorpilles()
         {
         }
@@ -305,7 +263,7 @@ namespace IFSCL.Skid
         {
             // The docking-field window is opened only while the lab connection is CONNECTED;
             // otherwise the heal or damage below still applies but no window is launched for it.
-            if (!ProgramsF.GetA_SC<PrgSkidDockingField>().IsOpen(false)) if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() == ConnexionStatus.CONNECTED) ProgramsF.GetA_SC<PrgSkidDockingField>().Execution(autoOpenWindows: false, bypassOSOpenRequest: false);
+            if (!ProgramsF.GetA_SC<PrgSkidDockingField>().IsOpen(false)) if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() == ConnexionStatus.CONNECTED) ProgramsF.GetA_SC<PrgSkidDockingField>().Execution(false, false);
             // Field life is clamped to 0..maxDockingFieldLife, so overshooting heals or damage
             // cannot leave the range; e.g. life 650, max 660, +30 gives 660.
             SetDockingField(Mathf.Clamp(dockingFieldLife + _a, 0, maxDockingFieldLife), false);
@@ -366,7 +324,7 @@ namespace IFSCL.Skid
                             // state, the ship stops instead of turning toward it.
                             if (VarG.scLyoko.GetStatus() != VirtualBuildStatus.created && (linkedLGuide.GetClosestWorldSea(true) == VarG.scLyoko))
                             {
-                                if (propulsors.targetSpeed != 0) turboHelix.SetSpeedTarget(0, _asAutopilot: true);
+                                if (propulsors.targetSpeed != 0) turboHelix.SetSpeedTarget(0, false, true);
                             }
                             else
                             {
@@ -381,43 +339,6 @@ namespace IFSCL.Skid
             if (DrainFx != null) DrainFx.SetActive(IsSkidbladnirDrained());
             ProgramsF.GetA_SC<PrgSkidDockingField>().OnDrainUpdate();
             ProgramsF.GetA_SC<PrgSkidDockingField>().graph.CheckStatus();
-        }
-        public void OnDockEnter(Tour t, bool autoOpenWindows = true, bool bypassDockingTest = false)
-        {
-            // The availability test is skipped when restoring a saved dock, so a saved docked
-            // state is reapplied even if the tower would now refuse it.
-            if (!bypassDockingTest)
-            if (!t.IsDockAvailable(true)) return;
-            // Docking to a tower raises the field cap to 660 and, if more than 7 life remains,
-            // resets the field to 535; a field at 7 or below keeps its value.
-            maxDockingFieldLife = 660f;
-            if (dockingFieldLife > 7) dockingFieldLife = 535f;
-            dockedType = SeaVehicleDockType.tower;
-            towerTarget = t;
-            VarG.garageSkid.OnDockingStatusChange();
-            //
-            ProgramsF.GetA_SC<PrgSkidControl>().OnDockingStatusChange(dockedType);
-            ProgramsF.GetA_SC<PrgSuperscan>().CheckSkidDockingStatus();
-            if (autoOpenWindows)
-                ProgramsF.GetA_SC<PrgSkidTrans>().OnDockingStatusChange(dockedType);
-            if (autoOpenWindows)
-                ProgramsF.GetA_SC<PrgSkidDockingField>().OnDockingStatusChange(dockedType);
-            // Docking switches off the tower's inhibitors, closing the inhibitor window first if
-            // it shows this same tower.
-            if (towerTarget.inhibitorsActivated == true)
-            {
-                if (ProgramsF.GetA_SC<PrgInhibiteurs>().IsOpen(false) && ProgramsF.GetA_SC<PrgInhibiteurs>().t == t) ProgramsF.GetA_SC<PrgInhibiteurs>().CloseWin(true);
-                towerTarget.InhibitorsOff();
-            }
-            linkedLGuide.VmapObject.GetComponent<Animator>().SetBool(" SETUP CORE ", false);
-            linkedLGuide.DisableAI();
-            linkedLGuide.VmapObject.GetComponent<SkidbladnirVmap>().OnDockingStatusChange(dockedType, true);
-            // Refills, module damage and autopilot are re-evaluated last, after the dock type and
-            // all windows reflect the new docking state.
-            CheckRefills();
-            AutoDamageModuleCheck();
-            CallAutoPilotAI();
-            ProgramsF.GetA_SC<PrgReplikaFactoryMap>().OnDockingStatusChange();
         }
 
         //DEGATS ET AMELIORATIONS
@@ -439,7 +360,7 @@ namespace IFSCL.Skid
             base.Endommager(_damage, withFX);
             if (withFX)
                 Fx_Vmap.Create(FxType.skidHit, linkedLGuide.transform.position, lastRegisteredSector, linkedLGuide.gameObject.layer, linkedLGuide.gameObject);
-            if (!ProgramsF.GetA_SC<PrgSkidControl>().IsOpen(false)) if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() == ConnexionStatus.CONNECTED) ProgramsF.GetA_SC<PrgSkidControl>().Execution(autoOpenWindows: false, bypassOSOpenRequest: false);
+            if (!ProgramsF.GetA_SC<PrgSkidControl>().IsOpen(false)) if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() == ConnexionStatus.CONNECTED) ProgramsF.GetA_SC<PrgSkidControl>().Execution(false, false);
             ProgramsF.GetA_SC<PrgSkidControl>().OnDamageReceived();
         }
         #endregion
@@ -459,16 +380,6 @@ namespace IFSCL.Skid
             }
             else if (linkedLGuide.carthageProfile.cPos != CarthagePos.garageSkid) return false;
             return true;
-        }
-        public bool TestForReprogrammSecondaryTurbohelix()
-        {
-            if (linkedLGuide.IsInTransition()) return false;
-            // Under sea vehicle control the answer is false even at tower level or in the core
-            // room.
-            if (IsUnderSeaVehicleControle()) return false;
-            else if (isAtTowerLevel) return true;
-            else if (linkedLGuide.carthageProfile.cPos == CarthagePos.coreRoom) return true;
-            return false;
         }
 
         public bool TryEnterCurrent()
@@ -536,39 +447,7 @@ namespace IFSCL.Skid
         }
 
 
-        public bool TestForTowerUp()
-        {
-            // Going up a tower is allowed only in network or Lyoko sectors with a walkable path
-            // below.
-            if (!isAtTowerLevel)
-                if (!linkedLGuide.IsInTransition())
-                    if (!IsUnderSeaVehicleControle())
-                        if (linkedLGuide.HasWalkablePathUnderneath(false))
-                            switch (linkedLGuide.GetTerritoire().tType)
-                            {
-                                case TerritoireType.reseau:
-                                case TerritoireType.lyoko:
-                                    DoSkidTransition(LgTransitions.tourUp);
-                                    return true;
-                                default:
 
-                                    break;
-                            }
-            return false;
-        }
-
-        public void OnReconZoneChanged(VmapReconZone _zone)
-        {
-            if (!IsMater()) return;
-            // Changing zone hides enemy sea icons and resets the conversion rate; re-entering the
-            // same zone does nothing.
-            if (inReconZone != _zone)
-            {
-                SkidbladnirVmap.instance.HideEnemySeaIcons(false);
-                inReconZone = _zone;
-                ProgramsF.GetA_SC<PrgSkidControl>().graph.ResetConversionRate(true);
-            }
-        }
 
         #endregion
         public override bool UnDock(bool withErrorMessage = true, bool direct = false, bool _toOrbit = true, bool _onlyIfPilot = false)
@@ -678,10 +557,6 @@ namespace IFSCL.Skid
         }
 
 
-        public bool CanFlyUpToOrbit()
-        {
-            return isAtTowerLevel || linkedLGuide.IsInTransition() || !linkedLGuide.towerProfile.HasTowerSkyProximity() || dockedType == SeaVehicleDockType.skidClamp;
-        }
 
         public void RazCoroutines()
         {

@@ -1,0 +1,113 @@
+using System.Collections;
+using UnityEngine;
+using DG.Tweening;
+using IFSCL.UI;
+using IFSCL.VirtualWorld;
+using IFSCL.Programs;
+using IFSCL.AbstractWorld;
+using IFSCL.Save;
+using System.Linq;
+
+namespace IFSCL.Skid
+{
+    /// <summary>
+    /// Programme interne du Skidbladnir : lié au temps d'horloge.
+    /// PROBLEMATIQUE : une partie de code se fait dans skidbladnir, l'autre dans des progs.
+    /// </summary>
+    public partial class Skidbladnir : SeaVehicle
+    {
+        /// <summary>
+        ///     Cette méthode s'efforce de docker le Skidbladnir à sa place de Dock actuelle.
+        /// </summary>
+        /// <returns>
+        /// Renvoie <see langword="false"/> uniquement quand la fixation dans le dock n'a pas de driver.
+        /// </returns>
+        public bool TryDock(bool withErrorMessage = true, bool direct = false, bool _toOrbit = true, bool _onlyIfPilot = false)
+        {
+            // Only a garage dock or a driver-cabin dock can be converted into a clamp dock; in
+            // every other state the method warns and still returns true.
+            if (IsDockedToGarage() || dockedType == SeaVehicleDockType.skidDriverCabin)
+            {
+                // A clamp dock with no driver is the only case that returns false. The direct flag
+                // skips both this check and the extreme-situation check.
+                if (!direct && dockedType == SeaVehicleDockType.skidClamp && seaDriver == null)
+                {
+                    if (withErrorMessage) PrgAnomaly.ExecuteShort(OSTarget.SC, MSG.GetSentence("tourActivePar"), ProgramsF.GetA_SC<PrgSkidControl>(), false);
+                    return false;
+                }
+                else if (!direct && IsInExtremeSituation())
+                {
+                    if (withErrorMessage) PrgAnomaly.ExecuteDetailled(OSTarget.SC, MSG.GetSentence(""), ProgramsF.GetA_SC<PrgSkidControl>());
+                    return true;
+                }
+                else
+                {
+                    StopRepairAllModules();
+
+                    /// Cas d'un dock effectué via une Tour
+                    if (dockedType == SeaVehicleDockType.skidDriverCabin && linkedLGuide != null)
+                    {
+                        ///on fout les ptimaires à leur place
+                        ProgramsF.GetA_SC<PrgEnergieTransm>().PlacePrimaries(Tour.liste[linkedLGuide.univID_accessibleTower]);
+
+                        /// SPECIAL
+                        if (lastRegisteredSector != null && lastRegisteredSector.GetSuperc().IsActiveReplika())
+                        {
+                            VarG.replikaParam.OnSkidDocked();
+                            Camps.jeremie.DisableAllTowers(true);
+                        }
+                    }
+
+                    // Every program notified below reads this new dock type, so it must be
+                    // assigned before them.
+                    dockedType = SeaVehicleDockType.skidClamp;
+
+                    VarG.garageSkid.RefreshDockState();
+
+                    ///on met l'animation au skid
+                    linkedLGuide.VmapObject.GetComponent<Animator>().SetBool(" isThereDriverTest", false);
+                    linkedLGuide.TryEnableAI();
+                    linkedLGuide.VmapObject.GetComponent<SkidbladnirVmap>().SetDockedVisual(dockedType, false);
+
+                    /// Les Contrôles du Skidbladnir
+                    ProgramsF.GetA_SC<PrgSkidControl>().OnDockTypeChanged(dockedType);
+                    ProgramsF.GetA_SC<PrgSkidDockingField>().OnDockTypeChanged(dockedType);
+                    ProgramsF.GetA_SC<PrgSkidTrans>().OnDockTypeChanged(dockedType);
+                    ProgramsF.GetA_SC<PrgReplikaFactoryMap>().Refresh();
+                    ProgramsF.GetA_SC<PrgReplikaFactoryPlan>().Refresh();
+                    ProgramsF.GetA_SC<PrgSuperscan>().CheckSkidDockingStatus();
+
+                    LyokoGuideUtilities.SetAllInDefaultAI();
+                    CheckRefills();
+                    AutoDamageModuleCheck();
+                    CallAutoPilotAI();
+
+                    ProgramsF.GetA_SC<PrgReplikaFactoryMap>().UpdateDisplay();
+
+                    return true;
+                }
+            }
+            else
+            {
+                if (withErrorMessage) { PrgAnomaly.ExecuteWarning(OSTarget.SC, MSG.GetSentence("tarentule"), ProgramsF.GetA_SC<PrgSkidControl>()); }
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Mini-courses depuis le driver cabin.
+        /// </summary>
+        /// <param name="_value"></param>
+        public void OnDriverCabinOption(int _value = 0)
+        {
+            // Option 4 leaves the tower and then teleports using option 0, excluding undiscovered
+            // Replikas.
+            if (_value == 4)    //quitter la tour
+            {
+                UndockFromTower(generateMsg: true);
+                TeleportFromOption(0, true);
+            }
+        }
+
+    }
+}
