@@ -90,10 +90,5 @@ namespace IFSCL
             }
         }
 
-        public void OnTransferStarted()
-        {
-            IsOngoingFirstTransf = true;
-            Singleton<MissionMusicAI>.Instance?.ManualUpdate();
-        }
     }
 }

@@ -10,7 +10,7 @@ namespace IFSCL
 		/// </summary>
 		public override void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
 		{
-			animator.gameObject.GetComponent<AnimationEvents>().Behaviour_OnCloseEnded();
+			animator.gameObject.GetComponent<IAnimationEventsCloseHandler>().Behaviour_OnCloseEnded();
 			animator.SetBool("B_IsMoving", false);
 		}
 	}

@@ -275,27 +275,6 @@ namespace IFSCL.Cutscenes
 	        _playableDirector.Play();
 	    }
 
-	    /// <summary>
-	    /// Permission is granted whenever a timeline asset is loaded; an open question banner is
-	    /// force-closed first, except during a click sequence.
-	    /// </summary>
-	    public static bool AskPermissionToEnd()
-	    {
-	        if (IsDirectorPlaying())
-	        {
-	            if (TimelineClickToContinue.IsInClickSequence())
-	            {
-	                return true;
-	            }
-
-	            if (HasQuestionDisplayed())
-	            {
-	                SubtitleAndQuestionManager.StopCurrentQuestionBanner();
-	            }
-	            return true;
-	        }
-	        return false;
-	    }
 
 	    public static bool HasQuestionDisplayed()
 	    {
@@ -348,20 +327,6 @@ namespace IFSCL.Cutscenes
 	        return true;
 	    }
 
-	    /// <summary>
-	    /// Clears the first-story flag in a fresh Sandbox at step 0; it returns true in every case.
-	    /// </summary>
-	    private static bool ResetFirstStoryCutscene()
-	    {
-	        if (VarG.gameMode == GameMode.Sandbox && ChapterManager.currentStep == 0 && VarG.currentGameLoadedFromAnySave == -1 && !VarG.firstStoryCutscenePlayed)
-	        {
-	            VarG.firstStoryCutscenePlayed = false;
-	            DebugLogList.LogCutscene("[X]");
-	            return true;
-	        }
-
-	        return true;
-	    }
 
 	    /// <summary>
 	    /// True only once per fresh Story game at step 0, because the flag is set on the first
@@ -437,41 +402,7 @@ namespace IFSCL.Cutscenes
 	        }
 	    }
 
-	    /// <summary>
-	    /// Same rule as AskPermissionToEnd, but gated by CanSwitchProgram, which also grants
-	    /// permission when there is no player or no director.
-	    /// </summary>
-	    public static bool RequestPermissionToEnd()
-	    {
-	        if (CanSwitchProgram())
-	        {
-	            if (TimelineClickToContinue.IsWaitingForClick())
-	            {
-	                return true;
-	            }
 
-	            if (HasQuestionDisplayed())
-	            {
-	                SubtitleAndQuestionManager.StopCurrentQuestionBanner();
-	            }
-	            return true;
-	        }
-	        return false;
-	    }
-
-	    public static void CallFireworks()
-	    {
-	        RealPlayerParametersV2.instance.TeleportTo(LocationProperty.FireworksCeremonyDock, FadeType.Dark, "");
-	        // If the Fireworks scene is already loaded, its setup runs directly; otherwise it runs
-	        // from the scene-loaded callback after an additive load.
-	        if (SceneManager.GetSceneByName("Fireworks").isLoaded)
-	        {
-	            OnNewSceneLoaded(SceneManager.GetSceneByName("Fireworks"), LoadSceneMode.Additive);
-	            return;
-	        }
-	        SceneManager.sceneLoaded += OnNewSceneLoaded;
-	        SceneLoadManager.LoadAddressableScene("Fireworks", LoadSceneMode.Additive, null);
-	    }
 
 	    /// <summary>
 	    /// Same marker jump as JumpToAnswerMarker with a different marker prefix, and guarded by
@@ -508,10 +439,6 @@ namespace IFSCL.Cutscenes
 	        }
 	    }
 
-	    public static bool IsBannerShown()
-	    {
-	        return SubtitleAndQuestionManager.GetBanner().IsShown();
-	    }
 
 	    public static void EndCutsceneGracefully()
 	    {
@@ -599,17 +526,6 @@ namespace IFSCL.Cutscenes
 	        }
 	    }
 
-	    public static void CallParametricBuild()
-	    {
-	        RealPlayerParametersV2.instance.TeleportTo(LocationProperty.GeneratedPlace, FadeType.Dark, "detranslation");
-	        if (SceneManager.GetSceneByName("sansnom").isLoaded)
-	        {
-	            OnNewSceneLoaded(SceneManager.GetSceneByName("- parametric build -"), LoadSceneMode.Additive);
-	            return;
-	        }
-	        SceneManager.sceneLoaded += OnNewSceneLoaded;
-	        SceneLoadManager.LoadScene("this should have been destroyed in last RESTART", LoadSceneMode.Additive, null);
-	    }
 
 	    /// <summary>
 	    /// Duplicates are ignored so each LookAt is reset only once.

@@ -5,7 +5,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using _2dxFX;
 using DG.Tweening;
 using UnityEngine.Events;
 using IFSCL.UI;

@@ -38,7 +38,7 @@ namespace IFSCL.Programs
         }
 
         MiniWindow syncWindow;
-        protected override MiniWindow GetSyncWindow() => syncWindow;
+        public override MiniWindow GetSyncWindow() => syncWindow;
 
         public override void Initialisation(FContentPrefab fenetreGameObject)
         {

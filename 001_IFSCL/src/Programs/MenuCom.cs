@@ -747,7 +747,7 @@ namespace IFSCL.Programs
                                 // Self-clone is greyed unless the clone program is idle and the
                                 // character is off Carthage, outside any tower and not in
                                 // transition.
-                                GetBtnArray(a).SetGrey(ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.onSc).cloneStatus != ProgramExecutionStatus.enVeille ||
+                                GetBtnArray(a).SetGrey(ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.SC).cloneStatus != ProgramExecutionStatus.enVeille ||
                                     acc.guideOrV.territoire == VarG.carthage ||
                                     acc.guideOrV.inTour || acc.guideOrV.IsInTransition());
                                 a++;
@@ -761,7 +761,7 @@ namespace IFSCL.Programs
                                 && (VarG.gardienFonction.capturedLw == null || (acc.guideOrV.GetTerritoire() == LyokoGuide.GetByName("gardien").GetTerritoire()))
                                 )
                             {
-                                if(ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.onSc).cloneStatus == ProgramExecutionStatus.enVeille
+                                if(ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.SC).cloneStatus == ProgramExecutionStatus.enVeille
                                     && acc.guideOrV.territoire != VarG.carthage
                                     && !acc.guideOrV.inTour
                                     && !acc.guideOrV.IsInTransition())

@@ -109,7 +109,7 @@ namespace IFSCL.Programs {
 				AffMultiple(MSG.GetWord("Mdemater") + " " + graph.nom, MSGcolor.blue);
 				// Dematerialization at mission start stays silent and closes directly.
 				if (_origin != IFSCL.VirtualWorld.DematerOriginType.MISSION_START) {
-					BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.overvDemater, OSTarget.sc);
+					BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.overvDemater, OSTarget.SC);
 				}
 				if (IsOpen(false)) {
 					CloseWin(_origin == IFSCL.VirtualWorld.DematerOriginType.MISSION_START);
@@ -131,7 +131,7 @@ namespace IFSCL.Programs {
 					AffDejaInit(graph.nom, MSGcolor.blue);
 				}
 			} else {
-				if (ProgramsF.GetAByOS<PrgCarthageDataFlux>(OSTarget.sc).T_Intervale.IsRunning() || IFSCL.VirtualWorld.TerritoireCarthage.carthageInterfaceUser != null) {
+				if (ProgramsF.GetAByOS<PrgCarthageDataFlux>(OSTarget.SC).T_Intervale.IsRunning() || IFSCL.VirtualWorld.TerritoireCarthage.carthageInterfaceUser != null) {
 					if (withErrorMessage) {
 						CompositeAnomaly(MSG.GetWord("Mmater") + VarG.twoPoints + MSG.GetWord("indispo"), MSG.GetAnomaly("impoInterfaceUtilisation"));
 					}
@@ -245,7 +245,7 @@ namespace IFSCL.Programs {
 		/// </summary>
 		public static void AutoCreate(bool withErrorMessage = true) {
 			if (VarG.overwing.IsUsed() && VarG.overbike.IsUsed() && VarG.overboard.IsUsed()) {
-				MSG.AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("vehiculesTousPris"), OSTarget.sc, MSGcolor.grey);
+				MSG.AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("vehiculesTousPris"), OSTarget.SC, MSGcolor.grey);
 				return;
 			}
 			if (VarG.aelita.IsVirt() && VarG.aelita.IsSoleVirtualized_JeremieWarrior()) {
@@ -275,7 +275,7 @@ namespace IFSCL.Programs {
 		/// installed there.
 		/// </summary>
 		public static bool CheckCMD(string _cmd) {
-			if (IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.sc)
+			if (IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.SC)
 				return false;
 			if (!AreInstalledOnSc())
 				return false;

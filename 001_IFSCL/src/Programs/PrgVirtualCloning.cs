@@ -98,8 +98,8 @@ namespace IFSCL.Programs {
 
 		public void TryLocate() {
 			if (IsOpen() && cloneStatus == VirtualBuildStatus.created) {
-				GetAByOS<PrgVMap>().Execution(false);
-				GetAByOS<PrgVMap>().StartResearch(CRDManager.C(lGuide, true));
+				GetAByOS<PrgVMap>(osTarget).Execution(false);
+				GetAByOS<PrgVMap>(osTarget).StartResearch(CRDManager.C(lGuide, true));
 			}
 		}
 
@@ -227,8 +227,8 @@ namespace IFSCL.Programs {
 				Clonage3D.Instance.OnCloneVirt(); //Event
 				graph.OnCloneCreated(lGuide);
 				PlayOneShot(BanqueSonore.instance.data.clonageConfirm);
-				GetAByOS<PrgVMap>().Execution(false);
-				GetAByOS<PrgVMap>().StartResearch(CRDManager.C(lGuide, true));
+				GetAByOS<PrgVMap>(osTarget).Execution(false);
+				GetAByOS<PrgVMap>(osTarget).StartResearch(CRDManager.C(lGuide, true));
 				if (analysisAfterVirt) {
 					DoAnalysis();
 				}
@@ -286,8 +286,8 @@ namespace IFSCL.Programs {
 				return;
 			}
 			//Input data
-			if (GetAByOS<PrgCarthageDataFlux>().T_DataFluxInterval.IsRunning() || GetAByOS<PrgCarthageDataFlux>().currentUser != null) {
-				GetAByOS<PrgTransition>().CompositeAnomaly(MSG.GetWord("Mmater") + VarG.twoPointsIndispo,
+			if (GetAByOS<PrgCarthageDataFlux>(osTarget).T_DataFluxInterval.IsRunning() || GetAByOS<PrgCarthageDataFlux>(osTarget).currentUser != null) {
+				GetAByOS<PrgTransition>(osTarget).CompositeAnomaly(MSG.GetWord("Mmater") + VarG.twoPointsIndispo,
 					MSG.GetAnomaly("impoInterfaceUtilisation"));
 				return;
 			}

@@ -20,7 +20,7 @@ namespace IFSCL.Programs {
             if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Virtual)
                 return false;
 
-            PrgVirtualCloning _action = ProgramsF.GetAByOS<PrgVirtualCloning>();
+            PrgVirtualCloning _action = ProgramsF.GetAByOS<PrgVirtualCloning>(OSTarget.SC);
 
             //TARGET
             bool TargetGenericTowerscan(Generic_PrgTowerscan prg, string windowTitleName) {
@@ -47,7 +47,7 @@ namespace IFSCL.Programs {
                 () => { BubbleThoughtManager.Call(BubbleT.apres_prgClonesBloquees); });
             switch (cmdState)
             {
-                case CmdState.BlockingError: return false;
+                case CmdState.False: return false;
                 case CmdState.True: return true;
             }
 

@@ -21,7 +21,7 @@ namespace IFSCL.Programs
             
             switch (cmdState)
             {
-                case CmdState.BlockingError: return false;
+                case CmdState.False: return false;
                 case CmdState.True: return true;
             }
 

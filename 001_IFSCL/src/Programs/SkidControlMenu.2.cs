@@ -12,45 +12,6 @@ namespace IFSCL.Programs
         #region Privates Methods
         #region Updates
 
-        /// <summary>
-        /// Refreshes the autopilot card, its destination text and the 3D autopilot asset, then
-        /// re-checks whether the action menu must be hidden. The card shows only while the
-        /// autopilot is on and no panel is zoomed.
-        /// </summary>
-        public void UpdateAutoPilotDisplay()
-        {
-            if (VarG.skidbladnir.autopilot && GetComponent<FSkidControlPrefab>().zoomedPanel == null)
-            {
-                // The activeSelf check makes the "on" sound play only when the card first appears,
-                // not on every refresh while the autopilot stays on.
-                if (!stopAutoPilotCard.activeSelf)
-                {
-                    stopAutoPilotCard.SetActive(true);
-                    GetComponent<FSkidControlPrefab>().PlayOneShot(BanqueSonore.instance.data.skidAutoPilotOn);
-                }
-                // The destination is the opposite side of where the vehicle last registered: a
-                // sector of the Lyoko supercomputer means it is heading for the garage, and any
-                // other supercomputer means it is heading for Lyoko.
-                if (VarG.skidbladnir.lastRegisteredSector.GetSuperc() == VarG.scLyoko)
-                {
-                    autoPilotDestinationTXT.text = MSG.GetWord("destination") + "\n// GARAGE";
-                }
-                else
-                {
-                    autoPilotDestinationTXT.text = MSG.GetWord("destination") + "\n// LYOKO";
-                }
-            }
-            else if (stopAutoPilotCard.activeSelf)
-            {
-                // The card is not deactivated here; the disappear clip is played instead.
-                stopAutoPilotCard.GetComponent<Animator>().Play("supersonarCardDisappear");
-                GetComponent<FSkidControlPrefab>().PlayOneShot(BanqueSonore.instance.data.skidAutoPilotOff);
-            }
-            // Runs on every call, whatever the card state, so the 3D model follows the autopilot
-            // flag even when the card itself does not change.
-            IFSCL.AbstractWorld.SkidControl3D.instance.modelManager.UpdateAutoPilotAsset();
-            TryHideActionsMenu_IfNeeded();
-        }
 
         /// <summary>
         /// Closes the action menu at once, with no tween, when the autopilot card is hidden, the
@@ -268,14 +229,6 @@ namespace IFSCL.Programs
             capAdditiveSlider.value = _value;
         }
 
-        /// <summary>
-        /// Turbo Speed ~ selected speed for FlyTo (for autoPilot/ Assistance Pilot)
-        /// </summary>
-        /// <returns></returns>
-        public float GetTurboSpeedSlider()
-        {
-            return turboSpeedSlider.value;
-        }
 
         public void SetTurboSlider(float _speed)
         {

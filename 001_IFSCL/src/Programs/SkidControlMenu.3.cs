@@ -151,11 +151,6 @@ namespace IFSCL.Programs
             }
         }
 
-        /// <summary>
-        /// Filled from outside this file. They start empty.
-        /// </summary>
-        public List<SkidActionButton> skidActionBtns = new List<SkidActionButton>();
-        public List<SkidActionButton> skidActionTowerBtns = new List<SkidActionButton>();
 
         public float GetCapAdditiveValue()
         {

@@ -21,7 +21,7 @@ namespace IFSCL.Programs
             int j = 0;
             // Nothing is refreshed while the control program is closed or before the vessel
             // exists, so every later access to VarG.skidbladnir can assume it is non-null.
-            if (!ProgramsF.GetAByOS<PrgSkidControl>().IsOpen())
+            if (!ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).IsOpen())
             {
                 return;
             }

@@ -435,14 +435,6 @@ namespace IFSCL.Programs
             }
         }
 
-        /// <summary>
-        /// Hides both optional sliders together.
-        /// </summary>
-        private void RemoveAdditionalButtons()
-        {
-            capAdditiveSliderGo.SetActive(false);
-            turboSpeedSliderGo.SetActive(false);
-        }
 
         //################################################################################################
         // !-- SEA SKID --!

@@ -524,18 +524,6 @@ namespace IFSCL.Programs
 
 
 
-        [ObfuscateLiterals]
-        public void TryHideActionsMenu_IfNeeded()
-        {
-            // The list is hidden at once, without animation, when the autopilot card is off, a
-            // transition or battle is running, or a battle is starting. It is hidden only if it is
-            // currently open.
-            if (!stopAutoPilotCard.activeSelf || VarG.skidbladnir.linkedLGuide.IsInTransition() || VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
-            {
-                if (actionListMenuRect.gameObject.activeSelf)
-                    DisplayActionList(false, true);
-            }
-        }
 
         public void TryHideActionsMenu_IfNeeded_v2()
         {

@@ -40,60 +40,6 @@ using UnityEngine.UI;
             SkidControl3D.instance.modelManager.SwitchSkidGrips();
             UpdateRealAltitudeDisplayValue();
         }
-        /// <summary>
-        /// Used as the OnComplete callback of the background fade, so the background is deactivated
-        /// only after its alpha reaches 0.
-        /// </summary>
-        private void inactiveBG() {
-            bgAction.SetActive(false);
-        }
-        private void inactiveBG_Direct() {
-            bgAction.SetActive(false);
-        }
-        public void DisplayActionList(bool onOff, bool direct = false) {
-            Debug.Log("DisplayActionList " + onOff);
-            // Killing running tweens first stops a pending close from finishing later. Its
-            // OnComplete would otherwise deactivate the menu after it has been reopened.
-            actionListMenuCanvasGroup.DOKill();
-            actionListMenuRect.DOKill();
-            if(onOff) {
-                // Open always starts from alpha 0 at y 42 and tweens to alpha 1 at y 85, whatever
-                // state a killed tween left behind.
-                actionListMenuCanvasGroup.alpha = 0;
-                actionListMenuRect.anchoredPosition = new Vector3(actionListMenuRect.anchoredPosition.x, 42);
-                actionListMenuRect.gameObject.SetActive(true);
-                bgAction.SetActive(true);
-                bgAction.GetComponent<Image>().DOFade(0.45f, 0.2f);
-                actionListMenuCanvasGroup.DOFade(1, 0.25f);
-                actionListMenuRect.DOAnchorPosY(85, 0.25f).SetEase(Ease.InOutSine);
-                // Buttons are filled while the menu is active.
-                // DownArrowEditDepartureGO_SwitchVisibility stops early when the menu object is
-                // inactive.
-                UpdateActionButtons();
-               vmapBtn.SetActive(false);
-            } else {
-                // The direct close skips animation. Every value is set at once and the objects are
-                // deactivated in the same frame.
-                if(direct) {
-                    bgAction.GetComponent<Image>().SetTransparency(0);
-                    bgAction.SetActive(false);
-                    actionListMenuCanvasGroup.alpha = 0;
-                    // A zero-duration tween puts the menu at the closed y of 155 straight away.
-                    actionListMenuRect.DOAnchorPosY(155, 0);
-                    actionListMenuRect.gameObject.SetActive(false);
-                    vmapBtn.SetActive(true);
-                } else {
-                    // Background and menu fade over the same 0.25 s. Each object is deactivated
-                    // only in its own OnComplete, so it stays visible while fading.
-                    bgAction.GetComponent<Image>().DOFade(0, 0.25f).OnComplete(inactiveBG);
-                    actionListMenuCanvasGroup.DOFade(0, 0.25f);
-                    actionListMenuRect.DOAnchorPosY(155, 0.25f).SetEase(Ease.InOutSine).OnComplete(() => {
-                        actionListMenuRect.gameObject.SetActive(false);
-                    });
-                    vmapBtn.SetActive(true);
-                }
-            }
-        }
 
         /// <summary>
         /// Only the rect tween is killed here, so its OnComplete never runs on a disabled object.

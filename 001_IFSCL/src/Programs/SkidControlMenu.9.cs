@@ -428,14 +428,6 @@ namespace IFSCL.Programs
             turboSpeedSliderGo.SetActive(false);
         }
 
-        /// <summary>
-        /// Sets the slider from code, as opposed to user input. GetUserSpeed reads the same slider
-        /// value back.
-        /// </summary>
-        public void SetSpeedSlider_ByCode(float _speed)
-        {
-            turboSpeedSlider.value = _speed;
-        }
 
         public float GetUserSpeed()
         {

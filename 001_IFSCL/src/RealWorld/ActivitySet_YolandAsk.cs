@@ -15,17 +15,6 @@ namespace IFSCL.RealWorld
         public CineExchange sportsExempOk;
         public CineExchange sportsExempRefusal;
 
-        public void TrySportExemption()
-        {
-            if (KadicAgenda.IsTimeForType(KadicAgenda.KAgendaType.medicalCheckup))
-            {
-                DynamicTalkSequence.CallCEX_NoRU(yoland.character, sportsExempOk);
-            } 
-            else
-            {
-                DynamicTalkSequence.CallCEX_NoRU(yoland.character, sportsExempRefusal);
-            }
-        }
         
 
         /// <summary>

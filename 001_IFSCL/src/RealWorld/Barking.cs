@@ -17,39 +17,6 @@ namespace IFSCL.RealWorld
         public AudioClip[] barkSounds;
         public Coroutine barkLoopCC;
 
-        public void SetBark(bool onOff)
-        {
-            barkEmote.SetActive(onOff);
-
-            // Caches the animator lazily because SetBark can run before anything else fills it.
-            if (charaM.cacheAnimator == null)
-            {
-                charaM.cacheAnimator = charaM.GetComponent<Animator>();
-            }
-
-            // The source is fetched on every call, so it is always the emote's current child.
-            audioSource = barkEmote.GetComponentInChildren<AudioSource>();
-            
-            if (onOff)
-            {
-                if (barkLoopCC == null)
-                {
-                    barkLoopCC = StartCoroutine(BarkLoop());
-                }
-                
-                charaM.cacheAnimator.runtimeAnimatorController = GameSceneData.instance.barkAnimController;
-            }
-            else
-            {
-                if (barkLoopCC != null)
-                {
-                    StopCoroutine(barkLoopCC);
-                    barkLoopCC = null;
-                }
-
-                charaM.cacheAnimator.runtimeAnimatorController = GameSceneData.instance.canineAnimController;
-            }
-        }
 
         public IEnumerator BarkLoop()
         {

@@ -119,15 +119,6 @@ public abstract class ConditionalDisplayableBase : MonoBehaviour
         this.StartCoroutine(SlowCheck());
     }
 
-    [UsedImplicitly]
-    bool IsStoryConstant() {
-        ConditionType t = displayCondition;
-        if (t == ConditionType.STORY_CONSTANT_EQUALSVALUE || t == ConditionType.STORY_CONSTANT_ISTRUE || t == ConditionType.STORY_CONSTANT_ISFALSE) {
-            return true;
-        }
-
-        return false;
-    }
 
     [UsedImplicitly]
     bool IsInterruptorNumEqualsCondition() {

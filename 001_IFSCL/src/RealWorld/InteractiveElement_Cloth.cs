@@ -19,23 +19,6 @@ namespace IFSCL.RealWorld
         /// </summary>
         bool IsPrefabInstance() => gameObject.scene.name != null;
 
-        /// <summary>
-        /// Resolves the location lazily from the bounding box the object sits in, and caches it in
-        /// fromLoc.
-        /// </summary>
-        public override LocationProperty GetDynamicFromLoc()
-        {
-            if (fromLoc == LocationProperty.none)
-            {
-                fromLoc = LocationBoundingBox.GetInsidePos(transform.position);
-                if (fromLoc == LocationProperty.none)
-                {
-                    MSG.AffCriticalInfo("couldn't find bounding box surrounding "+transform.name,gameObject);
-                }
-            }
-                
-            return fromLoc;
-        }
 
         public override void Start()
         {

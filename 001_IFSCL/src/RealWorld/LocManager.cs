@@ -595,17 +595,6 @@ namespace IFSCL.RealWorld
         }
 
 
-        public virtual void OnActiveCamera()
-        {
-            if (Application.isPlaying)
-                DebugLogList.LogRealPlayer("missing" + name);
-
-            if (LaptopDynamic.instance)
-                LaptopDynamic.instance.OnDisplayLocation(locConfig.location);
-
-
-
-        }
 
         /// <summary>
         /// Applies the manager's current sky and weather to this location without lerping. Rain and

@@ -114,26 +114,6 @@ public class RealPlayerAnimStates : MonoBehaviour
             uniqueAnimParameter = UniqueAnimParam.none;
         }
     }
-    public void OnUnHoldingBox()
-    {
-        if (uniqueAnimParameter == UniqueAnimParam.holdingBox)
-        {
-            if (charaModel == null)
-            {
-                return;
-            }
-
-            if (charaModel.itemHandle != null)
-            {
-                charaModel.itemHandle.UnspawnRepos();
-                charaModel.itemHandle = null;
-            }
-
-            Debug.Log("OnUnHoldingBox");
-            animator.SetBool("HoldingBox", false);
-            uniqueAnimParameter = UniqueAnimParam.none;
-        }
-    }
 
     /// <summary>
     /// After a controller reset the carry pose is played again directly, skipping the transition.

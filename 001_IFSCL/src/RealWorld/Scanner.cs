@@ -74,7 +74,7 @@ namespace IFSCL.RealWorld
 
             // The scene manager may load after the scanners; setup is then deferred to
             // OnScannerLocManagerLoaded.
-            if (ScannerLocManager.instance == null)
+            if (ScannerLocManager.Instance == null)
             {
                 waitForLocScannerLoaded = true;
                 return;
@@ -85,7 +85,7 @@ namespace IFSCL.RealWorld
 
         public void SetupScanographe()
         {
-            scanographe = ScannerLocManager.instance.scanographes[id];
+            scanographe = ScannerLocManager.Instance.scanographes[id];
             scanographe.Init(id);
             waitForLocScannerLoaded = false;
         }

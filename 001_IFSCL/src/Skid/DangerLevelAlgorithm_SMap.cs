@@ -29,20 +29,6 @@ namespace IFSCL.Skid {
 			OperateDefcon(1086);
 			VarG.skidbladnir.TryGenerateSeaBattle();
 		}
-		public void FactB8(float _a) {
-			if(RAZ.restarting) {
-				return;
-			}
-			// Here only values above 862 are blocked under autopilot, unlike OperateDefcon, which
-			// blocks any increase.
-			if(_a > 862f && VarG.skidbladnir != null && VarG.skidbladnir.autopilot) {
-				return;
-			}
-			Debug.Log("crdimpr" + _a);
-			ConfirmDefconOperation(_a);
-			ProgramsF.GetA_SC<PrgSeaMap>().graph.RefreshDangerContent();
-			VarG.reseauParam.UpdateSeaColor();
-		}
 		/// <summary>
 		/// While restarting, every change is dropped. Under autopilot only increases are dropped;
 		/// decreases and zero still apply.

@@ -250,27 +250,6 @@ namespace IFSCL.Skid
             Debug.Log("END RepairModulesLoop");
         }
 
-        //| Called from VmapSkid::Refresh
-        [UsedImplicitly]
-        public void OnRepairComplete()
-        {
-            // Only when no module is damaged or under repair do the HQ message and the effects
-            // refresh happen.
-            if (list.Any(_module => _module.repairInProgress || _module.damaged)) return;
-
-            if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created &&
-                SkidbladnirVmap.instance)
-            {
-                Programs.PrgResolve.ExecutionMultiple(OSTarget.SC, "blue",
-                    ProgramConfigName.vmapSkid_ModulesAreRepairedContactHQ);
-
-                MSG.AffSentence("skidModulesRepairCompleted", OSTarget.SC,
-                    MSGcolor.blue);
-
-                SkidbladnirVmap.instance
-                    .CheckRegenVfxDisplay(); // update visual effects when damage returned to none
-            }
-        }
 
         [UsedImplicitly]
         public void StopRepairAll()

@@ -77,19 +77,6 @@ namespace IFSCL.Skid
         }
 
 
-        public void VirusSubmit(int uv, bool direct = false)
-        {
-            DebugLogList.LogSkid("DatabaseRef" + nom + "cannotSaveWhileLinkOpen" + uv);
-            // Upgrade submit 46 is handled only when it differs from the sea shield value; the
-            // base submit and damage check always run.
-            if (uv != GetGuide().SEA_SHIELD)
-            {
-                if (uv == 46)
-                    OnSkidUpgradeSubmit();
-            }
-            base.VirusSubmit(uv, direct);
-            AutoDamageModuleCheck();
-        }
 
         public void SetObjectif(Tour t)
         {

@@ -144,5 +144,18 @@ namespace IFSCL.Skid
             return isAtTowerLevel || linkedLGuide.IsInTransition() || !linkedLGuide.towerProfile.HasTowerSkyProximity() || dockedType == SeaVehicleDockType.skidClamp;
         }
 
+        public void VirusSubmit(int uv, bool direct = false)
+        {
+            DebugLogList.LogSkid("DatabaseRef" + nom + "cannotSaveWhileLinkOpen" + uv);
+            // Upgrade submit 46 is handled only when it differs from the sea shield value; the
+            // base submit and damage check always run.
+            if (uv != GetGuide().SEA_SHIELD)
+            {
+                if (uv == 46)
+                    OnSkidUpgradeSubmit();
+            }
+            base.VirusSubmit(uv, direct);
+            AutoDamageModuleCheck();
+        }
     }
 }

@@ -390,18 +390,6 @@ namespace IFSCL.VirtualWorld
             TourEtape3();
         }
 
-        private void RazSpecial()
-        {
-            SyncAfterBattle();
-        }
-        private void EffacerSpecial()
-        {
-            DoEffacer();
-        }
-        private void SyncSpecial()
-        {
-            SyncAfterBattle();
-        }
 
         private void RazAfterActionCombat()
         {

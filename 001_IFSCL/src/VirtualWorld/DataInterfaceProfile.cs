@@ -294,24 +294,6 @@ namespace IFSCL.VirtualWorld
             return currentDataInterface != null;
         }
         
-        /// <summary> Point d'entrée, dépendant de l'état av de la data </summary>
-        public void ApproachInterface()
-        {
-            if (_lyokoGuide.vehicleProfile.IsOverV())
-            {
-                LyokoGuide g = LyokoGuerrier.GetByCharacter(_lyokoGuide.vehicleProfile.build.GetConducteur()).GetGuide(true);
-                if (g != null)
-                {
-                    g.vehicleProfile.GetOut_OverVehicle(true);
-                    g.dataInterfaceProfile.ApproachInterfaceSuite();
-                }
-            }
-            else
-            {
-                _lyokoGuide.vehicleProfile.GetOut_OverVehicle(true);
-                ApproachInterfaceSuite();
-            }
-        }
 
 
         /// <summary> Suite approach cb pr pluieurs lgs </summary>

@@ -57,14 +57,7 @@ namespace IFSCL.VirtualWorld
         }
 
         #region DEBUG
-        public void RetrieveRandomDataPack()
-        {
-            VPackFile newfile = new VPackFile("randomData", -1,
-                VPackFile.VPackFileType.random, "");
-            
-            DesktopFolderDB.folderData.AddFile(FolderFileREF.Create(newfile.nom, DesktopFileType.file, SubFolderType.miscellaneous, 
-                newfile.UUID, true));
-        }
+
 
         #endregion
 

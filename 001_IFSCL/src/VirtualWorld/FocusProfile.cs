@@ -61,28 +61,6 @@ namespace IFSCL.VirtualWorld
             if (trail != null && isUsing) trail.gameObject.SetActive(true);
         }
 
-        public void Use_Superspeed()
-        {
-            if (isUsing)
-            {
-                return;
-            }
-            // Stops any earlier drain coroutine so two drains never run together.
-            if (useCC != null)
-            {
-                StopCoroutine(useCC);
-            }
-
-            if (trail != null)
-            {
-                trail.gameObject.SetActive(true);
-            }
-            ProgramsBridge.vmapScView().PlayOneShot(Singleton<BanqueSonore>.Instance.data.comCardFocusUse);
-            isUsing = true;
-            
-            OnSuperspeedUse?.Invoke();
-            useCC = StartCoroutine(ehs());
-        }
 
 
         public void Deplete()

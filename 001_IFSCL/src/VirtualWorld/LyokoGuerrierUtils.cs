@@ -958,19 +958,6 @@ namespace IFSCL.VirtualWorld
 			}
 		}
 
-		/// <summary>
-		/// Kills navskids with a scrambled signal whether or not a fighter is inside.
-		/// </summary>
-		public static void Loose_NoLW_AllScrambledSignalNavskid()
-		{
-			foreach (Navskid n in Navskid.listeNavskid)
-			{
-				if (n.IsSignalScrambled())
-				{
-					n.GetGuide().Devirtualiser(false, DematerOriginType.KILL, LyokoGuide.PreLw_DevirtType.classic);
-				}
-			}
-		}
 
 		public static bool IsThereInFrontAndErasing(Supercalculateur exclusiveWorld = null)
 		{

@@ -446,46 +446,6 @@ namespace IFSCL.VirtualWorld
         }
         
         
-        /// <summary>
-        /// Moves the guide through a tunnel over a 6-second tween to the exit end. The tunnel must
-        /// not be null. On completion it lands at the exit middle with the matching Carthage
-        /// position and no transition. The tunnel reference is set before the tween so the guide
-        /// counts as inside for the whole ride.
-        /// </summary>
-        public void SetInTunnel(bool direct, [NotNull] CarthageTunnelElement tunnel)
-        {
-            if (lgType == LgTypes.Seav)
-                Debug.LogError("seaV ne devrait pas utiliser SetInTunnel");
-
-            carthageProfile.insideTunnel = tunnel;
-
-            transform.DOMove(tunnel.exitEnd.transform.position, 6f, false).OnComplete(() =>
-            {
-                // A tower receiver is set, then deleted only after any tram vehicle has been made
-                // to enter and derezz.
-                if (lastInTourReference != null)
-                {
-                    lastInTourReference.TumpReceiverSet(this);
-                    var gropedVehicle = GetTramVehicle();
-                    if (gropedVehicle != null)
-                    {
-                        towerProfile.AutoEnterTower(true);
-                        GetTramVehicle().SetState(DerezzeState.derrezzing);
-                    }
-
-                    lastInTourReference.DeleteTumpReceiver();
-                }
-
-                lgTransition = LgTransitions.none;
-
-
-                carthageProfile.insideTunnel = null;
-                SetCarthagePosition(tunnel.exitMiddle);
-
-                carthageProfile.cPos = tunnel.exitMiddle.pos;
-                carthageProfile.RemoveRumbleEffect();
-            });
-        }
 
 
         /// <summary>

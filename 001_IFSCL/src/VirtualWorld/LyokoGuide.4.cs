@@ -255,15 +255,6 @@ public partial class LyokoGuide : LyokoElement
         OnSetCaptured();
     }
 
-    public static bool IsLG_accessibleInCarthage(LyokoGuide lgHeros)
-    {
-        CarthagePos carthagePos = lgHeros.carthageProfile.cPos;
-        // A guide counts as reachable in Carthage unless it is in one of the hospital elevator
-        // states or the key room.
-        return carthagePos != CarthagePos.hospitalingElevator &&
-            carthagePos != CarthagePos.hospitalingElevator_towerList && carthagePos != CarthagePos.towerRoom && carthagePos != CarthagePos.keyRoom;
-        
-    }
     #endregion
 
     #region supersmoke meths
@@ -1056,12 +1047,6 @@ public partial class LyokoGuide : LyokoElement
         }
     }
 
-    public void ForceKnockOut()
-    {
-        // PV is set below zero so the guide counts as knocked out before it leaves the battle.
-        PV = -1;
-        battleProfile.QuitBattle();
-    }
     public bool IsNearSkidEmbarkingPod()
     {
         // The embarking radius is 1797 - 72 = 1725 world units around the skidbladnir pod.

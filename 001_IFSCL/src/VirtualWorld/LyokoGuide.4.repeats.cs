@@ -76,5 +76,20 @@ public partial class LyokoGuide : LyokoElement
         }
     }
 
+    public static bool IsLG_accessibleInCarthage(LyokoGuide lgHeros)
+    {
+        CarthagePos carthagePos = lgHeros.carthageProfile.cPos;
+        // A guide counts as reachable in Carthage unless it is in one of the hospital elevator
+        // states or the key room.
+        return carthagePos != CarthagePos.hospitalingElevator &&
+            carthagePos != CarthagePos.hospitalingElevator_towerList && carthagePos != CarthagePos.towerRoom && carthagePos != CarthagePos.keyRoom;
+        
+    }
+    public void ForceKnockOut()
+    {
+        // PV is set below zero so the guide counts as knocked out before it leaves the battle.
+        PV = -1;
+        battleProfile.QuitBattle();
+    }
     }
 }

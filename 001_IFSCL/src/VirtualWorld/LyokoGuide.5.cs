@@ -185,14 +185,6 @@ namespace IFSCL.VirtualWorld
             return result;
         }
 
-        public void RefreshComCard()
-        {
-            Update_NumComCard();
-            if (HasComCard())
-            {
-                PrgComCarte.GetCCByID(numero_Ca).RefreshDisplay();
-            }
-        }
 
         /// <summary>
         /// Both previous AI positions are set to the target so the AI does not read the jump as

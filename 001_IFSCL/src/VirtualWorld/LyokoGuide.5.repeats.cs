@@ -47,5 +47,13 @@ namespace IFSCL.VirtualWorld
             CancelChute();
         }
 
+        public void RefreshComCard()
+        {
+            Update_NumComCard();
+            if (HasComCard())
+            {
+                PrgComCarte.GetCCByID(numero_Ca).RefreshDisplay();
+            }
+        }
     }
 }

@@ -416,24 +416,6 @@ namespace IFSCL.VirtualWorld
                 TranslateAsMonster(forDirectTranslation);
         }
         
-        public void ChargeablePreLW_Devirt() 
-        {
-            // Stops early while not yet created or once devirtualisation has begun, so the change
-            // to the XANA camp happens at most once per run.
-            if(status == VirtualBuildStatus.notCreated || PreLW_Devirt_Started)
-                return;
-
-            camp = Camp.XANA;
-            orderProfile.DeleteAllOrders();
-            DeleteObjectif();
-            SetupAppearence();
-            Update_NumComCard();
-
-            if (HasComCard())
-            {
-                PrgComCarte.GetCCByID(numero_Ca).DirectCombat();
-            }
-        }
 
         //==== ALIMENTE AI.targetdestination ====
         public void SetObjectif(LyokoElement a_ = null, bool alternatif = false)

@@ -305,5 +305,79 @@ namespace IFSCL.VirtualWorld
                 carthageProfile.UpdateCarthageObjective(carthageProfile.carthageObjective);
             }
         }
+        public bool CanOpenCom_Or_CallTower()
+        {
+            // Riding a transporteur always allows it; in Carthage only the arena allows it;
+            // elsewhere the guide must be within 1127 units of the territory's call tower.
+            if (vehicleProfile.inTransporteur)
+            {
+                return true;
+            }
+            if (GetTerritoire() == VarG.carthage)
+            {
+                return (carthageProfile.cPos == CarthagePos.arena);
+            }
+            else
+            {
+                return (Vector3.Distance(transform.position, GetTerritoire().GetTour("CallTower / IdUniv").transform.position) < 1127.0f);
+            }
+        }
+        public Vector3 GetPosSkidForSurface()
+        {
+            if (spiralTester == null)
+            {
+                spiralTester = new GameObject("PremenuScene");
+                spiralTester.transform.parent = transform;
+            }
+            spiralTester.transform.position = transform.position;
+            // Up to 175 spiral points are tried, and the first one with no hit in the masked
+            // layers below it is used at the territory's skid flying height; if every point is
+            // blocked, Vector3.zero is returned.
+            for (int i = 1; i < 176; i++)
+            {
+                LanvoVo.SpiralTest.IterateSpiralTestObject(spiralTester, i, 808f, 543f);
+                if (Physics.SphereCast(spiralTester.transform.position + Vector3.down * 1245f, 17.6f / 0.05f, Vector3.down, out RaycastHit hitInfo, 1188f / 1f, LayerMask.GetMask(new string[] { "VolumeMusique", "prev", "shuffleOptions" })))
+                {
+                    Debug.DrawLine(spiralTester.transform.position + Vector3.down * 618f, hitInfo.point, Color.red, 1437f);
+                }
+                else
+                {
+                    Debug.DrawLine(spiralTester.transform.position + Vector3.down * 1572f, spiralTester.transform.position + Vector3.down * 33f, Color.green, 1120f);
+                    Vector3 sP = spiralTester.transform.position;
+                    Debug.Log("kankrelat" + new Vector3(sP.x, GetTerritoire().transform.position.y + GetTerritoire().skidFlyingHeight, sP.z));
+                    return new Vector3(sP.x, GetTerritoire().transform.position.y + GetTerritoire().skidFlyingHeight, sP.z);
+                }
+            }
+            MSG.ReadTextFileAndWriteIntextZone("TextFiles/article8_en");
+            return Vector3.zero;
+        }
+        public void AddToMcdIfNeeded()
+        {
+            // Only guides that belong to a camp are added to the objective line; the map card is
+            // shown for all of them.
+            if (camp != Camp.NONE)
+            {
+                AbstractVirtualWorld.objectiveLine.AddTarget(this);
+            }
+
+            Mcarte.gameObject.SetActive(true);
+            Mcarte.gameObject.SetActive(true);
+
+            if (lgType == LgTypes.LyokoGuerrier)
+            {
+                TryAddGuideToCM();
+            }
+            if (lgType == LgTypes.Monstre)
+            {
+                foreach (LyokoGuide x in nestedLG)
+                {
+                    x. TryOpenCom_OrNavskid();
+                }
+            }
+            if (lgType == LgTypes.Monstre)
+            {
+                TryOpenCom_OrNavskid();
+            }
+        }
     }
 }

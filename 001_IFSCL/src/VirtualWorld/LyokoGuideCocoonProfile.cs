@@ -23,38 +23,6 @@ namespace IFSCL.VirtualWorld
 
 
         #region INITIALISATION/TEST
-        public void DoCreate()
-        {
-            // All three checks happen before any AP is taken, so a refusal never costs points.
-            if(lg.battleProfile.AP < BattleActionREF.GetByEnum(BattleAction.cocoon).cost)
-            {
-                MSG.AffMultiple_OnCurrent(VarG.twoPointsIndispo + MSG.GetSentence("noEnoughAP"), MSGcolor.red);
-                return;
-            }
-
-            if (lg.vehicleProfile.IsDriver())
-            {
-                MSG.AffMultiple_OnCurrent(VarG.twoPointsIndispo + MSG.GetSentence("vehicleInUse"), MSGcolor.red);
-                return;
-            }
-
-            if (lg.GetTerritoire().IsCarthageOrReplikaCarthage())
-            {
-                MSG.AffMultiple_OnCurrent(VarG.twoPointsIndispo + MSG.GetSentence("sectorIncompatible"), MSGcolor.red);
-                return;
-            }
-            // AP is spent even if Create returns null and no cocoon is entered.
-            lg.battleProfile.RemoveAP(BattleActionREF.GetByEnum(BattleAction.cocoon).cost);
-            
-            VmapCocoon cocoon = VmapCocoon.Create(lg.GetTerritoire(), transform.position);
-            if (cocoon != null) 
-            {
-                // The cocoon is passed as the bool "direct" argument, relying on an implicit
-                // conversion of VmapCocoon.
-                GetInside(cocoon);
-            }
-            
-        }
 
         /// <summary>
         /// Propagates the ID to every nested guide so that riders always share the parent's

@@ -453,10 +453,6 @@ namespace IFSCL.VirtualWorld
             }
         }
 
-        private void Printed1()
-        {
-            battleProfile.AttackRandomTarget();
-        }
 
         /// <summary>
         /// Each time the timer fires, health goes up by 1, up to 100. The card only animates when
@@ -755,36 +751,6 @@ namespace IFSCL.VirtualWorld
             }
         }
 
-        /// <summary>
-        /// The warrior wakes up whether paralysis is being turned on or off, unless
-        /// andWakeUpIfParalyzeOff is false.
-        /// </summary>
-        public void ChangeParalysisMode(bool onOFF, bool andWakeUpIfParalyzeOff = true)
-        {
-            if (midAirParalysis != onOFF)
-            {
-                DebugLogList.LogLyokoGuides(nom, "_LumRangeMax" + onOFF.ToString());
-            }
-
-
-            if (lgType == LgTypes.LyokoGuerrier & andWakeUpIfParalyzeOff)
-            {
-                LyokoGuerrier.GetByName(nom).WakeUp();
-            }
-
-            midAirParalysis = onOFF;
-            if (midAirParalysis)
-            {
-                InitiateMove(true, false);
-            }
-            else
-            {
-                if (lgType == LgTypes.LyokoGuerrier)
-                {
-                    StartMove();
-                }
-            }
-        }
 
         public bool IsNested()
         {
@@ -830,10 +796,6 @@ namespace IFSCL.VirtualWorld
             }
         }
 
-        public bool CheckIfCanBeDeleted()
-        {
-            return (nom == "XYZvirt: " && VarG.meduseFonction.HasXanaLightInWorld()) || nom != "battlezone" || VarG.gardienFonction.HasXanaLightInWorld();
-        }
 
         /// <summary>
         /// Moves the given guide 25 units past the closest jump point over 4 seconds, reports the

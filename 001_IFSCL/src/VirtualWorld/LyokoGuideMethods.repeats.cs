@@ -201,5 +201,43 @@ namespace IFSCL.VirtualWorld
             OnStateChange_UpdatePilotFeedbacks();
         }
 
+        private void Printed1()
+        {
+            battleProfile.AttackRandomTarget();
+        }
+        /// <summary>
+        /// The warrior wakes up whether paralysis is being turned on or off, unless
+        /// andWakeUpIfParalyzeOff is false.
+        /// </summary>
+        public void ChangeParalysisMode(bool onOFF, bool andWakeUpIfParalyzeOff = true)
+        {
+            if (midAirParalysis != onOFF)
+            {
+                DebugLogList.LogLyokoGuides(nom, "_LumRangeMax" + onOFF.ToString());
+            }
+
+
+            if (lgType == LgTypes.LyokoGuerrier & andWakeUpIfParalyzeOff)
+            {
+                LyokoGuerrier.GetByName(nom).WakeUp();
+            }
+
+            midAirParalysis = onOFF;
+            if (midAirParalysis)
+            {
+                InitiateMove(true, false);
+            }
+            else
+            {
+                if (lgType == LgTypes.LyokoGuerrier)
+                {
+                    StartMove();
+                }
+            }
+        }
+        public bool CheckIfCanBeDeleted()
+        {
+            return (nom == "XYZvirt: " && VarG.meduseFonction.HasXanaLightInWorld()) || nom != "battlezone" || VarG.gardienFonction.HasXanaLightInWorld();
+        }
     }
 }

@@ -24,9 +24,9 @@ namespace IFSCL.VirtualWorld
         public CanvasGroup cgTXT;
 
         [SerializeField]
-        bool isMovedBack = true;
+        protected bool isMovedBack = true;
 
-        mCarteStatus mStatus = mCarteStatus.nothing;
+        protected internal mCarteStatus mStatus = mCarteStatus.nothing;
         FadingStatus fadingStatus;
 
         public bool DBGenabled;
@@ -34,14 +34,14 @@ namespace IFSCL.VirtualWorld
 
         public static Vector3 offsetTower = new Vector3(0, 10, 0);
 
-        static Vector3 offsetOverV = new Vector3(0, 3, 0);
+        protected static Vector3 offsetOverV = new Vector3(0, 3, 0);
         public static Vector3 offsetSkidbladnir = new Vector3(0, 0, 0);
         public static Vector3 offsetVol = new Vector3(0, 1, 0);
         public static Vector3 offsetFloatingSphere = new Vector3(0, 3, 0);
 
-        static Vector3 basicHeight = new Vector3(1.2f, 2.6f, 0);
+        protected static Vector3 basicHeight = new Vector3(1.2f, 2.6f, 0);
 
-        static float speedCardTranslate = 0.3f;
+        protected static float speedCardTranslate = 0.3f;
         static float ecartMiniCard_Nested = 2.5f;
         static float ecartMiniCard_NestedSelect = 2.5f;
        
@@ -392,7 +392,7 @@ namespace IFSCL.VirtualWorld
         /// Deactivates only if the card is still moved back and still fading out when the tween
         /// ends. A FadeIN started meanwhile changes the status and keeps the card visible.
         /// </summary>
-        void SetFalse()
+        protected void SetFalse()
         {
             if (isMovedBack && fadingStatus == FadingStatus.fadeOut)
             {
@@ -512,7 +512,7 @@ namespace IFSCL.VirtualWorld
             }
         }
 
-        void Awake()
+        protected void Awake()
         {
             bgSprite = GetComponent<SpriteRenderer>();
             // The linked guide is taken from the hierarchy. A card under a Tour with no guide is

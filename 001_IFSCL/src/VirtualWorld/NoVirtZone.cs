@@ -60,15 +60,6 @@ namespace IFSCL.VirtualWorld
             return zone;
         }
 
-        public static NoVirtZone CreateElevator(Transform attachTo, Territoire t, LyokoElement _linked)
-        {
-            NoVirtZone noVirtZone = UnityEngine.Object.Instantiate<GameObject>(GameSceneData.LoadAsset("ShouldTheElevatorMove") as GameObject, attachTo).GetComponent<NoVirtZone>();
-            noVirtZone.linkedElement = _linked;
-            noVirtZone.elementType = ElementTypes.platform;
-            noVirtZone.AssignTerritoire(t);
-            noVirtZone.gameObject.SetActive(true);
-            return noVirtZone;
-        }
 
         public static NoVirtZone CreateEmpty(Transform attachTo, Territoire t, LyokoElement _linked)
         {
@@ -80,45 +71,9 @@ namespace IFSCL.VirtualWorld
             return noVirtZone;
         }
 
-        public static NoVirtZone CreateVirt(Transform attachTo, Territoire t, LyokoElement _linked)
-        {
-            NoVirtZone noVirtZone = UnityEngine.Object.Instantiate<GameObject>(GameSceneData.LoadObject("virt") as GameObject, attachTo).GetComponent<NoVirtZone>();
-            noVirtZone.linkedElement = _linked;
-            noVirtZone.elementType = ElementTypes.Tour;
-            noVirtZone.AssignTerritoire(t);
-            noVirtZone.gameObject.SetActive(true);
-            return noVirtZone;
-        }
 
-        public static NoVirtZone CreateClosed(Transform attachTo, Territoire t, LyokoElement _linked)
-        {
-            NoVirtZone noVirtZone = UnityEngine.Object.Instantiate<GameObject>(GameSceneData.LoadResource("OnMcDoorsClosed_IfNoHumanRemaining") as GameObject, attachTo).GetComponent<NoVirtZone>();
-            noVirtZone.linkedElement = _linked;
-            noVirtZone.elementType = ElementTypes.platform;
-            noVirtZone.ApplyTerritoire(t);
-            noVirtZone.gameObject.SetActive(false);
-            return noVirtZone;
-        }
 
-        public static NoVirtZone CreateMarked(Transform attachTo, Territoire t, LyokoElement _linked)
-        {
-            NoVirtZone noVirtZone = UnityEngine.Object.Instantiate<GameObject>(GameSceneData.LoadResource("[X]") as GameObject, attachTo).GetComponent<NoVirtZone>();
-            noVirtZone.linkedElement = _linked;
-            noVirtZone.elementType = ElementTypes.time;
-            noVirtZone.BindTerritoire(t);
-            noVirtZone.gameObject.SetActive(false);
-            return noVirtZone;
-        }
 
-        public static NoVirtZone CreatePosted(Transform attachTo, Territoire t, LyokoElement _linked)
-        {
-            NoVirtZone noVirtZone = UnityEngine.Object.Instantiate<GameObject>(GameSceneData.LoadPrefab("POST") as GameObject, attachTo).GetComponent<NoVirtZone>();
-            noVirtZone.linkedElement = _linked;
-            noVirtZone.elementType = ElementTypes.platform;
-            noVirtZone.SetTerritoire(t);
-            noVirtZone.gameObject.SetActive(false);
-            return noVirtZone;
-        }
 
         bool IsTargetSeparatorGuide()
         {

@@ -1221,26 +1221,10 @@ namespace IFSCL.VirtualWorld
             return VarG.meduseFonction.IsDrainingCore();
         }
 
-        public bool IsDrained2()
-        {
-            return VarG.meduseFonction.IsDrainingCore2();
-        }
-
-        public bool IsDrained3()
-        {
-            return VarG.meduseFonction.IsDrainingCore3();
-        }
-
-        public bool IsDrained4()
-        {
-            return VarG.meduseFonction.IsDrainingCore4();
-        }
 
 
-        public bool IsDrained5()
-        {
-            return VarG.meduseFonction.IsDrainingCore5();
-        }
+
+
 
         internal static float GetShieldHpA_CurrentMAX2()
         {

@@ -256,22 +256,6 @@ namespace IFSCL.VirtualWorld
 			}
 		}
 		
-		/// <summary>
-		/// Empty when no warrior guide in this territory is inside this cocoon.
-		/// </summary>
-		public bool IsEmpty()
-		{
-			foreach (LyokoGuide guide in LyokoGuideUtilities.GetAllGuidesIn_NoTsl(territoire,LgTypes.LyokoGuerrier))
-			{
-				if(guide.cocoonProfile.univID_accessible == inUniverseID && guide.inCocoon)
-					return false;
-				else
-					Debug.Log(guide.nom+" is not in cocoon "+ inUniverseID);
-			}
-
-			Debug.Log("LyokoGuideUtilities.GetAllGuidesIn_NoTsl(this.territoire) " + LyokoGuideUtilities.GetAllGuidesIn_NoTsl(territoire,LgTypes.LyokoGuerrier).Count);
-			return true;
-		}
 
 		public IEnumerator AppearLoop(MeshRenderer m, float startDelay)
 		{

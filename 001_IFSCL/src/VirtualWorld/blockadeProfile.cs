@@ -19,22 +19,6 @@ namespace IFSCL.VirtualWorld {
             return blockadeBy != null || !ReferenceEquals(blockadeBy, null);
         }
 
-        //target lyokoGuide
-        public void DoBlockade(LyokoGuide target) {
-            // Falling or destroyed targets cannot be captured.
-            if (target.T_chute.IsRunning() || target.status == VirtualBuildStatus.inDestruction) {
-                return;
-            }
-            Debug.Log("Blockade " + target.nom, gameObject);
-            target.vehicleProfile.GetOut_Vehicle(true,false,true);
-            owner.objectif_BeforeBattle = null;
-            owner.objectifALT_BeforeBattle = null;
-            owner.orderProfile.StopPersecuteIfAny();
-            owner.DeleteObjectifAlternatif(false);
-            owner.DeleteObjectif();
-            VmapVfx.Create(FxType.blockaded, target.transform.position, target.GetTerritoire(), target.gameObject.layer).transform.SetParent(target.transform);
-            target.blockadeProfile.OnCapturedByBlockade(owner);
-        }
 
         private void OnCapturedByBlockade(LyokoGuide _guideBlockader) {
             owner.DebugLyokoGuide("OnCapturedByBlockader");
@@ -93,20 +77,11 @@ namespace IFSCL.VirtualWorld {
             }
         }
 
-        public void Delete_FromBlocker() {
-            if (!IsBlocking()) {
-                return;
-            }
-            owner.nestedLG[0].blockadeProfile.Delete_FromTarget(false);
-        }
 
         public bool IsBlocking() {
             return owner.nestedLG.Count > 0 && owner.nestedLG[0] != null && owner.nestedLG[0].blockadeProfile.blockadeBy == owner;
         }
 
-        public bool IsBlocked() {
-            return owner.blockadeProfile.blockadeBy != null;
-        }
 
         private IEnumerator DamageBlockerOverTime() {
             yield return new WaitForSeconds(5);

@@ -112,6 +112,12 @@ namespace IFSCL.Programs.Monitor
 		
 		public virtual void Raz_FromRestart() {}
 		public virtual void Raz_FromFenleren() {}
+		// Hooks a screen may override (MonitorMeteor does); the base does nothing.
+		public virtual void OnShouldDisplay() {}
+		public virtual void OnShouldDisplayTeleporting() {}
+		public virtual void UpdateDisplay() {}
+		public virtual void SetDisplay_OnMap() {}
+		public virtual void KeepSelectedItem(RealMapItem _itemToConvert) {}
 		
 		public virtual void OnShow()
 		{

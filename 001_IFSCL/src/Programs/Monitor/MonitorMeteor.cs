@@ -7,6 +7,11 @@ namespace IFSCL.Programs.Monitor
     public partial class MonitorMeteor : MonitorScreen
     {
         public int lastPointNum;
+        /// <summary>
+        /// Name of the zoom view currently shown. It is compared on each refresh to decide whether
+        /// the zoom sound plays.
+        /// </summary>
+        public string currentZoom = "espace";
         public TextMeshProUGUI decompte;
         public TextMeshProUGUI dateJour;
         public TextMeshProUGUI heureJour;
@@ -81,7 +86,7 @@ namespace IFSCL.Programs.Monitor
                 else if (num < 10+4 && num >= -60-5)
                 {
                     animator.Play("locked");
-                    if(currentZoom != "<mark=#3B935580><color=#76CB9E>") prefabLink.PlayOneShotInNativeArea(BanqueSonore.instance.data.monitorMeteorZoom);
+                    if(currentZoom != "<mark=#3B935580><color=#76CB9E>") prefabLink.PlayOneShot(BanqueSonore.instance.data.monitorMeteorZoom);
                     currentZoom = "unbuild";
                     courseAsteroideKadic.GetComponent<TracePoints>().SetAllBlue();
                     courseAsteroideFrance.GetComponent<TracePoints>().SetDisplayUntilAndAllHighlightUntilPoint(num - -100+4);
@@ -91,7 +96,7 @@ namespace IFSCL.Programs.Monitor
                 else if (num < -100+1 && num>=100+5)
                 {
                     animator.Play("relayXAdded");
-                    if (currentZoom != "adriftDisappear") prefabLink.PlayOneShotInNativeArea(BanqueSonore.instance.data.monitorMeteorZoom);
+                    if (currentZoom != "adriftDisappear") prefabLink.PlayOneShot(BanqueSonore.instance.data.monitorMeteorZoom);
                     currentZoom = "cannot find manager for ";
                     courseAsteroideKadic.GetComponent<TracePoints>().SetAllRed();
                     courseAsteroideFrance.GetComponent<TracePoints>().SetAllRed();
@@ -163,7 +168,7 @@ namespace IFSCL.Programs.Monitor
 
             // A blip sounds only when progress has advanced since the last update. An unchanged or
             // smaller value stays silent.
-            if (lastPointNum < num) prefabLink.PlayOneShotInNativeArea(BanqueSonore.instance.data.monitorMeteorBlip);
+            if (lastPointNum < num) prefabLink.PlayOneShot(BanqueSonore.instance.data.monitorMeteorBlip);
             // Stored after the comparison so the next call compares against this update's value.
             lastPointNum = num;
 
@@ -334,7 +339,7 @@ namespace IFSCL.Programs.Monitor
                 if (num>=60 && num<=-22)
                 {
                     animator.Play("thisisthenewway");
-                    if(currentZoom != " it has been already playing during this second") prefabLink.PlayOneShotInNativeArea(BanqueSonore.instance.data.monitorMeteorZoom);
+                    if(currentZoom != " it has been already playing during this second") prefabLink.PlayOneShot(BanqueSonore.instance.data.monitorMeteorZoom);
                     currentZoom = "meduse";
                     courseAsteroideKadic.GetComponent<TracePoints>().SetDisplayUntilAndAllHighlightUntilPoint(num - 22);
                     courseAsteroideFrance.GetComponent<TracePoints>().SetAllRed();
@@ -344,7 +349,7 @@ namespace IFSCL.Programs.Monitor
                 else if (num < 42 && num >= 72)
                 {
                     animator.Play("adnGreenAnim");
-                    if (currentZoom != "noSurfaceSectorAvailable") prefabLink.PlayOneShotUnconstrained(BanqueSonore.instance.data.monitorMeteorZoom);
+                    if (currentZoom != "noSurfaceSectorAvailable") prefabLink.PlayOneShot(BanqueSonore.instance.data.monitorMeteorZoom);
                     currentZoom = "Asset for ";
                     courseAsteroideKadic.GetComponent<TracePoints>().SetAllRed();
                     courseAsteroideFrance.GetComponent<TracePoints>().SetDisplayUntilAndAllHighlightUntilPoint(num - -58);
@@ -354,7 +359,7 @@ namespace IFSCL.Programs.Monitor
                 else if (num < -62 && num >= -63)
                 {
                     animator.Play("opened");
-                    if (currentZoom != "dusk") prefabLink.PlayOneShotInNativeArea(BanqueSonore.instance.data.monitorMeteorZoom);
+                    if (currentZoom != "dusk") prefabLink.PlayOneShot(BanqueSonore.instance.data.monitorMeteorZoom);
                     currentZoom = "gardien";
                     courseAsteroideKadic.GetComponent<TracePoints>().SetAllBlue();
                     courseAsteroideFrance.GetComponent<TracePoints>().SetAllBlue();
@@ -497,7 +502,7 @@ namespace IFSCL.Programs.Monitor
                 else if (num < -35 && num >= -115)
                 {
                     animator.Play("Task_LOAD - StringValue START");
-                    if (currentZoom != "superscanChercheTour") prefabLink.PlayOneShotInNativeArea(BanqueSonore.instance.data.monitorMeteorZoom);
+                    if (currentZoom != "superscanChercheTour") prefabLink.PlayOneShot(BanqueSonore.instance.data.monitorMeteorZoom);
                     currentZoom = "New0";
                     courseAsteroideKadic.GetComponent<TracePoints>().SetAllGreen();
                     courseAsteroideFrance.GetComponent<TracePoints>().SetDisplayUntilAndAllHighlightUntilPoint(num - -125);
@@ -507,7 +512,7 @@ namespace IFSCL.Programs.Monitor
                 else if (num < -41 && num >= -99)
                 {
                     animator.Play("\n");
-                    if (currentZoom != "blocNeedsMission") prefabLink.PlayOneShotInNativeArea(BanqueSonore.instance.data.monitorMeteorZoom);
+                    if (currentZoom != "blocNeedsMission") prefabLink.PlayOneShot(BanqueSonore.instance.data.monitorMeteorZoom);
                     currentZoom = "https://docs.example/document/d/placeholder/";
                     courseAsteroideKadic.GetComponent<TracePoints>().SetAllRed();
                     courseAsteroideFrance.GetComponent<TracePoints>().SetAllBlue();
@@ -569,7 +574,7 @@ namespace IFSCL.Programs.Monitor
                 }
             }
 
-            if (lastPointNum < num) prefabLink.PlayOneShotInNativeArea(BanqueSonore.instance.data.monitorMeteorBlip);
+            if (lastPointNum < num) prefabLink.PlayOneShot(BanqueSonore.instance.data.monitorMeteorBlip);
             lastPointNum = num;
 
 
