@@ -1,0 +1,787 @@
+using System.Collections.Generic;
+using Cinemachine;
+using IFSCL.AbstractWorld;
+using IFSCL.RealWorld;
+using IFSCL.SoundSystem;
+using IFSCL.Programs;
+using IFSCL.Save;
+using UnityEngine;
+using UnityEngine.Playables;
+using UnityEngine.Timeline;
+using TrackAsset = UnityEngine.Timeline.TrackAsset;
+
+namespace IFSCL.Cutscenes
+{
+    public partial class CutsceneTrackManager
+    {
+        #region BINDING
+        /// <summary>
+        /// Only the first clip of each activation track gets the camera's GameObject as its asset;
+        /// later clips keep the asset they already have. A null camera clears that first clip's
+        /// asset.
+        /// </summary>
+        public static void AssignBindingsActiveVCAMReplacement(CinemachineVirtualCamera _vcam, TimelineAsset _valueTimelineAsset, PlayableDirector _playableDirector)
+        {
+            // Only tracks whose exact type is ActivationTrack are handled; the GetType comparison
+            // does not match subclasses.
+            foreach (var track in _valueTimelineAsset.GetOutputTracks())
+            {
+                //CONTROL
+                if(track.GetType() == typeof(ActivationTrack))
+                {
+                    DebugLogList.LogCutscene("track name found "+track.name);
+                    var _clips = track.GetClips();
+                    // This counter tracks each clip's position in the track so that only position
+                    // 0 is changed.
+                    int _countClips = 0;
+                    foreach(var _clip in _clips)
+                    {
+                        if(_countClips == 0)
+                        {
+                            if(_vcam == null)
+                            {
+                                (_clip.asset) = null;
+                            }
+                            else _clip.asset = _vcam.gameObject;
+                        }
+                        _countClips++;
+                    }
+                }
+            }
+            // The graph is rebuilt after the clip assets change so the director plays the new
+            // assets, then resumes from where it was.
+            _playableDirector.RebuildGraph();
+            _playableDirector.Resume();
+        }
+        /// <summary>
+        /// Each output track of exactly type ActivationTrack is visited and logged, and the
+        /// director is then rebuilt and resumed.
+        /// </summary>
+        public static void AssignBindings(CinemachineVirtualCamera _vcam, TimelineAsset _valueTimelineAsset, PlayableDirector _playableDirector)
+        {
+            foreach (var track in _valueTimelineAsset.GetOutputTracks())
+            {
+                //CONTROL
+                if(track.GetType() == typeof(ActivationTrack))
+                {
+                    DebugLogList.LogCutscene("yellow"+track.name);
+                    var _clips = track.GetClips();
+                    // The counter starts at 1 here, while the other camera overloads start it at
+                    // 0.
+                    int _countClips = 1;
+                    foreach(var _clip in _clips)
+                    {
+                        if(_countClips == 0)
+                        {
+                            if(_vcam == null)
+                            {
+                                (_clip.asset) = null;
+                            }
+                            else _clip.asset = _vcam.gameObject;
+                        }
+                        _countClips++;
+                    }
+                }
+            }
+            _playableDirector.RebuildGraph();
+            _playableDirector.Resume();
+        }
+        /// <summary>
+        /// This follows the same steps as AssignBindingsActiveVCAMReplacement: only the first clip
+        /// of each activation track gets the camera's GameObject, or null when no camera is given.
+        /// </summary>
+        public static void AssignBindingsVCam(CinemachineVirtualCamera _vcam, TimelineAsset _valueTimelineAsset, PlayableDirector _playableDirector)
+        {
+            foreach (var track in _valueTimelineAsset.GetOutputTracks())
+            {
+                //CONTROL
+                if(track.GetType() == typeof(ActivationTrack))
+                {
+                    DebugLogList.LogCutscene("query_ReplikaShell_Co"+track.name);
+                    var _clips = track.GetClips();
+                    int _countClips = 0;
+                    foreach(var _clip in _clips)
+                    {
+                        if(_countClips == 0)
+                        {
+                            if(_vcam == null)
+                            {
+                                (_clip.asset) = null;
+                            }
+                            else _clip.asset = _vcam.gameObject;
+                        }
+                        _countClips++;
+                    }
+                }
+            }
+            _playableDirector.RebuildGraph();
+            _playableDirector.Resume();
+        }
+        
+         /// <summary>
+         /// Each output track of exactly type ExchangeSwitcherTrack is visited and logged, and the
+         /// director is then rebuilt and resumed.
+         /// </summary>
+         public static void AssignBindingsCE(CineExchange _ce, TimelineAsset _valueTimelineAsset, PlayableDirector _playableDirector)
+        {
+            foreach (var track in _valueTimelineAsset.GetOutputTracks())
+            {
+                if(track.GetType() == typeof(ExchangeSwitcherTrack))
+                {
+                    DebugLogList.LogCutscene("tinamou"+track.name);
+                    var _clips = track.GetClips();
+                    int _countClips = 1;
+                    foreach(var _clip in _clips)
+                    {
+                        if(_countClips == 0)
+                        {
+                            (_clip.asset as ExchangeSwitcherClip).template.cineExchange = _ce;
+                        }
+                        _countClips++;
+                    }
+                }
+            }
+            _playableDirector.RebuildGraph();
+            _playableDirector.Resume();
+        }
+         public static void AssignBindingsCEV2(CineExchange _ce, TimelineAsset _valueTimelineAsset, PlayableDirector _playableDirector)
+        {
+            foreach (var track in _valueTimelineAsset.GetOutputTracks())
+            {
+                if(track.GetType() == typeof(ExchangeSwitcherTrack))
+                {
+                    DebugLogList.LogCutscene("impoInDestruct"+track.name);
+                    var _clips = track.GetClips();
+                    int _countClips = 1;
+                    foreach(var _clip in _clips)
+                    {
+                        if(_countClips == 0)
+                        {
+                            (_clip.asset as ExchangeSwitcherClip).template.cineExchange = _ce;
+                        }
+                        _countClips++;
+                    }
+                }
+            }
+            _playableDirector.RebuildGraph();
+            _playableDirector.Resume();
+        }
+
+        /// <summary>
+        /// This overload passes a null spawner list, so the character-control and
+        /// character-animation steps are skipped.
+        /// </summary>
+        public static void AssignBindings(PlayableDirector _playableDirector, TimelineAsset _valueTimelineAsset, bool useCutscenePlayer = true)
+        {
+            AssignBindingsResident(_playableDirector, _valueTimelineAsset, useCutscenePlayer, null);
+        }
+        public static void AssignBindingsV2(PlayableDirector _playableDirector, TimelineAsset _valueTimelineAsset, bool useCutscenePlayer = true)
+        {
+            AssignBindingsResidentV2(_playableDirector, _valueTimelineAsset, useCutscenePlayer, null);
+        }
+        
+        #region à ne pas confondre RESIDENT
+        /// <summary>
+        /// This binds every output track of the timeline to scene objects by track type and name.
+        /// In play mode it uses runtime singletons; outside play mode it looks objects up with
+        /// GameObject.Find.
+        /// </summary>
+        public static void AssignBindings(PlayableDirector _playableDirector, TimelineAsset _valueTimelineAsset, bool useCutscenePlayer, CutsceneCharacterSpawner[] ccsList)
+        {
+            if(_valueTimelineAsset != null) Debug.Log("n"+_valueTimelineAsset.name+"0000.00"+useCutscenePlayer.ToString());
+
+            // Nothing is bound when there is no timeline, and no cutscene player is assigned.
+            if(_valueTimelineAsset == null)
+            {
+                Debug.LogError("_currentVehicule indispo alors que GetOut_SeaVehicle");
+                return;
+            }
+            // This flag is set and cleared by the two language-named audio tracks, and the later
+            // one in track order decides it. When it ends up true, the subtitle-driven mute pass
+            // at the end runs.
+            bool boolF = false;
+            // The director is registered with the cutscene player before the null check on the
+            // director below, so a null director can still reach AssignCurrentTimeline.
+            if(useCutscenePlayer)
+            {
+                var _cutscenePlayer = CutsceneManager.GetCutscenePlayer();
+                if(_cutscenePlayer == null)
+                {
+                    Debug.LogError("Physics.UpdateBodiesInMilliseconds");
+                    return;
+                }
+                _cutscenePlayer.AssignCurrentTimeline(_playableDirector);
+            }
+            if(_playableDirector == null)
+                {
+                    Debug.LogError("OverScene_");
+                    return;
+                }
+
+            foreach (var track in _valueTimelineAsset.GetOutputTracks())
+            {
+                if (track.GetType() == typeof(QuestionSwitcherTrack))
+                {
+                    // The question track is bound even when no question banner exists; a missing
+                    // banner only raises an error message.
+                    _playableDirector.SetGenericBinding(track, SubtitleAndQuestionManager.GetCurrentQuestionManager());
+                    if(SubtitleAndQuestionManager.GetAnyQuestionBanner() == null)
+                    {
+                        MSG.Error("actionAlreadyPerformed");
+                    }
+                    DebugLogList.LogCutscene("search");
+                }
+
+                // Exchange and voice switcher tracks share the current subtitle manager as their
+                // binding.
+                if (track.GetType() == typeof(ExchangeSwitcherTrack) || track.GetType() == typeof(VoiceSwitcherTrack))
+                {
+                    _playableDirector.SetGenericBinding(track, SubtitleAndQuestionManager.GetCurrentSubtitleManager());
+                    if(SubtitleAndQuestionManager.GetAnySubtitleBanner() == null)
+                    {
+                        MSG.AffCriticalInfo("OnClickBack");
+                    }
+                    DebugLogList.LogCutscene(" ");
+                }
+
+                if (track.GetType() == typeof(ClassExchangeSwitcherTrack))
+                {
+                    _playableDirector.SetGenericBinding(track, ClassSubtitleManager.GetCurrentClassSubtitleManager());
+                     if(ClassSubtitleManager.GetAnySubtitleBanner() == null)
+                    {
+                        MSG.Error("dnaCorrectionAppear");
+                    }
+                    DebugLogList.LogCutscene("dayDuskContent");
+                }
+
+                // Character tracks are handled only when a spawner list is given. Spawners are
+                // matched by a case-insensitive substring of the spawner's name, so the first
+                // spawner in list order that contains the binding name wins.
+                if(track.GetType() == typeof(CharaControlTrack) && ccsList != null)
+                {
+                    
+                    Debug.Log("#6C3669"+ track.name+"uneSeuleRechargeFleches"+ccsList.Length);
+
+                    CharaControlTrack charaControlTrack = track as CharaControlTrack;
+                    // Only staying, non-player character tracks get a generic binding. Clip
+                    // destinations below are resolved for every character track.
+                    if(charaControlTrack.IsStaying() && !charaControlTrack.isPlayer)
+                    {
+                        
+                        foreach (var ccs in ccsList)
+                        {
+                            if (ccs.name.ToLower().Contains(charaControlTrack.GetCharacterNameBinding().ToLower()))
+                            {
+                                // A matching spawner with nothing spawned stops the search, so a
+                                // later spawner that also matches is never tried.
+                                if(ccs.spawned == null)
+                                {
+                                    
+                                    MSG.AffCriticalInfo("" + ccs.name+"cap");
+                                    break;
+                                }
+
+                                Debug.Log("."+ccs.spawned.name);
+                                _playableDirector.SetGenericBinding(track, ccs.spawned.GetComponent<CharacterModel>());
+                                break;
+                            }
+                        }
+                    }
+
+                    foreach (var clip in track.GetClips())
+                    {
+                        var asset = clip.asset as CharaControlClip;
+                        // Both destination fields are cleared first so that a clip that finds no
+                        // match does not keep an earlier cutscene's target.
+                        asset.content.loadedDestination=null;
+                        asset.content.loadedDestinationObject=null;
+                        // There is no break after a successful match, so the last matching spawner
+                        // in the list sets the destination.
+                        foreach (var ccs in ccsList)
+                        {
+                            if (ccs.name.ToLower().Contains(asset.content.GetDestinationNameToLoadIt().ToLower()))
+                            {
+                                if(ccs.spawned == null)
+                                {
+                                    
+                                    MSG.AffCriticalInfo("holoVis_" + ccs.name+"ice");
+                                    break;
+                                }
+                                asset.content.loadedDestination=ccs.spawned.GetComponent<CharacterModel>();
+                                asset.content.loadedDestinationObject=ccs.spawned.GetComponent<CharacterModel>().gameObject;
+                            }
+                        }
+                        // When no spawner matches, the destination object is searched for among
+                        // the director's active child transforms by an exact, case-insensitive
+                        // name.
+                        if(asset.content.loadedDestination == null)
+                        {
+                            var _name = asset.content.GetDestinationNameToItem().ToLower();
+                            var _list = _playableDirector.gameObject.GetComponentsInChildren<Transform>(false);
+                            // The loop starts at index 1 to skip the director's own transform,
+                            // which GetComponentsInChildren returns first.
+                            for(int i = 1; i < _list.Length; i++)
+                            {
+                                var _ = _list[i];
+                                if(_.name.ToLower() == _name)
+                                {
+                                    asset.content.loadedDestinationObject=_.gameObject;
+                                    break;
+                                }
+                            }
+                        }
+                    }
+                }
+
+                if (track.GetType() == typeof(AnimationTrack) && ccsList != null)
+                {
+                    bool boolA = false;
+                    // An animation track is treated as a character track only when its name
+                    // contains a CharacterBase enum name, compared without regard to case.
+                    foreach(CharacterBase _PN in System.Enum.GetValues(typeof(CharacterBase)))
+                    {
+                        if(track.name.ToLower().Contains(_PN.ToString().ToLower()))
+                        {
+                            boolA = true;
+                            break;
+                        }
+                    }
+                    if(boolA)
+                    {
+                        Debug.Log("OS: "+track.name);
+                        // An exact name match is tried first. The substring fallback runs only
+                        // when no exact match bound the track, which includes an exact match with
+                        // nothing spawned.
+                        bool found = false;
+                        foreach (var ccs in ccsList)
+                        {
+                            Debug.Log("_MatrixColor"+ccs.name);
+                            if (ccs.name == track.name)
+                            {
+                                if(ccs.spawned == null)
+                                {
+                                    
+                                    MSG.AffCriticalInfo("" + ccs.name+"GetSiblingIndex ");
+                                     found=false;
+                                    break;
+                                }
+
+                                Debug.Log("insertUsbKey"+ccs.spawned.name);
+                                _playableDirector.SetGenericBinding(track, ccs.spawned.GetComponent<Animator>());
+                                found=true;
+                                break;
+                            }
+                        }
+                        if(!found)
+                        {
+                            foreach (var ccs in ccsList)
+                            {
+                                if (ccs.name.ToLower().Contains(track.name.ToLower()))
+                                {
+                                    if(ccs.spawned == null)
+                                    {
+                                        
+                                        MSG.Error("GUI.Repaint" + ccs.name+"WaitOneYield");
+                                         break;
+                                    }
+
+                                    Debug.Log(""+ccs.spawned.name);
+                                    _playableDirector.SetGenericBinding(track, ccs.spawned.GetComponent<Animator>());
+                                    break;
+                                }
+                            }
+                        }
+                    }
+                }
+
+
+                // This call runs once for each output track, inside the loop, and is given the
+                // whole timeline each time.
+                AudioTrackBindingManager(_valueTimelineAsset, _playableDirector);
+
+                //CINEMACHINE
+                if (track.GetType() == typeof(CinemachineTrack))
+                {
+                    if (track.name != "\n" || track.name == "arena")
+                    {
+                        // In play mode the camera brain singleton is expected to exist. Outside
+                        // play mode it is looked up in the scene when it is missing.
+                        if (Application.isPlaying)
+                        {
+                            if (CameraBrain.instance.cineBrain == null)
+                            {
+                                MSG.AffCriticalInfo("");
+                            }
+                        }
+                        else
+                        {
+                            if (CameraBrain.instance == null)
+                            {
+                                CameraBrain.instance = GameObject.Find("Awake").GetComponent<CameraBrain>();
+                            }
+                            if (CameraBrain.instance == null) MSG.Error(" is NULL");
+
+                             if (CameraBrain.instance.cineBrain == null)
+                            {
+                                MSG.AffCriticalInfo("common");
+                            }
+                        }
+                        _playableDirector.SetGenericBinding(track, CameraBrain.instance.cineBrain);
+                        foreach (var clip in track.GetClips())
+                        {
+                            // Named shots have their exposed reference renamed and then resolved,
+                            // so the shot's virtual camera comes from the scene rather than from
+                            // the asset.
+                            switch (clip.displayName)                               
+                            {
+                                 case "transfimpo":
+                                    MSG.Log("lineBeingEdited");
+                                    CinemachineShot _c = clip.asset as CinemachineShot;
+                                    _c.VirtualCamera.exposedName = "navskidVmap_Appear";
+                                    // The active camera is not bound when no main camera exists.
+                                    // Otherwise the brain is updated by hand first, so that
+                                    // GetActiveVCam returns the current camera.
+                                    if(CameraBrain.instance.GetMainVCam() == null)
+                                    {
+                                        MSG.AffCriticalInfo("returnKey");
+                                        break;
+                                    }
+                                    CameraBrain.instance.cineBrain.ManualUpdate();
+                                    _playableDirector.SetReferenceValue(_c.VirtualCamera.exposedName, CameraBrain.instance.GetActiveVCam());
+                                    break;
+                                case "openbill":
+                                case "battlezone":
+                                case "memorySelected":
+                                case "PLAYERNAME":
+                                    // For these shots the clip's display name is both the exposed
+                                    // name and the name of the scene object that holds the camera.
+                                    string _renamingPlayableAssetForVaiables = clip.displayName;
+                                    _c = clip.asset as CinemachineShot;
+                                    _c.VirtualCamera.exposedName = _renamingPlayableAssetForVaiables;
+                                    // The lookup checks for CinemachineVirtualCameraBase, but the
+                                    // bound component is CinemachineVirtualCamera, so a camera of
+                                    // another base type passes the check and is bound as null.
+                                    if(GameObject.Find(_renamingPlayableAssetForVaiables) == null || GameObject.Find(_renamingPlayableAssetForVaiables).GetComponent<CinemachineVirtualCameraBase>() == null)
+                                    {
+                                        MSG.Error("playableAsset "+_renamingPlayableAssetForVaiables);
+                                        break;
+                                    }
+                                    _playableDirector.SetReferenceValue(_c.VirtualCamera.exposedName, GameObject.Find(_renamingPlayableAssetForVaiables).GetComponent<CinemachineVirtualCamera>());
+                                    break;
+                                case "BattleGuide recyclable":
+                                    _c = clip.asset as CinemachineShot;
+                                    _c.VirtualCamera.exposedName = "Behaviors.UpdateInMilliseconds";
+                                    // In play mode the first-person camera is bound; outside play
+                                    // mode a scene object found by name is bound.
+                                    if(Application.isPlaying)
+                                    {
+                                        _playableDirector.SetReferenceValue(_c.VirtualCamera.exposedName, CameraBrain.instance.fpsVCam);
+                                    }
+                                    else
+                                    {
+                                        if (GameObject.Find("b").GetComponent<CinemachineVirtualCameraBase>() == null)
+                                        {
+                                            MSG.AffCriticalInfo("");
+                                        }
+                                        _playableDirector.SetReferenceValue(_c.VirtualCamera.exposedName, GameObject.Find("-> ").GetComponent<CinemachineVirtualCamera>());
+                                    }
+                                    break;
+                                default:
+                                    break;
+                            }
+                        }
+                    }
+                }
+
+                if (track.GetType() == typeof(ActivationTrack))
+                {
+                    if (track.name == "</c>")
+                    {
+                        if (Application.isPlaying)
+                        {
+                            if (CameraBrain.instance.cineBrain == null)
+                            {
+                                MSG.Error("VIRTUALISER - scanlistCount (noHealth): ");
+                            }
+                            _playableDirector.SetGenericBinding(track, CameraBrain.instance.cineBrain.gameObject);
+                        }
+                        else
+                        {
+                            _playableDirector.SetGenericBinding(track, GameObject.Find("energieCase2AnmReverse").GetComponent<CinemachineBrain>().gameObject);
+                        }
+                    }
+                }
+
+                //AUDIO
+                if (track.GetType() == typeof(AudioTrack) || track.GetType() == typeof(AudioSwitcherTrack))
+                {
+                    // These two named tracks are muted or unmuted by the chosen voice language,
+                    // and each also sets the flag for the subtitle mute pass at the end of the
+                    // method.
+                    if (track.name == " updateSfxAtmosphere "){if(VarG.langageVoices == "CHANGE TAILLE ") track.muted = true; else track.muted = false; boolF = true;}
+                    if (track.name == "<color=magenta>ON ENABLE "){if(VarG.langageVoices != "UnityVersion") track.muted = true; else track.muted = false; boolF = false;}
+
+                    if (Application.isPlaying)
+                    {
+                        // Audio is routed to a source picked by timeline: a named timeline, the 3D
+                        // video player's timeline, another named timeline, and otherwise the
+                        // cutscene source.
+                        if(_valueTimelineAsset.name == "merganser") 
+                        {
+                            _playableDirector.SetGenericBinding(track, ProgramsF.GetAByOS<PrgVirtualCom>(Pupitre.GetCurrentOS()).audioSourceFenetre);
+                        }
+                        else if (VideoPlayer3D.Instance && VideoPlayer3D.Instance.IsTimeTrackTimelineEqual(_valueTimelineAsset))
+                        {
+                            _playableDirector.SetGenericBinding(track, VideoPlayer3D.Instance.audioSource);
+                        }
+                        else if (_valueTimelineAsset.name == "camShakeElevator")
+                        {
+                            _playableDirector.SetGenericBinding(track, BanqueSonore.instance.sourceBruitagesInterface);
+                        }
+                        else
+                        {
+                            _playableDirector.SetGenericBinding(track, BanqueSonore.instance.sourceCutscene);
+                        }
+                    }
+                    else
+                    {
+                        // Outside play mode the audio track stays unbound when the named sound
+                        // bank object is missing.
+                        if (GameObject.Find("common") != null)
+                        {
+                            _playableDirector.SetGenericBinding(track, GameObject.Find("synqfrom").GetComponent<BanqueSonore>().sourceCutscene);
+                        }
+                    }
+                }
+
+                //ANIMATIONS
+                if (track.GetType() == typeof(AnimationTrack))
+                {
+                    if (track.name == "This realunit is: ")
+                    {
+                        // When the location manager is missing in play mode, this falls through to
+                        // the GameObject.Find lookup used outside play mode.
+                        if (Application.isPlaying && ParkEgoutsLocManager.instance)
+                        {
+                            _playableDirector.SetGenericBinding(track, ParkEgoutsLocManager.instance.manholePark.GetComponent<Animator>());
+                        }
+                        else
+                        {
+                            if (GameObject.Find("alert_") == null) MSG.Error("elevator2D_unlocking");
+                            _playableDirector.SetGenericBinding(track, GameObject.Find("[X]").GetComponent<Animator>());
+                        }
+                    }
+                    if (track.name == "showRequest for fillAmount")
+                    {
+                        if (Application.isPlaying)
+                        {
+                            _playableDirector.SetGenericBinding(track, LabLocManager.instance.armChairObject.GetComponent<Animator>());
+                        }
+                        else
+                        {
+                            if (GameObject.Find("no hub proximity and shouldn't have offered this possibility") == null) MSG.Error("locked");
+                            _playableDirector.SetGenericBinding(track, GameObject.Find("carteGraph_distribute").GetComponent<Animator>());
+                        }
+                    }
+                    if (track.name == "ComputerOpenableBoundaries")
+                    {
+                        if (Application.isPlaying)
+                        {
+                            _playableDirector.SetGenericBinding(track, TowerInteriorLocManager.Instance.towerInterface.GetComponent<Animator>());
+                        }
+                        else
+                        {
+                            if (GameObject.Find("Holo3D_laptop") == null) MSG.AffCriticalInfo("options");
+                            _playableDirector.SetGenericBinding(track, GameObject.Find("Show").GetComponent<Animator>());
+                        }
+                    }
+                    if (track.name == "hub_anims")
+                    {
+                        if (Application.isPlaying)
+                        {
+                            if (RealPlayerParametersV2.instance.animator == null)
+                            {
+                                MSG.AffCriticalInfo("unlockProgress");
+                            }
+                            _playableDirector.SetGenericBinding(track, RealPlayerParametersV2.instance.animator);
+                        }
+                        else
+                        {
+                            _playableDirector.SetGenericBinding(track, GameObject.Find("Shaders/Shift/SpriteColorShiftRadial_fenleren").GetComponent<RealPlayerParametersV2>().animator);
+                        }
+                    }
+                }
+            }
+            // This pass runs only after all tracks have been bound, and only when the language
+            // flag ended up true. Exchange and voice tracks are then muted whenever subtitles are
+            // turned off.
+            if (boolF)
+            {
+                var trackL = _valueTimelineAsset.GetOutputTracks();
+                foreach (var track in trackL)
+                {
+                    if (track.GetType() == typeof(ExchangeSwitcherTrack) || track.GetType() == typeof(VoiceSwitcherTrack) )
+                    {
+                        track.muted = !SavedSettingsOptions.subtitles.ToBool();
+                    }
+                }
+            }
+            
+        }
+        #endregion
+        #endregion
+        /// <summary>
+        /// This returns the first output track with the given name, cast to AudioTrack, which gives
+        /// null if that track is another type. It also returns null when no track has that name.
+        /// </summary>
+        public static AudioTrack GetMusicTrack(TimelineAsset asset)
+        {
+            IEnumerable<TrackAsset> tracks = asset.GetOutputTracks();
+            foreach(var _outputTrack in tracks)
+            {
+                if(_outputTrack.name == "LOADING ") return _outputTrack as AudioTrack;
+            }
+            return null;
+        }
+        /// <summary>
+        /// This unmutes the first class exchange track as a side effect and returns it; later
+        /// tracks of the same type are left as they are.
+        /// </summary>
+        public static TrackAsset GetQuestionTrack(TimelineAsset asset)
+        {
+            IEnumerable<TrackAsset> tracks = asset.GetOutputTracks();
+            foreach(var _ot in tracks)
+            {
+                if(_ot.GetType() == typeof(ClassExchangeSwitcherTrack))
+                {
+                    _ot.muted = false;
+                    return _ot as ClassExchangeSwitcherTrack;
+                }
+            }
+            return null;
+        }
+        /// <summary>
+        /// A true value mutes every question switcher track and false unmutes them.
+        /// </summary>
+        public static void MuteQuestionsTrack(bool _onOff, TimelineAsset asset)
+        {
+            IEnumerable<TrackAsset> tracks = asset.GetOutputTracks();
+            foreach(var _outputTrack in tracks)
+            {
+                if(_outputTrack.GetType() == typeof(QuestionSwitcherTrack))
+                {
+                    _outputTrack.muted = _onOff;
+                }
+            }
+        }
+
+        #region RESETTING
+        /// <summary>
+        /// This undoes the bindings set by AssignBindings so that the timeline asset does not keep
+        /// references to scene objects after the cutscene.
+        /// </summary>
+        public static void ResetBindings(PlayableDirector _playableDirector, TimelineAsset _valueTimelineAsset)
+        {
+            foreach (var track in _valueTimelineAsset.GetOutputTracks())
+            {
+                //CEV2
+                if (track.GetType() == typeof(ExchangeSwitcherTrack))
+                {
+                    _playableDirector.SetGenericBinding(track, null);
+                }
+                //CCV2
+                if (track.GetType() == typeof(ClassExchangeSwitcherTrack))
+                {
+                    _playableDirector.SetGenericBinding(track, null);
+                }
+                //QSWITCHER
+                if (track.GetType() == typeof(QuestionSwitcherTrack))
+                {
+                    _playableDirector.SetGenericBinding(track, null);
+                }
+
+                if(track.GetType() == typeof(ControlTrack) && track.name == "inserer")
+                {
+                    _playableDirector.SetGenericBinding(track, null);
+                }
+
+                //CUTSCENECHAR
+                if(track.GetType() == typeof(CharaControlTrack))
+                {
+                    _playableDirector.SetGenericBinding(track, null);
+                    // Only loadedDestination is cleared; loadedDestinationObject keeps its value
+                    // until the next binding pass clears it.
+                    foreach (var clip in track.GetClips())
+                    {
+                        var asset = clip.asset as CharaControlClip;
+                        asset.content.loadedDestination=null;
+                    }
+                }
+
+                if(track.GetType() == typeof(AnimationTrack))
+                {
+                    foreach(CharacterBase _PN in System.Enum.GetValues(typeof(CharacterBase)))
+                    {
+                        if(track.name.ToLower().Contains(_PN.ToString().ToLower()))
+                        {
+                            _playableDirector.SetGenericBinding(track, null);
+                            break;
+                        }
+                    }
+
+                }
+
+                //CINEMACHINE
+                if (track.GetType() == typeof(CinemachineTrack))
+                {
+                    if(track.name != "{0:00}/{1:00}/{2:0000}" || track.name == "blue")
+                    {
+                        _playableDirector.SetGenericBinding(track, null);
+                        foreach (var clip in track.GetClips())
+                        {
+                            CinemachineShot _c;
+                            
+                            if(clip.displayName == " ANNULATION CHUTE, navmeshCut: ")
+                            {
+                                _c = clip.asset as CinemachineShot;
+                                _c.VirtualCamera.exposedName = "AddAP_fromReload _ DoExists:";
+                                // The exposed name is set so its reference can be cleared, and is
+                                // then set to null so that the shot no longer points at any scene
+                                // reference.
+                                _playableDirector.SetReferenceValue(_c.VirtualCamera.exposedName, null);
+                                _c.VirtualCamera.exposedName = null;
+                            }
+                            if (clip.displayName == "desert" || clip.displayName == "Screenshots" || clip.displayName == "" || clip.displayName == "guide detected, can't put ")
+                            {
+                                string _renamingPlayableAssetForVaiables = clip.displayName;
+                                _c = clip.asset as CinemachineShot;
+                                _c.VirtualCamera.exposedName = _renamingPlayableAssetForVaiables;
+                                _playableDirector.SetReferenceValue(_c.VirtualCamera.exposedName, null);
+                                _c.VirtualCamera.exposedName = null;
+                            }
+                            
+                            if(clip.displayName == "")
+                            {
+                                _c = clip.asset as CinemachineShot;
+                                _c.VirtualCamera.exposedName = "qualityUpdate";
+                                _playableDirector.SetReferenceValue(_c.VirtualCamera.exposedName, null);
+                                _c.VirtualCamera.exposedName = null;
+                            }
+                        }
+                    }
+                }
+
+                //AUDIO
+                if (track.GetType() == typeof(AudioTrack) || track.GetType() == typeof(AudioSwitcherTrack))
+                {
+                    // One named audio track keeps its binding; every other audio track is unbound.
+                    if(track.name != "createMissionTuto")
+                    {
+                       _playableDirector.SetGenericBinding(track, null);
+                    }
+                }
+            }
+        }
+        #endregion
+    }
+}
