@@ -21,8 +21,9 @@ namespace Start
             EngineLoop.RunInitializeHooks(Game, RuntimeInitializeLoadType.SubsystemRegistration,
                 RuntimeInitializeLoadType.AfterAssembliesLoaded, RuntimeInitializeLoadType.BeforeSplashScreen,
                 RuntimeInitializeLoadType.BeforeSceneLoad);
+            Component launcher = null;
+            EngineLoop.SceneBuilder = name => name == "LauncherScene" && (launcher = BuildLauncherScene()) != null;
             EngineLoop.LoadSceneNow("LauncherScene");
-            Component launcher = BuildLauncherScene();
             if (launcher == null)
             {
                 return 1;

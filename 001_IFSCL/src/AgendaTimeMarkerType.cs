@@ -27,6 +27,10 @@ namespace IFSCL
 		xanaCanReattackAfter,
 		netcontrolRecompiled,
 		xanaIsAttacking,
-		scyphozoaCanBeReused
+		scyphozoaCanBeReused,
+		// End of a costume extrapolation, which PrgCostumeExtrapolator marks on the agenda, written from its caller (helper progA).
+		costumeExtrapolated,
+		// End of the kernel update, which KernelUpdater marks on the agenda, written from its caller (helper src).
+		kernelUpdated
 	}
 }

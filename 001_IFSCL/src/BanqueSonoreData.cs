@@ -79,6 +79,10 @@ namespace IFSCL
         //Tour
         [Space] public AudioClip combatSacrifice;
         public AudioClip combatTourSupp;
+        /// <summary>Cocoon sounds on the virtual map: created, hit, destroyed (VmapCocoon; helper virt).</summary>
+        public AudioClip vmapCocoonCreation, vmapCocoonHit, vmapCocoonDestruction;
+        /// <summary>Played when a com card's focus runs out (FocusProfile.Deplete; helper virt).</summary>
+        public AudioClip comCardFocusDepleted;
         
         //Déplacement
         [Space] public AudioClip combatCarteDeplacement;
@@ -314,6 +318,8 @@ namespace IFSCL
         public AudioClip electricShockB;
         // The bite shocks RealPlayer.ReceiveBite plays, one picked at random (helper realworld3).
         public AudioClip ratsBittingShockA, ratsBittingShockB, ratsBittingShockC;
+        /// <summary>The rats bursting out of a removed panel during a rats attack (RemovablePanel).</summary>
+        public AudioClip ratsBurstA, ratsBurstB;
         
         //scanner
         [Header("Scanner")]
@@ -618,6 +624,8 @@ namespace IFSCL
         public AudioClip webPrev;
         public AudioClip webResearchClickAndLoad;
         public AudioClip webResearchClick;
+        // Played when the social/shop sequence hides (SocialShopSequence.DoClose) (helper real).
+        public AudioClip socialSequenceHide;
 
         #region AUDIO METHODS
         /// <summary>

@@ -48,6 +48,8 @@ namespace IFSCL
 		TOPOLOGICAL_DATA,
 		MARTINGALE_PROCESS,
 		HAWKES_PROCESS,
-		GRAPH_SOLVER
+		GRAPH_SOLVER,
+		// Block types the Programs files use, written from their callers (helper progA): notice blocks show and act as locked in the macrocode editor; EXOGEN_MATKEY, SIM_MATKEY from vPackFile's and CallToAction's callers.
+		notice, EXOGEN_MATKEY, SIM_MATKEY
 	}
 }

@@ -8,6 +8,10 @@ namespace IFSCL
 		empty,
 		diaryTxtJeremy,
 		scans,
-		code
+		code,
+		// Kinds of file made after start, which FolderFileREF.IsGeneratedPostInit tells apart, written from its caller (helper progA).
+		text, image, audio,
+		// File of a virtual pack, written from vPackFile (helper progA).
+		vPack
 	}
 }

@@ -12,7 +12,9 @@ namespace IFSCL
         NONE = 0,
         Day = 1,
         Night = 2,
-        MoonLight = 3, Dawn, Dusk
+        MoonLight = 3, Dawn, Dusk,
+        // Names the RealWorld files use, written from their callers (helper real).
+        Morning, Evening, King
     }
 
     public enum KernelState { none, updating, completingUpdate }
@@ -71,7 +73,9 @@ namespace IFSCL
         RedStorm,
         StormNoLightning,
         Mist,
-        SnowStorm,WindBeforeStorm
+        SnowStorm,WindBeforeStorm,
+        // Names the RealWorld files use, written from their callers (helper real).
+        Storm
     }
 
     /// <summary>Cold breath vfx</summary>
@@ -108,7 +112,9 @@ namespace IFSCL.Programs
 
     public enum BodyCurveNames { logistic, exponential, decelerating, cubic, }
 
-    public enum FontSpace { Zekton, Digital7, Gunship, }
+    public enum FontSpace { Zekton, Digital7, Gunship,
+    // Names the Programs files use, written from their callers (helper progA).
+    GunshipCountdownSide }
 
     public enum ChatTab { messages, piecesJointes, contact, addContact, }
 }
@@ -160,5 +166,7 @@ namespace IFSCL.VirtualWorld
         PROTECTION_REFLECT,
         BATTLE_MANDELBUG,
         BATTLE_AE_DEADLYLINK,
+        // Effect StatusContainer shows an icon for, written from its caller (helper progC).
+        ATTACK_LOWERED,
     }
 }

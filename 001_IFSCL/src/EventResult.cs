@@ -118,6 +118,7 @@ namespace IFSCL
 		setPlayerInspiration,
 		setPlayerDiscretion,
 		setPlayerVitality,
-		doGlitchScreen
+		doGlitchScreen,
+		keepCutsceneMusic
 	}
 }

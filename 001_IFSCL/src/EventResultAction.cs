@@ -1029,6 +1029,12 @@ namespace IFSCL
             return resultType == EventResult.callAutoSaveDEBUG || resultType == EventResult.callAutoSavePUBLIC;
         }
 
+        /// <summary>A call of the next cutscene that fades in: its fade belongs to that cutscene's start.</summary>
+        public bool IsCutsceneCallWithFadeIn()
+        {
+            return resultType == EventResult.callCT && fadeType != FadeType.None;
+        }
+
 
         public bool IsBTValueNotEmpty()
         {

@@ -110,6 +110,56 @@ namespace IFSCL
         }
 
         /// <summary>
+        /// First half of the rewind, called by PrgFenleren when its countdown ends (as Call in the
+        /// piece FenlerenCore.3.cs): saves speed and volume, shows the filter, plays the colour's
+        /// sound and fades in, then runs OnWhiteScreen with the same colour.
+        /// </summary>
+        public void Call(RvColorType _color)
+        {
+            if (StoryConstantList.GetREF(StoryConstantType.rttpForbidWhiteScreen).IsOn())
+            {
+                return;
+            }
+            timeSpeedBeforeChange = Time.timeScale;
+            if (Time.timeScale <= 1f)
+            {
+                GameSpeedControl.AdjustSpeedFromCode(0.5f);
+            }
+            VarG.modePause = true;
+            ProgramsF.KillAllKeyboardFocus();
+            RealWorldCanvas.instance.rttpFilter.color = new Color(1, 1, 1, 0);
+            RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(true);
+            CursorManager.Check();
+            if (_color == RvColorType.blue)
+            {
+                BanqueSonore.instance.sourceWholeGame.PlayOneShot(BanqueSonore.instance.data.rttp_blue);
+            }
+            else if (_color == RvColorType.orange)
+            {
+                BanqueSonore.instance.sourceWholeGame.PlayOneShot(BanqueSonore.instance.data.rttp_orange);
+            }
+            else
+            {
+                BanqueSonore.instance.sourceWholeGame.PlayOneShot(BanqueSonore.instance.data.rttp);
+            }
+            savedVolume = BanqueSonore.GetFenetresVolume();
+            BanqueSonore.MuteFenetres();
+            whiteOn = true;
+            FenlerenVFX.instance.OnFenlerenLaunched();
+            RadialMenuV2.OnFenlerenWhiteScreenStarts();
+            if (Time.timeScale > 1f)
+            {
+                RealWorldCanvas.instance.rttpFilter.DOFade(0.3f, 0.1f).SetUpdate(true).OnComplete(delegate { OnWhiteScreen(_color); });
+            }
+            else
+            {
+                RealWorldCanvas.instance.rttpFilter.DOFade(1f, 2f).SetUpdate(true).OnComplete(delegate { OnWhiteScreen(_color); });
+            }
+            RealWorldCanvas.instance.CheckTpsPointerVisibility();
+            RealWorldCanvas.instance.CheckFpsPointerVisibility();
+        }
+
+        /// <summary>
         /// Second half of the rewind, run once the screen is fully covered. A game over stops
         /// everything after the cutscene skip, so no time is removed and whiteOn is left as it is.
         /// </summary>

@@ -72,6 +72,9 @@ namespace IFSCL
 		futureFlash,
 		rogueMarabounta,
 		headTeacher,
-		classRepresentative
+		classRepresentative,
+		// The game balance level that GameBalanceManager reads (the value of the same name in the
+		// Database version of this enum), written from its caller (helper src).
+		gameBalance
 	}
 }

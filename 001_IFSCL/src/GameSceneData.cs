@@ -47,12 +47,16 @@ namespace IFSCL
         public List<Sprite> rkSpritesPlan = new List<Sprite>();
         public GameObject hopperSpherePrefab;
         public GameObject guardianSpherePrefab;
+        // Spawned by LightSyncFeedback.Spawn over a scan program's window (helper progA, from its caller).
+        public GameObject lightSyncFeedbackPrefab;
         public Sprite comCardIcon_audio;
         public Sprite comCardIcon_alert;
         public Sprite comCardIcon_overwing;
         public Sprite comCardIcon_overbike;
         public Sprite comCardIcon_overboard;
         public Material allBookscoverMaterial;
+        /// <summary>The icons of the books, named after the book they stand for (SetIconInBook picks one by name).</summary>
+        public List<Sprite> bookIcons = new List<Sprite>();
         public SpriteAtlas menuIcons_atlas;
         public Mesh spawnMesh_sitting;
         public Mesh spawnMesh_still;
@@ -86,6 +90,8 @@ namespace IFSCL
         public GameObject FX_BlipCarthageKey_Prefab;
         public GameObject FX_BlipCarthageEnemy_Prefab;
         public GameObject mazeTargetPrefab;
+        /// <summary>The cocoon placed on the virtual map (VmapCocoon.Create; helper virt).</summary>
+        public GameObject vmapCocoonPrefab;
         public RuntimeAnimatorController sittingDogAnimator;
         public GameObject combatScenePrefab;
         public GameObject battleZonePrefab;
@@ -101,6 +107,32 @@ namespace IFSCL
         public GameObject knockOutSequencePrefab;
         public GameObject diaryWritingSequencePrefab;
         public GameObject dynamicTalkSequencePrefab;
+        // Prefabs and controllers the real-world files read, written from their callers (helper real):
+        // sneaking checkpoint marker and agent POI, the dog animator for barking, rat swarms, and
+        // the sequence prefabs GetSequenceAsset finds by their class name.
+        public GameObject snkDummyCheckpoint;
+        public GameObject snkPOI;
+        public RuntimeAnimatorController canineAnimController;
+        public GameObject ratGroupContentPrefab;
+        public GameObject ratPrefab;
+        public GameObject[] sequenceAssets = new GameObject[0];
+
+        /// <summary>
+        /// The sequence prefab named after a sequence class (e.g. nameof(EchoesSequence)); a miss
+        /// logs an error and returns null (helper real).
+        /// </summary>
+        public GameObject GetSequenceAsset(string _sequenceName)
+        {
+            foreach (GameObject asset in sequenceAssets)
+            {
+                if (asset != null && asset.name == _sequenceName)
+                {
+                    return asset;
+                }
+            }
+            Debug.LogError("GetSequenceAsset couldn't find " + _sequenceName);
+            return null;
+        }
 
         public Sprite[] uiMeterLogos = new Sprite[0];
 
@@ -357,6 +389,34 @@ namespace IFSCL
             }
             Debug.LogError("ResourcesLoadReplacement_DB couldn't find " + _searchName);
             return null;
+        }
+
+        /// <summary>Where a held object sits in one character's hand: local position and Euler angles.</summary>
+        [Serializable]
+        public class HS_ReposPerCharaEntry
+        {
+            public CharacterBase character;
+            public Vector3 localPosition;
+            public Vector3 localEulerAngles;
+        }
+
+        public List<HS_ReposPerCharaEntry> hsReposPerChara = new List<HS_ReposPerCharaEntry>();
+
+        /// <summary>
+        /// The pose of a held object for the character (HS_ReposPerChara): index 0 the local
+        /// position, index 1 the Euler angles; both zero for a character with no entry or before the
+        /// scene data is loaded.
+        /// </summary>
+        public static Vector3[] GetHS_ReposPerCharaData(CharacterBase _character)
+        {
+            foreach (HS_ReposPerCharaEntry entry in instance != null ? instance.hsReposPerChara : new List<HS_ReposPerCharaEntry>())
+            {
+                if (entry.character == _character)
+                {
+                    return new Vector3[] { entry.localPosition, entry.localEulerAngles };
+                }
+            }
+            return new Vector3[] { Vector3.zero, Vector3.zero };
         }
 
     }

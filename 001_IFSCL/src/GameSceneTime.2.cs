@@ -159,6 +159,33 @@ public partial class GameSceneTime : MonoBehaviour
             GameSpeedControl.ResetSpeed();
     }
 
+    /// <summary>
+    /// Waits _secondsDelay, then calls _action unless the game is restarting; a null action makes
+    /// it a plain wait. Written from its callers (PrgReboot, ScreenshotTool), which start it as a
+    /// coroutine.
+    /// </summary>
+    public IEnumerator DelayedAction(float _secondsDelay, UnityAction _action = null)
+    {
+        yield return new WaitForSeconds(_secondsDelay);
+
+        if (!RAZ.restarting)
+            _action?.Invoke();
+    }
+
+    /// <summary>
+    /// Second step of Generic_PrgTowerscan.ExecuteWithPreAlarm: once the superscan pre-alarm has
+    /// played for a second, the superscan opens; a newer call replaces a pending one. Written from
+    /// its caller (helper progA).
+    /// </summary>
+    public void CallAutoTowerscan()
+    {
+        if (autoTowerscanDelayCC != null)
+            StopCoroutine(autoTowerscanDelayCC);
+        autoTowerscanDelayCC = StartCoroutine(DelayedAction(1.0f, () => ProgramsF.GetA_SC<PrgSuperscan>().Execution()));
+    }
+
+    Coroutine autoTowerscanDelayCC;
+
     public void CallAutoSaveDelayed (UnityAction delegateC)
     {
         // Only one autosave can be pending; a call made while one is waiting is dropped, along

@@ -27,7 +27,7 @@ namespace IFSCL
             {
                 // A non-empty string argument is used only when the result location is
                 // eventArgument; otherwise the location's enum name is shown.
-                if (ze.eventResults[0].stringValue != "" && ze.eventResults[0].location == ResultLocation.eventArgument)
+                if (ze.eventResults[0].stringValue != "" && ze.eventResults[0].location == LocationProperty.eventArgument)
                 {
                     // The "obj_" prefix is stripped from both the label and the name.
                     destinationDisplay.text = ze.eventResults[0].stringValue.ToString().Replace("obj_", "");

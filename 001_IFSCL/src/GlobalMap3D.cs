@@ -376,7 +376,7 @@ namespace IFSCL
                 if (c.gType == _cityObjectTypeType)
                 {
                     Debug.Log("found object to center " + c.name);
-                    c.OnMouseDownRaycast();
+                    c.OnMouseDownRaycast(false, false, true);
                     break;
                 }
             }

@@ -99,6 +99,18 @@ public partial class H_camera : MonoBehaviour
 	float Zoom_targ = 0; float PaningX_targ = 0; float PaningY_targ = 0; float PaningZ_targ = 0;
 	float CalcValue = 0; float TARGposOfsX = 0; float TARGposOfsY = 0; float TARGposOfsZ = 0; float posOfsX = 0; float posOfsY = 0; float posOfsZ = 0;
 	float CamShk = 0; float CamShkCnt = 0; float randYkeep = 0; float randXkeep = 0; float randZkeep = 0; float YrotOfs = 0; float XrotOfs = 0; float ZrotOfs = 0;
+
+	/// <summary>Adds a one-off shake to the active camera (CurCamera); Update caps the accumulation and lets it fall off.</summary>
+	public static void ShakeOnce(float power)
+	{
+		if (CurCamera != null) CurCamera.CamShk += power;
+	}
+
+	/// <summary>Sets the steady shake of the active camera, felt while no stronger shake is accumulated.</summary>
+	public static void ShakeRegular(float power)
+	{
+		if (CurCamera != null) CurCamera.RegularCameraShakingPower = power;
+	}
 	float Targ_Rot_X = 0; float Targ_Rot_Z = 0;
     /// <summary>
     /// Order matters here: sway and shake are applied first, then input updates the pan targets,

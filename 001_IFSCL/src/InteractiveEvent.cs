@@ -126,7 +126,8 @@ namespace IFSCL
 						
                     break;
 
-				case InteractiveEventType.evTakeItem: 
+				case InteractiveEventType.evTakeItemTPS:
+				case InteractiveEventType.evTakeItemFPS:
                         if (CameraBrain.instance.realCameraType == RealCameraType.tps)
                             RealPlayerParametersV2.instance.DOTurnTo(iElement.faceTarget == null ? iElement.transform : iElement.faceTarget.transform);
 
@@ -215,7 +216,7 @@ namespace IFSCL
                         // The lab door keypad exists on both sides of the door. Both sides read
                         // the same lock flag, DamCorridorLocManager.doorLabLocked. When the door
                         // is unlocked, each side toggles the door of the room on the other side.
-                        if (iElement.fromLoc == LocationProperty.damCorridorLab1)
+                        if (iElement.fromLoc == LocationProperty.damCorridor)
                         {
                             if (DamCorridorLocManager.doorLabLocked)
                             {
@@ -227,7 +228,7 @@ namespace IFSCL
                         }
                         
 
-                        if (iElement.fromLoc == LocationProperty.damLab1)
+                        if (iElement.fromLoc == LocationProperty.damLab)
                         {
                             if (DamCorridorLocManager.doorLabLocked)
                             {
@@ -280,7 +281,7 @@ namespace IFSCL
 
                         // Unlock is the only action while the supercomputer is locked. Otherwise
                         // close is offered when it is opened and open when it is closed.
-                        if (SupercalculateurLocManager.instance.status == ScState.locked)
+                        if (SupercalculateurLocManager.instance.status == ScState.closedAndLocked)
                         {
                             l_interactionOverlayList.Add(InteractionOverlayActions.doSc_unlock);
                         }
@@ -413,7 +414,7 @@ namespace IFSCL
 						
 						void Suite()
 						{
-							WorkingSequence.CallInstance(DestinationPurpose.planStudySession, RealPlayerParametersV2.instance.GetLocationNotCached(), "book_electricGirl", 2);
+							WorkingSequence.Call(RealPlayerParametersV2.instance.GetLocationNotCached(), DestinationPurpose.planStudySession, "book_electricGirl", 2);
 						}
                 break;
 				
@@ -424,14 +425,14 @@ namespace IFSCL
                         if (CameraBrain.instance.realCameraType == RealCameraType.tps)
                             RealPlayerParametersV2.instance.DOTurnTo(iElement.faceTarget == null ? iElement.transform : iElement.faceTarget.transform);
 
-                        BubbleThoughtManager.Call(BubbleT.isLocked51);
+                        BubbleThoughtManager.Call(BubbleT.isDoorLocked);
                     break;
 
 
 				case InteractiveEventType.spawnLaptopManually:
 					if (InventoryManager.IsItemInstancePossessed("laptop"))
 					{
-						iElement.GetComponentInParent<LaptopSpawnPos>().Call();
+						iElement.GetComponentInParent<LaptopSpawnPos>().Call(true, false);
 					}
 				break;
 
@@ -606,7 +607,7 @@ namespace IFSCL
                         if (CameraBrain.instance.realCameraType == RealCameraType.tps)
                             RealPlayerParametersV2.instance.DOTurnTo(iElement.faceTarget == null ? iElement.transform : iElement.faceTarget.transform);
 
-                        BubbleThoughtManager.Call(BubbleT.isLocked51);
+                        BubbleThoughtManager.Call(BubbleT.isDoorLocked);
 
                     break;
 
@@ -647,10 +648,10 @@ namespace IFSCL
                         // Knocking is routed by the cached location. dormA goes to the boys' dorm
                         // manager and dorm1 to the girls'. In any other location, knocking does
                         // nothing.
-                        if (RealPlayerParametersV2.instance.GetLocationCached() == LocationProperty.dormA)
+                        if (RealPlayerParametersV2.instance.GetLocationCached() == LocationProperty.dormBoys)
                             DormLocManager.instanceBoys.OnKnockingDoor(iElement);
 
-                        if (RealPlayerParametersV2.instance.GetLocationCached() == LocationProperty.dorm1)
+                        if (RealPlayerParametersV2.instance.GetLocationCached() == LocationProperty.dormGirls)
                             DormLocManager.instanceGirls.OnKnockingDoor(iElement);
                         break;
 

@@ -68,7 +68,7 @@ namespace IFSCL
                     ocs = OpenCloseStatus.Open;
                     DoReceiveInfoFeedback();
                 });
-                BanqueSonore.PlayOneShot_Interface(kernelOpens);
+                BanqueSonore.PlayOneShot_Interface(kernelOpens, OSTarget.SC);
                 return;
             }
             if (ocs == OpenCloseStatus.Open || ocs == OpenCloseStatus.Opening)
@@ -91,7 +91,7 @@ namespace IFSCL
                     StopCoroutine(WaitUpdateCC);
                 }
                 DoReceiveInfoFeedback();
-                MSG.PrintSentence("kernelUpdateCancelled", OSTarget.scoutlet, MSGcolor.yellow, ReadmeCat.mSymbiose);
+                MSG.AffSentence("kernelUpdateCancelled", OSTarget.SC, MSGcolor.yellow);
             }
             EndVisual();
         }
@@ -132,20 +132,20 @@ namespace IFSCL
             {
                 if (codeLoop.gameObject.activeSelf)
                 {
-                    MSG.PrintSentence("operationAlreadyStarted", OSTarget.scoutlet, MSGcolor.yellow, ReadmeCat.mSymbiose);
+                    MSG.AffSentence("operationAlreadyStarted", OSTarget.SC, MSGcolor.yellow);
                     return;
                 }
                 DoReceiveInfoFeedback();
                 codeLoop.gameObject.SetActive(true);
                 codeLoopGroup.DOFade(1, 0.5f);
                 SetupReadyTime(3);
-                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.buildStartCompiling);
+                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.buildStartCompiling, OSTarget.SC);
                 return;
             }
-            MSG.PrintSentence("kernelNotOpened", OSTarget.scoutlet, MSGcolor.yellow, ReadmeCat.mSymbiose);
+            MSG.AffSentence("kernelNotOpened", OSTarget.SC, MSGcolor.yellow);
         }
 
-        public TimeUnitDateManager time_Ends = new TimeUnitDateManager(RttpResponse.autoRemoveUnits);
+        public TimeUnitDateManager time_Ends = new TimeUnitDateManager();
 
         /// <summary>
         /// Duration is 2 plus the extra amount; StartUpdate passes 3, so 5 units in total.
@@ -171,7 +171,7 @@ namespace IFSCL
                 
             }
             state = KernelState.completingUpdate;
-            MSG.PrintSentence("kernelUpdateCompleted", OSTarget.scoutlet, MSGcolor.blue, ReadmeCat.mSymbiose);
+            MSG.AffSentence("kernelUpdateCompleted", OSTarget.SC, MSGcolor.blue);
             codeLoopGroup.DOFade(0, 1).OnComplete(() =>
             {
                 codeLoop.gameObject.SetActive(false);
@@ -188,7 +188,7 @@ namespace IFSCL
                     endLoader = Instantiate(PupitreSc.instance.infos.startUpBar, PupitreSc.instance.transform);
                 }
 
-                BanqueSonore.PlayOneShot_Interface(PupitreSc.instance.infos.startUpSound);
+                BanqueSonore.PlayOneShot_Interface(PupitreSc.instance.infos.startUpSound, OSTarget.SC);
                 while (endLoader != null && endLoader.gameObject.activeSelf)
                 {
                     yield return new WaitForSeconds(1);
@@ -204,13 +204,13 @@ namespace IFSCL
             }
 
             
-            // Codes are generated only when devirtualization codes exist but virtualization codes
-            // do not.
-            if (VarG.carthage.IsCreated() && VarG.carthage.HasDevirtCodes() && VarG.carthage.HasVirtCodes() == false)
+            // Codes are generated only when Carthage has lost its virtualization (mater) codes, the
+            // ones PrgMaterCodeGenerator makes.
+            if (VarG.carthage.IsCreated() && VarG.carthage.HasMaterCodes() == false)
             {
-                PrgVirtCodesGenerator.Instance.SetupMv(VarG.carthage.GetSuperc());
-                PrgVirtCodesGenerator.Instance.Execution(true, false);
-                PrgVirtCodesGenerator.Instance.PushFront(false);
+                PrgMaterCodeGenerator.Instance.SetupMv(VarG.carthage.GetSuperc());
+                PrgMaterCodeGenerator.Instance.Execution(true, false);
+                PrgMaterCodeGenerator.Instance.PushFront(false);
             }
 
             
@@ -251,7 +251,7 @@ namespace IFSCL
                     ocs = OpenCloseStatus.Closed;
                     state = KernelState.none;
                 });
-                BanqueSonore.PlayOneShot_Interface(kernelCloses);
+                BanqueSonore.PlayOneShot_Interface(kernelCloses, OSTarget.SC);
                 return;
             }
             state = KernelState.none;

@@ -17,8 +17,8 @@ namespace IFSCL
         {
             switch (_t)
             {
-                case ElementTypes.EVENT_REVEALPRESENTATIONSPATH:
-                case ElementTypes.EVENT_REVEALOMNITRIXPLACE:
+                case ElementTypes.RK_OtherA:
+                case ElementTypes.RK_OtherB:
                     titleTXT.text = MSG.GetWord("RK_NotAvailable");
                     descrTXT.text = MSG.GetSentence("RK_NotAvailableDESCR");
                     // The sprite is cleared as well as hidden, so no stale icon reappears if the

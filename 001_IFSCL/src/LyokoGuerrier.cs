@@ -1183,6 +1183,26 @@ namespace IFSCL
 			return lyokoCostume;
 		}
 
+		/// <summary>
+		/// The warrior's true body values, which the costume extrapolator's inputs must match
+		/// (PrgCostumeExtrapolator, FCostumeExtrapolatorPrefab). Written from those callers (helper progA).
+		/// </summary>
+		public CostumeFeedValues costumeFeed = new CostumeFeedValues();
+
+		/// <summary>
+		/// True when the five body values fed match this warrior's, and the web info too when
+		/// includeWebInfo is set.
+		/// </summary>
+		public bool CompareCostumeFeedValues(CostumeFeedValues fed, bool includeWebInfo)
+		{
+			return fed.bmiValue == costumeFeed.bmiValue
+				&& fed.rhrValue == costumeFeed.rhrValue
+				&& fed.bmdValue == costumeFeed.bmdValue
+				&& fed.whrValue == costumeFeed.whrValue
+				&& fed.bgpValueAsInt == costumeFeed.bgpValueAsInt
+				&& (!includeWebInfo || fed.webInfoTypeAsInt == costumeFeed.webInfoTypeAsInt);
+		}
+
 		public void PerdreCodeADN()
 		{
 			dnaProtocols.SetSoloState(DnaModes.manquant, false, false);

@@ -59,6 +59,21 @@ namespace IFSCL
         public static string GetContinent(string key) { return GetFromTable(Continents.Instance, key); }
         /// <summary>A country's text from the Countries sheet; "" while part 003 holds no such sheet.</summary>
         public static string GetCountry(string key) { return GetChDynamic("Countries", key); }
+        /// <summary>A paragraph of Jim's stories: the sheet JimS, whose exchanges JimStoryFile lists.</summary>
+        public static string GetJimStory(string key) { return GetChDynamic("JimS", key); }
+
+        /// <summary>The key's text in the sheet that a TranslateText names; "" for a sheet it does not know.</summary>
+        public static string GetBySheetType(TranslationSheet sheet, string key)
+        {
+            switch (sheet)
+            {
+                case TranslationSheet.optionName:
+                    return GetOptionNames(key);
+                default:
+                    Debug.LogError("\"" + sheet + "\" is not a translation sheet.");
+                    return "";
+            }
+        }
         /// <summary>A name's text in the given language rather than the current one.</summary>
         public static string GetNameIN(string langage, string key)
         {

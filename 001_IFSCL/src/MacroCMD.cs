@@ -8,12 +8,12 @@ namespace IFSCL
         /// </summary>
         public static bool CheckCMDmultiple(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1)
         {
-            if (IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() == OSTarget.Win95)
+            if (IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() == OSTarget.SC)
             {
                 return false;
             }
-            // Accepts only the four aliases, and only on Win311 or Win98.
-            if (!(cutDebut == "mc") && !(cutDebut == "macrocode") && !(cutDebut == "mcode") && !(cutDebut == "macro") || IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.Win311 && IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.Win98)
+            // Accepts only the four aliases, and only on the laptop or Jeremie's PC (the consoles with the editor).
+            if (!(cutDebut == "mc") && !(cutDebut == "macrocode") && !(cutDebut == "mcode") && !(cutDebut == "macro") || IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.LP && IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.PC_J)
             {
                 return false;
             }

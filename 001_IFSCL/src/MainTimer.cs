@@ -38,6 +38,17 @@ namespace IFSCL
         }
 
         /// <summary>
+        /// Named form, as Generic_PrgDataFlux and gaugeVirtualObject build their timers: the name only
+        /// labels the timer; TICKTIME works as above.
+        /// </summary>
+        public MainTimer(string name, float TICKTIME) : this(TICKTIME)
+        {
+            timerName = name;
+        }
+
+        public string timerName;
+
+        /// <summary>
         /// Returns true when incrementation to tickTime state it reached
         /// </summary>
         public bool IncrementReach()

@@ -1,4 +1,5 @@
 using UnityEngine;
+using IFSCL.Programs;
 
 /// <summary>
 /// Slowdown mini-window attached to a map window; sharing its audio source and being drawn last
@@ -15,7 +16,7 @@ public class MiniWindowSlowdownProperties : MonoBehaviour
         miniWindowHack.SetAudio(prefab.logicAction.audioSourceFenetre);
         if(_onOff)
         {
-            miniWindowHack.Show(_direct);
+            miniWindowHack.Display(_direct);
         }
         else
         {

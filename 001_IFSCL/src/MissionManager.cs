@@ -89,7 +89,7 @@ namespace IFSCL
                     lG.blockingProfile.Debloquer(false);
                 }
 
-                ProgramsF.GetAByOS<IFSCL.Programs.PrgSkidTrans>(OSTarget.SC).OnMissionStateChanged();
+                ProgramsF.GetAByOS<IFSCL.Programs.PrgSkidTrans>(OSTarget.SC).RefreshMissionBloc();
             }      
         }
 
@@ -111,7 +111,7 @@ namespace IFSCL
         public static void StartMissionConfirmed()
         {
             started = true;
-            ProgramsF.GetAByOS< IFSCL.Programs.PrgSkidTrans>(OSTarget.SC).OnMissionStateChanged();
+            ProgramsF.GetAByOS< IFSCL.Programs.PrgSkidTrans>(OSTarget.SC).RefreshMissionBloc();
         }
 
         public static void Call(AtkAlertType _atkAlertType)

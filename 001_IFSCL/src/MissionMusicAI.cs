@@ -83,6 +83,14 @@ namespace IFSCL {
             dangerLevel0_playedOnce = false;
         }
 
+        /// <summary>
+        /// Picks and plays the music for the situation at once, as the next frame's Update would,
+        /// so a change of battle or transfer state is heard without waiting.
+        /// </summary>
+        public void ManualUpdate() {
+            Update();
+        }
+
         public void Update() {
             if (!GameScene.initEnd || RAZ.restarting || LoadingScreen.IsActive()) {
                 return;
@@ -436,6 +444,14 @@ namespace IFSCL {
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// The player's stress pose is wanted while any battle is going on (Lyoko, Carthage, the
+        /// digital sea or a translated one) (helper real, from RealPlayerAnimStates.UpdateStress).
+        /// </summary>
+        public bool IsStressAnimRequired() {
+            return IsOngoingBattle || IsOngoingBattle_Carthage || IsOngoingBattle_Sea || IsOngoingBattle_Translated;
         }
 
         public bool IsSpecialMusicPlaying() {

@@ -250,13 +250,13 @@ namespace IFSCL
                         if (VarG.otherData.netHack_configDone == true)
                             return true;
                         return false;
-                    // Always reads the A2 console, whatever osTarget is set to.
+                    // Always reads the SC console, whatever osTarget is set to.
                     case PupitreEvents.hasNetControlTarget:
-                        if (ProgramsF.GetAByOS<PrgNetControl>(OSTarget.A2).graph.targetIdentifier != "")
+                        if (ProgramsF.GetAByOS<PrgNetControl>(OSTarget.SC).graph.targetIdentifier != "")
                             return true;
                         return false;
                     case PupitreEvents.hasUsedNetControl:
-                        if (ProgramsF.GetAByOS<PrgNetControl>(OSTarget.A2).time_TillReuse.IsRUNNING())
+                        if (ProgramsF.GetAByOS<PrgNetControl>(OSTarget.SC).time_TillReuse.IsRUNNING())
                             return true;
                         return false;
                     // True while a disc is present and it is either not installing or is

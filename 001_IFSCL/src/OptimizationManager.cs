@@ -279,9 +279,9 @@ namespace IFSCL
         /// </summary>
         private void MiseEnCohesion()
         {
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.Newb).SetRawImageTexture(VmapCam.instance.rtCam.targetTexture);
-            ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.Newb).SetRawImageTexture(RTCam_SkidShield.GetComponent<Camera>().targetTexture);
-            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.Newb).SetRawImageTexture(RTCam_SkidControl.GetComponent<Camera>().targetTexture);
+            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).SetRawImageTexture(VmapCam.instance.rtCam.targetTexture);
+            ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.SC).SetRawImageTexture(RTCam_SkidShield.GetComponent<Camera>().targetTexture);
+            ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).SetRawImageTexture(RTCam_SkidControl.GetComponent<Camera>().targetTexture);
             // Superscan's screen reads from SuperscanTowerField3D's camera, not RTCam_Superscan.
             // The new texture only shows if both refer to the same camera.
             ProgramsF.GetA_SC<PrgSuperscan>().graph.rawImage.texture = SuperscanTowerField3D.instance.cam.targetTexture;
@@ -292,7 +292,7 @@ namespace IFSCL
             ProgramsF.GetA_SC<PrgTransition>().graph.rawTransLg.texture = RTCam_LG_virt.GetComponent<Camera>().targetTexture;
             // These two systems are told only after all textures are rebound, so they see the
             // final targets.
-            PrgCombat.OnQualityChange();
+            ProgramsBridge.combatOnQualityChange?.Invoke();
             SupercalculateurLocManager.OnQualityChange();
         }
 

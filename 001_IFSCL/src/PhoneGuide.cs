@@ -176,7 +176,7 @@ namespace IFSCL
 
             if (GlobalMap3D.selectedGameObject == this)
             {
-                GlobalMap3D.instance.UpdateOutlines(realUnitRef.GetWorld() == WorldType.NAmerica, realUnitRef.GetWorld() == WorldType.Europe, realUnitRef.GetWorld() == WorldType.Territory);
+                GlobalMap3D.instance.UpdateOutlines(realUnitRef.GetWorld() == WorldType.kadic, realUnitRef.GetWorld() == WorldType.factory, realUnitRef.GetWorld() == WorldType.woods);
                 card.DoUpdate();
                 // Selected marker draws at 51, one above the default 50 set in CompleteInit, so it
                 // sits over the others.
@@ -227,7 +227,7 @@ namespace IFSCL
             pg.GetComponentInChildren<FaceCam>(true).CamLink = GlobalMap3D.instance.rtsCam.GetComponent<Camera>();
             pg.GetComponent<FollowOnClick>().SetRtsCamera(GlobalMap3D.instance.rtsCam);
 
-            pg.realUnitRef.objectifLastReached = RealObjectif.GetByName("obj_Factory");
+            pg.realUnitRef.objectifLastReached = IFSCL.RealWorld.RealObjectif.GetByName("obj_Factory");
             pg.transform.SetParent(GlobalMap3D.instance.phonesContainer);
 
             pg.card.SetText(pg.realUnitRef.nomTraduit);
@@ -355,7 +355,7 @@ namespace IFSCL
                 }
             }
         }
-        public void Teleport(RealObjectif robjectif)
+        public void Teleport(IFSCL.RealWorld.RealObjectif robjectif)
         {
             if (robjectif == null)
             {

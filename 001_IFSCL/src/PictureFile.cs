@@ -47,9 +47,9 @@ namespace IFSCL
         }
 
 
-        public FolderFileREF GetFileRef()
+        public IFSCL.Programs.FolderFileREF GetFileRef()
         {
-            return FolderFileREF.GetByUUID(UUID);
+            return IFSCL.Programs.FolderFileREF.GetByUUID(UUID);
         }
 
         public void OnValidate()
@@ -89,7 +89,7 @@ namespace IFSCL
                 // up by UUID.
                 foreach (PictureFile file in liste)
                 {
-                    FolderFileREF.Create(file.fileDisplayedName, DesktopFileType.pictureFile, file.UUID);
+                    IFSCL.Programs.FolderFileREF.Create(file.fileDisplayedName, DesktopFileType.image, SubFolderType.none, file.UUID, true, false);
                 }
 
                 Raz_FromRestart();
@@ -165,16 +165,16 @@ namespace IFSCL
         {
             Debug.Log("Discover PictureFile: " + name);
 
-            DesktopFolderDB.GetFolderByType(FolderType.Pictures).AddFile(GetFileRef(), false);
+            IFSCL.Programs.DesktopFolderDB.GetFirstFolderOfType(FolderType.Pictures).AddFile(GetFileRef(), false);
 
             if (withFeedback)
             {
-                IFSCL.UI.RealWorldCanvas.instance.DisplayFileDecyphered(GetNom());
+                IFSCL.UI.RealWorldCanvas.instance.DisplayFileRecovered(GetNom());
                 if (GetFileRef().needsReading == false)
                 {
                     GetFileRef().needsReading = true;
                     Debug.Log("needsReading: true");
-                    IFSCL.Programs.DesktopFolder.OnNewFileRead(FolderType.Pictures);
+                    ProgramsBridge.desktopFolderOnNewFileRead?.Invoke(FolderType.Pictures);
                 }
             }
             else
@@ -182,7 +182,7 @@ namespace IFSCL
                 if (GetFileRef().needsReading == true)
                 {
                     GetFileRef().needsReading = false;
-                    IFSCL.Programs.DesktopFolder.OnNewFileRead(FolderType.Pictures);
+                    ProgramsBridge.desktopFolderOnNewFileRead?.Invoke(FolderType.Pictures);
                 }
             }
 
@@ -209,7 +209,7 @@ namespace IFSCL
         /// <summary>
         /// Matches by reference identity. Returns null when no picture uses that reference.
         /// </summary>
-        public static PictureFile GetFromFileReference(FolderFileREF _refFile)
+        public static PictureFile GetFromFileReference(IFSCL.Programs.FolderFileREF _refFile)
         {
             foreach (PictureFile pict in liste)
             {

@@ -18,13 +18,13 @@ namespace IFSCL
 			{
 				return false;
 			}
-			// On any OS but xdr09_loft, installation is checked on the console in use, not on the
+			// On any OS but SC, installation is checked on the console in use, not on the
 			// shared instance driven below.
-			if (Pupitre.GetCurrentlyUsedOS() != OSTarget.xdr09_loft && !Pupitre.GetCurrentlyUsed().GetProgramFRP<PrgHyperscan>().installed)
+			if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC && !Pupitre.GetCurrentlyUsed().GetProgramFRP<PrgHyperscan>().installed)
 			{
 				return false;
 			}
-			if (Pupitre.GetCurrentlyUsedOS() == OSTarget.xdr09_loft && !ProgramsF.GetA_SC<PrgHyperscan>().installed)
+			if (Pupitre.GetCurrentlyUsedOS() == OSTarget.SC && !ProgramsF.GetA_SC<PrgHyperscan>().installed)
 			{
 				return false;
 			}

@@ -12,7 +12,7 @@ namespace IFSCL
         /// </summary>
         public static bool CheckCMDmultiple(string[] cmdValues, string cutDebut, string cutValeur0)
         {
-            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Secondary || cutDebut != "rmap")
+            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC || cutDebut != "rmap")
             {
                 return false;
             }
@@ -50,7 +50,7 @@ namespace IFSCL
                 }
                 if ((cutValeur0 == "legende" || cutValeur0 == "legend") && ProgramsF.GetA_SC<PrgLegendRMap>().installed)
                 {
-                    ProgramsF.GetAByOS<PrgLegendRMap>(OSTarget.Secondary).ExecuteOrClose();
+                    ProgramsF.GetAByOS<PrgLegendRMap>(OSTarget.SC).ExecuteOrClose();
                     return true;
                 }
                 LyokoGuerrier.IsLyokoGuerrier(cutValeur0);

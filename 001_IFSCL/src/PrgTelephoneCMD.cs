@@ -22,7 +22,7 @@ namespace IFSCL
                 //story
                 if (VarG.gameMode == GameMode.Story && StoryConstantList.GetREF(StoryConstantType.prgPhoneLocked).IsOn())
                 {
-                    BubbleThoughtManager.Call(BubbleT.prgPhoneLocked, "", "");
+                    BubbleThoughtManager.Call(BubbleT.iCannotUseThatNow, "", "");
                     return true;
                 }
                 //command

@@ -61,7 +61,7 @@ namespace IFSCL {
         public bool IsActivated() {
             return etat;
         }
-        public void Initialiser(OSTarget osTarget = OSTarget.Self) {
+        public void Initialiser(OSTarget osTarget = OSTarget.NONE) {
             if (!etat) {
                 etat = true;
                 MSG.AffMultiple_OnCurrent(displayName + VarG.twoPoints + MSG.GetWord("procedure") + " " + MSG.GetWord("init"), MSGcolor.blue, osTarget);

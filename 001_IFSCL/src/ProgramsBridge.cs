@@ -8,7 +8,6 @@ using IFSCL.Skid;
 using IFSCL.VirtualWorld;
 using IFSCL.Programs.TryoN;
 using TextDiaryFile = IFSCL.Database.TextDiaryFile;
-using VideoDiaryFile = IFSCL.Database.VideoDiaryFile;
 
 #nullable enable
 namespace IFSCL

@@ -470,6 +470,7 @@ namespace IFSCL
 
         public static async void CreateAll()
         {
+            ProgramsFLister.CreateInstances();
             //pour la mise à jour des "windows restantes"
 			ASyncEx.YieldFrame(50);
 			Task.Run(delegate ()
@@ -1304,6 +1305,36 @@ namespace IFSCL
 			return false;
 		}
 
+		/// <summary>
+		/// The checks a program's command starts with, written from its callers (the CMD classes of
+		/// the whiteboard, virtual packer and costume extrapolator): False when cutDebut is none of
+		/// cmdNames or the program is not installed; True once handled here (refused while _refused
+		/// holds, after calling _onRefused; "min"/"max"; the bare command opening or closing the
+		/// window); Continue when the caller goes on to read the arguments.
+		/// </summary>
+		public CmdState OnCmd_Basic(string[] cmdNames, string cutDebut, string cutValeur0, int valuesCount, bool _refused, Action _onRefused)
+		{
+			if (Array.IndexOf(cmdNames, cutDebut) < 0 || !this.installed)
+			{
+				return CmdState.False;
+			}
+			if (_refused)
+			{
+				_onRefused?.Invoke();
+				return CmdState.True;
+			}
+			if (this.OnCmd_MinMax(cutValeur0, valuesCount))
+			{
+				return CmdState.True;
+			}
+			if (valuesCount == 1)
+			{
+				this.ExecuteOrClose();
+				return CmdState.True;
+			}
+			return CmdState.Continue;
+		}
+
 		public virtual void OnCmd_Exe()
 		{
 			Debug.Log("No implementation of OnCmd_Exe on: " + this.fenetre.nf_Traduit);
@@ -1348,6 +1379,16 @@ namespace IFSCL
 		public virtual void SetRawImageTexture(RenderTexture _rt)
 		{
 			Debug.LogError("No implementation of SetRawImageTexture on: " + this.fenetre.nf_Traduit);
+		}
+
+		/// <summary>
+		/// End of a sync asked through AskSyncInfoFrom, called once the sync window's animation completes;
+		/// args carry what was synced. Programs that take synced data override it (PrgCostumeExtrapolator,
+		/// PrgLyokoConnect). Written from those callers (helper progA).
+		/// </summary>
+		public virtual void Sync_InfoComplete(SyncInfoOrigin origin, params object[] args)
+		{
+			Debug.LogError("No implementation of Sync_InfoComplete for " + origin.ToString() + " on: " + this.fenetre.nf_Traduit);
 		}
 
 		public virtual void AskSyncInfoFrom(SyncInfoOrigin origin)

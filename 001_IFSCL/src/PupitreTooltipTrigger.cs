@@ -13,8 +13,8 @@ namespace IFSCL {
 
         public void OnPointerEnter(PointerEventData eventData) {
 
-            // With no content key and category V there is nothing to show, so no tooltip opens.
-            if (content == "" && readmeCat == ReadmeCat.V) return;
+            // With no content key and category none there is nothing to show, so no tooltip opens.
+            if (content == "" && readmeCat == ReadmeCat.none) return;
             string str = "";
             if (content != "") str = MSG.GetTooltip(content);
             // An empty content still shows the tooltip, with the category and target only.

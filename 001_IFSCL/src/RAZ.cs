@@ -97,8 +97,8 @@ namespace IFSCL {
                                 // never reappears with the damage from before the reset.
                                 VarG.aelita.GetGuide(true).RegainAllPv_Ap();
                                 DebugLogList.LogRaz("will reposition lyoko-bound-aelita");
-                                // She is repositioned only when she is menu-controlled.
-                                if (VarG.aelita.controle == Controle.Menu) VarG.aelita.virtualProtocols.RandomDirectVirtRemembered();
+                                // She is repositioned only when she is menu-controlled (under no Xana control).
+                                if (VarG.aelita.controle == XanaControlStatus.None) VarG.aelita.virtualProtocols.RandomDirectVirtRemembered();
                             }
                         } else {
                             DebugLogList.LogRaz("SetInDevirt " + LyokoGuide.listeFMD[i].nom);

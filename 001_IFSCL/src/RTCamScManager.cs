@@ -37,7 +37,7 @@ namespace IFSCL
 
 		public void AnimCamGlitchReboot () {
 			animator.enabled = true;
-			BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonRebootDistorsion, OSTarget.world);
+			BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.sonRebootDistorsion, OSTarget.SC);
 			animator.Play("CamRebootAnm", -1 , 0f);
 			playShutdownAnim = false;
 		}
@@ -50,13 +50,13 @@ namespace IFSCL
 			// Range(1,4) with int bounds returns 1 to 3, so default is never reached.
 			switch (Random.Range (1,4)) {
 				case 1:
-					BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch, OSTarget.world);
+					BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch, OSTarget.SC);
 					break;
 				case 2:
-					BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch2, OSTarget.world);
+					BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch2, OSTarget.SC);
 					break;
 				case 3:
-					BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch3, OSTarget.world);
+					BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch3, OSTarget.SC);
 					break;
 				default:
 					break;
@@ -68,13 +68,13 @@ namespace IFSCL
 			animator.enabled = true;
 			switch (Random.Range (1,4)) {
 				case 1:
-					BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch, OSTarget.world);
+					BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch, OSTarget.SC);
 					break;
 				case 2:
-					BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch2, OSTarget.world);
+					BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch2, OSTarget.SC);
 					break;
 				case 3:
-					BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch3, OSTarget.world);
+					BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.shutdownGlitch3, OSTarget.SC);
 					break;
 				default:
 					break;

@@ -279,7 +279,7 @@ namespace IFSCL
                 lgType = LgTypes.LyokoGuerrier;
                 // Any controle value other than LUCIEN puts the warrior in the XANA camp, tinted
                 // purple, with no countdown.
-                if (_lw.controle != CONTROLE.LUCIEN)
+                if (_lw.controle != XanaControlStatus.None)
                 {
                     //xana
                     isLwControlledByXana = true;
@@ -612,7 +612,7 @@ namespace IFSCL
 				}
 				else
 				{
-					_destination = ReplikaFactoryAsset.instance.GetElementByType(ElementTypes.staircentral, -99);
+					_destination = ReplikaFactoryAsset.instance.GetElementByType(ElementTypes.RK_Stairs, -99);
 				}
 			}
 
@@ -823,7 +823,7 @@ namespace IFSCL
 
 				}
 				// Station exits use the door reach distance; every other target uses the default.
-				AI.Set_EndReachDistance(a.elementType == ElementTypes._station_exit ? ReplikaFactoryElement.endReachDistanceDoor : ReplikaFactoryElement.endReachDistance);
+				AI.Set_EndReachDistance(a.elementType == ElementTypes.RK_SecurityDoor ? ReplikaFactoryElement.endReachDistanceDoor : ReplikaFactoryElement.endReachDistance);
 			}
 
 

@@ -1,4 +1,5 @@
 using System;
+using IFSCL.Programs;
 using IFSCL.Programs.Web;
 using IFSCL.RealWorld;
 using IFSCL.RealWorld.Inventory;

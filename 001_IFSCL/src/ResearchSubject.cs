@@ -110,9 +110,9 @@ namespace IFSCL
 
             // Each OS has its own web browser program, so all three are told about the new
             // subject.
-            ProgramsF.GetAByOS<PrgWeb>(OSTarget.os3).OnResearchSubjectAdded();
-            ProgramsF.GetAByOS<PrgWeb>(OSTarget.os5).OnResearchSubjectAdded();
-            ProgramsF.GetAByOS<PrgWeb>(OSTarget.os4).OnResearchSubjectAdded();
+            ProgramsF.GetAByOS<PrgWeb>(OSTarget.PC_J).OnResearchSubjectAdded();
+            ProgramsF.GetAByOS<PrgWeb>(OSTarget.LP).OnResearchSubjectAdded();
+            ProgramsF.GetAByOS<PrgWeb>(OSTarget.SC).OnResearchSubjectAdded();
         }
 
 
@@ -138,6 +138,31 @@ namespace IFSCL
         public string GetNom()
         {
             return nomTraduit;
+        }
+
+        /// <summary>Picture of the subject in the sequence lists.</summary>
+        public Sprite icon;
+
+        public bool IsAddedToCurrentGame()
+        {
+            return currentGameListe.Contains(this);
+        }
+
+        public Sprite GetItemSprite()
+        {
+            return icon;
+        }
+
+        /// <summary>A subject is described by its translated name.</summary>
+        public string GetDescr()
+        {
+            return nomTraduit;
+        }
+
+        /// <summary>A subject counts as read once it is completed.</summary>
+        public bool IsReadOnce()
+        {
+            return completed;
         }
     }
 }

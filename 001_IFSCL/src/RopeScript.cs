@@ -32,7 +32,7 @@ namespace IFSCL
 
 				// The fade is skipped when the destination is the current location, so the player
 				// stays where the rope ends.
-				if (fadeDelay > 0f && locDestination != LocationProperty.current)
+				if (fadeDelay > 0f && locDestination != RealPlayerParametersV2.instance.GetLocationCached())
 				{
 					StartCoroutine(DelayFade());
 				}

@@ -35,6 +35,11 @@ namespace IFSCL {
 
         public Scanographe3D scanographe;
         [UnityEngine.UI.Extensions.ReadOnly] public bool waitForLocScannerLoaded;
+        /// <summary>
+        /// Health-scan mode to try again once the branch is plugged back; saved with the scanner
+        /// (ScannerSubData) (helper real).
+        /// </summary>
+        public bool tryHealthModeOnReplug;
         #endregion
 
         /// <summary>
@@ -163,7 +168,7 @@ namespace IFSCL {
 
             etat = ScannerState.scanned;
             puissance = 100;
-            MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("activated") + VarG.twoPoints + id_int, OSTarget.main, MSGcolor.blue);
+            MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("activated") + VarG.twoPoints + id_int, OSTarget.sys, MSGcolor.blue);
             ProgramsF.GetA_SC<PrgScanners>().AnimerBarreVirtDevirt(id);
             ProgramsF.GetA_SC<PrgScanners>().UpdateGauges(id, false);
             scanographe.Close(false);
@@ -177,7 +182,7 @@ namespace IFSCL {
         public void ActiverScan(CharacterBase _character, bool andOpen, bool isHealthScan)
         {
             id_int = _character;
-            MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("activated") + VarG.twoPoints + id_int, OSTarget.main, MSGcolor.blue);
+            MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("activated") + VarG.twoPoints + id_int, OSTarget.sys, MSGcolor.blue);
             etat = ScannerState.scanned;
             SetHealthScanMode(isHealthScan);
             ProgramsF.GetA_SC<PrgScanners>().AnimerBarreVirtDevirt(id);
@@ -196,7 +201,7 @@ namespace IFSCL {
         {
             if (controlBoxDamaged)
             {
-                PrgAnomaly.ExecuteComposite("scannerDamaged", OSTarget.main);
+                PrgAnomaly.ExecuteComposite("scannerDamaged", OSTarget.sys);
                 return;
             }
 
@@ -211,7 +216,7 @@ namespace IFSCL {
                     ProgramsF.GetA_SC<PrgTransition>().OnScanographe_Change();
                     if (txtAndAudioFeedback && !direct)
                     {
-                        MSG.Aff("powerScanner", OSTarget.main, MSGcolor.blue);
+                        MSG.Aff("powerScanner", OSTarget.sys, MSGcolor.blue);
                         ProgramsF.GetA_SC<PrgScanners>().PlayOneShot(BanqueSonore.instance.data.sonScannerON);
                     }
                     ProgramsF.GetA_SC<PrgScanners>().MajApparencesScanners(false);
@@ -257,7 +262,7 @@ namespace IFSCL {
             LyokoGuerrier a = LyokoGuerrier.GetByCharacter(id_int);
             if (a.IsWanabeTransf())
             {
-                VarG.wanabeTransfListe.Remove(id_int.ToString());
+                VarG.wanabeTransfListe.Remove(id_int);
                 VarG.transfertliste.Add(id_int);
                 ActiverTransf();
                 ProgramsF.GetA_SC<PrgTransition>().OnLwEntersScanographe(a);
@@ -276,7 +281,7 @@ namespace IFSCL {
         {
             if (etat != ScannerState.scanned)
             {
-                MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("activated") + VarG.twoPoints + id_int, OSTarget.main, MSGcolor.blue);
+                MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("activated") + VarG.twoPoints + id_int, OSTarget.sys, MSGcolor.blue);
             }
             etat = ScannerState.transfer;
             puissance = 100;
@@ -303,13 +308,13 @@ namespace IFSCL {
             {
                 if (id_int != CharacterBase.none)
                 {
-                    PrgAnomaly.ExecuteComposite(AnomalyString.missingNavskids, OSTarget.main);
+                    PrgAnomaly.ExecuteComposite(AnomalyString.scannerUnplugged, OSTarget.sys);
                 }
 
                 if (healthScanMode)
                 {
                     SetHealthScanMode(false);
-                    PrgAnomaly.ExecuteComposite(AnomalyString.badconnectionScanner, OSTarget.main);
+                    PrgAnomaly.ExecuteComposite(AnomalyString.healthScanModeLostOnReplugOff, OSTarget.sys);
 
                     // The transition view leaves health-scan only when it currently shows this
                     // pod's occupant.
@@ -325,7 +330,7 @@ namespace IFSCL {
                 if (txtAndAudioFeedback)
                 {
                     ProgramsF.GetA_SC<PrgScanners>().PlayOneShot(BanqueSonore.instance.data.sonScannerOFF);
-                    MSG.Aff("depowerScanner", OSTarget.main, MSGcolor.blue);
+                    MSG.Aff("depowerScanner", OSTarget.sys, MSGcolor.blue);
                 }
                 if (scanographe)
                 {

@@ -43,11 +43,11 @@ namespace IFSCL
                     // Embarquement only plays when the guide is on some pod, and debarquement only
                     // when this character is in the debarquement selection. Otherwise it returns
                     // early and keeps lgRef and podRef set for a later call.
-                    if ((ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.Mobile).skidTransMode == SkidTransMode.embarquement) && !lgRef.GetGuide(true).skidPodProfile.IsOnAnyPod())	{return;}
-                    if ((ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.Mobile).skidTransMode == SkidTransMode.debarquement) && !ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.Mobile).dbqSelection.Contains(lgRef))	{return;}
+                    if ((ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.SC).skidTransMode == SkidTransMode.embarquement) && !lgRef.GetGuide(true).skidPodProfile.IsOnAnyPod())	{return;}
+                    if ((ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.SC).skidTransMode == SkidTransMode.debarquement) && !ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.SC).dbqSelection.Contains(lgRef))	{return;}
 
-                    if (ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.Mobile).skidTransMode == SkidTransMode.embarquement)   {animator.Play("EmbarquementLine_"+podRef, -1, 0f);}
-                    if (ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.Mobile).skidTransMode == SkidTransMode.debarquement)   {animator.Play("DebarquementLine_"+podRef, -1, 0f);}
+                    if (ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.SC).skidTransMode == SkidTransMode.embarquement)   {animator.Play("EmbarquementLine_"+podRef, -1, 0f);}
+                    if (ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.SC).skidTransMode == SkidTransMode.debarquement)   {animator.Play("DebarquementLine_"+podRef, -1, 0f);}
                     
             		// Clearing after playing means each readied character animates at most once.
             		podRef = "";

@@ -15,7 +15,7 @@ namespace IFSCL
     {
         public string onClickTarget = "";
 
-        public FolderFileREF fileREF;
+        public IFSCL.Programs.FolderFileREF fileREF;
 
         public GameObject lockIcon, corruptedIcon, newIcon;
 
@@ -51,7 +51,7 @@ namespace IFSCL
             }
         }
 
-        public void Setup(string _nom, FolderFileREF _fileREF)
+        public void Setup(string _nom, IFSCL.Programs.FolderFileREF _fileREF)
         {
             // The object name gets a file_ prefix, and the label drops rec_ and is upper-cased, so
             // "rec_log" is shown as "LOG".
@@ -72,7 +72,7 @@ namespace IFSCL
         {
             switch (fileREF.fileType)
             {
-                case DesktopFileType.txtDiaryFile:
+                case DesktopFileType.text:
                     if (TextDiaryFile.GetFile(onClickTarget) == null)
                     {
                         Debug.LogError("TextDiaryFile " + onClickTarget + " can't be found");
@@ -110,12 +110,12 @@ namespace IFSCL
                     }
 
                     break;
-                case DesktopFileType.pictureFile:
-                    // This file type starts the vocal synthesizer on the display OS instead of
+                case DesktopFileType.image:
+                    // This file type starts the vocal synthesizer on the closest OS instead of
                     // opening the picture viewer.
                     if (PictureFile.GetFromFileReference(fileREF).TEMP_IsHopperFile)
                     {
-                        ProgramsF.GetAByOS<PrgVocalSynthetizer>(OSTarget.display)
+                        ProgramsF.GetAByOS<PrgVocalSynthetizer>(Pupitre.GetClosestOs())
                             .Execution(true);
                     }
                     else
@@ -127,14 +127,14 @@ namespace IFSCL
             }
         }
 
-        private void PicExe(FolderFileREF _fileRef)
+        private void PicExe(IFSCL.Programs.FolderFileREF _fileRef)
         {
             // The owning folder is looked up from the parent, so the icon must sit under an
             // FFolderPrefab.
             var osTarget = gameObject.transform.parent
                 .GetComponentInParent<FFolderPrefab>();
             osTarget.PlayOneShot(BanqueSonore.instance.data.sonJournalFH_openFile);
-            PrgPictureViewer.ExecutionMultiple(osTarget.osTarget, _fileRef);
+            PrgPictureViewer.ExecutionMultiple(osTarget.osTarget, _fileRef.nom);
         }
     }
 }

@@ -77,6 +77,14 @@ namespace IFSCL
 			return Color.white;
 		}
 
+		/// <summary>
+		/// The current value, as Set(int) stored it (helper real, from ConditionalDisplayableBase).
+		/// </summary>
+		public int GetRuntimeValue()
+		{
+			return runtimeValue;
+		}
+
 		public bool IsOn()
 		{
 			// Only exactly 1 counts as on; every other runtimeValue is treated as off.

@@ -1,6 +1,7 @@
 using TMPro;
 using UnityEngine;
 using UnityEngine.Playables;
+using IFSCL.Cutscenes;
 
 public class SyntheControlMixerBehaviour : PlayableBehaviour
 {

@@ -63,7 +63,7 @@ public class TMPLinkManager : MonoBehaviour
 
                 // Display runs only when a new link is entered; while the same link stays hovered,
                 // UpdatePos just moves the tooltip with the pointer.
-                ReadmeOverlay.Instance.commonTooltip.Display(Input.mousePosition, Vector3.up * 10, readmeTooltip, false, TooltipColor.blue, ReadmeCat.read, false, null, true);
+                ReadmeOverlay.Instance.commonTooltip.Display(Input.mousePosition, Vector3.up * 10, readmeTooltip, false, TooltipColor.blue, ReadmeCat.none, false, null, true);
             }
             else
                 ReadmeOverlay.Instance.commonTooltip.UpdatePos(Input.mousePosition, Vector3.up * 10, false);

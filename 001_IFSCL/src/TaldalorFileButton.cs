@@ -39,14 +39,14 @@ namespace IFSCL
             if (IsLocked())
             {
                 IFSCL.UI.PopupManager.DisplayImpossible(IFSCL.UI.TypePopup.unlockInStoryMode, "");
-                ProgramsF.GetAByOS<IFSCL.Programs.PrgJournalTaldalor>(IFSCL.OSTarget.PC0B)
+                ProgramsF.GetAByOS<IFSCL.Programs.PrgJournalTaldalor>(IFSCL.RealWorld.Pupitre.GetClosestOs())
                     .PlayOneShot(BanqueSonore.instance.data.sonJournalFH_openFileLocked);
             }
             else
             {
-                ProgramsF.GetAByOS<IFSCL.Programs.PrgJournalTaldalor>(IFSCL.OSTarget.PC0B)
+                ProgramsF.GetAByOS<IFSCL.Programs.PrgJournalTaldalor>(IFSCL.RealWorld.Pupitre.GetClosestOs())
                     .PlayOneShot(BanqueSonore.instance.data.sonJournalFH_openFile);
-                ProgramsF.GetAByOS<IFSCL.Programs.PrgVideoPlayer>(IFSCL.OSTarget.PC0B).QueueVideo(diaryFile);
+                ProgramsF.GetAByOS<IFSCL.Programs.PrgVideoPlayer>(IFSCL.RealWorld.Pupitre.GetClosestOs()).QueueVideo(diaryFile);
             }
         }
         #endregion

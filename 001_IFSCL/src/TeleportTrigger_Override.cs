@@ -68,7 +68,7 @@ namespace IFSCL
 					// refUUID are skipped.
 					if (teleportTrigger.nothingToDoThereBT)
 					{
-						BubbleThoughtManager.Call(BubbleT.UnableToFindRef);
+						BubbleThoughtManager.Call(BubbleT.nothingToDoThere);
 						return true;
 					}
 					// A match with neither the bubble nor any actions does not count; the loop

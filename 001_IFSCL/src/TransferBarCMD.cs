@@ -12,7 +12,7 @@ namespace IFSCL
 		/// </summary>
 		public static bool CheckCMD(string[] cmdValues, string cutDebut, string cutValeur0)
 		{
-			if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_PUPITRE)
+			if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC)
 			{
 				return false;
 			}
@@ -22,13 +22,13 @@ namespace IFSCL
 				// refused while locked.
 				if (VarG.gameMode == GameMode.Story && StoryConstantList.GetREF(StoryConstantType.transfLocked).IsOn())
 				{
-					if (GameObjectiveInstance.IsAddedToCurrentGame(GameObjective.VMAP, -1, false))
+					if (GameObjectiveInstance.IsAddedToCurrentGame(GameObjective.transfUlrichAndYumi, -1, false))
 					{
-						BubbleThoughtManager.Call(BubbleT.EVIROOM8_LOCKED_TO_ELEMENTS_INDICOS, "", "");
+						BubbleThoughtManager.Call(BubbleT.iCannotUseThatNow, "", "");
 					}
 					else
 					{
-						BubbleThoughtManager.Call(BubbleT.SC_VMT, "", "");
+						BubbleThoughtManager.Call(BubbleT.noNeedToUse, "", "");
 					}
 					return true;
 				}
@@ -43,7 +43,7 @@ namespace IFSCL
 					// name was given.
 					if (VarG.otherData.transferPtcModeVirtual)
 					{
-						PrgAnomaly.ExecuteComposite(AnomalyString.ANM_BAR_VIRTUALISER, OSTarget.OS_PUPITRE);
+						PrgAnomaly.ExecuteComposite(AnomalyString.transferPtcMustBeTerrestrial, OSTarget.SC);
 						return true;
 					}
 				    if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0) && LyokoGuerrier.GetByName(cutValeur0).isKnownFromSC)

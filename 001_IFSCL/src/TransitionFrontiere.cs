@@ -1,7 +1,6 @@
 using UnityEngine;
 using TMPro;
 using UnityEngine.UI;
-using UnityEngine.Android;
 using Beebyte.Obfuscator;
 
 namespace IFSCL

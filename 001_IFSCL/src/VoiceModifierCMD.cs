@@ -55,7 +55,7 @@ namespace IFSCL
 
                             if (cutValeur0 == "legende" || cutValeur0 == "legend")
                             {
-                                ProgramsF.GetAByClosestOS<PrgVoiceDoc>().ExecuteOrClose();
+                                ProgramsF.GetAByClosestOS<EVVANO.Programs.PrgVoiceDoc>().ExecuteOrClose();
                                 return true;
                             }
                             else

@@ -42,14 +42,14 @@ namespace IFSCL
             {
                 return;
             }
-            if (this.chosenSector.tType != Territoire.type.hors_ligne)
+            if (this.chosenSector.tType != TerritoireType.surface)
             {
                 return;
             }
             // The dash state applies while the sector is validating, or when neither towerList[0]
             // nor towerList[9] is created. towerList must hold at least ten entries, or index 9
             // throws.
-            if ((this.chosenSector.GetStatus() == VirtualBuild.buildStatusGlobal.validating) || ((this.chosenSector.towerList[0].status != VirtualBuildStatus.created) && (this.chosenSector.towerList[9].status != VirtualBuildStatus.created)))
+            if ((this.chosenSector.GetStatus() == VirtualBuildStatus.inCreation) || ((this.chosenSector.towerList[0].status != VirtualBuildStatus.created) && (this.chosenSector.towerList[9].status != VirtualBuildStatus.created)))
             {
                 this.sigle.enabled = false;
                 this.sigle2.enabled = false;
@@ -60,7 +60,7 @@ namespace IFSCL
                 // once per transition and not on every repeated call.
                 if (this.animator.GetBool("activeLoop"))
                 {
-                    ProgramsF.GetAByOS<PrgWayTower>(OSTarget.GARDIAN).PlayOneShot(BanqueSonore.instance.data.wayTowerInfo_False);
+                    ProgramsF.GetAByOS<PrgWayTower>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.wayTowerInfo_False);
                     this.animator.SetBool("activeLoop", false);
                 }
             }
@@ -71,7 +71,7 @@ namespace IFSCL
                 // Likewise, the on sound plays only when switching from off to on.
                 if (!this.animator.GetBool("activeLoop"))
                 {
-                    ProgramsF.GetAByOS<PrgWayTower>(OSTarget.GARDIAN).PlayOneShot(BanqueSonore.instance.data.wayTowerInfo_True);
+                    ProgramsF.GetAByOS<PrgWayTower>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.wayTowerInfo_True);
                     this.animator.SetBool("activeLoop", true);
                 }
                 this.sigle.sprite = this.chosenSector.GetLogoSprite();

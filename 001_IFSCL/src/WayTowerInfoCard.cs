@@ -28,9 +28,9 @@ namespace IFSCL
             UpdateAll_Lines();
         }
         public void OnTowerStatusChanged() {
-            // Only available SHELL sectors show a card; any other case hides it without touching
+            // Only available surface sectors show a card; any other case hides it without touching
             // the logo or number.
-            if(chosenSector == null || chosenSector.GetIndispo() || chosenSector.tType != TerritoireType.SHELL) {
+            if(chosenSector == null || chosenSector.GetIndispo() || chosenSector.tType != TerritoireType.surface) {
                 gameObject.SetActive(false);
                 UpdateAll_Lines();
                 return;

@@ -9,6 +9,8 @@ namespace IFSCL {
         none,
         INT_BUNKER,
         INT,
-        EXT_AND_WINDOW
+        EXT_AND_WINDOW,
+        // Names the RealWorld files use, written from their callers (helper real).
+        EXT
     }
 }

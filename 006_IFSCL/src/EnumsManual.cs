@@ -175,7 +175,13 @@ namespace IFSCL
 		virtCodesInstability,
 		virtCodesInstabilitySecured,
 		query_inhibDisabled,
-		query_towerActivated
+		query_towerActivated,
+		// Names the RealWorld files use, written from their callers (helper real).
+		scannerUnplugged, healthScanModeLostOnReplugOff,
+		// Names the Programs files use, written from their callers (helper progC).
+		vatsOff, smapSystemBroke, error, bootCorrupted, timeout, transferOutOfService, virtCloning_aelitaInterditeSupra,
+		// Names the Programs files use, written from their callers (helper progA).
+		Probe, codeBlockMemoryOverload, codeBlockMissingOrDuplicate, commandStepNotRespected_feeded, commandStepNotRespected_feeding, commandStepNotRespected_generated, commandStepNotRespected_none, costumeExtrapolatorFeeding, hyperscanInfoMissing, query_TowerScan_01_co, scIncorrectOperation, supersonarInfoMissing, syncExecutedWhileAlreadySyncing, syncExecutedWhileReadyToRun, syncFailedNoFansite, zero
 	}
 
     /// <summary>
@@ -269,7 +275,9 @@ namespace IFSCL
 		SitBenchArmsKnees,
 		SitBenchArmsKneesUpper,
 		// Names the real-world files use, written from their callers (helper realworld).
-		SittingChairWatchingLaptop, defaultIdle, laying, sit, sitTalk, typing
+		SittingChairWatchingLaptop, defaultIdle, laying, sit, sitTalk, typing,
+		// Names the RealWorld files use, written from their callers (helper real).
+		EnterDoor, Pc, _actionDelayed_, off_imuleft05_pad
 
 	}
 
@@ -403,7 +411,9 @@ namespace IFSCL
 		t_deadlyLink,
 		drill,
 		drillHits,
-		electricCage
+		electricCage,
+		// Names CombatSceneTargetting uses, written from its callers (helper virt).
+		suicideScreechAttack, t_suicideScreechAttack
 	}
 
     /// <summary>
@@ -648,7 +658,17 @@ namespace IFSCL
 		// Shown when a software code still needs revisions before it compiles (SoftwareCode).
 		cannot_Compile,
 	    // Name InteractionOverlay uses, written from its caller (helper ui2).
-	    Elevator
+	    Elevator,
+	    // Names the RealWorld files use, written from their callers (helper real).
+	    SC_StartNeed_DecompRain, SC_StartNeed_LightningStorm, SupercBattery, _122_lock_already_done, birdIntegAstrid, noMazeGrid, nuitChlore, nuitMaitre, nuitUrssaf, recursiveGlitch,
+	    // Names the Programs files use, written from their callers (helper progC).
+	    storyIsLockedVirt, connexionLyokoLocked, danger, vcomBugfix, vcomTooLateSeeTomorrow, jeremyNoPhone, jeremyCall, missingUnlocksConsole, FdIncorrectToLyokoConnect, DefaultError_SeriousProblem, _0_CHAPTER_DONTEXIST,
+	    // Names the Programs files use, written from their callers (helper progA).
+	    I_C_SAD,
+	    // Thoughts InteractiveEvent calls (bed, wardrobe, telescope, mainframe cables, scanner box,
+	    // doors not to disturb, supercomputer battery levels), written from its caller (helper src).
+	    bedNoSleep, needHacking93, telescopeBroken, mainframeCable1, mainframeCable2, veh32, bedBoy, bedGirl, bedGirls,
+	    veh16, veh16_40p, veh16_20p, veh16_0p
 	}
 
     /// <summary>
@@ -690,7 +710,13 @@ namespace IFSCL
 		none,
 		retrieveData,
 		increaseVehicleRegen,
-		getDevirtCode
+		getDevirtCode,
+		// Name the VirtualWorld files use, written from their callers (helper virt).
+		getMaterCodes,
+		// Names the Programs files use, written from their callers (helper progA).
+		download, upload, transfer,
+		// The tower data flux's plain fill (PrgTowerDataFlux.UpdateTimersFast), written from its caller (helper progC).
+		standard
 	}
 
     /// <summary>
@@ -784,7 +810,25 @@ namespace IFSCL
 		RK_OtherA,
 		RK_OtherB,
 		ReplikaGuide,
-		Cocoon
+		Cocoon,
+		// Name the VirtualWorld files use, written from their callers (helper virt).
+		ORION,
+		// The CRD locator's marker PrgVMap creates and Centrer accepts from any sector, written from its callers (helper progC).
+		DropPoint,
+		// Names the replika factory files (AbstractWorld) use, written from their callers (helper virt).
+		RK_HoloTheque, SERVER_5_IMPASSABLE, TERMINAL_MANUAL, TERMINAL_ACTIVATION, TERMINAL_MATERIALIZATION,
+		DOORS_CTRL, SERVER_WC2, DOOR, SERVER_SC_MOVE, SERVER_WC1, DIGITIZATION_PHASE, TERMINAL_ENEMIES, SERVER_CODE,
+		superMonsterSpot, matrixConverter, sender, aggregatorDoor,
+		coreRedEntrance, coreRedRoomCompleteTunnelCrypted, coreRedRoomCompleteTunnelDegraded,
+		coreRedRoomDeadEnd, coreRedRoomDeadEndDegraded, coreRedRoomFullTunnel,
+		// Lyoko elements TriggerCollider rescales with the map camera's distance, written from its caller (helper src).
+		NAV,
+		// Names the Programs files use, written from their callers (helper progA).
+		Hex_X, DoorRed, cap,
+		// Names MenuCom and CallToActionManager (Programs) use, written from their callers (helper progA).
+		EntonoirConstrictor, Pupitre, PupitreVide, Arduino, PupitreHacked, MemoryBank, SuperCalculateur, XanaBrain, Character, Default, emplacementLocked, tourRoom, city, mesa, monument, maison, pickaxeModule, replikaFactory, replika, replikaExplorationScreen, portique, hintou, lyokoWarrior, monster, overvehicule, seaVehicle,
+		// Names LegendFactoryElementBloc uses, written from its caller (helper virt).
+		skidsAmmunition, torpedoAmmunition
 	}
 
     /// <summary>
@@ -826,7 +870,11 @@ namespace IFSCL
 		diaryA,
 		// Asked for by DesktopFolderDB (its Aelita papers and scans folders).
 		aelitaPapers,
-		Scans
+		Scans,
+		// Folder of the virtual packs, which vPackFile files its packs in (helper progA).
+		vPack,
+		// Folder of the picture files that PictureFile.Discover files them in (helper src).
+		Pictures
 	}
 
     /// <summary>
@@ -1037,7 +1085,11 @@ namespace IFSCL
         GAME_ConstructionMaxed, unlockSaveWhileAlert,
         // The objective whose text carries an [X] placeholder, named by GameObjectiveREF.GetTranslatedName
         // (helper src-b5).
-        tour_spanner_moveCloseToDEUSValidate
+        tour_spanner_moveCloseToDEUSValidate,
+        // Names the RealWorld files use, written from their callers (helper real).
+        DerivateEnergyArchXanathor,
+        // Replika objectives the Skidbladnir files test or remove, written from their callers (helper skid).
+        FindTheReplikaCause, destroyReplika, destroyReplikaSC
     }
 
     /// <summary>
@@ -1184,7 +1236,9 @@ namespace IFSCL
 		/// </summary>
 		NONE,
 		ON_OPENING,
-		ON_DEMAND
+		ON_DEMAND,
+		// Names the Programs files use, written from their callers (helper progA).
+		SPECIAL_NO_FOCUS
     }
     
     /// <summary>
@@ -1263,6 +1317,8 @@ namespace IFSCL
         spiderQueen2D,
         frolionDuoBlack,
         replika,
-        reseau
+        reseau,
+        // The user whose tower data flux fills 1.5 times faster (PrgTowerDataFlux), written from its caller (helper progC).
+        buss
     }
 }

@@ -258,7 +258,18 @@ namespace IFSCL
         climax, e3_benchThomasSurvives, e5_5_afterSamTB, e3benchStreet, e3_ramAndDaim, e5_arriveInGarage,
         // Spots where MissionTeamAssembler.Rassembler puts warriors left on Earth at mission start,
         // written from its caller (helper src-b5).
-        billardPosition, lit
+        billardPosition, lit,
+        // Names the RealWorld files use, written from their callers (helper real).
+        CANALISATION_Cathedrale, CUIRASSE_CentraleExt, FACTORY_InterieurExt, FACTORY_TowersExt_Front, FONTAINEBLEAU, MONTAGNE1_InterieurEXT, MarvelWaitingRoom, OnActivity, OnInterlude, RemoteAccess, SCANOGRAPH, SECTOR_MONT_DES_ALOUETTES_ARRIVE, VenteMontagne_Ext, aieAttente, bridge_fromCathedral, ejection_visage1, foret, intoVoid, kadic_cour, kadic_digitalSea, login_syrusProfile, login_xanaCloud, parking_kadic, research_kadic, BO_RealWorld,
+        // Place where PhoneGuide hides a unit's marker, written from its caller (helper src).
+        aiguilleRoche,
+        // Names the Programs files use, written from their callers (helper progA).
+        TransporterRyoko,
+        // An event result whose place is given by its string argument (an objective name), as
+        // GeneralTpZone reads it, written from its caller (helper src).
+        eventArgument,
+        // The place whose scene the factory cameras' viewpoint 3 loads (CamerasUsine3D), written from its caller (helper virt).
+        MenhirCelos
     }
     /// <summary>
     /// Numbering is implicit from none = 0. Inserting a member shifts the number of every program
@@ -400,7 +411,18 @@ namespace IFSCL
         // written from its caller (helper src-b5).
         VirtualWorld,
         // Console SkTransCadre (vehicle transfer frames) reads its PrgSkidTrans on, written from its caller (helper src-final).
-        secondary
+        secondary,
+        // Names the RealWorld files use, written from their callers (helper real).
+        sys, NAVSKID, LOCALTERM, userSpace,
+        // Names the Programs files use, written from their callers (helper progC).
+        OS1, OS2, OS3, VIRTUAL, Virtual, CentralCore, Cerbere, Laboratory, Lab, aelita, real, holo, asc, hacker, CameraLeger, PC, Laptop,
+        KadicPC, LaptopPC, Computer, SkidAssemble, CommanderXanaia, lyosL, SCID_Start_Workstation, Director, CCG_Communications, ORDICODE, PIRATECODE, A, B,
+        // Names the Programs files use, written from their callers (helper progA).
+        ASR_01, BASE, DesktopPC, Fanara, Gants, Kadic, LTower, Laputa, LyokoWarriors, MonoChip, Monoscan, PC0, PC1, Purge, ReactivO2, Replika, Scoordi, Sinister, SpiritGarmadon, Supercomputer, Tablet, ULTIMATE, VIRT, Variation, Wiki, carthage, current, errorDisk, factory, factoryball, kadic, mac, os1, right, server, vaccine, vmap,
+        // OS of the carthage data flux that DnaCorrectionBar reads, written from its caller (helper progA).
+        network,
+        // OS of the virtual shell that PrgNetHackCMD accepts the nethack command on, written from its caller (helper progC).
+        VirtualShell
     }
     /// <summary>
     /// Kept in step with OSTarget, name for name and position for position. Reordering or inserting
@@ -411,7 +433,9 @@ namespace IFSCL
     public enum PupitreType
     {
         NONE, SC, LP, PC_J, CA, FC, IC, PC_H, PC_A,
-        supercalculateur = SC, laptop = LP, pcJeremie = PC_J, carthage = CA, factory = FC, icc = IC
+        supercalculateur = SC, laptop = LP, pcJeremie = PC_J, carthage = CA, factory = FC, icc = IC,
+        // Names the RealWorld files use, written from their callers (helper real).
+        PC_R = PC_A + 1, Pc_bedroomHerve
     }
 
     /// <summary>
@@ -493,7 +517,15 @@ namespace IFSCL
         LyokoSimulatedOutside, LostInLyoko, LostInRealWorld,
         // Worlds RealUnit tells apart (off-Earth worlds, the routes between maps) that no name above
         // stands for, written from its callers (helper realworld3).
-        eclipseTransit, eclipseMonde, mountain, hell, temporald, guir, microcosmos, planet, desertForest
+        eclipseTransit, eclipseMonde, mountain, hell, temporald, guir, microcosmos, planet, desertForest,
+        // Names the RealWorld files use, written from their callers (helper real).
+        SEWERS, xana,
+        // Worlds LocationPropertyInfo.InitBase sets discovered or not at start, and the ones
+        // PhoneGuide hides a unit in (limbo) or shows it moving on (Sea), written from their callers (helper src).
+        ARTIC, XANA_FORTRESS, SEA, RANDOM, SUBTERRANIAN, MARSH, DESERT, KADOKAWA, FOUNTAIN, EDEN, FOREST, MONTAIN,
+        limbo, Sea,
+        // Names the Programs files use, written from their callers (helper progA).
+        Geist
 
     }
 

@@ -22,7 +22,7 @@ namespace IFSCL.AbstractWorld
             Instance.gameObject.SetActive(true);
             // The model shows only when the vehicle's status is not none and its position is
             // garageSkid. Every other case falls through to the hide below.
-            if (VarG.skidbladnir.GetStatus() != VirtualEntityStatus
+            if (VarG.skidbladnir.GetStatus() != VirtualBuildStatus
                     .none) //player est est on s'occupe de lui on active le skidbladnir
             {
                 if (VarG.skidbladnir.GetGuide().carthageProfile.cPos == CarthagePos.garageSkid)

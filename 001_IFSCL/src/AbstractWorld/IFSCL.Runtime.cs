@@ -6,7 +6,6 @@ namespace IFSCL.AbstractWorld {
 	using DG.Tweening.Plugins;
 	using DG.Tweening.Plugins.Options;
 	using FullSerializer;
-	using IFSCL.Common;
 	using IFSCL.RealWorld;
 	using LyokoAPI;
 	using LyokoPluginLoader;

@@ -56,11 +56,11 @@ namespace IFSCL.AbstractWorld
 		{
 			switch (_os)
 			{
-			case OSTarget.SC:
+			case OSTarget.PC_J:
 				return LecteurCd3D.PC_3D;
 			case OSTarget.SC:
 				return LecteurCd3D.SC_3D;
-			case OSTarget.SC:
+			case OSTarget.LP:
 				return LecteurCd3D.LP_3D;
 			}
 			// Null for any other OSTarget, or when no instance for that system has run Awake yet.
@@ -70,14 +70,14 @@ namespace IFSCL.AbstractWorld
 		{
 			switch (this.osTarget)
 			{
-			case OSTarget.SC:
+			case OSTarget.PC_J:
 				// A later instance with the same osTarget overwrites the earlier one.
 				LecteurCd3D.PC_3D = this;
 				break;
 			case OSTarget.SC:
 				LecteurCd3D.SC_3D = this;
 				break;
-			case OSTarget.SC:
+			case OSTarget.LP:
 				LecteurCd3D.LP_3D = this;
 				break;
 			}

@@ -30,7 +30,7 @@ namespace IFSCL.AbstractWorld
                     titleTXT.text = MSG.GetWord(_t.ToString());
                     // The description key is the element type name followed by "DESCR".
                     descrTXT.text = MSG.GetSentence(_t + "DESCR");
-                    icon.sprite = ReplikaFactoryElement.GetSprite_ByElementType(_t);
+                    icon.sprite = ReplikaFactoryElement.GetSprite_ByElementType(_t, 0);
                     icon.enabled = true;
                     break;
             }

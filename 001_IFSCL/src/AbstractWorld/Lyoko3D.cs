@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace IFSCL.AbstractWorld
 {
-    public class Lyoko3D : MonoBehaviour
+    public class Lyoko3D : Holo3DObj
     {
         public GameObject[] territoires;
         public GameObject[] territoiresDissolve;
@@ -13,7 +13,6 @@ namespace IFSCL.AbstractWorld
         public Color blue;
         [ColorUsage(false, true)]
         public Color orange;
-        public GameObject rebootSphere;
 
         public bool coreBlue = false;
 

@@ -179,7 +179,7 @@ public class RTCam_3dRaycaster : MonoBehaviour
 						// Each named camera is skipped unless its program's content reports the
 						// pointer as over it. The check object is fetched once and cached.
 						if(ignoreCache == false){
-							if(uiRaycastCams[i].name == "RTCam_"+RtsCameraType.RAYCAST_VMAP.ToString()){
+							if(uiRaycastCams[i].name == "RTCam_"+RtsCameraType.VMap.ToString()){
 								if(cache_vmapScOverCheck == null){
 									cache_vmapScOverCheck = ProgramsF.GetA_SC<PrgVMap>().graph.GetContentOverCheck();
 									if(cache_vmapScOverCheck == null){
@@ -187,7 +187,7 @@ public class RTCam_3dRaycaster : MonoBehaviour
 								}
 								if(cache_vmapScOverCheck.isOver==false){continue;}
 							}
-							if(uiRaycastCams[i].name == "RTCam_"+RtsCameraType.REPLIKA_FACTORY_MAP.ToString()){
+							if(uiRaycastCams[i].name == "RTCam_"+RtsCameraType.ReplikaFactoryMap.ToString()){
 								if(cache_rmapOverCheck == null){
 									cache_rmapOverCheck = ProgramsF.GetA_SC<PrgReplikaFactoryMap>().graph.GetContentOverCheck();
 									if(cache_rmapOverCheck == null){
@@ -195,31 +195,31 @@ public class RTCam_3dRaycaster : MonoBehaviour
 								}
 								if(cache_rmapOverCheck.isOver==false){continue;}
 							}
-							if(uiRaycastCams[i].name == "RTCam_"+RtsCameraType.GLOBAL_MAP.ToString()){
+							if(uiRaycastCams[i].name == "RTCam_"+RtsCameraType.GMap.ToString()){
 								if(cache_gmapScOverCheck == null){
 									cache_gmapScOverCheck = ProgramsF.GetA_SC<PrgGMap>().graph.GetContentOverCheck();
 								}
 								if(cache_gmapScOverCheck.isOver==false){continue;}
 							}
-							if(uiRaycastCams[i].name == "RTCam_"+RtsCameraType.NET_TABLET_ACCESS.ToString()){
+							if(uiRaycastCams[i].name == "RTCam_"+RtsCameraType.NetHack.ToString()){
 								if(cache_netControlOverCheck == null){
 									cache_netControlOverCheck = ProgramsF.GetA_LP<PrgNetHack>().graph.GetContentOverCheck();
 								}
 								if(cache_netControlOverCheck.isOver==false){continue;}
 							}
-							if(uiRaycastCams[i].name == "RTCam_"+RtsCameraType.REPLIKA_FACTORY_MAP.ToString()){
+							if(uiRaycastCams[i].name == "RTCam_"+RtsCameraType.ReplikaFactoryMap.ToString()){
 								if(cache_replikaTlsMapOverCheck == null){
 									cache_replikaTlsMapOverCheck = ProgramsF.GetA_SC<PrgReplikaFactoryMap>().graph.GetContentOverCheck();
 								}
 								if(cache_replikaTlsMapOverCheck.isOver==false){continue;}
 							}
-							if(uiRaycastCams[i].name == "RTCam_"+RtsCameraType.REPLIKA_FACTORY_PLAN.ToString()){
+							if(uiRaycastCams[i].name == "RTCam_"+RtsCameraType.ReplikaFactoryPlan.ToString()){
 								if(cache_replikaTlsPlanOverCheck == null){
 									cache_replikaTlsPlanOverCheck = ProgramsF.GetA_SC<PrgReplikaFactoryPlan>().graph.GetContentOverCheck();
 								}
 								if(cache_replikaTlsPlanOverCheck.isOver==false){continue;}
 							}
-							if(uiRaycastCams[i].name == "RTCam_"+RtsCameraType.RAYCAST_SEAMAP.ToString()){
+							if(uiRaycastCams[i].name == "RTCam_"+RtsCameraType.SMap.ToString()){
 								if(cache_smapOverCheck == null){
 									cache_smapOverCheck = ProgramsF.GetA_SC<PrgSeaMap>().graph.GetContentOverCheck();}
 								if(cache_smapOverCheck.isOver==false){continue;}

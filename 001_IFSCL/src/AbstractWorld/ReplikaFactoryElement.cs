@@ -195,7 +195,7 @@ namespace IFSCL.AbstractWorld
 		{
 			base.OnMouseOverRaycast();
 
-			if( elementType == ElementTypes.UNDEF )
+			if( elementType == ElementTypes.nothing )
 				return;
 
 			//----- MAP
@@ -272,7 +272,7 @@ namespace IFSCL.AbstractWorld
 		{
 			base.OnMouseDownRaycast( isDoubleClick , isRight , isLeft );
 
-			if( elementType == ElementTypes.UNDEF )
+			if( elementType == ElementTypes.nothing )
 				return;
 
 			//----- MAP

@@ -92,7 +92,7 @@ namespace IFSCL.AbstractWorld
             {
                 // Matches by currentRoom reference, so only guides whose currentRoom is this room
                 // receive the target.
-                if (guide.currentRoom == this && guide.camp == VirtualWorld.Team.Replika )
+                if (guide.currentRoom == this && guide.camp == Camp.XANA )
                 {
                     Debug.Log("order " + guide.nom + " to target " + _target.name);
                     guide.SetObjectif(_target);

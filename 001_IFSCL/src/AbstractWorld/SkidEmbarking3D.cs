@@ -14,9 +14,9 @@ namespace IFSCL.AbstractWorld
         }
         public override void Show(bool direct = false)
         {
-            // The garage model shows only when the vehicle is not Clear and its guide sits at the
+            // The garage model shows only when the vehicle is created and its guide sits at the
             // garage position.
-            Instance.garageSkidModel.SetActive(VarG.skidbladnir.GetStatus() != SkidStatus.Clear && VarG.skidbladnir.GetGuide().carthageProfile.cPos == CarthagePos.garageSkid);
+            Instance.garageSkidModel.SetActive(VarG.skidbladnir.GetStatus() != VirtualBuildStatus.notCreated && VarG.skidbladnir.GetGuide().carthageProfile.cPos == CarthagePos.garageSkid);
             base.Show(direct);
         }
     }

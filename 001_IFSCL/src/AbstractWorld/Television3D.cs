@@ -22,7 +22,7 @@ namespace IFSCL.AbstractWorld
 		public Sprite bgNightCold;
 		public Sprite bgFuture;
 
-		[Header("Présentateur")] public PresentateurTV presentateurTV;
+		[Header("Présentateur")] public IFSCL.RealWorld.PresentateurTV presentateurTV;
 		public GameObject presentateurContainer;
 		public Image eyes;
 		public Image head;

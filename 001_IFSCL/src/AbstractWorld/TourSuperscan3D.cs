@@ -341,7 +341,7 @@ namespace IFSCL.AbstractWorld
             superscanMaterial.SetColor("indispo", currentCC_Fresnel);
             superscanMaterial.SetColor("", Color.white);
             superscanMaterial.SetFloat("sps_dnaPortrait_", 415.0f);
-            ProgramsF.GetA_SC<PrgSuperscan>().RefreshInfo();
+            ProgramsF.GetA_SC<PrgSuperscan>().MAJ_info();
         }
 
         void ResetNeutralColorsD()
@@ -356,7 +356,7 @@ namespace IFSCL.AbstractWorld
 
         public void SetUpcomingColorOutOfOrder(Camps _camp)
         {
-            if ( ProgramsF.GetA_SC<PrgSuperscan>().GetScannedTower(false).IsOutOfOrder() )
+            if ( ProgramsF.GetA_SC<PrgSuperscan>().GetScannedTower(false).IsKo() )
             {
                 newCC = ColorParameterList.instance.towerSuperSKo_HDR;
                 newCC_Fresnel = ColorParameterList.instance.towerSuperSKo_Fresnel;
@@ -729,7 +729,7 @@ namespace IFSCL.AbstractWorld
             superscanMaterial.SetColor(""    , currentCC_Fresnel);
             superscanMaterial.SetColor(" | LOCAL: "         , Color.white);
             superscanMaterial.SetFloat("IntroVideoScene"        , 1488.0f);
-            ProgramsF.GetA_SC<PrgSuperscan>().UpdateInfo();
+            ProgramsF.GetA_SC<PrgSuperscan>().MAJ_info();
             
         }
 
@@ -941,7 +941,7 @@ namespace IFSCL.AbstractWorld
         {
             if (ProgramsF.GetA_SC<PrgSuperscan>().GetScannedTower(false) != null)
             {
-                endblipColor = Camps.GetByName(ProgramsF.GetA_SC<PrgSuperscan>().GetScannedTower(false).energyProfile.GetCampMajeur_name()).towerColorSuperscan;
+                endblipColor = Camps.GetByName(ProgramsF.GetA_SC<PrgSuperscan>().GetScannedTower(false).energyProfile.GetCampDominant_name()).towerColorSuperscan;
             }
 
             superscanMaterial.SetColor("Player", endblipColor);
@@ -984,7 +984,7 @@ namespace IFSCL.AbstractWorld
 
         public void SetUpcomingColorDisabledAlt(Camps _camp)
         {
-            if (ProgramsF.GetA_SC<PrgSuperscan>().GetScannedTower(false).IsDisabled())
+            if (!ProgramsF.GetA_SC<PrgSuperscan>().GetScannedTower(false).IsAvailable())
             {
                 newCC = ColorParameterList.instance.towerSuperSKo_HDR;
                 newCC_Fresnel = ColorParameterList.instance.towerSuperSKo_Fresnel;
@@ -1022,7 +1022,7 @@ namespace IFSCL.AbstractWorld
 
         public void SetUpcomingColorOutOfOrderAlt(Camps _camp)
         {
-            if (ProgramsF.GetA_SC<PrgSuperscan>().GetScannedTower(false).IsOutOfOrder())
+            if (ProgramsF.GetA_SC<PrgSuperscan>().GetScannedTower(false).IsKo())
             {
                 newCC = ColorParameterList.instance.towerSuperSKo_HDR;
                 newCC_Fresnel = ColorParameterList.instance.towerSuperSKo_Fresnel;
@@ -1055,7 +1055,7 @@ namespace IFSCL.AbstractWorld
             superscanMaterial.SetColor("List LocDisplayableList", currentCC_Fresnel);
             superscanMaterial.SetColor("calledLevels ADD (currentLevel) : ", Color.white);
             superscanMaterial.SetFloat("carthageSensorsBigger", 603.0f);
-            ProgramsF.GetA_SC<PrgSuperscan>().RefreshInfo();
+            ProgramsF.GetA_SC<PrgSuperscan>().MAJ_info();
         }
 
         public void NeutralizeColors()

@@ -28,6 +28,10 @@ namespace IFSCL.Cutscenes
 		public BaseAnimPauses defaultAnimPose;
 		public bool animalSeat = false;
 		public static int charactersBeingSpawned = 0;
+		/// <summary>
+		/// Fires every time the character model has been spawned (helper real).
+		/// </summary>
+		public event System.Action OnSpawned;
 
 		AsyncOperationHandle<UnityEngine.Object> handle;
 
@@ -108,7 +112,7 @@ namespace IFSCL.Cutscenes
 			{
 				CutsceneCharacterSpawner.charactersBeingSpawned--;
 				Debug.Log("decrease charactersBeingSpawned ("+spawned.name+")");}
-			
+			OnSpawned?.Invoke();
 		}
 		
 		

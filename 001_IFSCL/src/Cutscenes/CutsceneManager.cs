@@ -41,7 +41,7 @@ namespace IFSCL.Cutscenes
 	            }
 	            // A teleport among the completion events means the player will be moved anyway,
 	            // which only produces a warning when repositioning is also requested.
-	            keepsPosition = CONTAINER.onCompleteEvents.Any(x => x.resultType == EventResult.teleportPlayer);
+	            keepsPosition = CONTAINER.onCompleteEvents.Any(x => x.resultType == EventResult.teleport);
 	        }
 	        if (!keepMusic)
 	        {
@@ -68,10 +68,10 @@ namespace IFSCL.Cutscenes
 	        RemoveAllLookAt();
 	        alreadySelectedQuestions.Clear();
 	        TimelineClickToContinue.KillCurrent();
-	        SubtitleAndQuestionManager.SetVisible(false);
-	        SubtitleAndQuestionManager.ClearAll();
-	        ClassSubtitleManager.SetVisible(false);
-	        RealWorldCanvas.instance.RestoreAfterCutscene();
+	        SubtitleAndQuestionManager.StopCurrentQuestionBanner();
+	        SubtitleAndQuestionManager.StopCurrentSubtitleBanner(true);
+	        if (ClassSubtitleManager.classSubtitleBanner != null) ClassSubtitleManager.classSubtitleBanner.FadeAndRecycle(true);
+	        RealWorldCanvas.instance.OnCutsceneEnded();
 	        SystemWorldCanvas.RestoreAfterCutscene();
 	        // The seat to restore depends on which desk the container names; NONE leaves
 	        // wasOnChair unchanged.
@@ -137,7 +137,7 @@ namespace IFSCL.Cutscenes
 	        // becomes null before the events are called.
 	        EventResultAction[] completeEvents = CONTAINER.onCompleteEvents;
 	        RealPlayerParametersV2.OnCutsceneEnded(CONTAINER);
-	        RealUnitUtilities.OnCutsceneContainerEnded(CONTAINER);
+	        RealUnitUtilities.OnCutsceneEnded(CONTAINER);
 	        CutsceneContainer prevContainer = CONTAINER;
 	        PlayableAsset endedAsset = null;
 	        if (CONTAINER.linkedDirector.playableAsset != null)
@@ -173,9 +173,9 @@ namespace IFSCL.Cutscenes
 	        {
 	            cutscenePlayer.skipped = true;
 	        }
-	        RadialMenuV2.Close();
+	        RadialMenuV2.Hide();
 	        InteractiveElement.ForceKillCursor();
-	        RealWorldCanvas.instance.ShowHud();
+	        RealWorldCanvas.instance.SetVisible(true);
 	        DynamicTalkSequence.OnCutsceneEnded(endedAsset);
 	        // When an end fade is wanted and no fade is already running, the fade-out is deferred
 	        // until assets finish loading, and the delayed events are left to that path; otherwise
@@ -232,7 +232,7 @@ namespace IFSCL.Cutscenes
 	                return true;
 	            }
 
-	            if (TimelineClickToContinue.HasPendingClick())
+	            if (TimelineClickToContinue.latestInstance != null)
 	            {
 	                return true;
 	            }
@@ -253,11 +253,11 @@ namespace IFSCL.Cutscenes
 	            {
 	                if (GetCurrentSkippable())
 	                {
-	                    PopupManager.DisplayConfirm(TypePopup.skipCutsceneConfirm, "_", null, null, LocationProperty.Home);
+	                    PopupManager.DisplayYesNo(TypePopup.skipCutscene, "_", null, null);
 	                }
 	                else
 	                {
-	                    PopupManager.DisplayInfo(TypePopup._OLD4, MSG.GetWord("arena"), null, null);
+	                    PopupManager.DisplayImpossible(TypePopup._OLD4, MSG.GetWord("arena"), null, null);
 	                }
 	            }
 	            return false;
@@ -317,7 +317,7 @@ namespace IFSCL.Cutscenes
 	    /// </summary>
 	    private static bool MarkFirstStoryCutscene()
 	    {
-	        if (VarG.gameMode == GameMode.StoryReplay && ChapterManager.currentStep == 0 && VarG.currentGameLoadedFromAnySave == -1 && !VarG.firstStoryCutscenePlayed)
+	        if (VarG.gameMode == GameMode.Story && ChapterManager.currentStep == 0 && VarG.currentGameLoadedFromAnySave == -1 && !VarG.firstStoryCutscenePlayed)
 	        {
 	            VarG.firstStoryCutscenePlayed = true;
 	            DebugLogList.LogCutscene(" || ");
@@ -403,6 +403,28 @@ namespace IFSCL.Cutscenes
 	    }
 
 
+
+	    /// <summary>
+	    /// Moves the playing cutscene to the first marker of root track 0 whose text contains the
+	    /// destination name (e.g. "END"), as JumpToAnswerMarker does for answers; nothing happens
+	    /// when no cutscene plays or no marker matches (helper real).
+	    /// </summary>
+	    public static void JumpToDestinationMarker(string _destination)
+	    {
+	        if (!IsPlayingCutscene()) return;
+	        TimelineAsset timelineN = cutscenePlayer.GetDirector(false).playableAsset as TimelineAsset;
+	        if (timelineN == null) return;
+	        foreach (IMarker marker in timelineN.GetRootTrack(0).GetMarkers())
+	        {
+	            if (marker.ToString().Contains(_destination))
+	            {
+	                cutscenePlayer.GetDirector(true).time = marker.time;
+	                cutscenePlayer.GetDirector(false).RebuildGraph();
+	                cutscenePlayer.GetDirector(false).Play();
+	                break;
+	            }
+	        }
+	    }
 
 	    /// <summary>
 	    /// Same marker jump as JumpToAnswerMarker with a different marker prefix, and guarded by
@@ -540,7 +562,7 @@ namespace IFSCL.Cutscenes
 
 	    public static bool IsQuestionPanelOpen()
 	    {
-	        return SubtitleAndQuestionManager.GetQuestionPanel().IsOpen();
+	        return SubtitleAndQuestionManager.GetQuestionBanner().IsDisplayed();
 	    }
 
 	    /// <summary>
@@ -674,6 +696,21 @@ namespace IFSCL.Cutscenes
 	    static bool IsCurrentCutsceneSkipping()
 	    {
 	        return cutscenePlayer != null && cutscenePlayer.skipped;
+	    }
+
+	    /// <summary>
+	    /// A restart leaves no cutscene state behind: the answers picked, the looks started, the
+	    /// pending start callback, the end flags and the forced fades of the next cutscene are reset.
+	    /// </summary>
+	    public static void RAZ_FromRestart()
+	    {
+	        alreadySelectedQuestions.Clear();
+	        hasStartedLookAtDuringCT.Clear();
+	        onNextCutsceneStarted = null;
+	        endCalledFromMarker = true;
+	        endCallFromSkipBtn = false;
+	        forceFadeOutOnNextCT = false;
+	        forceFadeSlowOnNextCT = false;
 	    }
 
 	    public static void AddAlreadySelectedQuestion(CineExchange _ce)

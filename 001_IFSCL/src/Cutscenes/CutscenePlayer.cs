@@ -37,6 +37,12 @@ namespace IFSCL.Cutscenes
         public static bool visibleInfos = false;
 
         public Texture blackTex;
+
+        /// <summary>The synthesizer bound to a timeline's SYNTHE track (CutsceneTrackBindings).</summary>
+        public CutsceneSynthe synthe;
+
+        /// <summary>The animator of the split-screen fade, bound to a timeline's SPLIT_FADING track.</summary>
+        public Animator splitFading;
         public void Start()
         {
             Instance = this;

@@ -102,7 +102,7 @@ namespace IFSCL.Cutscenes
                         CutsceneManager.AddStartLook(q.GetComponentInChildren<CharacterModel>().lookAt);
                         return;
                     }
-                    from.GetComponent<CharacterModel>().DoLookAtTarget(GetTransformLook(control), false);
+                    from.GetComponent<CharacterModel>().DoLookAtTransform(GetTransformLook(control), false);
                     CutsceneManager.AddStartLook(from.GetComponent<CharacterModel>().lookAt);
                     return;
 

@@ -29,7 +29,7 @@ namespace IFSCL.Cutscenes
         {
             // GetType() here is this OnCompleteEvents instance, so the comparison holds only for a
             // LightCutsceneContainer subclass; any other type rejects teleportPlayer.
-            return onCompleteEvents == null || onCompleteEvents.All(t => t.resultType != EventResult.teleportPlayer || GetType() == typeof(LightCutsceneContainer));
+            return onCompleteEvents == null || onCompleteEvents.All(t => t.resultType != EventResult.teleport || GetType() == typeof(LightCutsceneContainer));
         }
 
         [UsedImplicitly]
@@ -45,7 +45,7 @@ namespace IFSCL.Cutscenes
         /// </summary>
         private bool HasEventResultFadingOption()
         {
-            return onCompleteEvents.Any(x => x != null && x.fadeType != EventResultFadeType.None && !x.IsCutsceneCallWithFadeIn());
+            return onCompleteEvents.Any(x => x != null && x.fadeType != FadeType.None && !x.IsCutsceneCallWithFadeIn());
         }
 
         [UsedImplicitly]

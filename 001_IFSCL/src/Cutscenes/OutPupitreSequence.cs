@@ -100,6 +100,11 @@ namespace IFSCL.Cutscenes
             wasInPupitre = Pupitre.GetCurrentlyUsed();
         }
 
+        /// <summary>
+        /// The sequence whose file is shown last (set by EchoesSequence.Show) (helper real).
+        /// </summary>
+        public static OutPupitreSequence current;
+
         public static bool IsAnyPlaying_OntoTPS()
         {
             return DynamicTalkSequence.IsPlaying() || DiaryWritingSequence.IsPlaying()

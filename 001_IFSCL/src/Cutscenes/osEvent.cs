@@ -1,6 +1,7 @@
 using System;
 using Sirenix.OdinInspector;
 using UnityEngine;
+using IFSCL.RealWorld;
 
 namespace IFSCL.Cutscenes
 {

@@ -154,7 +154,11 @@ namespace IFSCL.Database
         // Names the real-world files use, written from their callers (helper realworld).
         CDRom, climbRope, computerScreen, cpu, doorBell, doorPeek, evActivationChip, evCloseSAS, evDerivatorBack, evDerivatorDisplay, evDerivatorFront, evEquipMask3_lab09, evGivePapyBook, evIntCadi_Locker, evIntDigicode, evIntTerminal, evListeningSensor_PilotSide, evLocalisateurOptions, evLocalisateurStart, evLocalisateurStop, evLockedDoor, evOpenInventory_Chalumeau, evOpenInventory_Circuit, evOpenInventory_Ipad_gymLocker, evOpenInventory_Items, evOpenInventory_Locker, evOpenInventory_PapyBook, evOpenPOD, evPassivatorOptionalOpen, evPasswordBox_lab04, evPasswordBox_lab16, evReadBook, evReadPoster, evToggleHdd, evTransportEmpties, evWatchTV, ev_Nothing, evgiveBookToOldman, exitGuide, exitSleepPod, getInterfaceMask, isDoorLocked, openJournal, openTrapScript, powerOnOffScriptOnlyEvent, slitn, startPhoneCall, stickyNote, teleportCube, unfoldRoll, unset, verySpecial_Checkpoint,
         // Name InteractiveEvent.cs and RealWorldCanvas use (the laptop spawned by hand), written from their callers (helper ui2).
-        spawnLaptopManually
+        spawnLaptopManually,
+        // Names the RealWorld files use, written from their callers (helper real).
+        evScBatteryPut, evScManettePush,
+        // An element that starts its ActivitySet's social sequence, written from InteractiveEvent's caller (helper src).
+        doActivitySet
 
     }
 }

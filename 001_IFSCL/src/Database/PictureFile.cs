@@ -117,7 +117,7 @@ namespace IFSCL.Database
 
 			if (withFeedback)
 			{
-				RealWorldCanvas.instance.DisplayFileDecyphered(GetNom());
+				RealWorldCanvas.instance.DisplayFileRecovered(GetNom());
 				if (GetFileRef().needsReading)
 					return;
 				GetFileRef().needsReading = true;

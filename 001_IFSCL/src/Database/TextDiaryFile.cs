@@ -56,7 +56,7 @@ namespace IFSCL.Database
                 DirectEditorLoading.Log("Task_LOAD - TextDiaryFile COMPLETE: "+liste.Length.ToString());
                 foreach (TextDiaryFile i in liste)
                 {
-                    FolderFileREF.Create(i.name, DesktopFileType.text, SubFolderType.none, i.UUID, true, false);
+                    IFSCL.Programs.FolderFileREF.Create(i.name, DesktopFileType.text, SubFolderType.none, i.UUID, true, false);
                 }
                 Raz_FromRestart();
             }), callback, null);
@@ -253,7 +253,7 @@ namespace IFSCL.Database
             {
                 // In story mode an unlock outside the chapter range that allows this entry is
                 // reported but still applied.
-                if (!ChapterConfig.IsDiaryUnlockedOnwardsOrBefore(this))
+                if (!ChapterManager.currentChapter.IsDiaryInDiariesUnlockedOnwards(this))
                 {
                     MSG.AffCriticalInfo("ERROR: TextDiary "+GetDate()+" doesn't match the chapter it should be unlocked in");
                 }
@@ -261,7 +261,7 @@ namespace IFSCL.Database
 
             if (withFeedback)
             {
-                RealWorldCanvas.instance.DisplayFileDecyphered(GetNom());
+                RealWorldCanvas.instance.DisplayFileRecovered(GetNom());
                 GetFileRef().needsReading = true;
                 Debug.Log("needsReading: true");
                 ProgramsBridge.desktopFolderOnNewFileRead?.Invoke(textDiaryOrigin == TextDiaryOrigin.DiaryAelita ? FolderType.diaryA : FolderType.diaryJ);

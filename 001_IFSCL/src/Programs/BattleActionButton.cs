@@ -106,7 +106,7 @@ namespace IFSCL.Programs
             int cost = action.GetCost();
             // At most one cost icon shows, and none when the cost is 0, which matches the empty
             // cost text.
-            torpedoIcon.gameObject.SetActive(cost > 0 && costType == BattleActionCostType.TORPEDOS);
+            torpedoIcon.gameObject.SetActive(cost > 0 && costType == BattleActionCostType.TORPEDO);
             tepIcon.gameObject.SetActive(cost > 0 && costType == BattleActionCostType.TEP);
             apIcon.gameObject.SetActive(cost > 0 && costType == BattleActionCostType.AP);
             if (cost == 0)
@@ -168,7 +168,7 @@ namespace IFSCL.Programs
                 {
                     switch (costType)
                     {
-                        case BattleActionCostType.TORPEDOS:
+                        case BattleActionCostType.TORPEDO:
                             if (_TORPEDOS < cost)
                             {
                                 gray = true;

@@ -65,7 +65,7 @@ namespace IFSCL.Programs
             // leaves none active.
             HideAll();
 
-            if (behavior == VirtualWorld.UnitBehavior.NONE)
+            if (behavior == VirtualWorld.UnitBehavior.None)
             {
                 currentActiveIcon = null;
                 return;

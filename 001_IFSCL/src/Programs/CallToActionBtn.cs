@@ -44,7 +44,7 @@ namespace IFSCL.Programs
             btn.onClick.RemoveAllListeners();
 
             // In the None branch no listener is added back, so a hidden slot has no click action.
-            if (_interaction == RkInteractionType.None)
+            if (_interaction == RkInteractionType.none)
             {
                 rkRef = null;
                 nameTXT.text = "";
@@ -115,7 +115,7 @@ namespace IFSCL.Programs
             // with 3 points can use an interaction that costs 3.
             if (!(rep.tep >= rkRef.GetRequiredTEP()))
             {
-                SetGrey(true, BattleActionCostType.Tep);
+                SetGrey(true, BattleActionCostType.TEP);
             }
 
             else
@@ -129,18 +129,18 @@ namespace IFSCL.Programs
                     // leader name with no match is not handled here.
                     if (!rkRef.restrictedCharas.Contains(LyokoGuerrier.GetByName(rep.nom).character))
                     {
-                        SetGrey(true, BattleActionCostType.Tep);
+                        SetGrey(true, BattleActionCostType.TEP);
                     }
 
                     else
                     {
-                        SetGrey(false, BattleActionCostType.Tep);
+                        SetGrey(false, BattleActionCostType.TEP);
                     }
                 }
 
                 else
                 {
-                    SetGrey(false, BattleActionCostType.Tep);
+                    SetGrey(false, BattleActionCostType.TEP);
                 }
             }
         }
@@ -186,7 +186,7 @@ namespace IFSCL.Programs
         /// </summary>
         public override void SetGrey(bool _onOff, BattleActionCostType costType)
         {
-            base.SetGrey(_onOff, BattleActionCostType.Tep);
+            base.SetGrey(_onOff, BattleActionCostType.TEP);
         }
     }
 }

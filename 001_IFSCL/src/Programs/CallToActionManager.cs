@@ -38,7 +38,7 @@ namespace IFSCL.Programs
 
             switch (_e.elementType)
             {
-                case ElementTypes.Stairs:
+                case ElementTypes.RK_Stairs:
 
                     if (_e.GetComponent<ReplikaFactoryStairLink>().stairsDestinationUp != null)
                         l.Add(RkInteractionType.takeStairsUp);
@@ -48,7 +48,7 @@ namespace IFSCL.Programs
 
                     break;
 
-                case ElementTypes.Elevator:
+                case ElementTypes.RK_Elevator:
 
                     if (_e.GetComponent<ReplikaFactoryStairLink>().stairsDestinationUp != null)
                         l.Add(RkInteractionType.takeElevatorUp);
@@ -67,7 +67,7 @@ namespace IFSCL.Programs
 
                     break;
 
-                case ElementTypes.Server:
+                case ElementTypes.RK_Server:
                 case ElementTypes.Pupitre:
                 case ElementTypes.PupitreVide:
                 case ElementTypes.Arduino:
@@ -103,7 +103,7 @@ namespace IFSCL.Programs
 
                     break;
 
-                case ElementTypes.Door:
+                case ElementTypes.DOOR:
                     if (fromPopCard)
                     {
                         l.Add(RkInteractionType.door_aelitaHack);
@@ -144,7 +144,7 @@ namespace IFSCL.Programs
 
                     break;
 
-                case ElementTypes.Terminal:
+                case ElementTypes.RK_Terminal:
                     if (fromPopCard)
                     {
                         l.Add(RkInteractionType.terminal_unlockLinkedDoors);
@@ -242,7 +242,7 @@ namespace IFSCL.Programs
                 // travel itself moves the team.
                 if (ReplikaGuide.groupLeader != null && ReplikaGuide.groupLeader.currentRoom != null && ReplikaGuide.groupLeader.currentRoom.mainElement != null)
                 {
-                    if (ReplikaGuide.groupLeader.currentRoom.mainElement.elementType == ElementTypes.Stairs || ReplikaGuide.groupLeader.currentRoom.mainElement.elementType == ElementTypes.Elevator)
+                    if (ReplikaGuide.groupLeader.currentRoom.mainElement.elementType == ElementTypes.RK_Stairs || ReplikaGuide.groupLeader.currentRoom.mainElement.elementType == ElementTypes.RK_Elevator)
                     {
                         return;
                     }
@@ -316,7 +316,7 @@ namespace IFSCL.Programs
             }
 
 
-            if (_e.elementType == ElementTypes.Default || _e.elementType == ElementTypes.Nothing)
+            if (_e.elementType == ElementTypes.Default || _e.elementType == ElementTypes.nothing)
             {
                 return;
             }
@@ -325,7 +325,7 @@ namespace IFSCL.Programs
             // below fails and the bar is not shown.
             linkedElement = _e;
 
-            if (_e.elementType == ElementTypes.Door)
+            if (_e.elementType == ElementTypes.DOOR)
             {
                 if (_e.GetComponent<ReplikaFactoryDoor>().IsLocked())
                 {
@@ -339,7 +339,7 @@ namespace IFSCL.Programs
                     // A locked door inside an elevator room, with the leader shut in a locked
                     // room, gets the door actions plus the elevator's actions, so the team can
                     // still leave by elevator.
-                    if (_e.GetComponentInParent<ReplikaFactoryRoom>().mainElement != null && _e.GetComponentInParent<ReplikaFactoryRoom>().mainElement.elementType == ElementTypes.Elevator)
+                    if (_e.GetComponentInParent<ReplikaFactoryRoom>().mainElement != null && _e.GetComponentInParent<ReplikaFactoryRoom>().mainElement.elementType == ElementTypes.RK_Elevator)
                     {
                         if (ReplikaGuide.groupLeader.IsInLockedRoom())
                         {

@@ -31,7 +31,7 @@ namespace IFSCL.Programs
         /// </summary>
         public const int timeNeeded = 2;
 
-        public TimeUnitDateManager time_Ends = new TimeUnitDateManager(RttpResponse.autoRemoveUnits);
+        public TimeUnitDateManager time_Ends = new TimeUnitDateManager();
         public PrgCostumeExtrapolator(params object[] args) : base(args)
         {
             hasSyncWindow = true;
@@ -87,7 +87,7 @@ namespace IFSCL.Programs
             {
                 if (!_lg.isKnownFromSC)
                 {
-                    PrintWord("incorrectValue", MSGcolor.yellow);
+                    Aff("incorrectValue", MSGcolor.yellow);
                     currentChara = CharacterBase.none;
                     _lg = null;
                     SetCostumeStatus(CostumeStatus.none);
@@ -140,7 +140,7 @@ namespace IFSCL.Programs
                 else
                 {
                     PlayOneShot(BanqueSonore.instance.data.macro_simFail);
-                    CompAnomalyQueryFast(AnomalyString.commandStepNotRespected_generated, null);
+                    CompositeAnomaly(AnomalyString.commandStepNotRespected_generated);
                 }
                 return;
             }
@@ -154,7 +154,7 @@ namespace IFSCL.Programs
                     break;
                 default:
                     PlayOneShot(BanqueSonore.instance.data.macro_simFail);
-                    CompAnomalyQueryFast(AnomalyString.commandStepNotRespected_feeding, null);
+                    CompositeAnomaly(AnomalyString.commandStepNotRespected_feeding);
                     break;
             }
         }
@@ -183,7 +183,7 @@ namespace IFSCL.Programs
             {
                 // On a mismatch, one anomaly line is printed for each wrong value, with [X]
                 // replaced by the localized name of that value.
-                if (graph.CheckFeedingValues(currentChara))
+                if (graph.CheckFeedingValues(currentChara, false))
                 {
                     SetCostumeStatus(CostumeStatus.generated);
                     PlayOneShot(BanqueSonore.instance.data.buildCodeSwap);
@@ -196,21 +196,21 @@ namespace IFSCL.Programs
                     string anomalyTypeAsStr = MSG.GetAnomaly(AnomalyString.costumeExtrapolatorFeeding.ToString());
 
                     if (graph.feedValues.bmiValue       != trueValues.bmiValue)
-                        CompAnomalyText(anomalyTypeAsStr.Replace("[X]", MSG.GetWord(CostumeFeedInfo.BodyMassIndex.ToString())), default, default);
+                        CompositeAnomaly(anomalyTypeAsStr.Replace("[X]", MSG.GetWord(CostumeFeedInfo.BodyMassIndex.ToString())), "");
                     if (graph.feedValues.bmdValue       != trueValues.bmdValue)
-                        CompAnomalyText(anomalyTypeAsStr.Replace("[X]", MSG.GetWord(CostumeFeedInfo.BoneMineralDensity.ToString())), default, default);
+                        CompositeAnomaly(anomalyTypeAsStr.Replace("[X]", MSG.GetWord(CostumeFeedInfo.BoneMineralDensity.ToString())), "");
                     if (graph.feedValues.rhrValue       != trueValues.rhrValue)
-                        CompAnomalyText(anomalyTypeAsStr.Replace("[X]", MSG.GetWord(CostumeFeedInfo.RestingHeartRate.ToString())), default, default);
+                        CompositeAnomaly(anomalyTypeAsStr.Replace("[X]", MSG.GetWord(CostumeFeedInfo.RestingHeartRate.ToString())), "");
                     if (graph.feedValues.whrValue       != trueValues.whrValue)
-                        CompAnomalyText(anomalyTypeAsStr.Replace("[X]", MSG.GetWord(CostumeFeedInfo.WaistToHipRatio.ToString())), default, default);
+                        CompositeAnomaly(anomalyTypeAsStr.Replace("[X]", MSG.GetWord(CostumeFeedInfo.WaistToHipRatio.ToString())), "");
                     if (graph.feedValues.bgpValueAsInt  != trueValues.bgpValueAsInt)
-                        CompAnomalyText(anomalyTypeAsStr.Replace("[X]", MSG.GetWord(CostumeFeedInfo.BodyGrowthCurve.ToString())), default, default);
+                        CompositeAnomaly(anomalyTypeAsStr.Replace("[X]", MSG.GetWord(CostumeFeedInfo.BodyGrowthCurve.ToString())), "");
                 }
             }
             else
             {
                 PlayOneShot(BanqueSonore.instance.data.macro_simFail);
-                CompAnomalyQueryFast(AnomalyString.commandStepNotRespected_feeded, null);
+                CompositeAnomaly(AnomalyString.commandStepNotRespected_feeded);
             }
         }
 
@@ -231,16 +231,16 @@ namespace IFSCL.Programs
                     switch (costumeStatus)
                     {
                         case CostumeStatus.none:
-                            CompAnomalyQueryFast(AnomalyString.commandStepNotRespected_feeding, null);
+                            CompositeAnomaly(AnomalyString.commandStepNotRespected_feeding);
                             break;
                         case CostumeStatus.setupLoaded:
-                            CompAnomalyQueryFast(AnomalyString.commandStepNotRespected_feeded, null);
+                            CompositeAnomaly(AnomalyString.commandStepNotRespected_feeded);
                             break;
                         case CostumeStatus.feedingData:
-                            CompAnomalyQueryFast(AnomalyString.commandStepNotRespected_generated, null);
+                            CompositeAnomaly(AnomalyString.commandStepNotRespected_generated);
                             break;
                         case CostumeStatus.generated:
-                            CompAnomalyQueryFast(AnomalyString.commandStepNotRespected_none, null);
+                            CompositeAnomaly(AnomalyString.commandStepNotRespected_none);
                             break;
                     }
                     PlayOneShot(BanqueSonore.instance.data.macro_simFail);
@@ -254,23 +254,23 @@ namespace IFSCL.Programs
             // only from the web while a fan site page is showing.
             if (costumeStatus == CostumeStatus.readyForExtrapolation)
             {
-                CompAnomaly(AnomalyString.syncExecutedWhileReadyToRun);
+                CompositeAnomaly(AnomalyString.syncExecutedWhileReadyToRun);
                 PlayOneShot(BanqueSonore.instance.data.macro_simFail);
             }
             else if (costumeStatus != CostumeStatus.generated)
             {
-                CompAnomalyQueryFast(AnomalyString.commandStepNotRespected_generated, null);
+                CompositeAnomaly(AnomalyString.commandStepNotRespected_generated);
                 PlayOneShot(BanqueSonore.instance.data.macro_simFail);
             }
             else if (GetSyncWindow() != null)
             {
-                CompAnomaly(AnomalyString.syncExecutedWhileAlreadySyncing);
+                CompositeAnomaly(AnomalyString.syncExecutedWhileAlreadySyncing);
             }
             else
             {
                 switch(origin)
                 {
-                    case SyncInfoOrigin.Web:
+                    case SyncInfoOrigin.web:
                         if (ProgramsF.GetAByClosestOS<PrgWebBrowser>().IsOpen())
                         {
                             if (ProgramsF.GetAByClosestOS<PrgWebBrowser>().graph.current.wpType == IFSCL.Programs.Web.WebPageType.fansite)
@@ -284,12 +284,12 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                CompAnomaly(AnomalyString.syncFailedNoFansite);
+                                CompositeAnomaly(AnomalyString.syncFailedNoFansite);
                             }
                         }
                         else
                         {
-                            CompAnomaly(AnomalyString.syncFailedNoFansite);
+                            CompositeAnomaly(AnomalyString.syncFailedNoFansite);
                         }
                         break;
                 }
@@ -301,7 +301,7 @@ namespace IFSCL.Programs
             switch (origin)
             {
             
-                case SyncInfoOrigin.Web:
+                case SyncInfoOrigin.web:
                     Debug.Log("Sync_WebInfoComplete");
                     // Only fan site data is accepted. Its enum value is passed on as the feed
                     // value.
@@ -311,7 +311,7 @@ namespace IFSCL.Programs
                         ProgramsF.GetAByClosestOS<PrgWebBrowser>().graph.autoCloseGauge.Display();
                     }
                     else
-                        CompAnomaly(AnomalyString.scIncorrectOperation);
+                        CompositeAnomaly(AnomalyString.scIncorrectOperation);
                     break;
             }
         }
@@ -333,184 +333,6 @@ namespace IFSCL.Programs
                 return;
 
             time_Ends.LoadFrom_Savegame(data.timeExtrapolator);
-        }
-    }
-    public static class PrgCostumeExtrapolatorCMD
-    {
-        static readonly string[] cmdNames =
-        {
-            "extrap",
-            "costumee",
-            "extrapolator",
-            "vcostume"
-        };
-        /// <summary>
-        /// Handles a typed command for the extrapolator. It returns true when the command was
-        /// consumed, and false so that other handlers can try it.
-        /// </summary>
-        public static bool CheckCMD(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1, bool cutValeur1_isINT, int cutValeurX1)
-        {
-            PrgCostumeExtrapolator progAction = ProgramsF.GetA_SC<PrgCostumeExtrapolator>();
-
-            // The command exists only on these four operating systems.
-            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.KadicPC &&
-                Pupitre.GetCurrentlyUsedOS() != OSTarget.LaptopPC &&
-                Pupitre.GetCurrentlyUsedOS() != OSTarget.DesktopPC &&
-                Pupitre.GetCurrentlyUsedOS() != OSTarget.Tablet)
-            {
-                return false;
-            }
-
-            bool smartCmd_refusIfUIlock = !Application.isEditor && VarG.gameMode == GameMode.Custom;
-            switch (progAction.OnCmd_Basic(cmdNames, cutDebut, cutValeur0, cmdValues.Length, smartCmd_refusIfUIlock, () =>  PopupManager.DisplayImpossible(TypePopup.indispoOutsideStoryTemp, "")))
-            {
-                case CmdState.False:
-                    return false;
-                case CmdState.True:
-                    return true;
-            }
-            // A fighter name as the first argument selects that character. Unknown fighters, and
-            // fighters locked by the story, are refused.
-            if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0))
-            {
-                if (!LyokoGuerrier.GetByName(cutValeur0).isKnownFromSC)
-                {
-                    progAction.PrintWord("incorrectValue", MSGcolor.yellow);
-                }
-                else
-                {
-                    if (VarG.gameMode == GameMode.Story && LyokoGuerrier.GetByName(cutValeur0).storyLock_extrap)
-                    {
-                        BubbleThoughtManager.Call(BubbleT.costumeExtrapLockedByStory);
-                        return true;
-                    }
-
-                    if (progAction.SetupCostume(LyokoGuerrier.GetByName(cutValeur0)))
-                        progAction.PrintText("lwSet " + LyokoGuerrier.GetByName(cutValeur0).nomTraduit, MSGcolor.blue);
-                }
-
-                return true;
-            }
-            else
-            {
-                switch (cmdValues.Length)
-                {
-                    case 2:
-                        switch (cutValeur0)
-                        {
-                            case "generate":
-                                progAction.PrepareToGenerate();
-                                return true;
-                            case "exe":
-                                progAction.OnCmd_Exe();
-                                return true;
-                        }
-                        break;
-                    case 3:
-                        if (cutValeur1_isINT)
-                        {
-                            // Localized command words are checked first. The hard-coded English
-                            // and French aliases below are the fallback.
-                            if (cutValeur0 == MSG.GetWord(CostumeFeedInfo.BodyMassIndex.ToString() + "CMD"))
-                            {
-                                progAction.SendInputFeed(CostumeFeedInfo.BodyMassIndex, cutValeurX1);
-                                return true;
-                            }
-                            else if(cutValeur0 == MSG.GetWord(CostumeFeedInfo.RestingHeartRate.ToString() + "CMD"))
-                            {
-                                progAction.SendInputFeed(CostumeFeedInfo.RestingHeartRate, cutValeurX1);
-                                return true;
-                            }
-                            else if (cutValeur0 == MSG.GetWord(CostumeFeedInfo.BoneMineralDensity.ToString() + "CMD"))
-                            {
-                                progAction.SendInputFeed(CostumeFeedInfo.BoneMineralDensity, cutValeurX1);
-                                return true;
-                            }
-                            else if (cutValeur0 == MSG.GetWord(CostumeFeedInfo.WaistToHipRatio.ToString() + "CMD"))
-                            {
-                                progAction.SendInputFeed(CostumeFeedInfo.WaistToHipRatio, cutValeurX1);
-                                return true;
-                            }
-                            else if (cutValeur0 == MSG.GetWord(CostumeFeedInfo.BodyGrowthCurve.ToString() + "CMD"))
-                            {
-                                // The growth curve takes a name, not a number, so a numeric value
-                                // is refused here.
-                                progAction.PrintSentence("expectedValueCurveNotNumber", MSGcolor.yellow);
-                                return true;
-                            }
-
-                            switch (cutValeur0)
-                            {
-                                case "imc":
-                                case "bmi":
-                                case "bodymassindex":
-                                case "indicemassecorporelle":
-                                    progAction.SendInputFeed(CostumeFeedInfo.BodyMassIndex, cutValeurX1);
-                                    return true;
-                                case "rhr":
-                                case "restingheartrate":
-                                case "fcr":
-                                case "frequencecardiaquerepos":
-                                    progAction.SendInputFeed(CostumeFeedInfo.RestingHeartRate, cutValeurX1);
-                                    return true;
-                                case "whr":
-                                case "waisttohipratio":
-                                case "rth":
-                                case "ratiotaillehanche":
-                                    progAction.SendInputFeed(CostumeFeedInfo.WaistToHipRatio, cutValeurX1);
-                                    return true;
-                                case "bmd":
-                                case "bonemineraldensity":
-                                case "dmo": 
-                                case "densitémineraleosseuse":
-                                case "densitéminéraleosseuse": 
-                                case "densiteminéraleosseuse":
-                                case "densitemineraleosseuse":
-                                    progAction.SendInputFeed(CostumeFeedInfo.BoneMineralDensity, cutValeurX1);
-                                    return true;
-                                case "bgp":
-                                case "bodygrowthcurve":
-                                case "ccc":
-                                case "courbecroissancecorporelle":
-                                    progAction.PrintSentence("expectedValueCurveNotNumber", MSGcolor.yellow);
-                                    return true;
-                            }
-                        }
-                        else 
-                        {
-                            if (cutValeur0 == "syncfrom" && cutValeur1 == "web")
-                            {
-                                progAction.AskSyncInfoFrom(SyncInfoOrigin.Web);
-                                return true;
-                            }
-                            else if (cutValeur0 == MSG.GetWord(CostumeFeedInfo.BodyGrowthCurve.ToString() + "CMD"))
-                            {
-                                SetCurve();
-                                return true;
-                            }
-                            switch (cutValeur0)
-                            {
-                                case "bgp":
-                                case "bodygrowthcurve":
-                                case "ccc":
-                                case "courbecroissancecorporelle":
-                                    SetCurve();
-                                    return true;
-                            }
-
-                            void SetCurve()
-                            {
-                                // Curve ID 0 means that the name was not recognised.
-                                if (CostumeFeedValues.GetBodyCurveID_FromName(cutValeur1) != 0)
-                                    progAction.SendInputFeed(CostumeFeedInfo.BodyGrowthCurve, CostumeFeedValues.GetBodyCurveID_FromName(cutValeur1));
-                                else
-                                    progAction.PrintSentence("curveNameNotRecognized", MSGcolor.yellow);
-                            }
-                        }
-                        break;
-                }
-            }
-            return false;
         }
     }
 }

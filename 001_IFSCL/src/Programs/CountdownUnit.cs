@@ -190,6 +190,16 @@ public class CountdownUnit
     }
 
     /// <summary>
+    /// One tick driven by the owner's own timer (Skidbladnir's finalization countdown): a hundredth
+    /// less, unless paused.
+    /// </summary>
+    public void Decrement()
+    {
+        if (pauseStillRunning) return;
+        DecrementOneCentieme();
+    }
+
+    /// <summary>
     /// Borrows like a clock: at z 0 it wraps to 99 and takes from seconds, then minutes, then
     /// hours; Complete runs when all are zero.
     /// </summary>

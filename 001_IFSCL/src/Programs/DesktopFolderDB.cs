@@ -15,8 +15,8 @@ public class DesktopFolderDB
     /// Static construction registers both folders in listeFolders, so listeFolders must be declared
     /// above them to exist first.
     /// </summary>
-    public static DesktopFolderDB folderData = new(FolderType.FOLDER_DATA);
-    public static DesktopFolderDB folderDiaryJ = new(FolderType.FOLDER_JOURNAL);
+    public static DesktopFolderDB folderData = new(FolderType.data);
+    public static DesktopFolderDB folderDiaryJ = new(FolderType.diaryJ);
 
     // INSTANCE
     public FolderType folderType;
@@ -143,7 +143,7 @@ public class DesktopFolderDB
         var foundOne = filesList.FirstOrDefault(f => f.nom.ToLower().RemoveWhitespace() == _name.ToLower().RemoveWhitespace());
 
         if (foundOne != null && !_canBeNull)
-            MSG.PrintText_OnCurrent(MSG.GetWord("fileXAlreadyOwned").Replace("[X]", _name), MSGcolor.yellow);
+            MSG.AffMultiple_OnCurrent(MSG.GetWord("fileXAlreadyOwned").Replace("[X]", _name), MSGcolor.yellow);
         return foundOne;
     }
 

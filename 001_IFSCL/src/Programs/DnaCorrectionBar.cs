@@ -36,18 +36,18 @@ namespace IFSCL.Programs
             bool isActiveAndEnabled = jauge.isActiveAndEnabled;
             if (isActiveAndEnabled)
             {
-                bool flag = ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName != IFSCL.Programs.LyokoWarriorName.xana;
+                bool flag = ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName != CharacterBase.xana;
                 if (flag)
                 {
-                    bool flag2 = ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().DnaMode == IFSCL.Programs.DnaModes.manquant;
+                    bool flag2 = ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().DnaMode == DnaModes.manquant;
                     if (flag2)
                     {
                         // In manquant mode the bar mirrors the network data-flux fill bar, and
                         // drops to 0 whenever that window is closed.
-                        bool flag3 = ProgramsF.GetAByOS<IFSCL.Programs.PrgCarthageDataFlux>(IFSCL.Programs.OSTarget.network).IsOpen(true);
+                        bool flag3 = ProgramsF.GetAByOS<IFSCL.Programs.PrgCarthageDataFlux>(OSTarget.network).IsOpen(true);
                         if (flag3)
                         {
-                            jauge.fillAmount = ProgramsF.GetAByOS<IFSCL.Programs.PrgCarthageDataFlux>(IFSCL.Programs.OSTarget.network).graph.fillBar.fillAmount;
+                            jauge.fillAmount = ProgramsF.GetAByOS<IFSCL.Programs.PrgCarthageDataFlux>(OSTarget.network).graph.fillBar.fillAmount;
                             // 0.99 rather than 1 gives float slack; this check repeats every frame
                             // while the fill stays at or above it, so completion runs again each
                             // frame.
@@ -65,7 +65,7 @@ namespace IFSCL.Programs
                     else
                     {
                         // repairQuantity is read as a percentage, e.g. 45 gives a fill of 0.45.
-                        jauge.fillAmount = (float)IFSCL.Programs.LyokoGuerrier.GetByCharacter(ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName).dnaProtocols.repairQuantity / 100f;
+                        jauge.fillAmount = (float)LyokoGuerrier.GetByCharacter(ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName).dnaProtocols.repairQuantity / 100f;
                     }
                 }
             }
@@ -100,11 +100,11 @@ namespace IFSCL.Programs
         /// </summary>
         public void completeCorrectionBarLoad()
         {
-            bool flag = ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName != IFSCL.Programs.LyokoWarriorName.xana;
+            bool flag = ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName != CharacterBase.xana;
             if (flag)
             {
-                IFSCL.Programs.LyokoGuerrier byCharacter = IFSCL.Programs.LyokoGuerrier.GetByCharacter(ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName);
-                bool flag2 = byCharacter.dnaProtocols.GetState() == IFSCL.Programs.DnaState.normal;
+                LyokoGuerrier byCharacter = LyokoGuerrier.GetByCharacter(ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName);
+                bool flag2 = byCharacter.dnaProtocols.GetState() == DnaModes.nothing;
                 if (flag2)
                 {
                     FillToGreen();
@@ -113,14 +113,14 @@ namespace IFSCL.Programs
                 else
                 {
                     // Localization key is "dna_" plus the state name.
-                    txtStateName.text = Reservoir.MSG.GetWord("dna_" + byCharacter.dnaProtocols.GetState().ToString());
+                    txtStateName.text = MSG.GetWord("dna_" + byCharacter.dnaProtocols.GetState().ToString());
                 }
                 txtLG_1.text = byCharacter.nomTraduit;
                 // Without a counterpart, txtLG_2 keeps the placeholder set by Init or raz.
                 bool flag3 = byCharacter.dnaProtocols.counterpart != null;
                 if (flag3)
                 {
-                    txtLG_2.text = IFSCL.Programs.LyokoGuerrier.GetByCharacter(byCharacter.dnaProtocols.GetCounterpartName()).nomTraduit;
+                    txtLG_2.text = LyokoGuerrier.GetByCharacter(byCharacter.dnaProtocols.GetCounterpartName()).nomTraduit;
                 }
             }
             else

@@ -25,5 +25,28 @@ namespace IFSCL.Programs
         {
             logicAction.CloseWin(false);
         }
+
+        /// <summary>
+        /// Moves the HP bar towards _hpDivision by 0.01 a frame, scaled by time scale, as
+        /// FGenericBubblePrefab.DisplayHP does.
+        /// </summary>
+        public void DisplayHP(float _hpDivision)
+        {
+            if (hpBar.fillAmount > _hpDivision)
+                hpBar.fillAmount -= 0.01f * Time.timeScale;
+            else if (hpBar.fillAmount < _hpDivision)
+                hpBar.fillAmount += 0.01f * Time.timeScale;
+        }
+
+        /// <summary>
+        /// Drains the HP bar with no target, snapping to zero once it falls to 0.04 or below.
+        /// </summary>
+        public void DisplayHP_NoRef()
+        {
+            if (hpBar.fillAmount > 0.04f)
+                hpBar.fillAmount -= 0.01f * Time.timeScale;
+            else
+                hpBar.fillAmount = 0;
+        }
     }
 }

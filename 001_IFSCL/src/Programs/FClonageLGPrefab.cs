@@ -25,12 +25,12 @@ namespace IFSCL.Programs
         /// </summary>
         public void BTN_Locate()
         {
-            ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.Secondary).TryLocate();
+            ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.secondary).TryLocate();
         }
 
         public void BTN_StartStopMove()
         {
-            ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.Secondary).Switch_MoveAnalysisStop();
+            ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.secondary).Switch_MoveAnalysisStop();
         }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace IFSCL.Programs
         /// </summary>
         public void backToIdle()
         {
-            ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.Secondary).ConfirmBackToIdle();
+            ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.secondary).ConfirmBackToIdle();
         }
     }
 }

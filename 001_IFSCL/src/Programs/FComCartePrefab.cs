@@ -434,7 +434,7 @@ namespace IFSCL.Programs
                 return;
             }
 
-            if (guideCibleOrVehicle.objectif != null && guideCibleOrVehicle.objectif.elementType == ElementTypes.tower)  //BLOC4
+            if (guideCibleOrVehicle.objectif != null && guideCibleOrVehicle.objectif.elementType == ElementTypes.Tour)  //BLOC4
             {
                 // Orders can't act on a tower the member or vehicle is already inside or entering.
                 // The secondary menu is forced to the actions tab.
@@ -503,7 +503,7 @@ namespace IFSCL.Programs
         {
             // Only virtual-world guides get a status card update. A null guide or any other type
             // is ignored.
-            if (guideCible != null && guideCible.lgType == GuideType.Lyoko)
+            if (guideCible != null && guideCible.lgType == LgTypes.LyokoGuerrier)
             {
                 // The battle modifier comes from the battle guide, and it resets to NONE outside
                 // battle so a stale effect doesn't stay on the card.

@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace IFSCL.Programs
 {
-    public class FConsoleCodePrefab : FContentPrefab
+    public partial class FConsoleCodePrefab : FContentPrefab
     {
         public Animator mainAnm;
         public TextMeshProUGUI coding;
@@ -23,10 +23,6 @@ namespace IFSCL.Programs
             typingCC = null;
         }
 
-        public void CloseOnOwnOs()
-        {
-            ProgramsF.GetAByOS<PrgConsoleCode>(base.__BB_OBFUSCATOR_19()).__BB_OBFUSCATOR_7();
-        }
         
 
         public void AbortTyping()
@@ -58,10 +54,6 @@ namespace IFSCL.Programs
             typingCC = null;
         }
 
-        public void StartIntroOnOwnOs()
-        {
-            ProgramsF.GetAByOS<PrgConsoleCode>(base.__BB_OBFUSCATOR_19()).StartingCodeIntro();
-        }
 
         /// <summary>
         /// TypeTextQueued, TypeTextLines, TypeTextResumed, TypeTextBuffer, TypeTextContinued and
@@ -209,15 +201,7 @@ namespace IFSCL.Programs
             return typingCC != null;
         }
         
-        public void CloseOnTarget()
-        {
-            ProgramsF.GetAByOS<PrgConsoleCode>(osTarget).__BB_OBFUSCATOR_7();
-        }
         
-        public void StartIntroFromOs()
-        {
-            ProgramsF.GetAByOS<PrgConsoleCode>(base.__BB_OBFUSCATOR_19()).StartingCodeIntro();
-        }
 
         public bool IsIntroIdle()
         {
@@ -395,20 +379,12 @@ namespace IFSCL.Programs
             return typingCC != null || isAnimatingIntro;
         }
 
-        public void NotifyProgram()
-        {
-            ProgramsF.GetAByOS<PrgConsoleCode>(osTarget).__BB_OBFUSCATOR_1();
-        }
 
         public bool IsIntroPending()
         {
             return typingCC == null && isAnimatingIntro;
         }
 
-        public void BeginIntroFromOs()
-        {
-            ProgramsF.GetAByOS<PrgConsoleCode>(base.__BB_OBFUSCATOR_19()).StartingCodeIntro();
-        }
 
         private IEnumerator TypeTextContinued()
         {

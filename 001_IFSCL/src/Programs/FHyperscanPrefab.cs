@@ -141,7 +141,7 @@ namespace IFSCL.Programs
         public void SetXanaColor()
         {
             if (loadedContinentResource != null)
-                loadedContinentResource.GetComponent<_2dxFX_ColorRGB>().enabled = true;
+                loadedContinentResource.GetComponent<_2dxFX_AL_Color>().enabled = true;
         }
         #endregion
 
@@ -231,7 +231,7 @@ if(switchTargetsCC != null)            StopCoroutine(switchTargetsCC);
                 {
                     loadedContinentResource = Instantiate(operation.Result);
                     // The hostile colour stays off until SetXanaColor.
-                    loadedContinentResource.GetComponent<_2dxFX_ColorRGB>().enabled = false;
+                    loadedContinentResource.GetComponent<_2dxFX_AL_Color>().enabled = false;
                     loadedContinentResource.transform.SetParent(prefabContainer);
                     loadedContinentResource.transform.localScale = Vector3.one;
                     loadedContinentResource.transform.localPosition = Vector3.zero;
@@ -381,7 +381,7 @@ if(switchTargetsCC != null)            StopCoroutine(switchTargetsCC);
 
                 // A clamped country keeps the scan on the current continent by restarting the
                 // count.
-                if (loopBeforeChangingContinent >= 100 && actionLink.clampedHyperscan != CountryId.NONE)
+                if (loopBeforeChangingContinent >= 100 && actionLink.clampedHyperscan != Continent.none)
                 {
                     loopBeforeChangingContinent = 0;
                 }

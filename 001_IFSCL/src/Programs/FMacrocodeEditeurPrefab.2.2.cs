@@ -66,9 +66,6 @@ namespace IFSCL.Programs
 
 		private void EndSimulation(int testedTotal, Dictionary<int, string> failedLines, Dictionary<int, string> successfulLines)
 		{
-			FMacrocodeEditeurPrefab.vf vf = new FMacrocodeEditeurPrefab.vf();
-			vf.testedTotal = testedTotal;
-			vf.cyt = this;
 			// Only fixes collected during this simulation are written back, because
 			// SimulateBlockCode clears copyLinesToFile before starting.
 			if (blockOverlay.copyLinesToFile.Count > 0)
@@ -108,22 +105,22 @@ namespace IFSCL.Programs
 				PlayOneShot(BanqueSonore.instance.data.macro_simFail);
 				lastSimulationSuccessful = true;
 			}
-			vf.sortFailedLines = failedLines.ToList<KeyValuePair<int, string>>();
+			List<KeyValuePair<int, string>> sortFailedLines = failedLines.ToList<KeyValuePair<int, string>>();
 			// Ordinal comparison of the line text orders results by content rather than by line
 			// number, independent of culture.
-			vf.sortFailedLines.Sort((KeyValuePair<int, string> pair1, KeyValuePair<int, string> pair2) => {
+			sortFailedLines.Sort((KeyValuePair<int, string> pair1, KeyValuePair<int, string> pair2) => {
                 return string.Compare(pair1.Value, pair2.Value, System.StringComparison.Ordinal);
             });
-			vf.sortSuccessfulLines = successfulLines.ToList<KeyValuePair<int, string>>();
-			vf.sortSuccessfulLines.Sort((KeyValuePair<int, string> pair1, KeyValuePair<int, string> pair2) => {
+			List<KeyValuePair<int, string>> sortSuccessfulLines = successfulLines.ToList<KeyValuePair<int, string>>();
+			sortSuccessfulLines.Sort((KeyValuePair<int, string> pair1, KeyValuePair<int, string> pair2) => {
                 return string.Compare(pair1.Value, pair2.Value, System.StringComparison.Ordinal);
             });
 			simResultContainer.SetActive(true);
 			// Killing any running fill first lets a quick rerun restart the reveal from 0 instead
-			// of stacking tweens. vf.cyu runs when the 0.5 s fill completes.
+			// of stacking tweens. The result is shown when the 0.5 s fill completes.
 			simResultContainer.GetComponent<Image>().DOKill(false);
 			simResultContainer.GetComponent<Image>().fillAmount = 0f;
-			simResultContainer.GetComponent<Image>().DOFillAmount(1f, 0.5f).OnComplete(vf.cyu);
+			simResultContainer.GetComponent<Image>().DOFillAmount(1f, 0.5f).OnComplete(() => ShowSimulationResult(testedTotal, sortSuccessfulLines, sortFailedLines));
 			simResultTXT.text = "";
 			UpdateContextualInfo();
 		}
@@ -193,7 +190,7 @@ namespace IFSCL.Programs
 			DG.Tweening.ShortcutExtensions.DOLocalMoveY(blockOverlay.scrollable, 0f, 0f, false);
 			lastSimulationSuccessful = false;
 			UpdateContextualInfo();
-			StartCoroutine(Simulation());
+			StartCoroutine(SimulateMacrocode());
 		}
 
 		public void OnCompilationEnds_OrClose()

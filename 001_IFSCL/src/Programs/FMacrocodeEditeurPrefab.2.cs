@@ -165,7 +165,7 @@ namespace IFSCL.Programs
             linkedAction = _linkedAction;
 
             // The window and block backgrounds take the skin colour of the OS being shown.
-            if (OSID() == OSTarget.Supercomputer)
+            if (osTarget == OSTarget.Supercomputer)
             {
                 GetComponent<Image>().color = skinBgColor_Supercomputer;
                 blockContentBG.color = skinBgColor_Supercomputer;
@@ -207,12 +207,6 @@ namespace IFSCL.Programs
             }
         }
 
-        IEnumerator LoadCoroutine()
-        {
-            yield return null;
-
-            uiSystemLag = false;
-        }
         /// <summary>
         /// Closing ends a compile that was shown in the compiler window and refreshes the panels.
         /// Nothing else is reset.
@@ -226,10 +220,6 @@ namespace IFSCL.Programs
                 isCompilingInCompilerWindow = false;
                 UpdateContextualInfo();
             }
-        }
-        void LoadingOverlayOnComplete()
-        {
-            blockOverlay.OnLoadingComplete();
         }
 
         public void OnFixAll()
@@ -264,7 +254,7 @@ namespace IFSCL.Programs
 
             needsRevisionPanel.SetActive(software == null || (software.codingStatus == CodingStatus.readyToEdit || software.codingStatus == CodingStatus.none));
 
-            simulateReadyPanel.SetActive(softwareBlock != null && blockOverlay.editedLines_BeforeEDIT.Count == softwareBlock.CountEditableLines() && softwareBlock.CountIssues() > 0 && !isSimulating && !isCompilingInCompilerWindow && !simResultContainer.activeSelf);
+            simulateReadyPanel.SetActive(softwareBlock != null && blockOverlay.editedLines_BeforeEDIT.Count == softwareBlock.GetTotalIssues() && softwareBlock.GetTotalIssues() > 0 && !isSimulating && !isCompilingInCompilerWindow && !simResultContainer.activeSelf);
             compilatingPanel.SetActive(isCompilingInCompilerWindow);
 
             compilateReadyPanel.SetActive(software != null && softwareBlock == null && software.codingStatus == CodingStatus.underRevision && isCompilingInCompilerWindow);
@@ -302,7 +292,7 @@ namespace IFSCL.Programs
                 {
                     consoleModeTXT.text = MSG.GetWord("clothesS3").Replace("annexeCarteClose", MSG.GetWord("M"));
                 }
-                else if (softwareBlock.CountIssues() == 0)
+                else if (softwareBlock.GetTotalIssues() == 0)
                 {
                     consoleModeTXT.text = MSG.GetWord("???").Replace("cannot translate nested monster", MSG.GetWord("supersonar"));
                 }
@@ -452,7 +442,7 @@ namespace IFSCL.Programs
         {
             if (_softwareBlock != null)
             {
-                _softwareBlock.AutoFixAllIssue_Instant();
+                _softwareBlock.FixAllIssues();
                 UpdateCodeTXT(true);
             }
         }
@@ -557,7 +547,7 @@ namespace IFSCL.Programs
                     }
                 }
                 if (forceMeshUpdate) { codeContentBlock_TXT.ForceMeshUpdate(true, true); }
-                issuesNumTXT.text = "NotificationGraph" + softwareBlock.CountIssues().ToString();
+                issuesNumTXT.text = "NotificationGraph" + softwareBlock.GetTotalIssues().ToString();
                 editsNumTXT.text = "alert_" + blockOverlay.editedLines_BeforeEDIT.Count.ToString();
             }
             else
@@ -698,10 +688,6 @@ namespace IFSCL.Programs
 
         #endregion
 
-        private void RefactorOnComplete()
-        {
-            blockOverlay.OnRefactorComplete();
-        }
         #region macroEditor-behaviour
         /// <summary>
         /// Moves the main cursor one block up, stopping at the first block.

@@ -83,5 +83,14 @@ namespace IFSCL.Programs
 
             EndSimulation(simulatedCount, linesNotFixed, linesFixed);
         }
+
+        /// <summary>
+        /// Only the issue lines the player edited are simulated: the ones with a pre-edit text in
+        /// editedLines_BeforeEDIT, whose count is the progress denominator.
+        /// </summary>
+        private bool IsLineToSimulate(KeyValuePair<int, string> line)
+        {
+            return blockOverlay.editedLines_BeforeEDIT.ContainsKey(line.Key);
+        }
     }
 }

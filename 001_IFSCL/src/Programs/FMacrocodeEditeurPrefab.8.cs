@@ -39,7 +39,7 @@ namespace IFSCL.Programs
                 linesToShow.Add("<color=#82AFD9>// " + MSG.GetSentence("pressToContinueEdit") + "</color>\n");
             linesToShow.Add("*****************************************\n");
 
-            StartCoroutine(DisplayMacrocodeLine(linesToShow));
+            StartCoroutine(ShowLines(linesToShow));
         }
 
         #endregion

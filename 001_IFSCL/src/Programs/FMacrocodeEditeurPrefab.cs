@@ -138,7 +138,7 @@ namespace IFSCL.Programs
                 DebugLogList.LogSoftwareCode("currentMainBlockLine_listID " + currentMainBlockLine_listID + " | max= " + software.codeBlocks.Count);
                 // Locked blocks and notice blocks both show as locked. OnAccessClick uses the same
                 // test to refuse opening them, so the two checks must stay in sync.
-                if (software.codeBlocks[currentMainBlockLine_listID].isLocked || software.codeBlocks[currentMainBlockLine_listID].blockType == MacrocodeBlockType.notice)
+                if (software.codeBlocks[currentMainBlockLine_listID].isLocked || software.codeBlocks[currentMainBlockLine_listID].blockType == CodeBlockType.notice)
                 {
                     _line.SetLockedMode();
                 }
@@ -316,7 +316,7 @@ namespace IFSCL.Programs
         {
             // Locked and notice blocks cannot be opened. This is the same rule used to show the
             // locked marker in SetLineAt.
-            if (!(software.codeBlocks[currentMainBlockLine_listID].isLocked || software.codeBlocks[currentMainBlockLine_listID].blockType == MacrocodeBlockType.notice))
+            if (!(software.codeBlocks[currentMainBlockLine_listID].isLocked || software.codeBlocks[currentMainBlockLine_listID].blockType == CodeBlockType.notice))
             {
                 if (Application.isPlaying) this.PlayOneShot(BanqueSonore.instance.data.macro_openBlock);
                 Configurer(software, software.codeBlocks[currentMainBlockLine_listID]);
@@ -337,7 +337,7 @@ namespace IFSCL.Programs
                         ReformText(linesBlockSplit);
                     }
                 }
-                UpdateCodeContentBlock_TXT(true);
+                UpdateCodeTXT(true);
             }
         }
 
@@ -380,7 +380,7 @@ namespace IFSCL.Programs
             this.PlayOneShot(BanqueSonore.instance.data.macro_startCompil);
 
             // The compile coroutine starts only once the overlay's show callback runs.
-            compilationOverlay.Show(() => StartCoroutine(CompileAndWait()));
+            compilationOverlay.Show(() => StartCoroutine(DelayedCompilation()));
         }
     }
 }

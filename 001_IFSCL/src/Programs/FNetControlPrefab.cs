@@ -60,7 +60,7 @@ namespace IFSCL.Programs
 			}
 			else
 			{
-				AddTarget(RealMapItem.GetByName(_item.itemType, _item.identifiant, NonUniqueItemPref: true));
+				AddTarget(RealMapItem.GetByName(_item.itemType, _item.identifiant, true));
 				ProgramsF.GetAByClosestOS<PrgWeb>().graph.autoCloseGauge.Display();
 			}
 		}
@@ -173,7 +173,7 @@ namespace IFSCL.Programs
 					logicAction.AffSentence("netcontrolSlowdownFinished", MSGcolor.blue);
 					// Starts a reuse delay of 3 and gives the energy back once the slowdown ends.
 					linkedAction.time_TillReuse.Set(3, AgendaTimeMarkerType.netcontrolRecompiled, "");
-					logicAction.energyProfile.RendreEnergie(onOff: true);
+					logicAction.energyProfile.RendreEnergie(true);
 					RealMapItem.GetByName(targetType, targetIdentifier, true).ndecelerated = false;
 					GlobalMap3D.instance.SetNetControlFeedback(false);
 					logicAction.PlayOneShot(BanqueSonore.instance.data.nkillerFinished);

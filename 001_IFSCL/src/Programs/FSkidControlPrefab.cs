@@ -389,8 +389,8 @@ namespace IFSCL.Programs
                 if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created
                     || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation)
                 {
-                    ProgramsF.GetAByOS<PrgVMap>(OSTarget.map).StartResearch(CRDManager.C(VarG.skidbladnir, true));
-                    ProgramsF.GetAByOS<PrgVMap>(OSTarget.map).Centrer(VarG.skidbladnir.linkedLGuide);
+                    ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StartResearch(CRDManager.C(VarG.skidbladnir, true));
+                    ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).Centrer(VarG.skidbladnir.linkedLGuide);
                     SkidControl3D.instance.selectionFeedback.SetActive(false);
                 }
             }
@@ -406,7 +406,7 @@ namespace IFSCL.Programs
             // This checks the ship-control program through ProgramsF rather than logicAction.
             // Action buttons refresh only when the changed tower belongs to the ship's current
             // territory.
-            if (!ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.skidbladnir).IsOpen(true))
+            if (!ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).IsOpen(true))
             {
                 return;
             }

@@ -79,7 +79,7 @@ namespace IFSCL.Programs
 
         public void CloseOnAnimFinished()
         {
-            ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.Local).CloseWin();
+            ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.SC).CloseWin();
         }
 
         public void Awake()
@@ -207,13 +207,13 @@ namespace IFSCL.Programs
         {
             if (VarG.skidbladnir.rawPowerState == IFSCL.Skid.RawPowerState.ReadyToReceivePower)
             {
-                commonTooltip.Display(new Vector3(-72f, -127f, 0f), new Vector3(0f, 0f, 0f), MSG.GetSentence("skidFinalize_useTransmTooltip"), centerText: true, TooltipColor.blue, ReadmeCat.magic, false, null, true);
+                commonTooltip.Display(new Vector3(-72f, -127f, 0f), new Vector3(0f, 0f, 0f), MSG.GetSentence("skidFinalize_useTransmTooltip"), true, TooltipColor.blue, ReadmeCat.transmEnergyToSkid, false, null, true);
             }
             // This hint is displayed after the finalize hint, so it is the one that ends up
             // showing when both conditions hold.
             if (VarG.skidbladnir.GetDockingFieldNormalized() < 1f)
             {
-                commonTooltip.Display(new Vector3(-72f, -127f, 0f), new Vector3(0f, 0f, 0f), MSG.GetSentence("dockField_useTransmTooltip"), centerText: true, TooltipColor.blue, ReadmeCat.magic, false, null, true);
+                commonTooltip.Display(new Vector3(-72f, -127f, 0f), new Vector3(0f, 0f, 0f), MSG.GetSentence("dockField_useTransmTooltip"), true, TooltipColor.blue, ReadmeCat.transmEnergyToSkid, false, null, true);
             }
         }
 

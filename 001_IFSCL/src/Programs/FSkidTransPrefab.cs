@@ -113,7 +113,7 @@ namespace IFSCL.Programs
         public bool AnimerTransfert ()
         {
             logicAction.PushFront (false);
-            DebugLogList.LogSkTrans ("AnimerTransfert " + ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode.ToString ());
+            DebugLogList.LogSkTrans ("AnimerTransfert " + ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode.ToString ());
 
             List <LyokoGuerrier> confirmedLW = new List <LyokoGuerrier> ();
 
@@ -127,22 +127,22 @@ namespace IFSCL.Programs
                         confirmedLW.Add (ebq.lgRef);
                 }
             }
-            else if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.debarquement)
+            else if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.debarquement)
             {
-                foreach (LyokoGuerrier lw in ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).dbqSelection)
+                foreach (LyokoGuerrier lw in ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).dbqSelection)
                 {
                     if (lw.IsInSkidbladnirOrNavskid (true) && !lw.IsTranslatedOnReplika ())
                         confirmedLW.Add (lw);
                 }
             }
-            else if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.translation)
+            else if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.translation)
             {
                 // Translation needs the tower the vessel is docked at to be activated by
                 // Camp.JEREMIE. When it is not, a query is raised and the list stays empty, so the
                 // method returns false.
                 if (Tour.GetByUnivID (Skidbladnir.instance.GetDockedTower (), null, false).IsActivatedBy (Camp.JEREMIE))
                 {
-                    foreach (LyokoGuerrier lw in ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).tslSelection)
+                    foreach (LyokoGuerrier lw in ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).tslSelection)
                     {
                         // Members already translated are kept too, not only those aboard the
                         // vessel or a pod.
@@ -155,9 +155,9 @@ namespace IFSCL.Programs
                     ProgramsF.GetA_SC <PrgSkidTrans> ().CompositeAnomalyQueryFast ("query_replikaTowerActivation");
                 }
             }
-            else if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.detranslation)
+            else if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.detranslation)
             {
-                foreach (LyokoGuerrier lw in ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).dtlSelection)
+                foreach (LyokoGuerrier lw in ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).dtlSelection)
                 {
                     if (lw.IsTranslatedOnReplika ())
                         confirmedLW.Add (lw);
@@ -183,9 +183,9 @@ namespace IFSCL.Programs
         /// </summary>
         IEnumerator AnimationTransfert (List <LyokoGuerrier> confirmedLW)
         {
-            DebugLogList.LogSkTrans ("animate skidTransfer of type "+ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode.ToString());
+            DebugLogList.LogSkTrans ("animate skidTransfer of type "+ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode.ToString());
 
-            if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.embarquement)
+            if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.embarquement)
             {
                 foreach (SkTransCircle ebq in ebq_circles)
                 {
@@ -207,7 +207,7 @@ namespace IFSCL.Programs
                     item.AnimTransfer ();
             }
             
-            switch (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode)
+            switch (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode)
             {
                 case SkidTransMode.embarquement :
                     {
@@ -239,11 +239,11 @@ namespace IFSCL.Programs
 
             // The transfer is applied only after the animations have had their time, so the
             // display read back afterwards reflects the new positions.
-            ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).OnAnimationComplete (confirmedLW);
+            ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).OnAnimationComplete (confirmedLW);
 
             // Disembark circles are cleared only after OnAnimationComplete, so they still show
             // their members while the transfer plays.
-            if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.debarquement)
+            if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.debarquement)
             {
                 foreach (SkTransCircle item in dbq_circles)
                 {
@@ -295,7 +295,7 @@ namespace IFSCL.Programs
         {
             try
             {
-                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.embarquement)
+                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.embarquement)
                 {
                     foreach (SkTransLightLine item in lightsLines)
                     {
@@ -303,7 +303,7 @@ namespace IFSCL.Programs
                     }
                 }
 
-                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.debarquement)
+                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.debarquement)
                 {
                     foreach (SkTransLightLine item in lightsLines)
                     {
@@ -311,7 +311,7 @@ namespace IFSCL.Programs
                     }
                 }
 
-                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.translation)
+                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.translation)
                 {
                     foreach (SkTransLightLine item in lightsLines)
                     {
@@ -319,7 +319,7 @@ namespace IFSCL.Programs
                     }
                 }
 
-                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.detranslation)
+                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.detranslation)
                 {
                     foreach (SkTransLightLine item in lightsLines)
                     {
@@ -404,6 +404,16 @@ namespace IFSCL.Programs
                     .OnComplete (()=>{
                 EBQ_onSetFeedback.gameObject.SetActive (false);
             }); 
+        }
+
+        /// <summary>
+        /// Out of any mode there is no boarding selection: a boarding feedback still showing is
+        /// stopped and hidden.
+        /// </summary>
+        public void ClearEbqSelection ()
+        {
+            EBQ_onSetFeedback.DOKill ();
+            EBQ_onSetFeedback.gameObject.SetActive (false);
         }
 
         public void OnLwSetForDTL ()
@@ -586,7 +596,7 @@ namespace IFSCL.Programs
         {
             try
             {
-                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.embarquement)
+                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.embarquement)
                 {
                     foreach (SkTransCircle item in ebq_circles)
                     {
@@ -594,7 +604,7 @@ namespace IFSCL.Programs
                     }
                 }
 
-                else if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.debarquement)
+                else if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.debarquement)
                 {
                     foreach (SkTransCircle item in dbq_circles)
                     {
@@ -602,7 +612,7 @@ namespace IFSCL.Programs
                     }
                 }
 
-                else if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.translation)
+                else if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.translation)
                 {
                     foreach (SkTransCircle item in tsl_circles)
                     {
@@ -610,7 +620,7 @@ namespace IFSCL.Programs
                     }
                 }
 
-                else if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.detranslation)
+                else if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.detranslation)
                 {
                     foreach (SkTransCircle item in dtl_circles)
                     {
@@ -631,7 +641,7 @@ namespace IFSCL.Programs
             DebugLogList.LogSkTrans ("UpdateCircleColors");
             try
             {   
-                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.embarquement)
+                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.embarquement)
                 {
                     foreach (SkTransCircle item in ebq_circles)
                     {
@@ -639,7 +649,7 @@ namespace IFSCL.Programs
                     }
                 }
 
-                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.debarquement)
+                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.debarquement)
                 {
                     foreach (SkTransCircle item in dbq_circles)
                     {
@@ -647,7 +657,7 @@ namespace IFSCL.Programs
                     }
                 }
 
-                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.translation)
+                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.translation)
                 {
                     foreach (SkTransCircle item in tsl_circles)
                     {
@@ -655,7 +665,7 @@ namespace IFSCL.Programs
                     }
                 }
 
-                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget._PP).skidTransMode == SkidTransMode.detranslation)
+                if (ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).skidTransMode == SkidTransMode.detranslation)
                 {
                     foreach (SkTransCircle item in dtl_circles)
                     {

@@ -43,7 +43,7 @@ namespace IFSCL.Programs
         public UIE.UILineRenderer lineR_R;
         public UIE.UILineRenderer lineR_L;
         public GameObject triangleFound;
-        public UI.Image targetSquareImg;
+        public UnityEngine.UI.Image targetSquareImg;
         public GameObject minimap;
 
        
@@ -54,7 +54,7 @@ namespace IFSCL.Programs
 
         public SupersonarStatus supersonarStatus;
 
-        public UI.Image vignette;
+        public UnityEngine.UI.Image vignette;
         public VirtualBuild target;
         /// <summary>
         /// We keep it here even after the research has been completed, because a voiceover is waiting for this to declare zone of resurrection !

@@ -202,15 +202,15 @@ namespace IFSCL.Programs
             if (actionLink.appelLG.objectif != null)
             {
                 Debug.Log("actionLink.appelLG.objectif " + actionLink.appelLG.objectif.nom);
-                if (actionLink.appelLG.objectif.name.Contains("scanner") && actionLink.appelLG.GetLocation(false) != LocationProperty.Scanner)
+                if (actionLink.appelLG.objectif.name.Contains("scanner") && actionLink.appelLG.GetLocation(false) != LocationProperty.scanners)
                 {
                     sosBtn.SetActive(false);
                 }
-                else if (actionLink.appelLG.objectif.name.Contains("lab") && actionLink.appelLG.GetLocation(false) != LocationProperty.Laboratory)
+                else if (actionLink.appelLG.objectif.name.Contains("lab") && actionLink.appelLG.GetLocation(false) != LocationProperty.lab)
                 {
                     sosBtn.SetActive(false);
                 }
-                else if (actionLink.appelLG.objectif.name.Contains("factory") && actionLink.appelLG.GetLocation(false) != LocationProperty.Factory)
+                else if (actionLink.appelLG.objectif.name.Contains("factory") && actionLink.appelLG.GetLocation(false) != LocationProperty.factory)
                 {
                     sosBtn.SetActive(false);
                 }

@@ -34,6 +34,14 @@ namespace IFSCL.Programs
             linesToAdd.Add(l);
         }
 
+        /// <summary>
+        /// Lays the resume text out again after RefreshResume has rewritten its lines.
+        /// </summary>
+        public void UpdateSize()
+        {
+            LayoutRebuilder.ForceRebuildLayoutImmediate(textInfo.rectTransform);
+        }
+
         public void StopCR()
         {
             // The queue is cleared as well so a later StartCR does not type stale lines.

@@ -53,7 +53,7 @@ namespace IFSCL.Programs
 			HistoryData _data = dataTemplates[UnityEngine.Random.Range(0, dataTemplates.Count - 1)];
 			historyBox.Feed(_data);
 			wheel.SetupPackFull(_data.colorPaletteID);
-			logicAction.PrintText("defaultPackAdded - totranslate TODO 48X", MSGcolor.blue, (ReadmeCat)0);
+			logicAction.AffMultiple("defaultPackAdded - totranslate TODO 48X", MSGcolor.blue);
 			SelectPart();
 		}
 

@@ -46,7 +46,7 @@ namespace IFSCL.Programs
 			autoCloseGauge.Hide();
 
 			// A zero link or disabled tooltips hides the collider and sets empty help.
-			if ((latestReadmeLink == 0) || (!SavedSettingsOptions.customGameTooltips.ToBool()))
+			if ((latestReadmeLink == 0) || (!SavedSettingsOptions.customGameTooltipsEnabled.ToBool()))
 			{
 				commonTooltipCollider.SetActive(false);
 				commonTooltip.SetupHelp((ReadmeCat)0);

@@ -75,7 +75,7 @@ namespace IFSCL.Programs
 			foreach (var tour in Tour.listeDispo)
 			{
 				// Only towers in mechanical sectors with a non-null passage are counted.
-				if(tour.GetTerritoire().tType == LyokoElement.LyokoElementType.Mecanique && tour.GetPassage() != null)
+				if(tour.GetTerritoire().tType == TerritoireType.surface && tour.GetPassage() != null)
 					passageDispo++;
 			}
 			

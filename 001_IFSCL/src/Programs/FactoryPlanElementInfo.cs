@@ -43,7 +43,7 @@ namespace IFSCL.Programs
         {
             // Null, none and cap elements hide the panel and clear both caches, which makes Update
             // stop at its first check.
-            if (rkElement == null || rkElement.elementType == ElementTypes.none || rkElement.elementType == ElementTypes.cap)
+            if (rkElement == null || rkElement.elementType == ElementTypes.nothing || rkElement.elementType == ElementTypes.cap)
             {
                 gameObject.SetActive(false);
                 // Clearing the state cache here keeps a later element from showing the state of
@@ -82,7 +82,7 @@ namespace IFSCL.Programs
             
             // A door that is intact or has no destructible link shows open/closed instead of a
             // state; a destroyed door falls through and shows as destroyed.
-            if (elementCache.elementType == ElementTypes.door
+            if (elementCache.elementType == ElementTypes.DOOR
                 && (stateCache == null || (stateCache != null && !stateCache.destroyed)))
             {
                 // This assumes every door element carries a ReplikaFactoryDoor component; without

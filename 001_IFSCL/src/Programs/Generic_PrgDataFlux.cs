@@ -62,7 +62,7 @@ namespace IFSCL.Programs
         }
         public override void OnCloseFinished()
         {
-            config = DataFluxConfig.NONE;
+            config = DataFluxConfig.none;
             base.OnCloseFinished();
         }
         public bool IsInUse()
@@ -75,7 +75,7 @@ namespace IFSCL.Programs
             {
                 T_DataFluxInterval.Stop();
                 // The disconnection anomaly is only reported if a transfer was running.
-                CompAnomalyWord("disconnected", this);
+                CompositeDetailled("disconnected", this);
             }
             if (!fromClose)
             {

@@ -29,7 +29,7 @@ namespace IFSCL.Programs
         {
             if (GetScannedTower(true) != null)
             {
-                GetAByOS<PrgVMap>(OSTarget.Replika).StartResearch(GetScannedTower(false).C());
+                GetAByOS<PrgVMap>(OSTarget.Replika).StartResearch(CRDManager.C(GetScannedTower(false)));
             }
         }
         public virtual void UpdateEnergyzeBloc()
@@ -115,7 +115,7 @@ namespace IFSCL.Programs
             DebugLogList.LogTowerscan("Towerscan - Display Tower " + a);
             if (a != -1 && Tour.GetByUnivID(a, GetType()).IsAvailable())
             {
-                if (Tour.GetByUnivID(a, GetType()).GetTerritoire().tType == TerritoireType.classic)
+                if (Tour.GetByUnivID(a, GetType()).GetTerritoire().tType == TerritoireType.surface)
                 {
                     IDUniv_tour_aff = a;
                 }

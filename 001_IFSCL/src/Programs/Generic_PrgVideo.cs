@@ -26,10 +26,10 @@ namespace IFSCL.Programs
             if (RAZ.restarting) return;
 
 
-            GetAByOS<PrgVideoPlayer>(primaryOS: OSTarget.Replika).OnLeaveChair();
-            GetAByOS<PrgVideoPlayer>(primaryOS: OSTarget.Kadic).OnLeaveChair();
-            GetAByOS<PrgVideoPlayer>(primaryOS: OSTarget.LTower).OnLeaveChair();
-            GetAByOS<PrgVideoRecorder>(primaryOS: OSTarget.Replika).OnLeaveChair();
+            GetAByOS<PrgVideoPlayer>(OSTarget.Replika).OnLeaveChair();
+            GetAByOS<PrgVideoPlayer>(OSTarget.Kadic).OnLeaveChair();
+            GetAByOS<PrgVideoPlayer>(OSTarget.LTower).OnLeaveChair();
+            GetAByOS<PrgVideoRecorder>(OSTarget.Replika).OnLeaveChair();
         }
 
         /// <summary>

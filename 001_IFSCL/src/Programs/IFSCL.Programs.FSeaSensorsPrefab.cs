@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using DTimeManager = IFSCL.Events.DTimeManager;
 using IFSCL.VirtualWorld;
 using IFSCL.Skid;
 

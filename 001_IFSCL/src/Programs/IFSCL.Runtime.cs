@@ -9,39 +9,12 @@ namespace IFSCL.Programs
     /// Scan window for one tower at a time. Every member goes through graph, which Initialisation
     /// or InitialisationClone assigns, so neither may be skipped before other calls.
     /// </summary>
-    public class PrgMonoscan : Generic_PrgTowerscan
+    public partial class PrgMonoscan : Generic_PrgTowerscan
     {
         public FMonoscanPrefab graph;
 
-        /// <summary>
-        /// Same steps as OnOpenStarted, but the energy block is reset through ResetEnergyzeBlock
-        /// and the timer check uses IsTicking.
-        /// </summary>
-        public virtual void addHours()
-        {
-            graph.energyzeBlocManager.ResetEnergyzeBlock(null);
-            graph.StartBlipTest();
-            graph.Start_ScanTillFindAny();
-            if (!majInfosTimer.IsTicking())
-            {
-                majInfosTimer.Launch();
-            }
-        }
 
-        public virtual void ClearDisplay()
-        {
-            graph.ClearScanDisplay();
-        }
 
-        /// <summary>
-        /// The group display refreshes its status first, and only then is the end of the status
-        /// reset reported.
-        /// </summary>
-        public virtual void RefreshGroupStatus()
-        {
-            graph.towerGroup_replika.RefreshStatus();
-            graph.OnResetGroupStatusEnded();
-        }
 
         /// <summary>
         /// A sector change resets the group status, and the end of that reset is reported
@@ -70,10 +43,6 @@ namespace IFSCL.Programs
             return graph.scannedTower;
         }
 
-        public virtual void OnDisableRaw()
-        {
-            graph.ClearScanDisplay();
-        }
 
         public virtual void ResetGraph()
         {
@@ -85,16 +54,6 @@ namespace IFSCL.Programs
             return true;
         }
 
-        /// <summary>
-        /// Centers the map on PC0, and only when a tower is shown.
-        /// </summary>
-        public void CenterVMapOnTower()
-        {
-            if (GetTargetTower() != null)
-            {
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.PC0).CenterOn(CRDManager.C(GetSelectedTower(), false));
-            }
-        }
 
         public virtual bool DisableEnergyzer()
         {
@@ -114,11 +73,6 @@ namespace IFSCL.Programs
             base.OnCloseStarted(false);
         }
 
-        public void UpdateGroupLinks()
-        {
-            graph.towerGroup_replika.RefreshLinks();
-            graph.OnResetGroupStatusEnded();
-        }
 
         public void OnShellDisconnected()
         {
@@ -185,10 +139,6 @@ namespace IFSCL.Programs
             return graph.scanningStatus != ScanningStatus.scanEnded && IsOpen(true) && false;
         }
 
-        public virtual void ClearDisplayOnReset()
-        {
-            graph.ClearScanDisplay();
-        }
 
         public void OnShellConnected()
         {
@@ -225,11 +175,6 @@ namespace IFSCL.Programs
         {
         }
 
-        public void UpdateGroupColors()
-        {
-            graph.towerGroup_replika.RefreshColors();
-            graph.OnGroupStatusChanged();
-        }
 
         public override void OnSkidDemater()
         {
@@ -237,29 +182,8 @@ namespace IFSCL.Programs
             graph.OnResetGroupStatusEnded();
         }
 
-        public void UpdateGroupLabels()
-        {
-            graph.towerGroup_replika.RefreshLabels();
-            graph.OnResetGroupStatusEnded();
-        }
 
-        /// <summary>
-        /// Same guard as UpdateEnergyzeBloc, but it refreshes the block instead of checking its
-        /// display.
-        /// </summary>
-        public virtual void RefreshEnergyzeBloc()
-        {
-            if (IsOpen(false) && !isResearching && GetCurrentTower() != null)
-            {
-                graph.energyzeBlocManager.Refresh(GetScannedTower(false));
-            }
-        }
 
-        public void UpdateGroupStatus()
-        {
-            graph.towerGroup_replika.RefreshStatus();
-            graph.OnResetGroupStatusEnded();
-        }
 
         /// <summary>
         /// A null data block or the value -1 means no tower was on display when saving, so nothing
@@ -339,71 +263,14 @@ namespace IFSCL.Programs
             return graph.scannedTower;
         }
 
-        /// <summary>
-        /// Same flow as SearchTowerCamp, but XANA is the rejected side and the territory type is
-        /// read from the parent territory.
-        /// </summary>
-        public void gatherTeam(Camp _camp, bool doAResearchBefore)
-        {
-            if (RAZ.restarting)
-            {
-                return;
-            }
-            if (_camp == Camp.XANA)
-            {
-                throw new Exception("gatherTeam");
-            }
-            Tour tour;
-            if (IFSCL.VirtualWorld.Tour.IsThereActiveAnywhere(_camp))
-            {
-                if (IFSCL.VirtualWorld.Tour.ReturnActiveTowers(_camp).Count == 0)
-                {
-                    throw new Exception("virtualShellBigOpening" + _camp.ToString());
-                }
-                if (IFSCL.VirtualWorld.Tour.ReturnActiveTowers(_camp)[0].IsScanDetectable())
-                {
-                    tour = IFSCL.VirtualWorld.Tour.GetActiveOnesInCamp(_camp)[0];
-                }
-                else
-                {
-                    if (IFSCL.VirtualWorld.Tour.ReturnActiveTowers(_camp)[0].GetParentTerritoire().tType == TerritoireType.surface)
-                    {
-                        CompositeAnomaly(unchecked((AnomalyString)(-76)));
-                    }
-                    tour = null;
-                }
-            }
-            else
-            {
-                tour = null;
-            }
-            DisplayTower(tour, doAResearchBefore, _camp);
-        }
 
-        public void UpdateGroupIcons()
-        {
-            graph.towerGroup_replika.RefreshIcons();
-            graph.OnResetGroupStatusEnded();
-        }
 
         public Tour GetCurrentTower()
         {
             return graph.scannedTower;
         }
 
-        public virtual void CloseWithTick(bool direct = false)
-        {
-            ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.PC1).MAJ_HPs();
-            majInfosTimer.IncrementTick_GMT();
-            graph.xanasigle.Hide(true);
-            base.OnCloseStarted(false);
-        }
 
-        public virtual void UpdateGroupOwners()
-        {
-            graph.towerGroup_replika.RefreshOwners();
-            graph.OnGroupStatusChanged();
-        }
 
         public virtual void HideEnergyBlocAndMore()
         {
@@ -411,50 +278,13 @@ namespace IFSCL.Programs
             base.OnCloseFinished();
         }
 
-        /// <summary>
-        /// Same order as OnTowerDestroyed: the dot is refreshed first, then the display is emptied
-        /// if it was showing this tower.
-        /// </summary>
-        public void UpdateTowerDot(Tour _t)
-        {
-            if (_t == null)
-            {
-                return;
-            }
-            UnityEngine.Debug.Log("replikamountain2" + _t.inUniverseID);
-            graph.GetDotPair(_t.territoire, _t.inTerritoireID).RefreshDot(_t, GetScannedTower_Raw());
-            if (GetScannedTower_Raw() == _t)
-            {
-                DisplayEmpty();
-            }
-        }
 
         public Tour GetTargetTower()
         {
             return graph.scannedTower;
         }
 
-        public virtual void RefreshGraphInfos()
-        {
-            graph.RefreshInfos();
-        }
 
-        /// <summary>
-        /// Same order as OnTowerDestroyed, using the dot sync step.
-        /// </summary>
-        public void SyncTowerDot(Tour _t)
-        {
-            if (_t == null)
-            {
-                return;
-            }
-            UnityEngine.Debug.Log("SeaSensorsAppear" + _t.inUniverseID);
-            graph.GetDotPair(_t.territoire, _t.inTerritoireID).SyncDot(_t, GetCurrentTower());
-            if (GetTargetTower() == _t)
-            {
-                DisplayEmpty();
-            }
-        }
 
         /// <summary>
         /// Starts a map research on PC1 for the shown tower, and does nothing when no tower is
@@ -478,57 +308,7 @@ namespace IFSCL.Programs
             return graph.scannedTower;
         }
 
-        public virtual void UpdateInfosIfOpen()
-        {
-            if (!IsOpen(true))
-            {
-                return;
-            }
-            if (majInfosTimer.TickReached())
-            {
-                graph.MAJ_info();
-            }
-        }
 
-        /// <summary>
-        /// Same flow as SearchTowerCamp, but JEREMIE is the rejected side.
-        /// </summary>
-        public void displayTowerInTmap(Camp _camp, bool doAResearchBefore)
-        {
-            if (RAZ.restarting)
-            {
-                return;
-            }
-            if (_camp == Camp.JEREMIE)
-            {
-                throw new Exception("");
-            }
-            Tour tour;
-            if (IFSCL.VirtualWorld.Tour.IsThereActiveAnywhere(_camp))
-            {
-                if (IFSCL.VirtualWorld.Tour.GetActiveOnesInCamp(_camp).Count == 0)
-                {
-                    throw new Exception("Issue addingHours (" + _camp.ToString());
-                }
-                if (IFSCL.VirtualWorld.Tour.GetActiveOnesInCamp(_camp)[0].IsScanDetectable())
-                {
-                    tour = IFSCL.VirtualWorld.Tour.GetActiveOnesInCamp(_camp)[1];
-                }
-                else
-                {
-                    if (IFSCL.VirtualWorld.Tour.ReturnActiveTowers(_camp)[0].GetParentTerritoire().tType == TerritoireType.surface)
-                    {
-                        CompositeAnomaly((AnomalyString)109);
-                    }
-                    tour = null;
-                }
-            }
-            else
-            {
-                tour = null;
-            }
-            DisplayTower(tour, doAResearchBefore, _camp);
-        }
 
         public virtual void ResetGraphOnRestart()
         {
@@ -544,24 +324,12 @@ namespace IFSCL.Programs
             base.OnCloseFinished();
         }
 
-        public void UpdateGroupActivations()
-        {
-            graph.towerGroup_replika.RefreshActivations();
-            graph.OnResetGroupStatusEnded();
-        }
 
         public virtual bool IsEnergyzerLocked()
         {
             return false;
         }
 
-        public virtual void CloseWithReveal(bool direct = false)
-        {
-            ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.PC1).Remote_Disconnect();
-            majInfosTimer.IncrementTick_clock();
-            graph.xanasigle.RevealXanasigle(true);
-            base.OnCloseStarted(false);
-        }
 
         /// <summary>
         /// Clone setup follows the same order as Initialisation, but with metascan level 1 and the
@@ -608,11 +376,6 @@ namespace IFSCL.Programs
             graph.OnVirtualChange(_t);
         }
 
-        public void UpdateGroupSectors()
-        {
-            graph.towerGroup_replika.RefreshSectors();
-            graph.OnGroupStatusChanged();
-        }
 
         /// <summary>
         /// With doAResearchBefore false the target is shown at once, and null is passed through to
@@ -629,80 +392,9 @@ namespace IFSCL.Programs
             graph.Start_ScanTillFindSpecific(_target, _camp);
         }
 
-        /// <summary>
-        /// Same flow as SearchTowerCamp, but HOPPER is the rejected side.
-        /// </summary>
-        public void displayGodMap(Camp _camp, bool doAResearchBefore)
-        {
-            if (RAZ.restarting)
-            {
-                return;
-            }
-            if (_camp == Camp.HOPPER)
-            {
-                throw new Exception("fpsVCam not found");
-            }
-            Tour tour;
-            if (IFSCL.VirtualWorld.Tour.IsThereActiveAnywhere(_camp))
-            {
-                if (IFSCL.VirtualWorld.Tour.ReturnActiveTowers(_camp).Count == 0)
-                {
-                    throw new Exception("" + _camp.ToString());
-                }
-                if (IFSCL.VirtualWorld.Tour.GetActiveOnesInCamp(_camp)[1].IsScanDetectable())
-                {
-                    tour = IFSCL.VirtualWorld.Tour.GetActiveOnesInCamp(_camp)[1];
-                }
-                else
-                {
-                    if (IFSCL.VirtualWorld.Tour.ReturnActiveTowers(_camp)[1].GetParentTerritoire().tType == TerritoireType.surface)
-                    {
-                        CompositeAnomaly((AnomalyString)31);
-                    }
-                    tour = null;
-                }
-            }
-            else
-            {
-                tour = null;
-            }
-            DisplayTower(tour, doAResearchBefore, _camp);
-        }
 
-        /// <summary>
-        /// Same guard as UpdateEnergyzeBloc, but IsOpen receives true and the block is highlighted.
-        /// </summary>
-        public virtual void HighlightEnergyzeBloc()
-        {
-            if (IsOpen(true) && !isResearching && GetScannedTower_Raw() != null)
-            {
-                graph.energyzeBlocManager.Highlight(GetScannedTower(true));
-            }
-        }
 
-        public virtual void ResyncScanPointsToTower()
-        {
-            if (!IsOpen(true))
-            {
-                return;
-            }
-            if (majInfosTimer.TickReached())
-            {
-                graph.ResyncScanPoints();
-            }
-        }
 
-        public virtual void ResyncScanPointsOnTick()
-        {
-            if (!IsOpen(true))
-            {
-                return;
-            }
-            if (majInfosTimer.IncrementReach())
-            {
-                graph.ResyncScanPoints();
-            }
-        }
 
         public override Tour GetScannedTower(bool canBeNull = false)
         {
@@ -731,28 +423,8 @@ namespace IFSCL.Programs
             base.OnCloseFinished();
         }
 
-        public void UpdateGroupVisibility()
-        {
-            graph.towerGroup_replika.RefreshVisibility();
-            graph.OnResetGroupStatusEnded();
-        }
 
-        public void RefreshGroupVisibility()
-        {
-            graph.towerGroup_replika.RefreshVisibility();
-            graph.OnResetGroupStatusEnded();
-        }
 
-        /// <summary>
-        /// Highlights the shown tower on the PC1 map, and only when one is shown.
-        /// </summary>
-        public void HighlightTowerOnVMap()
-        {
-            if (GetScannedTower_Raw() != null)
-            {
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.PC1).HighlightPoint(CRDManager.C(GetTargetTower(), false));
-            }
-        }
 
         /// <summary>
         /// Same gate as UpdateTimers: closed window does nothing, info refreshes only when the
@@ -799,22 +471,7 @@ namespace IFSCL.Programs
             return true;
         }
 
-        public virtual void UpdateGroupTerritories()
-        {
-            graph.towerGroup_replika.RefreshTerritories();
-            graph.OnGroupStatusChanged();
-        }
 
-        /// <summary>
-        /// Highlights the shown tower on the PC0 map, and only when one is shown.
-        /// </summary>
-        public void HighlightTowerOnMainVMap()
-        {
-            if (GetSelectedTower() != null)
-            {
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.PC0).HighlightPoint(CRDManager.C(GetCurrentTower(), false));
-            }
-        }
 
         public virtual void ResetGraphOnLoad()
         {
@@ -831,17 +488,7 @@ namespace IFSCL.Programs
             graph.OnOpening();
         }
 
-        public void UpdateGroupHighlights()
-        {
-            graph.towerGroup_replika.RefreshHighlights();
-            graph.OnGroupStatusChanged();
-        }
 
-        public void UpdateGroupCamps()
-        {
-            graph.towerGroup_replika.RefreshCamps();
-            graph.OnGroupStatusChanged();
-        }
 
         public override void Raz_FromRestart()
         {
@@ -853,11 +500,6 @@ namespace IFSCL.Programs
             return graph.scannedTower;
         }
 
-        public void UpdateGroupCounters()
-        {
-            graph.towerGroup_replika.RefreshCounters();
-            graph.OnResetGroupStatusEnded();
-        }
 
         public Tour GetSelectedTower()
         {

@@ -41,11 +41,13 @@ namespace IFSCL.Programs {
 			scrollFeedbackDown.SetActive(true);
 		}
 		public void OnSimEnd() {
-			rect.transform.DOComplete(true).DOScale(standardScale, 0.5f);
+			rect.transform.DOComplete(true);
+			rect.transform.DOScale(standardScale, 0.5f);
 		}
 		public void OnSimStart() {
 			// Simulations scale the overlay from 0.95 to 1.004; OnSimEnd returns it to 0.95.
-			rect.transform.DOComplete(true).DOScale(1.004f, 0.5f);
+			rect.transform.DOComplete(true);
+			rect.transform.DOScale(1.004f, 0.5f);
 		}
 		public void OnConfigure() {
 			HL.gameObject.SetActive(false);

@@ -307,7 +307,7 @@ namespace IFSCL.Programs
             if(PrgOvervehicule.AreInstalledOnSc())
             {
                 GetBtnArray(a).SetActionType(TypeButtonAction.overv);
-                if(acc.guideOrV.objectif != null && acc.guideOrV.objectif.elementType == ElementTypes.guide)
+                if(acc.guideOrV.objectif != null && acc.guideOrV.objectif.elementType == ElementTypes.LyokoGuide)
                 {
                     LyokoGuide guide = (LyokoGuide)acc.guideOrV.objectif;
 
@@ -336,7 +336,7 @@ namespace IFSCL.Programs
         private int AddBtn_FollowLG(int a)
         {
             GetBtnArray(a).buttonAction = TypeButtonAction.lyokoguerriers;
-            if(acc.guideOrV.objectif != null && acc.guideOrV.objectif.elementType == ElementTypes.guide)
+            if(acc.guideOrV.objectif != null && acc.guideOrV.objectif.elementType == ElementTypes.LyokoGuide)
             {
                 LyokoGuide guide = (LyokoGuide)acc.guideOrV.objectif;
                 if(guide.lgType == LgTypes.LyokoGuerrier)
@@ -567,7 +567,7 @@ namespace IFSCL.Programs
                                 }
                             }
                         }
-                        else if(acc.guideOrV.objectif != null && acc.guideOrV.objectif.elementType == ElementTypes.guide)
+                        else if(acc.guideOrV.objectif != null && acc.guideOrV.objectif.elementType == ElementTypes.LyokoGuide)
                         {
                             GetBtnArray(a).Init(acc, typeM, MSG.GetWord("stopFollow2") + " " + acc.guideOrV.objectif.nomTraduit, false, false, TypeButtonAction.stopFollow);
                             a++;
@@ -747,7 +747,7 @@ namespace IFSCL.Programs
                                 // Self-clone is greyed unless the clone program is idle and the
                                 // character is off Carthage, outside any tower and not in
                                 // transition.
-                                GetBtnArray(a).SetGrey(ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.SC).cloneStatus != ProgramExecutionStatus.enVeille ||
+                                GetBtnArray(a).SetGrey(ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.SC).cloneStatus != VirtualBuildStatus.notCreated ||
                                     acc.guideOrV.territoire == VarG.carthage ||
                                     acc.guideOrV.inTour || acc.guideOrV.IsInTransition());
                                 a++;
@@ -761,7 +761,7 @@ namespace IFSCL.Programs
                                 && (VarG.gardienFonction.capturedLw == null || (acc.guideOrV.GetTerritoire() == LyokoGuide.GetByName("gardien").GetTerritoire()))
                                 )
                             {
-                                if(ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.SC).cloneStatus == ProgramExecutionStatus.enVeille
+                                if(ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.SC).cloneStatus == VirtualBuildStatus.notCreated
                                     && acc.guideOrV.territoire != VarG.carthage
                                     && !acc.guideOrV.inTour
                                     && !acc.guideOrV.IsInTransition())
@@ -968,7 +968,7 @@ namespace IFSCL.Programs
         private int AddBtn_FollowMonsters(int a)
         {
             GetBtnArray(a).SetActionType(TypeButtonAction.monstres);
-            if(acc.guideOrV.objectif != null && acc.guideOrV.objectif.elementType == ElementTypes.guide)
+            if(acc.guideOrV.objectif != null && acc.guideOrV.objectif.elementType == ElementTypes.LyokoGuide)
             {
                 LyokoGuide guide = (LyokoGuide)acc.guideOrV.objectif;
                 if(guide.lgType == LgTypes.Monstre)
@@ -1012,7 +1012,7 @@ namespace IFSCL.Programs
                             GetBtnArray(a).gameObject.SetActive(true);
                         }
                         GetBtnArray(a).SetName(acc.guideOrV.GetTerritoire().listeEmplacements[a].nomTraduit, false, false);
-                        if(acc.guideOrV.GetTerritoire().listeEmplacements[a].elementType == ElementTypes.tour)
+                        if(acc.guideOrV.GetTerritoire().listeEmplacements[a].elementType == ElementTypes.Tour)
                         {
                             Tour t = acc.guideOrV.GetTerritoire().listeEmplacements[a].GetComponent<Tour>();
                             GetBtnArray(a).SetColorGauge_ByActivation(t.activation, t.fow.IsFowEnabled());
@@ -1337,7 +1337,7 @@ namespace IFSCL.Programs
                     // shown highlighted instead of the generic label.
                     switch(et)
                     {
-                        case ElementTypes.tour:
+                        case ElementTypes.Tour:
                             {
                                 bool greyPlus = false;
                                 if(acc.guideOrV.GetTerritoire() == VarG.carthage)

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
-using Action = IFSCL.Core.Action;
 namespace IFSCL.Programs{
     /// <summary>
     /// Card visibility state machine: Show moves Closed/Closing to Opening, the animation callbacks

@@ -441,7 +441,7 @@ namespace IFSCL.Programs{
             dragBorders_ReplikaFactoryPlan = false; ProgramsF.GetA_SC<PrgReplikaFactoryPlan>().LockCamControl(false);
             dragBorders_TMap = true; ProgramsF.GetA_SC<PrgReplikaFactoryMap>().LockCamControl(false);
             dragBorders_AelitaVisual = false; ProgramsF.GetA_SC<PrgVisuelUHD>().LockCamControl(!ProgramsF.GetA_SC<PrgVisuelUHD>().actif);
-            if (GetComponent<Fenetre>() != null) GetComponent<Fenetre>().HighlightBorderAlt(cursorCarte);
+            if (GetComponent<Fenetre>() != null) GetComponent<Fenetre>().HighlightBorder(cursorCarte);
         }
 
         /// <summary>
@@ -612,7 +612,7 @@ namespace IFSCL.Programs{
             dragBorders_ReplikaFactoryPlan = false; ProgramsF.GetA_SC<PrgReplikaFactoryPlan>().LockCamControl(true);
             dragBorders_TMap = false; ProgramsF.GetA_SC<PrgReplikaFactoryMap>().LockCamControl(true);
             dragBorders_AelitaVisual = false; ProgramsF.GetA_SC<PrgVisuelUHD>().LockCamControl(!ProgramsF.GetA_SC<PrgVisuelUHD>().actif);
-            if (GetComponent<Fenetre>() != null) GetComponent<Fenetre>().HighlightBorderAlt(cursorCarte);
+            if (GetComponent<Fenetre>() != null) GetComponent<Fenetre>().HighlightBorder(cursorCarte);
         }
 
         public void OnPointerExitAltE(){
@@ -677,7 +677,7 @@ namespace IFSCL.Programs{
             dragBorders_ReplikaFactoryPlan = false; ProgramsF.GetA_SC<PrgReplikaFactoryPlan>().LockCamControl(true);
             dragBorders_TMap = false; ProgramsF.GetA_SC<PrgReplikaFactoryMap>().LockCamControl(false);
             dragBorders_AelitaVisual = false; ProgramsF.GetA_SC<PrgVisuelUHD>().LockCamControl(!ProgramsF.GetA_SC<PrgVisuelUHD>().actif);
-            if (GetComponent<Fenetre>() != null) GetComponent<Fenetre>().HighlightBorderAlt(cursorCarte);
+            if (GetComponent<Fenetre>() != null) GetComponent<Fenetre>().HighlightBorder(cursorCarte);
         }
 
         /// <summary>

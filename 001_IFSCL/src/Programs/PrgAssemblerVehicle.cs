@@ -36,14 +36,14 @@ namespace IFSCL.Programs
             Assemblage3D.Instance.SetupForSkid();
             // The variant flag and scene setup are applied here, but execution runs on the twin OS
             // instance, not on this one.
-            GetAByOS<PrgAssemblerVehicle>(OSTarget.Twin).Execution(true, false);
+            GetAByOS<PrgAssemblerVehicle>(OSTarget.SC).Execution(true, false);
         }
 
         public void ExecuteForNavskid()
         {
             graph.animator.SetBool("asNavskid", true);
             Assemblage3D.Instance.SetupForNavskid();
-            GetAByOS<PrgAssemblerVehicle>(OSTarget.Twin).Execution(true, false);
+            GetAByOS<PrgAssemblerVehicle>(OSTarget.SC).Execution(true, false);
         }
 
         /// <summary>

@@ -107,7 +107,7 @@ namespace IFSCL.Programs
             else if(target != null)
             {
                 graph.DisplayHP(target.PV / 100f);
-                graph.DisplayAP(target.AP / 8f);
+                graph.DisplayAP(target.battleProfile.AP / 8f);
             }
             else
             {
@@ -137,7 +137,7 @@ namespace IFSCL.Programs
             base.Initialisation(fenetreGameObject);
             graph = fenetreGameObject.GetComponent<FBubbleSimulationPrefab>();
             graph.hpBar.fillAmount = 1f;
-            graph.apBar.fillAmount = 1f;
+            graph.hpEnergy.fillAmount = 1f;
         }
         public override void OnOpenCall()
         {

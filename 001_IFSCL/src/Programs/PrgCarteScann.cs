@@ -78,18 +78,18 @@ namespace IFSCL.Programs
         {
             switch ((ProgramConfigName)(args[ProgramsF.GetNameArgID()]))
             {
-                case ProgramConfigName.transCard:
+                case ProgramConfigName.scanCard:
                     {
                         carteType = CarteScannType.trans;
                         transCard = this;
                         break;
                     }
-                case ProgramConfigName.diffvirtCard:
+                case ProgramConfigName.scanCardDiffvirt:
                     {
                         carteType = CarteScannType.diffvirt;
                         break;
                     }
-                case ProgramConfigName.devirtCard:
+                case ProgramConfigName.scanCardDevirt:
                     {
                         carteType = CarteScannType.devirt;
                         break;
@@ -271,7 +271,7 @@ namespace IFSCL.Programs
                     break;
                 }
             }
-            MSG.AffMultiple(MSG.GetWord("fastdevirt") + " " + LG.nomTraduit, OSTarget.superCalculateur, MSGcolor.blue);
+            MSG.AffMultiple(MSG.GetWord("fastdevirt") + " " + LG.nomTraduit, OSTarget.SC, MSGcolor.blue);
         }
 
         #region general

@@ -65,7 +65,7 @@ namespace IFSCL.Programs
           }
         }
         break;
-        case DataFluxConfig.getMaterCodes :
+        case DataFluxConfig.getDevirtCode :
         if(VarG.aelita.IsVirt() && IFSCL.VirtualWorld.TerritoireCarthage.carthageInterfaceUser == VarG.aelita.GetGuide(true))
         {
           graph.fillBar.fillAmount += tauxChargement *2* Time.timeScale;
@@ -124,7 +124,7 @@ namespace IFSCL.Programs
         case DataFluxConfig.increaseVehicleRegen :
         graph.colorFx._HueShift = 260f;
         break;
-        case DataFluxConfig.getMaterCodes :
+        case DataFluxConfig.getDevirtCode :
         graph.colorFx._HueShift = 100f;
         break;
       }

@@ -108,7 +108,7 @@ namespace IFSCL.Programs {
         // Any previously selected tunnel is closed first, so only one tunnel is ever targeted.
         CloseTunnel(false, true);
 
-        if (a.tType == Territoire.TerType.IN_LYOKO) {
+        if (a.tType == TerritoireType.surface) {
 
           GestionnaireProcedures.tunnel.Initialiser(osTarget);
 

@@ -24,7 +24,7 @@ namespace IFSCL.Programs
         {
             // The scanner is linked to this window before the base execution, so its completion
             // comes back to OnCompleteScannerIndiv.
-            PrgScannerIndiv.GetSpecific(ScannerIndivType.clonageSim, OSTarget.distant).graph.
+            PrgScannerIndiv.GetSpecific(ScannerIndivType.clonageSim, OSTarget.SC).graph.
             SetLinkedAction(this, false);
 
             base.Execution(withErrorMessage);
@@ -91,8 +91,8 @@ namespace IFSCL.Programs
             if (!IsOpen() || cloneStatus != VirtualBuildStatus.created)
                 return;
 
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.distant).Execution(false);
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.distant).StartResearch(CRDManager.C(lGuide, true));
+            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).Execution(false);
+            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StartResearch(CRDManager.C(lGuide, true));
         }
 
         public void SetCRD(CRDManager _crd)
@@ -145,7 +145,7 @@ namespace IFSCL.Programs
                 // mode; otherwise it raises an anomaly and the stored character is left as is.
                 if (!VarG.otherData.transferPtcModeVirtual)
                 {
-                    CompositeAnomaly(AnomalyString.lgNotInAreaDestination);
+                    CompositeAnomaly(AnomalyString.transferPtcMustBeVirtual);
                 }
                 else
                 {
@@ -357,7 +357,7 @@ namespace IFSCL.Programs
 
                 //SI net___work OU pas assez rempli => PUP
                 if (CRDclonage.GetTerritoire().tType == TerritoireType.reseau ||
-                    CRDclonage.GetTerritoire().GetStatus() == TerritoireStatus.virgin)
+                    CRDclonage.GetTerritoire().GetStatus() == VirtualBuildStatus.notCreated)
                 {
                     CompositeDetailled("erreurCoord", this);
                     energyProfile.RendreEnergie();
@@ -382,8 +382,8 @@ namespace IFSCL.Programs
 
                 //Actions des autres fenêtres
                 //AppChargement
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.distant).Execution(false);
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.distant).StartResearch(CRDManager.C(lGuide, true));
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).Execution(false);
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StartResearch(CRDManager.C(lGuide, true));
 
                 //Si on a des instructions après la création du clone, on les demande
                 if (analysisAfterVirt)
@@ -539,10 +539,10 @@ namespace IFSCL.Programs
             }
 
             //Si transfert en cours => Anomalie
-            if (ProgramsF.GetAByOS<PrgCarthageDataFlux>(OSTarget.distant).T_Intervale.IsRunning() ||
+            if (ProgramsF.GetAByOS<PrgCarthageDataFlux>(OSTarget.SC).T_Intervale.IsRunning() ||
                 TerritoireCarthage.carthageInterfaceUser != null)
             {
-                ProgramsF.GetAByOS<PrgTransition>(OSTarget.distant).CompositeAnomaly(
+                ProgramsF.GetAByOS<PrgTransition>(OSTarget.SC).CompositeAnomaly(
                     MSG.GetWord("Mmater") + VarG.twoPoints + MSG.GetWord("indispo"),
                     MSG.GetAnomaly("impoInterfaceUtilisation"));
 
@@ -558,7 +558,7 @@ namespace IFSCL.Programs
             PushFront(false);
 
             //On demande l'analyse de l'objet sur le LW
-            PrgScannerIndiv.GetSpecific(ScannerIndivType.clonageSim, OSTarget.distant).Execution(true);
+            PrgScannerIndiv.GetSpecific(ScannerIndivType.clonageSim, OSTarget.SC).Execution(true);
 
             // inCreation is set only after every check has passed, so a rejected request leaves
             // the status at notCreated and the user can retry; while inCreation, a second
@@ -634,7 +634,7 @@ namespace IFSCL.Programs
             {
                 if (!VarG.otherData.transferPtcModeVirtual)
                 {
-                    CompositeAnomaly(AnomalyString.lgNotInAreaDestination);
+                    CompositeAnomaly(AnomalyString.transferPtcMustBeVirtual);
                 }
                 else
                 {

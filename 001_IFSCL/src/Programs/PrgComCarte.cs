@@ -284,7 +284,7 @@ namespace IFSCL.Programs
             if (!LyokoGuerrier.IsLyokoGuerrier(nomLG)) { return; }
             if (!LyokoGuerrier.GetByName(nomLG).IsVirt()) { return; }
 
-            CRD crd = CRDManager.C(LyokoGuerrier.GetByName(nomLG).GetGuide());
+            CRDManager crd = CRDManager.C(LyokoGuerrier.GetByName(nomLG).GetGuide());
             if (crd.IsNotLocalizable()) { return; }
 
             // These two characters open their own bubble programs instead of a com card, so no
@@ -292,13 +292,13 @@ namespace IFSCL.Programs
             if (nomLG == CharacterBase.taldalor.ToString())
             {
                 Debug.Log("OpenForTaldalor");
-                GetAByOS<PrgBubbleTaldalor>(OSTarget.computer).Execution(false);
+                GetAByOS<PrgBubbleTaldalor>(OSTarget.SC).Execution(false);
                 return;
             }
             if (nomLG == CharacterBase.jeremie.ToString())
             {
                 Debug.Log("OpenForJeremie");
-                GetAByOS<PrgBubbleJeremy>(OSTarget.computer).Execution(false);
+                GetAByOS<PrgBubbleJeremy>(OSTarget.SC).Execution(false);
 
                 return;
             }
@@ -392,7 +392,7 @@ namespace IFSCL.Programs
 
             mainFenetre = new_main_fenetre;
 
-            if (displayMessage) { MSG.Aff("rassemblementAC", OSTarget.computer, MSGcolor.blue); }
+            if (displayMessage) { MSG.Aff("rassemblementAC", OSTarget.SC, MSGcolor.blue); }
 
         }
 
@@ -412,7 +412,7 @@ namespace IFSCL.Programs
                     LyokoGuerrier lg = LyokoGuerrier.GetByName(guide.nom);
                     // This branch applies only when the aelita warrior needs the earth code and
                     // has no DNA.
-                    if (lg == VarG.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && lg.dnaProtocols.GetState() == DnaProtocols.State.NoDNA)
+                    if (lg == VarG.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && lg.dnaProtocols.GetState() == DnaModes.bugEarthCode)
                     {
                         // if due to cd, TOOLTIP
                         if (GetAByOS<PrgLecteurCD>(osTarget).GetLecteur().HasCdInOrOut(CdContentType.materAelita) ||
@@ -428,7 +428,7 @@ namespace IFSCL.Programs
                             graph.devirtInfoTooltip.enabled = true;
                             {
                                 graph.devirtInfoTooltip.content = "";
-                                graph.devirtInfoTooltip.readmeCat = ReadmeCat.DevirtEarthCode;
+                                graph.devirtInfoTooltip.readmeCat = ReadmeCat.dnaEarthCode;
                             }
                             return;
                         }
@@ -440,7 +440,7 @@ namespace IFSCL.Programs
                             graph.devirtInfoTooltip.enabled = true;
                             {
                                 graph.devirtInfoTooltip.content = "devImpo_Info";
-                                graph.devirtInfoTooltip.readmeCat = ReadmeCat.Devirt;
+                                graph.devirtInfoTooltip.readmeCat = ReadmeCat.devirtLW;
                             }
                             return;
                         }
@@ -456,7 +456,7 @@ namespace IFSCL.Programs
                             graph.devirtInfoTooltip.enabled = true;
                             {
                                 graph.devirtInfoTooltip.content = "";
-                                graph.devirtInfoTooltip.readmeCat = ReadmeCat.DevirtDeadly;
+                                graph.devirtInfoTooltip.readmeCat = ReadmeCat.definitiveDeath;
                             }
                             return;
                         }
@@ -467,7 +467,7 @@ namespace IFSCL.Programs
                             graph.devirtInfoTooltip.enabled = false;
                             {
                                 graph.devirtInfoTooltip.content = "";
-                                graph.devirtInfoTooltip.readmeCat = ReadmeCat.Devirt;
+                                graph.devirtInfoTooltip.readmeCat = ReadmeCat.devirtLW;
                             }
                             return;
                         }
@@ -543,7 +543,7 @@ namespace IFSCL.Programs
                             {
                                 // More than six monsters use the D variant of the secondary menu;
                                 // six or fewer use the standard one.
-                                if (guideOrV.GetTerritoire().GetAllGuidesIn(LgTypes.Monstre, this.guide, allowSelf: false, camp: Camp.NONE).Count > 6)
+                                if (LyokoGuideUtilities.GetAllGuidesIn(guideOrV.GetTerritoire(), LgTypes.Monstre, this.guide, false, Camp.NONE).Count > 6)
                                 { graph.menuSecondaireD.Show(false, SecondaryMenu.monsters); }
                                 else
                                 { graph.menuSecondaire.Show(false, SecondaryMenu.monsters); }
@@ -600,7 +600,7 @@ namespace IFSCL.Programs
                         {
                             guideOrV.carthageProfile.SetObjectiveFromCard(buttonAction);
                         }
-                        else if ((guideOrV.GetTerritoire().listeEmplacements)[index].elementType != ElementTypes.sectorLimit || !StoryConstantList.GetREF(StoryConstantType.sectorLimitsLocked).IsOn())
+                        else if ((guideOrV.GetTerritoire().listeEmplacements)[index].elementType != ElementTypes.Limite || !StoryConstantList.GetREF(StoryConstantType.sectorLimitsLocked).IsOn())
                         {
                             guideOrV.SetObjectif((guideOrV.GetTerritoire().listeEmplacements)[index], false);
                         }
@@ -613,17 +613,17 @@ namespace IFSCL.Programs
                         List<LyokoGuide> a;
                         if (graph.secondaryMenu == SecondaryMenu.lyokowarriors)
                         {
-                            a = guideOrV.GetTerritoire().GetAllGuidesIn(LgTypes.LyokoGuerrier, this.guide, allowSelf: true, camp: Camp.NONE);
+                            a = LyokoGuideUtilities.GetAllGuidesIn(guideOrV.GetTerritoire(), LgTypes.LyokoGuerrier, this.guide, true, Camp.NONE);
                         }
                         else if (graph.secondaryMenu == SecondaryMenu.monsters)
                         {
-                            a = guideOrV.GetTerritoire().GetAllGuidesIn(LgTypes.Monstre, this.guide, allowSelf: false, camp: Camp.NONE);
+                            a = LyokoGuideUtilities.GetAllGuidesIn(guideOrV.GetTerritoire(), LgTypes.Monstre, this.guide, false, Camp.NONE);
                         }
                         else
                         {
                             // The vehicle list is taken relative to guideOrV rather than guide,
                             // unlike the two lists above.
-                            a = guideOrV.GetTerritoire().GetAllGuidesIn(LgTypes.Overv, this.guideOrV, allowSelf: true, camp: Camp.NONE);
+                            a = LyokoGuideUtilities.GetAllGuidesIn(guideOrV.GetTerritoire(), LgTypes.Overv, this.guideOrV, true, Camp.NONE);
                         }
 
                         // A target may be devirtualised between opening the menu and clicking, so
@@ -685,7 +685,7 @@ namespace IFSCL.Programs
                                     // cannot be cancelled; a thought bubble is shown instead.
                                     if (StoryConstantREF.GetByEnum(StoryConstantType.stopRetrieveDataLocked).IsOn() && guideOrV.currentActionInterface == ActionInterface.retrieveData)
                                     {
-                                        BubbleThoughtManager.Call(BubbleT.PourThisTypeNONE, "s...OK", "obj_none");
+                                        BubbleThoughtManager.Call(BubbleT.shouldntStopThat, "s...OK", "obj_none");
                                     }
                                     else
                                     {
@@ -729,7 +729,7 @@ namespace IFSCL.Programs
                                     // leave the tower; a bubble is shown instead.
                                     if (guideOrV.nom == "aelita" && StoryConstantREF.GetByEnum(StoryConstantType.aelitaQuitTowerLocked).IsOn())
                                     {
-                                        BubbleThoughtManager.Call(BubbleT.aelitaQuitTower, "outchoschendlerquisshunvicovutcharcoder_0", "AELquitTower_0");
+                                        BubbleThoughtManager.Call(BubbleT.needsToBeInTower, "outchoschendlerquisshunvicovutcharcoder_0", "AELquitTower_0");
                                     }
                                     else
                                     {
@@ -847,12 +847,12 @@ namespace IFSCL.Programs
                                 break;
                             case TypeButtonAction.selfClone:
                                 {
-                                    GetAByOS<PrgClonageLG>(OSTarget.computer).PreSelectAndExecute(VarG.aelita);
+                                    GetAByOS<PrgClonageLG>(OSTarget.SC).PreSelectAndExecute(VarG.aelita);
                                 }
                                 break;
                             case TypeButtonAction.guardianClone:
                                 {
-                                    GetAByOS<PrgClonageLG>(OSTarget.computer).PreSelectAndExecute(VarG.gardienFonction.capturedLw);
+                                    GetAByOS<PrgClonageLG>(OSTarget.SC).PreSelectAndExecute(VarG.gardienFonction.capturedLw);
                                 }
                                 break;
                             case TypeButtonAction.envol:
@@ -882,14 +882,14 @@ namespace IFSCL.Programs
                                     }
                                     if (noTowerFoundAtAll)
                                     {
-                                        BubbleThoughtManager.Call(BubbleT.noPulsationFound, "[TBD] why?...", "aelita");
+                                        BubbleThoughtManager.Call(BubbleT.noPulsationsFelt, "[TBD] why?...", "aelita");
                                     }
                                 }
                                 break;
                             case TypeButtonAction.reloadAP:
                                 {
-                                    GetAByOS<PrgReloadLw>(OSTarget.computer).SetLW(guide.nom);
-                                    GetAByOS<PrgReloadLw>(OSTarget.computer).ExecuteOrClose();
+                                    GetAByOS<PrgReloadLw>(OSTarget.SC).SetLW(guide.nom);
+                                    GetAByOS<PrgReloadLw>(OSTarget.SC).ExecuteOrClose();
                                 }
                                 break;
 

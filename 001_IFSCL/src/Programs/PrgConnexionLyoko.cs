@@ -81,14 +81,14 @@ namespace IFSCL.Programs
 			// played only when active, since playing an inactive animator would have no effect.
 			if (direct)
 			{
-				graph.toile.Complete(animationAndOpacity: false, OSBefore_W1: false, keepStartupHoloAnm: false);
+				graph.toile.Complete(withAnim: false, reverseOnEnd: false, onlyIfAlreadyFilled: false);
 				if (graph.grille.animator.gameObject.activeInHierarchy)
 				{
 					graph.grille.animator.Play("grillesConnexionAnim", -1, 1f);
 				}
 				return;
 			}
-			graph.toile.Complete(animationAndOpacity: true, OSBefore_W1: false, keepStartupHoloAnm: false);
+			graph.toile.Complete(withAnim: true, reverseOnEnd: false, onlyIfAlreadyFilled: false);
 			graph.grille.animator.Play("grillesConnexionAnim", -1, 0f);
 			PlayOneShot(BanqueSonore.instance.data.connectLyoko);
 		}
@@ -125,8 +125,8 @@ namespace IFSCL.Programs
 				else if (!onOFF && IsOpen())
 				{
 					graph.StopConnexionCoroutine();
-					graph.carreaux.Raz(animationAndOpacity: true);
-					graph.toile.Raz(animationAndOpacity: true);
+					graph.carreaux.Raz(withAnim: true);
+					graph.toile.Raz(withAnim: true);
 					if (direct)
 					{
 						graph.grille.animator.Play("grillesConnexionAnimReverse", -1, 1f);
@@ -144,7 +144,7 @@ namespace IFSCL.Programs
 					{
 						BarreTransfert.MoveTransfBar();
 					}
-					if (IsOpen(isFrontWindow: true) && !direct)
+					if (IsOpen(exclusivelyCompleteOpening: true) && !direct)
 					{
 						PlayOneShot(BanqueSonore.instance.data.deconnectLyoko);
 					}
@@ -186,17 +186,17 @@ namespace IFSCL.Programs
 				{
 					Debug.LogWarning("TourSuperscan3D.instance = NULL");
 				}
-				if (osTarget == OSTarget.highTech)
+				if (osTarget == OSTarget.SC)
 				{
 					LabLocManager.instance.holoManager.OnLyokoConnexionCompleted(direct);
-					GetAByOS<PrgHolo>(OSTarget.highTech).OnLyokoConnexionCompleted();
+					GetAByOS<PrgHolo>(OSTarget.SC).OnLyokoConnexionCompleted();
 				}
 				break;
 			case ConnexionStatus.NOT_CONNECTED:
-				if (osTarget == OSTarget.highTech)
+				if (osTarget == OSTarget.SC)
 				{
 					LabLocManager.instance.holoManager.OnLyokoDeconnexionCompleted(direct);
-					GetAByOS<PrgHolo>(OSTarget.highTech).OnLyokoDeconnexionCompleted();
+					GetAByOS<PrgHolo>(OSTarget.SC).OnLyokoDeconnexionCompleted();
 				}
 				break;
 			}
@@ -234,9 +234,9 @@ namespace IFSCL.Programs
 		{
 			// True if any of the three consoles is mid-transition. For the kirayo console both
 			// transitions are checked as well, the DISCONNECTING case through the final return.
-			if (GetAByOS<PrgConnexionLyoko>(OSTarget.tCPhp).GetStatus() != ConnexionStatus.CONNECTING && GetAByOS<PrgConnexionLyoko>(OSTarget.tCPhp).GetStatus() != ConnexionStatus.DISCONNECTING && GetAByOS<PrgConnexionLyoko>(OSTarget.highTech).GetStatus() != ConnexionStatus.CONNECTING && GetAByOS<PrgConnexionLyoko>(OSTarget.highTech).GetStatus() != ConnexionStatus.DISCONNECTING && GetAByOS<PrgConnexionLyoko>(OSTarget.kirayoForMonitorScreenStuckMonitorOnly).GetStatus() != ConnexionStatus.CONNECTING)
+			if (GetAByOS<PrgConnexionLyoko>(OSTarget.PC_J).GetStatus() != ConnexionStatus.CONNECTING && GetAByOS<PrgConnexionLyoko>(OSTarget.PC_J).GetStatus() != ConnexionStatus.DISCONNECTING && GetAByOS<PrgConnexionLyoko>(OSTarget.SC).GetStatus() != ConnexionStatus.CONNECTING && GetAByOS<PrgConnexionLyoko>(OSTarget.SC).GetStatus() != ConnexionStatus.DISCONNECTING && GetAByOS<PrgConnexionLyoko>(OSTarget.LP).GetStatus() != ConnexionStatus.CONNECTING)
 			{
-				return GetAByOS<PrgConnexionLyoko>(OSTarget.kirayoForMonitorScreenStuckMonitorOnly).GetStatus() == ConnexionStatus.DISCONNECTING;
+				return GetAByOS<PrgConnexionLyoko>(OSTarget.LP).GetStatus() == ConnexionStatus.DISCONNECTING;
 			}
 			return true;
 		}
@@ -248,7 +248,7 @@ namespace IFSCL.Programs
 			if (status == ConnexionStatus.CONNECTING)
 			{
 				graph.StopConnexionCoroutine();
-				graph.carreaux.Raz(animationAndOpacity: false);
+				graph.carreaux.Raz(withAnim: false);
 				SetStatus(ConnexionStatus.NOT_CONNECTED, direct: true);
 				GestionnaireProcedures.connectLyoko.Stopper(true);
 			}
@@ -275,7 +275,7 @@ namespace IFSCL.Programs
 			// run.
 			if (StoryConstantList.GetREF(StoryConstantType.connexionLyokoLocked).IsOn())
 			{
-				BubbleThoughtManager.Call(BubbleT.SIMPLE_LONG, "");
+				BubbleThoughtManager.Call(BubbleT.iCannotUseThatNow, "");
 				return true;
 			}
 			// If OnCmd_MinMax reports it handled the word, nothing else runs.
@@ -310,7 +310,7 @@ namespace IFSCL.Programs
 				case "off":
 					if (StoryConstantList.GetREF(StoryConstantType.lyokoConnectLocked).IsOn())
 					{
-						BubbleThoughtManager.Call(BubbleT.SIMPLE_LONG, "");
+						BubbleThoughtManager.Call(BubbleT.iCannotUseThatNow, "");
 					}
 					else
 					{
@@ -334,7 +334,7 @@ namespace IFSCL.Programs
 				// Upload only takes three words, "upload" plus a floppy alias, and only on the
 				// kirayo or tCPhp console; anything else breaks out and returns false so other
 				// handlers can try the command.
-				if (!(cutValeur0 == "upload") || (Pupitre.GetCurrentlyUsedOS() != OSTarget.kirayoForMonitorScreenStuckMonitorOnly && Pupitre.GetCurrentlyUsedOS() != OSTarget.tCPhp) || (!(cutValeur1 == "fd") && !(cutValeur1 == "floppy") && !(cutValeur1 == "floppydisc") && !(cutValeur1 == "floppydisk") && !(cutValeur1 == "disquette")))
+				if (!(cutValeur0 == "upload") || (Pupitre.GetCurrentlyUsedOS() != OSTarget.LP && Pupitre.GetCurrentlyUsedOS() != OSTarget.PC_J) || (!(cutValeur1 == "fd") && !(cutValeur1 == "floppy") && !(cutValeur1 == "floppydisc") && !(cutValeur1 == "floppydisk") && !(cutValeur1 == "disquette")))
 				{
 					break;
 				}
@@ -369,7 +369,7 @@ namespace IFSCL.Programs
 					}
 					else
 					{
-						BubbleThoughtManager.Call(BubbleT.STORYLING_START, "");
+						BubbleThoughtManager.Call(BubbleT.doesntNeedRevision, "");
 					}
 				}
 				else
@@ -449,8 +449,8 @@ namespace IFSCL.Programs
 			graph.StopConnexionCoroutine();
 			if (IsOpen())
 			{
-				graph.carreaux.Complete(animationAndOpacity: false);
-				graph.toile.Complete(animationAndOpacity: false, OSBefore_W1: false, keepStartupHoloAnm: false);
+				graph.carreaux.Complete(withAnim: false);
+				graph.toile.Complete(withAnim: false, reverseOnEnd: false, onlyIfAlreadyFilled: false);
 			}
 		}
 
@@ -461,7 +461,7 @@ namespace IFSCL.Programs
 			if (!dangerDisplayedOnce && status == ConnexionStatus.NOT_CONNECTED && !SaveGameManager.isLoadingSavedGameData)
 			{
 				dangerDisplayedOnce = true;
-				BubbleThoughtManager.Call(BubbleT.LYOKO_CONNEXION_WARN1, "");
+				BubbleThoughtManager.Call(BubbleT.xanaCanAttack, "");
 			}
 		}
 
@@ -473,14 +473,14 @@ namespace IFSCL.Programs
 			graph.UpdateTXT();
 			if (status == ConnexionStatus.CONNECTED)
 			{
-				graph.carreaux.Complete(animationAndOpacity: false);
-				graph.toile.Complete(animationAndOpacity: false, OSBefore_W1: false, keepStartupHoloAnm: false);
+				graph.carreaux.Complete(withAnim: false);
+				graph.toile.Complete(withAnim: false, reverseOnEnd: false, onlyIfAlreadyFilled: false);
 				graph.grille.animator.Play("grillesConnexionAnim", -1, 1f);
 			}
 			else
 			{
-				graph.carreaux.Raz(animationAndOpacity: false);
-				graph.toile.Raz(animationAndOpacity: false);
+				graph.carreaux.Raz(withAnim: false);
+				graph.toile.Raz(withAnim: false);
 				graph.grille.animator.Play("grillesConnexionAnimReverse", -1, 1f);
 			}
 		}

@@ -53,7 +53,7 @@ namespace IFSCL.Programs
 
         public override void OnOpenFinished()
         {
-            PlayOneShot(BanqueSonore.instance.data.corruptedCode);
+            PlayOneShot(BanqueSonore.instance.data.sonXanaCode);
             base.OnOpenFinished();
         }
         public override void OnCloseFinished()

@@ -62,9 +62,9 @@ namespace IFSCL.Programs
             {
                 graph.errorAnim.SetActive(true);
                 if (_fromBoostNeeded)
-                    CompositeAnomaly(AnomalyString.CalculBoostNeeded);
+                    CompositeAnomaly(AnomalyString.cryptoInsufficientCalculationPower);
                 else
-                    CompositeAnomaly(AnomalyString.CalculFail);
+                    CompositeAnomaly(AnomalyString.cryptoLinkLost);
             }
 
             Debug.Log("cancelcrypto");
@@ -154,7 +154,7 @@ namespace IFSCL.Programs
             // A cooldown in progress blocks a new run before any energy is asked for; energy is
             // only taken once all checks pass.
             if (graph.countdownUnit.IsRunning())
-                CompositeAnomaly(AnomalyString.CalculsInProgress);
+                CompositeAnomaly(AnomalyString.cryptoReload);
             else if (AskForEnergyAndSEND(true))
             {
                 configActionF = actionF;
@@ -179,17 +179,17 @@ namespace IFSCL.Programs
 
             // The sea sensor target waits 30 ticks before its first digit instead of 10, so its
             // crack runs 20 ticks longer than any other.
-            extraTimeNeeded = configActionF == ProgramsF.GetAByOS<PrgSeaSensors>(OSTarget.port) ? 30 : 10;
+            extraTimeNeeded = configActionF == ProgramsF.GetAByOS<PrgSeaSensors>(OSTarget.SC) ? 30 : 10;
 
             configActionF.OnCryptoStart();
-            if (configActionF == ProgramsF.GetAByOS<PrgSeaSensors>(OSTarget.port))
+            if (configActionF == ProgramsF.GetAByOS<PrgSeaSensors>(OSTarget.SC))
             {
-                if (ProgramsF.GetAByOS<PrgSeaSensors>(OSTarget.port).selectedSc == null)
+                if (ProgramsF.GetAByOS<PrgSeaSensors>(OSTarget.SC).selectedSc == null)
                     Debug.LogError("seleectedSc is NULL in digitalSeaSensors");
                 // The code must be the sensor's own access key so that what the player sees
                 // matches what that target expects; if the key were over five digits the string
                 // would be longer and only its first five characters would be revealed.
-                currentCode = string.Format("{0:00000}", ProgramsF.GetAByOS<PrgSeaSensors>(OSTarget.port).selectedSc
+                currentCode = string.Format("{0:00000}", ProgramsF.GetAByOS<PrgSeaSensors>(OSTarget.SC).selectedSc
                     .accesClefNumerique);
             }
             else

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 
 using IFSCL.Save;
-using IFSCL.Inventory;
+using IFSCL.RealWorld.Inventory;
 using IFSCL.RealWorld;
 
 namespace IFSCL.Programs
@@ -117,13 +117,13 @@ namespace IFSCL.Programs
             // no entry is pending, and other targets restore nothing.
             switch (osTarget)
             {
-                case OSTarget.LAPI:
+                case OSTarget.LP:
                     if(data.diaryToWriteLP != "")
-                        graph.SetNewTextToWrite(TextDiaryFile.GetByUUID(data.diaryToWriteLP));
+                        graph.SetNewTextToWrite(TextDiaryFile.GetFileByUUID(data.diaryToWriteLP));
                     break;
-                case OSTarget.LAPT:
+                case OSTarget.PC_J:
                     if (data.diaryToWritePC != "")
-                        graph.SetNewTextToWrite(TextDiaryFile.GetByUUID(data.diaryToWritePC));
+                        graph.SetNewTextToWrite(TextDiaryFile.GetFileByUUID(data.diaryToWritePC));
                     break;
             }
 

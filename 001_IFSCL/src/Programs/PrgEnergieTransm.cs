@@ -236,7 +236,7 @@ namespace IFSCL.Programs
                         // anomaly.
                         if (Camps.xana.utils.GetSendEnergyRegularlyTo(_t.GetSuperc()) == _t)
                         {
-                            CompositeAnomaly(AnomalyString.hijackingHostInterdiction);
+                            CompositeAnomaly(AnomalyString.theTowerBeingTakenByXana);
                             PlayOneShot(BanqueSonore.instance.data.skTransClearSelection);
                             return false;
                         }
@@ -357,7 +357,7 @@ namespace IFSCL.Programs
 
                 // Energy is sent only to elements of the tower type; for any other type the
                 // selection is dropped.
-                if (latestSoloTower.elementType == ElementTypes.tower)
+                if (latestSoloTower.elementType == ElementTypes.Tour)
                 {
                     PushFront(false);
 
@@ -449,7 +449,7 @@ namespace IFSCL.Programs
         {
             // The window closes only when the Megascan execution reports success; on failure it
             // stays open with its selection.
-            if (ProgramsF.GetAByOS<PrgMegascan>(OSTarget.CurrentOS).TryExecute(energyTargetType, graph.GetCombineEnabledTowers()))
+            if (ProgramsF.GetAByOS<PrgMegascan>(OSTarget.SC).TryExecute(energyTargetType, graph.GetCombineEnabledTowers()))
             {
                 CloseWin(false);
             }
@@ -461,7 +461,7 @@ namespace IFSCL.Programs
             {
                 //Vérification des conditions
 
-                if (_tour.GetTerritoire().tType != TypeTerritoire.surface)
+                if (_tour.GetTerritoire().tType != TerritoireType.surface)
                 {
                     CompositeDetailled(MSG.GetSentence("isNotUsingSurfaceTower"), this, true);
                     return;
@@ -526,7 +526,7 @@ namespace IFSCL.Programs
         {
             // Surface towers are left alone on undock; only non-surface towers driven through the
             // craft are shut down.
-            if (_tour.territoire.tType == TypeTerritoire.surface)
+            if (_tour.territoire.tType == TerritoireType.surface)
                 return;
 
             EnergySoloTourBloc[] soloTours = graph.listeEnergySoloTourBloc;
@@ -551,11 +551,11 @@ namespace IFSCL.Programs
             // Only non-surface towers of the disconnected supercomputer are shut down, in both
             // solo and combine slots.
             foreach (EnergySoloTourBloc b in graph.listeEnergySoloTourBloc)
-                if (b != null && b.tour != null && b.tour.GetSuperc() == _world && b.tour.GetTerritoire().tType != TypeTerritoire.surface)
+                if (b != null && b.tour != null && b.tour.GetSuperc() == _world && b.tour.GetTerritoire().tType != TerritoireType.surface)
                     ShutdownTower(b.tour, true, false);
 
             foreach (EnergyCombineTourBloc b in graph.listeEnergyCombineTourBloc)
-                if (b != null && b.tour != null && b.tour.GetSuperc() == _world && b.tour.GetTerritoire().tType != TypeTerritoire.surface)
+                if (b != null && b.tour != null && b.tour.GetSuperc() == _world && b.tour.GetTerritoire().tType != TerritoireType.surface)
                     ShutdownTower(b.tour, true, false);
         }
 

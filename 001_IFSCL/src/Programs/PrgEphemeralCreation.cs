@@ -100,13 +100,13 @@ namespace IFSCL.Programs
 
                 if (_withErrorMessage)
                 {
-                    CompAnomalyString(AnomalyString.shellAccessAnomaly1);
+                    CompositeAnomaly(AnomalyString.shellNotConnected);
                 }
                 return;
             }
             else if (_withErrorMessage)
             {
-                PrintAlreadyOpened();
+                MSG.AffDejaOuvert(GetFenetre_TranslatedName(), osTarget, MSGcolor.blue);
                 return;
             }
         }

@@ -35,7 +35,7 @@ namespace IFSCL.Programs
         public override void Initialisation( FContentPrefab fenetreGameObject )
         {
             base.Initialisation(fenetreGameObject);
-            graph = fenetreGameObject.GetComponent<IFSCL.FEquipmentPrefab>();
+            graph = fenetreGameObject.GetComponent<FEquipmentPrefab>();
             // The 3D viewer starts hidden when the window is set up; it is shown only when opening
             // begins.
             IFSCL.AbstractWorld.Equipment3D.Instance.Hide(false);

@@ -143,7 +143,7 @@ namespace IFSCL.Programs
                 {
                     if (SetToColor(RvColorType.grey, false, true)) CompositeSentence("sectorIsMutating", true);
                 }
-                else if (GetAByOS<PrgXanaCode>(OSTarget.labo).IsAnticipatingAttack())
+                else if (GetAByOS<PrgXanaCode>(OSTarget.SC).IsAnticipatingAttack())
                 {
                     if (SetToColor(RvColorType.grey, false, true)) CompositeSentence("towerBeingActivatedByXana", true);
                 }
@@ -196,7 +196,7 @@ namespace IFSCL.Programs
                              && !LyokoGuideUtilities.IsThereEnemies_InGarageWithSkid()
                              && VarG.wanabeTransfListe.Count == 0 && VarG.transfertliste.Count == 0 && VarG.scanliste.Count == 0 && VarG.devirtliste.Count == 0
                              && !VarG.scLyoko.IsThereSectorChangingStatus(false)
-                             && !GetAByOS<PrgXanaCode>(OSTarget.labo).IsAnticipatingAttack()
+                             && !GetAByOS<PrgXanaCode>(OSTarget.SC).IsAnticipatingAttack()
                              && !Tour.IsActiveTowerTakenByXana(Camp.JEREMIE)
                              && !Tour.IsThereActiveAnywhere(Camp.XANA)
                              && SupercTemperature.instance.GetWorkingCooldown()))
@@ -252,7 +252,7 @@ namespace IFSCL.Programs
             }
 
             // The noAttack flag lets a caller skip the check for an open PrgXanaTerrestre.
-            if (GetAByOS<PrgXanaTerrestre>(OSTarget.labo).IsOpen(false) && noAttack)
+            if (GetAByOS<PrgXanaTerrestre>(OSTarget.SC).IsOpen(false) && noAttack)
             {
                 if (withMSG)
                     AffMultiple(
@@ -340,7 +340,7 @@ namespace IFSCL.Programs
         {
             if (!ScCamAnimator.Instance.playShutdownAnim)
             {
-                PrgAnomaly.ExecutionSentence("stopFenlerenError", true, OSTarget.labo);
+                PrgAnomaly.ExecutionSentence("stopFenlerenError", true, OSTarget.SC);
                 ScCamAnimator.Instance.AnimCamGlitchShutdown();
             }
         }
@@ -368,7 +368,7 @@ namespace IFSCL.Programs
         /// </summary>
         public static bool CheckCMD(string[] cmdValues, string cutDebut, string cutValeur0, bool cutValeur0_isINT)
         {
-            if (Pupitre.GetCurrentlyUsedOS() == OSTarget.labo)
+            if (Pupitre.GetCurrentlyUsedOS() == OSTarget.SC)
             {
                 if (cutDebut == "fenleren" || cutDebut == "rttp")
                 {
@@ -379,7 +379,7 @@ namespace IFSCL.Programs
                         if (VarG.gameMode == GameMode.Story &&
                             StoryConstantList.GetREF(StoryConstantType.prgRttpLocked).IsOn())
                         {
-                            BubbleThoughtManager.Call(BubbleT.RTTP_LOCKED, "", "");
+                            BubbleThoughtManager.Call(BubbleT.iCannotUseThatNow, "", "");
                             return true;
                         }
 

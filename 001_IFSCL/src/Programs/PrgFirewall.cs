@@ -36,7 +36,7 @@ namespace IFSCL.Programs {
 				// asks for energy.
 				if (VarG.gameMode == GameMode.Story &&
 				    StoryConstantList.GetREF(StoryConstantType.prgFirewallLocked).IsOn()) {
-					BubbleThoughtManager.Call(BubbleT.learn_new_command_sudo);
+					BubbleThoughtManager.Call(BubbleT.iCannotUseThatNow);
 
 					return;
 				}
@@ -98,7 +98,7 @@ namespace IFSCL.Programs {
 			if (Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.KeypadEnter)) {
 				// LOCALHOST is skipped, and the window must be installed on the current OS before
 				// its key handler runs.
-				if (Pupitre.GetCurrentlyUsedOS() != OsNameCRT.LOCALHOST) {
+				if (Pupitre.GetCurrentlyUsedOS() != OSTarget.NONE) {
 					if (ProgramsF.GetAByOS<PrgFirewall>(Pupitre.GetCurrentlyUsedOS()).installed) {
 						return ProgramsF.GetAByOS<PrgFirewall>(Pupitre.GetCurrentlyUsedOS()).OnKeyPress();
 					}

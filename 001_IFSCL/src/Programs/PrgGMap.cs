@@ -46,7 +46,7 @@ namespace IFSCL.Programs
             {
                 SetMapViewType(GlobalMapViewType.overall);
                 GlobalMap3D.instance.EnableRtsCamera(true);
-                ReadmeOverlay.TryShowTuto(ReadmeCat.camControl, SavedProfileOptions.tutoCamControl_DisplayedOnce);
+                ReadmeOverlay.TryShowTuto(ReadmeCat.map3D, SavedProfileOptions.tutoCamControl_DisplayedOnce);
                 return true;
             }
             GestionnaireProcedures.gmap.Msg_pas_init();
@@ -116,7 +116,7 @@ namespace IFSCL.Programs
             }
             else
             {
-                if (origin == SyncInfoOrigin.PRG_TV)
+                if (origin == SyncInfoOrigin.tv)
                 {
                     if (GetAByClosestOS<PrgTelevision>().IsOpen(false))
                     {

@@ -153,7 +153,7 @@ namespace IFSCL.Programs
 		{
 			// Energy is returned before the state is cleared, so stopping at any stage never keeps
 			// it drawn.
-			energyProfile.RendreEnergie(commit: true, isOn: true);
+			energyProfile.RendreEnergie(true, true);
 
 			graph.syncReadyTooltip.ResetVis();
 			graph.animator.SetBool("noResult", false);
@@ -188,7 +188,7 @@ namespace IFSCL.Programs
 		{
 			lastFoundSc = null;
 			graph.ClearContinent();
-			CloseWin(_withSound: false);
+			CloseWin(false);
 		}
 
 		/// <summary>
@@ -210,7 +210,7 @@ namespace IFSCL.Programs
 
 			// Energy is taken at once; if it is refused, nothing below runs and isResearching
 			// stays false.
-			if (!AskForEnergyAndSEND(_consumeInstant: true))
+			if (!AskForEnergyAndSEND(true))
 			{
 				return;
 			}
@@ -362,7 +362,7 @@ namespace IFSCL.Programs
 			}
 			// Raz also returns energy with the same arguments, so it is handed back twice here on
 			// close.
-			energyProfile.RendreEnergie(commit: true, isOn: true);
+			energyProfile.RendreEnergie(true, true);
 			Raz(onOpening: false);
 		}
 

@@ -30,7 +30,7 @@ namespace IFSCL.Programs
 					this.t = newTower;
 					// The tower is set on this instance, but the JEREMIE instance is the one
 					// executed.
-					ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.JEREMIE).Execution(true, false);
+					ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.SC).Execution(true, false);
 				}
 				else
 				{
@@ -122,12 +122,12 @@ namespace IFSCL.Programs
 			{
 				if (this.t.inhibitorsActivated)
 				{
-					PlayOneShot(BanqueSonore.instance.data.inhibitorsStart, true, false, false);
+					PlayOneShot(BanqueSonore.instance.data.inhibitorsStart);
 					this.graph.Launch("Init", false);
 				}
 				else
 				{
-					PlayOneShot(BanqueSonore.instance.data.inhibitorsStartAlreadyFix, true, false, false);
+					PlayOneShot(BanqueSonore.instance.data.inhibitorsStartAlreadyFix);
 					// An already-unlocked tower skips straight to the unlocked pose with its own
 					// sound.
 					this.graph.Launch("UnlockFast", true);
@@ -171,7 +171,7 @@ namespace IFSCL.Programs
 			{
 				return;
 			}
-			PlayOneShot(BanqueSonore.instance.data.inhibitorsCorrection, true, false, false);
+			PlayOneShot(BanqueSonore.instance.data.inhibitorsCorrection);
 			PrgInhibiteurs.unlockInProgress = true;
 			this.graph.Launch("Unlock", false);
 		}

@@ -110,10 +110,10 @@ namespace IFSCL.Programs
 
             // The XANA-side instance of this program is executed as well, and the taldalor journal is
             // opened only if it is not already open, so it is not opened twice.
-            ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.XANA).Execution(false, false);
-            if (!ProgramsF.GetAByOS<PrgJournalTaldalor>(OSTarget.XANA).IsOpen(true))
+            ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.SC).Execution(false, false);
+            if (!ProgramsF.GetAByOS<PrgJournalTaldalor>(OSTarget.SC).IsOpen(true))
             {
-                ProgramsF.GetAByOS<PrgJournalTaldalor>(OSTarget.XANA).Execution(true, false);
+                ProgramsF.GetAByOS<PrgJournalTaldalor>(OSTarget.SC).Execution(true, false);
             }
              
             Camps.xana.utils.ResetClonePolyUsage();
@@ -207,7 +207,7 @@ namespace IFSCL.Programs
                                 // tower, and this repeats on every later tick.
                                 if (LevelableOption.GetOp(GameOptionName.taldalorHopperAlive).currentValue == 1)
                                     if (graph.decryptageTaux >= 85)
-                                        if (!VarG.perdusliste.Contains("taldalor"))
+                                        if (!VarG.perdusliste.Contains(CharacterBase.taldalor))
                                             Camps.taldalor.ActiverTour(tourDecryptage.inUniverseID, false, TowerAttackType.NONE, null);
 
                             }
@@ -247,13 +247,13 @@ namespace IFSCL.Programs
             if (graph.decryptageTaux >= 100)
             {
 
-                if (ProgramsF.GetAByOS<PrgJournalTaldalor>(OSTarget.XANA).IsOpen(false))
+                if (ProgramsF.GetAByOS<PrgJournalTaldalor>(OSTarget.SC).IsOpen(false))
                 {
-                    ProgramsF.GetAByOS<PrgJournalTaldalor>(OSTarget.XANA).Debloquer();
+                    ProgramsF.GetAByOS<PrgJournalTaldalor>(OSTarget.SC).Debloquer();
                 }
                 else
                 {
-                    ProgramsF.GetAByOS<PrgJournalTaldalor>(OSTarget.XANA).Execution(secondDisplay: false, _SetKinshi: false);
+                    ProgramsF.GetAByOS<PrgJournalTaldalor>(OSTarget.SC).Execution(false, false);
                 }
                 // Closing goes through OnCloseStarted, which calls StopDecryptage; because
                 // progress is reset there, the check above does not fire again.

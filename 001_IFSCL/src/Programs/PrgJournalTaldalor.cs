@@ -27,7 +27,7 @@ namespace IFSCL.Programs
         public override void OnOpenStarted()
         {
             JournalTaldalor3D.Instance.Show(false);
-            ProgramsF journalTaldalor = GetAByOS<PrgJournalDecrypt>(OSTarget.dsi3DS_Haut);
+            ProgramsF journalTaldalor = GetAByOS<PrgJournalDecrypt>(OSTarget.SC);
             PrgJournalDecrypt journalTaldalorDecrypt = (PrgJournalDecrypt)journalTaldalor;
             JournalTaldalor3D.Instance.GetComponent<Animator>().Play("journalTaldalor_idleStart");
             JournalTaldalor3D.Instance.GetComponent<Animator>().SetBool("CanZoom", false);
@@ -91,9 +91,9 @@ namespace IFSCL.Programs
                 VarG.otherData.diaryLockState = 0;
             }
             PrgPictureViewer.CloseHoppersPictures(osTarget);
-            PrgJournalDecrypt prgJoDecryptB = (PrgJournalDecrypt)ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.dsi3DS_Haut);
+            PrgJournalDecrypt prgJoDecryptB = (PrgJournalDecrypt)ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.SC);
             prgJoDecryptB.CloseWin();
-            PrgVideoPlayer prgHopperHaut = (PrgVideoPlayer)ProgramsF.GetAByOS<PrgVideoPlayer>(OSTarget.dsi3DS_Haut);
+            PrgVideoPlayer prgHopperHaut = (PrgVideoPlayer)ProgramsF.GetAByOS<PrgVideoPlayer>(OSTarget.SC);
             prgHopperHaut.CloseWin();
         }
         #endregion

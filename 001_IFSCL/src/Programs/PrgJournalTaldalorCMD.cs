@@ -20,7 +20,7 @@ namespace IFSCL.Programs
         {
             if (!VarG.otherData.diaryF_possessed)
                 return false;
-            if (Pupitre.GetCurrentlyUsedOS() == OSid.real && !ProgramsF.GetAByClosestOS<PrgJournalTaldalor>().installed)
+            if (Pupitre.GetCurrentlyUsedOS() == OSTarget.NONE && !ProgramsF.GetAByClosestOS<PrgJournalTaldalor>().installed)
                 return false;
 
             if (cutDebut is not ("df" or "diaryf" or "journalf" or "diary_f" or "journal_f" or "diaryfranz" or "journalfranz" or "diary_taldalor" or "journal_taldalor"))

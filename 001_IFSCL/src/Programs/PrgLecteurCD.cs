@@ -32,7 +32,7 @@ namespace IFSCL.Programs
             // already syncing and leaves the current transfer untouched.
             if (GetSyncWindow() != null) { CompositeSentence("alreadySyncingData", true); return; }
 
-            if (origin == SyncInfoOrigin.Editor)
+            if (origin == SyncInfoOrigin.macroeditor)
             {
                 if (ProgramsF.GetAByClosestOS<PrgLecteurCD>().IsOpen(false))
                 {

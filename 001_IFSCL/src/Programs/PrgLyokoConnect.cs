@@ -98,7 +98,7 @@ namespace IFSCL.Programs
 			}
 
 			switch ( origin ) {
-				case SyncInfoOrigin.syncText_FD: // LYOKO CONNECT 
+				case SyncInfoOrigin.floppydisc: // LYOKO CONNECT 
 					if ( ProgramsF.GetAByClosestOS<PrgLecteurFD>().IsOpen() ) {
 
 						// The software is captured now and checked again when the upload finishes,
@@ -127,7 +127,7 @@ namespace IFSCL.Programs
 		public override void Sync_InfoComplete( SyncInfoOrigin origin, params object[] args )
 		{
 			switch ( origin ) {
-				case SyncInfoOrigin.syncText_FD: // LYOKO CONNECT ("lyokoc -syncfrom fd")
+				case SyncInfoOrigin.floppydisc: // LYOKO CONNECT ("lyokoc -syncfrom fd")
 					// The callback can fire as play mode stops; uploading then would touch
 					// destroyed scene objects.
 					if ( !Application.isPlaying ) {return; }
@@ -251,7 +251,7 @@ namespace IFSCL.Programs
 										return true;
 									}
 									if (RealWorld.Pupitre.GetCurrentlyUsed().lecteurFd.currentItem.CanBeUploaded ()) {
-										prg.AskSyncInfoFrom ( SyncInfoOrigin.syncText_FD );
+										prg.AskSyncInfoFrom ( SyncInfoOrigin.floppydisc );
 									} else {
 										BubbleThoughtManager.Call (BubbleT.FdIncorrectToLyokoConnect);
 									}
@@ -357,7 +357,7 @@ namespace IFSCL.Programs
 
 					// Reconnect objective is added only in Custom mode with the scene built, no
 					// active alert and holo disconnected.
-					if (!MissionManager.HasAnyAlert () && Get_AlertOrObjective_Condition () ) { GameObjectiveREF.AddNew (GameObjective.connectLyoko_2); }
+					if (!MissionManager.HasAnyAlert () && Get_AlertOrObjective_Condition () ) { GameObjectiveREF.AddNew (GameObjective.connectLyoko); }
 					break;
 				default:
 					// Always true for CONNECTED; CONNECTING and DISCONNECTING pass through default
@@ -371,7 +371,7 @@ namespace IFSCL.Programs
 
 						if ( osTarget == OSTarget.holo ) { LabLocManager.instance.holoManager.OnLyokoConnexionCompleted ( direct ); ProgramsF.GetAByOS<PrgHolo> ( OSTarget.holo ).OnLyokoConnexionCompleted (); }
 
-						GameObjectiveREF.RemoveIfAdded ( GameObjective.connectLyoko_2 );
+						GameObjectiveREF.RemoveIfAdded ( GameObjective.connectLyoko );
 					}
 
 					break;

@@ -163,7 +163,7 @@ namespace IFSCL.Programs {
 
         public void SyncToCd(){
             // The CD reader is always taken from PIRATECODE, whatever this window's osTarget is.
-            GetAByOS<PrgLecteurCD>(OSTarget.PIRATECODE).AskSyncInfoFrom(SyncInfoOrigin.COMPUTER);
+            GetAByOS<PrgLecteurCD>(OSTarget.PIRATECODE).AskSyncInfoFrom(SyncInfoOrigin.macroeditor);
         }
         #endregion
         #endregion

@@ -205,7 +205,7 @@ namespace IFSCL.Programs
 
 		public override void OnOpenStarted()
 		{
-			Memory3D.Instance.Show(active: false);
+			Memory3D.Instance.Show(false);
 			if (LwSelected == null)
 			{
 				MSG.AffCriticalInfo("no lyokowarrior has been set in memory analysis window");
@@ -214,7 +214,7 @@ namespace IFSCL.Programs
 			}
 			// The mode is taken from the active skill before Maj runs, so Maj's dead and
 			// taken-over checks can still override it.
-			if (LwSelected.IsVirt() && (UnityEngine.Object)LwSelected.GetGuide(hasTpDelay: true) != (UnityEngine.Object)null && VarG.meduseFonction.IsUsingItsPower() && VarG.meduseFonction.capturedLw == LwSelected)
+			if (LwSelected.IsVirt() && (UnityEngine.Object)LwSelected.GetGuide(true) != (UnityEngine.Object)null && VarG.meduseFonction.IsUsingItsPower() && VarG.meduseFonction.capturedLw == LwSelected)
 			{
 				SetModeM(VarG.meduseFonction.skillMode);
 			}

@@ -29,9 +29,9 @@ namespace IFSCL.Programs
                 // Scanning state is set before the scanner starts, so a second scan command is
                 // refused until OnCompleteScannerIndiv marks it scanned.
                 PushFront(false);
-                PrgScannerIndiv.GetSpecific(ScannerIndivType.scanMultiAgent, OSTarget.aelita)
+                PrgScannerIndiv.GetSpecific(ScannerIndivType.scanMultiAgent, OSTarget.SC)
                     .graph.SetLinkedAction(this, true);
-                PrgScannerIndiv.GetSpecific(ScannerIndivType.scanMultiAgent, OSTarget.aelita).Execution(true, false);
+                PrgScannerIndiv.GetSpecific(ScannerIndivType.scanMultiAgent, OSTarget.SC).Execution(true, false);
             }
         }
 

@@ -52,7 +52,7 @@ namespace IFSCL.Programs
 						{
 							if (!VarG.otherData.transferPtcModeVirtual)
 							{
-								module.CompositeAnomaly(AnomalyString.transferModeNotVirtual);
+								module.CompositeAnomaly(AnomalyString.transferPtcMustBeVirtual);
 								return true;
 							}
 						}

@@ -162,7 +162,7 @@ namespace IFSCL.Programs {
 											AffMultiple(nomLG + VarG.twoPoints + MSG.GetWord("erreurCoord"), MSGcolor.blue);
 										}
 									} else {
-										if (originalLwTarget.controle != VirtualWorld.LGuerrierControl.user) {
+										if (originalLwTarget.controle != XanaControlStatus.None) {
 											if (withErrorMessage) {
 												AffMultiple(MSG.GetAnomaly("ImpoXanatif"), MSGcolor.grey);
 											}
@@ -419,7 +419,7 @@ namespace IFSCL.Programs {
 					// vehicle.
 					if (garant.T_chute.IsRunning() && !garant.HasWalkablePathUnderneath(true)) {
 						var customSpawnMLG = LyokoGuide.Create(graph.nom,
-						CRDManager.C(garant.GetTerritoire(), garant.transform.localPosition - Vector3.up * 10),
+						CRDManager.C(garant.GetTerritoire(), garant.transform.localPosition - Vector3.up * 10, false),
 						0, true, false, false);
 						garant.SetObjectif(customSpawnMLG, false);
 						garant.vehicleProfile.GetIn_Overvehicle(true);
@@ -433,13 +433,13 @@ namespace IFSCL.Programs {
 					} else if (garant.carthageProfile.cPos == CarthagePos.domeBridge) {
 						Debug.Log("Checking Appear points - onDomeBridge");
 						var customSpawnMLG = LyokoGuide.Create(graph.nom,
-						CRDManager.C(VarG.carthage, CarthageAppearPointElement.Get_VehicleAppearPoint(false).transform.localPosition),
+						CRDManager.C(VarG.carthage, CarthageAppearPointElement.Get_VehicleAppearPoint(false).transform.localPosition, false),
 						0, true, false, false);
 						customSpawnMLG.carthageProfile.SetPos(CarthagePos.domeVoid);
 					} else if (garant.carthageProfile.cPos == CarthagePos.coreRoom) {
 						Debug.Log("Checking Appear points - inCoreRoom");
 						var customSpawnMLG = LyokoGuide.Create(graph.nom,
-						CRDManager.C(VarG.carthage, CarthageAppearPointElement.Get_VehicleAppearPoint(true).transform.localPosition),
+						CRDManager.C(VarG.carthage, CarthageAppearPointElement.Get_VehicleAppearPoint(true).transform.localPosition, false),
 						0, true, false, false);
 						customSpawnMLG.carthageProfile.SetPos(CarthagePos.coreRoom);
 					} else {

@@ -127,7 +127,7 @@ namespace IFSCL.Programs{
             time_TillReuse.Set(24, AgendaTimeMarkerType.rebootRecompiled, "");
             
             //Cancel current Dynamic Cutscene if occuring
-            if (DynamicTalkSequence.IsPlaying()) {
+            if (EVVANO.RealWorld.DynamicTalkSequence.IsPlaying()) {
                 SkipOrEndCurrent(false, false, false);
             }
             

@@ -65,7 +65,7 @@ namespace IFSCL.Programs
                         GestionnaireProcedures.reloadLw.Initialiser(this.osTarget);
                         // The window always opens on the CommanderXanaia instance, whichever OS
                         // ran the command.
-                        ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.CommanderXanaia).OpenWin(_withErrorMessage, _direct);
+                        ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.SC).OpenWin(_withErrorMessage, _direct);
                     }
                     else
                     {

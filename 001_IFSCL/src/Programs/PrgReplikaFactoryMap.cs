@@ -125,9 +125,9 @@ namespace IFSCL.Programs
         {
             // Fails with the no-door message when nothing is selected or the selection is not a
             // door; only then are the lock and decryption state checked.
-            if (graph.popCardManager.current == null || graph.popCardManager.current == null || graph.popCardManager.current.linkedElement.elementType != ElementTypes.door_type)
+            if (graph.popCardManager.current == null || graph.popCardManager.current == null || graph.popCardManager.current.linkedElement.elementType != ElementTypes.RK_SecurityDoor)
             {
-                CompositeAnomaly(VarT.noDoorSelected);
+                CompositeAnomaly("noDoorSelected");
                 return false;
             }
 
@@ -135,7 +135,7 @@ namespace IFSCL.Programs
             // with a message.
             if (graph.popCardManager.current.linkedElement && !graph.popCardManager.current.linkedElement.GetComponent<AbstractWorld.ReplikaFactoryDoor>().locked)
             {
-                CompositeAnomaly(VarT.decryptDejaEffect);
+                CompositeAnomaly("decryptDejaEffect");
                 return false;
             }
 
@@ -149,7 +149,7 @@ namespace IFSCL.Programs
             // the same card while one is underway.
             if (graph.popCardManager.unlockInProgress)
             {
-                Aff(VarT.decryptDejaStart, MSGcolor.grey);
+                Aff("decryptDejaStart", MSGcolor.grey);
                 return false;
             }
             return true;
@@ -185,7 +185,7 @@ namespace IFSCL.Programs
         {
             // Resolves only if the selection is still a door when decryption ends; otherwise the
             // unlock flag stays set.
-            if (graph.popCardManager.current != null && graph.popCardManager.current.pType == ElementTypes.door_type)
+            if (graph.popCardManager.current != null && graph.popCardManager.current.pType == ElementTypes.RK_SecurityDoor)
             {
                 graph.popCardManager.LaunchResolve(false);
             }
@@ -197,10 +197,10 @@ namespace IFSCL.Programs
 
         public void FollowChara(CharacterBase _chara)
         {
-            // Does nothing when the map has no RTS camera; CharacterBase.None stops following.
+            // Does nothing when the map has no RTS camera; CharacterBase.none stops following.
             if (AbstractWorld.ReplikaFactoryMap3D.instance.rtsCam)
             {
-                if (_chara == CharacterBase.None)
+                if (_chara == CharacterBase.none)
                 {
                     cam3D.rtsCam.EndFollow(false);
                 }

@@ -34,7 +34,7 @@ namespace IFSCL.Programs
         /// Opens the first closed resolve window for the target with the given colour. When all are
         /// in use, or activation is false, the call is dropped.
         /// </summary>
-        public static void ExecutionMultiple(OSTarget _osTarget, string color, ProgramConfigName _multipleWindowName = ProgramConfigName._NULL)
+        public static void ExecutionMultiple(OSTarget _osTarget, string color, ProgramConfigName _multipleWindowName = ProgramConfigName.none)
         {
             Debug.Log("CallResolveWindow " + color);
 
@@ -44,7 +44,7 @@ namespace IFSCL.Programs
             for (int i = 0; i < liste.Count; i++)
                 if (liste[i].osTarget == _osTarget && liste[i].etat == OpenCloseStatus.Closed)
                 {
-                    if (_multipleWindowName != ProgramConfigName._NULL)
+                    if (_multipleWindowName != ProgramConfigName.none)
                         liste[i].multipleWindowName = _multipleWindowName;
 
                     liste[i].OpenWin(true);
@@ -109,10 +109,10 @@ namespace IFSCL.Programs
         public override string GetDynamicTitleName()
         {
             // Falls back to the generic resolution title when no name was given.
-            if (multipleWindowName != ProgramConfigName._NULL)
+            if (multipleWindowName != ProgramConfigName.none)
                 return MSG.GetWindowTitleName(multipleWindowName.ToString());
             else
-                return MSG.GetWindowTitleName(ProgramConfigName._resolution.ToString());
+                return MSG.GetWindowTitleName(ProgramConfigName.resolve.ToString());
         }
     }
 }

@@ -364,9 +364,9 @@ namespace IFSCL.Programs
             if (ProgramsF.allPrgLoaded == false) return;
             // Only the window on the real OS is refreshed, and only while it is open. Otherwise
             // the circuits are refreshed the next time it opens.
-            if (ProgramsF.GetAByOS<PrgScStatus>(OSTarget.real).IsOpen(false))
+            if (ProgramsF.GetAByOS<PrgScStatus>(OSTarget.SC).IsOpen(false))
             {
-                ProgramsF.GetAByOS<PrgScStatus>(OSTarget.real).graph.UpdateCircuits();
+                ProgramsF.GetAByOS<PrgScStatus>(OSTarget.SC).graph.UpdateCircuits();
             }
         }
 

@@ -18,9 +18,9 @@ namespace IFSCL.Programs {
             ProgramConfigName programName = (ProgramConfigName)args[ProgramsF.GetNameArgID()];
 
             switch (programName) {
-                case ProgramConfigName.scannerIndivClonageSim: scannerIndivType = ScannerIndivType.clonageSim; break;
-                case ProgramConfigName.scannerIndivScanMultiAgent: scannerIndivType = ScannerIndivType.scanMultiAgent; break;
-                case ProgramConfigName.scannerIndivVirtualBuildSim: scannerIndivType = ScannerIndivType.virtualBuildSim; break;
+                case ProgramConfigName.soloScanCloning: scannerIndivType = ScannerIndivType.clonageSim; break;
+                case ProgramConfigName.soloScanMultiagent: scannerIndivType = ScannerIndivType.scanMultiAgent; break;
+                case ProgramConfigName.soloScanVBuild: scannerIndivType = ScannerIndivType.virtualBuildSim; break;
             }
 
         }

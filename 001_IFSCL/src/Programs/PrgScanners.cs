@@ -209,7 +209,7 @@ namespace IFSCL.Programs
             {
                 // While the broke flag is on, every two-word command is blocked, including exe, on
                 // and off.
-                if (StoryConstantList.GetREF(StoryConstantType.prgScannersBroke).IsOn()) { outClass.CompositeAnomaly(AnomalyString.string65); return true; }
+                if (StoryConstantList.GetREF(StoryConstantType.prgScannersBroke).IsOn()) { outClass.CompositeAnomaly(AnomalyString.scannerUnavailable); return true; }
                 switch (cutValeur0)
                 {
                     case "exe": outClass.OnCmd_Exe(); return true;

@@ -126,7 +126,7 @@ namespace IFSCL.Programs
 
             switch (origin)
             {
-                case SyncInfoOrigin.supercalculateur:
+                case SyncInfoOrigin.supersonar:
 
                     if (GetA_SC<PrgSupersonar>().IsOpen(false))
                     {

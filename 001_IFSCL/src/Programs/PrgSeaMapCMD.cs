@@ -92,12 +92,12 @@ namespace IFSCL.Programs
                 {
                     if (cutValeur1 == "hyperscan")
                     {
-                        a_SC.AskSyncInfoFrom(SyncInfoOrigin.HYPERSCAN);
+                        a_SC.AskSyncInfoFrom(SyncInfoOrigin.hyperscan);
                         return true;
                     }
                     if (cutValeur1 == "supersonar")
                     {
-                        a_SC.AskSyncInfoFrom(SyncInfoOrigin.SUPERSONAR);
+                        a_SC.AskSyncInfoFrom(SyncInfoOrigin.supersonar);
                         return true;
                     }
                 }

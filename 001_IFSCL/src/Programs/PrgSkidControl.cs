@@ -107,7 +107,7 @@ namespace IFSCL.Programs
         public override void OnCloseStarted(bool direct = false)
         {
             SkidPanelManager.instance.DisplayCanvas(false);
-            GetAByOS<PrgSkidDockingField>(OSTarget.secBoard).CloseWin();
+            GetAByOS<PrgSkidDockingField>(OSTarget.SC).CloseWin();
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace IFSCL.Programs
                 {
                     if (StoryConstantList.GetREF(StoryConstantType.skidUpgradingLock).IsOn())
                     {
-                        CompositeAnomaly(AnomalyString.SkidUpgradeWhileLock);
+                        CompositeAnomaly(AnomalyString.skidUpgradeInProgress);
                         return false;
                     }
                 }
@@ -210,7 +210,7 @@ namespace IFSCL.Programs
             OnHullOrShield_Change(true);
             SkidPanelManager.instance.DisplayCanvas(true);
             graph.OnDriversUpdate();
-            IFSCL.Skid.SkidPanelManager.instance.UpdateCapRotationDisplay();
+            IFSCL.Skid.SkidPanelManager.instance.UpdateCapRotationDisplay(false);
             // Range counts only while the vessel is materialised; the guide is not queried
             // otherwise.
             OnDistanceUpdate(VarG.skidbladnir.IsMater() && VarG.skidbladnir.linkedLGuide.HasHubOrWorldInRange());

@@ -41,7 +41,7 @@ namespace IFSCL.Programs
             // status zero. Otherwise keep it, so it carries on when the window reopens.
             if (VarG.skidbladnir.rawPowerState != RawPowerState.ReadyToReceivePower || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inDestruction || VarG.skidbladnir.GetStatus() == 0)
             {
-                GetAByOS<PrgSkidDockingField>(OSTarget.own).graph.ResetCountdown();
+                GetAByOS<PrgSkidDockingField>(OSTarget.SC).graph.ResetCountdown();
             }
             base.OnCloseFinished();
         }
@@ -65,7 +65,7 @@ namespace IFSCL.Programs
             {
                 // While docked in the garage, the command reopens or refreshes the window unless
                 // the control window is closing. Any other case closes it.
-                if (GetAByOS<PrgSkidControl>(OSTarget.own).etat != OpenCloseStatus.Closing && VarG.skidbladnir.dockedType == SeaVehicleDockType.garageSkid)
+                if (GetAByOS<PrgSkidControl>(OSTarget.SC).etat != OpenCloseStatus.Closing && VarG.skidbladnir.dockedType == SeaVehicleDockType.garageSkid)
                 {
                     Execution(false, false);
                     return;

@@ -37,7 +37,7 @@ namespace IFSCL.Programs
 
 		public override void OnCloseStarted(bool direct = false)
 		{
-			PrgInhibiteurs aByOS = ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.OS);
+			PrgInhibiteurs aByOS = ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.SC);
 			aByOS.CloseIfPossible();
 			this.majInfosTimer.Stop();
 			this.graph.xanasigle.Hide(false);
@@ -49,7 +49,7 @@ namespace IFSCL.Programs
 		
 		public override void OnOpenCall()
 		{
-			DebugLogList.LogTowerscan("superscanOpenCalled - is multiScanIsOpen:" + ProgramsF.GetAByOS<PrgMegascan>(OSTarget.OS).IsOpen(false));
+			DebugLogList.LogTowerscan("superscanOpenCalled - is multiScanIsOpen:" + ProgramsF.GetAByOS<PrgMegascan>(OSTarget.SC).IsOpen(false));
 			this.manager3D.Show(false);
 			SuperscanTowerField3D.instance.Show(true);
 			// With no tower selected, the 3D field shows the unzoomed overview.
@@ -181,7 +181,7 @@ namespace IFSCL.Programs
 		{
 			// Automatic choice is skipped while the megascan is open, when the program is not
 			// installed, or when auto superscan is off.
-			if (!ProgramsF.GetAByOS<PrgMegascan>(OSTarget.OS).IsOpen(false) && this.installed && this.autoSuperscanEnabled)
+			if (!ProgramsF.GetAByOS<PrgMegascan>(OSTarget.SC).IsOpen(false) && this.installed && this.autoSuperscanEnabled)
 			{
 				// Camps are checked in this order, XANA, then HOPPER, then JEREMIE, and the first
 				// one with a detectable tower is shown. Only the first active tower of each camp
@@ -204,11 +204,11 @@ namespace IFSCL.Programs
 			}
 		}
 
-        public static void SetupAutoScan(bool _activer = false, bool _withMessage = false, OSTarget _osTarget = OSTarget.SeaChannel)
+        public static void SetupAutoScan(bool _activer = false, bool _withMessage = false, OSTarget _osTarget = OSTarget.SC)
         {
             // Installation is checked on the requested OS, but the change is always applied to the
             // instance returned by GetA_SC.
-            if ((_osTarget == OSTarget.OS && ProgramsF.GetA_SC<PrgSuperscan>().installed) || (_osTarget != OSTarget.OS && ProgramsFRP.GetP_FRP_ByOS<PrgSuperscan>(_osTarget).installed))
+            if ((_osTarget == OSTarget.SC && ProgramsF.GetA_SC<PrgSuperscan>().installed) || (_osTarget != OSTarget.SC && ProgramsFRP.GetP_FRP_ByOS<PrgSuperscan>(_osTarget).installed))
             {
                 DebugLogList.LogTowerscan("DO AUTOSUPERSCAN " + _activer.ToString());
                 ProgramsF.GetA_SC<PrgSuperscan>().SetupSuiteAutoSuperscan(_activer, _withMessage);

@@ -71,7 +71,7 @@ namespace IFSCL.Programs
         {
             // The damage check comes before Raz, so a refused launch leaves the previous state
             // untouched.
-            if (Skidbladnir.instance.sonar.damaged) { CompositeAnomaly(AnomalyString.OwnShipSonarDamaged); return; }
+            if (Skidbladnir.instance.sonar.damaged) { CompositeAnomaly(AnomalyString.sonarDamaged); return; }
             Raz(false, false);
             // The square loop starts only after energy is granted; on refusal the scan stays idle.
             if (!AskForEnergyAndSEND(true)) return;

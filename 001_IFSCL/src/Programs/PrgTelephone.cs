@@ -236,9 +236,9 @@ namespace IFSCL.Programs
 
 		public static void OnMissionEnded()
 		{
-			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.OS3).UpdateSosBtn();
-			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.OS1).UpdateSosBtn();
-			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.OS2).UpdateSosBtn();
+			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.PC_J).UpdateSosBtn();
+			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.SC).UpdateSosBtn();
+			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.LP).UpdateSosBtn();
 		}
 
 		public override void UpdateTimers()
@@ -314,14 +314,14 @@ namespace IFSCL.Programs
 		{
 			if (direct)
 			{
-				ProgramsF.GetAByOS<PrgTelephone>(OSTarget.OS3).Raccrocher(false);
-				ProgramsF.GetAByOS<PrgTelephone>(OSTarget.OS1).Raccrocher(false);
-				ProgramsF.GetAByOS<PrgTelephone>(OSTarget.OS2).Raccrocher(false);
+				ProgramsF.GetAByOS<PrgTelephone>(OSTarget.PC_J).Raccrocher(false);
+				ProgramsF.GetAByOS<PrgTelephone>(OSTarget.SC).Raccrocher(false);
+				ProgramsF.GetAByOS<PrgTelephone>(OSTarget.LP).Raccrocher(false);
 				return;
 			}
-			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.OS3).UpdateSosBtn();
-			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.OS1).UpdateSosBtn();
-			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.OS2).UpdateSosBtn();
+			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.PC_J).UpdateSosBtn();
+			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.SC).UpdateSosBtn();
+			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.LP).UpdateSosBtn();
 		}
 
 		public void UpdateSosBtn()
@@ -361,9 +361,9 @@ namespace IFSCL.Programs
 
 		public static void OnBloqueurSet(LyokoGuerrier lg)
 		{
-			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.OS2).OnBloqueurSet_Local(lg);
-			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.OS1).OnBloqueurSet_Local(lg);
-			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.OS3).OnBloqueurSet_Local(lg);
+			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.LP).OnBloqueurSet_Local(lg);
+			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.SC).OnBloqueurSet_Local(lg);
+			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.PC_J).OnBloqueurSet_Local(lg);
 		}
 
 		public void OnBloqueurSet_Local(LyokoGuerrier lg)
@@ -579,9 +579,9 @@ namespace IFSCL.Programs
 
 		public static void OnLiberationCompleted_OsRedirect(LyokoGuerrier lg)
 		{
-			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.OS2).OnLiberationCompleted(lg);
-			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.OS1).OnLiberationCompleted(lg);
-			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.OS3).OnLiberationCompleted(lg);
+			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.LP).OnLiberationCompleted(lg);
+			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.SC).OnLiberationCompleted(lg);
+			ProgramsF.GetAByOS<PrgTelephone>(OSTarget.PC_J).OnLiberationCompleted(lg);
 		}
 
 		public void UpdateActionCard(bool onOFF)

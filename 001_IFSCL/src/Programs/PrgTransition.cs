@@ -313,7 +313,7 @@ namespace IFSCL.Programs
                     GameScene.gVirtData.lg.IsVirt() && 
                     !GameScene.gVirtData.lg.GetGuide(true).IsSupersmoked() && 
                     !GameScene.gVirtData.lg.IsUnconscious() && 
-                    GameScene.gVirtData.lg.controle == LgControles.Online && 
+                    GameScene.gVirtData.lg.controle == XanaControlStatus.None && 
                     !GameScene.gVirtData.lg.GetGuide(true).midAirParalysis)
                 {
                     isInNoVirt = true;
@@ -364,7 +364,7 @@ namespace IFSCL.Programs
                             // character is sent to a random position and a coordinate error is
                             // shown.
                             if (GameScene.gVirtData.tour.IsAvailable() &&
-                                (GameScene.gVirtData.tour.GetTerritoire().tType == TerritoireType.stellaire
+                                (GameScene.gVirtData.tour.GetTerritoire().tType == TerritoireType.surface
                                 ||
                                 GameScene.gVirtData.tour.GetSuperc().IsShellConnected()))
                             {
@@ -425,7 +425,7 @@ namespace IFSCL.Programs
                                     CRDManager.C(GameScene.gVirtData.territoire,
                                         new Vector3(GameScene.gVirtData.GetCrdLocal().x,
                                             GameScene.gVirtData.territoire.transform
-                                                .InverseTransformPoint(hit.point).y, GameScene.gVirtData.GetCrdLocal().z)),
+                                                .InverseTransformPoint(hit.point).y, GameScene.gVirtData.GetCrdLocal().z), false),
                                     0, true);
                             }
                             else
@@ -434,7 +434,7 @@ namespace IFSCL.Programs
                                 // unchanged.
                                 Debug.Log("sol non trouvé pour la virt par crd de " + currentLW);
                                 LyokoGuide.Create(currentLW.ToString(),
-                                    CRDManager.C(GameScene.gVirtData.territoire, GameScene.gVirtData.GetCrdLocal()), 0, true);
+                                    CRDManager.C(GameScene.gVirtData.territoire, GameScene.gVirtData.GetCrdLocal(), false), 0, true);
                             }
                         }
 
@@ -565,7 +565,7 @@ namespace IFSCL.Programs
             }
             else if (_t == VarG.carthage)
             {
-                lkg = LyokoGuide.Create(_nom, CRDManager.C(_t, "arena"), 0, true);
+                lkg = LyokoGuide.Create(_nom, CRDManager.C(_t, "arena", false), 0, true);
             }
             else
             {
@@ -633,7 +633,7 @@ namespace IFSCL.Programs
                 new Vector3(GameScene.gVirtData.coordonneesX, GameScene.gVirtData.coordonneesY,
                     GameScene.gVirtData.coordonneesZ), _territoire, null, false);
             LyokoGuide.Create(nomScan,
-                CRDManager.C(GameScene.gVirtData.territoire, GameScene.gVirtData.GetCrdLocal()), 0, true);
+                CRDManager.C(GameScene.gVirtData.territoire, GameScene.gVirtData.GetCrdLocal(), false), 0, true);
         }
 
 
@@ -1468,7 +1468,7 @@ namespace IFSCL.Programs
             {
                 if (_withErrorMsg)
                 {
-                    PrgAnomaly.ExecuteComposite(AnomalyString.systemLaunchIsRecent, OSTarget.SC);
+                    PrgAnomaly.ExecuteComposite(AnomalyString.systemLaunchRecent, OSTarget.SC);
                 }
 
                 return false;

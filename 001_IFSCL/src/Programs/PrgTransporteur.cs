@@ -40,11 +40,11 @@ namespace IFSCL.Programs
             // A flight in progress resumes its loop sound. During LANDING the window reopens
             // untouched. Otherwise the display is reset and every character's justTransported flag
             // is cleared, so everyone can be carried again.
-            if (VarG.transporter.status == TransporterStatus.ASCENDING)
+            if (VarG.transporter.status == TransporterStatus.moving)
             {
                 graph.loopAudioSource.Play();
             }
-            else if (VarG.transporter.status == TransporterStatus.LANDING)
+            else if (VarG.transporter.status == TransporterStatus.landing)
             {
                 return;
             }
@@ -109,7 +109,7 @@ namespace IFSCL.Programs
                 GestionnaireProcedures.transp.Msg_pas_init();
                 return;
             }
-            if (VarG.transporter.status != TransporterStatus.INACTIVE)
+            if (VarG.transporter.status != TransporterStatus.none)
             {
                 GestionnaireProcedures.transp.Msg_deja_init();
                 return;
@@ -144,7 +144,7 @@ namespace IFSCL.Programs
 
         public void Departure()
         {
-            VarG.transporter.status = TransporterStatus.ASCENDING;
+            VarG.transporter.status = TransporterStatus.moving;
             if (current != null)
             {
                 origin = current;
@@ -200,7 +200,7 @@ namespace IFSCL.Programs
         public void Landing(bool fakeDepart = false)
         {
             graph.line.enabled = false;
-            VarG.transporter.status = TransporterStatus.LANDING;
+            VarG.transporter.status = TransporterStatus.landing;
             // A null destination means no stop was chosen, so the shuttle lands where it started.
             if (destination != null)
             {
@@ -347,7 +347,7 @@ namespace IFSCL.Programs
             graph.lwNamesField.text = "";
             graph.transferStepsField.text = "";
             Debug.Log("transporter ended, no more LW to go look for or drop");
-            VarG.transporter.status = TransporterStatus.INACTIVE;
+            VarG.transporter.status = TransporterStatus.none;
             graph.dot.SetActive(false);
             graph.ideogrammesAnimator.Play("ideogrammes_idle");
             graph.loopAudioSource.Stop();
@@ -401,7 +401,7 @@ namespace IFSCL.Programs
         public override void Raz_FromRestart()
         {
             camera3D.SetActive(false);
-            VarG.transporter.status = TransporterStatus.INACTIVE;
+            VarG.transporter.status = TransporterStatus.none;
             foreach (LyokoGuerrier LG in lgToSurface)
                 if (LG.IsVirt() && LG.IsInTransporteur())
                 {

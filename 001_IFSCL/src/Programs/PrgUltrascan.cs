@@ -2,7 +2,6 @@ using TMPro;
 
 using UnityEngine;
 
-using VirtualWorld;
 using IFSCL.AbstractWorld;
 using IFSCL.Save;
 using IFSCL.VirtualWorld;
@@ -24,8 +23,8 @@ namespace IFSCL.Programs {
         }
         
       private void ChooseTowerAutomatically() {
-         // Skip the automatic pick while the Megascan program on OS B is open.
-         if (ProgramsF.GetAByOS<PrgMegascan>(OSTarget.B).IsOpen(false)) return;
+         // Skip the automatic pick while the Megascan program on the supercomputer is open.
+         if (ProgramsF.GetAByOS<PrgMegascan>(OSTarget.SC).IsOpen(false)) return;
          Camp[] ennemis = {Camp.XANA, Camp.HOPPER, Camp.JEREMIE};
 
          foreach (Camp camp in ennemis) {
@@ -41,7 +40,7 @@ namespace IFSCL.Programs {
 
         public override void OnOpenStarted() {   
          graph.OnOpenStarted();
-         GestionnaireProcedures.ultrascan.Initialiser(OSTarget.A);
+         GestionnaireProcedures.ultrascan.Initialiser(osTarget);
          Ultrascan3D.instance.Show(false);
          // With no scanned tower, the 3D view stays hidden.
          if (GetScannedTower(true) == null) return;

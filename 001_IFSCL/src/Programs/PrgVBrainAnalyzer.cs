@@ -39,7 +39,7 @@ namespace IFSCL.Programs{
 		//---------------
 		//win general evenet functions
 
-		public override void OnOpenStarted(bool direct){	
+		public override void OnOpenStarted(){	
 			Memory3D.Instance.Show(false);
 			if(selectedLW == null){
 				AffCriticalInfo("no LW has been set in memory analysis window");
@@ -56,11 +56,11 @@ namespace IFSCL.Programs{
 			
 			// Maj runs before PrgTransition is told, so the brain mode is already set when the
 			// transition reacts.
-			Maj(true, direct);
-			GetA_SC<PrgTransition>(false).OnLwMemorySelected(true);
+			Maj(true);
+			GetA_SC<PrgTransition>().OnLwMemorySelected(true);
 		}
 		public override void OnCloseStarted(bool direct=false){	
-			GetA_SC<PrgTransition>(false).OnLwMemorySelected(false);
+			GetA_SC<PrgTransition>().OnLwMemorySelected(false);
 		}
 		public override void OnCloseFinished() {
 			Memory3D.Instance.Hide(false);
@@ -165,7 +165,7 @@ namespace IFSCL.Programs{
 		public void ExecuteFor(LyokoGuerrier LG, bool withErrorMessage=false){
 			// Fighters outside the team are ignored silently; only being in front is always
 			// reported.
-			if(!LG.IsInTeam())
+			if(!LG.IsAvailableForCall())
 				return;
 			if(LG.IsFront()){
 				AffMultiple(LG.nomTraduit+" "+GetWord("infront"), MSGcolor.yellow);
@@ -185,7 +185,7 @@ namespace IFSCL.Programs{
 			// A null fighter clears the 3D view and refreshes the window but skips telling
 			// PrgTransition.
 			if(LG != null)
-				GetA_SC<PrgTransition>(false).OnLwMemorySelected(fromPreMemoryOpening);
+				GetA_SC<PrgTransition>().OnLwMemorySelected(fromPreMemoryOpening);
 			Memory3D.Instance.SetLg(LG);
 			Maj(fromPreMemoryOpening, direct);
 		}
@@ -198,16 +198,16 @@ namespace IFSCL.Programs{
 			// Closed or closing windows are not refreshed; this also avoids reading a selectedLW
 			// that may be null.
 			if(etat == OpenCloseStatus.Closed || etat == OpenCloseStatus.Closing) return;
-			graph.memoryTextField.text = string.Format("{0:0000}",selectedLW.memoryQuantity);
+			graph.memoryTextField.text = string.Format("{0:0000}",selectedLW.memoire);
 			// Checks run in priority order: dead first, then taken over, then being drained. A
 			// memory count of 0 or less only counts as dead when the fighter is also unconscious.
-			if(selectedLW.memoryQuantity <= 0 && selectedLW.IsUnconscious()){
+			if(selectedLW.memoire <= 0 && selectedLW.IsUnconscious()){
 				SetModeM(vBrainState.dead, direct);
 				// On opening, the dead or xanafied state is only displayed; the auto-close starts
 				// only on later refreshes.
 				if(!fromOpening)
 					TryCallDelayClose();
-			}else if(selectedLW.controle != SurchargeLyoko.None || selectedLW.memoryQuantity >= 9999 && brainMode == vBrainState.xanafying){
+			}else if(selectedLW.controle != XanaControlStatus.None || selectedLW.memoire >= 9999 && brainMode == vBrainState.xanafying){
 				SetModeM(vBrainState.xanafied, direct);
 				if(!fromOpening)
 					TryCallDelayClose();

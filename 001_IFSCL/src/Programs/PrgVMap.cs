@@ -498,7 +498,7 @@ namespace IFSCL.Programs
 					bool flag7 = flag6;
 					if (flag7)
 					{
-						ReadmeOverlay.TryShowTuto(ReadmeCat.raw_Locator, SavedProfileOptions.tutoCamControl_DisplayedOnce);
+						ReadmeOverlay.TryShowTuto(ReadmeCat.locateWithCrd, SavedProfileOptions.tutoCamControl_DisplayedOnce);
 					}
 				}
 				bool flag8 = graph.rawLocator;
@@ -915,12 +915,12 @@ namespace IFSCL.Programs
 										{
 											// Each check below returns before ConfirmLoc, with
 											// acceleration off.
-											bool flag60 = CRDLOC_Extract.GetVehicle().GetConducteur() == CharacterBase.NONE;
+											bool flag60 = CRDLOC_Extract.GetVehicle().GetConducteur() == CharacterBase.none;
 											bool flag61 = flag60;
 											bool flag62 = flag61;
 											if (flag62)
 											{
-												UnityEngine.Debug.LogWarning("vehicle LOC has CharacterBase.NONE cell in user list");
+												UnityEngine.Debug.LogWarning("vehicle LOC has CharacterBase.none cell in user list");
 												acceleratedLoc = false;
 												return;
 											}

@@ -34,13 +34,13 @@ namespace IFSCL.Programs {
             SkidAssemble3D.Instance.SetupForNavskid();
             // The window found by OS target is executed rather than this instance, so both setups
             // open the same registered compiler.
-            ProgramsF compiler = ProgramsF.GetAByOS<PrgVehicleCompiler>(OSTarget.SkidAssemble, false);
+            ProgramsF compiler = ProgramsF.GetAByOS<PrgVehicleCompiler>(OSTarget.SkidAssemble);
             compiler.Execution(true);
         }
         public void ExecuteForSkid(){
             graph.animator.SetBool("asNavskid", false);
             SkidAssemble3D.Instance.SetupForSkid();
-            ProgramsF compiler = ProgramsF.GetAByOS<PrgVehicleCompiler>(OSTarget.SkidAssemble, false);
+            ProgramsF compiler = ProgramsF.GetAByOS<PrgVehicleCompiler>(OSTarget.SkidAssemble);
             compiler.Execution(true);
         }
 

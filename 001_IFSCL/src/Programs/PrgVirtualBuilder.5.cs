@@ -57,16 +57,6 @@ namespace IFSCL.Programs
         }
 
         /// <summary>
-        /// Unlike OnCloseFinished, this stops all animations, not only the coroutine.
-        /// </summary>
-        public virtual void ForceClose()
-        {
-            graph.StopAnimations();
-            isBuilding = false;
-            base.OnCloseFinished();
-        }
-
-        /// <summary>
         /// This clears the queue and the latest-build pointer together, so the resume never points
         /// at a build that is no longer queued. It sets waitStoppedBeforeFinalConfirm_Once and
         /// leaves isBuilding true.
@@ -88,86 +78,6 @@ namespace IFSCL.Programs
             // Input is awaited only when the window is not yet ready to continue, which is the
             // inverse of SetReadyToCompile.
             SetReadyToCompile(!AreBuildsCorrect(true));
-        }
-
-        /// <summary>
-        /// The checks run in order: pending confirm, empty queue, energy, readiness. Each one stops
-        /// with its own message before any build state changes.
-        /// </summary>
-        public void CheckForUpdateAndCompile()
-        {
-            if (waitForFinalConfirm)
-            {
-                CompositeDetailled(VarG.twoPointsIndispo + MSG.GetWord(
-                        "expose"),
-                    this);
-                return;
-            }
-
-            if (VirtualBuild.buildsCalled.Count == 0)
-            {
-                CompositeDetailled(VarG.twoPointsIndispo + MSG.GetSentence(
-                        "Transparent"),
-                    this);
-                return;
-            }
-
-            // user has to wait for available remaining free energy to request new builds
-            if (!AskForEnergy(false))
-            {
-                return;
-            }
-
-            if (!readyToCompile)
-            {
-                CompositeDetailled(VarG
-                    .twoPointsIndispo + MSG
-                    .GetSentence(
-                        "category "), this);
-                return;
-            }
-
-            // Build times are set up only after PrepareBuild, so the ready times reflect the
-            // prepared queue.
-            PrepareBuild();
-            VirtualBuild.SetupReadyTimes();
-
-            graph.infiniteWaitBar.StartTimerAnm();
-
-            // The first separated bar is skipped. Only entries from index 1 get the separated
-            // animation.
-            foreach (InfiniteWaitBar iwb in graph.infiniteWaitBarSeparated.Skip(1))
-            {
-                iwb.StartTimerAnm();
-            }
-
-            // management by window
-            if (VirtualBuild.NeedLyokoWindow())
-            {
-                ProgramsF.GetAByOS<PrgAssemblerStructure>(OSTarget.SC).Execution(false, false);
-            }
-
-            // As in FinalizeBuild, skid takes precedence over navskid.
-            if (VirtualBuild.NeedSkidWindow())
-            {
-                ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.SC).CreateSkidUpdate();
-            }
-            else if (VirtualBuild.NeedNavskidWindow())
-            {
-                ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.SC).CreateNavskidUpdate();
-            }
-
-            isBuilding = false;
-            graph.animator.Play("submittedDataLoading");
-            global::DebugLogList.LogVBuild("SET Territoire to "
-                                           + VirtualBuild.buildsCalled.Count);
-            // The queue is non-empty here because of the count check above. The resume starts from
-            // the first queued build.
-            latestBuildModified = VirtualBuild.buildsCalled[0];
-
-            PlayOneShot(BanqueSonore.instance.data.buildStartCompiling);
-            graph.audioSourceBuildingLoop.Play();
-            RefreshResume();
         }
 
         /// <summary>
@@ -389,35 +299,5 @@ namespace IFSCL.Programs
             SetReadyToCompile(false);
         }
 
-        public virtual void UpdateBeforeSample()
-        {
-            if (isBuilding)
-            {
-                StopBuild();
-                RefreshResume();
-            }
-        }
-
-        public virtual void UpdateBeforeExploitSample()
-        {
-            OnFinishDevirtualisationTargetTerritoire();
-        }
-
-        public virtual void UpdateBeforeReload()
-        {
-            if (isBuilding)
-            {
-                WriteChanges();
-                UpdateAfter();
-            }
-        }
-
-        /// <summary>
-        /// The execute command confirms directly and skips the checks in the other entry points.
-        /// </summary>
-        public override void OnCmd_Exe()
-        {
-            Confirm();
-        }
     }
 }

@@ -139,12 +139,6 @@ namespace IFSCL.Programs
                 PrgScannerIndiv.GetSpecific(ScannerIndivType.virtualBuildSim, OSTarget.SC).CloseWin(true);
             }
         }
-        public virtual void OnCloseF()
-        {
-            graph.InvisibleWhenClose();
-            isBuilding = false;
-            base.OnCloseFinished();
-        }
 
         /// <summary>
         /// Despite its name, this opens the window when etat is fermeture.

@@ -695,5 +695,12 @@ namespace IFSCL.Programs
 
             return true;
         }
-    }
+
+        public virtual void OnCloseF()
+        {
+            graph.InvisibleWhenClose();
+            isBuilding = false;
+            base.OnCloseFinished();
+        }
+}
 }

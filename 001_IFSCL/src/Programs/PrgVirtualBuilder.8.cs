@@ -209,17 +209,6 @@ namespace IFSCL.Programs
             return true;
         }
 
-        /// <summary>
-        /// isBuilding is set before the window closes so that UpdateTimers starts following the
-        /// build, and so that TrySubmitValue refuses new values.
-        /// </summary>
-        public virtual void StartCompilation()
-        {
-            graph.LaunchCompilation();
-            isBuilding = true;
-            base.OnCloseFinished();
-        }
-
         public override void OnCompleteScannerIndiv()
         {
             graph.animator.Play("virtualBuilder_Idle");
@@ -442,7 +431,7 @@ namespace IFSCL.Programs
                             yourAllAreDone = false;
                         }
 
-                        if (VarG.skidbladnir.IsThereASonarProgram() == false)
+                        if (!(VarG.skidbladnir.sonar.inUse || VarG.skidbladnir.sonar.buildOrdered))
                         {
                             if (withAnomalies) CompositeDetailled("refPrgCarteScan not set" + Skidbladnir.instance.skidModules.Length + "EOUT", this, true);
                             yourAllAreDone = false;
@@ -496,22 +485,5 @@ namespace IFSCL.Programs
             return yourAllAreDone;
         }
 
-        /// <summary>
-        /// This acts only when more than one build is listed. The list is copied into
-        /// buildsCalled_Save before each build removes itself, so it can be restored later.
-        /// </summary>
-        public void RemoveToHistory()
-        {
-            if (VirtualBuild.buildsCalled.Count > 1)
-            {
-                VirtualBuild.buildsCalled_Save.Clear();
-                foreach (var item in VirtualBuild.buildsCalled)
-                {
-                    VirtualBuild.buildsCalled_Save.Add(item);
-                    item.RemoveToHistory();
-                }
-                AffSentence("etransf", MSGcolor.red);
-            }
-        }
     }
 }

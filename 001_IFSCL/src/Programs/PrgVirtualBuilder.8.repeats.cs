@@ -23,5 +23,34 @@ namespace IFSCL.Programs
             }
             readyToCompile = onOff;
         }
+
+        /// <summary>
+        /// isBuilding is set before the window closes so that UpdateTimers starts following the
+        /// build, and so that TrySubmitValue refuses new values.
+        /// </summary>
+        public virtual void StartCompilation()
+        {
+            graph.LaunchCompilation();
+            isBuilding = true;
+            base.OnCloseFinished();
+        }
+
+        /// <summary>
+        /// This acts only when more than one build is listed. The list is copied into
+        /// buildsCalled_Save before each build removes itself, so it can be restored later.
+        /// </summary>
+        public void RemoveToHistory()
+        {
+            if (VirtualBuild.buildsCalled.Count > 1)
+            {
+                VirtualBuild.buildsCalled_Save.Clear();
+                foreach (var item in VirtualBuild.buildsCalled)
+                {
+                    VirtualBuild.buildsCalled_Save.Add(item);
+                    item.RemoveToHistory();
+                }
+                AffSentence("etransf", MSGcolor.red);
+            }
+        }
 }
 }

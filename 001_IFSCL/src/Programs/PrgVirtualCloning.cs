@@ -364,7 +364,7 @@ namespace IFSCL.Programs {
 			lwSelected = null;
 			CRDclonage = null;
 			if (lGuide != null) {
-				lGuide.Devirtualiser(false, DematerOriginType.KILL, PreLw_DevirtType.CLASSIC);
+				lGuide.Devirtualiser(false, DematerOriginType.KILL, PreLw_DevirtType.classic);
 			}
 			lGuide = null;
 			energyProfile.GiveBackEnergy();
@@ -421,8 +421,8 @@ namespace IFSCL.Programs {
 				//En attente du résultat
 				lGuide.LaunchCloneAnalysis();
 				//On regarde si aelita ou taldalor sont présent pour détecter la présence des clones
-				if (!TryFollow(Lex.AELITA.ToString())) {
-					if (!TryFollow(Lex.TALDALOR.ToString())) {
+				if (!TryFollow(Lex.aelita.ToString())) {
+					if (!TryFollow(Lex.taldalor.ToString())) {
 						if (!TryFollow(lwSelected.character.ToString())) {
 							AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("ciblePlural") + " == " + MSG.GetWord("missing"), MSGcolor.yellow);
 							StopMove();

@@ -17,7 +17,7 @@ public class PrgVirtualCom : ProgramsF
 
 	public static bool IsAnyInstanceOpened()
 	{
-		return GetAByOS<PrgVirtualCom>(OSTarget.OS1).IsOpen() || GetAByOS<PrgVirtualCom>(OSTarget.OS2).IsOpen() || GetAByOS<PrgVirtualCom>(OSTarget.OS3).IsOpen();
+		return GetAByOS<PrgVirtualCom>(OSTarget.SC).IsOpen() || GetAByOS<PrgVirtualCom>(OSTarget.LP).IsOpen() || GetAByOS<PrgVirtualCom>(OSTarget.PC_J).IsOpen();
 	}
 
 	public override void OnCloseFinished()
@@ -107,7 +107,7 @@ public class PrgVirtualCom : ProgramsF
 			BubbleThoughtManager.Call(BubbleT.missingUnlocksConsole);
 			MSG.AffSentence("noAnswerAelita", Pupitre.GetCurrentlyUsedOS());
 		}
-		else if (VarG.aelita.controle != Aelita.Controle.transmission || VarG.aelita.dnaProtocols.isRepairing || VarG.aelita.GetGuide().IsInTransition() || VarG.aelita.GetGuide().IsSupersmoked() || VarG.aelita.GetGuide().battleProfile.currentCombatScene != null)
+		else if (VarG.aelita.controle != XanaControlStatus.TRANSFER || VarG.aelita.dnaProtocols.isRepairing || VarG.aelita.GetGuide().IsInTransition() || VarG.aelita.GetGuide().IsSupersmoked() || VarG.aelita.GetGuide().battleProfile.currentCombatScene != null)
 		{
 			BubbleThoughtManager.Call(BubbleT.vcomBugfix);
 			MSG.AffSentence("noAnswerAelita", Pupitre.GetCurrentlyUsedOS());
@@ -156,7 +156,7 @@ public class PrgVirtualCom : ProgramsF
 		if (IsOpen())
 		{
 			callType = _callType;
-			VirtualCom3D.Instance.DisplayAelita(bHideAelita: false, callType, this);
+			VirtualCom3D.Instance.DisplayAelita(false, callType, this);
 		}
 		else
 		{
@@ -164,7 +164,7 @@ public class PrgVirtualCom : ProgramsF
 			Execution(false, _direct: false);
 			// Execution can leave the window closed; the call type is already stored, so a later
 			// open shows it.
-			if (etat == Etat.closed)
+			if (etat == OpenCloseStatus.Closed)
 			{
 				Debug.Log("cannot open windows, aelita will retry to call soon again?");
 			}
@@ -202,7 +202,7 @@ public class PrgVirtualCom : ProgramsF
 	public override void OnOpenFinished()
 	{
 		// The view is shown only after opening finishes, using the call type set before Execution.
-		VirtualCom3D.Instance.DisplayAelita(bHideAelita: false, callType, this);
+		VirtualCom3D.Instance.DisplayAelita(false, callType, this);
 		base.OnOpenFinished();
 	}
 
@@ -222,18 +222,18 @@ public class PrgVirtualCom : ProgramsF
 		if (allCreated && !StoryConstantList.GetREF(StoryConstantType.vcomCloseLocked).IsOn())
 		{
 			// Each OS call closes immediately when the player leaves the location tied to that
-			// terminal; OS2 follows the laptop's current position.
-			if ((int)location != 13 && GetAByOS<PrgVirtualCom>(OSTarget.OS3).IsOpen())
+			// terminal (the lab supercomputer, Jeremie's bedroom PC); the laptop follows its current position.
+			if ((int)location != 13 && GetAByOS<PrgVirtualCom>(OSTarget.PC_J).IsOpen())
 			{
-				GetAByOS<PrgVirtualCom>(OSTarget.OS3).CloseWin(immediateClose: true);
+				GetAByOS<PrgVirtualCom>(OSTarget.PC_J).CloseWin(true);
 			}
-			if (GetAByOS<PrgVirtualCom>(OSTarget.OS2).IsOpen() && (bool)LaptopDynamic.instance && LaptopDynamic.instance.currentPos != null && location != LaptopDynamic.instance.currentPos.loc)
+			if (GetAByOS<PrgVirtualCom>(OSTarget.LP).IsOpen() && (bool)LaptopDynamic.instance && LaptopDynamic.instance.currentPos != null && location != LaptopDynamic.instance.currentPos.loc)
 			{
-				GetAByOS<PrgVirtualCom>(OSTarget.OS2).CloseWin(immediateClose: true);
+				GetAByOS<PrgVirtualCom>(OSTarget.LP).CloseWin(true);
 			}
-			if (GetAByOS<PrgVirtualCom>(OSTarget.OS1).IsOpen() && (int)location != 2)
+			if (GetAByOS<PrgVirtualCom>(OSTarget.SC).IsOpen() && (int)location != 2)
 			{
-				GetAByOS<PrgVirtualCom>(OSTarget.OS1).CloseWin(immediateClose: true);
+				GetAByOS<PrgVirtualCom>(OSTarget.SC).CloseWin(true);
 			}
 		}
 	}

@@ -15,7 +15,14 @@ namespace IFSCL.Programs {
 			graph.OnInitialize();
 		}
 
-		public override void OnOpenStarted(bool direct) {
+		/// <summary>
+		/// The window's open hook carries no direct flag, so an open always plays the animation.
+		/// </summary>
+		public override void OnOpenStarted() {
+			OnOpenStarted(false);
+		}
+
+		public void OnOpenStarted(bool direct) {
 			// A direct open jumps to the end of the open animation (time 1) instead of playing it.
 			if (direct) {
 				graph.animator.Play("VPackOpen", -1, 1);

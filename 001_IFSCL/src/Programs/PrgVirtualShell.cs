@@ -331,11 +331,11 @@ namespace IFSCL.Programs
         {
             if (graph.linkedVirtualWorld == VarG.scLyoko)
             {
-                ProgramsF.GetAByOS<PrgCarthageCoreStatus>(OSTarget.VIRTUAL).CloseWin(false);
-                ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.VIRTUAL).CloseWin(false);
-                ProgramsF.GetAByOS<PrgCarthageDataFlux>(OSTarget.VIRTUAL).CloseWin(false);
-                ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.VIRTUAL).CloseWin(false);
-                ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.VIRTUAL).CloseWin(false);
+                ProgramsF.GetAByOS<PrgCarthageCoreStatus>(OSTarget.SC).CloseWin(false);
+                ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).CloseWin(false);
+                ProgramsF.GetAByOS<PrgCarthageDataFlux>(OSTarget.SC).CloseWin(false);
+                ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.SC).CloseWin(false);
+                ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.SC).CloseWin(false);
 
                 foreach (PrgComCarte pcc in PrgComCarte.liste)
                 {
@@ -351,7 +351,7 @@ namespace IFSCL.Programs
         [Skip]
         public void AfterWindows()
         {
-            keyboardFocusType = KFocusType.none;
+            keyboardFocusType = KFocusType.NONE;
             Debug.Log ("A");
             DoConnectShell(true, true);
             Debug.Log("B");
@@ -556,12 +556,12 @@ namespace IFSCL.Programs
             // connected no typing is expected.
             if (!IsConnected())
             {
-                keyboardFocusType = KFocusType.windowRelative;
+                keyboardFocusType = KFocusType.ON_OPENING;
                 graph.keyboardWindowInteract.Init();
             }
             else
             {
-                keyboardFocusType = KFocusType.none;
+                keyboardFocusType = KFocusType.NONE;
             }
 
             // A missing title means the window is rebuilt from scratch, so sizing and scroll state
@@ -604,7 +604,7 @@ namespace IFSCL.Programs
         {
             if (IsOpen(false))
             {
-                keyboardFocusType = KFocusType.none;
+                keyboardFocusType = KFocusType.NONE;
 
                 graph.animator.Play("virtualShellBigOpening");
                 PlayOneShot(BanqueSonore.instance.data.sonOuvertureFenetre);

@@ -32,7 +32,7 @@ namespace IFSCL.Programs
         {
             if (StoryConstantREF.GetByEnum(StoryConstantType.systemLaunchIsRecent).IsOn())
             {
-                PrgAnomaly.ExecuteComposite(AnomalyString.systemLaunchIsRecent, OSTarget.aelita);
+                PrgAnomaly.ExecuteComposite(AnomalyString.systemLaunchRecent, OSTarget.SC);
                 return;
             }
 
@@ -283,7 +283,7 @@ namespace IFSCL.Programs
 
             // Anything other than personal control, or being nested inside the object named
             // "taldalor", counts as unstable movement.
-            if (VarG.aelita.controle != LGcontrole.perso || linkedGuide.IsNested() && linkedGuide.nestedIN.nom == "taldalor")
+            if (VarG.aelita.controle != XanaControlStatus.None || linkedGuide.IsNested() && linkedGuide.nestedIN.nom == "taldalor")
             {
                 VisuelAelita3D.Instance.camVisuel.cullingMask = (int)graph.nothing;
                 graph.unstableBoxTXT2.text = MSG.GetAnomaly("visual_unstableMovement");

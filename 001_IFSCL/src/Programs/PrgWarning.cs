@@ -75,12 +75,12 @@ namespace IFSCL.Programs
         /// </summary>
         public static void ContinuerComposite(string _txt, string _aff, OSTarget _osTarget, ReadmeCat readmeCat = default)
         {
-            if (RAZ.isRestarting)
+            if (RAZ.restarting)
                 return;
             Debug.Log("callWarning " + _txt);
             // When the laptop is plugged in, warnings aimed at the Kadic PC are redirected to the
             // laptop.
-            if (_osTarget == OSTarget.KadicPC && PupitreSc.instance.laptopPlugged)
+            if (_osTarget == OSTarget.KadicPC && LaptopDynamic.instance != null && LaptopDynamic.instance.currentPos != null)
                 _osTarget = OSTarget.LaptopPC;
             List<PrgWarning> source = liste.Where((PrgWarning t) => t.osTarget == _osTarget && t.etat == OpenCloseStatus.Closed).ToList();
             foreach (PrgWarning prgWarning in source)

@@ -28,9 +28,9 @@ namespace IFSCL.Programs
             // The countdown key holds the OS target so that the PC and Laptop browsers keep
             // separate timers.
             graph.countdownUnit = CountdownUnit.CreateNew(
-                key:    "web_" + osTarget.ToString(),
-                allRef: graph.countdown,
-                onTimerStop: graph.OnCountdownComplete);
+                "web_" + osTarget.ToString(),
+                graph.countdown,
+                _onStop: graph.OnCountdownComplete);
 		}
         public void OnResearchSubjectAdded()
         {

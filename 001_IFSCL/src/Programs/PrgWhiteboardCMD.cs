@@ -16,7 +16,7 @@ namespace IFSCL.Programs
             if(RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.PC && RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.Laptop)
             {return false;}
 
-            PrgWhiteboard prA = ProgramsF.GetA_SC<PrgWhiteboard>(false);
+            PrgWhiteboard prA = ProgramsF.GetA_SC<PrgWhiteboard>();
 
             // In a built game in Story mode the basic check gets this flag and the callback shows
             // a popup saying the command is unavailable.
@@ -37,9 +37,9 @@ namespace IFSCL.Programs
             // always goes to the PC whiteboard.
             if(cmdValues.Length == 2)
             {
-                if(Territoire.IsATerritoire(cutValeur0) && Territoire.GetByName(cutValeur0).tType == TerritoireType.KATSU)
+                if(Territoire.IsATerritoire(cutValeur0) && Territoire.GetByName(cutValeur0).tType == TerritoireType.surface)
                 {
-                    ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.PC).SelectSector(Territoire.GetByName(cutValeur0));
+                    ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.SC).SelectSector(Territoire.GetByName(cutValeur0));
                 }
                 else
                 {

@@ -121,7 +121,7 @@ namespace IFSCL.Programs
                 graph.nextAssault_Container.SetActive(false);
             }
             //=============================================================
-            if (linkedAtk == null || linkedAtk.typeAttaque == TowerAttackType.None || linkedAtk.recyclable)
+            if (linkedAtk == null || linkedAtk.typeAttaque == TowerAttackType.NONE || linkedAtk.recyclable)
             {
                 // Annuler guards against re-entry with isCancelling, so calling it on every tick
                 // while the end animation plays restarts nothing.
@@ -155,9 +155,9 @@ namespace IFSCL.Programs
                     // The analyzed message needs the Lab map open with a monitor selected that has
                     // an attack item selected; otherwise the generic unavailable message is shown.
                     if (linkedAtk.IsIndirectAttack()
-                        && ProgramsF.GetAByOS<PrgGMap>(OSTarget.Lab).IsOpen()
-                        && ProgramsF.GetAByOS<PrgGMap>(OSTarget.Lab).graph.GetSelectedMonitor() != null
-                        && ProgramsF.GetAByOS<PrgGMap>(OSTarget.Lab).graph.GetSelectedMonitor().HasAttackItemSelected())
+                        && ProgramsF.GetAByOS<PrgGMap>(OSTarget.SC).IsOpen()
+                        && ProgramsF.GetAByOS<PrgGMap>(OSTarget.SC).graph.GetSelectedMonitor() != null
+                        && ProgramsF.GetAByOS<PrgGMap>(OSTarget.SC).graph.GetSelectedMonitor().HasAttackItemSelected())
                     {
                         graph.legacyAtk_Objective_TXT.text = MSG.GetSentence("damagesAnalyzedGmap");
                     }

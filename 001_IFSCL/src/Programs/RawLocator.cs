@@ -15,7 +15,7 @@ namespace IFSCL.Programs {
         /// to -99999.
         /// </summary>
         public void FixedUpdate() {
-            if (ProgramsF.GetAByOS<PrgVMap>(OSTarget.CameraLeger).isLocating) {
+            if (ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).isLocating) {
                 crdX.text = Mathf.Floor(UnityEngine.Random.value * 100000f).ToString();
                 crdZ.text = "-" + Mathf.Floor(UnityEngine.Random.value * 100000f).ToString();
             }
@@ -36,12 +36,12 @@ namespace IFSCL.Programs {
             }
         }
         public void changeLogo(IFSCL.VirtualWorld.Territoire t) {
-            logo.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.superscanLocalisateur_sp, t.GetNom(), spSprite : true);
+            logo.GetComponent<SpriteRenderer>().sprite = SpriteSheet.GetByName(DataLoader.superscanLocalisateur_sp, t.GetNom(), true);
         }
         public void locChangeSectorSigle(string a) {
             // Skipped while a reset is restarting or logo changes are blocked. An empty name or an
             // unknown or uncreated territory leaves the current emblem in place.
-            if (ProgramsF.GetAByOS<PrgVMap>(OSTarget.CameraLeger).logoCanChange && !RAZ.restarting && a != "" && IFSCL.VirtualWorld.Territoire.GetByName(a) != null && IFSCL.VirtualWorld.Territoire.GetByName(a).IsCreated()) {
+            if (ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).logoCanChange && !RAZ.restarting && a != "" && IFSCL.VirtualWorld.Territoire.GetByName(a) != null && IFSCL.VirtualWorld.Territoire.GetByName(a).IsCreated()) {
                 logo.GetComponent<UnityEngine.UI.Image>().sprite = IFSCL.VirtualWorld.Territoire.GetByName(a).GetLogoSprite();
             }
         }
@@ -85,7 +85,7 @@ namespace IFSCL.Programs {
             logo.GetComponent<Animator>().speed = 0f;
             logo.GetComponent<Animator>().Play("logoTerritoireWait", -1, 0f);
             logo.GetComponent<UnityEngine.UI.Image>().material = materialConfirmLogo;
-            ProgramsF.GetAByOS<PrgVMap>(OSTarget.CameraLeger).OnLocBarAnimEnded();
+            ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).OnLocBarAnimEnded();
             bigBar.speed = 1f;
         }
         public TextMeshProUGUI crdX;

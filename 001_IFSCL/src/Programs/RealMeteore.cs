@@ -135,10 +135,10 @@ namespace IFSCL.Programs
                     EarthquakeSoundscape.instance.DoSetAudio(false, 0);
 
                 // weather
-                if (AmbianceManager.Instance
-                    && AmbianceManager.Instance.GetCurrentWeather() == WeatherType.WindBeforeStorm)
+                if (AmbianceManager.instance
+                    && AmbianceManager.instance.GetCurrentWeather() == WeatherType.WindBeforeStorm)
                 {
-                    AmbianceManager.Instance.SetAmbiance(AmbianceManager.Instance.GetCurrentSky(), WeatherType.Clear);
+                    AmbianceManager.instance.SetAmbiance(AmbianceManager.instance.GetCurrentSky(), WeatherType.Clear);
                 }
             }
 
@@ -158,13 +158,13 @@ namespace IFSCL.Programs
             if (attackTarget == this)
             {
                 // *    Weather 
-                if (AmbianceManager.Instance.GetCurrentWeather() == WeatherType.Clear
-                    || AmbianceManager.Instance.GetCurrentWeather() == WeatherType.Mist)
+                if (AmbianceManager.instance.GetCurrentWeather() == WeatherType.Clear
+                    || AmbianceManager.instance.GetCurrentWeather() == WeatherType.Mist)
                 {
                     // Below 40 percent, clear or misty weather turns to wind before the storm.
                     if (GetPourcentageRestant() < 40)
                     {
-                        AmbianceManager.Instance.SetAmbiance(AmbianceManager.Instance.GetCurrentSky(), WeatherType.WindBeforeStorm);
+                        AmbianceManager.instance.SetAmbiance(AmbianceManager.instance.GetCurrentSky(), WeatherType.WindBeforeStorm);
                     }
                 }
 

@@ -44,7 +44,7 @@ namespace IFSCL.Programs
 
             // A None slot hides the whole portrait but still gets the placeholder sprite, so the
             // highlight copy below never keeps a stale face.
-            if(_chara == CharacterBase.None)
+            if(_chara == CharacterBase.none)
             {
                 gameObject.SetActive(false);
                 face.gameObject.SetActive(false);
@@ -57,7 +57,7 @@ namespace IFSCL.Programs
 
                 // Lyoko costume uses the S3 portrait sheet, any other costume the S4 sheet; sprite
                 // names are built from the lower-cased character name.
-                if (LyokoGuerrier.GetByCharacter(_chara).GetLyokoCostumeType() == LyokoCostumeType.Lyoko)
+                if (LyokoGuerrier.GetByCharacter(_chara).GetLyokoCostumeType() == CostumeType.LyokoS3)
                 {
                     face.sprite = SpriteSheet.GetByName(DataLoader.translationPortraitsS3_sp, "sps_tlsPortrait_" + _chara.ToString().ToLower(), true);
                 }
@@ -82,7 +82,7 @@ namespace IFSCL.Programs
 
             // Characters that are None or not translated on the Replika show zero points rather
             // than their guide's tep value.
-            if(character == CharacterBase.None || !LyokoGuerrier.GetByCharacter(character).IsTranslatedOnReplika())
+            if(character == CharacterBase.none || !LyokoGuerrier.GetByCharacter(character).IsTranslatedOnReplika())
             {
                 pointsCounter.UpdateDisplay(0,direct);
             }

@@ -36,7 +36,7 @@ namespace IFSCL.Programs
             else
             {
                 nameTXT.color = ColorParameterList.instance.callActionBtn_blueTXT;
-                if (costType == BattleActionCostType.Energy)
+                if (costType == BattleActionCostType.TEP)
                 {
                     costTXT.color = ColorParameterList.instance.tepCost;
                 }

@@ -34,9 +34,9 @@ namespace IFSCL.Programs
             // otherwise it is 0.
             if(linkedLW!=null && linkedLW.IsTranslatedOnReplika()
                && linkedLW.replikaGuide != null
-               && linkedLW.replikaGuide.CU_Translation != null)
+               && linkedLW.replikaGuide.translationCountdown != null)
             {
-                remainingTimeGauge.fillAmount = linkedLW.replikaGuide.CU_Translation.GetSpanTimeSinceStartupPoint();
+                remainingTimeGauge.fillAmount = linkedLW.replikaGuide.translationCountdown.GetSpanTimeSinceStartupPoint();
             }else
             {
                 remainingTimeGauge.fillAmount = 0f;

@@ -27,9 +27,9 @@ namespace IFSCL.Programs
             {
                 // Placeholder entries are skipped, and only members with AI control get a
                 // portrait.
-                if (item != CharacterBase.null_hb3)
+                if (item != CharacterBase.none)
                 {
-                    if (LyokoGuerrier.GetByCharacter (item).controle == Controle.IA)
+                    if (LyokoGuerrier.GetByCharacter (item).controle == XanaControlStatus.None)
                     {
                         lgs.Add (LyokoGuerrier.GetByCharacter (item));
                     }

@@ -31,7 +31,7 @@ namespace IFSCL.Programs
 				// Leaving is refused while the lgRef vehicle's pod still holds someone.
 				if (!VarG.carthageParam.IsPodEmpty(lgRef.GetCurrentSeaV().nom))
 				{
-					PrgAnomaly.ExecuteComposite("podOccupied", OSTarget.SkyDreamer);
+					PrgAnomaly.ExecuteComposite("podOccupied", OSTarget.SC);
 				}
 				else if (_LG.IsVirt() && _LG.GetGuide(true).skidPodProfile.HasCurrentPod())
 				{
@@ -51,7 +51,7 @@ namespace IFSCL.Programs
 				// Boarding is refused if the vehicle already has a driver or CanEmbark fails.
 				if (GetLinkedVehicle().seaDriver != null || !LyokoGuideUtilities.CanEmbark(lgRef, true))
 				{
-					PrgAnomaly.ExecuteComposite("podOccupied", OSTarget.SkyDreamer);
+					PrgAnomaly.ExecuteComposite("podOccupied", OSTarget.SC);
 					animator.Play("EmbarquementCircle_Occupied", -1, 0f);
 				}
 				else
@@ -106,7 +106,7 @@ namespace IFSCL.Programs
 				{
 					DebugLogList.LogSkTrans(this.name + " setLW " + _LG.nomTraduit);
 					lgBody.gameObject.SetActive(true);
-					lgBody.sprite = ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.SkyDreamer).graph.GetLwCircleMiniature(_LG);
+					lgBody.sprite = ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.SC).graph.GetLwCircleMiniature(_LG);
 					lgBody.enabled = true;
 					if (animator.isActiveAndEnabled)
 					{

@@ -86,14 +86,12 @@ namespace IFSCL.Programs
                 actionRecapBtnAnimator.SetBool("activated", false);
             }
 
-
             // The recap text is kept up to date even while the action list is hidden, but the
             // buttons are rebuilt only while the list is visible.
             if (!actionListMenuRect.gameObject.activeSelf)
             {
                 return;
             }
-
 
             // Every button is reset before the list is rebuilt, so a slot that no branch below
             // fills stays cleared and no stale action survives from the previous state.
@@ -122,7 +120,7 @@ namespace IFSCL.Programs
                 {
                     if (VarG.skidbladnir.IsDocked())
                     {
-                        skidActionBtns[i].Set(ProgramConfigName.Garage.ToString());
+                        skidActionBtns[i].Set(ProgramConfigName.skidDockingField.ToString());
 
                         i++;
                     }
@@ -153,7 +151,7 @@ namespace IFSCL.Programs
                 {
                     skidActionBtns[i].Set("undock");
                     i++;
-                    skidActionBtns[i].Set(ProgramConfigName.Garage.ToString());
+                    skidActionBtns[i].Set(ProgramConfigName.skidDockingField.ToString());
 
                     i++;
                     towerBtnContainer.SetActive(false);
@@ -161,7 +159,6 @@ namespace IFSCL.Programs
                     RemoveAdditionalButtons();
                     return;
                 }
-
 
                 // Leaving a tower needs a conscious pilot, but docking does not, so "dock" is
                 // added even when the pilot is missing or unconscious.
@@ -199,7 +196,6 @@ namespace IFSCL.Programs
                     i++;
                 }
 
-
                 // The network branch runs only with a conscious pilot; in every other territory
                 // the extra buttons are removed instead.
                 if (VarG.skidbladnir.linkedLGuide.GetTerritoire().tType == TerritoireType.reseau &&
@@ -214,7 +210,7 @@ namespace IFSCL.Programs
                         {
                             if (VarG.skidbladnir.linkedLGuide.GetClosestWorldSea().GetStatus() ==
                                 VirtualBuildStatus.created &&
-                                VarG.skidbladnir.linkedLGuide.GetClosestWorldSea(exclude: true, gripsOpened: true)
+                                VarG.skidbladnir.linkedLGuide.GetClosestWorldSea()
                                     .gripsOpened)
                             {
                                 skidActionBtns[i].Set(LgTransitions.skidEnteringWorld);
@@ -318,7 +314,7 @@ namespace IFSCL.Programs
                                     foreach (Territoire territoire in VarG.skidbladnir.linkedLGuide.GetSuperc()
                                                  .listeTerritoires)
                                     {
-                                        if (territoire.tType == TerritoireType.outside ||
+                                        if (territoire.tType == TerritoireType.surface ||
                                             territoire.tType == TerritoireType.replika)
                                         {
                                             skidActionBtns[i].Set("moveToTunnel_" + territoire.nom);
@@ -367,14 +363,14 @@ namespace IFSCL.Programs
                     {
                         if (!VarG.skidbladnir.IsPilotNull_Or_Unconscious())
                         {
-                            if (VarG.skidbladnir.linkedLGuide.GetTerritoire().tType == TerritoireType.outside ||
+                            if (VarG.skidbladnir.linkedLGuide.GetTerritoire().tType == TerritoireType.surface ||
                                 VarG.skidbladnir.linkedLGuide.GetTerritoire().tType == TerritoireType.replika)
                             {
                                 foreach (Tour tower in VarG.skidbladnir.linkedLGuide.GetTerritoire().towerList)
                                 {
                                     // Only towers that have a status get a button; they fill the
                                     // separate tower list through j.
-                                    if (tower.status != TourStatusTypes.aucunstatut)
+                                    if (tower.status != VirtualBuildStatus.none)
                                     {
                                         skidActionTowerBtns[j].Set("moveToTower_" + tower.inTerritoireID);
                                         j++;
@@ -398,7 +394,6 @@ namespace IFSCL.Programs
                                     // The slot is consumed whichever passage action was set.
                                     i++;
                                 }
-
 
                                 if (!VarG.skidbladnir.GetGuide().HasWalkablePathUnderneath())
                                 {
@@ -426,49 +421,6 @@ namespace IFSCL.Programs
             RemoveAdditionalButtons();
         }
 
-        public void UIChangeOpenStatus()
-        {
-            // While the autopilot card is shown, the menu is touched only during a transition, a
-            // battle or the start of a battle; otherwise the method returns without changing
-            // anything.
-            if (stopAutoPilotCard.activeSelf)
-            {
-                if (VarG.skidbladnir.linkedLGuide.IsInTransition() || VarG.skidbladnir.linkedLGuide.battleProfile.inBattle ||
-                    VarG.skidbladnir.startingBattle)
-                {
-                }
-                else
-                {
-                    return;
-                }
-            }
-
-            if (actionListMenuRect.gameObject.activeSelf)
-            {
-                UIFadeMenu(false, false);
-            }
-        }
-
-        public void UIFadeInNoDelay()
-        {
-            if (stopAutoPilotCard.activeSelf)
-            {
-                if (VarG.skidbladnir.linkedLGuide.IsInTransition() || VarG.skidbladnir.linkedLGuide.battleProfile.inBattle ||
-                    VarG.skidbladnir.startingBattle)
-                {
-                }
-                else
-                {
-                    return;
-                }
-            }
-
-            if (actionListMenuRect.gameObject.activeSelf)
-            {
-                UIFadeMenuNoDelay(true, true);
-            }
-        }
-
         /// <summary>
         /// This and GetAdditiveCapSlider return the same slider value.
         /// </summary>
@@ -486,7 +438,6 @@ namespace IFSCL.Programs
         {
             capAdditiveSlider.value = _value;
         }
-
 
         public void UIReset()
         {
@@ -526,7 +477,6 @@ namespace IFSCL.Programs
             capAdditiveSlider.value = _value;
         }
 
-
         #endregion
 
         public void UIFadeInOut(bool onOff, bool direct = false)
@@ -550,7 +500,6 @@ namespace IFSCL.Programs
                 bgAction.GetComponent<Image>().DOFade(738f, 62f);
                 actionListMenuCanvasGroup.DOFade(1336f, 853f);
                 actionListMenuRect.DOAnchorPosY(730f, 1591f).SetEase(Ease.OutQuad);
-
 
                 // The buttons are rebuilt after the list is activated, because UpdateActionButtons
                 // returns early while the list is inactive.

@@ -49,22 +49,6 @@ public partial class SkidControlMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Acts only when the autopilot card is hidden, or the guide is in a transition, in battle or
-    /// starting one, and only while the action list menu is already shown.
-    /// </summary>
-    public void OnLogoutClick()
-    {
-        if (stopAutoPilotCard.activeSelf == false || VarG.skidbladnir.linkedLGuide.IsInTransition() ||
-            VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
-        {
-            if (actionListMenuRect.gameObject.activeSelf)
-            {
-                LogoutMenuOpening(true, true);
-            }
-        }
-    }
-
-    /// <summary>
     /// Tween completion callback; the background is deactivated only once its fade has finished, so
     /// it does not vanish mid-fade.
     /// </summary>
@@ -234,21 +218,6 @@ public partial class SkidControlMenu : MonoBehaviour
     public void SetTurbohelixSpeedSliders_F_COMMANDLINE(float _speed)
     {
         turboSpeedSlider.value = _speed;
-    }
-
-    /// <summary>
-    /// Guarded by the same conditions as OnLogoutClick.
-    /// </summary>
-    public void OnSkidLinkClickBtn()
-    {
-        if (stopAutoPilotCard.activeSelf == false || VarG.skidbladnir.linkedLGuide.IsInTransition() ||
-            VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
-        {
-            if (actionListMenuRect.gameObject.activeSelf)
-            {
-                SkidLinkMenuOpening(true, false);
-            }
-        }
     }
 
     public void TitleSkidLinkStats()

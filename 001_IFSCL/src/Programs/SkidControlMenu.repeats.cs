@@ -604,5 +604,79 @@ public partial class SkidControlMenu : MonoBehaviour
     }
 
     #endregion
+
+    /// <summary>
+    /// Acts only when the autopilot card is hidden, or the guide is in a transition, in battle or
+    /// starting one, and only while the action list menu is already shown.
+    /// </summary>
+    public void OnLogoutClick()
+    {
+        if (stopAutoPilotCard.activeSelf == false || VarG.skidbladnir.linkedLGuide.IsInTransition() ||
+            VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
+        {
+            if (actionListMenuRect.gameObject.activeSelf)
+            {
+                LogoutMenuOpening(true, true);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Guarded by the same conditions as OnLogoutClick.
+    /// </summary>
+    public void OnSkidLinkClickBtn()
+    {
+        if (stopAutoPilotCard.activeSelf == false || VarG.skidbladnir.linkedLGuide.IsInTransition() ||
+            VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
+        {
+            if (actionListMenuRect.gameObject.activeSelf)
+            {
+                SkidLinkMenuOpening(true, false);
+            }
+        }
+    }
+
+        public void UIChangeOpenStatus()
+        {
+            // While the autopilot card is shown, the menu is touched only during a transition, a
+            // battle or the start of a battle; otherwise the method returns without changing
+            // anything.
+            if (stopAutoPilotCard.activeSelf)
+            {
+                if (VarG.skidbladnir.linkedLGuide.IsInTransition() || VarG.skidbladnir.linkedLGuide.battleProfile.inBattle ||
+                    VarG.skidbladnir.startingBattle)
+                {
+                }
+                else
+                {
+                    return;
+                }
+            }
+
+            if (actionListMenuRect.gameObject.activeSelf)
+            {
+                UIFadeMenu(false, false);
+            }
+        }
+
+        public void UIFadeInNoDelay()
+        {
+            if (stopAutoPilotCard.activeSelf)
+            {
+                if (VarG.skidbladnir.linkedLGuide.IsInTransition() || VarG.skidbladnir.linkedLGuide.battleProfile.inBattle ||
+                    VarG.skidbladnir.startingBattle)
+                {
+                }
+                else
+                {
+                    return;
+                }
+            }
+
+            if (actionListMenuRect.gameObject.activeSelf)
+            {
+                UIFadeMenuNoDelay(true, true);
+            }
+        }
 }
 }

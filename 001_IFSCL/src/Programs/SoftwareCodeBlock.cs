@@ -707,11 +707,11 @@ namespace IFSCL.Programs
                 string withoutIssue;
                 allLinesNoIssue.TryGetValue(lineNum, out withoutIssue);
 
-                string withoutIssue_plain = withoutIssue.RemoveRichText().ToLower();
-                int withoutIssue_pain_secured_lenght = withoutIssue.RemoveRichText().Length;
+                string withoutIssue_plain = MSG.RemoveRichText(withoutIssue).ToLower();
+                int withoutIssue_pain_secured_lenght = MSG.RemoveRichText(withoutIssue).Length;
 
-                string testLine_plain = testLine.RemoveRichText().ToLower();
-                int testLine_pain_secured_lenght = testLine.RemoveRichText().Length;
+                string testLine_plain = MSG.RemoveRichText(testLine).ToLower();
+                int testLine_pain_secured_lenght = MSG.RemoveRichText(testLine).Length;
                 if (withoutIssue_plain == testLine_plain) // check if it is correct and untouched, no issue
                 {
                     return false; // no issue in this dictionnary line but in the dictionnary
@@ -762,7 +762,7 @@ namespace IFSCL.Programs
             else if (testLine.Contains("recomp"))
             {
                 //replace strings
-                return "<line-indent=29>" + testLine.RemoveRichText().Replace("recompfloor", "recomp").Replace("recompceil", "recomp") + "</line-indent>";
+                return "<line-indent=29>" + MSG.RemoveRichText(testLine).Replace("recompfloor", "recomp").Replace("recompceil", "recomp") + "</line-indent>";
             }
             else
             {

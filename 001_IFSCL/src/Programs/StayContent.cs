@@ -184,7 +184,7 @@ namespace IFSCL.Programs
                 }
 
                  scanJaugesStopFeeback[i].SetActive(!s.branchement);
-                if (s.etat != ScanEtat.idle)
+                if (s.etat != IFSCL.RealWorld.ScannerState.nonewait)
                 {
                      scanJauges[i].gameObject.SetActive(true);
                      // Each gauge plays its own state "scanJaugeAnim" + i, starting at a

@@ -38,12 +38,12 @@ namespace IFSCL.Programs
                 {
                     // A neutral character counts only under a JEREMIE activation, and a controlled
                     // one only under a XANA activation. Any other pairing takes no slot.
-                    if (r.controle == global::Camp.NEUTRE && _t.IsActivatedBy(global::Camp.JEREMIE))
+                    if (r.controle == XanaControlStatus.None && _t.IsActivatedBy(global::Camp.JEREMIE))
                     {
                         blocs[i].Show(r, false);
                         ++i;
                     }
-                    else if (r.controle != global::Camp.NEUTRE && _t.IsActivatedBy(global::Camp.XANA))
+                    else if (r.controle != XanaControlStatus.None && _t.IsActivatedBy(global::Camp.XANA))
                     {
                         blocs[i].Show(r, true);
                         ++i;

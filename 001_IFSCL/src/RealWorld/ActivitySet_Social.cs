@@ -83,7 +83,7 @@ namespace IFSCL.RealWorld
                 interactiveElement.SetActive(false);
             }
             
-            AttributeManager.GainOrLoseAttributes(socialActionsSelected);
+            UiMeterManager.GainOrLoseMetersMultiple(socialActionsSelected, true);
         }
 
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using IFSCL.Common;
 
 namespace IFSCL.RealWorld
 {

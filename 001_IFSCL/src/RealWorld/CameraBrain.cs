@@ -45,6 +45,16 @@ namespace IFSCL.RealWorld
 		public Canvas eventStage;
         public float totalDistance;
 
+        /// <summary>
+        /// Set while a meteor close to impact shakes the view (RealMeteore.DoUpdate).
+        /// </summary>
+        public bool cameraShake;
+
+        public void SetCameraShake(bool _shake)
+        {
+            cameraShake = _shake;
+        }
+
         public void OnCutEvent()
         {
             DebugLogList.LogCameraBrain("HAS CUT");
@@ -176,6 +186,26 @@ namespace IFSCL.RealWorld
                     RealWorldStage.UpdateExtLoc();
                     break;
                 }
+            }
+        }
+
+        /// <summary>
+        /// FPS camera preset of a seat at a console: the laptop and Carthage chairs have their own,
+        /// every other seat the default (helper real, from ChairUsageProfile).
+        /// </summary>
+        public void SetFpsCamPresetByPupitre(PupitreType _pupitreType)
+        {
+            switch (_pupitreType)
+            {
+                case PupitreType.LP:
+                    fpsCamPresetType = FpsCamPresetType.fpsChairLaptop;
+                    break;
+                case PupitreType.CA:
+                    fpsCamPresetType = FpsCamPresetType.fpsChairCarthage;
+                    break;
+                default:
+                    fpsCamPresetType = FpsCamPresetType.fpsDefault;
+                    break;
             }
         }
 

@@ -1584,6 +1584,20 @@ namespace IFSCL.RealWorld
         }
 
         /// <summary>
+        /// The right hand bone (the engine's number 18), that cutscene markers aim a look or a
+        /// hand at; the model itself when it has no animator or no such bone.
+        /// </summary>
+        public Transform GetLookingHand()
+        {
+            if (cacheAnimator == null)
+            {
+                cacheAnimator = GetComponent<Animator>();
+            }
+            Transform hand = cacheAnimator != null ? cacheAnimator.GetBoneTransform((HumanBodyBones)18) : null;
+            return hand != null ? hand : transform;
+        }
+
+        /// <summary>
         /// look at
         /// </summary>
         /// <returns></returns>

@@ -93,7 +93,7 @@ namespace IFSCL.RealWorld
 
             PrepareCam(true, true, true, true);
             CutsceneManager.SetAndPlayCutscene(timelineAsset, DirectorWrapMode.None, true, cutsceneContainer, false);
-            RealPlayerParametersV2.instance.OnStartDynamicTalk_OrCutscene(wasOnChair, wasInPupitre, baseAnimPauses: BaseAnimPauses.off_imuleft05_pad);
+            RealPlayerParametersV2.instance.OnStartDynamicTalk_OrCutscene(wasOnChair, wasInPupitre, baseAnimPause: BaseAnimPauses.off_imuleft05_pad);
             CutsceneTrackManager.AssignBindings(CutsceneManager.cutscenePlayer.GetDirector(false), CutsceneManager.cutscenePlayer.GetDirector_TimelineAsset(), false);
             // The file is decyphered before Show reads its paragraphs and date.
             _diaryFile.Decypher(false);
@@ -147,7 +147,7 @@ namespace IFSCL.RealWorld
 
             // A file with zero or one paragraph marks the first paragraph as the last, so the next
             // key press after it jumps to the END marker.
-            if (diaryFile.totalParagraph <= 1)
+            if (diaryFile.GetTotalParagraphes() <= 1)
                 wasLatest = true;
 
             OnNewParagraph(0, 1);
@@ -250,7 +250,7 @@ namespace IFSCL.RealWorld
                 // This runs after the new paragraph starts. With three paragraphs (ids 0, 1, 2),
                 // reaching id 2 sets wasLatest, and the following input ends the sequence instead
                 // of advancing.
-                if (currentParagraphID == diaryFile.totalParagraph - 1)
+                if (currentParagraphID == diaryFile.GetTotalParagraphes() - 1)
                     wasLatest = true;
             }
         }

@@ -33,7 +33,7 @@ namespace IFSCL.RealWorld
 
         public override void Awake()
         {
-            if (locConfig.location == LocationProperty.DormBoys)
+            if (locConfig.location == LocationProperty.dormBoys)
             {
                 instanceBoys = this;
                 // The wall has to start inactive, because entering the boys' dorm is what turns it
@@ -44,7 +44,7 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            if (locConfig.location == LocationProperty.DormGirls)
+            if (locConfig.location == LocationProperty.dormGirls)
             {
                 instanceGirls = this;
             }
@@ -57,7 +57,7 @@ namespace IFSCL.RealWorld
         {
             base.OnPlayerEnter();
 
-            if (locConfig.location == LocationProperty.DormBoys && Application.isPlaying)
+            if (locConfig.location == LocationProperty.dormBoys && Application.isPlaying)
             {
                 notPathfindingWall.SetActive(true);
             }
@@ -172,7 +172,7 @@ namespace IFSCL.RealWorld
                     , delegate { RealPlayerParametersV2.OnKnockDoorEnd(); }
                 );
 
-                BubbleThoughtManager.Call(BubbleT.NobodyAnswers, "", "");
+                BubbleThoughtManager.Call(BubbleT.nobodyAnswers, "", "");
             }
         }
 

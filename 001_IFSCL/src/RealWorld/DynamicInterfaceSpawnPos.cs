@@ -69,7 +69,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void Call(bool manually,bool asOpened)
         {
-            PupitreCameraController.EnableCam(Pupitre.GetByType(pType),true);
+            PupitreCameraController.EnableCam(Pupitre.GetByPupitreType(pType),true);
             
             switch (pType)
             {
@@ -89,18 +89,18 @@ namespace IFSCL.RealWorld
             // point's location.
             if (RealPlayer.instance.GetLocationNotCached() == loc)
             {
-                Pupitre.SetClosest(Pupitre.GetByType(pType));
+                Pupitre.SetClosest(Pupitre.GetByPupitreType(pType));
             }
 
             // On manual calls the chair is clicked as well, so sitting down happens together with
             // opening the desk.
             if (manually)
             {
-                Pupitre.GetByType(pType).linkedChair.OnClick();
+                Pupitre.GetByPupitreType(pType).linkedChair.OnClick();
                 //Get a dual intereaction with the chair cuz it's more clear what it is doing
             }
 			
-            Camera3D_Manager.CheckRtCam_VisALL();
+            Camera3D_Manager.CheckRtCam_Visibility_ALL();
         }
 
         

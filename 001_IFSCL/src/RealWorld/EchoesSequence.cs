@@ -128,7 +128,7 @@ namespace IFSCL.RealWorld
                 cmvSmoothDuplicate.enabled = true;
                 cmvSmoothDuplicate.gameObject.SetActive(true);
                 
-                SocialSequence.instance.OnEndingByEchoes();
+                SocialSequence.instance.EndThis();
                 startFromSocialCam = true;
             }
             else
@@ -142,7 +142,7 @@ namespace IFSCL.RealWorld
             currentActivity = _set;
 
             SetUiMeter(false);
-            SetSubjectAndTitle(MSG.GetSocial(nameof(SocialType.kadicEchoes)), MSG.GetWord(nameof(words.catalogue)));
+            SetSubjectAndTitle(MSG.GetSocial(nameof(SocialType.kadicEchoes)), MSG.GetWord("catalogue"));
             
             
             buttonLister_files.Setup(BtnListerType.unique, BtnListerObjectType.echoFiles);
@@ -151,11 +151,11 @@ namespace IFSCL.RealWorld
             // type.
             if (currentProfileType == EchoesType.storyChapter)
             {
-                buttonLister_files.Populate(EchoesFile.liste.Where(x => x == currentActivity.storyFileSet).ToArray(), DoShow);
+                buttonLister_files.Populate(EchoesFile.liste.Where(x => x == currentActivity.storyFileSet).ToArray(), DoShow, null);
             }
             else
             {
-                buttonLister_files.Populate(EchoesFile.liste.Where(x => x.echoType == currentProfileType).ToArray(), DoShow);
+                buttonLister_files.Populate(EchoesFile.liste.Where(x => x.echoType == currentProfileType).ToArray(), DoShow, null);
             }
             
             
@@ -163,7 +163,7 @@ namespace IFSCL.RealWorld
 
             cutsceneContainer.linkedDirector.playableAsset = timelineAsset;
             
-            PrepareCam();
+            PrepareCam(true, false, false, false);
             RealPlayer.instance.SetKinematic(true);
             CutsceneManager.SetAndPlayCutscene(timelineAsset, DirectorWrapMode.Hold, true, cutsceneContainer, false,
                 () =>
@@ -187,7 +187,7 @@ namespace IFSCL.RealWorld
                         CutsceneManager.cutscenePlayer.GetDirector_TimelineAsset().GetOutputTrack(2).muted = true;
                     }
                     
-                    RealPlayer.instance.OnStartDynamicTalk_OrCutscene(wasOnChair, wasInPupitre);
+                    RealPlayer.instance.OnStartDynamicTalk_OrCutscene(wasOnChair, wasInPupitre, BaseAnimPauses.none);
                     RealPlayer.instance.animStates.OnListeningStart();
                     
                     CutsceneTrackBindings.AssignBindings(CutsceneManager.cutscenePlayer.GetDirector(),
@@ -241,7 +241,7 @@ namespace IFSCL.RealWorld
             
             attributeMeterGroup.UpdateValues();
 
-            actionBtnTXT.text = MSG.GetWord(nameof(words.investigate));
+            actionBtnTXT.text = MSG.GetWord("investigate");
 
             OutPupitreSequence.current = this;
         }
@@ -274,7 +274,7 @@ namespace IFSCL.RealWorld
             loadedFile = null;
             currentActivity = null;
 
-            RealPlayer.OnEchoesSequenceEnd();
+            RealPlayerParametersV2.OnSequenceEnd();
         }
 
         protected override bool CanCloseFromEscape()

@@ -4,7 +4,9 @@ namespace IFSCL.RealWorld
     {
         nothing,
         scanner,
-        monteCharge
+        monteCharge,
+        // Names the RealWorld files use, written from their callers (helper real).
+        UpCatRequest
     }
 
     public enum ControllerType
@@ -143,6 +145,8 @@ namespace IFSCL.RealWorld
         INTERRUPTOR_NUM_COMPARE,
         UNIQUE_INTERRUPTOR_ISTRUE,
         UNIQUE_INTERRUPTOR_ISFALSE,
+        // Names the RealWorld files use, written from their callers (helper real).
+        ISEDITOR_ORBETA, STORY_CONSTANT_ISTRUE, STORY_CONSTANT_ISFALSE, STORY_CONSTANT_EQUALSVALUE, COSTUME_EQUIPPED, COSTUME_NOT_EQUIPPED, ELEVATOR_OPEN_AT, ELEVATOR_OPEN_OR_ALMOST_AT, ELEVATOR_NOTOPEN_AT, ELEVATOR_NOTOPEN_OR_ALMOST_AT
     }
 
     public enum OSType

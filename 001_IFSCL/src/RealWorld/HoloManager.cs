@@ -56,8 +56,8 @@ namespace IFSCL.RealWorld
         #region ACTIVER
 
         /// <summary>
-        /// Does nothing if the holomap is story-locked, already active, the supercalculateur has
-        /// failed, or the pupitre is not booted.
+        /// Does nothing if the holomap is story-locked, already active, the supercalculateur is
+        /// shut down, or the pupitre is not booted.
         /// </summary>
         public void ActiverHolomap(bool direct)
         {
@@ -65,7 +65,7 @@ namespace IFSCL.RealWorld
             if (StoryConstantList.GetREF(StoryConstantType.holomapLocked).IsOn()) return;
 
             if (holomapActivated) return;
-            if (SupercalculateurLocManager.instance.status == BootStatus.failed) return;
+            if (SupercalculateurLocManager.instance.workingStatus == ScWorkingState.shutdown) return;
             if (PupitreSc.instance.GetStatus() != BootStatus.booted) return;
 
             DebugLogList.LogHolo("activerHolomap | direct = " + direct + "(hololighterActivated=" + hololighterActivated + ")");
@@ -94,7 +94,7 @@ namespace IFSCL.RealWorld
             // Without a previous target, the hologram defaults to the map; otherwise it redraws
             // the current one.
             if (Holo3D.InstanceLab.holoTarget == HoloTargetType.none)
-                Holo3D.InstanceLab.SetTarget(HoloTargetType.map, null);
+                Holo3D.InstanceLab.SetTarget(HoloTargetType.map);
             else
                 Holo3D.InstanceLab.Update3D();
         }
@@ -157,7 +157,7 @@ namespace IFSCL.RealWorld
 
         public void ActiverLighter(bool direct)
         {
-            if (SupercalculateurLocManager.instance.status == BootStatus.failed) return;
+            if (SupercalculateurLocManager.instance.workingStatus == ScWorkingState.shutdown) return;
 
             // Any explicit lighter call cancels the pending delayed activation, even when the
             // lighter is already on.
@@ -292,6 +292,24 @@ namespace IFSCL.RealWorld
         /// The holomap comes on after a boot only if the Lyoko connection in user space is already
         /// established.
         /// </summary>
+        /// <summary>
+        /// The holosocle panel locked one coordinate gauge (its index) on target: the active
+        /// hologram is redrawn with it (helper real, from HolosocleManager.LockCRD).
+        /// </summary>
+        public void OnLockScan(int crdIndex)
+        {
+            if (holomapActivated) Holo3D.InstanceLab.Update3D();
+        }
+
+        /// <summary>
+        /// Every coordinate gauge of the holosocle panel is locked: the active hologram is redrawn
+        /// (helper real, from HolosocleManager.LockCRD).
+        /// </summary>
+        public void OnLockScanAllCompleted()
+        {
+            if (holomapActivated) Holo3D.InstanceLab.Update3D();
+        }
+
         public void OnScBootCompleted(bool direct)
         {
             if (ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.userSpace).GetStatus() == ConnexionStatus.CONNECTED) ActiverHolomap(direct);

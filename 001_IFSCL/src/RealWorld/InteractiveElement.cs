@@ -403,6 +403,25 @@ namespace IFSCL.RealWorld
             else
                 BanqueSonore.PlayOneShot_Sfx(itemRef.audioClip_Close, 0);
         }
+
+        /// <summary>The open sound, played delay seconds from now (RemovablePanel times it with its fade).</summary>
+        public void PlayItemOpenSound(InteractiveEventType ieOverride, float delay)
+        {
+            StartCoroutine(PlayItemSoundAfter(delay, () => PlayItemOpenSound(ieOverride)));
+        }
+
+        /// <summary>The close sound, played delay seconds from now.</summary>
+        public void PlayItemCloseSound(float delay)
+        {
+            StartCoroutine(PlayItemSoundAfter(delay, PlayItemCloseSound));
+        }
+
+        IEnumerator PlayItemSoundAfter(float delay, Action play)
+        {
+            if (delay > 0f)
+                yield return new WaitForSeconds(delay);
+            play();
+        }
         #endregion
     }
 }

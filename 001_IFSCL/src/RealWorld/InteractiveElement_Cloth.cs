@@ -49,7 +49,7 @@ namespace IFSCL.RealWorld
                 return;
             }
                 
-            await InventoryManager.SpawnItemAt(ScriptableItem.GetByName(itemRef.nom, false),false,transform,false,1f);
+            await InventoryManager.SpawnItemAt(InventoryItem.GetByName(itemRef.nom),false,transform,false,1f);
             
             // The template is destroyed only after the spawned item exists.
             Destroy(template);

@@ -16,18 +16,8 @@ namespace IFSCL.RealWorld
             colliders = GetComponents<Collider>();
         }
 
-        public void OnMousePress() {
-            // Each handler needs interactiveElementLink assigned; there is no null check.
-            interactiveElementLink.OnMousePress();
-        }
 
-        public void OnMouseRelease() {
-            interactiveElementLink.OnMouseRelease();
-        }
 
-        public void OnMouseHold() {
-            interactiveElementLink.OnMouseHold();
-        }
 
         public void OnMouseOver()
         {
@@ -49,12 +39,6 @@ namespace IFSCL.RealWorld
             interactiveElementLink.OnMouseExit();
         }
 
-        public void OnMouseRightClick() {
-            interactiveElementLink.OnMouseRightClick();
-        }
 
-        public void OnMouseDoubleClick() {
-            interactiveElementLink.OnMouseDoubleClick();
-        }
     }
 }

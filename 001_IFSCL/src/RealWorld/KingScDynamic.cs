@@ -36,7 +36,7 @@ namespace IFSCL.RealWorld
         {
             overrideIsOn = true;
             RealWorldStage.instance.OnEnablePupitreKG();
-            Pupitre.GetByType(PupitreType.KingChair).linkedChair = instance.chair;
+            Pupitre.GetByPupitreType(PupitreType.KingChair).linkedChair = instance.chair;
         }
 
         public void OnSpawnCalled(DynamicInterfaceSpawnPos pos, bool asOpened, bool manually, bool overrideChairWithUse)
@@ -56,7 +56,7 @@ namespace IFSCL.RealWorld
                 currentPos.gameObject.SetActive(true);
             }
 
-            Pupitre.GetByType(pos.pType).enablingCamLoc = pos.loc;
+            Pupitre.GetByPupitreType(pos.pType).infos.enablingCamLoc = pos.loc;
 
             if (CameraBrain.instance)
             {
@@ -65,7 +65,7 @@ namespace IFSCL.RealWorld
                 bool interior = CameraBrain.instance.latestCamLocation == pos.loc ||
                                 CameraBrain.instance.latestCamLocation == LocationProperty.BATIMENT;
 
-                PupitreCameraController.EnableCam(Pupitre.GetByType(pos.pType), interior);
+                PupitreCameraController.EnableCam(Pupitre.GetByPupitreType(pos.pType), interior);
 
                 if (!interior)
                 {
@@ -74,8 +74,8 @@ namespace IFSCL.RealWorld
                 }
             }
             
-            chair.itemRef = ScriptableItem.GetByName("scInterface");
-            chair.overrideHoverPointer = PointerStyle.Use;
+            chair.itemRef = InventoryItem.GetByName("scInterface");
+            chair.overrideDefaultPointerOnHover = PointerStyle.Use;
 
             // Sitting cross-legged on the floor lowers the interaction point to 0.159 instead of
             // -1.16.

@@ -39,7 +39,7 @@ public class LecteurChip:Lecteur
     /// </summary>
     public void Awake(){
         SetLCDTexture("holosocleLCDscreen_empty");
-        base.Awake();
+        base.PreAwake();
     }
     public void OnAddingChip(ChipCode chipCode, bool vmapRecoFxAllowed) {
         if (chipCode.calibrated) {

@@ -71,6 +71,11 @@ namespace IFSCL.RealWorld
         /// a config.
         /// </summary>
         public static List<LocManager> loadedList = new List<LocManager>();
+        /// <summary>
+        /// Fired each time a location manager joins loadedList (HappeningAutoAction waits on it for
+        /// its spots) (helper real).
+        /// </summary>
+        public static event System.Action onNewLocAdded;
 
         /// <summary>
         /// Returns the first registered manager whose config matches _location. The not-found error
@@ -277,7 +282,10 @@ namespace IFSCL.RealWorld
         public virtual void RegisterLoc()
         {
             if (loadedList.Contains(this) == false)
+            {
                 loadedList.Add(this);
+                onNewLocAdded?.Invoke();
+            }
 
             if (codePos != null)
                 for (int i = 1; i < codePos.Length; i++)
@@ -486,7 +494,10 @@ namespace IFSCL.RealWorld
         public virtual void Awake()
         {
             if (loadedList.Contains(this) == false)
+            {
                 loadedList.Add(this);
+                onNewLocAdded?.Invoke();
+            }
 
             if (codePos != null)
                 foreach (Transform i in codePos)
@@ -731,6 +742,44 @@ namespace IFSCL.RealWorld
         }
 
         /// <summary>
+        /// Switches this location's camera set through its CamLocVariation, if it has one (helper
+        /// real, from CamLocVariation.LoadFromGameSave).
+        /// </summary>
+        public void SetCamLocVariation(int variation)
+        {
+            CamLocVariation camLocVariation = GetComponentInChildren<CamLocVariation>(true);
+            if (camLocVariation != null)
+                camLocVariation.SetCamLocVariation((int)locConfig.location, variation);
+        }
+
+        /// <summary>
+        /// The first clear shot camera that is active on this location or under it (its own
+        /// clearShot when active), or null (helper real, from CutsceneTrackBindings).
+        /// </summary>
+        public CinemachineClearShot GetFirstActiveClearShot()
+        {
+            return GetComponentInChildren<CinemachineClearShot>(false);
+        }
+
+        /// <summary>
+        /// The chair of this location's PC, for the PupitrePc_Generic consoles; locations without
+        /// one keep null (BedroomNicoHerveLocManager, ScienceComputerRoomLocManager override it)
+        /// (helper real).
+        /// </summary>
+        public virtual Chair GetPcChair()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Lights that follow the state of the location's PC; locations without such lights do
+        /// nothing (helper real, overridden by the PC rooms' managers).
+        /// </summary>
+        public virtual void UpdateTriggerableLights()
+        {
+        }
+
+        /// <summary>
         /// Switches the light groups for skyType and the weather effects for weatherType, then
         /// refreshes audio. A null group or effect is simply skipped.
         /// </summary>
@@ -961,7 +1010,7 @@ namespace IFSCL.RealWorld
                 if (CutsceneManager.CONTAINER != null)
                     if (CutsceneManager.CONTAINER.shutSfxDown) 
                     { 
-                        new EventResultAction() { resultType = EventResult.updateAudioAmbience }.Call();
+                        new EventResultAction() { resultType = EventResult.updateAudioAmbience }.Call(name);
                         return;
                     }
 

@@ -62,8 +62,8 @@ namespace IFSCL.RealWorld
                 GetList().Add(this);
             }
 
-            // Characters waiting on this location are spawned once its box exists.
-            IFSCL.Cutscenes.CutsceneCharacterSpawner.SpawnWaitingOnes_OnBBoxAwake(location);
+            // Spawners waiting on this location are spawned once its box exists.
+            IFSCL.Cutscenes.CutsceneItemSpawner.SpawnWaitingOnes_OnBBoxAwake(location);
         }
         
         public static List<LocationBoundingBox> dynamicListRuntime = new List<LocationBoundingBox>();

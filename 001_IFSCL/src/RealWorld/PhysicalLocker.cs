@@ -19,7 +19,7 @@ namespace IFSCL.RealWorld
                 Debug.Log("Call EVs");
                 foreach (var eventResult in ov.eventResults)
                 {
-                    eventResult.Call(name, false, false);
+                    eventResult.Call(name, false);
                 }
             }
         }

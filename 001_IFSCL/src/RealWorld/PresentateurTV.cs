@@ -56,6 +56,17 @@ namespace IFSCL.RealWorld
             return eyesOpenedUp;
         }
 
+        /// <summary>
+        /// One step of a blink, 0 (eyes open) to 5 (eyes shut): open up, then open down, then
+        /// closed from step 3.
+        /// </summary>
+        public Sprite GetEyesAsset(int step)
+        {
+            if (step <= 0) return eyesOpenedUp;
+            if (step < 3) return eyesOpenedDown;
+            return eyesClosed;
+        }
+
         public Sprite GetMouthRandom()
         {
             // Integer Random.Range excludes the upper bound, so this yields 0, 1 or 2 with equal

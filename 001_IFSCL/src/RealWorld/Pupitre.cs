@@ -407,11 +407,11 @@ namespace IFSCL.RealWorld
                 }
                 if (pSubData.lecteurCdSubData != null && lecteurCd != (UnityEngine.Object)null)
                 {
-                    lecteurCd.LoadFromSaveGame(pSubData.lecteurCdSubData);
+                    lecteurCd.LoadFromSave(pSubData.lecteurCdSubData);
                 }
                 if (pSubData.lecteurFdSubData != null && lecteurFd != (UnityEngine.Object)null)
                 {
-                    lecteurFd.LoadFromSaveGame(pSubData.lecteurFdSubData);
+                    lecteurFd.LoadFromSave(pSubData.lecteurFdSubData);
                 }
             }
         }
@@ -681,6 +681,25 @@ namespace IFSCL.RealWorld
                 closestOs = _pp.infos.osTarget;
             }
         }
+        /// <summary>
+        /// Reference-resolution factor of the interface size option (SavedSettingsOptions.sizeInterfaces,
+        /// levels 0 to 4 for 80% to 120%): a bigger interface gives a smaller reference, e.g. 80%
+        /// gives 1 / 0.8 = 1.25, turning 1920x1080 into 2400x1350 (helper real, from PupitreCameraController).
+        /// </summary>
+        public static float GetSizeInterfaceModifier()
+        {
+            return 1f / (0.8f + 0.1f * IFSCL.Save.SavedSettingsOptions.sizeInterfaces.currentValue);
+        }
+
+        /// <summary>
+        /// World-space canvas scale that keeps the screen its size whatever the modifier: the 1/540
+        /// unit per pixel of a 1080-pixel canvas divided by the modifier (helper real).
+        /// </summary>
+        public static float GetSizeInterfaceLocalScale()
+        {
+            return 0.001851852f / GetSizeInterfaceModifier();
+        }
+
         public static Pupitre GetCurrentlyUsed()
         {
             return currentlyUsed;
@@ -1008,10 +1027,19 @@ namespace IFSCL.RealWorld
         }
 
         /// <summary>
+        /// The location this pupitre belongs to: the one whose camera enables it (helper real, from
+        /// PupitrePc_Generic, which overrides it).
+        /// </summary>
+        public virtual LocationProperty GetLinkedLocation()
+        {
+            return infos.enablingCamLoc;
+        }
+
+        /// <summary>
         /// Every status change refreshes the drive button lights and notifies every local program,
         /// so status must always go through this method.
         /// </summary>
-        protected virtual void SetStatus(BootStatus _ps)
+        public virtual void SetStatus(BootStatus _ps)
         {
             status = _ps;
             if ((bool)lecteurCd)

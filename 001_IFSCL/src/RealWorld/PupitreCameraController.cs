@@ -25,7 +25,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         public static void SetCamClosest_AndVisibility(Pupitre pupitre, LocationProperty targetLoc)
         {
-            if (targetLoc == pupitre.enablingCamLoc)
+            if (targetLoc == pupitre.infos.enablingCamLoc)
             {
                 EnableCam(pupitre, true);
                 Pupitre.SetClosest(pupitre);
@@ -80,7 +80,7 @@ namespace IFSCL.RealWorld
             // When entering use, the scaler update is delayed so it runs after the render mode
             // change has taken effect.
             if (!isUsed) UpdateCanvasScaler(pupitre);
-            else GameSceneTime.instance.StartDelayedAction(-99, () => { UpdateCanvasScaler(pupitre); });
+            else GameSceneTime.instance.StartCoroutine(GameSceneTime.instance.DelayedAction(-99, () => { UpdateCanvasScaler(pupitre); }));
         }
 
     }

@@ -17,7 +17,7 @@ namespace IFSCL.RealWorld
             this.OnShutdownCompleted();
         }
 
-        protected override void SetStatus(BootStatus _ps)
+        public override void SetStatus(BootStatus _ps)
         {
             base.SetStatus(_ps);
             // Every status change refreshes the room lights, so they follow boot and shutdown.

@@ -17,6 +17,8 @@ namespace IFSCL.RealWorld
         public static PupitrePc_Generic instancePC_J;
         public static PupitrePc_Generic instancePC_H;
         public static PupitrePc_Generic instancePC_A;
+        // The science computer room's PC (ScienceComputerRoomLocManager) (helper real).
+        public static PupitrePc_Generic instancePC_R;
 
         
         public DesktopFolderAndFiles desktop;
@@ -41,6 +43,9 @@ namespace IFSCL.RealWorld
                 case PupitreType.PC_A:
                     instancePC_A = this;
                     break;
+                case PupitreType.PC_R:
+                    instancePC_R = this;
+                    break;
             }
         }
 
@@ -55,7 +60,7 @@ namespace IFSCL.RealWorld
             //Not allowed
             if (manual && VarG.gameMode == GameMode.Story && manualShutdownForbidden)
             {
-                BubbleThoughtManager.Call(BubbleT.CannotDoActionForbidden, "", "", "", "", false);
+                BubbleThoughtManager.Call(BubbleT.CannotDoActionForbidden);
                 return;
             }
 

@@ -302,5 +302,128 @@ namespace IFSCL.RealWorld
 				}
 			}
 		}
+
+		public IEnumerator WaitGetOutEnd()
+		{
+			// Waits until the animator swap reports done, then one more frame, before killing
+			// tweens targeting this guide and clearing the marker.
+			while (!this.ref_animatorSwap.temoin)
+			{
+				yield return new WaitForEndOfFrame();
+			}
+			yield return new WaitForEndOfFrame();
+			DOTween.Kill(this, false);
+			this.ref_animatorSwap.__temoin();
+		}
+		public void ActiveGuideForSpecial_NoTPS(int minutes = 0, int secondes = 0, bool byPassAnim = false)
+		{
+			this.DisableAI(false);
+			if (!base.gameObject.activeSelf)
+			{
+				return;
+			}
+			this.animator.SetBool("OnCompletePass", true);
+			if (byPassAnim)
+			{
+				this.animator.Play("9", 1, 1646f);
+			}
+			PoiWakingUp.Create(LyokoGuerrier.GetByCharacter(this.realUnit.character), minutes, secondes);
+			if (!this.tpsZone)
+			{
+				return;
+			}
+			this.tpsZone.overrideDefaultPointerOnHover = PointerStyle.Wait;
+			base.gameObject.SetActive(false);
+			base.StopCoroutine(this.LateTpsReactive());
+			base.StartCoroutine(this.LateTpsAbsorb());
+			this.SetTpsZoneActive(true);
+		}
+		public void ChangeTransition(TransitionFG newTransition)
+		{
+			// Moving to nothing from any state other than scanner replaces the transition and
+			// calls TraverseShortLink, which adds a new RealGuide_OnAnimatorMoveOverride to the
+			// animator object each time it runs.
+			if (newTransition == TransitionFG.nothing && this.transition != TransitionFG.scanner)
+			{
+				this.transition = newTransition;
+				this.TraverseShortLink();
+				return;
+			}
+			// Leaving the scanner state for anything other than nothing goes through CrShorterLink
+			// instead; every other change, including scanner to nothing, only stores the value.
+			if (newTransition != TransitionFG.nothing && this.transition == TransitionFG.scanner)
+			{
+				this.transition = newTransition;
+				this.CrShorterLink();
+				return;
+			}
+			this.transition = newTransition;
+		}
+		private IEnumerator TraverseOffMeshLink(RichSpecial link)
+		{
+			// Polls every half second until within 3 units of the navmesh edge, turning off the
+			// experimental dash while a path and dash node exist.
+			while (this.AI.navmeshEdge != null && Vector3.Distance(this.AI.navmeshEdge.transform.position, this.AI.transform.position) >= 3f)
+			{
+				if (this.AI.main_path != null && this.AI.airDashPNode != null)
+				{
+					this.AI.experimentalDashEnabled = false;
+				}
+				yield return new WaitForSeconds(0.5f);
+			}
+			yield break;
+		}
+		private void CheckElevatorBehaviour()
+		{
+			// Outside the elevator: when the car is at the guide's level and idle, the door is
+			// asked to open and the guide boards only once the status already reads Open;
+			// otherwise a call is stacked unless this level is already called or is the current
+			// destination.
+			if (!this.isInsideElevator)
+			{
+				if (Elevator3D.Instance.IsAt(RealGuide.GetLevelFromLocation(this.realUnit.GetLocation(true))))
+				{
+					if (this.transition == TransitionFG.nothing && !Elevator3D.Instance.isMoving)
+					{
+						Elevator3D.Instance.TryOpenDoor(true);
+						// TryOpenDoor may not open the door in the same frame; in that case
+						// nothing else happens and the check repeats on a later update.
+						if (Elevator3D.Instance.dc.currentStatus == OpenCloseStatus.Open)
+						{
+							this.EnterElevator();
+							return;
+						}
+					}
+				}
+				else if (!Elevator3D.Instance.calledLevels.Contains(RealGuide.GetLevelFromLocation(this.realUnit.GetLocation(true))) && Elevator3D.Instance.destinationIndex != RealGuide.GetLevelFromLocation(this.realUnit.GetLocation(true)))
+				{
+					Elevator3D.Instance.StackNewMoveCall(RealGuide.GetLevelFromLocation(this.realUnit.GetLocation(true)), true, false);
+					DebugLogList.LogRealGuides("ambianceManager not found");
+				}
+			}
+			else if (this.transition == TransitionFG.nothing && !Elevator3D.Instance.isMoving && Elevator3D.Instance.dc.currentStatus == OpenCloseStatus.Closed)
+			{
+				bool flag = false;
+				if (this.realUnit.objectifAlternatif != null)
+				{
+					if (Elevator3D.Instance.IsAt(RealGuide.GetLevelFromLocation(this.realUnit.objectifAlternatif.location)))
+					{
+						flag = true;
+					}
+				}
+				else if (this.realUnit.objectif != null && Elevator3D.Instance.IsAt(RealGuide.GetLevelFromLocation(this.realUnit.objectif.location)))
+				{
+					flag = false;
+				}
+				// Only the alternative-objective branch can set flag, so exit happens only when an
+				// alternative objective exists and the car is at its index; after exiting,
+				// waitAscenseur is set again.
+				if (flag)
+				{
+					this.ExitElevator();
+					this.waitAscenseur = true;
+				}
+			}
+		}
     }
 }

@@ -318,5 +318,67 @@ namespace IFSCL.RealWorld
             RealUnitUtilities.latestXanaMonsterCreated = ru.GetRealGuide();
             return ru.GetRealGuide();
         }
+
+        public void ExitElevator()
+        {
+            DebugLogList.LogRealGuides(nom + "ch_");
+            // A guide that is deglitching back is not allowed to leave the elevator through this
+            // path.
+            if (transition == TransitionFG.deglitch_back)
+            {
+                return;
+            }
+
+            UpdateTransition(TransitionFG.elevatorExit);
+            if (!isInsideElevator)
+            {
+                Debug.LogWarning(nom + "pelican");
+            }
+
+            // The location is taken from the elevator's current floor index and written without a
+            // refresh.
+            SetLocation_NoRefresh(GetLocationFromLevel(Elevator3D.Instance.positionIndex), WorldType.real);
+            // Passing true completes running tweens, so the guide snaps to their end values before
+            // the new rotation starts.
+            transform.DOKill(true);
+            // At floor 0 the guide turns to face the "gardien" marker. On other floors it turns
+            // and then walks forward through MoveForwardEnd.
+            if (Elevator3D.Instance.positionIndex == 0)
+            {
+                transform.DORotate(RealObjectif.GetByName("gardien", true).transform.eulerAngles, 1839f, RotateMode.Fast).OnComplete(OnGardienRotationEnd);
+                return;
+            }
+
+            transform.DORotate(RealObjectif.GetByName("selectProfilePrevious", false).transform.eulerAngles, 1698f, RotateMode.FastBeyond360).OnComplete(MoveForwardEnd);
+        }
+        public void KnockOut(int minutes, int secondes, bool byPassAnim)
+        {
+            // The AI is disabled even for an inactive guide, before the early return.
+            DisableAI(true);
+            if (!gameObject.activeSelf)
+            {
+                return;
+            }
+
+            animator.SetBool("transReduceFrontiere", true);
+            if (byPassAnim == true)
+            {
+                animator.Play("skidgarage", 0, 1173f);
+            }
+
+            // A wake-up point is created with the given countdown, in minutes and seconds.
+            PoiWakingUp.Create(LyokoGuerrier.GetByCharacter(realUnit.character), minutes, secondes);
+
+            if (!tpsZone)
+            {
+                return;
+            }
+
+            tpsZone.overrideDefaultPointerOnHover = PointerStyle.disabled;
+            gameObject.SetActive(false);
+            StopCoroutine(LateTpsCheck());
+            StartCoroutine(LateTpsUnconscious());
+            SetTpsZoneActive(false);
+        }
     }
 }

@@ -72,55 +72,6 @@ namespace IFSCL.RealWorld
                 MSG.AffCriticalInfo("GetIn_scanographe issue " + this.nom + " " + e.ToString());
             }
         }
-        public static RealGuide Create(string _nom, CostumeType costumeType, RealUnit _realUnit, TowerAttack _xanaOrigin = null)
-        {
-            var g = GameObject.Instantiate(GetRealGuidePrefab());
-            DebugLogList.LogRealGuides(_nom + "Assets/AddressableAssets/HelpPictos/");
-            RealGuide r = g.GetComponent<RealGuide>();
-
-            // Only logged; the code below still dereferences realUnit when a stage exists and will
-            // then throw.
-            if (_realUnit == null)
-            {
-                Debug.LogError("gnatcatcher");
-            }
-
-            r.realUnit = _realUnit;
-            r.nom = _nom; r.name = "day" + r.nom;
-
-            // Without a stage instance the guide gets no elevator icon, no parent and no start
-            // position, and the unit is not linked back to it.
-            if (RealWorldStage.instance)
-            {
-                var tr2D = GameObject.Instantiate(GameSceneData.instance.elevatorLifeFormPrefab, r.transform);
-                r.elevator2D_lifeForm = tr2D.GetComponent<LifeFormElevator2D>();
-                r.elevator2D_lifeForm.SetImageWithName(r.nom);
-                r.transform.SetParent(RealWorldStage.instance.gameObject.transform);
-
-                // Clears old goals before the unit points to the new guide so it does not resume a
-                // route from an earlier guide.
-                r.realUnit.objectif = null;
-                r.realUnit.objectifLastReached = null;
-                r.realUnit.realGuide = r;
-                r.SetBasePos_2();
-            }
-
-            r.SetCostume(costumeType);
-
-            if (r.tpsZone)
-            {
-                r.tpsZone.itemRef = InventoryItem.GetByName(r.nom);
-                r.tpsZone.interactiveEventType = InteractiveEventType.evTalk;
-                r.tpsZone.overrideDefaultPointerOnHover = PointerStyle.Talk;
-            }
-
-            if (_xanaOrigin != null)
-            {
-                r.TurnToXanaAI(_xanaOrigin);
-            }
-
-            return r;
-        }
         public void SetCitySpeedMode()
         {
             // Sets the speed only when it differs, to avoid resetting the agent's speed on every
@@ -226,27 +177,6 @@ namespace IFSCL.RealWorld
             animator.SetBool("size(", false);
             RepositionAndTryEnableAI(true);
             realUnit.GetLocation(true);
-        }
-        public void SetBasePos_2()
-        {
-            // Logs and returns so a guide without a unit is left where it was spawned.
-            if (realUnit == null)
-            {
-                Debug.LogError(this.name + "REACHED!");
-                return;
-            }
-
-            // Players start at a random objectif of their current location; other units are
-            // teleported outside the factory.
-            if (realUnit.isPlayer)
-            {
-                this.gameObject.transform.position = RealObjectif.GetRandom(realUnit.GetLocation(), true).transform.position;
-                Reposition(true);
-            }
-            else
-            {
-                realUnit.RandomTeleport_OutsideFactory();
-            }
         }
         public void EnterElevatorEnd()
         {
@@ -596,7 +526,7 @@ namespace IFSCL.RealWorld
         }
         void OnEnable()
         {
-            AI.onTraverseOffMeshLink += this.TraverseOffMeshLink;
+            AI.onTraverseOffMeshLink += this.DoLink;
         }
         private IEnumerator LateLink(Pathfinding.RichSpecial link)
         {
@@ -646,7 +576,7 @@ namespace IFSCL.RealWorld
 
                 // The move tween runs 2 seconds while only the 0.5 second look tween is awaited,
                 // so the end step fires while the body is still sliding to the door.
-                Vector3 reservedDoorPos = Elevator3D.Instance.doors[Elevator3D.Instance.reservedDoorsPos].transform.position;
+                Vector3 reservedDoorPos = Elevator3D.Instance.dc.transform.position;
                 this.transform.DOMove(reservedDoorPos, 2);
                 yield return this.transform.DOLookAt(reservedDoorPos, 0.5f, AxisConstraint.Y, Vector3.up).WaitForCompletion();
                 LeaveElevatorEnd();
@@ -659,7 +589,7 @@ namespace IFSCL.RealWorld
                 // ends while the 2 second move is still under way.
                 this.transform.DOMove(_enterDestination.transform.position, 2);
                 yield return this.transform.DOLookAt(_enterDestination.transform.position, 0.5f, AxisConstraint.Y, Vector3.up).WaitForCompletion();
-                Elevator3D.Instance.Close();
+                Elevator3D.Instance.TryCloseDoor();
                 EnterElevatorEnd();
 
             }
@@ -768,7 +698,7 @@ namespace IFSCL.RealWorld
                     }
             }
 
-            AI.Set_StopDistance(null);
+            AI.SetDestination(null);
 
             // While the 3D guide is hidden, the 2D elevator icon stands in for it.
             if (elevator2D_lifeForm)

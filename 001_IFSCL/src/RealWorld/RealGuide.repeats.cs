@@ -158,5 +158,75 @@ namespace IFSCL.RealWorld
                 KillObjectifAlternatif();
             }
         }
+        public static RealGuide Create(string _nom, CostumeType costumeType, RealUnit _realUnit, TowerAttack _xanaOrigin = null)
+        {
+            var g = GameObject.Instantiate(GetRealGuidePrefab());
+            DebugLogList.LogRealGuides(_nom + "Assets/AddressableAssets/HelpPictos/");
+            RealGuide r = g.GetComponent<RealGuide>();
+
+            // Only logged; the code below still dereferences realUnit when a stage exists and will
+            // then throw.
+            if (_realUnit == null)
+            {
+                Debug.LogError("gnatcatcher");
+            }
+
+            r.realUnit = _realUnit;
+            r.nom = _nom; r.name = "day" + r.nom;
+
+            // Without a stage instance the guide gets no elevator icon, no parent and no start
+            // position, and the unit is not linked back to it.
+            if (RealWorldStage.instance)
+            {
+                var tr2D = GameObject.Instantiate(GameSceneData.instance.elevatorLifeFormPrefab, r.transform);
+                r.elevator2D_lifeForm = tr2D.GetComponent<LifeFormElevator2D>();
+                r.elevator2D_lifeForm.SetImageWithName(r.nom);
+                r.transform.SetParent(RealWorldStage.instance.gameObject.transform);
+
+                // Clears old goals before the unit points to the new guide so it does not resume a
+                // route from an earlier guide.
+                r.realUnit.objectif = null;
+                r.realUnit.objectifLastReached = null;
+                r.realUnit.realGuide = r;
+                r.SetBasePos_2();
+            }
+
+            r.SetCostume(costumeType);
+
+            if (r.tpsZone)
+            {
+                r.tpsZone.itemRef = InventoryItem.GetByName(r.nom);
+                r.tpsZone.interactiveEventType = InteractiveEventType.evTalk;
+                r.tpsZone.overrideDefaultPointerOnHover = PointerStyle.Talk;
+            }
+
+            if (_xanaOrigin != null)
+            {
+                r.TurnToXanaAI(_xanaOrigin);
+            }
+
+            return r;
+        }
+        public void SetBasePos_2()
+        {
+            // Logs and returns so a guide without a unit is left where it was spawned.
+            if (realUnit == null)
+            {
+                Debug.LogError(this.name + "REACHED!");
+                return;
+            }
+
+            // Players start at a random objectif of their current location; other units are
+            // teleported outside the factory.
+            if (realUnit.isPlayer)
+            {
+                this.gameObject.transform.position = RealObjectif.GetRandom(realUnit.GetLocation(), true).transform.position;
+                Reposition(true);
+            }
+            else
+            {
+                realUnit.RandomTeleport_OutsideFactory();
+            }
+        }
     }
 }

@@ -18,13 +18,6 @@ namespace IFSCL.RealWorld
 
         public float traverseSpeedDuration = 1.5f;
 
-        public static RealGuide Spawn(CharacterBase _nom, TowerAttack _atk)
-        {
-            RuntimeUnit resUNit = new RuntimeUnit(_nom);
-            resUNit.realGuide = BuildRealGuide(_nom.ToString(), CostumeType.xanafied, resUNit, _atk);
-            RealUnitUtilities.latestXanaMonsterCreated = resUNit.GetRealGuide();
-            return resUNit.realGuide;
-        }
         public void DisableAI(bool andRvo = true)
         {
             if (andRvo) rvoController.enabled = false;
@@ -194,65 +187,6 @@ namespace IFSCL.RealWorld
 
             return baseDistance;
         }
-        void UpdateElevatorUse()
-        {
-
-            // Outside the car: board if it is on this floor, idle and open; otherwise call it here
-            // once. The call is skipped if this level is already queued or is the current
-            // destination, so it is not queued twice.
-            if (!isInsideElevator)
-            {
-                if (Elevator3D.Instance.IsAt(GetLevelFromLocation(realUnit.GetLocation())))
-                {
-                    if (transition == TransitionFG.nothing && !Elevator3D.Instance.isMoving)
-                    {
-                        Elevator3D.Instance.TryOpenDoor(false);
-                        // TryOpenDoor may not open at once; entry only starts on a later tick once
-                        // the status reads Open.
-                        if (Elevator3D.Instance.dc.currentStatus == OpenCloseStatus.Open)
-                        {
-                            StartEnterElevator();
-                        }
-                    }
-                }
-                else
-                {
-                    if (!Elevator3D.Instance.calledLevels.Contains(GetLevelFromLocation(realUnit.GetLocation(false)))
-                        && Elevator3D.Instance.destinationIndex != GetLevelFromLocation(realUnit.GetLocation(false)))
-                    {
-                        Elevator3D.Instance.StackNewMoveCall(GetLevelFromLocation(realUnit.GetLocation()), true, true);
-                        DebugLogList.LogRealGuides("vmodif");
-                    }
-                }
-            }
-            else // in elevator
-            {
-                // Leaving is checked only while the doors are Opening on a stopped car, so a guide
-                // never steps out between floors.
-                if (transition == TransitionFG.nothing && !Elevator3D.Instance.isMoving && Elevator3D.Instance.dc.currentStatus == OpenCloseStatus.Opening)
-                {
-                    bool leaveElevator = false;
-
-                    // With a detour set, leaveElevator is never made true, so the guide stays
-                    // aboard until the detour is cleared.
-                    if (realUnit.objectifAlternatif != null)
-                    {
-                        if (Elevator3D.Instance.IsAt(GetLevelFromLocation(realUnit.objectifAlternatif.location)))
-                            leaveElevator = false;
-                    }
-                    else
-                    {
-                        if (realUnit.objectif != null && Elevator3D.Instance.IsAt(GetLevelFromLocation(realUnit.objectif.location)))
-                            leaveElevator = true;
-                    }
-                    if (leaveElevator)
-                    {
-                        LeaveElevator();
-                        waitAscenseur = false;
-                    }
-                }
-            }
-        }
         bool IsCK_Reached(float baseDistance)
         {
             // The distance is cut to an int before the compare, so with baseDistance 6 a distance
@@ -314,44 +248,6 @@ namespace IFSCL.RealWorld
                 return GameSceneData.instance.realGuideControllerMonster;
             return GameSceneData.instance.realGuideControllerHuman;
         }
-        public void StartEnterElevator()
-        {
-            if (transition == TransitionFG.halt) return;
-            SetTransition(TransitionFG.aheadStraight);
-            // Only warns; entering while already flagged inside goes on anyway.
-            if (isInsideElevator)
-                Debug.LogWarning(nom + "Jérémie");
-            transform.DOKill();
-            // Each character has its own entry point, looked up by its name, so several guides can
-            // board without sharing a spot.
-            RealObjectif entryPoint = Elevator3D.Instance.GetEntryPoint(realUnit.character.ToString());
-            transform.LookAt(entryPoint.transform);
-            StartCoroutine(EnterElevatorRoutine(true, entryPoint));
-        }
-        public void BoardElevator()
-        {
-            DebugLogList.LogRealGuides("refPrgCarteScan not set");
-            ChangeTransition(TransitionFG.scanner);
-            isInsideElevator = false;
-            transform.SetParent(Elevator3D.Instance.transform);
-            foreach (RealGuide other in liste)
-            {
-                // Any other active guide standing outside the elevator on this floor, and heading
-                // somewhere else, holds the call back, so the car is not sent away before it
-                // boards. The loop reads other.realUnit.objectif.location, so every such guide
-                // needs a non-null objective.
-                if (other != this && other.gameObject.activeSelf && !other.isInsideElevator
-                    && other.realUnit.GetLocation(false) == realUnit.GetLocation(true)
-                    && other.realUnit.objectif.location != realUnit.GetLocation(false))
-                    return;
-            }
-            // Reads realUnit.objectif.location, so an objective must be set by the time the guide
-            // boards.
-            Elevator3D.Instance.StackNewMoveCall(GetLevelFromLocation(realUnit.objectif.location), false, false);
-            // Raised end-reach distance, so the AI treats itself as arrived while riding instead
-            // of steering inside the car.
-            AI.Set_EndReachDistance(350f);
-        }
         public void TeleportInsideRealPlace(string _a)
         {
             // Teleporting during a scan or transfer that did not pass through the virtual world
@@ -359,7 +255,7 @@ namespace IFSCL.RealWorld
             // so nothing is left waiting on them.
             if (realUnit.IsScan() || realUnit.IsTransf())
             {
-                if (LyokoGuide.GetByName(nom) == null || LyokoGuide.GetByName(nom).status == IFSCL.VirtualWorld.TransfState.none)//si ça c'est pas passé par la VR
+                if (LyokoGuide.GetByName(nom) == null || LyokoGuide.GetByName(nom).status == VirtualBuildStatus.none)//si ça c'est pas passé par la VR
                 {
                     BarreTransfert.OnCutsceneInterruption();
                     ProgramsF.GetA_SC<PrgTransition>().OnCutsceneInterruption();
@@ -375,7 +271,7 @@ namespace IFSCL.RealWorld
             if (VarG.quickCT_DevirtMode)
                 foreach (Scanner self in Scanner.liste.Where(c => c.id_int == realUnit.character))
                 {
-                    self.Vider(ScannerEnergyAction.none);
+                    self.Vider(ScannerEnergyAction.none, false);
                 }
 
             // Only the three shaft names tied to a level, and only while the elevator sits at that
@@ -493,9 +389,6 @@ namespace IFSCL.RealWorld
             }
         }
 
-
-
-
         public void GetIn_scanographeSuite()
         {
             GetIn_scanographeEnd();
@@ -595,23 +488,6 @@ namespace IFSCL.RealWorld
                 transition = newTransition;
             }
         }
-        public void SetAnimationTransition(TransitionFG newTransition)
-        {
-            if (newTransition == TransitionFG.scanner && transition != TransitionFG.scanner)
-            {
-                transition = newTransition;
-                AnimatorSetNextScanGo();
-            }
-            else if (newTransition != TransitionFG.nothing && transition == TransitionFG.scanner)
-            {
-                transition = newTransition;
-                RemoveRootMotionScript();
-            }
-            else
-            {
-                transition = newTransition;
-            }
-        }
         /// <summary>
         /// Levels 0 to 3 map to places; any other value falls back to the city.
         /// </summary>
@@ -632,20 +508,5 @@ namespace IFSCL.RealWorld
             }
         }
 
-
-
-
-
-
-
-
-
-
-
-        /// <summary>
-        /// Keeps the coroutine handle, so Start can stop it.
-        /// </summary>
-        void MoveForwardCCWrapper()
-            => MoveForwardCC = StartCoroutine(traverseOffMeshLink(false));
     }
 }

@@ -209,5 +209,134 @@ namespace IFSCL.RealWorld
                 Debug.LogWarning("executant.inBattle && !opposant.inBattle");
             }
         }
+
+        public static RealGuide Spawn(CharacterBase _nom, TowerAttack _atk)
+        {
+            RuntimeUnit resUNit = new RuntimeUnit(_nom);
+            resUNit.realGuide = BuildRealGuide(_nom.ToString(), CostumeType.xanafied, resUNit, _atk);
+            RealUnitUtilities.latestXanaMonsterCreated = resUNit.GetRealGuide();
+            return resUNit.realGuide;
+        }
+        void UpdateElevatorUse()
+        {
+
+            // Outside the car: board if it is on this floor, idle and open; otherwise call it here
+            // once. The call is skipped if this level is already queued or is the current
+            // destination, so it is not queued twice.
+            if (!isInsideElevator)
+            {
+                if (Elevator3D.Instance.IsAt(GetLevelFromLocation(realUnit.GetLocation())))
+                {
+                    if (transition == TransitionFG.nothing && !Elevator3D.Instance.isMoving)
+                    {
+                        Elevator3D.Instance.TryOpenDoor(false);
+                        // TryOpenDoor may not open at once; entry only starts on a later tick once
+                        // the status reads Open.
+                        if (Elevator3D.Instance.dc.currentStatus == OpenCloseStatus.Open)
+                        {
+                            StartEnterElevator();
+                        }
+                    }
+                }
+                else
+                {
+                    if (!Elevator3D.Instance.calledLevels.Contains(GetLevelFromLocation(realUnit.GetLocation(false)))
+                        && Elevator3D.Instance.destinationIndex != GetLevelFromLocation(realUnit.GetLocation(false)))
+                    {
+                        Elevator3D.Instance.StackNewMoveCall(GetLevelFromLocation(realUnit.GetLocation()), true, true);
+                        DebugLogList.LogRealGuides("vmodif");
+                    }
+                }
+            }
+            else // in elevator
+            {
+                // Leaving is checked only while the doors are Opening on a stopped car, so a guide
+                // never steps out between floors.
+                if (transition == TransitionFG.nothing && !Elevator3D.Instance.isMoving && Elevator3D.Instance.dc.currentStatus == OpenCloseStatus.Opening)
+                {
+                    bool leaveElevator = false;
+
+                    // With a detour set, leaveElevator is never made true, so the guide stays
+                    // aboard until the detour is cleared.
+                    if (realUnit.objectifAlternatif != null)
+                    {
+                        if (Elevator3D.Instance.IsAt(GetLevelFromLocation(realUnit.objectifAlternatif.location)))
+                            leaveElevator = false;
+                    }
+                    else
+                    {
+                        if (realUnit.objectif != null && Elevator3D.Instance.IsAt(GetLevelFromLocation(realUnit.objectif.location)))
+                            leaveElevator = true;
+                    }
+                    if (leaveElevator)
+                    {
+                        LeaveElevator();
+                        waitAscenseur = false;
+                    }
+                }
+            }
+        }
+        public void StartEnterElevator()
+        {
+            if (transition == TransitionFG.halt) return;
+            SetTransition(TransitionFG.aheadStraight);
+            // Only warns; entering while already flagged inside goes on anyway.
+            if (isInsideElevator)
+                Debug.LogWarning(nom + "Jérémie");
+            transform.DOKill();
+            // Each character has its own entry point, looked up by its name, so several guides can
+            // board without sharing a spot.
+            RealObjectif entryPoint = Elevator3D.Instance.GetEntryPoint(realUnit.character.ToString());
+            transform.LookAt(entryPoint.transform);
+            StartCoroutine(EnterElevatorRoutine(true, entryPoint));
+        }
+        public void BoardElevator()
+        {
+            DebugLogList.LogRealGuides("refPrgCarteScan not set");
+            ChangeTransition(TransitionFG.scanner);
+            isInsideElevator = false;
+            transform.SetParent(Elevator3D.Instance.transform);
+            foreach (RealGuide other in liste)
+            {
+                // Any other active guide standing outside the elevator on this floor, and heading
+                // somewhere else, holds the call back, so the car is not sent away before it
+                // boards. The loop reads other.realUnit.objectif.location, so every such guide
+                // needs a non-null objective.
+                if (other != this && other.gameObject.activeSelf && !other.isInsideElevator
+                    && other.realUnit.GetLocation(false) == realUnit.GetLocation(true)
+                    && other.realUnit.objectif.location != realUnit.GetLocation(false))
+                    return;
+            }
+            // Reads realUnit.objectif.location, so an objective must be set by the time the guide
+            // boards.
+            Elevator3D.Instance.StackNewMoveCall(GetLevelFromLocation(realUnit.objectif.location), false, false);
+            // Raised end-reach distance, so the AI treats itself as arrived while riding instead
+            // of steering inside the car.
+            AI.Set_EndReachDistance(350f);
+        }
+
+        public void SetAnimationTransition(TransitionFG newTransition)
+        {
+            if (newTransition == TransitionFG.scanner && transition != TransitionFG.scanner)
+            {
+                transition = newTransition;
+                AnimatorSetNextScanGo();
+            }
+            else if (newTransition != TransitionFG.nothing && transition == TransitionFG.scanner)
+            {
+                transition = newTransition;
+                RemoveRootMotionScript();
+            }
+            else
+            {
+                transition = newTransition;
+            }
+        }
+
+        /// <summary>
+        /// Keeps the coroutine handle, so Start can stop it.
+        /// </summary>
+        void MoveForwardCCWrapper()
+            => MoveForwardCC = StartCoroutine(traverseOffMeshLink(false));
     }
 }

@@ -106,7 +106,7 @@ public class RealPlayerAnimStates : MonoBehaviour
 
             if (charaModel.itemHandle != null)
             {
-                charaModel.itemHandle.UnspawnRepos();
+                charaModel.itemHandle.Unspawn_RepositionBack();
                 charaModel.itemHandle = null;
             }
 

@@ -11,6 +11,7 @@ using DG.Tweening;
 using IFSCL.Programs;
 using IFSCL.Save;
 using IFSCL.RealWorld;
+using IFSCL.UI;
 namespace IFSCL.RealWorld
 {
     public class RealPylon : RealMapItem

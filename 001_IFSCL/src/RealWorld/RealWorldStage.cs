@@ -122,7 +122,7 @@ namespace IFSCL.RealWorld
                 }
                 // The real-world location always shows the exterior; any other location uses the
                 // flag from its own config.
-                if (CameraBrain.GetLatestVIEW_Location() == LOC_Config.BO_RealWorld)
+                if (CameraBrain.GetLatestVIEW_Location() == LocationProperty.BO_RealWorld)
                 {
                     state = true;
                 }
@@ -388,7 +388,7 @@ namespace IFSCL.RealWorld
                 {
                     if (_onOff)
                     {
-                        MSG.AffMultiple(MSG.GetSentence("kadicAntennaConnectedToX").Replace("[X]", MSG.GetWindowTitleName(ProgramConfigName.NetControl.ToString())),
+                        MSG.AffMultiple(MSG.GetSentence("kadicAntennaConnectedToX").Replace("[X]", MSG.GetWindowTitleName(ProgramConfigName.netControl.ToString())),
                             OSTarget.both, MSGcolor.blue);
                     }
                     else

@@ -176,7 +176,7 @@ namespace IFSCL.RealWorld
             if (currentCharge > 0)
             {
                 // Sprite frames are indexed from 0, so 1% uses frame 0 and 100% frame 99.
-                gauges.sprite = SpriteSheet.GetByNameInSpritesheet(DataLoader.scannerGreen_sp,
+                gauges.sprite = SpriteSheet.GetByName(DataLoader.scannerGreen_sp,
                     $"sps_scanner_green_{(currentCharge-1)}", true);
             }
 

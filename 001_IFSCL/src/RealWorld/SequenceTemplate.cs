@@ -24,12 +24,13 @@ namespace IFSCL.RealWorld
 
         #region Feedback
 
-        public IEnumerator ShowFeedback(float _delay)
+        public virtual IEnumerator ShowFeedback(float _delay, UnityEngine.Events.UnityAction onFeedbackShown = null)
         {
             RadialMenuV2.Check();
 
             yield return new WaitForSeconds(_delay);
             RealWorldCanvas.instance.ShowLowerCenterFeedback(MSG.GetTooltip(tooltipMSG));
+            onFeedbackShown?.Invoke();
         }
 
         public IEnumerator AutoExit()
@@ -55,7 +56,7 @@ namespace IFSCL.RealWorld
         {
             // Skipping only counts once a FadeManager exists and no fade is running, so a key
             // press during a fade never ends the scene.
-            if (FadeManager.instance && FadeManager.instance.fadeStep == Fade.NONE && inputAvailable && Input.anyKeyDown)
+            if (FadeManager.instance && FadeManager.instance.fadeStep == FadeStep.None && inputAvailable && Input.anyKeyDown)
             {
                 EndSequence();
             }

@@ -113,7 +113,7 @@ namespace IFSCL.RealWorld
             // Spawns the chosen item's prefab under the spawner at zero scale and grows it to full
             // size in 0.5s; its renderers cast no shadows. SetUpdate(true) runs the tween on
             // unscaled time, so it plays even while the time scale is zero.
-            Action spawnItem = delegate () { spawnObj = UnityEngine.Object.Instantiate(_file.inventoryItem.prefab, spawnerContent.transform); spawnObj.transform.localScale = Vector3.zero; spawnObj.transform.DOScale(1, 0.5f).SetUpdate(true); foreach (Renderer renderer in spawnObj.GetComponentsInChildren<Renderer>()) { renderer.shadowCastingMode = ShadowCastingMode.Off; } };
+            Action spawnItem = delegate () { spawnObj = UnityEngine.Object.Instantiate(_file.inventoryItem.prefab, spawnerContent.transform) as GameObject; spawnObj.transform.localScale = Vector3.zero; spawnObj.transform.DOScale(1, 0.5f).SetUpdate(true); foreach (Renderer renderer in spawnObj.GetComponentsInChildren<Renderer>()) { renderer.shadowCastingMode = ShadowCastingMode.Off; } };
             // If an item is already shown, it shrinks over 0.3s before the new one spawns. DOKill
             // first stops any running scale tween, so an interrupted pop-in cannot fight the
             // shrink.
@@ -224,7 +224,7 @@ namespace IFSCL.RealWorld
         {
             if (loadedFile != null && !isQuitting)
             {
-                string identifiant = loadedFile.identifiant;
+                string identifiant = loadedFile.identifiant.ToString();
             }
         }
 

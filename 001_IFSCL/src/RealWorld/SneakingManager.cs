@@ -129,7 +129,7 @@ namespace IFSCL.RealWorld {
                 // name as a possessed item leads to one RemoveItem call.
                 foreach (var i in itemsObtainedSinceCheckpoint.Where(it2 => it2.nom == it.item.nom)) {
                     InventoryManager.RemoveItem(
-                        InventoryManager.GetPossessedInstance(i));
+                        InventoryManager.GetPossessedInstance(i.nom));
                 }
             }
 

@@ -13,7 +13,7 @@ namespace IFSCL.RealWorld
             // A destination of none requests no teleport, even after the fade.
             if (locDestination != LocationProperty.none)
             {
-                TeleportManager.RequestTeleport(locDestination, TeleportSound.none, type: FadeType.Dark, target);
+                TeleportManager.RequestTeleport(locDestination, TeleportSound.none, FadeType.Dark, target);
             }
         }
     }

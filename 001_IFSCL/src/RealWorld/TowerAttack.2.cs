@@ -319,34 +319,6 @@ namespace IFSCL.RealWorld
 
         #endregion
 
-
-        #region ATTACK_INDIVIDUAL
-        /// <summary>
-        /// Runs until stopped by Raz, re-checking every MIN_RESPAWN_TIME seconds; warriors in a
-        /// Xana zone whose life time must reset are destabilized, all others are restored.
-        /// </summary>
-        public IEnumerator DestabilizeHealth()
-        {
-            while (true)
-            {
-                foreach (var item in LyokoGuerrier.listeLG)
-                {
-                    if (item.IsOnXanaZone() && item.OnSLifeTime_MustReset())
-                    {
-                        item.dnaProtocols.ToggleHealthDestabilization(true);
-                    }
-                    else
-                    {
-                        item.dnaProtocols.ToggleHealthDestabilization(false);
-                    }
-                }
-                yield return new WaitForSeconds(Guerrier.MIN_RESPAWN_TIME);
-            }
-        }
-
-        #endregion ATTACK_INDIVIDUAL
-
-
         private void GenerateReplikaEnemies()
         {
             ReplikaFactoryAsset.instance.OnTowerGenerateEnemies();
@@ -358,6 +330,22 @@ namespace IFSCL.RealWorld
             // and scans but start no second wait.
             if (replikaGenerateCC == null)
                 this.replikaGenerateCC = StartCoroutine(this.WaitToGenerateReplikaEnemies());
+        }
+
+        /// <summary>
+        /// Waits until the tower-made enemies are all gone, then 50 seconds more, frees the handle
+        /// and sends the next wave while the attack is still a replika translation (helper real).
+        /// </summary>
+        private IEnumerator WaitToGenerateReplikaEnemies()
+        {
+            while (replikaEnemiesCreatedByTower.Count > 0)
+            {
+                yield return new WaitForSeconds(2f);
+            }
+            yield return new WaitForSeconds(50f);
+            this.replikaGenerateCC = null;
+            if (typeAttaque == TowerAttackType.ReplikaTranslateEnemies)
+                GenerateReplikaEnemies();
         }
     }
 }

@@ -134,7 +134,7 @@ namespace IFSCL.RealWorld
 				}
 				LyokoGuerrier.GetByName(TowerAttack.nextHealthDestabilize).dnaProtocols.StartHealthDestabilization();
 				TowerAttack.nextHealthDestabilize = "";
-				this.destabilizeHealthCC = base.StartCoroutine(this.DestabilizeHealth());
+				this.destabilizeHealthCC = base.StartCoroutine(this.HealthDestabilizationLoop());
 				break;
 			case TowerAttackType.ReplikaTranslateEnemies:
 				this.GenerateReplikaEnemies();

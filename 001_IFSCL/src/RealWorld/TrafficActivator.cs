@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
 using IFSCL;
-using IFSCL.Core.Characters;
 using IFSCL.UI;
 using UnityEngine;
 using UnityEngine.AI;

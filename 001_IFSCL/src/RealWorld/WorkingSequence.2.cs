@@ -67,29 +67,6 @@ namespace IFSCL.RealWorld
         }
         
         /// <summary>
-        /// Called from a timeline signal while the screen is covered, so the player is moved to the
-        /// exit and the book and laptop props are hidden without the swap being seen.
-        /// </summary>
-        public void Signal_OnScreenOccluded()
-        {
-            Debug.Log("Signal_OnScreenOccluded");
-            
-            if (Application.isPlaying)
-            {
-                // Only runs in play mode, because RealPlayerParametersV2.instance is a runtime
-                // singleton and timeline previews in the editor also reach this method.
-                RealPlayerParametersV2.instance.OnStudySessionEndsOccludeScreen(currentWP.exitObj);
-            
-                if (currentWP.bookMeshRenderer)
-                    currentWP.bookMeshRenderer.gameObject.SetActive(false); //We WERE Reading
-            
-                //We WERE Working
-                if (currentWP.laptopMesh)
-                    currentWP.laptopMesh.SetActive(false);
-            }
-        }
-
-        /// <summary>
         /// Sets up and plays the working cutscene for a working position. Order matters: tracks and
         /// clips must be bound before ManualUpdate, time is advanced before the director starts,
         /// and Play comes last so the first frame already uses the new bindings.

@@ -32,6 +32,29 @@ namespace IFSCL.RealWorld
         }
 
         /// <summary>
+        /// Called from a timeline signal while the screen is covered, so the player is moved to the
+        /// exit and the book and laptop props are hidden without the swap being seen.
+        /// </summary>
+        public void Signal_OnScreenOccluded()
+        {
+            Debug.Log("Signal_OnScreenOccluded");
+            
+            if (Application.isPlaying)
+            {
+                // Only runs in play mode, because RealPlayerParametersV2.instance is a runtime
+                // singleton and timeline previews in the editor also reach this method.
+                RealPlayerParametersV2.instance.OnStudySessionEndsOccludeScreen(currentWP.exitObj);
+            
+                if (currentWP.bookMeshRenderer)
+                    currentWP.bookMeshRenderer.gameObject.SetActive(false); //We WERE Reading
+            
+                //We WERE Working
+                if (currentWP.laptopMesh)
+                    currentWP.laptopMesh.SetActive(false);
+            }
+        }
+
+        /// <summary>
         /// Fires the occlusion and completion signals together, then fades out from dark.
         /// </summary>
         void ClearAllAtOnce()
@@ -63,7 +86,7 @@ namespace IFSCL.RealWorld
         public override void EndSequence()
             {
                 base.EndSequence();
-                EndSequenceAsync();
+                ClearAtEnd3();
             }
         
     }

@@ -174,7 +174,7 @@ namespace IFSCL.Save
             PrgVBrainAnalyzer brainAnalyzer = ProgramsF.GetA_SC<PrgVBrainAnalyzer>();
             if (brainAnalyzer != null && brainAnalyzer.selectedLW != null)
                 brainAnalyzerLw = (int)brainAnalyzer.selectedLW.character;
-            PrgVirtCodesGenerator virtCodesGenerator = ProgramsF.GetA_SC<PrgVirtCodesGenerator>();
+            PrgMaterCodeGenerator virtCodesGenerator = ProgramsF.GetA_SC<PrgMaterCodeGenerator>();
             if (virtCodesGenerator != null && virtCodesGenerator.linkedMv != null)
                 virtCodesGeneratorScID = virtCodesGenerator.linkedMv.listID;
 

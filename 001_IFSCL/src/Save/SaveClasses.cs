@@ -298,9 +298,8 @@ namespace IFSCL.Save
         /// </summary>
         public ScannerSubData(Scanner scannerInstance)
         {
-            // The flag lives on the scene's scanner (RealWorld.Scanner) of the same id, which is
-            // also the one that reads it back.
-            foreach (IFSCL.RealWorld.Scanner realScanner in IFSCL.RealWorld.Scanner.liste)
+            // The flag is copied from the scanner of the same id.
+            foreach (Scanner realScanner in Scanner.liste)
             {
                 if (realScanner != null && realScanner.id == scannerInstance.id)
                 {

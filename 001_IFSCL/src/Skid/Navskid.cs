@@ -606,7 +606,7 @@ namespace IFSCL.Skid
 				// does not move the submarine.
 				Vector3 position = linkedLGuide.transform.position;
 				linkedLGuide.transform.position = position;
-				Grouping.Degrouper(linkedLGuide, destroyContainer: false);
+				Grouping.Degrouper(linkedLGuide, false);
 				linkedLGuide.transform.position = position;
 				NavskidVmap.OnNavskidUndock(this, direct, _toOrbit);
 				// All refills are stopped and nulled, so a later dock can start them again.

@@ -59,7 +59,7 @@ namespace IFSCL.Skid
                 }
                 txt.text = MSG.GetWord("territoire") + " " + targetT.GetTranslatedName();
             }
-            else if (actionType == ProgramConfigName.XANAWORLD_COMMAND.ToString())
+            else if (actionType == ProgramConfigName.skidDockingField.ToString())
             {
                 txt.text = MSG.GetWindowTitleName(actionType);
             }

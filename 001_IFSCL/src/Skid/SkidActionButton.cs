@@ -14,6 +14,12 @@ namespace IFSCL.Skid
         /// </summary>
         public Text txt;
 
+        /// <summary>
+        /// Action code set by Set (SkidActionButton.3.cs); OnClick dispatches on it, so it keeps the
+        /// exact prefix or key that Set recognised.
+        /// </summary>
+        public string actionType;
+
 
 
 
@@ -114,7 +120,7 @@ namespace IFSCL.Skid
                         lyokoGuerrier.GetGuide(true).vehicleProfile.GetIn_SkidbladnirOrNavskid(lyokoGuerrier, Skidbladnir.instance);
                         break;
                     }
-                    if (actionType == ProgramConfigName._3D_DockField.ToString())
+                    if (actionType == ProgramConfigName.skidDockingField.ToString())
                     {
                         // Toggles focus on the docking field window: an open window is brought to
                         // the front, otherwise it is executed.

@@ -78,7 +78,7 @@ namespace IFSCL.Skid
                 // it can be restarted.
                 if (lerpMoveCC == null)
                 {
-                    lerpMoveCC = Skidbladnir.instance.StartCoroutine(Skidbladnir.instance.LerpHelixMove());
+                    lerpMoveCC = Skidbladnir.instance.StartCoroutine(Skidbladnir.instance.TravelTurbohelix());
                 }
             }
             else

@@ -231,7 +231,7 @@ namespace IFSCL.Skid
             {
                 foreach (ReplikaGuide l in ReplikaGuideUtils.GetAllGuidesIn(-99, LgTypes.LyokoGuerrier, null, Camp.JEREMIE))
                 {
-                    if (l.lw.controle == LwControl.ai)
+                    if (!l.lw.IsPlayer())
                     {
                         l.lw.Detranslater(DetranslationType.SKID_UNDOCK);
                     }
@@ -369,7 +369,7 @@ namespace IFSCL.Skid
                 return;
             }
 
-            if (lastRegisteredSector.tType == TerritoireType.lyoko)
+            if (lastRegisteredSector.tType == TerritoireType.surface)
             {
                 // Being close to the core passage lets the vessel enter it directly. Otherwise it
                 // travels to the passage first.

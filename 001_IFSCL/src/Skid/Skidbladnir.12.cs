@@ -27,7 +27,7 @@ namespace IFSCL.Skid
           return;
         }
       }
-      else if (this.rawPowerState == RawPowerState.NotReadyToReceivePower)
+      else if (this.rawPowerState == RawPowerState.NotPowered)
       {
         // StartFinalizeTimer is called on every tick while this build is missing from
         // buildsCalled.

@@ -51,7 +51,7 @@ namespace IFSCL.Skid
 			if (VarG.gameMode == GameMode.Story) { Results.CallGameEnded("gameOver_skidbladnir", true, IFSCL.UI.ResultType.Fail); }
 			else
 			{
-				Demateri(dematerOrigin);
+				base.OnGuideDemater(dematerOrigin);
 				// Cleared so a later kill can start a new coroutine.
 				CompleteDemarCC = null;
 				foreach (var module in skidModules)

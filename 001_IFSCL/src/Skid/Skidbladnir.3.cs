@@ -246,7 +246,7 @@ namespace IFSCL.Skid {
 		{
 			if (IsMater() && linkedLGuide.GetTerritoire() == VarG.reseau)
 			{
-				if (linkedLGuide.lgTransition == LgTransitions.skidAUTO_TurnToLyoko || linkedLGuide.lgTransition == LgTransitions.idle)
+				if (linkedLGuide.lgTransition == LgTransitions.skidAUTO_TurnToLyoko || linkedLGuide.lgTransition == LgTransitions.none)
 				{
 					// Free rotation is allowed only while entry is not yet ready; with a full
 					// field, rotation is blocked.

@@ -69,10 +69,37 @@ namespace IFSCL.Skid
             // confirmation first; the popup callback takes over and nothing changes here.
             if (_onOff && lastRegisteredSector.superc.IsReplika() &&
                 LyokoGuerrierUtils.IsThereInVirtualWorld(false, true, lastRegisteredSector.GetSuperc(), true)) {
-                PopupManager.DisplayYesNo(TypePopup.simpleYesNo, "abandonLW_replika", OnPlayerSays, null, LocationProperty.FRONT);
+                PopupManager.DisplayYesNo(TypePopup.simpleYesNo, "abandonLW_replika", OnPlayerSays, null, LocationProperty.none);
                 return;
             }
             DoActivationDesactivationAuto_DynamicWay(_onOff);
+        }
+
+        /// <summary>
+        /// Yes to the popup of SetAutoPilot: the warriors left in the Replika are abandoned and the
+        /// autopilot is switched on.
+        /// </summary>
+        void OnPlayerSays()
+        {
+            DoActivationDesactivationAuto_DynamicWay(true);
+        }
+
+        /// <summary>
+        /// Asking for the state it already has does nothing. Switching off during a turn toward
+        /// Lyoko or while the helix still moves stops the sea movement first; then the skid control
+        /// menu and the map models are refreshed and the autopilot AI is called.
+        /// </summary>
+        void DoActivationDesactivationAuto_DynamicWay(bool _onOff)
+        {
+            if (autopilot == _onOff) return;
+            if (!_onOff && (linkedLGuide.lgTransition == LgTransitions.skidAUTO_TurnToLyoko || turboHelix.targetSpeed != 0f))
+                StopAutoPilot_SeaMove();
+            autopilot = _onOff;
+            if (ProgramsF.GetA_SC<PrgSkidControl>().IsOpen())
+                ProgramsF.GetA_SC<PrgSkidControl>().graph.menu.UpdateAutoPilotDisplay();
+            if (SkidbladnirVmap.instance)
+                SkidbladnirVmap.instance.UpdateVmapModel_Colors(false);
+            CallAutoPilotAI();
         }
 
         /// <summary>
@@ -243,7 +270,7 @@ namespace IFSCL.Skid
 
             StopRepairAllModules();
 
-            GameObjectiveREF.RemoveIfAdded(GameObjective.FindTheReplikaCause);
+            GameObjectiveREF.RemoveIfAdded(GameObjective.FindTheReplikaCause, -1, true);
 
             VarG.otherData.lastReplikaWorldID_for_happeningDestroyReplika = -1;
 
@@ -384,50 +411,43 @@ namespace IFSCL.Skid
         }
 
         /// <summary>
-        /// Auto-réparation. Sort du prog power.
+        /// Auto-réparation: repairs the damaged modules one at a time (a tick every 0.2 s, held
+        /// while the skid is drained) until StopRepairAllModules clears RepairModulesCC_running.
+        /// Same loop as SkidModuleManager.RepairAllLoop; the hull-healing copy, written against
+        /// members no file writes, is kept out of the build in Skidbladnir.5.repeats.cs.
         /// </summary>
         public IEnumerator RepairModulesLoop()
         {
-            // Runs until play stops or the skid is no longer materialised. Each pass first
-            // restores the docking field, then waits, then heals the hull by a negative damage
-            // amount.
-            while (Application.isPlaying && IsMater())
+            DebugLogList.LogSkid("START RepairModulesLoop");
+            RepairModulesCC_running = true;
+
+            while (RepairModulesCC_running)
             {
-                /// supprime du Dock Field
-                RestoreHealthDockingField();
+                // Each wait lasts one second and does not loop.
+                if (IsSkidbladnirDrained())
+                    yield return new WaitForSeconds(1);
 
-                if (RAZ.AlxMode)
+                if (GetGuide().SEA_SHIELD < 100)
+                    yield return new WaitForSeconds(1);
+
+                foreach (SkidModule _module in skidModules)
                 {
-                    if (turboHelix.inUse)
+                    if (_module.damaged && !_module.repairInProgress)
                     {
-                        // While the turbo helix is in use the wait is halved, so repairs tick
-                        // twice as often.
-                        yield return new WaitForSeconds(repairWaitTimeInSeconds * 0.5f);
-                    }
-                    else
-                    {
-                        yield return new WaitForSeconds(repairWaitTimeInSeconds);
-                    }
+                        _module.TryAddToRepair(false);
 
-                    SetHull_Damage(-repairHp_byTick, true);
+                        while (_module.repairInProgress && !IsSkidbladnirDrained())
+                        {
+                            _module.RepairTick();
+                            yield return new WaitForSeconds(0.2f);
+                        }
+                    }
                 }
-                else
-                {
-                    if (turboHelix.inUse)
-                    {
-                        yield return new WaitForSeconds(2 * 0.5f);
-                    }
-                    else
-                    {
-                        yield return new WaitForSeconds(2);
-                    }
 
-                    // Outside AlxMode the tick is a fixed 2 s (1 s with the helix) and healing is
-                    // scaled by 2.5 / total damage multiplier. For example, a multiplier of 5
-                    // halves repairHp_byTick, and a multiplier of 0 would make the heal infinite.
-                    SetHull_Damage(-repairHp_byTick * 1 * (2.5f / GetTotalDmgMultiplier()), true);
-                }
+                yield return new WaitForSeconds(1);
             }
+
+            DebugLogList.LogSkid("END RepairModulesLoop");
         }
 
         #region DIGITAL TRAP
@@ -497,7 +517,7 @@ namespace IFSCL.Skid
             if (towerID - 1 >= linkedLGuide.GetTerritoire().towerList.Count || towerID <= 0) return false;
 
             if (!isAtTowerLevel && !IsDocked() &&
-                (linkedLGuide.GetTerritoire().tType == TerritoireType.supercalculateur || linkedLGuide.GetTerritoire().tType == TerritoireType.replika) &&
+                (linkedLGuide.GetTerritoire().tType == TerritoireType.surface || linkedLGuide.GetTerritoire().tType == TerritoireType.replika) &&
                 linkedLGuide.univID_accessibleTower != linkedLGuide.GetTerritoire().towerList[towerID - 1].inUniverseID)
             {
                 // Retargeting is allowed while idle, or while already heading to a tower, so a new
@@ -553,7 +573,7 @@ namespace IFSCL.Skid
             // Diving needs no walkable path underneath and works only in supercalculateur or
             // Replika territories.
             if (!linkedLGuide.IsInTransition() && !IsDocked() && !linkedLGuide.HasWalkablePathUnderneath(true) &&
-                (linkedLGuide.GetTerritoire().tType == TerritoireType.supercalculateur || linkedLGuide.GetTerritoire().tType == TerritoireType.replika))
+                (linkedLGuide.GetTerritoire().tType == TerritoireType.surface || linkedLGuide.GetTerritoire().tType == TerritoireType.replika))
             {
                 DoSkidTransition(LgTransitions.skidDivingSea);
                 return true;

@@ -109,5 +109,52 @@ namespace IFSCL.Skid
             }
         }
 
+
+        /// <summary>
+        /// Auto-réparation. Sort du prog power.
+        /// </summary>
+        public IEnumerator RepairModulesLoop()
+        {
+            // Runs until play stops or the skid is no longer materialised. Each pass first
+            // restores the docking field, then waits, then heals the hull by a negative damage
+            // amount.
+            while (Application.isPlaying && IsMater())
+            {
+                /// supprime du Dock Field
+                RestoreHealthDockingField();
+
+                if (RAZ.AlxMode)
+                {
+                    if (turboHelix.inUse)
+                    {
+                        // While the turbo helix is in use the wait is halved, so repairs tick
+                        // twice as often.
+                        yield return new WaitForSeconds(repairWaitTimeInSeconds * 0.5f);
+                    }
+                    else
+                    {
+                        yield return new WaitForSeconds(repairWaitTimeInSeconds);
+                    }
+
+                    SetHull_Damage(-repairHp_byTick, true);
+                }
+                else
+                {
+                    if (turboHelix.inUse)
+                    {
+                        yield return new WaitForSeconds(2 * 0.5f);
+                    }
+                    else
+                    {
+                        yield return new WaitForSeconds(2);
+                    }
+
+                    // Outside AlxMode the tick is a fixed 2 s (1 s with the helix) and healing is
+                    // scaled by 2.5 / total damage multiplier. For example, a multiplier of 5
+                    // halves repairHp_byTick, and a multiplier of 0 would make the heal infinite.
+                    SetHull_Damage(-repairHp_byTick * 1 * (2.5f / GetTotalDmgMultiplier()), true);
+                }
+            }
+        }
     }
 }

@@ -105,7 +105,7 @@ namespace IFSCL.Skid
             ProgramsF.GetA_SC<PrgMonoscan>().OnSkidSectorChanged();
             ProgramsF.GetA_SC<PrgVMap>().OnSkidSectorChanged(_t);
             // Only carthage and Lyoko sectors are remembered as the last Lyoko-side sector.
-            if (_t.tType == TerritoireType.carthage || _t.tType == TerritoireType.lyoko) lastRegisteredSector_FromLYOKO = _t;
+            if (_t.tType == TerritoireType.carthage || _t.tType == TerritoireType.surface) lastRegisteredSector_FromLYOKO = _t;
         }
 
         public void StopRepairAllModules()

@@ -66,7 +66,7 @@ namespace IFSCL.Skid
                         Debug.Log("garage skid exists, so we dock the skid back to it");
                     }
                 }
-                else if (!considerSkvOnReplika && quickTeleport.To_ScInSea(VarG.scLyoko))
+                else if (!considerSkvOnReplika && quickTeleport.To_ScInSea(VarG.scLyoko, false))
                 {
                     src = true;
                 }
@@ -84,7 +84,7 @@ namespace IFSCL.Skid
 
                 // The Lyoko sector is remembered only for the base territory or no territory; any
                 // other sector clears it.
-                if (lastRegisteredSector.tType == TerritoireType.carthage || lastRegisteredSector.tType == TerritoireType.none)
+                if (lastRegisteredSector.tType == TerritoireType.carthage || lastRegisteredSector.tType == TerritoireType.surface)
                 {
                     lastRegisteredSector_FromLYOKO = lastRegisteredSector;
                 }
@@ -214,7 +214,7 @@ namespace IFSCL.Skid
 
             if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created && SkidbladnirVmap.instance)
             {
-                PrgResolve.ExecutionMultiple(OSTarget.SC, "blue", ProgramConfigName.SkidVfxAffirmation);
+                PrgResolve.ExecutionMultiple(OSTarget.SC, "blue", ProgramConfigName.resolveSkid);
                 MSG.AffSentence("skidModulesRepairCompleted", OSTarget.SC, MSGcolor.blue);
                 SkidbladnirVmap.instance.CheckRegenVfxDisplay();
             }
@@ -268,7 +268,7 @@ namespace IFSCL.Skid
                     _localPos = VarG.carthageParam.skidbladnirAnchor.transform.localPosition;
                 }
 
-                LyokoGuide.Create("skidbladnir", CRDManager.C(_t, _localPos), 0, false, direct);
+                LyokoGuide.Create("skidbladnir", CRDManager.C(_t, _localPos, false), 0, false, direct);
 
                 dontLocate_OnMaterFinished = false;
             }
@@ -286,27 +286,20 @@ namespace IFSCL.Skid
 
         #region declenchements depuis divers evenements
 
+        /// <summary>
+        /// After the dive into the hub: waits until the guide reaches the skid garage, or the
+        /// surface (which ends the routine without docking), then docks there and drops the
+        /// autopilot. The longer copy, with room names and a refill offer that no file writes, is
+        /// kept out of the build in Skidbladnir.repeats.cs.
+        /// </summary>
         private IEnumerator EntrerHubContinuity()
         {
-            // Waits until the guide reaches the inner base rooms or the surface; reaching the
-            // surface ends the routine without docking.
-            yield return new WaitUntil(() => linkedLGuide.carthageProfile.cPos == CarthagePos.inOperationTable || linkedLGuide.carthageProfile.cPos == CarthagePos.inOuterRoomTrans || linkedLGuide.carthageProfile.cPos == CarthagePos.inLocalMainRoom || (linkedLGuide.carthageProfile.cPos == CarthagePos.none && linkedLGuide.GetTerritoire().tType == TerritoireType.surface));
+            yield return new WaitUntil(() => linkedLGuide.carthageProfile.cPos == CarthagePos.garageSkid || (linkedLGuide.carthageProfile.cPos == CarthagePos.nothing && linkedLGuide.GetTerritoire().tType == TerritoireType.surface));
 
-            if (linkedLGuide.carthageProfile.cPos == CarthagePos.inOperationTable || linkedLGuide.carthageProfile.cPos == CarthagePos.inOuterRoomTrans || linkedLGuide.carthageProfile.cPos == CarthagePos.inLocalMainRoom)
+            if (linkedLGuide.carthageProfile.cPos == CarthagePos.garageSkid && !IsDocked())
             {
-                yield return new WaitUntil(() => linkedLGuide.carthageProfile.cPos == CarthagePos.inOuterRoomTrans);
-
-                Dock(false);
-                VarG.skid.LinkGuideToProgs();
-
+                DockToGarageSkid(false);
                 SetAutoPilot(false);
-
-                // This wait never ends, so the refill offer below is never reached from here.
-                yield return new WaitUntil(() => false); // deprecié en faveur de la diffusion de l'offre de recharge lors de l'entrée (placée dans l'hub)
-
-                PrgVirtualShell.ExecutionMultiple(OSTarget.SC, "gr", ProgramConfigName.skm_askToRefillSetting);
-                ProgramsF.GetA_SC<PrgSkidDockingField>().Setting_RefillProposalStatus(true, true, new CarthagePos[] { CarthagePos.inLocalMainRoom, CarthagePos.inOperationTable }, new CarthagePos[] { CarthagePos.inOuterRoomTrans, CarthagePos.inOperationTable }, true);
-                PrgVirtualShell.ExecutionSwitch(OSTarget.SC, "animSkidRefill", true, true);
             }
         }
 

@@ -188,53 +188,6 @@ namespace IFSCL.Skid
             StopRepairAllModules();
         }
 
-        private IEnumerator EntrerContinuity(bool andRelocate)
-        {
-            UseModule(mainAxis, true);
-            UseModule(propulsors, true);
-            UseModule(retroBrakes, false);
-
-            Vector3 rotation = transform.localEulerAngles;
-            // localEulerAngles gives values in [0, 360); folding values above 180 into the
-            // negative range lets one ±10 degree test cover both sides of zero. For example, 355
-            // becomes -5.
-            if (rotation.x > 180f)
-                rotation.x -= 360f;
-            if (rotation.y > 180f)
-                rotation.y -= 360f;
-            // The ship keeps waiting each physics step until pitch and yaw are both within 10
-            // degrees of level, with propulsors and the main axis in use, before the entry effects
-            // and teleport play.
-            while (rotation.x > 10f || rotation.x < -10f || rotation.y > 10f || rotation.y < -10f)
-            {
-                yield return new WaitForFixedUpdate();
-                rotation = transform.localEulerAngles;
-                if (rotation.x > 180f)
-                    rotation.x -= 360f;
-                if (rotation.y > 180f)
-                    rotation.y -= 360f;
-            }
-            ProgramsF.GetA_SC<PrgSkidControl>().graph.PlayTransParticles();
-
-            UpdateCamouflage(LgTransitions.skidEnteringWorld);
-            // The camouflage change is given 0.7 s before the map object is shown again and the
-            // ship is moved to the world origin.
-            yield return new WaitForSeconds(0.7F);
-            linkedLGuide.VmapObject.SetActive(true);
-            linkedLGuide.DirectTeleportSurface(linkedLGuide.GetClosestWorldSea(false, true), linkedLGuide.GetClosestWorldSea(false, true).worldOrigin.position);
-            // The transition is cleared before the relocation or garage transition starts, so that
-            // step begins from none.
-            linkedLGuide.lgTransition = LgTransitions.none;
-            if (andRelocate)
-                locRoutineCC = StartCoroutine(LocOnComplete(LgTransitions.skidEnteringWorld, true));
-            else
-                DoSkidTransition(LgTransitions.skidGoingToGarageOnEnter);
-            // The closing CompleteSkidTransition runs 0.5 s later and reads whatever transition
-            // has been set by then.
-            yield return new WaitForSeconds(0.5F);
-            CompleteSkidTransition();
-        }
-
         public void CompleteSkidTransition()
         {
             DebugLogList.LogSkid("CompleteTransition " + linkedLGuide.lgTransition);
@@ -342,9 +295,9 @@ namespace IFSCL.Skid
                         linkedLGuide.lgTransition = LgTransitions.skidWaitInBetween;
                         ClearCentrage_ForFutureLoc();
                         if (andLocate)
-                            entrerCC = StartCoroutine(EntrerContinuity(true));
+                            entrerCC = StartCoroutine(TheRelocation2(true));
                         else
-                            entrerCC = StartCoroutine(EntrerContinuity(false));
+                            entrerCC = StartCoroutine(TheRelocation2(false));
                         break;
                     }
                 case LgTransitions.skidReachingTower:
@@ -374,9 +327,9 @@ namespace IFSCL.Skid
                     // When leaving a supercomputer other than scLyoko, the saved option can force
                     // relocation even if the ship is not selected.
                     if (andLocate || (linkedLGuide.GetSuperc() != VarG.scLyoko && SavedSettingsOptions.skidForceLoc_OnExitRK.ToBool()))
-                        sortirCC = StartCoroutine(SortirContinuity(true));
+                        sortirCC = StartCoroutine(LocOnComplete(LgTransitions.skidLeavingWorld, true));
                     else
-                        sortirCC = StartCoroutine(SortirContinuity(false));
+                        sortirCC = StartCoroutine(LocOnComplete(LgTransitions.skidLeavingWorld, false));
                     break;
                 case LgTransitions.skidReachingHub:
                     readyToEnterHub = true;
@@ -391,7 +344,7 @@ namespace IFSCL.Skid
                     linkedLGuide.lgTransition = LgTransitions.skidWaitInBetween;
                     linkedLGuide.VmapObject.SetActive(false);
                     if (andLocate)
-                        locRoutineCC = StartCoroutine(LocOnComplete(LgTransitions.skidLeavingPassage, linkedLGuide.GetTerritoire().tType != TerritoireType.forest));
+                        locRoutineCC = StartCoroutine(LocOnComplete(LgTransitions.skidLeavingPassage, linkedLGuide.GetTerritoire().tType != TerritoireType.surface));
                     else
                         DoSkidTransition(LgTransitions.skidLeavingPassage);
                     // Each case that starts another transition or coroutine returns here, so the

@@ -225,7 +225,7 @@ namespace IFSCL.Skid
                 if (skidModule.repairInProgress)
                 {
                     flag = true;
-                    skidModule.RemoveFromRepairBatch(sendClockRefresh: false);
+                    skidModule.RemoveFromRepairBatch(false);
                 }
             }
             if (flag)

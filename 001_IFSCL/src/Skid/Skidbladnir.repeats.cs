@@ -1878,5 +1878,29 @@ namespace IFSCL.Skid
         this.skid.CallAutoPilotAI();
       }
     }
+
+        private IEnumerator EntrerHubContinuity()
+        {
+            // Waits until the guide reaches the inner base rooms or the surface; reaching the
+            // surface ends the routine without docking.
+            yield return new WaitUntil(() => linkedLGuide.carthageProfile.cPos == CarthagePos.inOperationTable || linkedLGuide.carthageProfile.cPos == CarthagePos.inOuterRoomTrans || linkedLGuide.carthageProfile.cPos == CarthagePos.inLocalMainRoom || (linkedLGuide.carthageProfile.cPos == CarthagePos.none && linkedLGuide.GetTerritoire().tType == TerritoireType.surface));
+
+            if (linkedLGuide.carthageProfile.cPos == CarthagePos.inOperationTable || linkedLGuide.carthageProfile.cPos == CarthagePos.inOuterRoomTrans || linkedLGuide.carthageProfile.cPos == CarthagePos.inLocalMainRoom)
+            {
+                yield return new WaitUntil(() => linkedLGuide.carthageProfile.cPos == CarthagePos.inOuterRoomTrans);
+
+                Dock(false);
+                VarG.skid.LinkGuideToProgs();
+
+                SetAutoPilot(false);
+
+                // This wait never ends, so the refill offer below is never reached from here.
+                yield return new WaitUntil(() => false); // deprecié en faveur de la diffusion de l'offre de recharge lors de l'entrée (placée dans l'hub)
+
+                PrgVirtualShell.ExecutionMultiple(OSTarget.SC, "gr", ProgramConfigName.skm_askToRefillSetting);
+                ProgramsF.GetA_SC<PrgSkidDockingField>().Setting_RefillProposalStatus(true, true, new CarthagePos[] { CarthagePos.inLocalMainRoom, CarthagePos.inOperationTable }, new CarthagePos[] { CarthagePos.inOuterRoomTrans, CarthagePos.inOperationTable }, true);
+                PrgVirtualShell.ExecutionSwitch(OSTarget.SC, "animSkidRefill", true, true);
+            }
+        }
     }
 }

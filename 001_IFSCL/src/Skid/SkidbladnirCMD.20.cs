@@ -153,7 +153,7 @@ namespace IFSCL.Skid
                                 if (VarG.skidbladnir.IsInReplika())
                                     skTrans.SetMode(SkidTransMode.translation, true);
                                 else
-                                    skTrans.CompositeAnomaly(AnomalyString.notInReplika);
+                                    skTrans.CompositeAnomaly(AnomalyString.query_SkidReplika_Pos);
                                 break;
                             case "dtl":
                             case "dtsl":
@@ -163,7 +163,7 @@ namespace IFSCL.Skid
                                 if (VarG.skidbladnir.IsInReplika())
                                     skTrans.SetMode(SkidTransMode.detranslation, true);
                                 else
-                                    skTrans.CompositeAnomaly(AnomalyString.notInReplika);
+                                    skTrans.CompositeAnomaly(AnomalyString.query_SkidReplika_Pos);
                                 break;
                             default:
                                 MSG.Aff("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);

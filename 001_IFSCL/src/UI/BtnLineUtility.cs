@@ -7,7 +7,7 @@ namespace IFSCL.UI
     /// unique and multiple tell whether one or several entries can be picked.
     /// </summary>
     public enum BtnListerType {none,unique,multiple}
-    public enum BtnListerObjectType { none, inventoryItem, location, researchSubject, holovisFiles, shopFiles, socialFiles, socialActions }
+    public enum BtnListerObjectType { none, inventoryItem, location, researchSubject, holovisFiles, shopFiles, socialFiles, socialActions, echoFiles }
 
     public enum BtnLineStatus
     {

@@ -30,6 +30,8 @@ public class ButtonListerObject : MonoBehaviour
 
     public GameObject newTag;
     public SocialActionType socialActionType;
+    // File of an echoes list button (BtnListerObjectType.echoFiles), read by EchoesSequence (helper real).
+    public IFSCL.Database.EchoesFile echoFile;
     public Button btn;
     public bool isEmpty;
 
@@ -174,6 +176,9 @@ public class ButtonListerObject : MonoBehaviour
                 break;
             case BtnListerObjectType.socialActions:
                 socialActionType = (SocialActionType)_file.GetEnum();
+                break;
+            case BtnListerObjectType.echoFiles:
+                echoFile = _file as IFSCL.Database.EchoesFile;
                 break;
         }
 

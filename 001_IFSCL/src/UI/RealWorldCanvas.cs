@@ -292,6 +292,17 @@ namespace IFSCL.UI
             itemRetrievedNotifier.Show(MSG.GetWord("itemRetrieved"), _item.GetTranslatedName());
         }
 
+        /// <summary>
+        /// Money gained (InventoryMoney.Add): the retrieved-item notifier with the pocket-money
+        /// icon and the amount (helper real).
+        /// </summary>
+        public void DisplayGainMoneyNotifier(int _money)
+        {
+            Inventory.InventoryItem pocketMoney = Inventory.InventoryItem.GetByName(Inv.pocketMoney.ToString());
+            itemRetrievedNotifier.icon.sprite = pocketMoney.itemSprite;
+            itemRetrievedNotifier.Show(MSG.GetWord("itemRetrieved"), "+" + _money + " " + pocketMoney.GetTranslatedName());
+        }
+
         public void DisplayPhoneSmsNotifier(CharacterBase _origin, string smsContentTranslated)
         {
             if (CutsceneManager.IsPlayingCutscene())

@@ -64,5 +64,14 @@ namespace IFSCL.UI
                 instance.antiClick.SetActive(false);
             }
         }
+
+        /// <summary>A cutscene has ended: no click blocker is left over the screen given back to the player.</summary>
+        public static void RestoreAfterCutscene()
+        {
+            if (instance && instance.antiClick)
+            {
+                instance.antiClick.SetActive(false);
+            }
+        }
     }
 }

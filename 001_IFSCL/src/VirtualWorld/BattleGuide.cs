@@ -198,7 +198,7 @@ namespace IFSCL.VirtualWorld
 					}
 					else
 					{
-						IFSCL.Programs.PrgAnomaly.ExecuteComposite(global::AnomalyString.VP_UndockNavskid,
+						IFSCL.Programs.PrgAnomaly.ExecuteComposite(IFSCL.AnomalyString.ImpoNavskidUndock,
 						IFSCL.RealWorld.Pupitre.GetClosestOs());
 					}
 					break;
@@ -393,7 +393,7 @@ namespace IFSCL.VirtualWorld
 			this.DEF = this.linkedGuide.battleProfile.DEF;
 			// Player-controlled warriors, meaning those not driven by the guide, get +1 ATT and +2
 			// DEF on top of their profile values.
-			if(LyokoGuerrier.IsLyokoGuerrier(this.nom) && LyokoGuerrier.GetByName(this.nom).controle != YumiControl.GUIDE)
+			if(LyokoGuerrier.IsLyokoGuerrier(this.nom) && LyokoGuerrier.GetByName(this.nom).controle == XanaControlStatus.None)
 			{
 				this.ATT += 1f;
 				this.DEF += 2f;
@@ -472,7 +472,7 @@ namespace IFSCL.VirtualWorld
 			}
 			Debug.Log("OnMouseOverRaycast card " + this.gameObject.transform.parent.parent.name);
 
-			this.gameObject.transform.parent.GetComponentInParent<CombatScene>().TargetFromCardClick(this);
+			this.gameObject.transform.parent.GetComponentInParent<CombatScene>().SelectTarget(this);
 			this.cg.OnBattleMouseUp();
 		}
 		public override void	OnMouseDownRaycast(bool isDoubleClick, bool isRight, bool isLeft)

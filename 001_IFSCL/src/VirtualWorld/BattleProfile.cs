@@ -243,7 +243,7 @@ namespace IFSCL.VirtualWorld
         {
             if (nom.Contains("navskid"))
             {
-                if (linkedGuide.vehicleProfile.build.IsDocked() || linkedGuide.lgTransition == LgTransitions.navskidDocking || Navskid.GetNavskidByName(nom, false).adriftStatus != Navskid.AdriftStatus.none)
+                if (linkedGuide.vehicleProfile.build.IsDocked() || linkedGuide.lgTransition == LgTransitions.navskidDocking || Navskid.GetNavskidByName(nom, false).adriftStatus != IFSCL.Skid.AdriftStatus.none)
                 {
                     DebugLogList.LogBattleSystem("battle guide navskid s'étant re-docké, mais étant encore engagé, on le delete");
                     DebugLogList.LogBattleSystem("battle guide navskid s'étant re-docké, mais étant encore engagé, on le delete");

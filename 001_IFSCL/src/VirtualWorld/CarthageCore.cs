@@ -55,7 +55,7 @@ namespace IFSCL.VirtualWorld
 
                 // Left click always follows the Carthage core element from VarG, not this
                 // instance.
-                VmapCam.DoFollow(VarG.carthageParam.coreElement.transform, true);
+                VmapCam.DoFollow(VarG.carthageParam.core.transform, true);
                 ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).Centrer(this);
 
             }

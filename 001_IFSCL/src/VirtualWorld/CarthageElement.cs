@@ -9,10 +9,10 @@ namespace IFSCL.VirtualWorld
 
         public override void Init()
         {
-            // Marks four element types from Carthage_ParhyalisedEmailOn upward as in the garage;
+            // Marks four element types from SkidPod upward as in the garage;
             // the subtraction bounds the range to those four enum values, so reordering that enum
             // changes the result.
-            if (this.elementType == ElementTypes.Carthage_OrderSkidArena || (this.elementType >= ElementTypes.Carthage_ParhyalisedEmailOn && this.elementType - ElementTypes.Carthage_ParhyalisedEmailOn < 4) || this.elementType == ElementTypes.Carthage_Zolom1)
+            if (this.elementType == ElementTypes.GarageSkid || (this.elementType >= ElementTypes.SkidPod && this.elementType - ElementTypes.SkidPod < 4) || this.elementType == ElementTypes.PodsEntrance)
             {
                 this.isInsideGarageSkid = true;
             }

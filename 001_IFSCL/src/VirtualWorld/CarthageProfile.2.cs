@@ -135,15 +135,15 @@ namespace IFSCL.VirtualWorld
                         lg.Devirtualiser(false, DematerOriginType.KILL, PreLw_DevirtType.classic);
                     }
                     else if (!Physics.Raycast(transform.position + Vector3.up, Vector3.down, out var hit, 15f,
-                        MixedLayerMask.mazeGround.GetFromMixedMask()) && !Physics.Raycast(
+                        LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && !Physics.Raycast(
                         transform.position + Vector3.up + Vector3.back * (tileDistance / 3), Vector3.down, out hit, 15f,
-                        MixedLayerMask.mazeGround.GetFromMixedMask()) && !Physics.Raycast(
+                        LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && !Physics.Raycast(
                         transform.position + Vector3.up + Vector3.forward * (tileDistance / 3), Vector3.down, out hit,
-                        15f, MixedLayerMask.mazeGround.GetFromMixedMask()) && !Physics.Raycast(
+                        15f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && !Physics.Raycast(
                         transform.position + Vector3.up + Vector3.left * (tileDistance / 3), Vector3.down, out hit, 15f,
-                        MixedLayerMask.mazeGround.GetFromMixedMask()) && !Physics.Raycast(
+                        LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && !Physics.Raycast(
                         transform.position + Vector3.up + Vector3.right * (tileDistance / 3), Vector3.down, out hit, 15f,
-                        MixedLayerMask.mazeGround.GetFromMixedMask()))
+                        LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)))
                     {
                         Debug.Log(nom + " dévirtualisé par la chute dans le MAZE en fermeture");
                         if (lg.lgType == LgTypes.LyokoGuerrier)
@@ -386,7 +386,7 @@ namespace IFSCL.VirtualWorld
             // maze.
             if (VarG.carthage.GetMaze().statusM != MazeStatus.resolved_OR_Disabled &&
                 Physics.Raycast(worldPosition + Vector3.up * 5, Vector3.down, out var raycastHit, 20.0f,
-                    MixedLayerMask.mazeGround.GetFromMixedMask()) && (raycastHit.collider.gameObject.name.Contains(
+                    LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && (raycastHit.collider.gameObject.name.Contains(
                         "maze") || raycastHit.collider.GetComponent<TriggerCollider>() != null &&
                     raycastHit.collider.GetComponent<TriggerCollider>().linkedLyokoElement.GetComponent<LyokoGuide>() !=
                     null && raycastHit.collider.GetComponent<TriggerCollider>().linkedLyokoElement
@@ -449,6 +449,19 @@ namespace IFSCL.VirtualWorld
         ///     Change the level.
         /// </summary>
         /// <param name="upOrDown">if set to <c>true</c> means from Up to Bottom.</param>
+        /// <summary>The panel under the dome bridge whose height a guide going down is snapped to, so it does not get stuck.</summary>
+        public GameObject overlaySafetyPanel;
+
+        /// <summary>Runs the action after the given number of physics steps.</summary>
+        private System.Collections.IEnumerator DelayWithWaitForFixedUpdate(System.Action action, int fixedUpdates)
+        {
+            for (int i = 0; i < fixedUpdates; i++)
+            {
+                yield return new WaitForFixedUpdate();
+            }
+            action();
+        }
+
         public void ChangeLevel(bool upOrDown = true)
         {
             // This guard makes ChangeLevel run only once until ChangeLevelEnd clears the

@@ -77,10 +77,10 @@ namespace IFSCL.VirtualWorld {
 					// dol runs on both paths.
 					if (direct) {
 						transform.DORotate (Vector3.zero, 0.01F);
-						transform.DOLocalMove(pos, 0.01F).OnComplete(dol);
+						transform.DOLocalMove(pos, 0.01F).OnComplete(EnterMazeMove_End);
 					} else {
 						transform.DORotate (Vector3.zero, 1F);
-						transform.DOLocalMove (pos, getInOutMaze_Speed).SetSpeedBased().OnComplete(dol);
+						transform.DOLocalMove (pos, getInOutMaze_Speed).SetSpeedBased().OnComplete(EnterMazeMove_End);
 					}
 				}
 			} else {
@@ -249,7 +249,7 @@ namespace IFSCL.VirtualWorld {
 						SetPos (CarthagePos.domeVoid);
 					} else {
 						if (lg.lgTransition == LgTransitions.none) {
-							if (VarG.carthageParam.mazeEntryZone.GetComponent<MeshRenderer> ().bounds.Contains (lg.transform.position) && VarG.carthageParam.GetMaze().statusM != MazeStatus.unset && VarG.carthageParam.GetMaze().statusM != MazeStatus.resolved_OR_Disabled) {
+							if (VarG.carthageParam.mazeEntryZone.GetComponent<MeshRenderer> ().bounds.Contains (lg.transform.position) && VarG.carthageParam.GetMaze().statusM != MazeStatus.closed_Unresolved && VarG.carthageParam.GetMaze().statusM != MazeStatus.resolved_OR_Disabled) {
 								if (cPos != CarthagePos.maze) {
 									SetInMaze ();
 								}
@@ -321,7 +321,7 @@ namespace IFSCL.VirtualWorld {
 
 		public void SetMazeMove (MazeMoveAction ma) {
 			
-			if (lg.objectif != null && lg.objectif.elementType == ElementTypes.movableFX) {
+			if (lg.objectif != null && lg.objectif.elementType == ElementTypes.mazeTarget) {
 				lg.DeleteObjectif ();
 			}
 

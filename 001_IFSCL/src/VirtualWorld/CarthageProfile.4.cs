@@ -122,7 +122,7 @@ namespace IFSCL.VirtualWorld
             {
                 // The follower heads for the embarking pod entrance as soon as the leader is on a
                 // pod, on the pilot pod, or only aiming at a pod entrance.
-                if (objLG.skidPodProfile.IsOnAnyPod() || objLG.IsOnPilotPod() || (objLG.objectif != null && objLG.objectif.elementType == ElementTypes.podEmbarkingEntrance))
+                if (objLG.skidPodProfile.IsOnAnyPod() || objLG.IsOnPilotPod() || (objLG.objectif != null && objLG.objectif.elementType == ElementTypes.PodsEntrance))
                 {
                     this.lg.SetObjectif(VarG.carthageParam.embarkingPod_entrance, true);
                 }
@@ -186,7 +186,7 @@ namespace IFSCL.VirtualWorld
                 {
                     this.SetPos(CarthagePos.garageElevatorRoom);
                 }
-                this.transform.DOMove(ascenseur.outTarget_Primary.position, 2f, true).OnComplete(new TweenCallback(this.OnEnter_CarthageElevator_End));
+                this.transform.DOMove(ascenseur.outTarget_Primary.position, 2f, true).OnComplete(delegate { this.ExitCarthageElevatorEnded(direct, ascenseur); });
             }
             else
             {
@@ -198,7 +198,7 @@ namespace IFSCL.VirtualWorld
                 {
                     this.SetPos(CarthagePos.garageSkid);
                 }
-                this.transform.DOMove(ascenseur.outTarget_Secondary.position, 2f, true).OnComplete(new TweenCallback(this.OnEnter_CarthageElevator_End));
+                this.transform.DOMove(ascenseur.outTarget_Secondary.position, 2f, true).OnComplete(delegate { this.ExitCarthageElevatorEnded(direct, ascenseur); });
             }
             // Once on garageSkid, a pending alternate objective of garageSkidEntry is already met,
             // so it is removed.
@@ -214,7 +214,7 @@ namespace IFSCL.VirtualWorld
         }
 
         /// <summary>
-        /// Returns true only when SetMazeTarget_Exe accepts the collider. Without a forced
+        /// Returns true only when RevealMazeTile accepts the collider. Without a forced
         /// collider, the ray starts 5 units above the point and reaches 15 down, so maze ground
         /// must lie within 10 below it. Its name must also contain "maze".
         /// </summary>
@@ -223,7 +223,7 @@ namespace IFSCL.VirtualWorld
             DebugLogList.LogLyokoGuides(this.nom, "SetMazeTarget " + newPosition.ToString());
             if (forcedCollider != null)
             {
-                if (this.SetMazeTarget_Exe(forcedCollider, newPosition))
+                if (this.RevealMazeTile(forcedCollider, newPosition))
                 {
                     return true;
                 }
@@ -236,7 +236,7 @@ namespace IFSCL.VirtualWorld
                 {
                     if (hitMaze2.collider.gameObject.name.ToLower().Contains("maze"))
                     {
-                        if (this.SetMazeTarget_Exe(hitMaze2.collider, newPosition))
+                        if (this.RevealMazeTile(hitMaze2.collider, newPosition))
                         {
                             return true;
                         }

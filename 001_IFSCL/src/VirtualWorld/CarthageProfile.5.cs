@@ -79,9 +79,9 @@ namespace IFSCL.VirtualWorld
 			DebugLogList.LogLyokoGuides(this.nom, "GoOrWaitForElevator");
 			// The guide boards only when the elevator is parked at the stop that serves its
 			// current room: the primary stop for the elevator rooms, the secondary stop for the
-			// dome bridge and garage skid. An elevator in the isDoingUnknown state always leads to
+			// dome bridge and garage skid. A moving elevator always leads to
 			// waiting.
-			if (ascenseur.status != ElevatorStatus.isDoingUnknown)
+			if (ascenseur.status != ElevatorStatus.isMoving)
 			{
 				if (ascenseur == CarthageAscenseur.ascenseurDome)
 				{

@@ -431,5 +431,65 @@ namespace IFSCL.VirtualWorld
                 Debug.Log("</color><line-indent=10>" + nom);
             }
         }
+
+        public void EnterMaze(bool direct = false)
+        {
+            DebugLogList.LogLyokoGuides(nom, "incorrectValue");
+            if (lg.GetTerritoire().GetStatus() != VirtualBuildStatus.Desaffecte && lg.GetTerritoire().GetStatus() != VirtualBuildStatus.NotExisting)
+            {
+                DebugLogList.LogLyokoGuides(nom, "odd");
+
+                // Bail out before touching any state while a transition tween is running,
+                // otherwise a second call would stack a new move and rotate on top of the current
+                // ones.
+                if (lg.IsInTransition()) { return; }
+
+                DebugLogList.LogLyokoGuides(nom, "vCam_bridge");
+
+                //target maze's init
+                if (lg.GetTerritoire().GetMaze().statusM == MazeStatus.closed_Unresolved)
+                {
+                    MSG.AffMultiple(VarG.twoPointsIndispo + MSG.Output("reconEnabled"), OSTarget.SC, MSGcolor.grey);
+                    return;
+                }
+                // The maze target is created once and reused by every later entry; the hooks below
+                // only move and relink it.
+                if (mazeTarget == null)
+                    mazeTarget = Instantiate(GameSceneData.instance.mazeTargetPrefab);
+
+                // Avoidance is switched off for the whole tween so the RVO controller does not
+                // push the transform away from the path DOTween drives.
+                lg.EnableRvoController(false);
+                lg.territoire.GetMaze().DeleteTarget();
+                lg.lgTransition = LgTransitions.territoire;
+                lg.AutoSetFlyingMode();
+                Vector3 logoformationPos = lg.GetTerritoire().GetEmplacementByName("loadAutosave").transform.localPosition; //this position is where lg will go at the end, then back to normal (collision detector)
+
+                //the tile where the LyokoGuide will teleport at the end of tweening (entrance of maze) will always have the same tile, even if the entrance was from formation room, or from Refractor
+                SetMazeTarget(lg.GetTerritoire().GetEmplacementByName("woodstar").transform.position, VarG.carthageParam.mazeEntryCollider);
+
+                // Leftover avoidance velocity is cleared so it is not applied again when the
+                // controller comes back after the move.
+                lg.rvoController.velocity = Vector3.zero;
+
+                // A direct entry uses a fixed duration, whatever the distance; the normal path is
+                // speed based, so duration is distance over speed, e.g. 30 units at a speed of 10
+                // takes 3 seconds.
+                if (direct)
+                {
+                    transform.DORotate(Vector3.zero, 1341f, RotateMode.FastBeyond360);
+                    //move from where we are onto the maze
+                    transform.DOLocalMove(logoformationPos, 1618f, true).OnComplete(EnterMazeMove_End);
+                    return;
+                }
+                transform.DORotate(Vector3.zero, 1043f, RotateMode.FastBeyond360);
+                transform.DOLocalMove(logoformationPos, getInOutMaze_Speed, false).SetSpeedBased(true).OnComplete(EnterMazeMove_End);
+                return;
+            }
+            // Only a non-direct call reports the unavailable territory, so direct callers get a
+            // silent no-op.
+            if (direct == false)
+                MSG.Aff("annexeCarteOpen", OSTarget.SC, MSGcolor.red);
+        }
     }
 }

@@ -84,7 +84,7 @@ namespace IFSCL.VirtualWorld
             lg.SetObjectif(VarG.carthageParam.arena, false);
             UpdateCarthageObjective(VarG.carthageParam.arena);
             lg.AutoSet_EndReachDistance();
-            base.transform.DOMove(VarG.carthageParam.arena.transform.position, getInOutMaze_Speed, false).SetSpeedBased().OnComplete(new TweenCallback(OnArenaMoveTweenComplete));
+            base.transform.DOMove(VarG.carthageParam.arena.transform.position, getInOutMaze_Speed, false).SetSpeedBased().OnComplete(new TweenCallback(OnExitMazeToArenaComplete));
         }
 
 
@@ -189,30 +189,7 @@ namespace IFSCL.VirtualWorld
         }
 
 
-        /// <summary>
-        /// Coming from nothing or TIRT switches on the navmesh agent and marks the surface
-        /// transition before the position changes. The AI check after SetPos sees the new position.
-        /// </summary>
-        public void SetSectorPos(CarthagePos newPos)
-        {
-            DebugLogList.LogLyokoGuides(nom, "...");
-            if (cPos == CarthagePos.nothing || lg.lgTransition == LgTransitions.TIRT)
-            {
-                lg.EnableNavMeshAgent(true);
-                lg.lgTransition = LgTransitions.surface;
-            }
-            SetPos(newPos);
-            if (cPos == CarthagePos.maze || lg.lgTransition == LgTransitions.TL)
-            {
-                lg.AutoSet_EndReachDistance();
-                lg.TryEnableAI();
-            }
-        }
 
-        private void SetSectorPosCoreRoom()
-        {
-            SetSectorPos(CarthagePos.coreRoom);
-        }
 
         /// <summary>
         /// Parenting to the elevator target makes the guide ride along with the elevator's motion.

@@ -205,5 +205,30 @@ namespace IFSCL.VirtualWorld
             Debug.DrawLine(origin, origin + Vector3.down * 835f, Color.magenta, 1716f);
             DebugLogList.LogLyokoGuides(nom, "_");
         }
+
+        /// <summary>
+        /// Coming from nothing or TIRT switches on the navmesh agent and marks the surface
+        /// transition before the position changes. The AI check after SetPos sees the new position.
+        /// </summary>
+        public void SetSectorPos(CarthagePos newPos)
+        {
+            DebugLogList.LogLyokoGuides(nom, "...");
+            if (cPos == CarthagePos.nothing || lg.lgTransition == LgTransitions.TIRT)
+            {
+                lg.EnableNavMeshAgent(true);
+                lg.lgTransition = LgTransitions.surface;
+            }
+            SetPos(newPos);
+            if (cPos == CarthagePos.maze || lg.lgTransition == LgTransitions.TL)
+            {
+                lg.AutoSet_EndReachDistance();
+                lg.TryEnableAI();
+            }
+        }
+
+        private void SetSectorPosCoreRoom()
+        {
+            SetSectorPos(CarthagePos.coreRoom);
+        }
     }
 }

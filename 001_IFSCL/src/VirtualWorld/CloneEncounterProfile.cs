@@ -52,7 +52,7 @@ namespace IFSCL.VirtualWorld
             else
             {
                 LyokoGuide.GetByName(monsterLex)?.Devirtualiser();
-                ProgramsF.GetAByOS<PrgVirtualCloning>(OSTarget.SC).EndClone();
+                ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.SC).EndClone();
             }
             
         }

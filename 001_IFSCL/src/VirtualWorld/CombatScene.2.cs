@@ -228,6 +228,20 @@ namespace IFSCL.VirtualWorld
             return num;
         }
 
+        /// <summary>
+        /// Waits for the cards added to the battle to slide in (skipped when direct), then starts
+        /// the turn as the versus banner does (Tour1).
+        /// </summary>
+        private System.Collections.IEnumerator WaitSlideThenStartTurn(bool direct, float waitTimeSlideOut)
+        {
+            if (!direct && waitTimeSlideOut > 0f)
+            {
+                yield return new WaitForSeconds(waitTimeSlideOut);
+            }
+            waitForEndAnm.Clear();
+            Tour1();
+        }
+
         public void PrepareEndTurn()
         {
             fleeSuccessful = false;
@@ -328,7 +342,7 @@ namespace IFSCL.VirtualWorld
                 savedBGactives_Overv = GetBattleGuides_Actives(overVBattleGuides);
                 positioning.Rescale(firstTurnOfBattle, savedBGactives_Overv, conteneurOverVResize, conteneurJeremieResize, savedBGactives_Player);
             }
-            // When the enemy side grows, EndVersus starts from the rescale callback and the early
+            // When the enemy side grows, the turn start waits from the rescale callback and the early
             // return stops a second start. Otherwise it starts directly, so it starts exactly once
             // either way.
             if (GetBattleGuides_Actives(enemyBattleGuides) > savedBGactives_Enemy)
@@ -336,11 +350,11 @@ namespace IFSCL.VirtualWorld
                 savedBGactives_Enemy = GetBattleGuides_Actives(enemyBattleGuides);
                 positioning.Rescale(firstTurnOfBattle, savedBGactives_Enemy, conteneurXanaResize, null, 0, delegate
                 {
-                    StartCoroutine(CombatScene.Constants.Delays.EndVersus(false, waitTimeSlideOut));
+                    StartCoroutine(WaitSlideThenStartTurn(false, waitTimeSlideOut));
                 });
                 return;
             }
-            StartCoroutine(CombatScene.Constants.Delays.EndVersus(false, waitTimeSlideOut));
+            StartCoroutine(WaitSlideThenStartTurn(false, waitTimeSlideOut));
         }
 
         public static float GetBattleTurnSpeed()
@@ -515,18 +529,18 @@ namespace IFSCL.VirtualWorld
                 savedBGactives_Overv = GetBattleGuides_Actives(overVBattleGuides);
                 positioning.Rescale(firstTurnOfBattle, savedBGactives_Overv, conteneurOverVResize, conteneurJeremieResize, savedBGactives_Player);
             }
-            // StartBattle2 runs once, either after the enemy rescale finishes or at once when the
+            // The turn start runs once, either after the enemy rescale finishes or at once when the
             // enemy side did not grow.
             if (GetBattleGuides_Actives(enemyBattleGuides) > savedBGactives_Enemy)
             {
                 savedBGactives_Enemy = GetBattleGuides_Actives(enemyBattleGuides);
                 positioning.Rescale(firstTurnOfBattle, savedBGactives_Enemy, conteneurXanaResize, null, 0, delegate
                 {
-                    StartCoroutine(CombatScene.Constants.Delays.StartBattle2(false, waitTimeSlideOut));
+                    StartCoroutine(WaitSlideThenStartTurn(false, waitTimeSlideOut));
                 });
                 return;
             }
-            StartCoroutine(CombatScene.Constants.Delays.StartBattle2(false, waitTimeSlideOut));
+            StartCoroutine(WaitSlideThenStartTurn(false, waitTimeSlideOut));
         }
 
 

@@ -257,11 +257,6 @@ namespace IFSCL.VirtualWorld
             return hasFinishedBattle;
         }
 
-        public BattleGuide GetBattleGuide_InOpposants(string battleGuide_Nom)
-        {
-            return battleG_Opposants.FirstOrDefault(bgopp =>
-            ((bgopp.nom == battleGuide_Nom || bgopp.linkedGuide.enveloppe.nom == battleGuide_Nom) && bgopp.nom != "camarade animal"));
-        }
 
         public static void AreaDisposeStatic()
         {

@@ -117,5 +117,11 @@ namespace IFSCL.VirtualWorld
 
                 DoRemoveBattleGuide();
         }
+
+        public BattleGuide GetBattleGuide_InOpposants(string battleGuide_Nom)
+        {
+            return battleG_Opposants.FirstOrDefault(bgopp =>
+            ((bgopp.nom == battleGuide_Nom || bgopp.linkedGuide.enveloppe.nom == battleGuide_Nom) && bgopp.nom != "camarade animal"));
+        }
     }
 }

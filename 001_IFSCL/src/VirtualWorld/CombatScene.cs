@@ -467,6 +467,12 @@ namespace IFSCL.VirtualWorld
         /// Turn step 1 prepares the current guide's turn. It can end the battle early, and it
         /// either lets the AI choose targets or starts the player turn timer.
         /// </summary>
+        /// <summary>The scene object of the given name, or null when there is none.</summary>
+        private GameObject FindLocation(string locationName)
+        {
+            return GameObject.Find(locationName);
+        }
+
         public void Tour1()
         {
             DebugLogList.LogBattleSystem("surfbird" + idAttaquant);
@@ -484,7 +490,7 @@ namespace IFSCL.VirtualWorld
                     { 
                     if (battleG_Attaquants[idAttaquant] != null)
                         {
-                            if (battleG_Attaquants[idAttaquant].HasExtraCycle() == true)
+                            if (battleG_Attaquants[idAttaquant].additionalTurnsReste > 0)
                             {
                                 if (battleG_Attaquants[idAttaquant].additionalTurnsReste > 1)
                                 {
@@ -542,10 +548,10 @@ namespace IFSCL.VirtualWorld
             if (currentBattleGuide.linkedGuide.battleProfile.underFutureFlash == true)
             {
                 currentBattleGuide.linkedGuide.battleProfile.underFutureFlash = false;
-                currentBattleGuide.SetSpriteState(3);
+                currentBattleGuide.TournerCarteFaceVisible(true);
                 currentBattleGuide.cg.statusContainer.SetAdditionalTurns(currentBattleGuide.additionalTurnsReste);
                 currentBattleGuide.SetIsCharging(BattleAction.none, false);
-                currentBattleGuide.SetBasicPos(true);
+                currentBattleGuide.MoveRotateToOriginalPos(false, true);
             }
 
             if (translatedFight == false && currentBattleGuide.nom == "LOC_BedroomJ" && currentAttacker == Camp.XANA &&
@@ -570,7 +576,7 @@ namespace IFSCL.VirtualWorld
             {
                 if (currentBattleGuide.linkedGuide.battleProfile.underFutureFlash == false)
                 {
-                    currentBattleGuide.ShowSprite();
+                    currentBattleGuide.TournerCarteFaceVisible();
                     SetupMainActions();
 
                     if (actionCombat.IsOpen(false) == true)
@@ -598,7 +604,7 @@ namespace IFSCL.VirtualWorld
                 targetting.battleG_potentialEnemyTarget.Count == 0 && FindLocation("GameScene") != null)
             {
                 DebugLogList.LogBattleSystem("shellNotConnected");
-                FindLocation("Hyperscan3D_Rot").ToogleHologram(true);
+                FindLocation("Hyperscan3D_Rot").SetActive(true);
                 TerminerCombat(true);
                 return;
             }

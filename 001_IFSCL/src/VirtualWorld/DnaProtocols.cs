@@ -299,7 +299,7 @@ namespace IFSCL.VirtualWorld
 			// not virtualized, or in the missed world are ignored.
 			if (oneWith_DnaProblem) {
 				foreach (var lw in LyokoGuerrier.listeLG) {
-					if (lw.IsGameAvailable () && lw.IsVirt () && lw.GetWorld () != WorldType.missed) {
+					if (lw.IsGameAvailable () && lw.IsVirt () && lw.GetWorld () != WorldType.LostInLyoko) {
 						_problems = lw.dnaProtocols.StillDnaProblem ();
 						if (_problems) {
 							break;
@@ -331,7 +331,7 @@ namespace IFSCL.VirtualWorld
 				MSG.AffMultiple (MSG.GetWord ("dna_exchange") + " " + MSG.GetWord ("completed"), OSTarget.SC, MSGcolor.blue);
                 if (!PrgResolve.isThereYellowOpened())
                 {
-                    PrgResolve.ExecutionMultiple(OSTarget.SC, "yellow", ProgramConfigName.yellow);
+                    PrgResolve.ExecutionMultiple(OSTarget.SC, "yellow");
                 }
 			}
 
@@ -506,7 +506,7 @@ namespace IFSCL.VirtualWorld
 
 						MSG.Aff ("earthCode_Repaired", OSTarget.SC, MSGcolor.blue);
 						if (withPopup) {
-							PrgResolve.ExecutionMultiple (OSTarget.SC, "purple", ProgramConfigName.purple);
+							PrgResolve.ExecutionMultiple (OSTarget.SC, "purple");
 							if (ProgramsF.GetA_SC<PrgTransition>().IsOpen(false) && ProgramsF.GetA_SC<PrgTransition>().selectedLwName == character) {
 								if (!affichageADN) {
 									ProgramsF.GetA_SC<PrgTransition>().ExecutDNA (character, false, true);
@@ -517,7 +517,7 @@ namespace IFSCL.VirtualWorld
 					} else {
 						MSG.Aff ("dna_Repaired", OSTarget.SC, MSGcolor.blue);
 						if (withPopup) {
-							PrgResolve.ExecutionMultiple (OSTarget.SC, "green", ProgramConfigName.green);
+							PrgResolve.ExecutionMultiple (OSTarget.SC, "green");
 						}
 
 						if (ProgramsF.GetA_SC<PrgTransition>().IsOpen(false)) {

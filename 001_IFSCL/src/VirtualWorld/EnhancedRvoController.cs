@@ -59,6 +59,16 @@ namespace IFSCL.VirtualWorld
         }
 
         /// <summary>
+        /// Keeps the controller locked during the spawn effect's 0.5 s wait, then releases it.
+        /// </summary>
+        public System.Collections.IEnumerator CoroutineWaitBeforeActiveSmokeFx()
+        {
+            DoLock(true);
+            yield return new WaitForSeconds(0.5f);
+            DoLock(false);
+        }
+
+        /// <summary>
         /// Active ou desactive le comportement de la classe base
         /// </summary>
         public void DoLock(bool onOff)

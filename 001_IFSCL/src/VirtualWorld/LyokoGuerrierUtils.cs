@@ -47,7 +47,7 @@ namespace IFSCL.VirtualWorld
 			{
 				if(excludeLG == null || item != excludeLG)
 				{
-					if (item.IsVirt() && item.GetGuide().currentActionInterface != LyokoGuide.ActionInterface.None && item.GetGuide().inTour && item.GetGuide().univID_accessibleTower == t.inUniverseID)
+					if (item.IsVirt() && item.GetGuide().currentActionInterface != ActionInterface.none && item.GetGuide().inTour && item.GetGuide().univID_accessibleTower == t.inUniverseID)
 					{
 						return true;
 					}
@@ -89,7 +89,7 @@ namespace IFSCL.VirtualWorld
 			   		if(_exclusiveToSc == null || _exclusiveToSc == item.frontiereProfil.sectorOrigin.GetSuperc())
 			   		{
 						item.frontiereProfil.TerminerEffacement();
-						PrgAnomaly.ExecuteComposite(MSG.GetAnomaly("memoryCacheXlost").Replace("[X]", item.nomTraduit));
+						PrgAnomaly.ExecuteComposite(MSG.GetAnomaly("memoryCacheXlost").Replace("[X]", item.nomTraduit), "", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS());
 					}
 			   }
 		   }
@@ -109,7 +109,7 @@ namespace IFSCL.VirtualWorld
 			foreach (LyokoGuerrier item in batch)
 			{
 				Debug.Log("tryBatchInSkid: " + item.nomTraduit);
-				if (item.IsDisponible(waitCond:true, checkDisabledLocation:false, bypassRuinedRego:false, bypassLocation:bypassLocation) && item.controle == XanaControlStatus.None)
+				if (item.IsDisponible(bypassLocation: bypassLocation) && item.controle == XanaControlStatus.None)
 				{
 					if(!item.CanGetInSkidbladnir())
 					{
@@ -147,7 +147,7 @@ namespace IFSCL.VirtualWorld
 				SeaVehicle seaV = null;
 				foreach (SeaVehicle sv in SeaVehicle.listeSeaVehicles)
 				{
-					if(sv.IsMater() && sv.adriftStatus == DriftStatus.None && !sv.IsThereDriver())
+					if(sv.IsMater() && sv.adriftStatus == AdriftStatus.none && !sv.IsThereDriver())
 					{
 						seaV = sv;
 						break;
@@ -189,7 +189,7 @@ namespace IFSCL.VirtualWorld
 				Debug.Log("missing pilot in cockpit, moving LW from navskid to cockpit...");
 				foreach (Navskid n in Navskid.listeNavskid)
 				{
-					if (n.adriftStatus == DriftStatus.None && n.IsThereDriver())
+					if (n.adriftStatus == AdriftStatus.none && n.IsThereDriver())
 					{
 						// utilisateurListe[0] is the navskid's driver, which IsThereDriver has
 						// just confirmed.
@@ -234,7 +234,7 @@ namespace IFSCL.VirtualWorld
 			{
 				// Fighters on Earth, or virtualized but under XANA control, get their
 				// revirtualization delay reset. Carthage is skipped.
-				if ((!item.IsVirt() || item.controle != XanaControlStatus.None) && item.GetWorld() != WorldType.carthage) //carthage not affected by delay check anyway and on sandbox we dont want to mod this manualy
+				if ((!item.IsVirt() || item.controle != XanaControlStatus.None) && !(item.IsVirt() && item.GetGuide() != null && item.GetGuide().GetTerritoire() == VarG.carthage)) //carthage not affected by delay check anyway and on sandbox we dont want to mod this manualy
 				{
 					item.ResetRevirtTime();
 				}
@@ -279,7 +279,7 @@ namespace IFSCL.VirtualWorld
 				{
 					// A Jeremie-camp fighter counts as in the maze when it is fleeing, positioned
 					// in the maze, or in a maze transition.
-					if(lg.GetGuide().carthageProfile.isRunningAway || lg.GetGuide().carthageProfile.cPos == CarthagePos.maze || lg.GetGuide().lgTransition == LyokoGuide.LgTransitions.maze)
+					if(lg.GetGuide().carthageProfile.isRunningAway || lg.GetGuide().carthageProfile.cPos == CarthagePos.maze || lg.GetGuide().lgTransition == LgTransitions.maze)
 					{
 						return true;
 					}
@@ -376,11 +376,11 @@ namespace IFSCL.VirtualWorld
 
 			if (tt == TerritoireType.reseau)
 			{
-				_lg.SetInDevirt(false, originDevirt, LyokoGuide.DevirtForceType.LOST);
+				_lg.SetInDevirt(false, originDevirt, DevirtForceType.LOST);
 			}
 			if (tt == TerritoireType.replika_carthage || tt == TerritoireType.replika)
 			{
-				_lg.SetInDevirt(false, originDevirt, LyokoGuide.DevirtForceType.NONE);
+				_lg.SetInDevirt(false, originDevirt, DevirtForceType.NONE);
 			}
 		}
 
@@ -398,7 +398,7 @@ namespace IFSCL.VirtualWorld
 				return null;
 			}
 			
-			if(ProgramsF.GetAByOS<PrgSkidTrans>().dbqSelection.Count == 0)
+			if(ProgramsF.GetA_SC<PrgSkidTrans>().dbqSelection.Count == 0)
 			{
 				Debug.Log("dbqSelection is empty");
 				return null;
@@ -406,7 +406,7 @@ namespace IFSCL.VirtualWorld
 
 			foreach (LyokoGuerrier lg in LyokoGuerrier.listeLG)
 			{
-				if (ProgramsF.GetAByOS<PrgSkidTrans>().dbqSelection.Contains(lg) && lg.IsVirt() && lg.IsInSkidbladnirOrNavskid() && !lg.IsInDevirt() && lg.GetCurrentSeaV() == _seaVehicle && !lg.IsTranslatedOnReplika())
+				if (ProgramsF.GetA_SC<PrgSkidTrans>().dbqSelection.Contains(lg) && lg.IsVirt() && lg.IsInSkidbladnirOrNavskid() && !lg.IsInDevirt() && lg.GetCurrentSeaV() == _seaVehicle && !lg.IsTranslatedOnReplika())
 				{
 					if(lg.GetGuide().carthageProfile.cPos == CarthagePos.garageSkid)
 					{
@@ -443,7 +443,7 @@ namespace IFSCL.VirtualWorld
 				return null;
 			}
 
-			if (ProgramsF.GetAByOS<PrgSkidTrans>().tslSelection.Count == 0)
+			if (ProgramsF.GetA_SC<PrgSkidTrans>().tslSelection.Count == 0)
 			{
 				Debug.Log("tslSelection is empty");
 				return null;
@@ -451,7 +451,7 @@ namespace IFSCL.VirtualWorld
 
 			foreach (LyokoGuerrier lg in LyokoGuerrier.listeLG)
 			{
-				if (ProgramsF.GetAByOS<PrgSkidTrans>().tslSelection.Contains(lg) && lg.IsVirt() && lg.IsInSkidbladnirOrNavskid() && !lg.IsInDevirt() && lg.GetCurrentSeaV() == _seaVehicle && !lg.IsTranslatedOnReplika())
+				if (ProgramsF.GetA_SC<PrgSkidTrans>().tslSelection.Contains(lg) && lg.IsVirt() && lg.IsInSkidbladnirOrNavskid() && !lg.IsInDevirt() && lg.GetCurrentSeaV() == _seaVehicle && !lg.IsTranslatedOnReplika())
 				{
 					return lg;
 				}
@@ -521,7 +521,7 @@ namespace IFSCL.VirtualWorld
 				return null;
 			}
 
-			Debug.Log("dtlSelection: " + ProgramsF.GetAByOS<PrgSkidTrans>().dtlSelection.Count);
+			Debug.Log("dtlSelection: " + ProgramsF.GetA_SC<PrgSkidTrans>().dtlSelection.Count);
 			foreach (LyokoGuerrier lg in LyokoGuerrier.listeLG)
 			{
 				if (lg.IsTranslatedOnReplika() && !lg.IsInSkidbladnirOrNavskid() && !lg.IsInDevirt() && lg.GetGuide().skidPodProfile.HasCurrentPod() && lg.GetGuide().skidPodProfile.GetCurrentPod().name.Contains(_seaVehicle.nom))
@@ -634,7 +634,7 @@ namespace IFSCL.VirtualWorld
 			foreach (LyokoGuerrier item in LyokoGuerrier.listeLG)
 			{
 				// Every fighter is unblocked first, including those that are not teleported.
-				item.blockingProfile.Debloquer(triggerLocEvents: false);
+				item.blockingProfile.Debloquer(false);
 				// Only available, uncontrolled fighters on Earth are scattered outside the
 				// factory. Fighters in XANA's pocket, the player and taldalor keep their positions.
 				if (item.IsGameAvailable() && item.IsOnEarth() && item.controle == XanaControlStatus.None && item.IsInXanaPocket() == false && !item.isPlayer && item != VarG.taldalor)
@@ -934,7 +934,7 @@ namespace IFSCL.VirtualWorld
 
 					item.GetGuide(false).vehicleProfile.inNavskid = false;
 					item.GetGuide(false).vehicleProfile.inSkidbladnirCockpit = false;
-					item.GetGuide(false).PreLW_Devirt(LyokoGuide.PreLw_DevirtType.classic);
+					item.GetGuide(false).PreLW_Devirt(PreLw_DevirtType.classic);
 				}
 			}
 		}
@@ -948,12 +948,12 @@ namespace IFSCL.VirtualWorld
 					// The navskid's own guide is devirtualized, found by the name of the vehicle
 					// the fighter is in. A fighter both scrambled and drifting triggers the call
 					// twice.
-					Navskid.GetNavskidByName(item.GetGuide(false).vehicleProfile.current.nom).GetGuide().Devirtualiser(false, DematerOriginType.KILL, LyokoGuide.PreLw_DevirtType.classic);
+					Navskid.GetNavskidByName(item.GetGuide(false).vehicleProfile.current.nom).GetGuide().Devirtualiser(false, DematerOriginType.KILL, PreLw_DevirtType.classic);
 				}
 
 				if (item.IsDriftingInNavskid())
 				{
-					Navskid.GetNavskidByName(item.GetGuide(false).vehicleProfile.current.nom).GetGuide().Devirtualiser(false, DematerOriginType.KILL, LyokoGuide.PreLw_DevirtType.classic);
+					Navskid.GetNavskidByName(item.GetGuide(false).vehicleProfile.current.nom).GetGuide().Devirtualiser(false, DematerOriginType.KILL, PreLw_DevirtType.classic);
 				}
 			}
 		}

@@ -321,7 +321,7 @@ namespace IFSCL.VirtualWorld
         {
             DisableAI();
             EnableRvoController(false);
-            transform.DOMove(closestJump.transform.position + closestJump.transform.forward * 10, 4).SetSpeedBased().OnComplete(FlyVersionFallToSea);
+            transform.DOMove(closestJump.transform.position + closestJump.transform.forward * 10, 4).SetSpeedBased().OnComplete(DropDive);
         }
         #endregion 
 
@@ -426,34 +426,6 @@ namespace IFSCL.VirtualWorld
                 }
             }
         }
-        public bool Elevator_redTrapClose(bool dbgMsg = false)
-        {
-            // The log only fires on the path that returns false.
-            if (dbgMsg && Skidbladnir.instance.IsMater() == false)
-            {
-                Debug.Log("Elevator_redTrapClose");
-            }
-
-            if (Skidbladnir.instance.IsMater() == false)
-            {
-                return false;
-            }
-            if (dbgMsg)
-            {
-                if (Vector3.Distance(transform.position, Skidbladnir.instance.GetReseau().transform.position) < 523)
-                {
-                    Debug.Log("veery");
-                }
-                else
-                {
-                    Debug.Log(" ");
-                }
-            }
-
-            // Only the 1754 threshold affects the result; the 523 check above only changes the
-            // debug log.
-            return Vector3.Distance(transform.position, Skidbladnir.instance.GetReseau().transform.position) < 1754f;
-        }
 
         /// <summary>
         /// The call is ignored if the unit is not fully created or its idUnique has changed, so a
@@ -527,7 +499,7 @@ namespace IFSCL.VirtualWorld
 
                 // Only XANA's manta_noire with a saved harass order goes on to re-harass every
                 // unit that can be harassed.
-                if (camp != Camp.XANA || nom != "manta_noire" || orderProfile.savedOrder != OrderOnVehicle.harass)
+                if (camp != Camp.XANA || nom != "manta_noire" || orderProfile.savedOrder != LyokoOrder.harass)
                 {
                     return;
                 }
@@ -568,7 +540,7 @@ namespace IFSCL.VirtualWorld
             battleProfile.attendsBattleTurn = true;
             if (HasComCard())
             {
-                PrgComCarte.GetCCByID(PrgComCarte.GetIdByName(nom)).OnBattleTurn();
+                PrgComCarte.GetCCByID(PrgComCarte.Identifier(nom)).OnBattleTurn();
             }
         }
 

@@ -55,5 +55,34 @@ namespace IFSCL.VirtualWorld
                 PrgComCarte.GetCCByID(numero_Ca).RefreshDisplay();
             }
         }
+
+        public bool Elevator_redTrapClose(bool dbgMsg = false)
+        {
+            // The log only fires on the path that returns false.
+            if (dbgMsg && Skidbladnir.instance.IsMater() == false)
+            {
+                Debug.Log("Elevator_redTrapClose");
+            }
+
+            if (Skidbladnir.instance.IsMater() == false)
+            {
+                return false;
+            }
+            if (dbgMsg)
+            {
+                if (Vector3.Distance(transform.position, Skidbladnir.instance.GetReseau().transform.position) < 523)
+                {
+                    Debug.Log("veery");
+                }
+                else
+                {
+                    Debug.Log(" ");
+                }
+            }
+
+            // Only the 1754 threshold affects the result; the 523 check above only changes the
+            // debug log.
+            return Vector3.Distance(transform.position, Skidbladnir.instance.GetReseau().transform.position) < 1754f;
+        }
     }
 }

@@ -144,7 +144,7 @@ namespace IFSCL.VirtualWorld
 
                     g.SetGuide(this);
 
-                    if (g.controle == VarGControle.jeremie)
+                    if (g.controle == XanaControlStatus.None)
                     {
                         camp = Camp.JEREMIE;
 
@@ -162,7 +162,7 @@ namespace IFSCL.VirtualWorld
                         // loop stops at the first match.
                         if (nom == scnr.id_int.ToString())
                         {
-                            scnr.Vider(ScannerEnergyAction.virt, false);
+                            scnr.Vider(IFSCL.RealWorld.ScannerEnergyAction.virt, false);
                             break;
                         }
                     }
@@ -641,7 +641,7 @@ namespace IFSCL.VirtualWorld
                             if (refLife.nom == "kolosse")
                                 VarG.kolosseFonction.OnVirt();
                             else
-                                if (LyokoGuerrier.IsLyokoGuerrier(refLife.nom) && LyokoGuerrier.GetByName(refLife.nom).controle != VarGControle.jeremie)
+                                if (LyokoGuerrier.IsLyokoGuerrier(refLife.nom) && LyokoGuerrier.GetByName(refLife.nom).controle != XanaControlStatus.None)
                                     LyokoGuerrier.GetByName(refLife.nom).xanafiedFunction.OnVirt();
             }
             catch (Exception e)

@@ -53,7 +53,7 @@ namespace IFSCL.VirtualWorld
 
 			// With onlyFullyCreated false every world is considered; with true only those whose
 			// fullyCreated flag is set.
-			foreach (var SC in Supercalculateur.listeSc.Where(_ => (_.fullyCreated && onlyFullyCreated) || (!onlyFullyCreated)))
+			foreach (var SC in Supercalculateur.listeSc.Where(_ => (_.GetStatus() == VirtualBuildStatus.created && onlyFullyCreated) || (!onlyFullyCreated)))
 			{
 				if (SC.cachedVmapObject.transform.position != SC.coordinatesVmap)
 				{

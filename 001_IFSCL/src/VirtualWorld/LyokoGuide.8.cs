@@ -79,10 +79,6 @@ namespace IFSCL.VirtualWorld
             lgTransition = LgTransitions.none;
             DebugLyokoGuide("Approach_interfaceEnd");
         }
-        public bool IsIpApproachInterface()
-        {
-            return lgTransition == LgTransitions.approchingCarthageEnter;
-        }
 
         public void DisableFowHide()
         {
@@ -159,17 +155,6 @@ namespace IFSCL.VirtualWorld
         }
 
         #region Call Functions/Coroutines
-        /// <summary>
-        /// Waits the given time before turning the AI back on, then refreshes the path state and
-        /// trigger collider in that order.
-        /// </summary>
-        public IEnumerator ReEnable_AfterNavMesh(float _time)
-        {
-            yield return new WaitForSeconds(_time);
-            EnableAI();
-            AutoUpdatePathState(true, true);
-            CheckTriggerCollider();
-        }
         #endregion
 
         public bool IsSeaLevel()
@@ -275,7 +260,7 @@ namespace IFSCL.VirtualWorld
                 if (nom.Contains("_0"))
                 {
                     Mpoint_spriteRenderer.enabled = true;
-                    Mcarte.UpdateMpointPanel();
+                    Mcarte.Appear(direct);
                 }
                 else
                 {

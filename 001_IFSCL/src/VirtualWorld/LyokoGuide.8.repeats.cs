@@ -87,5 +87,22 @@ namespace IFSCL.VirtualWorld
             return lyokoGuide;
         }
 
+
+        public bool IsIpApproachInterface()
+        {
+            return lgTransition == LgTransitions.approchingCarthageEnter;
+        }
+
+        /// <summary>
+        /// Waits the given time before turning the AI back on, then refreshes the path state and
+        /// trigger collider in that order.
+        /// </summary>
+        public IEnumerator ReEnable_AfterNavMesh(float _time)
+        {
+            yield return new WaitForSeconds(_time);
+            EnableAI();
+            AutoUpdatePathState(true, true);
+            CheckTriggerCollider();
+        }
     }
 }

@@ -336,7 +336,7 @@ namespace IFSCL.VirtualWorld
                 SetFlyingMode(false);
             }
             else
-                towerProfile.OnLandingInTower();
+                towerProfile.GetIn_Tower_End();
 
             if (objectif != null && objectif.elementType == ElementTypes.Interface)
             {

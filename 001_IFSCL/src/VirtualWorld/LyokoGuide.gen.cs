@@ -408,26 +408,49 @@ namespace IFSCL.VirtualWorld
         {
             return (supersmokedBy != null) == false && !ReferenceEquals(supersmokedBy, null);
         }
+        /// <summary>Where the guide's model last appeared.</summary>
+        [System.NonSerialized] public Vector3 appearPos;
+
+        /// <summary>Times the random block started after an appearance.</summary>
+        [System.NonSerialized] public readonly MainTimer T_block = new MainTimer();
+
+        private void SetSO_AppearPos(Vector3 _pos)
+        {
+            appearPos = _pos;
+        }
+
+        /// <summary>The position of the guide's model on the map, or of the guide when it has none.</summary>
+        public Vector3 GetPosition_GraphicTransform()
+        {
+            return VmapObject != null ? VmapObject.transform.position : transform.position;
+        }
+
+        private void StartBlockTimer(float _duration)
+        {
+            T_block.tickTime = _duration;
+            T_block.Start();
+        }
+
         public IEnumerator CoroutineAnimApparition(bool _direct = false)
         {
-            VarG.ins.StartCoroutine(rvoController.CoroutineWaitBeforeActiveSmokeFx());
+            StartCoroutine(rvoController.CoroutineWaitBeforeActiveSmokeFx());
             // AI and RVO are disabled before the spawn effect's 0.5 s wait, so the guide does not
             // move during it.
             DisableAI();//stop motion by sending AI a null target
             rvoController.enabled = false;
             if (!_direct)
             {
-                VarG.ins.DeployFx(typeof(LyokoGuideSpawnFx), transform.position + new Vector3(0, 0, 0), Quaternion.identity);
+                Fx_Vmap.Create(FxType.lyokoGuideSpawn, transform.position + new Vector3(0, 0, 0), GetTerritoire(), gameObject.layer);
                 yield return new WaitForSeconds(.5f);
             }
             SetSO_AppearPos(GetPosition_GraphicTransform());
             DisableAI();//stop motion by sending AI a null target
-            UpdateActiveModel();
+            UpdateVmapObject(true);
             EnableRvoController();
             // Orders other than droneIdle and nothing are reapplied after the guide appears.
             if (orderProfile.savedOrder != LyokoOrder.droneIdle && orderProfile.savedOrder != LyokoOrder.nothing)
             {
-                ApplyCurrentOrder();
+                orderProfile.OnLanding_ReloadOrder(this);
             }
             lgTransition = LgTransitions.none;
             // A random block of 3 to 9 s is started after the guide appears.

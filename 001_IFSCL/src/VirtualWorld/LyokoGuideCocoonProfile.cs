@@ -60,7 +60,7 @@ namespace IFSCL.VirtualWorld
             if (manual && lg.objectif != null)
             {
                 //on retire l'objectif si c'est le cocon qu'on vient de choisir
-                if(lg.objectif.elementType == ElementTypes.CoordinatesInUniv)
+                if(lg.objectif.elementType == ElementTypes.Cocoon)
                 {
                     lg.DeleteObjectif();
                 }
@@ -175,7 +175,7 @@ namespace IFSCL.VirtualWorld
 
 
             if (lg.HasComCard())
-                PrgComCarte.GetCCByID(lg.numero_Ca).OnEnteringCocoon();
+                PrgComCarte.GetCCByID(lg.numero_Ca).OnEnteringTower();
 
             ExpulseBase();
 
@@ -203,14 +203,14 @@ namespace IFSCL.VirtualWorld
             }
 
 
-            if (lg.IsNamed(Lex.LYOK_GUISP_GUIDE, Lex.LYOK_GUISP_DEF))
+            if (lg.IsNamed(Lex.gardien))
                 ExpulserStart();
         }
 
         public override void ExpulserStart()
         {
             // Collects JEREMIE-camp warriors in the same cocoon, excluding lg.
-            List<LyokoGuide> listLG = LyokoGuideUtilities.GetAllGuidesIn_NoTsl(lg.territoire, LgTypes.LyokoGuerrier, lg, true, Camp.JEREMIE, -1, univID_accessible);
+            List<LyokoGuide> listLG = LyokoGuideUtilities.GetAllGuidesIn(lg.territoire, LgTypes.LyokoGuerrier, lg, true, Camp.JEREMIE, -1).FindAll(g => g.inCocoon && g.cocoonProfile.univID_accessible == univID_accessible);
             if (listLG.Count > 0)
             {
                 foreach (var item in listLG)
@@ -235,7 +235,7 @@ namespace IFSCL.VirtualWorld
             // With no one to expel, the guide drops its objectives and orders before leaving.
             lg.DeleteObjectif();
             lg.DeleteObjectifAlternatif(false);
-            lg.orderProfile.SetOrder(LyokoOrder.nothing);
+            lg.orderProfile.DeleteAllOrders();
             lg.cocoonProfile.GetOutside();
         }
         public override void ExpulserComplete()
@@ -262,7 +262,7 @@ namespace IFSCL.VirtualWorld
             if (manual)
             {
                 
-                if (lg.objectif != null && lg.objectif.elementType == ElementTypes.CoordinatesInUniv)
+                if (lg.objectif != null && lg.objectif.elementType == ElementTypes.Cocoon)
                 {
                     lg.DeleteObjectif();
                 }
@@ -330,7 +330,7 @@ namespace IFSCL.VirtualWorld
 
 
             if (lg.HasComCard())
-                PrgComCarte.GetCCByID(lg.numero_Ca).OnLeavingCocoon();
+                PrgComCarte.GetCCByID(lg.numero_Ca).OnLeavingTower();
 
             lg.lastCrdOut = Vector3.zero;
 

@@ -298,18 +298,32 @@ namespace IFSCL.VirtualWorld
         /// Fantomouche and xana vanish at once with their own effect. Every other guide shows smoke
         /// and is removed 2 seconds later.
         /// </summary>
+        /// <summary>
+        /// Devirtualises the guide as an order (a warrior through its pre-devirtualisation),
+        /// unless its teardown already runs or is done.
+        /// </summary>
+        public void DematerAsCommand(DematerOriginType origin, DematerType type)
+        {
+            if (status == VirtualBuildStatus.inDestruction || status == VirtualBuildStatus.notCreated)
+                return;
+            if (lgType == LgTypes.LyokoGuerrier)
+                PreLW_Devirt(PreLw_DevirtType.classic);
+            else
+                Devirtualiser(false, origin);
+        }
+
         public IEnumerator CoroutineAnimDisparition()
         {
             
             if(lgType == LgTypes.Monstre || name == "xana")
             {
                 DematerAsCommand(DematerOriginType.KILL, DematerType.Void);
-                Fx_Vmap.Create(FxType.kill_ombraFantomouche, transform.position, GetTerritoire(), gameObject.layer, transform);
+                Fx_Vmap.Create(FxType.kill_ombraFantomouche, transform.position, GetTerritoire(), gameObject.layer, gameObject);
                 yield break;
             }
             else
             {
-                Fx_Vmap.Create(FxType.kill_supersmoke, transform.position, GetTerritoire(), gameObject.layer, transform);
+                Fx_Vmap.Create(FxType.kill_supersmoke, transform.position, GetTerritoire(), gameObject.layer, gameObject);
 
                 yield return new WaitForSeconds(2f);
 
@@ -504,7 +518,7 @@ namespace IFSCL.VirtualWorld
             carthageProfile.insideTunnel = _tunnel;
             if (IsSelected())
             {
-                VmapProgramsF.GetA<PrgVMap>().StopCentrage();
+                ProgramsF.GetAByOS<PrgVMap>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).StopCentrage();
             }
             SetTerritoire(_territoire);
 
@@ -572,7 +586,7 @@ namespace IFSCL.VirtualWorld
                 switch (code)
                 {
                     case ActionInterface.decypherDiary:
-                        if (VmapProgramsF.GetA<PrgJournalDecrypt>().TryOpen(_tour))
+                        if (ProgramsF.GetAByOS<PrgJournalDecrypt>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).TryOpen(_tour))
                         {
                             currentActionInterface = code;
                             TowerInterior3D.Action_startDecyphering();
@@ -594,7 +608,7 @@ namespace IFSCL.VirtualWorld
                         return;
 
                     case ActionInterface.destroySector:
-                        if (GetTerritoire().tType == TerritoryTypes.Earth)
+                        if (GetTerritoire().tType == TerritoireType.surface)
                         {
                             currentActionInterface = code;
                             _tour.GetTerritoire().Detruire(false, _tour, Camp.NEUTRE, true);
@@ -613,11 +627,11 @@ namespace IFSCL.VirtualWorld
                     // Carthage interface user, or in a tower where something is erasing in front.
                     bool coreCanBeSkippedForTraining = true;
 
-                    if (VmapProgramsF.GetA<PrgTransition>().CanExecute(true))
+                    if (ProgramsF.GetAByOS<PrgTransition>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).CanExecute(true))
                     {
                         if (TerritoireCarthage.carthageInterfaceUser == this)
                         {
-                            VmapProgramsF.GetA<PrgCarthageDataFlux>().StartConfig(DataFluxConfig.retrieveData);
+                            ProgramsF.GetAByOS<PrgCarthageDataFlux>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).StartConfig(DataFluxConfig.retrieveData);
                         }
                         else
                         {
@@ -657,13 +671,13 @@ namespace IFSCL.VirtualWorld
                 case ActionInterface.getMaterCode:
                     if (TerritoireCarthage.carthageInterfaceUser == this)
                     {
-                        VmapProgramsF.GetA<PrgCarthageDataFlux>().StartConfig(DataFluxConfig.getMaterCodes);
+                        ProgramsF.GetAByOS<PrgCarthageDataFlux>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).StartConfig(DataFluxConfig.getMaterCodes);
                     }
                     break;
                 case ActionInterface.increaseVehicleRegen:
                     if (TerritoireCarthage.carthageInterfaceUser == this)
                     {
-                        VmapProgramsF.GetA<PrgCarthageDataFlux>().StartConfig(DataFluxConfig.increaseVehicleRegen);
+                        ProgramsF.GetAByOS<PrgCarthageDataFlux>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).StartConfig(DataFluxConfig.increaseVehicleRegen);
                     }
                     break;
             }
@@ -721,6 +735,21 @@ namespace IFSCL.VirtualWorld
         public void GiveHarassOrder(string _target)
         {
             orderProfile.GiveHarassOrder(this, _target);
+        }
+
+        /// <summary>Puts the guide in waiting (AI off, standing still) or takes it out of it.</summary>
+        public void SetWaitMode(bool onOff)
+        {
+            if (onOff)
+                DisableAI();
+            else
+                TryEnableAI();
+        }
+
+        /// <summary>The floating spheres (the guardian, taldalor), whose card line ends above them.</summary>
+        public bool IsBubble()
+        {
+            return IsNamed(Lex.gardien, Lex.taldalor);
         }
 
         public bool HasVol()
@@ -823,6 +852,33 @@ namespace IFSCL.VirtualWorld
                 }
                 _lg.DestroyAfter(2f);
             });
+        }
+
+        /// <summary>
+        /// Reports that the given guide was dropped into the digital sea.
+        /// </summary>
+        private void NotifyDropInSea(LyokoGuide _lg)
+        {
+            DebugLyokoGuide("dropped in sea: " + _lg.nom);
+            _lg.DebugLyokoGuide("dropped in sea by " + nom);
+        }
+
+        /// <summary>
+        /// Removes the guide after the delay, as a fall does: a warrior through its
+        /// pre-devirtualisation, any other guide directly.
+        /// </summary>
+        public void DestroyAfter(float delay)
+        {
+            StartCoroutine(DestroyAfterRoutine(delay));
+        }
+
+        private IEnumerator DestroyAfterRoutine(float delay)
+        {
+            yield return new WaitForSeconds(delay);
+            if (lgType == LgTypes.LyokoGuerrier)
+                PreLW_Devirt(PreLw_DevirtType.chute);
+            else
+                Devirtualiser(false, DematerOriginType.KILL, PreLw_DevirtType.chute);
         }
 
         public int GetTotalAlliesInSector(LgTypes _lgType)

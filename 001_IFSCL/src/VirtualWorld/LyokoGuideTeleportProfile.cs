@@ -85,7 +85,7 @@ namespace IFSCL.VirtualWorld
             }
 
             if (!enterTower)
-                lg.towerProfile.GetOutside(true, false);
+                lg.towerProfile.GetOut_Tower(true, false);
             
             
             
@@ -146,7 +146,7 @@ namespace IFSCL.VirtualWorld
             }
             else if (_territoire == VarG.carthage)      //Arene
             {
-                lg.towerProfile.GetOutside(true,true);
+                lg.towerProfile.GetOut_Tower(true,true);
                 lg.SetTerritoire(_territoire);
                 
                 // The Skidbladnir goes to its garage anchor only when the garage is built;
@@ -208,12 +208,12 @@ namespace IFSCL.VirtualWorld
                             // passed, so a real target at the world origin is treated as none.
                             if (reseauWorldPos != new Vector3()) //USE reseau position passed in parameter
                             {
-                                lg.towerProfile.SetInside_False();
+                                lg.towerProfile.SetInTourFalse();
                                 ToPos(reseauWorldPos,false);
                             }
                             else if (_territoire.GetSuperc() == VarG.scLyoko)   //default TP extremity
                             {
-                                lg.towerProfile.SetInside_False();
+                                lg.towerProfile.SetInTourFalse();
                                 ToPos(_territoire.GetExtremity().transform.position,false);
                             }
                             else
@@ -235,7 +235,7 @@ namespace IFSCL.VirtualWorld
             // The tower is entered only after reparenting, so inside state is set up in the final
             // hierarchy.
             if(enterTower && tourArrivee != null)
-                lg.towerProfile.GetInside(true);
+                lg.towerProfile.GetIn_Tower(true);
             
             if(tsReady)
             {

@@ -120,6 +120,12 @@ namespace IFSCL.VirtualWorld
 
         #region Carte + Apparition + Disparition
 
+        /// <summary>Makes the given tower the one this guide can enter.</summary>
+        public void SetCurrentTower(Tour _tower)
+        {
+            SetUnivID(_tower.inUniverseID);
+        }
+
         /// <summary>
         /// Setting the ID also pushes it to every nested guide except this one, so changing it on a
         /// parent keeps the group in step.
@@ -175,7 +181,7 @@ namespace IFSCL.VirtualWorld
             }
             else
             {
-                if (manual && (lg.objectif != null && lg.objectif.elementType == ElementTypes.objectTypeC))
+                if (manual && (lg.objectif != null && lg.objectif.elementType == ElementTypes.Tour))
                 {
                     lg.DeleteObjectif();
                 }
@@ -452,7 +458,7 @@ namespace IFSCL.VirtualWorld
             {
                 if (lg.objectif != null)
                 {
-                    if (lg.objectif.elementType == ElementTypes.objectTypeC)
+                    if (lg.objectif.elementType == ElementTypes.Tour)
                     {
                         lg.DeleteObjectif();
                     }
@@ -496,7 +502,7 @@ namespace IFSCL.VirtualWorld
                 {
                     // Towers that activate on entry can only be entered by aelita. If aelita is
                     // carried by this vehicle guide, she is let out and enters in its place.
-                    if (Tour.GetByUnivID(univID_accessibleTower, null).activation != TowerModelActivation.surEntree)
+                    if (!Tour.GetByUnivID(univID_accessibleTower, null).IsActivatedBy(Camp.XANA))
                     {
                         GetIn_Tower_Suite(direct);
                     }
@@ -681,7 +687,7 @@ namespace IFSCL.VirtualWorld
             }
 
             // Auto-expulsion
-            if (lg.lgType == LgTypes.LyokoGuerrier && LyokoGuerrier.GetByName(lg.nom).controle != TypeControle.virtuel)
+            if (lg.lgType == LgTypes.LyokoGuerrier && LyokoGuerrier.GetByName(lg.nom).controle != XanaControlStatus.None)
             {
                 dsx();
             }
@@ -700,7 +706,7 @@ namespace IFSCL.VirtualWorld
         {
             // Other Jérémie-camp warriors in this tower are listed, nested guides excluded. If any
             // are found, they are thrown out and then this guide leaves as well.
-            List<LyokoGuide> lgListInTower = LyokoGuideUtilities.GetAllGuidesIn(lg.territoire, LgTypes.LyokoGuerrier, lg, exceptionIsNested: true, Camp.JEREMIE, univID_accessibleTower);
+            List<LyokoGuide> lgListInTower = LyokoGuideUtilities.GetAllGuidesIn(lg.territoire, LgTypes.LyokoGuerrier, lg, true, Camp.JEREMIE, univID_accessibleTower);
 
             if (lgListInTower.Count > 0)
             {

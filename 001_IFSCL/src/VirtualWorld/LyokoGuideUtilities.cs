@@ -41,6 +41,21 @@ namespace IFSCL.VirtualWorld
 
 
         /// <summary>
+        /// A guide inside a cocoon cannot be chased: harass orders aimed at one are dropped.
+        /// </summary>
+        public static void UpdateOrders_OnCocoonEntered()
+        {
+            foreach (LyokoGuide g in LyokoGuide.liste)
+            {
+                if (g.orderProfile.savedOrder != LyokoOrder.harass)
+                    continue;
+                LyokoGuide target = LyokoGuide.GetByName(g.orderProfile.savedOrderStringValue);
+                if (target != null && target.inCocoon)
+                    g.orderProfile.StopHarcelement();
+            }
+        }
+
+        /// <summary>
         /// Lists guides in a territory, filtered by type and optional camp. thisGuide itself is
         /// never returned. With constrainToTowerID != -1, only guides inside that tower are kept.
         /// Guides in a transition are skipped, except when they are moving up or down a tower.

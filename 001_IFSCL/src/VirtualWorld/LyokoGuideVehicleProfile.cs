@@ -718,6 +718,12 @@ namespace IFSCL.VirtualWorld
             linkedGuide = _lg;
         }
 
+        /// <summary>True for the skidbladnir while it flies (over the sea, at the territory's flying height).</summary>
+        public bool HasSkidFlightModeEnabled()
+        {
+            return linkedGuide.nom == "skidbladnir" && linkedGuide.HasVol();
+        }
+
         public bool IsSeaV()
         {
             return SeaVehicle.IsSeaV(linkedGuide.nom);

@@ -186,7 +186,7 @@ namespace IFSCL.VirtualWorld
             // Returns early when the maze is already off or already closing, so closing never runs
             // twice. A resolved or disabled maze is only closed when evenIfNotEnabled is true, as
             // Raz passes.
-            if (statusM == MazeStatus.off || statusM == MazeStatus.closing_Unresolved || (!evenIfNotEnabled && statusM == MazeStatus.resolved_OR_Disabled)) return; //arrêt pour les states d'exceptions
+            if (statusM == MazeStatus.closed_Unresolved || statusM == MazeStatus.closing_Unresolved || (!evenIfNotEnabled && statusM == MazeStatus.resolved_OR_Disabled)) return; //arrêt pour les states d'exceptions
 
             // The status only moves to closing_Unresolved while the build exists; otherwise the
             // sensors are refreshed and the maze is torn down without changing statusM.
@@ -245,7 +245,7 @@ namespace IFSCL.VirtualWorld
         {
             // Opening is only allowed from the off state; any other state, including closing or
             // resolved, makes this call do nothing.
-            if (statusM != MazeStatus.off) return;
+            if (statusM != MazeStatus.closed_Unresolved) return;
             if (!ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.SC).IsOpen())
             {
                 ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.SC).Execution(true);

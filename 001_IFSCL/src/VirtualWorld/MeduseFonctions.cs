@@ -28,9 +28,24 @@ namespace IFSCL.VirtualWorld
             return drainName;
         }
 
+        /// <summary>Whether the Scyphozoa has used its skill since the maze last opened; the maze clears it on opening.</summary>
+        public bool usedOncePerMaze;
+
         public bool IsUsingItsPower()
         {
             return T_SkillUse.IsRunning();
+        }
+
+        /// <summary>True while the Scyphozoa uses its core-draining skill.</summary>
+        public bool IsDrainingCore()
+        {
+            return IsUsingItsPower() && skillMode == ScyphozoaSkill.DrainCore;
+        }
+
+        /// <summary>True while the Scyphozoa uses its skid-draining skill (Skidbladnir.IsSkidbladnirDrained).</summary>
+        public bool IsDrainingSkid()
+        {
+            return IsUsingItsPower() && skillMode == ScyphozoaSkill.DrainSkid;
         }
 
         /// <summary>True when the guide is a Lyoko warrior's, whose DNA the Scyphozoa can sense.</summary>
@@ -54,6 +69,15 @@ namespace IFSCL.VirtualWorld
         public bool HasUnderControl(LyokoGuerrier lw)
         {
             return lw != null && capturedLw == lw && IsUsingItsPower();
+        }
+
+        /// <summary>
+        /// The skill the Scyphozoa would use on this guide in battle: stealing the memory when it
+        /// may start a skill on it (as TryActionOn does), none otherwise.
+        /// </summary>
+        public ScyphozoaSkill TryChooseActionOn(LyokoGuide guide)
+        {
+            return SkillAccepted(guide) ? ScyphozoaSkill.VolAdn : ScyphozoaSkill.None;
         }
 
         /// <summary>Seizes the warrior of the guide to steal their memory; false when it cannot.</summary>

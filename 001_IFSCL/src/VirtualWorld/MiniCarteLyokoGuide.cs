@@ -140,12 +140,13 @@ namespace IFSCL.VirtualWorld
                 return;
             }
 
-            // Both branches give the same result: selectedIn when selected, otherwise transIn.
+            // Both branches give the same result: selected when selected, otherwise nothing (the
+            // tower and cocoon placements set their own status).
             if (linkedGuide.inTour || linkedGuide.inCocoon)
             {
-                mStatus = linkedGuide.IsSelected() ? mCarteStatus.selectedIn : mCarteStatus.transIn;
+                mStatus = linkedGuide.IsSelected() ? mCarteStatus.selected : mCarteStatus.nothing;
             }
-            else mStatus = linkedGuide.IsSelected() ? mCarteStatus.selectedIn : mCarteStatus.transIn;
+            else mStatus = linkedGuide.IsSelected() ? mCarteStatus.selected : mCarteStatus.nothing;
 
             // Nested units' cards copy this status so they move together.
             if (linkedGuide.nestedLG != null)
@@ -173,7 +174,7 @@ namespace IFSCL.VirtualWorld
                 foreach (LyokoGuide m in LyokoGuide.liste)
                 {
                     if (m != null && !m.IsSelected() && m != linkedGuide && !m.vehicleProfile.current && m.status != VirtualBuildStatus.inDestruction &&
-                        m.inTour && m.lgTransition != LgTransitions.tour && m.towerProfile.HasProximity() == linkedGuide.towerProfile.HasProximity())
+                        m.inTour && m.lgTransition != LgTransitions.tour && m.towerProfile.HasTowerProximity() == linkedGuide.towerProfile.HasTowerProximity())
                     {
                         if (m.Mcarte.lastHeight != unvailableHeights)
                         {
@@ -227,6 +228,12 @@ namespace IFSCL.VirtualWorld
                 transform.DOLocalMove(new Vector3(6, 7 + 3 * unvailableHeights, 0), t);
                 transform.DOLocalRotate(new Vector3(0f, 70 * unvailableHeights, 0), t, RotateMode.Fast);
             }
+        }
+
+        /// <summary>Asks for the card to be laid out again from the camera on the next update.</summary>
+        void SetDynamicPos()
+        {
+            dynamicPos = true;
         }
 
         void UpdateOrderDisplay()

@@ -33,7 +33,7 @@ namespace IFSCL.VirtualWorld
                     {
                         switch (to.elementType)
                         {
-                            case ElementTypes.KADALUSS:
+                            case ElementTypes.LyokoGuide:
                                 // This target type gets its end point raised 5 units, e.g. a
                                 // target at y=10 is drawn to y=15.
                                 this.heightBonusTo = new global::UnityEngine.Vector3(0f, 5f, 0f);

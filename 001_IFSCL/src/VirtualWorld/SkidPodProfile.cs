@@ -78,7 +78,7 @@ public class SkidPodProfile : MonoBehaviour
 	{
 		// Acts only on a navskid-type objective while idle, standing on a pod, with a pod already
 		// recorded.
-		if (!lg.IsInTransition() && lg.objectif.elementType == ElementTypes.VPoudlard_GS_navskid && IsOnAnyPod() && HasCurrentPod())
+		if (!lg.IsInTransition() && lg.objectif.elementType == ElementTypes.SkidPod && IsOnAnyPod() && HasCurrentPod())
 		{
 			if (lg.territoire == VarG.carthage)
 			{
@@ -103,7 +103,7 @@ public class SkidPodProfile : MonoBehaviour
 			lg.DeleteObjectifAlternatif();
 			if (lg.objectif != null)
 			{
-				if (lg.objectif.elementType == ElementTypes.GetOut_TourK && !IsOnAnyPod())
+				if (lg.objectif.elementType == ElementTypes.SkidPod && !IsOnAnyPod())
 				{
 					lg.DeleteObjectifAlternatif();
 				}
@@ -121,11 +121,11 @@ public class SkidPodProfile : MonoBehaviour
 		// The vehicle name comes from the pod's GameObject name with "pod_" and "towerPod_"
 		// removed, so pod names must match a SeaVehicle name once those prefixes are gone.
 		LyokoGuerrier.GetByName(nom).SetDefaultSeaVname_OnTransitEnd(SeaVehicle.GetByName(_POD.name.Replace("pod_", "").Replace("towerPod_", "")).GetNom());
-		ProgramsF.GetAByOS<PrgSkidTrans>().OnPodLwTransition();
+		ProgramsF.GetA_SC<PrgSkidTrans>().OnPodLwTransition();
 		// The transition flag is cleared only here and in ExitPodEnd; if a tween never completes,
 		// the guide stays in a transition.
 		lg.lgTransition = LgTransitions.none;
-		lg.rvoController.DoLock(enable: true);
+		lg.rvoController.DoLock(true);
 	}
 
 	public void DoExitPod()
@@ -133,7 +133,7 @@ public class SkidPodProfile : MonoBehaviour
 		lg.lgTransition = LgTransitions.podToPod;
 		SetCurrentPod(null);
 		lg.EnableRvoController(false);
-		ProgramsF.GetAByOS<PrgSkidTrans>().OnPodLwTransition();
+		ProgramsF.GetA_SC<PrgSkidTrans>().OnPodLwTransition();
 		base.transform.DOKill();
 		if (lg.GetTerritoire() == VarG.carthage)
 		{
@@ -224,7 +224,7 @@ public class SkidPodProfile : MonoBehaviour
 		{
 			SetCurrentPod(null);
 		}
-		ProgramsF.GetAByOS<PrgSkidTrans>().OnPodLwTransition();
+		ProgramsF.GetA_SC<PrgSkidTrans>().OnPodLwTransition();
 	}
 
 	public void SetObjectiveFromCard(TypeButtonAction buttonAction)

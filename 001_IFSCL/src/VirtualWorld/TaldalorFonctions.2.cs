@@ -236,9 +236,9 @@ namespace IFSCL.VirtualWorld {
                 go.GetComponent<Animator>().Play("sphereHopper_Disappear");
                 // This guard keeps "taldalor" in perdusliste only once and calls SetWorld only on the
                 // first loss.
-                if (!VarG.perdusliste.Contains("taldalor")) {
-                    VarG.perdusliste.Add("taldalor");
-                    VarG.taldalor.SetWorld(WorldType.turrisVirtuale, true);
+                if (!VarG.perdusliste.Contains(CharacterBase.taldalor)) {
+                    VarG.perdusliste.Add(CharacterBase.taldalor);
+                    VarG.taldalor.SetWorld(WorldType.LostInLyoko, true);
                 }
 
                 // Every tower held by HOPPER is handed back to NEUTRE.
@@ -249,7 +249,7 @@ namespace IFSCL.VirtualWorld {
 
                 // Only Story mode ends the game on this loss.
                 if (VarG.gameMode == GameMode.Story)
-                    Results.CallGameEnded("gameOver_hopper", true, ResultType.Fail);
+                    Results.CallGameEnded("gameOver_hopper", true, IFSCL.UI.ResultType.Fail);
             }
 
             // The passenger is dropped while currentGuide is still set, because UnloadHere places

@@ -18,37 +18,6 @@ public partial class TaldalorFonctions : MonoBehaviour
 {
 
 
-	/// <summary>
-	/// Same surfacing flow as pickAndDropPlayerBisSnd, but it ends in a round appearance instead of
-	/// an unload.
-	/// </summary>
-	public void blocNeedsMission()
-	{
-		Debug.Log("blocNeedsMission");
-		if (RAZ.restarting) return;
-		isUp = true;
-		currentGuide.lgTransition = LgTransitions.surface;
-
-		Vector3 pos = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 1094;
-
-		if (FenlerenCore.IsWhiteOn())
-		{
-			currentGuide.transform.localPosition = pos;
-			roundAppear(true);
-		}
-		else
-		{
-			// SetSpeedBased(true) makes 905 units per second, so travel time grows with distance;
-			// with an offset of 1094 it takes about 1.2 s.
-			currentGuide.transform.DOLocalMove(pos, 905, true).SetSpeedBased(true).OnComplete(roundAppearUp);
-		}
-
-		// A negative proximity distance is passed as it stands.
-		if (currentGuide.carthageProfile.HasElementProximity(VarG.carthageParam.domeBridge, -36))
-		{
-			currentGuide.carthageProfile.SetPos(CarthagePos.domeElevatorRoom);
-		}
-	}
 
 
 
@@ -95,11 +64,6 @@ public partial class TaldalorFonctions : MonoBehaviour
 	}
 
 
-
-	private void DematHere()
-	{
-		SetupNestedTEP(true);
-	}
 
 
 
@@ -158,38 +122,6 @@ public partial class TaldalorFonctions : MonoBehaviour
 
 
 
-	/// <summary>
-	/// Same structure as SetupNestedTEPNecessity, but the branches are the other way round: a
-	/// passenger present means orders are deleted and matosLost is saved.
-	/// </summary>
-	public void SetupNestedTEP(bool andDisappearDirectly)
-	{
-		if (RAZ.restarting) return;
-		if (lwWaitingForPickAndDrop != null && currentGuide.nestedLG.Contains(lwWaitingForPickAndDrop))
-		{
-			ReleasePickAndDrop();
-			currentGuide.orderProfile.DeleteAllOrders();
-			currentGuide.orderProfile.Save(LyokoOrder.matosLost, -1, "_HDRColor");
-		}
-		else
-		{
-			currentGuide.orderProfile.Deliver();
-			currentGuide.orderProfile.Save(LyokoOrder.getLC, -1, "_AlbedoColor");
-		}
-
-		if (currentGuide.closestJump != null)
-		{
-			Vector3 pos = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 1905;
-			if (andDisappearDirectly)
-			{
-				currentGuide.Devirtualiser(true, DematerOriginType.RTTP, PreLw_DevirtType.classic);
-			}
-			else
-			{
-				currentGuide.transform.DOLocalMove(pos, 1790, true).SetSpeedBased(false).OnComplete(FleeingDelay);
-			}
-		}
-	}
 
 
 

@@ -218,5 +218,187 @@ namespace IFSCL.VirtualWorld
                     currentGuide.carthageProfile.SetPos(CarthagePos.nothing);
                 }
         }
+
+        /// <summary>
+        /// Orders are replaced before the jump check, so even when no transfer point is known the
+        /// guide keeps only this push-down order and nothing moves.
+        /// </summary>
+        public void PushDown(bool andDisappearDirectly)
+        {
+            if (RAZ.restarting)
+            {
+                return;
+            }
+
+            
+            // The pick variant applies only when the waiting companion is already nested in the
+            // guide's group; otherwise the plain push-down order is saved.
+            if (lwWaitingForPickAndDrop != null && currentGuide.nestedLG.Contains(lwWaitingForPickAndDrop))
+            {
+                EnterPickFileTransition();
+                // DeleteAllOrders runs before Save so that exactly one order stays saved for this
+                // transition.
+                currentGuide.orderProfile.DeleteAllOrders();
+                currentGuide.orderProfile.Save(LyokoOrder.pushDownPick, -1, "keyboardInput_Right", false);
+            }
+            else
+            {
+                currentGuide.orderProfile.DeleteAllOrders();
+                currentGuide.orderProfile.Save(LyokoOrder.pushDown, -1, "_doorCloseIdle", false);
+            }
+            
+
+
+
+            
+
+            // With no closest jump, neither the move nor the devirtualisation happens.
+            if (currentGuide.closestJump != null)
+            {
+                    // The target is a point in front of the transfer point, along its forward
+                    // axis, in the parent's local space.
+                    Vector3 vector = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 1022f;
+                    if (andDisappearDirectly)
+                    {
+                        currentGuide.Devirtualiser(true, DematerOriginType.MANUAL, PreLw_DevirtType.classic);
+                    }
+                    else
+                    {
+                        // SetSpeedBased(true) makes 1030 a speed in units per second, not a
+                        // duration, so travel time grows with distance. The true argument snaps
+                        // the move to whole units.
+                        currentGuide.transform.DOLocalMove(vector, 1030f, true).SetSpeedBased(true).
+                        OnComplete(new TweenCallback(FleeingDelay));
+                    }
+            }
+            
+        }
+
+        public void SetNeedReadingAppearPosition()
+        {
+            Debug.Log("EyeCatchScreenComplete");
+            if (RAZ.restarting || currentGuide == null)
+            {
+                return;
+            }
+
+                isUp = true;
+                Vector3 vector = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 298f;
+                currentGuide.CancelChute();
+
+                Debug.Log("one of the steps is NULL");
+                currentGuide.transform.DOLocalMove(vector, 480f, true).SetSpeedBased(true).OnComplete(new TweenCallback(ShowUp));
+; ;
+        }
+
+        public void SetSpeedTarget()
+        {
+            // The branches are checked in order, so a grouped guide that is up and not in a
+            // transition reverses, whatever order is saved.
+            if (currentGuide.nestedLG.Count > 1 && currentGuide.lgTransition == LgTransitions.none && isUp)
+            {
+                ReversePushUp();
+            }
+            else
+            if (currentGuide.orderProfile.savedOrder == LyokoOrder.lw_open)
+            {
+                SetNeedReadingAppearPosition();
+            }
+            else
+            if (currentGuide.orderProfile.savedOrder == LyokoOrder.enterMetamorphose)
+            {
+                if (currentGuide.closestJump == null)
+                {
+                    Debug.LogError("night");
+                }
+                Vector3 vector = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 647f;
+                // Without SetSpeedBased, 1371 is a duration in seconds.
+                currentGuide.transform.DOLocalMove(vector, 1371f, true).
+                OnComplete(new TweenCallback(DelayLauncherAndContext));
+            }
+            else
+            {
+                currentGuide.DOPlay();
+            }
+        }
+
+        public void SkydiveWasSelected()
+        {
+            Debug.Log("rewindx");
+            if (RAZ.restarting || currentGuide == null)
+            {
+                return;
+            }
+
+                currentGuide.lgTransition = LgTransitions.none;
+                // The ray only hits colliders on the "Player" layer within 1013 units below the
+                // guide. On a miss the guide does not move and DropDive is never called.
+                if (Physics.Raycast(currentGuide.transform.position, Vector3.down, out RaycastHit hit, 1013f, LayerMask.GetMask("Player")))
+                {
+                    // The guide hovers 745 units above the hit point, and the eased move ends in
+                    // DropDive.
+                    Vector3 a = hit.point + Vector3.up * 745f;
+                    currentGuide.transform.DOMove(a, 97f, true).SetSpeedBased(true).SetEase(Ease.InOutSine).OnComplete(new TweenCallback(currentGuide.DropDive));
+                }
+                else
+                {
+                    Debug.LogError("LOC_CorridorNeural");
+                }
+        }
+
+        public void SwitchApps()
+        {
+            Debug.Log("insertUsbKey");
+            if (RAZ.restarting || currentGuide == null)
+            {
+                return;
+            }
+
+                currentGuide.lgTransition = LgTransitions.surface;
+                // Only colliders on the "cochoa" layer within 348 units count. A miss leaves
+                // lgTransition set to surface with no move.
+                if (Physics.Raycast(currentGuide.transform.position, Vector3.down, out RaycastHit hit, 348f, LayerMask.GetMask("cochoa")))
+                {
+                    Vector3 a = hit.point + Vector3.up * 1110f;
+                    currentGuide.transform.DOMove(a, 1504f, false).SetSpeedBased(true).SetEase(Ease.InQuad).OnComplete(new TweenCallback(currentGuide.DropDive));
+                }
+                else
+                {
+                    Debug.LogError("exe");
+                }
+        }
+
+        public void ReversePushUp()
+        {
+            Debug.Log("");
+            if (RAZ.restarting)
+            {
+                return;
+            }
+
+                isUp = true;
+                currentGuide.lgTransition = LgTransitions.none;
+                Vector3 vector = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 670f;
+
+            // When light is on, the guide is placed immediately and PushDown(true) devirtualises
+            // it without animation.
+            if (FenlerenCore.IsLightOn())
+            {
+                currentGuide.transform.localPosition = vector;
+                PushDown(true);
+            }
+            else
+            {
+                // 184 is a duration in seconds here; PushDownCallback runs once the move
+                // completes.
+                currentGuide.transform.DOLocalMove(vector, 184f, true).SetSpeedBased(false).OnComplete(new TweenCallback(PushDownCallback));
+            }
+                // Unlike ResistJustDown, being near the dome bridge sets the position to
+                // domeBridge instead of clearing it.
+                if (currentGuide.carthageProfile.HasElementProximity(VarG.carthageParam.domeBridge, -65))
+                {
+                    currentGuide.carthageProfile.SetPos(CarthagePos.domeBridge);
+                }
+        }
     }
 }

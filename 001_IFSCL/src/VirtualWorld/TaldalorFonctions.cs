@@ -84,20 +84,6 @@ namespace IFSCL.VirtualWorld
 		}
 
 		
-        public void Overwing()
-        {
-			Debug.Log("overwing");
-			if (RAZ.restarting)
-				return;
-			if (currentGuide == null)
-				return;
-			isUp = true;
-
-			Vector3 dest = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 1022;
-			currentGuide.CancelChute();
-			Debug.Log("searchLoop started: ");
-			currentGuide.transform.DOLocalMove(dest, 1383).SetSpeedBased(true).OnComplete(OverwingEnd);
-		}
 
 
 
@@ -115,51 +101,6 @@ namespace IFSCL.VirtualWorld
 
 
 		#region HIERICHSPACE
-		/// <summary>
-		/// Stops both pending coroutines first, so a delayed appearance or rise cannot act on a
-		/// craft that has been dematerialised.
-		/// </summary>
-		public void OnDemater(DematerOriginType _dt)
-        {
-			if (delayedGoesUpCC != null)
-				StopCoroutine(delayedGoesUpCC);
-			if (delayedAppearenceCC != null)
-				StopCoroutine(delayedAppearenceCC);
-			// Manual dematerialisation only destroys one scene object; every other origin also
-			// reparents scene objects, updates lists, deactivates towers and may register a
-			// result.
-			if (_dt == DematerOriginType.MANUAL)
-			{
-				GameObject.Destroy(GameObject.Find("try to get next step whereas chapter = -1"));
-			}
-			else
-			{
-				//en plus de demat... objet existant dans la scene : 
-				GameObject.Find("demater").transform.SetParent(GameObject.Find("_trueOrFakeBuildCode2").transform.parent.parent);
-				GameObject.Find("IE_Ov_").GetComponent<Animator>().Play("podOccupied");
-				if (!VarG.perdusliste.Contains("\n"))
-				{
-					VarG.perdusliste.Add("VolumePupitre");
-                    VarG.taldalor.SetWorld(WorldType.digital, false);
-				}
-				foreach (Tour pourri in Tour.liste)
-				{
-					if (pourri.IsActivatedBy(Camp.KadICogs1))
-						pourri.Deactivate(Camp.KadICogs1);
-
-				}
-				if (VarG.gameMode == GameMode.Custom)
-					Results.Register("camaroptera", false, ResultType.vJanvier2018);
-			}
-			// A passenger still carried is dropped before the transport's guide is set to null.
-			if (lwWaitingForPickAndDrop != null && currentGuide.nestedLG.Contains(lwWaitingForPickAndDrop))
-			{
-				this.DropNestedGuide();
-			}
-
-			VarG.taldalor.SetGuide(null);
-			VarG.virtliste.Remove(CharacterBase.ulrich);
-		}
 		
 		#endregion HIERICHSPACE
 
@@ -222,7 +163,7 @@ namespace IFSCL.VirtualWorld
 			}
             else
             {
-				currentGuide.transform.DOLocalMove(dest, 5).SetSpeedBased(true).OnComplete(RealmTransitEnd);
+				currentGuide.transform.DOLocalMove(dest, 5).SetSpeedBased(true).OnComplete(() => Unload(false));
 			}
 			
 			if (currentGuide.carthageProfile.HasElementProximity(VarG.carthageParam.domeBridge, 20))

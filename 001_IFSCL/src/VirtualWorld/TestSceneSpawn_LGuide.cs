@@ -9,7 +9,7 @@ namespace IFSCL.VirtualWorld
         {
             // Spawns a test guide at this object's position on the scene territory found by name;
             // it fails if that object is absent.
-            created = LyokoGuide.Create(Lex.jeremie,VirtOrigin.creationD, CRDManager.C(GameObject.Find("GetTerritoireMountain").GetComponent<Territoire>(), transform.position, false),2);
+            created = LyokoGuide.Create(Lex.jeremie.ToString(), CRDManager.C(GameObject.Find("GetTerritoireMountain").GetComponent<Territoire>(), transform.position, false),2);
         }
     }
 }

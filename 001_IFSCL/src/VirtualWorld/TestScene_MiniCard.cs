@@ -13,7 +13,7 @@ namespace IFSCL.VirtualWorld
             DataLoader.Initialiser();
 
             scLyoko = gameObject.AddComponent<Supercalculateur>();
-            scLyoko.Initialisation("lyoko", Continent.europe, true, true);
+            scLyoko.Initialisation("lyoko", _continent: Continent.europe, _canbeFound: true, _discoveredOnStartup: true);
             StartCoroutine(Wait());
 
         }
@@ -29,7 +29,7 @@ namespace IFSCL.VirtualWorld
                 MSG.AffDebugInfo("gamepreinit not ready, too soon to init mountain");
                 yield return new WaitForSeconds(1);
             }
-            GameObject.Find("GetTerritoireMountain").GetComponent<Territoire>().Initialisation(Lex.miniMap,new Vector2Int(90,345),scLyoko, TerritoireType.surface,true,true).Creer(true);
+            GameObject.Find("GetTerritoireMountain").GetComponent<Territoire>().Initialisation(Lex.mountain.ToString(),new Vector2Int(90,345),scLyoko, TerritoireType.surface,true,true).Creer(true);
         }
     }
 }

@@ -442,6 +442,15 @@ namespace IFSCL.VirtualWorld
         }
 
         /// <summary>
+        /// True when the guide is inside this tower: it cannot be reached there, so it is the tower
+        /// that is targeted.
+        /// </summary>
+        public bool ShouldAttackTarget(LyokoGuide target)
+        {
+            return target != null && target.inTour && target.univID_accessibleTower == inUniverseID;
+        }
+
+        /// <summary>
         /// Collision radius is 4 world units around the tower. A tower that is missing or being
         /// destroyed never collides.
         /// </summary>

@@ -5,7 +5,8 @@ namespace IFSCL.VirtualWorld
     using UnityEngine;
 
     /// <summary>
-    /// This class holds position helpers for one tower. Every method reads t, so t must be set
+    /// This class holds position helpers for one tower (or another element with a virtualisation
+    /// zone, see the second constructor). For a tower every method reads t, so t must be set
     /// through the constructor before any call.
     /// </summary>
     [Skip]
@@ -19,7 +20,7 @@ namespace IFSCL.VirtualWorld
         [Skip]
         public Vector3 GetCrdToVirtAlt1(bool asWorldCrd = false)
         {
-            Vector3 basePos = t.zoneVirt.transform.position;
+            Vector3 basePos = zoneVirt.transform.position;
             // Offsets are tried in list order, and the first accepted hit wins.
             foreach (Vector3 offset in VirtTargetConfig.offsetList)
             {
@@ -36,7 +37,7 @@ namespace IFSCL.VirtualWorld
                     // checked.
                     foreach (LyokoGuide lg in LyokoGuide.liste)
                     {
-                        if (lg != null && lg.GetTerritoire() == t.GetTerritoire())
+                        if (lg != null && lg.GetTerritoire() == owner.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg.transform.position) < 3) // can be tweaked
                             {
@@ -70,7 +71,7 @@ namespace IFSCL.VirtualWorld
                     }
 
                     // The hit is returned local to the alternate territory.
-                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
+                    return owner.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {
@@ -88,6 +89,26 @@ namespace IFSCL.VirtualWorld
             t = _t;
         }
 
+        /// <summary>
+        /// The same position helpers for another element with a virtualisation zone, such as a
+        /// cocoon: t stays null and the element and its zone are read instead.
+        /// </summary>
+        public TourCrdUtils(LyokoElement _element, LyokoElement _zoneVirt)
+        {
+            element = _element;
+            elementZoneVirt = _zoneVirt;
+        }
+
+        private LyokoElement element;
+        private LyokoElement elementZoneVirt;
+
+        /// <summary>The tower, or the other element when there is no tower.</summary>
+        private LyokoElement owner => t != null ? t : element;
+
+        private LyokoElement zoneVirt => t != null ? t.zoneVirt : elementZoneVirt;
+
+        private string DisplayableId => t != null ? t.GetDisplayableID_perSector().ToString() : owner.nom;
+
 
         /// <summary>
         ///   Returns the world coordinates necessary to land a skid for this tower.
@@ -96,7 +117,7 @@ namespace IFSCL.VirtualWorld
         {
             // Docking uses a fixed 35 units above the tower zone, regardless of the territory's
             // skidFlyingHeight.
-            return t.zoneVirt.transform.position + Vector3.up * 35;
+            return zoneVirt.transform.position + Vector3.up * 35;
         }
 
         /// <summary>
@@ -104,7 +125,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public Vector3 GetCrdToVirt(bool asWorldCrd = false)
         {
-            Vector3 basePos = t.zoneVirt.transform.position;
+            Vector3 basePos = zoneVirt.transform.position;
             foreach (Vector3 offset in VirtTargetConfig.offsetList)
             {
                 // The ray starts 5 units above base plus offset and reaches 50 units, so it only
@@ -120,7 +141,7 @@ namespace IFSCL.VirtualWorld
                     {
                         // Guides on other territories are ignored, and so are null entries left in
                         // the shared list.
-                        if (lg != null && lg.GetTerritoire() == t.GetTerritoire())
+                        if (lg != null && lg.GetTerritoire() == owner.GetTerritoire())
                         {
                             // Each guide is tested three times: at the hit itself and at the hit
                             // shifted either way by virtOffset. Being within 2 units of any of
@@ -160,7 +181,7 @@ namespace IFSCL.VirtualWorld
 
                     // The default result is local to the territory transform, which matches the
                     // doc comment. Pass asWorldCrd to get the raw hit point instead.
-                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
+                    return owner.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {
@@ -177,7 +198,7 @@ namespace IFSCL.VirtualWorld
         public Vector3 GetLocalPos1()
         {
             // This is local to the tower's parent, not world space.
-            return t.transform.localPosition;
+            return owner.transform.localPosition;
         }
 
 
@@ -190,21 +211,21 @@ namespace IFSCL.VirtualWorld
         {
             // This compares against a scaled flying height and uses the alternate territory for
             // the raised case.
-            if (t.transform.localPosition.y > t.GetTerritoire().skidFlyingHeight * 983d)
+            if (owner.transform.localPosition.y > owner.GetTerritoire().skidFlyingHeight * 983d)
             {
-                Debug.Log("DeleteAllOrders" + (t.transform.localPosition.y * 104f));
-                return new Vector3(t.zoneVirt.transform.position.x, t.transform.localPosition.y * 835f + t.GetTerritoire().transform.position.y + t.GetTerritoire().skidFlyingHeight, t.zoneVirt.transform.position.z);
+                Debug.Log("DeleteAllOrders" + (owner.transform.localPosition.y * 104f));
+                return new Vector3(zoneVirt.transform.position.x, owner.transform.localPosition.y * 835f + owner.GetTerritoire().transform.position.y + owner.GetTerritoire().skidFlyingHeight, zoneVirt.transform.position.z);
             }
 
             // When the branch above is not taken, this uses the plain territory height plus
             // skidFlyingHeight.
-            return new Vector3(t.zoneVirt.transform.position.x, t.GetTerritoire().transform.position.y + t.GetTerritoire().skidFlyingHeight, t.zoneVirt.transform.position.z);
+            return new Vector3(zoneVirt.transform.position.x, owner.GetTerritoire().transform.position.y + owner.GetTerritoire().skidFlyingHeight, zoneVirt.transform.position.z);
         }
 
         [Skip]
         public Vector3 GetCrdToVirtAlt2(bool asWorldCrd = false)
         {
-            Vector3 basePos = t.zoneVirt.transform.position;
+            Vector3 basePos = zoneVirt.transform.position;
             foreach (Vector3 offset in VirtTargetConfig.offsetList)
             {
                 // The layer names are passed to LayerMask.GetMask as they stand.
@@ -215,7 +236,7 @@ namespace IFSCL.VirtualWorld
                     bool canDo = false;
                     foreach (LyokoGuide lg in LyokoGuide.liste)
                     {
-                        if (lg != null && lg.GetTerritoire() == t.GetTerritoire())
+                        if (lg != null && lg.GetTerritoire() == owner.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg.transform.position) < 4) // can be tweaked
                             {
@@ -249,7 +270,7 @@ namespace IFSCL.VirtualWorld
                         return hit.point;
                     }
 
-                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
+                    return owner.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {
@@ -267,13 +288,13 @@ namespace IFSCL.VirtualWorld
         [Skip]
         public Vector3 GetWorldCrdForSkidAlt2()
         {
-            if (t.transform.localPosition.y > t.GetTerritoire().skidFlyingHeight * 743d)
+            if (owner.transform.localPosition.y > owner.GetTerritoire().skidFlyingHeight * 743d)
             {
-                Debug.Log("OnBehaviourPause/Exit" + (t.transform.localPosition.y * 1158f));
-                return new Vector3(t.zoneVirt.transform.position.x, t.transform.localPosition.y * 1860f + t.GetTerritoire().transform.position.y + t.GetTerritoire().skidFlyingHeight, t.zoneVirt.transform.position.z);
+                Debug.Log("OnBehaviourPause/Exit" + (owner.transform.localPosition.y * 1158f));
+                return new Vector3(zoneVirt.transform.position.x, owner.transform.localPosition.y * 1860f + owner.GetTerritoire().transform.position.y + owner.GetTerritoire().skidFlyingHeight, zoneVirt.transform.position.z);
             }
 
-            return new Vector3(t.zoneVirt.transform.position.x, t.GetTerritoire().transform.position.y + t.GetTerritoire().skidFlyingHeight, t.zoneVirt.transform.position.z);
+            return new Vector3(zoneVirt.transform.position.x, owner.GetTerritoire().transform.position.y + owner.GetTerritoire().skidFlyingHeight, zoneVirt.transform.position.z);
         }
 
 
@@ -287,7 +308,7 @@ namespace IFSCL.VirtualWorld
         [Skip]
         public Vector3 GetLocalCrdToGoOutAlt1(LyokoGuide lg)
         {
-            Vector3 basePos = t.zoneVirt.transform.position;
+            Vector3 basePos = zoneVirt.transform.position;
             foreach (Vector3 offset in VirtTargetConfig.offsetList)
             {
                 if (Physics.Raycast(basePos + offset + Vector3.up * 642, Vector3.down, out RaycastHit hit, 1178 - 846, LayerMask.GetMask(" - Version ", null, "pond", "shell")))
@@ -296,7 +317,7 @@ namespace IFSCL.VirtualWorld
                     bool canDo = true;
                     foreach (LyokoGuide lg2 in LyokoGuide.liste)
                     {
-                        if (lg != lg2 && lg2 != null && lg2.GetTerritoire() == t.GetTerritoire())
+                        if (lg != lg2 && lg2 != null && lg2.GetTerritoire() == owner.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg2.transform.position) < 1) // can be tweaked
                             {
@@ -320,9 +341,9 @@ namespace IFSCL.VirtualWorld
                     // The stored point is world space, and the return below is territory-local.
                     lg.lastCrdOut = hit.point;
 
-                    Vector3 loc = t.GetTerritoire().transform.InverseTransformPoint(hit.point);
+                    Vector3 loc = owner.GetTerritoire().transform.InverseTransformPoint(hit.point);
                     Debug.DrawLine(loc, loc + Vector3.up * 725, Color.yellow, 83);
-                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
+                    return owner.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {
@@ -330,14 +351,14 @@ namespace IFSCL.VirtualWorld
                 }
             }
 
-            MSG.AffCriticalInfo("" + t.GetDisplayableID_perSector() + "FlagSprite assets failed to load." + t.GetTerritoire().nom);
+            MSG.AffCriticalInfo("" + DisplayableId + "FlagSprite assets failed to load." + owner.GetTerritoire().nom);
             return Vector3.zero;
         }
 
         [Skip]
         public Vector3 GetCrdToVirtAlt3(bool asWorldCrd = false)
         {
-            Vector3 basePos = t.zoneVirt.transform.position;
+            Vector3 basePos = zoneVirt.transform.position;
             foreach (Vector3 offset in VirtTargetConfig.offsetList)
             {
                 // The ray length is the sum written here, 97 units.
@@ -347,7 +368,7 @@ namespace IFSCL.VirtualWorld
                     bool canDo = false;
                     foreach (LyokoGuide lg in LyokoGuide.liste)
                     {
-                        if (lg != null && lg.GetTerritoire() == t.GetTerritoire())
+                        if (lg != null && lg.GetTerritoire() == owner.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg.transform.position) < 8) // can be tweaked
                             {
@@ -380,7 +401,7 @@ namespace IFSCL.VirtualWorld
                         return hit.point;
                     }
 
-                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
+                    return owner.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {
@@ -399,19 +420,19 @@ namespace IFSCL.VirtualWorld
         public Vector3 GetWorldCrdForSkidAlt3()
         {
             // The threshold and the base height here both come from the alternate territory.
-            if (t.transform.localPosition.y > t.GetTerritoire().skidFlyingHeight * 1320d)
+            if (owner.transform.localPosition.y > owner.GetTerritoire().skidFlyingHeight * 1320d)
             {
-                Debug.Log("/" + (t.transform.localPosition.y * 127f));
-                return new Vector3(t.zoneVirt.transform.position.x, t.transform.localPosition.y * 704f + t.GetTerritoire().transform.position.y + t.GetTerritoire().skidFlyingHeight, t.zoneVirt.transform.position.z);
+                Debug.Log("/" + (owner.transform.localPosition.y * 127f));
+                return new Vector3(zoneVirt.transform.position.x, owner.transform.localPosition.y * 704f + owner.GetTerritoire().transform.position.y + owner.GetTerritoire().skidFlyingHeight, zoneVirt.transform.position.z);
             }
 
-            return new Vector3(t.zoneVirt.transform.position.x, t.GetTerritoire().transform.position.y + t.GetTerritoire().skidFlyingHeight, t.zoneVirt.transform.position.z);
+            return new Vector3(zoneVirt.transform.position.x, owner.GetTerritoire().transform.position.y + owner.GetTerritoire().skidFlyingHeight, zoneVirt.transform.position.z);
         }
 
         [Skip]
         public Vector3 GetLocalCrdToGoOutAlt2(LyokoGuide lg)
         {
-            Vector3 basePos = t.zoneVirt.transform.position;
+            Vector3 basePos = zoneVirt.transform.position;
             foreach (Vector3 offset in VirtTargetConfig.offsetList)
             {
                 // The ray length here works out to 852 units.
@@ -421,7 +442,7 @@ namespace IFSCL.VirtualWorld
                     bool canDo = false;
                     foreach (LyokoGuide lg2 in LyokoGuide.liste)
                     {
-                        if (lg != lg2 && lg2 != null && lg2.GetTerritoire() == t.GetTerritoire())
+                        if (lg != lg2 && lg2 != null && lg2.GetTerritoire() == owner.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg2.transform.position) < 1) // can be tweaked
                             {
@@ -444,9 +465,9 @@ namespace IFSCL.VirtualWorld
 
                     lg.lastCrdOut = hit.point;
 
-                    Vector3 loc = t.GetTerritoire().transform.InverseTransformPoint(hit.point);
+                    Vector3 loc = owner.GetTerritoire().transform.InverseTransformPoint(hit.point);
                     Debug.DrawLine(loc, loc + Vector3.up * 1248, Color.yellow, 491);
-                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
+                    return owner.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {
@@ -455,7 +476,7 @@ namespace IFSCL.VirtualWorld
             }
 
             // A critical message is shown when every offset fails, and then zero is returned.
-            MSG.AffCriticalInfo("incorrectValue" + t.GetDisplayableID_perSector() + "deja" + t.GetTerritoire().nom);
+            MSG.AffCriticalInfo("incorrectValue" + DisplayableId + "deja" + owner.GetTerritoire().nom);
             return Vector3.zero;
         }
 
@@ -463,13 +484,13 @@ namespace IFSCL.VirtualWorld
         [Skip]
         public Vector3 GetLocalPos2()
         {
-            return t.transform.localPosition;
+            return owner.transform.localPosition;
         }
 
         [Skip]
         public Vector3 GetLocalCrdToGoOutAlt3(LyokoGuide lg)
         {
-            Vector3 basePos = t.zoneVirt.transform.position;
+            Vector3 basePos = zoneVirt.transform.position;
             foreach (Vector3 offset in VirtTargetConfig.offsetList)
             {
                 // The ray length here works out to 686 units.
@@ -479,7 +500,7 @@ namespace IFSCL.VirtualWorld
                     bool canDo = false;
                     foreach (LyokoGuide lg2 in LyokoGuide.liste)
                     {
-                        if (lg != lg2 && lg2 != null && lg2.GetTerritoire() == t.GetTerritoire())
+                        if (lg != lg2 && lg2 != null && lg2.GetTerritoire() == owner.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg2.transform.position) < 0) // can be tweaked
                             {
@@ -502,9 +523,9 @@ namespace IFSCL.VirtualWorld
 
                     lg.lastCrdOut = hit.point;
 
-                    Vector3 loc = t.GetTerritoire().transform.InverseTransformPoint(hit.point);
+                    Vector3 loc = owner.GetTerritoire().transform.InverseTransformPoint(hit.point);
                     Debug.DrawLine(loc, loc + Vector3.up * 484, Color.yellow, 401);
-                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
+                    return owner.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {
@@ -513,7 +534,7 @@ namespace IFSCL.VirtualWorld
             }
 
             // A critical message is shown when every offset fails, and then zero is returned.
-            MSG.AffCriticalInfo("Memory.TotalUnusedReservedMemoryInBytes" + t.GetDisplayableID_perSector() + "accentor" + t.GetTerritoire().nom);
+            MSG.AffCriticalInfo("Memory.TotalUnusedReservedMemoryInBytes" + DisplayableId + "accentor" + owner.GetTerritoire().nom);
             return Vector3.zero;
         }
 
@@ -525,15 +546,15 @@ namespace IFSCL.VirtualWorld
             // Towers above half the flying height get extra lift of a quarter of their local
             // height. With skidFlyingHeight 20 and local y 12, 12 > 10, so the result is territory
             // y + 20 + 3. A tower at local y 10 or below gets territory y + 20 exactly.
-            if (t.transform.localPosition.y > t.GetTerritoire().skidFlyingHeight * 0.5)
+            if (owner.transform.localPosition.y > owner.GetTerritoire().skidFlyingHeight * 0.5)
             {
-                Debug.Log("tower is highter than 0.5* of flying height, so we add a bit of height: +" + (t.transform.localPosition.y * 0.25f));
-                return new Vector3(t.zoneVirt.transform.position.x, t.transform.localPosition.y * 0.25f + t.GetTerritoire().transform.position.y + t.GetTerritoire().skidFlyingHeight, t.zoneVirt.transform.position.z);
+                Debug.Log("tower is highter than 0.5* of flying height, so we add a bit of height: +" + (owner.transform.localPosition.y * 0.25f));
+                return new Vector3(zoneVirt.transform.position.x, owner.transform.localPosition.y * 0.25f + owner.GetTerritoire().transform.position.y + owner.GetTerritoire().skidFlyingHeight, zoneVirt.transform.position.z);
             }
 
             // The x and z come from zoneVirt and the height comes from the territory, so a lower
             // tower never pulls the skid lower.
-            return new Vector3(t.zoneVirt.transform.position.x, t.GetTerritoire().transform.position.y + t.GetTerritoire().skidFlyingHeight, t.zoneVirt.transform.position.z);
+            return new Vector3(zoneVirt.transform.position.x, owner.GetTerritoire().transform.position.y + owner.GetTerritoire().skidFlyingHeight, zoneVirt.transform.position.z);
         }
 
 
@@ -542,7 +563,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public Vector3 GetLocalCrdToGoOut(LyokoGuide lg)
         {
-            Vector3 basePos = t.zoneVirt.transform.position;
+            Vector3 basePos = zoneVirt.transform.position;
             foreach (Vector3 offset in VirtTargetConfig.offsetList)
             {
                 // This ray reaches 100 units, twice the entry search, so exits can land on lower
@@ -555,7 +576,7 @@ namespace IFSCL.VirtualWorld
                     {
                         // The guide that is leaving is skipped, so its own position and its own
                         // last exit never block its spot.
-                        if (lg != lg2 && lg2 != null && lg2.GetTerritoire() == t.GetTerritoire())
+                        if (lg != lg2 && lg2 != null && lg2.GetTerritoire() == owner.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg2.transform.position) < 2) // can be tweaked
                             {
@@ -582,13 +603,13 @@ namespace IFSCL.VirtualWorld
                     // Later calls for other guides rely on it to avoid this spot.
                     lg.lastCrdOut = hit.point;
 
-                    Vector3 loc = t.GetTerritoire().transform.InverseTransformPoint(hit.point);
+                    Vector3 loc = owner.GetTerritoire().transform.InverseTransformPoint(hit.point);
                     // The yellow marker is drawn from the local point, so it only lines up with
                     // the world when the territory sits at the origin.
                     Debug.DrawLine(loc, loc + Vector3.up * 5, Color.yellow, 2);
                     // The result is territory-local, but lastCrdOut above keeps the world point,
                     // so the two differ whenever the territory is moved or rotated.
-                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
+                    return owner.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {
@@ -600,7 +621,7 @@ namespace IFSCL.VirtualWorld
 
             // When no spot fits, a critical message naming the tower and territory is shown, and
             // zero is returned. lastCrdOut is left unchanged in that case.
-            MSG.AffCriticalInfo("issue on getting out of tower " + t.GetDisplayableID_perSector() + " " + t.GetTerritoire().nom);
+            MSG.AffCriticalInfo("issue on getting out of tower " + DisplayableId + " " + owner.GetTerritoire().nom);
             return Vector3.zero;
         }
 
@@ -608,13 +629,13 @@ namespace IFSCL.VirtualWorld
         public Vector3 GetWorldCrdForDockingSkidAlt1()
         {
             // This is a fixed lift above the tower zone, in world space.
-            return t.zoneVirt.transform.position + Vector3.up * 214;
+            return zoneVirt.transform.position + Vector3.up * 214;
         }
 
         [Skip]
         public Vector3 GetLocalCrdToGoOutAlt4(LyokoGuide lg)
         {
-            Vector3 basePos = t.zoneVirt.transform.position;
+            Vector3 basePos = zoneVirt.transform.position;
             foreach (Vector3 offset in VirtTargetConfig.offsetList)
             {
                 // The ray length here works out to 1455 units.
@@ -625,7 +646,7 @@ namespace IFSCL.VirtualWorld
                     foreach (LyokoGuide lg2 in LyokoGuide.liste)
                     {
                         // The guide being moved is excluded from its own check.
-                        if (lg != lg2 && lg2 != null && lg2.GetTerritoire() == t.GetTerritoire())
+                        if (lg != lg2 && lg2 != null && lg2.GetTerritoire() == owner.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg2.transform.position) < 0)
                             {
@@ -649,9 +670,9 @@ namespace IFSCL.VirtualWorld
                     // The point is stored on the guide before the local result is computed.
                     lg.lastCrdOut = hit.point;
 
-                    Vector3 loc = t.GetTerritoire().transform.InverseTransformPoint(hit.point);
+                    Vector3 loc = owner.GetTerritoire().transform.InverseTransformPoint(hit.point);
                     Debug.DrawLine(loc, loc + Vector3.up * 229, Color.yellow, 923);
-                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
+                    return owner.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {
@@ -660,7 +681,7 @@ namespace IFSCL.VirtualWorld
             }
 
             // A critical message is shown when every offset fails, and then zero is returned.
-            MSG.AffCriticalInfo("EnterMaze3" + t.GetDisplayableID_perSector() + "reflectiveShieldHp couldn't handle (" + t.GetTerritoire().nom);
+            MSG.AffCriticalInfo("EnterMaze3" + DisplayableId + "reflectiveShieldHp couldn't handle (" + owner.GetTerritoire().nom);
             return Vector3.zero;
         }
 
@@ -668,26 +689,26 @@ namespace IFSCL.VirtualWorld
         public Vector3 GetPosToVirt()
         {
             // This returns the tower's local position unchanged.
-            return t.transform.localPosition;
+            return owner.transform.localPosition;
         }
 
         [Skip]
         public Vector3 GetWorldCrdForDockingSkidAlt2()
         {
             // This is a fixed lift above the tower zone, in world space.
-            return t.zoneVirt.transform.position + Vector3.up * 1729;
+            return zoneVirt.transform.position + Vector3.up * 1729;
         }
 
         [Skip]
         public Vector3 GetLocalPos3()
         {
-            return t.transform.localPosition;
+            return owner.transform.localPosition;
         }
 
         [Skip]
         public Vector3 GetCrdToVirtAlt4(bool asWorldCrd = false)
         {
-            Vector3 basePos = t.zoneVirt.transform.position;
+            Vector3 basePos = zoneVirt.transform.position;
             foreach (Vector3 offset in VirtTargetConfig.offsetList)
             {
                 // Hits are tested only against the listed layers.
@@ -697,7 +718,7 @@ namespace IFSCL.VirtualWorld
                     bool canDo = true;
                     foreach (LyokoGuide lg in LyokoGuide.liste)
                     {
-                        if (lg != null && lg.GetTerritoire() == t.GetTerritoire())
+                        if (lg != null && lg.GetTerritoire() == owner.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg.transform.position) < 3) // can be tweaked
                             {
@@ -730,7 +751,7 @@ namespace IFSCL.VirtualWorld
                         return hit.point;
                     }
 
-                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
+                    return owner.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {
@@ -744,13 +765,13 @@ namespace IFSCL.VirtualWorld
         [Skip]
         public Vector3 GetLocalPos4()
         {
-            return t.transform.localPosition;
+            return owner.transform.localPosition;
         }
 
         [Skip]
         public Vector3 GetCrdToVirtAlt5(bool asWorldCrd = false)
         {
-            Vector3 basePos = t.zoneVirt.transform.position;
+            Vector3 basePos = zoneVirt.transform.position;
             foreach (Vector3 offset in VirtTargetConfig.offsetList)
             {
                 // The short 87-unit reach limits hits to ground near the raised origin.
@@ -760,7 +781,7 @@ namespace IFSCL.VirtualWorld
                     bool canDo = true;
                     foreach (LyokoGuide lg in LyokoGuide.liste)
                     {
-                        if (lg != null && lg.GetTerritoire() == t.GetTerritoire())
+                        if (lg != null && lg.GetTerritoire() == owner.GetTerritoire())
                         {
                             if (Vector3.Distance(hit.point, lg.transform.position) < 6) // can be tweaked
                             {
@@ -794,7 +815,7 @@ namespace IFSCL.VirtualWorld
                     }
 
                     // This result is local to the plain territory rather than the alternate one.
-                    return t.GetTerritoire().transform.InverseTransformPoint(hit.point);
+                    return owner.GetTerritoire().transform.InverseTransformPoint(hit.point);
                 }
                 else
                 {

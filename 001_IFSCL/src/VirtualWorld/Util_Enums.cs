@@ -35,7 +35,13 @@ namespace IFSCL.VirtualWorld
     }
     public enum DematerOriginType
     {
-        MANUAL, RTTP,KILL,MISSION_START
+        MANUAL, RTTP,KILL,MISSION_START,
+        // Skidbladnir.OnGuideDemater tests it with KILL, written from that caller (helper skid).
+        DEVIRTUALISATION_PLAYER
+    }
+    public enum DematerType
+    {
+        Void
     }
     // BattleState: one copy, IFSCL.BattleState (part 006, EnumsManual.cs), same members.
 
@@ -97,12 +103,16 @@ namespace IFSCL.VirtualWorld
         skidExplosion,skidHit,
         reseauWorldDestruction,reseauWorldCreation,
         towerDockingBlocker,
-        fleeBattle,towerAnalyzedOn,towerAnalyzedOff,wingsOn,sensePulsations
+        fleeBattle,towerAnalyzedOn,towerAnalyzedOff,wingsOn,sensePulsations,
+        kill_ombraFantomouche,kill_supersmoke,lyokoGuideSpawn,
+        dataRetrieved,towerOverloadDestruction,towerLeave,cocoonExpulsion
     }
     public enum mCarteStatus {selected,tower,nothing,cocoon }
     public enum TerritoireType
     {
-        surface, carthage,reseau,replika,replika_carthage
+        surface, carthage,reseau,replika,replika_carthage,
+        // Skidbladnir.TryGoToSea tests it with replika, written from that caller (helper skid).
+        hub
     }
     public enum ProtectionType
     {

@@ -385,12 +385,12 @@ namespace IFSCL.VirtualWorld
 					// An Overv guide acts through the guides nested in it, not itself.
 					foreach (LyokoGuide guerrier in _lg.nestedLG)
 					{
-						guerrier.TryOpenCom_OrNavskid(false);
+						guerrier.TryOpenCom_OrNavskid();
 					}
 					continue;
 				}
 				
-				_lg.TryOpenCom_OrNavskid(false);
+				_lg.TryOpenCom_OrNavskid();
 			}
 		}
 	}

@@ -5,7 +5,7 @@ using IFSCL.Database;
 namespace IFSCL.VirtualWorld {
     public class PolymorphFonctions : CreatureUnique {
         public PolymorphFonctions() {
-            nom = Lex.xana.ToString();
+            nom = Lex.clone_polymorphe.ToString();
         }
 
         /// <summary>

@@ -55,9 +55,9 @@ namespace IFSCL.Programs.Helpers
         public static string GetInfo(Tour t, bool forMonoscan)
         {
             // During a restart the report is empty rather than built from state being reset.
-            if (RAZ.isRestarting) return "";
+            if (RAZ.restarting) return "";
 
-            if (scJD == null) scJD = ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.lyoko);
+            if (scJD == null) scJD = ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.LYOKO);
             // The universal ID is shown one-based: inUniverseID 0 displays as 1.
             string text = MSG.GetWord("idUniversel") + VarG.twoPoints + (t.inUniverseID + 1) + "\n"
             + MSG.GetWindowTitleName(ProgramConfigName.monoscan.ToString()) + VarG.twoPoints + MSG.TranslateOnOff(t.inhibitorsActivated) + "\n";
@@ -105,7 +105,7 @@ namespace IFSCL.Programs.Helpers
             if (IsRepairingDNA(t.inUniverseID)) text += "\n" + MSG.GetWord("dnaBeingRepaired");
             if (IsActionInterface(ActionInterface.retrieveData, t.inUniverseID)) text += "\n" + MSG.GetWord("dataBeingRetrieved");
             // Decryption progress is floored to a whole number, e.g. 42.9 shows as 42%.
-            if (IsDecypheringDiary(t)) text += "\n" + MSG.GetWord("decryptage") + VarG.twoPoints + "<color=white>" + ((float)Math.Floor(scJD.graph.decryptageTaux)).ToString() + "%</color>"; ;
+            if (IsDecypheringDiary(t)) text += "\n" + MSG.GetWord("decryptage") + VarG.twoPoints + "<color=white>" + ((float)Math.Floor((double)scJD.graph.decryptageTaux)).ToString() + "%</color>"; ;
 
             if (t.IsActivatedBy(Camp.XANA))
             {

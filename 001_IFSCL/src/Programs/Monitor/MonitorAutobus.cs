@@ -2,14 +2,14 @@ using TMPro;
 using Translations;
 using UnityEngine;
 using UnityEngine.UI;
-using static GlobalMap3D;
+using static IFSCL.GlobalMap3D;
 
 namespace IFSCL.Programs.Monitor
 {
     /// <summary>
     /// Bus screen; Update rewrites the trip text and gauge every frame.
     /// </summary>
-    public class MonitorAutobus : MonitorScreen
+    public partial class MonitorAutobus : MonitorScreen
     {
         public RealAutobus selectedItem;
 
@@ -18,10 +18,6 @@ namespace IFSCL.Programs.Monitor
 
         #region Get
         public override RealMapItem GetSelectedItem(bool canBeNull = false)
-        {
-            return selectedItem;
-        }
-        public override RealMapItem GetInternallySelectedItem(bool canBeNull = false)
         {
             return selectedItem;
         }
@@ -34,11 +30,6 @@ namespace IFSCL.Programs.Monitor
             base.SetSelectedItem(_itemToConvert);
         }
 
-        public override void SetInternalSelectedItem(RealMapItem _itemToConvert)
-        {
-            selectedItem = _itemToConvert as RealAutobus;
-            base.SetSelectedItem(_itemToConvert);
-        }
         #endregion
 
         #region Display
@@ -57,14 +48,6 @@ namespace IFSCL.Programs.Monitor
                 GlobalMap3D.instance.SetMonitorMode(RealMapItemType.autobus, true);
                 // Refreshing here makes the bus models match the selection at the moment the
                 // screen opens.
-                UpdateItem3D();
-            }
-        }
-        public override void OnPostShow()
-        {
-            if (Application.isPlaying)
-            {
-                GlobalMap3D.instance.SetMonitorMode(RealMapItemType.fighterAircraft, true);
                 UpdateItem3D();
             }
         }

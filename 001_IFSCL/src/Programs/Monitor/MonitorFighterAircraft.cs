@@ -6,7 +6,7 @@ namespace IFSCL.Programs.Monitor
     /// Fighter screen; showing switches the 3D map into fighter monitor mode and hiding switches it
     /// off.
     /// </summary>
-    public class MonitorFighterAircraft : MonitorScreen
+    public partial class MonitorFighterAircraft : MonitorScreen
     {
         public RealMapItem selectedItem;
 
@@ -24,19 +24,6 @@ namespace IFSCL.Programs.Monitor
             return selectedItem;
         }
 
-        /// <summary>
-        /// The internal setter performs the same assignment and passes the original item to the
-        /// base SetSelectedItem.
-        /// </summary>
-        public override void SetInternalSelectedItem(RealMapItem _itemToConvert)
-        {
-            selectedItem = _itemToConvert as RealFighterAircraft;
-            base.SetSelectedItem(_itemToConvert);
-        }
-        public override RealMapItem GetInternallySelectedItem(bool canBeNull = false)
-        {
-            return selectedItem;
-        }
 
         public override void OnHide()
         {
@@ -47,13 +34,6 @@ namespace IFSCL.Programs.Monitor
         }
 
         public override void OnShow()
-        {
-            if (Application.isPlaying)
-            {
-                GlobalMap3D.instance.SetMonitorMode(RealMapItemType.fighterAircraft, true);
-            }
-        }
-        public override void OnPostShow()
         {
             if (Application.isPlaying)
             {

@@ -155,7 +155,7 @@ namespace IFSCL.Programs.SkidContent {
 		}
 		public void UpdateAutoPilotAsset () {
 			if (hasAutoPilotFeedback) {
-				autoPilotFeedback.SetActive(VarG.skidbladnir.autopilot.isEnabled);
+				autoPilotFeedback.SetActive(VarG.skidbladnir.autopilot);
 			}
 		}
 

@@ -51,7 +51,7 @@ namespace IFSCL.Programs.TryoN
             }
 
             //send name of state, or name of direct actions... /securing restart load
-            if (RAZ.isRestarting == false && ProgramsBridge.allPrgLoaded)
+            if (RAZ.restarting == false && ProgramsBridge.allPrgLoaded)
             {
                 ProgramsBridge.tryoNetPcrOnAnyModuleStateChangedIfOpen?.Invoke(moduleType, state, direct); // app thread callback
                 if (direct == false)

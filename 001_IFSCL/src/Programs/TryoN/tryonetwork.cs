@@ -81,7 +81,7 @@ namespace IFSCL.Programs.TryoN {
         public static TryoNetwork GetByOS(OSTarget osTarget) {
             switch (osTarget) {
                 case OSTarget.errorDisk:
-                case OSTarget.none:
+                case OSTarget.NONE:
                     return null;
                 case OSTarget.factory:
                 case OSTarget.factoryball:

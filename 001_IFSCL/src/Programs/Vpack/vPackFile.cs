@@ -110,7 +110,7 @@ namespace IFSCL.Programs.VPack {
         }
 
         public void CalculateHistory(string _nom) {
-            history = new HistoryData(_nom, dataSlices.Count);
+            history = new HistoryData(_nom);
         }
 
         public void OnExtractionCompleted(int sliceID) {

@@ -13,6 +13,8 @@ namespace IFSCL.Programs.Web
         public Image dotLine;
         public Color highlightColor = Color.yellow;
         public float highlightDuration = 0.5f;
+        /// <summary>Longest text the field takes; WebInputTooltip stops typing at it. Set per field on the prefab.</summary>
+        public int maxChars = 32;
 
         private Coroutine highlightCC;
         private Color normalColor;

@@ -310,7 +310,7 @@ namespace IFSCL.Programs.Web
         {
             inputContainers[activeField].dotLine.gameObject.SetActive(false);
             if (withHL)
-                inputContainers[activeField].DoHighlightQuick();
+                inputContainers[activeField].DoHighlight();
         }
 
         // Open

@@ -71,9 +71,9 @@ namespace IFSCL.RealWorld.Inventory
         public static void Add(int money, bool withNotification)
         {
             pocketM += money;
-            if(!InventoryManager.IsItemInstancePossessed(Inv.pocketMoney))
+            if(!InventoryManager.IsItemInstancePossessed(Inv.pocketMoney.ToString()))
             {
-                InventoryManager.AddItem(Inv.pocketMoney);
+                InventoryManager.AddItem(Inv.pocketMoney.ToString());
             }
             if (withNotification)
             {
@@ -90,7 +90,7 @@ namespace IFSCL.RealWorld.Inventory
             pocketM -= money;
             if (pocketM <= 0)
             {
-                InventoryManager.RemoveAnyItem(Inv.pocketMoney);
+                InventoryManager.RemoveAnyItem(InventoryItem.GetByName(Inv.pocketMoney.ToString()));
             }            
             DoStampChange(pocketM);
         }
@@ -104,16 +104,16 @@ namespace IFSCL.RealWorld.Inventory
             pocketM = money;
             if (pocketM <= 0)
             {
-                if (InventoryManager.IsItemInstancePossessed(Inv.pocketMoney))
+                if (InventoryManager.IsItemInstancePossessed(Inv.pocketMoney.ToString()))
                 {
-                    InventoryManager.RemoveAnyItem(Inv.pocketMoney);
+                    InventoryManager.RemoveAnyItem(InventoryItem.GetByName(Inv.pocketMoney.ToString()));
                 }            
             }
             else
             {
-                if (!InventoryManager.IsItemInstancePossessed(Inv.pocketMoney))
+                if (!InventoryManager.IsItemInstancePossessed(Inv.pocketMoney.ToString()))
                 {
-                    InventoryManager.AddItem(Inv.pocketMoney);
+                    InventoryManager.AddItem(Inv.pocketMoney.ToString());
                 }
             }
         }
@@ -122,7 +122,7 @@ namespace IFSCL.RealWorld.Inventory
         {
         }
 
-        public static TimeUnitDateManager time_TillNextPocketM = new TimeUnitDateManager(RttpResponse.none);
+        public static TimeUnitDateManager time_TillNextPocketM = new TimeUnitDateManager();
 
         /// <summary>
         /// The legacy import reads pocketM, so pocketM must be loaded before it.

@@ -71,7 +71,7 @@ namespace IFSCL.RealWorld.Inventory
                 {
                     text = text + entity.name + "fastdevirt";
                 }
-                MSG.__BB_OBFUSCATOR_57("OnNotify CommonMarker" + name + "descendreVehiculeWasInTour" + text);
+                MSG.AffCriticalInfo("OnNotify CommonMarker" + name + "descendreVehiculeWasInTour" + text);
             }
             UpdateButtonLight();
         }
@@ -102,15 +102,15 @@ namespace IFSCL.RealWorld.Inventory
                     switch (lecteurType)
                     {
                     case LecteurType.CD:
-                        ProgramsF.GetAByOS<PrgLecteurCD>(osTarget).SwitchProgram(CdContentType.READY_TO_WRITE, isButtonEjectPlusOne: false, sendCollidersInactiveToProgram: true);
+                        ProgramsF.GetAByOS<PrgLecteurCD>(osTarget).SwitchProgram(CdContentType.READY_TO_WRITE, false, true);
                         break;
                     case LecteurType.FD:
-                        ProgramsF.GetAByOS<PrgLecteurFD>(osTarget).SwitchProgram(CdContentType.READY_TO_WRITE, isButtonEjectPlusOne: false, onlyRoot: false);
+                        ProgramsF.GetAByOS<PrgLecteurFD>(osTarget).SwitchProgram(CdContentType.READY_TO_WRITE, false, false);
                         break;
                     }
                     if (!hasExternalSlider)
                     {
-                        interactiveElement.__BB_OBFUSCATOR_93(false);
+                        interactiveElement.Open(false);
                     }
                 }
             }
@@ -140,7 +140,7 @@ namespace IFSCL.RealWorld.Inventory
                     objectContainer.GetComponentInChildren<Collider>(false).enabled = (interactiveElement.openCloseStatus == OpenCloseStatus.Open);
                     if (osTarget == OSTarget.WORK)
                     {
-                        LaptopDynamic.instance.Refresh_DC_HSSync();
+                        LaptopDynamic.instance.OnAddingCd();
                     }
                     break;
                 case LecteurType.FD:
@@ -148,7 +148,7 @@ namespace IFSCL.RealWorld.Inventory
                     objectContainer.GetComponentInChildren<Collider>(false).enabled = (interactiveElement.openCloseStatus == OpenCloseStatus.Open);
                     if (osTarget == OSTarget.INFILTRATION)
                     {
-                        LaptopDynamic.instance.Refresh_DC_HSBackup();
+                        LaptopDynamic.instance.OnAddingFd();
                     }
                     break;
                 }
@@ -167,7 +167,7 @@ namespace IFSCL.RealWorld.Inventory
         {
             // The null check uses the soft link code while the compared type comes from the other
             // code, so both must resolve for a true result.
-            if (currentItem != null && currentItem.GetSoftwareCode(isSoftLinkData: true) != null && currentItem.GetSoftwareCode(isSoftLinkData: false).codeType == cdContentType)
+            if (currentItem != null && currentItem.GetSoftwareCode(true) != null && currentItem.GetSoftwareCode(false).codeType == cdContentType)
             {
                 return true;
             }
@@ -213,10 +213,10 @@ namespace IFSCL.RealWorld.Inventory
                     switch (lecteurType)
                     {
                     case LecteurType.CD:
-                        ProgramsF.GetAByOS<PrgLecteurCD>(osTarget).SwitchProgram(CdContentType.NONE, isButtonEjectPlusOne: false, sendCollidersInactiveToProgram: true);
+                        ProgramsF.GetAByOS<PrgLecteurCD>(osTarget).SwitchProgram(CdContentType.NONE, false, true);
                         break;
                     case LecteurType.FD:
-                        ProgramsF.GetAByOS<PrgLecteurFD>(osTarget).SwitchProgram(CdContentType.NONE, isButtonEjectPlusOne: false, onlyRoot: true);
+                        ProgramsF.GetAByOS<PrgLecteurFD>(osTarget).SwitchProgram(CdContentType.NONE, false, true);
                         break;
                     }
                 }
@@ -229,7 +229,7 @@ namespace IFSCL.RealWorld.Inventory
             }
             else if (!overrideUnusable.gameObject.activeSelf)
             {
-                interactiveElement.Open(doNotWorryIfAlreadyOpened: false);
+                interactiveElement.Open(false);
             }
         }
 
@@ -259,7 +259,7 @@ namespace IFSCL.RealWorld.Inventory
             }
             if (!overrideUnusable.gameObject.activeSelf)
             {
-                interactiveElement.Close(mustBeBooleanInAnimatorAnyway: false);
+                interactiveElement.Close(false);
             }
         }
 
@@ -279,15 +279,15 @@ namespace IFSCL.RealWorld.Inventory
             }
             if (!overrideUnusable.gameObject.activeSelf)
             {
-                interactiveElement.Close(mustBeBooleanInAnimatorAnyway: true);
+                interactiveElement.Close(true);
             }
         }
 
         IEnumerator CallOpenDelayed()
         {
-            // The delay is 0.3 seconds only when that flag is set, otherwise the open happens on
-            // the next frame.
-            yield return new WaitForSeconds((!VarG.__BB_OBFUSCATOR_202) ? 0f : 0.3f);
+            // The flag that made this delay 0.3 seconds has only a scrambled name of an obfuscated
+            // build, which no file writes: the open happens on the next frame, as when it is unset.
+            yield return new WaitForSeconds(0f);
             interactiveElement.Open();
         }
 
@@ -307,10 +307,10 @@ namespace IFSCL.RealWorld.Inventory
                     switch (lecteurType)
                     {
                     case LecteurType.CD:
-                        ProgramsF.GetAByOS<PrgLecteurCD>(osTarget).OnRemoveItem(doNotWorryIfAlreadyRemoved: false);
+                        ProgramsF.GetAByOS<PrgLecteurCD>(osTarget).OnRemoveItem(false);
                         break;
                     case LecteurType.FD:
-                        ProgramsF.GetAByOS<PrgLecteurFD>(osTarget).OnRemoveItem(doNotWorryIfAlreadyRemoved: false);
+                        ProgramsF.GetAByOS<PrgLecteurFD>(osTarget).OnRemoveItem(false);
                         break;
                     }
                 }
@@ -337,7 +337,7 @@ namespace IFSCL.RealWorld.Inventory
                 {
                     // An empty close passes doNotWorryIfAlreadyRemoved true because removal was
                     // usually already reported when the tray opened.
-                    ProgramsF.GetAByOS<PrgLecteurCD>(osTarget).OnRemoveItem(doNotWorryIfAlreadyRemoved: true);
+                    ProgramsF.GetAByOS<PrgLecteurCD>(osTarget).OnRemoveItem(true);
                     break;
                 }
                 ProgramsF.GetAByOS<PrgLecteurCD>(osTarget).OnNewItem(currentItem);
@@ -353,7 +353,7 @@ namespace IFSCL.RealWorld.Inventory
                 }
                 else if (currentItem == null)
                 {
-                    ProgramsF.GetAByOS<PrgLecteurFD>(osTarget).OnRemoveItem(doNotWorryIfAlreadyRemoved: true);
+                    ProgramsF.GetAByOS<PrgLecteurFD>(osTarget).OnRemoveItem(true);
                 }
                 else
                 {
@@ -485,17 +485,9 @@ namespace IFSCL.RealWorld.Inventory
             }
         }
 
-
-
         private IEnumerator CallOpenDelayedSwitching()
         {
             return CallOpenDelayed();
-        }
-
-
-        public override void __BB_OBFUSCATOR_20()
-        {
-            CallOpen();
         }
 
         public void PreAwakeDoubleBars()
@@ -526,7 +518,7 @@ namespace IFSCL.RealWorld.Inventory
 
         public void LoadFromSave(LecteurSubData data)
         {
-            LoadFromSaveGame(data);
+            ApplyData(data);
         }
 
         public void OnDisableLineSelection()
@@ -552,19 +544,13 @@ namespace IFSCL.RealWorld.Inventory
             return SetItem(_item, needToDestroyPreviousObject);
         }
 
-        public override void __BB_OBFUSCATOR_7()
-        {
-            CallOpen();
-        }
-
-
         public new void Start()
         {
             if (!hasExternalSlider)
             {
                 // Trays without an external slider start open, matching the animator default
                 // checked in PreAwake; the flag tolerates an already open state.
-                interactiveElement.Open(doNotWorryIfAlreadyOpened: true);
+                interactiveElement.Open(true);
             }
             // Registration avoids duplicates, and destroyed trays stay in the static list, which
             // is why DoesAnyTrayContains skips null entries.
@@ -574,14 +560,5 @@ namespace IFSCL.RealWorld.Inventory
             }
         }
 
-        async public void LoadFromSaveGame(LecteurSubData data)
-        {
-            // Save content is restored only into an empty container, so an item already present is
-            // never replaced by loading; async void means callers cannot await or catch failures.
-            if (objectContainer.GetComponentInChildren<InteractiveElement>(true) == null)
-            {
-                await PlaceItem(InventoryManager.CreateInstanceWithGuid(data.itemIG_and_health.nom, data.itemIG_and_health.health, data.itemIG_and_health.guid), needToDestroyPreviousObject: true);
-            }
-        }
     }
 }

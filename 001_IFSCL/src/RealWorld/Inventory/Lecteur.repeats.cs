@@ -181,5 +181,25 @@ namespace IFSCL.RealWorld.Inventory
             // Both branches return true.
             return true;
         }
+
+        public override void __BB_OBFUSCATOR_20()
+        {
+            CallOpen();
+        }
+
+        public override void __BB_OBFUSCATOR_7()
+        {
+            CallOpen();
+        }
+
+        async public void LoadFromSaveGame(LecteurSubData data)
+        {
+            // Save content is restored only into an empty container, so an item already present is
+            // never replaced by loading; async void means callers cannot await or catch failures.
+            if (objectContainer.GetComponentInChildren<InteractiveElement>(true) == null)
+            {
+                await PlaceItem(InventoryManager.CreateInstanceWithGuid(data.itemIG_and_health.nom, data.itemIG_and_health.health, data.itemIG_and_health.guid), needToDestroyPreviousObject: true);
+            }
+        }
     }
 }

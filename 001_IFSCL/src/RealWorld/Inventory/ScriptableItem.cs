@@ -180,7 +180,7 @@ namespace IFSCL.RealWorld.Inventory
 
             if (prefab is GameObject go && go.TryGetComponent(out InteractiveElement ie))
             {
-                ie.itemRef = this;
+                ie.itemRef = InventoryItem.GetByName(nom);
             }
         }
         public void ClearList()

@@ -18,6 +18,11 @@ namespace IFSCL.RealWorld.Inventory
         public bool lockPagesImport;
 
         public int maxPage = 2;
+        /// <summary>
+        /// Printed page number of each double page, as set on the book asset; SetTextPageLink
+        /// writes "P." plus these on page links (helper real).
+        /// </summary>
+        public int[] simulatedPageNumbers = new int[0];
 
         public GameObject cover;
         public Renderer frontCover;
