@@ -34,7 +34,9 @@ namespace IFSCL
         /// </summary>
         public static void SetStepContainers(int chID)
         {
-            stepContainers = RealWorld.OverScene.GetBySceneName(chID).stepContainers;
+            // The chapter scene's OverScene (IFSCL.OverScene: the one that registers in Awake, that
+            // the steps point at and that RAZ clears), as the first commit's OverScene.Get names it.
+            stepContainers = OverScene.GetBySceneName(chID).stepContainers;
         }
 
         public static void UpdateRainSolo()

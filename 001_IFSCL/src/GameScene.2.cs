@@ -201,6 +201,13 @@ namespace IFSCL
         /// </summary>
         public void Start()
         {
+            // The scene's references that static code reads, then every program, before InitGame
+            // (which expects them created).
+            targetTextureBattleCam = targetTextureBattleCamLOAD;
+            targetTextureBattleCARDSCam = targetTextureBattleCARDSCamLOAD;
+            flecheLaserAnm = flecheLaserAnmLOAD;
+            combatScenesContainer = combatScenesContainerLOAD;
+            ProgramsF.CreateAll();
             GameScene.Instance.StartCoroutine(InitGame());
         }
         public bool AreBasicConditionsMet()

@@ -22,7 +22,7 @@ namespace IFSCL
 			{
 				Addressables.Release(handle);
 			}
-			handle = Addressables.LoadAssetsAsync<HolovisFile>("", null);
+			handle = Addressables.LoadAssetsAsync<HolovisFile>("holoVis", null);
 			// Polling IsDone with a one millisecond delay keeps the caller awaiting without
 			// blocking the main thread.
 			while (!handle.IsDone)

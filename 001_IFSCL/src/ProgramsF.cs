@@ -40,7 +40,8 @@ namespace IFSCL
 
         public Procedure procedureLink;
 
-        private Programs.Fenetre fenetre;
+        // The window that fGameObject holds (the window builder sets fGameObject; nothing else set this).
+        private Programs.Fenetre fenetre => this.fGameObject != null ? this.fGameObject.GetComponent<Programs.Fenetre>() : null;
 
         public GameObject fGameObject;
 
@@ -157,6 +158,8 @@ namespace IFSCL
 			{
 				this
 			});
+			// Registered with its OS's console too, whose GetProgram<T> every GetAByOS/GetA_SC reads.
+			RealWorld.Pupitre.GetByOS(this.osTarget)?.AddProgram(this);
 			// The key counts earlier instances of the same concrete type on the same OS, so a
 			// second instance gets suffix _1, a third _2; this ordering must match between runs
 			// for saved wUUIDs to resolve.
@@ -582,6 +585,8 @@ namespace IFSCL
 		public virtual void Initialisation(FContentPrefab fenetreGameObject)
 		{
 			fenetreGameObject.logicAction = this;
+			// The content's OS, which its checks read (FTerminalPrefab's Pupitre.GetByOS(osTarget)), is its program's.
+			fenetreGameObject.osTarget = this.osTarget;
 		}
 
 		public virtual void OnAllPrgCreated()

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -87,6 +88,7 @@ namespace UnityEngine
                 throw new InvalidOperationException("EngineLoop.Frame called from inside a frame");
             }
             s_inFrame = true;
+            SynchronizationContext outside = UnitySynchronizationContext.Enter();
             try
             {
                 Time.Advance(FrameDelta);
@@ -123,6 +125,7 @@ namespace UnityEngine
             finally
             {
                 s_inFrame = false;
+                SynchronizationContext.SetSynchronizationContext(outside);
             }
         }
 
@@ -135,6 +138,7 @@ namespace UnityEngine
 
         public static void RunInitializeHooks(Assembly assembly, params RuntimeInitializeLoadType[] types)
         {
+            SynchronizationContext outside = UnitySynchronizationContext.Enter();
             var hooks = new List<KeyValuePair<RuntimeInitializeLoadType, MethodInfo>>();
             Type[] all;
             try
@@ -163,6 +167,7 @@ namespace UnityEngine
                     Guard(() => hook.Value.Invoke(null, null));
                 }
             }
+            SynchronizationContext.SetSynchronizationContext(outside);
         }
 
         /// <summary>Clears every object, timer, coroutine and the clock (between tests).</summary>

@@ -487,9 +487,29 @@ namespace UnityEngine
             return EngineLoop.s_gameObjects.FirstOrDefault(go => !go.m_destroyed && go.m_tag == tag && go.activeInHierarchy);
         }
 
+        /// <summary>A primitive as the engine makes it: a mesh filter, a mesh renderer and the collider of its shape.</summary>
         public static GameObject CreatePrimitive(PrimitiveType type)
         {
-            return new GameObject(type.ToString());
+            var go = new GameObject(type.ToString());
+            go.AddComponent<MeshFilter>();
+            go.AddComponent<MeshRenderer>();
+            switch (type)
+            {
+                case PrimitiveType.Sphere:
+                    go.AddComponent<SphereCollider>();
+                    break;
+                case PrimitiveType.Capsule:
+                case PrimitiveType.Cylinder:
+                    go.AddComponent<CapsuleCollider>();
+                    break;
+                case PrimitiveType.Cube:
+                    go.AddComponent<BoxCollider>();
+                    break;
+                default:
+                    go.AddComponent<MeshCollider>();
+                    break;
+            }
+            return go;
         }
 
         // ---- Stand-in internals: destroy and clone ----

@@ -1,5 +1,6 @@
 // Stand-in for the game engine's UnityEngine.Screen: a headless screen that keeps the size and mode set on it
-// (1920 x 1080 at 60 Hz, full screen, until set otherwise); its only resolution is the current one.
+// (1920 x 1080 at 60 Hz, full screen, until set otherwise), on a 1920 x 1080 60 Hz monitor whose modes are 1280 x 720,
+// 1600 x 900 and 1920 x 1080; as the engine does, currentResolution is the desktop's while windowed.
 namespace UnityEngine
 {
     public static class Screen
@@ -13,9 +14,16 @@ namespace UnityEngine
 
         public static float dpi => 96f;
 
-        public static Resolution currentResolution => s_current;
+        static readonly Resolution s_desktop = new Resolution { width = 1920, height = 1080, refreshRate = 60 };
 
-        public static Resolution[] resolutions => new[] { s_current };
+        public static Resolution currentResolution => s_mode == FullScreenMode.Windowed ? s_desktop : s_current;
+
+        public static Resolution[] resolutions => new[]
+        {
+            new Resolution { width = 1280, height = 720, refreshRate = 60 },
+            new Resolution { width = 1600, height = 900, refreshRate = 60 },
+            s_desktop,
+        };
 
         public static bool fullScreen
         {

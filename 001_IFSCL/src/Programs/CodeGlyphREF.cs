@@ -23,13 +23,10 @@ namespace IFSCL.Programs
             return CodeGlyphList.GetREF(_id, canBeNull);
         }
 
-        /// <summary>Loads the glyph list if it is not loaded yet, then calls back.</summary>
+        /// <summary>Calls back: the glyph list itself is read from GameSceneData's pool, so GamePreInit loads it
+        /// (CodeGlyphList.PRE_LOAD) once GameSceneData is loaded.</summary>
         public static Task Task_LOAD(UnityAction callback)
         {
-            if (CodeGlyphList.listeLoaded == null)
-            {
-                CodeGlyphList.PRE_LOAD();
-            }
             callback?.Invoke();
             return Task.CompletedTask;
         }

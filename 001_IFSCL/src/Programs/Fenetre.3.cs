@@ -179,6 +179,12 @@ namespace IFSCL.Programs
             yield return new WaitForSeconds(0.022f);
             surbrillance.SetActive(false);
             surbrillanceInterne.SetActive(false);
+            // Then the opening goes on, or the closing ends (as the twin piece Fenetre.24 does).
+            if (!RAZ.restarting && programLink.etat != OpenCloseStatus.Open)
+            {
+                if (programLink.etat == OpenCloseStatus.Opening) Ouverturesuite(false);
+                else Suppression(false);
+            }
         }
 
         #region CloseFlagFocus

@@ -153,6 +153,10 @@ namespace IFSCL.Programs
 
         public IEnumerator EndOpening(bool direct)
         {
+            // Once the opening tween is done the window is open (as the twin piece Fenetre.24 does).
+            if (myTween != null) yield return myTween.WaitForCompletion();
+            SetOpenCloseStatus(OpenCloseStatus.Open);
+            programLink.OnOpenFinished();
             // WaitWhile checks the opening state once per frame. FinishMoveObject runs on the first frame
             // where it is false.
             yield return new WaitWhile(() => (programLink.etat == OpenCloseStatus.Opening));

@@ -30,8 +30,8 @@ namespace IFSCL.Programs
 
         public TMPro.TextMeshProUGUI windowTitleTXT;
         public Image bordure;
-        RectTransform rect;
-        RectTransform shadowRect;
+        RectTransform rect => GetComponent<RectTransform>();
+        RectTransform shadowRect => ombreB.GetComponent<RectTransform>();
         public GameObject ombreB;
 
         public GameObject surbrillance;

@@ -6,6 +6,7 @@ namespace IFSCL.Programs
 {
   public class PrgAssemblerStructure : ProgramsF
   {
+    public PrgAssemblerStructure(params object[] args) : base(args) { } // ProgramsF.CreateSimple builds each program with Activator.CreateInstance(type, args)
     public FAssemblerStructurePrefab graph;
 
     public override void OnOpenStarted()

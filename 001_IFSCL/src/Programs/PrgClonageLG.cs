@@ -8,7 +8,8 @@ namespace IFSCL.Programs
     public class PrgClonageLG : ProgramsF
     {
         public FClonageLGPrefab graph;
-        public VirtualBuildStatus cloneStatus;
+        // A new game has no clone: VirtClone asks for notCreated (only a restart set it before).
+        public VirtualBuildStatus cloneStatus = VirtualBuildStatus.notCreated;
         public bool autoMove;
         public CRDManager CRDclonage = new CRDManager();
         public LyokoGuide lGuide;

@@ -12,6 +12,7 @@ namespace IFSCL.Programs
 	/// </summary>
 	public partial class PrgHistory : ProgramsF
 	{
+		public PrgHistory(params object[] args) : base(args) { } // ProgramsF.CreateSimple builds each program with Activator.CreateInstance(type, args)
 		/// <summary>
 		/// Nothing in this class reads or writes isFileDirty.
 		/// </summary>

@@ -5,6 +5,7 @@ namespace IFSCL.Programs
 {
     public class PrgPictureViewer : ProgramsF
     {
+        public PrgPictureViewer(params object[] args) : base(args) { } // ProgramsF.CreateSimple builds each program with Activator.CreateInstance(type, args)
         // Graph : attached to the prefab
         public FPictureViewerPrefab graph;
 

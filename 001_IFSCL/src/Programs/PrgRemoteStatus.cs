@@ -12,6 +12,7 @@ namespace IFSCL.Programs
     /// </summary>
     public class PrgRemoteStatus : ProgramsF
     {
+        public PrgRemoteStatus(params object[] args) : base(args) { } // ProgramsF.CreateSimple builds each program with Activator.CreateInstance(type, args)
         public FRemoteStatusPrefab graph;
         public ConfigConsoleType configConsole;
         public string textToAdd;

@@ -5,6 +5,7 @@ namespace IFSCL.Programs
 {
     public class PrgResolve : ProgramsF
     {
+        public PrgResolve(params object[] args) : base(args) { } // ProgramsF.CreateSimple builds each program with Activator.CreateInstance(type, args)
         // Graph : attached to the prefab
         public FResolvePrefab graph;
 

@@ -172,9 +172,9 @@ namespace IFSCL.RealWorld
 
                 this.loopTestCC = base.StartCoroutine(this.LoopTest());
 
-                // The XANA-side elevator program receives the move; the actual travel is driven
-                // from there.
-                ProgramsF.GetAByOS<PrgElevator>(OSTarget.XANA).StartMove_From3DElevator(this, _direct);
+                // The elevator program (created on the SC console by ProgramsFLister) receives the
+                // move; the actual travel is driven from there.
+                ProgramsF.GetAByOS<PrgElevator>(OSTarget.SC).StartMove_From3DElevator(this, _direct);
             }
         }
 
@@ -589,7 +589,7 @@ namespace IFSCL.RealWorld
             {
                 this.doorPressure++;
             }
-            ProgramsF.GetAByOS<PrgElevator>(OSTarget.XANA).UpdateXanaDoorPressure_Status(true, this.doorPressure);
+            ProgramsF.GetAByOS<PrgElevator>(OSTarget.SC).UpdateXanaDoorPressure_Status(true, this.doorPressure);
         }
 
         public void SetMinimalDoorPressure()
@@ -622,7 +622,7 @@ namespace IFSCL.RealWorld
             if (flag2)
             {
                 this.elevatorExtBox.transform.localPosition = new Vector3(this.elevatorExtBox.transform.localPosition.x, this.positionFloat, this.elevatorExtBox.transform.localPosition.z);
-                ProgramsF.GetAByOS<PrgElevator>(OSTarget.XANA).MoveUpdate_From3DElevator();
+                ProgramsF.GetAByOS<PrgElevator>(OSTarget.SC).MoveUpdate_From3DElevator();
                 this.elevatorCables.transform.localScale = new Vector3(1f, 1f + this.positionFloat / -RealWorldStage.instance.dividerCableScale, 1f);
                 this.elevatorCablesMat.mainTextureScale = new Vector2(1f, this.elevatorCables.transform.localScale.y * 50f);
             }

@@ -154,11 +154,8 @@ namespace IFSCL.Save
                         study.DoStudyConfig(StudyStatus.completed, 50);
                     }
 
-                    // Arguments are passed positionally as (story, isAutoSave, fromSave,
-                    // saveIndex), so here "loadedFromSave != -1" lands in isAutoSave and
-                    // isAutoSave lands in fromSave; any edit here must keep the parameter order of
-                    // LoadGameOptions in mind.
-                    LoadGameOptions(false, loadedFromSave != -1, isAutoSave, loadedFromSave);
+                    // Parameters in LoadGameOptions' order: (story, isAutoSave, fromSave, saveIndex).
+                    LoadGameOptions(false, isAutoSave, loadedFromSave != -1, loadedFromSave);
 
                     VarG.otherData.carthageDiscovered = true;
                     VarG.otherData.multiAgentDiscovered = false;
@@ -193,7 +190,8 @@ namespace IFSCL.Save
 
             if (fromSave)
             {
-                Load_Options_Data(SaveFolderUtilities.GetSaveGameFolderParent(), "params_current");
+                // Read from the slot's folder, where SaveGameOptions(workOnInstance) writes it.
+                Load_Options_Data(SaveFolderUtilities.GetSavedGameFolder(story, isAutoSave, saveIndex, false), "params_current");
             }
             else if (VarG.EditorStartedOnGameScene)
             {

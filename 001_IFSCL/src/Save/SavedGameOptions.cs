@@ -230,9 +230,9 @@ namespace IFSCL.Save
                             if(returnedParam.Split('$')[0] == gOvalue.ToString() && gOvalue != GameObjective.none){ // separated with only objectife name and value_index for save possibilities
                                 DebugLogList.LogSave("PARAM ChallengeOption field found in savefile, loading challengeID = " + i +" " + returnedParam );
                                 int paramToInt;
-                                // The value is read from the text after the first '_'; an entry
-                                // with no '_' throws, and a part that does not parse gives 0.
-                                int.TryParse(returnedParam.Split('_')[1], out paramToInt);
+                                // The value is read from the text after the first '$', as
+                                // GameOptionsData writes it; a part that does not parse gives 0.
+                                int.TryParse(returnedParam.Split('$')[1], out paramToInt);
                                 ChallengeOption.AddNew(GameObjectiveREF.GetByEnum(gOvalue), paramToInt, i);
                             }
                         }

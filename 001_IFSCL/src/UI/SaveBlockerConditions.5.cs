@@ -70,9 +70,9 @@ namespace IFSCL.UI
             if (Skidbladnir.instance && VarG.skidbladnir.IsMater()) {
                 if (VarG.skidbladnir.GetGuide().lgTransition == LgTransitions.skidEnteringTunnel || VarG.skidbladnir.GetGuide().lgTransition == LgTransitions.skidEnteringPassage) { return MSG.GetPopupSentence("cannotSaveWhileSkidEntersTunnel"); }//Skid aspira in tunnel
             }
-            // Editor and compiler are checked only on SC and LP, not on mainOS.
-            if (ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.SC).etat != OpenCloseStatus.Closed || ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.LP).etat != OpenCloseStatus.Closed//Check if Macrocrode Editor and compil are closed 
-                || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.SC).etat != OpenCloseStatus.Closed || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.LP).etat != OpenCloseStatus.Closed)
+            // Editor and compiler are checked on the consoles that have them (ProgramsFLister: PC_J and LP).
+            if (ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.PC_J).etat != OpenCloseStatus.Closed || ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.LP).etat != OpenCloseStatus.Closed//Check if Macrocrode Editor and compil are closed 
+                || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.PC_J).etat != OpenCloseStatus.Closed || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.LP).etat != OpenCloseStatus.Closed)
             { return MSG.GetPopupSentence("cannotSaveWhileMacroEdit"); }
             if (PrgConnexionLyoko.IsAnyActing()) { return MSG.GetPopupSentence("cannotSaveWhileConnecting"); }
             return ""; //means allow save.

@@ -1,8 +1,13 @@
 // Stand-in for Unity's User Reporting SDK Unity.Cloud.UserReporting.Client.UserReportingClient: builds reports with the device
-// metadata and sampled metrics; the reporting server is a stand-in that keeps the sent reports in memory and logs them.
+// metadata and sampled metrics, and sends them as JSON to the reporting server named by the environment variable
+// USER_REPORTING_URL (a stand-in such as UserReportReceiver); with it unset, the sent reports are kept in memory and logged.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
+using System.Text;
+using System.Text.Json;
+using System.Threading.Tasks;
 using UnityEngine;
 
 namespace Unity.Cloud.UserReporting.Client
@@ -41,9 +46,38 @@ namespace Unity.Cloud.UserReporting.Client
             EngineLoop.OnNextFrame(() => callback?.Invoke(report));
         }
 
-        /// <summary>Sends the report to the stand-in server; progress then the outcome are reported on the next frame.</summary>
+        /// <summary>Posts the report to USER_REPORTING_URL (or keeps it in memory when unset); progress then the outcome are
+        /// reported on a later frame.</summary>
         public void SendUserReport(UserReport userReport, Action<float, float> progressCallback, Action<bool, UserReport> callback)
         {
+            string url = Environment.GetEnvironmentVariable("USER_REPORTING_URL");
+            if (!string.IsNullOrEmpty(url))
+            {
+                byte[] json = JsonSerializer.SerializeToUtf8Bytes(userReport);
+                Task.Run(async () =>
+                {
+                    bool success;
+                    try
+                    {
+                        using var http = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+                        using var content = new ByteArrayContent(json);
+                        content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
+                        HttpResponseMessage response = await http.PostAsync(url, content).ConfigureAwait(false);
+                        success = response.IsSuccessStatusCode;
+                    }
+                    catch (Exception e)
+                    {
+                        Debug.LogWarning("User report post failed: " + e.Message);
+                        success = false;
+                    }
+                    EngineLoop.OnNextFrame(() =>
+                    {
+                        progressCallback?.Invoke(1f, 1f);
+                        callback?.Invoke(success, userReport);
+                    });
+                });
+                return;
+            }
             EngineLoop.OnNextFrame(() =>
             {
                 s_sent.Add(userReport);

@@ -1,0 +1,519 @@
+using System.Collections.Generic;
+using IFSCL;
+using IFSCL.Database;
+using IFSCL.Programs;
+using IFSCL.RealWorld;
+using IFSCL.UI;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Objects that the game scene holds (consoles, the sound bank, the scene data, a terminal's
+    // window content), made as the scene would hold them.
+    internal static class GameSceneObjects
+    {
+        public static T Console<T>(OSTarget os, PupitreType type) where T : Pupitre
+        {
+            var go = new GameObject(typeof(T).Name);
+            go.SetActive(false);
+            go.AddComponent<GraphicRaycaster>();
+            T p = go.AddComponent<T>();
+            p.infos = ScriptableObject.CreateInstance<PupitreInfos>();
+            p.infos.osTarget = os;
+            p.infos.pType = type;
+            p.shutdownOverlay = Child<Image>(go, "ShutdownOverlay");
+            p.canvas = Child<Canvas>(go, "Canvas");
+            p.canvas.gameObject.AddComponent<CanvasScaler>();
+            p.rtCam = Child<Camera>(go, "RtCam");
+            p.windowContainer = new GameObject("Windows");
+            p.windowContainer.transform.SetParent(go.transform);
+            var background = Child<IFSCL.OsBackground>(go, "Background");
+            background.barres = new GameObject("Bars");
+            p.background = background;
+            if (p is PupitreSc sc)
+            {
+                sc.outscreenOutline = Child<Image>(go, "Outline");
+                sc.interfaceHaute = Child<CanvasGroup>(go, "UpperInterface").gameObject.AddComponent<InterfaceBoutonsHaut>();
+            }
+            go.SetActive(true);
+            return p;
+        }
+
+        /// <summary>
+        /// The consoles of the scene (the lab's, the laptop and Carthage's), booted, then every program created on them by the
+        /// game's lister (ProgramsF.CreateAll); the player sits at the console named.
+        /// </summary>
+        public static void ConsolesWithPrograms(PupitreType seatedAt)
+        {
+            Pupitre.ClearLikeDomainReload();
+            PupitrePc.instance = null;
+            ProgramsF.RazAllPrg_FromRestart();
+            ProgramsFRP.Raz_FromRestart();
+            Console<PupitreSc>(OSTarget.SC, PupitreType.supercalculateur).SetStatus(BootStatus.booted);
+            Console<PupitreLp>(OSTarget.LP, PupitreType.laptop).SetStatus(BootStatus.booted);
+            Console<PupitreCa>(OSTarget.CA, PupitreType.carthage).SetStatus(BootStatus.booted);
+            // CreateAll is async void (it creates every program, then lets frames pass): started
+            // outside the test runner's context, which would otherwise wait on its yields.
+            var context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            try { ProgramsF.CreateAll(); }
+            finally { System.Threading.SynchronizationContext.SetSynchronizationContext(context); }
+            new GameObject("RTCam_3dRaycaster").AddComponent<IFSCL.AbstractWorld.RTCam_3dRaycaster>();
+            Pupitre.UseCanvas(seatedAt);
+        }
+
+        /// <summary>
+        /// A scene object whose serialized references are all set: each empty field that names an
+        /// object or a component gets a child holding one (inactive until the object wakes).
+        /// </summary>
+        public static T Filled<T>(string name, params System.Type[] own) where T : Component
+        {
+            var go = new GameObject(name, own);
+            go.SetActive(false);
+            T component = go.AddComponent<T>();
+            foreach (var field in typeof(T).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+            {
+                if (field.GetValue(component) is Object o && o != null) continue;
+                if (field.FieldType == typeof(GameObject))
+                {
+                    var part = new GameObject(field.Name);
+                    part.transform.SetParent(go.transform);
+                    field.SetValue(component, part);
+                }
+                else if (typeof(Component).IsAssignableFrom(field.FieldType) && !field.FieldType.IsAbstract)
+                {
+                    var part = new GameObject(field.Name);
+                    part.SetActive(false);
+                    part.transform.SetParent(go.transform);
+                    field.SetValue(component, field.FieldType == typeof(Transform) ? part.transform : part.AddComponent(field.FieldType));
+                }
+            }
+            go.SetActive(true);
+            return component;
+        }
+
+        public static T Child<T>(GameObject parent, string name) where T : Component
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(parent.transform);
+            return go.AddComponent<T>();
+        }
+
+        /// <summary>The sound bank (its mixer, sources, and a clip for each sound) and the scene data (its DB pool holding a row for each story constant).</summary>
+        public static void SceneData()
+        {
+            var bank = new GameObject("BanqueSonore");
+            BanqueSonore b = bank.AddComponent<BanqueSonore>();
+            b.data = ScriptableObject.CreateInstance<BanqueSonoreData>();
+            foreach (var field in typeof(BanqueSonoreData).GetFields())
+            {
+                if (field.FieldType == typeof(AudioClip))
+                {
+                    field.SetValue(b.data, new AudioClip { name = field.Name });
+                }
+            }
+            b.data.mainAudioMixer = new UnityEngine.Audio.AudioMixer();
+            foreach (var field in typeof(BanqueSonore).GetFields())
+            {
+                if (field.FieldType == typeof(AudioSource))
+                {
+                    field.SetValue(b, Child<AudioSource>(bank, field.Name));
+                }
+            }
+            bank.AddComponent<MissionMusicAI>();
+
+            var constants = ScriptableObject.CreateInstance<StoryConstantList>();
+            constants.name = "StoryConstantList_DB";
+            foreach (StoryConstantType type in System.Enum.GetValues(typeof(StoryConstantType)))
+            {
+                var constant = new StoryConstantREF();
+                constant.Setup(type);
+                constants.content.Add(constant);
+            }
+            GameSceneData.instance = ScriptableObject.CreateInstance<GameSceneData>();
+            GameSceneData.instance.outResourcesPool_DB = new Object[] { constants };
+            StoryConstantList.listeLoaded = null;
+        }
+
+        /// <summary>A terminal's window (frame with its sound source, and content), given to its program as the window loader does.</summary>
+        public static FTerminalPrefab TerminalWindow(PrgTerminal terminal)
+        {
+            var window = new GameObject("Window");
+            var frame = window.AddComponent<Fenetre>();
+            frame.audioSourceFenetre = window.AddComponent<AudioSource>();
+            frame.programLink = terminal;
+            terminal.fGameObject = window;
+            terminal.audioSourceFenetre = frame.audioSourceFenetre;
+            var go = new GameObject("FTerminal");
+            go.transform.SetParent(window.transform);
+            go.SetActive(false);
+            var graph = go.AddComponent<FTerminalPrefab>();
+            graph.history = Child<TextMeshProUGUI>(go, "History");
+            graph.systemInfoTXT = Child<TextMeshProUGUI>(go, "SystemInfo");
+            graph.energieTXT = Child<TextMeshProUGUI>(go, "Energy");
+            graph.dernierecmd = Child<TextMeshProUGUI>(go, "LastCommands");
+            graph.inputFieldPlaceholder = Child<TextMeshProUGUI>(go, "Placeholder");
+            graph.inputField = Child<TMP_InputField>(go, "Input");
+            graph.inputField.characterLimit = 35;
+            graph.energyChangeFeedback = Child<Image>(go, "EnergyFeedback");
+            graph.enterFeedback = Child<Image>(go, "EnterFeedback");
+            graph.barre1 = Child<Image>(go, "Bar1");
+            graph.barre2 = Child<Image>(go, "Bar2");
+            graph.unfocusPanel = new GameObject("Unfocus");
+            graph.adn = new GameObject("Adn");
+            graph.keyboardWindowInteract = Child<KeyboardWindowInteract>(go, "Keyboard");
+            graph.keyboardWindowInteract.gameObject.SetActive(false);
+            go.SetActive(true);
+            frame.content = graph;
+            terminal.Initialisation(graph);
+            return graph;
+        }
+    }
+
+    // What every test of this file starts from and gives back: a fresh engine, a temp data folder
+    // (the settings and profile saved by the flows), and the statics that the flows set.
+    public abstract class GameSceneTestBase : System.IDisposable
+    {
+        readonly string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "tgame-" + System.Guid.NewGuid().ToString("N"));
+        readonly string oldRoot = System.Environment.GetEnvironmentVariable("UNITY_DATA_ROOT");
+        readonly GameSceneData sceneData = GameSceneData.instance;
+        readonly StoryConstantList constants = StoryConstantList.listeLoaded;
+        readonly GameObjectiveList objectives = GameObjectiveList.listeLoaded;
+        readonly IFSCL.Save.FKeysData fkeys = VarG.fkeys;
+        readonly string completedChapters = IFSCL.Save.SavedProfileOptions.completedChList;
+
+        protected GameSceneTestBase()
+        {
+            EngineLoop.Reset();
+            System.Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", root);
+            VarG.langage = "en";
+            VarG.OnLangageChanged();
+            VarG.modePause = false;
+            VarG.gameMode = GameMode.Custom;
+            VarG.currentGameLoadedFromAnySave = -1;
+            EndGameStats.gameOverCalled = false;
+            EndGameStats.localStats.failedChallenges.Clear();
+            EndGameStats.localStats.successfulChallenges.Clear();
+            IFSCL.OverScene.ClearLikeDomainReload();
+            ChapterManager.RAZ_forMENU();
+        }
+
+        public virtual void Dispose()
+        {
+            EngineLoop.Reset();
+            GameSceneData.instance = sceneData;
+            StoryConstantList.listeLoaded = constants;
+            GameObjectiveList.listeLoaded = objectives;
+            VarG.fkeys = fkeys;
+            IFSCL.Save.SavedProfileOptions.completedChList = completedChapters;
+            IFSCL.Save.SavedSettingsOptions.langageID.SetValue(0);
+            VarG.langage = "en";
+            VarG.OnLangageChanged();
+            VarG.modePause = false;
+            VarG.gameMode = GameMode.Custom;
+            VarG.currentGameLoadedFromAnySave = -1;
+            EndGameStats.gameOverCalled = false;
+            EndGameStats.localStats.failedChallenges.Clear();
+            EndGameStats.localStats.successfulChallenges.Clear();
+            ChapterManager.RAZ_forMENU();
+            ChapterConfig.loaded = null;
+            IFSCL.OverScene.ClearLikeDomainReload();
+            Pupitre.ClearLikeDomainReload();
+            ProgramsF.RazAllPrg_FromRestart();
+            ProgramsFRP.Raz_FromRestart();
+            FenetreFocusManager.SetCurrent(null);
+            GameScene.Instance = null;
+            GameScene.initEnd = false;
+            Time.timeScale = 1f;
+            System.Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", oldRoot);
+            if (System.IO.Directory.Exists(root)) System.IO.Directory.Delete(root, true);
+        }
+    }
+
+    // Job 13: a typed line, through the terminal (PrgTerminal.CallEnter, ClavierCMD) to
+    // CommandsClassic.ClavierCMD and the handler that takes it, or to the terminal's error.
+    public class GameSceneTerminalTests : GameSceneTestBase
+    {
+        public GameSceneTerminalTests()
+        {
+            VarG.fkeys = null;
+            VarG.InitSavableData();
+            GameSceneObjects.SceneData();
+        }
+
+        static (PrgTerminal, FTerminalPrefab) OpenTerminal(OSTarget os)
+        {
+            PrgTerminal terminal = ProgramsF.GetAByOS<PrgTerminal>(os);
+            FTerminalPrefab graph = GameSceneObjects.TerminalWindow(terminal);
+            terminal.etat = OpenCloseStatus.Open;
+            FenetreFocusManager.SetCurrent(terminal);
+            return (terminal, graph);
+        }
+
+        static void Type(PrgTerminal terminal, FTerminalPrefab graph, string line)
+        {
+            graph.inputField.text = line;
+            terminal.CallEnter();
+        }
+
+        [Fact]
+        public void ATypedLineReachesItsHandlerOrTheTerminalsError()
+        {
+            GameSceneObjects.ConsolesWithPrograms(PupitreType.supercalculateur);
+            var (terminal, graph) = OpenTerminal(OSTarget.SC);
+
+            Type(terminal, graph, "f.5.web");
+            Assert.Equal("web", VarG.fkeys.F5command);
+            Assert.StartsWith("<color=#0000FF>key configured</color>", graph.history.text);
+
+            ProgramsF.GetA_SC<PrgHyperscan>().installed = true;
+            Type(terminal, graph, "hyperscan.all");
+            Assert.StartsWith("<color=#808080>proc. Unavailable</color>", graph.history.text);
+
+            Type(terminal, graph, "zzz");
+            Assert.StartsWith("<color=#808080>unknown command</color>", graph.history.text);
+            Assert.Equal("", graph.inputField.text);
+
+            // While the story locks the terminals' input, a typed line goes nowhere.
+            StoryConstantList.GetREF(StoryConstantType.terminalsInputLocked).Set(true);
+            string history = graph.history.text;
+            Type(terminal, graph, "f.6.clock");
+            Assert.Equal(history, graph.history.text);
+            Assert.Equal("", VarG.fkeys.F6command);
+            Assert.Equal(new List<string> { "f.5.web", "hyperscan.all", "zzz" }, graph.dernieresCommandes);
+        }
+
+        [Fact]
+        public void QuitShutsDownTheConsoleInUse()
+        {
+            GameSceneObjects.ConsolesWithPrograms(PupitreType.laptop);
+            var (terminal, graph) = OpenTerminal(OSTarget.LP);
+
+            Type(terminal, graph, "quit");
+
+            Assert.Equal(BootStatus.shuttingDown, PupitreLp.instance.GetStatus());
+            Assert.Equal(BootStatus.booted, PupitreSc.instance.GetStatus());
+        }
+    }
+
+    // Job 27 (issue 4): the game's texts through MSG, in the language chosen by its flag, a key
+    // that its table lacks, and a message line on the terminal of the console named.
+    public class GameSceneTextsTests : GameSceneTestBase
+    {
+        [Fact]
+        public void AKeysTextFollowsTheLanguageChosenByItsFlag()
+        {
+            GameSceneObjects.SceneData();
+            var list = new GameObject("Flags").AddComponent<SpawnLangageFlags>();
+            FlagButton Flag(int id)
+            {
+                var holder = new GameObject("Flag" + id);
+                holder.transform.SetParent(list.transform);
+                var flag = GameSceneObjects.Child<FlagButton>(holder, "Button");
+                flag.selectionOutline = new GameObject("Outline");
+                flag.SetupFlag(id, false, true);
+                list.langageFlags.Add(holder);
+                return flag;
+            }
+            Flag(0);
+            FlagButton french = Flag(1);
+
+            Assert.Equal("unknown command", MSG.GetWord("commandFalse"));
+            french.OnClick();
+            Assert.Equal("commande inconnue", MSG.GetWord("commandFalse"));
+            Assert.Equal(" : ", VarG.twoPoints);
+        }
+
+        [Fact]
+        public void AKeyThatItsTableLacksGivesAnEmptyText()
+        {
+            Assert.Equal("", MSG.GetWord("noSuchKey"));
+            Assert.Equal("", MSG.GetChDynamic("NoSuchSheet", "commandFalse"));
+        }
+
+        [Fact]
+        public void AMessageLineIsPrintedInItsColourOnTheNamedConsolesTerminal()
+        {
+            GameSceneObjects.SceneData();
+            GameSceneObjects.ConsolesWithPrograms(PupitreType.supercalculateur);
+            FTerminalPrefab sc = GameSceneObjects.TerminalWindow(ProgramsF.GetAByOS<PrgTerminal>(OSTarget.SC));
+            FTerminalPrefab lp = GameSceneObjects.TerminalWindow(ProgramsF.GetAByOS<PrgTerminal>(OSTarget.LP));
+            MSG.Aff("commandFalse", OSTarget.LP, MSGcolor.red);
+
+            Assert.Equal("<color=#FF0000>unknown command</color>\n", lp.history.text);
+            Assert.Equal("", sc.history.text);
+        }
+    }
+
+    // Job 17: a chapter started and its steps called (ChapterManager.StartChapter, CallStep),
+    // with the chapter's scene (its OverScene and step containers) as the scene holds it.
+    public class GameSceneChapterTests : GameSceneTestBase
+    {
+        static StepContainer Step(GameObject scene, IFSCL.OverScene overScene, int id)
+        {
+            StepContainer step = GameSceneObjects.Child<StepContainer>(scene, "Step" + id);
+            step.id = id;
+            step.overScene = overScene;
+            return step;
+        }
+
+        [Fact]
+        public void AStartedChapterRunsItsFirstStepThenTheStepCalled()
+        {
+            var config = ScriptableObject.CreateInstance<ChapterConfig>();
+            config.id = 4;
+            ChapterConfig.loaded = new[] { config };
+            VarG.currentGameLoadedFromAnySave = 0; // a saved game resumed: the chapter's config is not applied again
+            var scene = new GameObject("OverScene_4");
+            scene.SetActive(false);
+            var overScene = scene.AddComponent<IFSCL.OverScene>();
+            overScene.chapterConfig = config;
+            overScene.stepContainersM = new StepContainerM[0];
+            StepContainer step0 = Step(scene, overScene, 0);
+            StepContainer step1 = Step(scene, overScene, 1);
+            overScene.stepContainers = new[] { step0, step1 };
+            scene.SetActive(true);
+
+            ChapterManager.StartChapter(false);
+            Assert.Equal(-1, ChapterManager.currentStep); // refused outside story mode
+
+            ChapterManager.SetGameMode_AndChapter(4);
+            ChapterManager.SetStepContainers(4);
+            ChapterManager.StartChapter(false);
+            Assert.Equal(0, ChapterManager.currentStep);
+            Assert.True(step0.gameObject.activeSelf);
+            Assert.False(step1.gameObject.activeSelf);
+            EngineLoop.Frame();
+            EngineLoop.Frame();
+            Assert.False(step0.isLoadingStep);
+
+            ChapterManager.CallStep(config, 1, false);
+            Assert.Equal(1, ChapterManager.currentStep);
+            Assert.False(step0.gameObject.activeSelf);
+            Assert.True(step1.gameObject.activeSelf);
+        }
+    }
+
+    // Job 23: the results of an ended game (Results.CallGameEnded): the end recorded once, the
+    // challenges sorted, the chapter won kept in the profile and the transition to the results.
+    public class GameSceneResultsTests : GameSceneTestBase
+    {
+        static T Part<T>(string name, Transform parent) where T : Component
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(parent);
+            return go.AddComponent<T>();
+        }
+
+        /// <summary>The system canvas and its loading screen, as the game scene holds them.</summary>
+        static LoadingScreen SystemCanvasWithLoadingScreen()
+        {
+            var go = new GameObject("SystemWorldCanvas");
+            var system = go.AddComponent<SystemWorldCanvas>();
+            system.canvas = go.AddComponent<Canvas>();
+            system.antiClick = new GameObject("AntiClick");
+            var lgo = new GameObject("LoadingScreen");
+            lgo.transform.SetParent(go.transform);
+            lgo.SetActive(false);
+            var loading = lgo.AddComponent<LoadingScreen>();
+            loading.canvasGroup = lgo.AddComponent<CanvasGroup>();
+            loading.detailInfo = Part<TextMeshProUGUI>("Detail", lgo.transform);
+            loading.xanaIcon = Part<Image>("Xana", lgo.transform);
+            loading.bootIcon = new GameObject("Boot");
+            loading.backgroundLoadingMenuToGame = new GameObject("Background");
+            loading.bgSprite = Part<Image>("Bg", lgo.transform);
+            loading.chapterPic = Part<Image>("ChapterPic", lgo.transform);
+            loading.loadingInfoTxt = Part<TextMeshProUGUI>("LoadingInfo", lgo.transform);
+            loading.hintBox = Part<IFSCL.UI.HintBox>("HintBox", lgo.transform);
+            loading.hintBox.cv = loading.hintBox.gameObject.AddComponent<CanvasGroup>();
+            loading.hintBox.contentTXT = Part<TextMeshProUGUI>("HintText", loading.hintBox.transform);
+            loading.hintBox.titleTXT = Part<TextMeshProUGUI>("HintTitle", loading.hintBox.transform);
+            loading.hintBox.SpritePortrait = Part<Image>("HintPortrait", loading.hintBox.transform);
+            loading.confirmStart = new GameObject("ConfirmStart");
+            loading.clickToContinue = new Text[0];
+            loading.anchorBoot = Part<RectTransform>("AnchorBoot", lgo.transform);
+            loading.chapterTitleCard = new GameObject("ChapterTitleCard");
+            loading.chapterTitleTXT = Part<TextMeshProUGUI>("ChapterTitle", lgo.transform);
+            loading.chapterNumTXT = Part<TextMeshProUGUI>("ChapterNum", lgo.transform);
+            loading.loadingSaveCard = new GameObject("LoadingSaveCard");
+            loading.loadingSaveCardTXT = Part<TextMeshProUGUI>("SaveCard", lgo.transform);
+            loading.loadingSaveInfoTXT = Part<TextMeshProUGUI>("SaveInfo", lgo.transform);
+            system._loadingScreen = loading;
+            return loading;
+        }
+
+        [Fact]
+        public void AWonChapterEndsOnceWithItsResults()
+        {
+            GameSceneObjects.SceneData();
+            SystemCanvasWithLoadingScreen();
+            var config = ScriptableObject.CreateInstance<ChapterConfig>();
+            config.id = 4;
+            ChapterConfig.loaded = new[] { config };
+            ChapterManager.currentChapter = config;
+            VarG.gameMode = GameMode.Story;
+            var challenges = ScriptableObject.CreateInstance<GameObjectiveList>();
+            var won = new GameObjectiveInstance(null) { completed = true };
+            var lost = new GameObjectiveInstance(null);
+            challenges.challengesGameListe.Add(won);
+            challenges.challengesGameListe.Add(lost);
+            GameObjectiveList.listeLoaded = challenges;
+
+            Results.CallGameEnded("commandFalse", true, ResultType.Win);
+            Results.CallGameEnded("", false, ResultType.Fail);
+
+            Assert.True(EndGameStats.gameOverCalled);
+            Assert.Equal(MSG.GetSentence("commandFalse"), EndGameStats.gameOverReason);
+            Assert.Equal(ResultType.Win, EndGameStats.resultType);
+            Assert.Equal(new[] { won }, EndGameStats.localStats.successfulChallenges);
+            Assert.Equal(new[] { lost }, EndGameStats.localStats.failedChallenges);
+            Assert.True(IFSCL.Save.SavedProfileOptions.IsChInCompletedList(4));
+            Assert.Equal(MenuBaseModes.resultsHome, MenuBase.currentMenuMode);
+            Assert.Equal(TransitionType.gameToResultWinOrNeutral, LoadingScreen.lastTransitionType);
+        }
+    }
+
+    // Job 12: a new game started by GameScene (Awake, Start and its InitGame) and frames of its
+    // loop (Update, GameSceneLoop.TickUpdate). InitGame runs here to the end of its init (initEnd)
+    // and on to CursorManager.Check; its later steps need the whole world of the scene (the
+    // pointer canvas, transfer bar, XANA camp, map items, characters, consoles' boot).
+    public class GameSceneStartTests : GameSceneTestBase
+    {
+        [Fact]
+        public void ANewGameStartsAndItsLoopTicks()
+        {
+            VarG.gameMode = GameMode.Story;
+            VarG.modePause = true;
+            ProgramsF.allCreated = false;
+            GameSceneObjects.SceneData();
+            GameSceneObjects.Filled<RealWorldCanvas>("RealWorldCanvas", typeof(GraphicRaycaster), typeof(CanvasGroup));
+            new GameObject("Components");
+            var go = new GameObject("GameScene");
+            go.SetActive(false);
+            var scene = go.AddComponent<GameScene>();
+            scene.mainCam = GameSceneObjects.Child<Camera>(go, "MainCamera");
+            scene.mainCam.gameObject.AddComponent<Animator>();
+            scene.vmapDbgTarget = new GameObject("VmapDebug");
+            GameScene.initEnd = true;
+            Time.timeScale = 0f;
+
+            go.SetActive(true);
+            Assert.Same(scene, GameScene.Instance);
+            Assert.False(GameScene.initEnd);
+            Assert.False(scene.vmapDbgTarget.activeSelf);
+            Assert.Equal(1f, Time.timeScale);
+
+            for (int i = 0; i < 5; i++) EngineLoop.Frame();
+            Assert.True(ProgramsF.allCreated);
+            Assert.False(VarG.modePause);
+            Assert.True(GameScene.initEnd);
+
+            System.DateTime clock = TimeManager.REALTIME_countdowns;
+            EngineLoop.Frame();
+            Assert.Equal(clock.AddSeconds(Time.deltaTime), TimeManager.REALTIME_countdowns);
+        }
+    }
+}

@@ -1,0 +1,299 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using IFSCL;
+using IFSCL.AbstractWorld;
+using IFSCL.Programs;
+using IFSCL.Programs.Helpers;
+using IFSCL.Programs.Web;
+using IFSCL.RealWorld;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Jobs 13, 14 and 19 (virtualisation): programs created by ProgramsF.CreateAll, their windows opened and
+    // closed, terminal commands taken by the Programs folder's handlers, the web browser's pages,
+    // PrgTransition.Virtualiser.
+    public class ProgramsTests : IDisposable
+    {
+        public ProgramsTests()
+        {
+            EngineLoop.Reset();
+            Pupitre.ClearLikeDomainReload();
+            ProgramsF.RazAllPrg_FromRestart();
+        }
+
+        public void Dispose()
+        {
+            ProgramsF.RazAllPrg_FromRestart();
+            Pupitre.ClearLikeDomainReload();
+            GestionnaireProcedures.elevatorlock.DesactiverFromGestionnaire();
+            GestionnaireProcedures.transition.DesactiverFromGestionnaire();
+            BanqueSonore.instance = null;
+            GameSceneData.instance = null;
+            StoryConstantList.listeLoaded = null;
+            Elevator3D.Instance = null;
+            EngineLoop.Reset();
+        }
+
+        // The supercomputer's console as the game scene holds it.
+        private static PupitreSc MakeConsole()
+        {
+            var go = new GameObject("Pupitre_SC", typeof(GraphicRaycaster));
+            go.SetActive(false);
+            var p = go.AddComponent<PupitreSc>();
+            p.infos = ScriptableObject.CreateInstance<PupitreInfos>();
+            p.infos.osTarget = OSTarget.SC;
+            p.infos.pType = PupitreType.SC;
+            var bg = new GameObject("Background").AddComponent<IFSCL.OsBackground>();
+            bg.barres = new GameObject("Bars");
+            p.background = bg;
+            p.shutdownOverlay = new GameObject("Overlay").AddComponent<Image>();
+            p.windowContainer = new GameObject("Windows", typeof(RectTransform));
+            p.canvas = new GameObject("Canvas", typeof(RectTransform), typeof(CanvasScaler)).AddComponent<Canvas>();
+            p.rtCam = new GameObject("RtCam").AddComponent<Camera>();
+            p.outscreenOutline = new GameObject("Outline").AddComponent<Image>();
+            p.filtreRebootMainScreen = new GameObject("RebootFilter").AddComponent<Image>();
+            p.filtreRebootSideScreens = new GameObject("RebootFilterSide").AddComponent<Image>();
+            go.SetActive(true);
+            return p;
+        }
+
+        // Fills a prefab's unset serialized parts (engine and text components, plain objects) with
+        // child objects, as the prefab holds them.
+        private static void FillParts(Component owner)
+        {
+            foreach (FieldInfo f in owner.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                Type t = f.FieldType;
+                object v = f.GetValue(owner);
+                if (t.IsArray && typeof(Component).IsAssignableFrom(t.GetElementType()))
+                {
+                    if (v == null) f.SetValue(owner, Array.CreateInstance(t.GetElementType(), 0));
+                    continue;
+                }
+                if (v is UnityEngine.Object o && o != null) continue;
+                bool engine = t.Namespace != null && (t.Namespace.StartsWith("UnityEngine") || t.Namespace == "TMPro");
+                if (t == typeof(GameObject) || t == typeof(Transform) || t == typeof(RectTransform)
+                    || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && (engine || t == typeof(DragPanel) || t == typeof(KeyboardWindowInteract) || t == typeof(AutoCloseGauge))))
+                {
+                    var part = new GameObject(f.Name, typeof(RectTransform));
+                    part.transform.SetParent(owner.transform, false);
+                    if (t == typeof(GameObject)) { part.AddComponent<Image>(); f.SetValue(owner, part); }
+                    else if (t == typeof(Transform) || t == typeof(RectTransform)) { part.AddComponent<Image>(); part.AddComponent<Mask>(); f.SetValue(owner, part.transform); }
+                    else
+                    {
+                        Component c = part.AddComponent(t);
+                        if (!engine) FillParts(c);
+                        f.SetValue(owner, c);
+                    }
+                }
+            }
+        }
+
+        // A program's window as its prefab holds it: the frame (Fenetre) with its parts and the
+        // content (F*Prefab), joined to the program as the window builder joins them.
+        private static T MakeWindow<T>(ProgramsF program) where T : FContentPrefab
+        {
+            var go = new GameObject("Window_" + program.GetType().Name, typeof(RectTransform));
+            go.SetActive(false);
+            var w = go.AddComponent<Fenetre>();
+            FillParts(w);
+            w.ihg.AddComponent<IconesHautGauche>();
+            var contentGo = new GameObject("Content", typeof(RectTransform));
+            contentGo.transform.SetParent(w.maskContent, false);
+            var content = contentGo.AddComponent<T>();
+            FillParts(content);
+            content.autoCloseGauge.link = content;
+            content.osTarget = program.osTarget;
+            w.content = content;
+            w.programLink = program;
+            w.actionType = program.GetType();
+            w.osParent = program.osTarget;
+            program.fGameObject = go;
+            program.Initialisation(content);
+            return content;
+        }
+
+        // The game scene's data: its sound bank, and the story constants asset (every constant at its base value).
+        private static void SceneData()
+        {
+            new GameObject("RtRaycaster").AddComponent<RTCam_3dRaycaster>().enabled = false;
+            new GameObject("Fenleren").AddComponent<FenlerenCore>();
+            BanqueSonore.instance = null;
+            var bank = new GameObject("BanqueSonore", typeof(AudioSource));
+            bank.SetActive(false);
+            var b = bank.AddComponent<BanqueSonore>();
+            b.data = ScriptableObject.CreateInstance<BanqueSonoreData>();
+            b.sourceBruitagesInterface = bank.GetComponent<AudioSource>();
+            b.data.sonOuvertureFenetre = new AudioClip { name = "sonOuvertureFenetre" };
+            bank.SetActive(true);
+            var constants = ScriptableObject.CreateInstance<StoryConstantList>();
+            constants.name = "StoryConstantList_DB";
+            foreach (StoryConstantType type in Enum.GetValues(typeof(StoryConstantType)))
+            {
+                var c = new StoryConstantREF();
+                c.Setup(type);
+                constants.content.Add(c);
+            }
+            GameSceneData.instance = ScriptableObject.CreateInstance<GameSceneData>();
+            GameSceneData.instance.outResourcesPool_DB = new UnityEngine.Object[] { constants };
+            StoryConstantList.listeLoaded = null;
+            IFSCL.ColorParameterList.PRE_LOAD();
+            VarG.InitSavableData();
+        }
+
+        // The game scene as the programs need it: its data, the supercomputer's console (in use and
+        // booted) with its terminal window, and every program created by ProgramsF.CreateAll.
+        private FTerminalPrefab Scene()
+        {
+            SceneData();
+            var sc = MakeConsole();
+            ProgramsF.CreateAll();
+            Pupitre.UseCanvas(PupitreType.SC);
+            var terminal = MakeWindow<FTerminalPrefab>(ProgramsF.GetA_SC<PrgTerminal>());
+            sc.OnBootCompleted();
+            return terminal;
+        }
+
+        private static void Frames(int n = 120)
+        {
+            for (int i = 0; i < n; i++) EngineLoop.Frame();
+        }
+
+        [Fact]
+        public void AProgramWindowOpensOnlyWhenInstalledAndClosesAgain()
+        {
+            Scene();
+            var info = ProgramsF.GetA_SC<PrgSystemInfo>();
+            MakeWindow<FContentPrefab>(info);
+
+            info.ExecuteOrClose();
+            Frames(5);
+            Assert.Equal(OpenCloseStatus.Closed, info.etat);
+
+            info.installed = true;
+            info.ExecuteOrClose();
+            Assert.Equal(OpenCloseStatus.Opening, info.etat);
+            Frames();
+            Assert.Equal(OpenCloseStatus.Open, info.etat);
+            Assert.True(info.fGameObject.activeSelf);
+            Assert.Same(info, ProgramsF.latestWindowOpened);
+
+            info.ExecuteOrClose();
+            Frames();
+            Assert.Equal(OpenCloseStatus.Closed, info.etat);
+            Assert.False(info.fGameObject.activeSelf);
+        }
+
+        [Fact]
+        public void TheWebCommandOpensTheBrowserAndALinkOpensItsPageOnceThePasswordIsCracked()
+        {
+            Scene();
+            var web = ProgramsF.GetA_SC<PrgWeb>();
+            web.installed = true;
+            var graph = MakeWindow<FWebPrefab>(web);
+            graph.skinMainColor = new[] { Color.white, Color.green, Color.blue };
+            graph.loadingPage = Page<WebPageLoading>(graph, WebPageType.loading);
+            graph.homePage = Page<WebPageHome>(graph, WebPageType.home);
+            WebPage news = Page<WebPage>(graph, WebPageType.newsArchivesOrg);
+            var link = new GameObject("Link").AddComponent<WebAccessButton>();
+            link.fw = graph;
+            link._wpt = WebPageType.newsArchivesOrg;
+
+            Assert.True(CommandsClassic.ClavierCMD("web"));
+            Frames();
+            Assert.Equal(OpenCloseStatus.Open, web.etat);
+            Assert.Same(graph.homePage, graph.current);
+            Assert.Equal("http://newURL.gouv/main", graph.urlTXT.text);
+
+            link.OnClick();
+            Assert.True(graph.passwordPrompt.activeSelf);
+            Assert.Same(graph.homePage, graph.current);
+            web.OnCryptoCompleted();
+            Frames();
+            Assert.Same(news, graph.current);
+            Assert.True(news.gameObject.activeSelf);
+            Assert.Equal("http://newURL.gouv/article?op_id=[" + news.articleID + "]", graph.urlTXT.text);
+            Assert.Equal(WebPageType.newsArchivesOrg, graph.homePage.lastVisited[0]);
+            Assert.True(graph.prevBtn.interactable);
+        }
+
+        [Fact]
+        public void SkidCommandsAreRefusedUntilTheSkidControlIsInstalled()
+        {
+            Scene();
+            var skTrans = ProgramsF.GetA_SC<PrgSkidTrans>();
+            Assert.False(ProgramsF.GetA_SC<PrgSkidControl>().installed);
+
+            Assert.False(CommandsClassic.ClavierCMD("sktrans"));
+            Frames(5);
+            Assert.Equal(OpenCloseStatus.Closed, skTrans.etat);
+        }
+
+        [Fact]
+        public void VirtualisationIsRefusedUntilTheLinkAndVirtProceduresAreInitialised()
+        {
+            FTerminalPrefab terminal = Scene();
+            var transition = ProgramsF.GetA_SC<PrgTransition>();
+            string notInit = VarG.twoPoints + MSG.GetWord("procedure") + " " + MSG.GetWord("noinit");
+
+            transition.Virtualiser();
+            Assert.Contains(GestionnaireProcedures.transition.displayName + notInit, terminal.history.text);
+
+            GestionnaireProcedures.transition.Initialiser(OSTarget.SC);
+            transition.Virtualiser();
+            Assert.Contains(GestionnaireProcedures.virt.displayName + notInit, terminal.history.text);
+            Assert.False(PrgTransition.virtInProgress);
+            GestionnaireProcedures.transition.Terminer(false);
+            Frames(1);
+        }
+
+        [Fact]
+        public void TheElevatorCommandOpensItsProgramAndElevatorLabCallsTheLabFloor()
+        {
+            Scene();
+            Elevator3D cabin = SceneObject<Elevator3D>();
+            var shutter = new GameObject("Shutter");
+            shutter.SetActive(false);
+            SceneObject<ElevatorLockMap2D>(map => map.doors2D = new List<Animator> { shutter.AddComponent<Animator>() });
+            var elevator = ProgramsF.GetA_SC<PrgElevator>();
+            elevator.installed = true;
+            MakeWindow<FElevatorPrefab>(elevator);
+
+            Assert.True(CommandsClassic.ClavierCMD("elevator"));
+            Frames();
+            Assert.Equal(OpenCloseStatus.Open, elevator.etat);
+            Assert.True(CommandsClassic.ClavierCMD("elevator.lab"));
+            Assert.Equal(new List<int> { 1 }, cabin.calledLevels);
+        }
+
+        // A scene object: its serialized parts filled, then woken.
+        private static T SceneObject<T>(Action<T> setup = null) where T : Component
+        {
+            var go = new GameObject(typeof(T).Name, typeof(RectTransform));
+            go.SetActive(false);
+            var c = go.AddComponent<T>();
+            FillParts(c);
+            setup?.Invoke(c);
+            go.SetActive(true);
+            return c;
+        }
+
+        private static T Page<T>(FWebPrefab graph, WebPageType type) where T : WebPage
+        {
+            var go = new GameObject(type.ToString(), typeof(RectTransform));
+            go.transform.SetParent(graph.transform, false);
+            var page = go.AddComponent<T>();
+            page.wpType = type;
+            FillParts(page);
+            page.scrollbar = null;
+            graph.webPages = graph.webPages.Append(page).ToArray();
+            return page;
+        }
+    }
+}

@@ -1,0 +1,380 @@
+using System;
+using IFSCL;
+using IFSCL.RealWorld;
+using IFSCL.AbstractWorld;
+using IFSCL.Database;
+using IFSCL.Programs;
+using IFSCL.RealWorld.Inventory;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Jobs 18 (issue 12): the real world: a teleport, an interactive element used, a console booted and shut down,
+    // the elevator sent to a floor, the inventory.
+    public class RealWorldTests : IDisposable
+    {
+        public RealWorldTests()
+        {
+            EngineLoop.Reset();
+            InventoryManager.RAZ();
+        }
+
+        public void Dispose()
+        {
+            InventoryManager.RAZ();
+            InventoryItem.liste = null;
+            RealPlayerParametersV2.instance = null;
+            CameraBrain.instance = null;
+            RealWorldStage.instance = null;
+            LaptopDynamic.instance = null;
+            BanqueSonore.instance = null;
+            BanqueSonore.soundsOfCurrentSecond.Clear();
+            PupitreLp.instance = null;
+            PupitreSc.instance = null;
+            Elevator3D.Instance = null;
+            ElevatorLockMap2D.instance = null;
+            ProgramsF.RazAllPrg_FromRestart();
+            Pupitre.ClearLikeDomainReload();
+            GameScene.initEnd = false;
+            RealUnit.ClearLikeDomainReload();
+            Cursor.lockState = CursorLockMode.None;
+            Cursor.visible = true;
+            EngineLoop.Reset();
+        }
+
+        // An item asset as the "items" list holds it: the asset name is "item_" + its nom.
+        static InventoryItem MakeItem(string nom)
+        {
+            var item = ScriptableObject.CreateInstance<InventoryItem>();
+            item.name = "item_" + nom;
+            item.nom = nom;
+            return item;
+        }
+
+        [Fact]
+        public void AnItemIsAddedToTheInventoryThenRemoved()
+        {
+            InventoryItem.liste = new[] { MakeItem("usbKey"), MakeItem("notebook") };
+
+            InventoryManager.AddItem("usbKey");
+            Assert.True(InventoryManager.IsItemInstancePossessed("usbKey"));
+            Assert.Equal(1, InventoryManager.GetItemPossessedCount());
+
+            InventoryManager.RemoveItem(InventoryManager.GetPossessedInstance("usbKey"));
+            Assert.False(InventoryManager.IsItemInstancePossessed("usbKey"));
+            Assert.Equal(0, InventoryManager.GetItemPossessedCount());
+        }
+
+        [Fact]
+        public void AnItemAlreadyHeldOrUnknownIsNotAdded()
+        {
+            InventoryItem.liste = new[] { MakeItem("usbKey") };
+            InventoryManager.AddItem("usbKey");
+
+            InventoryManager.AddItem("usbKey");
+            InventoryManager.AddItem("noSuchItem");
+
+            Assert.Single(InventoryManager.GetPossessedItemList());
+            Assert.Equal("usbKey", InventoryManager.GetPossessedItemList()[0].item.nom);
+            // The other set (B) is untouched by adds to the current one.
+            Assert.Empty(InventoryManager.GetPossessedItemList(SwapID.B));
+        }
+
+        // The player as the game scene holds it: its body, the unit it plays, the third-person collider, with the
+        // stage and camera brain singletons.
+        static RealPlayerParametersV2 MakePlayer()
+        {
+            EngineLoop.LoadSceneNow("GameScene");
+            var stage = new GameObject("RealWorld");
+            stage.SetActive(false);
+            RealWorldStage.instance = stage.AddComponent<RealWorldStage>();
+            var brain = new GameObject("CameraBrain");
+            brain.SetActive(false);
+            CameraBrain.instance = brain.AddComponent<CameraBrain>();
+            CameraBrain.instance.realCameraType = RealCameraType.fps;
+
+            var go = new GameObject("RealPlayer");
+            go.SetActive(false);
+            go.AddComponent<Rigidbody>();
+            var player = go.AddComponent<RealPlayerParametersV2>();
+            player.playedUnit = new RegularUnit(CharacterBase.jeremie);
+            var tps = new GameObject("tpsCollider");
+            tps.transform.SetParent(go.transform);
+            player.tpsCollider = tps.AddComponent<RealPlayerTpsCollider>();
+            RealPlayerParametersV2.instance = player;
+            return player;
+        }
+
+        [Fact]
+        public void ThePlayerIsTakenToAnotherLocation()
+        {
+            RealPlayerParametersV2 player = MakePlayer();
+            var target = new GameObject("obj_" + LocationProperty.lab);
+            target.transform.position = new Vector3(12f, 3f, -7f);
+            target.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+
+            player.TeleportTo(LocationProperty.lab, FadeType.None);
+
+            Assert.Equal(new Vector3(12f, 3f, -7f), player.transform.position);
+            Assert.Equal(target.transform.rotation, player.transform.rotation);
+            Assert.Same(RealWorldStage.instance.transform, player.transform.parent);
+            Assert.False(player.isInsideElevator);
+        }
+    
+        [Fact]
+        public void TheClosedElevatorLocationPutsThePlayerInsideTheCar()
+        {
+            RealPlayerParametersV2 player = MakePlayer();
+            var car = new GameObject("Elevator3D");
+            car.SetActive(false);
+            Elevator3D.Instance = car.AddComponent<Elevator3D>();
+            RealWorldStage.instance.posMonteCharge_0 = new GameObject("posMonteCharge0");
+            RealWorldStage.instance.posMonteCharge_0.transform.position = new Vector3(0f, -10f, 4f);
+
+            player.TeleportTo(LocationProperty.closedElevator, FadeType.None, "obj_" + LocationProperty.lab);
+
+            Assert.Equal(new Vector3(0f, -10f, 4f), player.transform.position);
+            Assert.True(player.isInsideElevator);
+            Assert.Same(car.transform, player.transform.parent);
+        }
+
+        [Fact]
+        public void AClickedDoorOpensThenClosesOnTheNextClick()
+        {
+            MakePlayer();
+            GameScene.initEnd = true;
+            var go = new GameObject("door");
+            Animator animator = go.AddComponent<Animator>();
+            var door = go.AddComponent<InteractiveElement>();
+            door.hasSwitchAction = true;
+            door.interactiveEventType = InteractiveEventType.none;
+
+            door.OnClick();
+            Assert.Equal(OpenCloseStatus.Opening, door.openCloseStatus);
+            Assert.True(animator.GetBool("Open"));
+
+            // The door's "open" clip ends with its animation event.
+            door.AnmOnOpenCompleted();
+            Assert.Equal(OpenCloseStatus.Open, door.openCloseStatus);
+
+            // A second click within a second of the first is dropped; after it, the door closes.
+            door.OnClick();
+            Assert.Equal(OpenCloseStatus.Open, door.openCloseStatus);
+            EngineLoop.Run(70);
+            door.OnClick();
+            Assert.Equal(OpenCloseStatus.Closing, door.openCloseStatus);
+            Assert.False(animator.GetBool("Open"));
+        }
+
+        [Fact]
+        public void AClickBeforeTheGameHasStartedIsIgnored()
+        {
+            MakePlayer();
+            GameScene.initEnd = false;
+            var go = new GameObject("door");
+            Animator animator = go.AddComponent<Animator>();
+            var door = go.AddComponent<InteractiveElement>();
+            door.hasSwitchAction = true;
+
+            door.OnClick();
+
+            Assert.Equal(OpenCloseStatus.Closed, door.openCloseStatus);
+            Assert.False(animator.GetBool("Open"));
+        }
+
+        // The laptop console as its scene holds it: infos asset, screen overlay, background, a hidden first-boot
+        // screen, its camera and the startup bar prefab; the chair in front of it.
+        static PupitreLp MakeLaptop(Chair chair)
+        {
+            var laptopDynamic = new GameObject("laptopDynamic");
+            laptopDynamic.SetActive(false);
+            LaptopDynamic.instance = laptopDynamic.AddComponent<LaptopDynamic>();
+            LaptopDynamic.instance.lpChair = chair;
+
+            var bar = EngineLoop.CreatePrefab("startUpBar").AddComponent<IFSCL.OsStartupBar>();
+            bar.chargeTXT = bar.gameObject.AddComponent<TMPro.TextMeshProUGUI>();
+            var infos = ScriptableObject.CreateInstance<PupitreInfos>();
+            infos.pType = PupitreType.laptop;
+            infos.osTarget = OSTarget.LP;
+            infos.startUpBar = bar;
+
+            var go = new GameObject("PupitreLp");
+            go.SetActive(false);
+            var laptop = go.AddComponent<PupitreLp>();
+            laptop.infos = infos;
+            laptop.rtCam = go.AddComponent<Camera>();
+            laptop.shutdownOverlay = new GameObject("shutdownOverlay").AddComponent<Image>();
+            laptop.shutdownOverlay.transform.SetParent(go.transform);
+            laptop.background = new GameObject("background").AddComponent<IFSCL.OsBackground>();
+            laptop.background.transform.SetParent(go.transform);
+            var firstBoot = new GameObject("firstBootScreen");
+            firstBoot.SetActive(false);
+            firstBoot.transform.SetParent(go.transform);
+            laptop.firstBootScreen = firstBoot.AddComponent<FirstBootScreen>();
+            go.SetActive(true);
+            return laptop;
+        }
+
+        [Fact]
+        public void AConsoleIsBootedFromItsScreenThenShutDown()
+        {
+            RealPlayerParametersV2 player = MakePlayer();
+            var chairGo = new GameObject("lpChair");
+            chairGo.SetActive(false);
+            var chair = chairGo.AddComponent<Chair>();
+            player.currentChair = chair;
+            var banque = new GameObject("BanqueSonore");
+            banque.SetActive(false);
+            BanqueSonore.instance = banque.AddComponent<BanqueSonore>();
+            BanqueSonore.instance.data = ScriptableObject.CreateInstance<BanqueSonoreData>();
+            PupitreLp laptop = MakeLaptop(chair);
+            EngineLoop.Frame();
+            Assert.Equal(BootStatus.shutdown, laptop.GetStatus());
+
+            // The seated player clicks the dark screen: the console boots, its overlay fades out and the startup bar runs.
+            laptop.OnScreenClick();
+            Assert.Equal(BootStatus.booting, laptop.GetStatus());
+            EngineLoop.Run(3);
+            Assert.False(laptop.shutdownOverlay.gameObject.activeSelf);
+            Assert.True(laptop.background.gameObject.activeSelf);
+            IFSCL.OsStartupBar bar = laptop.GetComponentInChildren<IFSCL.OsStartupBar>();
+            Assert.NotNull(bar);
+            // The bar's clip reaches its last state (animation event).
+            bar.AnmOnState(6);
+            Assert.Equal(BootStatus.booted, laptop.GetStatus());
+
+            laptop.Shutdown(false);
+            Assert.Equal(BootStatus.shuttingDown, laptop.GetStatus());
+            Assert.True(laptop.shutdownOverlay.gameObject.activeSelf);
+            EngineLoop.Run(60);
+            Assert.Equal(BootStatus.shutdown, laptop.GetStatus());
+            Assert.Equal(1f, laptop.shutdownOverlay.color.a);
+            Assert.False(laptop.background.gameObject.activeSelf);
+        }
+    
+        static T Child<T>(GameObject parent, string name) where T : Component
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(parent.transform);
+            return go.AddComponent<T>();
+        }
+
+        // The factory elevator as the game scene holds it: its car, doors, lights and the stops' heights; one factory door
+        // a stop on the stage; the supercomputer console's elevator program with its window and 2D map.
+        static Elevator3D MakeElevator()
+        {
+            RealWorldStage stage = RealWorldStage.instance;
+            stage.commandBoxes = new InteractiveElement[0];
+            stage.cathedralAntifall = new GameObject("cathedralAntifall");
+            stage.shutterRenderer = new GameObject("shutter").AddComponent<MeshRenderer>();
+            stage.shutterCollider = stage.shutterRenderer.gameObject.AddComponent<BoxCollider>();
+            for (int i = 0; i < 4; i++)
+            {
+                var door = new GameObject("factoryDoor" + i).AddComponent<FactoryDoorController>();
+                door.orderID = i;
+                stage.factoryDoorsList.Add(door);
+            }
+
+            var banque = new GameObject("BanqueSonore");
+            banque.SetActive(false);
+            BanqueSonore.instance = banque.AddComponent<BanqueSonore>();
+            BanqueSonore.instance.data = ScriptableObject.CreateInstance<BanqueSonoreData>();
+            BanqueSonore.instance.sourceWholeGame = banque.AddComponent<AudioSource>();
+            BanqueSonore.instance.sourceElevatorLoop = banque.AddComponent<AudioSource>();
+
+            var map = new GameObject("ElevatorLockMap2D");
+            map.SetActive(false);
+            ElevatorLockMap2D.instance = map.AddComponent<ElevatorLockMap2D>();
+            ElevatorLockMap2D.instance.cam = Child<Camera>(map, "cam");
+            ElevatorLockMap2D.instance.camRotater = new GameObject("camRotater");
+            ElevatorLockMap2D.instance.miniBox = new GameObject("miniBox");
+            var scGo = new GameObject("PupitreSc");
+            scGo.SetActive(false);
+            PupitreSc.instance = scGo.AddComponent<PupitreSc>();
+            var program = new PrgElevator(65f, 90f, ProgramConfigName.elevatorController, false, KFocusType.NONE, OSTarget.SC, false);
+            var window = new GameObject("FElevatorPrefab");
+            program.graph = window.AddComponent<FElevatorPrefab>();
+            program.graph.arrow = new GameObject("arrow");
+            program.graph.arrow.AddComponent<Image>();
+            program.graph.arrow.AddComponent<Animator>();
+            program.graph.arrow.SetActive(false);
+
+            var go = new GameObject("Elevator3D");
+            go.SetActive(false);
+            var ev = go.AddComponent<Elevator3D>();
+            ev.insidePoses = new Transform[0];
+            ev.shutterDoors = new DoorEvent[0];
+            ev.elevatorLight = go.AddComponent<Light>();
+            ev.audioSource = go.AddComponent<AudioSource>();
+            ev.external3D_AudioSourceLoop = go.AddComponent<AudioSource>();
+            ev.undergroundSideElevatorLight = Child<Light>(go, "undergroundSideLight");
+            ev.catSideElevatorLight = Child<Light>(go, "catSideLight");
+            foreach (string name in new[] { "boxIntCat", "boxIntSub" })
+            {
+                var box = Child<Animator>(go, name).gameObject.AddComponent<InteractiveElement>();
+                if (name == "boxIntCat") ev.boxIntCat = box; else ev.boxIntSub = box;
+            }
+            ev.porteCoulissanteFront = Child<Animator>(go, "front");
+            ev.porteCoulissanteRight = Child<Animator>(go, "right");
+            ev.porteCoulissanteLeft = Child<Animator>(go, "left");
+            ev.porteCoulissanteBack = Child<Animator>(go, "back");
+            ev.walkPathUnderground = new GameObject("walkPathUnderground");
+            ev.walkPathCat = new GameObject("walkPathCat");
+            ev.tunnel = new GameObject("tunnel");
+            ev.elevatorExtBox = new GameObject("elevatorExtBox");
+            ev.elevatorCables = new GameObject("elevatorCables");
+            ev.elevatorCablesMat = new Material((Shader)null);
+            for (int i = 0; i < 4; i++)
+            {
+                var stop = new GameObject("height" + i);
+                stop.transform.SetParent(go.transform);
+                stop.transform.localPosition = new Vector3(0f, -10f * i, 0f);
+                ev.elevatorHeights.Add(stop.transform);
+            }
+            go.SetActive(true);
+            return ev;
+        }
+
+        [Fact]
+        public void TheElevatorIsSentToTheFloorChosenInside()
+        {
+            MakePlayer();
+            Elevator3D ev = MakeElevator();
+            GameScene.initEnd = true;
+            // A restart's reset leaves the car closed at stop 1.
+            Assert.Equal(1, ev.positionIndex);
+            Assert.Equal(OpenCloseStatus.Closed, ev.dc.currentStatus);
+
+            ev.OnInteriorDigipad_ChooseLevel(3);
+            Assert.Contains(3, ev.calledLevels);
+            EngineLoop.Run(3);
+
+            Assert.Equal(3, ev.destinationIndex);
+            Assert.Equal(-30f, ev.destinationFloat);
+            Assert.True(ev.isMoving);
+            Assert.True(ev.IsGoingDown());
+            Assert.Equal(-10f, ev.elevatorExtBox.transform.localPosition.y);
+            // The console's elevator window shows the car moving down.
+            FElevatorPrefab graph = ProgramsF.GetA_SC<PrgElevator>().graph;
+            Assert.True(graph.arrow.activeSelf);
+            Assert.Equal(0f, graph.arrow.transform.eulerAngles.z);        }
+    
+        [Fact]
+        public void ACallAtTheCurrentFloorOpensTheDoorInsteadOfMoving()
+        {
+            MakePlayer();
+            Elevator3D ev = MakeElevator();
+            GameScene.initEnd = true;
+
+            ev.OnInteriorDigipad_ChooseLevel(1);
+            EngineLoop.Run(3);
+
+            Assert.Empty(ev.calledLevels);
+            Assert.False(ev.isMoving);
+            Assert.Equal(1, ev.destinationIndex);
+            Assert.Equal(OpenCloseStatus.Opening, ev.dc.currentStatus);
+        }
+    }
+}

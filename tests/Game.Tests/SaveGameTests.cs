@@ -1,0 +1,430 @@
+using System;
+using System.IO;
+using IFSCL;
+using IFSCL.Save;
+using IFSCL.UI;
+using IFSCL.RealWorld;
+using IFSCL.VirtualWorld;
+using IFSCL.AbstractWorld;
+using IFSCL.Programs;
+using IFSCL.Skid;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using System.Collections.Generic;
+
+namespace Game.Tests
+{
+    // Job 16: the saves through Save/SaveGameManager as the game calls it (story save, load menu and load,
+    // autosaves, custom-game option presets, the save-conflict popup), under a temp data root of their own.
+    // Job 30's converter types through StringSerializationAPI are tested in SerializerConvertersTests.
+    public class SaveGameTests : IDisposable
+    {
+        readonly string root;
+        readonly string oldRoot, oldSavePath;
+
+        public SaveGameTests()
+        {
+            EngineLoop.Reset();
+            oldRoot = Environment.GetEnvironmentVariable("UNITY_DATA_ROOT");
+            oldSavePath = VarG.savePath;
+            root = Path.Combine(Path.GetTempPath(), "tsaves-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", root);
+            VarG.savePath = Path.Combine(Application.persistentDataPath, "Saves");
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", oldRoot);
+            VarG.savePath = oldSavePath;
+            if (Directory.Exists(root)) Directory.Delete(root, true);
+            // The scene's singletons and the game's state that these tests set.
+            RadialMenuV2.instance = null;
+            BanqueSonore.instance = null;
+            AmbianceManager.instance = null;
+            CameraBrain.instance = null;
+            RealPlayerParametersV2.instance = null;
+            GameObjectiveList.listeLoaded = null;
+            StoryConstantList.listeLoaded = null;
+            GameSceneData.instance = null;
+            FenlerenCore.instance = null;
+            VmapCam.instance = null;
+            GlobalMap3D.instance = null;
+            NetHack3D.instance = null;
+            AbstractVirtualWorld.instance = null;
+            Skidbladnir.instance = null;
+            VideoPlayer3D.Instance = null;
+            VirtualCom3D.Instance = null;
+            GameSceneTime.instance = null;
+            MenuBasePause.pauseInstance = null;
+            MenuBase.baseInstance = null;
+            IFSCL.UI.CursorData.instance = null;
+            VarG.garageSkid = null;
+            VarG.replikaParam = null;
+            VarG.overbike = VarG.overwing = VarG.overboard = null;
+            VarG.gameMode = GameMode.Story;
+            VarG.currentGameLoadedFromAnySave = -1;
+            VarG.currentGameLoadedIsAutoSave = false;
+            ChapterManager.currentChapter = null;
+            ChapterManager.currentStep = -1;
+            ChapterManager.loadWithPreLoadedStep = -1;
+            SaveGameManager.isLoadingSavedGameData = false;
+            PrgComCarte.liste.Clear();
+            PrgScannerIndiv.RazAll_FromRestart();
+            VarG.skidbladnir = null;
+        }
+
+        static T Make<T>() where T : Component
+        {
+            var go = new GameObject(typeof(T).Name);
+            go.SetActive(false);
+            return go.AddComponent<T>();
+        }
+
+        // The start's hooks that make the custom-game options and the empty challenge slots.
+        static void OptionsAsAtStart()
+        {
+            if (LevelableOption.listeCustomGame.Count == 0)
+                SavedGameOptions.GenerateLevelableOption();
+            if (ChallengeOption.listeGame == null)
+                ChallengeOption.GenerateEmptyChallenges();
+        }
+
+        // A slot of the load menu, as its prefab holds it.
+        static ButtonSaveLoad SlotButton(GameObject menu)
+        {
+            var go = new GameObject("Slot");
+            go.transform.SetParent(menu.transform);
+            go.AddComponent<Image>();
+            ButtonSaveLoad b = go.AddComponent<ButtonSaveLoad>();
+            b.saveNumTXT = Make<TMPro.TextMeshProUGUI>();
+            b.saveInfoTXT = Make<TMPro.TextMeshProUGUI>();
+            b.storyInfoTXT = Make<TMPro.TextMeshProUGUI>();
+            b.totalGameTimeTXT = Make<TMPro.TextMeshProUGUI>();
+            b.tagNoteTXT = Make<TMPro.TextMeshProUGUI>();
+            b.tagBuildDiffTXT = Make<TMPro.TextMeshProUGUI>();
+            b.thumbnail = Make<Image>();
+            b.tagNote = Make<Image>().gameObject;
+            b.storyInfoBloc = new GameObject("StoryInfo");
+            b.tagBuildDiff = new GameObject("BuildDiff");
+            b.tagAutoSave = new GameObject("AutoSave");
+            b.deleteBtn = new GameObject("Delete");
+            b.blocAdd = new GameObject("Add");
+            return b;
+        }
+
+        // The pause menu, whose save screen's list the game refills after each save.
+        static void PauseMenu(LayoutGamesaves saves)
+        {
+            MenuBasePause pause = Make<MenuBasePause>();
+            MenuBasePause.pauseInstance = pause;
+            MenuBase.baseInstance = pause;
+            pause.voiceLangageTXT = Make<TMPro.TextMeshProUGUI>();
+            pause.textLangageTXT = Make<TMPro.TextMeshProUGUI>();
+            pause.title = Make<TMPro.TextMeshProUGUI>();
+            pause.underTitle = Make<TMPro.TextMeshProUGUI>();
+            pause.layoutGamesaves = saves;
+            IFSCL.UI.CursorData.instance = ScriptableObject.CreateInstance<IFSCL.UI.CursorData>();
+        }
+
+        static UpperTabManager Tabs()
+        {
+            UpperTabManager manager = Make<UpperTabManager>();
+            UpperTab tab = manager.gameObject.AddComponent<UpperTab>();
+            manager.tabs = new List<UpperTab> { tab };
+            manager.SelectUpperTab(tab);
+            return manager;
+        }
+
+        static T Cam<T>() where T : IFSCL.AbstractWorld.Camera3D_Manager
+        {
+            T manager = Make<T>();
+            manager.rtsCam = manager.gameObject.AddComponent<RTSCam.RtsCamera>();
+            manager.rtCam = manager.gameObject.AddComponent<Camera>();
+            return manager;
+        }
+
+        // Job 16: custom-game options saved as a numbered preset and as params_current beside a
+        // custom save, then loaded back by LoadGameOptions from the profile's last preset and from that save.
+        [Fact]
+        public void CustomOptionsSaveAsPresetAndBesideASaveThenLoadBack()
+        {
+            VarG.gameMode = GameMode.Custom;
+            OptionsAsAtStart();
+            LevelableOption option = LevelableOption.GetOp(GameOptionName.xanaMeteor);
+            string presetsFolder = SaveFolderUtilities.GetCustomGameOptionFolder();
+            try
+            {
+                option.SetValue(0);
+                SavedGameOptions.presetName.currentValue = "Kestrel";
+                SavedGameOptions.filename = "params_" + SaveGameManager.GetGameOptionsFreeFileID();
+                SaveGameManager.SaveGameOptions(false, false, 0);
+
+                Assert.True(File.Exists(Path.Combine(presetsFolder, "params_000.json")));
+                Assert.Equal("001", SaveGameManager.GetGameOptionsFreeFileID());
+                Assert.Equal("Kestrel", SaveGameManager.GetGameOptionsPresetList()["params_000"].options["presetName"]);
+
+                option.SetValue(1);
+                SavedGameOptions.presetName.currentValue = "";
+                SavedProfileOptions.lastFilename = "params_000.json";
+                SaveGameManager.LoadGameOptions(false, false, false, -1);
+                Assert.Equal(0, option.currentValue);
+                Assert.Equal("Kestrel", SavedGameOptions.presetName.currentValue);
+                Assert.Equal("params_000.json", SavedGameOptions.filename);
+
+                // A custom save keeps its rules beside its data (params_current), read back when that slot loads.
+                option.SetValue(1);
+                SaveGameManager.SaveGameOptions(true, false, 3);
+                Assert.True(File.Exists(Path.Combine(SaveFolderUtilities.GetSavedGameFolder(false, false, 3), "params_current.json")));
+                option.SetValue(0);
+                VarG.InitSavableData();
+                ReadmeConfigList.listeLoaded = ScriptableObject.CreateInstance<ReadmeConfigList>();
+                ReadmeConfigList.listeLoaded.content = new List<ReadmeCatREF>();
+                foreach (ReadmeCat cat in new[] { ReadmeCat.customGameStart, ReadmeCat.storyGameStart })
+                {
+                    var tuto = new ReadmeCatREF();
+                    tuto.Setup(cat);
+                    ReadmeConfigList.listeLoaded.content.Add(tuto);
+                }
+                SaveGameManager.LoadAllOptionsByGameMode(3, false);
+                Assert.Equal(1, option.currentValue);
+                Assert.Equal("presetCurrent", SavedGameOptions.presetName.currentValue);
+            }
+            finally
+            {
+                option.ResetValue();
+                SavedGameOptions.presetName.ResetValue();
+                SavedGameOptions.filename = "";
+                SavedProfileOptions.lastFilename = "";
+                ReadmeConfigList.listeLoaded = null;
+            }
+        }
+
+        // Job 16 (SaveConflict): an options file that cannot be written (its name taken by a folder) shows the
+        // save-conflict popup with the game-options message, once, until the player closes it.
+        [Fact]
+        public void AFailedOptionsWriteShowsTheSaveConflictPopupOnce()
+        {
+            VarG.gameMode = GameMode.Custom;
+            OptionsAsAtStart();
+            GameObject prefab = EngineLoop.CreatePrefab("SaveConflictPrefab");
+            var popupPrefab = prefab.AddComponent<SaveConflict>();
+            var text = new GameObject("TXT");
+            text.transform.SetParent(prefab.transform);
+            popupPrefab.TXT = text.AddComponent<TMPro.TextMeshProUGUI>();
+            GameSceneData.instance = ScriptableObject.CreateInstance<GameSceneData>();
+            GameSceneData.instance.outResourcesPool = new UnityEngine.Object[] { prefab };
+
+            Directory.CreateDirectory(Path.Combine(SaveFolderUtilities.GetCustomGameOptionFolder(), "params_004.json"));
+            SavedGameOptions.filename = "params_004";
+            try
+            {
+                SaveGameManager.SaveGameOptions(false, false, 0);
+                SaveGameManager.SaveGameOptions(false, false, 0);
+
+                SaveConflict[] shown = UnityEngine.Object.FindObjectsOfType<SaveConflict>();
+                Assert.Single(shown);
+                Assert.Equal(MSG.GetSentence("saveGameOptionsConflict") + "\n" + MSG.GetSentence("doWhitelist"), shown[0].TXT.text);
+
+                shown[0].Hide();
+                EngineLoop.Frame();
+                SaveGameManager.SaveGameOptions(false, false, 0);
+                Assert.Single(UnityEngine.Object.FindObjectsOfType<SaveConflict>());
+            }
+            finally
+            {
+                foreach (SaveConflict popup in UnityEngine.Object.FindObjectsOfType<SaveConflict>())
+                    popup.Hide();
+                SavedGameOptions.filename = "";
+                SavedGameOptions.presetName.ResetValue();
+            }
+        }
+
+        /// <summary>
+        /// What the game scene holds that a whole-game save (TotalSave) reads: the consoles with every program
+        /// created on them (CreateAll) and the window contents the save reads, the player, the sound bank, the
+        /// radial menu, the 3D views, the skid and the scene data; then a story game at chapter 1, step 5.
+        /// </summary>
+        static void StoryGameScene()
+        {
+            VarG.gameMode = GameMode.Story;
+            RadialMenuV2.instance = Make<RadialMenuV2>();
+            RadialMenuV2.instance.radialButtons = new RadialMenuButton[0];
+            BanqueSonore.instance = null;
+            GameSceneObjects.SceneData();
+            StoryConstantList.PRE_LOAD();
+            Pupitre.ClearLikeDomainReload();
+            PupitrePc.instance = null;
+            ProgramsF.RazAllPrg_FromRestart();
+            ProgramsFRP.Raz_FromRestart();
+            PrgComCarte.liste.Clear();
+            SoftwareCode.liste.Clear();
+            GameSceneObjects.Console<PupitreSc>(OSTarget.SC, PupitreType.supercalculateur).SetStatus(BootStatus.booted);
+            GameSceneObjects.Console<PupitrePc>(OSTarget.PC_J, PupitreType.pcJeremie);
+            GameSceneObjects.Console<PupitreLp>(OSTarget.LP, PupitreType.laptop).SetStatus(BootStatus.booted);
+            GameSceneObjects.Console<PupitreCa>(OSTarget.CA, PupitreType.carthage).SetStatus(BootStatus.booted);
+            ProgramsF.CreateAll();
+            foreach (Pupitre console in new Pupitre[] { PupitrePc.instance, PupitreLp.instance })
+            {
+                console.toolbar = Make<OSToolbar>();
+                console.toolbar.diaryHint = new GameObject("DiaryHint");
+            }
+            ProgramsF.GetA_SC<PrgMultiagent>().graph = Make<FMultiagentPrefab>();
+            ProgramsF.GetA_SC<PrgCryptoSmasher>().graph = Make<FCryptoSmasherPrefab>();
+            foreach (OSTarget os in new[] { OSTarget.SC, OSTarget.PC_J, OSTarget.LP })
+            {
+                ProgramsF.GetAByOS<PrgTerminal>(os).graph = Make<FTerminalPrefab>();
+                ProgramsF.GetAByOS<PrgTerminal>(os).graph.history = Make<TMPro.TextMeshProUGUI>();
+                var cd = ProgramsF.GetAByOS<PrgLecteurCD>(os).graph = Make<FLecteurCDPrefab>();
+                cd.time_BurnEnds = new TimeUnitDateManager();
+                cd.time_InstallEnds = new TimeUnitDateManager();
+            }
+            ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.PC_J).graph = Make<FDiaryTextWriterPrefab>();
+            ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.LP).graph = Make<FDiaryTextWriterPrefab>();
+            ProgramsF.GetA_SC<PrgVideoPlayer>().graph = Make<FVideoPlayerPrefab>();
+            ProgramsF.GetA_SC<PrgTransition>().graph = Make<FTransitionPrefab>();
+            ProgramsF.GetA_SC<PrgTransition>().graph.upperTabManager = Tabs();
+            ProgramsF.GetA_SC<PrgGMap>().graph = Make<FGMapPrefab>();
+            ProgramsF.GetA_SC<PrgGMap>().graph.upperTabManager = Tabs();
+            ProgramsF.GetA_SC<PrgFenleren>().graph = Make<FFenlerenPrefab>();
+            ProgramsF.GetA_SC<PrgNetControl>().graph = Make<FNetControlPrefab>();
+            ProgramsF.GetA_SC<PrgMonoscan>().graph = Make<FMonoscanPrefab>();
+            foreach (ProgramsF program in ProgramsF.GetListForLoadSave())
+            {
+                program.fGameObject = Make<Fenetre>().gameObject;
+                program.fGameObject.AddComponent<RectTransform>();
+            }
+            AmbianceManager.instance = Make<AmbianceManager>();
+            CameraBrain.instance = Make<CameraBrain>();
+            var player = Make<RealPlayerParametersV2>();
+            player.playedUnit = new RegularUnit(CharacterBase.jeremie);
+            player.animator = player.gameObject.AddComponent<Animator>();
+            RealPlayerParametersV2.instance = player;
+            GameObjectiveList.listeLoaded = ScriptableObject.CreateInstance<GameObjectiveList>();
+            VarG.InitSavableData();
+            VarG.overbike = Make<OverVehicle>();
+            VarG.overwing = Make<OverVehicle>();
+            VarG.overboard = Make<OverVehicle>();
+            FenlerenCore.instance = Make<FenlerenCore>();
+            FenlerenCore.instance.time_TillReuse = new TimeUnitDateManager();
+            VmapCam.instance = Cam<VmapCam>();
+            GlobalMap3D.instance = Make<GlobalMap3D>();
+            GlobalMap3D.instance.rtsCam = GlobalMap3D.instance.gameObject.AddComponent<RTSCam.RtsCamera>();
+            GlobalMap3D.instance.rtCam = GlobalMap3D.instance.gameObject.AddComponent<Camera>();
+            NetHack3D.instance = Cam<NetHack3D>();
+            NetHack3D.instance.randomSeed = new int[0];
+            NetHack3D.instance.allRelayAddresses = new List<string>();
+            AbstractVirtualWorld.instance = Make<AbstractVirtualWorld>();
+            AbstractVirtualWorld.instance.dataSphere = new GameObject("DataSphere");
+            VarG.garageSkid = Make<GarageSkidState>();
+            VarG.replikaParam = Make<TerritoireReplika>();
+            Skidbladnir.instance = Make<Skidbladnir>();
+            VideoPlayer3D.Instance = Cam<VideoPlayer3D>();
+            VideoPlayer3D.Instance.playableDirector = VideoPlayer3D.Instance.gameObject.AddComponent<UnityEngine.Playables.PlayableDirector>();
+            VirtualCom3D.Instance = Cam<VirtualCom3D>();
+            VirtualCom3D.Instance.playableDirector = VirtualCom3D.Instance.gameObject.AddComponent<UnityEngine.Playables.PlayableDirector>();
+            Skidbladnir.instance.T_countdown = new MainTimer(0);
+            VarG.skidbladnir = Skidbladnir.instance;
+            PrgScannerIndiv.RazAll_FromRestart();
+            foreach (ProgramsF program in ProgramsF.GetListForLoadSave())
+                if (program is PrgScannerIndiv scanner) scanner.Initialisation(Make<FScannerIndivPrefab>());
+            foreach (Pupitre console in new Pupitre[] { PupitreSc.instance, PupitrePc.instance, PupitreLp.instance })
+            {
+                console.lecteurCd = Make<IFSCL.RealWorld.Inventory.Lecteur>();
+                console.lecteurFd = Make<IFSCL.RealWorld.Inventory.Lecteur>();
+            }
+            var chapter = ScriptableObject.CreateInstance<ChapterConfig>();
+            chapter.id = 1;
+            ChapterManager.currentChapter = chapter;
+            ChapterManager.currentStep = 5;
+        }
+
+        // Job 16: a story game saved in slot 0 from the pause menu (saveInfo.json and totalSave.save), listed by
+        // the menu's save list as it lists saves (LayoutGamesaves.Fill), then loaded the load menu's way
+        // (LoadStoryGameSave waiting for the loading screen): the saved step is kept for the game scene and the
+        // whole-game data reads back.
+        [Fact]
+        public void AStorySaveIsListedByTheLoadMenuAndLoadsIntoAFreshStart()
+        {
+            StoryGameScene();
+            var menu = new GameObject("LayoutGamesaves");
+            menu.SetActive(false);
+            ButtonSaveLoad first = SlotButton(menu), second = SlotButton(menu);
+            PauseMenu(menu.AddComponent<LayoutGamesaves>());
+            menu.SetActive(true);
+            VarG.vitality.currentLevel = 3;
+
+            // As the pause menu's save slot 0 saves (ButtonSaveLoad.SaveGame); the menu's list is refilled after.
+            SaveGameManager.SaveStoryGame(0, false, false);
+
+            string slot = SaveFolderUtilities.GetSavedGameFolder(true, false, 0);
+            Assert.True(File.Exists(Path.Combine(slot, "saveInfo.json")));
+            Assert.True(File.Exists(Path.Combine(slot, "totalSave.save")));
+            Assert.False(first.isEmpty);
+            Assert.Equal(1, first.chapterNum);
+            Assert.Equal(5, first.stepNum);
+            Assert.True(first.storyInfoBloc.activeSelf);
+            Assert.StartsWith("total ", first.totalGameTimeTXT.text);
+            Assert.True(second.isEmpty);
+
+            // A fresh start: nothing of the saved game left in the running one.
+            ChapterManager.currentStep = -1;
+            ChapterManager.loadWithPreLoadedStep = -1;
+            VarG.vitality.currentLevel = 0;
+            VarG.currentGameLoadedFromAnySave = -1;
+
+            SaveGameManager.LoadStoryGameSave(first.buttonId, true, false);
+            Assert.Equal(5, ChapterManager.loadWithPreLoadedStep);
+            Assert.Equal(0, VarG.currentGameLoadedFromAnySave);
+            Assert.True(SaveGameManager.isLoadingSavedGameData);
+            TotalSave saved = SaveGameManager.Load_AndDeserialize<TotalSave>("totalSave", true, false, 0, "save");
+            Assert.Equal(3, saved.gdVAR.playerVitality);
+            Assert.Equal(5, SaveGameManager.Load_AndDeserialize<GameInfoData>("saveInfo", true, false, 0, "json").step);
+        }
+
+        // Job 16: DoAutoSave makes none while a save-blocking condition holds (the scene not yet started, the
+        // player in the elevator); each autosave takes slot 0 and moves the older ones up a slot, and after eight
+        // the oldest is dropped.
+        [Fact]
+        public void AutosavesRotateThroughEightSlotsAndNoneWhileBlocked()
+        {
+            StoryGameScene();
+            new GameObject("GameSceneTime").AddComponent<GameSceneTime>();
+            PauseMenu(Make<LayoutGamesaves>());
+            bool initEnd = GameScene.initEnd;
+            var lines = new List<string>();
+            Application.LogCallback keep = (text, stack, type) => lines.Add(text);
+            Application.logMessageReceived += keep;
+            try
+            {
+                GameScene.initEnd = false;
+                SaveGameManager.DoAutoSave();
+                EngineLoop.Run(200);
+                Assert.Contains("cannot autoSave: GameScene not Init end", lines);
+
+                GameScene.initEnd = true;
+                RealPlayerParametersV2.instance.isInsideElevator = true;
+                SaveGameManager.DoAutoSave();
+                EngineLoop.Run(200);
+                Assert.Contains("cannot autoSave: " + MSG.GetPopupSentence("cannotSaveInsideElevator"), lines);
+                Assert.False(SaveGameManager.DoesDirectoryFileExists(true, true, 0));
+                RealPlayerParametersV2.instance.isInsideElevator = false;
+
+                for (int step = 1; step <= 9; step++)
+                {
+                    ChapterManager.currentStep = step;
+                    SaveGameManager.DoAutoSave();
+                    EngineLoop.Run(200);
+                }
+            }
+            finally
+            {
+                Application.logMessageReceived -= keep;
+                GameScene.initEnd = initEnd;
+            }
+            Assert.Equal(9, SaveGameManager.Load_AndDeserialize<GameInfoData>("saveInfo", true, true, 0, "json").step);
+            Assert.Equal(2, SaveGameManager.Load_AndDeserialize<GameInfoData>("saveInfo", true, true, 7, "json").step);
+            Assert.False(SaveGameManager.DoesDirectoryFileExists(true, true, 8));
+        }
+    }
+}

@@ -1,0 +1,344 @@
+using System.Collections.Generic;
+using System.Reflection;
+using IFSCL;
+using IFSCL.Cutscenes;
+using IFSCL.Programs;
+using IFSCL.RealWorld;
+using IFSCL.Skid;
+using IFSCL.UI;
+using IFSCL.VirtualWorld;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Playables;
+using UnityEngine.Timeline;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Jobs 20 and 21: the skid driven through its console commands (SkidbladnirCMD through the terminal's dispatch,
+    // Skidbladnir, PrgSkidControl), and a cutscene played through CutsceneManager (SetAndPlayCutscene / PlayCutscene),
+    // its timeline markers reaching the container (a MegaReceiver) and the game's state once it ends.
+    public class SkidCutsceneTests : System.IDisposable
+    {
+        readonly bool initEndBefore = GameScene.initEnd;
+
+        public SkidCutsceneTests()
+        {
+            EngineLoop.Reset();
+            CutsceneContainer.RAZ_FromRestart();
+            CutsceneManager.RAZ_FromRestart();
+            CutsceneManager.cutscenePlayer = null;
+            CutsceneManager._CONTAINER = null;
+            GameScene.initEnd = true;
+        }
+
+        // The scene's singletons and lists set here are cleared, so other tests start without them.
+        public void Dispose()
+        {
+            GameScene.initEnd = initEndBefore;
+            CutsceneContainer.RAZ_FromRestart();
+            CutsceneManager.RAZ_FromRestart();
+            CutsceneManager.cutscenePlayer = null;
+            CutsceneManager._CONTAINER = null;
+            IFSCL.Displayable.RAZ_All();
+            RealWorldCanvas.instance = null;
+            RealWorldStage.instance = null;
+            CameraBrain.instance = null;
+            IFSCL.LayerMaskParameterList.instance = null;
+            global::CursorData.instance = null;
+            GameSceneData.instance = null;
+            SkidPanelManager.instance = null;
+            VarG.skidbladnir = null;
+            Skidbladnir.instance = null;
+            Pupitre.ClearLikeDomainReload();
+            ProgramsF.RazAllPrg_FromRestart();
+            EngineLoop.Reset();
+        }
+
+        // The scene's real-world canvas: each part it names (overlays, notifiers, pointer, and their own parts) made
+        // as an object of its type under it; the canvas object stays inactive as a loaded, not yet shown, interface.
+        static void RealWorldCanvasOfScene()
+        {
+            var go = new GameObject("RealWorldCanvas");
+            go.SetActive(false);
+            var canvas = go.AddComponent<RealWorldCanvas>();
+            Parts(canvas, 2);
+            RealWorldCanvas.instance = canvas;
+        }
+
+        static void Parts(Component owner, int depth)
+        {
+            foreach (FieldInfo f in owner.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                bool isPart = typeof(Component).IsAssignableFrom(f.FieldType) || f.FieldType == typeof(GameObject);
+                if (!isPart || f.FieldType.IsAbstract || f.GetValue(owner) is Object o && o != null)
+                {
+                    continue;
+                }
+                var part = new GameObject(f.Name);
+                part.SetActive(false);
+                part.transform.SetParent(owner.transform);
+                if (f.FieldType == typeof(GameObject))
+                {
+                    f.SetValue(owner, part);
+                    continue;
+                }
+                Component c = part.AddComponent(f.FieldType);
+                f.SetValue(owner, c);
+                if (depth > 1)
+                {
+                    Parts(c, depth - 1);
+                }
+            }
+        }
+
+        static void SoundBank()
+        {
+            var go = new GameObject("BanqueSonore");
+            go.SetActive(false);
+            var bank = go.AddComponent<BanqueSonore>();
+            bank.data = ScriptableObject.CreateInstance<BanqueSonoreData>();
+            bank.sourceBruitagesMenu = go.AddComponent<AudioSource>();
+            bank.sourceBruitagesInterface = go.AddComponent<AudioSource>();
+            bank.sourceMusic_Safe = go.AddComponent<AudioSource>();
+            bank.sourceMusicJingle = go.AddComponent<AudioSource>();
+            bank.sourceCutscene = go.AddComponent<AudioSource>();
+            go.SetActive(true);
+        }
+
+        static T Child<T>(GameObject parent, string name) where T : Component
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(parent.transform);
+            return go.AddComponent<T>();
+        }
+
+        // A console of the scene (its canvas, windows and background), as GameSceneObjects makes it.
+        static T Console<T>(OSTarget os, PupitreType type) where T : Pupitre
+        {
+            var go = new GameObject(typeof(T).Name);
+            go.SetActive(false);
+            go.AddComponent<UnityEngine.UI.GraphicRaycaster>();
+            T p = go.AddComponent<T>();
+            p.infos = ScriptableObject.CreateInstance<PupitreInfos>();
+            p.infos.osTarget = os;
+            p.infos.pType = type;
+            p.shutdownOverlay = Child<UnityEngine.UI.Image>(go, "ShutdownOverlay");
+            p.canvas = Child<Canvas>(go, "Canvas");
+            p.canvas.gameObject.AddComponent<UnityEngine.UI.CanvasScaler>();
+            p.rtCam = Child<Camera>(go, "RtCam");
+            p.windowContainer = new GameObject("Windows");
+            p.windowContainer.transform.SetParent(go.transform);
+            var background = Child<IFSCL.OsBackground>(go, "Background");
+            background.barres = new GameObject("Bars");
+            p.background = background;
+            if (p is PupitreSc sc)
+            {
+                sc.outscreenOutline = Child<UnityEngine.UI.Image>(go, "Outline");
+                Child<CanvasGroup>(go, "UpperInterface");
+                sc.interfaceHaute = go.transform.Find("UpperInterface").gameObject.AddComponent<InterfaceBoutonsHaut>();
+            }
+            go.SetActive(true);
+            return p;
+        }
+
+        // The skid in the virtual world: created, powered, its guide in the sea; its control window's content and
+        // its instrument panels as the scene holds them; the player at the supercomputer.
+        static Skidbladnir SkidAtTheSupercomputer()
+        {
+            Pupitre.ClearLikeDomainReload();
+            ProgramsF.RazAllPrg_FromRestart();
+            ProgramsFRP.Raz_FromRestart();
+            Console<PupitreSc>(OSTarget.SC, PupitreType.supercalculateur).SetStatus(BootStatus.booted);
+            Console<PupitrePc>(OSTarget.PC_J, PupitreType.pcJeremie);
+            Console<PupitreLp>(OSTarget.LP, PupitreType.laptop);
+            Console<PupitreCa>(OSTarget.CA, PupitreType.carthage);
+            SoundBank();
+            GameSceneData.instance = ScriptableObject.CreateInstance<GameSceneData>();
+            ProgramsF.CreateAll();
+            new GameObject("RTCam_3dRaycaster").AddComponent<IFSCL.AbstractWorld.RTCam_3dRaycaster>();
+            Pupitre.UseCanvas(PupitreType.supercalculateur);
+
+            var control = ProgramsF.GetA_SC<PrgSkidControl>();
+            control.installed = true;
+            var window = new GameObject("FSkidControl");
+            window.SetActive(false);
+            var content = window.AddComponent<FSkidControlPrefab>();
+            Parts(content, 3);
+            control.Initialisation(content);
+            var transWindow = new GameObject("FSkidTrans");
+            transWindow.SetActive(false);
+            ProgramsF.GetA_SC<PrgSkidTrans>().Initialisation(transWindow.AddComponent<FSkidTransPrefab>());
+
+            var panelsGo = new GameObject("SkidPanels");
+            panelsGo.SetActive(false);
+            SkidPanelManager panels = panelsGo.AddComponent<SkidPanelManager>();
+            Parts(panels, 2);
+            panels.capTXT.gameObject.AddComponent<CanvasGroup>();
+            panels.crdTXT.gameObject.AddComponent<CanvasGroup>();
+            SkidPanelManager.instance = panels;
+
+            var skidGo = new GameObject("Skidbladnir");
+            skidGo.SetActive(false);
+            var skid = skidGo.AddComponent<Skidbladnir>();
+            VarG.skidbladnir = skid;
+            Skidbladnir.instance = skid;
+            var guideGo = new GameObject("SkidGuide");
+            guideGo.SetActive(false);
+            skid.linkedLGuide = guideGo.AddComponent<LyokoGuide>();
+            skid.linkedLGuide.battleProfile = guideGo.AddComponent<BattleProfile>();
+            // The modules' names, as the game's string-value assets (label "valString") hold them once loaded.
+            var names = new List<StringValue>();
+            foreach (SkidModule module in skid.skidModules)
+            {
+                var name = ScriptableObject.CreateInstance<StringValue>();
+                name.name = "nameTranslation_" + module.module;
+                name.value = module.module.ToString();
+                names.Add(name);
+            }
+            typeof(StringValue).GetField("liste", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, names);
+            foreach (SkidModule module in skid.skidModules)
+            {
+                module.LoadTranslation();
+            }
+            skid.SetStatus(VirtualBuildStatus.created);
+            skid.rawPowerState = RawPowerState.PowerReceived;
+            return skid;
+        }
+
+        static T Marker<T>(double time) where T : Marker
+        {
+            T marker = ScriptableObject.CreateInstance<T>();
+            marker.time = time;
+            return marker;
+        }
+
+        // A timeline asset holding one marker track with the given markers.
+        static TimelineAsset Timeline(string name, params Marker[] markers)
+        {
+            var track = ScriptableObject.CreateInstance<MarkerTrack>();
+            typeof(TrackAsset).GetField("m_Markers", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(track, new List<Marker>(markers));
+            var timeline = ScriptableObject.CreateInstance<TimelineAsset>();
+            timeline.name = name;
+            typeof(TimelineAsset).GetField("m_MarkerTrack", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(timeline, track);
+            return timeline;
+        }
+
+        // The scene's cutscene player (found by name) and a container whose director holds the timeline.
+        static CutsceneContainer Scene(TimelineAsset timeline, params EventResultAction[] onComplete)
+        {
+            RealWorldCanvasOfScene();
+            global::CursorData.instance = ScriptableObject.CreateInstance<global::CursorData>();
+            new GameObject("PopupManager").AddComponent<PopupManager>();
+            GameSceneData.instance = ScriptableObject.CreateInstance<GameSceneData>();
+            var brain = new GameObject("CameraBrain");
+            brain.SetActive(false);
+            CameraBrain.instance = brain.AddComponent<CameraBrain>();
+            CameraBrain.instance.realCameraType = RealCameraType.tps;
+            CameraBrain.instance.cam = brain.AddComponent<Camera>();
+            SoundBank();
+            var playerGo = new GameObject("CutscenePlayer");
+            var player = playerGo.AddComponent<CutscenePlayer>();
+            player.infoCutsceneTXT = new GameObject("Info").AddComponent<TextMeshProUGUI>();
+
+            var go = new GameObject("CT_Test");
+            go.SetActive(false);
+            var director = go.AddComponent<PlayableDirector>();
+            director.playOnAwake = false;
+            director.playableAsset = timeline;
+            var container = go.AddComponent<CutsceneContainer>();
+            container.linkedDirector = director;
+            container.onStartEvents = new EventResultAction[0];
+            container.onCompleteEvents = onComplete;
+            container.repopOnPupitre = PupitreType.NONE;
+            go.SetActive(true);
+            EngineLoop.Frame();
+            return container;
+        }
+
+        [Fact]
+        public void TheSkidIsSteeredByCommandOnlyWithAPilotAboard()
+        {
+            Skidbladnir skid = SkidAtTheSupercomputer();
+            var pilot = new LyokoGuerrier(CharacterBase.ulrich, 1, "UL", LocationProperty.none, "skidbladnir");
+            try
+            {
+                // Nobody aboard: the heading order is refused and the heading stays.
+                Assert.True(CommandsClassic.ClavierCMD("skid.cap.90"));
+                Assert.NotEqual(90f, skid.capRotationTarget.y);
+
+                skid.SetSeaDriver(pilot);
+                Assert.True(skid.IsThereDriver());
+                Assert.True(CommandsClassic.ClavierCMD("skid.cap.90"));
+                Assert.Equal(90f, skid.capRotationTarget.y);
+                Assert.Equal("90°", SkidPanelManager.instance.capTXT.text);
+
+                skid.SetSeaDriver(null);
+                Assert.False(skid.IsThereDriver());
+                Assert.True(CommandsClassic.ClavierCMD("skid.cap.45"));
+                Assert.Equal(90f, skid.capRotationTarget.y);
+            }
+            finally
+            {
+                LyokoGuerrier.listeLG.Remove(pilot);
+                typeof(StringValue).GetField("liste", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new List<StringValue>());
+            }
+        }
+
+        [Fact]
+        public void ACutscenePlaysItsMarkersIntoTheContainerAndRestoresTheGameWhenItEnds()
+        {
+            var realWorld = new GameObject("RealWorld");
+            realWorld.SetActive(false);
+            var stage = realWorld.AddComponent<RealWorldStage>();
+            stage.exteriorElements = new GameObject("Exterior");
+            stage.exteriorElements.SetActive(false);
+            stage.factoryExtFront = new GameObject("FactoryFront");
+            stage.factoryExtFront.SetActive(false);
+            RealWorldStage.instance = stage;
+            IFSCL.LayerMaskParameterList.instance = ScriptableObject.CreateInstance<IFSCL.LayerMaskParameterList>();
+            IFSCL.LayerMaskParameterList.instance.factoryExtCullingMask = 1 << 9;
+
+            var door = new GameObject("Door");
+            door.SetActive(false);
+            var shown = door.AddComponent<IFSCL.Displayable>();
+            shown.container = new GameObject("DoorContainer");
+            shown.UUID = "door";
+            door.SetActive(true);
+            Assert.False(shown.container.activeSelf);
+            var onEnd = new EventResultAction { resultType = EventResult.showDisplayable, displayable = shown };
+
+            var marker = Marker<CommonMarker>(0.1);
+            marker.eventType = CommonMarkerEvent.ShowExtFactory;
+            var end = Marker<CommonMarker>(0.3);
+            end.eventType = CommonMarkerEvent.FadeOut;
+            var later = Marker<CommonMarker>(5.0);
+            later.eventType = CommonMarkerEvent.FadeMusicOut;
+            TimelineAsset timeline = Timeline("CT_Test", marker, end, later);
+            CutsceneContainer container = Scene(timeline, onEnd);
+
+            // A timeline that no container of the scene holds is not played.
+            CutsceneManager.PlayCutscene(Timeline("CT_Unknown"), DirectorWrapMode.None, true);
+            Assert.Null(CutsceneManager._CONTAINER);
+
+            bool started = false;
+            CutsceneManager.SetAndPlayCutscene(timeline, DirectorWrapMode.None, true, container, false, () => started = true);
+            Assert.True(EngineLoop.RunUntil(() => started, 60));
+            Assert.True(CutsceneManager.IsPlayingCutscene());
+            Assert.Same(container, CutsceneManager._CONTAINER);
+            Assert.False(stage.exteriorElements.activeSelf);
+            Assert.False(shown.container.activeSelf);
+
+            Assert.True(EngineLoop.RunUntil(() => stage.exteriorElements.activeSelf, 60));
+            Assert.True(stage.factoryExtFront.activeSelf);
+            Assert.Equal(1 << 9, CameraBrain.instance.cam.cullingMask);
+            Assert.True(CutsceneManager.IsPlayingCutscene());
+
+            // The end marker stops it long before the timeline's last marker (5 s).
+            Assert.True(EngineLoop.RunUntil(() => !CutsceneManager.IsPlayingCutscene(), 60));
+            Assert.Null(CutsceneManager._CONTAINER);
+            Assert.True(shown.container.activeSelf);
+        }
+    }
+}

@@ -1,0 +1,468 @@
+using System;
+using IFSCL;
+using IFSCL.AbstractWorld;
+using IFSCL.Programs;
+using IFSCL.RealWorld;
+using IFSCL.VirtualWorld;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Jobs 19 and 22: the virtual world (a battle started, a tower activated and deactivated, a
+    // clone asked for) and one of the abstract world's 3D views (the replika factory map).
+    public class VirtualWorldTests : IDisposable
+    {
+        public VirtualWorldTests()
+        {
+            EngineLoop.Reset();
+        }
+
+        // The static state these tests set, back to what a fresh start has.
+        public void Dispose()
+        {
+            ProgramsF.RazAllPrg_FromRestart();
+            PrgCombat.ClearLikeDomainReload();
+            PrgScannerIndiv.RazAll_FromRestart();
+            Tour.liste.Clear();
+            Territoire.RazALL();
+            LyokoGuerrier.listeLG.Clear();
+            Camera3D_Manager.RAZ_ALL();
+            ReplikaGuide.groupLeader = null;
+            PupitreSc.instance = null;
+            PupitrePc.instance = null;
+            PupitreLp.instance = null;
+            PupitreCa.instance = null;
+            VarG.scLyoko = null;
+            VarG.carthage = null;
+            VarG.skidbladnir = null;
+            VmapCam.instance = null;
+            GameSceneData.instance = null;
+            IFSCL.ColorParameterList.instance = null;
+            LayerMaskParameterList.instance = null;
+            Clonage3D.Instance = null;
+            BanqueSonore.instance = null;
+            ReplikaFactoryMap3D.instance = null;
+            DangerLevelAlgorithm_TMap.instance = null;
+            RTCam_3dRaycaster.instance = null;
+            MissionMusicAI.instance = null;
+        }
+
+        // The consoles whose programs the towers and battles call (ProgramsF.GetA_SC and the like),
+        // and the programs that ProgramsFLister creates on them.
+        static void MakeConsolesAndPrograms()
+        {
+            PupitreSc.instance = new GameObject("PupitreSc").AddComponent<PupitreSc>();
+            PupitrePc.instance = new GameObject("PupitrePc").AddComponent<PupitrePc>();
+            PupitreLp.instance = new GameObject("PupitreLp").AddComponent<PupitreLp>();
+            PupitreCa.instance = new GameObject("PupitreCa").AddComponent<PupitreCa>();
+            ProgramsFLister.CreateInstances();
+            GameSceneData.instance = ScriptableObject.CreateInstance<GameSceneData>();
+            // The tower cards' sprite sheet, as DataLoader.Initialiser loads it (its other loads are
+            // async void ones that the test runner would wait on).
+            DataLoader.miniCartes_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/MiniCarte");
+            LayerMaskParameterList.instance = ScriptableObject.CreateInstance<LayerMaskParameterList>();
+            var skid = new GameObject("Skidbladnir");
+            skid.SetActive(false);
+            VarG.skidbladnir = skid.AddComponent<IFSCL.Skid.Skidbladnir>();
+            var colours = ScriptableObject.CreateInstance<IFSCL.ColorParameterList>();
+            colours.LGuideColorGreen = Color.green;
+            colours.LGuideColorBlue = Color.blue;
+            colours.towerJeremie = Color.green;
+            IFSCL.ColorParameterList.instance = colours;
+            EnergyManager.Initialisation();
+        }
+
+        // A program's window content, as the window prefab holds it, handed to the program as the
+        // window loader does (Initialisation).
+        static W Window<W>(ProgramsF program) where W : FContentPrefab
+        {
+            var go = new GameObject(typeof(W).Name);
+            go.SetActive(false);
+            var content = go.AddComponent<W>();
+            program.Initialisation(content);
+            return content;
+        }
+
+        static T Make<T>(string name, Transform parent = null) where T : Component
+        {
+            var go = new GameObject(name);
+            if (parent != null)
+            {
+                go.transform.SetParent(parent);
+            }
+            return go.AddComponent<T>();
+        }
+
+        static MeshRenderer Painted(GameObject go)
+        {
+            var renderer = go.AddComponent<MeshRenderer>();
+            renderer.sharedMaterial = new Material(Shader.Find("Standard"));
+            return renderer;
+        }
+
+        static Territoire MakeSector(TerritoireType type)
+        {
+            var sector = Make<Territoire>("sector");
+            sector.superc = Make<Supercalculateur>("lyoko");
+            VarG.scLyoko = sector.superc;
+            sector.tType = type;
+            sector.SetNom("foret");
+            sector.SetStatus(VirtualBuildStatus.created);
+            sector.graph = new GameObject("sectorGraph");
+            return sector;
+        }
+
+        static Tour MakeTower(Territoire sector)
+        {
+            var go = new GameObject("tower");
+            Painted(go);
+            go.AddComponent<MeshFilter>();
+            go.AddComponent<RTSCam.FollowOnClick>();
+            go.AddComponent<Pathfinding.NavmeshCut>();
+            var tower = go.AddComponent<Tour>();
+            tower.fow = Make<TourFOW>("fow", go.transform);
+            tower.fow.meshRenderer = Painted(tower.fow.gameObject);
+            tower.fow.gameObject.AddComponent<MeshFilter>();
+            tower.fow.t = tower;
+            tower.miniCarteT = Make<MiniCarteTour>("card");
+            tower.miniCarteT.gameObject.AddComponent<SpriteRenderer>();
+            tower.miniCarteT.line = Make<LineRenderer>("line", tower.miniCarteT.transform);
+            tower.miniCarteT.TXTWord = Make<TextMesh>("word", tower.miniCarteT.transform);
+            tower.miniCarteT.TXTNum = Make<TextMesh>("num", tower.miniCarteT.transform);
+            tower.zoneVirt = Make<LyokoElement>("zone", go.transform);
+            tower.zoneVirt.transform.localPosition = new Vector3(0, 5, 0);
+            tower.regenLgFx = new GameObject("regenFx");
+            tower.noVirtZone = Make<NoVirtZone>("noVirtZone", go.transform);
+            Painted(tower.noVirtZone.gameObject);
+            tower.Initialisation(sector, 3, Camp.NEUTRE);
+            sector.towerList.Add(tower);
+            return tower;
+        }
+
+        static void MakeVmapCamera()
+        {
+            var go = new GameObject("VmapCam");
+            go.SetActive(false);
+            var cam = go.AddComponent<VmapCam>();
+            cam.rtCam = Make<Camera>("rtCam");
+            cam.rtsCam = cam.rtCam.gameObject.AddComponent<RTSCam.RtsCamera>();
+            VmapCam.instance = cam;
+        }
+
+        static BattleTXT BattleText(string name, Transform parent)
+        {
+            var text = Make<BattleTXT>(name, parent);
+            text.anim = text.gameObject.AddComponent<Animator>();
+            text.TXT = Make<TMPro.TextMeshProUGUI>("txt", text.transform);
+            text.TXT_HL = Make<TMPro.TextMeshProUGUI>("txtHL", text.transform);
+            return text;
+        }
+
+        // The parts a prefab holds: each empty serialized object field of these kinds gets a child
+        // object of its own (game objects, images, texts, animators).
+        static void FillParts(Component owner)
+        {
+            foreach (var field in owner.GetType().GetFields())
+            {
+                if (field.GetValue(owner) != null && !(field.GetValue(owner) is UnityEngine.Object o && o == null))
+                {
+                    continue;
+                }
+                var child = new GameObject(field.Name);
+                child.transform.SetParent(owner.transform);
+                if (field.FieldType == typeof(GameObject))
+                {
+                    field.SetValue(owner, child);
+                }
+                else if (field.FieldType == typeof(UnityEngine.UI.Image) || field.FieldType == typeof(TMPro.TextMeshProUGUI)
+                    || field.FieldType == typeof(Animator) || field.FieldType == typeof(UnityEngine.UI.Text))
+                {
+                    field.SetValue(owner, child.AddComponent(field.FieldType));
+                }
+            }
+        }
+
+        // The battle card prefab (GameSceneData.carteGraphCombat) with its status icons.
+        static GameObject MakeBattleCardPrefab()
+        {
+            DataLoader.carteJeuAPPV_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/AP_PV_AnimBitmap");
+            var card = EngineLoop.CreatePrefab("carteGraphCombat");
+            card.AddComponent<Animator>();
+            card.AddComponent<UnityEngine.UI.Image>();
+            var graph = card.AddComponent<CarteGraph>();
+            graph.cardType = CardType.battle;
+            graph.statusContainer = Make<IFSCL.StatusContainer>("status", card.transform);
+            FillParts(graph.statusContainer);
+            foreach (var icon in graph.statusContainer.GetComponentsInChildren<Transform>(true))
+            {
+                if (icon.parent == graph.statusContainer.transform)
+                {
+                    Make<TMPro.TextMeshProUGUI>("count", icon);
+                }
+            }
+            graph.modificateur = Make<ModificateurColors>("modificateur", card.transform);
+            FillParts(graph);
+            return card;
+        }
+
+        static BattleZone Zone(string name)
+        {
+            var zone = Make<BattleZone>(name);
+            zone.versus = Make<SpriteRenderer>("versus", zone.transform);
+            return zone;
+        }
+
+        // A battle window's scene as the combat window prefab holds it (FCombatPrefab.Initialisation
+        // instantiates it from the game data's prefabs; here it is built in place), with one card
+        // slot a side.
+        static CombatScene MakeBattleScene()
+        {
+            var battle = PrgCombat.liste[0];
+            var windowObject = new GameObject("FCombatPrefab");
+            windowObject.SetActive(false);
+            battle.graph = windowObject.AddComponent<FCombatPrefab>();
+            battle.graph.currentActionTXT = Make<TMPro.TextMeshProUGUI>("current", windowObject.transform);
+            battle.graph.nextActionTXT = Make<TMPro.TextMeshProUGUI>("next", windowObject.transform);
+            battle.graph.descriptionTXT = Make<TMPro.TextMeshProUGUI>("description", windowObject.transform);
+            battle.graph.descriptionContainer = new GameObject("descriptionBox");
+            battle.graph.targetNameTXT = Make<TMPro.TextMeshProUGUI>("target", windowObject.transform);
+            battle.graph.targetNameContainer = new GameObject("targetBox");
+            battle.graph.battleZone = Zone("battleZone");
+            battle.graph.battleZoneSea = Zone("battleZoneSea");
+            battle.graph.battleZoneSea.seaZone = true;
+            battle.graph.battleZoneTranslated = Zone("battleZoneTranslated");
+
+            var sceneObject = new GameObject("combatScene", typeof(RectTransform));
+            sceneObject.SetActive(false);
+            var scene = sceneObject.AddComponent<CombatScene>();
+            battle.graph.combatScene = scene;
+            scene.actionCombat = battle;
+            scene.targetting = sceneObject.AddComponent<CombatSceneTargetting>();
+            scene.targetting.csLink = scene;
+            scene.utilities = sceneObject.AddComponent<CombatSceneUtilities>();
+            scene.utilities.csLink = scene;
+            scene.versusTxt = Make<VersusTXT>("versus", sceneObject.transform);
+            scene.attackTxt = BattleText("attack", sceneObject.transform);
+            scene.generalTxt = BattleText("general", sceneObject.transform);
+            scene.criticTxt = BattleText("critic", sceneObject.transform);
+            scene.fleeFailedTxt = BattleText("fleeFailed", sceneObject.transform);
+            scene.camCards = Make<Camera>("camCards", sceneObject.transform);
+            scene.camPivotObj = Make<PivotCam>("pivot");
+            scene.camPivotObj.camN = Make<Camera>("camN", scene.camPivotObj.transform);
+            scene.positioning = Make<CombatScenePositioning>("positioning", sceneObject.transform);
+            scene.positioning.JeremiePosBig = new GameObject("jBig", typeof(RectTransform)).GetComponent<RectTransform>();
+            scene.positioning.JeremiePosBig.gameObject.AddComponent<UnityEngine.UI.Image>();
+            scene.positioning.XanaPosBig = new GameObject("xBig", typeof(RectTransform)).GetComponent<RectTransform>();
+            scene.positioning.XanaPosBig.gameObject.AddComponent<UnityEngine.UI.Image>();
+            GameSceneData.instance.carteGraphCombat = MakeBattleCardPrefab();
+            scene.positioning.CartesPosJeremie.Add(Make<UnityEngine.UI.Image>("slotJ").transform);
+            scene.positioning.CartesPosXana.Add(Make<UnityEngine.UI.Image>("slotX").transform);
+            scene.conteneurJeremieResize = new GameObject("cJ", typeof(RectTransform)).GetComponent<RectTransform>();
+            scene.conteneurXanaResize = new GameObject("cX", typeof(RectTransform)).GetComponent<RectTransform>();
+            scene.conteneurOverVResize = new GameObject("cO", typeof(RectTransform)).GetComponent<RectTransform>();
+            var raycaster = new GameObject("RTCam_3dRaycaster");
+            raycaster.SetActive(false);
+            RTCam_3dRaycaster.instance = raycaster.AddComponent<RTCam_3dRaycaster>();
+            var music = new GameObject("MissionMusicAI");
+            music.SetActive(false);
+            MissionMusicAI.instance = music.AddComponent<MissionMusicAI>();
+            return scene;
+        }
+
+        // A unit as LyokoGuide.Create leaves it: its profiles set up (Determiner) in its sector.
+        static LyokoGuide MakeGuide(string name, Camp camp, Territoire sector)
+        {
+            var go = new GameObject(name);
+            go.SetActive(false);
+            go.AddComponent<Pathfinding.Seeker>();
+            var guide = go.AddComponent<LyokoGuide>();
+            guide.nom = name;
+            guide.camp = camp;
+            guide.status = VirtualBuildStatus.created;
+            guide.rvoController = go.AddComponent<EnhancedRvoController>();
+            guide.AI = go.AddComponent<AIPathEnhanced>();
+            guide.orderProfile = go.AddComponent<LyokoGuideOrderProfile>();
+            guide.towerProfile = go.AddComponent<LyokoGuideTowerProfile>();
+            guide.vehicleProfile = go.AddComponent<LyokoGuideVehicleProfile>();
+            guide.battleProfile = go.AddComponent<BattleProfile>();
+            guide.carthageProfile = go.AddComponent<CarthageProfile>();
+            guide.skidPodProfile = go.AddComponent<SkidPodProfile>();
+            guide.cocoonProfile = go.AddComponent<LyokoGuideCocoonProfile>();
+            LyokoGuideUtils.SetLgTypeByName(guide, name);
+            guide.carthageProfile.Setup(guide);
+            guide.skidPodProfile.Setup(guide);
+            guide.battleProfile.Setup(name, guide);
+            guide.orderProfile.Setup(name);
+            guide.towerProfile.Setup(guide);
+            guide.vehicleProfile.Setup(guide);
+            guide.cocoonProfile.Setup(guide);
+            guide.SetTerritoire(sector);
+            return guide;
+        }
+
+        [Fact]
+        public void ABattleStartsBetweenAWarriorAndAMonster()
+        {
+            MakeConsolesAndPrograms();
+            MakeVmapCamera();
+            var sector = MakeSector(TerritoireType.surface);
+            var scene = MakeBattleScene();
+            new LyokoGuerrier(CharacterBase.odd, 1, "OD") { isKnownFromSC = true }.Init();
+            var odd = MakeGuide("odd", Camp.JEREMIE, sector);
+            var krab = MakeGuide("krabe", Camp.XANA, sector);
+
+            scene.InitNewBattle(odd, krab);
+
+            Assert.Equal(BattleState.ongoing, scene.battleState);
+            Assert.True(odd.battleProfile.inBattle);
+            Assert.True(krab.battleProfile.inBattle);
+            Assert.Equal("- " + MSG.GetWord("combat") + " -", scene.generalTxt.TXT.text);
+            // One card a side was dealt from the card prefab; both units wait for their card
+            // (assigned at the end of the turn, PrepareEndTurn), the player camp attacking first.
+            Assert.Single(scene.playerBattleGuides);
+            Assert.Single(scene.enemyBattleGuides);
+            Assert.Equal(new[] { odd }, scene.playerGuides_rajout);
+            Assert.Equal(new[] { krab }, scene.enemyGuides_rajout);
+            Assert.Same(scene, krab.battleProfile.currentCombatScene);
+            Assert.Equal(Camp.JEREMIE, scene.currentAttacker);
+            Assert.True(MissionMusicAI.instance.IsOngoingBattle);
+        }
+
+        [Fact]
+        public void ATowerIsActivatedByItsCampThenDeactivatedToNeutral()
+        {
+            MakeConsolesAndPrograms();
+            MakeVmapCamera();
+            var sector = MakeSector(TerritoireType.surface);
+            var tower = MakeTower(sector);
+            Window<FMonoscanPrefab>(ProgramsF.GetA_SC<PrgMonoscan>());
+            tower.status = VirtualBuildStatus.created;
+
+            int energy = Camps.jeremie.energyProvider.tauxACTUEL;
+
+            Camps.jeremie.ActiverTour(tower.inUniverseID, true);
+            Assert.Equal(Camp.JEREMIE, tower.activation);
+            Assert.True(Tour.IsThereActiveAnywhere(Camp.JEREMIE));
+            Assert.Equal(energy - DepensesEnergetiques.tour.maintien, Camps.jeremie.energyProvider.tauxACTUEL);
+            Assert.Equal(Color.green, tower.miniCarteT.line.startColor);
+
+            tower.Desactiver(Camp.NEUTRE);
+            Assert.Equal(Camp.NEUTRE, tower.activation);
+            Assert.False(Tour.IsThereActiveAnywhere(Camp.JEREMIE));
+            Assert.Equal(energy, Camps.jeremie.energyProvider.tauxACTUEL);
+            Assert.Equal(Color.blue, tower.miniCarteT.line.startColor);
+        }
+
+        [Fact]
+        public void ATowerKnockedOutOrNotYetBuiltIsNotActivatedAndCostsNothing()
+        {
+            MakeConsolesAndPrograms();
+            MakeVmapCamera();
+            var tower = MakeTower(MakeSector(TerritoireType.surface));
+            Window<FMonoscanPrefab>(ProgramsF.GetA_SC<PrgMonoscan>());
+            int energy = Camps.jeremie.energyProvider.tauxACTUEL;
+
+            tower.status = VirtualBuildStatus.inCreation;
+            Camps.jeremie.ActiverTour(tower.inUniverseID, true);
+            tower.status = VirtualBuildStatus.created;
+            tower.hp = 0;
+            Camps.jeremie.ActiverTour(tower.inUniverseID, true);
+
+            Assert.Equal(Camp.NEUTRE, tower.activation);
+            Assert.Equal(energy, Camps.jeremie.energyProvider.tauxACTUEL);
+        }
+
+        [Fact]
+        public void ACloneIsAskedForAWarriorAtASectorPointAndItsEnergyPaid()
+        {
+            MakeConsolesAndPrograms();
+            var sector = MakeSector(TerritoireType.surface);
+            VarG.carthage = MakeSector(TerritoireType.carthage);
+            var clonage3D = new GameObject("Clonage3D");
+            clonage3D.SetActive(false);
+            Clonage3D.Instance = clonage3D.AddComponent<Clonage3D>();
+            var sounds = new GameObject("BanqueSonore");
+            sounds.SetActive(false);
+            BanqueSonore.instance = sounds.AddComponent<BanqueSonore>();
+            BanqueSonore.instance.data = ScriptableObject.CreateInstance<BanqueSonoreData>();
+            var odd = new LyokoGuerrier(CharacterBase.odd, 1, "OD") { isKnownFromSC = true };
+
+            var cloning = ProgramsF.GetA_SC<PrgClonageLG>();
+            var window = Window<FClonageLGPrefab>(cloning);
+            window.selectInfo = window.gameObject.AddComponent<UnityEngine.UI.Text>();
+            window.targetTextFieldAnimator = window.gameObject.AddComponent<Animator>();
+            cloning.fGameObject = new GameObject("window");
+            PrgScannerIndiv.liste.Clear();
+            foreach (var program in PupitreSc.instance.programs)
+            {
+                if (program is PrgScannerIndiv scanner)
+                {
+                    Window<FScannerIndivPrefab>(scanner);
+                }
+            }
+            var frame = cloning.fGameObject.AddComponent<Fenetre>();
+            frame.osParent = OSTarget.SC;
+            frame.audioSourceFenetre = cloning.fGameObject.AddComponent<AudioSource>();
+
+            cloning.VirtClone();
+            Assert.Equal(VirtualBuildStatus.notCreated, cloning.cloneStatus);
+
+            cloning.SetCRD(CRDManager.C(sector, new Vector3(10, 0, 10), false));
+            cloning.SetCloneLW(odd);
+            Assert.Same(odd, cloning.lwSelected);
+            Assert.StartsWith(odd.nomTraduit.ToUpper(), window.selectInfo.text);
+            int energy = Camps.jeremie.energyProvider.tauxACTUEL;
+
+            cloning.VirtClone();
+            Assert.Equal(VirtualBuildStatus.inCreation, cloning.cloneStatus);
+            Assert.Equal(energy - DepensesEnergetiques.cloneae.maintien, Camps.jeremie.energyProvider.tauxACTUEL);
+
+            // A second request while the clone is being made is refused and costs nothing more.
+            cloning.VirtClone();
+            Assert.Equal(VirtualBuildStatus.inCreation, cloning.cloneStatus);
+            Assert.Equal(energy - DepensesEnergetiques.cloneae.maintien, Camps.jeremie.energyProvider.tauxACTUEL);
+        }
+
+        [Fact]
+        public void TheReplikaFactoryMapFollowsTheNewGroupLeaderToItsFloor()
+        {
+            var mapObject = new GameObject("ReplikaFactoryMap3D");
+            mapObject.SetActive(false);
+            var map = mapObject.AddComponent<ReplikaFactoryMap3D>();
+            map.rtCam = Make<Camera>("rtCam", mapObject.transform);
+            map.rtsCam = map.rtCam.gameObject.AddComponent<RTSCam.RtsCamera>();
+            map.rtsCamMouse = map.rtCam.gameObject.AddComponent<RTSCam.RtsCameraMouse>();
+            map.prevSnapshotCam = Make<Camera>("snapshotCam", mapObject.transform);
+            map.rkFeedback = Make<RkHoverFeedback>("rkFeedback", mapObject.transform);
+            map.rkFeedback.faceCam = map.rkFeedback.gameObject.AddComponent<LanvoVo.FaceCam>();
+            map.pathDrawer = Make<ReplikaPathDrawer>("pathDrawer", mapObject.transform);
+            map.selectionTarget = new GameObject("selectionTarget");
+            Make<Animator>("selectionFx", map.selectionTarget.transform);
+            map.camBoundsSetter = Make<SetCamBounds>("bounds", mapObject.transform);
+            map.camBoundsSetter.rtsCam = map.rtsCam;
+            map.camBoundsSetter.boundsMinMax_level_1 = new[] { new Vector3(100, 0, 0), new Vector3(200, 10, 0) };
+            mapObject.SetActive(true);
+            Assert.Same(map, ReplikaFactoryMap3D.instance);
+            Assert.False(mapObject.activeSelf);
+
+            DangerLevelAlgorithm_TMap.instance = Make<DangerLevelAlgorithm_TMap>("tmapDanger");
+            var guideObject = new GameObject("aelita");
+            guideObject.SetActive(false);
+            var guide = guideObject.AddComponent<ReplikaGuide>();
+            guide.factoryLevel = 1;
+            map.rtsCam.LookAt = new Vector3(300, 0, 40);
+
+            // A guide becomes the group leader (ReplikaGuide.SetAsLeaderOrFollower), which tells the map.
+            ReplikaGuide.groupLeader = guide;
+            map.OnGroupCompositionChanged();
+
+            Assert.True(map.selectionTarget.activeSelf);
+            Assert.Equal(Vector3.one * 2f, map.selectionTarget.transform.localScale);
+            Assert.Same(guideObject.transform, map.rtsCam.FollowTarget);
+            // From floor 0 to floor 1 the view moves one floor (260 units) along x, within floor 1's bounds.
+            Assert.Equal(new Vector3(560, 0, 40), map.rtsCam.LookAt);
+            Assert.Equal(new Vector3(100, 0, 0), map.rtsCam.MinBounds);
+        }
+    }
+}
