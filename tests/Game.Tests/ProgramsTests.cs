@@ -33,6 +33,8 @@ namespace Game.Tests
             Pupitre.ClearLikeDomainReload();
             GestionnaireProcedures.elevatorlock.DesactiverFromGestionnaire();
             GestionnaireProcedures.transition.DesactiverFromGestionnaire();
+            Scanner.liste.Clear();
+            GameScene.gVirtData = null;
             BanqueSonore.instance = null;
             GameSceneData.instance = null;
             StoryConstantList.listeLoaded = null;
@@ -65,7 +67,7 @@ namespace Game.Tests
 
         // Fills a prefab's unset serialized parts (engine and text components, plain objects) with
         // child objects, as the prefab holds them.
-        private static void FillParts(Component owner)
+        private static void FillParts(Component owner, int gameDepth = 0)
         {
             foreach (FieldInfo f in owner.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
             {
@@ -77,9 +79,14 @@ namespace Game.Tests
                     continue;
                 }
                 if (v is UnityEngine.Object o && o != null) continue;
+                if (gameDepth > 0 && v == null && t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+                {
+                    f.SetValue(owner, Activator.CreateInstance(t));
+                    continue;
+                }
                 bool engine = t.Namespace != null && (t.Namespace.StartsWith("UnityEngine") || t.Namespace == "TMPro");
                 if (t == typeof(GameObject) || t == typeof(Transform) || t == typeof(RectTransform)
-                    || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && (engine || t == typeof(DragPanel) || t == typeof(KeyboardWindowInteract) || t == typeof(AutoCloseGauge))))
+                    || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && (engine || gameDepth > 0 || t == typeof(DragPanel) || t == typeof(KeyboardWindowInteract) || t == typeof(AutoCloseGauge))))
                 {
                     var part = new GameObject(f.Name, typeof(RectTransform));
                     part.transform.SetParent(owner.transform, false);
@@ -88,7 +95,7 @@ namespace Game.Tests
                     else
                     {
                         Component c = part.AddComponent(t);
-                        if (!engine) FillParts(c);
+                        if (!engine) FillParts(c, Math.Max(0, gameDepth - 1));
                         f.SetValue(owner, c);
                     }
                 }
@@ -97,7 +104,8 @@ namespace Game.Tests
 
         // A program's window as its prefab holds it: the frame (Fenetre) with its parts and the
         // content (F*Prefab), joined to the program as the window builder joins them.
-        private static T MakeWindow<T>(ProgramsF program) where T : FContentPrefab
+        // With gameDepth, the game's own parts too (to that depth).
+        private static T MakeWindow<T>(ProgramsF program, int gameDepth = 0, Action<T> setup = null) where T : FContentPrefab
         {
             var go = new GameObject("Window_" + program.GetType().Name, typeof(RectTransform));
             go.SetActive(false);
@@ -107,7 +115,7 @@ namespace Game.Tests
             var contentGo = new GameObject("Content", typeof(RectTransform));
             contentGo.transform.SetParent(w.maskContent, false);
             var content = contentGo.AddComponent<T>();
-            FillParts(content);
+            FillParts(content, gameDepth);
             content.autoCloseGauge.link = content;
             content.osTarget = program.osTarget;
             w.content = content;
@@ -115,6 +123,7 @@ namespace Game.Tests
             w.actionType = program.GetType();
             w.osParent = program.osTarget;
             program.fGameObject = go;
+            setup?.Invoke(content);
             program.Initialisation(content);
             return content;
         }
@@ -251,6 +260,60 @@ namespace Game.Tests
             Assert.False(PrgTransition.virtInProgress);
             GestionnaireProcedures.transition.Terminer(false);
             Frames(1);
+        }
+
+        [Fact]
+        public void TheVirtCommandOpensTheTransitionWindowOnItsVirtTabAndInitialisesTheLinkProcedure()
+        {
+            // What the window's opening reads: the scene's 3D views, card sprite sheets, energy, the
+            // three scanners, the transfer card's window, and the window's tabs (virt among them).
+            Scene();
+            SceneObject<AnalysisBasic3D>();
+            SceneObject<SectorMiniature3D>(m => { m.separatedSector.AddComponent<MeshFilter>(); m.separatedSector.AddComponent<MeshRenderer>(); });
+            SceneObject<IFSCL.VirtualWorld.AbstractWorldStage>(s => s.RTCam_LyokoMap.AddComponent<Camera>());
+            SceneObject<IFSCL.Holo3D>(h => h.gameObject.name = "Holo3D_linkWindow");
+            SceneObject<IFSCL.TransLg3D>(t => FillParts(t, 2));
+            // Sprite sheets as DataLoader.Initialiser loads them (without its async loads).
+            DataLoader.carteJeuFond_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuFond");
+            DataLoader.carteJeuPortrait_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuPortrait");
+            DataLoader.carteJeuAPPV_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/AP_PV_AnimBitmap");
+            DataLoader.camScanPortraits_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/sps_scanPortraits");
+            EnergyManager.Initialisation();
+            GameScene.gVirtData = new IFSCL.VirtualWorld.GestionnaireVirtData();
+            MakeWindow<FCarteScannPrefab>(PrgCarteScann.transCard, 2, c =>
+            {
+                c.carteChoixBase.gameObject.AddComponent<Image>();
+                c.carteDechargement.gameObject.AddComponent<Image>();
+            });
+            var transition = ProgramsF.GetA_SC<PrgTransition>();
+            transition.installed = true;
+            FTransitionPrefab graph = MakeWindow<FTransitionPrefab>(transition, 3, g =>
+            {
+                g.virtFond.gameObject.AddComponent<Animator>();
+                g.virtFond.barretteVerteSector.gameObject.AddComponent<Image>();
+                for (int i = 0; i < 3; i++)
+                {
+                    g.stayContent.scanJauges.Add(new GameObject("scanJauge" + i, typeof(Image)).AddComponent<Animator>());
+                    g.stayContent.scanJaugesStopFeeback.Add(new GameObject("scanJaugeStop" + i));
+                    g.virtFond.camListe.Add(new GameObject("scanCam" + i, typeof(Image), typeof(Animator)));
+                }
+            });
+            UpperTabManager tabs = graph.upperTabManager;
+            tabs.tabs = new List<UpperTab>();
+            foreach (UpperTabType type in new[] { UpperTabType.sectors, UpperTabType.virt })
+            {
+                UpperTab tab = SceneObject<UpperTab>(t => t.tabType = type);
+                tab.num = tabs.tabs.Count;
+                tabs.tabs.Add(tab);
+            }
+            tabs.SelectUpperTab(tabs.tabs[0]);
+            for (int i = 0; i < 3; i++) new Scanner(i);
+
+            Assert.True(CommandsClassic.ClavierCMD("virt"));
+            Frames();
+            Assert.Equal(OpenCloseStatus.Open, transition.etat);
+            Assert.Same(tabs.GetTabByType(UpperTabType.virt), tabs.GetSelected());
+            Assert.True(GestionnaireProcedures.transition.IsActivated());
         }
 
         [Fact]

@@ -92,6 +92,30 @@ namespace Game.Tests
             }
         }
 
+        // A window prefab's engine parts (images, texts, plain objects, transforms); its lists of parts empty.
+        static void EngineParts(Component owner)
+        {
+            foreach (FieldInfo f in owner.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+            {
+                System.Type t = f.FieldType;
+                if (t.IsArray && f.GetValue(owner) == null)
+                {
+                    f.SetValue(owner, System.Array.CreateInstance(t.GetElementType(), 0));
+                }
+                bool engine = t.Namespace != null && (t.Namespace.StartsWith("UnityEngine") || t.Namespace == "TMPro");
+                if (!engine || !(t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)) || t.IsAbstract
+                    || f.GetValue(owner) is Object o && o != null)
+                {
+                    continue;
+                }
+                var part = new GameObject(f.Name, typeof(RectTransform));
+                part.transform.SetParent(owner.transform, false);
+                part.AddComponent<UnityEngine.UI.Image>();
+                part.AddComponent<UnityEngine.UI.Mask>();
+                f.SetValue(owner, t == typeof(GameObject) ? part : t == typeof(Transform) || t == typeof(RectTransform) ? part.transform : part.GetComponent(t) ?? part.AddComponent(t));
+            }
+        }
+
         static void SoundBank()
         {
             var go = new GameObject("BanqueSonore");
@@ -281,6 +305,87 @@ namespace Game.Tests
             }
             finally
             {
+                LyokoGuerrier.listeLG.Remove(pilot);
+                typeof(StringValue).GetField("liste", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new List<StringValue>());
+            }
+        }
+
+        // Job 20, the transfer program: "sktrans" opens it with the skid docked (in boarding mode, its pilot
+        // buttons set from the skid's driver), "sktrans.dbq"/"sktrans.ebq" set its mode, and a warrior's name
+        // selects then deselects him for leaving the skid.
+        [Fact]
+        public void TheTransferModeAndSelectionAreSetBySktransCommands()
+        {
+            Skidbladnir skid = SkidAtTheSupercomputer();
+            skid.dockedType = SeaVehicleDockType.garageSkid;
+            skid.linkedLGuide.carthageProfile = skid.linkedLGuide.gameObject.AddComponent<CarthageProfile>();
+            new GameObject("Embarquement3D").AddComponent<IFSCL.AbstractWorld.Embarquement3D>().garageSkidModel = new GameObject("Model");
+            new GameObject("GarageSkid3D").AddComponent<IFSCL.AbstractWorld.GarageSkid3D>().garageSkidModel = new GameObject("Model");
+            // Its window (frame and content) with the skid's pilot button, joined to it as the window builder does.
+            var trans = ProgramsF.GetA_SC<PrgSkidTrans>();
+            trans.installed = true;
+            var frame = new GameObject("FSkidTrans", typeof(RectTransform));
+            frame.SetActive(false);
+            var window = frame.AddComponent<Fenetre>();
+            EngineParts(window);
+            var content = new GameObject("Content", typeof(RectTransform));
+            content.transform.SetParent(window.maskContent, false);
+            var graph = content.AddComponent<FSkidTransPrefab>();
+            EngineParts(graph);
+            graph.autoCloseGauge = Child<IFSCL.Programs.Helpers.AutoCloseGauge>(graph.gameObject, "Gauge");
+            graph.autoCloseGauge.link = graph;
+            graph.osTarget = OSTarget.SC;
+            (window.content, window.programLink, window.actionType, window.osParent) = (graph, trans, typeof(PrgSkidTrans), OSTarget.SC);
+            trans.fGameObject = frame;
+            ((ProgramsF)trans).Initialisation(graph);
+            foreach (FieldInfo clip in typeof(BanqueSonoreData).GetFields())
+            {
+                if (clip.FieldType == typeof(AudioClip))
+                    clip.SetValue(BanqueSonore.instance.data, new AudioClip { name = clip.Name });
+            }
+            var navskids = new Navskid[4];
+            for (int i = 0; i < 4; i++)
+            {
+                var go = new GameObject("navskid" + "PRYS"[i]);
+                go.SetActive(false);
+                navskids[i] = go.AddComponent<Navskid>();
+            }
+            (VarG.navskidP, VarG.navskidR, VarG.navskidY, VarG.navskidS) = (navskids[0], navskids[1], navskids[2], navskids[3]);
+            var corner = window.ihg.AddComponent<IconesHautGauche>();
+            corner.btn01 = Child<UnityEngine.UI.Image>(corner.gameObject, "btn01").gameObject;
+            corner.btn02 = Child<UnityEngine.UI.Image>(corner.gameObject, "btn02").gameObject;
+            corner.btn01.AddComponent<UnityEngine.UI.Button>();
+            corner.btn02.AddComponent<UnityEngine.UI.Button>();
+            var button = Child<BtnSkidLw>(graph.gameObject, "btn_skidbladnir");
+            Parts(button, 1);
+            graph.btnSkidLw = new[] { button };
+            var pilot = new LyokoGuerrier(CharacterBase.ulrich, 1, "UL", LocationProperty.none, "skidbladnir") { isKnownFromSC = true };
+            bool startedBefore = MissionManager.started;
+            MissionManager.started = true;
+            try
+            {
+                skid.SetSeaDriver(pilot);
+                Assert.True(CommandsClassic.ClavierCMD("sktrans"));
+                Assert.True(EngineLoop.RunUntil(() => trans.IsOpen(true), 120));
+                Assert.Equal(SkidTransMode.embarquement, trans.skidTransMode);
+                Assert.Same(pilot, button.lgREF);
+
+                Assert.True(CommandsClassic.ClavierCMD("sktrans.dbq"));
+                Assert.Equal(SkidTransMode.debarquement, trans.skidTransMode);
+                Assert.True(CommandsClassic.ClavierCMD("sktrans.ulrich"));
+                Assert.Equal(new[] { pilot }, trans.dbqSelection);
+                Assert.True(CommandsClassic.ClavierCMD("sktrans.ulrich"));
+                Assert.Empty(trans.dbqSelection);
+
+                Assert.True(CommandsClassic.ClavierCMD("sktrans.ebq"));
+                Assert.Equal(SkidTransMode.embarquement, trans.skidTransMode);
+            }
+            finally
+            {
+                MissionManager.started = startedBefore;
+                VarG.navskidP = VarG.navskidR = VarG.navskidY = VarG.navskidS = null;
+                IFSCL.AbstractWorld.Embarquement3D.Instance = null;
+                IFSCL.AbstractWorld.GarageSkid3D.Instance = null;
                 LyokoGuerrier.listeLG.Remove(pilot);
                 typeof(StringValue).GetField("liste", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new List<StringValue>());
             }

@@ -36,6 +36,10 @@ namespace Game.Tests
             VarG.scLyoko = null;
             VarG.carthage = null;
             VarG.skidbladnir = null;
+            VarG.meduseFonction = null;
+            RefLyokoLife.refListe.Clear();
+            IFSCL.BattleActionList.listeLoaded = null;
+            VarG.gardienFonction = null;
             VmapCam.instance = null;
             GameSceneData.instance = null;
             IFSCL.ColorParameterList.instance = null;
@@ -169,14 +173,15 @@ namespace Game.Tests
                 {
                     continue;
                 }
-                var child = new GameObject(field.Name);
+                var child = new GameObject(field.Name, typeof(RectTransform));
                 child.transform.SetParent(owner.transform);
                 if (field.FieldType == typeof(GameObject))
                 {
                     field.SetValue(owner, child);
                 }
                 else if (field.FieldType == typeof(UnityEngine.UI.Image) || field.FieldType == typeof(TMPro.TextMeshProUGUI)
-                    || field.FieldType == typeof(Animator) || field.FieldType == typeof(UnityEngine.UI.Text))
+                    || field.FieldType == typeof(Animator) || field.FieldType == typeof(UnityEngine.UI.Text)
+                    || field.FieldType == typeof(RectTransform))
                 {
                     field.SetValue(owner, child.AddComponent(field.FieldType));
                 }
@@ -187,6 +192,8 @@ namespace Game.Tests
         static GameObject MakeBattleCardPrefab()
         {
             DataLoader.carteJeuAPPV_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/AP_PV_AnimBitmap");
+            DataLoader.carteJeuPortrait_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuPortrait");
+            DataLoader.carteJeuFond_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuFond");
             var card = EngineLoop.CreatePrefab("carteGraphCombat");
             card.AddComponent<Animator>();
             card.AddComponent<UnityEngine.UI.Image>();
@@ -202,6 +209,8 @@ namespace Game.Tests
                 }
             }
             graph.modificateur = Make<ModificateurColors>("modificateur", card.transform);
+            graph.modificateur.gameObject.AddComponent<UnityEngine.UI.Image>();
+            graph.backFace = Make<UnityEngine.UI.Image>("backFace", card.transform).gameObject;
             FillParts(graph);
             return card;
         }
@@ -222,6 +231,12 @@ namespace Game.Tests
             var windowObject = new GameObject("FCombatPrefab");
             windowObject.SetActive(false);
             battle.graph = windowObject.AddComponent<FCombatPrefab>();
+            battle.fGameObject = windowObject;
+            battle.graph.battleActionsDisplay = Make<BattleActionsDisplay>("actions", windowObject.transform);
+            battle.graph.battleActionsDisplay.actionButtons = new BattleActionButton[0];
+            battle.graph.battleActionsDisplay.clickBackBtn = new GameObject("back");
+            FillParts(battle.graph);
+            windowObject.AddComponent<IFSCL.Programs.Fenetre>().audioSourceFenetre = windowObject.AddComponent<AudioSource>();
             battle.graph.currentActionTXT = Make<TMPro.TextMeshProUGUI>("current", windowObject.transform);
             battle.graph.nextActionTXT = Make<TMPro.TextMeshProUGUI>("next", windowObject.transform);
             battle.graph.descriptionTXT = Make<TMPro.TextMeshProUGUI>("description", windowObject.transform);
@@ -243,6 +258,8 @@ namespace Game.Tests
             scene.utilities = sceneObject.AddComponent<CombatSceneUtilities>();
             scene.utilities.csLink = scene;
             scene.versusTxt = Make<VersusTXT>("versus", sceneObject.transform);
+            scene.versusTxt.gameObject.AddComponent<UnityEngine.UI.Image>();
+            scene.versusTxt.anim = scene.versusTxt.gameObject.AddComponent<Animator>();
             scene.attackTxt = BattleText("attack", sceneObject.transform);
             scene.generalTxt = BattleText("general", sceneObject.transform);
             scene.criticTxt = BattleText("critic", sceneObject.transform);
@@ -264,6 +281,9 @@ namespace Game.Tests
             var raycaster = new GameObject("RTCam_3dRaycaster");
             raycaster.SetActive(false);
             RTCam_3dRaycaster.instance = raycaster.AddComponent<RTCam_3dRaycaster>();
+            // The scene's Scyphozoa and Guardian holders (VarG finds them), with no warrior captured.
+            VarG.meduseFonction = new GameObject("meduse").AddComponent<MeduseFonctions>();
+            VarG.gardienFonction = new GameObject("gardien").AddComponent<GardienFonctions>();
             var music = new GameObject("MissionMusicAI");
             music.SetActive(false);
             MissionMusicAI.instance = music.AddComponent<MissionMusicAI>();
@@ -311,6 +331,27 @@ namespace Game.Tests
             new LyokoGuerrier(CharacterBase.odd, 1, "OD") { isKnownFromSC = true }.Init();
             var odd = MakeGuide("odd", Camp.JEREMIE, sector);
             var krab = MakeGuide("krabe", Camp.XANA, sector);
+            // The two units' reference sheets, as the DatabaseRef assets hold them.
+            foreach (var name in new[] { "odd", "krabe" })
+            {
+                var sheet = ScriptableObject.CreateInstance<RefLyokoLife>();
+                sheet.nom = name;
+                sheet.attack = 20;
+                sheet.defense = 10;
+                sheet.battleActions.Add(BattleAction.basicAttack);
+                RefLyokoLife.refListe.Add(sheet);
+            }
+            // The battle actions list asset with the basic attack (offensive, on any enemy).
+            IFSCL.BattleActionList.listeLoaded = ScriptableObject.CreateInstance<IFSCL.BattleActionList>();
+            IFSCL.BattleActionList.listeLoaded.content = new System.Collections.Generic.List<BattleActionREF> { new BattleActionREF { nom = BattleAction.basicAttack, actionType = BattleActionType.offensive, dmg = DamageType.low } };
+            var sounds = new GameObject("BanqueSonore");
+            sounds.SetActive(false);
+            BanqueSonore.instance = sounds.AddComponent<BanqueSonore>();
+            BanqueSonore.instance.data = ScriptableObject.CreateInstance<BanqueSonoreData>();
+            foreach (var field in typeof(BanqueSonoreData).GetFields())
+            {
+                if (field.FieldType == typeof(AudioClip)) field.SetValue(BanqueSonore.instance.data, new AudioClip { name = field.Name });
+            }
 
             scene.InitNewBattle(odd, krab);
 
@@ -327,6 +368,34 @@ namespace Game.Tests
             Assert.Same(scene, krab.battleProfile.currentCombatScene);
             Assert.Equal(Camp.JEREMIE, scene.currentAttacker);
             Assert.True(MissionMusicAI.instance.IsOngoingBattle);
+
+            // The banner's animation events end it: the units get their cards (PrepareNewTurn) and
+            // Tour1 picks the attacker, the player camp's first card.
+            scene.generalTxt.endAnimAppear();
+            scene.generalTxt.endAnimDisappear();
+            for (int i = 0; i < 5; i++) EngineLoop.Frame();
+            var oddCard = scene.currentBattleGuide;
+            var krabCard = scene.enemyBattleGuides[0];
+            Assert.Same(odd, oddCard.linkedGuide);
+            Assert.Same(krab, krabCard.linkedGuide);
+            float pv = krabCard.PV;
+
+            // The player picks the basic attack with the window's auto-target button; once the versus
+            // banner's animation ends, step 1 deals its damage: 40 (low) x attacker's ATT / target's DEF.
+            scene.TargetFromIA(BattleAction.basicAttack);
+            Assert.Equal(new[] { krabCard }, scene.targetting.battleG_Targets);
+            scene.versusTxt.endAnim_callSuiteTour();
+            for (int i = 0; i < 60; i++) EngineLoop.Frame();
+            Assert.Equal(pv - 40 * oddCard.ATT / krabCard.DEF, krabCard.PV);
+            Assert.True(krabCard.PV < pv);
+
+            // The turn's closing animation ends: the next turn passes to the monster's side, one
+            // complete turn done.
+            scene.versusTxt.endAnim_callTour3();
+            for (int i = 0; i < 60; i++) EngineLoop.Frame();
+            Assert.Equal(Camp.XANA, scene.currentAttacker);
+            Assert.Same(krabCard, scene.currentBattleGuide);
+            Assert.Equal(1, scene.tourCompletTotal);
         }
 
         [Fact]

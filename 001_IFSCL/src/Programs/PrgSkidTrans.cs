@@ -58,7 +58,7 @@ namespace IFSCL.Programs
 
         /*      DEBARQUEMENT                                        */
 
-        public virtual void OnOpenFinished()
+        public override void OnOpenFinished()
         {
             // The mode-set animation is finished before the base open handler runs.
             graph.AnmOnSetModeComplete();
@@ -67,7 +67,7 @@ namespace IFSCL.Programs
         }
 
         /*      ADMIN INIT                                        */
-        public virtual void Initialisation(FContentPrefab fenetreGameObject)
+        public override void Initialisation(FContentPrefab fenetreGameObject)
         {
             base.Initialisation(fenetreGameObject);
             // graph comes from the window object and is null until this runs. Every other method

@@ -210,9 +210,9 @@ namespace IFSCL.VirtualWorld
                 VarG.reseauParam.CheckSeaColor();
             }
             MissionMusicAI.instance.OnBattleStarted(executant.GetTerritoire());
-            // The versus banner is shown first, and Tour1_Associer4 runs as its callback once it
-            // ends.
-            generalTxt.Aff(BattleTxtType.combat, "", Tour1);
+            // The versus banner is shown first; once it ends, PrepareNewTurn deals the two units
+            // their cards (they wait in the _rajout lists until then) and starts the turn (Tour1).
+            generalTxt.Aff(BattleTxtType.combat, "", PrepareNewTurn);
         }
 
         public float GetTotalDEF_PlayerGuides()
@@ -473,12 +473,46 @@ namespace IFSCL.VirtualWorld
             return GameObject.Find(locationName);
         }
 
+        /// <summary>
+        /// Picks the unit that acts this turn: the next card after idAttaquant in the attacking side
+        /// whose unit exists, has PV left, is not falling, unconscious, supersmoked or captured, and
+        /// whose attack is neither blocked nor confused. Past the end of that side the sides swap (one
+        /// complete turn more) and the search starts again at index 0. False when no unit can act.
+        /// </summary>
+        private bool PickNextAttacker()
+        {
+            for (int pass = 0; pass < playerBattleGuides.Count + enemyBattleGuides.Count + 2; pass++)
+            {
+                if (idAttaquant < battleG_Attaquants.Count - 1)
+                {
+                    currentBattleGuide = battleG_Attaquants[++idAttaquant];
+                    LyokoGuide lg = currentBattleGuide.linkedGuide;
+                    if (currentBattleGuide.DoExists() && currentBattleGuide.PV > 0 && !lg.T_chute.IsRunning() && !lg.IsUnconscious() && !lg.IsSupersmoked()
+                        && !lg.IsCaptured() && currentBattleGuide.blocageATT == BlocageType.NONE && currentBattleGuide.confusionReste == 0)
+                    {
+                        return true;
+                    }
+                }
+                else
+                {
+                    bool playerWasAttacking = currentAttacker == Camp.JEREMIE;
+                    currentAttacker = playerWasAttacking ? Camp.XANA : Camp.JEREMIE;
+                    battleG_Attaquants = playerWasAttacking ? enemyBattleGuides : playerBattleGuides;
+                    battleG_Opposants = playerWasAttacking ? playerBattleGuides : enemyBattleGuides;
+                    idAttaquant = -1;
+                    tourCompletTotal += 1;
+                }
+            }
+            return false;
+        }
+
         public void Tour1()
         {
             DebugLogList.LogBattleSystem("surfbird" + idAttaquant);
             ClearForNewTurn();
             targetting.OnNewTurnClear();
             menuPhase = true;
+            bool extraTurn = false;
 
             // An extra turn is consumed only when a previous attacker exists, that camp still has
             // active units, and more than one additional turn remains.
@@ -496,6 +530,7 @@ namespace IFSCL.VirtualWorld
                                 {
                                     currentBattleGuide = battleG_Attaquants[idAttaquant];
                                     currentBattleGuide.OperateTourSupp(-1);
+                                    extraTurn = true;
 
                                     if (actionCombat.etat != OpenCloseStatus.Opening) { actionCombat.PlayOneShot(BanqueSonore.instance.data.combatTourSupp); }
                                 }
@@ -505,6 +540,13 @@ namespace IFSCL.VirtualWorld
                 }
 
 
+            }
+
+            // Without an extra turn the next attacker is picked; when no unit can act, the battle ends.
+            if (!extraTurn && !PickNextAttacker())
+            {
+                TerminerCombat(false);
+                return;
             }
 
             if (GetBattleGuides_Actives(battleG_Attaquants) == 1 &&
