@@ -67,7 +67,7 @@ namespace Game.Tests
 
         // Fills a prefab's unset serialized parts (engine and text components, plain objects) with
         // child objects, as the prefab holds them.
-        private static void FillParts(Component owner, int gameDepth = 0)
+        internal static void FillParts(Component owner, int gameDepth = 0)
         {
             foreach (FieldInfo f in owner.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
             {

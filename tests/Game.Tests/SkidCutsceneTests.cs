@@ -92,30 +92,6 @@ namespace Game.Tests
             }
         }
 
-        // A window prefab's engine parts (images, texts, plain objects, transforms); its lists of parts empty.
-        static void EngineParts(Component owner)
-        {
-            foreach (FieldInfo f in owner.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
-            {
-                System.Type t = f.FieldType;
-                if (t.IsArray && f.GetValue(owner) == null)
-                {
-                    f.SetValue(owner, System.Array.CreateInstance(t.GetElementType(), 0));
-                }
-                bool engine = t.Namespace != null && (t.Namespace.StartsWith("UnityEngine") || t.Namespace == "TMPro");
-                if (!engine || !(t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t)) || t.IsAbstract
-                    || f.GetValue(owner) is Object o && o != null)
-                {
-                    continue;
-                }
-                var part = new GameObject(f.Name, typeof(RectTransform));
-                part.transform.SetParent(owner.transform, false);
-                part.AddComponent<UnityEngine.UI.Image>();
-                part.AddComponent<UnityEngine.UI.Mask>();
-                f.SetValue(owner, t == typeof(GameObject) ? part : t == typeof(Transform) || t == typeof(RectTransform) ? part.transform : part.GetComponent(t) ?? part.AddComponent(t));
-            }
-        }
-
         static void SoundBank()
         {
             var go = new GameObject("BanqueSonore");
@@ -327,11 +303,11 @@ namespace Game.Tests
             var frame = new GameObject("FSkidTrans", typeof(RectTransform));
             frame.SetActive(false);
             var window = frame.AddComponent<Fenetre>();
-            EngineParts(window);
+            ProgramsTests.FillParts(window);
             var content = new GameObject("Content", typeof(RectTransform));
             content.transform.SetParent(window.maskContent, false);
             var graph = content.AddComponent<FSkidTransPrefab>();
-            EngineParts(graph);
+            ProgramsTests.FillParts(graph);
             graph.autoCloseGauge = Child<IFSCL.Programs.Helpers.AutoCloseGauge>(graph.gameObject, "Gauge");
             graph.autoCloseGauge.link = graph;
             graph.osTarget = OSTarget.SC;

@@ -163,31 +163,6 @@ namespace Game.Tests
             return text;
         }
 
-        // The parts a prefab holds: each empty serialized object field of these kinds gets a child
-        // object of its own (game objects, images, texts, animators).
-        static void FillParts(Component owner)
-        {
-            foreach (var field in owner.GetType().GetFields())
-            {
-                if (field.GetValue(owner) != null && !(field.GetValue(owner) is UnityEngine.Object o && o == null))
-                {
-                    continue;
-                }
-                var child = new GameObject(field.Name, typeof(RectTransform));
-                child.transform.SetParent(owner.transform);
-                if (field.FieldType == typeof(GameObject))
-                {
-                    field.SetValue(owner, child);
-                }
-                else if (field.FieldType == typeof(UnityEngine.UI.Image) || field.FieldType == typeof(TMPro.TextMeshProUGUI)
-                    || field.FieldType == typeof(Animator) || field.FieldType == typeof(UnityEngine.UI.Text)
-                    || field.FieldType == typeof(RectTransform))
-                {
-                    field.SetValue(owner, child.AddComponent(field.FieldType));
-                }
-            }
-        }
-
         // The battle card prefab (GameSceneData.carteGraphCombat) with its status icons.
         static GameObject MakeBattleCardPrefab()
         {
@@ -200,7 +175,7 @@ namespace Game.Tests
             var graph = card.AddComponent<CarteGraph>();
             graph.cardType = CardType.battle;
             graph.statusContainer = Make<IFSCL.StatusContainer>("status", card.transform);
-            FillParts(graph.statusContainer);
+            ProgramsTests.FillParts(graph.statusContainer);
             foreach (var icon in graph.statusContainer.GetComponentsInChildren<Transform>(true))
             {
                 if (icon.parent == graph.statusContainer.transform)
@@ -211,7 +186,7 @@ namespace Game.Tests
             graph.modificateur = Make<ModificateurColors>("modificateur", card.transform);
             graph.modificateur.gameObject.AddComponent<UnityEngine.UI.Image>();
             graph.backFace = Make<UnityEngine.UI.Image>("backFace", card.transform).gameObject;
-            FillParts(graph);
+            ProgramsTests.FillParts(graph);
             return card;
         }
 
@@ -235,7 +210,7 @@ namespace Game.Tests
             battle.graph.battleActionsDisplay = Make<BattleActionsDisplay>("actions", windowObject.transform);
             battle.graph.battleActionsDisplay.actionButtons = new BattleActionButton[0];
             battle.graph.battleActionsDisplay.clickBackBtn = new GameObject("back");
-            FillParts(battle.graph);
+            ProgramsTests.FillParts(battle.graph);
             windowObject.AddComponent<IFSCL.Programs.Fenetre>().audioSourceFenetre = windowObject.AddComponent<AudioSource>();
             battle.graph.currentActionTXT = Make<TMPro.TextMeshProUGUI>("current", windowObject.transform);
             battle.graph.nextActionTXT = Make<TMPro.TextMeshProUGUI>("next", windowObject.transform);
