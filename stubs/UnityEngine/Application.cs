@@ -11,6 +11,7 @@ namespace UnityEngine
 
         static readonly object s_logLock = new object();
         static StreamWriter s_logFile;
+        static string s_logPath;
 
         public static event LogCallback logMessageReceived;
 
@@ -123,9 +124,12 @@ namespace UnityEngine
             {
                 try
                 {
-                    if (s_logFile == null)
+                    // The log follows consoleLogPath, which moves with UNITY_DATA_ROOT.
+                    if (s_logFile == null || s_logPath != consoleLogPath)
                     {
-                        var stream = new FileStream(consoleLogPath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite | FileShare.Delete);
+                        s_logFile?.Dispose();
+                        s_logPath = consoleLogPath;
+                        var stream = new FileStream(s_logPath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite | FileShare.Delete);
                         s_logFile = new StreamWriter(stream) { AutoFlush = true };
                     }
                     s_logFile.WriteLine(condition);
