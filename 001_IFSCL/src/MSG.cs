@@ -209,6 +209,23 @@ namespace IFSCL
                 case MSGcolor.orchid: return "#DA70D6";
                 case MSGcolor.mediumorchid: return "#BA55D3";
                 case MSGcolor.teal: return "#008080";
+                case MSGcolor.brown: return "#A52A2A";
+                case MSGcolor.black: return "#000000";
+                case MSGcolor.violet: return "#EE82EE";
+                case MSGcolor.olive: return "#808000";
+                case MSGcolor.darkblue: return "#00008B";
+                case MSGcolor.silver: return "#C0C0C0";
+                case MSGcolor.maroon: return "#800000";
+                case MSGcolor.lime: return "#00FF00";
+                case MSGcolor.gold: return "#FFD700";
+                case MSGcolor.coral: return "#FF7F50";
+                case MSGcolor.turquoise: return "#40E0D0";
+                case MSGcolor.darkred: return "#8B0000";
+                case MSGcolor.darkGrey: return "#A9A9A9";
+                case MSGcolor.lightGrey: return "#D3D3D3";
+                case MSGcolor.lightBlue: return "#ADD8E6";
+                case MSGcolor.hotPink: return "#FF69B4";
+                case MSGcolor.darkOrange: return "#FF8C00";
                 default: return "#FFFFFF";
             }
         }

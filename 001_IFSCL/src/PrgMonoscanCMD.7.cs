@@ -83,7 +83,7 @@ namespace IFSCL
                                     MSG.__BB_OBFUSCATOR_17("CallRebootWave part2=", prog.osTarget, MSGcolor.brown);
                                     return true;
                                 }
-                                MSG.AffSentence("sMapWorld_InDestruction", prog.osTarget, MSGcolor.lightblue);
+                                MSG.AffSentence("sMapWorld_InDestruction", prog.osTarget, MSGcolor.lightBlue);
                                 return false;
 
                             case ("Pupitre Current Status: "):

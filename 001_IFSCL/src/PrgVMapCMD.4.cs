@@ -571,7 +571,7 @@ namespace IFSCL
                                     if (cutValeurX1 > GetByName(cutValeur0).towerList.Count ||
                                         cutValeurX1 <= 0)
                                     {
-                                        MSG.Aff("Platform", GetCurrentlyUsedOS(), MSGcolor.darkBlue);
+                                        MSG.Aff("Platform", GetCurrentlyUsedOS(), MSGcolor.darkblue);
                                     }
                                     else
                                     {

@@ -495,7 +495,7 @@ namespace IFSCL
                             // territory.
                             if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 0)
                             {
-                                MSG.Aff("Sequences/KnockOutSequence", OSTarget.Vmap_1, MSGcolor.darkBlue);
+                                MSG.Aff("Sequences/KnockOutSequence", OSTarget.Vmap_1, MSGcolor.darkblue);
                             }
                             else
                             {
@@ -518,7 +518,7 @@ namespace IFSCL
                         }
                         else
                         {
-                            MSG.Aff("OnDestinationReached (", OSTarget.Vmap_1, MSGcolor.darkBlue);
+                            MSG.Aff("OnDestinationReached (", OSTarget.Vmap_1, MSGcolor.darkblue);
                         }
                         break;
                 }

@@ -47,7 +47,7 @@ namespace IFSCL.Programs
             else if (vbv == VirtualBuildValue.buildCode && !int.TryParse(_value2, out i)) { Aff("ReseauWorldObject.position (", MSGcolor.yellow); return false; }
             else if ((vbv == VirtualBuildValue.bipolarCrd || vbv == VirtualBuildValue.seaVehicle) && !int.TryParse(_value, out i)) { Aff("[B]", MSGcolor.yellowO); return true; }
 
-            if (PrgScannerIndiv.GetSpecific(ScannerIndivType.none).IsOpen(false)) { AffSentence("holidayEdition", MSGcolor.lightblue); return true; }
+            if (PrgScannerIndiv.GetSpecific(ScannerIndivType.none).IsOpen(false)) { AffSentence("holidayEdition", MSGcolor.lightBlue); return true; }
             // Energy, Skidbladnir commands and the Carthage parameter build add the build to the
             // called list instead of setting values. The branch below only edits builds that have
             // already been called.

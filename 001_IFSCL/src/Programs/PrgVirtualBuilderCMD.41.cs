@@ -106,7 +106,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                MSG.Aff(" copies) it's too high so we'll bring less monsters copies", Pupitre.GetCurrentlyUsedOS(), MSGcolor.Lightred);
+                                MSG.Aff(" copies) it's too high so we'll bring less monsters copies", Pupitre.GetCurrentlyUsedOS(), MSGcolor.light_red);
                             }
                         }
                         else

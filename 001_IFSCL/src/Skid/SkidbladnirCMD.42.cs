@@ -538,7 +538,7 @@ namespace IFSCL.Skid
                                             // in progress or starting.
                                             if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
                                             {
-                                                MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.darkgrey);
+                                                MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.darkGrey);
                                                 return false;
                                             }
                                             if (!(VarG.skidbladnir.TryGoToTower(cutValeurX2)))
