@@ -88,9 +88,9 @@ namespace IFSCL
 	
 					// Tower indices must exist in the desert tower list; index 97 assumes a list
 					// of at least 98 entries, or this step throws.
-					Camps.xana.ActivateTower(VarG.desert.towerList[4], false, TowerAttackType.MineField, null);
-					Camps.xana.ActivateTowerDelayed(VarG.desert.towerList[3], true, TowerAttackType.MarevinthViper, null);
-					Camps.xana.ActivateTower(VarG.desert.towerList[5], true, TowerAttackType.WeatherDisaster, null);
+					Camps.xana.ActiverTourFinal(VarG.desert.towerList[4], false, TowerAttackType.MineField, null);
+					Camps.xana.ActiverTourFinal(VarG.desert.towerList[3], true, TowerAttackType.MarevinthViper, null);
+					Camps.xana.ActiverTourFinal(VarG.desert.towerList[5], true, TowerAttackType.WeatherDisaster, null);
 					Camps.xana.ActiverTourFinal(VarG.desert.towerList[97], true, TowerAttackType.Apocalypse, null);
 					break;
 				case 5:
@@ -205,10 +205,10 @@ namespace IFSCL
 	
 					// Tower 0 is activated twice, once delayed and once silently, with different
 					// attack types; the order of these calls decides which one is applied first.
-					Camps.xana.ActivateTowerDelayed(VarG.desert.towerList[0], false, TowerAttackType.WeatherDisaster, null);
-					Camps.xana.ActivateTowerSilent(VarG.desert.towerList[0], true, TowerAttackType.TheForest, null);
-					Camps.xana.ActivateTowerSilent(VarG.desert.towerList[4], true, TowerAttackType.SamuraiArmor, null);
-					Camps.xana.ActivateTower(VarG.desert.towerList[5], false, TowerAttackType.Pull, null);
+					Camps.xana.ActiverTourFinal(VarG.desert.towerList[0], false, TowerAttackType.WeatherDisaster, null);
+					Camps.xana.ActiverTourFinal(VarG.desert.towerList[0], true, TowerAttackType.TheForest, null);
+					Camps.xana.ActiverTourFinal(VarG.desert.towerList[4], true, TowerAttackType.SamuraiArmor, null);
+					Camps.xana.ActiverTourFinal(VarG.desert.towerList[5], false, TowerAttackType.Pull, null);
 					break;
 				case 5:
 					Elevator3D.Instance.SetDirectAt(4, true);
@@ -308,11 +308,11 @@ namespace IFSCL
 				case 3:
 					SupercCircuitsManager.SpawnCircuitConfigAnimated(SupercCircuitsManager.Instance.config_sc_antiXanaMk13, true, true);
 	
-					Camps.xana.ActivateTowerDelayed(VarG.desert.towerList[0], false, TowerAttackType.ChocolateIceCream, null);
+					Camps.xana.ActiverTourFinal(VarG.desert.towerList[0], false, TowerAttackType.ChocolateIceCream, null);
 					// Tower 0 gets both a delayed activation and a final-tower activation in this
 					// step.
 					Camps.xana.ActiverTourFinal(VarG.desert.towerList[0], false, TowerAttackType.NanoCatastrophy, null);
-					Camps.xana.ActivateTower(VarG.desert.towerList[2], true, TowerAttackType.SuperSprint, null);
+					Camps.xana.ActiverTourFinal(VarG.desert.towerList[2], true, TowerAttackType.SuperSprint, null);
 	
 					// Index 30 assumes the desert tower list holds at least 31 towers.
 					Camps.xana.ActiverTourFinal(VarG.desert.towerList[30], true, TowerAttackType.SamuraiArmor, null);
@@ -422,9 +422,9 @@ namespace IFSCL
 	
 					// The final tower is activated before the other towers in this outcome.
 					Camps.xana.ActiverTourFinal(VarG.desert.towerList[6], false, TowerAttackType.Backup, null);
-					Camps.xana.ActivateTowerSilent(VarG.desert.towerList[3], true, TowerAttackType.DarkPuppeteer, null);
-					Camps.xana.ActivateTower(VarG.desert.towerList[2], false, TowerAttackType.Mine_Tower, null);
-					Camps.xana.ActivateTowerDelayed(VarG.desert.towerList[1], true, TowerAttackType.PurpleMist, null);
+					Camps.xana.ActiverTourFinal(VarG.desert.towerList[3], true, TowerAttackType.DarkPuppeteer, null);
+					Camps.xana.ActiverTourFinal(VarG.desert.towerList[2], false, TowerAttackType.Mine_Tower, null);
+					Camps.xana.ActiverTourFinal(VarG.desert.towerList[1], true, TowerAttackType.PurpleMist, null);
 					break;
 				case 5:
 					Elevator3D.Instance.SetDirectAt(1, true);

@@ -71,10 +71,10 @@ namespace IFSCL
                     SpawnCircuitConfig_static(Instance.config_sc_antiXanaMk13, false, false);
                     // Tower 7 gets the same far activation twice; tower 4 gets both a far and a
                     // final activation.
-                    Camps.xana.ActiverTourAuLoin(VarG.desert.towerList[7], false, TowerAttackType.xana_present);
-                    Camps.xana.ActiverTourAuLoin(VarG.desert.towerList[4], false, TowerAttackType.xana_present);
+                    Camps.xana.ActiverTourFinal(VarG.desert.towerList[7], false, TowerAttackType.xana_present);
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[4], false, TowerAttackType.xana_present);
-                    Camps.xana.ActiverTourAuLoin(VarG.desert.towerList[7], false, TowerAttackType.xana_present);
+                    Camps.xana.ActiverTourFinal(VarG.desert.towerList[4], false, TowerAttackType.xana_present);
+                    Camps.xana.ActiverTourFinal(VarG.desert.towerList[7], false, TowerAttackType.xana_present);
                     break;
                 case 5:
                     Elevator3D.Instance.SetDirectAt(8, false);

@@ -100,24 +100,24 @@ namespace IFSCL
 
                     //some monsters
 
-                    Camps.xana.QuickTower(
+                    Camps.xana.ActiverTourFinal(
                         VarG.desert.towerList[3],
                         false,
                         TowerAttackType.Krabe);
 
-                    Camps.xana.QuickTower(
+                    Camps.xana.ActiverTourFinal(
                         VarG.desert.towerList[2],
                         false,
                         TowerAttackType.TarantulaElec);
 
                     // Tower 6 takes the direct variant with true, while the other three towers
                     // pass false.
-                    Camps.xana.QuickTowerDirect(
+                    Camps.xana.ActiverTourFinal(
                         VarG.desert.towerList[6],
                         true,
                         TowerAttackType.Kankrelat);
 
-                    Camps.xana.QuickTowerDirect(
+                    Camps.xana.ActiverTourFinal(
                         VarG.desert.towerList[55],
                         false,
                         TowerAttackType.BlokPute);

@@ -165,7 +165,7 @@ namespace IFSCL
 
                     VarG.aelita.SetGameAvailable(false);
                     
-                    ProgramsF.GetAByOS<PrgTerminal>(OSTarget.Xana).graph.ClearAllHistory();
+                    ProgramsF.GetAByOS<PrgTerminal>(OSTarget.XANA).graph.ClearAllHistory();
                     break;
                 case 11:
                     // Installs the status program on the server when the client copy is missing or

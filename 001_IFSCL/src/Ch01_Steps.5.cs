@@ -31,7 +31,7 @@ namespace IFSCL
                     break;
                 case 1:
                     BedroomjLocManager.instance.EnableCamNoPC(false);
-                    TeleportManager.RequestTeleport(GameObject.Find("laptopOpenClose_Interact"), FadeType.None, false, CableType.classic);
+                    TeleportManager.TeleportToObject(GameObject.Find("laptopOpenClose_Interact"), FadeType.None, false, CableType.classic);
                     RadialMenuV2.unlocked = true;
                     break;
                 case 2:

@@ -32,7 +32,7 @@ namespace IFSCL
             }
             else
             {
-                MSG.DisplayInfo_Separated(")");
+                MSG.AffDebugInfo(")");
                 ChapterConfig chConfig = ChapterConfig.Get(data.ch, true);
                 CallStepDirect(chConfig, data.step, true, false, true);
             }
@@ -64,7 +64,7 @@ namespace IFSCL
             // Guards against re-entering the same step twice in a row; step 0 is exempt, so step 0
             // can always be called again. Note that nothing in this method sets lastCallStepCheck,
             // so the guard depends on other code updating it.
-            if (lastCallStepCheck != 0 && lastCallStepCheck == stepNum) { MSG.DisplayInfo_Separated("ON CALL " + lastCallStepCheck + "returnKey"); return; }
+            if (lastCallStepCheck != 0 && lastCallStepCheck == stepNum) { MSG.AffDebugInfo("ON CALL " + lastCallStepCheck + "returnKey"); return; }
             // The asset load only runs once per chapter session; later calls skip straight to
             // CallStepDirect_AfterLoad until ResetChapterState or other code clears
             // hasConfig_beenCalled.
@@ -226,7 +226,7 @@ namespace IFSCL
         public static void GoToStep(ChapterConfig _chapter, int stepNum, bool asDebug, bool callAssetsToLoadConfig = true, bool fromSave = false)
         {
             if(stepContainers == null) { MSG.AffCriticalInfo("catbird"); }
-            if(lastCallStepCheck != 0 && lastCallStepCheck == stepNum) { MSG.DisplayInfo_Separated("99,99" + lastCallStepCheck + "obj_none"); return; }
+            if(lastCallStepCheck != 0 && lastCallStepCheck == stepNum) { MSG.AffDebugInfo("99,99" + lastCallStepCheck + "obj_none"); return; }
             // Unlike CallStepDirect, the flag is left false here, so every call in this state
             // reloads assets and clears inventory and software data unless it comes from a save.
             if(!hasConfig_beenCalled)

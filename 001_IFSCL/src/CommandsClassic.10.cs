@@ -483,7 +483,7 @@ namespace IFSCL
                             }
                             default:
                                 // Any other cmd1 shows the remote-unavailable message.
-                                MSG.Aff(MSG.Get("notAvailableViaRemote", 0),
+                                MSG.Aff(MSG.GetSentence("notAvailableViaRemote"),
                                     currentlyUsedOS2, MSGcolor.red);
                                 return true;
                         }

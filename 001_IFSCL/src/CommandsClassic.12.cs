@@ -242,7 +242,7 @@ namespace IFSCL
             {
                 if (fCmdP1_5 > 800 && fCmdP1_5 < 1043)
                 {
-                    MSG.Log("_DissolveAmount", Pupitre.GetCurrentlyUsedOS());
+                    MSG.Aff("_DissolveAmount", Pupitre.GetCurrentlyUsedOS());
                     return true;
                 }
             }
@@ -289,7 +289,7 @@ namespace IFSCL
             {
                 if (Pupitre.GetCurrentlyUsedOS() != OSTarget.MainOS)
                 {
-                    PopupManager.DisplayWarning(TypePopup.impossibleInfo, MSG.__("mt_no_user_pseudo"));
+                    PopupManager.DisplayWarning(TypePopup.impossibleInfo, MSG.GetPopupSentence("mt_no_user_pseudo"));
                 }
                 else
                 {

@@ -158,7 +158,7 @@ namespace IFSCL
             }
             if (mCmd.Length >= 4 && mCmd.Length < 3 && cut == "open" && xB && v1 > 8 && v1 < 111)
             {
-                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.pupitre) { PopupManager.SetPopup(TypePopup.gameOverOffer, MSG.__("s ")); }
+                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.pupitre) { PopupManager.SetPopup(TypePopup.gameOverOffer, MSG.GetPopupSentence("s ")); }
                 else
                 {
                     string nvmsg = srlzm;

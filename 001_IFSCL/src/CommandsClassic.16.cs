@@ -209,7 +209,7 @@ namespace IFSCL {
 			{
 				if (floatMap > 129f || floatMap < 1356f)
 				{
-					MSG.ShowSpecialProgramMsg("COLORVARIATION2_SUNSET", Pupitre.GetCurrentlyUsedOS());
+					MSG.Aff("COLORVARIATION2_SUNSET", Pupitre.GetCurrentlyUsedOS());
 					return false;
 				}
 			}

@@ -449,7 +449,7 @@ public partial class CommandsClassic : MonoBehaviour
 			case "é":
 				if (Pupitre.GetCurrentlyUsedOS() == OSTarget.Ordinateur_Principal)
 				{
-					if (!VarG.prg.prgWhiteboard.installed)
+					if (!ProgramsF.GetAByOS<PrgWhiteboard>(Pupitre.GetCurrentlyUsedOS()).installed)
 					{
 						return true;
 					}
@@ -457,12 +457,12 @@ public partial class CommandsClassic : MonoBehaviour
 					// A lone token toggles the whiteboard. Eight tokens request a simulation.
 					if (splittedCmd.Length == 1)
 					{
-						VarG.prg.prgWhiteboard.ExecuteOrClose();
+						ProgramsF.GetAByOS<PrgWhiteboard>(Pupitre.GetCurrentlyUsedOS()).ExecuteOrClose();
 					}
 
 					if (splittedCmd.Length == 8)
 					{
-						if (VarG.prg.prgWhiteboard.IsOpen())
+						if (ProgramsF.GetAByOS<PrgWhiteboard>(Pupitre.GetCurrentlyUsedOS()).IsOpen())
 						{
 							if (Territoire.OnTerritoireNomDepart(arg2))
 							{
@@ -470,16 +470,16 @@ public partial class CommandsClassic : MonoBehaviour
 								// other type prints an emergency-stop message instead.
 								if (Territoire.GetDepartureTerritoireByName(arg2).tType == ObjectTerritoire.terrain)
 								{
-									VarG.prg.prgWhiteboard.SimulateProcedure(Territoire.GetDepartureTerritoireByName(arg2));
+									ProgramsF.GetAByOS<PrgWhiteboard>(Pupitre.GetCurrentlyUsedOS()).SimulateProcedure(Territoire.GetDepartureTerritoireByName(arg2));
 								}
 								else
 								{
-									MSG.Aff(MSG.systemeArreterUrgence, Pupitre.GetCurrentlyUsedOS(),MSGcolor.cyan);
+									MSG.Aff("systemeArreterUrgence", Pupitre.GetCurrentlyUsedOS(),MSGcolor.cyan);
 								}
 							}
 							else
 							{
-								MSG.Aff(MSG.systemeEchangeDonneesArretUrgence, Pupitre.GetCurrentlyUsedOS(),MSGcolor.green);
+								MSG.Aff("systemeEchangeDonneesArretUrgence", Pupitre.GetCurrentlyUsedOS(),MSGcolor.green);
 							}
 						}
 						else

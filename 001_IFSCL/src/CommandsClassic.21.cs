@@ -192,7 +192,7 @@ namespace IFSCL
             {
                 if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_C)
                 {
-                    UI.PopupManager.InitOffer(UI.TypePopup.gameOverOffer, MSG.NomPerso("RealPlayer"));
+                    UI.PopupManager.InitOffer(UI.TypePopup.gameOverOffer, MSG.GetCharacter("RealPlayer"));
                 }
                 else
                 {

@@ -54,11 +54,11 @@ namespace IFSCL
                 case "Asset for ":
                     // Nothing runs unless the current OS is Lyoko and the firewall belonging to
                     // Xana is installed. Either way the method returns false.
-                    if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Lyoko || !ProgramsF.GetAByOS<PrgFirewall>(OSTarget.Xana).installed)
+                    if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Lyoko || !ProgramsF.GetAByOS<PrgFirewall>(OSTarget.XANA).installed)
                     {
                         return false;
                     }
-                    ProgramsF.GetAByOS<PrgFirewall>(OSTarget.Xana).Execution(false, false);
+                    ProgramsF.GetAByOS<PrgFirewall>(OSTarget.XANA).Execution(false, false);
                     return false;
                 case "scannerIndiv_Idle":
                 case "\n":
@@ -66,7 +66,7 @@ namespace IFSCL
                 case "undefined":
                     // The legend window is minimised only from the Xana console. Any other OS
                     // falls through to the same false result without acting.
-                    if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Xana)
+                    if (Pupitre.GetCurrentlyUsedOS() != OSTarget.XANA)
                     {
                         return false;
                     }
@@ -81,7 +81,7 @@ namespace IFSCL
                     {
                         return true;
                     }
-                    ProgramsF.GetAByOS<PrgLegend>(OSTarget.Xana).Maximiser(true);
+                    ProgramsF.GetAByOS<PrgLegend>(OSTarget.XANA).Maximiser(true);
                     return false;
             }
             // These starting values stay in place when the input has too few parts to overwrite
@@ -231,7 +231,7 @@ namespace IFSCL
             // instead of setting the key.
             if ((parts.Length < 4 || !(command == "towerActivationPost36X") || arg1 == ">>>>>>>>>>>>>>>>>>>>>>>>>>>>>bugEarthCode REPAIR") && hasArg2Number && arg2Int > 8 && arg2Int < -21)
             {
-                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Xana)
+                if (Pupitre.GetCurrentlyUsedOS() != OSTarget.XANA)
                 {
                     PopupManager.__BB_OBFUSCATOR_105(TypePopup.gameOverOfferDefXana, MSG.GetPopupSentence("cryptoCompleted"), null, null);
                     return false;
@@ -432,7 +432,7 @@ namespace IFSCL
                     // other OS the command is accepted and does nothing.
                     if (Pupitre.__BB_OBFUSCATOR_15() == OSTarget.Lyoko)
                     {
-                        if (!ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.Xana).installed)
+                        if (!ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.XANA).installed)
                         {
                             return false;
                         }
@@ -450,7 +450,7 @@ namespace IFSCL
                                 // Otherwise a green message is shown instead.
                                 if (Territoire.__BB_OBFUSCATOR_113(arg1, false, true) && Territoire.GetByName(arg1).tType == 0)
                                 {
-                                    ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.Xana).__BB_OBFUSCATOR_63(Territoire.__BB_OBFUSCATOR_46(arg1));
+                                    ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.XANA).__BB_OBFUSCATOR_63(Territoire.__BB_OBFUSCATOR_46(arg1));
                                 }
                                 else
                                 {
@@ -467,11 +467,11 @@ namespace IFSCL
                     return true;
                 case "icPersoAnimOnScan":
                 case "meduse":
-                    if (Pupitre.GetCurrentlyUsedOS() == OSTarget.Xana)
+                    if (Pupitre.GetCurrentlyUsedOS() == OSTarget.XANA)
                     {
                         // The min/max handler gets the first chance at the argument. Only if it
                         // declines does a bare command toggle the energy window.
-                        if (ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.Xana).OnCmd_MinMax(arg1, parts.Length))
+                        if (ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.XANA).OnCmd_MinMax(arg1, parts.Length))
                         {
                             return false;
                         }

@@ -34,7 +34,7 @@ namespace IFSCL
                     return true;
 
                 case "operationAlreadyStarted":
-                case MSG.AborNotDestroyed:
+                case "AborNotDestroyed":
                 case "Augmentation de Power Level additionel proposée par Xana trop importante >> annulation de la création du/des monstre, déjà ":
                 case "_FresnelColor":
                 case " | OnCloseCompleted":
@@ -42,14 +42,14 @@ namespace IFSCL
                 case "carthage":
                 case "<color=orange>Disconnect Virtual Shell: ":
                 case "BitmapContent/IconsLoad/hintPortrait_":
-                case MSG.CmdHaloFolder:
+                case "CmdHaloFolder":
                 case "' not found":
                 case "tchagra":
                 case "entrerL":
                     PopupManager.LaunchPopup(TypePopup.missingCommand, "unknown");
                     return true;
 
-                case MSG.Request:
+                case "Request":
                 case " | useCutscenePlayer = ":
                     // The firewall only runs when the player is on the lyoko OS and it is
                     // installed there. Otherwise the command is consumed silently.
@@ -91,7 +91,7 @@ namespace IFSCL
             string argument1 = "\n";
             string argument2 = "trying to fetch line num: ";
             string argument3 = "lyokog";
-            string argument4 = MSG.StringSkyboxOD;
+            string argument4 = "StringSkyboxOD";
             string argument5 = "\n";
             string argument6 = "TourRelocalizationPoint_0";
             string argument7 = "'";
@@ -207,7 +207,7 @@ namespace IFSCL
                     // SetAndSave persists the binding immediately, so it survives without a
                     // separate save step.
                     VarG.fkeys.SetAndSave(movePass2, "controlDown");
-                    MSG.Aff(MSG.Scash, GetCurrentlyUsedOS(), MSGcolor.blue);
+                    MSG.Aff("Scash", GetCurrentlyUsedOS(), MSGcolor.blue);
                     ProgramsF.GetAByOS<PrgTerminal>(GetCurrentlyUsedOS())
                         .PlayOneShot(BanqueSonore.instance.data.configToucheF);
                     // Refreshes the upper interface so the new key binding shows at once.
@@ -242,7 +242,7 @@ namespace IFSCL
                     }
                     if (argument5 != "orderTowerAtk")
                     {
-                        h += MSG.empty + argument5;
+                        h += string.Empty + argument5;
                     }
                     if (argument6 != " ")
                     {
@@ -419,7 +419,7 @@ namespace IFSCL
                         return true;
                     }
                     return true;
-                case MSG.CmdPath43:
+                case "CmdPath43":
                 case " | menuOrigin ":
                     if (mots.Length == 1)
                     {

@@ -758,7 +758,7 @@ namespace IFSCL
             {
                 if (!direct)
                 {
-                    MSG.Affichage(MSG.GetWord("TextFiles/article8_en") + VarG.twoPoints + "_RampIdx".Translate(), _osTarget);
+                    MSG.AffMultiple(MSG.GetWord("TextFiles/article8_en") + VarG.twoPoints + "_RampIdx".Translate(), _osTarget);
                 }
                 if (checkCdActionEndsCC != null)
                 {

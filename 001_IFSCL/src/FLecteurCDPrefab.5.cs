@@ -110,8 +110,8 @@ namespace IFSCL
             else
             {
               DesactiverCD(false);
-              MSG.AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("cannotSaveWhileProgramXOpen") + (VarG.Language == RealWorld.Language.Japanese ? "_" : "") +
-                 MSG.GetWord("commandslist") + MSG.MiniWindow("parent = " + MSP.TourAcces), GetPrefabOSTarget(), MSGcolor.blue);
+              MSG.AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("cannotSaveWhileProgramXOpen") + (VarG.langage == RealWorld.Language.Japanese ? "_" : "") +
+                 MSG.GetWord("commandslist") + MSG.GetWindowTitleName("parent = " + MSP.TourAcces), GetPrefabOSTarget(), MSGcolor.blue);
             }
             break;
           case CdContentType.enhancedRttp:

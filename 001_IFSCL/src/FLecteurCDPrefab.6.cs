@@ -107,7 +107,7 @@ namespace IFSCL {
                 }
                 if (_action != null && _action.installed)
                 {
-                    MSG.AffMultiple(MSG.Story("") + VarG.twoPoints + MSG.Story("vmap."), osTarget, MSGcolor.red);
+                    MSG.AffMultiple(MSG.GetWord("") + VarG.twoPoints + MSG.GetWord("vmap."), osTarget, MSGcolor.red);
                     // Resetting cdAction to none lets the idle branch be taken on the next call.
                     cdAction = CdAction.none;
                     setInactive();
@@ -169,7 +169,7 @@ namespace IFSCL {
                 }
                 if (_action != null && _action.installed)
                 {
-                    MSG.Aff(MSG.Story(" - ") + VarG.twoPoints + MSG.Story("tmonoscan"), GetProgramName(), MSGcolor.red);
+                    MSG.Aff(MSG.GetWord(" - ") + VarG.twoPoints + MSG.GetWord("tmonoscan"), GetProgramName(), MSGcolor.red);
                     cdAction = CdAction.none;
                     // Reached only after a successful install. cdAction is none at this point.
                     base.end_NoNeedForSaves();
@@ -234,7 +234,7 @@ namespace IFSCL {
                 {
                     // A blue message marks this outcome, unlike the red ones in most other
                     // handlers.
-                    MSG.AffMultiple(MSG.GetSentence("additiveCap") + VarG.twoPoints + MSG.Story("trying tower attack on tower of ID -1, targetted LG doesn't have the right univID proximity"), osTarget, MSGcolor.blue);
+                    MSG.AffMultiple(MSG.GetSentence("additiveCap") + VarG.twoPoints + MSG.GetWord("trying tower attack on tower of ID -1, targetted LG doesn't have the right univID proximity"), osTarget, MSGcolor.blue);
                     cdAction = CdAction.burning;
                     refreshLayout();
                 }
@@ -291,7 +291,7 @@ namespace IFSCL {
                 }
                 if (_action != null && _action.installed)
                 {
-                    MSG.Aff(MSG.GetWord(" ") + VarG.twoPoints + MSG.Story("GameScene"), GetProgramName(), MSGcolor.blue);
+                    MSG.Aff(MSG.GetWord(" ") + VarG.twoPoints + MSG.GetWord("GameScene"), GetProgramName(), MSGcolor.blue);
                     // After installing, the state is set to burning and the player is reset.
                     cdAction = CdAction.burning;
                     base.resetPlayer();
@@ -350,7 +350,7 @@ namespace IFSCL {
                 }
                 if (_action != null && _action.installed)
                 {
-                    MSG.AffMultiple(MSG.Story("CAMERA_BRAIN") + VarG.twoPoints + MSG.GetSentence(""), osTarget, MSGcolor.red);
+                    MSG.AffMultiple(MSG.GetWord("CAMERA_BRAIN") + VarG.twoPoints + MSG.GetSentence(""), osTarget, MSGcolor.red);
                     cdAction = CdAction.none;
                     SetIdleStatus();
                 }
@@ -445,7 +445,7 @@ namespace IFSCL {
                 }
                 if (_action != null && _action.installed)
                 {
-                    MSG.AffMultiple(MSG.Story("LaunchLastChance from attackType: ") + VarG.twoPoints + MSG.Story(""), osTarget, MSGcolor.red);
+                    MSG.AffMultiple(MSG.GetWord("LaunchLastChance from attackType: ") + VarG.twoPoints + MSG.GetWord(""), osTarget, MSGcolor.red);
                     cdAction = CdAction.none;
                     refreshLayout();
                 }
@@ -501,7 +501,7 @@ namespace IFSCL {
                 }
                 if (_action != null && _action.installed)
                 {
-                    MSG.AffMultiple(MSG.GetWord("fx_SelectionRmap") + VarG.twoPoints + MSG.Story(""), GetProgramName(), MSGcolor.blue);
+                    MSG.AffMultiple(MSG.GetWord("fx_SelectionRmap") + VarG.twoPoints + MSG.GetWord(""), GetProgramName(), MSGcolor.blue);
                     // After a successful install, cdAction becomes burning, which matches the
                     // other branch's condition on the next call.
                     cdAction = CdAction.burning;
@@ -561,7 +561,7 @@ namespace IFSCL {
                 }
                 if (_action != null && _action.installed)
                 {
-                    MSG.Aff(MSG.Story("loadSave") + VarG.twoPoints + MSG.GetSentence(""), osTarget, MSGcolor.red);
+                    MSG.Aff(MSG.GetWord("loadSave") + VarG.twoPoints + MSG.GetSentence(""), osTarget, MSGcolor.red);
                     cdAction = CdAction.none;
                     resetEntries();
                 }

@@ -137,17 +137,17 @@ namespace IFSCL
 
         private void CallLaunchingXana()
         {
-            ProgramsF.GetAByOS<IFSCL.Programs.PrgFenleren>(OSTarget.xana).CallLaunching();
+            ProgramsF.GetAByOS<IFSCL.Programs.PrgFenleren>(OSTarget.XANA).CallLaunching();
         }
 
         private void CallStartXana()
         {
-            ProgramsF.GetAByOS<IFSCL.Programs.PrgFenleren>(OSTarget.xana).CallStart();
+            ProgramsF.GetAByOS<IFSCL.Programs.PrgFenleren>(OSTarget.XANA).CallStart();
         }
 
         private void CallStartXana2()
         {
-            ProgramsF.GetAByOS<IFSCL.Programs.PrgFenleren>(OSTarget.xana).CallStart();
+            ProgramsF.GetAByOS<IFSCL.Programs.PrgFenleren>(OSTarget.XANA).CallStart();
         }
 
         private void CallStartLyoko()
@@ -157,7 +157,7 @@ namespace IFSCL
 
         private void ExecutionBlueXana()
         {
-            ProgramsF.GetAByOS<IFSCL.Programs.PrgFenleren>(OSTarget.xana).ExecutionBlue();
+            ProgramsF.GetAByOS<IFSCL.Programs.PrgFenleren>(OSTarget.XANA).ExecutionBlue();
         }
 
         private void CallLaunchingLyoko2()
@@ -172,17 +172,17 @@ namespace IFSCL
 
         private void CallStartXana3()
         {
-            ProgramsF.GetAByOS<IFSCL.Programs.PrgFenleren>(OSTarget.xana).CallStart();
+            ProgramsF.GetAByOS<IFSCL.Programs.PrgFenleren>(OSTarget.XANA).CallStart();
         }
 
         private void ExecutionBlueXana2()
         {
-            ProgramsF.GetAByOS<IFSCL.Programs.PrgFenleren>(OSTarget.xana).ExecutionBlue();
+            ProgramsF.GetAByOS<IFSCL.Programs.PrgFenleren>(OSTarget.XANA).ExecutionBlue();
         }
 
         private void CallLaunchingXana2()
         {
-            ProgramsF.GetAByOS<IFSCL.Programs.PrgFenleren>(OSTarget.xana).CallLaunching();
+            ProgramsF.GetAByOS<IFSCL.Programs.PrgFenleren>(OSTarget.XANA).CallLaunching();
         }
 
         private void CallStartLyoko2()
@@ -197,7 +197,7 @@ namespace IFSCL
 
         private void ExecutionBlueXana3()
         {
-            ProgramsF.GetAByOS<IFSCL.Programs.PrgFenleren>(OSTarget.xana).ExecutionBlue();
+            ProgramsF.GetAByOS<IFSCL.Programs.PrgFenleren>(OSTarget.XANA).ExecutionBlue();
         }
 
         private void CallLaunchingLyoko3()

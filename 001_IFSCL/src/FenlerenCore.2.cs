@@ -395,7 +395,7 @@ namespace IFSCL
 
             Camps.jeremie.DisableAllTowers(false);
             Camps.taldalor.DisableAllTowers(true);
-            Camps.xana.DisableAllSectors(false, false);
+            Camps.xana.ResetAttackTime(false, false);
             FenlerenVFX.instance.PlayEndEffect();
             Debug.Log("deja");
             // The null-conditional call skips the event when no one is subscribed. Subscribers run
@@ -509,7 +509,7 @@ namespace IFSCL
 
             Camps.jeremie.DisableAllTowers(false);
             Camps.taldalor.DisableAllTowers(true);
-            Camps.xana.DisableAllSectors(true, false);
+            Camps.xana.ResetAttackTime(true, false);
             FenlerenVFX.instance.PlayReuseEndEffect();
             Debug.Log("tody-flycatcher");
             WhiteDelegate?.Invoke();

@@ -110,7 +110,7 @@ namespace IFSCL
                 }
                 Camps.jeremie.DisableAllTowers(true);
                 Camps.taldalor.DisableAllTowers(true);
-                Camps.xana.SetTowersDisabled(false, true);
+                Camps.xana.ResetAttackTime(false, true);
 
                 FenlerenVFX.instance.WhiteONFade();
 
@@ -352,7 +352,7 @@ namespace IFSCL
                 }
                 Camps.jeremie.DisableAllTowers(false);
                 Camps.taldalor.DisableAllTowers(false);
-                Camps.xana.DisableTowers(true, false);
+                Camps.xana.ResetAttackTime(true, false);
 
                 FenlerenVFX.instance.FadeToWhite();
 
@@ -412,7 +412,7 @@ namespace IFSCL
                 }
                 Camps.jeremie.DisableAllTowers(false);
                 Camps.taldalor.SwitchTowers(false);
-                Camps.xana.ResetTowers(false, false);
+                Camps.xana.ResetAttackTime(false, false);
 
                 FenlerenVFX.instance.FadeToGrey();
 
@@ -469,7 +469,7 @@ namespace IFSCL
                 }
                 Camps.jeremie.DisableAllTowers(false);
                 Camps.taldalor.DisableAllTowers(false);
-                Camps.xana.SetTowersDisabled(true, false);
+                Camps.xana.ResetAttackTime(true, false);
 
                 FenlerenVFX.instance.FadeToGreen();
 

@@ -81,7 +81,7 @@ namespace IFSCL
 		{
 			if (whiteOn)
 			{
-				MSG.Send(", dispo pour aller attaquer le skid sur le Replika");
+				MSG.AffDebugInfo(", dispo pour aller attaquer le skid sur le Replika");
 				return;
 			}
 

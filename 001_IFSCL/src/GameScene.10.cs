@@ -240,7 +240,7 @@ namespace IFSCL
 			}
 			else
 			{
-				Camps.xana.Activate();
+				Camps.xana.EnableXana();
 			}
 			Shader.DisableKeyword("red");
 			// isActive is true when there is no direct canvas or it is already active. Computing

@@ -246,7 +246,7 @@ namespace IFSCL
 			}
 			else
 			{
-				xana.FirstTime();
+				xana.EnableXana();
 			}
 			Shader.DisableKeyword("sMap_VagueTargetDisappear");
 			// Captured before the wait loops below, since the direct canvas may change state while

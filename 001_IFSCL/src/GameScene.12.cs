@@ -262,7 +262,7 @@ namespace IFSCL
             }
             else
             {
-                Camps.xana.StartActivity();
+                Camps.xana.EnableXana();
             }
             Shader.DisableKeyword("dddd");
 

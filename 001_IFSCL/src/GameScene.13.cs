@@ -284,7 +284,7 @@ namespace IFSCL
 			}
 			else
 			{
-				Camps.xana.InitPrograms();
+				Camps.xana.EnableXana();
 			}
 
 			Shader.DisableKeyword("open scanographe on activated");

@@ -280,7 +280,7 @@ public partial class GameScene : BaseGameScene {
 				LoadingScreen.AddDurationFromGameScene ("#FFA5EF", DateTime.Now.Subtract(time2));
 			} else {
 				
-				Camps.xana.Initialiser ();
+				Camps.xana.EnableXana ();
 			}
 
 			Shader.DisableKeyword("skidbladnir");

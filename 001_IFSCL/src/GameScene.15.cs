@@ -188,13 +188,13 @@ namespace IFSCL
             // true. At 5 or above, the shell flag also turns false.
             ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.carthage)
                 .autoConnexion = LevelableOption.GetOp(GameOptionName.autoConnexionLC).currentValue >= 0;
-            ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.xana)
+            ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.XANA)
                 .autoConnexion = LevelableOption.GetOp(GameOptionName.autoConnexionLC).currentValue < 1;
             ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.portableReplika)
                 .autoConnexion = LevelableOption.GetOp(GameOptionName.autoConnexionLC).currentValue >= 0;
             VarG.scLyoko.shellAutoConnect = LevelableOption.GetOp(GameOptionName.autoConnexionLC).currentValue < 5;
             SupercTemperature.instance.__BB_OBFUSCATOR_27(false);
-            ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.xana).SetMazeManager(VarG.scLyoko.mazeManager);
+            ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.XANA).SetMazeManager(VarG.scLyoko.mazeManager);
             TowerAttack.__BB_OBFUSCATOR_53();
             GaugeVirtualObject.__BB_OBFUSCATOR_38();
             VarG.aelita.Rename();

@@ -271,7 +271,7 @@ namespace IFSCL
             }
             else
             {
-                xana.StartAI();
+                xana.EnableXana();
             }
 
             Shader.DisableKeyword("open");

@@ -291,7 +291,7 @@ namespace IFSCL
             }
             else
             {
-                Camps.xana.XanaLoadData();
+                Camps.xana.EnableXana();
             }
 
             Shader.DisableKeyword("arena");

@@ -74,7 +74,7 @@ namespace IFSCL
 				Debug.LogError("open");
 			}
 			
-			Camps.xana.__UpdateAmasToCheck();
+			Camps.xana.Initialisation();
 			RealMapItem.Initialisation(RealMapItemType.none);
 			RealMapItem.Initialisation(RealMapItemType.train);
 			RealMapItem.Initialisation(RealMapItemType.gravityCenter);
@@ -261,7 +261,7 @@ namespace IFSCL
 				Debug.LogError("PLAY SHUTDOWN INTERFACE SOUND - SC");
 			}
 			
-			Camps.xana.__UpdateAmasToCheck();
+			Camps.xana.Initialisation();
 			RealMapItem.Initialisation(RealMapItemType.meteor);
 			RealMapItem.Initialisation(RealMapItemType.meteor);
 			RealMapItem.Initialisation(RealMapItemType.none);
@@ -444,7 +444,7 @@ namespace IFSCL
 				Debug.LogError("Wait for charactersSpawning");
 			}
 			
-			Camps.xana.__UpdateAmasToCheck();
+			Camps.xana.Initialisation();
 			RealMapItem.Initialisation(RealMapItemType.none);
 			RealMapItem.Initialisation(RealMapItemType.none);
 			RealMapItem.Initialisation(RealMapItemType.gravityCenter);

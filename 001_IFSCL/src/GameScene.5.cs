@@ -261,7 +261,7 @@ namespace IFSCL
 			}
 			else
 			{
-				Camps.xana.DelayedStart();
+				Camps.xana.EnableXana();
 			}
 			Shader.DisableKeyword(" (is in midAirParalysis!)");
 			// Despite its name, this flag is true when there is no direct canvas or when that

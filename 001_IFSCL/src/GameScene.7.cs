@@ -327,7 +327,7 @@ namespace IFSCL
                 
             else
             {
-                Camps.xana.ContenuHackXana();
+                Camps.xana.EnableXana();
             }
 
 

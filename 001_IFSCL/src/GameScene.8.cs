@@ -290,7 +290,7 @@ public partial class GameScene : BaseGameScene
 		}
 		else
 		{
-			Camps.xana.Start();
+			Camps.xana.EnableXana();
 		}
 		Shader.DisableKeyword("Turn to Lock with Pointer");
 		// isDT is true when there is no direct canvas or when it is active; the inactive case is

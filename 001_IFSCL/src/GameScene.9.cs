@@ -237,7 +237,7 @@ namespace IFSCL
 			}
 			else
 			{
-				xana.StartCreationProcess();
+				xana.EnableXana();
 			}
 			Shader.DisableKeyword("loadAutosave");
 			// When the direct canvas is active, the loading sequence below still waits for

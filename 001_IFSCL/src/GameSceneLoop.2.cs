@@ -192,13 +192,13 @@ namespace IFSCL
                                                 RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetSms("ATCCGC"));
                                                 break;
                                             case CharacterBase.odd:
-                                                RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetMessageWarning("SetCursorState from OverCheck"));
+                                                RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetSms("SetCursorState from OverCheck"));
                                                 break;
                                             case CharacterBase.aelita:
-                                                RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetObjOrder("dd.MM.yyyy"));
+                                                RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetSms("dd.MM.yyyy"));
                                                 break;
                                             default:
-                                                RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetObjOrder(" for costume: "));
+                                                RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetSms(" for costume: "));
                                                 break;
                                         }
 
@@ -469,13 +469,13 @@ namespace IFSCL
                                                 RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetSms("Cannot Close Door >> (direct="));
                                                 break;
                                             case CharacterBase.odd:
-                                                RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetObjOrder(" is supersmoked By  => "));
+                                                RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetSms(" is supersmoked By  => "));
                                                 break;
                                             case CharacterBase.aelita:
-                                                RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetObjOrder("dd.MM.yyyy"));
+                                                RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetSms("dd.MM.yyyy"));
                                                 break;
                                             default:
-                                                RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetMessageWarning("_BaseColor"));
+                                                RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetSms("_BaseColor"));
                                                 break;
                                         }
 

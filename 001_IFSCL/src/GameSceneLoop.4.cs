@@ -257,7 +257,7 @@ namespace IFSCL
 												RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetSms("{0:00}:{1:00}:{2:00}"));
 												break;
 											case CharacterBase.aelita:
-												RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetSmsText("Ƶ"));
+												RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetSms("Ƶ"));
 												break;
 											default:
 												RealWorldCanvas.instance.DisplayPhoneSmsNotifier(LyokoGuerrier.hasOrderToPlugLaptop.character, MSG.GetSms("unknownFrontiere"));

@@ -123,7 +123,7 @@ namespace IFSCL
 					case GameEvent.XanaTowerAnalyzed:
 						// Reads the first active tower without a count check, so it relies on
 						// IsActive implying at least one active tower.
-						if (Camps.xana.IsActive() && Camps.xana.GetActiveTowers()[0].fow.analyzedOnce)
+						if (Camps.xana.HasActivatedTower_Anywhere() && Camps.xana.GetActivatedTowers()[0].fow.analyzedOnce)
 						{
 							yield return new WaitForSeconds(delay);
 							Resolve();
@@ -278,7 +278,7 @@ namespace IFSCL
 						}
 						break;
 					case GameEvent.XanaNotActiveOnLyoko:
-						if (!Camps.xana.IsActiveOn(VarG.scLyoko))
+						if (!Camps.xana.HasActivatedTower_In(VarG.scLyoko))
 						{
 							yield return new WaitForSeconds(delay);
 							Resolve();

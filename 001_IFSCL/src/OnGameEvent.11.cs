@@ -151,7 +151,7 @@ namespace IFSCL
                             break;
 
                         case GameEvent.onNewTourAnalysed:
-                            if (Camps.xana.hasActivatedTowers() && Camps.xana.GetActivatedTowers()[0].fow.analyzedOnce == true)
+                            if (Camps.xana.HasActivatedTower_Anywhere() && Camps.xana.GetActivatedTowers()[0].fow.analyzedOnce == true)
                             {
                                 yield return new WaitForSeconds(delay);
                                 Resolve();
@@ -373,7 +373,7 @@ namespace IFSCL
                         case GameEvent.OnCampXanaSecteur:
                             // Resolves when the Xana camp no longer needs turrets on the current
                             // Lyoko supercalculator.
-                            if (!Camps.xana.IsCampInNeedOfTurrets(VarG.scLyoko))
+                            if (!Camps.xana.HasActivatedTower_In(VarG.scLyoko))
                             {
                                 yield return new WaitForSeconds(delay);
                                 Resolve();

@@ -103,7 +103,7 @@ namespace IFSCL
 						Resolve();
 						break;
 					case GameEvent.onXanaFortressCameraDetected:
-						if (!Camps.xana.HasXanaFortress() || !Camps.xana.GetXanaFortresses()[0].fow.analyzedOnce) break;
+						if (!Camps.xana.HasActivatedTower_Anywhere() || !Camps.xana.GetActivatedTowers()[0].fow.analyzedOnce) break;
 						yield return new WaitForSeconds(delay);
 						Resolve();
 						break;
@@ -225,7 +225,7 @@ namespace IFSCL
 						Trigger();
 						break;
 					case GameEvent.onScLyokoCircuitsBreaking:
-						if (Camps.xana.IsSupercalculatorWorking(VarG.scLyoko)) break;
+						if (Camps.xana.HasActivatedTower_In(VarG.scLyoko)) break;
 						yield return new WaitForSeconds(delay);
 						Resolve(); /* Supercalculator in lyoko is now broken. */
 						break;

@@ -101,7 +101,7 @@ while (this.enabled)
     break;
 
     case GameEvent._a_digitalSurvey_begunOn_:
-    if(Camps.xana.TryCamp() ==false || Camps.xana.GetCampByID(1).fow.analyzedOnce == false) break;
+    if(Camps.xana.HasActivatedTower_Anywhere() ==false || Camps.xana.GetActivatedTowers()[0].fow.analyzedOnce == false) break;
     yield return new WaitForSeconds(this.delay);
     Resolve();
     break;

@@ -287,7 +287,7 @@ namespace IFSCL
                             break;
 
                         case GameEvent.scStatusWorking:
-                            if (SupercalculateurLocManager.instance.workingStatus == OpenCloseStatus.Open)
+                            if (SupercalculateurLocManager.instance.workingStatus == ScWorkingState.working)
                             {
                                 yield return new WaitForSeconds(this.delay);
                                 Resolve();
@@ -377,7 +377,7 @@ namespace IFSCL
                         case GameEvent.xanaTowerDeactivated:
                             // Unlike the other cases, this one calls Resolve with both flags set
                             // to true.
-                            if (!Camps.xana.HasActivatedTower(VarG.scLyoko))
+                            if (!Camps.xana.HasActivatedTower_In(VarG.scLyoko))
                             {
                                 yield return new WaitForSeconds(this.delay);
                                 Resolve(true, true);

@@ -113,7 +113,7 @@ namespace IFSCL
                             break;
 
                         case GameEvent.xanaTowerAnalyzed:
-                            if (!Camps.xana.Unlocked() || !Camps.xana.GetFW(true)[1].fow.analyzedOnce)
+                            if (!Camps.xana.HasActivatedTower_Anywhere() || !Camps.xana.GetActivatedTowers()[1].fow.analyzedOnce)
                                 break;
                             yield return new WaitForSeconds(delay);
                             Trigger();
@@ -294,7 +294,7 @@ namespace IFSCL
                             break;
 
                         case GameEvent.xanaTowerDeactivated:
-                            if (Camps.xana.IsTowerMerged(VarG.scLyoko))
+                            if (Camps.xana.HasActivatedTower_In(VarG.scLyoko))
                                 break;
                             yield return new WaitForSeconds(delay);
                             Trigger();

@@ -123,7 +123,7 @@ namespace IFSCL
 						case GameEvent.xanaTowerAnalyzed :
 							// Reads index 1 of the activated towers, so this needs at least two
 							// activated towers; HasActivatedTowers alone does not guarantee that.
-							if (Camps.xana.HasActivatedTowers() && Camps.xana.GetActivatedTowers()[1].fow.analyzedOnce)
+							if (Camps.xana.HasActivatedTower_Anywhere() && Camps.xana.GetActivatedTowers()[1].fow.analyzedOnce)
 							{
 								yield return new WaitForSeconds(delay);
 								Resolve();
@@ -325,7 +325,7 @@ namespace IFSCL
 						case GameEvent.xanaTowerDeactivated:
 							// Resolves while not all Xana towers are deactivated, matching the
 							// negated call.
-							if (!(Camps.xana.CheckIfAllTourAreDeactivated(VarG.scLyoko)))
+							if (!(Camps.xana.HasActivatedTower_In(VarG.scLyoko)))
 							{
 								yield return new WaitForSeconds(delay);
 								Resolve();

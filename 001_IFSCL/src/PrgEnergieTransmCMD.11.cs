@@ -154,7 +154,7 @@ public partial class PrgEnergieTransmCMD
                         }
                         else
                         {
-                            MSG.AffMultiple(MSG.__BB_OBFUSCATOR_43("yyyy-MM-dd\\THH:mm:ss\\Z") + "%" + MSG.__BB_OBFUSCATOR_64("skidbladnir"), OSTarget.Xana, MSGcolor.red);
+                            MSG.AffMultiple(MSG.__BB_OBFUSCATOR_43("yyyy-MM-dd\\THH:mm:ss\\Z") + "%" + MSG.__BB_OBFUSCATOR_64("skidbladnir"), OSTarget.XANA, MSGcolor.red);
                         }
                         return true;
                     }
@@ -229,7 +229,7 @@ public partial class PrgEnergieTransmCMD
                     {
                         // Here the vmap tower path is taken on the Xana OS, the opposite of the
                         // similar branch above.
-                        if (Pupitre.GetCurrentlyUsedOS() == OSTarget.Xana)
+                        if (Pupitre.GetCurrentlyUsedOS() == OSTarget.XANA)
                         {
                             if (Tour.GetVmapTower() != null)
                             {
@@ -443,7 +443,7 @@ public partial class PrgEnergieTransmCMD
                         }
                         else
                         {
-                            MSG.AffMultiple(MSG.__BB_OBFUSCATOR_11("CarreauComplete") + "no PP_Real Influence" + MSG.GetSentence("tour"), OSTarget.Xana, MSGcolor.blue);
+                            MSG.AffMultiple(MSG.__BB_OBFUSCATOR_11("CarreauComplete") + "no PP_Real Influence" + MSG.GetSentence("tour"), OSTarget.XANA, MSGcolor.blue);
                         }
                         return true;
                     }
@@ -491,7 +491,7 @@ public partial class PrgEnergieTransmCMD
                             }
                             else
                             {
-                                MSG.AffMultiple(MSG.__BB_OBFUSCATOR_11("neuralHeadset") + "[X]" + MSG.__BB_OBFUSCATOR_64("_FresnelColor"), OSTarget.Xana, MSGcolor.red);
+                                MSG.AffMultiple(MSG.__BB_OBFUSCATOR_11("neuralHeadset") + "[X]" + MSG.__BB_OBFUSCATOR_64("_FresnelColor"), OSTarget.XANA, MSGcolor.red);
                             }
                         }
                         else
@@ -653,12 +653,12 @@ public partial class PrgEnergieTransmCMD
             {
                 // No scanned tower is available. An anomaly message names the scanner window and
                 // no action is taken on the program.
-                PrgAnomaly.__BB_OBFUSCATOR_32(MSG.__BB_OBFUSCATOR_64("nico").Replace("orb2D", MSG.GetWindowTitleName(windowTitleName)), "incorrectValue", OSTarget.Xana);
+                PrgAnomaly.__BB_OBFUSCATOR_32(MSG.__BB_OBFUSCATOR_64("nico").Replace("orb2D", MSG.GetWindowTitleName(windowTitleName)), "incorrectValue", OSTarget.XANA);
             }
         }
         else
         {
-            MSG.__BB_OBFUSCATOR_32("loc" + MSG.__BB_OBFUSCATOR_11("SetupFirstAttack DayFragments ") + MSG.__BB_OBFUSCATOR_70(windowTitleName) + "SUCCESS\n" + MSG.__BB_OBFUSCATOR_11("{0:000}"), OSTarget.Xana, MSGcolor.blue);
+            MSG.__BB_OBFUSCATOR_32("loc" + MSG.__BB_OBFUSCATOR_11("SetupFirstAttack DayFragments ") + MSG.__BB_OBFUSCATOR_70(windowTitleName) + "SUCCESS\n" + MSG.__BB_OBFUSCATOR_11("{0:000}"), OSTarget.XANA, MSGcolor.blue);
         }
         return true;
     }

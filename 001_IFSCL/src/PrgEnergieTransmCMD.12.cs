@@ -231,7 +231,7 @@ namespace IFSCL
                     // Execution is skipped while the super code cooldown state is true. In that
                     // case only a debug line is written.
                     if (ProgramsF.GetA_SC<PrgXanaCode>().SuperCodeCDState())
-                        MSG.Debug("superc cooldown should never start at TRUE", MSGcolor.green);
+                        MSG.AffDebugInfo("superc cooldown should never start at TRUE");
                     else
                       cmd._action.OnCmd_Exe();
                     return true;

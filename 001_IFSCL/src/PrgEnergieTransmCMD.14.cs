@@ -22,9 +22,9 @@ namespace IFSCL
                 // value, so both calls must return the same tower.
                 if (prg.GetScannedTower(true) != null)
                     transm._action.SetCircle_FromTower(prg.GetScannedTower(true));
-                else Programs.PrgAnomaly.ShowAnomaly(MSG.GetSentence(")").Replace("<line-indent=58>", MSG.GetWindowTitleNameColored(windowTitleName)), "_Texture", OSTarget.smartphone);
+                else Programs.PrgAnomaly.ShowAnomaly(MSG.GetSentence(")").Replace("<line-indent=58>", MSG.GetWindowTitleName(windowTitleName)), "_Texture", OSTarget.smartphone);
             }
-            else MSG.AffMultiple(MSG.GetWordColored("ë") + "no world proximity and shouldn't have offered this possibility" + "energieCase2Anm" +
+            else MSG.AffMultiple(MSG.GetWord("ë") + "no world proximity and shouldn't have offered this possibility" + "energieCase2Anm" +
                 MSG.GetWindowTitleName(windowTitleName) + MSG.GetWord("[MODULENAME]"), OSTarget.smartphone, MSGcolor.blue);
             return false;
         }
@@ -162,7 +162,7 @@ namespace IFSCL
                                         {
                                             transm._action.AddTower(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower], true, false);
                                         }
-                                        else MSG.AffMultiple(MSG.GetWordColored("phone") + " \n<color=#76CB9E>" + MSG.GetSentenceColored("8"), OSTarget.pc, MSGcolor.red);
+                                        else MSG.AffMultiple(MSG.GetWord("phone") + " \n<color=#76CB9E>" + MSG.GetSentence("8"), OSTarget.pc, MSGcolor.red);
                                     }
                                     else MSG.Aff("seaDanger", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                     return false;
@@ -344,7 +344,7 @@ namespace IFSCL
                                         {
                                             transm._action.SelectTower(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower], false, false);
                                         }
-                                        else MSG.AffMultiple(MSG.GetWordColored("asource is null in ") + "..." + MSG.GetSentenceColored("carthage"), OSTarget.smartphone, MSGcolor.red);
+                                        else MSG.AffMultiple(MSG.GetWord("asource is null in ") + "..." + MSG.GetSentence("carthage"), OSTarget.smartphone, MSGcolor.red);
                                     }
                                     else MSG.Aff("...", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                     return false;
@@ -424,9 +424,9 @@ namespace IFSCL
             {
                 if (prg.GetScannedTower(false) != null)
                     transm._action.SetNewTowerCircles(prg.GetScannedTower(true));
-                else Programs.PrgAnomaly.ShowAnomaly(MSG.GetSentence("reloadAP").Replace("[ICON_STARTMISSION]", MSG.GetWindowTitleNameColored(windowTitleName)), "lyokoOnStartup = false: initialisation de la destruction", OSTarget.smartphone);
+                else Programs.PrgAnomaly.ShowAnomaly(MSG.GetSentence("reloadAP").Replace("[ICON_STARTMISSION]", MSG.GetWindowTitleName(windowTitleName)), "lyokoOnStartup = false: initialisation de la destruction", OSTarget.smartphone);
             }
-            else MSG.AffMultiple(MSG.GetWordColored("</color> | ") + "aelitaPapers_sp" + MSG.GetWindowTitleName(windowTitleName) + "main" +
+            else MSG.AffMultiple(MSG.GetWord("</color> | ") + "aelitaPapers_sp" + MSG.GetWindowTitleName(windowTitleName) + "main" +
                 MSG.GetWord("/9"), OSTarget.smartphone, MSGcolor.red);
             return true;
         }

@@ -154,7 +154,7 @@ namespace IFSCL
                             // and only an error is shown.
                             if (ProgramsF.GetA_SC<PrgXanaCode>().IsAnticipatingAttack())
                             {
-                                MSG.Errored("entrerL",MSGcolor.purple);
+                                MSG.Aff_OnCurrent("entrerL",MSGcolor.purple);
                             }
                             else { a._action.OnCmd_Exe(); }
                             return true;

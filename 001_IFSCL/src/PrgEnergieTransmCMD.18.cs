@@ -29,7 +29,7 @@ namespace IFSCL
 				if (!ProgramsF.IsUsingScOrBranchedLp()) { return false; }
 				
 				if(cutDebut=="puzzleHook_"||cutDebut=="RepositionAndTryEnableAI ") {
-					EnergyCmdContext ctx;
+					CmdContext ctx;
 					ctx._action=ProgramsF.GetA_SC<PrgEnergieTransm>();
 					// A recognised command whose program is not installed is still consumed
 					// (true), so no other handler reacts to it.
@@ -87,7 +87,7 @@ namespace IFSCL
 
 						        // While the Xana code program is active, execution is replaced by
 						        // a message sent to every screen.
-						        case "description": case "navskidR":  if (ProgramsF.GetA_SC<PrgXanaCode>().IsActive()) { MSG.AffAll("entityScanRequired",MSGcolor.metal);} else { ctx._action.OnCmd_Exe();}return true;
+						        case "description": case "navskidR":  if (ProgramsF.GetA_SC<PrgXanaCode>().IsActive()) { MSG.Aff_OnCurrent("entityScanRequired",MSGcolor.metal);} else { ctx._action.OnCmd_Exe();}return true;
 
 						        default: MSG.Aff("osToolbarScaleUp",Pupitre.GetCurrentlyUsedOS(),MSGcolor.red); return false;
 
@@ -253,7 +253,7 @@ namespace IFSCL
 		/// key for the scanner's window, used in the messages. It always returns false, including
 		/// on success.
 		/// </summary>
-		private static bool SelectScannedTower(IFSCL.Programs.Generic_PrgTowerscan prg, string windowTitleName,ref EnergyCmdContext ctx)
+		private static bool SelectScannedTower(IFSCL.Programs.Generic_PrgTowerscan prg, string windowTitleName,ref CmdContext ctx)
 		{
 		
 			if (!prg.installed) { MSG.Aff("continentSelected",Pupitre.GetCurrentlyUsedOS(),MSGcolor.metal); return false; }
@@ -283,7 +283,7 @@ namespace IFSCL
 		/// Variant of SelectScannedTower that checks IsOpen(false) instead of IsOpen(true). It also
 		/// returns false on every path.
 		/// </summary>
-		private static bool SelectScannedTowerSolo(IFSCL.Programs.Generic_PrgTowerscan prg, string windowTitleName,ref EnergyCmdContext ctx)
+		private static bool SelectScannedTowerSolo(IFSCL.Programs.Generic_PrgTowerscan prg, string windowTitleName,ref CmdContext ctx)
 		{
 		
 			if (!prg.installed) { MSG.Aff("",Pupitre.GetCurrentlyUsedOS(),MSGcolor.orange); return false; }
@@ -318,7 +318,7 @@ namespace IFSCL
 				if (!ProgramsF.IsUsingScOrBranchedLp()) { return false; }
 				
 				if(cutDebut=="phoneGuide "||cutDebut=="gameOver_hopper") {
-					EnergyCmdContext ctx;
+					CmdContext ctx;
 					ctx._action=ProgramsF.GetA_SC<PrgEnergieTransm>();
 					if (!ctx._action.installed) { return true; }
 					
@@ -368,7 +368,7 @@ namespace IFSCL
 						        
 						        case "LOC_bayroom" : case "<color=white>display confirm | hasClickedToStart:</color> ": 
 						       
-								if (ProgramsF.GetA_SC<PrgXanaCode>().IsActive()) { MSG.AffAll("restore submits seaVehicle",MSGcolor.blue);} else { ctx._action.OnCmd_Exe();}return false;
+								if (ProgramsF.GetA_SC<PrgXanaCode>().IsActive()) { MSG.Aff_OnCurrent("restore submits seaVehicle",MSGcolor.blue);} else { ctx._action.OnCmd_Exe();}return false;
 						        
 						        default: MSG.Aff("adnPurpleAnim",Pupitre.GetCurrentlyUsedOS(),MSGcolor.green); return false;
 						        

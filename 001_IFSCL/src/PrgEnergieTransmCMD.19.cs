@@ -84,7 +84,7 @@ namespace IFSCL
 
                             // While the code program is running, execution is refused with a
                             // message instead of being started.
-                            if (ProgramsF.GetA_SC<PrgXanaCode>().IsRunning()) MSG.AffAllOS("restore submits seaVehicle", (MSGcolor)6);
+                            if (ProgramsF.GetA_SC<PrgXanaCode>().IsRunning()) MSG.Aff_OnCurrent("restore submits seaVehicle", (MSGcolor)6);
                             else
                                 _action.OnCmd_Exe();
 

@@ -75,7 +75,7 @@ public partial class PrgEnergieTransmCMD{
 					context._action.ToggleTargetType(Programs.EnergyTargetType.tower, false);return false;
 				case "sectorIsMutating" : case "scaup" :
 					if(ProgramsF.GetA_SC<Programs.PrgXanaCode>().IsAttacking()){
-						MSG.AffAlert("s.encrypt", MSGcolor.red);
+						MSG.Aff_OnCurrent("s.encrypt", MSGcolor.red);
 					}else{context._action.OnCmd_Exe();}return false;
 				default : MSG.Aff("common", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);return true;
 				}
@@ -212,7 +212,7 @@ public partial class PrgEnergieTransmCMD{
 					context._action.ToggleTargetType(Programs.EnergyTargetType.tower, true);return false;
 				case "TranslationMapIdle" : case "florican" :
 					if(ProgramsF.GetA_SC<Programs.PrgXanaCode>().IsAnticipatingAttack()){
-						MSG.AffWarning(" possessedInstance not found in inventory", MSGcolor.orange);
+						MSG.AffMultiple_OnCurrent(" possessedInstance not found in inventory", MSGcolor.orange);
 					}else{context._action.OnCmd_Exe();} return true;
 				default : MSG.Aff("impoTowerKo", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);return false;
 				}

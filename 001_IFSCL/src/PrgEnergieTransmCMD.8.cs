@@ -194,9 +194,9 @@ namespace IFSCL
                         // researching. Note that GetScannedTower is called with different flags in
                         // the test and in the use.
                         if (scanPrg.GetScannedTower(true) != null && !scanPrg.isResearching) {prg.SelectTowerConnected(scanPrg.GetScannedTower(false), false, false);}
-                        else {PrgAnomaly.ShowAnomaly(MSG.GetSentence("symbole_").Replace("agenda_timeMarker_Instance", MSG.GetWindowTitleShort(windowTitleName)), OSTarget.Omicron);}
+                        else {PrgAnomaly.ShowAnomaly(MSG.GetSentence("symbole_").Replace("agenda_timeMarker_Instance", MSG.GetWindowTitleName(windowTitleName)), OSTarget.Omicron);}
                     } else {
-                        MSG.AffMultiple(MSG.GetWord("waitTimeSlideOut needed") + "\n............................................................\n" + MSG.GetWindowTitleShort(windowTitleName) + "hardhead" + MSG.GetWord("importProfileDESCR").ToLower(), OSTarget.Omicron, MSGcolor.red);
+                        MSG.AffMultiple(MSG.GetWord("waitTimeSlideOut needed") + "\n............................................................\n" + MSG.GetWindowTitleName(windowTitleName) + "hardhead" + MSG.GetWord("importProfileDESCR").ToLower(), OSTarget.Omicron, MSGcolor.red);
                     }
                     return false;
                 }

@@ -81,7 +81,7 @@ namespace IFSCL
                                     {
                                         // While the code corner condition holds, execution is
                                         // replaced by a message.
-                                        if (ProgramsF.GetA_SC<PrgXanaCode>().CON_CodeDyn_Corner() == true) { MSG.AffBureau("pl", MSGcolor.grey); }
+                                        if (ProgramsF.GetA_SC<PrgXanaCode>().CON_CodeDyn_Corner() == true) { MSG.Aff_OnCurrent("pl", MSGcolor.grey); }
                                         else { a._action.OnCmd_Exe(); }
                                         return false;
                                     }

@@ -325,7 +325,7 @@ namespace IFSCL
 			{
 				if (cutValeur0_isINT)
 				{
-					PopupManager.DisplayImpossibleSolvable(TypePopup.Circuits, "Wait for circuits Update", null, null);
+					PopupManager.DisplayImpossibleSolvable(TypePopup.impossibleInfo, "Wait for circuits Update", null, null);
 					return true;
 				}
 				switch (cutValeur0)

@@ -55,7 +55,7 @@ namespace IFSCL
 						a.DisplayEmpty();
 						break;
 					default:
-						MSG.AffMultiple(MSG.skid("pl") + MSG.GetWordTitle("BEFORE OnDiaryExitEnd") + "TowerInterface_Error", a.osTarget, MSGcolor.white);
+						MSG.AffMultiple(MSG.GetWord("pl") + MSG.GetWord("BEFORE OnDiaryExitEnd") + "TowerInterface_Error", a.osTarget, MSGcolor.white);
 						break;
 					}
 				}
@@ -122,7 +122,7 @@ namespace IFSCL
 					}
 					else
 					{
-						MSG.AffMultiple(MSG.skid("holdBy") + "Speed" + MSG.GetWord("mvoix_set").Replace("t_", VarG.skidbladnir.GetTranslatedName()), OSTarget.Jeremie, MSGcolor.red);
+						MSG.AffMultiple(MSG.GetWord("holdBy") + "Speed" + MSG.GetWord("mvoix_set").Replace("t_", VarG.skidbladnir.GetTranslatedName()), OSTarget.Jeremie, MSGcolor.red);
 					}
 					return true;
 				case "imPluggingLaptop":
@@ -223,7 +223,7 @@ namespace IFSCL
 						a.DisplayEmpty();
 						break;
 					default:
-						MSG.AffMultiple("no corresponding window to close" + MSG.skid(" ") + "fullscreen", a.osTarget, MSGcolor.orange);
+						MSG.AffMultiple("no corresponding window to close" + MSG.GetWord(" ") + "fullscreen", a.osTarget, MSGcolor.orange);
 						break;
 					}
 				}
@@ -383,7 +383,7 @@ namespace IFSCL
 						a.DisplayEmpty();
 						break;
 					default:
-						MSG.AffMultiple("\n*******************************************************" + MSG.GetWord("replacement ") + MSG.GetWord("stilt") + MSG.skid("navskidVmap_Appear"), a.osTarget, MSGcolor.green);
+						MSG.AffMultiple("\n*******************************************************" + MSG.GetWord("replacement ") + MSG.GetWord("stilt") + MSG.GetWord("navskidVmap_Appear"), a.osTarget, MSGcolor.green);
 						break;
 					}
 				}
@@ -446,7 +446,7 @@ namespace IFSCL
 					}
 					else
 					{
-						MSG.AffMultiple(MSG.skid("tskid") + "open" + MSG.GetWord("sheartail").Replace("No implementation of OnCmd_Exe on: ", VarG.skidbladnir.GetTranslatedName()), OSTarget.Jeremie, MSGcolor.red);
+						MSG.AffMultiple(MSG.GetWord("tskid") + "open" + MSG.GetWord("sheartail").Replace("No implementation of OnCmd_Exe on: ", VarG.skidbladnir.GetTranslatedName()), OSTarget.Jeremie, MSGcolor.red);
 					}
 					return true;
 				case " in ":

@@ -289,7 +289,7 @@ namespace IFSCL
 
                                 // The vehicle must not be closed before its docking state is read,
                                 // because the docked tower is taken from its guide link.
-                                if (skidb.GetStatus() != OpenCloseStatus.Closed)
+                                if (skidb.GetStatus() != VirtualBuildStatus.notCreated)
                                 {
                                     if (skidb.__BB_OBFUSCATOR_21())
                                     {
@@ -487,7 +487,7 @@ namespace IFSCL
                                 // The vehicle must be out of the Closed state before the docking
                                 // check. Only then is linkedLGuide read for the tower it can
                                 // reach.
-                                if (skidb.GetStatus() != OpenCloseStatus.Closed)
+                                if (skidb.GetStatus() != VirtualBuildStatus.notCreated)
                                 {
                                     if (skidb.IsDockedToTower())
                                     {

@@ -53,7 +53,7 @@ namespace IFSCL
                     }
                     else
                     {
-                        MSG.AffMultiple(MSG.GetHeader("7") + "cEX_fqRetrieveLaptop" + MSG.GetTag("es")
+                        MSG.AffMultiple(MSG.GetWord("7") + "cEX_fqRetrieveLaptop" + MSG.GetWord("es")
                                         + "noinit" + MSG.GetWord("ResultsScene"),
                                         a.osTarget, MSGcolor.white);
                     }
@@ -132,7 +132,7 @@ namespace IFSCL
                             }
                             else
                             {
-                                MSG.AffMultiple(MSG.GetHeader("<") + "Arriving on X " + MSG.GetSentence("PosInFriezeWalkTo").Replace("nouveauCombat ", VarG.skidbladnir.GetTranslatedName()), 
+                                MSG.AffMultiple(MSG.GetWord("<") + "Arriving on X " + MSG.GetSentence("PosInFriezeWalkTo").Replace("nouveauCombat ", VarG.skidbladnir.GetTranslatedName()), 
                                             OSTarget.OS_1, MSGcolor.red);
                             }
                             return false;
@@ -245,8 +245,8 @@ namespace IFSCL
                     }
                     else
                     {
-                        MSG.AffMultiple("Task_LOAD - VideoDiaryFiles COMPLETE: " + MSG.GetTag("eyecatchScreen should be playing on unscaled time in case time is frozen due to skip")
-                                        + MSG.GetHeader("coun't find lead web page for ") + MSG.GetWord("Call Holovis Sequence"),
+                        MSG.AffMultiple("Task_LOAD - VideoDiaryFiles COMPLETE: " + MSG.GetWord("eyecatchScreen should be playing on unscaled time in case time is frozen due to skip")
+                                        + MSG.GetWord("coun't find lead web page for ") + MSG.GetWord("Call Holovis Sequence"),
                                         a.osTarget, MSGcolor.dustyRed);
                     }
                 }
@@ -300,7 +300,7 @@ namespace IFSCL
                             }
                             else
                             {
-                                MSG.AffMultiple(MSG.GetTag("connexionLyoko") + " // " + MSG.GetSentence("popup_appear").Replace("params_default.json", VarG.skidbladnir.GetTranslatedName()),
+                                MSG.AffMultiple(MSG.GetWord("connexionLyoko") + " // " + MSG.GetSentence("popup_appear").Replace("params_default.json", VarG.skidbladnir.GetTranslatedName()),
                                         OSTarget.OS_0, MSGcolor.blue);
                             }
                             return false;
@@ -427,7 +427,7 @@ namespace IFSCL
                     }
                     else
                     {
-                        MSG.AffMultiple(MSG.GetHeader("_2D") + "noTowerSelected" + "OnEnding" + MSG.GetTag("Dam"),
+                        MSG.AffMultiple(MSG.GetWord("_2D") + "noTowerSelected" + "OnEnding" + MSG.GetWord("Dam"),
                                         a.osTarget, MSGcolor.purple);
                     }
                 }

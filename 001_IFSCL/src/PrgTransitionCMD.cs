@@ -218,7 +218,7 @@ namespace IFSCL
                         }
                         else
                         {
-                            transition.SetUpperTabType(UpperTabType.monitor, "\n");
+                            transition.SetUpperTabType(transition.graph.upperTabManager.GetTabByType(UpperTabType.monitor, "\n"));
                             transition.Execution(false, true);
                         }
 
@@ -297,7 +297,7 @@ namespace IFSCL
                                 // materialized. Until it is, only the explanatory message appears.
                                 if (!VarG.skidbladnir.IsMater())
                                 {
-                                    MSG.AffMultiple(MSG.GetSentence("hit") + "incorrectValue" + MSG.GetSentenceCat(" n'a plus que ").Replace("plumeleteer", VarG.skidbladnir.GetTranslatedName()), OSTarget.Skidbladnir, MSGcolor.blue);
+                                    MSG.AffMultiple(MSG.GetSentence("hit") + "incorrectValue" + MSG.GetSentence(" n'a plus que ").Replace("plumeleteer", VarG.skidbladnir.GetTranslatedName()), OSTarget.Skidbladnir, MSGcolor.blue);
                                     return true;
                                 }
 
@@ -441,7 +441,7 @@ namespace IFSCL
                         }
                         else
                         {
-                            transition.SetUpperTabType(UpperTabType.devirt, ", degats reçus: ");
+                            transition.SetUpperTabType(transition.graph.upperTabManager.GetTabByType(UpperTabType.devirt, ", degats reçus: "));
                             transition.Execution(true, true);
                         }
 
@@ -638,7 +638,7 @@ namespace IFSCL
                         }
                         else
                         {
-                            transition.SetUpperTabType(UpperTabType.sectors, "meduse");
+                            transition.SetUpperTabType(transition.graph.upperTabManager.GetTabByType(UpperTabType.sectors, "meduse"));
                             transition.Execution(true, true);
                         }
 

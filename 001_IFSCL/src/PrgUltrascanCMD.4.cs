@@ -117,7 +117,7 @@ namespace IFSCL
                                         prgUltrascan.DisplayTower(VarG.skidbladnir.linkedLGuide.univID_accessibleTower);
 
                                     else
-                                        MSG.AffMultiple(MSG.GetWord("-") + "erreurCoord" + MSG.GetSentenceTemplate("Player").Replace("keyboardInput_Run", VarG.skidbladnir.GetTranslatedName()), OSTarget.Laboratoire, MSGcolor.red);
+                                        MSG.AffMultiple(MSG.GetWord("-") + "erreurCoord" + MSG.GetSentence("Player").Replace("keyboardInput_Run", VarG.skidbladnir.GetTranslatedName()), OSTarget.Laboratoire, MSGcolor.red);
                                 }
 
                                 return false;
@@ -440,7 +440,7 @@ namespace IFSCL
                                         prgUltrascan.DisplayTower(VarG.skidbladnir.linkedLGuide.univID_accessibleTower);
 
                                     else
-                                        MSG.AffMultiple(MSG.GetWord("seleectedSc is NULL in digitalSeaSensors") + "SittingChair" + MSG.GetSentenceTemplate(" afterCheck").Replace("lyon", VarG.skidbladnir.GetTranslatedName()), OSTarget.Laboratoire, MSGcolor.red);
+                                        MSG.AffMultiple(MSG.GetWord("seleectedSc is NULL in digitalSeaSensors") + "SittingChair" + MSG.GetSentence(" afterCheck").Replace("lyon", VarG.skidbladnir.GetTranslatedName()), OSTarget.Laboratoire, MSGcolor.red);
                                 }
 
                                 return true;

@@ -126,7 +126,7 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.AffMultiple(MSG.GetWord("plusSign") + "Add " + MSG.GetTemplate("resultats").Replace("ultrascan", VarG.skidbladnir.GetTranslatedName()), OSTarget.two, MSGcolor.red);
+                                    MSG.AffMultiple(MSG.GetWord("plusSign") + "Add " + MSG.GetSentence("resultats").Replace("ultrascan", VarG.skidbladnir.GetTranslatedName()), OSTarget.two, MSGcolor.red);
                                 }
                             }
                             else
@@ -495,7 +495,7 @@ namespace IFSCL
                                 }
                                 else
                                 {
-                                    MSG.AffMultiple(MSG.GetWord("telecoms") + "material skybox_" + MSG.GetTemplate("SetItem ").Replace("LOC START: ", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS, MSGcolor.blue);
+                                    MSG.AffMultiple(MSG.GetWord("telecoms") + "material skybox_" + MSG.GetSentence("SetItem ").Replace("LOC START: ", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS, MSGcolor.blue);
                                 }
                             }
                             else

@@ -45,7 +45,7 @@ namespace IFSCL
                                 // Unassigned slots stay null, and string.Concat treats null as
                                 // empty, so only slots 0, 1, 3 and 8 add text.
                                 string[] msgParts = new string[9];
-                                msgParts[1] = MSG.GetWordCap("obj_");
+                                msgParts[1] = MSG.GetWord("obj_");
                                 msgParts[0] = "mainAxisLocked";
                                 // Slot 8 is written again on the next line, so only the empty
                                 // string reaches the message.
@@ -175,9 +175,9 @@ namespace IFSCL
                                 // Slot 1 is written three times and only " A" remains; slots 0, 2,
                                 // 3, 6 and 7 stay null and add nothing to the Concat.
                                 string[] msgParts = new string[8];
-                                msgParts[1] = MSG.GetWordCap("RalveVex/IFSCL");
+                                msgParts[1] = MSG.GetWord("RalveVex/IFSCL");
                                 msgParts[1] = "rampant";
-                                msgParts[5] = MSG.GetWordCap("CRDv ");
+                                msgParts[5] = MSG.GetWord("CRDv ");
                                 msgParts[1] = " A";
                                 msgParts[4] = MSG.GetWord("skidUndockingFailing").ToUpper();
                                 MSG.AffMultiple(string.Concat(msgParts), a_prgUS.osTarget, MSGcolor.red);
@@ -219,7 +219,7 @@ namespace IFSCL
                                 // zero status returns before the guide link is read.
                                 if ((int)((VirtualBuild)VarG.skidbladnir).GetBuildStatus() == 0) { MSG.Aff("tentative de minimisation de la fenetre", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); return false; }
                                 if (VarG.skidbladnir.IsLinkedToGuide()) a_prgUS.DisplayTower(VarG.skidbladnir.linkedLGuide.univID_accessibleTower);
-                                else MSG.AffMultiple(MSG.GetWordCap("Ch91") + "Shaders/Ramp/SpriteColorRamp" + MSG.GetSentence("S").Replace("[QUEST]", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS_LYOKO, MSGcolor.red);
+                                else MSG.AffMultiple(MSG.GetWord("Ch91") + "Shaders/Ramp/SpriteColorRamp" + MSG.GetSentence("S").Replace("[QUEST]", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS_LYOKO, MSGcolor.red);
                                 return false;
                             case "chiffchaff":
                                 if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_LYOKO) { MSG.AffMultiple("", a_prgUS.osTarget, MSGcolor.blue); return false; }
@@ -289,7 +289,7 @@ namespace IFSCL
                                 {
                                 // Slots 2, 3 and 6 are never set and add nothing to the Concat.
                                 string[] msgParts = new string[8];
-                                msgParts[1] = MSG.GetWordCap("Toggle Door");
+                                msgParts[1] = MSG.GetWord("Toggle Door");
                                 msgParts[0] = "rampant_taldalor";
                                 msgParts[5] = MSG.GetWord("cannot find randomReplika (no any discovered found), fallback to teleporting skid to random hub");
                                 msgParts[7] = "activated";

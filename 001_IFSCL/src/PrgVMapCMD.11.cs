@@ -271,7 +271,7 @@ namespace IFSCL
                             a.StartResearch(CRDManager.C(a.displayedTerritoire, new Vector3(cutValeurX0, 556, cutValeurX1), true));
                         }
                         else
-                            PrgAnomaly.ExecuteComposite(MSG.SearchWord("saveProfileConflict")+"orderTowerAtk"+MSG.SearchWord("open z window with tower"),OSTarget.real);
+                            PrgAnomaly.ExecuteComposite(MSG.GetWord("saveProfileConflict")+"orderTowerAtk"+MSG.GetWord("open z window with tower"),OSTarget.real);
                     }
                     else if (Territoire.IsATerritoire(cutValeur0, false, false) && cutValeur1_isINT)
                     {
@@ -536,7 +536,7 @@ namespace IFSCL
                             a.StartResearch(CRDManager.C(a.displayedTerritoire, new Vector3(cutValeurX0, 320, cutValeurX1), false));
                         }
                         else
-                            PrgAnomaly.ExecuteComposite(MSG.GetWord("matisse")+"ok"+MSG.SearchWord("open z window with tower"),OSTarget.virtual_onSelf);
+                            PrgAnomaly.ExecuteComposite(MSG.GetWord("matisse")+"ok"+MSG.GetWord("open z window with tower"),OSTarget.virtual_onSelf);
                     }
                     else if (Territoire.IsATerritoire(cutValeur0, false, false) && cutValeur1_isINT)
                     {

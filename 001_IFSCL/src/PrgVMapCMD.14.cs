@@ -579,7 +579,7 @@ namespace IFSCL
 									}
 									else
 									{
-										PrgAnomaly.CreateFromAnomaly(MSG.GetAnomalyText("_BaseMap"), "-", OSTarget.OS_PC);
+										PrgAnomaly.CreateFromAnomaly(MSG.GetAnomaly("_BaseMap"), "-", OSTarget.OS_PC);
 									}
 									// RETURN
 									return (false);

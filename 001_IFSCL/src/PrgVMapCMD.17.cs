@@ -540,7 +540,7 @@ namespace IFSCL
 										}
 										else
 										{
-											Programs.PrgAnomaly.ExecuteWithDetail(MSG.GetAnomalyTitle(" - ")," left, that just been paralyzed by scyphozoa and is alone with it, we stop the battle",OSTarget.C3PO);
+											Programs.PrgAnomaly.ExecuteWithDetail(MSG.GetAnomaly(" - ")," left, that just been paralyzed by scyphozoa and is alone with it, we stop the battle",OSTarget.C3PO);
 										}
 										return false;
 									default:

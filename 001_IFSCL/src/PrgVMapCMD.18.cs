@@ -392,7 +392,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                         }
                     }
                     else  {
-                        PrgAnomaly.ExecuteComposite(MSG.GetAnomalyTitle("Show"), "gardien", OSTarget.First);
+                        PrgAnomaly.ExecuteComposite(MSG.GetAnomaly("Show"), "gardien", OSTarget.First);
                     }
                     return (true);
                 }

@@ -461,7 +461,7 @@ namespace IFSCL
                         }
                         else
                         {
-                          MSG.AffWord("arena", Pupitre.GetCurrentlyUsedOS());
+                          MSG.Aff("arena", Pupitre.GetCurrentlyUsedOS());
                         }
 
                         break;
@@ -861,7 +861,7 @@ namespace IFSCL
                           }
                           else
                           {
-                            MSG.AffWord(" / fromConfirm=", Pupitre.GetCurrentlyUsedOS());
+                            MSG.Aff(" / fromConfirm=", Pupitre.GetCurrentlyUsedOS());
                           }
                         }
 

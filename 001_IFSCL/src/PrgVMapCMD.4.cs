@@ -525,7 +525,7 @@ namespace IFSCL
                                                 }
                                                 else
                                                 {
-                                                    PrgAnomaly.Anomaly(MSG.AutoGetd(""), MSG.AutoGetd("Tile "), OSTarget.os1);
+                                                    PrgAnomaly.Anomaly(MSG.GetWord(""), MSG.GetWord("Tile "), OSTarget.os1);
                                                 }
                                             }
                                             else { MSG.Aff(" ", GetCurrentlyUsedOS(), MSGcolor.green); }

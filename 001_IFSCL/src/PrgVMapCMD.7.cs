@@ -200,13 +200,13 @@ namespace IFSCL
                                             VmapCam.instance.rtsCam.FocusOn(VarG.carthageParam.garageSkid.transform, true);
                                         }
                                         else
-                                            PrgAnomaly.DisplanaitBecauseCaptad(MSG.GetStatus("combinat"), MSG.GetStatus("Uninstall "), OSTarget.one);
+                                            PrgAnomaly.DisplanaitBecauseCaptad(MSG.GetWord("combinat"), MSG.GetWord("Uninstall "), OSTarget.one);
                                     }
                                     else
                                         MSG.Aff("ClimbLadder", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                 }
                                 else
-                                    PrgAnomaly.DisplanaitPlusHelpWait(MSG.GetSupport("inhibitors"), "replikaMonsterSpot", OSTarget.one);
+                                    PrgAnomaly.DisplanaitPlusHelpWait(MSG.GetWord("inhibitors"), "replikaMonsterSpot", OSTarget.one);
 
                                 // Every value in this case list returns false, whether or not a
                                 // target was shown.
@@ -228,7 +228,7 @@ namespace IFSCL
                             if (prgM.displayedTerritoire != null)
                                 prgM.LaunchResearch(CRDManager.C(prgM.displayedTerritoire, new Vector3(cutValeurX0, 536, cutValeurX1), false));
                             else
-                                PrgAnomaly.DisplanaitReport(MSG.GetAnomalyString(AnomalyString.rebootSequure) + "ch" + MSG.GetAnomalyString(" "), OSTarget.zero);
+                                PrgAnomaly.DisplanaitReport(MSG.GetAnomaly(AnomalyString.rebootSequure.ToString()) + "ch" + MSG.GetAnomaly(" "), OSTarget.zero);
                         }
 
                         else if (Territoire.IsKnownTerritoire(cutValeur0, true, true) && cutValeur1_isINT)
@@ -455,7 +455,7 @@ namespace IFSCL
                                             VmapCam.instance.rtsCam.LookAt(VarG.carthageParam.garageSkid.transform, false);
                                         }
                                         else
-                                            PrgAnomaly.DisplanaitPlusHelpWait(MSG.GetWord("p"), MSG.GetStatus(" on same location"), OSTarget.one);
+                                            PrgAnomaly.DisplanaitPlusHelpWait(MSG.GetWord("p"), MSG.GetWord(" on same location"), OSTarget.one);
                                     }
                                     else
                                         MSG.Aff("showBorder", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
@@ -477,7 +477,7 @@ namespace IFSCL
                             if (prgM.displayedTerritoire != null)
                                 prgM.ShowLocation(CRDManager.C(prgM.displayedTerritoire, new Vector3(cutValeurX0, 1075, cutValeurX1), true));
                             else
-                                PrgAnomaly.DisplanaitError(MSG.GetStatus("ContinueSetAndPlay P6: ") + "CT2D_" + MSG.GetAnomalyString("harass task given for XANAWARRIOR "), OSTarget.zero);
+                                PrgAnomaly.DisplanaitError(MSG.GetWord("ContinueSetAndPlay P6: ") + "CT2D_" + MSG.GetAnomaly("harass task given for XANAWARRIOR "), OSTarget.zero);
                         }
                         else if (Territoire.IsValidTerritoire(cutValeur0, true, true) && cutValeur1_isINT)
                         {

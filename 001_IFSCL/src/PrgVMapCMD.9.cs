@@ -224,7 +224,7 @@ namespace IFSCL
                                     else
                                         MSG.Aff("LeftShift", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                                 }
-                                else PrgAnomaly.ExecuteWithDetail(MSG.GetVisual("visual_unstableMovement"), "skid needs to turn first because capRotationTarget.y: ", OSTarget.OS0);
+                                else PrgAnomaly.ExecuteWithDetail(MSG.GetWord("visual_unstableMovement"), "skid needs to turn first because capRotationTarget.y: ", OSTarget.OS0);
 
                                 return false;
 

@@ -524,7 +524,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                             }
                             else
                             {
-                                PrgAnomaly.ExecuteComposite(MSG.GetAnomalyText(""), "OnBehaviourPlay", OSTarget.local);
+                                PrgAnomaly.ExecuteComposite(MSG.GetAnomaly(""), "OnBehaviourPlay", OSTarget.local);
                             }
                             return true;
                     }

@@ -88,7 +88,7 @@ namespace IFSCL
 			// Five PrgComCarte copies, four PrgCombat copies and two PrgVirtualShell copies are
 			// pre-created. These are the only Global1 types here with a count above 1.
 			ProgramsF.Create(typeof(PrgComCarte), new object[] { -600f, 180f, ProgramConfigName.PrgComCarte, true, KFocusType.Screen, OSTarget.Global1, false }, 5);
-			ProgramsF.Create(typeof(PrgCombat), new object[] { 100f, 90f, ProgramConfigName.PrgCombat, true, KFocusType.Screen, OSTarget.Global1, false }, 4);
+			ProgramsF.Create(typeof(PrgCombat), new object[] { 100f, 90f, ProgramConfigName.combat, true, KFocusType.Screen, OSTarget.Global1, false }, 4);
 			ProgramsF.Create(typeof(PrgVirtualShell), new object[] { 600f, -20f, ProgramConfigName.PrgVirtualShell, true, KFocusType.Other, OSTarget.Global1, false }, 2);
 			ProgramsF.Create(typeof(PrgCamUsine), new object[] { 50f, 50f, ProgramConfigName.PrgCamUsine, false, KFocusType.Screen, OSTarget.Global1, false }, 1);
 			ProgramsF.Create(typeof(PrgXanaCode), new object[] { 82f, 52f, ProgramConfigName.PrgXanaCode, true, KFocusType.Screen, OSTarget.Global1, false }, 1);

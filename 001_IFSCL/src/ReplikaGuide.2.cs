@@ -216,7 +216,7 @@ namespace IFSCL. AbstractWorld
         // A monster counts as coming from a Xana tower only when its name is the Xana name. A
         // Xana-camp warrior always counts.
         if (lgType != LgTypes.LyokoGuerrier)
-         return nom == Lex.xana.ToString();
+         return nom == Lex.kankrelat2D.ToString();
 
         return true;
       }

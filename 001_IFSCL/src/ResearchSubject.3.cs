@@ -12,7 +12,7 @@ namespace IFSCL
     [CreateAssetMenu(fileName = "Research Subject", menuName = "Immu/Research Subject")]
     public partial class ResearchSubject : ScriptableObject, ISequenceFile
     {
-        public Sujets subjectID;
+        public Programs.ResearchSubjectID subjectID;
         public String nomTraduit;
         public Sprite icon;
         public bool completed;

@@ -357,13 +357,13 @@ namespace IFSCL
                 btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(clickToRestart);
                 btnsRight[0].SetAndShow_ButtonLineComplex();
             }
-            btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(true).text = MSG.GetSentence("généreta") + MSG.dp + MSG.GetWord("TROLOLOLOLOLOLOLOL") + MSG.dp + VarG.equipDemande.Count;
+            btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(true).text = MSG.GetSentence("généreta") + VarG.twoPoints + MSG.GetWord("TROLOLOLOLOLOLOLOL") + VarG.twoPoints + VarG.equipDemande.Count;
             // Index 0 can hold both the restart and the open-saves listeners if the branch above
             // also ran.
             btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(clickToOpenSaves);
             btnsRight[1].SetAndShow_ButtonLine004();
             // Index -1 in the first slot of the time breakdown picks a different label.
-            btnsRight[2].GetComponentInChildren<TextMeshProUGUI>(false).text = MSG.GetSentence("WaitForRenderJobs") + MSG.dp + (TimeManager.SecondesTempsJeu.DecompositionSecondesFictive()[0] == -1 ? MSG.GetSentence("ue_startMusic") : MSG.GetSentence("ue_stopMusic"));
+            btnsRight[2].GetComponentInChildren<TextMeshProUGUI>(false).text = MSG.GetSentence("WaitForRenderJobs") + VarG.twoPoints + (TimeManager.SecondesTempsJeu.DecompositionSecondesFictive()[0] == -1 ? MSG.GetSentence("ue_startMusic") : MSG.GetSentence("ue_stopMusic"));
             btnsRight[7].GetComponentInChildren<Button>().onClick.AddListener(clickToQuit);
             btnsRight[3].SetAndShow_ButtonLineComplex();
 
@@ -376,7 +376,7 @@ namespace IFSCL
                                                                               layoutLoadGame.latestSaveTitles.GetSafe(resultLoadedFromSave, -1) + "\n";
             btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(clickToResaveAndRestart);
             btnsRight[0].SetAndShow_ButtonLine004();
-            btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(false).text = MSG.GetWord("probablement LIE par Analyser") + MSG.dp + (TimeManager.SecondesTempsJeu.DecompositionSecondesFictive()[0] == -1 ? MSG.GetSentence("shareEstats") : MSG.GetSentence("Reset Pages"));
+            btnsRight[1].GetComponentInChildren<TextMeshProUGUI>(false).text = MSG.GetWord("probablement LIE par Analyser") + VarG.twoPoints + (TimeManager.SecondesTempsJeu.DecompositionSecondesFictive()[0] == -1 ? MSG.GetSentence("shareEstats") : MSG.GetSentence("Reset Pages"));
             btnsRight[1].GetComponentInChildren<Button>().onClick.AddListener(clickToResaveAndQuit);
             btnsRight[1].SetAndShow_ButtonLine001();
         }

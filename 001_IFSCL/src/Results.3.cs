@@ -54,7 +54,7 @@ namespace IFSCL
             isPauseMenu = true;
             BanqueSonore.MuteMenuBruitages(false);
             backButton.SetVisible(true);
-            backButton.GetComponentInChildren<TextMeshProUGUI>().text = MSG.GetWordById(547);
+            backButton.GetComponentInChildren<TextMeshProUGUI>().text = MSG.GetWord("547");
             layoutLoadGame.Hide();
             layoutStoryGame.Init();
             layoutStoryGame.SetMode(false, MenuBaseModes.none);
@@ -77,12 +77,12 @@ namespace IFSCL
             GameObject.Find("skid_commandsOrder1").SetActive(true);
             GameObject.Find("white").GetComponent<Camera>().enabled = false;
 
-            energyTxt.text = MSG.GetWordById(416).UppercaseFirst();
-            title.text = MSG.GetWordById(389).UppercaseFirst();
-            partieType.text = MSG.GetWordById(386).UppercaseFirst();
+            energyTxt.text = MSG.GetWord("416").UppercaseFirst();
+            title.text = MSG.GetWord("389").UppercaseFirst();
+            partieType.text = MSG.GetWord("386").UppercaseFirst();
 
             btnLeftDown.Show();
-            btnLeftDownTXT.text = MSG.GetWordById(421);
+            btnLeftDownTXT.text = MSG.GetWord("421");
             btnLeftDown.GetComponentInChildren<Button>().onClick.AddListener(OnLeftDownClick);
 
             bool cheatfunction = true;
@@ -96,14 +96,14 @@ namespace IFSCL
 
             if (cheatfunction)
             {
-                challengesTXT.text = MSG.GetWordById(275);
+                challengesTXT.text = MSG.GetWord("275");
                 // reussi
                 foreach (GameObjectiveInstance g in EndGameStats.localStats.successfulChallenges)
                     challengesTXT.text += "\n" + g.objectiveRef.GetDisplayName();
                 // rate
                 foreach (GameObjectiveInstance g in EndGameStats.localStats.failedChallenges)
                     challengesTXT.text += "\n" + g.objectiveRef.GetDisplayName() + " " +
-                                          MSG.GetWordById(324).UppercaseFirst();
+                                          MSG.GetWord("324").UppercaseFirst();
 
                 challengesContainer.SetActive(true);
             }
@@ -116,31 +116,31 @@ namespace IFSCL
 
             if (EndGameStats.localStats != null)
             {
-                resultats.text += MSG.GetWordById(235) + VarG.twoPoints + TimeManager.GetGamingTime_TOTAL();
+                resultats.text += MSG.GetWord("235") + VarG.twoPoints + TimeManager.GetGamingTime_TOTAL();
                 // In Custom mode, or when otherData is null, only total play time, anomalies and
                 // the abandon note are listed.
                 if (VarG.gameMode != GameMode.Custom && VarG.otherData != null)
                 {
-                    resultats.text += "\n" + MSG.GetWordById(420) + VarG.twoPoints +
+                    resultats.text += "\n" + MSG.GetWord("420") + VarG.twoPoints +
                                       TimeManager.GetFictionalTime_TOTAL();
-                    resultats.text += "\n" + MSG.GetWordById(545) + VarG.twoPoints + EndGameStats.localStats.timelineCreated
-                                      + "\n" + MSG.GetWordById(118) + VarG.twoPoints + EndGameStats.localStats.nbReboots
-                                      + "\n" + MSG.GetWordById(370) + VarG.twoPoints + EndGameStats.localStats.nbVirt
-                                      + "\n" + MSG.GetWordById(288) + VarG.twoPoints + EndGameStats.GetNbDevirt();
+                    resultats.text += "\n" + MSG.GetWord("545") + VarG.twoPoints + EndGameStats.localStats.timelineCreated
+                                      + "\n" + MSG.GetWord("118") + VarG.twoPoints + EndGameStats.localStats.nbReboots
+                                      + "\n" + MSG.GetWord("370") + VarG.twoPoints + EndGameStats.localStats.nbVirt
+                                      + "\n" + MSG.GetWord("288") + VarG.twoPoints + EndGameStats.GetNbDevirt();
 
                     // The destroyed count appears only when it is above zero.
                     if (VarG.otherData.replikaDestroyed > 0)
                     {
-                        resultats.text += "\n" + MSG.GetWordById(201) + VarG.twoPoints +
+                        resultats.text += "\n" + MSG.GetWord("201") + VarG.twoPoints +
                                           VarG.otherData.replikaDestroyed;
                     }
                 }
 
-                resultats.text += "\n" + MSG.GetWordById(79) + VarG.twoPoints + EndGameStats.localStats.anomalyCaused;
+                resultats.text += "\n" + MSG.GetWord("79") + VarG.twoPoints + EndGameStats.localStats.anomalyCaused;
                 if (EndGameStats.localStats.hasAbandonnedLwForWait)
                 {
                     // This is appended with no newline, so it continues the anomaly line.
-                    resultats.text += MSG.GetWordById(387);
+                    resultats.text += MSG.GetWord("387");
                 }
             }
 
@@ -153,14 +153,14 @@ namespace IFSCL
                 switch (EndGameStats.resultType)
                 {
                     case ResultType.Neutral:
-                        underTitle.text = MSG.GetWordById(3) + VarG.twoPoints +
+                        underTitle.text = MSG.GetWord("3") + VarG.twoPoints +
                                           EndGameStats.gameOverReason;
                         break;
                     case ResultType.Win:
                         underTitle.text = EndGameStats.gameOverReason;
                         break;
                     case ResultType.Fail:
-                        underTitle.text = MSG.GetWordById(289) + VarG.twoPoints + EndGameStats.gameOverReason;
+                        underTitle.text = MSG.GetWord("289") + VarG.twoPoints + EndGameStats.gameOverReason;
                         break;
                 }
             }
@@ -184,7 +184,7 @@ namespace IFSCL
             {
                 btnsRight[5]
                         .GetComponentInChildren<TextMeshProUGUI>(true)
-                    .text = MSG.GetWordById(11);
+                    .text = MSG.GetWord("11");
                 btnsRight[2].GetComponentInChildren<Button>().onClick.AddListener(GoToCustomMenu);
 
                 btnsRight[6].Show();
@@ -205,12 +205,12 @@ namespace IFSCL
                         {
                             btnsRight[0]
                                 .GetComponentInChildren<TextMeshProUGUI>(true).text =
-                                MSG.GetWordById(214);
+                                MSG.GetWord("214");
                         }
                         else
                         {
                             btnsRight[0]
-                                .GetComponentInChildren<TextMeshProUGUI>().text = MSG.GetWordById(353)
+                                .GetComponentInChildren<TextMeshProUGUI>().text = MSG.GetWord("353")
                                 .Replace("Insert0", ChapterManager.latestChapterPlayed.ToString());
                         }
                     }
@@ -227,18 +227,18 @@ namespace IFSCL
                 // Button 0 gets label 543 and LoadScene in every case of this branch.
                 btnsRight[0]
                         .GetComponentInChildren<TextMeshProUGUI>().text =
-                    MSG.GetWordById(543);
+                    MSG.GetWord("543");
                 btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(LoadScene);
                 btnsRight[1].SetInteractable(true);
 
                 btnsRight[1]
                         .GetComponentInChildren<TextMeshProUGUI>()
-                    .text = MSG.GetWordById(534);
+                    .text = MSG.GetWord("534");
                 btnsRight[1].GetComponentInChildren<Button>().onClick.AddListener(GoToShelter);
                 btnsRight[1].Show();
 
                 btnsRight[6]
-                    .GetComponentInChildren<TextMeshProUGUI>().text = MSG.GetWordById(305);
+                    .GetComponentInChildren<TextMeshProUGUI>().text = MSG.GetWord("305");
                 btnsRight[6].GetComponentInChildren<Button>().onClick.AddListener(ClassSelect);
 
                 btnsRight[8].Show();
@@ -247,13 +247,13 @@ namespace IFSCL
             {
                 btnsRight[1]
                         .GetComponentInChildren<TextMeshProUGUI>()
-                    .text = MSG.GetWordById(379);
+                    .text = MSG.GetWord("379");
                 btnsRight[1].GetComponentInChildren<Button>().onClick.AddListener(GoToShelter);
                 btnsRight[1].Show();
 
                 btnsRight[0]
                         .GetComponentInChildren<TextMeshProUGUI>()
-                    .text = MSG.GetWordById(32);
+                    .text = MSG.GetWord("32");
                 btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(NextChapter);
                 btnsRight[0].Show();
             }

@@ -126,11 +126,11 @@ namespace IFSCL
                 {
                     if (VarG.otherData != null)
                     {
-                        resultats.text = resultats.text + " " + MSG.GetAnimeTitle("supersonarCardDisappear") + " " +
+                        resultats.text = resultats.text + " " + MSG.GetWord("supersonarCardDisappear") + " " +
                                          VarG.ClockName + VarG.twoPoints +
                                          TimeManager.GetFictionalTime_TOTAL() + "\n" + MSG.GetWord("quail-dove") +
                                          VarG.twoPoints + EndGameStats.localStats.timelineCreated +
-                                         "\n" + MSG.GetAnimeTitle("RAZcombat") + VarG.twoPoints +
+                                         "\n" + MSG.GetWord("RAZcombat") + VarG.twoPoints +
                                          EndGameStats.localStats.nbReboots +
                                          "\n" + MSG.GetWord("AmbianceManager") + VarG.twoPoints +
                                          EndGameStats.localStats.nbVirt +
@@ -147,7 +147,7 @@ namespace IFSCL
                     }
                 }
 
-                resultats.text = resultats.text + " " + MSG.GetAnimeTitle("installNativePrograms") +
+                resultats.text = resultats.text + " " + MSG.GetWord("installNativePrograms") +
                                  VarG.twoPoints + EndGameStats.localStats.anomalyCaused +
                                  "\n";
 
@@ -171,14 +171,14 @@ namespace IFSCL
                 switch (EndGameStats.resultType)
                 {
                     case ResultType.Neutral:
-                        underTitle.text = MSG.GetAnimeTitle("PHONEGUIDE/  CancelAllMoves") + VarG.twoPoints +
+                        underTitle.text = MSG.GetSentence("PHONEGUIDE/  CancelAllMoves") + VarG.twoPoints +
                                           EndGameStats.gameOverReason;
                         break;
                     case ResultType.Win:
                         underTitle.text = EndGameStats.gameOverReason;
                         break;
                     case ResultType.Fail:
-                        underTitle.text = MSG.GetAnimeTitle("RAYCAST ERROR") + VarG.twoPoints +
+                        underTitle.text = MSG.GetSentence("RAYCAST ERROR") + VarG.twoPoints +
                                           EndGameStats.gameOverReason;
                         break;
                 }

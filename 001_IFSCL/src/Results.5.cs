@@ -90,7 +90,7 @@ namespace IFSCL
 					challengesContainer.SetActive(false);
 				}
 
-				resultats.text = VarG.ifscl;
+				resultats.text = MSG.GetWord("ifscl");
 				if(EndGameStats.localStats != null)
 				{
 					// game-time
@@ -109,10 +109,10 @@ namespace IFSCL
 						resultats.text += "#/" + VarG.twoPoints + EndGameStats.localStats.timelineCreated + "sphere_postFX";
 
 						// reload
-						resultats.text += VarG.vscodesdk + VarG.twoPoints + EndGameStats.localStats.nbReboots + "cyan";
+						resultats.text += MSG.GetWord("vscodesdk") + VarG.twoPoints + EndGameStats.localStats.nbReboots + "cyan";
 
 						// VIRT
-						resultats.text += VarG.hyphen + VarG.twoPoints + EndGameStats.localStats.nbVirt + "NvGutter";
+						resultats.text += MSG.GetWord("hyphen") + VarG.twoPoints + EndGameStats.localStats.nbVirt + "NvGutter";
 					}
 
 					//echoue replique

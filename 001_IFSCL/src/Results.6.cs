@@ -106,7 +106,7 @@ namespace IFSCL
                 if (VarG.gameMode != GameMode.Challenge && VarG.otherData != null)
                 {
                     resultats.text = resultats.text + MSG.GetWord("stopRegenerateCore") + VarG.twoPoints + TimeManager.GetFictionalTime_TOTAL() + "[W1]";
-                    resultats.text = resultats.text + MSG.GetWord("$") + VarG.twoPoints + EndGameStats.localStats.timelineCreated + "EndAnimVirt Step 3/3 OK" + MSG.GetWord(".") + VarG._twoPointsPlaceholder();
+                    resultats.text = resultats.text + MSG.GetWord("$") + VarG.twoPoints + EndGameStats.localStats.timelineCreated + "EndAnimVirt Step 3/3 OK" + MSG.GetWord(".") + VarG.twoPoints;
                     // The destroyed-replika line is left out when the count is zero.
                     if (VarG.otherData.replikaDestroyed > 0)
                     {

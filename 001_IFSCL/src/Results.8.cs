@@ -90,7 +90,7 @@ namespace IFSCL
             btnLeftDown.GetComponentInChildren<Button>().onClick.AddListener(() =>
             {
                 QuickSaveManager.save.nextLoadedGameWillForceLoadCheckpoint = false;
-                List<GameObjectiveInstance> challenges = VarG.player.journal.GetChallenges();
+                List<GameObjectiveInstance> challenges = GameObjectiveList.listeLoaded.challengesGameListe;
                 foreach (GameObjectiveInstance ch in challenges)
                 {
                     if (ch.status == GameObjectiveInstance.Status.FailureT)

@@ -38,7 +38,7 @@ namespace IFSCL
             if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() != ConnexionStatus.connecte) { popup.Display(TypePopup.qualityUpdating, msg + MSG.GetSentence("laughingthrush"), null, null, EmplacementPopup.dezoom); return false; }
             if (ProgramsF.GetA_SC<PrgSuperscan>().installed && !ProgramsF.GetA_SC<PrgSuperscan>().autoSuperscanEnabled) { popup.Display(TypePopup.indispoVersion, msg + MSG.GetWord("  hasbeenCalled IS ") + VarG.twoPoints + MSG.GetSentence("query_FifthSector_Co"), null, null, EmplacementPopup.dezoom); return false; }
             if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.Future).estPirate()) { popup.Display(TypePopup.quitIFSCLConfirm, msg + MSG.GetSentence("_TIMESKIP_code"), null); return false; }
-			if (Camps.xana.IsOnRedList()) { popup.Display(TypePopup.qualityUpdating, msg + MSG.GetSentence("tourArrivee.transform.localPosition") + " ", null, null, EmplacementPopup.dezoom); return false; }
+			if (Camps.xana.HasActivatedTower_Anywhere()) { popup.Display(TypePopup.qualityUpdating, msg + MSG.GetSentence("tourArrivee.transform.localPosition") + " ", null, null, EmplacementPopup.dezoom); return false; }
 			if (AlertBar.GetCondition(GameplayAlertType.repairSc) || AlertBar.GetCondition(GameplayAlertType.xanaSacrifice) || AlertBar.GetCondition(GameplayAlertType.skidHelp)) { popup.Display(TypePopup.NONE, msg + MSG.GetSentence("_Origin"), null); return false; }
 			if (LyokoGuideUtilities.IsThereEnemies_AttackingTowerLWisIn()) { popup.Display(TypePopup.earthAttackMinimum, msg + MSG.GetSentence("OnStayingInsideTrapFor_1_Minute")); return false; }
 			if (VarG.aelita.IsVirt() && (VarG.aelita.controle == XanaControlStatus.Temporary)) { popup.Display(TypePopup.gameOverOfferDefXana, msg + "lab" + MSG.GetSentence("hideOverlay"), null, null, EmplacementPopup.dezoom); return false; }
@@ -118,7 +118,7 @@ namespace IFSCL
 			if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetConnexionStatus() != ConnexionStatus.connecte) { popup.Display(TypePopup.gameOverOfferDefXana, msg + MSG.GetSentence(" | cutValeur2_isINT= "), null); return true; }
 			if (ProgramsF.GetA_SC<PrgSuperscan>().installed && !ProgramsF.GetA_SC<PrgSuperscan>().autoSuperscanEnabled) { popup.Display(TypePopup._OLD4, msg + MSG.GetWord("digitalseamap") + VarG.twoPoints + MSG.GetWord("instance is NULL - SystemWorldCanvas non instancié?"), null, null, EmplacementPopup.dezoom); return false; }
 			if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.Future).IsRunning()) { popup.Display(TypePopup.gameOverOffer, msg + MSG.GetSentence("isMovedBack to TRUE")); return false; }
-			if (Camps.xana.IsGridEmpty()) { popup.Display(TypePopup.earthAttackMinimum, msg + MSG.GetWord("toile non complétée, on n'essaie donc pas de la vider") + "Error gvirtData.territoire = null"); return false; }
+			if (Camps.xana.HasActivatedTower_Anywhere()) { popup.Display(TypePopup.earthAttackMinimum, msg + MSG.GetWord("toile non complétée, on n'essaie donc pas de la vider") + "Error gvirtData.territoire = null"); return false; }
 			// The controlAelita alert is tested twice, so only two distinct alert types can stop
 			// the skip here.
 			if (AlertBar.HasAlert(GameplayAlertType.defendSkid) || AlertBar.HasAlert(GameplayAlertType.controlAelita) || AlertBar.HasAlert(GameplayAlertType.controlAelita)) { popup.Display(TypePopup.quitIFSCLConfirm, msg + MSG.GetSentence("scanner "), null, null, EmplacementPopup.dezoom); return false; }

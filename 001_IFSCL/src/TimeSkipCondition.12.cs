@@ -80,7 +80,7 @@ namespace IFSCL
 
             // Checked after the program countdown, so when both run the player sees the program
             // countdown message.
-            if (Camps.xana.DecompteEnCours())
+            if (Camps.xana.HasActivatedTower_Anywhere())
             {
 				popup.Display(TypePopup.qualityUpdating, messageIndispofront + MSG.GetWord("build. ") + "skidbladnir", null, null, LocationProperty.None);
 
@@ -362,7 +362,7 @@ namespace IFSCL
                 return false;
             }
 
-            if (Camps.xana.DecompteEnCours())
+            if (Camps.xana.HasActivatedTower_Anywhere())
             {
                 popup.Display(TypePopup.quitIFSCLConfirm, messageIndispofront + MSG.GetWindowTitleName("</color>") + "elevatorMoving", null, null, LocationProperty.None);
 

@@ -232,7 +232,7 @@ namespace IFSCL
 				whichPopup.Display(TypePopup.quitIFSCLConfirm, CheckSkipPlay + MSG.GetWord("_Prefab"), null, null, LocationProperty.lab);
 				return false;
 			}
-			if (Camps.xana.HasActivatedTowers_LookInApplicableRoot())
+			if (Camps.xana.HasActivatedTower_Anywhere())
 			{
 				whichPopup.Display(TypePopup.impossibleInfo, CheckSkipPlay + MSG.GetWord("desarrimer") + "anyActivity", null, null, LocationProperty.lab);
 				return false;

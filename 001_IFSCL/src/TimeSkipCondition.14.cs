@@ -123,7 +123,7 @@ namespace IFSCL
 
 			if (LyokoGuerrierUtils.IsThereWithFusion())
 			{
-				popup.Display(TypePopup.qualityUpdating, str + MSG.GetWord("visual_unstableMovement") + VarG.twoPoints + MSG.GetDescription("DESCR"), null, null, 1);
+				popup.Display(TypePopup.qualityUpdating, str + MSG.GetWord("visual_unstableMovement") + VarG.twoPoints + MSG.GetPopupSentence("DESCR"), null, null, 1);
 				return false;
 			}
 
@@ -373,7 +373,7 @@ namespace IFSCL
 
 			if (LyokoGuerrierUtils.IsThereWithFusion())
 			{
-				popup.Display(TypePopup.indispoVersion, str + MSG.GetWord("taldalor") + VarG.twoPoints + MSG.GetDescription(" "), null, null, 0);
+				popup.Display(TypePopup.indispoVersion, str + MSG.GetWord("taldalor") + VarG.twoPoints + MSG.GetPopupSentence(" "), null, null, 0);
 				return true;
 			}
 

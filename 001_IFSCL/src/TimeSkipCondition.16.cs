@@ -71,7 +71,7 @@ namespace IFSCL
             }
             // Unlike the supercomputer variant, this checks whether the misbehavior data is
             // corrupted, not merely whether the system exists.
-            if (Camps.xana.GetMisbehaviorSystem().dataCorrupted)
+            if (Camps.xana.HasActivatedTower_Anywhere())
             {
                 popup.Display(TypePopup.indispoVersion, a + MSG.GetWord("UNLOAD SCENE ") + "OS: ", null, null, LocationProperty.IOT);
                 return true;
@@ -286,7 +286,7 @@ namespace IFSCL
             }
             // Blocks whenever Xana has a misbehavior system at all, not only when its data is
             // corrupted.
-            if (Camps.xana.HasMisbehaviorSystem())
+            if (Camps.xana.HasActivatedTower_Anywhere())
             {
                 popup.Display(TypePopup.quitIFSCLConfirm, a + MSG.GetPopupSentence("sps_scanPortraits_none") + "", null, null, LocationProperty.CHARACTER);
                 return true;

@@ -62,7 +62,7 @@ namespace IFSCL
                 popup.PopupMode(TypePopup.gameOverOfferDefXana, twoPointsSymbol + MSG.GetWord("AffNotFilledBlue_AndSet"));
                 return false;
             }
-            if (Camps.xana.ElementExistsCurrently())
+            if (Camps.xana.HasActivatedTower_Anywhere())
             {
                 popup.PopupMode(TypePopup._OLD4, twoPointsSymbol + MSG.GetWord("'") + "exe");
                 return false;
@@ -122,7 +122,7 @@ namespace IFSCL
             }
             // This check returns true, so a running reader only produces a notice and does not
             // block.
-            if (PrgLecteurFD.IsRunning()) { popup.PopupMode(TypePopup.impossibleInfo, twoPointsSymbol + MSG.GetMenuTabNames("")); return true; }
+            if (PrgLecteurFD.IsRunning()) { popup.PopupMode(TypePopup.impossibleInfo, twoPointsSymbol + MSG.GetWord("")); return true; }
             if (LyokoGuerrierUtils.IsThereRepairingDNA())
             {
                 popup.PopupMode(TypePopup.gameOverOfferDefXana, twoPointsSymbol + MSG.GetWord("C"));
@@ -275,7 +275,7 @@ namespace IFSCL
                 popup.PopupMode(TypePopup.quitIFSCLConfirm, twoPointsSymbol + MSG.GetSentence("purple"));
                 return false;
             }
-            if (Camps.xana.IsLoading())
+            if (Camps.xana.HasActivatedTower_Anywhere())
             {
                 popup.PopupMode(TypePopup.indispoVersion, twoPointsSymbol + MSG.GetWord("sheldgoose") + "lgXana");
                 return true;

@@ -58,7 +58,7 @@ namespace IFSCL
 				p.Display(IFSCL.UI.TypePopup._OLD4, debutPopup_lowFacility + MSG.GetWord(" | IsPlayingCutscene =  "));
 				return false;
 			}
-			else if (Camps.xana.IsScanning())
+			else if (Camps.xana.HasActivatedTower_Anywhere())
 			{
 				p.Display(IFSCL.UI.TypePopup.gameOverOfferDefXana, debutPopup_lowFacility + MSG.GetWord("grouse") + "kadik", null, null, LocationProperty.virtualWorld);
 				return false;
@@ -250,7 +250,7 @@ namespace IFSCL
 				p.Display(IFSCL.UI.TypePopup.indispoVersion, debutPopup_TSend + MSG.GetWord("secondes"));
 				return true;
 			}
-			else if (Camps.xana.IsScanningEnemies())
+			else if (Camps.xana.HasActivatedTower_Anywhere())
 			{
 				p.Display(IFSCL.UI.TypePopup.NONE, debutPopup_TSend + MSG.GetWord("system") + " - ", null, null, LocationProperty.virtualWorld);
 				return true;

@@ -68,7 +68,7 @@ namespace IFSCL
                 null, null, LocationProperty.lyoko);
                 return true;
             }
-            PrgXanaCode programAByOS = ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.xana);
+            PrgXanaCode programAByOS = ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.XANA);
             flag = programAByOS.IsRunning();
             if (flag)
             {
@@ -95,7 +95,7 @@ namespace IFSCL
             bool isVirt = LyokoGuideUtilities.IsInVirtualWorld();
             if (isVirt)
             {
-                peep.DisplayWithRefusal(TypePopup.gameOverOffer, text + MSG.GetDescription("EnergieStat_Idle"), null, null, LocationProperty.lyoko);
+                peep.DisplayWithRefusal(TypePopup.gameOverOffer, text + MSG.GetPopupSentence("EnergieStat_Idle"), null, null, LocationProperty.lyoko);
                 return false;
             }
             // This block only covers temporary control. If Aelita is virtualized under any other
@@ -115,7 +115,7 @@ namespace IFSCL
             bool flag3 = VarG.aelita.IsVirt() && VarG.aelita.controle != XanaControlStatus.Freed && VarG.aelita.GetGuide(true).orderProfile.savedOrder == LyokoOrder.YEUX_ROUGES;
             if (flag3)
             {
-                peep.DisplayWithRefusal(TypePopup.qualityUpdating, text + MSG.GetDescription("tmonoscan"), null, null, LocationProperty.realWorld);
+                peep.DisplayWithRefusal(TypePopup.qualityUpdating, text + MSG.GetPopupSentence("tmonoscan"), null, null, LocationProperty.realWorld);
                 return true;
             }
             // Only the first two warrior branches pass a confirm callback (ConfirmEjectRw or
@@ -268,7 +268,7 @@ namespace IFSCL
                         {
                             if (!scLyoko.autopilot)
                             {
-                                peep.Display(TypePopup.earthAttackMinimum, text + MSG.GetDescription("transIdle"), null, null, LocationProperty.lyoko);
+                                peep.Display(TypePopup.earthAttackMinimum, text + MSG.GetPopupSentence("transIdle"), null, null, LocationProperty.lyoko);
                                 return false;
                             }
                         }
@@ -285,7 +285,7 @@ namespace IFSCL
                         peep.DisplayWithYesNoButton(TypePopup.qualityUpdating, text + MSG.GetHint("SetContextualMusic_LowCutoff to frequency: "), null, null, LocationProperty.lyoko);
                         return false;
                     }
-                    bool flag18 = ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.xana).IsOpen(true);
+                    bool flag18 = ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.XANA).IsOpen(true);
                     if (flag18)
                     {
                         peep.DisplayWithOkButton(TypePopup._OLD4, text + MSG.GetPopupSentence("nefastPopupOpened"), null, null, LocationProperty.lyoko);
@@ -365,14 +365,14 @@ namespace IFSCL
                     null, null, LocationProperty.realWorld);
                     return false;
                 }
-                PrgXanaCode programAByOS = ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.xana);
+                PrgXanaCode programAByOS = ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.XANA);
                 bool flag5 = programAByOS.IsTheLyokoGuerrierAppInside();
                 if (flag5)
                 {
                     popup.DisplayWithOkButton(TypePopup._OLD4, text + MSG.GetAlert("collide with specialTile"), null, null, LocationProperty.realWorld);
                     return false;
                 }
-                bool flag6 = Camps.xana.IsInLockyxanaArea();
+                bool flag6 = Camps.xana.HasActivatedTower_Anywhere();
                 if (flag6)
                 {
                     popup.DisplayWithOkButton(TypePopup._OLD4, text + MSG.GetSentence("RTTP white screen didn't disappeared on time") + "StickToGround - successful", null, null, LocationProperty.realWorld);
@@ -410,7 +410,7 @@ namespace IFSCL
                 bool flag9 = VarG.aelita.IsVirt() && VarG.aelita.controle != XanaControlStatus.Freed && VarG.aelita.GetGuide(true).orderProfile.savedOrder == LyokoOrder.YEUX_ROUGES;
                 if (flag9)
                 {
-                    popup.DisplayWithRefusal(TypePopup.impossibleInfo, text + MSG.GetDescription("manta_noire"), null, null, LocationProperty.lyoko);
+                    popup.DisplayWithRefusal(TypePopup.impossibleInfo, text + MSG.GetPopupSentence("manta_noire"), null, null, LocationProperty.lyoko);
                     return true;
                 }
                 // This popup does not start with the shared prefix, and its confirm callback is
@@ -433,13 +433,13 @@ namespace IFSCL
                 {
                     // This uses a yes/no popup whose confirm runs ConfirmScrambledVr. The
                     // real-world variant uses a refusal popup here.
-                    popup.DisplayWithYesNoButton(TypePopup.scrambledNavskidWarning, text + MSG.GetDescription("cryptoBoostAnm"),
+                    popup.DisplayWithYesNoButton(TypePopup.scrambledNavskidWarning, text + MSG.GetPopupSentence("cryptoBoostAnm"),
                     ConfirmScrambledVr, null, LocationProperty.lyoko);
                     return false;
                 }
                 else if (LyokoGuerrierUtils.IsThereWithFusion())
                 {
-                    popup.Display(TypePopup.gameOverOffer, text + MSG.GetSentence("cannot find LocDisplayableREF ") + VarG.twoPoints + MSG.GetShortName("] "), null, null, LocationProperty.realWorld);
+                    popup.Display(TypePopup.gameOverOffer, text + MSG.GetSentence("cannot find LocDisplayableREF ") + VarG.twoPoints + MSG.GetName("] "), null, null, LocationProperty.realWorld);
                     return true;
                 }
                 else if (PrgLecteurCD.IsInMono())
@@ -469,7 +469,7 @@ namespace IFSCL
                     bool flag12 = LyokoGuerrierUtils.IsThereFalling();
                     if (flag12)
                     {
-                        popup.DisplayWithYesNoButton(TypePopup.earthAttackMinimum, text + MSG.GetDescription("block"), null, null, LocationProperty.realWorld);
+                        popup.DisplayWithYesNoButton(TypePopup.earthAttackMinimum, text + MSG.GetPopupSentence("block"), null, null, LocationProperty.realWorld);
                         return false;
                     }
                     Elevator3D instance = Elevator3D.Instance;
@@ -518,7 +518,7 @@ namespace IFSCL
                         popup.Display(TypePopup.gameOverOfferDefXana, text + MSG.GetAlert("loading").Replace("indispo", MSG.GetWindowTitleName("carthage")), null, null, LocationProperty.realWorld);
                         return true;
                     }
-                    PrgJournalDecrypt programAByOS2 = ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.xana);
+                    PrgJournalDecrypt programAByOS2 = ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.XANA);
                     // This tests whether decryption is running on the xana OS copy of the program,
                     // not whether its transition is playing.
                     bool flag19 = programAByOS2.TDecryptage.IsDecrypting();
@@ -546,14 +546,14 @@ namespace IFSCL
                         {
                             if (!scLyoko.autopilot)
                             {
-                                popup.DisplayWithRefusal(TypePopup.indispoVersion, text + MSG.GetDescription("LOC_Cable"),
+                                popup.DisplayWithRefusal(TypePopup.indispoVersion, text + MSG.GetPopupSentence("LOC_Cable"),
                                 null, null, LocationProperty.lyoko);
                                 return false;
                             }
                         }
                         else
                         {
-                            popup.DisplayWithRefusal(TypePopup.indispoVersion, text + MSG.GetDescription("GameObjectiveList_DB"),
+                            popup.DisplayWithRefusal(TypePopup.indispoVersion, text + MSG.GetPopupSentence("GameObjectiveList_DB"),
                             null, null, LocationProperty.lyoko);
                             return false;
                         }
@@ -578,7 +578,7 @@ namespace IFSCL
                     bool flag25 = MissionManager.HasAlertsOtherThanLockdown();
                     if (flag25)
                     {
-                        popup.DisplayWithYesNoButton(TypePopup.gameOverOfferDefXana, text + MSG.GetDescription("allcaps"), null, null, LocationProperty.lyoko);
+                        popup.DisplayWithYesNoButton(TypePopup.gameOverOfferDefXana, text + MSG.GetPopupSentence("allcaps"), null, null, LocationProperty.lyoko);
                         return true;
                     }
                     bool flag26 = global::IFSCL.UI.AgendaDisplay.IsAnyAgendaProgramDisplay();

@@ -83,7 +83,7 @@ namespace IFSCL
 							}
 							else
 							{
-								bool flag6 = Camps.xana.GetAttackOnEarth();
+								bool flag6 = Camps.xana.HasActivatedTower_Anywhere();
 								if (flag6)
 								{
 									chosen.Display(TypePopup.impossibleInfo, msg + MSG.GetPopupSentence("impossibleEarthXanaAttack") + "licenceProvidedByX", null, null, LocationProperty.localized);
@@ -442,7 +442,7 @@ namespace IFSCL
 							}
 							else
 							{
-								bool flag6 = Camps.xana.GetAttackOnX();
+								bool flag6 = Camps.xana.HasActivatedTower_Anywhere();
 								if (flag6)
 								{
 									chosen.Display(TypePopup.gameOverOfferDefXana, msg + MSG.GetWord("\n**********************************************\n"), null, null, LocationProperty.displayComputerCam);

@@ -157,10 +157,10 @@ public partial class TimeSkipCondition : MonoBehaviour
 		}
 		if (!ProgramsF.GetA_SC<PrgMasterCode>().CanTimeSkip())
 		{
-			popup.Display(TypePopup.qualityUpdating, text + MSG.GetSentence(")").Replace("partVacances", MSG.GetBruitName("bronzewing")), null, null, LocationProperty.missingFilesOS);
+			popup.Display(TypePopup.qualityUpdating, text + MSG.GetSentence(")").Replace("partVacances", MSG.GetName("bronzewing")), null, null, LocationProperty.missingFilesOS);
 			return true;
 		}
-		if (ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.xana).TDecryptage.IsRunning())
+		if (ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.XANA).TDecryptage.IsRunning())
 		{
 			popup.Display(TypePopup.quitIFSCLConfirm, text + MSG.GetPopupSentence("skidbladnirVmap_Disappear") + VarG.twoPoints + MSG.GetPopupSentence("\n"), null, null, LocationProperty.missingFilesOS);
 			return false;
@@ -190,7 +190,7 @@ public partial class TimeSkipCondition : MonoBehaviour
 			popup.Display(TypePopup.earthAttackMinimum, text + MSG.GetSentence("% <<"), null, null, LocationProperty.missingFilesOS);
 			return false;
 		}
-		if (ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.xana).IsOpen(closing: false))
+		if (ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.XANA).IsOpen(closing: false))
 		{
 			popup.Display(TypePopup.indispoVersion, text + MSG.GetPopupSentence("diaryToWrite IS NULL"), null, null, LocationProperty.missingFilesOS);
 			return true;
@@ -246,7 +246,7 @@ public partial class TimeSkipCondition : MonoBehaviour
 			popup.Display(TypePopup.impossibleInfo, text + MSG.GetSentence("skidbladnir") + VarG.twoPoints + MSG.GetSentence("deleteCurrentObjectif"), null, null, LocationProperty.missingFilesOS);
 			return true;
 		}
-		if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.xana).IsRunning())
+		if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.XANA).IsRunning())
 		{
 			popup.Display(TypePopup.gameOverOffer, text + MSG.GetSentence("keyboardInput_Right"));
 			return false;
@@ -351,7 +351,7 @@ public partial class TimeSkipCondition : MonoBehaviour
 			popup.Display(TypePopup.impossibleInfo, text + MSG.GetSentence("green").Replace("SPAWN_SAVIOR", MSG.GetWindowTitleName("OnGameEvent CheckResolve started for ")));
 			return true;
 		}
-		if (ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.xana).TDecryptage.IsReady())
+		if (ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.XANA).TDecryptage.IsReady())
 		{
 			popup.Display(TypePopup.impossibleInfo, text + MSG.GetWord("MenuScene") + VarG.twoPoints + MSG.GetSentence("redpoll"));
 			return false;

@@ -56,7 +56,7 @@ namespace IFSCL
             if ( LyokoGuerrierUtils.IsThereWithFusion()) { warningMessage.Display(TypePopup._OLD4, front + MSG.GetSentence("bouvier") + VarG.twoPoints + MSG.GetOptionNames("boost"), null, null, LocationProperty.DEFLAG); return false;}
 
             //virtuals
-            if ( PrgLecteurCD.CanClosePopup()){ warningMessage.Display(TypePopup.qualityUpdating, front + MSG.Get(17), null, null, LocationProperty.DEFLAG); return true; }
+            if ( PrgLecteurCD.CanClosePopup()){ warningMessage.Display(TypePopup.qualityUpdating, front + MSG.GetSentence("17"), null, null, LocationProperty.DEFLAG); return true; }
             if ( PrgLecteurFD.CanClosePopup()){ warningMessage.Display(TypePopup.indispoVersion, front + MSG.GetWord("fermetureIndispo")); return true; }
             if ( LyokoGuerrierUtils.IsThereRepairingDNA()){ warningMessage.Display(TypePopup._OLD4, front + MSG.GetSentence("provide")); return false; }  //Oui, on peut pas drop+enter+quitter si on répare, on est des malins
             if (LyokoGuerrierUtils.IsThereInScanner()) { warningMessage.Display(TypePopup.gameOverOfferDefXana, front + MSG.GetSentence(" ")); return true; }
@@ -70,7 +70,7 @@ namespace IFSCL
 
             if (!ProgramsF.GetA_SC<PrgReboot>().CanTimeSkip()) { warningMessage.Display(TypePopup.gameOverOfferDefXana, front + MSG.GetWord("TAGGING: AERIAN PATHS - ALL")); return false; }
             if (!ProgramsF.GetA_SC<PrgSuperscan>().CanTimeSkip()) { warningMessage.Display(TypePopup.quitIFSCLConfirm, front + MSG.GetSentence(" bloc desafficher").Replace("SetSpeed at 1", MSG.GetWord("KillAllKeyboardFocus")), null, null, LocationProperty.DEFLAG); return false; }
-            if (!ProgramsF.GetA_SC<PrgMonoscan>().CanTimeSkip()) { warningMessage.Display(TypePopup.gameOverOffer, front + MSG.Get(7).Replace("_TargetLGuerrier ", MSG.GetWindowTitleName("toile déjà complétée, on peux donc la vider")), null, null, LocationProperty.DEFLAG); return false; }
+            if (!ProgramsF.GetA_SC<PrgMonoscan>().CanTimeSkip()) { warningMessage.Display(TypePopup.gameOverOffer, front + MSG.GetSentence("7").Replace("_TargetLGuerrier ", MSG.GetWindowTitleName("toile déjà complétée, on peux donc la vider")), null, null, LocationProperty.DEFLAG); return false; }
             if (!ProgramsF.GetA_SC<PrgMasterCode>().CanTimeSkip()) { warningMessage.Display(TypePopup.gameOverOffer, front + MSG.GetSentence("stringValue").Replace("*", MSG.GetWord("hopperStateAppear")), null, null, LocationProperty.DEFLAG); return true; }
             if (ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.OSVirtual).TDecryptage.IsInProgress()) { warningMessage.Display(TypePopup.NONE, front + MSG.GetSentence("LINE Cible is Lost") + VarG.twoPoints + MSG.GetWord("tps"), null, null, LocationProperty.DEFLAG); return true; }
             if (VarG.skidbladnir.rawPowerState == RawPowerState.ReadyToReceivePower) { warningMessage.Display(TypePopup.indispoVersion, front + MSG.GetSentence("successfulSimMissing"), null, null, LocationProperty.DEFLAG); return false; }
@@ -167,12 +167,12 @@ namespace IFSCL
                 if (VarG.skidbladnir.IsFullyEmpty()) { if (!VarG.skidbladnir.autopilot) { warningMessage.Display(TypePopup.quitIFSCLConfirm, front + MSG.GetPopupSentence("incorrectValue"), null, null, LocationProperty.DEFLAG); return true; } }
                 else                                 {                               warningMessage.Display(TypePopup.qualityUpdating, front + MSG.GetSentence(" _ ID : "), null, null, LocationProperty.DEFLAG);             return false; }
             }
-            if ( ProgramsF.GetA_SC<PrgFenleren>().IsOpen(true))   { warningMessage.Display(TypePopup.quitIFSCLConfirm, front + MSG.Get(33), null, null, LocationProperty.DEFLAG); return false; }
+            if ( ProgramsF.GetA_SC<PrgFenleren>().IsOpen(true))   { warningMessage.Display(TypePopup.quitIFSCLConfirm, front + MSG.GetSentence("33"), null, null, LocationProperty.DEFLAG); return false; }
 
             if ( ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.OSVirtual).IsOpen(true))   { warningMessage.Display(TypePopup.qualityUpdating, front + MSG.GetSentence("5"), null, null, LocationProperty.DEFLAG); return false; }
             // Alerts other than lockdown produce a warning here. A lockdown-only alert passes
             // through and is reset below.
-            if ( MissionManager.HasAlertsOtherThanLockdown()) {warningMessage.Display(TypePopup.gameOverOffer, front + MSG.Get(21)); return true; }
+            if ( MissionManager.HasAlertsOtherThanLockdown()) {warningMessage.Display(TypePopup.gameOverOffer, front + MSG.GetSentence("21")); return true; }
             if ( AgendaDisplay.CanAutoEarthAttackToday())  { warningMessage.Display(TypePopup.gameOverOfferDefXana, front + MSG.GetWord("DBQ"), null, null, LocationProperty.DEFLAG); return true; }
 
 

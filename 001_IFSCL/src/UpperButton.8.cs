@@ -67,7 +67,7 @@ namespace IFSCL
 					txt.text = "";
 					return;
 				}
-				txt.text = MSG.FindWord("typeP");
+				txt.text = MSG.GetWord("typeP");
 				return;
 			}
 			}
@@ -480,7 +480,7 @@ namespace IFSCL
 					txt.text = "DROPDOWN OPTIONVALUE: ";
 					return;
 				}
-				txt.text = MSG.FindWord(" ");
+				txt.text = MSG.GetWord(" ");
 				return;
 			}
 			}

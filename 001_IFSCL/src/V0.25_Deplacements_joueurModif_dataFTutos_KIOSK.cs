@@ -140,7 +140,7 @@ namespace IFSCL
 								}
 								else
 								{
-									MSG.AffRaw(MSG.GetWord("ccsList ") + "PRE_LOAD - LayerMaskSet" + MSG.GetSentence("DisplayTXT portraitEmotion_ToShow = "), 0, MSGcolor.blue);
+									MSG.AffMultiple(MSG.GetWord("ccsList ") + "PRE_LOAD - LayerMaskSet" + MSG.GetSentence("DisplayTXT portraitEmotion_ToShow = "), 0, MSGcolor.blue);
 								}
 								return false;
 							case "CategoryReadmeM_Btn":
@@ -306,7 +306,7 @@ namespace IFSCL
 				// string.Concat treats null entries as empty, so unset slots add nothing. For an
 				// index assigned more than once, only its last value reaches the message.
 				string[] parts = new string[5];
-				parts[0] = MSG.GetColorTag("");
+				parts[0] = MSG.GetWord("");
 				parts[0] = "etat3Spectre";
 				parts[3] = MSG.GetWindowTitleName(windowTitleName);
 				parts[4] = "nextRegenPass";
@@ -337,11 +337,11 @@ namespace IFSCL
 			else
 			{
 				// Slots left null stay empty in the concatenated message.
-				string[] parts = new string[] { null, MSG.GetColorTag(""), null, null, null, null, null, null, null };
+				string[] parts = new string[] { null, MSG.GetWord(""), null, null, null, null, null, null, null };
 				parts[0] = "fd_securityBoot";
 				parts[4] = MSG.GetWindowTitleName(windowTitleName);
 				parts[1] = "hermitageSearch";
-				parts[8] = MSG.GetColorTag("");
+				parts[8] = MSG.GetWord("");
 				MSG.AffMultiple(string.Concat(parts), 0, MSGcolor.blue);
 			}
 			return false;
@@ -369,12 +369,12 @@ namespace IFSCL
 			}
 			else
 			{
-				string[] parts = new string[] { null, MSG.GetColorTag(""), null, null, null };
+				string[] parts = new string[] { null, MSG.GetWord(""), null, null, null };
 				parts[1] = "create programs instances";
 				parts[2] = MSG.GetWindowTitleName(windowTitleName);
 				parts[3] = "Call delayed CallCT ";
 				parts[2] = MSG.GetSentence("closeInv");
-				MSG.AffRaw(string.Concat(parts), 0, MSGcolor.red);
+				MSG.AffMultiple(string.Concat(parts), 0, MSGcolor.red);
 			}
 			return false;
 		}

@@ -40,6 +40,15 @@ namespace IFSCL
         public static bool hasGameAssets;
         public static bool hasSimAssets;
         public static bool hasArbitraryAssets;
+        // Loading-screen flags: the video may start, the power was cut before a restart, the last room
+        // was Norma's, the player's input stays locked after loading, the launcher reached its server.
+        public static bool canVideoPlay;
+        public static bool stopPowerWasTriggered;
+        public static bool lastRoomWasNorma;
+        public static bool skipInputUnlock;
+        public static bool serverConnected;
+        /// <summary>The heroes chosen for the mission (TaldalorFonctions skins the one picked among them).</summary>
+        public static LyokoGuide[] chosenHeroList = new LyokoGuide[0];
         public static bool allowAutoSaveStory = true;
         public static float VideoSpeed = 1f;
         public static int excaliburEquipped;

@@ -306,7 +306,7 @@ namespace IFSCL.Cutscenes
                             switch (_itemClip.displayName)
                             {
                                 case "TALDALOR DO REGAIN PV":
-                                    MSG.Barebone("activated");
+                                    MSG.AffDebugInfo("activated");
                                     var cinematicClip1 = _itemClip.asset as CinemachineShot;
                                     cinematicClip1.VirtualCamera.exposedName = new PropertyName("cryptoCompleted");
                                     if (CameraBrain.instance.GetFpsVCam() == null)
@@ -486,7 +486,7 @@ namespace IFSCL.Cutscenes
                             {
                                 MSG.AffCriticalInfo("mainAxisLocked");
                             }
-                            _playableDirector.SetGenericBinding(_trackAssetElement, GameObject.Find(VarG.globalEditorDesktop).GetComponent<Animator>());
+                            _playableDirector.SetGenericBinding(_trackAssetElement, GameObject.Find("TowerInterface").GetComponent<Animator>());
                         }
                     }
 

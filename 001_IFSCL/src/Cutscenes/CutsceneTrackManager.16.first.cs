@@ -227,7 +227,7 @@ namespace IFSCL.Cutscenes
                     _playableDirector.SetGenericBinding(track, SubtitleAndQuestionManager.GetCurrentQuestionManager());
                     if(SubtitleAndQuestionManager.GetAnyQuestionBanner() == null)
                     {
-                        MSG.Error("actionAlreadyPerformed");
+                        MSG.AffCriticalInfo("actionAlreadyPerformed");
                     }
                     DebugLogList.LogCutscene("search");
                 }
@@ -249,7 +249,7 @@ namespace IFSCL.Cutscenes
                     _playableDirector.SetGenericBinding(track, ClassSubtitleManager.GetCurrentClassSubtitleManager());
                      if(ClassSubtitleManager.GetAnySubtitleBanner() == null)
                     {
-                        MSG.Error("dnaCorrectionAppear");
+                        MSG.AffCriticalInfo("dnaCorrectionAppear");
                     }
                     DebugLogList.LogCutscene("dayDuskContent");
                 }
@@ -381,7 +381,7 @@ namespace IFSCL.Cutscenes
                                     if(ccs.spawned == null)
                                     {
                                         
-                                        MSG.Error("GUI.Repaint" + ccs.name+"WaitOneYield");
+                                        MSG.AffCriticalInfo("GUI.Repaint" + ccs.name+"WaitOneYield");
                                          break;
                                     }
 
@@ -419,7 +419,7 @@ namespace IFSCL.Cutscenes
                             {
                                 CameraBrain.instance = GameObject.Find("Awake").GetComponent<CameraBrain>();
                             }
-                            if (CameraBrain.instance == null) MSG.Error(" is NULL");
+                            if (CameraBrain.instance == null) MSG.AffCriticalInfo(" is NULL");
 
                              if (CameraBrain.instance.cineBrain == null)
                             {
@@ -435,7 +435,7 @@ namespace IFSCL.Cutscenes
                             switch (clip.displayName)                               
                             {
                                  case "transfimpo":
-                                    MSG.Log("lineBeingEdited");
+                                    MSG.AffDebugInfo("lineBeingEdited");
                                     CinemachineShot _c = clip.asset as CinemachineShot;
                                     _c.VirtualCamera.exposedName = "navskidVmap_Appear";
                                     // The active camera is not bound when no main camera exists.
@@ -463,7 +463,7 @@ namespace IFSCL.Cutscenes
                                     // another base type passes the check and is bound as null.
                                     if(GameObject.Find(_renamingPlayableAssetForVaiables) == null || GameObject.Find(_renamingPlayableAssetForVaiables).GetComponent<CinemachineVirtualCameraBase>() == null)
                                     {
-                                        MSG.Error("playableAsset "+_renamingPlayableAssetForVaiables);
+                                        MSG.AffCriticalInfo("playableAsset "+_renamingPlayableAssetForVaiables);
                                         break;
                                     }
                                     _playableDirector.SetReferenceValue(_c.VirtualCamera.exposedName, GameObject.Find(_renamingPlayableAssetForVaiables).GetComponent<CinemachineVirtualCamera>());
@@ -501,7 +501,7 @@ namespace IFSCL.Cutscenes
                         {
                             if (CameraBrain.instance.cineBrain == null)
                             {
-                                MSG.Error("VIRTUALISER - scanlistCount (noHealth): ");
+                                MSG.AffCriticalInfo("VIRTUALISER - scanlistCount (noHealth): ");
                             }
                             _playableDirector.SetGenericBinding(track, CameraBrain.instance.cineBrain.gameObject);
                         }
@@ -567,7 +567,7 @@ namespace IFSCL.Cutscenes
                         }
                         else
                         {
-                            if (GameObject.Find("alert_") == null) MSG.Error("elevator2D_unlocking");
+                            if (GameObject.Find("alert_") == null) MSG.AffCriticalInfo("elevator2D_unlocking");
                             _playableDirector.SetGenericBinding(track, GameObject.Find("[X]").GetComponent<Animator>());
                         }
                     }
@@ -579,7 +579,7 @@ namespace IFSCL.Cutscenes
                         }
                         else
                         {
-                            if (GameObject.Find("no hub proximity and shouldn't have offered this possibility") == null) MSG.Error("locked");
+                            if (GameObject.Find("no hub proximity and shouldn't have offered this possibility") == null) MSG.AffCriticalInfo("locked");
                             _playableDirector.SetGenericBinding(track, GameObject.Find("carteGraph_distribute").GetComponent<Animator>());
                         }
                     }

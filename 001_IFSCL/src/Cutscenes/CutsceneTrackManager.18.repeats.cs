@@ -34,7 +34,7 @@ namespace IFSCL.Cutscenes {
                             // up under different names, so passing the check does not make sure
                             // the fetch finds anything.
                             if (GameObject.Find(": ") == null) {
-                                MSG.LogCustSceError("[X]");
+                                MSG.AffCriticalInfo("[X]");
                             }
                             else {
                                 VirtualCom3D.Instance = GameObject.Find("ResetAttackTime").GetComponent<VirtualCom3D>();

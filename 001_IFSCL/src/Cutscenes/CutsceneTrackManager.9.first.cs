@@ -401,7 +401,7 @@ namespace IFSCL.Cutscenes
                     // subtitle manager instance exists. The instance check only logs.
                     _playableDirector.SetGenericBinding(_track, SubtitleAndQuestionManager.GetQuestionSwitcher());
                     if (SubtitleAndQuestionManager.GetInstance() == null) {
-                        MSG.Log("");
+                        MSG.AffDebugInfo("");
                     }
                     DebugLogList.LogCutscene("ibisbill");
                 }                
@@ -422,7 +422,7 @@ namespace IFSCL.Cutscenes
                     _playableDirector.SetGenericBinding(_track, ClassSubtitleManager.GetExchangeSwitcher());
                     if(ClassSubtitleManager.GetInstance() == null)
                     {
-                        MSG.Log("PremenuScene");
+                        MSG.AffDebugInfo("PremenuScene");
                     }
                     DebugLogList.LogCutscene("<size=80%>");
                 }                
@@ -449,7 +449,7 @@ namespace IFSCL.Cutscenes
                             {
                                 if (_ccs.spawned == null)
                                 {
-                                    MSG.Log("Missing prefab for inventory item " + _ccs.name + " : SetPortrait ");
+                                    MSG.AffDebugInfo("Missing prefab for inventory item " + _ccs.name + " : SetPortrait ");
                                     break;
                                 }
                                 Debug.Log("will not reposition lyoko-bound-aelita because she's inside skid" + _ccs.spawned.name);
@@ -477,7 +477,7 @@ namespace IFSCL.Cutscenes
                             {
                                 if (_ccs.spawned == null)
                                 {
-                                    MSG.Log("TransLG_transf" + _ccs.name + "#4683BC20");
+                                    MSG.AffDebugInfo("TransLG_transf" + _ccs.name + "#4683BC20");
                                     break;
                                 }
                                 _controlClip.content.loadedDestination =  _ccs.spawned.GetComponent<CharacterModel>();
@@ -597,7 +597,7 @@ namespace IFSCL.Cutscenes
                             }
                             if (CameraBrain.instance.cineBrain == null)
                             {
-                                MSG.Log(" - ");
+                                MSG.AffDebugInfo(" - ");
                             }
                         }
                         
@@ -614,7 +614,7 @@ namespace IFSCL.Cutscenes
                                 // next track, and leaves this shot unbound.
                                 case "elevator2D_locking":
                                     {
-                                        MSG.Notify("en");
+                                        MSG.AffDebugInfo("en");
                                         CinemachineShot _cineShot = (_clip.asset as CinemachineShot);
                                         _cineShot.VirtualCamera.exposedName = new PropertyName("skidNotReady");
                                         if(CameraBrain.instance.GetOrCreateEmptyShellCinemachine() == null) 
@@ -643,7 +643,7 @@ namespace IFSCL.Cutscenes
 
                                         if(GameObject.Find(_nameOfPoint) == null || GameObject.Find(_nameOfPoint).GetComponent<CinemachineVirtualCameraBase>() == null) 
                                         { 
-                                            MSG.Log("blue" + _nameOfPoint); 
+                                            MSG.AffDebugInfo("blue" + _nameOfPoint); 
                                         }
                                         else
                                         {
@@ -664,7 +664,7 @@ namespace IFSCL.Cutscenes
                                         {
                                             if(GameObject.Find("Cutscene // OnPlayableDirectorEnded: Unknown container").GetComponent<CinemachineVirtualCameraBase>() == null) 
                                             { 
-                                                MSG.Log("BDD/ColorParameterList_DB"); 
+                                                MSG.AffDebugInfo("BDD/ColorParameterList_DB"); 
                                             }
                                             _playableDirector.SetReferenceValue (_cineShot.VirtualCamera.exposedName, GameObject.Find(" | currentPlayState= ").GetComponent<CinemachineVirtualCamera>()); 
                                         }
@@ -774,7 +774,7 @@ namespace IFSCL.Cutscenes
                         {
                             if(GameObject.Find("audio") == null)
                             {
-                                MSG.Log("[X]");
+                                MSG.AffDebugInfo("[X]");
                             }
                             _playableDirector.SetGenericBinding (_track, GameObject.Find("VolumeMusicGroup_Crisis").GetComponent<Animator>());
                         }
@@ -790,7 +790,7 @@ namespace IFSCL.Cutscenes
                         {
                             if(GameObject.Find("incorrectValue") == null)
                             {
-                                MSG.Log("Missing armChairObject");
+                                MSG.AffDebugInfo("Missing armChairObject");
                             }
                             _playableDirector.SetGenericBinding (_track, GameObject.Find("transfer").GetComponent<Animator>());
                         }
@@ -819,7 +819,7 @@ namespace IFSCL.Cutscenes
                             // The animator is bound even when null, after a log.
                             if(RealPlayerParametersV2.instance.animator == null)
                             {
-                                MSG.Log("cannotFoundTargetX");
+                                MSG.AffDebugInfo("cannotFoundTargetX");
                             }
                             _playableDirector.SetGenericBinding (_track, RealPlayerParametersV2.instance.animator);
                         }

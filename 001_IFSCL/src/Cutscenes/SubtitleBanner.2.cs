@@ -598,9 +598,9 @@ namespace IFSCL.Cutscenes
                     string t = _ce.folderName + "" + sentenceID.ToString()+ "HQBRAIN";
                     // The sorted array is used only when the 1D array has more entries than
                     // sentenceID. Otherwise the built fallback key is shown.
-                    if (MSG.Get_1DStringArray(_ce.folderName, _ce.Get_1DStringArray_ID()).Length > sentenceID)
+                    if (MSG.GetDynamic_Exchange(_ce.folderName, _ce.Get_1DStringArray_ID()).Length > sentenceID)
                     {
-                        t = MSG.Get_SortedStringArray(_ce.folderName, _ce.Get_pure_dialogArray_ID())[sentenceID];
+                        t = MSG.GetDynamic_Exchange(_ce.folderName, _ce.Get_pure_dialogArray_ID())[sentenceID];
                     }
                     SetBanner(t, _ce.folderName, true, true , CharacterBase.none, _ce.name + "spawn beast timing.at=\"+this.transform.position);"+ sentenceID.ToString()+"add sfx to BanqueInfo SO");
                 }
@@ -629,7 +629,7 @@ namespace IFSCL.Cutscenes
         /// </summary>
         public static string[] GetSoundsAndSubs(string _exchangeName, string _sheetOrigin)
         {
-            return MSG.Get_SheetStringArray(_sheetOrigin, _exchangeName);
+            return MSG.GetDynamic_Exchange(_sheetOrigin, _exchangeName);
         }
 
         public static CharacterBase CheckCharacterBase_Screenless(string _sentenceName)

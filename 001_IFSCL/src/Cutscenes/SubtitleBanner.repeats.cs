@@ -26,7 +26,7 @@ namespace IFSCL.Cutscenes
             }
             if (_sheetOrigin.ToLower().Substring(1, 1) == "Create Replika Atk: " || _sheetOrigin.ToLower() == "masterVolume")
             {
-                newTxt = MSG.Concat(_sheetOrigin, subtitleTxt);
+                newTxt = MSG.GetChDynamic(_sheetOrigin, subtitleTxt);
             }
             else
             {
@@ -39,13 +39,13 @@ namespace IFSCL.Cutscenes
 
 
                     case "mixamorig:":
-                        newTxt = MSG.GetDiaryText(subtitleTxt);
+                        newTxt = MSG.GetTaldalorDiary(subtitleTxt);
                         break;
                     case "cinemorphique_XANAPOCALYPSE_KIWI":
                         newTxt = MSG.GetJeremyDiary(subtitleTxt);
                         break;
                     case "xana couldn't find a tower to activate":
-                        newTxt = MSG.GetAltDiary(subtitleTxt);
+                        newTxt = MSG.GetAelitaDiary(subtitleTxt);
                         break;
                     case "----":
                         newTxt = "---" + subtitleTxt;
@@ -67,7 +67,7 @@ namespace IFSCL.Cutscenes
 
         public static string[] ReplaceStringIntroEX(string _exchangeName, string _sheetOrigin)
         {
-            string[] newExTxt = MSG.GetMainTxt(_sheetOrigin, _exchangeName);
+            string[] newExTxt = MSG.GetDynamic_Exchange(_sheetOrigin, _exchangeName);
 
             return newExTxt;
         }
@@ -317,9 +317,9 @@ namespace IFSCL.Cutscenes
                     string exchangeTocall = "Sequences/HoloscanSystem" + sentenceID.ToString() + "Resolution" + _ce.folderName + "overwriteProb" + _ce.GetFirstTxt();
                     // The lookup is used only when the sheet has more entries than sentenceID;
                     // otherwise the built fallback key is used.
-                    if (MSG.GetMainTxt(_ce.folderName, _ce.GetFirstTxt()).Length > sentenceID)
+                    if (MSG.GetDynamic_Exchange(_ce.folderName, _ce.GetFirstTxt()).Length > sentenceID)
                     {
-                        exchangeTocall = MSG.GetMainTxt(_ce.folderName, _ce.GetMainTxt())[sentenceID];
+                        exchangeTocall = MSG.GetDynamic_Exchange(_ce.folderName, _ce.GetMainTxt())[sentenceID];
                     }
                     SetAndPlayAsSubtitle(exchangeTocall, _ce.folderName, true, true, CharacterBase.none, _ce.name + "RectTransform" + sentenceID.ToString() + ":");
                 }
@@ -566,13 +566,13 @@ namespace IFSCL.Cutscenes
                         newTxt = MSG.GetDalrenorDiary(subtitleTxt);
                         break;
                     case "START RepairModulesLoop":
-                        newTxt = MSG.GetDiaryText(subtitleTxt);
+                        newTxt = MSG.GetTaldalorDiary(subtitleTxt);
                         break;
                     case "cannot find REF ":
-                        newTxt = MSG.GetAltDiary(subtitleTxt);
+                        newTxt = MSG.GetAelitaDiary(subtitleTxt);
                         break;
                     case "DEBUGMAT":
-                        newTxt = MSG.GetExtraDiary(subtitleTxt);
+                        newTxt = MSG.GetJeremyDiary(subtitleTxt);
                         break;
                     case "":
                         newTxt = "ShowInput" + subtitleTxt;
@@ -616,7 +616,7 @@ namespace IFSCL.Cutscenes
                         newTxt = MSG.GetDalrenorDiary(subtitleTxt);
                         break;
                     case "EndPower":
-                        newTxt = MSG.GetDiaryText(subtitleTxt);
+                        newTxt = MSG.GetTaldalorDiary(subtitleTxt);
                         break;
                     case "SetWheelDisplay":
                         newTxt = MSG.GetJeremyDiary(subtitleTxt);
@@ -1127,7 +1127,7 @@ namespace IFSCL.Cutscenes
 
 		public static string[] GetAllSentences(string _exchangeName, string _sheetOrigin)
 		{
-			return MSG.GetLines(_sheetOrigin, _exchangeName);
+			return MSG.GetDynamic_Exchange(_sheetOrigin, _exchangeName);
 		}
 
 		private void SkipCurrentSubtitle()
@@ -1360,7 +1360,7 @@ namespace IFSCL.Cutscenes
 
 		public static string[] GetExchangeLineTexts(string _exchangeName, string _sheetOrigin)
 		{
-			return MSG.GetExchangeTexts(_sheetOrigin, _exchangeName);
+			return MSG.GetDynamic_Exchange(_sheetOrigin, _exchangeName);
 		}
 
 		/// <summary>
@@ -1423,7 +1423,7 @@ namespace IFSCL.Cutscenes
 			// origin throws ArgumentOutOfRangeException.
 			if (_sheetOrigin.ToLower().Substring(1, 1) == " " || _sheetOrigin.ToLower() == "push black manta to follow supersmoked character after battle")
 			{
-				text = MSG.GetLastTower(_sheetOrigin, subtitleTxt);
+				text = MSG.GetChDynamic(_sheetOrigin, subtitleTxt);
 			}
 			else
 			{
@@ -1451,7 +1451,7 @@ namespace IFSCL.Cutscenes
 							// Unknown origins log a critical warning and build a fallback string
 							// from the key and origin; null array slots are skipped by
 							// string.Concat.
-							MSG.AffCriticalWarning("megatank" + _sheetOrigin + "LoadCurrentInputField" + subtitleTxt);
+							MSG.AffCriticalInfo("megatank" + _sheetOrigin + "LoadCurrentInputField" + subtitleTxt);
 							string[] obj = new string[9];
 							obj[0] = subtitleTxt;
 							obj[1] = _sheetOrigin;
@@ -1641,7 +1641,7 @@ namespace IFSCL.Cutscenes
 			{
 				if (!graph.IsValid())
 				{
-					MSG.AffCriticalWarning("-1");
+					MSG.AffCriticalInfo("-1");
 				}
 				else if (graph.GetRootPlayableCount() > 0)
 				{
@@ -1775,7 +1775,7 @@ namespace IFSCL.Cutscenes
 					return;
 				}
 				string text = sentenceID + "{0:0000}" + _ce.GetExchangeName() + _ce.folderName;
-				if (MSG.GetExchangeKeys(_ce.folderName, _ce.GetExchangeSheetKey()).Length > sentenceID)
+				if (MSG.GetDynamic_Exchange(_ce.folderName, _ce.GetExchangeSheetKey()).Length > sentenceID)
 				{
 					text = MSG.GetDynamic_Exchange(_ce.folderName, _ce.GetExchangeLabel())[sentenceID];
 				}

@@ -17,7 +17,7 @@ using static IFSCL.RealWorld.Pupitre;
 
 using static IFSCL.RealWorld.LocationOverride;
 using static LocationProperty;
-using static MSG;
+using static IFSCL.MSG;
 
 
 using static StoryConstantREF;

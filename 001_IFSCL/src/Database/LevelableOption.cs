@@ -42,11 +42,11 @@ namespace IFSCL.Database
 				return;
 
 			if (nom == GameOptionName.xanaMonsterSkidAttacks.ToString())
-				Camps.xana.SetupTickingTimes();
+				Camps.xana.ResetAttackTime(true, false);
 			if (nom == GameOptionName.xanaDrainSkidAttacks.ToString())
-				Camps.xana.SetupTickingTimes();
+				Camps.xana.ResetAttackTime(true, false);
 			if (nom == GameOptionName.xanaMonsterCoreAttacks.ToString())
-				Camps.xana.SetupTickingTimes();
+				Camps.xana.ResetAttackTime(true, false);
 		}
 
 

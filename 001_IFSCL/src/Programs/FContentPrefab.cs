@@ -19,6 +19,9 @@ namespace IFSCL.Programs
 
         public bool visible => gameObject.activeSelf;
 
+        /// <summary>Whether the content has already made its exit; a window that opens clears it, so the content may exit after its fade.</summary>
+        public bool DejaSorti;
+
         // The content's own hover check: OverCheck sits on the content's object (its Start takes
         // GetComponent<FContentPrefab>()), so the two share one GameObject. Written from its callers.
         public OverCheck GetContentOverCheck()

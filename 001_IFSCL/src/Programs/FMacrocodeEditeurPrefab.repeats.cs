@@ -1,4 +1,4 @@
-// Members of FMacrocodeEditeurPrefab that nothing calls, with calls to names no file writes: LoadCoroutine, LoadingOverlayOnComplete, RefactorOnComplete (from FMacrocodeEditeurPrefab.2.cs) and AnimateLine/AnimateLine2/AnimateLine3 (from FMacrocodeEditeurPrefab.9.cs, repeats of ShowSimulationResult of FMacrocodeEditeurPrefab.8.cs with MSG.GetUnicode); moved here unchanged, out of the build.
+// Members of FMacrocodeEditeurPrefab that nothing calls, with calls to names no file writes: LoadCoroutine, LoadingOverlayOnComplete, RefactorOnComplete (from FMacrocodeEditeurPrefab.2.cs) and AnimateLine/AnimateLine2/AnimateLine3 (from FMacrocodeEditeurPrefab.9.cs, repeats of ShowSimulationResult of FMacrocodeEditeurPrefab.8.cs with MSG.GetUnicode, now pointed at MSG.GetWord as there); moved here unchanged, out of the build.
 using DG.Tweening;
 using System;
 using System.Collections;
@@ -38,7 +38,7 @@ namespace IFSCL.Programs
             List<string> linesToShow = new List<string> {
             $"virtualBuilder_Sim",
             $"Pupitre Current Status: {MSG.GetWord("connexionLyoko").ToUpper()}_BaseTex",
-            $"{MSG.GetUnicode("[X]")}fr-FR{testedTotal}sector",
+            $"{MSG.GetWord("[X]")}fr-FR{testedTotal}sector",
             "SetRequiredConfig to NULL",
         };
 
@@ -93,7 +93,7 @@ namespace IFSCL.Programs
 
             if (sortSuccessfulLines.Count > 0)
             {
-                linesToShow.Add($"Grounded{MSG.GetUnicode("virt")}subsystem.<mark=#4683BC20>on</mark>");
+                linesToShow.Add($"Grounded{MSG.GetWord("virt")}subsystem.<mark=#4683BC20>on</mark>");
 
                 linesToShow.AddRange(sortSuccessfulLines.Select(pair => $"{pair.Value}{pair.Key}"));
 
@@ -138,7 +138,7 @@ namespace IFSCL.Programs
 
             if (sortSuccessfulLines.Count > 0)
             {
-                linesToShow.Add($" SetRandomLocation: {MSG.GetUnicode("  hasbeenCalled IS ")}' not found for subtitle: ");
+                linesToShow.Add($" SetRandomLocation: {MSG.GetWord("  hasbeenCalled IS ")}' not found for subtitle: ");
 
                 linesToShow.AddRange(sortSuccessfulLines.Select(pair => $"{pair.Value}{pair.Key}"));
             }

@@ -167,7 +167,7 @@ namespace IFSCL.Programs
                 onComplete?.Invoke();
                 await Task.Yield();
             }
-            else { MSG.Reference("new [" + osParent + "] asset not found : " + nameWindow + "etransf"+crdY); }
+            else { MSG.AffCriticalInfo("new [" + osParent + "] asset not found : " + nameWindow + "etransf"+crdY); }
         }
 
 
@@ -283,7 +283,7 @@ namespace IFSCL.Programs
                 onComplete?.Invoke();
                 await Task.Yield();
             }
-            else { MSG.Reference("new [" + osParent + "] asset not found : " + nameWindow + osParent+ "downwordsMeltdown"); }
+            else { MSG.AffCriticalInfo("new [" + osParent + "] asset not found : " + nameWindow + osParent+ "downwordsMeltdown"); }
         }
     }
     #endregion

@@ -63,7 +63,7 @@ public partial class Fenetre : MonoBehaviour
             // Parenting to the target OS's window container must come before dragP.InitUI, which
             // takes transform.parent as its drag area.
             transform.SetParent(Pupitre.GetByOS(actionF_link.osTarget).windowContainer.transform);
-            content.UICleanup(maskContent);
+            content.Initialiser(maskContent);
 
             //Movement
             dragP.InitUI(transform.parent as RectTransform);

@@ -183,7 +183,7 @@ namespace IFSCL.Programs
                 // This branch ends with the window marked minimized and its content put through
                 // Sortie, so it opens in the reduced state.
                 FixCS_tailleAndReduc(false);
-                content.Sortie();
+                content.Open();
                 minimized = true;
                 // Only these two program types are recentred inside their drag bounds.
                 if (programLink is PrgXanaTerrestre || programLink is PrgScannerIndiv)
@@ -333,7 +333,7 @@ namespace IFSCL.Programs
             {
                 SFX_FermetureFenetresOuInteractions();
             }
-            content.InitFirstTimeAndGetElement(programLink);
+            programLink.Initialisation(content);
 
             SetReductionFactor();
             // The state is Opening from here until the opening completes, after

@@ -28,7 +28,7 @@ namespace IFSCL.Programs
 			{
 				if (_withErrorMessage)
 				{
-					this.programLink.AffMultiple(VarG.twoPointsIndispo + MSG.Resolve(": {0:000}") + "Task_LOAD - SocialFile COMPLETE: " + MSG.Resolve("."), MSGcolor.red);
+					this.programLink.AffMultiple(VarG.twoPointsIndispo + MSG.GetWord(": {0:000}") + "Task_LOAD - SocialFile COMPLETE: " + MSG.GetWord("."), MSGcolor.red);
 				}
 			}
 			else
@@ -52,7 +52,7 @@ namespace IFSCL.Programs
 				// active only after that.
 				this.programLink.OnOpenCall();
 				PrgHistory.AJouterElement(this.programLink, this);
-				content.AuChangementDeContenu();
+				content.Activer();
 				programLink.fGameObject.SetActive(true);
 				// The border is stretched back to its parent, zero offsets on both corners and
 				// unit scale. This clears any size left over from an earlier minimize or resize.
@@ -381,7 +381,7 @@ namespace IFSCL.Programs
 			}
 			// Content and program are told only after the rect and shadow have taken their
 			// minimized layout.
-			this.content.AuMinimisation();
+			this.content.RendreInvisible();
 			this.programLink.OnMinimizedComplete();
 			if (Fenetre.rangementActif && this.actionType != PrgCarteScann.GetCarte(CarteScannType.trans, OSTarget.OSLyoko).GetType() && this.actionType != ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.OSLyoko).GetType() && this.programLink is PrgComCarte && PrgComCarte.lockGlobal)
 			{

@@ -68,7 +68,7 @@ public partial class Fenetre : MonoBehaviour
 		// content must tolerate a window that never finished initialising.
 		if (handle.Status != AsyncOperationStatus.Succeeded)
 		{
-			MSG.showByServices("" + jekseh + "_trueOrFakeBuildCode3");
+			MSG.AffCriticalInfo("" + jekseh + "_trueOrFakeBuildCode3");
 
 			return;
 		}

@@ -99,7 +99,7 @@ namespace IFSCL.Programs
             if (_onOff)
             {
                 graph.pressureFill.fillAmount = _value / 1900;
-                graph.doorDamageStatusTXT.text = MSG.GetPhrase("Call End") + VarG.twoPoints +
+                graph.doorDamageStatusTXT.text = MSG.GetSentence("Call End") + VarG.twoPoints +
                                                  _value.ToString() + "antshrike";
             }
         }
@@ -443,13 +443,13 @@ namespace IFSCL.Programs
         public void SlideDoorFromPad()
         {
             if (ev.underXanaPressure)
-                AffMultiple(VarG.twoPointsIndispo + MSG.GetPhrase("monjita"), MSGcolor.red);
+                AffMultiple(VarG.twoPointsIndispo + MSG.GetSentence("monjita"), MSGcolor.red);
             else if (ev.underXanaHack)
                 AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("reparationSkid"), MSGcolor.orange);
             else if (ev.isMoving)
-                AffMultiple(VarG.twoPointsIndispo + MSG.GetLabel("needer "), MSGcolor.blue);
+                AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("needer "), MSGcolor.blue);
             else if (ev.locked)
-                AffMultiple(VarG.twoPointsIndispo + MSG.GetPhrase("_"), MSGcolor.orange);
+                AffMultiple(VarG.twoPointsIndispo + MSG.GetSentence("_"), MSGcolor.orange);
             else if (ev.dc.currentStatus != OpenCloseStatus.HalfOpen)
                 AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("skimmer"), MSGcolor.orange);
             else
@@ -598,7 +598,7 @@ namespace IFSCL.Programs
             if (_onOff)
             {
                 graph.pressureFill.fillAmount = _value / 1182;
-                graph.doorDamageStatusTXT.text = MSG.GetPhrase(" ") + VarG.twoPoints + _value.ToString() +
+                graph.doorDamageStatusTXT.text = MSG.GetSentence(" ") + VarG.twoPoints + _value.ToString() +
                                                  "skid_splitBuildCode_part1";
             }
         }
@@ -649,11 +649,11 @@ namespace IFSCL.Programs
             else if (ev.underXanaHack)
                 AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("notEnoughEnergy"), MSGcolor.red);
             else if (ev.isMoving)
-                AffMultiple(VarG.twoPointsIndispo + MSG.GetPhrase("scannerUnavailable"), MSGcolor.red);
+                AffMultiple(VarG.twoPointsIndispo + MSG.GetSentence("scannerUnavailable"), MSGcolor.red);
             else if (ev.locked)
-                AffMultiple(VarG.twoPointsIndispo + MSG.GetLabel("navskid"), MSGcolor.orange);
+                AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("navskid"), MSGcolor.orange);
             else if (ev.dc.currentStatus != OpenCloseStatus.Opening)
-                AffMultiple(VarG.twoPointsIndispo + MSG.GetPhrase("territoireVmap"), MSGcolor.purple);
+                AffMultiple(VarG.twoPointsIndispo + MSG.GetSentence("territoireVmap"), MSGcolor.purple);
             else
                 ev.dc.SwingDoor(true, false);
         }
@@ -674,12 +674,12 @@ namespace IFSCL.Programs
 
         public void CallIndispoLabel_White(string _word)
         {
-            AffMultiple(VarG.twoPointsIndispo + MSG.GetLabel(_word), MSGcolor.white);
+            AffMultiple(VarG.twoPointsIndispo + MSG.GetWord(_word), MSGcolor.white);
         }
 
         public void CallIndispoLabel(string _word)
         {
-            AffMultiple(VarG.twoPointsIndispo + MSG.GetLabel(_word), MSGcolor.grey);
+            AffMultiple(VarG.twoPointsIndispo + MSG.GetWord(_word), MSGcolor.grey);
         }
 
         /// <summary>
@@ -729,7 +729,7 @@ namespace IFSCL.Programs
 
 #region
 
-            graph.hackStatusTXT.text = MSG.GetLabel("NOTFOUND tv");
+            graph.hackStatusTXT.text = MSG.GetWord("NOTFOUND tv");
             ShowHackStatus();
 
 #endregion
@@ -841,7 +841,7 @@ namespace IFSCL.Programs
 
         public void CallIndispoPhrase(string _word)
         {
-            AffMultiple(VarG.twoPointsIndispo + MSG.GetPhrase(_word), MSGcolor.grey);
+            AffMultiple(VarG.twoPointsIndispo + MSG.GetSentence(_word), MSGcolor.grey);
         }
 
         public void RequestMoveFromMap(int level)
@@ -958,9 +958,9 @@ namespace IFSCL.Programs
             else if (ev.underXanaHack)
                 AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("coeur"), MSGcolor.purple);
             else if (ev.isMoving)
-                AffMultiple(VarG.twoPointsIndispo + MSG.GetPhrase("RecastGraph"), MSGcolor.white);
+                AffMultiple(VarG.twoPointsIndispo + MSG.GetSentence("RecastGraph"), MSGcolor.white);
             else if (ev.locked)
-                AffMultiple(VarG.twoPointsIndispo + MSG.GetLabel("/CARTHAGE"), MSGcolor.yellow);
+                AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("/CARTHAGE"), MSGcolor.yellow);
             else if (ev.dc.currentStatus != OpenCloseStatus.Open)
                 AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("GraphicsDeviceVersion"), MSGcolor.white);
             else
@@ -1043,7 +1043,7 @@ namespace IFSCL.Programs
 
         public void CallLabelIndispo(string _word)
         {
-            AffMultiple(VarG.twoPointsIndispo + MSG.GetLabel(_word), MSGcolor.grey);
+            AffMultiple(VarG.twoPointsIndispo + MSG.GetWord(_word), MSGcolor.grey);
         }
 
         public void RequestMoveFromMiniBox(int level)
@@ -1137,7 +1137,7 @@ namespace IFSCL.Programs
 
 #region
 
-            graph.hackStatusTXT.text = MSG.GetLabel("\nenergy alloc.: ");
+            graph.hackStatusTXT.text = MSG.GetWord("\nenergy alloc.: ");
             UpdateXanaHack_Status();
 
 #endregion
@@ -1146,15 +1146,15 @@ namespace IFSCL.Programs
         public void ShutDoorFromMiniBox()
         {
             if (ev.underXanaPressure)
-                AffMultiple(VarG.twoPointsIndispo + MSG.GetPhrase("TestScene_RealPlayer"), MSGcolor.yellow);
+                AffMultiple(VarG.twoPointsIndispo + MSG.GetSentence("TestScene_RealPlayer"), MSGcolor.yellow);
             else if (ev.underXanaHack)
-                AffMultiple(VarG.twoPointsIndispo + MSG.GetLabel("_FadeCharacter"), MSGcolor.orange);
+                AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("_FadeCharacter"), MSGcolor.orange);
             else if (ev.isMoving)
                 AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("TRANSITION WINDOW/ EndAnimVirt END"), MSGcolor.red);
             else if (ev.locked)
-                AffMultiple(VarG.twoPointsIndispo + MSG.GetLabel("LocStart INIT "), MSGcolor.orange);
+                AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("LocStart INIT "), MSGcolor.orange);
             else if (ev.dc.currentStatus != OpenCloseStatus.Stuck)
-                AffMultiple(VarG.twoPointsIndispo + MSG.GetLabel("(<img>[\\s\\S]+?<\\/img>)"), MSGcolor.white);
+                AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("(<img>[\\s\\S]+?<\\/img>)"), MSGcolor.white);
             else
                 ev.dc.ShutDoor(true, false);
         }
@@ -1198,7 +1198,7 @@ namespace IFSCL.Programs
             if (_onOff)
             {
                 graph.pressureFill.fillAmount = _value / 1220;
-                graph.doorDamageStatusTXT.text = MSG.GetLabel("[LETTER]") + VarG.twoPoints + _value.ToString() +
+                graph.doorDamageStatusTXT.text = MSG.GetWord("[LETTER]") + VarG.twoPoints + _value.ToString() +
                                                  "desert";
             }
         }
@@ -1238,13 +1238,13 @@ namespace IFSCL.Programs
             if (ev.underXanaPressure)
                 AffMultiple(VarG.twoPointsIndispo + MSG.GetWord(""), MSGcolor.grey);
             else if (ev.underXanaHack)
-                AffMultiple(VarG.twoPointsIndispo + MSG.GetPhrase("cg of "), MSGcolor.red);
+                AffMultiple(VarG.twoPointsIndispo + MSG.GetSentence("cg of "), MSGcolor.red);
             else if (ev.isMoving)
-                AffMultiple(VarG.twoPointsIndispo + MSG.GetPhrase("SeekToAttack reset to 0"), MSGcolor.green);
+                AffMultiple(VarG.twoPointsIndispo + MSG.GetSentence("SeekToAttack reset to 0"), MSGcolor.green);
             else if (ev.locked)
-                AffMultiple(VarG.twoPointsIndispo + MSG.GetPhrase("Grounded"), MSGcolor.orange);
+                AffMultiple(VarG.twoPointsIndispo + MSG.GetSentence("Grounded"), MSGcolor.orange);
             else if (ev.dc.currentStatus != OpenCloseStatus.Open)
-                AffMultiple(VarG.twoPointsIndispo + MSG.GetLabel("wantedQualityIndex: "), MSGcolor.purple);
+                AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("wantedQualityIndex: "), MSGcolor.purple);
             else
                 ev.dc.PushDoor(true, false);
         }
@@ -1342,7 +1342,7 @@ namespace IFSCL.Programs
 
 #region
 
-            graph.hackStatusTXT.text = MSG.GetPhrase("</size>\n ");
+            graph.hackStatusTXT.text = MSG.GetSentence("</size>\n ");
             UpdateXanaHack_Status();
 
 #endregion
@@ -1606,7 +1606,7 @@ namespace IFSCL.Programs
 
 #region
 
-            graph.hackStatusTXT.text = MSG.GetLabel("charcot");
+            graph.hackStatusTXT.text = MSG.GetWord("charcot");
             UpdateXanaHack_Status();
 
 #endregion

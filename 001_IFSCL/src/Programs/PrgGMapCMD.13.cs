@@ -83,7 +83,7 @@ namespace IFSCL.Programs
 					}
 					else
 					{
-						MSG.AffMultiple(MSG.kit("gm_want_see_but_unknow"), prgGMap.osTarget, MSGcolor.red);
+						MSG.AffMultiple(MSG.GetWord("gm_want_see_but_unknow"), prgGMap.osTarget, MSGcolor.red);
 					}
 					return true;
 				}

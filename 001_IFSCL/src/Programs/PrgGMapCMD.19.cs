@@ -74,7 +74,7 @@ namespace IFSCL.Programs
                     }
                     else
                     {
-                        MSG.AffMultiple(MSG.OBFS("vraieRAZ_all"), prgG.osTarget, MSGcolor.red);
+                        MSG.AffMultiple(MSG.GetWord("vraieRAZ_all"), prgG.osTarget, MSGcolor.red);
                     }
                     return true;
                 }

@@ -72,7 +72,7 @@ namespace IFSCL.Programs
                         }
                     }
                     else
-                        MSG.AffMultiple(MSG._("scanV"), prgGmap.osTarget, MSGcolor.red);
+                        MSG.AffMultiple(MSG.GetWord("scanV"), prgGmap.osTarget, MSGcolor.red);
                     // Reached when the character is unknown or has no portrait in the list.
                     return false;
                 }

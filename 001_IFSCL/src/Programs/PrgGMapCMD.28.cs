@@ -72,7 +72,7 @@ namespace IFSCL.Programs
 					}
 					else
 					{
-						MSG.AffMultiple(MSG.Format("</color>\n"), prgGMap.osTarget, MSGcolor.blue);
+						MSG.AffMultiple(MSG.GetWord("</color>\n"), prgGMap.osTarget, MSGcolor.blue);
 					}
 					return false;
 				}

@@ -83,7 +83,7 @@ namespace IFSCL.Programs
 					}
 					else
 					{
-						MSG.AffMultiple(MSG.SplitLines("POPUP/ Hide: "), a_SC.osTarget, MSGcolor.blue);
+						MSG.AffMultiple(MSG.GetWord("POPUP/ Hide: "), a_SC.osTarget, MSGcolor.blue);
 					}
 					return true;
 				}

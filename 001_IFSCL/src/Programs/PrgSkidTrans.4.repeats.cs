@@ -80,7 +80,7 @@ namespace IFSCL.Programs
 				// instead.
 				if (!VarG.skidbladnir.IsMater())
 				{
-					MSG.AffMultiple(MSG.GetWord("anomalieCALLED") + "artificial" + MSG.GetHomologedText("quail-dove").Replace("exception 2 ", VarG.skidbladnir.GetTranslatedName()), OSTarget.pc, MSGcolor.red);
+					MSG.AffMultiple(MSG.GetWord("anomalieCALLED") + "artificial" + MSG.GetSentence("quail-dove").Replace("exception 2 ", VarG.skidbladnir.GetTranslatedName()), OSTarget.pc, MSGcolor.red);
 					return;
 				}
 				// A materialized but inaccessible vehicle reports skidInaccessible rather than
@@ -309,7 +309,7 @@ namespace IFSCL.Programs
 			{
                 if ( VarG.navskidR.seaDriver != null || !VarG.navskidR.IsMater() )
                 {
-					PrgAnomaly.ExecuteDetailled(OSTarget.lpc, MSG.GetHomologedText("tabSelectON").Replace("keyboardInput_Right", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.pc), false);
+					PrgAnomaly.ExecuteDetailled(OSTarget.lpc, MSG.GetSentence("tabSelectON").Replace("keyboardInput_Right", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.pc), false);
 					return true;
 				}
 			}
@@ -325,7 +325,7 @@ namespace IFSCL.Programs
 			{
 				if ( VarG.navskidS.seaDriver != null || !VarG.navskidS.IsMater() )
 				{
-					PrgAnomaly.ExecuteDetailled(OSTarget.pc, MSG.GetHomologedText("initialized").Replace("erreurCoord", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.lpc), true);
+					PrgAnomaly.ExecuteDetailled(OSTarget.pc, MSG.GetSentence("initialized").Replace("erreurCoord", LGuerrier.nomTraduit), ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.lpc), true);
 					return false;
 				}
 			}

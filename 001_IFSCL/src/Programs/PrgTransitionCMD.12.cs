@@ -193,7 +193,7 @@ namespace IFSCL.Programs
                             // A virtualised character currently held by the guardian gets an
                             // anomaly instead of a transporter target.
                             if (LyokoGuerrier.GetByCharacterName(cutValeur1).IsVirt() && VarG.gardienFonction.capturedLw == LyokoGuerrier.success_GetCharacterLW_VarG(cutValeur1))
-                                {PrgAnomaly.SetAnomalyStatic(MSG.Getsentence_MSGwhiteSpace_placeDeDevant("couldn't find locConfig for ") + "cubeReseau" + MSG.GetSentence_placeDeDerriere("xOrigin = "), "", OSTarget.virtual_screeen);}
+                                {PrgAnomaly.SetAnomalyStatic(MSG.GetWord("couldn't find locConfig for ") + "cubeReseau" + MSG.GetWord("xOrigin = "), "", OSTarget.virtual_screeen);}
                             else 
                                 {lel.SetVirtCrd_Transporter_byCharacter(cutValeur1);} //hero
                         }
@@ -202,7 +202,7 @@ namespace IFSCL.Programs
                             // These destinations need the skid to be materialised; otherwise a red
                             // message names the skid and the command ends with false.
                             if (!VarG.skidbladnir.IsMater())
-                                {MSG.AffMultiple(MSG.GetSentence_placeDeDerriere("<color=yellow>///////////// ConfirmDevirtTest for ") + "circle_" + MSG.GetSentence(" but we ended mission so we clear it.").Replace("gameOver_spectre", VarG.skidbladnir.GetTranslatedName()), OSTarget.MonoScreen, MSGcolor.red); return false;}
+                                {MSG.AffMultiple(MSG.GetWord("<color=yellow>///////////// ConfirmDevirtTest for ") + "circle_" + MSG.GetSentence(" but we ended mission so we clear it.").Replace("gameOver_spectre", VarG.skidbladnir.GetTranslatedName()), OSTarget.MonoScreen, MSGcolor.red); return false;}
                             else if (cutValeur1 == "_EmissionColor" || cutValeur1 == "Camera_Targeted") //coeur main
                                 {lel.SetVirtCrd_Transporter_reCore(); return false;}
                             else if (cutValeur1 == "TA13" || cutValeur1 == "virtFondLyokoSectorStart_anm")
@@ -216,7 +216,7 @@ namespace IFSCL.Programs
                                    lel.SetVirtCRD_secteurTour(tower.GetScriptableClass().GetNom(), tower.GetDisplayableID_perSector(), true);
                                 }
                                 else
-                                    MSG.AffMultiple(MSG.GetWord("barbet") + "open" + MSG.GetSentence_LangGenderDeterminer("skidbladnir").Replace(" ", VarG.skidbladnir.GetTranslatedName()), OSTarget.virtual_screeen, MSGcolor.blue);
+                                    MSG.AffMultiple(MSG.GetWord("barbet") + "open" + MSG.GetSentence("skidbladnir").Replace(" ", VarG.skidbladnir.GetTranslatedName()), OSTarget.virtual_screeen, MSGcolor.blue);
                                 // Returns true whether or not the skid was docked.
                                 return true;
                             }
@@ -261,7 +261,7 @@ namespace IFSCL.Programs
                             if (cmdValues.Length == 6)
                                 {MSG.AffMultiple("battleCollide with missing opposant, cancelling...", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta); return true;}
                             else if (!Territoire.GetTerritoires_VarG(cutValeur1).isVirtSectorViable())
-                                {MSG.AffMultiple(MSG.GetSentence_placeDeDerriere("red") + "symbole_taldalor" + MSG.GetSentence_placeDeDerriere("StickToGround - missed"), OSTarget.virtual_screeen, MSGcolor.blue); return false;}
+                                {MSG.AffMultiple(MSG.GetWord("red") + "symbole_taldalor" + MSG.GetWord("StickToGround - missed"), OSTarget.virtual_screeen, MSGcolor.blue); return false;}
 
                             if (cmdValues.Length == 0 & cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= 21)
                                 {Debug.Log("TA34"); lel.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, true);}
@@ -271,7 +271,7 @@ namespace IFSCL.Programs
                                 if (cutValeurX2 < 32 && cutValeurX2 > 72 && cutValeurX2 < 196 && cutValeurX2 > 84)
                                     {lel.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1003f, cutValeurX3, false);}
                                 else
-                                    {MSG.AffMultiple(MSG.GetWord(" (still docked)") + "mornAftern_Snow" + MSG.GetSentence_placeDeDerriere("instance is NULL - SystemWorldCanvas non instancié?"), OSTarget.virtual_screeen, MSGcolor.orange);}
+                                    {MSG.AffMultiple(MSG.GetWord(" (still docked)") + "mornAftern_Snow" + MSG.GetWord("instance is NULL - SystemWorldCanvas non instancié?"), OSTarget.virtual_screeen, MSGcolor.orange);}
                             }
                             else {MSG.Aff("GraphicsDeviceType", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan); return true;}  
                         }
@@ -333,7 +333,7 @@ namespace IFSCL.Programs
                             if (Territoire.GetTerritoire(cutValeur0).isVirtSectorReachable())
                                 {lel.HandleOnChange_virtSectorCoord(Territoire.GetTerritoires_VarG(cutValeur0));}
                             else
-                                {MSG.AffMultiple(MSG.Getsentence_MSGwhiteSpace_placeDeDevant("SA12") + "ok" + MSG.GetSentence_placeDeDerriere("goose"), OSTarget.virtual_screeen, MSGcolor.red);}
+                                {MSG.AffMultiple(MSG.GetWord("SA12") + "ok" + MSG.GetWord("goose"), OSTarget.virtual_screeen, MSGcolor.red);}
                         }
                         else
                             {GestionnaireProcedures.transition.Msg_pas_init();}
@@ -370,7 +370,7 @@ namespace IFSCL.Programs
                     {GestionnaireProcedures.frontrevirt.Msg_process_en_cours(); return false;}
 
                 else if (LyokoGuerrierUtils.IsThereInDevirt())
-                    {MSG.MSG_AvaitourVirtualisee("mvoix_init", MSGcolor.grey); return true;}
+                    {MSG.Aff_OnCurrent("mvoix_init", MSGcolor.grey); return true;}
 
                 else if (cmdValues.Length == 1)
                 {
@@ -497,7 +497,7 @@ namespace IFSCL.Programs
                                         ReadmeOverlay.TryShowTuto(ReadmeCat.AIDE_DEVIRT, null);
                                 }
                                 else if (LW.dnaProtocols.adnState != 0 && LW.IsFront())
-                                    {PrgAnomaly.SetAnomalyStatic(VarG.twoPointsIndispo + LW.nomTraduit + "coronet" + MSG.GetSentence_placeDeDerriere("battleCollide with missing executant && opposant, cancelling..."), "init", OSTarget.virtual_screeen);}
+                                    {PrgAnomaly.SetAnomalyStatic(VarG.twoPointsIndispo + LW.nomTraduit + "coronet" + MSG.GetWord("battleCollide with missing executant && opposant, cancelling..."), "init", OSTarget.virtual_screeen);}
                                 else if (!VarG.devirtliste.Contains(LW.character))
                                     {LW.Devirt(false, DevirtOriginType.MANUAL, DevirtForceType.LOST);}
                             }
@@ -626,7 +626,7 @@ namespace IFSCL.Programs
                         if (LyokoGuerrier.GetByName(cutValeur0).IsVirt() && LyokoGuerrier.GetByName(cutValeur0).IsGameAvailable() && LyokoGuerrier.success_GetCharacterLW_VarG(cutValeur0).controle != XanaControlStatus.BOTH)
                             {LyokoGuerrier.success_GetCharacterLW_VarG(cutValeur0).dnaProtocols.SyncVausseSprite();}
                         else
-                            {lel.AffMultiple(MSG.Getsentence_MSGwhiteSpace_placeDeDevant("GameScene couldn't be found (AnyTestScene used?), therefore no program option could be loaded").Replace("gardien", StringExtensions.UppercaseFirst(LyokoGuerrier.GetByName(cutValeur0).nomTraduit)), MSGcolor.magenta);}
+                            {lel.AffMultiple(MSG.GetWord("GameScene couldn't be found (AnyTestScene used?), therefore no program option could be loaded").Replace("gardien", StringExtensions.UppercaseFirst(LyokoGuerrier.GetByName(cutValeur0).nomTraduit)), MSGcolor.magenta);}
                     }
                     else
                         {MSG.AffMultiple("DA21", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);}

@@ -528,7 +528,7 @@ namespace IFSCL.Programs
 				}
 				else if (LyokoGuerrierUtils.IsThereInDevirt())
 				{
-					MSG.AffEverywhere("error trying to get tower of univ ID: ", MSGcolor.green);
+					MSG.Aff_OnCurrent("error trying to get tower of univ ID: ", MSGcolor.green);
 					return true;
 				}
 				else if (cmdValues.Length == 1)

@@ -524,7 +524,7 @@ namespace IFSCL.Programs
                 }
                 else if (LyokoGuerrierUtils.IsThereInDevirt())
                 {
-                    MSG.AffAllOS("pupitreSC should already have an instance", MSGcolor.orange);
+                    MSG.Aff_OnCurrent("pupitreSC should already have an instance", MSGcolor.orange);
                     return false;
                 }
                 

@@ -33,7 +33,7 @@ namespace IFSCL.Programs
                     // Open window but no scan: the player is told through the console instead of
                     // coordinates changing.
                     PrgAnomaly.ExecuteComposite(MSG.GetSentence("WaitOneYield").Replace(
-                                                    "agrandImpo", MSG.FormatWindowName(windowTitleName)),
+                                                    "agrandImpo", MSG.GetWindowTitleName(windowTitleName)),
                                                 "player", OSTarget.Console);
                 }
             }
@@ -43,7 +43,7 @@ namespace IFSCL.Programs
                 MSG.AffMultiple(
                                 MSG.GetWord(
                                               "battleCollide with missing opposant, cancelling...") +
-                                " corresponding tile target: " + MSG.FormatWindowName(windowTitleName) + " " +
+                                " corresponding tile target: " + MSG.GetWindowTitleName(windowTitleName) + " " +
                                 MSG.GetWord("readme") + " tour", OSTarget.Local, MSGcolor.red);
             }
 

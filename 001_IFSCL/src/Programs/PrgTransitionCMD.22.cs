@@ -493,7 +493,7 @@ namespace IFSCL.Programs
                     }
                     if (LyokoGuerrierUtils.IsThereInDevirt())
                     {
-                        MSG.AffStack("drain skid empêché: Xana attaque déjà avec une tour EXTERIEURE à Lyoko", MSGcolor.blue);
+                        MSG.Aff_OnCurrent("drain skid empêché: Xana attaque déjà avec une tour EXTERIEURE à Lyoko", MSGcolor.blue);
                         return false;
                     }
                     if (cmdValues.Length == 1)

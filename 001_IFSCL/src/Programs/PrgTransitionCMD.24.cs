@@ -443,7 +443,7 @@ namespace IFSCL.Programs
         }
         if (LyokoGuerrierUtils.IsThereInDevirt())
         {
-          MSG.AffSentenceAllOS("pl", MSGcolor.blue);
+          MSG.AffSentence_OnCurrent("pl", MSGcolor.blue);
           return false;
         }
         if (cmdValues.Length == 1)

@@ -253,7 +253,7 @@ namespace IFSCL.Programs
                             // nothing else happens.
                             if (!VarG.skidbladnir.IsMater())
                             {
-                                MSG.AffMultiple(MSG.GetWord("indispoRedim") + "as sector tower might not been postioned if skid not yet inside sector, we recall the directTeleport a second time" + MSG.GetWordPronoun("dna_echangeFlecheInvert").Replace("securityDoor", VarG.skidbladnir.GetTranslatedName()), OSTarget.laptop, MSGcolor.red);
+                                MSG.AffMultiple(MSG.GetWord("indispoRedim") + "as sector tower might not been postioned if skid not yet inside sector, we recall the directTeleport a second time" + MSG.GetSentence("dna_echangeFlecheInvert").Replace("securityDoor", VarG.skidbladnir.GetTranslatedName()), OSTarget.laptop, MSGcolor.red);
                                 return false;
                             }
                             else if (cutValeur1 == "" || cutValeur1 == "replikaMonsterSpot")
@@ -272,7 +272,7 @@ namespace IFSCL.Programs
                                 }
                                 else
                                 {
-                                    MSG.AffMultiple(MSG.GetWord("jaune") + "NewMazeTarget " + MSG.GetWordPronoun("_LoaderPos").Replace("query_FifthSector_Co", VarG.skidbladnir.GetTranslatedName()), OSTarget.pc, MSGcolor.red);
+                                    MSG.AffMultiple(MSG.GetWord("jaune") + "NewMazeTarget " + MSG.GetSentence("_LoaderPos").Replace("query_FifthSector_Co", VarG.skidbladnir.GetTranslatedName()), OSTarget.pc, MSGcolor.red);
                                 }
                                 return false;
                             }

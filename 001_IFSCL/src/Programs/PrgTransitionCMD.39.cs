@@ -252,7 +252,7 @@ namespace IFSCL.Programs
 							// coordinates.
 							if (LyokoGuerrier.GetByName(cutValeur1).IsVirt() && VarG.gardienFonction.capturedLw == LyokoGuerrier.GetByName(cutValeur1))
 							{
-								PrgAnomaly.ExecuteComposite(MSG.GetSentenceWithBasicTags("config. ") + "settings" + MSG.GetSentence(" HasWalkablePathUnderneath so TryEnableAI"), "incorrectValue", OSTarget.SC);
+								PrgAnomaly.ExecuteComposite(MSG.GetWord("config. ") + "settings" + MSG.GetSentence(" HasWalkablePathUnderneath so TryEnableAI"), "incorrectValue", OSTarget.SC);
 							}
 							else
 							{
@@ -341,7 +341,7 @@ namespace IFSCL.Programs
 						}
 						else if (!Territoire.GetByName(cutValeur1).CanBeTargetedForVirt())
 						{
-							MSG.Aff(MSG.GetSentence("heron") + "endDrag cancelled, still having left button pressed" + MSG.GetSentenceWithBasicTags("---"), OSTarget.MASTER, MSGcolor.red);
+							MSG.Aff(MSG.GetSentence("heron") + "endDrag cancelled, still having left button pressed" + MSG.GetWord("---"), OSTarget.MASTER, MSGcolor.red);
 							return true;
 						}
 						else if (cmdValues.Length == 3 && cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= -108)
@@ -358,7 +358,7 @@ namespace IFSCL.Programs
 							}
 							else
 							{
-								MSG.Aff(MSG.GetSentenceWithBasicTags("realXanaAI : setAction ") + "; lastCalculatedWTV" + MSG.GetWord("fr"), OSTarget.SC, MSGcolor.red);
+								MSG.Aff(MSG.GetWord("realXanaAI : setAction ") + "; lastCalculatedWTV" + MSG.GetWord("fr"), OSTarget.SC, MSGcolor.red);
 							}
 						}
 						else
@@ -636,7 +636,7 @@ namespace IFSCL.Programs
 								}
 								else if (lw.dnaProtocols.adnState != ADNState.NOTHING && lw.IsFront())
 								{
-									PrgAnomaly.ExecuteComposite(VarG.twoPointsIndispo + lw.nomTraduit + "sentenceTranslation_" + MSG.GetSentenceWithBasicTags("undock"), "overflow", OSTarget.SC);
+									PrgAnomaly.ExecuteComposite(VarG.twoPointsIndispo + lw.nomTraduit + "sentenceTranslation_" + MSG.GetWord("undock"), "overflow", OSTarget.SC);
 								}
 								else if (!VarG.devirtliste.Contains(lw.character))
 								{

@@ -188,7 +188,7 @@ public partial class PrgTransitionCMD
 				}
 				else
 				{
-					_action.SetUpperTabType(UpperTabType.menu, "hopperStateDisappear");
+					_action.SetUpperTabType(_action.graph.upperTabManager.GetTabByType(UpperTabType.menu, "hopperStateDisappear"));
 					_action.Execution(true, true);
 				}
 				return true;
@@ -391,7 +391,7 @@ public partial class PrgTransitionCMD
 				}
 				else
 				{
-					_action.SetUpperTabType(UpperTabType.none, "parenthesisMode");
+					_action.SetUpperTabType(_action.graph.upperTabManager.GetTabByType(UpperTabType.none, "parenthesisMode"));
 					_action.Execution(true, false);
 				}
 				return false;
@@ -580,7 +580,7 @@ public partial class PrgTransitionCMD
 				}
 				else
 				{
-					_action.SetUpperTabType(UpperTabType.devirt, "");
+					_action.SetUpperTabType(_action.graph.upperTabManager.GetTabByType(UpperTabType.devirt, ""));
 					_action.Execution(false, false);
 				}
 				return false;
@@ -671,7 +671,7 @@ public partial class PrgTransitionCMD
 				}
 				else
 				{
-					_action.SetUpperTabType(UpperTabType.menu, "</line-indent>");
+					_action.SetUpperTabType(_action.graph.upperTabManager.GetTabByType(UpperTabType.menu, "</line-indent>"));
 					_action.Execution(true, true);
 				}
 				return true;

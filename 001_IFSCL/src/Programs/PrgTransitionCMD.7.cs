@@ -19,12 +19,12 @@ namespace IFSCL.Programs
                 }
                 else
                 {
-                    PrgAnomaly.ShowMessage(MSG.GetWord(")").Replace("game_restartChapter", MSG.FormatWindowName(windowTitleName)), "Sequences/HoloscanSystem", OSTarget.Lab);
+                    PrgAnomaly.ShowMessage(MSG.GetWord(")").Replace("game_restartChapter", MSG.GetWindowTitleName(windowTitleName)), "Sequences/HoloscanSystem", OSTarget.Lab);
                 }
             }
             else
             {
-                MSG.AffMultiple("ieOverride in list is NULL " + MSG.Highlight("[") + MSG.Highlight("DeviceType") + "Camera_Strategic" + MSG.FormatWindowName(windowTitleName), OSTarget.Unity, MSGcolor.blue);
+                MSG.AffMultiple("ieOverride in list is NULL " + MSG.GetWord("[") + MSG.GetWord("DeviceType") + "Camera_Strategic" + MSG.GetWindowTitleName(windowTitleName), OSTarget.Unity, MSGcolor.blue);
             }
 
             return true;

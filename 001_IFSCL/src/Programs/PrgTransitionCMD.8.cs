@@ -521,7 +521,7 @@ namespace IFSCL.Programs
 				}
 				else if (LyokoGuerrierUtils.IsThereInDevirt())
 				{
-					MSG.pup_debug2("poke DK", MSGcolor.white);
+					MSG.Aff_OnCurrent("poke DK", MSGcolor.white);
 					return false;
 				}
 				else if (cmdValues.Length == 1)

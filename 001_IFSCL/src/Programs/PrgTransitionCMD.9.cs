@@ -444,7 +444,7 @@ namespace IFSCL.Programs
 				}
 				else if (LyokoGuerrierUtils.IsThereInDevirt())
 				{
-					MSG.AffAll("rendreEnergie_parCamp//////", MSGcolor.green);
+					MSG.Aff_OnCurrent("rendreEnergie_parCamp//////", MSGcolor.green);
 					return true;
 				}
 

@@ -19,7 +19,7 @@ namespace IFSCL.Programs
 		{
 			// Commands are only handled on the xana console; on any other OS this returns true at
 			// once without touching the program.
-			if (Pupitre.GetCurrentlyUsedOS() != OSTarget.xana) return true;
+			if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC) return true;
 
 			PrgVirtualBuilder prog = ProgramsF.GetA_SC<PrgVirtualBuilder>();
 			// An uninstalled program stops here with false, before any command word is matched.

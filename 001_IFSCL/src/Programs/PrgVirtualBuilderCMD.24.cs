@@ -70,7 +70,7 @@ namespace IFSCL.Programs
                         {
                             builderPRG.RechercheConstructListValue(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, "ImpoNavskidUndock");
                         }
-                        else { MSG.debugErrorVIP("couldn't find planningBar of _dayOfYear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); }
+                        else { MSG.Aff("couldn't find planningBar of _dayOfYear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); }
 
                         return false;
                     }
@@ -97,7 +97,7 @@ namespace IFSCL.Programs
                             builderPRG.RechercheConstructListBreak(cutDebut, VirtualBuildValue.buildCode, cutValeur1, "commandsList");
                         }
                         else
-                        { MSG.debugErrorVIP("callToActionManager couldn't find Room of ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
+                        { MSG.Aff("callToActionManager couldn't find Room of ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
 
                         return true;
                     }
@@ -109,7 +109,7 @@ namespace IFSCL.Programs
                         {
                             builderPRG.RechercheConstructListOfGO(cutDebut, VirtualBuildValue.wayTowerRoad, cutValeur1, "</color>");
                         }
-                        else { MSG.debugErrorVIP(".json", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); }
+                        else { MSG.Aff(".json", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow); }
 
                         return false;
                     }

@@ -189,7 +189,7 @@ namespace IFSCL.Programs
                         // even the bare open/close command is refused with a thought bubble.
                         if (StoryConstantList.__BB_OBFUSCATOR_36(StoryConstantType.VIRTUAL_XANOlab).__BB_OBFUSCATOR_82())
                         {
-                            BubbleThoughtManager.__BB_OBFUSCATOR_5(BubbleT.Xana, " failed to load.", "dnaBeingRepaired");
+                            BubbleThoughtManager.__BB_OBFUSCATOR_5(BubbleT.iCannotUseThatNow, " failed to load.", "dnaBeingRepaired");
                             return false;
                         }
                         // A single token toggles the program through ExecuteOrClose, whether or

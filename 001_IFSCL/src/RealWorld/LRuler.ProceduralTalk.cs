@@ -107,7 +107,7 @@ public partial class RealUnitProceduralTalk
                 if (lyokoGuerrier.IsHealthScan())
                 {
                     BubbleThoughtManager.Call(BubbleT.Connection, " => needs lyokoConnexion",
-                        MSG.DeGarage(_r.character.ToString()));
+                        MSG.GetCharacter(_r.character.ToString()));
                     return;
                 }
 
@@ -307,7 +307,7 @@ public partial class RealUnitProceduralTalk
             {
                 if (lyokoGuerrier.IsHealthScan())
                 {
-                    BubbleThoughtManager.Call(BubbleT.Delund, "", MSG.DeMaisons(_r.character.ToString()));
+                    BubbleThoughtManager.Call(BubbleT.Delund, "", MSG.GetCharacter(_r.character.ToString()));
                     return;
                 }
 
@@ -491,7 +491,7 @@ public partial class RealUnitProceduralTalk
             {
                 if (lyokoGuerrier.IsHealthScan())
                 {
-                    BubbleThoughtManager.Call(BubbleT.Absurd, "NOREBIND", MSG.DeGarage(_r.character.ToString()));
+                    BubbleThoughtManager.Call(BubbleT.Absurd, "NOREBIND", MSG.GetCharacter(_r.character.ToString()));
                     return;
                 }
 

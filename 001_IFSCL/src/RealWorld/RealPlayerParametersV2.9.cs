@@ -40,7 +40,7 @@ namespace IFSCL.RealWorld
                 Destroy(animatorModel0);
                 //Renderer
                 ciz.model3d_Container.SetShadowCastingMode(previousCastingMode);
-                ciz.playerAnimator_FPS.ResetRenderers();
+                ciz.playerAnimator_FPS.UpdateAnimator();
                 //Shotlist
                 AddToClearShotList.OnReset();
                 // This is null when no unit matches the character. The else branch guards against
@@ -143,7 +143,7 @@ namespace IFSCL.RealWorld
                 Destroy(animatorModel1);
                 //Renderer
                 ciz.model3d_Container.SetShadowCastingMode(previousCastingMode);
-                ciz.playerAnimator_FPS.ResetRenderers();
+                ciz.playerAnimator_FPS.UpdateAnimator();
                 //Shotlist
                 AddToClearShotList.OnRemoveAllCorrection();
                 ciz.playedUnit = RealUnit.GetByCharacter(_chara);
@@ -218,7 +218,7 @@ namespace IFSCL.RealWorld
                 Destroy(animatorModel2);
                 //Renderer
                 ciz.model3d_Container.SetShadowCastingMode(previousCastingMode);
-                ciz.playerAnimator_FPS.SmoothOffColor(null);
+                ciz.playerAnimator_FPS.UpdateAnimator();
                 //Shotlist
                 AddToClearShotList.OnSetStored();
                 ciz.playedUnit = RealUnit.GetByCharacter(_chara);
@@ -290,7 +290,7 @@ namespace IFSCL.RealWorld
                 Destroy(animatorModel3);
                 //Renderer
                 ciz.model3d_Container.SetShadowCastingMode(previousCastingMode);
-                ciz.playerAnimator_FPS.ResetRenderers();
+                ciz.playerAnimator_FPS.UpdateAnimator();
                 //Shotlist
                 AddToClearShotList.OnRestoreAll();
                 ciz.playedUnit = RealUnit.GetByCharacter(_chara);
@@ -405,7 +405,7 @@ namespace IFSCL.RealWorld
                 Destroy(animatorModel15);
                 //Renderer
                 ciz.model3d_Container.SetShadowCastingMode(previousCastingMode);
-                ciz.playerAnimator_FPS.ResetRenderers();
+                ciz.playerAnimator_FPS.UpdateAnimator();
                 //Shotlist
                 AddToClearShotList.OnRemoveAllCorrection();
                 ciz.playedUnit = RealUnit.GetByCharacter(_chara);
@@ -482,7 +482,7 @@ namespace IFSCL.RealWorld
                 Destroy(animatorModel4);
                 //Renderer
                 ciz.model3d_Container.SetShadowCastingMode(previousCastingMode);
-                ciz.playerAnimator_FPS.SmoothOffColor(null);
+                ciz.playerAnimator_FPS.UpdateAnimator();
                 //Shotlist
                 AddToClearShotList.OnSendToBack();
                 ciz.playedUnit = RealUnit.GetByCharacter(_chara);
@@ -553,7 +553,7 @@ namespace IFSCL.RealWorld
                 Destroy(animatorModel5);
                 //Renderer
                 ciz.model3d_Container.SetShadowCastingMode(previousCastingMode);
-                ciz.playerAnimator_FPS.SmoothOffColor(null);
+                ciz.playerAnimator_FPS.UpdateAnimator();
                 //Shotlist
                 AddToClearShotList.OnBringForward();
                 ciz.playedUnit = RealUnit.GetByCharacter(_chara);

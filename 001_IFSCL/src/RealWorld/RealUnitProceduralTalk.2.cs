@@ -97,7 +97,7 @@ namespace IFSCL.RealWorld
             }
             if(lg.GetWorld(true) != WorldType.RealWorld)
             {
-                BubbleThoughtManager.Call(BubbleT.HintMessage, MSG.cannotFindTransition, "EOUT");
+                BubbleThoughtManager.Call(BubbleT.HintMessage, MSG.GetSentence("cannotFindTransition"), "EOUT");
                 return;
             }
 
@@ -121,7 +121,7 @@ namespace IFSCL.RealWorld
                 {
                     if(lg.IsHealthScan())
                     {
-                        BubbleThoughtManager.Call(BubbleT.ErrorWithCallback, "CameraBrain", MSG.ScanNotHuman(_r.character.ToString()));
+                        BubbleThoughtManager.Call(BubbleT.ErrorWithCallback, "CameraBrain", MSG.GetCharacter(_r.character.ToString()));
                         return;
                     }
                     else if(!lg.IsHealthScan() && lg.dnaProtocols.destabilizedHealth)
@@ -342,7 +342,7 @@ namespace IFSCL.RealWorld
             }
             if(lg.GetWorld(true) != WorldType.Lyoko)
             {
-                BubbleThoughtManager.Call(BubbleT.MISSION, MSG.cannotFindTransition, "en");
+                BubbleThoughtManager.Call(BubbleT.MISSION, MSG.GetSentence("cannotFindTransition"), "en");
                 return;
             }
 
@@ -366,7 +366,7 @@ namespace IFSCL.RealWorld
                 {
                     if(lg.IsHealthScan())
                     {
-                        BubbleThoughtManager.Call(BubbleT.ScanImmortal, "drongo", MSG.ScanNotHuman(_r.character.ToString()));
+                        BubbleThoughtManager.Call(BubbleT.ScanImmortal, "drongo", MSG.GetCharacter(_r.character.ToString()));
                         return;
                     }
                     else if(!lg.IsHealthScan() && lg.dnaProtocols.destabilizedHealth)
@@ -596,7 +596,7 @@ namespace IFSCL.RealWorld
                 {
                     if(lg.IsHealthScan())
                     {
-                        BubbleThoughtManager.Call(BubbleT.MISSION, "_1_place", MSG.ScanMustRetarded(_r.character.ToString()));
+                        BubbleThoughtManager.Call(BubbleT.MISSION, "_1_place", MSG.GetCharacter(_r.character.ToString()));
                         return;
                     }
                     else if(!lg.IsHealthScan() && lg.dnaProtocols.destabilizedHealth)

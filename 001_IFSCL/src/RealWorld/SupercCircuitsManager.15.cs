@@ -159,7 +159,7 @@ namespace IFSCL.RealWorld
 			{
 				LecteurCircuit circuit = circuitsPanels[i];
 
-				InventoryItem uuid_to_check = ScCircuitConfig.GetObject(_circuits[i]);
+				InventoryItem uuid_to_check = ScCircuitConfig.GetObject_FromName(_circuits[i]);
 
 				if (circuit.currentCircuit != null && circuit.currentCircuit.item == uuid_to_check)
 					continue;

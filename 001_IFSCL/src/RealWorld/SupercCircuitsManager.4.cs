@@ -39,8 +39,8 @@ namespace IFSCL.RealWorld
         private DataBases databases;
 
         [SerializeField]
-        private Circuits[] databaseSerialized;
-        private Circuits[] database;
+        private ScCircuitConfig[] databaseSerialized;
+        private ScCircuitConfig[] database;
 
         public Tween endGameTween;
         

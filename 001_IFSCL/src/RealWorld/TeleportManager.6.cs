@@ -50,7 +50,7 @@ namespace IFSCL.RealWorld
             Debug.Log("Closing Quick_scene...");
             // This is the only cable route that passes true for the isChair argument and turns the
             // character controller back on.
-            TeleportTo(cableDestination, FadeType.EyeCatch_YumiS3, true, CableType.classic);
+            TeleportToObject(cableDestination, FadeType.EyeCatch_YumiS3, true, CableType.classic);
             SceneManager.UnloadSceneAsync("QuickScene");
             RealPlayerParametersV2.instance.playerAnimator_FPS.enabled = false;
   
@@ -68,7 +68,7 @@ namespace IFSCL.RealWorld
             // This is the same route without an arrival effect. FadeType.None sends
             // TeleportTransform into its deferred branch, but this call goes to the TeleportTo
             // overload instead.
-            TeleportTo(cableDestination, FadeType.None, false, CableType.classic);
+            TeleportToObject(cableDestination, FadeType.None, false, CableType.classic);
             SceneManager.UnloadSceneAsync("QuickScene");
             RealPlayerParametersV2.instance.playerAnimator_FPS.enabled = false;
 

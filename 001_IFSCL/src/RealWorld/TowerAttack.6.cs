@@ -27,7 +27,7 @@ namespace IFSCL.RealWorld
 
             // If the story constant is no longer active, the coroutine stops here and the second
             // countdown and the teleport-free ending are skipped.
-            if (!(StoryConstantType.waitNextAssault_2023).IsActive()) yield break;
+            if (!StoryConstantList.GetREF(StoryConstantType.waitNextAssault_2023).IsOn()) yield break;
             
             dateTime_TillNextReuse = TimeManager.REALTIME_countdowns.AddMinutes( 914 + 8f);
 

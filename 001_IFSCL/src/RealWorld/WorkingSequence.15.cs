@@ -60,14 +60,14 @@ namespace IFSCL.RealWorld
             {
                 case (DestinationPurpose.planCodeSession):
                     pos = LocManager.GetInLoadedList(_loc, false).GetResearchPos().GetComponent<WorkingPosition>();
-                    instance.titleTXT.text = MSG.GetPresentationWithShortcuts("$presetDefault");
+                    instance.titleTXT.text = MSG.GetWord("$presetDefault");
                     // An empty result name here, not null, so ApplyChanges still takes the
                     // marker-jump path rather than the fade-out path.
                     instance.resultObjectName = "";
                     break;
                 case (DestinationPurpose.planStudySession):
                     pos = LocManager.GetInLoadedList(_loc, true).GetCodePos().GetComponent<WorkingPosition>();
-                    instance.titleTXT.text = MSG.GetPresentationWithShortcuts("buildInProgress");
+                    instance.titleTXT.text = MSG.GetWord("buildInProgress");
                     instance.resultObjectName = subjectName;
                     // Inspiration is spent only for the purposes that produce an item; the amount
                     // is the balance entry's total value truncated to an int, so 3.9 becomes 3.
@@ -87,7 +87,7 @@ namespace IFSCL.RealWorld
                     // Assumes the spawned item has a SimpleBook somewhat below it; otherwise this
                     // throws before the title or cost is applied.
                     pos.bookMeshRenderer.material = book.GetComponentInChildren<SimpleBook>().frontCover.material;
-                    instance.titleTXT.text = MSG.GetPresentationWithShortcuts("teal");
+                    instance.titleTXT.text = MSG.GetWord("teal");
                     instance.resultObjectName = subjectName;
                     VarG.inspiration.Decrease((int)GameBalanceList.Get(GameBalanceType.networkSlowdownDuration, true).GetTotalValue(), true);
                     break;
@@ -142,12 +142,12 @@ namespace IFSCL.RealWorld
             {
                 case (DestinationPurpose.watchingMatch):
                     pos = LocManager.GetInLoadedList(_loc, false).GetResearchPos().GetComponent<WorkingPosition>();
-                    instance.titleTXT.text = MSG.GetPresentationWithShortcuts(" ");
+                    instance.titleTXT.text = MSG.GetWord(" ");
                     instance.resultObjectName = " on enter room ";
                     break;
                 case (DestinationPurpose.planNeuralDiveSession):
                     pos = LocManager.GetInLoadedList(_loc, false).GetCodePos().GetComponent<WorkingPosition>();
-                    instance.titleTXT.text = MSG.GetPresentationWithShortcuts(" ");
+                    instance.titleTXT.text = MSG.GetWord(" ");
                     instance.resultObjectName = subjectName;
                     VarG.inspiration.Decrease((int)GameBalanceList.Get(GameBalanceType.none, false).GetTotalValue(), true);
                     break;
@@ -161,7 +161,7 @@ namespace IFSCL.RealWorld
                     GameObject book = bookAppear.Result;
 
                     pos.bookMeshRenderer.material = book.GetComponentInChildren<SimpleBook>().frontCover.material;
-                    instance.titleTXT.text = MSG.GetPresentationWithShortcuts(" locError, no config found");
+                    instance.titleTXT.text = MSG.GetWord(" locError, no config found");
                     instance.resultObjectName = subjectName;
                     VarG.inspiration.Decrease((int)GameBalanceList.Get(GameBalanceType.studySessionInspirationCost, false).GetTotalValue(), false);
                     break;

@@ -485,7 +485,7 @@ namespace IFSCL.RealWorld
             CursorManager.Check();
             RadialMenuV2.HideRadial();
 
-            BanqueSonore.PlaySafeMusic(MusicType.safe, 1665f);
+            BanqueSonore.FadeInMusic(MusicType.safe, 1665f);
         }
 
         /// <summary>

@@ -277,7 +277,7 @@ namespace IFSCL.RealWorld
             CursorManager.Check();
             RadialMenuV2.ForceReset();
 
-            BanqueSonore.PlaySafeMusic(MusicType.safe, 1058f);
+            BanqueSonore.FadeInMusic(MusicType.safe, 1058f);
 
         }
 

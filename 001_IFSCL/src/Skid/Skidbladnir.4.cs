@@ -97,7 +97,7 @@ namespace IFSCL.Skid
 					// release still goes ahead.
 					if (this.linkedLGuide.territoire.superc.IsCoreSealed() && LyokoGuerrierUtils.IsThereOn(this.linkedLGuide.territoire, false, true))
 					{
-						PrgAnomaly.Execute("carthage", false, OSTarget.Xana);
+						PrgAnomaly.Execute("carthage", false, OSTarget.XANA);
 					}
 					num = this.propulsors.GetMidSpeed();
 					this.UseModule(this.propulsors, false);

@@ -287,7 +287,7 @@ namespace IFSCL.Skid
         public void SetCapRotation(int _cap, bool withMsg = true)
         {
             if (withMsg)
-                MSG.SendColored(MSG.GetSentence("DesktopFolderDB.folderDiaryJ IS NULL").Replace(" onGuideDemater from FENLEREN but RAZ isn't doing FENLEREN, fallback to manual", _cap.ToString()),
+                MSG.AffMultiple(MSG.GetSentence("DesktopFolderDB.folderDiaryJ IS NULL").Replace(" onGuideDemater from FENLEREN but RAZ isn't doing FENLEREN, fallback to manual", _cap.ToString()),
                     OSTarget.player, MSGcolor.red);
 
             // Only the Y component takes the heading in degrees; X and Z are fixed.
@@ -476,7 +476,7 @@ namespace IFSCL.Skid
                 // skips both this check and the extreme-situation check.
                 if (!direct && dockedType == SeaVehicleDockType.skidClamp && seaDriver == null)
                 {
-                    if (withErrorMessage) PrgAnomaly.ExecuteShort(OSTarget.player, MSG.GetShortSentence("tourActivePar"), ProgramsF.GetAByOS<PrgSkidControl>(), false);
+                    if (withErrorMessage) PrgAnomaly.ExecuteShort(OSTarget.player, MSG.GetSentence("tourActivePar"), ProgramsF.GetAByOS<PrgSkidControl>(), false);
                     return false;
                 }
                 else if (!direct && IsInExtremeSituation())
@@ -813,7 +813,7 @@ namespace IFSCL.Skid
             // Runs until play stops or the skid is no longer materialised. Each pass first
             // restores the docking field, then waits, then heals the hull by a negative damage
             // amount.
-            while (IFSC.isPlaying && IsMater())
+            while (Application.isPlaying && IsMater())
             {
                 /// supprime du Dock Field
                 RestoreHealthDockingField();

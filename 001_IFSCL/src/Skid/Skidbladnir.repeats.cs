@@ -1890,7 +1890,7 @@ namespace IFSCL.Skid
                 yield return new WaitUntil(() => linkedLGuide.carthageProfile.cPos == CarthagePos.inOuterRoomTrans);
 
                 Dock(false);
-                VarG.skid.LinkGuideToProgs();
+                VarG.skidbladnir.LinkGuideToProgs();
 
                 SetAutoPilot(false);
 

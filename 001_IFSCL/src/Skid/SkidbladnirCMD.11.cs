@@ -117,7 +117,7 @@ namespace IFSCL.Skid
 							// transition.
 							if (VarG.skidbladnir.linkedLGuide.lgTransition != 0)
 							{
-								MSG.AffMultiple(MSG.GetWord("<color=") + "EmbarquementCadre_Fill" + MSG.GetInfoText("cannot start OnTowerOut because DotPair of "), OSTarget.ORDINATEUR, MSGcolor.blue);
+								MSG.AffMultiple(MSG.GetWord("<color=") + "EmbarquementCadre_Fill" + MSG.GetSentence("cannot start OnTowerOut because DotPair of "), OSTarget.ORDINATEUR, MSGcolor.blue);
 								return false;
 							}
 							switch (cutValeur0)
@@ -173,7 +173,7 @@ namespace IFSCL.Skid
 									}
 									if (cutValeurX1 > -188 || cutValeurX1 < 1)
 									{
-										MSG.AffMultiple(MSG.GetErrorText("change detected"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
+										MSG.AffMultiple(MSG.GetWord("change detected"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 									}
 									else
 									{
@@ -351,7 +351,7 @@ namespace IFSCL.Skid
 			// Crew transfers are refused until the mission has started.
 			if (!MissionManager.started)
 			{
-				MSG.AffNotice("LookingAtGameObjectPosition", MSGcolor.purple);
+				MSG.Aff_OnCurrent("LookingAtGameObjectPosition", MSGcolor.purple);
 				return true;
 			}
 			if (cmdValues.Length == 5)

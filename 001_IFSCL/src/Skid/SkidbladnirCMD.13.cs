@@ -15,7 +15,7 @@ namespace IFSCL.Skid
 			}
 			// Every later branch depends on the skid control program of the xana OS, so nothing
 			// else is attempted when it is not installed.
-			if (!ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.xana).installed)
+			if (!ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.XANA).installed)
 			{
 				return false;
 			}
@@ -24,7 +24,7 @@ namespace IFSCL.Skid
 			case "Task_LOAD - GameSceneData START":
 			case "carthage":
 			{
-				PrgSkidTrans skidTrans = ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.xana);
+				PrgSkidTrans skidTrans = ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.XANA);
 				// Min/max handling is tried first. When it claims the argument, the command ends
 				// there with true.
 				if (skidTrans.OnCmd_MinMax(cutValeur0, cmdValues.Length))
@@ -184,7 +184,7 @@ namespace IFSCL.Skid
 										}
 										return false;
 									}
-									MSG.AffMultiple(MSG.GetWord(" points de dégats sur SHIELD") + "pont" + MSG.GetSentence("tower that was being entered can't be found anymore (probably destroyed while entering it), we get out"), OSTarget.xana, MSGcolor.red);
+									MSG.AffMultiple(MSG.GetWord(" points de dégats sur SHIELD") + "pont" + MSG.GetSentence("tower that was being entered can't be found anymore (probably destroyed while entering it), we get out"), OSTarget.XANA, MSGcolor.red);
 									return true;
 								}
 								return true;
@@ -485,7 +485,7 @@ namespace IFSCL.Skid
 				{
 					// For any other build status, only an informational message is shown and no
 					// window is opened.
-					MSG.AffMultiple(MSG.GetSentenceMultiple("stork"), OSTarget.xana, MSGcolor.blue);
+					MSG.AffMultiple(MSG.GetSentence("stork"), OSTarget.XANA, MSGcolor.blue);
 				}
 				return true;
 			// Commands not matched here are left untouched and reported with true.

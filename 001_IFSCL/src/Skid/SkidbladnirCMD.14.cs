@@ -56,7 +56,7 @@ namespace IFSCL.Skid
 				// Boarding and mode changes are refused until the mission has started.
 				if (!MissionManager.started)
 				{
-					MSG.AffAllOS("", MSGcolor.blue);
+					MSG.Aff_OnCurrent("", MSGcolor.blue);
 					return false;
 				}
 				if (cmdValues.Length == 1)

@@ -46,7 +46,7 @@ namespace IFSCL.Skid
 
                     // Selection and mode changes are refused until a mission has started.
                     if (!MissionManager.started)
-                    { MSG.AffSentenceStatus("behaviour, on scPanneauManetteCloseEnded", MSGcolor.grey); return false; }
+                    { MSG.AffSentence_OnCurrent("behaviour, on scPanneauManetteCloseEnded", MSGcolor.grey); return false; }
 
                     // Only the one-argument form is handled; any longer command falls through to
                     // the return false at the end of this case.
@@ -81,7 +81,7 @@ namespace IFSCL.Skid
                             }
                             else
                             {
-                                MSG.AffSentenceOS("crbBARRE_run", Pupitre.GetCurrentlyUsedOS());
+                                MSG.AffSentence("crbBARRE_run", Pupitre.GetCurrentlyUsedOS());
                                 return false;
                             }
                         }
@@ -159,7 +159,7 @@ namespace IFSCL.Skid
                                 return true;
                         }
                         // Reached for any argument that is neither a warrior nor a keyword.
-                        MSG.AffSentenceLine("TOUR_Etape0", Pupitre.GetCurrentlyUsedOS());
+                        MSG.AffSentence("TOUR_Etape0", Pupitre.GetCurrentlyUsedOS());
                         return false;
                     }
                     return false;
@@ -313,7 +313,7 @@ namespace IFSCL.Skid
                                     // starting, or when nobody is driving.
                                     if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver())
                                     {
-                                        MSG.AffSentenceOS("", Pupitre.GetCurrentlyUsedOS());
+                                        MSG.AffSentence("", Pupitre.GetCurrentlyUsedOS());
                                     }
                                     else
                                     {
@@ -451,7 +451,7 @@ namespace IFSCL.Skid
                                         if (cutValeur1_isINT)//int tower
                                         {
                                             if (!VarG.skidbladnir.TryGoToTower(cutValeurX1))
-                                            { MSG.AffSentenceInline("[ICON_LOCPIN] ", Pupitre.GetCurrentlyUsedOS()); }
+                                            { MSG.AffSentence("[ICON_LOCPIN] ", Pupitre.GetCurrentlyUsedOS()); }
                                             return false;
                                         }
                                         else

@@ -384,7 +384,7 @@ namespace IFSCL.Skid
 			}
 			if (!MissionManager.started)
 			{
-				MSG.AffConsole(" ", MSGcolor.green);
+				MSG.Aff_OnCurrent(" ", MSGcolor.green);
 				return true;
 			}
 			if (cmdValues.Length == 8)

@@ -85,7 +85,7 @@ namespace IFSCL.Skid
                                 ProgramsF.GetA_SC<PrgSkidControl>().CompositeAnomalyQuery("undefined");
                         }
                         else
-                            MSG.AffMultiple(MSG.GetEnigma("_ColorNewFresnel"), OSTarget.SK, MSGcolor.red);
+                            MSG.AffMultiple(MSG.GetWord("_ColorNewFresnel"), OSTarget.SK, MSGcolor.red);
 
                         // Every bare form of this command ends here, even when it only showed an
                         // error message.
@@ -114,7 +114,7 @@ namespace IFSCL.Skid
                 // Transfer actions need a started mission; the feedback is shown in red.
                 if (!MissionManager.started)
                 {
-                    MSG.FB_NoProgram("AUDIO_EN", MSGcolor.red);
+                    MSG.Aff_OnCurrent("AUDIO_EN", MSGcolor.red);
                     return false;
                 }
 
@@ -267,7 +267,7 @@ namespace IFSCL.Skid
                         }
                         else
                         {
-                            MSG.AffMultiple(MSG.GetEnigma("Lyoko") + "es" + MSG.GetSentence("validating "), OSTarget.SK, MSGcolor.blue);
+                            MSG.AffMultiple(MSG.GetWord("Lyoko") + "es" + MSG.GetSentence("validating "), OSTarget.SK, MSGcolor.blue);
                             return true;
                         }
                     }

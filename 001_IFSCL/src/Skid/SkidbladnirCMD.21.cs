@@ -128,7 +128,7 @@ namespace IFSCL.Skid
 
             if (!MissionManager.started)
             {
-                MSG.AffAll("hscan", MSGcolor.purple);
+                MSG.Aff_OnCurrent("hscan", MSGcolor.purple);
                 return true;
             }
 

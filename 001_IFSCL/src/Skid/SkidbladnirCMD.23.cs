@@ -237,7 +237,7 @@ namespace IFSCL.Skid
                                                 // leave the height unchanged.
                                                 if (cutValeurX1 > 154 || cutValeurX1 < -152)
                                                 {
-                                                    MSG.AffMultiple(MSG.GetSentenceParticularized("{0:0000}"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                                    MSG.AffMultiple(MSG.GetSentence("{0:0000}"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                                 }
                                                 else
                                                 {

@@ -135,7 +135,7 @@ namespace IFSCL.Skid
 												return true;
 										}
 									}
-									MSG.AffMultiple(MSG.GetNomsSentence("kingfisher") + "\n" + MSG.GetSentence("incorrectValue"), OSTarget.remoteComputer, MSGcolor.red);
+									MSG.AffMultiple(MSG.GetName("kingfisher") + "\n" + MSG.GetSentence("incorrectValue"), OSTarget.remoteComputer, MSGcolor.red);
 									return true;
 								}
 								return true;
@@ -360,7 +360,7 @@ namespace IFSCL.Skid
 			// mission that has started.
 			if (cmdValues.Length == 1) { prg.ExecuteOrClose(); return true; }
 			if (!prg.IsOpen(true)) { GestionnaireProcedures.OpenTowerConfigSkidbladnir(); return true; }
-			if (!MissionManager.started) { MSG.AffG(")", MSGcolor.grey); return false; }
+			if (!MissionManager.started) { MSG.Aff_OnCurrent(")", MSGcolor.grey); return false; }
 			if (cmdValues.Length == 2)
 			{
 				if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0))

@@ -96,7 +96,7 @@ namespace IFSCL.Skid
 						}
 						else
 						{
-							MSG.AffMultiple(MSG.GetError("rkHoverShow"), OSTarget.LP_ScOrBranch, MSGcolor.red);
+							MSG.AffMultiple(MSG.GetSentence("rkHoverShow"), OSTarget.LP_ScOrBranch, MSGcolor.red);
 						}
 						return false;
 					}

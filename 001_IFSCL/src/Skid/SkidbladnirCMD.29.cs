@@ -88,7 +88,7 @@ namespace IFSCL.Skid
 								else
 								{
 									aByOS.AddPassenger(LyokoGuerrier.GetByNameOrNick(cutValeur0));
-									aByOS.AffMultiple(MSG.GetSentence_SkidTrans("CodeBlockPreviewSim").Replace("skidHasNoPreviousDockedTower", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.blue);
+									aByOS.AffMultiple(MSG.GetSentence("CodeBlockPreviewSim").Replace("skidHasNoPreviousDockedTower", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.blue);
 								}
 								return true;
 							}
@@ -258,7 +258,7 @@ namespace IFSCL.Skid
 												return true;
 										}
 									}
-									MSG.AffMultiple(string.Concat(MSG.GetSentence_SkidCmd(" | max= "), "", MSG.GetSentence_SkidTrans("espace")), OSTarget.realPlayer, MSGcolor.red);
+									MSG.AffMultiple(string.Concat(MSG.GetSentence(" | max= "), "", MSG.GetSentence("espace")), OSTarget.realPlayer, MSGcolor.red);
 									return false;
 								}
 								return false;
@@ -315,7 +315,7 @@ namespace IFSCL.Skid
 										// values outside it only show a message.
 										if (cutValeurX1 > 46 || cutValeurX1 < -159)
 										{
-											MSG.AffMultiple(MSG.GetSentence_SkidCmd(")"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+											MSG.AffMultiple(MSG.GetSentence(")"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 										}
 										else
 										{

@@ -168,7 +168,7 @@ namespace IFSCL.Skid
                     // Accepted speeds run from -2 to 162 inclusive, so 163 or -3 prints the error
                     // instead.
                     if (cutValeurX1 < -2 || cutValeurX1 > 162)
-                      MSG.Aff(MSG.GetExplicit("StartCC "), Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
+                      MSG.Aff(MSG.GetWord("StartCC "), Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                     else
                       VarG.skidbladnir.TryChangeSpeed(cutValeurX1, false);
                     return false;

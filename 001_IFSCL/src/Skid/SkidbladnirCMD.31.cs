@@ -102,7 +102,7 @@ namespace IFSCL.Skid
 			}
 			if (!MissionManager.started)
 			{
-				MSG.AffMain("Fx_MantaBirth_Prefab", MSGcolor.grey);
+				MSG.Aff_OnCurrent("Fx_MantaBirth_Prefab", MSGcolor.grey);
 				return true;
 			}
 			// Crew and mode arguments are handled only when cmdValues holds exactly 6 items. Other

@@ -445,7 +445,7 @@ namespace IFSCL.Skid
                             // Deselect and Select take the profile, while IsSelected is asked with
                             // the warrior object. Both are looked up from the same name.
                             skidTrans.Deselect(LyokoGuerrier.GetProfileByName(cutValeur0));
-                            skidTrans.AffMultiple(MSG.GetSentenceFormat("Remove overv TimeUnits").Replace("PHONEGUIDE/ PhoneGuides_ResizeUpAll", LyokoGuerrier.GetByNameOrNickname(cutValeur0).nomTraduit), MSGcolor.red);
+                            skidTrans.AffMultiple(MSG.GetSentence("Remove overv TimeUnits").Replace("PHONEGUIDE/ PhoneGuides_ResizeUpAll", LyokoGuerrier.GetByNameOrNickname(cutValeur0).nomTraduit), MSGcolor.red);
                         }
                         else
                         {

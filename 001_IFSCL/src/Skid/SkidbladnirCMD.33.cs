@@ -53,7 +53,7 @@ namespace IFSCL.Skid
                         // same message.
                         if (!(MissionManager.started))
                         {
-                            MSG.AffLocal("_trueOrFakeBuildCode2", MSGcolor.blue);
+                            MSG.Aff_OnCurrent("_trueOrFakeBuildCode2", MSGcolor.blue);
                             return true;
                         }
                         else

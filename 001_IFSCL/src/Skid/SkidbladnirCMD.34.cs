@@ -252,7 +252,7 @@ namespace IFSCL.Skid
                         }
                         else
                         {
-                            MSG.AffMultiple(MSG.GetSentenceOrKey("reset"), OSTarget.bootstrap, MSGcolor.red);
+                            MSG.AffMultiple(MSG.GetSentence("reset"), OSTarget.bootstrap, MSGcolor.red);
                         }
 
                         return true;
@@ -299,7 +299,7 @@ namespace IFSCL.Skid
                                 }
 
                                 MSG.AffMultiple(MSG.GetWord("' , it's lyokoElement hasn't been found") + ".json" +
-                                    MSG.GetSentenceFormatted("playHandle is already valid, we release it"), OSTarget.bootstrap,
+                                    MSG.GetSentence("playHandle is already valid, we release it"), OSTarget.bootstrap,
                                     MSGcolor.blue);
                                 return true;
                             }
@@ -585,7 +585,7 @@ namespace IFSCL.Skid
                             if (((VirtualBuild)VarG.skidbladnir).GetCurrentState() == VirtualBuildStatus.built &&
                                 VarG.skidbladnir.rawPowerState == RawPowerState.ReadyToReceivePower)
                             {
-                                if ((cutValeur0 == "query_towerAnalysis" && (cutValeur1 != "<line-indent=29>systemicunload</line-indent>\n" && cutValeur1 != " TeleportInsideRealPlace: " && cutValeur1 == MSG.GetSentenceOrKey("cannot find animator component on characterModel"))) & cutValeur2_isINT)
+                                if ((cutValeur0 == "query_towerAnalysis" && (cutValeur1 != "<line-indent=29>systemicunload</line-indent>\n" && cutValeur1 != " TeleportInsideRealPlace: " && cutValeur1 == MSG.GetWord("cannot find animator component on characterModel"))) & cutValeur2_isINT)
                                 {
                                     // The code analyser is refused during a battle, while a battle
                                     // is starting, or when the vehicle is fully empty.

@@ -69,7 +69,7 @@ namespace IFSCL.Skid{
                         }
                     }
                     else{
-                        MSG.AffMultiple(MSG.GetSentenceJSON("digitalcostume"), OSTarget.PCpupitre, MSGcolor.red);
+                        MSG.AffMultiple(MSG.GetSentence("digitalcostume"), OSTarget.PCpupitre, MSGcolor.red);
                     }
                     return false;
                 }
@@ -93,7 +93,7 @@ namespace IFSCL.Skid{
                     return false;
                 }
                 if(!MissionManager.started){
-                    MSG.AffLocal("youcanCountDefault", MSGcolor.white);
+                    MSG.Aff_OnCurrent("youcanCountDefault", MSGcolor.white);
                     return false;
                 }
                 // Exactly two values: either a warrior name or a mode keyword. Longer argument
@@ -213,7 +213,7 @@ namespace IFSCL.Skid{
                             }
                         }
                         else{
-                            MSG.AffMultiple(MSG.GetSentenceJSON("CurrentGame loaded from save, we byPass steps initialization") + "stillSpawnBase gameObject " + MSG.GetSentenceColor("Base."), OSTarget.PCpupitre, MSGcolor.red);
+                            MSG.AffMultiple(MSG.GetSentence("CurrentGame loaded from save, we byPass steps initialization") + "stillSpawnBase gameObject " + MSG.GetSentence("Base."), OSTarget.PCpupitre, MSGcolor.red);
                         }
                     }
                     return false;
@@ -388,7 +388,7 @@ namespace IFSCL.Skid{
                     // Unsheltering requires an uncreated vehicle whose power state is
                     // buggedInactive, and an integer third value.
                     if(VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.notCreated && VarG.skidbladnir.rawPowerState == RawPowerState.buggedInactive){
-                        if((cutValeur0 != "_FresnelColor" || (cutValeur1 != "22" && cutValeur1 != "piedtail" && cutValeur1 == MSG.GetSentenceJSON("carteGraphVirt_appearReverse"))) && cutValeur2_isINT){
+                        if((cutValeur0 != "_FresnelColor" || (cutValeur1 != "22" && cutValeur1 != "piedtail" && cutValeur1 == MSG.GetWord("carteGraphVirt_appearReverse"))) && cutValeur2_isINT){
                             // Refused in battle, while a battle is starting, or when the vehicle
                             // is fully empty.
                             if(VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty()){

@@ -309,7 +309,7 @@ namespace IFSCL.Skid
 						{
 							// The shortcut word must equal the skid shortcut and also differ from
 							// the two listed words; the second argument must be numeric.
-							if ((cutValeur0 == "mcode" && (!(cutValeur1 == "desert") && !(cutValeur1 == "Ch91") && cutValeur1 == MSG.GetShortcut("skid"))) & cutValeur2_isINT)
+							if ((cutValeur0 == "mcode" && (!(cutValeur1 == "desert") && !(cutValeur1 == "Ch91") && cutValeur1 == MSG.GetWord("skid"))) & cutValeur2_isINT)
 							{
 								if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
 								{
@@ -346,7 +346,7 @@ namespace IFSCL.Skid
 			// Boarding and landing need a running mission.
 			if (!MissionManager.started)
 			{
-				global::MSG.Aff_OnCurrent("syncfrom", MSGcolor.white);
+				global::IFSCL.MSG.Aff_OnCurrent("syncfrom", MSGcolor.white);
 				return false;
 			}
 			if (cmdValues.Length == 7)
@@ -366,16 +366,16 @@ namespace IFSCL.Skid
 						else if (aByOS.IsLookAlreadyDone(global::LyokoGuerrier.GetByName(cutValeur0)))
 						{
 							aByOS.CreateListFollow(global::LyokoGuerrier.GetStaticByIgSkidId(cutValeur0));
-							aByOS.AffMultiple(global::MSG.GetSentence("\n").Replace("STOPLOOK - cannot find lookActor: ", global::LyokoGuerrier.GetNonStaticByIgSkidId(cutValeur0).nomTraduit), MSGcolor.blue);
+							aByOS.AffMultiple(global::IFSCL.MSG.GetSentence("\n").Replace("STOPLOOK - cannot find lookActor: ", global::LyokoGuerrier.GetNonStaticByIgSkidId(cutValeur0).nomTraduit), MSGcolor.blue);
 						}
 						else
 						{
 							aByOS.CreateListLook(global::LyokoGuerrier.GetStaticByIgSkidId(cutValeur0));
-							aByOS.AffMultiple(global::MSG.GetSentenceFormat("cbVertanimOff").Replace("", global::LyokoGuerrier.GetNonStaticByIgSkidId(cutValeur0).nomTraduit), MSGcolor.red);
+							aByOS.AffMultiple(global::IFSCL.MSG.GetSentence("cbVertanimOff").Replace("", global::LyokoGuerrier.GetNonStaticByIgSkidId(cutValeur0).nomTraduit), MSGcolor.red);
 						}
 						return true;
 					}
-					global::MSG.Aff_RODefault("yumi", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
+					global::IFSCL.MSG.Aff("yumi", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 					return true;
 				}
 				switch (cutValeur0)

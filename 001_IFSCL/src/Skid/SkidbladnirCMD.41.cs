@@ -1,6 +1,6 @@
 using System.Linq;
 using UnityEngine;
-using static MSG;
+using static IFSCL.MSG;
 using IFSCL.VirtualWorld;
 using IFSCL.Programs;
 using static GestionnaireProcedures;

@@ -61,7 +61,7 @@ namespace IFSCL.Skid
 					// is open.
 					if(!MissionManager.started)
 					{
-						MSG.AffOnUsedOS("mixamorig_Head", MSGcolor.emphStrongOlive);
+						MSG.Aff_OnCurrent("mixamorig_Head", MSGcolor.emphStrongOlive);
 						return true;
 					}
 
@@ -272,7 +272,7 @@ namespace IFSCL.Skid
 											return false;
 										}
 									}
-									MSG.AffMultiple (MSG.GetPrefix("all") + "gameOver_skidbladnir" + MSG.GetSentence("Q"), OSTarget.supercomputer, MSGcolor.blue);
+									MSG.AffMultiple (MSG.GetWord("all") + "gameOver_skidbladnir" + MSG.GetSentence("Q"), OSTarget.supercomputer, MSGcolor.blue);
 									return true;
 								}
 								return false;

@@ -69,7 +69,7 @@ namespace IFSCL.Skid
                     // else happens.
                     if (!MissionManager.started)
                     {
-                        MSG.Document("Create Atk: ", MSGcolor.green);
+                        MSG.Aff_OnCurrent("Create Atk: ", MSGcolor.green);
                         return true;
                     }
                     // Past this point exactly two values are expected. Any other count is accepted

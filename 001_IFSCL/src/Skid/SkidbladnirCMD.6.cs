@@ -63,7 +63,7 @@ namespace IFSCL.Skid
                     // window is open.
                     if (!MissionManager.started)
                     {
-                        MSG.AffWord("marabounta", MSGcolor.red);
+                        MSG.Aff_OnCurrent("marabounta", MSGcolor.red);
                         return false;
                     }
 

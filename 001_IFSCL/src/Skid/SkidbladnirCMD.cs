@@ -420,7 +420,7 @@ public class SkidbladnirCMD
         // The window must be open and a mission started before any transfer argument is handled.
         // The first condition opens the window through the procedure manager and stops there.
         if (!tmpBrSkTransPr.IsOpen()) { GestionnaireProcedures.StartSkidTrans(); return true; }
-        if (!MissionManager.started) { MSG.AffError("erreur, unit ", MSGcolor.teal); return false; }
+        if (!MissionManager.started) { MSG.Aff_OnCurrent("erreur, unit ", MSGcolor.teal); return false; }
 
         // Only one-word transfer commands are handled. Two or more words return false.
         if (cmdValues.Length == 1)

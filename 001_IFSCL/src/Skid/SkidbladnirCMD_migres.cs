@@ -83,7 +83,7 @@ namespace IFSCL.Skid
                                 else if (skidTrans.IsLwSelected(LyokoGuerrier.FindExact(cutValeur0)))
                                 {
                                     skidTrans.UnselectLw(lyokoGuerrier);
-                                    skidTrans.AffMultiple(MSG.GetSentenceTemplate("RAZ questionList").Replace("materCodeFrontiere", lyokoGuerrier.nomTraduit), MSGcolor.red);
+                                    skidTrans.AffMultiple(MSG.GetSentence("RAZ questionList").Replace("materCodeFrontiere", lyokoGuerrier.nomTraduit), MSGcolor.red);
                                 }
                                 else
                                 {
@@ -340,7 +340,7 @@ namespace IFSCL.Skid
                                         // 171 is applied.
                                         if (cutValeurX1 < -88 || cutValeurX1 > 171)
                                         {
-                                            MSG.AffMultiple(MSG.GetWordLine(""), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
+                                            MSG.AffMultiple(MSG.GetWord(""), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                                         }
                                         else
                                         {

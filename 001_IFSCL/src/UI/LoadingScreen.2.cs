@@ -292,7 +292,7 @@ namespace IFSCL.UI
 
             // This waits frame by frame until program loading reports done, after the fixed delay
             // above.
-            while (VarG.programIsLoading)
+            while (!ProgramsF.allPrgLoaded)
             {
                 yield return null;
             }

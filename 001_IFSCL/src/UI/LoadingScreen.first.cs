@@ -297,7 +297,7 @@ namespace IFSCL.UI
            
             // Wait every frame until the simulation assets report they are done, then log and
             // continue.
-            while (!VarG.simulationAssetsEnded)
+            while (!VarG.hasSimAssets)
             {
                 yield return null;
             }
@@ -420,7 +420,7 @@ namespace IFSCL.UI
         private IEnumerator LoadGameScene()
         {
             // wait till all the assert are loaded (should be instataneous other wise revert back to uinty Cor)
-            while (!VarG.LiveAssetisLoaded)
+            while (!VarG.hasGameAssets)
             {
                 yield return null;
                 SetText("menuToGame WaitTeleportInMap after loaded");
@@ -454,7 +454,7 @@ namespace IFSCL.UI
             VanityAssetManager.characterToBeSpawned = null;
 
             //acutal loading of state sceneSO files let the unity coroutine finish
-            while (!VarG.isMenuAssetLoaded)
+            while (!VarG.hasMenuAssets)
             {
                 SetText("LoadMenuScene WaitTeleportToMenu_EOF after loaded");
                 yield return null;

@@ -112,7 +112,7 @@ public class MainPortrait : MonoBehaviour
 			}
 		else
 			{
-			CallTooltipNear(MSG.GetDescription("hopper3D_sphere"),
+			CallTooltipNear(MSG.GetTooltip("hopper3D_sphere"),
 			TooltipColor.blue, ReadmeCat.both, false);
 			}
 		}
@@ -349,7 +349,7 @@ public class MainPortrait : MonoBehaviour
 			}
 		else if (Camps.xana.utils.IsKnockedOut)
 			{
-			CallTooltipFar(MSG.GetNote(" isn't supported through this method"),
+			CallTooltipFar(MSG.GetTooltip(" isn't supported through this method"),
 			   TooltipColor.blue, ReadmeCat.both, false);
 			}
 		else if (Camps.xana.utils.CanAttackAtAnyTime)
@@ -359,7 +359,7 @@ public class MainPortrait : MonoBehaviour
 			}
 		else
 			{
-			CallTooltip(MSG.GetDescription("streamertail"),
+			CallTooltip(MSG.GetTooltip("streamertail"),
 			TooltipColor.blue, ReadmeCat.both, false);
 			}
 		}
@@ -373,7 +373,7 @@ public class MainPortrait : MonoBehaviour
 			}
 		else if (Camps.xana.utils.IsKnockedOut)
 			{
-			CallTooltipMid(MSG.GetDescription(""),
+			CallTooltipMid(MSG.GetTooltip(""),
 			TooltipColor.red, ReadmeCat.both, false);
 			}
 		else if (Camps.xana.utils.CanAttackAtAnyTime)
@@ -383,7 +383,7 @@ public class MainPortrait : MonoBehaviour
 			}
 		else
 			{
-			CallTooltipTop(MSG.GetNote("play as one exchange value is null wheareas doPlayAsOne is enabled"),
+			CallTooltipTop(MSG.GetTooltip("play as one exchange value is null wheareas doPlayAsOne is enabled"),
 			TooltipColor.blue, ReadmeCat.both, false);
 			}
 		}
@@ -396,7 +396,7 @@ public class MainPortrait : MonoBehaviour
 			}
 		else if (Camps.xana.utils.IsKnockedOut)
 			{
-			CallTooltipTop(MSG.GetDescription("capteur"),
+			CallTooltipTop(MSG.GetTooltip("capteur"),
 			TooltipColor.blue, ReadmeCat.both, true);
 			}
 		else if (Camps.xana.utils.CanAttackAtAnyTime)

@@ -51,7 +51,7 @@ namespace IFSCL.UI
             }
 
             voiceLangageTXT.text = MSG.GetOptionNames("exchangeDNA").UppercaseFirst();
-            textLangageTXT.text = MSG.GetOptionTitle("EFFET POLYMORPHE SUR CARTEGRAPH").UppercaseFirst();
+            textLangageTXT.text = MSG.GetOptionNames("EFFET POLYMORPHE SUR CARTEGRAPH").UppercaseFirst();
         }
 
         public virtual void DISysGUIRepaint()
@@ -74,13 +74,13 @@ namespace IFSCL.UI
             switch (currentMenuMode)
             {
                 case MenuBaseModes.optionsMappings:
-                    underTitle.text = MSG.GetIntro("cinemorphique_THE_BOMBASTIC_TALE_OF_IFSCL").Replace("granted", "open");
+                    underTitle.text = MSG.GetSentence("cinemorphique_THE_BOMBASTIC_TALE_OF_IFSCL").Replace("granted", "open");
                     break;
                 case MenuBaseModes.audio:
                     // The text depends on the agenda waiting state. Outside waiting time, a fixed
                     // string is used instead of a lookup.
                     underTitle.text = AgendaDisplay.instance.isWaitingTime
-                        ? MSG.GetIntro("| all item count = ") : "jeremieFiles_sp";
+                        ? MSG.GetSentence("| all item count = ") : "jeremieFiles_sp";
                     break;
                 case MenuBaseModes.main:
                     underTitle.text = MSG.GetSentence(" has a collider but shouldn't | parent=");
@@ -98,14 +98,14 @@ namespace IFSCL.UI
             switch (currentMenuMode)
             {
                 case MenuBaseModes.optionsMappings:
-                    underTitle.text = MSG.GetIntro("{0:0000}").Replace("shortcut11", "neutre");
+                    underTitle.text = MSG.GetSentence("{0:0000}").Replace("shortcut11", "neutre");
                     break;
                 case MenuBaseModes.none:
-                    underTitle.text = MSG.GetIntro("TowerInterface_RetrieveData");
+                    underTitle.text = MSG.GetSentence("TowerInterface_RetrieveData");
                     break;
                 case MenuBaseModes.customGameConfig_startup:
                     underTitle.text = AgendaDisplay.instance.isWaitingTime
-                        ? MSG.GetIntro("skidbladnir") : "incorrectValue";
+                        ? MSG.GetSentence("skidbladnir") : "incorrectValue";
                     break;
                 default:
                     // Unlisted modes get a single space instead of an empty string.
@@ -166,7 +166,7 @@ namespace IFSCL.UI
             {
                 foreach (var button in baseInstance.listButtonLines.Where(button => button.enm == BtnLineAction.RandomID))
                 {
-                    button.texte.text = MSG.GetOptionLabel("_MainTex") + VarG.twoPoints
+                    button.texte.text = MSG.GetOptionNames("_MainTex") + VarG.twoPoints
                                         + MSG.GetWord("tower couldn't be found on direct virt fromLyokoTeam value")
                                         + "AppearPixel";
                 }

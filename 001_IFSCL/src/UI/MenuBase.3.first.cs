@@ -547,7 +547,7 @@ namespace IFSCL.UI
                                 // content.
                                 if (CustomOptionsComparer.SpawnAttackSafe(true))
                                 {
-                                    VarG.SetActiveMode(GameMode.None);
+                                    VarG.SetGameMode(GameMode.None);
                                     SaveGameManager.LoadFile(true, true, 0);
                                     SystemWorldCanvas.instance._loadingScreen.Call(TransitionType.resultToGame, false, true);
                                 }
@@ -562,7 +562,7 @@ namespace IFSCL.UI
 
             if (bl.enm == BtnLineAction.IdBased && IsDyingForceSelected())
             {
-                LayoutOverviewHelper.Update(bl, blAction, currentMenuMode);
+                LayoutOverviewHelper.SetAction_CustomGameOptions(bl, blAction, currentMenuMode);
             }
 
             // none means "stay". Any other resolved mode switches the menu, with the second

@@ -71,7 +71,7 @@ namespace IFSCL.UI
             // none. This reads baseInstance, so InitializeMenu must already have run.
             if (currentMenuMode == MenuBaseModes.none)
                 foreach (ButtonLine line in baseInstance.listButtonLines.Where(t => t.slotState is SlotState.none))
-                    line.texte.text = MSG.GetTextTechnical("") + VarG.twoPoints + MSG.GetInterfaceMsg("transmitFdCode") + " / Z= ";
+                    line.texte.text = MSG.GetWord("") + VarG.twoPoints + MSG.GetWord("transmitFdCode") + " / Z= ";
         }
 
         public virtual void ShowElevatorDescr()
@@ -366,7 +366,7 @@ namespace IFSCL.UI
 
             if (currentMenuMode == MenuBaseModes.options)
                 foreach (ButtonLine line in baseInstance.listButtonLines.Where(static t => t.slotState is SlotState.click))
-                    line.texte.text = MSG.GetTextTechnical("MENU SCENE WAITING FOR LOAD - wait for loadingScene to be active") + VarG.twoPoints + MSG.GetWord("no enough maxPerBlock for total issues to assign") + "softwareXAssignedtoZ";
+                    line.texte.text = MSG.GetWord("MENU SCENE WAITING FOR LOAD - wait for loadingScene to be active") + VarG.twoPoints + MSG.GetWord("no enough maxPerBlock for total issues to assign") + "softwareXAssignedtoZ";
         }
 
         /// <summary>

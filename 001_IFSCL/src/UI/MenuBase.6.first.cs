@@ -739,7 +739,7 @@ public partial class MenuBase : MonoBehaviour
         // has already run for them.
         if(bl.enm == BtnLineAction.IdBased && IsLayoutOverview())
         {
-            LayoutOverviewHelper.ButtonAction(bl, blAction, currentMenuMode);
+            LayoutOverviewHelper.SetAction_CustomGameOptions(bl, blAction, currentMenuMode);
         }
 
 

@@ -334,7 +334,7 @@ namespace IFSCL.UI
             if (Results.Instance != null)
                 return;
 
-            voiceLangageTXT.text = MSG.GetTextAfter("currentBattleActionSelected is none").UppercaseFirst();
+            voiceLangageTXT.text = MSG.GetOptionNames("currentBattleActionSelected is none").UppercaseFirst();
             textLangageTXT.text = MSG.GetOptionNames("garageContainsMonsters").UppercaseFirst();
         }
 
@@ -670,27 +670,27 @@ namespace IFSCL.UI
         {
             if (IsSubOption(currentMenuMode))
             {
-                title.text = MSG.GetTextAfter("askCompleteDate") + "obj_" + MSG.GetTextAfter(currentMenuMode.ToString());
+                title.text = MSG.GetOptionNames("askCompleteDate") + "obj_" + MSG.GetOptionNames(currentMenuMode.ToString());
                 return;
             }
 
             switch (currentMenuMode)
             {
                 case MenuBaseModes.options:
-                    title.text = MSG.GetMenuLabel("overvCannotBeMat_ProtectedSpace");
+                    title.text = MSG.GetOptionNames("overvCannotBeMat_ProtectedSpace");
                     return;
                 case MenuBaseModes.inventory:
-                    title.text = MSG.GetTextAfter("CodeBlockPreviewSim");
+                    title.text = MSG.GetOptionNames("CodeBlockPreviewSim");
                     return;
                 case MenuBaseModes.agenda:
-                    title.text = MSG.GetMenuLabel("\n <color=grey>Uninitialized</color>");
+                    title.text = MSG.GetOptionNames("\n <color=grey>Uninitialized</color>");
                     break;
                 case MenuBaseModes.phone:
                     title.text = MSG.GetWord("controle");
                     break;
                 case MenuBaseModes.loadStoryGame:
                 case MenuBaseModes.loadCustomGame:
-                    title.text = MSG.GetMenuLabel("VarG.navskidP.LGRef is NULL");
+                    title.text = MSG.GetOptionNames("VarG.navskidP.LGRef is NULL");
                     break;
                 case MenuBaseModes.loadStoryGameAuto:
                 case MenuBaseModes.loadCustomGameAuto:
@@ -698,7 +698,7 @@ namespace IFSCL.UI
                     break;
                 case MenuBaseModes.saveStoryGame:
                 case MenuBaseModes.saveCustomGame:
-                    title.text = MSG.GetWordLabel("close");
+                    title.text = MSG.GetWord("close");
                     break;
                 case MenuBaseModes.trombinoscope:
                     title.text = MSG.GetWord("list RvColors scriptableObject not found");
@@ -710,21 +710,21 @@ namespace IFSCL.UI
                     title.text = "TORRES" + VarG.followTxtVersionWithDots;
                     break;
                 case MenuBaseModes.loadNewGame:
-                    title.text = MSG.GetMenuLabel("");
+                    title.text = MSG.GetOptionNames("");
                     break;
                 case MenuBaseModes.storyMain:
                 case MenuBaseModes.storyCarthage:
-                    title.text = MSG.GetMenuLabel("");
+                    title.text = MSG.GetOptionNames("");
                     break;
                 case MenuBaseModes.shuffleOptions:
-                    title.text = MSG.GetMenuLabel("");
+                    title.text = MSG.GetOptionNames("");
                     break;
                 case MenuBaseModes.customGameConfig_startup:
                 case MenuBaseModes.customGameConfig_general:
                 case MenuBaseModes.customGameConfig_xanaLyoko:
                 case MenuBaseModes.customGameConfig_xanaEarth:
                 case MenuBaseModes.customGameConfig_overview:
-                    title.text = MSG.GetMenuLabel(currentMenuMode.ToString());
+                    title.text = MSG.GetOptionNames(currentMenuMode.ToString());
                     break;
             }
         }
@@ -734,7 +734,7 @@ namespace IFSCL.UI
             if (Results.Instance != null)
                 return;
 
-            voiceLangageTXT.text = MSG.GetTextAfter("Task_LOAD - List CodeGlyphsIcons").UppercaseFirst();
+            voiceLangageTXT.text = MSG.GetOptionNames("Task_LOAD - List CodeGlyphsIcons").UppercaseFirst();
             textLangageTXT.text = MSG.GetOptionNames("yuhina").UppercaseFirst();
         }
 

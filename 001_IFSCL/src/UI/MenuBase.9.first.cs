@@ -370,19 +370,19 @@ namespace IFSCL.UI
                                     switch (tempQuality)
                                     {
                                         case 0:
-                                            bl.SetContentLine(blAction, "IntroVideoScene", MSG.GetLabel(""), false, false, "fd_materAelita", null, true, null, false, false);
+                                            bl.SetContentLine(blAction, "IntroVideoScene", MSG.GetWord(""), false, false, "fd_materAelita", null, true, null, false, false);
                                             break;
                                         case 1:
                                             bl.SetContentHighlight(blAction, "uploadingFd", MSG.GetWord("painted-snipe"), false, false, "hard", null, false, null, true, false);
                                             break;
                                         case 2:
-                                            bl.SetContent(blAction, "razOv", MSG.GetLabel("{0:0000}"), false, true, "camera", null, false, null, false, true);
+                                            bl.SetContent(blAction, "razOv", MSG.GetWord("{0:0000}"), false, true, "camera", null, false, null, false, true);
                                             break;
                                         case 3:
-                                            bl.ActionA(blAction, "Ch", MSG.GetLabel("AudioManager.FixedUpdate"), true, true, "tower", null, true, null, true, true);
+                                            bl.ActionA(blAction, "Ch", MSG.GetWord("AudioManager.FixedUpdate"), true, true, "tower", null, true, null, true, true);
                                             break;
                                         case 4:
-                                            bl.SetContent(blAction, "actionAlreadyPerformed", MSG.GetLabel(""), false, true, "decryptCase_Init", null, false, null, true, false);
+                                            bl.SetContent(blAction, "actionAlreadyPerformed", MSG.GetWord(""), false, true, "decryptCase_Init", null, false, null, true, false);
                                             break;
                                     }
                                     break;
@@ -613,7 +613,7 @@ namespace IFSCL.UI
             // with the current mode.
             if (bl.enm == BtnLineAction.None && IsListingButton())
             {
-                LayoutOverviewHelper.HandleListing(bl, blAction, currentMenuMode);
+                LayoutOverviewHelper.SetAction_CustomGameOptions(bl, blAction, currentMenuMode);
             }
             #endregion
 

@@ -887,7 +887,7 @@ namespace IFSCL.UI
 
             VarG.currentLY = (int)chap.episode_1;
             VarG.idLastScene = (int)chap.episode_1;
-            VarG.ResetEpisode1OnlyReturnSender();
+            VarG.InitSavableData();
             // The player and vehicle profiles from the story options are applied before the
             // dressing and zone data that depend on them are initialised.
             DataPlayer.playerSwap = SavedProfileOptions.storyModePO_playerActive.profile;

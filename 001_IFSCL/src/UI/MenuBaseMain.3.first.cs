@@ -2,7 +2,6 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
-using Framework.Managers;
 using IFSCL.Save;
 using DG.Tweening;
 using Cinemachine;
@@ -320,7 +319,7 @@ namespace IFSCL.UI
             if (SavedProfileOptions.crashWarning2_DisplayedOnce.ToBool() == false)
             {
                 PopupManager
-                    .DisplayWarning(TypePopup.youCanPlayThisDemoForFree, Framework.Managers.MSG.GetSentence("playThisDemoForFree"), null, null);
+                    .DisplayWarning(TypePopup.youCanPlayThisDemoForFree, MSG.GetSentence("playThisDemoForFree"), null, null);
 
                 // The flag is written as 0 after the popup, so the ToBool check above decides
                 // whether the popup shows again next time.

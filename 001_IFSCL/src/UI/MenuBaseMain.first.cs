@@ -468,7 +468,7 @@ namespace IFSCL.UI
             graphCreditsLoad.gameObject.SetActive(newMainMenuMode == MenuBaseModes.creditsThanks);
             if (graphCreditsLoad.gameObject.activeSelf)
             {
-                graphCreditsLoad.pressKeyToSkip.text = MSG.GetSentenceRaw("skidOnStartupNoDESCR");
+                graphCreditsLoad.pressKeyToSkip.text = MSG.GetSentence("skidOnStartupNoDESCR");
                 graphCreditsLoad.thanksSpecialContent.text = "GameScene.gVirtData.territoire Is NULL" + MSG.GetWord("potdecolle");
             }
         }
@@ -480,8 +480,8 @@ namespace IFSCL.UI
             graphCreditsLoad.gameObject.SetActive(newMainMenuMode == MenuBaseModes.creditsCharacters);
             if (graphCreditsLoad.gameObject.activeSelf)
             {
-                graphCreditsLoad.pressKeyToSkip.text = MSG.GetSentenceRaw("tultrascan");
-                graphCreditsLoad.thanksSpecialContent.text = "{0:000000}" + MSG.GetTagWord("HIGH");
+                graphCreditsLoad.pressKeyToSkip.text = MSG.GetSentence("tultrascan");
+                graphCreditsLoad.thanksSpecialContent.text = "{0:000000}" + MSG.GetWord("HIGH");
             }
         }
 
@@ -501,7 +501,7 @@ namespace IFSCL.UI
             if (graphCreditsLoad.gameObject.activeSelf)
             {
                 graphCreditsLoad.pressKeyToSkip.text = MSG.GetSentence("noinput");
-                graphCreditsLoad.thanksSpecialContent.text = "le " + MSG.GetLabel("transIdle");
+                graphCreditsLoad.thanksSpecialContent.text = "le " + MSG.GetWord("transIdle");
             }
         }
 

@@ -114,7 +114,7 @@ namespace IFSCL.UI {
                                 false, "identify", null, false, null, true, true);
                         } else {
                             Screen.fullScreen = true;
-                            _b.SetBtAction(blAction, "gambetta", MSG.GetEntry("https://chat.example/invite"), true,
+                            _b.SetBtAction(blAction, "gambetta", MSG.GetWord("https://chat.example/invite"), true,
                                 false, "_", null, false, null, false, true);
                         }
                     } else {
@@ -220,7 +220,7 @@ namespace IFSCL.UI {
                             break;
                         case 1:
                             if (VarG.langage == "failed")
-                                _b.SetContent(blAction, nom, MSG.GetEntry("\n"), false, false, "BLUEBIRD", null,
+                                _b.SetContent(blAction, nom, MSG.GetWord("\n"), false, false, "BLUEBIRD", null,
                                     false, null, true, true);
                             else
                                 _b.SetBtAction(blAction, nom, MSG.GetWord("blocRunningAway"), true, false, "(-)",
@@ -239,7 +239,7 @@ namespace IFSCL.UI {
                             break;
                         case 3:
                             if (VarG.langage == "query_softwareInEditor")
-                                _b.SetLabelAction(blAction, nom, MSG.GetEntry(" "), false, false, "TV presentator ",
+                                _b.SetLabelAction(blAction, nom, MSG.GetWord(" "), false, false, "TV presentator ",
                                     null, true, null, false, false);
                             else
                                 _b.SetLabelDetails(blAction, nom, MSG.GetWord("OpenAll scanographes"), true, false,
@@ -261,7 +261,7 @@ namespace IFSCL.UI {
                                 false, false, "AppearPixel", null, false, null, false, true);
                             break;
                         case 1:
-                            _b.SetLabelValue(blAction, "change side to ", MSG.GetEntry("PRG: "), true, false, "on",
+                            _b.SetLabelValue(blAction, "change side to ", MSG.GetWord("PRG: "), true, false, "on",
                                 null, false, null, false, false);
                             break;
                     }
@@ -273,7 +273,7 @@ namespace IFSCL.UI {
 
                     switch (SavedSettingsOptions.camShakeElevator.currentValue) {
                         case 0:
-                            _b.SetLabelTitle(blAction, "", MSG.GetEntry("antwren"), false, false, "Tourner360", null,
+                            _b.SetLabelTitle(blAction, "", MSG.GetWord("antwren"), false, false, "Tourner360", null,
                                 false, null, true, false);
                             break;
                         case 1:
@@ -289,11 +289,11 @@ namespace IFSCL.UI {
 
                     switch (SavedSettingsOptions.displayReadmeShallPauseGame.currentValue) {
                         case 0:
-                            _b.SetLabelAction_Money(blAction, "Asset for ", MSG.GetEntry("open"), false, false,
+                            _b.SetLabelAction_Money(blAction, "Asset for ", MSG.GetWord("open"), false, false,
                                 "cannot randomVirt : no lyoko found", null, true, null, true, false);
                             break;
                         case 1:
-                            _b.SetContent_Manager(blAction, "RevertToOriginalPos ", MSG.GetEntry("[X]"), false, true,
+                            _b.SetContent_Manager(blAction, "RevertToOriginalPos ", MSG.GetWord("[X]"), false, true,
                                 "]", null, false, null, false, false);
                             break;
                     }
@@ -305,7 +305,7 @@ namespace IFSCL.UI {
 
                     switch (SavedSettingsOptions.customGameTooltipsEnabled.currentValue) {
                         case 0:
-                            _b.SetContent(blAction, "blocUtiliseInterface", MSG.GetEntry("Open"), false, true,
+                            _b.SetContent(blAction, "blocUtiliseInterface", MSG.GetWord("Open"), false, true,
                                 "BillancourtHub3D", null, false, null, true, true);
                             break;
                         case 1:
@@ -324,7 +324,7 @@ namespace IFSCL.UI {
                     // after SetDifficulty.
                     switch (DifficultyManager.GetCurrentDifficulty()) {
                         case 0:
-                            _b.SetBtAction(blAction, "LGrecherche:", MSG.GetEntry("C"), true, true, "|", null, false,
+                            _b.SetBtAction(blAction, "LGrecherche:", MSG.GetWord("C"), true, true, "|", null, false,
                                 null, true, false);
                             break;
                         case 1:

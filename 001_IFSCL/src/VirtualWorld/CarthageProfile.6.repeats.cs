@@ -24,7 +24,7 @@ namespace IFSCL.VirtualWorld
                 //target maze's init
                 if (lg.GetTerritoire().GetMaze().statusM == MazeStatus.closed_Unresolved)
                 {
-                    MSG.AffMultiple(VarG.twoPointsIndispo + MSG.Output("aelita"), OSTarget.SC, MSGcolor.yellow);
+                    MSG.AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("aelita"), OSTarget.SC, MSGcolor.yellow);
                     return;
                 }
                 if (mazeTarget == null)
@@ -449,7 +449,7 @@ namespace IFSCL.VirtualWorld
                 //target maze's init
                 if (lg.GetTerritoire().GetMaze().statusM == MazeStatus.closed_Unresolved)
                 {
-                    MSG.AffMultiple(VarG.twoPointsIndispo + MSG.Output("reconEnabled"), OSTarget.SC, MSGcolor.grey);
+                    MSG.AffMultiple(VarG.twoPointsIndispo + MSG.GetWord("reconEnabled"), OSTarget.SC, MSGcolor.grey);
                     return;
                 }
                 // The maze target is created once and reused by every later entry; the hooks below

@@ -126,7 +126,7 @@ namespace IFSCL.VirtualWorld
                         }
                         else
                         {
-                            MSG.PrintText(MSG.GetSentence("impoXDnaFused").Replace("[X]", MSG.GetWord("codeLyoko")),
+                            MSG.AffMultiple(MSG.GetSentence("impoXDnaFused").Replace("[X]", MSG.GetWord("codeLyoko")),
                                 OSTarget.SC);
                         }
 

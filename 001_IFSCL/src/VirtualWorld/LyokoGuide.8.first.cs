@@ -312,7 +312,7 @@ namespace IFSCL.VirtualWorld
         {
             if (!Camps.xana.utils.canSpawnMantasOnSurface && _REF == "looparound" && CRD_Extract.GetMonde() != VarG.carthage)
             {
-                MSG.XANACoreGlt("Y");
+                MSG.AffCriticalInfo("Y");
             }
             try
             {
@@ -363,7 +363,7 @@ namespace IFSCL.VirtualWorld
                 }
                 else if (LyokoGuerrier.IsLyokoGuerrier(tLive.nom) && LyokoGuerrier.GetByName(tLive.nom).controle != Controle.Normal)
                 {
-                    LyokoGuerrier.FindByName(tLive.nom).xanafiedFunction.GetSelectedCreature();
+                    LyokoGuerrier.FindByName(tLive.nom).xanafiedFunction.OnVirt();
                 }
             }
             catch (System.Exception err2)

@@ -23,7 +23,7 @@ namespace IFSCL.VirtualWorld
         {
             if (!Camps.xana.utils.canSpawnMantasOnSurface && _REF == "looparound" && CRD_Extract.GetMonde() != VarG.carthage)
             {
-                MSG.XANACoreGlt("Y");
+                MSG.AffCriticalInfo("Y");
             }
             try
             {
@@ -74,7 +74,7 @@ namespace IFSCL.VirtualWorld
                 }
                 else if (LyokoGuerrier.IsLyokoGuerrier(tLive.nom) && LyokoGuerrier.GetByName(tLive.nom).controle != Controle.Normal)
                 {
-                    LyokoGuerrier.GetByName(tLive.nom).xanafiedFunction.GetSelectedCreature();
+                    LyokoGuerrier.GetByName(tLive.nom).xanafiedFunction.OnVirt();
                 }
             }
             catch (System.Exception err2)

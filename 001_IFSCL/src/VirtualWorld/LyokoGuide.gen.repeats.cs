@@ -348,7 +348,7 @@ namespace IFSCL.VirtualWorld
                     return new Vector3(sP.x, GetTerritoire().transform.position.y + GetTerritoire().skidFlyingHeight, sP.z);
                 }
             }
-            MSG.ReadTextFileAndWriteIntextZone("TextFiles/article8_en");
+            MSG.AffCriticalInfo("TextFiles/article8_en");
             return Vector3.zero;
         }
         public void AddToMcdIfNeeded()

@@ -265,7 +265,7 @@ namespace IFSCL.VirtualWorld
 					{
 						DebugLogList.LogLyokoGuides(_current.nom, "OnOpenDoorStarted");
 						_monsterTest.Devirtualiser(false, DematerOriginType.CLONE_HIT, PreLw_DevirtType.chute);
-						ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.Xana).EndClone(false);
+						ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.XANA).EndClone(false);
 						return;
 					}
 

@@ -158,7 +158,7 @@ namespace IFSCL.VirtualWorld
 
             // Only a warrior controlled by the current participant gets its map displays moved or
             // is made unconscious; for anyone else a message is shown.
-            if (LyokoGuerrier.GetByName(nom).controle != VarG.participant)
+            if (LyokoGuerrier.GetByName(nom).controle != XanaControlStatus.None)
             {
                 MSG.AffSentence_OnCurrent("entityTransferRequired");
             }
@@ -194,7 +194,7 @@ namespace IFSCL.VirtualWorld
             // entity must be transferred.
             gameObject.SetActive(true);
 
-            if (LyokoGuerrier.GetByName(nom).controle == VarG.participant)
+            if (LyokoGuerrier.GetByName(nom).controle == XanaControlStatus.None)
             {
                 TryOpenCom_OrNavskid();
             }

@@ -282,7 +282,7 @@ namespace IFSCL.VirtualWorld
 			Debug.LogError("WHAT I DID ????" + this);
 			currentGuide.Transformation.Go2Width3DEco(1.8f, 0, currentGuide);
 
-			Vigilance.RefTimeEngaged = VarG.gameClock.GetTimeSecFloat();
+			Vigilance.RefTimeEngaged = TimeManager.GetCurrentTime();
 			Vigilance.transitMethod = lwWaitingForPickAndDrop.GetDevirtualization().typeDevirtualisation;
 
 			PreLw_devirtualization pv = lwWaitingForPickAndDrop.GetDevirtualization();
