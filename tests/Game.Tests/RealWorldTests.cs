@@ -326,7 +326,8 @@ namespace Game.Tests
             ev.elevatorExtBox = new GameObject("elevatorExtBox");
             ev.elevatorCables = new GameObject("elevatorCables");
             ev.elevatorCablesMat = new Material((Shader)null);
-            for (int i = 0; i < 4; i++)
+            // Four stops and the shaft's bottom, which the travel bands read (elevatorHeightsY[4]).
+            for (int i = 0; i < 5; i++)
             {
                 var stop = new GameObject("height" + i);
                 stop.transform.SetParent(go.transform);
@@ -355,11 +356,19 @@ namespace Game.Tests
             Assert.Equal(-30f, ev.destinationFloat);
             Assert.True(ev.isMoving);
             Assert.True(ev.IsGoingDown());
-            Assert.Equal(-10f, ev.elevatorExtBox.transform.localPosition.y);
+            Assert.InRange(ev.elevatorExtBox.transform.localPosition.y, -30f, -10f);
             // The console's elevator window shows the car moving down.
             FElevatorPrefab graph = ProgramsF.GetA_SC<PrgElevator>().graph;
             Assert.True(graph.arrow.activeSelf);
-            Assert.Equal(0f, graph.arrow.transform.eulerAngles.z);        }
+            Assert.Equal(0f, graph.arrow.transform.eulerAngles.z);
+
+            // The car travels (MoveElevator, stepping each fixed update) and stops at the floor, opening its door.
+            Assert.True(EngineLoop.RunUntil(() => !ev.isMoving, 2000));
+            Assert.Equal(3, ev.positionIndex);
+            Assert.Equal(-30f, ev.elevatorExtBox.transform.localPosition.y);
+            Assert.DoesNotContain(3, ev.calledLevels);
+            Assert.True(EngineLoop.RunUntil(() => ev.dc.currentStatus == OpenCloseStatus.Opening, 200));
+        }
     
         [Fact]
         public void ACallAtTheCurrentFloorOpensTheDoorInsteadOfMoving()

@@ -1,6 +1,7 @@
 using IFSCL.Programs;
 using System.Collections;
 using UnityEngine;
+using DynamicTalkSequence = EVVANO.RealWorld.DynamicTalkSequence;
 
 namespace IFSCL.RealWorld
 {
@@ -85,7 +86,7 @@ namespace IFSCL.RealWorld
                                 // fire again on the next descent.
                                 trapsSetForCat = true;
 
-                                SetPosition(0);
+                                SetPosition(0, false);
                             }
                         }
 
@@ -117,7 +118,7 @@ namespace IFSCL.RealWorld
                                 porteCoulissanteBack.Play("Elevator_redTrapClose", 2, 0f);
                             }
 
-                            SetPosition(1);
+                            SetPosition(1, false);
 
                         }
                         // ^^^ [YELLOW] ^^^
@@ -128,14 +129,14 @@ namespace IFSCL.RealWorld
                                 // the green band swaps traps again.
                                 trapsSetForCat = true;
 
-                                SetPosition(2);
+                                SetPosition(2, false);
                             }
                         }
                         // ^^^ [PURPLE] ^^^
                         else if (positionFloat <= elevatorHeightsY[3] && positionFloat > elevatorHeightsY[4])
                         {
                             {
-                                SetPosition(3);
+                                SetPosition(3, false);
                             }
                         }
 
@@ -153,7 +154,7 @@ namespace IFSCL.RealWorld
                             {
                                 trapsSetForCat = true;
 
-                                SetPosition(0);
+                                SetPosition(0, false);
                             }
                         }
                         //    ^ [GREEN] ^
@@ -182,7 +183,7 @@ namespace IFSCL.RealWorld
                                 porteCoulissanteBack.Play("Elevator_redTrapOpen", 2, 0f);
                             }
 
-                            SetPosition(1);
+                            SetPosition(1, false);
 
                         }
 
@@ -194,14 +195,14 @@ namespace IFSCL.RealWorld
                                 // expects at the green band.
                                 trapsSetForCat = false;
 
-                                SetPosition(2);
+                                SetPosition(2, false);
                             }
                         }
                         //    ^ [PURPLE] ^
                         else if (positionFloat <= elevatorHeightsY[2] && positionFloat > elevatorHeightsY[3])
                         {
                             {
-                                SetPosition(3);
+                                SetPosition(3, false);
                             }
                         }
 
@@ -211,7 +212,7 @@ namespace IFSCL.RealWorld
                             {
                                 // The lowest band also maps to index 3; there is no index 4 in
                                 // this direction.
-                                SetPosition(3);
+                                SetPosition(3, false);
                             }
                         }
                     }

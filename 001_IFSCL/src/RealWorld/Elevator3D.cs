@@ -171,9 +171,9 @@ namespace IFSCL.RealWorld
                 }
 
                 this.loopTestCC = base.StartCoroutine(this.LoopTest());
+                base.StartCoroutine(this.MoveElevator());
 
-                // The elevator program (created on the SC console by ProgramsFLister) receives the
-                // move; the actual travel is driven from there.
+                // The elevator program (created on the SC console by ProgramsFLister) follows the move.
                 ProgramsF.GetAByOS<PrgElevator>(OSTarget.SC).StartMove_From3DElevator(this, _direct);
             }
         }
