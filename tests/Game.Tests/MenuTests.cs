@@ -632,6 +632,8 @@ namespace Game.Tests
             Assert.True(LoadingScreen.IsActive());
             Assert.Equal(TransitionType.menuToGame, LoadingScreen.lastTransitionType);
             Assert.Equal("02.", SystemWorldCanvas.instance._loadingScreen.chapterNumTXT.text);
+            // The boot fade completes the transition, which loads the game scene.
+            Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().name == "GameScene", 200));
         }
 
         // Job 7: the story saves listed on the load page (UI/LayoutGamesaves.Fill): an empty slot, a save read from its

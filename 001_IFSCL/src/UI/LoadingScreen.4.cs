@@ -155,7 +155,7 @@ namespace IFSCL.UI
             bootIcon.SetActive(IsTransitionToGame(type));
             // The second half of the boot fade goes from 0.5 to full opacity; outside play mode
             // Complete is called straight away because the tween callback would not run.
-            canvasGroup.DOFade(1f, 0.5f).SetUpdate(true).OnComplete(() => { if (Application.isPlaying) { CursorManager.Check(); } });
+            canvasGroup.DOFade(1f, 0.5f).SetUpdate(true).OnComplete(() => { if (Application.isPlaying) { CursorManager.Check(); Complete(type); } });
             if (!Application.isPlaying) { Complete(type); }
         }
 
