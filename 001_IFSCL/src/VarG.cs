@@ -56,6 +56,8 @@ namespace IFSCL
         public static int currentLY;
         public static int idLastScene;
         public static int startStoryMode;
+        /// <summary>The credit a new story save starts with (MenuBaseMain.2).</summary>
+        public static int defaultCredit;
         public static string ScreenName = "";
         public static DateTime DT_LostAccessMenus = DateTime.Now;
 
@@ -165,6 +167,8 @@ namespace IFSCL
         public static List<CharacterBase> frontiereliste = new List<CharacterBase>();
         public static List<CharacterBase> xanaPocketliste = new List<CharacterBase>();
         public static List<CharacterBase> translatedList = new List<CharacterBase>();
+        // The team asked for at the end of a game (Results.2.first counts it); nothing fills it yet
+        public static List<CharacterBase> equipDemande = new List<CharacterBase>();
 
         // Heroes and other characters, as registered in LyokoGuerrier.listeLG
         public static LyokoGuerrier aelita => LyokoGuerrier.GetByCharacter(CharacterBase.aelita);
