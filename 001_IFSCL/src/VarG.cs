@@ -167,7 +167,7 @@ namespace IFSCL
         public static List<CharacterBase> frontiereliste = new List<CharacterBase>();
         public static List<CharacterBase> xanaPocketliste = new List<CharacterBase>();
         public static List<CharacterBase> translatedList = new List<CharacterBase>();
-        // The team asked for at the end of a game (Results.2.first counts it); nothing fills it yet
+        // The team asked for at the end of a game (Results.2.first counts it); nothing fills it
         public static List<CharacterBase> equipDemande = new List<CharacterBase>();
 
         // Heroes and other characters, as registered in LyokoGuerrier.listeLG
