@@ -271,7 +271,7 @@ namespace IFSCL
 
         void CallCustomScript()
         {
-            // Only chapters 0, 1, 2 and 61 have a step script; any other id starts no steps.
+            // Only chapters 0, 1, 2, 4 to 7, 61 and 92 have an init script; any other id starts no steps.
             switch (id)
             {
                 case 0:
@@ -283,8 +283,23 @@ namespace IFSCL
                 case 2:
                     Ch02_Steps.CallInit();
                     break;
+                case 4:
+                    Ch04_Steps.CallInit();
+                    break;
+                case 5:
+                    Ch05_Steps.CallInit();
+                    break;
+                case 6:
+                    Ch06_Steps.CallInit();
+                    break;
+                case 7:
+                    Ch07_Steps.CallInit();
+                    break;
                 case 61:
                     Ch61_Steps.CallInit();
+                    break;
+                case 92:
+                    Ch92_Steps.CallInit();
                     break;
                 default:
                     break;

@@ -336,8 +336,16 @@ namespace IFSCL
                         Ch03_Steps.CallStep(currentStep, asDebug);
                         break;
 
+                    case 0x7:
+                        Ch07_Steps.CallStep(currentStep, asDebug);
+                        break;
+
                     case 61:
                         Ch61_Steps.CallStep(currentStep, asDebug);
+                        break;
+
+                    case 92:
+                        Ch92_Steps.CallStep(currentStep, asDebug);
                         break;
                 }
             }

@@ -35,10 +35,10 @@ public partial class GameSceneTime : MonoBehaviour
             if (ProgramsF.allPrgLoaded)
             {
                 ProgramsF.GetAByOS<PrgTerminal>(OSTarget.CA).OnPauseEnabled();
-                ProgramsF.GetAByOS<PrgCarthageCoreStatus>(OSTarget.CA).graph.OnPauseEnabled();
-                ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.CA).graph.OnPauseEnabled();
-                ProgramsF.GetAByOS<PrgMasterCode>(OSTarget.CA).graph.OnPauseEnabled();
-                ProgramsF.GetAByOS<PrgTaldalorEncrypt>(OSTarget.CA).OnPauseEnabled();
+                ProgramsF.GetAByOS<PrgCarthageCoreStatus>(OSTarget.SC).graph.OnPauseEnabled();
+                ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).graph.OnPauseEnabled();
+                ProgramsF.GetAByOS<PrgMasterCode>(OSTarget.SC).graph.OnPauseEnabled();
+                ProgramsF.GetAByOS<PrgTaldalorEncrypt>(OSTarget.SC).OnPauseEnabled();
             }
 
             VarG.modePause = true;

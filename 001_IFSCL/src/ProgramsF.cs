@@ -40,7 +40,7 @@ namespace IFSCL
 
         public Procedure procedureLink;
 
-        // The window that fGameObject holds (the window builder sets fGameObject; nothing else set this).
+        // The window that fGameObject holds (CreateWindow sets fGameObject).
         private Programs.Fenetre fenetre => this.fGameObject != null ? this.fGameObject.GetComponent<Programs.Fenetre>() : null;
 
         public GameObject fGameObject;
@@ -83,7 +83,7 @@ namespace IFSCL
 
         public bool hasBranchingSC_Only;
 
-        public static List<Task> createTasks;
+        public static List<Task> createTasks = new List<Task>();
 
         public static AsyncOperationHandle<GameObject> handle;
 
@@ -160,6 +160,7 @@ namespace IFSCL
 			});
 			// Registered with its OS's console too, whose GetProgram<T> every GetAByOS/GetA_SC reads.
 			RealWorld.Pupitre.GetByOS(this.osTarget)?.AddProgram(this);
+			ProgramsBridge.fcontentLinkOsTarget = content => ((FContentPrefab)content).logicAction.osTarget;
 			// The key counts earlier instances of the same concrete type on the same OS, so a
 			// second instance gets suffix _1, a third _2; this ordering must match between runs
 			// for saved wUUIDs to resolve.
@@ -169,6 +170,19 @@ namespace IFSCL
 			{
 				ProgramsF.firstLoadReady = true;
 			}
+			ProgramsF.createTasks.Add(this.CreateWindow());
+		}
+
+		/// <summary>
+		/// The program's window: the frame (a prefab that the engine holds) in its console's window
+		/// container, then its content loaded into it by the window builder (Fenetre.initF), which
+		/// calls OnWindowLoaded.
+		/// </summary>
+		private async Task CreateWindow()
+		{
+			GameObject frame = await UnityEngine.AddressableAssets.Addressables.LoadAssetAsync<GameObject>("Fenetre").Task;
+			this.fGameObject = UnityEngine.Object.Instantiate(frame, RealWorld.Pupitre.GetByOS(this.osTarget).windowContainer.transform);
+			await this.fenetre.initF(this, this.reset_Nfenetre, this.reset_crdX, this.reset_crdY, this.reset_LYOKOCONNECTneed, this.OnWindowLoaded);
 		}
 
 		/// <summary>
@@ -473,6 +487,7 @@ namespace IFSCL
 
         public static async void CreateAll()
         {
+            ProgramsF.createTasks.Clear();
             ProgramsFLister.CreateInstances();
             //pour la mise à jour des "windows restantes"
 			ASyncEx.YieldFrame(50);
@@ -480,6 +495,9 @@ namespace IFSCL
 			{
 				ProgramsF.allCreated = true;
 			});
+			// Every program's window has loaded: the programs are loaded.
+			await Task.WhenAll(ProgramsF.createTasks);
+			ProgramsF.allPrgLoaded = ProgramsBridge.allPrgLoaded = true;
 		}
 
 		private void OnWindowLoaded()
@@ -1926,6 +1944,13 @@ namespace IFSCL
 			ProgramsF.reopenOnReboot_comCards.Clear();
 			ProgramsF.reopenOnReboot_navskids.Clear();
 			ProgramsF.firstLoadReady = false;
+			// The removed programs let go of what they registered in the bridge.
+			ProgramsBridge.terminalExecuteOrCloseSC = null; ProgramsBridge.terminalCallFShortcutSC = null; ProgramsBridge.webBrowserExecuteSC = null;
+			ProgramsBridge.scannersIsSelected = null; ProgramsBridge.scannersSelectionner = null; ProgramsBridge.scannersDeselectionner = null; ProgramsBridge.scannersIsOpen = null;
+			ProgramsBridge.vmapScView = null; ProgramsBridge.vmapOnChipChange = null; ProgramsBridge.vmapUpdateChipStates = null; ProgramsBridge.transitionOnEndAnimScan = null;
+			ProgramsBridge.gmapAutobusPathLength = null; ProgramsBridge.gmapAutobusPointAtDistance = null; ProgramsBridge.gmapSetAutobusItemPosition = null; ProgramsBridge.combatOnQualityChange = null;
+			ProgramsBridge.carthageTransporterLandingSC = null; ProgramsBridge.carthageTransporterDepartureSC = null; ProgramsBridge.virtualComClosestAudioSourceFenetre = null;
+			ProgramsBridge.folderExecutionMultiple = null; ProgramsBridge.fcontentLinkOsTarget = null;
 		}
 
 		public virtual void Load_Param_FromSavegame(Save.ProgramsFData data)

@@ -19,7 +19,7 @@ namespace IFSCL
         public static string buildNumber = "5.0";
         public static int revisionNumber = 0;
         public static string followTxtVersion = "5";
-        public static string followTxtVersionX = "5.x";
+        public static string followTxtVersionX = "5X";
         public static string followTxtVersionWithDots = "5.0.0";
 
         // Game state

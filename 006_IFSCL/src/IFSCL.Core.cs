@@ -421,6 +421,8 @@ namespace IFSCL
         ASR_01, BASE, DesktopPC, Fanara, Gants, Kadic, LTower, Laputa, LyokoWarriors, MonoChip, Monoscan, PC0, PC1, Purge, ReactivO2, Replika, Scoordi, Sinister, SpiritGarmadon, Supercomputer, Tablet, ULTIMATE, VIRT, Variation, Wiki, carthage, current, errorDisk, factory, factoryball, kadic, mac, os1, right, server, vaccine, vmap,
         // OS of the carthage data flux that DnaCorrectionBar reads, written from its caller (helper progA).
         network,
+        // OSes the window builder (Programs/Fenetre.init.cs initF) picks addresses and layout by, written from its caller (helper windows).
+        MazdaarOS, SupercomputerOS, MaliraOS,
         // OS of the virtual shell that PrgNetHackCMD accepts the nethack command on, written from its caller (helper progC).
         VirtualShell
     }

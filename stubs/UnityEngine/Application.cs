@@ -12,6 +12,7 @@ namespace UnityEngine
         static readonly object s_logLock = new object();
         static StreamWriter s_logFile;
         static string s_logPath;
+        static readonly System.Collections.Generic.HashSet<string> s_logsOpened = new System.Collections.Generic.HashSet<string>();
 
         public static event LogCallback logMessageReceived;
 
@@ -100,7 +101,8 @@ namespace UnityEngine
 
         public static string temporaryCachePath => Folder("TemporaryCache");
 
-        public static string consoleLogPath => Path.Combine(Folder("Logs"), "Player.log").Replace('\\', '/');
+        // As the engine's desktop player: the log is persistentDataPath/Player.log.
+        public static string consoleLogPath => persistentDataPath + "/Player.log";
 
         public static void Quit()
         {
@@ -124,12 +126,18 @@ namespace UnityEngine
             {
                 try
                 {
-                    // The log follows consoleLogPath, which moves with UNITY_DATA_ROOT.
+                    // The log follows consoleLogPath, which moves with UNITY_DATA_ROOT. The run's first open of a log keeps
+                    // the previous run's as Player-prev.log, as the engine does; a later open goes on with this run's log.
                     if (s_logFile == null || s_logPath != consoleLogPath)
                     {
                         s_logFile?.Dispose();
                         s_logPath = consoleLogPath;
-                        var stream = new FileStream(s_logPath, FileMode.Create, FileAccess.Write, FileShare.ReadWrite | FileShare.Delete);
+                        bool first = s_logsOpened.Add(s_logPath);
+                        if (first && File.Exists(s_logPath))
+                        {
+                            File.Move(s_logPath, Path.Combine(Path.GetDirectoryName(s_logPath), "Player-prev.log"), true);
+                        }
+                        var stream = new FileStream(s_logPath, first ? FileMode.Create : FileMode.Append, FileAccess.Write, FileShare.ReadWrite | FileShare.Delete);
                         s_logFile = new StreamWriter(stream) { AutoFlush = true };
                     }
                     s_logFile.WriteLine(condition);

@@ -197,6 +197,7 @@ namespace UnityEngine
             Time.Reset();
             Input.Reset();
             Resources.Reset();
+            AddressableAssets.Addressables.AssetDatabase.Clear();
             PlayerPrefs.Reset();
             SceneManager.Reset();
             QuitRequested = false;

@@ -1,7 +1,7 @@
 // Stand-in for the game engine's UnityEngine.Resources: an asset is the file Game/Resources/<key>.json holding its
 // serialized fields (found under env var UNITY_RESOURCES_ROOT, else by walking up from the working directory and from the
 // program's folder), read with JsonUtility into a new instance of the requested type, or of the type named by an optional
-// "$type" member. A prefab is {"$type":"GameObject","name":..,"components":[{"$type":..,fields}],"children":[..]}.
+// "$type" member, named by an optional "name" member (else by its key). A prefab is {"$type":"GameObject","name":..,"components":[{"$type":..,fields}],"children":[..]}.
 // A TextAsset is the whole text of <key>.txt/.json/.bytes/.csv/.xml. A key with no file gives null. Loads are cached, as the engine does.
 using System;
 using System.Collections.Generic;
@@ -200,6 +200,10 @@ namespace UnityEngine
             if (e.ValueKind != JsonValueKind.Object)
             {
                 return null;
+            }
+            if (e.TryGetProperty("name", out JsonElement assetName) && assetName.ValueKind == JsonValueKind.String)
+            {
+                name = assetName.GetString();
             }
             Type type = requested;
             if (e.TryGetProperty("$type", out JsonElement typeName) && typeName.ValueKind == JsonValueKind.String)

@@ -28,7 +28,7 @@ namespace Game.Tests
             p.canvas = Child<Canvas>(go, "Canvas");
             p.canvas.gameObject.AddComponent<CanvasScaler>();
             p.rtCam = Child<Camera>(go, "RtCam");
-            p.windowContainer = new GameObject("Windows");
+            p.windowContainer = new GameObject("Windows", typeof(RectTransform));
             p.windowContainer.transform.SetParent(go.transform);
             var background = Child<IFSCL.OsBackground>(go, "Background");
             background.barres = new GameObject("Bars");
@@ -43,10 +43,10 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The consoles of the scene (the lab's, the laptop and Carthage's), booted, then every program created on them by the
-        /// game's lister (ProgramsF.CreateAll); the player sits at the console named.
+        /// The consoles of the scene (the lab's, the laptop and Carthage's booted, Jeremie's PC), its FENLEREN core, and the window prefabs
+        /// that the engine holds (the frame, the terminal's content).
         /// </summary>
-        public static void ConsolesWithPrograms(PupitreType seatedAt)
+        public static void Consoles()
         {
             Pupitre.ClearLikeDomainReload();
             PupitrePc.instance = null;
@@ -55,12 +55,16 @@ namespace Game.Tests
             Console<PupitreSc>(OSTarget.SC, PupitreType.supercalculateur).SetStatus(BootStatus.booted);
             Console<PupitreLp>(OSTarget.LP, PupitreType.laptop).SetStatus(BootStatus.booted);
             Console<PupitreCa>(OSTarget.CA, PupitreType.carthage).SetStatus(BootStatus.booted);
-            // CreateAll is async void (it creates every program, then lets frames pass): started
-            // outside the test runner's context, which would otherwise wait on its yields.
-            var context = System.Threading.SynchronizationContext.Current;
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-            try { ProgramsF.CreateAll(); }
-            finally { System.Threading.SynchronizationContext.SetSynchronizationContext(context); }
+            Console<PupitrePc>(OSTarget.PC_J, PupitreType.pcJeremie);
+            new GameObject("FenlerenCore").AddComponent<FenlerenCore>();
+            ProgramsTests.HoldWindow<FTerminalPrefab>(typeof(PrgTerminal), 0, g => { g.inputField.characterLimit = 35; g.gameObject.AddComponent<Animator>(); });
+        }
+
+        /// <summary>The consoles, then every program created on them by the game's lister (ProgramsF.CreateAll); the player sits at the console named.</summary>
+        public static void ConsolesWithPrograms(PupitreType seatedAt)
+        {
+            Consoles();
+            ProgramsTests.CreateAllPrograms();
             new GameObject("RTCam_3dRaycaster").AddComponent<IFSCL.AbstractWorld.RTCam_3dRaycaster>();
             Pupitre.UseCanvas(seatedAt);
         }
@@ -102,7 +106,7 @@ namespace Game.Tests
             return go.AddComponent<T>();
         }
 
-        /// <summary>The sound bank (its mixer, sources, and a clip for each sound) and the scene data (its DB pool holding a row for each story constant).</summary>
+        /// <summary>The sound bank (its mixer, sources, and a clip for each sound) and the shipped scene data (GameSceneData_DB, whose DB pool names the lists).</summary>
         public static void SceneData()
         {
             var bank = new GameObject("BanqueSonore");
@@ -125,51 +129,20 @@ namespace Game.Tests
             }
             bank.AddComponent<MissionMusicAI>();
 
-            var constants = ScriptableObject.CreateInstance<StoryConstantList>();
-            constants.name = "StoryConstantList_DB";
-            foreach (StoryConstantType type in System.Enum.GetValues(typeof(StoryConstantType)))
-            {
-                var constant = new StoryConstantREF();
-                constant.Setup(type);
-                constants.content.Add(constant);
-            }
-            GameSceneData.instance = ScriptableObject.CreateInstance<GameSceneData>();
-            GameSceneData.instance.outResourcesPool_DB = new Object[] { constants };
+            GameSceneData.instance = Resources.Load<GameSceneData>("GameSceneData_DB");
             StoryConstantList.listeLoaded = null;
         }
 
-        /// <summary>A terminal's window (frame with its sound source, and content), given to its program as the window loader does.</summary>
-        public static FTerminalPrefab TerminalWindow(PrgTerminal terminal)
+        /// <summary>Runs a loader of the preload (a Task_LOAD of the shipped data) in frames until it calls back.</summary>
+        public static void Preload(System.Func<UnityEngine.Events.UnityAction, System.Threading.Tasks.Task> load)
         {
-            var window = new GameObject("Window");
-            var frame = window.AddComponent<Fenetre>();
-            frame.audioSourceFenetre = window.AddComponent<AudioSource>();
-            frame.programLink = terminal;
-            terminal.fGameObject = window;
-            terminal.audioSourceFenetre = frame.audioSourceFenetre;
-            var go = new GameObject("FTerminal");
-            go.transform.SetParent(window.transform);
-            go.SetActive(false);
-            var graph = go.AddComponent<FTerminalPrefab>();
-            graph.history = Child<TextMeshProUGUI>(go, "History");
-            graph.systemInfoTXT = Child<TextMeshProUGUI>(go, "SystemInfo");
-            graph.energieTXT = Child<TextMeshProUGUI>(go, "Energy");
-            graph.dernierecmd = Child<TextMeshProUGUI>(go, "LastCommands");
-            graph.inputFieldPlaceholder = Child<TextMeshProUGUI>(go, "Placeholder");
-            graph.inputField = Child<TMP_InputField>(go, "Input");
-            graph.inputField.characterLimit = 35;
-            graph.energyChangeFeedback = Child<Image>(go, "EnergyFeedback");
-            graph.enterFeedback = Child<Image>(go, "EnterFeedback");
-            graph.barre1 = Child<Image>(go, "Bar1");
-            graph.barre2 = Child<Image>(go, "Bar2");
-            graph.unfocusPanel = new GameObject("Unfocus");
-            graph.adn = new GameObject("Adn");
-            graph.keyboardWindowInteract = Child<KeyboardWindowInteract>(go, "Keyboard");
-            graph.keyboardWindowInteract.gameObject.SetActive(false);
-            go.SetActive(true);
-            frame.content = graph;
-            terminal.Initialisation(graph);
-            return graph;
+            bool loaded = false;
+            EngineLoop.OnNextFrame(() => load(() => loaded = true));
+            for (int i = 0; i < 5000 && !loaded; i++)
+            {
+                EngineLoop.Frame();
+                System.Threading.Thread.Sleep(1);
+            }
         }
     }
 
@@ -199,6 +172,7 @@ namespace Game.Tests
             EndGameStats.localStats.successfulChallenges.Clear();
             IFSCL.OverScene.ClearLikeDomainReload();
             ChapterManager.RAZ_forMENU();
+            ProgramsF.allPrgLoaded = false; // a fresh scene, whatever an earlier test's CreateAll left
         }
 
         public virtual void Dispose()
@@ -227,6 +201,7 @@ namespace Game.Tests
             FenetreFocusManager.SetCurrent(null);
             GameScene.Instance = null;
             GameScene.initEnd = false;
+            ProgramsF.allPrgLoaded = ProgramsBridge.allPrgLoaded = false; // the programs' load state that CreateAll sets, as a restart resets it
             Time.timeScale = 1f;
             System.Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", oldRoot);
             if (System.IO.Directory.Exists(root)) System.IO.Directory.Delete(root, true);
@@ -246,11 +221,14 @@ namespace Game.Tests
 
         static (PrgTerminal, FTerminalPrefab) OpenTerminal(OSTarget os)
         {
+            IFSCL.ColorParameterList.PRE_LOAD();
+            EnergyManager.Initialisation();
             PrgTerminal terminal = ProgramsF.GetAByOS<PrgTerminal>(os);
-            FTerminalPrefab graph = GameSceneObjects.TerminalWindow(terminal);
-            terminal.etat = OpenCloseStatus.Open;
-            FenetreFocusManager.SetCurrent(terminal);
-            return (terminal, graph);
+            terminal.installed = true;
+            terminal.ExecuteOrClose();
+            EngineLoop.Run(30);
+            Assert.Equal(OpenCloseStatus.Open, terminal.etat);
+            return (terminal, (FTerminalPrefab)terminal.GetGraph());
         }
 
         static void Type(PrgTerminal terminal, FTerminalPrefab graph, string line)
@@ -339,8 +317,8 @@ namespace Game.Tests
         {
             GameSceneObjects.SceneData();
             GameSceneObjects.ConsolesWithPrograms(PupitreType.supercalculateur);
-            FTerminalPrefab sc = GameSceneObjects.TerminalWindow(ProgramsF.GetAByOS<PrgTerminal>(OSTarget.SC));
-            FTerminalPrefab lp = GameSceneObjects.TerminalWindow(ProgramsF.GetAByOS<PrgTerminal>(OSTarget.LP));
+            var sc = (FTerminalPrefab)ProgramsF.GetAByOS<PrgTerminal>(OSTarget.SC).GetGraph();
+            var lp = (FTerminalPrefab)ProgramsF.GetAByOS<PrgTerminal>(OSTarget.LP).GetGraph();
             MSG.Aff("commandFalse", OSTarget.LP, MSGcolor.red);
 
             Assert.Equal("<color=#FF0000>unknown command</color>\n", lp.history.text);
@@ -394,6 +372,28 @@ namespace Game.Tests
             Assert.Equal(1, ChapterManager.currentStep);
             Assert.False(step0.gameObject.activeSelf);
             Assert.True(step1.gameObject.activeSelf);
+        }
+
+        // A room's step calls the room's step script (chapter 92: its step 1 sets the date).
+        [Fact]
+        public void ARoomsStepRunsItsStepScript()
+        {
+            var config = ScriptableObject.CreateInstance<ChapterConfig>();
+            config.id = 92;
+            ChapterConfig.loaded = new[] { config };
+            VarG.currentGameLoadedFromAnySave = 0;
+            var scene = new GameObject("OverScene_92");
+            scene.SetActive(false);
+            var overScene = scene.AddComponent<IFSCL.OverScene>();
+            overScene.chapterConfig = config;
+            overScene.stepContainersM = new StepContainerM[0];
+            overScene.stepContainers = new[] { Step(scene, overScene, 1) };
+            scene.SetActive(true);
+            ChapterManager.SetGameMode_AndChapter(92);
+            ChapterManager.SetStepContainers(92);
+
+            ChapterManager.CallStep(config, 1, false);
+            Assert.Equal(new System.DateTime(2001, 7, 1), TimeManager.ABSTRACT_TIME.dateTime.Date);
         }
     }
 
@@ -455,12 +455,10 @@ namespace Game.Tests
             ChapterConfig.loaded = new[] { config };
             ChapterManager.currentChapter = config;
             VarG.gameMode = GameMode.Story;
-            var challenges = ScriptableObject.CreateInstance<GameObjectiveList>();
-            var won = new GameObjectiveInstance(null) { completed = true };
-            var lost = new GameObjectiveInstance(null);
-            challenges.challengesGameListe.Add(won);
-            challenges.challengesGameListe.Add(lost);
-            GameObjectiveList.listeLoaded = challenges;
+            GameObjectiveList.listeLoaded = null;
+            GameObjectiveInstance won = GameObjectiveInstance.AddToGame(GameObjectiveREF.GetByEnum(GameObjective.challenge_buildLyoko), -1);
+            GameObjectiveInstance lost = GameObjectiveInstance.AddToGame(GameObjectiveREF.GetByEnum(GameObjective.challenge_decypherDiary), -1);
+            won.completed = true;
 
             Results.CallGameEnded("commandFalse", true, ResultType.Win);
             Results.CallGameEnded("", false, ResultType.Fail);
@@ -482,14 +480,9 @@ namespace Game.Tests
     // pointer canvas, transfer bar, XANA camp, map items, characters, consoles' boot).
     public class GameSceneStartTests : GameSceneTestBase
     {
-        [Fact]
-        public void ANewGameStartsAndItsLoopTicks()
+        // The game scene's object (GameScene, its camera and debug target), not yet woken.
+        internal static GameScene NewGameScene()
         {
-            VarG.gameMode = GameMode.Story;
-            VarG.modePause = true;
-            ProgramsF.allCreated = false;
-            GameSceneObjects.SceneData();
-            GameSceneObjects.Filled<RealWorldCanvas>("RealWorldCanvas", typeof(GraphicRaycaster), typeof(CanvasGroup));
             new GameObject("Components");
             var go = new GameObject("GameScene");
             go.SetActive(false);
@@ -497,6 +490,27 @@ namespace Game.Tests
             scene.mainCam = GameSceneObjects.Child<Camera>(go, "MainCamera");
             scene.mainCam.gameObject.AddComponent<Animator>();
             scene.vmapDbgTarget = new GameObject("VmapDebug");
+            return scene;
+        }
+
+        static void Key(KeyCode key)
+        {
+            Input.PressKey(key);
+            EngineLoop.Frame();
+            Input.ReleaseKey(key);
+            EngineLoop.Frame();
+        }
+
+        [Fact]
+        public void ANewGameStartsAndItsLoopTicks()
+        {
+            VarG.modePause = true;
+            ProgramsF.allCreated = false;
+            VarG.gameMode = GameMode.Story;
+            GameSceneObjects.SceneData();
+            GameSceneObjects.Filled<RealWorldCanvas>("RealWorldCanvas", typeof(GraphicRaycaster), typeof(CanvasGroup));
+            GameScene scene = NewGameScene();
+            GameObject go = scene.gameObject;
             GameScene.initEnd = true;
             Time.timeScale = 0f;
 
@@ -514,6 +528,101 @@ namespace Game.Tests
             System.DateTime clock = TimeManager.REALTIME_countdowns;
             EngineLoop.Frame();
             Assert.Equal(clock.AddSeconds(Time.deltaTime), TimeManager.REALTIME_countdowns);
+        }
+
+        // Issue 21: once the programs' windows have loaded, the loop gets past its guard: the radial menu key brings the
+        // radial menu to the pointer (to show it there), and Escape opens the pause menu.
+        [Fact]
+        public void KeysPressedInLaterFramesReachTheirHandlersThroughTheLoop()
+        {
+            VarG.gameMode = GameMode.Story;
+            GameSceneObjects.SceneData();
+            GameSceneObjects.Consoles();
+            ProgramsTests.HoldWindow<FCarthageCoreStatusPrefab>(typeof(PrgCarthageCoreStatus));
+            ProgramsTests.HoldWindow<FCarthageCountdownPrefab>(typeof(PrgCarthageCountdown));
+            ProgramsTests.HoldWindow<FMasterCodePrefab>(typeof(PrgMasterCode));
+            ProgramsTests.HoldWindow<FTaldalorEncryptPrefab>(typeof(PrgTaldalorEncrypt));
+            IFSCL.ColorParameterList.PRE_LOAD();
+            MenuTestsKit.Popups();
+            MenuTestsKit.SystemCanvas();
+            PauseMenuTests.Make<RealWorldCanvas>("RealWorldCanvas", true, typeof(GraphicRaycaster), typeof(CanvasGroup));
+            PauseMenuTests.Make<GameSceneTime>("GameSceneTime");
+            new GameObject("SfxAtmosphere", typeof(AudioSource)).AddComponent<SfxAtmosphere>();
+            var player = PauseMenuTests.Make<IFSCL.RealWorld.RealPlayerParametersV2>("Player", false, typeof(Rigidbody));
+            player.gameObject.AddComponent<CapsuleCollider>().enabled = false;
+            player.gameObject.SetActive(true);
+            var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
+            pause.agendaFooterBtn.AddComponent<MenuButton>();
+            pause.gameObject.SetActive(true);
+            var radial = PauseMenuTests.Make<RadialMenuV2>("RadialMenu", false, typeof(CanvasGroup));
+            radial.radialButtons = new RadialMenuButton[0];
+            radial.gameObject.SetActive(true);
+            NewGameScene().gameObject.SetActive(true);
+            Assert.True(EngineLoop.RunUntil(() => ProgramsF.allPrgLoaded && ProgramsBridge.allPrgLoaded, 100));
+
+            Input.mousePosition = new Vector3(300, 200, 0);
+            Key(RadialMenuV2.menuKey);
+            Assert.Equal(Input.mousePosition, radial.transform.position);
+
+            Key(KeyCode.Escape);
+            Assert.True(MenuBasePause.IsDisplayed());
+            Assert.True(VarG.modePause);
+        }
+    }
+
+    // Issue 21: the upper bar's buttons (UI/UpperButton.Clic) reach the lab console's terminal through the
+    // programs' bridge, which the terminal joins where it is created, in the game scene started as the engine starts it.
+    public class GameSceneUpperBarTests : GameSceneTestBase
+    {
+        IFSCL.UI.UpperButton terminalButton, f5Button;
+
+        public GameSceneUpperBarTests()
+        {
+            VarG.fkeys = new IFSCL.Save.FKeysData { F5command = "zzz" }; // the player's F5 key holds a command
+            VarG.InitSavableData();
+        }
+
+        // The scene (its data, the consoles with the terminal's window prefabs, the lab console's upper bar with
+        // its buttons, the GameScene object) woken as the engine wakes it, then frames until its programs are
+        // loaded; the player sits at the lab console.
+        PrgTerminal StartedScene()
+        {
+            VarG.gameMode = GameMode.Story;
+            GameSceneObjects.SceneData();
+            GameSceneObjects.Consoles();
+            GameSceneObjects.Filled<RealWorldCanvas>("RealWorldCanvas", typeof(GraphicRaycaster), typeof(CanvasGroup));
+            new GameObject("RTCam_3dRaycaster").AddComponent<IFSCL.AbstractWorld.RTCam_3dRaycaster>();
+            terminalButton = GameSceneObjects.Child<IFSCL.UI.UpperButton>(PupitreSc.instance.interfaceHaute.gameObject, "terminal");
+            f5Button = GameSceneObjects.Child<IFSCL.UI.UpperButton>(PupitreSc.instance.interfaceHaute.gameObject, "shortcut5");
+            GameSceneStartTests.NewGameScene().gameObject.SetActive(true);
+            Assert.True(EngineLoop.RunUntil(() => ProgramsF.allPrgLoaded, 100));
+            Pupitre.UseCanvas(PupitreType.supercalculateur);
+            return ProgramsF.GetA_SC<PrgTerminal>();
+        }
+
+        [Fact]
+        public void AnFKeyButtonRunsItsCommandOnTheLabTerminal()
+        {
+            var graph = (FTerminalPrefab)StartedScene().GetGraph();
+
+            f5Button.Clic();
+            Assert.StartsWith("zzz", graph.dernierecmd.text);
+            Assert.StartsWith("<color=#808080>unknown command</color>", graph.history.text);
+        }
+
+        [Fact]
+        public void TheTerminalButtonOpensTheLabTerminal()
+        {
+            PrgTerminal terminal = StartedScene();
+            // InitGame stops at the transfer bar, which this scene does not hold; the two start steps that follow it
+            // (the camps' energy, the programs' install) are run as InitGame runs them.
+            IFSCL.ColorParameterList.PRE_LOAD();
+            EnergyManager.Initialisation();
+            Pupitre.GameStartup_InstallAllPrograms();
+
+            terminalButton.Clic();
+            EngineLoop.Run(30);
+            Assert.Equal(OpenCloseStatus.Open, terminal.etat);
         }
     }
 }

@@ -50,10 +50,9 @@ namespace Game.Tests
         [Fact]
         public void TheRadialMenusBugReportReachesTheServerWithTheLogFiles()
         {
-            string log = Path.Combine(Application.persistentDataPath, "Player.log");
+            // The run's own log (Application.consoleLogPath) is open; the last run's was kept beside it.
+            Debug.Log("bug report test start");
             string prevLog = Path.Combine(Application.persistentDataPath, "Player-prev.log");
-            Directory.CreateDirectory(Application.persistentDataPath);
-            File.WriteAllText(log, "this session's log");
             File.WriteAllText(prevLog, "last session's log");
             using var receiver = new UserReportReceiver();
             Environment.SetEnvironmentVariable("USER_REPORTING_URL", receiver.Url);
@@ -91,13 +90,13 @@ namespace Game.Tests
                 Assert.Contains("Lost my save", received.Summary);
                 Assert.Contains(received.Fields, f => f.Name == "Description" && f.Value.StartsWith("The save list"));
                 Assert.Equal(new[] { "Player.log", "Player-prev.log" }, received.Attachments.Select(a => a.FileName));
+                Assert.Contains("bug report test start", Encoding.UTF8.GetString(Convert.FromBase64String(received.Attachments[0].DataBase64)));
                 Assert.Equal("last session's log",
                     Encoding.UTF8.GetString(Convert.FromBase64String(received.Attachments[1].DataBase64)));
                 Assert.False(script.UserReportForm.enabled);
             }
             finally
             {
-                File.Delete(log);
                 File.Delete(prevLog);
             }
         }
@@ -209,8 +208,17 @@ namespace Game.Tests
             create.inputField = Text<TMP_InputField>("Name", create.transform);
             create.inputField.placeholder = Text<TextMeshProUGUI>("Placeholder", create.transform);
             manager.popupCreateProfile = create;
+            var import = NewPopup<PopupImportProfile>("Popup_ImportProfile", go.transform);
+            import.entryPrefab = Text<Toggle>("Entry", import.transform).gameObject;
+            Text<TextMeshProUGUI>("EntryTitle", import.entryPrefab.transform);
+            import.noDataFoundTXT = new GameObject("NoData");
+            import.scrollContent = new GameObject("Content");
+            import.dropdown = new GameObject("Dropdown");
+            import.dataSelectedTXT = Text<TextMeshProUGUI>("Selected", import.transform);
+            import.inputField = Text<TMP_InputField>("Name", import.transform);
+            manager.popupImportProfile = import;
             manager.listePopups = new[] { manager.popupWarning, manager.popupSimple, manager.popupYesNo, manager.popupImpossible,
-                manager.popupMapping, manager.popupCreateOrImportProfile, manager.popupCreateProfile };
+                manager.popupMapping, manager.popupCreateOrImportProfile, manager.popupCreateProfile, import };
             return manager;
         }
 
@@ -344,12 +352,8 @@ namespace Game.Tests
             filesBefore = Directory.GetFiles(Application.persistentDataPath, "*", SearchOption.AllDirectories);
             GamePreInit.fullyLoaded = true;
             LauncherScene.hasBeenLoadedOnce = true;
-            FlagSprite.liste = VarG.langagesListe.Select(l =>
-            {
-                var flag = ScriptableObject.CreateInstance<FlagSprite>();
-                flag.nom = l;
-                return flag;
-            }).ToArray();
+            FlagSprite.liste = null;
+            GameSceneObjects.Preload(FlagSprite.Task_LOAD);
             EngineLoop.SceneBuilder = name => true;
             EngineLoop.LoadSceneNow("PremenuScene");
             MenuTestsKit.Sound();
@@ -368,7 +372,7 @@ namespace Game.Tests
             IFSCL.Save.SavedProfileOptions.username = usernameBefore;
             IFSCL.Save.SavedSettingsOptions.langageID.currentValue = languageIdBefore;
             IFSCL.Save.SavedSettingsOptions.langageVoiceID.currentValue = voicesIdBefore;
-            foreach (string file in Directory.GetFiles(Application.persistentDataPath, "*", SearchOption.AllDirectories).Except(filesBefore))
+            foreach (string file in Directory.GetFiles(Application.persistentDataPath, "*", SearchOption.AllDirectories).Except(filesBefore).Where(f => f != Application.consoleLogPath))
             {
                 File.Delete(file);
             }
@@ -449,6 +453,25 @@ namespace Game.Tests
             Assert.Equal(1, IFSCL.Save.SavedSettingsOptions.langageID.currentValue);
         }
 
+        // The import popup (UI/PopupImportProfile) lists the profile that an earlier cycle left (IFSCL<n>Xprofile) and imports it.
+        [Fact]
+        public void AnEarlierCyclesProfileIsListedThenImported()
+        {
+            IFSCL.Save.SavedProfileOptions.username = "Jeremie";
+            IFSCL.Save.SaveGameManager.SaveProfile();
+            string folder = IFSCL.Save.SaveFolderUtilities.GetCLGamesFolder();
+            File.Move(Path.Combine(folder, "IFSCL" + VarG.followTxtVersionX + "profile.json"), Path.Combine(folder, "IFSCL4Xprofile.json"));
+            IFSCL.Save.SavedProfileOptions.username = "noname";
+
+            PopupManager.instance.DisplayImportProfile();
+            var import = (PopupImportProfile)PopupManager.instance.popupImportProfile;
+            GameObject entry = Assert.Single(import.spawnButtons);
+            Assert.Equal("'Jeremie' (4X)", entry.GetComponentInChildren<TextMeshProUGUI>().text);
+            entry.GetComponent<Toggle>().isOn = true;
+            import.Confirm();
+            Assert.Equal("Jeremie", IFSCL.Save.SavedProfileOptions.username);
+        }
+
         [Fact]
         public void TheTitleScreensClickLoadsTheMenuScene()
         {
@@ -490,7 +513,7 @@ namespace Game.Tests
             IFSCL.Save.SavedGameOptions.filename = "";
             IFSCL.Save.SavedProfileOptions.lastFilename = "";
             IFSCL.Save.ChallengeOption.GenerateEmptyChallenges();
-            foreach (string file in Directory.GetFiles(Application.persistentDataPath, "*", SearchOption.AllDirectories).Except(filesBefore))
+            foreach (string file in Directory.GetFiles(Application.persistentDataPath, "*", SearchOption.AllDirectories).Except(filesBefore).Where(f => f != Application.consoleLogPath))
             {
                 File.Delete(file);
             }
@@ -531,10 +554,9 @@ namespace Game.Tests
         [Fact]
         public void AChallengeAddedToAPresetComesBackWhenTheCustomGameLoadsIt()
         {
-            const GameObjective challenge = GameObjective.bootupSc;
-            var list = ScriptableObject.CreateInstance<GameObjectiveList>();
-            list.content.Add(new GameObjectiveREF { obj = challenge, isChallenge = true });
-            GameObjectiveList.listeLoaded = list;
+            const GameObjective challenge = GameObjective.challenge_buildLyoko;
+            GameSceneData.instance = Resources.Load<GameSceneData>("GameSceneData_DB");
+            GameObjectiveList.listeLoaded = null;
             VarG.gameMode = GameMode.Custom;
             IFSCL.Save.ChallengeOption.GenerateEmptyChallenges();
             IFSCL.Save.SavedGameOptions.filename = "params_7.json";
@@ -568,7 +590,7 @@ namespace Game.Tests
             MenuTestsKit.Sound();
             MenuTestsKit.Popups();
             MenuTestsKit.SystemCanvas();
-            IFSCL.ColorParameterList.instance = ScriptableObject.CreateInstance<IFSCL.ColorParameterList>();
+            IFSCL.ColorParameterList.PRE_LOAD();
             ChapterConfig.loaded = Enumerable.Range(0, 4).Select(id =>
             {
                 var chapter = ScriptableObject.CreateInstance<ChapterConfig>();
@@ -672,7 +694,7 @@ namespace Game.Tests
             }
             finally
             {
-                foreach (string file in Directory.GetFiles(Application.persistentDataPath, "*", SearchOption.AllDirectories).Except(filesBefore))
+                foreach (string file in Directory.GetFiles(Application.persistentDataPath, "*", SearchOption.AllDirectories).Except(filesBefore).Where(f => f != Application.consoleLogPath))
                 {
                     File.Delete(file);
                 }
@@ -699,7 +721,7 @@ namespace Game.Tests
             MenuTestsKit.Sound();
             MenuTestsKit.Popups();
             MenuTestsKit.SystemCanvas();
-            IFSCL.ColorParameterList.instance = ScriptableObject.CreateInstance<IFSCL.ColorParameterList>();
+            IFSCL.ColorParameterList.PRE_LOAD();
         }
 
         public void Dispose()
@@ -714,7 +736,7 @@ namespace Game.Tests
         }
 
         // An object of the game scene with an object or component for each field that names one (as the scene file gives them).
-        static T Make<T>(string name, bool activate = true, params Type[] alongside) where T : Component
+        internal static T Make<T>(string name, bool activate = true, params Type[] alongside) where T : Component
         {
             var go = new GameObject(name);
             go.SetActive(false);
@@ -777,10 +799,8 @@ namespace Game.Tests
             var player = Make<IFSCL.RealWorld.RealPlayerParametersV2>("Player", false, typeof(Rigidbody));
             player.gameObject.AddComponent<CapsuleCollider>().enabled = false;
             player.gameObject.SetActive(true);
-            var constants = ScriptableObject.CreateInstance<StoryConstantList>();
-            constants.content.Add(new StoryConstantREF { obj = StoryConstantType.menuAgendaLocked });
-            constants.content.Add(new StoryConstantREF { obj = StoryConstantType.menuInventoryLocked });
-            StoryConstantList.listeLoaded = constants;
+            GameSceneData.instance = Resources.Load<GameSceneData>("GameSceneData_DB");
+            StoryConstantList.listeLoaded = null;
             var pause = Make<MenuBasePause>("PauseMenu", false);
             pause.agendaFooterBtn.AddComponent<MenuButton>();
             pause.gameObject.SetActive(true);
@@ -801,15 +821,21 @@ namespace Game.Tests
     // The RTS camera of the maps (001-RTSCam/RtsCamera) moved and turned by its keys (the package's RtsCameraKeys beside it).
     public class RtsCameraMenuTests : IDisposable
     {
+        // The game scene's consoles and programs, loaded (their windows made) as the game loads them: the camera waits for that.
         public RtsCameraMenuTests()
         {
             EngineLoop.Reset();
-            ProgramsF.allPrgLoaded = true;
+            GameSceneObjects.SceneData();
+            GameSceneObjects.ConsolesWithPrograms(PupitreType.supercalculateur);
         }
 
         public void Dispose()
         {
-            ProgramsF.allPrgLoaded = false;
+            ProgramsF.allPrgLoaded = ProgramsBridge.allPrgLoaded = false; // the programs' load state that CreateAll sets, as a restart resets it
+            IFSCL.RealWorld.Pupitre.ClearLikeDomainReload();
+            ProgramsF.RazAllPrg_FromRestart();
+            GameSceneData.instance = null;
+            StoryConstantList.listeLoaded = null;
             EngineLoop.Reset();
         }
 

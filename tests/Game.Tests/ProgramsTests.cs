@@ -102,33 +102,38 @@ namespace Game.Tests
             }
         }
 
-        // A program's window as its prefab holds it: the frame (Fenetre) with its parts and the
-        // content (F*Prefab), joined to the program as the window builder joins them.
-        // With gameDepth, the game's own parts too (to that depth).
-        private static T MakeWindow<T>(ProgramsF program, int gameDepth = 0, Action<T> setup = null) where T : FContentPrefab
+        // The window prefabs as the engine's asset database (Addressables.AssetDatabase) holds them: the
+        // frame (Fenetre with its parts) under the address that ProgramsF loads it by, and a program's
+        // content (F*Prefab, its parts filled; with gameDepth, the game's own parts too) under the address
+        // that Fenetre.initF computes from the program's class.
+        internal static void HoldWindow<T>(Type program, int gameDepth = 0, Action<T> setup = null) where T : FContentPrefab
         {
-            var go = new GameObject("Window_" + program.GetType().Name, typeof(RectTransform));
-            go.SetActive(false);
-            var w = go.AddComponent<Fenetre>();
-            FillParts(w);
-            w.ihg.AddComponent<IconesHautGauche>();
-            var contentGo = new GameObject("Content", typeof(RectTransform));
-            contentGo.transform.SetParent(w.maskContent, false);
-            var content = contentGo.AddComponent<T>();
+            var frame = EngineLoop.CreatePrefab("Fenetre");
+            frame.AddComponent<RectTransform>();
+            frame.AddComponent<AudioSource>();
+            FillParts(frame.AddComponent<Fenetre>());
+            var corner = frame.GetComponent<Fenetre>().ihg.AddComponent<IconesHautGauche>();
+            FillParts(corner);
+            corner.btn01.AddComponent<Button>();
+            corner.btn02.AddComponent<Button>();
+            UnityEngine.AddressableAssets.Addressables.AssetDatabase["Fenetre"] = frame;
+            var go = EngineLoop.CreatePrefab(typeof(T).Name);
+            go.AddComponent<RectTransform>();
+            var content = go.AddComponent<T>();
             FillParts(content, gameDepth);
             content.autoCloseGauge.link = content;
-            content.osTarget = program.osTarget;
-            w.content = content;
-            w.programLink = program;
-            w.actionType = program.GetType();
-            w.osParent = program.osTarget;
-            program.fGameObject = go;
             setup?.Invoke(content);
-            program.Initialisation(content);
-            return content;
+            UnityEngine.AddressableAssets.Addressables.AssetDatabase[" INDEX not found" + program + "SkidFenleren_07"] = go;
         }
 
-        // The game scene's data: its sound bank, and the story constants asset (every constant at its base value).
+        // ProgramsF.CreateAll, called in a frame as the game scene's Start calls it, and the frames that its windows take to load.
+        internal static void CreateAllPrograms()
+        {
+            EngineLoop.OnNextFrame(ProgramsF.CreateAll);
+            Frames(10);
+        }
+
+        // The game scene's data: its sound bank, and the shipped scene data (its DB pool names the story constants list).
         private static void SceneData()
         {
             new GameObject("RtRaycaster").AddComponent<RTCam_3dRaycaster>().enabled = false;
@@ -141,35 +146,27 @@ namespace Game.Tests
             b.sourceBruitagesInterface = bank.GetComponent<AudioSource>();
             b.data.sonOuvertureFenetre = new AudioClip { name = "sonOuvertureFenetre" };
             bank.SetActive(true);
-            var constants = ScriptableObject.CreateInstance<StoryConstantList>();
-            constants.name = "StoryConstantList_DB";
-            foreach (StoryConstantType type in Enum.GetValues(typeof(StoryConstantType)))
-            {
-                var c = new StoryConstantREF();
-                c.Setup(type);
-                constants.content.Add(c);
-            }
-            GameSceneData.instance = ScriptableObject.CreateInstance<GameSceneData>();
-            GameSceneData.instance.outResourcesPool_DB = new UnityEngine.Object[] { constants };
+            GameSceneData.instance = Resources.Load<GameSceneData>("GameSceneData_DB");
             StoryConstantList.listeLoaded = null;
             IFSCL.ColorParameterList.PRE_LOAD();
             VarG.InitSavableData();
         }
 
         // The game scene as the programs need it: its data, the supercomputer's console (in use and
-        // booted) with its terminal window, and every program created by ProgramsF.CreateAll.
-        private FTerminalPrefab Scene()
+        // booted) with its terminal window, the scene's other objects, and every program created by ProgramsF.CreateAll.
+        private FTerminalPrefab Scene(Action sceneObjects = null)
         {
             SceneData();
             var sc = MakeConsole();
-            ProgramsF.CreateAll();
+            HoldWindow<FTerminalPrefab>(typeof(PrgTerminal), 0, g => g.inputField.characterLimit = 35);
+            sceneObjects?.Invoke();
+            CreateAllPrograms();
             Pupitre.UseCanvas(PupitreType.SC);
-            var terminal = MakeWindow<FTerminalPrefab>(ProgramsF.GetA_SC<PrgTerminal>());
             sc.OnBootCompleted();
-            return terminal;
+            return (FTerminalPrefab)ProgramsF.GetA_SC<PrgTerminal>().GetGraph();
         }
 
-        private static void Frames(int n = 120)
+        internal static void Frames(int n = 120)
         {
             for (int i = 0; i < n; i++) EngineLoop.Frame();
         }
@@ -177,9 +174,11 @@ namespace Game.Tests
         [Fact]
         public void AProgramWindowOpensOnlyWhenInstalledAndClosesAgain()
         {
+            HoldWindow<FContentPrefab>(typeof(PrgSystemInfo));
             Scene();
             var info = ProgramsF.GetA_SC<PrgSystemInfo>();
-            MakeWindow<FContentPrefab>(info);
+            Assert.Same(info, info.GetGraph().logicAction);
+            Assert.Same(info, info.fGameObject.GetComponent<Fenetre>().programLink);
 
             info.ExecuteOrClose();
             Frames(5);
@@ -202,14 +201,18 @@ namespace Game.Tests
         [Fact]
         public void TheWebCommandOpensTheBrowserAndALinkOpensItsPageOnceThePasswordIsCracked()
         {
+            HoldWindow<FWebPrefab>(typeof(PrgWeb), 0, g =>
+            {
+                g.skinMainColor = new[] { Color.white, Color.green, Color.blue };
+                g.loadingPage = Page<WebPageLoading>(g, WebPageType.loading);
+                g.homePage = Page<WebPageHome>(g, WebPageType.home);
+                Page<WebPage>(g, WebPageType.newsArchivesOrg);
+            });
             Scene();
             var web = ProgramsF.GetA_SC<PrgWeb>();
             web.installed = true;
-            var graph = MakeWindow<FWebPrefab>(web);
-            graph.skinMainColor = new[] { Color.white, Color.green, Color.blue };
-            graph.loadingPage = Page<WebPageLoading>(graph, WebPageType.loading);
-            graph.homePage = Page<WebPageHome>(graph, WebPageType.home);
-            WebPage news = Page<WebPage>(graph, WebPageType.newsArchivesOrg);
+            var graph = (FWebPrefab)web.GetGraph();
+            WebPage news = graph.webPages.Last();
             var link = new GameObject("Link").AddComponent<WebAccessButton>();
             link.fw = graph;
             link._wpt = WebPageType.newsArchivesOrg;
@@ -267,27 +270,12 @@ namespace Game.Tests
         {
             // What the window's opening reads: the scene's 3D views, card sprite sheets, energy, the
             // three scanners, the transfer card's window, and the window's tabs (virt among them).
-            Scene();
-            SceneObject<AnalysisBasic3D>();
-            SceneObject<SectorMiniature3D>(m => { m.separatedSector.AddComponent<MeshFilter>(); m.separatedSector.AddComponent<MeshRenderer>(); });
-            SceneObject<IFSCL.VirtualWorld.AbstractWorldStage>(s => s.RTCam_LyokoMap.AddComponent<Camera>());
-            SceneObject<IFSCL.Holo3D>(h => h.gameObject.name = "Holo3D_linkWindow");
-            SceneObject<IFSCL.TransLg3D>(t => FillParts(t, 2));
-            // Sprite sheets as DataLoader.Initialiser loads them (without its async loads).
-            DataLoader.carteJeuFond_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuFond");
-            DataLoader.carteJeuPortrait_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuPortrait");
-            DataLoader.carteJeuAPPV_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/AP_PV_AnimBitmap");
-            DataLoader.camScanPortraits_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/sps_scanPortraits");
-            EnergyManager.Initialisation();
-            GameScene.gVirtData = new IFSCL.VirtualWorld.GestionnaireVirtData();
-            MakeWindow<FCarteScannPrefab>(PrgCarteScann.transCard, 2, c =>
+            HoldWindow<FCarteScannPrefab>(typeof(PrgCarteScann), 2, c =>
             {
                 c.carteChoixBase.gameObject.AddComponent<Image>();
                 c.carteDechargement.gameObject.AddComponent<Image>();
             });
-            var transition = ProgramsF.GetA_SC<PrgTransition>();
-            transition.installed = true;
-            FTransitionPrefab graph = MakeWindow<FTransitionPrefab>(transition, 3, g =>
+            HoldWindow<FTransitionPrefab>(typeof(PrgTransition), 3, g =>
             {
                 g.virtFond.gameObject.AddComponent<Animator>();
                 g.virtFond.barretteVerteSector.gameObject.AddComponent<Image>();
@@ -298,6 +286,24 @@ namespace Game.Tests
                     g.virtFond.camListe.Add(new GameObject("scanCam" + i, typeof(Image), typeof(Animator)));
                 }
             });
+            Scene(() =>
+            {
+                SceneObject<AnalysisBasic3D>();
+                SceneObject<SectorMiniature3D>(m => { m.separatedSector.AddComponent<MeshFilter>(); m.separatedSector.AddComponent<MeshRenderer>(); });
+                SceneObject<IFSCL.VirtualWorld.AbstractWorldStage>(s => s.RTCam_LyokoMap.AddComponent<Camera>());
+                SceneObject<IFSCL.Holo3D>(h => h.gameObject.name = "Holo3D_linkWindow");
+                SceneObject<IFSCL.TransLg3D>(t => FillParts(t, 2));
+                // Sprite sheets as DataLoader.Initialiser loads them (without its async loads).
+                DataLoader.carteJeuFond_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuFond");
+                DataLoader.carteJeuPortrait_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuPortrait");
+                DataLoader.carteJeuAPPV_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/AP_PV_AnimBitmap");
+                DataLoader.camScanPortraits_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/sps_scanPortraits");
+                GameScene.gVirtData = new IFSCL.VirtualWorld.GestionnaireVirtData();
+            });
+            EnergyManager.Initialisation();
+            var transition = ProgramsF.GetA_SC<PrgTransition>();
+            transition.installed = true;
+            var graph = (FTransitionPrefab)transition.GetGraph();
             UpperTabManager tabs = graph.upperTabManager;
             tabs.tabs = new List<UpperTab>();
             foreach (UpperTabType type in new[] { UpperTabType.sectors, UpperTabType.virt })
@@ -319,14 +325,17 @@ namespace Game.Tests
         [Fact]
         public void TheElevatorCommandOpensItsProgramAndElevatorLabCallsTheLabFloor()
         {
-            Scene();
-            Elevator3D cabin = SceneObject<Elevator3D>();
-            var shutter = new GameObject("Shutter");
-            shutter.SetActive(false);
-            SceneObject<ElevatorLockMap2D>(map => map.doors2D = new List<Animator> { shutter.AddComponent<Animator>() });
+            HoldWindow<FElevatorPrefab>(typeof(PrgElevator), 0, c => c.arrow.AddComponent<Animator>());
+            Elevator3D cabin = null;
+            Scene(() =>
+            {
+                cabin = SceneObject<Elevator3D>();
+                var shutter = new GameObject("Shutter");
+                shutter.SetActive(false);
+                SceneObject<ElevatorLockMap2D>(map => map.doors2D = new List<Animator> { shutter.AddComponent<Animator>() });
+            });
             var elevator = ProgramsF.GetA_SC<PrgElevator>();
             elevator.installed = true;
-            MakeWindow<FElevatorPrefab>(elevator);
 
             Assert.True(CommandsClassic.ClavierCMD("elevator"));
             Frames();

@@ -44,42 +44,50 @@ namespace Game.Tests
             EngineLoop.Reset();
         }
 
-        // An item asset as the "items" list holds it: the asset name is "item_" + its nom.
-        static InventoryItem MakeItem(string nom)
-        {
-            var item = ScriptableObject.CreateInstance<InventoryItem>();
-            item.name = "item_" + nom;
-            item.nom = nom;
-            return item;
-        }
-
+        // The items are the shipped ones (label "items"), loaded as the preload loads them.
         [Fact]
         public void AnItemIsAddedToTheInventoryThenRemoved()
         {
-            InventoryItem.liste = new[] { MakeItem("usbKey"), MakeItem("notebook") };
+            GameSceneObjects.Preload(InventoryItem.Task_LOAD);
 
-            InventoryManager.AddItem("usbKey");
-            Assert.True(InventoryManager.IsItemInstancePossessed("usbKey"));
+            InventoryManager.AddItem("notebook");
+            Assert.True(InventoryManager.IsItemInstancePossessed("notebook"));
             Assert.Equal(1, InventoryManager.GetItemPossessedCount());
+            Assert.True(InventoryManager.GetPossessedInstance("notebook").item.IsITEM());
 
-            InventoryManager.RemoveItem(InventoryManager.GetPossessedInstance("usbKey"));
-            Assert.False(InventoryManager.IsItemInstancePossessed("usbKey"));
+            InventoryManager.RemoveItem(InventoryManager.GetPossessedInstance("notebook"));
+            Assert.False(InventoryManager.IsItemInstancePossessed("notebook"));
             Assert.Equal(0, InventoryManager.GetItemPossessedCount());
         }
 
         [Fact]
         public void AnItemAlreadyHeldOrUnknownIsNotAdded()
         {
-            InventoryItem.liste = new[] { MakeItem("usbKey") };
-            InventoryManager.AddItem("usbKey");
+            GameSceneObjects.Preload(InventoryItem.Task_LOAD);
+            InventoryManager.AddItem("cd_reboot");
 
-            InventoryManager.AddItem("usbKey");
+            InventoryManager.AddItem("cd_reboot");
             InventoryManager.AddItem("noSuchItem");
 
             Assert.Single(InventoryManager.GetPossessedItemList());
-            Assert.Equal("usbKey", InventoryManager.GetPossessedItemList()[0].item.nom);
+            Assert.Equal("cd_reboot", InventoryManager.GetPossessedItemList()[0].item.nom);
             // The other set (B) is untouched by adds to the current one.
             Assert.Empty(InventoryManager.GetPossessedItemList(SwapID.B));
+        }
+
+        // An item taken from the gain overlay (RealGainOverlay.Take) goes to the inventory and its scene element is destroyed.
+        [Fact]
+        public void ATakenItemIsAddedAndItsElementDestroyed()
+        {
+            GameSceneObjects.Preload(InventoryItem.Task_LOAD);
+            var element = new GameObject("notebook").AddComponent<InteractiveElement>();
+            element.itemRef = InventoryItem.GetByName("notebook");
+
+            EngineLoop.OnNextFrame(element.OnObjectTaken_FromRealGainOverlay); // as the overlay's Take, from a frame's input
+            EngineLoop.Run(3);
+
+            Assert.True(InventoryManager.IsItemInstancePossessed("notebook"));
+            Assert.True(element == null);
         }
 
         // The player as the game scene holds it: its body, the unit it plays, the third-person collider, with the

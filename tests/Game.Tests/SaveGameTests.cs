@@ -39,6 +39,7 @@ namespace Game.Tests
             VarG.savePath = oldSavePath;
             if (Directory.Exists(root)) Directory.Delete(root, true);
             // The scene's singletons and the game's state that these tests set.
+            ProgramsF.allPrgLoaded = ProgramsBridge.allPrgLoaded = false; // the programs' load state that CreateAll sets, as a restart resets it
             RadialMenuV2.instance = null;
             BanqueSonore.instance = null;
             AmbianceManager.instance = null;
@@ -178,14 +179,7 @@ namespace Game.Tests
                 Assert.True(File.Exists(Path.Combine(SaveFolderUtilities.GetSavedGameFolder(false, false, 3), "params_current.json")));
                 option.SetValue(0);
                 VarG.InitSavableData();
-                ReadmeConfigList.listeLoaded = ScriptableObject.CreateInstance<ReadmeConfigList>();
-                ReadmeConfigList.listeLoaded.content = new List<ReadmeCatREF>();
-                foreach (ReadmeCat cat in new[] { ReadmeCat.customGameStart, ReadmeCat.storyGameStart })
-                {
-                    var tuto = new ReadmeCatREF();
-                    tuto.Setup(cat);
-                    ReadmeConfigList.listeLoaded.content.Add(tuto);
-                }
+                ReadmeConfigList.PRE_LOAD();
                 SaveGameManager.LoadAllOptionsByGameMode(3, false);
                 Assert.Equal(1, option.currentValue);
                 Assert.Equal("presetCurrent", SavedGameOptions.presetName.currentValue);
@@ -263,36 +257,25 @@ namespace Game.Tests
             GameSceneObjects.Console<PupitrePc>(OSTarget.PC_J, PupitreType.pcJeremie);
             GameSceneObjects.Console<PupitreLp>(OSTarget.LP, PupitreType.laptop).SetStatus(BootStatus.booted);
             GameSceneObjects.Console<PupitreCa>(OSTarget.CA, PupitreType.carthage).SetStatus(BootStatus.booted);
-            ProgramsF.CreateAll();
+            // The window prefabs that the engine holds: the frame, and the contents that the save reads.
+            ProgramsTests.HoldWindow<FMultiagentPrefab>(typeof(PrgMultiagent));
+            ProgramsTests.HoldWindow<FCryptoSmasherPrefab>(typeof(PrgCryptoSmasher));
+            ProgramsTests.HoldWindow<FTerminalPrefab>(typeof(PrgTerminal), 0, g => g.inputField.characterLimit = 35);
+            ProgramsTests.HoldWindow<FLecteurCDPrefab>(typeof(PrgLecteurCD));
+            ProgramsTests.HoldWindow<FDiaryTextWriterPrefab>(typeof(PrgDiaryTextWriter));
+            ProgramsTests.HoldWindow<FVideoPlayerPrefab>(typeof(PrgVideoPlayer));
+            ProgramsTests.HoldWindow<FTransitionPrefab>(typeof(PrgTransition), 0, g => g.upperTabManager = Tabs());
+            ProgramsTests.HoldWindow<FGMapPrefab>(typeof(PrgGMap), 0, g => g.upperTabManager = Tabs());
+            ProgramsTests.HoldWindow<FFenlerenPrefab>(typeof(PrgFenleren));
+            ProgramsTests.HoldWindow<FNetControlPrefab>(typeof(PrgNetControl));
+            ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan));
+            ProgramsTests.HoldWindow<FScannerIndivPrefab>(typeof(PrgScannerIndiv));
+            PrgScannerIndiv.RazAll_FromRestart();
+            ProgramsTests.CreateAllPrograms();
             foreach (Pupitre console in new Pupitre[] { PupitrePc.instance, PupitreLp.instance })
             {
                 console.toolbar = Make<OSToolbar>();
                 console.toolbar.diaryHint = new GameObject("DiaryHint");
-            }
-            ProgramsF.GetA_SC<PrgMultiagent>().graph = Make<FMultiagentPrefab>();
-            ProgramsF.GetA_SC<PrgCryptoSmasher>().graph = Make<FCryptoSmasherPrefab>();
-            foreach (OSTarget os in new[] { OSTarget.SC, OSTarget.PC_J, OSTarget.LP })
-            {
-                ProgramsF.GetAByOS<PrgTerminal>(os).graph = Make<FTerminalPrefab>();
-                ProgramsF.GetAByOS<PrgTerminal>(os).graph.history = Make<TMPro.TextMeshProUGUI>();
-                var cd = ProgramsF.GetAByOS<PrgLecteurCD>(os).graph = Make<FLecteurCDPrefab>();
-                cd.time_BurnEnds = new TimeUnitDateManager();
-                cd.time_InstallEnds = new TimeUnitDateManager();
-            }
-            ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.PC_J).graph = Make<FDiaryTextWriterPrefab>();
-            ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.LP).graph = Make<FDiaryTextWriterPrefab>();
-            ProgramsF.GetA_SC<PrgVideoPlayer>().graph = Make<FVideoPlayerPrefab>();
-            ProgramsF.GetA_SC<PrgTransition>().graph = Make<FTransitionPrefab>();
-            ProgramsF.GetA_SC<PrgTransition>().graph.upperTabManager = Tabs();
-            ProgramsF.GetA_SC<PrgGMap>().graph = Make<FGMapPrefab>();
-            ProgramsF.GetA_SC<PrgGMap>().graph.upperTabManager = Tabs();
-            ProgramsF.GetA_SC<PrgFenleren>().graph = Make<FFenlerenPrefab>();
-            ProgramsF.GetA_SC<PrgNetControl>().graph = Make<FNetControlPrefab>();
-            ProgramsF.GetA_SC<PrgMonoscan>().graph = Make<FMonoscanPrefab>();
-            foreach (ProgramsF program in ProgramsF.GetListForLoadSave())
-            {
-                program.fGameObject = Make<Fenetre>().gameObject;
-                program.fGameObject.AddComponent<RectTransform>();
             }
             AmbianceManager.instance = Make<AmbianceManager>();
             CameraBrain.instance = Make<CameraBrain>();
@@ -300,7 +283,7 @@ namespace Game.Tests
             player.playedUnit = new RegularUnit(CharacterBase.jeremie);
             player.animator = player.gameObject.AddComponent<Animator>();
             RealPlayerParametersV2.instance = player;
-            GameObjectiveList.listeLoaded = ScriptableObject.CreateInstance<GameObjectiveList>();
+            GameObjectiveList.PRE_LOAD();
             VarG.InitSavableData();
             VarG.overbike = Make<OverVehicle>();
             VarG.overwing = Make<OverVehicle>();
@@ -325,9 +308,6 @@ namespace Game.Tests
             VirtualCom3D.Instance.playableDirector = VirtualCom3D.Instance.gameObject.AddComponent<UnityEngine.Playables.PlayableDirector>();
             Skidbladnir.instance.T_countdown = new MainTimer(0);
             VarG.skidbladnir = Skidbladnir.instance;
-            PrgScannerIndiv.RazAll_FromRestart();
-            foreach (ProgramsF program in ProgramsF.GetListForLoadSave())
-                if (program is PrgScannerIndiv scanner) scanner.Initialisation(Make<FScannerIndivPrefab>());
             foreach (Pupitre console in new Pupitre[] { PupitreSc.instance, PupitrePc.instance, PupitreLp.instance })
             {
                 console.lecteurCd = Make<IFSCL.RealWorld.Inventory.Lecteur>();

@@ -36,6 +36,7 @@ namespace Game.Tests
         public void Dispose()
         {
             GameScene.initEnd = initEndBefore;
+            ProgramsF.allPrgLoaded = ProgramsBridge.allPrgLoaded = false; // the programs' load state that CreateAll sets, as a restart resets it
             CutsceneContainer.RAZ_FromRestart();
             CutsceneManager.RAZ_FromRestart();
             CutsceneManager.cutscenePlayer = null;
@@ -127,7 +128,7 @@ namespace Game.Tests
             p.canvas = Child<Canvas>(go, "Canvas");
             p.canvas.gameObject.AddComponent<UnityEngine.UI.CanvasScaler>();
             p.rtCam = Child<Camera>(go, "RtCam");
-            p.windowContainer = new GameObject("Windows");
+            p.windowContainer = new GameObject("Windows", typeof(RectTransform));
             p.windowContainer.transform.SetParent(go.transform);
             var background = Child<IFSCL.OsBackground>(go, "Background");
             background.barres = new GameObject("Bars");
@@ -154,21 +155,20 @@ namespace Game.Tests
             Console<PupitreLp>(OSTarget.LP, PupitreType.laptop);
             Console<PupitreCa>(OSTarget.CA, PupitreType.carthage);
             SoundBank();
-            GameSceneData.instance = ScriptableObject.CreateInstance<GameSceneData>();
-            ProgramsF.CreateAll();
+            GameSceneData.instance = Resources.Load<GameSceneData>("GameSceneData_DB");
+            GameObjectiveList.listeLoaded = null;
+            // The skid's control and transfer windows as the engine holds their prefabs (the transfer's with its pilot button).
+            ProgramsTests.HoldWindow<FSkidControlPrefab>(typeof(PrgSkidControl), 0, c => Parts(c, 3));
+            ProgramsTests.HoldWindow<FSkidTransPrefab>(typeof(PrgSkidTrans), 0, g =>
+            {
+                var button = Child<BtnSkidLw>(g.gameObject, "btn_skidbladnir");
+                Parts(button, 1);
+                g.btnSkidLw = new[] { button };
+            });
+            ProgramsTests.CreateAllPrograms();
             new GameObject("RTCam_3dRaycaster").AddComponent<IFSCL.AbstractWorld.RTCam_3dRaycaster>();
             Pupitre.UseCanvas(PupitreType.supercalculateur);
-
-            var control = ProgramsF.GetA_SC<PrgSkidControl>();
-            control.installed = true;
-            var window = new GameObject("FSkidControl");
-            window.SetActive(false);
-            var content = window.AddComponent<FSkidControlPrefab>();
-            Parts(content, 3);
-            control.Initialisation(content);
-            var transWindow = new GameObject("FSkidTrans");
-            transWindow.SetActive(false);
-            ProgramsF.GetA_SC<PrgSkidTrans>().Initialisation(transWindow.AddComponent<FSkidTransPrefab>());
+            ProgramsF.GetA_SC<PrgSkidControl>().installed = true;
 
             var panelsGo = new GameObject("SkidPanels");
             panelsGo.SetActive(false);
@@ -187,16 +187,8 @@ namespace Game.Tests
             guideGo.SetActive(false);
             skid.linkedLGuide = guideGo.AddComponent<LyokoGuide>();
             skid.linkedLGuide.battleProfile = guideGo.AddComponent<BattleProfile>();
-            // The modules' names, as the game's string-value assets (label "valString") hold them once loaded.
-            var names = new List<StringValue>();
-            foreach (SkidModule module in skid.skidModules)
-            {
-                var name = ScriptableObject.CreateInstance<StringValue>();
-                name.name = "nameTranslation_" + module.module;
-                name.value = module.module.ToString();
-                names.Add(name);
-            }
-            typeof(StringValue).GetField("liste", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, names);
+            // The modules' names: the shipped string values (label "valString"), loaded as the preload loads them.
+            GameSceneObjects.Preload(StringValue.Task_LOAD);
             foreach (SkidModule module in skid.skidModules)
             {
                 module.LoadTranslation();
@@ -297,23 +289,8 @@ namespace Game.Tests
             skid.linkedLGuide.carthageProfile = skid.linkedLGuide.gameObject.AddComponent<CarthageProfile>();
             new GameObject("Embarquement3D").AddComponent<IFSCL.AbstractWorld.Embarquement3D>().garageSkidModel = new GameObject("Model");
             new GameObject("GarageSkid3D").AddComponent<IFSCL.AbstractWorld.GarageSkid3D>().garageSkidModel = new GameObject("Model");
-            // Its window (frame and content) with the skid's pilot button, joined to it as the window builder does.
             var trans = ProgramsF.GetA_SC<PrgSkidTrans>();
             trans.installed = true;
-            var frame = new GameObject("FSkidTrans", typeof(RectTransform));
-            frame.SetActive(false);
-            var window = frame.AddComponent<Fenetre>();
-            ProgramsTests.FillParts(window);
-            var content = new GameObject("Content", typeof(RectTransform));
-            content.transform.SetParent(window.maskContent, false);
-            var graph = content.AddComponent<FSkidTransPrefab>();
-            ProgramsTests.FillParts(graph);
-            graph.autoCloseGauge = Child<IFSCL.Programs.Helpers.AutoCloseGauge>(graph.gameObject, "Gauge");
-            graph.autoCloseGauge.link = graph;
-            graph.osTarget = OSTarget.SC;
-            (window.content, window.programLink, window.actionType, window.osParent) = (graph, trans, typeof(PrgSkidTrans), OSTarget.SC);
-            trans.fGameObject = frame;
-            ((ProgramsF)trans).Initialisation(graph);
             foreach (FieldInfo clip in typeof(BanqueSonoreData).GetFields())
             {
                 if (clip.FieldType == typeof(AudioClip))
@@ -327,14 +304,7 @@ namespace Game.Tests
                 navskids[i] = go.AddComponent<Navskid>();
             }
             (VarG.navskidP, VarG.navskidR, VarG.navskidY, VarG.navskidS) = (navskids[0], navskids[1], navskids[2], navskids[3]);
-            var corner = window.ihg.AddComponent<IconesHautGauche>();
-            corner.btn01 = Child<UnityEngine.UI.Image>(corner.gameObject, "btn01").gameObject;
-            corner.btn02 = Child<UnityEngine.UI.Image>(corner.gameObject, "btn02").gameObject;
-            corner.btn01.AddComponent<UnityEngine.UI.Button>();
-            corner.btn02.AddComponent<UnityEngine.UI.Button>();
-            var button = Child<BtnSkidLw>(graph.gameObject, "btn_skidbladnir");
-            Parts(button, 1);
-            graph.btnSkidLw = new[] { button };
+            BtnSkidLw button = ((FSkidTransPrefab)trans.GetGraph()).btnSkidLw[0];
             var pilot = new LyokoGuerrier(CharacterBase.ulrich, 1, "UL", LocationProperty.none, "skidbladnir") { isKnownFromSC = true };
             bool startedBefore = MissionManager.started;
             MissionManager.started = true;

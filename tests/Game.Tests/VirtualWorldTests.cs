@@ -16,12 +16,14 @@ namespace Game.Tests
         public VirtualWorldTests()
         {
             EngineLoop.Reset();
+            PrgCombat.ClearLikeDomainReload(); // a fresh start's battle list (other tests' scenes create battles too)
         }
 
         // The static state these tests set, back to what a fresh start has.
         public void Dispose()
         {
             ProgramsF.RazAllPrg_FromRestart();
+            ProgramsF.allPrgLoaded = ProgramsBridge.allPrgLoaded = false; // the programs' load state that CreateAll sets, as a restart resets it
             PrgCombat.ClearLikeDomainReload();
             PrgScannerIndiv.RazAll_FromRestart();
             Tour.liste.Clear();
@@ -60,12 +62,16 @@ namespace Game.Tests
             PupitrePc.instance = new GameObject("PupitrePc").AddComponent<PupitrePc>();
             PupitreLp.instance = new GameObject("PupitreLp").AddComponent<PupitreLp>();
             PupitreCa.instance = new GameObject("PupitreCa").AddComponent<PupitreCa>();
-            ProgramsFLister.CreateInstances();
+            foreach (Pupitre console in new Pupitre[] { PupitreSc.instance, PupitrePc.instance, PupitreLp.instance, PupitreCa.instance })
+                console.windowContainer = new GameObject("Windows", typeof(RectTransform));
+            // Created as the game scene's Start creates them, in a frame; their windows load in the frames that follow.
+            EngineLoop.OnNextFrame(ProgramsF.CreateAll);
+            EngineLoop.Frame();
             GameSceneData.instance = ScriptableObject.CreateInstance<GameSceneData>();
             // The tower cards' sprite sheet, as DataLoader.Initialiser loads it (its other loads are
             // async void ones that the test runner would wait on).
             DataLoader.miniCartes_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/MiniCarte");
-            LayerMaskParameterList.instance = ScriptableObject.CreateInstance<LayerMaskParameterList>();
+            LayerMaskParameterList.PRE_LOAD();
             var skid = new GameObject("Skidbladnir");
             skid.SetActive(false);
             VarG.skidbladnir = skid.AddComponent<IFSCL.Skid.Skidbladnir>();
@@ -75,17 +81,6 @@ namespace Game.Tests
             colours.towerJeremie = Color.green;
             IFSCL.ColorParameterList.instance = colours;
             EnergyManager.Initialisation();
-        }
-
-        // A program's window content, as the window prefab holds it, handed to the program as the
-        // window loader does (Initialisation).
-        static W Window<W>(ProgramsF program) where W : FContentPrefab
-        {
-            var go = new GameObject(typeof(W).Name);
-            go.SetActive(false);
-            var content = go.AddComponent<W>();
-            program.Initialisation(content);
-            return content;
         }
 
         static T Make<T>(string name, Transform parent = null) where T : Component
@@ -197,31 +192,30 @@ namespace Game.Tests
             return zone;
         }
 
-        // A battle window's scene as the combat window prefab holds it (FCombatPrefab.Initialisation
-        // instantiates it from the game data's prefabs; here it is built in place), with one card
-        // slot a side.
+        // The combat window's content as the engine holds its prefab: its actions display, texts and battle zones.
+        static void HoldCombatWindow() => ProgramsTests.HoldWindow<FCombatPrefab>(typeof(PrgCombat), 0, graph =>
+        {
+            graph.battleActionsDisplay = Make<BattleActionsDisplay>("actions", graph.transform);
+            graph.battleActionsDisplay.actionButtons = new BattleActionButton[0];
+            graph.battleActionsDisplay.clickBackBtn = new GameObject("back");
+            graph.currentActionTXT = Make<TMPro.TextMeshProUGUI>("current", graph.transform);
+            graph.nextActionTXT = Make<TMPro.TextMeshProUGUI>("next", graph.transform);
+            graph.descriptionTXT = Make<TMPro.TextMeshProUGUI>("description", graph.transform);
+            graph.descriptionContainer = new GameObject("descriptionBox");
+            graph.targetNameTXT = Make<TMPro.TextMeshProUGUI>("target", graph.transform);
+            graph.targetNameContainer = new GameObject("targetBox");
+            graph.battleZone = Zone("battleZone");
+            graph.battleZoneSea = Zone("battleZoneSea");
+            graph.battleZoneSea.seaZone = true;
+            graph.battleZoneTranslated = Zone("battleZoneTranslated");
+        });
+
+        // A battle window's scene (FCombatPrefab.Initialisation instantiates it from the game data's
+        // prefabs; here it is built in place, once the window has loaded), with one card slot a side.
         static CombatScene MakeBattleScene()
         {
+            EngineLoop.Run(10);
             var battle = PrgCombat.liste[0];
-            var windowObject = new GameObject("FCombatPrefab");
-            windowObject.SetActive(false);
-            battle.graph = windowObject.AddComponent<FCombatPrefab>();
-            battle.fGameObject = windowObject;
-            battle.graph.battleActionsDisplay = Make<BattleActionsDisplay>("actions", windowObject.transform);
-            battle.graph.battleActionsDisplay.actionButtons = new BattleActionButton[0];
-            battle.graph.battleActionsDisplay.clickBackBtn = new GameObject("back");
-            ProgramsTests.FillParts(battle.graph);
-            windowObject.AddComponent<IFSCL.Programs.Fenetre>().audioSourceFenetre = windowObject.AddComponent<AudioSource>();
-            battle.graph.currentActionTXT = Make<TMPro.TextMeshProUGUI>("current", windowObject.transform);
-            battle.graph.nextActionTXT = Make<TMPro.TextMeshProUGUI>("next", windowObject.transform);
-            battle.graph.descriptionTXT = Make<TMPro.TextMeshProUGUI>("description", windowObject.transform);
-            battle.graph.descriptionContainer = new GameObject("descriptionBox");
-            battle.graph.targetNameTXT = Make<TMPro.TextMeshProUGUI>("target", windowObject.transform);
-            battle.graph.targetNameContainer = new GameObject("targetBox");
-            battle.graph.battleZone = Zone("battleZone");
-            battle.graph.battleZoneSea = Zone("battleZoneSea");
-            battle.graph.battleZoneSea.seaZone = true;
-            battle.graph.battleZoneTranslated = Zone("battleZoneTranslated");
 
             var sceneObject = new GameObject("combatScene", typeof(RectTransform));
             sceneObject.SetActive(false);
@@ -299,6 +293,7 @@ namespace Game.Tests
         [Fact]
         public void ABattleStartsBetweenAWarriorAndAMonster()
         {
+            HoldCombatWindow();
             MakeConsolesAndPrograms();
             MakeVmapCamera();
             var sector = MakeSector(TerritoireType.surface);
@@ -376,11 +371,12 @@ namespace Game.Tests
         [Fact]
         public void ATowerIsActivatedByItsCampThenDeactivatedToNeutral()
         {
+            ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan));
             MakeConsolesAndPrograms();
             MakeVmapCamera();
             var sector = MakeSector(TerritoireType.surface);
             var tower = MakeTower(sector);
-            Window<FMonoscanPrefab>(ProgramsF.GetA_SC<PrgMonoscan>());
+            EngineLoop.Run(10);
             tower.status = VirtualBuildStatus.created;
 
             int energy = Camps.jeremie.energyProvider.tauxACTUEL;
@@ -401,10 +397,11 @@ namespace Game.Tests
         [Fact]
         public void ATowerKnockedOutOrNotYetBuiltIsNotActivatedAndCostsNothing()
         {
+            ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan));
             MakeConsolesAndPrograms();
             MakeVmapCamera();
             var tower = MakeTower(MakeSector(TerritoireType.surface));
-            Window<FMonoscanPrefab>(ProgramsF.GetA_SC<PrgMonoscan>());
+            EngineLoop.Run(10);
             int energy = Camps.jeremie.energyProvider.tauxACTUEL;
 
             tower.status = VirtualBuildStatus.inCreation;
@@ -420,6 +417,13 @@ namespace Game.Tests
         [Fact]
         public void ACloneIsAskedForAWarriorAtASectorPointAndItsEnergyPaid()
         {
+            ProgramsTests.HoldWindow<FClonageLGPrefab>(typeof(PrgClonageLG), 0, w =>
+            {
+                w.selectInfo = w.gameObject.AddComponent<UnityEngine.UI.Text>();
+                w.targetTextFieldAnimator = w.gameObject.AddComponent<Animator>();
+            });
+            ProgramsTests.HoldWindow<FScannerIndivPrefab>(typeof(PrgScannerIndiv));
+            PrgScannerIndiv.liste.Clear();
             MakeConsolesAndPrograms();
             var sector = MakeSector(TerritoireType.surface);
             VarG.carthage = MakeSector(TerritoireType.carthage);
@@ -432,22 +436,9 @@ namespace Game.Tests
             BanqueSonore.instance.data = ScriptableObject.CreateInstance<BanqueSonoreData>();
             var odd = new LyokoGuerrier(CharacterBase.odd, 1, "OD") { isKnownFromSC = true };
 
+            EngineLoop.Run(10);
             var cloning = ProgramsF.GetA_SC<PrgClonageLG>();
-            var window = Window<FClonageLGPrefab>(cloning);
-            window.selectInfo = window.gameObject.AddComponent<UnityEngine.UI.Text>();
-            window.targetTextFieldAnimator = window.gameObject.AddComponent<Animator>();
-            cloning.fGameObject = new GameObject("window");
-            PrgScannerIndiv.liste.Clear();
-            foreach (var program in PupitreSc.instance.programs)
-            {
-                if (program is PrgScannerIndiv scanner)
-                {
-                    Window<FScannerIndivPrefab>(scanner);
-                }
-            }
-            var frame = cloning.fGameObject.AddComponent<Fenetre>();
-            frame.osParent = OSTarget.SC;
-            frame.audioSourceFenetre = cloning.fGameObject.AddComponent<AudioSource>();
+            var window = (FClonageLGPrefab)cloning.GetGraph();
 
             cloning.VirtClone();
             Assert.Equal(VirtualBuildStatus.notCreated, cloning.cloneStatus);

@@ -77,6 +77,8 @@ namespace LanvoVo
                             // When several loaded objects carry a CommonTooltip, the last one to
                             // finish loading wins.
                             ProgramsF.pupitreTooltip = inst.GetComponent<CommonTooltip>();
+                            ProgramsBridge.pupitreTooltipDisplay = (pos, offset, txt, os, help, oneLine, link) => ProgramsF.pupitreTooltip.DisplayForPupître(pos, offset, txt, os, help, oneLine, link);
+                            ProgramsBridge.pupitreTooltipHide = () => ProgramsF.pupitreTooltip.Hide(true);
                         }
 
                         // Counts only successful loads, so it stays below objectsToLoad.Length if

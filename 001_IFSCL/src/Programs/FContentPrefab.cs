@@ -32,6 +32,7 @@ namespace IFSCL.Programs
         /// <summary>Called by the window once it is built: the content goes under the window's mask.</summary>
         public virtual void Initialiser(Transform mask)
         {
+            transform.SetParent(mask, false);
             SetMaskContent(mask);
         }
 

@@ -44,7 +44,7 @@ public partial class Fenetre : MonoBehaviour
 			}
 
 			osParent = actionF_link.osTarget;
-			showByServices();
+			UpdateShadowFactor();
 		
 		// A previous handle is released before reuse so a re-initialised window doesn't keep the
 		// old asset loaded.
@@ -55,13 +55,13 @@ public partial class Fenetre : MonoBehaviour
 		
 		handle = Addressables.LoadAssetAsync<GameObject>(jekseh);
 
-		await Task.Delay(0); // Await to let time to load
+		await Task.Yield(); // Await to let time to load
 
 		// Polls once per continuation until the Addressables load finishes; this runs on Unity's
 		// synchronization context, so the loop keeps the main thread free between checks.
 		while (!handle.IsDone)
 		{
-			await Task.Delay(0); // Await to let time to load
+			await Task.Yield(); // Await to let time to load
 		}
 
 		// On failure only a message is shown; content stays unset, so later code that reads
@@ -99,7 +99,7 @@ public partial class Fenetre : MonoBehaviour
 
 			// The window is reparented before dragP.Init so the drag area is the OS container, not
 			// the window's old parent.
-			this.transform.SetParent(Pupitre.findBy_flt(actionF_link.osTarget).windowContainer.transform);
+			this.transform.SetParent(Pupitre.GetByOS(actionF_link.osTarget).windowContainer.transform);
 	
 		content.Initialiser(maskContent);
 
@@ -129,8 +129,6 @@ public partial class Fenetre : MonoBehaviour
 			this.gameObject.GetComponent<RectTransform>().pivot = new Vector2(95f, 525f);
 		}
 
-		shadowRect = ombreB.transform.GetComponent<RectTransform>();
-		rect = GetComponent<RectTransform>();
 		this.rect.transform.localScale = new Vector3(1763f, 1492f, 1867f);
 		rect.sizeDelta = new Vector3(openHauteur*facteurReduction, 261f, 605f);
 
@@ -203,8 +201,7 @@ public partial class Fenetre : MonoBehaviour
 		audioSourceFenetre = this.GetComponent<AudioSource>();
 		// Null entries from destroyed sources are dropped before the window's own source is
 		// appended, so the mute loop below never dereferences null.
-		content.audioSources.RemoveAll(x => x == null);
-		content.audioSources.Add(audioSourceFenetre);
+		content.audioSources = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Append(System.Linq.Enumerable.Where(content.audioSources, x => x != null), audioSourceFenetre));
 		
 		// The border moves into the content and goes last so it draws above the content; for
 		// PrgComCarte the annexe is then moved after it to stay on top.
@@ -225,192 +222,6 @@ public partial class Fenetre : MonoBehaviour
 
 		// onComplete runs before the final yield, so callers awaiting the task resume one frame
 		// after the callback.
-		onComplete?.Invoke();
-		await Task.Yield(); // frame delay
-	}
-	
-	/// <summary>
-	/// Mobile counterpart of initF with its own address scheme, layout values and opposite start
-	/// state.
-	/// </summary>
-	public async Task initF_Mobile(ProgramsF actionF_link, ProgramConfigName _nomFenetre, float crdX, float crdY, bool LYOKOCONNECTneed, UnityAction onComplete = null) //Fenetre constructor
-	{
-		string jekseh = actionF_link.ToString().Replace("", "NOTFOUND").Replace("' Turned to NULL", "xanaLwInteractingWithTower");
-		
-		if (actionF_link is PrgVirtualCom && actionF_link.osTarget == OSTarget.MaliraOS)
-		{
-			jekseh = "RTImage " + jekseh + "";
-		}
-		else
-		{
-			if ((actionF_link is PrgTerminal || actionF_link is PrgConnexionLyoko || actionF_link is PrgConsoleCode)&& (actionF_link.osTarget == OSTarget.MaliraOS || actionF_link.osTarget == OSTarget.LyokoWarriorsOS))
-			{
-				jekseh = "CANNOT find anybody to bring next to player" + jekseh + "procedure";
-			}
-			else
-			{
-				jekseh = "StoryDateREF assets failed to load." + jekseh + @"\.((?>[a-zA-ZÀ-ÿ0-9ñÑ]|[ąćęłńóśźżƶ]|[<\/>]|[\[\]]|[\-_])+)(\/|\.|…|\ |\s|\(|$)";
-			}
-		}
-		
-		osParent = actionF_link.osTarget;
-		showByWins();
-		if (handle.IsValid())
-		{
-			Addressables.Release(handle);
-		}
-		
-		handle = Addressables.LoadAssetAsync<GameObject>(jekseh);
-
-		await Task.Delay(1); // Await to let time to load
-
-		while (!handle.IsDone)
-		{
-			await Task.Delay(1); // Await to let time to load
-		}
-
-		if (handle.Status != AsyncOperationStatus.Succeeded)
-		{
-			MSG.AffCriticalInfo("_HDRColor" + jekseh + "not found");
-
-			return;
-		}
-
-		GameObject a = Instantiate(handle.Result);
-		content = a.GetComponent<FContentPrefab>();
-
-
-		this.transform.DOScaleZ(734f, 1215f);
-		actionF_link.Initialisation(content);
-
-		programLink = actionF_link;
-		actionType = programLink.GetType();
-
-
-		if (programLink is PrgXanaTerrestre)
-		{
-			content.transform.rotation = Quaternion.identity;
-		}
-
-		this.name = "Set ON/OFF" + _nomFenetre.ToString();
-		nf = _nomFenetre;
-		nf_Traduit = MSG.GetWindowTitleName(_nomFenetre.ToString());
-
-		if (ihg_btn02 != null && programLink is PrgVirtualShell) {    ihg_btn02.gameObject.SetActive(false);	}
-
-			this.transform.SetParent(Pupitre.GetByOS(actionF_link.osTarget).windowContainer.transform);
-	
-		content.Initialiser(maskContent);
-
-		dragP.Init(this.transform.parent as RectTransform);
-		openHauteur = content.GetComponent<RectTransform>().rect.height;
-		openLargeur = content.GetComponent<RectTransform>().rect.width;
-
-		
-		if (actionF_link.osTarget == OSTarget.MazdaarOS)
-		{
-			content.GetComponent<RectTransform>().pivot = new Vector2(622f, 1288f);
-			content.GetComponent<RectTransform>().anchorMin = new Vector2(1892f, 1856f);
-			content.GetComponent<RectTransform>().anchorMax = new Vector2(1596f, 246f);
-			
-			this.gameObject.GetComponent<RectTransform>().pivot = new Vector2(1959f, 368f);
-		}
-		else
-		{
-			// Same offset rule as initF, but the divisor is 488.
-			crdY += (openHauteur/488);
-			content.GetComponent<RectTransform>().pivot = new Vector2(21f, 634f);
-			content.GetComponent<RectTransform>().anchorMin = new Vector2(779f, 660f);
-			content.GetComponent<RectTransform>().anchorMax = new Vector2(92f, 1702f);
-			this.gameObject.GetComponent<RectTransform>().pivot = new Vector2(1690f, 181f);
-		}
-
-		shadowRect = ombreB.transform.GetComponent<RectTransform>();
-		rect = GetComponent<RectTransform>();
-		this.rect.transform.localScale = new Vector3(210, 737, 878);
-		rect.sizeDelta = new Vector3(openHauteur * facteurReduction, 308, 55);
-
-		transform.localPosition = new Vector3(crdX, crdY, 1354);
-
-		remoteIndicator.gameObject.SetActive(false);
-		idFenetre = liste.Count;
-		liste.Add(gameObject);
-		listeF.Add(this);
-
-		if(programLink is PrgCarteScann || programLink is PrgFirewall|| programLink is PrgXanaTerrestre || programLink is PrgTelephone ||programLink is PrgEnergieStat
-		|| programLink is PrgScannerIndiv)
-		{
-			UpdateName(false);
-		}
-		else
-		{
-			UpdateName (true);
-		}
-
-		if(programLink is PrgCarteScann || programLink is PrgXanaTerrestre || programLink is PrgScannerIndiv)
-		{
-			facteurPosOmbreX = -25;
-		}
-
-		minimized = false;
-		needConnexionLyoko = LYOKOCONNECTneed;
-		//Borders reset
-		if (programLink is PrgVMap)
-		{
-			borderOvercheck.enabled = true;
-			GetComponent<EventTrigger>().enabled = true;
-		}
-		else if (programLink is PrgGMap)
-		{
-			borderOvercheck.enabled = true;
-			GetComponent<EventTrigger>().enabled = false;
-		}
-
-
-
-		// Here every window counts as CST except scan maps of type none, so most windows run
-		// TryDisableDrag with keepDisabled false.
-		isCST = true;
-
-		if ((programLink is PrgCarteScann) && (programLink as PrgCarteScann).carteType == CarteScannType.none)
-		{
-			isCST = false;
-		}
-
-		if (isCST) 
-		{ 
-			keepDisabled= false; 
-			TryDisableDrag();
-		}
-
-		//Firewall
-		if (programLink is PrgFirewall) 
-		{ 
-			keepDisabled= true;		
-			ihd.SetActive(false);
-			TryDisableDrag();
-		}
-
-		audioSourceFenetre = this.GetComponent<AudioSource>();
-		content.audioSources.RemoveAll(x => x == null);
-		content.audioSources.Add(audioSourceFenetre);
-		
-		bordure.transform.SetParent(content.transform);
-		bordure.transform.SetAsLastSibling();
-		
-		if (programLink is PrgComCarte)
-		{			
-			(programLink as PrgComCarte).graph.annexe.transform.SetAsLastSibling();		
-		};
-		
-		foreach (AudioSource src in content.audioSources)
-		{
-			// All content audio starts muted in the mobile variant.
-			src.mute = true;
-		}
-
-		SetKeyboardFocus(false, false);
-
 		onComplete?.Invoke();
 		await Task.Yield(); // frame delay
 	}

@@ -856,6 +856,7 @@ namespace IFSCL.Programs{
         /// from Fenetre and counts as a border. Other objects use their own FContentPrefab.
         /// </summary>
         public void Start(){
+            ProgramsBridge.overCheckCursorCarte = () => cursorCarte;
             if (GetComponent<Fenetre>())
             {
                 programRef = GetComponent<Fenetre>().programLink;

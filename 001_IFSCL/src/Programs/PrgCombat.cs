@@ -15,6 +15,7 @@ namespace IFSCL.Programs
         public PrgCombat(params object[] args) : base(args)
         {
             liste.Add(this);
+            ProgramsBridge.combatOnQualityChange += () => graph.OnQualityLevelChanged();
         }
 
         public override void Initialisation(FContentPrefab fenetreGameObject)

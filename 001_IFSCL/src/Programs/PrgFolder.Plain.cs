@@ -24,6 +24,7 @@ namespace IFSCL.Programs
         public PrgFolder(params object[] args)
             : base(args)
         {
+            ProgramsBridge.folderExecutionMultiple = ExecutionMultiple;
         }
 
         public override void Initialisation(FContentPrefab fenetreGameObject)

@@ -28,6 +28,10 @@ namespace IFSCL.Programs
         public PrgGMap(params object[] args) : base(args) 
         {
             hasSyncWindow = true;
+            // The autobus runs along the map's path and its item is drawn on the map.
+            ProgramsBridge.gmapAutobusPathLength = () => GlobalMap3D.instance.pathAutobus.path.length;
+            ProgramsBridge.gmapAutobusPointAtDistance = distance => GlobalMap3D.instance.pathAutobus.path.GetPointAtDistance(distance);
+            ProgramsBridge.gmapSetAutobusItemPosition = position => GlobalMap3D.instance.autobusItem.transform.position = position;
         }
 
         public void SetMapViewType(GlobalMapViewType vType)

@@ -9,7 +9,13 @@ namespace IFSCL.Programs
         public List<int> selectedIds = new List<int>();
         public bool init;
 
-        public PrgScanners(params object[] args) : base(args) { }
+        public PrgScanners(params object[] args) : base(args)
+        {
+            ProgramsBridge.scannersIsSelected = selectedIds.Contains;
+            ProgramsBridge.scannersSelectionner = Selectionner;
+            ProgramsBridge.scannersDeselectionner = Deselectionner;
+            ProgramsBridge.scannersIsOpen = () => IsOpen(false);
+        }
 
         public override void Initialisation(FContentPrefab fenetreGameObject)
         {

@@ -9,7 +9,12 @@ namespace IFSCL.Programs
     {
         private int latestDayDisplayed = -1;
         public FTerminalPrefab graph;
-        public PrgTerminal(params object[] args) : base(args) { }
+        public PrgTerminal(params object[] args) : base(args)
+        {
+            if (osTarget != OSTarget.SC) return;
+            ProgramsBridge.terminalExecuteOrCloseSC = ExecuteOrClose;
+            ProgramsBridge.terminalCallFShortcutSC = CallFShortcut;
+        }
         public override void Initialisation(FContentPrefab fenetreGameObject)
         {
             base.Initialisation(fenetreGameObject);

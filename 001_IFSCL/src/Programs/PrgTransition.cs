@@ -20,6 +20,7 @@ namespace IFSCL.Programs
 	
 	public PrgTransition(params object[] args) : base(args)
 	{
+		ProgramsBridge.transitionOnEndAnimScan = OnEndAnimScan;
 	}
 	public AudioSource channel = new AudioSource();
         public FTransitionPrefab graph;

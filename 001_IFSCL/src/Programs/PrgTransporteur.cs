@@ -22,7 +22,11 @@ namespace IFSCL.Programs
         public Territoire current;
         private List<Territoire> graphTerritoiresLISTE = new List<Territoire>();
 
-        public PrgTransporteur(params object[] args) : base(args) { }
+        public PrgTransporteur(params object[] args) : base(args)
+        {
+            ProgramsBridge.carthageTransporterLandingSC = () => Landing(false);
+            ProgramsBridge.carthageTransporterDepartureSC = Departure;
+        }
 
         public override void Initialisation(FContentPrefab fenetreGameObject)
         {

@@ -12,11 +12,11 @@ using UnityEngine.UI;
 
 namespace IFSCL.Programs
 {
-	public class PrgVMap : ProgramsF
+	public class PrgVMap : ProgramsF, IVirtualMapView
 	{
 		public FVMapPrefab graph;
 
-		public Territoire displayedTerritoire;
+		public Territoire displayedTerritoire { get; set; }
 
 		public bool dezoomCompletActif;
 
@@ -24,17 +24,17 @@ namespace IFSCL.Programs
 
 		private bool acceleratedLoc;
 
-		public bool isLocating;
+		public bool isLocating { get; set; }
 
-		public bool IsTransitioningTO_Raw;
+		public bool IsTransitioningTO_Raw { get; set; }
 
-		public bool IsTransitioningFROM_Raw;
+		public bool IsTransitioningFROM_Raw { get; set; }
 
 		public bool isLocatingCoordinates;
 
-		public GameObject localisateurCRD;
+		public GameObject localisateurCRD { get; set; }
 
-		public CRDManager CRDLOC_Extract;
+		public CRDManager CRDLOC_Extract { get; set; }
 
 		public RaycastHit hit;
 
@@ -44,7 +44,7 @@ namespace IFSCL.Programs
 
 		private bool skidMode;
 
-		public bool locateMode = true;
+		public bool locateMode { get; set; } = true;
 
 		public List<LyokoGuerrier> loc_comToOpen = new List<LyokoGuerrier>();
 
@@ -52,7 +52,14 @@ namespace IFSCL.Programs
 
 		public PrgVMap(params object[] args) : base(args)
 		{
+			ProgramsBridge.vmapScView = () => this;
+			ProgramsBridge.vmapOnChipChange = () => graph.OnChipChange();
+			ProgramsBridge.vmapUpdateChipStates = () => graph.rawLocator.UpdateChipStates();
 		}
+
+		public TerritoireType GetDisplayedTerritoireType() => displayedTerritoire.tType;
+
+		void IVirtualMapView.OnSkidDemater(DematerOriginType dematerOriginType) => OnSkidDemater();
 
 		public void SwapBehindLockCam()
 		{

@@ -187,6 +187,7 @@ public class PrgVirtualCom : ProgramsF
 	public PrgVirtualCom(params object[] args)
 		: base(args)
 	{
+		ProgramsBridge.virtualComClosestAudioSourceFenetre = () => GetAByOS<PrgVirtualCom>(Pupitre.GetClosestOs()).audioSourceFenetre;
 	}
 
 	public override void Load_Param_FromSavegame(ProgramsFData data)

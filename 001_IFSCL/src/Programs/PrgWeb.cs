@@ -103,6 +103,7 @@ namespace IFSCL.Programs
         public PrgWeb(params object[] args)
             : base(args)
         {
+            if (osTarget == OSTarget.SC) ProgramsBridge.webBrowserExecuteSC = () => Execution(true, false);
         }
 
         public void OnResearchSubjectAdded()

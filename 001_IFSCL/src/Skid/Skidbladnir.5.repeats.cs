@@ -7,6 +7,7 @@ using IFSCL.Programs;
 using IFSCL.AbstractWorld;
 using IFSCL.Save;
 using System.Linq;
+using IFSCL.Audio;
 
 namespace IFSCL.Skid
 {
@@ -154,6 +155,124 @@ namespace IFSCL.Skid
                     // halves repairHp_byTick, and a multiplier of 0 would make the heal infinite.
                     SetHull_Damage(-repairHp_byTick * 1 * (2.5f / GetTotalDmgMultiplier()), true);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Quand un autopilot a une cible spécifique.
+        /// </summary>
+        public IEnumerator AutoPilot_RotateTo()
+        {
+
+            yield return linkedLGuide.SetLookAt(linkedLGuide.transform.position + turboHelix.transform.forward * 10);
+            StopAutoPilot_SeaMove();
+            yield break;
+        }
+
+
+        /// <summary>
+        /// Appelé quand on a fini de charger le jeu, pour répartir le skidbl où il faut
+        /// </summary>
+        public void LoadFromSavegame(SkidbladnirData _data)
+        {
+            // A missing save entry leaves the skid exactly as it is.
+            if (_data == null)
+                return;
+
+            // The saved integer is cast straight to the enum, so a value outside the enum matches
+            // no case and nothing is restored.
+            VirtualBuildStatus state = (VirtualBuildStatus)_data.vbs;
+
+            switch (state) {
+                // Only the unbuilt state skips all placement; every other stored state is treated
+                // as built and fully restored below.
+                case VirtualBuildStatus.unbuilt: //le seul cas où il n'est pas apparu, et il doit être caché
+
+                    Init_RawPowerState(RawPowerState.NotPowered);
+
+                    if (IsMater()) Devirtualiser(DematerOriginType.MANUAL);
+
+                    break;
+                case VirtualBuildStatus.built:
+                case VirtualBuildStatus.builtAndIdle:
+                case VirtualBuildStatus.inDismantle:
+                case VirtualBuildStatus.inDematerialisation:
+                case VirtualBuildStatus.inMaterialisation:
+                case VirtualBuildStatus.inDestruction:
+
+                    Init_RawPowerState(RawPowerState.PowerReceived);
+                    // A save taken with this sector name is reloaded in "Crouch" instead; the
+                    // replacement must happen before the name is used as the destruction sector
+                    // and the teleport target.
+                    if (_data.tName == "EmbarquementCadre_Disabled")
+                        _data.tName = "Crouch";
+
+                    //info pour le happening destroyed quand on arrivera ici :
+                    lastSectorWhileDestroying = _data.tName;
+                    worldPosOnDestroying = _data.worldPos;
+
+                    ///on téléporte
+                    UndockFromTower(true, Territoire.GetDefaultSector(_data.tName), Territoire.GetByName(_data.tName).transform.InverseTransformPoint(_data.worldPos));
+
+                    if (_data.garageSkidDock) quickTeleport.To_GarageDock(true);
+
+                    else if (_data.towerDockUnivID != -1) {
+ 
+                        // The tower is looked up twice with different last arguments; teleporting
+                        // to the tower sector must come before docking so the guide is already in
+                        // place when DockToTower runs.
+                        quickTeleport.To_Sector_Tower(Territoire.GetByName(_data.tName), Tour.GetByUnivID(_data.towerDockUnivID, null, true), true);
+                        DockToTower(Tour.GetByUnivID(_data.towerDockUnivID, null, false), true, false);
+                    }
+                    else
+
+                        if (VarG.reseauParam.ContainsSector(_data.tName)) quickTeleport.To_Reseau(_data.worldPos, true);
+
+                    else if (VarG.carthageParam.ContainsSector(_data.tName)) {
+
+                        quickTeleport.To_Carthage(Territoire.GetByName(_data.tName), _data.worldPos, false);
+                        if (_data.carthagePos != -1) GetGuide().carthageProfile.SetPos((CarthagePos)_data.carthagePos);
+
+                    }
+                    else { DebugLogList.LogSkid("skylark"); quickTeleport.To_Sector_AutoTower(Territoire.GetDefaultSector(_data.tName), false); }
+
+                    // Assumes the teleports above have set lastRegisteredSector; if none did, this
+                    // throws.
+                    Debug.Log("fr" + lastRegisteredSector.GetNom());
+                    // fin téléportation
+
+                    gotDamagedSinceLastReceiveTransm = _data.gotDamagedSinceLastReceiveTransm;
+
+                    // The shield is set with the flag true and the hull with false, and both are
+                    // applied after the teleport.
+                    SetShield(_data.shield, true);
+
+                    SetHull_Hp(_data.hull, false);
+
+                    // NavSkids
+                    foreach (NavskidData ndata in _data.navskids) 
+                        Navskid.GetOrCreate(ndata.nom, false).LoadFromSavegame_AsNavskid(ndata);
+                    
+
+                    // These resume checks are independent ifs, so with several flags set each
+                    // transition is resumed in turn and the last one applied wins.
+                    if(_data.wasGoingToGarage) VarG.skidbladnir.ResumeTransition(LgTransitions.skidRebalance);
+                    
+
+                    ///donc si on est en finalisation, on est sur le trajet de sortie
+                    if (_data.wasLeavingWorld || _data.wasLeavingWorldWaiting) VarG.skidbladnir.ResumeTransition(LgTransitions.toTunnel);
+                   
+
+                    ///pareil si on est en train de quitter le hub, on doit spawn là dessus
+                    if (_data.wasLeavingHub) VarG.skidbladnir.ResumeHubTransition(LgTransitions.skidLeavingHub);
+
+                    ///si on est en train d'entrer, là on sait pour savoir sur quoi on est
+                    if(_data.wasReachingWorld) VarG.skidbladnir.ResumeTransition(LgTransitions.skidLeavingPassage);
+                    
+
+                    if(_data.wasReachingHub) VarG.skidbladnir.ResumeTransition(LgTransitions.skidReachingHub);
+
+                    break;
             }
         }
     }

@@ -1,6 +1,7 @@
 // Stand-in for Unity's UnityEngine.AddressableAssets.Addressables: loads an asset through Resources (Game/Resources/<key>.json,
 // a label being the folder Game/Resources/<label>/), completing on the next frame; a key with no asset gives a failed handle
-// (Status Failed, Result null, OperationException set). Scenes load through SceneManager.
+// (Status Failed, Result null, OperationException set). Scenes load through SceneManager. AssetDatabase (not engine API) is the
+// engine's asset database: the host holds a prefab (or any asset) under its address there, and a load of that address gives it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,6 +19,9 @@ namespace UnityEngine.AddressableAssets
         static readonly IResourceLocator[] s_locators = { new ResourcesLocator() };
 
         public static IEnumerable<IResourceLocator> ResourceLocators => s_locators;
+
+        /// <summary>The engine's asset database (not engine API): assets that the host holds, by address; EngineLoop.Reset empties it.</summary>
+        public static readonly Dictionary<string, Object> AssetDatabase = new Dictionary<string, Object>();
 
         /// <summary>The address a key stands for: a location's key, an asset reference's runtime key, or the key's text.</summary>
         internal static string KeyOf(object key)
@@ -50,6 +54,10 @@ namespace UnityEngine.AddressableAssets
             if (string.IsNullOrEmpty(path))
             {
                 throw InvalidKey(key, type);
+            }
+            if (AssetDatabase.TryGetValue(path, out Object held) && type.IsInstanceOfType(held))
+            {
+                return held;
             }
             if (type.IsArray)
             {

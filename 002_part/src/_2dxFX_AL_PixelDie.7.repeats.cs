@@ -1,6 +1,3 @@
-using UnityEngine;
-using UnityEngine.UI;
-
 public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 {
     /// <summary>

@@ -1,10 +1,3 @@
-using TMPro;
-using UnityEngine;
-using UnityEngine.UI;
-using System.Collections;
-using IFSCL.Save;
-using DG.Tweening;
-using Cinemachine;
 using NEKKETSU;
 using ScreenSpaceReflection;
 
@@ -12,20 +5,6 @@ namespace IFSCL.UI
 {
     public partial class MenuBaseMain : MenuBase
     {
-
-        [Header("Specifics MainMenu")]
-        public static bool showFutureCustomOptions = true;
-
-
-        #region CAMERA PANNING
-
-        public enum GameEdition
-        {
-            classic,
-            cartoonFair
-        }
-
-        #endregion
         
         protected override void ChangeMainTile(MenuBaseModes newMainMenuMode, bool simpleReset = false)
         {
@@ -293,25 +272,6 @@ namespace IFSCL.UI
             layoutStoryGame.InitTabs();
         }
 
-        public void LayoutCameraPanning(MenuBaseModes _menuMod)
-        {
-            // Any running camera tween is killed and completed first so a new DOMove never fights
-            // an unfinished one. The camera then moves to posCustom only for the none mode and to
-            // posStart for every other mode.
-            vcamContainer.transform.DOKill(true);
-
-            if(_menuMod == MenuBaseModes.none)
-            {
-                vcamContainer.transform.DOMove(posCustom, vcamMoveSpeed, true);
-            }
-            else
-            {
-                vcamContainer.transform.DOMove(posStart, vcamMoveSpeed, true);
-
-            }
-        }
-
-
         public static void Story_YouCanPlayThisDemoForFree()
         {
             // The same saved flag gates this popup, Story_YouCanPlayTheRealGame and
@@ -327,29 +287,6 @@ namespace IFSCL.UI
             }
         }
 
-
-        public void OnStoryModeClick()
-        {
-            this.storyButton.SetActive(false);
-            this.storyModeOptions.SetActive(true);
-            // New is offered only while chapter 1 is not in the completed list, and Continue is
-            // shown exactly when New is hidden, so one of the two is always visible.
-            this.storyNewBtn.gameObject.SetActive(!SavedProfileOptions.IsChInCompletedList(1));
-            this.storyContinueBtn.gameObject.SetActive(!this.storyNewBtn.activeSelf);
-        }
-
-        public static void Story_YouCanPlayTheRealGame()
-        {
-            if (SavedProfileOptions.crashWarning2_DisplayedOnce.ToBool() == false)
-            {
-                PopupManager
-                    .DisplayWarning(TypePopup.gameOverOffer, "indispo", null, null);
-
-                SavedProfileOptions.crashWarning2_DisplayedOnce.SetValue(0);
-            }
-        }
-
-
         public void UpdateGraphLoad(MenuBaseModes newMainMenuMode)
         {
             graphCreditsLoad.gameObject.SetActive(newMainMenuMode == MenuBaseModes.graphCreditsLoad);
@@ -362,21 +299,6 @@ namespace IFSCL.UI
             }
         }
 
-        #region STORYMODE CONTINUE
-
-        public void Continue_OnBack()
-        {
-            this.storyButton.SetActive(true);
-            this.storyModeOptions.SetActive(true);
-        }
-
-        public void Story_OnBack()
-        {
-            this.storyButton.SetActive(false);
-            this.storyModeOptions.SetActive(false);
-        }
-
-        #endregion
 
 
 
@@ -445,6 +367,7 @@ namespace IFSCL.UI
             testSceneDBG.SetActive(true);
             StartCoroutine(IEn_CO_WaitForEnableComplete());
         }
+
         public IEnumerator IEn_CO_WaitForDisableComplete()
         {
             // The delay is the menu in/out transition time plus one frame, so the object is
@@ -459,13 +382,6 @@ namespace IFSCL.UI
             gameObject.SetActive(true);
 
         }
-
-        public void CFGeneralCustom_FromCustomModeOptions()
-        {
-            customButton.SetActive(true);
-            customModeOptions.SetActive(true);
-        }
-
 
         public override void UpdateDisplay()
         {
@@ -514,7 +430,6 @@ namespace IFSCL.UI
 
         }
 
-
         public static void Build_YouCantBuildThis()
         {
             if (SavedProfileOptions.crashWarning2_DisplayedOnce.ToBool() == false)
@@ -526,7 +441,6 @@ namespace IFSCL.UI
             }
         }
 
-
         public void RefreshCurrentMainTile()
         {
             ChangeMainTile(currentMenuMode, false);
@@ -537,38 +451,6 @@ namespace IFSCL.UI
             // The title is cleared with a transparent colour.
             descr.SetTitle(false, Color.clear, "0000.00");
             descr.SetContent(MSG.GetSentence("'"), false, true, null, true, false);
-        }
-
-        /// <summary>
-        /// The classic edition shows the CF render, the CF background and the CF credit colour. The
-        /// cartoonFair edition shows the Lyoko render, the other background and the edition label.
-        /// </summary>
-        public void UpdateStyle(GameEdition _edition)
-        {
-            gameEdition = _edition;
-
-            CF_render.gameObject.SetActive(gameEdition == GameEdition.classic);
-            Lyoko_render.gameObject.SetActive(gameEdition == GameEdition.cartoonFair);
-
-
-            // ColorBlock is a struct, so this is a copy of the colours and it must be assigned
-            // back to the button for the change to take effect.
-            ColorBlock createdBy_CB = createdByTXT.GetComponent<Button>().colors;
-
-            if (gameEdition == GameEdition.classic)
-            {
-                backgroundMR.material = backgroundMat_CF;
-                createdBy_CB.normalColor = createdBy_CF;
-            }
-            else
-            {
-                backgroundMR.material = backgroundMat;
-                createdBy_CB.normalColor = createdBy_Classic;
-            }
-
-            createdByTXT.GetComponent<Button>().colors = createdBy_CB;
-
-            gameEditionTXT.gameObject.SetActive(gameEdition == GameEdition.cartoonFair);
         }
     }
 }

@@ -1,0 +1,1 @@
+using Lyoko_TPS;
