@@ -616,6 +616,7 @@ namespace Game.Tests
             PrgTerminal terminal = StartedScene();
             // InitGame stops at the transfer bar, which this scene does not hold; the two start steps that follow it
             // (the camps' energy, the programs' install) are run as InitGame runs them.
+            if (LevelableOption.listeCustomGame.Count == 0) IFSCL.Save.SavedGameOptions.GenerateLevelableOption(); // the start's hooks
             IFSCL.ColorParameterList.PRE_LOAD();
             EnergyManager.Initialisation();
             Pupitre.GameStartup_InstallAllPrograms();
