@@ -715,6 +715,7 @@ namespace Game.Tests
             EngineLoop.Reset();
             Time.timeScale = 1f;
             VarG.modePause = false;
+            ProgramsF.allPrgLoaded = ProgramsBridge.allPrgLoaded = false; // a fresh run's state: no programs loaded yet
             EngineLoop.SceneBuilder = name => true;
             EngineLoop.RunInitializeHooks(typeof(DebugLogList).Assembly, RuntimeInitializeLoadType.BeforeSceneLoad);
             EngineLoop.LoadSceneNow("GameScene");
