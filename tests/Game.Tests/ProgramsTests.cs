@@ -29,6 +29,7 @@ namespace Game.Tests
 
         public void Dispose()
         {
+            ProgramsF.allPrgLoaded = ProgramsBridge.allPrgLoaded = false; // the programs' load state that CreateAll sets, as a restart resets it
             ProgramsF.RazAllPrg_FromRestart();
             Pupitre.ClearLikeDomainReload();
             GestionnaireProcedures.elevatorlock.DesactiverFromGestionnaire();
