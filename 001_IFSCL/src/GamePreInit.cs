@@ -27,6 +27,7 @@ namespace IFSCL
             if (Application.isEditor)
                 DirectEditorLoading.Log("BeforeSceneLoad STARTED");
             CursorData.PRE_LOAD();
+            UI.CursorData.PRE_LOAD(); // the menus' CursorManager (IFSCL.UI) reads this version, from the same asset
             LayerMaskParameterList.PRE_LOAD();
             GameOptionList.PRE_LOAD();
             GameOptionMenuList.PRE_LOAD();

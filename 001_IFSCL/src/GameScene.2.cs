@@ -207,6 +207,7 @@ namespace IFSCL
             targetTextureBattleCARDSCam = targetTextureBattleCARDSCamLOAD;
             flecheLaserAnm = flecheLaserAnmLOAD;
             combatScenesContainer = combatScenesContainerLOAD;
+            stageRef = gameObject;
             ProgramsF.CreateAll();
             GameScene.Instance.StartCoroutine(InitGame());
         }

@@ -91,6 +91,16 @@ namespace IFSCL
 			// The camps' energy and the consoles' programs, as the earlier starts of the scene set them up before a save is read.
 			EnergyManager.Initialisation();
 			Pupitre.GameStartup_InstallAllPrograms();
+			// The scene's virtual world, before a save is read, as TestScene_MiniCard sets it up: the supercomputers,
+			// VarG's links to the scene's worlds (which the sectors' set-up reads), then the sectors (their towers with
+			// them) and the sea vehicles, each with the values its object holds. Carthage's maze manager reads the
+			// countdown program's window, so the programs' windows are waited for, as LoadingScreen waits for them.
+			while (!ProgramsF.allPrgLoaded) yield return null;
+			Supercalculateur.Initialiser();
+			VarG.InitLyoko();
+			VarG.InitSeaWorlds();
+			foreach (Territoire t in Object.FindObjectsOfType<Territoire>()) t.Initialisation(t.nom, t.bipolarCoordinates, t.superc, t.tType, true, true);
+			foreach (SeaVehicle v in Object.FindObjectsOfType<SeaVehicle>()) v.Initialisation(v.nom, v.bipolarCoordinates);
 
 			RealMapItem.Initialisation(RealMapItemType.meteor);
 			RealMapItem.Initialisation(RealMapItemType.pylon);

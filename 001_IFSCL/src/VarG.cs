@@ -234,28 +234,29 @@ namespace IFSCL
             scanner2 = Scanner.GetScanner(2);
         }
 
-        /// <summary>Links Lyoko: Carthage, the four surface sectors and the Lyoko supercomputer.</summary>
+        /// <summary>Links Lyoko as the scene holds it (before its sectors are set up, which read it): Carthage, the four surface sectors, the Lyoko supercomputer and the skid's garage.</summary>
         public static void InitLyoko()
         {
-            carthageParam = Territoire.listeAllTerritoires.OfType<TerritoireCarthage>().FirstOrDefault();
+            carthageParam = UnityEngine.Object.FindObjectsOfType<TerritoireCarthage>().FirstOrDefault();
             carthage = carthageParam;
-            desert = FindSector("desert");
-            foret = FindSector("foret");
-            montagne = FindSector("montagne");
-            banquise = FindSector("banquise");
+            desert = FindSector(TerritoireChoix.desert);
+            foret = FindSector(TerritoireChoix.forest);
+            montagne = FindSector(TerritoireChoix.mountain);
+            banquise = FindSector(TerritoireChoix.ice);
             scLyoko = carthageParam != null ? carthageParam.superc : Supercalculateur.listeSc.FirstOrDefault();
-            garageSkid ??= UnityEngine.Object.FindObjectOfType<GarageSkidState>();
+            garageSkid = UnityEngine.Object.FindObjectOfType<GarageSkidState>();
         }
 
-        /// <summary>Links the digital sea: the network, the replikas and the four navskids.</summary>
+        /// <summary>Links the digital sea as the scene holds it: the network, the replikas, the skid and the four navskids.</summary>
         public static void InitSeaWorlds()
         {
-            reseauParam = Territoire.listeAllTerritoires.OfType<TerritoireReseau>().FirstOrDefault();
+            reseauParam = UnityEngine.Object.FindObjectsOfType<TerritoireReseau>().FirstOrDefault();
             reseau = reseauParam;
             scReseau = reseauParam != null ? reseauParam.superc : null;
-            replikaParam = Territoire.listeAllTerritoires.OfType<TerritoireReplika>().FirstOrDefault();
+            replikaParam = UnityEngine.Object.FindObjectsOfType<TerritoireReplika>().FirstOrDefault();
             replika = replikaParam;
-            replika_carthage = Territoire.listeAllTerritoires.OfType<TerritoireReplika>().FirstOrDefault(t => t.nom.ToLower().Contains("carthage"));
+            replika_carthage = UnityEngine.Object.FindObjectsOfType<TerritoireReplika>().FirstOrDefault(t => t.nom.ToLower().Contains("carthage"));
+            skidbladnir = UnityEngine.Object.FindObjectOfType<Skidbladnir>();
             navskidP = Navskid.listeNavskid.Count > 0 ? Navskid.listeNavskid[0] : null;
             navskidR = Navskid.listeNavskid.Count > 1 ? Navskid.listeNavskid[1] : null;
             navskidY = Navskid.listeNavskid.Count > 2 ? Navskid.listeNavskid[2] : null;
@@ -361,9 +362,10 @@ namespace IFSCL
             return path;
         }
 
-        private static Territoire FindSector(string name)
+        /// <summary>The sector named as Territoire.SetSectorID names them.</summary>
+        private static Territoire FindSector(TerritoireChoix name)
         {
-            return Territoire.listeAllTerritoires.FirstOrDefault(t => t.nom.ToLower().Contains(name));
+            return UnityEngine.Object.FindObjectsOfType<Territoire>().FirstOrDefault(t => t.nom.ToLower() == name.ToString());
         }
 
         private static void ResetCharacterLists()

@@ -12,6 +12,12 @@ namespace UnityEngine
         private int w;
         private int h;
 
+        // A texture asset read by Resources from its file: empty (blank placeholder art).
+        private Texture2D()
+            : this(0, 0)
+        {
+        }
+
         public Texture2D(int width, int height)
             : this(width, height, TextureFormat.RGBA32, true)
         {

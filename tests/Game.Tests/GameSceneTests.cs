@@ -202,6 +202,7 @@ namespace Game.Tests
             GameScene.Instance = null;
             GameScene.initEnd = false;
             ProgramsF.allPrgLoaded = ProgramsBridge.allPrgLoaded = false; // the programs' load state that CreateAll sets, as a restart resets it
+            VirtualWorldScene.Clear(); // the virtual world that a started game sets up
             Time.timeScale = 1f;
             System.Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", oldRoot);
             if (System.IO.Directory.Exists(root)) System.IO.Directory.Delete(root, true);
@@ -262,6 +263,37 @@ namespace Game.Tests
             Assert.Equal(history, graph.history.text);
             Assert.Equal("", VarG.fkeys.F6command);
             Assert.Equal(new List<string> { "f.5.web", "hyperscan.all", "zzz" }, graph.dernieresCommandes);
+        }
+
+        // Issue 28: a game started with the virtual world's objects in its scene has them set up by its start; a line typed
+        // after the programs' install passes the virtual builder's parser (which looks the line up among the world's
+        // builds) and reaches its own handler: "virt" has the transition program open on its virtualisation tab.
+        [Fact]
+        public void AStartedGameSetsUpItsVirtualWorldAndATypedVirtReachesItsHandler()
+        {
+            VirtualWorldScene.TransitionWindow();
+            VirtualWorldScene world = VirtualWorldScene.StartedGame();
+            Assert.Same(world.lyoko, VarG.scLyoko);
+            Assert.Contains(world.lyoko, IFSCL.VirtualWorld.Supercalculateur.listeSc);
+            Assert.Same(world.carthage, VarG.carthage);
+            Assert.Same(world.mountain, VarG.montagne);
+            Assert.NotNull(VarG.foret);
+            Assert.NotNull(VarG.desert);
+            Assert.NotNull(VarG.banquise);
+            Assert.Equal(5, VarG.scLyoko.listeTerritoires.Count);
+            Assert.Contains(world.tower, IFSCL.VirtualWorld.Tour.liste);
+            Assert.NotNull(VarG.scLyoko.mazeManager);
+            Assert.Same(world.garage, VarG.garageSkid);
+            Assert.Contains(world.skid, IFSCL.VirtualWorld.SeaVehicle.listeSeaVehicles);
+            Assert.Same(world.networkSector, VarG.reseauParam);
+            Assert.Same(world.network, VarG.scReseau);
+
+            PrgTerminal terminal = ProgramsF.GetA_SC<PrgTerminal>();
+            terminal.ExecuteOrClose();
+            EngineLoop.Run(30);
+            var transition = (FTransitionPrefab)ProgramsF.GetA_SC<PrgTransition>().GetGraph();
+            Type(terminal, (FTerminalPrefab)terminal.GetGraph(), "virt");
+            Assert.Equal(UpperTabType.virt, transition.upperTabManager.tabOnOpening.tabType);
         }
 
         [Fact]
@@ -341,9 +373,8 @@ namespace Game.Tests
         [Fact]
         public void AStartedChapterRunsItsFirstStepThenTheStepCalled()
         {
-            var config = ScriptableObject.CreateInstance<ChapterConfig>();
-            config.id = 4;
-            ChapterConfig.loaded = new[] { config };
+            ChapterConfig.PRE_LOAD();
+            ChapterConfig config = ChapterConfig.Get(4);
             VarG.currentGameLoadedFromAnySave = 0; // a saved game resumed: the chapter's config is not applied again
             var scene = new GameObject("OverScene_4");
             scene.SetActive(false);
@@ -378,9 +409,8 @@ namespace Game.Tests
         [Fact]
         public void ARoomsStepRunsItsStepScript()
         {
-            var config = ScriptableObject.CreateInstance<ChapterConfig>();
-            config.id = 92;
-            ChapterConfig.loaded = new[] { config };
+            ChapterConfig.PRE_LOAD();
+            ChapterConfig config = ChapterConfig.Get(92);
             VarG.currentGameLoadedFromAnySave = 0;
             var scene = new GameObject("OverScene_92");
             scene.SetActive(false);
@@ -450,10 +480,8 @@ namespace Game.Tests
         {
             GameSceneObjects.SceneData();
             SystemCanvasWithLoadingScreen();
-            var config = ScriptableObject.CreateInstance<ChapterConfig>();
-            config.id = 4;
-            ChapterConfig.loaded = new[] { config };
-            ChapterManager.currentChapter = config;
+            ChapterConfig.PRE_LOAD();
+            ChapterManager.currentChapter = ChapterConfig.Get(4);
             VarG.gameMode = GameMode.Story;
             GameObjectiveList.listeLoaded = null;
             GameObjectiveInstance won = GameObjectiveInstance.AddToGame(GameObjectiveREF.GetByEnum(GameObjective.challenge_buildLyoko), -1);
@@ -590,7 +618,7 @@ namespace Game.Tests
             VarG.gameMode = GameMode.Story;
             GameSceneObjects.SceneData();
             GameSceneObjects.Consoles();
-            GameSceneObjects.Filled<RealWorldCanvas>("RealWorldCanvas", typeof(GraphicRaycaster), typeof(CanvasGroup));
+            PauseMenuTests.Make<RealWorldCanvas>("RealWorldCanvas", true, typeof(GraphicRaycaster), typeof(CanvasGroup)); // with its fade filter
             new GameObject("RTCam_3dRaycaster").AddComponent<IFSCL.AbstractWorld.RTCam_3dRaycaster>();
             terminalButton = GameSceneObjects.Child<IFSCL.UI.UpperButton>(PupitreSc.instance.interfaceHaute.gameObject, "terminal");
             f5Button = GameSceneObjects.Child<IFSCL.UI.UpperButton>(PupitreSc.instance.interfaceHaute.gameObject, "shortcut5");
@@ -611,7 +639,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheTerminalButtonOpensTheLabTerminal()
+        public void TheTerminalButtonOpensTheLabTerminalAndItsFKeysRunTheirCommands()
         {
             PrgTerminal terminal = StartedScene();
             // InitGame stops at the transfer bar, which this scene does not hold; the two start steps that follow it
@@ -624,6 +652,19 @@ namespace Game.Tests
             terminalButton.Clic();
             EngineLoop.Run(30);
             Assert.Equal(OpenCloseStatus.Open, terminal.etat);
+
+            // Issue 29: at the lab console used in its interface camera, the opened terminal has the keyboard focus, so a
+            // held F-key that the loop's shortcut step (FenetreFocusManager.ShortcutsTrigger) passes to it runs the command
+            // that the player bound to it (here a binding itself: the other commands need the world that InitGame leaves
+            // unset, which also keeps the loop from reaching that step).
+            var graph = (FTerminalPrefab)terminal.GetGraph();
+            graph.inputField.text = "f.6.f.7.web";
+            terminal.CallEnter();
+            Input.PressKey(KeyCode.F6);
+            EngineLoop.OnNextFrame(FenetreFocusManager.ShortcutsTrigger);
+            EngineLoop.Frame();
+            Assert.StartsWith("f.7.web", graph.dernierecmd.text);
+            Assert.Equal("web", VarG.fkeys.F7command);
         }
     }
 }

@@ -54,6 +54,8 @@ namespace Game.Tests
         static (int code, string output) RunStart()
         {
             GamePreInit.fullyLoaded = false;
+            global::CursorData.instance = null;
+            IFSCL.UI.CursorData.instance = null;
             TextWriter console = Console.Out;
             var output = new StringWriter();
             Console.SetOut(output);
@@ -84,6 +86,9 @@ namespace Game.Tests
             Assert.True(GamePreInit.fullyLoaded);
             Assert.NotNull(GameSceneData.instance);
             Assert.NotEmpty(InventoryItem.liste);
+            Assert.NotEmpty(IFSCL.Database.TextDiaryFile.liste);
+            Assert.NotNull(global::CursorData.instance); // the cursor set, read by both CursorManagers
+            Assert.NotNull(IFSCL.UI.CursorData.instance);
             // The pre-init loaded the settings and closed; the launcher shows them.
             Assert.True(PreInitScene.instance.everythingLoaded);
             Assert.False(PreInitScene.instance.gameObject.activeSelf);

@@ -163,7 +163,7 @@ namespace Game.Tests
 
         public static BanqueSonore Sound()
         {
-            IFSCL.UI.CursorData.instance = ScriptableObject.CreateInstance<IFSCL.UI.CursorData>();
+            IFSCL.UI.CursorData.PRE_LOAD(); // the shipped cursor set (BDD/CursorData_DB)
             var go = new GameObject("BanqueSonore");
             go.SetActive(false);
             var bank = go.AddComponent<BanqueSonore>();
@@ -488,13 +488,15 @@ namespace Game.Tests
     }
 
     // Job 9: an option changed through MenuButtonAction (difficulty) and kept in the settings file; job 8: a challenge
-    // added to a custom game's preset (ChallengeOption.AddNew, LayoutCustomPresets) and the preset loaded for a new game.
+    // added on the custom game's page of the started menu (ChallengeBloc, ChallengeOption.AddNew) and a preset picked
+    // (LayoutCustomPresets), kept in the profile.
     public class OptionsMenuTests : IDisposable
     {
         readonly Action restoreStatics = MenuTestsKit.KeepStatics();
         readonly string[] filesBefore;
         readonly int difficultyBefore = IFSCL.Save.SavedSettingsOptions.difficultyLevel.currentValue;
         readonly GameMode modeBefore = VarG.gameMode;
+        readonly int playStoryFirstBefore = IFSCL.Save.SavedProfileOptions.playStoryFirstDisplayed.currentValue;
 
         public OptionsMenuTests()
         {
@@ -509,6 +511,10 @@ namespace Game.Tests
             restoreStatics();
             IFSCL.Save.SavedSettingsOptions.difficultyLevel.currentValue = difficultyBefore;
             MenuBase.baseInstance = null;
+            MenuBase.currentMenuMode = MenuBaseModes.none;
+            GamePreInit.fullyLoaded = false;
+            EngineLoop.SceneBuilder = null;
+            IFSCL.Save.SavedProfileOptions.playStoryFirstDisplayed.currentValue = playStoryFirstBefore;
             VarG.gameMode = modeBefore;
             IFSCL.Save.SavedGameOptions.filename = "";
             IFSCL.Save.SavedProfileOptions.lastFilename = "";
@@ -552,26 +558,83 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AChallengeAddedToAPresetComesBackWhenTheCustomGameLoadsIt()
+        public void AChallengeAddedOnTheCustomGamesPageShowsItsBlocAndThePresetPickSavesTheProfile()
         {
-            const GameObjective challenge = GameObjective.challenge_buildLyoko;
+            // The menu scene as the engine starts it: the start's hooks, the scene, its objects (the menu, the custom game's
+            // page with a challenge slot and its presets' dropdown), the launcher's preload done.
+            if (LevelableOption.listeCustomGame.Count == 0) IFSCL.Save.SavedGameOptions.GenerateLevelableOption(); // the start's hooks
+            EngineLoop.RunInitializeHooks(typeof(DebugLogList).Assembly, RuntimeInitializeLoadType.AfterAssembliesLoaded, RuntimeInitializeLoadType.BeforeSceneLoad);
+            EngineLoop.SceneBuilder = name => true;
+            EngineLoop.LoadSceneNow("MenuScene");
+            GamePreInit.fullyLoaded = true;
+            DataLoader.carteJeuAPPV_sp = DataLoader.challengesIcon_sp = null; // a fresh run's state: no sprite data loaded yet
+            MenuTestsKit.Popups().popupPlayStoryFirst = MenuTestsKit.NewPopup<Popup>("Popup_PlayStoryFirst", PopupManager.instance.transform);
+            MenuTestsKit.SystemCanvas().quickLoadingScreen = PauseMenuTests.Make<IFSCL.UI.QuickLoadingScreen>("QuickLoadingScreen");
             GameSceneData.instance = Resources.Load<GameSceneData>("GameSceneData_DB");
             GameObjectiveList.listeLoaded = null;
-            VarG.gameMode = GameMode.Custom;
-            IFSCL.Save.ChallengeOption.GenerateEmptyChallenges();
-            IFSCL.Save.SavedGameOptions.filename = "params_7.json";
-            var presets = new GameObject("LayoutCustomPresets").AddComponent<LayoutCustomPresets>();
+            var menu = PauseMenuTests.Make<MenuBaseMain>("MenuBaseMain", false);
+            T Ui<T>(string name, Transform parent, params Type[] alongside) where T : Component
+            {
+                T component = PauseMenuTests.Make<T>(name, false, alongside);
+                component.transform.SetParent(parent);
+                component.gameObject.SetActive(true);
+                return component;
+            }
+            menu.createdByTXT.gameObject.AddComponent<Button>();
+            menu.startCapsule = Ui<ButtonLine>("StartCapsule", menu.transform, typeof(BtnCapsule), typeof(Button), typeof(TextMeshProUGUI)).GetComponent<BtnCapsule>();
+            menu.backCapsule = Ui<ButtonLine>("BackCapsule", menu.transform, typeof(BtnCapsule), typeof(Button), typeof(TextMeshProUGUI)).GetComponent<BtnCapsule>();
+            var customTile = Ui<ButtonLine>("CustomCreate", menu.layoutMainTiles.transform, typeof(Button), typeof(TextMeshProUGUI));
+            customTile.enm = BtnLineAction.CustomMode_Create;
+            LayoutChallenges challenges = menu.layoutCustomGame.layoutChallenges;
+            challenges.array = new GameObject("Array").transform;
+            challenges.array.SetParent(challenges.transform);
+            var bloc = Ui<ChallengeBloc>("ChallengeBloc", challenges.array);
+            bloc.listID = 0;
+            bloc.tooltipRemoveBtn.gameObject.AddComponent<TranslateText>();
+            var pick = Ui<ChallengeBloc_TooltipBtn>("TooltipBtn", bloc.tooltipBtnsContainer.transform);
+            pick.gameObjective = GameObjective.challenge_buildLyoko;
+            challenges.challengeBlocs = new[] { bloc };
+            challenges.gameObject.SetActive(true);
+            LayoutCustomPresets presets = menu.layoutCustomGame.layoutCustomPresets;
+            presets.transform.SetParent(menu.transform);
+            presets.entryPrefab.AddComponent<Toggle>();
+            MenuTestsKit.Text<TextMeshProUGUI>("EntryName", presets.entryPrefab.transform);
+            MenuTestsKit.Text<Button>("EntryDelete", presets.entryPrefab.transform);
+            MenuTestsKit.Text<TextMeshProUGUI>("DataFileName", presets.dataFileBtn.transform);
+            presets.inputField.placeholder = MenuTestsKit.Text<TextMeshProUGUI>("Placeholder", presets.inputField.transform);
+            foreach (Transform t in menu.GetComponentsInChildren<Transform>(true))
+                t.gameObject.AddComponent<RectTransform>();
+            menu.layout.AddComponent<CanvasGroup>();
+            menu.gameObject.SetActive(true);
+            EngineLoop.Run(2);
+            Assert.Equal(MenuBaseModes.main, MenuBase.currentMenuMode);
 
-            IFSCL.Save.ChallengeOption.AddNew(GameObjectiveREF.GetByEnum(challenge), 3, 0);
-            presets.OnCustomGameValueChanged();
-            IFSCL.Save.ChallengeOption.ClearList();
-            Assert.Equal(GameObjective.none, IFSCL.Save.ChallengeOption.listeGame[0].challenge);
+            // The custom game's tile: a first profile is asked to play the story first, the next click opens the page.
+            var click = new UnityEngine.EventSystems.PointerEventData(null) { button = UnityEngine.EventSystems.PointerEventData.InputButton.Left };
+            customTile.GetComponent<ButtonAsChild>().OnPointerClick(click);
+            PopupManager.instance.popupPlayStoryFirst.Confirm();
+            customTile.GetComponent<ButtonAsChild>().OnPointerClick(click);
+            Assert.Equal(MenuBaseModes.customGameConfig_startup, MenuBase.currentMenuMode);
+            EngineLoop.Run(2);
 
-            IFSCL.Save.SavedProfileOptions.lastFilename = "params_7.json";
-            IFSCL.Save.SaveGameManager.LoadGameOptions(false, false, false, -1);
-            Assert.Equal(challenge, IFSCL.Save.ChallengeOption.listeGame[0].challenge);
-            Assert.Equal(3, IFSCL.Save.ChallengeOption.listeGame[0].numValue);
-            Assert.Equal(GameObjective.none, IFSCL.Save.ChallengeOption.listeGame[1].challenge);
+            // The challenge picked in its slot's tooltip shows its icon; the page moves off the default preset to one of its
+            // own (LayoutCustomPresets.OnCustomGameValueChanged), refreshes, and the profile remembers that preset.
+            bloc.OnClick();
+            pick.btn.onClick.Invoke();
+            Assert.True(bloc.visual.gameObject.activeSelf);
+            Assert.Equal(GameObjective.challenge_buildLyoko.ToString(), bloc.visual.sprite.name);
+            string preset = IFSCL.Save.SavedGameOptions.filename;
+            Assert.NotEqual("params_default.json", preset);
+            IFSCL.Save.SavedProfileOptions.lastFilename = "";
+            IFSCL.Save.SaveGameManager.LoadSettingsAndProfile();
+            Assert.Equal(preset, IFSCL.Save.SavedProfileOptions.lastFilename);
+
+            // The default preset picked in the dropdown: the page refreshes (its slot empty again) and the profile remembers it.
+            presets.OpenDropdown(presets.dropdown);
+            presets.spawnButtons.Last(b => b.GetComponentInChildren<TextMeshProUGUI>().text == MSG.GetOptionNames("$presetDefault")).GetComponent<Toggle>().isOn = true;
+            Assert.False(bloc.visual.gameObject.activeSelf);
+            IFSCL.Save.SaveGameManager.LoadSettingsAndProfile();
+            Assert.Equal("params_default.json", IFSCL.Save.SavedProfileOptions.lastFilename);
         }
     }
 
@@ -591,12 +654,7 @@ namespace Game.Tests
             MenuTestsKit.Popups();
             MenuTestsKit.SystemCanvas();
             IFSCL.ColorParameterList.PRE_LOAD();
-            ChapterConfig.loaded = Enumerable.Range(0, 4).Select(id =>
-            {
-                var chapter = ScriptableObject.CreateInstance<ChapterConfig>();
-                chapter.id = id;
-                return chapter;
-            }).ToArray();
+            ChapterConfig.PRE_LOAD();
         }
 
         public void Dispose()
@@ -640,6 +698,7 @@ namespace Game.Tests
             layout.Init();
             layout.UpdateButtonChapterList(MenuBaseModes.storyMain);
             Assert.True(buttons[1].completed);
+            Assert.False(buttons[0].locked); // the prologue, unlocked by chapter 1
             Assert.False(buttons[2].locked);
             Assert.False(buttons[2].completed);
             Assert.Contains(ChapterConfig.Get(2).GetTranslatedName(), buttons[2].chapterInfoTXT.text);

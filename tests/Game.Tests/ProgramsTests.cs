@@ -112,7 +112,9 @@ namespace Game.Tests
             var frame = EngineLoop.CreatePrefab("Fenetre");
             frame.AddComponent<RectTransform>();
             frame.AddComponent<AudioSource>();
+            frame.AddComponent<UnityEngine.EventSystems.EventTrigger>();
             FillParts(frame.AddComponent<Fenetre>());
+            frame.GetComponent<Fenetre>().borderOvercheck = frame.AddComponent<OverCheck>();
             var corner = frame.GetComponent<Fenetre>().ihg.AddComponent<IconesHautGauche>();
             FillParts(corner);
             corner.btn01.AddComponent<Button>();

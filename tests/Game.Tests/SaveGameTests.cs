@@ -60,8 +60,7 @@ namespace Game.Tests
             MenuBasePause.pauseInstance = null;
             MenuBase.baseInstance = null;
             IFSCL.UI.CursorData.instance = null;
-            VarG.garageSkid = null;
-            VarG.replikaParam = null;
+            VirtualWorldScene.Clear(); // the virtual world that the started game set up
             VarG.overbike = VarG.overwing = VarG.overboard = null;
             VarG.gameMode = GameMode.Story;
             VarG.currentGameLoadedFromAnySave = -1;
@@ -72,7 +71,6 @@ namespace Game.Tests
             SaveGameManager.isLoadingSavedGameData = false;
             PrgComCarte.liste.Clear();
             PrgScannerIndiv.RazAll_FromRestart();
-            VarG.skidbladnir = null;
         }
 
         static T Make<T>() where T : Component
@@ -125,7 +123,7 @@ namespace Game.Tests
             pause.title = Make<TMPro.TextMeshProUGUI>();
             pause.underTitle = Make<TMPro.TextMeshProUGUI>();
             pause.layoutGamesaves = saves;
-            IFSCL.UI.CursorData.instance = ScriptableObject.CreateInstance<IFSCL.UI.CursorData>();
+            IFSCL.UI.CursorData.PRE_LOAD(); // the shipped cursor set (BDD/CursorData_DB)
         }
 
         static UpperTabManager Tabs()
@@ -235,9 +233,10 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// What the game scene holds that a whole-game save (TotalSave) reads: the consoles with every program
-        /// created on them (CreateAll) and the window contents the save reads, the player, the sound bank, the
-        /// radial menu, the 3D views, the skid and the scene data; then a story game at chapter 1, step 5.
+        /// What the game scene holds that a whole-game save (TotalSave) reads: the window contents the save reads, the
+        /// player, the radial menu, the lab and the 3D views, with the consoles, the scene data and the virtual world
+        /// (its skid among them) of the game scene started with them (VirtualWorldScene); then a story game at
+        /// chapter 1, step 5.
         /// </summary>
         static void StoryGameScene()
         {
@@ -245,49 +244,31 @@ namespace Game.Tests
             RadialMenuV2.instance = Make<RadialMenuV2>();
             RadialMenuV2.instance.radialButtons = new RadialMenuButton[0];
             BanqueSonore.instance = null;
-            GameSceneObjects.SceneData();
-            StoryConstantList.PRE_LOAD();
-            Pupitre.ClearLikeDomainReload();
-            PupitrePc.instance = null;
-            ProgramsF.RazAllPrg_FromRestart();
-            ProgramsFRP.Raz_FromRestart();
             PrgComCarte.liste.Clear();
             SoftwareCode.liste.Clear();
-            GameSceneObjects.Console<PupitreSc>(OSTarget.SC, PupitreType.supercalculateur).SetStatus(BootStatus.booted);
-            GameSceneObjects.Console<PupitrePc>(OSTarget.PC_J, PupitreType.pcJeremie);
-            GameSceneObjects.Console<PupitreLp>(OSTarget.LP, PupitreType.laptop).SetStatus(BootStatus.booted);
-            GameSceneObjects.Console<PupitreCa>(OSTarget.CA, PupitreType.carthage).SetStatus(BootStatus.booted);
             // The window prefabs that the engine holds: the frame, and the contents that the save reads.
             ProgramsTests.HoldWindow<FMultiagentPrefab>(typeof(PrgMultiagent));
-            ProgramsTests.HoldWindow<FCryptoSmasherPrefab>(typeof(PrgCryptoSmasher));
+            ProgramsTests.HoldWindow<FCryptoSmasherPrefab>(typeof(PrgCryptoSmasher), 0, g => g.txtRenderer.material = new Material(Shader.Find("Standard")));
             ProgramsTests.HoldWindow<FTerminalPrefab>(typeof(PrgTerminal), 0, g => g.inputField.characterLimit = 35);
             ProgramsTests.HoldWindow<FLecteurCDPrefab>(typeof(PrgLecteurCD));
             ProgramsTests.HoldWindow<FDiaryTextWriterPrefab>(typeof(PrgDiaryTextWriter));
             ProgramsTests.HoldWindow<FVideoPlayerPrefab>(typeof(PrgVideoPlayer));
-            ProgramsTests.HoldWindow<FTransitionPrefab>(typeof(PrgTransition), 0, g => g.upperTabManager = Tabs());
+            VirtualWorldScene.TransitionWindow();
             ProgramsTests.HoldWindow<FGMapPrefab>(typeof(PrgGMap), 0, g => g.upperTabManager = Tabs());
-            ProgramsTests.HoldWindow<FFenlerenPrefab>(typeof(PrgFenleren));
+            ProgramsTests.HoldWindow<FFenlerenPrefab>(typeof(PrgFenleren), 0, g =>
+            {
+                foreach (Graphic text in new Graphic[] { g.date, g.decomptesec, g.decomptemsec, g.pointsTXT }) text.gameObject.AddComponent<Outline>();
+            });
             ProgramsTests.HoldWindow<FNetControlPrefab>(typeof(PrgNetControl));
             ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan));
             ProgramsTests.HoldWindow<FScannerIndivPrefab>(typeof(PrgScannerIndiv));
-            PrgScannerIndiv.RazAll_FromRestart();
-            ProgramsTests.CreateAllPrograms();
-            foreach (Pupitre console in new Pupitre[] { PupitrePc.instance, PupitreLp.instance })
-            {
-                console.toolbar = Make<OSToolbar>();
-                console.toolbar.diaryHint = new GameObject("DiaryHint");
-            }
             AmbianceManager.instance = Make<AmbianceManager>();
             CameraBrain.instance = Make<CameraBrain>();
+            CameraBrain.instance.cam = CameraBrain.instance.gameObject.AddComponent<Camera>();
             var player = Make<RealPlayerParametersV2>();
             player.playedUnit = new RegularUnit(CharacterBase.jeremie);
             player.animator = player.gameObject.AddComponent<Animator>();
             RealPlayerParametersV2.instance = player;
-            GameObjectiveList.PRE_LOAD();
-            VarG.InitSavableData();
-            VarG.overbike = Make<OverVehicle>();
-            VarG.overwing = Make<OverVehicle>();
-            VarG.overboard = Make<OverVehicle>();
             FenlerenCore.instance = Make<FenlerenCore>();
             FenlerenCore.instance.time_TillReuse = new TimeUnitDateManager();
             VmapCam.instance = Cam<VmapCam>();
@@ -299,23 +280,36 @@ namespace Game.Tests
             NetHack3D.instance.allRelayAddresses = new List<string>();
             AbstractVirtualWorld.instance = Make<AbstractVirtualWorld>();
             AbstractVirtualWorld.instance.dataSphere = new GameObject("DataSphere");
-            VarG.garageSkid = Make<GarageSkidState>();
-            VarG.replikaParam = Make<TerritoireReplika>();
-            Skidbladnir.instance = Make<Skidbladnir>();
+            var lab = PauseMenuTests.Make<LabLocManager>("LabLocManager", false);
+            lab.matrixMat = new Material(Shader.Find("Standard"));
+            lab.upperScreen.sharedMaterial = lab.matrixMat;
+            lab.gameObject.SetActive(true);
             VideoPlayer3D.Instance = Cam<VideoPlayer3D>();
             VideoPlayer3D.Instance.playableDirector = VideoPlayer3D.Instance.gameObject.AddComponent<UnityEngine.Playables.PlayableDirector>();
             VirtualCom3D.Instance = Cam<VirtualCom3D>();
             VirtualCom3D.Instance.playableDirector = VirtualCom3D.Instance.gameObject.AddComponent<UnityEngine.Playables.PlayableDirector>();
-            Skidbladnir.instance.T_countdown = new MainTimer(0);
-            VarG.skidbladnir = Skidbladnir.instance;
+            PrgScannerIndiv.RazAll_FromRestart();
+            // Issue 28: the game scene started with them and the virtual world (VirtualWorldScene), whose start sets
+            // it up; then the preload's lists and a new game's data.
+            VirtualWorldScene.StartedGame();
+            StoryConstantList.PRE_LOAD();
+            GameObjectiveList.PRE_LOAD();
+            VarG.InitSavableData();
+            VarG.overbike = Make<OverVehicle>();
+            VarG.overwing = Make<OverVehicle>();
+            VarG.overboard = Make<OverVehicle>();
+            foreach (Pupitre console in new Pupitre[] { PupitrePc.instance, PupitreLp.instance })
+            {
+                console.toolbar = Make<OSToolbar>();
+                console.toolbar.diaryHint = new GameObject("DiaryHint");
+            }
             foreach (Pupitre console in new Pupitre[] { PupitreSc.instance, PupitrePc.instance, PupitreLp.instance })
             {
                 console.lecteurCd = Make<IFSCL.RealWorld.Inventory.Lecteur>();
                 console.lecteurFd = Make<IFSCL.RealWorld.Inventory.Lecteur>();
             }
-            var chapter = ScriptableObject.CreateInstance<ChapterConfig>();
-            chapter.id = 1;
-            ChapterManager.currentChapter = chapter;
+            ChapterConfig.PRE_LOAD();
+            ChapterManager.currentChapter = ChapterConfig.Get(1);
             ChapterManager.currentStep = 5;
         }
 

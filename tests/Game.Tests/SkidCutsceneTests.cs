@@ -18,13 +18,12 @@ namespace Game.Tests
     // Jobs 20 and 21: the skid driven through its console commands (SkidbladnirCMD through the terminal's dispatch,
     // Skidbladnir, PrgSkidControl), and a cutscene played through CutsceneManager (SetAndPlayCutscene / PlayCutscene),
     // its timeline markers reaching the container (a MegaReceiver) and the game's state once it ends.
-    public class SkidCutsceneTests : System.IDisposable
+    public class SkidCutsceneTests : GameSceneTestBase
     {
         readonly bool initEndBefore = GameScene.initEnd;
 
         public SkidCutsceneTests()
         {
-            EngineLoop.Reset();
             CutsceneContainer.RAZ_FromRestart();
             CutsceneManager.RAZ_FromRestart();
             CutsceneManager.cutscenePlayer = null;
@@ -33,8 +32,9 @@ namespace Game.Tests
         }
 
         // The scene's singletons and lists set here are cleared, so other tests start without them.
-        public void Dispose()
+        public override void Dispose()
         {
+            base.Dispose();
             GameScene.initEnd = initEndBefore;
             ProgramsF.allPrgLoaded = ProgramsBridge.allPrgLoaded = false; // the programs' load state that CreateAll sets, as a restart resets it
             CutsceneContainer.RAZ_FromRestart();
@@ -49,8 +49,6 @@ namespace Game.Tests
             global::CursorData.instance = null;
             GameSceneData.instance = null;
             SkidPanelManager.instance = null;
-            VarG.skidbladnir = null;
-            Skidbladnir.instance = null;
             Pupitre.ClearLikeDomainReload();
             ProgramsF.RazAllPrg_FromRestart();
             EngineLoop.Reset();
@@ -107,69 +105,10 @@ namespace Game.Tests
             go.SetActive(true);
         }
 
-        static T Child<T>(GameObject parent, string name) where T : Component
+        // The skid in the virtual world of the game scene started with it (VirtualWorldScene): created, powered, its
+        // guide in the sea; its instrument panels as the scene holds them; the player at the supercomputer.
+        static Skidbladnir SkidAtTheSupercomputer(System.Action<GameScene> alsoHeld = null)
         {
-            var go = new GameObject(name);
-            go.transform.SetParent(parent.transform);
-            return go.AddComponent<T>();
-        }
-
-        // A console of the scene (its canvas, windows and background), as GameSceneObjects makes it.
-        static T Console<T>(OSTarget os, PupitreType type) where T : Pupitre
-        {
-            var go = new GameObject(typeof(T).Name);
-            go.SetActive(false);
-            go.AddComponent<UnityEngine.UI.GraphicRaycaster>();
-            T p = go.AddComponent<T>();
-            p.infos = ScriptableObject.CreateInstance<PupitreInfos>();
-            p.infos.osTarget = os;
-            p.infos.pType = type;
-            p.shutdownOverlay = Child<UnityEngine.UI.Image>(go, "ShutdownOverlay");
-            p.canvas = Child<Canvas>(go, "Canvas");
-            p.canvas.gameObject.AddComponent<UnityEngine.UI.CanvasScaler>();
-            p.rtCam = Child<Camera>(go, "RtCam");
-            p.windowContainer = new GameObject("Windows", typeof(RectTransform));
-            p.windowContainer.transform.SetParent(go.transform);
-            var background = Child<IFSCL.OsBackground>(go, "Background");
-            background.barres = new GameObject("Bars");
-            p.background = background;
-            if (p is PupitreSc sc)
-            {
-                sc.outscreenOutline = Child<UnityEngine.UI.Image>(go, "Outline");
-                Child<CanvasGroup>(go, "UpperInterface");
-                sc.interfaceHaute = go.transform.Find("UpperInterface").gameObject.AddComponent<InterfaceBoutonsHaut>();
-            }
-            go.SetActive(true);
-            return p;
-        }
-
-        // The skid in the virtual world: created, powered, its guide in the sea; its control window's content and
-        // its instrument panels as the scene holds them; the player at the supercomputer.
-        static Skidbladnir SkidAtTheSupercomputer()
-        {
-            Pupitre.ClearLikeDomainReload();
-            ProgramsF.RazAllPrg_FromRestart();
-            ProgramsFRP.Raz_FromRestart();
-            Console<PupitreSc>(OSTarget.SC, PupitreType.supercalculateur).SetStatus(BootStatus.booted);
-            Console<PupitrePc>(OSTarget.PC_J, PupitreType.pcJeremie);
-            Console<PupitreLp>(OSTarget.LP, PupitreType.laptop);
-            Console<PupitreCa>(OSTarget.CA, PupitreType.carthage);
-            SoundBank();
-            GameSceneData.instance = Resources.Load<GameSceneData>("GameSceneData_DB");
-            GameObjectiveList.listeLoaded = null;
-            // The skid's control and transfer windows as the engine holds their prefabs (the transfer's with its pilot button).
-            ProgramsTests.HoldWindow<FSkidControlPrefab>(typeof(PrgSkidControl), 0, c => Parts(c, 3));
-            ProgramsTests.HoldWindow<FSkidTransPrefab>(typeof(PrgSkidTrans), 0, g =>
-            {
-                var button = Child<BtnSkidLw>(g.gameObject, "btn_skidbladnir");
-                Parts(button, 1);
-                g.btnSkidLw = new[] { button };
-            });
-            ProgramsTests.CreateAllPrograms();
-            new GameObject("RTCam_3dRaycaster").AddComponent<IFSCL.AbstractWorld.RTCam_3dRaycaster>();
-            Pupitre.UseCanvas(PupitreType.supercalculateur);
-            ProgramsF.GetA_SC<PrgSkidControl>().installed = true;
-
             var panelsGo = new GameObject("SkidPanels");
             panelsGo.SetActive(false);
             SkidPanelManager panels = panelsGo.AddComponent<SkidPanelManager>();
@@ -177,22 +116,15 @@ namespace Game.Tests
             panels.capTXT.gameObject.AddComponent<CanvasGroup>();
             panels.crdTXT.gameObject.AddComponent<CanvasGroup>();
             SkidPanelManager.instance = panels;
+            // The modules' names: the shipped string values (label "valString"), loaded as the preload loads them.
+            GameSceneObjects.Preload(StringValue.Task_LOAD);
 
-            var skidGo = new GameObject("Skidbladnir");
-            skidGo.SetActive(false);
-            var skid = skidGo.AddComponent<Skidbladnir>();
-            VarG.skidbladnir = skid;
-            Skidbladnir.instance = skid;
+            Skidbladnir skid = VirtualWorldScene.StartedGame(alsoHeld).skid;
+            Assert.Same(skid, VarG.skidbladnir);
             var guideGo = new GameObject("SkidGuide");
             guideGo.SetActive(false);
             skid.linkedLGuide = guideGo.AddComponent<LyokoGuide>();
             skid.linkedLGuide.battleProfile = guideGo.AddComponent<BattleProfile>();
-            // The modules' names: the shipped string values (label "valString"), loaded as the preload loads them.
-            GameSceneObjects.Preload(StringValue.Task_LOAD);
-            foreach (SkidModule module in skid.skidModules)
-            {
-                module.LoadTranslation();
-            }
             skid.SetStatus(VirtualBuildStatus.created);
             skid.rawPowerState = RawPowerState.PowerReceived;
             return skid;
@@ -221,7 +153,7 @@ namespace Game.Tests
         static CutsceneContainer Scene(TimelineAsset timeline, params EventResultAction[] onComplete)
         {
             RealWorldCanvasOfScene();
-            global::CursorData.instance = ScriptableObject.CreateInstance<global::CursorData>();
+            global::CursorData.PRE_LOAD(); // the shipped cursor set (BDD/CursorData_DB)
             new GameObject("PopupManager").AddComponent<PopupManager>();
             GameSceneData.instance = ScriptableObject.CreateInstance<GameSceneData>();
             var brain = new GameObject("CameraBrain");
@@ -257,19 +189,19 @@ namespace Game.Tests
             try
             {
                 // Nobody aboard: the heading order is refused and the heading stays.
-                Assert.True(CommandsClassic.ClavierCMD("skid.cap.90"));
-                Assert.NotEqual(90f, skid.capRotationTarget.y);
+                Assert.True(CommandsClassic.ClavierCMD("skid.cap.120"));
+                Assert.NotEqual(120f, skid.capRotationTarget.y);
 
                 skid.SetSeaDriver(pilot);
                 Assert.True(skid.IsThereDriver());
-                Assert.True(CommandsClassic.ClavierCMD("skid.cap.90"));
-                Assert.Equal(90f, skid.capRotationTarget.y);
-                Assert.Equal("90°", SkidPanelManager.instance.capTXT.text);
+                Assert.True(CommandsClassic.ClavierCMD("skid.cap.120"));
+                Assert.Equal(120f, skid.capRotationTarget.y);
+                Assert.Equal("120°", SkidPanelManager.instance.capTXT.text);
 
                 skid.SetSeaDriver(null);
                 Assert.False(skid.IsThereDriver());
                 Assert.True(CommandsClassic.ClavierCMD("skid.cap.45"));
-                Assert.Equal(90f, skid.capRotationTarget.y);
+                Assert.Equal(120f, skid.capRotationTarget.y);
             }
             finally
             {
@@ -284,7 +216,17 @@ namespace Game.Tests
         [Fact]
         public void TheTransferModeAndSelectionAreSetBySktransCommands()
         {
-            Skidbladnir skid = SkidAtTheSupercomputer();
+            // The scene's four navskids.
+            var navskids = new Navskid[4];
+            Skidbladnir skid = SkidAtTheSupercomputer(_ =>
+            {
+                for (int i = 0; i < 4; i++)
+                {
+                    navskids[i] = new GameObject("navskid" + "PRYS"[i]).AddComponent<Navskid>();
+                    navskids[i].nom = navskids[i].name;
+                }
+            });
+            Assert.Equal(navskids, new[] { VarG.navskidP, VarG.navskidR, VarG.navskidY, VarG.navskidS });
             skid.dockedType = SeaVehicleDockType.garageSkid;
             skid.linkedLGuide.carthageProfile = skid.linkedLGuide.gameObject.AddComponent<CarthageProfile>();
             new GameObject("Embarquement3D").AddComponent<IFSCL.AbstractWorld.Embarquement3D>().garageSkidModel = new GameObject("Model");
@@ -296,14 +238,6 @@ namespace Game.Tests
                 if (clip.FieldType == typeof(AudioClip))
                     clip.SetValue(BanqueSonore.instance.data, new AudioClip { name = clip.Name });
             }
-            var navskids = new Navskid[4];
-            for (int i = 0; i < 4; i++)
-            {
-                var go = new GameObject("navskid" + "PRYS"[i]);
-                go.SetActive(false);
-                navskids[i] = go.AddComponent<Navskid>();
-            }
-            (VarG.navskidP, VarG.navskidR, VarG.navskidY, VarG.navskidS) = (navskids[0], navskids[1], navskids[2], navskids[3]);
             BtnSkidLw button = ((FSkidTransPrefab)trans.GetGraph()).btnSkidLw[0];
             var pilot = new LyokoGuerrier(CharacterBase.ulrich, 1, "UL", LocationProperty.none, "skidbladnir") { isKnownFromSC = true };
             bool startedBefore = MissionManager.started;
@@ -329,7 +263,6 @@ namespace Game.Tests
             finally
             {
                 MissionManager.started = startedBefore;
-                VarG.navskidP = VarG.navskidR = VarG.navskidY = VarG.navskidS = null;
                 IFSCL.AbstractWorld.Embarquement3D.Instance = null;
                 IFSCL.AbstractWorld.GarageSkid3D.Instance = null;
                 LyokoGuerrier.listeLG.Remove(pilot);

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using IFSCL;
 using IFSCL.AbstractWorld;
 using IFSCL.Programs;
@@ -9,25 +10,262 @@ using Xunit;
 
 namespace Game.Tests
 {
+    // Issue 28: the virtual world's objects as the game scene holds them, each with its serialized values and not yet
+    // set up (the supercomputers "lyoko" and "reseau", Carthage and the four surface sectors with a tower each, the
+    // network sector, the replikas' sector, the skid's garage and the skid, with the 3D views and program windows that
+    // their set-up reaches), and the game scene started with them as the engine starts it: the game's start
+    // (GameScene.InitGame) sets them up.
+    internal class VirtualWorldScene
+    {
+        public Supercalculateur lyoko, network;
+        public TerritoireCarthage carthage;
+        public Territoire mountain;
+        public TerritoireReseau networkSector;
+        public Tour tower;
+        public GarageSkidState garage;
+        public IFSCL.Skid.Skidbladnir skid;
+
+        static T Part<T>(string name, Transform parent) where T : Component
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(parent);
+            return go.AddComponent<T>();
+        }
+
+        static Supercalculateur Supercomputer(string name, Continent continent)
+        {
+            var sc = new GameObject(name).AddComponent<Supercalculateur>();
+            sc.nom = name;
+            sc.continent = continent;
+            sc.canbeFound = sc.discoveredOnStartup = continent != Continent.none;
+            return sc;
+        }
+
+        // A sector (inactive until its parts are set) with its name, type, supercomputer and sea.
+        static T Sector<T>(string name, TerritoireType type, Supercalculateur sc) where T : Territoire
+        {
+            var go = new GameObject(name);
+            go.SetActive(false);
+            T sector = go.AddComponent<T>();
+            sector.nom = name;
+            sector.tType = type;
+            sector.superc = sc;
+            sector.seaPlane = Part<MeshRenderer>("seaPlane", go.transform).gameObject;
+            sector.dissolveMaterials = new Material[0];
+            sector.listeJumps = new System.Collections.Generic.List<LyokoElement>();
+            return sector;
+        }
+
+        static MeshRenderer Painted(GameObject go)
+        {
+            var renderer = go.AddComponent<MeshRenderer>();
+            renderer.sharedMaterial = new Material(Shader.Find("Standard"));
+            return renderer;
+        }
+
+        // A tower of the sector, with its parts (model, fog of war, map card, virtualisation zone).
+        static Tour Tower(Territoire sector)
+        {
+            var go = new GameObject("tower");
+            go.transform.SetParent(sector.transform);
+            Painted(go);
+            go.AddComponent<MeshFilter>();
+            go.AddComponent<RTSCam.FollowOnClick>();
+            go.AddComponent<Pathfinding.NavmeshCut>();
+            var tower = go.AddComponent<Tour>();
+            tower.fow = Part<TourFOW>("fow", go.transform);
+            tower.fow.meshRenderer = Painted(tower.fow.gameObject);
+            tower.fow.gameObject.AddComponent<MeshFilter>();
+            tower.fow.t = tower;
+            tower.fow.onSelected = new GameObject("onSelected");
+            tower.miniCarteT = Part<MiniCarteTour>("card", go.transform);
+            tower.miniCarteT.gameObject.AddComponent<SpriteRenderer>();
+            tower.miniCarteT.line = Part<LineRenderer>("line", tower.miniCarteT.transform);
+            tower.miniCarteT.TXTWord = Part<TextMesh>("word", tower.miniCarteT.transform);
+            tower.miniCarteT.TXTNum = Part<TextMesh>("num", tower.miniCarteT.transform);
+            tower.zoneVirt = Part<LyokoElement>("zone", go.transform);
+            tower.zoneVirt.transform.localPosition = new Vector3(0, 5, 0);
+            tower.regenLgFx = new GameObject("regenFx");
+            tower.noVirtZone = Part<NoVirtZone>("noVirtZone", go.transform);
+            Painted(tower.noVirtZone.gameObject);
+            sector.towerList.Add(tower);
+            return tower;
+        }
+
+        // The six holographic views (the consoles', the lab's, the locator's, ...), each with its miniature of the five sectors.
+        static void Holograms()
+        {
+            var sectors = new[] { "carthage", "mountain", "forest", "desert", "ice" };
+            foreach (string name in new[] { "Holo3D_sc", "Holo3D_laptop", "Holo3D_lab", "Holo3D_locator", "Holo3D_linkWindow", "Holo3D_transporter" })
+            {
+                var go = new GameObject(name);
+                go.SetActive(false);
+                var holo = go.AddComponent<IFSCL.Holo3D>();
+                holo.lyoko3D = Part<Lyoko3D>("lyoko3D", go.transform);
+                holo.lyoko3D.territoires = sectors.Select(n => Part<MeshRenderer>(n, holo.lyoko3D.transform).gameObject).ToArray();
+                holo.lyoko3D.territoiresDissolveMesh = sectors.Select(n => Part<MeshRenderer>(n + "Dissolve", holo.lyoko3D.transform)).ToArray();
+                holo.lyoko3D.territoiresDissolve = holo.lyoko3D.territoiresDissolveMesh.Select(m => m.gameObject).ToArray();
+                go.SetActive(true);
+            }
+        }
+
+        // The windows of the programs that the world's set-up reaches (Carthage's countdown, the skid's control and
+        // transfer), as the engine holds their prefabs.
+        static void Windows()
+        {
+            ProgramsTests.HoldWindow<FCarthageCountdownPrefab>(typeof(PrgCarthageCountdown));
+            ProgramsTests.HoldWindow<FSkidControlPrefab>(typeof(PrgSkidControl), 3);
+            ProgramsTests.HoldWindow<FSkidTransPrefab>(typeof(PrgSkidTrans), 1, g =>
+            {
+                var button = Part<BtnSkidLw>("btn_skidbladnir", g.transform);
+                ProgramsTests.FillParts(button, 1);
+                g.btnSkidLw = new[] { button };
+            });
+        }
+
+        /// <summary>
+        /// The transition program's window (its background, and its upper tabs: the virtualisation tab, selected) as the
+        /// engine holds it, and the 3D views that it reaches as the scene holds them.
+        /// </summary>
+        public static void TransitionWindow()
+        {
+            ProgramsTests.HoldWindow<FTransitionPrefab>(typeof(PrgTransition), 2, g =>
+            {
+                g.virtFond.gameObject.AddComponent<Animator>();
+                g.virtFond.barretteVerteSector.gameObject.AddComponent<UnityEngine.UI.Image>();
+                var tab = Part<UpperTab>("virtTab", g.transform);
+                tab.tabType = UpperTabType.virt;
+                tab.animator = tab.gameObject.AddComponent<Animator>();
+                tab.imageCase = tab.gameObject.AddComponent<UnityEngine.UI.Image>();
+                tab.tabTXT = Part<TMPro.TextMeshProUGUI>("text", tab.transform);
+                g.upperTabManager.tabs = new System.Collections.Generic.List<UpperTab> { tab };
+                g.upperTabManager.SelectUpperTab(tab);
+                g.upperTabManager.selectionOutline.AddComponent<RectTransform>();
+            });
+            PauseMenuTests.Make<AnalysisBasic3D>("AnalysisBasic3D");
+            var stage = PauseMenuTests.Make<AbstractWorldStage>("AbstractWorldStage", false);
+            stage.RTCam_LyokoMap.AddComponent<Camera>();
+            stage.gameObject.SetActive(true);
+        }
+
+        VirtualWorldScene()
+        {
+            Windows();
+            Holograms();
+            PauseMenuTests.Make<VmapCam>("VmapCam");
+            PauseMenuTests.Make<SMap3D>("SMap3D");
+            // The scene data's prefab that each sector instantiates (its reboot wave), as the engine holds it.
+            GameSceneData.instance.outResourcesPool = new UnityEngine.Object[] { EngineLoop.CreatePrefab("RebootWavePrefab") };
+            lyoko = Supercomputer("lyoko", Continent.europe);
+            carthage = Sector<TerritoireCarthage>("carthage", TerritoireType.carthage, lyoko);
+            carthage.antiFallMazeClosingCollider = new GameObject("antiFallMazeClosingCollider");
+            carthage.navmeshFlee = new GameObject("navmeshFlee");
+            carthage.carthageDomeSensors = new GameObject("carthageDomeSensors");
+            carthage.carthageInterface = Part<CarthageElement>("carthageInterface", carthage.transform);
+            carthage.mazeDisc = Part<CarthageElement>("mazeDisc", carthage.transform);
+            carthage.destroyFX = Part<CarthageElement>("destroyFX", carthage.transform);
+            carthage.destroyFX.gameObject.AddComponent<MeshRenderer>();
+            carthage.stairsMeshRenderer = Part<MeshRenderer>("stairs", carthage.transform);
+            carthage.garageSkid3d = Part<Animator>("garageSkid3d", carthage.transform).gameObject;
+            carthage.garageSkidMaterials = new Material[0];
+            carthage.gameObject.SetActive(true);
+            foreach (string name in new[] { "mountain", "forest", "desert", "ice" })
+            {
+                Territoire sector = Sector<Territoire>(name, TerritoireType.surface, lyoko);
+                Tour sectorTower = Tower(sector);
+                sector.gameObject.SetActive(true);
+                if (name == "mountain") (mountain, tower) = (sector, sectorTower);
+            }
+            network = Supercomputer("reseau", Continent.none);
+            networkSector = Sector<TerritoireReseau>("reseau", TerritoireType.reseau, network);
+            networkSector.proceduralSeaBlocksGenerator = new GameObject("seaBlocks");
+            networkSector.gameObject.SetActive(true);
+            Sector<TerritoireReplika>("replika", TerritoireType.replika, null).gameObject.SetActive(true);
+            garage = new GameObject("GarageSkid").AddComponent<GarageSkidState>();
+            var skidObject = new GameObject("Skidbladnir");
+            skidObject.SetActive(false);
+            skid = skidObject.AddComponent<IFSCL.Skid.Skidbladnir>();
+            skid.nom = "skidbladnir";
+            skidObject.SetActive(true);
+        }
+
+        /// <summary>
+        /// The game scene (its data, consoles, real-world canvas with its transfer bar, popups and system canvas)
+        /// with the virtual world's objects (and what a test's scene also holds), woken as the engine wakes it after the
+        /// start's hooks for a story game, then frames until its start has set up the world; the player sits at the lab's
+        /// console.
+        /// </summary>
+        public static VirtualWorldScene StartedGame(Action<GameScene> alsoHeld = null)
+        {
+            if (LevelableOption.listeCustomGame.Count == 0) IFSCL.Save.SavedGameOptions.GenerateLevelableOption(); // the start's hooks
+            EngineLoop.RunInitializeHooks(typeof(VarG).Assembly, RuntimeInitializeLoadType.AfterAssembliesLoaded);
+            VarG.gameMode = GameMode.Story;
+            MenuTestsKit.Popups();
+            MenuTestsKit.SystemCanvas();
+            GameSceneObjects.SceneData();
+            GameSceneObjects.Consoles();
+            PauseMenuTests.Make<IFSCL.UI.RealWorldCanvas>("RealWorldCanvas", true, typeof(UnityEngine.UI.GraphicRaycaster), typeof(CanvasGroup));
+            new GameObject("RTCam_3dRaycaster").AddComponent<RTCam_3dRaycaster>();
+            // The sprite sheets of the transfer bar's and towers' cards, as DataLoader.Initialiser (the menu's) loads them.
+            DataLoader.carteJeuAPPV_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/AP_PV_AnimBitmap");
+            DataLoader.miniCartes_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/MiniCarte");
+            var bar = PauseMenuTests.Make<BarreTransfertGraph>("BarreTransfert", true, typeof(RectTransform));
+            foreach (CarteGraph card in new[] { bar.cartetransf1, bar.cartetransf2, bar.cartetransf3, bar.cartetransf4, bar.cartetransf5 })
+                card.gameObject.AddComponent<Animator>();
+            PupitreSc.instance.barreTransfert = bar.gameObject;
+            var world = new VirtualWorldScene();
+            GameScene gameScene = GameSceneStartTests.NewGameScene();
+            alsoHeld?.Invoke(gameScene);
+            gameScene.gameObject.SetActive(true);
+            Assert.True(EngineLoop.RunUntil(() => ProgramsF.allPrgLoaded, 100));
+            EngineLoop.Run(5);
+            Pupitre.UseCanvas(PupitreType.supercalculateur);
+            return world;
+        }
+
+        /// <summary>The virtual world's lists and links back to a fresh start's, as a restart clears them.</summary>
+        public static void Clear()
+        {
+            Supercalculateur.ClearLikeDomainReload();
+            Territoire.ClearLikeDomainReload();
+            SeaVehicle.RazALL();
+            Vehicle.ClearLikeDomainReload();
+            VirtualBuild.listeVirtualBuilds.Clear();
+            Tour.liste.Clear();
+            SupercalculateurHub.RazALL_FromRestart();
+            VarG.scLyoko = VarG.scReseau = null;
+            VarG.carthage = VarG.carthageParam = null;
+            VarG.montagne = VarG.foret = VarG.desert = VarG.banquise = VarG.reseau = null;
+            VarG.reseauParam = null;
+            VarG.replika = VarG.replikaParam = null;
+            VarG.replika_carthage = null;
+            VarG.garageSkid = null;
+            VarG.skidbladnir = null;
+            IFSCL.Skid.Skidbladnir.instance = null;
+            IFSCL.Skid.Navskid.listeNavskid.Clear();
+            VarG.navskidP = VarG.navskidR = VarG.navskidY = VarG.navskidS = null;
+            VmapCam.instance = null;
+            SMap3D.Instance = null;
+        }
+    }
+
     // Jobs 19 and 22: the virtual world (a battle started, a tower activated and deactivated, a
     // clone asked for) and one of the abstract world's 3D views (the replika factory map).
-    public class VirtualWorldTests : IDisposable
+    public class VirtualWorldTests : GameSceneTestBase
     {
         public VirtualWorldTests()
         {
-            EngineLoop.Reset();
             PrgCombat.ClearLikeDomainReload(); // a fresh start's battle list (other tests' scenes create battles too)
         }
 
         // The static state these tests set, back to what a fresh start has.
-        public void Dispose()
+        public override void Dispose()
         {
             ProgramsF.RazAllPrg_FromRestart();
             ProgramsF.allPrgLoaded = ProgramsBridge.allPrgLoaded = false; // the programs' load state that CreateAll sets, as a restart resets it
             PrgCombat.ClearLikeDomainReload();
+            CombatScene.ClearLikeDomainReload(); // the battles' scenes that the combat windows set up
             PrgScannerIndiv.RazAll_FromRestart();
-            Tour.liste.Clear();
-            Territoire.RazALL();
             LyokoGuerrier.listeLG.Clear();
             Camera3D_Manager.RAZ_ALL();
             ReplikaGuide.groupLeader = null;
@@ -35,14 +273,10 @@ namespace Game.Tests
             PupitrePc.instance = null;
             PupitreLp.instance = null;
             PupitreCa.instance = null;
-            VarG.scLyoko = null;
-            VarG.carthage = null;
-            VarG.skidbladnir = null;
             VarG.meduseFonction = null;
             RefLyokoLife.refListe.Clear();
             IFSCL.BattleActionList.listeLoaded = null;
             VarG.gardienFonction = null;
-            VmapCam.instance = null;
             GameSceneData.instance = null;
             IFSCL.ColorParameterList.instance = null;
             LayerMaskParameterList.instance = null;
@@ -52,35 +286,7 @@ namespace Game.Tests
             DangerLevelAlgorithm_TMap.instance = null;
             RTCam_3dRaycaster.instance = null;
             MissionMusicAI.instance = null;
-        }
-
-        // The consoles whose programs the towers and battles call (ProgramsF.GetA_SC and the like),
-        // and the programs that ProgramsFLister creates on them.
-        static void MakeConsolesAndPrograms()
-        {
-            PupitreSc.instance = new GameObject("PupitreSc").AddComponent<PupitreSc>();
-            PupitrePc.instance = new GameObject("PupitrePc").AddComponent<PupitrePc>();
-            PupitreLp.instance = new GameObject("PupitreLp").AddComponent<PupitreLp>();
-            PupitreCa.instance = new GameObject("PupitreCa").AddComponent<PupitreCa>();
-            foreach (Pupitre console in new Pupitre[] { PupitreSc.instance, PupitrePc.instance, PupitreLp.instance, PupitreCa.instance })
-                console.windowContainer = new GameObject("Windows", typeof(RectTransform));
-            // Created as the game scene's Start creates them, in a frame; their windows load in the frames that follow.
-            EngineLoop.OnNextFrame(ProgramsF.CreateAll);
-            EngineLoop.Frame();
-            GameSceneData.instance = ScriptableObject.CreateInstance<GameSceneData>();
-            // The tower cards' sprite sheet, as DataLoader.Initialiser loads it (its other loads are
-            // async void ones that the test runner would wait on).
-            DataLoader.miniCartes_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/MiniCarte");
-            LayerMaskParameterList.PRE_LOAD();
-            var skid = new GameObject("Skidbladnir");
-            skid.SetActive(false);
-            VarG.skidbladnir = skid.AddComponent<IFSCL.Skid.Skidbladnir>();
-            var colours = ScriptableObject.CreateInstance<IFSCL.ColorParameterList>();
-            colours.LGuideColorGreen = Color.green;
-            colours.LGuideColorBlue = Color.blue;
-            colours.towerJeremie = Color.green;
-            IFSCL.ColorParameterList.instance = colours;
-            EnergyManager.Initialisation();
+            base.Dispose();
         }
 
         static T Make<T>(string name, Transform parent = null) where T : Component
@@ -91,62 +297,6 @@ namespace Game.Tests
                 go.transform.SetParent(parent);
             }
             return go.AddComponent<T>();
-        }
-
-        static MeshRenderer Painted(GameObject go)
-        {
-            var renderer = go.AddComponent<MeshRenderer>();
-            renderer.sharedMaterial = new Material(Shader.Find("Standard"));
-            return renderer;
-        }
-
-        static Territoire MakeSector(TerritoireType type)
-        {
-            var sector = Make<Territoire>("sector");
-            sector.superc = Make<Supercalculateur>("lyoko");
-            VarG.scLyoko = sector.superc;
-            sector.tType = type;
-            sector.SetNom("foret");
-            sector.SetStatus(VirtualBuildStatus.created);
-            sector.graph = new GameObject("sectorGraph");
-            return sector;
-        }
-
-        static Tour MakeTower(Territoire sector)
-        {
-            var go = new GameObject("tower");
-            Painted(go);
-            go.AddComponent<MeshFilter>();
-            go.AddComponent<RTSCam.FollowOnClick>();
-            go.AddComponent<Pathfinding.NavmeshCut>();
-            var tower = go.AddComponent<Tour>();
-            tower.fow = Make<TourFOW>("fow", go.transform);
-            tower.fow.meshRenderer = Painted(tower.fow.gameObject);
-            tower.fow.gameObject.AddComponent<MeshFilter>();
-            tower.fow.t = tower;
-            tower.miniCarteT = Make<MiniCarteTour>("card");
-            tower.miniCarteT.gameObject.AddComponent<SpriteRenderer>();
-            tower.miniCarteT.line = Make<LineRenderer>("line", tower.miniCarteT.transform);
-            tower.miniCarteT.TXTWord = Make<TextMesh>("word", tower.miniCarteT.transform);
-            tower.miniCarteT.TXTNum = Make<TextMesh>("num", tower.miniCarteT.transform);
-            tower.zoneVirt = Make<LyokoElement>("zone", go.transform);
-            tower.zoneVirt.transform.localPosition = new Vector3(0, 5, 0);
-            tower.regenLgFx = new GameObject("regenFx");
-            tower.noVirtZone = Make<NoVirtZone>("noVirtZone", go.transform);
-            Painted(tower.noVirtZone.gameObject);
-            tower.Initialisation(sector, 3, Camp.NEUTRE);
-            sector.towerList.Add(tower);
-            return tower;
-        }
-
-        static void MakeVmapCamera()
-        {
-            var go = new GameObject("VmapCam");
-            go.SetActive(false);
-            var cam = go.AddComponent<VmapCam>();
-            cam.rtCam = Make<Camera>("rtCam");
-            cam.rtsCam = cam.rtCam.gameObject.AddComponent<RTSCam.RtsCamera>();
-            VmapCam.instance = cam;
         }
 
         static BattleTXT BattleText(string name, Transform parent)
@@ -185,14 +335,7 @@ namespace Game.Tests
             return card;
         }
 
-        static BattleZone Zone(string name)
-        {
-            var zone = Make<BattleZone>(name);
-            zone.versus = Make<SpriteRenderer>("versus", zone.transform);
-            return zone;
-        }
-
-        // The combat window's content as the engine holds its prefab: its actions display, texts and battle zones.
+        // The combat window's content as the engine holds its prefab: its actions display and texts.
         static void HoldCombatWindow() => ProgramsTests.HoldWindow<FCombatPrefab>(typeof(PrgCombat), 0, graph =>
         {
             graph.battleActionsDisplay = Make<BattleActionsDisplay>("actions", graph.transform);
@@ -204,28 +347,36 @@ namespace Game.Tests
             graph.descriptionContainer = new GameObject("descriptionBox");
             graph.targetNameTXT = Make<TMPro.TextMeshProUGUI>("target", graph.transform);
             graph.targetNameContainer = new GameObject("targetBox");
-            graph.battleZone = Zone("battleZone");
-            graph.battleZoneSea = Zone("battleZoneSea");
-            graph.battleZoneSea.seaZone = true;
-            graph.battleZoneTranslated = Zone("battleZoneTranslated");
         });
 
-        // A battle window's scene (FCombatPrefab.Initialisation instantiates it from the game data's
-        // prefabs; here it is built in place, once the window has loaded), with one card slot a side.
-        static CombatScene MakeBattleScene()
+        static RectTransform Rect(string name, Transform parent)
         {
-            EngineLoop.Run(10);
-            var battle = PrgCombat.liste[0];
+            var go = new GameObject(name, typeof(RectTransform));
+            go.transform.SetParent(parent);
+            return go.GetComponent<RectTransform>();
+        }
 
-            var sceneObject = new GameObject("combatScene", typeof(RectTransform));
-            sceneObject.SetActive(false);
+        static GameObject ZonePrefab(string name, bool sea = false)
+        {
+            var zone = EngineLoop.CreatePrefab(name).AddComponent<BattleZone>();
+            zone.versus = Make<SpriteRenderer>("versus", zone.transform);
+            zone.seaZone = sea;
+            return zone.gameObject;
+        }
+
+        // What the combat windows load from (FCombatPrefab.Initialisation): the battle scene, its three zones and its
+        // camera pivot as the game data's prefabs (the scene with one card slot a side), the game scene's container
+        // and render textures for its four battles, and the abstract world's stage.
+        static void HoldBattles(GameScene gameScene)
+        {
+            var sceneObject = EngineLoop.CreatePrefab("combatScene");
+            sceneObject.AddComponent<RectTransform>();
             var scene = sceneObject.AddComponent<CombatScene>();
-            battle.graph.combatScene = scene;
-            scene.actionCombat = battle;
             scene.targetting = sceneObject.AddComponent<CombatSceneTargetting>();
             scene.targetting.csLink = scene;
             scene.utilities = sceneObject.AddComponent<CombatSceneUtilities>();
             scene.utilities.csLink = scene;
+            scene.rawImageBattle = Make<UnityEngine.UI.RawImage>("rawImageBattle", sceneObject.transform);
             scene.versusTxt = Make<VersusTXT>("versus", sceneObject.transform);
             scene.versusTxt.gameObject.AddComponent<UnityEngine.UI.Image>();
             scene.versusTxt.anim = scene.versusTxt.gameObject.AddComponent<Animator>();
@@ -234,19 +385,31 @@ namespace Game.Tests
             scene.criticTxt = BattleText("critic", sceneObject.transform);
             scene.fleeFailedTxt = BattleText("fleeFailed", sceneObject.transform);
             scene.camCards = Make<Camera>("camCards", sceneObject.transform);
-            scene.camPivotObj = Make<PivotCam>("pivot");
-            scene.camPivotObj.camN = Make<Camera>("camN", scene.camPivotObj.transform);
             scene.positioning = Make<CombatScenePositioning>("positioning", sceneObject.transform);
-            scene.positioning.JeremiePosBig = new GameObject("jBig", typeof(RectTransform)).GetComponent<RectTransform>();
+            scene.positioning.JeremiePosBig = Rect("jBig", sceneObject.transform);
             scene.positioning.JeremiePosBig.gameObject.AddComponent<UnityEngine.UI.Image>();
-            scene.positioning.XanaPosBig = new GameObject("xBig", typeof(RectTransform)).GetComponent<RectTransform>();
+            scene.positioning.XanaPosBig = Rect("xBig", sceneObject.transform);
             scene.positioning.XanaPosBig.gameObject.AddComponent<UnityEngine.UI.Image>();
+            scene.positioning.CartesPosJeremie.Add(Make<UnityEngine.UI.Image>("slotJ", sceneObject.transform).transform);
+            scene.positioning.CartesPosXana.Add(Make<UnityEngine.UI.Image>("slotX", sceneObject.transform).transform);
+            scene.conteneurJeremieResize = Rect("cJ", sceneObject.transform);
+            scene.conteneurXanaResize = Rect("cX", sceneObject.transform);
+            scene.conteneurOverVResize = Rect("cO", sceneObject.transform);
+            GameSceneData.instance.combatScenePrefab = sceneObject;
+            GameSceneData.instance.battleZonePrefab = ZonePrefab("battleZone");
+            GameSceneData.instance.battleZonePrefabSea = ZonePrefab("battleZoneSea", sea: true);
+            GameSceneData.instance.battleZonePrefabTranslated = ZonePrefab("battleZoneTranslated");
+            var pivot = EngineLoop.CreatePrefab("pivot");
+            pivot.AddComponent<PivotCam>().camN = Make<Camera>("camN", pivot.transform);
+            GameSceneData.instance.PIVOT_CamCombatPrefab = pivot;
             GameSceneData.instance.carteGraphCombat = MakeBattleCardPrefab();
-            scene.positioning.CartesPosJeremie.Add(Make<UnityEngine.UI.Image>("slotJ").transform);
-            scene.positioning.CartesPosXana.Add(Make<UnityEngine.UI.Image>("slotX").transform);
-            scene.conteneurJeremieResize = new GameObject("cJ", typeof(RectTransform)).GetComponent<RectTransform>();
-            scene.conteneurXanaResize = new GameObject("cX", typeof(RectTransform)).GetComponent<RectTransform>();
-            scene.conteneurOverVResize = new GameObject("cO", typeof(RectTransform)).GetComponent<RectTransform>();
+            gameScene.combatScenesContainerLOAD = new GameObject("combatScenes");
+            gameScene.targetTextureBattleCamLOAD = Enumerable.Range(0, 4).Select(i => new RenderTexture(256, 256, 0)).ToList();
+            gameScene.targetTextureBattleCARDSCamLOAD = Enumerable.Range(0, 4).Select(i => new RenderTexture(256, 256, 0)).ToList();
+            var stage = new GameObject("AbstractWorldStage");
+            stage.SetActive(false);
+            stage.AddComponent<AbstractWorldStage>().vmapMazeArrow = new GameObject("vmapMazeArrow");
+            stage.SetActive(true);
             var raycaster = new GameObject("RTCam_3dRaycaster");
             raycaster.SetActive(false);
             RTCam_3dRaycaster.instance = raycaster.AddComponent<RTCam_3dRaycaster>();
@@ -256,7 +419,6 @@ namespace Game.Tests
             var music = new GameObject("MissionMusicAI");
             music.SetActive(false);
             MissionMusicAI.instance = music.AddComponent<MissionMusicAI>();
-            return scene;
         }
 
         // A unit as LyokoGuide.Create leaves it: its profiles set up (Determiner) in its sector.
@@ -294,10 +456,8 @@ namespace Game.Tests
         public void ABattleStartsBetweenAWarriorAndAMonster()
         {
             HoldCombatWindow();
-            MakeConsolesAndPrograms();
-            MakeVmapCamera();
-            var sector = MakeSector(TerritoireType.surface);
-            var scene = MakeBattleScene();
+            var sector = VirtualWorldScene.StartedGame(HoldBattles).mountain;
+            var scene = PrgCombat.liste[0].graph.combatScene;
             new LyokoGuerrier(CharacterBase.odd, 1, "OD") { isKnownFromSC = true }.Init();
             var odd = MakeGuide("odd", Camp.JEREMIE, sector);
             var krab = MakeGuide("krabe", Camp.XANA, sector);
@@ -368,15 +528,18 @@ namespace Game.Tests
             Assert.Equal(1, scene.tourCompletTotal);
         }
 
+        // Issue 28: the tower of a sector of the scene, set up by the game's start.
         [Fact]
         public void ATowerIsActivatedByItsCampThenDeactivatedToNeutral()
         {
             ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan));
-            MakeConsolesAndPrograms();
-            MakeVmapCamera();
-            var sector = MakeSector(TerritoireType.surface);
-            var tower = MakeTower(sector);
-            EngineLoop.Run(10);
+            var world = VirtualWorldScene.StartedGame();
+            Tour tower = world.tower;
+            Assert.Same(world.mountain, tower.GetTerritoire());
+            Assert.Contains(tower, VarG.montagne.towerList);
+            // The colour table's map-card colours, as its asset holds them.
+            IFSCL.ColorParameterList.instance.LGuideColorGreen = Color.green;
+            IFSCL.ColorParameterList.instance.LGuideColorBlue = Color.blue;
             tower.status = VirtualBuildStatus.created;
 
             int energy = Camps.jeremie.energyProvider.tauxACTUEL;
@@ -398,10 +561,7 @@ namespace Game.Tests
         public void ATowerKnockedOutOrNotYetBuiltIsNotActivatedAndCostsNothing()
         {
             ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan));
-            MakeConsolesAndPrograms();
-            MakeVmapCamera();
-            var tower = MakeTower(MakeSector(TerritoireType.surface));
-            EngineLoop.Run(10);
+            Tour tower = VirtualWorldScene.StartedGame().tower;
             int energy = Camps.jeremie.energyProvider.tauxACTUEL;
 
             tower.status = VirtualBuildStatus.inCreation;
@@ -424,16 +584,10 @@ namespace Game.Tests
             });
             ProgramsTests.HoldWindow<FScannerIndivPrefab>(typeof(PrgScannerIndiv));
             PrgScannerIndiv.liste.Clear();
-            MakeConsolesAndPrograms();
-            var sector = MakeSector(TerritoireType.surface);
-            VarG.carthage = MakeSector(TerritoireType.carthage);
             var clonage3D = new GameObject("Clonage3D");
             clonage3D.SetActive(false);
             Clonage3D.Instance = clonage3D.AddComponent<Clonage3D>();
-            var sounds = new GameObject("BanqueSonore");
-            sounds.SetActive(false);
-            BanqueSonore.instance = sounds.AddComponent<BanqueSonore>();
-            BanqueSonore.instance.data = ScriptableObject.CreateInstance<BanqueSonoreData>();
+            var sector = VirtualWorldScene.StartedGame().mountain;
             var odd = new LyokoGuerrier(CharacterBase.odd, 1, "OD") { isKnownFromSC = true };
 
             EngineLoop.Run(10);
@@ -501,3 +655,4 @@ namespace Game.Tests
         }
     }
 }
+

@@ -26,7 +26,7 @@ namespace IFSCL.Programs
 		public bool cyphered = true;
 
 		/// <summary>
-		/// Text, image and audio refs may only be made once GamePreInit has fully loaded; every
+		/// Image and audio refs may only be made once GamePreInit has fully loaded; every
 		/// other type only before that, except in the editor. A rule breach logs and returns null.
 		/// </summary>
 		public static FolderFileREF Create(string _nom, DesktopFileType _fileType, SubFolderType _subFolderType, string _UUID, bool _cyphered = true, bool _needsReading = false)
@@ -101,7 +101,9 @@ namespace IFSCL.Programs
 
 		public static bool IsGeneratedPostInit(DesktopFileType fileType)
 		{
-			if (fileType == DesktopFileType.text || fileType == DesktopFileType.image || fileType == DesktopFileType.audio)
+			// Not text: the text diaries' refs are made during the preload (TextDiaryFile.Task_LOAD), kept through
+			// games (reset by TextDiaryFile.Raz_FromRestart) and their state saved by TextDiaryData.
+			if (fileType == DesktopFileType.image || fileType == DesktopFileType.audio)
 			{
 				return true;
 			}

@@ -267,6 +267,7 @@ namespace IFSCL.UI
 
         public override void Start()
         {
+            base.Start();
             // The debug scene object starts hidden. The intro and test entry points turn it on
             // before starting their coroutines.
             testSceneDBG.SetActive(false);

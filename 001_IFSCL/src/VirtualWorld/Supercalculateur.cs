@@ -218,8 +218,11 @@ namespace IFSCL.VirtualWorld
 			return this;
 		}
 
+		/// <summary>The scene's supercomputers, each set up with the values its object holds (as TestScene_MiniCard sets up "lyoko").</summary>
 		public static void Initialiser()
 		{
+			foreach (Supercalculateur sc in FindObjectsOfType<Supercalculateur>())
+				sc.Initialisation(sc.nom, false, sc.continent, sc.canbeFound, sc.discoveredOnStartup);
 		}
 
 		public void OnRebootStarted()
