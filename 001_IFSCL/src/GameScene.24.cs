@@ -101,6 +101,8 @@ namespace IFSCL
 			VarG.InitSeaWorlds();
 			foreach (Territoire t in Object.FindObjectsOfType<Territoire>()) t.Initialisation(t.nom, t.bipolarCoordinates, t.superc, t.tType, true, true);
 			foreach (SeaVehicle v in Object.FindObjectsOfType<SeaVehicle>()) v.Initialisation(v.nom, v.bipolarCoordinates);
+			SMap3D.Initialiser(); // then the virtual map and the network sector's map of the worlds, as the other starts do after the supercomputers (GameScene.10.cs), before a save is read
+			if (VarG.reseauParam != null) VarG.reseauParam.Initialiser();
 
 			RealMapItem.Initialisation(RealMapItemType.meteor);
 			RealMapItem.Initialisation(RealMapItemType.pylon);

@@ -287,6 +287,8 @@ namespace Game.Tests
             Assert.Contains(world.skid, IFSCL.VirtualWorld.SeaVehicle.listeSeaVehicles);
             Assert.Same(world.networkSector, VarG.reseauParam);
             Assert.Same(world.network, VarG.scReseau);
+            Assert.NotNull(VarG.scLyoko.cached_SmapObject); // the virtual map's and the network's worlds, which a save's read moves
+            Assert.NotNull(VarG.scLyoko.cachedVmapObject);
 
             PrgTerminal terminal = ProgramsF.GetA_SC<PrgTerminal>();
             terminal.ExecuteOrClose();
@@ -608,6 +610,7 @@ namespace Game.Tests
         {
             VarG.fkeys = new IFSCL.Save.FKeysData { F5command = "zzz" }; // the player's F5 key holds a command
             VarG.InitSavableData();
+            Generic_PrgLecteur.RazAll_FromRestart(); // a fresh start's disc readers, whatever an earlier test's programs left
         }
 
         // The scene (its data, the consoles with the terminal's window prefabs, the lab console's upper bar with
@@ -638,30 +641,48 @@ namespace Game.Tests
             Assert.StartsWith("<color=#808080>unknown command</color>", graph.history.text);
         }
 
+        // The static state this test's loop sets, back to what a fresh start has.
+        public override void Dispose()
+        {
+            CameraBrain.instance = null;
+            GameSceneLoop.RAZ_FromRestart(); // the loop's cached program references, as a restart resets them
+            Generic_PrgLecteur.RazAll_FromRestart();
+            base.Dispose();
+        }
+
         [Fact]
         public void TheTerminalButtonOpensTheLabTerminalAndItsFKeysRunTheirCommands()
         {
-            PrgTerminal terminal = StartedScene();
-            // InitGame stops at the transfer bar, which this scene does not hold; the two start steps that follow it
-            // (the camps' energy, the programs' install) are run as InitGame runs them.
-            if (LevelableOption.listeCustomGame.Count == 0) IFSCL.Save.SavedGameOptions.GenerateLevelableOption(); // the start's hooks
-            IFSCL.ColorParameterList.PRE_LOAD();
-            EnergyManager.Initialisation();
-            Pupitre.GameStartup_InstallAllPrograms();
+            // The game scene with its virtual world (VirtualWorldScene), also holding what its loop's timers reach: the
+            // transition, disc readers', codes generator's, reboot's and hyperscan's windows, the Scyphozoa's and Guardian's
+            // holders, the four navskids, and the camera brain in the consoles' interface camera.
+            VirtualWorldScene.StartedGame(_ =>
+            {
+                terminalButton = GameSceneObjects.Child<IFSCL.UI.UpperButton>(PupitreSc.instance.interfaceHaute.gameObject, "terminal");
+                VirtualWorldScene.TransitionWindow();
+                ProgramsTests.HoldWindow<FLecteurCDPrefab>(typeof(PrgLecteurCD));
+                ProgramsTests.HoldWindow<FLecteurFDPrefab>(typeof(PrgLecteurFD));
+                ProgramsTests.HoldWindow<FMaterCodeGeneratorPrefab>(typeof(PrgMaterCodeGenerator));
+                ProgramsTests.HoldWindow<FRebootPrefab>(typeof(PrgReboot));
+                ProgramsTests.HoldWindow<FHyperscanPrefab>(typeof(PrgHyperscan));
+                new GameObject("Meduse").AddComponent<IFSCL.VirtualWorld.MeduseFonctions>();
+                new GameObject("Gardien").AddComponent<IFSCL.VirtualWorld.GardienFonctions>();
+                foreach (string name in new[] { "navskidP", "navskidR", "navskidY", "navskidS" }) new GameObject(name).AddComponent<IFSCL.Skid.Navskid>().nom = name;
+                PauseMenuTests.Make<CameraBrain>("CameraBrain").realCameraType = RealCameraType.pupitre;
+            });
+            PrgTerminal terminal = ProgramsF.GetA_SC<PrgTerminal>();
 
             terminalButton.Clic();
             EngineLoop.Run(30);
             Assert.Equal(OpenCloseStatus.Open, terminal.etat);
 
-            // Issue 29: at the lab console used in its interface camera, the opened terminal has the keyboard focus, so a
-            // held F-key that the loop's shortcut step (FenetreFocusManager.ShortcutsTrigger) passes to it runs the command
-            // that the player bound to it (here a binding itself: the other commands need the world that InitGame leaves
-            // unset, which also keeps the loop from reaching that step).
+            // Issue 29: at the lab console used in its interface camera, the opened terminal has the keyboard focus, so an
+            // F-key pressed reaches it in the next frame through the loop (GameScene.Update, GameSceneLoop.TickUpdate, its
+            // shortcut step) and runs the command that the player bound to it (here a binding itself).
             var graph = (FTerminalPrefab)terminal.GetGraph();
             graph.inputField.text = "f.6.f.7.web";
             terminal.CallEnter();
             Input.PressKey(KeyCode.F6);
-            EngineLoop.OnNextFrame(FenetreFocusManager.ShortcutsTrigger);
             EngineLoop.Frame();
             Assert.StartsWith("f.7.web", graph.dernierecmd.text);
             Assert.Equal("web", VarG.fkeys.F7command);

@@ -153,7 +153,7 @@ namespace Game.Tests
             Windows();
             Holograms();
             PauseMenuTests.Make<VmapCam>("VmapCam");
-            PauseMenuTests.Make<SMap3D>("SMap3D");
+            Painted(PauseMenuTests.Make<SMap3D>("SMap3D").worldPrefab.gameObject); // the virtual map's world icon, with its model
             // The scene data's prefab that each sector instantiates (its reboot wave), as the engine holds it.
             GameSceneData.instance.outResourcesPool = new UnityEngine.Object[] { EngineLoop.CreatePrefab("RebootWavePrefab") };
             lyoko = Supercomputer("lyoko", Continent.europe);
@@ -179,6 +179,13 @@ namespace Game.Tests
             network = Supercomputer("reseau", Continent.none);
             networkSector = Sector<TerritoireReseau>("reseau", TerritoireType.reseau, network);
             networkSector.proceduralSeaBlocksGenerator = new GameObject("seaBlocks");
+            // Its virtual map's world and hub prefabs, as the engine holds them, and its sea's material.
+            var world = EngineLoop.CreatePrefab("reseauWorld").AddComponent<WorldVmap>();
+            ProgramsTests.FillParts(world);
+            networkSector.prefabReseauWorld = world.gameObject;
+            networkSector.prefabReseauHub = EngineLoop.CreatePrefab("reseauHub");
+            networkSector.prefabReseauHub.AddComponent<IFSCL.VirtualWorld.HubVmap>();
+            networkSector.seaWireframeColor = new Material(Shader.Find("Standard"));
             networkSector.gameObject.SetActive(true);
             Sector<TerritoireReplika>("replika", TerritoireType.replika, null).gameObject.SetActive(true);
             garage = new GameObject("GarageSkid").AddComponent<GarageSkidState>();
