@@ -96,6 +96,10 @@ namespace IFSCL
 			// them) and the sea vehicles, each with the values its object holds. Carthage's maze manager reads the
 			// countdown program's window, so the programs' windows are waited for, as LoadingScreen waits for them.
 			while (!ProgramsF.allPrgLoaded) yield return null;
+			// The lab's three scanners (powering one up updates the transition window), which a full restart clears with the
+			// windows (Scanner.RAZ_AllByRestart), then VarG's links to the scene's objects, as every other start makes them.
+			for (int i = 0; i < 3; i++) new Scanner(i);
+			VarG.OnGameInit();
 			Supercalculateur.Initialiser();
 			VarG.InitLyoko();
 			VarG.InitSeaWorlds();

@@ -271,7 +271,6 @@ namespace Game.Tests
         [Fact]
         public void AStartedGameSetsUpItsVirtualWorldAndATypedVirtReachesItsHandler()
         {
-            VirtualWorldScene.TransitionWindow();
             VirtualWorldScene world = VirtualWorldScene.StartedGame();
             Assert.Same(world.lyoko, VarG.scLyoko);
             Assert.Contains(world.lyoko, IFSCL.VirtualWorld.Supercalculateur.listeSc);
@@ -287,6 +286,7 @@ namespace Game.Tests
             Assert.Contains(world.skid, IFSCL.VirtualWorld.SeaVehicle.listeSeaVehicles);
             Assert.Same(world.networkSector, VarG.reseauParam);
             Assert.Same(world.network, VarG.scReseau);
+            Assert.Same(Scanner.liste[2], VarG.scanner2); // the lab's scanners, built and linked by the start
             Assert.NotNull(VarG.scLyoko.cached_SmapObject); // the virtual map's and the network's worlds, which a save's read moves
             Assert.NotNull(VarG.scLyoko.cachedVmapObject);
 
@@ -659,7 +659,6 @@ namespace Game.Tests
             VirtualWorldScene.StartedGame(_ =>
             {
                 terminalButton = GameSceneObjects.Child<IFSCL.UI.UpperButton>(PupitreSc.instance.interfaceHaute.gameObject, "terminal");
-                VirtualWorldScene.TransitionWindow();
                 ProgramsTests.HoldWindow<FLecteurCDPrefab>(typeof(PrgLecteurCD));
                 ProgramsTests.HoldWindow<FLecteurFDPrefab>(typeof(PrgLecteurFD));
                 ProgramsTests.HoldWindow<FMaterCodeGeneratorPrefab>(typeof(PrgMaterCodeGenerator));

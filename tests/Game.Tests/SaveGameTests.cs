@@ -253,7 +253,6 @@ namespace Game.Tests
             ProgramsTests.HoldWindow<FLecteurCDPrefab>(typeof(PrgLecteurCD));
             ProgramsTests.HoldWindow<FDiaryTextWriterPrefab>(typeof(PrgDiaryTextWriter));
             ProgramsTests.HoldWindow<FVideoPlayerPrefab>(typeof(PrgVideoPlayer));
-            VirtualWorldScene.TransitionWindow();
             ProgramsTests.HoldWindow<FGMapPrefab>(typeof(PrgGMap), 0, g => g.upperTabManager = Tabs());
             ProgramsTests.HoldWindow<FFenlerenPrefab>(typeof(PrgFenleren), 0, g =>
             {
@@ -291,13 +290,14 @@ namespace Game.Tests
             PrgScannerIndiv.RazAll_FromRestart();
             // Issue 28: the game scene started with them and the virtual world (VirtualWorldScene), whose start sets
             // it up; then the preload's lists and a new game's data.
-            VirtualWorldScene.StartedGame();
+            // The scene's three vehicles, which the start links by their names.
+            VirtualWorldScene.StartedGame(_ =>
+            {
+                foreach (string name in new[] { "overbike", "overwing", "overboard" }) new GameObject(name).AddComponent<OverVehicle>().nom = name;
+            });
             StoryConstantList.PRE_LOAD();
             GameObjectiveList.PRE_LOAD();
             VarG.InitSavableData();
-            VarG.overbike = Make<OverVehicle>();
-            VarG.overwing = Make<OverVehicle>();
-            VarG.overboard = Make<OverVehicle>();
             foreach (Pupitre console in new Pupitre[] { PupitrePc.instance, PupitreLp.instance })
             {
                 console.toolbar = Make<OSToolbar>();

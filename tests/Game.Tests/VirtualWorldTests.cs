@@ -110,7 +110,7 @@ namespace Game.Tests
         }
 
         // The windows of the programs that the world's set-up reaches (Carthage's countdown, the skid's control and
-        // transfer), as the engine holds their prefabs.
+        // transfer, the transition), as the engine holds their prefabs.
         static void Windows()
         {
             ProgramsTests.HoldWindow<FCarthageCountdownPrefab>(typeof(PrgCarthageCountdown));
@@ -121,14 +121,8 @@ namespace Game.Tests
                 ProgramsTests.FillParts(button, 1);
                 g.btnSkidLw = new[] { button };
             });
-        }
-
-        /// <summary>
-        /// The transition program's window (its background, and its upper tabs: the virtualisation tab, selected) as the
-        /// engine holds it, and the 3D views that it reaches as the scene holds them.
-        /// </summary>
-        public static void TransitionWindow()
-        {
+            // The transition program's window (its background, and its upper tabs: the virtualisation tab, selected), which
+            // the start's scanners update.
             ProgramsTests.HoldWindow<FTransitionPrefab>(typeof(PrgTransition), 2, g =>
             {
                 g.virtFond.gameObject.AddComponent<Animator>();
@@ -142,6 +136,13 @@ namespace Game.Tests
                 g.upperTabManager.SelectUpperTab(tab);
                 g.upperTabManager.selectionOutline.AddComponent<RectTransform>();
             });
+        }
+
+        /// <summary>
+        /// The 3D views that the transition program's window reaches, as the scene holds them.
+        /// </summary>
+        static void TransitionWindow()
+        {
             PauseMenuTests.Make<AnalysisBasic3D>("AnalysisBasic3D");
             var stage = PauseMenuTests.Make<AbstractWorldStage>("AbstractWorldStage", false);
             stage.RTCam_LyokoMap.AddComponent<Camera>();
@@ -151,6 +152,7 @@ namespace Game.Tests
         VirtualWorldScene()
         {
             Windows();
+            TransitionWindow();
             Holograms();
             PauseMenuTests.Make<VmapCam>("VmapCam");
             Painted(PauseMenuTests.Make<SMap3D>("SMap3D").worldPrefab.gameObject); // the virtual map's world icon, with its model
@@ -240,6 +242,7 @@ namespace Game.Tests
             VirtualBuild.listeVirtualBuilds.Clear();
             Tour.liste.Clear();
             SupercalculateurHub.RazALL_FromRestart();
+            Scanner.liste.Clear(); // the scanners that the start built
             VarG.scLyoko = VarG.scReseau = null;
             VarG.carthage = VarG.carthageParam = null;
             VarG.montagne = VarG.foret = VarG.desert = VarG.banquise = VarG.reseau = null;
@@ -413,16 +416,12 @@ namespace Game.Tests
             gameScene.combatScenesContainerLOAD = new GameObject("combatScenes");
             gameScene.targetTextureBattleCamLOAD = Enumerable.Range(0, 4).Select(i => new RenderTexture(256, 256, 0)).ToList();
             gameScene.targetTextureBattleCARDSCamLOAD = Enumerable.Range(0, 4).Select(i => new RenderTexture(256, 256, 0)).ToList();
-            var stage = new GameObject("AbstractWorldStage");
-            stage.SetActive(false);
-            stage.AddComponent<AbstractWorldStage>().vmapMazeArrow = new GameObject("vmapMazeArrow");
-            stage.SetActive(true);
             var raycaster = new GameObject("RTCam_3dRaycaster");
             raycaster.SetActive(false);
             RTCam_3dRaycaster.instance = raycaster.AddComponent<RTCam_3dRaycaster>();
-            // The scene's Scyphozoa and Guardian holders (VarG finds them), with no warrior captured.
-            VarG.meduseFonction = new GameObject("meduse").AddComponent<MeduseFonctions>();
-            VarG.gardienFonction = new GameObject("gardien").AddComponent<GardienFonctions>();
+            // The scene's Scyphozoa and Guardian holders (the start links them), with no warrior captured.
+            new GameObject("meduse").AddComponent<MeduseFonctions>();
+            new GameObject("gardien").AddComponent<GardienFonctions>();
             var music = new GameObject("MissionMusicAI");
             music.SetActive(false);
             MissionMusicAI.instance = music.AddComponent<MissionMusicAI>();
