@@ -234,7 +234,7 @@ namespace IFSCL
             scanner2 = Scanner.GetScanner(2);
         }
 
-        /// <summary>Links Lyoko as the scene holds it (before its sectors are set up, which read it): Carthage, the four surface sectors, the Lyoko supercomputer and the skid's garage.</summary>
+        /// <summary>Links Lyoko as the scene holds it (before its sectors are set up, which read it): Carthage, the four surface sectors and the Lyoko supercomputer.</summary>
         public static void InitLyoko()
         {
             carthageParam = UnityEngine.Object.FindObjectsOfType<TerritoireCarthage>().FirstOrDefault();
@@ -244,10 +244,10 @@ namespace IFSCL
             montagne = FindSector(TerritoireChoix.mountain);
             banquise = FindSector(TerritoireChoix.ice);
             scLyoko = carthageParam != null ? carthageParam.superc : Supercalculateur.listeSc.FirstOrDefault();
-            garageSkid = UnityEngine.Object.FindObjectOfType<GarageSkidState>();
+            garageSkid ??= UnityEngine.Object.FindObjectOfType<GarageSkidState>();
         }
 
-        /// <summary>Links the digital sea as the scene holds it: the network, the replikas, the skid and the four navskids.</summary>
+        /// <summary>Links the digital sea as the scene holds it: the network, the replikas and the four navskids.</summary>
         public static void InitSeaWorlds()
         {
             reseauParam = UnityEngine.Object.FindObjectsOfType<TerritoireReseau>().FirstOrDefault();
@@ -256,7 +256,6 @@ namespace IFSCL
             replikaParam = UnityEngine.Object.FindObjectsOfType<TerritoireReplika>().FirstOrDefault();
             replika = replikaParam;
             replika_carthage = UnityEngine.Object.FindObjectsOfType<TerritoireReplika>().FirstOrDefault(t => t.nom.ToLower().Contains("carthage"));
-            skidbladnir = UnityEngine.Object.FindObjectOfType<Skidbladnir>();
             navskidP = Navskid.listeNavskid.Count > 0 ? Navskid.listeNavskid[0] : null;
             navskidR = Navskid.listeNavskid.Count > 1 ? Navskid.listeNavskid[1] : null;
             navskidY = Navskid.listeNavskid.Count > 2 ? Navskid.listeNavskid[2] : null;
