@@ -3,11 +3,13 @@ namespace IFSCL
 {
     public enum OpenCloseStatus
     {
-        None,
-        Closed,
-        Open,
-        Closing,
+        // The first four in the order of the saved program states (PrgSubData.ocs, read by ProgramsF.LoadPrgSave):
+        // 0 opening, 1 closing, 2 open, 3 closed.
         Opening,
+        Closing,
+        Open,
+        Closed,
+        None,
         Opened,
         Disabled,
         Hidden,

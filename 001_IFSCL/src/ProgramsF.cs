@@ -1937,6 +1937,7 @@ namespace IFSCL
 		public static void RazAllPrg_FromRestart()
 		{
 			ProgramsF.liste.Clear();
+			Programs.PrgCombat.liste.Clear(); // the battles' own registry, whose index picks each fight's render textures
 			ProgramsF.lastAf = null;
 			ProgramsF.latestWindowOpened = null;
 			ProgramsF.previousF = null;

@@ -199,6 +199,21 @@ namespace Game.Tests
             Frames();
             Assert.Equal(OpenCloseStatus.Closed, info.etat);
             Assert.False(info.fGameObject.activeSelf);
+
+            // A window saved closed loads back closed, without being reopened.
+            info.LoadPrgSave(new IFSCL.Save.PrgSubData(info), null);
+            Assert.Equal(OpenCloseStatus.Closed, info.etat);
+        }
+
+        // A restart creates the programs afresh: the battles' registry then holds only the new battles, numbered from 0.
+        [Fact]
+        public void ARestartCreatesTheBattlesAfresh()
+        {
+            Scene();
+            int battles = PrgCombat.liste.Count;
+            ProgramsF.RazAllPrg_FromRestart();
+            CreateAllPrograms();
+            Assert.Equal(battles, PrgCombat.liste.Count);
         }
 
         [Fact]
