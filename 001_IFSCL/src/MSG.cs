@@ -151,7 +151,7 @@ namespace IFSCL
             return GetFromTable(sheet, key);
         }
 
-        /// <summary>The keys of one exchange of a sheet: its rows named exchangeName_..., in the sheet's order.</summary>
+        /// <summary>The keys of one exchange of a sheet: its rows named exchangeName_... (a diary's date yyyy-MM-dd: rec_yyyy_MM_dd_...), in the sheet's order.</summary>
         public static string[] GetDynamic_Exchange(string sheetName, string exchangeName)
         {
             DB sheet = GetSheet(sheetName);
@@ -159,7 +159,7 @@ namespace IFSCL
             {
                 return new string[0];
             }
-            return sheet.rowIDs.Where(id => id.StartsWith(exchangeName + "_")).ToArray();
+            return sheet.rowIDs.Where(id => id.StartsWith(exchangeName + "_") || id.StartsWith("rec_" + exchangeName.Replace('-', '_') + "_")).ToArray();
         }
         #endregion
 

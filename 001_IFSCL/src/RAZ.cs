@@ -162,10 +162,10 @@ namespace IFSCL {
             #region STATIC
             RealUnit.RazALL_FromRestart();
             RealGuide.RazALL();
-            RealObjectif.RazALL_objectives();
+            RealWorld.RealObjectif.RazALL_Objectives();
             GameObjectiveList.Raz_FromRestart();
             ResearchSubject.Raz_FromRestart();
-            LocationBoundingBox.Raz_FromRestart();
+            RealWorld.LocationBoundingBox.Raz_FromRestart();
             LocManager.RAZ_fromRestart();
             CutsceneContainer.RAZ_FromRestart();
             OverScene.Raz_FromRestart();
@@ -439,13 +439,13 @@ namespace IFSCL {
                 ReplikaGuide.RazALL();
                 DebugLogList.LogRaz("razRG");
                 RealGuide.RazALL();
-                RealObjectif.RazALL_objectives();
+                RealWorld.RealObjectif.RazALL_Objectives();
                 ResearchSubject.Raz_FromRestart();
                 GameObjectiveList.Raz_FromRestart();
                 ScCircuitConfig.Raz_FromRestart();
                 VideoDiaryFile.Raz_FromRestart();
                 TextDiaryFile.Raz_FromRestart();
-                LocationBoundingBox.Raz_FromRestart();
+                RealWorld.LocationBoundingBox.Raz_FromRestart();
                 LocManager.RAZ_fromRestart();
                 DamCorridorLocManager.Raz_FromRestart();
             }

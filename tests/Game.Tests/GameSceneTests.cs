@@ -347,6 +347,14 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ADiaryFileShowsItsDatesParagraphs()
+        {
+            GameSceneObjects.Preload(IFSCL.Database.TextDiaryFile.Task_LOAD);
+
+            Assert.Equal(new[] { Translations.DiaryJeremy.Instance.GetRow("rec_2002_07_12_0").GetStringData("en") }, IFSCL.Database.TextDiaryFile.liste[0].GetAllParagraphs());
+        }
+
+        [Fact]
         public void AMessageLineIsPrintedInItsColourOnTheNamedConsolesTerminal()
         {
             GameSceneObjects.SceneData();
@@ -501,6 +509,54 @@ namespace Game.Tests
             Assert.True(IFSCL.Save.SavedProfileOptions.IsChInCompletedList(4));
             Assert.Equal(MenuBaseModes.resultsHome, MenuBase.currentMenuMode);
             Assert.Equal(TransitionType.gameToResultWinOrNeutral, LoadingScreen.lastTransitionType);
+        }
+
+        [Fact]
+        public void AGameOverLoadsTheResultsScene()
+        {
+            GameSceneObjects.SceneData();
+            SystemCanvasWithLoadingScreen();
+            GameObjectiveList.PRE_LOAD(); // the launcher's preload
+            new GameObject("MainCamera").AddComponent<ScCamAnimator>().animator = new GameObject("CamAnimator").AddComponent<Animator>();
+
+            Results.CallGameEnded("commandFalse", true, ResultType.Fail);
+
+            Assert.True(EngineLoop.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "ResultsScene", 200));
+        }
+
+        // The game's end restarts its state (RAZ.ByRestart) on the way to the results.
+        [Fact]
+        public void AnObjectiveRegisteredInOneGameIsGoneAfterTheRestart()
+        {
+            VirtualWorldScene world = VirtualWorldScene.StartedGame(_ =>
+            {
+                // What the end's pause reaches: the programs' windows, the atmosphere, the pause menu, the player, the radial menu, the camera brain.
+                ProgramsTests.HoldWindow<FCarthageCoreStatusPrefab>(typeof(PrgCarthageCoreStatus));
+                ProgramsTests.HoldWindow<FMasterCodePrefab>(typeof(PrgMasterCode));
+                ProgramsTests.HoldWindow<FTaldalorEncryptPrefab>(typeof(PrgTaldalorEncrypt));
+                new GameObject("SfxAtmosphere", typeof(AudioSource)).AddComponent<SfxAtmosphere>();
+                var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
+                pause.agendaFooterBtn.AddComponent<MenuButton>();
+                pause.gameObject.SetActive(true);
+                var player = PauseMenuTests.Make<RealPlayerParametersV2>("Player", false, typeof(Rigidbody));
+                player.gameObject.AddComponent<CapsuleCollider>().enabled = false;
+                player.gameObject.SetActive(true);
+                PauseMenuTests.Make<RadialMenuV2>("RadialMenu", true, typeof(CanvasGroup));
+                PauseMenuTests.Make<CameraBrain>("CameraBrain").fpsVCam.gameObject.AddComponent<MouseLookFPS>();
+                new GameObject("obj_lab").AddComponent<IFSCL.RealWorld.RealObjectif>();
+            });
+            // Carthage's tunnels, which the restart closes, and the launcher's preload of the lists that it resets.
+            world.carthage.tunnelMontagne = PauseMenuTests.Make<IFSCL.VirtualWorld.CarthageTunnelElement>("tunnelMontagne");
+            world.carthage.tunnelForet = PauseMenuTests.Make<IFSCL.VirtualWorld.CarthageTunnelElement>("tunnelForet");
+            world.carthage.tunnelBanquise = PauseMenuTests.Make<IFSCL.VirtualWorld.CarthageTunnelElement>("tunnelBanquise");
+            GameObjectiveList.PRE_LOAD();
+            GameSceneObjects.Preload(ResearchSubject.LoadResearchSubjects);
+            Assert.NotEmpty(IFSCL.RealWorld.RealObjectif.listeObj);
+
+            Results.CallGameEnded("", true, ResultType.Neutral);
+
+            Assert.True(EngineLoop.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "ResultsScene", 200));
+            Assert.Empty(IFSCL.RealWorld.RealObjectif.listeObj);
         }
     }
 

@@ -184,10 +184,11 @@ namespace IFSCL.UI
             // always starts from 0 and ends at half opacity.
             xanaIcon.DOFade(0f, 0f).SetUpdate(true);
             xanaIcon.DOFade(0.5f, 1f).SetUpdate(true);
-            canvasGroup.DOFade(1f, 0.5f).SetUpdate(true);
+            canvasGroup.DOFade(1f, 0.5f).SetUpdate(true).OnComplete(() => { if (Application.isPlaying) Complete(type); });
             // Outside play mode the tweens above do nothing, so the values are set by hand.
             if (!Application.isPlaying) canvasGroup.alpha = 0.5f;
             if (!Application.isPlaying) xanaIcon.SetTransparency(1);
+            if (!Application.isPlaying) Complete(type);
         }
 
 
