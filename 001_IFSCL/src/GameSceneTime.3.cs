@@ -54,12 +54,12 @@ namespace IFSCL
 			if (ProgramsF.allPrgLoaded)
 			{
 				// Unfreezing also notifies the terminal program, which freezing does not.
-				ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.CA).graph.OnPauseDisabled();
-				ProgramsF.GetAByOS<Programs.PrgCarthageCountdown>(OSTarget.CA).graph.OnPauseDisabled();
-				ProgramsF.GetAByOS<Programs.PrgMasterCode>(OSTarget.CA).graph.OnPauseDisabled();
+				ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).graph.OnPauseDisabled();
+				ProgramsF.GetAByOS<Programs.PrgCarthageCountdown>(OSTarget.SC).graph.OnPauseDisabled();
+				ProgramsF.GetAByOS<Programs.PrgMasterCode>(OSTarget.SC).graph.OnPauseDisabled();
 				PupitreSideScreens.instance.OnPauseDisabled();
 				ProgramsF.GetAByOS<Programs.PrgTerminal>(OSTarget.CA).OnPauseDisabled();
-				ProgramsF.GetAByOS<Programs.PrgTaldalorEncrypt>(OSTarget.CA).OnPauseDisabled();
+				ProgramsF.GetAByOS<Programs.PrgTaldalorEncrypt>(OSTarget.SC).OnPauseDisabled();
 			}
 
 			SfxAtmosphere.OnPauseDisabled();

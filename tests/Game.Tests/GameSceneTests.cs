@@ -577,6 +577,7 @@ namespace Game.Tests
             MenuTestsKit.SystemCanvas();
             PauseMenuTests.Make<RealWorldCanvas>("RealWorldCanvas", true, typeof(GraphicRaycaster), typeof(CanvasGroup));
             PauseMenuTests.Make<GameSceneTime>("GameSceneTime");
+            PauseMenuTests.Make<PupitreSideScreens>("PupitreSideScreens"); // the lab's side monitors, which leaving the pause wakes
             new GameObject("SfxAtmosphere", typeof(AudioSource)).AddComponent<SfxAtmosphere>();
             var player = PauseMenuTests.Make<IFSCL.RealWorld.RealPlayerParametersV2>("Player", false, typeof(Rigidbody));
             player.gameObject.AddComponent<CapsuleCollider>().enabled = false;
@@ -597,6 +598,11 @@ namespace Game.Tests
             Key(KeyCode.Escape);
             Assert.True(MenuBasePause.IsDisplayed());
             Assert.True(VarG.modePause);
+
+            // Issue 37: the pause menu's Escape leaves it with the programs loaded, and the game runs again at its speed.
+            pause.OnEscapeKey();
+            Assert.False(VarG.modePause);
+            Assert.Equal(1f, Time.timeScale);
         }
     }
 
