@@ -604,6 +604,37 @@ namespace Game.Tests
             Assert.False(VarG.modePause);
             Assert.Equal(1f, Time.timeScale);
         }
+
+        // Issue 37: a new Custom game's start boots the lab's supercomputer, as the shipped option scInitOnStartup asks. The
+        // scene holds the lab console shut down (as its file does), and what the Custom start and the boot reach on the way.
+        [Fact]
+        public void ANewCustomGameBootsTheLabsSupercomputer()
+        {
+            VirtualWorldScene.StartedGame(_ =>
+            {
+                VarG.gameMode = GameMode.Custom;
+                PupitreSc.instance.SetStatus(BootStatus.shutdown);
+                var radial = PauseMenuTests.Make<RadialMenuV2>("RadialMenu", false, typeof(CanvasGroup)); // whose buttons a Custom game unlocks
+                radial.radialButtons = new RadialMenuButton[0];
+                radial.gameObject.SetActive(true);
+                var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
+                pause.agendaFooterBtn.AddComponent<MenuButton>();
+                pause.gameObject.SetActive(true);
+                foreach (UiMeterGroup group in new[] { RealWorldCanvas.instance.uiMeterGroup, pause.agendaDisplay.uiMeterGroup })
+                {
+                    group.discretionMeter = PauseMenuTests.Make<UiMeter>("Discretion");
+                    group.inspirationMeter = PauseMenuTests.Make<UiMeter>("Inspiration");
+                    group.vitalityMeter = PauseMenuTests.Make<UiMeter>("Vitality");
+                }
+                new GameObject("A*").AddComponent<AstarPath>(); // the scene's pathfinder, whose flying paths the start tags
+                PupitreSc.instance.firstBootScreen = PauseMenuTests.Make<FirstBootScreen>("FirstBootScreen", false);
+                PupitreSc.instance.infos.startUpBar = PauseMenuTests.Make<IFSCL.OsStartupBar>("StartupBar", false);
+                PauseMenuTests.Make<LabLocManager>("LabLocManager");
+                PauseMenuTests.Make<PupitreSideScreens>("PupitreSideScreens");
+            });
+
+            Assert.Contains(PupitreSc.instance.GetStatus(), new[] { BootStatus.booting, BootStatus.booted });
+        }
     }
 
     // Issue 21: the upper bar's buttons (UI/UpperButton.Clic) reach the lab console's terminal through the
