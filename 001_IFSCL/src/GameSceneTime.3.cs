@@ -22,11 +22,11 @@ namespace IFSCL
 			{
 				// Program displays are only touched once every program is loaded, since they may
 				// not exist before that.
-				ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.CA).graph.OnPauseEnabled();
-				ProgramsF.GetAByOS<Programs.PrgCarthageCountdown>(OSTarget.CA).graph.OnPauseEnabled();
-				ProgramsF.GetAByOS<Programs.PrgMasterCode>(OSTarget.CA).graph.OnPauseEnabled();
+				ProgramsF.GetAByOS<Programs.PrgCarthageCoreStatus>(OSTarget.SC).graph.OnPauseEnabled();
+				ProgramsF.GetAByOS<Programs.PrgCarthageCountdown>(OSTarget.SC).graph.OnPauseEnabled();
+				ProgramsF.GetAByOS<Programs.PrgMasterCode>(OSTarget.SC).graph.OnPauseEnabled();
 				PupitreSideScreens.instance.OnPauseEnabled();
-				ProgramsF.GetAByOS<Programs.PrgTaldalorEncrypt>(OSTarget.CA).OnPauseEnabled();
+				ProgramsF.GetAByOS<Programs.PrgTaldalorEncrypt>(OSTarget.SC).OnPauseEnabled();
 			}			
 			SfxAtmosphere.OnPauseEnabled();
 			BanqueSonore.MuteSfxRealworldViaPause(true);
