@@ -88,6 +88,8 @@ namespace IFSCL
 			// Must run after every ProgramsF exists. The check just above only logs if they don't
 			// and does not stop the coroutine.
 			Camps.xana.Initialisation(); // careful of initialization order, gen program CF before this.
+			LyokoGuerrier.OnGameInit(); // VarG's characters: their profiles, then their xanafied parts and revirt timers, as the other starts set them up
+			LyokoGuerrier.Initialiser();
 			// The camps' energy and the consoles' programs, as the earlier starts of the scene set them up before a save is read.
 			EnergyManager.Initialisation();
 			Pupitre.GameStartup_InstallAllPrograms();

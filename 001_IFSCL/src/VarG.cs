@@ -170,26 +170,27 @@ namespace IFSCL
         // The team asked for at the end of a game (Results.2.first counts it); nothing fills it
         public static List<CharacterBase> equipDemande = new List<CharacterBase>();
 
-        // Heroes and other characters, as registered in LyokoGuerrier.listeLG
-        public static LyokoGuerrier aelita => LyokoGuerrier.GetByCharacter(CharacterBase.aelita);
-        public static LyokoGuerrier jeremie => LyokoGuerrier.GetByCharacter(CharacterBase.jeremie);
-        public static LyokoGuerrier odd => LyokoGuerrier.GetByCharacter(CharacterBase.odd);
-        public static LyokoGuerrier ulrich => LyokoGuerrier.GetByCharacter(CharacterBase.ulrich);
-        public static LyokoGuerrier yumi => LyokoGuerrier.GetByCharacter(CharacterBase.yumi);
-        public static LyokoGuerrier william => LyokoGuerrier.GetByCharacter(CharacterBase.william);
-        public static LyokoGuerrier taldalor => LyokoGuerrier.GetByCharacter(CharacterBase.taldalor);
-        public static LyokoGuerrier jim => LyokoGuerrier.GetByCharacter(CharacterBase.jim);
-        public static LyokoGuerrier delmas => LyokoGuerrier.GetByCharacter(CharacterBase.delmas);
-        public static LyokoGuerrier sissi => LyokoGuerrier.GetByCharacter(CharacterBase.sissi);
-        public static LyokoGuerrier herve => LyokoGuerrier.GetByCharacter(CharacterBase.herve);
-        public static LyokoGuerrier nicolas => LyokoGuerrier.GetByCharacter(CharacterBase.nicolas);
-        public static LyokoGuerrier mathias => LyokoGuerrier.GetByCharacter(CharacterBase.mathias);
-        public static LyokoGuerrier milly => LyokoGuerrier.GetByCharacter(CharacterBase.milly);
-        public static LyokoGuerrier tamiya => LyokoGuerrier.GetByCharacter(CharacterBase.tamiya);
-        public static LyokoGuerrier christophe => LyokoGuerrier.GetByCharacter(CharacterBase.christophe);
-        public static LyokoGuerrier suzanne => LyokoGuerrier.GetByCharacter(CharacterBase.suzanne);
-        public static LyokoGuerrier yolande => LyokoGuerrier.GetByCharacter(CharacterBase.yolande);
-        public static LyokoGuerrier waldo => LyokoGuerrier.GetByCharacter(CharacterBase.waldo);
+        // Heroes and other characters, made once (as Camps makes its camps); each registers itself in LyokoGuerrier.listeLG.
+        // Phone: 6 then its CharacterBase value on eight digits (06-..-..-..-.. on the phone); initials: its name's first two letters.
+        public static LyokoGuerrier aelita = new LyokoGuerrier(CharacterBase.aelita, 600000004, "AE", LocationProperty.bedroomAelita);
+        public static LyokoGuerrier jeremie = new LyokoGuerrier(CharacterBase.jeremie, 600000003, "JE", LocationProperty.bedroomJ);
+        public static LyokoGuerrier odd = new LyokoGuerrier(CharacterBase.odd, 600000006, "OD", LocationProperty.bedroomUlrichOdd);
+        public static LyokoGuerrier ulrich = new LyokoGuerrier(CharacterBase.ulrich, 600000005, "UL", LocationProperty.bedroomUlrichOdd);
+        public static LyokoGuerrier yumi = new LyokoGuerrier(CharacterBase.yumi, 600000007, "YU", LocationProperty.ishiBedroom);
+        public static LyokoGuerrier william = new LyokoGuerrier(CharacterBase.william, 600000008, "WI", LocationProperty.bedroomWilliam);
+        public static LyokoGuerrier taldalor = new LyokoGuerrier(CharacterBase.taldalor, 600000002, "TA");
+        public static LyokoGuerrier jim = new LyokoGuerrier(CharacterBase.jim, 600000009, "JI", LocationProperty.bedroomJim);
+        public static LyokoGuerrier delmas = new LyokoGuerrier(CharacterBase.delmas, 600000010, "DE");
+        public static LyokoGuerrier sissi = new LyokoGuerrier(CharacterBase.sissi, 600000011, "SI", LocationProperty.bedroomSissi);
+        public static LyokoGuerrier herve = new LyokoGuerrier(CharacterBase.herve, 600000018, "HE", LocationProperty.bedroomNicoHerve);
+        public static LyokoGuerrier nicolas = new LyokoGuerrier(CharacterBase.nicolas, 600000017, "NI", LocationProperty.bedroomNicoHerve);
+        public static LyokoGuerrier mathias = new LyokoGuerrier(CharacterBase.mathias, 600000016, "MA", LocationProperty.bedroomMathias);
+        public static LyokoGuerrier milly = new LyokoGuerrier(CharacterBase.milly, 600000019, "MI", LocationProperty.bedroomMillyTamiya);
+        public static LyokoGuerrier tamiya = new LyokoGuerrier(CharacterBase.tamiya, 600000020, "TA", LocationProperty.bedroomMillyTamiya);
+        public static LyokoGuerrier christophe = new LyokoGuerrier(CharacterBase.christophe, 600000022, "CH", LocationProperty.bedroomChristophe);
+        public static LyokoGuerrier suzanne = new LyokoGuerrier(CharacterBase.suzanne, 600000023, "SU");
+        public static LyokoGuerrier yolande = new LyokoGuerrier(CharacterBase.yolande, 600000025, "YO");
+        public static LyokoGuerrier waldo = new LyokoGuerrier(CharacterBase.waldo, 600000038, "WA");
 
         public static LyokoPluginLoader.PluginLoader pluginLoader;
 
