@@ -203,6 +203,8 @@ namespace Game.Tests
             GameScene.initEnd = false;
             ProgramsF.allPrgLoaded = ProgramsBridge.allPrgLoaded = false; // the programs' load state that CreateAll sets, as a restart resets it
             VirtualWorldScene.Clear(); // the virtual world that a started game sets up
+            RealUnit.RazALL_FromRestart(); // the game's characters, as a restart resets them
+            foreach (LevelableOption option in LevelableOption.listeCustomGame) option.ResetValue(); // the options' values before the player picks any
             Time.timeScale = 1f;
             System.Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", oldRoot);
             if (System.IO.Directory.Exists(root)) System.IO.Directory.Delete(root, true);
@@ -597,6 +599,101 @@ namespace Game.Tests
             Key(KeyCode.Escape);
             Assert.True(MenuBasePause.IsDisplayed());
             Assert.True(VarG.modePause);
+        }
+
+        // A new Custom game started as the engine starts it, the player having picked the given startup options on the
+        // Custom game's page, with the scene's parts that a Custom game's start reaches (the radial menu it unlocks, the
+        // player, the real-world canvas's and pause menu's meters it greys out) and what the test's scene also holds.
+        internal static VirtualWorldScene StartedCustomGame(System.Action<GameScene> alsoHeld, params (IFSCL.GameOptionName option, int value)[] picks)
+        {
+            if (LevelableOption.listeCustomGame.Count == 0) IFSCL.Save.SavedGameOptions.GenerateLevelableOption(); // the start's hooks
+            foreach (var pick in picks) LevelableOption.GetOp(pick.option).currentValue = pick.value;
+            return VirtualWorldScene.StartedGame(scene =>
+            {
+                var radial = PauseMenuTests.Make<RadialMenuV2>("RadialMenu", false, typeof(CanvasGroup));
+                radial.radialButtons = new RadialMenuButton[0];
+                radial.gameObject.SetActive(true);
+                var player = PauseMenuTests.Make<IFSCL.RealWorld.RealPlayerParametersV2>("Player", false, typeof(Rigidbody));
+                player.gameObject.AddComponent<CapsuleCollider>().enabled = false;
+                player.gameObject.SetActive(true);
+                var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
+                pause.agendaFooterBtn.AddComponent<MenuButton>();
+                pause.gameObject.SetActive(true);
+                foreach (UiMeterGroup meters in new[] { RealWorldCanvas.instance.uiMeterGroup, pause.agendaDisplay.uiMeterGroup })
+                    foreach (UiMeter meter in new[] { meters.discretionMeter, meters.inspirationMeter, meters.vitalityMeter })
+                    {
+                        ProgramsTests.FillParts(meter, 1);
+                        ProgramsTests.FillParts(meter.gauge);
+                    }
+                alsoHeld?.Invoke(scene);
+            }, GameMode.Custom);
+        }
+
+        // Issue 34: a new Custom game's start sets up the game's own characters (VarG's) and applies the startup options
+        // that the player picked to them: each hero is known and in play as its option says.
+        [Fact]
+        public void ANewCustomGameSetsItsHeroesFromTheStartupOptions()
+        {
+            var picks = new[] { (IFSCL.GameOptionName.aelitaLifeOnStartup, 2), (IFSCL.GameOptionName.oddOnStartup, 1),
+                (IFSCL.GameOptionName.ulrichOnStartup, 1), (IFSCL.GameOptionName.yumiOnStartup, 0), (IFSCL.GameOptionName.williamOnStartup, 1) };
+            var errors = new List<string>();
+            Application.LogCallback keep = (text, stack, type) => errors.Add(text);
+            Application.logMessageReceived += keep;
+            try
+            {
+                StartedCustomGame(null, picks);
+            }
+            finally
+            {
+                Application.logMessageReceived -= keep;
+            }
+            Assert.DoesNotContain(errors, e => e.StartsWith("SetupAllFromPreferenceValue error"));
+            LyokoGuerrier[] heroes = { VarG.aelita, VarG.odd, VarG.ulrich, VarG.yumi, VarG.william };
+            for (int i = 0; i < heroes.Length; i++)
+            {
+                Assert.Equal(picks[i].Item2 >= 1, heroes[i].isKnownFromSC);
+                Assert.Equal(picks[i].Item2 >= 1, heroes[i].IsGameAvailable());
+            }
+        }
+
+        // Issue 34: the phone window lists the heroes who can be called with their numbers; the number shown, typed on
+        // its keypad, reaches that hero, and a number that nobody has reaches nobody.
+        [Fact]
+        public void ThePhoneReachesAHeroByTheNumberItShows()
+        {
+            ProgramsTests.HoldWindow<FTelephonePrefab>(typeof(PrgTelephone), 2, g =>
+            {
+                g.buttonList = new List<GameObject>();
+                for (int i = 0; i < 20; i++) g.buttonList.Add(new GameObject("key" + i, typeof(Button)));
+                g.quickPhoneButtons_List = new BtnQuickPhone[12];
+                for (int i = 0; i < g.quickPhoneButtons_List.Length; i++)
+                {
+                    g.quickPhoneButtons_List[i] = GameSceneObjects.Child<BtnQuickPhone>(g.gameObject, "quick" + i);
+                    ProgramsTests.FillParts(g.quickPhoneButtons_List[i]);
+                }
+                g.audioSources = new[] { g.gameObject.AddComponent<AudioSource>(), g.gameObject.AddComponent<AudioSource>() };
+                g.slidePortrait.AddComponent<Image>();
+                g.phoneLiberationSystem.linked = g;
+            });
+            StartedCustomGame(null, (IFSCL.GameOptionName.oddOnStartup, 1));
+            DataLoader.telephoneFaces_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/sps_telephoneFaces"); // as DataLoader.Initialiser (the menu's) loads it
+            PrgTelephone phone = ProgramsF.GetA_SC<PrgTelephone>();
+            phone.ExecuteOrClose();
+            EngineLoop.Run(30);
+            var graph = (FTelephonePrefab)phone.GetGraph();
+            BtnQuickPhone odd = System.Linq.Enumerable.Single(graph.quickPhoneButtons_List, b => b.charaName.text == VarG.odd.nomTraduit);
+
+            void Dial(string number)
+            {
+                foreach (char digit in number) graph.telephone_boutonNum(digit - '0');
+                graph.telephone_boutonNum(12); // the call key
+            }
+            Dial("0" + odd.phoneNum.text);
+            Assert.Same(VarG.odd, phone.appelLG);
+
+            graph.telephone_boutonNum(14); // hang up
+            Dial("0612345678");
+            Assert.Null(phone.appelLG);
         }
     }
 

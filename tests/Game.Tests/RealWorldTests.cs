@@ -38,7 +38,7 @@ namespace Game.Tests
             ProgramsF.RazAllPrg_FromRestart();
             Pupitre.ClearLikeDomainReload();
             GameScene.initEnd = false;
-            RealUnit.ClearLikeDomainReload();
+            RealUnit.RazALL_FromRestart(); // the game's characters, as a restart resets them
             Cursor.lockState = CursorLockMode.None;
             Cursor.visible = true;
             EngineLoop.Reset();
@@ -107,7 +107,7 @@ namespace Game.Tests
             go.SetActive(false);
             go.AddComponent<Rigidbody>();
             var player = go.AddComponent<RealPlayerParametersV2>();
-            player.playedUnit = new RegularUnit(CharacterBase.jeremie);
+            player.playedUnit = VarG.jeremie; // the game's Jérémie
             var tps = new GameObject("tpsCollider");
             tps.transform.SetParent(go.transform);
             player.tpsCollider = tps.AddComponent<RealPlayerTpsCollider>();

@@ -58,6 +58,7 @@ namespace Game.Tests
             VirtualCom3D.Instance = null;
             GameSceneTime.instance = null;
             MenuBasePause.pauseInstance = null;
+            RealUnit.RazALL_FromRestart(); // the game's characters, as a restart resets them
             MenuBase.baseInstance = null;
             IFSCL.UI.CursorData.instance = null;
             VirtualWorldScene.Clear(); // the virtual world that the started game set up
@@ -265,7 +266,7 @@ namespace Game.Tests
             CameraBrain.instance = Make<CameraBrain>();
             CameraBrain.instance.cam = CameraBrain.instance.gameObject.AddComponent<Camera>();
             var player = Make<RealPlayerParametersV2>();
-            player.playedUnit = new RegularUnit(CharacterBase.jeremie);
+            player.playedUnit = VarG.jeremie; // the game's Jérémie
             player.animator = player.gameObject.AddComponent<Animator>();
             RealPlayerParametersV2.instance = player;
             FenlerenCore.instance = Make<FenlerenCore>();

@@ -105,9 +105,10 @@ namespace Game.Tests
             go.SetActive(true);
         }
 
-        // The skid in the virtual world of the game scene started with it (VirtualWorldScene): created, powered, its
-        // guide in the sea; its instrument panels as the scene holds them; the player at the supercomputer.
-        static Skidbladnir SkidAtTheSupercomputer(System.Action<GameScene> alsoHeld = null)
+        // The skid in the virtual world of a new Custom game started with it (VirtualWorldScene), the player having picked
+        // the given startup options: created, powered, its guide in the sea; its instrument panels as the scene holds them;
+        // the player at the supercomputer.
+        static Skidbladnir SkidAtTheSupercomputer(System.Action<GameScene> alsoHeld = null, params (IFSCL.GameOptionName, int)[] picks)
         {
             var panelsGo = new GameObject("SkidPanels");
             panelsGo.SetActive(false);
@@ -119,7 +120,7 @@ namespace Game.Tests
             // The modules' names: the shipped string values (label "valString"), loaded as the preload loads them.
             GameSceneObjects.Preload(StringValue.Task_LOAD);
 
-            Skidbladnir skid = VirtualWorldScene.StartedGame(alsoHeld).skid;
+            Skidbladnir skid = GameSceneStartTests.StartedCustomGame(alsoHeld, picks).skid;
             Assert.Same(skid, VarG.skidbladnir);
             var guideGo = new GameObject("SkidGuide");
             guideGo.SetActive(false);
@@ -185,7 +186,7 @@ namespace Game.Tests
         public void TheSkidIsSteeredByCommandOnlyWithAPilotAboard()
         {
             Skidbladnir skid = SkidAtTheSupercomputer();
-            var pilot = new LyokoGuerrier(CharacterBase.ulrich, 1, "UL", LocationProperty.none, "skidbladnir");
+            LyokoGuerrier pilot = VarG.yumi; // the game's own Yumi
             try
             {
                 // Nobody aboard: the heading order is refused and the heading stays.
@@ -205,7 +206,6 @@ namespace Game.Tests
             }
             finally
             {
-                LyokoGuerrier.listeLG.Remove(pilot);
                 typeof(StringValue).GetField("liste", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new List<StringValue>());
             }
         }
@@ -225,7 +225,7 @@ namespace Game.Tests
                     navskids[i] = new GameObject("navskid" + "PRYS"[i]).AddComponent<Navskid>();
                     navskids[i].nom = navskids[i].name;
                 }
-            });
+            }, (IFSCL.GameOptionName.ulrichOnStartup, 1));
             Assert.Equal(navskids, new[] { VarG.navskidP, VarG.navskidR, VarG.navskidY, VarG.navskidS });
             skid.dockedType = SeaVehicleDockType.garageSkid;
             skid.linkedLGuide.carthageProfile = skid.linkedLGuide.gameObject.AddComponent<CarthageProfile>();
@@ -239,7 +239,7 @@ namespace Game.Tests
                     clip.SetValue(BanqueSonore.instance.data, new AudioClip { name = clip.Name });
             }
             BtnSkidLw button = ((FSkidTransPrefab)trans.GetGraph()).btnSkidLw[0];
-            var pilot = new LyokoGuerrier(CharacterBase.ulrich, 1, "UL", LocationProperty.none, "skidbladnir") { isKnownFromSC = true };
+            LyokoGuerrier pilot = VarG.ulrich; // known and in play, as the player picked
             bool startedBefore = MissionManager.started;
             MissionManager.started = true;
             try
@@ -265,7 +265,6 @@ namespace Game.Tests
                 MissionManager.started = startedBefore;
                 IFSCL.AbstractWorld.Embarquement3D.Instance = null;
                 IFSCL.AbstractWorld.GarageSkid3D.Instance = null;
-                LyokoGuerrier.listeLG.Remove(pilot);
                 typeof(StringValue).GetField("liste", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, new List<StringValue>());
             }
         }

@@ -158,6 +158,12 @@ namespace Game.Tests
             Painted(PauseMenuTests.Make<SMap3D>("SMap3D").worldPrefab.gameObject); // the virtual map's world icon, with its model
             // The scene data's prefab that each sector instantiates (its reboot wave), as the engine holds it.
             GameSceneData.instance.outResourcesPool = new UnityEngine.Object[] { EngineLoop.CreatePrefab("RebootWavePrefab") };
+            // The real-world guide's prefab that the start instantiates for each character, as the engine holds it.
+            GameObject realGuide = EngineLoop.CreatePrefab("RealGuide");
+            realGuide.AddComponent<Pathfinding.RVO.RVOController>();
+            realGuide.AddComponent<AIPathEnhanced>();
+            realGuide.AddComponent<IFSCL.RealWorld.RealGuide>().lg3dSwap = Part<LG_3dSwap>("model", realGuide.transform);
+            GameSceneData.instance.realGuidePrefab = realGuide;
             lyoko = Supercomputer("lyoko", Continent.europe);
             carthage = Sector<TerritoireCarthage>("carthage", TerritoireType.carthage, lyoko);
             carthage.antiFallMazeClosingCollider = new GameObject("antiFallMazeClosingCollider");
@@ -204,11 +210,11 @@ namespace Game.Tests
         /// start's hooks for a story game, then frames until its start has set up the world; the player sits at the lab's
         /// console.
         /// </summary>
-        public static VirtualWorldScene StartedGame(Action<GameScene> alsoHeld = null)
+        public static VirtualWorldScene StartedGame(Action<GameScene> alsoHeld = null, GameMode mode = GameMode.Story)
         {
             if (LevelableOption.listeCustomGame.Count == 0) IFSCL.Save.SavedGameOptions.GenerateLevelableOption(); // the start's hooks
             EngineLoop.RunInitializeHooks(typeof(VarG).Assembly, RuntimeInitializeLoadType.AfterAssembliesLoaded);
-            VarG.gameMode = GameMode.Story;
+            VarG.gameMode = mode;
             MenuTestsKit.Popups();
             MenuTestsKit.SystemCanvas();
             GameSceneObjects.SceneData();
@@ -276,7 +282,6 @@ namespace Game.Tests
             PrgCombat.ClearLikeDomainReload();
             CombatScene.ClearLikeDomainReload(); // the battles' scenes that the combat windows set up
             PrgScannerIndiv.RazAll_FromRestart();
-            LyokoGuerrier.listeLG.Clear();
             Camera3D_Manager.RAZ_ALL();
             ReplikaGuide.groupLeader = null;
             PupitreSc.instance = null;
@@ -464,7 +469,6 @@ namespace Game.Tests
             HoldCombatWindow();
             var sector = VirtualWorldScene.StartedGame(HoldBattles).mountain;
             var scene = PrgCombat.liste[0].graph.combatScene;
-            new LyokoGuerrier(CharacterBase.odd, 1, "OD") { isKnownFromSC = true }.Init();
             var odd = MakeGuide("odd", Camp.JEREMIE, sector);
             var krab = MakeGuide("krabe", Camp.XANA, sector);
             // The two units' reference sheets, as the DatabaseRef assets hold them.
@@ -593,8 +597,8 @@ namespace Game.Tests
             var clonage3D = new GameObject("Clonage3D");
             clonage3D.SetActive(false);
             Clonage3D.Instance = clonage3D.AddComponent<Clonage3D>();
-            var sector = VirtualWorldScene.StartedGame().mountain;
-            var odd = new LyokoGuerrier(CharacterBase.odd, 1, "OD") { isKnownFromSC = true };
+            var sector = GameSceneStartTests.StartedCustomGame(null, (IFSCL.GameOptionName.oddOnStartup, 1)).mountain;
+            LyokoGuerrier odd = VarG.odd; // known, as the player picked
 
             EngineLoop.Run(10);
             var cloning = ProgramsF.GetA_SC<PrgClonageLG>();
