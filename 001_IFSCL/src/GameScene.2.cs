@@ -195,11 +195,10 @@ namespace IFSCL
         }
 
         /// <summary>
-        /// The coroutine runs on Instance rather than on this object. If Awake returned early,
-        /// InitGame is owned by the older object and stops when that object is disabled or
-        /// destroyed.
+        /// InitGame is not started here: the loading screen's click starts it (OnLoadingScreenClick, then bak), once
+        /// the real world is set up.
         /// </summary>
-        public void Start()
+        public System.Collections.IEnumerator Start()
         {
             // The scene's references that static code reads, then every program, before InitGame
             // (which expects them created).
@@ -209,7 +208,10 @@ namespace IFSCL
             combatScenesContainer = combatScenesContainerLOAD;
             stageRef = gameObject;
             ProgramsF.CreateAll();
-            GameScene.Instance.StartCoroutine(InitGame());
+            // Once the programs are loaded, the loading screen shows its prompt, as the other starts give it the go
+            // (GameScene.4.cs).
+            while (!ProgramsF.allPrgLoaded) yield return null;
+            SystemWorldCanvas.instance._loadingScreen.ReceiveGo_FromGameScene();
         }
         public bool AreBasicConditionsMet()
         {

@@ -161,6 +161,7 @@ namespace Game.Tests
         protected GameSceneTestBase()
         {
             EngineLoop.Reset();
+            EngineLoop.LoadSceneNow("GameScene");
             System.Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", root);
             VarG.langage = "en";
             VarG.OnLangageChanged();
@@ -521,6 +522,23 @@ namespace Game.Tests
             scene.mainCam.gameObject.AddComponent<Animator>();
             scene.vmapDbgTarget = new GameObject("VmapDebug");
             return scene;
+        }
+
+        /// <summary>
+        /// The game scene started as a player starts it: its objects woken as the engine wakes them, the loading screen
+        /// up as the menu's transition leaves it, frames until the loading screen shows its prompt, then a click, and
+        /// frames until the game has started.
+        /// </summary>
+        internal static void StartedByClick(GameScene scene)
+        {
+            LoadingScreen loading = SystemWorldCanvas.instance._loadingScreen;
+            loading.gameObject.SetActive(true);
+            scene.gameObject.SetActive(true);
+            Assert.True(EngineLoop.RunUntil(() => loading.confirmStart.activeSelf, 200));
+            Input.PressKey(KeyCode.Mouse0);
+            EngineLoop.Frame();
+            Input.ReleaseKey(KeyCode.Mouse0);
+            Assert.True(EngineLoop.RunUntil(() => GameScene.initEnd && !loading.gameObject.activeSelf, 600));
         }
 
         static void Key(KeyCode key)

@@ -394,4 +394,126 @@ namespace Game.Tests
             Assert.Equal(OpenCloseStatus.Opening, ev.dc.currentStatus);
         }
     }
+
+    // The real world of the game scene, as the scene holds it: the stage, the lab, the supercomputer's room, the
+    // elevator, the player, the camera brain and the ambiance; the loading screen's click sets it up.
+    internal static class RealWorldScene
+    {
+        /// <summary>
+        /// A scene object as the engine deserializes it: each serialized field that names an object or a component
+        /// holds one (a child, its own fields filled the same way, one level down), arrays and lists are empty, and
+        /// serialized plain classes and materials are there.
+        /// </summary>
+        public static T Part<T>(string name, bool activate = true, params System.Type[] alongside) where T : Component
+        {
+            var go = new GameObject(name);
+            go.SetActive(false);
+            foreach (System.Type type in alongside) go.AddComponent(type);
+            T component = go.AddComponent<T>();
+            Fill(component, 1, component);
+            if (activate) go.SetActive(true);
+            return component;
+        }
+
+        static void Fill(object target, int depth, Component owner)
+        {
+            var flags = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            for (System.Type t = target.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+            foreach (var field in t.GetFields(flags | System.Reflection.BindingFlags.DeclaredOnly))
+            {
+                if ((!field.IsPublic && !Attribute.IsDefined(field, typeof(SerializeField))) || field.IsInitOnly || Attribute.IsDefined(field, typeof(NonSerializedAttribute))) continue;
+                object value = field.GetValue(target);
+                System.Type type = field.FieldType;
+                if (value is UnityEngine.Object o ? o != null : value != null)
+                {
+                    if (type.IsArray || type.IsValueType || value is UnityEngine.Object || value is string || value is System.Collections.IList) continue;
+                    if (depth > 0 && Attribute.IsDefined(type, typeof(SerializableAttribute))) Fill(value, depth - 1, owner);
+                    continue;
+                }
+                Transform parent = target is Component c ? c.transform : null;
+                if (type.IsArray) field.SetValue(target, Array.CreateInstance(type.GetElementType(), 0));
+                else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>)) field.SetValue(target, Activator.CreateInstance(type));
+                else if (type == typeof(string)) field.SetValue(target, "");
+                else if (type == typeof(Material)) field.SetValue(target, new Material(Shader.Find("Standard")));
+                else if (type == typeof(GameObject) && parent != null)
+                {
+                    var child = new GameObject(field.Name);
+                    child.transform.SetParent(parent);
+                    field.SetValue(target, child);
+                }
+                else if (type.IsInstanceOfType(owner)) field.SetValue(target, owner); // a part's link back to the object it is part of
+                else if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && type != typeof(Transform) && parent != null && depth >= 0)
+                {
+                    var child = new GameObject(field.Name);
+                    child.SetActive(false);
+                    child.transform.SetParent(parent);
+                    Component added = child.AddComponent(type);
+                    field.SetValue(target, added);
+                    if (depth > 0) Fill(added, depth - 1, owner);
+                    child.SetActive(true);
+                }
+                else if (!type.IsAbstract && !typeof(UnityEngine.Object).IsAssignableFrom(type) && Attribute.IsDefined(type, typeof(SerializableAttribute)) && type.GetConstructor(System.Type.EmptyTypes) != null && depth > 0)
+                {
+                    object plain = Activator.CreateInstance(type);
+                    Fill(plain, depth - 1, owner);
+                    field.SetValue(target, plain);
+                }
+            }
+        }
+
+        /// <summary>An object's mesh renderer with its material, as the scene paints it.</summary>
+        static void Painted(GameObject go)
+        {
+            (go.GetComponent<MeshRenderer>() ?? go.AddComponent<MeshRenderer>()).sharedMaterial = new Material(Shader.Find("Standard"));
+        }
+
+        public static void Build()
+        {
+            LocConfig.PRE_LOAD(); // the preload's location configs (GamePreInit), which the scene's locations name
+            Part<SupercCircuitsManager>("SupercCircuitsManager");
+            var lab = Part<LabLocManager>("LabLocManager", false);
+            lab.locConfig = Resources.Load<LocConfig>("DatabaseLC/LC_lab");
+            lab.upperScreen.sharedMaterial = lab.matrixMat;
+            lab.gameObject.SetActive(true);
+            var room = Part<SupercalculateurLocManager>("SupercalculateurLocManager", false);
+            room.locConfig = Resources.Load<LocConfig>("DatabaseLC/LC_superc");
+            Painted(room.supercalculateur.gameObject);
+            Painted(room.floor);
+            room.gameObject.SetActive(true);
+            foreach (string name in new[] { "Holo3D_lab", "Holo3D_transporter" }) Part<IFSCL.RealWorld.Holo3D>(name);
+            // The stage with the factory's elevator: its car, four stops and the shaft's bottom, a factory door a stop.
+            var stage = Part<RealWorldStage>("RealWorld", false);
+            Elevator3D elevator = stage.elevator3D;
+            for (int i = 0; i < 5; i++)
+            {
+                var stop = new GameObject("height" + i);
+                stop.transform.SetParent(elevator.transform);
+                stop.transform.localPosition = new Vector3(0f, -10f * i, 0f);
+                elevator.elevatorHeights.Add(stop.transform);
+                if (i < 4) stage.factoryDoorsList.Add(Part<FactoryDoorController>("factoryDoor" + i));
+            }
+            stage.gameObject.SetActive(true);
+            // The player, with its first-person camera, its name tag facing the camera, and its model's container, whose
+            // models are the engine's skinned prefabs (a character's model falls back on the template's).
+            var player = Part<RealPlayerParametersV2>("RealPlayer", false, typeof(Rigidbody));
+            player.gameObject.AddComponent<CapsuleCollider>().enabled = false;
+            player.feedback.AddComponent<LanvoVo.FaceCam>();
+            player.feedback.AddComponent<LanvoVo.ScaleDistance>();
+            new GameObject("vcam_FPS", typeof(Cinemachine.CinemachineVirtualCamera)).transform.SetParent(player.transform);
+            player.model3d_Container.useSkinned = true;
+            var model = EngineLoop.CreatePrefab("_template");
+            new GameObject("body", typeof(SkinnedMeshRenderer)).transform.SetParent(model.transform);
+            model.AddComponent<Animator>();
+            UnityEngine.AddressableAssets.Addressables.AssetDatabase["Assets/AddressableAssets/SkinnedMeshPrefabs/_template.prefab"] = model;
+            player.gameObject.SetActive(true);
+            Part<CameraBrain>("CameraBrain");
+            // The ambiance: its reference lights (one a light preset, each with its base intensity) and the skyboxes.
+            var ambiance = Part<AmbianceManager>("AmbianceManager", false);
+            for (int i = 0; i < 8; i++) ambiance.dLightRef.Add(Part<Light>("dLight" + i, true, typeof(BaseIntensity)));
+            ambiance.skyboxData = ScriptableObject.CreateInstance<SkyboxData>();
+            foreach (string sky in new[] { "dawn", "dusk", "mornAftern_Clear", "mornAftern_Rain", "mornAftern_Snow", "night", "red" })
+                ambiance.skyboxData.dico[new Material(Shader.Find("Skybox/Procedural")) { name = "Skybox_" + sky }] = 1f;
+            ambiance.gameObject.SetActive(true);
+        }
+    }
 }

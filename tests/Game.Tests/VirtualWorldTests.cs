@@ -223,11 +223,10 @@ namespace Game.Tests
                 card.gameObject.AddComponent<Animator>();
             PupitreSc.instance.barreTransfert = bar.gameObject;
             var world = new VirtualWorldScene();
+            RealWorldScene.Build();
             GameScene gameScene = GameSceneStartTests.NewGameScene();
             alsoHeld?.Invoke(gameScene);
-            gameScene.gameObject.SetActive(true);
-            Assert.True(EngineLoop.RunUntil(() => ProgramsF.allPrgLoaded, 100));
-            EngineLoop.Run(5);
+            GameSceneStartTests.StartedByClick(gameScene);
             Pupitre.UseCanvas(PupitreType.supercalculateur);
             return world;
         }

@@ -230,6 +230,9 @@ namespace IFSCL.RealWorld
 			this.initComplete = false;
 			DebugLogList.LogRealPlayer("INIT RealPlayer");
 			base.enabled = true;
+			// Shown (its Awake hid it) before SetCostume, whose model's callback goes on in a coroutine of the player;
+			// the other versions show it once its costume is set.
+			base.gameObject.SetActive(true);
 			this.feedback.SetActive(false);
 			this.feedback.GetComponent<FaceCam>().CamLink = CameraBrain.instance.cam;
 			this.feedback.GetComponent<ScaleDistance>().obj = CameraBrain.instance.cam.gameObject;

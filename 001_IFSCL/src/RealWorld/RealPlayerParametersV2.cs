@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Cinemachine;
 using DG.Tweening;
 using IFSCL.Cutscenes;
@@ -128,6 +129,16 @@ namespace IFSCL.RealWorld
             // coroutine on this component, so disabling or destroying the player stops it.
             model3d_Container.SetCharacterModel(_chara, _costumeType, null, delegate
             {
+                // The character's unit is the one played, and the only one marked as the player, as
+                // the other versions of this method link it once the model is ready.
+                playedUnit = RealUnit.GetByCharacter(_chara);
+                if (playedUnit == null) MSG.AffCriticalInfo("played Unit is Null, realUnit didn't got time to initialize ?");
+                else playedUnit.isPlayer = true;
+                foreach (var VARIABLE in RealUnit.listeRu.Where(_ru => _ru != null && _ru != playedUnit))
+                    VARIABLE.isPlayer = false;
+                // Once Initialisation has given it its user control, the player's place is the location it stands in.
+                if (tpsUserControl)
+                    SetLocationProperties(LocationBoundingBox.GetInsidePos(transform.position));
                 StartCoroutine(SpawnCaseDelayed(this, _chara, previousHandledItem, previousCastingMode, wasHoldingCase,
                     onComplete));
             });
@@ -146,8 +157,9 @@ namespace IFSCL.RealWorld
             UnityAction onComplete)
         {
             // Waits a full second after the new model reports ready before touching items,
-            // animator or renderer.
-            yield return new WaitForSeconds(1);
+            // animator or renderer; in real time, as the game's speed is 0 while the loading
+            // screen's click sets the real world up (LoadingScreen.TerminerInit).
+            yield return new WaitForSecondsRealtime(1);
 
             DebugLogList.LogRealPlayer("caseGo=" + _character);
 

@@ -290,43 +290,6 @@ namespace IFSCL.UI
             autoInitCalled = false;
         }
 
-        /// <summary>
-        /// Any mouse button, Enter or Escape counts as the click to continue.
-        /// </summary>
-        public void Update()
-        {
-
-            if (Input.GetMouseButtonDown(0) || Input.GetMouseButtonDown(1) || Input.GetMouseButtonDown(2) || Input.GetKeyDown(KeyCode.Return) || Input.GetKeyDown(KeyCode.KeypadEnter) || Input.GetKeyDown(KeyCode.Escape))
-            {
-                this.TestOnClick();
-            }
-
-            // Auto-init runs once per load: autoInitCalled blocks repeats until something clears
-            // it.
-            if (SceneManager.GetActiveScene().name == "GameScene" && this.hasReceivedClickToStart == true)
-            {
-
-                if (this.autoInitCalled)
-                {
-                    return;
-                }
-                this.autoInitCalled = true;
-
-                DebugLogList.LogLoadingScreen("FILTRE TRANSITION 2");
-                // autoInitCalled is already set, so a missing GameScene isn't tried again every
-                // frame.
-                if (GameScene.Instance == null)
-                {
-                    Debug.LogError("no GameScene Instance found");
-                    return;
-                }
-                // Changes a global QualitySettings value for the texture upload time slice; it
-                // stays changed after this screen is gone.
-                QualitySettings.asyncUploadTimeSlice = 2;
-                this.TerminerInit("GameScene");
-            }
-        }
-
         private IEnumerator WaitForClickThenHide()
         {
             // Waits, without a time limit, until the start click is registered, and only then
