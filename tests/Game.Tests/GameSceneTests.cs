@@ -36,6 +36,8 @@ namespace Game.Tests
             if (p is PupitreSc sc)
             {
                 sc.outscreenOutline = Child<Image>(go, "Outline");
+                sc.filtreRebootMainScreen = Child<Image>(go, "RebootFilter");
+                sc.filtreRebootSideScreens = Child<Image>(go, "RebootFilterSides");
                 sc.interfaceHaute = Child<CanvasGroup>(go, "UpperInterface").gameObject.AddComponent<InterfaceBoutonsHaut>();
             }
             go.SetActive(true);
@@ -161,7 +163,6 @@ namespace Game.Tests
         protected GameSceneTestBase()
         {
             EngineLoop.Reset();
-            EngineLoop.LoadSceneNow("GameScene");
             System.Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", root);
             VarG.langage = "en";
             VarG.OnLangageChanged();
@@ -179,6 +180,7 @@ namespace Game.Tests
         public virtual void Dispose()
         {
             EngineLoop.Reset();
+            EngineLoop.SceneBuilder = null;
             GameSceneData.instance = sceneData;
             StoryConstantList.listeLoaded = constants;
             GameObjectiveList.listeLoaded = objectives;
@@ -216,6 +218,7 @@ namespace Game.Tests
     {
         public GameSceneTerminalTests()
         {
+            EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the tests' objects are in
             VarG.fkeys = null;
             VarG.InitSavableData();
             GameSceneObjects.SceneData();
@@ -511,6 +514,11 @@ namespace Game.Tests
     // pointer canvas, transfer bar, XANA camp, map items, characters, consoles' boot).
     public class GameSceneStartTests : GameSceneTestBase
     {
+        public GameSceneStartTests()
+        {
+            EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the tests' objects are in
+        }
+
         // The game scene's object (GameScene, its camera and debug target), not yet woken.
         internal static GameScene NewGameScene()
         {
@@ -535,10 +543,82 @@ namespace Game.Tests
             loading.gameObject.SetActive(true);
             scene.gameObject.SetActive(true);
             Assert.True(EngineLoop.RunUntil(() => loading.confirmStart.activeSelf, 200));
+            Click();
+            Assert.True(EngineLoop.RunUntil(() => GameScene.initEnd && !loading.gameObject.activeSelf, 600));
+        }
+
+        static void Click()
+        {
             Input.PressKey(KeyCode.Mouse0);
             EngineLoop.Frame();
             Input.ReleaseKey(KeyCode.Mouse0);
-            Assert.True(EngineLoop.RunUntil(() => GameScene.initEnd && !loading.gameObject.activeSelf, 600));
+        }
+
+        // Issue 35: a new Custom game started from the menu (the loading screen's transition to the game, the game scene
+        // loaded as the engine loads it) waits on its loading screen until the player clicks the prompt; the click sets up
+        // the real world, then the game starts once (InitGame builds the lab's three scanners), with Jérémie, the
+        // player's unit, seated at the supercomputer's console in the lab. A second click does nothing more.
+        [Fact]
+        public void AGameStartedFromTheMenuStartsAtTheLoadingScreensClick()
+        {
+            if (LevelableOption.listeCustomGame.Count == 0) IFSCL.Save.SavedGameOptions.GenerateLevelableOption(); // the start's hooks
+            EngineLoop.RunInitializeHooks(typeof(VarG).Assembly, RuntimeInitializeLoadType.AfterAssembliesLoaded);
+            VarG.PRE_LOAD();
+            MenuTestsKit.Popups();
+            SystemWorldCanvas system = MenuTestsKit.SystemCanvas();
+            GameSceneObjects.SceneData();
+            foreach (Component kept in new Component[] { system, PopupManager.instance }) Object.DontDestroyOnLoad(kept.gameObject); // the launcher's
+            EngineLoop.SceneBuilder = name =>
+            {
+                if (name != "GameScene") return true;
+                VirtualWorldScene.Held(out GameScene scene);
+                CustomGameParts();
+                scene.gameObject.SetActive(true);
+                return true;
+            };
+            LoadingScreen loading = system._loadingScreen;
+
+            loading.Call(TransitionType.menuToGame);
+            Assert.True(EngineLoop.RunUntil(() => loading.confirmStart.activeSelf, 300));
+            EngineLoop.Run(60);
+            Assert.True(LoadingScreen.IsActive());
+            Assert.False(GameScene.initEnd);
+            Assert.Empty(Scanner.liste);
+
+            Click();
+            Assert.True(EngineLoop.RunUntil(() => GameScene.initEnd && !LoadingScreen.IsActive(), 600));
+            EngineLoop.Run(60);
+            RealPlayerParametersV2 player = RealPlayerParametersV2.instance;
+            Assert.Same(VarG.jeremie, player.playedUnit);
+            Assert.True(VarG.jeremie.isPlayer);
+            Assert.Equal(LocationProperty.lab, player.GetLocationCached());
+            Assert.Same(LabLocManager.instance.armChair, player.currentChair);
+            Assert.Equal(RealCameraType.pupitre, CameraBrain.instance.realCameraType);
+            Assert.Equal(OSTarget.SC, Pupitre.GetCurrentlyUsedOS());
+            Assert.Equal(3, Scanner.liste.Count);
+
+            Click();
+            EngineLoop.Run(60);
+            Assert.False(LoadingScreen.IsActive());
+            Assert.Equal(3, Scanner.liste.Count);
+        }
+
+        /// <summary>
+        /// What a new Custom game's start also reaches in the game scene: the player's meters that the real-world canvas
+        /// and the pause menu's agenda show, and the radial menu.
+        /// </summary>
+        internal static void CustomGameParts()
+        {
+            var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
+            pause.agendaFooterBtn.AddComponent<MenuButton>();
+            foreach (UiMeterGroup meters in new[] { RealWorldCanvas.instance.uiMeterGroup, pause.agendaDisplay.uiMeterGroup })
+            {
+                meters.discretionMeter = RealWorldScene.Part<UiMeter>("discretionMeter", true, typeof(CanvasGroup));
+                meters.inspirationMeter = RealWorldScene.Part<UiMeter>("inspirationMeter", true, typeof(CanvasGroup));
+                meters.vitalityMeter = RealWorldScene.Part<UiMeter>("vitalityMeter", true, typeof(CanvasGroup));
+            }
+            pause.gameObject.SetActive(true);
+            RealWorldScene.Part<RadialMenuV2>("RadialMenu", true, typeof(CanvasGroup));
         }
 
         static void Key(KeyCode key)
@@ -554,21 +634,17 @@ namespace Game.Tests
         {
             VarG.modePause = true;
             ProgramsF.allCreated = false;
-            VarG.gameMode = GameMode.Story;
-            GameSceneObjects.SceneData();
-            GameSceneObjects.Filled<RealWorldCanvas>("RealWorldCanvas", typeof(GraphicRaycaster), typeof(CanvasGroup));
-            GameScene scene = NewGameScene();
-            GameObject go = scene.gameObject;
-            GameScene.initEnd = true;
-            Time.timeScale = 0f;
+            VirtualWorldScene.StartedGame(scene =>
+            {
+                GameScene.initEnd = true;
+                Time.timeScale = 0f;
 
-            go.SetActive(true);
-            Assert.Same(scene, GameScene.Instance);
-            Assert.False(GameScene.initEnd);
-            Assert.False(scene.vmapDbgTarget.activeSelf);
-            Assert.Equal(1f, Time.timeScale);
-
-            for (int i = 0; i < 5; i++) EngineLoop.Frame();
+                scene.gameObject.SetActive(true);
+                Assert.Same(scene, GameScene.Instance);
+                Assert.False(GameScene.initEnd);
+                Assert.False(scene.vmapDbgTarget.activeSelf);
+                Assert.Equal(1f, Time.timeScale);
+            });
             Assert.True(ProgramsF.allCreated);
             Assert.False(VarG.modePause);
             Assert.True(GameScene.initEnd);
@@ -583,30 +659,22 @@ namespace Game.Tests
         [Fact]
         public void KeysPressedInLaterFramesReachTheirHandlersThroughTheLoop()
         {
-            VarG.gameMode = GameMode.Story;
-            GameSceneObjects.SceneData();
-            GameSceneObjects.Consoles();
-            ProgramsTests.HoldWindow<FCarthageCoreStatusPrefab>(typeof(PrgCarthageCoreStatus));
-            ProgramsTests.HoldWindow<FCarthageCountdownPrefab>(typeof(PrgCarthageCountdown));
-            ProgramsTests.HoldWindow<FMasterCodePrefab>(typeof(PrgMasterCode));
-            ProgramsTests.HoldWindow<FTaldalorEncryptPrefab>(typeof(PrgTaldalorEncrypt));
-            IFSCL.ColorParameterList.PRE_LOAD();
-            MenuTestsKit.Popups();
-            MenuTestsKit.SystemCanvas();
-            PauseMenuTests.Make<RealWorldCanvas>("RealWorldCanvas", true, typeof(GraphicRaycaster), typeof(CanvasGroup));
-            PauseMenuTests.Make<GameSceneTime>("GameSceneTime");
-            new GameObject("SfxAtmosphere", typeof(AudioSource)).AddComponent<SfxAtmosphere>();
-            var player = PauseMenuTests.Make<IFSCL.RealWorld.RealPlayerParametersV2>("Player", false, typeof(Rigidbody));
-            player.gameObject.AddComponent<CapsuleCollider>().enabled = false;
-            player.gameObject.SetActive(true);
-            var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
-            pause.agendaFooterBtn.AddComponent<MenuButton>();
-            pause.gameObject.SetActive(true);
-            var radial = PauseMenuTests.Make<RadialMenuV2>("RadialMenu", false, typeof(CanvasGroup));
-            radial.radialButtons = new RadialMenuButton[0];
-            radial.gameObject.SetActive(true);
-            NewGameScene().gameObject.SetActive(true);
-            Assert.True(EngineLoop.RunUntil(() => ProgramsF.allPrgLoaded && ProgramsBridge.allPrgLoaded, 100));
+            RadialMenuV2 radial = null;
+            VirtualWorldScene.StartedGame(_ =>
+            {
+                ProgramsTests.HoldWindow<FCarthageCoreStatusPrefab>(typeof(PrgCarthageCoreStatus));
+                ProgramsTests.HoldWindow<FMasterCodePrefab>(typeof(PrgMasterCode));
+                ProgramsTests.HoldWindow<FTaldalorEncryptPrefab>(typeof(PrgTaldalorEncrypt));
+                IFSCL.ColorParameterList.PRE_LOAD();
+                PauseMenuTests.Make<GameSceneTime>("GameSceneTime");
+                var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
+                pause.agendaFooterBtn.AddComponent<MenuButton>();
+                pause.gameObject.SetActive(true);
+                radial = PauseMenuTests.Make<RadialMenuV2>("RadialMenu", false, typeof(CanvasGroup));
+                radial.radialButtons = new RadialMenuButton[0];
+                radial.gameObject.SetActive(true);
+            });
+            Assert.True(EngineLoop.RunUntil(() => ProgramsBridge.allPrgLoaded, 100));
 
             Input.mousePosition = new Vector3(300, 200, 0);
             Key(RadialMenuV2.menuKey);
@@ -626,26 +694,21 @@ namespace Game.Tests
 
         public GameSceneUpperBarTests()
         {
+            EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the tests' objects are in
             VarG.fkeys = new IFSCL.Save.FKeysData { F5command = "zzz" }; // the player's F5 key holds a command
             VarG.InitSavableData();
             Generic_PrgLecteur.RazAll_FromRestart(); // a fresh start's disc readers, whatever an earlier test's programs left
         }
 
-        // The scene (its data, the consoles with the terminal's window prefabs, the lab console's upper bar with
-        // its buttons, the GameScene object) woken as the engine wakes it, then frames until its programs are
-        // loaded; the player sits at the lab console.
+        // The game scene (VirtualWorldScene), also holding the lab console's upper bar with its buttons, started by the
+        // loading screen's click; the player sits at the lab console.
         PrgTerminal StartedScene()
         {
-            VarG.gameMode = GameMode.Story;
-            GameSceneObjects.SceneData();
-            GameSceneObjects.Consoles();
-            PauseMenuTests.Make<RealWorldCanvas>("RealWorldCanvas", true, typeof(GraphicRaycaster), typeof(CanvasGroup)); // with its fade filter
-            new GameObject("RTCam_3dRaycaster").AddComponent<IFSCL.AbstractWorld.RTCam_3dRaycaster>();
-            terminalButton = GameSceneObjects.Child<IFSCL.UI.UpperButton>(PupitreSc.instance.interfaceHaute.gameObject, "terminal");
-            f5Button = GameSceneObjects.Child<IFSCL.UI.UpperButton>(PupitreSc.instance.interfaceHaute.gameObject, "shortcut5");
-            GameSceneStartTests.NewGameScene().gameObject.SetActive(true);
-            Assert.True(EngineLoop.RunUntil(() => ProgramsF.allPrgLoaded, 100));
-            Pupitre.UseCanvas(PupitreType.supercalculateur);
+            VirtualWorldScene.StartedGame(_ =>
+            {
+                terminalButton = GameSceneObjects.Child<IFSCL.UI.UpperButton>(PupitreSc.instance.interfaceHaute.gameObject, "terminal");
+                f5Button = GameSceneObjects.Child<IFSCL.UI.UpperButton>(PupitreSc.instance.interfaceHaute.gameObject, "shortcut5");
+            });
             return ProgramsF.GetA_SC<PrgTerminal>();
         }
 

@@ -401,7 +401,7 @@ namespace Game.Tests
     {
         /// <summary>
         /// A scene object as the engine deserializes it: each serialized field that names an object or a component
-        /// holds one (a child, its own fields filled the same way, one level down), arrays and lists are empty, and
+        /// holds one (a child, its own fields filled the same way, two levels down), arrays and lists are empty, and
         /// serialized plain classes and materials are there.
         /// </summary>
         public static T Part<T>(string name, bool activate = true, params System.Type[] alongside) where T : Component
@@ -410,7 +410,7 @@ namespace Game.Tests
             go.SetActive(false);
             foreach (System.Type type in alongside) go.AddComponent(type);
             T component = go.AddComponent<T>();
-            Fill(component, 1, component);
+            Fill(component, 2, component);
             if (activate) go.SetActive(true);
             return component;
         }
@@ -470,16 +470,30 @@ namespace Game.Tests
         public static void Build()
         {
             LocConfig.PRE_LOAD(); // the preload's location configs (GamePreInit), which the scene's locations name
+            new GameObject("A*").AddComponent<AstarPath>(); // the scene's pathfinder
             Part<SupercCircuitsManager>("SupercCircuitsManager");
             var lab = Part<LabLocManager>("LabLocManager", false);
             lab.locConfig = Resources.Load<LocConfig>("DatabaseLC/LC_lab");
             lab.upperScreen.sharedMaterial = lab.matrixMat;
+            lab.armChair.pupitreType = PupitreType.supercalculateur; // the chair of the supercomputer's console
+            var labBox = new GameObject("BBOX_lab", typeof(BoxCollider));
+            labBox.transform.SetParent(lab.transform);
+            labBox.GetComponent<BoxCollider>().size = new Vector3(20f, 6f, 20f); // the lab, where the player starts
+            var box = labBox.AddComponent<IFSCL.RealWorld.LocationBoundingBox>();
+            box.location = LocationProperty.lab;
+            box.baseCollider = labBox.GetComponent<BoxCollider>();
             lab.gameObject.SetActive(true);
             var room = Part<SupercalculateurLocManager>("SupercalculateurLocManager", false);
             room.locConfig = Resources.Load<LocConfig>("DatabaseLC/LC_superc");
             Painted(room.supercalculateur.gameObject);
             Painted(room.floor);
             room.gameObject.SetActive(true);
+            // The elevator's location (inside its car, a trigger box).
+            var inside = Part<ElevatorLocManager>("ElevatorLocManager", false, typeof(Cinemachine.CinemachineClearShot));
+            inside.locConfig = Resources.Load<LocConfig>("DatabaseLC/LC_closedElevator");
+            inside.insideTrigger = inside.gameObject.AddComponent<BoxCollider>();
+            inside.transform.position = new Vector3(0f, -100f, 0f);
+            inside.gameObject.SetActive(true);
             foreach (string name in new[] { "Holo3D_lab", "Holo3D_transporter" }) Part<IFSCL.RealWorld.Holo3D>(name);
             // The stage with the factory's elevator: its car, four stops and the shaft's bottom, a factory door a stop.
             var stage = Part<RealWorldStage>("RealWorld", false);
@@ -495,7 +509,7 @@ namespace Game.Tests
             stage.gameObject.SetActive(true);
             // The player, with its first-person camera, its name tag facing the camera, and its model's container, whose
             // models are the engine's skinned prefabs (a character's model falls back on the template's).
-            var player = Part<RealPlayerParametersV2>("RealPlayer", false, typeof(Rigidbody));
+            var player = Part<RealPlayerParametersV2>("RealPlayer", false, typeof(Rigidbody), typeof(UnityStandardAssets.Characters.ThirdPerson.ThirdPersonCharacter), typeof(RotateToFpsCam));
             player.gameObject.AddComponent<CapsuleCollider>().enabled = false;
             player.feedback.AddComponent<LanvoVo.FaceCam>();
             player.feedback.AddComponent<LanvoVo.ScaleDistance>();
@@ -510,6 +524,7 @@ namespace Game.Tests
             // The ambiance: its reference lights (one a light preset, each with its base intensity) and the skyboxes.
             var ambiance = Part<AmbianceManager>("AmbianceManager", false);
             for (int i = 0; i < 8; i++) ambiance.dLightRef.Add(Part<Light>("dLight" + i, true, typeof(BaseIntensity)));
+            ambiance.sfxAtmosphere.gameObject.AddComponent<AudioSource>();
             ambiance.skyboxData = ScriptableObject.CreateInstance<SkyboxData>();
             foreach (string sky in new[] { "dawn", "dusk", "mornAftern_Clear", "mornAftern_Rain", "mornAftern_Snow", "night", "red" })
                 ambiance.skyboxData.dico[new Material(Shader.Find("Skybox/Procedural")) { name = "Skybox_" + sky }] = 1f;

@@ -26,6 +26,7 @@ namespace Game.Tests
         public SaveGameTests()
         {
             EngineLoop.Reset();
+            EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the tests' objects are in
             oldRoot = Environment.GetEnvironmentVariable("UNITY_DATA_ROOT");
             oldSavePath = VarG.savePath;
             root = Path.Combine(Path.GetTempPath(), "tsaves-" + Guid.NewGuid().ToString("N"));
@@ -261,13 +262,6 @@ namespace Game.Tests
             ProgramsTests.HoldWindow<FNetControlPrefab>(typeof(PrgNetControl));
             ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan));
             ProgramsTests.HoldWindow<FScannerIndivPrefab>(typeof(PrgScannerIndiv));
-            AmbianceManager.instance = Make<AmbianceManager>();
-            CameraBrain.instance = Make<CameraBrain>();
-            CameraBrain.instance.cam = CameraBrain.instance.gameObject.AddComponent<Camera>();
-            var player = Make<RealPlayerParametersV2>();
-            player.playedUnit = new RegularUnit(CharacterBase.jeremie);
-            player.animator = player.gameObject.AddComponent<Animator>();
-            RealPlayerParametersV2.instance = player;
             FenlerenCore.instance = Make<FenlerenCore>();
             FenlerenCore.instance.time_TillReuse = new TimeUnitDateManager();
             VmapCam.instance = Cam<VmapCam>();
@@ -279,10 +273,6 @@ namespace Game.Tests
             NetHack3D.instance.allRelayAddresses = new List<string>();
             AbstractVirtualWorld.instance = Make<AbstractVirtualWorld>();
             AbstractVirtualWorld.instance.dataSphere = new GameObject("DataSphere");
-            var lab = PauseMenuTests.Make<LabLocManager>("LabLocManager", false);
-            lab.matrixMat = new Material(Shader.Find("Standard"));
-            lab.upperScreen.sharedMaterial = lab.matrixMat;
-            lab.gameObject.SetActive(true);
             VideoPlayer3D.Instance = Cam<VideoPlayer3D>();
             VideoPlayer3D.Instance.playableDirector = VideoPlayer3D.Instance.gameObject.AddComponent<UnityEngine.Playables.PlayableDirector>();
             VirtualCom3D.Instance = Cam<VirtualCom3D>();

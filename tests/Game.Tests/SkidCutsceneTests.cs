@@ -109,6 +109,7 @@ namespace Game.Tests
         // guide in the sea; its instrument panels as the scene holds them; the player at the supercomputer.
         static Skidbladnir SkidAtTheSupercomputer(System.Action<GameScene> alsoHeld = null)
         {
+            EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the test's objects are in
             var panelsGo = new GameObject("SkidPanels");
             panelsGo.SetActive(false);
             SkidPanelManager panels = panelsGo.AddComponent<SkidPanelManager>();

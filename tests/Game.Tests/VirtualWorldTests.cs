@@ -212,6 +212,19 @@ namespace Game.Tests
             MenuTestsKit.Popups();
             MenuTestsKit.SystemCanvas();
             GameSceneObjects.SceneData();
+            var world = Held(out GameScene gameScene);
+            alsoHeld?.Invoke(gameScene);
+            GameSceneStartTests.StartedByClick(gameScene);
+            Pupitre.UseCanvas(PupitreType.supercalculateur);
+            return world;
+        }
+
+        /// <summary>
+        /// The game scene's objects (its consoles, real-world canvas with its transfer bar, the virtual world and the real
+        /// world), with the game scene's own object not yet woken.
+        /// </summary>
+        internal static VirtualWorldScene Held(out GameScene gameScene)
+        {
             GameSceneObjects.Consoles();
             PauseMenuTests.Make<IFSCL.UI.RealWorldCanvas>("RealWorldCanvas", true, typeof(UnityEngine.UI.GraphicRaycaster), typeof(CanvasGroup));
             new GameObject("RTCam_3dRaycaster").AddComponent<RTCam_3dRaycaster>();
@@ -224,10 +237,7 @@ namespace Game.Tests
             PupitreSc.instance.barreTransfert = bar.gameObject;
             var world = new VirtualWorldScene();
             RealWorldScene.Build();
-            GameScene gameScene = GameSceneStartTests.NewGameScene();
-            alsoHeld?.Invoke(gameScene);
-            GameSceneStartTests.StartedByClick(gameScene);
-            Pupitre.UseCanvas(PupitreType.supercalculateur);
+            gameScene = GameSceneStartTests.NewGameScene();
             return world;
         }
 
@@ -264,6 +274,7 @@ namespace Game.Tests
     {
         public VirtualWorldTests()
         {
+            EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the tests' objects are in
             PrgCombat.ClearLikeDomainReload(); // a fresh start's battle list (other tests' scenes create battles too)
         }
 
