@@ -59,6 +59,7 @@ namespace Game.Tests
             VirtualCom3D.Instance = null;
             GameSceneTime.instance = null;
             MenuBasePause.pauseInstance = null;
+            RealUnit.RazALL_FromRestart(); // the game's characters, as a restart resets them
             MenuBase.baseInstance = null;
             IFSCL.UI.CursorData.instance = null;
             VirtualWorldScene.Clear(); // the virtual world that the started game set up
