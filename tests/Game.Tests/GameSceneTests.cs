@@ -206,7 +206,10 @@ namespace Game.Tests
             GameScene.initEnd = false;
             ProgramsF.allPrgLoaded = ProgramsBridge.allPrgLoaded = false; // the programs' load state that CreateAll sets, as a restart resets it
             VirtualWorldScene.Clear(); // the virtual world that a started game sets up
-            RealUnit.RazALL_FromRestart(); // the game's characters, as a restart resets them
+            RAZ.restarting = true; // the game's characters, as a restart resets them
+            RealUnit.RazALL_FromRestart();
+            IFSCL.RealWorld.RealObjectif.RazALL_Objectives(); // the place marks of the scene, gone with it
+            RAZ.restarting = false;
             foreach (LevelableOption option in LevelableOption.listeCustomGame) option.ResetValue(); // the options' values before the player picks any
             Time.timeScale = 1f;
             System.Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", oldRoot);
@@ -606,21 +609,23 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// What a new Custom game's start also reaches in the game scene: the player's meters that the real-world canvas
-        /// and the pause menu's agenda show, and the radial menu.
+        /// What a new Custom game's start also reaches in the game scene: the radial menu it unlocks, the player's meters
+        /// that the real-world canvas and the pause menu's agenda show, which it greys out.
         /// </summary>
         internal static void CustomGameParts()
         {
+            var radial = PauseMenuTests.Make<RadialMenuV2>("RadialMenu", false, typeof(CanvasGroup));
+            radial.radialButtons = new RadialMenuButton[0];
+            radial.gameObject.SetActive(true);
             var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
             pause.agendaFooterBtn.AddComponent<MenuButton>();
-            foreach (UiMeterGroup meters in new[] { RealWorldCanvas.instance.uiMeterGroup, pause.agendaDisplay.uiMeterGroup })
-            {
-                meters.discretionMeter = RealWorldScene.Part<UiMeter>("discretionMeter", true, typeof(CanvasGroup));
-                meters.inspirationMeter = RealWorldScene.Part<UiMeter>("inspirationMeter", true, typeof(CanvasGroup));
-                meters.vitalityMeter = RealWorldScene.Part<UiMeter>("vitalityMeter", true, typeof(CanvasGroup));
-            }
             pause.gameObject.SetActive(true);
-            RealWorldScene.Part<RadialMenuV2>("RadialMenu", true, typeof(CanvasGroup));
+            foreach (UiMeterGroup meters in new[] { RealWorldCanvas.instance.uiMeterGroup, pause.agendaDisplay.uiMeterGroup })
+                foreach (UiMeter meter in new[] { meters.discretionMeter, meters.inspirationMeter, meters.vitalityMeter })
+                {
+                    ProgramsTests.FillParts(meter, 1);
+                    ProgramsTests.FillParts(meter.gauge);
+                }
         }
 
         static void Key(KeyCode key)
@@ -688,29 +693,15 @@ namespace Game.Tests
         }
 
         // A new Custom game started as the engine starts it, the player having picked the given startup options on the
-        // Custom game's page, with the scene's parts that a Custom game's start reaches (the radial menu it unlocks, the
-        // player, the real-world canvas's and pause menu's meters it greys out) and what the test's scene also holds.
+        // Custom game's page, with the scene's parts that a Custom game's start reaches (CustomGameParts) and what the
+        // test's scene also holds.
         internal static VirtualWorldScene StartedCustomGame(System.Action<GameScene> alsoHeld, params (IFSCL.GameOptionName option, int value)[] picks)
         {
             if (LevelableOption.listeCustomGame.Count == 0) IFSCL.Save.SavedGameOptions.GenerateLevelableOption(); // the start's hooks
             foreach (var pick in picks) LevelableOption.GetOp(pick.option).currentValue = pick.value;
             return VirtualWorldScene.StartedGame(scene =>
             {
-                var radial = PauseMenuTests.Make<RadialMenuV2>("RadialMenu", false, typeof(CanvasGroup));
-                radial.radialButtons = new RadialMenuButton[0];
-                radial.gameObject.SetActive(true);
-                var player = PauseMenuTests.Make<IFSCL.RealWorld.RealPlayerParametersV2>("Player", false, typeof(Rigidbody));
-                player.gameObject.AddComponent<CapsuleCollider>().enabled = false;
-                player.gameObject.SetActive(true);
-                var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
-                pause.agendaFooterBtn.AddComponent<MenuButton>();
-                pause.gameObject.SetActive(true);
-                foreach (UiMeterGroup meters in new[] { RealWorldCanvas.instance.uiMeterGroup, pause.agendaDisplay.uiMeterGroup })
-                    foreach (UiMeter meter in new[] { meters.discretionMeter, meters.inspirationMeter, meters.vitalityMeter })
-                    {
-                        ProgramsTests.FillParts(meter, 1);
-                        ProgramsTests.FillParts(meter.gauge);
-                    }
+                CustomGameParts();
                 alsoHeld?.Invoke(scene);
             }, GameMode.Custom);
         }

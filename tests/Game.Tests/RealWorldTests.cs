@@ -38,7 +38,9 @@ namespace Game.Tests
             ProgramsF.RazAllPrg_FromRestart();
             Pupitre.ClearLikeDomainReload();
             GameScene.initEnd = false;
-            RealUnit.RazALL_FromRestart(); // the game's characters, as a restart resets them
+            RAZ.restarting = true; // the game's characters, as a restart resets them
+            RealUnit.RazALL_FromRestart();
+            RAZ.restarting = false;
             Cursor.lockState = CursorLockMode.None;
             Cursor.visible = true;
             EngineLoop.Reset();
@@ -471,6 +473,12 @@ namespace Game.Tests
         {
             LocConfig.PRE_LOAD(); // the preload's location configs (GamePreInit), which the scene's locations name
             new GameObject("A*").AddComponent<AstarPath>(); // the scene's pathfinder
+            // The scene data's prefab of a unit's shape on the elevator's 2D map, as the engine holds it.
+            GameObject lifeForm = EngineLoop.CreatePrefab("LifeFormElevator2D");
+            lifeForm.AddComponent<SpriteRenderer>();
+            lifeForm.AddComponent<IFSCL.RealWorld.LifeFormElevator2D>().sphere = new GameObject("sphere");
+            lifeForm.GetComponent<IFSCL.RealWorld.LifeFormElevator2D>().sphere.transform.SetParent(lifeForm.transform);
+            GameSceneData.instance.elevatorLifeFormPrefab = lifeForm;
             Part<SupercCircuitsManager>("SupercCircuitsManager");
             var lab = Part<LabLocManager>("LabLocManager", false);
             lab.locConfig = Resources.Load<LocConfig>("DatabaseLC/LC_lab");
@@ -479,6 +487,9 @@ namespace Game.Tests
             var labBox = new GameObject("BBOX_lab", typeof(BoxCollider));
             labBox.transform.SetParent(lab.transform);
             labBox.GetComponent<BoxCollider>().size = new Vector3(20f, 6f, 20f); // the lab, where the player starts
+            var labMark = new GameObject("obj_lab"); // the lab's place mark
+            labMark.transform.SetParent(lab.transform);
+            labMark.AddComponent<IFSCL.RealWorld.RealObjectif>().location = LocationProperty.lab;
             var box = labBox.AddComponent<IFSCL.RealWorld.LocationBoundingBox>();
             box.location = LocationProperty.lab;
             box.baseCollider = labBox.GetComponent<BoxCollider>();

@@ -59,7 +59,10 @@ namespace Game.Tests
             VirtualCom3D.Instance = null;
             GameSceneTime.instance = null;
             MenuBasePause.pauseInstance = null;
-            RealUnit.RazALL_FromRestart(); // the game's characters, as a restart resets them
+            RAZ.restarting = true; // the game's characters, as a restart resets them
+            RealUnit.RazALL_FromRestart();
+            IFSCL.RealWorld.RealObjectif.RazALL_Objectives(); // the place marks of the scene, gone with it
+            RAZ.restarting = false;
             MenuBase.baseInstance = null;
             IFSCL.UI.CursorData.instance = null;
             VirtualWorldScene.Clear(); // the virtual world that the started game set up
