@@ -479,7 +479,13 @@ namespace Game.Tests
             lifeForm.AddComponent<IFSCL.RealWorld.LifeFormElevator2D>().sphere = new GameObject("sphere");
             lifeForm.GetComponent<IFSCL.RealWorld.LifeFormElevator2D>().sphere.transform.SetParent(lifeForm.transform);
             GameSceneData.instance.elevatorLifeFormPrefab = lifeForm;
-            Part<SupercCircuitsManager>("SupercCircuitsManager");
+            // The supercomputer's circuits, with the configurations (the engine's assets) they start in and require.
+            var circuits = Part<SupercCircuitsManager>("SupercCircuitsManager");
+            circuits.config_sc_CURRENT = ScriptableObject.CreateInstance<ScCircuitConfig>();
+            circuits.requiredConfig = ScriptableObject.CreateInstance<ScCircuitConfig>();
+            var bridge = Part<FactoryBridgeLocManager>("FactoryBridgeLocManager", false); // the factory's bridge
+            bridge.locConfig = Resources.Load<LocConfig>("DatabaseLC/LC_bridgeFactory");
+            bridge.gameObject.SetActive(true);
             var lab = Part<LabLocManager>("LabLocManager", false);
             lab.locConfig = Resources.Load<LocConfig>("DatabaseLC/LC_lab");
             lab.upperScreen.sharedMaterial = lab.matrixMat;
