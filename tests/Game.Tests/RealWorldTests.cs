@@ -450,6 +450,7 @@ namespace Game.Tests
                     child.SetActive(false);
                     child.transform.SetParent(parent);
                     Component added = child.AddComponent(type);
+                    if (added is AudioSource source) source.playOnAwake = false; // the scene's sources play when the game plays them
                     field.SetValue(target, added);
                     if (depth > 0) Fill(added, depth - 1, owner);
                     child.SetActive(true);
