@@ -36,6 +36,8 @@ namespace Game.Tests
             if (p is PupitreSc sc)
             {
                 sc.outscreenOutline = Child<Image>(go, "Outline");
+                sc.filtreRebootMainScreen = Child<Image>(go, "RebootFilter");
+                sc.filtreRebootSideScreens = Child<Image>(go, "RebootFilterSides");
                 sc.interfaceHaute = Child<CanvasGroup>(go, "UpperInterface").gameObject.AddComponent<InterfaceBoutonsHaut>();
             }
             go.SetActive(true);
@@ -178,6 +180,7 @@ namespace Game.Tests
         public virtual void Dispose()
         {
             EngineLoop.Reset();
+            EngineLoop.SceneBuilder = null;
             GameSceneData.instance = sceneData;
             StoryConstantList.listeLoaded = constants;
             GameObjectiveList.listeLoaded = objectives;
@@ -198,12 +201,16 @@ namespace Game.Tests
             Pupitre.ClearLikeDomainReload();
             ProgramsF.RazAllPrg_FromRestart();
             ProgramsFRP.Raz_FromRestart();
+            Fenetre.RazALL(); // the windows of the scene, gone with it
             FenetreFocusManager.SetCurrent(null);
             GameScene.Instance = null;
             GameScene.initEnd = false;
             ProgramsF.allPrgLoaded = ProgramsBridge.allPrgLoaded = false; // the programs' load state that CreateAll sets, as a restart resets it
             VirtualWorldScene.Clear(); // the virtual world that a started game sets up
-            RealUnit.RazALL_FromRestart(); // the game's characters, as a restart resets them
+            RAZ.restarting = true; // the game's characters, as a restart resets them
+            RealUnit.RazALL_FromRestart();
+            IFSCL.RealWorld.RealObjectif.RazALL_Objectives(); // the place marks of the scene, gone with it
+            RAZ.restarting = false;
             foreach (LevelableOption option in LevelableOption.listeCustomGame) option.ResetValue(); // the options' values before the player picks any
             Time.timeScale = 1f;
             System.Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", oldRoot);
@@ -217,6 +224,7 @@ namespace Game.Tests
     {
         public GameSceneTerminalTests()
         {
+            EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the tests' objects are in
             VarG.fkeys = null;
             VarG.InitSavableData();
             GameSceneObjects.SceneData();
@@ -530,22 +538,17 @@ namespace Game.Tests
         [Fact]
         public void AnObjectiveRegisteredInOneGameIsGoneAfterTheRestart()
         {
+            EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the game's objects are in
             VirtualWorldScene world = VirtualWorldScene.StartedGame(_ =>
             {
-                // What the end's pause reaches: the programs' windows, the atmosphere, the pause menu, the player, the radial menu, the camera brain.
+                // What the end's pause reaches: the programs' windows, the pause menu, the radial menu.
                 ProgramsTests.HoldWindow<FCarthageCoreStatusPrefab>(typeof(PrgCarthageCoreStatus));
                 ProgramsTests.HoldWindow<FMasterCodePrefab>(typeof(PrgMasterCode));
                 ProgramsTests.HoldWindow<FTaldalorEncryptPrefab>(typeof(PrgTaldalorEncrypt));
-                new GameObject("SfxAtmosphere", typeof(AudioSource)).AddComponent<SfxAtmosphere>();
                 var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
                 pause.agendaFooterBtn.AddComponent<MenuButton>();
                 pause.gameObject.SetActive(true);
-                var player = PauseMenuTests.Make<RealPlayerParametersV2>("Player", false, typeof(Rigidbody));
-                player.gameObject.AddComponent<CapsuleCollider>().enabled = false;
-                player.gameObject.SetActive(true);
                 PauseMenuTests.Make<RadialMenuV2>("RadialMenu", true, typeof(CanvasGroup));
-                PauseMenuTests.Make<CameraBrain>("CameraBrain").fpsVCam.gameObject.AddComponent<MouseLookFPS>();
-                new GameObject("obj_lab").AddComponent<IFSCL.RealWorld.RealObjectif>();
             });
             // Carthage's tunnels, which the restart closes, and the launcher's preload of the lists that it resets.
             world.carthage.tunnelMontagne = PauseMenuTests.Make<IFSCL.VirtualWorld.CarthageTunnelElement>("tunnelMontagne");
@@ -568,6 +571,11 @@ namespace Game.Tests
     // pointer canvas, transfer bar, XANA camp, map items, characters, consoles' boot).
     public class GameSceneStartTests : GameSceneTestBase
     {
+        public GameSceneStartTests()
+        {
+            EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the tests' objects are in
+        }
+
         // The game scene's object (GameScene, its camera and debug target), not yet woken.
         internal static GameScene NewGameScene()
         {
@@ -579,6 +587,97 @@ namespace Game.Tests
             scene.mainCam.gameObject.AddComponent<Animator>();
             scene.vmapDbgTarget = new GameObject("VmapDebug");
             return scene;
+        }
+
+        /// <summary>
+        /// The game scene started as a player starts it: its objects woken as the engine wakes them, the loading screen
+        /// up as the menu's transition leaves it, frames until the loading screen shows its prompt, then a click, and
+        /// frames until the game has started.
+        /// </summary>
+        internal static void StartedByClick(GameScene scene, System.Func<bool> started = null)
+        {
+            LoadingScreen loading = SystemWorldCanvas.instance._loadingScreen;
+            loading.gameObject.SetActive(true);
+            scene.gameObject.SetActive(true);
+            Assert.True(EngineLoop.RunUntil(() => loading.confirmStart.activeSelf, 200));
+            Click();
+            Assert.True(EngineLoop.RunUntil(started ?? (() => GameScene.initEnd && !loading.gameObject.activeSelf), 600));
+        }
+
+        static void Click()
+        {
+            Input.PressKey(KeyCode.Mouse0);
+            EngineLoop.Frame();
+            Input.ReleaseKey(KeyCode.Mouse0);
+        }
+
+        // Issue 35: a new Custom game started from the menu (the loading screen's transition to the game, the game scene
+        // loaded as the engine loads it) waits on its loading screen until the player clicks the prompt; the click sets up
+        // the real world, then the game starts once (InitGame builds the lab's three scanners), with Jérémie, the
+        // player's unit, seated at the supercomputer's console in the lab. A second click does nothing more.
+        [Fact]
+        public void AGameStartedFromTheMenuStartsAtTheLoadingScreensClick()
+        {
+            if (LevelableOption.listeCustomGame.Count == 0) IFSCL.Save.SavedGameOptions.GenerateLevelableOption(); // the start's hooks
+            EngineLoop.RunInitializeHooks(typeof(VarG).Assembly, RuntimeInitializeLoadType.AfterAssembliesLoaded);
+            VarG.PRE_LOAD();
+            MenuTestsKit.Popups();
+            SystemWorldCanvas system = MenuTestsKit.SystemCanvas();
+            GameSceneObjects.SceneData();
+            foreach (Component kept in new Component[] { system, PopupManager.instance }) Object.DontDestroyOnLoad(kept.gameObject); // the launcher's
+            EngineLoop.SceneBuilder = name =>
+            {
+                if (name != "GameScene") return true;
+                VirtualWorldScene.Held(out GameScene scene);
+                CustomGameParts();
+                scene.gameObject.SetActive(true);
+                return true;
+            };
+            LoadingScreen loading = system._loadingScreen;
+
+            loading.Call(TransitionType.menuToGame);
+            Assert.True(EngineLoop.RunUntil(() => loading.confirmStart.activeSelf, 300));
+            EngineLoop.Run(60);
+            Assert.True(LoadingScreen.IsActive());
+            Assert.False(GameScene.initEnd);
+            Assert.Empty(Scanner.liste);
+
+            Click();
+            Assert.True(EngineLoop.RunUntil(() => GameScene.initEnd && !LoadingScreen.IsActive(), 600));
+            EngineLoop.Run(60);
+            RealPlayerParametersV2 player = RealPlayerParametersV2.instance;
+            Assert.Same(VarG.jeremie, player.playedUnit);
+            Assert.True(VarG.jeremie.isPlayer);
+            Assert.Equal(LocationProperty.lab, player.GetLocationCached());
+            Assert.Same(LabLocManager.instance.armChair, player.currentChair);
+            Assert.Equal(RealCameraType.pupitre, CameraBrain.instance.realCameraType);
+            Assert.Equal(OSTarget.SC, Pupitre.GetCurrentlyUsedOS());
+            Assert.Equal(3, Scanner.liste.Count);
+
+            Click();
+            EngineLoop.Run(60);
+            Assert.False(LoadingScreen.IsActive());
+            Assert.Equal(3, Scanner.liste.Count);
+        }
+
+        /// <summary>
+        /// What a new Custom game's start also reaches in the game scene: the radial menu it unlocks, the player's meters
+        /// that the real-world canvas and the pause menu's agenda show, which it greys out.
+        /// </summary>
+        internal static void CustomGameParts()
+        {
+            var radial = PauseMenuTests.Make<RadialMenuV2>("RadialMenu", false, typeof(CanvasGroup));
+            radial.radialButtons = new RadialMenuButton[0];
+            radial.gameObject.SetActive(true);
+            var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
+            pause.agendaFooterBtn.AddComponent<MenuButton>();
+            pause.gameObject.SetActive(true);
+            foreach (UiMeterGroup meters in new[] { RealWorldCanvas.instance.uiMeterGroup, pause.agendaDisplay.uiMeterGroup })
+                foreach (UiMeter meter in new[] { meters.discretionMeter, meters.inspirationMeter, meters.vitalityMeter })
+                {
+                    ProgramsTests.FillParts(meter, 1);
+                    ProgramsTests.FillParts(meter.gauge);
+                }
         }
 
         static void Key(KeyCode key)
@@ -594,21 +693,17 @@ namespace Game.Tests
         {
             VarG.modePause = true;
             ProgramsF.allCreated = false;
-            VarG.gameMode = GameMode.Story;
-            GameSceneObjects.SceneData();
-            GameSceneObjects.Filled<RealWorldCanvas>("RealWorldCanvas", typeof(GraphicRaycaster), typeof(CanvasGroup));
-            GameScene scene = NewGameScene();
-            GameObject go = scene.gameObject;
-            GameScene.initEnd = true;
-            Time.timeScale = 0f;
+            VirtualWorldScene.StartedGame(scene =>
+            {
+                GameScene.initEnd = true;
+                Time.timeScale = 0f;
 
-            go.SetActive(true);
-            Assert.Same(scene, GameScene.Instance);
-            Assert.False(GameScene.initEnd);
-            Assert.False(scene.vmapDbgTarget.activeSelf);
-            Assert.Equal(1f, Time.timeScale);
-
-            for (int i = 0; i < 5; i++) EngineLoop.Frame();
+                scene.gameObject.SetActive(true);
+                Assert.Same(scene, GameScene.Instance);
+                Assert.False(GameScene.initEnd);
+                Assert.False(scene.vmapDbgTarget.activeSelf);
+                Assert.Equal(1f, Time.timeScale);
+            });
             Assert.True(ProgramsF.allCreated);
             Assert.False(VarG.modePause);
             Assert.True(GameScene.initEnd);
@@ -623,30 +718,24 @@ namespace Game.Tests
         [Fact]
         public void KeysPressedInLaterFramesReachTheirHandlersThroughTheLoop()
         {
-            VarG.gameMode = GameMode.Story;
-            GameSceneObjects.SceneData();
-            GameSceneObjects.Consoles();
-            ProgramsTests.HoldWindow<FCarthageCoreStatusPrefab>(typeof(PrgCarthageCoreStatus));
-            ProgramsTests.HoldWindow<FCarthageCountdownPrefab>(typeof(PrgCarthageCountdown));
-            ProgramsTests.HoldWindow<FMasterCodePrefab>(typeof(PrgMasterCode));
-            ProgramsTests.HoldWindow<FTaldalorEncryptPrefab>(typeof(PrgTaldalorEncrypt));
-            IFSCL.ColorParameterList.PRE_LOAD();
-            MenuTestsKit.Popups();
-            MenuTestsKit.SystemCanvas();
-            PauseMenuTests.Make<RealWorldCanvas>("RealWorldCanvas", true, typeof(GraphicRaycaster), typeof(CanvasGroup));
-            PauseMenuTests.Make<GameSceneTime>("GameSceneTime");
-            PauseMenuTests.Make<PupitreSideScreens>("PupitreSideScreens"); // the lab's side monitors, which leaving the pause wakes
-            new GameObject("SfxAtmosphere", typeof(AudioSource)).AddComponent<SfxAtmosphere>();
-            var player = PauseMenuTests.Make<IFSCL.RealWorld.RealPlayerParametersV2>("Player", false, typeof(Rigidbody));
-            player.gameObject.AddComponent<CapsuleCollider>().enabled = false;
-            player.gameObject.SetActive(true);
-            var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
-            pause.agendaFooterBtn.AddComponent<MenuButton>();
-            pause.gameObject.SetActive(true);
-            var radial = PauseMenuTests.Make<RadialMenuV2>("RadialMenu", false, typeof(CanvasGroup));
-            radial.radialButtons = new RadialMenuButton[0];
-            radial.gameObject.SetActive(true);
-            NewGameScene().gameObject.SetActive(true);
+            RadialMenuV2 radial = null;
+            MenuBasePause pause = null;
+            VirtualWorldScene.StartedGame(_ =>
+            {
+                ProgramsTests.HoldWindow<FCarthageCoreStatusPrefab>(typeof(PrgCarthageCoreStatus));
+                ProgramsTests.HoldWindow<FCarthageCountdownPrefab>(typeof(PrgCarthageCountdown));
+                ProgramsTests.HoldWindow<FMasterCodePrefab>(typeof(PrgMasterCode));
+                ProgramsTests.HoldWindow<FTaldalorEncryptPrefab>(typeof(PrgTaldalorEncrypt));
+                IFSCL.ColorParameterList.PRE_LOAD();
+                PauseMenuTests.Make<GameSceneTime>("GameSceneTime");
+                PauseMenuTests.Make<PupitreSideScreens>("PupitreSideScreens"); // the lab's side monitors, which leaving the pause wakes
+                pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
+                pause.agendaFooterBtn.AddComponent<MenuButton>();
+                pause.gameObject.SetActive(true);
+                radial = PauseMenuTests.Make<RadialMenuV2>("RadialMenu", false, typeof(CanvasGroup));
+                radial.radialButtons = new RadialMenuButton[0];
+                radial.gameObject.SetActive(true);
+            });
             Assert.True(EngineLoop.RunUntil(() => ProgramsF.allPrgLoaded && ProgramsBridge.allPrgLoaded, 100));
 
             Input.mousePosition = new Vector3(300, 200, 0);
@@ -670,54 +759,26 @@ namespace Game.Tests
         {
             VirtualWorldScene.StartedGame(_ =>
             {
-                VarG.gameMode = GameMode.Custom;
                 PupitreSc.instance.SetStatus(BootStatus.shutdown);
-                var radial = PauseMenuTests.Make<RadialMenuV2>("RadialMenu", false, typeof(CanvasGroup)); // whose buttons a Custom game unlocks
-                radial.radialButtons = new RadialMenuButton[0];
-                radial.gameObject.SetActive(true);
-                var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
-                pause.agendaFooterBtn.AddComponent<MenuButton>();
-                pause.gameObject.SetActive(true);
-                foreach (UiMeterGroup group in new[] { RealWorldCanvas.instance.uiMeterGroup, pause.agendaDisplay.uiMeterGroup })
-                {
-                    group.discretionMeter = PauseMenuTests.Make<UiMeter>("Discretion");
-                    group.inspirationMeter = PauseMenuTests.Make<UiMeter>("Inspiration");
-                    group.vitalityMeter = PauseMenuTests.Make<UiMeter>("Vitality");
-                }
-                new GameObject("A*").AddComponent<AstarPath>(); // the scene's pathfinder, whose flying paths the start tags
+                CustomGameParts(); // what a Custom game's start reaches
                 PupitreSc.instance.firstBootScreen = PauseMenuTests.Make<FirstBootScreen>("FirstBootScreen", false);
                 PupitreSc.instance.infos.startUpBar = PauseMenuTests.Make<IFSCL.OsStartupBar>("StartupBar", false);
-                PauseMenuTests.Make<LabLocManager>("LabLocManager");
                 PauseMenuTests.Make<PupitreSideScreens>("PupitreSideScreens");
-            });
+            }, GameMode.Custom, () => PupitreSc.instance.GetStatus() != BootStatus.shutdown); // the boot's end is its startup bar's animation, which plays nothing here
 
             Assert.Contains(PupitreSc.instance.GetStatus(), new[] { BootStatus.booting, BootStatus.booted });
         }
 
         // A new Custom game started as the engine starts it, the player having picked the given startup options on the
-        // Custom game's page, with the scene's parts that a Custom game's start reaches (the radial menu it unlocks, the
-        // player, the real-world canvas's and pause menu's meters it greys out) and what the test's scene also holds.
+        // Custom game's page, with the scene's parts that a Custom game's start reaches (CustomGameParts) and what the
+        // test's scene also holds.
         internal static VirtualWorldScene StartedCustomGame(System.Action<GameScene> alsoHeld, params (IFSCL.GameOptionName option, int value)[] picks)
         {
             if (LevelableOption.listeCustomGame.Count == 0) IFSCL.Save.SavedGameOptions.GenerateLevelableOption(); // the start's hooks
             foreach (var pick in picks) LevelableOption.GetOp(pick.option).currentValue = pick.value;
             return VirtualWorldScene.StartedGame(scene =>
             {
-                var radial = PauseMenuTests.Make<RadialMenuV2>("RadialMenu", false, typeof(CanvasGroup));
-                radial.radialButtons = new RadialMenuButton[0];
-                radial.gameObject.SetActive(true);
-                var player = PauseMenuTests.Make<IFSCL.RealWorld.RealPlayerParametersV2>("Player", false, typeof(Rigidbody));
-                player.gameObject.AddComponent<CapsuleCollider>().enabled = false;
-                player.gameObject.SetActive(true);
-                var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
-                pause.agendaFooterBtn.AddComponent<MenuButton>();
-                pause.gameObject.SetActive(true);
-                foreach (UiMeterGroup meters in new[] { RealWorldCanvas.instance.uiMeterGroup, pause.agendaDisplay.uiMeterGroup })
-                    foreach (UiMeter meter in new[] { meters.discretionMeter, meters.inspirationMeter, meters.vitalityMeter })
-                    {
-                        ProgramsTests.FillParts(meter, 1);
-                        ProgramsTests.FillParts(meter.gauge);
-                    }
+                CustomGameParts();
                 alsoHeld?.Invoke(scene);
             }, GameMode.Custom);
         }
@@ -798,26 +859,21 @@ namespace Game.Tests
 
         public GameSceneUpperBarTests()
         {
+            EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the tests' objects are in
             VarG.fkeys = new IFSCL.Save.FKeysData { F5command = "zzz" }; // the player's F5 key holds a command
             VarG.InitSavableData();
             Generic_PrgLecteur.RazAll_FromRestart(); // a fresh start's disc readers, whatever an earlier test's programs left
         }
 
-        // The scene (its data, the consoles with the terminal's window prefabs, the lab console's upper bar with
-        // its buttons, the GameScene object) woken as the engine wakes it, then frames until its programs are
-        // loaded; the player sits at the lab console.
+        // The game scene (VirtualWorldScene), also holding the lab console's upper bar with its buttons, started by the
+        // loading screen's click; the player sits at the lab console.
         PrgTerminal StartedScene()
         {
-            VarG.gameMode = GameMode.Story;
-            GameSceneObjects.SceneData();
-            GameSceneObjects.Consoles();
-            PauseMenuTests.Make<RealWorldCanvas>("RealWorldCanvas", true, typeof(GraphicRaycaster), typeof(CanvasGroup)); // with its fade filter
-            new GameObject("RTCam_3dRaycaster").AddComponent<IFSCL.AbstractWorld.RTCam_3dRaycaster>();
-            terminalButton = GameSceneObjects.Child<IFSCL.UI.UpperButton>(PupitreSc.instance.interfaceHaute.gameObject, "terminal");
-            f5Button = GameSceneObjects.Child<IFSCL.UI.UpperButton>(PupitreSc.instance.interfaceHaute.gameObject, "shortcut5");
-            GameSceneStartTests.NewGameScene().gameObject.SetActive(true);
-            Assert.True(EngineLoop.RunUntil(() => ProgramsF.allPrgLoaded, 100));
-            Pupitre.UseCanvas(PupitreType.supercalculateur);
+            VirtualWorldScene.StartedGame(_ =>
+            {
+                terminalButton = GameSceneObjects.Child<IFSCL.UI.UpperButton>(PupitreSc.instance.interfaceHaute.gameObject, "terminal");
+                f5Button = GameSceneObjects.Child<IFSCL.UI.UpperButton>(PupitreSc.instance.interfaceHaute.gameObject, "shortcut5");
+            });
             return ProgramsF.GetA_SC<PrgTerminal>();
         }
 

@@ -110,6 +110,7 @@ namespace Game.Tests
         // the player at the supercomputer.
         static Skidbladnir SkidAtTheSupercomputer(System.Action<GameScene> alsoHeld = null, params (IFSCL.GameOptionName, int)[] picks)
         {
+            EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the test's objects are in
             var panelsGo = new GameObject("SkidPanels");
             panelsGo.SetActive(false);
             SkidPanelManager panels = panelsGo.AddComponent<SkidPanelManager>();

@@ -210,7 +210,7 @@ namespace Game.Tests
         /// start's hooks for a story game, then frames until its start has set up the world; the player sits at the lab's
         /// console.
         /// </summary>
-        public static VirtualWorldScene StartedGame(Action<GameScene> alsoHeld = null, GameMode mode = GameMode.Story)
+        public static VirtualWorldScene StartedGame(Action<GameScene> alsoHeld = null, GameMode mode = GameMode.Story, Func<bool> started = null)
         {
             if (LevelableOption.listeCustomGame.Count == 0) IFSCL.Save.SavedGameOptions.GenerateLevelableOption(); // the start's hooks
             EngineLoop.RunInitializeHooks(typeof(VarG).Assembly, RuntimeInitializeLoadType.AfterAssembliesLoaded);
@@ -218,6 +218,19 @@ namespace Game.Tests
             MenuTestsKit.Popups();
             MenuTestsKit.SystemCanvas();
             GameSceneObjects.SceneData();
+            var world = Held(out GameScene gameScene);
+            alsoHeld?.Invoke(gameScene);
+            GameSceneStartTests.StartedByClick(gameScene, started);
+            Pupitre.UseCanvas(PupitreType.supercalculateur);
+            return world;
+        }
+
+        /// <summary>
+        /// The game scene's objects (its consoles, real-world canvas with its transfer bar, the virtual world and the real
+        /// world), with the game scene's own object not yet woken.
+        /// </summary>
+        internal static VirtualWorldScene Held(out GameScene gameScene)
+        {
             GameSceneObjects.Consoles();
             PauseMenuTests.Make<IFSCL.UI.RealWorldCanvas>("RealWorldCanvas", true, typeof(UnityEngine.UI.GraphicRaycaster), typeof(CanvasGroup));
             new GameObject("RTCam_3dRaycaster").AddComponent<RTCam_3dRaycaster>();
@@ -229,12 +242,8 @@ namespace Game.Tests
                 card.gameObject.AddComponent<Animator>();
             PupitreSc.instance.barreTransfert = bar.gameObject;
             var world = new VirtualWorldScene();
-            GameScene gameScene = GameSceneStartTests.NewGameScene();
-            alsoHeld?.Invoke(gameScene);
-            gameScene.gameObject.SetActive(true);
-            Assert.True(EngineLoop.RunUntil(() => ProgramsF.allPrgLoaded, 100));
-            EngineLoop.Run(5);
-            Pupitre.UseCanvas(PupitreType.supercalculateur);
+            RealWorldScene.Build();
+            gameScene = GameSceneStartTests.NewGameScene();
             return world;
         }
 
@@ -271,6 +280,7 @@ namespace Game.Tests
     {
         public VirtualWorldTests()
         {
+            EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the tests' objects are in
             PrgCombat.ClearLikeDomainReload(); // a fresh start's battle list (other tests' scenes create battles too)
         }
 
