@@ -200,6 +200,10 @@ namespace IFSCL
         /// </summary>
         public System.Collections.IEnumerator Start()
         {
+            // The clock, then the readme's and the abstract world's scenes (AreBasicConditionsMet names them), as the other starts begin.
+            TimeManager.Initialiser();
+            if (!SceneManager.GetSceneByName("ReadmeScene").isLoaded) SceneLoadManager.LoadAddressableScene("ReadmeScene", LoadSceneMode.Additive, null);
+            if (!SceneManager.GetSceneByName("Abstract3D_VirtualWorld").isLoaded) SceneLoadManager.LoadAddressableScene("Abstract3D_VirtualWorld", LoadSceneMode.Additive, null);
             // The scene's references that static code reads, then every program, before InitGame
             // (which expects them created).
             targetTextureBattleCam = targetTextureBattleCamLOAD;

@@ -85,6 +85,10 @@ namespace IFSCL
 
 			if(!ProgramsF.allCreated) { Debug.LogError("all ProgramsF should have already been generated"); }
 			
+			// A new game's end not yet called, the readme's topics, the virtualisation's data, as the other starts set them before the camps.
+			EndGameStats.gameOverCalled = false;
+			if (ReadmeOverlay.Instance) ReadmeOverlay.Instance.OnGameSceneLoad();
+			gVirtData = new GestionnaireVirtData();
 			// Must run after every ProgramsF exists. The check just above only logs if they don't
 			// and does not stop the coroutine.
 			Camps.xana.Initialisation(); // careful of initialization order, gen program CF before this.
@@ -92,6 +96,7 @@ namespace IFSCL
 			LyokoGuerrier.Initialiser();
 			RealUnitUtilities.InitRealGuides();
 			// The camps' energy and the consoles' programs, as the earlier starts of the scene set them up before a save is read.
+			Territoire.DisplayAllJumpPoints(false); // the sectors' jump points hidden, as the other starts do before the camps' energy
 			EnergyManager.Initialisation();
 			Pupitre.GameStartup_InstallAllPrograms();
 			// The scene's virtual world, before a save is read, as TestScene_MiniCard sets it up: the supercomputers,
@@ -103,13 +108,17 @@ namespace IFSCL
 			// windows (Scanner.RAZ_AllByRestart), then VarG's links to the scene's objects, as every other start makes them.
 			for (int i = 0; i < 3; i++) new Scanner(i);
 			VarG.OnGameInit();
+			SoftwareCode.DelayedContentGeneration(); // the software codes' contents (their seeds), as the other starts make them after OnGameInit
 			Supercalculateur.Initialiser();
 			VarG.InitLyoko();
 			VarG.InitSeaWorlds();
+			if (VarG.currentGameLoadedFromAnySave == -1) LyokoGuerrierUtils.CleanStartup(); // a new game's characters sent to their start, as the other starts do after the sea worlds
 			foreach (Territoire t in Object.FindObjectsOfType<Territoire>()) t.Initialisation(t.nom, t.bipolarCoordinates, t.superc, t.tType, true, true);
 			foreach (SeaVehicle v in Object.FindObjectsOfType<SeaVehicle>()) v.Initialisation(v.nom, v.bipolarCoordinates);
 			SMap3D.Initialiser(); // then the virtual map and the network sector's map of the worlds, as the other starts do after the supercomputers (GameScene.10.cs), before a save is read
 			if (VarG.reseauParam != null) VarG.reseauParam.Initialiser();
+			if (VarG.gameMode == GameMode.Story) ChapterManager.UpdateGMap(); // the chapter's scene (ChNN, its steps), as the other starts call it (CheckCallOnStartup); Camps.xana.Initialisation above enables XANA
+			while (SceneLoadManager.scenesBeingLoaded.Count > 0) yield return new WaitForEndOfFrame(); // then the scenes asked for are waited for, as the other starts wait
 
 			RealMapItem.Initialisation(RealMapItemType.meteor);
 			RealMapItem.Initialisation(RealMapItemType.pylon);

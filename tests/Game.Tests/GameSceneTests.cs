@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using IFSCL;
 using IFSCL.Database;
 using IFSCL.Programs;
@@ -101,6 +102,50 @@ namespace Game.Tests
             return component;
         }
 
+        /// <summary>
+        /// The scenes that the game's start loads, built by the engine when the game asks for them (EngineLoop.SceneBuilder):
+        /// the readme's (its overlay), the abstract world's (its stage and virtual world), and a chapter's
+        /// (ChNN: its OverScene with a step container for each id given); and the game scene, as given, if the menu loads it.
+        /// </summary>
+        public static void StartScenes(System.Action gameScene = null, params int[] chapterSteps)
+        {
+            EngineLoop.SceneBuilder = name =>
+            {
+                if (name == "GameScene" && gameScene != null) gameScene();
+                else if (name == "ReadmeScene")
+                {
+                    var readme = PauseMenuTests.Make<ReadmeOverlay>("ReadmeOverlay", false);
+                    readme.container = Child<RectTransform>(readme.gameObject, "container");
+                    readme.gameObject.SetActive(true);
+                }
+                else if (name == "Abstract3D_VirtualWorld")
+                {
+                    var stage = PauseMenuTests.Make<IFSCL.VirtualWorld.AbstractWorldStage>("AbstractWorldStage", false);
+                    stage.RTCam_LyokoMap.AddComponent<Camera>();
+                    stage.gameObject.SetActive(true);
+                    PauseMenuTests.Make<IFSCL.VirtualWorld.AbstractVirtualWorld>("AbstractVirtualWorld");
+                }
+                else if (name.StartsWith("Ch") && name.Length == 4)
+                {
+                    var go = new GameObject("OverScene_" + int.Parse(name.Substring(2)));
+                    go.SetActive(false);
+                    var overScene = go.AddComponent<IFSCL.OverScene>();
+                    overScene.chapterConfig = ChapterConfig.Get(int.Parse(name.Substring(2)));
+                    overScene.stepContainersM = new StepContainerM[0];
+                    overScene.stepContainers = chapterSteps.Select(id =>
+                    {
+                        StepContainer step = Child<StepContainer>(go, "Step" + id);
+                        step.id = id;
+                        step.overScene = overScene;
+                        return step;
+                    }).ToArray();
+                    go.SetActive(true);
+                }
+                else return false;
+                return true;
+            };
+        }
+
         public static T Child<T>(GameObject parent, string name) where T : Component
         {
             var go = new GameObject(name);
@@ -175,6 +220,7 @@ namespace Game.Tests
             IFSCL.OverScene.ClearLikeDomainReload();
             ChapterManager.RAZ_forMENU();
             ProgramsF.allPrgLoaded = false; // a fresh scene, whatever an earlier test's CreateAll left
+            IFSCL.Database.TextDiaryFile.liste = new IFSCL.Database.TextDiaryFile[0]; // and no text diary of an earlier test's preload, which a restart re-locks
         }
 
         public virtual void Dispose()
@@ -277,9 +323,10 @@ namespace Game.Tests
 
         // Issue 28: a game started with the virtual world's objects in its scene has them set up by its start; a line typed
         // after the programs' install passes the virtual builder's parser (which looks the line up among the world's
-        // builds) and reaches its own handler: "virt" has the transition program open on its virtualisation tab.
+        // builds) and reaches its own handler: "virt" has the transition program open on its virtualisation tab, and
+        // (issue 36) the window opens on the virtualisation's data that the start made.
         [Fact]
-        public void AStartedGameSetsUpItsVirtualWorldAndATypedVirtReachesItsHandler()
+        public void AStartedGameSetsUpItsVirtualWorldAndATypedVirtOpensTheTransitionWindow()
         {
             VirtualWorldScene world = VirtualWorldScene.StartedGame();
             Assert.Same(world.lyoko, VarG.scLyoko);
@@ -306,6 +353,8 @@ namespace Game.Tests
             var transition = (FTransitionPrefab)ProgramsF.GetA_SC<PrgTransition>().GetGraph();
             Type(terminal, (FTerminalPrefab)terminal.GetGraph(), "virt");
             Assert.Equal(UpperTabType.virt, transition.upperTabManager.tabOnOpening.tabType);
+            EngineLoop.Run(30);
+            Assert.Equal(OpenCloseStatus.Open, ProgramsF.GetA_SC<PrgTransition>().etat);
         }
 
         [Fact]
@@ -423,6 +472,47 @@ namespace Game.Tests
             Assert.Equal(1, ChapterManager.currentStep);
             Assert.False(step0.gameObject.activeSelf);
             Assert.True(step1.gameObject.activeSelf);
+        }
+
+        // Issue 36: a chapter launched from the story mode's chapter list (its button, confirmed) loads the game scene, whose
+        // start, once the loading screen is clicked, loads the chapter's scene (Ch02, its steps) and runs its first step; a
+        // step that the chapter lacks is refused by the chapter's own check.
+        [Fact]
+        public void AChapterLaunchedFromTheMenuRunsItsFirstStep()
+        {
+            if (LevelableOption.listeCustomGame.Count == 0) IFSCL.Save.SavedGameOptions.GenerateLevelableOption(); // the start's hooks
+            EngineLoop.RunInitializeHooks(typeof(VarG).Assembly, RuntimeInitializeLoadType.AfterAssembliesLoaded);
+            VarG.PRE_LOAD();
+            MenuTestsKit.Sound();
+            MenuTestsKit.Popups();
+            SystemWorldCanvas system = MenuTestsKit.SystemCanvas();
+            GameSceneObjects.SceneData();
+            foreach (Component kept in new Component[] { system, PopupManager.instance }) Object.DontDestroyOnLoad(kept.gameObject); // the launcher's
+            IFSCL.Save.SavedProfileOptions.completedChList = "0,1";
+            var layout = new GameObject("LayoutStoryGame").AddComponent<LayoutStoryGame>();
+            layout.layoutTabs = new GameObject("Tabs");
+            layout.layoutChapterButtons = new GameObject("ChapterButtons");
+            ButtonChapter[] buttons = Enumerable.Range(0, 3).Select(i => StoryModeMenuTests.ChapterButton(i, layout.layoutChapterButtons.transform)).ToArray();
+            layout.Init();
+            layout.UpdateButtonChapterList(MenuBaseModes.storyMain);
+            // The game scene (with what a chapter's set-up reaches, and the preload's story constants, which it sets) and
+            // the scenes that its start loads, built by the engine when the game asks for them.
+            GameSceneObjects.StartScenes(() =>
+            {
+                VirtualWorldScene.Held(out GameScene scene);
+                GameSceneStartTests.CustomGameParts();
+                StoryConstantList.PRE_LOAD();
+                scene.gameObject.SetActive(true);
+            }, 0, 1);
+
+            buttons[2].OnClick();
+            PopupManager.instance.popupYesNo.Confirm();
+            Assert.True(EngineLoop.RunUntil(() => system._loadingScreen.confirmStart.activeSelf, 300));
+            GameSceneStartTests.Click();
+            Assert.True(EngineLoop.RunUntil(() => ChapterManager.currentStep == 0, 600));
+
+            ChapterManager.CallStep(ChapterManager.currentChapter, 7, false);
+            Assert.Equal(0, ChapterManager.currentStep);
         }
 
         // A room's step calls the room's step script (chapter 92: its step 1 sets the date).
@@ -604,7 +694,7 @@ namespace Game.Tests
             Assert.True(EngineLoop.RunUntil(started ?? (() => GameScene.initEnd && !loading.gameObject.activeSelf), 600));
         }
 
-        static void Click()
+        internal static void Click()
         {
             Input.PressKey(KeyCode.Mouse0);
             EngineLoop.Frame();
@@ -625,14 +715,12 @@ namespace Game.Tests
             SystemWorldCanvas system = MenuTestsKit.SystemCanvas();
             GameSceneObjects.SceneData();
             foreach (Component kept in new Component[] { system, PopupManager.instance }) Object.DontDestroyOnLoad(kept.gameObject); // the launcher's
-            EngineLoop.SceneBuilder = name =>
+            GameSceneObjects.StartScenes(() =>
             {
-                if (name != "GameScene") return true;
                 VirtualWorldScene.Held(out GameScene scene);
                 CustomGameParts();
                 scene.gameObject.SetActive(true);
-                return true;
-            };
+            });
             LoadingScreen loading = system._loadingScreen;
 
             loading.Call(TransitionType.menuToGame);
@@ -848,6 +936,26 @@ namespace Game.Tests
             graph.telephone_boutonNum(14); // hang up
             Dial("0612345678");
             Assert.Null(phone.appelLG);
+        }
+    }
+
+    // Issue 36: a game over (Results.CallGameEnded) ends a started game; the next game, whose scene the engine loads in
+    // place of the ended one's, takes its own game over.
+    public class GameSceneRestartTests : GameSceneTestBase
+    {
+        [Fact]
+        public void ARestartedGamesGameOverIsTaken()
+        {
+            EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the game's objects are in
+            VirtualWorldScene.StartedGame();
+            GameObjectiveList.PRE_LOAD(); // the preload's objectives, whose challenges an end sorts
+            Results.CallGameEnded("decryptIncomplete", false, ResultType.Fail);
+            Assert.True(EndGameStats.gameOverCalled);
+
+            EngineLoop.LoadSceneNow("GameScene"); // the next game's scene, in place of the ended one's
+            VirtualWorldScene.StartedGame();
+            Results.CallGameEnded("skidUndockingFailing", false, ResultType.Fail);
+            Assert.Equal(MSG.GetSentence("skidUndockingFailing"), EndGameStats.gameOverReason);
         }
     }
 

@@ -667,7 +667,7 @@ namespace Game.Tests
         }
 
         // A chapter button as the chapter list holds it: every picture, text and block of its look.
-        static ButtonChapter ChapterButton(int slot, Transform list)
+        internal static ButtonChapter ChapterButton(int slot, Transform list)
         {
             var button = MenuTestsKit.Make<ButtonChapter>("ButtonChapter" + slot, list);
             button.blocAdd.AddComponent<Image>();

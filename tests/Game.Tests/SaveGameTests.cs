@@ -39,6 +39,7 @@ namespace Game.Tests
             Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", oldRoot);
             VarG.savePath = oldSavePath;
             if (Directory.Exists(root)) Directory.Delete(root, true);
+            EngineLoop.SceneBuilder = null; // the scenes that the started game's start loaded
             // The scene's singletons and the game's state that these tests set.
             ProgramsF.allPrgLoaded = ProgramsBridge.allPrgLoaded = false; // the programs' load state that CreateAll sets, as a restart resets it
             RadialMenuV2.instance = null;
@@ -240,17 +241,17 @@ namespace Game.Tests
         /// <summary>
         /// What the game scene holds that a whole-game save (TotalSave) reads: the window contents the save reads, the
         /// player, the radial menu, the lab and the 3D views, with the consoles, the scene data and the virtual world
-        /// (its skid among them) of the game scene started with them (VirtualWorldScene); then a story game at
-        /// chapter 1, step 5.
+        /// (its skid among them) of the game scene started with them (VirtualWorldScene) for a story game (or the mode
+        /// given, with what else its scene holds); then a story game at chapter 1, step 5.
         /// </summary>
-        static void StoryGameScene()
+        static void StoryGameScene(GameMode mode = GameMode.Story, Action alsoHeld = null)
         {
-            VarG.gameMode = GameMode.Story;
+            VarG.gameMode = mode;
             RadialMenuV2.instance = Make<RadialMenuV2>();
             RadialMenuV2.instance.radialButtons = new RadialMenuButton[0];
             BanqueSonore.instance = null;
             PrgComCarte.liste.Clear();
-            SoftwareCode.liste.Clear();
+            SoftwareCode.PRE_LOAD(); // the preload's software codes
             // The window prefabs that the engine holds: the frame, and the contents that the save reads.
             ProgramsTests.HoldWindow<FMultiagentPrefab>(typeof(PrgMultiagent));
             ProgramsTests.HoldWindow<FCryptoSmasherPrefab>(typeof(PrgCryptoSmasher), 0, g => g.txtRenderer.material = new Material(Shader.Find("Standard")));
@@ -275,8 +276,6 @@ namespace Game.Tests
             NetHack3D.instance = Cam<NetHack3D>();
             NetHack3D.instance.randomSeed = new int[0];
             NetHack3D.instance.allRelayAddresses = new List<string>();
-            AbstractVirtualWorld.instance = Make<AbstractVirtualWorld>();
-            AbstractVirtualWorld.instance.dataSphere = new GameObject("DataSphere");
             VideoPlayer3D.Instance = Cam<VideoPlayer3D>();
             VideoPlayer3D.Instance.playableDirector = VideoPlayer3D.Instance.gameObject.AddComponent<UnityEngine.Playables.PlayableDirector>();
             VirtualCom3D.Instance = Cam<VirtualCom3D>();
@@ -288,7 +287,8 @@ namespace Game.Tests
             VirtualWorldScene.StartedGame(_ =>
             {
                 foreach (string name in new[] { "overbike", "overwing", "overboard" }) new GameObject(name).AddComponent<OverVehicle>().nom = name;
-            });
+                alsoHeld?.Invoke();
+            }, mode);
             StoryConstantList.PRE_LOAD();
             GameObjectiveList.PRE_LOAD();
             VarG.InitSavableData();
@@ -348,6 +348,24 @@ namespace Game.Tests
             TotalSave saved = SaveGameManager.Load_AndDeserialize<TotalSave>("totalSave", true, false, 0, "save");
             Assert.Equal(3, saved.gdVAR.playerVitality);
             Assert.Equal(5, SaveGameManager.Load_AndDeserialize<GameInfoData>("saveInfo", true, false, 0, "json").step);
+        }
+
+        // Issue 36: a custom game started as the engine starts it, saved in slot 0 as the pause menu's slot saves it
+        // (ButtonSaveLoad.SaveGame): its rules beside its data, and each software code's blocks with their seeds, which
+        // the start generated.
+        [Fact]
+        public void ACustomGameIsSavedWithItsSoftwareCodesSeeds()
+        {
+            OptionsAsAtStart();
+            StoryGameScene(GameMode.Custom, GameSceneStartTests.CustomGameParts);
+
+            SaveGameManager.SaveCustomGame(0, false, false);
+
+            string slot = SaveFolderUtilities.GetSavedGameFolder(false, false, 0);
+            Assert.True(File.Exists(Path.Combine(slot, "params_current.json")));
+            TotalSave saved = SaveGameManager.Load_AndDeserialize<TotalSave>("totalSave", false, false, 0, "save");
+            Assert.Equal(SoftwareCode.liste.Count, saved.gdSOF.listeSoft.Length);
+            Assert.All(saved.gdSOF.listeSoft, code => Assert.Contains(code.blockCodeSubData, block => block.seedData.methodSeedData.Count > 0));
         }
 
         // Job 16: DoAutoSave makes none while a save-blocking condition holds (the scene not yet started, the

@@ -135,6 +135,18 @@ namespace Game.Tests
                 g.upperTabManager.tabs = new System.Collections.Generic.List<UpperTab> { tab };
                 g.upperTabManager.SelectUpperTab(tab);
                 g.upperTabManager.selectionOutline.AddComponent<RectTransform>();
+                for (int i = 0; i < 3; i++) // the three scanners' gauges and cameras
+                {
+                    g.stayContent.scanJauges.Add(new GameObject("scanJauge" + i, typeof(UnityEngine.UI.Image)).AddComponent<Animator>());
+                    g.stayContent.scanJaugesStopFeeback.Add(new GameObject("scanJaugeStop" + i));
+                    g.virtFond.camListe.Add(new GameObject("scanCam" + i, typeof(UnityEngine.UI.Image), typeof(Animator)));
+                }
+            });
+            // The transfer card's window, which the transition window opens with it.
+            ProgramsTests.HoldWindow<FCarteScannPrefab>(typeof(PrgCarteScann), 2, c =>
+            {
+                c.carteChoixBase.gameObject.AddComponent<UnityEngine.UI.Image>();
+                c.carteDechargement.gameObject.AddComponent<UnityEngine.UI.Image>();
             });
         }
 
@@ -144,9 +156,12 @@ namespace Game.Tests
         static void TransitionWindow()
         {
             PauseMenuTests.Make<AnalysisBasic3D>("AnalysisBasic3D");
-            var stage = PauseMenuTests.Make<AbstractWorldStage>("AbstractWorldStage", false);
-            stage.RTCam_LyokoMap.AddComponent<Camera>();
-            stage.gameObject.SetActive(true);
+            var miniature = PauseMenuTests.Make<SectorMiniature3D>("SectorMiniature3D", false);
+            miniature.separatedSector.AddComponent<MeshFilter>();
+            miniature.gameObject.SetActive(true);
+            var character = PauseMenuTests.Make<IFSCL.TransLg3D>("TransLg3D", false);
+            character.meshRenderer.sharedMaterial = new Material(Shader.Find("Standard"));
+            character.gameObject.SetActive(true);
         }
 
         VirtualWorldScene()
@@ -206,9 +221,9 @@ namespace Game.Tests
 
         /// <summary>
         /// The game scene (its data, consoles, real-world canvas with its transfer bar, popups and system canvas)
-        /// with the virtual world's objects (and what a test's scene also holds), woken as the engine wakes it after the
-        /// start's hooks for a story game, then frames until its start has set up the world; the player sits at the lab's
-        /// console.
+        /// with the virtual world's objects (and what a test's scene also holds) and the scenes that its start loads,
+        /// woken as the engine wakes it after the start's hooks for a story game, then frames until its start has set up
+        /// the world; the player sits at the lab's console.
         /// </summary>
         public static VirtualWorldScene StartedGame(Action<GameScene> alsoHeld = null, GameMode mode = GameMode.Story, Func<bool> started = null)
         {
@@ -220,6 +235,7 @@ namespace Game.Tests
             GameSceneObjects.SceneData();
             var world = Held(out GameScene gameScene);
             alsoHeld?.Invoke(gameScene);
+            GameSceneObjects.StartScenes(); // and the scenes that its start loads
             GameSceneStartTests.StartedByClick(gameScene, started);
             Pupitre.UseCanvas(PupitreType.supercalculateur);
             return world;
@@ -237,6 +253,9 @@ namespace Game.Tests
             // The sprite sheets of the transfer bar's and towers' cards, as DataLoader.Initialiser (the menu's) loads them.
             DataLoader.carteJeuAPPV_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/AP_PV_AnimBitmap");
             DataLoader.miniCartes_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/MiniCarte");
+            DataLoader.carteJeuFond_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuFond"); // and the transfer card's
+            DataLoader.carteJeuPortrait_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuPortrait");
+            DataLoader.camScanPortraits_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/sps_scanPortraits"); // and the transition window's scanner cameras'
             var bar = PauseMenuTests.Make<BarreTransfertGraph>("BarreTransfert", true, typeof(RectTransform));
             foreach (CarteGraph card in new[] { bar.cartetransf1, bar.cartetransf2, bar.cartetransf3, bar.cartetransf4, bar.cartetransf5 })
                 card.gameObject.AddComponent<Animator>();
