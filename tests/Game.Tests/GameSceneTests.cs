@@ -247,7 +247,6 @@ namespace Game.Tests
             Pupitre.ClearLikeDomainReload();
             ProgramsF.RazAllPrg_FromRestart();
             ProgramsFRP.Raz_FromRestart();
-            Fenetre.RazALL(); // the windows of the scene, gone with it
             FenetreFocusManager.SetCurrent(null);
             GameScene.Instance = null;
             GameScene.initEnd = false;

@@ -277,6 +277,7 @@ namespace Game.Tests
             Tour.liste.Clear();
             SupercalculateurHub.RazALL_FromRestart();
             Scanner.liste.Clear(); // the scanners that the start built
+            IFSCL.Programs.Fenetre.RazALL(); // the programs' windows of the scene, gone with it
             VarG.scLyoko = VarG.scReseau = null;
             VarG.carthage = VarG.carthageParam = null;
             VarG.montagne = VarG.foret = VarG.desert = VarG.banquise = VarG.reseau = null;
