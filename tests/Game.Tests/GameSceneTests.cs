@@ -220,6 +220,7 @@ namespace Game.Tests
             IFSCL.OverScene.ClearLikeDomainReload();
             ChapterManager.RAZ_forMENU();
             ProgramsF.allPrgLoaded = false; // a fresh scene, whatever an earlier test's CreateAll left
+            Fenetre.RazALL(); // nor an earlier test's program windows
             IFSCL.Database.TextDiaryFile.liste = new IFSCL.Database.TextDiaryFile[0]; // and no text diary of an earlier test's preload, which a restart re-locks
         }
 
@@ -354,6 +355,7 @@ namespace Game.Tests
             Assert.Equal(UpperTabType.virt, transition.upperTabManager.tabOnOpening.tabType);
             EngineLoop.Run(30);
             Assert.Equal(OpenCloseStatus.Open, ProgramsF.GetA_SC<PrgTransition>().etat);
+            Assert.True(GestionnaireProcedures.transition.IsActivated()); // the link procedure, initialised by the window's opening
         }
 
         [Fact]

@@ -284,63 +284,6 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheVirtCommandOpensTheTransitionWindowOnItsVirtTabAndInitialisesTheLinkProcedure()
-        {
-            // What the window's opening reads: the scene's 3D views, card sprite sheets, energy, the
-            // three scanners, the transfer card's window, and the window's tabs (virt among them).
-            HoldWindow<FCarteScannPrefab>(typeof(PrgCarteScann), 2, c =>
-            {
-                c.carteChoixBase.gameObject.AddComponent<Image>();
-                c.carteDechargement.gameObject.AddComponent<Image>();
-            });
-            HoldWindow<FTransitionPrefab>(typeof(PrgTransition), 3, g =>
-            {
-                g.virtFond.gameObject.AddComponent<Animator>();
-                g.virtFond.barretteVerteSector.gameObject.AddComponent<Image>();
-                for (int i = 0; i < 3; i++)
-                {
-                    g.stayContent.scanJauges.Add(new GameObject("scanJauge" + i, typeof(Image)).AddComponent<Animator>());
-                    g.stayContent.scanJaugesStopFeeback.Add(new GameObject("scanJaugeStop" + i));
-                    g.virtFond.camListe.Add(new GameObject("scanCam" + i, typeof(Image), typeof(Animator)));
-                }
-            });
-            Scene(() =>
-            {
-                SceneObject<AnalysisBasic3D>();
-                SceneObject<SectorMiniature3D>(m => { m.separatedSector.AddComponent<MeshFilter>(); m.separatedSector.AddComponent<MeshRenderer>(); });
-                SceneObject<IFSCL.VirtualWorld.AbstractWorldStage>(s => s.RTCam_LyokoMap.AddComponent<Camera>());
-                SceneObject<IFSCL.Holo3D>(h => h.gameObject.name = "Holo3D_linkWindow");
-                SceneObject<IFSCL.TransLg3D>(t => FillParts(t, 2));
-                // Sprite sheets as DataLoader.Initialiser loads them (without its async loads).
-                DataLoader.carteJeuFond_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuFond");
-                DataLoader.carteJeuPortrait_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuPortrait");
-                DataLoader.carteJeuAPPV_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/AP_PV_AnimBitmap");
-                DataLoader.camScanPortraits_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/sps_scanPortraits");
-                GameScene.gVirtData = new IFSCL.VirtualWorld.GestionnaireVirtData();
-            });
-            EnergyManager.Initialisation();
-            var transition = ProgramsF.GetA_SC<PrgTransition>();
-            transition.installed = true;
-            var graph = (FTransitionPrefab)transition.GetGraph();
-            UpperTabManager tabs = graph.upperTabManager;
-            tabs.tabs = new List<UpperTab>();
-            foreach (UpperTabType type in new[] { UpperTabType.sectors, UpperTabType.virt })
-            {
-                UpperTab tab = SceneObject<UpperTab>(t => t.tabType = type);
-                tab.num = tabs.tabs.Count;
-                tabs.tabs.Add(tab);
-            }
-            tabs.SelectUpperTab(tabs.tabs[0]);
-            for (int i = 0; i < 3; i++) new Scanner(i);
-
-            Assert.True(CommandsClassic.ClavierCMD("virt"));
-            Frames();
-            Assert.Equal(OpenCloseStatus.Open, transition.etat);
-            Assert.Same(tabs.GetTabByType(UpperTabType.virt), tabs.GetSelected());
-            Assert.True(GestionnaireProcedures.transition.IsActivated());
-        }
-
-        [Fact]
         public void TheElevatorCommandOpensItsProgramAndElevatorLabCallsTheLabFloor()
         {
             HoldWindow<FElevatorPrefab>(typeof(PrgElevator), 0, c => c.arrow.AddComponent<Animator>());
