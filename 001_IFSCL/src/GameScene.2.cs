@@ -215,6 +215,12 @@ namespace IFSCL
             // Once the programs are loaded, the loading screen shows its prompt, as the other starts give it the go
             // (GameScene.4.cs).
             while (!ProgramsF.allPrgLoaded) yield return null;
+            // The savable data and VarG's characters (their profiles, xanafied parts and revirt timers, then their real-world
+            // guides), which the click's read of a save (the player's data) reads, made before the go as the other starts make them.
+            VarG.InitSavableData();
+            LyokoGuerrier.OnGameInit();
+            LyokoGuerrier.Initialiser();
+            RealUnitUtilities.InitRealGuides();
             SystemWorldCanvas.instance._loadingScreen.ReceiveGo_FromGameScene();
         }
         public bool AreBasicConditionsMet()

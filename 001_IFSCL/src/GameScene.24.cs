@@ -92,9 +92,6 @@ namespace IFSCL
 			// Must run after every ProgramsF exists. The check just above only logs if they don't
 			// and does not stop the coroutine.
 			Camps.xana.Initialisation(); // careful of initialization order, gen program CF before this.
-			LyokoGuerrier.OnGameInit(); // VarG's characters: their profiles, xanafied parts and revirt timers, then their real-world guides (which a save reads), as the other starts make them
-			LyokoGuerrier.Initialiser();
-			RealUnitUtilities.InitRealGuides();
 			// The camps' energy and the consoles' programs, as the earlier starts of the scene set them up before a save is read.
 			Territoire.DisplayAllJumpPoints(false); // the sectors' jump points hidden, as the other starts do before the camps' energy
 			EnergyManager.Initialisation();

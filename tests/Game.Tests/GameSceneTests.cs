@@ -55,6 +55,7 @@ namespace Game.Tests
             PupitrePc.instance = null;
             ProgramsF.RazAllPrg_FromRestart();
             ProgramsFRP.Raz_FromRestart();
+            PrgComCarte.liste.Clear(); // the communication cards that the scene's programs made, as a restart clears them
             Console<PupitreSc>(OSTarget.SC, PupitreType.supercalculateur).SetStatus(BootStatus.booted);
             Console<PupitreLp>(OSTarget.LP, PupitreType.laptop).SetStatus(BootStatus.booted);
             Console<PupitreCa>(OSTarget.CA, PupitreType.carthage).SetStatus(BootStatus.booted);
@@ -122,6 +123,8 @@ namespace Game.Tests
                 {
                     var stage = PauseMenuTests.Make<IFSCL.VirtualWorld.AbstractWorldStage>("AbstractWorldStage", false);
                     stage.RTCam_LyokoMap.AddComponent<Camera>();
+                    stage.camLocatorLOAD.AddComponent<Camera>();
+                    stage.camLocatorParentLOAD.AddComponent<Animator>();
                     stage.gameObject.SetActive(true);
                     PauseMenuTests.Make<IFSCL.VirtualWorld.AbstractVirtualWorld>("AbstractVirtualWorld");
                 }
@@ -204,11 +207,13 @@ namespace Game.Tests
         readonly GameObjectiveList objectives = GameObjectiveList.listeLoaded;
         readonly IFSCL.Save.FKeysData fkeys = VarG.fkeys;
         readonly string completedChapters = IFSCL.Save.SavedProfileOptions.completedChList;
+        readonly string savePath = VarG.savePath;
 
         protected GameSceneTestBase()
         {
             EngineLoop.Reset();
             System.Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", root);
+            VarG.savePath = System.IO.Path.Combine(Application.persistentDataPath, "Saves"); // the saves' folder, under that data folder
             VarG.langage = "en";
             VarG.OnLangageChanged();
             VarG.modePause = false;
@@ -260,6 +265,7 @@ namespace Game.Tests
             foreach (LevelableOption option in LevelableOption.listeCustomGame) option.ResetValue(); // the options' values before the player picks any
             Time.timeScale = 1f;
             System.Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", oldRoot);
+            VarG.savePath = savePath;
             if (System.IO.Directory.Exists(root)) System.IO.Directory.Delete(root, true);
         }
     }
@@ -747,6 +753,180 @@ namespace Game.Tests
             EngineLoop.Run(60);
             Assert.False(LoadingScreen.IsActive());
             Assert.Equal(3, Scanner.liste.Count);
+        }
+
+        /// <summary>
+        /// The game scene as a whole game's save and load reach it (VirtualWorldScene.Held, with what else it holds): every
+        /// program's window, the 3D views that the windows show, Carthage's parts and maze, the battles' prefabs, the
+        /// consoles' drives and toolbars, the scene's vehicles and clock; the game scene's own object not yet woken.
+        /// </summary>
+        internal static GameScene WholeGameScene()
+        {
+            ProgramsTests.HoldEveryWindow(); // every program's window, which a loaded save reopens or closes, then those whose set-up reaches more parts
+            ProgramsTests.HoldWindow<FSystemInfoPrefab>(typeof(PrgSystemInfo));
+            ProgramsTests.HoldWindow<FComCartePrefab>(typeof(PrgComCarte), 1, g =>
+            {
+                foreach (MenuCom menu in new[] { g.menuPrincipal, g.menuSecondaire, g.menuSecondaireD, g.menuMaze }) menu.gameObject.AddComponent<CanvasGroup>();
+            });
+            ProgramsTests.HoldWindow<FVisuelUHDPrefab>(typeof(PrgVisuelUHD), 1, g => g.unstableBox.AddComponent<CanvasGroup>());
+            ProgramsTests.HoldWindow<FMacrocodeEditeurPrefab>(typeof(PrgMacrocodeEditeur), 1, g =>
+            {
+                g.gameObject.AddComponent<Image>();
+                g.blockOverlay.link = g.compilationOverlay.link = g;
+            });
+            VirtualWorldScene world = VirtualWorldScene.Held(out GameScene scene);
+            // The 3D views that the windows show (then those that the save reads), the consoles' connection grids, the elevator's map and the factory map's danger level.
+            System.Reflection.MethodInfo make = typeof(PauseMenuTests).GetMethod(nameof(PauseMenuTests.Make), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            foreach (System.Type view in typeof(IFSCL.AbstractWorld.Camera3D_Manager).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(IFSCL.AbstractWorld.Camera3D_Manager)) && !t.IsAbstract && t != typeof(IFSCL.AbstractWorld.ElevatorLockMap2D)))
+                if (view.GetField("Instance") != null || view.GetField("instance") != null) make.MakeGenericMethod(view).Invoke(null, new object[] { view.Name, true, new System.Type[0] });
+            foreach (OSTarget os in new[] { OSTarget.SC, OSTarget.LP, OSTarget.PC_J })
+            {
+                var grid = PauseMenuTests.Make<IFSCL.AbstractWorld.GrilleConnexion3D>("GrilleConnexion3D_" + os, false);
+                grid.osTarget = os;
+                grid.gameObject.SetActive(true);
+            }
+            var lockMap = PauseMenuTests.Make<IFSCL.AbstractWorld.ElevatorLockMap2D>("ElevatorLockMap2D", false);
+            lockMap.doors2D.Add(GameSceneObjects.Child<Animator>(lockMap.gameObject, "doorShutter"));
+            lockMap.gameObject.SetActive(true);
+            PauseMenuTests.Make<IFSCL.AbstractWorld.DangerLevelAlgorithm_TMap>("DangerLevelAlgorithm_TMap");
+            SaveGameTests.SavedParts();
+            ProgramsTests.HoldWindow<FVMapPrefab>(typeof(PrgVMap), 1); // the virtual map, its target and its coordinates' mark
+            PauseMenuTests.Make<IFSCL.VirtualWorld.CibleOver>("CibleOver").line.positionCount = 2;
+            var target = new GameObject("TargetCRD");
+            target.AddComponent<MeshRenderer>();
+            target.AddComponent<IFSCL.VirtualWorld.MiniCarteCrd>();
+            // Carthage's tunnels and core, its maze's disc and its other parts, and the maze with a tile.
+            IFSCL.VirtualWorld.CarthageTunnelElement Tunnel(string name)
+            {
+                var tunnel = PauseMenuTests.Make<IFSCL.VirtualWorld.CarthageTunnelElement>(name, false);
+                foreach (GameObject mesh in new[] { tunnel.mesh, tunnel.meshPath }) mesh.AddComponent<MeshRenderer>().material = new Material(Shader.Find("Standard"));
+                tunnel.gameObject.SetActive(true);
+                return tunnel;
+            }
+            world.carthage.tunnelMontagne = Tunnel("tunnelMontagne");
+            world.carthage.tunnelForet = Tunnel("tunnelForet");
+            world.carthage.tunnelBanquise = Tunnel("tunnelBanquise");
+            world.carthage.tunnelDesert = Tunnel("tunnelDesert");
+            world.carthage.core = PauseMenuTests.Make<IFSCL.VirtualWorld.CarthageElement>("core");
+            world.carthage.mazeDisc = new GameObject("mazeDisc").AddComponent<IFSCL.VirtualWorld.CarthageElement>();
+            world.carthage.mazeDisc.gameObject.AddComponent<MeshRenderer>().material = new Material(Shader.Find("Standard"));
+            ProgramsTests.FillParts(world.carthage);
+            var maze = PauseMenuTests.Make<IFSCL.VirtualWorld.MazeGenerator>("MazeGenerator", false);
+            maze.carthageKeyModel.transform.SetParent(null);
+            GameSceneObjects.Child<MeshRenderer>(maze.gameObject, "tile").sharedMaterial = new Material(Shader.Find("Standard"));
+            maze.transform.GetChild(0).gameObject.AddComponent<BoxCollider>();
+            maze.gameObject.SetActive(true);
+            // The battles' container and render textures, and the prefabs that the engine holds: the battles', the character
+            // cards' graph, the legend's line and the effect of Carthage's destruction.
+            scene.combatScenesContainerLOAD = new GameObject("CombatScenes");
+            scene.targetTextureBattleCamLOAD = Enumerable.Range(0, 4).Select(i => new RenderTexture(1, 1, 0)).ToList();
+            scene.targetTextureBattleCARDSCamLOAD = Enumerable.Range(0, 4).Select(i => new RenderTexture(1, 1, 0)).ToList();
+            GameSceneData data = GameSceneData.instance = Object.Instantiate(GameSceneData.instance); // this scene's, not the shared asset
+            data.combatScenePrefab = PauseMenuTests.Make<IFSCL.VirtualWorld.CombatScene>("CombatScenePrefab", false).gameObject;
+            data.battleZonePrefab = PauseMenuTests.Make<IFSCL.VirtualWorld.BattleZone>("BattleZonePrefab", false).gameObject;
+            data.battleZonePrefabSea = PauseMenuTests.Make<IFSCL.VirtualWorld.BattleZone>("BattleZonePrefabSea", false).gameObject;
+            data.battleZonePrefabTranslated = PauseMenuTests.Make<IFSCL.VirtualWorld.BattleZone>("BattleZonePrefabTranslated", false).gameObject;
+            data.PIVOT_CamCombatPrefab = PauseMenuTests.Make<PivotCam>("PivotCamPrefab", false).gameObject;
+            data.cgPrefabLoad = PauseMenuTests.Make<CarteGraph>("CarteGraphPrefab", false);
+            GameObject legend = EngineLoop.CreatePrefab("LegendBlocPrefab");
+            ProgramsTests.FillParts(legend.AddComponent<IFSCL.LegendBloc>());
+            data.outResourcesPool = data.outResourcesPool.Append(legend).ToArray();
+            GameObject fx = EngineLoop.CreatePrefab("Fx_DestructionCarthage_Prefab");
+            fx.AddComponent<IFSCL.VirtualWorld.Fx_Vmap>().ad = fx.AddComponent<AudioSource>();
+            data.outResourcesPool_FX = new Object[] { fx };
+            // The consoles' drives and the PCs' toolbars, the scene's vehicles, its clock, and what a Custom game's start reaches.
+            foreach (Pupitre console in new Pupitre[] { PupitreSc.instance, PupitrePc.instance, PupitreLp.instance })
+            {
+                console.lecteurCd = PauseMenuTests.Make<IFSCL.RealWorld.Inventory.Lecteur>("LecteurCd");
+                console.lecteurFd = PauseMenuTests.Make<IFSCL.RealWorld.Inventory.Lecteur>("LecteurFd");
+            }
+            foreach (Pupitre console in new Pupitre[] { PupitrePc.instance, PupitreLp.instance })
+            {
+                console.toolbar = PauseMenuTests.Make<OSToolbar>("Toolbar");
+                console.toolbar.diaryHint = new GameObject("DiaryHint");
+            }
+            foreach (string name in new[] { "overbike", "overwing", "overboard" }) new GameObject(name).AddComponent<IFSCL.VirtualWorld.OverVehicle>().nom = name;
+            PauseMenuTests.Make<GameSceneTime>("GameSceneTime");
+            CustomGameParts();
+            return scene;
+        }
+
+        // Issue 35: a Story game launched from the menu (chapter 2) runs its first step, whose step calls the next one, which
+        // autosaves (the chapter's scene holds those events); the player quits the game to the results, whose autosaves
+        // page loads that save: the newly started game, once its loading screen is clicked, is at that chapter's step with
+        // the same player and place.
+        [Fact]
+        public void AStorySaveWrittenInAGameIsReadBackIntoANewlyStartedGame()
+        {
+            if (LevelableOption.listeCustomGame.Count == 0) IFSCL.Save.SavedGameOptions.GenerateLevelableOption(); // the start's hooks
+            EngineLoop.RunInitializeHooks(typeof(VarG).Assembly, RuntimeInitializeLoadType.AfterAssembliesLoaded);
+            VarG.PRE_LOAD();
+            MenuTestsKit.Sound();
+            MenuTestsKit.Popups();
+            SystemWorldCanvas system = MenuTestsKit.SystemCanvas();
+            GameSceneObjects.SceneData();
+            GameObjectiveList.PRE_LOAD(); // the launcher's preload of the objectives, whose challenges an end sorts, and of the research subjects, which it resets
+            GameSceneObjects.Preload(ResearchSubject.LoadResearchSubjects);
+            foreach (Component kept in new Component[] { system, PopupManager.instance, BanqueSonore.instance }) Object.DontDestroyOnLoad(kept.gameObject); // the launcher's
+            IFSCL.Save.SavedProfileOptions.completedChList = "0,1";
+            var layout = new GameObject("LayoutStoryGame").AddComponent<LayoutStoryGame>();
+            layout.layoutTabs = new GameObject("Tabs");
+            layout.layoutChapterButtons = new GameObject("ChapterButtons");
+            ButtonChapter[] buttons = Enumerable.Range(0, 3).Select(i => StoryModeMenuTests.ChapterButton(i, layout.layoutChapterButtons.transform)).ToArray();
+            layout.Init();
+            layout.UpdateButtonChapterList(MenuBaseModes.storyMain);
+            GameSceneObjects.StartScenes(() =>
+            {
+                GameScene scene = WholeGameScene();
+                StoryConstantList.PRE_LOAD();
+                scene.gameObject.SetActive(true);
+            }, 0, 1);
+            System.Func<string, bool> build = EngineLoop.SceneBuilder;
+            EngineLoop.SceneBuilder = name =>
+            {
+                if (!build(name)) return false;
+                if (name == "Ch02")
+                {
+                    StepContainer[] steps = IFSCL.OverScene.GetBySceneName(2).stepContainers;
+                    steps[0].eventResults = new[] { new EventResultAction { resultType = EventResult.callNextStep } };
+                    steps[1].eventResults = new[] { new EventResultAction { resultType = EventResult.callAutoSavePUBLIC } };
+                }
+                return true;
+            };
+            buttons[2].OnClick();
+            PopupManager.instance.popupYesNo.Confirm();
+            Assert.True(EngineLoop.RunUntil(() => system._loadingScreen.confirmStart.activeSelf, 300));
+            Click();
+            Assert.True(EngineLoop.RunUntil(() => IFSCL.Save.SaveGameManager.DoesSaveFileExists("saveInfo", true, true, 0, "json"), 2000));
+            Assert.Equal(1, ChapterManager.currentStep);
+            RealUnit player = RealPlayerParametersV2.instance.playedUnit;
+            LocationProperty place = RealPlayerParametersV2.instance.GetLocationCached();
+
+            // The player quits the game (as the quit's confirmation ends it) to the results, whose autosaves page lists the
+            // save (its button fills it); the slot is clicked and the load confirmed.
+            Results.CallGameEnded("", true, ResultType.Neutral);
+            Assert.True(EngineLoop.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "ResultsScene", 300));
+            var saves = new GameObject("LayoutLoadGame");
+            saves.SetActive(false);
+            ButtonSaveLoad slot = MenuTestsKit.Make<ButtonSaveLoad>("Slot0", saves.transform);
+            slot.gameObject.AddComponent<Image>();
+            saves.AddComponent<LayoutGamesaves>();
+            saves.SetActive(true);
+            saves.GetComponent<LayoutGamesaves>().Fill(SaveType.storyAuto);
+            slot.OnPointerClick();
+            PopupManager.instance.popupYesNo.Confirm();
+            Assert.True(EngineLoop.RunUntil(() => system._loadingScreen.confirmStart.activeSelf, 300));
+            Click();
+            Assert.True(EngineLoop.RunUntil(() => GameScene.initEnd && !LoadingScreen.IsActive() && !IFSCL.Save.SaveGameManager.isLoadingSavedGameData && ChapterManager.currentStep == 1, 600));
+
+            Assert.Equal(2, ChapterManager.currentChapter.id);
+            Assert.Same(player, RealPlayerParametersV2.instance.playedUnit);
+            Assert.True(player.isPlayer);
+            Assert.Equal(place, RealPlayerParametersV2.instance.GetLocationCached());
+
+            // The player quits again: the restart clears the game's lists (the windows' programs among them), as between games.
+            Results.CallGameEnded("", true, ResultType.Neutral);
+            EngineLoop.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "ResultsScene", 300);
         }
 
         /// <summary>

@@ -129,6 +129,18 @@ namespace Game.Tests
             UnityEngine.AddressableAssets.Addressables.AssetDatabase[" INDEX not found" + program + "SkidFenleren_07"] = go;
         }
 
+        /// <summary>Every program's window (the frame, and the content that its program's graph is), as the engine holds them.</summary>
+        internal static void HoldEveryWindow()
+        {
+            MethodInfo hold = typeof(ProgramsTests).GetMethod(nameof(HoldWindow), BindingFlags.NonPublic | BindingFlags.Static);
+            foreach (Type program in typeof(ProgramsF).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(ProgramsF)) && !t.IsAbstract))
+            {
+                FieldInfo graph = program.GetField("graph");
+                if (graph != null && graph.FieldType.IsSubclassOf(typeof(FContentPrefab)) && !graph.FieldType.IsAbstract)
+                    hold.MakeGenericMethod(graph.FieldType).Invoke(null, new object[] { program, 1, null });
+            }
+        }
+
         // ProgramsF.CreateAll, called in a frame as the game scene's Start calls it, and the frames that its windows take to load.
         internal static void CreateAllPrograms()
         {

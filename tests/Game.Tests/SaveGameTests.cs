@@ -238,6 +238,56 @@ namespace Game.Tests
             }
         }
 
+        /// <summary>The window contents and the 3D views of the game scene that a whole-game save (TotalSave) reads.</summary>
+        internal static void SavedParts()
+        {
+            // The window prefabs that the engine holds: the frame, and the contents that the save reads.
+            ProgramsTests.HoldWindow<FMultiagentPrefab>(typeof(PrgMultiagent));
+            ProgramsTests.HoldWindow<FCryptoSmasherPrefab>(typeof(PrgCryptoSmasher), 0, g => g.txtRenderer.material = new Material(Shader.Find("Standard")));
+            ProgramsTests.HoldWindow<FTerminalPrefab>(typeof(PrgTerminal), 0, g => g.inputField.characterLimit = 35);
+            ProgramsTests.HoldWindow<FLecteurCDPrefab>(typeof(PrgLecteurCD));
+            ProgramsTests.HoldWindow<FDiaryTextWriterPrefab>(typeof(PrgDiaryTextWriter), 1);
+            ProgramsTests.HoldWindow<FVideoPlayerPrefab>(typeof(PrgVideoPlayer));
+            ProgramsTests.HoldWindow<FGMapPrefab>(typeof(PrgGMap), 0, g => g.upperTabManager = Tabs());
+            ProgramsTests.HoldWindow<FFenlerenPrefab>(typeof(PrgFenleren), 0, g =>
+            {
+                foreach (Graphic text in new Graphic[] { g.date, g.decomptesec, g.decomptemsec, g.pointsTXT }) text.gameObject.AddComponent<Outline>();
+            });
+            ProgramsTests.HoldWindow<FNetControlPrefab>(typeof(PrgNetControl));
+            ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan), 1, g => // with a dot pair for each sector's tower, and no tower scanned
+            {
+                g.scannedTower = null;
+                foreach (MonoscanTowerGroup group in new[] { g.towerGroup_carthage, g.towerGroup_desert, g.towerGroup_forest, g.towerGroup_ice, g.towerGroup_mountain, g.towerGroup_replika })
+                {
+                    var pair = new GameObject("dotPair").AddComponent<DotPair>();
+                    pair.transform.SetParent(group.transform);
+                    ProgramsTests.FillParts(pair);
+                    group.dotPairs = new[] { pair };
+                }
+            });
+            ProgramsTests.HoldWindow<FScannerIndivPrefab>(typeof(PrgScannerIndiv));
+            FenlerenCore.instance = Make<FenlerenCore>();
+            FenlerenCore.instance.time_TillReuse = new TimeUnitDateManager();
+            VmapCam.instance = Cam<VmapCam>();
+            VmapCam.instance.rtsCamMouse = VmapCam.instance.gameObject.AddComponent<RTSCam.RtsCameraMouse>(); // with its mouse control and post-process volume
+            VmapCam.instance.ppVolume = VmapCam.instance.gameObject.AddComponent<UnityEngine.Rendering.Volume>();
+            GlobalMap3D.instance = Make<GlobalMap3D>();
+            GlobalMap3D.instance.rtsCam = GlobalMap3D.instance.gameObject.AddComponent<RTSCam.RtsCamera>();
+            GlobalMap3D.instance.rtCam = GlobalMap3D.instance.gameObject.AddComponent<Camera>();
+            NetHack3D.instance = Cam<NetHack3D>();
+            NetHack3D.instance.randomSeed = new int[0];
+            NetHack3D.instance.allRelayAddresses = new List<string>();
+            NetHack3D.instance.workingRelaysAdresses = new List<string>(); // and no relay spot, which a loaded save's seed regenerates
+            NetHack3D.instance.fastPulseMat = new Material(Shader.Find("Standard"));
+            NetHack3D.instance.relaysSpots = new Transform[0];
+            NetHack3D.instance.slowPulses = NetHack3D.instance.fastPulses = new IFSCL.AbstractWorld.NetPulse3D[0];
+            NetHack3D.instance.nmapLines = new LineRenderer[0];
+            VideoPlayer3D.Instance = Cam<VideoPlayer3D>();
+            VideoPlayer3D.Instance.playableDirector = VideoPlayer3D.Instance.gameObject.AddComponent<UnityEngine.Playables.PlayableDirector>();
+            VirtualCom3D.Instance = Cam<VirtualCom3D>();
+            VirtualCom3D.Instance.playableDirector = VirtualCom3D.Instance.gameObject.AddComponent<UnityEngine.Playables.PlayableDirector>();
+        }
+
         /// <summary>
         /// What the game scene holds that a whole-game save (TotalSave) reads: the window contents the save reads, the
         /// player, the radial menu, the lab and the 3D views, with the consoles, the scene data and the virtual world
@@ -252,34 +302,7 @@ namespace Game.Tests
             BanqueSonore.instance = null;
             PrgComCarte.liste.Clear();
             SoftwareCode.PRE_LOAD(); // the preload's software codes
-            // The window prefabs that the engine holds: the frame, and the contents that the save reads.
-            ProgramsTests.HoldWindow<FMultiagentPrefab>(typeof(PrgMultiagent));
-            ProgramsTests.HoldWindow<FCryptoSmasherPrefab>(typeof(PrgCryptoSmasher), 0, g => g.txtRenderer.material = new Material(Shader.Find("Standard")));
-            ProgramsTests.HoldWindow<FTerminalPrefab>(typeof(PrgTerminal), 0, g => g.inputField.characterLimit = 35);
-            ProgramsTests.HoldWindow<FLecteurCDPrefab>(typeof(PrgLecteurCD));
-            ProgramsTests.HoldWindow<FDiaryTextWriterPrefab>(typeof(PrgDiaryTextWriter));
-            ProgramsTests.HoldWindow<FVideoPlayerPrefab>(typeof(PrgVideoPlayer));
-            ProgramsTests.HoldWindow<FGMapPrefab>(typeof(PrgGMap), 0, g => g.upperTabManager = Tabs());
-            ProgramsTests.HoldWindow<FFenlerenPrefab>(typeof(PrgFenleren), 0, g =>
-            {
-                foreach (Graphic text in new Graphic[] { g.date, g.decomptesec, g.decomptemsec, g.pointsTXT }) text.gameObject.AddComponent<Outline>();
-            });
-            ProgramsTests.HoldWindow<FNetControlPrefab>(typeof(PrgNetControl));
-            ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan));
-            ProgramsTests.HoldWindow<FScannerIndivPrefab>(typeof(PrgScannerIndiv));
-            FenlerenCore.instance = Make<FenlerenCore>();
-            FenlerenCore.instance.time_TillReuse = new TimeUnitDateManager();
-            VmapCam.instance = Cam<VmapCam>();
-            GlobalMap3D.instance = Make<GlobalMap3D>();
-            GlobalMap3D.instance.rtsCam = GlobalMap3D.instance.gameObject.AddComponent<RTSCam.RtsCamera>();
-            GlobalMap3D.instance.rtCam = GlobalMap3D.instance.gameObject.AddComponent<Camera>();
-            NetHack3D.instance = Cam<NetHack3D>();
-            NetHack3D.instance.randomSeed = new int[0];
-            NetHack3D.instance.allRelayAddresses = new List<string>();
-            VideoPlayer3D.Instance = Cam<VideoPlayer3D>();
-            VideoPlayer3D.Instance.playableDirector = VideoPlayer3D.Instance.gameObject.AddComponent<UnityEngine.Playables.PlayableDirector>();
-            VirtualCom3D.Instance = Cam<VirtualCom3D>();
-            VirtualCom3D.Instance.playableDirector = VirtualCom3D.Instance.gameObject.AddComponent<UnityEngine.Playables.PlayableDirector>();
+            SavedParts();
             PrgScannerIndiv.RazAll_FromRestart();
             // Issue 28: the game scene started with them and the virtual world (VirtualWorldScene), whose start sets
             // it up; then the preload's lists and a new game's data.
@@ -291,7 +314,6 @@ namespace Game.Tests
             }, mode);
             StoryConstantList.PRE_LOAD();
             GameObjectiveList.PRE_LOAD();
-            VarG.InitSavableData();
             foreach (Pupitre console in new Pupitre[] { PupitrePc.instance, PupitreLp.instance })
             {
                 console.toolbar = Make<OSToolbar>();

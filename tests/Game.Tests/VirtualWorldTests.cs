@@ -86,6 +86,8 @@ namespace Game.Tests
             tower.zoneVirt = Part<LyokoElement>("zone", go.transform);
             tower.zoneVirt.transform.localPosition = new Vector3(0, 5, 0);
             tower.regenLgFx = new GameObject("regenFx");
+            tower.longDistanceTrigger = new GameObject("longDistanceTrigger");
+            go.AddComponent<MeshCollider>();
             tower.noVirtZone = Part<NoVirtZone>("noVirtZone", go.transform);
             Painted(tower.noVirtZone.gameObject);
             sector.towerList.Add(tower);
@@ -104,6 +106,7 @@ namespace Game.Tests
                 holo.lyoko3D = Part<Lyoko3D>("lyoko3D", go.transform);
                 holo.lyoko3D.territoires = sectors.Select(n => Part<MeshRenderer>(n, holo.lyoko3D.transform).gameObject).ToArray();
                 holo.lyoko3D.territoiresDissolveMesh = sectors.Select(n => Part<MeshRenderer>(n + "Dissolve", holo.lyoko3D.transform)).ToArray();
+                foreach (MeshRenderer mesh in holo.lyoko3D.territoiresDissolveMesh) mesh.material = new Material(Shader.Find("Standard")); // their dissolving material
                 holo.lyoko3D.territoiresDissolve = holo.lyoko3D.territoiresDissolveMesh.Select(m => m.gameObject).ToArray();
                 go.SetActive(true);
             }

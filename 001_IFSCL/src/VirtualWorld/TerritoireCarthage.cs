@@ -294,7 +294,7 @@ namespace IFSCL.VirtualWorld
 
 		public void KillMazeDisc() {
 			mazeDisc.transform.DOKill();
-			mazeDisc.GetComponentInChildren<MeshRenderer>().material.DOKill();
+			mazeDisc.GetComponentInChildren<MeshRenderer>(true).material.DOKill(); // the disc is hidden from Carthage's set-up on
 			mazeDisc.gameObject.SetActive(false);
 			navmeshFlee.SetActive(false);
 		}
