@@ -837,8 +837,13 @@ namespace Game.Tests
             // The consoles' drives and the PCs' toolbars, the scene's vehicles, its clock, and what a Custom game's start reaches.
             foreach (Pupitre console in new Pupitre[] { PupitreSc.instance, PupitrePc.instance, PupitreLp.instance })
             {
-                console.lecteurCd = PauseMenuTests.Make<IFSCL.RealWorld.Inventory.Lecteur>("LecteurCd");
-                console.lecteurFd = PauseMenuTests.Make<IFSCL.RealWorld.Inventory.Lecteur>("LecteurFd");
+                console.lecteurCd = PauseMenuTests.Make<IFSCL.RealWorld.Inventory.Lecteur>("LecteurCd", false);
+                console.lecteurFd = PauseMenuTests.Make<IFSCL.RealWorld.Inventory.Lecteur>("LecteurFd", false);
+                foreach (IFSCL.RealWorld.Inventory.Lecteur drive in new[] { console.lecteurCd, console.lecteurFd })
+                {
+                    drive.pupitreType = console.infos.pType; // the drive of its console
+                    drive.gameObject.SetActive(true);
+                }
             }
             foreach (Pupitre console in new Pupitre[] { PupitrePc.instance, PupitreLp.instance })
             {
@@ -847,6 +852,9 @@ namespace Game.Tests
             }
             foreach (string name in new[] { "overbike", "overwing", "overboard" }) new GameObject(name).AddComponent<IFSCL.VirtualWorld.OverVehicle>().nom = name;
             PauseMenuTests.Make<GameSceneTime>("GameSceneTime");
+            var bedroom = PauseMenuTests.Make<BedroomjLocManager>("BedroomjLocManager", false); // and Jérémie's bedroom, whose lights follow his computer
+            bedroom.locConfig = Resources.Load<LocConfig>("DatabaseLC/LC_bedroomJ");
+            bedroom.gameObject.SetActive(true);
             CustomGameParts();
             return scene;
         }
