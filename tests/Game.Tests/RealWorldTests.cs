@@ -491,7 +491,7 @@ namespace Game.Tests
             lab.locConfig = Resources.Load<LocConfig>("DatabaseLC/LC_lab");
             lab.upperScreen.sharedMaterial = lab.matrixMat;
             lab.armChair.pupitreType = PupitreType.supercalculateur; // the chair of the supercomputer's console
-            lab.armChair.UUID = "armChair_lab";
+            lab.armChair.UUID = "armChair_lab"; // its id in the scene, which a save names the player's chair by
             var labBox = new GameObject("BBOX_lab", typeof(BoxCollider));
             labBox.transform.SetParent(lab.transform);
             labBox.GetComponent<BoxCollider>().size = new Vector3(20f, 6f, 20f); // the lab, where the player starts

@@ -86,7 +86,7 @@ namespace Game.Tests
             tower.zoneVirt = Part<LyokoElement>("zone", go.transform);
             tower.zoneVirt.transform.localPosition = new Vector3(0, 5, 0);
             tower.regenLgFx = new GameObject("regenFx");
-            tower.longDistanceTrigger = new GameObject("longDistanceTrigger");
+            tower.longDistanceTrigger = new GameObject("longDistanceTrigger"); // and what its destruction switches off
             go.AddComponent<MeshCollider>();
             tower.noVirtZone = Part<NoVirtZone>("noVirtZone", go.transform);
             Painted(tower.noVirtZone.gameObject);

@@ -294,7 +294,7 @@ namespace IFSCL.VirtualWorld
 
 		public void KillMazeDisc() {
 			mazeDisc.transform.DOKill();
-			mazeDisc.GetComponentInChildren<MeshRenderer>(true).material.DOKill(); // the disc is hidden from Carthage's set-up on
+			mazeDisc.GetComponentInChildren<MeshRenderer>(true).material.DOKill(); // found while hidden: Carthage's set-up hides the disc
 			mazeDisc.gameObject.SetActive(false);
 			navmeshFlee.SetActive(false);
 		}
