@@ -80,7 +80,7 @@ namespace IFSCL.Programs{
                 }
                 // The sea map and skid control only switch the cursor here. Their camera lock is
                 // never touched on exit.
-                if (graphContentRef == ProgramsF.GetA_SC<PrgSeaMap>().graph || graphContentRef == ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ASR_01).graph)
+                if (graphContentRef == ProgramsF.GetA_SC<PrgSeaMap>().graph || graphContentRef == ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).graph)
                 {
                     SetCursorCarte(false);
                 }
@@ -100,8 +100,8 @@ namespace IFSCL.Programs{
 
             // Each line resets one static drag flag and then updates that program's camera lock.
             // The OS check skips the lock change while that OS is the one in use.
-            dragBorders_NMap = false; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Fanara) ProgramsF.GetA_LP<PrgNetHack>().LockCamControl(true);
-            dragBorders_GMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.MonoChip) ProgramsF.GetA_SC<PrgGMap>().LockCamControl(false);
+            dragBorders_NMap = false; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.LP) ProgramsF.GetA_LP<PrgNetHack>().LockCamControl(true);
+            dragBorders_GMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC) ProgramsF.GetA_SC<PrgGMap>().LockCamControl(false);
             // The VMap camera is locked exactly when its rawLocator is active and enabled.
             dragBorders_VMap = true; ProgramsF.GetA_SC<PrgVMap>().LockCamControl(ProgramsF.GetA_SC<PrgVMap>().graph.rawLocator.isActiveAndEnabled == cursorCarte);
             dragBorders_ReplikaFactoryPlan = false; ProgramsF.GetA_SC<PrgReplikaFactoryPlan>().LockCamControl(true);
@@ -122,7 +122,7 @@ namespace IFSCL.Programs{
                  graphContentRef.logicAction.LockCamControl(true);
                  SetCursorCarte(false);
                 }
-                if (graphContentRef == ProgramsF.GetA_SC<PrgSeaMap>().graph || graphContentRef == ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ASR_01).graph)
+                if (graphContentRef == ProgramsF.GetA_SC<PrgSeaMap>().graph || graphContentRef == ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).graph)
                 {
                     SetCursorCarte(true);
                 }
@@ -244,8 +244,8 @@ namespace IFSCL.Programs{
         public void OnEndDragAltB(){bool cursorCarte = true; if (Input.GetMouseButton(1)) { Debug.Log("bounds"); return; }
             DebugLogList.LogCursor(" | "); CursorManager.Check();
 
-            dragBorders_NMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Purge) ProgramsF.GetA_LP<PrgNetHack>().LockCamControl(false);
-            dragBorders_GMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.MonoChip) ProgramsF.GetA_SC<PrgGMap>().LockCamControl(false);
+            dragBorders_NMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.LP) ProgramsF.GetA_LP<PrgNetHack>().LockCamControl(false);
+            dragBorders_GMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC) ProgramsF.GetA_SC<PrgGMap>().LockCamControl(false);
             dragBorders_VMap = true; ProgramsF.GetA_SC<PrgVMap>().LockCamControl(!ProgramsF.GetA_SC<PrgVMap>().graph.rawLocator.isActiveAndEnabled);
             dragBorders_ReplikaFactoryPlan = false; ProgramsF.GetA_SC<PrgReplikaFactoryPlan>().LockCamControl(true);
             dragBorders_TMap = true; ProgramsF.GetA_SC<PrgReplikaFactoryMap>().LockCamControl(false);
@@ -265,7 +265,7 @@ namespace IFSCL.Programs{
            graphContentRef.logicAction.LockCamControl(false);
            SetCursorCarte(false);
           }
-          if (graphContentRef == ProgramsF.GetA_SC<PrgSeaMap>().graph || graphContentRef == ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ASR_01).graph)
+          if (graphContentRef == ProgramsF.GetA_SC<PrgSeaMap>().graph || graphContentRef == ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).graph)
           {
            SetCursorCarte(false);
           }
@@ -377,8 +377,8 @@ namespace IFSCL.Programs{
         public void OnEndDragAltC(){bool cursorCarte = true; if (Input.GetMouseButton(0)) { Debug.Log("#50666A"); return; }
             DebugLogList.LogCursor("totalTime"); CursorManager.Check();
 
-            dragBorders_NMap = false; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Purge) ProgramsF.GetA_LP<PrgNetHack>().LockCamControl(false);
-            dragBorders_GMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.MonoChip) ProgramsF.GetA_SC<PrgGMap>().LockCamControl(false);
+            dragBorders_NMap = false; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.LP) ProgramsF.GetA_LP<PrgNetHack>().LockCamControl(false);
+            dragBorders_GMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC) ProgramsF.GetA_SC<PrgGMap>().LockCamControl(false);
             // With the local always true, this locks the VMap camera only when rawLocator is not
             // active.
             dragBorders_VMap = true; ProgramsF.GetA_SC<PrgVMap>().LockCamControl(ProgramsF.GetA_SC<PrgVMap>().graph.rawLocator.isActiveAndEnabled == !cursorCarte);
@@ -422,9 +422,7 @@ namespace IFSCL.Programs{
                     graphContentRef.logicAction.LockCamControl(false);
                     SetCursorCarte(true);
                 }
-                // This variant looks up the skid control for OSTarget.MonoChip rather than ASR_01,
-                // so a different instance is matched.
-                if (graphContentRef == ProgramsF.GetA_SC<PrgSeaMap>().graph || graphContentRef == ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.MonoChip).graph)
+                if (graphContentRef == ProgramsF.GetA_SC<PrgSeaMap>().graph || graphContentRef == ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).graph)
                 {
                     SetCursorCarte(false);
                 }
@@ -435,8 +433,8 @@ namespace IFSCL.Programs{
         public void OnEndDragAltD(){bool cursorCarte = true; if (Input.GetMouseButton(1)) { Debug.Log(" |"); return; }
             DebugLogList.LogCursor("--"); CursorManager.Check();
 
-            dragBorders_NMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Fanara) ProgramsF.GetA_LP<PrgNetHack>().LockCamControl(false);
-            dragBorders_GMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.MonoChip) ProgramsF.GetA_SC<PrgGMap>().LockCamControl(false);
+            dragBorders_NMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.LP) ProgramsF.GetA_LP<PrgNetHack>().LockCamControl(false);
+            dragBorders_GMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC) ProgramsF.GetA_SC<PrgGMap>().LockCamControl(false);
             dragBorders_VMap = false; ProgramsF.GetA_SC<PrgVMap>().LockCamControl(ProgramsF.GetA_SC<PrgVMap>().graph.rawLocator.isActiveAndEnabled == cursorCarte);
             dragBorders_ReplikaFactoryPlan = false; ProgramsF.GetA_SC<PrgReplikaFactoryPlan>().LockCamControl(false);
             dragBorders_TMap = true; ProgramsF.GetA_SC<PrgReplikaFactoryMap>().LockCamControl(false);
@@ -565,7 +563,7 @@ namespace IFSCL.Programs{
                     graphContentRef.logicAction.LockCamControl(false);
                     SetCursorCarte(true);
                 }
-                if (graphContentRef == ProgramsF.GetA_SC<PrgSeaMap>().graph || graphContentRef == ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ASR_01).graph)
+                if (graphContentRef == ProgramsF.GetA_SC<PrgSeaMap>().graph || graphContentRef == ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).graph)
                 {
                     SetCursorCarte(true);
                 }
@@ -576,8 +574,8 @@ namespace IFSCL.Programs{
         public void OnEndDragAltE(){bool cursorCarte = true; if (Input.GetMouseButton(0)) { Debug.Log("<color=grey>["); return; }
             DebugLogList.LogCursor("fr"); CursorManager.Check();
 
-            dragBorders_NMap = false; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Fanara) ProgramsF.GetA_LP<PrgNetHack>().LockCamControl(false);
-            dragBorders_GMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.MonoChip) ProgramsF.GetA_SC<PrgGMap>().LockCamControl(true);
+            dragBorders_NMap = false; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.LP) ProgramsF.GetA_LP<PrgNetHack>().LockCamControl(false);
+            dragBorders_GMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC) ProgramsF.GetA_SC<PrgGMap>().LockCamControl(true);
             dragBorders_VMap = true; ProgramsF.GetA_SC<PrgVMap>().LockCamControl(ProgramsF.GetA_SC<PrgVMap>().graph.rawLocator.isActiveAndEnabled == cursorCarte);
             dragBorders_ReplikaFactoryPlan = false; ProgramsF.GetA_SC<PrgReplikaFactoryPlan>().LockCamControl(true);
             dragBorders_TMap = true; ProgramsF.GetA_SC<PrgReplikaFactoryMap>().LockCamControl(false);
@@ -606,8 +604,8 @@ namespace IFSCL.Programs{
         public void OnEndDragAltF(){bool cursorCarte = true; if (Input.GetMouseButton(0)) { Debug.Log(" \n<color=#DDE3E5>"); return; }
             DebugLogList.LogCursor("mission start shouldn't be call for aelita with earth startup if she's bound to lyoko, she shouldn't have been selectable in the first place"); CursorManager.Check();
 
-            dragBorders_NMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Laputa) ProgramsF.GetA_LP<PrgNetHack>().LockCamControl(false);
-            dragBorders_GMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.MonoChip) ProgramsF.GetA_SC<PrgGMap>().LockCamControl(true);
+            dragBorders_NMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.LP) ProgramsF.GetA_LP<PrgNetHack>().LockCamControl(false);
+            dragBorders_GMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC) ProgramsF.GetA_SC<PrgGMap>().LockCamControl(true);
             dragBorders_VMap = false; ProgramsF.GetA_SC<PrgVMap>().LockCamControl(ProgramsF.GetA_SC<PrgVMap>().graph.rawLocator.isActiveAndEnabled == cursorCarte);
             dragBorders_ReplikaFactoryPlan = false; ProgramsF.GetA_SC<PrgReplikaFactoryPlan>().LockCamControl(true);
             dragBorders_TMap = false; ProgramsF.GetA_SC<PrgReplikaFactoryMap>().LockCamControl(true);
@@ -624,7 +622,7 @@ namespace IFSCL.Programs{
                     graphContentRef.logicAction.LockCamControl(false);
                     SetCursorCarte(true);
                 }
-                if (graphContentRef == ProgramsF.GetA_SC<PrgSeaMap>().graph || graphContentRef == ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.MonoChip).graph)
+                if (graphContentRef == ProgramsF.GetA_SC<PrgSeaMap>().graph || graphContentRef == ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).graph)
                 {
                     SetCursorCarte(false);
                 }
@@ -643,7 +641,7 @@ namespace IFSCL.Programs{
                     graphContentRef.logicAction.LockCamControl(false);
                     SetCursorCarte(false);
                 }
-                if (graphContentRef == ProgramsF.GetA_SC<PrgSeaMap>().graph || graphContentRef == ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ASR_01).graph)
+                if (graphContentRef == ProgramsF.GetA_SC<PrgSeaMap>().graph || graphContentRef == ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).graph)
                 {
                     SetCursorCarte(true);
                 }
@@ -660,7 +658,7 @@ namespace IFSCL.Programs{
                     graphContentRef.logicAction.LockCamControl(false);
                     SetCursorCarte(false);
                 }
-                if (graphContentRef == ProgramsF.GetA_SC<PrgSeaMap>().graph || graphContentRef == ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.ASR_01).graph)
+                if (graphContentRef == ProgramsF.GetA_SC<PrgSeaMap>().graph || graphContentRef == ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).graph)
                 {
                     SetCursorCarte(true);
                 }
@@ -671,8 +669,8 @@ namespace IFSCL.Programs{
         public void OnEndDragAltG(){bool cursorCarte = true; if (Input.GetMouseButton(0)) { Debug.Log("towerAnim_out"); return; }
             DebugLogList.LogCursor("odd"); CursorManager.Check();
 
-            dragBorders_NMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Sinister) ProgramsF.GetA_LP<PrgNetHack>().LockCamControl(false);
-            dragBorders_GMap = false; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.MonoChip) ProgramsF.GetA_SC<PrgGMap>().LockCamControl(false);
+            dragBorders_NMap = true; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.LP) ProgramsF.GetA_LP<PrgNetHack>().LockCamControl(false);
+            dragBorders_GMap = false; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC) ProgramsF.GetA_SC<PrgGMap>().LockCamControl(false);
             dragBorders_VMap = true; ProgramsF.GetA_SC<PrgVMap>().LockCamControl(ProgramsF.GetA_SC<PrgVMap>().graph.rawLocator.isActiveAndEnabled == cursorCarte);
             dragBorders_ReplikaFactoryPlan = false; ProgramsF.GetA_SC<PrgReplikaFactoryPlan>().LockCamControl(true);
             dragBorders_TMap = false; ProgramsF.GetA_SC<PrgReplikaFactoryMap>().LockCamControl(false);
@@ -776,11 +774,11 @@ namespace IFSCL.Programs{
             DebugLogList.LogCursor("SetCursorState from OverCheck"); CursorManager.Check();
 
             // This clears every static drag flag, not only the one for this window, because they
-            // are shared across all instances. The NetHack lock is skipped while the Sinister OS
+            // are shared across all instances. The NetHack lock is skipped while the laptop
             // is in use.
-            dragBorders_NMap = false; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Sinister) ProgramsF.GetA_LP<PrgNetHack>().LockCamControl(true);
-            // The GMap lock is left untouched while MonoChip is the OS in use.
-            dragBorders_GMap = false; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.MonoChip) ProgramsF.GetA_SC<PrgGMap>().LockCamControl(true);
+            dragBorders_NMap = false; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.LP) ProgramsF.GetA_LP<PrgNetHack>().LockCamControl(true);
+            // The GMap lock is left untouched while the supercomputer is the OS in use.
+            dragBorders_GMap = false; if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC) ProgramsF.GetA_SC<PrgGMap>().LockCamControl(true);
             // The VMap stays scrollable only while its rawLocator is active and enabled.
             dragBorders_VMap = false; ProgramsF.GetA_SC<PrgVMap>().LockCamControl(!ProgramsF.GetA_SC<PrgVMap>().graph.rawLocator.isActiveAndEnabled);
             dragBorders_ReplikaFactoryPlan = false; ProgramsF.GetA_SC<PrgReplikaFactoryPlan>().LockCamControl(true);

@@ -35,7 +35,7 @@ namespace IFSCL.Programs.Helpers
     		// The decryption program is fetched once and cached; RAZ_FromRestart clears it so the
     		// next call after a restart fetches it again.
     		if (scJD == null) {
-    			scJD = ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.Monoscan);
+    			scJD = ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.SC);
     		}
     		// The ID is shown 1-based, so inUniverseID 0 is displayed as 1.
     		string text = MSG.GetWord("idUniversel") + VarG.twoPoints + (t.inUniverseID + 1) + "\n" + MSG.GetWindowTitleName("inhibitors") + VarG.twoPoints + MSG.TranslateOnOff(t.inhibitorsActivated) + "\n";

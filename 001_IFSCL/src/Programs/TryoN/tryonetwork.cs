@@ -83,16 +83,16 @@ namespace IFSCL.Programs.TryoN {
                 case OSTarget.errorDisk:
                 case OSTarget.NONE:
                     return null;
-                case OSTarget.factory:
-                case OSTarget.factoryball:
+                case OSTarget.FC:
+                case OSTarget.SC:
                     return VarG.tryoNetworkFactory;
-                case OSTarget.carthage:
+                case OSTarget.CA:
                     return VarG.tryoNetworkCarthage;
-                case OSTarget.kadic:
-                case OSTarget.vaccine:
-                case OSTarget.mac:
-                case OSTarget.server:
-                case OSTarget.vmap:
+                case OSTarget.PC_J:
+                case OSTarget.IC:
+                case OSTarget.LP:
+                case OSTarget.PC_H:
+                case OSTarget.PC_A:
                     return VarG.tryoNetworkKadic;
                 default: throw new System.ArgumentOutOfRangeException("TryoNetwork", osTarget, null);
             }

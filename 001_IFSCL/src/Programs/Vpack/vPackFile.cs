@@ -158,7 +158,7 @@ namespace IFSCL.Programs.VPack {
                 DesktopFolderDB.folderData.AddFile(FolderFileREF.Create(nom, DesktopFileType.vPack, SubFolderType.vPack, UUID, true, false), false);
             }
             if (withFeedbackAndFolderOpen) {
-                ProgramsBridge.folderExecutionMultiple?.Invoke(OSTarget.factory, FolderType.vPack);
+                ProgramsBridge.folderExecutionMultiple?.Invoke(OSTarget.SC, FolderType.vPack);
             }
         }
 

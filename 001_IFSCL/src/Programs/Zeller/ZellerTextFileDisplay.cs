@@ -144,13 +144,13 @@ namespace IFSCL.Programs.Zeller
             }
             if (Input.GetKeyDown(KeyCode.LeftArrow))
             {
-                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_back, OSTarget.SpiritGarmadon);
+                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_back, OSTarget.CA);
                 PupitreCa.instance.DisplayColumnOrArray(ZellerElement.legal, 1f);
                 return true;
             }
             if(Input.GetKeyDown(KeyCode.KeypadEnter) || Input.GetKeyDown(KeyCode.Return))
             {
-                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_enter, OSTarget.SpiritGarmadon);
+                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_enter, OSTarget.CA);
                 // Signing happens only once; later presses of Enter only show a warning and change
                 // nothing.
                 if (VarG.persistant.is1978ContractSigned)
@@ -167,7 +167,7 @@ namespace IFSCL.Programs.Zeller
             }
             if (Input.GetKeyDown(KeyCode.DownArrow))
             {
-                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_cursorUpDown, OSTarget.SpiritGarmadon);
+                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_cursorUpDown, OSTarget.CA);
                 // Each press moves a quarter of the scroll range; 1 is the top and 0 the bottom,
                 // so four presses from the top reach the end.
                 scrollRect.verticalNormalizedPosition -= 0.25f;
@@ -175,7 +175,7 @@ namespace IFSCL.Programs.Zeller
             }
             if (Input.GetKeyDown(KeyCode.UpArrow))
             {
-                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_cursorUpDown, OSTarget.SpiritGarmadon);
+                BanqueSonore.PlayOneShot_Interface(BanqueSonore.instance.data.CA_cursorUpDown, OSTarget.CA);
                 scrollRect.verticalNormalizedPosition += 0.25f;
                 return true;
             }
