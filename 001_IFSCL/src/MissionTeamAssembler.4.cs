@@ -61,7 +61,7 @@ namespace IFSCL
                 // connected for the other values.
                 if (CreateMissionOverlay.teamOnMissionStartup.currentValue != 1)
                 {
-                    ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.VirtualWorld).TryFastConnexion();
+                    ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.SC).TryFastConnexion();
                     // Value 3 also binds the navigation shell to Carthage, but only when Carthage
                     // has master codes.
                     if (CreateMissionOverlay.teamOnMissionStartup.currentValue == 3 && VarG.carthage.HasMaterCodes()) {

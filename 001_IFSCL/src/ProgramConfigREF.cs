@@ -49,11 +49,11 @@ namespace IFSCL
             {
                 case OsRestriction.LP: return new OSTarget[] { OSTarget.LP };
                 // PC_LP allows both PC and LP targets but never SC.
-                case OsRestriction.PC_LP: return new OSTarget[] { OSTarget.PC, OSTarget.LP };
+                case OsRestriction.PC_LP: return new OSTarget[] { OSTarget.PC_J, OSTarget.LP };
                 case OsRestriction.SC: return new OSTarget[] { OSTarget.SC };
                 // NONE means no restriction, so all three targets are returned, unlike the other
                 // cases.
-                case OsRestriction.NONE: return new OSTarget[] { OSTarget.SC, OSTarget.PC, OSTarget.LP }; //Special case
+                case OsRestriction.NONE: return new OSTarget[] { OSTarget.SC, OSTarget.PC_J, OSTarget.LP }; //Special case
                 // Any value outside the enum gives an empty array, so callers must handle zero
                 // targets.
                 default: return new OSTarget[] { };

@@ -168,7 +168,7 @@ namespace IFSCL {
 
             etat = ScannerState.scanned;
             puissance = 100;
-            MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("activated") + VarG.twoPoints + id_int, OSTarget.sys, MSGcolor.blue);
+            MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("activated") + VarG.twoPoints + id_int, OSTarget.SC, MSGcolor.blue);
             ProgramsF.GetA_SC<PrgScanners>().AnimerBarreVirtDevirt(id);
             ProgramsF.GetA_SC<PrgScanners>().UpdateGauges(id, false);
             scanographe.Close(false);
@@ -182,7 +182,7 @@ namespace IFSCL {
         public void ActiverScan(CharacterBase _character, bool andOpen, bool isHealthScan)
         {
             id_int = _character;
-            MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("activated") + VarG.twoPoints + id_int, OSTarget.sys, MSGcolor.blue);
+            MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("activated") + VarG.twoPoints + id_int, OSTarget.SC, MSGcolor.blue);
             etat = ScannerState.scanned;
             SetHealthScanMode(isHealthScan);
             ProgramsF.GetA_SC<PrgScanners>().AnimerBarreVirtDevirt(id);
@@ -201,7 +201,7 @@ namespace IFSCL {
         {
             if (controlBoxDamaged)
             {
-                PrgAnomaly.ExecuteComposite("scannerDamaged", OSTarget.sys);
+                PrgAnomaly.ExecuteComposite("scannerDamaged", OSTarget.SC);
                 return;
             }
 
@@ -216,7 +216,7 @@ namespace IFSCL {
                     ProgramsF.GetA_SC<PrgTransition>().OnScanographe_Change();
                     if (txtAndAudioFeedback && !direct)
                     {
-                        MSG.Aff("powerScanner", OSTarget.sys, MSGcolor.blue);
+                        MSG.Aff("powerScanner", OSTarget.SC, MSGcolor.blue);
                         ProgramsF.GetA_SC<PrgScanners>().PlayOneShot(BanqueSonore.instance.data.sonScannerON);
                     }
                     ProgramsF.GetA_SC<PrgScanners>().MajApparencesScanners(false);
@@ -281,7 +281,7 @@ namespace IFSCL {
         {
             if (etat != ScannerState.scanned)
             {
-                MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("activated") + VarG.twoPoints + id_int, OSTarget.sys, MSGcolor.blue);
+                MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("activated") + VarG.twoPoints + id_int, OSTarget.SC, MSGcolor.blue);
             }
             etat = ScannerState.transfer;
             puissance = 100;
@@ -308,13 +308,13 @@ namespace IFSCL {
             {
                 if (id_int != CharacterBase.none)
                 {
-                    PrgAnomaly.ExecuteComposite(AnomalyString.scannerUnplugged, OSTarget.sys);
+                    PrgAnomaly.ExecuteComposite(AnomalyString.scannerUnplugged, OSTarget.SC);
                 }
 
                 if (healthScanMode)
                 {
                     SetHealthScanMode(false);
-                    PrgAnomaly.ExecuteComposite(AnomalyString.healthScanModeLostOnReplugOff, OSTarget.sys);
+                    PrgAnomaly.ExecuteComposite(AnomalyString.healthScanModeLostOnReplugOff, OSTarget.SC);
 
                     // The transition view leaves health-scan only when it currently shows this
                     // pod's occupant.
@@ -330,7 +330,7 @@ namespace IFSCL {
                 if (txtAndAudioFeedback)
                 {
                     ProgramsF.GetA_SC<PrgScanners>().PlayOneShot(BanqueSonore.instance.data.sonScannerOFF);
-                    MSG.Aff("depowerScanner", OSTarget.sys, MSGcolor.blue);
+                    MSG.Aff("depowerScanner", OSTarget.SC, MSGcolor.blue);
                 }
                 if (scanographe)
                 {

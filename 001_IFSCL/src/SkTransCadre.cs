@@ -22,11 +22,11 @@ namespace IFSCL
 			if ((global::IFSCL.LyokoGuerrier)null != lgRef){
 				// While boarding, only members standing on a pod animate; while leaving, only
 				// those in the chosen selection.
-				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.embarquement && !lgRef.GetGuide(true).skidPodProfile.IsOnAnyPod())
+				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.SC).skidTransMode == global::IFSCL.Programs.SkidTransMode.embarquement && !lgRef.GetGuide(true).skidPodProfile.IsOnAnyPod())
 				{
 					return;
 				}
-				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.debarquement && !global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).dbqSelection.Contains(lgRef))
+				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.SC).skidTransMode == global::IFSCL.Programs.SkidTransMode.debarquement && !global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.SC).dbqSelection.Contains(lgRef))
 				{
 					return;
 				}
@@ -51,11 +51,11 @@ namespace IFSCL
 				{
 					return;
 				}
-				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.embarquement && !lgRef.GetGuide(true).skidPodProfile.IsOnAnyPod())
+				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.SC).skidTransMode == global::IFSCL.Programs.SkidTransMode.embarquement && !lgRef.GetGuide(true).skidPodProfile.IsOnAnyPod())
 				{
 					return;
 				}
-				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.debarquement && !global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).dbqSelection.Contains(lgRef))
+				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.SC).skidTransMode == global::IFSCL.Programs.SkidTransMode.debarquement && !global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.SC).dbqSelection.Contains(lgRef))
 				{
 					return;
 				}
@@ -122,11 +122,11 @@ namespace IFSCL
 				}
 				// Members not translated on the replika have nothing to bring back, so their frame
 				// stays unchanged.
-				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.detranslation && !lgRef.IsTranslatedOnReplika())
+				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.SC).skidTransMode == global::IFSCL.Programs.SkidTransMode.detranslation && !lgRef.IsTranslatedOnReplika())
 				{
 					return;
 				}
-				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.translation && !global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).tslSelection.Contains(lgRef))
+				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.SC).skidTransMode == global::IFSCL.Programs.SkidTransMode.translation && !global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.SC).tslSelection.Contains(lgRef))
 				{
 					return;
 				}
@@ -145,11 +145,11 @@ namespace IFSCL
 		public void AnimTranslater()
 		{
 			if ((global::IFSCL.LyokoGuerrier)null != lgRef){
-				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.detranslation && !lgRef.GetGuide(true).skidPodProfile.IsOnAnyPod())
+				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.SC).skidTransMode == global::IFSCL.Programs.SkidTransMode.detranslation && !lgRef.GetGuide(true).skidPodProfile.IsOnAnyPod())
 				{
 					return;
 				}
-				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).skidTransMode == global::IFSCL.Programs.SkidTransMode.translation && !global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.secondary).tslSelection.Contains(lgRef))
+				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.SC).skidTransMode == global::IFSCL.Programs.SkidTransMode.translation && !global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.SC).tslSelection.Contains(lgRef))
 				{
 					return;
 				}

@@ -46,14 +46,14 @@ namespace IFSCL
             yield return new WaitForSeconds(2f);
 
             // Runs only if not cancelled within two seconds.
-            ProgramsF.GetAByOS<PrgTransporteur>(OSTarget.Kadic).Departure();
+            ProgramsF.GetAByOS<PrgTransporteur>(OSTarget.SC).Departure();
         }
 
         public IEnumerator MoveDot()
         {
             yield return new WaitForSeconds(2f);
 
-            ProgramsF.GetAByOS<PrgTransporteur>(OSTarget.Kadic).Landing(false);
+            ProgramsF.GetAByOS<PrgTransporteur>(OSTarget.SC).Landing(false);
         }
     }
 }

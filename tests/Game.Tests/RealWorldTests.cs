@@ -397,6 +397,32 @@ namespace Game.Tests
         }
     }
 
+    // Issue 41: the real world of a game started by the loading screen's click.
+    public class RealWorldGameSceneTests : GameSceneTestBase
+    {
+        public RealWorldGameSceneTests()
+        {
+            EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the tests' objects are in
+        }
+
+        // The player seated at the lab's console stands up (leaving the chair pauses the consoles' video players) and goes
+        // to the supercomputer's room, as the game's teleport takes him.
+        [Fact]
+        public void ThePlayerSeatedAtTheLabsConsoleGoesToTheSupercomputersRoom()
+        {
+            VirtualWorldScene.StartedGame(_ => new GameObject("EventSystem").AddComponent<UnityEngine.EventSystems.EventSystem>()); // and the scene's event system
+            RealPlayerParametersV2 player = RealPlayerParametersV2.instance;
+            Assert.Same(LabLocManager.instance.armChair, player.currentChair);
+
+            player.TeleportTo(LocationProperty.superc, FadeType.None);
+            EngineLoop.Run(10);
+
+            Assert.Null(player.currentChair);
+            Assert.False(Pupitre.IsUsingInterfaceCam());
+            Assert.Equal(IFSCL.RealWorld.RealObjectif.GetByLocation(LocationProperty.superc).transform.position, player.transform.position);
+        }
+    }
+
     // The real world of the game scene, as the scene holds it: the stage, the lab, the supercomputer's room, the
     // elevator, the player, the camera brain and the ambiance; the loading screen's click sets it up.
     internal static class RealWorldScene
@@ -487,7 +513,7 @@ namespace Game.Tests
             var bridge = Part<FactoryBridgeLocManager>("FactoryBridgeLocManager", false); // the factory's bridge
             bridge.locConfig = Resources.Load<LocConfig>("DatabaseLC/LC_bridgeFactory");
             bridge.gameObject.SetActive(true);
-            var lab = Part<LabLocManager>("LabLocManager", false);
+            var lab = Part<LabLocManager>("LabLocManager", false, typeof(Cinemachine.CinemachineClearShot)); // the lab, with its cameras' clear shot
             lab.locConfig = Resources.Load<LocConfig>("DatabaseLC/LC_lab");
             lab.upperScreen.sharedMaterial = lab.matrixMat;
             lab.armChair.pupitreType = PupitreType.supercalculateur; // the chair of the supercomputer's console
@@ -502,10 +528,20 @@ namespace Game.Tests
             box.location = LocationProperty.lab;
             box.baseCollider = labBox.GetComponent<BoxCollider>();
             lab.gameObject.SetActive(true);
-            var room = Part<SupercalculateurLocManager>("SupercalculateurLocManager", false);
+            var room = Part<SupercalculateurLocManager>("SupercalculateurLocManager", false, typeof(Cinemachine.CinemachineClearShot)); // and the supercomputer's room
             room.locConfig = Resources.Load<LocConfig>("DatabaseLC/LC_superc");
             Painted(room.supercalculateur.gameObject);
             Painted(room.floor);
+            room.transform.position = new Vector3(0f, -40f, 0f); // below the lab, with its box and place mark
+            var roomBox = new GameObject("BBOX_superc", typeof(BoxCollider));
+            roomBox.transform.SetParent(room.transform, false);
+            roomBox.GetComponent<BoxCollider>().size = new Vector3(20f, 6f, 20f);
+            var roomMark = new GameObject("obj_superc"); // the room's place mark
+            roomMark.transform.SetParent(room.transform, false);
+            roomMark.AddComponent<IFSCL.RealWorld.RealObjectif>().location = LocationProperty.superc;
+            var roomBounds = roomBox.AddComponent<IFSCL.RealWorld.LocationBoundingBox>();
+            roomBounds.location = LocationProperty.superc;
+            roomBounds.baseCollider = roomBox.GetComponent<BoxCollider>();
             room.gameObject.SetActive(true);
             // The elevator's location (inside its car, a trigger box).
             var inside = Part<ElevatorLocManager>("ElevatorLocManager", false, typeof(Cinemachine.CinemachineClearShot));

@@ -29,7 +29,7 @@ namespace IFSCL.Programs
         {
             if (GetScannedTower(true) != null)
             {
-                GetAByOS<PrgVMap>(OSTarget.Replika).StartResearch(CRDManager.C(GetScannedTower(false)));
+                GetAByOS<PrgVMap>(OSTarget.SC).StartResearch(CRDManager.C(GetScannedTower(false)));
             }
         }
         public virtual void UpdateEnergyzeBloc()
@@ -159,13 +159,13 @@ namespace IFSCL.Programs
 
         /// <summary>
         /// Opens the scanner only while disconnected from nothing: the window must be closed, the
-        /// Lyoko connection CONNECTED and the Replika megascan closed.
+        /// Lyoko connection CONNECTED and the supercomputer's megascan closed.
         /// </summary>
         public void ExecuteWithPreAlarm()
         {
             if (IsOpen()) return;
             if (GetAByOS<PrgConnexionLyoko>(osTarget).GetStatus() != ConnexionStatus.CONNECTED) { return; }
-            if (GetAByOS<PrgMegascan>(OSTarget.Replika).IsOpen()) return;
+            if (GetAByOS<PrgMegascan>(OSTarget.SC).IsOpen()) return;
 
             // A XANA-activated tower plays the pre-alarm sound and hands opening to the scene
             // timer rather than opening directly.
@@ -203,9 +203,9 @@ namespace IFSCL.Programs
             }
 
             // On a cliqué sur un sctor mais que inhibiteurs est ouvert -> ferme inhibiteurs
-            if (GetAByOS<PrgInhibiteurs>(OSTarget.Replika).IsOpen() && !start)
+            if (GetAByOS<PrgInhibiteurs>(OSTarget.SC).IsOpen() && !start)
             {
-                GetAByOS<PrgInhibiteurs>(OSTarget.Replika).CloseIfPossible();
+                GetAByOS<PrgInhibiteurs>(OSTarget.SC).CloseIfPossible();
             }
 
             // Subclass hooks run around the ID change, so OnMiddleOfSwitch still sees the old

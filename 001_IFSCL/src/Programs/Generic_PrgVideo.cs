@@ -16,7 +16,7 @@ namespace IFSCL.Programs
         }
 
         /// <summary>
-        /// Pauses every video player and the Replika recorder when the player stands up; skipped
+        /// Pauses every video player and the supercomputer's recorder when the player stands up; skipped
         /// before scene init ends or during a restart.
         /// </summary>
         public static void OnLeaveChair_All()
@@ -26,10 +26,10 @@ namespace IFSCL.Programs
             if (RAZ.restarting) return;
 
 
-            GetAByOS<PrgVideoPlayer>(OSTarget.Replika).OnLeaveChair();
-            GetAByOS<PrgVideoPlayer>(OSTarget.Kadic).OnLeaveChair();
-            GetAByOS<PrgVideoPlayer>(OSTarget.LTower).OnLeaveChair();
-            GetAByOS<PrgVideoRecorder>(OSTarget.Replika).OnLeaveChair();
+            GetAByOS<PrgVideoPlayer>(OSTarget.SC).OnLeaveChair();
+            GetAByOS<PrgVideoPlayer>(OSTarget.LP).OnLeaveChair();
+            GetAByOS<PrgVideoPlayer>(OSTarget.PC_J).OnLeaveChair();
+            GetAByOS<PrgVideoRecorder>(OSTarget.SC).OnLeaveChair();
         }
 
         /// <summary>

@@ -457,10 +457,10 @@ namespace IFSCL.RealWorld
             // falls through to the LP pupitre position.
             switch (Pupitre.GetClosestOs())
             {
-                case OSTarget.PRIMAL:
+                case OSTarget.PC_J:
                     totalDistance = Vector3.Distance(currentPos, RealWorldStage.instance.posPupitrePC_fpsController.transform.position);
                     break;
-                case OSTarget.LYOKO:
+                case OSTarget.SC:
                     totalDistance = Vector3.Distance(currentPos, RealWorldStage.instance.posPupitreSC_fpsController.transform.position);
                     break;
                 case OSTarget.CA:

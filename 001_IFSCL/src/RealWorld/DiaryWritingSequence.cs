@@ -269,7 +269,7 @@ namespace IFSCL.RealWorld
 
             // Only these two OS targets have a diary writer program to notify. Completion is
             // reported before the cursor is rechecked.
-            if (calledFromOS == OSTarget.NAVSKID || calledFromOS == OSTarget.LOCALTERM)
+            if (calledFromOS == OSTarget.LP || calledFromOS == OSTarget.PC_J)
             {
                 ProgramsF.GetAByOS<Programs.PrgDiaryTextWriter>(calledFromOS).OnDiaryWritingComplete();
             }
@@ -277,7 +277,7 @@ namespace IFSCL.RealWorld
             CursorManager.Check();
 
             // The exit step is only sent when the writer program is still open.
-            if ((calledFromOS == OSTarget.NAVSKID || calledFromOS == OSTarget.LOCALTERM) && ProgramsF.GetAByOS<Programs.PrgDiaryTextWriter>(calledFromOS).IsOpen(true))
+            if ((calledFromOS == OSTarget.LP || calledFromOS == OSTarget.PC_J) && ProgramsF.GetAByOS<Programs.PrgDiaryTextWriter>(calledFromOS).IsOpen(true))
             {
                 Debug.Log("BEFORE OnDiaryExitEnd");
                 ProgramsF.GetAByOS<Programs.PrgDiaryTextWriter>(calledFromOS).OnDiaryExitEnd();

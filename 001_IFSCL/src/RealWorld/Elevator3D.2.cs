@@ -89,7 +89,7 @@ namespace IFSCL.RealWorld
                 DebugLogList.LogElevator("SetUnderXanaPressure : " + onOff);
 
                 ElevatorLockMap2D.instance.UpdateXanaStatus(onOff);
-                ProgramsF.GetAByOS<PrgElevator>(OSTarget.Guide).UpdateXanaDoorPressure_Status(onOff, doorPressure);
+                ProgramsF.GetAByOS<PrgElevator>(OSTarget.SC).UpdateXanaDoorPressure_Status(onOff, doorPressure);
                 underXanaPressure = onOff;
             }
             else
@@ -455,7 +455,7 @@ namespace IFSCL.RealWorld
             else
                 doorPressure++;
 
-            ProgramsF.GetAByOS<PrgElevator>(OSTarget.Guide).UpdateDoorPressureGauge(false, doorPressure);
+            ProgramsF.GetAByOS<PrgElevator>(OSTarget.SC).UpdateDoorPressureGauge(false, doorPressure);
         }
 
         #region Call Logic
@@ -679,7 +679,7 @@ namespace IFSCL.RealWorld
             {
                 DebugLogList.LogElevator("frolion" + onOff);
                 Instance.underXanaHack = onOff;
-                ProgramsF.GetAByOS<PrgElevator>(OSTarget.Boy).UpdateXanaHack_Status();
+                ProgramsF.GetAByOS<PrgElevator>(OSTarget.SC).UpdateXanaHack_Status();
             }
         }
 
@@ -708,7 +708,7 @@ namespace IFSCL.RealWorld
             {
                 DebugLogList.LogElevator("DO HACK ELEVATOR " + onOff);
                 Instance.underXanaHack = onOff;
-                ProgramsF.GetAByOS<PrgElevator>(OSTarget.Guide).UpdateXanaHack_Status();
+                ProgramsF.GetAByOS<PrgElevator>(OSTarget.SC).UpdateXanaHack_Status();
             }
         }
 
@@ -866,8 +866,8 @@ namespace IFSCL.RealWorld
 
         public IEnumerator InstantClose3D(float time)
         {
-            IFSCL.Programs.PrgElevator prg = ProgramsF.GetAByOS<IFSCL.Programs.PrgElevator>(OSTarget.Boy);
-            // The Boy program is shown pressure status 10 and value 2 for the given time, then
+            IFSCL.Programs.PrgElevator prg = ProgramsF.GetAByOS<IFSCL.Programs.PrgElevator>(OSTarget.SC);
+            // The supercomputer's elevator program is shown pressure status 10 and value 2 for the given time, then
             // both are reset to zero.
             prg.UpdateXanaDoorPressure_Status(true, 10);
             prg.UpdateDoorPressureGauge(true, 2);

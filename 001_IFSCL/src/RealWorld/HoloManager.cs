@@ -289,7 +289,7 @@ namespace IFSCL.RealWorld
         #region SC BOOT STATUS UPDATE
 
         /// <summary>
-        /// The holomap comes on after a boot only if the Lyoko connection in user space is already
+        /// The holomap comes on after a boot only if the supercomputer's Lyoko connection is already
         /// established.
         /// </summary>
         /// <summary>
@@ -312,7 +312,7 @@ namespace IFSCL.RealWorld
 
         public void OnScBootCompleted(bool direct)
         {
-            if (ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.userSpace).GetStatus() == ConnexionStatus.CONNECTED) ActiverHolomap(direct);
+            if (ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.SC).GetStatus() == ConnexionStatus.CONNECTED) ActiverHolomap(direct);
         }
         public void OnScShutdown(bool direct)
         {

@@ -43,7 +43,7 @@ namespace IFSCL.RealWorld
             PupitreInfos infos = pupitre.infos;
             // Base resolution per OS target, scaled by the interface size setting. Example: a
             // modifier of 1.25 turns 1920x1080 into 2400x1350.
-            Vector2 res = infos.osTarget == OSTarget.Linux ? new Vector2(1536, 864) : new Vector2(1920, 1080);
+            Vector2 res = infos.osTarget == OSTarget.CA ? new Vector2(1536, 864) : new Vector2(1920, 1080);
             // The desk in use scales through the CanvasScaler; the others are world-space
             // canvases, so their rect size and local scale are set directly.
             if (Pupitre.GetCurrentlyUsed() == pupitre)
@@ -74,7 +74,7 @@ namespace IFSCL.RealWorld
             PupitreInfos infos = pupitre.infos;
             cv.renderMode = isUsed ? RenderMode.ScreenSpaceCamera : RenderMode.WorldSpace;
             camera.targetTexture = isUsed ? null : infos.rtTex;
-            camera.orthographicSize = infos.osTarget == OSTarget.Linux ? 1.65f : 1.78f;
+            camera.orthographicSize = infos.osTarget == OSTarget.CA ? 1.65f : 1.78f;
             // Clicks reach the canvas only while it is in use.
             pupitre.GetComponent<GraphicRaycaster>().enabled = isUsed;
             // When entering use, the scaler update is delayed so it runs after the render mode

@@ -389,11 +389,11 @@ namespace IFSCL.RealWorld
                     if (_onOff)
                     {
                         MSG.AffMultiple(MSG.GetSentence("kadicAntennaConnectedToX").Replace("[X]", MSG.GetWindowTitleName(ProgramConfigName.netControl.ToString())),
-                            OSTarget.both, MSGcolor.blue);
+                            OSTarget.SC, MSGcolor.blue);
                     }
                     else
                     {
-                        MSG.AffMultiple(MSG.GetSentence("kadicAntennaDisconnected"), OSTarget.both, MSGcolor.blue);
+                        MSG.AffMultiple(MSG.GetSentence("kadicAntennaDisconnected"), OSTarget.SC, MSGcolor.blue);
                     }
                 }
 

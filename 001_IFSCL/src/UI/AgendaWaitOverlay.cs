@@ -81,7 +81,7 @@ namespace IFSCL.UI
 
             // Each of these bases has its own disc reader, so burns and installs are checked per
             // base.
-            OSTarget[] osBases = { OSTarget.x_select_analysis, OSTarget.x_select_conception, OSTarget.x_select_create };
+            OSTarget[] osBases = { OSTarget.SC, OSTarget.LP, OSTarget.PC_J };
 
             if (ProgramsF.GetA_SC<IFSCL.Programs.PrgHyperscan>().isResearching)
             {

@@ -95,9 +95,9 @@ namespace IFSCL.RealWorld.Inventory
                 gameObject.transform.parent = null;
                 gameObject.transform.name = "macroModeX";
                 Destroy(gameObject);
-                // The WORK tray has no matching drive program in this class, so only other OS
-                // targets are told that the drive is empty again.
-                if (osTarget != OSTarget.WORK)
+                // A tray of no console (NONE) has no drive program, so only the consoles'
+                // trays are told that the drive is empty again.
+                if (osTarget != OSTarget.NONE)
                 {
                     switch (lecteurType)
                     {
@@ -138,7 +138,7 @@ namespace IFSCL.RealWorld.Inventory
                     // The item collider is usable only while the tray is open; a tray restored
                     // closed keeps its item unclickable until OnOpenStarted enables it.
                     objectContainer.GetComponentInChildren<Collider>(false).enabled = (interactiveElement.openCloseStatus == OpenCloseStatus.Open);
-                    if (osTarget == OSTarget.WORK)
+                    if (osTarget == OSTarget.LP)
                     {
                         LaptopDynamic.instance.OnAddingCd();
                     }
@@ -146,7 +146,7 @@ namespace IFSCL.RealWorld.Inventory
                 case LecteurType.FD:
                     result.GetComponent<InteractiveElement>().interactiveEventType = InteractiveEventType.evToggleHdd;
                     objectContainer.GetComponentInChildren<Collider>(false).enabled = (interactiveElement.openCloseStatus == OpenCloseStatus.Open);
-                    if (osTarget == OSTarget.INFILTRATION)
+                    if (osTarget == OSTarget.LP)
                     {
                         LaptopDynamic.instance.OnAddingFd();
                     }
@@ -208,7 +208,7 @@ namespace IFSCL.RealWorld.Inventory
                 // With an item inside, the drive program is switched away first and the tray opens
                 // after CallOpenDelayed, so the screen reacts before the tray moves.
                 calledToOpen = true;
-                if (osTarget != OSTarget.WORK)
+                if (osTarget != OSTarget.NONE)
                 {
                     switch (lecteurType)
                     {
@@ -302,7 +302,7 @@ namespace IFSCL.RealWorld.Inventory
                 {
                     objectContainer.GetComponentInChildren<Collider>(true).enabled = true;
                 }
-                if (osTarget != OSTarget.WORK)
+                if (osTarget != OSTarget.NONE)
                 {
                     switch (lecteurType)
                     {
@@ -345,8 +345,8 @@ namespace IFSCL.RealWorld.Inventory
                 objectContainer.GetComponentInChildren<Collider>(true).enabled = false;
                 break;
             case LecteurType.FD:
-                // The WORK floppy tray plays the read sound but informs no drive program.
-                if (osTarget == OSTarget.WORK)
+                // A floppy tray of no console (NONE) plays the read sound but informs no drive program.
+                if (osTarget == OSTarget.NONE)
                 {
                     readingAudioSource.PlayOneShot(readStartSfx);
                     objectContainer.GetComponentInChildren<Collider>(true).enabled = false;
