@@ -112,7 +112,7 @@ namespace IFSCL
         buttonsGroup.SetActive(true);
         // Ends the loading transition started by CallGameEnded_Translated once the screen is
         // built.
-        SystemWorldCanvas.instance._loadingScreen.Complete(TransitionType.resultToMenu);
+        SystemWorldCanvas.instance._loadingScreen.Complete(TransitionType.initResults);
 
         BanqueSonore.PlayJingle(BanqueSonore.instance.data.resultReussi);
         BanqueSonore.MuteCutscene(true);

@@ -660,6 +660,63 @@ namespace Game.Tests
             Assert.True(EngineLoop.RunUntil(() => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "ResultsScene", 200));
             Assert.Empty(IFSCL.RealWorld.RealObjectif.listeObj);
         }
+
+        public override void Dispose()
+        {
+            GamePreInit.fullyLoaded = false;
+            Results.Instance = null;
+            IFSCL.UI.CursorData.instance = null;
+            base.Dispose();
+        }
+
+        /// <summary>
+        /// The results scene, built by the engine when it loads: the results screen (its fields, its right buttons each
+        /// with its text and button) and the objects that its start finds by name.
+        /// </summary>
+        static Results ResultsScene()
+        {
+            var results = PauseMenuTests.Make<Results>("Results", false);
+            BtnCapsule Capsule(string capsuleName)
+            {
+                var capsule = PauseMenuTests.Make<BtnCapsule>(capsuleName, false, typeof(RectTransform), typeof(Image));
+                capsule.transform.SetParent(results.transform);
+                Part<TextMeshProUGUI>("Text", capsule.transform);
+                Part<Button>("Button", capsule.transform);
+                capsule.gameObject.SetActive(true);
+                return capsule;
+            }
+            results.btnsRight = Enumerable.Range(0, 9).Select(i => Capsule("BtnRight" + i)).ToArray();
+            results.backButton = Capsule("BackButton");
+            results.btnLeftDown = Capsule("BtnLeftDown");
+            results.descr.background.gameObject.AddComponent<Image>();
+            new GameObject("s'est fait ordonné de defendre la tour ");
+            new GameObject("z").AddComponent<Camera>();
+            results.gameObject.SetActive(true);
+            return results;
+        }
+
+        // Issue 42: a game's end reaches the results scene, whose start ends the results' transition (the loading screen
+        // hides), and the screen stays up.
+        [Fact]
+        public void TheResultsScreenEndsItsTransitionAndStaysUp()
+        {
+            GameSceneObjects.SceneData();
+            LoadingScreen loading = SystemCanvasWithLoadingScreen();
+            GameObjectiveList.PRE_LOAD(); // the launcher's preload (the objectives, the cursor set), done
+            IFSCL.UI.CursorData.PRE_LOAD();
+            GamePreInit.fullyLoaded = true;
+            foreach (Component kept in new Component[] { SystemWorldCanvas.instance, BanqueSonore.instance }) Object.DontDestroyOnLoad(kept.gameObject); // the launcher's
+            new GameObject("MainCamera").AddComponent<ScCamAnimator>().animator = new GameObject("CamAnimator").AddComponent<Animator>();
+            Results results = null;
+            EngineLoop.SceneBuilder = name => name == "ResultsScene" && (results = ResultsScene()) != null;
+
+            Results.CallGameEnded("commandFalse", true, ResultType.Fail);
+
+            Assert.True(EngineLoop.RunUntil(() => results != null && Results.Instance == results, 300));
+            EngineLoop.Run(300);
+            Assert.False(loading.gameObject.activeSelf);
+            Assert.Equal("ResultsScene", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        }
     }
 
     // Job 12: a new game started by GameScene (Awake, Start and its InitGame) and frames of its
