@@ -487,30 +487,7 @@ namespace Game.Tests
         [Fact]
         public void AChapterLaunchedFromTheMenuRunsItsFirstStep()
         {
-            if (LevelableOption.listeCustomGame.Count == 0) IFSCL.Save.SavedGameOptions.GenerateLevelableOption(); // the start's hooks
-            EngineLoop.RunInitializeHooks(typeof(VarG).Assembly, RuntimeInitializeLoadType.AfterAssembliesLoaded);
-            VarG.PRE_LOAD();
-            MenuTestsKit.Sound();
-            MenuTestsKit.Popups();
-            SystemWorldCanvas system = MenuTestsKit.SystemCanvas();
-            GameSceneObjects.SceneData();
-            foreach (Component kept in new Component[] { system, PopupManager.instance }) Object.DontDestroyOnLoad(kept.gameObject); // the launcher's
-            IFSCL.Save.SavedProfileOptions.completedChList = "0,1";
-            var layout = new GameObject("LayoutStoryGame").AddComponent<LayoutStoryGame>();
-            layout.layoutTabs = new GameObject("Tabs");
-            layout.layoutChapterButtons = new GameObject("ChapterButtons");
-            ButtonChapter[] buttons = Enumerable.Range(0, 3).Select(i => StoryModeMenuTests.ChapterButton(i, layout.layoutChapterButtons.transform)).ToArray();
-            layout.Init();
-            layout.UpdateButtonChapterList(MenuBaseModes.storyMain);
-            // The game scene (with what a chapter's set-up reaches, and the preload's story constants, which it sets) and
-            // the scenes that its start loads, built by the engine when the game asks for them.
-            GameSceneObjects.StartScenes(() =>
-            {
-                VirtualWorldScene.Held(out GameScene scene);
-                GameSceneStartTests.CustomGameParts();
-                StoryConstantList.PRE_LOAD();
-                scene.gameObject.SetActive(true);
-            }, 0, 1);
+            SystemWorldCanvas system = StoryMenu("0,1", out ButtonChapter[] buttons, 0, 1);
 
             buttons[2].OnClick();
             PopupManager.instance.popupYesNo.Confirm();
@@ -520,6 +497,86 @@ namespace Game.Tests
 
             ChapterManager.CallStep(ChapterManager.currentChapter, 7, false);
             Assert.Equal(0, ChapterManager.currentStep);
+        }
+
+        // Issue 42: chapter 1 launched by a new player from the chapter list (its two warnings read, its intro video
+        // declined) is set up at its time of day, under that time's sky, and runs its first step once the loading screen
+        // is clicked.
+        [Fact]
+        public void ChapterOneLaunchedWithItsIntroDeclinedRunsItsFirstStep()
+        {
+            SystemWorldCanvas system = StoryMenu("", out ButtonChapter[] buttons, 0);
+            PopupManager popups = PopupManager.instance;
+            popups.popupRewatchSeries = MenuTestsKit.NewPopup<Popup>("Popup_RewatchSeries", popups.transform);
+            popups.popupIntentionNote = MenuTestsKit.NewPopup<Popup>("Popup_IntentionNote", popups.transform);
+
+            buttons[1].OnClick();
+            popups.popupRewatchSeries.Confirm();
+            popups.popupIntentionNote.Confirm();
+            Assert.Equal(TypePopup.watchIntro, popups.popupYesNo.typePopup);
+            popups.popupYesNo.Cancel();
+            Assert.True(EngineLoop.RunUntil(() => system._loadingScreen.confirmStart.activeSelf, 300));
+            GameSceneStartTests.Click();
+            Assert.True(EngineLoop.RunUntil(() => ChapterManager.currentStep == 0, 600));
+            ChapterConfig chapter = ChapterManager.currentChapter;
+            Assert.Equal(1, chapter.id);
+            Assert.Equal(chapter.timeUnitType, TimeManager.ABSTRACT_TIME.GetCurrentUnit());
+            Assert.Equal(AmbianceManager.GetSkyTypeFromTimeUnit(chapter.timeUnitType), AmbianceManager.instance.GetCurrentSky());
+        }
+
+        // Issue 42: chapter 2's step 5 sets Yumi, Odd and Ulrich at the river, in the world that the river's location
+        // config names, and Odd in the game.
+        [Fact]
+        public void ChapterTwosStepFiveSetsItsHeroesAtTheRiver()
+        {
+            SystemWorldCanvas system = StoryMenu("0,1", out ButtonChapter[] buttons, 0, 5);
+            buttons[2].OnClick();
+            PopupManager.instance.popupYesNo.Confirm();
+            Assert.True(EngineLoop.RunUntil(() => system._loadingScreen.confirmStart.activeSelf, 300));
+            GameSceneStartTests.Click();
+            Assert.True(EngineLoop.RunUntil(() => ChapterManager.currentStep == 0, 600));
+
+            ChapterManager.CallStep(ChapterManager.currentChapter, 5, false);
+            Assert.Equal(5, ChapterManager.currentStep);
+            foreach (LyokoGuerrier hero in new[] { VarG.yumi, VarG.odd, VarG.ulrich })
+            {
+                Assert.Equal(LocationProperty.river, hero.GetLocation());
+                Assert.Equal(LocConfig.Get(LocationProperty.river).worldType, hero.GetWorld());
+            }
+            Assert.True(VarG.odd.IsGameAvailable());
+        }
+
+        /// <summary>
+        /// The story mode's chapter list (a button for each of its first three chapters, for a profile that has completed
+        /// the chapters listed) over the launcher's canvases, and the game scene that a launched chapter loads (with what a
+        /// chapter's set-up reaches, and the preload's story constants, which it sets) and the scenes that its start loads,
+        /// built by the engine when the game asks for them, the chapter's scene with the steps given.
+        /// </summary>
+        static SystemWorldCanvas StoryMenu(string completed, out ButtonChapter[] buttons, params int[] steps)
+        {
+            if (LevelableOption.listeCustomGame.Count == 0) IFSCL.Save.SavedGameOptions.GenerateLevelableOption(); // the start's hooks
+            EngineLoop.RunInitializeHooks(typeof(VarG).Assembly, RuntimeInitializeLoadType.AfterAssembliesLoaded);
+            VarG.PRE_LOAD();
+            MenuTestsKit.Sound();
+            MenuTestsKit.Popups();
+            SystemWorldCanvas system = MenuTestsKit.SystemCanvas();
+            GameSceneObjects.SceneData();
+            foreach (Component kept in new Component[] { system, PopupManager.instance }) Object.DontDestroyOnLoad(kept.gameObject); // the launcher's
+            IFSCL.Save.SavedProfileOptions.completedChList = completed;
+            var layout = new GameObject("LayoutStoryGame").AddComponent<LayoutStoryGame>();
+            layout.layoutTabs = new GameObject("Tabs");
+            layout.layoutChapterButtons = new GameObject("ChapterButtons");
+            buttons = Enumerable.Range(0, 3).Select(i => StoryModeMenuTests.ChapterButton(i, layout.layoutChapterButtons.transform)).ToArray();
+            layout.Init();
+            layout.UpdateButtonChapterList(MenuBaseModes.storyMain);
+            GameSceneObjects.StartScenes(() =>
+            {
+                VirtualWorldScene.Held(out GameScene scene);
+                GameSceneStartTests.CustomGameParts();
+                StoryConstantList.PRE_LOAD();
+                scene.gameObject.SetActive(true);
+            }, steps);
+            return system;
         }
 
         // A room's step calls the room's step script (chapter 92: its step 1 sets the date).
