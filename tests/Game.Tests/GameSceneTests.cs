@@ -126,7 +126,10 @@ namespace Game.Tests
                     stage.camLocatorLOAD.AddComponent<Camera>();
                     stage.camLocatorParentLOAD.AddComponent<Animator>();
                     stage.gameObject.SetActive(true);
-                    PauseMenuTests.Make<IFSCL.VirtualWorld.AbstractVirtualWorld>("AbstractVirtualWorld");
+                    var world = PauseMenuTests.Make<IFSCL.VirtualWorld.AbstractVirtualWorld>("AbstractVirtualWorld", false);
+                    world.fxTarget.gameObject.AddComponent<LanvoVo.FaceCam>(); // its target effect and data sphere, which face the virtual map's camera
+                    world.dataSphere.AddComponent<LanvoVo.FaceCam>();
+                    world.gameObject.SetActive(true);
                 }
                 else if (name.StartsWith("Ch") && name.Length == 4)
                 {
@@ -180,6 +183,9 @@ namespace Game.Tests
             bank.AddComponent<MissionMusicAI>();
 
             GameSceneData.instance = Resources.Load<GameSceneData>("GameSceneData_DB");
+            GameObject objectiveLine = EngineLoop.CreatePrefab("ObjectiveLinePrefab"); // and the virtual map's objective line, as the engine holds its prefab
+            objectiveLine.AddComponent<IFSCL.VirtualWorld.ObjectiveLine>().lr = objectiveLine.AddComponent<LineRenderer>();
+            GameSceneData.instance.ObjectiveLinePrefab = objectiveLine;
             StoryConstantList.listeLoaded = null;
         }
 

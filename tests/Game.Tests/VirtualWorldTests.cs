@@ -656,6 +656,41 @@ namespace Game.Tests
             Assert.Equal(energy - DepensesEnergetiques.cloneae.maintien, Camps.jeremie.energyProvider.tauxACTUEL);
         }
 
+        // Issue 41: the virtual map's window, opened as the game opens it (Supercalculateur, the skid's teleport), closes by
+        // its close button, with the way-tower and legend windows that it closes on the lab's console.
+        [Fact]
+        public void TheVirtualMapsWindowOpensAndCloses()
+        {
+            VirtualWorldScene.StartedGame(_ =>
+            {
+                ProgramsTests.HoldWindow<FVMapPrefab>(typeof(PrgVMap), 1, g =>
+                {
+                    g.rawLocator.gameObject.AddComponent<CanvasGroup>(); // the locator's fading group, and its sector logo's animator
+                    g.rawLocator.logo.AddComponent<Animator>();
+                }); // the virtual map, its target and its coordinates' mark
+                var cibleOver = new GameObject("CibleOver").AddComponent<CibleOver>(); // with no point to follow yet
+                cibleOver.line = GameSceneObjects.Child<LineRenderer>(cibleOver.gameObject, "line");
+                cibleOver.line.positionCount = 2;
+                var target = new GameObject("TargetCRD");
+                target.AddComponent<MeshRenderer>();
+                target.AddComponent<MiniCarteCrd>();
+                ProgramsTests.HoldWindow<FWayTowerPrefab>(typeof(EVVANO.Programs.PrgWayTower));
+                ProgramsTests.HoldWindow<FLegendPrefab>(typeof(PrgLegend)); // and the legend, with its line's prefab
+                GameObject legend = EngineLoop.CreatePrefab("LegendBlocPrefab");
+                ProgramsTests.FillParts(legend.AddComponent<LegendBloc>());
+                GameSceneData.instance.outResourcesPool = GameSceneData.instance.outResourcesPool.Append(legend).ToArray();
+            });
+            PrgVMap vmap = ProgramsF.GetA_SC<PrgVMap>();
+
+            vmap.Execution(false, false);
+            EngineLoop.Run(30);
+            Assert.Equal(OpenCloseStatus.Open, vmap.etat);
+
+            vmap.Bhd_btn02(); // the window's close button
+            EngineLoop.Run(30);
+            Assert.Equal(OpenCloseStatus.Closed, vmap.etat);
+        }
+
         [Fact]
         public void TheReplikaFactoryMapFollowsTheNewGroupLeaderToItsFloor()
         {

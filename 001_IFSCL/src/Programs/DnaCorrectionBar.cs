@@ -44,10 +44,10 @@ namespace IFSCL.Programs
                     {
                         // In manquant mode the bar mirrors the network data-flux fill bar, and
                         // drops to 0 whenever that window is closed.
-                        bool flag3 = ProgramsF.GetAByOS<IFSCL.Programs.PrgCarthageDataFlux>(OSTarget.network).IsOpen(true);
+                        bool flag3 = ProgramsF.GetAByOS<IFSCL.Programs.PrgCarthageDataFlux>(OSTarget.SC).IsOpen(true);
                         if (flag3)
                         {
-                            jauge.fillAmount = ProgramsF.GetAByOS<IFSCL.Programs.PrgCarthageDataFlux>(OSTarget.network).graph.fillBar.fillAmount;
+                            jauge.fillAmount = ProgramsF.GetAByOS<IFSCL.Programs.PrgCarthageDataFlux>(OSTarget.SC).graph.fillBar.fillAmount;
                             // 0.99 rather than 1 gives float slack; this check repeats every frame
                             // while the fill stays at or above it, so completion runs again each
                             // frame.

@@ -64,7 +64,7 @@ namespace IFSCL.Programs
                 // A tower that is KO or not yet created shows grey whatever side activated it.
                 if (tour.IsKo() || tour.status != VirtualBuildStatus.created)
                 {
-                    gauge.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.LyokoWarriors).graph.combineBlockGrey;
+                    gauge.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.SC).graph.combineBlockGrey;
 
                 }
                 else
@@ -73,7 +73,7 @@ namespace IFSCL.Programs
                     // report activation.
                     if (tour.IsActivatedBy( Camp.HOPPER ))
                     {
-                        gauge.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.LyokoWarriors).graph.combineBlockWhite;
+                        gauge.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.SC).graph.combineBlockWhite;
 
                     }
                     else
@@ -82,17 +82,17 @@ namespace IFSCL.Programs
                         // frame stays.
                         if (tour.IsActivatedBy( Camp.XANA ))
                         {
-                            gauge.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.LyokoWarriors).graph.combineBlockOrange;
+                            gauge.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.SC).graph.combineBlockOrange;
 
                         }
                         else if (tour.IsActivatedBy( Camp.JEREMIE ))
                         {
-                            gauge.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.LyokoWarriors).graph.combineBlockGreen;
+                            gauge.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.SC).graph.combineBlockGreen;
 
                         }
                         else if (tour.IsActivatedBy( Camp.NEUTRE ))
                         {
-                            gauge.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.LyokoWarriors).graph.combineBlockGreen;
+                            gauge.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.SC).graph.combineBlockGreen;
 
                         }
                     }

@@ -17,16 +17,16 @@ namespace IFSCL.Programs
             // A null tour or a JEREMIE rate of zero or below takes the orange colours before the
             // combined-set check is reached.
             if (tour == null || tour.energyProfile.GetTauxByName(Camp.JEREMIE) <= 0) {
-                TXT.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.right).graph.energyBlocTxt_orange;
-                BG.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.right).graph.energyBlocBg_orange;
+                TXT.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.SC).graph.energyBlocTxt_orange;
+                BG.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.SC).graph.energyBlocBg_orange;
             }
-            else if (ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.right).graph.GetCombineEnabledTowers_AsList().Contains(tour)) {
-                TXT.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.right).graph.energyBlocTxt_blue;
-                BG.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.right).graph.energyBlocBg_blue;
+            else if (ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.SC).graph.GetCombineEnabledTowers_AsList().Contains(tour)) {
+                TXT.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.SC).graph.energyBlocTxt_blue;
+                BG.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.SC).graph.energyBlocBg_blue;
             }
             else {
-                TXT.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.right).graph.energyBlocTxt_green;
-                BG.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.right).graph.energyBlocBg_green;
+                TXT.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.SC).graph.energyBlocTxt_green;
+                BG.color = ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.SC).graph.energyBlocBg_green;
             }
         }
         public void Deselect() {

@@ -28,7 +28,7 @@ namespace IFSCL.Programs
         
         public GameObject GetBarretteJaune()
         {
-            return ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.Variation).variationActive ? loadingBar : loadingBarDashed;
+            return ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).variationActive ? loadingBar : loadingBarDashed;
         }
 
         public void UpdateCountdownPosToVariation(bool _onOff)
@@ -47,7 +47,7 @@ namespace IFSCL.Programs
 
         public void SetCountdownReady()
         {
-            countdownDisplay.Setup(ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.Variation));
+            countdownDisplay.Setup(ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC));
             // Timer seconds fall as the level rises, with integer division: level 0 gives 360/1+30
             // = 390, level 1 gives 180+30 = 210, level 2 gives 120+30 = 150. A level of -1 would
             // divide by zero.
@@ -56,13 +56,13 @@ namespace IFSCL.Programs
 
         public Animator GetBarretteJauneRouge()
         {
-            return !ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.Variation).variationActive ? barretteJauneRouge_Basic : barretteJauneRouge_Variation;
+            return !ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).variationActive ? barretteJauneRouge_Basic : barretteJauneRouge_Variation;
         }
         
         private void Start()
         {
             GetBarretteJauneRouge().speed = 3;
-            if(ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.Variation).variationActive)
+            if(ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).variationActive)
             {
                 // The panel takes the size of whichever layout group is active, so it must match
                 // the same variationActive check that GetBarretteJaune and GetBarretteJauneRouge
@@ -115,9 +115,9 @@ namespace IFSCL.Programs
             yield return new WaitForSeconds(2);
             // The window may already be closed by the time the two seconds pass, so it is closed
             // only if still open.
-            if(ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.Variation).IsOpen(false))
+            if(ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).IsOpen(false))
             {
-                ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.Variation).CloseWin(false);
+                ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.SC).CloseWin(false);
             }
             // The StartCloseDelay() here is a new enumerator, not the one that is running, so this
             // call does not stop the current coroutine; the yield break that follows ends it.

@@ -21,23 +21,23 @@ namespace IFSCL.Programs
 
         public void OnCloseAnimFinished()
         {
-            ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.Wiki).OnCloseAnimFinished();
+            ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.SC).OnCloseAnimFinished();
 
             barrettesBox1.speed = 1f;
             barrettesBox2.gameObject.SetActive(false);
 
         }
 
-        public void PlaySoundSelection() => ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.Wiki).PlayOneShot(BanqueSonore.instance.data.tunnelSelect);
-        public void PlaySoundUnZoom() => ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.Wiki).PlayOneShot(BanqueSonore.instance.data.tunnelUnzoom);
-        public void PlaySoundZoom() => ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.Wiki).PlayOneShot(BanqueSonore.instance.data.tunnelZoom);
-        public void PlaySoundCircle() => ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.Wiki).PlayOneShot(BanqueSonore.instance.data.tunnelOpenCircle);
+        public void PlaySoundSelection() => ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.tunnelSelect);
+        public void PlaySoundUnZoom() => ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.tunnelUnzoom);
+        public void PlaySoundZoom() => ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.tunnelZoom);
+        public void PlaySoundCircle() => ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.tunnelOpenCircle);
         public void PlaySoundBlip()
         {
             // The blip sounds only while the program is open, so blips fired by a closing
             // animation stay silent.
-            if (ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.Wiki).IsOpen(false))
-                ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.Wiki).PlayOneShot(BanqueSonore.instance.data.tunnelBlip);
+            if (ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.SC).IsOpen(false))
+                ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.tunnelBlip);
         }
 
         public void raz()
@@ -48,7 +48,7 @@ namespace IFSCL.Programs
 
         public void OnOpenAnimFinshed()
         {
-            ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.Wiki).OnOpenTunnelAnimFinshed();
+            ProgramsF.GetAByOS<PrgCarthageTunnel>(OSTarget.SC).OnOpenTunnelAnimFinshed();
             barrettesBox2.gameObject.SetActive(true);
             // Box 1 runs at triple speed while the tunnel is open; raz and the close handler put
             // it back to 1.

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 namespace IFSCL.Programs
 {
     /// <summary>
-    /// Button handlers forward to the PrgClonageLG instance on the secondary OS rather than acting
+    /// Button handlers forward to the PrgClonageLG instance on the lab's console rather than acting
     /// on the panel fields.
     /// </summary>
     public class FClonageLGPrefab : FContentPrefab
@@ -25,12 +25,12 @@ namespace IFSCL.Programs
         /// </summary>
         public void BTN_Locate()
         {
-            ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.secondary).TryLocate();
+            ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.SC).TryLocate();
         }
 
         public void BTN_StartStopMove()
         {
-            ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.secondary).Switch_MoveAnalysisStop();
+            ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.SC).Switch_MoveAnalysisStop();
         }
 
         /// <summary>
@@ -38,7 +38,7 @@ namespace IFSCL.Programs
         /// </summary>
         public void backToIdle()
         {
-            ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.secondary).ConfirmBackToIdle();
+            ProgramsF.GetAByOS<PrgClonageLG>(OSTarget.SC).ConfirmBackToIdle();
         }
     }
 }

@@ -74,11 +74,11 @@ namespace IFSCL.Programs
             // sound when it closes.
             if (animator.GetBool("showStat"))
             {
-                ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.os1).PlayOneShot(BanqueSonore.instance.data.sonPhoneDisplayList);
+                ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.sonPhoneDisplayList);
             }
             else
             {
-                ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.os1).PlayOneShot(BanqueSonore.instance.data.sonPhoneHideList);
+                ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SC).PlayOneShot(BanqueSonore.instance.data.sonPhoneHideList);
             }
         }
     }

@@ -123,7 +123,7 @@ namespace IFSCL.Programs
             {
                 yield break;
             }
-            ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.BASE).ContinueCombine();
+            ProgramsF.GetAByOS<PrgEnergieTransm>(OSTarget.SC).ContinueCombine();
         }
 
         public void DisplaySkid(bool onOff)

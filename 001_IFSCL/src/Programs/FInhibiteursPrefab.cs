@@ -76,7 +76,7 @@ namespace IFSCL.Programs
             // Static flag shared by every instance. Reports completion only once all object groups
             // are stepped and only for "Unlock".
             if (!alreadyUnlocked && indexCurrentObj >= groupesObj.Count && animType.Equals("Unlock"))
-                ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.Scoordi).UnlockEnd();
+                ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.SC).UnlockEnd();
         }
         #endregion
     }

@@ -137,7 +137,7 @@ namespace IFSCL.Programs
 		public void OnInit(PrgMacrocodeEditeur _linkedAction)
 		{
 			linkedAction = _linkedAction;
-			if (osTarget == OSTarget.Supercomputer)
+			if (osTarget == OSTarget.SC)
 			{
 				GetComponent<Image>().color = skinBgColor_Supercomputer;
                 blockContentBG.color = skinBgColor_Supercomputer;

@@ -165,7 +165,7 @@ namespace IFSCL.Programs
             linkedAction = _linkedAction;
 
             // The window and block backgrounds take the skin colour of the OS being shown.
-            if (osTarget == OSTarget.Supercomputer)
+            if (osTarget == OSTarget.SC)
             {
                 GetComponent<Image>().color = skinBgColor_Supercomputer;
                 blockContentBG.color = skinBgColor_Supercomputer;

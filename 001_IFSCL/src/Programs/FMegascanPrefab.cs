@@ -32,10 +32,10 @@ namespace IFSCL.Programs
             videoPlayer.Stop();
             // Removing before adding keeps exactly one subscription per handler, so a repeated
             // Awake cannot make the end or frame callbacks fire twice.
-            videoPlayer.loopPointReached -= ProgramsF.GetAByOS<PrgMegascan>(OSTarget.Lab).EndReachedDelegate;
-            videoPlayer.loopPointReached += ProgramsF.GetAByOS<PrgMegascan>(OSTarget.Lab).EndReachedDelegate;
-            videoPlayer.frameReady -= ProgramsF.GetAByOS<PrgMegascan>(OSTarget.Lab).OnFrameReady;
-            videoPlayer.frameReady += ProgramsF.GetAByOS<PrgMegascan>(OSTarget.Lab).OnFrameReady;
+            videoPlayer.loopPointReached -= ProgramsF.GetAByOS<PrgMegascan>(OSTarget.SC).EndReachedDelegate;
+            videoPlayer.loopPointReached += ProgramsF.GetAByOS<PrgMegascan>(OSTarget.SC).EndReachedDelegate;
+            videoPlayer.frameReady -= ProgramsF.GetAByOS<PrgMegascan>(OSTarget.SC).OnFrameReady;
+            videoPlayer.frameReady += ProgramsF.GetAByOS<PrgMegascan>(OSTarget.SC).OnFrameReady;
         }
 
         public void SetMonoscanClip()

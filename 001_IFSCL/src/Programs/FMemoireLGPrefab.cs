@@ -44,8 +44,8 @@ namespace IFSCL.Programs
 
         public void Update()
         {
-            // Reads the program on the secondary OS every frame.
-            PrgMemoireLG program = ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.secondary);
+            // Reads the program on the lab's console every frame.
+            PrgMemoireLG program = ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.SC);
             if (program.IsOpen(true))
             {
                 // Closes the window as soon as the selection is cleared or the fighter stops being
@@ -60,7 +60,7 @@ namespace IFSCL.Programs
         public void DBG_Increment()
         {
             // Does nothing when no fighter is selected.
-            LyokoGuerrier warrior = ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.secondary).LwSelected;
+            LyokoGuerrier warrior = ProgramsF.GetAByOS<PrgMemoireLG>(OSTarget.SC).LwSelected;
             if (warrior != null)
             {
                 // Adds 1000 per call and clamps to 0..9999, so a fighter at 9500 ends at 9999, not

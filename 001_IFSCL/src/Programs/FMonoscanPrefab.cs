@@ -208,8 +208,8 @@ namespace IFSCL.Programs
 
 		public bool CallTower(Tour t, bool forceStopResearch = false)
 		{
-			if (ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.Gants).IsOpen())
-				ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.Gants).CloseIfPossible();
+			if (ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.SC).IsOpen())
+				ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.SC).CloseIfPossible();
 
 			if (forceStopResearch)
 			{

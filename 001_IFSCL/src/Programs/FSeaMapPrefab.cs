@@ -470,7 +470,7 @@ namespace IFSCL.Programs
         {
             if (injectHyperscanInfo == null)
             {
-                PrgAnomaly.ExecuteComposite(AnomalyString.hyperscanInfoMissing, OSTarget.current);
+                PrgAnomaly.ExecuteComposite(AnomalyString.hyperscanInfoMissing, RealWorld.Pupitre.GetCurrentlyUsedOS());
                 return;
             }
             injectHyperscanInfo.ConfirmScDiscovery();
@@ -485,7 +485,7 @@ namespace IFSCL.Programs
             // recon zone on that navskid. Only then is discovery confirmed.
             if (injectSupersonarInfo == null || Navskid.GetNavskidByName(injectSupersonarInfo.nom, true) == null || Navskid.GetNavskidByName(injectSupersonarInfo.nom, false).reconZone == null)
             {
-                PrgAnomaly.ExecuteComposite(AnomalyString.supersonarInfoMissing, OSTarget.current);
+                PrgAnomaly.ExecuteComposite(AnomalyString.supersonarInfoMissing, RealWorld.Pupitre.GetCurrentlyUsedOS());
                 return;
             }
             Navskid.GetNavskidByName(injectSupersonarInfo.nom, false).reconZone.ConfirmDiscovery();

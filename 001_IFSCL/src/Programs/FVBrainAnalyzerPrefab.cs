@@ -27,11 +27,11 @@ namespace IFSCL.Programs
 			// Skipped during quit or restart, when program lookups may no longer hold.
 			if (VarG.isQuittingApplication || RAZ.restarting)
 				return;
-			if (ProgramsF.GetAByOS<PrgVBrainAnalyzer>(OSTarget.VIRT).IsOpen(true))
+			if (ProgramsF.GetAByOS<PrgVBrainAnalyzer>(OSTarget.SC).IsOpen(true))
 			{
 				// The window closes if the selection is empty or no longer virtualised.
-				if (ProgramsF.GetAByOS<PrgVBrainAnalyzer>(OSTarget.VIRT).selectedLW == null || !ProgramsF.GetAByOS<PrgVBrainAnalyzer>(OSTarget.VIRT).selectedLW.IsVirt())
-					ProgramsF.GetAByOS<PrgVBrainAnalyzer>(OSTarget.VIRT).CloseWin(false);
+				if (ProgramsF.GetAByOS<PrgVBrainAnalyzer>(OSTarget.SC).selectedLW == null || !ProgramsF.GetAByOS<PrgVBrainAnalyzer>(OSTarget.SC).selectedLW.IsVirt())
+					ProgramsF.GetAByOS<PrgVBrainAnalyzer>(OSTarget.SC).CloseWin(false);
 			}
 		}
 
@@ -49,7 +49,7 @@ namespace IFSCL.Programs
 		/// </summary>
 		public void DBG_Increment()
 		{
-			LyokoGuerrier lw = ProgramsF.GetAByOS<PrgVBrainAnalyzer>(OSTarget.VIRT).selectedLW;
+			LyokoGuerrier lw = ProgramsF.GetAByOS<PrgVBrainAnalyzer>(OSTarget.SC).selectedLW;
 			if (lw != null)
 				lw.memoire = Mathf.Clamp((lw.memoire = lw.memoire + 1000), 0, 9999);
 		}

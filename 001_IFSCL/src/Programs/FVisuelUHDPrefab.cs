@@ -50,7 +50,7 @@ namespace IFSCL.Programs
         [SkipRename]
         public void Awake()
         {
-            av = ProgramsF.GetAByOS<PrgVisuelUHD>(OSTarget.ULTIMATE);
+            av = ProgramsF.GetAByOS<PrgVisuelUHD>(OSTarget.SC);
         }
         [SkipRename]
         public void Update()

@@ -30,8 +30,8 @@ namespace IFSCL.Programs
             angleTxt.text = t.bipolarCoordinates[0].ToString();
             angleTxt2.text = t.bipolarCoordinates[1].ToString();
             tourTxt.text = t.wayTowerRoad;
-            // The sound cue plays through the laptop's PrgWhiteboard program, not this prefab.
-            ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.Laptop)
+            // The sound cue plays through the lab console's PrgWhiteboard program, not this prefab.
+            ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.SC)
                 .PlayOneShot(BanqueSonore.instance.data.buildCodeSwap);
             // The logo image may start disabled, so it is turned on here before its sprite is set.
             logoTerritoire.enabled = true;

@@ -138,8 +138,8 @@ namespace IFSCL.Programs
 
         public void AnmCallClose()
         {
-            // Closes the program window on the PC target, with false passed to CloseWin.
-            ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.PC).CloseWin(false);
+            // Closes the program window on the lab's console, with false passed to CloseWin.
+            ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.SC).CloseWin(false);
         }
     }
 }

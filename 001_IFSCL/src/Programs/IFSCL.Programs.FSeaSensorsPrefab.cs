@@ -45,7 +45,7 @@ namespace IFSCL.Programs
 				// world, checked every frame while it is open.
 				if (!Skidbladnir.instance.IsMater() || !Skidbladnir.instance.IsReadyToEnterHubOrWorld())
 				{
-					ProgramsF.GetAByOS<PrgSeaSensors>(OSTarget.ReactivO2).CloseWin(false);
+					ProgramsF.GetAByOS<PrgSeaSensors>(OSTarget.SC).CloseWin(false);
 				}
 			}
         }

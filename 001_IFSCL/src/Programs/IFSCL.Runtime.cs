@@ -61,13 +61,13 @@ namespace IFSCL.Programs
         }
 
         /// <summary>
-        /// Closing also closes the inhibitor program on PC1 and stops the info timer, so
+        /// Closing also closes the inhibitor program on SC and stops the info timer, so
         /// UpdateTimers no longer refreshes info. The base call always receives false, whatever
         /// direct holds.
         /// </summary>
         public override void OnCloseStarted(bool direct = false)
         {
-            ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.PC1).CloseIfPossible();
+            ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.SC).CloseIfPossible();
             majInfosTimer.Stop();
             graph.xanasigle.Hide(false);
             base.OnCloseStarted(false);
@@ -287,14 +287,14 @@ namespace IFSCL.Programs
 
 
         /// <summary>
-        /// Starts a map research on PC1 for the shown tower, and does nothing when no tower is
+        /// Starts a map research on SC for the shown tower, and does nothing when no tower is
         /// shown.
         /// </summary>
         public void LocateTower_VMap()
         {
             if (GetScannedTower() != null)
             {
-                ProgramsF.GetAByOS<PrgVMap>(OSTarget.PC1).StartResearch(CRDManager.C(GetScannedTower(), true));
+                ProgramsF.GetAByOS<PrgVMap>(OSTarget.SC).StartResearch(CRDManager.C(GetScannedTower(), true));
             }
         }
 

@@ -170,7 +170,7 @@ namespace IFSCL.Programs
                                     if (cutValeur1 == "mc" || cutValeur1 == "macrocode" || cutValeur1 == "mcode" || cutValeur1 == "macro")
                                     {
                                         //Console
-                                        if (p.osTarget == OSTarget.Virtual || p.osTarget == OSTarget.CentralCore)
+                                        if (p.osTarget == OSTarget.PC_J || p.osTarget == OSTarget.LP)
                                         {
                                             if (ProgramsF.GetAByOS<PrgMacrocodeEditeur>(p.osTarget).graph.software != null)
                                             {
@@ -413,9 +413,9 @@ namespace IFSCL.Programs
         {
             // Checks all three consoles' drives, not just the current one. This assumes each has a
             // PrgLecteurCD instance.
-            if (ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.Cerbere).graph.cdAction == CdAction.launching) { return true; }
-            if (ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.CentralCore).graph.cdAction == CdAction.launching) { return true; }
-            if (ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.Virtual).graph.cdAction == CdAction.launching) { return true; }
+            if (ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.cdAction == CdAction.launching) { return true; }
+            if (ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.LP).graph.cdAction == CdAction.launching) { return true; }
+            if (ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.PC_J).graph.cdAction == CdAction.launching) { return true; }
             return false;
         }
 

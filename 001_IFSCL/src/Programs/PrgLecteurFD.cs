@@ -85,15 +85,15 @@ namespace IFSCL.Programs
     /// </summary>
     public static bool IsTherePreparingLaunch()
     {
-      if(ProgramsF.GetAByOS<PrgLecteurFD>(OSTarget.SCID_Start_Workstation).graph.cdAction == CdAction.launching)
+      if(ProgramsF.GetAByOS<PrgLecteurFD>(OSTarget.SC).graph.cdAction == CdAction.launching)
       {
         return true;
       }
-      if(ProgramsF.GetAByOS<PrgLecteurFD>(OSTarget.Director).graph.cdAction == CdAction.launching)
+      if(ProgramsF.GetAByOS<PrgLecteurFD>(OSTarget.LP).graph.cdAction == CdAction.launching)
       {
         return true;
       }
-      if(ProgramsF.GetAByOS<PrgLecteurFD>(OSTarget.CCG_Communications).graph.cdAction == CdAction.launching)
+      if(ProgramsF.GetAByOS<PrgLecteurFD>(OSTarget.PC_J).graph.cdAction == CdAction.launching)
       {
         return true;
       }

@@ -162,8 +162,8 @@ namespace IFSCL.Programs {
         }
 
         public void SyncToCd(){
-            // The CD reader is always taken from PIRATECODE, whatever this window's osTarget is.
-            GetAByOS<PrgLecteurCD>(OSTarget.PIRATECODE).AskSyncInfoFrom(SyncInfoOrigin.macroeditor);
+            // The CD reader is the one of this window's own console.
+            GetAByOS<PrgLecteurCD>(osTarget).AskSyncInfoFrom(SyncInfoOrigin.macroeditor);
         }
         #endregion
         #endregion

@@ -15,8 +15,8 @@ namespace IFSCL.Programs
             if (cutDebut != "nethack")
             { return false; }
 
-            // Is used os virtual
-            if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.VirtualShell) { return false; }
+            // Is used os the laptop, whose app is read below
+            if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.LP) { return false; }
 
             // Returning false when the app is not installed lets the command be treated as
             // unrecognised.

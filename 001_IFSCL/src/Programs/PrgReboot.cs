@@ -53,7 +53,7 @@ namespace IFSCL.Programs{
             
             // The connection state is read before ConnexionFromReboot(false) drops it, because
             // OnBlackDisappearEnd reconnects only if this was CONNECTED.
-            wasConnectedBeforeReboot =GetAByOS<PrgConnexionLyoko>(OSTarget.Laboratory).GetStatus()==ConnexionStatus.CONNECTED;
+            wasConnectedBeforeReboot =GetAByOS<PrgConnexionLyoko>(OSTarget.SC).GetStatus()==ConnexionStatus.CONNECTED;
             
             running=true;
             BanqueSonore.PlayOneShot_Menu( BanqueSonore.instance.data.sonRebootShutdown);
@@ -141,7 +141,7 @@ namespace IFSCL.Programs{
             savedVolume = BanqueSonore.GetFenetresVolume();
             BanqueSonore.MuteFenetres();
 
-            GetAByOS<PrgConnexionLyoko>(OSTarget.Laboratory).ConnexionFromReboot(false);
+            GetAByOS<PrgConnexionLyoko>(OSTarget.SC).ConnexionFromReboot(false);
 
             Debug.Log("REBOOT/ StartWait");
 
@@ -167,7 +167,7 @@ namespace IFSCL.Programs{
             PupitreSc.instance.filtreRebootSideScreens.gameObject.SetActive(false);
 
             if (wasConnectedBeforeReboot) {
-                GetAByOS<PrgConnexionLyoko>(OSTarget.Laboratory).ConnexionFromReboot(true);
+                GetAByOS<PrgConnexionLyoko>(OSTarget.SC).ConnexionFromReboot(true);
             }
             // Windows reopen only after the reconnection, so they open against the restored
             // connection state.

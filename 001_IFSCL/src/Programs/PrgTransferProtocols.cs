@@ -114,11 +114,11 @@ namespace IFSCL.Programs
 		//-By CMD Multiple -----------------------//
 		public static bool CheckCMDmultiple(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1)
 		{
-            // Any of the four aliases is claimed only on the lyosL console; elsewhere false lets
+            // Any of the four aliases is claimed only on the SC console; elsewhere false lets
             // other programs try the command.
             if (cutDebut == "transfptc" || cutDebut == "tprotocols" || cutDebut == "transferprotocols" || cutDebut == "transfertprotocols")
             {
-                if (Pupitre.GetCurrentlyUsedOS() == OSTarget.lyosL)
+                if (Pupitre.GetCurrentlyUsedOS() == OSTarget.SC)
                 {
                     ExecuteFromCMD(cutValeur0, cmdValues, cutValeur1);
                     return true;

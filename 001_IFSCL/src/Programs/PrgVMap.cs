@@ -193,8 +193,8 @@ namespace IFSCL.Programs
 		public override void OnCloseStarted(bool direct = false)
 		{
 			LockCamControl(true);
-			ProgramsF.GetAByOS<PrgWayTower>(OSTarget.VirtualWorld).CloseWin(false);
-			ProgramsF.GetAByOS<PrgLegend>(OSTarget.VirtualWorld).CloseWin(false);
+			ProgramsF.GetAByOS<PrgWayTower>(OSTarget.SC).CloseWin(false);
+			ProgramsF.GetAByOS<PrgLegend>(OSTarget.SC).CloseWin(false);
 			ClearResearch();
 		}
 
@@ -1212,13 +1212,13 @@ namespace IFSCL.Programs
 							bool flag16 = lyokoGuerrier.GetGuide(true).vehicleProfile.current.nom == "skidbladnir";
 							if (flag16)
 							{
-								ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.VirtualWorld).Execution(false, false);
+								ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).Execution(false, false);
 								bool docked = VarG.skidbladnir.IsDocked();
 								if (docked)
 								{
 									// The docking field opens together with skid control only
 									// while the skid is docked.
-									ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.VirtualWorld).Execution(false, false);
+									ProgramsF.GetAByOS<PrgSkidDockingField>(OSTarget.SC).Execution(false, false);
 								}
 							}
 							else

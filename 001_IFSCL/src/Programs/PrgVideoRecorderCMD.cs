@@ -9,7 +9,7 @@ namespace IFSCL.Programs {
    /// </summary>
    public class PrgVideoRecorderCMD {
       public static bool CheckCMD(string[] cmdValues, string cutDebut, string cutValeur0) {
-         if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Computer)
+         if (Pupitre.GetCurrentlyUsedOS() != OSTarget.SC)
             return false;
          #region cmdES
          if (cutDebut == "recorder" || cutDebut == "record" || cutDebut == "videor" || cutDebut == "videorecorder")

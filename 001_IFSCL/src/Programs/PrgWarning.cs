@@ -80,8 +80,8 @@ namespace IFSCL.Programs
             Debug.Log("callWarning " + _txt);
             // When the laptop is plugged in, warnings aimed at the Kadic PC are redirected to the
             // laptop.
-            if (_osTarget == OSTarget.KadicPC && LaptopDynamic.instance != null && LaptopDynamic.instance.currentPos != null)
-                _osTarget = OSTarget.LaptopPC;
+            if (_osTarget == OSTarget.PC_J && LaptopDynamic.instance != null && LaptopDynamic.instance.currentPos != null)
+                _osTarget = OSTarget.LP;
             List<PrgWarning> source = liste.Where((PrgWarning t) => t.osTarget == _osTarget && t.etat == OpenCloseStatus.Closed).ToList();
             foreach (PrgWarning prgWarning in source)
             {

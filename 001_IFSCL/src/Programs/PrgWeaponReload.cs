@@ -86,7 +86,7 @@ namespace IFSCL.Programs
                         // single reload.
                         selectedLW.hasReloadedOneTime = true;
                         GestionnaireProcedures.reloadLw.Initialiser(osTarget);
-                        GetAByOS<PrgWeaponReload>(OSTarget.PC).OpenWin(_withErrorMessage,_direct);
+                        GetAByOS<PrgWeaponReload>(OSTarget.SC).OpenWin(_withErrorMessage,_direct);
                     }
                     else
                     {

@@ -13,7 +13,7 @@ namespace IFSCL.Programs
 
         public static bool CheckCMD(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1)
         {
-            if(RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.PC && RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.Laptop)
+            if(RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.PC_J && RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.LP)
             {return false;}
 
             PrgWhiteboard prA = ProgramsF.GetA_SC<PrgWhiteboard>();
