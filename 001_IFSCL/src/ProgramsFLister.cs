@@ -69,11 +69,11 @@ namespace IFSCL
 			ProgramsF.Create(typeof(PrgMonoscan), new object[] { 20f, 100f, ProgramConfigName.monoscan, true, KFocusType.NONE, OSTarget.SC, false }, 1);
 			ProgramsF.Create(typeof(PrgHyperscan), new object[] { 0, 0, ProgramConfigName.hyperscan, true, KFocusType.NONE, OSTarget.SC, false }, 1);
 			ProgramsF.Create(typeof(PrgGMap), new object[] { -100f, -100f, ProgramConfigName.gMap, false, KFocusType.NONE, OSTarget.SC, false }, 1);
-			// The hack programs target PC_J, while their matching control programs,
+			// The hack programs target the laptop (LP), where their callers look them up, while their matching control programs,
 			// PrgNetControl and PrgSatControl, target SC.
-			ProgramsF.Create(typeof(PrgNetHack), new object[] { -200f, -50f, ProgramConfigName.netHack, false, KFocusType.NONE, OSTarget.PC_J, false }, 1);
+			ProgramsF.Create(typeof(PrgNetHack), new object[] { -200f, -50f, ProgramConfigName.netHack, false, KFocusType.NONE, OSTarget.LP, false }, 1);
 			ProgramsF.Create(typeof(PrgNetControl), new object[] { -200f, -50f, ProgramConfigName.netControl, false, KFocusType.NONE, OSTarget.SC, false }, 1);
-			ProgramsF.Create(typeof(PrgSatHack), new object[] { -200f, -50f, ProgramConfigName.satHack, false, KFocusType.NONE, OSTarget.PC_J, false }, 1);
+			ProgramsF.Create(typeof(PrgSatHack), new object[] { -200f, -50f, ProgramConfigName.satHack, false, KFocusType.NONE, OSTarget.LP, false }, 1);
 			ProgramsF.Create(typeof(PrgSatControl), new object[] { -200f, -50f, ProgramConfigName.satControl, false, KFocusType.NONE, OSTarget.SC, false }, 1);
 			ProgramsF.Create(typeof(PrgTelephone), new object[] { 20f, -20, ProgramConfigName.telephone, false, KFocusType.NONE, OSTarget.NONE, false }, 1);
 			ProgramsF.Create(typeof(PrgTelevision), new object[] { 30f, 0, ProgramConfigName.television, false, KFocusType.NONE, OSTarget.NONE, false }, 1);

@@ -404,27 +404,13 @@ namespace IFSCL
     {
         NONE, SC, LP, PC_J, CA, FC, IC, PC_H, PC_A,
         // Names the real-world files use, written from their callers (helper realworld).
-        ALPINE, BH, BUREAU, Boy, DEVIRTUALIZER, Guide, HIDDEN, INFILTRATION, KADOC, KERNEL, LABO, LYOKO, Linux, Menu, PRIMAL, Presentation, Proto, USINE, WEBSTER, WORK, Windows, XANA, ZERO, both,
-        // Names AgendaWaitOverlay uses, written from its caller (helper ui2).
-        x_select_analysis, x_select_conception, x_select_create,
-        // OS of the connection program MissionTeamAssembler.Rassembler fast-connects at mission start,
-        // written from its caller (helper src-b5).
-        VirtualWorld,
-        // Console SkTransCadre (vehicle transfer frames) reads its PrgSkidTrans on, written from its caller (helper src-final).
-        secondary,
-        // Names the RealWorld files use, written from their callers (helper real).
-        sys, NAVSKID, LOCALTERM, userSpace,
+        Windows,
         // Names the Programs files use, written from their callers (helper progC).
-        OS1, OS2, OS3, VIRTUAL, Virtual, CentralCore, Cerbere, Laboratory, Lab, aelita, real, holo, asc, hacker, CameraLeger, PC, Laptop,
-        KadicPC, LaptopPC, Computer, SkidAssemble, CommanderXanaia, lyosL, SCID_Start_Workstation, Director, CCG_Communications, ORDICODE, PIRATECODE, A, B,
+        SkidAssemble, ORDICODE,
         // Names the Programs files use, written from their callers (helper progA).
-        ASR_01, BASE, DesktopPC, Fanara, Gants, Kadic, LTower, Laputa, LyokoWarriors, MonoChip, Monoscan, PC0, PC1, Purge, ReactivO2, Replika, Scoordi, Sinister, SpiritGarmadon, Supercomputer, Tablet, ULTIMATE, VIRT, Variation, Wiki, carthage, current, errorDisk, factory, factoryball, kadic, mac, os1, right, server, vaccine, vmap,
-        // OS of the carthage data flux that DnaCorrectionBar reads, written from its caller (helper progA).
-        network,
+        errorDisk,
         // OSes the window builder (Programs/Fenetre.init.cs initF) picks addresses and layout by, written from its caller (helper windows).
-        MazdaarOS, SupercomputerOS, MaliraOS,
-        // OS of the virtual shell that PrgNetHackCMD accepts the nethack command on, written from its caller (helper progC).
-        VirtualShell
+        MazdaarOS, SupercomputerOS, MaliraOS
     }
     /// <summary>
     /// Kept in step with OSTarget, name for name and position for position. Reordering or inserting

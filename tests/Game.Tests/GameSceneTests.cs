@@ -370,6 +370,21 @@ namespace Game.Tests
             Assert.True(GestionnaireProcedures.transition.IsActivated()); // the link procedure, initialised by the window's opening
         }
 
+        // The network hack is created on the laptop, where its command and the map's handlers look it up: typed there
+        // once it is installed, "nethack" starts opening its window.
+        [Fact]
+        public void ATypedNethackOnTheLaptopOpensTheNetworkHack()
+        {
+            ProgramsTests.HoldWindow<FNetHackPrefab>(typeof(PrgNetHack), 1);
+            GameSceneObjects.ConsolesWithPrograms(PupitreType.laptop);
+            var (terminal, graph) = OpenTerminal(OSTarget.LP);
+            PrgNetHack hack = ProgramsF.GetA_LP<PrgNetHack>();
+            hack.installed = true;
+
+            Type(terminal, graph, "nethack");
+            Assert.Equal(OpenCloseStatus.Opening, hack.etat);
+        }
+
         [Fact]
         public void QuitShutsDownTheConsoleInUse()
         {
