@@ -263,6 +263,7 @@ namespace Game.Tests
             IFSCL.RealWorld.RealObjectif.RazALL_Objectives(); // the place marks of the scene, gone with it
             RAZ.restarting = false;
             foreach (LevelableOption option in LevelableOption.listeCustomGame) option.ResetValue(); // the options' values before the player picks any
+            RadialMenuV2.inputEnabled = false; // the radial menu's inputs, off as a fresh start has them
             Time.timeScale = 1f;
             System.Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", oldRoot);
             VarG.savePath = savePath;
@@ -775,9 +776,9 @@ namespace Game.Tests
                 g.blockOverlay.link = g.compilationOverlay.link = g;
             });
             VirtualWorldScene world = VirtualWorldScene.Held(out GameScene scene);
-            // The 3D views that the windows show (then those that the save reads), the consoles' connection grids, the elevator's map and the factory map's danger level.
+            // The 3D views that the windows show (then those that the save reads; the battles' view stands with the battles), the consoles' connection grids, the elevator's map and the factory map's danger level.
             System.Reflection.MethodInfo make = typeof(PauseMenuTests).GetMethod(nameof(PauseMenuTests.Make), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-            foreach (System.Type view in typeof(IFSCL.AbstractWorld.Camera3D_Manager).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(IFSCL.AbstractWorld.Camera3D_Manager)) && !t.IsAbstract && t != typeof(IFSCL.AbstractWorld.ElevatorLockMap2D)))
+            foreach (System.Type view in typeof(IFSCL.AbstractWorld.Camera3D_Manager).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(IFSCL.AbstractWorld.Camera3D_Manager)) && !t.IsAbstract && t != typeof(IFSCL.AbstractWorld.ElevatorLockMap2D) && t != typeof(IFSCL.AbstractWorld.ReplikaFactoryBattle3D)))
                 if (view.GetField("Instance") != null || view.GetField("instance") != null) make.MakeGenericMethod(view).Invoke(null, new object[] { view.Name, true, new System.Type[0] });
             foreach (OSTarget os in new[] { OSTarget.SC, OSTarget.LP, OSTarget.PC_J })
             {
@@ -790,11 +791,6 @@ namespace Game.Tests
             lockMap.gameObject.SetActive(true);
             PauseMenuTests.Make<IFSCL.AbstractWorld.DangerLevelAlgorithm_TMap>("DangerLevelAlgorithm_TMap");
             SaveGameTests.SavedParts();
-            ProgramsTests.HoldWindow<FVMapPrefab>(typeof(PrgVMap), 1); // the virtual map, its target and its coordinates' mark
-            PauseMenuTests.Make<IFSCL.VirtualWorld.CibleOver>("CibleOver").line.positionCount = 2;
-            var target = new GameObject("TargetCRD");
-            target.AddComponent<MeshRenderer>();
-            target.AddComponent<IFSCL.VirtualWorld.MiniCarteCrd>();
             // Carthage's tunnels and core, its maze's disc and its other parts, and the maze with a tile.
             IFSCL.VirtualWorld.CarthageTunnelElement Tunnel(string name)
             {
@@ -816,17 +812,9 @@ namespace Game.Tests
             GameSceneObjects.Child<MeshRenderer>(maze.gameObject, "tile").sharedMaterial = new Material(Shader.Find("Standard"));
             maze.transform.GetChild(0).gameObject.AddComponent<BoxCollider>();
             maze.gameObject.SetActive(true);
-            // The battles' container and render textures, and the prefabs that the engine holds: the battles', the character
-            // cards' graph, the legend's line and the effect of Carthage's destruction.
-            scene.combatScenesContainerLOAD = new GameObject("CombatScenes");
-            scene.targetTextureBattleCamLOAD = Enumerable.Range(0, 4).Select(i => new RenderTexture(1, 1, 0)).ToList();
-            scene.targetTextureBattleCARDSCamLOAD = Enumerable.Range(0, 4).Select(i => new RenderTexture(1, 1, 0)).ToList();
-            GameSceneData data = GameSceneData.instance = Object.Instantiate(GameSceneData.instance); // this scene's, not the shared asset
-            data.combatScenePrefab = PauseMenuTests.Make<IFSCL.VirtualWorld.CombatScene>("CombatScenePrefab", false).gameObject;
-            data.battleZonePrefab = PauseMenuTests.Make<IFSCL.VirtualWorld.BattleZone>("BattleZonePrefab", false).gameObject;
-            data.battleZonePrefabSea = PauseMenuTests.Make<IFSCL.VirtualWorld.BattleZone>("BattleZonePrefabSea", false).gameObject;
-            data.battleZonePrefabTranslated = PauseMenuTests.Make<IFSCL.VirtualWorld.BattleZone>("BattleZonePrefabTranslated", false).gameObject;
-            data.PIVOT_CamCombatPrefab = PauseMenuTests.Make<PivotCam>("PivotCamPrefab", false).gameObject;
+            // The prefabs that the engine holds (the scene's data, which holds the battles' prefabs): the character cards'
+            // graph, the legend's line and the effect of Carthage's destruction.
+            GameSceneData data = GameSceneData.instance;
             data.cgPrefabLoad = PauseMenuTests.Make<CarteGraph>("CarteGraphPrefab", false);
             GameObject legend = EngineLoop.CreatePrefab("LegendBlocPrefab");
             ProgramsTests.FillParts(legend.AddComponent<IFSCL.LegendBloc>());
@@ -1044,6 +1032,42 @@ namespace Game.Tests
             }, GameMode.Custom, () => PupitreSc.instance.GetStatus() != BootStatus.shutdown); // the boot's end is its startup bar's animation, which plays nothing here
 
             Assert.Contains(PupitreSc.instance.GetStatus(), new[] { BootStatus.booting, BootStatus.booted });
+        }
+
+        // Issue 42: a new Custom game's start runs to its end: its quality check (which reaches the battle windows, whose
+        // camera pivots are hidden) passes, the lab's console boots (its startup bar's animation calls the bar's state
+        // events, as the engine plays them), then the radial menu takes input, and the start's last step shows a new
+        // player the onboarding popup.
+        [Fact]
+        public void ANewCustomGamesStartRunsToItsEnd()
+        {
+            GameSceneObjects.Preload(HolovisFile.Task_LOAD); // the launcher's preload of the holovis files, one of which the start's end locks
+            Popup onBoarding = null;
+            StartedCustomGame(_ =>
+            {
+                onBoarding = PopupManager.instance.popupOnBoarding = MenuTestsKit.NewPopup<Popup>("Popup_OnBoarding", PopupManager.instance.transform);
+                PupitreSc.instance.SetStatus(BootStatus.shutdown);
+                PupitreSc.instance.firstBootScreen = PauseMenuTests.Make<FirstBootScreen>("FirstBootScreen", false);
+                PupitreSc.instance.bootField = new GameObject("BootField"); // the console's boot text, hidden until the boot shows it
+                PupitreSc.instance.bootField.SetActive(false);
+                PupitreSc.instance.bootFieldTXT = GameSceneObjects.Child<TextMeshProUGUI>(PupitreSc.instance.bootField, "BootFieldTXT");
+                var bar = EngineLoop.CreatePrefab("StartupBar").AddComponent<IFSCL.OsStartupBar>(); // the startup bar's prefab, with its figures' text
+                bar.chargeTXT = GameSceneObjects.Child<TextMeshProUGUI>(bar.gameObject, "chargeTXT");
+                PupitreSc.instance.infos.startUpBar = bar;
+                PauseMenuTests.Make<PupitreSideScreens>("PupitreSideScreens");
+            });
+            Assert.Equal(BootStatus.booting, PupitreSc.instance.GetStatus());
+            Assert.False(RadialMenuV2.inputEnabled);
+
+            IFSCL.OsStartupBar startupBar = PupitreSc.instance.GetComponentInChildren<IFSCL.OsStartupBar>();
+            foreach (int state in new[] { 2, 4, 6 }) // the states that the consoles take, in the animation's order
+            {
+                EngineLoop.Run(30);
+                startupBar.AnmOnState(state);
+            }
+            Assert.True(EngineLoop.RunUntil(() => RadialMenuV2.inputEnabled, 300));
+            Assert.Equal(BootStatus.booted, PupitreSc.instance.GetStatus());
+            Assert.True(EngineLoop.RunUntil(() => onBoarding.activated, 300));
         }
 
         // A new Custom game started as the engine starts it, the player having picked the given startup options on the

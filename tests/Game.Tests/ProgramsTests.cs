@@ -126,8 +126,14 @@ namespace Game.Tests
             FillParts(content, gameDepth);
             content.autoCloseGauge.link = content;
             setup?.Invoke(content);
-            UnityEngine.AddressableAssets.Addressables.AssetDatabase[" INDEX not found" + program + "SkidFenleren_07"] = go;
+            UnityEngine.AddressableAssets.Addressables.AssetDatabase[ContentAddress(program)] = go;
         }
+
+        // The address that Fenetre.initF computes from a program's class for its window's content.
+        static string ContentAddress(Type program) => " INDEX not found" + program + "SkidFenleren_07";
+
+        /// <summary>Whether the engine already holds the program's window content (a test's scene may hold its own).</summary>
+        internal static bool HoldsWindow(Type program) => UnityEngine.AddressableAssets.Addressables.AssetDatabase.ContainsKey(ContentAddress(program));
 
         /// <summary>Every program's window (the frame, and the content that its program's graph is), as the engine holds them.</summary>
         internal static void HoldEveryWindow()

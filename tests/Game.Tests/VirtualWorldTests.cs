@@ -167,6 +167,58 @@ namespace Game.Tests
             character.gameObject.SetActive(true);
         }
 
+        /// <summary>
+        /// The scene's quality manager (OptimizationManager) with its serialized fields (its render textures, the locator's
+        /// volume, the cameras of the views whose quality it sets), and what its quality change reaches: the windows whose
+        /// screens it sets (the virtual map's with its target and coordinates' mark, the skid's docking field's, the
+        /// superscan's with its tower field's camera, the city map's) and the battles' windows with what they load (the game
+        /// data's battle scene, zones and camera pivot, whose camera holds its post-processing volume; the game scene's
+        /// container and render textures of its battles; the replika factory's battle view).
+        /// </summary>
+        static void QualityManager(GameScene scene)
+        {
+            var go = new GameObject("OptimizationManager");
+            go.SetActive(false);
+            var manager = go.AddComponent<OptimizationManager>();
+            foreach (System.Reflection.FieldInfo field in typeof(OptimizationManager).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+            {
+                if (field.FieldType == typeof(RenderTexture)) field.SetValue(manager, new RenderTexture(256, 256, 24));
+                else if (field.FieldType == typeof(Texture2D)) field.SetValue(manager, new Texture2D(256, 256));
+                else if (field.FieldType == typeof(GameObject)) field.SetValue(manager, Part<Camera>(field.Name, go.transform).gameObject);
+                else if (typeof(Component).IsAssignableFrom(field.FieldType)) field.SetValue(manager, Part<Transform>(field.Name, go.transform).gameObject.AddComponent(field.FieldType));
+            }
+            go.SetActive(true);
+            // Each window as the engine holds it, unless the test's scene holds its own.
+            void Hold<T>(Type program) where T : FContentPrefab
+            {
+                if (!ProgramsTests.HoldsWindow(program)) ProgramsTests.HoldWindow<T>(program, 1);
+            }
+            Hold<FVMapPrefab>(typeof(PrgVMap)); // the virtual map, its target and its coordinates' mark
+            var cibleOver = new GameObject("CibleOver").AddComponent<CibleOver>(); // with its line, and no point linked yet
+            cibleOver.line = Part<LineRenderer>("line", cibleOver.transform);
+            cibleOver.line.positionCount = 2;
+            var target = new GameObject("TargetCRD");
+            target.AddComponent<MeshRenderer>();
+            target.AddComponent<MiniCarteCrd>();
+            Hold<FSkidDockingFieldPrefab>(typeof(PrgSkidDockingField));
+            Hold<FSuperscanPrefab>(typeof(PrgSuperscan));
+            Hold<FGMapPrefab>(typeof(PrgGMap));
+            Hold<FCombatPrefab>(typeof(PrgCombat));
+            PauseMenuTests.Make<SuperscanTowerField3D>("SuperscanTowerField3D");
+            scene.combatScenesContainerLOAD = new GameObject("CombatScenes");
+            scene.targetTextureBattleCamLOAD = Enumerable.Range(0, 4).Select(i => new RenderTexture(1, 1, 0)).ToList();
+            scene.targetTextureBattleCARDSCamLOAD = Enumerable.Range(0, 4).Select(i => new RenderTexture(1, 1, 0)).ToList();
+            GameSceneData data = GameSceneData.instance = UnityEngine.Object.Instantiate(GameSceneData.instance); // this scene's, not the shared asset
+            data.combatScenePrefab = PauseMenuTests.Make<CombatScene>("CombatScenePrefab", false).gameObject;
+            data.battleZonePrefab = PauseMenuTests.Make<BattleZone>("BattleZonePrefab", false).gameObject;
+            data.battleZonePrefabSea = PauseMenuTests.Make<BattleZone>("BattleZonePrefabSea", false).gameObject;
+            data.battleZonePrefabTranslated = PauseMenuTests.Make<BattleZone>("BattleZonePrefabTranslated", false).gameObject;
+            var pivot = PauseMenuTests.Make<PivotCam>("PivotCamPrefab", false);
+            Part<UnityEngine.Rendering.Volume>("postProcess", pivot.camN.transform);
+            data.PIVOT_CamCombatPrefab = pivot.gameObject;
+            PauseMenuTests.Make<ReplikaFactoryBattle3D>("ReplikaFactoryBattle3D"); // and the replika factory's battle view, which a battle's end checks
+        }
+
         VirtualWorldScene()
         {
             Windows();
@@ -259,13 +311,14 @@ namespace Game.Tests
             DataLoader.carteJeuFond_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuFond"); // and the transfer card's
             DataLoader.carteJeuPortrait_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuPortrait");
             DataLoader.camScanPortraits_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/sps_scanPortraits"); // and the transition window's scanner cameras'
-            var bar = PauseMenuTests.Make<BarreTransfertGraph>("BarreTransfert", true, typeof(RectTransform));
+            var bar = PauseMenuTests.Make<BarreTransfertGraph>("BarreTransfert", true, typeof(RectTransform), typeof(CanvasGroup)); // the transfer bar, which fades in
             foreach (CarteGraph card in new[] { bar.cartetransf1, bar.cartetransf2, bar.cartetransf3, bar.cartetransf4, bar.cartetransf5 })
                 card.gameObject.AddComponent<Animator>();
             PupitreSc.instance.barreTransfert = bar.gameObject;
             var world = new VirtualWorldScene();
             RealWorldScene.Build();
             gameScene = GameSceneStartTests.NewGameScene();
+            QualityManager(gameScene);
             return world;
         }
 
@@ -280,6 +333,7 @@ namespace Game.Tests
             Tour.liste.Clear();
             SupercalculateurHub.RazALL_FromRestart();
             Scanner.liste.Clear(); // the scanners that the start built
+            CombatScene.ClearLikeDomainReload(); // the battles' scenes that the scene's combat windows set up
             IFSCL.Programs.Fenetre.RazALL(); // the programs' windows of the scene, gone with it
             VarG.scLyoko = VarG.scReseau = null;
             VarG.carthage = VarG.carthageParam = null;
@@ -449,6 +503,7 @@ namespace Game.Tests
             GameSceneData.instance.battleZonePrefabTranslated = ZonePrefab("battleZoneTranslated");
             var pivot = EngineLoop.CreatePrefab("pivot");
             pivot.AddComponent<PivotCam>().camN = Make<Camera>("camN", pivot.transform);
+            Make<UnityEngine.Rendering.Volume>("postProcess", pivot.GetComponent<PivotCam>().camN.transform); // its camera's post-processing volume
             GameSceneData.instance.PIVOT_CamCombatPrefab = pivot;
             GameSceneData.instance.carteGraphCombat = MakeBattleCardPrefab();
             gameScene.combatScenesContainerLOAD = new GameObject("combatScenes");

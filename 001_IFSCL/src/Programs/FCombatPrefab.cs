@@ -104,7 +104,7 @@ namespace IFSCL.Programs
             combatScene.camCards.gameObject.SetActive(true);
             // The post-processing volume is enabled only above quality level 1.
             // OnQualityLevelChanged repeats the same rule.
-            combatScene.camPivotObj.camN.GetComponentInChildren<Volume>().enabled = OptimizationManager.GetCurrentQualityLevel() > 1;
+            combatScene.camPivotObj.camN.GetComponentInChildren<Volume>(true).enabled = OptimizationManager.GetCurrentQualityLevel() > 1; // found while hidden: the pivot is shown just below
             combatScene.camPivotObj.gameObject.SetActive(true);
 
             // Zone signs stay hidden while the window is opening and are shown again in
@@ -157,7 +157,7 @@ namespace IFSCL.Programs
 
         public void OnQualityLevelChanged()
         {
-            combatScene.camPivotObj.camN.GetComponentInChildren<Volume>().enabled = OptimizationManager.GetCurrentQualityLevel() > 1;
+            combatScene.camPivotObj.camN.GetComponentInChildren<Volume>(true).enabled = OptimizationManager.GetCurrentQualityLevel() > 1; // found while hidden: a closed window's pivot is hidden
         }
 
         public void OnEnterBattleActionBtn(BattleAction _action, string _prefixNote = "")
