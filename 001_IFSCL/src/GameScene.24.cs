@@ -114,6 +114,7 @@ namespace IFSCL
 			foreach (SeaVehicle v in Object.FindObjectsOfType<SeaVehicle>()) v.Initialisation(v.nom, v.bipolarCoordinates);
 			SMap3D.Initialiser(); // then the virtual map and the network sector's map of the worlds, as the other starts do after the supercomputers (GameScene.10.cs), before a save is read
 			if (VarG.reseauParam != null) VarG.reseauParam.Initialiser();
+			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.lyokoOnStartup).ToBool()) VarG.scLyoko.RecreateFromRAZ(); // a new game with "Lyoko on startup" starts with Lyoko built, as the other start builds it after the worlds' set-up
 			if (VarG.gameMode == GameMode.Story) ChapterManager.UpdateGMap(); // the chapter's scene (ChNN, its steps), as the other starts call it (CheckCallOnStartup); Camps.xana.Initialisation above enables XANA
 			while (SceneLoadManager.scenesBeingLoaded.Count > 0) yield return new WaitForEndOfFrame(); // then the scenes asked for are waited for, as the other starts wait
 

@@ -755,6 +755,23 @@ namespace Game.Tests
             Assert.Equal(3, Scanner.liste.Count);
         }
 
+        // Carthage's four tunnels (with their models) and its core, as the scene holds them.
+        internal static void CarthageTunnelsAndCore(IFSCL.VirtualWorld.TerritoireCarthage carthage)
+        {
+            IFSCL.VirtualWorld.CarthageTunnelElement Tunnel(string name)
+            {
+                var tunnel = PauseMenuTests.Make<IFSCL.VirtualWorld.CarthageTunnelElement>(name, false);
+                foreach (GameObject mesh in new[] { tunnel.mesh, tunnel.meshPath }) mesh.AddComponent<MeshRenderer>().material = new Material(Shader.Find("Standard"));
+                tunnel.gameObject.SetActive(true);
+                return tunnel;
+            }
+            carthage.tunnelMontagne = Tunnel("tunnelMontagne");
+            carthage.tunnelForet = Tunnel("tunnelForet");
+            carthage.tunnelBanquise = Tunnel("tunnelBanquise");
+            carthage.tunnelDesert = Tunnel("tunnelDesert");
+            carthage.core = PauseMenuTests.Make<IFSCL.VirtualWorld.CarthageElement>("core");
+        }
+
         /// <summary>
         /// The game scene as a whole game's save and load reach it (VirtualWorldScene.Held, with what else it holds): every
         /// program's window, the 3D views that the windows show, Carthage's parts and maze, the battles' prefabs, the
@@ -796,18 +813,7 @@ namespace Game.Tests
             target.AddComponent<MeshRenderer>();
             target.AddComponent<IFSCL.VirtualWorld.MiniCarteCrd>();
             // Carthage's tunnels and core, its maze's disc and its other parts, and the maze with a tile.
-            IFSCL.VirtualWorld.CarthageTunnelElement Tunnel(string name)
-            {
-                var tunnel = PauseMenuTests.Make<IFSCL.VirtualWorld.CarthageTunnelElement>(name, false);
-                foreach (GameObject mesh in new[] { tunnel.mesh, tunnel.meshPath }) mesh.AddComponent<MeshRenderer>().material = new Material(Shader.Find("Standard"));
-                tunnel.gameObject.SetActive(true);
-                return tunnel;
-            }
-            world.carthage.tunnelMontagne = Tunnel("tunnelMontagne");
-            world.carthage.tunnelForet = Tunnel("tunnelForet");
-            world.carthage.tunnelBanquise = Tunnel("tunnelBanquise");
-            world.carthage.tunnelDesert = Tunnel("tunnelDesert");
-            world.carthage.core = PauseMenuTests.Make<IFSCL.VirtualWorld.CarthageElement>("core");
+            CarthageTunnelsAndCore(world.carthage);
             world.carthage.mazeDisc = new GameObject("mazeDisc").AddComponent<IFSCL.VirtualWorld.CarthageElement>();
             world.carthage.mazeDisc.gameObject.AddComponent<MeshRenderer>().material = new Material(Shader.Find("Standard"));
             ProgramsTests.FillParts(world.carthage);
@@ -1085,6 +1091,20 @@ namespace Game.Tests
                 Assert.Equal(picks[i].Item2 >= 1, heroes[i].isKnownFromSC);
                 Assert.Equal(picks[i].Item2 >= 1, heroes[i].IsGameAvailable());
             }
+        }
+
+        // Issue 42: a new Custom game with the option "Lyoko on startup" picked starts with Lyoko and its sectors created.
+        [Fact]
+        public void ANewCustomGameWithLyokoOnStartupHasLyokoCreated()
+        {
+            VirtualWorldScene world = StartedCustomGame(scene =>
+            {
+                CarthageTunnelsAndCore(Object.FindObjectOfType<IFSCL.VirtualWorld.TerritoireCarthage>());
+                ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan), 1); // the towers' scan window, which a tower's creation updates
+            }, (IFSCL.GameOptionName.lyokoOnStartup, 1));
+            Assert.Equal(IFSCL.VirtualBuildStatus.created, world.lyoko.GetStatus());
+            Assert.All(world.lyoko.listeTerritoires, t => Assert.Equal(IFSCL.VirtualBuildStatus.created, t.GetStatus()));
+            Assert.Contains(world.mountain, world.lyoko.listeTerritoires);
         }
 
         // Issue 34: the phone window lists the heroes who can be called with their numbers; the number shown, typed on

@@ -183,6 +183,7 @@ namespace Game.Tests
             realGuide.AddComponent<IFSCL.RealWorld.RealGuide>().lg3dSwap = Part<LG_3dSwap>("model", realGuide.transform);
             GameSceneData.instance.realGuidePrefab = realGuide;
             lyoko = Supercomputer("lyoko", Continent.europe);
+            typeof(VirtualBuild).GetField("status", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(lyoko, VirtualBuildStatus.notCreated); // its serialized status: not yet created
             carthage = Sector<TerritoireCarthage>("carthage", TerritoireType.carthage, lyoko);
             carthage.antiFallMazeClosingCollider = new GameObject("antiFallMazeClosingCollider");
             carthage.navmeshFlee = new GameObject("navmeshFlee");
