@@ -928,6 +928,7 @@ namespace Game.Tests
                 g.blockOverlay.link = g.compilationOverlay.link = g;
             });
             VirtualWorldScene world = VirtualWorldScene.Held(out GameScene scene);
+            PupitrePc.instance.firstBootScreen = PauseMenuTests.Make<FirstBootScreen>("FirstBootScreen", false); // Jérémie's PC's first boot screen, which its shutdown hides
             // The 3D views that the windows show (then those that the save reads; the battles' view stands with the battles), the consoles' connection grids, the elevator's map and the factory map's danger level.
             System.Reflection.MethodInfo make = typeof(PauseMenuTests).GetMethod(nameof(PauseMenuTests.Make), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
             foreach (System.Type view in typeof(IFSCL.AbstractWorld.Camera3D_Manager).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(IFSCL.AbstractWorld.Camera3D_Manager)) && !t.IsAbstract && t != typeof(IFSCL.AbstractWorld.ElevatorLockMap2D) && t != typeof(IFSCL.AbstractWorld.ReplikaFactoryBattle3D)))
