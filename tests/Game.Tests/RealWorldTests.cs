@@ -421,6 +421,37 @@ namespace Game.Tests
             Assert.False(Pupitre.IsUsingInterfaceCam());
             Assert.Equal(IFSCL.RealWorld.RealObjectif.GetByLocation(LocationProperty.superc).transform.position, player.transform.position);
         }
+
+        // Issue 47: Kadic's place mark is in a scene not yet loaded, so a teleport there asks the engine for the scene that
+        // Kadic's location config names and, once the engine has loaded it, takes the player to the mark.
+        [Fact]
+        public void ATeleportToKadicLoadsKadicsSceneThenTakesThePlayerThere()
+        {
+            GameSceneStartTests.StartedCustomGame(_ => new GameObject("EventSystem").AddComponent<UnityEngine.EventSystems.EventSystem>()); // and the scene's event system
+            GameObject mark = null;
+            System.Func<string, bool> build = EngineLoop.SceneBuilder;
+            EngineLoop.SceneBuilder = name =>
+            {
+                if (name != "KadicExterior") return build(name);
+                // Kadic's location manager and its place mark, as Kadic's scene holds them.
+                var kadic = RealWorldScene.Part<LocManager>("KadicLocManager", false, typeof(Cinemachine.CinemachineClearShot));
+                kadic.locConfig = Resources.Load<LocConfig>("DatabaseLC/LC_kadic");
+                kadic.transform.position = new Vector3(300f, 0f, 0f);
+                mark = new GameObject("obj_kadic");
+                mark.transform.SetParent(kadic.transform, false);
+                mark.AddComponent<IFSCL.RealWorld.RealObjectif>().location = LocationProperty.kadic;
+                kadic.gameObject.SetActive(true);
+                return true;
+            };
+            RealPlayerParametersV2 player = RealPlayerParametersV2.instance;
+
+            player.TeleportTo(LocationProperty.kadic, FadeType.None);
+            Assert.True(EngineLoop.RunUntil(() => mark != null, 10));
+            EngineLoop.Run(5);
+
+            Assert.True(UnityEngine.SceneManagement.SceneManager.GetSceneByName("KadicExterior").isLoaded);
+            Assert.Equal(new Vector3(300f, 0f, 0f), player.transform.position);
+        }
     }
 
     // The real world of the game scene, as the scene holds it: the stage, the lab, the supercomputer's room, the
