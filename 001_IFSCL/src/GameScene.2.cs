@@ -219,6 +219,9 @@ namespace IFSCL
             // guides), which the click's read of a save (the player's data) reads, made before the go as the other starts make them.
             VarG.InitSavableData();
             LyokoGuerrier.OnGameInit();
+            // The units' reference sheets and their names, which every unit's creation reads (GameScene.4.cs loads them here).
+            RefLyokoLife.Initialiser();
+            RefLyokoLife.Traduire();
             LyokoGuerrier.Initialiser();
             RealUnitUtilities.InitRealGuides();
             SystemWorldCanvas.instance._loadingScreen.ReceiveGo_FromGameScene();
