@@ -1267,6 +1267,34 @@ namespace Game.Tests
             Assert.Contains(world.mountain, world.lyoko.listeTerritoires);
         }
 
+        // Issue 45: a new Custom game with Lyoko on startup and Aelita's life at 1 has Aelita virtualised in a tower, from
+        // the units' reference sheets that the start loads.
+        [Fact]
+        public void ANewCustomGameWithLyokoAndAelitaOnStartupHasAelitaVirtualisedInATower()
+        {
+            var errors = new List<string>();
+            Application.LogCallback keep = (text, stack, type) => errors.Add(text);
+            Application.logMessageReceived += keep;
+            try
+            {
+                StartedCustomGame(scene =>
+                {
+                    CarthageTunnelsAndCore(Object.FindObjectOfType<IFSCL.VirtualWorld.TerritoireCarthage>());
+                    ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan), 1);
+                    VirtualWorldScene.LyokoGuidePrefab();
+                    ProgramsTests.HoldWindow<FVMapPrefab>(typeof(PrgVMap), 1, g => g.rawLocator.logo.AddComponent<Animator>()); // the virtual map, which locates her
+                    DataLoader.miniCartesPoints_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/MiniCartePoint"); // as DataLoader.Initialiser (the menu's) loads it
+                }, (IFSCL.GameOptionName.lyokoOnStartup, 1), (IFSCL.GameOptionName.aelitaLifeOnStartup, 1));
+            }
+            finally
+            {
+                Application.logMessageReceived -= keep;
+            }
+            Assert.DoesNotContain(errors, e => e.Contains("Couldn't find REF file"));
+            Assert.True(VarG.aelita.IsVirt());
+            Assert.True(VarG.aelita.GetGuide().inTour);
+        }
+
         // Issue 34: the phone window lists the heroes who can be called with their numbers; the number shown, typed on
         // its keypad, reaches that hero, and a number that nobody has reaches nobody.
         [Fact]

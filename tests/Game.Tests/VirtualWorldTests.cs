@@ -276,6 +276,30 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// The virtual units' prefab that LyokoGuide.Create instantiates, as the engine holds it (the scene data's): the
+        /// guide with its pathfinding parts, its map point, fog indicator, trigger and fall blip.
+        /// </summary>
+        internal static void LyokoGuidePrefab()
+        {
+            GameObject prefab = EngineLoop.CreatePrefab("LyokoGuidePrefab");
+            prefab.AddComponent<Pathfinding.Seeker>();
+            prefab.AddComponent<AIPathEnhanced>();
+            prefab.AddComponent<EnhancedRvoController>();
+            prefab.AddComponent<Pathfinding.SimpleSmoothModifier>();
+            prefab.AddComponent<RTSCam.FollowOnClick>();
+            Part<IFSCL.ChuteBlipFX>("blipChute", prefab.transform);
+            var guide = prefab.AddComponent<LyokoGuide>();
+            guide.hiddenByFowIndicator = Part<Transform>("hiddenByFowIndicator", prefab.transform).gameObject;
+            guide.Mpoint = Part<SpriteRenderer>("Mpoint", prefab.transform).gameObject;
+            guide.triggerCollider = Part<SphereCollider>("trigger", prefab.transform);
+            guide.Mcarte = Part<SpriteRenderer>("card", prefab.transform).gameObject.AddComponent<MiniCarte>();
+            guide.Mcarte.line = Part<LineRenderer>("line", guide.Mcarte.transform);
+            guide.Mcarte.symbSprite = Part<SpriteRenderer>("symbol", guide.Mcarte.transform);
+            guide.Mcarte.McarteSYMB = guide.Mcarte.symbSprite.gameObject;
+            GameSceneData.instance.lyokoGuidePrefab = prefab;
+        }
+
+        /// <summary>
         /// The game scene (its data, consoles, real-world canvas with its transfer bar, popups and system canvas)
         /// with the virtual world's objects (and what a test's scene also holds) and the scenes that its start loads,
         /// woken as the engine wakes it after the start's hooks for a story game, then frames until its start has set up
@@ -549,9 +573,13 @@ namespace Game.Tests
             guide.vehicleProfile.Setup(guide);
             guide.cocoonProfile.Setup(guide);
             guide.SetTerritoire(sector);
+            guide.battleProfile.DEF = RefLyokoLife.Get(name).defense;
+            guide.battleProfile.ATT = RefLyokoLife.Get(name).attack;
             return guide;
         }
 
+        // Issue 45: the battle reads the units' reference sheets and the battle actions that the game ships, as its start
+        // loads them.
         [Fact]
         public void ABattleStartsBetweenAWarriorAndAMonster()
         {
@@ -560,19 +588,6 @@ namespace Game.Tests
             var scene = PrgCombat.liste[0].graph.combatScene;
             var odd = MakeGuide("odd", Camp.JEREMIE, sector);
             var krab = MakeGuide("krabe", Camp.XANA, sector);
-            // The two units' reference sheets, as the DatabaseRef assets hold them.
-            foreach (var name in new[] { "odd", "krabe" })
-            {
-                var sheet = ScriptableObject.CreateInstance<RefLyokoLife>();
-                sheet.nom = name;
-                sheet.attack = 20;
-                sheet.defense = 10;
-                sheet.battleActions.Add(BattleAction.basicAttack);
-                RefLyokoLife.refListe.Add(sheet);
-            }
-            // The battle actions list asset with the basic attack (offensive, on any enemy).
-            IFSCL.BattleActionList.listeLoaded = ScriptableObject.CreateInstance<IFSCL.BattleActionList>();
-            IFSCL.BattleActionList.listeLoaded.content = new System.Collections.Generic.List<BattleActionREF> { new BattleActionREF { nom = BattleAction.basicAttack, actionType = BattleActionType.offensive, dmg = DamageType.low } };
             var sounds = new GameObject("BanqueSonore");
             sounds.SetActive(false);
             BanqueSonore.instance = sounds.AddComponent<BanqueSonore>();
