@@ -110,10 +110,14 @@ namespace IFSCL
 			VarG.InitLyoko();
 			VarG.InitSeaWorlds();
 			if (VarG.currentGameLoadedFromAnySave == -1) LyokoGuerrierUtils.CleanStartup(); // a new game's characters sent to their start, as the other starts do after the sea worlds
+			GameStart.FeedStudyAndResearch(); // Jérémie's completed studies and first research subject, as the other starts give them after the characters' start
 			foreach (Territoire t in Object.FindObjectsOfType<Territoire>()) t.Initialisation(t.nom, t.bipolarCoordinates, t.superc, t.tType, true, true);
 			foreach (SeaVehicle v in Object.FindObjectsOfType<SeaVehicle>()) v.Initialisation(v.nom, v.bipolarCoordinates);
 			SMap3D.Initialiser(); // then the virtual map and the network sector's map of the worlds, as the other starts do after the supercomputers (GameScene.10.cs), before a save is read
 			if (VarG.reseauParam != null) VarG.reseauParam.Initialiser();
+			if (VarG.gameMode == GameMode.Custom) GameStart.FeedInventory_Custom(); // then Jérémie's items in a Custom game, the first video diaries unlocked and, for a new game with "Replika discovered", a replika found, as the other starts make them after the network's set-up
+			GameStart.FeedDiairies();
+			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.replikaDiscovered).ToBool()) Supercalculateur.DiscoverRandomSc(false);
 			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.lyokoOnStartup).ToBool()) VarG.scLyoko.RecreateFromRAZ(); // a new game with "Lyoko on startup" starts with Lyoko built, as the other start builds it after the worlds' set-up
 			if (VarG.gameMode == GameMode.Story) ChapterManager.UpdateGMap(); // the chapter's scene (ChNN, its steps), as the other starts call it (CheckCallOnStartup); Camps.xana.Initialisation above enables XANA
 			while (SceneLoadManager.scenesBeingLoaded.Count > 0) yield return new WaitForEndOfFrame(); // then the scenes asked for are waited for, as the other starts wait

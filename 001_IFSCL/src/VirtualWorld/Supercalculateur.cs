@@ -221,6 +221,7 @@ namespace IFSCL.VirtualWorld
 		/// <summary>The scene's supercomputers, each set up with the values its object holds (as TestScene_MiniCard sets up "lyoko").</summary>
 		public static void Initialiser()
 		{
+			VarG.gridPositionsSc = SMap3D.Instance.gridScSpawnRef.GetAllVector3Copy(); // the places of the sea's map (its supercomputers' grid) that each replika's set-up takes one of
 			foreach (Supercalculateur sc in FindObjectsOfType<Supercalculateur>())
 				sc.Initialisation(sc.nom, false, sc.continent, sc.canbeFound, sc.discoveredOnStartup);
 		}
