@@ -200,6 +200,13 @@ namespace Game.Tests
                 System.Threading.Thread.Sleep(1);
             }
         }
+
+        /// <summary>The launcher's preload of the lists that the game's start gives out: the items, video diaries and research subjects.</summary>
+        public static void StartData()
+        {
+            foreach (var load in new System.Func<UnityEngine.Events.UnityAction, System.Threading.Tasks.Task>[] { IFSCL.RealWorld.Inventory.InventoryItem.Task_LOAD, VideoDiaryFile.Task_LOAD, ResearchSubject.LoadResearchSubjects })
+                Preload(load);
+        }
     }
 
     // What every test of this file starts from and gives back: a fresh engine, a temp data folder
@@ -267,6 +274,7 @@ namespace Game.Tests
             RAZ.restarting = true; // the game's characters, as a restart resets them
             RealUnit.RazALL_FromRestart();
             IFSCL.RealWorld.RealObjectif.RazALL_Objectives(); // the place marks of the scene, gone with it
+            IFSCL.RealWorld.Inventory.InventoryManager.RAZ(); // and the inventory that a Custom game's start fills
             RAZ.restarting = false;
             foreach (LevelableOption option in LevelableOption.listeCustomGame) option.ResetValue(); // the options' values before the player picks any
             RadialMenuV2.inputEnabled = false; // the radial menu's inputs, off as a fresh start has them
@@ -583,6 +591,7 @@ namespace Game.Tests
             MenuTestsKit.Popups();
             SystemWorldCanvas system = MenuTestsKit.SystemCanvas();
             GameSceneObjects.SceneData();
+            GameSceneObjects.StartData();
             foreach (Component kept in new Component[] { system, PopupManager.instance }) Object.DontDestroyOnLoad(kept.gameObject); // the launcher's
             IFSCL.Save.SavedProfileOptions.completedChList = completed;
             var layout = new GameObject("LayoutStoryGame").AddComponent<LayoutStoryGame>();
@@ -857,6 +866,7 @@ namespace Game.Tests
             MenuTestsKit.Popups();
             SystemWorldCanvas system = MenuTestsKit.SystemCanvas();
             GameSceneObjects.SceneData();
+            GameSceneObjects.StartData();
             foreach (Component kept in new Component[] { system, PopupManager.instance }) Object.DontDestroyOnLoad(kept.gameObject); // the launcher's
             GameSceneObjects.StartScenes(() =>
             {
@@ -922,11 +932,7 @@ namespace Game.Tests
                 foreach (MenuCom menu in new[] { g.menuPrincipal, g.menuSecondaire, g.menuSecondaireD, g.menuMaze }) menu.gameObject.AddComponent<CanvasGroup>();
             });
             ProgramsTests.HoldWindow<FVisuelUHDPrefab>(typeof(PrgVisuelUHD), 1, g => g.unstableBox.AddComponent<CanvasGroup>());
-            ProgramsTests.HoldWindow<FMacrocodeEditeurPrefab>(typeof(PrgMacrocodeEditeur), 1, g =>
-            {
-                g.gameObject.AddComponent<Image>();
-                g.blockOverlay.link = g.compilationOverlay.link = g;
-            });
+            MacrocodeWindows();
             VirtualWorldScene world = VirtualWorldScene.Held(out GameScene scene);
             PupitrePc.instance.firstBootScreen = PauseMenuTests.Make<FirstBootScreen>("FirstBootScreen", false); // Jérémie's PC's first boot screen, which its shutdown hides
             // The 3D views that the windows show (then those that the save reads; the battles' view stands with the battles), the consoles' connection grids, the elevator's map and the factory map's danger level.
@@ -1085,6 +1091,18 @@ namespace Game.Tests
                     ProgramsTests.FillParts(meter, 1);
                     ProgramsTests.FillParts(meter.gauge);
                 }
+            MacrocodeWindows(); // and the laptop's macrocode windows, which its pick-up into Jérémie's inventory closes
+        }
+
+        // The macrocode compiler's and editor's windows, as the engine holds them.
+        static void MacrocodeWindows()
+        {
+            ProgramsTests.HoldWindow<FMacrocodeCompilerPrefab>(typeof(PrgMacrocodeCompiler), 1);
+            ProgramsTests.HoldWindow<FMacrocodeEditeurPrefab>(typeof(PrgMacrocodeEditeur), 1, g =>
+            {
+                g.gameObject.AddComponent<Image>();
+                g.blockOverlay.link = g.compilationOverlay.link = g;
+            });
         }
 
         static void Key(KeyCode key)
@@ -1265,6 +1283,32 @@ namespace Game.Tests
             Assert.Equal(IFSCL.VirtualBuildStatus.created, world.lyoko.GetStatus());
             Assert.All(world.lyoko.listeTerritoires, t => Assert.Equal(IFSCL.VirtualBuildStatus.created, t.GetStatus()));
             Assert.Contains(world.mountain, world.lyoko.listeTerritoires);
+        }
+
+        // Issue 46: a new Custom game's start gives Jérémie his items: his phone and laptop are in the inventory.
+        [Fact]
+        public void ANewCustomGamesInventoryHoldsJeremiesPhoneAndLaptop()
+        {
+            StartedCustomGame(null);
+            Assert.True(IFSCL.RealWorld.Inventory.InventoryManager.IsItemInstancePossessed("phoneJeremy"));
+            Assert.True(IFSCL.RealWorld.Inventory.InventoryManager.IsItemInstancePossessed("laptop"));
+        }
+
+        // Issue 46: a new Custom game with the option "Replika discovered" picked starts with one of the scene's replikas'
+        // supercomputers discovered.
+        [Fact]
+        public void ANewCustomGameWithReplikaDiscoveredHasAReplikaDiscovered()
+        {
+            IFSCL.VirtualWorld.Supercalculateur replika = null;
+            StartedCustomGame(_ =>
+            {
+                replika = new GameObject("replika").AddComponent<IFSCL.VirtualWorld.Supercalculateur>();
+                replika.nom = "replika";
+                replika.continent = Continent.asia;
+                replika.canbeFound = true;
+                IFSCL.VirtualWorld.SMap3D.Instance.gridScSpawnRef.v3_localPositions.Add(Vector3.zero); // a place of the sea map's grid, as the scene holds it
+            }, (IFSCL.GameOptionName.replikaDiscovered, 1));
+            Assert.True(replika.IsDiscovered());
         }
 
         // Issue 34: the phone window lists the heroes who can be called with their numbers; the number shown, typed on

@@ -289,6 +289,7 @@ namespace Game.Tests
             MenuTestsKit.Popups();
             MenuTestsKit.SystemCanvas();
             GameSceneObjects.SceneData();
+            GameSceneObjects.StartData();
             var world = Held(out GameScene gameScene);
             alsoHeld?.Invoke(gameScene);
             GameSceneObjects.StartScenes(); // and the scenes that its start loads
