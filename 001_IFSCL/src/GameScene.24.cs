@@ -118,6 +118,7 @@ namespace IFSCL
 			if (VarG.gameMode == GameMode.Story) ChapterManager.UpdateGMap(); // the chapter's scene (ChNN, its steps), as the other starts call it (CheckCallOnStartup); Camps.xana.Initialisation above enables XANA
 			while (SceneLoadManager.scenesBeingLoaded.Count > 0) yield return new WaitForEndOfFrame(); // then the scenes asked for are waited for, as the other starts wait
 			AbstractVirtualWorld.instance.Init(); // the abstract world's objective line and target effects (which the virtual map's follow clears), as the other starts set it up
+			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.lyokoOnStartup).ToBool()) Skidbladnir.instance.DirectVirtFromExtrasOption(LevelableOption.GetOp(GameOptionName.sector5ExtrasOnStartup).currentValue); // then the skid made at once for the sector 5 extras, as the other start makes it once the abstract world is set up
 
 			RealMapItem.Initialisation(RealMapItemType.meteor);
 			RealMapItem.Initialisation(RealMapItemType.pylon);

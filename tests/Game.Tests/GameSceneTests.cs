@@ -125,6 +125,7 @@ namespace Game.Tests
                     stage.RTCam_LyokoMap.AddComponent<Camera>();
                     stage.camLocatorLOAD.AddComponent<Camera>();
                     stage.camLocatorParentLOAD.AddComponent<Animator>();
+                    foreach (MeshRenderer model in new[] { stage.skidMR, stage.navskidMR, stage.damagedMR }) model.sharedMaterial = new Material(Shader.Find("Standard")); // the skid's materials, which its models' colours set
                     stage.gameObject.SetActive(true);
                     var world = PauseMenuTests.Make<IFSCL.VirtualWorld.AbstractVirtualWorld>("AbstractVirtualWorld", false);
                     world.fxTarget.gameObject.AddComponent<LanvoVo.FaceCam>(); // its target effect and data sphere, which face the virtual map's camera
@@ -1293,6 +1294,101 @@ namespace Game.Tests
             Assert.DoesNotContain(errors, e => e.Contains("Couldn't find REF file"));
             Assert.True(VarG.aelita.IsVirt());
             Assert.True(VarG.aelita.GetGuide().inTour);
+        }
+
+        // Issue 46: a new Custom game with "Lyoko on startup" and the sector 5 extras at 3 starts with the skid created in
+        // Carthage with its four navskids, and powered; a typed "skid.autopilot.on" turns its autopilot on.
+        [Fact]
+        public void ANewCustomGameWithTheSector5ExtrasAt3HasTheSkidCreatedAndItsAutopilotTyped()
+        {
+            GameSceneObjects.Preload(StringValue.Task_LOAD); // the launcher's preload of the string values, which name the skid's modules,
+            GameSceneObjects.Preload(HolovisFile.Task_LOAD); // and of the holovis files, one of which the start's end locks
+            VirtualWorldScene world = StartedCustomGame(_ =>
+            {
+                CarthageTunnelsAndCore(Object.FindObjectOfType<IFSCL.VirtualWorld.TerritoireCarthage>());
+                ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan), 1, g => g.scannedTower = null); // the towers' scan window, no tower scanned yet
+                SkidParts();
+            }, (IFSCL.GameOptionName.lyokoOnStartup, 1), (IFSCL.GameOptionName.sector5ExtrasOnStartup, 3));
+            Assert.Equal(IFSCL.VirtualBuildStatus.created, world.skid.GetStatus());
+            Assert.Same(world.carthage, world.skid.GetGuide().GetTerritoire());
+            Assert.All(IFSCL.Skid.Navskid.listeNavskid, n => Assert.True(n.IsMater()));
+            Assert.Equal(IFSCL.Skid.RawPowerState.PowerReceived, world.skid.rawPowerState);
+
+            PrgTerminal terminal = ProgramsF.GetA_SC<PrgTerminal>();
+            terminal.ExecuteOrClose();
+            EngineLoop.Run(30);
+            ((FTerminalPrefab)terminal.GetGraph()).inputField.text = "skid.autopilot.on";
+            terminal.CallEnter();
+            Assert.True(world.skid.autopilot);
+        }
+
+        /// <summary>
+        /// What the skid's creation reaches, as the game scene and the engine hold it: the four navskids, their control
+        /// windows (their animator and gauges) and the views of their cameras, Carthage's skid anchors, graph and rooms'
+        /// zones (each a mesh where its room is), the network sector's graph and sea blocks' target, the sea's danger level,
+        /// the skid's cockpit view (its panels and model), and the game data's prefabs: the units' guide, the skid's and
+        /// navskids' virtual map models and the units' spawn effect.
+        /// </summary>
+        static void SkidParts()
+        {
+            foreach (string name in new[] { "navskidP", "navskidR", "navskidY", "navskidS" }) new GameObject(name).AddComponent<IFSCL.Skid.Navskid>().nom = name;
+            ProgramsTests.HoldWindow<FNavskidControlPrefab>(typeof(PrgNavskidControl), 1, g =>
+            {
+                g.gameObject.AddComponent<Animator>();
+                ProgramsTests.FillParts(g.shieldHullDisplay, 1);
+            });
+            foreach (bool grey in new[] { false, true }) // and the two views of the navskids' cameras that the windows show
+            {
+                var view = PauseMenuTests.Make<IFSCL.AbstractWorld.Navskid3D>("Navskid3D", false);
+                view.isGreyInstance = grey;
+                view.gameObject.SetActive(true);
+            }
+            var carthage = Object.FindObjectOfType<IFSCL.VirtualWorld.TerritoireCarthage>();
+            carthage.skidbladnirAnchor = GameSceneObjects.Child<IFSCL.VirtualWorld.CarthageElement>(carthage.gameObject, "skidbladnirAnchor");
+            carthage.outGarageSkidAnchor = GameSceneObjects.Child<IFSCL.VirtualWorld.CarthageElement>(carthage.gameObject, "outGarageSkidAnchor");
+            carthage.outGarageSkidAnchor.transform.localPosition = new Vector3(0, 0, 50);
+            carthage.graph = new GameObject("graph");
+            int rooms = 0;
+            GameObject Zone(string name)
+            {
+                var zone = GameSceneObjects.Child<MeshRenderer>(carthage.gameObject, name).gameObject;
+                zone.transform.localPosition = Vector3.up * 100 * ++rooms;
+                return zone;
+            }
+            carthage.mazeEntryZone = Zone("mazeEntryZone");
+            carthage.arenaZone = Zone("arenaZone");
+            carthage.arenaZone2 = Zone("arenaZone2");
+            carthage.towerRoomZone = Zone("towerRoomZone");
+            carthage.domeBridgeZone = Zone("domeBridgeZone");
+            carthage.coreRoomZone = Zone("coreRoomZone");
+            carthage.garageRoomZone = Zone("garageRoomZone");
+            carthage.garageElevatorZone = Zone("garageElevatorZone");
+            carthage.domeElevatorZone = Zone("domeElevatorZone");
+            carthage.keyRoomZone = Zone("keyRoomZone");
+            var network = Object.FindObjectOfType<IFSCL.VirtualWorld.TerritoireReseau>();
+            network.graph = new GameObject("graph");
+            network.proceduralSeaBlocksTarget = new GameObject("seaBlocksTarget");
+            new GameObject("DangerLevelAlgorithm_SMap").AddComponent<IFSCL.Skid.DangerLevelAlgorithm_SMap>();
+            var cockpit = PauseMenuTests.Make<IFSCL.AbstractWorld.SkidControl3D>("SkidControl3D", false);
+            cockpit.modelManager.gameObject.AddComponent<Animator>();
+            cockpit.gameObject.SetActive(true);
+
+            VirtualWorldScene.LyokoGuidePrefab();
+            var skidModel = EngineLoop.CreatePrefab("vmapSkidbladnir").AddComponent<IFSCL.Skid.SkidbladnirVmap>();
+            ProgramsTests.FillParts(skidModel, 1);
+            skidModel.modelManager.gameObject.AddComponent<Animator>();
+            GameSceneObjects.Child<ParticleSystem>(skidModel.gameObject, "expulseParticles");
+            GameSceneObjects.Child<MeshRenderer>(skidModel.gameObject, "drainFX");
+            skidModel.navskidAnchors = new[] { "navskidP", "navskidR", "navskidY", "navskidS" }.Select(n => GameSceneObjects.Child<Transform>(skidModel.gameObject, n + "Anchor").gameObject).ToArray();
+            GameSceneData.instance.vmapSkidbladnir = skidModel.gameObject;
+            var navskidModel = EngineLoop.CreatePrefab("vmapNavskid").AddComponent<IFSCL.Skid.NavskidVmap>();
+            ProgramsTests.FillParts(navskidModel);
+            navskidModel.gameObject.AddComponent<Animator>();
+            GameSceneData.instance.vmapNavskid = navskidModel.gameObject;
+            GameObject spawnFx = EngineLoop.CreatePrefab("Fx_LyokoGuideSpawn_Prefab");
+            spawnFx.AddComponent<IFSCL.VirtualWorld.Fx_Vmap>().ad = spawnFx.AddComponent<AudioSource>();
+            GameSceneData.instance.outResourcesPool_FX = new Object[] { spawnFx };
+            DataLoader.miniCartesPoints_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/MiniCartePoint"); // the map points' sprite sheet, as DataLoader.Initialiser (the menu's) loads it
         }
 
         // Issue 34: the phone window lists the heroes who can be called with their numbers; the number shown, typed on

@@ -277,7 +277,7 @@ namespace Game.Tests
 
         /// <summary>
         /// The virtual units' prefab that LyokoGuide.Create instantiates, as the engine holds it (the scene data's): the
-        /// guide with its pathfinding parts, its map point, fog indicator, trigger and fall blip.
+        /// guide with its pathfinding parts, its map point, fog indicator, trigger, fall blip and map card.
         /// </summary>
         internal static void LyokoGuidePrefab()
         {
@@ -289,11 +289,14 @@ namespace Game.Tests
             prefab.AddComponent<RTSCam.FollowOnClick>();
             Part<IFSCL.ChuteBlipFX>("blipChute", prefab.transform);
             var guide = prefab.AddComponent<LyokoGuide>();
+            guide.elementType = ElementTypes.LyokoGuide;
             guide.hiddenByFowIndicator = Part<Transform>("hiddenByFowIndicator", prefab.transform).gameObject;
             guide.Mpoint = Part<SpriteRenderer>("Mpoint", prefab.transform).gameObject;
             guide.triggerCollider = Part<SphereCollider>("trigger", prefab.transform);
             guide.Mcarte = Part<SpriteRenderer>("card", prefab.transform).gameObject.AddComponent<MiniCarte>();
+            guide.Mcarte.linkedPoint = guide; // the card marks its guide, which its line joins (two points)
             guide.Mcarte.line = Part<LineRenderer>("line", guide.Mcarte.transform);
+            guide.Mcarte.line.positionCount = 2;
             guide.Mcarte.symbSprite = Part<SpriteRenderer>("symbol", guide.Mcarte.transform);
             guide.Mcarte.McarteSYMB = guide.Mcarte.symbSprite.gameObject;
             GameSceneData.instance.lyokoGuidePrefab = prefab;
