@@ -63,10 +63,11 @@ namespace Game.Tests
             return renderer;
         }
 
-        // A tower of the sector, with its parts (model, fog of war, map card, virtualisation zone).
-        static Tour Tower(Territoire sector)
+        // A tower of the sector, with its parts (model, fog of war, map card, virtualisation zone), woken once they are set.
+        internal static Tour Tower(Territoire sector)
         {
             var go = new GameObject("tower");
+            go.SetActive(false);
             go.transform.SetParent(sector.transform);
             Painted(go);
             go.AddComponent<MeshFilter>();
@@ -91,6 +92,7 @@ namespace Game.Tests
             tower.noVirtZone = Part<NoVirtZone>("noVirtZone", go.transform);
             Painted(tower.noVirtZone.gameObject);
             sector.towerList.Add(tower);
+            go.SetActive(true);
             return tower;
         }
 
@@ -388,6 +390,8 @@ namespace Game.Tests
         {
             EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the tests' objects are in
             PrgCombat.ClearLikeDomainReload(); // a fresh start's battle list (other tests' scenes create battles too)
+            GameSceneLoop.RAZ_FromRestart(); // and the loop's cached program references and disc readers, whatever an earlier test's programs left
+            Generic_PrgLecteur.RazAll_FromRestart();
         }
 
         // The static state these tests set, back to what a fresh start has.
@@ -439,17 +443,18 @@ namespace Game.Tests
             return text;
         }
 
-        // The battle card prefab (GameSceneData.carteGraphCombat) with its status icons.
-        static GameObject MakeBattleCardPrefab()
+        // The battle card prefab (GameSceneData.carteGraphCombat) with its status icons, or as given the units' card
+        // prefab (GameSceneData.cgPrefabLoad).
+        static GameObject MakeBattleCardPrefab(string name = "carteGraphCombat", CardType type = CardType.battle)
         {
             DataLoader.carteJeuAPPV_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/AP_PV_AnimBitmap");
             DataLoader.carteJeuPortrait_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuPortrait");
             DataLoader.carteJeuFond_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuFond");
-            var card = EngineLoop.CreatePrefab("carteGraphCombat");
+            var card = EngineLoop.CreatePrefab(name);
             card.AddComponent<Animator>();
             card.AddComponent<UnityEngine.UI.Image>();
             var graph = card.AddComponent<CarteGraph>();
-            graph.cardType = CardType.battle;
+            graph.cardType = type;
             graph.statusContainer = Make<IFSCL.StatusContainer>("status", card.transform);
             ProgramsTests.FillParts(graph.statusContainer);
             foreach (var icon in graph.statusContainer.GetComponentsInChildren<Transform>(true))
@@ -644,6 +649,88 @@ namespace Game.Tests
             Assert.Equal(Camp.XANA, scene.currentAttacker);
             Assert.Same(krabCard, scene.currentBattleGuide);
             Assert.Equal(1, scene.tourCompletTotal);
+        }
+
+        // Issue 51: a new Custom game with Lyoko on startup and Aelita's life at 1 (Aelita virtualised in a tower), started as
+        // the engine starts it; XANA takes the tower of her sector and sends a monster after her, which the game creates, and
+        // Aelita gets out of her tower by the player's order on her communication card.
+        [Fact]
+        public void XanasTowerSendsAMonsterAfterAelitaWhoGetsOutOfHerTower()
+        {
+            GameSceneStartTests.StartedCustomGame(_ =>
+            {
+                // What Lyoko's creation and Aelita's virtualisation reach (as the test of her start holds them), and
+                // Carthage's tower, with which XANA's monster creation compares its tower.
+                var carthage = UnityEngine.Object.FindObjectOfType<TerritoireCarthage>();
+                GameSceneStartTests.CarthageTunnelsAndCore(carthage);
+                VirtualWorldScene.Tower(carthage);
+                ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan), 1);
+                VirtualWorldScene.LyokoGuidePrefab();
+                ProgramsTests.HoldWindow<FVMapPrefab>(typeof(PrgVMap), 1, g =>
+                {
+                    g.rawLocator.gameObject.AddComponent<CanvasGroup>(); // the locator's fading group, and its sector logo's animator
+                    g.rawLocator.logo.AddComponent<Animator>();
+                });
+                DataLoader.miniCartesPoints_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/MiniCartePoint"); // as DataLoader.Initialiser (the menu's) loads it
+                // What the loop's timers reach: the disc readers', codes generator's, reboot's and hyperscan's windows, the
+                // four navskids, the Scyphozoa's and Guardian's holders, Aelita's visual (its window with the cards' prefab,
+                // its camera and the tower's inside), the lab's side monitors, and the earth-link window that XANA's
+                // attack opens.
+                ProgramsTests.HoldWindow<FLecteurCDPrefab>(typeof(PrgLecteurCD));
+                ProgramsTests.HoldWindow<FLecteurFDPrefab>(typeof(PrgLecteurFD));
+                ProgramsTests.HoldWindow<FMaterCodeGeneratorPrefab>(typeof(PrgMaterCodeGenerator));
+                ProgramsTests.HoldWindow<FRebootPrefab>(typeof(PrgReboot));
+                ProgramsTests.HoldWindow<FHyperscanPrefab>(typeof(PrgHyperscan));
+                foreach (string name in new[] { "navskidP", "navskidR", "navskidY", "navskidS" }) new GameObject(name).AddComponent<IFSCL.Skid.Navskid>().nom = name;
+                new GameObject("meduse").AddComponent<MeduseFonctions>();
+                new GameObject("gardien").AddComponent<GardienFonctions>();
+                ProgramsTests.HoldWindow<FVisuelUHDPrefab>(typeof(PrgVisuelUHD), 1, g => g.unstableBox.AddComponent<CanvasGroup>());
+                GameSceneData.instance.cgPrefabLoad = MakeBattleCardPrefab("CarteGraphPrefab", CardType.regular).GetComponent<CarteGraph>();
+                PauseMenuTests.Make<VisuelAelita3D>("VisuelAelita3D");
+                var towerInterior = PauseMenuTests.Make<TowerInterior3D>("TowerInterior3D", false);
+                towerInterior.systemeParticules.AddComponent<ParticleSystem>();
+                towerInterior.gameObject.SetActive(true);
+                PauseMenuTests.Make<PupitreSideScreens>("PupitreSideScreens");
+                ProgramsTests.HoldWindow<FXanaTerrestrePrefab>(typeof(PrgXanaTerrestre), 1);
+                // What a monster's creation reaches: the units' spawn effect and the slots of a group's units.
+                GameObject spawnFx = EngineLoop.CreatePrefab("Fx_LyokoGuideSpawn_Prefab");
+                spawnFx.AddComponent<Fx_Vmap>().ad = spawnFx.AddComponent<AudioSource>();
+                GameSceneData.instance.outResourcesPool_FX = new UnityEngine.Object[] { spawnFx };
+                var grouping = new GameObject("Grouping").AddComponent<Grouping>();
+                for (int i = 0; i < 5; i++) grouping.offsetListLOAD.Add(Make<Transform>("slot" + i, grouping.transform));
+                // The communication card's window: its symbol's animator and its four menus (hidden until shown), each with
+                // its buttons.
+                ProgramsTests.HoldWindow<FComCartePrefab>(typeof(PrgComCarte), 1, g =>
+                {
+                    g.symbole.AddComponent<Animator>();
+                    foreach (var (menu, type) in new[] { (g.menuPrincipal, TypeMenu.principal), (g.menuSecondaire, TypeMenu.secondaire), (g.menuSecondaireD, TypeMenu.secondaireD), (g.menuMaze, TypeMenu.maze) })
+                    {
+                        menu.typeM = type;
+                        menu.gameObject.AddComponent<UnityEngine.UI.Image>();
+                        menu.gameObject.AddComponent<CanvasGroup>();
+                        for (int i = 0; i < 8; i++) ProgramsTests.FillParts(Make<BtnCom>("btn" + i, menu.transform));
+                        menu.gameObject.SetActive(false);
+                    }
+                });
+            }, (GameOptionName.lyokoOnStartup, 1), (GameOptionName.aelitaLifeOnStartup, 1));
+            LyokoGuide aelita = VarG.aelita.GetGuide();
+            Tour tower = aelita.GetTerritoire().towerList[0];
+
+            // XANA takes the tower of her sector, as its turn does: its check on the loop's slow step sends a monster after
+            // her, created once its appearance ends.
+            Camps.xana.ActiverTour(tower.inUniverseID, true);
+            LyokoGuide monster = null;
+            Assert.True(EngineLoop.RunUntil(() => (monster = LyokoGuide.liste.FirstOrDefault(g => g != null && g.camp == Camp.XANA && g.nestedIN == null && g.status == VirtualBuildStatus.created)) != null, 600));
+            Assert.Same(aelita.GetTerritoire(), monster.GetTerritoire());
+            Assert.Same(aelita, monster.objectif);
+
+            // The virtual map's locator bar ends its animation (the engine plays its event): the map centres on Aelita and
+            // opens her communication card, on its actions in her tower; the player clicks "get out".
+            ((FVMapPrefab)ProgramsF.GetA_SC<PrgVMap>().GetGraph()).rawLocator.Anm_OnLocEnded();
+            EngineLoop.Run(30);
+            PrgComCarte card = PrgComCarte.liste.Single(c => c.nom == "aelita");
+            card.graph.menuSecondaire.GetBtnArray().Single(b => b.gameObject.activeSelf && b.buttonAction == TypeButtonAction.sortirTour).Btn();
+            Assert.True(EngineLoop.RunUntil(() => !aelita.inTour && !aelita.IsInTransition(), 600));
         }
 
         // Issue 28: the tower of a sector of the scene, set up by the game's start.

@@ -58,7 +58,7 @@ namespace IFSCL.RealWorld
             cR_milisecondes = 99f;
             T_lastChance.Start();
 
-            ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.LP).Execution(false, false);
+            ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.SC).Execution(false, false);
         }
 
         public void UpdateTimerFast()
@@ -103,12 +103,12 @@ namespace IFSCL.RealWorld
             // growth.
             if (!recyclable && !VarG.modePause)
             {
-                ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.LP).SetAttack(this);
+                ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.SC).SetAttack(this);
 
                 if (!StoryConstantList.GetREF(StoryConstantType.lckXanaTerrestreWindow).IsOn() &&
-                    !ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.LP).IsOpen(false))
+                    !ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.SC).IsOpen(false))
                 {
-                    ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.LP).Execution(false, false);
+                    ProgramsF.GetAByOS<PrgXanaTerrestre>(OSTarget.SC).Execution(false, false);
                 }
 
                 if (legacy_continousEarthDamages)

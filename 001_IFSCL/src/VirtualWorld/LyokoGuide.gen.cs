@@ -453,6 +453,12 @@ namespace IFSCL.VirtualWorld
                 orderProfile.OnLanding_ReloadOrder(this);
             }
             lgTransition = LgTransitions.none;
+            // The appearance's end puts the new guide into play: one still inCreation (set by
+            // Determiner) is created, as TranslateAsMonster does.
+            if (status == VirtualBuildStatus.inCreation)
+            {
+                status = VirtualBuildStatus.created;
+            }
             // A random block of 3 to 9 s is started after the guide appears.
             StartBlockTimer(UnityEngine.Random.Range(3f, 9f));
             gameObject.SetActive(true);
