@@ -219,8 +219,13 @@ namespace IFSCL
             // guides), which the click's read of a save (the player's data) reads, made before the go as the other starts make them.
             VarG.InitSavableData();
             LyokoGuerrier.OnGameInit();
-            // The units' reference sheets and their names, which every unit's creation reads (GameScene.4.cs loads them here).
+            // The data folder's files, the agenda's days and the lab's security door code, as GameScene.4.cs makes them before the sheets.
+            DesktopFolderDB.Initialiser();
+            IFSCL.UI.PlayerAgenda.Initialiser();
+            DamCorridorLocManager.Initialiser();
+            // The units' reference sheets and their names, which every unit's creation reads (GameScene.4.cs loads them here), and the TV's presenters.
             RefLyokoLife.Initialiser();
+            IFSCL.RealWorld.PresentateurTV.Initialiser();
             RefLyokoLife.Traduire();
             LyokoGuerrier.Initialiser();
             RealUnitUtilities.InitRealGuides();

@@ -105,6 +105,7 @@ namespace IFSCL
 			// windows (Scanner.RAZ_AllByRestart), then VarG's links to the scene's objects, as every other start makes them.
 			for (int i = 0; i < 3; i++) new Scanner(i);
 			VarG.OnGameInit();
+			GaugeVirtualObject.Initialisation(); // the energy gauges' timer, as GameScene.4.cs starts it after OnGameInit
 			SoftwareCode.DelayedContentGeneration(); // the software codes' contents (their seeds), as the other starts make them after OnGameInit
 			Supercalculateur.Initialiser();
 			VarG.InitLyoko();
@@ -117,11 +118,13 @@ namespace IFSCL
 			if (VarG.reseauParam != null) VarG.reseauParam.Initialiser();
 			if (VarG.gameMode == GameMode.Custom) GameStart.FeedInventory_Custom(); // then Jérémie's items in a Custom game, the first video diaries unlocked and, for a new game with "Replika discovered", a replika found, as the other starts make them after the network's set-up
 			GameStart.FeedDiairies();
+			SoftwareBlockCode.InitExceptionsStrings(); // the code rules' texts that the programming book's pages show, as GameScene.4.cs sets them after the diaries
 			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.replikaDiscovered).ToBool()) Supercalculateur.DiscoverRandomSc(false);
 			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.lyokoOnStartup).ToBool()) VarG.scLyoko.RecreateFromRAZ(); // a new game with "Lyoko on startup" starts with Lyoko built, as the other start builds it after the worlds' set-up
 			if (VarG.gameMode == GameMode.Story) ChapterManager.UpdateGMap(); // the chapter's scene (ChNN, its steps), as the other starts call it (CheckCallOnStartup); Camps.xana.Initialisation above enables XANA
 			while (SceneLoadManager.scenesBeingLoaded.Count > 0) yield return new WaitForEndOfFrame(); // then the scenes asked for are waited for, as the other starts wait
 			AbstractVirtualWorld.instance.Init(); // the abstract world's objective line and target effects (which the virtual map's follow clears), as the other starts set it up
+			if (RealPlayerParametersV2.instance) RealPlayerParametersV2.instance.InitialiserLifeForm(); // the player's dot in the elevator window, as the other starts make it after the abstract world's set-up, once the real world is set up
 			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.lyokoOnStartup).ToBool()) Skidbladnir.instance.DirectVirtFromExtrasOption(LevelableOption.GetOp(GameOptionName.sector5ExtrasOnStartup).currentValue); // then the skid made at once for the sector 5 extras, as the other start makes it once the abstract world is set up
 
 			RealMapItem.Initialisation(RealMapItemType.meteor);

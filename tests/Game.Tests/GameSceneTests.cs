@@ -184,6 +184,12 @@ namespace Game.Tests
             bank.AddComponent<MissionMusicAI>();
 
             GameSceneData.instance = Resources.Load<GameSceneData>("GameSceneData_DB");
+            // The scene data's prefab of a unit's shape on the elevator's 2D map, as the engine holds it.
+            GameObject lifeForm = EngineLoop.CreatePrefab("LifeFormElevator2D");
+            lifeForm.AddComponent<SpriteRenderer>();
+            lifeForm.AddComponent<IFSCL.RealWorld.LifeFormElevator2D>().sphere = new GameObject("sphere");
+            lifeForm.GetComponent<IFSCL.RealWorld.LifeFormElevator2D>().sphere.transform.SetParent(lifeForm.transform);
+            GameSceneData.instance.elevatorLifeFormPrefab = lifeForm;
             GameObject objectiveLine = EngineLoop.CreatePrefab("ObjectiveLinePrefab"); // and the virtual map's objective line, as the engine holds its prefab
             objectiveLine.AddComponent<IFSCL.VirtualWorld.ObjectiveLine>().lr = objectiveLine.AddComponent<LineRenderer>();
             GameSceneData.instance.ObjectiveLinePrefab = objectiveLine;

@@ -531,12 +531,6 @@ namespace Game.Tests
         {
             LocConfig.PRE_LOAD(); // the preload's location configs (GamePreInit), which the scene's locations name
             new GameObject("A*").AddComponent<AstarPath>(); // the scene's pathfinder
-            // The scene data's prefab of a unit's shape on the elevator's 2D map, as the engine holds it.
-            GameObject lifeForm = EngineLoop.CreatePrefab("LifeFormElevator2D");
-            lifeForm.AddComponent<SpriteRenderer>();
-            lifeForm.AddComponent<IFSCL.RealWorld.LifeFormElevator2D>().sphere = new GameObject("sphere");
-            lifeForm.GetComponent<IFSCL.RealWorld.LifeFormElevator2D>().sphere.transform.SetParent(lifeForm.transform);
-            GameSceneData.instance.elevatorLifeFormPrefab = lifeForm;
             // The supercomputer's circuits, with the configurations (the engine's assets) they start in and require.
             var circuits = Part<SupercCircuitsManager>("SupercCircuitsManager");
             circuits.config_sc_CURRENT = ScriptableObject.CreateInstance<ScCircuitConfig>();
