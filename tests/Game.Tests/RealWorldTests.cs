@@ -452,6 +452,39 @@ namespace Game.Tests
             Assert.True(UnityEngine.SceneManagement.SceneManager.GetSceneByName("KadicExterior").isLoaded);
             Assert.Equal(new Vector3(300f, 0f, 0f), player.transform.position);
         }
+
+        // Issue 50: in a started game, a typed "tv" opens the TV's window and shows the TV with its presenter, Claire, whose
+        // asset the start loads from the shipped DatabaseTV. The scene holds the TV's window (its four sound bars and its
+        // source) and the TV's 3D view with its info pictures (blank).
+        [Fact]
+        public void ATypedTvShowsTheTvWithClaire()
+        {
+            GameSceneStartTests.StartedCustomGame(_ =>
+            {
+                ProgramsTests.HoldWindow<FTelevisionPrefab>(typeof(PrgTelevision), 0, g =>
+                {
+                    g.soundBars = Array.ConvertAll(new[] { 0, 1, 2, 3 }, i => GameSceneObjects.Child<Image>(g.gameObject, "soundBar" + i));
+                    g.audioSources = new[] { g.gameObject.AddComponent<AudioSource>() };
+                });
+                var tv = PauseMenuTests.Make<Television3D>("Television3D", false);
+                tv.ImagesInfo = new System.Collections.Generic.List<Sprite> { new Sprite { name = "tvImgInfo_Classic" }, new Sprite { name = "tvImgInfo_Weather" } };
+                tv.bandeauInfo.AddComponent<RectTransform>(); // its banners, UI parts of the screen
+                tv.BandeauEditionSpeciale.AddComponent<RectTransform>();
+                tv.gameObject.SetActive(true);
+            });
+            PrgTerminal terminal = ProgramsF.GetA_SC<PrgTerminal>();
+            terminal.ExecuteOrClose();
+            EngineLoop.Run(30);
+
+            ((FTerminalPrefab)terminal.GetGraph()).inputField.text = "tv";
+            terminal.CallEnter();
+            EngineLoop.Run(30);
+
+            Assert.Equal(OpenCloseStatus.Open, ProgramsF.GetA_SC<PrgTelevision>().etat);
+            Assert.True(Television3D.Instance.gameObject.activeSelf);
+            Assert.Equal(PresentateurTvType.claire, Television3D.Instance.presentateurTV.presentateurType);
+            Assert.Contains(Television3D.Instance.presentateurTV, IFSCL.RealWorld.PresentateurTV.refListe);
+        }
     }
 
     // The real world of the game scene, as the scene holds it: the stage, the lab, the supercomputer's room, the
