@@ -1480,6 +1480,61 @@ namespace Game.Tests
             Dial("0612345678");
             Assert.Null(phone.appelLG);
         }
+
+        // Issue 50: in a new Custom game, Escape opens the pause menu on its agenda, which holds the five days from today
+        // (the start's agenda) and gives one to each of its planning bars.
+        [Fact]
+        public void ThePauseMenusAgendaHoldsFiveDaysAndItsPlanningBarsGetThem()
+        {
+            StartedCustomGame(_ => PauseMenusAgenda());
+            Key(KeyCode.Escape);
+            Assert.True(MenuBasePause.IsDisplayed());
+            EngineLoop.Run(10);
+
+            IFSCL.UI.AgendaDay[] days = IFSCL.UI.PlayerAgenda.instance.agendaDays;
+            Assert.Equal(Enumerable.Range(0, 5).Select(i => TimeManager.ABSTRACT_TIME.dateTime.Date.AddDays(i)), days.Select(d => d.date));
+            PlanningBar[] bars = MenuBasePause.pauseInstance.agendaDisplay.planningBars;
+            Assert.Equal(days.Select(d => d.date.ToString("dd")), bars.Select(b => b.dayNumTxt.text));
+            Assert.Equal(days.Select(d => d.date.DayOfYear), bars.Select(b => b.dayOfYear));
+        }
+
+        /// <summary>
+        /// What the pause menu's agenda reaches, as the scene and the engine hold it: the programs' windows that the pause
+        /// pauses, the system canvas's quick loading screen, the inventory's items layout, the CD drives' windows, the
+        /// vehicles and the Guardian's and Scyphozoa's holders (whose ends the agenda marks), and the agenda's five planning
+        /// bars (a day each, with its twelve time slots), its layout's rectangle and its wait widget's clock.
+        /// </summary>
+        static void PauseMenusAgenda()
+        {
+            ProgramsTests.HoldWindow<FCarthageCoreStatusPrefab>(typeof(PrgCarthageCoreStatus));
+            ProgramsTests.HoldWindow<FCarthageCountdownPrefab>(typeof(PrgCarthageCountdown));
+            ProgramsTests.HoldWindow<FMasterCodePrefab>(typeof(PrgMasterCode));
+            ProgramsTests.HoldWindow<FTaldalorEncryptPrefab>(typeof(PrgTaldalorEncrypt));
+            SystemWorldCanvas.instance.quickLoadingScreen = PauseMenuTests.Make<IFSCL.UI.QuickLoadingScreen>("QuickLoadingScreen");
+            MenuBasePause.pauseInstance.inventoryDisplay.layoutItems.AddComponent<CanvasGroup>();
+            ProgramsTests.HoldWindow<FLecteurCDPrefab>(typeof(PrgLecteurCD));
+            foreach (string name in new[] { "overbike", "overwing", "overboard" }) new GameObject(name).AddComponent<IFSCL.VirtualWorld.OverVehicle>().nom = name;
+            new GameObject("Meduse").AddComponent<IFSCL.VirtualWorld.MeduseFonctions>();
+            new GameObject("Gardien").AddComponent<IFSCL.VirtualWorld.GardienFonctions>();
+            AgendaDisplay agenda = MenuBasePause.pauseInstance.agendaDisplay;
+            agenda.layoutAgenda.gameObject.AddComponent<RectTransform>();
+            ProgramsTests.FillParts(agenda.waitWidget.clockMiniature);
+            agenda.planningBars = Enumerable.Range(0, 5).Select(i =>
+            {
+                PlanningBar bar = PauseMenuTests.Make<PlanningBar>("PlanningBar" + i, false);
+                bar.transform.SetParent(agenda.transform);
+                bar.link = agenda;
+                bar.unitSlots = Enumerable.Range(0, 12).Select(j =>
+                {
+                    var slot = new GameObject("UnitSlot" + j, typeof(RectTransform));
+                    slot.transform.SetParent(bar.transform);
+                    ProgramsTests.FillParts(slot.AddComponent<AgendaUnitSlot>());
+                    return slot.GetComponent<AgendaUnitSlot>();
+                }).ToArray();
+                bar.gameObject.SetActive(true);
+                return bar;
+            }).ToArray();
+        }
     }
 
     // Issue 36: a game over (Results.CallGameEnded) ends a started game; the next game, whose scene the engine loads in

@@ -216,12 +216,13 @@ namespace IFSCL.UI
                 CreateNewTimeMarker(AgendaTimeMarkerType.netcontrolRecompiled, ProgramsF.GetAByOS<PrgNetControl>(OSTarget.SC).time_TillReuse);
                 CreateNewTimeMarker(AgendaTimeMarkerType.buildEnds, VirtualBuild.GetFurthestBuildEnd());
 
+                // The CD drives are the supercomputer's, Jérémie's PC's and the laptop's, the three whose ends the save keeps.
                 CreateNewTimeMarker(AgendaTimeMarkerType.programInstalled, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.time_InstallEnds, CharacterBase.none, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.selectedType);
-                CreateNewTimeMarker(AgendaTimeMarkerType.programInstalled, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.FC).graph.time_InstallEnds, CharacterBase.none, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.FC).graph.selectedType);
+                CreateNewTimeMarker(AgendaTimeMarkerType.programInstalled, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.PC_J).graph.time_InstallEnds, CharacterBase.none, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.PC_J).graph.selectedType);
                 CreateNewTimeMarker(AgendaTimeMarkerType.programInstalled, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.LP).graph.time_InstallEnds, CharacterBase.none, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.LP).graph.selectedType);
 
                 CreateNewTimeMarker(AgendaTimeMarkerType.programBurned, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.time_BurnEnds);
-                CreateNewTimeMarker(AgendaTimeMarkerType.programBurned, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.FC).graph.time_BurnEnds);
+                CreateNewTimeMarker(AgendaTimeMarkerType.programBurned, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.PC_J).graph.time_BurnEnds);
                 CreateNewTimeMarker(AgendaTimeMarkerType.programBurned, ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.LP).graph.time_BurnEnds);
 
                 CreateNewTimeMarker(AgendaTimeMarkerType.overbikeRecompiled, VarG.overbike.time_TillReuse);
