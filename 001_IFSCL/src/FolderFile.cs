@@ -30,8 +30,9 @@ namespace IFSCL
             // animation.
             transform.localScale = Vector3.zero;
             // The label drops every "rec_" occurrence, so "rec_note" is shown as "NOTE" while
-            // onClickTarget keeps the prefix that OnClick checks.
-            GetComponentInChildren<TextMeshProUGUI>().text = _nom.Replace("rec_", "").ToUpper();
+            // onClickTarget keeps the prefix that OnClick checks. The icon is still hidden (a clone
+            // of the hidden template, or freed by RAZ), so the search includes inactive objects.
+            GetComponentInChildren<TextMeshProUGUI>(true).text = _nom.Replace("rec_", "").ToUpper();
             gameObject.SetActive(false);
         }
 
@@ -46,8 +47,8 @@ namespace IFSCL
                 GetComponent<Animator>().Play("fileJeremie_appear");
 
             // Badges change only for diary entries; picture entries keep the hidden state set in
-            // Setup.
-            if (TextDiaryFile.GetFile(onClickTarget, false) != null) {
+            // Setup. The check may find none (canBeNull), as SpawnedFolderFile's asks.
+            if (TextDiaryFile.GetFile(onClickTarget, true) != null) {
                 corruptedIcon.SetActive(TextDiaryFile.GetFile(onClickTarget, false).GetFileRef().cyphered);
                 newIcon.SetActive(TextDiaryFile.GetFile(onClickTarget, false).GetFileRef().needsReading);
             }

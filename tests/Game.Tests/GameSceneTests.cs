@@ -208,10 +208,10 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>The launcher's preload of the lists that the game's start gives out: the items, video diaries and research subjects.</summary>
+        /// <summary>The launcher's preload of the lists that the game's start gives out: the items, video diaries and research subjects, and the string values that it sets (the lab's door code, the code rules' texts).</summary>
         public static void StartData()
         {
-            foreach (var load in new System.Func<UnityEngine.Events.UnityAction, System.Threading.Tasks.Task>[] { IFSCL.RealWorld.Inventory.InventoryItem.Task_LOAD, VideoDiaryFile.Task_LOAD, ResearchSubject.LoadResearchSubjects })
+            foreach (var load in new System.Func<UnityEngine.Events.UnityAction, System.Threading.Tasks.Task>[] { IFSCL.RealWorld.Inventory.InventoryItem.Task_LOAD, VideoDiaryFile.Task_LOAD, ResearchSubject.LoadResearchSubjects, StringValue.Task_LOAD })
                 Preload(load);
         }
     }
@@ -858,6 +858,31 @@ namespace Game.Tests
             Input.PressKey(KeyCode.Mouse0);
             EngineLoop.Frame();
             Input.ReleaseKey(KeyCode.Mouse0);
+        }
+
+        // Issue 50: in a new Custom game, a typed "data" opens the data folder's window with the files that the start put in
+        // the folder (DesktopFolderDB.Initialiser).
+        [Fact]
+        public void ANewCustomGamesTypedDataOpensTheDataFolderWithItsFiles()
+        {
+            ProgramsTests.HoldWindow<FFolderPrefab>(typeof(PrgFolder), 0, g => // the folder's window, with its file icon's template (its badges, label and animator)
+            {
+                ProgramsTests.FillParts(g.filePrefab.AddComponent<FolderFile>());
+                GameSceneObjects.Child<TextMeshProUGUI>(g.filePrefab, "label");
+                g.filePrefab.AddComponent<Animator>();
+            });
+            StartedCustomGame(null);
+            PrgTerminal terminal = ProgramsF.GetA_SC<PrgTerminal>();
+            terminal.ExecuteOrClose();
+            EngineLoop.Run(30);
+            ((FTerminalPrefab)terminal.GetGraph()).inputField.text = "data";
+            terminal.CallEnter();
+            EngineLoop.Run(180); // the window's opening, then its icons' appearing one by one
+
+            PrgFolder folder = PrgFolder.GetSpecific(OSTarget.SC, FolderType.data);
+            Assert.Equal(OpenCloseStatus.Open, folder.etat);
+            Assert.Equal(new[] { "s.encrypt", "ae.id", "ae.canada", "ae.cv", "ae.france", "ae.dj", "anniv", "aelita", "president", "ulumi" }.OrderBy(n => n),
+                folder.graph.listeFiles.Where(f => f.gameObject.activeSelf).Select(f => f.onClickTarget).OrderBy(n => n));
         }
 
         // Issue 35: a new Custom game started from the menu (the loading screen's transition to the game, the game scene

@@ -146,8 +146,8 @@ namespace IFSCL.Programs
         }
 
         /// <summary>
-        /// On restart every window forgets its folder; the windows stay registered (their slots
-        /// in the savegame keep their order).
+        /// On restart every window forgets its folder and the list empties (as the other copy's
+        /// does): the next game's windows register anew, from the first slot.
         /// </summary>
         public static void RazALL()
         {
@@ -155,6 +155,7 @@ namespace IFSCL.Programs
             {
                 item.folderType = FolderType.none;
             }
+            liste.Clear();
         }
     }
 }
