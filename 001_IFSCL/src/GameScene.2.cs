@@ -228,6 +228,8 @@ namespace IFSCL
             IFSCL.RealWorld.PresentateurTV.Initialiser();
             RefLyokoLife.Traduire();
             LyokoGuerrier.Initialiser();
+            // The phones' guides on the map, just before the real guides as GameScene.4.cs makes them.
+            RealUnitUtilities.InitPhoneGuides();
             RealUnitUtilities.InitRealGuides();
             SystemWorldCanvas.instance._loadingScreen.ReceiveGo_FromGameScene();
         }

@@ -196,6 +196,33 @@ namespace Game.Tests
             StoryConstantList.listeLoaded = null;
         }
 
+        /// <summary>
+        /// The city map (GlobalMap3D, with its RTS camera and the phones' container) as the scene holds it, and the scene data's
+        /// prefab of a phone's guide on it (its card, hue, selection circle and camera-facing part), as the engine holds it.
+        /// </summary>
+        public static void CityMap()
+        {
+            var go = new GameObject("GlobalMap3D");
+            go.SetActive(false);
+            GlobalMap3D map = go.AddComponent<GlobalMap3D>();
+            ProgramsTests.FillParts(map);
+            map.waterMat = map.detailsMat = map.mainRoadsMat = map.bgBoxMat = map.hoverMat = new Material(Shader.Find("Standard"));
+            map.rtsCam = map.rtCam.gameObject.AddComponent<RTSCam.RtsCamera>(); // the RTS camera on the map's camera, with its mouse control
+            map.rtsCam.camType = RtsCameraType.GMap;
+            map.rtCam.gameObject.AddComponent<RTSCam.RtsCameraMouse>();
+            go.SetActive(true);
+            GameObject phone = EngineLoop.CreatePrefab("PhoneGuidePrefab");
+            phone.AddComponent<RTSCam.FollowOnClick>();
+            PhoneGuide guide = phone.AddComponent<PhoneGuide>();
+            ProgramsTests.FillParts(guide);
+            guide.card = Child<IFSCL.PhoneGuideCard>(guide.container, "card");
+            ProgramsTests.FillParts(guide.card);
+            guide.card.lineR.sharedMaterial = new Material(Shader.Find("Standard")); // its line's material, which its colour tints
+            guide.changeHue = guide.bgSprite.gameObject.AddComponent<_2dxFX_AL_HSV>();
+            Child<LanvoVo.FaceCam>(guide.container, "faceCam");
+            GameSceneData.instance.outResourcesPool = GameSceneData.instance.outResourcesPool.Append(phone).ToArray();
+        }
+
         /// <summary>Runs a loader of the preload (a Task_LOAD of the shipped data) in frames until it calls back.</summary>
         public static void Preload(System.Func<UnityEngine.Events.UnityAction, System.Threading.Tasks.Task> load)
         {
@@ -280,6 +307,7 @@ namespace Game.Tests
             VirtualWorldScene.Clear(); // the virtual world that a started game sets up
             RAZ.restarting = true; // the game's characters, as a restart resets them
             RealUnit.RazALL_FromRestart();
+            PhoneGuide.RazALL_phones(); // and their phones' guides on the map
             IFSCL.RealWorld.RealObjectif.RazALL_Objectives(); // the place marks of the scene, gone with it
             IFSCL.RealWorld.Inventory.InventoryManager.RAZ(); // and the inventory that a Custom game's start fills
             RAZ.restarting = false;

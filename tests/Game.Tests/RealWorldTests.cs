@@ -405,6 +405,58 @@ namespace Game.Tests
             EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the tests' objects are in
         }
 
+        // Issue 50: in a started game, a typed "gmap" then "gmap.telecom" shows the city map's telecom monitor, whose phone
+        // bar shows a portrait for each phone that the map locates, that phone's guide shown on the map.
+        [Fact]
+        public void TheCityMapsTelecomMonitorShowsAPortraitForEachPhoneItLocates()
+        {
+            GameSceneStartTests.StartedCustomGame(_ =>
+            {
+                // The city map's window, as the engine holds it: its default tab (selected) and a free tab for a monitor, and the
+                // telecom monitor (hidden until shown, with its phone bar); and the scene data's prefab of a phone's portrait.
+                ProgramsTests.HoldWindow<FGMapPrefab>(typeof(PrgGMap), 1, g =>
+                {
+                    g.upperTabManager.tabs = new System.Collections.Generic.List<UpperTab>();
+                    for (int i = 0; i < 2; i++)
+                    {
+                        UpperTab tab = new GameObject("tab (" + i + ")", typeof(RectTransform)).AddComponent<UpperTab>();
+                        tab.transform.SetParent(g.upperTabManager.transform);
+                        ProgramsTests.FillParts(tab);
+                        (tab.num, tab.tabType, tab.closable) = (i, UpperTabType.monitor, i > 0);
+                        g.upperTabManager.tabs.Add(tab);
+                    }
+                    g.upperTabManager.SelectUpperTab(g.upperTabManager.tabs[0]);
+                    g.upperTabManager.selectionOutline.AddComponent<RectTransform>();
+                    (g.monitorTelecom.monitorType, g.monitorTelecom.isDataSourceMandatory, g.monitorTelecom.prefabLink) = (RealMapItemType.telecom, false, g);
+                    g.monitorTelecom.gameObject.SetActive(false);
+                    g.monitorScreensList = new IFSCL.Programs.Monitor.MonitorScreen[] { g.monitorTelecom };
+                });
+                GameObject portrait = EngineLoop.CreatePrefab("PortraitPhonePrefab");
+                portrait.AddComponent<Image>();
+                portrait.AddComponent<Button>();
+                ProgramsTests.FillParts(portrait.AddComponent<PortraitPhoneLoc>());
+                GameSceneData.instance.outResourcesPool = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Append(GameSceneData.instance.outResourcesPool, portrait));
+            }, (GameOptionName.oddOnStartup, 1), (GameOptionName.ulrichOnStartup, 1));
+            DataLoader.phoneLocPortraits_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/sps_phoneLocPortraits"); // as DataLoader.Initialiser (the menu's) loads it
+            PrgTerminal terminal = ProgramsF.GetA_SC<PrgTerminal>();
+            terminal.ExecuteOrClose();
+            EngineLoop.Run(30);
+            foreach (string line in new[] { "gmap", "gmap.telecom" })
+            {
+                ((FTerminalPrefab)terminal.GetGraph()).inputField.text = line;
+                terminal.CallEnter();
+                EngineLoop.Run(30);
+            }
+            IFSCL.Programs.Monitor.MonitorTelecoms monitor = ProgramsF.GetA_SC<PrgGMap>().graph.monitorTelecom;
+            Assert.True(monitor.IsDisplayed());
+            EngineLoop.Run(400); // a portrait every 0.75 s
+
+            Assert.Equal(new[] { VarG.odd, VarG.ulrich }, monitor.locateLISTE);
+            Assert.Equal(monitor.locateLISTE, System.Linq.Enumerable.Select(monitor.instantiatedPortraits, p => p.lg));
+            Assert.All(monitor.instantiatedPortraits, p => Assert.True(p.gameObject.activeSelf));
+            Assert.All(monitor.locateLISTE, lg => Assert.True(lg.phoneGuide.gameObject.activeSelf));
+        }
+
         // The player seated at the lab's console stands up (leaving the chair pauses the consoles' video players) and goes
         // to the supercomputer's room, as the game's teleport takes him.
         [Fact]

@@ -271,9 +271,6 @@ namespace Game.Tests
             VmapCam.instance = Cam<VmapCam>();
             VmapCam.instance.rtsCamMouse = VmapCam.instance.gameObject.AddComponent<RTSCam.RtsCameraMouse>(); // with its mouse control and post-process volume
             VmapCam.instance.ppVolume = VmapCam.instance.gameObject.AddComponent<UnityEngine.Rendering.Volume>();
-            GlobalMap3D.instance = Make<GlobalMap3D>();
-            GlobalMap3D.instance.rtsCam = GlobalMap3D.instance.gameObject.AddComponent<RTSCam.RtsCamera>();
-            GlobalMap3D.instance.rtCam = GlobalMap3D.instance.gameObject.AddComponent<Camera>();
             NetHack3D.instance = Cam<NetHack3D>();
             NetHack3D.instance.randomSeed = new int[0];
             NetHack3D.instance.allRelayAddresses = new List<string>();

@@ -326,8 +326,8 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// The game scene's objects (its consoles, real-world canvas with its transfer bar, the virtual world and the real
-        /// world), with the game scene's own object not yet woken.
+        /// The game scene's objects (its consoles, real-world canvas with its transfer bar, the virtual world, the real
+        /// world and the city map), with the game scene's own object not yet woken.
         /// </summary>
         internal static VirtualWorldScene Held(out GameScene gameScene)
         {
@@ -346,6 +346,7 @@ namespace Game.Tests
             PupitreSc.instance.barreTransfert = bar.gameObject;
             var world = new VirtualWorldScene();
             RealWorldScene.Build();
+            GameSceneObjects.CityMap();
             gameScene = GameSceneStartTests.NewGameScene();
             QualityManager(gameScene);
             return world;
