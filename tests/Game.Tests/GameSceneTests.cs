@@ -184,10 +184,43 @@ namespace Game.Tests
             bank.AddComponent<MissionMusicAI>();
 
             GameSceneData.instance = Resources.Load<GameSceneData>("GameSceneData_DB");
+            // The scene data's prefab of a unit's shape on the elevator's 2D map, as the engine holds it.
+            GameObject lifeForm = EngineLoop.CreatePrefab("LifeFormElevator2D");
+            lifeForm.AddComponent<SpriteRenderer>();
+            lifeForm.AddComponent<IFSCL.RealWorld.LifeFormElevator2D>().sphere = new GameObject("sphere");
+            lifeForm.GetComponent<IFSCL.RealWorld.LifeFormElevator2D>().sphere.transform.SetParent(lifeForm.transform);
+            GameSceneData.instance.elevatorLifeFormPrefab = lifeForm;
             GameObject objectiveLine = EngineLoop.CreatePrefab("ObjectiveLinePrefab"); // and the virtual map's objective line, as the engine holds its prefab
             objectiveLine.AddComponent<IFSCL.VirtualWorld.ObjectiveLine>().lr = objectiveLine.AddComponent<LineRenderer>();
             GameSceneData.instance.ObjectiveLinePrefab = objectiveLine;
             StoryConstantList.listeLoaded = null;
+        }
+
+        /// <summary>
+        /// The city map (GlobalMap3D, with its RTS camera and the phones' container) as the scene holds it, and the scene data's
+        /// prefab of a phone's guide on it (its card, hue, selection circle and camera-facing part), as the engine holds it.
+        /// </summary>
+        public static void CityMap()
+        {
+            var go = new GameObject("GlobalMap3D");
+            go.SetActive(false);
+            GlobalMap3D map = go.AddComponent<GlobalMap3D>();
+            ProgramsTests.FillParts(map);
+            map.waterMat = map.detailsMat = map.mainRoadsMat = map.bgBoxMat = map.hoverMat = new Material(Shader.Find("Standard"));
+            map.rtsCam = map.rtCam.gameObject.AddComponent<RTSCam.RtsCamera>(); // the RTS camera on the map's camera, with its mouse control
+            map.rtsCam.camType = RtsCameraType.GMap;
+            map.rtCam.gameObject.AddComponent<RTSCam.RtsCameraMouse>();
+            go.SetActive(true);
+            GameObject phone = EngineLoop.CreatePrefab("PhoneGuidePrefab");
+            phone.AddComponent<RTSCam.FollowOnClick>();
+            PhoneGuide guide = phone.AddComponent<PhoneGuide>();
+            ProgramsTests.FillParts(guide);
+            guide.card = Child<IFSCL.PhoneGuideCard>(guide.container, "card");
+            ProgramsTests.FillParts(guide.card);
+            guide.card.lineR.sharedMaterial = new Material(Shader.Find("Standard")); // its line's material, which its colour tints
+            guide.changeHue = guide.bgSprite.gameObject.AddComponent<_2dxFX_AL_HSV>();
+            Child<LanvoVo.FaceCam>(guide.container, "faceCam");
+            GameSceneData.instance.outResourcesPool = GameSceneData.instance.outResourcesPool.Append(phone).ToArray();
         }
 
         /// <summary>Runs a loader of the preload (a Task_LOAD of the shipped data) in frames until it calls back.</summary>
@@ -202,10 +235,10 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>The launcher's preload of the lists that the game's start gives out: the items, video diaries and research subjects.</summary>
+        /// <summary>The launcher's preload of the lists that the game's start gives out: the items, video diaries and research subjects, and the string values that it sets (the lab's door code, the code rules' texts).</summary>
         public static void StartData()
         {
-            foreach (var load in new System.Func<UnityEngine.Events.UnityAction, System.Threading.Tasks.Task>[] { IFSCL.RealWorld.Inventory.InventoryItem.Task_LOAD, VideoDiaryFile.Task_LOAD, ResearchSubject.LoadResearchSubjects })
+            foreach (var load in new System.Func<UnityEngine.Events.UnityAction, System.Threading.Tasks.Task>[] { IFSCL.RealWorld.Inventory.InventoryItem.Task_LOAD, VideoDiaryFile.Task_LOAD, ResearchSubject.LoadResearchSubjects, StringValue.Task_LOAD })
                 Preload(load);
         }
     }
@@ -274,6 +307,7 @@ namespace Game.Tests
             VirtualWorldScene.Clear(); // the virtual world that a started game sets up
             RAZ.restarting = true; // the game's characters, as a restart resets them
             RealUnit.RazALL_FromRestart();
+            PhoneGuide.RazALL_phones(); // and their phones' guides on the map
             IFSCL.RealWorld.RealObjectif.RazALL_Objectives(); // the place marks of the scene, gone with it
             IFSCL.RealWorld.Inventory.InventoryManager.RAZ(); // and the inventory that a Custom game's start fills
             RAZ.restarting = false;
@@ -852,6 +886,31 @@ namespace Game.Tests
             Input.PressKey(KeyCode.Mouse0);
             EngineLoop.Frame();
             Input.ReleaseKey(KeyCode.Mouse0);
+        }
+
+        // Issue 50: in a new Custom game, a typed "data" opens the data folder's window with the files that the start put in
+        // the folder (DesktopFolderDB.Initialiser).
+        [Fact]
+        public void ANewCustomGamesTypedDataOpensTheDataFolderWithItsFiles()
+        {
+            ProgramsTests.HoldWindow<FFolderPrefab>(typeof(PrgFolder), 0, g => // the folder's window, with its file icon's template (its badges, label and animator)
+            {
+                ProgramsTests.FillParts(g.filePrefab.AddComponent<FolderFile>());
+                GameSceneObjects.Child<TextMeshProUGUI>(g.filePrefab, "label");
+                g.filePrefab.AddComponent<Animator>();
+            });
+            StartedCustomGame(null);
+            PrgTerminal terminal = ProgramsF.GetA_SC<PrgTerminal>();
+            terminal.ExecuteOrClose();
+            EngineLoop.Run(30);
+            ((FTerminalPrefab)terminal.GetGraph()).inputField.text = "data";
+            terminal.CallEnter();
+            EngineLoop.Run(180); // the window's opening, then its icons' appearing one by one
+
+            PrgFolder folder = PrgFolder.GetSpecific(OSTarget.SC, FolderType.data);
+            Assert.Equal(OpenCloseStatus.Open, folder.etat);
+            Assert.Equal(new[] { "s.encrypt", "ae.id", "ae.canada", "ae.cv", "ae.france", "ae.dj", "anniv", "aelita", "president", "ulumi" }.OrderBy(n => n),
+                folder.graph.listeFiles.Where(f => f.gameObject.activeSelf).Select(f => f.onClickTarget).OrderBy(n => n));
         }
 
         // Issue 35: a new Custom game started from the menu (the loading screen's transition to the game, the game scene
@@ -1473,6 +1532,61 @@ namespace Game.Tests
             graph.telephone_boutonNum(14); // hang up
             Dial("0612345678");
             Assert.Null(phone.appelLG);
+        }
+
+        // Issue 50: in a new Custom game, Escape opens the pause menu on its agenda, which holds the five days from today
+        // (the start's agenda) and gives one to each of its planning bars.
+        [Fact]
+        public void ThePauseMenusAgendaHoldsFiveDaysAndItsPlanningBarsGetThem()
+        {
+            StartedCustomGame(_ => PauseMenusAgenda());
+            Key(KeyCode.Escape);
+            Assert.True(MenuBasePause.IsDisplayed());
+            EngineLoop.Run(10);
+
+            IFSCL.UI.AgendaDay[] days = IFSCL.UI.PlayerAgenda.instance.agendaDays;
+            Assert.Equal(Enumerable.Range(0, 5).Select(i => TimeManager.ABSTRACT_TIME.dateTime.Date.AddDays(i)), days.Select(d => d.date));
+            PlanningBar[] bars = MenuBasePause.pauseInstance.agendaDisplay.planningBars;
+            Assert.Equal(days.Select(d => d.date.ToString("dd")), bars.Select(b => b.dayNumTxt.text));
+            Assert.Equal(days.Select(d => d.date.DayOfYear), bars.Select(b => b.dayOfYear));
+        }
+
+        /// <summary>
+        /// What the pause menu's agenda reaches, as the scene and the engine hold it: the programs' windows that the pause
+        /// pauses, the system canvas's quick loading screen, the inventory's items layout, the CD drives' windows, the
+        /// vehicles and the Guardian's and Scyphozoa's holders (whose ends the agenda marks), and the agenda's five planning
+        /// bars (a day each, with its twelve time slots), its layout's rectangle and its wait widget's clock.
+        /// </summary>
+        static void PauseMenusAgenda()
+        {
+            ProgramsTests.HoldWindow<FCarthageCoreStatusPrefab>(typeof(PrgCarthageCoreStatus));
+            ProgramsTests.HoldWindow<FCarthageCountdownPrefab>(typeof(PrgCarthageCountdown));
+            ProgramsTests.HoldWindow<FMasterCodePrefab>(typeof(PrgMasterCode));
+            ProgramsTests.HoldWindow<FTaldalorEncryptPrefab>(typeof(PrgTaldalorEncrypt));
+            SystemWorldCanvas.instance.quickLoadingScreen = PauseMenuTests.Make<IFSCL.UI.QuickLoadingScreen>("QuickLoadingScreen");
+            MenuBasePause.pauseInstance.inventoryDisplay.layoutItems.AddComponent<CanvasGroup>();
+            ProgramsTests.HoldWindow<FLecteurCDPrefab>(typeof(PrgLecteurCD));
+            foreach (string name in new[] { "overbike", "overwing", "overboard" }) new GameObject(name).AddComponent<IFSCL.VirtualWorld.OverVehicle>().nom = name;
+            new GameObject("Meduse").AddComponent<IFSCL.VirtualWorld.MeduseFonctions>();
+            new GameObject("Gardien").AddComponent<IFSCL.VirtualWorld.GardienFonctions>();
+            AgendaDisplay agenda = MenuBasePause.pauseInstance.agendaDisplay;
+            agenda.layoutAgenda.gameObject.AddComponent<RectTransform>();
+            ProgramsTests.FillParts(agenda.waitWidget.clockMiniature);
+            agenda.planningBars = Enumerable.Range(0, 5).Select(i =>
+            {
+                PlanningBar bar = PauseMenuTests.Make<PlanningBar>("PlanningBar" + i, false);
+                bar.transform.SetParent(agenda.transform);
+                bar.link = agenda;
+                bar.unitSlots = Enumerable.Range(0, 12).Select(j =>
+                {
+                    var slot = new GameObject("UnitSlot" + j, typeof(RectTransform));
+                    slot.transform.SetParent(bar.transform);
+                    ProgramsTests.FillParts(slot.AddComponent<AgendaUnitSlot>());
+                    return slot.GetComponent<AgendaUnitSlot>();
+                }).ToArray();
+                bar.gameObject.SetActive(true);
+                return bar;
+            }).ToArray();
         }
     }
 

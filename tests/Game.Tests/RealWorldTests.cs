@@ -405,6 +405,58 @@ namespace Game.Tests
             EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the tests' objects are in
         }
 
+        // Issue 50: in a started game, a typed "gmap" then "gmap.telecom" shows the city map's telecom monitor, whose phone
+        // bar shows a portrait for each phone that the map locates, that phone's guide shown on the map.
+        [Fact]
+        public void TheCityMapsTelecomMonitorShowsAPortraitForEachPhoneItLocates()
+        {
+            GameSceneStartTests.StartedCustomGame(_ =>
+            {
+                // The city map's window, as the engine holds it: its default tab (selected) and a free tab for a monitor, and the
+                // telecom monitor (hidden until shown, with its phone bar); and the scene data's prefab of a phone's portrait.
+                ProgramsTests.HoldWindow<FGMapPrefab>(typeof(PrgGMap), 1, g =>
+                {
+                    g.upperTabManager.tabs = new System.Collections.Generic.List<UpperTab>();
+                    for (int i = 0; i < 2; i++)
+                    {
+                        UpperTab tab = new GameObject("tab (" + i + ")", typeof(RectTransform)).AddComponent<UpperTab>();
+                        tab.transform.SetParent(g.upperTabManager.transform);
+                        ProgramsTests.FillParts(tab);
+                        (tab.num, tab.tabType, tab.closable) = (i, UpperTabType.monitor, i > 0);
+                        g.upperTabManager.tabs.Add(tab);
+                    }
+                    g.upperTabManager.SelectUpperTab(g.upperTabManager.tabs[0]);
+                    g.upperTabManager.selectionOutline.AddComponent<RectTransform>();
+                    (g.monitorTelecom.monitorType, g.monitorTelecom.isDataSourceMandatory, g.monitorTelecom.prefabLink) = (RealMapItemType.telecom, false, g);
+                    g.monitorTelecom.gameObject.SetActive(false);
+                    g.monitorScreensList = new IFSCL.Programs.Monitor.MonitorScreen[] { g.monitorTelecom };
+                });
+                GameObject portrait = EngineLoop.CreatePrefab("PortraitPhonePrefab");
+                portrait.AddComponent<Image>();
+                portrait.AddComponent<Button>();
+                ProgramsTests.FillParts(portrait.AddComponent<PortraitPhoneLoc>());
+                GameSceneData.instance.outResourcesPool = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Append(GameSceneData.instance.outResourcesPool, portrait));
+            }, (GameOptionName.oddOnStartup, 1), (GameOptionName.ulrichOnStartup, 1));
+            DataLoader.phoneLocPortraits_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/sps_phoneLocPortraits"); // as DataLoader.Initialiser (the menu's) loads it
+            PrgTerminal terminal = ProgramsF.GetA_SC<PrgTerminal>();
+            terminal.ExecuteOrClose();
+            EngineLoop.Run(30);
+            foreach (string line in new[] { "gmap", "gmap.telecom" })
+            {
+                ((FTerminalPrefab)terminal.GetGraph()).inputField.text = line;
+                terminal.CallEnter();
+                EngineLoop.Run(30);
+            }
+            IFSCL.Programs.Monitor.MonitorTelecoms monitor = ProgramsF.GetA_SC<PrgGMap>().graph.monitorTelecom;
+            Assert.True(monitor.IsDisplayed());
+            EngineLoop.Run(400); // a portrait every 0.75 s
+
+            Assert.Equal(new[] { VarG.odd, VarG.ulrich }, monitor.locateLISTE);
+            Assert.Equal(monitor.locateLISTE, System.Linq.Enumerable.Select(monitor.instantiatedPortraits, p => p.lg));
+            Assert.All(monitor.instantiatedPortraits, p => Assert.True(p.gameObject.activeSelf));
+            Assert.All(monitor.locateLISTE, lg => Assert.True(lg.phoneGuide.gameObject.activeSelf));
+        }
+
         // The player seated at the lab's console stands up (leaving the chair pauses the consoles' video players) and goes
         // to the supercomputer's room, as the game's teleport takes him.
         [Fact]
@@ -451,6 +503,39 @@ namespace Game.Tests
 
             Assert.True(UnityEngine.SceneManagement.SceneManager.GetSceneByName("KadicExterior").isLoaded);
             Assert.Equal(new Vector3(300f, 0f, 0f), player.transform.position);
+        }
+
+        // Issue 50: in a started game, a typed "tv" opens the TV's window and shows the TV with its presenter, Claire, whose
+        // asset the start loads from the shipped DatabaseTV. The scene holds the TV's window (its four sound bars and its
+        // source) and the TV's 3D view with its info pictures (blank).
+        [Fact]
+        public void ATypedTvShowsTheTvWithClaire()
+        {
+            GameSceneStartTests.StartedCustomGame(_ =>
+            {
+                ProgramsTests.HoldWindow<FTelevisionPrefab>(typeof(PrgTelevision), 0, g =>
+                {
+                    g.soundBars = Array.ConvertAll(new[] { 0, 1, 2, 3 }, i => GameSceneObjects.Child<Image>(g.gameObject, "soundBar" + i));
+                    g.audioSources = new[] { g.gameObject.AddComponent<AudioSource>() };
+                });
+                var tv = PauseMenuTests.Make<Television3D>("Television3D", false);
+                tv.ImagesInfo = new System.Collections.Generic.List<Sprite> { new Sprite { name = "tvImgInfo_Classic" }, new Sprite { name = "tvImgInfo_Weather" } };
+                tv.bandeauInfo.AddComponent<RectTransform>(); // its banners, UI parts of the screen
+                tv.BandeauEditionSpeciale.AddComponent<RectTransform>();
+                tv.gameObject.SetActive(true);
+            });
+            PrgTerminal terminal = ProgramsF.GetA_SC<PrgTerminal>();
+            terminal.ExecuteOrClose();
+            EngineLoop.Run(30);
+
+            ((FTerminalPrefab)terminal.GetGraph()).inputField.text = "tv";
+            terminal.CallEnter();
+            EngineLoop.Run(30);
+
+            Assert.Equal(OpenCloseStatus.Open, ProgramsF.GetA_SC<PrgTelevision>().etat);
+            Assert.True(Television3D.Instance.gameObject.activeSelf);
+            Assert.Equal(PresentateurTvType.claire, Television3D.Instance.presentateurTV.presentateurType);
+            Assert.Contains(Television3D.Instance.presentateurTV, IFSCL.RealWorld.PresentateurTV.refListe);
         }
     }
 
@@ -531,12 +616,6 @@ namespace Game.Tests
         {
             LocConfig.PRE_LOAD(); // the preload's location configs (GamePreInit), which the scene's locations name
             new GameObject("A*").AddComponent<AstarPath>(); // the scene's pathfinder
-            // The scene data's prefab of a unit's shape on the elevator's 2D map, as the engine holds it.
-            GameObject lifeForm = EngineLoop.CreatePrefab("LifeFormElevator2D");
-            lifeForm.AddComponent<SpriteRenderer>();
-            lifeForm.AddComponent<IFSCL.RealWorld.LifeFormElevator2D>().sphere = new GameObject("sphere");
-            lifeForm.GetComponent<IFSCL.RealWorld.LifeFormElevator2D>().sphere.transform.SetParent(lifeForm.transform);
-            GameSceneData.instance.elevatorLifeFormPrefab = lifeForm;
             // The supercomputer's circuits, with the configurations (the engine's assets) they start in and require.
             var circuits = Part<SupercCircuitsManager>("SupercCircuitsManager");
             circuits.config_sc_CURRENT = ScriptableObject.CreateInstance<ScCircuitConfig>();
