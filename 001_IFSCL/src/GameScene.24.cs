@@ -106,6 +106,7 @@ namespace IFSCL
 			for (int i = 0; i < 3; i++) new Scanner(i);
 			VarG.OnGameInit();
 			GaugeVirtualObject.Initialisation(); // the energy gauges' timer, as GameScene.4.cs starts it after OnGameInit
+			LyokoGuide.VerifContinuelleON = true; // the units' fast timers and the collision check running, as GameScene.4.cs turns them on after the gauges' timer
 			SoftwareCode.DelayedContentGeneration(); // the software codes' contents (their seeds), as the other starts make them after OnGameInit
 			Supercalculateur.Initialiser();
 			VarG.InitLyoko();

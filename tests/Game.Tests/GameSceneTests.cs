@@ -308,6 +308,7 @@ namespace Game.Tests
             RAZ.restarting = true; // the game's characters, as a restart resets them
             RealUnit.RazALL_FromRestart();
             PhoneGuide.RazALL_phones(); // and their phones' guides on the map
+            MissionManager.Raz_FromRestart(); // the mission's start and its alerts (a tower that XANA takes raises one)
             IFSCL.RealWorld.RealObjectif.RazALL_Objectives(); // the place marks of the scene, gone with it
             IFSCL.RealWorld.Inventory.InventoryManager.RAZ(); // and the inventory that a Custom game's start fills
             RAZ.restarting = false;

@@ -244,6 +244,7 @@ namespace Game.Tests
             carthage.carthageDomeSensors = new GameObject("carthageDomeSensors");
             carthage.carthageInterface = Part<CarthageElement>("carthageInterface", carthage.transform);
             carthage.mazeDisc = Part<CarthageElement>("mazeDisc", carthage.transform);
+            carthage.embarkingPod_entrance = Part<CarthageElement>("embarkingPod_entrance", carthage.transform); // the pods' entrance, which every unit's timer compares with its alternative objective
             carthage.destroyFX = Part<CarthageElement>("destroyFX", carthage.transform);
             carthage.destroyFX.gameObject.AddComponent<MeshRenderer>();
             carthage.stairsMeshRenderer = Part<MeshRenderer>("stairs", carthage.transform);
@@ -254,6 +255,11 @@ namespace Game.Tests
             {
                 Territoire sector = Sector<Territoire>(name, TerritoireType.surface, lyoko);
                 Tour sectorTower = Tower(sector);
+                // Its ground: the terrain's collider on the sectors' layer, which the units' fall check casts down to from
+                // 10 above them; its top at the height of the tower's virtualisation zone, where new units appear.
+                var ground = Part<BoxCollider>("ground", sector.transform);
+                ground.gameObject.layer = LayerMask.NameToLayer("territoireVmap");
+                ground.size = new Vector3(1000, 10, 1000);
                 sector.gameObject.SetActive(true);
                 if (name == "mountain") (mountain, tower) = (sector, sectorTower);
             }
@@ -380,6 +386,7 @@ namespace Game.Tests
             VarG.navskidP = VarG.navskidR = VarG.navskidY = VarG.navskidS = null;
             VmapCam.instance = null;
             SMap3D.Instance = null;
+            LyokoGuide.RazALL(); // and the units, with their continuous checks off
         }
     }
 
@@ -502,8 +509,8 @@ namespace Game.Tests
         }
 
         // What the combat windows load from (FCombatPrefab.Initialisation): the battle scene, its three zones and its
-        // camera pivot as the game data's prefabs (the scene with one card slot a side), the game scene's container
-        // and render textures for its four battles, and the abstract world's stage.
+        // camera pivot as the game data's prefabs (the scene with one card slot a side), and the game scene's container
+        // and render textures for its four battles.
         static void HoldBattles(GameScene gameScene)
         {
             var sceneObject = EngineLoop.CreatePrefab("combatScene");
@@ -544,122 +551,20 @@ namespace Game.Tests
             gameScene.combatScenesContainerLOAD = new GameObject("combatScenes");
             gameScene.targetTextureBattleCamLOAD = Enumerable.Range(0, 4).Select(i => new RenderTexture(256, 256, 0)).ToList();
             gameScene.targetTextureBattleCARDSCamLOAD = Enumerable.Range(0, 4).Select(i => new RenderTexture(256, 256, 0)).ToList();
-            var raycaster = new GameObject("RTCam_3dRaycaster");
-            raycaster.SetActive(false);
-            RTCam_3dRaycaster.instance = raycaster.AddComponent<RTCam_3dRaycaster>();
-            // The scene's Scyphozoa and Guardian holders (the start links them), with no warrior captured.
-            new GameObject("meduse").AddComponent<MeduseFonctions>();
-            new GameObject("gardien").AddComponent<GardienFonctions>();
-            var music = new GameObject("MissionMusicAI");
-            music.SetActive(false);
-            MissionMusicAI.instance = music.AddComponent<MissionMusicAI>();
         }
 
-        // A unit as LyokoGuide.Create leaves it: its profiles set up (Determiner) in its sector.
-        static LyokoGuide MakeGuide(string name, Camp camp, Territoire sector)
-        {
-            var go = new GameObject(name);
-            go.SetActive(false);
-            go.AddComponent<Pathfinding.Seeker>();
-            var guide = go.AddComponent<LyokoGuide>();
-            guide.nom = name;
-            guide.camp = camp;
-            guide.status = VirtualBuildStatus.created;
-            guide.rvoController = go.AddComponent<EnhancedRvoController>();
-            guide.AI = go.AddComponent<AIPathEnhanced>();
-            guide.orderProfile = go.AddComponent<LyokoGuideOrderProfile>();
-            guide.towerProfile = go.AddComponent<LyokoGuideTowerProfile>();
-            guide.vehicleProfile = go.AddComponent<LyokoGuideVehicleProfile>();
-            guide.battleProfile = go.AddComponent<BattleProfile>();
-            guide.carthageProfile = go.AddComponent<CarthageProfile>();
-            guide.skidPodProfile = go.AddComponent<SkidPodProfile>();
-            guide.cocoonProfile = go.AddComponent<LyokoGuideCocoonProfile>();
-            LyokoGuideUtils.SetLgTypeByName(guide, name);
-            guide.carthageProfile.Setup(guide);
-            guide.skidPodProfile.Setup(guide);
-            guide.battleProfile.Setup(name, guide);
-            guide.orderProfile.Setup(name);
-            guide.towerProfile.Setup(guide);
-            guide.vehicleProfile.Setup(guide);
-            guide.cocoonProfile.Setup(guide);
-            guide.SetTerritoire(sector);
-            guide.battleProfile.DEF = RefLyokoLife.Get(name).defense;
-            guide.battleProfile.ATT = RefLyokoLife.Get(name).attack;
-            return guide;
-        }
-
-        // Issue 45: the battle reads the units' reference sheets and the battle actions that the game ships, as its start
-        // loads them.
+        // Issues 45 and 51: a new Custom game with Lyoko on startup and Aelita's life at 1 (Aelita virtualised in a tower),
+        // started as the engine starts it; XANA takes the tower of her sector and sends a monster after her, which the game
+        // creates; Aelita gets out of her tower by the player's order on her communication card, and the monster reaching her
+        // starts a battle through the game's collision (PrgCombat.BattleCollide), read from the units' reference sheets and
+        // the battle actions that the game ships.
         [Fact]
         public void ABattleStartsBetweenAWarriorAndAMonster()
         {
             HoldCombatWindow();
-            var sector = VirtualWorldScene.StartedGame(HoldBattles).mountain;
-            var scene = PrgCombat.liste[0].graph.combatScene;
-            var odd = MakeGuide("odd", Camp.JEREMIE, sector);
-            var krab = MakeGuide("krabe", Camp.XANA, sector);
-            var sounds = new GameObject("BanqueSonore");
-            sounds.SetActive(false);
-            BanqueSonore.instance = sounds.AddComponent<BanqueSonore>();
-            BanqueSonore.instance.data = ScriptableObject.CreateInstance<BanqueSonoreData>();
-            foreach (var field in typeof(BanqueSonoreData).GetFields())
+            GameSceneStartTests.StartedCustomGame(gameScene =>
             {
-                if (field.FieldType == typeof(AudioClip)) field.SetValue(BanqueSonore.instance.data, new AudioClip { name = field.Name });
-            }
-
-            scene.InitNewBattle(odd, krab);
-
-            Assert.Equal(BattleState.ongoing, scene.battleState);
-            Assert.True(odd.battleProfile.inBattle);
-            Assert.True(krab.battleProfile.inBattle);
-            Assert.Equal("- " + MSG.GetWord("combat") + " -", scene.generalTxt.TXT.text);
-            // One card a side was dealt from the card prefab; both units wait for their card
-            // (assigned at the end of the turn, PrepareEndTurn), the player camp attacking first.
-            Assert.Single(scene.playerBattleGuides);
-            Assert.Single(scene.enemyBattleGuides);
-            Assert.Equal(new[] { odd }, scene.playerGuides_rajout);
-            Assert.Equal(new[] { krab }, scene.enemyGuides_rajout);
-            Assert.Same(scene, krab.battleProfile.currentCombatScene);
-            Assert.Equal(Camp.JEREMIE, scene.currentAttacker);
-            Assert.True(MissionMusicAI.instance.IsOngoingBattle);
-
-            // The banner's animation events end it: the units get their cards (PrepareNewTurn) and
-            // Tour1 picks the attacker, the player camp's first card.
-            scene.generalTxt.endAnimAppear();
-            scene.generalTxt.endAnimDisappear();
-            for (int i = 0; i < 5; i++) EngineLoop.Frame();
-            var oddCard = scene.currentBattleGuide;
-            var krabCard = scene.enemyBattleGuides[0];
-            Assert.Same(odd, oddCard.linkedGuide);
-            Assert.Same(krab, krabCard.linkedGuide);
-            float pv = krabCard.PV;
-
-            // The player picks the basic attack with the window's auto-target button; once the versus
-            // banner's animation ends, step 1 deals its damage: 40 (low) x attacker's ATT / target's DEF.
-            scene.TargetFromIA(BattleAction.basicAttack);
-            Assert.Equal(new[] { krabCard }, scene.targetting.battleG_Targets);
-            scene.versusTxt.endAnim_callSuiteTour();
-            for (int i = 0; i < 60; i++) EngineLoop.Frame();
-            Assert.Equal(pv - 40 * oddCard.ATT / krabCard.DEF, krabCard.PV);
-            Assert.True(krabCard.PV < pv);
-
-            // The turn's closing animation ends: the next turn passes to the monster's side, one
-            // complete turn done.
-            scene.versusTxt.endAnim_callTour3();
-            for (int i = 0; i < 60; i++) EngineLoop.Frame();
-            Assert.Equal(Camp.XANA, scene.currentAttacker);
-            Assert.Same(krabCard, scene.currentBattleGuide);
-            Assert.Equal(1, scene.tourCompletTotal);
-        }
-
-        // Issue 51: a new Custom game with Lyoko on startup and Aelita's life at 1 (Aelita virtualised in a tower), started as
-        // the engine starts it; XANA takes the tower of her sector and sends a monster after her, which the game creates, and
-        // Aelita gets out of her tower by the player's order on her communication card.
-        [Fact]
-        public void XanasTowerSendsAMonsterAfterAelitaWhoGetsOutOfHerTower()
-        {
-            GameSceneStartTests.StartedCustomGame(_ =>
-            {
+                HoldBattles(gameScene);
                 // What Lyoko's creation and Aelita's virtualisation reach (as the test of her start holds them), and
                 // Carthage's tower, with which XANA's monster creation compares its tower.
                 var carthage = UnityEngine.Object.FindObjectOfType<TerritoireCarthage>();
@@ -726,12 +631,56 @@ namespace Game.Tests
             Assert.Same(aelita, monster.objectif);
 
             // The virtual map's locator bar ends its animation (the engine plays its event): the map centres on Aelita and
-            // opens her communication card, on its actions in her tower; the player clicks "get out".
+            // opens her communication card, on its actions in her tower; the player clicks "get out". Once out, the monster
+            // reaches her and their collision starts the battle.
             ((FVMapPrefab)ProgramsF.GetA_SC<PrgVMap>().GetGraph()).rawLocator.Anm_OnLocEnded();
             EngineLoop.Run(30);
             PrgComCarte card = PrgComCarte.liste.Single(c => c.nom == "aelita");
             card.graph.menuSecondaire.GetBtnArray().Single(b => b.gameObject.activeSelf && b.buttonAction == TypeButtonAction.sortirTour).Btn();
-            Assert.True(EngineLoop.RunUntil(() => !aelita.inTour && !aelita.IsInTransition(), 600));
+            Assert.True(EngineLoop.RunUntil(() => aelita.battleProfile.inBattle, 1000));
+            CombatScene scene = aelita.battleProfile.currentCombatScene;
+
+            Assert.Equal(BattleState.ongoing, scene.battleState);
+            Assert.True(aelita.battleProfile.inBattle);
+            Assert.True(monster.battleProfile.inBattle);
+            Assert.Equal("- " + MSG.GetWord("combat") + " -", scene.generalTxt.TXT.text);
+            // One card a side was dealt from the card prefab; both units wait for their card
+            // (assigned at the end of the turn, PrepareEndTurn), the player camp attacking first.
+            Assert.Single(scene.playerBattleGuides);
+            Assert.Single(scene.enemyBattleGuides);
+            Assert.Equal(new[] { aelita }, scene.playerGuides_rajout);
+            Assert.Equal(new[] { monster }, scene.enemyGuides_rajout);
+            Assert.Same(scene, monster.battleProfile.currentCombatScene);
+            Assert.Equal(Camp.JEREMIE, scene.currentAttacker);
+            Assert.True(MissionMusicAI.instance.IsOngoingBattle);
+
+            // The banner's animation events end it: the units get their cards (PrepareNewTurn) and
+            // Tour1 picks the attacker, the player camp's first card.
+            scene.generalTxt.endAnimAppear();
+            scene.generalTxt.endAnimDisappear();
+            for (int i = 0; i < 5; i++) EngineLoop.Frame();
+            var aelitaCard = scene.currentBattleGuide;
+            var monsterCard = scene.enemyBattleGuides[0];
+            Assert.Same(aelita, aelitaCard.linkedGuide);
+            Assert.Same(monster, monsterCard.linkedGuide);
+            float pv = monsterCard.PV;
+
+            // The player picks the basic attack with the window's auto-target button; once the versus
+            // banner's animation ends, step 1 deals its damage: 40 (low) x attacker's ATT / target's DEF.
+            scene.TargetFromIA(BattleAction.basicAttack);
+            Assert.Equal(new[] { monsterCard }, scene.targetting.battleG_Targets);
+            scene.versusTxt.endAnim_callSuiteTour();
+            for (int i = 0; i < 60; i++) EngineLoop.Frame();
+            Assert.Equal(pv - 40 * aelitaCard.ATT / monsterCard.DEF, monsterCard.PV);
+            Assert.True(monsterCard.PV < pv);
+
+            // The turn's closing animation ends: the next turn passes to the monster's side, one
+            // complete turn done.
+            scene.versusTxt.endAnim_callTour3();
+            for (int i = 0; i < 60; i++) EngineLoop.Frame();
+            Assert.Equal(Camp.XANA, scene.currentAttacker);
+            Assert.Same(monsterCard, scene.currentBattleGuide);
+            Assert.Equal(1, scene.tourCompletTotal);
         }
 
         // Issue 28: the tower of a sector of the scene, set up by the game's start.
