@@ -63,10 +63,11 @@ namespace Game.Tests
             return renderer;
         }
 
-        // A tower of the sector, with its parts (model, fog of war, map card, virtualisation zone).
-        static Tour Tower(Territoire sector)
+        // A tower of the sector, with its parts (model, fog of war, map card, virtualisation zone), woken once they are set.
+        internal static Tour Tower(Territoire sector)
         {
             var go = new GameObject("tower");
+            go.SetActive(false);
             go.transform.SetParent(sector.transform);
             Painted(go);
             go.AddComponent<MeshFilter>();
@@ -91,6 +92,7 @@ namespace Game.Tests
             tower.noVirtZone = Part<NoVirtZone>("noVirtZone", go.transform);
             Painted(tower.noVirtZone.gameObject);
             sector.towerList.Add(tower);
+            go.SetActive(true);
             return tower;
         }
 
@@ -242,6 +244,7 @@ namespace Game.Tests
             carthage.carthageDomeSensors = new GameObject("carthageDomeSensors");
             carthage.carthageInterface = Part<CarthageElement>("carthageInterface", carthage.transform);
             carthage.mazeDisc = Part<CarthageElement>("mazeDisc", carthage.transform);
+            carthage.embarkingPod_entrance = Part<CarthageElement>("embarkingPod_entrance", carthage.transform); // the pods' entrance, which every unit's timer compares with its alternative objective
             carthage.destroyFX = Part<CarthageElement>("destroyFX", carthage.transform);
             carthage.destroyFX.gameObject.AddComponent<MeshRenderer>();
             carthage.stairsMeshRenderer = Part<MeshRenderer>("stairs", carthage.transform);
@@ -252,6 +255,11 @@ namespace Game.Tests
             {
                 Territoire sector = Sector<Territoire>(name, TerritoireType.surface, lyoko);
                 Tour sectorTower = Tower(sector);
+                // Its ground: the terrain's collider on the sectors' layer, which the units' fall check casts down to from
+                // 10 above them; its top at the height of the tower's virtualisation zone, where new units appear.
+                var ground = Part<BoxCollider>("ground", sector.transform);
+                ground.gameObject.layer = LayerMask.NameToLayer("territoireVmap");
+                ground.size = new Vector3(1000, 10, 1000);
                 sector.gameObject.SetActive(true);
                 if (name == "mountain") (mountain, tower) = (sector, sectorTower);
             }
@@ -378,6 +386,7 @@ namespace Game.Tests
             VarG.navskidP = VarG.navskidR = VarG.navskidY = VarG.navskidS = null;
             VmapCam.instance = null;
             SMap3D.Instance = null;
+            LyokoGuide.RazALL(); // and the units, with their continuous checks off
         }
     }
 
@@ -389,6 +398,8 @@ namespace Game.Tests
         {
             EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the tests' objects are in
             PrgCombat.ClearLikeDomainReload(); // a fresh start's battle list (other tests' scenes create battles too)
+            GameSceneLoop.RAZ_FromRestart(); // and the loop's cached program references and disc readers, whatever an earlier test's programs left
+            Generic_PrgLecteur.RazAll_FromRestart();
         }
 
         // The static state these tests set, back to what a fresh start has.
@@ -440,17 +451,18 @@ namespace Game.Tests
             return text;
         }
 
-        // The battle card prefab (GameSceneData.carteGraphCombat) with its status icons.
-        static GameObject MakeBattleCardPrefab()
+        // The battle card prefab (GameSceneData.carteGraphCombat) with its status icons, or as given the units' card
+        // prefab (GameSceneData.cgPrefabLoad).
+        static GameObject MakeBattleCardPrefab(string name = "carteGraphCombat", CardType type = CardType.battle)
         {
             DataLoader.carteJeuAPPV_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/AP_PV_AnimBitmap");
             DataLoader.carteJeuPortrait_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuPortrait");
             DataLoader.carteJeuFond_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/carteJeuFond");
-            var card = EngineLoop.CreatePrefab("carteGraphCombat");
+            var card = EngineLoop.CreatePrefab(name);
             card.AddComponent<Animator>();
             card.AddComponent<UnityEngine.UI.Image>();
             var graph = card.AddComponent<CarteGraph>();
-            graph.cardType = CardType.battle;
+            graph.cardType = type;
             graph.statusContainer = Make<IFSCL.StatusContainer>("status", card.transform);
             ProgramsTests.FillParts(graph.statusContainer);
             foreach (var icon in graph.statusContainer.GetComponentsInChildren<Transform>(true))
@@ -497,8 +509,8 @@ namespace Game.Tests
         }
 
         // What the combat windows load from (FCombatPrefab.Initialisation): the battle scene, its three zones and its
-        // camera pivot as the game data's prefabs (the scene with one card slot a side), the game scene's container
-        // and render textures for its four battles, and the abstract world's stage.
+        // camera pivot as the game data's prefabs (the scene with one card slot a side), and the game scene's container
+        // and render textures for its four battles.
         static void HoldBattles(GameScene gameScene)
         {
             var sceneObject = EngineLoop.CreatePrefab("combatScene");
@@ -539,82 +551,106 @@ namespace Game.Tests
             gameScene.combatScenesContainerLOAD = new GameObject("combatScenes");
             gameScene.targetTextureBattleCamLOAD = Enumerable.Range(0, 4).Select(i => new RenderTexture(256, 256, 0)).ToList();
             gameScene.targetTextureBattleCARDSCamLOAD = Enumerable.Range(0, 4).Select(i => new RenderTexture(256, 256, 0)).ToList();
-            var raycaster = new GameObject("RTCam_3dRaycaster");
-            raycaster.SetActive(false);
-            RTCam_3dRaycaster.instance = raycaster.AddComponent<RTCam_3dRaycaster>();
-            // The scene's Scyphozoa and Guardian holders (the start links them), with no warrior captured.
-            new GameObject("meduse").AddComponent<MeduseFonctions>();
-            new GameObject("gardien").AddComponent<GardienFonctions>();
-            var music = new GameObject("MissionMusicAI");
-            music.SetActive(false);
-            MissionMusicAI.instance = music.AddComponent<MissionMusicAI>();
         }
 
-        // A unit as LyokoGuide.Create leaves it: its profiles set up (Determiner) in its sector.
-        static LyokoGuide MakeGuide(string name, Camp camp, Territoire sector)
-        {
-            var go = new GameObject(name);
-            go.SetActive(false);
-            go.AddComponent<Pathfinding.Seeker>();
-            var guide = go.AddComponent<LyokoGuide>();
-            guide.nom = name;
-            guide.camp = camp;
-            guide.status = VirtualBuildStatus.created;
-            guide.rvoController = go.AddComponent<EnhancedRvoController>();
-            guide.AI = go.AddComponent<AIPathEnhanced>();
-            guide.orderProfile = go.AddComponent<LyokoGuideOrderProfile>();
-            guide.towerProfile = go.AddComponent<LyokoGuideTowerProfile>();
-            guide.vehicleProfile = go.AddComponent<LyokoGuideVehicleProfile>();
-            guide.battleProfile = go.AddComponent<BattleProfile>();
-            guide.carthageProfile = go.AddComponent<CarthageProfile>();
-            guide.skidPodProfile = go.AddComponent<SkidPodProfile>();
-            guide.cocoonProfile = go.AddComponent<LyokoGuideCocoonProfile>();
-            LyokoGuideUtils.SetLgTypeByName(guide, name);
-            guide.carthageProfile.Setup(guide);
-            guide.skidPodProfile.Setup(guide);
-            guide.battleProfile.Setup(name, guide);
-            guide.orderProfile.Setup(name);
-            guide.towerProfile.Setup(guide);
-            guide.vehicleProfile.Setup(guide);
-            guide.cocoonProfile.Setup(guide);
-            guide.SetTerritoire(sector);
-            guide.battleProfile.DEF = RefLyokoLife.Get(name).defense;
-            guide.battleProfile.ATT = RefLyokoLife.Get(name).attack;
-            return guide;
-        }
-
-        // Issue 45: the battle reads the units' reference sheets and the battle actions that the game ships, as its start
-        // loads them.
+        // Issues 45 and 51: a new Custom game with Lyoko on startup and Aelita's life at 1 (Aelita virtualised in a tower),
+        // started as the engine starts it; XANA takes the tower of her sector and sends a monster after her, which the game
+        // creates; Aelita gets out of her tower by the player's order on her communication card, and the monster reaching her
+        // starts a battle through the game's collision (PrgCombat.BattleCollide), read from the units' reference sheets and
+        // the battle actions that the game ships.
         [Fact]
         public void ABattleStartsBetweenAWarriorAndAMonster()
         {
             HoldCombatWindow();
-            var sector = VirtualWorldScene.StartedGame(HoldBattles).mountain;
-            var scene = PrgCombat.liste[0].graph.combatScene;
-            var odd = MakeGuide("odd", Camp.JEREMIE, sector);
-            var krab = MakeGuide("krabe", Camp.XANA, sector);
-            var sounds = new GameObject("BanqueSonore");
-            sounds.SetActive(false);
-            BanqueSonore.instance = sounds.AddComponent<BanqueSonore>();
-            BanqueSonore.instance.data = ScriptableObject.CreateInstance<BanqueSonoreData>();
-            foreach (var field in typeof(BanqueSonoreData).GetFields())
+            GameSceneStartTests.StartedCustomGame(gameScene =>
             {
-                if (field.FieldType == typeof(AudioClip)) field.SetValue(BanqueSonore.instance.data, new AudioClip { name = field.Name });
-            }
+                HoldBattles(gameScene);
+                // What Lyoko's creation and Aelita's virtualisation reach (as the test of her start holds them), and
+                // Carthage's tower, with which XANA's monster creation compares its tower.
+                var carthage = UnityEngine.Object.FindObjectOfType<TerritoireCarthage>();
+                GameSceneStartTests.CarthageTunnelsAndCore(carthage);
+                VirtualWorldScene.Tower(carthage);
+                ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan), 1);
+                VirtualWorldScene.LyokoGuidePrefab();
+                ProgramsTests.HoldWindow<FVMapPrefab>(typeof(PrgVMap), 1, g =>
+                {
+                    g.rawLocator.gameObject.AddComponent<CanvasGroup>(); // the locator's fading group, and its sector logo's animator
+                    g.rawLocator.logo.AddComponent<Animator>();
+                });
+                DataLoader.miniCartesPoints_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/MiniCartePoint"); // as DataLoader.Initialiser (the menu's) loads it
+                // What the loop's timers reach: the disc readers', codes generator's, reboot's and hyperscan's windows, the
+                // four navskids, the Scyphozoa's and Guardian's holders, Aelita's visual (its window with the cards' prefab,
+                // its camera and the tower's inside), the lab's side monitors, and the earth-link window that XANA's
+                // attack opens.
+                ProgramsTests.HoldWindow<FLecteurCDPrefab>(typeof(PrgLecteurCD));
+                ProgramsTests.HoldWindow<FLecteurFDPrefab>(typeof(PrgLecteurFD));
+                ProgramsTests.HoldWindow<FMaterCodeGeneratorPrefab>(typeof(PrgMaterCodeGenerator));
+                ProgramsTests.HoldWindow<FRebootPrefab>(typeof(PrgReboot));
+                ProgramsTests.HoldWindow<FHyperscanPrefab>(typeof(PrgHyperscan));
+                foreach (string name in new[] { "navskidP", "navskidR", "navskidY", "navskidS" }) new GameObject(name).AddComponent<IFSCL.Skid.Navskid>().nom = name;
+                new GameObject("meduse").AddComponent<MeduseFonctions>();
+                new GameObject("gardien").AddComponent<GardienFonctions>();
+                ProgramsTests.HoldWindow<FVisuelUHDPrefab>(typeof(PrgVisuelUHD), 1, g => g.unstableBox.AddComponent<CanvasGroup>());
+                GameSceneData.instance.cgPrefabLoad = MakeBattleCardPrefab("CarteGraphPrefab", CardType.regular).GetComponent<CarteGraph>();
+                PauseMenuTests.Make<VisuelAelita3D>("VisuelAelita3D");
+                var towerInterior = PauseMenuTests.Make<TowerInterior3D>("TowerInterior3D", false);
+                towerInterior.systemeParticules.AddComponent<ParticleSystem>();
+                towerInterior.gameObject.SetActive(true);
+                PauseMenuTests.Make<PupitreSideScreens>("PupitreSideScreens");
+                ProgramsTests.HoldWindow<FXanaTerrestrePrefab>(typeof(PrgXanaTerrestre), 1);
+                // What a monster's creation reaches: the units' spawn effect and the slots of a group's units.
+                GameObject spawnFx = EngineLoop.CreatePrefab("Fx_LyokoGuideSpawn_Prefab");
+                spawnFx.AddComponent<Fx_Vmap>().ad = spawnFx.AddComponent<AudioSource>();
+                GameSceneData.instance.outResourcesPool_FX = new UnityEngine.Object[] { spawnFx };
+                var grouping = new GameObject("Grouping").AddComponent<Grouping>();
+                for (int i = 0; i < 5; i++) grouping.offsetListLOAD.Add(Make<Transform>("slot" + i, grouping.transform));
+                // The communication card's window: its symbol's animator and its four menus (hidden until shown), each with
+                // its buttons.
+                ProgramsTests.HoldWindow<FComCartePrefab>(typeof(PrgComCarte), 1, g =>
+                {
+                    g.symbole.AddComponent<Animator>();
+                    foreach (var (menu, type) in new[] { (g.menuPrincipal, TypeMenu.principal), (g.menuSecondaire, TypeMenu.secondaire), (g.menuSecondaireD, TypeMenu.secondaireD), (g.menuMaze, TypeMenu.maze) })
+                    {
+                        menu.typeM = type;
+                        menu.gameObject.AddComponent<UnityEngine.UI.Image>();
+                        menu.gameObject.AddComponent<CanvasGroup>();
+                        for (int i = 0; i < 8; i++) ProgramsTests.FillParts(Make<BtnCom>("btn" + i, menu.transform));
+                        menu.gameObject.SetActive(false);
+                    }
+                });
+            }, (GameOptionName.lyokoOnStartup, 1), (GameOptionName.aelitaLifeOnStartup, 1));
+            LyokoGuide aelita = VarG.aelita.GetGuide();
+            Tour tower = aelita.GetTerritoire().towerList[0];
 
-            scene.InitNewBattle(odd, krab);
+            // XANA takes the tower of her sector, as its turn does: its check on the loop's slow step sends a monster after
+            // her, created once its appearance ends.
+            Camps.xana.ActiverTour(tower.inUniverseID, true);
+            LyokoGuide monster = null;
+            Assert.True(EngineLoop.RunUntil(() => (monster = LyokoGuide.liste.FirstOrDefault(g => g != null && g.camp == Camp.XANA && g.nestedIN == null && g.status == VirtualBuildStatus.created)) != null, 600));
+            Assert.Same(aelita.GetTerritoire(), monster.GetTerritoire());
+            Assert.Same(aelita, monster.objectif);
+
+            // The virtual map's locator bar ends its animation (the engine plays its event): the map centres on Aelita and
+            // opens her communication card, on its actions in her tower; the player clicks "get out". Once out, the monster
+            // reaches her and their collision starts the battle.
+            ((FVMapPrefab)ProgramsF.GetA_SC<PrgVMap>().GetGraph()).rawLocator.Anm_OnLocEnded();
+            EngineLoop.Run(30);
+            PrgComCarte card = PrgComCarte.liste.Single(c => c.nom == "aelita");
+            card.graph.menuSecondaire.GetBtnArray().Single(b => b.gameObject.activeSelf && b.buttonAction == TypeButtonAction.sortirTour).Btn();
+            Assert.True(EngineLoop.RunUntil(() => aelita.battleProfile.inBattle, 1000));
+            CombatScene scene = aelita.battleProfile.currentCombatScene;
 
             Assert.Equal(BattleState.ongoing, scene.battleState);
-            Assert.True(odd.battleProfile.inBattle);
-            Assert.True(krab.battleProfile.inBattle);
+            Assert.True(aelita.battleProfile.inBattle);
+            Assert.True(monster.battleProfile.inBattle);
             Assert.Equal("- " + MSG.GetWord("combat") + " -", scene.generalTxt.TXT.text);
             // One card a side was dealt from the card prefab; both units wait for their card
             // (assigned at the end of the turn, PrepareEndTurn), the player camp attacking first.
             Assert.Single(scene.playerBattleGuides);
             Assert.Single(scene.enemyBattleGuides);
-            Assert.Equal(new[] { odd }, scene.playerGuides_rajout);
-            Assert.Equal(new[] { krab }, scene.enemyGuides_rajout);
-            Assert.Same(scene, krab.battleProfile.currentCombatScene);
+            Assert.Equal(new[] { aelita }, scene.playerGuides_rajout);
+            Assert.Equal(new[] { monster }, scene.enemyGuides_rajout);
+            Assert.Same(scene, monster.battleProfile.currentCombatScene);
             Assert.Equal(Camp.JEREMIE, scene.currentAttacker);
             Assert.True(MissionMusicAI.instance.IsOngoingBattle);
 
@@ -623,27 +659,27 @@ namespace Game.Tests
             scene.generalTxt.endAnimAppear();
             scene.generalTxt.endAnimDisappear();
             for (int i = 0; i < 5; i++) EngineLoop.Frame();
-            var oddCard = scene.currentBattleGuide;
-            var krabCard = scene.enemyBattleGuides[0];
-            Assert.Same(odd, oddCard.linkedGuide);
-            Assert.Same(krab, krabCard.linkedGuide);
-            float pv = krabCard.PV;
+            var aelitaCard = scene.currentBattleGuide;
+            var monsterCard = scene.enemyBattleGuides[0];
+            Assert.Same(aelita, aelitaCard.linkedGuide);
+            Assert.Same(monster, monsterCard.linkedGuide);
+            float pv = monsterCard.PV;
 
             // The player picks the basic attack with the window's auto-target button; once the versus
             // banner's animation ends, step 1 deals its damage: 40 (low) x attacker's ATT / target's DEF.
             scene.TargetFromIA(BattleAction.basicAttack);
-            Assert.Equal(new[] { krabCard }, scene.targetting.battleG_Targets);
+            Assert.Equal(new[] { monsterCard }, scene.targetting.battleG_Targets);
             scene.versusTxt.endAnim_callSuiteTour();
             for (int i = 0; i < 60; i++) EngineLoop.Frame();
-            Assert.Equal(pv - 40 * oddCard.ATT / krabCard.DEF, krabCard.PV);
-            Assert.True(krabCard.PV < pv);
+            Assert.Equal(pv - 40 * aelitaCard.ATT / monsterCard.DEF, monsterCard.PV);
+            Assert.True(monsterCard.PV < pv);
 
             // The turn's closing animation ends: the next turn passes to the monster's side, one
             // complete turn done.
             scene.versusTxt.endAnim_callTour3();
             for (int i = 0; i < 60; i++) EngineLoop.Frame();
             Assert.Equal(Camp.XANA, scene.currentAttacker);
-            Assert.Same(krabCard, scene.currentBattleGuide);
+            Assert.Same(monsterCard, scene.currentBattleGuide);
             Assert.Equal(1, scene.tourCompletTotal);
         }
 
