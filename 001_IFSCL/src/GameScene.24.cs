@@ -127,6 +127,8 @@ namespace IFSCL
 			AbstractVirtualWorld.instance.Init(); // the abstract world's objective line and target effects (which the virtual map's follow clears), as the other starts set it up
 			if (RealPlayerParametersV2.instance) RealPlayerParametersV2.instance.InitialiserLifeForm(); // the player's dot in the elevator window, as the other starts make it after the abstract world's set-up, once the real world is set up
 			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.lyokoOnStartup).ToBool()) Skidbladnir.instance.DirectVirtFromExtrasOption(LevelableOption.GetOp(GameOptionName.sector5ExtrasOnStartup).currentValue); // then the skid made at once for the sector 5 extras, as the other start makes it once the abstract world is set up
+			RadialMenuV2.instance.Init(); // the radial menu's buttons, each given its action and icon, then the latest item's button, as the other start sets them up after the game's parameters
+			RadialMenuV2.EnableButton(RadialButton.observeLatestItem);
 
 			RealMapItem.Initialisation(RealMapItemType.meteor);
 			RealMapItem.Initialisation(RealMapItemType.pylon);

@@ -196,6 +196,22 @@ namespace Game.Tests
             StoryConstantList.listeLoaded = null;
         }
 
+        /// <summary>The radial menu with its nine buttons (each with its icon, background, fade and action) and its icons' sprites, named after the buttons' actions, as the scene holds them.</summary>
+        public static void RadialMenu()
+        {
+            var radial = PauseMenuTests.Make<RadialMenuV2>("RadialMenu", false, typeof(CanvasGroup));
+            RadialButton[] actions = { RadialButton.createMission, RadialButton.inventory, RadialButton.agenda, RadialButton.geniusHelp, RadialButton.commandsList, RadialButton.observeLatestItem, RadialButton.leaveInterface, RadialButton.fastTravel, RadialButton.bugReport };
+            radial.radialButtons = actions.Select(action =>
+            {
+                RadialMenuButton button = PauseMenuTests.Make<RadialMenuButton>(action + "Button", true, typeof(Animator));
+                button.radialButton = action;
+                button.transform.SetParent(radial.transform);
+                return button;
+            }).ToArray();
+            radial.spriteBtn = System.Enum.GetNames(typeof(RadialButton)).Select(name => new Sprite { name = name }).ToArray();
+            radial.gameObject.SetActive(true);
+        }
+
         /// <summary>
         /// The city map (GlobalMap3D, with its RTS camera and the phones' container) as the scene holds it, and the scene data's
         /// prefab of a phone's guide on it (its card, hue, selection circle and camera-facing part), as the engine holds it.
@@ -1135,14 +1151,11 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// What a new Custom game's start also reaches in the game scene: the radial menu it unlocks, the player's meters
+        /// What a new Custom game's start also reaches in the game scene: the player's meters
         /// that the real-world canvas and the pause menu's agenda show, which it greys out.
         /// </summary>
         internal static void CustomGameParts()
         {
-            var radial = PauseMenuTests.Make<RadialMenuV2>("RadialMenu", false, typeof(CanvasGroup));
-            radial.radialButtons = new RadialMenuButton[0];
-            radial.gameObject.SetActive(true);
             var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
             pause.agendaFooterBtn.AddComponent<MenuButton>();
             pause.gameObject.SetActive(true);

@@ -335,7 +335,7 @@ namespace Game.Tests
 
         /// <summary>
         /// The game scene's objects (its consoles, real-world canvas with its transfer bar, the virtual world, the real
-        /// world and the city map), with the game scene's own object not yet woken.
+        /// world, the city map and the radial menu), with the game scene's own object not yet woken.
         /// </summary>
         internal static VirtualWorldScene Held(out GameScene gameScene)
         {
@@ -355,6 +355,7 @@ namespace Game.Tests
             var world = new VirtualWorldScene();
             RealWorldScene.Build();
             GameSceneObjects.CityMap();
+            GameSceneObjects.RadialMenu();
             gameScene = GameSceneStartTests.NewGameScene();
             QualityManager(gameScene);
             return world;
