@@ -304,6 +304,8 @@ namespace Game.Tests
             GameScene.Instance = null;
             GameScene.initEnd = false;
             ProgramsF.allPrgLoaded = ProgramsBridge.allPrgLoaded = false; // the programs' load state that CreateAll sets, as a restart resets it
+            GameSceneLoop.RAZ_FromRestart(); // and the loop's references to the programs and the disc readers' list, which a restart clears
+            Generic_PrgLecteur.RazAll_FromRestart();
             VirtualWorldScene.Clear(); // the virtual world that a started game sets up
             RAZ.restarting = true; // the game's characters, as a restart resets them
             RealUnit.RazALL_FromRestart();

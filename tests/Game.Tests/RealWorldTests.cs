@@ -537,6 +537,71 @@ namespace Game.Tests
             Assert.Equal(PresentateurTvType.claire, Television3D.Instance.presentateurTV.presentateurType);
             Assert.Contains(Television3D.Instance.presentateurTV, IFSCL.RealWorld.PresentateurTV.refListe);
         }
+
+        // Issue 54: in a new Custom game with Lyoko and Aelita (in her tower) on startup, the player leaves the lab's console
+        // (the radial menu's "leave interface", then the Interact key to stand up): the game loop's fast steps keep cycling
+        // through their four steps, and Aelita's timer of the units' step (her hit points' regain in her tower) keeps
+        // running, with no console looked up for the player at none. The scene holds what the loop's timers reach.
+        [Fact]
+        public void TheLoopsFastStepsKeepRunningOnceThePlayerLeavesTheConsole()
+        {
+            IFSCL.UI.RadialMenuShortcuts shortcuts = null;
+            GameSceneStartTests.StartedCustomGame(_ =>
+            {
+                new GameObject("EventSystem").AddComponent<UnityEngine.EventSystems.EventSystem>(); // the scene's event system
+                shortcuts = IFSCL.UI.RadialMenuV2.instance.gameObject.AddComponent<IFSCL.UI.RadialMenuShortcuts>(); // the radial menu's actions
+                ProgramsTests.HoldWindow<FLecteurCDPrefab>(typeof(PrgLecteurCD)); // the windows that the loop's timers reach
+                ProgramsTests.HoldWindow<FLecteurFDPrefab>(typeof(PrgLecteurFD));
+                ProgramsTests.HoldWindow<FMaterCodeGeneratorPrefab>(typeof(PrgMaterCodeGenerator));
+                ProgramsTests.HoldWindow<FRebootPrefab>(typeof(PrgReboot));
+                ProgramsTests.HoldWindow<FHyperscanPrefab>(typeof(PrgHyperscan));
+                ProgramsTests.HoldWindow<FVisuelUHDPrefab>(typeof(PrgVisuelUHD), 1, g => g.unstableBox.AddComponent<CanvasGroup>());
+                ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan), 1);
+                ProgramsTests.HoldWindow<FVMapPrefab>(typeof(PrgVMap), 1, g => g.rawLocator.logo.AddComponent<Animator>());
+                foreach (string name in new[] { "navskidP", "navskidR", "navskidY", "navskidS" }) new GameObject(name).AddComponent<IFSCL.Skid.Navskid>().nom = name;
+                new GameObject("meduse").AddComponent<IFSCL.VirtualWorld.MeduseFonctions>();
+                new GameObject("gardien").AddComponent<IFSCL.VirtualWorld.GardienFonctions>();
+                PauseMenuTests.Make<PupitreSideScreens>("PupitreSideScreens");
+                GameSceneData.instance.cgPrefabLoad = PauseMenuTests.Make<CarteGraph>("CarteGraphPrefab", false);
+                PauseMenuTests.Make<IFSCL.AbstractWorld.VisuelAelita3D>("VisuelAelita3D");
+                var towerInterior = PauseMenuTests.Make<IFSCL.VirtualWorld.TowerInterior3D>("TowerInterior3D", false);
+                towerInterior.systemeParticules.AddComponent<ParticleSystem>();
+                towerInterior.gameObject.SetActive(true);
+                GameSceneStartTests.CarthageTunnelsAndCore(UnityEngine.Object.FindObjectOfType<IFSCL.VirtualWorld.TerritoireCarthage>());
+                VirtualWorldScene.LyokoGuidePrefab();
+                DataLoader.miniCartesPoints_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/MiniCartePoint"); // as DataLoader.Initialiser (the menu's) loads it
+            }, (IFSCL.GameOptionName.lyokoOnStartup, 1), (IFSCL.GameOptionName.aelitaLifeOnStartup, 1));
+            MainTimer regain = VarG.aelita.GetGuide().T_regainPV;
+            var errors = new System.Collections.Generic.List<string>();
+            Application.LogCallback keep = (text, stack, type) => errors.Add(text);
+            Application.logMessageReceived += keep;
+            try
+            {
+                Assert.True(shortcuts.RM_Event(IFSCL.UI.RadialButton.leaveInterface));
+                EngineLoop.Frame();
+                Input.PressKey(KeyCode.Space);
+                EngineLoop.Frame();
+                Input.ReleaseKey(KeyCode.Space);
+                EngineLoop.Run(60);
+                Assert.Null(RealPlayerParametersV2.instance.currentChair);
+
+                float tick = regain.GetTickCount();
+                var steps = new System.Collections.Generic.List<int>();
+                for (int i = 0; i < 8; i++)
+                {
+                    EngineLoop.Frame();
+                    steps.Add(GameSceneLoop.fastLoop);
+                }
+                Assert.All(steps, step => Assert.InRange(step, 0, 4));
+                Assert.Contains(0, steps);
+                Assert.NotEqual(tick, regain.GetTickCount());
+            }
+            finally
+            {
+                Application.logMessageReceived -= keep;
+            }
+            Assert.DoesNotContain(errors, e => e.StartsWith("OS PUPITRE FOR 'NONE'"));
+        }
     }
 
     // The real world of the game scene, as the scene holds it: the stage, the lab, the supercomputer's room, the

@@ -220,7 +220,7 @@ namespace IFSCL.VirtualWorld
         {
 	        // Timers are not advanced while continuous checking is off or while the reboot program
 	        // runs.
-	        if (!VerifContinuelleON || ProgramsF.GetAByOS<PrgReboot>(IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS()).IsRunning()) return;
+	        if (!VerifContinuelleON || ProgramsF.GetA_SC<PrgReboot>().IsRunning()) return;
 	        for (int i = 0; i < liste.Count; i++)
 	        {
 		        liste[i].UpdateTimer();
