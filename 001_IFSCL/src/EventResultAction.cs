@@ -732,14 +732,14 @@ namespace IFSCL
 
                 case EventResult.addChapterDiaryToWrite:
                     ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.PC_J).SetNewTextToWrite((TextDiaryFile)anyScriptable);
-                    // Both diary writers are updated, the default OS one and the Interface one, so
+                    // Both diary writers are updated, the default OS one and the laptop's one, so
                     // the two stay in step.
-                    ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.SC).SetNewTextToWrite((TextDiaryFile)anyScriptable);
+                    ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.LP).SetNewTextToWrite((TextDiaryFile)anyScriptable);
                     break;
 
                 case EventResult.removeChapterDiaryToWrite:
                     ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.PC_J).SetNewTextToWrite(null);
-                    ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.SC).SetNewTextToWrite(null);
+                    ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.LP).SetNewTextToWrite(null);
                     break;
 
                 case EventResult.unlockTextDiaryAlreadyWritten:

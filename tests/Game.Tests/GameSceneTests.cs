@@ -618,7 +618,7 @@ namespace Game.Tests
         /// chapter's set-up reaches, and the preload's story constants, which it sets) and the scenes that its start loads,
         /// built by the engine when the game asks for them, the chapter's scene with the steps given.
         /// </summary>
-        static SystemWorldCanvas StoryMenu(string completed, out ButtonChapter[] buttons, params int[] steps)
+        internal static SystemWorldCanvas StoryMenu(string completed, out ButtonChapter[] buttons, params int[] steps)
         {
             if (LevelableOption.listeCustomGame.Count == 0) IFSCL.Save.SavedGameOptions.GenerateLevelableOption(); // the start's hooks
             EngineLoop.RunInitializeHooks(typeof(VarG).Assembly, RuntimeInitializeLoadType.AfterAssembliesLoaded);
@@ -1691,6 +1691,63 @@ namespace Game.Tests
             EngineLoop.Frame();
             Assert.StartsWith("f.7.web", graph.dernierecmd.text);
             Assert.Equal("web", VarG.fkeys.F7command);
+        }
+    }
+
+    // Issue 57: in a Story game (chapter 2 launched from the menu), the chapter's step gives Jérémie a diary to write
+    // (EventResult.addChapterDiaryToWrite); the diary writer's save puts it in Jérémie's diary folder, which the folder
+    // window lists.
+    public class GameSceneDiaryTests : GameSceneTestBase
+    {
+        [Fact]
+        public void ASavedDiaryIsListedInJeremiesDiaryFolder()
+        {
+            GameSceneObjects.Preload(TextDiaryFile.Task_LOAD); // the launcher's preload of the text diaries
+            TextDiaryFile diary = TextDiaryFile.liste[0];
+            SystemWorldCanvas system = GameSceneChapterTests.StoryMenu("0,1", out ButtonChapter[] buttons, 0);
+            ProgramsTests.HoldWindow<FDiaryTextWriterPrefab>(typeof(PrgDiaryTextWriter), 1); // the diary writer's window, with its date fields and mini windows
+            ProgramsTests.HoldWindow<FFolderPrefab>(typeof(PrgFolder), 0, g => // the folder's window, with its file icon's template
+            {
+                ProgramsTests.FillParts(g.filePrefab.AddComponent<FolderFile>());
+                GameSceneObjects.Child<TextMeshProUGUI>(g.filePrefab, "label");
+                g.filePrefab.AddComponent<Animator>();
+            });
+            System.Func<string, bool> build = EngineLoop.SceneBuilder;
+            EngineLoop.SceneBuilder = name =>
+            {
+                if (!build(name)) return false;
+                if (name == "GameScene") // Jérémie's PC's toolbar, with its diary hint
+                {
+                    PupitrePc.instance.toolbar = PauseMenuTests.Make<OSToolbar>("Toolbar");
+                    PupitrePc.instance.toolbar.diaryHint = new GameObject("DiaryHint");
+                }
+                if (name == "Ch02") // the chapter's first step, which gives Jérémie the diary to write
+                    IFSCL.OverScene.GetBySceneName(2).stepContainers[0].eventResults = new[] { new EventResultAction { resultType = EventResult.addChapterDiaryToWrite, anyScriptable = diary } };
+                return true;
+            };
+            buttons[2].OnClick();
+            PopupManager.instance.popupYesNo.Confirm();
+            Assert.True(EngineLoop.RunUntil(() => system._loadingScreen.confirmStart.activeSelf, 300));
+            GameSceneStartTests.Click();
+            Assert.True(EngineLoop.RunUntil(() => ChapterManager.currentStep == 0, 600));
+            EngineLoop.Run(30);
+
+            PrgDiaryTextWriter writer = ProgramsF.GetAByOS<PrgDiaryTextWriter>(OSTarget.PC_J);
+            Assert.Same(diary, writer.graph.diaryToWrite);
+            writer.graph.OnClickOnSave(); // the save window's button
+            PrgFolder.ExecutionMultiple(OSTarget.SC, FolderType.diaryJ); // Jérémie's diary folder opened at the player's console
+            EngineLoop.Run(60);
+
+            PrgFolder folder = PrgFolder.GetSpecific(OSTarget.SC, FolderType.diaryJ);
+            Assert.Contains(diary.GetNom(), folder.graph.listeFiles.Where(f => f.gameObject.activeSelf).Select(f => f.onClickTarget));
+        }
+
+        // The folder windows and the folders' files that this game set, as a restart clears them.
+        public override void Dispose()
+        {
+            PrgFolder.RazALL();
+            IFSCL.DesktopFolderDB.RAZ();
+            base.Dispose();
         }
     }
 }

@@ -89,9 +89,9 @@ namespace IFSCL.Programs
 
 		public void OnClickOnSave()
 		{
-			if (DesktopFolderDB.folderDiaryJ == null) MSG.AffCriticalInfo("DesktopFolderDB.folderDiaryJ IS NULL");
+			if (IFSCL.DesktopFolderDB.folderDiaryJ == null) MSG.AffCriticalInfo("DesktopFolderDB.folderDiaryJ IS NULL");
 			if(diaryToWrite == null) MSG.AffCriticalInfo("diaryToWrite IS NULL");
-			DesktopFolderDB.folderDiaryJ.AddFile(diaryToWrite.GetFileRef());
+			IFSCL.DesktopFolderDB.folderDiaryJ.AddFile(diaryToWrite.GetNom());
 			// The entry is cleared before the window closes, so reopening without
 			// SetNewTextToWrite shows the empty state.
 			diaryToWrite = null;

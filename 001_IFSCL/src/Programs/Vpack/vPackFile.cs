@@ -153,9 +153,9 @@ namespace IFSCL.Programs.VPack {
         /// calling twice does not duplicate it.
         /// </summary>
         public void Retrieve(bool withFeedbackAndFolderOpen) {
-            if (DesktopFolderDB.folderData.GetByName(nom.Replace("_insphere", ""), true) == null) {
+            if (!IFSCL.DesktopFolderDB.folderData.filesList.Contains(nom.Replace("_insphere", ""))) {
                 nom = nom.Replace("_insphere", "");
-                DesktopFolderDB.folderData.AddFile(FolderFileREF.Create(nom, DesktopFileType.vPack, SubFolderType.vPack, UUID, true, false), false);
+                IFSCL.DesktopFolderDB.folderData.AddFile(nom);
             }
             if (withFeedbackAndFolderOpen) {
                 ProgramsBridge.folderExecutionMultiple?.Invoke(OSTarget.SC, FolderType.vPack);
