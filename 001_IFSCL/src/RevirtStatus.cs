@@ -24,7 +24,6 @@ namespace IFSCL
         spellBound,
         aL_abrihedron,
         dimensionVolante,
-        intact,
         revolve_dream,
         WAKINGUP,
         blueReplika,
@@ -40,5 +39,6 @@ namespace IFSCL
         lost,
         briefing,
         unassigned,
+        intact = none,
     }
 }

@@ -1145,6 +1145,8 @@ namespace Game.Tests
             radial.gameObject.SetActive(true);
             var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
             pause.agendaFooterBtn.AddComponent<MenuButton>();
+            pause.layout.AddComponent<RectTransform>(); // its layout, which slides and fades in
+            pause.layout.AddComponent<CanvasGroup>();
             pause.gameObject.SetActive(true);
             foreach (UiMeterGroup meters in new[] { RealWorldCanvas.instance.uiMeterGroup, pause.agendaDisplay.uiMeterGroup })
                 foreach (UiMeter meter in new[] { meters.discretionMeter, meters.inspirationMeter, meters.vitalityMeter })
@@ -1558,7 +1560,7 @@ namespace Game.Tests
         /// vehicles and the Guardian's and Scyphozoa's holders (whose ends the agenda marks), and the agenda's five planning
         /// bars (a day each, with its twelve time slots), its layout's rectangle and its wait widget's clock.
         /// </summary>
-        static void PauseMenusAgenda()
+        internal static void PauseMenusAgenda()
         {
             ProgramsTests.HoldWindow<FCarthageCoreStatusPrefab>(typeof(PrgCarthageCoreStatus));
             ProgramsTests.HoldWindow<FCarthageCountdownPrefab>(typeof(PrgCarthageCountdown));
@@ -1691,6 +1693,171 @@ namespace Game.Tests
             EngineLoop.Frame();
             Assert.StartsWith("f.7.web", graph.dernierecmd.text);
             Assert.Equal("web", VarG.fkeys.F7command);
+        }
+    }
+
+    // Issue 55: a new Custom game started as the engine starts it, whose scene holds the real world's waiting spot
+    // (obj_buffer, where a unit waits while the scene of the place it goes to is not loaded): the start's units go to the
+    // places the code names (at daytime RealUnit.randomPlacesAtDay), and a mission planned from the radial menu starts
+    // with its team and ends at the next press.
+    public class GameSceneMissionTests : GameSceneTestBase
+    {
+        public GameSceneMissionTests()
+        {
+            EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the tests' objects are in
+        }
+
+        // The mission planning's team option, back to the value its overlay wakes with, and no cathedral, as a fresh start has.
+        public override void Dispose()
+        {
+            CreateMissionOverlay.teamOnMissionStartup.SetValue(1);
+            CathedralLocManager.Instance = null;
+            base.Dispose();
+        }
+
+        // The real world's waiting spot, as the whole game scene holds it.
+        static void WaitingSpot()
+        {
+            var spot = new GameObject("obj_buffer");
+            spot.SetActive(false);
+            var mark = spot.AddComponent<IFSCL.RealWorld.RealObjectif>();
+            mark.location = LocationProperty.buffer;
+            mark.worldType = WorldType.eclipseTransit;
+            spot.SetActive(true);
+        }
+
+        // The start (at the time of day of the machine's clock, which the game reads) gives every unit it makes its real
+        // guide and runs to its end: Yumi, picked on startup, is known, waits on the waiting spot and is in the world of
+        // the place she waits for.
+        [Fact]
+        public void TheStartGivesEveryUnitItsRealGuide()
+        {
+            GameSceneStartTests.StartedCustomGame(_ => WaitingSpot(), (IFSCL.GameOptionName.ulrichOnStartup, 1), (IFSCL.GameOptionName.yumiOnStartup, 1));
+
+            Assert.All(RealUnit.listeRu, u => Assert.NotNull(u.GetRealGuide()));
+            Assert.True(VarG.yumi.isKnownFromSC);
+            Assert.Equal(LocationProperty.buffer, VarG.yumi.GetLocation(true));
+            Assert.Equal(LocConfig.Get(VarG.yumi.GetLocation()).worldType, VarG.yumi.GetWorld());
+        }
+
+        // With Lyoko, Ulrich and Yumi on startup, Aelita at 1 and no Earth troubles: the radial menu's "Create a mission"
+        // opens the planning; the team starts on a random sector, Yumi is left out and Aelita picked; the launch starts
+        // the mission with Ulrich virtualised in a tower beside Aelita (MissionTeamAssembler.Rassembler) and the
+        // cathedral's crisis lock shut, and the fade ends. Once the end-mission control shows, pressing "Create a
+        // mission" again ends the mission.
+        [Fact]
+        public void AMissionCreatedFromTheRadialMenuStartsWithItsTeamAndTheNextPressEndsIt()
+        {
+            GameSceneStartTests.StartedCustomGame(_ => MissionScene(), (IFSCL.GameOptionName.lyokoOnStartup, 1), (IFSCL.GameOptionName.ulrichOnStartup, 1),
+                (IFSCL.GameOptionName.yumiOnStartup, 1), (IFSCL.GameOptionName.aelitaLifeOnStartup, 1), (IFSCL.GameOptionName.earthTroubles, 0));
+            Assert.True(EngineLoop.RunUntil(() => RadialMenuV2.inputEnabled, 600));
+            void PressCreateMission()
+            {
+                Input.PressKey(RadialMenuV2.menuKey);
+                EngineLoop.Frame();
+                Input.ReleaseKey(RadialMenuV2.menuKey);
+                EngineLoop.Frame();
+                RadialMenuButton create = RadialMenuV2.instance.radialButtons.Single(b => b.radialButton == RadialButton.createMission);
+                create.CustomOnPointerEnter();
+                create.CustomOnPointerClick();
+            }
+
+            PressCreateMission();
+            CreateMissionOverlay planning = CreateMissionOverlay.instance;
+            Assert.True(planning.gameObject.activeInHierarchy);
+            planning.StartupTeamsBtnClick(BtnLineStatus.LeftClick);
+            planning.teamPortraits.Single(p => p.lg == VarG.yumi).OnClickSelect();
+            planning.teamPortraits.Single(p => p.lg == VarG.aelita).OnClickSelect();
+            AgendaDisplay.instance.OnOverlayLaunchClick();
+            Assert.True(EngineLoop.RunUntil(() => MissionManager.started && !FadeManager.IsFadingScreen(), 300));
+
+            Assert.True(VarG.ulrich.IsVirt());
+            Assert.True(VarG.ulrich.GetGuide().inTour);
+            Assert.True(VarG.aelita.IsVirt());
+            Assert.False(VarG.yumi.IsVirt());
+            Assert.True(CathedralLocManager.Instance.crisisLock.activeSelf);
+
+            Assert.True(EngineLoop.RunUntil(() => QuickAlertsManager.Instance.endMissionContainer.activeSelf, 120));
+            PressCreateMission();
+            Assert.False(MissionManager.started);
+            Assert.False(CathedralLocManager.Instance.crisisLock.activeSelf);
+        }
+
+        /// <summary>
+        /// What the mission's steps reach, as the scene and the engine hold them: the waiting spot, the cathedral (whose
+        /// crisis lock the mission shuts), Carthage's tunnels and core, the towers' scan window, the virtual units' prefab
+        /// and the virtual map (for Aelita's start in a tower), the radial menu's nine buttons (blank sprites) and its
+        /// shortcuts, the quick alerts' end-mission control (hidden until a mission runs), the pause menu's agenda, the
+        /// scene's clock, the lab's side monitors, the transporter with its window, and the agenda's mission planning.
+        /// </summary>
+        static void MissionScene()
+        {
+            WaitingSpot();
+            RealWorldScene.Cathedral();
+            GameSceneStartTests.CarthageTunnelsAndCore(Object.FindObjectOfType<IFSCL.VirtualWorld.TerritoireCarthage>());
+            ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan), 1);
+            VirtualWorldScene.LyokoGuidePrefab();
+            ProgramsTests.HoldWindow<FVMapPrefab>(typeof(PrgVMap), 1, g => g.rawLocator.logo.AddComponent<Animator>());
+            DataLoader.miniCartesPoints_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/MiniCartePoint"); // as DataLoader.Initialiser (the menu's) loads it
+            RadialMenuV2 radial = RadialMenuV2.instance;
+            radial.radialButtons = new[] { RadialButton.createMission, RadialButton.inventory, RadialButton.agenda, RadialButton.geniusHelp, RadialButton.commandsList,
+                RadialButton.observeLatestItem, RadialButton.leaveInterface, RadialButton.fastTravel, RadialButton.bugReport }.Select(b =>
+            {
+                RadialMenuButton button = PauseMenuTests.Make<RadialMenuButton>(b.ToString(), false, typeof(Animator));
+                button.radialButton = b;
+                button.transform.SetParent(radial.transform);
+                button.gameObject.SetActive(true);
+                return button;
+            }).ToArray();
+            radial.spriteBtn = Enumerable.Range(0, 11).Select(i => new Sprite { name = "radialButton" + i }).ToArray();
+            new GameObject("RadialMenuShortcuts").AddComponent<RadialMenuShortcuts>();
+            RealWorldCanvas.instance.quickInfoOverlay.alertsManager.endMissionContainer.SetActive(false);
+            GameSceneStartTests.PauseMenusAgenda();
+            PauseMenuTests.Make<GameSceneTime>("GameSceneTime");
+            PauseMenuTests.Make<PupitreSideScreens>("PupitreSideScreens");
+            new GameObject("Transporter").AddComponent<IFSCL.TransporterState>();
+            ProgramsTests.HoldWindow<FTransporteurPrefab>(typeof(PrgTransporteur), 1);
+            MissionPlanning();
+        }
+
+        // The agenda's mission planning (its four team portraits with their dropdowns, and its team and skid options'
+        // buttons), in the pause menu's canvas, whose tooltip describes the options; the menu icons' atlas (blank).
+        static void MissionPlanning()
+        {
+            AgendaDisplay agenda = MenuBasePause.pauseInstance.agendaDisplay;
+            var overlay = RealWorldScene.Part<CreateMissionOverlay>("CreateMissionOverlay", false);
+            overlay.transform.SetParent(agenda.transform);
+            LgPortrait_MissionCreation Portrait(string name)
+            {
+                var portrait = RealWorldScene.Part<LgPortrait_MissionCreation>(name, false);
+                portrait.transform.SetParent(overlay.transform);
+                foreach (DropdownPos dropdown in new[] { portrait.skidPos_Dropdown, portrait.factoryPos_Dropdown })
+                {
+                    dropdown.dp.gameObject.AddComponent<Image>();
+                    dropdown.dp.captionText = GameSceneObjects.Child<TextMeshProUGUI>(dropdown.dp.gameObject, "caption");
+                }
+                portrait.gameObject.SetActive(true);
+                return portrait;
+            }
+            overlay.teamPortraits = Enumerable.Range(0, 4).Select(i => Portrait("portrait" + i)).ToArray();
+            overlay.allPortraits = overlay.teamPortraits;
+            ButtonBloc Option(string name)
+            {
+                var button = RealWorldScene.Part<ButtonBloc>(name, false, typeof(RectTransform), typeof(Image));
+                button.transform.SetParent(overlay.transform);
+                button.visual.material = new Material(Shader.Find("Standard")); // its icon's material, whose saturation it sets
+                button.gameObject.SetActive(true);
+                return button;
+            }
+            overlay.startupTeam = Option("startupTeam");
+            overlay.startupSkid = Option("startupSkid");
+            agenda.createMissionOverlay = overlay;
+            MenuBasePause pause = MenuBasePause.pauseInstance;
+            pause.gameObject.AddComponent<RectTransform>();
+            pause.gameObject.AddComponent<Canvas>();
+            pause.commonTooltip.gameObject.AddComponent<RectTransform>();
+            GameSceneData.instance.menuIcons_atlas = new UnityEngine.U2D.SpriteAtlas();
+            overlay.gameObject.SetActive(true);
         }
     }
 }

@@ -612,6 +612,18 @@ namespace Game.Tests
             (go.GetComponent<MeshRenderer>() ?? go.AddComponent<MeshRenderer>()).sharedMaterial = new Material(Shader.Find("Standard"));
         }
 
+        /// <summary>
+        /// The factory's cathedral (its location manager, with its crisis lock, which a mission's start and end shut and
+        /// open), as the whole game scene holds it beside the lab and the bridge. Not in Build: there a mission that XANA's
+        /// attack starts would run on to its assemble-team screen, which pauses the game until the player continues.
+        /// </summary>
+        public static void Cathedral()
+        {
+            var cathedral = Part<CathedralLocManager>("CathedralLocManager", false);
+            cathedral.locConfig = Resources.Load<LocConfig>("DatabaseLC/LC_cathedral");
+            cathedral.gameObject.SetActive(true);
+        }
+
         public static void Build()
         {
             LocConfig.PRE_LOAD(); // the preload's location configs (GamePreInit), which the scene's locations name
