@@ -1145,6 +1145,8 @@ namespace Game.Tests
             radial.gameObject.SetActive(true);
             var pause = PauseMenuTests.Make<MenuBasePause>("PauseMenu", false);
             pause.agendaFooterBtn.AddComponent<MenuButton>();
+            pause.layout.AddComponent<RectTransform>(); // its pages' layout, which a page's opening slides in
+            pause.layout.AddComponent<CanvasGroup>();
             pause.gameObject.SetActive(true);
             foreach (UiMeterGroup meters in new[] { RealWorldCanvas.instance.uiMeterGroup, pause.agendaDisplay.uiMeterGroup })
                 foreach (UiMeter meter in new[] { meters.discretionMeter, meters.inspirationMeter, meters.vitalityMeter })
@@ -1558,7 +1560,7 @@ namespace Game.Tests
         /// vehicles and the Guardian's and Scyphozoa's holders (whose ends the agenda marks), and the agenda's five planning
         /// bars (a day each, with its twelve time slots), its layout's rectangle and its wait widget's clock.
         /// </summary>
-        static void PauseMenusAgenda()
+        internal static void PauseMenusAgenda()
         {
             ProgramsTests.HoldWindow<FCarthageCoreStatusPrefab>(typeof(PrgCarthageCoreStatus));
             ProgramsTests.HoldWindow<FCarthageCountdownPrefab>(typeof(PrgCarthageCountdown));
@@ -1691,6 +1693,96 @@ namespace Game.Tests
             EngineLoop.Frame();
             Assert.StartsWith("f.7.web", graph.dernierecmd.text);
             Assert.Equal("web", VarG.fkeys.F7command);
+        }
+    }
+
+    // Issue 56: in a new Custom game, the radial menu's "Inventory" opens the pause menu on the inventory page, which
+    // shows Jérémie's starting items (a preview of each, from its item's prefab, and a slot button each); selecting one
+    // shows its name, the menu's back button closes it, and the next pause opens again on the inventory.
+    public class GameScenePauseInventoryTests : GameSceneTestBase
+    {
+        public GameScenePauseInventoryTests()
+        {
+            EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the test's objects are in
+        }
+
+        static void Key(KeyCode key)
+        {
+            Input.PressKey(key);
+            EngineLoop.Frame();
+            Input.ReleaseKey(key);
+            EngineLoop.Run(10);
+        }
+
+        [Fact]
+        public void TheRadialMenusInventoryShowsJeremiesItemsAndClosesByItsBackButton()
+        {
+            RadialMenuButton inventoryButton = null;
+            ButtonItem[] slots = null;
+            MenuButton back = null;
+            GameSceneStartTests.StartedCustomGame(_ =>
+            {
+                GameSceneStartTests.PauseMenusAgenda(); // what the pause menu's first opening (on its agenda) reaches
+                new GameObject("RadialMenuShortcuts").AddComponent<RadialMenuShortcuts>(); // the radial menu's actions and its inventory button
+                inventoryButton = PauseMenuTests.Make<RadialMenuButton>("inventoryButton", false, typeof(Animator));
+                inventoryButton.radialButton = RadialButton.inventory;
+                inventoryButton.gameObject.SetActive(true);
+                InventoryDisplay page = MenuBasePause.pauseInstance.inventoryDisplay; // the inventory page's item slots, and the menu's back button
+                page.layoutItems.AddComponent<RectTransform>();
+                slots = Enumerable.Range(0, 16).Select(i =>
+                {
+                    ButtonItem slot = PauseMenuTests.Make<ButtonItem>("slot" + i, false);
+                    slot.transform.SetParent(page.layoutItems.transform);
+                    slot.btt.gameObject.SetActive(true); // its button, which the player clicks
+                    slot.gameObject.SetActive(true);
+                    return slot;
+                }).ToArray();
+                back = MenuBasePause.pauseInstance.backBtn.gameObject.AddComponent<MenuButton>();
+                back.enm = BtnLineAction.Back;
+                back.bt = MenuBasePause.pauseInstance.backBtn;
+                var rendering = PauseMenuTests.Make<InventoryRendering>("InventoryRendering", false); // the previews' camera, its rotation and container
+                rendering.camControl.isUHD = false;
+                rendering.camControl.transformTarget = rendering.previewItemContainer.transform;
+                rendering.gameObject.SetActive(true);
+            });
+            var thrown = new List<string>(); // what the pause menu and its pages throw in the frames
+            Application.LogCallback keep = (text, stack, type) => { if (type == LogType.Exception && (stack.Contains("IFSCL.UI.") || stack.Contains("InventoryRendering"))) thrown.Add(text + stack); };
+            Application.logMessageReceived += keep;
+            try
+            {
+                Key(KeyCode.Escape); // the pause menu's first opening, on its agenda, closed by its back button
+                Assert.Equal(MenuBaseModes.agenda, MenuBase.currentMenuMode);
+                back.OnPointerClick();
+                EngineLoop.Run(10);
+                Assert.False(MenuBasePause.IsDisplayed());
+
+                inventoryButton.CustomOnPointerEnter();
+                inventoryButton.CustomOnPointerClick();
+                EngineLoop.Run(10);
+                Assert.True(MenuBasePause.IsDisplayed());
+                Assert.Equal(MenuBaseModes.inventory, MenuBase.currentMenuMode);
+                List<IFSCL.RealWorld.Inventory.InventoryItemInstance> held = IFSCL.RealWorld.Inventory.InventoryManager.GetPossessedItemList();
+                Assert.Contains(held, i => i.item.nom == "phoneJeremy");
+                Assert.Equal(held.Select(i => i.item), InventoryRendering.instance.previewItemLoaded.Select(p => p.itemRef));
+                Assert.Equal(held.Count, slots.Count(s => s.bt.interactable && s.visual.enabled));
+
+                slots[1].btt.GetComponent<ButtonAsChild>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null) { button = UnityEngine.EventSystems.PointerEventData.InputButton.Left });
+                Assert.Equal(held[1].GetTranslatedName(), MenuBasePause.pauseInstance.inventoryDisplay.title_TXT.text);
+                Assert.Same(held[1].item, InventoryRendering.instance.previewItemLoaded.Single(p => p.gameObject.activeSelf).itemRef);
+
+                back.OnPointerClick();
+                EngineLoop.Run(10);
+                Assert.False(MenuBasePause.IsDisplayed());
+
+                Key(KeyCode.Escape);
+                Assert.True(MenuBasePause.IsDisplayed());
+                Assert.Equal(MenuBaseModes.inventory, MenuBase.currentMenuMode);
+            }
+            finally
+            {
+                Application.logMessageReceived -= keep;
+            }
+            Assert.Empty(thrown);
         }
     }
 }
