@@ -289,6 +289,8 @@ namespace Game.Tests
             ChapterManager.RAZ_forMENU();
             ProgramsF.allPrgLoaded = false; // a fresh scene, whatever an earlier test's CreateAll left
             Fenetre.RazALL(); // nor an earlier test's program windows
+            GameSceneLoop.RAZ_FromRestart(); // nor the loop's references to an earlier test's programs and disc readers
+            Generic_PrgLecteur.RazAll_FromRestart();
             IFSCL.Database.TextDiaryFile.liste = new IFSCL.Database.TextDiaryFile[0]; // and no text diary of an earlier test's preload, which a restart re-locks
         }
 
@@ -332,6 +334,7 @@ namespace Game.Tests
             RAZ.restarting = false;
             foreach (LevelableOption option in LevelableOption.listeCustomGame) option.ResetValue(); // the options' values before the player picks any
             RadialMenuV2.inputEnabled = false; // the radial menu's inputs, off as a fresh start has them
+            MenuBase.currentMenuMode = MenuBaseModes.none; // and the pause menu's page, which its next opening goes back to
             Time.timeScale = 1f;
             System.Environment.SetEnvironmentVariable("UNITY_DATA_ROOT", oldRoot);
             VarG.savePath = savePath;
