@@ -1,21 +1,22 @@
-// The game's TimeUnitType values, as the code names them.
+// The game's TimeUnitType values, as the code names them: the day's twelve two-hour units first,
+// valued 0 to 11 in the day's order (their agenda slots), then the others.
 namespace IFSCL
 {
     public enum TimeUnitType
     {
-        none,
-        earlyEvening,
         evening,
-        morning,
-        afternoon,
-        earlyAfternoon,
         lateEvening,
         dawn,
         earlyMorning,
-        midday,
-        dusk,
+        morning,
         lateMorning,
+        midday,
+        earlyAfternoon,
+        afternoon,
         lateAfternoon,
+        dusk,
+        earlyEvening,
+        none,
         night,
         earlyNight,
         midnight,
@@ -24,6 +25,6 @@ namespace IFSCL
         chapitreC_first,
         midi,
         aftermidi,
-        Hour1,
+        Hour1 = evening,
     }
 }

@@ -1572,6 +1572,39 @@ namespace Game.Tests
             Assert.Equal(days.Select(d => d.date.DayOfYear), bars.Select(b => b.dayOfYear));
         }
 
+        // Issue 60: the agenda's hour bar stands on the first planning bar's slot of the current unit (the day's twelve
+        // units in order): at 17:00-19:00 (lateAfternoon) slot 9, at 08:00 (morning) slot 4, and nothing throws.
+        [Fact]
+        public void ThePauseMenusAgendaHourBarStandsOnTheCurrentUnitsSlot()
+        {
+            StartedCustomGame(_ =>
+            {
+                PauseMenusAgenda();
+                foreach (PlanningBar bar in MenuBasePause.pauseInstance.agendaDisplay.planningBars) // the slots' places in the layout
+                    for (int j = 0; j < bar.unitSlots.Length; j++) bar.unitSlots[j].transform.position = new Vector3(100 * j, 50 * bar.transform.GetSiblingIndex(), 0);
+            });
+            var thrown = new List<string>(); // what the agenda throws, and the planning bar's log of a unit with no slot
+            Application.LogCallback keep = (text, stack, type) => { if ((type == LogType.Exception && stack.Contains("IFSCL.UI.")) || text.Contains("_unitType")) thrown.Add(text + stack); };
+            Application.logMessageReceived += keep;
+            try
+            {
+                TimeManager.Set(TimeUnitType.lateAfternoon); // the machine's clock at 17:00-19:00
+                Key(KeyCode.Escape);
+                Assert.Equal(MenuBaseModes.agenda, MenuBase.currentMenuMode);
+                AgendaDisplay agenda = MenuBasePause.pauseInstance.agendaDisplay;
+                Assert.Equal(agenda.planningBars[0].unitSlots[9].transform.position, agenda.hourBarPosition.position);
+
+                TimeManager.Set(TimeUnitType.morning);
+                EngineLoop.Run(5);
+                Assert.Equal(agenda.planningBars[0].unitSlots[4].transform.position, agenda.hourBarPosition.position);
+            }
+            finally
+            {
+                Application.logMessageReceived -= keep;
+            }
+            Assert.Empty(thrown);
+        }
+
         /// <summary>
         /// What the pause menu's agenda reaches, as the scene and the engine hold it: the programs' windows that the pause
         /// pauses, the system canvas's quick loading screen, the inventory's items layout, the CD drives' windows, the
