@@ -1858,6 +1858,94 @@ namespace Game.Tests
             Assert.False(CathedralLocManager.Instance.crisisLock.activeSelf);
         }
 
+        // Issue 61: each real guide that the start creates gets its model's animator, so the team of a launched mission
+        // (Ulrich and Yumi), devirtualised by the lines typed on the lab console's terminal, leaves Lyoko and its
+        // scanners with no exception, and no devirtualisation is left pending.
+        [Fact]
+        public void ALaunchedMissionsTeamIsDevirtualisedByTheTypedLines()
+        {
+            GameSceneStartTests.StartedCustomGame(_ =>
+            {
+                MissionScene();
+                ScannersScene();
+            }, (IFSCL.GameOptionName.lyokoOnStartup, 1), (IFSCL.GameOptionName.ulrichOnStartup, 1),
+                (IFSCL.GameOptionName.yumiOnStartup, 1), (IFSCL.GameOptionName.aelitaLifeOnStartup, 1), (IFSCL.GameOptionName.earthTroubles, 0));
+            Assert.True(EngineLoop.RunUntil(() => RadialMenuV2.inputEnabled, 600));
+            Input.PressKey(RadialMenuV2.menuKey);
+            EngineLoop.Frame();
+            Input.ReleaseKey(RadialMenuV2.menuKey);
+            EngineLoop.Frame();
+            RadialMenuButton create = RadialMenuV2.instance.radialButtons.Single(b => b.radialButton == RadialButton.createMission);
+            create.CustomOnPointerEnter();
+            create.CustomOnPointerClick();
+            CreateMissionOverlay.instance.StartupTeamsBtnClick(BtnLineStatus.LeftClick);
+            AgendaDisplay.instance.OnOverlayLaunchClick();
+            Assert.True(EngineLoop.RunUntil(() => MissionManager.started && !FadeManager.IsFadingScreen(), 300));
+            Assert.True(VarG.ulrich.IsVirt() && VarG.yumi.IsVirt());
+
+            var thrown = new List<string>();
+            Application.LogCallback keep = (text, stack, type) =>
+            {
+                if (type == LogType.Exception && (stack.Contains("Scanner") || stack.Contains("canographe") || stack.IndexOf("devirt", System.StringComparison.OrdinalIgnoreCase) >= 0)) thrown.Add(text + stack);
+            }; // what the devirtualisation and the scanners throw in the frames
+            Application.logMessageReceived += keep;
+            try
+            {
+                PrgTerminal terminal = ProgramsF.GetA_SC<PrgTerminal>();
+                terminal.ExecuteOrClose();
+                EngineLoop.Run(30);
+                foreach (string line in new[] { "devirt", "devirt.ulrich", "devirt.yumi", "devirt.exe" })
+                {
+                    ((FTerminalPrefab)terminal.GetGraph()).inputField.text = line;
+                    terminal.CallEnter();
+                    EngineLoop.Run(30);
+                }
+                EngineLoop.Run(300);
+            }
+            finally
+            {
+                Application.logMessageReceived -= keep;
+            }
+            Assert.Empty(thrown);
+            Assert.False(VarG.ulrich.IsVirt());
+            Assert.False(VarG.yumi.IsVirt());
+            Assert.Empty(VarG.devirtliste);
+            Assert.All(Scanner.liste, s => Assert.Equal(CharacterBase.none, s.id_int)); // the scanners emptied
+        }
+
+        /// <summary>
+        /// What a devirtualisation reaches, as the scene and the engine hold it: the creatures' holders (which its checks
+        /// read), the scanners' window (a panel a scanner, with its virtualisation bars) and the scanners' room (its command
+        /// box and its three scanners, each with its entry, inside and exit marks).
+        /// </summary>
+        static void ScannersScene()
+        {
+            new GameObject("Meduse").AddComponent<IFSCL.VirtualWorld.MeduseFonctions>();
+            new GameObject("Gardien").AddComponent<IFSCL.VirtualWorld.GardienFonctions>();
+            new GameObject("Taldalor").AddComponent<IFSCL.VirtualWorld.TaldalorFonctions>();
+            ProgramsTests.HoldWindow<FScannersPrefab>(typeof(PrgScanners), 1, g => g.scannersListe = Enumerable.Range(0, 3).Select(i =>
+            {
+                var panel = new GameObject("scanner" + i, typeof(RectTransform)).AddComponent<IFSCL.ScannerUIContainer>();
+                panel.transform.SetParent(g.transform, false);
+                panel.barre_virt = new GameObject("barre_virt").AddComponent<Animator>();
+                panel.barre_virt.transform.SetParent(panel.transform, false);
+                panel.barre_green = new GameObject("barre_green").AddComponent<Animator>();
+                panel.barre_green.transform.SetParent(panel.transform, false);
+                return panel;
+            }).ToList());
+            var room = RealWorldScene.Part<IFSCL.RealWorld.ScannerLocManager>("ScannerLocManager", false, typeof(Cinemachine.CinemachineClearShot));
+            room.locConfig = Resources.Load<LocConfig>("DatabaseLC/LC_scanners");
+            room.commandBox.gameObject.AddComponent<IFSCL.RealWorld.Electrifiable>(); // its command box, which XANA may electrify
+            room.scanographes = Enumerable.Range(0, 3).Select(i =>
+            {
+                var scanner = RealWorldScene.Part<IFSCL.RealWorld.Scanographe3D>("scanographe" + i);
+                scanner.transform.SetParent(room.transform);
+                foreach (IFSCL.RealWorld.RealObjectif mark in new[] { scanner.entree, scanner.inside, scanner.sortie }) mark.location = LocationProperty.scanners;
+                return scanner;
+            }).ToArray();
+            room.gameObject.SetActive(true);
+        }
+
         /// <summary>
         /// What the mission's steps reach, as the scene and the engine hold them: the waiting spot, the cathedral (whose
         /// crisis lock the mission shuts), Carthage's tunnels and core, the towers' scan window, the virtual units' prefab

@@ -230,11 +230,15 @@ namespace Game.Tests
             Painted(PauseMenuTests.Make<SMap3D>("SMap3D").worldPrefab.gameObject); // the virtual map's world icon, with its model
             // The scene data's prefab that each sector instantiates (its reboot wave), as the engine holds it.
             GameSceneData.instance.outResourcesPool = new UnityEngine.Object[] { EngineLoop.CreatePrefab("RebootWavePrefab") };
-            // The real-world guide's prefab that the start instantiates for each character, as the engine holds it.
+            // The real-world guide's prefab that the start instantiates for each character, as the engine holds it, with its
+            // model's container, whose models are the engine's skinned prefabs.
             GameObject realGuide = EngineLoop.CreatePrefab("RealGuide");
             realGuide.AddComponent<Pathfinding.RVO.RVOController>();
             realGuide.AddComponent<AIPathEnhanced>();
-            realGuide.AddComponent<IFSCL.RealWorld.RealGuide>().lg3dSwap = Part<LG_3dSwap>("model", realGuide.transform);
+            LG_3dSwap model = Part<LG_3dSwap>("model", realGuide.transform);
+            model.useSkinned = true;
+            model.LGModel_skinnedContainer = Part<Transform>("LGModel_skinnedContainer", model.transform).gameObject;
+            realGuide.AddComponent<IFSCL.RealWorld.RealGuide>().lg3dSwap = model;
             GameSceneData.instance.realGuidePrefab = realGuide;
             lyoko = Supercomputer("lyoko", Continent.europe);
             typeof(VirtualBuild).GetField("status", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(lyoko, VirtualBuildStatus.notCreated); // its serialized status: not yet created

@@ -376,6 +376,7 @@ namespace IFSCL.RealWorld
             lg3dSwap.SetCharacterModel(realUnit.character, _costumeType, GetGuideController(realUnit.character), () =>
             {
                 Debug.Log("costume " + _costumeType.ToString() + " set for " + this.realUnit.nomTraduit + " correctly");
+                SetupAnimator();
             });
         }
         public void AddRootMotionScript()
