@@ -1836,7 +1836,7 @@ namespace Game.Tests
 
         // The start (at the time of day of the machine's clock, which the game reads) gives every unit it makes its real
         // guide and runs to its end: Yumi, picked on startup, is known, waits on the waiting spot and is in the world of
-        // the place she waits for.
+        // the place she waits for, as every unit is (the start places Sissi, Hervé, Nicolas... at places of their own).
         [Fact]
         public void TheStartGivesEveryUnitItsRealGuide()
         {
@@ -1845,7 +1845,7 @@ namespace Game.Tests
             Assert.All(RealUnit.listeRu, u => Assert.NotNull(u.GetRealGuide()));
             Assert.True(VarG.yumi.isKnownFromSC);
             Assert.Equal(LocationProperty.buffer, VarG.yumi.GetLocation(true));
-            Assert.Equal(LocConfig.Get(VarG.yumi.GetLocation()).worldType, VarG.yumi.GetWorld());
+            Assert.All(RealUnit.listeRu, u => Assert.Equal(LocConfig.Get(u.GetLocation()).worldType, u.GetWorld()));
         }
 
         // With Lyoko, Ulrich and Yumi on startup, Aelita at 1 and no Earth troubles: the radial menu's "Create a mission"
