@@ -50,7 +50,7 @@ namespace IFSCL.AbstractWorld {
 		/// With direct true the shutter jumps to the end of its clip (normalized time 1); otherwise
 		/// only the bool changes and the animator transitions on its own.
 		/// </summary>
-		public static void OnUnlockDoor_From3DElement(bool direct) { int num = 0; if (direct) { num = 1; } bool flag = true; foreach (Animator item in instance.doors2D) { if (flag) { item.SetBool("locked", false); if (direct) { item.Play("2D_doorShutterUnlock", -1, num); } flag = false; } else { item.SetBool("locked", false); if (direct) { item.Play("2D_doorUnlock", -1, 1f); } } } }
+		public static void OnUnlockDoor_From3DElement(bool direct) { int num = 0; if (direct) { num = 1; } bool flag = true; foreach (Animator item in instance.doors2D) { if (flag) { item.SetBool("locked", false); if (direct) { item.Play("2D_doorShutterUnlock", -1, num); } flag = false; } else { item.SetBool("unlock", true); if (direct) { item.Play("2D_doorUnlock", -1, 1f); } } } }
 		public void UpdateXanaStatus(bool onOff) { underXanaPressure.SetActive(onOff); }
 		/// <summary>
 		/// Perspective is switched on before the tilt so the angled rotation is visible while it
@@ -60,7 +60,7 @@ namespace IFSCL.AbstractWorld {
 		/// <summary>
 		/// Mirror of OnUnlockDoor_From3DElement with the same first-entry shutter rule.
 		/// </summary>
-		public static void OnLockDoor_From3DElement(bool direct) { int num = 0; if (direct) { num = 1; } bool flag = true; foreach (Animator item in instance.doors2D) { if (flag) { item.SetBool("locked", true); if (direct) { item.Play("2D_doorShutterLock", -1, num); } flag = false; } else { item.SetBool("locked", true); if (direct) { item.Play("2D_doorLock", -1, 1f); } } } }
+		public static void OnLockDoor_From3DElement(bool direct) { int num = 0; if (direct) { num = 1; } bool flag = true; foreach (Animator item in instance.doors2D) { if (flag) { item.SetBool("locked", true); if (direct) { item.Play("2D_doorShutterLock", -1, num); } flag = false; } else { item.SetBool("unlock", false); if (direct) { item.Play("2D_doorLock", -1, 1f); } } } }
 		public void UnfocusCam(bool direct = false) { camRotater.transform.SetParent(camHolder.transform); cam.DOKill(false); cam.transform.DOKill(false); if (direct) { camRotater.transform.localPosition = new Vector3(15f, -32f, 87f); cam.orthographicSize = 90f; cam.transform.position = camHolder.transform.position; return; } camRotater.transform.DOLocalMove(new Vector3(15f, -32f, 87f), 1f); cam.DOOrthoSize(90f, 1f); cam.transform.DOMove(camHolder.transform.position, 1f); }
 	}
 }
