@@ -265,7 +265,7 @@ namespace IFSCL.AbstractWorld
                 }
                 else
                 {
-                    animator.SetBool("locked", false);
+                    animator.SetBool("unlock", true);
                     if (direct)
                     {
                         animator.Play("2D_doorUnlock", -1, 1);
@@ -301,7 +301,7 @@ namespace IFSCL.AbstractWorld
                 }
                 else
                 {
-                    animator.SetBool("locked", true);
+                    animator.SetBool("unlock", false);
 
                     if (direct)
                     {
