@@ -36,6 +36,10 @@ namespace IFSCL.AbstractWorld
         /// Holds the last load handle so it can be released on the next load or on destroy.
         /// </summary>
         AsyncOperationHandle<GameObject> handle;
+        /// <summary>
+        /// Identifies the latest load request; completions of earlier requests are discarded.
+        /// </summary>
+        private int loadRequestId = 0;
 
         public void SetMaterCodeModel(CostumeType costumeType)
         {
@@ -332,13 +336,11 @@ namespace IFSCL.AbstractWorld
                 DebugLogList.LogLoad("costume loading " + costumeLoadedKey);
                 if (handle.IsValid())
                 {
-                    // A request made while another load is still pending invokes its callback
-                    // right away with the old loadingMesh, and nothing new is loaded.
+                    // A request made while another load is still pending supersedes it; the
+                    // pending load releases itself when it completes and skips its callback.
                     if (!handle.IsDone)
                     {
                         Debug.LogWarning("cancel costume loading '" + costumeLoadedKey + "' by : " + LGname + costumeType.ToString());
-                        callback?.Invoke();
-                        return;
                     }
                     else
                     {
@@ -349,9 +351,16 @@ namespace IFSCL.AbstractWorld
                 }
                 costumeLoadedKey = LGname + costumeType.ToString();
                 skinnedMeshesBeingLoaded++;
+                int requestId = ++loadRequestId;
                 handle = Addressables.LoadAssetAsync<GameObject>(path);
                 handle.Completed += (operation) =>
                 {
+                    if (requestId != loadRequestId)
+                    {
+                        skinnedMeshesBeingLoaded--;
+                        Addressables.Release(operation);
+                        return;
+                    }
                     if (operation.Status == AsyncOperationStatus.Succeeded)
                     {
                         loadingMesh = operation.Result;
