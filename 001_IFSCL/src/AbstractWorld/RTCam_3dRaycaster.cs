@@ -173,6 +173,7 @@ public class RTCam_3dRaycaster : MonoBehaviour
 			// needs one for the mapping below to work.
 			if(Physics.Raycast(ray, out tmpHit, 2500f)){
 				Debug.DrawLine(ray.origin, tmpHit.point, Color.cyan, 2f);
+				Vector2 screenUV = tmpHit.textureCoord;
 				for (int i = 0; i < uiRaycastCams.Count; i++)
 				{
 					if(uiRaycastCams[i].isActiveAndEnabled){
@@ -225,7 +226,7 @@ public class RTCam_3dRaycaster : MonoBehaviour
 								if(cache_smapOverCheck.isOver==false){continue;}
 								// The sea map also gets the raw texture coordinate every hovered
 								// frame, before any object test.
-								ProgramsF.GetA_SC<PrgSeaMap>().graph.OnRawOver(tmpHit.textureCoord, ray.origin);
+								ProgramsF.GetA_SC<PrgSeaMap>().graph.OnRawOver(screenUV, ray.origin);
 							}
 							if(uiRaycastCams[i].name == "RTCam_SkidControl"){
 								if(cache_skidControlOverCheck == null){
@@ -241,7 +242,7 @@ public class RTCam_3dRaycaster : MonoBehaviour
 						// The texture coordinate (0..1 on both axes) is used directly as a
 						// viewport point. For example, uv (0.5, 0.5) aims through the centre of
 						// that camera's view.
-						ray = uiRaycastCams[i].ViewportPointToRay(tmpHit.textureCoord);
+						ray = uiRaycastCams[i].ViewportPointToRay(screenUV);
 						Debug.DrawRay(ray.origin, ray.direction * 2500f, Color.grey, 1f);
 						if(isMouseMiddle && cache_vmapScOverCheck != null && cache_vmapScOverCheck.isOver && Physics.Raycast(ray, out tmpHit, 3500f) && tmpHit.transform.GetComponent<Collider>() != null){
 							Vector3 tmp1 = tmpHit.point + Vector3.up*10;
