@@ -49,11 +49,12 @@ namespace IFSCL.AbstractWorld
         public override void Show(bool direct = false)
         {
             gameObject.SetActive(true);
-            // Always shows the odd character here, whichever fighter the reload program targets.
-            SwapLw(CharacterBase.odd);
+            // Shows the fighter that the reload program targets.
+            var target = ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.SC).lg;
+            SwapLw(target != null ? target.character : CharacterBase.odd);
             // Gives back only what is missing to reach 8 AP; e.g. with 5 AP left, three Anm_AddAP
             // events each add one and any further events add nothing.
-            apLeftToGive = 8 - LyokoGuerrier.GetByCharacter(CharacterBase.odd).GetGuide(true).battleProfile.AP;
+            apLeftToGive = target != null ? 8 - target.GetGuide(true).battleProfile.AP : 0;
 
             // Restarts the clip from its first frame on every Show, so a reopened window replays
             // the full sequence.
