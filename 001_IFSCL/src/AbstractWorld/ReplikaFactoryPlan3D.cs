@@ -49,8 +49,9 @@ namespace IFSCL.AbstractWorld {
             CaptureAll();
             rtsCam.LookAt = new Vector3(4173f, 20f, -20313f);
             rtsCam.Distance = 178f;
-            // Show always forces LookAt to level -2's column first, yet previousLevel may still
-            // hold the last floor shown, so the recovered origin depends on that stored value.
+            // Show always forces LookAt to the origin column first, so previousLevel is reset
+            // to match it and the recovered origin does not depend on the last floor shown.
+            previousLevel = -1;
             OnLevelChanged(direct);
         }
 
