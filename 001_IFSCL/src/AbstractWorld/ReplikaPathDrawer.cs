@@ -57,27 +57,29 @@ namespace IFSCL.AbstractWorld{
             // Clears the flag first so the next HidePaths call actually hides this path instead of
             // being skipped by its guard.
             hidden = false;
+            Material styleMat = null;
             switch (pathStyle)
             {
                 case ReplikaPathStyle.normal:
                     break;
                 case ReplikaPathStyle.lockedDoor:
-                    // The material is set on the renderer about to be used, and it stays there.
+                    // The material is set on the renderer that draws this path, and it stays there.
                     // Normal and none leave whatever material that renderer had last.
-                    pathDraw[lastPathUsed].material = GameSceneData.instance.replika_LockedDoorMat;
+                    styleMat = GameSceneData.instance.replika_LockedDoorMat;
                     break;
                 case ReplikaPathStyle.unlockedDoor:
-                    pathDraw[lastPathUsed].material = GameSceneData.instance.replika_UnlockedDoorMat;
+                    styleMat = GameSceneData.instance.replika_UnlockedDoorMat;
                     break;
                 case ReplikaPathStyle.none:
                     break;
             }
             if (usePathfinding)
             {
-                calculateCC = StartCoroutine(calculatePath(origin, target, progressive));
+                calculateCC = StartCoroutine(calculatePath(origin, target, progressive, styleMat));
             }
             else
             {
+                ApplyPathStyle(styleMat);
                 DrawCalculatedPath(new List<Vector3>() { origin, target }, progressive);
             }
         }
@@ -200,15 +202,23 @@ namespace IFSCL.AbstractWorld{
 
         }
 
-        private IEnumerator calculatePath(Vector3 origin, Vector3 target, bool progressive)
+        private void ApplyPathStyle(Material styleMat)
+        {
+            if (styleMat != null)
+                pathDraw[lastPathUsed].material = styleMat;
+        }
+
+        private IEnumerator calculatePath(Vector3 origin, Vector3 target, bool progressive, Material styleMat)
         {
             // Start the path:
             Path p = seeker.StartPath(origin, target);
             // Wait for the path to finish calculating:
             yield return StartCoroutine(p.WaitForPath());
-            // Reads the seeker's current path, which holds the result of the request started
-            // above.
-            DrawCalculatedPath(seeker.GetCurrentPath().vectorPath, progressive);
+            // Draws only a path that finished without error and holds points.
+            if (p.error || p.vectorPath.Count == 0)
+                yield break;
+            ApplyPathStyle(styleMat);
+            DrawCalculatedPath(p.vectorPath, progressive);
         }
 
         #region Progressive Drawing
