@@ -17,7 +17,7 @@ public class SectorMiniature3D : Camera3D_Manager {
         Instance = this;
         separatedSector_MF = separatedSector.GetComponent<UnityEngine.MeshFilter>();
         separatedSector_MR = separatedSector.GetComponent<UnityEngine.MeshRenderer>();
-        sectorCarthage_MR = separatedSector.GetComponent<UnityEngine.MeshRenderer>();
+        sectorCarthage_MR = sectorCarthage.GetComponent<UnityEngine.MeshRenderer>();
         // All sector objects start inactive; UpdateSectorStatus activates the one for the
         // displayed sector, and Hide deactivates the Carthage and Skid objects.
         separatedSector.SetActive(false);
@@ -64,7 +64,7 @@ public class SectorMiniature3D : Camera3D_Manager {
     }
 
     public UnityEngine.MeshRenderer GetSectorMeshRenderer(IFSCL.VirtualWorld.Territoire sectorDisplayed) {
-        if (sectorDisplayed != VarG.carthage) {
+        if (sectorDisplayed == VarG.carthage) {
             return sectorCarthage_MR;
         }
         return separatedSector_MR;
