@@ -47,9 +47,11 @@ namespace IFSCL.AbstractWorld
         public override void Show(bool direct = false)
         {            
             base.Show(direct);
-            // Always shows the odd model and computes the AP to give from odd, e.g. AP 3 gives 5.
-            SwapLw(CharacterBase.odd);
-            apLeftToGive = 8 - LyokoGuerrier.GetByCharacter(CharacterBase.odd).GetGuide().battleProfile.AP;
+            // Shows the selected fighter's model and computes the AP to give from it, e.g. AP 3 gives 5.
+            LyokoGuerrier selected = ProgramsF.GetAByOS<PrgWeaponReload>(OSTarget.SC).selectedLW;
+            CharacterBase chara = selected != null ? selected.character : CharacterBase.odd;
+            SwapLw(chara);
+            apLeftToGive = 8 - LyokoGuerrier.GetByCharacter(chara).GetGuide().battleProfile.AP;
             // Restarts the reload clip from frame zero on each Show.
             animator.Play("ammoLwReload", -1,0);
         }
