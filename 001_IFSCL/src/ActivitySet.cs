@@ -68,7 +68,9 @@ public abstract class ActivitySet : MonoBehaviour {
         if (latest != null) {
             // Stored before the cutscene starts so completion can read the chosen actions.
             latest.socialActionsSelected = socialActionTypes;
-            latest.cutscene.DirectPlayRuntime();
+            if (latest.cutscene != null) {
+                latest.cutscene.DirectPlayRuntime();
+            }
         }
     }
 
