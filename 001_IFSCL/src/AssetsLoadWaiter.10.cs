@@ -17,9 +17,9 @@ namespace IFSCL
         private async void DoComplete(UnityAction onComplete)
         {
             if (FadeManager.LogsAssetWaits()) Debug.Log("Fx_Attack_Prefab");
-            // Task.Delay(0) completes immediately, so this loop yields no real wait; under Unity's
+            // Task.Yield gives control back on each pass; under Unity's
             // context each pass resumes only via continuation posting.
-            while (FadeManager.IsFadeRunning()) {await Task.Delay(0); }
+            while (FadeManager.IsFadeRunning()) {await Task.Yield(); }
             // The callback is skipped when play mode ended or the application is quitting during
             // the wait, so it may never run.
             if(onComplete != null && Application.isPlaying && !VarG.isQuittingApplication) onComplete.Invoke();
@@ -28,21 +28,21 @@ namespace IFSCL
         private async void terrainSurvol(UnityAction onComplete)
         {
             if (FadeManager.IsFadeRunning()) Debug.Log("terrainSurvol");
-            while (FadeManager.IsScreenFading()) {await Task.Delay(0); }
+            while (FadeManager.IsScreenFading()) {await Task.Yield(); }
             if (onComplete != null && Application.isPlaying && !VarG.isQuittingApplication) onComplete.Invoke();
         }
 
         private async void courser(UnityAction onComplete)
         {
             if (FadeManager.LogsCourser()) Debug.Log("courser");
-            while (FadeManager.IsFadeOutRunning()) {await Task.Delay(0); }
+            while (FadeManager.IsFadeOutRunning()) {await Task.Yield(); }
             if (onComplete != null && Application.isPlaying && !VarG.isQuittingApplication) onComplete.Invoke();
         }
 
         private async void EyeCatchScreen(UnityAction onComplete)
         {
             if (FadeManager.LogsEyeCatch()) Debug.Log("EyeCatchScreen delegateComplete is null");
-            // Polls roughly every millisecond instead of yielding with zero delay.
+            // Polls roughly every millisecond instead of yielding on each pass.
             while (FadeManager.IsFadeInRunning()) {await Task.Delay(1); }
             if (onComplete != null && Application.isPlaying && !VarG.isQuittingApplication) onComplete.Invoke();
         }
@@ -50,7 +50,7 @@ namespace IFSCL
         private async void WaitLoadComplete(UnityAction onComplete)
         {
             if (FadeManager.LogsLoadWaits()) Debug.Log("");
-            while (FadeManager.IsFadeInRunning()) {await Task.Delay(0); }
+            while (FadeManager.IsFadeInRunning()) {await Task.Yield(); }
             if (onComplete != null && Application.isPlaying && !VarG.isQuittingApplication) onComplete.Invoke();
         }
     }
