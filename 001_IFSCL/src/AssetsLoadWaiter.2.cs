@@ -41,7 +41,7 @@ namespace IFSCL
 			while (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
 			{
 				waited = false;
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			if (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
 			{
@@ -129,8 +129,7 @@ namespace IFSCL
 		}
 
 		/// <summary>
-		/// Same four-stage wait. Only the delay passed to each poll and the log text differ from
-		/// the other variants.
+		/// Same four-stage wait. Only the log text differs from the other variants.
 		/// </summary>
 		private static async void WaitForSceneAssetsToLoadC(UnityAction onComplete)
 		{
@@ -142,7 +141,7 @@ namespace IFSCL
 			while (SceneLoadManager.scenesBeingLoaded.Count > 0)
 			{
 				waited = false;
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			if (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
 			{
@@ -151,7 +150,7 @@ namespace IFSCL
 			while (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
 			{
 				waited = false;
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			if (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
 			{
@@ -160,7 +159,7 @@ namespace IFSCL
 			while (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
 			{
 				waited = false;
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			if (InventoryManager.itemsBeingSpawned != 0)
 			{
@@ -248,7 +247,7 @@ namespace IFSCL
 			while (SceneLoadManager.scenesBeingLoaded.Count > 0)
 			{
 				waited = true;
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			if (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
 			{
@@ -257,7 +256,7 @@ namespace IFSCL
 			while (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
 			{
 				waited = false;
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			if (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
 			{
@@ -275,7 +274,7 @@ namespace IFSCL
 			while (InventoryManager.itemsBeingSpawned != 0)
 			{
 				waited = false;
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			if (waited)
 			{
@@ -328,7 +327,7 @@ namespace IFSCL
 			while (InventoryManager.itemsBeingSpawned != 0)
 			{
 				waited = true;
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			if (waited)
 			{
