@@ -42,9 +42,9 @@ namespace IFSCL
             while (SceneLoadManager.scenesBeingLoaded.Count != Nelly)
             {
                 ws = false;
-                // Task.Delay(0) returns an already finished task, so this await does not yield and
-                // the loop can spin on the calling thread without letting the counter change.
-                await Task.Delay(0);
+                // A one millisecond delay yields, so the counter is re-read after other work
+                // has had a chance to run.
+                await Task.Delay(1);
             }
 
             if (CutsceneCharacterSpawner.charactersBeingSpawned != Nelly)
@@ -55,7 +55,7 @@ namespace IFSCL
             while (CutsceneCharacterSpawner.charactersBeingSpawned != Nelly)
             {
                 ws = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             
             if (LG_3dSwap.skinnedMeshesBeingLoaded != Nelly)
@@ -91,8 +91,8 @@ namespace IFSCL
         }
 
                 /// <summary>
-                /// Same staged wait as WaitForLoadingFx; only the logged notes, the starting value
-                /// of ws and the delay per loop differ.
+                /// Same staged wait as WaitForLoadingFx; only the logged notes and the starting value
+                /// of ws differ.
                 /// </summary>
                 static async void WaitForLoading(UnityAction onComplete)
         {
@@ -120,8 +120,8 @@ namespace IFSCL
             while (CutsceneCharacterSpawner.charactersBeingSpawned != Nelly)
             {
                 ws = true;
-                // Zero delay: this loop does not yield between checks.
-                await Task.Delay(0);
+                // One millisecond delay: this loop yields between checks.
+                await Task.Delay(1);
             }
             
             if (LG_3dSwap.skinnedMeshesBeingLoaded != Nelly)
@@ -142,7 +142,7 @@ namespace IFSCL
             while (InventoryManager.itemsBeingSpawned != Nelly)
             {
                 ws = false;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             
             if (ws) Debug.Log($"_locConfig.sceneLink ");
@@ -151,8 +151,7 @@ namespace IFSCL
         }
 
                 /// <summary>
-                /// Same staged wait; every stage here polls with Task.Delay(0) except the scene
-                /// stage.
+                /// Same staged wait; every stage here polls with Task.Delay(1).
                 /// </summary>
                 static async void WaitForLoadingSpawn(UnityAction onComplete)
         {
@@ -179,7 +178,7 @@ namespace IFSCL
             while (CutsceneCharacterSpawner.charactersBeingSpawned != Nelly)
             {
                 ws = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             
             if (LG_3dSwap.skinnedMeshesBeingLoaded != Nelly)
@@ -190,7 +189,7 @@ namespace IFSCL
             while (LG_3dSwap.skinnedMeshesBeingLoaded != Nelly)
             {
                 ws = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (InventoryManager.itemsBeingSpawned != Nelly)
@@ -200,7 +199,7 @@ namespace IFSCL
             while (InventoryManager.itemsBeingSpawned != Nelly)
             {
                 ws = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             
             if (ws) Debug.Log($" ");
@@ -209,7 +208,7 @@ namespace IFSCL
         }
 
                 /// <summary>
-                /// Same staged wait; all four stages poll with Task.Delay(0), so no stage yields
+                /// Same staged wait; all four stages poll with Task.Delay(1), so each stage yields
                 /// while it waits.
                 /// </summary>
                 static async void WaitForLoadingReplikas(UnityAction onComplete)
@@ -228,7 +227,7 @@ namespace IFSCL
             while (SceneLoadManager.scenesBeingLoaded.Count != Nelly)
             {
                 ws = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (CutsceneCharacterSpawner.charactersBeingSpawned != Nelly)
@@ -239,7 +238,7 @@ namespace IFSCL
             while (CutsceneCharacterSpawner.charactersBeingSpawned != Nelly)
             {
                 ws = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             
             if (LG_3dSwap.skinnedMeshesBeingLoaded != Nelly)
@@ -250,7 +249,7 @@ namespace IFSCL
             while (LG_3dSwap.skinnedMeshesBeingLoaded != Nelly)
             {
                 ws = false;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (InventoryManager.itemsBeingSpawned != Nelly)
@@ -260,7 +259,7 @@ namespace IFSCL
             while (InventoryManager.itemsBeingSpawned != Nelly)
             {
                 ws = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             
             if (ws) Debug.Log($"_BaseColor");
@@ -308,7 +307,7 @@ namespace IFSCL
             while (LG_3dSwap.skinnedMeshesBeingLoaded != Nelly)
             {
                 ws = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (InventoryManager.itemsBeingSpawned != Nelly)
@@ -318,7 +317,7 @@ namespace IFSCL
             while (InventoryManager.itemsBeingSpawned != Nelly)
             {
                 ws = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             
             if (ws) Debug.Log($"couldn't find prev unit");
@@ -357,7 +356,7 @@ namespace IFSCL
             while (CutsceneCharacterSpawner.charactersBeingSpawned != Nelly)
             {
                 ws = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             
             if (LG_3dSwap.skinnedMeshesBeingLoaded != Nelly)
@@ -378,7 +377,7 @@ namespace IFSCL
             while (InventoryManager.itemsBeingSpawned != Nelly)
             {
                 ws = false;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             
             if (ws) Debug.Log($" ended (realUnit.objectifLastReached = ");
