@@ -91,8 +91,8 @@ namespace IFSCL
         }
 
         /// <summary>
-        /// Same order and counters as WaitUntilLoaded1. Some loops here use Task.Delay(0) instead
-        /// of a one millisecond pause.
+        /// Same order and counters as WaitUntilLoaded1. Every loop here pauses one millisecond
+        /// between checks.
         /// </summary>
         public async void WaitUntilLoaded2(UnityAction onComplete)
         {
@@ -116,9 +116,8 @@ namespace IFSCL
             while (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
             {
                 waited = false;
-                // Task.Delay(0) returns an already completed task, so this await continues at once
-                // instead of pausing.
-                await Task.Delay(0);
+                // A one millisecond delay yields between checks.
+                await Task.Delay(1);
             }
 
             if (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
@@ -129,7 +128,7 @@ namespace IFSCL
             while (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
             {
                 waited = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (InventoryManager.itemsBeingSpawned != 0)
@@ -140,7 +139,7 @@ namespace IFSCL
             while (InventoryManager.itemsBeingSpawned != 0)
             {
                 waited = false;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (waited)
@@ -191,7 +190,7 @@ namespace IFSCL
             while (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
             {
                 waited = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (InventoryManager.itemsBeingSpawned != 0)
@@ -202,7 +201,7 @@ namespace IFSCL
             while (InventoryManager.itemsBeingSpawned != 0)
             {
                 waited = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (waited)
@@ -217,8 +216,7 @@ namespace IFSCL
         }
 
         /// <summary>
-        /// Same sequence as WaitUntilLoaded1. Each loop here has its own delay length and flag
-        /// value.
+        /// Same sequence as WaitUntilLoaded1. Each loop here has its own flag value.
         /// </summary>
         public async void WaitUntilLoaded4(UnityAction onComplete)
         {
@@ -231,7 +229,7 @@ namespace IFSCL
             while (SceneLoadManager.scenesBeingLoaded.Count != 0)
             {
                 waited = false;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
@@ -253,7 +251,7 @@ namespace IFSCL
             while (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
             {
                 waited = false;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (InventoryManager.itemsBeingSpawned != 0)
@@ -292,7 +290,7 @@ namespace IFSCL
             while (SceneLoadManager.scenesBeingLoaded.Count != 0)
             {
                 waited = false;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
@@ -314,7 +312,7 @@ namespace IFSCL
             while (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
             {
                 waited = false;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (InventoryManager.itemsBeingSpawned != 0)
@@ -354,7 +352,7 @@ namespace IFSCL
             while (SceneLoadManager.scenesBeingLoaded.Count != 0)
             {
                 waited = false;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
@@ -376,7 +374,7 @@ namespace IFSCL
             while (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
             {
                 waited = false;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (InventoryManager.itemsBeingSpawned != 0)
