@@ -39,7 +39,7 @@ namespace IFSCL
             while (IFSCL.Cutscenes.CutsceneCharacterSpawner.charactersBeingSpawned != 0)
             {
                 didWait = true;
-                await System.Threading.Tasks.Task.Delay(0);
+                await System.Threading.Tasks.Task.Delay(1);
             }
 
             if (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
@@ -72,8 +72,8 @@ namespace IFSCL
         }
 
         /// <summary>
-        /// Same four stages and completion checks as AwaitDatabaseLoad. Only the log text, the
-        /// Delay values and the didWait assignments differ.
+        /// Same four stages and completion checks as AwaitDatabaseLoad. Only the log text and the
+        /// didWait assignments differ.
         /// </summary>
         public async void AwaitDatabaseLoad_copy1(UnityAction onComplete)
         {
@@ -130,9 +130,9 @@ namespace IFSCL
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 didWait = true;
-                // Delay(0) completes without yielding, so nothing is awaited here and this loop
-                // never gives the main thread a chance to change the counter.
-                await System.Threading.Tasks.Task.Delay(0);
+                // Delay(1) yields, so this loop gives the main thread a chance to change the
+                // counter.
+                await System.Threading.Tasks.Task.Delay(1);
             }
 
             if (IFSCL.Cutscenes.CutsceneCharacterSpawner.charactersBeingSpawned != 0)
@@ -177,10 +177,9 @@ namespace IFSCL
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 didWait = false;
-                // Delay(0) completes without yielding, so this loop does not let the main thread
-                // run while the counter is nonzero. The same applies to every Delay(0) wait in
-                // this class.
-                await System.Threading.Tasks.Task.Delay(0);
+                // Delay(1) yields, so this loop lets the main thread run while the counter is
+                // nonzero.
+                await System.Threading.Tasks.Task.Delay(1);
             }
 
             if (IFSCL.Cutscenes.CutsceneCharacterSpawner.charactersBeingSpawned != 0)
@@ -188,7 +187,7 @@ namespace IFSCL
             while (IFSCL.Cutscenes.CutsceneCharacterSpawner.charactersBeingSpawned != 0)
             {
                 didWait = true;
-                await System.Threading.Tasks.Task.Delay(0);
+                await System.Threading.Tasks.Task.Delay(1);
             }
 
             if (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
@@ -196,7 +195,7 @@ namespace IFSCL
             while (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
             {
                 didWait = false;
-                await System.Threading.Tasks.Task.Delay(0);
+                await System.Threading.Tasks.Task.Delay(1);
             }
 
             if (InventoryManager.itemsBeingSpawned != 0)
@@ -225,7 +224,7 @@ namespace IFSCL
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 didWait = false;
-                await System.Threading.Tasks.Task.Delay(0);
+                await System.Threading.Tasks.Task.Delay(1);
             }
 
             if (IFSCL.Cutscenes.CutsceneCharacterSpawner.charactersBeingSpawned != 0)
@@ -241,7 +240,7 @@ namespace IFSCL
             while (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
             {
                 didWait = false;
-                await System.Threading.Tasks.Task.Delay(0);
+                await System.Threading.Tasks.Task.Delay(1);
             }
 
             if (InventoryManager.itemsBeingSpawned != 0)
@@ -249,7 +248,7 @@ namespace IFSCL
             while (InventoryManager.itemsBeingSpawned != 0)
             {
                 didWait = true;
-                await System.Threading.Tasks.Task.Delay(0);
+                await System.Threading.Tasks.Task.Delay(1);
             }
 
             if (didWait)
@@ -286,7 +285,7 @@ namespace IFSCL
             while (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
             {
                 didWait = true;
-                await System.Threading.Tasks.Task.Delay(0);
+                await System.Threading.Tasks.Task.Delay(1);
             }
 
             if (InventoryManager.itemsBeingSpawned != 0)
