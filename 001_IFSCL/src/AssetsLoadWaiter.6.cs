@@ -27,10 +27,9 @@ namespace IFSCL
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 hasWaited = false;
-                // Task.Delay(0) completes at once, so under Unity's synchronization context this
-                // yields roughly once per player loop; Task.Delay(1) waits at least a millisecond,
-                // and the loop still only resumes on the next frame.
-                await Task.Delay(0);
+                // Task.Delay(0) completes at once and would not yield at all; Task.Delay(1) waits
+                // at least a millisecond, and the loop only resumes on the next frame.
+                await Task.Delay(1);
             }
             // Uses != 0 rather than > 0: a counter that went negative would keep this loop
             // spinning forever.
@@ -59,7 +58,7 @@ namespace IFSCL
             while (InventoryManager.itemsBeingSpawned != 0)
             {
                 hasWaited = false;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             // Because each step overwrites the flag instead of OR-ing it, its final value depends
@@ -117,7 +116,7 @@ namespace IFSCL
             while (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
             {
                 hasStepWaited = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             if (InventoryManager.itemsBeingSpawned != 0)
             {
@@ -126,7 +125,7 @@ namespace IFSCL
             while (InventoryManager.itemsBeingSpawned != 0)
             {
                 hasStepWaited = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (hasStepWaited)
@@ -156,7 +155,7 @@ namespace IFSCL
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 hasWaited = false;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             if (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
             {
@@ -183,7 +182,7 @@ namespace IFSCL
             while (InventoryManager.itemsBeingSpawned != 0)
             {
                 hasWaited = false;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (hasWaited)
@@ -222,7 +221,7 @@ namespace IFSCL
             while (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
             {
                 check = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             if (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
             {
@@ -240,7 +239,7 @@ namespace IFSCL
             while (InventoryManager.itemsBeingSpawned != 0)
             {
                 check = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (check)
@@ -274,7 +273,7 @@ namespace IFSCL
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 ThereIs = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             if (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
             {
@@ -292,7 +291,7 @@ namespace IFSCL
             while (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
             {
                 ThereIs = false;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             if (InventoryManager.itemsBeingSpawned != 0)
             {
@@ -301,7 +300,7 @@ namespace IFSCL
             while (InventoryManager.itemsBeingSpawned != 0)
             {
                 ThereIs = true;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (ThereIs)
@@ -331,7 +330,7 @@ namespace IFSCL
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 hasWaited = false;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             if (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
             {
@@ -358,7 +357,7 @@ namespace IFSCL
             while (InventoryManager.itemsBeingSpawned != 0)
             {
                 hasWaited = false;
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             if (hasWaited)
