@@ -134,8 +134,8 @@ namespace IFSCL
         }
 
         /// <summary>
-        /// Delay(0) in the later stages may complete synchronously and not yield; whether the loop
-        /// then gives the main thread a frame depends on Task.Delay's handling of a zero delay.
+        /// Every stage polls with Task.Delay(1), so each loop yields to the main thread between
+        /// checks.
         /// </summary>
         private static async void WaitForAssets(UnityAction onComplete)
         {
@@ -155,7 +155,7 @@ namespace IFSCL
                 while (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
                 {
                     flag = true;
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
             }
             if (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
@@ -164,7 +164,7 @@ namespace IFSCL
                 while (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
                 {
                     flag = true;
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
             }
             if (InventoryManager.itemsBeingSpawned != 0)
@@ -173,7 +173,7 @@ namespace IFSCL
                 while (InventoryManager.itemsBeingSpawned != 0)
                 {
                     flag = true;
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
             }
             if (flag)
@@ -199,7 +199,7 @@ namespace IFSCL
                 while (SceneLoadManager.scenesBeingLoaded.Count > 0)
                 {
                     flag = false;
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
             }
             if (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
@@ -208,7 +208,7 @@ namespace IFSCL
                 while (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
                 {
                     flag = true;
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
             }
             if (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
@@ -261,7 +261,7 @@ namespace IFSCL
                 while (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
                 {
                     flag = true;
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
             }
             if (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
@@ -270,7 +270,7 @@ namespace IFSCL
                 while (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
                 {
                     flag = true;
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
             }
             if (InventoryManager.itemsBeingSpawned != 0)
@@ -293,7 +293,7 @@ namespace IFSCL
         }
 
         /// <summary>
-        /// Mixed delays of 0 throughout; the final log depends only on the last stage that actually
+        /// Delays of 1 throughout; the final log depends only on the last stage that actually
         /// waited, since the inventory stage clears the flag.
         /// </summary>
         private static async void WaitBeforeStart(UnityAction onComplete)
@@ -305,7 +305,7 @@ namespace IFSCL
                 while (SceneLoadManager.scenesBeingLoaded.Count > 0)
                 {
                     flag = false;
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
             }
             if (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
@@ -314,7 +314,7 @@ namespace IFSCL
                 while (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
                 {
                     flag = true;
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
             }
             if (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
@@ -323,7 +323,7 @@ namespace IFSCL
                 while (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
                 {
                     flag = true;
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
             }
             if (InventoryManager.itemsBeingSpawned != 0)
@@ -332,7 +332,7 @@ namespace IFSCL
                 while (InventoryManager.itemsBeingSpawned != 0)
                 {
                     flag = false;
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
             }
             if (flag)
