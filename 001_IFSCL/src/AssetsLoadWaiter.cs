@@ -12,10 +12,10 @@ namespace IFSCL
 
         public static async void WaitLoadsAnd(UnityAction onComplete)
         {
-            // Polls once per frame-ish yield; scenesBeingLoaded is not checked here, so pending
-            // scene loads never delay the callback. If any counter never reaches zero, this loop
+            // Polls once per frame-ish yield; pending scene loads also delay the callback.
+            // If any counter never reaches zero, this loop
             // never ends.
-            while(LG_3dSwap.skinnedMeshesBeingLoaded != 0 || InventoryManager.itemsBeingSpawned != 0 || CutsceneCharacterSpawner.charactersBeingSpawned != 0)
+            while(LG_3dSwap.skinnedMeshesBeingLoaded != 0 || InventoryManager.itemsBeingSpawned != 0 || CutsceneCharacterSpawner.charactersBeingSpawned != 0 || SceneLoadManager.scenesBeingLoaded.Count != 0)
                 await Task.Yield();
 
             // Counters are reset after the wait so stale entries cannot block the next caller.
