@@ -17,7 +17,7 @@ public class AudioByPlayerDistance: MonoBehaviour {
         // Loop ends once the component is disabled or no player instance exists; it does not
         // resume until the component is enabled again.
         while (enabled && (bool) RealPlayerParametersV2.instance ) {
-            _audioSource.volume = 1 -  (minDistance + Vector3.Distance( transform.position, RealPlayerParametersV2.instance.transform.position) * distanceInfluence);
+            _audioSource.volume = 1 -  ((Vector3.Distance( transform.position, RealPlayerParametersV2.instance.transform.position) - minDistance) * distanceInfluence);
             yield return new WaitForSeconds( 0.5f );
         }
 
