@@ -193,7 +193,7 @@ namespace IFSCL
                     break;
                 case 7:
                     if (LocManager.GetInLoadedList(LocationProperty.LW_PS_GenLocV2, true) == null)
-                        SceneLoadManager.LoadAddressableScene(LocConfig.Get(LocationProperty.LW_PS_GenLocV2, true).sceneLink.ToString(), LoadSceneMode.Single, null);
+                        SceneLoadManager.LoadAddressableScene(LocConfig.Get(LocationProperty.LW_PS_GenLocV2, true).sceneLink.ToString(), LoadSceneMode.Additive, null);
                     SceneLoadManager.LoadAdditiveWorld(AdditiveWorld.PS2_0);
                     StoryConstantList.GetConstant(StoryConstantType.taldalorIsRealInDesert_superc_elevatorIN).SetClamp(false, false);
                     await PupitreSc.instance.lecteurCd.PlayRandomAudio(null, false);
