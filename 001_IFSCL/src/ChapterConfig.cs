@@ -244,17 +244,16 @@ namespace IFSCL
             if (FenlerenCore.instance)
                 FenlerenCore.instance.time_TillReuse.DESACTIVER();
 
-            // The loop counter is not used in the body: this chapter's own diaries are deciphered
-            // id - 1 times, so chapters 0 and 1 decipher none and chapter 2 deciphers its list
-            // once.
+            // This indexes by i, so each earlier chapter's diary list below id - 1 is deciphered
+            // once; chapters 0 and 1 decipher none.
             for (int i = 0; i < id - 1; i++)
-                foreach (var t in Get(id, false).diariesUnlockedOnwards)
+                foreach (var t in Get(i, false).diariesUnlockedOnwards)
                     t.Decypher(false);
 
             // The kankrelat holovis is locked before the loop so that only an earlier chapter's
             // list can unlock it again.
             HolovisFile.GetByEnum(HolovisType.kankrelat).Lock();
-            // Unlike the diary loop, this indexes by i, so chapter 3 unlocks the holovis lists of
+            // Like the diary loop, this indexes by i, so chapter 3 unlocks the holovis lists of
             // chapters 0 and 1 but not its own or chapter 2's; Get is called with canBuNull false,
             // so a missing lower id logs an error and the null result throws here.
             for (int i = 0; i < id - 1; i++)
