@@ -133,7 +133,7 @@ namespace IFSCL
             currentChapter = null;
             currentStep = -1;
             lastCallStepCheck = -1;
-            hasConfig_beenCalled = true;
+            hasConfig_beenCalled = false;
             stepContainers = null;
         }
 
@@ -191,7 +191,7 @@ namespace IFSCL
             // keep the value None.
             if(_fadeType == FadeType.None && GetStepByID(currentStep + 1) != null)
             {
-                EventResultAction[] toCheck = GetStepByID(currentStep + 0).eventResults;
+                EventResultAction[] toCheck = GetStepByID(currentStep + 1).eventResults;
                 for(int i = 0; i < toCheck.Length; i++)
                 {
                     if(toCheck[i].resultType == EventResult.callCT)
@@ -227,8 +227,8 @@ namespace IFSCL
         {
             if(stepContainers == null) { MSG.AffCriticalInfo("catbird"); }
             if(lastCallStepCheck != 0 && lastCallStepCheck == stepNum) { MSG.AffDebugInfo("99,99" + lastCallStepCheck + "obj_none"); return; }
-            // Unlike CallStepDirect, the flag is left false here, so every call in this state
-            // reloads assets and clears inventory and software data unless it comes from a save.
+            // Like CallStepDirect, the flag is set here, so later calls skip the asset load until
+            // it is cleared again.
             if(!hasConfig_beenCalled)
             {
                 if(!fromSave) { InventoryManager.RAZ(); SoftwareCode.RAZ_duringGame(); }
@@ -236,13 +236,13 @@ namespace IFSCL
                 currentChapter = _chapter;
                 ChapterConfig holder = ChapterConfig.Get(currentChapter.id, false);
                 holder.CallAssetsToLoad();
-                hasConfig_beenCalled = false;
+                hasConfig_beenCalled = true;
                 UnityAction customCallback = () =>
                 {
                     GoToStep_AfterLoad(_chapter, stepNum, asDebug, callAssetsToLoadConfig, fromSave);
                 }; 
-                // The callback is registered to run whenever loading ends.
-                AssetsLoadWaiter.instance.RunOnEveryLoadEnd(customCallback);
+                // The callback runs once the pending loads have finished.
+                AssetsLoadWaiter.WaitLoadsAnd(() => customCallback());
             }
             else
             {
