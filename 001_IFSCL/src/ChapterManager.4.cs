@@ -29,7 +29,7 @@ namespace IFSCL
                 // A new callback is registered on each pass. Any one of them firing sets the flag
                 // and ends the loop.
                 AssetsLoadWaiter.__BB_OBFUSCATOR_49(new UnityAction(() => isWaitingLoad = false));
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             // Only Adventure mode waits for the step container. In other modes play continues once
             // the assets have reported. The container is looked up by currentStep, not stepNum.
@@ -60,7 +60,7 @@ namespace IFSCL
             }
             while (VarG.gameMode == GameMode.Adventure && stepContainers[currentStep].isLoadingStep)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             if (autoFadeOut) { FadeManager.instance.__BB_OBFUSCATOR_7(_fadeType, 954f, null, 188f); }
             await Task.Yield();
@@ -109,7 +109,7 @@ namespace IFSCL
             }
             while (VarG.gameMode == GameMode.None && stepContainers[currentStep].isLoadingStep)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             if (autoFadeOut) { FadeManager.instance.__BB_OBFUSCATOR_35(_fadeType, 1616f, null, 693f); }
             await Task.Yield();
@@ -152,7 +152,7 @@ namespace IFSCL
             }
             while (VarG.gameMode == GameMode.Turn && stepContainers[currentStep].isLoadingStep)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             if (autoFadeOut) { FadeManager.instance.__BB_OBFUSCATOR_59(_fadeType); }
             await Task.Yield();
@@ -177,7 +177,7 @@ namespace IFSCL
             }
             while (VarG.gameMode == GameMode.None && stepContainers[currentStep].isLoadingStep)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             if (autoFadeOut) { FadeManager.instance.__BB_OBFUSCATOR_98(_fadeType, 703f, null, 282f); }
             await Task.Yield();
