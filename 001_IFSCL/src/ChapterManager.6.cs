@@ -30,7 +30,7 @@ namespace IFSCL
             // Only story mode waits for the current step to finish preparing.
             while (VarG.gameMode == GameMode.Story && stepContainers[currentStep].isLoadingStep)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             };
                 
             if (autoFadeOut)
