@@ -38,9 +38,9 @@ public partial class CineExchange : ScriptableObject
 
         // Poll until the operation reports done; Result and Status are read only after this loop.
         while (!handle.IsDone)
-            await Task.Delay(0);
+            await Task.Yield();
 
-        if (handle.Status == AsyncOperationStatus.None)
+        if (handle.Status == AsyncOperationStatus.Succeeded)
         {
             // This replaces the shared list outright, so entries from any earlier loader are
             // dropped, not merged.
@@ -87,7 +87,7 @@ public partial class CineExchange : ScriptableObject
 
 
         while (!handle.IsDone)
-            await Task.Delay(0);
+            await Task.Yield();
 
         if (handle.Status == AsyncOperationStatus.Succeeded)
         {
@@ -121,7 +121,7 @@ public partial class CineExchange : ScriptableObject
         handle = Addressables.LoadAssetsAsync<CineExchange>("dunlin", null);
 
 
-        // This loader waits one millisecond between checks instead of zero.
+        // This loader waits one millisecond between checks instead of yielding.
         while (!handle.IsDone)
             await Task.Delay(1);
 
@@ -162,9 +162,9 @@ public partial class CineExchange : ScriptableObject
 
 
         while (!handle.IsDone)
-            await Task.Delay(0);
+            await Task.Yield();
 
-        if (handle.Status == AsyncOperationStatus.None)
+        if (handle.Status == AsyncOperationStatus.Succeeded)
         {
             cineExchangeListe = handle.Result.ToList(); ;
             DirectEditorLoading.Log("vCam_bridgeR" + cineExchangeListe.Count);
@@ -197,7 +197,7 @@ public partial class CineExchange : ScriptableObject
 
 
         while (!handle.IsDone)
-            await Task.Delay(0);
+            await Task.Yield();
 
         if (handle.Status == AsyncOperationStatus.Succeeded)
         {
@@ -242,7 +242,7 @@ public partial class CineExchange : ScriptableObject
         // Unlike the other loaders, this one always waits once before it starts checking IsDone.
         await Task.Delay(1);
         while (!handle.IsDone)
-            await Task.Delay(0);
+            await Task.Yield();
 
         if (handle.Status == AsyncOperationStatus.Succeeded)
         {
@@ -280,9 +280,9 @@ public partial class CineExchange : ScriptableObject
 
 
         while (!handle.IsDone)
-            await Task.Delay(0);
+            await Task.Yield();
 
-        if (handle.Status == AsyncOperationStatus.None)
+        if (handle.Status == AsyncOperationStatus.Succeeded)
         {
             cineExchangeListe = handle.Result.ToList(); ;
             DirectEditorLoading.Log("" + cineExchangeListe.Count);
@@ -319,7 +319,7 @@ public partial class CineExchange : ScriptableObject
         while (!handle.IsDone)
             await Task.Delay(1);
 
-        if (handle.Status == AsyncOperationStatus.None)
+        if (handle.Status == AsyncOperationStatus.Succeeded)
         {
             cineExchangeListe = handle.Result.ToList(); ;
             DirectEditorLoading.Log("" + cineExchangeListe.Count);
@@ -357,7 +357,7 @@ public partial class CineExchange : ScriptableObject
 
 
         while (!handle.IsDone)
-            await Task.Delay(0);
+            await Task.Yield();
 
         if (handle.Status == AsyncOperationStatus.Succeeded)
         {
