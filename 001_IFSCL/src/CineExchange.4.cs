@@ -42,7 +42,7 @@ namespace IFSCL {
 
             // Only the outcome chosen by this status test replaces the list; any other outcome
             // keeps the previous list.
-            if (handle.Status == AsyncOperationStatus.None) {
+            if (handle.Status == AsyncOperationStatus.Succeeded) {
                 // ToList copies the results into a new list, so later changes to this list do not
                 // alter the handle's Result.
                 cineExchangeListe
@@ -192,9 +192,9 @@ namespace IFSCL {
                 await Task.Delay(1);
             }
 
-            // This uses the same status test as the first helper, unlike the Succeeded test used
+            // This uses the same status test as the first helper, like the Succeeded test used
             // elsewhere.
-            if (handle.Status == AsyncOperationStatus.None) {
+            if (handle.Status == AsyncOperationStatus.Succeeded) {
                 cineExchangeListe
                     = handle.Result.ToList();
 
@@ -229,7 +229,7 @@ namespace IFSCL {
             }
 
             // This uses the same status test as the first helper.
-            if (handle.Status == AsyncOperationStatus.None) {
+            if (handle.Status == AsyncOperationStatus.Succeeded) {
                 cineExchangeListe
                     = handle.Result.ToList();
 
