@@ -47,11 +47,11 @@ namespace IFSCL
 			// Loads every CineExchange asset carrying the "Default" label; the null callback skips
 			// per-asset handling.
 			handle = Addressables.LoadAssetsAsync<CineExchange>((object)"Default", null);
-			// Task.Delay(0) returns at once, so this loop polls IsDone without awaiting the handle
+			// Task.Yield hands control back on each pass, so this loop polls IsDone without awaiting the handle
 			// itself.
 			while (!handle.IsDone)
 			{
-				await Task.Delay(0);
+				await Task.Yield();
 			}
 			if (handle.Status == AsyncOperationStatus.Succeeded)
 			{
