@@ -84,12 +84,12 @@ namespace IFSCL
                 Addressables.Release(handle);
             }
             handle = Addressables.LoadAssetsAsync<CineExchange>("H", null);
-            // Delay(0) gives way without a fixed wait, so polling may resume sooner than with
-            // Delay(1).
+            // Polls with the same short delay as the other loads, so each check gives way before
+            // the next.
             while (!handle.IsDone)
             {
-                // Give way to other tasks. Task.Delay(...) uses milliseconds to queue the task actions
-                await Task.Delay(0);
+                // Wait 1 millisecond. Task.Delay(...) uses milliseconds to queue the task actions
+                await Task.Delay(1);
             }
             
             // When the operation is finished, check the status
