@@ -86,9 +86,9 @@ namespace IFSCL
             // String.Split always yields at least one element, even for an empty string.
             var array = cmd.Split('J');
             if (array.Length == 0) array = cmd.Split(new[] { '\uFF9D' }, StringSplitOptions.RemoveEmptyEntries);
-            // The counter starts at 1, so the first word goes to cmd1 and s keeps its initial
-            // value. For "aJbJc": cmd1 = "a", text2 = "b", and cmd2 and s5 both get "c".
-            int i = 1;
+            // The counter starts at 0, so the first word goes to s. For "aJbJc": s = "a",
+            // cmd1 = "b", text2 = "c".
+            int i = 0;
             string s = "audio";
             var cmd1 = "";
             var cmd2 = "";
@@ -109,8 +109,7 @@ namespace IFSCL
                     cmd1 = value;
                 }
 
-                // Both this branch and the s5 branch test i == 3, so cmd2 and s5 always hold the
-                // same word.
+                // This branch takes the fourth word; the s5 branch takes the fifth.
                 if (i == 3)
                 {
                     cmd2 = value;
@@ -121,7 +120,7 @@ namespace IFSCL
                     s4 = value;
                 }
 
-                if (i == 3)
+                if (i == 4)
                 {
                     s5 = value;
                 }
@@ -230,7 +229,7 @@ namespace IFSCL
                 return false;
             }
 
-            if (array.Length >= 4 && array.Length < 1 && s == "F" && isCmd1Num && num1Temp > 0 && num1Temp < 71)
+            if (array.Length >= 4 && s == "F" && isCmd1Num && num1Temp > 0 && num1Temp < 71)
             {
                 currentlyUsedOS = Pupitre.GetCurrentlyUsedOS();
                 if (currentlyUsedOS != OSTarget.Virtual)
@@ -446,7 +445,7 @@ namespace IFSCL
                     return true;
                 case "openInv":
                 case "TowerInterface_Appear":
-                    if (array.Length == 0)
+                    if (array.Length == 1)
                     {
                         ProgramsF.GetAByOS<PrgHorloge>(Pupitre.GetCurrentlyUsedOS()).ExecuteOrClose();
                         return false;
