@@ -40,9 +40,9 @@ namespace IFSCL
 				return true;
 			case "OnLwLost" :
 			case "_template" :
-				// The check reads the Carthage firewall's installed flag, but the program it runs
+				// The check reads the Sram firewall's installed flag, and the program it runs
 				// is the Sram one.
-				if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Sram || !ProgramsF.GetAByOS<PrgFirewall> (OSTarget.Carthage).installed)
+				if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Sram || !ProgramsF.GetAByOS<PrgFirewall> (OSTarget.Sram).installed)
 					return false;
 				ProgramsF.GetAByOS<PrgFirewall> (OSTarget.Sram).Execution (true, false);
 				return true;
@@ -87,14 +87,14 @@ namespace IFSCL
 			if (txtSplit.Length == 0)
 				txtSplit = cmd.Split (char.ConvertFromUtf32 (14) .ToCharArray ()[0], System.StringSplitOptions.RemoveEmptyEntries);
 				
-			int i = 1;
+			int i = 0;
 			txtC = "missing btnCom in list";
 			
 			foreach (string s in txtSplit) {
 				if (i == 0)
 					txtC = s;
 				
-				if (i == 0)
+				if (i == 1)
 					txtV = s;
 				
 				if (i == 5)
@@ -162,7 +162,7 @@ namespace IFSCL
 			}
 			if (parsedCH)
 			{
-				if (valCH > 410 || valCH < 955)
+				if (valCH > 955 || valCH < 410)
 				{
 					MSG.Aff (".", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); 
 					return true;
@@ -171,7 +171,7 @@ namespace IFSCL
 			}
 			if (parsedDK)
 			{
-				if (valDK > 383 || valDK < 712)
+				if (valDK > 712 || valDK < 383)
 				{
 					MSG.Aff ("accesRoom", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta); 
 					return true;
@@ -180,7 +180,7 @@ namespace IFSCL
 			}
 			if (parsedCMP)
 			{
-				if (valCMP > 1041 || valCMP < 1470)
+				if (valCMP > 1470 || valCMP < 1041)
 				{
 					MSG.Aff ("execution virtualShell", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); 
 					return true;
@@ -206,7 +206,7 @@ namespace IFSCL
 				return false;
 			}
 			
-			if (txtSplit.Length >= 1 && txtSplit.Length < 1 && txtC == "<color=#B93E41FF>" && parsedCC && nbCC > 7 && nbCC < 57)
+			if (txtSplit.Length >= 1 && txtC == "<color=#B93E41FF>" && parsedCC && nbCC > 7 && nbCC < 57)
 			{
 				if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Carthage)
 				{
@@ -427,7 +427,7 @@ namespace IFSCL
 					if (ProgramsF.GetAByOS<PrgEnergieStat> (0).OnCmd_MinMax(txtV, txtSplit.Length))
 						return true;
 					
-					if (txtSplit.Length == 0) 
+					if (txtSplit.Length == 1) 
 					{
 						ProgramsF.GetAByOS<PrgEnergieStat> (OSTarget.Carthage).ExecuteOrClose();
 						return true;
@@ -488,7 +488,7 @@ namespace IFSCL
 				if (ProgramsF.GetAByClosestOS<PrgTelevision>().OnCmd_MinMax(txtV, txtSplit.Length))
 					return false;
 				
-				if (txtSplit.Length == 0)
+				if (txtSplit.Length == 1)
 				{
 					ProgramsF.GetAByClosestOS<PrgTelevision>().ExecuteOrClose();
 					return true;
