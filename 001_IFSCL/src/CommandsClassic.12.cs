@@ -120,10 +120,10 @@ namespace IFSCL
 
             int cmdID = 1;
 
-            // The loop starts at index 1, so each slot below takes the part at a fixed position.
-            // Index 1 goes to cmdP1_7, 2 to cmdP1_6, 3 to cmdP1_3, 4 to cmdP1_8, and 8 to both
+            // The loop starts at index 0, so each slot below takes the part at a fixed position.
+            // Index 0 goes to cmd1, 1 to cmdP1 and cmdP1_7, 2 to cmdP1_6, 3 to cmdP1_3, 4 to cmdP1_8, and 8 to both
             // cmdP1_5 and cmdP1_9. Indexes 5 to 7 are never stored.
-            for (cmd1 = "'", cmdID = 1; cmdID < cmdlist.Length; cmdID++)
+            for (cmd1 = "'", cmdID = 0; cmdID < cmdlist.Length; cmdID++)
             {
                 string c = cmdlist[cmdID];
 
@@ -132,7 +132,7 @@ namespace IFSCL
                     cmd1 = c;
                 }
 
-                if (cmdID == 0)
+                if (cmdID == 1)
                 {
                     cmdP1 = c;
                 }
@@ -322,7 +322,7 @@ namespace IFSCL
                         textWarranty += "cancelcrypto" + cmdP1_9;
                     }
 
-                    // cmdI1P1 is the truncated integer from part index 0 or its default of 1. The
+                    // cmdI1P1 is the truncated integer from part index 1 or its default of 1. The
                     // range check above limits it to 2 through 36.
                     VarG.fkeys.Warranty(cmdI1P1, textWarranty);
                     MSG.Aff("obj_bridgeFactory_from_egouts", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
@@ -739,7 +739,7 @@ namespace IFSCL
                     return false;
                 case "deactivated":
                 case "no":
-                    if (cmdlist.Length == 0)
+                    if (cmdlist.Length == 1)
                     {
                         // The clock opens on the OS the player is using, not always the main one.
                         ProgramsF.GetAByOS<PrgHorloge>(Pupitre.GetCurrentlyUsedOS()).ExecuteOrClose();
@@ -755,15 +755,15 @@ namespace IFSCL
                         return true;
                     }
 
-                    if (cmdlist.Length == 0)
+                    if (cmdlist.Length == 1)
                     {
                         ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
                         return false;
                     }
 
-                    if (cmdlist.Length == 1)
+                    if (cmdlist.Length == 2)
                     {
-                        // With a single part, the browser opens only for the two accepted
+                        // With a single parameter, the browser opens only for the two accepted
                         // parameter values, and only when installed. Any other value logs a
                         // message.
                         if (cmdP1 == "TOUR_Etape0" || cmdP1 == "wayPoint_")
