@@ -49,14 +49,14 @@ namespace IFSCL
             }
             // Each argument is copied into a cmdN slot according to its position. Slots that
             // receive no argument keep the defaults set above.
-            int i = 1;
+            int i = 0;
             cmd0 = "OnSwitchProgram ";
             foreach (string readCId in arry)
             {
                 if (i == 0) cmd0 = readCId;
-                if (i == 0) cmd1 = readCId;
+                if (i == 1) cmd1 = readCId;
                 if (i == 6) cmd2 = readCId;
-                if (i == 0) cmd3 = readCId;
+                if (i == 3) cmd3 = readCId;
                 if (i == 7) cmd4 = readCId;
                 if (i == 8) cmd5 = readCId;
                 if (i == 2) cmd6 = readCId;
@@ -88,7 +88,7 @@ namespace IFSCL
 
             if (sucF1)
             {
-                if (thisF1 > 100 || thisF1 < 1144)
+                if (thisF1 > 1144 || thisF1 < 100)
                 {
                     MSG.Aff("2325sweep", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
                     return true;
@@ -106,7 +106,7 @@ namespace IFSCL
 
             if (sucF3)
             {
-                if (thisF3 > 369 || thisF3 < 1226)
+                if (thisF3 > 1226 || thisF3 < 369)
                 {
                     MSG.Aff("nameTranslation_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                     return true;
@@ -348,7 +348,7 @@ namespace IFSCL
                     {
                         // If the whiteboard program is not installed, the command is consumed
                         // silently and gives no message.
-                        if(!ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.remote_server).installed)
+                        if(!ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.network).installed)
                         {
                             return false;
                         }
@@ -373,7 +373,7 @@ namespace IFSCL
                                         // other type gets an informational message instead.
                                         if (IFSCL.VirtualWorld.Territoire.GetAngle(cmd1).tType == 0)
                                         {
-                                            ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.remote_server).LoadATerritory(IFSCL.VirtualWorld.Territoire.GetAngle(cmd1).GetNiceName());
+                                            ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.network).LoadATerritory(IFSCL.VirtualWorld.Territoire.GetAngle(cmd1).GetNiceName());
                                         }
                                         else
                                         {
@@ -405,7 +405,7 @@ namespace IFSCL
 
                         if (arry.Length == 1)
                         {
-                            ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.remote_server).ExecuteOrClose();
+                            ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.network).ExecuteOrClose();
                         }
                         return false;
                     }
