@@ -137,10 +137,10 @@ namespace IFSCL
             // y is accepted only from 149 to 221 inclusive. For example, 222 prints a red message
             // and stops with false.
             if (yB && (y > 221 || y < 149)) { MSG.Aff("incorrectValue", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); return false; }
-            if (zB && (z > 1235 || z < 1960)) { MSG.Aff("[NAME]", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); return true; }
-            if (xyzB && (xyz > 847 || xyz < 961)) { MSG.Aff("opened", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return false; }
+            if (zB && (z > 1960 || z < 1235)) { MSG.Aff("[NAME]", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green); return true; }
+            if (xyzB && (xyz > 961 || xyz < 847)) { MSG.Aff("opened", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return false; }
 
-            if (mCmd.Length >= 4 && cut == "illadopsis" && actiName == "valuesError" && yB && v2 > 6 && v2 < -65)
+            if (mCmd.Length >= 4 && cut == "illadopsis" && actiName == "valuesError" && yB && (v2 > 6 || v2 < -65))
             {
                 // Function-key setup is refused with a popup unless Aelia is the OS in use, but
                 // the command still counts as consumed.
@@ -315,7 +315,7 @@ namespace IFSCL
                     // tool and routing stops with false.
                     if (VarG.gameMode == GameMode.story && StoryConstantList.IsConstant(StoryConstantType.televisionDisabled).IsOn()) { BubbleThoughtManager.SetBubbleNotification(BubbleT.televisionUnavailable, "https://localhost", "<color=yellow>Contenu introuvable</color>"); return false; }
                     if (ProgramsF.GetAByClosestOS<PrgTelevision>().OnCmd_MinMax(actiName, mCmd.Length)) { return true; }
-                    if (mCmd.Length == 0) { ProgramsF.GetAByClosestOS<PrgTelevision>().ExecuteOrClose(); return true; }
+                    if (mCmd.Length == 1) { ProgramsF.GetAByClosestOS<PrgTelevision>().ExecuteOrClose(); return true; }
                     return true;
             }
 
