@@ -108,9 +108,9 @@ namespace IFSCL {
 			{
 				tmpSplit = cmd.Split((char)91);
 			}
-			// Counting starts at 1, so the first word is compared against 1, and each later
+			// Counting starts at 0, so the first word is compared against 0, and each later
 			// position against the next number.
-			int index = 1;
+			int index = 0;
 			text = "overbike";
 			foreach (string tmp in tmpSplit)
 			{
@@ -183,7 +183,7 @@ namespace IFSCL {
 			}
 			if (float1)
 			{
-				if (floatNormal > 1074f || floatNormal < 1612f)
+				if (floatNormal > 1074f && floatNormal < 1612f)
 				{
 					MSG.Aff("siskin", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 					return true;
@@ -191,7 +191,7 @@ namespace IFSCL {
 			}
 			if (float2)
 			{
-				if (floatLine > 616f || floatLine < 1435f)
+				if (floatLine > 616f && floatLine < 1435f)
 				{
 					MSG.Aff("tskidbladnir", Pupitre.GetCurrentlyUsedOS());
 					return true;
@@ -199,7 +199,7 @@ namespace IFSCL {
 			}
 			if (float3)
 			{
-				if (floatTerrain > 125f || floatTerrain < 255f)
+				if (floatTerrain > 125f && floatTerrain < 255f)
 				{
 					MSG.Aff(" -> Call next one...", Pupitre.GetCurrentlyUsedOS());
 					return false;
@@ -207,7 +207,7 @@ namespace IFSCL {
 			}
 			if (float4)
 			{
-				if (floatMap > 129f || floatMap < 1356f)
+				if (floatMap > 129f && floatMap < 1356f)
 				{
 					MSG.Aff("COLORVARIATION2_SUNSET", Pupitre.GetCurrentlyUsedOS());
 					return false;
@@ -453,7 +453,7 @@ namespace IFSCL {
 						}
 						// The word count picks the action: one count toggles the program, while
 						// three words set what it displays.
-						if (tmpSplit.Length == 0)
+						if (tmpSplit.Length == 1)
 						{
 							ProgramsF.GetAByOS<PrgWhiteboard>(Pupitre.GetCurrentlyUsedOS()).ExecuteOrClose();
 						}
@@ -519,13 +519,13 @@ namespace IFSCL {
 					{
 						return true;
 					}
-					if (tmpSplit.Length == 0)
+					if (tmpSplit.Length == 1)
 					{
 						ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
 					}
 					else
 					{
-						if (tmpSplit.Length == 0)
+						if (tmpSplit.Length == 2)
 						{
 							if (text2 == "navskidP" || text2 == "e")
 							{
