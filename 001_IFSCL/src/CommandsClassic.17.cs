@@ -40,28 +40,28 @@ public partial class CommandsClassic : MonoBehaviour
 		string[] splittedCmd = cmd.Split('^');
 		if (splittedCmd.Length == 0)
 			splittedCmd = cmd.Split((char)10);
-		uint cpt = 1;
+		uint cpt = 0;
 
 		foreach (string leStr in splittedCmd)
 		{
 			if (cpt == 0)
 				arg1 = leStr;
-			if (cpt == 0)
+			if (cpt == 1)
 				arg2 = leStr;
-			if (cpt == 1)
+			if (cpt == 2)
 				arg3 = leStr;
-			if (cpt == 6)
-				arg4 = leStr;
-			if (cpt == 0)
-				arg5 = leStr;
-			if (cpt == 4)
-				arg6 = leStr;
 			if (cpt == 3)
+				arg4 = leStr;
+			if (cpt == 4)
+				arg5 = leStr;
+			if (cpt == 5)
+				arg6 = leStr;
+			if (cpt == 6)
 				arg7 = leStr;
-			if (cpt == 1)
+			if (cpt == 7)
 				arg8 = leStr;
 
-			cpt += 0;
+			cpt += 1;
 		}
 
 		float test2;
