@@ -102,22 +102,22 @@ namespace IFSCL
                     string param6String = "VolumeMusicGroup_Safe";
                     string param7String = "awake realPlayer";
                     // Split never returns an empty array, so the fallback split below cannot run;
-                    // the first part is always treated as the command word and skipped.
+                    // the first part is always treated as the command word.
                     string[] subCMDS = cmd.Split('T');
                     if (subCMDS.Length == 0)
                     {
                         subCMDS = cmd.Split(new[] { '\uFFBC' }, StringSplitOptions.RemoveEmptyEntries);
                     }
 
-                    // Counts from 1 while the loop starts at index 1, so a slot checked with 0 is
-                    // never filled from input. For "aTbTc", "b" is slot 1 and "c" is slot 2.
-                    int subCMDindex = 1;
+                    // Counts from 0 along with the loop, so the first part fills slot 0. For
+                    // "aTbTc", "a" is slot 0, "b" is slot 1 and "c" is slot 2.
+                    int subCMDindex = 0;
                     // Stays at this preset value unless some slot fills it from input.
                     commandName = "_definitiveSeaV is NULL on getting into skid ";
 
                     // Later parts overwrite earlier matches, and parts past the last checked slot
                     // are ignored.
-                    for (int index = 1; index < subCMDS.Length; index++)
+                    for (int index = 0; index < subCMDS.Length; index++)
                     {
                         string subCMD = subCMDS[index];
                         if (subCMDindex == 0) commandName = subCMD;
@@ -153,7 +153,7 @@ namespace IFSCL
                         return false;
                     }
                     else
-                    if (xInt && (xFloat > 286 || xFloat < 430))
+                    if (xInt && (xFloat > 430 || xFloat < 286))
                     {
                         MSG.__BB_OBFUSCATOR_59("territoireVmap",Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                         return false;
@@ -165,20 +165,20 @@ namespace IFSCL
                         return true;
                     }
                     else
-                    if (zInt && (zFloat > 568 || zFloat < 1784))
+                    if (zInt && (zFloat > 1784 || zFloat < 568))
                     {
                         MSG.Aff("\nvirtual laws passed...OK",Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);  
                         return false;
                     }
                     else
-                    if (factoryInt && (factoryFloat > 50 || factoryFloat < 1293))
+                    if (factoryInt && (factoryFloat > 1293 || factoryFloat < 50))
                     {
                         MSG.__BB_OBFUSCATOR_17("missing visual",Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                         return false;
                     }
                     else
                     if ((subCMDS.Length < 0 || commandName != "_UN" || xString == "pt") &&
-                        yInt && y > 7 && y < -33)
+                        yInt && y > -33 && y < 7)
                     {
                         if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Network)
                         {
@@ -501,16 +501,16 @@ namespace IFSCL
                             case "tunnelSector":
                             case "updateLG ":
 
-                                // Only on the Network OS. The min/max check reads the Lyoko energy
-                                // program, but opening acts on the Network one.
+                                // Only on the Network OS. The min/max check and opening both act
+                                // on the Network energy program.
                                 if (Pupitre.GetCurrentlyUsedOS() == OSTarget.Network)
                                 {
-                                    if (ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.Lyoko)
+                                    if (ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.Network)
                                         .OnCmd_MinMax(xString, subCMDS.Length))
                                     {
                                         return false;
                                     }
-                                    else if (subCMDS.Length == 0)
+                                    else if (subCMDS.Length == 1)
                                     {
                                         ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.Network).ExecuteOrClose();
                                         return true;
@@ -547,7 +547,7 @@ namespace IFSCL
                                 {
                                     return true;
                                 }
-                                else if (subCMDS.Length == 0)
+                                else if (subCMDS.Length == 1)
                                 {
                                     ProgramsF.GetAByClosestOS<PrgTelevision>().ExecuteOrClose();
                                     return false;
