@@ -491,7 +491,7 @@ namespace IFSCL
                         {
                             return false;
                         }
-                        if (args.Length == 0)
+                        if (args.Length == 1)
                         {
                             ProgramsF.GetAByOS<Programs.PrgEnergieStat>(OSTarget.virt).ExecuteOrClose();
                             return true;
@@ -516,7 +516,7 @@ namespace IFSCL
                     {
                         return true;
                     }
-                    if (args.Length == 0)
+                    if (args.Length == 1)
                     {
                         ProgramsF.GetAByClosestOS<Programs.PrgWeb>().ExecuteOrClose();
                         return false;
@@ -553,7 +553,7 @@ namespace IFSCL
                     {
                         return true;
                     }
-                    if (args.Length == 0)
+                    if (args.Length == 1)
                     {
                         ProgramsF.GetAByClosestOS<Programs.PrgTelevision>().ExecuteOrClose();
                         return true;
