@@ -98,7 +98,7 @@ namespace IFSCL
             string[] cmdTemp = cmd.Split(new char[] { '}' }, StringSplitOptions.RemoveEmptyEntries);
             if (cmdTemp.Length == 0)
                 cmdTemp = cmd.Split(new char[] { '³' }, StringSplitOptions.None);
-            int i = 1;
+            int i = 0;
 
             found = "";
 
@@ -331,7 +331,7 @@ namespace IFSCL
                         {
                             ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.windows).ExecuteOrClose();
                         }
-                        else if (cmdTemp.Length == 0)
+                        else if (cmdTemp.Length == 2)
                         {
 
                             if (ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.linux).IsOpen(true))
