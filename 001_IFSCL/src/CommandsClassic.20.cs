@@ -106,28 +106,28 @@ namespace IFSCL
 				// never empty after this point.
 				tabWords = cmd.Split(new char[] { '8' }, StringSplitOptions.None);
 			}
-			// j starts at 1, so the "j == 0" branch never runs and cS2 always keeps the value
-			// assigned below. The first word goes into both cS3 and cS4.
-			int j = 1;
+			// j starts at 0, so the first word goes into cS2 and replaces the value assigned
+			// below. Each later word goes into the next position.
+			int j = 0;
 			cS2 = " scenes to be loaded";
-			// Position 7 fills both cS6 and cS8, and words in positions 4 and 6 are never stored.
+			// Positions 0 to 7 fill cS2 to cS9 in order.
 			foreach (string element in tabWords)
 			{
 				if (j == 0)
 					cS2 = element;
 				if (j == 1)
 					cS3 = element;
-				if (j == 1)
-					cS4 = element;
 				if (j == 2)
+					cS4 = element;
+				if (j == 3)
 					cS5 = element;
-				if (j == 7)
+				if (j == 4)
 					cS6 = element;
 				if (j == 5)
 					cS7 = element;
-				if (j == 7)
+				if (j == 6)
 					cS8 = element;
-				if (j == 3)
+				if (j == 7)
 					cS9 = element;
 				j++;
 			}
@@ -186,8 +186,8 @@ namespace IFSCL
 				}
 			}
 			// The & here is the non-short-circuit operator, but every operand is a plain bool, so
-			// the result matches && with no side effects. Because cS2 never equals "shortwing",
-			// this branch cannot run.
+			// the result matches && with no side effects. This branch runs only when cS2 equals
+			// "shortwing".
 			if (tabWords.Length >= 3 && cS2 == "shortwing" && cS3 == "" & bcS4 && numProgramme > 0 && numProgramme < 104)
 			{
 				if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OrDinat)
@@ -215,7 +215,7 @@ namespace IFSCL
 				}
 				else
 				{
-					// The name starts from cS4, which holds the same first word as cS3. Each later
+					// The name starts from cS4. Each later
 					// word is appended only when it differs from its own marker string.
 					string name = cS4;
 					if (cS5 != "uploadingMissingFd")
