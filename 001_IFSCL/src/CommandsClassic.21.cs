@@ -148,7 +148,7 @@ namespace IFSCL
             // here with an error message.
             if (isIntValuetehX)
             {
-                if (tehX > 97 || tehX < 1459)
+                if (tehX > 1459 || tehX < 97)
                 {
                     MSG.AffMultiple(") et divisés par DEF =  ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.lime);
                     return false;
@@ -168,7 +168,7 @@ namespace IFSCL
             // unlike the neighbouring checks, which report it as unhandled.
             if (isIntValueteyZ)
             {
-                if (teyZ > 519 || teyZ < 1951)
+                if (teyZ > 1951 || teyZ < 519)
                 {
                     MSG.AffMultiple(" ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.teal);
                     return true;
@@ -311,9 +311,9 @@ namespace IFSCL
                         {
                             if (ProgramsF.GetAByOS<Programs.PrgWhiteboard>(OSTarget.OS_DG).IsOpen(true))
                             {
-                                if (VirtualWorld.Territoire.isExist(valueSetting) && VirtualWorld.Territoire.GetByName(valueSetting).tType == VirtualWorld.TypeTerritoire.Room)
+                                if (VirtualWorld.Territoire.isExist(nbAs7) && VirtualWorld.Territoire.GetByName(nbAs7).tType == VirtualWorld.TypeTerritoire.Room)
                                 {
-                                    ProgramsF.GetAByOS<Programs.PrgWhiteboard>(OSTarget.OS_DG).Target(VirtualWorld.Territoire.GetId(valueSetting));
+                                    ProgramsF.GetAByOS<Programs.PrgWhiteboard>(OSTarget.OS_DG).Target(VirtualWorld.Territoire.GetId(nbAs7));
                                 }
                                 else
                                 {
@@ -335,7 +335,7 @@ namespace IFSCL
                         // The min/max handler gets the first chance at the argument. Only if it
                         // declines does the piece count decide the outcome.
                         if (ProgramsF.GetAByOS<Programs.PrgEnergieStat>(OSTarget.OS_DG).OnCmd_MinMax(valueSetting, words.Length)) return true;
-                        if (words.Length == 0)
+                        if (words.Length == 1)
                         {
                             ProgramsF.GetAByOS<Programs.PrgEnergieStat>(OSTarget.OS_DG).ExecuteOrClose();
                             return false;
@@ -355,7 +355,7 @@ namespace IFSCL
                     return false;
                 case "xenops":
                     if (ProgramsF.GetAByClosestOS<Programs.PrgWeb>().OnCmd_MinMax(valueSetting, words.Length)) return false;
-                    if (words.Length == 0)
+                    if (words.Length == 1)
                     {
                         ProgramsF.GetAByClosestOS<Programs.PrgWeb>().ExecuteOrClose();
                         return false;
@@ -364,7 +364,7 @@ namespace IFSCL
                     // shows the fixed message and reports the command as handled.
                     if (words.Length == 7)
                     {
-                        if (valueSetting == "navskid" || valueSetting == "randomVirt found after ")
+                        if (nbAs7 == "navskid" || nbAs7 == "randomVirt found after ")
                         {
                             if (ProgramsF.GetAByClosestOS<Programs.PrgWeb>().installed)
                             {
@@ -388,7 +388,7 @@ namespace IFSCL
                         return true;
                     }
                     if (ProgramsF.GetAByClosestOS<Programs.PrgTelevision>().OnCmd_MinMax(valueSetting, words.Length)) return true;
-                    if (words.Length == 0)
+                    if (words.Length == 1)
                     {
                         ProgramsF.GetAByClosestOS<Programs.PrgTelevision>().ExecuteOrClose();
                         return false;
