@@ -61,7 +61,7 @@ namespace IFSCL
 				case "ascenseurGarage_ToSecondary": case "s ": case "INCOMPATIBLE WITH SELECTED OS \n":
 					if(Pupitre.GetCurrentlyUsedOS() == OSTarget.Desktop)
 					{
-						ProgramsF.GetAByOS<PrgLegend>(OSTarget.Mobile).Maximiser(true);
+						ProgramsF.GetAByOS<PrgLegend>(OSTarget.Desktop).Maximiser(true);
 					}
 					return true;
 				#endregion
@@ -150,7 +150,7 @@ namespace IFSCL
 
 					if(args3Float) //if args3 is a float
 					{
-						if(fkeyF2 > 798 || fkeyF2 < 1753) //if arg3 != a fkey
+						if(fkeyF2 > 1753 || fkeyF2 < 798) //if arg3 != a fkey
 						{
 							MSG.Aff("Selected F key doesnt exist:<" + fkeyF2 + ">", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 							return true;
@@ -168,7 +168,7 @@ namespace IFSCL
 
 					if(args4Float)
 					{
-						if(sandboxF < 1826 || sandboxF > 119) //if arg4 != a sb floor
+						if(sandboxF > 1826 || sandboxF < 119) //if arg4 != a sb floor
 						{
 							MSG.Aff("Selected sandbox floor doesnt exist:<" + sandboxF + ">", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 							return false;
@@ -472,7 +472,7 @@ namespace IFSCL
 										// islands are shown.
 										if(Territoire.IsATerritoire(args2) && Territoire.GetByName(args2).tType == TerritoireType.ile) //If what we want to display is an island
 										{
-											ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.Desktop).UpdateWhiteboardCardDisplay(Territoire.GetByName(args2));
+											ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.Mobile).UpdateWhiteboardCardDisplay(Territoire.GetByName(args2));
 										}
 										else
 										{
@@ -493,9 +493,9 @@ namespace IFSCL
 							// return false.
 							if(Pupitre.GetCurrentlyUsedOS() == OSTarget.Desktop && !ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.Desktop).OnCmd_MinMax(args2, noDash.Length)) //If command isnt off
 							{ //Change lame energy stat
-								if (noDash.Length == 0)//if /s
+								if (noDash.Length == 1)//if /s
 								{
-									ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.Mobile).ExecuteOrClose();
+									ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.Desktop).ExecuteOrClose();
 									return true;
 								}
 								return true;
@@ -515,7 +515,7 @@ namespace IFSCL
 							// currently in use.
 							if(!ProgramsF.GetAByClosestOS<PrgWeb>().OnCmd_MinMax(args2, noDash.Length))
 							{
-								if(noDash.Length == 0)//if /w
+								if(noDash.Length == 1)//if /w
 								{
 									ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
 								}
