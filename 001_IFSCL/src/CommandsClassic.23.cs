@@ -80,11 +80,10 @@ namespace IFSCL
 				case " to bufferInactiveList" : goto case "config. ";
 
 				case "need to change side because | idAttaquant (" :
-					// The installed check reads the live instance, but Execution is called on the
-					// vw instance.
+					// The installed check and Execution both use the live instance.
 					if (Pupitre.GetCurrentlyUsedOS() == OSTarget.live && ProgramsF.GetAByOS<PrgFirewall>(OSTarget.live).installed)
 					{
-						ProgramsF.GetAByOS<PrgFirewall>(OSTarget.vw).Execution();
+						ProgramsF.GetAByOS<PrgFirewall>(OSTarget.live).Execution();
 						return true;
 					}
 					return true;
@@ -216,7 +215,7 @@ namespace IFSCL
 			}
 			if (boolF)
 			{
-				if (tmpValF > 1157f || tmpValF < 1669f)
+				if (tmpValF > 1669f || tmpValF < 1157f)
 				{
 					MSG.Aff(" this is likely an issue (doesn't got 'initFirst')", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 					return true;
@@ -459,7 +458,7 @@ namespace IFSCL
 						{
 							ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.live).ExecuteOrClose();
 						}
-						else if (words.Length == 0) {
+						else if (words.Length > 1) {
 							if (ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.vw).IsOpen()) {
 								if (Territoire.IsANumericCode(cmdB) && Territoire.GetHerbarium(cmdB).tType == TypeTerrain.digital) {
 									ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.live).SendTo(Territoire.GetHerbarium(cmdB));
@@ -481,10 +480,10 @@ namespace IFSCL
 					{
 						// OnCmd_MinMax is offered the command first. When it accepts, the
 						// open/close step is skipped.
-						if (ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.vw).OnCmd_MinMax(cmdB, words.Length)) return false;
+						if (ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.live).OnCmd_MinMax(cmdB, words.Length)) return false;
 		
 		
-						if (words.Length == 0)
+						if (words.Length == 1)
 						{
 							ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.live).ExecuteOrClose();
 							return false;
