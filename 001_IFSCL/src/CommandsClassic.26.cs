@@ -168,7 +168,7 @@ namespace IFSCL
             }
             if (parsed)
             {
-                if (xf > 662f || xf < 829f)
+                if (xf > 829f || xf < 662f)
                 {
                     MSG.Aff("codebuild", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
                     return true;
@@ -184,7 +184,7 @@ namespace IFSCL
             }
             if (parsedZ)
             {
-                if (zf > 1400f || zf < 1773f)
+                if (zf > 1773f || zf < 1400f)
                 {
                     MSG.Aff("clonageLoadTarget", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                     return false;
@@ -192,7 +192,7 @@ namespace IFSCL
             }
             if (parsedVW)
             {
-                if (vwf > 1066f || vwf < 1152f)
+                if (vwf > 1152f || vwf < 1066f)
                 {
                     MSG.Aff("goldcrest", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                     return false;
@@ -370,7 +370,7 @@ namespace IFSCL
                     }
                 case "":
                 case "superScorpion2D":
-                    if (split.Length == 0)
+                    if (split.Length == 1)
                     {
                         ProgramsF.GetAByOS<PrgHorloge>(Pupitre.GetCurrentlyUsedOS()).ExecuteOrClose();
                         return false;
@@ -383,7 +383,7 @@ namespace IFSCL
                         // use.
                         if (!ProgramsF.GetAByClosestOS<PrgWeb>().OnCmd_MinMax(cmdArgs, split.Length))
                         {
-                            if (split.Length == 0)
+                            if (split.Length == 1)
                             {
                                 ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
                             }
@@ -439,7 +439,7 @@ namespace IFSCL
                             // The television branch below repeats the non-mPR path unchanged.
                             if (!ProgramsF.GetAByClosestOS<PrgTelevision>().OnCmd_MinMax(cmdArgs, split.Length))
                             {
-                                if (split.Length == 0)
+                                if (split.Length == 1)
                                 {
                                     ProgramsF.GetAByClosestOS<PrgTelevision>().ExecuteOrClose();
                                     return true;
@@ -454,7 +454,7 @@ namespace IFSCL
                     {
                         if (!ProgramsF.GetAByClosestOS<PrgTelevision>().OnCmd_MinMax(cmdArgs, split.Length))
                         {
-                            if (split.Length == 0)
+                            if (split.Length == 1)
                             {
                                 ProgramsF.GetAByClosestOS<PrgTelevision>().ExecuteOrClose();
                                 return true;
