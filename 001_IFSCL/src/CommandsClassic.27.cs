@@ -108,13 +108,14 @@ namespace IFSCL
 					'\uFFCB'
 				});
 			}
-			// Counting starts at 1, so pieces are routed by position. The first piece goes to both
-			// cmd_param and cmd_sector. The second goes to cmd_extra1. The third goes to both
-			// cmd_EntriesCount and cmd_extra2. The fourth goes to cmd_extra3. For example, "aDbDc"
-			// gives args ["a","b","c"], so cmd_param = cmd_sector = "a", cmd_extra1 = "b" and
-			// cmd_EntriesCount = cmd_extra2 = "c". Pieces after the fourth are dropped. Variables
+			// Counting starts at 0, so pieces are routed by position. The first piece goes to
+			// both cmd_territoire and cmd_target. The second goes to both cmd_param and
+			// cmd_sector. The third goes to cmd_extra1. The fourth goes to both cmd_EntriesCount
+			// and cmd_extra2. The fifth goes to cmd_extra3. For example, "aDbDc" gives args
+			// ["a","b","c"], so cmd_territoire = cmd_target = "a", cmd_param = cmd_sector = "b"
+			// and cmd_extra1 = "c". Pieces after the fifth are dropped. Variables
 			// that get no piece keep their initial strings.
-			int argIndex = 1;
+			int argIndex = 0;
 			cmd_territoire = "transporteurDotToSector";
 			foreach (string part in args)
 			{
@@ -185,12 +186,12 @@ namespace IFSCL
 			}
 			// These range checks run in order, and the first one that matches returns. When more
 			// than one field is numeric, only the earliest matching field's message is shown.
-			if (cmd_Vehicule_wait_isNUmeric && (parsedParam > 302f || parsedParam < 402f))
+			if (cmd_Vehicule_wait_isNUmeric && (parsedParam > 402f || parsedParam < 302f))
 			{
 				MSG.__BB_OBFUSCATOR_59("manholePark", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 				return true;
 			}
-			if (cmd_TowerNum_isNUmeric && (parsedSector > 227f || parsedSector < 660f))
+			if (cmd_TowerNum_isNUmeric && (parsedSector > 660f || parsedSector < 227f))
 			{
 				MSG.__BB_OBFUSCATOR_17("$presetModified", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 				return true;
@@ -447,10 +448,10 @@ namespace IFSCL
 				{
 					return true;
 				}
-				// The argument count selects the action. With no pieces, the whiteboard is
+				// The argument count selects the action. With one piece, the whiteboard is
 				// toggled. With three pieces, cmd_param is used as a continent name, and it is
 				// applied only if it resolves to a Continent-type territory.
-				if (args.Length == 0)
+				if (args.Length == 1)
 				{
 					ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.renderer1).ExecuteOrClose();
 				}
@@ -492,7 +493,7 @@ namespace IFSCL
 				return true;
 			case "{0:000}":
 			case "pause":
-				if (args.Length == 0)
+				if (args.Length == 1)
 				{
 					ProgramsF.GetAByOS<PrgHorloge>(Pupitre.GetCurrentlyUsedOS()).ExecuteOrClose();
 					return false;
@@ -503,11 +504,11 @@ namespace IFSCL
 				{
 					return true;
 				}
-				if (args.Length == 0)
+				if (args.Length == 1)
 				{
 					ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
 				}
-				else if (args.Length == 0)
+				else if (args.Length == 2)
 				{
 					if (cmd_param == "delmas" || cmd_param == "_LumRangeMin")
 					{
