@@ -373,7 +373,7 @@ namespace IFSCL
                             {
                                 if (Territoire.IsATerritoire(arg1) && Territoire.GetByName(arg1).tType == TypesTerritoires.Errance)
                                 {
-                                    ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.OP).ChangeRT(Territoire.GetByName(arg1));
+                                    ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.OVH).ChangeRT(Territoire.GetByName(arg1));
                                 }
                                 else
                                 {
