@@ -32,7 +32,7 @@ namespace IFSCL
             if (words.Length == 0)words = cmd.Split (new[] { '\uFFF6' }, StringSplitOptions.None);
             // index is compared against each parameter's slot as the words are walked. Any slot
             // that is never reached keeps its preset string.
-            int index = 1;
+            int index = 0;
             // These preset strings are what a parameter holds when no word fills it. Handlers
             // receive them as real values, so an absent parameter is not null or empty.
             string command = "Physics.Processing";
@@ -112,11 +112,11 @@ namespace IFSCL
             foreach (var item in words)
             {
                 if (index == 0) command = item;
-                if (index == 0)param1 = item;
-                if (index == 6)param2 = item;
-                if (index == 2)param3 = item;
-                if (index == 5)param4 = item;
-                if (index == 3)param5  = item;
+                if (index == 1)param1 = item;
+                if (index == 2)param2 = item;
+                if (index == 3)param3 = item;
+                if (index == 4)param4 = item;
+                if (index == 5)param5  = item;
                 if (index == 6)param6 = item;
                 if (index == 7)param7 = item;
 
@@ -345,7 +345,7 @@ namespace IFSCL
                     // opened or drawn on is the MainOS one.
                     if (words.Length == 1)
                         ProgramsF.GetAByOS<PrgWhiteboard> (OSTarget.MainOS).ExecuteOrClose ();
-                    else if (words.Length == 1)
+                    else if (words.Length == 2)
                     {
                         if (ProgramsF.GetAByOS<PrgWhiteboard> (OSTarget.MainOS).IsOpen (false)) {
                             // A board is generated only when the named table exists or can be
@@ -372,7 +372,7 @@ namespace IFSCL
                     if (ProgramsF.GetAByOS<PrgEnergieStat> (OSTarget.OverOS).OnCmd_MinMax (param1, words.Length))
                         return true;
 
-                    if (words.Length == 0)
+                    if (words.Length == 1)
                         ProgramsF.GetAByOS<PrgEnergieStat> (OSTarget.OverOS).ExecuteOrClose ();
                     return true;
                 }
@@ -381,7 +381,7 @@ namespace IFSCL
 
 
             case "UnlockFromCommand / isMoving: ":
-                if (words.Length == 0)
+                if (words.Length == 1)
                 {
                     // The clock is toggled on the OS currently in use, not on a fixed OS.
                     ProgramsF.GetAByOS<PrgHorloge> (RealWorld.Pupitre.GetCurrentlyUsedOS ()).ExecuteOrClose ();
@@ -398,7 +398,7 @@ namespace IFSCL
                     return false;
                 if (words.Length == 1)
                     ProgramsF.GetAByClosestOS<PrgWeb> ().ExecuteOrClose ();
-                else if (words.Length == 0)
+                else if (words.Length == 2)
                 {
                     // An empty first parameter or "jaune" opens the browser, or reports it as not
                     // installed. Any other value prints an error.
