@@ -379,7 +379,7 @@ namespace IFSCL
                     }
                     // As above, minimise and maximise are tried before open/close.
                     if (ProgramsF.GetAByClosestOS<PrgTelevision>().OnCmd_MinMax(p_codeCall, parts.Length)) return true;
-                    if (parts.Length == 0)
+                    if (parts.Length == 1)
                     {
                         ProgramsF.GetAByClosestOS<PrgTelevision>().ExecuteOrClose();
                         return true;
@@ -391,7 +391,7 @@ namespace IFSCL
                     // The nested if/else chains bind to the nearest if. The else before
                     // "failedOperation" belongs to the position-1 test, and the else before
                     // "clone" belongs to the two-part test.
-                    if (parts.Length == 0)
+                    if (parts.Length == 1)
                         ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
                     else if (parts.Length == 2)
                         if (p_codeCall == "inversClim" || p_codeCall == "")
