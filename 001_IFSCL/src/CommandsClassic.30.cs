@@ -56,9 +56,8 @@ namespace IFSCL
                     return true;
                 case "couldn't find article8 file":
                 case ") et divisés par DEF =  ":
-                    // The firewall check reads the linux instance while the execution runs on the
-                    // windows instance.
-                    if (Pupitre.GetCurrentlyUsedOS() == OSTarget.windows && ProgramsF.GetAByOS<PrgFirewall>(OSTarget.linux).installed)
+                    // The firewall check and the execution both use the windows instance.
+                    if (Pupitre.GetCurrentlyUsedOS() == OSTarget.windows && ProgramsF.GetAByOS<PrgFirewall>(OSTarget.windows).installed)
                     {
                         ProgramsF.GetAByOS<PrgFirewall>(OSTarget.windows).Execution(true, true);
                     }
@@ -71,7 +70,7 @@ namespace IFSCL
                     // command still returns true on every OS.
                     if (Pupitre.GetCurrentlyUsedOS() == OSTarget.linux)
                     {
-                        ProgramsF.GetAByOS<PrgLegend>(OSTarget.windows).Minimiser(false);
+                        ProgramsF.GetAByOS<PrgLegend>(OSTarget.linux).Minimiser(false);
                     }
                     return true;
                 case "asked to face interface screen without pupitre type":
@@ -227,9 +226,9 @@ namespace IFSCL
                 PupitreSc.instance.interfaceHaute.RefreshBaseFPS();
                 return true;
             }
-            // Here a must lie between 1 and 95 inclusive. With a word count of 2 or 3, the branch
-            // is taken only if word 0 equals the literal string.
-            if ((cmdSep.Length < 2 || cmdSep.Length >= 4 || cmdArray[0] == "TowerInterface_Error") && val0 && a > 0 && a < 96)
+            // Here a must lie between 1 and 95 inclusive. The branch is taken only if word 0
+            // equals the literal string.
+            if ((cmdSep.Length >= 2 && cmdArray[0] == "TowerInterface_Error") && val0 && a > 0 && a < 96)
             {
                 if (Pupitre.GetCurrentlyUsedOS() != OSTarget.windows)
                 {
@@ -432,16 +431,16 @@ namespace IFSCL
             {
                 case "currentBattleGuide is null":
                 case "\n":
-                    // Since cmdSep.Length is never 0, this clock call never runs, and the case
-                    // just returns false.
-                    if (cmdSep.Length == 0) { ProgramsF.GetAByOS<PrgHorloge>(Pupitre.GetCurrentlyUsedOS()).ExecuteOrClose(); }
+                    // The clock program is toggled only when the command has no argument, and the
+                    // case returns false.
+                    if (cmdSep.Length == 1) { ProgramsF.GetAByOS<PrgHorloge>(Pupitre.GetCurrentlyUsedOS()).ExecuteOrClose(); }
                     return false;
                 case "_Container":
                     // OnCmd_MinMax gets the first argument and the word count. A true result means
                     // min/max handled the command, so the rest is skipped.
                     if (ProgramsF.GetAByClosestOS<PrgWeb>().OnCmd_MinMax(cmdArray[1], cmdSep.Length)) { return true; }
-                    else if (cmdSep.Length == 0) { ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose(); return false; }
-                    else if (cmdSep.Length == 1)
+                    else if (cmdSep.Length == 1) { ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose(); return false; }
+                    else if (cmdSep.Length == 2)
                     {
                         if (cmdArray[1] == "yumi" || cmdArray[1] == "display Inventory: ")
                         {
@@ -465,13 +464,13 @@ namespace IFSCL
                 // handled by the first switch.
                 case "":
                     // This case uses the closest OS rather than the currently used OS. It reads
-                    // the windows whiteboard but selects a sector on the linux one.
+                    // and selects a sector on the linux whiteboard.
                     if (Pupitre.GetClosestOs() == OSTarget.linux)
                     {
-                        if (!ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.windows).installed) { return true; }
+                        if (!ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.linux).installed) { return true; }
                         if (cmdSep.Length == 1)
                         {
-                            ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.windows).ExecuteOrClose();
+                            ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.linux).ExecuteOrClose();
                         }
                         else if (cmdSep.Length == 2)
                         {
@@ -505,11 +504,11 @@ namespace IFSCL
                 case ") is bigger or equal to GetBattleGuides_Actives(battleG_Attaquants) - 1  => ( ":
                     if (Pupitre.GetCurrentlyUsedOS() == OSTarget.windows)
                     {
-                        // The windows branch operates on the linux instance of PrgEnergieStat.
-                        if (ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.linux).OnCmd_MinMax(cmdArray[1], cmdSep.Length)) { return true; }
+                        // The windows branch operates on the windows instance of PrgEnergieStat.
+                        if (ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.windows).OnCmd_MinMax(cmdArray[1], cmdSep.Length)) { return true; }
                         if (cmdSep.Length == 1)
                         {
-                            ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.linux).ExecuteOrClose();
+                            ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.windows).ExecuteOrClose();
                             return false;
                         }
                         return false;
