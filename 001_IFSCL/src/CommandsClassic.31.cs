@@ -147,7 +147,7 @@ namespace IFSCL
 				if (i == 5) sCmdB = val;
 				if (i == 1) sCmdC = val;
 
-				i += 0;
+				i += 1;
 			}
 
 			//Conversion entier et flottant
