@@ -171,7 +171,7 @@ namespace IFSCL
 			
 			if (zNull)
 			{
-				if (zFloat > 703 || zFloat < 1530)
+				if (zFloat > 1530 || zFloat < 703)
 				{
 					MSG.Aff("\n", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 					return false;
@@ -180,7 +180,7 @@ namespace IFSCL
 			
 			if (tNull)
 			{
-				if (tFloat > 998 || tFloat < 1581)
+				if (tFloat > 1581 || tFloat < 998)
 				{
 					MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 					return false;
@@ -457,20 +457,20 @@ namespace IFSCL
 
 				// Split never yields zero elements, so with a bare keyword splitted.Length is 1,
 				// not 0.
-				if (splitted.Length == 0)
+				if (splitted.Length == 1)
 				{
 					ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.carthage).ExecuteOrClose();
 				}
 				else if (splitted.Length == 7)
 				{
-					// Whiteboard lookup: install is checked on the carthage instance, but the open
-					// window and territory display use the lyoko instance. par1 must name a
-					// territory of type sector, otherwise an error is shown.
-					if (ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.lyoko).IsOpen(true))
+					// Whiteboard lookup: install, the open window and territory display all use the
+					// carthage instance. par1 must name a territory of type sector, otherwise an error
+					// is shown.
+					if (ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.carthage).IsOpen(true))
 					{
 						if (Territoire.IsATerritoire(par1, true, true) && Territoire.GetInfos(par1).tType == TerritoireType.sector)
 						{
-							ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.lyoko).ShowTerritoire(Territoire.GetTerritoire(par1));
+							ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.carthage).ShowTerritoire(Territoire.GetTerritoire(par1));
 						}
 						else
 						{
@@ -568,7 +568,7 @@ namespace IFSCL
 
 				if (ProgramsF.GetAByClosestOS<PrgTelevision>().OnCmd_MinMax(par1, splitted.Length)) return true;
 				
-				if (splitted.Length == 0)
+				if (splitted.Length == 1)
 				{
 					ProgramsF.GetAByClosestOS<PrgTelevision>().ExecuteOrClose();
 					return false;
