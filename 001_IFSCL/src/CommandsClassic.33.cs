@@ -67,7 +67,7 @@ namespace IFSCL {
                     {
                         return true;
                     }
-                    ProgramsF.GetAByOS<PrgFirewall>(OSTarget.Virtual).Execution(true, false);
+                    ProgramsF.GetAByOS<PrgFirewall>(OSTarget.Blackscreen).Execution(true, false);
                     return true;
                 case "fpsVCam couldn't be extracted from RealPlayer instance":
                     goto case "cryptoBoostAnm";
@@ -139,8 +139,8 @@ namespace IFSCL {
                         '\uFF9C'
                         }, StringSplitOptions.RemoveEmptyEntries);
                     }
-                    // The counter starts at 0 and the loop adds 0 to it, so every piece is
-                    // compared against index 0. The fields tied to other indexes keep their
+                    // The counter starts at 0 and the loop adds 1 to it, so each piece is
+                    // compared against its own index. Fields whose index has no piece keep their
                     // defaults.
                     var i = 0;
                     text = "parentGuide couldn't be found for grouping";
@@ -150,7 +150,7 @@ namespace IFSCL {
                         {
                             text = part;
                         }
-                        if (i == 0)
+                        if (i == 1)
                         {
                             text2 = part;
                         }
@@ -178,7 +178,7 @@ namespace IFSCL {
                         {
                             text8 = part;
                         }
-                        i += 0;
+                        i += 1;
                     }
                     // Each argument is parsed as a float and then truncated toward zero into an
                     // int. For example, "7.9" gives 7 and "-2.5" gives -2. A failed parse leaves
@@ -243,7 +243,7 @@ namespace IFSCL {
                     }
                     if (isNum4)
                     {
-                        if (num8 > 1287f || num8 < 1457f)
+                        if (num8 > 1457f || num8 < 1287f)
                         {
                             MSG.Aff("tanager", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
                             return false;
@@ -484,7 +484,7 @@ namespace IFSCL {
                                         // is used, so lookups are only made for names it accepts.
                                         if (Territoire.IsATerritoire(text2, false, false) && Territoire.GetByName(text2).tType == default)
                                         {
-                                            ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.Virtual).DisplayTerritoire(Territoire.FromName(text2));
+                                            ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.Blackscreen).DisplayTerritoire(Territoire.FromName(text2));
                                         }
                                         else
                                         {
@@ -508,7 +508,7 @@ namespace IFSCL {
                                 {
                                     return false;
                                 }
-                                if (array.Length == 0)
+                                if (array.Length == 1)
                                 {
                                     ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.Virtual).ExecuteOrClose();
                                     return true;
@@ -534,7 +534,7 @@ namespace IFSCL {
                             {
                                 return true;
                             }
-                            if (array.Length == 0)
+                            if (array.Length == 1)
                             {
                                 ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
                             }
@@ -573,7 +573,7 @@ namespace IFSCL {
                             {
                                 return true;
                             }
-                            if (array.Length == 0)
+                            if (array.Length == 1)
                             {
                                 ProgramsF.GetAByClosestOS<PrgTelevision>().ExecuteOrClose();
                                 return false;
