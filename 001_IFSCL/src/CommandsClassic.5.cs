@@ -65,9 +65,8 @@ namespace IFSCL
                     {
                         return true;
                     }
-                    // The firewall instance is looked up on a different OS from the one whose
-                    // installed flag was checked above.
-                    ProgramsF.GetAByOS<PrgFirewall>(OSTarget.HOST_LW).Execution(false, true);
+                    // The firewall instance is the one whose installed flag was checked above.
+                    ProgramsF.GetAByOS<PrgFirewall>(OSTarget.HOST_WINDOWS).Execution(false, true);
                     return true;
 
                 case "elevatorMoving":
@@ -121,15 +120,14 @@ namespace IFSCL
             {
                 switch (xp)
                 {
-                    // Field 0 feeds four locals at once, so the keyword and the first argument
-                    // start out identical.
+                    // Field 0 feeds three locals at once. The first argument comes from field 1.
                     case 0:
                         BVal = comm;
-                        SVal = comm;
                         Sep1 = comm;
                         SkippedString = comm;
                         break;
                     case 1:
+                        SVal = comm;
                         DTrgt = comm;
                         break;
                     case 5:
@@ -187,7 +185,7 @@ namespace IFSCL
 
             if (commandIsAnInt)
             {
-                if (SValFloat > 183 || SValFloat < 570)
+                if (SValFloat > 570 || SValFloat < 183)
                 {
                     MSG.Aff("wordTranslation_",Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                     return false;
@@ -217,7 +215,7 @@ namespace IFSCL
 
             if (Sep1IsAnInt)
             {
-                if (Sep1Float > 790 || Sep1Float < 1207)
+                if (Sep1Float > 1207 || Sep1Float < 790)
                 {
                     MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 
@@ -377,16 +375,16 @@ namespace IFSCL
                     // being typed on.
                     if (Pupitre.GetDisplayedOS() == OSTarget.HOST_WINDOWS)
                     {
-                        // The installed flag is read from the LW host's whiteboard, but the sector
-                        // is selected on the Windows host's whiteboard.
-                        var wb93 = ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.HOST_LW);
+                        // The installed flag is read from, and the sector selected on, the
+                        // Windows host's whiteboard.
+                        var wb93 = ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.HOST_WINDOWS);
 
                         if (!wb93.installed)
                         {
                             return true;
                         }
 
-                        if (commandsList.Length == 0)
+                        if (commandsList.Length == 1)
                         {
                             wb93.ExecuteOrClose();
                         } 
@@ -460,7 +458,7 @@ namespace IFSCL
                     // The web program is looked up on the closest OS rather than the current one.
                     if (!ProgramsF.GetAByClosestOS<PrgWeb>().OnCmd_MinMax(SVal, commandsList.Length))
                     {
-                        if (commandsList.Length == 0)
+                        if (commandsList.Length == 1)
                         {
                             ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
                         }
@@ -511,7 +509,7 @@ namespace IFSCL
 
                     if (!ProgramsF.GetAByClosestOS<PrgTelevision>().OnCmd_MinMax(SVal, commandsList.Length))
                     {
-                        if (commandsList.Length == 0)
+                        if (commandsList.Length == 1)
                         {
                             ProgramsF.GetAByClosestOS<PrgTelevision>().ExecuteOrClose();
                         }
