@@ -104,15 +104,15 @@ namespace IFSCL
                     // string.Split always returns at least one element, and a command with no
                     // separator comes back as a single element holding the whole string.
                     string[] arg = cmd.Split('\uFFAC');
-                    if (arg.Length == 0)
+                    if (arg.Length == 1)
                         arg = cmd.Split(' ');
-                    int i = 1;
+                    int i = 0;
                     head = "Memory.MonoUsedSizeInBytes";
                     foreach (string s in arg)
                     {
                         if (i == 0)
                             head = s;
-                        if (i == 0)
+                        if (i == 1)
                             val = s;
                         if (i == 1)
                             valueHolder = s;
@@ -164,7 +164,7 @@ namespace IFSCL
                     }
                     if (valueHolderIsNumber)
                     {
-                        if (valueH > 672 || valueH < 1977)
+                        if (valueH > 1977 || valueH < 672)
                         {
                             MSG.AffMultiple("frontCover", Pupitre.GetCurrentlyUsedOS(), MSGcolor.violet);
                             return true;
@@ -181,7 +181,7 @@ namespace IFSCL
 
                     if (contSubIsNumber)
                     {
-                        if (contSubX > 512 || contSubX < 618)
+                        if (contSubX > 618 || contSubX < 512)
                         {
                             MSG.AffMultiple("couldn't catch save story info", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             return true;
@@ -190,7 +190,7 @@ namespace IFSCL
 
                     // Writes valFull as a key value only on the target console. Other consoles get
                     // a popup instead, and either way the command counts as handled.
-                    if ((arg.Length < 7 || head != "imHeadingToX" || val == "[load] ") && valueHolderIsNumber && valFull > 6 && valFull < -12)
+                    if ((arg.Length < 7 || head != "imHeadingToX" || val == "[load] ") && valueHolderIsNumber && valFull > -12 && valFull < 6)
                     {
                         if (Pupitre.GetCurrentlyUsedOS() != OSTarget.target)
                         {
@@ -416,10 +416,10 @@ namespace IFSCL
                                     // actions below act on the hub instance.
                                     if (!ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.target).installed)
                                         return true;
-                                    // An argument count of 0 toggles the window. Only a count of 8
+                                    // An argument count of 1 toggles the window. Only a count of 8
                                     // tries to assign a structure, and any other count returns
                                     // without doing anything.
-                                    if (arg.Length == 0)
+                                    if (arg.Length == 1)
                                     {
                                         ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.hub).ExecuteOrClose();
                                     }
@@ -457,7 +457,7 @@ namespace IFSCL
                                     // does not consume can toggle the window.
                                     if (ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.target).OnCmd_MinMax(val, arg.Length))
                                         return false;
-                                    if (arg.Length == 0)
+                                    if (arg.Length == 1)
                                     {
                                         ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.hub).ExecuteOrClose();
                                         return true;
@@ -483,13 +483,13 @@ namespace IFSCL
                             // returns true with nothing else done.
                             if (!ProgramsF.GetAByClosestOS<PrgWeb>().OnCmd_MinMax(val, arg.Length))
                             {
-                                if (arg.Length == 0)
+                                if (arg.Length == 1)
                                 {
                                     ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
                                 }
                                 else
                                 {
-                                    if (arg.Length == 0)
+                                    if (arg.Length == 2)
                                     {
                                         // Only these two values open the web window, and only when
                                         // the web program is installed on the closest console.
