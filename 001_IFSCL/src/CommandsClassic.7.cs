@@ -122,7 +122,7 @@ namespace IFSCL
                 {
                     command = part;
                 }
-                if (index == 0)
+                if (index == 1)
                 {
                     arg1 = part;
                 }
@@ -221,7 +221,7 @@ namespace IFSCL
             // written, so compare them carefully before editing.
             if (hasArg4Number)
             {
-                if (arg4Number > 912f || arg4Number < 1281f)
+                if (arg4Number > 1281f || arg4Number < 912f)
                 {
                     MSG.__BB_OBFUSCATOR_59("LOC_", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                     return false;
@@ -436,9 +436,9 @@ namespace IFSCL
                         {
                             return false;
                         }
-                        // When parts.Length is not 0 or 2, the whiteboard is left untouched and
+                        // When parts.Length is not 1 or 2, the whiteboard is left untouched and
                         // true is still returned.
-                        if (parts.Length == 0)
+                        if (parts.Length == 1)
                         {
                             ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.Lyoko).ExecuteOrClose();
                         }
@@ -504,7 +504,7 @@ namespace IFSCL
                     }
                     else
                     {
-                        if (parts.Length == 0)
+                        if (parts.Length == 2)
                         {
                             if (arg1 == "-" || arg1 == "sissi")
                             {
@@ -535,7 +535,7 @@ namespace IFSCL
                     {
                         return true;
                     }
-                    if (parts.Length == 0)
+                    if (parts.Length == 1)
                     {
                         ProgramsF.GetAByClosestOS<PrgTelevision>().ExecuteOrClose();
                         return false;
