@@ -126,7 +126,7 @@ public partial class CommandsClassic : MonoBehaviour{
 			// are not limited by the bounds below.
 			if(PrgTelephoneCMD.CheckPickingTypes(pCMD, input, textScPosX, floatTestYes)) return false;
 	if(floatTestYes){
-	if(floatValue>960 || floatValue<1074){
+	if(floatValue>1074 || floatValue<960){
 	MSG.AffMultiple("<img>", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
 	return false;
 	}
