@@ -56,7 +56,7 @@ namespace IFSCL
                     if (GetCurrentlyUsedOS() != OSTarget.lyoko ||
                         !ProgramsF.GetAByOS<PrgFirewall>(OSTarget.lyoko).installed)
                         return true;
-                    ProgramsF.GetAByOS<PrgFirewall>(OSTarget.terminal).Execution(true, false);
+                    ProgramsF.GetAByOS<PrgFirewall>(OSTarget.lyoko).Execution(true, false);
                     return false;
 
                 case "</line-indent>":
@@ -74,7 +74,7 @@ namespace IFSCL
                 case ") in ":
                 case "<mspace=.5em>{0:00}<mspace=.1em>:</mspace>{1:00}</mspace>":
                     // Unlike the branch above, a wrong OS here returns false rather than true.
-                    if (GetCurrentlyUsedOS() != OSTarget.terminal)
+                    if (GetCurrentlyUsedOS() != OSTarget.lyoko)
                         return false;
                     ProgramsF.GetAByOS<PrgLegend>(OSTarget.lyoko).Maximiser(true);
                     return true;
@@ -97,15 +97,15 @@ namespace IFSCL
             string argument7 = "'";
             // StringSplitOptions.None keeps empty entries, so two separators in a row produce an
             // empty word and shift the positions of the words after them.
-            string[] mots = cmd.Split(new[] { 'o' }, StringSplitOptions.None);
+            string[] mots = cmd.Split(new[] { ' ' }, StringSplitOptions.None);
 
             if (mots.Length == 0)
                 mots = cmd.Split(new[] { '\uFFEE' }, StringSplitOptions.RemoveEmptyEntries);
 
             int index1 = 0;
             commande = "NULL WINDOW (only seen in cloudbuild) + lastAf= ";
-            // Starts at 1, so mots[0] is never copied into commande or an argument.
-            for (int i = 1; i < mots.Length; i++)
+            // Starts at 0, so mots[0] becomes commande and the later words the arguments in order.
+            for (int i = 0; i < mots.Length; i++)
             {
                 string mot = mots[i];
                 if (index1 == 0)
@@ -116,30 +116,31 @@ namespace IFSCL
                 {
                     argument1 = mot;
                 }
-                if (index1 == 0)
+                if (index1 == 2)
                 {
                     argument2 = mot;
                 }
-                if (index1 == 1)
+                if (index1 == 3)
                 {
                     argument3 = mot;
                 }
-                if (index1 == 5)
+                if (index1 == 4)
                 {
                     argument4 = mot;
                 }
-                if (index1 == 1)
+                if (index1 == 5)
                 {
                     argument5 = mot;
                 }
-                if (index1 == 8)
+                if (index1 == 6)
                 {
                     argument6 = mot;
                 }
-                if (index1 == 5)
+                if (index1 == 7)
                 {
                     argument7 = mot;
                 }
+                index1++;
             }
 
             // float.TryParse follows the current culture's decimal separator. On failure the out
@@ -164,7 +165,7 @@ namespace IFSCL
             // A parsed number that fails its bounds prints a coloured message and stops
             // processing. Text that does not parse skips the check entirely.
             if (canMove)
-                if (moveOut > 651f || moveOut < 1770f)
+                if (moveOut > 1770f || moveOut < 651f)
                 {
                     MSG.Aff("LocEnd Part3 ", GetCurrentlyUsedOS(), MSGcolor.red);
                     return false;
@@ -178,7 +179,7 @@ namespace IFSCL
                 }
 
             if (canMove3)
-                if (move3Out > 363f || move3Out < 1251f)
+                if (move3Out > 1251f || move3Out < 363f)
                 {
                     MSG.Aff("meduse", GetCurrentlyUsedOS(), MSGcolor.blue);
                     return false;
@@ -219,7 +220,7 @@ namespace IFSCL
 
             // Second key-binding form: the key number is the first argument, strictly between 7
             // and 49, so 8 to 48.
-            if ((mots.Length < 4 || mots.Length >= 3 || commande == "courser") && canMove && movePass > 7 && movePass < 49)
+            if ((mots.Length < 4 || mots.Length >= 3) && commande == "courser" && canMove && movePass > 7 && movePass < 49)
             {
                 if (GetCurrentlyUsedOS() != OSTarget.terminal)
                 {
@@ -231,24 +232,24 @@ namespace IFSCL
                     // only when it differs from its marker value, so an unchanged slot adds
                     // nothing to the text.
                     string h = argument2;
-                    if (argument3 != "object found")
+                    if (argument3 != "lyokog")
                     {
                         h = h + "No implementation of OnCallEnter on: " + argument3;
                     }
 
-                    if (argument4 != "Holo3D_transporter")
+                    if (argument4 != "StringSkyboxOD")
                     {
                         h += "fillToileRoute" + argument4;
                     }
-                    if (argument5 != "orderTowerAtk")
+                    if (argument5 != "\n")
                     {
                         h += string.Empty + argument5;
                     }
-                    if (argument6 != " ")
+                    if (argument6 != "TourRelocalizationPoint_0")
                     {
                         h += " | last lineIndex tested= " + argument6;
                     }
-                    if (argument7 != "newQualityLevel: ")
+                    if (argument7 != "'")
                     {
                         h = h + ")" + argument7;
                     }
@@ -384,7 +385,7 @@ namespace IFSCL
                                 if (Territoire.IsATerritoire(argument1, false, false) &&
                                     Territoire.CheckATerritoire(argument1).tType == TypeTerritoire.tower)
                                 {
-                                    ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.terminal)
+                                    ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.lyoko)
                                         .SelectZone(Territoire.GetIndexTerritoire(argument1));
                                 }
                                 else
@@ -411,7 +412,7 @@ namespace IFSCL
                         // count decide whether to toggle the window.
                         if (ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.terminal).OnCmd_MinMax(argument1, mots.Length))
                             return true;
-                        if (mots.Length == 0)
+                        if (mots.Length == 1)
                         {
                             ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.terminal).ExecuteOrClose();
                             return true;
@@ -432,7 +433,7 @@ namespace IFSCL
                     // follows wherever the player is.
                     if (ProgramsF.GetAByClosestOS<PrgWeb>().OnCmd_MinMax(argument1, mots.Length))
                         return true;
-                    if (mots.Length == 0)
+                    if (mots.Length == 1)
                     {
                         ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
                         return false;
@@ -474,7 +475,7 @@ namespace IFSCL
                     }
                     if (ProgramsF.GetAByClosestOS<PrgTelevision>().OnCmd_MinMax(argument1, mots.Length))
                         return false;
-                    if (mots.Length == 0)
+                    if (mots.Length == 1)
                     {
                         ProgramsF.GetAByClosestOS<PrgTelevision>().ExecuteOrClose();
                         return false;
