@@ -12,8 +12,8 @@ namespace IFSCL
         /// </summary>
         public static bool ExecuteCommand(string cmd)
         {
-            // ok starts false, and every branch that touches it assigns false again.
-            bool ok = false;
+            // ok starts true, and every branch that touches it assigns false.
+            bool ok = true;
 
             switch (cmd)
             {
