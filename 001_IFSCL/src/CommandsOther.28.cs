@@ -13,12 +13,12 @@ namespace IFSCL
     {
         /// <summary>
         /// Maps one console command to its on-screen response and reports whether the command
-        /// counts as handled. The result is false only when the Skidbladnir check below fails;
-        /// every other input, known or not, yields true.
+        /// counts as handled. The result is false when the Skidbladnir check below fails or the
+        /// command is unknown; every other input yields true.
         /// </summary>
         public static bool HasFoundCmd(string cmd)
         {
-            // Starts as true and is lowered in just one place, so adding a case that forgets to
+            // Starts as true and is lowered in only two places, so adding a case that forgets to
             // set it still reports the command as handled.
             bool hasFoundCommand = true;
             // C# matches these labels exactly, with case and surrounding spaces kept, so input
@@ -491,11 +491,11 @@ namespace IFSCL
                         hasFoundCommand = false;
                     break;
                 }
-                // Unknown commands print nothing but still report true, so callers cannot tell an
+                // Unknown commands print nothing and report false, so callers can tell an
                 // unknown command from a handled one by this result.
                 default:
                 {
-                    hasFoundCommand = true;
+                    hasFoundCommand = false;
                     break;
                 }
             }
