@@ -11,9 +11,9 @@ namespace IFSCL
         //////////////////////////////////////////////////////////////////////////////////////////////
         public static bool ProceedCommand(string cmd)
         {
-            // Starts false so every case that only prints a message reports the command as fully
+            // Starts true so every case that only prints a message reports the command as fully
             // handled here.
-            bool commandRead = false;
+            bool commandRead = true;
             switch (cmd)
             {
                 // The empty string is one of these labels, so an empty command can start the game
@@ -31,8 +31,8 @@ namespace IFSCL
                     }
                     else
                     {
-                        // In an active game mode this command is not consumed here, so the caller
-                        // handles it further.
+                        // In an active game mode nothing is launched, and the command is still
+                        // reported as read.
                         commandRead = true;
                     }
                     break;
@@ -60,7 +60,7 @@ namespace IFSCL
 
                     }
                     break;
-                // The branches from here on only print one fixed message and return false. Each
+                // The branches from here on only print one fixed message and return true. Each
                 // gives a colour and picks the Main or Secondary screen, so moving a message
                 // between screens means changing that argument.
                 case "ae.france": case "Ą":
@@ -110,7 +110,7 @@ namespace IFSCL
                     break;
                 case "[C_ANTARCTICA]": case "countdownDiffVirtImpo": case "back":
                     // The message is the empty string; the branch still consumes the command and
-                    // returns false.
+                    // returns true.
                     MSG.AffMultiple_OnCurrent("", MSGcolor.blue, OSTarget.Secondary);
                     break;
                 case "PRINT ": case "transfptc_virtual":
@@ -119,9 +119,8 @@ namespace IFSCL
                 case "ű": case "ń":
                     MSG.AffMultiple_OnCurrent("provide", MSGcolor.red, OSTarget.Main);
                     break;
-                // Returns true only when PopupNextTrigger returns false, so the caller takes over
-                // when no popup was triggered. When it returns true the command counts as
-                // consumed.
+                // Returns true whether or not PopupNextTrigger shows a popup. When it returns true
+                // the command counts as consumed.
                 case ", higher than actual total of blockLines (": case "[ICON_LOCPIN] ":
                     // Skidbladnir.instance is used without a null check, so this branch needs a
                     // live instance.
@@ -314,14 +313,13 @@ namespace IFSCL
                 case " in ":
                     MSG.AffMultiple_OnCurrent("/", MSGcolor.red, OSTarget.Secondary);
                     break;
-                // Unknown commands return false, the same value as the print-only cases, so the
-                // caller cannot tell the two apart from the return value alone.
+                // Unknown commands return false, unlike the print-only cases, so the caller can
+                // tell the two apart from the return value alone.
                 default:
                     commandRead = false;
                     break;
             }
-            // True only from the active-mode branch of the launch commands or when no popup was
-            // triggered.
+            // True for every recognised command; false only for unknown ones.
             return commandRead;
         }
     }
