@@ -8,8 +8,8 @@ public class CommandsOther : MonoBehaviour
 {
 /// <summary>
 /// Matching is exact and case-sensitive, with no trimming, so a command with extra spaces or
-/// different casing lands in a different case. The only path that returns false is the start group
-/// while a game is already running.
+/// different casing lands in a different case. False is returned for the start group while a game
+/// is already running, and for an unmatched command.
 /// </summary>
 public static bool ExecuteCommand(string cmd) {
 // Many cases share the same message text. Keep each case's own colour and target when editing,
@@ -229,7 +229,7 @@ case "skidbladnir":
 case "holoVis": Skidbladnir.instance.IsAvailable();
 return true;
 default:
-return true;
+return false;
 }
         }}
 }
