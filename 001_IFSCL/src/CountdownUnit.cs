@@ -149,16 +149,16 @@ namespace IFSCL
         #region Time Getters
 
         /// <summary>
-        /// Only minutes and seconds are summed; the hours field w is not included.
+        /// Hours, minutes and seconds are summed; the hundredths field z is not included.
         /// </summary>
         public float GetTotalSeconds_StartingPoint()
         {
-            return Mathf.CeilToInt(timerStartingPoint.x * 60 + timerStartingPoint.y);
+            return Mathf.CeilToInt(timerStartingPoint.w * 3600 + timerStartingPoint.x * 60 + timerStartingPoint.y);
         }
 
         public float GetTotalSeconds_CurrentPoint()
         {
-            return Mathf.CeilToInt(timer.x * 60 + timer.y);
+            return Mathf.CeilToInt(timer.w * 3600 + timer.x * 60 + timer.y);
         }
 
         /// <summary>
@@ -194,7 +194,7 @@ namespace IFSCL
         public string GetTimerString()
         {
             // The output order is hours:minutes:seconds:hundredths, matching w, x, y and z.
-            return string.Format("{0:00}:{1:00}:{2:00}:{3:00}", timer[0], timer[1], timer[2], timer[3]);
+            return string.Format("{0:00}:{1:00}:{2:00}:{3:00}", timer.w, timer.x, timer.y, timer.z);
         }
 
         #endregion
