@@ -50,7 +50,10 @@ namespace IFSCL
             if (Application.isEditor)
             {
                 string textslider = "";
-                totalMaxPointsDIFF = 0;
+                totalMaxPointsDIFF = LevelableOption.GetOp(GameOptionName.earthTroubles).maxValue
+                    + LevelableOption.GetOp(GameOptionName.dnaFusion).maxValue
+                    + LevelableOption.GetOp(GameOptionName.xanaCoreAttacks).maxValue
+                    + 6 + 1 + 2 + 1 + 3 + 3 + 3;
                 totalPointsDIFF = 0;
                 //display difficulty
                 totalPointsDIFF += LevelableOption.GetOp(GameOptionName.earthTroubles).currentValue;
