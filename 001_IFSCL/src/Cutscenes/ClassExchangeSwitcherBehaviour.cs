@@ -19,7 +19,7 @@ namespace IFSCL.Cutscenes
 
         public static string latest = "";
 
-        public string GetCustomIdentifier(){return cineExchange.name + "_" + sentenceID;}
+        public string GetCustomIdentifier(){return (cineExchange != null ? cineExchange.name : "") + "_" + sentenceID;}
 
         /// <summary>
         /// With IDmaxEqualsTotalLines the upper bound follows the exchange's total line count
@@ -98,6 +98,7 @@ namespace IFSCL.Cutscenes
                 m_TrackBinding.FadeAndRecycle(true, true);
                 if (latest == GetCustomIdentifier())
                     latest = "";
+                return;
             }
 
 
