@@ -223,7 +223,11 @@ namespace IFSCL.Cutscenes
 				children.ForEach(child => DestroyImmediate(child));
 			
 			if(handle.IsValid())
+			{
+				if(Application.isPlaying && !handle.IsDone)
+					CutsceneCharacterSpawner.charactersBeingSpawned--;
 				Addressables.Release(handle);
+			}
 			
 			// The placeholder mesh is shown again once the model is removed.
 			meshRenderer.enabled = true;
