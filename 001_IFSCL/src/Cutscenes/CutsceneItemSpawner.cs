@@ -230,7 +230,11 @@ namespace IFSCL.Cutscenes
 
             // Releasing here lets the loaded asset be unloaded once its instance is gone.
             if (handle.IsValid())
+            {
+                if (!handle.IsDone)
+                    itemsBeingSpawned--;
                 UnityEngine.AddressableAssets.Addressables.Release(handle);
+            }
             
             meshRenderer.enabled = true;
             spawned = null;
