@@ -498,9 +498,8 @@ namespace IFSCL.Cutscenes
             else if (CONTAINER.fadeStart == FadeType.None && forceFadeOutOnNextCT)
                 FadeManager.instance.DoTransition(FadeType.Dark);
 
-            // The flag is left set, so the next cutscene without a start fade performs a dark
-            // transition.
-            forceFadeOutOnNextCT = true;
+            // The flag is consumed here, so a forced dark transition applies to one cutscene only.
+            forceFadeOutOnNextCT = false;
 
         }
     }
