@@ -578,7 +578,7 @@ namespace IFSCL.Cutscenes
             CONTAINER.ActivateChildContainer();
             CONTAINER.AssignVideoPlayer();
 
-            if (CONTAINER.videoPlayer) BanqueSonore.MuteSfxRealworldViaVideoCutscene(false);
+            if (CONTAINER.videoPlayer) BanqueSonore.MuteSfxRealworldViaVideoCutscene(true);
             BanqueSonore.MuteCutscene(false);
 
             CutsceneTrackManager.AssignBindings(_playableDirector, _timelineAsset, true, characters);
