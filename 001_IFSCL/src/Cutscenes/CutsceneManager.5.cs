@@ -34,7 +34,7 @@ namespace IFSCL.Cutscenes
             {
                 MSG.AffDebugInfo("DoubleDoorAnimate");
                 FadeManager.instance.DoFadeIn(FadeType.None,1950);
-                forceFadeOutOnNextCT = false;
+                forceFadeOutOnNextCT = true;
                 return;
             }
 
