@@ -51,6 +51,7 @@ namespace IFSCL.Cutscenes
 	        if (CONTAINER == null)
 	        {
 	            MSG.AffCriticalInfo(" demande à entrer dans l'élévateur mais est taggué comme étant dedans");
+	            return;
 	        }
 	        // Reaching here while the container still reports running, and not through a marker or
 	        // the skip button, is an abnormal end and is reported; light containers are exempt.
