@@ -124,12 +124,12 @@ namespace IFSCL.Cutscenes
             {
                 DebugLogList.LogCutscene("track name found " + track.name);
 
-                // Only the first clip of each activation track is changed. The graph is rebuilt
-                // afterwards because clip assets are read when the graph is built.
+                // Each activation track that has a clip is bound to the camera's GameObject. The
+                // graph is rebuilt afterwards because bindings are read when the graph is built.
                 var clip = track.GetClips().FirstOrDefault();
                 if (clip != null)
                 {
-                    clip.asset = vcam == null ? null : vcam.gameObject;
+                    playableDirector.SetGenericBinding(track, vcam == null ? null : vcam.gameObject);
                 }
             }
 
