@@ -192,15 +192,15 @@ namespace IFSCL.Cutscenes
                 if (_trackAssetElement.GetType() == typeof(AnimationTrack) && ccsList != null)
                 {
 
-                    // The flag starts false and the loop only ever sets it false, so the block
-                    // under it does not run as the code stands.
+                    // The flag starts false and the loop sets it true when the track is named
+                    // after a character, so the block under it only runs for character tracks.
                     bool exceptionNotFind = false;
                     foreach (var element_ccs in (CharacterBase[])Enum.GetValues(typeof(CharacterBase)))
                     {
                         if (_trackAssetElement.name.ToLower().Contains(element_ccs.ToString().ToLower()))
                         {
                             //on trouve bien la TRACK et
-                            exceptionNotFind = false;
+                            exceptionNotFind = true;
                             break;
                         }
                     }
@@ -663,11 +663,11 @@ namespace IFSCL.Cutscenes
                         {
                             if (_vcam == null)
                             {
-                                i.asset = null;
+                                _playableDirector.SetGenericBinding(_trackAssetElement, null);
                             }
                             else
                             {
-                                i.asset = _vcam.gameObject;
+                                _playableDirector.SetGenericBinding(_trackAssetElement, _vcam.gameObject);
                             }
 
                         }
@@ -676,7 +676,7 @@ namespace IFSCL.Cutscenes
                     }
                 }
             }
-            // The graph is rebuilt so the changed clip assets take effect, and then playback
+            // The graph is rebuilt so the changed bindings take effect, and then playback
             // resumes.
             _playableDirector.RebuildGraph();
             _playableDirector.Resume();
