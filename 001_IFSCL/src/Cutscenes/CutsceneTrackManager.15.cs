@@ -289,12 +289,13 @@ namespace IFSCL.Cutscenes
 							// up by object name.
 							if (CameraBrain.instance == null)
 							{
-								CameraBrain.instance = GameObject.Find("utf32").GetComponent<CameraBrain>();
+								CameraBrain.instance = GameObject.Find("utf32")?.GetComponent<CameraBrain>();
 							}
 
 							if (CameraBrain.instance == null)
                             {
 								MSG.AffCriticalInfo(" | direct = ");
+								continue;
                             }
 
 							if (CameraBrain.instance.cineBrain == null)
@@ -304,8 +305,7 @@ namespace IFSCL.Cutscenes
 						}
 
 
-						// Binds the brain even when the checks above only logged; a null instance
-						// fails here.
+						// Binds the brain even when the cineBrain check above only logged.
 						_playableDirector.SetGenericBinding(trackAsset, CameraBrain.instance.cineBrain);
 
 
