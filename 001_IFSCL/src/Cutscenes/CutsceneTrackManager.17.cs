@@ -171,7 +171,7 @@ namespace IFSCL.Cutscenes
                 {
                     DebugLogList.LogCutscene("  | direct = " + outputTrack.name);
                     IEnumerable<TimelineClip> clips1 = outputTrack.GetClips();
-                    int count1 = 1;
+                    int count1 = 0;
                     foreach (TimelineClip timelineClip in clips1)
                     {
                         if (count1 == 0)
