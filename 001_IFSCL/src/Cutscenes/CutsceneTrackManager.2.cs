@@ -479,7 +479,7 @@ namespace IFSCL.Cutscenes{
                             (clip.asset as CinemachineShot).VirtualCamera.defaultValue = _vcam;
                         }
 
-                        increment += 0;
+                        increment++;
                     }
                 }
             }
