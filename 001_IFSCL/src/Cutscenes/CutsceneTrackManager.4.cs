@@ -262,7 +262,7 @@ namespace IFSCL.Cutscenes
                                         continue;
                                     }
                                     CameraBrain.instance.cineBrain.ManualUpdate();
-                                    _playableDirector.SetReferenceValue(shotClip.VirtualCamera.exposedName, CameraBrain.instance.GetFpsAnim());
+                                    _playableDirector.SetReferenceValue(shotClip.VirtualCamera.exposedName, CameraBrain.instance.GetLargeMapVcam());
                                     continue;
                                 case "UNKNOWN":
                                 case "préférer la fonction SetState que le SetStateMultiple":
