@@ -190,13 +190,14 @@ public partial class CutsceneTrackManager{
 				if (t.name=="VirtualCom3D")
 				{
 					 // Runs when the singleton is not set yet: it is resolved once by scene object
-					 // name. If that object is missing, a critical message is shown, and the clip
-					 // loop below then dereferences the still-null instance.
+					 // name. If that object is missing, a critical message is shown and the track
+					 // is skipped.
 					 if(IFSCL.AbstractWorld.VirtualCom3D.Instance==null)
 					{
 						if(GameObject.Find("VirtualCom3D")==null)
 						{
 							MSG.AffCriticalInfo("Cutscene // cannotFind VirtualCom3D");
+							continue;
 						}else{
 						IFSCL.AbstractWorld.VirtualCom3D.Instance = GameObject.Find("VirtualCom3D").GetComponent<IFSCL.AbstractWorld.VirtualCom3D>();}
 					}
@@ -533,6 +534,7 @@ public partial class CutsceneTrackManager{
 						if(GameObject.Find("DROPDOWN OPTIONVALUE: ")==null)
 						{
 							MSG.AffCriticalInfo("cannotFind SUBS_Physics2D_Auto");
+							continue;
 						}else{
 						IFSCL.AbstractWorld.VirtualCom3D.Instance = GameObject.Find("laptopOpenClose_Interact").GetComponent<IFSCL.AbstractWorld.VirtualCom3D>();}
 					}
