@@ -178,7 +178,7 @@ namespace IFSCL.Cutscenes
                 // BIND CCS | Assigns Animator bound to go2 cutscene character
                 if (trackAsset.GetType() == typeof(AnimationTrack) && ccsList != null)
                 {
-                    bool characterNameNotFoundInList = false;
+                    bool characterNameNotFoundInList = true;
                     foreach(CharacterBase tmpCB in Enum.GetValues(typeof(CharacterBase)))
                     {
                         if(trackAsset.name.ToLower().Contains(tmpCB.ToString().ToLower()))
@@ -188,7 +188,7 @@ namespace IFSCL.Cutscenes
                         }
                     }
 
-                    if(characterNameNotFoundInList)
+                    if(!characterNameNotFoundInList)
                     {
                         bool found = false;
                         Debug.Log("istrackAssetanimationForCC: " + trackAsset.name);
@@ -501,8 +501,8 @@ namespace IFSCL.Cutscenes
                     if(tTrack.GetType() == typeof(ExchangeSwitcherTrack) || tTrack.GetType() == typeof(VoiceSwitcherTrack))
                     {
                         // Because manageSubtitlesMuting is true, these tracks end up muted exactly
-                        // when the saved subtitles option reads true, and unmuted otherwise.
-                        tTrack.muted = SavedSettingsOptions.subtitles.ToBool() == manageSubtitlesMuting;
+                        // when the saved subtitles option reads false, and unmuted otherwise.
+                        tTrack.muted = SavedSettingsOptions.subtitles.ToBool() != manageSubtitlesMuting;
                     }
                 }
             }
