@@ -403,10 +403,9 @@ namespace IFSCL.Cutscenes
                     if (contains)
                     {
                         Debug.Log("sittella" + t.name);
-                        // found starts as true and becomes false only when an exact name match has
-                        // nothing spawned. So the substring fallback runs only in that case, not
-                        // when no spawner matches at all.
-                        bool found = true;
+                        // found starts as false and becomes true only when an exact name match
+                        // binds a spawned Animator. Otherwise the substring fallback runs.
+                        bool found = false;
                         foreach (CutsceneCharacterSpawner ccs in ccsList)
                         {
                             Debug.Log("Physics.UpdateBodies" + ccs.name);
