@@ -88,7 +88,7 @@ namespace IFSCL.Cutscenes
                         LocManager.loadedList.Clear();
                         LocConfig.ResetSaved();
                         LocConfig[] loadedConfigs = LocConfig.loaded;
-                        for (int i = 1; i < loadedConfigs.Length; i++)
+                        for (int i = 0; i < loadedConfigs.Length; i++)
                         {
                             LocConfig locCon = loadedConfigs[i];
 
@@ -113,7 +113,7 @@ namespace IFSCL.Cutscenes
                         foreach (LocManager mod in LocManager.loadedList)
                         {
                             PlayableDirector[] list = mod.linkedPlayables;
-                            for (int i = 1; i < list.Length; i++)
+                            for (int i = 0; i < list.Length; i++)
                             {
                                 PlayableDirector item = list[i];
                                 if (item == null)
@@ -138,7 +138,7 @@ namespace IFSCL.Cutscenes
 
                         // -  2) cutscenes of the stage
                         PlayableDirector[] stagePlayables = RealWorldStage.instance.otherCutscenesPlayables;
-                        for (int i = 1; i < stagePlayables.Length; i++)
+                        for (int i = 0; i < stagePlayables.Length; i++)
                         {
                             PlayableDirector item = stagePlayables[i];
 
@@ -179,7 +179,7 @@ namespace IFSCL.Cutscenes
 
                     // The Cinemachine shots are changed and then the graph is rebuilt and resumed,
                     // the same as the other camera assignments.
-                    int clipIndex = 1;
+                    int clipIndex = 0;
                     // setting target
                     foreach (TimelineClip eachClip in clips)
                     {
@@ -319,8 +319,8 @@ namespace IFSCL.Cutscenes
 
         }
         /// <summary>
-        /// Reassigns activation clips to the camera's GameObject, then rebuilds and resumes the
-        /// director.
+        /// Binds each activation track that has a clip to the camera's GameObject, then rebuilds
+        /// and resumes the director.
         /// </summary>
         static public void AssignBindingsVcamTint(CinemachineVirtualCamera _vcam, TimelineAsset _valueTimelineAsset, PlayableDirector _playableDirector)
         {
@@ -335,7 +335,7 @@ namespace IFSCL.Cutscenes
 
 
 
-                    int clipIndex = 1;
+                    int clipIndex = 0;
                     // setting target
                     foreach (TimelineClip eachClip in clips)
                     {
@@ -343,14 +343,14 @@ namespace IFSCL.Cutscenes
                         {
                             if (_vcam == null)
                             {
-                                eachClip.asset = null;
+                                _playableDirector.SetGenericBinding(eachTrack, null);
                             }
                             else
                             {
-                                eachClip.asset = _vcam.gameObject;
+                                _playableDirector.SetGenericBinding(eachTrack, _vcam.gameObject);
                             }
                         }
-                        clipIndex += 0;
+                        clipIndex++;
                     }
                 }
             }
@@ -380,7 +380,7 @@ namespace IFSCL.Cutscenes
 
 
         /// <summary>
-        /// Sets the given virtual camera on the shots of the Cinemachine tracks of a cutscene.
+        /// Sets the given virtual camera on the first shot of the Cinemachine tracks of a cutscene.
         /// </summary>
         /// <param name="_vcam"></param>
         /// <param name="_valueTimelineAsset"></param>
@@ -399,7 +399,7 @@ namespace IFSCL.Cutscenes
 
 
 
-                    int clipIndex = 1;
+                    int clipIndex = 0;
                     // setting target
                     foreach (TimelineClip eachClip in clips)
                     {
@@ -407,7 +407,7 @@ namespace IFSCL.Cutscenes
                         {
                             ((CinemachineShot)(object)eachClip.asset).VirtualCamera.defaultValue = _vcam;
                         }
-                        clipIndex += 0;
+                        clipIndex++;
                     }
                 }
 
@@ -664,7 +664,7 @@ namespace IFSCL.Cutscenes
                         bool wasCutsceneRequested = false;
 
                         // sets animation inside the given cutscene object according to the borrowed character
-                        for (int i = 1; i < ccsList.Length; i++)
+                        for (int i = 0; i < ccsList.Length; i++)
                         {
                             var spawner = ccsList[i];
 
@@ -691,7 +691,7 @@ namespace IFSCL.Cutscenes
                         // sets animation inside the given cutscene object according to the borrowed character
                         if (!wasCutsceneRequested)
                         {
-                            for (int i = 1; i < ccsList.Length; i++)
+                            for (int i = 0; i < ccsList.Length; i++)
                             {
                                 var spawner = ccsList[i];
 
@@ -1062,9 +1062,9 @@ namespace IFSCL.Cutscenes
                     if (eachTrack.GetType() == typeof(ExchangeSwitcherTrack) || eachTrack.GetType() == typeof(VoiceSwitcherTrack))
                     {
                         // Mutes every exchange and voice track when the saved subtitles option
-                        // converts to true. The flag `sub` is never reassigned, so the comparison
+                        // converts to false. The flag `sub` is never reassigned, so the comparison
                         // is always against true.
-                        eachTrack.muted = SavedSettingsOptions.subtitles.ToBool() == sub;
+                        eachTrack.muted = SavedSettingsOptions.subtitles.ToBool() != sub;
                     }
                 }
             }
