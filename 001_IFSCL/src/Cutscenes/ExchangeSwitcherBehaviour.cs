@@ -35,7 +35,7 @@ namespace IFSCL.Cutscenes
         {
             // Two clips on the same exchange and sentence produce the same identifier, so they
             // count as the same owner of latest.
-            return cineExchange.name + "_" + sentenceID;
+            return (cineExchange != null ? cineExchange.name : "") + "_" + sentenceID;
         }
         
         public int GetSentenceIdMax()
@@ -221,6 +221,7 @@ namespace IFSCL.Cutscenes
             else {
                 m_TrackBinding.FadeAndRecycle(true, true);
                 if (latest == GetCustomIdentifier()) latest = "";
+                return;
             }
 
             if (Application.isPlaying)
