@@ -191,13 +191,13 @@ namespace IFSCL.Cutscenes
                         if (Application.isPlaying)
                         {
                             // The guard looks up one location but the body activates another, so
-                            // the body only runs when the guarded location is loaded.
-                            if (LocManager.GetInLoadedList(LocationProperty.locProperty,false))
+                            // the body only runs when both of them are loaded.
+                            if (LocManager.GetInLoadedList(LocationProperty.locProperty,false) && LocManager.GetInLoadedList(LocationProperty.germanTacticalBase, false) != null)
                             {
                                 LocManager.GetInLoadedList(LocationProperty.germanTacticalBase, true).displayOnEnterGroup.SetActive(true);
                             }
                             
-                            if (LocManager.GetInLoadedList(LocationProperty.priamLocation,true))
+                            if (LocManager.GetInLoadedList(LocationProperty.priamLocation,true) && LocManager.GetInLoadedList(LocationProperty.priamMid, false) != null)
                             {
                                 LocManager.GetInLoadedList(LocationProperty.priamMid, false).displayOnEnterGroup.SetActive(true);    
                             }
