@@ -368,7 +368,7 @@ namespace IFSCL.Cutscenes
             {
                 // The player path reads a bone from the player's animator and ignores toTransform
                 // and toObject.
-                return RealPlayerParametersV2.instance.animator.GetBoneTransform((HumanBodyBones)(-119));
+                return RealPlayerParametersV2.instance.animator.GetBoneTransform(HumanBodyBones.Head);
             }
 
             Transform tr = control.toTransform;
@@ -420,7 +420,7 @@ namespace IFSCL.Cutscenes
         {
             if (control.toPlayer)
             {
-                return RealPlayerParametersV2.instance.animator.GetBoneTransform((HumanBodyBones)(-114));
+                return RealPlayerParametersV2.instance.animator.GetBoneTransform(HumanBodyBones.Head);
             }
 
             Transform tr = control.toTransform;
@@ -560,7 +560,7 @@ namespace IFSCL.Cutscenes
         {
             if (control.toPlayer)
             {
-                return RealPlayerParametersV2.instance.animator.GetBoneTransform((HumanBodyBones)(-82));
+                return RealPlayerParametersV2.instance.animator.GetBoneTransform(HumanBodyBones.Head);
             }
 
             Transform tr = control.toTransform;
