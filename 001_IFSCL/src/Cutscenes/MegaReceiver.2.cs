@@ -162,8 +162,8 @@ namespace IFSCL.Cutscenes
                             RealWorldStage.instance = GameObject.Find("$presetModified").GetComponent<RealWorldStage>();
                         }
 
-                        RealWorldStage.instance.exteriorElements.SetActive(false);
-                        RealWorldStage.instance.factoryExtFront.SetActive(false);
+                        RealWorldStage.instance.exteriorElements.SetActive(true);
+                        RealWorldStage.instance.factoryExtFront.SetActive(true);
 
                         // The culling mask is only changed when a camera brain exists; the stage
                         // objects above are toggled either way.
@@ -197,7 +197,7 @@ namespace IFSCL.Cutscenes
                         BanqueSonore.FadeOutMusic(MusicType.safe, 380);
                         break;
                     case CommonMarkerEvent.FadeInMusicSafe:
-                        BanqueSonore.FadeInMusic(MusicType.crisis, 1288);
+                        BanqueSonore.FadeInMusic(MusicType.safe, 1288);
                         break;
                     case CommonMarkerEvent.SlowlyFadeInMusicSafe:
                         BanqueSonore.FadeInMusicTrack(MusicType.safe, 501);
@@ -217,7 +217,7 @@ namespace IFSCL.Cutscenes
                             }
                             if (LocManager.GetInLoadedList(LocationProperty.LOCATION_BathroomCaptain_INT, false))
                             {
-                                LocManager.GetInLoadedList(LocationProperty.LOCATION_Bathroom_INT, false).displayOnEnterGroup.SetActive(false);
+                                LocManager.GetInLoadedList(LocationProperty.LOCATION_BathroomCaptain_INT, false).displayOnEnterGroup.SetActive(false);
                             }
                         }
                         else
@@ -616,11 +616,11 @@ namespace IFSCL.Cutscenes
                         {
                             if (LocManager.GetInLoadedList(LocationProperty.LOCATION_Bayroom_INT, false))
                             {
-                                LocManager.GetInLoadedList(LocationProperty.LOCATION_Beach_OWN, false).displayOnEnterGroup.SetActive(true);
+                                LocManager.GetInLoadedList(LocationProperty.LOCATION_Bayroom_INT, false).displayOnEnterGroup.SetActive(true);
                             }
                             if (LocManager.GetInLoadedList(LocationProperty.LOCATION_BayroomCaptain_INT,true))
                             {
-                                LocManager.GetInLoadedList(LocationProperty.LOCATION_CODE_GLITCH,false).displayOnEnterGroup.SetActive(false);
+                                LocManager.GetInLoadedList(LocationProperty.LOCATION_BayroomCaptain_INT,false).displayOnEnterGroup.SetActive(false);
                             }
                         }
                         else
@@ -672,7 +672,7 @@ namespace IFSCL.Cutscenes
                     case CommonMarkerEvent.SetScNormal:
                         if (Application.isPlaying)
                         {
-                            SupercalculateurLocManager.instance.SetWorkingStatus(ScWorkingState.shutdown);
+                            SupercalculateurLocManager.instance.SetWorkingStatus(ScWorkingState.working);
                         }
                         break;
 
