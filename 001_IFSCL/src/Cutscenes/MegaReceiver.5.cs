@@ -234,12 +234,12 @@ namespace IFSCL.Cutscenes
                         {
                             // At runtime the groups come from loaded locations; the check and the
                             // changed location differ in each pair, so a group is only toggled
-                            // when the checked location is loaded.
-                            if (LocManager.GetInLoadedList(LocationProperty.gaz, false) != null)
+                            // when both of them are loaded.
+                            if (LocManager.GetInLoadedList(LocationProperty.gaz, false) != null && LocManager.GetInLoadedList(LocationProperty.exteriorVillageComplex, true) != null)
                             {
                                 LocManager.GetInLoadedList(LocationProperty.exteriorVillageComplex, true).displayOnEnterGroup.SetActive(false);
                             }
-                            if (LocManager.GetInLoadedList(LocationProperty.appartementHall, true) != null)
+                            if (LocManager.GetInLoadedList(LocationProperty.appartementHall, true) != null && LocManager.GetInLoadedList(LocationProperty.appartementInt, false) != null)
                             {
                                 LocManager.GetInLoadedList(LocationProperty.appartementInt, false).displayOnEnterGroup.SetActive(true);
                             }
