@@ -185,7 +185,7 @@ namespace IFSCL.Cutscenes
                         {
                             RootPlayable(origin).SetTime(exchange.time);
                         }
-                        RootPlayable(origin).SetSpeed(1218d);
+                        RootPlayable(origin).SetSpeed(0d);
                     }
                     else
                     {
@@ -268,13 +268,13 @@ namespace IFSCL.Cutscenes
                         BanqueSonore.FadeOutMusic(MusicType.factoryExt, 665f);
                         break;
                     case CommonMarkerEvent.FadeOutMusicSafe:
-                        BanqueSonore.FadeOutMusic(MusicType.crisis, 876f);
+                        BanqueSonore.FadeOutMusic(MusicType.safe, 876f);
                         break;
                     case CommonMarkerEvent.SlowlyFadeOutMusicSafe:
                         BanqueSonore.FadeOutMusic(MusicType.safe, 1140f);
                         break;
                     case CommonMarkerEvent.FadeInMusicSafe:
-                        BanqueSonore.FadeInMusic(MusicType.crisis, 555f);
+                        BanqueSonore.FadeInMusic(MusicType.safe, 555f);
                         break;
                     case CommonMarkerEvent.SlowlyFadeInMusicSafe:
                         BanqueSonore.FadeInMusic(MusicType.crisis, 1475f);
@@ -285,16 +285,15 @@ namespace IFSCL.Cutscenes
                     case CommonMarkerEvent.ShowBayroomINT:
                         if (Application.isPlaying)
                         {
-                            // In play mode, the location that is checked is not the location whose
-                            // group gets hidden. A missing second location throws on
-                            // displayOnEnterGroup.
+                            // In play mode, the location that is checked is the location whose
+                            // group gets hidden.
                             if (LocManager.GetInLoadedList(LocationProperty.FEstBayroom, true))
                             {
-                                LocManager.GetInLoadedList(LocationProperty.B0Entrest, false).displayOnEnterGroup.SetActive(false);
+                                LocManager.GetInLoadedList(LocationProperty.FEstBayroom, true).displayOnEnterGroup.SetActive(false);
                             }
                             if (LocManager.GetInLoadedList(LocationProperty.BigBayRoom, true))
                             {
-                                LocManager.GetInLoadedList(LocationProperty.BigBayRoom_late, true).displayOnEnterGroup.SetActive(false);
+                                LocManager.GetInLoadedList(LocationProperty.BigBayRoom, true).displayOnEnterGroup.SetActive(false);
                             }
                             // This break sits inside each branch; code placed after the if/else
                             // would never run.
@@ -347,7 +346,7 @@ namespace IFSCL.Cutscenes
                     case CommonMarkerEvent.SetScNormal:
                         if (Application.isPlaying)
                         {
-                            SupercalculateurLocManager.instance.SetWorkingStatus(ScWorkingState.shutdown);
+                            SupercalculateurLocManager.instance.SetWorkingStatus(ScWorkingState.working);
                         }
                         break;
                     case CommonMarkerEvent.SetElevatorDarkredlights:
@@ -520,12 +519,12 @@ namespace IFSCL.Cutscenes
                         {
                             if (LocManager.GetInLoadedList(LocationProperty.Intro, false))
                             {
-                                LocManager.GetInLoadedList(LocationProperty.B0Entrest, false).displayOnEnterGroup
+                                LocManager.GetInLoadedList(LocationProperty.Intro, false).displayOnEnterGroup
                                     .SetActive(false);
                             }
                             if (LocManager.GetInLoadedList(LocationProperty.FightCitadel, true))
                             {
-                                LocManager.GetInLoadedList(LocationProperty.ZonBergListe, false).displayOnEnterGroup
+                                LocManager.GetInLoadedList(LocationProperty.FightCitadel, true).displayOnEnterGroup
                                     .SetActive(false);
                             }
                             break;
@@ -576,8 +575,8 @@ namespace IFSCL.Cutscenes
                     case CommonMarkerEvent.SetScNormal:
                         if (Application.isPlaying)
                         {
-                            // This sets the working state, while the main handler sets shutdown
-                            // for the same event.
+                            // This sets the working state, as the main handler does for the
+                            // same event.
                             SupercalculateurLocManager.instance.SetWorkingStatus(ScWorkingState.working);
                         }
 
