@@ -113,8 +113,8 @@ namespace IFSCL.Cutscenes
                         // result.
                         if (RealWorldStage.instance == null)
                             RealWorldStage.instance = GameObject.Find("superscan: ID_de_secteur ").GetComponent<RealWorldStage>();
-                        RealWorldStage.instance.exteriorElements.SetActive(false);
-                        RealWorldStage.instance.factoryExtFront.SetActive(false);
+                        RealWorldStage.instance.exteriorElements.SetActive(true);
+                        RealWorldStage.instance.factoryExtFront.SetActive(true);
                         if (CameraBrain.instance)
                         {
                             // ToolOpener is expected to populate LayerMaskParameterList.instance
@@ -148,11 +148,11 @@ namespace IFSCL.Cutscenes
                     case CommonMarkerEvent.ShowBayroomINT:
                         if (Application.isPlaying)
                         {
-                            // The location tested is not the one acted on, so the action depends
-                            // on the first lookup succeeding even when the second returns null.
-                            if (LocManager.GetInLoadedList((LocationProperty)0, false))
+                            // The location tested is the one acted on, so the action runs only
+                            // when that lookup succeeds.
+                            if (LocManager.GetInLoadedList((LocationProperty)6, false))
                                 LocManager.GetInLoadedList((LocationProperty)6, false).displayOnEnterGroup.SetActive(false);
-                            if (LocManager.GetInLoadedList((LocationProperty)(-124), false))
+                            if (LocManager.GetInLoadedList((LocationProperty)(-159), false))
                                 LocManager.GetInLoadedList((LocationProperty)(-159), false).displayOnEnterGroup.SetActive(true);
                         }
                         else
@@ -207,8 +207,8 @@ namespace IFSCL.Cutscenes
                 DestinationMarker destination = jumpMark.destinationMarker;
                 if (destination != null && destination.active)
                 {
-                    // Root playable index 1 is used here, whereas HandleNotification uses index 0.
-                    origin.GetGraph().GetRootPlayable(1).SetTime(destination.time);
+                    // Root playable index 0 is used here, as in HandleNotification.
+                    origin.GetGraph().GetRootPlayable(0).SetTime(destination.time);
                 }
             }
         }
@@ -305,8 +305,8 @@ namespace IFSCL.Cutscenes
             }
         }
         /// <summary>
-        /// Same dispatch as HandleColorNotification but with the thought banner, different speed
-        /// values and root playable index 0 for jumps.
+        /// Same dispatch as HandleColorNotification but with the thought banner and different speed
+        /// values; jumps also use root playable index 0.
         /// </summary>
         public static void HandleNotification(Playable origin, INotification notification, object context)
         {
@@ -424,9 +424,9 @@ namespace IFSCL.Cutscenes
                     case CommonMarkerEvent.ShowBayroomINT:
                         if (Application.isPlaying)
                         {
-                            if (LocManager.GetInLoadedList((LocationProperty)0, false))
+                            if (LocManager.GetInLoadedList((LocationProperty)2, false))
                                 LocManager.GetInLoadedList((LocationProperty)2, false).displayOnEnterGroup.SetActive(false);
-                            if (LocManager.GetInLoadedList((LocationProperty)27, true))
+                            if (LocManager.GetInLoadedList((LocationProperty)175, true))
                                 LocManager.GetInLoadedList((LocationProperty)175, true).displayOnEnterGroup.SetActive(false);
                         }
                         else
@@ -479,8 +479,7 @@ namespace IFSCL.Cutscenes
 
         /// <summary>
         /// Entry point for the colour variant; it routes to HandleColorNotification, which differs
-        /// from HandleNotification in banner choice, speeds, fade values and the root playable used
-        /// for jumps.
+        /// from HandleNotification in banner choice, speeds and fade values.
         /// </summary>
         public void OnColorNotify(Playable origin, INotification notification, object context)
         {
