@@ -375,7 +375,7 @@ namespace IFSCL.Cutscenes
         public static Transform GetLookTarget(CharacterControlMarker control)
         {
             if (control.toPlayer)
-                return RealPlayerParametersV2.instance.animator.GetBoneTransform((HumanBodyBones)110);
+                return RealPlayerParametersV2.instance.animator.GetBoneTransform(HumanBodyBones.Head);
             else
             {
                 var toTransform = control.toTransform;
