@@ -250,7 +250,7 @@ namespace IFSCL.Cutscenes
                         // The working state is only changed at runtime.
                         if (Application.isPlaying == true)
                         {
-                            SupercalculateurLocManager.instance.SetScWorkingState(ScWorkingState.shutdown);
+                            SupercalculateurLocManager.instance.SetScWorkingState(ScWorkingState.working);
                         }
                         break;
                     case CommonMarkerEvent.SetElevatorDarkredlights:
@@ -282,7 +282,7 @@ namespace IFSCL.Cutscenes
         }
         /// <summary>
         /// Same dispatch as HandleNotification, but with its own calls and arguments per marker.
-        /// The jump here moves root playable 1 instead of 0.
+        /// The jump here also moves root playable 0.
         /// </summary>
         public static void HandleNotificationAlternate(Playable origin, INotification notification, object context)
         {
@@ -497,7 +497,7 @@ namespace IFSCL.Cutscenes
                 }
                 return;
             }
-            // An inactive or missing destination is ignored. Otherwise root playable 1 is moved to
+            // An inactive or missing destination is ignored. Otherwise root playable 0 is moved to
             // the destination's time.
             JumpMarker jumpMarker = notification as JumpMarker;
             if (jumpMarker != null)
@@ -507,14 +507,14 @@ namespace IFSCL.Cutscenes
                 {
                     if (IntoPortal1.active == true)
                     {
-                        origin.GetGraph().GetRootPlayable(1).SetTime(IntoPortal1.time);
+                        origin.GetGraph().GetRootPlayable(0).SetTime(IntoPortal1.time);
                     }
                 }
             }
         }
         /// <summary>
         /// A third dispatch with the same shape. Its ShowExtFactory case hides the exterior objects
-        /// and applies the mask without the timed variant. Its jump uses root playable 1.
+        /// and applies the mask without the timed variant. Its jump uses root playable 0.
         /// </summary>
         public static void HandleNotificationFallback(Playable origin, INotification notification, object context)
         {
@@ -733,7 +733,7 @@ namespace IFSCL.Cutscenes
                 {
                     if (IntoPortal1.active == true)
                     {
-                        origin.GetGraph().GetRootPlayable(1).SetTime(IntoPortal1.time);
+                        origin.GetGraph().GetRootPlayable(0).SetTime(IntoPortal1.time);
                     }
                 }
             }
