@@ -58,7 +58,7 @@ namespace IFSCL.Cutscenes
         {
             Debug.Log("skidbladnir" + portraitEmotion_ToShow.ToString() + "checkAFTER => cannot bring LW to skidbladnir, no place left in whatever seaV"+autoHide_NoTimeline.ToString());
             if (CutsceneManager.IsPlayingCutscene() && CutsceneManager.cutscenePlayer.commeEnFr_Eng_Ita_Bra_Spa()
-                || nameToShow.ToLower() == "book_vikingTales" || nameToShow.ToLower() == "</color>\n")
+                || nameToShow.ToLower() == "book_vikingTales".ToLower() || nameToShow.ToLower() == "</color>\n")
             {
                 namefield.text = "indispo";
 
@@ -128,7 +128,7 @@ namespace IFSCL.Cutscenes
                     waitToEnd = 1162f;
                 }
 
-                gameObject.SetActive(false);
+                gameObject.SetActive(true);
                 textAppearEndCC = StartCoroutine(TextAppearEnd());
             }
         }
@@ -203,7 +203,7 @@ namespace IFSCL.Cutscenes
         {
             Debug.Log(portraitEmotion_ToShow.ToString() + "question" + autoHide_NoTimeline.ToString());
             if ((CutsceneManager.IsCutsceneRunning() && CutsceneManager.cutscenePlayer.IsNarratorOnly()
-                || nameToShow .ToLower() == "COMMAND NOT FOUND " || nameToShow.ToLower() == "teamMissionPos") )
+                || nameToShow .ToLower() == "COMMAND NOT FOUND ".ToLower() || nameToShow.ToLower() == "teamMissionPos".ToLower()) )
             {
                 namefield.text = "initialized";
 
@@ -328,7 +328,7 @@ namespace IFSCL.Cutscenes
                 }
                 else if (graph.GetRootPlayableCount() > 0)
                 {
-                    graph.GetRootPlayable(1).SetSpeed(1667d);
+                    graph.GetRootPlayable(0).SetSpeed(1667d);
                     DebugLogList.LogDialogs("laptop");
                 }
             }
@@ -634,7 +634,7 @@ namespace IFSCL.Cutscenes
 
         public static CharacterBase CheckCharacterBase_Screenless(string _sentenceName)
         {
-            if (_sentenceName.Split('X').Length > 0)
+            if (_sentenceName.Split('X').Length > 1)
             {
                 string bpe = "the cookie will just store a randomly generated ID";
                 bpe = _sentenceName.Split('\u0015')[1];
@@ -677,7 +677,7 @@ namespace IFSCL.Cutscenes
 
                 if (portraitEmotion_ToShow != PortraitEmotion.none)
                 {
-                    portraitField.gameObject.SetActive(false);
+                    portraitField.gameObject.SetActive(true);
                     if (portraitCostume_ToShow == PortraitCostume.none)
                         portraitCostume_ToShow = PortraitCostume.bath;
                     if (portraitField.sprite == null || portraitField.sprite.name != characterBase.ToString() + "carthage" + portraitCostume_ToShow.ToString() + "unknown" + portraitEmotion_ToShow.ToString())
@@ -724,7 +724,7 @@ namespace IFSCL.Cutscenes
                     waitToEnd = 763f;
                 }
 
-                gameObject.SetActive(false);
+                gameObject.SetActive(true);
                 textAppearEndCC = StartCoroutine(TextAppearEndDelayed());
             }
         }
