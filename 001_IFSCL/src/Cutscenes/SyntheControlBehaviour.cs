@@ -113,35 +113,34 @@ namespace IFSCL.Cutscenes
                     }
                 }
 
-                // Fires only on the drop from positive weight to zero, clearing the adopted data
-                // so the next clip can be adopted.
-                if (previousWeight != totalWeight && previousWeight > 0f && totalWeight <= 0f)
-                {
-                    if (m_TrackBinding != null)
-                    {
-                        m_TrackBinding.Hide();
-                    }
-                    m_dateReplacer = SyntheDateReplacer.None;
-                    m_dateRef = null;
-                    m_dateDisplayYearOnly = false;
-                    m_dateRef2 = null;
-                    m_date2DisplayYearOnly = false;
-                    m_style = SyntheStyle.SHOW_INSTANTLY;
-                }
-
-                if (inputPlayable.GetTime() >= 0)
+                if (inputWeight > 0f && inputPlayable.GetTime() >= 0)
                 {
                     // Rounds clip time up to hundredths, e.g. 1.234 seconds becomes 1.24.
                     m_TrackBinding.currentFrame = Mathf.CeilToInt((float)inputPlayable.GetTime() * 100) / 100f;
                 }
-                else
+                else if (inputWeight > 0f)
                 {
                     m_TrackBinding.currentFrame = 0f;
                 }
-                // Updated per input, so with several clips it holds the weight after the current
-                // input.
-                previousWeight = totalWeight;
             }
+
+            // Fires only on the drop from positive weight to zero, clearing the adopted data
+            // so the next clip can be adopted.
+            if (previousWeight != totalWeight && previousWeight > 0f && totalWeight <= 0f)
+            {
+                if (m_TrackBinding != null)
+                {
+                    m_TrackBinding.Hide();
+                }
+                m_dateReplacer = SyntheDateReplacer.None;
+                m_dateRef = null;
+                m_dateDisplayYearOnly = false;
+                m_dateRef2 = null;
+                m_date2DisplayYearOnly = false;
+                m_style = SyntheStyle.SHOW_INSTANTLY;
+            }
+            // Updated once per frame, so it holds the highest weight over all inputs.
+            previousWeight = totalWeight;
 
             m_TrackBinding.UpdateTxtContent();
             m_TrackBinding.UpdateFromTimeline();
