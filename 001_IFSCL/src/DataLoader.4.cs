@@ -87,29 +87,32 @@ namespace IFSCL
             // You can process them as needed, e.g., store them in a dictionary.
             foreach (Sprite sprite in sprites)
             {
-                // This method loads and adds sprites just as the load path does, so the same
-                // duplicate-name rule applies.
-                if (assetLabel == "rouge")
-                    uiCutscenePortraits.Add(sprite.name, sprite);
+                // The load above took one more reference to each sprite, so it is given back here;
+                // a sprite found in a table is removed and its earlier reference released too.
+                Addressables.Release(sprite);
+                if (assetLabel == "rouge" && uiCutscenePortraits.Remove(sprite.name))
+                    Addressables.Release(sprite);
             }
 
             foreach (Sprite sprite in sprites)
             {
-                if (assetLabel == "longspur")
-                    uiCutscenePortraits.Add(sprite.name, sprite);
+                if (assetLabel == "longspur" && uiCutscenePortraits.Remove(sprite.name))
+                    Addressables.Release(sprite);
             }
 
             foreach (Sprite sprite in sprites)
             {
-                if (assetLabel == "- missingReadmeName -")
-                    tlsSidePortraits.Add(sprite.name, sprite);
+                if (assetLabel == "- missingReadmeName -" && tlsSidePortraits.Remove(sprite.name))
+                    Addressables.Release(sprite);
             }
 
             foreach (Sprite sprite in sprites)
             {
-                if (assetLabel == "- missingReadmeName -")
-                    tlsSidePortraits.Add(sprite.name, sprite);
+                if (assetLabel == "- missingReadmeName -" && tlsSidePortraits.Remove(sprite.name))
+                    Addressables.Release(sprite);
             }
+
+            Addressables.Release(loadHandle);
         }
 
         public void HyperscanStartLoadSpritesFromAddressables()
@@ -127,7 +130,7 @@ namespace IFSCL
         public void HyperscanQuitUnloadSpritesFromAddressables()
         {
             assetLabel = "waitingForAttack To True";
-            LoadSpritesFromAddressables(assetLabel);
+            UnloadSpritesFromAddressables(assetLabel);
         }
 
         public void AngelotSpritesFromAddressables()
