@@ -12,6 +12,7 @@ namespace IFSCL
     public partial class DataLoader
     {
         public static bool addressablesLoaded;
+        private static Task portraitsLoad;
 
         /// <summary>
         /// Filled in the background after Initialiser returns, so it can be empty or partly filled
@@ -148,7 +149,9 @@ namespace IFSCL
         /// </summary>
         public static async void Load_Portraits_FromAddressables()
         {
-            await InitSprites("portrait");
+            if (portraitsLoad == null)
+                portraitsLoad = InitSprites("portrait");
+            await portraitsLoad;
         }
 
         public static async void Load_TlsSidePortraits_FromAddressables()
@@ -180,32 +183,22 @@ namespace IFSCL
                 "aelitasmirk"
             };
 
-            // Whichever of the two background loads finishes first sets addressablesLoaded, so
-            // both can start the "portrait" load when Initialiser calls them back to back. If this
-            // branch runs, every loaded sprite goes straight into tlsSidePortraits under its
-            // lower-cased name, not just the listed names.
+            // Both background loads share one "portrait" load, and the listed names are then
+            // copied from uiCutscenePortraits into tlsSidePortraits.
             if (!addressablesLoaded)
             {
-                AsyncOperationHandle<IList<Sprite>> label =
-                    Addressables.LoadAssetsAsync<Sprite>("portrait", null);
-                await label.Task;
-
-                addressablesLoaded = true;
-                foreach (var sprite in label.Result)
-                {
-                    pDico[sprite.name.ToLower()] = sprite;
-                }
+                if (portraitsLoad == null)
+                    portraitsLoad = InitSprites("portrait");
+                await portraitsLoad;
             }
-            else
             {
-                // This loop looks each listed name up in tlsSidePortraits itself, so it finds only
-                // entries already in that dictionary. Names with capitals such as "corriVK" never
-                // match a key stored through ToLower().
+                // This loop looks each listed name up in uiCutscenePortraits under its
+                // lower-cased name, matching the keys stored through ToLower().
                 for (int i = 0; i < pNames.Count;)
                 {
                     string pNameSp = pNames[i];
                     Debug.Log("DataLoader_TlsSidePortraits_FromAddressables = " + pNameSp);
-                    if (!pDico.TryGetValue(pNameSp, out Sprite pout))
+                    if (!uiCutscenePortraits.TryGetValue(pNameSp.ToLower(), out Sprite pout))
                     {
                         // A missing name is reported and skipped, so one absent portrait does not
                         // stop the rest of the list.
