@@ -23,13 +23,18 @@ namespace IFSCL
 
 		private void Update()
 		{
-			// The coroutine handle is kept after the loop ends, so refreshing does not restart if
-			// the object is disabled and enabled again.
+			// The coroutine handle is cleared when the object is disabled, so refreshing restarts
+			// once it is enabled again.
 			if (slowUpdateCC == null)
 			{
 				Debug.Log("START SLOW UPDATE CC");
 				slowUpdateCC = StartCoroutine(SlowUpdateCC());
 			}
+		}
+
+		private void OnDisable()
+		{
+			slowUpdateCC = null;
 		}
 
 		public IEnumerator SlowUpdateCC()
