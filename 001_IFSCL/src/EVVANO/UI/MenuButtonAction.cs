@@ -493,10 +493,10 @@ namespace EVVANO.UI
 					break;
 				}
 				_b.__BB_OBFUSCATOR_40(blAction, "useTunnel", "M", false, true, "", null, false, null, false, false);
-				// The tab highlight is set before the button is hidden, so it is already correct
-				// if other code shows it again.
+				// The tab highlight is set before the button is shown, so it is already correct
+				// when the button appears.
 				_b.__BB_OBFUSCATOR_141(currentMenuMode == MenuBaseModes.inventoryTab);
-				_b.gameObject.SetActive(value: false);
+				_b.gameObject.SetActive(value: true);
 				break;
 			}
 			case BtnLineAction.Options:
