@@ -58,6 +58,7 @@ namespace IFSCL
                 if(monster.totalDevirt > monsterCount)
                 {
                     monsterName = monster.nomTraduit;
+                    monsterCount = monster.totalDevirt;
                 }
             }
 
@@ -203,6 +204,7 @@ namespace IFSCL
                 if (monster.totalDevirt > monsterCount)
                 {
                     monsterName = monster.nomTraduit;
+                    monsterCount = monster.totalDevirt;
                 }
             }
 
@@ -222,6 +224,7 @@ namespace IFSCL
                 if (monster.totalDevirt > monsterCount)
                 {
                     monsterName = monster.nomTraduit;
+                    monsterCount = monster.totalDevirt;
                 }
             }
 
@@ -260,6 +263,7 @@ namespace IFSCL
                 if (monster.totalDevirt > monsterCount)
                 {
                     monsterName = monster.nomTraduit;
+                    monsterCount = monster.totalDevirt;
                 }
             }
 
@@ -461,6 +465,7 @@ namespace IFSCL
                 if (monster.totalDevirt > monsterCount)
                 {
                     monsterName = monster.nomTraduit;
+                    monsterCount = monster.totalDevirt;
                 }
             }
 
@@ -499,6 +504,7 @@ namespace IFSCL
                 if (monster.totalDevirt > monsterCount)
                 {
                     monsterName = monster.nomTraduit;
+                    monsterCount = monster.totalDevirt;
                 }
             }
 
