@@ -638,9 +638,10 @@ namespace IFSCL
         /// </summary>
         public IEnumerator CheckCdActionEnds(ProgramsF _action = null)
         {
-            while (time_InstallEnds.timeUnitDate.dateTime >= time_BurnEnds.GetEarthTimeline())
+            TimeUnitDateManager _tracker = _action == null ? time_BurnEnds : time_InstallEnds;
+            while (_tracker.timeUnitDate.dateTime >= time_BurnEnds.GetEarthTimeline())
             {
-                float _progression = time_InstallEnds.GetMarkerFill();
+                float _progression = _tracker.GetMarkerFill();
                 infiniteWaitBar.UpdateFill(_progression);
                 cdActionTXT.text = Mathf.Floor(_progression * 100) + "%";
 
