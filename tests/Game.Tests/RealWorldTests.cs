@@ -395,6 +395,23 @@ namespace Game.Tests
             Assert.Equal(1, ev.destinationIndex);
             Assert.Equal(OpenCloseStatus.Opening, ev.dc.currentStatus);
         }
+
+        // Issue 64: a sound that the scene sets by the player's distance plays at full volume a metre from the player
+        // (the engine keeps a source's volume between 0 and 1).
+        [Fact]
+        public void ASoundByThePlayersDistancePlaysFullNextToThePlayer()
+        {
+            RealPlayerParametersV2 player = MakePlayer();
+            var go = new GameObject("SoundByDistance");
+            go.SetActive(false);
+            go.transform.position = player.transform.position + new Vector3(1f, 0f, 0f);
+            var sound = go.AddComponent<AudioByPlayerDistance>();
+            sound._audioSource = go.AddComponent<AudioSource>();
+            go.SetActive(true);
+            EngineLoop.Frame();
+
+            Assert.Equal(1f, Mathf.Clamp01(sound._audioSource.volume));
+        }
     }
 
     // Issue 41: the real world of a game started by the loading screen's click.
