@@ -619,6 +619,25 @@ namespace Game.Tests
             }
             Assert.DoesNotContain(errors, e => e.StartsWith("OS PUPITRE FOR 'NONE'"));
         }
+
+        // Issue 64: in a started game, a fade that reveals the screen while a location's scene (Kadic's) is being loaded
+        // waits for the loads: it ends only once the engine has loaded that scene.
+        [Fact]
+        public void AFadeOutAskedWhileASceneLoadsEndsOnceTheSceneIsLoaded()
+        {
+            GameSceneStartTests.StartedCustomGame(null);
+            bool ended = false, kadicLoaded = false;
+
+            SceneLoadManager.FindAndLoadScene(LocationProperty.kadic);
+            IFSCL.UI.FadeManager.instance.DoFadeOut(FadeType.Dark, 0.5f, () =>
+            {
+                ended = true;
+                kadicLoaded = UnityEngine.SceneManagement.SceneManager.GetSceneByName("KadicExterior").isLoaded;
+            });
+
+            Assert.True(EngineLoop.RunUntil(() => ended, 30));
+            Assert.True(kadicLoaded);
+        }
     }
 
     // The real world of the game scene, as the scene holds it: the stage, the lab, the supercomputer's room, the
