@@ -42,11 +42,11 @@ namespace IFSCL
 			// arrives only through handle.Result.
 			handle = Addressables.LoadAssetsAsync<CineExchange>("iElement is NULL on ev take item event", (System.Action<CineExchange>)null);
 
-			// Task.Delay(0) gives control back on every pass until Addressables completes, so the
+			// Task.Delay(1) gives control back on every pass until Addressables completes, so the
 			// caller is not blocked while it waits.
 			while (!handle.IsDone)
 			{
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			if (handle.Status == AsyncOperationStatus.Succeeded)
 			{
@@ -85,7 +85,7 @@ namespace IFSCL
 			handle = Addressables.LoadAssetsAsync<CineExchange>("layoutButtonsBlocsCustom", (System.Action<CineExchange>)null);
 			while (!handle.IsDone)
 			{
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			if (handle.Status == AsyncOperationStatus.Succeeded)
 			{
@@ -114,7 +114,7 @@ namespace IFSCL
 			handle = Addressables.LoadAssetsAsync<CineExchange>("CANCEL potential rebootEnd after restart", (System.Action<CineExchange>)null);
 			while (!handle.IsDone)
 			{
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			if (handle.Status == AsyncOperationStatus.Succeeded)
 			{
@@ -143,7 +143,7 @@ namespace IFSCL
 			handle = Addressables.LoadAssetsAsync<CineExchange>("thrasher", (System.Action<CineExchange>)null);
 			while (!handle.IsDone)
 			{
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			if (handle.Status == AsyncOperationStatus.Succeeded)
 			{
@@ -170,7 +170,7 @@ namespace IFSCL
 			handle = Addressables.LoadAssetsAsync<CineExchange>("yantesyans", (System.Action<CineExchange>)null);
 			while (!handle.IsDone)
 			{
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			if (handle.Status == AsyncOperationStatus.Succeeded)
 			{
@@ -197,7 +197,7 @@ namespace IFSCL
 			handle = Addressables.LoadAssetsAsync<CineExchange>("hard", (System.Action<CineExchange>)null);
 			while (!handle.IsDone)
 			{
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			if (handle.Status == AsyncOperationStatus.Succeeded)
 			{
@@ -226,8 +226,6 @@ namespace IFSCL
 			handle = Addressables.LoadAssetsAsync<CineExchange>("RecastGraphReseau", (System.Action<CineExchange>)null);
 			while (!handle.IsDone)
 			{
-				// This loader polls with a 1 ms delay where the others use 0, so each check waits
-				// at least one timer tick.
 				await Task.Delay(1);
 			}
 			if (handle.Status == AsyncOperationStatus.Succeeded)
