@@ -153,9 +153,8 @@ namespace IFSCL
                 Debug.Log("telecoms" + _chapter.id);
                 ChapterManager.currentChapter = _chapter;
                 ChapterConfig.Get(_chapter.id, true).ApplyContainers();
-                // The flag is set back to false, so the next call takes this setup branch again
-                // instead of calling the step directly.
-                hasConfig_beenCalled = false;
+                // Marks setup done, so later calls skip straight to NextTaskStep.
+                hasConfig_beenCalled = true;
                 // The delegate captures the arguments, so the step runs later with the values
                 // given now, not with later changes to the static state.
                 AssetsLoadWaiter.OnAssetsReady(delegate { NextTaskStep(_chapter, stepNum, asDebug, callStepParameters, fromSave); });
@@ -339,9 +338,8 @@ namespace IFSCL
                 Debug.Log("EnableGarageSkid " + _chapter.id);
                 ChapterManager.currentChapter = _chapter;
                 ChapterConfig.Get(_chapter.id, false).ApplyContainers();
-                // The flag stays false, so every call repeats the setup branch and waits for
-                // assets again.
-                hasConfig_beenCalled = false;
+                // Marks setup done, so later calls skip straight to NextStepContainers.
+                hasConfig_beenCalled = true;
                 AssetsLoadWaiter.AddLoadCallback(delegate { NextStepContainers(_chapter, stepNum, asDebug, callStepParameters, fromSave); });
                 // Returning keeps the step from running both now and from the asset callback.
                 return;
@@ -570,9 +568,8 @@ namespace IFSCL
                 Debug.Log("NOTFOUND" + _chapter.id);
                 ChapterManager.currentChapter = _chapter;
                 ChapterConfig.Fetch(_chapter.id, true).ApplyContainers();
-                // The flag stays false, so each call repeats this setup and waits for assets
-                // again.
-                hasConfig_beenCalled = false;
+                // Marks setup done, so later calls skip straight to NextStepContainers.
+                hasConfig_beenCalled = true;
                 AssetsLoadWaiter.WaitForAssets(delegate { NextStepContainers(_chapter, stepNum, asDebug, callStepParameters, fromSave); });
                 // Returning keeps the step from running both now and from the asset callback.
                 return;
