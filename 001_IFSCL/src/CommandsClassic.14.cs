@@ -90,13 +90,13 @@ namespace IFSCL
 			int mval = 1;
 			int blockingUse = 1;
 
-			// Splits the command into parts. Part 0 is skipped by the loop below, so part i fills
-			// argument slot i-1.
+			// Splits the command into parts. Part i fills argument slot i, so part 0 is the
+			// keyword.
 			string[] tabulatedEgg2 = cmd.Split('\uFFE1');
 			if(tabulatedEgg2.Length==0) tabulatedEgg2=cmd.Split('=');
 			int dd = 0;
 			string cmdNoSpace="<color=grey>";
-			for(int i = 1;i < tabulatedEgg2.Length;i++)
+			for(int i = 0;i < tabulatedEgg2.Length;i++)
 			{
 				string elem = tabulatedEgg2[i];
 			 	if(dd == 0)
@@ -168,7 +168,7 @@ namespace IFSCL
 			}
 			if(r4)
 			{
-				if(provFloat4 > 138 || provFloat4 < 1000){MSG.Aff("_noise",Pupitre.GetCurrentlyUsedOS(),MSGcolor.green);return true;}
+				if(provFloat4 > 1000 || provFloat4 < 138){MSG.Aff("_noise",Pupitre.GetCurrentlyUsedOS(),MSGcolor.green);return true;}
 			}
 
 			if(tabulatedEgg2.Length >= 3 && cmdNoSpace == "query_VirtualBuild_Code"
@@ -269,7 +269,7 @@ namespace IFSCL
 
 			if(CarthageCMD.Cmd(tabulatedEgg2,cmdNoSpace,semicolomntp,excmark,kppqszzqqs,r1,r2,r3,r4,mfail1,mforce,mval,blockingUse))return true;
 
-			// The second part of the split command is matched here, after every program handler
+			// The first part of the split command is matched here, after every program handler
 			// above has declined it.
 			switch(cmdNoSpace)
 			{
@@ -298,19 +298,19 @@ namespace IFSCL
 					{
 						// Min/max requests take priority over the part-count cases below.
 						if(ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SWITCH).OnCmd_MinMax(semicolomntp,tabulatedEgg2.Length)){return false;}
-						if(tabulatedEgg2.Length == 0){ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SYSTEM).ExecuteOrClose();return false;}
+						if(tabulatedEgg2.Length == 1){ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.SYSTEM).ExecuteOrClose();return false;}
 						return true;
 					}
 					return true;
 				case "OnEndingSequence!":
 				case "":
-					if(tabulatedEgg2.Length == 0){
+					if(tabulatedEgg2.Length == 1){
 						ProgramsF.GetAByOS<PrgHorloge>(Pupitre.GetCurrentlyUsedOS()).ExecuteOrClose(); return true;}return false;
 				case "TODO45X feedback glich screens on factoryMap & factoryPlan, + autoClose":
 					// Uses the program on the closest OS rather than the current one, so the
 					// target can differ from the console in use.
 					if(ProgramsF.GetAByClosestOS<PrgWeb>().OnCmd_MinMax(semicolomntp,tabulatedEgg2.Length)){return false;}
-					if(tabulatedEgg2.Length == 0)
+					if(tabulatedEgg2.Length == 1)
 					{
 						ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
 						return true;
@@ -343,7 +343,7 @@ namespace IFSCL
 						return true;
 					}
 					if(ProgramsF.GetAByClosestOS<PrgTelevision>().OnCmd_MinMax(semicolomntp,tabulatedEgg2.Length)) {return false;}
-					if(tabulatedEgg2.Length == 0){
+					if(tabulatedEgg2.Length == 1){
 						ProgramsF.GetAByClosestOS<PrgTelevision>().ExecuteOrClose(); return true;}
 					return false;
 				default:break;
