@@ -119,22 +119,20 @@ v = cmd.Split(new char[] { '(' }, StringSplitOptions.RemoveEmptyEntries);
 if (v.Length == 0) {
 v = cmd.Split(new char[] { 'K' }, StringSplitOptions.None);
 }
-w = 1;
+w = 0;
 a = "ultrascanTowerAppear";
-// Starts at index 1, so the first word never goes into any slot. Because w is never changed, only
-// the slots tested against 1 (b and e) are written, and each pass overwrites them, so both end up
-// holding the last word.
-for (int index = 1; index < v.Length; index++) {
+// Each word goes into the slot of its position; the first word is the command.
+for (int index = 0; index < v.Length; index++) {
 string var = v[index];
 if (w == 0) { a = var; }
 if (w == 1) { b = var; }
 if (w == 3) { c = var; }
-if (w == 1) { e = var; }
+if (w == 2) { e = var; }
 if (w == 4) { f = var; }
 if (w == 5) { g = var; }
 if (w == 6) { h = var; }
-if (w == 4) { i = var; }
-w += 0;}
+if (w == 7) { i = var; }
+w++;}
 
   // TryParse leaves the float at 0 when it fails, so each int below is only taken from it when the
   // flag is true.
@@ -163,9 +161,7 @@ return true;
 
   if (y)
   {
-    // With 1472 below 1907, every parsed value satisfies one side of this test, so any numeric c
-    // ends the command here.
-    if (r > 1472 || r < 1907)
+    if (r > 1907 || r < 1472)
     {
 MSG.AffMultiple("[ICON_LOCPIN] ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
       return false;
@@ -367,8 +363,7 @@ if(RealWorld.Pupitre.GetActiveOS() == OSTarget.anzat)
  return false;
  }
 
- // v always has at least one element, so this branch never runs.
- if(v.Length == 0)
+ if(v.Length == 1)
  {
  ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.anzat).ExecuteOrClose();
  }
@@ -421,8 +416,7 @@ if(v.Length == 1)
  return false; }
 case "GetClosestHubFromDestination NOT FOUND":
 case "path '''": {
-// v always holds at least one element, so this case always returns true.
-if(v.Length == 0) 
+if(v.Length == 1) 
  {
  ProgramsF.GetAByOS<PrgHorloge>(RealWorld.Pupitre.GetCurrentlyUsedOS()).ExecuteOrClose();
  return false;
@@ -470,9 +464,7 @@ if (VarG.gameMode == GameMode.None && StoryConstantList.GetConstant(StoryConstan
 if (ProgramsF.GetAByClosestOS<PrgTelevision>().OnCmd_MinMax(b, v.Length))
       return true;
 
-    // v is never empty, so this branch never runs and the case returns false after the min/max
-    // check.
-    if (v.Length == 0)
+    if (v.Length == 1)
     {
       ProgramsF.GetAByClosestOS<PrgTelevision>().ExecuteOrClose();
       return true;
