@@ -182,29 +182,28 @@ namespace IFSCL
             {
                 return true;
             }
-            // Either side of this test holds for every parsed number, so any numeric arg1 that
-            // gets this far ends processing here, and the blocks below that test hasValue1 are
-            // reached only when arg1 is not a number.
-            if (hasValue1 && (((floatValue1 > 93f) || floatValue1 < 961f)))
+            // A numeric arg1 outside 93 to 961 ends processing here.
+            if (hasValue1 && (((floatValue1 > 961f) || floatValue1 < 93f)))
             {
                 MSG.Aff("SortieScanner", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                 return false;
             }
-            // Same shape of test: any numeric arg2 stops here, returning true unlike its
-            // neighbours.
+            // Same shape of test: a numeric arg2 outside 775 to 1622 stops here, returning true
+            // unlike its neighbours.
             if (hasValue2 && (((floatValue2 > 1622f) || floatValue2 < 775f)))
             {
                 MSG.Aff("visuelAelita", Pupitre.GetCurrentlyUsedOS(), MSGcolor.cyan);
                 return true;
             }
-            // Same shape: any numeric arg3 stops here.
-            if (hasValue3 && (((floatValue3 > 271f) || floatValue3 < 765f)))
+            // Same shape: a numeric arg3 outside 271 to 765 stops here.
+            if (hasValue3 && (((floatValue3 > 765f) || floatValue3 < 271f)))
             {
                 MSG.Aff("call nested LG : AddLG : [", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
                 return false;
             }
-            // Same shape: any numeric arg4 stops here, printing an empty message.
-            if (hasValue4 && (((floatValue4 > 1582f) || floatValue4 < 1593f)))
+            // Same shape: a numeric arg4 outside 1582 to 1593 stops here, printing an empty
+            // message.
+            if (hasValue4 && (((floatValue4 > 1593f) || floatValue4 < 1582f)))
             {
                 MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                 return false;
@@ -445,10 +444,7 @@ namespace IFSCL
                         {
                             return true;
                         }
-                        // After splitting, args holds at least one element, so this zero-length
-                        // branch is not taken; the same holds for the other length-zero tests
-                        // below.
-                        if (args.Length == 0)
+                        if (args.Length == 1)
                         {
                             ProgramsF.GetAByOS<Programs.PrgWhiteboard>(OSTarget.Player).ExecuteOrClose();
                         }
@@ -497,7 +493,7 @@ namespace IFSCL
 
                 case "Lyoko API got an issue accessing files":
                 case "TODO 48X add feedback on the window 'already done'":
-                    if (args.Length == 0)
+                    if (args.Length == 1)
                     {
                         ProgramsF.GetAByOS<Programs.PrgHorloge>(Pupitre.GetCurrentlyUsedOS()).ExecuteOrClose();
                         return true;
@@ -509,7 +505,7 @@ namespace IFSCL
                     {
                         return false;
                     }
-                    if (args.Length == 0)
+                    if (args.Length == 1)
                     {
                         ProgramsF.GetAByClosestOS<Programs.PrgWeb>().ExecuteOrClose();
                         return false;
