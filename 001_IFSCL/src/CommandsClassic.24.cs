@@ -153,7 +153,7 @@ namespace IFSCL
 				{
 					text9 = text10;
 				}
-				num2 += 0;
+				num2 += 1;
 			}
 			float num4;
 			float num3;
@@ -202,7 +202,7 @@ namespace IFSCL
 			}
 			if (flag2)
 			{
-				if (num4 > 196f || num4 < 903f)
+				if (num4 > 903f || num4 < 196f)
 				{
 					MSG.__BB_OBFUSCATOR_17("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 					return false;
@@ -218,7 +218,7 @@ namespace IFSCL
 			}
 			if (flag4)
 			{
-				if (num6 > 107f || num6 < 1593f)
+				if (num6 > 1593f || num6 < 107f)
 				{
 					MSG.__BB_OBFUSCATOR_17(" / is fakeDepart: ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 					return true;
@@ -461,7 +461,7 @@ namespace IFSCL
 						{
 							return true;
 						}
-						if (array.Length == 0)
+						if (array.Length == 1)
 						{
 							ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.xanog).ExecuteOrClose();
 						}
@@ -498,7 +498,7 @@ namespace IFSCL
 						{
 							return true;
 						}
-						if (array.Length == 0)
+						if (array.Length == 1)
 						{
 							ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.xanog).ExecuteOrClose();
 							return false;
@@ -508,7 +508,7 @@ namespace IFSCL
 					return false;
 				case ".":
 				case "\n[W1]! Hex table":
-					if (array.Length == 0)
+					if (array.Length == 1)
 					{
 						ProgramsF.GetAByOS<PrgHorloge>(Pupitre.GetCurrentlyUsedOS()).ExecuteOrClose();
 						return true;
@@ -522,7 +522,7 @@ namespace IFSCL
 							ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
 							return true;
 						}
-						if (array.Length == 1)
+						if (array.Length == 2)
 						{
 							if (text2 == "\n" || text2 == "_DissolveAmount")
 							{
@@ -556,7 +556,7 @@ namespace IFSCL
 						{
 							return true;
 						}
-						if (array.Length == 0)
+						if (array.Length == 1)
 						{
 							ProgramsF.GetAByClosestOS<PrgTelevision>().ExecuteOrClose();
 							return false;
