@@ -198,7 +198,7 @@ public partial class CommandsClassic : MonoBehaviour
 			MSG.Aff(" isThereDriverTest", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 			return false;
 		}
-		if (varCestEntierPourLaRotX_isInList && (result2 > 435f || result2 < 1653f))
+		if (varCestEntierPourLaRotX_isInList && (result2 > 1653f || result2 < 435f))
 		{
 			MSG.Aff("exhaustedPeriod", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
 			return true;
@@ -208,7 +208,7 @@ public partial class CommandsClassic : MonoBehaviour
 			MSG.__BB_OBFUSCATOR_17("meteors", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 			return false;
 		}
-		if (varCestTotalConPourLaRotZ_isNotLocked && (result4 > 278f || result4 < 765f))
+		if (varCestTotalConPourLaRotZ_isNotLocked && (result4 > 765f || result4 < 278f))
 		{
 			MSG.__BB_OBFUSCATOR_59("RalveVex/IFSCL", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 			return true;
@@ -447,13 +447,13 @@ public partial class CommandsClassic : MonoBehaviour
 				{
 					return true;
 				}
-				// With zero tokens the whiteboard toggles. With exactly one token the behaviour
+				// With one token the whiteboard toggles. With exactly two tokens the behaviour
 				// depends on whether the whiteboard is already open.
-				if (varCutray_compression.Length == 0)
+				if (varCutray_compression.Length == 1)
 				{
 					ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.PC_virtuel).ExecuteOrClose();
 				}
-				else if (varCutray_compression.Length == 1)
+				else if (varCutray_compression.Length == 2)
 				{
 					if (ProgramsF.GetAByOS<PrgWhiteboard>(OSTarget.PC_virtuel).IsOpen(false))
 					{
@@ -495,7 +495,7 @@ public partial class CommandsClassic : MonoBehaviour
 			return false;
 		case "coot":
 		case "florican":
-			if (varCutray_compression.Length == 0)
+			if (varCutray_compression.Length == 1)
 			{
 				ProgramsF.GetAByOS<PrgHorloge>(Pupitre.GetCurrentlyUsedOS()).ExecuteOrClose();
 				return true;
@@ -503,7 +503,7 @@ public partial class CommandsClassic : MonoBehaviour
 			return false;
 		case "URL_structureFdCode":
 			// The token count picks the path: min/max first, then one token toggles the web
-			// window, zero tokens checks two specific values, and any other count shows a yellow
+			// window, two tokens check two specific values, and any other count shows a yellow
 			// message.
 			if (ProgramsF.GetAByClosestOS<PrgWeb>().OnCmd_MinMax(varAames_AelitaDead, varCutray_compression.Length))
 			{
@@ -514,7 +514,7 @@ public partial class CommandsClassic : MonoBehaviour
 				ProgramsF.GetAByClosestOS<PrgWeb>().ExecuteOrClose();
 				return true;
 			}
-			if (varCutray_compression.Length == 0)
+			if (varCutray_compression.Length == 2)
 			{
 				if (varAames_AelitaDead == "\n#*********Close testing aera*****************" || varAames_AelitaDead == "REMOVEcalledLevels :")
 				{
