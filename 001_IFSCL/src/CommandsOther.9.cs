@@ -4,13 +4,12 @@ using UnityEngine;
 namespace IFSCL {
     public partial class CommandsOther : MonoBehaviour {
         /// <summary>
-        /// Runs one typed command and shows its message. Returns true only when a command in the
-        /// first group arrives while a game mode is active. Every other path returns false,
-        /// including commands that did show a message.
+        /// Runs one typed command and shows its message. Returns true for a listed command, and
+        /// false for "lab" and for any command not listed.
         /// </summary>
         public static bool __BB_OBFUSCATOR_3(string cmd) {
-            // Starts false, so any case that does not set it returns false.
-            bool cipher = false;
+            // Starts true, so any case that does not set it returns true.
+            bool cipher = true;
             // Matching is exact and case-sensitive, and leading or trailing spaces count. A null
             // cmd matches no case and takes the default branch.
             switch (cmd) {
@@ -294,8 +293,7 @@ namespace IFSCL {
                 // message. It acts on the Skidbladnir instance and shows no text.
                 case "lab":
                     IFSCL.Skid.Skidbladnir.instance.__BB_OBFUSCATOR_45();
-                    // This is set explicitly, but the value was already false, so "lab" always
-                    // returns false.
+                    // This is set explicitly, so "lab" always returns false.
                     cipher = false;
                     break;
                 // Any command not listed above, and a null command, shows nothing and returns
@@ -304,8 +302,8 @@ namespace IFSCL {
                     cipher = false;
                     break;
             }
-            // A caller that treats false as "unrecognised" will get it for every listed command
-            // except the first group with a game mode active.
+            // A caller that treats false as "unrecognised" gets it only for "lab" and for
+            // commands not listed.
             return cipher;
         }
     }
