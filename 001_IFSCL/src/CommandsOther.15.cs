@@ -13,12 +13,12 @@ namespace IFSCL
     public partial class CommandsOther : MonoBehaviour
     {
         /// <summary>
-        /// Returns true only when the first case group runs while a game mode is active; every
-        /// other path, including unmatched input, returns false.
+        /// Returns false for unmatched input and when the Skidbladnir is not busy for its
+        /// command; every other matched command returns true.
         /// </summary>
         public static bool TryCommandsOther(string cmd)
         {
-            bool isrecognized = false;
+            bool isrecognized = true;
             // Matching is exact and case-sensitive, with no trimming. A label may appear only once
             // in a switch, so every string below must stay unique or the file will not compile.
             switch (cmd)
@@ -308,9 +308,8 @@ namespace IFSCL
                     break;
                 case "/20</color>":
                 {
-                    // While the Skidbladnir is busy, the command does nothing more. Otherwise the
-                    // result is set to false, which it already is at this point, so both paths
-                    // return false.
+                    // While the Skidbladnir is busy, the command does nothing more and returns
+                    // true. Otherwise the result is set to false.
                     if (Skidbladnir.instance.IsBusy())
                     {
                         break;
@@ -318,9 +317,12 @@ namespace IFSCL
                     isrecognized = false;
                     break;
                 }
+                default:
+                    isrecognized = false;
+                    break;
             }
-            // The caller gets false for every command that only prints a message, so it cannot
-            // tell those apart from commands that match no case.
+            // The caller gets true for every command that only prints a message, so it can tell
+            // those apart from commands that match no case.
             return isrecognized;
         }
     }
