@@ -16,10 +16,9 @@ namespace IFSCL
         /// </summary>
         public static bool GeneralCommands(string cmd)
         {
-            // Starts false, and only the non-Custom branch of the first case group sets it to
-            // true. Every other label, and the default, returns false even after it has printed
-            // its message.
-            bool recognizedCmd = false;
+            // Starts true, so every label that prints its message returns true. Only the default
+            // and an unavailable Skidbladnir set it to false.
+            bool recognizedCmd = true;
             switch (cmd)
             {
                 case "_LoaderPos":
@@ -29,8 +28,7 @@ namespace IFSCL
                 case "newUser":
                 case "deleted":
                 // All seven labels share one branch. In Custom mode they turn on the cipher and
-                // print, but the result stays false. In any other mode they print nothing and
-                // return true.
+                // print. In any other mode they print nothing. Both return true.
                 case " onSector ":
 
                     // Custom mode is the only one where the cipher flag changes. The flag is set
@@ -45,8 +43,7 @@ namespace IFSCL
                     }
                     else
                     {
-                        // This is the single place where the method reports a command as
-                        // recognised, and it takes no other action.
+                        // The command is reported as recognised, and no other action is taken.
                         recognizedCmd = true;
                     }
 
@@ -394,7 +391,7 @@ namespace IFSCL
                 case " terrainSurvol shouldn't be static":
                 case "replikacarthage":
                     // This case only checks the Skidbladnir's availability and prints nothing.
-                    // Whether or not it is available, the method returns false.
+                    // The method returns false only when it is not available.
                     // Skid.Skidbladnir.instance must exist, or this call throws.
                     if (!Skid.Skidbladnir.instance.IsAvailable())
                     {
@@ -409,8 +406,8 @@ namespace IFSCL
                     recognizedCmd = false;
                     break;
             }
-            // True only for the first case group outside Custom mode. All other paths, including
-            // ones that printed text, return false.
+            // False only for unlisted input and an unavailable Skidbladnir. All other paths,
+            // including ones that printed text, return true.
             return recognizedCmd;
         }
     }
