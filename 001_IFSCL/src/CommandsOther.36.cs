@@ -7,15 +7,13 @@ namespace IFSCL
 	public partial class CommandsOther : MonoBehaviour
 	{
 		/// <summary>
-		/// Maps a terminal command string to its on-screen response. Returns true only when the
-		/// first group of commands is entered outside GameMode.None, and false for every other
-		/// command, including unknown ones.
+		/// Maps a terminal command string to its on-screen response. Returns true for every listed
+		/// command, and false for unknown ones.
 		/// </summary>
 		public static bool __BB_OBFUSCATOR_40(string cmd)
 		{
-			// Every case except the first group leaves this false, so the default branch only
-			// restates the starting value.
-			bool result = false;
+			// Every case leaves this true, and only the default branch sets it to false.
+			bool result = true;
 			// Matching is ordinal and exact, so case, leading spaces and trailing spaces all
 			// count. For example "ok" matches but "ok " and "OK" fall to the default branch.
 			switch (cmd)
@@ -30,7 +28,7 @@ namespace IFSCL
 			case "quail":
 			case "detruire SC ":
 				// These commands act only when no game mode is active. Under any other mode they
-				// do nothing here and return true, leaving the caller to handle them.
+				// do nothing here and return true.
 				if (VarG.gameMode == GameMode.None)
 				{
 					// The flag is set before the television call, so that call already runs with
@@ -305,9 +303,8 @@ namespace IFSCL
 				Skidbladnir.instance.TrySpecialMove();
 				break;
 			default:
-				// Unknown commands print nothing and return false, the same result as most handled
-				// commands, so the return value alone cannot tell a recognised command from an
-				// unknown one.
+				// Unknown commands print nothing and return false, unlike handled commands, so the
+				// return value alone tells a recognised command from an unknown one.
 				result = false;
 				break;
 			}
