@@ -8,15 +8,14 @@ namespace IFSCL{
 public partial class CommandsOther : MonoBehaviour{
 			
 	/// <summary>
-	/// Returns true only when a command from the first group runs while a game mode is set. Every
-	/// other path, including unknown or null input, returns false. A null cmd matches no case
+	/// Returns true for a listed command, and false for unknown or null input and when the
+	/// Skidbladnir is not available for its command. A null cmd matches no case
 	/// label: "null" is a literal four-character string, and the when-guards compare against
 	/// non-null text, so null falls through to default.
 	/// </summary>
 	public static bool ProcessCommand(string cmd){
-	// Starts false and is raised in one place only, so the return value is false unless a branch
-	// below sets it.
-	bool result=false;
+	// Starts true, so the return value is true unless a branch below lowers it.
+	bool result=true;
 		switch(cmd)
 		{
 			case "Tourner360":
@@ -30,8 +29,7 @@ public partial class CommandsOther : MonoBehaviour{
 			case "scStatus_Off":
 			{
 				// With no game mode, the group switches the television on and prints to the
-				// desktop, but leaves result false. So an accepted command in this state is still
-				// reported as not accepted.
+				// desktop, and leaves result true.
 				if(VarG.gameMode == GameMode.None)
 				{
 					// The flag is set before Activate runs, so it is already true if the
@@ -74,8 +72,8 @@ public partial class CommandsOther : MonoBehaviour{
 				break;
 			}
 
-			// The cases from here on only print one message each and leave result false. Whether
-			// the command was recognised therefore cannot be told from the return value.
+			// The cases from here on only print one message each and leave result true. Whether
+			// the command was recognised can therefore be told from the return value.
 			case "???":
 				MSG.AffMultiple_OnCurrent("_Strength", MSGcolor.blue, OSTarget.Desk);
 				break;
@@ -391,8 +389,7 @@ public partial class CommandsOther : MonoBehaviour{
 			case "uploadingStructuredFd":
 			case var _ when cmd == "":
 				{
-					// Assigning false here matches the value result already holds, so this command
-					// returns false whether or not the vehicle is available.
+					// This command returns false only when the vehicle is not available.
 					if(!IFSCL.Skid.Skidbladnir.instance.IsAvailable())
 						result = false;
 					break;
