@@ -8,16 +8,16 @@ namespace IFSCL
     public partial class CommandsOther : MonoBehaviour
     {
         /// <summary>
-        /// Maps a typed command to its effect and returns true only when the caller should
-        /// continue. Matching is exact and case-sensitive: no trimming or case folding is done, so
-        /// a leading or trailing space makes a different command. Unknown commands fall to the
-        /// default case, print nothing and return false.
+        /// Maps a typed command to its effect and returns true when it handled it. Matching is
+        /// exact and case-sensitive: no trimming or case folding is done, so a leading or trailing
+        /// space makes a different command. Unknown commands fall to the default case, print
+        /// nothing and return false.
         /// </summary>
         public static bool __BB_OBFUSCATOR_13(string cmd)
         {
-            // The result starts false and only the last case group can set it true; every other
-            // command leaves it false, and so does the first group when the game mode is not None.
-            bool flag = false;
+            // The result starts true; only the default and the first group when the game mode is
+            // not None set it false.
+            bool flag = true;
             switch (cmd)
             {
                 case "\nwt. access:":
@@ -380,8 +380,8 @@ namespace IFSCL
                     break;
 
                 // Reaching the default case means the command was not recognised. Nothing is
-                // printed, and false is returned just as it is for recognised commands that do not
-                // set the flag.
+                // printed, and false is returned, unlike recognised commands that do not set the
+                // flag.
                 default:
                     flag = false;
                     break;
