@@ -16,10 +16,10 @@ namespace IFSCL
         /// </summary>
         public static bool Execute(string cmd)
         {
-            // Stays false for every command except the special-move case, so callers can't treat
-            // the return value as "command recognised"; a displayed reply and an unknown command
-            // both give false.
-            bool result = false;
+            // Stays true for every listed command except the no-mode group typed in a game mode,
+            // so callers can treat the return value as "command recognised"; an unknown command
+            // gives false.
+            bool result = true;
             switch (cmd)
             {
                 case "down":
@@ -147,9 +147,7 @@ namespace IFSCL
                     break;
                 case "</color>":
                 case "revising_archival_films":
-                    // This is the only place that can make Execute return true: it happens only
-                    // when the special move is refused, and a successful move returns false
-                    // exactly like every other case.
+                    // Both a refused and a successful special move return true.
                     if (Skidbladnir.instance.TrySpecialMove())
                     {
                         break;
@@ -336,8 +334,7 @@ namespace IFSCL
                 case "OnLwLostFollowup":
                     MSG.AffMultiple_OnCurrent("ImpoTransporteur", MSGcolor.blue, OSTarget.Web);
                     break;
-                // Unknown commands print nothing and return false, the same value most known
-                // commands return.
+                // Unknown commands print nothing and return false, unlike known commands.
                 default:
                     result = false;
                     break;
