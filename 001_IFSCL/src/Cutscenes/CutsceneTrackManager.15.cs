@@ -619,13 +619,13 @@ namespace IFSCL.Cutscenes
         }
 
 		/// <summary>
-		/// Puts the given camera object on the first clip of each activation track, then rebuilds and resumes the director.
+		/// Binds the given camera object to each activation track that has a clip, then rebuilds and resumes the director.
 		/// </summary>
 		public static void SetClipToClamp(CinemachineVirtualCamera _vcam, TimelineAsset _valueTimelineAsset, PlayableDirector _playableDirector)
 		{
 
-			// Only the first clip of each activation track gets the camera; a null camera clears
-			// its asset.
+			// Each activation track that has a clip is bound to the camera; a null camera clears
+			// the binding.
 			foreach (TrackAsset trackAsset in _valueTimelineAsset.GetOutputTracks())
 			{
 
@@ -647,9 +647,9 @@ namespace IFSCL.Cutscenes
 						{
 
 							if (_vcam == null)
-								clip.asset = null;
+								_playableDirector.SetGenericBinding(trackAsset, null);
 							else
-									clip.asset = _vcam.gameObject;
+									_playableDirector.SetGenericBinding(trackAsset, _vcam.gameObject);
 
 
 						}
@@ -665,7 +665,7 @@ namespace IFSCL.Cutscenes
 
 			// prise en compte du tout dernier changement
 			_playableDirector.RebuildGraph();
-			// Rebuild is required so the graph picks up the changed clip assets; Resume then
+			// Rebuild is required so the graph picks up the changed bindings; Resume then
 			// continues from the current time.
 			_playableDirector.Resume();
 		}
