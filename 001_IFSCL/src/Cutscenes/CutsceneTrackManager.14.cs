@@ -278,11 +278,12 @@ namespace IFSCL.Cutscenes
                             if (CameraBrain.instance == null)
                             {
                                 //load cameraBrain
-                                CameraBrain.instance = GameObject.Find("purple_1").GetComponent<CameraBrain>();
+                                CameraBrain.instance = GameObject.Find("purple_1")?.GetComponent<CameraBrain>();
                             }
                             if (CameraBrain.instance == null)
                             {
                                 MSG.AffCriticalInfo("gardien non détruit par le fenleren car il utilise son pouvoir");
+                                continue;
                             }
 
                             if (CameraBrain.instance.cineBrain == null)
@@ -292,8 +293,7 @@ namespace IFSCL.Cutscenes
                             }
                         }
                         // The binding is made even after the errors above have been reported. A
-                        // missing brain therefore leaves the track bound to null, or throws if the
-                        // instance itself is null.
+                        // missing brain therefore leaves the track bound to null.
                         _playableDirector.SetGenericBinding(_trackAssetElement, CameraBrain.instance.cineBrain);
 
                         foreach (var _itemClip in _trackAssetElement.GetClips())
