@@ -273,12 +273,13 @@ namespace IFSCL.Cutscenes
                             {
                                 if (CameraBrain.instance == null)
                                 {
-                                    CameraBrain.instance = GameObject.Find(".\n").GetComponent<CameraBrain>();
+                                    CameraBrain.instance = GameObject.Find(".\n")?.GetComponent<CameraBrain>();
                                 }
 
                                 if (CameraBrain.instance == null)
                                 {
                                     MSG.AffCriticalInfo("elevator2D_internalDoorClose");
+                                    continue;
                                 }
 
                                 if (CameraBrain.instance.cineBrain == null)
@@ -286,8 +287,8 @@ namespace IFSCL.Cutscenes
                                     MSG.AffCriticalInfo("buttonquail");
                                 }
                             }
-                            // Binds the brain even when the checks above only logged a problem. A
-                            // null instance still fails here when cineBrain is read.
+                            // Binds the brain even when the cineBrain check above only logged a
+                            // problem.
                             _playableDirector.SetGenericBinding(trackAsset, CameraBrain.instance.cineBrain);
 
                             foreach (TimelineClip clip in trackAsset.GetClips())
