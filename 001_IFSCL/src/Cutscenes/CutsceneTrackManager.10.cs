@@ -248,17 +248,18 @@ namespace IFSCL.Cutscenes
 							// so it is looked up by scene object name.
 							if (CameraBrain.instance == null)
 							{
-								CameraBrain.instance = GameObject.Find("END").GetComponent<CameraBrain>();
+								CameraBrain.instance = GameObject.Find("END")?.GetComponent<CameraBrain>();
 							}
 							if (CameraBrain.instance == null) {
 								MSG.AffCriticalInfo("item");
+								continue;
 							}
 							if (CameraBrain.instance.cineBrain == null) {
 								MSG.AffDebugInfo("");
 							}
 						}
 
-						// Bound after the checks above whatever their result. The checks only log.
+						// Bound after the cineBrain check above whatever its result. That check only logs.
 						_playableDirector.SetGenericBinding(trackAsset, CameraBrain.instance.cineBrain);
 
 						foreach (TimelineClip clip in trackAsset.GetClips())
