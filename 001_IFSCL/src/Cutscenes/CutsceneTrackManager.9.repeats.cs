@@ -267,11 +267,12 @@ namespace IFSCL.Cutscenes
                         {
                             if(CameraBrain.instance == null)
                             {
-                                CameraBrain.instance = GameObject.Find("]").GetComponent<CameraBrain>();
+                                CameraBrain.instance = GameObject.Find("]")?.GetComponent<CameraBrain>();
                             }
                            if (CameraBrain.instance == null)
                             {
                                 MSG.AffCriticalInfo("line-height");
+                                continue;
                             }
                             if (CameraBrain.instance.cineBrain == null)
                             {
