@@ -249,9 +249,9 @@ namespace IFSCL.Cutscenes
                         {
                             if (CameraBrain.instance == null)
                             {
-                                CameraBrain.instance = GameObject.Find("Awake").GetComponent<CameraBrain>();
+                                CameraBrain.instance = GameObject.Find("Awake")?.GetComponent<CameraBrain>();
                             }
-                            if (CameraBrain.instance == null) MSG.AffCriticalInfo(" is NULL");
+                            if (CameraBrain.instance == null) { MSG.AffCriticalInfo(" is NULL"); continue; }
 
                              if (CameraBrain.instance.cineBrain == null)
                             {
