@@ -414,12 +414,13 @@ namespace IFSCL.Cutscenes
                             if (CameraBrain.instance == null)
                             {
                                 CameraBrain.instance = GameObject.Find("save")
-                                    .GetComponent<CameraBrain>();
+                                    ?.GetComponent<CameraBrain>();
                             }
 
                             if (CameraBrain.instance == null)
                             {
                                 MSG.AffCriticalInfo("hiroki");
+                                continue;
                             }
 
                             if (CameraBrain.instance.cineBrain == null)
