@@ -15,9 +15,8 @@ namespace IFSCL.Cutscenes
     {
         #region BINDING
         /// <summary>
-        /// Only the first clip of each activation track gets the camera's GameObject as its asset;
-        /// later clips keep the asset they already have. A null camera clears that first clip's
-        /// asset.
+        /// Each activation track that has a clip is bound to the camera's GameObject; the clips
+        /// keep their own assets. A null camera clears the binding.
         /// </summary>
         public static void AssignBindingsActiveVCAMReplacement(CinemachineVirtualCamera _vcam, TimelineAsset _valueTimelineAsset, PlayableDirector _playableDirector)
         {
@@ -39,16 +38,16 @@ namespace IFSCL.Cutscenes
                         {
                             if(_vcam == null)
                             {
-                                (_clip.asset) = null;
+                                _playableDirector.SetGenericBinding(track, null);
                             }
-                            else _clip.asset = _vcam.gameObject;
+                            else _playableDirector.SetGenericBinding(track, _vcam.gameObject);
                         }
                         _countClips++;
                     }
                 }
             }
-            // The graph is rebuilt after the clip assets change so the director plays the new
-            // assets, then resumes from where it was.
+            // The graph is rebuilt after the bindings change so the director plays the new
+            // bindings, then resumes from where it was.
             _playableDirector.RebuildGraph();
             _playableDirector.Resume();
         }
@@ -74,9 +73,9 @@ namespace IFSCL.Cutscenes
                         {
                             if(_vcam == null)
                             {
-                                (_clip.asset) = null;
+                                _playableDirector.SetGenericBinding(track, null);
                             }
-                            else _clip.asset = _vcam.gameObject;
+                            else _playableDirector.SetGenericBinding(track, _vcam.gameObject);
                         }
                         _countClips++;
                     }
@@ -86,8 +85,8 @@ namespace IFSCL.Cutscenes
             _playableDirector.Resume();
         }
         /// <summary>
-        /// This follows the same steps as AssignBindingsActiveVCAMReplacement: only the first clip
-        /// of each activation track gets the camera's GameObject, or null when no camera is given.
+        /// This follows the same steps as AssignBindingsActiveVCAMReplacement: each activation track
+        /// that has a clip is bound to the camera's GameObject, or to null when no camera is given.
         /// </summary>
         public static void AssignBindingsVCam(CinemachineVirtualCamera _vcam, TimelineAsset _valueTimelineAsset, PlayableDirector _playableDirector)
         {
@@ -105,9 +104,9 @@ namespace IFSCL.Cutscenes
                         {
                             if(_vcam == null)
                             {
-                                (_clip.asset) = null;
+                                _playableDirector.SetGenericBinding(track, null);
                             }
-                            else _clip.asset = _vcam.gameObject;
+                            else _playableDirector.SetGenericBinding(track, _vcam.gameObject);
                         }
                         _countClips++;
                     }
