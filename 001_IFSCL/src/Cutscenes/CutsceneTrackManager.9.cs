@@ -252,7 +252,7 @@ namespace IFSCL.Cutscenes
                     DebugLogList.LogCutscene("time_InstallEnds DATE = " + _track.name);
 
                     IEnumerable<TimelineClip> clips = _track.GetClips();
-                    // Only the first clip of each activation track, in GetClips order, is changed.
+                    // Each activation track is bound once, at its first clip in GetClips order.
                     int i = 0;
 
                     foreach (TimelineClip _clip in clips)
@@ -261,13 +261,13 @@ namespace IFSCL.Cutscenes
                         {
                             if (_vcam == null)
                             {
-                                // A null camera clears the clip rather than leaving the previous
-                                // target in place.
-                                _clip.asset = null;
+                                // A null camera clears the binding rather than leaving the
+                                // previous target in place.
+                                _playableDirector.SetGenericBinding(_track, null);
                             }
                             else
                             {
-                                _clip.asset = _vcam.gameObject;
+                                _playableDirector.SetGenericBinding(_track, _vcam.gameObject);
                             }
                         }
                         i++;
@@ -275,7 +275,7 @@ namespace IFSCL.Cutscenes
                 }
             }
 
-            // Rebuild so the activation playable sees the changed clip, then resume where playback
+            // Rebuild so the activation playable sees the changed binding, then resume where playback
             // was.
             _playableDirector.RebuildGraph();
             _playableDirector.Resume();
@@ -303,11 +303,11 @@ namespace IFSCL.Cutscenes
                         {
                             if (_vcam == null)
                             {
-                                _clip.asset = null;
+                                _playableDirector.SetGenericBinding(_track, null);
                             }
                             else
                             {
-                                _clip.asset = _vcam.gameObject;
+                                _playableDirector.SetGenericBinding(_track, _vcam.gameObject);
                             }
                         }
                         i++;
@@ -350,11 +350,11 @@ namespace IFSCL.Cutscenes
                         {
                             if (_vcam == null)
                             {
-                                _clip.asset = null;
+                                _playableDirector.SetGenericBinding(_track, null);
                             }
                             else
                             {
-                                _clip.asset = _vcam.gameObject;
+                                _playableDirector.SetGenericBinding(_track, _vcam.gameObject);
                             }
                         }
                         i++;
