@@ -6,13 +6,12 @@ namespace IFSCL
 	{
 		/// <summary>
 		/// Matches the typed command exactly against each case label, which is case-sensitive with
-		/// no trimming. It returns false only when a first-group command arrives while a game mode
-		/// is active; every other path, including unknown commands, returns true.
+		/// no trimming. It returns false when a first-group command arrives while a game mode
+		/// is active, and for an unknown command; every other path returns true.
 		/// </summary>
 		public static bool __BB_OBFUSCATOR_38(string cmd)
 		{
-			// Starts as true so that every case which does not touch it, and the default, counts
-			// as handled.
+			// Starts as true so that every case which does not touch it counts as handled.
 			bool result = true;
 
 			switch(cmd)
@@ -549,10 +548,10 @@ namespace IFSCL
 
 					break;
 				}
-				// An unrecognised command shows no message and still reports as handled.
+				// An unrecognised command shows no message and reports as not handled.
 				default:
 				{
-					result = true;
+					result = false;
 
 					break;
 				}
