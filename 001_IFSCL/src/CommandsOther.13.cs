@@ -8,14 +8,12 @@ namespace IFSCL
 	{
 		/// <summary>
 		/// Matches the typed text exactly against fixed cases and prints a coloured reply to the
-		/// current console. It returns true for every input, including unknown text and the empty
-		/// string, so callers cannot use the result to tell a recognised command from an
-		/// unrecognised one.
+		/// current console. It returns true for every listed input and false for unknown text, so
+		/// callers can use the result to tell a recognised command from an unrecognised one.
 		/// </summary>
 		public static bool ExecuteCommand(string cmd)
 		{
-			// Starts as true and every later assignment also stores true, so the value returned
-			// never changes from this initial one.
+			// Starts as true and every later assignment but the default's also stores true.
 			bool result = true;
 			// Matching uses ordinal, case-sensitive string comparison with no trimming. Cases that
 			// differ only by surrounding spaces, such as " - ", " -", " :" and " : ", are separate
@@ -305,9 +303,9 @@ namespace IFSCL
 				}
 				break;
 			default:
-				// Unmatched input produces no message. Because it still returns true, the caller
-				// will not fall back to another handler.
-				result = true;
+				// Unmatched input produces no message. Because it returns false, the caller can
+				// fall back to another handler.
+				result = false;
 				break;
 			}
 			return result;
