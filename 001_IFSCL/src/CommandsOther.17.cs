@@ -14,11 +14,11 @@ namespace IFSCL
         /// </summary>
         public static bool TryOtherCommand(string cmd)
         {
-            // Starts as true and stays true for every branch except the special-move branch, so
-            // callers get false only when that move is refused.
+            // Starts as true and stays true for every branch except the special-move branch and
+            // the default, so callers get false when that move is refused or the command unknown.
             bool result = true;
             // C# string switch compares by value and throws on no input other than null handling:
-            // a null cmd matches no case and falls to default, returning true.
+            // a null cmd matches no case and falls to default, returning false.
             switch (cmd)
             {
                 // Every label in this group shares one body. Adding a label here also gives it the
@@ -490,13 +490,12 @@ namespace IFSCL
                     }
                     break;
                 }
-                // Unrecognised commands also return true, so a true result does not mean the
-                // command matched; only the special-move branch ever yields false.
+                // Unrecognised commands return false, like a refused special move.
                 default:
-                    result = true;
+                    result = false;
                     break;
             }
-            // Returns true unless the special move was refused.
+            // Returns true unless the special move was refused or the command is unknown.
             return result;
         }
     }
