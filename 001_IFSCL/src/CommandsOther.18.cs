@@ -7,9 +7,9 @@ namespace IFSCL
 	public class CommandsOther : MonoBehaviour
 	{
 		/// <summary>
-		/// Returns true for every input except one branch: the custom-mode group returns false when
-		/// the game is not in custom mode. Unknown commands, including null, fall to the default
-		/// branch and still count as accepted.
+		/// Returns true for every listed input except one branch: the custom-mode group returns false
+		/// when the game is not in custom mode. Unknown commands, including null, fall to the default
+		/// branch and return false.
 		/// </summary>
 		public static bool ExecuteCommand(string cmd)
 		{
@@ -305,8 +305,8 @@ namespace IFSCL
 				}
 				break;
 			default:
-				// Unmatched commands are accepted silently, with no line printed.
-				result = true;
+				// Unmatched commands are refused silently, with no line printed.
+				result = false;
 				break;
 			}
 			return result;
