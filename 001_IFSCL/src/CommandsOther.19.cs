@@ -13,16 +13,15 @@ namespace IFSCL
 	{
 		/// <summary>
 		/// Matches the typed command exactly, so case and surrounding spaces must agree with a
-		/// label. Always returns true, so the caller never sees a command as unhandled, even for
-		/// text no case lists.
+		/// label. Returns true for every listed command and false for text no case lists, so the
+		/// caller can try another command group.
 		/// </summary>
 		public static bool TryCommand(string cmd)
 		{
-			// Starts true and every path that touches it sets true again, so the returned value
-			// never depends on which branch ran.
+			// Starts true and every path that touches it but the default sets true again.
 			bool a = true;
 			// A C# string switch throws on no input here; a null cmd falls to default and returns
-			// true.
+			// false.
 			switch (cmd)
 			{
 			// The empty string and several unrelated labels share this branch, so typing nothing
@@ -329,10 +328,10 @@ namespace IFSCL
 				}
 				a = true;
 				break;
-			// Unknown commands are also reported as handled, so callers cannot use the result to
-			// try another command group.
+			// Unknown commands are reported as unhandled, so callers can use the result to try
+			// another command group.
 			default:
-				a = true;
+				a = false;
 				break;
 			}
 			return a;
