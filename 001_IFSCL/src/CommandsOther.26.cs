@@ -13,14 +13,14 @@ namespace IFSCL
 	public class CommandsOther : MonoBehaviour
 	{
 		/// <summary>
-		/// Returns false only when a command's action cannot run (the cipher case outside
-		/// GameMode.None, or a refused special move); every other input, including unknown
-		/// commands, returns true.
+		/// Returns false when a command's action cannot run (the cipher case outside
+		/// GameMode.None, or a refused special move) and for an unknown command; every other
+		/// input returns true.
 		/// </summary>
 		public static bool Execute(string cmd)
 		{
-			// Starts true so that every plain message case, and the default branch, reports
-			// success without setting it again.
+			// Starts true so that every plain message case reports success without setting it
+			// again.
 			bool result = true;
 			// Matching is exact and case-sensitive, so a command with extra spaces or different
 			// casing falls through to the default branch.
@@ -337,12 +337,10 @@ namespace IFSCL
 						result = false;
 					}
 					break;
-				// Unknown commands print nothing and still count as handled, so a caller cannot
-				// tell an unknown command from a recognised one by the return value alone.
+				// Unknown commands print nothing and count as not handled, so a caller can tell
+				// an unknown command from a recognised one by the return value.
 				default:
-					// Setting result again here leaves it unchanged, since it already starts as
-					// true.
-					result = true;
+					result = false;
 					break;
 			}
 			return result;
