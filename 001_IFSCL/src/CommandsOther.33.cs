@@ -7,14 +7,13 @@ namespace IFSCL
 	{
 		/// <summary>
 		/// Dispatches one console command by exact, case-sensitive string match and prints the
-		/// reply on the current console. Returns false only in three situations: a mode-gated
-		/// command outside GameMode.None, or a vehicle command while Skidbladnir.instance reports
-		/// unavailable. Every other input, including any unlisted text, returns true.
+		/// reply on the current console. Returns false in three situations: a mode-gated
+		/// command outside GameMode.None, a vehicle command while Skidbladnir.instance reports
+		/// unavailable, or any unlisted text. Every other input returns true.
 		/// </summary>
 		public static bool HandleCommand(string cmd)
 		{
-			// Starts as accepted so that every branch that does not clear it, and the default
-			// branch, reports success.
+			// Starts as accepted so that every branch that does not clear it reports success.
 			bool result = true;
 			// Case labels must stay distinct string constants; C# rejects a switch with two
 			// identical labels, so a new command cannot reuse an existing spelling.
@@ -489,10 +488,10 @@ namespace IFSCL
 					result = false;
 				}
 				break;
-			// Unknown commands also report true, so callers cannot use the return value to tell
+			// Unknown commands report false, so callers can use the return value to tell
 			// "not a command here" apart from "handled".
 			default:
-				result = true;
+				result = false;
 				break;
 			}
 			return result;
