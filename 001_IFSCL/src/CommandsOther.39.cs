@@ -10,14 +10,14 @@ namespace IFSCL
     {
         /// <summary>
         /// Handles one group of console commands and shows each one's message on the current
-        /// screen. Returns false only when a state check refuses the command. Any other input,
-        /// including one this group does not know, returns true. A null cmd matches no case, so it
-        /// reaches default and also returns true.
+        /// screen. Returns false when a state check refuses the command or this group does not
+        /// know it. Any other input returns true. A null cmd matches no case, so it reaches default
+        /// and also returns false.
         /// </summary>
         public static bool ExecuteCommandGroup24(string cmd)
         {
-            // Starts as true. Only the game-mode refusal and a failed Skidbladnir activation
-            // change it.
+            // Starts as true. Only the game-mode refusal, a failed Skidbladnir activation and an
+            // unknown command change it.
             bool result = true;
             switch (cmd)
             {
@@ -324,9 +324,9 @@ namespace IFSCL
                         result = false;
                     }
                     break;
-                // Unknown commands change no state, show nothing and still return true.
+                // Unknown commands change no state, show nothing and return false.
                 default:
-                    result = true;
+                    result = false;
                     break;
             }
             return result;
