@@ -7,14 +7,14 @@ namespace IFSCL
 	public class CommandsOther : MonoBehaviour
 	{
 		/// <summary>
-		/// Returns true for every command, known or not, except "stb" while the Skidbladnir reports
-		/// it is not ready. Callers cannot use the result to tell an unknown command from an
-		/// accepted one.
+		/// Returns true for every known command, except "stb" while the Skidbladnir reports it is
+		/// not ready. An unknown command returns false, so callers can tell it from an accepted
+		/// one.
 		/// </summary>
 		public static bool ExecuteCommand(string cmd)
 		{
-			// Starts as true and is only ever set to false in the "stb" case, so every other path
-			// returns true.
+			// Starts as true and is only set to false in the "stb" case and the default, so every
+			// other path returns true.
 			bool result = true;
 			// Matching is exact and case-sensitive, so a command with extra spaces or different
 			// casing falls through to default. Some labels are a single space, a colon or the
@@ -324,8 +324,8 @@ namespace IFSCL
 				}
 				break;
 			default:
-				// Unknown commands are accepted silently and nothing is printed.
-				result = true;
+				// Unknown commands are refused silently and nothing is printed.
+				result = false;
 				break;
 			}
 			return result;
