@@ -127,8 +127,8 @@ public class CountdownUnit
 
     public float GetSpanTimeSinceStartupPoint()
     {
-        // Ratio of remaining to starting time; it ignores hours and divides by zero when the
-        // starting point was zero.
+        // Ratio of remaining to starting time; it divides by zero when the starting point was
+        // zero.
         return GetTotalSeconds_CurrentPoint() / GetTotalSeconds_StartingPoint();
     }
 
@@ -277,7 +277,7 @@ public class CountdownUnit
 
     public float GetTotalSeconds_StartingPoint()
     {
-        return Mathf.CeilToInt(timerStartingPoint.x * 60 + timerStartingPoint.y);
+        return Mathf.CeilToInt(timerStartingPoint.w * 3600 + timerStartingPoint.x * 60 + timerStartingPoint.y);
     }
 
     public float GetTotalMiliSeconds_StartingPoint()
@@ -294,7 +294,7 @@ public class CountdownUnit
 
     public float GetTotalSeconds_CurrentPoint()
     {
-        return Mathf.CeilToInt(timer.x * 60 + timer.y);
+        return Mathf.CeilToInt(timer.w * 3600 + timer.x * 60 + timer.y);
     }
 
     public float GetTotalMiliSecondsLeft()
@@ -325,7 +325,7 @@ public class CountdownUnit
     public string GetTimerString()
     {
         // Prints in w, x, y, z order, that is hours:minutes:seconds:hundredths.
-        return $"{timer[0]:00}:{timer[1]:00}:{timer[2]:00}:{timer[3]:00}";
+        return $"{timer.w:00}:{timer.x:00}:{timer.y:00}:{timer.z:00}";
     }
 
 
