@@ -324,5 +324,52 @@ namespace Game.Tests
             Assert.Null(CutsceneManager._CONTAINER);
             Assert.True(shown.container.activeSelf);
         }
+
+        // A class subtitle clip whose exchange is left unassigned: the banner the scene's class subtitle manager holds
+        // is recycled, and the cutscene plays on to its end marker without an error.
+        [Fact]
+        public void AClassSubtitleClipWithNoExchangeLeavesTheCutscenePlayingToItsEnd()
+        {
+            var end = Marker<CommonMarker>(0.3);
+            end.eventType = CommonMarkerEvent.FadeOut;
+            TimelineAsset timeline = Timeline("CT_ClassSubtitle", end);
+            var track = ScriptableObject.CreateInstance<ClassExchangeSwitcherTrack>();
+            var clip = new TimelineClip { start = 0d, duration = 1d, asset = ScriptableObject.CreateInstance<ClassExchangeSwitcherClip>() };
+            typeof(TrackAsset).GetField("m_Clips", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(track, new List<TimelineClip> { clip });
+            typeof(TimelineAsset).GetField("m_Tracks", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(timeline, new List<TrackAsset> { track });
+
+            var bannerGo = new GameObject("ClassSubtitleBanner");
+            bannerGo.AddComponent<RectTransform>();
+            var banner = bannerGo.AddComponent<ClassSubtitleBanner>();
+            Parts(banner, 1);
+            new GameObject("ClassSubtitleManager").AddComponent<ClassSubtitleManager>().classSubtitleBannerOnLoad = banner;
+            CutsceneContainer container = Scene(timeline);
+            var errors = new List<string>();
+            Application.LogCallback keep = (text, stack, type) =>
+            {
+                if (type == LogType.Exception)
+                    errors.Add(text);
+            };
+            Application.logMessageReceived += keep;
+            try
+            {
+                bool started = false;
+                CutsceneManager.SetAndPlayCutscene(timeline, DirectorWrapMode.None, true, container, false, () => started = true);
+                Assert.True(EngineLoop.RunUntil(() => started, 60));
+                Assert.True(EngineLoop.RunUntil(() => !CutsceneManager.IsPlayingCutscene(), 60));
+            }
+            finally
+            {
+                Application.logMessageReceived -= keep;
+                ClassSubtitleManager.classSubtitleBanner = null;
+                ClassExchangeSwitcherBehaviour.ClearLatestClassExchange();
+            }
+            Assert.Empty(errors);
+            Assert.Null(CutsceneManager._CONTAINER);
+            Assert.False(bannerGo.activeSelf);
+            Assert.Equal("", banner.textfield.text);
+        }
     }
 }
