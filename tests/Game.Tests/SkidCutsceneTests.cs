@@ -371,5 +371,26 @@ namespace Game.Tests
             Assert.False(bannerGo.activeSelf);
             Assert.Equal("", banner.textfield.text);
         }
+
+        [Fact]
+        public void ACutsceneWhoseVirtualComTrackFindsNoVirtualComStillPlaysAndEnds()
+        {
+            var end = Marker<CommonMarker>(0.1);
+            end.eventType = CommonMarkerEvent.FadeOut;
+            TimelineAsset timeline = Timeline("CT_VirtualCom", end);
+            // The timeline's control track that drives the virtual com, with one clip; the scene holds no virtual com.
+            var track = ScriptableObject.CreateInstance<ControlTrack>();
+            track.name = "VirtualCom3D";
+            var clip = new TimelineClip { start = 0d, duration = 0.5, displayName = "VirtualCom3D", asset = ScriptableObject.CreateInstance<ControlPlayableAsset>() };
+            typeof(TrackAsset).GetField("m_Clips", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(track, new List<TimelineClip> { clip });
+            typeof(TimelineAsset).GetField("m_Tracks", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(timeline, new List<TrackAsset> { track });
+            CutsceneContainer container = Scene(timeline);
+
+            bool started = false;
+            CutsceneManager.SetAndPlayCutscene(timeline, DirectorWrapMode.None, true, container, false, () => started = true);
+            Assert.True(EngineLoop.RunUntil(() => started, 60));
+            Assert.True(EngineLoop.RunUntil(() => !CutsceneManager.IsPlayingCutscene(), 60));
+            Assert.Null(CutsceneManager._CONTAINER);
+        }
     }
 }
