@@ -156,7 +156,7 @@ namespace IFSCL.Cutscenes
             // toObject are ignored.
             if (control.toPlayer)
             { 
-                return RealPlayerParametersV2.instance.animator.GetBoneTransform((HumanBodyBones)(-7));
+                return RealPlayerParametersV2.instance.animator.GetBoneTransform(HumanBodyBones.Head);
             }
             Transform to = control.toTransform;
             if(to == null)
