@@ -34,7 +34,10 @@ namespace IFSCL.Cutscenes
                             // Find is called twice with different names, so reaching the
                             // assignment depends on two separate lookups each returning an object.
                             if (GameObject.Find("") == null)
+                            {
                                 MSG.AffCriticalInfo("");
+                                continue;
+                            }
                             else
                                 VirtualCom3D.Instance = GameObject.Find("[NUM]").GetComponent<VirtualCom3D>();
                         }
@@ -66,9 +69,7 @@ namespace IFSCL.Cutscenes
                         LocManager.loadedList.Clear();
                         LocConfig.PRE_LOAD();
                         LocConfig[] configs = LocConfig.loaded;
-                        // Starts at index 1, so the first loaded config is never added to the
-                        // list.
-                        for (int i = 1; i < configs.Length; i++)
+                        for (int i = 0; i < configs.Length; i++)
                         {
                             LocConfig config = configs[i];
                             // FindGameObject is called twice with different second arguments. Only
