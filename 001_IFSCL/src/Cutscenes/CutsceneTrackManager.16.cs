@@ -64,9 +64,7 @@ namespace IFSCL.Cutscenes
                 {
                     DebugLogList.LogCutscene("yellow"+track.name);
                     var _clips = track.GetClips();
-                    // The counter starts at 1 here, while the other camera overloads start it at
-                    // 0.
-                    int _countClips = 1;
+                    int _countClips = 0;
                     foreach(var _clip in _clips)
                     {
                         if(_countClips == 0)
