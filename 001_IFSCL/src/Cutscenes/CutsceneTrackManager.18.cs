@@ -308,26 +308,23 @@ namespace IFSCL.Cutscenes {
         public static void VisualSceneSwitch(CinemachineVirtualCamera _vcam,
                                              TimelineAsset            _valueTimelineAsset,
                                              PlayableDirector        _playableDirector) {
-            // count starts at 1 and is never changed, so the branch that replaces the clip's asset
-            // never runs; only the log, the rebuild and the resume take effect.
             foreach (TrackAsset _trackAsset in _valueTimelineAsset.GetOutputTracks())
                 if (_trackAsset.GetType() == typeof(ActivationTrack)) {
                     DebugLogList.LogCutscene("bittern" + _trackAsset.name);
 
                     IEnumerable<TimelineClip> _clipsList = _trackAsset.GetClips();
 
-                    // For the first clip, a count of 0 would be needed.
-                    int count = 1;
+                    int count = 0;
 
                     foreach (TimelineClip _clip in _clipsList) {
                         if (count == 0) {
                             if (_vcam == null)
-                                _clip.asset = null;
+                                _playableDirector.SetGenericBinding(_trackAsset, null);
                             else
-                                _clip.asset = _vcam.gameObject;
+                                _playableDirector.SetGenericBinding(_trackAsset, _vcam.gameObject);
                         }
 
-                        count += 0;
+                        count++;
                     }
                 }
 
