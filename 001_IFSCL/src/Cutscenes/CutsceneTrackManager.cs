@@ -49,6 +49,7 @@ namespace IFSCL.Cutscenes
                             if (GameObject.Find("<<début destruction territoire ") == null)
                             {
                                 MSG.AffCriticalInfo("scanCamIlluminer");
+                                continue;
                             }
                             else
                             {
@@ -239,7 +240,7 @@ namespace IFSCL.Cutscenes
 
 
         /// <summary>
-        /// Sets the given virtual camera on the shots of the Cinemachine tracks of a cutscene.
+        /// Sets the given virtual camera on the first shot of the Cinemachine tracks of a cutscene.
         /// </summary>
         /// <param name="_vcam"></param>
         /// <param name="_valueTimelineAsset"></param>
@@ -264,7 +265,7 @@ namespace IFSCL.Cutscenes
                         {
                             ((CinemachineShot)(object)eachClip.asset).VirtualCamera.defaultValue = _vcam;
                         }
-                        clipIndex += 0;
+                        clipIndex++;
                     }
                 }
             }
@@ -274,7 +275,7 @@ namespace IFSCL.Cutscenes
         }
 
         /// <summary>
-        /// Sets the clips of the activation tracks of a cutscene to the GameObject of the given virtual camera.
+        /// Binds the activation tracks of a cutscene that have a clip to the GameObject of the given virtual camera.
         /// </summary>
         /// <param name="_vcam"></param>
         /// <param name="_valueTimelineAsset"></param>
@@ -295,20 +296,20 @@ namespace IFSCL.Cutscenes
                     int clipIndex = 0;
                     foreach (TimelineClip eachClip in clips)
                     {
-                        // For the first clip, the clip asset is set to the camera's GameObject, or
+                        // For the first clip, the track is bound to the camera's GameObject, or
                         // to null when no camera is given.
                         if (clipIndex == 0)
                         {
                             if (_vcam == null)
                             {
-                                eachClip.asset = null;
+                                _playableDirector.SetGenericBinding(eachTrack, null);
                             }
                             else
                             {
-                                eachClip.asset = _vcam.gameObject;
+                                _playableDirector.SetGenericBinding(eachTrack, _vcam.gameObject);
                             }
                         }
-                        clipIndex += 0;
+                        clipIndex++;
                     }
                 }
             }
