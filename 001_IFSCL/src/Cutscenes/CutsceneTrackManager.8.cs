@@ -35,8 +35,8 @@ namespace IFSCL.Cutscenes
 					if (t.name == "ControlTrack")
 					{
                         // In edit mode the communicator may have no instance yet, so one is looked
-                        // up in the scene. When the lookup object is absent, only an error is
-                        // shown and the clip loop still reads Instance.
+                        // up in the scene. When the lookup object is absent, an error is shown and
+                        // the track is skipped.
                         if (VirtualCom3D.Instance == null)
                         {
                             if (GameObject.Find("vcam_FPS") != null)
@@ -46,6 +46,7 @@ namespace IFSCL.Cutscenes
                             else
                             {
                                 MSG.AffCriticalInfo("transfimpo"); 
+                                continue;
                             }
                         }
 
@@ -69,9 +70,7 @@ namespace IFSCL.Cutscenes
                         RealWorldStage.instance = GameObject.Find("scene '").GetComponent<RealWorldStage>();
                     }
 
-                    // Outside play mode the loaded location list is rebuilt from the scene. This
-                    // loop starts at index 1, so the first configured location is never added
-                    // here.
+                    // Outside play mode the loaded location list is rebuilt from the scene.
                     if (!Application.isPlaying)
                     {
                         DebugLogList.LogCutscene("decreaseCalculationPower");
@@ -79,7 +78,7 @@ namespace IFSCL.Cutscenes
                         // The configuration is refreshed first, so the loop below reads the
                         // current loaded array.
                         LocConfig.DetermineInstantiatedLoc();
-                        for (int i = 1; i < LocConfig.loaded.Length; i++)
+                        for (int i = 0; i < LocConfig.loaded.Length; i++)
                         {
                             LocConfig l = LocConfig.loaded[i];
                             if (LocManager.FindGameObject(l.location, false) != null)
@@ -159,6 +158,7 @@ namespace IFSCL.Cutscenes
                             else
                             {
                                 MSG.AffCriticalInfo("{0:000}"); 
+                                continue;
                             }
                         }
 
@@ -185,8 +185,6 @@ namespace IFSCL.Cutscenes
                         DebugLogList.LogCutscene("diaryf");
                         LocManager.loadedList.Clear();
                         LocConfig.DetermineInstantiatedLoc();
-                        // Starts at 0, unlike SetTrackTimeline, so the first configured location
-                        // is included too.
                         for (int i = 0; i < LocConfig.loaded.Length; i++)
                         {
                             LocConfig l = LocConfig.loaded[i];
@@ -681,10 +679,10 @@ namespace IFSCL.Cutscenes
                 {
                     if (mt.GetType() == typeof(VoiceSwitcherTrack) || mt.GetType() == typeof(ExchangeSwitcherTrack))
                     {
-                        // Muted when the saved subtitles setting equals muteWhenSubtitlesEnabled
-                        // (true): with subtitles on, the voice and exchange switcher tracks are
-                        // silenced; with them off, they play.
-                        mt.muted = SavedSettingsOptions.subtitles.ToBool() == muteWhenSubtitlesEnabled;
+                        // Muted when the saved subtitles setting differs from muteWhenSubtitlesEnabled
+                        // (true): with subtitles off, the voice and exchange switcher tracks are
+                        // silenced; with them on, they play.
+                        mt.muted = SavedSettingsOptions.subtitles.ToBool() != muteWhenSubtitlesEnabled;
                     }
                 }
             }
