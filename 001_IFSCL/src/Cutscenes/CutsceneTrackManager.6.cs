@@ -654,8 +654,8 @@ namespace IFSCL.Cutscenes
                         if(manageSubtitleMuting)
                         {
                             // With subtitleActivated fixed at true, a voice track is muted when
-                            // subtitles are on, which is the opposite of the exchange track.
-                            track.muted = SavedSettingsOptions.subtitles.ToBool() == subtitleActivated;
+                            // subtitles are off, as the exchange track is.
+                            track.muted = SavedSettingsOptions.subtitles.ToBool() != subtitleActivated;
                         }
                         return track as VoiceSwitcherTrack;
                     }
