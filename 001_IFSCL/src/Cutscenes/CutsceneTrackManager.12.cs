@@ -567,13 +567,13 @@ namespace IFSCL.Cutscenes
                     IEnumerable<TimelineClip> clips = _VARIABLE_TrackAsset.GetClips();
                     if (_VARIABLE_TrackAsset.name == "_from_")
                     {
-                        // If the singleton is still null after this block, the loop below reads
-                        // null.gameObject and throws.
+                        // If the singleton's object cannot be found, the track is skipped.
                         if (VirtualCom3D.Instance == null)
                         {
                             if (GameObject.Find("massiveAttack_name") == null)
                             {
                                 MSG.AffCriticalInfo(" isn't (yet) supported... Removing from list");
+                                continue;
                             }
                             else
                             {
