@@ -342,12 +342,12 @@ namespace IFSCL.Cutscenes
             }
 
             // Second pass over all tracks, run after every binding is done. Exchange and voice
-            // switcher tracks are muted when the subtitles setting equals PlayMenusVO, which is
-            // always true here.
+            // switcher tracks are muted when the subtitles setting differs from PlayMenusVO, which
+            // is always true here.
             if (foundDevirtHritchLassBalise) {
                 foreach (TrackAsset trackAsset in _valueTimelineAsset.GetOutputTracks()) {
                     if (trackAsset.GetType() == typeof(ExchangeSwitcherTrack) || trackAsset.GetType() == typeof(VoiceSwitcherTrack)) {
-                        trackAsset.muted = SavedSettingsOptions.subtitles.ToBool() == PlayMenusVO;
+                        trackAsset.muted = SavedSettingsOptions.subtitles.ToBool() != PlayMenusVO;
                     }
                 }
             }
