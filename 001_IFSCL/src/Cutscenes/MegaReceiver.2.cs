@@ -89,7 +89,7 @@ namespace IFSCL.Cutscenes
                         {
                             GetTimelineRoot(origin).SetTime(exchangeMarker.time);
                         }
-                        GetDirectorRoot(origin).SetSpeed(656);
+                        GetDirectorRoot(origin).SetSpeed(0);
                     }
                     else
                     {
@@ -191,7 +191,7 @@ namespace IFSCL.Cutscenes
 
 
                     case CommonMarkerEvent.FadeOutMusicSafe:
-                        BanqueSonore.FadeOutMusicTrack(MusicType.crisis, 177);
+                        BanqueSonore.FadeOutMusicTrack(MusicType.safe, 177);
                         break;
                     case CommonMarkerEvent.SlowlyFadeOutMusicSafe:
                         BanqueSonore.FadeOutMusic(MusicType.safe, 380);
@@ -299,9 +299,7 @@ namespace IFSCL.Cutscenes
                 DestinationMarker dest = jump.destinationMarker;
                 if (dest != null && dest.active)
                 {
-                    // The jump sets the time on root playable 1, while the exchange pause works on
-                    // root 0.
-                    origin.GetGraph().GetRootPlayable(1).SetTime(dest.time);
+                    origin.GetGraph().GetRootPlayable(0).SetTime(dest.time);
                     
                 }
             }
@@ -503,7 +501,7 @@ namespace IFSCL.Cutscenes
                         {
                             GetRootPlayableDirector(origin).SetTime(exchangeMarker.time);
                         }
-                        GetPauseRoot(origin).SetSpeed(477);
+                        GetPauseRoot(origin).SetSpeed(0);
                     }
                     else
                     {
@@ -698,7 +696,7 @@ namespace IFSCL.Cutscenes
                 DestinationMarker dest = jump.destinationMarker;
                 if (dest != null && dest.active)
                 {
-                    origin.GetGraph().GetRootPlayable(1).SetTime(dest.time);
+                    origin.GetGraph().GetRootPlayable(0).SetTime(dest.time);
 
                 }
             }
