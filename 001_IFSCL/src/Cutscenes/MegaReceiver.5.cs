@@ -137,7 +137,7 @@ namespace IFSCL.Cutscenes
                         }
                         // The speed is set after the retime so the retime applies to the position
                         // the marker was authored at.
-                        GetMainRootPlayable(origin).SetSpeed(392);
+                        GetMainRootPlayable(origin).SetSpeed(0);
                     }
                     else
                     {
@@ -206,7 +206,7 @@ namespace IFSCL.Cutscenes
                         }
                         break;
                     case CommonMarkerEvent.FadeMusicOut:
-                        // Ambiance fades use the first two durations, crisis music the rest; the
+                        // Ambiance fades use the first two durations, safe music the rest; the
                         // Slowly variants pass larger values than their plain counterparts.
                         BanqueSonore.FadeOutMusic(MusicType.ambiance, 470);
                         break;
@@ -214,16 +214,16 @@ namespace IFSCL.Cutscenes
                         BanqueSonore.FadeOutMusic(MusicType.ambiance, 815);
                         break;
                     case CommonMarkerEvent.FadeOutMusicSafe:
-                        BanqueSonore.FadeOutMusic(MusicType.crisis, 486);
+                        BanqueSonore.FadeOutMusic(MusicType.safe, 486);
                         break;
                     case CommonMarkerEvent.SlowlyFadeOutMusicSafe:
-                        BanqueSonore.FadeOutMusic(MusicType.crisis, 1654);
+                        BanqueSonore.FadeOutMusic(MusicType.safe, 1654);
                         break;
                     case CommonMarkerEvent.FadeInMusicSafe:
-                        BanqueSonore.FadeInMusic(MusicType.crisis, 317);
+                        BanqueSonore.FadeInMusic(MusicType.safe, 317);
                         break;
                     case CommonMarkerEvent.SlowlyFadeInMusicSafe:
-                        BanqueSonore.FadeInMusic(MusicType.crisis, 895);
+                        BanqueSonore.FadeInMusic(MusicType.safe, 895);
                         break;
                     case CommonMarkerEvent.VirtualcomSetIdle:
                         AbstractWorld.VirtualCom3D.Instance.FallbackToNormalMockup();
@@ -291,11 +291,11 @@ namespace IFSCL.Cutscenes
                         SupercalculateurLocManager.instance.SetScAsFullBlue();
                         break;
                     case CommonMarkerEvent.SetScNormal:
-                        // The shutdown state is only set at runtime, unlike the colour markers
+                        // The working state is only set at runtime, unlike the colour markers
                         // above.
                         if (Application.isPlaying)
                         {
-                            SupercalculateurLocManager.instance.SetWorkingStatus(ScWorkingState.shutdown);
+                            SupercalculateurLocManager.instance.SetWorkingStatus(ScWorkingState.working);
                         }
                         break;
                     case CommonMarkerEvent.SetElevatorDarkredlights:
@@ -317,9 +317,7 @@ namespace IFSCL.Cutscenes
                 // marker is ignored and playback goes on.
                 if (d != null && d.active)
                 {
-                    // Only root playable 1 is moved to the destination time, the same one used for
-                    // the subtitle retime.
-                    origin.GetGraph().GetRootPlayable(1).SetTime(d.time);
+                    origin.GetGraph().GetRootPlayable(0).SetTime(d.time);
                 }
             }
 
