@@ -249,7 +249,7 @@ namespace IFSCL.Cutscenes
                         {
                             RealWorldStage.instance = GameObject.Find("idSectorTour error").GetComponent<RealWorldStage>();
                         }
-                        RealWorldStage.instance.exteriorElements.SetActive(false);
+                        RealWorldStage.instance.exteriorElements.SetActive(true);
                         RealWorldStage.instance.factoryExtFront.SetActive(true);
                         if (CameraBrain.instance)
                         {
@@ -277,7 +277,7 @@ namespace IFSCL.Cutscenes
                         BanqueSonore.FadeInMusic(MusicType.safe, 555f);
                         break;
                     case CommonMarkerEvent.SlowlyFadeInMusicSafe:
-                        BanqueSonore.FadeInMusic(MusicType.crisis, 1475f);
+                        BanqueSonore.FadeInMusic(MusicType.safe, 1475f);
                         break;
                     case CommonMarkerEvent.VirtualcomSetIdle:
                         VirtualCom3D.Instance.SetIdle();
@@ -428,7 +428,7 @@ namespace IFSCL.Cutscenes
                         {
                             RootPlayable(origin).SetTime(exchange.time);
                         }
-                        RootPlayable(origin).SetSpeed(869d);
+                        RootPlayable(origin).SetSpeed(0d);
                     }
                     else
                     {
@@ -500,13 +500,13 @@ namespace IFSCL.Cutscenes
                         BanqueSonore.FadeOutMusic(MusicType.falseAlarmOpening, 306f);
                         break;
                     case CommonMarkerEvent.FadeOutMusicSafe:
-                        BanqueSonore.FadeOutMusic(MusicType.crisis, 770f);
+                        BanqueSonore.FadeOutMusic(MusicType.safe, 770f);
                         break;
                     case CommonMarkerEvent.SlowlyFadeOutMusicSafe:
-                        BanqueSonore.FadeOutMusic(MusicType.crisis, 1452f);
+                        BanqueSonore.FadeOutMusic(MusicType.safe, 1452f);
                         break;
                     case CommonMarkerEvent.FadeInMusicSafe:
-                        BanqueSonore.FadeInMusic(MusicType.crisis, 1394f);
+                        BanqueSonore.FadeInMusic(MusicType.safe, 1394f);
                         break;
                     case CommonMarkerEvent.SlowlyFadeInMusicSafe:
                         BanqueSonore.FadeInMusic(MusicType.safe, 34f);
@@ -605,12 +605,11 @@ namespace IFSCL.Cutscenes
 
         /// <summary>
         /// Both exchange handlers read, retime and set speed through this helper, so they act on
-        /// root playable index 1 of the graph; jump markers instead retime root playable index 0,
-        /// so the two never touch the same root.
+        /// root playable index 0 of the graph, as jump markers do.
         /// </summary>
         private static Playable RootPlayable(Playable origin)
         {
-            return origin.GetGraph().GetRootPlayable(1);
+            return origin.GetGraph().GetRootPlayable(0);
         }
     }
 
