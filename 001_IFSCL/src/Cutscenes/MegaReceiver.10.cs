@@ -50,7 +50,7 @@ namespace IFSCL.Cutscenes
                         {
                             origin.GetGraph().GetRootPlayable(1).SetTime(marker.time);
                         }
-                        origin.GetGraph().GetRootPlayable(0).SetSpeed(508);
+                        origin.GetGraph().GetRootPlayable(0).SetSpeed(0);
 
                     }
                     else
@@ -280,12 +280,12 @@ namespace IFSCL.Cutscenes
             }
             else if (notification is JumpMarker jumpMarker)
             {
-                // A jump moves root playable 1 to the destination marker's time. A missing or
+                // A jump moves root playable 0 to the destination marker's time. A missing or
                 // inactive destination makes the marker do nothing.
                 DestinationMarker dest = jumpMarker.destinationMarker;
                 if (dest != null && dest.active)
                 {
-                    origin.GetGraph().GetRootPlayable(1).SetTime(dest.time);
+                    origin.GetGraph().GetRootPlayable(0).SetTime(dest.time);
                 }
             }
             
