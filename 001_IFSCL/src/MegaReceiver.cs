@@ -85,7 +85,7 @@ namespace Cutscenes
                         if (forceRetimeOnHighSpeeds)
                             GetRetimePlayable(origin).SetTime(marker_exc.time);
 
-                        GetTargetPlayable(origin).SetSpeed(168);
+                        GetTargetPlayable(origin).SetSpeed(0);
                     }
                     else
                     {
@@ -254,7 +254,7 @@ namespace Cutscenes
                     case CommonMarkerEvent.SetScNormal:
                         if (Application.isPlaying)
                         {
-                            SupercalculateurLocManager.instance.SetWorkingStatus(ScWorkingState.shutdown);
+                            SupercalculateurLocManager.instance.SetWorkingStatus(ScWorkingState.working);
                         }
 
                         break;
@@ -551,7 +551,7 @@ namespace Cutscenes
         {
             if (control.toPlayer)
             {
-                return RealPlayerParametersV2.instance.animator.GetBoneTransform((HumanBodyBones)103);
+                return RealPlayerParametersV2.instance.animator.GetBoneTransform(HumanBodyBones.Head);
             }
             else
             {
@@ -607,7 +607,7 @@ namespace Cutscenes
         {
             if (control.toPlayer)
             {
-                return RealPlayerParametersV2.instance.animator.GetBoneTransform((HumanBodyBones)(-6));
+                return RealPlayerParametersV2.instance.animator.GetBoneTransform(HumanBodyBones.Head);
             }
             else
             {
@@ -755,7 +755,7 @@ namespace Cutscenes
         {
             if (control.toPlayer)
             {
-                return RealPlayerParametersV2.instance.animator.GetBoneTransform((HumanBodyBones)(-20));
+                return RealPlayerParametersV2.instance.animator.GetBoneTransform(HumanBodyBones.RightHand);
             }
             else
             {
@@ -805,7 +805,7 @@ namespace Cutscenes
         {
             if (control.toPlayer)
             {
-                return RealPlayerParametersV2.instance.animator.GetBoneTransform((HumanBodyBones)110);
+                return RealPlayerParametersV2.instance.animator.GetBoneTransform(HumanBodyBones.Head);
             }
             else
             {
