@@ -227,7 +227,7 @@ namespace IFSCL.Cutscenes
                             GetRootPlayable(origin).SetTime(cineMarker.time);
                         }
 
-                        GetGraphRootPlayable(origin).SetSpeed(1202);
+                        GetGraphRootPlayable(origin).SetSpeed(0);
 
                     }
                     else
@@ -472,7 +472,7 @@ namespace IFSCL.Cutscenes
                         {
                             GetRootPlayable(origin).SetTime(cineMarker.time);
                         }
-                        GetRootPlayable(origin).SetSpeed(891);
+                        GetRootPlayable(origin).SetSpeed(0);
                     }
                     else
                         origin.GetGraph().Stop();
