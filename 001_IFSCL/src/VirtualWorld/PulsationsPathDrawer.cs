@@ -50,10 +50,11 @@ namespace IFSCL.VirtualWorld
       IEnumerator CalculateAndDrawPath(Vector3 origin, Vector3 target,Territoire level)
       {
          Path p = seeker.StartPath(origin, target);
-         // Waits until the pathfinder has finished this request; the path is read afterwards from
-         // the seeker's current path.
+         // Waits until the pathfinder has finished this request; a request that failed or was
+         // cancelled by a newer one draws nothing.
          yield return StartCoroutine(p.WaitForPath());
-         DrawCalculatedPath(seeker.GetCurrentPath().vectorPath);
+         if (p.error) yield break;
+         DrawCalculatedPath(p.vectorPath);
       }
 
       void DrawCalculatedPath(List<Vector3> currentVectorPath)
