@@ -848,6 +848,41 @@ namespace Game.Tests
             Assert.Equal(new Vector3(560, 0, 40), map.rtsCam.LookAt);
             Assert.Equal(new Vector3(100, 0, 0), map.rtsCam.MinBounds);
         }
+
+        // Aelita, virtualised with Odd not, gets her AP reloaded (her communication card's reload button): the reload view
+        // shows her card, and its end gives her back what she misses to reach 8 AP, from her own AP.
+        [Fact]
+        public void AnAPReloadShowsTheReloadedWarriorAndTopsHerUpToEight()
+        {
+            ProgramsTests.HoldWindow<FReloadLwPrefab>(typeof(PrgReloadLw));
+            GameSceneStartTests.StartedCustomGame(scene =>
+            {
+                GameSceneStartTests.CarthageTunnelsAndCore(UnityEngine.Object.FindObjectOfType<TerritoireCarthage>());
+                ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan), 1);
+                VirtualWorldScene.LyokoGuidePrefab();
+                ProgramsTests.HoldWindow<FVMapPrefab>(typeof(PrgVMap), 1, g => g.rawLocator.logo.AddComponent<Animator>()); // the virtual map, which locates her
+                DataLoader.miniCartesPoints_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/MiniCartePoint"); // as DataLoader.Initialiser (the menu's) loads it
+                var view = PauseMenuTests.Make<ReloadLw3D>("ReloadLw3D", false); // the reload view, with its cards' colours and its materials
+                view.CardColor_Odd = new Color32(200, 0, 200, 255);
+                view.CardColor_Aelita = new Color32(255, 150, 200, 255);
+                view.mats = new[] { new Material(Shader.Find("Standard")), new Material(Shader.Find("Standard")) };
+                view.gameObject.SetActive(true);
+            }, (GameOptionName.lyokoOnStartup, 1), (GameOptionName.aelitaLifeOnStartup, 1));
+            Assert.True(VarG.aelita.IsVirt());
+            Assert.False(VarG.odd.IsVirt());
+            VarG.aelita.GetGuide().battleProfile.AP = 5; // 3 AP spent in a battle
+
+            var reload = ProgramsF.GetAByOS<PrgReloadLw>(OSTarget.SC);
+            reload.SetLW("aelita");
+            reload.ExecuteOrClose();
+            EngineLoop.Run(30);
+            Assert.Equal(OpenCloseStatus.Open, reload.etat);
+            Assert.Equal((Color)ReloadLw3D.Instance.CardColor_Aelita, ReloadLw3D.Instance.card.color);
+
+            ReloadLw3D.Instance.Anm_OnAnimEnds(); // the reload clip's last event, which the engine plays
+            EngineLoop.Run(30);
+            Assert.Equal(OpenCloseStatus.Closed, reload.etat);
+            Assert.Equal(8, VarG.aelita.GetGuide().battleProfile.AP);
+        }
     }
 }
-
