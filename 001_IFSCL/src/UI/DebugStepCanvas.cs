@@ -88,8 +88,8 @@ namespace IFSCL.UI
         }
 
         /// <summary>
-        /// Starts the refresh loop once. The field is never cleared, so the loop does not restart
-        /// after it ends.
+        /// Starts the refresh loop once. The field is cleared when the object is disabled, so the
+        /// loop restarts once it is enabled again.
         /// </summary>
         private void Update()
         {
@@ -98,6 +98,11 @@ namespace IFSCL.UI
                 Debug.Log("START SLOW UPDATE CC");
                 slowUpdateCC = StartCoroutine(SlowUpdateCC());
             }
+        }
+
+        private void OnDisable()
+        {
+            slowUpdateCC = null;
         }
 
         void UpdateTXT()
