@@ -77,20 +77,20 @@ namespace IFSCL.Cutscenes
                         currentWeight = inputWeight;
                     }
                 }
-
-                // Runs inside the loop, so with several clips currentWeight is only the maximum
-                // seen so far and previousWeight is updated per input.
-                if (previousWeight != currentWeight && previousWeight > 0 && currentWeight <= 0 && emoteType != EmoteType.none)
-                {
-                    if (m_TrackBinding != null)
-                    {
-                        m_TrackBinding.Hide(emoteType);
-                    }
-                    emoteType = EmoteType.none;
-                }
-
-                previousWeight = currentWeight;
             }
+
+            // Runs after the loop, so currentWeight is the highest weight over all inputs and
+            // previousWeight is updated once per frame.
+            if (previousWeight != currentWeight && previousWeight > 0 && currentWeight <= 0 && emoteType != EmoteType.none)
+            {
+                if (m_TrackBinding != null)
+                {
+                    m_TrackBinding.Hide(emoteType);
+                }
+                emoteType = EmoteType.none;
+            }
+
+            previousWeight = currentWeight;
         }
 
         public Transform GetTarget(string objectName)
