@@ -392,5 +392,31 @@ namespace Game.Tests
             Assert.True(EngineLoop.RunUntil(() => !CutsceneManager.IsPlayingCutscene(), 60));
             Assert.Null(CutsceneManager._CONTAINER);
         }
+
+        // A cutscene's synthe caption track with two clips: while the first plays, the caption's frame (which reveals
+        // its text) follows that clip's time, not that of the later clip, which has not started yet.
+        [Fact]
+        public void ASynthesCaptionFollowsTheClipThatPlays()
+        {
+            var track = ScriptableObject.CreateInstance<IFSCL.Cutscenes.SyntheControlTrack>();
+            typeof(TrackAsset).GetField("m_Clips", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(track, new List<TimelineClip>
+            {
+                new TimelineClip { start = 0, duration = 1, asset = ScriptableObject.CreateInstance<SyntheControlClip>() },
+                new TimelineClip { start = 2, duration = 1, asset = ScriptableObject.CreateInstance<SyntheControlClip>() },
+            });
+            TimelineAsset timeline = Timeline("CT_Test");
+            typeof(TimelineAsset).GetField("m_Tracks", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(timeline, new List<TrackAsset> { track });
+            CutsceneContainer container = Scene(timeline);
+            // The scene's caption, bound to the track in the container's director; its lines have no translated text.
+            var synthe = GameSceneObjects.Filled<CutsceneSynthe>("Synthe");
+            synthe.directTranslation.content = synthe.directTranslation2.content = "";
+            container.linkedDirector.SetGenericBinding(track, synthe);
+
+            bool started = false;
+            CutsceneManager.SetAndPlayCutscene(timeline, DirectorWrapMode.None, true, container, false, () => started = true);
+            Assert.True(EngineLoop.RunUntil(() => started && container.linkedDirector.time >= 0.5, 120));
+            Assert.Equal(1f, synthe.canvasGroup.alpha);
+            Assert.Equal(Mathf.CeilToInt((float)container.linkedDirector.time * 100) / 100f, synthe.currentFrame);
+        }
     }
 }
