@@ -395,6 +395,23 @@ namespace Game.Tests
             Assert.Equal(1, ev.destinationIndex);
             Assert.Equal(OpenCloseStatus.Opening, ev.dc.currentStatus);
         }
+
+        // Issue 64: a sound that the scene sets by the player's distance plays at full volume a metre from the player
+        // (the engine keeps a source's volume between 0 and 1).
+        [Fact]
+        public void ASoundByThePlayersDistancePlaysFullNextToThePlayer()
+        {
+            RealPlayerParametersV2 player = MakePlayer();
+            var go = new GameObject("SoundByDistance");
+            go.SetActive(false);
+            go.transform.position = player.transform.position + new Vector3(1f, 0f, 0f);
+            var sound = go.AddComponent<AudioByPlayerDistance>();
+            sound._audioSource = go.AddComponent<AudioSource>();
+            go.SetActive(true);
+            EngineLoop.Frame();
+
+            Assert.Equal(1f, Mathf.Clamp01(sound._audioSource.volume));
+        }
     }
 
     // Issue 41: the real world of a game started by the loading screen's click.
@@ -601,6 +618,25 @@ namespace Game.Tests
                 Application.logMessageReceived -= keep;
             }
             Assert.DoesNotContain(errors, e => e.StartsWith("OS PUPITRE FOR 'NONE'"));
+        }
+
+        // Issue 64: in a started game, a fade that reveals the screen while a location's scene (Kadic's) is being loaded
+        // waits for the loads: it ends only once the engine has loaded that scene.
+        [Fact]
+        public void AFadeOutAskedWhileASceneLoadsEndsOnceTheSceneIsLoaded()
+        {
+            GameSceneStartTests.StartedCustomGame(null);
+            bool ended = false, kadicLoaded = false;
+
+            SceneLoadManager.FindAndLoadScene(LocationProperty.kadic);
+            IFSCL.UI.FadeManager.instance.DoFadeOut(FadeType.Dark, 0.5f, () =>
+            {
+                ended = true;
+                kadicLoaded = UnityEngine.SceneManagement.SceneManager.GetSceneByName("KadicExterior").isLoaded;
+            });
+
+            Assert.True(EngineLoop.RunUntil(() => ended, 30));
+            Assert.True(kadicLoaded);
         }
     }
 

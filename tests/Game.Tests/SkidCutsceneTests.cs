@@ -324,5 +324,99 @@ namespace Game.Tests
             Assert.Null(CutsceneManager._CONTAINER);
             Assert.True(shown.container.activeSelf);
         }
+
+        // A class subtitle clip whose exchange is left unassigned: the banner the scene's class subtitle manager holds
+        // is recycled, and the cutscene plays on to its end marker without an error.
+        [Fact]
+        public void AClassSubtitleClipWithNoExchangeLeavesTheCutscenePlayingToItsEnd()
+        {
+            var end = Marker<CommonMarker>(0.3);
+            end.eventType = CommonMarkerEvent.FadeOut;
+            TimelineAsset timeline = Timeline("CT_ClassSubtitle", end);
+            var track = ScriptableObject.CreateInstance<ClassExchangeSwitcherTrack>();
+            var clip = new TimelineClip { start = 0d, duration = 1d, asset = ScriptableObject.CreateInstance<ClassExchangeSwitcherClip>() };
+            typeof(TrackAsset).GetField("m_Clips", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(track, new List<TimelineClip> { clip });
+            typeof(TimelineAsset).GetField("m_Tracks", BindingFlags.Instance | BindingFlags.NonPublic)
+                .SetValue(timeline, new List<TrackAsset> { track });
+
+            var bannerGo = new GameObject("ClassSubtitleBanner");
+            bannerGo.AddComponent<RectTransform>();
+            var banner = bannerGo.AddComponent<ClassSubtitleBanner>();
+            Parts(banner, 1);
+            new GameObject("ClassSubtitleManager").AddComponent<ClassSubtitleManager>().classSubtitleBannerOnLoad = banner;
+            CutsceneContainer container = Scene(timeline);
+            var errors = new List<string>();
+            Application.LogCallback keep = (text, stack, type) =>
+            {
+                if (type == LogType.Exception)
+                    errors.Add(text);
+            };
+            Application.logMessageReceived += keep;
+            try
+            {
+                bool started = false;
+                CutsceneManager.SetAndPlayCutscene(timeline, DirectorWrapMode.None, true, container, false, () => started = true);
+                Assert.True(EngineLoop.RunUntil(() => started, 60));
+                Assert.True(EngineLoop.RunUntil(() => !CutsceneManager.IsPlayingCutscene(), 60));
+            }
+            finally
+            {
+                Application.logMessageReceived -= keep;
+                ClassSubtitleManager.classSubtitleBanner = null;
+                ClassExchangeSwitcherBehaviour.ClearLatestClassExchange();
+            }
+            Assert.Empty(errors);
+            Assert.Null(CutsceneManager._CONTAINER);
+            Assert.False(bannerGo.activeSelf);
+            Assert.Equal("", banner.textfield.text);
+        }
+
+        [Fact]
+        public void ACutsceneWhoseVirtualComTrackFindsNoVirtualComStillPlaysAndEnds()
+        {
+            var end = Marker<CommonMarker>(0.1);
+            end.eventType = CommonMarkerEvent.FadeOut;
+            TimelineAsset timeline = Timeline("CT_VirtualCom", end);
+            // The timeline's control track that drives the virtual com, with one clip; the scene holds no virtual com.
+            var track = ScriptableObject.CreateInstance<ControlTrack>();
+            track.name = "VirtualCom3D";
+            var clip = new TimelineClip { start = 0d, duration = 0.5, displayName = "VirtualCom3D", asset = ScriptableObject.CreateInstance<ControlPlayableAsset>() };
+            typeof(TrackAsset).GetField("m_Clips", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(track, new List<TimelineClip> { clip });
+            typeof(TimelineAsset).GetField("m_Tracks", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(timeline, new List<TrackAsset> { track });
+            CutsceneContainer container = Scene(timeline);
+
+            bool started = false;
+            CutsceneManager.SetAndPlayCutscene(timeline, DirectorWrapMode.None, true, container, false, () => started = true);
+            Assert.True(EngineLoop.RunUntil(() => started, 60));
+            Assert.True(EngineLoop.RunUntil(() => !CutsceneManager.IsPlayingCutscene(), 60));
+            Assert.Null(CutsceneManager._CONTAINER);
+        }
+
+        // A cutscene's synthe caption track with two clips: while the first plays, the caption's frame (which reveals
+        // its text) follows that clip's time, not that of the later clip, which has not started yet.
+        [Fact]
+        public void ASynthesCaptionFollowsTheClipThatPlays()
+        {
+            var track = ScriptableObject.CreateInstance<IFSCL.Cutscenes.SyntheControlTrack>();
+            typeof(TrackAsset).GetField("m_Clips", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(track, new List<TimelineClip>
+            {
+                new TimelineClip { start = 0, duration = 1, asset = ScriptableObject.CreateInstance<SyntheControlClip>() },
+                new TimelineClip { start = 2, duration = 1, asset = ScriptableObject.CreateInstance<SyntheControlClip>() },
+            });
+            TimelineAsset timeline = Timeline("CT_Test");
+            typeof(TimelineAsset).GetField("m_Tracks", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(timeline, new List<TrackAsset> { track });
+            CutsceneContainer container = Scene(timeline);
+            // The scene's caption, bound to the track in the container's director; its lines have no translated text.
+            var synthe = GameSceneObjects.Filled<CutsceneSynthe>("Synthe");
+            synthe.directTranslation.content = synthe.directTranslation2.content = "";
+            container.linkedDirector.SetGenericBinding(track, synthe);
+
+            bool started = false;
+            CutsceneManager.SetAndPlayCutscene(timeline, DirectorWrapMode.None, true, container, false, () => started = true);
+            Assert.True(EngineLoop.RunUntil(() => started && container.linkedDirector.time >= 0.5, 120));
+            Assert.Equal(1f, synthe.canvasGroup.alpha);
+            Assert.Equal(Mathf.CeilToInt((float)container.linkedDirector.time * 100) / 100f, synthe.currentFrame);
+        }
     }
 }

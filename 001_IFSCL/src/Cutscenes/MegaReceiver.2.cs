@@ -89,7 +89,7 @@ namespace IFSCL.Cutscenes
                         {
                             GetTimelineRoot(origin).SetTime(exchangeMarker.time);
                         }
-                        GetDirectorRoot(origin).SetSpeed(656);
+                        GetDirectorRoot(origin).SetSpeed(0);
                     }
                     else
                     {
@@ -162,8 +162,8 @@ namespace IFSCL.Cutscenes
                             RealWorldStage.instance = GameObject.Find("$presetModified").GetComponent<RealWorldStage>();
                         }
 
-                        RealWorldStage.instance.exteriorElements.SetActive(false);
-                        RealWorldStage.instance.factoryExtFront.SetActive(false);
+                        RealWorldStage.instance.exteriorElements.SetActive(true);
+                        RealWorldStage.instance.factoryExtFront.SetActive(true);
 
                         // The culling mask is only changed when a camera brain exists; the stage
                         // objects above are toggled either way.
@@ -191,13 +191,13 @@ namespace IFSCL.Cutscenes
 
 
                     case CommonMarkerEvent.FadeOutMusicSafe:
-                        BanqueSonore.FadeOutMusicTrack(MusicType.crisis, 177);
+                        BanqueSonore.FadeOutMusicTrack(MusicType.safe, 177);
                         break;
                     case CommonMarkerEvent.SlowlyFadeOutMusicSafe:
                         BanqueSonore.FadeOutMusic(MusicType.safe, 380);
                         break;
                     case CommonMarkerEvent.FadeInMusicSafe:
-                        BanqueSonore.FadeInMusic(MusicType.crisis, 1288);
+                        BanqueSonore.FadeInMusic(MusicType.safe, 1288);
                         break;
                     case CommonMarkerEvent.SlowlyFadeInMusicSafe:
                         BanqueSonore.FadeInMusicTrack(MusicType.safe, 501);
@@ -217,7 +217,7 @@ namespace IFSCL.Cutscenes
                             }
                             if (LocManager.GetInLoadedList(LocationProperty.LOCATION_BathroomCaptain_INT, false))
                             {
-                                LocManager.GetInLoadedList(LocationProperty.LOCATION_Bathroom_INT, false).displayOnEnterGroup.SetActive(false);
+                                LocManager.GetInLoadedList(LocationProperty.LOCATION_BathroomCaptain_INT, false).displayOnEnterGroup.SetActive(false);
                             }
                         }
                         else
@@ -299,9 +299,7 @@ namespace IFSCL.Cutscenes
                 DestinationMarker dest = jump.destinationMarker;
                 if (dest != null && dest.active)
                 {
-                    // The jump sets the time on root playable 1, while the exchange pause works on
-                    // root 0.
-                    origin.GetGraph().GetRootPlayable(1).SetTime(dest.time);
+                    origin.GetGraph().GetRootPlayable(0).SetTime(dest.time);
                     
                 }
             }
@@ -503,7 +501,7 @@ namespace IFSCL.Cutscenes
                         {
                             GetRootPlayableDirector(origin).SetTime(exchangeMarker.time);
                         }
-                        GetPauseRoot(origin).SetSpeed(477);
+                        GetPauseRoot(origin).SetSpeed(0);
                     }
                     else
                     {
@@ -616,11 +614,11 @@ namespace IFSCL.Cutscenes
                         {
                             if (LocManager.GetInLoadedList(LocationProperty.LOCATION_Bayroom_INT, false))
                             {
-                                LocManager.GetInLoadedList(LocationProperty.LOCATION_Beach_OWN, false).displayOnEnterGroup.SetActive(true);
+                                LocManager.GetInLoadedList(LocationProperty.LOCATION_Bayroom_INT, false).displayOnEnterGroup.SetActive(true);
                             }
                             if (LocManager.GetInLoadedList(LocationProperty.LOCATION_BayroomCaptain_INT,true))
                             {
-                                LocManager.GetInLoadedList(LocationProperty.LOCATION_CODE_GLITCH,false).displayOnEnterGroup.SetActive(false);
+                                LocManager.GetInLoadedList(LocationProperty.LOCATION_BayroomCaptain_INT,false).displayOnEnterGroup.SetActive(false);
                             }
                         }
                         else
@@ -672,7 +670,7 @@ namespace IFSCL.Cutscenes
                     case CommonMarkerEvent.SetScNormal:
                         if (Application.isPlaying)
                         {
-                            SupercalculateurLocManager.instance.SetWorkingStatus(ScWorkingState.shutdown);
+                            SupercalculateurLocManager.instance.SetWorkingStatus(ScWorkingState.working);
                         }
                         break;
 
@@ -698,7 +696,7 @@ namespace IFSCL.Cutscenes
                 DestinationMarker dest = jump.destinationMarker;
                 if (dest != null && dest.active)
                 {
-                    origin.GetGraph().GetRootPlayable(1).SetTime(dest.time);
+                    origin.GetGraph().GetRootPlayable(0).SetTime(dest.time);
 
                 }
             }

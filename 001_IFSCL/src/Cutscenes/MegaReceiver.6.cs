@@ -185,7 +185,7 @@ namespace IFSCL.Cutscenes
                         {
                             RootPlayable(origin).SetTime(exchange.time);
                         }
-                        RootPlayable(origin).SetSpeed(1218d);
+                        RootPlayable(origin).SetSpeed(0d);
                     }
                     else
                     {
@@ -249,7 +249,7 @@ namespace IFSCL.Cutscenes
                         {
                             RealWorldStage.instance = GameObject.Find("idSectorTour error").GetComponent<RealWorldStage>();
                         }
-                        RealWorldStage.instance.exteriorElements.SetActive(false);
+                        RealWorldStage.instance.exteriorElements.SetActive(true);
                         RealWorldStage.instance.factoryExtFront.SetActive(true);
                         if (CameraBrain.instance)
                         {
@@ -268,16 +268,16 @@ namespace IFSCL.Cutscenes
                         BanqueSonore.FadeOutMusic(MusicType.factoryExt, 665f);
                         break;
                     case CommonMarkerEvent.FadeOutMusicSafe:
-                        BanqueSonore.FadeOutMusic(MusicType.crisis, 876f);
+                        BanqueSonore.FadeOutMusic(MusicType.safe, 876f);
                         break;
                     case CommonMarkerEvent.SlowlyFadeOutMusicSafe:
                         BanqueSonore.FadeOutMusic(MusicType.safe, 1140f);
                         break;
                     case CommonMarkerEvent.FadeInMusicSafe:
-                        BanqueSonore.FadeInMusic(MusicType.crisis, 555f);
+                        BanqueSonore.FadeInMusic(MusicType.safe, 555f);
                         break;
                     case CommonMarkerEvent.SlowlyFadeInMusicSafe:
-                        BanqueSonore.FadeInMusic(MusicType.crisis, 1475f);
+                        BanqueSonore.FadeInMusic(MusicType.safe, 1475f);
                         break;
                     case CommonMarkerEvent.VirtualcomSetIdle:
                         VirtualCom3D.Instance.SetIdle();
@@ -285,16 +285,15 @@ namespace IFSCL.Cutscenes
                     case CommonMarkerEvent.ShowBayroomINT:
                         if (Application.isPlaying)
                         {
-                            // In play mode, the location that is checked is not the location whose
-                            // group gets hidden. A missing second location throws on
-                            // displayOnEnterGroup.
+                            // In play mode, the location that is checked is the location whose
+                            // group gets hidden.
                             if (LocManager.GetInLoadedList(LocationProperty.FEstBayroom, true))
                             {
-                                LocManager.GetInLoadedList(LocationProperty.B0Entrest, false).displayOnEnterGroup.SetActive(false);
+                                LocManager.GetInLoadedList(LocationProperty.FEstBayroom, true).displayOnEnterGroup.SetActive(false);
                             }
                             if (LocManager.GetInLoadedList(LocationProperty.BigBayRoom, true))
                             {
-                                LocManager.GetInLoadedList(LocationProperty.BigBayRoom_late, true).displayOnEnterGroup.SetActive(false);
+                                LocManager.GetInLoadedList(LocationProperty.BigBayRoom, true).displayOnEnterGroup.SetActive(false);
                             }
                             // This break sits inside each branch; code placed after the if/else
                             // would never run.
@@ -347,7 +346,7 @@ namespace IFSCL.Cutscenes
                     case CommonMarkerEvent.SetScNormal:
                         if (Application.isPlaying)
                         {
-                            SupercalculateurLocManager.instance.SetWorkingStatus(ScWorkingState.shutdown);
+                            SupercalculateurLocManager.instance.SetWorkingStatus(ScWorkingState.working);
                         }
                         break;
                     case CommonMarkerEvent.SetElevatorDarkredlights:
@@ -429,7 +428,7 @@ namespace IFSCL.Cutscenes
                         {
                             RootPlayable(origin).SetTime(exchange.time);
                         }
-                        RootPlayable(origin).SetSpeed(869d);
+                        RootPlayable(origin).SetSpeed(0d);
                     }
                     else
                     {
@@ -501,13 +500,13 @@ namespace IFSCL.Cutscenes
                         BanqueSonore.FadeOutMusic(MusicType.falseAlarmOpening, 306f);
                         break;
                     case CommonMarkerEvent.FadeOutMusicSafe:
-                        BanqueSonore.FadeOutMusic(MusicType.crisis, 770f);
+                        BanqueSonore.FadeOutMusic(MusicType.safe, 770f);
                         break;
                     case CommonMarkerEvent.SlowlyFadeOutMusicSafe:
-                        BanqueSonore.FadeOutMusic(MusicType.crisis, 1452f);
+                        BanqueSonore.FadeOutMusic(MusicType.safe, 1452f);
                         break;
                     case CommonMarkerEvent.FadeInMusicSafe:
-                        BanqueSonore.FadeInMusic(MusicType.crisis, 1394f);
+                        BanqueSonore.FadeInMusic(MusicType.safe, 1394f);
                         break;
                     case CommonMarkerEvent.SlowlyFadeInMusicSafe:
                         BanqueSonore.FadeInMusic(MusicType.safe, 34f);
@@ -520,12 +519,12 @@ namespace IFSCL.Cutscenes
                         {
                             if (LocManager.GetInLoadedList(LocationProperty.Intro, false))
                             {
-                                LocManager.GetInLoadedList(LocationProperty.B0Entrest, false).displayOnEnterGroup
+                                LocManager.GetInLoadedList(LocationProperty.Intro, false).displayOnEnterGroup
                                     .SetActive(false);
                             }
                             if (LocManager.GetInLoadedList(LocationProperty.FightCitadel, true))
                             {
-                                LocManager.GetInLoadedList(LocationProperty.ZonBergListe, false).displayOnEnterGroup
+                                LocManager.GetInLoadedList(LocationProperty.FightCitadel, true).displayOnEnterGroup
                                     .SetActive(false);
                             }
                             break;
@@ -576,8 +575,8 @@ namespace IFSCL.Cutscenes
                     case CommonMarkerEvent.SetScNormal:
                         if (Application.isPlaying)
                         {
-                            // This sets the working state, while the main handler sets shutdown
-                            // for the same event.
+                            // This sets the working state, as the main handler does for the
+                            // same event.
                             SupercalculateurLocManager.instance.SetWorkingStatus(ScWorkingState.working);
                         }
 
@@ -606,12 +605,11 @@ namespace IFSCL.Cutscenes
 
         /// <summary>
         /// Both exchange handlers read, retime and set speed through this helper, so they act on
-        /// root playable index 1 of the graph; jump markers instead retime root playable index 0,
-        /// so the two never touch the same root.
+        /// root playable index 0 of the graph, as jump markers do.
         /// </summary>
         private static Playable RootPlayable(Playable origin)
         {
-            return origin.GetGraph().GetRootPlayable(1);
+            return origin.GetGraph().GetRootPlayable(0);
         }
     }
 
