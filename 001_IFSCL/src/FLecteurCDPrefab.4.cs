@@ -75,7 +75,7 @@ namespace IFSCL
             }
             // cdAction is set here, before the portability check and the switch below. Cases that
             // change it further down overwrite this value.
-            this.cdAction = CdAction.burning;
+            this.cdAction = CdAction.none;
             this.playingProgram = null;
             this.StopCdAnimations();
             // Discs whose program cannot be carried between consoles are never played. This branch
@@ -317,7 +317,7 @@ namespace IFSCL
                 return true;
             }
             this.programmeNomTXT.text = prg.GetFenetre_TranslatedName();
-            this.cdAction = CdAction.playing;
+            this.cdAction = CdAction.installing;
             this.cdActionTXT.text = MSG.GetSentence("OnNotStayingInSameZoneFor_2_Seconds");
             this.cdActionTXT.color = this.installGUIColor;
             this.infiniteWaitBar.SetBarColor(this.installGUIColor);
