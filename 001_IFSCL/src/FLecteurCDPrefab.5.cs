@@ -29,9 +29,9 @@ namespace IFSCL
         return false;
       }
 
-      // Reset before the type checks so that a case which starts nothing leaves burning and no
+      // Reset before the type checks so that a case which starts nothing leaves no action and no
       // playing program rather than the previous disc's state.
-      cdAction = CdAction.burning;
+      cdAction = CdAction.none;
       playingProgram = null;
 
 
