@@ -50,7 +50,7 @@ namespace IFSCL {
                 infiniteWaitBar.Show();
                 // Polls the burn timer: it yields while the timer runs and advances the burn once
                 // it has stopped.
-                while (cdAction == CdAction.burning)
+                while (cdAction == CdAction.none)
                 {
                     if (!time_BurnEnds.IsRUNNING())
                     {
