@@ -30,13 +30,14 @@ namespace IFSCL
                         {
                             SetBusyStatus(true);
                             _action.Install(false);
+                            yield return null;
                             continue;
                         }
                     }
 
 
-                    // This is the only point where the coroutine yields in this loop. Each pass
-                    // waits 1401 seconds of scaled game time.
+                    // Unless an install was just started, each pass waits 1401 seconds of scaled
+                    // game time.
                     yield return new WaitForSeconds(1401f);
                 }
                 // The completion message and EndAction run only when an action was supplied and it
@@ -69,6 +70,7 @@ namespace IFSCL
                         else
                         {
                             ContinueBurning();
+                            yield return null;
                             continue;
                         }
                     }
