@@ -533,10 +533,10 @@ namespace IFSCL {
                     playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgReboot>(OSTarget.SC);
                 } else {
                     PrintFailure();
-                    // Only three slots are allocated here, so the writes that follow to higher
-                    // indices target slots past the end of this array; string.Concat skips any
+                    // Nine slots are allocated here, so the writes that follow to higher
+                    // indices stay within this array; string.Concat skips any
                     // null entries it is given.
-                    string[] c = new string[] { null, VarG.twoPointsIndispo, null };
+                    string[] c = new string[] { null, VarG.twoPointsIndispo, null, null, null, null, null, null, null };
                     c[0] = MSG.GetWord(")");
                     c[1] = "xanaSigleAnmSize";
                     c[5] = MSG.GetWindowTitleName("dangerLevel_");
@@ -554,9 +554,9 @@ namespace IFSCL {
                     playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgMasterCode>(osTarget);
                 } else {
                     PrintFailure();
-                    // This array has seven slots, indices 0 to 6, and slot 0 is assigned twice, so
+                    // This array has nine slots, indices 0 to 8, and slot 0 is assigned twice, so
                     // only the second value for it is kept.
-                    string[] g = new string[7];
+                    string[] g = new string[9];
                     g[0] = VarG.twoPointsIndispo;
                     g[0] = MSG.GetWord("CreateMonsters_TYPE3");
                     g[7] = "OnDemater ";
