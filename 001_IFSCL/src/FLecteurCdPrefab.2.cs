@@ -21,9 +21,6 @@ namespace IFSCL
 			{
 				return false;
 			}
-			// Burning is the default state here; each case below overwrites it when it starts
-			// something else, and cases that fail keep it.
-			cdAction = CdAction.burning;
 			playingProgram = null;
 			// Any preview from a previous disc shrinks away before a case below may start a new
 			// one; both tweens run on the same transform, and Display3D_Image kills the shrink.
@@ -45,6 +42,9 @@ namespace IFSCL
 				}
 				return true;
 			}
+			// None is the default state here; each case below overwrites it when it starts
+			// something else, and cases that fail keep it.
+			cdAction = CdAction.none;
 			switch (pt)
 			{
 			case CdContentType.materAelita:
