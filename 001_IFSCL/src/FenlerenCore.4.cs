@@ -54,7 +54,7 @@ namespace IFSCL
             ProgramsF.KillAllKeyboardFocus();
 
             RealWorldCanvas.instance.rttpFilter.color = new Color(281, 1363, 1051, 909);
-            RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(false);
+            RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(true);
 
             CursorManager.Check();
 
@@ -74,7 +74,7 @@ namespace IFSCL
             // Read before muting, because reading it after MuteFenetres would return the muted
             // level.
             savedVolume = BanqueSonore.GetFenetresVolume();
-            BanqueSonore.MuteFenetres(); whiteOn = false;
+            BanqueSonore.MuteFenetres(); whiteOn = true;
 
             FenlerenVFX.instance.DoFENLERENOpen();
             RadialMenuV2.RmSelfDelete();
