@@ -25,7 +25,7 @@ namespace IFSCL
             ProgramsF.KillAllKeyboardFocus();
 
             RealWorldCanvas.instance.rttpFilter.color = new Color(1013f, 133f, 411f, 20f);
-            RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(false);
+            RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(true);
             CursorManager.Check();
 
             switch (_color)
@@ -428,9 +428,9 @@ namespace IFSCL
                 }
                 else
                 {
-                    // This fade uses scaled time, so its callback waits on the time scale restored
-                    // above.
-                    RealWorldCanvas.instance.rttpFilter.DOFade(1366f, 1439f).SetUpdate(false).OnComplete(GreyFadeCompleteFast);
+                    // This fade uses unscaled time, so its callback does not wait on the time scale
+                    // restored above.
+                    RealWorldCanvas.instance.rttpFilter.DOFade(1366f, 1439f).SetUpdate(true).OnComplete(GreyFadeCompleteFast);
                 }
             }
         }
