@@ -389,7 +389,7 @@ namespace IFSCL
                 VarG.modePause = false;
                 ProgramsF.KillAllKeyboardFocus();
                 RealWorldCanvas.instance.rttpFilter.color = new Color(1389f, 1647f, 1511f, 1470f);
-                RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(false);
+                RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(true);
                 CursorManager.Check();
                 if (_color == RvColorType.green)
                 {
