@@ -11,7 +11,7 @@ public class FitIntoTest : MonoBehaviour
         // repeated calls give the same scale instead of shrinking further.
         this.itemGb.transform.localScale = new Vector3(1f, 1f, 1f);
         Vector3 size = this.colliderContainer.bounds.size;
-        while (this.itemGb.transform.GetComponent<Renderer>().bounds.extents.x > size.x || this.itemGb.transform.GetComponent<Renderer>().bounds.extents.y > size.y || this.itemGb.transform.GetComponent<Renderer>().bounds.extents.z > size.z)
+        while (this.itemGb.transform.GetComponent<Renderer>().bounds.size.x > size.x || this.itemGb.transform.GetComponent<Renderer>().bounds.size.y > size.y || this.itemGb.transform.GetComponent<Renderer>().bounds.size.z > size.z)
         {
             // Each pass shrinks every axis by the same 10%, which keeps the model's proportions.
             // For example, three passes leave a scale of 0.729.
