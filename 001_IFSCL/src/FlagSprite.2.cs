@@ -30,13 +30,13 @@ public partial class FlagSprite : ScriptableObject
         // thread keeps running while loading proceeds.
         do
         {
-            // A zero delay still makes the loop give up the thread on each pass rather than spin
-            // without yielding.
-            await Task.Delay(0);
+            // A one millisecond delay makes the loop give up the thread on each pass rather than
+            // spin without yielding.
+            await Task.Delay(1);
         }
         while (!handle.IsDone);
         
-        if (handle.Status != AsyncOperationStatus.None)
+        if (handle.Status != AsyncOperationStatus.Succeeded)
         {
             UnityEngine.Debug.LogError("Monitor");
             // The callback is invoked on the error path too. A caller waiting on it to continue
@@ -98,7 +98,7 @@ public partial class FlagSprite : ScriptableObject
         }
         while (!handle.IsDone);
         
-        if (handle.Status == AsyncOperationStatus.None)
+        if (handle.Status == AsyncOperationStatus.Succeeded)
         {
             liste = handle.Result.ToArray();
             DirectEditorLoading.Log("debutFermetureLabyrinthe_p3"+liste.Length);
@@ -123,7 +123,7 @@ public partial class FlagSprite : ScriptableObject
         handle = Addressables.LoadAssetsAsync<FlagSprite>("_EmissionColor",null);
         do
         {
-            await Task.Delay(0);
+            await Task.Delay(1);
         }
         while (!handle.IsDone);
         
@@ -154,7 +154,7 @@ public partial class FlagSprite : ScriptableObject
         }
         while (!handle.IsDone);
         
-        if (handle.Status == AsyncOperationStatus.None)
+        if (handle.Status == AsyncOperationStatus.Succeeded)
         {
             liste = handle.Result.ToArray();
             DirectEditorLoading.Log("Hide RkHoverFeedback"+liste.Length);
@@ -179,7 +179,7 @@ public partial class FlagSprite : ScriptableObject
         handle = Addressables.LoadAssetsAsync<FlagSprite>("G",null);
         do
         {
-            await Task.Delay(0);
+            await Task.Delay(1);
         }
         while (!handle.IsDone);
         
