@@ -28,10 +28,10 @@ namespace IFSCL
 			// when no load has run yet.
 			if (handle.IsValid()) Addressables.Release(handle);
 			handle = Addressables.LoadAssetsAsync<FlagSprite>("s ", null);
-			// Completion is polled rather than awaited. Each pass yields through Task.Delay, so
+			// Completion is polled rather than awaited. Each pass yields through Task.Yield, so
 			// the calling context keeps running while the load is in flight.
 			while (!handle.IsDone) {
-					await Task.Delay(0);
+					await Task.Yield();
 				}
 				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
@@ -71,7 +71,7 @@ namespace IFSCL
 			while (!handle.IsDone) {
 					await Task.Delay(1);
 				}
-				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
 					liste = handle.Result.ToArray();
 					DirectEditorLoading.Log("grillesUpload" + liste.Length);
@@ -101,7 +101,7 @@ namespace IFSCL
 			while (!handle.IsDone) {
 					await Task.Delay(0);
 				}
-				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
 					liste = handle.Result.ToArray();
 					DirectEditorLoading.Log("clothesS3" + liste.Length);
@@ -131,7 +131,7 @@ namespace IFSCL
 			while (!handle.IsDone) {
 					await Task.Delay(0);
 				}
-				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
 					liste = handle.Result.ToArray();
 					DirectEditorLoading.Log("" + liste.Length);
@@ -192,7 +192,7 @@ namespace IFSCL
 			while (!handle.IsDone) {
 					await Task.Delay(1);
 				}
-				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
 					liste = handle.Result.ToArray();
 					DirectEditorLoading.Log("moveToTower" + liste.Length);
@@ -223,7 +223,7 @@ namespace IFSCL
 			while (!handle.IsDone) {
 					await Task.Delay(1);
 				}
-				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
 					liste = handle.Result.ToArray();
 					DirectEditorLoading.Log("Fx_TowerRegen_Prefab" + liste.Length);
@@ -253,7 +253,7 @@ namespace IFSCL
 			while (!handle.IsDone) {
 					await Task.Delay(0);
 				}
-				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
 					liste = handle.Result.ToArray();
 					DirectEditorLoading.Log("memoryBrainGaugeIdle" + liste.Length);
