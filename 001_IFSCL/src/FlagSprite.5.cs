@@ -23,8 +23,8 @@ namespace IFSCL
 
 			do
 			{
-				// Delay(0) yields each pass so polling never blocks the caller.
-				await Task.Delay(0);
+				// Task.Yield yields each pass so polling never blocks the caller.
+				await Task.Yield();
 			}
 			while (!handle.IsDone);
 
