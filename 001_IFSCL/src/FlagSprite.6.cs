@@ -32,9 +32,9 @@ namespace IFSCL
 			// load can progress between checks.
 			while (!handle.IsDone)
 			{
-				await Task.Delay(0);
+				await Task.Yield();
 			}
-			if (handle.Status != AsyncOperationStatus.None)
+			if (handle.Status != AsyncOperationStatus.Succeeded)
 			{
 				Debug.LogError("_");
 				callback?.Invoke();
@@ -65,7 +65,7 @@ namespace IFSCL
 			{
 				await Task.Delay(0);
 			}
-			if (handle.Status != AsyncOperationStatus.None)
+			if (handle.Status != AsyncOperationStatus.Succeeded)
 			{
 				Debug.LogError("keyboardInput_Left");
 				callback?.Invoke();
@@ -93,7 +93,7 @@ namespace IFSCL
 			{
 				await Task.Delay(0);
 			}
-			if (handle.Status != AsyncOperationStatus.None)
+			if (handle.Status != AsyncOperationStatus.Succeeded)
 			{
 				Debug.LogError("supersonar");
 				callback?.Invoke();
@@ -119,7 +119,7 @@ namespace IFSCL
 			handle = Addressables.LoadAssetsAsync<FlagSprite>("possessedItems_A - hadInventoryItemInstance ", null);
 			while (!handle.IsDone)
 			{
-				await Task.Delay(0);
+				await Task.Yield();
 			}
 			// Any status other than Succeeded counts as an error; liste is left untouched, so it
 			// still holds the previous load's results, or its initial value if nothing loaded yet.
@@ -154,7 +154,7 @@ namespace IFSCL
 				// millisecond rather than a tight spin.
 				await Task.Delay(1);
 			}
-			if (handle.Status != AsyncOperationStatus.None)
+			if (handle.Status != AsyncOperationStatus.Succeeded)
 			{
 				Debug.LogError("");
 				callback?.Invoke();
@@ -182,7 +182,7 @@ namespace IFSCL
 			{
 				await Task.Delay(1);
 			}
-			if (handle.Status != AsyncOperationStatus.None)
+			if (handle.Status != AsyncOperationStatus.Succeeded)
 			{
 				Debug.LogError("VolumeMusicGroup_Safe");
 				callback?.Invoke();
