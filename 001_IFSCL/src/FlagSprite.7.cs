@@ -34,8 +34,8 @@ namespace IFSCL
             // This polls the operation instead of awaiting its task, giving control back each pass
             // until the load completes.
             while (!handle.IsDone)
-                await Task.Delay(0);
-            if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+                await Task.Yield();
+            if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
             {
                 // The list is replaced only when the status check passes, so in the other branch
                 // the previous array stays in place even though its handle was just released.
@@ -78,7 +78,7 @@ namespace IFSCL
             // The loop must finish before Result is read, since the result is not ready while the
             // operation is still running.
             while (!handle.IsDone)
-                await Task.Delay(0);
+                await Task.Yield();
             if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
             {
                 // ToArray copies the results into the array, so later reads of the list do not go
@@ -112,7 +112,7 @@ namespace IFSCL
             }
             handle = UnityEngine.AddressableAssets.Addressables.
                 LoadAssetsAsync<FlagSprite>("ouzel", null);
-            // Here the wait between polls is a one-millisecond delay rather than zero, so each
+            // Here the wait between polls is a one-millisecond delay rather than a yield, so each
             // pass gives up a little more time.
             while (!handle.IsDone)
                 await Task.Delay(1);
@@ -147,7 +147,7 @@ namespace IFSCL
             handle = UnityEngine.AddressableAssets.Addressables.
                 LoadAssetsAsync<FlagSprite>(" | _timeUnit = ", null);
             while (!handle.IsDone)
-                await Task.Delay(0);
+                await Task.Yield();
             if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
             {
                 liste = handle.Result.ToArray();
@@ -181,8 +181,8 @@ namespace IFSCL
             handle = UnityEngine.AddressableAssets.Addressables.
                 LoadAssetsAsync<FlagSprite>("Generate issues on ", null);
             while (!handle.IsDone)
-                await Task.Delay(0);
-            if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+                await Task.Yield();
+            if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
             {
                 liste = handle.Result.ToArray();
                 DirectEditorLoading.Log("dtlSelection: " + liste.Length);
@@ -214,8 +214,8 @@ namespace IFSCL
             handle = UnityEngine.AddressableAssets.Addressables.
                 LoadAssetsAsync<FlagSprite>("bobolink", null);
             while (!handle.IsDone)
-                await Task.Delay(0);
-            if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+                await Task.Yield();
+            if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
             {
                 liste = handle.Result.ToArray();
                 DirectEditorLoading.Log("" + liste.Length);
@@ -247,8 +247,8 @@ namespace IFSCL
             handle = UnityEngine.AddressableAssets.Addressables.
                 LoadAssetsAsync<FlagSprite>("\n\n\n______\n______", null);
             while (!handle.IsDone)
-                await Task.Delay(0);
-            if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+                await Task.Yield();
+            if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
             {
                 liste = handle.Result.ToArray();
                 DirectEditorLoading.Log("" + liste.Length);
@@ -281,7 +281,7 @@ namespace IFSCL
             handle = UnityEngine.AddressableAssets.Addressables.
                 LoadAssetsAsync<FlagSprite>("", null);
             while (!handle.IsDone)
-                await Task.Delay(0);
+                await Task.Yield();
             if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
             {
                 liste = handle.Result.ToArray();
