@@ -30,7 +30,7 @@ namespace IFSCL
 			{
 				await Task.Delay(1);
 			}
-			bool flag = FlagSprite.handle.Status == AsyncOperationStatus.None;
+			bool flag = FlagSprite.handle.Status == AsyncOperationStatus.Succeeded;
 			if (flag)
 			{
 				FlagSprite.liste = FlagSprite.handle.Result.ToArray<FlagSprite>();
