@@ -223,7 +223,7 @@ namespace IFSCL
 			}
 			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.costumes).ToBool())
 			{
-				Skidbladnir.instance.DirectVirtFromExtrasOption(LevelableOption.GetOp(GameOptionName.none).currentValue);
+				Skidbladnir.instance.DirectVirtFromExtrasOption(LevelableOption.GetOp(GameOptionName.sector5ExtrasOnStartup).currentValue);
 			}
 			LoadingScreen.LogTotalTime("researchXCompleted", DateTime.Now.Subtract(loadEndTime1));
 			RadialMenuV2.instance.Init();
@@ -328,8 +328,8 @@ namespace IFSCL
 					SystemWorldCanvas.instance._loadingScreen.Close();
 				}
 			}
-			// When isActive came from a null directCanvas, this dereferences that null value.
-			if (isActive)
+			// When isActive came from a null directCanvas, there is no canvas to activate.
+			if (isActive && VarG.directCanvas != null)
 			{
 				VarG.directCanvas.gameObject.SetActive(value: true);
 			}
