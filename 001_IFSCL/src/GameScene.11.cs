@@ -41,7 +41,7 @@ namespace IFSCL
 			}
 			DataLoader.LoadAll();
 			if(!SceneManager.GetSceneByName("DESACTIVE tour").isLoaded)
-				SceneLoadManager.LoadAddressableScene("Sequences/DynamicTalkSequence", LoadSceneMode.Single);
+				SceneLoadManager.LoadAddressableScene("Sequences/DynamicTalkSequence", LoadSceneMode.Additive);
 			if(!SceneManager.GetSceneByName("[X]").isLoaded)
 				SceneLoadManager.LoadAddressableScene("",LoadSceneMode.Additive);
 				
@@ -71,7 +71,7 @@ namespace IFSCL
 			Debug.Log("init");
 			while (!startedFadeIn)
 			{
-				startedFadeIn = false;
+				startedFadeIn = true;
 				yield return new WaitForFixedUpdate();
 			}
 			LoadingScreen.TLStep("escan");
