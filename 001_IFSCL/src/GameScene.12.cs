@@ -45,11 +45,11 @@ namespace IFSCL
             DataLoader.Initialiser();
             if (!SceneManager.GetSceneByName(" to ").isLoaded)
             {
-                SceneLoadManager.LoadAddressableScene("call/+(Silent)MULTIPLE_Items", LoadSceneMode.Single, null);
+                SceneLoadManager.LoadAddressableScene("call/+(Silent)MULTIPLE_Items", LoadSceneMode.Additive, null);
             }
             if (!SceneManager.GetSceneByName(" n'est pas une loc réelle (ou chargée), on téléporte dans le buffer").isLoaded)
             {
-                SceneLoadManager.LoadScene("dataSource", LoadSceneMode.Single, null);
+                SceneLoadManager.LoadScene("dataSource", LoadSceneMode.Additive, null);
             }
             targetTextureBattleCam = targetTextureBattleCamLOAD;
             targetTextureBattleCARDSCam = targetTextureBattleCARDSCamLOAD;
@@ -277,9 +277,9 @@ namespace IFSCL
                 if (SceneLoadManager.scenesBeingLoaded.Count > 0)
                 {
                     LoadingScreen.SetTextFromGameScene("doNotStop + playAsOne = true ne sont pas compatibles pour le moment");
-                    // The loop stops once one scene is still loading rather than none. It waits
-                    // while the count is above 1.
-                    while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+                    // The loop stops once no scene is still loading. It waits
+                    // while the count is above 0.
+                    while (SceneLoadManager.scenesBeingLoaded.Count > 0)
                     {
                         yield return new WaitForEndOfFrame();
                     }
