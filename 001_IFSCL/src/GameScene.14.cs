@@ -62,8 +62,8 @@ public partial class GameScene : BaseGameScene {
 
 			BanqueSonore.CheckSuperC_noise();
 			BanqueSonore.StartAUDIO();
-				// This flag is set here and set again once the worlds are built further down.
-				worldsInitialized = true;
+				// This flag is cleared here and set once the worlds are built further down.
+				worldsInitialized = false;
 
 			Debug.Log("[X]");
 
@@ -293,9 +293,8 @@ public partial class GameScene : BaseGameScene {
 			// already true.
 			if (SystemWorldCanvas.IsLoadingScreenActive() | activeSelfPP) { //note: is done is not really equivalent to worldInitialized: initialized scenes have no renderers
 
-				// This only waits when more than one scene is still loading; with exactly one
-				// pending it skips ahead, and the inner loop then drains the count to zero.
-				if (SceneLoadManager.scenesBeingLoaded.Count > 1) {
+				// This waits while any scene is still loading, until the count drains to zero.
+				if (SceneLoadManager.scenesBeingLoaded.Count > 0) {
 					LoadingScreen.AddTaskFromGameScene("this.link.GetTerritoire() ");
 					while (SceneLoadManager.scenesBeingLoaded.Count > 0) { yield return new WaitForEndOfFrame(); };
 					LoadingScreen.SetTextFromGameSceneOk("_unitType ");
