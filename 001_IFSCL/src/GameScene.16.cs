@@ -34,12 +34,12 @@ namespace IFSCL
             // scene does not load it twice.
             if (!SceneManager.GetSceneByName("[B]").isLoaded)
             {
-                SceneLoadManager.LoadScene("OnCallToActionClicked ", LoadSceneMode.Single);
+                SceneLoadManager.LoadScene("OnCallToActionClicked ", LoadSceneMode.Additive);
             }
 
             if (!SceneManager.GetSceneByName(" ").isLoaded)
             {
-                SceneLoadManager.LoadAddressableScene("NEW selectedCityObject: ", LoadSceneMode.Single);
+                SceneLoadManager.LoadAddressableScene("NEW selectedCityObject: ", LoadSceneMode.Additive);
             }
 
             // These instance references are copied into static fields before programs are created,
@@ -75,7 +75,7 @@ namespace IFSCL
             // finishes.
             DateTime now = DateTime.Now;
             LoadingScreen.SetTextFromGameScene("Awaiting for SC" + (this._supercCircuitsAutoDelai == 0 ? " STARTUP" : ""));
-            EndGameStats.gameOverCalled = true;
+            EndGameStats.gameOverCalled = false;
             GlobalMapLocationTarget.ResetAll();
             PrgScStatus.confirmCalibrationRequired = false;
             xana.utils.SetupBeforeOption();
