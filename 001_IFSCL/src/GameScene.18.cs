@@ -163,8 +163,8 @@ namespace IFSCL
 			ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Science).autoConnexion = ((LevelableOption.GetOp(GameOptionName.autoConnexionLC).currentValue < 1) ? true : false);
 			ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Laptop).autoConnexion = ((LevelableOption.GetOp(GameOptionName.none).currentValue < 1) ? true : false);
 			// This overwrites the Laptop value set on the line above. The Laptop ends up
-			// auto-connecting only when autoConnexionLC is negative.
-			ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Laptop).autoConnexion = ((LevelableOption.GetOp(GameOptionName.autoConnexionLC).currentValue < 0) ? true : false);
+			// auto-connecting when autoConnexionLC is below 1, like the Science OS.
+			ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Laptop).autoConnexion = ((LevelableOption.GetOp(GameOptionName.autoConnexionLC).currentValue < 1) ? true : false);
 			VarG.scLyoko.shellAutoConnect = LevelableOption.GetOp(GameOptionName.none).currentValue >= 1;
 			SupercTemperature.instance.__BB_OBFUSCATOR_17(decreasePower: true);
 			ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.Science).SetMazeManager(VarG.scLyoko.mazeManager);
