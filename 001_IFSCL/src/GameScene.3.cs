@@ -42,7 +42,7 @@ namespace IFSCL
             //if clicked from loadingScreen, consume the click.
             if (onLoadingScreenClicked)
                 return;
-            onLoadingScreenClicked = false;
+            onLoadingScreenClicked = true;
 
             if(initEnd)
                 DebugLogList.LogGameScene("ouvertureAnomalie ");
@@ -146,8 +146,7 @@ namespace IFSCL
                     && !RAZ.restarting
                     && (!UserReportingScript.instance
                         || UserReportingScript.instance.CurrentUserReport == null
-                        || UserReportingScript.instance.IsSubmitting())
-                    || true;
+                        || UserReportingScript.instance.IsSubmitting());
         }
 
         public bool AreSoftLoadsFinished()
