@@ -244,7 +244,7 @@ namespace IFSCL
 			{
 				Supercalculateur.SimulateInvertVisuel(repeat: false);
 			}
-			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.costumes).ToBool())
+			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.sector5ExtrasOnStartup).ToBool())
 			{
 				Skidbladnir.instance.DelayedStartAuto(LevelableOption.GetOp(GameOptionName.sector5ExtrasOnStartup).currentValue);
 			}
@@ -334,10 +334,10 @@ namespace IFSCL
 				if (VarG.currentGameLoadedFromAnySave != -1)
 				{
 					string loadingScreenName = SaveGameManager.GetCurrentSceneFromSaveData();
-					// The saved scene loads in Single mode, which replaces the loaded scenes. The
+					// The saved scene loads in Additive mode, alongside the loaded scenes. The
 					// flag is set only from the completion callback, so if the load never
 					// completes the loop below never ends.
-					SceneLoadManager.LoadAddressableScene(loadingScreenName, LoadSceneMode.Single, delegate
+					SceneLoadManager.LoadAddressableScene(loadingScreenName, LoadSceneMode.Additive, delegate
 					{
 						savedSceneLoaded = true;
 					});
