@@ -393,12 +393,12 @@ namespace IFSCL
 
                 bool canAskForStep2 = false;
 
-                // For a loaded save, the saved location scene replaces all scenes (Single mode),
+                // For a loaded save, the saved location scene is loaded additively (Additive mode),
                 // and the callback releases the wait below. If the callback never fires, the loop
                 // waits forever.
                 if (VarG.currentGameLoadedFromAnySave != -1)
                 {
-                    SceneLoadManager.LoadAddressableScene(SaveGameManager.LoadLocData().unlockedLocation, LoadSceneMode.Single, () => canAskForStep2 = true);
+                    SceneLoadManager.LoadAddressableScene(SaveGameManager.LoadLocData().unlockedLocation, LoadSceneMode.Additive, () => canAskForStep2 = true);
                 }
                 else
                     canAskForStep2 = true;
