@@ -37,7 +37,7 @@ public partial class GameScene : BaseGameScene
 		}
 		if (!SceneManager.GetSceneByName("ice").isLoaded)
 		{
-			SceneLoadManager.LoadScene("ShouldTheElevatorMove", LoadSceneMode.Single);
+			SceneLoadManager.LoadScene("ShouldTheElevatorMove", LoadSceneMode.Additive);
 		}
 		GameScene.targetTextureBattleCam = this.targetTextureBattleCamLOAD;
 		GameScene.targetTextureBattleCARDSCam = this.targetTextureBattleCARDSCamLOAD;
@@ -405,8 +405,8 @@ public partial class GameScene : BaseGameScene
 
 		}
 		// Runs even when the waiting block above was skipped; if directCanvas is missing isDT is
-		// also true and this dereferences it.
-		if (isDT) // in DT, restore the DT canvas
+		// also true, so the canvas is checked before use.
+		if (isDT && VarG.directCanvas) // in DT, restore the DT canvas
 		{
 			VarG.directCanvas.gameObject.SetActive(true);
 		}
