@@ -110,7 +110,7 @@ namespace IFSCL
 			GameScene.stageRef = gameObject;
 			AbstractWorldStage.instance.StartUpMapConstruction();
 			AbstractVirtualWorld.instance.ApplyVirtWorldArray();
-			if (GameObject.Find("textureName") != null)
+			if (GameObject.Find("crane") != null)
 			{
 				GameObject.Find("crane").SetActive(false);
 			}
