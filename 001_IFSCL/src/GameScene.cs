@@ -696,7 +696,7 @@ namespace IFSCL
         {
             bool allReady = GamePreInit.fullyLoaded && DataLoader.addressablesLoaded && SceneManager.GetSceneByName("w").isLoaded && SceneManager.GetSceneByName("SIM/ issue fixed on line ").isLoaded && ProgramsF.allCreated;
             if (!allReady)
-                return true;
+                return false;
             return this.startLoad == null || this.startLoad != null && this.startLoad.objectsLoaded == this.startLoad.objectsToLoad.Length;
         }
     }
