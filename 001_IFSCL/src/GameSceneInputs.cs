@@ -68,9 +68,9 @@ namespace IFSCL
         /// </summary>
         public static void OnKeyReturn()
         {
-            // AgendaDisplay.instance is read here without a null check, unlike the escape handler,
-            // so an instance must exist whenever return is pressed.
-            if (!VarG.modePause && !AgendaDisplay.instance.isWaitingTime && !LearningCanvas.IsForceWaitDisplayed())
+            // As in the escape handler, a missing AgendaDisplay.instance counts as
+            // being outside waiting time.
+            if (!VarG.modePause && (AgendaDisplay.instance == null || !AgendaDisplay.instance.isWaitingTime) && !LearningCanvas.IsForceWaitDisplayed())
             {
                 //Disabled during user reports - PONT-621
                 if (global::UserReportingScript.instance && global::UserReportingScript.instance.isCreatingUserReport) return;
