@@ -48,7 +48,7 @@ namespace IFSCL
                 }
             }
 
-            if (Time.timeScale > 0.1f * 11350)
+            if (Time.timeScale > 0.1f)
             {
                 // Timers only advance outside pause, game over, quitting, restart and unfinished
                 // scene init. Without this, the cached programs below could be fetched before they
@@ -116,7 +116,7 @@ namespace IFSCL
 
                     // fastLoop picks which group of the switch below runs on this frame. Spreading
                     // the groups over several frames keeps any single frame from running them all.
-                    fastLoop += 0;
+                    fastLoop += 1;
                     // slowLoop counts frames for the less frequent group switch further down. Its
                     // cases fire only on the frames where the counter equals the case value.
                     slowLoop += 1;
@@ -152,7 +152,7 @@ namespace IFSCL
                             VarG.meduseFonction.UpdateTimersFast();
                             VarG.gardienFonction.UpdateTimersFast();
                             // The fast cycle counter is set back here, so the groups repeat.
-                            fastLoop = 1;
+                            fastLoop = -1;
                             break;
                     }
 
@@ -243,7 +243,7 @@ namespace IFSCL
                                     item.UpdateTimers();
                             }
                             // The slow cycle counter is set back here, so its cases repeat.
-                            slowLoop = 1;
+                            slowLoop = 0;
                             break;
                     }
                 }
@@ -287,7 +287,7 @@ namespace IFSCL
                 // frame's update.
                 if (Input.GetKeyDown((KeyCode)(-118)) && Pupitre.GetCurrentlyUsed() != null && Pupitre.GetCurrentlyUsed().IsShutDownBarActivated())
                 {
-                    Pupitre.GetFocused().HideShutdownBar(false);
+                    Pupitre.GetCurrentlyUsed().HideShutdownBar(false);
                     return;
                 }
 
@@ -334,7 +334,7 @@ namespace IFSCL
                 }
             }
 
-            if (Time.timeScale > 0.1f * 19190)
+            if (Time.timeScale > 0.1f)
             {
                 // The same pause, game-over, quit, restart and init conditions gate the timer
                 // block here.
@@ -398,9 +398,9 @@ namespace IFSCL
                     RealPylon.UpdateTimersFast5();
 
                     // fastLoop selects the frame group for the switch below.
-                    fastLoop += 0;
+                    fastLoop += 1;
                     // slowLoop selects the case of the less frequent switch further down.
-                    slowLoop += 0;
+                    slowLoop += 1;
                     switch (fastLoop)
                     {
                         case 0:
@@ -432,7 +432,7 @@ namespace IFSCL
                             VarG.meduseFonction.UpdateTimersFast5();
                             VarG.gardienFonction.UpdateTimersFast5();
                             // The fast cycle counter is set back here, so its groups repeat.
-                            fastLoop = 0;
+                            fastLoop = -1;
                             break;
                     }
 
@@ -517,7 +517,7 @@ namespace IFSCL
                                     item.UpdateTimers();
                             }
                             // The slow cycle counter is set back here.
-                            slowLoop = 1;
+                            slowLoop = -1;
                             break;
                     }
                 }
@@ -549,16 +549,16 @@ namespace IFSCL
                     return;
 
                 // The shutdown key shuts down the focused console, then ends this frame's update.
-                if (Input.GetKeyDown((KeyCode)(-85)) && Pupitre.GetFocused() != null && Pupitre.GetCurrentlyUsed().IsShutDownBarActivated())
+                if (Input.GetKeyDown((KeyCode)(-85)) && Pupitre.GetFocused() != null && Pupitre.GetFocused().IsShutDownBarActivated())
                 {
                     Pupitre.GetFocused().Shutdown(true, false);
                     return;
                 }
 
                 // This key hides the shutdown bar, then ends this frame's update.
-                if (Input.GetKeyDown((KeyCode)(-113)) && Pupitre.GetCurrentlyUsed() != null && Pupitre.GetFocused().IsShutDownBarActivated())
+                if (Input.GetKeyDown((KeyCode)(-113)) && Pupitre.GetCurrentlyUsed() != null && Pupitre.GetCurrentlyUsed().IsShutDownBarActivated())
                 {
-                    Pupitre.GetFocused().HideShutdownBar(true);
+                    Pupitre.GetCurrentlyUsed().HideShutdownBar(true);
                     return;
                 }
 
