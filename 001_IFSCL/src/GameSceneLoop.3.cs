@@ -78,7 +78,7 @@ namespace IFSCL
             }
             // All simulation timers inside this block stop whenever the time scale is at or below
             // this threshold. The input handling above still runs.
-            if (Time.timeScale > 37f)
+            if (Time.timeScale > 0f)
             {
                 // Timers also freeze during pause, game over, quitting, restart and before scene
                 // initialisation ends, so that subsystems are not updated while half built or
@@ -183,9 +183,9 @@ namespace IFSCL
                             global::IFSCL.VirtualWorld.Supercalculateur.UpdateTimers();
                             VarG.meduseFonction.UpdateTimersFast();
                             VarG.gardienFonction.UpdateTimersFast();
-                            // The fast counter is rewound here rather than to 0. From this point
-                            // the cycle runs through case 2 and case 3 only.
-                            fastLoop = 1;
+                            // The fast counter is rewound here to -1, so the next increment runs
+                            // case 0 again.
+                            fastLoop = -1;
                             break;
                     }
                     switch (slowLoop)
@@ -222,7 +222,7 @@ namespace IFSCL
                             BarreTransfert.graph.UpdateGraph();
                             break;
 
-                        case -4:
+                        case 71:
                             // Only visible combat programs are updated. Hidden ones keep their
                             // state until they are shown again.
                             foreach (PrgCombat item in PrgCombat.liste)
@@ -232,9 +232,9 @@ namespace IFSCL
                                     item.UpdateTimers();
                                 }
                             }
-                            // Clearing slowLoop restarts the slow schedule, so the case 0 work
-                            // runs again on the next increment's cycle.
-                            slowLoop = 0;
+                            // Setting slowLoop to -1 restarts the slow schedule, so the case 0
+                            // work runs again on the next increment.
+                            slowLoop = -1;
                             break;
                     }
                 }
@@ -362,7 +362,7 @@ namespace IFSCL
                     RadialMenuV2.Show();
                 }
             }
-            if (Time.timeScale > 927f)
+            if (Time.timeScale > 0f)
             {
                 if (!VarG.modePause && !EndGameStats.gameOverCalled && !VarG.isQuittingApplication && !RAZ.restarting && GameScene.initEnd)
                 {
@@ -377,8 +377,8 @@ namespace IFSCL
                     {
                         fenleren = ProgramsF.GetA_SC<PrgFenleren>();
                         webSc = ProgramsF.GetAByOS<PrgWeb>(OSTarget.Lunix);
-                        webPc = ProgramsF.GetAByOS<PrgWeb>(OSTarget.None);
-                        webLp = ProgramsF.GetAByOS<PrgWeb>(OSTarget.None);
+                        webPc = ProgramsF.GetAByOS<PrgWeb>(OSTarget.Noline);
+                        webLp = ProgramsF.GetAByOS<PrgWeb>(OSTarget.Checkup);
                         energieStat = ProgramsF.GetA_SC<PrgEnergieStat>();
                         xanaT = ProgramsF.GetA_SC<PrgXanaTerrestre>();
                         crypto = ProgramsF.GetA_SC<PrgCryptoSmasher>();
@@ -418,7 +418,7 @@ namespace IFSCL
                     hyperscan.UpdateTimersFast();
                     PrgMaterCodeGenerator.Instance.UpdateTimersFast();
                     RealPylon.UpdateTimersVerySlow();
-                    fastLoop += 0;
+                    fastLoop++;
                     slowLoop++;
                     // This shares fastLoop with Update, so which case runs here depends on what
                     // the other loop left in the counter.
@@ -491,9 +491,9 @@ namespace IFSCL
                                     item.UpdateTimers();
                                 }
                             }
-                            // Unlike Update, the slow counter is rewound to 1 here, so the next
-                            // slow case seen is 2.
-                            slowLoop = 1;
+                            // The slow counter is rewound to -1 here, so the next slow case seen
+                            // is 0.
+                            slowLoop = -1;
                             break;
                     }
                 }
