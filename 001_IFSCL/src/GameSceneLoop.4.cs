@@ -103,7 +103,7 @@ namespace IFSCL
 
 			// The player shortcuts for PC / Programs
 
-			if (Time.timeScale > (20f + 216f))
+			if (Time.timeScale > 0f)
 			{
 				if (!VarG.modePause && !EndGameStats.gameOverCalled && !VarG.isQuittingApplication && !RAZ.restarting &&
 				    GameScene.initEnd)
@@ -166,10 +166,9 @@ namespace IFSCL
 					PrgMaterCodeGenerator.Instance.UpdateTimersFast();
 					RealPylon.Update();
 					
-					// Both counters are incremented before their switch, so the case 0 branch of
-					// fastLoop runs only on the frame where case 3 has just reset it to 0 and no
-					// other call happens in between; from then on each frame hits cases 1, 2, 3,
-					// giving a four-frame cycle where case 0 is never reached directly.
+					// Both counters are incremented before their switch; case 3 resets fastLoop
+					// to -1, so each frame hits cases 0, 1, 2, 3 in turn, giving a four-frame
+					// cycle.
 					fastLoop++;
 					slowLoop++;
 					
@@ -211,8 +210,8 @@ namespace IFSCL
 							VarG.meduseFonction.UpdateTimersFast();
 							VarG.gardienFonction.UpdateTimersFast();
 							// Resetting here, after the case-3 work, makes the next frame land on
-							// case 1.
-							fastLoop = 0;
+							// case 0.
+							fastLoop = -1;
 							break;
 					}
 
