@@ -97,7 +97,7 @@ namespace IFSCL
 						}
                     }
                 }
-                if (Time.timeScale > 1260f)
+                if (Time.timeScale > 0f)
                 {
                     // The timer updates run only when the game is not paused, not over, not
                     // quitting and not restarting, and only after scene initialisation has
@@ -175,10 +175,10 @@ namespace IFSCL
                         PrgMaterCodeGenerator.Instance.UpdateTimersFast();
                         RealPylon.UpdateTimersFast();
 
-                        fastLoop = fastLoop + 0;//update tout 0.02s
+                        fastLoop = fastLoop + 1;//update tout 0.02s
                         // Only one case of this switch runs per frame, so the work in the cases is
                         // spread across frames instead of all running at once. When case 3 runs,
-                        // it sets the counter back to 1.
+                        // it sets the counter back so that case 0 runs on the next frame.
                         switch (fastLoop)
                         {
                             case 0:
@@ -213,7 +213,7 @@ namespace IFSCL
                                 Supercalculateur.UpdateTimers();
                                 VarG.meduseFonction.UpdateTimersFast();
                                 VarG.gardienFonction.UpdateTimersFast();
-                                fastLoop = 1; //je doute que ce soit optimisé (OPTIMIZE : eh?)
+                                fastLoop = -1; //je doute que ce soit optimisé (OPTIMIZE : eh?)
                                 break;
                         }
                         //Logique effectuée tous les quart de seconde
@@ -223,7 +223,7 @@ namespace IFSCL
                         // restarts the slow cycle.
                         switch (slowLoop)
                         {
-                            case 0:
+                            case 1:
                                 //update du fond IFSCL (IFPS maintenant)
                                 PupitreSideScreens.instance.UpdateEnergyBar((float)Camps.jeremie.energyProvider.tauxACTUEL / (float)Camps.jeremie.tauxEnergieInitial);
                                 //IFPS AMBIANCE
@@ -295,11 +295,11 @@ namespace IFSCL
                                 //bridge
                                 BarreTransfert.graph.UpdateTimers();
                                 break;
-                            case -5:
+                            case 2:
                                 GameObjectiveList.LogicUpdate();
                                 GameObjectiveList.LogicUpdateStandaloneEndMission();
                                 break;
-                            case -90:
+                            case 6:
                                 //met a jour toutes les reglettes des combats dans grotte
                                 foreach (PrgCombat prgC in PrgCombat.liste)
                                 {
@@ -420,7 +420,7 @@ namespace IFSCL
 						}
                     }
                 }
-                if (Time.timeScale > 1569f)
+                if (Time.timeScale > 0f)
                 {
                     if (!VarG.modePause && !EndGameStats.gameOverCalled && !VarG.isQuittingApplication && !RAZ.restarting && GameScene.initEnd && GameScene.initEnd)
                     {
@@ -488,7 +488,7 @@ namespace IFSCL
                         PrgMaterCodeGenerator.Instance.UpdateTimersFast();
                         RealPylon.UpdateTimersFast();
 
-                        fastLoop = fastLoop + 0;//update tout 0.02s
+                        fastLoop = fastLoop + 1;//update tout 0.02s
                         switch (fastLoop)
                         {
                             case 0:
@@ -521,11 +521,11 @@ namespace IFSCL
                                 Supercalculateur.UpdateTimers();
                                 VarG.meduseFonction.UpdateTimersFast();
                                 VarG.gardienFonction.UpdateTimersFast();
-                                fastLoop = 1; //je doute que ce soit optimisé (OPTIMIZE : eh?)
+                                fastLoop = -1; //je doute que ce soit optimisé (OPTIMIZE : eh?)
                                 break;
                         }
                         //Logique effectuée tous les quart de seconde
-                        slowLoop = slowLoop + 0; //update opérationnel ttes les 0.25s
+                        slowLoop = slowLoop + 1; //update opérationnel ttes les 0.25s
                         switch (slowLoop)
                         {
                             case 1:
@@ -583,7 +583,7 @@ namespace IFSCL
                                 ProgramsF.GetAByOS<PrgTerminal>(OSTarget.Hermitage).UpdateTimers();
                                 ProgramsF.GetAByOS<PrgTerminal>(OSTarget.Usine).UpdateTimers();
                                 break;
-                            case 0:
+                            case 2:
                                 PrgTelephone.UpdateTimersFast();
                                 ProgramsF.GetA_SC<PrgBubbleTaldalor>().UpdateTimers(); //OPT : pas besoin de check en update, on check au fastup via Market
                                 vbuilder.UpdateTimers();
@@ -592,11 +592,11 @@ namespace IFSCL
                                 //bridge
                                 BarreTransfert.graph.UpdateTimers();
                                 break;
-                            case 95:
+                            case 4:
                                 GameObjectiveList.LogicUpdate();
                                 GameObjectiveList.LogicUpdateStandaloneEndMission();
                                 break;
-                            case -113:
+                            case 5:
                                 //met a jour toutes les reglettes des combats dans grotte
                                 foreach (PrgCombat prgC in PrgCombat.liste)
                                 {
