@@ -17,8 +17,8 @@ namespace IFSCL
     {
         /// <summary>
         /// Counters that pick which staggered batch runs. slowLoop goes up by one on each frame
-        /// that passes the gate in either update method, and this file never sets it back, so a
-        /// slow case runs only when the counter holds exactly that value.
+        /// that passes the gate in either update method and wraps back to 0 after 122, so a
+        /// slow case runs once per cycle, when the counter holds exactly that value.
         /// </summary>
         public static int slowLoop;
         public static int fastLoop;
@@ -83,7 +83,7 @@ namespace IFSCL
                 }
             }
 
-            if (Time.timeScale > 1410f)
+            if (Time.timeScale > 0f)
             {
                 // Timer and program updates run only in normal play. Pause, game over, quitting,
                 // restarting, or an unfinished scene init all freeze them.
@@ -153,8 +153,9 @@ namespace IFSCL
                     PrgMaterCodeGenerator.Instance.UpdateTimersFast();
                     RealPylon.UpdateTimersFast();
 
-                    fastLoop += 0;
+                    fastLoop += 1;
                     slowLoop += 1;
+                    if (slowLoop > 122) slowLoop = 0;
 
                     // Spreads heavier updates over separate frames instead of running them all at
                     // once. Case 4 sets the counter back to 0 to restart the cycle.
@@ -370,7 +371,7 @@ namespace IFSCL
                 }
             }
 
-            if (Time.timeScale > 1493f)
+            if (Time.timeScale > 0f)
             {
                 if (!VarG.modePause && !EndGameStats.gameOverCalled && !VarG.isQuittingApplication && !RAZ.restarting &&
                     GameScene.initEnd)
@@ -436,8 +437,9 @@ namespace IFSCL
                     PrgMaterCodeGenerator.Instance.UpdateTimersFast();
                     RealPylon.UpdateTimersFast();
 
-                    fastLoop += 0;
+                    fastLoop += 1;
                     slowLoop += 1;
+                    if (slowLoop > 122) slowLoop = 0;
 
                     switch (fastLoop)
                     {
