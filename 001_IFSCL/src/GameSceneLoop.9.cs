@@ -44,7 +44,7 @@ namespace IFSCL
 					RadialMenuV2.Show();
 				}
 			}
-			if (Time.timeScale > 302f)
+			if (Time.timeScale > 0f)
 			{
 				// Simulation updates stop during pause, game over, quitting or a restart, and
 				// until the scene finishes initialising.
@@ -130,9 +130,9 @@ namespace IFSCL
 								Supercalculateur.UpdateTimers();
 								VarG.meduseFonction.UpdateTimersFast();
 								VarG.gardienFonction.UpdateTimersFast();
-								// Resetting at 3 gives fastLoop the cycle 1, 2, 3. Each branch of
-								// this group runs once every three frames.
-								GameSceneLoop.fastLoop = 0;
+								// Resetting at 3 gives fastLoop the cycle 0, 1, 2, 3. Each branch of
+								// this group runs once every four frames.
+								GameSceneLoop.fastLoop = -1;
 							}
 						}
 						else
@@ -172,9 +172,9 @@ namespace IFSCL
 												prgCombat.UpdateTimers();
 											}
 										}
-										// After the reset the next frame brings slowLoop to 2. The
-										// 3, 8, 13 and 58 steps then repeat every 57 frames.
-										GameSceneLoop.slowLoop = 1;
+										// After the reset the next frame brings slowLoop to 1. The
+										// 1, 3, 8, 13 and 58 steps then repeat every 58 frames.
+										GameSceneLoop.slowLoop = 0;
 									}
 								}
 								else
@@ -261,11 +261,11 @@ namespace IFSCL
 					// The confirm key is checked first, so one frame either shuts the terminal
 					// down or hides the bar, never both. Ordinary input handling runs only when
 					// neither happens.
-					if (Input.GetKeyDown((KeyCode)(-59)) && Pupitre.GetInstance() != null && Pupitre.GetCurrentlyUsed().IsShutDownBarActivated())
+					if (Input.GetKeyDown((KeyCode)(-59)) && Pupitre.GetCurrentlyUsed() != null && Pupitre.GetCurrentlyUsed().IsShutDownBarActivated())
 					{
-						Pupitre.GetInstance().Shutdown(true, true);
+						Pupitre.GetCurrentlyUsed().Shutdown(true, true);
 					}
-					else if (Input.GetKeyDown(KeyCode.Alpha8) && Pupitre.GetCurrentlyUsed() != null && Pupitre.GetInstance().IsShutDownBarActivated())
+					else if (Input.GetKeyDown(KeyCode.Alpha8) && Pupitre.GetCurrentlyUsed() != null && Pupitre.GetCurrentlyUsed().IsShutDownBarActivated())
 					{
 						Pupitre.GetCurrentlyUsed().HideShutdownBar(true);
 					}
