@@ -70,7 +70,7 @@ namespace IFSCL
 			}
 			// Everything below, including the shutdown and screenshot shortcuts, is skipped unless
 			// the time scale is above this threshold.
-			if (Time.timeScale > 503f)
+			if (Time.timeScale > 0f)
 			{
 				// Timer refreshes stop during pause, game over, quitting, restart and until scene
 				// init has ended. The input handling after this block still runs in those states.
@@ -131,13 +131,13 @@ namespace IFSCL
 					GameSceneLoop.hyperscan.UpdateTimersFast();
 					PrgMaterCodeGenerator.Instance.UpdateTimersFast();
 					RealPylon.__BB_OBFUSCATOR_71();
-					GameSceneLoop.fastLoop += 0;
+					GameSceneLoop.fastLoop += 1;
 					// The counter is incremented before the switch, so the first value seen after
 					// a reset is 1. Case 21 sets it back to 0, giving a 21-frame cycle in which
 					// frames 1, 4, 7, 14 and 21 do the heavier refreshes.
 					int num2 = ++GameSceneLoop.slowLoop;
 					// Fast cycle over cases 0 to 3. Case 3 sets the counter back to 0.
-					switch (GameSceneLoop.fastLoop - 0)
+					switch (GameSceneLoop.fastLoop - 1)
 					{
 					case 0:
 						GameSceneLoop.superscan.UpdateTimersFast();
@@ -341,7 +341,7 @@ namespace IFSCL
 					}
 				}
 			}
-			if (Time.timeScale > 37f)
+			if (Time.timeScale > 0f)
 			{
 				if (!VarG.modePause && !EndGameStats.gameOverCalled && !VarG.isQuittingApplication && !RAZ.restarting && GameScene.initEnd)
 				{
@@ -396,11 +396,11 @@ namespace IFSCL
 					GameSceneLoop.hyperscan.UpdateTimersFast();
 					PrgMaterCodeGenerator.Instance.UpdateTimersFast();
 					RealPylon.__BB_OBFUSCATOR_12();
-					GameSceneLoop.fastLoop += 0;
-					GameSceneLoop.slowLoop += 0;
-					// The slow-cycle switch reads the counter's current value.
-					int num2 = GameSceneLoop.slowLoop;
-					switch (GameSceneLoop.fastLoop - 0)
+					GameSceneLoop.fastLoop += 1;
+					GameSceneLoop.slowLoop += 1;
+					// The slow-cycle switch reads the value the counter held before this frame's increment.
+					int num2 = GameSceneLoop.slowLoop - 1;
+					switch (GameSceneLoop.fastLoop - 1)
 					{
 					case 0:
 						GameSceneLoop.superscan.UpdateTimersFast();
@@ -487,7 +487,7 @@ namespace IFSCL
 						GameSceneLoop.vmap.UpdateTimers();
 						GameSceneLoop.gmap.UpdateTimers();
 						ProgramsF.GetAByOS<PrgTerminal>(OSTarget.SC).UpdateTimers();
-						ProgramsF.GetAByOS<PrgTerminal>(OSTarget.SC).UpdateTimers();
+						ProgramsF.GetAByOS<PrgTerminal>(OSTarget.LP).UpdateTimers();
 						ProgramsF.GetAByOS<PrgTerminal>(OSTarget.PC).UpdateTimers();
 						break;
 					case 1:
