@@ -128,7 +128,8 @@ public partial class GameSceneTime : MonoBehaviour
         if (OptimizationManager.instance && !_fromEndGame)
             OptimizationManager.instance.CheckQualityParameters();
 
-        SystemWorldCanvas.instance.canvas.worldCamera = BaseGameScene.Instance.mainCam;
+        if (BaseGameScene.Instance)
+            SystemWorldCanvas.instance.canvas.worldCamera = BaseGameScene.Instance.mainCam;
 
         RadialMenuV2.OnPauseDisabled();
 
