@@ -38,7 +38,7 @@ namespace IFSCL
             if (ProgramsF.allPrgLoaded)
             {
                 ProgramsF.GetAByOS<PrgCarthageCoreStatus>(OSTarget.OS2).graph.Pause();
-                ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.OS1).graph.OnPauseDisabled();
+                ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.OS1).graph.OnPauseEnabled();
                 ProgramsF.GetAByOS<PrgMasterCode>(OSTarget.OS1).graph.Pause();
      
                 PupitreSideScreens.instance.OnPauseDisabled();
@@ -85,7 +85,7 @@ namespace IFSCL
             
             RadialMenuV2.OnPauseEnabled();
             
-            Fenetre.OnPauseDisabled();
+            Fenetre.OnPauseEnabled();
             
 
             // From here on, sounds, cable, elevator and player are frozen only when the readme
@@ -225,7 +225,7 @@ namespace IFSCL
 
             if (ProgramsF.allPrgLoaded)
             {
-                ProgramsF.GetAByOS<PrgCarthageCoreStatus>(OSTarget.OS1).graph.Resume();
+                ProgramsF.GetAByOS<PrgCarthageCoreStatus>(OSTarget.OS2).graph.Resume();
                 ProgramsF.GetAByOS<PrgCarthageCountdown>(OSTarget.OS2).graph.OnPauseDisabled();
                 ProgramsF.GetAByOS<PrgMasterCode>(OSTarget.OS2).graph.Resume();
                 
