@@ -38,7 +38,7 @@ namespace IFSCL
 		/// </summary>
 		public static GameplayAlertREF GetRandom()
 		{
-			return GameplayAlertList.listeLoaded.content[UnityEngine.Random.Range(0, GameplayAlertList.listeLoaded.content.Count - 1)];
+			return GameplayAlertList.listeLoaded.content[UnityEngine.Random.Range(0, GameplayAlertList.listeLoaded.content.Count)];
 		}
 
 		/// <summary>
