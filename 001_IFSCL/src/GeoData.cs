@@ -57,7 +57,7 @@ namespace IFSCL
             System.Type type = GetCountries(_continent);
 
             // Get random value from Enum
-            int randomCountryId = UnityEngine.Random.Range(0, System.Enum.GetValues(type).Length - 1);
+            int randomCountryId = UnityEngine.Random.Range(0, System.Enum.GetValues(type).Length);
             // Stepping past id 12 turns it into 13, so with the flag set 12 is never returned.
             if (_excludeFrance && randomCountryId == 12) randomCountryId++;
             return randomCountryId;
