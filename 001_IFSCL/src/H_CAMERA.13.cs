@@ -269,7 +269,7 @@ public class H_camera : MonoBehaviour
             }
 
 
-            if (CamShk > 0.3f)
+            if (CamShk > 0)
             {
 
                 // At the default falloff of 8 per second, a full accumulator of 9 drops below 0.2
@@ -342,7 +342,7 @@ public class H_camera : MonoBehaviour
                 PaningX = Pan_As_Align_To_Object.position.x; PaningY = Pan_As_Align_To_Object.position.y; PaningZ = Pan_As_Align_To_Object.position.z;
             }
 
-            if (Pan_By_LMB_or_Finger && H_input.Moving[0] && !H_input.Moving[0])
+            if (Pan_By_LMB_or_Finger && H_input.Moving[0] && !H_input.Moving[1])
             {
 
                 if (Pan_2D)
@@ -948,7 +948,7 @@ public class H_camera : MonoBehaviour
         // transform.parent.parent, so it depends on this parenting having been done first.
         transform.parent = CamHolder.transform;
         transform.localPosition = Vector3.zero;
-        transform.localRotation = Quaternion.Euler(44, 12, 3);
+        transform.localRotation = Quaternion.identity;
 
 
 
