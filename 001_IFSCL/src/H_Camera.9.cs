@@ -266,7 +266,7 @@ public class H_camera : MonoBehaviour
                     }
                     else
                     {
-                        PaningX += H_input.Frame_delta[0].y * Pan_Speed * Dy + H_input.Frame_delta[1].x * Pan_Speed * Dx;
+                        PaningX += H_input.Frame_delta[1].y * Pan_Speed * Dy + H_input.Frame_delta[1].x * Pan_Speed * Dx;
                         PaningZ -= H_input.Frame_delta[1].x * Pan_Speed * Dy - H_input.Frame_delta[1].y * Pan_Speed * Dx;
                     }
                 }
@@ -464,15 +464,15 @@ public class H_camera : MonoBehaviour
                     {
                         if (H_input.Invert_Y_axis)
                         {
-                            Rot_X += H_input.Frame_delta[1].y * Rot_Speed;
+                            Rot_X += H_input.Frame_delta[0].y * Rot_Speed;
                         }
                         else
                         {
-                            Rot_X -= H_input.Frame_delta[1].y * Rot_Speed;
+                            Rot_X -= H_input.Frame_delta[0].y * Rot_Speed;
                         }
                         if (H_input.Invert_X_axis)
                         {
-                            Rot_Z -= H_input.Frame_delta[1].x * Rot_Speed;
+                            Rot_Z -= H_input.Frame_delta[0].x * Rot_Speed;
                         }
                         else
                         {
@@ -487,7 +487,7 @@ public class H_camera : MonoBehaviour
                 {
                     if (H_input.Invert_Y_axis)
                     {
-                        Rot_X += H_input.Frame_delta[0].y * Rot_Speed;
+                        Rot_X += H_input.Frame_delta[1].y * Rot_Speed;
                     }
                     else
                     {
@@ -495,7 +495,7 @@ public class H_camera : MonoBehaviour
                     }
                     if (H_input.Invert_X_axis)
                     {
-                        Rot_Z -= H_input.Frame_delta[0].x * Rot_Speed;
+                        Rot_Z -= H_input.Frame_delta[1].x * Rot_Speed;
                     }
                     else
                     {
