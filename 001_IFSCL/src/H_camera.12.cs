@@ -100,7 +100,7 @@ public partial class H_camera : MonoBehaviour
 			{
 				if (this.Pan_2D)
 				{
-					this.PaningX -= H_input.Frame_delta[1].x * this.Pan_Speed;
+					this.PaningX -= H_input.Frame_delta[0].x * this.Pan_Speed;
 					this.PaningY -= H_input.Frame_delta[0].y * this.Pan_Speed;
 				}
 				else
@@ -269,11 +269,11 @@ public partial class H_camera : MonoBehaviour
 		{
 			if (this.Rot_By_MouseMove)
 			{
-				// This only unlocks when the cursor is not already locked, so an existing lock is
+				// This only locks when the cursor is not already locked, so an existing lock is
 				// left in place.
 				if (this.Rot_By_MouseMove_lock_cursor && Cursor.lockState != CursorLockMode.Locked)
 				{
-					Cursor.lockState = CursorLockMode.None;
+					Cursor.lockState = CursorLockMode.Locked;
 				}
 				float num14 = Input.GetAxis("Mouse X") * H_input.DivMultiplayer * 90f;
 				float num15 = Input.GetAxis("Mouse Y") * H_input.DivMultiplayer * 250f;
@@ -298,7 +298,7 @@ public partial class H_camera : MonoBehaviour
 			{
 				if (H_input.Invert_Y_axis)
 				{
-					this.Rot_X += H_input.Frame_delta[1].y * this.Rot_Speed;
+					this.Rot_X += H_input.Frame_delta[0].y * this.Rot_Speed;
 				}
 				else
 				{
@@ -329,7 +329,7 @@ public partial class H_camera : MonoBehaviour
 				}
 				else
 				{
-					this.Rot_Z += H_input.Frame_delta[0].x * this.Rot_Speed;
+					this.Rot_Z += H_input.Frame_delta[1].x * this.Rot_Speed;
 				}
 			}
 			float num16 = 0f;
@@ -619,23 +619,23 @@ public partial class H_camera : MonoBehaviour
 		if (gameObject != null && gameObject.GetComponent<Camera>() != null)
 		{
 			H_camera.CurCamera = gameObject.GetComponent<H_camera>();
-			H_camera.CurCamera.enabled = false;
+			H_camera.CurCamera.enabled = true;
 			H_camera.CurCamera.GetComponent<Camera>().enabled = true;
 			if (H_camera.CurCamera.GetComponent<AudioListener>() != null)
 			{
-				H_camera.CurCamera.GetComponent<AudioListener>().enabled = false;
+				H_camera.CurCamera.GetComponent<AudioListener>().enabled = true;
 			}
 			if (H_camera.CurCamera.Rot_By_MouseMove_lock_cursor)
 			{
 				DebugLogList.LogCursor("Сrosshair_SetCamObj");
-				Cursor.lockState = CursorLockMode.None;
+				Cursor.lockState = CursorLockMode.Locked;
 				H_input.Default_GamepadMap();
 			}
 			else
 			{
 				H_input.SetMouseXY();
 				DebugLogList.LogCursor("InputOff");
-				Cursor.lockState = CursorLockMode.Locked;
+				Cursor.lockState = CursorLockMode.None;
 			}
 			gameObject.GetComponent<Camera>().transparencySortMode = TransparencySortMode.Orthographic;
 			Camera.SetupCurrent(gameObject.GetComponent<Camera>());
