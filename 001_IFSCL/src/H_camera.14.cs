@@ -544,7 +544,7 @@ public partial class H_camera : MonoBehaviour {
 				}else{
 					H_input.Show_Cursor();
 					DebugLogList.LogCursor("Fermer ");
-					Cursor.lockState = CursorLockMode.Locked;
+					Cursor.lockState = CursorLockMode.None;
 				}
 				tmpGameObj.GetComponent<Camera>().transparencySortMode = (TransparencySortMode)8;
 			Camera.SetupCurrent(tmpGameObj.GetComponent<Camera>());
@@ -617,7 +617,7 @@ public partial class H_camera : MonoBehaviour {
 	
 	/// <summary>
 	/// Switch_Camera turns off the Camera component and the audio listener on both the old and the
-	/// new camera. Unlike Change_Camera, it unlocks the cursor when the new camera does not lock
+	/// new camera. As with Change_Camera, it unlocks the cursor when the new camera does not lock
 	/// it.
 	/// </summary>
 	public static void Switch_Camera(string CameraName){
