@@ -92,7 +92,7 @@ public partial class H_camera : MonoBehaviour {
             CurCamera.enabled = true;
             CurCamera.GetComponent<Camera>().enabled = false;
             if (CurCamera.GetComponent<AudioListener>() != null) {
-                CurCamera.GetComponent<AudioListener>().enabled = true;
+                CurCamera.GetComponent<AudioListener>().enabled = false;
             }
         }
         // GameObject.Find looks up by name and only finds active objects. If no object is found,
@@ -104,8 +104,8 @@ public partial class H_camera : MonoBehaviour {
                 // GetComponent<H_camera> can return null when the found object has a Camera but no
                 // H_camera. The next line would then throw.
                 CurCamera = Newcamera.GetComponent<H_camera>();
-                CurCamera.enabled = false;
-                CurCamera.GetComponent<Camera>().enabled = false;
+                CurCamera.enabled = true;
+                CurCamera.GetComponent<Camera>().enabled = true;
                 //это разные камеры с выставленными в иерархии AudioListener, которые могут переключаться попеременно
                 if (CurCamera.GetComponent<AudioListener>() != null) {
                     CurCamera.GetComponent<AudioListener>().enabled = true;
@@ -167,7 +167,7 @@ public partial class H_camera : MonoBehaviour {
                 } else {
                     H_input.freeMouse_Buttons();
                     DebugLogList.LogCursor("Cursor.Free!!!!!");
-                    Cursor.lockState = CursorLockMode.Locked;
+                    Cursor.lockState = CursorLockMode.None;
                 }
                 Newcamera.GetComponent<Camera>().transparencySortMode = TransparencySortMode.CustomAxis;
                 Camera.SetupCurrent(Newcamera.GetComponent<Camera>());
@@ -333,7 +333,7 @@ public partial class H_camera : MonoBehaviour {
             if (Pan_By_LMB_or_Finger && H_input.Moving[0] && !H_input.Moving[1]) {
                 if (Pan_2D) {//если пан в плоскости 2д
                     PaningX -= (H_input.Frame_delta[0].x * Pan_Speed);
-                    PaningY -= (H_input.Frame_delta[1].y * Pan_Speed);
+                    PaningY -= (H_input.Frame_delta[0].y * Pan_Speed);
                 } else {
                     PaningX += (H_input.Frame_delta[0].y * Pan_Speed) * cosy + (H_input.Frame_delta[1].x * Pan_Speed) * sinz;
                     PaningZ -= (H_input.Frame_delta[1].x * Pan_Speed) * cosy - (H_input.Frame_delta[1].y * Pan_Speed) * sinz;
@@ -457,14 +457,14 @@ public partial class H_camera : MonoBehaviour {
             //-------------by mouse down to rotate----------------------------			
             if (Rot_By_LMB_or_Finger && H_input.Moving[0] && !H_input.Moving[1]) {
                 if (H_input.Invert_Y_axis) {
-                    Rot_X += H_input.Frame_delta[1].y * Rot_Speed;
+                    Rot_X += H_input.Frame_delta[0].y * Rot_Speed;
                 } else {
                     Rot_X -= H_input.Frame_delta[0].y * Rot_Speed;
                 }
                 if (H_input.Invert_X_axis) {
                     Rot_Z -= H_input.Frame_delta[0].x * Rot_Speed;
                 } else {
-                    Rot_Z += H_input.Frame_delta[1].x * Rot_Speed;
+                    Rot_Z += H_input.Frame_delta[0].x * Rot_Speed;
                 }
             }//if
 
