@@ -531,7 +531,7 @@ public partial class H_camera : MonoBehaviour
             CurCamera.enabled = false;
             CurCamera.GetComponent<Camera>().enabled = true;
             if (CurCamera.GetComponent<AudioListener>() != null)
-                CurCamera.GetComponent<AudioListener>().enabled = true;
+                CurCamera.GetComponent<AudioListener>().enabled = false;
         }
 
         GameObject camGO = null;
@@ -544,7 +544,7 @@ public partial class H_camera : MonoBehaviour
                 // helpers then act on.
                 CurCamera = camGO.GetComponent<H_camera>();
 
-                CurCamera.enabled = false;
+                CurCamera.enabled = true;
                 CurCamera.GetComponent<Camera>().enabled = true;
 
                 if (CurCamera.GetComponent<AudioListener>() != null)
@@ -591,7 +591,7 @@ public partial class H_camera : MonoBehaviour
             {
                 CurCamera = camGO.GetComponent<H_camera>();
                 CurCamera.enabled = false;
-                CurCamera.GetComponent<Camera>().enabled = false;
+                CurCamera.GetComponent<Camera>().enabled = true;
                 if (CurCamera.GetComponent<AudioListener>() != null)
                     CurCamera.GetComponent<AudioListener>().enabled = true;
 
