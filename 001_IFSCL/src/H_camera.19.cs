@@ -151,9 +151,8 @@ public class H_camera : MonoBehaviour
             // The accumulated shake is capped before it decays, so repeated Shake calls cannot
             // push it above MaximalShakingAccumulation.
             if (CamShk > MaximalShakingAccumulation) { CamShk = MaximalShakingAccumulation; }
-            // Decay only runs while CamShk is above 1. A value between 0.1 and 1 stays until a new
-            // Shake call replaces it.
-            if (CamShk > 1) { CamShk = CamShk - ShakingFalloffSpeed * Time.deltaTime; if (CamShk < 0.1f) { CamShk = 0; } }
+            // Decay runs while CamShk is above 0, and a value below 0.1 is dropped to 0.
+            if (CamShk > 0) { CamShk = CamShk - ShakingFalloffSpeed * Time.deltaTime; if (CamShk < 0.1f) { CamShk = 0; } }
             // The counter drops 20 units per second. When it goes below zero, a new random
             // interval and a new random rotation rate are picked. Larger ShakingFrequency values
             // therefore give slower changes of direction.
@@ -202,7 +201,7 @@ public class H_camera : MonoBehaviour
                 PaningY = Pan_As_Align_To_Object.position.y;
                 PaningZ = Pan_As_Align_To_Object.position.z;
             }
-            if (Pan_By_LMB_or_Finger  &&  H_input.Moving[1]   &&   !H_input.Moving[1])
+            if (Pan_By_LMB_or_Finger  &&  H_input.Moving[0]   &&   !H_input.Moving[1])
             {
                 if (Pan_2D)
                 {
@@ -215,7 +214,7 @@ public class H_camera : MonoBehaviour
                     PaningZ -= H_input.Frame_delta[0].x * Pan_Speed * moveHori - H_input.Frame_delta[1].y * Pan_Speed * moveVerti;
                 }
             }
-            if (Pan_By_RMB_or_TwoFingers  &&  H_input.Moving[0])
+            if (Pan_By_RMB_or_TwoFingers  &&  H_input.Moving[1])
             {
                 if (Pan_2D)
                 {
@@ -225,7 +224,7 @@ public class H_camera : MonoBehaviour
                 else
                 {
                     PaningX += H_input.Frame_delta[0].y * Pan_Speed * moveHori + H_input.Frame_delta[0].x * Pan_Speed * moveVerti;
-                    PaningZ -= H_input.Frame_delta[0].x * Pan_Speed * moveHori - H_input.Frame_delta[1].y * Pan_Speed * moveVerti;
+                    PaningZ -= H_input.Frame_delta[0].x * Pan_Speed * moveHori - H_input.Frame_delta[0].y * Pan_Speed * moveVerti;
                 }
             }
 
@@ -373,7 +372,7 @@ public class H_camera : MonoBehaviour
             if (Rot_By_RMB_or_TwoFingers  &&  H_input.Moving[1])
             {
                 if (H_input.Invert_Y_axis) { Rot_X = Rot_X + H_input.Frame_delta[0].y * Rot_Speed; }
-                else { Rot_X = Rot_X - H_input.Frame_delta[1].y * Rot_Speed; }
+                else { Rot_X = Rot_X - H_input.Frame_delta[0].y * Rot_Speed; }
                 if (H_input.Invert_X_axis) { Rot_Z = Rot_Z - H_input.Frame_delta[0].x * Rot_Speed; }
                 else { Rot_Z = Rot_Z + H_input.Frame_delta[0].x * Rot_Speed; }
             }
@@ -407,8 +406,8 @@ public class H_camera : MonoBehaviour
             {
                 if (H_Gamepad.L_Up_KeyDowned) { something2 = 1; }
                 if (H_Gamepad.L_Down_KeyDowned) { something2 = -1; }
-                if (H_Gamepad.L_Left_KeyDowned) { something1 = -1; }
-                if (H_Gamepad.L_Right_KeyDowned) { something1 = 1; }
+                if (H_Gamepad.L_Left_KeyDowned) { something1 = 1; }
+                if (H_Gamepad.L_Right_KeyDowned) { something1 = -1; }
                 if (something1 != 0  &&  something2 != 0)
                 {
                     something2 = something2 * 0.707f;//because sqrt()
@@ -453,8 +452,8 @@ public class H_camera : MonoBehaviour
         else
         {
             // Unlimited yaw is kept within -180..180 so the value does not grow without bound.
-            if (Rot_Z > 180) { Rot_Z = Rot_Z - 360; }
-            if (Rot_Z < -180) { Rot_Z = Rot_Z + 360; }
+            if (Rot_Z > 180) { Rot_Z = Rot_Z - 360; Targ_Rot_Z = Targ_Rot_Z - 360; }
+            if (Rot_Z < -180) { Rot_Z = Rot_Z + 360; Targ_Rot_Z = Targ_Rot_Z + 360; }
         }
         if (Smooth_Camera_Rotation)
         {
