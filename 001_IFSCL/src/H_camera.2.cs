@@ -103,7 +103,7 @@ public partial class H_camera : MonoBehaviour {
 			}
 
 			//Pan by LMB
-			if(Pan_By_LMB_or_Finger && H_input.Moving[0] && !H_input.Moving[0])
+			if(Pan_By_LMB_or_Finger && H_input.Moving[0] && !H_input.Moving[1])
 			{
 				if(Pan_2D)
 				{
@@ -295,7 +295,7 @@ public partial class H_camera : MonoBehaviour {
 			}
 			
 			//Rot by LMB
-			if(Rot_By_LMB_or_Finger && H_input.Moving[0] && !H_input.Moving[0])
+			if(Rot_By_LMB_or_Finger && H_input.Moving[0] && !H_input.Moving[1])
 			{
 				if(H_input.Invert_Y_axis)
 				{
