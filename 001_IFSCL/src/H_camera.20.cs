@@ -272,7 +272,7 @@ public class H_camera : MonoBehaviour
 					else
 					{
 						PaningX += (H_input.Frame_delta[0].y * Pan_Speed *COS)   +  (H_input.Frame_delta[1].x * Pan_Speed *SIN);
-						PaningZ -= (H_input.Frame_delta[0].x * Pan_Speed *COS)   -  (H_input.Frame_delta[0].y * Pan_Speed *SIN);
+						PaningZ -= (H_input.Frame_delta[0].x * Pan_Speed *COS)   -  (H_input.Frame_delta[1].y * Pan_Speed *SIN);
 					}
 				}
 			}
@@ -451,7 +451,7 @@ public class H_camera : MonoBehaviour
 				{
 					if (H_input.Invert_Y_axis)
 					{
-						Rot_X += (H_input.Frame_delta[1].y * Rot_Speed);
+						Rot_X += (H_input.Frame_delta[0].y * Rot_Speed);
 					}
 					else
 					{
@@ -459,7 +459,7 @@ public class H_camera : MonoBehaviour
 					}
 					if (H_input.Invert_X_axis)
 					{
-						Rot_Z -= (H_input.Frame_delta[1].x * Rot_Speed);
+						Rot_Z -= (H_input.Frame_delta[0].x * Rot_Speed);
 					}
 					else
 					{
