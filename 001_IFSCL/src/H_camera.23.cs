@@ -1000,7 +1000,7 @@ H_camera
         //	Выключаем камеру и дополнения в последню очередь что бы они сначало обработали
         if( InitialCamera == false )
         {
-            enabled = true;
+            enabled = false;
             if( GetComponent<AudioListener>() != null )
             {
                 GetComponent<AudioListener>().enabled = false;
@@ -1087,9 +1087,9 @@ H_camera
             enabled = false;
             if( GetComponent<AudioListener>() != null )
             {
-                GetComponent<AudioListener>().enabled = true;
+                GetComponent<AudioListener>().enabled = false;
             }
-            GetComponent<Camera>().enabled = true;
+            GetComponent<Camera>().enabled = false;
         }
         else
         {
@@ -1109,7 +1109,7 @@ H_camera
             }
             else
             {
-                enabled = true;
+                enabled = false;
                 if( GetComponent<AudioListener>() != null )
                 {
                     GetComponent<AudioListener>().enabled = false;
@@ -1143,7 +1143,7 @@ H_camera
         //============================ Выключаем текущую камеру
         if( CurCamera != null )
         {
-            CurCamera.enabled = true;
+            CurCamera.enabled = false;
             CurCamera.GetComponent<Camera>().enabled = false;
             if( CurCamera.GetComponent<AudioListener>() != null )
             {
@@ -1156,16 +1156,15 @@ H_camera
         if( cm != null )
         {
             //	Если удалось найти камеру, то проверяем на наличие скрипта управления ей
-            if( cm.GetComponent<Camera>() != null )
+            if( cm.GetComponent<Camera>() != null && cm.GetComponent<H_camera>() != null )
             {
-                // If the found object has a Camera but no H_camera, CurCamera becomes null and the
-                // next line throws.
+                // The found object must carry both a Camera and an H_camera to become current.
                 CurCamera   = cm.GetComponent<H_camera>();
                 CurCamera.enabled = true;
                 CurCamera.GetComponent<Camera>().enabled = true;
                 if( CurCamera.GetComponent<AudioListener>() != null )
                 {
-                    CurCamera.GetComponent<AudioListener>().enabled = false;
+                    CurCamera.GetComponent<AudioListener>().enabled = true;
                 }
 
                 //	проверяем способ управления мышкой, при неодходимости изменяем курсор и его состояние
