@@ -270,14 +270,14 @@ public class H_camera : MonoBehaviour
 			// Panning by LMB
 			if ((Pan_By_LMB_or_Finger) && (H_input.Moving[0]) && (!H_input.Moving[1]))
 			{
-				if (Pan_2D) { PaningX = PaningX - H_input.Frame_delta[0].x * Pan_Speed; PaningY = PaningY - H_input.Frame_delta[1].y * Pan_Speed; }
-				else { PaningX = PaningX + (H_input.Frame_delta[0].y * Pan_Speed * r1x) + (H_input.Frame_delta[1].x * Pan_Speed * r1z); PaningZ = PaningZ - (H_input.Frame_delta[0].x * Pan_Speed * r1x) + (H_input.Frame_delta[0].y * Pan_Speed * r1z); }
+				if (Pan_2D) { PaningX = PaningX - H_input.Frame_delta[0].x * Pan_Speed; PaningY = PaningY - H_input.Frame_delta[0].y * Pan_Speed; }
+				else { PaningX = PaningX + (H_input.Frame_delta[0].y * Pan_Speed * r1x) + (H_input.Frame_delta[0].x * Pan_Speed * r1z); PaningZ = PaningZ - (H_input.Frame_delta[0].x * Pan_Speed * r1x) + (H_input.Frame_delta[0].y * Pan_Speed * r1z); }
 			}
 			// Panning by RMB
 			if ((Pan_By_RMB_or_TwoFingers) && (H_input.Moving[1]))
 			{
 				if (Pan_2D) { PaningX = PaningX - H_input.Frame_delta[0].x * Pan_Speed; PaningY = PaningY - H_input.Frame_delta[0].y * Pan_Speed; }
-				else { PaningX = PaningX + (H_input.Frame_delta[1].y * Pan_Speed * r1x) + H_input.Frame_delta[0].x * Pan_Speed * r1z; PaningZ = PaningZ - (H_input.Frame_delta[0].x * Pan_Speed * r1x) + H_input.Frame_delta[1].y * Pan_Speed * r1z; }
+				else { PaningX = PaningX + (H_input.Frame_delta[1].y * Pan_Speed * r1x) + H_input.Frame_delta[1].x * Pan_Speed * r1z; PaningZ = PaningZ - (H_input.Frame_delta[1].x * Pan_Speed * r1x) + H_input.Frame_delta[1].y * Pan_Speed * r1z; }
 			}
 			// Panning by Keyboard
 			if (Pan_By_Keyboard)
@@ -380,25 +380,25 @@ public class H_camera : MonoBehaviour
 		{
 			if (Rot_By_MouseMove)
 			{
-				if ((Rot_By_MouseMove_lock_cursor == true) && (Cursor.lockState != CursorLockMode.None)) { Cursor.lockState = CursorLockMode.None; }
-				float mXX = Input.GetAxis("Mouse ScrollWheel") * H_input.DivMultiplayer * 1.66f;
+				if ((Rot_By_MouseMove_lock_cursor == true) && (Cursor.lockState != CursorLockMode.None)) { Cursor.lockState = CursorLockMode.Locked; }
+				float mXX = Input.GetAxis("Mouse X") * H_input.DivMultiplayer * 1.66f;
 				float mZZ = Input.GetAxis("Mouse Y") * H_input.DivMultiplayer * 1.66f;
 				if (H_input.Invert_Y_axis) { Rot_X = Rot_X + mZZ * Rot_Speed; }
 				else { Rot_X = Rot_X - mZZ * Rot_Speed; }
 				if (H_input.Invert_X_axis) { Rot_Z = Rot_Z - mXX * Rot_Speed; }
 				else { Rot_Z = Rot_Z + mXX * Rot_Speed; }
 			}
-			if ((Rot_By_LMB_or_Finger) && (H_input.Moving[1]) && (!H_input.Moving[0]))
+			if ((Rot_By_LMB_or_Finger) && (H_input.Moving[0]) && (!H_input.Moving[1]))
 			{
 				if (H_input.Invert_Y_axis) { Rot_X = Rot_X + H_input.Frame_delta[0].y * Rot_Speed; }
 				else { Rot_X = Rot_X - H_input.Frame_delta[0].y * Rot_Speed; }
 				if (H_input.Invert_X_axis) { Rot_Z = Rot_Z - H_input.Frame_delta[0].x * Rot_Speed; }
-				else { Rot_Z = Rot_Z + H_input.Frame_delta[1].x * Rot_Speed; }
+				else { Rot_Z = Rot_Z + H_input.Frame_delta[0].x * Rot_Speed; }
 			}
 			if ((Rot_By_RMB_or_TwoFingers) && (H_input.Moving[1]))
 			{
 				if (H_input.Invert_Y_axis) { Rot_X = Rot_X + H_input.Frame_delta[1].y * Rot_Speed; }
-				else { Rot_X = Rot_X - H_input.Frame_delta[0].y * Rot_Speed; }
+				else { Rot_X = Rot_X - H_input.Frame_delta[1].y * Rot_Speed; }
 				if (H_input.Invert_X_axis) { Rot_Z = Rot_Z - H_input.Frame_delta[0].x * Rot_Speed; }
 				else { Rot_Z = Rot_Z + H_input.Frame_delta[1].x * Rot_Speed; }
 			}
