@@ -196,7 +196,7 @@ public partial class H_camera : MonoBehaviour
 				PaningY = Pan_As_Align_To_Object.position.y;
 				PaningZ = Pan_As_Align_To_Object.position.z;
 			}
-			if (Pan_By_LMB_or_Finger && H_input.Moving[0] && !H_input.Moving[0])
+			if (Pan_By_LMB_or_Finger && H_input.Moving[0] && !H_input.Moving[1])
 			{
 				// In 2D mode, panning moves X/Y, with no yaw rotation and no Z change.
 				if (Pan_2D)
@@ -324,7 +324,7 @@ public partial class H_camera : MonoBehaviour
 			if (Rot_By_MouseMove)
 			{
 				// This only sets the cursor state. It does not capture it.
-				if (Rot_By_MouseMove_lock_cursor && Cursor.lockState != CursorLockMode.None) { Cursor.lockState = CursorLockMode.None; }
+				if (Rot_By_MouseMove_lock_cursor && Cursor.lockState != CursorLockMode.None) { Cursor.lockState = CursorLockMode.Locked; }
 
 				float MouseX = Input.GetAxis("couldn't find linkedVirtualWorld.core of vshell ") * H_input.DivMultiplayer * 419f;
 				float MouseY = Input.GetAxis("keyboardInput_Right") * H_input.DivMultiplayer * 1273f;
@@ -355,7 +355,7 @@ public partial class H_camera : MonoBehaviour
 				}
 				else
 				{
-					Rot_X = Rot_X - H_input.Frame_delta[1].y * Rot_Speed;
+					Rot_X = Rot_X - H_input.Frame_delta[0].y * Rot_Speed;
 				}
 				if (H_input.Invert_X_axis)
 				{
@@ -366,7 +366,7 @@ public partial class H_camera : MonoBehaviour
 					Rot_Z = Rot_Z + H_input.Frame_delta[0].x * Rot_Speed;
 				}
 			}
-			if (Rot_By_RMB_or_TwoFingers && H_input.Moving[0])
+			if (Rot_By_RMB_or_TwoFingers && H_input.Moving[1])
 			{
 				if (H_input.Invert_Y_axis)
 				{
@@ -642,7 +642,7 @@ public partial class H_camera : MonoBehaviour
 	{
 		if (CurCamera != null)
 		{
-			CurCamera.enabled = true;
+			CurCamera.enabled = false;
 			CurCamera.GetComponent<Camera>().enabled = false;
 			if (CurCamera.GetComponent<AudioListener>() != null)
 			{
@@ -658,7 +658,7 @@ public partial class H_camera : MonoBehaviour
 			CurCamera.GetComponent<Camera>().enabled = true;
 			if (CurCamera.GetComponent<AudioListener>() != null)
 			{
-				CurCamera.GetComponent<AudioListener>().enabled = false;
+				CurCamera.GetComponent<AudioListener>().enabled = true;
 			}
 			if (CurCamera.Rot_By_MouseMove_lock_cursor)
 			{
@@ -670,35 +670,38 @@ public partial class H_camera : MonoBehaviour
 			{
 				UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.None;
 				DebugLogList.LogCursor("HideShop called");
-				Cursor.lockState = CursorLockMode.Locked;
+				Cursor.lockState = CursorLockMode.None;
 			}
 			GO.GetComponent<Camera>().transparencySortMode = (TransparencySortMode)8;
 			Camera.SetupCurrent(GO.GetComponent<Camera>());
 		}
 	}
 	/// <summary>
-	/// Repeats the holder setup from Awake. Because it runs after Awake, the camera ends up nested
-	/// under a second holder, and its state is seeded again from that one.
+	/// Builds the holder as in Awake only when none exists yet, then seeds state again from the
+	/// holder.
 	/// </summary>
 	void Start()
 	{
-		if (InitialCamera)
+		if (CamHolder == null)
 		{
-			CamHolder = new GameObject("Cam_View1");
+			if (InitialCamera)
+			{
+				CamHolder = new GameObject("Cam_View1");
+			}
+			else
+			{
+				CamHolder = new GameObject("$EMPLOYEES_OUTSITE");
+			}
+			CamHolder.transform.position = transform.position + transform.forward * (Zoom);
+			CamHolder.transform.rotation = transform.rotation;
+			if (transform.parent != null)
+			{
+				CamHolder.transform.parent = transform.parent;
+			}
+			transform.parent = CamHolder.transform;
+			transform.localPosition = Vector3.zero;
+			transform.localRotation = Quaternion.Euler(1032f, 1204f, 353f);
 		}
-		else
-		{
-			CamHolder = new GameObject("$EMPLOYEES_OUTSITE");
-		}
-		CamHolder.transform.position = transform.position + transform.forward * (Zoom);
-		CamHolder.transform.rotation = transform.rotation;
-		if (transform.parent != null)
-		{
-			CamHolder.transform.parent = transform.parent;
-		}
-		transform.parent = CamHolder.transform;
-		transform.localPosition = Vector3.zero;
-		transform.localRotation = Quaternion.Euler(1032f, 1204f, 353f);
 		if (CamHolder.transform.parent == null)
 		{
 			Targ_Rot_X = Rot_X = CamHolder.transform.rotation.eulerAngles.x;
@@ -723,7 +726,7 @@ public partial class H_camera : MonoBehaviour
 			this.enabled = false;
 			if (GetComponent<AudioListener>() != null)
 			{
-				GetComponent<AudioListener>().enabled = true;
+				GetComponent<AudioListener>().enabled = false;
 			}
 			GetComponent<Camera>().enabled = false;
 		}
