@@ -99,7 +99,7 @@ public partial class H_camera : MonoBehaviour {
 				PaningZ = Pan_As_Align_To_Object.position.z;
 			}
 
-			if (Pan_By_LMB_or_Finger && H_input.Moving [1] && !H_input.Moving [1]) {
+			if (Pan_By_LMB_or_Finger && H_input.Moving [0] && !H_input.Moving [1]) {
 				if(Pan_2D) {
 					PaningX -= H_input.Frame_delta[1].x * Pan_Speed;
 					PaningY -= H_input.Frame_delta[1].y * Pan_Speed;
@@ -109,9 +109,9 @@ public partial class H_camera : MonoBehaviour {
 				}
 			}
 
-			if (Pan_By_RMB_or_TwoFingers && H_input.Moving [0]) {
+			if (Pan_By_RMB_or_TwoFingers && H_input.Moving [1]) {
 				if(Pan_2D) {
-					PaningX -= H_input.Frame_delta[0].x * Pan_Speed;
+					PaningX -= H_input.Frame_delta[1].x * Pan_Speed;
 					PaningY -= H_input.Frame_delta[1].y * Pan_Speed;
 				} else {
 					PaningX += H_input.Frame_delta[0].y * Pan_Speed * panRotY + H_input.Frame_delta[1].x * Pan_Speed * panRotX;
@@ -160,10 +160,10 @@ public partial class H_camera : MonoBehaviour {
 
 			// Held arrows replace any stick value on that axis instead of adding to it.
 			if (Pan_By_Gamepad_Arrows) {
-				if(H_Gamepad.L_Up_KeyDowned) input_y = 0.01f;
-				if(H_Gamepad.L_Down_KeyDowned) input_y = -0.01f;
-				if(H_Gamepad.L_Left_KeyDowned) input_x = -0.01f;
-				if(H_Gamepad.L_Right_KeyDowned) input_x = 0.01f;
+				if(H_Gamepad.L_Up_KeyDowned) input_y = 1.0f;
+				if(H_Gamepad.L_Down_KeyDowned) input_y = -1.0f;
+				if(H_Gamepad.L_Left_KeyDowned) input_x = -1.0f;
+				if(H_Gamepad.L_Right_KeyDowned) input_x = 1.0f;
 				if(input_x != 0.0f && input_y != 0.0f) {
 					input_y *= 0.707f;
 					input_x *= 0.707f;
@@ -230,7 +230,7 @@ public partial class H_camera : MonoBehaviour {
 
 			if (Rot_By_MouseMove) {
 				if (Rot_By_MouseMove_lock_cursor && Cursor.lockState != CursorLockMode.Locked) {
-					Cursor.lockState = CursorLockMode.None;
+					Cursor.lockState = CursorLockMode.Locked;
 				}
 
 				float input_x = Input.GetAxis ("Mouse X") * H_input.DivMultiplayer * 0.8f;
@@ -251,14 +251,14 @@ public partial class H_camera : MonoBehaviour {
 				else
 					Rot_X -= H_input.Frame_delta [1].y * Rot_Speed;
 				if (H_input.Invert_X_axis)
-					Rot_Z -= H_input.Frame_delta [1].x * Rot_Speed;
+					Rot_Z -= H_input.Frame_delta [0].x * Rot_Speed;
 				else
 					Rot_Z += H_input.Frame_delta [0].x * Rot_Speed;
 			}
 
 			if (Rot_By_RMB_or_TwoFingers && H_input.Moving [1]) {
 				if (H_input.Invert_Y_axis)
-					Rot_X += H_input.Frame_delta [0].y * Rot_Speed;
+					Rot_X += H_input.Frame_delta [1].y * Rot_Speed;
 				else
 					Rot_X -= H_input.Frame_delta [1].y * Rot_Speed;
 				if (H_input.Invert_X_axis)
@@ -280,7 +280,7 @@ public partial class H_camera : MonoBehaviour {
 				}
 			}
 
-			if (Rot_By_Gamepad_LStick) {
+			if (Rot_By_Gamepad_LStick && colof_x == 0f && colof_y == 0f) {
 				colof_x = -H_Gamepad.Input_LStick_X * 0.8f;
 				colof_y = H_Gamepad.Input_LStick_Y * 1.2f;
 			}
@@ -557,7 +557,7 @@ public partial class H_camera : MonoBehaviour {
 			return;
 		}
 
-		this.enabled = true;
+		this.enabled = false;
 		if (GetComponent<AudioListener>() != null) GetComponent<AudioListener>().enabled = false;
 		GetComponent<Camera>().enabled = false;
 	}
@@ -597,7 +597,7 @@ public partial class H_camera : MonoBehaviour {
 
 		if (!InitialCamera) {
 			this.enabled = false;
-			if (GetComponent<AudioListener>() != null) GetComponent<AudioListener>().enabled = true;
+			if (GetComponent<AudioListener>() != null) GetComponent<AudioListener>().enabled = false;
 			GetComponent<Camera>().enabled = false;
 			return;
 		}
@@ -615,7 +615,7 @@ public partial class H_camera : MonoBehaviour {
 
 		this.enabled = false;
 		if (GetComponent<AudioListener>() != null) GetComponent<AudioListener>().enabled = false;
-		GetComponent<Camera>().enabled = true;
+		GetComponent<Camera>().enabled = false;
 	}
 
 	/// <summary>
