@@ -116,7 +116,7 @@ void CameraUpdate(){
 
 	
 	if( Pan_By_LMB_or_Finger )
-	if( H_input.Moving[1] &&!H_input.Moving[0])
+	if( H_input.Moving[0] &&!H_input.Moving[1])
 	{	
 		if( Pan_2D )
 		{
@@ -293,7 +293,7 @@ void CameraUpdate(){
 	{
 		if(Rot_By_MouseMove_lock_cursor == true )
 		if(Cursor.lockState != CursorLockMode.None)
-				Cursor.lockState = CursorLockMode.None;
+				Cursor.lockState = CursorLockMode.Locked;
 		
 		float curMOUSEdeltaX = Input.GetAxis("Mouse X") * H_input.DivMultiplayer * 30;
 		float curMOUSEdeltaY = Input.GetAxis("Mouse Y") * H_input.DivMultiplayer * 30;
@@ -322,7 +322,7 @@ void CameraUpdate(){
 	}
 	
 	if( Rot_By_RMB_or_TwoFingers )
-	if( H_input.Moving[0] )
+	if( H_input.Moving[1] )
 	{
         if( H_input.Invert_Y_axis )
 		 	Rot_X += H_input.Frame_delta[1].y * Rot_Speed;
