@@ -236,10 +236,21 @@ public class H_input : MonoBehaviour
                 prevframe[i] = coord[i];
             }
             else
+            if (Downed[i])
+            {
+                delta[i] = start[i] - coord[i];
+                Frame_delta[i] = coord[i] - prevframe[i];
+                prevframe[i] = coord[i];
+                if (delta[i] != Vector2.zero)
+                {
+                    Moving[i] = true;
+                }
+            }
+            else
             if (Up[i])
             {
-                // Moving is never set true in this class, so any release counts as a click unless
-                // another script sets Moving.
+                // A release counts as a click unless the pointer moved while held or another
+                // script sets Moving.
                 if (Moving[i] == false)
                 {
                     Click[i] = true;
