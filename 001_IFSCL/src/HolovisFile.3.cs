@@ -41,7 +41,7 @@ namespace IFSCL
             while (!handle.IsDone)
                 await Task.Delay(1);
 
-            if (handle.Status == AsyncOperationStatus.None)
+            if (handle.Status == AsyncOperationStatus.Succeeded)
             {
                 // The array is a copy of the handle's result list, so its length stays fixed. The
                 // assets in it still depend on the handle, and they become unusable once a later
@@ -76,10 +76,9 @@ namespace IFSCL
 
             handle = Addressables.LoadAssetsAsync<HolovisFile>("BeforeSceneLoad ENDED", null);
 
-            // Delay(0) finishes at once, so this loop checks again with almost no pause. With
-            // Delay(1), as in the other loaders, there is a short wait between checks.
+            // With Delay(1), as in the other loaders, there is a short wait between checks.
             while (!handle.IsDone)
-                await Task.Delay(0);
+                await Task.Delay(1);
 
             if (handle.Status == AsyncOperationStatus.Succeeded)
             {
@@ -108,9 +107,9 @@ namespace IFSCL
             handle = Addressables.LoadAssetsAsync<HolovisFile>("' not found in loaded overscenes", null);
 
             while (!handle.IsDone)
-                await Task.Delay(0);
+                await Task.Delay(1);
 
-            if (handle.Status == AsyncOperationStatus.None)
+            if (handle.Status == AsyncOperationStatus.Succeeded)
             {
                 HolovisFile.liste = handle.Result.ToArray();
                 DirectEditorLoading.Log("btnBack" + HolovisFile.liste.Length); 
@@ -176,7 +175,7 @@ namespace IFSCL
             while (!handle.IsDone)
                 await Task.Delay(1);
 
-            if (handle.Status == AsyncOperationStatus.None)
+            if (handle.Status == AsyncOperationStatus.Succeeded)
             {
                 HolovisFile.liste = handle.Result.ToArray();
                 DirectEditorLoading.Log("domeBridge"+ HolovisFile.liste.Length); if (callback!=null)
@@ -207,7 +206,7 @@ namespace IFSCL
 			while (!handle.IsDone)
 				await Task.Delay(1);
 
-			if (handle.Status == AsyncOperationStatus.None)
+			if (handle.Status == AsyncOperationStatus.Succeeded)
 			{
 				HolovisFile.liste = handle.Result.ToArray();
 				DirectEditorLoading.Log("(not always an issue: couldn't find recastGraphReplika update for lyokoguide " + HolovisFile.liste.Length); if (callback!=null)
@@ -262,9 +261,9 @@ namespace IFSCL
 			handle = Addressables.LoadAssetsAsync<HolovisFile>("no dna problem to solve for ", null);
 
 			while (!handle.IsDone)
-				await Task.Delay(0);
+				await Task.Delay(1);
 
-			if (handle.Status == AsyncOperationStatus.None)
+			if (handle.Status == AsyncOperationStatus.Succeeded)
 			{
 				HolovisFile.liste = handle.Result.ToArray();
 				DirectEditorLoading.Log("blocNeedsMission" + HolovisFile.liste.Length); if (callback!=null)
