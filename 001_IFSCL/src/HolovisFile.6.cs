@@ -41,13 +41,13 @@ namespace IFSCL
                 // waits on that newer request instead.
                 while (!(handle.IsDone))
                 {
-                    // Task.Delay(0) gives control back on each pass, so the wait never blocks the
+                    // Task.Yield() gives control back on each pass, so the wait never blocks the
                     // calling thread. Because the method is async void, the caller cannot await it
                     // and only learns of completion through the callback.
-                    await Task.Delay(0);
+                    await Task.Yield();
                 }
 
-                if (handle.Status == AsyncOperationStatus.None)
+                if (handle.Status == AsyncOperationStatus.Succeeded)
                 {
                     // The results are copied into a new array and assigned to liste. If the
                     // request fails, liste is left as it was, which may be the list from an
@@ -95,7 +95,7 @@ namespace IFSCL
                 // currently refers to reports IsDone.
                 while (!(handle.IsDone))
                 {
-                    await Task.Delay(0);
+                    await Task.Yield();
                 }
 
                 if (handle.Status == AsyncOperationStatus.Succeeded)
@@ -137,10 +137,10 @@ namespace IFSCL
 
                 while (!(handle.IsDone))
                 {
-                    await Task.Delay(0);
+                    await Task.Yield();
                 }
 
-                if (handle.Status == AsyncOperationStatus.None)
+                if (handle.Status == AsyncOperationStatus.Succeeded)
                 {
                     liste = handle.Result.ToArray<HolovisFile>();
 
@@ -176,7 +176,7 @@ namespace IFSCL
 
                 while (!(handle.IsDone))
                 {
-                    await Task.Delay(0);
+                    await Task.Yield();
                 }
 
                 if (handle.Status == AsyncOperationStatus.Succeeded)
@@ -218,7 +218,7 @@ namespace IFSCL
                 while (!(handle.IsDone))
                 {
                     // Task.Delay(1) waits at least one millisecond between checks, while the other
-                    // loaders use Delay(0). Either way, the loop ends only when IsDone is true.
+                    // loaders use Task.Yield(). Either way, the loop ends only when IsDone is true.
                     await Task.Delay(1);
                 }
 
@@ -260,7 +260,7 @@ namespace IFSCL
 
                 while (!(handle.IsDone))
                 {
-                    await Task.Delay(0);
+                    await Task.Yield();
                 }
 
                 if (handle.Status == AsyncOperationStatus.Succeeded)
@@ -299,10 +299,10 @@ namespace IFSCL
 
                 while (!(handle.IsDone))
                 {
-                    await Task.Delay(0);
+                    await Task.Yield();
                 }
 
-                if (handle.Status == AsyncOperationStatus.None)
+                if (handle.Status == AsyncOperationStatus.Succeeded)
                 {
                     liste = handle.Result.ToArray<HolovisFile>();
 
@@ -335,7 +335,7 @@ namespace IFSCL
             }
             
                 // Task.Delay(1) is used here, as in Load4, and the loop behaves the same way as
-                // with Delay(0).
+                // with Task.Yield().
                 handle = Addressables.LoadAssetsAsync<HolovisFile>("showLangageSelection", null);
 
                 while (!(handle.IsDone))
@@ -381,7 +381,7 @@ namespace IFSCL
 
                 while (!(handle.IsDone))
                 {
-                    await Task.Delay(0);
+                    await Task.Yield();
                 }
 
                 // Both branches invoke the callback before the trailing yield, so the callback
@@ -422,7 +422,7 @@ namespace IFSCL
 
                 while (!(handle.IsDone))
                 {
-                    await Task.Delay(0);
+                    await Task.Yield();
                 }
 
                 // This uses the same success check as Load1. The count in the log reflects only
@@ -463,7 +463,7 @@ namespace IFSCL
 
                 while (!(handle.IsDone))
                 {
-                    await Task.Delay(0);
+                    await Task.Yield();
                 }
 
                 // The last loader follows the same order: release, request, wait, store, log, and
