@@ -95,10 +95,12 @@ namespace IFSCL
                 case 40:
                     this.azm = -1;
                     return this.CheckLoop(onGameEvent);
-                // Any state without a case, including the -1 set while a step runs, yields true
-                // again and leaves azn unchanged, so the last instruction is yielded once more.
+                // Any state without a case calls Resolve once the delay has passed, like the first
+                // group, then schedules another check after the current azp interval.
                 default:
-                    return true;
+                    this.azm = -1;
+                    onGameEvent.Resolve();
+                    return this.WaitInterval();
                 }
             }
 
@@ -183,21 +185,20 @@ namespace IFSCL
                         return true;
                     }
                     break;
-                // This branch returns false after setting the wait, so the coroutine ends when a
-                // bus item is selected instead of waiting out the delay.
+                // This branch waits out the delay once a bus item is selected.
                 case GameEvent.OnBusItemSelected:
                     if (ProgramsFRP.GetP_FRP_ByOS<PrgGMap>(OSTarget.Laptop).linkedProgram.GetGraph().GetComponent<FGMapPrefab>().monitorAutobus.GetSelectedItem(false) != null)
                     {
                         this.azn = new WaitForSeconds(onGameEvent.delay);
                         this.azm = 7;
-                        return false;
+                        return true;
                     }
                     break;
                 case GameEvent.onDataScan:
                     if (SoftwareCode.GetByEnum(onGameEvent.cdcontentTypeParam, false).codingStatus == onGameEvent.codingStatusParam)
                     {
                         this.azn = new WaitForSeconds(onGameEvent.delay);
-                        this.azm = 2;
+                        this.azm = 4;
                         return true;
                     }
                     break;
@@ -205,7 +206,7 @@ namespace IFSCL
                     if (MissionManager.started && MissionManager.__BB_OBFUSCATOR_17())
                     {
                         this.azn = new WaitForSeconds(onGameEvent.delay);
-                        this.azm = 1;
+                        this.azm = 4;
                         return true;
                     }
                     break;
@@ -221,7 +222,7 @@ namespace IFSCL
                     if (byName.IsVirt())
                     {
                         this.azn = new WaitForSeconds(onGameEvent.delay);
-                        this.azm = 1;
+                        this.azm = 4;
                         return true;
                     }
                     break;
@@ -250,7 +251,7 @@ namespace IFSCL
                     }
                     break;
                 case GameEvent.OnXanaAwakening:
-                    if (Camps.xana.__BB_OBFUSCATOR_0() && Camps.xana.__BB_OBFUSCATOR_6()[1].fow.analyzedOnce)
+                    if (Camps.xana.__BB_OBFUSCATOR_0() && Camps.xana.__BB_OBFUSCATOR_6()[0].fow.analyzedOnce)
                     {
                         this.azn = new WaitForSeconds(onGameEvent.delay);
                         this.azm = -20;
@@ -268,7 +269,7 @@ namespace IFSCL
                             if (byName.GetGuide(false).univID_accessibleTower == onGameEvent.intParam)
                             {
                                 this.azn = new WaitForSeconds(onGameEvent.delay);
-                                this.azm = 1;
+                                this.azm = 4;
                                 return true;
                             }
                         }
@@ -443,12 +444,12 @@ namespace IFSCL
                         return true;
                     }
                     break;
-                // A null list is only logged. Execution continues to the next condition, which
-                // dereferences listeLoaded.
+                // A null list is logged and the objective test is skipped until the next interval.
                 case GameEvent.OnGameObjective:
                     if (GameObjectiveList.listeLoaded == null)
                     {
                         Debug.LogError("objectiveList reference not added due to Laptop bad loading");
+                        break;
                     }
                     // The objective is only tested when the loaded list has at least two entries.
                     if (GameObjectiveList.listeLoaded.objectivesGameListe.Count > 1 && GameObjectiveInstance.__BB_OBFUSCATOR_115(onGameEvent.gameObjectiveParam, -1, false))
