@@ -129,9 +129,9 @@ namespace IFSCL
                 results.btnLeftDownTXT.text = MSG.GetWord("actButtonForQuit");
                 results.btnLeftDown.GetComponentInChildren<Button>().onClick.AddListener(results.OnQuitClicked);
                 bool flag = false;
-                // The challenge list is built when more than one challenge succeeded or at least
-                // one failed. Exactly one success with no failures is treated as nothing to list.
-                if (EndGameStats.localStats.successfulChallenges.Count > 1 || EndGameStats.localStats.failedChallenges.Count > 0)
+                // The challenge list is built when at least one challenge succeeded or at least
+                // one failed.
+                if (EndGameStats.localStats.successfulChallenges.Count > 0 || EndGameStats.localStats.failedChallenges.Count > 0)
                 {
                     flag = true;
                 }
@@ -153,9 +153,8 @@ namespace IFSCL
                 }
                 else
                 {
-                    // The container is activated on both branches; only the text differs. In the
-                    // else case it keeps whatever text it already had.
-                    results.challengesContainer.SetActive(value: true);
+                    // With nothing to list, the container is hidden.
+                    results.challengesContainer.SetActive(value: false);
                 }
 
                 results.resultats.text = "Résultats : ";
@@ -227,9 +226,9 @@ namespace IFSCL
                 }
                 else if (VarG.gameMode == GameMode.Story && EndGameStats.resultType == ResultType.Neutral)
                 {
-                    results.btnsRight[6].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetWord("Results_EndDialogueRestart");
-                    results.btnsRight[4].GetComponentInChildren<Button>().onClick.AddListener(results.OnRestartChapterClicked);
-                    results.btnsRight[8].Appear();
+                    results.btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: false).text = MSG.GetWord("Results_EndDialogueRestart");
+                    results.btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(results.OnRestartChapterClicked);
+                    results.btnsRight[0].Appear();
                     results.btnsRight[0].SetEmphasis(true);
                     results.btnsRight[0].SetBlinking(true);
                 }
@@ -263,11 +262,11 @@ namespace IFSCL
                     // This runs whether or not the previousScene check above matched, so on that
                     // path it overwrites the label of btnsRight[0] that was set just before.
                     results.btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetWord("Results_ReturnTlsLocalhost");
-                    results.btnsRight[1].GetComponentInChildren<Button>().onClick.AddListener(results.OnReturnLocalhostClicked);
+                    results.btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(results.OnReturnLocalhostClicked);
                     results.btnsRight[0].Activate();
                     results.btnsRight[2].GetComponentInChildren<TextMeshProUGUI>(includeInactive: true).text = MSG.GetOptionNames("Results_ReturnTlsSingle");
-                    results.btnsRight[5].GetComponentInChildren<Button>().onClick.AddListener(results.OnReturnSingleClicked);
-                    results.btnsRight[7].Appear();
+                    results.btnsRight[2].GetComponentInChildren<Button>().onClick.AddListener(results.OnReturnSingleClicked);
+                    results.btnsRight[2].Appear();
                 }
                 else
                 {
