@@ -50,9 +50,8 @@ namespace IFSCL
                 if (direct)
                 {
                     lineStartCanvasG.alpha = 1;
-                    // Writes to a copy of anchoredPosition, so the panel's position is not
-                    // actually set here.
-                    lineStart.anchoredPosition.Set(-277, lineStart.anchoredPosition.y);
+                    // Places the panel at its open position at once.
+                    lineStart.anchoredPosition = new Vector2(-277, lineStart.anchoredPosition.y);
                     ocs = OpenCloseStatus.Open;
                     return;
                 }
