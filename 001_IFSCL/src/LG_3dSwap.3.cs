@@ -76,8 +76,8 @@ namespace IFSCL
 
                 switch (costumeType)
                 {
-                    case CostumeType.EarthS4: LGmf.mesh = refLyokoLife.model_S3_merged; break;
-                    case CostumeType.LyokoS3: LGmf.mesh = refLyokoLife.model_S4_merged; break;
+                    case CostumeType.LyokoS4: LGmf.mesh = refLyokoLife.model_S4_merged; break;
+                    case CostumeType.LyokoS3: LGmf.mesh = refLyokoLife.model_S3_merged; break;
                 }
             }
 
