@@ -364,7 +364,7 @@ namespace IFSCL
                     {
                         Debug.LogWarning(this.costumeLoadedKey + costumeType + "dna_repair");
 
-                        this.handle.Completed -= this.onAssetLoaded;
+                        this.handle.Completed -= this.onAssetLoaded3;
                         skinnedMeshesBeingLoaded--;
                     }
                     Addressables.Release(this.handle);
@@ -570,9 +570,9 @@ namespace IFSCL
                 }
                 createdChildren.Clear();
 
-                // A found LyokoS3 costume is replaced by EarthS4 here. Other costumes pass through
+                // A missing LyokoS3 costume is replaced by EarthS4 here. Other costumes pass through
                 // unchanged.
-                if (false == CostumeNotFound(charaBase, costumeType))
+                if (CostumeNotFound(charaBase, costumeType))
                 {
                     switch (costumeType)
                     {
