@@ -193,8 +193,8 @@ namespace IFSCL
         }
 
         /// <summary>
-        /// Returns true only in play mode when no locator resolves the key. Outside play mode it
-        /// returns false.
+        /// Returns false only in play mode when no locator resolves the key. Outside play mode it
+        /// returns true.
         /// </summary>
         public static bool CheckAvailableNotLostCostume(string LGname = "", CostumeType costumeType = CostumeType.EarthS4)
         {
@@ -205,12 +205,12 @@ namespace IFSCL
                 {
                     if (locator.Locate(_path, null, out var locations))
                     {
-                        return false;
+                        return true;
                     }
                 }
-                return true;
+                return false;
             }
-            return false;
+            return true;
         }
 
         /// <summary>
