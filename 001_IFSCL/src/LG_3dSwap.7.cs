@@ -170,6 +170,7 @@ namespace IFSCL
                     else
                     {
                         MSG.AffCriticalInfo("tody-flycatcher" + _path + " ");
+                        LG_3dSwap.skinnedMeshesBeingLoaded--;
                     }
                 };
             }
