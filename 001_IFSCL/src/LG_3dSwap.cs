@@ -17,6 +17,7 @@ namespace IFSCL
         public CostumeType currentCostume;
 
         private AsyncOperationHandle<GameObject> handle;
+        private System.Action<AsyncOperationHandle<GameObject>> handleCompletedAction;
         public static int skinnedMeshesBeingLoaded;
 
         public GameObject loadingMesh;
@@ -216,7 +217,7 @@ namespace IFSCL
                     if (!handle.IsDone)
                     {
                         Debug.LogWarning(costumeLoadedKey + "ON CLICK " + "spinebill" + LGname + costumeType);
-                        handle.Completed -= op => OnCharacterModelLoaded(op, LGname, costumeType, _path, callback);
+                        handle.Completed -= handleCompletedAction;
                         // The load being replaced never finished, so it is taken off the shared
                         // in-progress count here; the count rises again below for the new load, so
                         // overall it moves by zero for a replaced load.
@@ -244,7 +245,8 @@ namespace IFSCL
                 handle = Addressables.LoadAssetAsync<GameObject>(_path);
                 // The lambda captures the name, costume, path and callback of this call, so the
                 // completion handler receives the values of the request that started the load.
-                handle.Completed += op => OnCharacterModelLoaded(op, LGname, costumeType, _path, callback);
+                handleCompletedAction = op => OnCharacterModelLoaded(op, LGname, costumeType, _path, callback);
+                handle.Completed += handleCompletedAction;
             }
         }
         public void ReferenceManagerSwap(string LGname = "", CostumeType costumeType = CostumeType.EarthS4, UnityAction callback = null)
@@ -266,7 +268,7 @@ namespace IFSCL
                     {
                         Debug.LogWarning(costumeLoadedKey + LGname + "_5_place" + costumeType);
 
-                        handle.Completed -= op => OnCharacterModelLoaded(op, LGname, costumeType, _path, callback);
+                        handle.Completed -= handleCompletedAction;
                         skinnedMeshesBeingLoaded--;
                     }
 
@@ -280,7 +282,8 @@ namespace IFSCL
 
                 skinnedMeshesBeingLoaded++;
                 handle = Addressables.LoadAssetAsync<GameObject>(_path);
-                handle.Completed += op => OnCharacterModelLoaded(op, LGname, costumeType, _path, callback);
+                handleCompletedAction = op => OnCharacterModelLoaded(op, LGname, costumeType, _path, callback);
+                handle.Completed += handleCompletedAction;
             }
         }
 
@@ -303,7 +306,7 @@ namespace IFSCL
                     {
                         Debug.LogWarning(costumeType.ToString() + costumeLoadedKey + "tskidbladnir" + LGname);
 
-                        handle.Completed -= op => OnCharacterModelLoaded(op, LGname, costumeType, _path, callback);
+                        handle.Completed -= handleCompletedAction;
                         skinnedMeshesBeingLoaded--;
                     }
                     // The previous handle is released whether its load finished or was still
@@ -319,7 +322,8 @@ namespace IFSCL
                 skinnedMeshesBeingLoaded++;
 
                 handle = Addressables.LoadAssetAsync<GameObject>(_path);
-                handle.Completed += op => OnCharacterModelLoaded(op, LGname, costumeType, _path, callback);
+                handleCompletedAction = op => OnCharacterModelLoaded(op, LGname, costumeType, _path, callback);
+                handle.Completed += handleCompletedAction;
             }
         } // << SQUID
 
@@ -342,7 +346,7 @@ namespace IFSCL
                     {
                         Debug.LogWarning(costumeType.ToString() + LGname);
 
-                        handle.Completed -= op => OnCharacterModelLoaded(op, LGname, costumeType, _path, callback);
+                        handle.Completed -= handleCompletedAction;
                         skinnedMeshesBeingLoaded--;
                     }
 
@@ -357,7 +361,8 @@ namespace IFSCL
                 skinnedMeshesBeingLoaded++;
 
                 handle = Addressables.LoadAssetAsync<GameObject>(_path);
-                handle.Completed += op => OnCharacterModelLoaded(op, LGname, costumeType, _path, callback);
+                handleCompletedAction = op => OnCharacterModelLoaded(op, LGname, costumeType, _path, callback);
+                handle.Completed += handleCompletedAction;
             }
         }
 
@@ -424,7 +429,7 @@ namespace IFSCL
                     if (!handle.IsDone)
                     {
                         Debug.LogWarning(costumeLoadedKey + "allocate" + costumeType);
-                        handle.Completed -= op => OnCharacterModelLoaded(op, LGname, costumeType, _path, callback);
+                        handle.Completed -= handleCompletedAction;
                         skinnedMeshesBeingLoaded--;
                     }
 
@@ -439,7 +444,8 @@ namespace IFSCL
                 skinnedMeshesBeingLoaded++;
 
                 handle = Addressables.LoadAssetAsync<GameObject>(_path);
-                handle.Completed += op => OnCharacterModelLoaded(op, LGname, costumeType, _path, callback);
+                handleCompletedAction = op => OnCharacterModelLoaded(op, LGname, costumeType, _path, callback);
+                handle.Completed += handleCompletedAction;
             }
         }
 
