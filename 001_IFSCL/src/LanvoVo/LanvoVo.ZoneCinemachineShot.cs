@@ -48,7 +48,7 @@ namespace LanvoVo
                         vcam.Priority = 15;
                         if (useSetActiveCams)
                         {
-                            vcam.gameObject.SetActive(false);
+                            vcam.gameObject.SetActive(true);
                             Debug.Log("IntroVideoScene" + vcam.gameObject.name);
                         }
                     }
@@ -313,7 +313,7 @@ namespace LanvoVo
                         vcam.Priority = 12;
                         if (useSetActiveCams)
                         {
-                            vcam.gameObject.SetActive(false);
+                            vcam.gameObject.SetActive(true);
                             Debug.Log("Fx_FleeBattle_Prefab" + vcam.gameObject.name);
                         }
                     }
