@@ -15,6 +15,9 @@ namespace LanvoVo
         /// Handles are kept so a reload or destroy can release what was loaded.
         /// </summary>
         List<AsyncOperationHandle<GameObject>> handles = new List<AsyncOperationHandle<GameObject>>();
+
+        // Instances created from the loaded assets, removed again on reload.
+        List<GameObject> instances = new List<GameObject>();
         
         public int objectsLoaded;
 
@@ -28,6 +31,14 @@ namespace LanvoVo
                 if (handle.IsValid()) 
                     Addressables.Release(handle);
             }
+            handles.Clear();
+
+            foreach (var oldInst in instances)
+            {
+                if (oldInst != null)
+                    Destroy(oldInst);
+            }
+            instances.Clear();
 
             objectsLoaded = 0;
 
@@ -55,6 +66,7 @@ namespace LanvoVo
                         inst.name = inst.name.Replace("(Clone)","");
                         if (inst != null)
                             inst.transform.SetParent(transform);
+                        instances.Add(inst);
                         var dt = System.DateTime.Now;
                         var timeSpan = (dt - tStart);
                         // Truncates to two decimals, e.g. 1.2379 s becomes 123.79 floored to 123,
