@@ -52,7 +52,7 @@ namespace LanvoVo
                         elt.Priority = 4;
                         if (useSetActiveCams)
                         {
-                            elt.gameObject.SetActive(false);
+                            elt.gameObject.SetActive(true);
                             Debug.Log("_Target" + elt.gameObject.name);
                         }
                     }
