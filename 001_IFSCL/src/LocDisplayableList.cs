@@ -15,7 +15,8 @@ namespace IFSCL
 	{
 		/// <summary>
 		/// Shared cache for all static lookups. Each loader replaces it outright, so the first
-		/// accessor to run decides which resource every later call reads until another loader runs.
+		/// accessor to run decides which resource every later call reads until another loader runs,
+		/// except GetREFByName and GetREFByUUID, which always read the main DB.
 		/// </summary>
 		public static LocDisplayableList listeLoaded;
 
@@ -361,7 +362,7 @@ namespace IFSCL
 		/// </summary>
 		public static LocDisplayableREF GetREFByName(LocDisplayable _nom, bool canBeNull = false)
 		{
-			if (listeLoaded == null)
+			if (listeLoaded == null || listeLoaded != Resources.Load("BDD/LocDisplayableList_DB"))
 			{
 				ListUponGeneration();
 			}
@@ -503,7 +504,7 @@ namespace IFSCL
 		/// </summary>
 		public static LocDisplayableREF GetREFByUUID(string _uuid, bool canBeNull = false)
 		{
-			if (listeLoaded == null)
+			if (listeLoaded == null || listeLoaded != Resources.Load("BDD/LocDisplayableList_DB"))
 			{
 				ListUponGeneration();
 			}
