@@ -111,13 +111,9 @@ namespace IFSCL
         {
             Debug.Log("<color=cyan>Resetting List...</color>");
 
-            // The scan finds only active objects, so inactive boxes drop out of the registry until
-            // their own Awake adds them back.
-            SetList(FindObjectsOfType<LocationBoundingBox>().ToList());
-            /// used to be "FindObjectsOfType<LocationBoundingBox>(true)"
-            /// but I find it weird, - it's for elements that weren't active initially to update their list
-            /// since children auto-register, the problem is solved
-            /// ==> + we don't loop throught them everytime we enable the object. (only when we call UpdateList)
+            // The scan includes inactive objects, so boxes that already awoke stay in the registry
+            // while temporarily disabled.
+            SetList(FindObjectsOfType<LocationBoundingBox>(true).ToList());
         }
 
         public bool HasParentAndNotSameLoc()
@@ -177,9 +173,9 @@ namespace IFSCL
                 if (entry.location != _locProperty)
                     continue;
 
-                // Only the first active box registered for the location is tested; any further
-                // boxes with the same location are never checked, even when this one misses.
-                return entry.IsPointInsideActivatedBox(point); ;
+                // Every active box registered for the location is tested until one contains the point.
+                if (entry.IsPointInsideActivatedBox(point))
+                    return true;
             }
 
             return false;
