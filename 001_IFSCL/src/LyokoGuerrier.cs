@@ -801,14 +801,14 @@ namespace IFSCL
 				}
 			}
 			VarG.scanliste.Sort();
-			// RemoveAt shifts the list and j is not adjusted, so an entry right after a removed
-			// one is not checked in the same pass.
+			// RemoveAt and Sort reorder the list, so the check starts again from the first entry.
 			for (int j = 0; j < VarG.transfertliste.Count; j++)
 			{
 				if (VarG.transfertliste[j] == character || VarG.transfertliste[j] == CharacterBase.none)
 				{
 					VarG.transfertliste.RemoveAt(j);
 					VarG.transfertliste.Sort();
+					j = -1;
 				}
 			}
 			Scanner.GetScanner(ProgramsF.GetA_SC<PrgScanners>().Return_scannerid(character)).ActiverScan(character, false, isHealthScan);
@@ -819,7 +819,7 @@ namespace IFSCL
 			int count = VarG.scanliste.Count;
 			foreach (CharacterBase cb in VarG.scanliste)
 			{
-				if (GetByCharacter(cb).IsHealthScan())
+				if (cb != CharacterBase.none && GetByCharacter(cb).IsHealthScan())
 				{
 					count--;
 				}
