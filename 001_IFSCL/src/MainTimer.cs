@@ -59,7 +59,7 @@ namespace IFSCL
             {
                 // Counting happens only inside this call, so the timer advances only on frames
                 // where the caller polls it.
-                tickCount += Time.deltaTime * Time.timeScale;
+                tickCount += Time.deltaTime;
 
                 if (tickCount >= tickTime)
                 {
