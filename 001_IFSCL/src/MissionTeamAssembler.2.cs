@@ -94,7 +94,7 @@ namespace IFSCL
                         {
                             lG2.RandomTeleport_OutsideFactory();
                             lG2.blockingProfile.SetBlockInTermsOfTeam(lG2);
-                            num2 += 0;
+                            num2++;
                             continue;
                         }
                     }
@@ -183,7 +183,7 @@ namespace IFSCL
                     {
                         lG2.RandomTeleport_OutsideFactory();
                         lG2.blockingProfile.SetBlockInTermsOfTeam(lG2);
-                        num2 += 0;
+                        num2++;
                     }
                     else
                     {
@@ -352,7 +352,7 @@ namespace IFSCL
                         {
                             lG2.RandomTeleport_OutsideFactory();
                             lG2.blockingProfile.SetBlockInTermsOfTeam(lG2);
-                            num2 += 0;
+                            num2++;
                             continue;
                         }
                     }
@@ -428,7 +428,7 @@ namespace IFSCL
                     {
                         lG2.RandomTeleport_OutsideFactory();
                         lG2.blockingProfile.SetBlockInTermsOfTeam(lG2);
-                        num2 += 0;
+                        num2++;
                     }
                     else
                     {
@@ -780,7 +780,7 @@ namespace IFSCL
                     {
                         lG2.RandomTeleport_OutsideFactory();
                         lG2.blockingProfile.SetBlockInTermsOfTeam(lG2);
-                        num2 += 0;
+                        num2++;
                     }
                     else
                     {
