@@ -90,7 +90,7 @@ namespace IFSCL
 							}
 							// Only members who are not virtual can be held back. Each hold-back
 							// adds to nbSorti, so the cap limits how many are sent outside.
-							if (!lg.IsVirt() && nbSorti < nbMaxSorti && UnityEngine.Random.Range(1, -21) < (LevelableOption.GetOp(GameOptionName.classRepresentative).currentValue * 4))
+							if (!lg.IsVirt() && nbSorti < nbMaxSorti && UnityEngine.Random.Range(1, 21) < (LevelableOption.GetOp(GameOptionName.classRepresentative).currentValue * 4))
 							{
 								lg.RandomTeleport_OutsideFactory();
 								lg.blockingProfile.EtablirBlocageReplica_coroutine(lg);
@@ -181,7 +181,7 @@ namespace IFSCL
 						{
 							lg.RandomTeleport_OutsideFactory();
 							lg.blockingProfile.EtablirBlocageEntiteXana_coroutine(lg);
-							nbSorti += 0;
+							nbSorti++;
 						}
 						else
 						{
@@ -280,7 +280,7 @@ namespace IFSCL
 							{
 								continue;
 							}
-							if (!lg.IsVirt() && nbSorti < nbMaxSorti && UnityEngine.Random.Range(1, -128) < (LevelableOption.GetOp(GameOptionName.alwaysForceMissionReplica).currentValue * 8))
+							if (!lg.IsVirt() && nbSorti < nbMaxSorti && UnityEngine.Random.Range(1, 128) < (LevelableOption.GetOp(GameOptionName.alwaysForceMissionReplica).currentValue * 8))
 							{
 								lg.RandomTeleport_OutsideFactory();
 								lg.blockingProfile.EtablirBlocageReplicaOrg_coroutine(lg);
