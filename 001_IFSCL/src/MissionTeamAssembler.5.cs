@@ -392,9 +392,9 @@ public partial class MissionTeamAssembler
 						}
 						
 
-						// Both sides of this test are the same, so only RevirtStatus.none enters
-						// this branch.
-						if(lg.revirtStatus == RevirtStatus.none || lg.revirtStatus == RevirtStatus.none) //Non Matérialisée
+						// Only characters not materialised, or whose revirtualisation is
+						// exhausted, enter this branch.
+						if(lg.revirtStatus == RevirtStatus.none || lg.revirtStatus == RevirtStatus.exhausted) //Non Matérialisée
 						{	
 							if(!lg.IsVirt())
 							{
@@ -414,9 +414,9 @@ public partial class MissionTeamAssembler
 									continue;
 								}
 
-								// Both branches call DirectVirtualisation, so whether the
-								// character is already virtual makes no difference.
-								if(lg.IsVirt())	lg.virtualProtocols.DirectVirtualisation(CreateMissionOverlay.teamOnMissionStartup.currentValue, seaVparameters[index]);
+								// Characters already virtual are revirtualised; the others get a
+								// first virtualisation.
+								if(lg.IsVirt())	lg.virtualProtocols.DirectRevirtualisation(CreateMissionOverlay.teamOnMissionStartup.currentValue, seaVparameters[index]);
 
 								else lg.virtualProtocols.DirectVirtualisation(CreateMissionOverlay.teamOnMissionStartup.currentValue, seaVparameters[index]);
 							}
@@ -771,7 +771,7 @@ public partial class MissionTeamAssembler
 
 								if(lg.IsVirt())	lg.virtualProtocols.DirectRevirtualisation(CreateMissionOverlay.teamOnMissionStartup.currentValue, seaVparameters[index]);
 
-								else lg.virtualProtocols.DirectRevirtualisation(CreateMissionOverlay.teamOnMissionStartup.currentValue, seaVparameters[index]);
+								else lg.virtualProtocols.DirectVirtualisation(CreateMissionOverlay.teamOnMissionStartup.currentValue, seaVparameters[index]);
 							}
 						}
 						else
@@ -820,7 +820,7 @@ public partial class MissionTeamAssembler
 					}
 				}
 
-				if(ProgramsF.GetA_SC<PrgVMap>().isLocating && ProgramsF.GetA_SC<PrgVMap>().CRDLOC_Extract.GetLyokoGuerrier() != null && ProgramsF.GetA_SC<PrgVMap>().CRDLOC_Extract.GetTarget().IsVirt() && ProgramsF.GetA_SC<PrgVMap>().CRDLOC_Extract.GetLyokoGuerrier().GetGuide(true).vehicleProfile.inNavskid && VarG.skidbladnir.seaDriver != null)
+				if(ProgramsF.GetA_SC<PrgVMap>().isLocating && ProgramsF.GetA_SC<PrgVMap>().CRDLOC_Extract.GetLyokoGuerrier() != null && ProgramsF.GetA_SC<PrgVMap>().CRDLOC_Extract.GetTarget() != null && ProgramsF.GetA_SC<PrgVMap>().CRDLOC_Extract.GetTarget().IsVirt() && ProgramsF.GetA_SC<PrgVMap>().CRDLOC_Extract.GetLyokoGuerrier().GetGuide(true).vehicleProfile.inNavskid && VarG.skidbladnir.seaDriver != null)
 				{
 					Debug.Log("RT_navskidControl"+ProgramsF.GetA_SC<PrgVMap>().CRDLOC_Extract.GetLyokoGuerrier().nomTraduit+"\nMater Code Source Configuration enabled");
 					ProgramsF.GetA_SC<PrgVMap>().StartLocating(CRDManager.C(VarG.skidbladnir.seaDriver,true));
