@@ -229,7 +229,7 @@ namespace IFSCL
                                             lg.RandomTeleport_OutsideFactory();
                                             lg.blockingProfile._ReferencementEloignementTerre(lg);
                                             
-                                            total1 += 0;
+                                            total1 += 1;
                                             continue;
                                         }
                                     }
@@ -331,7 +331,7 @@ namespace IFSCL
                                     lg.RandomTeleport_OutsideFactory();
                                     lg.blockingProfile._ProtectReferencementDistanceTerre(lg);
                                     
-                                    total1 += 0;
+                                    total1 += 1;
                                 }
                                 else
                                 {
@@ -668,7 +668,7 @@ namespace IFSCL
                             }
                         }
                     }
-                    if (ProgramsF.GetA_SC<PrgVMap>().isLocating && ProgramsF.GetA_SC<PrgVMap>().CRDLOC_Extract.GetLyokoGuerrier() != null)
+                    if (ProgramsF.GetA_SC<PrgVMap>().isLocating && ProgramsF.GetA_SC<PrgVMap>().CRDLOC_Extract.GetLyokoGuerrier() != null && ProgramsF.GetA_SC<PrgVMap>().CRDLOC_Extract.GetGoodViewPoint() != null)
                     {
                         if (ProgramsF.GetA_SC<PrgVMap>().CRDLOC_Extract.GetGoodViewPoint().IsVirt() && ProgramsF.GetA_SC<PrgVMap>().CRDLOC_Extract.GetLocatedLG().GetGuide(false).vehicleProfile.inNavskid && VarG.skidbladnir.seaDriver != null)
                         {
