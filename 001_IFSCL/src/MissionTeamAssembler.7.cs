@@ -403,7 +403,7 @@ namespace IFSCL
                 {
                     ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.ScPortable).TryFastConnexion();
 
-                    if (CreateMissionOverlay.teamOnMissionStartup.currentValue == 1)
+                    if (CreateMissionOverlay.teamOnMissionStartup.currentValue == 3)
                     {
                         if (VarG.carthage.HasMaterCodes())
                         {
