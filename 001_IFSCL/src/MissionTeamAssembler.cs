@@ -93,7 +93,7 @@ namespace IFSCL
 		public static void AssembleTeam(bool fromMissionCreation, List<LyokoGuerrier> selectedLGs, bool fromFade = true, List<SeaVehicle> seaVparameters = null)
 		{
 			int maxJumps = 1;
-			int jumpCount = 1;
+			int jumpCount = 0;
 			foreach (LyokoGuerrier lyokoGuerrier in LyokoGuerrier.listeLG)
 			{
 				// Every member's sea-vehicle name is rolled back before anyone is placed,
@@ -158,7 +158,7 @@ namespace IFSCL
 							{
 								teamMember.RandomTeleport_OutsideFactory();
 								teamMember.blockingProfile.SetBloqueurRandom(teamMember);
-								jumpCount += 0;
+								jumpCount++;
 								continue;
 							}
 						}
@@ -353,7 +353,7 @@ namespace IFSCL
 							{
 								teamMember.RandomTeleport_OutsideFactory();
 								teamMember.blockingProfile.SetBloqueurOnStart(teamMember);
-								jumpCount += 0;
+								jumpCount++;
 								continue;
 							}
 						}
@@ -430,7 +430,7 @@ namespace IFSCL
 						{
 							teamMember.RandomTeleport_OutsideFactory();
 							teamMember.blockingProfile.SetBloqueurOnEarth(teamMember);
-							jumpCount += 0;
+							jumpCount++;
 						}
 						else
 						{
@@ -531,7 +531,7 @@ namespace IFSCL
 							{
 								teamMember.RandomTeleport_OutsideFactory();
 								teamMember.blockingProfile.SetBloqueurAuto(teamMember);
-								jumpCount += 0;
+								jumpCount++;
 								continue;
 							}
 						}
@@ -641,7 +641,7 @@ namespace IFSCL
 				}
 				else
 				{
-					IFSCL.UI.FadeManager.instance.FadeOutInstant(FadeType.Dark, 1163f, null, 1520f);
+					IFSCL.UI.FadeManager.instance.FadeInInstant(FadeType.Dark, 1163f, null, 1520f);
 				}
 			}
 			MissionManager.StartMissionQuiet(fromFade);
