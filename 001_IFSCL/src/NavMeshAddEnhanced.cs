@@ -26,9 +26,9 @@ namespace IFSCL
 
         public void OnDisable()
         {
-            // When disable comes from the object itself being switched off, no coroutine is
-            // started.
-            if (!gameObject.activeSelf)
+            // When disable comes from the object or one of its parents being switched off, no
+            // coroutine is started.
+            if (!gameObject.activeInHierarchy)
             {
                 return;
             }
