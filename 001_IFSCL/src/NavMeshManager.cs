@@ -78,8 +78,12 @@ public class NavMeshManager : MonoBehaviour
         //Set the first point in the line to the start of the agent, or the object. In the case of the example this will be the ball.
         line.SetPosition(0, transform.position);
 
+        //Calculate the path to the destination straight away, as the agent's own path is computed over several frames.
+        NavMeshPath path = new NavMeshPath();
+        agent.CalculatePath(destination, path);
+
         //Send the path information over to DrawPath function.
-        DrawPath(agent.path);
+        DrawPath(path);
     }
 
     //Called when the agent has reached the end of the path.
@@ -97,8 +101,8 @@ public class NavMeshManager : MonoBehaviour
         {
             // Leaving here keeps the line's previous positionCount and points. GetPath has already
             // moved point 0 to the agent's current position, so the old route stays on screen with
-            // a new start. This can happen right after a destination is set, while the agent's
-            // path may still be pending and hold fewer than two corners.
+            // a new start. This can happen when no path to the destination could be calculated
+            // and the path holds fewer than two corners.
             return;
         }
 

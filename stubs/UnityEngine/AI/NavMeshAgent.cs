@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.AI.NavMeshAgent: records the destination and settings; there is no
-// navigation mesh, so it moves nothing and its remaining distance is the straight line to the destination.
+// navigation mesh, so it moves nothing, and its remaining distance and calculated paths are the straight line to the destination.
 namespace UnityEngine.AI
 {
     public class NavMeshAgent : Behaviour
@@ -32,6 +32,13 @@ namespace UnityEngine.AI
         {
             this.target = target;
             hasPath = true;
+            return true;
+        }
+
+        // With no navigation mesh the path is the straight line from the agent to the target.
+        public bool CalculatePath(Vector3 targetPosition, NavMeshPath path)
+        {
+            path.corners = new[] { transform != null ? transform.position : Vector3.zero, targetPosition };
             return true;
         }
     }
