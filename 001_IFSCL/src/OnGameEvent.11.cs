@@ -389,13 +389,13 @@ namespace IFSCL
                             break;
 
                         case GameEvent.OnUITargetBoussoleVirt:
-                            // This only shows a message. Execution continues, so the next line
-                            // dereferences the same null list.
+                            // This only shows a message. Execution continues, and the next check
+                            // skips a null list so polling goes on.
                             if (GameObjectiveList.listeLoaded == null)
                                 MSG.AffCriticalInfo($" DISPLAY COMPLETE");
-                            // With one objective or none in the loaded list, this event never
+                            // With no loaded list, or one objective or none in it, this event never
                             // resolves.
-                            if (GameObjectiveList.listeLoaded.objectivesGameListe.Count > 1)
+                            if (GameObjectiveList.listeLoaded != null && GameObjectiveList.listeLoaded.objectivesGameListe.Count > 1)
                             {
                                 if (GameObjectiveInstance.IsObjectiveActive(gameObjectiveParam) == true)
                                 {
