@@ -153,7 +153,7 @@ namespace IFSCL
 
                         case GameEvent.xanaTowerAnalyzed:
                             if (Camps.xana.HasActivatedTower_Anywhere() &&
-                                (Camps.xana.GetActivatedTowers()[1].fow.analyzedOnce))
+                                (Camps.xana.GetActivatedTowers()[0].fow.analyzedOnce))
                             {
                                 yield return new WaitForSeconds(this.delay);
                                 Resolve();
