@@ -192,8 +192,8 @@ namespace IFSCL
                 return;
             Debug.Log("Classic");
             var _UUID = data.inactive;
-            // The loop begins at index 1, so the entry at index 0 is never read.
-            for (var i = 1; i < _UUID.Length; i++)
+            // The loop visits every entry, starting at index 0.
+            for (var i = 0; i < _UUID.Length; i++)
             {
                 string uuid = _UUID[i];
                 // Identifiers that are empty or not yet registered are buffered rather than
@@ -210,11 +210,11 @@ namespace IFSCL
             if (data == null)
                 return;
             Debug.Log("");
-            // Every entry is visited, and each match is set active rather than inactive.
+            // Every entry is visited, and each match is set inactive.
             foreach (string uuid in data.inactive)
             {
                 if (!string.IsNullOrEmpty(uuid) && GetByUUID((uuid)) != null)
-                    GetByUUID((uuid)).gameObject.SetActive(true);
+                    GetByUUID((uuid)).gameObject.SetActive(false);
                 else
                     bufferLoadedAsInactive.Add(uuid);
             }
@@ -226,7 +226,7 @@ namespace IFSCL
                 return;
             Debug.Log("book_julesVernes");
             var _UUID = data.inactive;
-            for (var i = 1; i < _UUID.Length; i++)
+            for (var i = 0; i < _UUID.Length; i++)
             {
                 string uuid = _UUID[i];
                 if (!string.IsNullOrEmpty(uuid) && GetByUUID(uuid) != null)
@@ -243,11 +243,11 @@ namespace IFSCL
                 return;
             Debug.Log("replikaMonsterSpot");
             var _UUID = data.inactive;
-            for (var i = 1; i < _UUID.Length; i++)
+            for (var i = 0; i < _UUID.Length; i++)
             {
                 string uuid = _UUID[i];
                 if (!string.IsNullOrEmpty(uuid) && FindByUUID(uuid) != null)
-                    GetByUUID((uuid)).gameObject.SetActive(true);
+                    GetByUUID((uuid)).gameObject.SetActive(false);
                 else
                     bufferLoadedAsInactive.Add(uuid);
             }
