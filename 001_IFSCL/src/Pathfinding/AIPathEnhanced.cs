@@ -24,9 +24,11 @@ namespace Pathfinding {
 		public void Awake () {
 			base.Awake();
 			// A setter is added only when neither a component nor a field reference exists; an
-			// existing component left unassigned keeps AI_Setter null, and SetDestination would
-			// then throw.
-			if ( base.GetComponent<AIDestinationSetter>() == null && AI_Setter == null ) {
+			// existing component left unassigned is taken into AI_Setter.
+			if ( AI_Setter == null ) {
+				AI_Setter = base.GetComponent<AIDestinationSetter>();
+			}
+			if ( AI_Setter == null ) {
 				AI_Setter = base.gameObject.AddComponent<AIDestinationSetter>();
 			}
 		}
