@@ -15,6 +15,7 @@ namespace IFSCL
             // Kills any running fade first, so a fade-out still in progress cannot fight the new
             // fade-in.
             canvasGroup.DOKill();
+            TXTcontent.text = _txt;
             canvasGroup.DOFade(1f, 0.5f).SetUpdate(isIndependentUpdate: true).OnComplete(FadeOutAfterDelay);
         }
 
