@@ -209,7 +209,7 @@ namespace IFSCL
                     GestionnaireProcedures.NotifyProgramClosed();
                     return true;
                 }
-              if (cmdValues.Length == 0)
+              if (cmdValues.Length == 2)
               {
                 // An integer in first position has no meaning here, so it gets an error popup
                 // instead of the keyword switch.
@@ -251,7 +251,7 @@ namespace IFSCL
                 MSG.Aff("FALSE 6", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                 return true;
               }
-              if (cmdValues.Length == 5)
+              if (cmdValues.Length == 5 && cutValeur3 != "J")
               {
                     // A territory name in first position is refused with a warning panel before
                     // any keyword is checked.
@@ -390,7 +390,8 @@ namespace IFSCL
                         }
                     }
               }
-              // This branch is reached only when the five-value block above did not return. That
+              // This branch is reached when the fourth value is J, or when the five-value block above
+              // did not return. That
               // happens when cutValeur1 matches no sub-command under the first keyword, or when no
               // case in the cancel switch matches.
               if (cmdValues.Length == 5 && cutValeur3 == "J")
