@@ -114,7 +114,7 @@ namespace IFSCL
                             return true;
                     }
                 }
-                if (cmdValues.Length == 8)
+                if (cmdValues.Length == 2)
                 {
                     // A territory name as the first argument is answered with a popup before any
                     // keyword matching.
@@ -356,8 +356,8 @@ namespace IFSCL
         }
 
         /// <summary>
-        /// Second variant of the same flow, with its own keywords and expected argument counts. It
-        /// returns true for an unmatched command head, where TryExecute returns false.
+        /// Second variant of the same flow, with its own keywords and expected argument counts. Like
+        /// TryExecute, it returns false for an unmatched command head.
         /// </summary>
         public static bool TryExecuteAlternate(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1, string cutValeur2, string cutValeur3, bool cutValeur0_isINT, bool cutValeur1_isINT, bool cutValeur2_isINT, int cutValeurX2)
         {
@@ -645,7 +645,7 @@ namespace IFSCL
                 MSG.__BB_OBFUSCATOR_59("allocate", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                 return false;
             }
-            return true;
+            return false;
         }
     }
 }
