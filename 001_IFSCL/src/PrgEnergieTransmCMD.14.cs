@@ -96,7 +96,7 @@ namespace IFSCL
                                 return true;
                             default: MSG.Aff("classicviewMode", Pupitre.GetCurrentlyUsedOS(), MSGcolor.pink); return true;
                         }
-                    } else if (cmdValues.Length == 0) {
+                    } else if (cmdValues.Length == 4) {
 			            // A locked territory named as the first word blocks every four-word form
 			            // below with a popup.
 			            if (Territoire.IsLocked(cutValeur0, true, false)) {
