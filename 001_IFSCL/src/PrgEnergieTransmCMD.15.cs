@@ -285,7 +285,7 @@ namespace IFSCL
                         MSG.Aff("Jump", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                     return false;
                 }
-                else if (cmdValues.Length == 3 && cutValeur3 == "SittingChair")
+                else if (cmdValues.Length == 5 && cutValeur3 == "SittingChair")
                 {
                     Territoire terr = null;
                     if (cutValeur1 == "blocConduitPar")
