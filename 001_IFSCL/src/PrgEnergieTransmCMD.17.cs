@@ -267,10 +267,10 @@ namespace IFSCL
                 if (territoire != null & cutValeur2_isINT)
                 {
                     // The number is 1-based: tower N is towerList[N-1]. Values above Count are
-                    // refused, so the index never overflows. Note the lower check rejects 1 as
-                    // well, so with three towers only 2 and 3 pass. Because || stops at the first
+                    // refused, so the index never overflows. Note the lower check rejects values
+                    // below 1, so with three towers 1 to 3 pass. Because || stops at the first
                     // true test, the index is never read out of range.
-                    if (cutValeurX2 > territoire.towerList.Count || cutValeurX2 <= 1 || !territoire.towerList[cutValeurX2 - 1].IsAvailable() || !territoire.IsCreated())
+                    if (cutValeurX2 > territoire.towerList.Count || cutValeurX2 <= 0 || !territoire.towerList[cutValeurX2 - 1].IsAvailable() || !territoire.IsCreated())
                     {
                         MSG.__BB_OBFUSCATOR_17("it", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
                         return true;
