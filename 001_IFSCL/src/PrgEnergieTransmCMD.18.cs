@@ -178,9 +178,8 @@ namespace IFSCL
 				    switch (cutValeur1) {
 				        
 				        // Shutdown of the tower the vehicle can reach. It needs the vehicle active
-				        // and docked with dock type none, which is a different condition from the
-				        // skidClamp used for selection.
-				        case "pulsationLoop": case "Q": if (VarG.skidbladnir.GetStatus()==VirtualBuild.EtatFonctionnement.inactif) { MSG.Aff("glyphcodesInfo",Pupitre.GetCurrentlyUsedOS(),MSGcolor.green);} else {if (VarG.skidbladnir.IsDocked()&&VarG.skidbladnir.dockedType==SeaVehicleDockType.none) { ctx._action.ShutdownTower(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower],true,true);} else {
+				        // and docked at a tower.
+				        case "pulsationLoop": case "Q": if (VarG.skidbladnir.GetStatus()==VirtualBuild.EtatFonctionnement.inactif) { MSG.Aff("glyphcodesInfo",Pupitre.GetCurrentlyUsedOS(),MSGcolor.green);} else {if (VarG.skidbladnir.IsDocked()&&VarG.skidbladnir.dockedType==SeaVehicleDockType.tower) { ctx._action.ShutdownTower(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower],true,true);} else {
 				        MSG.AffMultiple(MSG.GetWord("addDestroyOption")+"LookingAtGameObjectPosition"+MSG.GetSentence("sector5anomaly"), OSTarget.ordinateurRoute,MSGcolor.blue);}} return false;
 				        
 						case "indispo":  return ShutdownScannedTower(ProgramsF.GetA_SC<PrgSuperscan>(),"TeleportOutCable part 2",ref ctx);
@@ -364,7 +363,7 @@ namespace IFSCL
 						            
 						        case "InteractiveElement InteractionBlocked": case "elecLoopLinesRed":case "locateMode = ": case "supersonar":
 						            
-						            ctx._action.SetEnergyTargetType(IFSCL.Programs.EnergyTargetType.tower,true); return false;
+						            ctx._action.SetEnergyTargetType(IFSCL.Programs.EnergyTargetType.skidbladnir,true); return false;
 						        
 						        case "LOC_bayroom" : case "<color=white>display confirm | hasClickedToStart:</color> ": 
 						       
@@ -469,7 +468,7 @@ namespace IFSCL
                         case "" : case "vcam_TempleMain": if (VarG.skidbladnir.GetStatus()==VirtualBuild.EtatFonctionnement.inactif) { MSG.Aff("couldn't find multiAgentSource data ",Pupitre.GetCurrentlyUsedOS(),MSGcolor.orange);} else {
                             // The target tower is looked up by the guide's accessible-tower id,
                             // the same as for selection.
-                            if (VarG.skidbladnir.IsDocked()&&VarG.skidbladnir.dockedType==SeaVehicleDockType.none) { ctx._action.ShutdownTower(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower],false,true);} else {
+                            if (VarG.skidbladnir.IsDocked()&&VarG.skidbladnir.dockedType==SeaVehicleDockType.tower) { ctx._action.ShutdownTower(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower],false,true);} else {
 				        MSG.AffMultiple(MSG.GetWord("_EmissionColor")+"FinishMater Skidbladnir COMPLETE" + MSG.GetSentence("transmit"), OSTarget.ordinateurRoute,MSGcolor.blue);
 				    }} return true;
                          
