@@ -97,7 +97,7 @@ namespace IFSCL
                     MSG.Aff("[QUEST]", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), (MSGcolor)6);
                     return true;
                 }
-                else if (cmdValues.Length == 0)
+                else if (cmdValues.Length == 2)
                 {
                     // A sector name as the first value is answered only by a one-time popup.
                     if (Territoire.IsSectorName(cutValeur0, true, true))
