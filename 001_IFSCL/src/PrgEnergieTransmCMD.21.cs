@@ -362,7 +362,7 @@ namespace IFSCL {
 			}
 			if (prg.IsOpen(true))
 			{
-				if (prg.GetScannedTower(true) != null)
+				if (prg.GetScannedTower(false) != null)
 				{
 					scope._action.SelectSoloTower(prg.GetScannedTower(false));
 				}
