@@ -55,7 +55,7 @@ public partial class PrgEnergieTransmCMD{
 				GestionnaireProcedures.NotifyClosed();
 				return false;
 			}
-			if(cmdValues.Length==5){
+			if(cmdValues.Length==5 && cutValeur3!="undefined"){
 				// A numeric first argument is refused with a popup before the keyword switch is
 				// reached.
 				if(cutValeur0_isINT){
@@ -142,7 +142,7 @@ public partial class PrgEnergieTransmCMD{
 				default : MSG.Aff("lab", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);return false;
 				}
 			}
-			// Reached only after the five-value switch above returns on every path; this branch is
+			// The five-value switch above skips this form; this branch is
 			// reached only when cmdValues.Length is 5 and cutValeur3 matches.
 			if(cmdValues.Length==5 && cutValeur3=="undefined"){
 				VirtualWorld.Territoire target=null;
@@ -153,8 +153,8 @@ public partial class PrgEnergieTransmCMD{
 				if(target!=null && cutValeur2_isINT){
 					// cutValeurX2 is a one-based tower number, read as towerList[cutValeurX2-1];
 					// the first check keeps that index below the count, so with 4 towers the
-					// values 2 to 4 pass and 5 is refused here before any lookup.
-					if(cutValeurX2 > target.towerList.Count || cutValeurX2<=1 || !target.towerList[cutValeurX2-1].IsUsable() || !target.IsCreated()){
+					// values 1 to 4 pass and 5 is refused here before any lookup.
+					if(cutValeurX2 > target.towerList.Count || cutValeurX2<1 || !target.towerList[cutValeurX2-1].IsUsable() || !target.IsCreated()){
 						MSG.AffMultiple("IFSCL", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);return false;
 					}
 					switch(cutValeur0){
@@ -173,7 +173,7 @@ public partial class PrgEnergieTransmCMD{
 			// returns true.
 			MSG.Aff("", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);return true;
 		}
-		return true;}
+		return false;}
 
 	/// <summary>
 	/// Same layout as To_ENERGY_TRANSMITMODE: guard, install and story checks, open or close, then
@@ -188,7 +188,7 @@ public partial class PrgEnergieTransmCMD{
 			if(StoryConstantList.Find(StoryConstantType.pcCrashRuntimeProcedure).IsActive()){BubbleThoughtManager.Show(BubbleT.Refuse,"piclet","dsmap");return true;}
 			if(context._action.OnCmd_MinMax(cutValeur0,cmdValues.Length)){return true;}
 			// Here a single argument opens or closes the tool, and the keyword branch below is
-			// selected by zero arguments.
+			// selected by two arguments.
 			if(cmdValues.Length==1){
 				context._action.ExecuteOrClose();return true;
 			}
@@ -196,7 +196,7 @@ public partial class PrgEnergieTransmCMD{
 				GestionnaireProcedures.NotifyNotOpen();
 				return true;
 			}
-			if(cmdValues.Length==0){
+			if(cmdValues.Length==2){
 				if(cutValeur0_isINT){
 					UI.PopupManager.DisplayImpossible(UI.TypePopup.resetProfileConfirm, "BitmapContent/Spritesheet/sps_scanPortraits", null, null);
 					return false;
@@ -278,9 +278,9 @@ public partial class PrgEnergieTransmCMD{
 				else if(VirtualWorld.Territoire.IsATerritoire(cutValeur1, true, false)){target=VirtualWorld.Territoire.GetByName(cutValeur1);}
 				if(target!=null && cutValeur2_isINT){
 					// Same one-based tower number as in the transmit-mode handler: with 3 towers,
-					// 2 and 3 reach towerList[1] and towerList[2], while 4 is refused before the
+					// 1 to 3 reach towerList[0] to towerList[2], while 4 is refused before the
 					// list is indexed.
-					if(cutValeurX2 > target.towerList.Count || cutValeurX2<=1 || !target.towerList[cutValeurX2-1].IsAvailable() || !target.IsBuilt()){
+					if(cutValeurX2 > target.towerList.Count || cutValeurX2<1 || !target.towerList[cutValeurX2-1].IsAvailable() || !target.IsBuilt()){
 						MSG.AffMultiple("costumeLoadedKey ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);return false;
 					}
 					switch(cutValeur0){
