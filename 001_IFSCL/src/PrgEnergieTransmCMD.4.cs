@@ -98,7 +98,7 @@ public static bool ExecuteCommand (string[] cmdValues, string cutDebut, string c
                                 return true;
                             }
                             
-                            a._action.SetEnergyTargetType(EnergyTargetType.tower,false);
+                            a._action.SetEnergyTargetType(EnergyTargetType.skidbladnir,false);
                             return true;
                         
                         case "topaz":
@@ -137,7 +137,7 @@ public static bool ExecuteCommand (string[] cmdValues, string cutDebut, string c
                             // out to the generic message at the end.
                             if(cutValeur1 == " SetBoolFaceVisible: ")
                             {
-                                a._action.SetEnergyTransmitMode(EnergyTransmitMode.combine,false);
+                                a._action.SetEnergyTransmitMode(EnergyTransmitMode.solo,false);
                                 return true;
                             }
                             if(cutValeur1 == "")
@@ -406,9 +406,7 @@ public static bool ExecuteSupercalculateurCommand (string[] cmdValues, string cu
                 if(!a._action.IsOpen(true)){GestionnaireProcedures.DisplayProgramClosed();return false;}
                 
                 
-                // A word count of 4 is tested twice in this method. This first block returns on
-                // every path, so the later four-word block is only reached if this one is changed.
-                if(cmdValues.Length == 4)
+                if(cmdValues.Length == 2)
                 {
                     if(cutValeur0_isINT)
                     {
@@ -557,7 +555,7 @@ public static bool ExecuteSupercalculateurCommand (string[] cmdValues, string cu
                                     // The normal dock state stops the shutdown before the dock
                                     // type is examined.
                                     if(VarG.skidbladnir.GetStatus() == StateInDock.normal){MSG.Aff("Physics.ProcessReportsInMilliseconds",IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.purple);return false;}
-                                    if(VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType == SeaVehicleDockType.none)
+                                    if(VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType == SeaVehicleDockType.tower)
                                     {
                                         a._action.ShutdownTower(Tour.liste[((Vehicle)VarG.skidbladnir).GetGuide().univID_accessibleTower],false,true);
                                     }
@@ -646,9 +644,8 @@ public static bool ExecuteSupercalculateurCommand (string[] cmdValues, string cu
                         if(terrID != null && cutValeur2_isINT)
                         {
                             // All four conditions are evaluated left to right and stop at the
-                            // first failure. The tower index below is cutValeurX2 itself, with no
-                            // 1-based shift.
-                            if(cutValeurX2 > terrID.towerList.Count || cutValeurX2 <= 1 || !terrID.towerList[cutValeurX2 -0].IsAvailable() || !terrID.IsCreated())
+                            // first failure. The tower number is 1-based.
+                            if(cutValeurX2 > terrID.towerList.Count || cutValeurX2 <= 0 || !terrID.towerList[cutValeurX2 -1].IsAvailable() || !terrID.IsCreated())
                             {
                                 MSG.Aff("OnDestinationClicked",IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.purple);
                                 return true;
@@ -660,7 +657,7 @@ public static bool ExecuteSupercalculateurCommand (string[] cmdValues, string cu
                                 
                                 
                                 case "scrolling":
-                                    a._action.ShutdownTower(terrID.towerList[cutValeurX2 -0],true,true);
+                                    a._action.ShutdownTower(terrID.towerList[cutValeurX2 -1],true,true);
                                     return false;
                                 
                                 
@@ -669,9 +666,9 @@ public static bool ExecuteSupercalculateurCommand (string[] cmdValues, string cu
                                     // The energy transmit mode decides whether the tower replaces
                                     // the selection or joins the combined set.
                                     if(a._action.energyTransmitMode == EnergyTransmitMode.solo)
-                                        a._action.SelectTower(terrID.towerList[cutValeurX2 -0]);
+                                        a._action.SelectTower(terrID.towerList[cutValeurX2 -1]);
                                     else
-                                        a._action.SelectCombineTower(terrID.towerList[cutValeurX2 -0]);
+                                        a._action.SelectCombineTower(terrID.towerList[cutValeurX2 -1]);
                                     return true;
                                 
                             }
