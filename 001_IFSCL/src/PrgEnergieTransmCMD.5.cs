@@ -61,7 +61,7 @@ namespace IFSCL
 				GestionnaireProcedures.__BB_OBFUSCATOR_41();
 				return false;
 			}
-			if (cmdValues.Length == 5)
+			if (cmdValues.Length == 2)
 			{
 				// A numeric first argument is refused with a popup before any word check runs.
 				if (cutValeur0_isINT)
@@ -237,7 +237,7 @@ namespace IFSCL
 			}
 			// The tower form gives an action, a territory, a 1-based tower number and the literal
 			// "replika" as the fourth token.
-			if (cmdValues.Length == 2 && cutValeur3 == "replika")
+			if (cmdValues.Length == 5 && cutValeur3 == "replika")
 			{
 				Territoire territoire = null;
 				// This literal picks the current replika from VarG; any other value must name a
