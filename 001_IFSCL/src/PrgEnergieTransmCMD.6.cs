@@ -589,9 +589,9 @@ namespace IFSCL
                                         return PrgEnergieTransmCMD.__BB_OBFUSCATOR_35(ProgramsF.GetA_SC<IFSCL.Programs.PrgUltrascan>(), "wordTranslation_", ref action);
                                     case "Transporter Arrival ":
 
-                                        // This branch checks against the player OS, unlike the
-                                        // matching branches that check carthage.
-                                        if (IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.player)
+                                        // This branch checks against the carthage OS, like the
+                                        // matching branches.
+                                        if (IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.carthage)
                                         {
                                             MSG.AffSentence("\nauto reorg*********************ok", action._action.osTarget, MSGcolor.white);
                                         }
