@@ -127,7 +127,7 @@ namespace IFSCL
 					PopupManager.CatchedAlert(TypePopup.hardware_closed, "gardien", null, null);
 					return true;
 				}
-				else if (cmdValues.Length == 0)
+				else if (cmdValues.Length == 4)
 				{
 					if (Territoire.TryFindTerritory(cutValeur0, true, true))
 					{
@@ -280,11 +280,11 @@ namespace IFSCL
 					}
 					if (territoire != null && cutValeur2_isINT)
 					{
-						// cutValeurX2 is a 1-based tower number: with 4 towers, 2 through 4 pass
-						// and map to towerList[1..3]; 1, 0, negatives and 5 are rejected. The
+						// cutValeurX2 is a 1-based tower number: with 4 towers, 1 through 4 pass
+						// and map to towerList[0..3]; 0, negatives and 5 are rejected. The
 						// count test runs first so the indexed IsAvailable call never goes out of
 						// range.
-						if (cutValeurX2 > territoire.towerList.Count || cutValeurX2 <= 1 || !territoire.towerList[cutValeurX2 - 1].IsAvailable() || !territoire.HasTower())
+						if (cutValeurX2 > territoire.towerList.Count || cutValeurX2 < 1 || !territoire.towerList[cutValeurX2 - 1].IsAvailable() || !territoire.HasTower())
 						{
 							MSG.Aff("laptop", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 							return false;
