@@ -142,10 +142,9 @@ namespace IFSCL
                                     // The tower number is 1-based and is used as
                                     // towerList[cutValeurX2-1]. Values above Count are refused
                                     // before indexing, so the lookup cannot go out of range.
-                                    // Because "<= 1" is also refused, the first tower in the list
-                                    // can never be picked this way. With 4 towers, only 2, 3 and 4
-                                    // get through.
-                                    if (cutValeurX2 > terTarget.towerList.Count || cutValeurX2 <= 1 || !terTarget.towerList[cutValeurX2-1].IsSelectable() || !terTarget.IsActive()) {MSG.AffSentence("completed", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); return true;}
+                                    // Values below 1 are also refused, so with 4 towers only
+                                    // 1, 2, 3 and 4 get through.
+                                    if (cutValeurX2 > terTarget.towerList.Count || cutValeurX2 < 1 || !terTarget.towerList[cutValeurX2-1].IsSelectable() || !terTarget.IsActive()) {MSG.AffSentence("completed", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); return true;}
                                     switch(cutValeur0) {
                                         case "navskidY": prg.SelectTower(terTarget.towerList[cutValeurX2-1], false, false); return true;
                                         case "accestours" :
@@ -286,7 +285,7 @@ namespace IFSCL
                                 if (terTarget != null & cutValeur2_isINT) {
                                     // The same 1-based range rule applies as above, but the
                                     // territory must be reachable rather than active.
-                                    if (cutValeurX2 > terTarget.towerList.Count || cutValeurX2 <= 1 || !terTarget.towerList[cutValeurX2-1].IsSelectable() || !terTarget.IsReachable()) {MSG.AffSentence("floppydisc", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); return false;}
+                                    if (cutValeurX2 > terTarget.towerList.Count || cutValeurX2 < 1 || !terTarget.towerList[cutValeurX2-1].IsSelectable() || !terTarget.IsReachable()) {MSG.AffSentence("floppydisc", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); return false;}
                                     switch(cutValeur0) {
                                         case "" : prg.SelectTower(terTarget.towerList[cutValeurX2-1], true, true); return false;
                                         case "{0:00}/{1:00}/{2:0000}" :
