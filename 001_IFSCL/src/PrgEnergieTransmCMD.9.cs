@@ -252,12 +252,12 @@ namespace IFSCL
                             // generic message.
                             if (último != null && cutValeur2_isINT)
                             {
-                                // cutValeurX2 is a 1-based tower number, and only 2 to
-                                // towerList.Count is accepted. With 4 towers, values 2, 3 and 4
-                                // map to indices 1, 2 and 3, while 1, 0, 5 and negatives are
+                                // cutValeurX2 is a 1-based tower number, and only 1 to
+                                // towerList.Count is accepted. With 4 towers, values 1, 2, 3 and 4
+                                // map to indices 0, 1, 2 and 3, while 0, 5 and negatives are
                                 // rejected. The range tests run first, so short-circuiting stops
                                 // towerList from being indexed out of range.
-                                if (cutValeurX2 > último.towerList.Count || cutValeurX2 <= 1 || !último.towerList[cutValeurX2 - 1].CanBeUsedWithEnergyProgram() || !último.IsCreated())
+                                if (cutValeurX2 > último.towerList.Count || cutValeurX2 < 1 || !último.towerList[cutValeurX2 - 1].CanBeUsedWithEnergyProgram() || !último.IsCreated())
                                 {
                                     MSG.AffMultiple("TALDALOR DO REGAIN", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); return true;
                                 }
