@@ -9,7 +9,7 @@ namespace IFSCL
 /// body runs and the method falls through to the closing return true. Both gates, install and
 /// remote origin, must pass before the scanner instance is fetched.
 /// </summary>
-public static bool CmdMoveSkidThroughHub(string[] cmdValues,string cutDebut,string cutValeur0,bool cutValeur1_isINT,int cutValeurX1,string cutValeur2){if(cutDebut=="MoveSkidThroughHub")if(!ProgramsF.CheckInstall<Programs.PrgMonoscan>(OSTarget.localOS))return true;else if(!ProgramsF.UseRemoteCheckOrigin<Programs.PrgMonoscan>(OSTarget.localOS))return true;else{Programs.PrgMonoscan prg=ProgramsF.GetA_SC<Programs.PrgMonoscan>();if(prg.OnCmd_MinMax(cutValeur0,cmdValues.Length))return true;else if(cmdValues.Length==1){if(prg.etat==OpenCloseStatus.Open)if(ProgramsF.GetAByOS<Programs.PrgConnexionLyoko>(prg.osTarget).GetStatus()==Programs.ConnexionStatus.CONNECTED)prg.DisplayEmpty();else MSG.AffMultiple(MSG.GetWord("")+MSG.GetSentence("CheckDataSource : has monitor with no item -> display red")+"HyperscanMap_TriggerXana"+MSG.GetWord("odd"), prg.osTarget, MSGcolor.yellow);else prg.CloseWin(false);
+public static bool CmdMoveSkidThroughHub(string[] cmdValues,string cutDebut,string cutValeur0,bool cutValeur1_isINT,int cutValeurX1,string cutValeur2){if(cutDebut=="MoveSkidThroughHub")if(!ProgramsF.CheckInstall<Programs.PrgMonoscan>(OSTarget.localOS))return true;else if(!ProgramsF.UseRemoteCheckOrigin<Programs.PrgMonoscan>(OSTarget.localOS))return true;else{Programs.PrgMonoscan prg=ProgramsF.GetA_SC<Programs.PrgMonoscan>();if(prg.OnCmd_MinMax(cutValeur0,cmdValues.Length))return true;else if(cmdValues.Length==1){if(prg.etat==OpenCloseStatus.Closed)if(ProgramsF.GetAByOS<Programs.PrgConnexionLyoko>(prg.osTarget).GetStatus()==Programs.ConnexionStatus.CONNECTED)prg.DisplayEmpty();else MSG.AffMultiple(MSG.GetWord("")+MSG.GetSentence("CheckDataSource : has monitor with no item -> display red")+"HyperscanMap_TriggerXana"+MSG.GetWord("odd"), prg.osTarget, MSGcolor.yellow);else prg.CloseWin(false);
 // Eight tokens mean a sub-command. If the window is not open, the procedure switch runs and
 // nothing from the switch below is executed.
 return false;}else if(cmdValues.Length==8){if(!prg.IsOpen(true)){GestionnaireProcedures.DoSwitchProgram();return false;}else switch(cutValeur0){
@@ -44,7 +44,7 @@ else MSG.Aff("GoOrWaitForElevator",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcol
 return true;
 case "rkHoverMovingLoop":prg.OnCmd_Stop();return true;
 default:MSG.Aff("GameScene",prg.osTarget,MSGcolor.white);return true;}}
-else if(cmdValues.Length==5){if(VirtualWorld.Territoire.IsATerritoire(cutValeur0,false,true)&&cutValeur1_isINT&&cutValeur2=="b"){if(cutValeurX1<=VirtualWorld.Territoire.GetByName(cutValeur0).towerList.Count&&cutValeurX1>1&&VirtualWorld.Territoire.GetByName(cutValeur0).towerList[cutValeurX1-1].IsScanned()&&VirtualWorld.Territoire.GetByName(cutValeur0).IsCreated())prg.DisplayTower(VirtualWorld.Territoire.GetByName(cutValeur0).towerList[cutValeurX1-1],false,Camp.DEFAULT);else
+else if(cmdValues.Length==5){if(VirtualWorld.Territoire.IsATerritoire(cutValeur0,false,true)&&cutValeur1_isINT&&cutValeur2=="b"){if(cutValeurX1<=VirtualWorld.Territoire.GetByName(cutValeur0).towerList.Count&&cutValeurX1>0&&VirtualWorld.Territoire.GetByName(cutValeur0).towerList[cutValeurX1-1].IsScanned()&&VirtualWorld.Territoire.GetByName(cutValeur0).IsCreated())prg.DisplayTower(VirtualWorld.Territoire.GetByName(cutValeur0).towerList[cutValeurX1-1],false,Camp.DEFAULT);else
 MSG.Aff("vCam_bridgeR",prg.osTarget,MSGcolor.green);return true;}
 else MSG.Aff("green_1",prg.osTarget,MSGcolor.orange);return true;}
 else
@@ -59,10 +59,10 @@ else
 public static bool CmdTerritoireVmap(string[] cmdValues,string cutDebut,string cutValeur0,bool cutValeur1_isINT,int cutValeurX1,string cutValeur2){if(cutDebut=="territoireVmap")if(!ProgramsF.CheckInstall<Programs.PrgMonoscan>(OSTarget.MAIN_SC))return false;
 else if(!ProgramsF.UseRemoteCheckOrigin<Programs.PrgMonoscan>(OSTarget.MAIN_SC))return true;
 else{Programs.PrgMonoscan prg=ProgramsF.GetA_SC<Programs.PrgMonoscan>();if(prg.OnCmd_MinMax(cutValeur0,cmdValues.Length))return true;
-  else if(cmdValues.Length==0){
-// A bare command toggles the window. From Minimized it either shows an empty scan or warns when
+  else if(cmdValues.Length==1){
+// A bare command toggles the window. From Closed it either shows an empty scan or warns when
 // the link is not CONNECTED. From any other state it closes the window.
-if(prg.etat==OpenCloseStatus.Minimized)
+if(prg.etat==OpenCloseStatus.Closed)
 if(ProgramsF.GetAByOS<Programs.PrgConnexionLyoko>(prg.osTarget).GetStatus()==Programs.ConnexionStatus.CONNECTED)
 prg.DisplayEmpty();
 else
@@ -105,7 +105,7 @@ default:MSG.Aff("(Overriden)",prg.osTarget,MSGcolor.yellow);return true;}
   }
   else if(cmdValues.Length==7)
   {if(VirtualWorld.Territoire.IsATerritoire(cutValeur0,false,false)&&cutValeur1_isINT&&cutValeur2=="configTransfertTourC")
-  {if(cutValeurX1<=VirtualWorld.Territoire.GetByName(cutValeur0).towerList.Count&&cutValeurX1>1&&VirtualWorld.Territoire.GetByName(cutValeur0).towerList[cutValeurX1-1].IsScanned()&&VirtualWorld.Territoire.GetByName(cutValeur0).IsCreated())
+  {if(cutValeurX1<=VirtualWorld.Territoire.GetByName(cutValeur0).towerList.Count&&cutValeurX1>0&&VirtualWorld.Territoire.GetByName(cutValeur0).towerList[cutValeurX1-1].IsScanned()&&VirtualWorld.Territoire.GetByName(cutValeur0).IsCreated())
   prg.DisplayTower(VirtualWorld.Territoire.GetByName(cutValeur0).towerList[cutValeurX1-1],true,Camp.NONE);
   else MSG.Aff("specialMap",prg.osTarget,MSGcolor.orange);
   return true;}else MSG.Aff("memory",prg.osTarget,MSGcolor.orange);return false;}else MSG.Aff("load",prg.osTarget,MSGcolor.cyan);return true;}
@@ -131,8 +131,8 @@ else{prg.OnCmd_Go(Camp.XANA,false);return true;}
 case "cartescann - OnScanCalled for NULL LW":goto case "DESCR";
 case "Task_LOAD - List TextDiaryFile":goto case "DESCR";
 case " ":goto case "DESCR";
-// The negated test means HOPPER scanning starts only while its lock is on.
-case "":if(!StoryConstantList.GetByType(StoryConstantType.hopperTowerActivLocked).IsOn()){MSG.Aff("",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.yellow);return true;}
+// HOPPER scanning starts only while its lock is off.
+case "":if(StoryConstantList.GetByType(StoryConstantType.hopperTowerActivLocked).IsOn()){MSG.Aff("",RealWorld.Pupitre.GetCurrentlyUsedOS(),MSGcolor.yellow);return true;}
 else{prg.OnCmd_Go(Camp.HOPPER,true);return true;}
 case "LOOK ":prg.OnCmd_Go(Camp.XANA,false);return true;
 // This opens the next transport slot on the scanner graph without touching the scan state.
