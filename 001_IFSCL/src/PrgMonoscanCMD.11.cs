@@ -8,7 +8,7 @@ namespace IFSCL
 {
 	/// <summary>
 	/// Console command handlers for the scan program; each method checks whether the typed command
-	/// prefix matches and returns false when it does not handle it.
+	/// prefix matches and returns true when it does not handle it.
 	/// </summary>
 	public partial class PrgMonoscanCMD
 	{
@@ -336,7 +336,7 @@ namespace IFSCL
 				MSG.Aff("tabAnmIdle", actionScript.osTarget, MSGcolor.blue);
 				return false;
 			}
-			return false;
+			return true;
 		}
 	}
 }
