@@ -89,9 +89,9 @@ namespace IFSCL
                             return true;
                         case "stop":
                             prgInUse.OnCmd_Stop();
-                            // Unlike every other handled case, stop returns false, so the caller
-                            // treats the command as not consumed here.
-                            return false;
+                            // Like every other handled case, stop returns true, so the caller
+                            // treats the command as consumed here.
+                            return true;
                         default:
                             MSG.Aff("incorrectValue", prgInUse.osTarget, MSGcolor.grey);
                             return true;
