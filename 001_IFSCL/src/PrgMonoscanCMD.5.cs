@@ -47,11 +47,11 @@ namespace IFSCL
 							return true;
 						}
 						
-						// A bare command toggles the window: while it is closing it is reopened
+						// A bare command toggles the window: while it is closed it is reopened
 						// empty if the connection program is connected, otherwise it is closed.
 						if (cmdValues.Length == 1)
 						{
-							if (a.etat == OpenCloseStatus.Closing)
+							if (a.etat == OpenCloseStatus.Closed)
 							{
 								if (ProgramsF.GetAByOS<PrgConnexionLyoko>(a.osTarget).GetCurrentStatus() == ConnexionStatus.CONNECTED)
 								{
@@ -381,7 +381,7 @@ namespace IFSCL
 						
 						if (cmdValues.Length == 1)
 						{
-							if (a.etat == OpenCloseStatus.Closing)
+							if (a.etat == OpenCloseStatus.Closed)
 							{
 								if (ProgramsF.GetAByOS<PrgConnexionLyoko>(a.osTarget).GetStatus() == ConnexionStatus.CONNECTED)
 								{
@@ -472,13 +472,13 @@ namespace IFSCL
 									}
 									return false;
 								case "tultrascan":
-									// Zone analysis is allowed only from the remote console, but
-									// it runs on the main console's inhibitor program.
+									// Zone analysis is allowed only from the remote console, and
+									// it runs on the remote console's inhibitor program.
 									if (RealWorld.Pupitre.GetCurrentlyUsedOS() == OSTarget.REMOTE)
 									{
 										if (a.GetScannedTower() != null)
 										{
-											ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.MAIN).AnalyseZone(a.GetScannedTower());
+											ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.REMOTE).AnalyseZone(a.GetScannedTower());
 										}
 										else
 										{
