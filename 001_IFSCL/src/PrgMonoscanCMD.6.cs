@@ -186,10 +186,10 @@ namespace IFSCL
                   & cutValeur1_isINT && cutValeur2 == "VolumeMusicGroup_NoContextual")
                     {
                         // cutValeurX1 is a 1-based tower number. Because || short-circuits, the
-                        // list is only indexed after the upper bound (Count) and lower bound (<=
-                        // 1) checks pass. For example, with Count 3, only 2 and 3 are accepted,
+                        // list is only indexed after the upper bound (Count) and lower bound (<
+                        // 1) checks pass. For example, with Count 3, only 1 to 3 are accepted,
                         // and 3 reads towerList[2].
-                        if (cutValeurX1 > Territoire.GetFromName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetFromName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.GetFromName(cutValeur0).IsCreated())
+                        if (cutValeurX1 > Territoire.GetFromName(cutValeur0).towerList.Count || cutValeurX1 < 1 || !Territoire.GetFromName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.GetFromName(cutValeur0).IsCreated())
                         {
                             MSG.AffMultiple("carthage", monoscanR.osTarget, MSGcolor.red);
                         }
@@ -367,7 +367,7 @@ namespace IFSCL
                     if (Territoire.IsATerritoire(cutValeur0, true, false)
                   & cutValeur1_isINT && cutValeur2 == "Half refresh rate")
                     {
-                        if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 0].IsAvailable() || !Territoire.GetByName(cutValeur0).HasATower())
+                        if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 < 1 || !Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.GetByName(cutValeur0).HasATower())
                         {
                             MSG.Aff("settings", monoscanR2.osTarget, MSGcolor.grey);
                         }
@@ -537,10 +537,10 @@ namespace IFSCL
                     if (Territoire.IsATerritoire(cutValeur0, false, false)
                   & cutValeur1_isINT && cutValeur2 == "_DissolveDistance")
                     {
-                        // Bounds are checked before indexing, so only 2..Count reach
+                        // Bounds are checked before indexing, so only 1..Count reach
                         // towerList[cutValeurX1 - 1]. Reachability is then required, not
                         // availability.
-                        if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetFromName(cutValeur0).towerList[cutValeurX1 - 1].IsReachable() || !Territoire.GetByName(cutValeur0).HasATower())
+                        if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 < 1 || !Territoire.GetFromName(cutValeur0).towerList[cutValeurX1 - 1].IsReachable() || !Territoire.GetByName(cutValeur0).HasATower())
                         {
                             MSG.AffMultiple("EventSystem", monoscanR3.osTarget, MSGcolor.orange);
                         }
