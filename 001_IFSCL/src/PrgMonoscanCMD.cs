@@ -40,7 +40,7 @@ namespace IFSCL
                         // A bare command toggles the window. When it is closing, it either shows
                         // an empty view if the link is connected, or reports the error. In any
                         // other state it closes the window.
-                        if (cmdValues.Length == 1)
+                        if (cmdValues.Length == 0)
                         {
                             if (prg.etat == OpenCloseStatus.Closing)
                             {
@@ -256,8 +256,8 @@ namespace IFSCL
                                             int cutValeurX1, string cutValeur2)
         {
             #region PrgScanTower.SfxRealworld
-            // Same layout as Cmd_Monoscan, but the bare command is keyed on a length of 0 and the
-            // territory form on a length of 1. Unmatched tokens return true here, not false.
+            // Same layout as Cmd_Monoscan, but the territory form is keyed on a length of 1.
+            // Unmatched tokens return true here, not false.
             if (cutDebut == "SfxRealworld")
             {
                 if (ProgramsF.CheckInstall<PrgMonoscan>(OSTarget.Server))
@@ -417,10 +417,10 @@ namespace IFSCL
                         {
                             if (Territoire.IsATerritoire(cutValeur0, false, true) && cutValeur1_isINT && cutValeur2 == "OnWhiteDisappearEnd-start")
                             {
-                                // The lower bound here is > 1, so only tower numbers 2..Count are
-                                // accepted. With 4 towers, 1 is rejected along with 0 and 5, and 3
+                                // The lower bound here is > 0, so tower numbers 1..Count are
+                                // accepted. With 4 towers, 0 and 5 are rejected, and 3
                                 // maps to towerList[2].
-                                if (cutValeurX1 <= Territoire.GetByName(cutValeur0).towerList.Count && cutValeurX1 > 1
+                                if (cutValeurX1 <= Territoire.GetByName(cutValeur0).towerList.Count && cutValeurX1 > 0
                                     && Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].__BB_OBFUSCATOR_26()
                                     && Territoire.GetByName(cutValeur0).IsCreated())
                                 {
