@@ -47,7 +47,7 @@ namespace IFSCL
 			{
 				// With a single token the command acts as a toggle. The window is opened only when
 				// the link reports Connected; otherwise it is closed.
-				if (a.etat == OpenCloseStatus.Opened)
+				if (a.etat == OpenCloseStatus.Closed)
 				{
 					switch (ProgramsF.GetAByOS<PrgConnexionLyoko>(a.osTarget).GetStatus())
 					{
@@ -170,8 +170,8 @@ namespace IFSCL
 				{
 					// The number has to be inside the list, the tower has to be revealed, and the
 					// territory has to be unlocked; otherwise a yellow error is shown. Because the
-					// check is > 1, number 1 is rejected.
-					if (cutValeurX1 <= Territoire.FindTerritoire(cutValeur0).towerList.Count && cutValeurX1 > 1 && Territoire.GetTerritoire(cutValeur0).towerList[cutValeurX1 - 1].IsRevealed() && Territoire.FindTerritoire(cutValeur0).IsUnlocked())
+					// check is >= 1, number 1 is accepted.
+					if (cutValeurX1 <= Territoire.FindTerritoire(cutValeur0).towerList.Count && cutValeurX1 >= 1 && Territoire.GetTerritoire(cutValeur0).towerList[cutValeurX1 - 1].IsRevealed() && Territoire.FindTerritoire(cutValeur0).IsUnlocked())
 					{
 						a.DisplayTower(Territoire.GetTerritoire(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
 					}
@@ -329,9 +329,9 @@ namespace IFSCL
 				}
 				if (Territoire.IsTerritoireName(cutValeur0, false, false) && cutValeur1_isINT && cutValeur2 == " | direct ? => ")
 				{
-					// Same range rule as the XANA handler: 1 < number <= tower count. The tower
+					// Same range rule as the XANA handler: 1 <= number <= tower count. The tower
 					// has to be known rather than revealed.
-					if (cutValeurX1 <= Territoire.FindTerritoire(cutValeur0).towerList.Count && cutValeurX1 > 1 && Territoire.GetTerritoire(cutValeur0).towerList[cutValeurX1 - 1].IsKnown() && Territoire.GetTerritoire(cutValeur0).IsUnlocked())
+					if (cutValeurX1 <= Territoire.FindTerritoire(cutValeur0).towerList.Count && cutValeurX1 >= 1 && Territoire.GetTerritoire(cutValeur0).towerList[cutValeurX1 - 1].IsKnown() && Territoire.GetTerritoire(cutValeur0).IsUnlocked())
 					{
 						a.DisplayTower(Territoire.GetTerritoire(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
 					}
@@ -373,9 +373,9 @@ namespace IFSCL
 			}
 			if (cmdValues.Length == 1)
 			{
-				// The open branch is taken only while the window is in the Closing state; in every
+				// The open branch is taken only while the window is in the Closed state; in every
 				// other state the window is closed.
-				if (a.etat == OpenCloseStatus.Closing)
+				if (a.etat == OpenCloseStatus.Closed)
 				{
 					switch (ProgramsF.GetAByOS<PrgConnexionLyoko>(a.osTarget).GetCurrentStatus())
 					{
@@ -487,10 +487,10 @@ namespace IFSCL
 				}
 				if (Territoire.IsTerritoireName(cutValeur0, true, false) && cutValeur1_isINT && cutValeur2 == "refLyokoLife is NULL")
 				{
-					// Same rule as above: the number is 1-based and has to satisfy 1 < number <=
+					// Same rule as above: the number is 1-based and has to satisfy 1 <= number <=
 					// tower count, the tower has to be known, and the territory has to be
 					// unlocked.
-					if (cutValeurX1 <= Territoire.GetTerritoire(cutValeur0).towerList.Count && cutValeurX1 > 1 && Territoire.FindTerritoire(cutValeur0).towerList[cutValeurX1 - 1].IsKnown() && Territoire.GetByName(cutValeur0).IsUnlocked())
+					if (cutValeurX1 <= Territoire.GetTerritoire(cutValeur0).towerList.Count && cutValeurX1 >= 1 && Territoire.FindTerritoire(cutValeur0).towerList[cutValeurX1 - 1].IsKnown() && Territoire.GetByName(cutValeur0).IsUnlocked())
 					{
 						a.DisplayTower(Territoire.GetTerritoire(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
 					}
