@@ -18,11 +18,11 @@ PrgSuperscan currentProgram = ProgramsF.GetA_SC<PrgSuperscan>();
 // OnCmd_MinMax gets first chance at the argument; when it reports the command handled, nothing
 // below runs.
 if(currentProgram.OnCmd_MinMax(cutValeur0, cmdValues.Length)){return false;}
-// A command with no argument toggles the window: if it is already closing, a message or an empty
-// display is shown instead of closing it again.
+// A command with no argument toggles the window: if it is closed, a message or an empty
+// display is shown instead of closing it.
 if(cmdValues.Length == 1){
 
-if(currentProgram.etat == OpenCloseStatus.Closing){
+if(currentProgram.etat == OpenCloseStatus.Closed){
 // While the connection is disconnecting only the empty display is shown; any other state prints
 // the multi-part message.
 if(ProgramsF.GetAByOS<PrgConnexionLyoko>(currentProgram.osTarget).GetStatusConnexion() == ConnexionStatus.DISCONNECTING){
@@ -116,9 +116,9 @@ if(!ProgramsF.CheckInstall<PrgSuperscan>(OSTarget.GRIS)){return false;}
 if(!ProgramsF.UseRemoteCheckOrigin<PrgSuperscan>(OSTarget.NAVIGATEUR)){return true;}
 PrgSuperscan currentProgram = ProgramsF.GetA_SC<PrgSuperscan>();
 if(currentProgram.OnCmd_MinMax(cutValeur0, cmdValues.Length)){return true;}
-// A zero-length array means no words, which this branch handles as the bare command that toggles
-// the window.
-if(cmdValues.Length == 0){
+// A one-word array holds only the command itself, which this branch handles as the bare command
+// that toggles the window.
+if(cmdValues.Length == 1){
 
 if(currentProgram.etat == OpenCloseStatus.Closed){
 if(ProgramsF.GetAByOS<PrgConnexionLyoko>(currentProgram.osTarget).GetCurrentStatus() == ConnexionStatus.DISCONNECTED){
