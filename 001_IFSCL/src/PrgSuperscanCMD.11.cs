@@ -171,9 +171,9 @@ namespace IFSCL
                             // The tower number is 1-based and indexes element cutValeurX1 - 1; for
                             // example, 3 selects towerList[2]. The bound checks come before the
                             // indexing, and short-circuit evaluation keeps the list access from
-                            // running out of range. Here numbers of 1 or less are rejected, and
+                            // running out of range. Here numbers of 0 or less are rejected, and
                             // the territory must also report HasKolossos.
-                            if ((cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable()) || !Territoire.GetByName(cutValeur0).HasKolossos())
+                            if ((cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 0 || !Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable()) || !Territoire.GetByName(cutValeur0).HasKolossos())
                             {
                                 MSG.Aff("WaitAFrame", _prg.osTarget, MSGcolor.brown);
                             }
