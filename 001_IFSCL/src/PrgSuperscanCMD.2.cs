@@ -33,7 +33,7 @@ namespace IFSCL {
                     // shows the empty view only while connected; otherwise it reports the error.
                     // In any other state it closes the window.
                     if(cmdValues.Length == 0) {
-                        if(superscanOS.etat == OpenCloseStatus.Opened) {
+                        if(superscanOS.etat == OpenCloseStatus.Closed) {
 							if(ProgramsF.GetAByOS<Programs.PrgConnexionLyoko>(superscanOS.osTarget).GetAccessStatus() == Programs.ConnexionStatus.CONNECTED)
 								superscanOS.DisplayEmpty();
 							else {
@@ -200,7 +200,7 @@ namespace IFSCL {
                     // A single token toggles the window. The empty display needs the
                     // CONNECTED_CARTHAGE connection status.
                     if(cmdValues.Length == 1) {
-                        if(superscanOS.etat == OpenCloseStatus.Open) {
+                        if(superscanOS.etat == OpenCloseStatus.Closed) {
                             if(ProgramsF.GetAByOS<Programs.PrgConnexionLyoko>(superscanOS.osTarget).GetConnexionStatus() == Programs.ConnexionStatus.CONNECTED_CARTHAGE)
                                 superscanOS.DisplayEmpty();
                             else {
