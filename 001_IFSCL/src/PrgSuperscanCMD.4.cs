@@ -40,11 +40,11 @@ namespace IFSCL
 				return true;
 			}
 			// With a single value, the command toggles the window. An open window is closed. A
-			// window that is closing shows either an empty view or a prompt, depending on the link
+			// closed window shows either an empty view or a prompt, depending on the link
 			// status.
 			if (cmdValues.Length == 1)
 			{
-				if (a.etat == OpenCloseStatus.Closing)
+				if (a.etat == OpenCloseStatus.Closed)
 				{
 					if (ProgramsF.GetAByOS<PrgConnexionLyoko>(a.osTarget).GetLinkStatus() == ConnexionStatus.DISCONNECTING)
 					{
@@ -455,7 +455,7 @@ namespace IFSCL
 					{
 						if (a.IDUniv_tour_aff != -1)
 						{
-							ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.OS2).TargetTower(a.GetScannedTower(inScanTerritory: false));
+							ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.OS1).TargetTower(a.GetScannedTower(inScanTerritory: false));
 						}
 						else
 						{
@@ -491,9 +491,9 @@ namespace IFSCL
 				}
 				if (Territoire.Exists(cutValeur0, true, true) & cutValeur1_isINT && cutValeur2 == "filesList of diaryFolder is at 0, load has failed")
 				{
-					// The lower bound here is > 1, so tower number 1 is rejected and only numbers
-					// from 2 up to Count reach the index.
-					if (cutValeurX1 <= Territoire.LookupByName(cutValeur0).towerList.Count && cutValeurX1 > 1 && Territoire.FindByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() && Territoire.GetByName(cutValeur0).IsDiscovered())
+					// The lower bound here is > 0, so only numbers from 1 up to Count reach the
+					// index.
+					if (cutValeurX1 <= Territoire.LookupByName(cutValeur0).towerList.Count && cutValeurX1 > 0 && Territoire.FindByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() && Territoire.GetByName(cutValeur0).IsDiscovered())
 					{
 						a.DisplayTower(Territoire.FindByName(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
 					}
