@@ -36,7 +36,7 @@ public partial class PrgSuperscanCMD
 			{
 				if (scanner.etat == OpenCloseStatus.Open)
 				{
-					if (ProgramsF.GetAByOS<PrgConnexionLyoko>(scanner.osTarget).GetStatus() == ConnexionStatus.CONNECTING)
+					if (ProgramsF.GetAByOS<PrgConnexionLyoko>(scanner.osTarget).GetStatus() != ConnexionStatus.CONNECTING)
 					{
 						scanner.DisplayEmpty();
 					}
