@@ -50,7 +50,7 @@ namespace IFSCL
 					}
 					return true;
 				}
-				if ((cmdValues.Length == 0))
+				if ((cmdValues.Length == 1))
 				{
 					if (!GestionnaireProcedures.superscan.IsActivated())
 					{
@@ -150,7 +150,7 @@ namespace IFSCL
 				// With two words, a fixed first word selects the auto-scan switches. Otherwise the
 				// words are read as an area name, a tower number and a trailing keyword, and all
 				// three must match.
-				if ((cmdValues.Length == 8))
+				if ((cmdValues.Length == 2))
 				{
 					if ((cutValeur0 == "Assets/_ENVIRONMENTS/InteriorCable/LOC_Cable.unity"))
 					{
@@ -501,7 +501,7 @@ namespace IFSCL
 					}
 					}
 				}
-				if ((cmdValues.Length == 1))
+				if ((cmdValues.Length == 3))
 				{
 					if ((cutValeur0 == " - is already possessed - CANCEL"))
 					{
