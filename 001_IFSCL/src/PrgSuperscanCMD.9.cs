@@ -198,9 +198,9 @@ namespace IFSCL
 				{
 					return true;
 				}
-				// The install check targets the Mainframe, but the remote-origin check here
-				// targets Oasis.
-				if (!ProgramsF.UseRemoteCheckOrigin<PrgSuperscan>(OSTarget.Oasis))
+				// The install check targets the Mainframe, and the remote-origin check here
+				// targets the Mainframe as well.
+				if (!ProgramsF.UseRemoteCheckOrigin<PrgSuperscan>(OSTarget.Mainframe))
 				{
 					return true;
 				}
