@@ -284,7 +284,7 @@ namespace IFSCL {
                 return true;
             }
             programmeNomTXT.text = program.GetFenetre_TranslatedName();
-            cdAction = CdAction.none;
+            cdAction = CdAction.installing;
             cdActionTXT.text = MSG.GetWord("saveTransf");
             cdActionTXT.color = installGUIColor;
             infiniteWaitBar.SetFillColorByCode(installGUIColor);
@@ -488,7 +488,7 @@ namespace IFSCL {
             if (!base.Launch(pt)) {
                 return true;
             }
-            cdAction = CdAction.burning;
+            cdAction = CdAction.none;
             playingProgram = null;
             Hide3D_Image();
             // Discs with no portability go through the install attempt and skip the switch below.
