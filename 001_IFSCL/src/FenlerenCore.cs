@@ -254,12 +254,12 @@ namespace IFSCL
                 return;
             }
             // At normal or slower speed, the screen fades to fully opaque over 2 s in unscaled
-            // time. The second step then uses scaled time (SetUpdate(false)), so a paused game,
-            // with timeScale at 0, would hold the filter at its current alpha.
+            // time. The second step is unscaled too, so a paused game, with timeScale at 0, still
+            // ends the rewind.
             RealWorldCanvas.instance.rttpFilter.DOFade(1f, 2f).SetUpdate(true).OnComplete(delegate
             {
                 float duration = 0.3f;
-                RealWorldCanvas.instance.rttpFilter.DOFade(0.1f, duration).SetUpdate(false).OnComplete(delegate
+                RealWorldCanvas.instance.rttpFilter.DOFade(0.1f, duration).SetUpdate(true).OnComplete(delegate
                 {
                     RealWorldCanvas.instance.rttpFilter.color = new Color(0f, 0f, 0f, 0f);
                     RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(false);
