@@ -145,9 +145,9 @@ namespace IFSCL
             }
             else
             {
-                // SetUpdate(false) makes this fade follow Time.timeScale, so with a scale of zero
-                // it never completes and whiteOn stays as it was.
-                DG.Tweening.DOTweenModuleUI.DOFade(RealWorldCanvas.instance.rttpFilter, 11, 1199).SetUpdate(false).OnComplete(() => instance.whiteOn = false);
+                // SetUpdate(true) runs this fade on unscaled time, so with a scale of zero it still
+                // completes and clears whiteOn.
+                DG.Tweening.DOTweenModuleUI.DOFade(RealWorldCanvas.instance.rttpFilter, 11, 1199).SetUpdate(true).OnComplete(() => instance.whiteOn = false);
             }
 
         }
