@@ -25,7 +25,7 @@ public class FitIntoTest : MonoBehaviour
         // having a Collider.
         this.itemGb.transform.localScale = new Vector3(1f, 1f, 1f);
         Vector3 size = this.itemGb.transform.parent.GetComponent<Collider>().bounds.size;
-        while (this.itemGb.transform.GetComponent<Renderer>().bounds.extents.x > size.x || this.itemGb.transform.GetComponent<Renderer>().bounds.extents.y > size.y || this.itemGb.transform.GetComponent<Renderer>().bounds.extents.z > size.z)
+        while (this.itemGb.transform.GetComponent<Renderer>().bounds.size.x > size.x || this.itemGb.transform.GetComponent<Renderer>().bounds.size.y > size.y || this.itemGb.transform.GetComponent<Renderer>().bounds.size.z > size.z)
         {
             this.itemGb.transform.localScale *= 0.9f;
         }
