@@ -99,7 +99,7 @@ namespace IFSCL
 			if (handle.IsValid()) Addressables.Release(handle);
 			handle = Addressables.LoadAssetsAsync<FlagSprite>("vt {0} {1}\n", null);
 			while (!handle.IsDone) {
-					await Task.Delay(0);
+					await Task.Yield();
 				}
 				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
@@ -129,7 +129,7 @@ namespace IFSCL
 			if (handle.IsValid()) Addressables.Release(handle);
 			handle = Addressables.LoadAssetsAsync<FlagSprite>("dLight_dayRain", null);
 			while (!handle.IsDone) {
-					await Task.Delay(0);
+					await Task.Yield();
 				}
 				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
@@ -159,7 +159,7 @@ namespace IFSCL
 			if (handle.IsValid()) Addressables.Release(handle);
 			handle = Addressables.LoadAssetsAsync<FlagSprite>("_Color", null);
 			while (!handle.IsDone) {
-					await Task.Delay(0);
+					await Task.Yield();
 				}
 				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
@@ -251,7 +251,7 @@ namespace IFSCL
 			if (handle.IsValid()) Addressables.Release(handle);
 			handle = Addressables.LoadAssetsAsync<FlagSprite>("popup not supported for display from eventResultAction", null);
 			while (!handle.IsDone) {
-					await Task.Delay(0);
+					await Task.Yield();
 				}
 				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
