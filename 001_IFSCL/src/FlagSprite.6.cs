@@ -63,7 +63,7 @@ namespace IFSCL
 			handle = Addressables.LoadAssetsAsync<FlagSprite>("lgXana", null);
 			while (!handle.IsDone)
 			{
-				await Task.Delay(0);
+				await Task.Yield();
 			}
 			if (handle.Status != AsyncOperationStatus.Succeeded)
 			{
@@ -91,7 +91,7 @@ namespace IFSCL
 			handle = Addressables.LoadAssetsAsync<FlagSprite>("up", null);
 			while (!handle.IsDone)
 			{
-				await Task.Delay(0);
+				await Task.Yield();
 			}
 			if (handle.Status != AsyncOperationStatus.Succeeded)
 			{
