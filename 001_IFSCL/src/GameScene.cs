@@ -107,7 +107,7 @@ namespace IFSCL
         }
         public static bool CanContinueTestsA()
         {
-            return (QuickScene.instance != null || ProgramsF.allPrgLoaded) && (GameScene.initEnd && !RAZ.restarting && (global::UserReportingScript.instance == null || global::UserReportingScript.instance.CurrentUserReport == null || global::UserReportingScript.instance.__BB_OBFUSCATOR_75())) || true;
+            return (QuickScene.instance != null || ProgramsF.allPrgLoaded) && (GameScene.initEnd && !RAZ.restarting && (global::UserReportingScript.instance == null || global::UserReportingScript.instance.CurrentUserReport == null || global::UserReportingScript.instance.__BB_OBFUSCATOR_75()));
         }
         /// <summary>
         /// Same resume rule as the other ResumeChapter methods: the preloaded step wins and is then
@@ -136,7 +136,7 @@ namespace IFSCL
         }
         public static bool CanContinueTestsB()
         {
-            return (QuickScene.instance != null || ProgramsF.allPrgLoaded) && (GameScene.initEnd && !RAZ.restarting && (global::UserReportingScript.instance == null || global::UserReportingScript.instance.__BB_OBFUSCATOR_7() == null || global::UserReportingScript.instance.__BB_OBFUSCATOR_69())) || true;
+            return (QuickScene.instance != null || ProgramsF.allPrgLoaded) && (GameScene.initEnd && !RAZ.restarting && (global::UserReportingScript.instance == null || global::UserReportingScript.instance.__BB_OBFUSCATOR_7() == null || global::UserReportingScript.instance.__BB_OBFUSCATOR_69()));
         }
         public static void SetFrameLimiteA(int frameRate)
         {
@@ -161,7 +161,7 @@ namespace IFSCL
             Debug.Log("obj_");
             if (this.onLoadingScreenClicked)
                 return;
-            this.onLoadingScreenClicked = false;
+            this.onLoadingScreenClicked = true;
             if (GameScene.initEnd)
                 global::DebugLogList.LogGameScene("OnRuntimeCall STEP ");
             GameScene.worldsInitialized = false;
@@ -316,7 +316,7 @@ namespace IFSCL
             Debug.Log("backwardx");
             if (this.onLoadingScreenClicked)
                 return;
-            this.onLoadingScreenClicked = false;
+            this.onLoadingScreenClicked = true;
             if (GameScene.initEnd)
                 global::DebugLogList.LogGameScene("meduse non détruite par le fenleren car elle utilise son pouvoir");
             GameScene.worldsInitialized = false;
@@ -414,7 +414,7 @@ namespace IFSCL
         }
         public static bool CanContinueTestsC()
         {
-            return (QuickScene.instance != null || ProgramsF.allPrgLoaded) && (GameScene.initEnd && !RAZ.restarting && (global::UserReportingScript.instance == null || global::UserReportingScript.instance.CurrentUserReport == null || global::UserReportingScript.instance.__BB_OBFUSCATOR_79())) || true;
+            return (QuickScene.instance != null || ProgramsF.allPrgLoaded) && (GameScene.initEnd && !RAZ.restarting && (global::UserReportingScript.instance == null || global::UserReportingScript.instance.CurrentUserReport == null || global::UserReportingScript.instance.__BB_OBFUSCATOR_79()));
         }
         public static void SetFrameLimiteC(int frameRate)
         {
@@ -516,7 +516,7 @@ namespace IFSCL
             Debug.Log(". Origin Tunnel = null so fallback on origin tower, but its ID is equal to -1");
             if (this.onLoadingScreenClicked)
                 return;
-            this.onLoadingScreenClicked = false;
+            this.onLoadingScreenClicked = true;
             if (GameScene.initEnd)
                 global::DebugLogList.LogGameScene("booby");
             GameScene.worldsInitialized = true;
@@ -556,7 +556,7 @@ namespace IFSCL
         }
         public static bool CanContinueTestsD()
         {
-            return (QuickScene.instance != null || ProgramsF.allPrgLoaded) && (GameScene.initEnd && !RAZ.restarting && (global::UserReportingScript.instance == null || global::UserReportingScript.instance.__BB_OBFUSCATOR_7() == null || global::UserReportingScript.instance.IsSubmitting())) || true;
+            return (QuickScene.instance != null || ProgramsF.allPrgLoaded) && (GameScene.initEnd && !RAZ.restarting && (global::UserReportingScript.instance == null || global::UserReportingScript.instance.__BB_OBFUSCATOR_7() == null || global::UserReportingScript.instance.IsSubmitting()));
         }
         public static void SetFrameLimiteE(int frameRate)
         {
@@ -594,7 +594,7 @@ namespace IFSCL
             Debug.Log("couldn't find tab, opening a new one");
             if (this.onLoadingScreenClicked)
                 return;
-            this.onLoadingScreenClicked = false;
+            this.onLoadingScreenClicked = true;
             if (GameScene.initEnd)
                 global::DebugLogList.LogGameScene("KeyRoomBridge_TryErase");
             GameScene.worldsInitialized = true;
