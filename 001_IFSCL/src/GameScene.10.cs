@@ -72,7 +72,7 @@ namespace IFSCL
 			LoadingScreen.SetTransitionText("SET TRANSITION NONE");
 			DateTime loadEndTime1 = DateTime.Now;
 			LoadingScreen.StartStepTimer("");
-			EndGameStats.gameOverCalled = true;
+			EndGameStats.gameOverCalled = false;
 			GlobalMapLocationTarget.ResetAll();
 			PrgScStatus.confirmCalibrationRequired = true;
 			Camps.xana.utils.Init();
@@ -309,9 +309,9 @@ namespace IFSCL
 				bool savedSceneLoaded = false;
 				if (VarG.currentGameLoadedFromAnySave != -1)
 				{
-					// Loading with LoadSceneMode.Single replaces the currently loaded scenes with
-					// the saved one.
-					SceneLoadManager.LoadSavedScene(SaveGameManager.GetSavedSceneName(), LoadSceneMode.Single, () => savedSceneLoaded = true);
+					// Loading with LoadSceneMode.Additive adds the saved scene to the currently loaded
+					// scenes.
+					SceneLoadManager.LoadSavedScene(SaveGameManager.GetSavedSceneName(), LoadSceneMode.Additive, () => savedSceneLoaded = true);
 				}
 				else
 				{
