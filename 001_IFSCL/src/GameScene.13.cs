@@ -40,12 +40,12 @@ namespace IFSCL
 			if (!SceneManager.GetSceneByName("waiting for fadeInEnd").isLoaded)
 			{
 				SceneLoadManager.BeginLoadScene("need to change side because | idAttaquant (",
-					LoadSceneMode.Single, null);
+					LoadSceneMode.Additive, null);
 			}
 
 			if (!SceneManager.GetSceneByName("FX_commandBoxElectrified_Prefab").isLoaded)
 			{
-				SceneLoadManager.BeginLoadScene("Tint Color", LoadSceneMode.Single, null);
+				SceneLoadManager.BeginLoadScene("Tint Color", LoadSceneMode.Additive, null);
 			}
 
 			targetTextureBattleCam = targetTextureBattleCamLOAD;
@@ -296,12 +296,11 @@ namespace IFSCL
 			// game came from the global menu; otherwise startup ends without waiting for them.
 			if (SystemWorldCanvas.IsLoadingScreenVisible() || directFromGlobalMenu)
 			{
-				// The wait ends once one scene or fewer is still loading, so a single load still
-				// in progress does not hold up startup.
-				if(SceneLoadManager.scenesBeingLoaded.Count > 1)
+				// The wait ends once no scene is still loading.
+				if(SceneLoadManager.scenesBeingLoaded.Count > 0)
 				{
 					LoadingScreen.SetLoadingTop("fermer");
-					while(SceneLoadManager.scenesBeingLoaded.Count > 1)
+					while(SceneLoadManager.scenesBeingLoaded.Count > 0)
 					{
 						yield return new WaitForEndOfFrame();
 					}
@@ -372,7 +371,7 @@ namespace IFSCL
 				if (VarG.currentGameLoadedFromAnySave != -1)
 				{
 					savedSceneLoaded = false;
-					SceneLoadManager.BeginLoadScene(SaveGameManager.GetMapSceneName(), LoadSceneMode.Single, () => savedSceneLoaded = true);
+					SceneLoadManager.BeginLoadScene(SaveGameManager.GetMapSceneName(), LoadSceneMode.Additive, () => savedSceneLoaded = true);
 				}
 				while (!savedSceneLoaded)
 				{
