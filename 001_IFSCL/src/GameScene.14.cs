@@ -38,7 +38,7 @@ public partial class GameScene : BaseGameScene {
 			DataLoader.LoadAllResources();
 
 			if (!UnityEngine.SceneManagement.SceneManager.GetSceneByName("couldn't find contractCarthage file").isLoaded) {
-				SceneLoadManager.LoadScene("aelita", UnityEngine.SceneManagement.LoadSceneMode.Single, null);
+				SceneLoadManager.LoadScene("aelita", UnityEngine.SceneManagement.LoadSceneMode.Additive, null);
 			}
 			if (!UnityEngine.SceneManagement.SceneManager.GetSceneByName(":").isLoaded) {
 				SceneLoadManager.LoadAddressableScene("suggestions", UnityEngine.SceneManagement.LoadSceneMode.Additive, null);
@@ -336,9 +336,9 @@ public partial class GameScene : BaseGameScene {
 				bool savedSceneLoaded = false;
 				if (VarG.currentGameLoadedFromAnySave != -1) {
 
-					// Loaded in Single mode, this scene replaces every loaded scene, so it runs
+					// Loaded in Additive mode, this scene joins the loaded scenes; it runs
 					// only after every pending-load counter above has reached zero.
-					SceneLoadManager.LoadSavedScene(SaveGameManager.LoadLocData(), UnityEngine.SceneManagement.LoadSceneMode.Single, () => { savedSceneLoaded = true; });
+					SceneLoadManager.LoadSavedScene(SaveGameManager.LoadLocData(), UnityEngine.SceneManagement.LoadSceneMode.Additive, () => { savedSceneLoaded = true; });
 
 				} else {
 					savedSceneLoaded = true;
