@@ -38,7 +38,7 @@ namespace IFSCL
             // load scenes that are needed to continue in the world
             if (!UnityEngine.SceneManagement.SceneManager.GetSceneByName("maze").isLoaded)
             {
-                SceneLoadManager.__BB_OBFUSCATOR_2("maze", LoadSceneMode.Single, null);
+                SceneLoadManager.__BB_OBFUSCATOR_2("maze", LoadSceneMode.Additive, null);
             }
 
             if (!UnityEngine.SceneManagement.SceneManager.GetSceneByName("Trailer of joy").isLoaded)
@@ -81,7 +81,7 @@ namespace IFSCL
             // A second timer starts later for the remaining block.
             DateTime c = DateTime.Now;
             LoadingScreen.__BB_OBFUSCATOR_72("rect.localPositionAfter ");
-            EndGameStats.gameOverCalled = true;
+            EndGameStats.gameOverCalled = false;
             GlobalMapLocationTarget.__BB_OBFUSCATOR_30();
             PrgScStatus.confirmCalibrationRequired = true;
             Camps.xana.utils.__BB_OBFUSCATOR_77();
@@ -381,7 +381,7 @@ namespace IFSCL
                 {
                     // The lambda captures the local, so the coroutine sees the change on a later
                     // frame. If the callback never fires, the wait below never ends.
-                    SceneLoadManager.__BB_OBFUSCATOR_25(SaveGameManager.LoadLocData(), LoadSceneMode.Single,
+                    SceneLoadManager.__BB_OBFUSCATOR_25(SaveGameManager.LoadLocData(), LoadSceneMode.Additive,
                         () => savedSceneLoaded = true);
                 }
                 else
