@@ -284,12 +284,11 @@ namespace IFSCL
                 // loop reads it again each frame, so it must stay a local that the callback can
                 // write.
                 bool savedSceneLoaded = false;
-                // The wait ends when at most one scene is still listed as loading, not when the
-                // list is empty.
-                if (SceneLoadManager.scenesBeingLoaded.Count > 1)
+                // The wait ends when no scene is still listed as loading.
+                if (SceneLoadManager.scenesBeingLoaded.Count > 0)
                 {
                     LoadingScreen.SetTextFromGameSceneTitle("Text Appears w/ Fade In");
-                    while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+                    while (SceneLoadManager.scenesBeingLoaded.Count > 0)
                     {
                         yield return new WaitForEndOfFrame();
                     }
