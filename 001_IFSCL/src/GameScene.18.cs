@@ -258,12 +258,11 @@ namespace IFSCL
 			if (SystemWorldCanvas.__BB_OBFUSCATOR_71() || directCanvasActive)
 			{
 				bool savedSceneLoaded;
-				// The threshold is more than one, so a single scene still loading (presumably this
-				// one) does not block the wait.
-				if (SceneLoadManager.scenesBeingLoaded.Count > 1)
+				// The wait ends once no scene is still loading.
+				if (SceneLoadManager.scenesBeingLoaded.Count > 0)
 				{
 					LoadingScreen.__BB_OBFUSCATOR_37(" ");
-					while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+					while (SceneLoadManager.scenesBeingLoaded.Count > 0)
 					{
 						yield return new WaitForEndOfFrame();
 					}
@@ -321,9 +320,9 @@ namespace IFSCL
 				savedSceneLoaded = false;
 				if (VarG.currentGameLoadedFromAnySave != -1)
 				{
-					// The saved scene loads in Single mode, which unloads the scenes currently
+					// The saved scene loads in Additive mode, alongside the scenes currently
 					// open.
-					SceneLoadManager.__BB_OBFUSCATOR_41(SaveGameManager.__BB_OBFUSCATOR_39(), LoadSceneMode.Single, () => savedSceneLoaded = true);
+					SceneLoadManager.__BB_OBFUSCATOR_41(SaveGameManager.__BB_OBFUSCATOR_39(), LoadSceneMode.Additive, () => savedSceneLoaded = true);
 				}
 				else
 				{
