@@ -94,7 +94,7 @@ namespace IFSCL
 			// display once the world setup is done.
 			DateTime dtAfterShaderBegin = DateTime.Now;
 			LoadingScreen.SetTextFromGameScene("");
-			EndGameStats.gameOverCalled = true;
+			EndGameStats.gameOverCalled = false;
 			GlobalMapLocationTarget.ResetPlayerPosition();
 			PrgScStatus.confirmCalibrationRequired = false;
 			Camps.xana.utils.SetupBeforeOption();
@@ -274,9 +274,8 @@ namespace IFSCL
 				if (SceneLoadManager.scenesBeingLoaded.Count > 0)
 				{
 					LoadingScreen.SetTextFromGameScene("DisablePropulsorParticles");
-					// Waits until at most one scene remains in the queue, not zero. A scene still
-					// loading does not hold the sequence here.
-					while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+					// Waits until no scene remains in the queue.
+					while (SceneLoadManager.scenesBeingLoaded.Count > 0)
 					{
 						yield return new WaitForEndOfFrame();
 					}
