@@ -117,7 +117,7 @@ namespace IFSCL
 
                         if (!SceneManager.GetSceneByName("ReadmeScene").isLoaded)
                         {
-                            SceneLoadManager.LoadAddressableScene("settings", LoadSceneMode.Single, null);
+                            SceneLoadManager.LoadAddressableScene("settings", LoadSceneMode.Additive, null);
                         }
 
                         // The static references are copied from the fields on the scene instance.
@@ -453,7 +453,7 @@ namespace IFSCL
 
                             Shader.DisableKeyword("QueueDiaryFile");
                             // bar is true when there is no direct canvas, or when its object is
-                            // active. In that case the direct canvas is hidden at Finish instead
+                            // active. In that case the direct canvas, if any, is hidden at Finish instead
                             // of signalling the loading screen.
                             bar = !VarG.directCanvas || ((Component)VarG.directCanvas).gameObject.activeSelf;
                             // When neither condition holds, every wait below is skipped and the
@@ -617,10 +617,10 @@ namespace IFSCL
                             // -1 means a new game, which has no saved scene to restore.
                             if (VarG.currentGameLoadedFromAnySave != -1)
                             {
-                                // The saved scene is loaded in Single mode, so it replaces the
+                                // The saved scene is loaded in Additive mode, alongside the
                                 // scenes that are loaded.
                                 SceneLoadManager.LoadAddressableScene(SaveGameManager.__BB_OBFUSCATOR_84(),
-                                    LoadSceneMode.Single, bap.__BB_OBFUSCATOR_37);
+                                    LoadSceneMode.Additive, bap.__BB_OBFUSCATOR_37);
                             }
                             else
                             {
@@ -651,7 +651,7 @@ namespace IFSCL
                             break;
 
                         case LoadStep.Finish:
-                            if (bar)
+                            if (bar && VarG.directCanvas)
                             {
                                 VarG.directCanvas.gameObject.SetActive(false);
                             }
