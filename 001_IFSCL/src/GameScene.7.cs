@@ -344,9 +344,8 @@ namespace IFSCL
             // circuits.
             if (SystemWorldCanvas.IsLoadingScreenActive() || hasCanvasAlreadyBlank)
             {
-                // Waits while more than one scene is still loading, so a single remaining
-                // in-flight load is allowed to pass here.
-                while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+                // Waits while any scene is still loading.
+                while (SceneLoadManager.scenesBeingLoaded.Count > 0)
                 {
                     LoadingScreen.SetTextFromGameScene("setPilot_");
                     yield return new WaitForEndOfFrame();
