@@ -298,15 +298,14 @@ public partial class GameScene : BaseGameScene
 		bool isDT = !VarG.directCanvas || VarG.directCanvas.gameObject.activeSelf;
 		if (SystemWorldCanvas.IsLoadingScreenActive() || isDT)
 		{
-			// More than one scene in progress is waited on; one entry is tolerated, so this waits
-			// until the count drops to 1 or less.
-			if (SceneLoadManager.scenesBeingLoaded.Count > 1)
+			// Any scene in progress is waited on, until the count drops to 0.
+			if (SceneLoadManager.scenesBeingLoaded.Count > 0)
 			{
 
 				LoadingScreen.ShowLoadingScreenCanvas("routetour");
 
 				//## Wait until load finished.
-				while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+				while (SceneLoadManager.scenesBeingLoaded.Count > 0)
 				{
 					yield return new WaitForEndOfFrame();
 				}
@@ -380,9 +379,9 @@ public partial class GameScene : BaseGameScene
 
 			if (VarG.currentGameLoadedFromAnySave != -1)
 			{
-				// Loading in Single mode replaces the open scenes, so this runs last, after every
+				// Loaded in Additive mode beside the open scenes; this runs last, after every
 				// pending load and spawn has settled.
-				SceneLoadManager.LoadSceneWithCallback(SaveGameManager.GetSceneForGame(), LoadSceneMode.Single, delegate
+				SceneLoadManager.LoadSceneWithCallback(SaveGameManager.GetSceneForGame(), LoadSceneMode.Additive, delegate
 				{
 					savedSceneLoaded = true;
 				});
