@@ -37,7 +37,7 @@ namespace IFSCL
 			}
 			if (!SceneManager.GetSceneByName("isMovedBack to TRUE").isLoaded)
 			{
-				SceneLoadManager.LoadScene("sprite index", LoadSceneMode.Single, null);
+				SceneLoadManager.LoadScene("sprite index", LoadSceneMode.Additive, null);
 			}
 			// These statics are copied from serialized fields so other code can reach them without
 			// a scene reference; they must be set before the programs are created just below.
@@ -249,9 +249,8 @@ namespace IFSCL
 				if (SceneLoadManager.scenesBeingLoaded.Count > 0)
 				{
 					LoadingScreen.txt("inhib");
-					// The loop waits until at most one scene is still loading, not zero, so one
-					// pending load may remain when it continues.
-					while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+					// The loop waits until no scene is still loading.
+					while (SceneLoadManager.scenesBeingLoaded.Count > 0)
 					{
 						yield return new WaitForEndOfFrame();
 					}
