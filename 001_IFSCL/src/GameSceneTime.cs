@@ -335,9 +335,8 @@ namespace IFSCL
                 OptimizationManager.instance.RefreshTouchableState();
             }
 
-            // This requires BaseGameScene.Instance to be non-null, even though the camera enable
-            // above checks for it.
-            SystemWorldCanvas.instance.canvas.worldCamera = BaseGameScene.Instance.mainCam;
+            if (BaseGameScene.Instance)
+                SystemWorldCanvas.instance.canvas.worldCamera = BaseGameScene.Instance.mainCam;
             RadialMenuV2.ResetRadialMenuResumedStatic();
             Fenetre.OnPauseDisabled();
             if (SavedSettingsOptions.displayReadmeShallPauseGame.ToBool()
@@ -563,7 +562,8 @@ namespace IFSCL
                 OptimizationManager.instance.RefreshTouchableState();
             }
 
-            SystemWorldCanvas.instance.canvas.worldCamera = BaseGameScene.Instance.mainCam;
+            if (BaseGameScene.Instance)
+                SystemWorldCanvas.instance.canvas.worldCamera = BaseGameScene.Instance.mainCam;
             RadialMenuV2.ResetRadialMenuPausedStatic();
             Fenetre.OnPauseDisabled();
             if (SavedSettingsOptions.displayReadmeShallPauseGame.ToBool()
