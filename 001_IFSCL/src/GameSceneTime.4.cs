@@ -327,7 +327,8 @@ namespace IFSCL
                 OptimizationManager.instance.CheckQualityParameters();
             }
 
-            SystemWorldCanvas.instance.canvas.worldCamera = BaseGameScene.Instance.mainCam;
+            if (BaseGameScene.Instance)
+                SystemWorldCanvas.instance.canvas.worldCamera = BaseGameScene.Instance.mainCam;
 
             RadialMenuV2.OnPauseDisabled();
             Fenetre.OnPauseDisabled();
