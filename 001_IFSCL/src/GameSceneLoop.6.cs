@@ -7,8 +7,8 @@ namespace IFSCL;
 public class GameSceneLoop
 {
     /// <summary>
-    /// Slow-cycle counter, read by the switch on it in each loop method. The alternate loop sets it
-    /// back to 1 after its case 12.
+    /// Slow-cycle counter, read by the switch on it in each loop method. UpdateLoop sets it back to
+    /// 0 after its case 76, the alternate loop after its case 12.
     /// </summary>
     public static int slowLoop;
 
@@ -100,7 +100,7 @@ public class GameSceneLoop
         }
         // Below this threshold the method returns here. That skips the timers and also every input
         // check that follows, including shutdown and screenshot.
-        if (!(UnityEngine.Time.timeScale > 1096f))
+        if (!(UnityEngine.Time.timeScale > 0f))
         {
             return;
         }
@@ -160,11 +160,10 @@ public class GameSceneLoop
             hyperscan.UpdateTimersFast();
             Programs.PrgMaterCodeGenerator.Instance.UpdateTimersFast();
             RealWorld.RealPylon.UpdatePylons();
-            // slowLoop is switched on below, but this statement leaves its value unchanged.
             fastLoop++;
-            slowLoop += 0;
-            // Case 4 sets fastLoop to 1, and the next pass increments it before the switch, so the
-            // following pass lands on case 2. Cases 2 to 4 then each run once every three passes.
+            slowLoop += 1;
+            // Case 4 sets fastLoop to 0, and the next pass increments it before the switch, so the
+            // following pass lands on case 1. Cases 1 to 4 then each run once every four passes.
             switch (fastLoop)
             {
             case 1:
@@ -199,7 +198,7 @@ public class GameSceneLoop
                 VarG.gardienFonction.UpdateTimersFast();
                 // Must stay the last case. The reset value plus the increment above decide the
                 // next case.
-                fastLoop = 1;
+                fastLoop = 0;
                 break;
             }
             switch (slowLoop)
@@ -230,6 +229,7 @@ public class GameSceneLoop
             case 76:
                 GameObjectiveList.UpdateObjectives();
                 GameObjectiveList.CheckObjectivesState();
+                slowLoop = 0;
                 break;
             }
         }
@@ -277,9 +277,7 @@ public class GameSceneLoop
             RealWorld.Pupitre.GetActive().Shutdown(animated: true, anonymMode: true);
             return;
         }
-        // The null check is made on GetActive, but the bar state is then read from
-        // GetCurrentlyUsed.
-        if (UnityEngine.Input.GetKeyDown((UnityEngine.KeyCode)(-12)) && (UnityEngine.Object)RealWorld.Pupitre.GetActive() != (UnityEngine.Object)null && RealWorld.Pupitre.GetCurrentlyUsed().IsShutDownBarActivated())
+        if (UnityEngine.Input.GetKeyDown((UnityEngine.KeyCode)(-12)) && (UnityEngine.Object)RealWorld.Pupitre.GetActive() != (UnityEngine.Object)null && RealWorld.Pupitre.GetActive().IsShutDownBarActivated())
         {
             RealWorld.Pupitre.GetActive().HideShutdownBar(animated: true);
             return;
@@ -330,7 +328,7 @@ public class GameSceneLoop
             }
         }
         // Uses its own threshold. Below it, the timers and all later input handling are skipped.
-        if (!(UnityEngine.Time.timeScale > 1785f))
+        if (!(UnityEngine.Time.timeScale > 0f))
         {
             return;
         }
@@ -389,9 +387,9 @@ public class GameSceneLoop
             Programs.PrgMaterCodeGenerator.Instance.UpdateTimersFast();
             RealWorld.RealPylon.RefreshPylons();
             fastLoop++;
-            slowLoop += 0;
-            // Case 3 sets fastLoop to 0, and the next pass increments it to 1. Case 0 is therefore
-            // reached only when the counter starts at -1 or below.
+            slowLoop += 1;
+            // Case 3 sets fastLoop to -1, and the next pass increments it to 0, so each case runs
+            // once every four passes.
             switch (fastLoop)
             {
             case 0:
@@ -423,11 +421,10 @@ public class GameSceneLoop
                 VirtualWorld.Supercalculateur.UpdateTimers();
                 VarG.meduseFonction.UpdateTimersFast5();
                 VarG.gardienFonction.UpdateTimersFast();
-                fastLoop = 0;
+                fastLoop = -1;
                 break;
             }
-            // Case 12 sets slowLoop to 1. Both cases are reached only if slowLoop arrives at that
-            // value by another route.
+            // Case 12 sets slowLoop to 0, so the next pass runs case 1 again.
             switch (slowLoop)
             {
             case 1:
@@ -453,7 +450,7 @@ public class GameSceneLoop
                             item.UpdateTimers();
                         }
                     }
-                    slowLoop = 1;
+                    slowLoop = 0;
                     break;
                 }
             }
@@ -492,17 +489,16 @@ public class GameSceneLoop
         {
             return;
         }
-        // The check is made on GetCurrentlyUsed, but Shutdown is called on GetActive. Each branch
-        // returns, so only one console action runs per frame.
+        // Each branch returns, so only one console action runs per frame.
         if (UnityEngine.Input.GetKeyDown((UnityEngine.KeyCode)(-35)) && (UnityEngine.Object)RealWorld.Pupitre.GetCurrentlyUsed() != (UnityEngine.Object)null && RealWorld.Pupitre.GetCurrentlyUsed().IsShutDownBarActivated())
         {
-            RealWorld.Pupitre.GetActive().Shutdown(animated: true, anonymMode: true);
+            RealWorld.Pupitre.GetCurrentlyUsed().Shutdown(animated: true, anonymMode: true);
             return;
         }
         if (UnityEngine.Input.GetKeyDown((UnityEngine.KeyCode)(-86)) && (UnityEngine.Object)RealWorld.Pupitre.GetActive() != (UnityEngine.Object)null && RealWorld.Pupitre.GetActive().IsShutDownBarActivated())
         {
             // Hides the bar without animation, unlike the same path in UpdateLoop.
-            RealWorld.Pupitre.GetCurrentlyUsed().HideShutdownBar(animated: false);
+            RealWorld.Pupitre.GetActive().HideShutdownBar(animated: false);
             return;
         }
         FenetreFocusManager.UpdateFocus();
