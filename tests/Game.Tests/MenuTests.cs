@@ -876,6 +876,32 @@ namespace Game.Tests
             Assert.Equal(1f, Time.timeScale);
             Assert.False(MenuBasePause.IsDisplayed());
         }
+
+        // Issue 66: leaving the pause in a scene that holds no game scene frees the time too.
+        [Fact]
+        public void ThePauseLeftInASceneWithoutAGameSceneFreesTheTime()
+        {
+            Make<GameSceneTime>("GameSceneTime");
+            Make<FenlerenCore>("FenlerenCore");
+            new GameObject("SfxAtmosphere", typeof(AudioSource)).AddComponent<SfxAtmosphere>();
+            Make<IFSCL.UI.RealWorldCanvas>("RealWorldCanvas", true, typeof(GraphicRaycaster), typeof(CanvasGroup));
+            var player = Make<IFSCL.RealWorld.RealPlayerParametersV2>("Player", false, typeof(Rigidbody));
+            player.gameObject.AddComponent<CapsuleCollider>().enabled = false;
+            player.gameObject.SetActive(true);
+            GameSceneData.instance = Resources.Load<GameSceneData>("GameSceneData_DB");
+            StoryConstantList.listeLoaded = null;
+            var pause = Make<MenuBasePause>("PauseMenu", false);
+            pause.agendaFooterBtn.AddComponent<MenuButton>();
+            pause.gameObject.SetActive(true);
+            EngineLoop.Run(2);
+
+            GameSceneInputs.OnKeyEscape();
+            Assert.True(VarG.modePause);
+
+            pause.OnEscapeKey();
+            Assert.False(VarG.modePause);
+            Assert.Equal(1f, Time.timeScale);
+        }
     }
 
     // The RTS camera of the maps (001-RTSCam/RtsCamera) moved and turned by its keys (the package's RtsCameraKeys beside it).
