@@ -201,21 +201,21 @@ public partial class H_camera : MonoBehaviour
 				// In 2D mode, panning moves X/Y, with no yaw rotation and no Z change.
 				if (Pan_2D)
 				{
-					PaningX = PaningX - H_input.Frame_delta[1].x * Pan_Speed;
-					PaningY = PaningY - H_input.Frame_delta[1].y * Pan_Speed;
+					PaningX = PaningX - H_input.Frame_delta[0].x * Pan_Speed;
+					PaningY = PaningY - H_input.Frame_delta[0].y * Pan_Speed;
 				}
 				else
 				{
-					PaningX = PaningX + H_input.Frame_delta[1].y * Pan_Speed * SinRotZ + H_input.Frame_delta[1].x * Pan_Speed * CosRotZ;
-					PaningZ = PaningZ - (H_input.Frame_delta[1].x * Pan_Speed * SinRotZ - H_input.Frame_delta[0].y * Pan_Speed * CosRotZ);
+					PaningX = PaningX + H_input.Frame_delta[0].y * Pan_Speed * SinRotZ + H_input.Frame_delta[0].x * Pan_Speed * CosRotZ;
+					PaningZ = PaningZ - (H_input.Frame_delta[0].x * Pan_Speed * SinRotZ - H_input.Frame_delta[0].y * Pan_Speed * CosRotZ);
 				}
 			}
-			if (Pan_By_RMB_or_TwoFingers && H_input.Moving[0])
+			if (Pan_By_RMB_or_TwoFingers && H_input.Moving[1])
 			{
 				if (Pan_2D)
 				{
-					PaningX = PaningX - H_input.Frame_delta[0].x * Pan_Speed;
-					PaningY = PaningY - H_input.Frame_delta[0].y * Pan_Speed;
+					PaningX = PaningX - H_input.Frame_delta[1].x * Pan_Speed;
+					PaningY = PaningY - H_input.Frame_delta[1].y * Pan_Speed;
 				}
 				else
 				{
@@ -378,11 +378,11 @@ public partial class H_camera : MonoBehaviour
 				}
 				if (H_input.Invert_X_axis)
 				{
-					Rot_Z = Rot_Z - H_input.Frame_delta[0].x * Rot_Speed;
+					Rot_Z = Rot_Z - H_input.Frame_delta[1].x * Rot_Speed;
 				}
 				else
 				{
-					Rot_Z = Rot_Z + H_input.Frame_delta[0].x * Rot_Speed;
+					Rot_Z = Rot_Z + H_input.Frame_delta[1].x * Rot_Speed;
 				}
 			}
 			// X and Y gather keyboard and gamepad rotation. As with pan, the last enabled source
