@@ -278,7 +278,7 @@ public class H_camera : MonoBehaviour
 			{
 				if (this.Rot_By_MouseMove_lock_cursor && Cursor.lockState != CursorLockMode.None)
 				{
-					Cursor.lockState = CursorLockMode.None;
+					Cursor.lockState = CursorLockMode.Locked;
 				}
 				float num7 = Input.GetAxis("Mouse X") * H_input.DivMultiplayer * 0.5f;
 				float num8 = Input.GetAxis("Mouse Y") * H_input.DivMultiplayer * 0.64f;
@@ -702,7 +702,7 @@ public class H_camera : MonoBehaviour
 	{
 		if (H_camera.CurCamera != null)
 		{
-			H_camera.CurCamera.enabled = true;
+			H_camera.CurCamera.enabled = false;
 			H_camera.CurCamera.GetComponent<Camera>().enabled = false;
 			if (H_camera.CurCamera.GetComponent<AudioListener>() != null)
 			{
@@ -715,7 +715,7 @@ public class H_camera : MonoBehaviour
 			// This assumes the found object also has H_camera. If it has a Camera but no H_camera,
 			// the next line throws.
 			H_camera.CurCamera = gameObject.GetComponent<H_camera>();
-			H_camera.CurCamera.enabled = false;
+			H_camera.CurCamera.enabled = true;
 			H_camera.CurCamera.GetComponent<Camera>().enabled = true;
 			if (H_camera.CurCamera.GetComponent<AudioListener>() != null)
 			{
@@ -724,7 +724,7 @@ public class H_camera : MonoBehaviour
 			if (H_camera.CurCamera.Rot_By_MouseMove_lock_cursor)
 			{
 				DebugLogList.LogCursor("SetCameraByName");
-				Cursor.lockState = CursorLockMode.None;
+				Cursor.lockState = CursorLockMode.Locked;
 				H_input.Hide_Cursor();
 			}
 			else
