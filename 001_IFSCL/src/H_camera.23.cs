@@ -638,7 +638,7 @@ H_camera
                     // Cursor state is changed only when the cursor is not already locked.
                     if( Cursor.lockState != CursorLockMode.Locked )
                     {
-                        Cursor.lockState    = CursorLockMode.None;
+                        Cursor.lockState    = CursorLockMode.Locked;
                     }
                 }
 
@@ -1171,8 +1171,7 @@ H_camera
                 if( CurCamera.Rot_By_MouseMove_lock_cursor == true )
                 {
                     DebugLogList.LogCursor( "noResultFound" );
-                    // The cursor is unlocked on both branches; only its visibility differs.
-                    Cursor.lockState    = CursorLockMode.None;
+                    Cursor.lockState    = CursorLockMode.Locked;
                     H_input.Hide_Cursor();
                 }
                 else
