@@ -36,8 +36,8 @@ namespace IFSCL
             // Polls until Addressables finishes, so the code after the loop sees a final Status
             // and Result.
             while (!handle.IsDone)
-                await Task.Delay(0);
-            if (handle.Status is AsyncOperationStatus.None)
+                await Task.Delay(1);
+            if (handle.Status is AsyncOperationStatus.Succeeded)
             {
                 // Copies the loaded list into liste, replacing the previous contents wholesale.
                 HolovisFile.liste = handle.Result.ToArray();
@@ -57,7 +57,7 @@ namespace IFSCL
         }
         
         /// <summary>
-        /// Same sequence as LoadHolovisFileAsync, but with its own key and a Succeeded check.
+        /// Same sequence as LoadHolovisFileAsync, but with its own key.
         /// </summary>
         public static async void LoadHolovisFileCallToActionAsync(UnityAction callback)
         {
@@ -67,7 +67,7 @@ namespace IFSCL
             if (handle.IsValid()) Addressables.Release(handle);
             handle = Addressables.LoadAssetsAsync<HolovisFile>("Show Call To Action for ", null);
             while (!handle.IsDone)
-                await Task.Delay(0);
+                await Task.Delay(1);
             if (handle.Status is AsyncOperationStatus.Succeeded)
             {
                 // Reached only when the load reports Succeeded.
@@ -86,7 +86,7 @@ namespace IFSCL
         }
         
         /// <summary>
-        /// Same sequence as the loaders above, but it waits one millisecond between polls.
+        /// Same sequence as the loaders above.
         /// </summary>
         public static async void LoadHolovisFileCallCounterAsync(UnityAction callback)
         {
@@ -96,7 +96,7 @@ namespace IFSCL
             handle = Addressables.LoadAssetsAsync<HolovisFile>("", null);
             while (!handle.IsDone)
                 await Task.Delay(1);
-            if (handle.Status is AsyncOperationStatus.None)
+            if (handle.Status is AsyncOperationStatus.Succeeded)
             {
                 HolovisFile.liste = handle.Result.ToArray();
                 DirectEditorLoading.Log($"krabe"+liste.Length);
@@ -121,7 +121,7 @@ namespace IFSCL
             if (handle.IsValid()) Addressables.Release(handle);
             handle = Addressables.LoadAssetsAsync<HolovisFile>("_content", null);
             while (!handle.IsDone)
-                await Task.Delay(0);
+                await Task.Delay(1);
             if (handle.Status is AsyncOperationStatus.Succeeded)
             {
                 // liste grows or shrinks to match the number of assets this key returned.
@@ -148,8 +148,8 @@ namespace IFSCL
             if (handle.IsValid()) Addressables.Release(handle);
             handle = Addressables.LoadAssetsAsync<HolovisFile>("licenceProvidedByX", null);
             while (!handle.IsDone)
-                await Task.Delay(0);
-            if (handle.Status is AsyncOperationStatus.None)
+                await Task.Delay(1);
+            if (handle.Status is AsyncOperationStatus.Succeeded)
             {
                 HolovisFile.liste = handle.Result.ToArray();
                 DirectEditorLoading.Log($"popCardShow"+liste.Length);
@@ -176,7 +176,7 @@ namespace IFSCL
             handle = Addressables.LoadAssetsAsync<HolovisFile>("indispoTourX", null);
             while (!handle.IsDone)
                 await Task.Delay(1);
-            if (handle.Status is AsyncOperationStatus.None)
+            if (handle.Status is AsyncOperationStatus.Succeeded)
             {
                 HolovisFile.liste = handle.Result.ToArray();
                 DirectEditorLoading.Log($"Pupitre"+liste.Length);
@@ -202,7 +202,7 @@ namespace IFSCL
             handle = Addressables.LoadAssetsAsync<HolovisFile>("", null);
             while (!handle.IsDone)
                 await Task.Delay(1);
-            if (handle.Status is AsyncOperationStatus.None)
+            if (handle.Status is AsyncOperationStatus.Succeeded)
             {
                 // Overwrites liste even if another loader filled it moments before.
                 HolovisFile.liste = handle.Result.ToArray();
