@@ -61,9 +61,8 @@ namespace IFSCL
                     {
                         return true;
                     }
-                    // The install check reads the server instance, but execution goes to the
-                    // player instance.
-                    ProgramsF.GetAByOS<Programs.PrgFirewall>(OSTarget.Player).Execution(true, false);
+                    // The install check and execution both use the server instance.
+                    ProgramsF.GetAByOS<Programs.PrgFirewall>(OSTarget.Server).Execution(true, false);
                     return true;
 
                 case "ok":
@@ -456,7 +455,7 @@ namespace IFSCL
                                 // FindByName and GetByName are only called on a known name.
                                 if (Territoire.IsATerritoire(arg1, false, false) && (Territoire.FindByName(arg1).tType == TypeTerritoire.jeuWeb))
                                 {
-                                    ProgramsF.GetAByOS<Programs.PrgWhiteboard>(OSTarget.Server).ChangeLogoAccordingToServerType(Territoire.GetByName(arg1));
+                                    ProgramsF.GetAByOS<Programs.PrgWhiteboard>(OSTarget.Player).ChangeLogoAccordingToServerType(Territoire.GetByName(arg1));
                                 }
                                 else
                                 {
@@ -479,7 +478,7 @@ namespace IFSCL
                     {
                         // Minimise and maximise words come first; only a bare keyword of one word
                         // toggles the window.
-                        if (ProgramsF.GetAByOS<Programs.PrgEnergieStat>(OSTarget.Server).OnCmd_MinMax(arg1, args.Length))
+                        if (ProgramsF.GetAByOS<Programs.PrgEnergieStat>(OSTarget.Player).OnCmd_MinMax(arg1, args.Length))
                         {
                             return true;
                         }
