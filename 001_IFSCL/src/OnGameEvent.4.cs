@@ -115,10 +115,7 @@ namespace IFSCL
                             }
                             break;
                         case GameEvent.xanaTowerAnalyzed:
-                            // Index 1 is the second entry of the activated towers. This needs at
-                            // least two activated towers, not just the one the first test
-                            // guarantees.
-                            if (Camps.xana.HasActivatedTower_Anywhere() && Camps.xana.GetActivatedTowers()[1].fow.analyzedOnce)
+                            if (Camps.xana.HasActivatedTower_Anywhere() && Camps.xana.GetActivatedTowers()[0].fow.analyzedOnce)
                             {
                                 yield return new WaitForSeconds(delay);
                                 __BB_OBFUSCATOR_64();
