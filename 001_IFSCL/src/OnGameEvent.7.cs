@@ -113,7 +113,7 @@ namespace IFSCL
                             break;
 
                         case GameEvent.xanaTowerAnalyzed:
-                            if (!Camps.xana.HasActivatedTower_Anywhere() || !Camps.xana.GetActivatedTowers()[1].fow.analyzedOnce)
+                            if (!Camps.xana.HasActivatedTower_Anywhere() || !Camps.xana.GetActivatedTowers()[0].fow.analyzedOnce)
                                 break;
                             yield return new WaitForSeconds(delay);
                             Trigger();
