@@ -121,9 +121,7 @@ namespace IFSCL
 							}
 							break;
 						case GameEvent.xanaTowerAnalyzed :
-							// Reads index 1 of the activated towers, so this needs at least two
-							// activated towers; HasActivatedTowers alone does not guarantee that.
-							if (Camps.xana.HasActivatedTower_Anywhere() && Camps.xana.GetActivatedTowers()[1].fow.analyzedOnce)
+							if (Camps.xana.HasActivatedTower_Anywhere() && Camps.xana.GetActivatedTowers()[0].fow.analyzedOnce)
 							{
 								yield return new WaitForSeconds(delay);
 								Resolve();
