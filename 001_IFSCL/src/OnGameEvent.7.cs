@@ -308,13 +308,12 @@ namespace IFSCL
                             break;
 
                         case GameEvent.objectiveCompleted:
-                            // Only logs. Execution continues into the next line, which
-                            // dereferences listeLoaded and throws if it is null.
+                            // Only logs. The next line then treats a null listeLoaded as not yet met.
                             if (GameObjectiveList.listeLoaded == null)
                                 MSG.AffDebugInfo("cartescann - AffAlreadyScanned for NULL LW");
                             // An empty objective list or a missing objective instance counts as
                             // not yet met, and polling retries.
-                            if (GameObjectiveList.listeLoaded.objectivesGameListe.Count <= 0 || !GameObjectiveInstance.HasInstance(gameObjectiveParam))
+                            if (GameObjectiveList.listeLoaded == null || GameObjectiveList.listeLoaded.objectivesGameListe.Count <= 0 || !GameObjectiveInstance.HasInstance(gameObjectiveParam))
                                 break;
 
                             if (GameObjectiveInstance.GetInstance(gameObjectiveParam).completed)
