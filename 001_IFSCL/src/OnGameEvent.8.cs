@@ -405,11 +405,11 @@ namespace IFSCL
 
                         case GameEvent.objectiveCompleted:
                         {
-                            // A null list is only reported. The next statement still dereferences
-                            // it, so the coroutine would fail there.
+                            // A null list is reported, and the check waits for the next pass.
                             if(GameObjectiveList.listeLoaded == null)
                             {
                                 MSG.AffCriticalInfo("GameObjectiveList.listeLoaded is NULL");
+                                break;
                             }
 
                             // A list with no objectives, or an objective not added to the current
