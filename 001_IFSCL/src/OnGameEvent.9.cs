@@ -340,6 +340,7 @@ namespace IFSCL
 							if (GameObjectiveList.listeLoaded == null)
 							{
 								MSG.AffDebugInfo(" | day = " + MissionManager.dayCurrent);
+								break;
 							}
 							// Requires a non-empty objective list and the group activation check
 							// on gameObjectiveParam before reading completion.
