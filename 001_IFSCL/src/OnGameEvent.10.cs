@@ -292,11 +292,11 @@ namespace IFSCL
 						}
 						break;
 					case GameEvent.ObjectiveCompleted:
-						// MSG.Error does not return from this case, so the following line still
-						// reads listeLoaded.
+						// A null list is reported, and the check waits for the next pass.
 						if (GameObjectiveList.listeLoaded == null)
 						{
 							MSG.AffCriticalInfo("gameOver_discretion");
+							break;
 						}
 						// Requires more than one loaded objective before the instance lookup is
 						// attempted.
