@@ -64,7 +64,7 @@ namespace IFSCL
 				btnLeftDown.GetComponentInChildren<Button>().onClick.AddListener(() => StartCoroutine(ChangeParcours()));
 
 				bool showChallenges = false;
-				if((EndGameStats.localStats.successfulChallenges.Count > 1) || (EndGameStats.localStats.failedChallenges.Count > 0))
+				if((EndGameStats.localStats.successfulChallenges.Count > 0) || (EndGameStats.localStats.failedChallenges.Count > 0))
 				{
 					showChallenges = true;
 				}
@@ -257,7 +257,7 @@ namespace IFSCL
 				btnLeftDown.GetComponentInChildren<Button>().onClick.AddListener(() => StartCoroutine(ChangeParcours()));
 
 				bool showChallenges = false;
-				if((EndGameStats.localStats.successfulChallenges.Count > 1) || (EndGameStats.localStats.failedChallenges.Count > 0))
+				if((EndGameStats.localStats.successfulChallenges.Count > 0) || (EndGameStats.localStats.failedChallenges.Count > 0))
 				{
 					showChallenges = true;
 				}
