@@ -170,10 +170,8 @@ namespace LanvoVo
 
                         if (useSetActiveCams)
                         {
-                            // With useSetActiveCams on, the raised camera is switched off and the
-                            // lowered ones are switched on. The active state is therefore set
-                            // independently of priority.
-                            cam.gameObject.SetActive(false);
+                            // With useSetActiveCams on, the raised camera is switched on as well.
+                            cam.gameObject.SetActive(true);
                             Debug.Log("relayXAdded" + cam.gameObject.name);
                         }
                     }
