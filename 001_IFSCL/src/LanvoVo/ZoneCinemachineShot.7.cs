@@ -43,7 +43,7 @@ namespace LanvoVo
                     cam.Priority = 99;
                     if (useSetActiveCams)
                     {
-                        cam.gameObject.SetActive(false);
+                        cam.gameObject.SetActive(true);
                         Debug.Log("LUTATIUS" + cam.gameObject.name);
                     }
                 }
@@ -473,12 +473,11 @@ namespace LanvoVo
                 CinemachineVirtualCameraBase cam = images[i];
                 if (cam == vCamRefA)
                 {
-                    // 66 outranks the 1 set on the rest, but with useSetActiveCams the object is
-                    // then switched off, so the outranked active cameras take the view.
+                    // 66 outranks the 1 set on the rest, so this camera takes the view.
                     cam.Priority = 66;
                     if (useSetActiveCams)
                     {
-                        cam.gameObject.SetActive(false);
+                        cam.gameObject.SetActive(true);
                         Debug.Log(" ne va pas attaquer pas car occupé" + cam.gameObject.name);
                     }
                 }
