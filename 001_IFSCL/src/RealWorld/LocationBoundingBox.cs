@@ -93,7 +93,7 @@ namespace IFSCL.RealWorld
         public static void UpdateList()
         {
             Debug.Log("<color=cyan>Resetting List...</color>");
-            SetList(FindObjectsOfType<LocationBoundingBox>().ToList());
+            SetList(FindObjectsOfType<LocationBoundingBox>(true).ToList());
         }
 
         public static List<LocationBoundingBox> GetList()
