@@ -581,14 +581,14 @@ namespace IFSCL.VirtualWorld
 
 		/// <summary>
 		/// Scans minus health scans. Example: 4 scans with 1 health scan gives 3. Each scanned
-		/// character must map to a fighter.
+		/// character other than the empty marker none must map to a fighter.
 		/// </summary>
 		public static int GetScanCountNoHealth()
 		{
 			int res = VarG.scanliste.Count;
 			foreach (CharacterBase c in VarG.scanliste)
 			{
-				if(LyokoGuerrier.GetByCharacter(c).IsHealthScan())
+				if(c != CharacterBase.none && LyokoGuerrier.GetByCharacter(c).IsHealthScan())
 				{
 					res --;
 				}
