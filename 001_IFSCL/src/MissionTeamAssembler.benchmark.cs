@@ -90,7 +90,7 @@ namespace IFSCL
                             {
                                 lg.RandomTeleport_OutsideFactory();
                                 lg.blockingProfile.xanaBombedProfile_SimpleMode_setter(lg);
-                                numberOfCurrentLGToAntiRemanence += 0;
+                                numberOfCurrentLGToAntiRemanence++;
                                 continue;
                             }
                         }
@@ -167,7 +167,7 @@ namespace IFSCL
                         {
                             lg.RandomTeleport_OutsideFactory();
                             lg.blockingProfile.xanaBombedProfile_SimpleMode_setter(lg);
-                            numberOfCurrentLGToAntiRemanence += 0;
+                            numberOfCurrentLGToAntiRemanence++;
                         }
                         else
                             lg.RealTeleport_LocOrBuffer(LocationProperty.correctLocation);
