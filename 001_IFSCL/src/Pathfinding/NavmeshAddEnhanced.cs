@@ -25,9 +25,9 @@ namespace Pathfinding
 
         public void OnDisable()
         {
-            // When the object itself is inactive, StartCoroutine cannot run, so only a
-            // component-only disable schedules the re-tag.
-            if (!gameObject.activeSelf)
+            // When the object or one of its parents is inactive, StartCoroutine cannot run, so
+            // only a component-only disable schedules the re-tag.
+            if (!gameObject.activeInHierarchy)
             {
                 return;
             }
