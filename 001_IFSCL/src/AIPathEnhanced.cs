@@ -22,8 +22,12 @@ namespace IFSCL
             base.Awake();
 
             // A setter is added only when none exists and none is assigned. If the object already
-            // has one, AI_Setter must be set in the inspector, since it is not fetched here.
-            if (GetComponent<AIDestinationSetter>() == null && AI_Setter == null)
+            // has one, it is taken into AI_Setter.
+            if (AI_Setter == null)
+            {
+                AI_Setter = GetComponent<AIDestinationSetter>();
+            }
+            if (AI_Setter == null)
             {
                 AI_Setter = gameObject.AddComponent<AIDestinationSetter>();
             }
