@@ -48,6 +48,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AGameTimerKeepsGameTimeAtTheFastSpeed()
+        {
+            GameSpeedControl.speedFast = false;
+            Input.PressKey(KeyCode.F8);
+            GameSpeedControl.CheckShortcut(KeyCode.F8); // the fast speed, 4
+            Input.ReleaseKey(KeyCode.F8);
+            var timer = new MainTimer(1f); // one second of game time
+            timer.Start();
+            int frames = 1;
+            for (EngineLoop.Frame(); !timer.IncrementReach(); EngineLoop.Frame()) frames++;
+            Assert.InRange(frames, 15, 16); // a quarter of a real second, at 60 frames a second
+            GameSpeedControl.ResetSpeed();
+        }
+
+        [Fact]
         public void ASubsystemLogsOnlyWhenItsListEnablesIt()
         {
             EngineLoop.RunInitializeHooks(typeof(DebugLogList).Assembly, RuntimeInitializeLoadType.BeforeSceneLoad);
