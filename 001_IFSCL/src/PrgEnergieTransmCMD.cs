@@ -190,11 +190,11 @@ namespace IFSCL
 										case "crd":
 										case "keyboardInput_Down":
 											// Shutdown through the vehicle needs a nonzero status
-											// and a docked vehicle with no dock type; the other
+											// and a vehicle docked at a tower; the other
 											// states each print their own message.
 											if (VarG.skidbladnir.GetStatus() != 0)
 											{
-												if (VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType == VirtualWorld.SeaVehicleDockType.none)
+												if (VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType == VirtualWorld.SeaVehicleDockType.tower)
 												{
 													_action.ShutdownTower(VirtualWorld.Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower], true, false);
 													return false;
