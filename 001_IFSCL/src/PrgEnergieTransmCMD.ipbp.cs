@@ -319,9 +319,7 @@ namespace IFSCL
 				GestionnaireProcedures.ForceOpenOverlay();
 				return true;
 			}
-			// cmdValues.Length was already handled as 1 above, so this block cannot be reached
-			// once execution gets here.
-			if (cmdValues.Length == 1)
+			if (cmdValues.Length == 2)
 			{
 				if (cutValeur0_isINT)
 				{
@@ -434,9 +432,9 @@ namespace IFSCL
 					case "#AD5200":
 						if (VarG.skidbladnir.GetStatus() != VehicleStatus.SHUTDOWN)
 						{
-							// Shutdown through the vehicle requires it running, docked, and with
-							// dock type none.
-							if (VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType == SeaVehicleDockType.none)
+							// Shutdown through the vehicle requires it running and docked at a
+							// tower.
+							if (VarG.skidbladnir.IsDocked() && VarG.skidbladnir.dockedType == SeaVehicleDockType.tower)
 							{
 								_action.ShutdownTower(Tour.liste[VarG.skidbladnir.GetGuide().univID_accessibleTower], true, false);
 							}
