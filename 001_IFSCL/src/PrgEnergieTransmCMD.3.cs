@@ -355,11 +355,11 @@ namespace IFSCL {
 					}
 					if(C != null && cutValeur2_isINT)
 					{
-						// cutValeurX2 is a one-based tower number and is accepted from 2 up to
+						// cutValeurX2 is a one-based tower number and is accepted from 1 up to
 						// towerList.Count. For example, 3 on a five-tower territory picks
 						// towerList[2]. The tower must also pass its own check, and the territory
 						// must be created.
-						if (cutValeurX2 <= C.towerList.Count && cutValeurX2 > 1 && C.towerList[cutValeurX2-1].__BB_OBFUSCATOR_26() && C.IsCreated())
+						if (cutValeurX2 <= C.towerList.Count && cutValeurX2 >= 1 && C.towerList[cutValeurX2-1].__BB_OBFUSCATOR_26() && C.IsCreated())
 						{
 							switch (cutValeur0)
 								{
