@@ -8,8 +8,8 @@ namespace IFSCL
     public partial class PrgSuperscanCMD {
 		/// <summary>
 		/// Parses one superscan command. Returns false when the command isn't handled here: wrong
-		/// keyword, program not installed, or after "stop". Returns true when the command has been
-		/// consumed, including when it only printed an error.
+		/// keyword or program not installed. Returns true when the command has been consumed,
+		/// including when it only printed an error.
 		/// </summary>
 		public static bool CheckCMD(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1, bool cutValeur1_isINT, int cutValeurX1, string cutValeur2) {
 			switch (cutDebut) {
@@ -103,9 +103,7 @@ namespace IFSCL
 						return true;
 					case "stop":
 						prgSuperscan.OnCmd_Stop();
-						// Returning false here, unlike the other options, lets the caller treat
-						// "stop" as not consumed.
-						return false;
+						return true;
 					default:
 						MSG.Aff("incorrectValue", prgSuperscan.osTarget, MSGcolor.grey);
 						return true;
