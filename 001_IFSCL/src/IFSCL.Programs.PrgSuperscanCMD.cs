@@ -44,9 +44,9 @@ namespace IFSCL
                 //start args : []
                 if (cmdValues.Length == 0)
                 {
-                    // With no arguments, an open window is refreshed, and in any other state the
+                    // With no arguments, a closed window is refreshed, and in any other state the
                     // window is closed without the flag.
-                    if (A_scanVS.etat == OpenCloseStatus.Open)
+                    if (A_scanVS.etat == OpenCloseStatus.Closed)
                     {
                         //Si unknown : interface vide affiché
                         if (ProgramsF.GetAByOS<Programs.PrgConnexionLyoko>(A_scanVS.osTarget).GetStatus() == Programs.ConnexionStatus.NOT_CONNECTED)
