@@ -37,11 +37,11 @@ namespace IFSCL
 				{
 					return false;
 				}
-				// With no arguments the command toggles: an opened window shows an empty scan only
+				// With no arguments the command toggles: a closed window shows an empty scan only
 				// while connected, otherwise the window is closed.
 				if (cmdValues.Length == 0)
 				{
-					if (actionScript.etat == OpenCloseStatus.Opened)
+					if (actionScript.etat == OpenCloseStatus.Closed)
 					{
 						if (ProgramsF.GetAByOS<PrgConnexionLyoko>(actionScript.osTarget).__BB_OBFUSCATOR_69() == ConnexionStatus.Connected_LyokoWorld)
 						{
@@ -214,11 +214,11 @@ namespace IFSCL
 				{
 					return false;
 				}
-				// Here the toggle expects one argument and checks the Opening state and a
+				// Here the toggle expects one argument and checks the Closed state and a
 				// logged-on status.
 				if (cmdValues.Length == 1)
 				{
-					if (actionScript.etat == OpenCloseStatus.Opening)
+					if (actionScript.etat == OpenCloseStatus.Closed)
 					{
 						if (ProgramsF.GetAByOS<PrgConnexionLyoko>(actionScript.osTarget).GetStatus() == ConnexionStatus.LOGGED_ONLYOKO)
 						{
