@@ -26,7 +26,7 @@ namespace IFSCL
 		    case 0:
 		        // With no arguments, a window in the matching state shows an empty view or a
 		        // status line, depending on the connection. Otherwise the window is closed.
-		        if (monoscanInstance.etat == OpenCloseStatus.OPEN) {
+		        if (monoscanInstance.etat == OpenCloseStatus.CLOSED) {
 		            if (ProgramsF.GetAByOS<PrgConnexionLyoko> (monoscanInstance.osTarget).GetStatus () == ConnexionStatus.CONNECTING) {
 		                monoscanInstance.DisplayEmpty ();
 		            } else {
@@ -172,7 +172,7 @@ namespace IFSCL
 		    case 0:
 		        // The window state and connection status checked here differ from the ULRICH
 		        // handler.
-		        if (monoscanInstance.etat == OpenCloseStatus.OPENED) {
+		        if (monoscanInstance.etat == OpenCloseStatus.CLOSED) {
 		            if (ProgramsF.GetAByOS<PrgConnexionLyoko> (monoscanInstance.osTarget).GetStatus () == ConnexionStatus.RECONNECTED) {
 		                monoscanInstance.DisplayEmpty ();
 		            } else {
@@ -287,7 +287,7 @@ namespace IFSCL
 		    // This variant accepts 0, 6 or 7 arguments.
 		    switch (cmdValues.Length) {
 		    case 0:
-		        if (monoscanInstance.etat == OpenCloseStatus.BTN_WORLD_OPEN) {
+		        if (monoscanInstance.etat == OpenCloseStatus.CLOSED) {
 		            if (ProgramsF.GetAByOS<PrgConnexionLyoko> (monoscanInstance.osTarget).GetStatus () == ConnexionStatus.CONNECTED) {
 		                monoscanInstance.DisplayEmpty ();
 		            } else {
