@@ -42,11 +42,11 @@ namespace IFSCL
 				return false;
 			}
 
-			// With no arguments the command toggles: an open window is either emptied or left as
+			// With no arguments the command toggles: a closed window is either emptied or left as
 			// is with a message, and any other state closes it.
 			if (cmdValues.Length == 0)
 			{
-				if (A_SC.etat == OpenCloseStatus.Opened)
+				if (A_SC.etat == OpenCloseStatus.Closed)
 				{
 					// The connection program is looked up on the scanner's own osTarget, not on
 					// the console in use.
@@ -418,7 +418,7 @@ namespace IFSCL
 
 			if (cmdValues.Length == 1)
 			{
-				if (A_SC.etat == OpenCloseStatus.Closing)
+				if (A_SC.etat == OpenCloseStatus.Closed)
 				{
 					if (ProgramsF.GetAByOS<Programs.PrgConnexionLyoko>(A_SC.osTarget).__BB_OBFUSCATOR_54() ==
 					    Programs.ConnexionStatus.CONNECTED)
