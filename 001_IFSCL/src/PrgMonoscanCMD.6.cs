@@ -41,10 +41,10 @@ namespace IFSCL
                 {
                     return true;
                 }
-                // A lone keyword either empties the open window or closes it.
+                // A lone keyword either shows the closed window empty or closes it.
                 if (cmdValues.Length == 1)
                 {
-                    if (monoscanR.etat == OpenCloseStatus.Open)
+                    if (monoscanR.etat == OpenCloseStatus.Closed)
                     {
                         // The window is emptied only while the connection reports CONNECTED;
                         // otherwise a status message is printed instead.
@@ -234,9 +234,9 @@ namespace IFSCL
                 }
                 if (cmdValues.Length == 1)
                 {
-                    // The window is emptied only in the Closing state while the remote link
+                    // The window is emptied only in the Closed state while the remote link
                     // reports CONNECTED; other states close the window.
-                    if (monoscanR2.etat == OpenCloseStatus.Closing)
+                    if (monoscanR2.etat == OpenCloseStatus.Closed)
                     {
                         if (ProgramsF.GetAByOS<PrgConnexionLyoko>(monoscanR2.osTarget).GetRemoteStatus() == ConnexionStatus.CONNECTED)
                         {
@@ -409,9 +409,9 @@ namespace IFSCL
                 }
                 if (cmdValues.Length == 0)
                 {
-                    // The window is emptied only in the Opening state while the shell link reports
+                    // The window is emptied only in the Closed state while the shell link reports
                     // CONNECTING; otherwise the window closes.
-                    if (monoscanR3.etat == OpenCloseStatus.Opening)
+                    if (monoscanR3.etat == OpenCloseStatus.Closed)
                     {
                         if (ProgramsF.GetAByOS<PrgConnexionLyoko>(monoscanR3.osTarget).GetShellStatus() == ConnexionStatus.CONNECTING)
                         {
