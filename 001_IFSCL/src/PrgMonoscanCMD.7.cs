@@ -27,11 +27,11 @@ namespace IFSCL
 			        if(prog.OnCmd_MinMax(cutValeur0, cmdValues.Length)) return true;
 
 			        if (cmdValues.Length == 1) {
-				        // With a single word, an open window is not closed. It is redrawn empty,
-				        // but only while the Lyoko connection reports CONNECTED. Otherwise an
-				        // error line is shown and the window stays as it is. A window that is not
-				        // open is handed to CloseWin(true).
-				        if (prog.etat == OpenCloseStatus.Open) {
+				        // With a single word, a closed window is redrawn empty, but only while
+				        // the Lyoko connection reports CONNECTED. Otherwise an error line is
+				        // shown and the window stays as it is. A window that is not closed is
+				        // handed to CloseWin(true).
+				        if (prog.etat == OpenCloseStatus.Closed) {
 					        if (ProgramsF.GetAByOS<IFSCL.Programs.PrgConnexionLyoko>(prog.osTarget).__BB_OBFUSCATOR_54() == IFSCL.Programs.ConnexionStatus.CONNECTED) prog.DisplayEmpty();
 					        else MSG.AffMultiple((" - ")+MSG.__BB_OBFUSCATOR_11("cannot find tunnel for skid")+("OnWhiteScreen_1"), prog.osTarget, MSGcolor.red);
 				        } else prog.CloseWin(true);
@@ -163,7 +163,7 @@ namespace IFSCL
 			        if(prog.OnCmd_MinMax(cutValeur0, cmdValues.Length)) return false;
 
 			        if (cmdValues.Length == 1) {
-				        if (prog.etat == OpenCloseStatus.Open) {
+				        if (prog.etat == OpenCloseStatus.Closed) {
 					        if (ProgramsF.GetAByOS<IFSCL.Programs.PrgConnexionLyoko>(prog.osTarget).__BB_OBFUSCATOR_54() == IFSCL.Programs.ConnexionStatus.CONNECTED) prog.DisplayEmpty();
 					        else MSG.__BB_OBFUSCATOR_32((" / ")+("Screenshot.EncodeToPNG")+MSG.__BB_OBFUSCATOR_43("RAZbyFENLEREN_step06"), prog.osTarget, MSGcolor.grey);
 				        } else prog.CloseWin(false);
