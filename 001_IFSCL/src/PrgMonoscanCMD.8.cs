@@ -225,7 +225,7 @@ namespace IFSCL
                 // every other state a message is printed.
                 if (cmdValues.Length == 0)
                 {
-                    if (programByCode.etat == OpenCloseStatus.Open)
+                    if (programByCode.etat == OpenCloseStatus.Closed)
                     {
                         if (ProgramsF.GetAByOS<Programs.PrgConnexionLyoko>(programByCode.osTarget).__BB_OBFUSCATOR_25() == Programs.ConnexionStatus.DISCONNECTING)
                         {
@@ -442,9 +442,9 @@ namespace IFSCL
                 }
                 if (cmdValues.Length == 1)
                 {
-                    // Only the Closing state takes the first branch. Open and Closed both close
+                    // Only the Closed state takes the first branch. Other states close
                     // the window.
-                    if (programByCode.etat == OpenCloseStatus.Closing)
+                    if (programByCode.etat == OpenCloseStatus.Closed)
                     {
                         if (ProgramsF.GetAByOS<Programs.PrgConnexionLyoko>(programByCode.osTarget).__BB_OBFUSCATOR_50() == Programs.ConnexionStatus.RECONNECTING)
                         {
