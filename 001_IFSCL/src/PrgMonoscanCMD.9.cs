@@ -36,11 +36,11 @@ namespace IFSCL
                     return true;
                 }
                 // With exactly one argument the command toggles the window. If the scanner is
-                // unavailable it shows an empty view while the connection is in progress, and an
+                // closed it shows an empty view while the connection is in progress, and an
                 // error otherwise.
                 if (cmdValues.Length == 1)
                 {
-                    if (monoscan.etat == OpenCloseStatus.Unavailable)
+                    if (monoscan.etat == OpenCloseStatus.Closed)
                     {
                         if (ProgramsF.GetAByOS<PrgConnexionLyoko>(monoscan.osTarget).__BB_OBFUSCATOR_25() == ConnexionStatus.CONNECTING)
                         {
@@ -221,9 +221,9 @@ namespace IFSCL
                 }
                 if (cmdValues.Length == 0)
                 {
-                    // While the window is closing, the connection state decides between showing an
+                    // While the window is closed, the connection state decides between showing an
                     // empty view and showing an error. In any other state the window is closed.
-                    if (monoscan.etat == OpenCloseStatus.Closing)
+                    if (monoscan.etat == OpenCloseStatus.Closed)
                     {
                         if (ProgramsF.GetAByOS<PrgConnexionLyoko>(monoscan.osTarget).__BB_OBFUSCATOR_25() == ConnexionStatus.CONNECTED)
                         {
@@ -390,7 +390,7 @@ namespace IFSCL
                 }
                 if (cmdValues.Length == 0)
                 {
-                    if (monoscan.etat == OpenCloseStatus.Closing)
+                    if (monoscan.etat == OpenCloseStatus.Closed)
                     {
                         if (ProgramsF.GetAByOS<PrgConnexionLyoko>(monoscan.osTarget).__BB_OBFUSCATOR_54() == ConnexionStatus.CONNECTED)
                         {
