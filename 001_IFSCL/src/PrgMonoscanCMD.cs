@@ -37,12 +37,12 @@ namespace IFSCL
                             return true;
                         }
 
-                        // A bare command toggles the window. When it is closing, it either shows
+                        // A bare command toggles the window. When it is closed, it either shows
                         // an empty view if the link is connected, or reports the error. In any
                         // other state it closes the window.
                         if (cmdValues.Length == 0)
                         {
-                            if (prg.etat == OpenCloseStatus.Closing)
+                            if (prg.etat == OpenCloseStatus.Closed)
                             {
                                 // The empty view is only shown while the Lyoko connection of the
                                 // same OS is CONNECTED. Otherwise the message below is sent
@@ -479,9 +479,9 @@ namespace IFSCL
 
                         if (cmdValues.Length == 0)
                         {
-                            // The empty view requires the window Open and the link CONNECTED.
+                            // The empty view requires the window Closed and the link CONNECTED.
                             // Otherwise the window is closed with CloseWin(false).
-                            if (prg.etat == OpenCloseStatus.Open)
+                            if (prg.etat == OpenCloseStatus.Closed)
                             {
                                 if (ProgramsF.GetAByOS<PrgConnexionLyoko>(prg.osTarget).GetStatus() == ConnexionStatus.CONNECTED)
                                 {
