@@ -410,11 +410,11 @@ namespace IFSCL
                 if (superscan.OnCmd_MinMax(cutValeur0, cmdValues.Length)) return false;
 
 
-                // With no arguments, the window opens empty while it is in the Closing state and a
+                // With no arguments, the window opens empty while it is in the Closed state and a
                 // connection is reported. In any other state it is closed.
                 if (cmdValues.Length == 0) // juste la commande
                 {
-                    if (superscan.etat == OpenCloseStatus.Closing)
+                    if (superscan.etat == OpenCloseStatus.Closed)
                     {
                         if (ProgramsF.GetAByOS<PrgConnexionLyoko>(superscan.osTarget).__BB_OBFUSCATOR_54() == ConnexionStatus.CONNECTED)
                         {
