@@ -41,12 +41,12 @@ namespace IFSCL
                     // win over every branch below.
                     if (_prg.OnCmd_MinMax(cutValeur0, cmdValues.Length))
                         return true;
-                    // With no arguments the command acts as a toggle. While the window is opening
+                    // With no arguments the command acts as a toggle. While the window is closed
                     // it shows an empty scan if the Lyoko link is connected, or else a message. In
                     // any other state it closes the window.
                     if (cmdValues.Length == 0)
                     {
-                        if (_prg.etat == OpenCloseStatus.Opening)
+                        if (_prg.etat == OpenCloseStatus.Closed)
                         {
                             if (ProgramsF.GetAByOS<IFSCL.Programs.PrgConnexionLyoko>(_prg.osTarget).GetStatus() == ConnexionStatus.CONNECTED)
                                 _prg.DisplayEmpty();
@@ -232,7 +232,7 @@ namespace IFSCL
                         {
                             // This is the same open/close toggle as the no-argument case of the
                             // first handler.
-                            if (_prg.etat == OpenCloseStatus.Opening)
+                            if (_prg.etat == OpenCloseStatus.Closed)
                             {
                                 if (ProgramsF.GetAByOS<IFSCL.Programs.PrgConnexionLyoko>(_prg.osTarget).GetStatus() == ConnexionStatus.CONNECTED)
                                     _prg.DisplayEmpty();
@@ -412,11 +412,11 @@ namespace IFSCL
                         if (_prg.OnCmd_MinMax(cutValeur0, cmdValues.Length))
                             return false;
                         // A single argument runs the toggle. Here the empty view is shown only
-                        // while the window is closing and the link is disconnecting. In any other
+                        // while the window is closed and the link is disconnecting. In any other
                         // state the window is closed.
                         if (cmdValues.Length == 1)
                         {
-                            if (_prg.etat == OpenCloseStatus.Closing)
+                            if (_prg.etat == OpenCloseStatus.Closed)
                             {
                                 if (ProgramsF.GetAByOS<IFSCL.Programs.PrgConnexionLyoko>(_prg.osTarget).GetStatus() == ConnexionStatus.DISCONNECTING)
                                     _prg.DisplayEmpty();
