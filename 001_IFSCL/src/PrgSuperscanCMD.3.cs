@@ -35,11 +35,11 @@ namespace IFSCL
                 {
                     return(false);
                 }
-                // With no arguments the command toggles the window. Only the Closing state leads
+                // With no arguments the command toggles the window. Only the Closed state leads
                 // to the connection check; every other state closes the window.
                 if (cmdValues.Length == 1)
                 {
-                    if (prgSuperscan.etat == OpenCloseStatus.Closing)
+                    if (prgSuperscan.etat == OpenCloseStatus.Closed)
                     {
                         // The empty display is shown only while the connection reports
                         // DISCONNECTING; in any other connection state a message is printed
@@ -359,10 +359,10 @@ namespace IFSCL
                     return(false);
                 }
                 // The window toggle here runs for a count of zero values. The connection check is
-                // reached only in the PartialySaved state.
+                // reached only in the Closed state.
                 if (cmdValues.Length == 0)
                 {
-                    if (prgSuperscan.etat == OpenCloseStatus.PartialySaved)
+                    if (prgSuperscan.etat == OpenCloseStatus.Closed)
                     {
                         // The empty display appears only while the connection reports
                         // NOT_CONNECTED.
