@@ -29,12 +29,12 @@ public partial class PrgSuperscanCMD
 			{
 				return true;
 			}
-			// A bare command toggles the window. When it is open it shows an empty scan or, while
-			// the Lyoko connection is still connecting, a status line. When it is not open, it
+			// A bare command toggles the window. When it is closed it shows an empty scan or, while
+			// the Lyoko connection is still connecting, a status line. Otherwise it
 			// closes the window.
 			if (cmdValues.Length == 0)
 			{
-				if (scanner.etat == OpenCloseStatus.Open)
+				if (scanner.etat == OpenCloseStatus.Closed)
 				{
 					if (ProgramsF.GetAByOS<PrgConnexionLyoko>(scanner.osTarget).GetStatus() != ConnexionStatus.CONNECTING)
 					{
@@ -201,7 +201,7 @@ public partial class PrgSuperscanCMD
 			}
 			if (cmdValues.Length == 0)
 			{
-				if (scanner.etat == OpenCloseStatus.Opening)
+				if (scanner.etat == OpenCloseStatus.Closed)
 				{
 					if (ProgramsF.GetAByOS<PrgConnexionLyoko>(scanner.osTarget).GetStatus() == ConnexionStatus.CONNECTED)
 					{
@@ -360,7 +360,7 @@ public partial class PrgSuperscanCMD
 			// In this handler the toggle form takes one value rather than none.
 			if (cmdValues.Length == 1)
 			{
-				if (scanner.etat == OpenCloseStatus.Opening)
+				if (scanner.etat == OpenCloseStatus.Closed)
 				{
 					if (ProgramsF.GetAByOS<PrgConnexionLyoko>(scanner.osTarget).GetCurrentStatus() == ConnexionStatus.DISCONNECTING)
 					{
