@@ -29,11 +29,11 @@ namespace IFSCL
 				{
 					return false;
 				}
-				// With no arguments, an opening window shows an empty scan only while the Lyoko
+				// With no arguments, a closed window shows an empty scan only while the Lyoko
 				// connection is DISCONNECTED; in any other state the window is closed.
 				if ((cmdValues.Length == 0))
 				{
-					if ((a_SC.etat == OpenCloseStatus.Opening))
+					if ((a_SC.etat == OpenCloseStatus.Closed))
 					{
 						if ((ProgramsF.GetAByOS<PrgConnexionLyoko>(a_SC.osTarget).GetConnexionCurrentStatus() == ConnexionStatus.DISCONNECTED))
 						{
@@ -213,9 +213,9 @@ namespace IFSCL
 				}
 				if ((cmdValues.Length == 1))
 				{
-					// A closing window shows an empty scan only while the connection is
+					// A closed window shows an empty scan only while the connection is
 					// DISCONNECTING; in any other state the window is closed.
-					if ((a_SC.etat == OpenCloseStatus.Closing))
+					if ((a_SC.etat == OpenCloseStatus.Closed))
 					{
 						if ((ProgramsF.GetAByOS<PrgConnexionLyoko>(a_SC.osTarget).GetConnexionStatus() == ConnexionStatus.DISCONNECTING))
 						{
