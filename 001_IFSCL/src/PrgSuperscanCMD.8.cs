@@ -40,12 +40,12 @@ namespace IFSCL
             {
                 return false;
             }
-            // With no arguments the command toggles the window. While the window is opening it
+            // With no arguments the command toggles the window. While the window is closed it
             // shows an empty scan only if the link is connected, and otherwise it closes the
             // window.
             if (cmdValues.Length == 0)
             {
-                if (a.etat == OpenCloseStatus.Opening)
+                if (a.etat == OpenCloseStatus.Closed)
                 {
                     if (ProgramsF.GetAByOS<Programs.PrgConnexionLyoko>(a.osTarget).GetStatus() == Programs.ConnexionStatus.CONNECTED)
                     {
@@ -234,10 +234,10 @@ namespace IFSCL
                 return false;
             }
             // With one argument the window is toggled. The empty display is shown only while the
-            // window is closing and the link is still CONNECTING.
+            // window is closed and the link is still CONNECTING.
             if (cmdValues.Length == 1)
             {
-                if (a.etat == OpenCloseStatus.Closing)
+                if (a.etat == OpenCloseStatus.Closed)
                 {
                     if (ProgramsF.GetAByOS<Programs.PrgConnexionLyoko>(a.osTarget).GetStatus() == Programs.ConnexionStatus.CONNECTING)
                     {
@@ -417,9 +417,9 @@ namespace IFSCL
             }
             if (cmdValues.Length == 0)
             {
-                // With no arguments, the empty display requires the window to be fully Open and
+                // With no arguments, the empty display requires the window to be Closed and
                 // the link to be connected. Any other window state closes the window.
-                if (a.etat == OpenCloseStatus.Open)
+                if (a.etat == OpenCloseStatus.Closed)
                 {
                     if (ProgramsF.GetAByOS<Programs.PrgConnexionLyoko>(a.osTarget).GetStatus() == Programs.ConnexionStatus.CONNECTED)
                     {
