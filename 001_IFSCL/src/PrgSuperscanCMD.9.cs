@@ -39,7 +39,7 @@ namespace IFSCL
 				if (cmdValues.Length == 0)
 				{
 					//ferme le prog
-					if (p.etat == OpenCloseStatus.Closing)
+					if (p.etat == OpenCloseStatus.Closed)
 					{
 						if (ProgramsF.GetAByOS<PrgConnexionLyoko>(p.osTarget).GetStatus() == ConnexionStatus.NOT_CONNECTED)
 						{
@@ -215,7 +215,7 @@ namespace IFSCL
 				if (cmdValues.Length == 0)
 				{
 					//ferme le prog
-					if (p.etat == OpenCloseStatus.Open)
+					if (p.etat == OpenCloseStatus.Closed)
 					{
 						if (ProgramsF.GetAByOS<PrgConnexionLyoko>(p.osTarget).GetStatus() == ConnexionStatus.AUTHENTICATED)
 						{
@@ -381,7 +381,7 @@ namespace IFSCL
 				if (cmdValues.Length == 0)
 				{
 					//ferme le prog
-					if (p.etat == OpenCloseStatus.Open)
+					if (p.etat == OpenCloseStatus.Closed)
 					{
 						if (ProgramsF.GetAByOS<PrgConnexionLyoko>(p.osTarget).GetStatus() == ConnexionStatus.CONNECTING)
 						{
