@@ -365,11 +365,11 @@ public static bool scp_1(string[] cmdValues, string cutDebut, string cutValeur0,
 					{
 						return false;
 					}
-					// With no arguments, a Closing window reopens empty only in the AFTER
+					// With no arguments, a Closed window reopens empty only in the AFTER
 					// direction. Every other state closes the window.
 					if (cmdValues.Length == 0)
 					{
-						if (prgSuperscan.etat == OpenCloseStatus.Closing)
+						if (prgSuperscan.etat == OpenCloseStatus.Closed)
 						{
 							if (ProgramsF.GetAByOS<PrgConnexionLyoko>(prgSuperscan.osTarget).GetDirection() == ConnexionStatus.AFTER)
 							{
