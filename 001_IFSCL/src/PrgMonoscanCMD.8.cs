@@ -383,10 +383,10 @@ namespace IFSCL
                             {
                                 // The conditions are read left to right and stop at the first true
                                 // one, so the two range tests run before the list is indexed. Only
-                                // cutValeurX1 from 2 up to the list's Count gets through. For
-                                // example, with 5 towers, 2 to 5 pass, while 1, 0 and 6 print the
+                                // cutValeurX1 from 1 up to the list's Count gets through. For
+                                // example, with 5 towers, 1 to 5 pass, while 0 and 6 print the
                                 // orange refusal.
-                                if (cutValeurX1 > VirtualWorld.Territoire.__BB_OBFUSCATOR_57(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !VirtualWorld.Territoire.__BB_OBFUSCATOR_57(cutValeur0).towerList[cutValeurX1 - 1].__BB_OBFUSCATOR_64() || !VirtualWorld.Territoire.__BB_OBFUSCATOR_46(cutValeur0).__BB_OBFUSCATOR_39())
+                                if (cutValeurX1 > VirtualWorld.Territoire.__BB_OBFUSCATOR_57(cutValeur0).towerList.Count || cutValeurX1 < 1 || !VirtualWorld.Territoire.__BB_OBFUSCATOR_57(cutValeur0).towerList[cutValeurX1 - 1].__BB_OBFUSCATOR_64() || !VirtualWorld.Territoire.__BB_OBFUSCATOR_46(cutValeur0).__BB_OBFUSCATOR_39())
                                 {
                                     MSG.__BB_OBFUSCATOR_59("MONTE SUR", programByCode.osTarget, MSGcolor.orange);
                                 }
@@ -611,10 +611,10 @@ namespace IFSCL
                             if (VirtualWorld.Territoire.__BB_OBFUSCATOR_18(cutValeur0, false, false) & cutValeur1_isINT && cutValeur2 == "vmap")
                             {
                                 // As above, the Count and lower-bound tests come before
-                                // towerList[cutValeurX1 - 1], so the index stays within 1 to Count
-                                // - 1. With 4 towers, typed values 2 to 4 are shown and anything
+                                // towerList[cutValeurX1 - 1], so the index stays within 0 to Count
+                                // - 1. With 4 towers, typed values 1 to 4 are shown and anything
                                 // else is refused.
-                                if (cutValeurX1 > VirtualWorld.Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !VirtualWorld.Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].__BB_OBFUSCATOR_64() || !VirtualWorld.Territoire.GetByName(cutValeur0).__BB_OBFUSCATOR_71())
+                                if (cutValeurX1 > VirtualWorld.Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 < 1 || !VirtualWorld.Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].__BB_OBFUSCATOR_64() || !VirtualWorld.Territoire.GetByName(cutValeur0).__BB_OBFUSCATOR_71())
                                 {
                                     MSG.__BB_OBFUSCATOR_59(" ", programByCode.osTarget, MSGcolor.orange);
                                 }
