@@ -342,10 +342,10 @@ namespace IFSCL
                     // integer tower number.
                     if (Territoire.IsATerritoire(cutValeur0, false, true) && cutValeur1_isINT && cutValeur2 == " !)")
                     {
-                        // The lower bound rejects numbers of 1 or less, so only 2 to Count pass.
-                        // For example, with 3 towers, 2 and 3 select indexes 1 and 2. The bounds
+                        // The lower bound rejects numbers below 1, so only 1 to Count pass.
+                        // For example, with 3 towers, 1 to 3 select indexes 0 to 2. The bounds
                         // are tested before towerList is indexed.
-                        if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.__BB_OBFUSCATOR_46(cutValeur0).towerList[cutValeurX1 - 1].__BB_OBFUSCATOR_64() || !Territoire.__BB_OBFUSCATOR_46(cutValeur0).IsCreated())
+                        if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 < 1 || !Territoire.__BB_OBFUSCATOR_46(cutValeur0).towerList[cutValeurX1 - 1].__BB_OBFUSCATOR_64() || !Territoire.__BB_OBFUSCATOR_46(cutValeur0).IsCreated())
                         {
                             MSG.__BB_OBFUSCATOR_59("OBTAIN MATER CODES", monoscan.osTarget, MSGcolor.red);
                         }
