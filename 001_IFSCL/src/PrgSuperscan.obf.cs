@@ -189,10 +189,10 @@ namespace IFSCL
                         // Territory tower numbers are 1-based, so the tower is read at index
                         // cutValeurX1 - 1. The bounds tests come first so the indexing is only
                         // reached once the number is known to be in range, because || stops at the
-                        // first true test. Accepted numbers here run from 2 to towerList.Count.
-                        // For example, with 4 towers, "4" reads towerList[3], while "1", "0" and
+                        // first true test. Accepted numbers here run from 1 to towerList.Count.
+                        // For example, with 4 towers, "4" reads towerList[3], while "0" and
                         // "5" give the message instead.
-                        if (!(cutValeurX1 > Territoire.__BB_OBFUSCATOR_57(cutValeur0).towerList.Count || cutValeurX1 <= 1 || Territoire.__BB_OBFUSCATOR_57(cutValeur0).towerList[cutValeurX1 - 1].__BB_OBFUSCATOR_26() == false || Territoire.GetByName(cutValeur0).__BB_OBFUSCATOR_71() == false))
+                        if (!(cutValeurX1 > Territoire.__BB_OBFUSCATOR_57(cutValeur0).towerList.Count || cutValeurX1 < 1 || Territoire.__BB_OBFUSCATOR_57(cutValeur0).towerList[cutValeurX1 - 1].__BB_OBFUSCATOR_26() == false || Territoire.GetByName(cutValeur0).__BB_OBFUSCATOR_71() == false))
                             superscan.DisplayTower(Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
 
                         else
@@ -557,10 +557,10 @@ namespace IFSCL
                     if (Territoire.__BB_OBFUSCATOR_18(cutValeur0, false, true) && cutValeur1_isINT && cutValeur2 == " has been loaded")
                     {
                         // This follows the same pattern: the bounds tests come before the list
-                        // access. Accepted numbers run from 2 to towerList.Count, and a value of 2
-                        // reads towerList[1]. The tower's own check and the territory's IsCreated
+                        // access. Accepted numbers run from 1 to towerList.Count, and a value of 1
+                        // reads towerList[0]. The tower's own check and the territory's IsCreated
                         // check must also pass before anything is displayed.
-                        if (cutValeurX1 > Territoire.__BB_OBFUSCATOR_57(cutValeur0).towerList.Count || cutValeurX1 <= 1 || Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].__BB_OBFUSCATOR_26() == false || Territoire.__BB_OBFUSCATOR_57(cutValeur0).IsCreated() == false)
+                        if (cutValeurX1 > Territoire.__BB_OBFUSCATOR_57(cutValeur0).towerList.Count || cutValeurX1 < 1 || Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].__BB_OBFUSCATOR_26() == false || Territoire.__BB_OBFUSCATOR_57(cutValeur0).IsCreated() == false)
                             MSG.Aff("notEnoughEnergy", superscan.osTarget, MSGcolor.red);
                         else
                             superscan.DisplayTower(Territoire.__BB_OBFUSCATOR_57(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
