@@ -157,10 +157,10 @@ public partial class PrgSuperscanCMD
 				// the expected keyword. Anything else falls through to the warning below.
 				if (Territoire.HasTerritoire(cutValeur0, false, true) && cutValeur1_isINT && cutValeur2 == "OnCallToActionClicked ")
 				{
-					// The number is one-based: the accepted range is 2 through the tower count, so
-					// with 5 towers "2" to "5" pass and "1" or "6" show an error. The tower must
+					// The number is one-based: the accepted range is 1 through the tower count, so
+					// with 5 towers "1" to "5" pass and "0" or "6" show an error. The tower must
 					// also be available and the territory intact before its ID is displayed.
-					if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.LookupByName(cutValeur0).IsIntact())
+					if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 < 1 || !Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.LookupByName(cutValeur0).IsIntact())
 					{
 						MSG.Aff("onClickConfirmed ", scanner.osTarget, MSGcolor.pink);
 					}
@@ -395,9 +395,9 @@ public partial class PrgSuperscanCMD
 				}
 				if (Territoire.HasTerritoire(cutValeur0, true, false) && cutValeur1_isINT && cutValeur2 == "es")
 				{
-					// The accepted range is 2 through the tower count, and the index is shifted
+					// The accepted range is 1 through the tower count, and the index is shifted
 					// down by one. The tower must be available and the territory active.
-					if (cutValeurX1 > Territoire.LookupByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.LookupByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.FindByName(cutValeur0).IsActive())
+					if (cutValeurX1 > Territoire.LookupByName(cutValeur0).towerList.Count || cutValeurX1 < 1 || !Territoire.LookupByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.FindByName(cutValeur0).IsActive())
 					{
 						MSG.Aff("ch00", scanner.osTarget, MSGcolor.blue);
 					}
