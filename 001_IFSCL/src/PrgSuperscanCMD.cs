@@ -159,7 +159,7 @@ public static bool scp_1(string[] cmdValues, string cutDebut, string cutValeur0,
 							// The range checks run before the list is indexed, so a number above
 							// towerList.Count never reaches towerList[cutValeurX1 - 1]. The tower
 							// number is shifted down by one to form the list index.
-							if (cutValeurX1 <= Territoire.GetByName(cutValeur0).towerList.Count && cutValeurX1 > 1 && Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].HasScanInformation() && Territoire.GetByName(cutValeur0).HasScannedTower())
+							if (cutValeurX1 <= Territoire.GetByName(cutValeur0).towerList.Count && cutValeurX1 >= 1 && Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].HasScanInformation() && Territoire.GetByName(cutValeur0).HasScannedTower())
 							{
 								prgSuperscan.DisplayTower(Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
 							}
@@ -323,7 +323,7 @@ public static bool scp_1(string[] cmdValues, string cutDebut, string cutValeur0,
 						{
 							// The same short-circuit order applies here: the count and lower-bound
 							// tests guard the towerList[cutValeurX1 - 1] lookup that follows them.
-							if (cutValeurX1 <= Territoire.GetByName(cutValeur0).towerList.Count && cutValeurX1 > 1 && Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].HasScanInformation() && Territoire.GetByName(cutValeur0).HasScannedTower())
+							if (cutValeurX1 <= Territoire.GetByName(cutValeur0).towerList.Count && cutValeurX1 >= 1 && Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].HasScanInformation() && Territoire.GetByName(cutValeur0).HasScannedTower())
 							{
 								prgSuperscan.DisplayTower(Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
 							}
