@@ -451,6 +451,23 @@ namespace Game.Tests
             Assert.Equal(OpenCloseStatus.Opening, hack.etat);
         }
 
+        // Issue 66: "monoscan.stop" typed while the towers' scan window is open stops its scan and is taken by the
+        // scan's handler, without the terminal's unknown command error.
+        [Fact]
+        public void ATypedMonoscanStopIsTakenByTheScanWithoutTheUnknownCommandError()
+        {
+            ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan), 1);
+            GameSceneObjects.ConsolesWithPrograms(PupitreType.supercalculateur);
+            var (terminal, graph) = OpenTerminal(OSTarget.SC);
+            PrgMonoscan monoscan = ProgramsF.GetA_SC<PrgMonoscan>();
+            monoscan.installed = true;
+            monoscan.etat = OpenCloseStatus.Open;
+
+            Type(terminal, graph, "monoscan.stop");
+            Assert.True(monoscan.isResearching);
+            Assert.DoesNotContain("unknown command", graph.history.text);
+        }
+
         [Fact]
         public void QuitShutsDownTheConsoleInUse()
         {
