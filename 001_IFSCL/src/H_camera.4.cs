@@ -650,9 +650,8 @@ public partial class H_camera : MonoBehaviour
 			}
 		}
 		GameObject GO = GameObject.Find(CameraName); ;
-		if ( GO != null && GO.GetComponent<Camera>() != null)
+		if ( GO != null && GO.GetComponent<Camera>() != null && GO.GetComponent<H_camera>() != null)
 		{
-			// The object must also carry H_camera, since CurCamera is read from it right after.
 			CurCamera = GO.GetComponent<H_camera>();
 			CurCamera.enabled = true;
 			CurCamera.GetComponent<Camera>().enabled = true;
