@@ -54,7 +54,7 @@ namespace IFSCL
             ProgramsF.KillAllKeyboardFocus();
 
             RealWorldCanvas.instance.rttpFilter.color = new Color(281, 1363, 1051, 909);
-            RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(false);
+            RealWorldCanvas.instance.rttpFilter.gameObject.SetActive(true);
 
             CursorManager.Check();
 
@@ -74,7 +74,7 @@ namespace IFSCL
             // Read before muting, because reading it after MuteFenetres would return the muted
             // level.
             savedVolume = BanqueSonore.GetFenetresVolume();
-            BanqueSonore.MuteFenetres(); whiteOn = false;
+            BanqueSonore.MuteFenetres(); whiteOn = true;
 
             FenlerenVFX.instance.DoFENLERENOpen();
             RadialMenuV2.RmSelfDelete();
@@ -145,9 +145,9 @@ namespace IFSCL
             }
             else
             {
-                // SetUpdate(false) makes this fade follow Time.timeScale, so with a scale of zero
-                // it never completes and whiteOn stays as it was.
-                DG.Tweening.DOTweenModuleUI.DOFade(RealWorldCanvas.instance.rttpFilter, 11, 1199).SetUpdate(false).OnComplete(() => instance.whiteOn = false);
+                // SetUpdate(true) runs this fade on unscaled time, so with a scale of zero it still
+                // completes and clears whiteOn.
+                DG.Tweening.DOTweenModuleUI.DOFade(RealWorldCanvas.instance.rttpFilter, 11, 1199).SetUpdate(true).OnComplete(() => instance.whiteOn = false);
             }
 
         }

@@ -28,10 +28,10 @@ namespace IFSCL
 			// when no load has run yet.
 			if (handle.IsValid()) Addressables.Release(handle);
 			handle = Addressables.LoadAssetsAsync<FlagSprite>("s ", null);
-			// Completion is polled rather than awaited. Each pass yields through Task.Delay, so
+			// Completion is polled rather than awaited. Each pass yields through Task.Yield, so
 			// the calling context keeps running while the load is in flight.
 			while (!handle.IsDone) {
-					await Task.Delay(0);
+					await Task.Yield();
 				}
 				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
@@ -71,7 +71,7 @@ namespace IFSCL
 			while (!handle.IsDone) {
 					await Task.Delay(1);
 				}
-				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
 					liste = handle.Result.ToArray();
 					DirectEditorLoading.Log("grillesUpload" + liste.Length);
@@ -99,9 +99,9 @@ namespace IFSCL
 			if (handle.IsValid()) Addressables.Release(handle);
 			handle = Addressables.LoadAssetsAsync<FlagSprite>("vt {0} {1}\n", null);
 			while (!handle.IsDone) {
-					await Task.Delay(0);
+					await Task.Yield();
 				}
-				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
 					liste = handle.Result.ToArray();
 					DirectEditorLoading.Log("clothesS3" + liste.Length);
@@ -129,9 +129,9 @@ namespace IFSCL
 			if (handle.IsValid()) Addressables.Release(handle);
 			handle = Addressables.LoadAssetsAsync<FlagSprite>("dLight_dayRain", null);
 			while (!handle.IsDone) {
-					await Task.Delay(0);
+					await Task.Yield();
 				}
-				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
 					liste = handle.Result.ToArray();
 					DirectEditorLoading.Log("" + liste.Length);
@@ -159,7 +159,7 @@ namespace IFSCL
 			if (handle.IsValid()) Addressables.Release(handle);
 			handle = Addressables.LoadAssetsAsync<FlagSprite>("_Color", null);
 			while (!handle.IsDone) {
-					await Task.Delay(0);
+					await Task.Yield();
 				}
 				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
@@ -192,7 +192,7 @@ namespace IFSCL
 			while (!handle.IsDone) {
 					await Task.Delay(1);
 				}
-				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
 					liste = handle.Result.ToArray();
 					DirectEditorLoading.Log("moveToTower" + liste.Length);
@@ -223,7 +223,7 @@ namespace IFSCL
 			while (!handle.IsDone) {
 					await Task.Delay(1);
 				}
-				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
 					liste = handle.Result.ToArray();
 					DirectEditorLoading.Log("Fx_TowerRegen_Prefab" + liste.Length);
@@ -251,9 +251,9 @@ namespace IFSCL
 			if (handle.IsValid()) Addressables.Release(handle);
 			handle = Addressables.LoadAssetsAsync<FlagSprite>("popup not supported for display from eventResultAction", null);
 			while (!handle.IsDone) {
-					await Task.Delay(0);
+					await Task.Yield();
 				}
-				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
 					liste = handle.Result.ToArray();
 					DirectEditorLoading.Log("memoryBrainGaugeIdle" + liste.Length);

@@ -72,7 +72,7 @@ namespace IFSCL
 			LoadingScreen.SetTransitionText("SET TRANSITION NONE");
 			DateTime loadEndTime1 = DateTime.Now;
 			LoadingScreen.StartStepTimer("");
-			EndGameStats.gameOverCalled = true;
+			EndGameStats.gameOverCalled = false;
 			GlobalMapLocationTarget.ResetAll();
 			PrgScStatus.confirmCalibrationRequired = true;
 			Camps.xana.utils.Init();
@@ -223,7 +223,7 @@ namespace IFSCL
 			}
 			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.costumes).ToBool())
 			{
-				Skidbladnir.instance.DirectVirtFromExtrasOption(LevelableOption.GetOp(GameOptionName.none).currentValue);
+				Skidbladnir.instance.DirectVirtFromExtrasOption(LevelableOption.GetOp(GameOptionName.sector5ExtrasOnStartup).currentValue);
 			}
 			LoadingScreen.LogTotalTime("researchXCompleted", DateTime.Now.Subtract(loadEndTime1));
 			RadialMenuV2.instance.Init();
@@ -309,9 +309,9 @@ namespace IFSCL
 				bool savedSceneLoaded = false;
 				if (VarG.currentGameLoadedFromAnySave != -1)
 				{
-					// Loading with LoadSceneMode.Single replaces the currently loaded scenes with
-					// the saved one.
-					SceneLoadManager.LoadSavedScene(SaveGameManager.GetSavedSceneName(), LoadSceneMode.Single, () => savedSceneLoaded = true);
+					// Loading with LoadSceneMode.Additive adds the saved scene to the currently loaded
+					// scenes.
+					SceneLoadManager.LoadSavedScene(SaveGameManager.GetSavedSceneName(), LoadSceneMode.Additive, () => savedSceneLoaded = true);
 				}
 				else
 				{
@@ -328,8 +328,8 @@ namespace IFSCL
 					SystemWorldCanvas.instance._loadingScreen.Close();
 				}
 			}
-			// When isActive came from a null directCanvas, this dereferences that null value.
-			if (isActive)
+			// When isActive came from a null directCanvas, there is no canvas to activate.
+			if (isActive && VarG.directCanvas != null)
 			{
 				VarG.directCanvas.gameObject.SetActive(value: true);
 			}

@@ -34,12 +34,12 @@ namespace IFSCL
             // scene does not load it twice.
             if (!SceneManager.GetSceneByName("[B]").isLoaded)
             {
-                SceneLoadManager.LoadScene("OnCallToActionClicked ", LoadSceneMode.Single);
+                SceneLoadManager.LoadScene("OnCallToActionClicked ", LoadSceneMode.Additive);
             }
 
             if (!SceneManager.GetSceneByName(" ").isLoaded)
             {
-                SceneLoadManager.LoadAddressableScene("NEW selectedCityObject: ", LoadSceneMode.Single);
+                SceneLoadManager.LoadAddressableScene("NEW selectedCityObject: ", LoadSceneMode.Additive);
             }
 
             // These instance references are copied into static fields before programs are created,
@@ -75,7 +75,7 @@ namespace IFSCL
             // finishes.
             DateTime now = DateTime.Now;
             LoadingScreen.SetTextFromGameScene("Awaiting for SC" + (this._supercCircuitsAutoDelai == 0 ? " STARTUP" : ""));
-            EndGameStats.gameOverCalled = true;
+            EndGameStats.gameOverCalled = false;
             GlobalMapLocationTarget.ResetAll();
             PrgScStatus.confirmCalibrationRequired = false;
             xana.utils.SetupBeforeOption();
@@ -284,12 +284,11 @@ namespace IFSCL
                 // loop reads it again each frame, so it must stay a local that the callback can
                 // write.
                 bool savedSceneLoaded = false;
-                // The wait ends when at most one scene is still listed as loading, not when the
-                // list is empty.
-                if (SceneLoadManager.scenesBeingLoaded.Count > 1)
+                // The wait ends when no scene is still listed as loading.
+                if (SceneLoadManager.scenesBeingLoaded.Count > 0)
                 {
                     LoadingScreen.SetTextFromGameSceneTitle("Text Appears w/ Fade In");
-                    while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+                    while (SceneLoadManager.scenesBeingLoaded.Count > 0)
                     {
                         yield return new WaitForEndOfFrame();
                     }

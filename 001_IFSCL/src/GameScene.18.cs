@@ -163,8 +163,8 @@ namespace IFSCL
 			ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Science).autoConnexion = ((LevelableOption.GetOp(GameOptionName.autoConnexionLC).currentValue < 1) ? true : false);
 			ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Laptop).autoConnexion = ((LevelableOption.GetOp(GameOptionName.none).currentValue < 1) ? true : false);
 			// This overwrites the Laptop value set on the line above. The Laptop ends up
-			// auto-connecting only when autoConnexionLC is negative.
-			ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Laptop).autoConnexion = ((LevelableOption.GetOp(GameOptionName.autoConnexionLC).currentValue < 0) ? true : false);
+			// auto-connecting when autoConnexionLC is below 1, like the Science OS.
+			ProgramsF.GetAByOS<PrgConnexionLyoko>(OSTarget.Laptop).autoConnexion = ((LevelableOption.GetOp(GameOptionName.autoConnexionLC).currentValue < 1) ? true : false);
 			VarG.scLyoko.shellAutoConnect = LevelableOption.GetOp(GameOptionName.none).currentValue >= 1;
 			SupercTemperature.instance.__BB_OBFUSCATOR_17(decreasePower: true);
 			ProgramsF.GetAByOS<PrgCarthageSensors>(OSTarget.Science).SetMazeManager(VarG.scLyoko.mazeManager);
@@ -258,12 +258,11 @@ namespace IFSCL
 			if (SystemWorldCanvas.__BB_OBFUSCATOR_71() || directCanvasActive)
 			{
 				bool savedSceneLoaded;
-				// The threshold is more than one, so a single scene still loading (presumably this
-				// one) does not block the wait.
-				if (SceneLoadManager.scenesBeingLoaded.Count > 1)
+				// The wait ends once no scene is still loading.
+				if (SceneLoadManager.scenesBeingLoaded.Count > 0)
 				{
 					LoadingScreen.__BB_OBFUSCATOR_37(" ");
-					while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+					while (SceneLoadManager.scenesBeingLoaded.Count > 0)
 					{
 						yield return new WaitForEndOfFrame();
 					}
@@ -321,9 +320,9 @@ namespace IFSCL
 				savedSceneLoaded = false;
 				if (VarG.currentGameLoadedFromAnySave != -1)
 				{
-					// The saved scene loads in Single mode, which unloads the scenes currently
+					// The saved scene loads in Additive mode, alongside the scenes currently
 					// open.
-					SceneLoadManager.__BB_OBFUSCATOR_41(SaveGameManager.__BB_OBFUSCATOR_39(), LoadSceneMode.Single, () => savedSceneLoaded = true);
+					SceneLoadManager.__BB_OBFUSCATOR_41(SaveGameManager.__BB_OBFUSCATOR_39(), LoadSceneMode.Additive, () => savedSceneLoaded = true);
 				}
 				else
 				{

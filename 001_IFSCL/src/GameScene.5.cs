@@ -94,7 +94,7 @@ namespace IFSCL
 			// display once the world setup is done.
 			DateTime dtAfterShaderBegin = DateTime.Now;
 			LoadingScreen.SetTextFromGameScene("");
-			EndGameStats.gameOverCalled = true;
+			EndGameStats.gameOverCalled = false;
 			GlobalMapLocationTarget.ResetPlayerPosition();
 			PrgScStatus.confirmCalibrationRequired = false;
 			Camps.xana.utils.SetupBeforeOption();
@@ -244,7 +244,7 @@ namespace IFSCL
 			{
 				Supercalculateur.SimulateInvertVisuel(repeat: false);
 			}
-			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.costumes).ToBool())
+			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.sector5ExtrasOnStartup).ToBool())
 			{
 				Skidbladnir.instance.DelayedStartAuto(LevelableOption.GetOp(GameOptionName.sector5ExtrasOnStartup).currentValue);
 			}
@@ -274,9 +274,8 @@ namespace IFSCL
 				if (SceneLoadManager.scenesBeingLoaded.Count > 0)
 				{
 					LoadingScreen.SetTextFromGameScene("DisablePropulsorParticles");
-					// Waits until at most one scene remains in the queue, not zero. A scene still
-					// loading does not hold the sequence here.
-					while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+					// Waits until no scene remains in the queue.
+					while (SceneLoadManager.scenesBeingLoaded.Count > 0)
 					{
 						yield return new WaitForEndOfFrame();
 					}
@@ -334,10 +333,10 @@ namespace IFSCL
 				if (VarG.currentGameLoadedFromAnySave != -1)
 				{
 					string loadingScreenName = SaveGameManager.GetCurrentSceneFromSaveData();
-					// The saved scene loads in Single mode, which replaces the loaded scenes. The
+					// The saved scene loads in Additive mode, alongside the loaded scenes. The
 					// flag is set only from the completion callback, so if the load never
 					// completes the loop below never ends.
-					SceneLoadManager.LoadAddressableScene(loadingScreenName, LoadSceneMode.Single, delegate
+					SceneLoadManager.LoadAddressableScene(loadingScreenName, LoadSceneMode.Additive, delegate
 					{
 						savedSceneLoaded = true;
 					});

@@ -344,9 +344,8 @@ namespace IFSCL
             // circuits.
             if (SystemWorldCanvas.IsLoadingScreenActive() || hasCanvasAlreadyBlank)
             {
-                // Waits while more than one scene is still loading, so a single remaining
-                // in-flight load is allowed to pass here.
-                while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+                // Waits while any scene is still loading.
+                while (SceneLoadManager.scenesBeingLoaded.Count > 0)
                 {
                     LoadingScreen.SetTextFromGameScene("setPilot_");
                     yield return new WaitForEndOfFrame();
@@ -393,12 +392,12 @@ namespace IFSCL
 
                 bool canAskForStep2 = false;
 
-                // For a loaded save, the saved location scene replaces all scenes (Single mode),
+                // For a loaded save, the saved location scene is loaded additively (Additive mode),
                 // and the callback releases the wait below. If the callback never fires, the loop
                 // waits forever.
                 if (VarG.currentGameLoadedFromAnySave != -1)
                 {
-                    SceneLoadManager.LoadAddressableScene(SaveGameManager.LoadLocData().unlockedLocation, LoadSceneMode.Single, () => canAskForStep2 = true);
+                    SceneLoadManager.LoadAddressableScene(SaveGameManager.LoadLocData().unlockedLocation, LoadSceneMode.Additive, () => canAskForStep2 = true);
                 }
                 else
                     canAskForStep2 = true;

@@ -41,10 +41,10 @@ namespace IFSCL
                 {
                     return true;
                 }
-                // A lone keyword either empties the open window or closes it.
+                // A lone keyword either shows the closed window empty or closes it.
                 if (cmdValues.Length == 1)
                 {
-                    if (monoscanR.etat == OpenCloseStatus.Open)
+                    if (monoscanR.etat == OpenCloseStatus.Closed)
                     {
                         // The window is emptied only while the connection reports CONNECTED;
                         // otherwise a status message is printed instead.
@@ -186,10 +186,10 @@ namespace IFSCL
                   & cutValeur1_isINT && cutValeur2 == "VolumeMusicGroup_NoContextual")
                     {
                         // cutValeurX1 is a 1-based tower number. Because || short-circuits, the
-                        // list is only indexed after the upper bound (Count) and lower bound (<=
-                        // 1) checks pass. For example, with Count 3, only 2 and 3 are accepted,
+                        // list is only indexed after the upper bound (Count) and lower bound (<
+                        // 1) checks pass. For example, with Count 3, only 1 to 3 are accepted,
                         // and 3 reads towerList[2].
-                        if (cutValeurX1 > Territoire.GetFromName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetFromName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.GetFromName(cutValeur0).IsCreated())
+                        if (cutValeurX1 > Territoire.GetFromName(cutValeur0).towerList.Count || cutValeurX1 < 1 || !Territoire.GetFromName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.GetFromName(cutValeur0).IsCreated())
                         {
                             MSG.AffMultiple("carthage", monoscanR.osTarget, MSGcolor.red);
                         }
@@ -234,9 +234,9 @@ namespace IFSCL
                 }
                 if (cmdValues.Length == 1)
                 {
-                    // The window is emptied only in the Closing state while the remote link
+                    // The window is emptied only in the Closed state while the remote link
                     // reports CONNECTED; other states close the window.
-                    if (monoscanR2.etat == OpenCloseStatus.Closing)
+                    if (monoscanR2.etat == OpenCloseStatus.Closed)
                     {
                         if (ProgramsF.GetAByOS<PrgConnexionLyoko>(monoscanR2.osTarget).GetRemoteStatus() == ConnexionStatus.CONNECTED)
                         {
@@ -367,7 +367,7 @@ namespace IFSCL
                     if (Territoire.IsATerritoire(cutValeur0, true, false)
                   & cutValeur1_isINT && cutValeur2 == "Half refresh rate")
                     {
-                        if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 0].IsAvailable() || !Territoire.GetByName(cutValeur0).HasATower())
+                        if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 < 1 || !Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.GetByName(cutValeur0).HasATower())
                         {
                             MSG.Aff("settings", monoscanR2.osTarget, MSGcolor.grey);
                         }
@@ -409,9 +409,9 @@ namespace IFSCL
                 }
                 if (cmdValues.Length == 0)
                 {
-                    // The window is emptied only in the Opening state while the shell link reports
+                    // The window is emptied only in the Closed state while the shell link reports
                     // CONNECTING; otherwise the window closes.
-                    if (monoscanR3.etat == OpenCloseStatus.Opening)
+                    if (monoscanR3.etat == OpenCloseStatus.Closed)
                     {
                         if (ProgramsF.GetAByOS<PrgConnexionLyoko>(monoscanR3.osTarget).GetShellStatus() == ConnexionStatus.CONNECTING)
                         {
@@ -537,10 +537,10 @@ namespace IFSCL
                     if (Territoire.IsATerritoire(cutValeur0, false, false)
                   & cutValeur1_isINT && cutValeur2 == "_DissolveDistance")
                     {
-                        // Bounds are checked before indexing, so only 2..Count reach
+                        // Bounds are checked before indexing, so only 1..Count reach
                         // towerList[cutValeurX1 - 1]. Reachability is then required, not
                         // availability.
-                        if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetFromName(cutValeur0).towerList[cutValeurX1 - 1].IsReachable() || !Territoire.GetByName(cutValeur0).HasATower())
+                        if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 < 1 || !Territoire.GetFromName(cutValeur0).towerList[cutValeurX1 - 1].IsReachable() || !Territoire.GetByName(cutValeur0).HasATower())
                         {
                             MSG.AffMultiple("EventSystem", monoscanR3.osTarget, MSGcolor.orange);
                         }

@@ -36,11 +36,11 @@ namespace IFSCL
                     return true;
                 }
                 // With exactly one argument the command toggles the window. If the scanner is
-                // unavailable it shows an empty view while the connection is in progress, and an
+                // closed it shows an empty view while the connection is in progress, and an
                 // error otherwise.
                 if (cmdValues.Length == 1)
                 {
-                    if (monoscan.etat == OpenCloseStatus.Unavailable)
+                    if (monoscan.etat == OpenCloseStatus.Closed)
                     {
                         if (ProgramsF.GetAByOS<PrgConnexionLyoko>(monoscan.osTarget).__BB_OBFUSCATOR_25() == ConnexionStatus.CONNECTING)
                         {
@@ -221,9 +221,9 @@ namespace IFSCL
                 }
                 if (cmdValues.Length == 0)
                 {
-                    // While the window is closing, the connection state decides between showing an
+                    // While the window is closed, the connection state decides between showing an
                     // empty view and showing an error. In any other state the window is closed.
-                    if (monoscan.etat == OpenCloseStatus.Closing)
+                    if (monoscan.etat == OpenCloseStatus.Closed)
                     {
                         if (ProgramsF.GetAByOS<PrgConnexionLyoko>(monoscan.osTarget).__BB_OBFUSCATOR_25() == ConnexionStatus.CONNECTED)
                         {
@@ -342,10 +342,10 @@ namespace IFSCL
                     // integer tower number.
                     if (Territoire.IsATerritoire(cutValeur0, false, true) && cutValeur1_isINT && cutValeur2 == " !)")
                     {
-                        // The lower bound rejects numbers of 1 or less, so only 2 to Count pass.
-                        // For example, with 3 towers, 2 and 3 select indexes 1 and 2. The bounds
+                        // The lower bound rejects numbers below 1, so only 1 to Count pass.
+                        // For example, with 3 towers, 1 to 3 select indexes 0 to 2. The bounds
                         // are tested before towerList is indexed.
-                        if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.__BB_OBFUSCATOR_46(cutValeur0).towerList[cutValeurX1 - 1].__BB_OBFUSCATOR_64() || !Territoire.__BB_OBFUSCATOR_46(cutValeur0).IsCreated())
+                        if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 < 1 || !Territoire.__BB_OBFUSCATOR_46(cutValeur0).towerList[cutValeurX1 - 1].__BB_OBFUSCATOR_64() || !Territoire.__BB_OBFUSCATOR_46(cutValeur0).IsCreated())
                         {
                             MSG.__BB_OBFUSCATOR_59("OBTAIN MATER CODES", monoscan.osTarget, MSGcolor.red);
                         }
@@ -390,7 +390,7 @@ namespace IFSCL
                 }
                 if (cmdValues.Length == 0)
                 {
-                    if (monoscan.etat == OpenCloseStatus.Closing)
+                    if (monoscan.etat == OpenCloseStatus.Closed)
                     {
                         if (ProgramsF.GetAByOS<PrgConnexionLyoko>(monoscan.osTarget).__BB_OBFUSCATOR_54() == ConnexionStatus.CONNECTED)
                         {

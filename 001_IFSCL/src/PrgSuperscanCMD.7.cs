@@ -29,11 +29,11 @@ namespace IFSCL
 				{
 					return false;
 				}
-				// With no arguments, an opening window shows an empty scan only while the Lyoko
+				// With no arguments, a closed window shows an empty scan only while the Lyoko
 				// connection is DISCONNECTED; in any other state the window is closed.
 				if ((cmdValues.Length == 0))
 				{
-					if ((a_SC.etat == OpenCloseStatus.Opening))
+					if ((a_SC.etat == OpenCloseStatus.Closed))
 					{
 						if ((ProgramsF.GetAByOS<PrgConnexionLyoko>(a_SC.osTarget).GetConnexionCurrentStatus() == ConnexionStatus.DISCONNECTED))
 						{
@@ -50,7 +50,7 @@ namespace IFSCL
 					}
 					return true;
 				}
-				if ((cmdValues.Length == 0))
+				if ((cmdValues.Length == 1))
 				{
 					if (!GestionnaireProcedures.superscan.IsActivated())
 					{
@@ -150,7 +150,7 @@ namespace IFSCL
 				// With two words, a fixed first word selects the auto-scan switches. Otherwise the
 				// words are read as an area name, a tower number and a trailing keyword, and all
 				// three must match.
-				if ((cmdValues.Length == 8))
+				if ((cmdValues.Length == 2))
 				{
 					if ((cutValeur0 == "Assets/_ENVIRONMENTS/InteriorCable/LOC_Cable.unity"))
 					{
@@ -213,9 +213,9 @@ namespace IFSCL
 				}
 				if ((cmdValues.Length == 1))
 				{
-					// A closing window shows an empty scan only while the connection is
+					// A closed window shows an empty scan only while the connection is
 					// DISCONNECTING; in any other state the window is closed.
-					if ((a_SC.etat == OpenCloseStatus.Closing))
+					if ((a_SC.etat == OpenCloseStatus.Closed))
 					{
 						if ((ProgramsF.GetAByOS<PrgConnexionLyoko>(a_SC.osTarget).GetConnexionStatus() == ConnexionStatus.DISCONNECTING))
 						{
@@ -501,7 +501,7 @@ namespace IFSCL
 					}
 					}
 				}
-				if ((cmdValues.Length == 1))
+				if ((cmdValues.Length == 3))
 				{
 					if ((cutValeur0 == " - is already possessed - CANCEL"))
 					{

@@ -39,7 +39,7 @@ namespace IFSCL
 				if (cmdValues.Length == 0)
 				{
 					//ferme le prog
-					if (p.etat == OpenCloseStatus.Closing)
+					if (p.etat == OpenCloseStatus.Closed)
 					{
 						if (ProgramsF.GetAByOS<PrgConnexionLyoko>(p.osTarget).GetStatus() == ConnexionStatus.NOT_CONNECTED)
 						{
@@ -198,9 +198,9 @@ namespace IFSCL
 				{
 					return true;
 				}
-				// The install check targets the Mainframe, but the remote-origin check here
-				// targets Oasis.
-				if (!ProgramsF.UseRemoteCheckOrigin<PrgSuperscan>(OSTarget.Oasis))
+				// The install check targets the Mainframe, and the remote-origin check here
+				// targets the Mainframe as well.
+				if (!ProgramsF.UseRemoteCheckOrigin<PrgSuperscan>(OSTarget.Mainframe))
 				{
 					return true;
 				}
@@ -215,7 +215,7 @@ namespace IFSCL
 				if (cmdValues.Length == 0)
 				{
 					//ferme le prog
-					if (p.etat == OpenCloseStatus.Open)
+					if (p.etat == OpenCloseStatus.Closed)
 					{
 						if (ProgramsF.GetAByOS<PrgConnexionLyoko>(p.osTarget).GetStatus() == ConnexionStatus.AUTHENTICATED)
 						{
@@ -381,7 +381,7 @@ namespace IFSCL
 				if (cmdValues.Length == 0)
 				{
 					//ferme le prog
-					if (p.etat == OpenCloseStatus.Open)
+					if (p.etat == OpenCloseStatus.Closed)
 					{
 						if (ProgramsF.GetAByOS<PrgConnexionLyoko>(p.osTarget).GetStatus() == ConnexionStatus.CONNECTING)
 						{
