@@ -25,6 +25,7 @@ namespace Game.Tests
             p.infos = ScriptableObject.CreateInstance<PupitreInfos>();
             p.infos.osTarget = os;
             p.infos.pType = type;
+            p.infos.startUpSound = new AudioClip { name = "startUpSound" }; // the sound that its boot plays
             p.shutdownOverlay = Child<Image>(go, "ShutdownOverlay");
             p.canvas = Child<Canvas>(go, "Canvas");
             p.canvas.gameObject.AddComponent<CanvasScaler>();
@@ -61,7 +62,7 @@ namespace Game.Tests
             Console<PupitreCa>(OSTarget.CA, PupitreType.carthage).SetStatus(BootStatus.booted);
             Console<PupitrePc>(OSTarget.PC_J, PupitreType.pcJeremie);
             new GameObject("FenlerenCore").AddComponent<FenlerenCore>();
-            ProgramsTests.HoldWindow<FTerminalPrefab>(typeof(PrgTerminal), 0, g => { g.inputField.characterLimit = 35; g.gameObject.AddComponent<Animator>(); });
+            ProgramsTests.HoldWindow<FTerminalPrefab>(typeof(PrgTerminal), 0, g => { g.inputField.characterLimit = 35; g.gameObject.AddComponent<Animator>(); g.adn.AddComponent<Animator>(); });
         }
 
         /// <summary>The consoles, then every program created on them by the game's lister (ProgramsF.CreateAll); the player sits at the console named.</summary>
@@ -251,11 +252,12 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>The launcher's preload of the lists that the game's start gives out: the items, video diaries and research subjects, and the string values that it sets (the lab's door code, the code rules' texts).</summary>
+        /// <summary>The launcher's preload of the lists that the game's start gives out: the items, video diaries and research subjects, and the string values that it sets (the lab's door code, the code rules' texts); and of the objectives, whose challenges the game's loop checks.</summary>
         public static void StartData()
         {
             foreach (var load in new System.Func<UnityEngine.Events.UnityAction, System.Threading.Tasks.Task>[] { IFSCL.RealWorld.Inventory.InventoryItem.Task_LOAD, VideoDiaryFile.Task_LOAD, ResearchSubject.LoadResearchSubjects, StringValue.Task_LOAD })
                 Preload(load);
+            GameObjectiveList.PRE_LOAD();
         }
     }
 
@@ -1744,6 +1746,7 @@ namespace Game.Tests
                 new GameObject("Gardien").AddComponent<IFSCL.VirtualWorld.GardienFonctions>();
                 foreach (string name in new[] { "navskidP", "navskidR", "navskidY", "navskidS" }) new GameObject(name).AddComponent<IFSCL.Skid.Navskid>().nom = name;
                 PauseMenuTests.Make<CameraBrain>("CameraBrain").realCameraType = RealCameraType.pupitre;
+                PauseMenuTests.Make<PupitreSideScreens>("PupitreSideScreens"); // and the lab's side screens, whose energy bar the loop fills
             });
             PrgTerminal terminal = ProgramsF.GetA_SC<PrgTerminal>();
 

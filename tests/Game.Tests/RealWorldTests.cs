@@ -209,6 +209,7 @@ namespace Game.Tests
             infos.pType = PupitreType.laptop;
             infos.osTarget = OSTarget.LP;
             infos.startUpBar = bar;
+            infos.startUpSound = new AudioClip { name = "startUpSound" }; // and the sound that its boot plays
 
             var go = new GameObject("PupitreLp");
             go.SetActive(false);
