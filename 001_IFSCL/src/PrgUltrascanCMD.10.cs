@@ -139,7 +139,7 @@ namespace IFSCL
 
         /// <summary>
         /// Same command flow as OnCmdTyped, for a different pair of prefixes and other argument
-        /// counts. Here the bare prompt is one value, the territory form is zero values, and there
+        /// counts. Here the bare prompt is one value, the territory form is two values, and there
         /// is no faction switch.
         /// </summary>
         public static bool OnCmdTypedSecond(string[] cmdValues, string cutDebut, string cutValeur0, bool cutValeur1_isINT, int cutValeurX1, string cutValeur2)
@@ -169,7 +169,7 @@ namespace IFSCL
                     return true;
                 }
                 //#####################      Interactions[index] + valeur      ########################
-                else if (cmdValues.Length == 0)
+                else if (cmdValues.Length == 2)
                 {
                     // The territory form needs a known territory name, an integer second value and
                     // a fixed third token. Anything else falls through to the orange message.
@@ -220,7 +220,7 @@ namespace IFSCL
                     // by the other two handlers.
                     if (pc.etat == OpenCloseStatus.Opening)
                     {
-                        if (ProgramsF.GetAByOS<PrgConnexionLyoko>(pc.osTarget).GetStatus() == ConnexionStatus.DISCONNECTING) pc.DisplayEmpty();
+                        if (ProgramsF.GetAByOS<PrgConnexionLyoko>(pc.osTarget).GetStatus() == ConnexionStatus.CONNECTED) pc.DisplayEmpty();
                         else MSG.AffMultiple(MSG.GetWord("autosps") + MSG.GetWord("noTowerSelected") + "overvehicule", pc.osTarget, MSGcolor.white);
                     }
                     else pc.CloseWin(false);
@@ -286,11 +286,11 @@ namespace IFSCL
                             {
                                 if (Pupitre.GetCurrentlyUsedOS() == OSTarget.CODE)
                                 {
-                                    // The null test calls GetScannedTower(false), but the tower
-                                    // handed to the inhibitor comes from GetScannedTower(true), a
-                                    // separate call. The two calls are not guaranteed to return
-                                    // the same object.
-                                    if (pc.GetScannedTower(false) != null) ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.CODE).SetTowerAndExecute(pc.GetScannedTower(true));
+                                    // The scanned tower is fetched once with GetScannedTower(false),
+                                    // and the same object is tested for null and handed to the
+                                    // inhibitor.
+                                    var scannedTower = pc.GetScannedTower(false);
+                                    if (scannedTower != null) ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.CODE).SetTowerAndExecute(scannedTower);
                                     else MSG.Aff("widowbird", pc.osTarget, MSGcolor.yellow);
                                 }
                                 else MSG.AffSentence("[PROGRAM]", pc.osTarget, MSGcolor.red);
