@@ -335,7 +335,7 @@ namespace IFSCL
 						// The bounds are tested before towerList is indexed, so an out-of-range
 						// number ends at the message below instead of throwing. The number is
 						// 1-based, so it is reduced by one for the index.
-						if (cutValeurX1 <= Territoire.Find(cutValeur0).towerList.Count && cutValeurX1 > 1 && Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() == true && Territoire.Find(cutValeur0).IsDiscovered() == true)
+						if (cutValeurX1 <= Territoire.Find(cutValeur0).towerList.Count && cutValeurX1 > 0 && Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() == true && Territoire.Find(cutValeur0).IsDiscovered() == true)
 						{
 							prgMastercom.DisplayTower(Territoire.Find(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
 						}
