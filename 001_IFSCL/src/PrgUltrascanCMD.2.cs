@@ -178,7 +178,7 @@ public partial class PrgUltrascanCMD
 				{
 					return true;
 				}
-				if (Pupitre.GetCurrentlyUsedOS() == OSTarget.OSJeremy && !ProgramsF.GetA_SC<PrgUltrascan>().installed)
+				if (Pupitre.GetCurrentlyUsedOS() == OSTarget.OS_SC && !ProgramsF.GetA_SC<PrgUltrascan>().installed)
 				{
 					return true;
 				}
@@ -317,9 +317,9 @@ public partial class PrgUltrascanCMD
 				{
 					return true;
 				}
-				// On OS_SC, a missing install returns false here, while the OS check above returns
+				// On OSJeremy, a missing install returns false here, while the OS check above returns
 				// true.
-				if (Pupitre.GetCurrentlyUsedOS() == OSTarget.OS_SC
+				if (Pupitre.GetCurrentlyUsedOS() == OSTarget.OSJeremy
 					&& !ProgramsF.GetA_SC<PrgUltrascan>().installed) { return false; }
 				PrgUltrascan prgUltrascan = ProgramsF.GetA_SC<PrgUltrascan>();
 				if (prgUltrascan.OnCmd_MinMax(cutValeur0, cmdValues.Length))
