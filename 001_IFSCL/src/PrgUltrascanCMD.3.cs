@@ -115,7 +115,7 @@ namespace IFSCL {
 						// before towerList is indexed, so an out-of-range number never reaches the
 						// indexer. The number is 1-based: with 4 towers, 4 reads towerList[3] and
 						// 5 is rejected.
-						if (cutValeurX1 > VirtualWorld.Territoire.GetByName (cutValeur0).towerList.Count || cutValeurX1 <= 1 || VirtualWorld.Territoire.TryGetByName (cutValeur0).towerList [cutValeurX1 - 1].IsProtegee () == false || VirtualWorld.Territoire.TryGetByName (cutValeur0).TPIsOver () == false) {
+						if (cutValeurX1 > VirtualWorld.Territoire.GetByName (cutValeur0).towerList.Count || cutValeurX1 < 1 || VirtualWorld.Territoire.TryGetByName (cutValeur0).towerList [cutValeurX1 - 1].IsProtegee () == false || VirtualWorld.Territoire.TryGetByName (cutValeur0).TPIsOver () == false) {
 							MSG.Aff ("impoDiffvirtInProgress", a.osTarget, MSGcolor.cyan);
 						} else {
 							// Reached only when the tower is in range, protected, and the sector's
@@ -141,9 +141,9 @@ namespace IFSCL {
 				if (RealWorld.Pupitre.GetCurrentlyUsedOS () != OSTarget.REAL && !RealWorld.Pupitre.GetCurrentlyUsed ().GetProgramFRP<Programs.PrgUltrascan> ().installed) {
 					return true;
 				}
-				// This second install check applies on the virtual OS, after the non-real check
+				// This second install check applies on the real OS, after the non-real check
 				// above.
-				if (RealWorld.Pupitre.GetCurrentlyUsedOS () == OSTarget.VIRTUAL && !ProgramsF.GetA_SC<Programs.PrgUltrascan> ().installed) {
+				if (RealWorld.Pupitre.GetCurrentlyUsedOS () == OSTarget.REAL && !ProgramsF.GetA_SC<Programs.PrgUltrascan> ().installed) {
 					return true;
 				}
 				Programs.PrgUltrascan a = ProgramsF.GetA_SC<Programs.PrgUltrascan> ();
@@ -235,7 +235,7 @@ namespace IFSCL {
 					if (VirtualWorld.Territoire.ExisteTerritoire (cutValeur0, true, false) && cutValeur1_isINT && cutValeur2 == "") {
 						// The bounds tests again come before the indexer. This case accepts the
 						// command only when the third value is an empty string.
-						if (cutValeurX1 > VirtualWorld.Territoire.TryGetByName (cutValeur0).towerList.Count || cutValeurX1 <= 1 || VirtualWorld.Territoire.TryGetByName (cutValeur0).towerList [cutValeurX1 - 1].IsProtegee () == false || VirtualWorld.Territoire.GetByName (cutValeur0).TPIsOver () == false) {
+						if (cutValeurX1 > VirtualWorld.Territoire.TryGetByName (cutValeur0).towerList.Count || cutValeurX1 < 1 || VirtualWorld.Territoire.TryGetByName (cutValeur0).towerList [cutValeurX1 - 1].IsProtegee () == false || VirtualWorld.Territoire.GetByName (cutValeur0).TPIsOver () == false) {
 							MSG.Aff (" started", a.osTarget, MSGcolor.blue);
 						} else {
 							a.DisplayTower (VirtualWorld.Territoire.TryGetByName (cutValeur0).towerList [cutValeurX1 - 1].inUniverseID);
@@ -352,7 +352,7 @@ namespace IFSCL {
 					if (VirtualWorld.Territoire.ExisteTerritoire (cutValeur0, true, false) && cutValeur1_isINT && cutValeur2 == "loop, nestedLg references its parent in its own nestedLg") {
 						// The same 1-based bounds order protects the indexer. This branch returns
 						// true whether a tower was shown or not.
-						if (cutValeurX1 > VirtualWorld.Territoire.GetByName (cutValeur0).towerList.Count || cutValeurX1 <= 1 || VirtualWorld.Territoire.TryGetByName (cutValeur0).towerList [cutValeurX1 - 1].IsProtegee () == false || VirtualWorld.Territoire.GetByName (cutValeur0).TPIsOver () == false) {
+						if (cutValeurX1 > VirtualWorld.Territoire.GetByName (cutValeur0).towerList.Count || cutValeurX1 < 1 || VirtualWorld.Territoire.TryGetByName (cutValeur0).towerList [cutValeurX1 - 1].IsProtegee () == false || VirtualWorld.Territoire.GetByName (cutValeur0).TPIsOver () == false) {
 							MSG.Aff ("telephone", a.osTarget, MSGcolor.yellow);
 						} else {
 							a.DisplayTower (VirtualWorld.Territoire.TryGetByName (cutValeur0).towerList [cutValeurX1 - 1].inUniverseID);
