@@ -412,9 +412,9 @@ namespace IFSCL
                             case "":
                                 if (Pupitre.GetCurrentlyUsedOS() == OSTarget.Laboratoire)
                                 {
-                                    // The null test uses GetScannedTower(false), but the display
-                                    // receives GetScannedTower(true).
-                                    if (prgUltrascan.GetScannedTower(false) != null)
+                                    // The null test and the display both use
+                                    // GetScannedTower(true).
+                                    if (prgUltrascan.GetScannedTower(true) != null)
                                         ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.Skidbladnir).DisplayTowerStatus(prgUltrascan.GetScannedTower(true));
                                     else
                                         MSG.Aff("plovercrest", prgUltrascan.osTarget, MSGcolor.yellow);
