@@ -33,12 +33,12 @@ namespace IFSCL
                 {
                     return false;
                 }
-                // A bare command toggles the window. When it is Opened, it shows an empty scan
+                // A bare command toggles the window. When it is Closed, it shows an empty scan
                 // only while the Lyoko connection on its target OS is CONNECTED, and otherwise
                 // prints a message. In any other state it closes.
                 if (cmdValues.Length == 1)
                 {
-                    if (pUltrascan.etat == OpenCloseStatus.Opened)
+                    if (pUltrascan.etat == OpenCloseStatus.Closed)
                     {
                         if (ProgramsF.GetAByOS<PrgConnexionLyoko>(pUltrascan.osTarget).GetStatus() == ConnexionStatus.CONNECTED)
                         {
@@ -151,10 +151,10 @@ namespace IFSCL
                         if (Territoire.IsATerritoire(cutValeur0, false, true) && cutValeur1_isINT && cutValeur2 == "Title")
                         {
                             // Bounds come before indexing, so the list is never read past its end.
-                            // With "> 1", only numbers from 2 to towerList.Count pass; for Count
+                            // With "> 0", only numbers from 1 to towerList.Count pass; for Count
                             // 4, "3" picks towerList[2]. The territory must also be effective, or
                             // the error message below is shown.
-                            if (cutValeurX1 <= Territoire.GetByName(cutValeur0).towerList.Count && cutValeurX1 > 1 && Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() && Territoire.GetByName(cutValeur0).IsEffective())
+                            if (cutValeurX1 <= Territoire.GetByName(cutValeur0).towerList.Count && cutValeurX1 > 0 && Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() && Territoire.GetByName(cutValeur0).IsEffective())
                             {
                                 pUltrascan.DisplayTower(Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
                                 return false;
