@@ -146,11 +146,11 @@ namespace IFSCL
                     {
                         // The index is 1-based and indexed as towerList[cutValeurX1 - 1]. The
                         // upper bound check runs first, and the `||` short-circuit keeps the list
-                        // access in range. Because `<= 1` is rejected, index 1 is refused. For
-                        // example, with 5 towers only 2..5 reach the list. The tower must also be
+                        // access in range. Because `< 1` is rejected, index 0 is refused. For
+                        // example, with 5 towers only 1..5 reach the list. The tower must also be
                         // usable and the region revealed.
                         if (cutValeurX1 > Territoire.LookupByName(cutValeur0).towerList.Count || 
-                            cutValeurX1 <= 1 || 
+                            cutValeurX1 < 1 || 
                             !Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsUsable() ||
                             !Territoire.LookupByName(cutValeur0).IsRevealed())
                             MSG.Aff("AfterSceneLoad ENDED in ", refPrgUltrascan.osTarget, MSGcolor.cyan);
@@ -401,7 +401,7 @@ namespace IFSCL
                 else if (cmdValues.Length == 7)
                 {
                     // The seven-token form applies the same 1-based index rule as OnCmdCrd,
-                    // rejecting anything at or below 1 and above the list count. It requires the
+                    // rejecting anything below 1 and above the list count. It requires the
                     // tower to be active and the region created, and looks the region up through
                     // FindByName and LookupByName.
                     if (Territoire.IsKnownTerritoire(cutValeur0, false, false) &&
@@ -409,7 +409,7 @@ namespace IFSCL
                         cutValeur2 == Static._var_1274_)
                     {
                         if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || 
-                            cutValeurX1 <= 1 || 
+                            cutValeurX1 < 1 || 
                             !Territoire.LookupByName(cutValeur0).towerList[cutValeurX1 - 1].IsActive() ||
                             !Territoire.FindByName(cutValeur0).IsCreated())
                             MSG.Aff(".json", refPrgUltrascan.osTarget, MSGcolor.yellow);
