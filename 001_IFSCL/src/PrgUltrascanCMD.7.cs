@@ -318,7 +318,7 @@ namespace IFSCL
                                 var fzc = a.GetScannedTower(true);
                                 if (fzc)
                                 {
-                                    ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.two).SetFake(a.GetScannedTower(false));
+                                    ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.two).SetFake(fzc);
                                 }
                                 else
                                 {
