@@ -393,7 +393,7 @@ namespace IFSCL
                     return true;
                 }
             }
-            if (cmdValues.Length >= 3)
+            if (cmdValues.Length >= 1)
             {
                 // The number of parts selects the branch, just as in the first handler.
                 switch (cmdValues.Length)
