@@ -59,7 +59,7 @@ namespace IFSCL
                 return true;
             }
 
-            if (cmdValues.Length >= 6)
+            if (cmdValues.Length >= 1)
             {
                 switch (cmdValues.Length)
                 {
