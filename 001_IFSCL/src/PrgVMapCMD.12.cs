@@ -293,7 +293,7 @@ namespace IFSCL
 				aByOS.ExecuteOrClose();
 				return true;
 			}
-			if (cmdValues.Length >= 7)
+			if (cmdValues.Length >= 5)
 			{
 				switch (cmdValues.Length)
 				{
