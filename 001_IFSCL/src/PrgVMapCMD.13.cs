@@ -70,7 +70,7 @@ namespace IFSCL
 				aByOS_VMap.ExecuteOrClose();
 				return false;
 			}
-			else if (cmdValues.Length >= 8)
+			else if (cmdValues.Length >= 3)
 			{
 				switch (cmdValues.Length)
 				{
@@ -256,9 +256,9 @@ namespace IFSCL
 					}
 					else if (Territoire.IsATerritoire(cutValeur0, true, false) && cutValeur1_isINT)
 					{
-						// Accepts a tower number from 2 up to towerList.Count. With 5 towers, 2–5
-						// are accepted, while 1, 0 and 6 print an error.
-						if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 1)
+						// Accepts a tower number from 1 up to towerList.Count. With 5 towers, 1–5
+						// are accepted, while 0 and 6 print an error.
+						if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 0)
 						{
 							MSG.Aff("H_camera_holder", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 						}
