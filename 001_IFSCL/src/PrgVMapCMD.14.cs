@@ -74,7 +74,7 @@ namespace IFSCL
 
 			// The argument count selects the branch below. Each case reads only as many tokens as
 			// it expects.
-			if (cmdValues.Length >= 8)
+			if (cmdValues.Length >= 4)
             {
 				int switchTreeCount = cmdValues.Length;
 				switch (switchTreeCount)
@@ -393,7 +393,7 @@ namespace IFSCL
 
 
 
-			if (cmdValues.Length >= 8)
+			if (cmdValues.Length >= 3)
 			{
 				int switchTreeCount = cmdValues.Length;
 				switch (switchTreeCount)
