@@ -51,7 +51,7 @@ namespace IFSCL
                 vmap.ExecuteOrClose();
                 return true;
             }
-            if (cmdValues.Length >= 5)
+            if (cmdValues.Length >= 4)
             {
                 int num = cmdValues.Length;
                 switch (num)
@@ -320,7 +320,7 @@ namespace IFSCL
                 vmap.ExecuteOrClose();
                 return false;
             }
-            if (cmdValues.Length >= 8)
+            if (cmdValues.Length >= 1)
             {
                 int num = cmdValues.Length;
                 switch (num)
@@ -338,10 +338,10 @@ namespace IFSCL
                         }
                         if ((cutValeur0 == "gaugeFillSpeed is at 0") || (cutValeur0 == "arena"))
                         {
-                            // Locating the vehicle requires a not-created or in-creation build
+                            // Locating the vehicle requires a built or in-creation build
                             // status plus IsMater; any other status falls through to the generic
                             // name checks below.
-                            if ((VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.notCreated) || (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.inCreation))
+                            if ((VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.built) || (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.inCreation))
                             {
                                 if (VarG.skidbladnir.IsMater())
                                 {
