@@ -283,7 +283,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                         return (false);
                     }
                     if ((cutValeur0 == "indispo" || cutValeur0 == " (is in midAirParalysis!)"))  {
-                        if ((VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.notCreated || VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.notCreated))  {
+                        if ((VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.created || VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.inCreation))  {
                             if ((VarG.skidbladnir.IsMater()))  {
                                 vmap.StartResearch(CRDManager.C("popCardShow", false));
                             }
