@@ -373,9 +373,9 @@ namespace IFSCL
 			{
 				return false;
 			}
-			// An empty value array toggles the map. Before that, the devirtualisation lock is
+			// A bare command toggles the map. Before that, the devirtualisation lock is
 			// checked, and when it holds, the toggle is refused.
-			if (cmdValues.Length == 0)
+			if (cmdValues.Length == 2)
 			{
 				if (a.IsOpen(true) && StoryConstantList.GetByEnum(StoryConstantType.devirtLwAlertLocked).IsUnlockedByStoryAdvancement())
 				{
