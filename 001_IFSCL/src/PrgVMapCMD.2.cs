@@ -227,9 +227,9 @@ namespace IFSCL
 					{
 						
 						// The tower number is checked against the territory's tower count. Values
-						// above the count or at most 1 are refused. With 5 towers, only 2 to 5 are
+						// above the count or at most 0 are refused. With 5 towers, 1 to 5 are
 						// located.
-						if (cutValeurX1 > Territoire.GetByName (cutValeur0).towerList.Count || cutValeurX1 <= 1)
+						if (cutValeurX1 > Territoire.GetByName (cutValeur0).towerList.Count || cutValeurX1 <= 0)
 							MSG.AffMultiple ("tv " + cutValeur0 + " (end bday)" + " - 1 it", Pupitre.GetCurrentlyUsedOS (), MSGcolor.orange);
 						else
 						{
