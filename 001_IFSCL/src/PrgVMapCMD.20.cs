@@ -95,11 +95,11 @@ namespace IFSCL
               {
                 // The multi-argument forms are dispatched on the token count. When the count check
                 // fails, the command still returns true without doing anything.
-                bool flag12 = cmdValues.Length >= 6;
+                bool flag12 = cmdValues.Length >= 2;
                 bool flag13 = flag12;
                 if (flag13)
                 {
-                  switch (cmdValues.Length)
+                  switch (cmdValues.Length - 2)
                   {
                     case 0:
                       {
@@ -503,9 +503,9 @@ namespace IFSCL
       int cutValeurX3
     )
     {
-      // It still tests for SuperC as the active OS. The map instance it then uses is the Swedish
+      // It tests for Swedish as the active OS. The map instance it then uses is the Swedish
       // one.
-      bool flag = Pupitre.GetCurrentlyUsedOS() != OSTarget.SuperC;
+      bool flag = Pupitre.GetCurrentlyUsedOS() != OSTarget.Swedish;
       bool result;
       if (flag)
       {
