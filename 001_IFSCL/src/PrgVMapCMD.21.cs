@@ -11,9 +11,9 @@ namespace IFSCL
 		/// </summary>
 		public static bool OnCmd_VMapVirtual(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1, string cutValeur2, bool cutValeur0_isINT, bool cutValeur1_isINT, bool cutValeur2_isINT, bool cutValeur3_isINT, int cutValeurX0, int cutValeurX1, int cutValeurX2, int cutValeurX3)
 		{
-			// Nothing runs unless the console in use is Screen; any other console returns true
+			// Nothing runs unless the console in use is Virtual; any other console returns true
 			// without acting.
-			if (global::IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.Screen)
+			if (global::IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.Virtual)
 			{
 				return true;
 			}
@@ -369,9 +369,9 @@ namespace IFSCL
 					}
 					else if (global::IFSCL.VirtualWorld.Territoire.IsATerritoire(cutValeur0, true, true) & cutValeur1_isINT)
 					{
-						// Here a tower number must be from 2 up to the tower count. With 5 towers,
-						// only 2 to 5 pass.
-						if (cutValeurX1 > global::IFSCL.VirtualWorld.Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 1)
+						// Here a tower number must be from 1 up to the tower count. With 5 towers,
+						// only 1 to 5 pass.
+						if (cutValeurX1 > global::IFSCL.VirtualWorld.Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 0)
 						{
 							MSG.Aff("hopperStateAppear", global::IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
 						}
@@ -394,7 +394,7 @@ namespace IFSCL
 					{
 						if (aByOS.IsOpen(false))
 						{
-							global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgLegend>(OSTarget.Virtual).ExecuteOrClose();
+							global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgLegend>(OSTarget.Screen).ExecuteOrClose();
 						}
 						else
 						{
@@ -523,9 +523,9 @@ namespace IFSCL
 						}
 						else if (cutValeur0 == "sealevel" || cutValeur0 == "" || cutValeur0 == "KillAllKeyboardFocus" || cutValeur0 == "macrocodeCompiler_Fold")
 						{
-							// The garage is only located while its status is in destruction; any
-							// other status raises an anomaly.
-							if (global::IFSCL.VarG.garageSkid.GetStatus() == VirtualBuildStatus.inDestruction)
+							// The garage is only located once it is built; any other status raises
+							// an anomaly.
+							if (global::IFSCL.VarG.garageSkid.GetStatus() == VirtualBuildStatus.built)
 							{
 								aByOS.Cmd_LocateAndSearch(global::IFSCL.VirtualWorld.CRDManager.C("carthage", " ", true));
 								global::IFSCL.VirtualWorld.VmapCam.instance.rtsCam.Follow(global::IFSCL.VarG.carthageParam.garageSkid.transform, false);
