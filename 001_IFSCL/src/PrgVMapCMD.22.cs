@@ -57,11 +57,10 @@ namespace IFSCL
 				_vmap.ExecuteOrClose();
 				return false;
 			}
-			// Only lengths of six or more enter this switch, yet its labels are 5, 6 and 7.
-			// Lengths 5 and 7 can reach a label only through the switch, so the case 5 branch
-			// never runs here; length 6 hits case 6, length 7 hits case 7, and any other length of
-			// six or more falls through to return false.
-			if (cmdValues.Length >= 6)
+			// Lengths of five or more enter this switch, and its labels are 5, 6 and 7.
+			// Length 5 hits case 5, length 6 hits case 6, length 7 hits case 7, and any other
+			// length of five or more falls through to return false.
+			if (cmdValues.Length >= 5)
 			{
 				switch (cmdValues.Length)
 				{
@@ -338,9 +337,9 @@ namespace IFSCL
 				PrgAnomaly.__BB_OBFUSCATOR_3(AnomalyString.vmapDisabled, OSTarget.pupitre);
 				return true;
 			}
-			// The map instance is taken from the mobile OS even in this desktop handler, while the
-			// legend and way-tower calls below use the desktop OS.
-			PrgVMap _vmap = GetAByOS<PrgVMap>(OSTarget.mobile);
+			// The map instance is taken from the desktop OS, like the legend and way-tower calls
+			// below.
+			PrgVMap _vmap = GetAByOS<PrgVMap>(OSTarget.pupitre);
 			if (_vmap.OnCmd_MinMax(cutValeur0, cmdValues.Length))
 				return false;
 
