@@ -46,8 +46,8 @@ namespace IFSCL
                     else prgVMap.ExecuteOrClose();
                     return true;
                 }
-                // ===================== >=5 PARAM =========================================
-                if (cmdValues.Length >= 5)
+                // ===================== >=3 PARAM =========================================
+                if (cmdValues.Length >= 3)
                 {
                     // From here each branch matches an exact argument count.
                     switch (cmdValues.Length)
