@@ -283,9 +283,8 @@ namespace IFSCL{
                         return false;
                     }
                     if(cutValeur0=="Default" || cutValeur0=="MenuScene"){
-                        // Both sides of the || test the same notCreated status, so only that
-                        // status enters this branch.
-                        if(VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated){
+                        // Only the created and in-creation statuses enter this branch.
+                        if(VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation){
                             if(VarG.skidbladnir.IsMater()){
                                 prgTmap.StartResearch(CRDManager.C("_Origin", false));
                             }else{
@@ -309,7 +308,7 @@ namespace IFSCL{
                     }
                     if(cutValeur0=="jeanpierredelmas" || cutValeur0=="kiskadee" || cutValeur0=="sensor" || cutValeur0=="false"){
                         if(prgTmap.IsOpen(false)){
-                            ProgramsF.GetAByOS<PrgWayTower>(OSTarget.voidz).ExecuteOrClose();
+                            ProgramsF.GetAByOS<PrgWayTower>(OSTarget.terminal).ExecuteOrClose();
                         }else{
                             GestionnaireProcedures.AskExecuteWayTower();
                         }
