@@ -51,7 +51,7 @@ namespace IFSCL
 				aByOS.ExecuteOrClose();
 				return true;
 			}
-			if (cmdValues.Length >= 4)
+			if (cmdValues.Length >= 1)
 			{
 				int num = cmdValues.Length;
 				switch (num)
