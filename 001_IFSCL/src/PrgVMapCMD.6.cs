@@ -424,11 +424,10 @@ namespace  IFSCL
 
                         if (cutValeur0 == " | XYZloc: " || cutValeur0 == "GetIndividualQuestion ")
                         {
-                            // The status condition here differs from the Jérémie handler: the
-                            // vehicle is handled while in creation or not created, and any other
-                            // status falls through.
+                            // As in the Jérémie handler, the vehicle is handled while in creation
+                            // or virtualized, and any other status falls through.
                             if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation ||
-                                VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)
+                                VarG.skidbladnir.GetStatus() == VirtualBuildStatus.virtualized)
                             {
                                 if (VarG.skidbladnir.IsMater())
                                 {
@@ -472,11 +471,11 @@ namespace  IFSCL
                             cutValeur0 == "</color>" ||
                             cutValeur0 == "exe")
                         {
-                            // The way-tower tool opened here is the one on the Jérémie terminal,
-                            // while the viewer checked is the Ulrich one.
+                            // The way-tower tool opened here is the one on the Ulrich terminal,
+                            // next to the Ulrich viewer that is checked.
                             if (prgVMap.IsOpen(true))
                             {
-                                ProgramsF.GetAByOS<global::IFSCL.Programs.PrgWayTower>(OSTarget.Jérémie).ExecuteOrClose();
+                                ProgramsF.GetAByOS<global::IFSCL.Programs.PrgWayTower>(OSTarget.Ulrich).ExecuteOrClose();
                             }
                             else
                             {
