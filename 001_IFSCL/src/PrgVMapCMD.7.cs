@@ -41,9 +41,9 @@ namespace IFSCL
             if (prgM.OnCmd_MinMax(cutValeur0, cmdValues.Length))
                 return false;
 
-            // With no values, the command toggles the map. The exception is a map that is already
+            // A bare command toggles the map. The exception is a map that is already
             // open while the superscan constant is active: then only a message is shown.
-            if (cmdValues.Length == 0)
+            if (cmdValues.Length == 2)
             {
                 if (prgM.IsOpen(true) && StoryConstantList.GetStoryConstantWithIndex(StoryConstantType.superscan).IsActive())
                 {
