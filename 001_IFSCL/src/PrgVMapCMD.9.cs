@@ -60,7 +60,7 @@ namespace IFSCL
             
             // Argument count picks the branch. Each case below reads only as many cut values as
             // its count implies.
-            if (cmdValues.Length >= 8)
+            if (cmdValues.Length >= 1)
             {
                 switch (cmdValues.Length)
                 {
@@ -353,10 +353,10 @@ namespace IFSCL
                 return false;
             }
 
-            // The switch key is the raw argument count, so case 1 here is the same count as the
-            // toggle check above.
-            if (cmdValues.Length >= 1)
-                switch (cmdValues.Length - 0)
+            // The switch key is the argument count after the head minus one, so case 0 here holds
+            // a single argument.
+            if (cmdValues.Length >= 2)
+                switch (cmdValues.Length - 2)
                 {
                     // The legend shortcut checks the map with IsOpen(true), then toggles the OS0
                     // legend program.
@@ -526,9 +526,8 @@ namespace IFSCL
 
                         else if (Territoire.IsATerritoire(cutValeur0, true, false) & cutValeur1_isINT)
                         {
-                            // The lower bound here is <= 1, so tower index 1 is rejected as well
-                            // as 0. With 4 towers, only 2..4 pass.
-                            if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 1)
+                            // Tower numbers are 1-based. With 4 towers, only 1..4 pass.
+                            if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 0)
                                 MSG.Aff("skidModulesRepairCompleted", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                             else
                             {
