@@ -51,9 +51,9 @@ public partial class PrgVMapCMD : MonoBehaviour
 		    prg_vmap.ExecuteOrClose();
 		    return true;
 	    }
-	    if (cmdValues.Length >= 6)
+	    if (cmdValues.Length >= 2)
 	    {
-		    var temp_versus = cmdValues.Length;
+		    var temp_versus = cmdValues.Length - 2;
 		    switch (temp_versus)
 		    {
 			    case 0:
@@ -372,7 +372,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                         // The vehicle branch runs only for these two statuses. Any other status
                         // falls through to the name lookups below.
                         if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created
-                            || VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.notCreated)
+                            || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation)
                         {
                             if (VarG.skidbladnir.IsMater())
                             {
