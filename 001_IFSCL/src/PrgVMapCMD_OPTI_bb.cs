@@ -47,8 +47,8 @@ namespace IFSCL
                             return true;
                         }
                         // A word count of one gets its own branch that either answers in green or
-                        // toggles the map. It returns before the size switch, so case 1 of that
-                        // switch is never reached.
+                        // toggles the map. It returns before the size switch, which counts only the
+                        // argument words after the command word.
                         if (cmdValues.Length == 1)
                         {
                             // With the map already open and this story constant met, a bare
@@ -72,7 +72,7 @@ namespace IFSCL
                         }
                         // Only the counts 1, 2 and 3 have cases here. Any other count skips the
                         // switch and ends with return false.
-                        int num = cmdValues.Length;
+                        int num = cmdValues.Length - 1;
                         switch (num)
                         {
                             case 1:
@@ -370,14 +370,14 @@ namespace IFSCL
                             }
                             return false;
                         }
-                        // Every count below 3 leaves here, including 1 and 2. Since the switch
-                        // below only has cases 0, 1 and 2, none of them can be reached, and a
-                        // count of 3 or more ends at return true.
-                        if (cmdValues.Length < 3)
+                        // Counts below 1 leave here. The switch below uses the count minus one, so
+                        // cases 0, 1 and 2 take one, two and three words, and any other count ends
+                        // at return true.
+                        if (cmdValues.Length < 1)
                         {
                             return false;
                         }
-                        switch (cmdValues.Length)
+                        switch (cmdValues.Length - 1)
                         {
                             case 0:
                                 {
