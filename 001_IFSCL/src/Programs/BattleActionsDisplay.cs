@@ -79,10 +79,11 @@ namespace IFSCL.Programs
         {
             if (_onOff)
             {
+                bool _wasHiding = isHiding;
                 isHiding = false;
-                // Showing an already active panel leaves it as is, so the show sound and animation
-                // play only when it actually appears.
-                if (!gameObject.activeSelf)
+                // Showing an already active panel that is not hiding leaves it as is, so the show
+                // sound and animation play only when it actually appears.
+                if (!gameObject.activeSelf || _wasHiding)
                 {
                     gameObject.SetActive(true);
                     combatPrefab.PlayOneShot(BanqueSonore.instance.data.combatDisplayMenu);
