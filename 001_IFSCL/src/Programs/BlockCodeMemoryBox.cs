@@ -315,6 +315,11 @@ namespace IFSCL.Programs
         {
             if (sim != null)
                 StopCoroutine(sim);
+            if (isSimulating)
+            {
+                isSimulating = false;
+                ProgramsF.GetAByOS<PrgLecteurFD>(program.osTarget).graph.EndSim();
+            }
 
             gameObject.SetActive(false);
             software = null;
