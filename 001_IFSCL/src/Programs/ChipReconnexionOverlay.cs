@@ -92,7 +92,10 @@ namespace IFSCL.Programs
             // is only read on the next line. It plays strictly between 0 and 1 and stops at empty
             // or full.
             if (baseGauge.fillAmount > 0f && baseGauge.fillAmount < 1f)
-                chipReco.Play();
+            {
+                if (!chipReco.isPlaying)
+                    chipReco.Play();
+            }
             else
                 chipReco.Stop();
 
@@ -103,8 +106,8 @@ namespace IFSCL.Programs
                 case OpenCloseStatus.Open:
                 case OpenCloseStatus.Closed:
                     // This needs an exact 1f. A fill that ends just below 1 never confirms. While
-                    // "hide" plays, a fill still at 1 calls Hide again on each frame.
-                    if (baseGauge.fillAmount == 1f)
+                    // "hide" plays, the overlay is Closed, so a fill still at 1 does not call Hide again.
+                    if (ocs == OpenCloseStatus.Open && baseGauge.fillAmount == 1f)
                     {
                         linkedContent.PlayOneShot(confirmAC);
                         Hide();
