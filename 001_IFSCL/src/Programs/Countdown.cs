@@ -31,15 +31,16 @@ namespace IFSCL.Programs
         public CountdownUnit unit { get; set; }
         public void OnEndAll()
         {
+            UpdateText();
             if (audioSource != null)
             {
+                audioSource.DOKill();
                 audioSource.DOFade(0, 0.5f);
                 // Muting takes effect at once while the fade runs on, so the volume ends at 0.
                 // OnUpdateZ only unmutes, so the sound stays silent until StartTimerAnm or the
                 // last-seconds fade raises it again.
                 audioSource.mute = true;
             }
-            UpdateText();
         }
 
 
