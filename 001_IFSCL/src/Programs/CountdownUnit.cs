@@ -147,7 +147,7 @@ public class CountdownUnit
         // each frame and no time is lost.
         accumulatedCentiSeconds += Time.deltaTime * 100;
 
-        while (accumulatedCentiSeconds >= 1)
+        while (accumulatedCentiSeconds >= 1 && mainTimer.IsRunning())
         {
             accumulatedCentiSeconds -= 1;
             DecrementOneCentieme();
