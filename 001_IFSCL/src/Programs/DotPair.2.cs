@@ -23,34 +23,34 @@ namespace IFSCL.Programs
                 dot_1.color = ColorParameterList.instance.monoscanDot_Grey;
                 // The float overload of Random.Range includes both ends of the range.
                 // WaitForSeconds follows Time.timeScale.
-                yield return new WaitForSeconds(Random.Range(1000.0f, 1600.0f));
+                yield return new WaitForSeconds(Random.Range(1.0f, 1.6f));
                 dot_0.color = ColorParameterList.instance.monoscanDot_LightGreen;
                 dot_1.color = ColorParameterList.instance.monoscanDot_LightGreen;
-                yield return new WaitForSeconds(1500.0f);
+                yield return new WaitForSeconds(1.5f);
                 dot_0.color = ColorParameterList.instance.monoscanDot_DarkGreen;
                 dot_1.color = ColorParameterList.instance.monoscanDot_Grey;
-                yield return new WaitForSeconds(900.0f);
+                yield return new WaitForSeconds(0.9f);
                 // Five rounds of the same four-phase flicker, each with its own randomised
                 // durations.
                 for (int i = 0; i < 5; i++)
                 {
                     dot_0.color = ColorParameterList.instance.monoscanDot_DarkGreen;
                     dot_1.color = ColorParameterList.instance.monoscanDot_LightGreen;
-                    yield return new WaitForSeconds(Random.Range(300.0f, 1100.0f));
+                    yield return new WaitForSeconds(Random.Range(0.3f, 1.1f));
                     dot_0.color = ColorParameterList.instance.monoscanDot_DarkGreen;
                     dot_1.color = ColorParameterList.instance.monoscanDot_DarkGreen;
-                    yield return new WaitForSeconds(Random.Range(700.0f, 1300.0f));
+                    yield return new WaitForSeconds(Random.Range(0.7f, 1.3f));
                     dot_0.color = ColorParameterList.instance.monoscanDot_DarkGreen;
                     dot_1.color = ColorParameterList.instance.monoscanDot_Grey;
-                    yield return new WaitForSeconds(400.0f);
+                    yield return new WaitForSeconds(0.4f);
                     dot_0.color = ColorParameterList.instance.monoscanDot_DarkGreen;
                     dot_1.color = ColorParameterList.instance.monoscanDot_DarkGreen;
-                    yield return new WaitForSeconds(1200.0f);
+                    yield return new WaitForSeconds(1.2f);
                 }
 
                 dot_0.color = ColorParameterList.instance.monoscanDot_DarkGreen;
                 dot_1.color = ColorParameterList.instance.monoscanDot_DarkGreen;
-                yield return new WaitForSeconds(1000.0f);
+                yield return new WaitForSeconds(1.0f);
                 dot_0.color = ColorParameterList.instance.monoscanDot_DarkGreen;
                 dot_1.color = ColorParameterList.instance.monoscanDot_DarkGreen;
             }
