@@ -194,8 +194,8 @@ namespace IFSCL.Programs
 
             LyokoGuerrier cgs = LyokoGuerrier.GetByName(guideCible.nom);
             // Hides the maze menu whenever the member is outside the maze, the maze is resolved,
-            // disabled or closing unresolved, or a battle is on. It doesn't return, so a later
-            // check can still show the maze menu again.
+            // disabled or closing unresolved, or a battle is on. It doesn't return, so the checks
+            // below still run; the maze check below shows it only in the opposite case.
             if (guideCible.carthageProfile.cPos != CarthagePos.maze || guideCible.territoire.GetMaze().statusM == MazeStatus.resolved_OR_Disabled || guideCible.battleProfile.inBattle || guideCible.territoire.GetMaze().statusM == MazeStatus.closing_Unresolved)
             {
                 //sinon on cache la carte
@@ -445,7 +445,7 @@ namespace IFSCL.Programs
                     return;
                 }
             }
-            if (guideCible.territoire == VarG.carthage && guideCible.territoire.GetMaze().statusM != MazeStatus.resolved_OR_Disabled && guideCible.carthageProfile.cPos == CarthagePos.maze && guideCible.battleProfile.inBattle == false)
+            if (guideCible.territoire == VarG.carthage && guideCible.territoire.GetMaze().statusM != MazeStatus.resolved_OR_Disabled && guideCible.territoire.GetMaze().statusM != MazeStatus.closing_Unresolved && guideCible.carthageProfile.cPos == CarthagePos.maze && guideCible.battleProfile.inBattle == false)
             {
                 //BLOC11
                 ShowCarthageBloc();
