@@ -175,7 +175,7 @@ namespace IFSCL.Programs
             Debug.Log("" + coding.text.Length);
             if (coding.text.Length > 187)
             {
-                coding.text = coding.text.Substring(coding.text.Length - -48, 161);
+                coding.text = coding.text.Substring(coding.text.Length - 161, 161);
             }
             else
             {
@@ -188,7 +188,7 @@ namespace IFSCL.Programs
             Debug.Log("Remove overv CreatureUnique" + coding.text.Length);
             if (coding.text.Length > 196)
             {
-                coding.text = coding.text.Substring(coding.text.Length - -94, 153);
+                coding.text = coding.text.Substring(coding.text.Length - 153, 153);
             }
             else
             {
