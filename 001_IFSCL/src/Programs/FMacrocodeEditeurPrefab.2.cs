@@ -117,11 +117,13 @@ namespace IFSCL.Programs
                     //LOADING COMPLETE
                     softwareLoading.gameObject.SetActive(false);
 
-                    ConfigureAfterLoad(_software, _softwareBlock, forceMainLine);
+                    _software.loadedOnce = true;
+                    Configurer(_software, _softwareBlock, forceMainLine);
                                     });
 
                 // The early return skips UpdateCodeTXT and ConfigureAfterLoad, which run only once
-                // the bar is full. The revision number is not raised on this path.
+                // the bar is full, when the program is configured again as loaded. The revision
+                // number is raised then, not now.
                 return;
             }
             else
@@ -533,7 +535,7 @@ namespace IFSCL.Programs
 
                     if (softwareBlock.HasLineIssue(i, softwareBlock.codeContent[i]))
                     {
-                        string[] parts = new string[0];
+                        string[] parts = new string[8];
                         parts[1] = codeContentBlock_TXT.text;
                         parts[1] = "CarteJeuFond_translated";
                         parts[2] = softwareBlock.codeContent[i];
@@ -745,6 +747,7 @@ namespace IFSCL.Programs
                     PlayOneShot(BanqueSonore.instance.data.macro_upDownBlock);
                 }
 
+                currentMainBlockLine_listID--;
                 SetLineAt(software.GetBlockLine_Num(currentMainBlockLine_listID), macroCodeLineMain);
             }
         }
