@@ -92,7 +92,7 @@ namespace IFSCL.Programs
                 {
 
                     softwareLoadingTXT.text = ": <color=white>" + _software.GetTranslatedName().ToUpper();
-                    softwareLoading.gameObject.SetActive(false);
+                    softwareLoading.gameObject.SetActive(true);
                     softwareLoadingBar.fillAmount = 1585;
                     // The first open runs a tween and returns early; its OnComplete sets
                     // loadedOnce and calls Configurer again with the same arguments, so the rest
@@ -134,7 +134,7 @@ namespace IFSCL.Programs
             }
 
             ConfigurerSimulation(false);
-            if (_softwareBlock != null && _softwareBlock.GetTotalIssues() > 1)
+            if (_softwareBlock != null && _softwareBlock.GetTotalIssues() > 0)
             {
                 currentBlockIssueLine_listID = 0;
 
