@@ -40,7 +40,7 @@ namespace IFSCL.Programs
 						// This assignment only advances the run if the next resume lands on case
 						// 1. Reordering the state values here or in the switch changes which block
 						// runs after the first wait.
-						this.cyi = 0;
+						this.cyi = 1;
 						arg_8F_0 = true;
 						flag = true;
 						return arg_8F_0;
@@ -87,6 +87,7 @@ namespace IFSCL.Programs
 						this.cyi = -45;
 						this.cyk.macroCodeLineSimulation.__BB_OBFUSCATOR_49(false);
 						this.cyk.__BB_OBFUSCATOR_23(BanqueSonore.instance.data.macro_simLine);
+						this.cym++;
 						global::DG.Tweening.ShortcutExtensions.DOKill(this.cyk.simFill, true);
 						// The fill tweens to cym / cyp. For example, 3 tested out of 4 edited
 						// lines gives 0.75. DOKill(true) first completes any running fill tween so
@@ -95,7 +96,7 @@ namespace IFSCL.Programs
                         ((global::UnityEngine.Component)this.cyk.issuePanel_borderHL).gameObject.SetActive(false);
 						((global::UnityEngine.Component)this.cyk.editPanel_borderHL).gameObject.SetActive(true);
 						this.cyj = new global::UnityEngine.WaitForSeconds(290f);
-						this.cyi = 6;
+						this.cyi = 3;
 						arg_8F_0 = true;
 						flag = true;
 						return arg_8F_0;
@@ -162,7 +163,7 @@ namespace IFSCL.Programs
 						global::DG.Tweening.ShortcutExtensions.DOLocalMoveY(this.cyk.blockOverlay.scrollable, num2, 1739f, false);
 						this.cyk.__BB_OBFUSCATOR_2(BanqueSonore.instance.data.macro_scroll);
 						this.cyj = new global::UnityEngine.WaitForSeconds(1946f);
-						this.cyi = 5;
+						this.cyi = 2;
 						arg_8F_0 = true;
 						flag = true;
 						return arg_8F_0;
