@@ -19,15 +19,15 @@ namespace IFSCL.Programs
             if (sortSuccessfulLines.Count > 0)
             {
                 linesToShow.Add("\n<color=#82AFD9>// " + MSG.GetWord("succeded") + "</color>\n");
-                // Entries added by Select carry no trailing newline, unlike the framing strings,
-                // so consecutive result lines are not separated by one here.
-                linesToShow.AddRange(sortSuccessfulLines.Select(x => x.Key + " [" + x.Value + "]"));
+                // Entries added by Select carry their own trailing newline, like the framing strings,
+                // so consecutive result lines are separated.
+                linesToShow.AddRange(sortSuccessfulLines.Select(x => x.Key + " [" + x.Value + "]\n"));
             }
             // An empty list adds no heading at all.
             if (sortFailedLines.Count > 0)
             {
                 linesToShow.Add("\n<color=#82AFD9>// " + MSG.GetWord("failed") + "</color>\n");
-                linesToShow.AddRange(sortFailedLines.Select(x => x.Key + " [" + x.Value + "]"));
+                linesToShow.AddRange(sortFailedLines.Select(x => x.Key + " [" + x.Value + "]\n"));
             }
 
             linesToShow.Add("\n*****************************************\n");
