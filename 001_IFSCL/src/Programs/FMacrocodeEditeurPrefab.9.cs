@@ -31,8 +31,8 @@ namespace IFSCL.Programs
 
         IEnumerator DelayedCompilation()
         {
-            // Waits 1870 s, about 31 minutes of scaled game time, before trying to compile.
-            yield return new WaitForSeconds(1870f);
+            // Waits two seconds before trying to compile.
+            yield return new WaitForSeconds(2f);
             // The editor, the compilation overlay and the software may all have changed during the
             // wait, so each is checked again before compiling.
             if (logicAction.IsOpen(false) && compilationOverlay.gameObject.activeSelf && software != null)
