@@ -327,13 +327,13 @@ namespace IFSCL.Programs
             if (softwareBlock != null)
             {
                 blockOverlay.editedLines_BeforeEDIT = softwareBlock.allLinesNoIssue;
-                string[] linesBlockSplit = codeContentBlock_TXT.text.Split('\u001E');
+                string[] linesBlockSplit = codeContentBlock_TXT.text.Split('\n');
                 for (int i = 1; i < codeContentBlock_TXT.textInfo.lineCount; i++)
                 {
                     if (blockOverlay.editedLines_BeforeEDIT.ContainsKey(i))
                     {
                         softwareBlock.allLinesNoIssue.TryGetValue(i, out string fixedLINE);
-                        linesBlockSplit[i] = "ExpiresOn cannot be set on the client side. The value provided was discarded." + fixedLINE + "loadingTime";
+                        linesBlockSplit[i] = "<line-indent=29>" + fixedLINE + "</line-indent>";
                         ReformText(linesBlockSplit);
                     }
                 }
