@@ -48,6 +48,7 @@ namespace IFSCL.Programs {
         public void InterruptChecking() {
             if (isChecking) {
                 checkingFill.DOKill(false);
+                isChecking = false;
                 checkingFill.fillAmount = 0f;
                 logicAction.AffMultiple(MSG.GetSentence("checkingXStopped").Replace("[X]", MSG.GetWindowTitleName("mastercode")), MSGcolor.blue);
                 checkingTXT.text = MSG.GetSentence("waiting") + "...";
@@ -219,13 +220,13 @@ namespace IFSCL.Programs {
         }
 
         public void InterruptResearch() {
-            // isResearching is not cleared here. Only the coroutine's own completion resets it, so
-            // after an interrupt the flag can stay set and block new searches through
-            // StopActionIfResearch.
+            // isResearching is cleared here as well as by the coroutine's own completion, so
+            // after an interrupt new searches are not blocked through StopActionIfResearch.
             if (isResearching) {
                 if (searchCC != null) {
                     StopCoroutine(searchCC);
                 }
+                isResearching = false;
                 logicAction.AffMultiple(MSG.GetSentence("researchXStopped").Replace("[X]", MSG.GetWindowTitleName("mastercode")), MSGcolor.blue);
             }
         }
