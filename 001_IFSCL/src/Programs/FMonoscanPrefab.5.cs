@@ -33,7 +33,7 @@ namespace IFSCL.Programs
             List<Tour> allTowers = new List<Tour>(_possibleTowers);
             while (scanningStatus == ScanningStatus.Scanning)
             {
-                yield return new WaitForSecondsRealtime(UnityEngine.Random.Range(18 / 60 / 0.25f, 19 / 60 / 0.25f));
+                yield return new WaitForSecondsRealtime(UnityEngine.Random.Range(18f / 60f / 0.25f, 19f / 60f / 0.25f));
                 if (_possibleTowers.Count == 0)
                 {
                     if (StoryConstantList.GetBool(StoryConstantType.flag_infection).value)
