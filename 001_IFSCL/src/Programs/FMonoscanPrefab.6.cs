@@ -8,7 +8,7 @@ namespace IFSCL.Programs {
 public partial class FMonoscanPrefab : FContentPrefab {
 
     private IEnumerator ts_ScanTillFindAny(List<Tour> _possibleTowers) {
-        List<Tour> _memoryList = _possibleTowers;
+        List<Tour> _memoryList = new List<Tour>(_possibleTowers);
         while (scanningStatus == ScanningStatus.isScanningAny) {
             // Real-time wait, so the scan pace ignores Time.timeScale; each tick waits 0.08 to
             // 0.18 seconds.
@@ -16,15 +16,14 @@ public partial class FMonoscanPrefab : FContentPrefab {
 
             if (_possibleTowers.Count == 0) {
                 if (StoryConstantList.GetREF(StoryConstantType.infiniteMonoscan).IsOn()) {
-                    _possibleTowers = _memoryList;
+                    _possibleTowers = new List<Tour>(_memoryList);
                 }
                 else {
                     ResetCurrent(false);
                     Stop_ScanTillFindAny(true);
+                    // Leaves the loop, so the coroutine ends here when endless scanning is off.
+                    break;
                 }
-                // Leaves the loop in both branches, so the coroutine ends here even when endless
-                // scanning is on.
-                break;
             }
 
             // While a tower is being outed or checked, the tick passes without consuming a tower.
