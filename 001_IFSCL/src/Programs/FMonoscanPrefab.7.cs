@@ -438,7 +438,7 @@ namespace IFSCL.Programs
 				case Camp.JEREMIE:
 				case Camp.XANA:
 				case Camp.HOPPER:
-					logicAction.AffMultiple(MSG.GetSentence("sMapHub_RouteFbUse").Replace("", Camps.GetName(scannedTower.activation) ?? "<color=#AAC0C8FF>") 
+					logicAction.AffMultiple(MSG.GetSentence("sMapHub_RouteFbUse").Replace("[X]", Camps.GetName(scannedTower.activation) ?? "<color=#AAC0C8FF>") 
 					                                                                                            ?? "centralenucleaire", MSGcolor.blue);
 					break;
 				case Camp.NEUTRE:
@@ -652,9 +652,9 @@ namespace IFSCL.Programs
 				}
 				if (!isOutingTower && !isCheckingTower)
 				{
-					// The greater-than-one check leaves the last tower in the list uncalled.
-					// Because the list is not then empty, it is not refilled either.
-					if (_possibleTowers.Count > 1)
+					// The last tower in the list is called as well, so the list empties and
+					// is refilled on a later pass.
+					if (_possibleTowers.Count > 0)
 					{
 						var _tow = _possibleTowers.RemoveRandom();
 						if (CanTowerBeInList(_tow))
@@ -729,7 +729,7 @@ namespace IFSCL.Programs
 				}
 				if (!isOutingTower && !isCheckingTower)
 				{
-					if (_possibleTowers.Count > 1)
+					if (_possibleTowers.Count > 0)
 					{
 						var _tow = _possibleTowers.RemoveRandom();
 						if (CanTowerBeInList(_tow))
@@ -749,7 +749,7 @@ namespace IFSCL.Programs
 								default:
 									audioSources[1].pitch = Time.timeScale;
 									audioSources[1].PlayOneShot(BanqueSonore.instance.data.monoscanFound);
-									logicAction.AffMultiple(MSG.GetSentence("connectLpAntenna_Yumi").Replace("", Camps.GetName(_tow.activation) ?? "IFSCL") 
+									logicAction.AffMultiple(MSG.GetSentence("connectLpAntenna_Yumi").Replace("[X]", Camps.GetName(_tow.activation) ?? "IFSCL") 
 									                                                                                        ?? "", MSGcolor.blue);
 									break;
 							}
@@ -803,7 +803,7 @@ namespace IFSCL.Programs
 				}
 				if (!isOutingTower && !isCheckingTower)
 				{
-					// Unlike the branch and bank scans, a single remaining tower can still be
+					// As in the branch and bank scans, a single remaining tower can still be
 					// picked here.
 					if (_possibleTowers.Count > 0)
 					{
@@ -817,13 +817,13 @@ namespace IFSCL.Programs
 									_isHelper = false;
 									audioSources[1].pitch = Time.timeScale;
 									audioSources[1].PlayOneShot(BanqueSonore.instance.data.monoscanFound);
-									logicAction.AffMultiple(MSG.GetSentence("connectLpAntenna_Yumi").Replace("", Camps.GetByName(_tow.activation).nomTraduit ?? "IFSCL") 
+									logicAction.AffMultiple(MSG.GetSentence("connectLpAntenna_Yumi").Replace("[X]", Camps.GetByName(_tow.activation).nomTraduit ?? "IFSCL") 
 									                                                                                                  ?? "", MSGcolor.blue);
 									break;
 								default:
 									audioSources[1].pitch = Time.timeScale;
 									audioSources[1].PlayOneShot(BanqueSonore.instance.data.monoscanFound);
-									logicAction.AffMultiple(MSG.GetSentence("odd").Replace("", FlexiTowerData.GetUnitName(_tow.activation) ?? "") 
+									logicAction.AffMultiple(MSG.GetSentence("odd").Replace("[X]", FlexiTowerData.GetUnitName(_tow.activation) ?? "") 
 									                                                                       ?? "", MSGcolor.blue);
 									break;
 							}
