@@ -15,9 +15,9 @@ namespace IFSCL.Programs
 		private IEnumerator ScanSome_Loop(List<Tour> _possibleTowers)
 		{
 			DebugLogList.LogTowerscan("Start ScanSome_Loop, _possibleTowers leftCount = " + _possibleTowers.Count);
-			// This keeps a reference to the same list, not a copy, so RemoveRandom empties it too
-			// and reassigning it with infiniteMonoscan on restores no towers.
-			List<Tour> _copiedTowers = _possibleTowers;
+			// This keeps a copy of the list, so RemoveRandom leaves it intact
+			// and reassigning it with infiniteMonoscan on restores the towers.
+			List<Tour> _copiedTowers = new List<Tour>(_possibleTowers);
 			while (scanningStatus == ScanningStatus.isScanningSpecific && (_possibleTowers.Count > 0 || isOutingTower || isCheckingTower))
 			{
 				yield return new WaitForSeconds(UnityEngine.Random.Range(0.08f, 0.18f));
@@ -26,7 +26,7 @@ namespace IFSCL.Programs
 					yield return new WaitForSeconds(1f);
 					if (StoryConstantList.GetREF(StoryConstantType.infiniteMonoscan).IsOn())
 					{
-						_possibleTowers = _copiedTowers;
+						_possibleTowers = new List<Tour>(_copiedTowers);
 					}
 					else
 					{
