@@ -418,9 +418,9 @@ namespace IFSCL.Programs
 		/// </summary>
 		public IEnumerator ScanTillFindAny_Loop(List<Tour> _possibleTowers)
 		{
-			// Starts at -1 so the first pass through the for loop only resets the index to 0 and
-			// breaks; towers are tried from the next pass onward.
-			int _currentIndex = -1;
+			// Starts at 0 so the first pass through the for loop tries the towers from the start
+			// of the list.
+			int _currentIndex = 0;
 			bool _tmp = false;
 
 			while (true)
