@@ -144,9 +144,9 @@ namespace IFSCL.Programs
                 {
                     foreach (LyokoGuerrier lw in ProgramsF.GetAByOS <PrgSkidTrans> (OSTarget.SC).tslSelection)
                     {
-                        // Members already translated are kept too, not only those aboard the
-                        // vessel or a pod.
-                        if (lw.IsInSkidbladnirOrNavskid (true) || lw.IsTranslatedOnReplika ())
+                        // Only members aboard the vessel or a pod and not yet translated are
+                        // kept.
+                        if (lw.IsInSkidbladnirOrNavskid (true) && !lw.IsTranslatedOnReplika ())
                             confirmedLW.Add (lw);
                     }
                 }
