@@ -232,8 +232,8 @@ namespace IFSCL.Programs
             etatTourCadre.fillAmount = 0f;
             etatTour.fillAmount = 0f;
             tauxHpTXT.text = "";
-            // Slides out only when no info string is shown; an existing string stays visible.
-            if (infoTourTXT.text == "")
+            // Slides out only when an info string is shown; with no string there is nothing to hide.
+            if (infoTourTXT.text != "")
             {
                 infoTourTXT.DOFade(0f, 1f);
                 infoTourTXT.transform.DOLocalMoveY(posInfoTour.y - 30f, 1f).OnComplete(RAZinfoTour);
