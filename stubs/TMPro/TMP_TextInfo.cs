@@ -31,6 +31,7 @@ namespace TMPro
         internal static TMP_TextInfo Parse(string text)
         {
             List<TMP_LinkInfo> links = new List<TMP_LinkInfo>();
+            List<bool> visible = new List<bool>();
             int count = 0;
             int lines = 1;
             bool noParse = false;
@@ -55,6 +56,7 @@ namespace TMPro
                         else if (name == "br" || name == "sprite")
                         {
                             count++;
+                            visible.Add(name == "sprite");
                             lines += name == "br" ? 1 : 0;
                         }
                         i += m.Length;
@@ -62,6 +64,7 @@ namespace TMPro
                     }
                 }
                 count++;
+                visible.Add(!char.IsWhiteSpace(text[i]));
                 lines += text[i] == '\n' ? 1 : 0;
                 i++;
             }
@@ -73,6 +76,11 @@ namespace TMPro
                 size *= 2;
             }
             info.characterInfo = new TMP_CharacterInfo[size];
+            for (int k = 0; k < count; k++)
+            {
+                info.characterInfo[k].isVisible = visible[k];
+                info.characterInfo[k].vertexIndex = k * 4;
+            }
             info.lineCount = count == 0 ? 0 : lines;
             info.lineInfo = new TMP_LineInfo[System.Math.Max(2, info.lineCount)];
             info.linkInfo = links.ToArray();

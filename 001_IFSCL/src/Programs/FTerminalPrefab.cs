@@ -108,8 +108,8 @@ namespace IFSCL.Programs
         }
         /// <summary>
         /// Writes vertex colors by index into the mesh after forcing a mesh update so the color
-        /// array matches the current text. The indexes count vertices, not characters, so each
-        /// character index names only one vertex of its quad.
+        /// array matches the current text. Each character index is mapped to the four vertices
+        /// of that character's quad.
         /// </summary>
         void ChangeColor(TMP_Text textMeshPro, int[] characterIndexes, Color color)
         {
@@ -119,7 +119,16 @@ namespace IFSCL.Programs
 
             foreach (int characterIndex in characterIndexes)
             {
-                newVertexColors[characterIndex] = color;
+                TMP_CharacterInfo charInfo = textMeshPro.textInfo.characterInfo[characterIndex];
+                if (!charInfo.isVisible)
+                {
+                    continue;
+                }
+                int vertexIndex = charInfo.vertexIndex;
+                for (int v = 0; v < 4; v++)
+                {
+                    newVertexColors[vertexIndex + v] = color;
+                }
             }
 
             textMeshPro.mesh.colors = newVertexColors;
