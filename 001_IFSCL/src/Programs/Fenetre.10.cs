@@ -75,7 +75,7 @@ namespace IFSCL.Programs
             {
                 // Polls once per continuation instead of awaiting handle.Task, yielding control so
                 // the frame keeps running while the asset loads.
-                await Task.Delay(0);
+                await Task.Yield();
             }
 
             // On failure nothing is instantiated or registered and onComplete is not called, so
