@@ -189,7 +189,7 @@ namespace IFSCL.Programs
             handle = Addressables.LoadAssetAsync<GameObject>(nameWindow);
 
             while (!handle.IsDone)
-				await Task.Delay(0); 
+				await Task.Delay(1); 
 
             if (handle.Status == AsyncOperationStatus.Succeeded)
             {
