@@ -274,10 +274,10 @@ namespace IFSCL.Programs
                 handle = Addressables.LoadAssetAsync<GameObject>(emplacement);
                 while (!handle.IsDone)
                 { 
-                    // Task.Delay(0) still hands control back between polls of the handle.
-                    await Task.Delay(0); 
+                    // Task.Delay(1) hands control back between polls of the handle.
+                    await Task.Delay(1); 
                 }
-                if (handle.Status != UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+                if (handle.Status != UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
                 {
                     MSG.AffCriticalInfo("Assets/Scenes/LOC_BayroomDamaged.unity" + emplacement + "");
                     return;
