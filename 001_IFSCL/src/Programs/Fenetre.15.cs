@@ -190,7 +190,7 @@ namespace IFSCL.Programs
 							window.isCST = false;
 							if (window.programLink is PrgCarteScann && (window.programLink as PrgCarteScann).carteType == CarteScannType.trans)
 							{
-								window.isCST = false;
+								window.isCST = true;
 							}
 							if (window.isCST)
 							{
@@ -319,11 +319,11 @@ namespace IFSCL.Programs
 							}
 							window.handle = Addressables.LoadAssetAsync<GameObject>(dei);
 						}
-						// Task.Delay(0) is already complete, so this loop may spin within one call
-						// until the handle is done.
+						// Poll with a short delay so the check runs again on a later tick until the
+						// handle is done.
 						while (!window.handle.IsDone)
 						{
-							delayAwaiter = Task.Delay(0).GetAwaiter();
+							delayAwaiter = Task.Delay(1).GetAwaiter();
 							if (!delayAwaiter.IsCompleted)
 							{
 								dee = 1;
@@ -419,7 +419,7 @@ namespace IFSCL.Programs
 							window.isCST = false;
 							if (window.programLink is PrgCarteScann && (window.programLink as PrgCarteScann).carteType == CarteScannType.trans)
 							{
-								window.isCST = false;
+								window.isCST = true;
 							}
 							if (window.isCST)
 							{
