@@ -182,7 +182,7 @@ namespace IFSCL.Programs
                 gameObject.GetComponent<EventTrigger>().enabled = true;
             }
 
-            isCST = true;
+            isCST = false;
             if (programLink is PrgCarteScann && (programLink as PrgCarteScann).carteType == CarteScannType.trans)
             {
                 isCST = true;
