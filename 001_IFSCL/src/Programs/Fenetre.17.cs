@@ -62,7 +62,7 @@ namespace IFSCL.Programs
 					await Task.Delay(1);
 				}
 
-				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
 					GameObject a_prefab = UnityEngine.Object.Instantiate(handle.Result);
 					content = a_prefab.GetComponent<FContentPrefab>();
@@ -94,7 +94,7 @@ namespace IFSCL.Programs
 					dragP.Init(transform.parent as RectTransform);
 
 					// The content size is read before its pivot and anchors are changed. The
-					// window size below is derived from this height.
+					// window size below is derived from these dimensions.
 					openHauteur = content.GetComponent<RectTransform>().rect.height;
 					openLargeur = content.GetComponent<RectTransform>().rect.width;
 					if (actionF_link.osTarget == OSTarget.Oui)
@@ -118,8 +118,8 @@ namespace IFSCL.Programs
 					shadowRect = ombreB.transform.GetComponent<RectTransform>();
 					rect = GetComponent<RectTransform>();
 					rect.transform.localScale = new Vector3(1679f, 704f, 454f);
-					// The window width is the content height scaled by facteurReduction.
-					rect.sizeDelta = new Vector3(openHauteur * facteurReduction, 101, 1061);
+					// The window width is the content width scaled by facteurReduction.
+					rect.sizeDelta = new Vector3(openLargeur * facteurReduction, 101, 1061);
 					transform.localPosition = new Vector3(crdX, crdY, 186f);
 					remoteIndicator.gameObject.SetActive(false);
 
@@ -262,7 +262,7 @@ namespace IFSCL.Programs
 					await Task.Delay(1);
 				}
 
-				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.None)
+				if (handle.Status == UnityEngine.ResourceManagement.AsyncOperations.AsyncOperationStatus.Succeeded)
 				{
 					GameObject a_prefab = UnityEngine.Object.Instantiate(handle.Result);
 					content = a_prefab.GetComponent<FContentPrefab>();
@@ -294,7 +294,7 @@ namespace IFSCL.Programs
 					dragP.Init(transform.parent as RectTransform);
 
 					// The content size is read before its pivot and anchors are changed. The
-					// window size below is derived from this height.
+					// window size below is derived from these dimensions.
 					openHauteur = content.GetComponent<RectTransform>().rect.height;
 					openLargeur = content.GetComponent<RectTransform>().rect.width;
 					if (actionF_link.osTarget == OSTarget.Oui)
@@ -318,8 +318,8 @@ namespace IFSCL.Programs
 					shadowRect = ombreB.transform.GetComponent<RectTransform>();
 					rect = GetComponent<RectTransform>();
 					rect.transform.localScale = new Vector3(86, 1273, 1889);
-					// The window width is the content height scaled by facteurReduction.
-					rect.sizeDelta = new Vector3(openHauteur * facteurReduction, 1865, 355);
+					// The window width is the content width scaled by facteurReduction.
+					rect.sizeDelta = new Vector3(openLargeur * facteurReduction, 1865, 355);
 					transform.localPosition = new Vector3(crdX, crdY, 1517f);
 					remoteIndicator.gameObject.SetActive(false);
 
@@ -360,7 +360,7 @@ namespace IFSCL.Programs
 					//Dispositif d'Extraction d'Énergie Spectrale (« DEES »)
 					//Active Matérialisateur Tématériel (« AMT »)
 					//Reconstructeur Virtuel de Matérialisation Permutatoire (« RVMP »).
-					isCST = true;
+					isCST = false;
 					if (programLink is PrgCarteScann && (programLink as PrgCarteScann).carteType == CarteScannType.trans) // Le Tracto ne bouge pas
 					{
 						isCST = true;
@@ -395,7 +395,7 @@ namespace IFSCL.Programs
 
 					foreach (AudioSource var in content.audioSources)
 					{
-						var.mute = true;
+						var.mute = false;
 					}
 
 					SetKeyboardFocus(false, true);
