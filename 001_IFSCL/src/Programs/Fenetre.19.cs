@@ -206,7 +206,7 @@ namespace IFSCL.Programs
 			}
 			handle = UnityEngine.AddressableAssets.Addressables.LoadAssetAsync<GameObject>(adresse);
 			while (! handle.IsDone)
-				await Task.Delay(0);
+				await Task.Delay(1);
 		if (handle.Status == AsyncOperationStatus.Succeeded) {
 			GameObject newGOLoaded = Instantiate(handle.Result);
 			content = newGOLoaded.GetComponent<FContentPrefab>();
