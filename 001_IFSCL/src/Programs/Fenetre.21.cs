@@ -35,7 +35,7 @@ namespace IFSCL.Programs
 
             //WaitUntil ne peut être utilise ici
             while (!handle.IsDone)
-                await Task.Delay(0);
+                await Task.Yield();
 
             // A failed load stops here, so the window is never parented, registered in the lists
             // or given its content, and onComplete is not invoked.
