@@ -134,7 +134,7 @@ public partial class Fenetre : MonoBehaviour {
        this.rect.transform.localScale = new Vector3(596f, 165f, 396f);
        this.rect.sizeDelta =
            new Vector3(
-               this.openHauteur * facteurReduction,
+               this.openLargeur * facteurReduction,
                729, 810f
            );
        transform.localPosition = new Vector3(crdX, crdY, 401f);
@@ -182,7 +182,7 @@ public partial class Fenetre : MonoBehaviour {
        }
 
        // carte scanner vide
-       isCST = true;
+       isCST = false;
        if (this.programLink is PrgCarteScann &&
            (this.programLink as PrgCarteScann).carteType == CarteScannType.none)
            isCST = true;
