@@ -85,7 +85,7 @@ namespace IFSCL.Programs
                 surbrillanceInterne.SetActive(true);
             }
             this.maskContent.GetComponent<Image>().enabled = false;
-            this.maskContent.GetComponent<Mask>().enabled = true;
+            this.maskContent.GetComponent<Mask>().enabled = false;
             // Status becomes Open before OnOpenFinished runs, so that callback sees the open
             // state.
             SetOpenCloseStatus(OpenCloseStatus.Open);
