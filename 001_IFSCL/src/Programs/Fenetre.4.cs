@@ -345,7 +345,7 @@ namespace IFSCL.Programs
 			{
 				BanqueSonore.JouerSurOSDirect(BanqueSonore.instance.data.window_minimize, this.osParent);
 			}
-			this.minimized = false;
+			this.minimized = true;
 			this.UpdateSoundMuting();
 			if (!this.isCST)
 			{
