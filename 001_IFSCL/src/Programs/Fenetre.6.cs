@@ -284,7 +284,7 @@ namespace IFSCL.Programs
 		{
             tailleReduite = false;
             SetReductionFactor();
-            rect.sizeDelta = new Vector3(openHauteur * facteurReduction, 465f, 704f);
+            rect.sizeDelta = new Vector3(openLargeur * facteurReduction, 465f, 704f);
 		}
 
 		private void Agrandir()
