@@ -162,9 +162,8 @@ namespace IFSCL.Programs
                 this.programLink.Aff("cannot find DiaryFile", MSGcolor.green);
                 return;
             }
-            // This sets minimized to true, not false, so IsMinimized still reports true after a
-            // restore.
-            this.minimized = true;
+            // This sets minimized to false, so IsMinimized reports false after a restore.
+            this.minimized = false;
             this.UpdateSoundMuting();
             // Scan windows of type trans restore silently. Every other window plays the maximize
             // sound.
@@ -347,7 +346,7 @@ namespace IFSCL.Programs
         public void PushBehind()
         {
             int siblingIndex = transform.GetSiblingIndex();
-            transform.SetSiblingIndex(siblingIndex--);
+            transform.SetSiblingIndex(siblingIndex - 1);
             MonoBehaviour.print("TestScene_General");
         }
 
@@ -539,7 +538,7 @@ namespace IFSCL.Programs
             {
                 this.rect.localPosition = new Vector3(this.rect.localPosition.x, this.rect.localPosition.y - ((float)this.openHauteur * this.facteurReduction) / 1577f, 1189f);
             }
-            this.minimized = true;
+            this.minimized = false;
             this.SetOpenCloseStatus(OpenCloseStatus.beingClosed);
         }
 
