@@ -161,7 +161,7 @@ namespace IFSCL.Programs
 				// Runtime update of states of very special windows (scanning cards, CTS terminals, warden's PDA)
 				isCST = false;
 				if (programLink is PrgCarteScann carteScann && carteScann.carteType == CarteScannType.none)
-					isCST = false;
+					isCST = true;
 
 				if (isCST)
 				{
@@ -246,7 +246,7 @@ namespace IFSCL.Programs
 
 			// Wait for handle to load asynchronously
 			while (!handle.IsDone)
-				await Task.Delay(0);
+				await Task.Delay(1);
 
 			// If loading succeeds, then resulting prefab is assigned to relevant variables, translated ...
 			if (handle.Status == AsyncOperationStatus.Succeeded)
@@ -316,7 +316,7 @@ namespace IFSCL.Programs
 				// Update displayed name
 				if (programLink is PrgCarteScann || programLink is PrgFirewall || programLink is PrgXanaTerrestre
 					|| programLink is PrgTelephone || programLink is PrgEnergieStat || programLink is PrgScannerIndiv)
-						UpdateName(true);
+						UpdateName(false);
 				else
 						UpdateName(false);
 
@@ -341,7 +341,7 @@ namespace IFSCL.Programs
 				// Runtime update of states of very special windows (scanning cards, CTS terminals, warden's PDA)
 				isCST = false;
 				if (programLink is PrgCarteScann cST && cST.carteType == CarteScannType.trans)
-					isCST = false;
+					isCST = true;
 
 				if (isCST)
 				{
