@@ -50,14 +50,14 @@ namespace IFSCL.Programs
             }
 
 
-            // The caret hides only when the count exactly equals maxCharacters.
+            // The caret hides when the count exactly equals maxCharacters; otherwise it follows the blink.
             if (current.maxCharacters == current.inputField.textInfo.characterCount)
             {
                 image.enabled = false;
             }
             else
             {
-                image.enabled = true;
+                image.enabled = canShow;
             }
         }
 
