@@ -113,7 +113,7 @@ namespace IFSCL.Programs
             {
                 // Leaving a line unchanged before it was ever recorded just restores the issue
                 // look. The block text is left untouched and nothing is added to the undo list.
-                if (contentTXT.text == originalLine_contentTXT.text) //revert
+                if (MSG.RemoveRichText(contentTXT.text) == MSG.RemoveRichText(originalLine_contentTXT.text)) //revert
                 {
                     SetIssueEdit();
                 }
