@@ -1290,9 +1290,10 @@ namespace IFSCL.Programs
             {
                 if(btnArray.Length - c == 1)
                 { // last available slot
-                    GetBtnArray(a).gameObject.SetActive(true);
-                    GetBtnArray(a).SetActionType(TypeButtonAction.actions);
-                    GetBtnArray(a).SetName(MSG.GetWord ("actions"), false, false);
+                    GetBtnArray(c).gameObject.SetActive(true);
+                    GetBtnArray(c).SetActionType(TypeButtonAction.actions);
+                    GetBtnArray(c).SetName(MSG.GetWord ("actions"), false, false);
+                    a = btnArray.Length;
                 }else
                 {
                     GetBtnArray(c).buttonAction = TypeButtonAction.nothing;
