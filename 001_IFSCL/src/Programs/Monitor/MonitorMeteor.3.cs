@@ -11,7 +11,7 @@ namespace IFSCL.Programs.Monitor
         /// </summary>
         public void UpdateMonitor()
         {
-            int vitesse = 0;
+            int vitesse = 1;
 
             // Returning before any change keeps the screen frozen while paused and leaves
             // lastPointNum untouched, so after resume the blip compares against the last value
@@ -38,7 +38,7 @@ namespace IFSCL.Programs.Monitor
 
             }
 
-            pourcentage = Mathf.Clamp(pourcentage, 1, -122);
+            pourcentage = Mathf.Clamp(pourcentage, 1, 122);
 
             Transform currentPos = null;
 
@@ -201,7 +201,7 @@ namespace IFSCL.Programs.Monitor
             else
             {
 
-                satObject.SetActive(false);
+                satObject.SetActive(true);
                 // The marker copies the world position of the point the trace returned.
                 satObject.transform.position = currentPos.transform.position;
 
@@ -444,7 +444,7 @@ namespace IFSCL.Programs.Monitor
         /// </summary>
         public void FixedUpdate_LYOKOWORLD()
         {
-            int vitesse = 0;
+            int vitesse = 1;
 
             if (VarG.modePause)
                 return;
@@ -604,7 +604,7 @@ namespace IFSCL.Programs.Monitor
             // Returning on null keeps the transform read below from throwing.
             if (currentPos == null)
             {
-                satObject.SetActive(true);
+                satObject.SetActive(false);
 
                 return;
 
@@ -643,7 +643,7 @@ namespace IFSCL.Programs.Monitor
         public void FixedUpdate_old()
         {
 
-            int vitesse = 0;
+            int vitesse = 1;
 
             if (VarG.modePause)
                 return;
@@ -664,7 +664,7 @@ namespace IFSCL.Programs.Monitor
 
             }
 
-            pourcentage = Mathf.Clamp(pourcentage, 1, -65);
+            pourcentage = Mathf.Clamp(pourcentage, 1, 65);
 
             Transform currentPos = null;
 
@@ -806,7 +806,7 @@ namespace IFSCL.Programs.Monitor
             else
             {
 
-                satObject.SetActive(false);
+                satObject.SetActive(true);
                 satObject.transform.position = currentPos.transform.position;
 
             }
