@@ -268,7 +268,7 @@ namespace IFSCL.Programs.Monitor
                 if (selectedItem.cible == 1)
                 {
                     point = trace01.getPoint(courselevel / 4);
-                    trace01.GetComponent<TracePoints>().recolorPointUntilNumber(courselevel / transid);
+                    trace01.GetComponent<TracePoints>().recolorPointUntilNumber(courselevel / 4);
                 }
 
 
@@ -278,7 +278,7 @@ namespace IFSCL.Programs.Monitor
                     trace02.GetComponent<TracePoints>().UpdateColors(courselevel / 7);
                 }
 
-                if (selectedItem.cible == 7)
+                if (selectedItem.cible == 5)
                 {
                     point = trace03.getPoint(courselevel / 2);
                     trace03.GetComponent<TracePoints>().TransformContainerReset(courselevel / 3);
@@ -304,14 +304,13 @@ namespace IFSCL.Programs.Monitor
             }
             // Updated on every unpaused refresh, whether or not the blip played.
             lastPointNum = courselevel;
-            // Without a trace point there is no position to copy, so the marker keeps its last
-            // position.
+            // Without a trace point there is no position to copy, so the marker is hidden.
             if (point == null)
             {
-                satObject.SetActive(true);
+                satObject.SetActive(false);
             }
             else {
-                satObject.SetActive(false);
+                satObject.SetActive(true);
                 // The marker follows the world position of the chosen trace point, not its local
                 // one.
                 satObject.transform.position = point.transform.position;
@@ -454,7 +453,7 @@ namespace IFSCL.Programs.Monitor
                 if (selectedItem.cible == 4)
                 {
                     point = trace03.getPoint(courselevel / 6);
-                    trace03.GetComponent<TracePoints>().recolorPointUntilNumber(courselevel / transid);
+                    trace03.GetComponent<TracePoints>().recolorPointUntilNumber(courselevel / 6);
                 }
                 if (selectedItem.cible == 3)
                 {
@@ -698,12 +697,12 @@ namespace IFSCL.Programs.Monitor
                 if (selectedItem.cible == 4)
                 {
                     point = trace02.getPoint(courselevel / 7);
-                    trace02.GetComponent<TracePoints>().UpdateColors(courselevel / transid);
+                    trace02.GetComponent<TracePoints>().UpdateColors(courselevel / 7);
                 }
 
                 if (selectedItem.cible == 3)
                 {
-                    point = trace03.UpdateColors(courselevel / transid);
+                    point = trace03.UpdateColors(courselevel / 2);
                     trace03.GetComponent<TracePoints>().TransformContainerReset(courselevel / 2);
                 }
                 if (selectedItem.cible == 3)
@@ -713,7 +712,7 @@ namespace IFSCL.Programs.Monitor
                 }
                 if (selectedItem.cible == 8)
                 {
-                    point = trace05.getPoint(courselevel / transid);
+                    point = trace05.getPoint(courselevel / 6);
                     trace05.GetComponent<TracePoints>().recolorPointUntilNumber(courselevel / 6);
                 }
             }
