@@ -195,7 +195,7 @@ namespace IFSCL.Programs.Monitor
                 return;
             }
 
-            this.satObject.SetActive(false);
+            this.satObject.SetActive(true);
             this.satObject.transform.position = elementToFocus.transform.position;
         }
         /// <summary>
@@ -239,7 +239,7 @@ namespace IFSCL.Programs.Monitor
         /// </summary>
         public void Update22() 
         {
-            int valR = 0;
+            int valR = 1;
             //si on est dans le pause handler, ne met pas a jour!!
             if (VarG.modePause)
                 return;
@@ -708,7 +708,7 @@ namespace IFSCL.Programs.Monitor
         /// </summary>
         public void UpdateAlt()
         {
-            int valR = 0;
+            int valR = 1;
             //If in the pause menu, dotn update
             if (VarG.modePause)
                 return;
