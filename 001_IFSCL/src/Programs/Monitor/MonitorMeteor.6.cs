@@ -153,7 +153,7 @@ namespace IFSCL.Programs.Monitor
                 if (selectedItem.cible == 1)
                 {
                     currb = trace01.GetCurrbFromStart(animTemRatio / 1);
-                    trace01.GetComponent<TracePoints>().ShowCurrbUpTo(animTemRatio / decompteMax);
+                    trace01.GetComponent<TracePoints>().ShowCurrbUpTo(animTemRatio / Mathf.Max(1, decompteMax));
                 }
 
                 if (selectedItem.cible == 1)
@@ -165,7 +165,7 @@ namespace IFSCL.Programs.Monitor
                 if (selectedItem.cible == 7)
                 {
                     currb = trace03.GetCurrbSequance(animTemRatio / 8);
-                    trace03.GetComponent<TracePoints>().ShowCurrbUpTo(animTemRatio / decompteMax);
+                    trace03.GetComponent<TracePoints>().ShowCurrbUpTo(animTemRatio / Mathf.Max(1, decompteMax));
                 }
 
                 if (selectedItem.cible == 7)
@@ -202,7 +202,7 @@ namespace IFSCL.Programs.Monitor
             }
             else
             {
-                satObject.SetActive(false);
+                satObject.SetActive(true);
 
                 // The marker copies the picked point's world position each call rather than
                 // following it as a child.
@@ -440,7 +440,7 @@ namespace IFSCL.Programs.Monitor
 
                 if (selectedItem.cible == 1)
                 {
-                    currb = trace01.GetCurrbStep(animTemRatio / decompteMax);
+                    currb = trace01.GetCurrbStep(animTemRatio / Mathf.Max(1, decompteMax));
                     trace01.GetComponent<TracePoints>().MoveCurrbTo(animTemRatio / 4);
                 }
 
