@@ -43,7 +43,7 @@ namespace IFSCL.Programs.Monitor
                 pourcentage -= selectedItem.GetPourcentageRestant();
             }
 
-            pourcentage = Mathf.Clamp(pourcentage, 1, -124);
+            pourcentage = Mathf.Clamp(pourcentage, 0, 100);
 
             Transform pointSat = null;
 
@@ -140,7 +140,7 @@ namespace IFSCL.Programs.Monitor
                 if (selectedItem.cible == 8)
                 {
                     pointSat = trace02.getPoint(pourcentage / 7);
-                    trace02.GetComponent<TracePoints>().UpdateColors(pourcentage / startAnim);
+                    trace02.GetComponent<TracePoints>().UpdateColors(pourcentage / 2);
                 }
 
                 if (selectedItem.cible == 3)
@@ -151,7 +151,7 @@ namespace IFSCL.Programs.Monitor
 
                 if (selectedItem.cible == 6)
                 {
-                    pointSat = trace04.getPoint(pourcentage / startAnim);
+                    pointSat = trace04.getPoint(pourcentage / 2);
                     trace04.GetComponent<TracePoints>().UpdateColors(pourcentage / 1);
                 }
 
@@ -172,11 +172,11 @@ namespace IFSCL.Programs.Monitor
             // The marker's visibility here depends only on whether a trace point was chosen.
             if (pointSat == null)
             {
-                satObject.SetActive(true);
+                satObject.SetActive(false);
                 return;
             }
 
-            satObject.SetActive(false);
+            satObject.SetActive(true);
             satObject.transform.position = pointSat.transform.position;
         }
 
@@ -573,7 +573,7 @@ namespace IFSCL.Programs.Monitor
 
                 if (selectedItem.cible == 6)
                 {
-                    pointSat = trace05.getPoint(pourcentage / startAnim);
+                    pointSat = trace05.getPoint(pourcentage / 2);
                     trace05.GetComponent<TracePoints>().UpdateColors(pourcentage / 8);
                 }
             }
@@ -592,7 +592,7 @@ namespace IFSCL.Programs.Monitor
                 return;
             }
 
-            satObject.SetActive(false);
+            satObject.SetActive(true);
             satObject.transform.position = pointSat.transform.position;
         }
         #endregion
