@@ -104,8 +104,8 @@ namespace IFSCL.Programs.Monitor
                 GameObject gameObject = Instantiate(GameSceneData.ResourcesLoadReplacement("PortraitPhonePrefab") as GameObject);
                 gameObject.transform.SetParent(phoneBar, false);
                 instantiatedPortraits.Add(gameObject.GetComponent<PortraitPhoneLoc>());
-                gameObject.GetComponent<PortraitPhoneLoc>().SetPortrait(locateLISTE[currentPortraitID], currentPortraitID);
             }
+            instantiatedPortraits[currentPortraitID].SetPortrait(locateLISTE[currentPortraitID], currentPortraitID);
             LyokoGuerrier.GetByCharacter(locateLISTE[currentPortraitID].character).phoneGuide.gameObject.SetActive(true);
             instantiatedPortraits[currentPortraitID].gameObject.SetActive(true);
             instantiatedPortraits[currentPortraitID].animator.enabled = true;
