@@ -27,6 +27,7 @@ namespace IFSCL.Programs
         public override void Initialisation(FContentPrefab fenetreGameObject)
         {
             base.Initialisation(fenetreGameObject);
+            graph = fenetreGameObject.GetComponent<FGenericBubblePrefab>();
             graph.hpBar.fillAmount = 1f;
             graph.apBar.fillAmount = 1f;
         }
