@@ -34,7 +34,7 @@ namespace IFSCL.Programs
 
         public override bool CanExecute(bool _withErrorMsg = false)
         {
-            return target != null && base.CanExecute(_withErrorMsg);
+            return VarG.jeremie.GetGuide(true) != null && base.CanExecute(_withErrorMsg);
         }
 
         public override void Initialisation(FContentPrefab fenetreGameObject)
