@@ -50,8 +50,8 @@ namespace IFSCL.Programs {
         return;
       }
 
-      // Only an open tunnel is closed, which keeps energy from being returned twice.
-      if (tunnelTarget.openCloseStatus != OpenCloseStatus.Open && tunnelTarget.openCloseStatus != OpenCloseStatus.Opened) { return; }
+      // Only an opening or open tunnel is closed, which keeps energy from being returned twice.
+      if (tunnelTarget.openCloseStatus != OpenCloseStatus.Opening && tunnelTarget.openCloseStatus != OpenCloseStatus.Open && tunnelTarget.openCloseStatus != OpenCloseStatus.Opened) { return; }
 
       tunnelTarget.openCloseStatus = OpenCloseStatus.Closing;
       graph.animator.Play("carthageTunnel_Close", -1, 0f);
