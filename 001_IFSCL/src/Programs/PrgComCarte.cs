@@ -207,13 +207,16 @@ namespace IFSCL.Programs
         public void SetID(string _nom)
         {
             nom = _nom;
-            // A null window object is only reported here; execution continues, and the next line
-            // then fails on fGameObject.
+            // A null window object is only reported here; execution continues without renaming
+            // the window.
             if (fGameObject == null)
             {
                 MSG.AffCriticalInfo("fGameObject of ComCard Window " + GetFenetre_TranslatedName() + "is Null, most likely due to restaart");
             }
-            fGameObject.name = ("F_Com_" + nom);
+            else
+            {
+                fGameObject.name = ("F_Com_" + nom);
+            }
 
             MajImage();
 
