@@ -55,9 +55,9 @@ namespace IFSCL.Programs
 				}
 				if (status == ConnexionStatus.CONNECTING)
 				{
-					// DoConnexion only starts a connection from NOT_CONNECTED, so while still
-					// CONNECTING this call changes no status.
-					DoConnexion(onOFF: true, withMsg: false, withBubbleWarn: false, direct: true);
+					// DoConnexion only starts a connection from NOT_CONNECTED, so the running
+					// connection is finished directly here.
+					OnConnexionFinished(direct: true);
 				}
 				if (status == ConnexionStatus.DISCONNECTING)
 				{
