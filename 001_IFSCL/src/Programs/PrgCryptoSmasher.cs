@@ -244,9 +244,12 @@ namespace IFSCL.Programs
 
         public void TryValidateDirect(string code)
         {
-            // Without an active procedure only a message is shown; the code is still compared.
+            // Without an active procedure only a message is shown; the code is not compared.
             if (!GestionnaireProcedures.cryptosmasher.IsActivated())
+            {
                 GestionnaireProcedures.cryptosmasher.Msg_pas_init();
+                return;
+            }
 
             // A direct match completes at once, and the boost requirement in CompleterCalcul still
             // applies.
