@@ -127,7 +127,7 @@ namespace IFSCL.Programs
 								// Only the door words reach the open/close switch; with any other
 								// second word the flow leaves this if and shows the
 								// not-initialized message even though the program is open.
-								if(cutValeur0 == "portes " || cutValeur0 == "doors")
+								if(cutValeur0 == "portes" || cutValeur0 == "doors")
 								{
 									switch(cutValeur1)
 									{
