@@ -157,14 +157,14 @@ namespace IFSCL.Programs
           byOs.CompositeAnomaly((AnomalyString) 91);
           return false;
         }
-        // Unlike the other handlers, the switch here starts at zero elements for open or close, so
-        // each case is one element lower than in the sibling handlers.
+        // As in the other handlers, the switch here starts at one element for open or close, so
+        // each case matches the same element count as in the sibling handlers.
         switch (cmdValues.Length)
         {
-          case 0:
+          case 1:
             byOs.ExecuteOrClose();
             return true;
-          case 1:
+          case 2:
             // This handler passes false to IsOpen, while the other handlers pass true in their
             // matching branch.
             if (byOs.IsOpen(false))
@@ -218,7 +218,7 @@ namespace IFSCL.Programs
               GestionnaireProcedures.__BB_OBFUSCATOR_75();
               return false;
             }
-          case 2:
+          case 3:
             if (byOs.IsOpen(false))
             {
               if (Elevator3D.Instance.underXanaPressure || Elevator3D.Instance.underXanaHack)
