@@ -505,9 +505,8 @@ public static bool __BB_OBFUSCATOR_17(string[] cmdValues, string cutDebut, strin
         }
         else
         {
-            // Outside the required context this handler returns true, unlike the other three,
-            // which return false.
-            return true;
+            // Outside the required context this handler returns false, like the other three.
+            return false;
         }
         // Reached for command words this handler does not own, and for argument counts above 2.
         return false;
