@@ -13,8 +13,8 @@ namespace IFSCL.Programs
         public FEphemeralCreationPrefab graph;
 
         /// <summary>
-        /// Neither particle system is assigned in this class, so DoDamageFX needs them set
-        /// beforehand.
+        /// Neither particle system is assigned in this class, so DoDamageFX skips them while
+        /// they are unset.
         /// </summary>
         ParticleSystem hitParticleSystem;
         ParticleSystem shieldDownParticleSystem;
@@ -53,12 +53,12 @@ namespace IFSCL.Programs
         {
             if (withFX)
             {
-                hitParticleSystem.Play();
+                hitParticleSystem?.Play();
             }
 
             if (animBringDownShield)
             {
-                shieldDownParticleSystem.Play();
+                shieldDownParticleSystem?.Play();
                 // The gradient fades in and grows to 1.3 over 2 s, then fades out and shrinks to
                 // 0.5 over 3 s. Each new call starts fresh tweens on top of any that are running.
                 graph.damageGradients.DOFade(1, 2).OnComplete(() => { graph.damageGradients.DOFade(0, 3); });
