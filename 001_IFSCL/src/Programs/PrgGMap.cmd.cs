@@ -36,9 +36,9 @@ namespace IFSCL.Programs {
 				}
 			}
 
-			// Only an empty value array reaches this block, because a length of one has already
-			// returned above; the lookup then runs on cutValeur0 alone.
-			if (cmdValues.Length == 0) {
+			// A command with exactly one argument reaches this block; the lookup then runs on
+			// cutValeur0 alone.
+			if (cmdValues.Length == 2) {
 				if (LyokoGuerrier.IsKarmaDigit(cutValeur0)) {
 
 					// If the telecom monitor is hidden, the command only opens it; the character
