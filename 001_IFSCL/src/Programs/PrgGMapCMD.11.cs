@@ -49,9 +49,9 @@ namespace IFSCL.Programs
 				GestionnaireProcedures.ProgramClosed();
 				return true;
 			}
-			// Keyword lookups below run only when no values were passed. A command with two or
-			// more values on an open map falls through to the final return true.
-			bool flag6 = cmdValues.Length == 0;
+			// Keyword lookups below run when exactly one value follows the command on an open map,
+			// using it as the keyword. Any other count falls through to the final return true.
+			bool flag6 = cmdValues.Length == 2;
 			if (flag6)
 			{
 				// Character names are tested before place keywords, so a name always takes this
