@@ -19,7 +19,7 @@ namespace IFSCL.Programs
             // Inputs outside these three prefixes are not handled here.
             if (cutDebut != "angleMonteChargeCat" && cutDebut != "</color>" && cutDebut != "circuitsRecalibrationFailed")
             {
-                return true;
+                return false;
             }
 
             // Stops here when the program may not be used remotely from the current origin.
