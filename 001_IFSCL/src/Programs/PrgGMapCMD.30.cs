@@ -35,7 +35,7 @@ if(prgGMap.OnCmd_MinMax(cutValeur0, cmdValues.Length))
 return false;
 }
 // With no arguments the command toggles the program, and this works even when it is closed.
-if(cmdValues.Length < 1)
+if(cmdValues.Length <= 1)
 {
 prgGMap.ExecuteOrClose();
 return true;
