@@ -45,7 +45,7 @@ namespace IFSCL.Programs
 				GestionnaireProcedures.__BB_OBFUSCATOR_58();
 				return false;
 			}
-			if (cmdValues.Length == 1)
+			if (cmdValues.Length == 2)
 			{
 				// Character names are checked before location names, so a character always wins
 				// over a location with the same name.
@@ -189,7 +189,7 @@ namespace IFSCL.Programs
 					}
 				}
 			}
-			else if (cmdValues.Length == 2)
+			else if (cmdValues.Length == 3)
 			{
 				// The two-argument form only requests a sync when the second argument matches
 				// exactly.
