@@ -41,7 +41,7 @@ namespace IFSCL.Programs
 
             switch (cmdValues.Length)
             {
-                case 1:
+                case 2:
                     // Names of known people are tried before the fixed place words, so a name that
                     // matches a place word still goes to the phone lookup.
                     if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0))
