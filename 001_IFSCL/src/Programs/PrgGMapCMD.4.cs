@@ -39,9 +39,9 @@ namespace IFSCL.Programs
 				GestionnaireProcedures.ProgramNotOpened();
 				return false;
 			}
-			if (cmdValues.Length != 0)
+			if (cmdValues.Length != 2)
 			{
-				if (cmdValues.Length != 1)
+				if (cmdValues.Length != 3)
 				{
 					return false;
 				}
