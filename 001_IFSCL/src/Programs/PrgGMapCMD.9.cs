@@ -47,9 +47,9 @@ namespace IFSCL.Programs
                 GestionnaireProcedures.__BB_OBFUSCATOR_26();
                 return true;
             }
-            // Reached with an empty token array. The switch reads cutValeur0, which the caller
-            // passes separately from the array.
-            if (cmdValues.Length == 0)
+            // Reached for commands with one argument. The switch reads cutValeur0, which the
+            // caller passes separately from the array.
+            if (cmdValues.Length == 2)
             {
                 // The character-name test comes before the place keywords, so a name that matches
                 // always takes this branch.
@@ -198,7 +198,7 @@ namespace IFSCL.Programs
                         return false;
                 }
             }
-            else if (cmdValues.Length == 2 && (cutValeur0 == "" || cutValeur0 == "</color>") && cutValeur1 == "dyn ")
+            else if (cmdValues.Length == 3 && (cutValeur0 == "" || cutValeur0 == "</color>") && cutValeur1 == "dyn ")
             {
                 gmap.AskSyncInfoFrom(SyncInfoOrigin.all);
                 return true;
