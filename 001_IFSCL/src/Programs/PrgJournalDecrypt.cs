@@ -48,6 +48,12 @@ namespace IFSCL.Programs
                 return false;
             }
 
+            if (TDecryptage.IsRunning())
+            {
+                Aff("decryptDejaStart", MSGcolor.grey);
+                return false;
+            }
+
             if (Tour.ReturnActiveTowers(Camp.JEREMIE).Contains(_tour))
             {
                 Set_Tour_Decryptage(_tour);
