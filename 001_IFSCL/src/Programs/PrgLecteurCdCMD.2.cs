@@ -555,7 +555,7 @@ namespace IFSCL.Programs
                 GestionnaireProcedures.CommandActionCDNeedLWPreview();
                 return false;
             }
-            if (cmdValues.Length == 1)
+            if (cmdValues.Length == 2)
             {
                 switch (cutValeur0)
                 {
@@ -678,7 +678,7 @@ namespace IFSCL.Programs
                 GestionnaireProcedures.WTFAreYouDoing();
                 return true;
             }
-            if (cmdValues.Length == 0)
+            if (cmdValues.Length == 1)
             {
                 switch (cutValeur0)
                 {
