@@ -65,7 +65,7 @@ namespace IFSCL.Programs
                 }
                 return true;
             }
-            if (cmdValues.Length == 3)
+            if (cmdValues.Length == 2)
             {
                 if (cutValeur0 == "pod_skidbladnir" || cutValeur0 == "TryOpenCommunication for navskid of ")
                 {
@@ -177,7 +177,7 @@ namespace IFSCL.Programs
                 }
                 return true;
             }
-            if (cmdValues.Length == 0)
+            if (cmdValues.Length == 2)
             {
                 if (cutValeur0 == "UNKNOWN" || cutValeur0 == "_MatrixColor")
                 {
@@ -463,8 +463,8 @@ namespace IFSCL.Programs
             {
                 return true;
             }
-            // A single argument toggles the drive before the activation check and returns true.
-            if (cmdValues.Length == 1)
+            // An empty argument list toggles the drive before the activation check and returns true.
+            if (cmdValues.Length == 0)
             {
                 a.ExecuteOrClose();
                 return true;
