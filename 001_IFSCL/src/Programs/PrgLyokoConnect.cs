@@ -135,16 +135,17 @@ namespace IFSCL.Programs
 
 						if ( injectedSoftwareToRevisionInfo != null ) {
 
-							// These checks only log; the calls below still run and will throw if
-							// any of these links is null.
+							// These checks log a missing link; the calls below then run only when
+							// every link is present.
 							if (RealWorld.Pupitre.GetCurrentlyUsed().lecteurFd == null)                  { MSG.AffCriticalInfo ( "floppyDisc reader is NULL but shouldn't", null ); }
 							else if (RealWorld.Pupitre.GetCurrentlyUsed().lecteurFd.currentItem == null) { MSG.AffCriticalInfo ( "lecteurFd.currentItem is NULL but shouldn't", null ); }
 							else if (RealWorld.Pupitre.GetCurrentlyUsed().lecteurFd.currentItem.GetSoftwareCode () == null) { MSG.AffCriticalInfo ( "currentItem.GetSoftwareCode() is NULL but shouldn't", null ); }
-
-							RealWorld.Pupitre.GetCurrentlyUsed().lecteurFd.currentItem.GetSoftwareCode ().OnUploadedToAelita ();
-							// The reader is reopened after upload so it shows the updated state of
-							// the disk.
-							RealWorld.Pupitre.GetCurrentlyUsed().lecteurFd.CallOpen ();
+							else {
+								RealWorld.Pupitre.GetCurrentlyUsed().lecteurFd.currentItem.GetSoftwareCode ().OnUploadedToAelita ();
+								// The reader is reopened after upload so it shows the updated state of
+								// the disk.
+								RealWorld.Pupitre.GetCurrentlyUsed().lecteurFd.CallOpen ();
+							}
 						} else {
 							CompositeAnomaly ( AnomalyString.bootCorrupted );
 						}
@@ -485,7 +486,7 @@ namespace IFSCL.Programs
 
 				switch ( status ) {
 					// Completion is direct, with no message and no bubble.
-					case ConnexionStatus.CONNECTING: DoConnexion(true, false, false, true ); break;
+					case ConnexionStatus.CONNECTING: OnConnexionFinished(true); break;
 					case ConnexionStatus.DISCONNECTING: DoConnexion(false, false, false, true); break;
 				}
 			}
