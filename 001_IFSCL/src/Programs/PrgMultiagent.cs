@@ -9,6 +9,7 @@ namespace IFSCL.Programs
     {
         public FMultiagentPrefab graph;
         public CdContentType multiAgentSource;
+        private bool restoredFromSave;
 
         public PrgMultiagent(params object[] args) : base(args)
         {
@@ -104,18 +105,25 @@ namespace IFSCL.Programs
         public override void OnOpenFinished()
         {
             graph.SetSourceTXT(multiAgentSource.ToString());
-            OnCmd_Exe();
+            if (restoredFromSave)
+                restoredFromSave = false;
+            else
+                OnCmd_Exe();
         }
 
         /// <summary>
-        /// Resets state to none and picks the energy cost from the source type before the window
-        /// finishes opening, so the source must be set first; OnOpenFinished then runs the command
-        /// at once. An unknown source only logs and keeps the previous energy profile.
+        /// Resets state to none, unless restored from a savegame, and picks the energy cost from the
+        /// source type before the window finishes opening, so the source must be set first;
+        /// OnOpenFinished then runs the command at once unless restored. An unknown source only logs
+        /// and keeps the previous energy profile.
         /// </summary>
         public override void OnOpenStarted()
         {
-            graph.isPropagating = false;
-            graph.state = MultiAgentState.none;
+            if (!restoredFromSave)
+            {
+                graph.isPropagating = false;
+                graph.state = MultiAgentState.none;
+            }
             graph.OnOpenStarted();
             switch (multiAgentSource)
             {
@@ -157,8 +165,7 @@ namespace IFSCL.Programs
 
         /// <summary>
         /// Restores source, state and propagation before the window opens; OnOpenStarted still runs
-        /// afterwards and resets state and propagation, so the saved values survive only if opening
-        /// skips that reset.
+        /// afterwards but skips its reset of state and propagation for a restored window.
         /// </summary>
         public override void Load_Param_FromSavegame_PRE_OPEN(ProgramsFData data)
         {
@@ -166,11 +173,13 @@ namespace IFSCL.Programs
             multiAgentSource = (CdContentType) data.multiAgentSource;
             graph.state = (MultiAgentState) data.multiAgentState;
             graph.isPropagating = data.multiAgentPropagating;
+            restoredFromSave = true;
         }
 
         public override void Load_Param_FromSavegame(ProgramsFData data)
         {
             base.Load_Param_FromSavegame(data);
+            if (!IsOpen()) restoredFromSave = false;
         }
     }
 }
