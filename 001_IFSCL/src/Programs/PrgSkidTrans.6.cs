@@ -110,7 +110,7 @@ namespace IFSCL.Programs
 					switch (this.skidTransMode)
 					{
 					case SkidTransMode.embarquement:
-						if (lyokoGuerrier.GetGuide(false).skidPodProfile.EmbarkingPodIsFree())
+						if (lyokoGuerrier.GetGuide(false).skidPodProfile.HasCurrentPod() && confirmedLW.Contains(lyokoGuerrier))
 						{
 							this.EmbarkFromPod(lyokoGuerrier);
 						}
