@@ -417,10 +417,10 @@ namespace IFSCL.Programs
             {
                 // Remove drops only the first match. The Where filter that follows also drops any
                 // duplicates.
-                tslSelection.Remove(_lg);
+                dbqSelection.Remove(_lg);
                 // The filter builds a new list and assigns it to the field. Code holding the old
                 // list reference does not see the change.
-                tslSelection = tslSelection.Where(item => item != _lg).ToList();
+                dbqSelection = dbqSelection.Where(item => item != _lg).ToList();
                 graph.OnLwSetForTSL();
             }
             else if (skidTransMode == SkidTransMode.translation)
@@ -458,7 +458,7 @@ namespace IFSCL.Programs
                 dbqSelection = dbqSelection.Where(item => item != _lg).ToList();
                 graph.OnLwUnsetForDBQ();
             }
-            else if (skidTransMode == SkidTransMode.nothing)
+            else if (skidTransMode == SkidTransMode.dtl)
             {
                 dtlSelection.Remove(_lg);
                 dtlSelection = dtlSelection.Where(item => item != _lg).ToList();
@@ -542,7 +542,7 @@ namespace IFSCL.Programs
             {
                 graph.OnLwUnsetForDBQ();
             }
-            else if (skidTransMode == SkidTransMode.translation)
+            else if (skidTransMode == SkidTransMode.detranslation)
             {
                 dtlSelection.Clear();
                 graph.OnLwSetForDTL();
@@ -617,7 +617,7 @@ namespace IFSCL.Programs
             {
                 return dtlSelection.Contains(_lg);
             }
-            return skidTransMode == SkidTransMode.nothing && tslSelection.Contains(_lg);
+            return skidTransMode == SkidTransMode.embarquement && tslSelection.Contains(_lg);
         }
 
         #endregion
