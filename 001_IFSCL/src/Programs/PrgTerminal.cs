@@ -243,7 +243,7 @@ namespace IFSCL.Programs
         {
             // Enter acts only when this terminal window has focus and the game is not paused,
             // because every open terminal receives the key events.
-            if (FenetreFocusManager.GetCurrent().GetType() == typeof(PrgTerminal) && !VarG.modePause && IsOpen())
+            if (ReferenceEquals(FenetreFocusManager.GetCurrent(), this) && !VarG.modePause && IsOpen())
             {
                 string EnterValue = this.graph.GetInputFieldText();
                 // Stopping and clearing the window source before the duplicate Enter sound cuts
