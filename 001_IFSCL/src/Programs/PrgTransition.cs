@@ -303,8 +303,8 @@ namespace IFSCL.Programs
             }
 
 
-            // An error is shown here, but execution continues into territoire.IsCreated() below.
-            if (GameScene.gVirtData.territoire == null) { MSG.AffCriticalInfo("Error gvirtData.territoire = null"); Debug.LogError("GameScene.gVirtData.territoire Is NULL"); }
+            // An error is shown here, and the virtualization is ended without spawning anyone.
+            if (GameScene.gVirtData.territoire == null) { MSG.AffCriticalInfo("Error gvirtData.territoire = null"); Debug.LogError("GameScene.gVirtData.territoire Is NULL"); Terminer_virt(); if (autoCloseVirtDevirt) CloseWin(false); return; }
 
             if (GameScene.gVirtData.territoire.IsCreated())
             {
@@ -490,8 +490,8 @@ namespace IFSCL.Programs
 
             Debug.Log("EndAnimRevirt called");
 
-            // The revirtualization list is walked backwards. The replika branches return early,
-            // which skips TerminerRevirt for the whole batch.
+            // The revirtualization list is walked backwards. The replika branches skip to the
+            // next character.
             for (int i = VarG.revirtliste.Count - 1; i >= 0; i--)
             {
                 if (LyokoGuerrier.GetByCharacter(VarG.revirtliste[i]).frontiereProfil.sectorOrigin == null)
@@ -505,21 +505,21 @@ namespace IFSCL.Programs
                     if (sectorOrigin.GetSuperc().IsReplika()) 
                     {
                         // A replika origin requires the materialized Skidbladnir to be in that
-                        // same sector and not diving. Otherwise the procedure stops with a query
-                        // anomaly.
+                        // same sector and not diving. Otherwise this character is skipped with a
+                        // query anomaly.
                         if (VarG.skidbladnir == null || !VarG.skidbladnir.IsMater() || !(VarG.skidbladnir.lastRegisteredSector == sectorOrigin) || VarG.skidbladnir.GetGuide().lgTransition == LgTransitions.skidDivingSea || VarG.skidbladnir.GetGuide().lgTransition == LgTransitions.skidCompleteDive)
                         {
                             CompositeDetailled(MSG.GetAnomaly("query_SkidReplika_Pos"), this, true);
-                            return;
+                            continue;
                         }
 
                         // If the replika sector is not in its created state, the character is sent
                         // back there right away through the Skidbladnir or a random tower, and the
-                        // batch stops.
+                        // loop moves to the next character.
                         if (sectorOrigin.GetStatus() != 0)
                         {
                             dhr(sectorOrigin, VarG.revirtliste[i].ToString());
-                            return;
+                            continue;
                         }
                     }
 
@@ -676,9 +676,11 @@ namespace IFSCL.Programs
         {
             bool wasParsedCorrectly = int.TryParse(a, out int result);
 
-            // An empty or null input means no tower. A number is accepted only when it is below
-            // the global tower count.
-            if (a == "" || a == null || (wasParsedCorrectly && result < VirtualWorld.Tour.liste.Count))
+            // An empty or null input means no tower. For Carthage a number is accepted when it is
+            // below the global tower count; elsewhere it must name one of the sector's towers.
+            if (a == "" || a == null || (wasParsedCorrectly && (GameScene.gVirtData.territoire == VarG.carthage
+                    ? result < VirtualWorld.Tour.liste.Count
+                    : result >= 1 && result <= GameScene.gVirtData.territoire.towerList.Count)))
             {
                 // Carthage ignores the typed number and always uses its first tower, after showing
                 // its limit anomaly.
@@ -696,7 +698,7 @@ namespace IFSCL.Programs
                             MSGcolor.blue);
                     }
                 }
-                else if (a == "")
+                else if (a == "" || a == null)
                 {
                     GameScene.gVirtData.tour = null;
                 }
