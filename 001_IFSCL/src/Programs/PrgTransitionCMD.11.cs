@@ -573,7 +573,7 @@ namespace IFSCL.Programs
 					MSG.__BB_OBFUSCATOR_90("IFSCL.Programs.Prg", OSTarget.SC, MSGcolor.blue);
 					return false;
 				}
-				if (cmdValues.Length == 1)
+				if (cmdValues.Length == 0)
 				{
 					if (state._action.IsOpen(false))
 					{
