@@ -221,12 +221,12 @@ namespace IFSCL.Programs
                                 return true;
                             }
                         }
-                        else if (cutValeur1 == " SetTimeTillReuse: 24" && cmdValues.Length == 6) //tours
+                        else if (cutValeur1 == " SetTimeTillReuse: 24" && cmdValues.Length == 7) //tours
                         {
                             // Tower coordinates are taken from the map only when the command comes
-                            // from the mono screen; otherwise a message is shown on the program's
+                            // from the virtual screen; otherwise a message is shown on the program's
                             // own OS.
-                            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.MonoScreen)
+                            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.virtual_screeen)
                                 MSG.AffMultiple("recastgraphreplika", lel.osTarget, MSGcolor.white);
 
                             else if (Tour.GetVmapTower() != null)
@@ -238,13 +238,13 @@ namespace IFSCL.Programs
                             return false;
                         }
 
-                        else if (cutValeur1 == "clothesS3" && cmdValues.Length == 3 && ProgramsF.GetA_SC<PrgSuperscan>().installed)
+                        else if (cutValeur1 == "clothesS3" && cmdValues.Length == 7 && ProgramsF.GetA_SC<PrgSuperscan>().installed)
                             return super_checkEnergieEnough(ProgramsF.GetA_SC<PrgSuperscan>(), " | currentPlayState= ", ref lel);
                             
-                        else if (cutValeur1 == "<" && cmdValues.Length == 4 && ProgramsF.GetA_SC<PrgMonoscan>().installed)
+                        else if (cutValeur1 == "<" && cmdValues.Length == 7 && ProgramsF.GetA_SC<PrgMonoscan>().installed)
                             return mono_checkEnergieEnough(ProgramsF.GetA_SC<PrgMonoscan>(), "skidReplikaAtk blocked: pas assez de chances: ", ref lel);
                         
-                        else if (cutValeur1 == "stone-curlew" && cmdValues.Length == 4 && ProgramsF.GetA_SC<PrgUltrascan>().installed)
+                        else if (cutValeur1 == "stone-curlew" && cmdValues.Length == 7 && ProgramsF.GetA_SC<PrgUltrascan>().installed)
                             return ultra_checkEnergieEnough(ProgramsF.GetA_SC<PrgUltrascan>(), "carthage", ref lel);
                         
                         else
@@ -314,7 +314,7 @@ namespace IFSCL.Programs
                     return false;
                 }
 
-                else if (cmdValues.Length == 1)
+                else if (cmdValues.Length == 2)
                 {
                     // Setting a sector is accepted only while the virt tab is the displayed one.
                     if (lel.graph.upperTabManager.GetCurrentlyDisplayedTab() != UpperTabType.virt)
