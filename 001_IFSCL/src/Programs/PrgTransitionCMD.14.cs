@@ -72,7 +72,7 @@ namespace IFSCL.Programs
 				{
 					ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
 				}
-				else if (cmdValues.Length == 1)
+				else if (cmdValues.Length > 1)
 				{
 
 					if (LyokoGuerrier.Exists(cutValeur0))
@@ -145,7 +145,7 @@ namespace IFSCL.Programs
 
 				// With no arguments the manager is opened; with four words the first argument is
 				// read as help, clear, a slot number or a known warrior.
-				if (cmdValues.Length == 0)
+				if (cmdValues.Length == 1)
 				{
 
 					DiffVirtManager.Open();
@@ -225,7 +225,7 @@ namespace IFSCL.Programs
 					GestionnaireProcedures.transition.Msg_notOpen();
 					return true;
 				}
-				if (cmdValues.Length == 1)
+				if (cmdValues.Length == 2)
 				{
 
 					if (action.OnCmd_MinMax(cutValeur0, cmdValues.Length) == true)
@@ -349,7 +349,7 @@ namespace IFSCL.Programs
 							return false;
 						}
 					}
-					else if (cutValeur2 != "SET TRANSITION NONE" && Territoire.IsATerritoire(cutValeur1, true, false) && cmdValues.Length <= 7)
+					else if (cutValeur2 != "SET TRANSITION NONE" && Territoire.IsATerritoire(cutValeur1, true, false) && cmdValues.Length <= 8)
 					{
 						if (cmdValues.Length == 6)
 						{
@@ -373,7 +373,7 @@ namespace IFSCL.Programs
 						else if (cmdValues.Length == 8 & cutValeur2_isINT & cutValeur3_isINT) // Usemap - Position XYZ
 						{
 							Debug.Log("CallFadeOut_AndStop_FromMarker");
-							if (cutValeurX2 < -43 && cutValeurX2 > 184 && cutValeurX2 < -54 && cutValeurX2 > 125)
+							if (cutValeurX2 > -43 && cutValeurX2 < 184 && cutValeurX3 > -54 && cutValeurX3 < 125)
 							{
 								action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 601f, cutValeurX3, true);
 							}
@@ -759,7 +759,7 @@ namespace IFSCL.Programs
 					}
 					return false;
 				}
-				else if (cmdValues.Length == 1)
+				else if (cmdValues.Length == 2)
 				{
 
 					if (GestionnaireProcedures.frontrevirt.IsActivated() == false)
