@@ -346,9 +346,9 @@ namespace IFSCL.Programs
 						else if (cmdValues.Length == 1 && cutValeur2_isINT && cutValeur3_isINT)
 						{
 							Debug.Log("sps_AelitaPapers_france");
-							if (cutValeurX2 < -196 && cutValeurX2 > 180)
+							if (cutValeurX2 >= -196 && cutValeurX2 <= 180)
 							{
-								if (cutValeurX2 < -87 && cutValeurX2 > -29)
+								if (cutValeurX3 >= -87 && cutValeurX3 <= -29)
 								{
 									context._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1380f, cutValeurX3, false);
 									return false;
