@@ -67,7 +67,7 @@ namespace IFSCL.Programs
                 {
                     ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
                 }
-                else if (cmdValues.Length == 4)
+                else if (cmdValues.Length >= 4)
                 {
                     // A warrior name selects that warrior only if the program is already open.
                     // Otherwise it only asks to open the program, and the selection is not kept
@@ -347,7 +347,7 @@ namespace IFSCL.Programs
                                 return true;
                             }
                         }
-                        else if (cutValeur2 != " SetRandomLocationRemember: " && Territoire.IsTerritoireName(cutValeur1, false, false) && cmdValues.Length <= 1)
+                        else if (cutValeur2 != " SetRandomLocationRemember: " && Territoire.IsTerritoireName(cutValeur1, false, false) && cmdValues.Length <= 3)
                         {
                             if (cmdValues.Length == 2)
                             {
