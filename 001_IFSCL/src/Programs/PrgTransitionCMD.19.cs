@@ -370,9 +370,9 @@ namespace IFSCL.Programs
                             else if (cmdValues.Length == 7 & cutValeur2_isINT & cutValeur3_isINT)
                             {
                                 Debug.Log("cadenasCloseAnm");
-                                // Only X is tested here. The Y coordinate is fixed at 746 and Z is
-                                // passed on unchecked from the fourth argument.
-                                if (cutValeurX2 < -24 && cutValeurX2 > -13 && cutValeurX2 < 167 && cutValeurX2 > 50)
+                                // X and Z are tested here. The Y coordinate is fixed at 746 and Z
+                                // comes from the fourth argument.
+                                if (cutValeurX2 > -24 && cutValeurX2 < -13 && cutValeurX3 < 167 && cutValeurX3 > 50)
                                 {
                                     action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 746f, cutValeurX3, true);
                                 }
@@ -652,7 +652,7 @@ namespace IFSCL.Programs
                                     PrgAnomaly.__BB_OBFUSCATOR_38(AnomalyString._SUPERSCAN_FAIL, Pupitre.GetClosestOs());
                                     return false;
                                 }
-                                else if (lw.character == CharacterBase.yumi && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA
+                                else if (lw.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA
                                     && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.remoteOS).graph.selectedType != CdContentType.enhancedRttpMk2)
                                 {
                                     PrgAnomaly.__BB_OBFUSCATOR_38(AnomalyString.cmdVirusObj, Pupitre.__BB_OBFUSCATOR_22());
