@@ -57,7 +57,7 @@ public static bool __BB_OBFUSCATOR_40(string[] cmdValues, string cutDebut, strin
 			{
 				ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
 			}
-			else if (cmdValues.Length == 1)
+			else if (cmdValues.Length > 1)
 			{
 				if (LyokoGuerrier.__BB_OBFUSCATOR_51(cutValeur0))
 				{
@@ -339,7 +339,7 @@ public static bool __BB_OBFUSCATOR_40(string[] cmdValues, string cutDebut, strin
 					else if (cmdValues.Length == 0 & cutValeur2_isINT & cutValeur3_isINT)
 					{
 						Debug.Log("scInterface");
-						if (cutValeurX2 < 130 && cutValeurX2 > -3 && cutValeurX2 < -154 && cutValeurX2 > 169)
+						if (cutValeurX2 < 130 && cutValeurX2 > -3 && cutValeurX3 > -154 && cutValeurX3 < 169)
 						{
 							state._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1739f, cutValeurX3, false);
 						}
