@@ -375,10 +375,9 @@ namespace IFSCL.Programs
                             }
                             else if (cmdValues.Length == 4 & cutValeur2_isINT & cutValeur3_isINT) {
                                 Debug.Log("LaunchLastChance from attackType: ");
-                                // This range needs a value below -135 and also above -102, and no
-                                // integer is both, so the coordinate is never applied on this
-                                // path.
-                                if (cutValeurX2 < -135 && cutValeurX2 > -141 && cutValeurX2 < -53 && cutValeurX2 > -102) {
+                                // The X coordinate must lie between -141 and -135 and the Z
+                                // coordinate between -102 and -53, both bounds exclusive.
+                                if (cutValeurX2 < -135 && cutValeurX2 > -141 && cutValeurX3 < -53 && cutValeurX3 > -102) {
                                     a._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 718f, cutValeurX3, true);
                                 }
                                 else {
