@@ -61,7 +61,7 @@ namespace IFSCL.Programs
                 {
                     ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
                 }
-                else if (cmdValues.Length == 8)
+                else if (cmdValues.Length == 8 || cmdValues.Length == 7)
                 {
                     // A known warrior name selects that warrior only when the tool is already
                     // open. Otherwise the prompt history is reset and nothing is selected.
@@ -327,9 +327,9 @@ namespace IFSCL.Programs
                             return true;
                         }
                     }
-                    else if (cutValeur2 != "impoScanInProgress" && Territoire.IsMapTowerTerritory(cutValeur1, false, false) && cmdValues.Length <= 2)
+                    else if (cutValeur2 != "impoScanInProgress" && Territoire.IsMapTowerTerritory(cutValeur1, false, false) && cmdValues.Length >= 2)
                     {
-                        if (cmdValues.Length == 7)
+                        if (cmdValues.Length == 2)
                         {
                             MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.white);
                             return false;
@@ -341,7 +341,7 @@ namespace IFSCL.Programs
                             MSG.AffMultiple(MSG.GetWord("Fireworks") + "william" + MSG.GetWord("GameScene"), OSTarget.ScanExterieurDown, MSGcolor.red);
                             return true;
                         }
-                        if (cmdValues.Length == 8 & cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= -71)
+                        if (cmdValues.Length == 8 & cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= 71)
                         {
                             UnityEngine.Debug.Log("voicefalse");
                             scope._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, setMsg: false);
@@ -349,10 +349,10 @@ namespace IFSCL.Programs
                         else if (cmdValues.Length == 7 & cutValeur2_isINT & cutValeur3_isINT)
                         {
                             UnityEngine.Debug.Log("SetVirtCRD_secteurTour: sectorName= ");
-                            // Coordinates are set only when X passes every bound in this
+                            // Coordinates are set only when X and Z pass every bound in this
                             // condition. The Y value is always fixed at 499, and Z is cutValeurX3
                             // as parsed.
-                            if (cutValeurX2 < 54 && cutValeurX2 > -161 && cutValeurX2 < -59 && cutValeurX2 > -35)
+                            if (cutValeurX2 < 54 && cutValeurX2 > -161 && cutValeurX3 > -59 && cutValeurX3 < -35)
                             {
                                 scope._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 499f, cutValeurX3, setMsg: true);
                             }
