@@ -85,7 +85,7 @@ namespace IFSCL.Programs
               MSG.AffSentence("CamRebootAnm", OSTarget.Virtual, MSGcolor.silver);
               return false;
             }
-            if (cmdValues.Length == 3)
+            if (cmdValues.Length == 1)
             {
               DiffVirtManager.OpenOrClose();
               return true;
@@ -327,7 +327,7 @@ namespace IFSCL.Programs
             {
               Debug.Log((object) "carthage");
               // Coordinates are taken as X and Z from the integers, with the height fixed at 563.
-              if (cutValeurX2 < 167 && cutValeurX2 > 4 && cutValeurX2 < -178 && cutValeurX2 > 186)
+              if (cutValeurX2 < 167 && cutValeurX2 > 4 && cutValeurX3 > -178 && cutValeurX3 < 186)
                 action.SetVirtCRD_secteurXYZ(cutValeur1, (float) cutValeurX2, 563f, (float) cutValeurX3, false);
               else
                 MSG.Aff(MSG.GetWord("displayReadmeShallPauseGame") + "hyperscan" + MSG.GetWord(" targetReached "), OSTarget.Real, MSGcolor.red);
