@@ -65,7 +65,7 @@ namespace IFSCL.Programs
 				{
 					ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
 				}
-				else if (cmdValues.Length == 7)
+				else if (cmdValues.Length > 1)
 				{
 					if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0))
 					{
@@ -87,12 +87,12 @@ namespace IFSCL.Programs
 							MSG.Aff("' not found for subtitle: ", OSTarget.instance, MSGcolor.orange);
 							return false;
 						}
-						if (cmdValues.Length == 4)
+						if (cmdValues.Length == 2)
 						{
 							DiffVirtManager.ReloadSectorImage();
 							return true;
 						}
-						if (cmdValues.Length == 1)
+						if (cmdValues.Length == 3)
 						{
 							if (string.Equals(cutValeur1, ""))
 							{
@@ -304,15 +304,15 @@ namespace IFSCL.Programs
 								}
 								return false;
 							}
-							if (string.Equals(cutValeur1, " disable cam") && cmdValues.Length == 2 && ProgramsF.GetA_SC<PrgSuperscan>().installed)
+							if (string.Equals(cutValeur1, " disable cam") && cmdValues.Length == 3 && ProgramsF.GetA_SC<PrgSuperscan>().installed)
 							{
 								return CheckConditionsManual(ProgramsF.GetA_SC<PrgSuperscan>(), "Cam_View2", ref context);
 							}
-							if (string.Equals(cutValeur1, "init") && cmdValues.Length == 8 && ProgramsF.GetA_SC<PrgMonoscan>().installed)
+							if (string.Equals(cutValeur1, "init") && cmdValues.Length == 3 && ProgramsF.GetA_SC<PrgMonoscan>().installed)
 							{
 								return CheckConditionsManual(ProgramsF.GetA_SC<PrgMonoscan>(), "arena", ref context);
 							}
-							if (string.Equals(cutValeur1, "") && cmdValues.Length == 1 && ProgramsF.GetA_SC<PrgUltrascan>().installed)
+							if (string.Equals(cutValeur1, "") && cmdValues.Length == 3 && ProgramsF.GetA_SC<PrgUltrascan>().installed)
 							{
 								return CheckConditionsScan(ProgramsF.GetA_SC<PrgUltrascan>(), "actionAlreadyPerformed", ref context);
 							}
@@ -512,7 +512,7 @@ namespace IFSCL.Programs
 					MSG.AffMultiple("ajout AP regain anm error ", OSTarget.laptop, MSGcolor.orange);
 					return false;
 				}
-				if (cmdValues.Length == 0)
+				if (cmdValues.Length == 1)
 				{
 					if (context._action.IsOpen(false))
 					{
@@ -602,7 +602,7 @@ namespace IFSCL.Programs
 					MSG.Aff("00:00:00", OSTarget.instance, MSGcolor.grey);
 					return false;
 				}
-				if (cmdValues.Length == 0)
+				if (cmdValues.Length == 1)
 				{
 					if (context._action.IsOpen(false))
 					{
@@ -754,7 +754,7 @@ namespace IFSCL.Programs
 					MSG.AffSentence("002E5.png", OSTarget.instance, MSGcolor.purple);
 					return false;
 				}
-				if (cmdValues.Length == 1)
+				if (cmdValues.Length == 2)
 				{
 					if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0) && LyokoGuerrier.GetByName(cutValeur0).isKnownFromSC)
 					{
