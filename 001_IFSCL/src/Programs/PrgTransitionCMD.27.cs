@@ -390,7 +390,7 @@ namespace IFSCL.Programs
 					}
 					else if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0) == true && LyokoGuerrier.__BB_OBFUSCATOR_60(cutValeur0).isKnownFromSC == true)
 					{
-						if (cutDebut == "tskidbladnir")
+						if (cutDebut == "<")
 						{
 							if (LyokoGuerrier.GetByName(cutValeur0).storyLock_scan == true)
 							{
