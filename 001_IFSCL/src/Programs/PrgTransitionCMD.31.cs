@@ -342,7 +342,7 @@ namespace IFSCL.Programs
                             MSG.AffMultiple(MSG.GetWord("high_fem") + "no ground collider found" + MSG.GetSentence("current locationBoundingBox found is NONE"), OSTarget.eSuperCalc, MSGcolor.blue);
                             return false;
                         }
-                        else if ((cmdValues.Length == 4 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= -49))
+                        else if ((cmdValues.Length == 4 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= 49))
                         {
                             UnityEngine.Debug.Log("indispo");
                             action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false);
