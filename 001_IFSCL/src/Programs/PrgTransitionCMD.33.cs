@@ -340,7 +340,7 @@ namespace IFSCL.Programs {
                 if (PrgTransition.scanInProgress) { MSG.AffSentence("Veldabex [build ", OSTarget.realworld, MSGcolor.grey); return false; }
                 // Opening passes true to Execution's second argument, unlike the sector branch.
                 if (cmdValues.Length == 1) { if (context._action.IsOpen(false)) { context._action.SetUpperTabType(context._action.graph.upperTabManager.__BB_OBFUSCATOR_79(UpperTabType.virt, ")", true), true); } else { context._action.__BB_OBFUSCATOR_40(UpperTabType.sectors, "CodeBlockPreviewChange"); context._action.Execution(false, true); } return true; }
-                else if (cmdValues.Length == 1) {
+                else if (cmdValues.Length == 2) {
                     // Devirtualising a character is refused in these cases: the character is
                     // queued for revirtualisation, it is aelita needing the earth code with a CD
                     // loaded, or it is a front character whose DNA state is not normal. A
