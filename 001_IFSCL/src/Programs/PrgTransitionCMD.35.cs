@@ -705,7 +705,7 @@ namespace IFSCL.Programs
                                                     PrgAnomaly.CompositeAnomaly(AnomalyString.ERR26_GET_REVIRTSCAN_ALREADY_SCANNED, Pupitre.GetCurrentOS());
                                                     return false;
                                                 //msg cannot devirt aelita until she's captured
-                                                case true when currLg.character == CharacterBase.none && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.OS0).graph.selectedType != CdContentType.supersonarMk2:
+                                                case true when currLg.character == VarG.aelita.character && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.OS0).graph.selectedType != CdContentType.supersonarMk2:
                                                     PrgAnomaly.CompositeAnomaly(AnomalyString.ERR25_DEVIRT_AELITA_NEEDED, Pupitre.GetCurrentOS());
                                                     if (VarG.aelita.IsFront())
                                                         ReadmeOverlay.TryShowTuto(ReadmeCat.redaction1, null);
