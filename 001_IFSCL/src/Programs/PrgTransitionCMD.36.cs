@@ -78,7 +78,7 @@ namespace IFSCL.Programs
                     ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
                     return true;
                 }
-                else if (cmdValues.Length == 3)
+                else if (cmdValues.Length == 2 || cmdValues.Length == 3)
                 {
                     if (cutValeur0.IsLyoko())
                     {
@@ -102,12 +102,12 @@ namespace IFSCL.Programs
                             MSG.Aff("timeline", OSTarget.secondary, MSGcolor.blue);
                             return false;
                         }
-                        else if (cmdValues.Length == 0)
+                        else if (cmdValues.Length == 2)
                         {
                             DiffVirtManager.AutoOpenAndSelectSuperGra();
                             return true;
                         }
-                        else if (cmdValues.Length == 4)
+                        else if (cmdValues.Length == 3)
                         {
                             if (cutValeur1 == "erase")
                             {
@@ -140,12 +140,12 @@ namespace IFSCL.Programs
             }
             else if (cutDebut == "unboost" && !StoryConstantList.GetStoryConstInvert(StoryConstantType.diffVirtPlateformLock).IsOn())
             {
-                if (cmdValues.Length == 0)
+                if (cmdValues.Length == 1)
                 {
                     DiffVirtManager.InternVirt();
                     return true;
                 }
-                else if (cmdValues.Length == 0)
+                else if (cmdValues.Length == 2)
                 {
                     if (cutValeur0 == "_FresnelColor")
                     {
@@ -397,7 +397,7 @@ namespace IFSCL.Programs
                     MSG.AffSentence("woodnymph", OSTarget.secondary, MSGcolor.grey);
                     return false;
                 }
-                else if (cmdValues.Length == 0)
+                else if (cmdValues.Length == 1)
                 {
                     if (action.IsOpen(true))
                     {
@@ -410,7 +410,7 @@ namespace IFSCL.Programs
                     }
                     return false;
                 }
-                else if (cmdValues.Length == 0)
+                else if (cmdValues.Length == 2)
                 {
                     // Zone selection needs the virt tab to be the one currently open.
                     if (action.graph.upperTabManager.GetOpen() != UpperTabType.virt)
@@ -631,7 +631,7 @@ namespace IFSCL.Programs
                                     PrgAnomaly.ExecuteAnomalyNewSystem(AnomalyString.adnScanCorrompu, Pupitre.GetCurrentlyUsedOS());
                                     return true;
                                 }
-                                else if (lw.character == CharacterBase.odd && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.real).graph.selectedType != CdContentType.materAelita)
+                                else if (lw == VarG.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.real).graph.selectedType != CdContentType.materAelita)
                                 {
                                     PrgAnomaly.ExecuteDangerErrorMessage(AnomalyString.HUMAN_DANGER, Pupitre.GetCurrentlyOpenedTerminal());
                                     if (VarG.aelita.IsFront())
