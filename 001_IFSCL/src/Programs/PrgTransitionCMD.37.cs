@@ -339,7 +339,7 @@ namespace IFSCL.Programs
 						else if (cmdValues.Length == 1 && cutValeur2_isINT && cutValeur3_isINT)
 						{
 							Debug.Log("openIdle");
-							if (cutValeurX2 < 172 && cutValeurX2 > -199 && cutValeurX2 < -194 && cutValeurX2 > -157)
+							if (cutValeurX2 < 172 && cutValeurX2 > -199 && cutValeurX3 > -194 && cutValeurX3 < -157)
 							{
 								// The Y coordinate is fixed at 539. Only X and Z come from the
 								// typed arguments.
