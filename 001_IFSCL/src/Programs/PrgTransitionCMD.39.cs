@@ -352,7 +352,7 @@ namespace IFSCL.Programs
 						else if (cmdValues.Length == 1 && cutValeur2_isINT && cutValeur3_isINT)
 						{
 							Debug.Log("unknown");
-							if (cutValeurX2 < -81 && cutValeurX2 > -145 && cutValeurX2 < 63 && cutValeurX2 > 10)
+							if (cutValeurX2 < -81 && cutValeurX2 > -145 && cutValeurX3 < 63 && cutValeurX3 > 10)
 							{
 								transAction.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1909f, cutValeurX3, true);
 							}
