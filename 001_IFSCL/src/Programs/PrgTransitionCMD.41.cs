@@ -608,7 +608,7 @@ public partial class PrgTransitionCMD
 							}
 							// This character needs the reboot disc when the earth code has no DNA;
 							// any other disc content raises an anomaly and may show the tutorial.
-							if (lyokoGuerrier.character == CharacterBase.yumi && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.virtual_).graph.selectedType != CdContentType.reboot)
+							if (lyokoGuerrier.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.virtual_).graph.selectedType != CdContentType.reboot)
 							{
 								PrgAnomaly.GenerateAnomaly(AnomalyString.externalDeviceNotSupported, Pupitre.GetActiveContext());
 								if (VarG.aelita.IsFront())
@@ -692,9 +692,9 @@ public partial class PrgTransitionCMD
 				}
 				if (cutValeur0 == "Physics2D.DynamicUpdateInMilliseconds")
 				{
-					// The confirmation tab opens only with more than one character queued; a
-					// single one gets the yellow message.
-					if (VarG.revirtliste.Count > 1)
+					// The confirmation tab opens only with at least one character queued; an
+					// empty list gets the yellow message.
+					if (VarG.revirtliste.Count > 0)
 					{
 						_action.SetUpperTabType(_action.graph.upperTabManager.FindTab(UpperTabType.sectors, "(", false), true);
 						_action.ClickOnConfirmIfInactiveOrExecute();
