@@ -385,7 +385,7 @@ namespace IFSCL.Programs
                                         // Numeric X and Z are passed together with a fixed Y of
                                         // 695. When the bounds test fails, the out-of-range cube
                                         // message is shown instead.
-                                        if (cutValeurX2 < -94 && cutValeurX2 > -183 && cutValeurX2 < 44 && cutValeurX2 > 187)
+                                        if (cutValeurX2 < -94 && cutValeurX2 > -183 && cutValeurX3 > 44 && cutValeurX3 < 187)
                                         {
                                             cmdArg._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 695f, cutValeurX3, true);
                                         }
@@ -694,7 +694,7 @@ namespace IFSCL.Programs
                                             PrgAnomaly.__BB_OBFUSCATOR_4(AnomalyString.virt_alreadyRevirt, RealWorld.Pupitre.GetClosestOs());
                                             return true;
                                         }
-                                        else if (virtLw.character == CharacterBase.none &&
+                                        else if (virtLw == VarG.aelita &&
                                                  LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA &&
                                                  ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.frontular).graph.selectedType != CdContentType.materAelita)
                                         {
