@@ -457,9 +457,9 @@ namespace IFSCL.Programs
                     return false;
                 }
 
-                // Two tests on the same argument count follow. The first one returns in every
-                // path, so for that count the block after it is never entered.
-                if (cmdValues.Length == 1)
+                // With no arguments the devirt tab is shown, or the program is opened on it and
+                // executed. A single argument names a sector and is handled in the next block.
+                if (cmdValues.Length == 0)
                 {
                     if (scope._action.IsOpen(true))
                     {
