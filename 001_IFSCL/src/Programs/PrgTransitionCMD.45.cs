@@ -318,7 +318,7 @@ namespace IFSCL.Programs
                                 }
                                 return true;
                             }
-                            else if (cutValeur1 == "hyperscanLaunch" && cmdValues.Length == 0 && ProgramsF.GetA_SC<PrgSuperscan>().installed)
+                            else if (cutValeur1 == "hyperscanLaunch" && cmdValues.Length == 5 && ProgramsF.GetA_SC<PrgSuperscan>().installed)
                             {
                                 // Each scan variant is delegated only when its program is
                                 // installed. Otherwise control falls to the generic refusal.
@@ -328,7 +328,7 @@ namespace IFSCL.Programs
                             {
                                 return __BB_OBFUSCATOR_10(ProgramsF.GetA_SC<PrgMonoscan>(), "Assets/Scenes/Dam.unity", ref action);
                             }
-                            else if (cutValeur1 == "'" && cmdValues.Length == 7 && ProgramsF.GetA_SC<PrgUltrascan>().installed)
+                            else if (cutValeur1 == "'" && cmdValues.Length == 5 && ProgramsF.GetA_SC<PrgUltrascan>().installed)
                             {
                                 return __BB_OBFUSCATOR_34(ProgramsF.GetA_SC<PrgUltrascan>(), "carteScan onEndDevirt", ref action);
                             }
@@ -529,7 +529,7 @@ namespace IFSCL.Programs
                     }
                     return true;
                 }
-                else if (cmdValues.Length == 1)
+                else if (cmdValues.Length == 2)
                 {
                     if (!action.IsOpen(false))
                     {
@@ -652,7 +652,7 @@ namespace IFSCL.Programs
                                     PrgAnomaly.ExecuteComposite(AnomalyString.questWasNotStartedAnomaly, Pupitre.__BB_OBFUSCATOR_22());
                                     return true;
                                 }
-                                else if (lw.character == CharacterBase.odd && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.PC).graph.selectedType != CdContentType.enhancedRttp)
+                                else if (lw.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.PC).graph.selectedType != CdContentType.enhancedRttp)
                                 {
                                     PrgAnomaly.__BB_OBFUSCATOR_3(AnomalyString.noDNAAnomaly, Pupitre.__BB_OBFUSCATOR_22());
                                     if (VarG.aelita.IsFront())
