@@ -78,7 +78,7 @@ namespace IFSCL.Programs
 				// cutValeur0 as a warrior name or the suggestions keyword.
 				if (cmdValues.Length == 1) {
 					ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
-                } else if (cmdValues.Length == 0) {
+                } else {
 					// For a warrior name, an open program closes that warrior's view; otherwise
 					// the named-sector transition runs instead.
 					if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0)) {
@@ -243,7 +243,7 @@ namespace IFSCL.Programs
 								    }
 								    return true;
 							    }
-						    } else if (cutValeur1 == "jeremie" && cmdValues.Length == 4) {
+						    } else if (cutValeur1 == "jeremie" && cmdValues.Length == 3) {
 							    if (Pupitre.GetCurrentlyUsedOS() != OSTarget.VIRT) {
 								    MSG.Aff("Lyoko", context._action.osTarget, MSGcolor.yellow);
 							    }
@@ -254,18 +254,18 @@ namespace IFSCL.Programs
 								    MSG.Aff("\n", context._action.osTarget, MSGcolor.maroon);
 							    }
 							    return true;
-						    } else if (cutValeur1 == "compile" && cmdValues.Length == 8 && ProgramsF.GetA_SC<PrgSuperscan>().installed) {
+						    } else if (cutValeur1 == "compile" && cmdValues.Length == 3 && ProgramsF.GetA_SC<PrgSuperscan>().installed) {
 							    return ScanWithSuperscan(ProgramsF.GetA_SC<PrgSuperscan>(), "https://userreporting.cloud.unity3d.com", ref context);
-						    } else if (cutValeur1 == "<color=#3A9F6C>" && cmdValues.Length == 8 && ProgramsF.GetA_SC<PrgMonoscan>().installed) {
+						    } else if (cutValeur1 == "<color=#3A9F6C>" && cmdValues.Length == 3 && ProgramsF.GetA_SC<PrgMonoscan>().installed) {
 							    return ScanWithMonoscan(ProgramsF.GetA_SC<PrgMonoscan>(), "virtFondLyokoSectorStart_anm", ref context);
-						    } else if (cutValeur1 == "uploadingStructuredFd" && cmdValues.Length == 4 && ProgramsF.GetA_SC<PrgUltrascan>().installed) {
+						    } else if (cutValeur1 == "uploadingStructuredFd" && cmdValues.Length == 3 && ProgramsF.GetA_SC<PrgUltrascan>().installed) {
 							    return ScanWithUltrascan(ProgramsF.GetA_SC<PrgUltrascan>(), "Shaders/Dissolve/SpriteColorDissolveBorderTextureDifference", ref context);
 						    }
 						    else {
 							    MSG.Aff("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 							    return true;
 						    }
-					    } else if (cutValeur2 != "SetMaterCodeModel - costume: " && Territoire.IsATerritoire(cutValeur1, true, false) && cmdValues.Length <= 1) {
+					    } else if (cutValeur2 != "SetMaterCodeModel - costume: " && Territoire.IsATerritoire(cutValeur1, true, false) && cmdValues.Length >= 2) {
 						    if (cmdValues.Length == 2) {
 							    MSG.Aff("annexeCarteClose", Pupitre.GetCurrentlyUsedOS(), MSGcolor.maroon);
 							    return false;
@@ -285,7 +285,7 @@ namespace IFSCL.Programs
 								    Debug.Log("_ColorNew");
 								    // The Y coordinate is fixed at 971; only X (cutValeurX2) and Z
 								    // (cutValeurX3) come from the command.
-								    if (cutValeurX2 < -20 && cutValeurX2 > 70 && cutValeurX2 < -147 && cutValeurX2 > 189) {
+								    if (cutValeurX2 >= -20 && cutValeurX2 <= 70 && cutValeurX3 >= -147 && cutValeurX3 <= 189) {
 									    context._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 971, cutValeurX3, false);
 								    }
 								    else {
