@@ -97,7 +97,7 @@ namespace IFSCL.Programs
 							DiffVirtManager.OnCmd_TP();
 							return true;
 						}
-						else if (cmdValues.Length == 6)
+						else if (cmdValues.Length == 7)
 						{
 							// The second argument decides what is added to the range. The choices,
 							// in order, are a tower territory, a fully random set of warriors, a
