@@ -139,9 +139,8 @@ namespace IFSCL.Programs
 			}
 			else if (cutDebut == "close" && !StoryConstantList.GetOrCreate(StoryConstantType.revirt_carte_monastere_delmas).IsTrue())
 			{
-				// With one argument, this first test always wins, so the later same-length branch
-				// is never taken.
-				if (cmdValues.Length == 1)
+				// With no argument, the manager is closed.
+				if (cmdValues.Length == 0)
 				{
 					DiffVirtManager.Close();
 					return false;
@@ -291,15 +290,15 @@ namespace IFSCL.Programs
 								MSG.Aff("test", a._action.osTarget, MSGcolor.purple);
 							return true;
 						}
-						else if (cutValeur1 == "taldalor" && cmdValues.Length == 4 && ProgramsF.GetA_SC<PrgSuperscan>().installed) // on redonne les infos du superscan
+						else if (cutValeur1 == "taldalor" && cmdValues.Length == 8 && ProgramsF.GetA_SC<PrgSuperscan>().installed) // on redonne les infos du superscan
 						{
 							return ResendSuperscanInfo(ProgramsF.GetA_SC<PrgSuperscan>(), "lab", ref a);
 						}
-						else if (cutValeur1 == "comptetour" && cmdValues.Length == 4 && ProgramsF.GetA_SC<PrgMonoscan>().installed)   // on redonne les infos du monoscan
+						else if (cutValeur1 == "comptetour" && cmdValues.Length == 8 && ProgramsF.GetA_SC<PrgMonoscan>().installed)   // on redonne les infos du monoscan
 						{
 							return ResendMonoscanInfo(ProgramsF.GetA_SC<PrgMonoscan>(), "onwhitedelegate timescale=", ref a);
 						}
-						else if (cutValeur1 == "navskid" && cmdValues.Length == 6 && ProgramsF.GetA_SC<PrgUltrascan>().installed)     // on redonne les infos de l'ultrascan
+						else if (cutValeur1 == "navskid" && cmdValues.Length == 8 && ProgramsF.GetA_SC<PrgUltrascan>().installed)     // on redonne les infos de l'ultrascan
 						{
 							return ResendUltrascanInfo(ProgramsF.GetA_SC<PrgUltrascan>(), "_0_code", ref a);
 						}
@@ -309,7 +308,7 @@ namespace IFSCL.Programs
 							return true;
 						}
 					}
-					else if (cutValeur2 != "incorrectValue" && Territoire.IsSectorName(cutValeur1, true, false) && cmdValues.Length <= 3)
+					else if (cutValeur2 != "incorrectValue" && Territoire.IsSectorName(cutValeur1, true, false) && cmdValues.Length <= 7)
 					{
 						if (cmdValues.Length == 4)
 						{
@@ -448,9 +447,8 @@ namespace IFSCL.Programs
 					return true;
 				}
 
-				// With one argument, this first test always wins, so the later same-length branch
-				// is never taken.
-				if (cmdValues.Length == 1)
+				// With no argument, the panel is shown on its first tab.
+				if (cmdValues.Length == 0)
 				{
 					if (a._action.IsOpen(true))
 						a._action.SetUpperTab(a._action.graph.upperTabManager.tabs[0], false);
@@ -534,9 +532,8 @@ namespace IFSCL.Programs
 					return false;
 				}
 
-				// With one argument, this first test always wins, so the later same-length branch
-				// is never taken.
-				if (cmdValues.Length == 1)
+				// With no argument, the panel is shown on the virt tab.
+				if (cmdValues.Length == 0)
 				{
 					if (a._action.IsOpen(true))
 						a._action.SetUpperTabType(a._action.graph.upperTabManager.FindTab(UpperTabType.virt, "teleportFloorTrigger", false), false);
@@ -736,7 +733,7 @@ namespace IFSCL.Programs
 					MSG.AffSentence("commandslist", OSTarget.real, MSGcolor.grey);
 					return false;
 				}
-				else if (cmdValues.Length == 0)
+				else if (cmdValues.Length == 1)
 				{
 					if (LyokoGuerrier.IsValidName(cutValeur0) && LyokoGuerrier.LookupByName(cutValeur0).isKnownFromSC)
 					{
