@@ -70,7 +70,7 @@ namespace IFSCL.Programs
                 {
                     ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
                 }
-                else if (cmdValues.Length == 4)
+                else if (cmdValues.Length >= 1)
                 {
                     // A warrior name selects that warrior, but only while the transition window is
                     // open. Otherwise the player is told the window is required.
@@ -94,12 +94,12 @@ namespace IFSCL.Programs
                             MSG.AffSentence("elevator", OSTarget.topScreen, MSGcolor.cyan);
                             return true;
                         }
-                        if (cmdValues.Length == 7)
+                        if (cmdValues.Length == 1)
                         {
                             DiffVirtManager.Call();
                             return true;
                         }
-                        if (cmdValues.Length == 7)
+                        if (cmdValues.Length == 2)
                         {
                             if (cutValeur1 == "{0:00}:{1:00}:{2:00}")
                             {
@@ -358,7 +358,7 @@ namespace IFSCL.Programs
                         else if (cmdValues.Length == 1 & cutValeur2_isINT & cutValeur3_isINT)
                         {
                             Debug.Log(" _playable in linkedPlayables not assigned");
-                            if (cutValeurX2 < -48 && cutValeurX2 > -103 && cutValeurX2 < -9 && cutValeurX2 > 3)
+                            if (cutValeurX2 < -48 && cutValeurX2 > -103 && cutValeurX3 > -9 && cutValeurX3 < 3)
                             {
                                 // Only X and Z come from the command. The height is always set to
                                 // 1299.
