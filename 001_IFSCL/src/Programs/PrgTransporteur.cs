@@ -238,7 +238,8 @@ namespace IFSCL.Programs
                         }
                         LG.GetGuide(true).vehicleProfile.GetIn_Transporteur();
                     }
-                // On a real arrival at the hub, everyone bound for it is dropped and the run ends.
+                // On a real arrival at the hub, everyone bound for it is dropped, and the run ends
+                // unless hub boarders are waiting to leave.
                 // With fakeDepart, set only by Appel's first call, nobody is unloaded and boarding
                 // continues toward a surface sector.
                 if (current == VarG.carthage)
@@ -253,8 +254,11 @@ namespace IFSCL.Programs
                                 LG.justTransported = true;
                             }
                         lgToCarthage.Clear();
-                        End();
-                        return;
+                        if (lgToSurface.Count == 0)
+                        {
+                            End();
+                            return;
+                        }
                     }
                     
                 }
@@ -328,7 +332,7 @@ namespace IFSCL.Programs
             if (current == VarG.carthage)
             {
                 Debug.Log("on prend une destination random (on a personne à aller chercher sur la surface, par contre on a des gens qui veulent y aller depuis carthage");
-                return VarG.scLyoko.GetExistingSurfaceSector(false)[Random.Range(0, VarG.scLyoko.GetExistingSurfaceSector(false).Count - 1)];
+                return VarG.scLyoko.GetExistingSurfaceSector(false)[Random.Range(0, VarG.scLyoko.GetExistingSurfaceSector(false).Count)];
             }
             else
             {
