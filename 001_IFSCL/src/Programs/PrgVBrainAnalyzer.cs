@@ -211,9 +211,9 @@ namespace IFSCL.Programs{
 				SetModeM(vBrainState.xanafied, direct);
 				if(!fromOpening)
 					TryCallDelayClose();
-			}else if(VarG.meduseFonction.capturedLw == selectedLW)
+			}else if(VarG.meduseFonction.capturedLw == selectedLW && VarG.meduseFonction.skillMode == ScyphozoaSkill.Xanatifier)
 				SetModeM(vBrainState.xanafying, direct);
-			else if(brainMode == vBrainState.none && VarG.meduseFonction.capturedLw == selectedLW)
+			else if(VarG.meduseFonction.capturedLw == selectedLW && VarG.meduseFonction.skillMode == ScyphozoaSkill.VolAdn)
 				SetModeM(vBrainState.stealMemory, direct);
 			else
 				SetModeM(vBrainState.normal, direct);
