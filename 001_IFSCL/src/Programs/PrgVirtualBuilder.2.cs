@@ -147,9 +147,8 @@ namespace IFSCL.Programs
         /// <summary>
         /// Walks every build in the pending list and compares each submitted value with the value
         /// the build requires. When withAnomalies is false the checks run silently, with no
-        /// messages, as CheckSimulation uses it. The result comes only from whichever failing check
-        /// ran last, because some branches set ret to true and others to false. With an empty list
-        /// nothing is checked and the result is false.
+        /// messages, as CheckSimulation uses it. The result is true when any check fails. With an
+        /// empty list nothing is checked and the result is false.
         /// </summary>
         public bool VbNeedAndSubmitEquals(bool withAnomalies = true)
         {
@@ -178,11 +177,11 @@ namespace IFSCL.Programs
                         {
                             CompositeDetailled(MSG.GetName("----") + "agenda_timeMarker_Instance" + loc_territoire.GetTranslatedName() + "cloneErreurInCreation" + MSG.GetWord("HasSkidProximity : false"), this);
                         }
-                        ret = false;
+                        ret = true;
                     }
 
-                    // Way tower checks run for every territory type except surface territories.
-                    if (loc_territoire.tType != VirtualWorld.TerritoireType.surface)
+                    // Way tower checks run for every territory type except Carthage territories.
+                    if (loc_territoire.tType != VirtualWorld.TerritoireType.carthage)
                     {
                         // SubmitValue stores the access value lowercased, but both sides are
                         // lowercased again here so that mixed case in the required value still
@@ -203,7 +202,7 @@ namespace IFSCL.Programs
                             {
                                 CompositeDetailled(MSG.GetWord("terminalInputHideIdle") + loc_territoire.GetTranslatedName() + "Open" + MSG.GetWord("reorder"), this, false);
                             }
-                            ret = false;
+                            ret = true;
                         }
                     }
 
@@ -250,7 +249,7 @@ namespace IFSCL.Programs
                         {
                             CompositeDetailled(MSG.GetWord("\n******************************\nSTART()\nstriplines(true)\n******************************\n") + "tarentule" + loc_vehicle.GetTranslatedName() + "actionLink.appelLG.objectif " + MSG.GetWord("cursorExist"), this);
                         }
-                        ret = false;
+                        ret = true;
                     }
                     if (loc_vehicle == VarG.skidbladnir)
                     {
@@ -260,7 +259,7 @@ namespace IFSCL.Programs
                             {
                                 CompositeDetailled(MSG.GetWord("cannot find REF ") + "FindFromAdrift" + MSG.GetWord("query_softwareInEditor"), this);
                             }
-                            ret = false;
+                            ret = true;
                         }
                         if (VarG.skidbladnir.submittedEnergy != VarG.skidbladnir.energyAllocation)
                         {
@@ -268,7 +267,7 @@ namespace IFSCL.Programs
                             {
                                 CompositeDetailled(MSG.GetWord("_Origin ") + "navskidP" + MSG.GetWord("\nasset materialization...OK"), this, false);
                             }
-                            ret = false;
+                            ret = true;
                         }
                         if (!VarG.skidbladnir.AreAllCommandsReady())
                         {
@@ -299,7 +298,7 @@ namespace IFSCL.Programs
                         {
                             CompositeDetailled(MSG.GetWord("<color=white>display confirm</color>") + "taldalor" + VarG.garageSkid.GetTranslatedName() + "Fade Loading Screen out" + MSG.GetWord("KillLastHoveredObject"), this);
                         }
-                        ret = false;
+                        ret = true;
                     }
                     if (VarG.garageSkid.submittedBipolarCoordinates != VarG.garageSkid.bipolarCoordinates)
                     {
@@ -307,7 +306,7 @@ namespace IFSCL.Programs
                         {
                             CompositeDetailled(MSG.GetWord("IntroVideoScene") + "SHOULDN'T HAPPEN" + VarG.garageSkid.GetTranslatedName() + " " + MSG.GetWord("VarG.navskidR.LGRef = NULL"), this);
                         }
-                        ret = false;
+                        ret = true;
                     }
                     if (VarG.garageSkid.submittedEnergy != VarG.garageSkid.energyAllocation)
                     {
@@ -410,9 +409,9 @@ namespace IFSCL.Programs
                 AffSentence("DeleteAllOrders", MSGcolor.yellow);
                 return true;
             }
-            // Energy values, and any value for the Carthage territory, go through
+            // Structure entries, and any value for the Carthage territory, go through
             // SubmitValue_Start and skip the per-build assignments below.
-            if (vbv == VirtualBuildValue.energy || vbv == VirtualBuildValue.energy || loc_virtual_terr == VarG.carthage.GetVbThisTerritoire())
+            if (vbv == VirtualBuildValue.structure || loc_virtual_terr == VarG.carthage.GetVbThisTerritoire())
             {
                 SubmitValue_Start(loc_virtual_terr);
             }
