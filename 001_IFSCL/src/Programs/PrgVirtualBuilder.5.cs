@@ -59,7 +59,7 @@ namespace IFSCL.Programs
         /// <summary>
         /// This clears the queue and the latest-build pointer together, so the resume never points
         /// at a build that is no longer queued. It sets waitStoppedBeforeFinalConfirm_Once and
-        /// leaves isBuilding true.
+        /// clears isBuilding.
         /// </summary>
         public virtual void ResetBuild()
         {
@@ -69,7 +69,7 @@ namespace IFSCL.Programs
             latestBuildModified = null;
             SetReadyToCompile(false);
             VirtualBuild.buildsCalled.Clear();
-            isBuilding = true;
+            isBuilding = false;
         }
 
         public virtual void AwaitClickToContinue()
