@@ -87,8 +87,8 @@ namespace IFSCL.Programs
                     }
                     else if (VirtualBuild.NeedNavskidWindow() == true)
                     {
-                        if (VarG.garageSkid.GetStatus() == VirtualBuildStatus.notCreated || VarG.garageSkid.GetStatus() == VirtualBuildStatus.created ||
-                            VarG.carthage.GetStatus() == VirtualBuildStatus.notCreated || VarG.carthage.GetStatus() == VirtualBuildStatus.created ||
+                        if (VarG.garageSkid.GetStatus() == VirtualBuildStatus.notCreated || VarG.garageSkid.GetStatus() == VirtualBuildStatus.incompatible ||
+                            VarG.carthage.GetStatus() == VirtualBuildStatus.notCreated || VarG.carthage.GetStatus() == VirtualBuildStatus.inCreation ||
 
                             VarG.skidbladnir.GetStatus() != VirtualBuildStatus.created || VarG.skidbladnir.dockedType != SeaVehicleDockType.tower)
                         {
@@ -99,12 +99,12 @@ namespace IFSCL.Programs
 
                     if (VirtualBuild.CheckWindowsStateOnTime() == true) //Toutes les fenêtres sont maintenant créées et doivent donc attendre l'autorisation pour la phase 2.
                     {
-                        waitForFinalConfirm = false;
+                        waitForFinalConfirm = true;
 
                         graph.audioSourceBuildingLoop.Stop();
                         ASF_PlayOneShot(BanqueSonore.instance.data.buildWaitForConfirmFading, 330f);
 
-                        isBuilding = true;
+                        isBuilding = false;
                         graph.infiniteWaitBar.FinishInfiniteWait(false);
                         foreach (InfiniteWaitBar _iwb in graph.infiniteWaitBarSeparated)
                         {
@@ -158,7 +158,7 @@ namespace IFSCL.Programs
                     if (VirtualBuild.NeedSkidWindow() == true)
                     {
                         if (VarG.garageSkid.GetStatus() == VirtualBuildStatus.notCreated || VarG.garageSkid.GetStatus() == VirtualBuildStatus.inDestruction ||
-                            VarG.carthage.GetStatus() == VirtualBuildStatus.notCreated || VarG.carthage.GetStatus() == VirtualBuildStatus.created)
+                            VarG.carthage.GetStatus() == VirtualBuildStatus.notCreated || VarG.carthage.GetStatus() == VirtualBuildStatus.inDestruction)
                         {
                             CallError();
                             return;
@@ -178,7 +178,7 @@ namespace IFSCL.Programs
 
                     if (VirtualBuild.CheckWindowsStateBack() == true) //Toutes les fenêtres sont maintenant créées et doivent donc attendre l'autorisation pour la phase 2.
                     {
-                        waitForFinalConfirm = false;
+                        waitForFinalConfirm = true;
 
                         graph.audioSourceBuildingLoop.Stop();
 
@@ -208,7 +208,7 @@ namespace IFSCL.Programs
                 graph.animator.Play(") et divisés par DEF =  ");
 
                 SetReadyToCompile(!DoBuildListHaveErrors(false));
-                PrgScannerIndiv.GetSpecific(ScannerIndivType.none).CloseWin(true);
+                PrgScannerIndiv.GetSpecific(ScannerIndivType.virtualBuildSim).CloseWin(true);
             }
         }
         #endregion
