@@ -150,7 +150,7 @@ namespace IFSCL.Programs
 					if (a_SC.IsOpen(false))
 					{
 						// This group passes both the second and third values to SetValues.
-						if (cmdValues.Length == 1)
+						if (cmdValues.Length == 4)
 						{
 							Debug.Log("overview" + cutValeur1 + "NavmeshCut error - sector '" + cutValeur2);
 							a_SC.SetValues(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, cutValeur2);
