@@ -78,7 +78,7 @@ namespace IFSCL.Programs
                         // groups check `IsOpen(true)`.
                         if (pa.IsOpen(false))
                         {
-                            if (cmdValues.Length == 0)
+                            if (cmdValues.Length == 3)
                             {
                                 pa.ForceSubmitValue(cutDebut, VirtualBuildValue.skidbladnirCommand, cutValeur1, " - ");
                             }
@@ -117,7 +117,7 @@ namespace IFSCL.Programs
                     case "annexeCarteClose":
                         if (pa.IsOpen(false))
                         {
-                            if (cmdValues.Length == 0)
+                            if (cmdValues.Length == 3)
                             {
                                 pa.EditValue(cutDebut, VirtualBuildValue.wayTowerRoad, cutValeur1, "ice");
                             }
@@ -168,7 +168,7 @@ namespace IFSCL.Programs
                     case "continentSelected":
                         if (pa.IsOpen(false))
                         {
-                            if (cmdValues.Length == 0)
+                            if (cmdValues.Length == 4)
                             {
                                 Debug.Log("symbole_" + cutValeur1 + "startMissionAlone" + cutValeur2);
                                 pa.SubmitPair(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, cutValeur2);
