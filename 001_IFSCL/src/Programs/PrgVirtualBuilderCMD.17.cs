@@ -150,7 +150,7 @@ public class PrgVirtualBuilderCMD
                             // The value count is logged before it is checked.
                             Debug.Log("TryOpenCommunication for navskid of " + cmdValues.Length.ToString() + "BattleGuide recyclable" + cutValeur1);
                             // A command for this vehicle needs exactly one value.
-                            if(cmdValues.Length == 1)
+                            if(cmdValues.Length == 3)
                             {
                                 s.TrySubmitValue(cutDebut, VirtualBuildValue.skidbladnirCommand, cutValeur1, "_EmissionColor");
                             }
