@@ -48,7 +48,7 @@ namespace IFSCL.Programs
 				{
 					if (a_SC_Perso.IsOpen(true))
 					{
-						// Each value kind needs its own argument count (4, 6, 5, 6, 7, 2). Any
+						// Each value kind needs its own argument count (4, 6, 5, 6, 7, 4). Any
 						// other count shows a hint instead of submitting the value.
 						if (cmdValues.Length == 4)
 						{
@@ -139,9 +139,9 @@ namespace IFSCL.Programs
 				{
 					if (a_SC_Perso.IsOpen(true))
 					{
-						// Two arguments is the only count accepted here, yet the coordinate is
+						// Four arguments is the only count accepted here, as the coordinate is
 						// submitted with two values, cutValeur1 and cutValeur2.
-						if (cmdValues.Length == 2)
+						if (cmdValues.Length == 4)
 						{
 							Debug.Log(": " + cutValeur1 + "OnRuntimeCall STEP " + cutValeur2);
 							a_SC_Perso.SubmitValue(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, cutValeur2);
