@@ -59,7 +59,7 @@ namespace IFSCL.Programs
                         // coordinate branch at 71 call IsOpen() with no argument.
                         if (prgVirtualBuilder.IsOpen(true))
                         {
-                            // Each branch accepts exactly one argument count: 8 here, 6, 0, 3, 2
+                            // Each branch accepts exactly one argument count: 8 here, 6, 3, 3, 2
                             // and 5 below. Any other count only prints the syntax or error
                             // message.
                             if (cmdValues.Length == 8)
@@ -109,9 +109,9 @@ namespace IFSCL.Programs
                     case "Unconscious":
                         if (prgVirtualBuilder.IsOpen())
                         {
-                            // A count of 0 is the only one that reaches SetWayValue, and
-                            // cutValeur1 is still passed in that case.
-                            if (cmdValues.Length == 0)
+                            // A count of 3 is the only one that reaches SetWayValue, with
+                            // cutValeur1 passed as the route.
+                            if (cmdValues.Length == 3)
                             {
                                 prgVirtualBuilder.SetWayValue(cutDebut, global::VirtualBuildValue.wayTowerRoad, cutValeur1, "taldalor");
                             }
