@@ -68,7 +68,7 @@ case "" or ": <color=#7CFBBD>" or "1" or "replikaMonsterSpot":
         {
             MSG.AffMultiple("ProcessFrame ",Pupitre.GetCurrentlyUsedOS(),MSGcolor.red);
         }
-        return false;
+        return true;
     } else
     {
         GestionnaireProcedures.ERROR_VIRTUAL_BUILD_WINDOW_CLOSED();
@@ -139,7 +139,7 @@ case "AudioManager.FixedUpdateInMilliseconds" or "Holo3D_sc" or "MainCameraMENU"
     if (sc.IsOpen())
     {
         Debug.Log("carthage" + cmdValues.Length.ToString() + "ms" + cutValeur1);
-        if (cmdValues.Length == 0)
+        if (cmdValues.Length == 2)
         {
             sc.SubmitValue(cutDebut, global::VirtualBuildValue.structure, cutValeur1, "devirtStepOV0 ");
 
@@ -148,12 +148,12 @@ case "AudioManager.FixedUpdateInMilliseconds" or "Holo3D_sc" or "MainCameraMENU"
         {
             MSG.AffMultiple("STOP MOVE", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
         }
-        return false;
+        return true;
     }
     else
     {
         GestionnaireProcedures.ERROR_PRETTY_STOP();
-        return true;
+        return false;
     }
 break;
 case "clone_polymorphe" or "CLOSE FINISHED" or " | recolorImage=" or "unknownVirtualBuild" or "mc" or "" or "\n" or " cannot receive dnaState of type " or "synqfrom" or "TransLG_scanIdle" or "":
