@@ -179,9 +179,9 @@ namespace IFSCL.Programs
             if (ProgramsF.GetA_SC<PrgVirtualBuilder>().OnCmd_MinMax(cutValeur0, cmdValues.Length)) { 
                 return false;
             }
-            // The block is entered only with an empty value array, so buffer takes its content
-            // from cutValeur0 as passed in, not from cmdValues.
-            if (cmdValues.Length == 0)
+            // The block is entered with exactly one argument, and buffer takes its content from
+            // cutValeur0 as passed in, not from cmdValues.
+            if (cmdValues.Length == 2)
             {
                 Debug.Log("unknown");
                 string buffer = cutValeur0;
