@@ -177,7 +177,7 @@ namespace IFSCL.Programs
                         if (virtualBuilder.IsOpen())
                         {
                             // The build code takes both the second and third arguments.
-                            if (cmdValues.Length == 2)
+                            if (cmdValues.Length == 4)
                             {
                                 Debug.Log("desert" + cutValeur1 + "" + cutValeur2);
                                 virtualBuilder.SetValue(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
@@ -231,7 +231,7 @@ namespace IFSCL.Programs
 
                         // The named actions below are only checked under this token-count
                         // condition.
-                        if (cmdValues.Length == 0)
+                        if (cmdValues.Length == 2)
                         {
                             Debug.Log("onMouseOverC");
 
