@@ -138,7 +138,7 @@ namespace IFSCL.Programs
 		                if(buildProgram.IsOpen(false))
 		                {
 		                    Debug.Log("programStandaloneSecuredDESCR" + cmdValues.Length + cutValeur1);
-		                    if(cmdValues.Length == 0) buildProgram.QueueValue(cutDebut, VirtualBuildValue.skidbladnirCommand, cutValeur1, "common");
+		                    if(cmdValues.Length == 3) buildProgram.QueueValue(cutDebut, VirtualBuildValue.skidbladnirCommand, cutValeur1, "common");
 		                    else MSG.AffMultiple("SetupFromPreferenceValue ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 		                    return true;
 		                }
