@@ -51,7 +51,7 @@ namespace IFSCL.Programs {
                     case "R":
                     case "AddVirtualBuild ":
                         if (pvb.IsOpen(false)) {
-                            if (cmdValues.Length == 0) {
+                            if (cmdValues.Length == 3) {
                                 pvb.ExecuteCommand(cutDebut, VirtualBuildValue.buildCode, cutValeur1, "cancel debug TP");
                             } else {
                                 MSG.AffMultiple("cinclodes", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
