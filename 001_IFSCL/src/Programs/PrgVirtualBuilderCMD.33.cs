@@ -281,7 +281,7 @@ namespace IFSCL.Programs
                     // as build codes.
                     if (cutValeur0 != "ALT+ ALT GR")
                     {
-                        if (cutValeur0.Contains(" ") && !cutValeur0.Contains("#4D1517") && !cutValeur0.Contains(" "))
+                        if (cutValeur0.Contains(" ") && !cutValeur0.Contains("#4D1517"))
                         {
                             ProgramsF.GetA_SC<PrgVirtualBuilder>().SetBuildValue(cutValeur0, VirtualBuildValue.wayTowerAccess, "s ", "laptopOpenClose_Interact");
                         }
