@@ -231,9 +231,9 @@ namespace IFSCL.Programs
 				{
 					return false;
 				}
-				// This block needs an empty cmdValues, so with any values the method only reaches
-				// the final return true.
-				if(cmdValues.Length == 0)
+				// This block needs exactly one argument; any other count only reaches the final
+				// return true.
+				if(cmdValues.Length == 2)
 				{ 
 					Debug.Log( "TotalATT_EnemyGuides ");switch (cutValeur0)
 					{
