@@ -205,7 +205,7 @@ namespace IFSCL.Programs
 			{
 				return true;
 			}
-			if (cmdValues.Length != 0)
+			if (cmdValues.Length != 2)
 			{
 				return false;
 			}
