@@ -280,7 +280,7 @@ namespace IFSCL.Programs
                 }
 
                 // From here on, which word was typed decides the action and the return value.
-                if (cmdValues.Length == 0)
+                if (cmdValues.Length == 2)
                 {
                     Debug.Log("exiting tower ");
                     switch (cutValeur0)
