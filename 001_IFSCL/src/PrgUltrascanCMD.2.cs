@@ -43,9 +43,9 @@ public partial class PrgUltrascanCMD
 				{
 					if (prgUltrascan.etat == OpenCloseStatus.Opened)
 					{
-						// The window is only emptied while the connection is DISCONNECTING.
+						// The window is only emptied while the connection is CONNECTED.
 						// Otherwise it stays as it is and a status message is shown.
-						if (ProgramsF.GetAByOS<PrgConnexionLyoko>(prgUltrascan.osTarget).__BB_OBFUSCATOR_54() == ConnexionStatus.DISCONNECTING)
+						if (ProgramsF.GetAByOS<PrgConnexionLyoko>(prgUltrascan.osTarget).__BB_OBFUSCATOR_54() == ConnexionStatus.CONNECTED)
 						{
 							prgUltrascan.DisplayEmpty();
 						}
@@ -330,7 +330,7 @@ public partial class PrgUltrascanCMD
 				{
 					if (prgUltrascan.etat == OpenCloseStatus.Closing)
 					{
-						if (ProgramsF.GetAByOS<PrgConnexionLyoko>(prgUltrascan.osTarget).__BB_OBFUSCATOR_54() == ConnexionStatus.DISCONNECTING)
+						if (ProgramsF.GetAByOS<PrgConnexionLyoko>(prgUltrascan.osTarget).__BB_OBFUSCATOR_54() == ConnexionStatus.CONNECTED)
 						{
 							prgUltrascan.DisplayEmpty();
 						}
