@@ -257,11 +257,11 @@ namespace IFSCL {
 		public static bool commmm(string[] cmdValues, string cutDebut, string cutValeur0, bool cutValeur1_isINT, System.Int32 cutValeurX1, string cutValeur2) {
 			if (cutDebut == "cadenasAnm" || cutDebut == "SET TRANSITION NONE") {
 				// This check applies on any OS other than virtual, using the console's own program
-				// list. The next check covers the real OS through the shared instance.
+				// list. The next check covers the virtual OS through the shared instance.
 				if (RealWorld.Pupitre.GetCurrentlyUsedOS () != OSTarget.VIRTUAL && !RealWorld.Pupitre.GetCurrentlyUsed ().GetProgramFRP<Programs.PrgUltrascan> ().installed) {
 					return false;
 				}
-				if (RealWorld.Pupitre.GetCurrentlyUsedOS () == OSTarget.REAL && !ProgramsF.GetA_SC<Programs.PrgUltrascan> ().installed) {
+				if (RealWorld.Pupitre.GetCurrentlyUsedOS () == OSTarget.VIRTUAL && !ProgramsF.GetA_SC<Programs.PrgUltrascan> ().installed) {
 					return false;
 				}
 				Programs.PrgUltrascan a = ProgramsF.GetA_SC<Programs.PrgUltrascan> ();
