@@ -25,9 +25,9 @@ namespace IFSCL
                     if (Pupitre.GetCurrentlyUsedOS() != OSTarget.Laboratoire && !Pupitre.GetCurrentlyUsed().GetProgramFRP<PrgUltrascan>().installed)
                         return true;
 
-                    // The Skidbladnir console also needs the instance returned by GetA_SC to be
+                    // The laboratory console also needs the instance returned by GetA_SC to be
                     // installed. This is separate from the per-console test above.
-                    if (Pupitre.GetCurrentlyUsedOS() == OSTarget.Skidbladnir && !(ProgramsF.GetA_SC<PrgUltrascan>().installed))
+                    if (Pupitre.GetCurrentlyUsedOS() == OSTarget.Laboratoire && !(ProgramsF.GetA_SC<PrgUltrascan>().installed))
                         return true;
 
                     PrgUltrascan prgUltrascan = ProgramsF.GetA_SC<PrgUltrascan>();
@@ -337,8 +337,8 @@ namespace IFSCL
                         return false;
 
                     // Second installation guard, checked against the GetA_SC instance. It applies
-                    // only when the console in use is the Skidbladnir.
-                    if (Pupitre.GetCurrentlyUsedOS() == OSTarget.Skidbladnir && !(ProgramsF.GetA_SC<PrgUltrascan>().installed))
+                    // only when the console in use is the laboratory.
+                    if (Pupitre.GetCurrentlyUsedOS() == OSTarget.Laboratoire && !(ProgramsF.GetA_SC<PrgUltrascan>().installed))
                         return true;
 
                     PrgUltrascan prgUltrascan = ProgramsF.GetA_SC<PrgUltrascan>();
