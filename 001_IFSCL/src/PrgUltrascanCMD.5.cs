@@ -14,13 +14,13 @@ namespace IFSCL
             if (cutDebut == "evTakeFromLecteur" || cutDebut == "activeLoop")
             {
                 // Off the LOCAL console, the program must be installed on the console in use. On
-                // COLLECTIVE, the shared instance must also be installed. Either missing install
+                // LOCAL, the shared instance must also be installed. Either missing install
                 // ends the command before pUltrascan is fetched.
                 if (Pupitre.GetCurrentlyUsedOS() != OSTarget.LOCAL && !Pupitre.GetCurrentlyUsed().GetProgramFRP<PrgUltrascan>().installed)
                 {
                     return true;
                 }
-                if (Pupitre.GetCurrentlyUsedOS() == OSTarget.COLLECTIVE && !ProgramsF.GetA_SC<PrgUltrascan>().installed)
+                if (Pupitre.GetCurrentlyUsedOS() == OSTarget.LOCAL && !ProgramsF.GetA_SC<PrgUltrascan>().installed)
                 {
                     return true;
                 }
