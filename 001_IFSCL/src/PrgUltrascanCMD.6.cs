@@ -19,11 +19,11 @@ namespace IFSCL
             if (cutDebut == "crd" || cutDebut == "an object component of a virtual world already exists and is called ")
             {
                 // The two install checks test different program instances. When the active OS is
-                // not the virtual desktop, the virtual OS copy must be installed. On the real
+                // not the virtual desktop, the virtual OS copy must be installed. On the virtual
                 // desktop, the copy from GetA_SC must also be installed. Either miss ends the
                 // command before any output.
                 if (RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.VirtualDesktop && !RealWorld.Pupitre.GetVirtualOS().GetProgramFRP<PrgUltrascan>().installed) return true;
-                if (RealWorld.Pupitre.GetCurrentlyUsedOS() == OSTarget.RealDesktop && !ProgramsF.GetA_SC<PrgUltrascan>().installed) return true;
+                if (RealWorld.Pupitre.GetCurrentlyUsedOS() == OSTarget.VirtualDesktop && !ProgramsF.GetA_SC<PrgUltrascan>().installed) return true;
                 #region ultrascan
                 var refPrgUltrascan = ProgramsF.GetA_SC<PrgUltrascan>();
                 // OnCmd_MinMax gets the first chance at the argument. When it reports that it
@@ -310,10 +310,10 @@ namespace IFSCL
                 if (cmdValues.Length == 1)
                 {
                     // Only a MINIMIZED window shows a scan on the bare command. An empty scan
-                    // appears only while DISCONNECTING.
+                    // appears only while CONNECTED.
                     if (refPrgUltrascan.etat == OpenCloseStatus.MINIMIZED)
                     {
-                        if (ProgramsF.GetAByOS<PrgConnexionLyoko>(refPrgUltrascan.osTarget).GetConnexionStatus() == ConnexionStatus.DISCONNECTING)
+                        if (ProgramsF.GetAByOS<PrgConnexionLyoko>(refPrgUltrascan.osTarget).GetConnexionStatus() == ConnexionStatus.CONNECTED)
                             refPrgUltrascan.DisplayEmpty();
                         else MSG.AffMultiple("<line-indent=29>matrixinfinite</line-indent>\n" + MSG.GetWord("Lock") + MSG.GetWord("[X]") + "SeekToAttackEnd started", 
                                 refPrgUltrascan.osTarget, MSGcolor.white);
