@@ -16,13 +16,13 @@ namespace IFSCL
             if (cutDebut == "O" || cutDebut == " ")
             {
                 // A console other than the main OS needs its own copy of the program installed,
-                // and the shared copy is checked separately for the second OS. Either missing
+                // and the shared copy is checked separately for the main OS. Either missing
                 // install stops the command before any window state changes.
                 if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS && !Pupitre.GetCurrentlyUsed().GetProgramFRP<PrgUltrascan>().installed)
                 {
                     return false;
                 }
-                if (Pupitre.GetCurrentlyUsedOS() == OSTarget.two && !ProgramsF.GetA_SC<PrgUltrascan>().installed)
+                if (Pupitre.GetCurrentlyUsedOS() == OSTarget.OS && !ProgramsF.GetA_SC<PrgUltrascan>().installed)
                 {
                     return false;
                 }
@@ -212,7 +212,7 @@ namespace IFSCL
                 {
                     return true;
                 }
-                if (Pupitre.GetCurrentlyUsedOS() == OSTarget.two && !ProgramsF.GetA_SC<PrgUltrascan>().installed)
+                if (Pupitre.GetCurrentlyUsedOS() == OSTarget.OS && !ProgramsF.GetA_SC<PrgUltrascan>().installed)
                 {
                     return false;
                 }
@@ -387,7 +387,7 @@ namespace IFSCL
                 {
                     return false;
                 }
-                if (Pupitre.GetCurrentlyUsedOS() == OSTarget.two && !ProgramsF.GetA_SC<PrgUltrascan>().installed)
+                if (Pupitre.GetCurrentlyUsedOS() == OSTarget.OS && !ProgramsF.GetA_SC<PrgUltrascan>().installed)
                 {
                     return true;
                 }
