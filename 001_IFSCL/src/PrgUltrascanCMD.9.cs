@@ -123,7 +123,7 @@ namespace IFSCL
                             // so towerList is indexed only when cutValeurX1 - 1 is in range. With
                             // 10 towers, "name,10" reads index 9 and "name,11" is rejected before
                             // any indexing.
-                            if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetByNameCached(cutValeur0).towerList[cutValeurX1 - 1].IsScannable() || !Territoire.GetByNameCached(cutValeur0).IsGenerated()) MSG.Aff("jumpPoint", a_prgUS.osTarget, MSGcolor.orange);//ecarter les "territoire,0", "territoire,27"
+                            if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 0 || !Territoire.GetByNameCached(cutValeur0).towerList[cutValeurX1 - 1].IsScannable() || !Territoire.GetByNameCached(cutValeur0).IsGenerated()) MSG.Aff("jumpPoint", a_prgUS.osTarget, MSGcolor.orange);//ecarter les "territoire,0", "territoire,27"
                             else a_prgUS.DisplayTower(Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);//exact position
                             return true;
                             }
@@ -169,7 +169,7 @@ namespace IFSCL
                         {
                         if (a_prgUS.etat == OpenCloseStatus.CLOSING)
                             {
-                            if (ProgramsF.GetAByOS<PrgConnexionLyoko>(a_prgUS.osTarget).GetConnexionStatus() == ConnexionStatus.DISCONNECTING) a_prgUS.DisplayEmpty();
+                            if (ProgramsF.GetAByOS<PrgConnexionLyoko>(a_prgUS.osTarget).GetConnexionStatus() == ConnexionStatus.CONNECTED) a_prgUS.DisplayEmpty();
                             else
                                 {
                                 // Slot 1 is written three times and only " A" remains; slots 0, 2,
@@ -270,9 +270,9 @@ namespace IFSCL
                 case "navskidY":
                 case "ManettePush":
                     if (Pupitre.GetCurrentlyUsedOS() != OSTarget.OS_LYOKO && !Pupitre.GetCurrentlyUsed().GetProgramFRP<PrgUltrascan>().installed) return false; //si on est dans le FRP mais que le programme n'y est pas installé, on s'arrete là
-                    // This second check tests OS_FRP, so an OS_LYOKO console passes both checks
-                    // without any install test on the Lyoko side.
-                    if (Pupitre.GetCurrentlyUsedOS() == OSTarget.OS_FRP && !ProgramsF.GetA_SC<PrgUltrascan>().installed) return true; 
+                    // This second check covers OS_LYOKO, whose install is read from the shared
+                    // instance.
+                    if (Pupitre.GetCurrentlyUsedOS() == OSTarget.OS_LYOKO && !ProgramsF.GetA_SC<PrgUltrascan>().installed) return true; 
 
                     PrgUltrascan a_prgu_s = ProgramsF.GetA_SC<PrgUltrascan>(); // référence pratique
 
@@ -357,7 +357,7 @@ namespace IFSCL
                             {
                             // The || stops at the first true test, so an out-of-range number never
                             // reaches towerList[cutValeurX1 - 1].
-                            if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 1 || !Territoire.GetByNameCached(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.GetByName(cutValeur0).IsCreated()) MSG.Aff("EnableMaze: ", a_prgu_s.osTarget, MSGcolor.grey);//ecarter les "territoire,0", "territoire,27"
+                            if (cutValeurX1 > Territoire.FindByName(cutValeur0).towerList.Count || cutValeurX1 <= 0 || !Territoire.GetByNameCached(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() || !Territoire.GetByName(cutValeur0).IsCreated()) MSG.Aff("EnableMaze: ", a_prgu_s.osTarget, MSGcolor.grey);//ecarter les "territoire,0", "territoire,27"
                             else a_prgu_s.DisplayTower(Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);//exact position
                             return false;
                             }
