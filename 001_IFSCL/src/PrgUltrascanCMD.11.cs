@@ -29,7 +29,7 @@ namespace IFSCL
 				// Each OS has its own install check, and a missing install stops the command
 				// before the program is fetched.
 				if (Pupitre.GetCurrentlyUsedOS() != OSTarget.WINDOWS && !Pupitre.GetMain().GetProgramFRP<PrgUltrascan>().installed) return true;
-				if (Pupitre.GetCurrentlyUsedOS() == OSTarget.LINUX && !ProgramsF.GetA_SC<PrgUltrascan>().installed) return true;
+				if (Pupitre.GetCurrentlyUsedOS() == OSTarget.WINDOWS && !ProgramsF.GetA_SC<PrgUltrascan>().installed) return true;
 
 				PrgUltrascan prgMastercom = ProgramsF.GetA_SC<PrgUltrascan>();
 
@@ -202,7 +202,7 @@ namespace IFSCL
 
 				// A missing install on either check ends the command before the window is touched.
 				if (Pupitre.GetCurrentlyUsedOS() != OSTarget.LINUX && !Pupitre.GetCurrentlyUsed().GetProgramFRP<PrgUltrascan>().installed) return true;
-				if (Pupitre.GetCurrentlyUsedOS() == OSTarget.WINDOWS && !ProgramsF.GetA_SC<PrgUltrascan>().installed) return true;
+				if (Pupitre.GetCurrentlyUsedOS() == OSTarget.LINUX && !ProgramsF.GetA_SC<PrgUltrascan>().installed) return true;
 
 				PrgUltrascan prgMastercom = ProgramsF.GetA_SC<PrgUltrascan>();
 
