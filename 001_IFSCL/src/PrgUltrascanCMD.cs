@@ -30,9 +30,9 @@ namespace IFSCL
                     return true;
                 }
                 
-                // SC is checked a second time against the SC program instance, which is the one
-                // used below; an uninstalled SC copy returns false.
-                if (currentOS == OSTarget.SC && !ProgramsF.GetA_SC<IFSCL.Programs.PrgUltrascan>().installed)
+                // XANAPHONE is checked against the SC program instance instead, which is the one
+                // used below; an uninstalled copy returns false.
+                if (currentOS == OSTarget.XANAPHONE && !ProgramsF.GetA_SC<IFSCL.Programs.PrgUltrascan>().installed)
                 {
                     return false;
                 }
@@ -233,8 +233,8 @@ namespace IFSCL
         {
             // Check command prefix
             string commandPrefix = cutDebut;
-            // Variant B checks installation with the OS roles swapped relative to the first
-            // method: SC skips the frame check and XANAPHONE checks the SC copy.
+            // Variant B checks installation with SC in the role XANAPHONE has in the first
+            // method: SC skips the frame check and checks the SC copy.
             if (commandPrefix == " listeCount " || commandPrefix == "[X]")
             {
                 if (IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() != OSTarget.SC && 
@@ -243,7 +243,7 @@ namespace IFSCL
                     return false;
                 }
 
-                if (IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() == OSTarget.XANAPHONE && !ProgramsF.GetA_SC<IFSCL.Programs.PrgUltrascan>().installed)
+                if (IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() == OSTarget.SC && !ProgramsF.GetA_SC<IFSCL.Programs.PrgUltrascan>().installed)
                 {
                     return false;
                 }
@@ -439,7 +439,7 @@ namespace IFSCL
                     return false;
                 }
 
-                if (IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() == OSTarget.SC && !ProgramsF.GetA_SC<IFSCL.Programs.PrgUltrascan>().installed)
+                if (IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS() == OSTarget.XANAPHONE && !ProgramsF.GetA_SC<IFSCL.Programs.PrgUltrascan>().installed)
                 {
                     return true;
                 }
