@@ -76,9 +76,9 @@ namespace IFSCL
 					else if (cutValeur0 == "" || cutValeur0 == "Fx_TowerBlip_Prefab")
 					{
 						// Jumping is allowed only while the skidbladnir is preparing to jump or
-						// does not exist yet. In any other state, execution falls through to the
+						// is created. In any other state, execution falls through to the
 						// name lookups below.
-						if (VarG.skidbladnir.GetStatus () == VirtualBuildStatus.preparingToJump || VarG.skidbladnir.GetStatus () == VirtualBuildStatus.notCreated)
+						if (VarG.skidbladnir.GetStatus () == VirtualBuildStatus.preparingToJump || VarG.skidbladnir.GetStatus () == VirtualBuildStatus.created)
 						{
 							if (VarG.skidbladnir.IsMater ())
 								prgVmap.StartTravel(CRDManager.CFromName(" setTPS false", true));
@@ -336,7 +336,7 @@ namespace IFSCL
 					{
 						// The first check reads GetStatus and the second reads GetBuildStatus.
 						// Either match starts the jump branch.
-						if (VarG.skidbladnir.GetStatus () == VirtualBuildStatus.preparingToJump || VarG.skidbladnir.GetBuildStatus () == VirtualBuildStatus.notCreated)
+						if (VarG.skidbladnir.GetStatus () == VirtualBuildStatus.preparingToJump || VarG.skidbladnir.GetBuildStatus () == VirtualBuildStatus.created)
 						{
 							if (VarG.skidbladnir.IsMater ())
 								prgVmap.StartTravel(CRDManager.CFromName ("[Titles_journalfranz]", true));
