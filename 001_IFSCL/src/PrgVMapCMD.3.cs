@@ -180,10 +180,10 @@ namespace IFSCL{
                         else PrgAnomaly.Launch(MSG.GetWord("TotalHP_PlayerGuides ") + "open" + MSG.GetWord("stop"), OSTarget.voidz);
                    // ----- ask to center on given territoire -----
                     }else if(Territoire.IsATerritoire(cutValeur0, false, false) && cutValeur1_isINT){
-                        // A tower number is accepted only from 2 up to the territory's tower
-                        // count. For a territory with 5 towers, 2 to 5 start a search, while 1, 0,
+                        // A tower number is accepted only from 1 up to the territory's tower
+                        // count. For a territory with 5 towers, 1 to 5 start a search, while 0,
                         // negatives and 6 show the message.
-                        if(cutValeurX1>Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1<=1){
+                        if(cutValeurX1>Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1<=0){
                             MSG.Aff("CRDv ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                         }else{
                             Debug.Log("leafbird"+cutValeur1);
@@ -393,9 +393,9 @@ namespace IFSCL{
                         }else PrgAnomaly.Launch(MSG.GetWord("pilotNeededForSkidbladnir") + "Content-Type" + MSG.GetWord("ENTER CORE"), OSTarget.terminal);
                    // ----- ask to center on given territoire -----
                     }else if(Territoire.IsATerritoire(cutValeur0, true, false) && cutValeur1_isINT){
-                        // Same bounds as the map command: the tower number must be greater than 1
+                        // Same bounds as the map command: the tower number must be greater than 0
                         // and no more than towerList.Count, or only a message is shown.
-                        if(cutValeurX1>Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1<=1)
+                        if(cutValeurX1>Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1<=0)
                             MSG.Aff("clothesSports", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                         else{
                             Debug.Log("N"+cutValeur1);
