@@ -90,11 +90,11 @@ namespace IFSCL
                                     return false;
                                 }
 
-                                // The vehicle check runs only while the build is not yet created
+                                // The vehicle check runs only while the build is created
                                 // or is still in creation. It comes before the territory, vehicle
                                 // and warrior lookup, so for these words it takes precedence.
                                 if ((cutValeur0 == "to" || cutValeur0 == " ") &&
-                                    ((VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation) || (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)))
+                                    ((VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation) || (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created)))
                                 {
                                     if (VarG.skidbladnir.IsMater())
                                     {
@@ -392,11 +392,11 @@ namespace IFSCL
                                     return false;
                                 }
 
-                                // The vehicle check runs only while the build is not yet created
+                                // The vehicle check runs only while the build is created
                                 // or is still in creation. It comes before the territory lookup,
                                 // so it takes precedence for these words.
                                 if ((cutValeur0 == "changelog" || cutValeur0 == "") &&
-                                    ((VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation) || (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)))
+                                    ((VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation) || (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created)))
                                 {
                                     if (VarG.skidbladnir.IsMater())
                                     {
