@@ -342,10 +342,10 @@ namespace IFSCL
 
                         if (cutValeur0 == "[" || cutValeur0 == "ta")
                         {
-                            // This block returns only when the skidbladnir is destroyed or not
+                            // This block returns only when the skidbladnir is destroyed or
                             // created. In every other state the value falls through to the
                             // territory test.
-                            if (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.destroyed || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)
+                            if (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.destroyed || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created)
                             {
                                 if (VarG.skidbladnir.IsMater())
                                     prgM.StartResearch(CRDManager.GetInventory("status", false));
