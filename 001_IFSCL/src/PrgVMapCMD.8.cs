@@ -73,9 +73,9 @@ namespace IFSCL
                         if (cutValeur0 == "diary: " || cutValeur0 == "UpdateDynamicPos")
                         {
                             // The vehicle is only located when its build status is complete or
-                            // notCreated. For other statuses the check falls through to the
+                            // created. For other statuses the check falls through to the
                             // territory, vehicle and character lookup below.
-                            if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.complete || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)
+                            if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.complete || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created)
                             {
                                 if (VarG.skidbladnir.IsMater()) { prg.StartResearch(CRDManager.C("0000.00", true)); } else { PrgAnomaly.Aff_nAnnonce("\n...", true, OSTarget.Vmap_0); }
                                 return true;
