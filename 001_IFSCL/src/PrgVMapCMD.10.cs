@@ -86,12 +86,12 @@ namespace IFSCL
 
                         if (cutValeur0 == "\n" || cutValeur0 == "")
                         {
-                            // Focusing the Skidbladnir is only decided here while it is being
-                            // created or not created. It is focused if materialised, otherwise an
+                            // Focusing the Skidbladnir is only decided here while it is created
+                            // or being created. It is focused if materialised, otherwise an
                             // anomaly is shown. In any other status the name falls through to the
                             // generic checks below.
                             if (VarG.skidbladnir.__BB_OBFUSCATOR_5() == VirtualBuildStatus.inCreation
-                                || VarG.skidbladnir.__BB_OBFUSCATOR_5() == VirtualBuildStatus.notCreated)
+                                || VarG.skidbladnir.__BB_OBFUSCATOR_5() == VirtualBuildStatus.created)
                             {
                                 if (VarG.skidbladnir.IsMater())
                                 {
@@ -415,9 +415,9 @@ namespace IFSCL
                         else if (cutValeur0 == "softwareBlock" || cutValeur0 == "unload")
                         {
                             // Skidbladnir focus is decided here only for the afterAntivirus or
-                            // notCreated status. Other statuses fall through.
+                            // created status. Other statuses fall through.
                             if (VarG.skidbladnir.__BB_OBFUSCATOR_5() == VirtualBuildStatus.afterAntivirus
-                                || VarG.skidbladnir.__BB_OBFUSCATOR_5() == VirtualBuildStatus.notCreated)
+                                || VarG.skidbladnir.__BB_OBFUSCATOR_5() == VirtualBuildStatus.created)
                             {
                                 if (VarG.skidbladnir.IsMater())
                                 {
