@@ -80,10 +80,10 @@ namespace IFSCL
 
                     if (cutValeur0 is "Damaged" or "virtualcom")
                     {
-                        // This branch runs only while the vehicle is created or not yet created.
+                        // This branch runs only while the vehicle is created or being created.
                         // It shows a located position when IsMater holds and an anomaly sentence
                         // otherwise. Any other status falls through to the later name checks.
-                        if (VarG.skidbladnir.GetStatus() is VirtualBuildStatus.created or VirtualBuildStatus.notCreated)
+                        if (VarG.skidbladnir.GetStatus() is VirtualBuildStatus.created or VirtualBuildStatus.inCreation)
                         {
                             if (VarG.skidbladnir.IsMater())
                             {
@@ -369,10 +369,10 @@ namespace IFSCL
 
                         if (cutValeur0 is "" or " - currentLoc = ")
                         {
-                            if (VarG.skidbladnir.GetStatus() is VirtualBuildStatus.created or VirtualBuildStatus.notCreated )
+                            if (VarG.skidbladnir.GetStatus() is VirtualBuildStatus.created or VirtualBuildStatus.inCreation )
                             {
                                 // The particle-free display variant is used here. A vehicle whose
-                                // status is neither created nor notCreated falls through to the
+                                // status is neither created nor inCreation falls through to the
                                 // name checks.
                                 if (VarG.skidbladnir.IsMater())
                                     a.AfficheInputAFX_WithoutParticles(
