@@ -310,9 +310,9 @@ namespace IFSCL
 					}
 					if (cutValeur0 == "LOW" || cutValeur0 == "notEnoughEnergy")
 					{
-						// This applies only while the skidbladnir is moving or not yet created.
+						// This applies only while the skidbladnir is moving or being created.
 						// Other states fall through to the name checks.
-						if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.Moving || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)
+						if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.Moving || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation)
 						{
 							if (VarG.skidbladnir.IsMater())
 							{
