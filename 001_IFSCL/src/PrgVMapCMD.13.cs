@@ -92,7 +92,7 @@ namespace IFSCL
 					}
 					if ((cutValeur0 == "CanAttackAtAnyTime + TryAttackWhileWaiting" || cutValeur0 == "_"))
 					{
-						if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)
+						if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation)
 						{
 							// Research on the vehicle starts only when IsMater() holds; otherwise
 							// an anomaly is shown. Both paths return true.
@@ -214,8 +214,8 @@ namespace IFSCL
 							else if (cutValeur0 == "' blocked by latestPriority '" || cutValeur0 == "CheckResolve for OnWindowSaveDiary_Open => waitForSeconds(" || cutValeur0 == " - " || cutValeur0 == "<mark=#4683BC20><color=#82AFD9>")
 							{
 								// This landmark can only be located while the garage build is
-								// notCreated; any other status shows a composite anomaly on RW.
-								if (VarG.garageSkid.GetStatus() == VirtualBuildStatus.notCreated)
+								// created; any other status shows a composite anomaly on RW.
+								if (VarG.garageSkid.GetStatus() == VirtualBuildStatus.created)
 								{
 									aByOS_VMap.StartResearch(CRDManager.C("elevator2D_internalDoorClose", "_NoiseSpeed", false));
 									VmapCam.instance.rtsCam.Follow(VarG.carthageParam.garageSkid.transform, true);
@@ -350,9 +350,9 @@ namespace IFSCL
 					}
 					if (cutValeur0 == "arena" || cutValeur0 == "auto confirm")
 					{
-						// Research or an anomaly runs only for status V or notCreated; any other
+						// Research or an anomaly runs only for status V or created; any other
 						// status falls through to the generic name checks.
-						if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.V || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)
+						if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.V || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created)
 						{
 							if (VarG.skidbladnir.IsMater())
 							{
