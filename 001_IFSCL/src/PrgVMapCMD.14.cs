@@ -97,11 +97,11 @@ namespace IFSCL
 								// RETURN
 								return (false);
 							}
-							// The vehicle search is offered only while the build is not created or
+							// The vehicle search is offered only while the build is created or
 							// still in creation. Materialisation then decides between a search and
 							// an "unavailable" anomaly.
 							if ((cutValeur0 == "diaryfranz" || cutValeur0 == " ")
-								&& (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated || VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.inCreation))
+								&& (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created || VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.inCreation))
 							{
 								if (VarG.skidbladnir.IsMater())
 								{
