@@ -246,10 +246,10 @@ namespace IFSCL
                         }
                         if (Territoire.IsATerritoire(cutValeur0, false, true) && cutValeur1_isINT)
                         {
-                            // A tower index is accepted only when it is greater than 1 and no
-                            // larger than the territory's tower count; with 10 towers, values 2
-                            // through 10 pass and 1, 0 or 11 get the red message.
-                            if ((cutValeurX1 <= Territoire.GetByName(cutValeur0).towerList.Count) && (cutValeurX1 > 1))
+                            // A tower index is accepted only when it is greater than 0 and no
+                            // larger than the territory's tower count; with 10 towers, values 1
+                            // through 10 pass and 0 or 11 get the red message.
+                            if ((cutValeurX1 <= Territoire.GetByName(cutValeur0).towerList.Count) && (cutValeurX1 > 0))
                             {
                                 Debug.Log("ishiama" + cutValeur1);
                                 vmap.StartResearch(CRDManager.C(cutValeur0, cutValeurX1, false));
@@ -493,10 +493,10 @@ namespace IFSCL
                         }
                         if (Territoire.IsATerritoire(cutValeur0, false, true) && cutValeur1_isINT)
                         {
-                            // Same tower bound as the android branch: the index must satisfy 1 <
+                            // Same tower bound as the android branch: the index must satisfy 0 <
                             // index <= towerList.Count, so a territory with 4 towers accepts only
-                            // 2, 3 or 4.
-                            if ((cutValeurX1 <= Territoire.GetByName(cutValeur0).towerList.Count) && (cutValeurX1 > 1))
+                            // 1, 2, 3 or 4.
+                            if ((cutValeurX1 <= Territoire.GetByName(cutValeur0).towerList.Count) && (cutValeurX1 > 0))
                             {
                                 Debug.Log("ambianceManager Not Found" + cutValeur1);
                                 vmap.StartResearch(CRDManager.C(cutValeur0, cutValeurX1, false));
