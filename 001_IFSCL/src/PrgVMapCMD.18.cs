@@ -173,9 +173,9 @@ public partial class PrgVMapCMD : MonoBehaviour
                             VmapCam.instance.rtsCam.Follow(VarG.carthageParam.corePlane.transform, false);
                         }
                         else if ((cutValeur0 == "" || cutValeur0 == "_0_place" || cutValeur0 == "exe" || cutValeur0 == "emplacements_DESCR"))  {
-                            // The garage spot is shown only while the garage ship is in
-                            // destruction. Any other status raises the titled anomaly.
-                            if ((VarG.garageSkid.GetStatus() == VirtualBuildStatus.inDestruction))  {
+                            // The garage spot is shown only once the garage ship is
+                            // created. Any other status raises the titled anomaly.
+                            if ((VarG.garageSkid.GetStatus() == VirtualBuildStatus.created))  {
                                 vmap.Locate(CRDManager.FromPair(" TURN FACE VISIBLE", "mainAxisLocked", false));
                                 VmapCam.instance.rtsCam.Follow(VarG.carthageParam.garageSkid.transform, true);
                             }
@@ -206,9 +206,9 @@ public partial class PrgVMapCMD : MonoBehaviour
                         }
                     }
                     else if ((Territoire.IsATerritoire(cutValeur0, true, false) & cutValeur1_isINT))  {
-                        // Tower numbers are accepted only from 2 up to the territory's tower count
-                        // inclusive. With 4 towers, the numbers 2, 3 and 4 are accepted.
-                        if ((cutValeurX1 > Territoire.Find(cutValeur0).towerList.Count || cutValeurX1 <= 1))  {
+                        // Tower numbers are accepted only from 1 up to the territory's tower count
+                        // inclusive. With 4 towers, the numbers 1, 2, 3 and 4 are accepted.
+                        if ((cutValeurX1 > Territoire.Find(cutValeur0).towerList.Count || cutValeurX1 <= 0))  {
                             MSG.Aff("unload ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                         }
                         else  {
@@ -378,8 +378,8 @@ public partial class PrgVMapCMD : MonoBehaviour
                             VmapCam.instance.rtsCam.FollowSmooth(VarG.carthageParam.corePlane.transform, false);
                         }
                         else if ((cutValeur0 == "Skid docked | pink or blue | direct = " || cutValeur0 == "" || cutValeur0 == "load started: LoadingScene" || cutValeur0 == "tileLocalPos "))  {
-                            // The garage spot is shown only while the garage ship is not created.
-                            if ((VarG.garageSkid.GetBuildStatus() == VirtualBuildStatus.notCreated))  {
+                            // The garage spot is shown only once the garage ship is created.
+                            if ((VarG.garageSkid.GetBuildStatus() == VirtualBuildStatus.created))  {
                                 vmap.Focus(CRDManager.C("scName complex", " - ", false));
                                 VmapCam.instance.rtsCam.FollowInstant(VarG.carthageParam.garageSkid.transform, true);
                             }
