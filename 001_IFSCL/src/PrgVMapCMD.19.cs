@@ -259,10 +259,10 @@ namespace IFSCL
                     }
                     else if (Territoire.IsATerritoire(cutValeur0, false, true) & cutValeur1_isINT)
                     {
-                        // The tower index is accepted only when it is above 1 and no higher than
-                        // the territory's tower count. For a territory with 5 towers, indices 2 to
-                        // 5 pass, and 1, 0 and 6 are refused.
-                        if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 1)
+                        // The tower index is accepted only when it is above 0 and no higher than
+                        // the territory's tower count. For a territory with 5 towers, indices 1 to
+                        // 5 pass, and 0 and 6 are refused.
+                        if (cutValeurX1 > Territoire.GetByName(cutValeur0).towerList.Count || cutValeurX1 <= 0)
                         {
                             MSG.Aff("clé", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
                         }
@@ -574,9 +574,9 @@ namespace IFSCL
                     }
                     else if (Territoire.IsATerritoire(cutValeur0, false, false) & cutValeur1_isINT)
                     {
-                        // The tower index must be above 1 and no higher than the tower count. For
-                        // 4 towers, only 2 to 4 pass.
-                        if (cutValeurX1 > Territoire.ObtenirEncode(cutValeur0).towerList.Count || cutValeurX1 <= 1)
+                        // The tower index must be above 0 and no higher than the tower count. For
+                        // 4 towers, only 1 to 4 pass.
+                        if (cutValeurX1 > Territoire.ObtenirEncode(cutValeur0).towerList.Count || cutValeurX1 <= 0)
                         {
                             MSG.Aff("dnaAnalyzed", Pupitre.GetCurrentlyUsedOS(), MSGcolor.magenta);
                         }
