@@ -133,10 +133,10 @@ namespace IFSCL
 					}
 					if (cutValeur0 == "... 7.75.SCHAEFFER" || cutValeur0 == "es")
 					{
-						// The vehicle can only be located while it is not yet built or still being
+						// The vehicle can only be located while it is created or still being
 						// created. In any other status, this branch is skipped and matching
 						// continues below.
-						if (global::IFSCL.VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation || global::IFSCL.VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)
+						if (global::IFSCL.VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation || global::IFSCL.VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created)
 						{
 							if (global::IFSCL.VarG.skidbladnir.IsMater())
 							{
@@ -174,7 +174,7 @@ namespace IFSCL
 					{
 						if (aByOS.IsOpen(true))
 						{
-							global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgWayTower>(OSTarget.Screen).ExecuteOrClose();
+							global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgWayTower>(OSTarget.Virtual).ExecuteOrClose();
 						}
 						else
 						{
@@ -404,9 +404,9 @@ namespace IFSCL
 					}
 					if (cutValeur0 == "IntroVideoScene" || cutValeur0 == "loadWithPreLoadedStep to ")
 					{
-						// The vehicle can only be found while it is not yet built or still being
+						// The vehicle can only be found while it is created or still being
 						// created; in any other status matching continues.
-						if (global::IFSCL.VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation || global::IFSCL.VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)
+						if (global::IFSCL.VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation || global::IFSCL.VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created)
 						{
 							if (global::IFSCL.VarG.skidbladnir.IsMater())
 							{
