@@ -376,10 +376,10 @@ namespace IFSCL
 
 						if (cutValeur0 == "keyboardInput_Up" || cutValeur0 == "num1")
 						{
-							// This condition differs from the mobile one: it tests notCreated
-							// rather than inCreation, and it reads both statuses through the same
+							// This condition matches the mobile one: it tests inCreation
+							// too, but it reads both statuses through the same
 							// getter.
-							if (VarG.skidbladnir.__BB_OBFUSCATOR_5() == VirtualBuildStatus.inDestruction || VarG.skidbladnir.__BB_OBFUSCATOR_5() == VirtualBuildStatus.notCreated)
+							if (VarG.skidbladnir.__BB_OBFUSCATOR_5() == VirtualBuildStatus.inDestruction || VarG.skidbladnir.__BB_OBFUSCATOR_5() == VirtualBuildStatus.inCreation)
 							{
 								if (VarG.skidbladnir.IsMater())
 								{
