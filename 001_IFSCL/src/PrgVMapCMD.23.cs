@@ -523,10 +523,10 @@ namespace IFSCL
 						}
 						else if (Territoire.__BB_OBFUSCATOR_18(cutValeur0, _BB_changeActiveTerritoire: true, _BB_requireTourAccessible: true) & cutValeur1_isINT)
 						{
-							// Tower numbers from 2 up to the tower count are accepted. A value of
-							// 1 or less, or one above the count, is rejected. With 4 towers, 2 to
+							// Tower numbers from 1 up to the tower count are accepted. A value of
+							// 0 or less, or one above the count, is rejected. With 4 towers, 1 to
 							// 4 pass.
-							if (cutValeurX1 > Territoire.__BB_OBFUSCATOR_46(cutValeur0).towerList.Count || cutValeurX1 <= 1)
+							if (cutValeurX1 > Territoire.__BB_OBFUSCATOR_46(cutValeur0).towerList.Count || cutValeurX1 <= 0)
 							{
 								MSG.__BB_OBFUSCATOR_59("cinemorphique_THE_BOMBASTIC_TALE_OF_IFSCL", Pupitre.GetCurrentlyUsedOS(), (MSGcolor)6);
 							}
