@@ -68,9 +68,9 @@ namespace IFSCL
                             if (cutValeur0 == "w" || cutValeur0 == "replika isn't morphed, fallback to immediate destruction")
                             {
                                 // The ship search is considered only when the ship is finished or
-                                // not yet created. In any other status the name falls through to
+                                // being created. In any other status the name falls through to
                                 // the checks below.
-                                if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.finishedMater || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)
+                                if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.finishedMater || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation)
                                 {
                                     if (VarG.skidbladnir.IsMater()) prgVMap.StartResearch(CRDManager.C("_", false));
                                     else PrgAnomaly.ExecuteCompositeWithParam("folder", true, OSTarget.vLyoko);
@@ -308,8 +308,7 @@ namespace IFSCL
 
                             if (cutValeur0 == "waterthrush" || cutValeur0 == "OnBehaviourPlay EVALUATE (currentStatic = ")
                             {
-                                // This path accepts finishedMater or inCreation, unlike OnCmd_0,
-                                // which accepts finishedMater or notCreated.
+                                // This path accepts finishedMater or inCreation, like OnCmd_0.
                                 if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.finishedMater || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation)
                                 {
                                     if (VarG.skidbladnir.IsMater()) prgVMap.StartResearch(CRDManager.C("Ż", false));
@@ -443,9 +442,9 @@ namespace IFSCL
                             }
                             else if (Territoire.IsATerritoire(cutValeur0, false, true) && cutValeur1_isINT) // TOWER ONLY
                             {
-                                // The accepted tower range here is 2 through towerList.Count. With
-                                // 3 towers only 2 and 3 pass, and 1 gets the message.
-                                if (cutValeurX1 > Territoire.GetAllData(cutValeur0).towerList.Count || cutValeurX1 <= 1)
+                                // The accepted tower range here is 1 through towerList.Count. With
+                                // 3 towers 1, 2 and 3 pass, and 0 gets the message.
+                                if (cutValeurX1 > Territoire.GetAllData(cutValeur0).towerList.Count || cutValeurX1 <= 0)
                                     MSG.Aff("miniWindow ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                 else
                                 {
