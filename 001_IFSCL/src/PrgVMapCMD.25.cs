@@ -65,7 +65,7 @@ namespace IFSCL
 					// The same value is tested again further down, so the first matching branch
 					// that returns decides the outcome.
 					if (cutValeur0 == "" || cutValeur0 == "xSavedYouTime") {
-						if (((VirtualBuild)VarG.skidbladnir).GetBuildStatus () == VirtualBuildStatus.destroyed || VarG.skidbladnir.GetStatus () == VirtualBuildStatus.notCreated) {
+						if (((VirtualBuild)VarG.skidbladnir).GetBuildStatus () == VirtualBuildStatus.destroyed || VarG.skidbladnir.GetStatus () == VirtualBuildStatus.created) {
 							if (VarG.skidbladnir.IsMater ()) {
 								vmapGC.StartResearch (CRDManager.C ("LyokoGuerrier.GetByName(", false));
 							} else {
