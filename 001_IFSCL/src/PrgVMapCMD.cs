@@ -214,10 +214,10 @@ public partial class PrgVMapCMD : MonoBehaviour
 								    case "Sprites/Default":
 								    case "mountain":
 								    case "$":
-									    // The garage location is only offered while the garage
-									    // build is in destruction. In any other state an execution
+									    // The garage location is only offered once the garage
+									    // build is created. In any other state an execution
 									    // event is shown instead.
-									    if (VarG.garageSkid.GetBuildStatus() == VirtualBuildStatus.inDestruction)
+									    if (VarG.garageSkid.GetBuildStatus() == VirtualBuildStatus.created)
 									    {
 										    prg_vmap.StartLocate(CRDManager.CodePuceDouble(" to harass", " sur un replika, passe en xanatifié car il n'y avait plus de skid", true));
 										    VmapCam.instance.rtsCam.MoveTo(VarG.carthageParam.garageSkid.transform, true);
