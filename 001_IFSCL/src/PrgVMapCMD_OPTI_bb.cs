@@ -94,9 +94,9 @@ namespace IFSCL
                                         return true;
                                     }
                                     // Vehicle keyword. It only applies while the skidbladnir is
-                                    // virtualized or not created yet, so in any other status the
+                                    // virtualized or created, so in any other status the
                                     // word falls through to the later checks.
-                                    if ((cutValeur0 == "s" || cutValeur0 == "ê") && (((VirtualBuild)VarG.skidbladnir).__BB_OBFUSCATOR_5() == VirtualBuildStatus.virtualized || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated))
+                                    if ((cutValeur0 == "s" || cutValeur0 == "ê") && (((VirtualBuild)VarG.skidbladnir).__BB_OBFUSCATOR_5() == VirtualBuildStatus.virtualized || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created))
                                     {
                                         // A materialized vehicle gets a jump to its coordinates.
                                         // Otherwise an SC anomaly is shown and the map does not
@@ -393,9 +393,9 @@ namespace IFSCL
                                         }
                                         return true;
                                     }
-                                    // This skidbladnir check accepts materialized or not created,
-                                    // while the first handler accepts virtualized or not created.
-                                    if ((cutValeur0 == "ScrollPlan " || cutValeur0 == "garageSkid_bpcCoordinates") && (((VirtualBuild)VarG.skidbladnir).__BB_OBFUSCATOR_5() == VirtualBuildStatus.materialized || ((VirtualBuild)VarG.skidbladnir).__BB_OBFUSCATOR_5() == VirtualBuildStatus.notCreated))
+                                    // This skidbladnir check accepts materialized or created,
+                                    // while the first handler accepts virtualized or created.
+                                    if ((cutValeur0 == "ScrollPlan " || cutValeur0 == "garageSkid_bpcCoordinates") && (((VirtualBuild)VarG.skidbladnir).__BB_OBFUSCATOR_5() == VirtualBuildStatus.materialized || ((VirtualBuild)VarG.skidbladnir).__BB_OBFUSCATOR_5() == VirtualBuildStatus.created))
                                     {
                                         if (VarG.skidbladnir.IsMater())
                                         {
