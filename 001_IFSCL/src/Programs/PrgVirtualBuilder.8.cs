@@ -366,8 +366,8 @@ namespace IFSCL.Programs
                     }
 
                     // Tower access and tower road are checked only for territories that are not
-                    // surface territories.
-                    if (ter.tType != TerritoireType.surface)
+                    // Carthage territories.
+                    if (ter.tType != TerritoireType.carthage)
                     {
                         if (ter.submittedWayTowerAccess.ToLower() != ter.wayTowerAccess.ToLower())
                         {
