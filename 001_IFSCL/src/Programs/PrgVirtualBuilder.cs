@@ -364,8 +364,8 @@ namespace IFSCL.Programs
                         ready = false;
                     }
                     // Tower access and road are only checked for territories that are not of
-                    // surface type.
-                    if (ter.tType != TerritoireType.surface)
+                    // Carthage type.
+                    if (ter.tType != TerritoireType.carthage)
                     {
                         if (ter.submittedWayTowerAccess.ToLower() != ter.wayTowerAccess.ToLower())
                         {
