@@ -148,9 +148,9 @@ namespace IFSCL.Programs
                     // surfaceDigitalSeaMinMax, where index 0 is the lower bound and index 1 the
                     // upper bound.
                     if (t.submittedSeaLevel < Territoire.surfaceDigitalSeaMinMax[0] || t.submittedSeaLevel > Territoire.surfaceDigitalSeaMinMax[1]) { if (withAnomalies) CompositeDetailled(" - " + t.GetTranslatedName() + "" + MSG.GetName("Task_LOAD - List ResearchSubject") + MSG.GetWord("inhib"), this, true); anomaly = true; }
-                    // Surface territories skip the tower access and tower road checks; every other
+                    // Carthage territories skip the tower access and tower road checks; every other
                     // territory type must match both.
-                    if (t.tType != TerritoireType.surface)
+                    if (t.tType != TerritoireType.carthage)
                     {
                         // Tower access is compared without regard to case, while tower road below
                         // must match exactly.
