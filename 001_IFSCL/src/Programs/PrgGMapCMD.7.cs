@@ -49,9 +49,9 @@ namespace IFSCL.Programs
 				GestionnaireProcedures.MsgProgramNotOpen();
 				return false;
 			}
-			// Reached only with an empty token array, so the lookup relies on the pre-cut value
+			// Reached with exactly one argument, so the lookup relies on the pre-cut value
 			// alone.
-			if (cmdValues.Length == 0)
+			if (cmdValues.Length == 2)
 			{
 				if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0))
 				{
