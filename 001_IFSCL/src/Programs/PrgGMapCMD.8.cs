@@ -40,7 +40,7 @@ namespace IFSCL.Programs
                 return false;
             }
 
-            if (cmdValues.Length == 0)
+            if (cmdValues.Length == 2)
             {
                 // Character names are checked before the switch, so a name is never read as a map
                 // keyword.
@@ -227,7 +227,7 @@ namespace IFSCL.Programs
                         return false;
                 }
             }
-            else if (cmdValues.Length == 1)
+            else if (cmdValues.Length == 3)
             {
                 switch (cutValeur0)
                 {
