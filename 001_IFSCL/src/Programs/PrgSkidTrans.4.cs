@@ -47,7 +47,7 @@ namespace IFSCL.Programs
 				switch (skidTransMode)
 				{
 					case SkidTransMode.embarquement:
-						if (item.GetGuide(true).skidPodProfile.HasCurrentPod())
+						if (item.GetGuide(true).skidPodProfile.HasCurrentPod() && confirmedLW.Contains(item))
 							LancerEmbarquement(item);
 						break;
 					case SkidTransMode.debarquement:
