@@ -688,6 +688,30 @@ namespace Game.Tests
             Assert.Equal(1, scene.tourCompletTotal);
         }
 
+        // Issue 68: the player's click on an action hides the combat window's actions panel (its hide clip plays), and the
+        // back button pressed before the clip ends shows it again: the clip's end, which the engine plays only if the
+        // hide clip still runs, leaves the panel shown.
+        [Fact]
+        public void TheActionsPanelShownAgainWhileItHidesStaysShown()
+        {
+            HoldCombatWindow();
+            VirtualWorldScene.StartedGame();
+            FCombatPrefab graph = PrgCombat.liste[0].graph;
+            BattleActionsDisplay actions = graph.battleActionsDisplay;
+            actions.combatPrefab = graph; // the panel's window and animator, as its prefab holds them
+            Animator animator = actions.gameObject.AddComponent<Animator>();
+            PrgCombat.liste[0].OpenWin(false, true); // the combat window, open
+            EngineLoop.Run(5);
+            actions.Display(true);
+
+            actions.Display(false); // the action's click
+            actions.Display(true); // the back button, while the hide clip plays
+            if (animator.GetCurrentAnimatorStateInfo(0).IsName("battleActionDisplay_Hide")) actions.AnmOnHideComplete(); // the clip's end event
+
+            Assert.True(actions.gameObject.activeSelf);
+            Assert.False(actions.isHiding);
+        }
+
         // Issue 28: the tower of a sector of the scene, set up by the game's start.
         [Fact]
         public void ATowerIsActivatedByItsCampThenDeactivatedToNeutral()
