@@ -128,14 +128,14 @@ public class CountdownDisplay : MonoBehaviour, ICountdownDisplay
 
     public void OnEndAll()
     {
+        UpdateText();
         if (audioSource != null)
         {
             // The fade is started but mute is set right away, so the end is silent at once.
+            audioSource.DOKill();
             audioSource.DOFade(0, .5f);
             audioSource.mute = true;
         }
-
-        UpdateText();
     }
 
     public void OnUpdateZ()
