@@ -416,7 +416,7 @@ namespace IFSCL.Programs
                     if (VarG.scLyoko.GetExistingSurfaceSector(false).Count == 0)
                         LG.GetGuide(true).vehicleProfile.GetOut_Transporteur(VarG.foret);
                     else
-                        LG.GetGuide(true).vehicleProfile.GetOut_Transporteur(VarG.scLyoko.GetExistingSurfaceSector(false)[Random.Range(0, VarG.scLyoko.GetExistingSurfaceSector(false).Count - 1)]);
+                        LG.GetGuide(true).vehicleProfile.GetOut_Transporteur(VarG.scLyoko.GetExistingSurfaceSector(false)[Random.Range(0, VarG.scLyoko.GetExistingSurfaceSector(false).Count)]);
                     LG.justTransported = false;
                 }
             foreach (LyokoGuerrier LG in lgToCarthage)
