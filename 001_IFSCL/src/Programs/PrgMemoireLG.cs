@@ -154,11 +154,11 @@ namespace IFSCL.Programs
 					TryCallDelayClose();
 				}
 			}
-			else if (VarG.meduseFonction.capturedLw == LwSelected)
+			else if (VarG.meduseFonction.capturedLw == LwSelected && VarG.meduseFonction.skillMode == ScyphozoaSkill.Xanatifier)
 			{
 				SetModeM(vBrainState.xanafying);
 			}
-			else if (modeMemoire == vBrainState.none && VarG.meduseFonction.capturedLw == LwSelected)
+			else if (VarG.meduseFonction.capturedLw == LwSelected && VarG.meduseFonction.skillMode == ScyphozoaSkill.VolAdn)
 			{
 				SetModeM(vBrainState.stealMemory);
 			}
