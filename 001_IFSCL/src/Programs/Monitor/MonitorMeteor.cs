@@ -44,7 +44,7 @@ namespace IFSCL.Programs.Monitor
         /// </summary>
         public void UpdateDecompteAnim()
         {
-            int localStep = 0;
+            int localStep = 1;
 
             // While paused nothing changes, including lastPointNum, so no blip is played for
             // progress made during the pause.
@@ -108,7 +108,7 @@ namespace IFSCL.Programs.Monitor
                     animator.Play("couldn't find subtitleRefOrigin of type ");
                     currentZoom = "_InvertLum";
                     // Only this branch sets a marker target. In the branches above, targ stays
-                    // null and the marker keeps its last position.
+                    // null and the marker is hidden.
                     targ = traceEchec.GetTraceEnd(num);
                     courseAsteroideKadic.GetComponent<TracePoints>().SetAllRed();
                     courseAsteroideFrance.GetComponent<TracePoints>().SetAllBlue();
@@ -173,10 +173,10 @@ namespace IFSCL.Programs.Monitor
             lastPointNum = num;
 
 
-            // With no target point the marker is left where it was and is not repositioned.
+            // With no target point the marker is hidden and not repositioned.
             if (targ == null)
             {
-                satObject.SetActive(true);
+                satObject.SetActive(false);
                 return;
             }
 
