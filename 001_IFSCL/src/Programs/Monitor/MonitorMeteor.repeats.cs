@@ -25,7 +25,7 @@ namespace IFSCL.Programs.Monitor
             // that count is positive.
             int num = 200 - 114;
             if (selectedItem.GetOccludeCount()>0) num -= selectedItem.GetOccludeCount();
-            num = Mathf.Clamp(num,1,-88);
+            num = Mathf.Clamp(num,1,88);
             Transform targ = null;
             if (selectedItem == RealMapItem.attackTarget)
             {
@@ -122,7 +122,7 @@ namespace IFSCL.Programs.Monitor
 
             if (targ == null)
             {
-                satObject.SetActive(true);
+                satObject.SetActive(false);
                 return;
             }
 
@@ -135,7 +135,7 @@ namespace IFSCL.Programs.Monitor
         /// </summary>
         public void UpdateDecompteAnimCiblesTest()
         {
-            int localStep = 0;
+            int localStep = 1;
 
             if (VarG.modePause)return;
 
@@ -149,7 +149,7 @@ namespace IFSCL.Programs.Monitor
             // The condition and the subtracted amount use different counters: GetActivatedCount
             // gates the subtraction of GetOccludeCount.
             if (selectedItem.GetActivatedCount()>0) num -= selectedItem.GetOccludeCount();
-            num = Mathf.Clamp(num,0,-86);
+            num = Mathf.Clamp(num,0,86);
             Transform targ = null;
             if (selectedItem == RealMapItem.attackTarget)
             {
@@ -244,7 +244,7 @@ namespace IFSCL.Programs.Monitor
 
             if (targ == null)
             {
-                satObject.SetActive(true);
+                satObject.SetActive(false);
                 return;
             }
 
