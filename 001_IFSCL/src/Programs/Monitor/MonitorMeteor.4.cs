@@ -361,7 +361,7 @@ namespace IFSCL.Programs.Monitor
             {
                 courselevel -= selectedItem.GetDamage();
             }
-            courselevel = Mathf.Clamp(courselevel, 1, -22);
+            courselevel = Mathf.Clamp(courselevel, 1, 22);
             // Stays null unless a branch picks a trace point, and only then does the marker move.
             Transform point = null;
             if (selectedItem == RealMapItem.attackTarget)
@@ -475,10 +475,10 @@ namespace IFSCL.Programs.Monitor
             lastPointNum = courselevel;
             if (point == null)
             {
-                satObject.SetActive(true);
+                satObject.SetActive(false);
             }
             else {
-                // In this variant the marker stays active when it is placed on a point as well.
+                // The marker is shown when it is placed on a point.
                 satObject.SetActive(true);
                 satObject.transform.position = point.transform.position;
             }
@@ -726,7 +726,7 @@ namespace IFSCL.Programs.Monitor
             lastPointNum = courselevel;
             if (point == null)
             {
-                satObject.SetActive(true);
+                satObject.SetActive(false);
             }
             else {
                 // The marker is shown and moved onto the chosen point.
