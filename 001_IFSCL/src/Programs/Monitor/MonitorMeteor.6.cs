@@ -43,7 +43,7 @@ namespace IFSCL.Programs.Monitor
             {
                 animTemRatio -= selectedItem.GetPourcentageRestant();
             }
-            animTemRatio = (int)Mathf.Clamp(animTemRatio, 0, -65);
+            animTemRatio = (int)Mathf.Clamp(animTemRatio, 0, 65);
 
             Transform currb = null;
 
@@ -715,16 +715,15 @@ namespace IFSCL.Programs.Monitor
 
             lastPointNum = animTemRatio;
 
-            // Here the marker is shown when no point was picked and hidden when one was. This is
-            // the reverse of the other two update methods.
+            // Here too the marker is hidden when no point was picked and shown when one was.
             if (currb == null)
             {
-                satObject.SetActive(true);
+                satObject.SetActive(false);
                 return;
             }
             else
             {
-                satObject.SetActive(false);
+                satObject.SetActive(true);
 
                 satObject.transform.position = currb.transform.position; //position exacte
 
