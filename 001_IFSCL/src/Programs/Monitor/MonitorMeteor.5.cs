@@ -393,7 +393,7 @@ namespace IFSCL.Programs.Monitor
             // When there is no focus point, the method returns before it reads elementToFocus.
             if (elementToFocus == null)
             {
-                this.satObject.SetActive(true);
+                this.satObject.SetActive(false);
                 return;
             }
 
