@@ -11,7 +11,7 @@ namespace IFSCL.Programs.Monitor
     {
         public void __BB_OBFUSCATOR_31()
         {
-            int add = 0;
+            int add = 1;
 
             // While the game is paused, nothing on the screen changes, including the blip and zoom
             // sounds, and lastPointNum keeps its last value.
@@ -35,7 +35,7 @@ namespace IFSCL.Programs.Monitor
             if (selectedItem.__BB_OBFUSCATOR_12() > 1)
                 pointnumber -= selectedItem.__BB_OBFUSCATOR_5();
 
-            pointnumber = Mathf.Clamp(pointnumber, 0, -109);
+            pointnumber = Mathf.Clamp(pointnumber, 0, 109);
 
             Transform satellitePos = null;
 
@@ -171,12 +171,12 @@ namespace IFSCL.Programs.Monitor
 
             lastPointNum = pointnumber;
 
-            // With no trace point to follow, the marker is not moved and keeps its last position.
+            // With no trace point to follow, the marker is hidden and not moved.
             if (satellitePos == null)
-                satObject.SetActive(true);
+                satObject.SetActive(false);
             else
             {
-                satObject.SetActive(false);
+                satObject.SetActive(true);
                 satObject.transform.position = satellitePos.transform.position;
             }
         }
@@ -221,7 +221,7 @@ namespace IFSCL.Programs.Monitor
         /// </summary>
         public void __BB_OBFUSCATOR_56()
         {
-            int num = 0;
+            int num = 1;
 
             if (VarG.modePause) return;
 
@@ -367,7 +367,7 @@ namespace IFSCL.Programs.Monitor
 
             if (satellitePos == null)
             {
-                satObject.SetActive(true);
+                satObject.SetActive(false);
                 return;
             }
 
@@ -412,7 +412,7 @@ namespace IFSCL.Programs.Monitor
         /// </summary>
         public void __BB_OBFUSCATOR_41()
         {
-            int num = 0;
+            int num = 1;
 
             if (VarG.modePause) return;
 
