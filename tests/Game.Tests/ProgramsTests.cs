@@ -323,6 +323,28 @@ namespace Game.Tests
             Assert.Equal(new List<int> { 1 }, cabin.calledLevels);
         }
 
+        // "portes" is the French word of "elevator.doors.open": the cabin's doors start opening.
+        [Fact]
+        public void ElevatorPortesOpenOpensTheCabinsDoors()
+        {
+            HoldWindow<FElevatorPrefab>(typeof(PrgElevator), 0, c => c.arrow.AddComponent<Animator>());
+            Elevator3D cabin = null;
+            Scene(() =>
+            {
+                cabin = SceneObject<Elevator3D>(ev => ev.dc = new GameObject("door").AddComponent<FactoryDoorController>());
+                var shutter = new GameObject("Shutter");
+                shutter.SetActive(false);
+                SceneObject<ElevatorLockMap2D>(map => map.doors2D = new List<Animator> { shutter.AddComponent<Animator>() });
+            });
+            var elevator = ProgramsF.GetA_SC<PrgElevator>();
+            elevator.installed = true;
+
+            Assert.True(CommandsClassic.ClavierCMD("elevator"));
+            Frames();
+            Assert.True(CommandsClassic.ClavierCMD("elevator.portes.open"));
+            Assert.NotEqual(OpenCloseStatus.Closed, cabin.dc.currentStatus);
+        }
+
         // A scene object: its serialized parts filled, then woken.
         private static T SceneObject<T>(Action<T> setup = null) where T : Component
         {
