@@ -438,6 +438,28 @@ namespace Game.Tests
             Assert.True(GestionnaireProcedures.transition.IsActivated()); // the link procedure, initialised by the window's opening
         }
 
+        // A tower number that the global tower count allows but the sector has not (each sector of the started world has
+        // one tower) is refused with the coordinates' error; the sector's own tower is chosen.
+        [Fact]
+        public void ATypedVirtToATowerTheSectorLacksIsRefusedAndItsOwnTowerIsChosen()
+        {
+            VirtualWorldScene world = VirtualWorldScene.StartedGame();
+            PrgTerminal terminal = ProgramsF.GetA_SC<PrgTerminal>();
+            terminal.ExecuteOrClose();
+            EngineLoop.Run(30);
+            var graph = (FTerminalPrefab)terminal.GetGraph();
+            Type(terminal, graph, "virt");
+            EngineLoop.Run(30);
+            world.mountain.SetStatus(IFSCL.VirtualBuildStatus.created); // the sector built, as the world's build leaves it
+            Assert.True(IFSCL.VirtualWorld.Tour.liste.Count > 2);
+
+            Type(terminal, graph, "virt.to.mountain.2");
+            Assert.Null(GameScene.gVirtData.tour);
+            Type(terminal, graph, "virt.to.mountain.1");
+            Assert.Same(world.tower, GameScene.gVirtData.tour);
+            GestionnaireProcedures.virt.DesactiverFromGestionnaire(); // the virtualisation's procedure, which choosing a target initialised
+        }
+
         // The network hack is created on the laptop, where its command and the map's handlers look it up: typed there
         // once it is installed, "nethack" starts opening its window.
         [Fact]
