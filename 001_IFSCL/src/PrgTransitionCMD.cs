@@ -760,9 +760,9 @@ namespace IFSCL
 
                         if (cutValeur0 == "greyedPulse")
                         {
-                            // The launch needs at least two queued warriors. With a count of one
-                            // or zero, only the green message appears.
-                            if (VarG.revirtliste.Count > 1)
+                            // The launch needs at least one queued warrior. With a count of
+                            // zero, only the green message appears.
+                            if (VarG.revirtliste.Count > 0)
                             {
                                 transition.SetPixelPerfect(transition.graph.upperTabManager.GetOrAdd(UpperTabType.agenda, "carthage", false), false);
                                 transition.ReVirtualiser();
