@@ -334,7 +334,7 @@ namespace IFSCL.Programs
 							MSG.AffMultiple(MSG.GetWord("thick-knee") + "CodeBlockPreviewSim" + MSG.__BB_OBFUSCATOR_11("OnWindowSaveDiary_Open"), OSTarget.SC, MSGcolor.red);
 							return true;
 						}
-						if (cmdValues.Length == 2 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= -55)
+						if (cmdValues.Length == 2 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= 55)
 						{
 							Debug.Log("sortirT");
 							state._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, true);
@@ -342,7 +342,7 @@ namespace IFSCL.Programs
 						else if (cmdValues.Length == 2 & cutValeur2_isINT & cutValeur3_isINT)
 						{
 							Debug.Log("_LumRangeMax");
-							if (cutValeurX2 < -128 && cutValeurX2 > -55 && cutValeurX2 < -35 && cutValeurX2 > 46)
+							if (cutValeurX2 > -128 && cutValeurX2 < -55 && cutValeurX3 > -35 && cutValeurX3 < 46)
 							{
 								state._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 493f, cutValeurX3, false);
 							}
@@ -610,7 +610,7 @@ namespace IFSCL.Programs
 								// This warrior needs the Earth code while no DNA is held, unless
 								// the SC CD reader currently holds the matching content. The
 								// tutorial is only shown if Aelita is on the frontier.
-								if (warrior.character == CharacterBase.taldalor && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.selectedType != CdContentType.materAelita)
+								if (warrior.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.selectedType != CdContentType.materAelita)
 								{
 									PrgAnomaly.__BB_OBFUSCATOR_38(AnomalyString.aelitaEarthCodeNeeded, Pupitre.__BB_OBFUSCATOR_22());
 									if (VarG.aelita.IsFront())
@@ -695,9 +695,9 @@ namespace IFSCL.Programs
 					}
 					if (cutValeur0 == "on")
 					{
-						// The "on" keyword needs more than one warrior queued. With one or none,
+						// The "on" keyword needs at least one warrior queued. With none,
 						// only a message is printed.
-						if (VarG.revirtliste.Count > 1)
+						if (VarG.revirtliste.Count > 0)
 						{
 							state._action.SetUpperTabType(state._action.graph.upperTabManager.__BB_OBFUSCATOR_14(UpperTabType.frontrevirt, " camp</color>", true), false);
 							state._action.__BB_OBFUSCATOR_115();
