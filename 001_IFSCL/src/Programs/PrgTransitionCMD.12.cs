@@ -268,7 +268,7 @@ namespace IFSCL.Programs
                             else if (cmdValues.Length == 5 & cutValeur2_isINT & cutValeur3_isINT)
                             {
                                 Debug.Log("files");
-                                if (cutValeurX2 < 32 && cutValeurX2 > 72 && cutValeurX2 < 196 && cutValeurX2 > 84)
+                                if (cutValeurX2 > 32 && cutValeurX2 < 72 && cutValeurX3 < 196 && cutValeurX3 > 84)
                                     {lel.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1003f, cutValeurX3, false);}
                                 else
                                     {MSG.AffMultiple(MSG.GetWord(" (still docked)") + "mornAftern_Snow" + MSG.GetWord("instance is NULL - SystemWorldCanvas non instancié?"), OSTarget.virtual_screeen, MSGcolor.orange);}
@@ -486,9 +486,9 @@ namespace IFSCL.Programs
                                 // devirtualised.
                                 if(VarG.revirtliste.Contains(LW.character))
                                     {PrgAnomaly.SetAnomalyStatic_AlterationVar(AnomalyString.AlterationAlreadyInRevirt, Pupitre.GetLastUsedOs()); return true;}
-                                else if(LW.character == CharacterBase.jeremie && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.virtual_screeen).graph.selectedType != CdContentType.READY_TO_WRITE)
+                                else if(LW.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.virtual_screeen).graph.selectedType != CdContentType.READY_TO_WRITE)
                                 {
-                                    // Jeremie's devirtualisation is refused while Aelita's earth
+                                    // Aelita's devirtualisation is refused while her earth
                                     // code is needed, unless the CD reader on the virtual screen
                                     // is in READY_TO_WRITE; the help tutorial is offered only when
                                     // Aelita is on the front.
