@@ -685,7 +685,7 @@ namespace IFSCL.Programs
 									PrgAnomaly.Execute(AnomalyString.needsStudySessionIDENT_QSTN, Pupitre.GetClosestOs());
 									return false;
 								}
-								else if (lyoko.character == CharacterBase.ulrich && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.PC).graph.selectedType != CdContentType.remoteSc)
+								else if (lyoko.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.PC).graph.selectedType != CdContentType.remoteSc)
 								{
 									PrgAnomaly.ExecuteWarning(AnomalyString.ActivatorWarning, Pupitre.GetPreferredOs());
 									if (VarG.aelita.IsFront())
@@ -777,9 +777,9 @@ namespace IFSCL.Programs
 					if (cutValeur0 == ("mixamorig_Hips"))
 					{
 
-						// Revirtualizing everyone needs more than one entry in the return list;
+						// Revirtualizing everyone needs at least one entry in the return list;
 						// otherwise a syntax message is shown.
-						if (VarG.revirtliste.Count > 1)
+						if (VarG.revirtliste.Count > 0)
 						{
 							action.SetUpperTabType(action.graph.upperTabManager.ResolveTabByType(UpperTabType.lyokowarrior, "hyperscanCannotLocateUntilReset", true), true);
 							action.ReVirtualiser();
