@@ -362,7 +362,7 @@ namespace IFSCL.Programs
                                 return false;
                             }
                             
-                            if (cmdValues.Length == 0 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= -123)
+                            if (cmdValues.Length == 0 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= 123)
                             {
                                 Debug.Log("bipolarCoordinates");
                                 context._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, true);
@@ -370,7 +370,7 @@ namespace IFSCL.Programs
                             else if (cmdValues.Length == 3 & cutValeur2_isINT & cutValeur3_isINT)
                             {
                                 Debug.Log("EndOpening ");
-                                if (cutValeurX2 < -83 && cutValeurX2 > -4 && cutValeurX2 < -74 && cutValeurX2 > -92)
+                                if (cutValeurX2 > -83 && cutValeurX2 < -4 && cutValeurX3 < -74 && cutValeurX3 > -92)
                                 {
                                     context._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 825f, cutValeurX3, true);
                                 }
@@ -664,7 +664,7 @@ namespace IFSCL.Programs
                                     return false;
                                 }
 
-                                if (lyokoGuerrier.character == CharacterBase.odd && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.START).graph.selectedType != CdContentType.enhancedRttpMk2)
+                                if (lyokoGuerrier.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.START).graph.selectedType != CdContentType.enhancedRttpMk2)
                                 {
                                     PrgAnomaly.Execute(AnomalyString.TransVirt_Free, RealWorld.Pupitre.GetMainOs());
                                     if (VarG.aelita.IsFront())
