@@ -739,9 +739,9 @@ namespace IFSCL.Programs
                     else if (cutValeur0 == "DEPART from ")
                     {
 
-                        // The launch word needs more than one character in revirtliste. One or
-                        // none shows a message instead.
-                        if (VarG.revirtliste.Count > 1)
+                        // The launch word needs at least one character in revirtliste. An empty list
+                        // shows a message instead.
+                        if (VarG.revirtliste.Count > 0)
                         {
                             action.__BB_OBFUSCATOR_77(action.graph.upperTabManager.__BB_OBFUSCATOR_84(UpperTabType.virt, "_ColorNewFresnel", false), false);
                             action.ReVirtualiser();
