@@ -331,7 +331,7 @@ public static bool __BB_OBFUSCATOR_40(string[] cmdValues, string cutDebut, strin
 						MSG.AffMultiple(MSG.GetWord("seedeater") + "Signal_OnScreenOccluded" + MSG.__BB_OBFUSCATOR_43(""), OSTarget.VirtualWorld, MSGcolor.red);
 						return true;
 					}
-					if (cmdValues.Length == 4 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= -26)
+					if (cmdValues.Length == 4 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= 26)
 					{
 						Debug.Log("seaShield = ");
 						state._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false);
@@ -602,10 +602,10 @@ public static bool __BB_OBFUSCATOR_40(string[] cmdValues, string cutDebut, strin
 								PrgAnomaly.__BB_OBFUSCATOR_3(AnomalyString.transition_revirt_alreadyVirt, Pupitre.__BB_OBFUSCATOR_15());
 								return true;
 							}
-							// The none character needs the enhanced CD content when its earth code
+							// Aelita needs the enhanced CD content when her earth code
 							// has no DNA. Otherwise a break anomaly is raised, and a tutorial is
 							// shown if Aelita is at the front.
-							if (byName.character == CharacterBase.none && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.VirtualWorld).graph.selectedType != CdContentType.enhancedRttpMk2)
+							if (byName.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.VirtualWorld).graph.selectedType != CdContentType.enhancedRttpMk2)
 							{
 								PrgAnomaly.__BB_OBFUSCATOR_3(AnomalyString.generic_cdAelita_break, Pupitre.__BB_OBFUSCATOR_15());
 								if (VarG.aelita.IsFront())
