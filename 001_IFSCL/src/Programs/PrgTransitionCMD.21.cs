@@ -655,11 +655,11 @@ namespace IFSCL.Programs
                                     return false;
                                 }
 
-                                // Ulrich is refused with virtNotNeeded when Aelita's Earth code is
+                                // Aelita is refused with virtNotNeeded when her Earth code is
                                 // needed and has no DNA, unless the ifscl CD reader has
                                 // supersonarMk2 selected. In that refusal case the sectors
                                 // tutorial is offered only when Aelita is on the frontier.
-                                if (lg_revirt.character == CharacterBase.ulrich && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA
+                                if (lg_revirt.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA
                                     && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.ifscl).graph.selectedType != CdContentType.supersonarMk2) {
                                     PrgAnomaly.ExecuteComposite(AnomalyString.virtNotNeeded, Pupitre.GetRemoteOS());
 
