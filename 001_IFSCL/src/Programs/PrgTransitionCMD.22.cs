@@ -623,10 +623,10 @@ namespace IFSCL.Programs
                                         PrgAnomaly.ThrowTemporaryPinnedAnomaly(AnomalyString.favsTitle, Pupitre.GetClosestOsType());
                                         return true;
                                     }
-                                    // ulrich needs the enhanced CD content while the earth-code
+                                    // aelita needs the enhanced CD content while the earth-code
                                     // flag is set. When aelita is on the front, the related
                                     // tutorial is also offered.
-                                    if (lyokoGuerrier.character == CharacterBase.ulrich && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.ScanInt).graph.selectedType != CdContentType.enhancedRttp)
+                                    if (lyokoGuerrier.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.ScanInt).graph.selectedType != CdContentType.enhancedRttp)
                                     {
                                         PrgAnomaly.ThrowTopError(AnomalyString.badCommand_title, Pupitre.GetClosestOsType());
                                         if (VarG.aelita.IsFront())
