@@ -567,7 +567,7 @@ namespace IFSCL.Programs
                 // This character's devirtualisation waits on the earth-code condition unless the
                 // virtual CD reader is ready to write. The tutorial is shown only when that other
                 // character is at the frontier.
-                if (byName.character == CharacterBase.ulrich && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.Virtual).graph.selectedType != CdContentType.READY_TO_WRITE)
+                if (byName.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.Virtual).graph.selectedType != CdContentType.READY_TO_WRITE)
                 {
                   PrgAnomaly.ExecuteComposite(AnomalyString.isto, Pupitre.GetClosestOs());
                   if (VarG.aelita.IsFront())
