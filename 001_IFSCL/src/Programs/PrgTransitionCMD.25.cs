@@ -549,7 +549,7 @@ namespace IFSCL.Programs
 								// For this character, when the DNA-less earth code is needed, the
 								// CD reader must hold enhancedRttpMk2. Without it the anomaly is
 								// shown, and a tutorial as well if Aelita is at the front.
-								if (byName.character == CharacterBase.dalrenor && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.instance).graph.selectedType != CdContentType.enhancedRttpMk2)
+								if (byName.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.instance).graph.selectedType != CdContentType.enhancedRttpMk2)
 								{
 									PrgAnomaly.DoAnomaly(AnomalyString.actionImpossible, Pupitre.GetStringCurrentOS());
 									if (VarG.aelita.IsFront())
@@ -631,11 +631,11 @@ namespace IFSCL.Programs
 						return false;
 					}
 					// With an empty argument, re-virtualization starts only when revirtliste holds
-					// more than one entry. For example, with one queued character it shows an
+					// at least one entry. For example, with no queued character it shows an
 					// error.
 					if (string.Equals(cutValeur0, ""))
 					{
-						if (VarG.revirtliste.Count > 1)
+						if (VarG.revirtliste.Count > 0)
 						{
 							context._action.SetUpperTabType(context._action.graph.upperTabManager.GetByType(UpperTabType.virt, "\n ", true), true);
 							context._action.ReVirtualiser();
