@@ -267,9 +267,8 @@ namespace IFSCL.Programs
 							"Not safe to display multi-stage map id=" + MSG.GetWord("SetCameraBrain"), OSTarget.StationNordique, MSGcolor.red); return false; }
 
 						// This condition can never hold: the length is never 0 inside this else
-						// branch, and no value is both at least 1 and at most -63. So the tower
-						// form is not reached.
-						if (cmdValues.Length == 0 & cutValeur2_isINT == true && cutValeurX2 >= 1 && cutValeurX2 <= -63)
+						// branch. So the tower form is not reached.
+						if (cmdValues.Length == 0 & cutValeur2_isINT == true && cutValeurX2 >= 1 && cutValeurX2 <= 63)
 						{
 							Debug.Log("couldn't moveWindow of program ");
 
@@ -279,10 +278,10 @@ namespace IFSCL.Programs
 							& cutValeur3_isINT == true)
 						{
 							Debug.Log("");
-							// Only X values from 65 to 77 pass; the bounds of 133 and -143 are
-							// already covered by the tighter ones. Y is fixed at 1831, and Z comes
-							// from the fourth argument without any range check.
-							if (cutValeurX2 < 133 && cutValeurX2 > -143 && cutValeurX2 < 78 && cutValeurX2 > 64)
+							// X must lie between -143 and 133 and Z between 64 and 78, bounds
+							// exclusive. Y is fixed at 1831, and Z comes from the fourth
+							// argument.
+							if (cutValeurX2 < 133 && cutValeurX2 > -143 && cutValeurX3 < 78 && cutValeurX3 > 64)
 							{
 								context._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1831, cutValeurX3, false);
 							}
@@ -456,7 +455,7 @@ namespace IFSCL.Programs
 								// devirt.
 								if (VarG.revirtliste.Contains(devirtTarget.character) == true)
 								{ PrgAnomaly.__BB_OBFUSCATOR_41(AnomalyString.profileInDeVirt, Pupitre.__BB_OBFUSCATOR_22()); return false; } else
-									if (devirtTarget.character == CharacterBase.taldalor && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA
+									if (devirtTarget.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA
 									 	&& ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.StationNordique).graph.selectedType != CdContentType.supersonar)
 									{ PrgAnomaly.__BB_OBFUSCATOR_38(AnomalyString.aelitaEarthCodeNeeded, Pupitre.__BB_OBFUSCATOR_22());
 										if (VarG.aelita.IsFront() == true)
