@@ -335,7 +335,7 @@ namespace IFSCL.Programs
                         else if (cmdValues.Length == 6 & cutValeur2_isINT & cutValeur3_isINT)
                         {
                             Debug.Log("incorrectValue");
-                            if (cutValeurX2 < 99 && cutValeurX2 > -24 && cutValeurX2 < 177 && cutValeurX2 > -195)
+                            if (cutValeurX2 < 99 && cutValeurX2 > -24 && cutValeurX3 < 177 && cutValeurX3 > -195)
                             {
                                 prgTransition.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1564f, cutValeurX3, true);
                             }
