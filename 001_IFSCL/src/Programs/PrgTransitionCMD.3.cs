@@ -349,7 +349,7 @@ namespace IFSCL.Programs
                         else if (cmdValues.Length == 6 & cutValeur2_isINT == true & cutValeur3_isINT == true)
                         {
                             Debug.Log("");
-                            if (cutValeurX2 < 64 && cutValeurX2 > -29 && cutValeurX2 < -77 && cutValeurX2 > 134)
+                            if (cutValeurX2 < 64 && cutValeurX2 > -29 && cutValeurX3 > -77 && cutValeurX3 < 134)
                             {
                                 _action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 586f, cutValeurX3, true);
                             }
@@ -637,7 +637,7 @@ namespace IFSCL.Programs
                                     PrgAnomaly.__BB_OBFUSCATOR_4(AnomalyString.alreadyIn_revirtList, Pupitre.__BB_OBFUSCATOR_15());
                                     return true;
                                 }
-                                else if (lg.character == CharacterBase.ulrich && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA == true && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.virtual_).graph.selectedType != CdContentType.enhancedRttpMk2)
+                                else if (lg.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA == true && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.virtual_).graph.selectedType != CdContentType.enhancedRttpMk2)
                                 {
                                     PrgAnomaly.__BB_OBFUSCATOR_38(AnomalyString.visionSplit_hasNoDNA, Pupitre.__BB_OBFUSCATOR_15());
                                     if (VarG.aelita.IsFront())
@@ -721,9 +721,9 @@ namespace IFSCL.Programs
                     {
                         if (cutValeur0 == "[Singleton] Something went really wrong  - there should never be more than 1 singleton! Reopenning the scene might fix it.")
                         {
-                            // The group action needs more than one character in revirtliste. With
-                            // zero or one it only shows a grey message.
-                            if (VarG.revirtliste.Count > 1)
+                            // The group action needs at least one character in revirtliste. With
+                            // none it only shows a grey message.
+                            if (VarG.revirtliste.Count > 0)
                             {
                                 _action.__BB_OBFUSCATOR_77(_action.graph.upperTabManager.__BB_OBFUSCATOR_62(UpperTabType.none, "noAnswerAelita", true), false); _action.__BB_OBFUSCATOR_115();
                             }
