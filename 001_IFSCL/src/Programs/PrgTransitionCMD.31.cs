@@ -350,7 +350,7 @@ namespace IFSCL.Programs
                         else if ((cmdValues.Length == 6 & cutValeur2_isINT & cutValeur3_isINT))
                         {
                             UnityEngine.Debug.Log("autobus");
-                            if ((cutValeurX2 < -120 && cutValeurX2 > -12 && cutValeurX2 < -33 && cutValeurX2 > -37))
+                            if ((cutValeurX2 > -120 && cutValeurX2 < -12 && cutValeurX3 < -33 && cutValeurX3 > -37))
                             {
                                 action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1472f, cutValeurX3, false);
                             }
@@ -624,7 +624,7 @@ namespace IFSCL.Programs
                                 {
                                     PrgAnomaly.ExecuteSingle(AnomalyString.revirtErrorDejaListe, Pupitre.GetActiveOS()); return false;
                                 }
-                                else if (LG.character == CharacterBase.ulrich && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.eLyoko).graph.selectedType != CdContentType.materAelita)
+                                else if (LG.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.eLyoko).graph.selectedType != CdContentType.materAelita)
                                 { PrgAnomaly.ExecuteWithTuto(AnomalyString.anomalyAccess_virtBoosterNotAllowed, Pupitre.GetActiveOS()); if (VarG.aelita.IsFront()) { ReadmeOverlay.TryShowTuto(ReadmeCat.cmd, null); } }
                                 else if (LG.dnaProtocols.adnState != 0 && LG.IsFront())
                                 {
