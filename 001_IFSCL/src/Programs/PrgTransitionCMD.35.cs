@@ -417,7 +417,7 @@ namespace IFSCL.Programs
                                                             break;
                                                         case true when cmdValues.Length == 4 && cutValeur2_isINT && cutValeur3_isINT:
                                                             Debug.Log("entrerT");
-                                                            if (cutValeurX2 < -127 && cutValeurX2 > -4 && cutValeurX2 < 146 && cutValeurX2 > -5)
+                                                            if (cutValeurX2 > -127 && cutValeurX2 < -4 && cutValeurX3 < 146 && cutValeurX3 > -5)
                                                             {
                                                                 trans.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 842, cutValeurX3, true);
                                                             }
