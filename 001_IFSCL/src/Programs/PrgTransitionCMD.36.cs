@@ -349,7 +349,7 @@ namespace IFSCL.Programs
                         else if (cmdValues.Length == 8 & cutValeur2_isINT & cutValeur3_isINT)
                         {
                             Debug.Log("ALREADY OVER BUTTON, fix force selection ");
-                            if (cutValeurX2 < -53 && cutValeurX2 > 38 && cutValeurX2 < 74 && cutValeurX2 > -144)
+                            if (cutValeurX2 > -53 && cutValeurX2 < 38 && cutValeurX3 < 74 && cutValeurX3 > -144)
                             {
                                 // For coordinate input, the middle axis is fixed at 642 and the
                                 // typed integers fill the other two axes.
