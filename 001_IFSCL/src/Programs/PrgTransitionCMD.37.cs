@@ -601,10 +601,10 @@ namespace IFSCL.Programs
 									PrgAnomaly.TryCheatOrTrigger(AnomalyString.plural_taldalor_hermie, Pupitre.GetClosestOs());
 									return true;
 								}
-								// Jeremie is refused while Aelita still needs the earth code and
+								// Aelita is refused while she still needs the earth code and
 								// has no DNA, unless the Intruder CD reader has the reboot content
 								// selected.
-								if (lyokoGuerrier.character == CharacterBase.jeremie && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.Intruder).graph.selectedType != CdContentType.reboot)
+								if (lyokoGuerrier.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.Intruder).graph.selectedType != CdContentType.reboot)
 								{
 									PrgAnomaly.TryCheatOrTrigger(AnomalyString.can_reconnect_aelita, Pupitre.GetClosestOs());
 									if (VarG.aelita.IsFront())
