@@ -344,7 +344,7 @@ namespace IFSCL.Programs
 							MSG.Aff(MSG.GetSentence("heron") + "endDrag cancelled, still having left button pressed" + MSG.GetWord("---"), OSTarget.MASTER, MSGcolor.red);
 							return true;
 						}
-						else if (cmdValues.Length == 3 && cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= -108)
+						else if (cmdValues.Length == 3 && cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= 108)
 						{
 							Debug.Log("_FresnelColor");
 							transAction.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, true);
@@ -628,7 +628,7 @@ namespace IFSCL.Programs
 									PrgAnomaly.DisplayNewAndThrowOn(AnomalyString.lwAlreadyInRevirt, Pupitre.GetClosestOs());
 									return false;
 								}
-								else if (lw.character == CharacterBase.jeremie && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.selectedType != CdContentType.materAelita)
+								else if (lw.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.SC).graph.selectedType != CdContentType.materAelita)
 								{
 									PrgAnomaly.DisplayNewAndThrowOn(AnomalyString.bremsstrahlung, Pupitre.GetClosestOs());
 									if (VarG.aelita.IsFront())
