@@ -387,7 +387,7 @@ namespace IFSCL.Programs
                                             }
                                             else
                                             {
-                                                if (cmdValues.Length == 6 & cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= -62)
+                                                if (cmdValues.Length == 6 & cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= 62)
                                                 {
                                                     Debug.Log(" ) non concordant avec l'unit ( ");
                                                     _action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, true);
@@ -395,7 +395,7 @@ namespace IFSCL.Programs
                                                 else if (cmdValues.Length == 2 & cutValeur2_isINT & cutValeur3_isINT)
                                                 {
                                                     Debug.Log("OnDriversUpdate");
-                                                    if (cutValeurX2 < -193 && cutValeurX2 > -13 && cutValeurX2 < -192 && cutValeurX2 > -64)
+                                                    if (cutValeurX2 > -193 && cutValeurX2 < -13 && cutValeurX3 > -192 && cutValeurX3 < -64)
                                                     {
                                                         // The height is always fixed at 899. Only x and z
                                                         // come from the typed integers in cutValeurX2 and
@@ -711,7 +711,7 @@ namespace IFSCL.Programs
                                             return true;
                                         }
 
-                                        else if (lG.character == CharacterBase.dalrenor && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.HELPER).graph.selectedType != CdContentType.READY_TO_WRITE)
+                                        else if (lG.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.HELPER).graph.selectedType != CdContentType.READY_TO_WRITE)
                                         {
                                             PrgAnomaly.Execute(AnomalyString.MEMORY_CARD, Pupitre.GetClosestOs());
                                             if (VarG.aelita.IsFront())
@@ -810,10 +810,10 @@ namespace IFSCL.Programs
                                 {
                                     if (cutValeur0 == " that has fallbackPos")
                                     {
-                                        // The reverse timeline needs more than one queued
-                                        // character. With exactly one character, the message is
+                                        // The reverse timeline needs at least one queued
+                                        // character. With none, the message is
                                         // shown.
-                                        if (VarG.revirtliste.Count > 1)
+                                        if (VarG.revirtliste.Count > 0)
                                         {
                                             _action.SetUpperTabDefaultType(_action.graph.upperTabManager.GetDefault(UpperTabType.frontrevirt, "trans_tableauJaugeAnimReverse", true), false);
                                             _action.PlayTimelineTween_LeftToRight();
