@@ -336,9 +336,9 @@ public partial class PrgTransitionCMD
 					else if (cmdValues.Length == 2 & cutValeur2_isINT & cutValeur3_isINT)
 					{
 						Debug.Log("isOnlyJeremieWarriorOnTerritoire appelé alors que le guide n'existe pas!");
-						// The bounds pair up as X > 198 and X < 32, which no integer meets, so the
-						// XYZ target is never set from this path and the red message always shows.
-						if (cutValeurX2 < 189 && cutValeurX2 > 21 && cutValeurX2 < 32 && cutValeurX2 > 198)
+						// X must lie between 21 and 189 and Z between 32 and 198, bounds exclusive;
+						// otherwise the red message shows.
+						if (cutValeurX2 < 189 && cutValeurX2 > 21 && cutValeurX3 > 32 && cutValeurX3 < 198)
 						{
 							_action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 66f, cutValeurX3, true);
 						}
