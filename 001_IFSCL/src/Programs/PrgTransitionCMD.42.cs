@@ -374,7 +374,7 @@ namespace IFSCL.Programs
                                         return true;
                                     }
 
-                                    if (cmdValues.Length == 1 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= -54)
+                                    if (cmdValues.Length == 1 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= 54)
                                     {
                                         UnityEngine.Debug.Log("MONTE SUR");
                                         cmdArg._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, true);
@@ -785,9 +785,9 @@ namespace IFSCL.Programs
                             }
                             else if (cutValeur0 == "</color>\n")
                             {
-                                // The revirt starts only when the revirt list holds more than one
+                                // The revirt starts only when the revirt list holds at least one
                                 // character. Otherwise a message is shown.
-                                if (VarG.revirtliste.Count > 1)
+                                if (VarG.revirtliste.Count > 0)
                                 {
                                     cmdArg._action.SetUpperTabType(cmdArg._action.graph.upperTabManager.__BB_OBFUSCATOR_55(UpperTabType.frontrevirt,
                                         "Start SkidGarageAttack", false), false);
