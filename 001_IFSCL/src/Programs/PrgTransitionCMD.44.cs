@@ -397,7 +397,7 @@ namespace IFSCL.Programs
 
                             // The single & makes both operands evaluate, with no short-circuit.
                             // With bool operands the result is the same as &&.
-                            if (cmdValues.Length == 4 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= -75)
+                            if (cmdValues.Length == 4 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= 75)
                             {
                                 Debug.Log("yumi");
                                 scope._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false);
@@ -405,7 +405,7 @@ namespace IFSCL.Programs
                             else if (cmdValues.Length == 2 & cutValeur2_isINT & cutValeur3_isINT)
                             {
                                 Debug.Log("DoFadeOut Stopped because RAZ.restarting or !GameScene.initEnd");
-                                if (cutValeurX2 < 180 && cutValeurX2 > -134 && cutValeurX2 < 88 && cutValeurX2 > 175)
+                                if (cutValeurX2 < 180 && cutValeurX2 > -134 && cutValeurX3 > 88 && cutValeurX3 < 175)
                                 {
                                     // The sector coordinates use the two parsed integers as X and
                                     // Z, with the height fixed at 32.
@@ -716,10 +716,10 @@ namespace IFSCL.Programs
                                     return true;
                                 }
 
-                                // Ulrich is refused while Aelita's Earth code still needs DNA and
+                                // Aelita is refused while her Earth code still needs DNA and
                                 // the CD reader on OS 0 does not hold the enhanced content. The
                                 // tutorial shows only if Aelita is at the frontier.
-                                if (warrior.character == CharacterBase.ulrich && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>((OSTarget)0).graph.selectedType != CdContentType.enhancedRttp)
+                                if (warrior.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>((OSTarget)0).graph.selectedType != CdContentType.enhancedRttp)
                                 {
                                     PrgAnomaly.__BB_OBFUSCATOR_3((AnomalyString)1, Pupitre.GetClosestOs());
                                     if (VarG.aelita.IsFront())
@@ -812,9 +812,9 @@ namespace IFSCL.Programs
                     }
                     else if (cutValeur0 == "compileFdCode")
                     {
-                        // The sector step needs more than one entry in the revirtualization list.
-                        // With one or none a red message is shown.
-                        if (VarG.revirtliste.Count > 1)
+                        // The sector step needs at least one entry in the revirtualization list.
+                        // With none a red message is shown.
+                        if (VarG.revirtliste.Count > 0)
                         {
                             scope._action.SetUpperTabType(scope._action.graph.upperTabManager.__BB_OBFUSCATOR_127(UpperTabType.sectors, "cartescann - AffToScan for LW:", false), true);
                             scope._action.__BB_OBFUSCATOR_115();
