@@ -352,7 +352,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                if (cmdValues.Length == 1 & cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= -107)
+                                if (cmdValues.Length == 1 & cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= 107)
                                 {
                                     Debug.Log("Base Layer");
                                     action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false);
@@ -742,9 +742,9 @@ namespace IFSCL.Programs
                     }
                     if (cutValeur0 == "")
                     {
-                        // The launch form needs more than one entry in the revirtualization list.
+                        // The launch form needs at least one entry in the revirtualization list.
                         // Otherwise only a message is shown.
-                        if (VarG.revirtliste.Count > 1)
+                        if (VarG.revirtliste.Count > 0)
                         {
                             action.__BB_OBFUSCATOR_77(action.graph.upperTabManager.__BB_OBFUSCATOR_112(UpperTabType.monitor, "xanadesactive", true), false);
                             action.__BB_OBFUSCATOR_115();
