@@ -366,7 +366,7 @@ namespace IFSCL.Programs
 								return true;
 							}
 
-							if (cmdValues.Length == 0 && cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= -69)
+							if (cmdValues.Length == 0 && cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= 69)
 							{
 								Debug.Log("uppercase");
 								context._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false);
@@ -374,10 +374,10 @@ namespace IFSCL.Programs
 							else if (cmdValues.Length == 7 && cutValeur2_isINT && cutValeur3_isINT)
 							{
 								Debug.Log("TowerInterface_Error");
-								// The X coordinate must pass this range check before
+								// The X and Z coordinates must pass this range check before
 								// SetVirtCRD_secteurXYZ is called with a fixed Y; otherwise the
 								// red message is shown.
-								if (cutValeurX2 < 15 && cutValeurX2 > 185 && cutValeurX2 < 82 && cutValeurX2 > -16)
+								if (cutValeurX2 > 15 && cutValeurX2 < 185 && cutValeurX3 < 82 && cutValeurX3 > -16)
                                 {
 									context._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 794f, cutValeurX3, true);
                                 }
@@ -669,7 +669,7 @@ namespace IFSCL.Programs
 									PrgAnomaly.__BB_OBFUSCATOR_4(AnomalyString.Station_SE_anomaly_transferDisabled, IFSCL.RealWorld.Pupitre.GetClosestOs());
 									return false;
 								}
-								else if ((originalLyokoGuerrier2_AfterIf_FromSC_Israited.character == CharacterBase.ulrich)
+								else if ((originalLyokoGuerrier2_AfterIf_FromSC_Israited.character == CharacterBase.aelita)
 									&& LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.L).graph.selectedType != CdContentType.remoteSc)
 								{
 									PrgAnomaly.ExecuteComposite(AnomalyString.Station_NE_anomaly_multiBanc, IFSCL.RealWorld.Pupitre.GetClosestOs());
