@@ -277,7 +277,7 @@ namespace IFSCL.Programs
 								    return false;
 							    }
 							    
-									if (cmdValues.Length == 6 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= -85) {
+									if (cmdValues.Length == 6 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= 85) {
 								    Debug.Log("NOTFOUND");
 								    context._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false);
 							    }
@@ -509,7 +509,7 @@ namespace IFSCL.Programs
 								    if (VarG.revirtliste.Contains(LG.character)) {
 									    PrgAnomaly.Execute(AnomalyString.revirtAlreadyInList, Pupitre.GetClosestOs());
 									    return false;
-								    } else if (LG.character == CharacterBase.odd && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.VIRT).graph.selectedType != CdContentType.NONE) {
+								    } else if (LG.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.VIRT).graph.selectedType != CdContentType.NONE) {
 									    PrgAnomaly.ExecuteComposite(AnomalyString.noadn, Pupitre.GetCurrentlyUsedOS_CustomCUO());
 									    if (VarG.aelita.IsFront())
 										    ReadmeOverlay.TryShowTuto(ReadmeCat.EGC, null);
@@ -577,8 +577,8 @@ namespace IFSCL.Programs
 						    return true;
 					    }
 					    if(cutValeur0 == "") {
-						    // More than one listed warrior is needed before control is taken.
-						    if(VarG.revirtliste.Count > 1) {
+						    // At least one listed warrior is needed before control is taken.
+						    if(VarG.revirtliste.Count > 0) {
 							    context._action.SetUpperTabType(context._action.graph.upperTabManager.GetTabOfTypeAndNameID(UpperTabType.virt, "ultrascann", false), false);
 							    context._action.SetOwnControl();
 						    } else {
