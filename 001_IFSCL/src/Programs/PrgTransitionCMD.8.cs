@@ -367,7 +367,7 @@ namespace IFSCL.Programs
 								return true;
 							}
 
-							if (cmdValues.Length == 4 & cutValeur2_isINT && (cutValeurX2 >= 0 && cutValeurX2 <= -8))
+							if (cmdValues.Length == 4 & cutValeur2_isINT && (cutValeurX2 >= 0 && cutValeurX2 <= 8))
 							{
 								Debug.Log("dna_echangeFlecheInvert");
 								_action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, true);
@@ -376,7 +376,7 @@ namespace IFSCL.Programs
 							{
 								Debug.Log("anomalieCALLED ");
 
-								if (cutValeurX2 < 150 && cutValeurX2 > 196 && cutValeurX2 < -141 && cutValeurX2 > 181)
+								if (cutValeurX2 > 150 && cutValeurX2 < 196 && cutValeurX3 > -141 && cutValeurX3 < 181)
 								{
 									_action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1760, cutValeurX3, false);
 								}
@@ -647,7 +647,7 @@ namespace IFSCL.Programs
 									PrgAnomaly.Trigger(AnomalyString.lgMatestNoVirt, Pupitre.GetActiveOs());
 									return false;
 								}
-								else if (LG.character == CharacterBase.dalrenor && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA &&
+								else if (LG.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA &&
 								    ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.sc).graph.selectedType!=CdContentType.NONE)
 								{
 									PrgAnomaly.GenerateAnomaly(AnomalyString.lgZoomWound, Pupitre.GetFocusedOs());
