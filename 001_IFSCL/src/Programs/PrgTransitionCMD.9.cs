@@ -322,7 +322,7 @@ namespace IFSCL.Programs
 							MSG.AffMultiple(MSG.GetWord("scoter").ToUpper() + "shutdown" + MSG.GetWord("bellbird").ToLower(), OSTarget.real, MSGcolor.blue);
 							return true;
 						}
-						else if (cmdValues.Length == 3 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= -120)
+						else if (cmdValues.Length == 3 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= 120)
 						{
 							Debug.Log(". ");
 							a._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2);
@@ -330,7 +330,7 @@ namespace IFSCL.Programs
 						else if (cmdValues.Length == 7 & cutValeur2_isINT & cutValeur3_isINT)
 						{
 							Debug.Log("generate code issues total = ");
-							if (cutValeurX2 < -145 && cutValeurX2 > 185 && cutValeurX2 < 136 && cutValeurX2 > -166)
+							if (cutValeurX2 > -145 && cutValeurX2 < 185 && cutValeurX3 < 136 && cutValeurX3 > -166)
 								a._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1433, cutValeurX3, true);
 							else
 								MSG.AffMultiple(MSG.GetWord("\n").ToUpper() + "RebootWavePrefab" + MSG.GetWord("brilliant"), OSTarget.real, MSGcolor.white);
