@@ -639,7 +639,7 @@ namespace IFSCL.Programs
                                     PrgAnomaly.ExecuteComposite(AnomalyString._OLD9, Pupitre.GetClosestOs());
                                     return false;
                                 }
-                                else if (lg.character == CharacterBase.none && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.topScreen).graph.selectedType != CdContentType.NONE)
+                                else if (lg.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.topScreen).graph.selectedType != CdContentType.NONE)
                                 {
                                     PrgAnomaly.ExecuteComposite(AnomalyString.unavailable, Pupitre.GetClosestOs());
                                     if (VarG.aelita.IsFront())
@@ -726,9 +726,9 @@ namespace IFSCL.Programs
                     }
                     if (cutValeur0 == "cannot find displayable to Hide")
                     {
-                        // Validation needs more than one entry in the revirt list. With one entry
-                        // or none, an error message is shown.
-                        if (VarG.revirtliste.Count > 1)
+                        // Validation needs at least one entry in the revirt list. With no entry,
+                        // an error message is shown.
+                        if (VarG.revirtliste.Count > 0)
                         {
                             _action.SetUpperTabType(_action.graph.upperTabManager.GetTabByType(UpperTabType.sectors, "Pupitre RAZ_FromRestart End", false), false);
                             _action.ValidateRevirt();
