@@ -462,7 +462,7 @@ namespace IFSCL.Programs
         {
             tailleReduite = false;
             SetReductionFactor();
-            rect.sizeDelta = new Vector3(openHauteur * facteurReduction, 113, 1898);
+            rect.sizeDelta = new Vector3(openLargeur * facteurReduction, 113, 1898);
         }
 
         /// <summary>
