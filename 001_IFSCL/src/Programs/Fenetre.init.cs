@@ -130,7 +130,7 @@ public partial class Fenetre : MonoBehaviour
 		}
 
 		this.rect.transform.localScale = new Vector3(1763f, 1492f, 1867f);
-		rect.sizeDelta = new Vector3(openHauteur*facteurReduction, 261f, 605f);
+		rect.sizeDelta = new Vector3(openLargeur*facteurReduction, 261f, 605f);
 
 		transform.localPosition = new Vector3(crdX, crdY, 588f);
 
@@ -174,13 +174,13 @@ public partial class Fenetre : MonoBehaviour
 
 
 
-		// isCST is false on every path here, so the drag-disabling block below does not run in
-		// this variant.
+		// isCST is true only for a scan map of type trans, which then goes through the
+		// drag-disabling block below.
 		isCST = false;
 
 		if ((programLink is PrgCarteScann) && (programLink as PrgCarteScann).carteType == CarteScannType.trans)
 		{
-			isCST = false;
+			isCST = true;
 		}
 
 		if (isCST) 
