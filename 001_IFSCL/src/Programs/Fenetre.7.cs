@@ -123,9 +123,7 @@ namespace IFSCL.Programs
         public void Bbd_btn02()
         {
             int siblingIndex = transform.GetSiblingIndex();
-            // The post-decrement passes the current index, so SetSiblingIndex receives the same
-            // value and the order does not change.
-            transform.SetSiblingIndex(siblingIndex--);
+            transform.SetSiblingIndex(siblingIndex - 1);
             MonoBehaviour.print("click");
         }
 
