@@ -204,9 +204,9 @@ namespace IFSCL.Programs
                     fenetre.gameObject.GetComponent<EventTrigger>().enabled = false;
                 }
 
-                // isCST is always true here, so the trans-map check below cannot change it and
-                // drag is always disabled through TryDisableDrag.
-                fenetre.isCST = true;
+                // isCST is true only for a scan map of type trans, whose drag is then disabled
+                // through TryDisableDrag.
+                fenetre.isCST = false;
 
                 if (fenetre.programLink is PrgCarteScann)
                     if ((fenetre.programLink as PrgCarteScann).carteType == CarteScannType.trans) fenetre.isCST = true;
@@ -249,7 +249,7 @@ namespace IFSCL.Programs
                 // Son entrée
                 foreach (var source in fenetre.content.audioSources)
                 {
-                    source.mute = true;
+                    source.mute = false;
                 }
 
                 // Focus is requested only after the window is registered and its content is ready.
@@ -428,12 +428,12 @@ namespace IFSCL.Programs
                     fenetre.gameObject.GetComponent<EventTrigger>().enabled = false;
                 }
 
-                // isCST is always false here, so the isCST block below never runs; drag is
-                // disabled only for firewall windows.
+                // isCST is true only for a scan map of type trans, which then goes through the
+                // isCST block below.
                 fenetre.isCST = false;
 
                 if (fenetre.programLink is PrgCarteScann)
-                    if ((fenetre.programLink as PrgCarteScann).carteType == CarteScannType.trans) fenetre.isCST = false;
+                    if ((fenetre.programLink as PrgCarteScann).carteType == CarteScannType.trans) fenetre.isCST = true;
 
                 if (fenetre.isCST)
                 {
