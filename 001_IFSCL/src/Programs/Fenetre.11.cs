@@ -144,10 +144,10 @@ namespace IFSCL.Programs
                 if (fenetre.programLink is PrgVMap) { fenetre.borderOvercheck.enabled = false; gameObject.GetComponent<EventTrigger>().enabled = true; }
                 else if (fenetre.programLink is PrgGMap) { fenetre.borderOvercheck.enabled = true; gameObject.GetComponent<EventTrigger>().enabled = true; }
 
-                // isCST is set to false and nothing here sets it to true, so the isCST branch
-                // below does not run from this method.
+                // isCST is true only for a scan map of type trans, which then takes the isCST
+                // branch below.
                 fenetre.isCST = false;
-                if (fenetre.programLink is PrgCarteScann && (fenetre.programLink as PrgCarteScann).carteType == CarteScannType.none) { fenetre.isCST = false; }
+                if (fenetre.programLink is PrgCarteScann && (fenetre.programLink as PrgCarteScann).carteType == CarteScannType.trans) { fenetre.isCST = true; }
                 if (fenetre.isCST) { fenetre.keepDisabled = false; fenetre.TryDisableDrag(); }
                 if (fenetre.programLink is PrgFirewall) { fenetre.keepDisabled = false; fenetre.ihd.SetActive(true); fenetre.TryDisableDrag(); }
 
@@ -267,7 +267,7 @@ namespace IFSCL.Programs
                 if (fenetre.programLink is PrgVMap) { fenetre.borderOvercheck.enabled = false; gameObject.GetComponent<EventTrigger>().enabled = false; }
                 else if (fenetre.programLink is PrgGMap) { fenetre.borderOvercheck.enabled = false; gameObject.GetComponent<EventTrigger>().enabled = false; }
                 fenetre.isCST = false;
-                if (fenetre.programLink is PrgCarteScann && (fenetre.programLink as PrgCarteScann).carteType == CarteScannType.none) { fenetre.isCST = false; }
+                if (fenetre.programLink is PrgCarteScann && (fenetre.programLink as PrgCarteScann).carteType == CarteScannType.trans) { fenetre.isCST = true; }
                 // keepDisabled is set before TryDisableDrag so that the call sees the lock.
                 if (fenetre.isCST) { fenetre.keepDisabled = true; fenetre.TryDisableDrag(); }
                 if (fenetre.programLink is PrgFirewall) { fenetre.keepDisabled = true; fenetre.ihd.SetActive(true); fenetre.TryDisableDrag(); }
