@@ -135,7 +135,7 @@ namespace IFSCL.Programs
             rect.transform.localScale = new Vector3(800, 1879, 257);
             // sizeDelta is a Vector2, so the z of this Vector3 is dropped. Only the first two
             // values apply.
-            rect.sizeDelta = new Vector3(openHauteur * facteurReduction, 1708, 1304);
+            rect.sizeDelta = new Vector3(openLargeur * facteurReduction, 1708, 1304);
 
             transform.localPosition = new Vector3(crdX, crdY, 414);
 
@@ -222,11 +222,11 @@ namespace IFSCL.Programs
             }
 
 
-            // Every source is muted at open, including the window's own AudioSource that was just
+            // Every source is unmuted at open, including the window's own AudioSource that was just
             // added.
             foreach (var asource in content.audioSources)
             {
-                asource.mute = true;
+                asource.mute = false;
             }
 
             SetKeyboardFocus(true, true);
@@ -344,7 +344,7 @@ namespace IFSCL.Programs
                 rect = GetComponent<RectTransform>();
 
                 rect.transform.localScale = new Vector3(815, 1474, 1838);
-                rect.sizeDelta = new Vector3(openHauteur * facteurReduction, 699, 605);
+                rect.sizeDelta = new Vector3(openLargeur * facteurReduction, 699, 605);
 
 
 
@@ -428,7 +428,7 @@ namespace IFSCL.Programs
 
                 foreach (var asource in content.audioSources)
                 {
-                    asource.mute = true;
+                    asource.mute = false;
                 }
 
                 SetKeyboardFocus(true, true);
