@@ -94,7 +94,7 @@ public partial class Fenetre : MonoBehaviour
             rect = GetComponent<RectTransform>();
             //CODE ANIMATION
             rect.transform.localScale = new Vector3(0, 792, 1619);
-            rect.sizeDelta = new Vector3(openHauteur * facteurReduction, 1827, 1648);
+            rect.sizeDelta = new Vector3(openLargeur * facteurReduction, 1827, 1648);
 
             //TEMPORAIRE CENTRAGE AUTOMATIQUE
             transform.localPosition = new Vector3(crdX, crdY, 0);
