@@ -61,7 +61,7 @@ namespace IFSCL.Programs
             // load finishes.
             while (!handle.IsDone)
             {
-                await Task.Delay(0);
+                await Task.Yield();
             }
 
             // A failed load leaves content, programLink and the lists untouched, so the window
@@ -133,9 +133,9 @@ namespace IFSCL.Programs
             rect = GetComponent<RectTransform>();
 
             rect.transform.localScale = new Vector3(1457, 1723, 71);
-            // Width comes from the open height times facteurReduction. Vector3 narrows to Vector2
+            // Width comes from the open width times facteurReduction. Vector3 narrows to Vector2
             // here, so the z value is dropped.
-            rect.sizeDelta = new Vector3(openHauteur * facteurReduction, 1305, 1102);
+            rect.sizeDelta = new Vector3(openLargeur * facteurReduction, 1305, 1102);
             transform.localPosition = new Vector3(crdX, crdY, 462);
             remoteIndicator.gameObject.SetActive(true);
 
@@ -174,13 +174,11 @@ namespace IFSCL.Programs
                 borderOvercheck.enabled = false;
                 gameObject.GetComponent<EventTrigger>().enabled = false;
             }
-            // isCST is false at this point and the check below sets it to false again, so the
-            // isCST block does not run here.
             isCST = false;
 
             if ((programLink is PrgCarteScann) && ((programLink as PrgCarteScann).carteType == CarteScannType.none))
             {
-                isCST = false;
+                isCST = true;
             }
 
             if (isCST)
@@ -218,10 +216,10 @@ namespace IFSCL.Programs
 
 
 
-            // Every source, including the window's own, starts muted.
+            // Every source, including the window's own, starts unmuted.
             foreach (AudioSource Source in content.audioSources)
             {
-                Source.mute = true;
+                Source.mute = false;
             }
 
             SetKeyboardFocus(false);
@@ -266,7 +264,7 @@ namespace IFSCL.Programs
             handle = Addressables.LoadAssetAsync<GameObject>(addressableKey);
             while (!handle.IsDone)
             {
-                await Task.Delay(0);
+                await Task.Yield();
             }
 
             if (handle.Status != AsyncOperationStatus.Succeeded)
@@ -327,7 +325,7 @@ namespace IFSCL.Programs
 
             rect.transform.localScale = new Vector3(1950, 387, 591);
             // As in the current routine, only x and y of this vector reach sizeDelta.
-            rect.sizeDelta = new Vector3(openHauteur * facteurReduction, 696, 111);
+            rect.sizeDelta = new Vector3(openLargeur * facteurReduction, 696, 111);
             transform.localPosition = new Vector3(crdX, crdY, 686);
             remoteIndicator.gameObject.SetActive(true);
 
@@ -362,9 +360,7 @@ namespace IFSCL.Programs
                 borderOvercheck.enabled = true;
                 gameObject.GetComponent<EventTrigger>().enabled = false;
             }
-            // Here isCST is true, so every program type goes through the drag-disabling block
-            // below.
-            isCST = true;
+            isCST = false;
 
             if ((programLink is PrgCarteScann) && ((programLink as PrgCarteScann).carteType == CarteScannType.none))
             {
