@@ -138,9 +138,9 @@ namespace IFSCL.Programs
             shadowRect = ombreB.transform.GetComponent<RectTransform>();
             rect = GetComponent<RectTransform>();
             rect.transform.localScale = new Vector3(0.3295f, 0.4971f, 0.6037f);
-            // Width is derived from the content height times facteurReduction; the third vector
+            // Width is derived from the content width times facteurReduction; the third vector
             // component is dropped because sizeDelta is a Vector2.
-            rect.sizeDelta = new Vector3(openHauteur * facteurReduction, 0.9848f, 0.0605f);
+            rect.sizeDelta = new Vector3(openLargeur * facteurReduction, 0.9848f, 0.0605f);
 
             transform.localPosition = new Vector3(crdX, crdY, 0.6246f);
             remoteIndicator.gameObject.SetActive(true);
@@ -329,7 +329,7 @@ namespace IFSCL.Programs
             shadowRect = ombreB.transform.GetComponent<RectTransform>();
             rect = GetComponent<RectTransform>();
             rect.transform.localScale = new Vector3(0.9635f, 0.9635f, 0.596f);
-            rect.sizeDelta = new Vector3(openHauteur * facteurReduction, 0.8965f, 0.0805f);
+            rect.sizeDelta = new Vector3(openLargeur * facteurReduction, 0.8965f, 0.0805f);
 
             transform.localPosition = new Vector3(crdX, crdY, 0.672f);
             // The remote indicator is hidden for these windows.
@@ -372,7 +372,7 @@ namespace IFSCL.Programs
             isCST = false;
             if (programLink is PrgCarteScann && (programLink as PrgCarteScann).carteType == CarteScannType.none)
             {
-                isCST = false;
+                isCST = true;
             }
             if (isCST)
             {
@@ -396,11 +396,11 @@ namespace IFSCL.Programs
             if (programLink is PrgComCarte)
                 (programLink as PrgComCarte).graph.annexe.transform.SetAsLastSibling();
 
-            // Unlike the other variant, every audio source in this window, including the window's
-            // own, is muted.
+            // As in the other variant, every audio source in this window, including the window's
+            // own, is unmuted.
             foreach (var item in content.audioSources)
             {
-                item.mute = true;
+                item.mute = false;
             }
 
             // The second focus argument is false here, whereas the other variant passes true.
