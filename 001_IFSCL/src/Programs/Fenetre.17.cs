@@ -163,7 +163,7 @@ namespace IFSCL.Programs
 					isCST = false;
 					if (programLink is PrgCarteScann && (programLink as PrgCarteScann).carteType == CarteScannType.trans) // Le Tracto ne bouge pas
 					{
-						isCST = false;
+						isCST = true;
 					}
 					// keepDisabled is set before TryDisableDrag, so the drag stays off for this
 					// window.
