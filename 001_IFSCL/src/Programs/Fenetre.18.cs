@@ -99,9 +99,9 @@ namespace IFSCL.Programs
 
             rect = GetComponent<RectTransform>();
             rect.transform.localScale = new Vector3(777, 112, 1710.0f);
-            // Width is derived from the content's height times facteurReduction, so openHauteur
+            // Width is derived from the content's width times facteurReduction, so openLargeur
             // must be read before this line.
-            rect.sizeDelta = new Vector3(openHauteur * facteurReduction, 1162.0f, 1708.0f);
+            rect.sizeDelta = new Vector3(openLargeur * facteurReduction, 1162.0f, 1708.0f);
 
             transform.localPosition = new Vector3(crdX, crdY, 1071.0f);
 
@@ -174,11 +174,11 @@ namespace IFSCL.Programs
                 (programLink as PrgComCarte).graph.annexe.transform.SetAsLastSibling();
             }
 
-            // Runs after the window's AudioSource was added, so that source is muted along with
+            // Runs after the window's AudioSource was added, so that source is unmuted along with
             // the content's own sources.
             foreach (AudioSource source in content.audioSources)
             {
-                source.mute = true;
+                source.mute = false;
             }
 
             SetKeyboardFocus(on: false);
