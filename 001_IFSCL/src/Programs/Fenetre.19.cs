@@ -134,8 +134,8 @@ namespace IFSCL.Programs
 				gameObject.GetComponent<EventTrigger>().enabled = true;
 			}
 
-			// isCST is set to true before the check, so every window here keeps drag disabled.
-			isCST = true;
+			// isCST is true only for a scan map of type trans, whose drag stays disabled.
+			isCST = false;
 			if(programLink is PrgCarteScann && (programLink as PrgCarteScann).carteType == CarteScannType.trans)isCST = true;
 			if (isCST) {
                 keepDisabled = true;
