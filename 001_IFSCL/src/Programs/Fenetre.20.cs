@@ -139,9 +139,9 @@ namespace IFSCL.Programs
             
                 rect.transform.localScale = new Vector3(1, 1, 1);
             
-                // The width is set from the height times facteurReduction and the height delta is
+                // The width is set from the width times facteurReduction and the height delta is
                 // zero. The Vector3 is narrowed to a Vector2.
-                rect.sizeDelta = new Vector3(openHauteur* facteurReduction,0,1);
+                rect.sizeDelta = new Vector3(openLargeur* facteurReduction,0,1);
             
                 ////// Position init/////
                 transform.localPosition = new Vector3(crdX, crdY, 0);
@@ -221,10 +221,10 @@ namespace IFSCL.Programs
                     ((programLink as PrgComCarte).graph.annexe).transform.SetAsLastSibling();
                 }
 
-                // Every source starts muted, including the window's own one.
+                // Every source starts unmuted, including the window's own one.
                 foreach (var source in content.audioSources)
                 {
-                    source.mute = true;
+                    source.mute = false;
                 }
 
                 SetKeyboardFocus(false, false);
