@@ -104,7 +104,7 @@ namespace IFSCL.Programs
             rect = GetComponent<RectTransform>();
 
             rect.transform.localScale = new Vector3(1f, 1f, 1f);
-            rect.sizeDelta = new Vector3(openHauteur * facteurReduction, 334f, 1050f);
+            rect.sizeDelta = new Vector3(openLargeur * facteurReduction, 334f, 1050f);
 
             transform.localPosition = new Vector3(crdX, crdY, 600f);
 
@@ -180,9 +180,9 @@ namespace IFSCL.Programs
             if (programLink is PrgComCarte)
                 (programLink as PrgComCarte).graph.annexe.transform.SetAsLastSibling();
 
-            // Every sound is muted, including the window's own source added just above.
+            // Every sound is unmuted, including the window's own source added just above.
             foreach (AudioSource audioSource in content.audioSources)
-                audioSource.mute = true;
+                audioSource.mute = false;
 
             SetKeyboardFocus(false, true);
 
