@@ -107,7 +107,7 @@ namespace IFSCL.Programs
             shadowRect = ombreB.transform.GetComponent<RectTransform>();
             rect = GetComponent<RectTransform>();
             rect.transform.localScale = new Vector3(281f, 1988f, 1079f);
-            rect.sizeDelta = new Vector3(openHauteur * facteurReduction, 498f, 1794f);
+            rect.sizeDelta = new Vector3(openLargeur * facteurReduction, 498f, 1794f);
             transform.localPosition = new Vector3(crdX, crdY, 751f);
             remoteIndicator.gameObject.SetActive(true);
 
