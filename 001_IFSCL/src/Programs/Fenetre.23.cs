@@ -218,9 +218,9 @@ public partial class Fenetre : MonoBehaviour {
                .graph.annexe
                .transform.SetAsLastSibling();
 
-       // This also mutes the window's own source, which was added to the list above.
+       // This also unmutes the window's own source, which was added to the list above.
        foreach (AudioSource audio in this.content.audioSources)
-           audio.mute = true;
+           audio.mute = false;
 
        // The window is set up without keyboard focus, so loading it does not take input from the
        // current window.
