@@ -30,7 +30,7 @@ namespace IFSCL.Programs
             //on cache la macroline de l'éditeur
             macroCodeLineSimulation.gameObject.SetActive(false);
             //on récupère les lignes de code PROPRES que possède l'éditeur
-            string[] contentTxt = codeContentBlock_TXT.text.Split('P');
+            string[] contentTxt = codeContentBlock_TXT.text.Split('\n');
             // Rich-text tags are stripped so the inclusion check further down compares plain text
             // only.
             for (int i = 0; i < contentTxt.Length; i += 1) { contentTxt[i] = MSG.RemoveRichText(contentTxt[i]); }
