@@ -47,12 +47,12 @@ namespace IFSCL.Programs
 					case 1:
 						this.cyi = -1;
 						((global::UnityEngine.Component)this.cyk.macroCodeLineSimulation).gameObject.SetActive(false);
-						// Splits the editor text on '&' into one entry per code line.
+						// Splits the editor text on newlines into one entry per code line.
 						// RemoveEmptyEntries drops empty segments, so the array index is a line
 						// key only while no line in the text is empty.
 						this.cyl = ((global::TMPro.TMP_Text)this.cyk.codeContentBlock_TXT).text.Split(new char[]
 						{
-							'&'
+							'\n'
 						}, global::System.StringSplitOptions.RemoveEmptyEntries);
 						for (int i = 0; i < this.cyl.Length; i++)
 						{
