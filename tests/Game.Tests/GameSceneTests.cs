@@ -492,6 +492,27 @@ namespace Game.Tests
             Assert.DoesNotContain("unknown command", graph.history.text);
         }
 
+        // Issue 68: a towers' search started on the scan window calls the towers of Lyoko's created sectors, from the
+        // first one on.
+        [Fact]
+        public void ATowersSearchOnTheScanWindowCallsATower()
+        {
+            GameSceneStartTests.StartedCustomGame(_ =>
+            {
+                GameSceneStartTests.CarthageTunnelsAndCore(Object.FindObjectOfType<IFSCL.VirtualWorld.TerritoireCarthage>());
+                ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan), 1, g => g.scannedTower = null); // the towers' scan window, no tower scanned yet
+            }, (IFSCL.GameOptionName.lyokoOnStartup, 1));
+            PrgMonoscan monoscan = ProgramsF.GetA_SC<PrgMonoscan>();
+            monoscan.installed = true;
+            monoscan.ExecuteOrClose();
+            EngineLoop.Run(30);
+            FMonoscanPrefab scan = monoscan.graph;
+
+            scan.Start_ScanTillFindAny();
+            EngineLoop.Run(30);
+            Assert.NotNull(scan.scannedTower);
+        }
+
         [Fact]
         public void QuitShutsDownTheConsoleInUse()
         {
