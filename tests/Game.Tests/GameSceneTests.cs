@@ -475,6 +475,23 @@ namespace Game.Tests
             Assert.Equal(OpenCloseStatus.Opening, hack.etat);
         }
 
+        // Issue 68: a program's code loaded for the first time in the laptop's macrocode editor gets, once its loading
+        // bar is full, the program's name as the editor's title.
+        [Fact]
+        public void ACodeLoadedInTheMacrocodeEditorIsTitledOnceItsLoadingEnds()
+        {
+            GameSceneStartTests.MacrocodeWindows();
+            GameSceneObjects.ConsolesWithPrograms(PupitreType.laptop);
+            PrgMacrocodeEditeur editor = ProgramsF.GetA_LP<PrgMacrocodeEditeur>();
+            editor.installed = true;
+            editor.ExecuteOrClose();
+            EngineLoop.Run(30);
+            var code = new SoftwareCode(CdContentType.reboot, ProgramLangage.fortron, new CodeBlockType[0], false); // a disk's program code
+
+            editor.graph.Configurer(code, null);
+            Assert.True(EngineLoop.RunUntil(() => editor.graph.titleTXT.text.Contains(code.GetTranslatedName()), 600));
+        }
+
         // Issue 66: "monoscan.stop" typed while the towers' scan window is open stops its scan and is taken by the
         // scan's handler, without the terminal's unknown command error.
         [Fact]
@@ -1238,7 +1255,7 @@ namespace Game.Tests
         }
 
         // The macrocode compiler's and editor's windows, as the engine holds them.
-        static void MacrocodeWindows()
+        internal static void MacrocodeWindows()
         {
             ProgramsTests.HoldWindow<FMacrocodeCompilerPrefab>(typeof(PrgMacrocodeCompiler), 1);
             ProgramsTests.HoldWindow<FMacrocodeEditeurPrefab>(typeof(PrgMacrocodeEditeur), 1, g =>
