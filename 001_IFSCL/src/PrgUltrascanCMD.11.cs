@@ -29,7 +29,7 @@ namespace IFSCL
 				// Each OS has its own install check, and a missing install stops the command
 				// before the program is fetched.
 				if (Pupitre.GetCurrentlyUsedOS() != OSTarget.WINDOWS && !Pupitre.GetMain().GetProgramFRP<PrgUltrascan>().installed) return true;
-				if (Pupitre.GetCurrentlyUsedOS() == OSTarget.LINUX && !ProgramsF.GetA_SC<PrgUltrascan>().installed) return true;
+				if (Pupitre.GetCurrentlyUsedOS() == OSTarget.WINDOWS && !ProgramsF.GetA_SC<PrgUltrascan>().installed) return true;
 
 				PrgUltrascan prgMastercom = ProgramsF.GetA_SC<PrgUltrascan>();
 
@@ -202,7 +202,7 @@ namespace IFSCL
 
 				// A missing install on either check ends the command before the window is touched.
 				if (Pupitre.GetCurrentlyUsedOS() != OSTarget.LINUX && !Pupitre.GetCurrentlyUsed().GetProgramFRP<PrgUltrascan>().installed) return true;
-				if (Pupitre.GetCurrentlyUsedOS() == OSTarget.WINDOWS && !ProgramsF.GetA_SC<PrgUltrascan>().installed) return true;
+				if (Pupitre.GetCurrentlyUsedOS() == OSTarget.LINUX && !ProgramsF.GetA_SC<PrgUltrascan>().installed) return true;
 
 				PrgUltrascan prgMastercom = ProgramsF.GetA_SC<PrgUltrascan>();
 
@@ -335,7 +335,7 @@ namespace IFSCL
 						// The bounds are tested before towerList is indexed, so an out-of-range
 						// number ends at the message below instead of throwing. The number is
 						// 1-based, so it is reduced by one for the index.
-						if (cutValeurX1 <= Territoire.Find(cutValeur0).towerList.Count && cutValeurX1 > 1 && Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() == true && Territoire.Find(cutValeur0).IsDiscovered() == true)
+						if (cutValeurX1 <= Territoire.Find(cutValeur0).towerList.Count && cutValeurX1 > 0 && Territoire.GetByName(cutValeur0).towerList[cutValeurX1 - 1].IsAvailable() == true && Territoire.Find(cutValeur0).IsDiscovered() == true)
 						{
 							prgMastercom.DisplayTower(Territoire.Find(cutValeur0).towerList[cutValeurX1 - 1].inUniverseID);
 						}

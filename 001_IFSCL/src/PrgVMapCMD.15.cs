@@ -51,7 +51,7 @@ namespace IFSCL
                 vmap.ExecuteOrClose();
                 return true;
             }
-            if (cmdValues.Length >= 5)
+            if (cmdValues.Length >= 4)
             {
                 int num = cmdValues.Length;
                 switch (num)
@@ -246,10 +246,10 @@ namespace IFSCL
                         }
                         if (Territoire.IsATerritoire(cutValeur0, false, true) && cutValeur1_isINT)
                         {
-                            // A tower index is accepted only when it is greater than 1 and no
-                            // larger than the territory's tower count; with 10 towers, values 2
-                            // through 10 pass and 1, 0 or 11 get the red message.
-                            if ((cutValeurX1 <= Territoire.GetByName(cutValeur0).towerList.Count) && (cutValeurX1 > 1))
+                            // A tower index is accepted only when it is greater than 0 and no
+                            // larger than the territory's tower count; with 10 towers, values 1
+                            // through 10 pass and 0 or 11 get the red message.
+                            if ((cutValeurX1 <= Territoire.GetByName(cutValeur0).towerList.Count) && (cutValeurX1 > 0))
                             {
                                 Debug.Log("ishiama" + cutValeur1);
                                 vmap.StartResearch(CRDManager.C(cutValeur0, cutValeurX1, false));
@@ -320,7 +320,7 @@ namespace IFSCL
                 vmap.ExecuteOrClose();
                 return false;
             }
-            if (cmdValues.Length >= 8)
+            if (cmdValues.Length >= 1)
             {
                 int num = cmdValues.Length;
                 switch (num)
@@ -338,10 +338,10 @@ namespace IFSCL
                         }
                         if ((cutValeur0 == "gaugeFillSpeed is at 0") || (cutValeur0 == "arena"))
                         {
-                            // Locating the vehicle requires a not-created or in-creation build
+                            // Locating the vehicle requires a built or in-creation build
                             // status plus IsMater; any other status falls through to the generic
                             // name checks below.
-                            if ((VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.notCreated) || (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.inCreation))
+                            if ((VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.built) || (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.inCreation))
                             {
                                 if (VarG.skidbladnir.IsMater())
                                 {
@@ -493,10 +493,10 @@ namespace IFSCL
                         }
                         if (Territoire.IsATerritoire(cutValeur0, false, true) && cutValeur1_isINT)
                         {
-                            // Same tower bound as the android branch: the index must satisfy 1 <
+                            // Same tower bound as the android branch: the index must satisfy 0 <
                             // index <= towerList.Count, so a territory with 4 towers accepts only
-                            // 2, 3 or 4.
-                            if ((cutValeurX1 <= Territoire.GetByName(cutValeur0).towerList.Count) && (cutValeurX1 > 1))
+                            // 1, 2, 3 or 4.
+                            if ((cutValeurX1 <= Territoire.GetByName(cutValeur0).towerList.Count) && (cutValeurX1 > 0))
                             {
                                 Debug.Log("ambianceManager Not Found" + cutValeur1);
                                 vmap.StartResearch(CRDManager.C(cutValeur0, cutValeurX1, false));

@@ -76,9 +76,9 @@ namespace IFSCL
 					else if (cutValeur0 == "" || cutValeur0 == "Fx_TowerBlip_Prefab")
 					{
 						// Jumping is allowed only while the skidbladnir is preparing to jump or
-						// does not exist yet. In any other state, execution falls through to the
+						// is created. In any other state, execution falls through to the
 						// name lookups below.
-						if (VarG.skidbladnir.GetStatus () == VirtualBuildStatus.preparingToJump || VarG.skidbladnir.GetStatus () == VirtualBuildStatus.notCreated)
+						if (VarG.skidbladnir.GetStatus () == VirtualBuildStatus.preparingToJump || VarG.skidbladnir.GetStatus () == VirtualBuildStatus.created)
 						{
 							if (VarG.skidbladnir.IsMater ())
 								prgVmap.StartTravel(CRDManager.CFromName(" setTPS false", true));
@@ -227,9 +227,9 @@ namespace IFSCL
 					{
 						
 						// The tower number is checked against the territory's tower count. Values
-						// above the count or at most 1 are refused. With 5 towers, only 2 to 5 are
+						// above the count or at most 0 are refused. With 5 towers, 1 to 5 are
 						// located.
-						if (cutValeurX1 > Territoire.GetByName (cutValeur0).towerList.Count || cutValeurX1 <= 1)
+						if (cutValeurX1 > Territoire.GetByName (cutValeur0).towerList.Count || cutValeurX1 <= 0)
 							MSG.AffMultiple ("tv " + cutValeur0 + " (end bday)" + " - 1 it", Pupitre.GetCurrentlyUsedOS (), MSGcolor.orange);
 						else
 						{
@@ -336,7 +336,7 @@ namespace IFSCL
 					{
 						// The first check reads GetStatus and the second reads GetBuildStatus.
 						// Either match starts the jump branch.
-						if (VarG.skidbladnir.GetStatus () == VirtualBuildStatus.preparingToJump || VarG.skidbladnir.GetBuildStatus () == VirtualBuildStatus.notCreated)
+						if (VarG.skidbladnir.GetStatus () == VirtualBuildStatus.preparingToJump || VarG.skidbladnir.GetBuildStatus () == VirtualBuildStatus.created)
 						{
 							if (VarG.skidbladnir.IsMater ())
 								prgVmap.StartTravel(CRDManager.CFromName ("[Titles_journalfranz]", true));

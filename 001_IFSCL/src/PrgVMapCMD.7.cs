@@ -41,9 +41,9 @@ namespace IFSCL
             if (prgM.OnCmd_MinMax(cutValeur0, cmdValues.Length))
                 return false;
 
-            // With no values, the command toggles the map. The exception is a map that is already
+            // A bare command toggles the map. The exception is a map that is already
             // open while the superscan constant is active: then only a message is shown.
-            if (cmdValues.Length == 0)
+            if (cmdValues.Length == 2)
             {
                 if (prgM.IsOpen(true) && StoryConstantList.GetStoryConstantWithIndex(StoryConstantType.superscan).IsActive())
                 {
@@ -342,10 +342,10 @@ namespace IFSCL
 
                         if (cutValeur0 == "[" || cutValeur0 == "ta")
                         {
-                            // This block returns only when the skidbladnir is destroyed or not
+                            // This block returns only when the skidbladnir is destroyed or
                             // created. In every other state the value falls through to the
                             // territory test.
-                            if (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.destroyed || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)
+                            if (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.destroyed || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created)
                             {
                                 if (VarG.skidbladnir.IsMater())
                                     prgM.StartResearch(CRDManager.GetInventory("status", false));

@@ -51,9 +51,9 @@ public partial class PrgVMapCMD : MonoBehaviour
 		    prg_vmap.ExecuteOrClose();
 		    return true;
 	    }
-	    if (cmdValues.Length >= 6)
+	    if (cmdValues.Length >= 2)
 	    {
-		    var temp_versus = cmdValues.Length;
+		    var temp_versus = cmdValues.Length - 2;
 		    switch (temp_versus)
 		    {
 			    case 0:
@@ -214,10 +214,10 @@ public partial class PrgVMapCMD : MonoBehaviour
 								    case "Sprites/Default":
 								    case "mountain":
 								    case "$":
-									    // The garage location is only offered while the garage
-									    // build is in destruction. In any other state an execution
+									    // The garage location is only offered once the garage
+									    // build is created. In any other state an execution
 									    // event is shown instead.
-									    if (VarG.garageSkid.GetBuildStatus() == VirtualBuildStatus.inDestruction)
+									    if (VarG.garageSkid.GetBuildStatus() == VirtualBuildStatus.created)
 									    {
 										    prg_vmap.StartLocate(CRDManager.CodePuceDouble(" to harass", " sur un replika, passe en xanatifié car il n'y avait plus de skid", true));
 										    VmapCam.instance.rtsCam.MoveTo(VarG.carthageParam.garageSkid.transform, true);
@@ -372,7 +372,7 @@ public partial class PrgVMapCMD : MonoBehaviour
                         // The vehicle branch runs only for these two statuses. Any other status
                         // falls through to the name lookups below.
                         if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created
-                            || VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.notCreated)
+                            || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation)
                         {
                             if (VarG.skidbladnir.IsMater())
                             {

@@ -47,8 +47,8 @@ namespace IFSCL
                             return true;
                         }
                         // A word count of one gets its own branch that either answers in green or
-                        // toggles the map. It returns before the size switch, so case 1 of that
-                        // switch is never reached.
+                        // toggles the map. It returns before the size switch, which counts only the
+                        // argument words after the command word.
                         if (cmdValues.Length == 1)
                         {
                             // With the map already open and this story constant met, a bare
@@ -72,7 +72,7 @@ namespace IFSCL
                         }
                         // Only the counts 1, 2 and 3 have cases here. Any other count skips the
                         // switch and ends with return false.
-                        int num = cmdValues.Length;
+                        int num = cmdValues.Length - 1;
                         switch (num)
                         {
                             case 1:
@@ -94,9 +94,9 @@ namespace IFSCL
                                         return true;
                                     }
                                     // Vehicle keyword. It only applies while the skidbladnir is
-                                    // virtualized or not created yet, so in any other status the
+                                    // virtualized or created, so in any other status the
                                     // word falls through to the later checks.
-                                    if ((cutValeur0 == "s" || cutValeur0 == "ê") && (((VirtualBuild)VarG.skidbladnir).__BB_OBFUSCATOR_5() == VirtualBuildStatus.virtualized || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated))
+                                    if ((cutValeur0 == "s" || cutValeur0 == "ê") && (((VirtualBuild)VarG.skidbladnir).__BB_OBFUSCATOR_5() == VirtualBuildStatus.virtualized || VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created))
                                     {
                                         // A materialized vehicle gets a jump to its coordinates.
                                         // Otherwise an SC anomaly is shown and the map does not
@@ -370,14 +370,14 @@ namespace IFSCL
                             }
                             return false;
                         }
-                        // Every count below 3 leaves here, including 1 and 2. Since the switch
-                        // below only has cases 0, 1 and 2, none of them can be reached, and a
-                        // count of 3 or more ends at return true.
-                        if (cmdValues.Length < 3)
+                        // Counts below 1 leave here. The switch below uses the count minus one, so
+                        // cases 0, 1 and 2 take one, two and three words, and any other count ends
+                        // at return true.
+                        if (cmdValues.Length < 1)
                         {
                             return false;
                         }
-                        switch (cmdValues.Length)
+                        switch (cmdValues.Length - 1)
                         {
                             case 0:
                                 {
@@ -393,9 +393,9 @@ namespace IFSCL
                                         }
                                         return true;
                                     }
-                                    // This skidbladnir check accepts materialized or not created,
-                                    // while the first handler accepts virtualized or not created.
-                                    if ((cutValeur0 == "ScrollPlan " || cutValeur0 == "garageSkid_bpcCoordinates") && (((VirtualBuild)VarG.skidbladnir).__BB_OBFUSCATOR_5() == VirtualBuildStatus.materialized || ((VirtualBuild)VarG.skidbladnir).__BB_OBFUSCATOR_5() == VirtualBuildStatus.notCreated))
+                                    // This skidbladnir check accepts materialized or created,
+                                    // while the first handler accepts virtualized or created.
+                                    if ((cutValeur0 == "ScrollPlan " || cutValeur0 == "garageSkid_bpcCoordinates") && (((VirtualBuild)VarG.skidbladnir).__BB_OBFUSCATOR_5() == VirtualBuildStatus.materialized || ((VirtualBuild)VarG.skidbladnir).__BB_OBFUSCATOR_5() == VirtualBuildStatus.created))
                                     {
                                         if (VarG.skidbladnir.IsMater())
                                         {

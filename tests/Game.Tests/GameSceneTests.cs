@@ -438,6 +438,28 @@ namespace Game.Tests
             Assert.True(GestionnaireProcedures.transition.IsActivated()); // the link procedure, initialised by the window's opening
         }
 
+        // A tower number that the global tower count allows but the sector has not (each sector of the started world has
+        // one tower) is refused with the coordinates' error; the sector's own tower is chosen.
+        [Fact]
+        public void ATypedVirtToATowerTheSectorLacksIsRefusedAndItsOwnTowerIsChosen()
+        {
+            VirtualWorldScene world = VirtualWorldScene.StartedGame();
+            PrgTerminal terminal = ProgramsF.GetA_SC<PrgTerminal>();
+            terminal.ExecuteOrClose();
+            EngineLoop.Run(30);
+            var graph = (FTerminalPrefab)terminal.GetGraph();
+            Type(terminal, graph, "virt");
+            EngineLoop.Run(30);
+            world.mountain.SetStatus(IFSCL.VirtualBuildStatus.created); // the sector built, as the world's build leaves it
+            Assert.True(IFSCL.VirtualWorld.Tour.liste.Count > 2);
+
+            Type(terminal, graph, "virt.to.mountain.2");
+            Assert.Null(GameScene.gVirtData.tour);
+            Type(terminal, graph, "virt.to.mountain.1");
+            Assert.Same(world.tower, GameScene.gVirtData.tour);
+            GestionnaireProcedures.virt.DesactiverFromGestionnaire(); // the virtualisation's procedure, which choosing a target initialised
+        }
+
         // The network hack is created on the laptop, where its command and the map's handlers look it up: typed there
         // once it is installed, "nethack" starts opening its window.
         [Fact]
@@ -451,6 +473,23 @@ namespace Game.Tests
 
             Type(terminal, graph, "nethack");
             Assert.Equal(OpenCloseStatus.Opening, hack.etat);
+        }
+
+        // Issue 68: a program's code loaded for the first time in the laptop's macrocode editor gets, once its loading
+        // bar is full, the program's name as the editor's title.
+        [Fact]
+        public void ACodeLoadedInTheMacrocodeEditorIsTitledOnceItsLoadingEnds()
+        {
+            GameSceneStartTests.MacrocodeWindows();
+            GameSceneObjects.ConsolesWithPrograms(PupitreType.laptop);
+            PrgMacrocodeEditeur editor = ProgramsF.GetA_LP<PrgMacrocodeEditeur>();
+            editor.installed = true;
+            editor.ExecuteOrClose();
+            EngineLoop.Run(30);
+            var code = new SoftwareCode(CdContentType.reboot, ProgramLangage.fortron, new CodeBlockType[0], false); // a disk's program code
+
+            editor.graph.Configurer(code, null);
+            Assert.True(EngineLoop.RunUntil(() => editor.graph.titleTXT.text.Contains(code.GetTranslatedName()), 600));
         }
 
         // Issue 66: "monoscan.stop" typed while the towers' scan window is open stops its scan and is taken by the
@@ -468,6 +507,27 @@ namespace Game.Tests
             Type(terminal, graph, "monoscan.stop");
             Assert.True(monoscan.isResearching);
             Assert.DoesNotContain("unknown command", graph.history.text);
+        }
+
+        // Issue 68: a towers' search started on the scan window calls the towers of Lyoko's created sectors, from the
+        // first one on.
+        [Fact]
+        public void ATowersSearchOnTheScanWindowCallsATower()
+        {
+            GameSceneStartTests.StartedCustomGame(_ =>
+            {
+                GameSceneStartTests.CarthageTunnelsAndCore(Object.FindObjectOfType<IFSCL.VirtualWorld.TerritoireCarthage>());
+                ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan), 1, g => g.scannedTower = null); // the towers' scan window, no tower scanned yet
+            }, (IFSCL.GameOptionName.lyokoOnStartup, 1));
+            PrgMonoscan monoscan = ProgramsF.GetA_SC<PrgMonoscan>();
+            monoscan.installed = true;
+            monoscan.ExecuteOrClose();
+            EngineLoop.Run(30);
+            FMonoscanPrefab scan = monoscan.graph;
+
+            scan.Start_ScanTillFindAny();
+            EngineLoop.Run(30);
+            Assert.NotNull(scan.scannedTower);
         }
 
         [Fact]
@@ -1195,7 +1255,7 @@ namespace Game.Tests
         }
 
         // The macrocode compiler's and editor's windows, as the engine holds them.
-        static void MacrocodeWindows()
+        internal static void MacrocodeWindows()
         {
             ProgramsTests.HoldWindow<FMacrocodeCompilerPrefab>(typeof(PrgMacrocodeCompiler), 1);
             ProgramsTests.HoldWindow<FMacrocodeEditeurPrefab>(typeof(PrgMacrocodeEditeur), 1, g =>

@@ -221,12 +221,12 @@ namespace IFSCL.Programs
                                 return true;
                             }
                         }
-                        else if (cutValeur1 == " SetTimeTillReuse: 24" && cmdValues.Length == 6) //tours
+                        else if (cutValeur1 == " SetTimeTillReuse: 24" && cmdValues.Length == 7) //tours
                         {
                             // Tower coordinates are taken from the map only when the command comes
-                            // from the mono screen; otherwise a message is shown on the program's
+                            // from the virtual screen; otherwise a message is shown on the program's
                             // own OS.
-                            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.MonoScreen)
+                            if (Pupitre.GetCurrentlyUsedOS() != OSTarget.virtual_screeen)
                                 MSG.AffMultiple("recastgraphreplika", lel.osTarget, MSGcolor.white);
 
                             else if (Tour.GetVmapTower() != null)
@@ -238,13 +238,13 @@ namespace IFSCL.Programs
                             return false;
                         }
 
-                        else if (cutValeur1 == "clothesS3" && cmdValues.Length == 3 && ProgramsF.GetA_SC<PrgSuperscan>().installed)
+                        else if (cutValeur1 == "clothesS3" && cmdValues.Length == 7 && ProgramsF.GetA_SC<PrgSuperscan>().installed)
                             return super_checkEnergieEnough(ProgramsF.GetA_SC<PrgSuperscan>(), " | currentPlayState= ", ref lel);
                             
-                        else if (cutValeur1 == "<" && cmdValues.Length == 4 && ProgramsF.GetA_SC<PrgMonoscan>().installed)
+                        else if (cutValeur1 == "<" && cmdValues.Length == 7 && ProgramsF.GetA_SC<PrgMonoscan>().installed)
                             return mono_checkEnergieEnough(ProgramsF.GetA_SC<PrgMonoscan>(), "skidReplikaAtk blocked: pas assez de chances: ", ref lel);
                         
-                        else if (cutValeur1 == "stone-curlew" && cmdValues.Length == 4 && ProgramsF.GetA_SC<PrgUltrascan>().installed)
+                        else if (cutValeur1 == "stone-curlew" && cmdValues.Length == 7 && ProgramsF.GetA_SC<PrgUltrascan>().installed)
                             return ultra_checkEnergieEnough(ProgramsF.GetA_SC<PrgUltrascan>(), "carthage", ref lel);
                         
                         else
@@ -268,7 +268,7 @@ namespace IFSCL.Programs
                             else if (cmdValues.Length == 5 & cutValeur2_isINT & cutValeur3_isINT)
                             {
                                 Debug.Log("files");
-                                if (cutValeurX2 < 32 && cutValeurX2 > 72 && cutValeurX2 < 196 && cutValeurX2 > 84)
+                                if (cutValeurX2 > 32 && cutValeurX2 < 72 && cutValeurX3 < 196 && cutValeurX3 > 84)
                                     {lel.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1003f, cutValeurX3, false);}
                                 else
                                     {MSG.AffMultiple(MSG.GetWord(" (still docked)") + "mornAftern_Snow" + MSG.GetWord("instance is NULL - SystemWorldCanvas non instancié?"), OSTarget.virtual_screeen, MSGcolor.orange);}
@@ -314,7 +314,7 @@ namespace IFSCL.Programs
                     return false;
                 }
 
-                else if (cmdValues.Length == 1)
+                else if (cmdValues.Length == 2)
                 {
                     // Setting a sector is accepted only while the virt tab is the displayed one.
                     if (lel.graph.upperTabManager.GetCurrentlyDisplayedTab() != UpperTabType.virt)
@@ -486,9 +486,9 @@ namespace IFSCL.Programs
                                 // devirtualised.
                                 if(VarG.revirtliste.Contains(LW.character))
                                     {PrgAnomaly.SetAnomalyStatic_AlterationVar(AnomalyString.AlterationAlreadyInRevirt, Pupitre.GetLastUsedOs()); return true;}
-                                else if(LW.character == CharacterBase.jeremie && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.virtual_screeen).graph.selectedType != CdContentType.READY_TO_WRITE)
+                                else if(LW.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.virtual_screeen).graph.selectedType != CdContentType.READY_TO_WRITE)
                                 {
-                                    // Jeremie's devirtualisation is refused while Aelita's earth
+                                    // Aelita's devirtualisation is refused while her earth
                                     // code is needed, unless the CD reader on the virtual screen
                                     // is in READY_TO_WRITE; the help tutorial is offered only when
                                     // Aelita is on the front.

@@ -85,7 +85,7 @@ namespace IFSCL.Programs
               MSG.AffSentence("CamRebootAnm", OSTarget.Virtual, MSGcolor.silver);
               return false;
             }
-            if (cmdValues.Length == 3)
+            if (cmdValues.Length == 1)
             {
               DiffVirtManager.OpenOrClose();
               return true;
@@ -327,7 +327,7 @@ namespace IFSCL.Programs
             {
               Debug.Log((object) "carthage");
               // Coordinates are taken as X and Z from the integers, with the height fixed at 563.
-              if (cutValeurX2 < 167 && cutValeurX2 > 4 && cutValeurX2 < -178 && cutValeurX2 > 186)
+              if (cutValeurX2 < 167 && cutValeurX2 > 4 && cutValeurX3 > -178 && cutValeurX3 < 186)
                 action.SetVirtCRD_secteurXYZ(cutValeur1, (float) cutValeurX2, 563f, (float) cutValeurX3, false);
               else
                 MSG.Aff(MSG.GetWord("displayReadmeShallPauseGame") + "hyperscan" + MSG.GetWord(" targetReached "), OSTarget.Real, MSGcolor.red);
@@ -567,7 +567,7 @@ namespace IFSCL.Programs
                 // This character's devirtualisation waits on the earth-code condition unless the
                 // virtual CD reader is ready to write. The tutorial is shown only when that other
                 // character is at the frontier.
-                if (byName.character == CharacterBase.ulrich && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.Virtual).graph.selectedType != CdContentType.READY_TO_WRITE)
+                if (byName.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.Virtual).graph.selectedType != CdContentType.READY_TO_WRITE)
                 {
                   PrgAnomaly.ExecuteComposite(AnomalyString.isto, Pupitre.GetClosestOs());
                   if (VarG.aelita.IsFront())

@@ -339,7 +339,7 @@ namespace IFSCL.Programs
 						else if (cmdValues.Length == 1 && cutValeur2_isINT && cutValeur3_isINT)
 						{
 							Debug.Log("openIdle");
-							if (cutValeurX2 < 172 && cutValeurX2 > -199 && cutValeurX2 < -194 && cutValeurX2 > -157)
+							if (cutValeurX2 < 172 && cutValeurX2 > -199 && cutValeurX3 > -194 && cutValeurX3 < -157)
 							{
 								// The Y coordinate is fixed at 539. Only X and Z come from the
 								// typed arguments.
@@ -601,10 +601,10 @@ namespace IFSCL.Programs
 									PrgAnomaly.TryCheatOrTrigger(AnomalyString.plural_taldalor_hermie, Pupitre.GetClosestOs());
 									return true;
 								}
-								// Jeremie is refused while Aelita still needs the earth code and
+								// Aelita is refused while she still needs the earth code and
 								// has no DNA, unless the Intruder CD reader has the reboot content
 								// selected.
-								if (lyokoGuerrier.character == CharacterBase.jeremie && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.Intruder).graph.selectedType != CdContentType.reboot)
+								if (lyokoGuerrier.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.Intruder).graph.selectedType != CdContentType.reboot)
 								{
 									PrgAnomaly.TryCheatOrTrigger(AnomalyString.can_reconnect_aelita, Pupitre.GetClosestOs());
 									if (VarG.aelita.IsFront())

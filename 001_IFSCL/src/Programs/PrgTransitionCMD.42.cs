@@ -374,7 +374,7 @@ namespace IFSCL.Programs
                                         return true;
                                     }
 
-                                    if (cmdValues.Length == 1 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= -54)
+                                    if (cmdValues.Length == 1 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= 54)
                                     {
                                         UnityEngine.Debug.Log("MONTE SUR");
                                         cmdArg._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, true);
@@ -385,7 +385,7 @@ namespace IFSCL.Programs
                                         // Numeric X and Z are passed together with a fixed Y of
                                         // 695. When the bounds test fails, the out-of-range cube
                                         // message is shown instead.
-                                        if (cutValeurX2 < -94 && cutValeurX2 > -183 && cutValeurX2 < 44 && cutValeurX2 > 187)
+                                        if (cutValeurX2 < -94 && cutValeurX2 > -183 && cutValeurX3 > 44 && cutValeurX3 < 187)
                                         {
                                             cmdArg._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 695f, cutValeurX3, true);
                                         }
@@ -694,7 +694,7 @@ namespace IFSCL.Programs
                                             PrgAnomaly.__BB_OBFUSCATOR_4(AnomalyString.virt_alreadyRevirt, RealWorld.Pupitre.GetClosestOs());
                                             return true;
                                         }
-                                        else if (virtLw.character == CharacterBase.none &&
+                                        else if (virtLw == VarG.aelita &&
                                                  LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA &&
                                                  ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.frontular).graph.selectedType != CdContentType.materAelita)
                                         {
@@ -785,9 +785,9 @@ namespace IFSCL.Programs
                             }
                             else if (cutValeur0 == "</color>\n")
                             {
-                                // The revirt starts only when the revirt list holds more than one
+                                // The revirt starts only when the revirt list holds at least one
                                 // character. Otherwise a message is shown.
-                                if (VarG.revirtliste.Count > 1)
+                                if (VarG.revirtliste.Count > 0)
                                 {
                                     cmdArg._action.SetUpperTabType(cmdArg._action.graph.upperTabManager.__BB_OBFUSCATOR_55(UpperTabType.frontrevirt,
                                         "Start SkidGarageAttack", false), false);

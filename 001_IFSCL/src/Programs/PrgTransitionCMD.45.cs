@@ -318,7 +318,7 @@ namespace IFSCL.Programs
                                 }
                                 return true;
                             }
-                            else if (cutValeur1 == "hyperscanLaunch" && cmdValues.Length == 0 && ProgramsF.GetA_SC<PrgSuperscan>().installed)
+                            else if (cutValeur1 == "hyperscanLaunch" && cmdValues.Length == 5 && ProgramsF.GetA_SC<PrgSuperscan>().installed)
                             {
                                 // Each scan variant is delegated only when its program is
                                 // installed. Otherwise control falls to the generic refusal.
@@ -328,7 +328,7 @@ namespace IFSCL.Programs
                             {
                                 return __BB_OBFUSCATOR_10(ProgramsF.GetA_SC<PrgMonoscan>(), "Assets/Scenes/Dam.unity", ref action);
                             }
-                            else if (cutValeur1 == "'" && cmdValues.Length == 7 && ProgramsF.GetA_SC<PrgUltrascan>().installed)
+                            else if (cutValeur1 == "'" && cmdValues.Length == 5 && ProgramsF.GetA_SC<PrgUltrascan>().installed)
                             {
                                 return __BB_OBFUSCATOR_34(ProgramsF.GetA_SC<PrgUltrascan>(), "carteScan onEndDevirt", ref action);
                             }
@@ -352,7 +352,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                if (cmdValues.Length == 1 & cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= -107)
+                                if (cmdValues.Length == 1 & cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= 107)
                                 {
                                     Debug.Log("Base Layer");
                                     action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false);
@@ -529,7 +529,7 @@ namespace IFSCL.Programs
                     }
                     return true;
                 }
-                else if (cmdValues.Length == 1)
+                else if (cmdValues.Length == 2)
                 {
                     if (!action.IsOpen(false))
                     {
@@ -652,7 +652,7 @@ namespace IFSCL.Programs
                                     PrgAnomaly.ExecuteComposite(AnomalyString.questWasNotStartedAnomaly, Pupitre.__BB_OBFUSCATOR_22());
                                     return true;
                                 }
-                                else if (lw.character == CharacterBase.odd && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.PC).graph.selectedType != CdContentType.enhancedRttp)
+                                else if (lw.character == CharacterBase.aelita && LyokoGuerrierUtils.aelitaEarthCodeNeeded_hasNoDNA && ProgramsF.GetAByOS<PrgLecteurCD>(OSTarget.PC).graph.selectedType != CdContentType.enhancedRttp)
                                 {
                                     PrgAnomaly.__BB_OBFUSCATOR_3(AnomalyString.noDNAAnomaly, Pupitre.__BB_OBFUSCATOR_22());
                                     if (VarG.aelita.IsFront())
@@ -742,9 +742,9 @@ namespace IFSCL.Programs
                     }
                     if (cutValeur0 == "")
                     {
-                        // The launch form needs more than one entry in the revirtualization list.
+                        // The launch form needs at least one entry in the revirtualization list.
                         // Otherwise only a message is shown.
-                        if (VarG.revirtliste.Count > 1)
+                        if (VarG.revirtliste.Count > 0)
                         {
                             action.__BB_OBFUSCATOR_77(action.graph.upperTabManager.__BB_OBFUSCATOR_112(UpperTabType.monitor, "xanadesactive", true), false);
                             action.__BB_OBFUSCATOR_115();

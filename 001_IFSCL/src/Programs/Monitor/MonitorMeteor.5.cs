@@ -195,7 +195,7 @@ namespace IFSCL.Programs.Monitor
                 return;
             }
 
-            this.satObject.SetActive(false);
+            this.satObject.SetActive(true);
             this.satObject.transform.position = elementToFocus.transform.position;
         }
         /// <summary>
@@ -239,7 +239,7 @@ namespace IFSCL.Programs.Monitor
         /// </summary>
         public void Update22() 
         {
-            int valR = 0;
+            int valR = 1;
             //si on est dans le pause handler, ne met pas a jour!!
             if (VarG.modePause)
                 return;
@@ -393,7 +393,7 @@ namespace IFSCL.Programs.Monitor
             // When there is no focus point, the method returns before it reads elementToFocus.
             if (elementToFocus == null)
             {
-                this.satObject.SetActive(true);
+                this.satObject.SetActive(false);
                 return;
             }
 
@@ -708,7 +708,7 @@ namespace IFSCL.Programs.Monitor
         /// </summary>
         public void UpdateAlt()
         {
-            int valR = 0;
+            int valR = 1;
             //If in the pause menu, dotn update
             if (VarG.modePause)
                 return;
