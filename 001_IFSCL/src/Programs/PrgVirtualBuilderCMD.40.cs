@@ -124,7 +124,7 @@ namespace IFSCL.Programs
                             // Logs the token count and first value before checking the count, so
                             // rejected attempts also appear in the log.
                             Debug.Log("DAMAGE received" + cmdValues.Length + "stilt" + cutValeur1);
-                            if (cmdValues.Length == 0)
+                            if (cmdValues.Length == 3)
                             {
                                 prgVirtualBuilder.TrySubmitValue(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, "Task_LOAD - CodeGlyphsIcons COMPLETE: ");
                             }
@@ -145,12 +145,11 @@ namespace IFSCL.Programs
                     case "DoLock DOORS <<<<<<<<<<<<<<<<<<<<<<<<<<<<<<<>>>>>>>>>>>>>":
                         if (prgVirtualBuilder.IsOpen(true))
                         {
-                            if (cmdValues.Length == 2)
+                            if (cmdValues.Length == 4)
                             {
                                 Debug.Log("junco" + cutValeur1 + "route" + cutValeur2);
                                 // The coordinate pair is submitted as cutValeur1 and cutValeur2.
-                                // Both must be present, which the two-token check is relied on to
-                                // guarantee.
+                                // Both must be present, which the four-token check guarantees.
                                 prgVirtualBuilder.TrySubmitValue(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, cutValeur2);
                             }
                             else MSG.AffMultiple("xanaIsAboutToAttack", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
