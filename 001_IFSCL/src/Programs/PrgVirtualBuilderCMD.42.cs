@@ -185,7 +185,7 @@ namespace IFSCL.Programs
                     // nothing further runs.
                     if (ProgramsF.GetA_SC<PrgVirtualBuilder>().OnCmd_MinMax(cutValeur0, cmdValues.Length)) { return false; }
 
-                    if (cmdValues.Length == 0)
+                    if (cmdValues.Length == 2)
                     {
                         Debug.Log("GAIN AP POUR ");
 
