@@ -293,7 +293,7 @@ namespace IFSCL.Programs
                         else
                         {
 
-                            if (cmdValues.Length == 0)
+                            if (cmdValues.Length == 2)
                             {
                                 Debug.Log("ms");
                                 switch (cutValeur0)
