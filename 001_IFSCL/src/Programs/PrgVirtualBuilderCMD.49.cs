@@ -92,9 +92,9 @@ namespace IFSCL.Programs
                         {
                             if (virt.IsOpen(false))
                             {
-                                // A single argument is submitted as is. Any other count shows the
-                                // guide link instead.
-                                if (cmdValues.Length == 1)
+                                // A single value after the subcommand is submitted as is. Any
+                                // other count shows the guide link instead.
+                                if (cmdValues.Length == 3)
                                 {
                                     virt.SubmitValue(cutDebut, VirtualBuildValue.wayTowerAccess, cutValeur1, "white");
                                 }
