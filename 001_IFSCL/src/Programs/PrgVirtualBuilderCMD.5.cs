@@ -57,7 +57,7 @@ namespace IFSCL.Programs {
                     case "Fx_TowerAnalyzedOn_Prefab":
                     case "\n": {
                             if (vbuilder.IsOpen(true)) {
-                                // Each group insists on an exact word count (6, 5, 7, 3, 1 or 1).
+                                // Each group insists on an exact word count (6, 5, 7, 3, 3 or 4).
                                 // Any other count only prints a message, and the open-branch
                                 // return value is kept either way.
                                 if (cmdValues.Length == 6) {
@@ -150,9 +150,9 @@ namespace IFSCL.Programs {
                     case "/": {
                             if (vbuilder.IsOpen(true)) {
                                 UnityEngine.Debug.Log("carthage" + cmdValues.Length.ToString() + "sparrowhawk" + cutValeur1);
-                                // A length of 1 means no word follows cutDebut, so cutValeur1 is
-                                // passed with no argument typed.
-                                if (cmdValues.Length == 1) {
+                                // A length of 3 means one word follows the subcommand, and that
+                                // word is passed as cutValeur1.
+                                if (cmdValues.Length == 3) {
                                     vbuilder.VBITZ_writeStructure(cutDebut, VirtualBuildValue.structure, cutValeur1, "\nend type virtual_structure");
                                 } else {
                                     MSG.AffMultiple(" - ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
@@ -177,9 +177,9 @@ namespace IFSCL.Programs {
                     case "cd-fd":
                     case "cartescann - AffToScan for NULL LW": {
                             if (vbuilder.IsOpen(true)) {
-                                // The same length 1 check applies here, and cutValeur1 and
+                                // A length of 4 is required here, and cutValeur1 and
                                 // cutValeur2 are handed to TrySubmitValue.
-                                if (cmdValues.Length == 1) {
+                                if (cmdValues.Length == 4) {
                                     UnityEngine.Debug.Log("classified" + cutValeur1 + "[SHORTCUT_BACKHELP]" + cutValeur2);
                                     vbuilder.TrySubmitValue(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, cutValeur2);
                                 } else {
