@@ -42,7 +42,7 @@ namespace IFSCL.Programs
 				case "fixAll issues":
 					if (prgVirtualBuilder.IsOpen(true))
 					{
-						if (cmdValues.Length == 0)
+						if (cmdValues.Length == 3)
 						{
 							prgVirtualBuilder.SetValue(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, "_ColorNewFresnel");
 						}
