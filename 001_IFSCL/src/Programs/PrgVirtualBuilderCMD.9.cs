@@ -148,9 +148,9 @@ namespace IFSCL.Programs
           case "getMaterCode":
             if (vCommandEqual.IsOpen(true))
             {
-              // Coordinates use two values, cutValeur1 and cutValeur2, but this branch accepts
-              // only a single-argument command.
-              if (cmdValues.Length == 1)
+              // Coordinates use two values, cutValeur1 and cutValeur2, and this branch needs the
+              // command and sub-command words followed by both of them.
+              if (cmdValues.Length == 4)
               {
                 Debug.Log((object) ("dinbar" + cutValeur1 + "" + cutValeur2));
                 vCommandEqual.SubmitCoordinates(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, cutValeur2);
