@@ -33,10 +33,10 @@ namespace IFSCL.Programs
             graph = fenetreGameObject.GetComponent<FVirtualShellPrefab>();
             graph.SetActionLink(this);
 
-            // The slot number is the list length before this instance is added, so it stays stable
+            // The slot number is this instance's index in the list, so it stays stable
             // only while instances keep being added in the same order across sessions.
-            graph.listID = instanceList.Count;
             if (!instanceList.Contains(this)) instanceList.Add(this);
+            graph.listID = instanceList.IndexOf(this);
         }
 
         /// <summary>
