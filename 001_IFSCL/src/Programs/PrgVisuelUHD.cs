@@ -65,7 +65,7 @@ namespace IFSCL.Programs
                     // Parenting to the guide makes the view follow it; the zero-rotation tween
                     // resets orientation relative to the new parent.
                     VisuelAelita3D.Instance.transform.SetParent(linkedGuide.transform);
-                    VisuelAelita3D.Instance.transform.DORotate(Vector3.zero, 0.01f, RotateMode.Fast);
+                    VisuelAelita3D.Instance.transform.DOLocalRotate(Vector3.zero, 0.01f, RotateMode.Fast);
                     rotateUp = false;
                     graph.scanLineJitterAnm.Play("visuelUHD_in", -1, 0f);
                     // Kills any running fade on the mask first so an earlier close fade cannot
