@@ -18,9 +18,9 @@ namespace IFSCL.Programs
 
             PrgWhiteboard prA = ProgramsF.GetA_SC<PrgWhiteboard>();
 
-            // In a built game in Story mode the basic check gets this flag and the callback shows
+            // In a built game outside Story mode the basic check gets this flag and the callback shows
             // a popup saying the command is unavailable.
-            bool condition_normalPlay_outsideStory = !UnityEngine.Application.isEditor && VarG.gameMode == GameMode.Story;
+            bool condition_normalPlay_outsideStory = !UnityEngine.Application.isEditor && VarG.gameMode != GameMode.Story;
             CmdState cmdState = prA.OnCmd_Basic(cmdNames, cutDebut, cutValeur0, cmdValues.Length, condition_normalPlay_outsideStory, () => {PopupManager.DisplayImpossible(TypePopup.indispoOutsideStoryTemp);});
             // Only Continue goes on to argument parsing; True is already handled and any other
             // state is rejected.
