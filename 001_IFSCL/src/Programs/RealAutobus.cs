@@ -60,10 +60,11 @@ namespace IFSCL.Programs
 		}
 
 		/// <summary>
-		/// Does not call the base reset, so ended stays set after a reset.
+		/// Does not call the base reset; clears ended itself.
 		/// </summary>
 		public override void Raz()
 		{
+			ended = false;
 			distanceTraveled = 0f;
 			totalPercentTraveled = 0f;
 			if (RealMapItem.attackTarget == this)
@@ -130,8 +131,8 @@ namespace IFSCL.Programs
 
 		public override void OnCountdownComplete()
 		{
-			// Only the current target ends the game. Raz then clears the target and the distance
-			// but leaves ended true.
+			// Only the current target ends the game. Raz then clears the target, the distance
+			// and ended.
 			if (this == RealMapItem.attackTarget)
 			{
 				ended = true;
