@@ -29,6 +29,8 @@ namespace IFSCL.Programs
 
         private static AsyncOperationHandle<Sprite> handle;
         private static AsyncOperationHandle<Sprite> handle2;
+        private AsyncOperationHandle<Sprite> ownHandle;
+        private AsyncOperationHandle<Sprite> ownHandle2;
 
         public void UpdateHealthInfo(LyokoGuerrier lg = null) {
 
@@ -98,13 +100,13 @@ namespace IFSCL.Programs
             // Loads one sprite from a .psd asset; the bracketed part names the sub-sprite, e.g.
             // "HealthScan/health_x_EarthS3.psd[health_x_EarthS3]".
             string _path = "HealthScan/" + filePath + ".psd[" + filePath + "]";
-            // The handles are static, so every panel shares them; showing one panel releases the
-            // sprite another panel may still display.
-            if(handle.IsValid()) { Addressables.Release(handle); }
-            handle = Addressables.LoadAssetAsync<Sprite>(_path);
+            // Each panel keeps its own handles, so showing one panel releases only its own
+            // previous sprite.
+            if(ownHandle.IsValid()) { Addressables.Release(ownHandle); }
+            ownHandle = Addressables.LoadAssetAsync<Sprite>(_path);
             // The callback may fire after another Show call, so a late result can overwrite a
             // newer portrait.
-            handle.Completed += (operation) => {
+            ownHandle.Completed += (operation) => {
                 if (operation.Status == AsyncOperationStatus.Succeeded) {
                     portraitBase.sprite = operation.Result;
                 }
@@ -115,9 +117,9 @@ namespace IFSCL.Programs
 
             string filePath2 = "health_" + character.ToString().ToLower() + "_" + costumeType.ToString() + "_glow";
             string _path2 = "HealthScan/" + filePath2 + ".psd[" + filePath2 + "]";
-            if (handle2.IsValid()) { Addressables.Release(handle2); }
-            handle2 = Addressables.LoadAssetAsync<Sprite>(_path2);
-            handle2.Completed += (operation) => {
+            if (ownHandle2.IsValid()) { Addressables.Release(ownHandle2); }
+            ownHandle2 = Addressables.LoadAssetAsync<Sprite>(_path2);
+            ownHandle2.Completed += (operation) => {
                 if (operation.Status == AsyncOperationStatus.Succeeded) {
                     portraitBlur.sprite = operation.Result;
                 }
@@ -134,6 +136,11 @@ namespace IFSCL.Programs
             if (handle.IsValid()) { Addressables.Release(handle); }
             if (handle2.IsValid()) { Addressables.Release(handle2); }
             oneIsAnalyzing = null;
+        }
+
+        private void OnDestroy() {
+            if (ownHandle.IsValid()) { Addressables.Release(ownHandle); }
+            if (ownHandle2.IsValid()) { Addressables.Release(ownHandle2); }
         }
 
         private void UpdateHealth(bool destabilized, int healthQuantity)
