@@ -57,7 +57,8 @@ namespace IFSCL.Programs
             lwWithLowestTiming = null;
             foreach (var item in lgs)
             {
-                if (item.replikaGuide != null && item.replikaGuide.translationCountdown != null && item.replikaGuide.translationCountdown.GetSpanTimeSinceStartupPoint()>tempMostTime)
+                if (item.replikaGuide != null && item.replikaGuide.translationCountdown != null && item.replikaGuide.translationCountdown.GetSpanTimeSinceStartupPoint()>tempMostTime
+                    && (lwWithLowestTiming == null || item.replikaGuide.translationCountdown.GetSpanTimeSinceStartupPoint() > lwWithLowestTiming.replikaGuide.translationCountdown.GetSpanTimeSinceStartupPoint()))
                 {
                     lwWithLowestTiming = item;
                 }
