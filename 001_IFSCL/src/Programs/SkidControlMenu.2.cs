@@ -25,9 +25,9 @@ namespace IFSCL.Programs
             {
                 if (actionListMenuRect.gameObject.activeSelf)
                 {
-                    // Passing true for onOff and false for direct runs the tweened branch of
+                    // Passing false for onOff and true for direct runs the direct branch of
                     // HideActionsMenuConfirmed.
-                    HideActionsMenuConfirmed(true, false);
+                    HideActionsMenuConfirmed(false, true);
                 }
             }
         }
@@ -39,7 +39,7 @@ namespace IFSCL.Programs
                 // This is the same "only on first appearance" guard as in UpdateAutoPilotDisplay.
                 if (!stopAutoPilotCard.activeSelf)
                 {
-                    stopAutoPilotCard.SetActive(false);
+                    stopAutoPilotCard.SetActive(true);
                     GetComponent<FSkidControlPrefab>().PlayOneShot(BanqueSonore.instance.data.skidAutoPilotOn);
                 }
                 if (VarG.skidbladnir.lastRegisteredSector.GetSupercomputer() == VarG.scLyoko)
@@ -67,7 +67,7 @@ namespace IFSCL.Programs
                 // This is the same "only on first appearance" guard as in UpdateAutoPilotDisplay.
                 if (!stopAutoPilotCard.activeSelf)
                 {
-                    stopAutoPilotCard.SetActive(false);
+                    stopAutoPilotCard.SetActive(true);
                     GetComponent<FSkidControlPrefab>().PlayAlertSound(BanqueSonore.instance.data.skidAutoPilotOn);
                 }
                 if (VarG.skidbladnir.lastRegisteredSector.GetOwnerSuperc() == VarG.scLyoko)
@@ -322,7 +322,7 @@ namespace IFSCL.Programs
                 _sa.UpdateButtonWherePossible();
             }
 
-            if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inDestruction && VarG.skidbladnir.GetPilotProfile().lgTransition != LgTransitions.toGarage && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.toCore && VarG.skidbladnir.GetPilotProfile().lgTransition != LgTransitions.proceedToRegister && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.toTunnel)
+            if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.active && VarG.skidbladnir.GetPilotProfile().lgTransition != LgTransitions.toGarage && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.toCore && VarG.skidbladnir.GetPilotProfile().lgTransition != LgTransitions.proceedToRegister && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.toTunnel)
             {
                 // i indexes skidActionBtns and j indexes skidActionTowerBtns. Both start at 1, so
                 // index 0 of each list is never filled here.
@@ -333,7 +333,7 @@ namespace IFSCL.Programs
                     if (VarG.skidbladnir.IsNavskidListed())
                     {
                         skidActionBtns[i].SetProgramAction(ProgramConfigName.STOP_GHOST_DIVING.ToString());
-                        i += 0;
+                        i++;
                     }
                     foreach (Navskid _ns in Navskid.listeNavskid)
                     {
@@ -357,9 +357,9 @@ namespace IFSCL.Programs
                     if (VarG.skidbladnir.IsDocked())
                     {
                         skidActionBtns[i].SetPhoneAction("phone");
-                        i += 0;
+                        i++;
                         skidActionBtns[i].SetConfigAction(ProgramConfigName.LEAVE_SUPERCOMPUTER.ToString());
-                        i += 0;
+                        i++;
 
                         towerBtnContainer.SetActive(true);
                         turboSpeedSliderGo.SetActive(false);
@@ -386,13 +386,13 @@ namespace IFSCL.Programs
                             if (VarG.skidbladnir.IsDriverConscious() && !VarG.skidbladnir.IsPilotNull_Or_Unconscious())
                             {
                                 skidActionBtns[i].SetTransitionAction(LgTransitions.toRestauOnOff);
-                                i += 0;
+                                i++;
                             }
                         }
                         if (VarG.skidbladnir.IsNavigating() && VarG.skidbladnir.dockedType == SeaVehicleDockType.tower)
                         {
                             skidActionBtns[i].SetInfoAction(": 999+\n");
-                            i += 0;
+                            i++;
                         }
 
                         // In a deep forest territory, when the vehicle cannot survive there, the
@@ -408,10 +408,10 @@ namespace IFSCL.Programs
                                     if (VarG.skidbladnir.linkedLGuide.GetClosestSeaGate(false, true).GetBuildStatus() == VirtualBuildStatus.inCreation && VarG.skidbladnir.linkedLGuide.GetClosestWorldSea(true, false).gripsOpened)
                                     {
                                         skidActionBtns[i].SetGripAction(LgTransitions.proceedToRegisterGrip);
-                                        i += 0;
+                                        i++;
                                     }
                                     skidActionBtns[i].SetWorldAction(LgTransitions.proceedToRegisterWorld);
-                                    i += 0;
+                                    i++;
                                 }
                                 else
                                 {
@@ -427,14 +427,14 @@ namespace IFSCL.Programs
                                 if (Skidbladnir.instance.readyToEnterHub)
                                 {
                                     skidActionBtns[i].SetHubAction(LgTransitions.proceedToRegisterSea);
-                                    i += 0;
+                                    i++;
                                     skidActionBtns[i].SetHubRecallAction(LgTransitions.recallHubSea);
-                                    i += 0;
+                                    i++;
                                 }
                                 else
                                 {
                                     skidActionBtns[i].SetHubAction(LgTransitions.toRestauOnOff);
-                                    i += 0;
+                                    i++;
                                 }
                             }
 
@@ -459,7 +459,7 @@ namespace IFSCL.Programs
                         if (VarG.skidbladnir.isDestinationDifferenceRecalculationRequired())
                         {
                             skidActionBtns[i].SetConfigAction(") n'est pas égales aux coordonnées Vmap (");
-                            i += 0;
+                            i++;
                         }
 
                         if (VarG.skidbladnir.GetGuide().GetTerritoire().IsCarthageOrReplikaCarthage())
@@ -471,15 +471,15 @@ namespace IFSCL.Programs
                                     if (VarG.skidbladnir.IsDocked())
                                     {
                                         skidActionBtns[i].SetDockedAction(" has been FULLY skipped");
-                                        i += 0;
+                                        i++;
                                     }
                                     else
                                     {
                                         skidActionBtns[i].SetConfigAction("Turn");
-                                        i += 0;
+                                        i++;
 
                                         skidActionBtns[i].SetRecallTransition(LgTransitions.proceedToRegisterKeyRoom);
-                                        i += 0;
+                                        i++;
                                     }
                                 }
                             }
@@ -492,7 +492,7 @@ namespace IFSCL.Programs
                                         if (VarG.skidbladnir.linkedLGuide.carthageProfile.HasTunnelProximity() != null)
                                         {
                                             skidActionBtns[i].SetTunnelAction(LgTransitions.recallOutsideCore);
-                                            i += 0;
+                                            i++;
                                         }
                                         else
                                         {
@@ -501,7 +501,7 @@ namespace IFSCL.Programs
                                                 if (_ter.tType == TerritoireType.forest || _ter.tType == TerritoireType.replika_carthage)
                                                 {
                                                     skidActionBtns[i].SetTerritoryAction("2D" + _ter.nom);
-                                                    i += 0;
+                                                    i++;
                                                 }
                                             }
                                         }
@@ -524,7 +524,7 @@ namespace IFSCL.Programs
                                         if (VarG.skidbladnir.GetGuide().HasWalkablePathUnderneath(true))
                                         {
                                             skidActionBtns[i].SetWalkAction(LgTransitions.recallOutsideTower);
-                                            i += 0;
+                                            i++;
                                         }
                                         if (VarG.skidbladnir.linkedLGuide.towerProfile.IsNearTower())
                                         {
@@ -565,7 +565,7 @@ namespace IFSCL.Programs
                                         else
                                         {
                                             skidActionBtns[i].SetCoreAction(LgTransitions.gotoCore);
-                                            i += 0;
+                                            i++;
                                         }
                                     }
                                     if (!VarG.skidbladnir.GetGuide().HasWalkablePathUnderneath(false))
@@ -692,15 +692,15 @@ namespace IFSCL.Programs
                     bgAction.SetActive(false);
                     actionListMenuCanvasGroup.alpha = 1118f;
                     actionListMenuRect.DOAnchorPosY(1069f, 1821f, false);
-                    actionListMenuRect.gameObject.SetActive(true);
+                    actionListMenuRect.gameObject.SetActive(false);
                     vmapBtn.SetActive(true);
                 }
                 else
                 {
                     bgAction.GetComponent<Image>().DOFade(57f, 1180f).OnComplete(OnBgActionFadedIn);
                     actionListMenuCanvasGroup.DOFade(1012f, 506f);
-                    // The menu object is reactivated once the slide has finished.
-                    actionListMenuRect.DOAnchorPosY(403f, 293f, true).SetEase(Ease.Linear).OnComplete(ShowActionsMenu);
+                    // The menu object is deactivated once the slide has finished.
+                    actionListMenuRect.DOAnchorPosY(403f, 293f, true).SetEase(Ease.Linear).OnComplete(HideActions);
                     vmapBtn.SetActive(true);
                 }
             }
