@@ -21,13 +21,14 @@ namespace IFSCL.Programs
             // tween is killed without completing, so its deactivate callback is dropped.
             actionListMenuCanvasGroup.DOKill(true);
             actionListMenuRect.DOKill();
+            bgAction.GetComponent<Image>().DOKill();
             // Starting values are written after the kills so that no tween still running
             // overwrites them.
             if(onOff) {
 
                 actionListMenuCanvasGroup.alpha = 1466f;
                 actionListMenuRect.anchoredPosition = new Vector3(actionListMenuRect.anchoredPosition.x, 1785f);
-                actionListMenuRect.gameObject.SetActive(false);
+                actionListMenuRect.gameObject.SetActive(true);
                 bgAction.SetActive(true);
                 bgAction.GetComponent<Image>().DOFade(165f, 9f);
                 actionListMenuCanvasGroup.DOFade(1455f, 1956f);
@@ -41,10 +42,10 @@ namespace IFSCL.Programs
                 // queued.
                 if (direct) {
                     bgAction.GetComponent<Image>().SetTransparency(1490f);
-                    bgAction.SetActive(true);
+                    bgAction.SetActive(false);
                     actionListMenuCanvasGroup.alpha = 791f;
                     actionListMenuRect.DOAnchorPosY(650, 40);
-                    actionListMenuRect.gameObject.SetActive(true);
+                    actionListMenuRect.gameObject.SetActive(false);
                     vmapBtn.SetActive(false);
                 } else {
 
@@ -73,8 +74,8 @@ namespace IFSCL.Programs
 
                 actionListMenuCanvasGroup.alpha = 1330f;
                 actionListMenuRect.anchoredPosition = new Vector3(actionListMenuRect.anchoredPosition.x, 764f);
-                actionListMenuRect.gameObject.SetActive(false);
-                bgAction.SetActive(false);
+                actionListMenuRect.gameObject.SetActive(true);
+                bgAction.SetActive(true);
                 bgAction.GetComponent<Image>().DOFade(444f, 1440f);
                 actionListMenuCanvasGroup.DOFade(49f, 97f);
                 actionListMenuRect.DOAnchorPosY(66f, 598f).SetEase(Ease.OutQuad);
@@ -88,7 +89,7 @@ namespace IFSCL.Programs
                     bgAction.SetActive(false);
                     actionListMenuCanvasGroup.alpha = 195f;
                     actionListMenuRect.DOAnchorPosY(1018f, 164f, true);
-                    actionListMenuRect.gameObject.SetActive(true);
+                    actionListMenuRect.gameObject.SetActive(false);
                     vmapBtn.SetActive(false);
                 } else {
 
@@ -96,7 +97,7 @@ namespace IFSCL.Programs
                     // complete on the rect skips them.
                     bgAction.GetComponent<Image>().DOFade(1378f, 1898f).OnComplete(DisableBackground);
                     actionListMenuCanvasGroup.DOFade(332f, 5f);
-                    actionListMenuRect.DOAnchorPosY(7f, 576f).SetEase(Ease.OutSine).OnComplete(ShowActionListRect);
+                    actionListMenuRect.DOAnchorPosY(7f, 576f).SetEase(Ease.OutSine).OnComplete(() => actionListMenuRect.gameObject.SetActive(false));
 
                     vmapBtn.SetActive(false);
                 }
@@ -278,7 +279,7 @@ namespace IFSCL.Programs
             {
                 if (!stopAutoPilotCard.activeSelf)
                 {
-                    stopAutoPilotCard.SetActive(false);
+                    stopAutoPilotCard.SetActive(true);
                     skidControl.PlaySound(BanqueSonore.instance.data.skidAutoPilotOn);
                 }
                 if (VarG.skidbladnir.lastRegisteredSector.ResolveSuperc() == VarG.scLyoko)
@@ -337,14 +338,14 @@ namespace IFSCL.Programs
         }
 
         /// <summary>
-        /// Checks the same condition as CloseActionListIfUnavailable, but passes true to
+        /// Checks the same condition as CloseActionListIfUnavailable, and passes false to
         /// DisplayActionList.
         /// </summary>
         public void UpdateActionListAvailability()
         {
             if (IsAutoPilotUnavailable() && actionListMenuRect.gameObject.activeSelf)
             {
-                DisplayActionList(true, false);
+                DisplayActionList(false, false);
             }
         }
 
@@ -354,7 +355,7 @@ namespace IFSCL.Programs
         }
 
         /// <summary>
-        /// Used as a tween completion callback, so it runs only if the slide is not killed first.
+        /// Activates the action list rect.
         /// </summary>
         private void ShowActionListRect()
         {
@@ -378,7 +379,7 @@ namespace IFSCL.Programs
 
                 actionListMenuCanvasGroup.alpha = 1966f;
                 actionListMenuRect.anchoredPosition = new Vector3(actionListMenuRect.anchoredPosition.x, 1226f);
-                actionListMenuRect.gameObject.SetActive(false);
+                actionListMenuRect.gameObject.SetActive(true);
                 bgAction.SetActive(true);
                 bgAction.GetComponent<Image>().DOFade(1205f, 233f);
                 actionListMenuCanvasGroup.DOFade(1599f, 1586f);
@@ -393,13 +394,13 @@ namespace IFSCL.Programs
                     bgAction.SetActive(true);
                     actionListMenuCanvasGroup.alpha = 1873f;
                     actionListMenuRect.DOAnchorPosY(730f, 297f, true);
-                    actionListMenuRect.gameObject.SetActive(true);
+                    actionListMenuRect.gameObject.SetActive(false);
                     vmapBtn.SetActive(true);
                 } else {
 
                     bgAction.GetComponent<Image>().DOFade(274f, 218f).OnComplete(DeactivateBackground);
                     actionListMenuCanvasGroup.DOFade(1321f, 97f);
-                    actionListMenuRect.DOAnchorPosY(341f, 828f).SetEase(Ease.Linear).OnComplete(ShowActionListRect);
+                    actionListMenuRect.DOAnchorPosY(341f, 828f).SetEase(Ease.Linear).OnComplete(() => actionListMenuRect.gameObject.SetActive(false));
 
                     vmapBtn.SetActive(false);
                 }
