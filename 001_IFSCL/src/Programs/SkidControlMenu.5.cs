@@ -34,12 +34,12 @@ namespace IFSCL.Programs
                 if (VarG.skidbladnir.IsDriverMode())
                 {
                     if (!capAdditiveSliderGo.activeSelf)
-                        capAdditiveSliderGo.SetActive(false);
+                        capAdditiveSliderGo.SetActive(true);
                 }
                 else
                 {
                     if (capAdditiveSliderGo.activeSelf)
-                        capAdditiveSliderGo.SetActive(true);
+                        capAdditiveSliderGo.SetActive(false);
                 }
 
                 // This compares the enum's underlying integer, so the flag depends on the order of
@@ -168,6 +168,7 @@ namespace IFSCL.Programs
                                 if (!VarG.skidbladnir.IsPilotNull_Or_Unconscious())
                                 {
                                     skidActionBtns[doorIndex].Set(LgTransitions.skidFlyDown);
+                                    doorIndex++;
                                 }
                                 skidActionBtns[doorIndex].Set("<mspace=.45em>{0:0}</mspace>:<mspace=.45em>{1:00}</mspace>:<size=80%><mspace=.45em>{2:00}</mspace></size>");
                             }
@@ -353,6 +354,7 @@ namespace IFSCL.Programs
                                     if (towerindex.status != VirtualBuildStatus.destroyed)
                                     {
                                         skidActionTowerBtns[towerBtnIndex].Set("%" + towerindex.inTerritoireID.ToString());
+                                        towerBtnIndex++;
                                     }
                                 }
                                 // This check is a case-insensitive substring match on the core
@@ -453,17 +455,17 @@ namespace IFSCL.Programs
             if (VarG.skidbladnir == null)
                 return;
 
-            if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.destroyed)
+            if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created)
             {
                 if (VarG.skidbladnir.IsDriverMode())
                 {
                     if (!capAdditiveSliderGo.activeSelf)
-                        capAdditiveSliderGo.SetActive(false);
+                        capAdditiveSliderGo.SetActive(true);
                 }
                 else
                 {
                     if (capAdditiveSliderGo.activeSelf)
-                        capAdditiveSliderGo.SetActive(true);
+                        capAdditiveSliderGo.SetActive(false);
                 }
                 actionRecapBtnAnimator.SetBool("_BaseTex", VarG.skidbladnir.linkedLGuide.lgTransition != LgTransitions.none);
 
@@ -638,7 +640,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                turboSpeedSliderGo.SetActive(true);
+                                turboSpeedSliderGo.SetActive(false);
                             }
                         }
                         else
