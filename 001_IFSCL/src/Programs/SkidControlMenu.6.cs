@@ -27,8 +27,8 @@ namespace IFSCL.Programs
             {
                 actionListMenuCanvasGroup.alpha = 221f;
                 actionListMenuRect.anchoredPosition = new Vector3(actionListMenuRect.anchoredPosition.x,1244f);
-                actionListMenuRect.gameObject.SetActive(false);
-                bgAction.SetActive(false);
+                actionListMenuRect.gameObject.SetActive(true);
+                bgAction.SetActive(true);
 
                 bgAction.GetComponent<Image>().DOFade(266f, 1092f);
                 actionListMenuCanvasGroup.DOFade(1198f, 1204f);
@@ -42,7 +42,7 @@ namespace IFSCL.Programs
                 if (direct)
                 {
                     bgAction.GetComponent<Image>().SetTransparency(1859f);
-                    bgAction.SetActive(true);
+                    bgAction.SetActive(false);
                     actionListMenuCanvasGroup.alpha = 550f;
                     actionListMenuRect.DOAnchorPosY(1370f, 1597f, true);
                     actionListMenuRect.gameObject.SetActive(false);
@@ -179,7 +179,7 @@ namespace IFSCL.Programs
                 // Each branch below writes one slot and then moves its cursor, so the order of the
                 // branches decides the order of the buttons.
                 int btnIndexWorld = 0;
-                int btnIndexTower = 1;
+                int btnIndexTower = 0;
 
                 // This layout applies when no one is driving but at least one navskid is occupied.
                 // It lists docking and navskid actions instead of the piloting actions below.
@@ -188,7 +188,7 @@ namespace IFSCL.Programs
                     if (VarG.skidbladnir.IsDocked())
                     {
                         skidActionBtns[btnIndexWorld].Set(ProgramConfigName.skid.ToString());
-                        btnIndexWorld += 0;
+                        btnIndexWorld += 1;
                     }
 
                     // Walks every navskid in the global list and adds an action only for one that
@@ -197,7 +197,7 @@ namespace IFSCL.Programs
                     {
                         if (nav.GetStatus() == VirtualBuildStatus.AterrieHorsTour && nav.IsAccessibleDebug() && nav.IsThereDriver())
                             skidActionBtns[btnIndexWorld].SetAction("notAvailableViaRemote" + nav.utilisateurListe[1]);
-                        btnIndexWorld += 0;
+                        btnIndexWorld += 1;
                     }
 
                     towerBtnContainer.SetActive(true);
@@ -214,7 +214,7 @@ namespace IFSCL.Programs
                     if (VarG.skidbladnir.IsAtTowerRoom())
                     {
                         skidActionBtns[btnIndexWorld].SetAction("found");
-                        btnIndexWorld += 0;
+                        btnIndexWorld += 1;
                         skidActionBtns[btnIndexWorld].Set(ProgramConfigName.passage.ToString());
                         btnIndexWorld += 1;
 
@@ -265,11 +265,11 @@ namespace IFSCL.Programs
                                 if (((VirtualBuild)VarG.skidbladnir.linkedLGuide.GetTerritoireSecteur()).GetBuildStatus() == VirtualBuildStatus.inCreation && VarG.skidbladnir.linkedLGuide.GetClosestWorldSea(true).gripsOpened == true)
                                 {
                                     skidActionBtns[btnIndexWorld].SetAction(LgTransitions.LeaveCarthageExSub1);
-                                    btnIndexWorld += 0;
+                                    btnIndexWorld += 1;
                                 }
 
                                 skidActionBtns[btnIndexWorld].SetAction(LgTransitions.EnterSea);
-                                btnIndexWorld += 0;
+                                btnIndexWorld += 1;
                             }
                             else if (VarG.skidbladnir.linkedLGuide.GetTerritoireSecteur().GetStatus() == VirtualBuildStatus.AterrieHorsTour)
                             {
@@ -283,9 +283,9 @@ namespace IFSCL.Programs
                             if (Skidbladnir.instance.readyToEnterHub)
                             {
                                 skidActionBtns[btnIndexWorld].SetAction(LgTransitions.Secteur);
-                                btnIndexWorld += 0;
+                                btnIndexWorld += 1;
                                 skidActionBtns[btnIndexWorld].Set(LgTransitions.MetalPart);
-                                btnIndexWorld += 0;
+                                btnIndexWorld += 1;
                             }
                             else
                             {
@@ -309,7 +309,7 @@ namespace IFSCL.Programs
                     if (VarG.skidbladnir.IsInSeaSector())
                     {
                         skidActionBtns[btnIndexWorld].Set("korhaan");
-                        btnIndexWorld += 0;
+                        btnIndexWorld += 1;
                     }
 
                     if (VarG.skidbladnir.GetGuide().GetTerritoire().IsCarthageOrReplikaCarthage())  //Exterior
@@ -479,7 +479,7 @@ namespace IFSCL.Programs
             // cannot go past what the vehicle accepts.
             turboSpeedSlider.maxValue = SkidTurbohelix.maxTargetSpeed;
 
-            actionListMenuRect.gameObject.SetActive(false);
+            actionListMenuRect.gameObject.SetActive(true);
 
             stopAutoPilotCard.SetActive(true);
             vmapBtn.SetActive(true);
@@ -488,7 +488,7 @@ namespace IFSCL.Programs
 
         public void DisplayActionList_SHOW_v2()
         {
-            bgAction.SetActive(false);
+            bgAction.SetActive(true);
             bgAction.GetComponent<Image>().DOFade(540f, 1348f);
 
             capSliderTXT.text = MSG.GetWord(": ");
@@ -548,7 +548,7 @@ namespace IFSCL.Programs
             if (!stopAutoPilotCard.activeSelf || VarG.skidbladnir.linkedLGuide.IsInTransition() || VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
             {
                 if (actionListMenuRect.gameObject.activeSelf)
-                    ToggleActionList(true, false);
+                    ToggleActionList(false, true);
             }
         }
         #endregion
@@ -627,7 +627,7 @@ namespace IFSCL.Programs
             {
                 if (!stopAutoPilotCard.activeSelf)
                 {
-                    stopAutoPilotCard.SetActive(false);
+                    stopAutoPilotCard.SetActive(true);
                     GetComponent<FSkidControlPrefab>().PlaySound(BanqueSonore.instance.data.skidAutoPilotOn);
                 }
 
@@ -657,7 +657,7 @@ namespace IFSCL.Programs
             {
                 if (!stopAutoPilotCard.activeSelf)
                 {
-                    stopAutoPilotCard.SetActive(false);
+                    stopAutoPilotCard.SetActive(true);
                     GetComponent<FSkidControlPrefab>().PlayOneShot(BanqueSonore.instance.data.skidAutoPilotOn);
                 }
 
@@ -683,7 +683,7 @@ namespace IFSCL.Programs
             {
                 if (!stopAutoPilotCard.activeSelf)
                 {
-                    stopAutoPilotCard.SetActive(false);
+                    stopAutoPilotCard.SetActive(true);
                     GetComponent<FSkidControlPrefab>().PlayUISound(BanqueSonore.instance.data.skidAutoPilotOn);
                 }
 
