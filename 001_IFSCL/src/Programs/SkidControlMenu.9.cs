@@ -188,7 +188,7 @@ namespace IFSCL.Programs
                                     .GetStatus() == VirtualBuildStatus.notCreated &&
                                 VarG.skidbladnir.linkedLGuide.GetClosestWorldSea(false, false)
                                     .gripsOpened)
-                                skidActionBtns[actionIndex].Set(LgTransitions.skidDoReset);
+                                skidActionBtns[actionIndex++].Set(LgTransitions.skidDoReset);
                             skidActionBtns[actionIndex].Set(LgTransitions.waitInElevator);
                         }
                         else if (VarG.skidbladnir.linkedLGuide.GetOtherWorldSea(true, true)
@@ -279,7 +279,7 @@ namespace IFSCL.Programs
                         else
                         {
                             if (VarG.skidbladnir.GetTowerGuide().HasWalkablePathUnderneath(false))
-                                skidActionBtns[actionIndex].Set(LgTransitions.skidFlyingUp);
+                                skidActionBtns[actionIndex++].Set(LgTransitions.skidFlyingUp);
 
                             if (VarG.skidbladnir.linkedLGuide.towerProfile.HasTunnelProximity())
                                 skidActionBtns[actionIndex].Set(LgTransitions.changeLevel);
@@ -303,10 +303,10 @@ namespace IFSCL.Programs
                         {
                             if (VarG.skidbladnir.linkedLGuide.carthageProfile.HasCorePassageProximity())
                             {
-                                skidActionBtns[actionIndex].Set(LgTransitions.powerCoreConsumption);
+                                skidActionBtns[actionIndex++].Set(LgTransitions.powerCoreConsumption);
                             }
                             else
-                                skidActionBtns[actionIndex].Set(LgTransitions.skidDivingSea);
+                                skidActionBtns[actionIndex++].Set(LgTransitions.skidDivingSea);
                         }
 
                         if (!VarG.skidbladnir.GetGuide().HasWalkablePathUnderneath(false))
