@@ -83,7 +83,7 @@ public partial class SkidControlMenu : MonoBehaviour
 
     public float getCapSlider()
     {
-        return turboSpeedSlider.value;
+        return capAdditiveSlider.value;
     }
 
     /// <summary>
