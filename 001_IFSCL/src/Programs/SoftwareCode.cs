@@ -463,13 +463,12 @@ namespace IFSCL.Programs
                 int issuesToMake;
 
                 // Once the remaining total fits within one block's cap, that block takes all of
-                // it. Before that, a random 1 to 5 is drawn. With the default 10, for example,
-                // draws of 4 and 5 leave 1 for the third block. Draws of 1 and 2 leave 7, but the
-                // third block still takes min(5, 7)? No: it takes all 7 through the else branch,
-                // so the cap is not enforced on the last block.
-                if (totalIssuesLeftToAssign > maxPerBlock) 
+                // it. Before that, a random draw up to 5 is made, with a lower bound that leaves
+                // no more than the later blocks can hold. The third block always takes whatever
+                // remains, so the whole total is assigned.
+                if (i < 2 && totalIssuesLeftToAssign > maxPerBlock) 
                 {
-                    issuesToMake = Random.Range(1, maxPerBlock + 1);
+                    issuesToMake = Random.Range(Mathf.Min(maxPerBlock, Mathf.Max(1, totalIssuesLeftToAssign - maxPerBlock * (2 - i))), maxPerBlock + 1);
                 }
                 else
                 {
