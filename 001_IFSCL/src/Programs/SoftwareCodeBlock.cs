@@ -96,7 +96,7 @@ namespace IFSCL.Programs
 
         /// <summary>
         /// Line indexes of method header lines, in ascending order as they are built.
-        /// GenerateXIssues shuffles this same array in place, so after it runs the order is random.
+        /// GenerateXIssues shuffles a copy, so this order is kept.
         /// </summary>
         public int[] methodsLineNumCached = new int[0]; //used for rollups only
 
@@ -593,9 +593,8 @@ namespace IFSCL.Programs
             // randomise lines pos,
             int[] _methodsLineNumCachedMixed = new int[0];
 
-            // This is the same array instance, not a copy, so Shuffle also reorders
-            // methodsLineNumCached.
-            _methodsLineNumCachedMixed = methodsLineNumCached;
+            // This is a copy, so Shuffle leaves methodsLineNumCached in ascending order.
+            _methodsLineNumCachedMixed = (int[])methodsLineNumCached.Clone();
 
             _methodsLineNumCachedMixed.Shuffle();
 
