@@ -27,6 +27,7 @@ namespace IFSCL.Programs
                     // Completing, not just stopping, earlier tweens means an unfinished fade snaps
                     // to its end colour before the new state is set.
                     p.DOKill(true);
+                    p.DOKill(true);
                     if (i >= totalValue || totalValue == 0)
                     {
                         if (direct)
