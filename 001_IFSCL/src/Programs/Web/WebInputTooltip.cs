@@ -155,20 +155,19 @@ namespace IFSCL.Programs.Web
             {
                 foreach (string script_identifier_in_lib in totalWords)
                 {
-                    // Each identifier is split on single spaces; the word at index cutCmd_X must
-                    // equal field k's text, compared case-insensitively through ToUpper.
+                    // Each identifier is split on single spaces; its words 0 to k must equal
+                    // fields 0 to k, compared case-insensitively through ToUpper.
                     string[] myWords = script_identifier_in_lib.Split(' ');
 
                     if (myWords.Length > k)
-                        if (inputContainers[k].inputField.text.ToUpper() == myWords[cutCmd_X].ToUpper())
+                        if (WordsMatchFields(myWords, k))
                         {
-                            Debug.Log("FOUND WORD: " + myWords[cutCmd_X].ToUpper());
-                            // cutCmd_X is shared across all fields and identifiers, so a field is
-                            // compared against the next unmatched word position of whatever
-                            // identifier it meets. With fields "RED","KEY" and identifier "RED
-                            // KEY", field 0 matches word 0, field 1 matches word 1, and cutCmd_X
-                            // reaching 2 equals the word count, so the path is set.
-                            cutCmd_X = cutCmd_X + 1;
+                            Debug.Log("FOUND WORD: " + myWords[k].ToUpper());
+                            // cutCmd_X counts the words of this identifier matched by the fields.
+                            // With fields "RED","KEY" and identifier "RED KEY", field 1 matches
+                            // words 0 and 1, and cutCmd_X reaching 2 equals the word count, so
+                            // the path is set.
+                            cutCmd_X = k + 1;
 
                             // A partial match only stops the scan for this field; the full
                             // identifier is recorded only once every one of its words has been
@@ -214,6 +213,14 @@ namespace IFSCL.Programs.Web
             // isSearching is cleared only when the tween completes, so it stays true until the
             // container has slid back to -13.5.
             globalInputContainer.DOLocalMoveY(-13.5f, 0.2f).OnComplete(() => { isSearching = false; });
+        }
+
+        private bool WordsMatchFields(string[] words, int lastField)
+        {
+            for (int i = 0; i <= lastField; i++)
+                if (inputContainers[i].inputField.text.ToUpper() != words[i].ToUpper())
+                    return false;
+            return true;
         }
 
         public void SetTitleResolved()
