@@ -24,6 +24,7 @@ namespace IFSCL.Programs.Web
 			// it.
 			this.newEvent = _delegate;
 			this.ShowFromCall();
+			this.canvasGroup.DOKill();
 			this.canvasGroup.alpha = 1f;
 			this.mask.DOKill();
 			this.mask.fillAmount = 0f;
