@@ -88,7 +88,7 @@ namespace IFSCL.Programs
 
                     // Eases toward the target each frame. For example, a span of 200 and a value
                     // of 0.37 give an anchor of 74 above the minimum and the text "0074".
-                    currentHeight_nmz = Mathf.Floor(Mathf.Lerp(currentHeight_nmz, lookHeight_nmz, Time.deltaTime * moveDampening) * 100F) / 100;
+                    currentHeight_nmz = (lookHeight_nmz > currentHeight_nmz ? Mathf.Ceil(Mathf.Lerp(currentHeight_nmz, lookHeight_nmz, Time.deltaTime * moveDampening) * 100F) : Mathf.Floor(Mathf.Lerp(currentHeight_nmz, lookHeight_nmz, Time.deltaTime * moveDampening) * 100F)) / 100;
                     targetHeight_asAnchor = blockHeightTotal * currentHeight_nmz + blockHeightMinY;
 
                     heightValueTXT.text = string.Format("{0:0000}", blockHeightTotal * currentHeight_nmz);
@@ -103,7 +103,7 @@ namespace IFSCL.Programs
                     //Extends time
                     shouldDisplay = true;
 
-                    currentZoomCam_nmz = Mathf.Floor(Mathf.Lerp(currentZoomCam_nmz, zoomCam_nmz, Time.deltaTime * moveDampening) * 100F) / 100;
+                    currentZoomCam_nmz = (zoomCam_nmz > currentZoomCam_nmz ? Mathf.Ceil(Mathf.Lerp(currentZoomCam_nmz, zoomCam_nmz, Time.deltaTime * moveDampening) * 100F) : Mathf.Floor(Mathf.Lerp(currentZoomCam_nmz, zoomCam_nmz, Time.deltaTime * moveDampening) * 100F)) / 100;
                     targetZoom_asAnchor = blockZoomWidthTotal * currentZoomCam_nmz + blockZoomWidthMin;
 
                     zoomValueTXT.text = string.Format("{0:0000}", blockZoomWidthTotal * currentZoomCam_nmz);
