@@ -137,7 +137,7 @@ namespace IFSCL
             else
             {
                 vignette
-                    .DOFade(pulseAlphas[_a], alphaTransitionSpeed)
+                    .DOFade(pulseAlphas[Mathf.Min(_a, pulseAlphas.Length - 1)], alphaTransitionSpeed)
                     .SetUpdate(true);
             }
         }
