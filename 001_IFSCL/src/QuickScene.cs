@@ -125,14 +125,18 @@ namespace IFSCL
         #region Init
 
         /// <summary>
-        /// CompleteInit reads RealPlayerParametersV2.instance without a null check, so it expects
-        /// that instance to exist.
+        /// The camera brain, whose initialisation takes its fps camera from the player, and the
+        /// player's controller are set up only when RealPlayerParametersV2.instance exists, so it
+        /// also runs in scenes without player parameters.
         /// </summary>
         internal static void CompleteInit()
         {
-            RealWorld.CameraBrain.instance.Initialisation();
-            if (RealWorld.RealPlayerParametersV2.instance.latestKnownControllerType == ControllerType.tps)
-                RealWorld.RealPlayerParametersV2.instance.tpsCharacter.enabled = true;
+            if (RealWorld.RealPlayerParametersV2.instance != null)
+            {
+                RealWorld.CameraBrain.instance.Initialisation();
+                if (RealWorld.RealPlayerParametersV2.instance.latestKnownControllerType == ControllerType.tps)
+                    RealWorld.RealPlayerParametersV2.instance.tpsCharacter.enabled = true;
+            }
             RadialMenuV2.instance.Init();
             RadialMenuV2.DisableButton(RadialButton.geniusHelp);
             RadialMenuV2.DisableButton(RadialButton.commandsList);
