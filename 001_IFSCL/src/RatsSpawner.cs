@@ -7,7 +7,7 @@ namespace IFSCL
 public class RatsSpawner : MonoBehaviour
 {
     /// <summary>
-    /// Filled in Awake, reduced per spawner on disable and cleared on restart. UpdateAll reaches
+    /// Filled in Awake and on enable, reduced per spawner on disable and cleared on restart. UpdateAll reaches
     /// only spawners listed here.
     /// </summary>
     private static readonly List<RatsSpawner> liste = new List<RatsSpawner>();
@@ -34,6 +34,10 @@ public class RatsSpawner : MonoBehaviour
 
     void OnEnable()
     {
+        if(!liste.Contains(this))
+        {
+            liste.Add(this);
+        }
         // Story constants may not be loaded yet when this is enabled. The spawner then waits for
         // UpdateAll.
         if(StoryConstantList.listeLoaded)
