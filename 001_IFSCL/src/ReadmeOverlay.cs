@@ -65,6 +65,8 @@ namespace IFSCL
         public ReadmeShortcutButton[] shortcutButtons;
         public GameObject shortcutButtonsContainer;
 
+		private AsyncOperationHandle<Sprite> contentPictoHandle;
+
 		public void FixScroll() {
 			// Nothing to do when the view already sits at the stored position. Otherwise the
 			// listener added by SizeUp/SizeDown is removed, so this runs once per resize instead
@@ -149,6 +151,11 @@ namespace IFSCL
 		private void Start()
 		{
 			titleTXT.text = MSG.GetWord("geniusHelp").ToUpper();
+		}
+
+		private void OnDestroy()
+		{
+			if (contentPictoHandle.IsValid()) Addressables.Release(contentPictoHandle);
 		}
 
 		public void OnGameSceneLoad() {
@@ -282,13 +289,15 @@ namespace IFSCL
 
                 AsyncOperationHandle<Sprite> handle = Addressables.LoadAssetAsync<Sprite>(path);
                 // The load completes later, so if another category is selected first, the sprite
-                // still lands in slot 0 for the old topic. The handle is released only on success.
+                // still lands in slot 0 for the old topic. On success the handle is kept until the
+                // next picture replaces it.
                 handle.Completed += (AsyncOperationHandle<Sprite> operation) => {
                     if (operation.Status == AsyncOperationStatus.Succeeded) {
                         DebugLogList.LogAudio("Asset for " + path + " has been loaded");
                         contentPicto[0].GetComponent<Image>().sprite = operation.Result;
 
-                        Addressables.Release(handle);
+                        if (contentPictoHandle.IsValid()) Addressables.Release(contentPictoHandle);
+                        contentPictoHandle = handle;
                     }
                     else {
                         Debug.LogError("Asset for " + path + " failed to load.");
