@@ -191,7 +191,7 @@ namespace IFSCL
         {
             base.Raz();
             this.comptereboursseconde = 90f;
-            this.comptereboursminute = 90f;
+            this.comptereboursminute = 10f;
         }
         public override void EndCountdown()
         {
