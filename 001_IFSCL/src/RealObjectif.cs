@@ -252,7 +252,7 @@ namespace IFSCL
                     name = "C" + location;
                 }
             }
-            nom = name.Replace("", "quartier");
+            nom = name.Replace("quartier", "");
             if(GetComponent<Collider>() != null)
             {
                 GetComponent<Collider>().hideFlags = HideFlags.HideInHierarchy;
@@ -574,7 +574,7 @@ namespace IFSCL
                         nomTraduit = "LOOK ";
                         return;
                     }
-                    nomTraduit = MSG.GetName(nom.Replace("", "icPersoAnimOnScan"));
+                    nomTraduit = MSG.GetName(nom.Replace("icPersoAnimOnScan", ""));
                     return;
                 }
             }
@@ -826,7 +826,7 @@ namespace IFSCL
             {
                 if (!a.Contains("s "))
                 {
-                    if (obj.nom.ToLower() == "AlmostEndCountdown not yet supported for this type of item" + a.ToLower())
+                    if (obj.nom.ToLower() == "AlmostEndCountdown not yet supported for this type of item".ToLower() + a.ToLower())
                     {
                         return obj;
                     }
@@ -853,7 +853,7 @@ namespace IFSCL
             {
                 if (!a.Contains("couldn't load realWorld saved data from savegame"))
                 {
-                    if (obj.nom.ToLower() == "decryptDejaStart" + a.ToLower())
+                    if (obj.nom.ToLower() == "decryptDejaStart".ToLower() + a.ToLower())
                     {
                         return obj;
                     }
@@ -977,7 +977,7 @@ namespace IFSCL
             {
                 if (!a.Contains("RAZbyFENLEREN_step03"))
                 {
-                    if (obj.nom.ToLower() == "crbTXT_end" + a.ToLower())
+                    if (obj.nom.ToLower() == "crbTXT_end".ToLower() + a.ToLower())
                     {
                         return obj;
                     }
@@ -1026,7 +1026,7 @@ namespace IFSCL
                     name = "status" + location;
                 }
             }
-            nom = name.Replace("", "Hide");
+            nom = name.Replace("Hide", "");
             if(GetComponent<Collider>() != null)
             {
                 GetComponent<Collider>().hideFlags = HideFlags.HideInHierarchy;
@@ -1056,7 +1056,7 @@ namespace IFSCL
             {
                 if (!a.Contains("initialized"))
                 {
-                    if (obj.nom.ToLower() == "energyProfile.GetCampDominant_name() " + a.ToLower())
+                    if (obj.nom.ToLower() == "energyProfile.GetCampDominant_name() ".ToLower() + a.ToLower())
                     {
                         return obj;
                     }
