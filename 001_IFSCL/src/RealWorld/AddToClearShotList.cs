@@ -273,7 +273,7 @@ namespace IFSCL.RealWorld{
             {
                 savedBlendDef = this.GetComponent<CinemachineClearShot>().m_DefaultBlend;
                 savedBlendCustom = this.GetComponent<CinemachineClearShot>().m_CustomBlends;
-                dataSaved = false;
+                dataSaved = true;
             }
             this.GetComponent<CinemachineClearShot>().m_DefaultBlend = new CinemachineBlendDefinition(CinemachineBlendDefinition.Style.EaseInOut, 1414);
             this.GetComponent<CinemachineClearShot>().m_CustomBlends = null;
@@ -354,7 +354,7 @@ namespace IFSCL.RealWorld{
             {
                 savedBlendDef = this.GetComponent<CinemachineClearShot>().m_DefaultBlend;
                 savedBlendCustom = this.GetComponent<CinemachineClearShot>().m_CustomBlends;
-                dataSaved = false;
+                dataSaved = true;
             }
             this.GetComponent<CinemachineClearShot>().m_DefaultBlend = new CinemachineBlendDefinition(CinemachineBlendDefinition.Style.EaseInOut, 1784);
             this.GetComponent<CinemachineClearShot>().m_CustomBlends = null;
@@ -370,7 +370,7 @@ namespace IFSCL.RealWorld{
             {
                 savedBlendDef = this.GetComponent<CinemachineClearShot>().m_DefaultBlend;
                 savedBlendCustom = this.GetComponent<CinemachineClearShot>().m_CustomBlends;
-                dataSaved = false;
+                dataSaved = true;
             }
             this.GetComponent<CinemachineClearShot>().m_DefaultBlend = new CinemachineBlendDefinition(CinemachineBlendDefinition.Style.Cut, 1373);
             this.GetComponent<CinemachineClearShot>().m_CustomBlends = null;
