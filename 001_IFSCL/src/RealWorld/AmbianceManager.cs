@@ -269,6 +269,11 @@ namespace IFSCL.RealWorld
                 }
             }
 
+            // The sky and weather must be stored before SetDirectionalLight,
+            // UpdateALL_LocationsAmbiances and GetPPP run, because they read these fields.
+            currentSky = sky;
+            currentWeather = _weather;
+
             // RedStorm overrides the sky type: every time of day gets the red light and red
             // skybox.
             if (_weather == WeatherType.RedStorm)
@@ -381,13 +386,8 @@ namespace IFSCL.RealWorld
                         break;
                 }
             }
-            // The angle is updated before currentSky and currentWeather change, but it reads only
-            // latestDLight, which SetDirectionalLight has already set.
+            // The angle reads only latestDLight, which SetDirectionalLight has already set.
             UpdateLightAngle();
-            // The sky and weather must be stored before UpdateALL_LocationsAmbiances and GetPPP
-            // run, because both read these fields.
-            currentSky = sky;
-            currentWeather = _weather;
 
             // If there is no CameraBrain instance yet, it is looked up by name; this requires an
             // object named "CameraBrain" in the scene.
@@ -558,6 +558,7 @@ namespace IFSCL.RealWorld
                         case WeatherType.RedStorm:
                             eclairs.gameObject.SetActive(false);
                             rainSound.SetActive(false);
+                            rainSound_INT.SetActive(false);
 
                             classicWind.SetActive(true);
 
