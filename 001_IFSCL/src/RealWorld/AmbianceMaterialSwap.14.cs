@@ -438,7 +438,7 @@ namespace IFSCL.RealWorld {
 					case SkyType.RedSky:
 						ApplyColors(material, duskColor, dayShadowColor);
 						break;
-					case SkyType.MoonLight or SkyType.Dawn:
+					case SkyType.Night or SkyType.MoonLight or SkyType.Dawn:
 						ApplyColors(material, nightColor, nightShadowColor);
 						break;
 					default:
