@@ -120,12 +120,12 @@ namespace IFSCL.RealWorld
                         if (nightTexture)
                         {
                             // When only the emission map is swapped, the main texture and matType
-                            // are ignored. The storm and clear-night branches use "_EmissionMap"
-                            // and "_EmissiveColorMap" as the property name, so the shader's
-                            // property name decides which one takes effect.
+                            // are ignored. The storm, night and day branches all use
+                            // "_EmissiveColorMap" as the property name, so every swap writes the
+                            // same shader property.
                             if (changeOnlyEmissionMap)
                             {
-                                meshRenderer.sharedMaterial.SetTexture("_EmissionMap", nightTexture);
+                                meshRenderer.sharedMaterial.SetTexture("_EmissiveColorMap", nightTexture);
                             }
                             else
                             {
