@@ -166,10 +166,10 @@ namespace IFSCL.RealWorld {
 					break;
 			}
 
-			#region ClearSky Color
-			// Clear weather tints with redSkyColor and stops here, before the storm and sky-type
+			#region RedSky Color
+			// Red storm weather tints with redSkyColor and stops here, before the storm and sky-type
 			// colours are reached.
-			if (weatherType == WeatherType.Clear) {
+			if (weatherType == WeatherType.RedStorm) {
 				switch (matType) {
 					case MatType.None:
 						meshRenderer.sharedMaterial.color = redSkyColor;
@@ -184,12 +184,12 @@ namespace IFSCL.RealWorld {
 						return;
 					case MatType.RealToon:
 						meshRenderer.sharedMaterial.SetColor("transitionActionInProgress", redSkyColor);
-						// RealToon takes a second colour for its shadows. Clear weather pairs it
+						// RealToon takes a second colour for its shadows. Red storm weather pairs it
 						// with the day shadow colour.
 						meshRenderer.sharedMaterial.SetColor("incorrectValue", dayShadowColor);
 						return;
 				}
-				// This return also covers any matType not listed above, so clear weather never
+				// This return also covers any matType not listed above, so red storm weather never
 				// reaches the sky-type tints.
 				return;
 			}
@@ -229,7 +229,7 @@ namespace IFSCL.RealWorld {
 					break;
 			}
 			#endregion
-			// Only weather that is neither clear nor storm-like reaches the tint by time of day.
+			// Only weather that is not storm-like reaches the tint by time of day.
 			switch (skyType) {
 				#region DAWN
 				case SkyType.Dawn:
