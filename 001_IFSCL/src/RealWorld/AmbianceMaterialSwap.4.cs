@@ -219,7 +219,8 @@ namespace IFSCL.RealWorld
                                 break;
                         }
                         break;
-                    // MoonLight and Dawn share the night colours here.
+                    // Night, MoonLight and Dawn share the night colours here.
+                    case SkyType.Night:
                     case SkyType.MoonLight:
                     case SkyType.Dawn:
                         switch (matType)
