@@ -164,7 +164,7 @@ namespace IFSCL.RealWorld
             }
 
             // Swap Colors
-            if (weatherType == WeatherType.Snow)
+            if (weatherType == WeatherType.RedStorm)
             {
                 switch (matType)
                 {
@@ -186,7 +186,7 @@ namespace IFSCL.RealWorld
                 return;
             }
 
-            if (weatherType is WeatherType.Clear or WeatherType.StormLightning or WeatherType.SameAsPrevious)
+            if (weatherType is WeatherType.Rain or WeatherType.StormLightning or WeatherType.SameAsPrevious)
             {
                 switch (matType)
                 {
@@ -303,7 +303,7 @@ namespace IFSCL.RealWorld
             // Swap textures
             switch (weatherType)
             {
-                case WeatherType.Clear:
+                case WeatherType.RedStorm:
                 case WeatherType.StormNoLightning:
                 case WeatherType.Rain:
                 {
@@ -687,7 +687,7 @@ namespace IFSCL.RealWorld
             // Swap Colors
             switch (weatherType)
             {
-                case WeatherType.Clear:
+                case WeatherType.RedStorm:
                 switch (matType)
                 {
                     case MatType.None:
