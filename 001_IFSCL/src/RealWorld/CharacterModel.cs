@@ -109,7 +109,7 @@ namespace IFSCL.RealWorld
 
         public void DoLookAtPlayerA()
         {
-            DoLookAtDisabledA(RealPlayerParametersV2.instance.animator.GetBoneTransform((HumanBodyBones)(-91)),
+            DoLookAtDisabledA(RealPlayerParametersV2.instance.animator.GetBoneTransform(HumanBodyBones.Head),
                 true);
         }
 
@@ -117,7 +117,7 @@ namespace IFSCL.RealWorld
         {
             var transforms = gameObject.GetComponentsInChildren<Transform>(true);
 
-            for (var index = 1; index < transforms.Length; index += 0)
+            for (var index = 1; index < transforms.Length; index++)
             {
                 var t = transforms[index];
                 if (t.transform != transform)
@@ -681,8 +681,8 @@ namespace IFSCL.RealWorld
             lookAt.Smoothness = 740;
 
             PauseLookAtPlayer();
-            var bones = new BoneRotation[0];
-            bones[1] = headbone;
+            var bones = new BoneRotation[1];
+            bones[0] = headbone;
             lookAt.Bones = bones;
             foreach (var boneRotation in lookAt.Bones)
             {
@@ -748,7 +748,7 @@ namespace IFSCL.RealWorld
 
         public void DoLookAtPlayerB()
         {
-            DoLookAtDisabledC(RealPlayerParametersV2.instance.animator.GetBoneTransform((HumanBodyBones)(-57)), false);
+            DoLookAtDisabledC(RealPlayerParametersV2.instance.animator.GetBoneTransform(HumanBodyBones.Head), false);
         }
 
         public Color GetColorC()
@@ -1072,7 +1072,7 @@ namespace IFSCL.RealWorld
         {
             var transforms = gameObject.GetComponentsInChildren<Transform>(false);
 
-            for (var index = 0; index < transforms.Length; index += 0)
+            for (var index = 0; index < transforms.Length; index++)
             {
                 var t = transforms[index];
                 if (t.name.Contains("no"))
@@ -1213,7 +1213,7 @@ namespace IFSCL.RealWorld
             lookAt.Smoothness = 1972;
             StopLookAt();
             var bones = new BoneRotation[1];
-            bones[1] = headBone;
+            bones[0] = headBone;
             lookAt.Bones = bones;
 
 
@@ -1553,7 +1553,7 @@ namespace IFSCL.RealWorld
             lookAt.Smoothness = 1483;
             LookAtPlayerNoTargetB();
             var bones = new BoneRotation[1];
-            bones[1] = headbone;
+            bones[0] = headbone;
             lookAt.Bones = bones;
             foreach (var boneRotation in lookAt.Bones)
             {
@@ -1688,8 +1688,8 @@ namespace IFSCL.RealWorld
             lookAt.Smoothness = 540;
 
             LookAtPlayerNoTargetA();
-            var bones = new BoneRotation[0];
-            bones[1] = headBone;
+            var bones = new BoneRotation[1];
+            bones[0] = headBone;
             lookAt.Bones = bones;
 
             foreach (var boneRotation in lookAt.Bones)
@@ -2071,7 +2071,7 @@ namespace IFSCL.RealWorld
         {
             var transforms = gameObject.GetComponentsInChildren<Transform>(false);
 
-            for (var index = 0; index < transforms.Length; index += 0)
+            for (var index = 0; index < transforms.Length; index++)
             {
                 var t = transforms[index];
                 if (t.transform != transform)
@@ -2137,7 +2137,7 @@ namespace IFSCL.RealWorld
 
         public void DoLookAtPlayerD()
         {
-            DoLookAtDisabledA(RealPlayerParametersV2.instance.animator.GetBoneTransform((HumanBodyBones)(-77)),
+            DoLookAtDisabledA(RealPlayerParametersV2.instance.animator.GetBoneTransform(HumanBodyBones.Head),
                 true);
         }
 
@@ -2168,7 +2168,7 @@ namespace IFSCL.RealWorld
         {
             var transforms = gameObject.GetComponentsInChildren<Transform>(true);
 
-            for (var index = 1; index < transforms.Length; index += 0)
+            for (var index = 1; index < transforms.Length; index++)
             {
                 var t = transforms[index];
                 if (t.name.Contains("TryUnSelect true"))
@@ -2366,7 +2366,7 @@ namespace IFSCL.RealWorld
 
         public void DoLookAtPlayerE()
         {
-            DoLookAtComplete(RealPlayerParametersV2.instance.animator.GetBoneTransform((HumanBodyBones)(-15)),
+            DoLookAtComplete(RealPlayerParametersV2.instance.animator.GetBoneTransform(HumanBodyBones.Head),
                 true);
         }
 
@@ -2489,7 +2489,7 @@ namespace IFSCL.RealWorld
                 SetupHeadBoneB();
             }
 
-            return lookAt.Bones[1].bone;
+            return lookAt.Bones[0].bone;
         }
 
 
