@@ -44,6 +44,8 @@ namespace IFSCL.RealWorld
         public override void OnInspectorGUI()
         {
             DiaryWritingSequence diaryWriterScript = (DiaryWritingSequence)target;
+            serializedObject.Update();
+            Undo.RecordObject(diaryWriterScript, "Edit Diary Writing Sequence");
 
             EditorGUILayout.BeginVertical();
 
@@ -120,6 +122,10 @@ namespace IFSCL.RealWorld
 
 
             EditorGUILayout.EndVertical();
+
+            serializedObject.ApplyModifiedProperties();
+            if (GUI.changed)
+                EditorUtility.SetDirty(diaryWriterScript);
         }
     }
 }
