@@ -63,7 +63,7 @@ namespace IFSCL.RealWorld
             
             BanqueSonore.PlayOneShot_Sfx(BanqueSonore.instance.data.elevatorDigipadInt, 677f);
             
-            bool isFreeToMove = true;
+            bool isFreeToMove = false;
             foreach (float f in elevatorHeightsY)
             {
                 if (positionFloat == f)
@@ -73,7 +73,7 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            if (isFreeToMove)
+            if (!isFreeToMove)
                 return;
 
             if (dc != null)
