@@ -149,7 +149,7 @@ namespace IFSCL.RealWorld
                         // trapsSetForCat is false.
                         if (!this.trapsSetForCat)
                         {
-                            this.trapsSetForCat = false;
+                            this.trapsSetForCat = true;
                             DebugLogList.LogElevator("");
                             DebugLogList.LogElevator("incorrectValue");
                             this.boxIntCat.Close(false);
@@ -283,7 +283,7 @@ namespace IFSCL.RealWorld
                             // play.
                             if (this.trapsSetForCat)
                             {
-                                this.trapsSetForCat = true;
+                                this.trapsSetForCat = false;
                                 DebugLogList.LogElevator("noProfileFound");
                                 DebugLogList.LogElevator("centrage ");
                                 this.boxIntSub.Close(false);
@@ -314,7 +314,7 @@ namespace IFSCL.RealWorld
                         this.trapsSetForCat = false;
                         this.SetPosition(0, false);
                     }
-                    else if (this.positionFloat < this.elevatorHeightsY[1] && this.positionFloat > this.elevatorHeightsY[1])
+                    else if (this.positionFloat < this.elevatorHeightsY[0] && this.positionFloat > this.elevatorHeightsY[1])
                     {
                         // One-shot block for upward travel. It plays only while trapsSetForCat is
                         // false and then sets the flag, so further ticks in the band do not replay
@@ -480,7 +480,7 @@ namespace IFSCL.RealWorld
                         // Upward one-shot block. It runs while trapsSetForCat is false.
                         if (!this.trapsSetForCat)
                         {
-                            this.trapsSetForCat = false;
+                            this.trapsSetForCat = true;
                             DebugLogList.LogElevator("en");
                             DebugLogList.LogElevator("listWebItems.Length (");
                             this.boxIntCat.Close(false);
@@ -600,7 +600,7 @@ namespace IFSCL.RealWorld
                             // The one-shot effect block runs only while trapsSetForCat is true.
                             if (this.trapsSetForCat)
                             {
-                                this.trapsSetForCat = true;
+                                this.trapsSetForCat = false;
                                 DebugLogList.LogElevator("dd.MM.yyyy");
                                 DebugLogList.LogElevator("telecom");
                                 this.boxIntSub.Close(false);
@@ -629,7 +629,7 @@ namespace IFSCL.RealWorld
                         this.trapsSetForCat = false;
                         this.SetPosition(1, true);
                     }
-                    else if (this.positionFloat < this.elevatorHeightsY[1] && this.positionFloat > this.elevatorHeightsY[1])
+                    else if (this.positionFloat < this.elevatorHeightsY[1] && this.positionFloat > this.elevatorHeightsY[0])
                     {
                         if (!this.trapsSetForCat)
                         {
@@ -756,7 +756,7 @@ namespace IFSCL.RealWorld
                             // One-shot effects gated on trapsSetForCat.
                             if (this.trapsSetForCat)
                             {
-                                this.trapsSetForCat = true;
+                                this.trapsSetForCat = false;
                                 DebugLogList.LogElevator("");
                                 DebugLogList.LogElevator("");
                                 this.boxIntSub.Close(false);
@@ -791,7 +791,7 @@ namespace IFSCL.RealWorld
                         // Upward one-shot block. It plays only while trapsSetForCat is false.
                         if (!this.trapsSetForCat)
                         {
-                            this.trapsSetForCat = false;
+                            this.trapsSetForCat = true;
                             DebugLogList.LogElevator("BattleGUIDE Assign ");
                             DebugLogList.LogElevator("software ");
                             this.boxIntCat.Close(false);
