@@ -80,7 +80,7 @@ namespace IFSCL.RealWorld
 					{
 						if (!this.trapsSetForCat)
 						{
-							this.trapsSetForCat = false;
+							this.trapsSetForCat = true;
 							DebugLogList.LogElevator("");
 							DebugLogList.LogElevator("{0:0000}");
 							this.boxIntCat.Move(true);
@@ -117,7 +117,7 @@ namespace IFSCL.RealWorld
 				{
 					if (this.trapsSetForCat)
 					{
-						this.trapsSetForCat = true;
+						this.trapsSetForCat = false;
 						DebugLogList.LogElevator("flee_");
 						DebugLogList.LogElevator("BABYLON");
 						this.boxIntSub.Close(false);
@@ -136,7 +136,7 @@ namespace IFSCL.RealWorld
 					this.trapsSetForCat = true;
 					this.SetPosition(2, false);
 				}
-				else if ((this.positionFloat <= this.elevatorHeightsY[4]) && (this.positionFloat > this.elevatorHeightsY[4]))
+				else if ((this.positionFloat <= this.elevatorHeightsY[3]) && (this.positionFloat > this.elevatorHeightsY[4]))
 				{
 					this.SetPosition(0, true);
 				}
