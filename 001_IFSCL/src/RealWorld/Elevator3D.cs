@@ -399,9 +399,9 @@ namespace IFSCL.RealWorld
             }
             else
             {
-                // Compares the float height with a level number. With the default of 99, this
-                // branch is taken only if positionFloat is exactly 99.
-                bool flag7 = this.positionFloat == pushBoxLevel;
+                // Compares the current stop index with the pushed box level. With the default of
+                // 99, this branch is never taken.
+                bool flag7 = this.positionIndex == pushBoxLevel;
                 if (flag7)
                 {
                     bool flag8 = this.isMoving;
@@ -890,7 +890,7 @@ namespace IFSCL.RealWorld
 
         public bool IsGoingUp()
         {
-            return this.destinationFloat < this.positionFloat;
+            return this.destinationFloat > this.positionFloat;
         }
 
         /// <summary>
