@@ -54,13 +54,14 @@ namespace IFSCL.RealWorld
 
                                         // The player case keeps this component alive but disabled,
                                         // leaving Unspawn_RepositionBack and the destroy callback
-                                        // usable; otherwise the marker is destroyed.
+                                        // usable; otherwise the marker is destroyed once no spawner
+                                        // wait is still pending.
                                         if (targetPlayer)
                                         {
                                             enabled = false;
                                         }
 
-                                        else Destroy(gameObject);
+                                        else if (targetCharaSpawner == null || targetCharaSpawner.spawned) Destroy(gameObject);
                                     }
                                 }
 
@@ -158,7 +159,7 @@ namespace IFSCL.RealWorld
             objectToSpawn.transform.SetParent(handlingBone, true);
             objectToSpawn.transform.localPosition = Vector3.zero;
             objectToSpawn.transform.localRotation = Quaternion.identity;
-            if (alignRenderLayer)
+            if (alignRenderLayer && handlingBone != null)
             {
                 foreach (Transform t in objectToSpawn.GetComponentsInChildren<Transform>(true)) //align render layer
                 {
