@@ -52,7 +52,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         protected override bool ShouldAllowRtCam()
         {
-            if(lgSwap3D.gameObject != null && lgSwap3D.gameObject.activeSelf) return true;
+            if(lgSwap3D != null && lgSwap3D.gameObject.activeSelf) return true;
             return base.ShouldAllowRtCam();
         }
     }
