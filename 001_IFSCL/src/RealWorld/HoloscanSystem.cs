@@ -141,6 +141,10 @@ namespace IFSCL.RealWorld
 
         private void ShowSpawn()
         {
+            if (spawnObj == null)
+            {
+                return;
+            }
             // Start from zero scale so the model grows to full size over 0.5 s of unscaled time.
             spawnObj.transform.localScale = Vector3.zero;
             spawnObj.transform.DOScale(1f, 0.5f).SetUpdate(true);
