@@ -34,7 +34,7 @@ namespace IFSCL.RealWorld.Holosocle
 		{
 			if (panel.lecteurChip.HasCurrentItem())
 			{
-				if (panel.uiCanvas.IsLockOk(a))
+				if (panel.uiCanvas.gauges[a].locked)
 				{
 					// Relocking an already locked gauge shows a bubble but still calls LockCRD,
 					// which returns early because the gauge is frozen.
