@@ -49,8 +49,9 @@ namespace IFSCL.RealWorld
         {
             if (GetComponent<Collider>())
             {
-                // Only tpsClick makes the collider a trigger; other types leave it solid.
-                GetComponent<Collider>().isTrigger = triggerType == TriggerType.tpsClick;
+                // Zone types make the collider a trigger; click types leave it solid.
+                GetComponent<Collider>().isTrigger = triggerType != TriggerType.fpsClick &&
+                                                     triggerType != TriggerType.tpsClick;
             }
 
 
