@@ -182,7 +182,7 @@ namespace IFSCL.RealWorld.Inventory
             }
 
             // Clears the loaded list before the integrity pass, which then runs without a
-            // callback.
+            // callback and treats the null list as empty.
             liste = null;
 
             OnListReady(null);
@@ -299,7 +299,7 @@ namespace IFSCL.RealWorld.Inventory
 
             List<string> UUIDList = new List<string>();
 
-            foreach (InventoryItem indexInventoryItem in liste)
+            foreach (InventoryItem indexInventoryItem in liste ?? new InventoryItem[0])
             {
                 if (indexInventoryItem.UUID != "")
                 {
