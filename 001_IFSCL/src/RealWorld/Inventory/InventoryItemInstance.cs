@@ -226,7 +226,7 @@ namespace IFSCL.RealWorld.Inventory
 
         public bool isUnderRevision()
         {
-            return isUnStructured() && GetSoftwareCode().codingStatus == CodingStatus.underRevision;
+            return item != null && isUnStructured() && GetSoftwareCode().codingStatus == CodingStatus.underRevision;
         }
 
         public bool CanBeCoded()
@@ -329,7 +329,7 @@ namespace IFSCL.RealWorld.Inventory
         }
         public bool isCoded()
         {
-            return isUnStructured() && GetSoftwareCode().codingStatus == CodingStatus.needsRevision;
+            return item != null && isUnStructured() && GetSoftwareCode().codingStatus == CodingStatus.needsRevision;
         }
 
         public bool isBook()
