@@ -417,7 +417,7 @@ namespace IFSCL.RealWorld.Inventory
             foreach (string item in data.itms)
             {
                 // Empty entries are skipped; they hold no item.
-                if (item != "")
+                if (item != "" && InventoryItem.GetByUUID(item) != null)
                 {
                     DebugLogList.LogInventory("LOAD ITEM of UUID " + item);
                     // Adds only if missing, so a UUID listed twice still yields one instance.
@@ -426,14 +426,14 @@ namespace IFSCL.RealWorld.Inventory
                         AddItem(InventoryItem.GetByUUID(item), SwapID.A);
                     }
 
-                    // If the UUID does not resolve to an item, AddItem skips it and this lookup
-                    // gives null, so the assignment throws.
+                    // UUIDs that do not resolve to an item are skipped above, so this lookup finds
+                    // the instance.
                     GetPossessedInstance(InventoryItem.GetByUUID(item), SwapID.A).isStudied = data.itmsStud.Contains(item);
                 }
             }
             foreach (string item in data.itms_B)
             {
-                if (item != "")
+                if (item != "" && InventoryItem.GetByUUID(item) != null)
                 {
                     DebugLogList.LogInventory("LOAD ITEM of UUID " + item);
                     if (GetPossessedInstance(InventoryItem.GetByUUID(item), SwapID.B) == null)
