@@ -82,11 +82,11 @@ namespace IFSCL.RealWorld.Inventory
         }
 
         /// <summary>
-        /// Frees the loaded asset; spawned copies are not destroyed with it.
+        /// Frees the loaded asset, except after a self-destroying spawn whose copies still use it; spawned copies are not destroyed with it.
         /// </summary>
         public void OnDestroy()
         {
-            if(handle.IsValid())
+            if(handle.IsValid() && !(andDestroy && totalSpawned > 0))
                 Addressables.Release(handle);
         }
     }
