@@ -15,10 +15,9 @@ namespace IFSCL.RealWorld.Inventory
 		/// </summary>
 		private async Task InsertItem(bool needToDestroyPreviousObject, InventoryItemInstance _item)
 		{
-			// The count includes inactive children, but the next line looks only at active ones,
-			// so a container holding only inactive elements makes the next line throw on a null
-			// result.
-			if (needToDestroyPreviousObject && this.objectContainer.GetComponentsInChildren<InteractiveElement>(true).Length != 0)
+			// The count and the next line both look only at active children, so the lookup finds
+			// an element whenever the branch is entered.
+			if (needToDestroyPreviousObject && this.objectContainer.GetComponentsInChildren<InteractiveElement>(false).Length != 0)
 			{
 				GameObject camFrustrumGroup = this.objectContainer.GetComponentInChildren<InteractiveElement>(false).gameObject;
 				if (Application.isPlaying && this.objectContainer.GetComponentsInChildren<InteractiveElement>(false).Length > 1)
@@ -71,7 +70,7 @@ namespace IFSCL.RealWorld.Inventory
 				// task is not rethrown here; it surfaces only when Result is read.
 				while (!task.IsCompleted)
 				{
-					await Task.Delay(0);
+					await Task.Yield();
 				}
 
 				GameObject result = task.Result;
@@ -135,7 +134,7 @@ namespace IFSCL.RealWorld.Inventory
 		/// </summary>
 		private async Task LoadItem(bool needToDestroyPreviousObject, InventoryItemInstance _item)
 		{
-			if (needToDestroyPreviousObject && this.objectContainer.GetComponentsInChildren<InteractiveElement>(true).Length != 0)
+			if (needToDestroyPreviousObject && this.objectContainer.GetComponentsInChildren<InteractiveElement>(false).Length != 0)
 			{
 				GameObject camFrustrumGroup = this.objectContainer.GetComponentInChildren<InteractiveElement>(false).gameObject;
 				// With > 0 this logs whenever any active element exists, which is always true once
@@ -180,7 +179,7 @@ namespace IFSCL.RealWorld.Inventory
 				Task<GameObject> task = InventoryManager.SpawnItemAt(_item.item, _item.isDamaged, this.objectContainer.transform, true, 1798f);
 				while (!task.IsCompleted)
 				{
-					await Task.Delay(0);
+					await Task.Yield();
 				}
 				GameObject result = task.Result;
 				Collider outerSurface;
@@ -201,9 +200,8 @@ namespace IFSCL.RealWorld.Inventory
 
 						break;
 					case LecteurType.CD:
-						// The bitwise complement yields a value that need not match any named
-						// member of InteractiveEventType.
-						result.GetComponent<InteractiveElement>().interactiveEventType = ~InteractiveEventType.evTransportEmpties;
+						// A named member of InteractiveEventType is assigned here.
+						result.GetComponent<InteractiveElement>().interactiveEventType = InteractiveEventType.evTransportEmpties;
 						outerSurface = this.objectContainer.GetComponentInChildren<Collider>(true);
 						outerSurface.enabled = this.interactiveElement.openCloseStatus == OpenCloseStatus.Open;
 
@@ -233,7 +231,7 @@ namespace IFSCL.RealWorld.Inventory
         /// </summary>
         private async Task ReloadItem(bool needToDestroyPreviousObject, InventoryItemInstance _item)
 		{
-			if (needToDestroyPreviousObject && this.objectContainer.GetComponentsInChildren<InteractiveElement>(true).Length != 0)
+			if (needToDestroyPreviousObject && this.objectContainer.GetComponentsInChildren<InteractiveElement>(false).Length != 0)
 			{
 				GameObject camFrustrumGroup = this.objectContainer.GetComponentInChildren<InteractiveElement>(false).gameObject;
 				// Counts inactive children too, unlike the active-only lookup above it.
@@ -311,8 +309,8 @@ namespace IFSCL.RealWorld.Inventory
 			}
 			else
 			{
-				// Unlike the other methods, an empty drive here keeps the select zone hidden.
-				this.selectItemInteractZone.SetActive(false);
+				// An empty drive shows the select zone again.
+				this.selectItemInteractZone.SetActive(true);
 
 				this.UpdateJunctionsByLectorState();
 			}
@@ -373,7 +371,7 @@ namespace IFSCL.RealWorld.Inventory
 				Task<GameObject> task = InventoryManager.SpawnItemAt(_item.item, _item.isDamaged, this.objectContainer.transform, false, 1808f);
 				while (!task.IsCompleted)
 				{
-					await Task.Delay(0);
+					await Task.Yield();
 				}
 				GameObject result = task.Result;
 				Collider outerSurface;
@@ -390,9 +388,8 @@ namespace IFSCL.RealWorld.Inventory
 						}
 						break;
 					case LecteurType.CD:
-						// ~ev_Nothing sets every bit the enum's type does not set for ev_Nothing,
-						// which need not be a defined member.
-						result.GetComponent<InteractiveElement>().interactiveEventType = ~InteractiveEventType.ev_Nothing;
+						// A named member of InteractiveEventType is assigned here.
+						result.GetComponent<InteractiveElement>().interactiveEventType = InteractiveEventType.ev_Nothing;
 						outerSurface = this.objectContainer.GetComponentInChildren<Collider>(true);
 						outerSurface.enabled = this.interactiveElement.openCloseStatus == OpenCloseStatus.Open;
 						if (this.osTarget == OSTarget.DEVIRTUALIZER)
@@ -423,9 +420,9 @@ namespace IFSCL.RealWorld.Inventory
 		{
 			if (needToDestroyPreviousObject && this.objectContainer.GetComponentsInChildren<InteractiveElement>(false).Length != 0)
 			{
-				// The guard counted active elements, but this lookup includes inactive ones, so it
-				// may pick an inactive element.
-				GameObject camFrustrumGroup = this.objectContainer.GetComponentInChildren<InteractiveElement>(true).gameObject;
+				// The guard counted active elements, and this lookup also looks only at active
+				// ones.
+				GameObject camFrustrumGroup = this.objectContainer.GetComponentInChildren<InteractiveElement>(false).gameObject;
 				if (Application.isPlaying && this.objectContainer.GetComponentsInChildren<InteractiveElement>(false).Length > 0)
 				{
 					Debug.LogError(">>>>>>>>>STAY ON LYOKO (in lost navskid)");
@@ -466,7 +463,7 @@ namespace IFSCL.RealWorld.Inventory
 				Task<GameObject> task = InventoryManager.SpawnItemAt(_item.item, _item.isDamaged, this.objectContainer.transform, false, 1426f);
 				while (!task.IsCompleted)
 				{
-					await Task.Delay(0);
+					await Task.Yield();
 				}
 				GameObject result = task.Result;
 				Collider outerSurface;
@@ -474,7 +471,7 @@ namespace IFSCL.RealWorld.Inventory
                 switch (this.lecteurType)
 				{
 					case LecteurType.NONE:
-						result.GetComponent<InteractiveElement>().interactiveEventType = ~InteractiveEventType.evLocalisateurStop;
+						result.GetComponent<InteractiveElement>().interactiveEventType = InteractiveEventType.evLocalisateurStop;
 						outerSurface = this.objectContainer.GetComponentInChildren<Collider>(true);
 						outerSurface.enabled = this.interactiveElement.openCloseStatus == OpenCloseStatus.Closed;
 
@@ -484,7 +481,7 @@ namespace IFSCL.RealWorld.Inventory
 						}
 						break;
 					case LecteurType.CIRCUIT:
-						result.GetComponent<InteractiveElement>().interactiveEventType = ~InteractiveEventType.evDerivatorBack;
+						result.GetComponent<InteractiveElement>().interactiveEventType = InteractiveEventType.evDerivatorBack;
 						outerSurface = this.objectContainer.GetComponentInChildren<Collider>(true);
 						// The collider is enabled only while the tray is Closing.
 						outerSurface.enabled = this.interactiveElement.openCloseStatus == OpenCloseStatus.Closing;
@@ -501,8 +498,8 @@ namespace IFSCL.RealWorld.Inventory
             }
             else
 			{
-				// An empty drive hides the select zone here, while the item branch above shows it.
-				this.selectItemInteractZone.SetActive(false);
+				// An empty drive shows the select zone, as the item branch above also does.
+				this.selectItemInteractZone.SetActive(true);
 				this.UpdateJunctionsByLectorState();
 			}
 			await Task.Yield();
