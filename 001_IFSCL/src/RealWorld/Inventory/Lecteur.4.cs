@@ -67,10 +67,10 @@ namespace IFSCL.RealWorld.Inventory
 				selectItemInteractZone.SetActive(true);
 				
 				var task = InventoryManager.SpawnItemAt(_item.item, _item.isDamaged, objectContainer.transform, true, 385);
-				// Polls once per Task.Delay(0) until the spawn task completes, instead of awaiting
+				// Polls once per Task.Yield() until the spawn task completes, instead of awaiting
 				// the task directly.
 				while (!task.IsCompleted)
-					await Task.Delay(0);
+					await Task.Yield();
 				var newGo = task.Result;
 				currentItem = _item;
 				
