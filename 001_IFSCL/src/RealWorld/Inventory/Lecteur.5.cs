@@ -93,10 +93,9 @@ public partial class Lecteur : InteractiveElementLink
                     }
                     while (!cuc.IsCompleted)
                     {
-                        // The spawn task is polled by yielding once per pass instead of being
-                        // awaited directly; a delay of zero can finish synchronously, in which
-                        // case the loop simply checks again.
-                        awaiter2 = Task.Delay(0).GetAwaiter();
+                        // The spawn task itself is awaited; if it has already finished, the
+                        // loop simply checks again.
+                        awaiter2 = ((Task)cuc).GetAwaiter();
                         if (!awaiter2.IsCompleted)
                         {
                             num = (ctz = 0);
