@@ -62,8 +62,7 @@ namespace IFSCL.RealWorld.Inventory
         public ChipContentType chipType;
 
         /// <summary>
-        /// Clears the list and runs the duplicate check on null, which throws when foreach reads
-        /// liste.
+        /// Clears the list and runs the duplicate check, which treats a null liste as empty.
         /// </summary>
         public static void ListALL_Editor_NotPlaying()
         {
@@ -123,7 +122,7 @@ namespace IFSCL.RealWorld.Inventory
             Debug.Log("OnListReady");
             List<string> UUIDlist = new List<string>();
 
-            foreach (var t in liste)
+            foreach (var t in liste ?? new ScriptableItem[0])
             {
                 if (t.UUID != "")
                 {
