@@ -443,6 +443,7 @@ namespace IFSCL.RealWorld.Inventory
         {
 
             ie.openCloseStatus = OpenCloseStatus.Open;
+            UpdatePages();
 
         }
 
