@@ -48,7 +48,7 @@ namespace IFSCL.RealWorld.Inventory
                             Debug.Log("no enough pages, increasing maximum capacity");
                             // Two pages per spread: page 7 gives maxPage 4 and an array of 8
                             // slots.
-                            GetComponent<SimpleBook>().maxPage = pageNumber / 2 + 1;
+                            GetComponent<SimpleBook>().maxPage = Math.Max(GetComponent<SimpleBook>().maxPage, pageNumber / 2 + 1);
                             Array.Resize(ref pages, pageNumber + 1);
                         }
                         // A later object with the same number replaces the earlier one.
