@@ -85,10 +85,10 @@ public partial class RealUnitProceduralTalk
             // Stuck is tested before closed, so a unit that is both gets the stuck dialogue.
             if (_r.IsStuckInScanner())
             {
-                // Substring(1, 8) needs a character name of at least 9 characters, or it throws
-                // ArgumentOutOfRangeException.
+                // Substring takes up to 8 characters after the first one of the character name.
                 DynamicTalkSequence.StartSequence(lyokoGuerrier,
-                    "emplacement '" + _r.character.ToString().ToLower().Substring(1, 8));
+                    "emplacement '" + _r.character.ToString().ToLower()
+                        .Substring(1, System.Math.Min(8, _r.character.ToString().Length - 1)));
                 return;
             }
 
@@ -237,10 +237,10 @@ public partial class RealUnitProceduralTalk
                 _r.GetRealGuide().DisableAI();
                 _r.GetRealGuide().GetComponentInChildren<CharacterModel>().DoLookAtPlayer();
                 // This callback runs after the cutscene and fetches the first item needing
-                // revision. It needs such an item to exist by then, or it dereferences null.
+                // revision, and does nothing if no such item exists by then.
                 DynamicTalkSequence.StartSequence(_r, _r.linkedCEX, delegate
                 {
-                    InventoryManager.GetFirstNeedRevisionItem().GetSoftwareCode().OnGivenToAelita();
+                    InventoryManager.GetFirstNeedRevisionItem()?.GetSoftwareCode().OnGivenToAelita();
                 });
                 return;
             }
@@ -412,7 +412,7 @@ public partial class RealUnitProceduralTalk
 
     /// <summary>
     /// Same check ladder as the other handlers. Here the callback casts the software code to
-    /// TasksCode, which throws InvalidCastException if the item holds another type.
+    /// TasksCode, and skips the call if the item is missing or holds another type.
     /// </summary>
     public static void OnJeremieChoose(RealUnit _r)
     {
@@ -424,7 +424,7 @@ public partial class RealUnitProceduralTalk
                 _r.GetRealGuide().GetComponentInChildren<CharacterModel>().DoLookAtPlayer();
                 DynamicTalkSequence.StartSequence(_r, _r.linkedCEX, delegate
                 {
-                    ((TasksCode)InventoryManager.GetFirstNeedRevisionItem().GetSoftwareCode()).SwitchProgram();
+                    (InventoryManager.GetFirstNeedRevisionItem()?.GetSoftwareCode() as TasksCode)?.SwitchProgram();
                 });
                 return;
             }
@@ -481,9 +481,10 @@ public partial class RealUnitProceduralTalk
 
             if (_r.IsInsideClosedScanner())
             {
-                // Substring(1, 7) needs a character name of at least 8 characters.
+                // Substring takes up to 7 characters after the first one of the character name.
                 DynamicTalkSequence.StartSequence(lyokoGuerrier,
-                    "Set Binding with CharacterModel " + _r.character.ToString().ToLower().Substring(1, 7));
+                    "Set Binding with CharacterModel " + _r.character.ToString().ToLower()
+                        .Substring(1, System.Math.Min(7, _r.character.ToString().Length - 1)));
                 return;
             }
 
