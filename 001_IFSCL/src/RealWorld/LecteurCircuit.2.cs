@@ -114,7 +114,7 @@ namespace IFSCL.RealWorld
         if (needToDestroyPreviousObject && circuitContainer.GetComponentsInChildren<InteractiveElement>(true).Length > 0)
         {
             GameObject currentWorldCircuit =
-                circuitContainer.GetComponentInChildren<InteractiveElement>(false).gameObject;
+                circuitContainer.GetComponentInChildren<InteractiveElement>(true).gameObject;
             if (Application.isPlaying && circuitContainer.GetComponentsInChildren<InteractiveElement>(true).Length > 0)
             {
                 Debug.LogError("");
@@ -147,7 +147,7 @@ namespace IFSCL.RealWorld
             // touching GameObjects is permitted.
             while (!gameObjectTask.IsCompleted)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             if (gameObjectTask.Result != null)
             {
@@ -164,7 +164,7 @@ namespace IFSCL.RealWorld
         }
         else
         {
-            selectItemInteractZone.SetActive(false);
+            selectItemInteractZone.SetActive(true);
 
         }
         // Only active children are counted here, yet the names loop below walks inactive ones too
