@@ -193,7 +193,7 @@ namespace IFSCL.RealWorld
 
         /// <summary>
         /// Same sequence, but the spawned model is set to disableBadEcho on click. Its polling loop
-        /// uses Task.Delay(0) instead of Task.Delay(1).
+        /// uses Task.Delay(1) like the others.
         /// </summary>
         private async Task OnClickLecteurNeutraliser(InventoryItemInstance _item, bool needToDestroyPreviousObject)
         {
@@ -230,9 +230,8 @@ namespace IFSCL.RealWorld
 
                 while (!task.IsCompleted)
                 {
-                    // Task.Delay(0) returns an already completed task, so the loop does not give
-                    // up the frame between checks the way Task.Delay(1) does.
-                    await Task.Delay(0);
+                    // Task.Delay(1) gives up control between checks, so the game keeps running.
+                    await Task.Delay(1);
                 }
                 
                 if (task.Result != null)
@@ -417,7 +416,7 @@ namespace IFSCL.RealWorld
 
         /// <summary>
         /// Same sequence, with the click set to shootReplikaCannon. The selection zone stays active
-        /// on both branches, and polling uses Task.Delay(0).
+        /// on both branches, and polling uses Task.Delay(1).
         /// </summary>
         private async Task OnClickGlissor(InventoryItemInstance _item, bool needToDestroyPreviousObject)
         {
@@ -456,7 +455,7 @@ namespace IFSCL.RealWorld
 
                 while (!task.IsCompleted)
                 {
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
                 
                 if (task.Result != null)
