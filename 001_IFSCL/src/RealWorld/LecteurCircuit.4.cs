@@ -32,7 +32,7 @@ namespace IFSCL.RealWorld
 
             if (needToDestroyPreviousObject && circuitContainer.GetComponentsInChildren<InteractiveElement>(true).Length > 0)
             {
-                var obj = circuitContainer.GetComponentInChildren<InteractiveElement>().gameObject;
+                var obj = circuitContainer.GetComponentInChildren<InteractiveElement>(true).gameObject;
 
                 // The duplicate check logs only in play mode. Passing true also counts inactive
                 // children, so a hidden leftover still triggers the error.
@@ -70,7 +70,7 @@ namespace IFSCL.RealWorld
                 // not block the main thread.
                 while (!spawnTask.IsCompleted)
                 {
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
 
                 // A null result means nothing was spawned, and the slot stays empty rather than
@@ -127,7 +127,7 @@ namespace IFSCL.RealWorld
 
             if (needToDestroyPreviousObject && circuitContainer.GetComponentsInChildren<InteractiveElement>(true).Length > 0)
             {
-                var obj = circuitContainer.GetComponentInChildren<InteractiveElement>().gameObject;
+                var obj = circuitContainer.GetComponentInChildren<InteractiveElement>(true).gameObject;
 
                 if (Application.isPlaying)
                     if (circuitContainer.GetComponentsInChildren<InteractiveElement>().Length > 0)
@@ -158,7 +158,7 @@ namespace IFSCL.RealWorld
 
                 while (!spawnTask.IsCompleted)
                 {
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
 
                 if (spawnTask.Result != null)
@@ -325,7 +325,7 @@ namespace IFSCL.RealWorld
 
                 while (!spawnTask.IsCompleted)
                 {
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
 
                 if (spawnTask.Result != null)
@@ -377,7 +377,7 @@ namespace IFSCL.RealWorld
 
             if (needToDestroyPreviousObject && circuitContainer.GetComponentsInChildren<InteractiveElement>(true).Length > 0)
             {
-                var obj = circuitContainer.GetComponentInChildren<InteractiveElement>().gameObject;
+                var obj = circuitContainer.GetComponentInChildren<InteractiveElement>(true).gameObject;
 
                 if (Application.isPlaying)
                     if (circuitContainer.GetComponentsInChildren<InteractiveElement>().Length > 1)
@@ -408,7 +408,7 @@ namespace IFSCL.RealWorld
 
                 while (!spawnTask.IsCompleted)
                 {
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
 
                 if (spawnTask.Result != null)
@@ -492,7 +492,7 @@ namespace IFSCL.RealWorld
 
                 while (!spawnTask.IsCompleted)
                 {
-                    await Task.Delay(0);
+                    await Task.Delay(1);
                 }
 
                 if (spawnTask.Result != null)
