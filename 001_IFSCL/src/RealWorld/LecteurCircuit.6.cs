@@ -283,12 +283,12 @@ namespace IFSCL.RealWorld
             Debug.Log("SetSpeed at 1" + (item != null ? item.GetTranslatedName() : "<color=grey>["));
             if (needToDestroyPreviousObject)
             {
-                // The guard counts inactive children, but the lookup below searches active ones
-                // only. If the slot holds only inactive elements, the lookup returns null and the
-                // .gameObject access throws.
+                // The guard counts inactive children, and the lookup below searches the same way,
+                // so it finds whichever element was counted, even when the slot holds only
+                // inactive elements.
                 if (circuitContainer.GetComponentsInChildren<InteractiveElement>(true).Length > 0)
                 {
-                    var goToRemove = circuitContainer.GetComponentInChildren<InteractiveElement>(false).gameObject;
+                    var goToRemove = circuitContainer.GetComponentInChildren<InteractiveElement>(true).gameObject;
                     if (Application.isPlaying && circuitContainer.GetComponentsInChildren<InteractiveElement>(true).Length > 1)
                         Debug.LogError("monjita");//plusieurs enfants... le circuit devrait par défaut en avoir un seul !!!
                     goToRemove.transform.parent = null;//retirer le parent
