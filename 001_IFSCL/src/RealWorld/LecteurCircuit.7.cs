@@ -361,11 +361,11 @@ namespace IFSCL.RealWorld
 			}
 
 
-			// Removal is triggered by any child, active or not. However, the object taken is the
-			// first active one, and this lookup returns null when all children are inactive.
+			// Removal is triggered by any child, active or not, and the object taken is the
+			// first child found, active or not.
 			if (needToDestroyPreviousObject && (circuitContainer.GetComponentsInChildren<InteractiveElement>(true)).Length != 0)
 			{
-				var backToSee1Haaa = circuitContainer.GetComponentInChildren<InteractiveElement>().gameObject;
+				var backToSee1Haaa = circuitContainer.GetComponentInChildren<InteractiveElement>(true).gameObject;
 
 				if (Application.isPlaying && circuitContainer.GetComponentsInChildren<InteractiveElement>(false).Length > 1)
 				{
