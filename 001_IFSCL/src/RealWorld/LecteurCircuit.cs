@@ -296,9 +296,9 @@ namespace IFSCL.RealWorld {
                     currentCircuit = null;
                 }
             } else {
-                // The selection zone is hidden on both branches, including when the reader is
-                // emptied.
-                selectItemInteractZone.SetActive(false);
+                // The selection zone is shown again when the reader is emptied, so a circuit can
+                // be selected.
+                selectItemInteractZone.SetActive(true);
             }
 
 
