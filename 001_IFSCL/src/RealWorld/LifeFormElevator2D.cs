@@ -11,12 +11,12 @@ namespace IFSCL.RealWorld {
             // elevatorCam layer.
             if (nom.Contains("player") || nom.Contains("jeremie")) {
                 GetComponent<SpriteRenderer>().color = Color.cyan;
-                GetComponentInChildren<SpriteRenderer>().color = Color.cyan;
+                foreach (SpriteRenderer sr in GetComponentsInChildren<SpriteRenderer>(true)) sr.color = Color.cyan;
                 gameObject.layer = LayerMask.NameToLayer("elevatorCam");
                 sphere.layer = LayerMask.NameToLayer("elevatorCam");
             } else {
                 GetComponent<SpriteRenderer>().color = Color.yellow;
-                GetComponentInChildren<SpriteRenderer>().color = Color.yellow;
+                foreach (SpriteRenderer sr in GetComponentsInChildren<SpriteRenderer>(true)) sr.color = Color.yellow;
             }
 
             // Starts 5 units above the parent, in local space.
