@@ -52,9 +52,8 @@ namespace IFSCL.RealWorld
         	} else {
         		if (lcM.reflectionProbe.intensity > 0) {
         			if (HasMR()) {
-        				// Returning to "on" keeps the lamp at the overload colour while the halo
-        				// goes back to its on colour.
-        				lightMR[0].sharedMaterial.SetColor("_EmissionColor", lightOverload);
+        				// Returning to "on" puts the lamp and the halo back to their on colours.
+        				lightMR[0].sharedMaterial.SetColor("_EmissionColor", lightOn);
         			}
 
         			if (lightHALO) {
