@@ -288,7 +288,7 @@ namespace IFSCL.RealWorld
             }
 
             if (codePos != null)
-                for (int i = 1; i < codePos.Length; i++)
+                for (int i = 0; i < codePos.Length; i++)
                 {
                     if (codePos[i] == null)
                     {
@@ -296,7 +296,7 @@ namespace IFSCL.RealWorld
                         continue;
                     }
 
-                    codePos[i].gameObject.SetActive(true);
+                    codePos[i].gameObject.SetActive(false);
                 }
 
             if (studyPos != null)
