@@ -14,7 +14,7 @@ namespace IFSCL.RealWorld
 
         public override void InteractiveOverrideEffect()
         {
-            if (currentMusicIndex == musiques.Length)
+            if (currentMusicIndex >= musiques.Length - 1)
                 currentMusicIndex = 0;
             else
                 currentMusicIndex++;
@@ -30,6 +30,7 @@ namespace IFSCL.RealWorld
 
         private void ChangeMusic()
         {
+            audioSource.clip = musiques[currentMusicIndex];
             audioSource.loop = true;
             audioSource.Play();
         }
