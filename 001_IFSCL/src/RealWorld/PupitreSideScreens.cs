@@ -667,7 +667,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void OnShutdownSc(bool direct)
         {
-            container.SetActive(false);
+            container.SetActive(true);
             shutdownOverlay.gameObject.SetActive(true);
 
             if (direct)
@@ -683,7 +683,7 @@ namespace IFSCL.RealWorld
                 // darkens to opaque over 2 seconds.
                 SetShudownOverlayAlpha(0);
 
-                shutdownOverlay.DOFade(1, 2).OnComplete(EnableContainer);
+                shutdownOverlay.DOFade(1, 2).OnComplete(DisableContainer);
                 container.transform.localScale = new Vector3(0.95f, 0.95f, 0.95f);
                 // After a 1-second delay the container collapses from 0.95 to 0 on Y in 0.5
                 // seconds. The collapse finishes at 1.5 seconds, before the overlay is fully dark
