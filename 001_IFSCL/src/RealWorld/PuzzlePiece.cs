@@ -59,7 +59,7 @@ namespace IFSCL.RealWorld
             var mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, Input.mousePosition.z);
             this.transform.position = new Vector3(Camera.main.ScreenToWorldPoint(mousePos).x + offset.x,
                 Camera.main.ScreenToWorldPoint(mousePos).y + offset.y,
-                transform.position.z + extract_Z);
+                transform.position.z);
             this.transform.localEulerAngles = Vector3.zero;
         }
 
