@@ -29,6 +29,10 @@ namespace IFSCL.RealWorld {
         }
 
         void OnEnable() {
+            if (!liste.Contains(this)) {
+                liste.Add(this);
+            }
+
             // The story constants may not be loaded yet. In that case the spawner waits for
             // UpdateAll.
             if (StoryConstantList.listeLoaded) {
