@@ -971,8 +971,8 @@ namespace IFSCL.RealWorld
             SetCostume(GetCharacterModel().GetCharaBaseString(), _costumeType, onComplete);
         }
         /// <summary>
-        /// Returns early when both costume and character already match, so onComplete is not
-        /// invoked in that case. Callers waiting on it (such as Initialisation) then never finish.
+        /// Returns early when both costume and character already match, invoking onComplete right
+        /// away in that case.
         /// BubbleThought is updated even when nothing changes.
         /// </summary>
         public void SetCostume(CharacterBase _chara, CostumeType _costumeType, UnityAction onComplete = null)
@@ -991,6 +991,7 @@ namespace IFSCL.RealWorld
             if (costumeType == _costumeType && playedUnit.character == _chara)
             {
                 Debug.Log("SET COSTUME/CHARA " + _costumeType + "/" + _chara + " already set");
+                onComplete?.Invoke();
                 return;
             }
 
@@ -1712,9 +1713,8 @@ namespace IFSCL.RealWorld
 
             playedUnit.SetWorld(LocConfig.Get(GetLocationCached()).worldType);
 
-            // Assumes the new location's manager is loaded; GetInLoadedList is dereferenced
-            // without a check.
-            LocManager.GetInLoadedList(_locationProperty).OnPlayerEnter();
+            // The enter event is only raised when the new location's manager is loaded.
+            if (LocManager.GetInLoadedList(_locationProperty)) LocManager.GetInLoadedList(_locationProperty).OnPlayerEnter();
         }
         /// <summary>
         /// Any open overlay, popup, fade, cutscene or sequence blocks clicks. Clicking empty space
