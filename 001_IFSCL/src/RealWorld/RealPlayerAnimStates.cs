@@ -160,6 +160,7 @@ public class RealPlayerAnimStates : MonoBehaviour
         if (previousHandledItem != null) {
             DebugLogList.LogRealPlayer("RETARGET HANDLE");
             charaModel.itemHandle = previousHandledItem;
+            previousHandledItem = null;
         }
 
         if (charaModel.itemHandle)
