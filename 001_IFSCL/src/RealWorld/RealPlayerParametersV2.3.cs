@@ -145,8 +145,11 @@ namespace IFSCL.RealWorld
 			{
 				this.playedUnit.SetWorld(LocConfig.Get(this.GetLocationCached(), false).worldType, true);
 			}
-			// Unlike the check above, this assumes a loaded manager exists for the new location.
-			LocManager.GetInLoadedList(_locationProperty, false).OnPlayerEnter();
+			// Like the check above, the enter call is made only when a loaded manager exists for the new location.
+			if (LocManager.GetInLoadedList(_locationProperty, false))
+			{
+				LocManager.GetInLoadedList(_locationProperty, false).OnPlayerEnter();
+			}
 		}
 
 		public void OnWatchingMatchStart()
