@@ -618,7 +618,7 @@ namespace IFSCL.RealWorld
                 // Every child of the model container is moved under the player's own transform.
                 // The spawned model then sits under the object whose animator is re-targeted
                 // below.
-                foreach (Transform obj in ciz.model3d_Container.transform)
+                foreach (Transform obj in ciz.model3d_Container.transform.Cast<Transform>().ToList())
                 {
                     obj.SetParent(ciz.transform);
                 }
@@ -724,7 +724,7 @@ namespace IFSCL.RealWorld
                 // Unlike ReverseModel, this lookup also includes inactive children.
                 Animator componentInChildren = ciz.model3d_Container.spawnedModel.GetComponentInChildren<Animator>(true);
                 componentInChildren.gameObject.transform.localScale = Vector3.one * 734f;
-                foreach (Transform obj in ciz.model3d_Container.transform)
+                foreach (Transform obj in ciz.model3d_Container.transform.Cast<Transform>().ToList())
                 {
                     obj.SetParent(ciz.transform);
                 }
