@@ -297,14 +297,14 @@ namespace IFSCL.RealWorld
                 ciz.animator.runtimeAnimatorController = ciz.GetTpsController();
 
                 if (ciz.playedUnit == null) MSG.AffCriticalInfo("--");
-                else ciz.playedUnit.isPlayer = false;
+                else ciz.playedUnit.isPlayer = true;
 
                 BubbleThoughtManager.SwitchThought(_chara, _costumeType);
                 // The filter excludes the played unit and null entries. With no played unit, every
                 // non-null unit matches.
                 foreach (var ru in RealUnit.listeRu.Where(_ru => _ru != null && _ru != ciz.playedUnit))
                 {
-                    ru.isPlayer = true;
+                    ru.isPlayer = false;
                 }
                 if (ciz.tpsUserControl != null)
                 {
@@ -412,7 +412,7 @@ namespace IFSCL.RealWorld
                 ciz.animator.runtimeAnimatorController = ciz.GetTpsController();
 
                 if (ciz.playedUnit == null) MSG.AffCriticalInfo("_DissolveFrontiere");
-                else ciz.playedUnit.isPlayer = false;
+                else ciz.playedUnit.isPlayer = true;
 
                 BubbleThoughtManager.SwitchThought(_chara, _costumeType);
                 // Every non-null unit other than the played unit is cleared.
@@ -495,7 +495,7 @@ namespace IFSCL.RealWorld
                 // Every non-null unit other than the played one is matched.
                 foreach (var ru in RealUnit.listeRu.Where(_ru => _ru != null && _ru != ciz.playedUnit))
                 {
-                    ru.isPlayer = true;
+                    ru.isPlayer = false;
                 }
                 if (ciz.tpsUserControl != null)
                 {
@@ -567,7 +567,7 @@ namespace IFSCL.RealWorld
                 // units match.
                 foreach (var ru in RealUnit.listeRu.Where(_ru => _ru != null && _ru != ciz.playedUnit))
                 {
-                    ru.isPlayer = true;
+                    ru.isPlayer = false;
                 }
                 if (ciz.tpsUserControl != null)
                 {
