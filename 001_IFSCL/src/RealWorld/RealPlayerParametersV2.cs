@@ -212,11 +212,11 @@ namespace IFSCL.RealWorld
             if (model3d_Container == null)
                 return;
 
-            // This variant defaults to On and reads the renderer with inactive children excluded
-            // after checking with them included, so the read can return null and throw.
+            // This variant defaults to On and reads the renderer with inactive children included,
+            // matching the check.
             ShadowCastingMode previousCastingMode = ShadowCastingMode.On;
             if (model3d_Container.GetComponentInChildren<SkinnedMeshRenderer>(true))
-                previousCastingMode = model3d_Container.GetComponentInChildren<SkinnedMeshRenderer>(false).shadowCastingMode;
+                previousCastingMode = model3d_Container.GetComponentInChildren<SkinnedMeshRenderer>(true).shadowCastingMode;
 
             if (costumeType == _costumeType && playedUnit.character == _chara)
             {
@@ -432,7 +432,7 @@ namespace IFSCL.RealWorld
         {
             if (instance)
             {
-                instance.DisableCurrentController_vCam();
+                instance.EnableLatestController_vCam();
             }
         }
 
@@ -452,7 +452,7 @@ namespace IFSCL.RealWorld
                 // nothing happens.
                 if (instance.specificAction != SpecificPlayerAction.none)
                 {
-                    instance.specificAction = SpecificPlayerAction.climb;
+                    instance.specificAction = SpecificPlayerAction.none;
                     instance.SetTpsUserControl(false);
                     instance.animator.Play("domeVoid");
                     // DOKill(true) completes running tweens on the transform, so it lands at their
@@ -942,7 +942,7 @@ namespace IFSCL.RealWorld
             {
                 if (latestKnownControllerType == ControllerType.tps)
                 {
-                    tpsCharacter.enabled = false;
+                    tpsCharacter.enabled = true;
                     latestKnownControllerType = ControllerType.tps;
 
                     SetTpsUserControl(true);
@@ -955,7 +955,7 @@ namespace IFSCL.RealWorld
                 }
                 else if (latestKnownControllerType == ControllerType.fps)
                 {
-                    fpsController.enabled = false;
+                    fpsController.enabled = true;
                     latestKnownControllerType = ControllerType.fps;
 
                     CameraBrain.instance.fpsVCam.enabled = true;
