@@ -542,8 +542,9 @@ namespace IFSCL.RealWorld {
 						if (realGuide == null) {
 							Debug.LogError(character + " cannot find REALGUIDE | WorldType= " + GetWorld());
 						}
-
-						realGuide.AI.SetDestination(_newObjectif.gameObject.transform);
+						else {
+							realGuide.AI.SetDestination(_newObjectif.gameObject.transform);
+						}
 					}
 					else {
 						realGuide.AI.SetDestination(null);
