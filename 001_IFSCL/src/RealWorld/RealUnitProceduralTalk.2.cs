@@ -376,7 +376,7 @@ namespace IFSCL.RealWorld
                     }
                     else
                     {
-                        DynamicTalkSequence.Dialog(lg, "territoire" + _r.character.ToString().ToLower().Substring(1, 8), null);
+                        DynamicTalkSequence.Dialog(lg, "territoire" + _r.character.ToString().ToLower().Substring(1), null);
                         return;
                     }
                 }
