@@ -120,7 +120,7 @@ namespace IFSCL.RealWorld
 				return;
 			}
 			// This return shows no bubble, so the call ends with no feedback at all.
-			if (_lg.realGuide.transition == TransitionFG.nothing)
+			if (_lg.realGuide.transition == TransitionFG.scanner)
 			{
 				return;
 			}
