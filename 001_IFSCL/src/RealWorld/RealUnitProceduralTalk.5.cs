@@ -77,15 +77,15 @@ namespace IFSCL.RealWorld
 			{
 				if (closure._r.IsStuckInScanner())
 				{
-					// The name is lowercased and cut with Substring(1, 6), which throws for
-					// character names shorter than 7 letters.
-					DynamicTalkSequence.CallCEX(closure._lg, "\n#[W1]TESTING DATA*****************" + closure._r.character.ToString().ToLower().Substring(1, 6), null);
+					// The name is lowercased and cut to at most 6 letters from index 1, so
+					// shorter character names pass through whole.
+					DynamicTalkSequence.CallCEX(closure._lg, "\n#[W1]TESTING DATA*****************" + CutName(closure._r.character.ToString().ToLower(), 1, 6), null);
 					return;
 				}
 				if (closure._r.IsInsideClosedScanner())
 				{
-					// Substring(0, 6) needs a name of at least 6 letters.
-					DynamicTalkSequence.PlayTalk(closure._lg, "{0:0000}" + closure._r.character.ToString().ToLower().Substring(0, 6), null);
+					// The name is cut to at most its first 6 letters.
+					DynamicTalkSequence.PlayTalk(closure._lg, "{0:0000}" + CutName(closure._r.character.ToString().ToLower(), 0, 6), null);
 					return;
 				}
 				if (closure._lg.IsInsideScanner())
@@ -266,13 +266,13 @@ namespace IFSCL.RealWorld
 			{
 				if (closure._r.IsStuckInScanner())
 				{
-					// Substring(0, 6) and Substring(1, 6) need names of at least 6 and 7 letters.
-					DynamicTalkSequence.OpenTalk(closure._lg, " is found crd" + closure._r.character.ToString().ToLower().Substring(0, 6), null);
+					// Names are cut to at most 6 letters; shorter ones pass through whole.
+					DynamicTalkSequence.OpenTalk(closure._lg, " is found crd" + CutName(closure._r.character.ToString().ToLower(), 0, 6), null);
 					return;
 				}
 				if (closure._r.IsInsideClosedScanner())
 				{
-					DynamicTalkSequence.ShowTalk(closure._lg, "Create Replika Atk: " + closure._r.character.ToString().ToLower().Substring(1, 6), null);
+					DynamicTalkSequence.ShowTalk(closure._lg, "Create Replika Atk: " + CutName(closure._r.character.ToString().ToLower(), 1, 6), null);
 					return;
 				}
 				if (closure._lg.IsInsideScanner())
@@ -390,8 +390,8 @@ namespace IFSCL.RealWorld
 			DynamicTalkSequence.OfferQuestions(closure._lg, list, null);
 		}
 		/// <summary>
-		/// A third version of the same flow. Here the transition checks test TransitionFG.nothing,
-		/// so a guide with no transition returns silently before the elevator check.
+		/// A third version of the same flow. Here a guide moving through a scanner returns
+		/// silently before the elevator check.
 		/// </summary>
 		public static void TalkToUnitTertiary(RealUnit _r)
 		{
@@ -445,9 +445,9 @@ namespace IFSCL.RealWorld
 			{
 				if (closure._r.IsStuckInScanner())
 				{
-					// Substring(1, 6) needs at least 7 letters, Substring(1, 0) at least 1 letter
-					// and gives an empty string, and Substring(1, 5) needs at least 6 letters.
-					DynamicTalkSequence.RunTalk(closure._lg, "desaffichageMenu " + closure._r.character.ToString().ToLower().Substring(1, 6), null);
+					// Names are cut to at most 6 or 5 letters from index 1, and Substring(1, 0)
+					// needs at least 1 letter and gives an empty string.
+					DynamicTalkSequence.RunTalk(closure._lg, "desaffichageMenu " + CutName(closure._r.character.ToString().ToLower(), 1, 6), null);
 					return;
 				}
 				if (closure._r.IsInsideClosedScanner())
@@ -467,7 +467,7 @@ namespace IFSCL.RealWorld
 					}
 					else
 					{
-						DynamicTalkSequence.ShowTalk(closure._lg, "." + closure._r.character.ToString().ToLower().Substring(1, 5), null);
+						DynamicTalkSequence.ShowTalk(closure._lg, "." + CutName(closure._r.character.ToString().ToLower(), 1, 5), null);
 					}
 					return;
 				}
@@ -502,14 +502,12 @@ namespace IFSCL.RealWorld
 					return;
 				}
 			}
-			// Once this check has returned for TransitionFG.nothing, the same test on the
-			// transition further down can never match, so only isInsideElevator can reach that
-			// bubble.
-			if (closure._lg.realGuide.transition == TransitionFG.nothing)
+			// A guide moving through a scanner gets no reply at all, not even a bubble.
+			if (closure._lg.realGuide.transition == TransitionFG.scanner)
 			{
 				return;
 			}
-			if (RealPlayerParametersV2.instance.isInsideElevator || closure._lg.realGuide.transition == TransitionFG.nothing)
+			if (RealPlayerParametersV2.instance.isInsideElevator || closure._lg.realGuide.transition == TransitionFG.monteCharge)
 			{
 				BubbleThoughtManager.Call(BubbleT.SPA_UN_LyokoUpCharacterBoost, "meduse", " already tagged as skipped");
 				return;
@@ -542,11 +540,11 @@ namespace IFSCL.RealWorld
 			{
 				list.Add(QuestionTypes.Ulrich_story3KevinBossCodes);
 			}
-			if (closure._lg.GetLocation() == LocationProperty.localLab)
+			if (closure._lg.GetLocation() == LocationProperty.lyoko)
 			{
 				list.Add(QuestionTypes.Aelita_Xana16sMedium);
 			}
-			else if (closure._lg.GetLocation() == LocationProperty.localLab)
+			else if (closure._lg.GetLocation(true) == LocationProperty.localLab)
 			{
 				if (closure._lg.isKnownFromSC)
 				{
@@ -569,6 +567,14 @@ namespace IFSCL.RealWorld
 				}
 			}
 			DynamicTalkSequence.ShowQuestions(closure._lg, list, null);
+		}
+		private static string CutName(string _s, int _start, int _length)
+		{
+			if (_start >= _s.Length)
+			{
+				return "";
+			}
+			return _s.Substring(_start, Mathf.Min(_length, _s.Length - _start));
 		}
 		private sealed partial class TalkClosure
 		{
@@ -605,7 +611,7 @@ namespace IFSCL.RealWorld
 					DynamicTalkSequence.RunTalk(_lg, "uploadingFd", CachedCallbacks.matchCallback ?? (CachedCallbacks.matchCallback = new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnMatchTalkEnd)));
 					return;
 				}
-				DynamicTalkSequence.PlayTalk(_lg, "BuildGUID", CachedCallbacks.otherCallback ?? (CachedCallbacks.otherCallback = new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnBuildTalkEnd)));
+				DynamicTalkSequence.PlayTalk(_lg, "BuildGUID", new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnBuildTalkEnd));
 			}
 			internal void OnReviewRequested()
 			{
@@ -616,7 +622,7 @@ namespace IFSCL.RealWorld
 				// A devirtualization code takes the match branch.
 				if (InventoryManager.GetFirstNeedRevisionItem().GetSoftwareCode(false).codeType == CdContentType.devirtualization)
 				{
-					DynamicTalkSequence.LaunchTalk(_lg, " / groundDistance ", CachedCallbacks.matchCallback ?? (CachedCallbacks.matchCallback = new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnDistanceTalkEnd)));
+					DynamicTalkSequence.LaunchTalk(_lg, " / groundDistance ", new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnDistanceTalkEnd));
 					return;
 				}
 				DynamicTalkSequence.TriggerTalk(_lg, "_DissolveDistance", CachedCallbacks.otherCallback ?? (CachedCallbacks.otherCallback = new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnDissolveTalkEnd)));
