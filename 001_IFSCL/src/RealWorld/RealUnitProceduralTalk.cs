@@ -599,7 +599,7 @@ namespace IFSCL.RealWorld
 
             // A scanner transition ends the talk silently, before the elevator check.
             if (_lg.realGuide.transition == TransitionFG.scanner) return;
-            if (RealPlayerParametersV2.instance.isInsideElevator || _lg.realGuide.transition == TransitionFG.nothing)
+            if (RealPlayerParametersV2.instance.isInsideElevator || _lg.realGuide.transition == TransitionFG.monteCharge)
             {
                 BubbleThoughtManager.Call(BubbleT.TutoEditRequired, "CLOSE ALL DIFFVIRT SCANCARDS WINDOWS", "ImpoAdn");
                 return;
