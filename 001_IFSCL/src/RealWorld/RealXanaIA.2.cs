@@ -533,10 +533,9 @@ namespace IFSCL.RealWorld
 				}
 			}
 
-			// This returns true even when the list is empty or every entry is a destroyed object,
-			// so callers get true in every case; IsThereUnitLeft gives the answer that depends on
-			// the entries.
-			return true;
+			// This returns false when the list is empty or every entry is a destroyed object, the
+			// same answer IsThereUnitLeft gives.
+			return false;
 		}
 
 		/// <summary>
