@@ -405,9 +405,9 @@ public partial class RealXanaIA : MonoBehaviour
 					SetLeave();
 					break;
 				}
-				// With a threshold of -76, any pressure of -76 or more ends the forcing on the
-				// first pass.
-				if (doorBeingForced.currentStatus == OpenCloseStatus.Closing || Elevator3D.Instance.doorPressure >= -76)
+				// Forcing ends either when the door starts closing or when pressure reaches 100,
+				// whichever comes first.
+				if (doorBeingForced.currentStatus == OpenCloseStatus.Closing || Elevator3D.Instance.doorPressure >= 100)
 				{
 					DebugLogList.LogXanaATK("self_start");
 					SetCurrentAction(CreatureAction.CHARGE_ATTACK);
