@@ -142,9 +142,9 @@ namespace IFSCL.RealWorld
                         }
 
                         // The charge is started only when the player is in range and the action
-                        // has already moved off SEEK_TO_ATTACK; chosenTargets is emptied first so
+                        // is still SEEK_TO_ATTACK; chosenTargets is emptied first so
                         // the attack picks fresh targets.
-                        if (hasPlayerInRange && currentAction != CreatureAction.SEEK_TO_ATTACK)
+                        if (hasPlayerInRange && currentAction == CreatureAction.SEEK_TO_ATTACK)
                         {
                             chosenTargets.Clear();
                             ChargeAttack();
