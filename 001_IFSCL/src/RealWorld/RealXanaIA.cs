@@ -173,7 +173,7 @@ namespace IFSCL.RealWorld
 			}
 			// Within range the result depends on location. A player in the creature's own location
 			// gives false, and a player elsewhere gives true unless both bounding-box tests pass.
-			// Beyond the distance the result is always true.
+			// Beyond the distance the result is always false.
 			if (Vector3.Distance(base.transform.position, RealPlayerParametersV2.instance.gameObject.transform.position) < this.distance)
 			{
 				if (RealPlayerParametersV2.instance.GetLocationCached() == this.realUnitLink.GetLocation(false))
@@ -202,9 +202,9 @@ namespace IFSCL.RealWorld
 			}
 			else
 			{
-				// Past the distance threshold (30 by default) the flag is still set to true.
+				// Past the distance threshold (30 by default) the flag is cleared.
 				DebugLogList.LogXanaATK("skidbladnir" + Vector3.Distance(base.transform.position, RealPlayerParametersV2.instance.gameObject.transform.position).ToString());
-				this.hasPlayerInRange = true;
+				this.hasPlayerInRange = false;
 				return;
 			}
 		}
@@ -654,7 +654,7 @@ namespace IFSCL.RealWorld
 				{
 					base.StopCoroutine(this.seekToAttackCC);
 				}
-				base.gameObject.SetActive(false);
+				base.gameObject.SetActive(true);
 				this.seekToAttackCC = base.StartCoroutine(this.__BB_OBFUSCATOR_98());
 				return;
 			}
@@ -689,7 +689,7 @@ namespace IFSCL.RealWorld
 			{
 				this.realUnitLink.realGuide.gameObject.SetActive(false);
 			}
-			this.hasPlayerInRange = true;
+			this.hasPlayerInRange = false;
 		}
 
 		public void Unregister()
