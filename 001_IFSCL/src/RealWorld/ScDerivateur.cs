@@ -19,6 +19,8 @@ namespace IFSCL.RealWorld
 
         public GameObject spawnedItem;
 
+        private bool isSpawningHeadset;
+
         public InteractiveElement interactHook;
 
         public void Start()
@@ -46,12 +48,16 @@ namespace IFSCL.RealWorld
             {
                 case InteractiveEventType.evDerivatorPutHeadset:
 
+                    if (isSpawningHeadset) break;
+
                     if (InventoryManager.IsItemInstancePossessed("neuralHeadset"))
                     {
                         // The headset leaves the inventory only after its spawn finishes, so the
                         // interaction type changes only when a spawned item exists.
+                        isSpawningHeadset = true;
                         SpawnContent(InventoryManager.GetPossessedInstance("neuralHeadset"), () => 
                         {
+                            isSpawningHeadset = false;
                             InventoryManager.RemoveAnyItem(InventoryItem.GetByName("neuralHeadset"), false);                     
                             StartCoroutine(Derivate());
                             interactHook.interactiveEventType = InteractiveEventType.evDerivatorTakeHeadset;
