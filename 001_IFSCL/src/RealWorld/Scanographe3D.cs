@@ -20,12 +20,12 @@ namespace IFSCL.RealWorld
         public ScannerCommandBox commandBox;
         public OpenCloseStatus currentStatus = OpenCloseStatus.Closed;
 
-        private IEnumerator OpenDelay(ScannerEnergyAction energyAction)
+        private IEnumerator OpenDelay(ScannerEnergyAction energyAction, bool direct)
         {
             // The reopen waits a fixed 2.5 seconds and keeps the energy action, so a devirt sound
             // can play again when the delayed call runs.
             yield return (new WaitForSeconds(2.5f));
-            Open(false, false, energyAction);
+            Open(direct, false, energyAction);
         }
 
         public override void Awake()
@@ -99,12 +99,12 @@ namespace IFSCL.RealWorld
 
                 Debug.Log("open scanographe | direct = " + direct.ToString() + " | delay =" + delay.ToString());
 
-                // The coroutine calls Open with direct false, so once the wait ends it only
-                // reaches the animation when the chamber is in neither the Open nor the Closed
-                // state.
+                // The coroutine calls Open with the same direct value, so once the wait ends a
+                // non-direct open only reaches the animation when the chamber is in neither the
+                // Open nor the Closed state.
                 if (delay)
                 {
-                    StartCoroutine(OpenDelay(energyAction));
+                    StartCoroutine(OpenDelay(energyAction, direct));
                     return;
                 }
 
