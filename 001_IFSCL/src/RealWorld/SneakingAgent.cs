@@ -284,6 +284,7 @@ namespace IFSCL.RealWorld
             // Skipped during application quit, when components may already be destroyed.
             if (VarG.isQuittingApplication) return;
             if (WaitCC != null) StopCoroutine(WaitCC);
+            this.isWaitingDelay = false;
             // Cancels any pending path so an old result cannot move the agent after the reset.
             this.agent.GetComponent<Pathfinding.Seeker>().CancelCurrentPathRequest(true);
             this.plan.material.color = this.cYellow;
