@@ -133,6 +133,8 @@ namespace IFSCL.RealWorld {
                 }
             }
 
+            itemsObtainedSinceCheckpoint.Clear();
+
             FadeManager.instance.DoFadeIn(FadeType.Dark, 1f, Continuer);
         }
     }
