@@ -622,6 +622,7 @@ namespace IFSCL.RealWorld
 				// Skipping Play while inactive means enabling or activating the object later will
 				// not start the hum by itself. Unless the clip is set to play on awake, another
 				// working call is needed once the object is active.
+				loopWorkingA.enabled = true;
 				if (gameObject.activeInHierarchy)
 				{
 					loopWorkingA.Play();
