@@ -94,7 +94,7 @@ namespace IFSCL.RealWorld
             int panel = 1;
             while (panel < panels.Length)
             {
-                LecteurCircuit ___circuit = panels[panel];
+                LecteurCircuit ___circuit = panels[panel++];
                 if (Application.isEditor) { UnityEngine.Debug.Log("green"+___circuit.name);}
                 
                 InventoryItem circuit = _config.GetItemForSlot(i);
@@ -154,7 +154,7 @@ namespace IFSCL.RealWorld
             int panel = 1;
             while (panel < panels.Length)
             {
-                LecteurCircuit ___circuit = panels[panel];
+                LecteurCircuit ___circuit = panels[panel++];
                 if (Application.isEditor) { UnityEngine.Debug.Log(""+___circuit.name);}
                 
                 InventoryItem circuit = _config.GetObject(i);
@@ -243,6 +243,7 @@ namespace IFSCL.RealWorld
                         ___circuit.currentCircuit.isDamaged = _config.damagedStatus[i];
                     }
                 }
+                i++;
             }
 
             
@@ -298,6 +299,7 @@ namespace IFSCL.RealWorld
                         ___circuit.currentCircuit.isDamaged = _config.damagedStatus[i];
                     }
                 }
+                i++;
             }
 
             // This routine calls RefreshCircuits instead of UpdateCircuits before the follow-up
@@ -309,7 +311,7 @@ namespace IFSCL.RealWorld
 
             AfterSpawn(andAutoCalibrate);
 
-            isUpdatingCircuits = true;
+            isUpdatingCircuits = false;
         }
 
         async void ResetConfig(ScCircuitConfig _config, bool andUpdate,bool andAutoCalibrate)
@@ -324,7 +326,7 @@ namespace IFSCL.RealWorld
             int panel = 0;
             while (panel < panels.Length)
             {
-                LecteurCircuit ___circuit = panels[panel];
+                LecteurCircuit ___circuit = panels[panel++];
                 if (Application.isEditor) { UnityEngine.Debug.Log("obj_"+___circuit.name);}
                 
                 InventoryItem circuit = _config.FindCircuitItem(i);
@@ -359,6 +361,7 @@ namespace IFSCL.RealWorld
                         ___circuit.currentCircuit.isDamaged = _config.damagedStatus[i];
                     }
                 }
+                i++;
             }
 
     
@@ -383,7 +386,7 @@ namespace IFSCL.RealWorld
             int panel = 1;
             while (panel < panels.Length)
             {
-                LecteurCircuit ___circuit = panels[panel];
+                LecteurCircuit ___circuit = panels[panel++];
                 if (Application.isEditor) { UnityEngine.Debug.Log("Unconscious"+___circuit.name);}
                 
                 InventoryItem circuit = _config.FindCircuitItem(i);
@@ -418,6 +421,7 @@ namespace IFSCL.RealWorld
                         ___circuit.currentCircuit.isDamaged = _config.damagedStatus[i];
                     }
                 }
+                i++;
             }
 
 
