@@ -76,8 +76,8 @@ namespace IFSCL.RealWorld
         }
 
         /// <summary>
-        /// This has the same per-slot flow as SetCircuitConfig. The flag is raised before the loop,
-        /// and the slot indexing begins at 1.
+        /// This has the same per-slot flow as SetCircuitConfig. The flag is raised before the loop
+        /// and lowered at the end, and the slot indexing begins at 0.
         /// </summary>
         private async void SetClosestCircuitConfig(ScCircuitConfig _config, bool andUpdate = false, bool andAutoCalibrate = false)
         {
@@ -86,7 +86,7 @@ namespace IFSCL.RealWorld
 
             isUpdatingCircuits = true;
 
-            int configIndex = 1;
+            int configIndex = 0;
             foreach(LecteurCircuit pupitre in circuitsPanels)
             {
                 if (Application.isEditor)
@@ -126,7 +126,7 @@ namespace IFSCL.RealWorld
 
             __BB_OBFUSCATOR_55(andAutoCalibrate);
 
-            isUpdatingCircuits = true;
+            isUpdatingCircuits = false;
         }
 
         /// <summary>
@@ -240,7 +240,7 @@ namespace IFSCL.RealWorld
         }
 
         /// <summary>
-        /// This keeps the same per-slot loop, with the slot indexing beginning at 1. The flag is
+        /// This keeps the same per-slot loop, with the slot indexing beginning at 0. The flag is
         /// set at entry and cleared at exit.
         /// </summary>
         private async void RestoreCircuitConfig(ScCircuitConfig _config, bool andUpdate = false, bool andAutoCalibrate = false)
@@ -250,7 +250,7 @@ namespace IFSCL.RealWorld
 
             isUpdatingCircuits = true;
 
-            int configIndex = 1;
+            int configIndex = 0;
             foreach(LecteurCircuit pupitre in circuitsPanels)
             {
                 if (Application.isEditor)
@@ -348,7 +348,7 @@ namespace IFSCL.RealWorld
         }
 
         /// <summary>
-        /// Same per-slot flow. The flag is raised both before the loop and after post-placement
+        /// Same per-slot flow. The flag is raised before the loop and lowered after post-placement
         /// handling.
         /// </summary>
         private async void SyncCircuitConfig(ScCircuitConfig _config, bool andUpdate = false, bool andAutoCalibrate = false)
@@ -398,7 +398,7 @@ namespace IFSCL.RealWorld
 
             __BB_OBFUSCATOR_55(andAutoCalibrate);
 
-            isUpdatingCircuits = true;
+            isUpdatingCircuits = false;
         }
     }
 }
