@@ -25,7 +25,7 @@ namespace IFSCL.RealWorld
 				isUpdatingCircuits = true;
 
             //Phase 1: If panels are on an uncorrect item, remove it
-			for (int i = 1; i < circuitsPanels.Length; i++)
+			for (int i = 0; i < circuitsPanels.Length; i++)
 			{
 				var circuit = circuitsPanels[i];
 
@@ -141,7 +141,7 @@ namespace IFSCL.RealWorld
 				UpdateCircuits();
 
 			AfterSpawn(andAutoCalibrate);
-			isUpdatingCircuits = true;
+			isUpdatingCircuits = false;
 		}
 
 		private async void spawnCircuits_Unsafe(ScConfigNames[] _circuits, bool andUpdate = true, bool andAutoCalibrate = false)
@@ -154,7 +154,7 @@ namespace IFSCL.RealWorld
 			isUpdatingCircuits = true;
 
 			//Phase 1: If panels are on an uncorrect item, remove it
-			for (int i = 1; i < circuitsPanels.Length; i++)
+			for (int i = 0; i < circuitsPanels.Length; i++)
 
 			{
 				LecteurCircuit circuit = circuitsPanels[i];
@@ -218,7 +218,7 @@ namespace IFSCL.RealWorld
 				UpdateCircuits();
 
 			AfterSpawn(andAutoCalibrate);
-			isUpdatingCircuits = true;
+			isUpdatingCircuits = false;
 		}
 
 
@@ -242,7 +242,7 @@ namespace IFSCL.RealWorld
 			else if (Application.isEditor) Debug.Log("originalLwTarget NOT SET!");
 
 			//Phase 1: If panels are on an uncorrect item, remove it
-			for (int i = 1; i < P.Length; i++)
+			for (int i = 0; i < P.Length; i++)
 
 			{
 				LecteurCircuit circuit = P[i];
