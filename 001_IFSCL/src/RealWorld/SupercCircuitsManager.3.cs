@@ -12,9 +12,9 @@ namespace IFSCL.RealWorld
             {
                 if (lecteurCircuit.currentCircuit != null)
                 {
-					// Each inserted circuit is passed to DamageInstance and then re-inserted
+					// Each inserted circuit is repaired and then re-inserted
 					// through SetItem before the status is refreshed.
-					lecteurCircuit.currentCircuit.DamageInstance();
+					lecteurCircuit.currentCircuit.RepairInstance();
 					await lecteurCircuit.SetItem(lecteurCircuit.currentCircuit, true);
                 }
             }
