@@ -152,9 +152,9 @@ namespace IFSCL.RealWorld
                 pop.Amorce();
                 yield return new WaitUntil(() => !pop.isActiveAndEnabled);
             }
-            // The random roll overwrites the accepted argument, so callers passing true still get
-            // an 80% chance of success and a 20% chance of the fail branch.
-            accepted = Rand.Bool(0.8f);
+            // Callers passing true always succeed; otherwise a random roll gives an 80% chance of
+            // success and a 20% chance of the fail branch.
+            accepted = accepted || Rand.Bool(0.8f);
             if (accepted)
             {
                 if (pop != null)
