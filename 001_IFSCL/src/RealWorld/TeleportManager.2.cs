@@ -30,7 +30,11 @@ namespace IFSCL.RealWorld
                 // The world is cached and the handler subscribed before the load starts, so the
                 // handler can tell which world it is waiting for.
                 waitCache_sceneLoadToTp_World = _locConfig.sceneLink;
-                { SceneManager.sceneLoaded += OnNewSceneLoaded; }
+                waitCache_sceneLoadToTp_Loc = locDestination;
+                waitCache_sceneLoadToTp_FadeType = fadeType;
+                waitCache_sceneLoadToTp_PreciseObj = _directObjectName;
+                nextCableType = cableType;
+                { SceneManager.sceneLoaded += OnSceneLoadedForTeleport; }
                 SceneLoadManager.LoadAddressableScene(_locConfig.sceneLink.ToString(), LoadSceneMode.Additive, null);
             }
             else
