@@ -26,9 +26,9 @@ namespace IFSCL.RealWorld {
 			TeleportManager.waitCache_sceneLoadToTp_World = AdditiveWorld.Base;
 			TeleportManager.waitCache_sceneLoadToTp_Loc = LocationProperty.none;
 			TeleportManager.waitCache_sceneLoadToTp_FadeType = FadeType.None;
-			// The reset value for the precise object is "SfxRealworld", not the empty initial
-			// value, so a reset cache differs from a fresh one.
-			TeleportManager.waitCache_sceneLoadToTp_PreciseObj = "SfxRealworld";
+			// The reset value for the precise object is the empty initial value, so this field
+			// matches a fresh cache.
+			TeleportManager.waitCache_sceneLoadToTp_PreciseObj = "";
 			TeleportManager.cableDestination = null;
 			// Reset uses CableType.none, while the initial value is CableType.classic.
 			TeleportManager.nextCableType = CableType.none;
