@@ -18,9 +18,9 @@ namespace IFSCL.RealWorld
                 {
                     if(lg.dnaProtocols.destabilizedHealth)
                     {
-                        // Fighters holding one unit or less are skipped, so they are never drained
+                        // Fighters holding no units are skipped, so they are never drained
                         // here.
-                        if (lg.dnaProtocols.stabilizedHealthQuantity > 1)
+                        if (lg.dnaProtocols.stabilizedHealthQuantity > 0)
                         {
                             lg.dnaProtocols.RemoveHealthStab();
 
