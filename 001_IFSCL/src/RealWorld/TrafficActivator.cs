@@ -67,7 +67,7 @@ public class TrafficActivator : MonoBehaviour
 
     public void OnEnable()
     {
-        playableDirector.time = UnityEngine.Random.Range(0, startTimes.Length);
+        playableDirector.time = startTimes.Length > 0 ? startTimes[UnityEngine.Random.Range(0, startTimes.Length)] : 0;
         // The callback may run after this object has been disabled again, so the coroutine starts
         // only if it is still active.
         AssetsLoadWaiter.WaitLoadsAnd(() =>
