@@ -38,11 +38,10 @@ namespace IFSCL.RealWorld
 
             LocConfig.GetConfig(_loc, true).LoadIfNotThere();
 
-            // This waits only while more than one scene is loading, unlike the other methods, so
-            // it carries on with one load still running.
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            // This waits until no scene is loading, like the other methods.
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             // This default stays when the purpose matches no case, and line 76 then reads it for
@@ -231,7 +230,7 @@ namespace IFSCL.RealWorld
                     // The spawn task is polled until it finishes before Result is read.
                     while (!itemToSpawn.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
                     GameObject obj = itemToSpawn.Result;
                     // The desk book shows the spawned book's front cover material.
@@ -309,7 +308,7 @@ namespace IFSCL.RealWorld
                     // The spawned book is polled until ready, so its cover can be copied.
                     while (!itemToSpawn.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
                     GameObject obj = itemToSpawn.Result;
                     localWP.bookMeshRenderer.material = obj.GetComponentInChildren<SimpleBook>().frontCover.material;
@@ -356,10 +355,10 @@ namespace IFSCL.RealWorld
 
             LocConfig.GetConfig(_loc, true).LoadIfNotThere();
 
-            // Unlike studyWork, this waits until no scene at all is loading.
+            // Like studyWork, this waits until no scene at all is loading.
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             // This default result name stays when the purpose has no case.
