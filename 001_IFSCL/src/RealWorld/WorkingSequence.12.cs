@@ -43,7 +43,7 @@ namespace IFSCL.RealWorld
             // done. Each Task.Delay yields, so the main thread is never blocked.
             while (SceneLoadManager.scenesBeingLoaded.Count > 1)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             // This is the default result name. It is used when the purpose matches no case, and
             // then the congrats text is still built from it.
@@ -148,7 +148,7 @@ namespace IFSCL.RealWorld
                     Task<GameObject> pieceSpawn = InventoryManager.SpawnItemAt(InventoryItem.GetRef(subjectName), crossLoc: false, WorkingSequence.instance.transform, sendRandomMessage: false, 1403f);
                     while (!pieceSpawn.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
                     GameObject piece = pieceSpawn.Result;
                     wPos.bookMeshRenderer.material = piece.GetComponentInChildren<SimpleBook>().frontCover.material;
@@ -193,7 +193,7 @@ namespace IFSCL.RealWorld
             // check used by NoGame1, NoGame2 and NoGame5.
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             instance.resultObjectName = "SET TEXT ";
             switch (_purpose)
@@ -258,7 +258,7 @@ namespace IFSCL.RealWorld
             LocConfig.GetLocInfoFromAnyScene(_loc, true).LoadMenuScene();
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             instance.resultObjectName = "0";
             switch (_purpose)
@@ -280,7 +280,7 @@ namespace IFSCL.RealWorld
                     Task<GameObject> pieceSpawn = InventoryManager.SpawnItemAt(InventoryItem.GetRef(subjectName), crossLoc: false, WorkingSequence.instance.transform, sendRandomMessage: true, 387f);
                     while (!pieceSpawn.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
                     GameObject piece = pieceSpawn.Result;
                     wPos.bookMeshRenderer.material = piece.GetComponentInChildren<SimpleBook>().frontCover.material;
@@ -324,7 +324,7 @@ namespace IFSCL.RealWorld
             // As in NoGame1, this waits only until at most one scene is still loading.
             while (SceneLoadManager.scenesBeingLoaded.Count > 1)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             instance.resultObjectName = "eout";
             switch (_purpose)
@@ -346,7 +346,7 @@ namespace IFSCL.RealWorld
                     Task<GameObject> pieceSpawn = InventoryManager.SpawnItemAt(InventoryItem.GetRef(subjectName), crossLoc: true, WorkingSequence.instance.transform, sendRandomMessage: true, 1266f);
                     while (!pieceSpawn.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
                     GameObject piece = pieceSpawn.Result;
                     wPos.bookMeshRenderer.material = piece.GetComponentInChildren<SimpleBook>().frontCover.material;
