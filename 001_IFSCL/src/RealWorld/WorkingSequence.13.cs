@@ -80,7 +80,7 @@ namespace IFSCL.RealWorld
                     // work that runs on that thread.
                     while (!loadingItemTask.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
                     GameObject loadedInventoryItemObj = loadingItemTask.Result;
                     // Only the material reference is assigned, so the desk book shares the spawned
@@ -138,7 +138,7 @@ namespace IFSCL.RealWorld
 
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             instance.resultObjectName = "megascan";
@@ -212,7 +212,7 @@ namespace IFSCL.RealWorld
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             instance.resultObjectName = "kankrelat2D";
             switch (_purpose)
@@ -284,7 +284,7 @@ namespace IFSCL.RealWorld
 
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             instance.resultObjectName = "megascan";
@@ -378,7 +378,7 @@ namespace IFSCL.RealWorld
                     Task<GameObject> loadingItemTask = InventoryManager.SpawnItemAt(InventoryItem.GetByName(subjectName), true, instance.transform, true, 1237);
                     while (!loadingItemTask.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
                     GameObject loadedInventoryItemObj = loadingItemTask.Result;
 
