@@ -121,11 +121,11 @@ namespace IFSCL.RealWorld
 			TimeManager.ABSTRACT_TIME.AddTimeUnits(1, isMandatory: true);
 			WorkingPosition research = null;
 			LocConfig.GetLocConfigByLocVariant(_loc, isIdle: true).LoadIfNotThere();
-			// Stops waiting while one scene is still loading, so the location scene may not be
-			// finished yet when the lookup below runs.
-			while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+			// Waits until no scene load is pending, so the location scene is finished when the
+			// lookup below runs.
+			while (SceneLoadManager.scenesBeingLoaded.Count > 0)
 			{
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			instance.resultObjectName = "cryptoCompleted";
 			switch (_purpose)
@@ -195,9 +195,9 @@ namespace IFSCL.RealWorld
 			LocConfig.GetLocConfigByLocVariant(_loc, isIdle: true).LoadIfNotThere();
 			while (SceneLoadManager.scenesBeingLoaded.Count > 0)
 			{
-				// A zero delay still yields, so the loop re-checks on later ticks instead of
+				// A short delay yields, so the loop re-checks on later ticks instead of
 				// spinning synchronously.
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			instance.resultObjectName = "...";
 			switch (_purpose)
@@ -219,7 +219,7 @@ namespace IFSCL.RealWorld
 				Task<GameObject> spawnTask = InventoryManager.SpawnItemAt(InventoryItem.GetByName(subjectName), autoDestroy: false, instance.transform, isInInventory: true, 1695f);
 				while (!spawnTask.IsCompleted)
 				{
-					await Task.Delay(0);
+					await Task.Delay(1);
 				}
 				GameObject teleporterCenterPrefab2 = spawnTask.Result;
 				research.bookMeshRenderer.material = teleporterCenterPrefab2.GetComponentInChildren<SimpleBook>().frontCover.material;
@@ -267,7 +267,7 @@ namespace IFSCL.RealWorld
 			LocConfig.GetLocConfigByLocVariant(_loc, isIdle: false).LoadIfNotThere();
 			while (SceneLoadManager.scenesBeingLoaded.Count > 0)
 			{
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			instance.resultObjectName = "eout";
 			switch (_purpose)
@@ -335,7 +335,7 @@ namespace IFSCL.RealWorld
 			LocConfig.GetLocConfigByLocVariant(_loc, isIdle: true).LoadIfNotThere();
 			while (SceneLoadManager.scenesBeingLoaded.Count > 0)
 			{
-				await Task.Delay(0);
+				await Task.Delay(1);
 			}
 			instance.resultObjectName = "actionAlreadyPerformed";
 			switch (_purpose)
@@ -359,7 +359,7 @@ namespace IFSCL.RealWorld
 				Task<GameObject> spawnTask = InventoryManager.SpawnItemAt(InventoryItem.GetByName(subjectName), autoDestroy: true, instance.transform, isInInventory: false, 364f);
 				while (!spawnTask.IsCompleted)
 				{
-					await Task.Delay(0);
+					await Task.Delay(1);
 				}
 				GameObject teleporterCenterPrefab2 = spawnTask.Result;
 				research.bookMeshRenderer.material = teleporterCenterPrefab2.GetComponentInChildren<SimpleBook>().frontCover.material;
