@@ -233,12 +233,12 @@ namespace IFSCL.RealWorld
             {
                 Destroy(childElements[i].gameObject, 0);
             }
-            // Each wait yields with a zero delay until the spawn completes, then the item's stored
+            // Each wait yields with a one millisecond delay until the spawn completes, then the item's stored
             // placement for display is applied as local transform values.
             Task<GameObject> iconAppear = InventoryManager.SpawnItemAt(InventoryItem.GetByName(instance.resultObjectName), false, resultItemContainer.transform, true, 828f);
             while (!iconAppear.IsCompleted)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             GameObject icon = iconAppear.Result;
             icon.transform.localPosition = InventoryItem.GetByName(instance.resultObjectName).replacePos; 
@@ -269,7 +269,7 @@ namespace IFSCL.RealWorld
                     DestinationMarker destination = originalMarker as DestinationMarker;
                     if (destination.name == "")
                     {
-                        wellNamed = false;
+                        wellNamed = true;
 
                         director.time = originalMarker.time;
                         director.RebuildGraph();
@@ -292,7 +292,7 @@ namespace IFSCL.RealWorld
             Task<GameObject> iconAppear = InventoryManager.SpawnItemAt(InventoryItem.GetByName(instance.resultObjectName), false, resultItemContainer.transform, true, 1554f);
             while (!iconAppear.IsCompleted)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             GameObject icon = iconAppear.Result;
             icon.transform.localPosition = InventoryItem.GetByName(instance.resultObjectName).replacePos;
@@ -314,7 +314,7 @@ namespace IFSCL.RealWorld
                 return;
             }
 
-            bool wellNamed = true;
+            bool wellNamed = false;
             foreach (IMarker originalMarker in timelineAsset.markerTrack.GetMarkers())
             {
                 if (originalMarker.GetType() == typeof(DestinationMarker))
@@ -322,7 +322,7 @@ namespace IFSCL.RealWorld
                     DestinationMarker destination = originalMarker as DestinationMarker;
                     if (destination.name == "FADE OUT COMPLETE")
                     {
-                        wellNamed = false;
+                        wellNamed = true;
 
                         director.time = originalMarker.time;
                         director.RebuildGraph();
@@ -377,7 +377,7 @@ namespace IFSCL.RealWorld
                     DestinationMarker destination = originalMarker as DestinationMarker;
                     if (destination.name == "<color=orange>RAZ_STEP_3</color>")
                     {
-                        wellNamed = false;
+                        wellNamed = true;
 
                         director.time = originalMarker.time;
                         director.RebuildGraph();
