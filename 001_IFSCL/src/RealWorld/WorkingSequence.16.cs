@@ -106,7 +106,7 @@ namespace IFSCL.RealWorld
 
         /// <summary>
         /// Same flow as the battle handler, but with a different marker name, spawn flag, delay and
-        /// music. This one awaits Task.Delay(0), which still yields once per poll.
+        /// music. This one also awaits Task.Delay(1), which yields once per poll.
         /// </summary>
         async private void async_marker_emittedSkidSonar(object emitter, INotification notification, object context)
         {
@@ -143,7 +143,7 @@ namespace IFSCL.RealWorld
                     // does not say what that flag changes.
                     var spawnTask = InventoryManager.SpawnItemAt(InventoryItem.GetByName(instance.resultObjectName), true, resultItemContainer.transform, true, 1164f);
                     while (!spawnTask.IsCompleted)
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     var itemGo = spawnTask.Result;
 
                     itemGo.transform.localPosition = InventoryItem.GetByName(instance.resultObjectName).replacePos;
@@ -198,7 +198,7 @@ namespace IFSCL.RealWorld
 
                     var spawnTask = InventoryManager.SpawnItemAt(InventoryItem.GetByName(instance.resultObjectName), true, resultItemContainer.transform, false, 1255f);
                     while (!spawnTask.IsCompleted)
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     var itemGo = spawnTask.Result;
 
                     itemGo.transform.localPosition = InventoryItem.GetByName(instance.resultObjectName).replacePos;
@@ -313,7 +313,7 @@ namespace IFSCL.RealWorld
 
                     var spawnTask = InventoryManager.SpawnItemAt(InventoryItem.GetByName(instance.resultObjectName), true, resultItemContainer.transform, true, 1787f);
                     while (!spawnTask.IsCompleted)
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     var itemGo = spawnTask.Result;
 
                     itemGo.transform.localPosition = InventoryItem.GetByName(instance.resultObjectName).replacePos;
