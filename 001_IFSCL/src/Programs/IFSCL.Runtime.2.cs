@@ -4,7 +4,7 @@ namespace IFSCL.Programs
     /// Dispatches one parsed terminal command for the virtual building tool; callers get the token
     /// array plus pre-split fields, of which only the strings are read here.
     /// </summary>
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// The return value is the handler's own flag, true and false both occur on handled paths,
