@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace IFSCL.Programs
 {
-	public class PrgVirtualBuilderCMD
+	public partial class PrgVirtualBuilderCMD
 	{
 		public static bool Execute(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1, string cutValeur2, bool cutValeur0_isINT, bool cutValeur1_isINT, bool cutValeur2_isINT, bool cutValeur3_isINT, int cutValeurX0, int cutValeurX1, int cutValeurX2, int cutValeurX3)
 		{
