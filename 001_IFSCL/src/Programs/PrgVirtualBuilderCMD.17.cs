@@ -7,7 +7,7 @@ using System;
 
 namespace IFSCL.Programs
 {
-public class PrgVirtualBuilderCMD
+public partial class PrgVirtualBuilderCMD
 {
     public static bool OnCommand(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1, string cutValeur2
     , bool cutValeur0_isINT, bool cutValeur1_isINT, bool cutValeur2_isINT, bool cutValeur3_isINT
