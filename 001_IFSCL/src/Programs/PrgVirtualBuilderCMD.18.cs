@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace IFSCL.Programs
 {
-	public class PrgVirtualBuilderCMD
+	public partial class PrgVirtualBuilderCMD
 	{
 		/// <summary>
 		/// Returns true when this handler has dealt with the command; false lets it fall through.
