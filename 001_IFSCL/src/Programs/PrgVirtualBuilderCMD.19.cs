@@ -9,7 +9,7 @@ namespace IFSCL.Programs
     /// Routes typed console commands to the construction tool, either per build (first word names a
     /// build) or through the tool's own command word.
     /// </summary>
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// The return value is passed back to the caller unchanged: false on a wrong OS, on a
