@@ -3,7 +3,7 @@ using IFSCL.VirtualWorld;
 
 namespace IFSCL.Programs
 {
-	public class PrgVirtualBuilderCMD
+	public partial class PrgVirtualBuilderCMD
 	{
 		/// <summary>
 		/// Returns true or false by branch; the value does not track success, since several error
