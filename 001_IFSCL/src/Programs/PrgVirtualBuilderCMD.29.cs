@@ -11,7 +11,7 @@ namespace IFSCL.Programs
     /// per-build parameter commands, then handles the tool's own command with its optional action
     /// argument.
     /// </summary>
-    public class PrgVirtualBuilderCMD
+    public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// The return value differs from branch to branch for the same kind of outcome. Callers
