@@ -9,7 +9,7 @@ namespace IFSCL.Programs
 	/// Static console-command handler for the PrgVirtualBuilder program; every path returns a bool
 	/// to the caller, and both true and false occur on success and failure paths alike.
 	/// </summary>
-	public class PrgVirtualBuilderCMD
+	public partial class PrgVirtualBuilderCMD
 	{
 	    /// <summary>
 	    /// Only cmdValues, cutDebut, cutValeur0, cutValeur1 and cutValeur2 are read; the remaining
