@@ -7,7 +7,7 @@ using IFSCL.RealWorld;
 
 namespace IFSCL.Programs
 {
-	public class PrgVirtualBuilderCMD
+	public partial class PrgVirtualBuilderCMD
     {
         /// <summary>
         /// Returns true or false per case, not per outcome. A case can call the builder and still
