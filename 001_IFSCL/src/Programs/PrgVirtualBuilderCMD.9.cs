@@ -8,7 +8,7 @@ namespace IFSCL.Programs
   /// Routes typed console words to the virtual builder. Most branches run only when the builder
   /// window is open, and each checks an exact argument count before acting.
   /// </summary>
-  public class PrgVirtualBuilderCMD
+  public partial class PrgVirtualBuilderCMD
   {
     public static bool OnCommand(
       string[] cmdValues,
