@@ -133,6 +133,7 @@ namespace IFSCL
 
 		public override void Raz()
 		{
+			ended = false;
 			distanceTraveled = 0f;
 			totalPercentTraveled = 0f;
 			if (attackTarget == this)
