@@ -89,6 +89,7 @@ namespace IFSCL.Programs
             // OnComplete would otherwise deactivate the menu after it has been reopened.
             actionListMenuCanvasGroup.DOKill();
             actionListMenuRect.DOKill();
+            bgAction.GetComponent<Image>().DOKill();
             if(onOff) {
                 // Open always starts from alpha 0 at y 42 and tweens to alpha 1 at y 85, whatever
                 // state a killed tween left behind.
