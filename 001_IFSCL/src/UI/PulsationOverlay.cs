@@ -25,8 +25,8 @@ namespace IFSCL.UI
             1
        };
         /// <summary>
-        /// Vignette target alpha indexed directly by the level passed to SetValue, with no
-        /// clamping, so only levels 0 to 3 are accepted there.
+        /// Vignette target alpha indexed by the level passed to SetValue; levels past the end reuse
+        /// the last entry, as the other tables do.
         /// </summary>
         public float[] pulseAlphas = new float[4]
         {
@@ -105,7 +105,7 @@ namespace IFSCL.UI
                     gameObject.SetActive(false); 
                     });
             else
-                vignette.DOFade(pulseAlphas[_a], alphaTransitionSpeed).SetUpdate(true);
+                vignette.DOFade(pulseAlphas[Mathf.Min(_a, pulseAlphas.Length - 1)], alphaTransitionSpeed).SetUpdate(true);
         }
 
         /// <summary>
