@@ -183,10 +183,10 @@ namespace IFSCL
             cbt.Shuffle();
             DebugLogList.LogSoftwareCode(cbt[0] + " | " + cbt[1] + " | " + cbt[2]);
 
-            // The first two blocks get a random 0..5 while more than 5 remain; the third gets
-            // whatever is left once 5 or fewer remain. Example: with 10 requested, rolls of 2 then
-            // 5 leave 3 for the third block, giving 10 in all. If the third block's turn comes
-            // with more than 5 left, it also rolls and the rest are dropped.
+            // The first two blocks get a random draw up to 5 while more than 5 remain, never so
+            // low that the later blocks could not hold the rest; the third gets whatever is left.
+            // Example: with 10 requested, rolls of 2 then 5 leave 3 for the third block, giving 10
+            // in all.
             for (int i = 0; i < 3; i++)
             {
                 // First() takes the first block of that type, so duplicate block types share one
@@ -194,8 +194,8 @@ namespace IFSCL
                 SoftwareBlockCode sbc = codeBlocks.First(x => x.blockType == cbt[i]);
                 int r = 0;
 
-                if (totalIssuesLeftToAssign > maxPerBlock)
-                    r = UnityEngine.Random.Range(0, maxPerBlock+1);
+                if (i < 2 && totalIssuesLeftToAssign > maxPerBlock)
+                    r = UnityEngine.Random.Range(Mathf.Min(maxPerBlock, Mathf.Max(0, totalIssuesLeftToAssign - maxPerBlock * (2 - i))), maxPerBlock+1);
                 else
                     r = totalIssuesLeftToAssign;
                 totalIssuesLeftToAssign -= r;
