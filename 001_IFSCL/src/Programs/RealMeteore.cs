@@ -145,8 +145,8 @@ namespace IFSCL.Programs
             base.Raz();
             
 
-            // The timer is set after base.Raz, so the meteor starts over with 990 seconds.
-            CU_Base.SetTimer(990);
+            // The timer is set after base.Raz, so the meteor starts over with 690 seconds.
+            CU_Base.SetTimer(690);
         }
 
         public override void DoUpdate()
