@@ -66,6 +66,7 @@ namespace IFSCL
         public GameObject shortcutButtonsContainer;
 
 		private AsyncOperationHandle<Sprite> contentPictoHandle;
+		private Dictionary<int, AsyncOperationHandle<Sprite>> pictoHandles = new Dictionary<int, AsyncOperationHandle<Sprite>>();
 
 		public void FixScroll() {
 			// Nothing to do when the view already sits at the stored position. Otherwise the
@@ -156,6 +157,7 @@ namespace IFSCL
 		private void OnDestroy()
 		{
 			if (contentPictoHandle.IsValid()) Addressables.Release(contentPictoHandle);
+			foreach (AsyncOperationHandle<Sprite> h in pictoHandles.Values) if (h.IsValid()) Addressables.Release(h);
 		}
 
 		public void OnGameSceneLoad() {
@@ -335,7 +337,8 @@ namespace IFSCL
 					contentPicto[chosenID].GetComponent<Image>().sprite = operation.Result;
 					contentPicto[chosenID].gameObject.SetActive(true);
 
-					Addressables.Release(handle);
+					if (pictoHandles.TryGetValue(chosenID, out AsyncOperationHandle<Sprite> old) && old.IsValid()) Addressables.Release(old);
+					pictoHandles[chosenID] = handle;
 				}
 				else {
 					Debug.LogError("Asset for " + _path + " failed to load.");
