@@ -108,9 +108,8 @@ namespace IFSCL.Programs
                     VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.passedCoreDoor && 
                     VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.onServCarthageLevel)
                 {
-                    // Each later block writes to the slot at doorIndex and advances it only when
-                    // it wants the next block to use a new slot. A block that does not advance
-                    // leaves its slot to be overwritten by the next one that fills a button.
+                    // Each later block writes to the slot at doorIndex and then advances it, so
+                    // no block overwrites a button set before it.
                     int doorIndex = 1;
                     int towerBtnIndex = 1;
                     // With no driver but at least one occupied navskid, the panel only offers
@@ -121,6 +120,7 @@ namespace IFSCL.Programs
                         if (VarG.skidbladnir.IsInNavskid())
                         {
                             skidActionBtns[doorIndex].Set(ProgramConfigName.autoPilotSkidOn.ToString());
+                            doorIndex++;
                         }
                         // doorIndex advances for every navskid in the list, whether or not it gets
                         // a button, so each navskid keeps a fixed slot. The button array must have
@@ -171,6 +171,7 @@ namespace IFSCL.Programs
                                     doorIndex++;
                                 }
                                 skidActionBtns[doorIndex].Set("<mspace=.45em>{0:0}</mspace>:<mspace=.45em>{1:00}</mspace>:<size=80%><mspace=.45em>{2:00}</mspace></size>");
+                                doorIndex++;
                             }
                         }
                         else
@@ -180,6 +181,7 @@ namespace IFSCL.Programs
                                 if (!VarG.skidbladnir.IsPilotNull_Or_Unconscious())
                                 {
                                     skidActionBtns[doorIndex].Set(LgTransitions.skidLandingOnTower);
+                                    doorIndex++;
                                 }
                             }
                         }
@@ -189,6 +191,7 @@ namespace IFSCL.Programs
                             if (VarG.skidbladnir.dockedType == SeaVehicleDockType.navskid)
                             {
                                 skidActionBtns[doorIndex].Set("Base Layer");
+                                doorIndex++;
                             }
                         }
 
@@ -209,6 +212,7 @@ namespace IFSCL.Programs
                                         doorIndex++;
                                     }
                                     skidActionBtns[doorIndex].Set(LgTransitions.skidReadyForWorld);
+                                    doorIndex++;
                                 }
                                 else
                                 {
@@ -220,8 +224,7 @@ namespace IFSCL.Programs
                                 }
                             }
                             // When the hub is ready, two entries take consecutive slots. Otherwise
-                            // one entry is set without advancing, so a later block can reuse that
-                            // slot.
+                            // one entry takes one slot.
                             if (VarG.skidbladnir.linkedLGuide.GetClosestHubSea(true) != null)
                             {
                                 if (Skidbladnir.instance.readyToEnterHub)
@@ -234,6 +237,7 @@ namespace IFSCL.Programs
                                 else
                                 {
                                     skidActionBtns[doorIndex].Set(LgTransitions.skidToHub);
+                                    doorIndex++;
                                 }
                             }
                             // The turbo slider is hidden while a hub or world entry is pending or
@@ -255,6 +259,7 @@ namespace IFSCL.Programs
                         if (VarG.skidbladnir.CanLoadFromSave())
                         {
                             skidActionBtns[doorIndex].Set("LoadGameOptions: chargement saves... | fromSave = ");
+                            doorIndex++;
                         }
 
                         // Carthage options depend on both the guide's position and the linked
@@ -277,6 +282,7 @@ namespace IFSCL.Programs
                                             skidActionBtns[doorIndex].Set("hypocolius");
                                             doorIndex++;
                                             skidActionBtns[doorIndex].Set(LgTransitions.elev_to_garageelev);
+                                            doorIndex++;
                                         }
                                     }
                                 }
@@ -320,6 +326,7 @@ namespace IFSCL.Programs
                                                 else
                                                 {
                                                     skidActionBtns[doorIndex].Set(LgTransitions.carthageInterface);
+                                                    doorIndex++;
                                                 }
                                             }
                                         }
@@ -364,6 +371,7 @@ namespace IFSCL.Programs
                                     if (VarG.skidbladnir.linkedLGuide.carthageProfile.HasCorePassageProximity())
                                     {
                                         skidActionBtns[doorIndex].Set(LgTransitions.urgot_core);
+                                        doorIndex++;
                                     }
                                     else
                                     {
@@ -382,6 +390,7 @@ namespace IFSCL.Programs
                                     if (!(VarG.skidbladnir.linkedLGuide.IsInTransition()))
                                     {
                                         skidActionBtns[doorIndex].Set(LgTransitions.urgot_fanglone);
+                                        doorIndex++;
                                     }
                                 }
                             }
@@ -567,6 +576,7 @@ namespace IFSCL.Programs
                         skidActionBtns[doorIndex].Set("NOTFOUND tv");
                         doorIndex++;
                         skidActionBtns[doorIndex].Set(ProgramConfigName.skidTurboHelix.ToString());
+                        doorIndex++;
                         towerBtnContainer.SetActive(true);
                         turboSpeedSliderGo.SetActive(true);
                         UpdateMenuButtons_ForTBbuild();
@@ -583,6 +593,7 @@ namespace IFSCL.Programs
                                     doorIndex++;
                                 }
                                 skidActionBtns[doorIndex].Set("\n"); 
+                                doorIndex++;
                             }
                         }
                         else if (VarG.skidbladnir.CanFlyDownToTower() && !VarG.skidbladnir.IsPilotNull_Or_Unconscious())
@@ -611,6 +622,7 @@ namespace IFSCL.Programs
                                         doorIndex++;
                                     }
                                     skidActionBtns[doorIndex].Set(LgTransitions.skidReadyForWorld);
+                                    doorIndex++;
                                 }
                                 else
                                 {
@@ -626,7 +638,9 @@ namespace IFSCL.Programs
                                 if (Skidbladnir.instance.readyToEnterHub)
                                 {
                                     skidActionBtns[doorIndex].Set(LgTransitions.open_DMZ);
+                                    doorIndex++;
                                     skidActionBtns[doorIndex].Set(LgTransitions.make_it);
+                                    doorIndex++;
                                 }
                                 else
                                 {
@@ -690,6 +704,7 @@ namespace IFSCL.Programs
                                             if (VarG.skidbladnir.linkedLGuide.carthageProfile.HasTunnelProximity())
                                             {
                                                 skidActionBtns[doorIndex].Set(LgTransitions.thunder);
+                                                doorIndex++;
                                             }
                                             else
                                             {
@@ -768,6 +783,7 @@ namespace IFSCL.Programs
                                     else
                                     {
                                         skidActionBtns[doorIndex].Set(LgTransitions.urgot_Jeremie_Camille);
+                                        doorIndex++;
                                     }
                                 }
 
@@ -781,6 +797,7 @@ namespace IFSCL.Programs
                                     if (VarG.skidbladnir.linkedLGuide.IsInTransition() == false)
                                     {
                                         skidActionBtns[doorIndex].Set(LgTransitions.fanglone);
+                                        doorIndex++;
                                     }
                                 }
                             }
