@@ -111,7 +111,7 @@ namespace IFSCL.Programs
                     // Each later block writes to the slot at doorIndex and then advances it, so
                     // no block overwrites a button set before it.
                     int doorIndex = 1;
-                    int towerBtnIndex = 1;
+                    int towerBtnIndex = 0;
                     // With no driver but at least one occupied navskid, the panel only offers
                     // navskid-related entries. It then returns before any driving options are
                     // added.
@@ -395,8 +395,8 @@ namespace IFSCL.Programs
                                 }
                             }
                         }
-                        // The tower container's visibility follows towerBtnIndex, which starts at
-                        // 1 here.
+                        // The tower container shows only when at least one tower button was
+                        // written, that is, when towerBtnIndex has left zero.
                         towerBtnContainer.SetActive(towerBtnIndex != 0);
                     }
                 }
@@ -538,7 +538,7 @@ namespace IFSCL.Programs
                     // The sea panel starts filling at slot 0, while the garage panel starts at
                     // slot 1.
                     int doorIndex = 0;
-                    int towerBtnIndex = 1;
+                    int towerBtnIndex = 0;
                     // With no driver but at least one occupied navskid, the panel only offers
                     // navskid-related entries. It then returns before any driving options are
                     // added.
@@ -762,7 +762,7 @@ namespace IFSCL.Programs
                             {
                                 // Each tower that is not destroyed gets its own tower button.
                                 // towerBtnIndex advances past each one, so the tower button array
-                                // needs room for one slot per such tower after slot 1.
+                                // needs room for one slot per such tower.
                                 foreach (Tour towerindex in VarG.skidbladnir.linkedLGuide.GetTerritoire().towerList)
                                 {
                                     if (towerindex.status != VirtualBuildStatus.destroyed)
@@ -802,8 +802,8 @@ namespace IFSCL.Programs
                                 }
                             }
                         }
-                        // The tower container's visibility follows towerBtnIndex, which starts at
-                        // 1 and grows with each listed tower.
+                        // The tower container shows only when at least one tower button was
+                        // written, that is, when towerBtnIndex has left zero.
                         towerBtnContainer.SetActive(towerBtnIndex != 0);
                     }
                 }
