@@ -556,9 +556,9 @@ namespace IFSCL.Programs
                         {
                             if (navskidItem.GetStatus() == VirtualBuildStatus.inCreation && navskidItem.IsInNavskid() && navskidItem.IsThereDriver())
                             {
-                                // This reads the second user in utilisateurListe, so a navskid
-                                // that passes this check must hold at least two users.
-                                skidActionBtns[doorIndex].Set("visual_notOnCarthage" + navskidItem.utilisateurListe[1].ToString());
+                                // This reads the first user in utilisateurListe, so a navskid that
+                                // passes this check must hold at least one user.
+                                skidActionBtns[doorIndex].Set("visual_notOnCarthage" + navskidItem.utilisateurListe[0].ToString());
                             }
                             doorIndex++;
                         }
