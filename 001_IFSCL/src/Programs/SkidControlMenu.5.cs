@@ -102,7 +102,7 @@ namespace IFSCL.Programs
 
                 // The slots are rebuilt only for this status and outside the listed guide
                 // transitions. Otherwise the generic refresh below runs.
-                if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation && 
+                if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created && 
                     VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.coreRoom && 
                     VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.carthageInterface && 
                     VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.passedCoreDoor && 
