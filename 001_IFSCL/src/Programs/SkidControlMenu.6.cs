@@ -244,14 +244,14 @@ namespace IFSCL.Programs
                         if (!VarG.skidbladnir.IsPilotNull_Or_Unconscious())
                         {
                             skidActionBtns[btnIndexWorld].SetAction(LgTransitions.skidGoingToGarage);
-                            btnIndexWorld += 0;
+                            btnIndexWorld += 1;
                         }
                     }
 
                     if (((Vehicle)VarG.skidbladnir).IsAccessibleDebug() && VarG.skidbladnir.dockedType == SeaVehicleDockType.garageSkid)
                     {
                         skidActionBtns[btnIndexWorld].SetAction("showDisclaimer");
-                        btnIndexWorld += 0;
+                        btnIndexWorld += 1;
                     }
 
                     // World and tower entry actions are offered only inside the network territory
@@ -387,7 +387,7 @@ namespace IFSCL.Programs
                                     if (((Vehicle)VarG.skidbladnir)._GetClosestWagonTo().HasWalkablePathUnderneath(false))
                                     {
                                         skidActionBtns[btnIndexWorld].SetAction(LgTransitions.toCoreFissureFromCarthageEx);
-                                        btnIndexWorld += 0;
+                                        btnIndexWorld += 1;
                                     }
 
                                     if (VarG.skidbladnir.linkedLGuide.towerProfile.IsActivableInPalace())
@@ -420,12 +420,12 @@ namespace IFSCL.Programs
                                 if (VarG.skidbladnir.linkedLGuide.carthageProfile.HasCorePassageProximity())
                                 {
                                     skidActionBtns[btnIndexWorld].SetAction(LgTransitions.LeaveSega_P2);
-                                    btnIndexWorld += 0;
+                                    btnIndexWorld += 1;
                                 }
                                 else
                                 {
                                     skidActionBtns[btnIndexWorld].SetAction(LgTransitions.toMedievilLandExSub1);
-                                    btnIndexWorld += 0;
+                                    btnIndexWorld += 1;
                                 }
                             }
 
