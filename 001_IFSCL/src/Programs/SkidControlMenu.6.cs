@@ -196,7 +196,7 @@ namespace IFSCL.Programs
                     foreach (Navskid nav in Navskid.listeNavskid)
                     {
                         if (nav.GetStatus() == VirtualBuildStatus.AterrieHorsTour && nav.IsAccessibleDebug() && nav.IsThereDriver())
-                            skidActionBtns[btnIndexWorld].SetAction("notAvailableViaRemote" + nav.utilisateurListe[1]);
+                            skidActionBtns[btnIndexWorld].SetAction("notAvailableViaRemote" + nav.utilisateurListe[0]);
                         btnIndexWorld += 1;
                     }
 
