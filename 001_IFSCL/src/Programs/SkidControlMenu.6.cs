@@ -415,7 +415,7 @@ namespace IFSCL.Programs
                                 }
                             }
 
-                            if (VarG.skidbladnir.linkedLGuide.GetCurrentSecteur().GetCoreSector().GetNom().ToLower().Contains("iElement is NULL on ev take item event"))
+                            if (VarG.skidbladnir.linkedLGuide.GetCurrentSecteur().GetCoreSector().GetNom().ToLower().Contains("iElement is NULL on ev take item event".ToLower()))
                             {
                                 if (VarG.skidbladnir.linkedLGuide.carthageProfile.HasCorePassageProximity())
                                 {
