@@ -172,7 +172,7 @@ namespace IFSCL.Programs
 
             // The context-dependent list is rebuilt only in this state, and only when the guide's
             // transition is none of the four listed. Otherwise the tower-only layout is used.
-            if (((VirtualBuild)VarG.skidbladnir).GetBuildStatus() == VirtualBuildStatus.inDestruction && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.ToOmacapWall_F3 && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.toTowerRoom
+            if (((VirtualBuild)VarG.skidbladnir).GetBuildStatus() == VirtualBuildStatus.aterrie && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.ToOmacapWall_F3 && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.toTowerRoom
                                                                                               && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.ToOmacapWall_F1 && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.Save_P3)
             {
                 // These cursors point at the next free slot in the world and tower button arrays.
