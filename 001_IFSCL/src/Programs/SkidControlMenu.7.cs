@@ -179,7 +179,7 @@ using UnityEngine.UI;
 
             // Buttons are built only for this status and when none of these teleport transitions
             // is running. Otherwise control falls through to ClearActionButtons.
-            if(VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated
+            if(VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation
                && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.carthageTeleport
                && VarG.skidbladnir.GetVehicleGuide().lgTransition != LgTransitions.forceLinearTeleport
                && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.forceTeleportBeforeDisplayingCreditEnd
