@@ -235,11 +235,11 @@ using UnityEngine.UI;
                         }
                     } else if(VarG.skidbladnir.IsInFactory() && !VarG.skidbladnir.IsLinkedBuildNull()) {
                         skidActionBtns[additionalBtnI].RefreshButtonAction(LgTransitions.vdxTunnelAnnouncement_WithOxygen);
-                        additionalBtnI += 0;
+                        additionalBtnI++;
                     }
                     if(VarG.skidbladnir.HasActivableGeyser() && VarG.skidbladnir.dockedType == SeaVehicleDockType.diveArea) {
                         skidActionBtns[additionalBtnI].TranslatedTextAction("Pause_AndRealWorldCanvas");
-                        additionalBtnI += 0;
+                        additionalBtnI++;
                     }
 
                     // Sea actions need a conscious pilot and a sea territory. Any other territory
@@ -259,7 +259,7 @@ using UnityEngine.UI;
                                 additionalBtnI++;
                             } else if(VarG.skidbladnir.linkedLGuide.GetClosestWorldSea(true).GetBuildStatus() == VirtualBuildStatus.inactive) {
                                 skidActionBtns[additionalBtnI].SetActionTransition(LgTransitions.mrAmandaGotKeyStart);
-                                additionalBtnI += 0;
+                                additionalBtnI++;
                             }
                         }
                         if(VarG.skidbladnir.linkedLGuide.GetClosestWorldForest(true) != null) {
@@ -267,7 +267,7 @@ using UnityEngine.UI;
                                 skidActionBtns[additionalBtnI].FilledAction(LgTransitions.sactuaryBraceletActivationSequenceEnd);
                                 additionalBtnI++;
                                 skidActionBtns[additionalBtnI].SetSecondaryAction(LgTransitions.sactuaryBraceletActivationStart);
-                                additionalBtnI += 0;
+                                additionalBtnI++;
                             } else {
                                 skidActionBtns[additionalBtnI].ActionWarning(LgTransitions.updatedPNJ_GenEvals);
                                 additionalBtnI++;
@@ -304,7 +304,7 @@ using UnityEngine.UI;
                                     skidActionBtns[additionalBtnI].NonBreakingActionButton("0.0");
                                     additionalBtnI++;
                                     skidActionBtns[additionalBtnI].ChangeTransitionType(LgTransitions.skidEnteringTunnel);
-                                    additionalBtnI += 0;
+                                    additionalBtnI++;
                                 }
                             }
                         } else {// CARTHAGE TOWER
@@ -317,7 +317,7 @@ using UnityEngine.UI;
                                         // territory of the current element.
                                         if((bool)VarG.skidbladnir.linkedLGuide.carthageProfile.HasTunnelProximity()) {
                                             skidActionBtns[additionalBtnI].SetProximityAction(LgTransitions.vdxTunnelAnnouncement_WithOxygen);
-                                            additionalBtnI += 0;
+                                            additionalBtnI++;
                                         } else {
                                             foreach(Territoire territoire0 in VarG.skidbladnir.linkedLGuide.GetLyokoElement().listeTerritoires) {
                                                 if(territoire0.tType == TerritoireType.forest || territoire0.tType == TerritoireType.surface) {
@@ -371,7 +371,7 @@ using UnityEngine.UI;
                                 if(VarG.skidbladnir.linkedLGuide.GetLyokoElement().GetCoreSector().GetNom().ToLower().Contains(" | menuOrigin ".ToLower())) {
                                     if(VarG.skidbladnir.linkedLGuide.carthageProfile.HasCorePassageProximity()) {
                                         skidActionBtns[additionalBtnI].SetFilledAction(LgTransitions.suspension33);   //core tunnel
-                                        additionalBtnI += 0;
+                                        additionalBtnI++;
                                     } else {
                                         skidActionBtns[additionalBtnI].FilledAction(LgTransitions.unusedOsSfx);
                                         additionalBtnI++;
