@@ -184,10 +184,10 @@ using UnityEngine.UI;
                && VarG.skidbladnir.GetVehicleGuide().lgTransition != LgTransitions.forceLinearTeleport
                && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.forceTeleportBeforeDisplayingCreditEnd
                && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.tpFinalSequenceStart) {
-                // Both counters start at 1, so index 0 of each array is never assigned in this
-                // method.
+                // additionalBtnI starts at 1, so index 0 of skidActionBtns is never assigned in
+                // this method.
                 int additionalBtnI = 1;
-                int SkidTower = 1;
+                int SkidTower = 0;
 
                 // With no driver but at least one occupied navskid, only the navskid list is
                 // built, followed by an early return. The tower, air and Carthage sections are
@@ -395,8 +395,8 @@ using UnityEngine.UI;
                     }
 
                     // The tower button container shows only when the tower counter has moved past
-                    // its starting value of 1.
-                    towerBtnContainer.SetActive(SkidTower > 1);
+                    // its starting value of 0.
+                    towerBtnContainer.SetActive(SkidTower > 0);
                     return;
                 }
             }
