@@ -324,10 +324,10 @@ namespace IFSCL.Programs
 
             if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.active && VarG.skidbladnir.GetPilotProfile().lgTransition != LgTransitions.toGarage && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.toCore && VarG.skidbladnir.GetPilotProfile().lgTransition != LgTransitions.proceedToRegister && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.toTunnel)
             {
-                // i indexes skidActionBtns and j indexes skidActionTowerBtns. Both start at 1, so
-                // index 0 of each list is never filled here.
+                // i indexes skidActionBtns and j indexes skidActionTowerBtns. i starts at 1, so
+                // index 0 of skidActionBtns is never filled here.
                 int i = 1;
-                int j = 1;
+                int j = 0;
                 if (!VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.HasMinOneOccupiedNavskid())
                 {
                     if (VarG.skidbladnir.IsNavskidListed())
@@ -586,8 +586,8 @@ namespace IFSCL.Programs
                         }
 
                         // The tower container shows only when at least one tower button was
-                        // filled, because j starts at 1.
-                        towerBtnContainer.SetActive(j > 1);
+                        // filled, because j starts at 0.
+                        towerBtnContainer.SetActive(j > 0);
                         return;
                     }
                 }
