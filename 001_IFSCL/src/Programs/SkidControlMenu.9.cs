@@ -96,9 +96,9 @@ namespace IFSCL.Programs
                 // assignment. The array must hold as many buttons as the largest case below, or
                 // indexing throws IndexOutOfRangeException.
                 var actionIndex = 0;
-                // Tower slots are filled from index 1, so slot 0 is never set here, and towerIndex
-                // > 1 means at least one tower was added.
-                var towerIndex = 1;
+                // Tower slots are filled from index 0, and towerIndex > 0 means at least one tower
+                // was added.
+                var towerIndex = 0;
                 // With no driver but at least one occupied navskid, only crew-related entries are
                 // listed, and the method returns before any movement action is offered.
                 if (!VarG.skidbladnir.IsThereDriver() &&
@@ -320,7 +320,7 @@ namespace IFSCL.Programs
                 }
 
                 // The tower container stays hidden when no tower was added.
-                towerBtnContainer.SetActive(towerIndex > 1);
+                towerBtnContainer.SetActive(towerIndex > 0);
             }
             else
                 ClearActionButtons();
