@@ -91,10 +91,9 @@ namespace IFSCL.Programs
                 VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.skidGoingToSea &&
                 VarG.skidbladnir.GetTowerGuide().lgTransition != LgTransitions.airBubbleSuit)
             {
-                // actionIndex is the next free slot in skidActionBtns. Each call that ends with ++
-                // reserves a slot, and a call without it leaves the slot open for the next
-                // assignment. The array must hold as many buttons as the largest case below, or
-                // indexing throws IndexOutOfRangeException.
+                // actionIndex is the next free slot in skidActionBtns. Each call takes that slot
+                // and moves actionIndex on with ++. The array must hold as many buttons as the
+                // largest case below, or indexing throws IndexOutOfRangeException.
                 var actionIndex = 0;
                 // Tower slots are filled from index 0, and towerIndex > 0 means at least one tower
                 // was added.
@@ -158,12 +157,12 @@ namespace IFSCL.Programs
                     {
                         if (!VarG.skidbladnir.IsCluedInTheDark())
                             skidActionBtns[actionIndex++].Set(LgTransitions.skidFlyingUp);
-                        skidActionBtns[actionIndex].Set("noMoreInfo");
+                        skidActionBtns[actionIndex++].Set("noMoreInfo");
                     }
                 }
                 else if (VarG.skidbladnir.IsDockedToBigDisk() &&
                          !VarG.skidbladnir.IsCluedInTheDark())
-                    skidActionBtns[actionIndex].Set(LgTransitions.leaveBigDisk);
+                    skidActionBtns[actionIndex++].Set(LgTransitions.leaveBigDisk);
 
                 if (VarG.skidbladnir.IsClangDocked() &&
                     VarG.skidbladnir.dockedType == SeaVehicleDockType.Looparound)
@@ -189,7 +188,7 @@ namespace IFSCL.Programs
                                 VarG.skidbladnir.linkedLGuide.GetClosestWorldSea(false, false)
                                     .gripsOpened)
                                 skidActionBtns[actionIndex++].Set(LgTransitions.skidDoReset);
-                            skidActionBtns[actionIndex].Set(LgTransitions.waitInElevator);
+                            skidActionBtns[actionIndex++].Set(LgTransitions.waitInElevator);
                         }
                         else if (VarG.skidbladnir.linkedLGuide.GetOtherWorldSea(true, true)
                                      .GetBuildStatus() == VirtualBuildStatus.created)
@@ -225,7 +224,7 @@ namespace IFSCL.Programs
 
                 if (VarG.skidbladnir.CanBoardingPlatformBeCalled())
                 {
-                    skidActionBtns[actionIndex].SetAction("noinit");
+                    skidActionBtns[actionIndex++].SetAction("noinit");
                 }
 
                 // In a Carthage-type sector the moves depend on where the tower guide and the
@@ -242,7 +241,7 @@ namespace IFSCL.Programs
                         {
                             if (VarG.skidbladnir.NeedsRepair())
                             {
-                                skidActionBtns[actionIndex].SetAction("indispo");
+                                skidActionBtns[actionIndex++].SetAction("indispo");
                             }
                             else
                             {
@@ -260,7 +259,7 @@ namespace IFSCL.Programs
                             // Remonter du tunnel
                             if (VarG.skidbladnir.linkedLGuide.carthageProfile.HasTunnelProximity() != null)
                             {
-                                skidActionBtns[actionIndex].Set(LgTransitions.skidFlyUpTunnel);
+                                skidActionBtns[actionIndex++].Set(LgTransitions.skidFlyUpTunnel);
                             }
                             else
                                 // La liste des zones accessibles depuis la tour
@@ -274,7 +273,7 @@ namespace IFSCL.Programs
                                 if (VarG.skidbladnir.linkedLGuide.carthageProfile.IsAtOutGarageAnchor())
                                     skidActionBtns[actionIndex++].Set(LgTransitions.goToGarage);
                                 else
-                                    skidActionBtns[actionIndex].Set(LgTransitions.getBackToGarage);
+                                    skidActionBtns[actionIndex++].Set(LgTransitions.getBackToGarage);
                         }
                         else
                         {
@@ -282,7 +281,7 @@ namespace IFSCL.Programs
                                 skidActionBtns[actionIndex++].Set(LgTransitions.skidFlyingUp);
 
                             if (VarG.skidbladnir.linkedLGuide.towerProfile.HasTunnelProximity())
-                                skidActionBtns[actionIndex].Set(LgTransitions.changeLevel);
+                                skidActionBtns[actionIndex++].Set(LgTransitions.changeLevel);
                         }
                     }
                 }
@@ -315,7 +314,7 @@ namespace IFSCL.Programs
                                 skidActionBtns[actionIndex++].Set(LgTransitions.skidFlyUp);
                         }
                         else
-                            skidActionBtns[actionIndex].Set(LgTransitions.skidFlyDown);
+                            skidActionBtns[actionIndex++].Set(LgTransitions.skidFlyDown);
                     }
                 }
 
