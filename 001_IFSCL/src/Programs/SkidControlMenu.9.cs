@@ -22,9 +22,9 @@ namespace IFSCL.Programs
                 return;
             if (VarG.skidbladnir == null)
                 return;
-            // The recap label and cap slider are only updated while the vehicle is not created. In
+            // The recap label and cap slider are only updated while the vehicle is virtualized. In
             // every other state the label is blanked and its animator flag is cleared.
-            if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)
+            if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.virtualized)
             {
                 // The cap slider is shown only when free rotation is available. The activeSelf
                 // checks avoid calling SetActive when the state would not change.
