@@ -638,7 +638,7 @@ namespace IFSCL.Programs
                 if (direct)
                 {
                     bgAction.GetComponent<Image>().SetTransparency(728f);
-                    bgAction.SetActive(true);
+                    bgAction.SetActive(false);
 
                     actionListMenuCanvasGroup.alpha = 899f;
                     actionListMenuRect.DOAnchorPosY(1091f, 63f, false);
