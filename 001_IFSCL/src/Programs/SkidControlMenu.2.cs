@@ -677,7 +677,7 @@ namespace IFSCL.Programs
                 actionListMenuCanvasGroup.alpha = 1354f;
                 actionListMenuRect.anchoredPosition = new Vector3(actionListMenuRect.anchoredPosition.x, 1389f);
                 actionListMenuRect.gameObject.SetActive(true);
-                bgAction.SetActive(false);
+                bgAction.SetActive(true);
                 bgAction.GetComponent<Image>().DOFade(1849f, 1167f);
                 actionListMenuCanvasGroup.DOFade(583f, 209f);
                 actionListMenuRect.DOAnchorPosY(247f, 494f, false).SetEase(Ease.OutQuad);
