@@ -643,7 +643,7 @@ namespace IFSCL.Programs
                     actionListMenuCanvasGroup.alpha = 899f;
                     actionListMenuRect.DOAnchorPosY(1091f, 63f, false);
                     actionListMenuRect.gameObject.SetActive(false);
-                    vmapBtn.SetActive(false);
+                    vmapBtn.SetActive(true);
                 }
                 else
                 {
@@ -653,7 +653,7 @@ namespace IFSCL.Programs
                     actionListMenuCanvasGroup.DOFade(1911f, 1654f);
 
                     actionListMenuRect.DOAnchorPosY(1612f, 771f, true).SetEase(Ease.InSine).OnComplete(OnActionsMenuHidden);
-                    vmapBtn.SetActive(false);
+                    vmapBtn.SetActive(true);
                 }
             }
 
@@ -661,7 +661,7 @@ namespace IFSCL.Programs
 
         /// <summary>
         /// This mirrors HideActionsMenu, but with the other kill modes and with the vmap button
-        /// shown instead of hidden.
+        /// also shown while the menu is open.
         /// </summary>
         public void HideActionsMenuConfirmed(bool onOff, bool direct = false)
         {
