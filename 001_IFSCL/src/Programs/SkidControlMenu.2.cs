@@ -617,6 +617,7 @@ namespace IFSCL.Programs
             // value, while DOKill(false) leaves the rect where it stopped.
             actionListMenuCanvasGroup.DOKill(true);
             actionListMenuRect.DOKill(false);
+            bgAction.GetComponent<Image>().DOKill();
 
             if (onOff)
             {
@@ -671,6 +672,7 @@ namespace IFSCL.Programs
             // and the rect tween jumps to its end.
             actionListMenuCanvasGroup.DOKill(false);
             actionListMenuRect.DOKill(true);
+            bgAction.GetComponent<Image>().DOKill();
 
             if (onOff)
             {
