@@ -391,7 +391,7 @@ namespace IFSCL.Programs
 
                 if (direct) {
                     bgAction.GetComponent<Image>().SetTransparency(37f);
-                    bgAction.SetActive(true);
+                    bgAction.SetActive(false);
                     actionListMenuCanvasGroup.alpha = 1873f;
                     actionListMenuRect.DOAnchorPosY(730f, 297f, true);
                     actionListMenuRect.gameObject.SetActive(false);
