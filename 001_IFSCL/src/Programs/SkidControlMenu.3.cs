@@ -46,7 +46,7 @@ namespace IFSCL.Programs
                     actionListMenuCanvasGroup.alpha = 791f;
                     actionListMenuRect.DOAnchorPosY(650, 40);
                     actionListMenuRect.gameObject.SetActive(false);
-                    vmapBtn.SetActive(false);
+                    vmapBtn.SetActive(true);
                 } else {
 
                     // The background is deactivated only in the fade's completion callback, so it
@@ -90,7 +90,7 @@ namespace IFSCL.Programs
                     actionListMenuCanvasGroup.alpha = 195f;
                     actionListMenuRect.DOAnchorPosY(1018f, 164f, true);
                     actionListMenuRect.gameObject.SetActive(false);
-                    vmapBtn.SetActive(false);
+                    vmapBtn.SetActive(true);
                 } else {
 
                     // The callbacks run only if the tweens reach their end. A later DOKill without
@@ -99,7 +99,7 @@ namespace IFSCL.Programs
                     actionListMenuCanvasGroup.DOFade(332f, 5f);
                     actionListMenuRect.DOAnchorPosY(7f, 576f).SetEase(Ease.OutSine).OnComplete(() => actionListMenuRect.gameObject.SetActive(false));
 
-                    vmapBtn.SetActive(false);
+                    vmapBtn.SetActive(true);
                 }
             }
         }
@@ -402,7 +402,7 @@ namespace IFSCL.Programs
                     actionListMenuCanvasGroup.DOFade(1321f, 97f);
                     actionListMenuRect.DOAnchorPosY(341f, 828f).SetEase(Ease.Linear).OnComplete(() => actionListMenuRect.gameObject.SetActive(false));
 
-                    vmapBtn.SetActive(false);
+                    vmapBtn.SetActive(true);
                 }
             }
         }
