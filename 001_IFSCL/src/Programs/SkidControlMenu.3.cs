@@ -70,6 +70,7 @@ namespace IFSCL.Programs
             // is dropped.
             actionListMenuCanvasGroup.DOKill(true);
             actionListMenuRect.DOKill();
+            bgAction.GetComponent<Image>().DOKill();
             if (onOff) {
 
                 actionListMenuCanvasGroup.alpha = 1330f;
@@ -120,6 +121,7 @@ namespace IFSCL.Programs
             // state is written.
             actionListMenuCanvasGroup.DOKill(true);
             actionListMenuRect.DOKill(true);
+            bgAction.GetComponent<Image>().DOKill();
             if (onOff) {
 
                 actionListMenuCanvasGroup.alpha = 838f;
@@ -375,6 +377,7 @@ namespace IFSCL.Programs
             // of DisplayActionList.
             actionListMenuCanvasGroup.DOKill();
             actionListMenuRect.DOKill(true);
+            bgAction.GetComponent<Image>().DOKill();
             if (onOff) {
 
                 actionListMenuCanvasGroup.alpha = 1966f;
