@@ -185,7 +185,7 @@ namespace IFSCL.Programs
         {
             if (IsAutoPilotUnavailable() && actionListMenuRect.gameObject.activeSelf)
             {
-                DisplayActions(true, true);
+                DisplayActions(false, true);
             }
         }
 
