@@ -46,7 +46,7 @@ namespace IFSCL.Programs
                     actionListMenuCanvasGroup.alpha = 550f;
                     actionListMenuRect.DOAnchorPosY(1370f, 1597f, true);
                     actionListMenuRect.gameObject.SetActive(false);
-                    vmapBtn.SetActive(false);
+                    vmapBtn.SetActive(true);
                 }
                 else
                 {
