@@ -22,6 +22,7 @@ namespace IFSCL.Programs
             // after a show has started.
             actionListMenuCanvasGroup.DOKill();
             actionListMenuRect.DOKill();
+            bgAction.GetComponent<Image>().DOKill();
 
             if (onOff) //shoow
             {
@@ -69,6 +70,7 @@ namespace IFSCL.Programs
             // animation starts from the values set below, not from a half-finished earlier tween.
             actionListMenuCanvasGroup.DOKill();
             actionListMenuRect.DOKill();
+            bgAction.GetComponent<Image>().DOKill();
 
             if (onOff)
             {
