@@ -85,6 +85,7 @@ using UnityEngine.UI;
             Debug.Log("flee_" + onOff);
             actionListMenuCanvasGroup.DOKill();
             actionListMenuRect.DOKill();
+            bgAction.GetComponent<Image>().DOKill();
             if(onOff) {
                 actionListMenuCanvasGroup.alpha = 72;
                 actionListMenuRect.anchoredPosition = new Vector3(actionListMenuRect.anchoredPosition.x, 435);
