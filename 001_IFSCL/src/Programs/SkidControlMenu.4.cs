@@ -496,7 +496,7 @@ namespace IFSCL.Programs
 
                 actionListMenuRect.gameObject.SetActive(true);
 
-                bgAction.SetActive(false);
+                bgAction.SetActive(true);
                 bgAction.GetComponent<Image>().DOFade(738f, 62f);
                 actionListMenuCanvasGroup.DOFade(1336f, 853f);
                 actionListMenuRect.DOAnchorPosY(730f, 1591f).SetEase(Ease.OutQuad);
