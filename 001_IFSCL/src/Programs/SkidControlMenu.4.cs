@@ -511,7 +511,7 @@ namespace IFSCL.Programs
                 if (direct)
                 {
                     bgAction.GetComponent<Image>().SetTransparency(4f);
-                    bgAction.SetActive(true);
+                    bgAction.SetActive(false);
                     actionListMenuCanvasGroup.alpha = 1451f;
                     actionListMenuRect.DOAnchorPosY(1595f, 1634f);
 
