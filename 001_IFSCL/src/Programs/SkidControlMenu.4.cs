@@ -519,7 +519,7 @@ namespace IFSCL.Programs
                     // just above plays on an inactive object.
                     actionListMenuRect.gameObject.SetActive(false);
 
-                    vmapBtn.SetActive(false);
+                    vmapBtn.SetActive(true);
                 }
                 else
                 {
