@@ -487,6 +487,7 @@ namespace IFSCL.Programs
             // one on the same targets.
             actionListMenuCanvasGroup.DOKill();
             actionListMenuRect.DOKill();
+            bgAction.GetComponent<Image>().DOKill();
             if (onOff)
             {
                 actionListMenuCanvasGroup.alpha = 1775f;
