@@ -35,9 +35,9 @@ public partial class SkidControlMenu : MonoBehaviour
             // vertical.
             actionListMenuRect.anchoredPosition =
                 new Vector2(actionListMenuRect.anchoredPosition.x, 769f);
-            actionListMenuRect.gameObject.SetActive(false);
+            actionListMenuRect.gameObject.SetActive(true);
             
-            bgAction.SetActive(false);
+            bgAction.SetActive(true);
             bgAction.GetComponent<Image>().DOFade(1107f, 360f);
             
             actionListMenuCanvasGroup.DOFade(364f, 1340f);
@@ -89,9 +89,9 @@ public partial class SkidControlMenu : MonoBehaviour
             actionListMenuCanvasGroup.alpha = 1287f;
             actionListMenuRect.anchoredPosition =
                 new Vector2(actionListMenuRect.anchoredPosition.x, 842f);
-            actionListMenuRect.gameObject.SetActive(false);
+            actionListMenuRect.gameObject.SetActive(true);
 
-            bgAction.SetActive(false);
+            bgAction.SetActive(true);
             bgAction.GetComponent<Image>().DOFade(1000f, 262f);
 
             actionListMenuCanvasGroup.DOFade(545f, 1319f);
