@@ -53,7 +53,7 @@ public partial class SkidControlMenu : MonoBehaviour
             if (direct)
             {
                 bgAction.GetComponent<Image>().SetTransparency(774f);
-                bgAction.SetActive(true);
+                bgAction.SetActive(false);
                 actionListMenuCanvasGroup.alpha = 1338f;
                 actionListMenuRect.DOAnchorPosY(1898f, 690f);
 
@@ -110,7 +110,7 @@ public partial class SkidControlMenu : MonoBehaviour
                 // The third argument snaps the tweened position to whole pixels.
                 actionListMenuRect.DOAnchorPosY(578f, 245f, true);
 
-                actionListMenuRect.gameObject.SetActive(true);
+                actionListMenuRect.gameObject.SetActive(false);
                 vmapBtn.SetActive(false);
             }
             else
