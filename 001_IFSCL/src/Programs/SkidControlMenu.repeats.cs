@@ -111,7 +111,7 @@ public partial class SkidControlMenu : MonoBehaviour
                 actionListMenuRect.DOAnchorPosY(578f, 245f, true);
 
                 actionListMenuRect.gameObject.SetActive(false);
-                vmapBtn.SetActive(false);
+                vmapBtn.SetActive(true);
             }
             else
             {
