@@ -27,6 +27,7 @@ public partial class SkidControlMenu : MonoBehaviour
         // jumping to its end.
         actionListMenuCanvasGroup.DOKill(false);
         actionListMenuRect.DOKill(false);
+        bgAction.GetComponent<Image>().DOKill();
 
         if (onOff)
         {
@@ -83,6 +84,7 @@ public partial class SkidControlMenu : MonoBehaviour
         // the rect tweens are killed where they stand.
         actionListMenuCanvasGroup.DOKill(true);
         actionListMenuRect.DOKill(false);
+        bgAction.GetComponent<Image>().DOKill();
 
         if (onOff)
         {
