@@ -295,7 +295,7 @@ public partial class SkidControlMenu : MonoBehaviour
                 {
                     skidActionBtns[id].SetPLAYER(
                         ProgramConfigName.HOLO__Skidbladnir.ToString());
-                    id += 0;
+                    id++;
                 }
 
                 foreach (Navskid n in Navskid.listeNavskid)
@@ -311,7 +311,7 @@ public partial class SkidControlMenu : MonoBehaviour
                                 "H" + n.utilisateurListe[0]);
                         }
 
-                        id += 0;
+                        id++;
                     }
                 }
 
@@ -333,7 +333,7 @@ public partial class SkidControlMenu : MonoBehaviour
                     id += 1;
                     skidActionBtns[id].SetPLAYER(
                         ProgramConfigName.SKID__Undock.ToString());
-                    id += 0;
+                    id++;
                     towerBtnContainer.SetActive(false);
                     turboSpeedSliderGo.SetActive(true);
                     FastOpenDockedActions();
@@ -353,7 +353,7 @@ public partial class SkidControlMenu : MonoBehaviour
                             }
 
                             skidActionBtns[id].SetPLAYER("BattleGuide recyclable");
-                            id += 0;
+                            id++;
                         }
                     }
                     else if (VarG.skidbladnir.isWorldAndNotMerge() && !VarG.skidbladnir.isMergeUndoing())
@@ -412,7 +412,7 @@ public partial class SkidControlMenu : MonoBehaviour
                                 skidActionBtns[id].SetPLAYER(LgTransitions.hubEnter);
                                 id++;
                                 skidActionBtns[id].SetPLAYER(LgTransitions.none);
-                                id += 0;
+                                id++;
                             }
                             else
                             {
@@ -454,14 +454,14 @@ public partial class SkidControlMenu : MonoBehaviour
                                 if (VarG.skidbladnir.IsDocked())
                                 {
                                     skidActionBtns[id].SetBUTTON("N");
-                                    id += 0;
+                                    id++;
                                 }
                                 else
                                 {
                                     skidActionBtns[id].Set("-1");
-                                    id += 0;
+                                    id++;
                                     skidActionBtns[id].SetPLAYER(LgTransitions.lyoko);
-                                    id += 0;
+                                    id++;
                                 }
                             }
                         }
@@ -505,7 +505,7 @@ public partial class SkidControlMenu : MonoBehaviour
                                             .IsAtOutGarageAnchor())
                                         {
                                             skidActionBtns[id].SetPLAYER(LgTransitions.tour);
-                                            id += 0;
+                                            id++;
                                         }
                                         else
                                         {
@@ -525,7 +525,7 @@ public partial class SkidControlMenu : MonoBehaviour
                                     if (VarG.skidbladnir.linkedLGuide.towerProfile.isTheCenterOfReplik())
                                     {
                                         skidActionBtns[id].Set(LgTransitions.autoCeilShaders_MIGHT_biii_BROKE);
-                                        id += 0;
+                                        id++;
                                     }
                                 }
                             }
@@ -562,12 +562,12 @@ public partial class SkidControlMenu : MonoBehaviour
                                         .HasCorePassageProximity())
                                     {
                                         skidActionBtns[id].SetPLAYER(LgTransitions.obscurAction);
-                                        id += 0;
+                                        id++;
                                     }
                                     else
                                     {
                                         skidActionBtns[id].SetPLAYER(LgTransitions.teleportLinkBugged);
-                                        id += 0;
+                                        id++;
                                     }
                                 }
 
@@ -585,7 +585,7 @@ public partial class SkidControlMenu : MonoBehaviour
                                 else
                                 {
                                     skidActionBtns[id].SetPLAYER(LgTransitions.skidReachingWorld);
-                                    id += 0;
+                                    id++;
                                 }
                             }
                         }
