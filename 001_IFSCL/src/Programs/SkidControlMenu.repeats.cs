@@ -284,9 +284,9 @@ public partial class SkidControlMenu : MonoBehaviour
         {
             // id is the next free action button slot and id2 the next tower slot. Each Set call
             // writes to the current slot, so both arrays must hold at least as many buttons as the
-            // actions a state can list. Tower slots start at 1.
+            // actions a state can list. Tower slots start at 0.
             int id = 0;
-            int id2 = 1;
+            int id2 = 0;
             // Case with no driver on the vehicle but at least one occupied navskid: only player
             // entries for docked craft are listed, then the menu is closed.
             if (!VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.HasMinOneOccupiedNavskid())
@@ -592,9 +592,9 @@ public partial class SkidControlMenu : MonoBehaviour
                     }
                 }
 
-                // id2 starts at 1, so the container is shown only if at least one usable tower was
+                // id2 starts at 0, so the container is shown only if at least one usable tower was
                 // listed.
-                towerBtnContainer.SetActive(id2 > 1);
+                towerBtnContainer.SetActive(id2 > 0);
             }
 
             // Returning here keeps the menu open; only states outside the guarded condition reach
