@@ -273,10 +273,10 @@ public partial class SkidControlMenu : MonoBehaviour
             s.CheckHideTower();
         }
 
-        // Buttons are filled only when the build status is notCreated and the guide is not in one
-        // of these loading transitions. Otherwise control falls through to CloseActionListMenu
+        // Buttons are filled only when the build status is materialized and the guide is not in
+        // one of these loading transitions. Otherwise control falls through to CloseActionListMenu
         // below.
-        if (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.notCreated
+        if (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.materialized
             && VarG.skidbladnir.GetVehicleGuide().lgTransition != LgTransitions.dockSpace
             && VarG.skidbladnir.GetVehicleGuide().lgTransition != LgTransitions.wait2LoadSectorPod
             && VarG.skidbladnir.GetVehicleGuide().lgTransition != LgTransitions.wait2LoadSuperCity
