@@ -438,7 +438,8 @@ namespace IFSCL.Programs
                                 }
                             }
 
-                            // The turbo slider is turned on in both branches.
+                            // The turbo slider is shown only while cruising, not while a hub or
+                            // world entry is pending or a transition is running.
                             if (!Skidbladnir.instance.IsReadyToEnterHubOrWorld() && !Skidbladnir.instance.linkedLGuide.IsInTransition())
                             {
                                 turboSpeedSliderGo.SetActive(true);
@@ -448,7 +449,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                turboSpeedSliderGo.SetActive(true);
+                                turboSpeedSliderGo.SetActive(false);
                             }
                         }
                         else
