@@ -297,13 +297,13 @@ namespace IFSCL.Programs
                         }
 
 
-                        // The turbo slider is hidden only while the vehicle is neither ready to
+                        // The turbo slider is shown only while the vehicle is neither ready to
                         // enter a hub or world nor in a transition. In any other case inside the
-                        // network it stays visible.
+                        // network it is hidden.
                         if (!Skidbladnir.instance.IsReadyToEnterHubOrWorld() && !Skidbladnir.instance.linkedLGuide.IsInTransition())
-                            turboSpeedSliderGo.SetActive(false);
-                        else
                             turboSpeedSliderGo.SetActive(true);
+                        else
+                            turboSpeedSliderGo.SetActive(false);
                     }
                     else
                         HideTurboSpeedSlider();
