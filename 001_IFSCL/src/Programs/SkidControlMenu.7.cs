@@ -274,12 +274,12 @@ using UnityEngine.UI;
                                 additionalBtnI++;
                             }
                         }
-                        // The turbo slider is hidden only when the vehicle can enter neither hub
-                        // nor world and is not in a transition. Otherwise it stays visible.
+                        // The turbo slider is shown only when the vehicle can enter neither hub
+                        // nor world and is not in a transition. Otherwise it is hidden.
                         if(Skidbladnir.instance.IsReadyToEnterHubOrWorld() == false && Skidbladnir.instance.linkedLGuide.IsInTransition() == false) {
-                            turboSpeedSliderGo.SetActive(false);
-                        } else {
                             turboSpeedSliderGo.SetActive(true);
+                        } else {
+                            turboSpeedSliderGo.SetActive(false);
                         }
                     } else {
                         RemoveBaseBtn();
