@@ -368,5 +368,42 @@ namespace Game.Tests
             graph.webPages = graph.webPages.Append(page).ToArray();
             return page;
         }
+
+        // A page opened again from the home page's last visited pages just after its first loading ended (while the
+        // loading page still fades out) loads and shows.
+        [Fact]
+        public void APageReopenedFromTheHomePageJustAfterItsLoadingEndedLoadsAgain()
+        {
+            HoldWindow<FWebPrefab>(typeof(PrgWeb), 0, g =>
+            {
+                g.skinMainColor = new[] { Color.white, Color.green, Color.blue };
+                g.loadingPage = Page<WebPageLoading>(g, WebPageType.loading);
+                g.homePage = Page<WebPageHome>(g, WebPageType.home);
+                g.homePage.main = g; // the home page's link to its browser window, as the prefab holds it
+                Page<WebPage>(g, WebPageType.newsArchivesOrg);
+            });
+            Scene();
+            var web = ProgramsF.GetA_SC<PrgWeb>();
+            web.installed = true;
+            var graph = (FWebPrefab)web.GetGraph();
+            WebPage news = graph.webPages.Last();
+            var link = new GameObject("Link").AddComponent<WebAccessButton>();
+            link.fw = graph;
+            link._wpt = WebPageType.newsArchivesOrg;
+            Assert.True(CommandsClassic.ClavierCMD("web"));
+            Frames();
+            link.OnClick();
+            web.OnCryptoCompleted();
+            Frames();
+            graph.OnClick_HomeBtn();
+            Frames();
+
+            graph.homePage.OnClick_LastVisited(0);
+            Assert.True(EngineLoop.RunUntil(() => graph.current == news, 600));
+            graph.OnClick_HomeBtn();
+            graph.homePage.OnClick_LastVisited(0);
+            Assert.True(EngineLoop.RunUntil(() => graph.current == news, 600));
+            Assert.True(news.gameObject.activeSelf);
+        }
     }
 }
