@@ -55,7 +55,7 @@ namespace IFSCL
 
         protected override bool ShouldAllowRtCam()
         {
-            return lgSwap3D.gameObject != null && lgSwap3D.gameObject.activeSelf || base.ShouldAllowRtCam();
+            return lgSwap3D != null && lgSwap3D.gameObject.activeSelf || base.ShouldAllowRtCam();
         }
     }
 }
