@@ -305,7 +305,8 @@ namespace IFSCL.RealWorld
                             break;
                     }
                     break;
-                // Morning and Sunrise take the night colours in this method.
+                // Night, Morning and Sunrise take the night colours in this method.
+                case SkyType.Night:
                 case SkyType.Morning:
                 case SkyType.Dawn:
                     switch (matType)
