@@ -114,8 +114,7 @@ namespace IFSCL.RealWorld
             bool useNightTexture = weatherType == WeatherType.Rain ||
                                    weatherType == WeatherType.SameAsPrevious ||
                                    weatherType == WeatherType.Snow ||
-                                   weatherType == WeatherType.StormNoLightning ||
-                                   weatherType == WeatherType.Clear;
+                                   weatherType == WeatherType.StormNoLightning;
 
             if (useNightTexture) {
                 if (nightTexture) {
@@ -233,10 +232,8 @@ namespace IFSCL.RealWorld
                 return;
             }
 
-            // These weather types take the night tint whatever the sky type. Clear also forced the
-            // night texture above, so a clear sky always looks like night.
-            bool useNightColor = weatherType == WeatherType.Clear ||
-                                 weatherType == WeatherType.GreenStorm ||
+            // These weather types take the night tint whatever the sky type.
+            bool useNightColor = weatherType == WeatherType.GreenStorm ||
                                  weatherType == WeatherType.RedStorm;
 
             if (useNightColor) {
