@@ -206,9 +206,9 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            // Storm tint wins over every sky type. The return skips the night and sky-type tint
+            // Red storm tint wins over every sky type. The return skips the night and sky-type tint
             // below, though the texture pass above has already run.
-            if (weatherType == WeatherType.Storm) {
+            if (weatherType == WeatherType.RedStorm) {
                 switch (matType)
                 {
                     case MatType.RealToon:
