@@ -30,7 +30,7 @@ namespace IFSCL.RealWorld
             // Under these weathers the night texture is used whatever the sky is, so this test has
             // to come before the sky checks below. When nightTexture is unassigned nothing changes
             // here and the sky checks are not reached either.
-            if (weatherType == WeatherType.Clear || weatherType == WeatherType.Snow || weatherType == WeatherType.GreenStorm || weatherType == WeatherType.StormNoLightning)
+            if (weatherType == WeatherType.Snow || weatherType == WeatherType.GreenStorm || weatherType == WeatherType.StormNoLightning)
             {
                 if (nightTexture)
                 {
@@ -164,7 +164,7 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            else if (weatherType == WeatherType.Clear || weatherType == WeatherType.GreenStorm || weatherType == WeatherType.SameAsPrevious || weatherType == WeatherType.Snow)
+            else if (weatherType == WeatherType.GreenStorm || weatherType == WeatherType.SameAsPrevious || weatherType == WeatherType.Snow)
             {
                 switch (matType)
                 {
@@ -280,7 +280,7 @@ namespace IFSCL.RealWorld
         }
 
         /// <summary>
-        /// This works like UpdateAmbiance but with different weather groupings. Clear,
+        /// This works like UpdateAmbiance but with different weather groupings.
         /// SameAsPrevious, Rain and StormLightning force the night texture. Only StormNoLightning
         /// gets redSkyColor, and GreenStorm and Snow are tinted from the sky.
         /// </summary>
@@ -301,7 +301,7 @@ namespace IFSCL.RealWorld
             }
 
             //to Switch between night and day textures
-            if (weatherType == WeatherType.Clear || weatherType == WeatherType.SameAsPrevious || weatherType == WeatherType.Rain || weatherType == WeatherType.StormLightning)
+            if (weatherType == WeatherType.SameAsPrevious || weatherType == WeatherType.Rain || weatherType == WeatherType.StormLightning)
             {
                 if (nightTexture)
                 {
@@ -424,14 +424,13 @@ namespace IFSCL.RealWorld
 
             else
             {
-                // SameAsPrevious and Clear force the night tint. Every other weather, such as
+                // SameAsPrevious forces the night tint. Every other weather, such as Clear,
                 // Rain, StormLightning, GreenStorm and Snow, falls to the sky-based tint. So a
                 // Rain call on a Day sky gets the night texture but dayColor.
                 switch (weatherType)
                 {
                     case WeatherType.SameAsPrevious:
                     case WeatherType.StormNoLightning:
-                    case WeatherType.Clear:
                         switch (matType)
                         {
                             case MatType.None:
