@@ -138,10 +138,10 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            // The colour stage is independent of the texture stage above. GreenStorm takes
+            // The colour stage is independent of the texture stage above. RedStorm takes
             // redSkyColor over any sky-based tint. Only RealToon also gets a shadow colour, which
             // here is the day shadow.
-            if (weatherType == WeatherType.GreenStorm)
+            if (weatherType == WeatherType.RedStorm)
             {
                 switch (matType)
                 {
@@ -281,7 +281,7 @@ namespace IFSCL.RealWorld
 
         /// <summary>
         /// This works like UpdateAmbiance but with different weather groupings.
-        /// SameAsPrevious, Rain and StormLightning force the night texture. Only StormNoLightning
+        /// SameAsPrevious, Rain and StormLightning force the night texture. Only RedStorm
         /// gets redSkyColor, and GreenStorm and Snow are tinted from the sky.
         /// </summary>
         public void UpdateSky(SkyType skyType, WeatherType weatherType)
@@ -400,9 +400,7 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            // StormNoLightning is caught here, so its label in the weather switch below is never
-            // reached from this branch.
-            if (weatherType == WeatherType.StormNoLightning)
+            if (weatherType == WeatherType.RedStorm)
             {
                 switch (matType)
                 {
