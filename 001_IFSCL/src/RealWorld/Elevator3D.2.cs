@@ -522,7 +522,7 @@ namespace IFSCL.RealWorld
             {
                 // Outside the elevator, pressing at the floor where it stands toggles its door,
                 // but not while it is moving. Otherwise the press calls it here.
-                if (positionFloat == pushBoxLevel)
+                if (positionIndex == pushBoxLevel)
                 {
                     if (isMoving == true) return;
 
