@@ -71,7 +71,7 @@ namespace IFSCL.RealWorld
                             //In between Exterior and EXIT before scanner
                             if (trapsSetForCat)
                             {
-                                trapsSetForCat = true;
+                                trapsSetForCat = false;
 
                                 //Set Traps
                                 boxIntSub.Close(false);
@@ -285,7 +285,7 @@ namespace IFSCL.RealWorld
                             //Between Exterior and EXIT AFTER scanner
                             if (!trapsSetForCat)
                             {
-                                trapsSetForCat = false;
+                                trapsSetForCat = true;
 
                                 //Set Traps
                                 boxIntCat.Close(true);
@@ -442,7 +442,7 @@ namespace IFSCL.RealWorld
                             //Between scanner and EXIT after scanner
                             if (!trapsSetForCat)
                             {
-                                trapsSetForCat = false;
+                                trapsSetForCat = true;
 
                                 //Set Traps
                                 boxIntCat.Close(false);
@@ -559,7 +559,7 @@ namespace IFSCL.RealWorld
                             //In between scanner and guard box pre-delivery
                             if (trapsSetForCat)
                             {
-                                trapsSetForCat = true;
+                                trapsSetForCat = false;
 
                                 //Set Traps
                                 boxIntSub.Close(true);
@@ -767,7 +767,7 @@ namespace IFSCL.RealWorld
                             //Between Exterior and EXIT AFTER scanner
                             if (!trapsSetForCat)
                             {
-                                trapsSetForCat = false;
+                                trapsSetForCat = true;
 
                                 //Set Traps
                                 boxIntCat.Close(false);
@@ -876,7 +876,7 @@ namespace IFSCL.RealWorld
                             //In between scanner and guard box pre-delivery 
                             if (trapsSetForCat)
                             {
-                                trapsSetForCat = true;
+                                trapsSetForCat = false;
 
                                 //Set Traps
                                 boxIntSub.Close(true);
