@@ -601,7 +601,7 @@ namespace IFSCL.RealWorld
                             trapsSetForCat = false;
                             ClearComponent(1);
                         }
-                        else if (positionFloat < elevatorHeightsY[1] && positionFloat > elevatorHeightsY[1])
+                        else if (positionFloat < elevatorHeightsY[0] && positionFloat > elevatorHeightsY[1])
                         {
                             //Between scanner and exterior
                             if (!trapsSetForCat)
