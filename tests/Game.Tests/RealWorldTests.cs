@@ -413,6 +413,22 @@ namespace Game.Tests
 
             Assert.Equal(1f, Mathf.Clamp01(sound._audioSource.volume));
         }
+
+        // The car's interior digipad (its scene button) pressed while the car rests at a stop opens the stop's door.
+        [Fact]
+        public void TheInteriorDigipadAtAStopOpensTheDoor()
+        {
+            MakePlayer();
+            Elevator3D ev = MakeElevator();
+            GameScene.initEnd = true;
+            Assert.Equal(OpenCloseStatus.Closed, ev.dc.currentStatus);
+
+            ev.PressInteriorElevatorDigipad();
+            EngineLoop.Run(3);
+
+            Assert.False(ev.isMoving);
+            Assert.NotEqual(OpenCloseStatus.Closed, ev.dc.currentStatus);
+        }
     }
 
     // Issue 41: the real world of a game started by the loading screen's click.
