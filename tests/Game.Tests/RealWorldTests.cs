@@ -429,6 +429,30 @@ namespace Game.Tests
             Assert.False(ev.isMoving);
             Assert.NotEqual(OpenCloseStatus.Closed, ev.dc.currentStatus);
         }
+
+        // Two of a room's camera overrides (its scene signals) in quick succession: once the last one's delay ends, the
+        // clear shot's own blend is back.
+        [Fact]
+        public void AClearShotGetsItsOwnBlendBackAfterTwoQuickOverrides()
+        {
+            MakePlayer();
+            var go = new GameObject("ClearShot_room");
+            go.SetActive(false);
+            var clearShot = go.AddComponent<Cinemachine.CinemachineClearShot>();
+            var own = new Cinemachine.CinemachineBlendDefinition(Cinemachine.CinemachineBlendDefinition.Style.EaseInOut, 2f);
+            clearShot.m_DefaultBlend = own;
+            var overrides = go.AddComponent<AddToClearShotList>();
+            go.SetActive(true);
+            EngineLoop.Frame();
+
+            overrides.ReactivateDefXAlt();
+            EngineLoop.Frame();
+            overrides.ReactivateDefXAlt();
+            EngineLoop.Run(120); // two seconds
+
+            Assert.Equal(own, clearShot.m_DefaultBlend);
+            AddToClearShotList.RAZ_fromRestart(); // the clear shots' registry, as a restart resets it
+        }
     }
 
     // Issue 41: the real world of a game started by the loading screen's click.
