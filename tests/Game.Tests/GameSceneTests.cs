@@ -2210,5 +2210,80 @@ namespace Game.Tests
             }
             Assert.Empty(thrown);
         }
+
+        // Issue 70: a book in the inventory, opened as a click on its closed cover opens it, shows its first page once its
+        // cover has turned, so that the page can be clicked to turn it.
+        [Fact]
+        public void ABookOpenedInTheInventoryShowsItsFirstPageOnceItsCoverHasTurned()
+        {
+            IFSCL.RealWorld.Inventory.InventoryItem bookItem = null;
+            Object shipped = null;
+            ButtonItem[] slots = null;
+            MenuButton back = null;
+            GameSceneStartTests.StartedCustomGame(_ =>
+            {
+                GameSceneStartTests.PauseMenusAgenda();
+                new GameObject("RadialMenuShortcuts").AddComponent<RadialMenuShortcuts>();
+                InventoryDisplay page = MenuBasePause.pauseInstance.inventoryDisplay;
+                page.layoutItems.AddComponent<RectTransform>();
+                slots = Enumerable.Range(0, 16).Select(i =>
+                {
+                    ButtonItem slot = PauseMenuTests.Make<ButtonItem>("slot" + i, false);
+                    slot.transform.SetParent(page.layoutItems.transform);
+                    slot.btt.gameObject.SetActive(true);
+                    slot.gameObject.SetActive(true);
+                    return slot;
+                }).ToArray();
+                back = MenuBasePause.pauseInstance.backBtn.gameObject.AddComponent<MenuButton>();
+                back.enm = BtnLineAction.Back;
+                back.bt = MenuBasePause.pauseInstance.backBtn;
+                var rendering = PauseMenuTests.Make<InventoryRendering>("InventoryRendering", false);
+                rendering.camControl.isUHD = false;
+                rendering.camControl.transformTarget = rendering.previewItemContainer.transform;
+                rendering.gameObject.SetActive(true);
+                bookItem = IFSCL.RealWorld.Inventory.InventoryItem.GetByName("book_vikingTales"); // the book's model, as the engine holds its prefab
+                shipped = bookItem.prefab;
+                GameObject model = EngineLoop.CreatePrefab("book_vikingTalesPrefab");
+                model.AddComponent<BoxCollider>(); // the closed book's collider
+                var element = model.AddComponent<InteractiveElement>();
+                element.itemRef = bookItem;
+                model.AddComponent<IFSCL.RealWorld.Inventory.SimpleBookDynamicPages>();
+                var book = model.AddComponent<IFSCL.RealWorld.Inventory.SimpleBook>();
+                book.ie = element;
+                book.cover = GameSceneObjects.Child<BoxCollider>(model, "frontCover").gameObject;
+                book.endCover = GameSceneObjects.Child<Transform>(model, "endCover").gameObject;
+                book.frontPage = GameSceneObjects.Child<MeshRenderer>(model, "frontPage");
+                book.frontPageCurved = GameSceneObjects.Child<MeshRenderer>(model, "frontPageCurved");
+                book.backPageCurved = GameSceneObjects.Child<MeshRenderer>(model, "backPageCurved");
+                foreach (MeshRenderer pageModel in new[] { book.frontPage, book.frontPageCurved, book.backPageCurved }) pageModel.sharedMaterial = new Material(Shader.Find("Standard"));
+                book.pageList = new Texture2D[0];
+                book.pageContent = new GameObject[0];
+                bookItem.prefab = model;
+            });
+            try
+            {
+                IFSCL.RealWorld.Inventory.InventoryManager.AddItem(bookItem); // the book that Jérémie has taken
+                Key(KeyCode.Escape); // the pause menu's first opening, on its agenda, closed by its back button
+                back.OnPointerClick();
+                EngineLoop.Run(10);
+                RadialMenuButton inventoryButton = RadialMenuV2.instance.radialButtons.Single(b => b.radialButton == RadialButton.inventory);
+                inventoryButton.CustomOnPointerEnter();
+                inventoryButton.CustomOnPointerClick();
+                EngineLoop.Run(10);
+                int index = IFSCL.RealWorld.Inventory.InventoryManager.GetPossessedItemList().FindIndex(i => i.item == bookItem);
+                slots[index].btt.GetComponent<ButtonAsChild>().OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null) { button = UnityEngine.EventSystems.PointerEventData.InputButton.Left });
+                var shown = InventoryRendering.instance.previewItemLoaded.Single(p => p.gameObject.activeSelf).GetComponent<IFSCL.RealWorld.Inventory.SimpleBook>();
+
+                shown.Open_Book(); // what a click on its closed cover does
+                EngineLoop.Run(5);
+
+                Assert.Equal(OpenCloseStatus.Open, shown.ie.openCloseStatus);
+                Assert.True(shown.frontPage.gameObject.activeSelf);
+            }
+            finally
+            {
+                if (bookItem != null) bookItem.prefab = shipped; // the shipped placeholder, for the next tests
+            }
+        }
     }
 }
