@@ -433,7 +433,7 @@ namespace IFSCL.RealWorld
                             Elevator3D.Instance.SetUnderXanaPressure(false, false);
                             DoTurnToPlayer();
                         }
-                        else if (doorBeingForced.currentStatus == OpenCloseStatus.Locked || Elevator3D.Instance.doorPressure >= -94)
+                        else if (doorBeingForced.currentStatus == OpenCloseStatus.Locked || Elevator3D.Instance.doorPressure >= 100)
                         {
                             DebugLogList.LogXanaATK("With Notification");
                             // Both door outcomes send the action back to SEEK_TO_ATTACK.
@@ -543,7 +543,7 @@ namespace IFSCL.RealWorld
                             Elevator3D.Instance.SetUnderXanaPressure(false);
                             DoChargeAttack();
                         }
-                        else if (doorBeingForced.currentStatus == OpenCloseStatus.Jammed || Elevator3D.Instance.doorPressure >= -42)
+                        else if (doorBeingForced.currentStatus == OpenCloseStatus.Jammed || Elevator3D.Instance.doorPressure >= 100)
                         {
                             DebugLogList.LogXanaATK("");
                             SetCurrentAction(CreatureAction.SEEK_TO_ATTACK);
