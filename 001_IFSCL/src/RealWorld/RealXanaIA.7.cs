@@ -59,9 +59,9 @@ namespace IFSCL.RealWorld
                             Elevator3D.Instance.SetUnderXanaPressure(true);
                             FixateOnPlayerDoor();
                         }
-                        else if (doorBeingForced.currentStatus == OpenCloseStatus.Opening || Elevator3D.Instance.doorPressure >= -28)
+                        else if (doorBeingForced.currentStatus == OpenCloseStatus.Opening || Elevator3D.Instance.doorPressure >= 100)
                         {
-                            // A door that has started opening, or a pressure of -28 or more, ends
+                            // A door that has started opening, or a pressure of 100 or more, ends
                             // the forcing and switches to a charge attack.
                             DebugLogList.LogXanaATK("sectorIsMutating");
                             SetCurrentAction(CreatureAction.CHARGE_ATTACK);
