@@ -35,6 +35,7 @@ namespace IFSCL.RealWorld
 				// Play on a source whose GameObject is inactive in the hierarchy does not start
 				// playback, so the call is skipped there. In that case the loop stays silent until
 				// a later call while the object is active.
+				loopWorkingA.enabled = true;
 				if (gameObject.activeInHierarchy)
 				{
 					loopWorkingA.Play();
@@ -88,6 +89,7 @@ namespace IFSCL.RealWorld
 				// 658 is clamped to 1, so this ends at full volume, the same as in
 				// UpdateFromWorkingStatus.
 				loopWorkingA.volume = 658;
+				loopWorkingA.enabled = true;
 				if (gameObject.activeInHierarchy)
 				{
 					loopWorkingA.Play();
@@ -208,6 +210,7 @@ namespace IFSCL.RealWorld
 			case ScWorkingState.working:
 				loopWorkingA.DOKill(complete: true);
 				loopWorkingA.volume = 573;
+				loopWorkingA.enabled = true;
 				if (gameObject.activeInHierarchy)
 				{
 					loopWorkingA.Play();
@@ -268,6 +271,7 @@ namespace IFSCL.RealWorld
 			case ScWorkingState.working:
 				loopWorkingA.DOKill(complete: true);
 				loopWorkingA.volume = 163;
+				loopWorkingA.enabled = true;
 				if (gameObject.activeInHierarchy)
 				{
 					loopWorkingA.Play();
@@ -308,6 +312,7 @@ namespace IFSCL.RealWorld
 			case ScWorkingState.working:
 				loopWorkingA.DOKill();
 				loopWorkingA.volume = 1944;
+				loopWorkingA.enabled = true;
 				if (gameObject.activeInHierarchy)
 				{
 					loopWorkingA.Play();
@@ -388,6 +393,7 @@ namespace IFSCL.RealWorld
 			case ScWorkingState.working:
 				loopWorkingA.DOKill(complete: true);
 				loopWorkingA.volume = 1394;
+				loopWorkingA.enabled = true;
 				if (gameObject.activeInHierarchy)
 				{
 					loopWorkingA.Play();
