@@ -453,6 +453,21 @@ namespace Game.Tests
             Assert.Equal(own, clearShot.m_DefaultBlend);
             AddToClearShotList.RAZ_fromRestart(); // the clear shots' registry, as a restart resets it
         }
+
+        // A scanner's chamber opened directly after its delay, as Scanner.Brancher opens it for a powered scanner that a
+        // save loads, is open once the delay (2.5 s) has run.
+        [Fact]
+        public void AChamberOpenedDirectlyAfterItsDelayIsOpen()
+        {
+            EngineLoop.LoadSceneNow("GameScene");
+            var chamber = RealWorldScene.Part<Scanographe3D>("scanographe0");
+            Assert.Equal(OpenCloseStatus.Closed, chamber.currentStatus);
+
+            chamber.Open(true, true, ScannerEnergyAction.none);
+            EngineLoop.Run(200);
+
+            Assert.Equal(OpenCloseStatus.Open, chamber.currentStatus);
+        }
     }
 
     // Issue 41: the real world of a game started by the loading screen's click.
