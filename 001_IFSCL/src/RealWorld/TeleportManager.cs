@@ -107,6 +107,9 @@ public partial class TeleportManager
             // The target world is stored in the wait cache, so the sceneLoaded handler can match
             // it when the load finishes.
             waitCache_sceneLoadToTp_World = loc.sceneLink;
+            waitCache_sceneLoadToTp_Loc = locDestination_override;
+            waitCache_sceneLoadToTp_FadeType = fadeType;
+            waitCache_sceneLoadToTp_PreciseObj = _directObjectName;
 
             // The handler is subscribed before the load begins, so the loaded event is not missed.
             SceneManager.sceneLoaded += OnSceneLoaded_PreloadWorld;
@@ -336,6 +339,9 @@ public partial class TeleportManager
             && !loc.IsSceneWorldLoaded())
         {
             waitCache_sceneLoadToTp_World = loc.sceneLink;
+            waitCache_sceneLoadToTp_Loc = locDestination_override;
+            waitCache_sceneLoadToTp_FadeType = fadeType;
+            waitCache_sceneLoadToTp_PreciseObj = _directObjectName;
 
             SceneManager.sceneLoaded += OnSceneLoaded_MovePlayer;
             SceneLoadManager.LoadAddressableScene(loc.sceneLink.ToString(), LoadSceneMode.Single);
@@ -538,6 +544,9 @@ public partial class TeleportManager
             && !loc.IsSceneWorldLoaded())
         {
             waitCache_sceneLoadToTp_World = loc.sceneLink;
+            waitCache_sceneLoadToTp_Loc = locDestination_override;
+            waitCache_sceneLoadToTp_FadeType = fadeType;
+            waitCache_sceneLoadToTp_PreciseObj = _directObjectName;
 
             SceneManager.sceneLoaded += OnSceneLoaded_PreloadWorld;
             // Additive loading keeps the scene that is open now.
