@@ -99,7 +99,7 @@ namespace IFSCL.RealWorld
                     // Result below returns at once without blocking.
                     while (!creatingTask.IsCompleted)
                     {
-                        await System.Threading.Tasks.Task.Delay(0);
+                        await System.Threading.Tasks.Task.Delay(1);
                     }
 
                     GameObject newStep = creatingTask.Result;
@@ -174,7 +174,7 @@ namespace IFSCL.RealWorld
             // is loading.
             while (SceneLoadManager.scenesBeingLoaded.Count > 0) 
             {
-                await System.Threading.Tasks.Task.Delay(0);
+                await System.Threading.Tasks.Task.Delay(1);
             }
             #endregion
 
@@ -216,7 +216,7 @@ namespace IFSCL.RealWorld
 
                     while (!creatingTask.IsCompleted)
                     {
-                        await System.Threading.Tasks.Task.Delay(0);
+                        await System.Threading.Tasks.Task.Delay(1);
                     }
 
                     GameObject newStep = creatingTask.Result;
@@ -396,7 +396,7 @@ namespace IFSCL.RealWorld
             locToLoad.LoadIfNotThere();
             while (SceneLoadManager.scenesBeingLoaded.Count > 1) 
             {
-                await System.Threading.Tasks.Task.Delay(0);
+                await System.Threading.Tasks.Task.Delay(1);
             }
             #endregion
 
@@ -543,7 +543,7 @@ namespace IFSCL.RealWorld
 
                     while (!creatingTask.IsCompleted)
                     {
-                        await System.Threading.Tasks.Task.Delay(0);
+                        await System.Threading.Tasks.Task.Delay(1);
                     }
 
                     GameObject newStep = creatingTask.Result;
