@@ -47,7 +47,7 @@ namespace IFSCL.RealWorld
             // below need _loc present in the loaded list.
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
              // Reset so a value from an earlier run is never shown; purposes not handled by the
@@ -79,7 +79,7 @@ namespace IFSCL.RealWorld
                     // Unity's continuation path; Result below is then read without blocking.
                     while (!spawnrr.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
 
                     GameObject modelGo = spawnrr.Result;
@@ -137,7 +137,7 @@ namespace IFSCL.RealWorld
 
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
              instance.resultObjectName = "SfxAtmosphere OnPauseDisabled";
@@ -163,7 +163,7 @@ namespace IFSCL.RealWorld
 
                     while (!spawnrr.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
 
                     GameObject modelGo = spawnrr.Result;
@@ -215,7 +215,7 @@ namespace IFSCL.RealWorld
             // still be in progress when the switch runs.
             while (SceneLoadManager.scenesBeingLoaded.Count > 1)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             instance.resultObjectName = "ms";
@@ -241,7 +241,7 @@ namespace IFSCL.RealWorld
 
                     while (!spawnrr.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
 
                     GameObject modelGo = spawnrr.Result;
@@ -295,7 +295,7 @@ namespace IFSCL.RealWorld
 
             while (SceneLoadManager.scenesBeingLoaded.Count > 1)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             // Like the other overloads, this initial value is shown only when _purpose matches no
@@ -321,7 +321,7 @@ namespace IFSCL.RealWorld
 
                     while (!spawnrr.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
 
                     GameObject modelGo = spawnrr.Result;
@@ -370,7 +370,7 @@ namespace IFSCL.RealWorld
 
             while (SceneLoadManager.scenesBeingLoaded.Count > 1)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
              instance.resultObjectName = " = <color=yellow>";
