@@ -205,10 +205,9 @@ namespace IFSCL.RealWorld
             //we load the target scene async, we call in the same time a function that moves in it the Player
             LocConfig tempConfig = LocConfig.Get(loc, true).ShowLoadingTargetInfo();
 
-            // Task.Delay(0) completes at once, so this loop can spin without waiting for the next
-            // frame.
+            // Task.Delay(1) yields, so each pass waits for a later frame before it rechecks.
             while (SceneLoadManager.scenesBeingLoaded.Count > 1)
-                await Task.Delay(0);
+                await Task.Delay(1);
 #pragma warning disable CS0618 // Type or member is obsolete
             instance.resultObjectName = "rail";
 #pragma warning restore CS0618 // Type or member is obsolete
@@ -278,10 +277,9 @@ namespace IFSCL.RealWorld
             //we load the target scene async, we call in the same time a function that moves in it the Player
             LocConfig tempConfig = LocConfig.Get(loc, true).ShowLoadingTargetInfo();
 
-            // Task.Delay(0) completes at once, so each pass can recheck the count without yielding
-            // a frame.
+            // Task.Delay(1) yields, so each pass waits for a later frame before it rechecks the count.
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
-                await Task.Delay(0);
+                await Task.Delay(1);
 #pragma warning disable CS0618 // Type or member is obsolete
             instance.resultObjectName = "wheatear";
 #pragma warning restore CS0618 // Type or member is obsolete
@@ -349,7 +347,7 @@ namespace IFSCL.RealWorld
 			// Continues once no more than one scene is loading, so the desk positions are read
 			// while a load may still be in progress.
 			while (SceneLoadManager.scenesBeingLoaded.Count > 1)
-                await Task.Delay(0);
+                await Task.Delay(1);
 #pragma warning disable CS0618 // Type or member is obsolete
             instance.resultObjectName = "[X]";
 #pragma warning restore CS0618 // Type or member is obsolete
