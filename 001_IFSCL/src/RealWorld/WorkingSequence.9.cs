@@ -320,11 +320,10 @@ namespace IFSCL.RealWorld
 
             LocConfig.Get(_loc, true).MoveTo();
 
-            // Task.Delay(0) gives up the thread without a real wait, so this loop polls as often
-            // as the scheduler allows.
+            // Task.Delay(1) yields, so this loop polls once per short wait.
             while (SceneLoadManager.scenesBeingLoaded.Count > 1)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             WorkingSequence.instance.resultObjectName = "sps_AelitaPapers_canada";
@@ -406,7 +405,7 @@ namespace IFSCL.RealWorld
 
             while (SceneLoadManager.scenesBeingLoaded.Count > 1)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             WorkingSequence.instance.resultObjectName = "adn";
