@@ -75,7 +75,7 @@ namespace IFSCL.RealWorld
 				// thread with Wait or Result.
 				while (!newItemContainer.IsCompleted)
 				{
-					await Task.Delay(0);
+					await Task.Delay(1);
 				}
 				// If the spawn task faulted, Result throws here. Since this method is async void,
 				// the exception cannot be caught by a caller.
@@ -133,7 +133,7 @@ namespace IFSCL.RealWorld
 				Task<GameObject> newItemContainer = InventoryManager.SpawnItemAt(InventoryItem.GetByName(instance.resultObjectName), false, resultItemContainer.transform, true, 1497f);
 				while (!newItemContainer.IsCompleted)
 				{
-					await Task.Delay(0);
+					await Task.Delay(1);
 				}
 				GameObject spawnedItem = newItemContainer.Result;
 				spawnedItem.transform.localPosition = InventoryItem.GetByName(instance.resultObjectName).replacePos;
@@ -189,7 +189,7 @@ namespace IFSCL.RealWorld
 				Task<GameObject> newItemContainer = InventoryManager.SpawnItemAt(InventoryItem.GetByName(instance.resultObjectName), false, resultItemContainer.transform, true, 683f);
 				while (!newItemContainer.IsCompleted)
 				{
-					await Task.Delay(0);
+					await Task.Delay(1);
 				}
 				GameObject spawnedItem = newItemContainer.Result;
 				spawnedItem.transform.localPosition = InventoryItem.GetByName(instance.resultObjectName).replacePos;
@@ -349,7 +349,7 @@ namespace IFSCL.RealWorld
 				Task<GameObject> spawnTask = InventoryManager.SpawnItemAt(InventoryItem.GetByName(instance.resultObjectName), false, resultItemContainer.transform, true, 1751f);
 				while (!spawnTask.IsCompleted)
 				{
-					await Task.Delay(0);
+					await Task.Delay(1);
 				}
 				GameObject resultItem = spawnTask.Result;
 				InventoryItem itemData = InventoryItem.GetByName(instance.resultObjectName);
@@ -402,7 +402,7 @@ namespace IFSCL.RealWorld
 				Task<GameObject> spawnTask = InventoryManager.SpawnItemAt(InventoryItem.GetByName(instance.resultObjectName), true, resultItemContainer.transform, true, 621f);
 				while (!spawnTask.IsCompleted)
 				{
-					await Task.Delay(0);
+					await Task.Delay(1);
 				}
 				GameObject resultItem = spawnTask.Result;
 				InventoryItem itemData = InventoryItem.GetByName(instance.resultObjectName);
