@@ -46,10 +46,10 @@ namespace IFSCL.RealWorld
             // scenesBeingLoaded when the loop starts.
             LocationProperty locToLoad = LocConfig.GetInstance(_loc, true);
             locToLoad.LoadIfNotThere();
-            // The loop stops once at most one scene is still loading, so one load may still be in
-            // flight when the work position is looked up. Each pass yields through Task.Delay
-            // rather than blocking the main thread.
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1) 
+            // The loop stops once no scene is still loading, so the work position is looked up in
+            // the loaded location. Each pass yields through Task.Delay rather than blocking the main
+            // thread.
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0) 
             {
                 await System.Threading.Tasks.Task.Delay(1);
             }
@@ -170,8 +170,7 @@ namespace IFSCL.RealWorld
             #region classical on loading : waiting for the previous or the loading to spawn in the scene + force the arrival on the scene
             LocationProperty locToLoad = LocConfig.GetInstance(_loc, true);
             locToLoad.LoadIfNotThere();
-            // Unlike the sequences that accept one pending scene, this waits until no scene at all
-            // is loading.
+            // Like the other sequences, this waits until no scene at all is loading.
             while (SceneLoadManager.scenesBeingLoaded.Count > 0) 
             {
                 await System.Threading.Tasks.Task.Delay(1);
@@ -283,7 +282,7 @@ namespace IFSCL.RealWorld
             #region classical on loading : waiting for the previous or the loading to spawn in the scene + force the arrival on the scene
             LocationProperty locToLoad = LocConfig.GetInstance(_loc, true);
             locToLoad.LoadIfNotThere();
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1) 
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0) 
             {
                 await System.Threading.Tasks.Task.Delay(1);
             }
@@ -394,7 +393,7 @@ namespace IFSCL.RealWorld
             // Here the config is fetched with false, unlike the other sequences, which pass true.
             LocationProperty locToLoad = LocConfig.GetInstance(_loc, false);
             locToLoad.LoadIfNotThere();
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1) 
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0) 
             {
                 await System.Threading.Tasks.Task.Delay(1);
             }
