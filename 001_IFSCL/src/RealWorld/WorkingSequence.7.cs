@@ -211,9 +211,8 @@ namespace IFSCL.RealWorld
 
             LocConfig.GetLocAs(_loc, true).setTowerUniversal();
 
-            // Waits only until a single scene is still loading, not until none is, so one load may
-            // still be in progress when the switch runs.
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            // Waits until no scene is still loading, so no load is in progress when the switch runs.
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 await Task.Delay(1);
             }
@@ -293,7 +292,7 @@ namespace IFSCL.RealWorld
             // it.
             LocConfig.StaticGetLocByName(_loc, true).deactivate();
 
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 await Task.Delay(1);
             }
@@ -368,7 +367,7 @@ namespace IFSCL.RealWorld
 
             LocConfig.StaticGetLocPropertyAs(_loc, false).activate();
 
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 await Task.Delay(1);
             }
