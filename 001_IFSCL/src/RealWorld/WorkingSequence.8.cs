@@ -131,10 +131,9 @@ namespace IFSCL.RealWorld
             //we load the target scene async, we call in the same time a function that moves in it the Player
             LocConfig tempConfig = LocConfig.Get(loc, true).ShowLoadingTargetInfo();
 
-			// Continues once at most one scene is still loading, unlike the wait for zero in
-			// UnlockCompanion. The desk lookup can therefore run while one load is still in
-			// progress.
-			while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+			// Continues once no scene is still loading, like the wait in UnlockCompanion, so the desk
+			// lookup runs once the loads are done.
+			while (SceneLoadManager.scenesBeingLoaded.Count > 0)
 				await Task.Delay(1);
 #pragma warning disable CS0618 // Type or member is obsolete
             instance.resultObjectName = "#4D3315";
@@ -180,7 +179,7 @@ namespace IFSCL.RealWorld
         }
 
         /// <summary>
-        /// Same sequence with input enabled. It waits while more than one scene is loading.
+        /// Same sequence with input enabled. It waits while any scene is loading.
         /// </summary>
         public async void LetLazyswanVox(DestinationPurpose purpose, string subjectName, LocationProperty loc, int forceGapRequestValue = 0, int tryAgainId = 0)
         {
@@ -206,7 +205,7 @@ namespace IFSCL.RealWorld
             LocConfig tempConfig = LocConfig.Get(loc, true).ShowLoadingTargetInfo();
 
             // Task.Delay(1) yields, so each pass waits for a later frame before it rechecks.
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
                 await Task.Delay(1);
 #pragma warning disable CS0618 // Type or member is obsolete
             instance.resultObjectName = "rail";
@@ -344,9 +343,9 @@ namespace IFSCL.RealWorld
             //we load the target scene async, we call in the same time a function that moves in it the Player
             LocConfig tempConfig = LocConfig.Get(loc, false).SetAsLoadingTarget();
 
-			// Continues once no more than one scene is loading, so the desk positions are read
-			// while a load may still be in progress.
-			while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+			// Continues once no scene is loading, so the desk positions are read after the loads
+			// are done.
+			while (SceneLoadManager.scenesBeingLoaded.Count > 0)
                 await Task.Delay(1);
 #pragma warning disable CS0618 // Type or member is obsolete
             instance.resultObjectName = "[X]";
