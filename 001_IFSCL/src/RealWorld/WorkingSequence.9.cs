@@ -55,10 +55,10 @@ namespace IFSCL.RealWorld
 
             LocConfig.Get(_loc, true).MoveTo();
 
-            // This loop polls once per delay until at most one scene is still loading, not zero.
+            // This loop polls once per delay until no scene is still loading.
             // It needs MoveTo to have queued its loads first. Otherwise the count may already be
-            // low and the position lookup below runs against the old scene.
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            // zero and the position lookup below runs against the old scene.
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 await Task.Delay(1);
             }
@@ -155,8 +155,7 @@ namespace IFSCL.RealWorld
 
             LocConfig.Get(_loc, false).MoveTo();
 
-            // This variant waits until no scene is loading at all. It is stricter than the
-            // variants that stop polling with one load left.
+            // This variant waits until no scene is loading at all, as the other variants do.
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 await Task.Delay(1);
@@ -321,7 +320,7 @@ namespace IFSCL.RealWorld
             LocConfig.Get(_loc, true).MoveTo();
 
             // Task.Delay(1) yields, so this loop polls once per short wait.
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 await Task.Delay(1);
             }
@@ -403,7 +402,7 @@ namespace IFSCL.RealWorld
 
             LocConfig.Get(_loc, true).MoveTo();
 
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 await Task.Delay(1);
             }
