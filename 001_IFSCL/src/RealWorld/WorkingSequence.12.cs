@@ -39,9 +39,9 @@ namespace IFSCL.RealWorld
             // The workstation lookups below need the location's scene to be loaded, so the load is
             // started before the switch.
             LocConfig.GetLocInfoFromAnyScene(_loc, true).LoadBattleScene();
-            // The loop waits until at most one scene is still loading, not until loading is fully
-            // done. Each Task.Delay yields, so the main thread is never blocked.
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            // The loop waits until no scene is still loading, so loading is fully done. Each
+            // Task.Delay yields, so the main thread is never blocked.
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 await Task.Delay(1);
             }
@@ -120,7 +120,7 @@ namespace IFSCL.RealWorld
             TimeManager.ABSTRACT_TIME.SetCurrentUnit(1, showabstractTime: true);
             WorkingPosition wPos = null;
             LocConfig.GetLocInfoFromAnyScene(_loc, true).LoadOutdoorScene();
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 await Task.Delay(1);
             }
@@ -321,8 +321,8 @@ namespace IFSCL.RealWorld
             TimeManager.ABSTRACT_TIME.SetCurrentUnit(1, showabstractTime: true);
             WorkingPosition wPos = null;
             LocConfig.GetLocInfoFromAnyScene(_loc, true).LoadStudyScene();
-            // As in NoGame1, this waits only until at most one scene is still loading.
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            // As in NoGame1, this waits until no scene is still loading.
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 await Task.Delay(1);
             }
