@@ -330,8 +330,8 @@ namespace IFSCL.RealWorld
         }
 
         /// <summary>
-        /// This variant uses different loading logic. It adds 0 time units and waits only until at
-        /// most one scene is still loading.
+        /// This variant uses different loading logic. It adds 0 time units and waits until no
+        /// scene is still loading.
         /// </summary>
         private async void finalizeManual_YES_DOWNLOAD(DestinationPurpose _purpose, string subjectName, LocationProperty _loc, int forceGapRequestValue)
         {
@@ -350,9 +350,9 @@ namespace IFSCL.RealWorld
             WorkingPosition workingPosition = null;
             LocConfig.GetValue(_loc, true).SetActiveFalse();
 
-            // The loop exits while one scene may still be loading. The location lookups below then
-            // rely on the target location already being in the loaded list.
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            // The loop exits once no scene is still loading, so the location lookups below find the
+            // target location in the loaded list.
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 await Task.Delay(1);
             }
