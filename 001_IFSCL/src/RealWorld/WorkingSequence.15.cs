@@ -45,10 +45,10 @@ namespace IFSCL.RealWorld
 
             WorkingPosition pos = null;
             LocConfig.GetConfig(_loc, false).LoadLevels();
-            // Waits until at most one scene is still in the loading list, polling every
+            // Waits until no scene is still in the loading list, polling every
             // millisecond, because the work positions are looked up in loaded locations below and
             // would not exist yet.
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 await Task.Delay(1);
             }
@@ -132,7 +132,7 @@ namespace IFSCL.RealWorld
 
             WorkingPosition pos = null;
             LocConfig.GetConfig(_loc, false).LoadBackdoor();
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 await Task.Delay(1);
             }
