@@ -694,6 +694,21 @@ namespace Game.Tests
             Assert.True(EngineLoop.RunUntil(() => ended, 30));
             Assert.True(kadicLoaded);
         }
+
+        // Issue 70: in a started game, a street's traffic, as a location's scene holds it with the start time set on its
+        // timeline, starts its timeline at that time when the scene shows it.
+        [Fact]
+        public void AStreetsTrafficStartsItsTimelineAtItsSetStartTime()
+        {
+            GameSceneStartTests.StartedCustomGame(null);
+            var traffic = RealWorldScene.Part<TrafficActivator>("Traffic", false, typeof(AudioSource));
+            traffic.startTimes = new[] { 12.5f };
+
+            traffic.gameObject.SetActive(true);
+
+            Assert.Equal(12.5, traffic.playableDirector.time);
+            TrafficActivator.RAZ_OnRestart(); // the traffic list, as a restart clears it
+        }
     }
 
     // The real world of the game scene, as the scene holds it: the stage, the lab, the supercomputer's room, the
