@@ -11,12 +11,12 @@ namespace IFSCL
             if (nom.Contains("player") || nom.Contains("jeremie"))
             {
                 GetComponent<SpriteRenderer>().color = Color.cyan;
-                GetComponentInChildren<SpriteRenderer>().color = Color.cyan;
+                foreach (SpriteRenderer sr in GetComponentsInChildren<SpriteRenderer>(true)) sr.color = Color.cyan;
             }
             else
             {
                 GetComponent<SpriteRenderer>().color = Color.yellow;
-                GetComponentInChildren<SpriteRenderer>().color = Color.yellow;
+                foreach (SpriteRenderer sr in GetComponentsInChildren<SpriteRenderer>(true)) sr.color = Color.yellow;
             }
 
             // Local offset, so the starting height of five units is relative to the lift's parent.
