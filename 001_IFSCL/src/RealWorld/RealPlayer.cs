@@ -1008,7 +1008,7 @@ namespace IFSCL.RealWorld
                     Animator tempAni = model3d_Container.spawnedModel.GetComponentInChildren<Animator>(true);
                     tempAni.gameObject.transform.localScale = Vector3.one * 0.5f;
 
-                    foreach (Transform _t in model3d_Container.transform)
+                    foreach (Transform _t in model3d_Container.transform.Cast<Transform>().ToList())
                     {
                         _t.SetParent(transform);
                     }
