@@ -26,7 +26,7 @@ namespace IFSCL.RealWorld
                 animatorModel0.gameObject.transform.localScale = Vector3.one * 1657f;
                 // The model's children are moved under the player root so the player's own
                 // Animator drives them. The spawned model's Animator is then no longer needed.
-                foreach (Transform child in ciz.model3d_Container.transform)
+                foreach (Transform child in ciz.model3d_Container.transform.Cast<Transform>().ToList())
                 {
                     child.SetParent(ciz.transform);
                 }
@@ -130,7 +130,7 @@ namespace IFSCL.RealWorld
                 // Passing true includes inactive children, so a disabled model is still found.
                 Animator animatorModel1 = ciz.model3d_Container.spawnedModel.GetComponentInChildren<Animator>(true);
                 animatorModel1.gameObject.transform.localScale = Vector3.one * 1221f;
-                foreach (Transform child in ciz.model3d_Container.transform)
+                foreach (Transform child in ciz.model3d_Container.transform.Cast<Transform>().ToList())
                 {
                     child.SetParent(ciz.transform);
                 }
@@ -208,7 +208,7 @@ namespace IFSCL.RealWorld
             {
                 Animator animatorModel2 = ciz.model3d_Container.spawnedModel.GetComponentInChildren<Animator>(false);
                 animatorModel2.gameObject.transform.localScale = Vector3.one * 411f;
-                foreach (Transform child in ciz.model3d_Container.transform)
+                foreach (Transform child in ciz.model3d_Container.transform.Cast<Transform>().ToList())
                 {
                     child.SetParent(ciz.transform);
                 }
@@ -281,7 +281,7 @@ namespace IFSCL.RealWorld
                 // active.
                 Animator animatorModel3 = ciz.model3d_Container.spawnedModel.GetComponentInChildren<Animator>(false);
                 animatorModel3.gameObject.transform.localScale = Vector3.one * 1695f;
-                foreach (Transform child in ciz.model3d_Container.transform)
+                foreach (Transform child in ciz.model3d_Container.transform.Cast<Transform>().ToList())
                 {
                     child.SetParent(ciz.transform);
                 }
@@ -396,7 +396,7 @@ namespace IFSCL.RealWorld
                 // Passing false means a disabled model yields null here.
                 Animator animatorModel15 = ciz.model3d_Container.spawnedModel.GetComponentInChildren<Animator>(false);
                 animatorModel15.gameObject.transform.localScale = Vector3.one * 137;
-                foreach (Transform child in ciz.model3d_Container.transform)
+                foreach (Transform child in ciz.model3d_Container.transform.Cast<Transform>().ToList())
                 {
                     child.SetParent(ciz.transform);
                 }
@@ -472,7 +472,7 @@ namespace IFSCL.RealWorld
                 // Passing true finds the Animator even if the model was spawned disabled.
                 Animator animatorModel4 = ciz.model3d_Container.spawnedModel.GetComponentInChildren<Animator>(true);
                 animatorModel4.gameObject.transform.localScale = Vector3.one * 1348f;
-                foreach (Transform child in ciz.model3d_Container.transform)
+                foreach (Transform child in ciz.model3d_Container.transform.Cast<Transform>().ToList())
                 {
                     child.SetParent(ciz.transform);
                 }
@@ -541,7 +541,7 @@ namespace IFSCL.RealWorld
             {
                 Animator animatorModel5 = ciz.model3d_Container.spawnedModel.GetComponentInChildren<Animator>(true);
                 animatorModel5.gameObject.transform.localScale = Vector3.one * 797f;
-                foreach (Transform child in ciz.model3d_Container.transform)
+                foreach (Transform child in ciz.model3d_Container.transform.Cast<Transform>().ToList())
                 {
                     child.SetParent(ciz.transform);
                 }
