@@ -53,7 +53,7 @@ namespace IFSCL.RealWorld
 			// Halves the new model's scale, e.g. a 2 m rig becomes 1 m.
 			animator.gameObject.transform.localScale = Vector3.one *0.5f;
 
-			foreach (Transform item in model3d_Container.transform)
+			foreach (Transform item in model3d_Container.transform.Cast<Transform>().ToList())
 			{
 				item.SetParent(transform);
 			}
