@@ -647,7 +647,7 @@ namespace IFSCL.RealWorld
                 }
                 else
                 {
-                    ciz.playedUnit.isPlayer = false;
+                    ciz.playedUnit.isPlayer = true;
                 }
                 BubbleThoughtManager.__BB_OBFUSCATOR_19(_chara, _costumeType);
                 // The predicate is created on the first call and cached in cja. Later calls reuse
@@ -743,7 +743,7 @@ namespace IFSCL.RealWorld
                 }
                 else
                 {
-                    ciz.playedUnit.isPlayer = false;
+                    ciz.playedUnit.isPlayer = true;
                 }
                 BubbleThoughtManager.__BB_OBFUSCATOR_9(_chara, _costumeType);
                 // This caches a different predicate in cja. Once either method has filled cja, the
