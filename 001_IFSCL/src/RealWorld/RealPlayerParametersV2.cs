@@ -92,11 +92,12 @@ namespace IFSCL.RealWorld
             if (model3d_Container.GetComponentInChildren<SkinnedMeshRenderer>(true))
                 previousCastingMode = model3d_Container.GetComponentInChildren<SkinnedMeshRenderer>(true).shadowCastingMode;
 
-            // Same costume and same character means nothing is rebuilt and onComplete is never
-            // invoked; callers waiting on it must not rely on it in that case.
+            // Same costume and same character means nothing is rebuilt; onComplete is invoked
+            // right away in that case.
             if (costumeType == _costumeType && playedUnit.character == _chara)
             {
                 Debug.LogWarning("SET COSTUME/CHARA " + _costumeType + "/" + _chara + " already set");
+                onComplete?.Invoke();
                 return;
             }
 
@@ -221,6 +222,7 @@ namespace IFSCL.RealWorld
             if (costumeType == _costumeType && playedUnit.character == _chara)
             {
                 Debug.LogWarning("meduse" + _costumeType + "Wait for intro cutscene to play");
+                onComplete?.Invoke();
                 return;
             }
 
