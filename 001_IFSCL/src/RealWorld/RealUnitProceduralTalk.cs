@@ -153,10 +153,10 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            // An elevator guide with no transition ends here with no bubble and no scene. This
-            // test must stay before the elevator check, or a guide with no transition would get
+            // A guide in a scanner transition ends here with no bubble and no scene. This
+            // test must stay before the elevator check, or a guide in that transition could get
             // that thought instead.
-            if (_lg.realGuide.transition == TransitionFG.nothing) return;
+            if (_lg.realGuide.transition == TransitionFG.scanner) return;
             // Standing inside the elevator blocks the talk as much as the guide being in an
             // elevator transition does, so either one shows the same thought.
             if (RealPlayerParametersV2.instance.isInsideElevator || _lg.realGuide.transition == TransitionFG.elevator)
