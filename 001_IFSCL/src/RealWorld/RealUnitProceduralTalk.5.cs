@@ -589,10 +589,8 @@ namespace IFSCL.RealWorld
 			{
 				if (InventoryManager.GetFirstNeedRevisionItem().GetSoftwareCode(false).codeType == CdContentType.returnToPast)
 				{
-					// A shared callback is cached lazily in a static field and reused on later
-					// calls. Both branches here share one cache slot per kind, so whichever
-					// delegate is created first is reused by every method that reads the same
-					// field.
+					// Each branch's callback is cached lazily in its static field and reused on
+					// later calls; the other talks create their own end handler.
 					DynamicTalkSequence.QueueTalk(_lg, "", CachedCallbacks.matchCallback ?? (CachedCallbacks.matchCallback = new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnMatchTalkEnd)));
 					return;
 				}
@@ -625,7 +623,7 @@ namespace IFSCL.RealWorld
 					DynamicTalkSequence.LaunchTalk(_lg, " / groundDistance ", new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnDistanceTalkEnd));
 					return;
 				}
-				DynamicTalkSequence.TriggerTalk(_lg, "_DissolveDistance", CachedCallbacks.otherCallback ?? (CachedCallbacks.otherCallback = new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnDissolveTalkEnd)));
+				DynamicTalkSequence.TriggerTalk(_lg, "_DissolveDistance", new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnDissolveTalkEnd));
 			}
 			internal void OnCheckRequested()
 			{
@@ -640,10 +638,10 @@ namespace IFSCL.RealWorld
 				// An antiXana code takes the match branch.
 				if (InventoryManager.GetFirstNeedRevisionItem().GetSoftwareCode(true).codeType == CdContentType.antiXana)
 				{
-					DynamicTalkSequence.StartTalk(_lg, "arena", CachedCallbacks.matchCallback ?? (CachedCallbacks.matchCallback = new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnArenaTalkEnd)));
+					DynamicTalkSequence.StartTalk(_lg, "arena", new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnArenaTalkEnd));
 					return;
 				}
-				DynamicTalkSequence.RunTalk(_lg, "textUpdate error: btnArray undefined ", CachedCallbacks.otherCallback ?? (CachedCallbacks.otherCallback = new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnDefaultTalkEnd)));
+				DynamicTalkSequence.RunTalk(_lg, "textUpdate error: btnArray undefined ", new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnDefaultTalkEnd));
 			}
 			internal void OnExamineRequested()
 			{
@@ -658,10 +656,10 @@ namespace IFSCL.RealWorld
 				// An antiXanaMk2 code takes the match branch.
 				if (InventoryManager.GetFirstNeedRevisionItem().GetSoftwareCode(true).codeType == CdContentType.antiXanaMk2)
 				{
-					DynamicTalkSequence.PlayTalk(_lg, "transfert", CachedCallbacks.matchCallback ?? (CachedCallbacks.matchCallback = new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnTransferTalkEnd)));
+					DynamicTalkSequence.PlayTalk(_lg, "transfert", new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnTransferTalkEnd));
 					return;
 				}
-				DynamicTalkSequence.LaunchTalk(_lg, "isMoving", CachedCallbacks.otherCallback ?? (CachedCallbacks.otherCallback = new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnDefaultTalkEnd)));
+				DynamicTalkSequence.LaunchTalk(_lg, "isMoving", new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnDefaultTalkEnd));
 			}
 			internal void ReportRevisionItem()
 			{
@@ -669,10 +667,10 @@ namespace IFSCL.RealWorld
 				// instead of a talk.
 				if (InventoryManager.GetFirstNeedRevisionItem().GetSoftwareCode(false).codeType == CdContentType.scanProgram)
 				{
-					DynamicTalkSequence.QueueTalk(_lg, "reseau", CachedCallbacks.matchCallback ?? (CachedCallbacks.matchCallback = new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnNetworkTalkEnd)));
+					DynamicTalkSequence.QueueTalk(_lg, "reseau", new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnNetworkTalkEnd));
 					return;
 				}
-				DynamicTalkSequence.CallCEX(_lg, "Wait for charactersSpawning", CachedCallbacks.otherCallback ?? (CachedCallbacks.otherCallback = new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnSpawnTalkEnd)));
+				DynamicTalkSequence.CallCEX(_lg, "Wait for charactersSpawning", new OutPupitreSequence.CompleteAction(CachedCallbacks.Instance.OnSpawnTalkEnd));
 			}
 			internal void OnRevisionRequested()
 			{
