@@ -173,7 +173,7 @@ namespace IFSCL.RealWorld
             }
 
             // A guide with this transition returns silently, with neither bubble nor dialogue.
-            if(lg.realGuide.transition == TransitionFG.nothing)
+            if(lg.realGuide.transition == TransitionFG.scanner)
             {
                 return;
             }
@@ -416,7 +416,7 @@ namespace IFSCL.RealWorld
             }
 
             // A guide with this transition returns silently, with neither bubble nor dialogue.
-            if(lg.realGuide.transition == TransitionFG.nothing)
+            if(lg.realGuide.transition == TransitionFG.scanner)
             {
                 return;
             }
