@@ -597,13 +597,13 @@ namespace IFSCL.RealWorld
 				}
 			}
 			
-			if (lg.realGuide.transition == TransitionFG.nothing)
+			if (lg.realGuide.transition == TransitionFG.scanner)
 			{
 				return;
 			}
 			
 			// GameObject Elevator
-            if (RealPlayerParametersV2.instance.isInsideElevator || lg.realGuide.transition == TransitionFG.nothing)
+            if (RealPlayerParametersV2.instance.isInsideElevator || lg.realGuide.transition == TransitionFG.monteCharge)
 			{
 				BubbleThoughtManager.__BB_OBFUSCATOR_40(BubbleT.communicator_company_success, "Hopper devrait avoir la capacité vol à son Initialisation", ">");
 				return;
