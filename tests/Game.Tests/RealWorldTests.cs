@@ -468,6 +468,29 @@ namespace Game.Tests
 
             Assert.Equal(OpenCloseStatus.Open, chamber.currentStatus);
         }
+
+        // A clicked radio plays its next track once its switch sound has had a second to play.
+        [Fact]
+        public void AClickedRadioPlaysItsNextTrack()
+        {
+            MakePlayer();
+            GameScene.initEnd = true;
+            var go = new GameObject("oldRadio");
+            go.SetActive(false);
+            var radio = go.AddComponent<OldRadio>();
+            radio.audioSource = go.AddComponent<AudioSource>();
+            radio.audioSource.playOnAwake = false; // the scene's sources play when the game plays them
+            radio.musiques = new[] { new AudioClip { name = "track0" }, new AudioClip { name = "track1" } };
+            radio.audioSource.clip = radio.musiques[0];
+            radio.radioSwitch = new AudioClip { name = "radioSwitch" };
+            go.SetActive(true);
+
+            radio.OnClick();
+            EngineLoop.Run(70);
+
+            Assert.Same(radio.musiques[1], radio.audioSource.clip);
+            Assert.True(radio.audioSource.isPlaying);
+        }
     }
 
     // Issue 41: the real world of a game started by the loading screen's click.
