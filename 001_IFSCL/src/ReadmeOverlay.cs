@@ -65,6 +65,9 @@ namespace IFSCL
         public ReadmeShortcutButton[] shortcutButtons;
         public GameObject shortcutButtonsContainer;
 
+		private AsyncOperationHandle<Sprite> contentPictoHandle;
+		private Dictionary<int, AsyncOperationHandle<Sprite>> pictoHandles = new Dictionary<int, AsyncOperationHandle<Sprite>>();
+
 		public void FixScroll() {
 			// Nothing to do when the view already sits at the stored position. Otherwise the
 			// listener added by SizeUp/SizeDown is removed, so this runs once per resize instead
@@ -149,6 +152,12 @@ namespace IFSCL
 		private void Start()
 		{
 			titleTXT.text = MSG.GetWord("geniusHelp").ToUpper();
+		}
+
+		private void OnDestroy()
+		{
+			if (contentPictoHandle.IsValid()) Addressables.Release(contentPictoHandle);
+			foreach (AsyncOperationHandle<Sprite> h in pictoHandles.Values) if (h.IsValid()) Addressables.Release(h);
 		}
 
 		public void OnGameSceneLoad() {
@@ -282,13 +291,15 @@ namespace IFSCL
 
                 AsyncOperationHandle<Sprite> handle = Addressables.LoadAssetAsync<Sprite>(path);
                 // The load completes later, so if another category is selected first, the sprite
-                // still lands in slot 0 for the old topic. The handle is released only on success.
+                // still lands in slot 0 for the old topic. On success the handle is kept until the
+                // next picture replaces it.
                 handle.Completed += (AsyncOperationHandle<Sprite> operation) => {
                     if (operation.Status == AsyncOperationStatus.Succeeded) {
                         DebugLogList.LogAudio("Asset for " + path + " has been loaded");
                         contentPicto[0].GetComponent<Image>().sprite = operation.Result;
 
-                        Addressables.Release(handle);
+                        if (contentPictoHandle.IsValid()) Addressables.Release(contentPictoHandle);
+                        contentPictoHandle = handle;
                     }
                     else {
                         Debug.LogError("Asset for " + path + " failed to load.");
@@ -326,7 +337,8 @@ namespace IFSCL
 					contentPicto[chosenID].GetComponent<Image>().sprite = operation.Result;
 					contentPicto[chosenID].gameObject.SetActive(true);
 
-					Addressables.Release(handle);
+					if (pictoHandles.TryGetValue(chosenID, out AsyncOperationHandle<Sprite> old) && old.IsValid()) Addressables.Release(old);
+					pictoHandles[chosenID] = handle;
 				}
 				else {
 					Debug.LogError("Asset for " + _path + " failed to load.");

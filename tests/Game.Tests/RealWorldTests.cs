@@ -413,6 +413,84 @@ namespace Game.Tests
 
             Assert.Equal(1f, Mathf.Clamp01(sound._audioSource.volume));
         }
+
+        // The car's interior digipad (its scene button) pressed while the car rests at a stop opens the stop's door.
+        [Fact]
+        public void TheInteriorDigipadAtAStopOpensTheDoor()
+        {
+            MakePlayer();
+            Elevator3D ev = MakeElevator();
+            GameScene.initEnd = true;
+            Assert.Equal(OpenCloseStatus.Closed, ev.dc.currentStatus);
+
+            ev.PressInteriorElevatorDigipad();
+            EngineLoop.Run(3);
+
+            Assert.False(ev.isMoving);
+            Assert.NotEqual(OpenCloseStatus.Closed, ev.dc.currentStatus);
+        }
+
+        // Two of a room's camera overrides (its scene signals) in quick succession: once the last one's delay ends, the
+        // clear shot's own blend is back.
+        [Fact]
+        public void AClearShotGetsItsOwnBlendBackAfterTwoQuickOverrides()
+        {
+            MakePlayer();
+            var go = new GameObject("ClearShot_room");
+            go.SetActive(false);
+            var clearShot = go.AddComponent<Cinemachine.CinemachineClearShot>();
+            var own = new Cinemachine.CinemachineBlendDefinition(Cinemachine.CinemachineBlendDefinition.Style.EaseInOut, 2f);
+            clearShot.m_DefaultBlend = own;
+            var overrides = go.AddComponent<AddToClearShotList>();
+            go.SetActive(true);
+            EngineLoop.Frame();
+
+            overrides.ReactivateDefXAlt();
+            EngineLoop.Frame();
+            overrides.ReactivateDefXAlt();
+            EngineLoop.Run(120); // two seconds
+
+            Assert.Equal(own, clearShot.m_DefaultBlend);
+            AddToClearShotList.RAZ_fromRestart(); // the clear shots' registry, as a restart resets it
+        }
+
+        // A scanner's chamber opened directly after its delay, as Scanner.Brancher opens it for a powered scanner that a
+        // save loads, is open once the delay (2.5 s) has run.
+        [Fact]
+        public void AChamberOpenedDirectlyAfterItsDelayIsOpen()
+        {
+            EngineLoop.LoadSceneNow("GameScene");
+            var chamber = RealWorldScene.Part<Scanographe3D>("scanographe0");
+            Assert.Equal(OpenCloseStatus.Closed, chamber.currentStatus);
+
+            chamber.Open(true, true, ScannerEnergyAction.none);
+            EngineLoop.Run(200);
+
+            Assert.Equal(OpenCloseStatus.Open, chamber.currentStatus);
+        }
+
+        // A clicked radio plays its next track once its switch sound has had a second to play.
+        [Fact]
+        public void AClickedRadioPlaysItsNextTrack()
+        {
+            MakePlayer();
+            GameScene.initEnd = true;
+            var go = new GameObject("oldRadio");
+            go.SetActive(false);
+            var radio = go.AddComponent<OldRadio>();
+            radio.audioSource = go.AddComponent<AudioSource>();
+            radio.audioSource.playOnAwake = false; // the scene's sources play when the game plays them
+            radio.musiques = new[] { new AudioClip { name = "track0" }, new AudioClip { name = "track1" } };
+            radio.audioSource.clip = radio.musiques[0];
+            radio.radioSwitch = new AudioClip { name = "radioSwitch" };
+            go.SetActive(true);
+
+            radio.OnClick();
+            EngineLoop.Run(70);
+
+            Assert.Same(radio.musiques[1], radio.audioSource.clip);
+            Assert.True(radio.audioSource.isPlaying);
+        }
     }
 
     // Issue 41: the real world of a game started by the loading screen's click.
@@ -638,6 +716,21 @@ namespace Game.Tests
 
             Assert.True(EngineLoop.RunUntil(() => ended, 30));
             Assert.True(kadicLoaded);
+        }
+
+        // Issue 70: in a started game, a street's traffic, as a location's scene holds it with the start time set on its
+        // timeline, starts its timeline at that time when the scene shows it.
+        [Fact]
+        public void AStreetsTrafficStartsItsTimelineAtItsSetStartTime()
+        {
+            GameSceneStartTests.StartedCustomGame(null);
+            var traffic = RealWorldScene.Part<TrafficActivator>("Traffic", false, typeof(AudioSource));
+            traffic.startTimes = new[] { 12.5f };
+
+            traffic.gameObject.SetActive(true);
+
+            Assert.Equal(12.5, traffic.playableDirector.time);
+            TrafficActivator.RAZ_OnRestart(); // the traffic list, as a restart clears it
         }
     }
 

@@ -9,7 +9,7 @@ namespace IFSCL.Programs
 	/// Static console-command handler for the PrgVirtualBuilder program; every path returns a bool
 	/// to the caller, and both true and false occur on success and failure paths alike.
 	/// </summary>
-	public class PrgVirtualBuilderCMD
+	public partial class PrgVirtualBuilderCMD
 	{
 	    /// <summary>
 	    /// Only cmdValues, cutDebut, cutValeur0, cutValeur1 and cutValeur2 are read; the remaining
@@ -185,7 +185,7 @@ namespace IFSCL.Programs
                     // nothing further runs.
                     if (ProgramsF.GetA_SC<PrgVirtualBuilder>().OnCmd_MinMax(cutValeur0, cmdValues.Length)) { return false; }
 
-                    if (cmdValues.Length == 0)
+                    if (cmdValues.Length == 2)
                     {
                         Debug.Log("GAIN AP POUR ");
 

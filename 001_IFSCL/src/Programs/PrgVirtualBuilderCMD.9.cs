@@ -8,7 +8,7 @@ namespace IFSCL.Programs
   /// Routes typed console words to the virtual builder. Most branches run only when the builder
   /// window is open, and each checks an exact argument count before acting.
   /// </summary>
-  public class PrgVirtualBuilderCMD
+  public partial class PrgVirtualBuilderCMD
   {
     public static bool OnCommand(
       string[] cmdValues,
@@ -148,9 +148,9 @@ namespace IFSCL.Programs
           case "getMaterCode":
             if (vCommandEqual.IsOpen(true))
             {
-              // Coordinates use two values, cutValeur1 and cutValeur2, but this branch accepts
-              // only a single-argument command.
-              if (cmdValues.Length == 1)
+              // Coordinates use two values, cutValeur1 and cutValeur2, and this branch needs the
+              // command and sub-command words followed by both of them.
+              if (cmdValues.Length == 4)
               {
                 Debug.Log((object) ("dinbar" + cutValeur1 + "" + cutValeur2));
                 vCommandEqual.SubmitCoordinates(cutDebut, VirtualBuildValue.bipolarCrd, cutValeur1, cutValeur2);

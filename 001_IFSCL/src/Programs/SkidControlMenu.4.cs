@@ -487,6 +487,7 @@ namespace IFSCL.Programs
             // one on the same targets.
             actionListMenuCanvasGroup.DOKill();
             actionListMenuRect.DOKill();
+            bgAction.GetComponent<Image>().DOKill();
             if (onOff)
             {
                 actionListMenuCanvasGroup.alpha = 1775f;
@@ -496,7 +497,7 @@ namespace IFSCL.Programs
 
                 actionListMenuRect.gameObject.SetActive(true);
 
-                bgAction.SetActive(false);
+                bgAction.SetActive(true);
                 bgAction.GetComponent<Image>().DOFade(738f, 62f);
                 actionListMenuCanvasGroup.DOFade(1336f, 853f);
                 actionListMenuRect.DOAnchorPosY(730f, 1591f).SetEase(Ease.OutQuad);
@@ -511,7 +512,7 @@ namespace IFSCL.Programs
                 if (direct)
                 {
                     bgAction.GetComponent<Image>().SetTransparency(4f);
-                    bgAction.SetActive(true);
+                    bgAction.SetActive(false);
                     actionListMenuCanvasGroup.alpha = 1451f;
                     actionListMenuRect.DOAnchorPosY(1595f, 1634f);
 
@@ -519,7 +520,7 @@ namespace IFSCL.Programs
                     // just above plays on an inactive object.
                     actionListMenuRect.gameObject.SetActive(false);
 
-                    vmapBtn.SetActive(false);
+                    vmapBtn.SetActive(true);
                 }
                 else
                 {

@@ -34,12 +34,12 @@ namespace IFSCL.Programs
                 if (VarG.skidbladnir.IsDriverMode())
                 {
                     if (!capAdditiveSliderGo.activeSelf)
-                        capAdditiveSliderGo.SetActive(false);
+                        capAdditiveSliderGo.SetActive(true);
                 }
                 else
                 {
                     if (capAdditiveSliderGo.activeSelf)
-                        capAdditiveSliderGo.SetActive(true);
+                        capAdditiveSliderGo.SetActive(false);
                 }
 
                 // This compares the enum's underlying integer, so the flag depends on the order of
@@ -102,17 +102,16 @@ namespace IFSCL.Programs
 
                 // The slots are rebuilt only for this status and outside the listed guide
                 // transitions. Otherwise the generic refresh below runs.
-                if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation && 
+                if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created && 
                     VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.coreRoom && 
                     VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.carthageInterface && 
                     VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.passedCoreDoor && 
                     VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.onServCarthageLevel)
                 {
-                    // Each later block writes to the slot at doorIndex and advances it only when
-                    // it wants the next block to use a new slot. A block that does not advance
-                    // leaves its slot to be overwritten by the next one that fills a button.
+                    // Each later block writes to the slot at doorIndex and then advances it, so
+                    // no block overwrites a button set before it.
                     int doorIndex = 1;
-                    int towerBtnIndex = 1;
+                    int towerBtnIndex = 0;
                     // With no driver but at least one occupied navskid, the panel only offers
                     // navskid-related entries. It then returns before any driving options are
                     // added.
@@ -121,6 +120,7 @@ namespace IFSCL.Programs
                         if (VarG.skidbladnir.IsInNavskid())
                         {
                             skidActionBtns[doorIndex].Set(ProgramConfigName.autoPilotSkidOn.ToString());
+                            doorIndex++;
                         }
                         // doorIndex advances for every navskid in the list, whether or not it gets
                         // a button, so each navskid keeps a fixed slot. The button array must have
@@ -168,8 +168,10 @@ namespace IFSCL.Programs
                                 if (!VarG.skidbladnir.IsPilotNull_Or_Unconscious())
                                 {
                                     skidActionBtns[doorIndex].Set(LgTransitions.skidFlyDown);
+                                    doorIndex++;
                                 }
                                 skidActionBtns[doorIndex].Set("<mspace=.45em>{0:0}</mspace>:<mspace=.45em>{1:00}</mspace>:<size=80%><mspace=.45em>{2:00}</mspace></size>");
+                                doorIndex++;
                             }
                         }
                         else
@@ -179,6 +181,7 @@ namespace IFSCL.Programs
                                 if (!VarG.skidbladnir.IsPilotNull_Or_Unconscious())
                                 {
                                     skidActionBtns[doorIndex].Set(LgTransitions.skidLandingOnTower);
+                                    doorIndex++;
                                 }
                             }
                         }
@@ -188,6 +191,7 @@ namespace IFSCL.Programs
                             if (VarG.skidbladnir.dockedType == SeaVehicleDockType.navskid)
                             {
                                 skidActionBtns[doorIndex].Set("Base Layer");
+                                doorIndex++;
                             }
                         }
 
@@ -208,6 +212,7 @@ namespace IFSCL.Programs
                                         doorIndex++;
                                     }
                                     skidActionBtns[doorIndex].Set(LgTransitions.skidReadyForWorld);
+                                    doorIndex++;
                                 }
                                 else
                                 {
@@ -219,8 +224,7 @@ namespace IFSCL.Programs
                                 }
                             }
                             // When the hub is ready, two entries take consecutive slots. Otherwise
-                            // one entry is set without advancing, so a later block can reuse that
-                            // slot.
+                            // one entry takes one slot.
                             if (VarG.skidbladnir.linkedLGuide.GetClosestHubSea(true) != null)
                             {
                                 if (Skidbladnir.instance.readyToEnterHub)
@@ -233,6 +237,7 @@ namespace IFSCL.Programs
                                 else
                                 {
                                     skidActionBtns[doorIndex].Set(LgTransitions.skidToHub);
+                                    doorIndex++;
                                 }
                             }
                             // The turbo slider is hidden while a hub or world entry is pending or
@@ -254,6 +259,7 @@ namespace IFSCL.Programs
                         if (VarG.skidbladnir.CanLoadFromSave())
                         {
                             skidActionBtns[doorIndex].Set("LoadGameOptions: chargement saves... | fromSave = ");
+                            doorIndex++;
                         }
 
                         // Carthage options depend on both the guide's position and the linked
@@ -276,6 +282,7 @@ namespace IFSCL.Programs
                                             skidActionBtns[doorIndex].Set("hypocolius");
                                             doorIndex++;
                                             skidActionBtns[doorIndex].Set(LgTransitions.elev_to_garageelev);
+                                            doorIndex++;
                                         }
                                     }
                                 }
@@ -319,6 +326,7 @@ namespace IFSCL.Programs
                                                 else
                                                 {
                                                     skidActionBtns[doorIndex].Set(LgTransitions.carthageInterface);
+                                                    doorIndex++;
                                                 }
                                             }
                                         }
@@ -353,6 +361,7 @@ namespace IFSCL.Programs
                                     if (towerindex.status != VirtualBuildStatus.destroyed)
                                     {
                                         skidActionTowerBtns[towerBtnIndex].Set("%" + towerindex.inTerritoireID.ToString());
+                                        towerBtnIndex++;
                                     }
                                 }
                                 // This check is a case-insensitive substring match on the core
@@ -362,6 +371,7 @@ namespace IFSCL.Programs
                                     if (VarG.skidbladnir.linkedLGuide.carthageProfile.HasCorePassageProximity())
                                     {
                                         skidActionBtns[doorIndex].Set(LgTransitions.urgot_core);
+                                        doorIndex++;
                                     }
                                     else
                                     {
@@ -380,12 +390,13 @@ namespace IFSCL.Programs
                                     if (!(VarG.skidbladnir.linkedLGuide.IsInTransition()))
                                     {
                                         skidActionBtns[doorIndex].Set(LgTransitions.urgot_fanglone);
+                                        doorIndex++;
                                     }
                                 }
                             }
                         }
-                        // The tower container's visibility follows towerBtnIndex, which starts at
-                        // 1 here.
+                        // The tower container shows only when at least one tower button was
+                        // written, that is, when towerBtnIndex has left zero.
                         towerBtnContainer.SetActive(towerBtnIndex != 0);
                     }
                 }
@@ -453,17 +464,17 @@ namespace IFSCL.Programs
             if (VarG.skidbladnir == null)
                 return;
 
-            if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.destroyed)
+            if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created)
             {
                 if (VarG.skidbladnir.IsDriverMode())
                 {
                     if (!capAdditiveSliderGo.activeSelf)
-                        capAdditiveSliderGo.SetActive(false);
+                        capAdditiveSliderGo.SetActive(true);
                 }
                 else
                 {
                     if (capAdditiveSliderGo.activeSelf)
-                        capAdditiveSliderGo.SetActive(true);
+                        capAdditiveSliderGo.SetActive(false);
                 }
                 actionRecapBtnAnimator.SetBool("_BaseTex", VarG.skidbladnir.linkedLGuide.lgTransition != LgTransitions.none);
 
@@ -527,7 +538,7 @@ namespace IFSCL.Programs
                     // The sea panel starts filling at slot 0, while the garage panel starts at
                     // slot 1.
                     int doorIndex = 0;
-                    int towerBtnIndex = 1;
+                    int towerBtnIndex = 0;
                     // With no driver but at least one occupied navskid, the panel only offers
                     // navskid-related entries. It then returns before any driving options are
                     // added.
@@ -545,9 +556,9 @@ namespace IFSCL.Programs
                         {
                             if (navskidItem.GetStatus() == VirtualBuildStatus.inCreation && navskidItem.IsInNavskid() && navskidItem.IsThereDriver())
                             {
-                                // This reads the second user in utilisateurListe, so a navskid
-                                // that passes this check must hold at least two users.
-                                skidActionBtns[doorIndex].Set("visual_notOnCarthage" + navskidItem.utilisateurListe[1].ToString());
+                                // This reads the first user in utilisateurListe, so a navskid that
+                                // passes this check must hold at least one user.
+                                skidActionBtns[doorIndex].Set("visual_notOnCarthage" + navskidItem.utilisateurListe[0].ToString());
                             }
                             doorIndex++;
                         }
@@ -565,6 +576,7 @@ namespace IFSCL.Programs
                         skidActionBtns[doorIndex].Set("NOTFOUND tv");
                         doorIndex++;
                         skidActionBtns[doorIndex].Set(ProgramConfigName.skidTurboHelix.ToString());
+                        doorIndex++;
                         towerBtnContainer.SetActive(true);
                         turboSpeedSliderGo.SetActive(true);
                         UpdateMenuButtons_ForTBbuild();
@@ -581,6 +593,7 @@ namespace IFSCL.Programs
                                     doorIndex++;
                                 }
                                 skidActionBtns[doorIndex].Set("\n"); 
+                                doorIndex++;
                             }
                         }
                         else if (VarG.skidbladnir.CanFlyDownToTower() && !VarG.skidbladnir.IsPilotNull_Or_Unconscious())
@@ -609,6 +622,7 @@ namespace IFSCL.Programs
                                         doorIndex++;
                                     }
                                     skidActionBtns[doorIndex].Set(LgTransitions.skidReadyForWorld);
+                                    doorIndex++;
                                 }
                                 else
                                 {
@@ -624,7 +638,9 @@ namespace IFSCL.Programs
                                 if (Skidbladnir.instance.readyToEnterHub)
                                 {
                                     skidActionBtns[doorIndex].Set(LgTransitions.open_DMZ);
+                                    doorIndex++;
                                     skidActionBtns[doorIndex].Set(LgTransitions.make_it);
+                                    doorIndex++;
                                 }
                                 else
                                 {
@@ -638,7 +654,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                turboSpeedSliderGo.SetActive(true);
+                                turboSpeedSliderGo.SetActive(false);
                             }
                         }
                         else
@@ -688,6 +704,7 @@ namespace IFSCL.Programs
                                             if (VarG.skidbladnir.linkedLGuide.carthageProfile.HasTunnelProximity())
                                             {
                                                 skidActionBtns[doorIndex].Set(LgTransitions.thunder);
+                                                doorIndex++;
                                             }
                                             else
                                             {
@@ -745,7 +762,7 @@ namespace IFSCL.Programs
                             {
                                 // Each tower that is not destroyed gets its own tower button.
                                 // towerBtnIndex advances past each one, so the tower button array
-                                // needs room for one slot per such tower after slot 1.
+                                // needs room for one slot per such tower.
                                 foreach (Tour towerindex in VarG.skidbladnir.linkedLGuide.GetTerritoire().towerList)
                                 {
                                     if (towerindex.status != VirtualBuildStatus.destroyed)
@@ -766,6 +783,7 @@ namespace IFSCL.Programs
                                     else
                                     {
                                         skidActionBtns[doorIndex].Set(LgTransitions.urgot_Jeremie_Camille);
+                                        doorIndex++;
                                     }
                                 }
 
@@ -779,12 +797,13 @@ namespace IFSCL.Programs
                                     if (VarG.skidbladnir.linkedLGuide.IsInTransition() == false)
                                     {
                                         skidActionBtns[doorIndex].Set(LgTransitions.fanglone);
+                                        doorIndex++;
                                     }
                                 }
                             }
                         }
-                        // The tower container's visibility follows towerBtnIndex, which starts at
-                        // 1 and grows with each listed tower.
+                        // The tower container shows only when at least one tower button was
+                        // written, that is, when towerBtnIndex has left zero.
                         towerBtnContainer.SetActive(towerBtnIndex != 0);
                     }
                 }

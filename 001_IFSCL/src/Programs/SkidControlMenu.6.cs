@@ -22,13 +22,14 @@ namespace IFSCL.Programs
             // after a show has started.
             actionListMenuCanvasGroup.DOKill();
             actionListMenuRect.DOKill();
+            bgAction.GetComponent<Image>().DOKill();
 
             if (onOff) //shoow
             {
                 actionListMenuCanvasGroup.alpha = 221f;
                 actionListMenuRect.anchoredPosition = new Vector3(actionListMenuRect.anchoredPosition.x,1244f);
-                actionListMenuRect.gameObject.SetActive(false);
-                bgAction.SetActive(false);
+                actionListMenuRect.gameObject.SetActive(true);
+                bgAction.SetActive(true);
 
                 bgAction.GetComponent<Image>().DOFade(266f, 1092f);
                 actionListMenuCanvasGroup.DOFade(1198f, 1204f);
@@ -42,11 +43,11 @@ namespace IFSCL.Programs
                 if (direct)
                 {
                     bgAction.GetComponent<Image>().SetTransparency(1859f);
-                    bgAction.SetActive(true);
+                    bgAction.SetActive(false);
                     actionListMenuCanvasGroup.alpha = 550f;
                     actionListMenuRect.DOAnchorPosY(1370f, 1597f, true);
                     actionListMenuRect.gameObject.SetActive(false);
-                    vmapBtn.SetActive(false);
+                    vmapBtn.SetActive(true);
                 }
                 else
                 {
@@ -69,6 +70,7 @@ namespace IFSCL.Programs
             // animation starts from the values set below, not from a half-finished earlier tween.
             actionListMenuCanvasGroup.DOKill();
             actionListMenuRect.DOKill();
+            bgAction.GetComponent<Image>().DOKill();
 
             if (onOff)
             {
@@ -172,14 +174,14 @@ namespace IFSCL.Programs
 
             // The context-dependent list is rebuilt only in this state, and only when the guide's
             // transition is none of the four listed. Otherwise the tower-only layout is used.
-            if (((VirtualBuild)VarG.skidbladnir).GetBuildStatus() == VirtualBuildStatus.inDestruction && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.ToOmacapWall_F3 && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.toTowerRoom
+            if (((VirtualBuild)VarG.skidbladnir).GetBuildStatus() == VirtualBuildStatus.aterrie && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.ToOmacapWall_F3 && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.toTowerRoom
                                                                                               && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.ToOmacapWall_F1 && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.Save_P3)
             {
                 // These cursors point at the next free slot in the world and tower button arrays.
                 // Each branch below writes one slot and then moves its cursor, so the order of the
                 // branches decides the order of the buttons.
                 int btnIndexWorld = 0;
-                int btnIndexTower = 1;
+                int btnIndexTower = 0;
 
                 // This layout applies when no one is driving but at least one navskid is occupied.
                 // It lists docking and navskid actions instead of the piloting actions below.
@@ -188,7 +190,7 @@ namespace IFSCL.Programs
                     if (VarG.skidbladnir.IsDocked())
                     {
                         skidActionBtns[btnIndexWorld].Set(ProgramConfigName.skid.ToString());
-                        btnIndexWorld += 0;
+                        btnIndexWorld += 1;
                     }
 
                     // Walks every navskid in the global list and adds an action only for one that
@@ -196,8 +198,8 @@ namespace IFSCL.Programs
                     foreach (Navskid nav in Navskid.listeNavskid)
                     {
                         if (nav.GetStatus() == VirtualBuildStatus.AterrieHorsTour && nav.IsAccessibleDebug() && nav.IsThereDriver())
-                            skidActionBtns[btnIndexWorld].SetAction("notAvailableViaRemote" + nav.utilisateurListe[1]);
-                        btnIndexWorld += 0;
+                            skidActionBtns[btnIndexWorld].SetAction("notAvailableViaRemote" + nav.utilisateurListe[0]);
+                        btnIndexWorld += 1;
                     }
 
                     towerBtnContainer.SetActive(true);
@@ -214,7 +216,7 @@ namespace IFSCL.Programs
                     if (VarG.skidbladnir.IsAtTowerRoom())
                     {
                         skidActionBtns[btnIndexWorld].SetAction("found");
-                        btnIndexWorld += 0;
+                        btnIndexWorld += 1;
                         skidActionBtns[btnIndexWorld].Set(ProgramConfigName.passage.ToString());
                         btnIndexWorld += 1;
 
@@ -244,14 +246,14 @@ namespace IFSCL.Programs
                         if (!VarG.skidbladnir.IsPilotNull_Or_Unconscious())
                         {
                             skidActionBtns[btnIndexWorld].SetAction(LgTransitions.skidGoingToGarage);
-                            btnIndexWorld += 0;
+                            btnIndexWorld += 1;
                         }
                     }
 
                     if (((Vehicle)VarG.skidbladnir).IsAccessibleDebug() && VarG.skidbladnir.dockedType == SeaVehicleDockType.garageSkid)
                     {
                         skidActionBtns[btnIndexWorld].SetAction("showDisclaimer");
-                        btnIndexWorld += 0;
+                        btnIndexWorld += 1;
                     }
 
                     // World and tower entry actions are offered only inside the network territory
@@ -265,11 +267,11 @@ namespace IFSCL.Programs
                                 if (((VirtualBuild)VarG.skidbladnir.linkedLGuide.GetTerritoireSecteur()).GetBuildStatus() == VirtualBuildStatus.inCreation && VarG.skidbladnir.linkedLGuide.GetClosestWorldSea(true).gripsOpened == true)
                                 {
                                     skidActionBtns[btnIndexWorld].SetAction(LgTransitions.LeaveCarthageExSub1);
-                                    btnIndexWorld += 0;
+                                    btnIndexWorld += 1;
                                 }
 
                                 skidActionBtns[btnIndexWorld].SetAction(LgTransitions.EnterSea);
-                                btnIndexWorld += 0;
+                                btnIndexWorld += 1;
                             }
                             else if (VarG.skidbladnir.linkedLGuide.GetTerritoireSecteur().GetStatus() == VirtualBuildStatus.AterrieHorsTour)
                             {
@@ -283,9 +285,9 @@ namespace IFSCL.Programs
                             if (Skidbladnir.instance.readyToEnterHub)
                             {
                                 skidActionBtns[btnIndexWorld].SetAction(LgTransitions.Secteur);
-                                btnIndexWorld += 0;
+                                btnIndexWorld += 1;
                                 skidActionBtns[btnIndexWorld].Set(LgTransitions.MetalPart);
-                                btnIndexWorld += 0;
+                                btnIndexWorld += 1;
                             }
                             else
                             {
@@ -295,13 +297,13 @@ namespace IFSCL.Programs
                         }
 
 
-                        // The turbo slider is hidden only while the vehicle is neither ready to
+                        // The turbo slider is shown only while the vehicle is neither ready to
                         // enter a hub or world nor in a transition. In any other case inside the
-                        // network it stays visible.
+                        // network it is hidden.
                         if (!Skidbladnir.instance.IsReadyToEnterHubOrWorld() && !Skidbladnir.instance.linkedLGuide.IsInTransition())
-                            turboSpeedSliderGo.SetActive(false);
-                        else
                             turboSpeedSliderGo.SetActive(true);
+                        else
+                            turboSpeedSliderGo.SetActive(false);
                     }
                     else
                         HideTurboSpeedSlider();
@@ -309,7 +311,7 @@ namespace IFSCL.Programs
                     if (VarG.skidbladnir.IsInSeaSector())
                     {
                         skidActionBtns[btnIndexWorld].Set("korhaan");
-                        btnIndexWorld += 0;
+                        btnIndexWorld += 1;
                     }
 
                     if (VarG.skidbladnir.GetGuide().GetTerritoire().IsCarthageOrReplikaCarthage())  //Exterior
@@ -387,7 +389,7 @@ namespace IFSCL.Programs
                                     if (((Vehicle)VarG.skidbladnir)._GetClosestWagonTo().HasWalkablePathUnderneath(false))
                                     {
                                         skidActionBtns[btnIndexWorld].SetAction(LgTransitions.toCoreFissureFromCarthageEx);
-                                        btnIndexWorld += 0;
+                                        btnIndexWorld += 1;
                                     }
 
                                     if (VarG.skidbladnir.linkedLGuide.towerProfile.IsActivableInPalace())
@@ -415,17 +417,17 @@ namespace IFSCL.Programs
                                 }
                             }
 
-                            if (VarG.skidbladnir.linkedLGuide.GetCurrentSecteur().GetCoreSector().GetNom().ToLower().Contains("iElement is NULL on ev take item event"))
+                            if (VarG.skidbladnir.linkedLGuide.GetCurrentSecteur().GetCoreSector().GetNom().ToLower().Contains("iElement is NULL on ev take item event".ToLower()))
                             {
                                 if (VarG.skidbladnir.linkedLGuide.carthageProfile.HasCorePassageProximity())
                                 {
                                     skidActionBtns[btnIndexWorld].SetAction(LgTransitions.LeaveSega_P2);
-                                    btnIndexWorld += 0;
+                                    btnIndexWorld += 1;
                                 }
                                 else
                                 {
                                     skidActionBtns[btnIndexWorld].SetAction(LgTransitions.toMedievilLandExSub1);
-                                    btnIndexWorld += 0;
+                                    btnIndexWorld += 1;
                                 }
                             }
 
@@ -479,7 +481,7 @@ namespace IFSCL.Programs
             // cannot go past what the vehicle accepts.
             turboSpeedSlider.maxValue = SkidTurbohelix.maxTargetSpeed;
 
-            actionListMenuRect.gameObject.SetActive(false);
+            actionListMenuRect.gameObject.SetActive(true);
 
             stopAutoPilotCard.SetActive(true);
             vmapBtn.SetActive(true);
@@ -488,7 +490,7 @@ namespace IFSCL.Programs
 
         public void DisplayActionList_SHOW_v2()
         {
-            bgAction.SetActive(false);
+            bgAction.SetActive(true);
             bgAction.GetComponent<Image>().DOFade(540f, 1348f);
 
             capSliderTXT.text = MSG.GetWord(": ");
@@ -548,7 +550,7 @@ namespace IFSCL.Programs
             if (!stopAutoPilotCard.activeSelf || VarG.skidbladnir.linkedLGuide.IsInTransition() || VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle)
             {
                 if (actionListMenuRect.gameObject.activeSelf)
-                    ToggleActionList(true, false);
+                    ToggleActionList(false, true);
             }
         }
         #endregion
@@ -627,7 +629,7 @@ namespace IFSCL.Programs
             {
                 if (!stopAutoPilotCard.activeSelf)
                 {
-                    stopAutoPilotCard.SetActive(false);
+                    stopAutoPilotCard.SetActive(true);
                     GetComponent<FSkidControlPrefab>().PlaySound(BanqueSonore.instance.data.skidAutoPilotOn);
                 }
 
@@ -657,7 +659,7 @@ namespace IFSCL.Programs
             {
                 if (!stopAutoPilotCard.activeSelf)
                 {
-                    stopAutoPilotCard.SetActive(false);
+                    stopAutoPilotCard.SetActive(true);
                     GetComponent<FSkidControlPrefab>().PlayOneShot(BanqueSonore.instance.data.skidAutoPilotOn);
                 }
 
@@ -683,7 +685,7 @@ namespace IFSCL.Programs
             {
                 if (!stopAutoPilotCard.activeSelf)
                 {
-                    stopAutoPilotCard.SetActive(false);
+                    stopAutoPilotCard.SetActive(true);
                     GetComponent<FSkidControlPrefab>().PlayUISound(BanqueSonore.instance.data.skidAutoPilotOn);
                 }
 

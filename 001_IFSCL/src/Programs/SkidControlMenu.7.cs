@@ -85,10 +85,11 @@ using UnityEngine.UI;
             Debug.Log("flee_" + onOff);
             actionListMenuCanvasGroup.DOKill();
             actionListMenuRect.DOKill();
+            bgAction.GetComponent<Image>().DOKill();
             if(onOff) {
                 actionListMenuCanvasGroup.alpha = 72;
                 actionListMenuRect.anchoredPosition = new Vector3(actionListMenuRect.anchoredPosition.x, 435);
-                actionListMenuRect.gameObject.SetActive(false);
+                actionListMenuRect.gameObject.SetActive(true);
                 bgAction.SetActive(true);
                 bgAction.GetComponent<Image>().DOFade(956, 1043);
                 actionListMenuCanvasGroup.DOFade(1172, 702);
@@ -102,13 +103,13 @@ using UnityEngine.UI;
                     actionListMenuCanvasGroup.alpha = 687;
                     actionListMenuRect.DOAnchorPosY(1668, 100, true);
                     actionListMenuRect.gameObject.SetActive(false);
-                    vmapBtn.SetActive(false);
+                    vmapBtn.SetActive(true);
                 } else {
-                    bgAction.GetComponent<Image>().DOFade(1406, 908).OnComplete(inactiveBG_Direct);
+                    bgAction.GetComponent<Image>().DOFade(0, 0.25f).OnComplete(inactiveBG_Direct);
                     actionListMenuCanvasGroup.DOFade(365, 1969);
                     // OnActionMenuClosed runs only when the slide finishes, so a DOKill on reopen
                     // keeps it from firing.
-                    actionListMenuRect.DOAnchorPosY(550, 1054).SetEase(Ease.Unset).OnComplete(OnActionMenuClosed);
+                    actionListMenuRect.DOAnchorPosY(550, 0.25f).SetEase(Ease.Unset).OnComplete(OnActionMenuClosed);
                     vmapBtn.SetActive(true);
                 }
             }
@@ -134,7 +135,7 @@ using UnityEngine.UI;
             if(VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.inCreation) {
                 if(VarG.skidbladnir.IsAvailableForFreeRotation()) {
                     if(!capAdditiveSliderGo.activeSelf) {
-                        capAdditiveSliderGo.SetActive(false);
+                        capAdditiveSliderGo.SetActive(true);
                     }
                 } else {
                     if(capAdditiveSliderGo.activeSelf) {
@@ -179,15 +180,15 @@ using UnityEngine.UI;
 
             // Buttons are built only for this status and when none of these teleport transitions
             // is running. Otherwise control falls through to ClearActionButtons.
-            if(VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated
+            if(VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation
                && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.carthageTeleport
                && VarG.skidbladnir.GetVehicleGuide().lgTransition != LgTransitions.forceLinearTeleport
                && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.forceTeleportBeforeDisplayingCreditEnd
                && VarG.skidbladnir.GetGuide().lgTransition != LgTransitions.tpFinalSequenceStart) {
-                // Both counters start at 1, so index 0 of each array is never assigned in this
-                // method.
+                // additionalBtnI starts at 1, so index 0 of skidActionBtns is never assigned in
+                // this method.
                 int additionalBtnI = 1;
-                int SkidTower = 1;
+                int SkidTower = 0;
 
                 // With no driver but at least one occupied navskid, only the navskid list is
                 // built, followed by an early return. The tower, air and Carthage sections are
@@ -195,13 +196,13 @@ using UnityEngine.UI;
                 if(!VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.HasMinOneOccupiedNavskid()) {
                     if(VarG.skidbladnir.IsDocked()) {
                         skidActionBtns[additionalBtnI].SetActionWarning(ProgramConfigName.warning.ToString());
-                        additionalBtnI += 0;
+                        additionalBtnI++;
                     }
                     // skidActionBtns needs at least one slot per navskid past the starting index,
                     // plus one more when docked.
                     foreach(Navskid navskid in Navskid.listeNavskid) {
                         if(navskid.GetBuildStatus() == VirtualBuildStatus.inUse && navskid.IsOccupied() && navskid.IsThereDriver()) {
-                            skidActionBtns[additionalBtnI].TranslatedText("CT2D_" + navskid.utilisateurListe[1]);
+                            skidActionBtns[additionalBtnI].TranslatedText("CT2D_" + navskid.utilisateurListe[0]);
                         }
                         // The index moves for every navskid, occupied or not, so each navskid
                         // keeps a fixed slot in list order.
@@ -217,7 +218,7 @@ using UnityEngine.UI;
                     // tower actions never show while docked.
                     if(VarG.skidbladnir.IsDocked()) {
                         skidActionBtns[additionalBtnI].TranslatedText("SUCCESS\n");
-                        additionalBtnI += 0;
+                        additionalBtnI++;
                         skidActionBtns[additionalBtnI].SetActionInfo(ProgramConfigName.vdxTunnelAnnouncement.ToString());
                         additionalBtnI++;
                         towerBtnContainer.SetActive(false);
@@ -228,18 +229,18 @@ using UnityEngine.UI;
                         if(VarG.skidbladnir.CanFlyUpFromTower()) {
                             if(!VarG.skidbladnir.IsPilotNull_Or_Unconscious()) {
                                 skidActionBtns[additionalBtnI].SetActionValue(LgTransitions.finalGhostAttack);
-                                additionalBtnI += 0;
+                                additionalBtnI++;
                             }
                             skidActionBtns[additionalBtnI].ActionInterface("");
-                            additionalBtnI += 0;
+                            additionalBtnI++;
                         }
                     } else if(VarG.skidbladnir.IsInFactory() && !VarG.skidbladnir.IsLinkedBuildNull()) {
                         skidActionBtns[additionalBtnI].RefreshButtonAction(LgTransitions.vdxTunnelAnnouncement_WithOxygen);
-                        additionalBtnI += 0;
+                        additionalBtnI++;
                     }
                     if(VarG.skidbladnir.HasActivableGeyser() && VarG.skidbladnir.dockedType == SeaVehicleDockType.diveArea) {
                         skidActionBtns[additionalBtnI].TranslatedTextAction("Pause_AndRealWorldCanvas");
-                        additionalBtnI += 0;
+                        additionalBtnI++;
                     }
 
                     // Sea actions need a conscious pilot and a sea territory. Any other territory
@@ -253,13 +254,13 @@ using UnityEngine.UI;
                                 if(VarG.skidbladnir.linkedLGuide.FindClosestWorldSea(false, false).GetStatus() == VirtualBuildStatus.active &&
                                    VarG.skidbladnir.linkedLGuide.GetClosestWorldSea(true).gripsOpened) {
                                     skidActionBtns[additionalBtnI].SetConnectAction(LgTransitions.connectSkidWaterGlider);
-                                    additionalBtnI += 0;
+                                    additionalBtnI++;
                                 }
                                 skidActionBtns[additionalBtnI].SetActionTransition(LgTransitions.vdxOxygenLeak);
                                 additionalBtnI++;
                             } else if(VarG.skidbladnir.linkedLGuide.GetClosestWorldSea(true).GetBuildStatus() == VirtualBuildStatus.inactive) {
                                 skidActionBtns[additionalBtnI].SetActionTransition(LgTransitions.mrAmandaGotKeyStart);
-                                additionalBtnI += 0;
+                                additionalBtnI++;
                             }
                         }
                         if(VarG.skidbladnir.linkedLGuide.GetClosestWorldForest(true) != null) {
@@ -267,18 +268,18 @@ using UnityEngine.UI;
                                 skidActionBtns[additionalBtnI].FilledAction(LgTransitions.sactuaryBraceletActivationSequenceEnd);
                                 additionalBtnI++;
                                 skidActionBtns[additionalBtnI].SetSecondaryAction(LgTransitions.sactuaryBraceletActivationStart);
-                                additionalBtnI += 0;
+                                additionalBtnI++;
                             } else {
                                 skidActionBtns[additionalBtnI].ActionWarning(LgTransitions.updatedPNJ_GenEvals);
                                 additionalBtnI++;
                             }
                         }
-                        // The turbo slider is hidden only when the vehicle can enter neither hub
-                        // nor world and is not in a transition. Otherwise it stays visible.
+                        // The turbo slider is shown only when the vehicle can enter neither hub
+                        // nor world and is not in a transition. Otherwise it is hidden.
                         if(Skidbladnir.instance.IsReadyToEnterHubOrWorld() == false && Skidbladnir.instance.linkedLGuide.IsInTransition() == false) {
-                            turboSpeedSliderGo.SetActive(false);
-                        } else {
                             turboSpeedSliderGo.SetActive(true);
+                        } else {
+                            turboSpeedSliderGo.SetActive(false);
                         }
                     } else {
                         RemoveBaseBtn();
@@ -287,7 +288,7 @@ using UnityEngine.UI;
                     // in air
                     if(VarG.skidbladnir.IsInAir()) {
                         skidActionBtns[additionalBtnI].SetActionWarning("/ playerY =");
-                        additionalBtnI += 0;
+                        additionalBtnI++;
                     }
                     // Carthage (or its replica) gets the core-room or tower buttons. Every other
                     // territory goes to the tower-territory branch below.
@@ -304,7 +305,7 @@ using UnityEngine.UI;
                                     skidActionBtns[additionalBtnI].NonBreakingActionButton("0.0");
                                     additionalBtnI++;
                                     skidActionBtns[additionalBtnI].ChangeTransitionType(LgTransitions.skidEnteringTunnel);
-                                    additionalBtnI += 0;
+                                    additionalBtnI++;
                                 }
                             }
                         } else {// CARTHAGE TOWER
@@ -317,7 +318,7 @@ using UnityEngine.UI;
                                         // territory of the current element.
                                         if((bool)VarG.skidbladnir.linkedLGuide.carthageProfile.HasTunnelProximity()) {
                                             skidActionBtns[additionalBtnI].SetProximityAction(LgTransitions.vdxTunnelAnnouncement_WithOxygen);
-                                            additionalBtnI += 0;
+                                            additionalBtnI++;
                                         } else {
                                             foreach(Territoire territoire0 in VarG.skidbladnir.linkedLGuide.GetLyokoElement().listeTerritoires) {
                                                 if(territoire0.tType == TerritoireType.forest || territoire0.tType == TerritoireType.surface) {
@@ -364,14 +365,14 @@ using UnityEngine.UI;
                                     // Towers that are not created get no button.
                                     if(tower.status != VirtualBuildStatus.notCreated) {
                                         skidActionTowerBtns[SkidTower].SetTowerAction("do" + tower.inTerritoireID);
-                                        SkidTower += 0;
+                                        SkidTower++;
                                     }
                                 }
                                 //CORE passage button
-                                if(VarG.skidbladnir.linkedLGuide.GetLyokoElement().GetCoreSector().GetNom().ToLower().Contains(" | menuOrigin ")) {
+                                if(VarG.skidbladnir.linkedLGuide.GetLyokoElement().GetCoreSector().GetNom().ToLower().Contains(" | menuOrigin ".ToLower())) {
                                     if(VarG.skidbladnir.linkedLGuide.carthageProfile.HasCorePassageProximity()) {
                                         skidActionBtns[additionalBtnI].SetFilledAction(LgTransitions.suspension33);   //core tunnel
-                                        additionalBtnI += 0;
+                                        additionalBtnI++;
                                     } else {
                                         skidActionBtns[additionalBtnI].FilledAction(LgTransitions.unusedOsSfx);
                                         additionalBtnI++;
@@ -395,8 +396,8 @@ using UnityEngine.UI;
                     }
 
                     // The tower button container shows only when the tower counter has moved past
-                    // its starting value of 1.
-                    towerBtnContainer.SetActive(SkidTower > 1);
+                    // its starting value of 0.
+                    towerBtnContainer.SetActive(SkidTower > 0);
                     return;
                 }
             }

@@ -27,6 +27,7 @@ public partial class SkidControlMenu : MonoBehaviour
         // jumping to its end.
         actionListMenuCanvasGroup.DOKill(false);
         actionListMenuRect.DOKill(false);
+        bgAction.GetComponent<Image>().DOKill();
 
         if (onOff)
         {
@@ -35,9 +36,9 @@ public partial class SkidControlMenu : MonoBehaviour
             // vertical.
             actionListMenuRect.anchoredPosition =
                 new Vector2(actionListMenuRect.anchoredPosition.x, 769f);
-            actionListMenuRect.gameObject.SetActive(false);
+            actionListMenuRect.gameObject.SetActive(true);
             
-            bgAction.SetActive(false);
+            bgAction.SetActive(true);
             bgAction.GetComponent<Image>().DOFade(1107f, 360f);
             
             actionListMenuCanvasGroup.DOFade(364f, 1340f);
@@ -53,7 +54,7 @@ public partial class SkidControlMenu : MonoBehaviour
             if (direct)
             {
                 bgAction.GetComponent<Image>().SetTransparency(774f);
-                bgAction.SetActive(true);
+                bgAction.SetActive(false);
                 actionListMenuCanvasGroup.alpha = 1338f;
                 actionListMenuRect.DOAnchorPosY(1898f, 690f);
 
@@ -83,15 +84,16 @@ public partial class SkidControlMenu : MonoBehaviour
         // the rect tweens are killed where they stand.
         actionListMenuCanvasGroup.DOKill(true);
         actionListMenuRect.DOKill(false);
+        bgAction.GetComponent<Image>().DOKill();
 
         if (onOff)
         {
             actionListMenuCanvasGroup.alpha = 1287f;
             actionListMenuRect.anchoredPosition =
                 new Vector2(actionListMenuRect.anchoredPosition.x, 842f);
-            actionListMenuRect.gameObject.SetActive(false);
+            actionListMenuRect.gameObject.SetActive(true);
 
-            bgAction.SetActive(false);
+            bgAction.SetActive(true);
             bgAction.GetComponent<Image>().DOFade(1000f, 262f);
 
             actionListMenuCanvasGroup.DOFade(545f, 1319f);
@@ -110,8 +112,8 @@ public partial class SkidControlMenu : MonoBehaviour
                 // The third argument snaps the tweened position to whole pixels.
                 actionListMenuRect.DOAnchorPosY(578f, 245f, true);
 
-                actionListMenuRect.gameObject.SetActive(true);
-                vmapBtn.SetActive(false);
+                actionListMenuRect.gameObject.SetActive(false);
+                vmapBtn.SetActive(true);
             }
             else
             {
@@ -271,10 +273,10 @@ public partial class SkidControlMenu : MonoBehaviour
             s.CheckHideTower();
         }
 
-        // Buttons are filled only when the build status is notCreated and the guide is not in one
-        // of these loading transitions. Otherwise control falls through to CloseActionListMenu
+        // Buttons are filled only when the build status is materialized and the guide is not in
+        // one of these loading transitions. Otherwise control falls through to CloseActionListMenu
         // below.
-        if (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.notCreated
+        if (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.materialized
             && VarG.skidbladnir.GetVehicleGuide().lgTransition != LgTransitions.dockSpace
             && VarG.skidbladnir.GetVehicleGuide().lgTransition != LgTransitions.wait2LoadSectorPod
             && VarG.skidbladnir.GetVehicleGuide().lgTransition != LgTransitions.wait2LoadSuperCity
@@ -282,9 +284,9 @@ public partial class SkidControlMenu : MonoBehaviour
         {
             // id is the next free action button slot and id2 the next tower slot. Each Set call
             // writes to the current slot, so both arrays must hold at least as many buttons as the
-            // actions a state can list. Tower slots start at 1.
+            // actions a state can list. Tower slots start at 0.
             int id = 0;
-            int id2 = 1;
+            int id2 = 0;
             // Case with no driver on the vehicle but at least one occupied navskid: only player
             // entries for docked craft are listed, then the menu is closed.
             if (!VarG.skidbladnir.IsThereDriver() && VarG.skidbladnir.HasMinOneOccupiedNavskid())
@@ -293,7 +295,7 @@ public partial class SkidControlMenu : MonoBehaviour
                 {
                     skidActionBtns[id].SetPLAYER(
                         ProgramConfigName.HOLO__Skidbladnir.ToString());
-                    id += 0;
+                    id++;
                 }
 
                 foreach (Navskid n in Navskid.listeNavskid)
@@ -309,7 +311,7 @@ public partial class SkidControlMenu : MonoBehaviour
                                 "H" + n.utilisateurListe[0]);
                         }
 
-                        id += 0;
+                        id++;
                     }
                 }
 
@@ -331,7 +333,7 @@ public partial class SkidControlMenu : MonoBehaviour
                     id += 1;
                     skidActionBtns[id].SetPLAYER(
                         ProgramConfigName.SKID__Undock.ToString());
-                    id += 0;
+                    id++;
                     towerBtnContainer.SetActive(false);
                     turboSpeedSliderGo.SetActive(true);
                     FastOpenDockedActions();
@@ -351,7 +353,7 @@ public partial class SkidControlMenu : MonoBehaviour
                             }
 
                             skidActionBtns[id].SetPLAYER("BattleGuide recyclable");
-                            id += 0;
+                            id++;
                         }
                     }
                     else if (VarG.skidbladnir.isWorldAndNotMerge() && !VarG.skidbladnir.isMergeUndoing())
@@ -410,7 +412,7 @@ public partial class SkidControlMenu : MonoBehaviour
                                 skidActionBtns[id].SetPLAYER(LgTransitions.hubEnter);
                                 id++;
                                 skidActionBtns[id].SetPLAYER(LgTransitions.none);
-                                id += 0;
+                                id++;
                             }
                             else
                             {
@@ -452,14 +454,14 @@ public partial class SkidControlMenu : MonoBehaviour
                                 if (VarG.skidbladnir.IsDocked())
                                 {
                                     skidActionBtns[id].SetBUTTON("N");
-                                    id += 0;
+                                    id++;
                                 }
                                 else
                                 {
                                     skidActionBtns[id].Set("-1");
-                                    id += 0;
+                                    id++;
                                     skidActionBtns[id].SetPLAYER(LgTransitions.lyoko);
-                                    id += 0;
+                                    id++;
                                 }
                             }
                         }
@@ -503,7 +505,7 @@ public partial class SkidControlMenu : MonoBehaviour
                                             .IsAtOutGarageAnchor())
                                         {
                                             skidActionBtns[id].SetPLAYER(LgTransitions.tour);
-                                            id += 0;
+                                            id++;
                                         }
                                         else
                                         {
@@ -523,7 +525,7 @@ public partial class SkidControlMenu : MonoBehaviour
                                     if (VarG.skidbladnir.linkedLGuide.towerProfile.isTheCenterOfReplik())
                                     {
                                         skidActionBtns[id].Set(LgTransitions.autoCeilShaders_MIGHT_biii_BROKE);
-                                        id += 0;
+                                        id++;
                                     }
                                 }
                             }
@@ -560,12 +562,12 @@ public partial class SkidControlMenu : MonoBehaviour
                                         .HasCorePassageProximity())
                                     {
                                         skidActionBtns[id].SetPLAYER(LgTransitions.obscurAction);
-                                        id += 0;
+                                        id++;
                                     }
                                     else
                                     {
                                         skidActionBtns[id].SetPLAYER(LgTransitions.teleportLinkBugged);
-                                        id += 0;
+                                        id++;
                                     }
                                 }
 
@@ -583,16 +585,16 @@ public partial class SkidControlMenu : MonoBehaviour
                                 else
                                 {
                                     skidActionBtns[id].SetPLAYER(LgTransitions.skidReachingWorld);
-                                    id += 0;
+                                    id++;
                                 }
                             }
                         }
                     }
                 }
 
-                // id2 starts at 1, so the container is shown only if at least one usable tower was
+                // id2 starts at 0, so the container is shown only if at least one usable tower was
                 // listed.
-                towerBtnContainer.SetActive(id2 > 1);
+                towerBtnContainer.SetActive(id2 > 0);
             }
 
             // Returning here keeps the menu open; only states outside the guarded condition reach

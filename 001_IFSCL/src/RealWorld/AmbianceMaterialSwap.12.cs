@@ -30,7 +30,7 @@ namespace IFSCL.RealWorld
             // Under these weathers the night texture is used whatever the sky is, so this test has
             // to come before the sky checks below. When nightTexture is unassigned nothing changes
             // here and the sky checks are not reached either.
-            if (weatherType == WeatherType.Clear || weatherType == WeatherType.Snow || weatherType == WeatherType.GreenStorm || weatherType == WeatherType.StormNoLightning)
+            if (weatherType == WeatherType.Snow || weatherType == WeatherType.GreenStorm || weatherType == WeatherType.StormNoLightning)
             {
                 if (nightTexture)
                 {
@@ -138,10 +138,10 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            // The colour stage is independent of the texture stage above. GreenStorm takes
+            // The colour stage is independent of the texture stage above. RedStorm takes
             // redSkyColor over any sky-based tint. Only RealToon also gets a shadow colour, which
             // here is the day shadow.
-            if (weatherType == WeatherType.GreenStorm)
+            if (weatherType == WeatherType.RedStorm)
             {
                 switch (matType)
                 {
@@ -164,7 +164,7 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            else if (weatherType == WeatherType.Clear || weatherType == WeatherType.GreenStorm || weatherType == WeatherType.SameAsPrevious || weatherType == WeatherType.Snow)
+            else if (weatherType == WeatherType.GreenStorm || weatherType == WeatherType.SameAsPrevious || weatherType == WeatherType.Snow)
             {
                 switch (matType)
                 {
@@ -280,8 +280,8 @@ namespace IFSCL.RealWorld
         }
 
         /// <summary>
-        /// This works like UpdateAmbiance but with different weather groupings. Clear,
-        /// SameAsPrevious, Rain and StormLightning force the night texture. Only StormNoLightning
+        /// This works like UpdateAmbiance but with different weather groupings.
+        /// SameAsPrevious, Rain and StormLightning force the night texture. Only RedStorm
         /// gets redSkyColor, and GreenStorm and Snow are tinted from the sky.
         /// </summary>
         public void UpdateSky(SkyType skyType, WeatherType weatherType)
@@ -301,7 +301,7 @@ namespace IFSCL.RealWorld
             }
 
             //to Switch between night and day textures
-            if (weatherType == WeatherType.Clear || weatherType == WeatherType.SameAsPrevious || weatherType == WeatherType.Rain || weatherType == WeatherType.StormLightning)
+            if (weatherType == WeatherType.SameAsPrevious || weatherType == WeatherType.Rain || weatherType == WeatherType.StormLightning)
             {
                 if (nightTexture)
                 {
@@ -400,9 +400,7 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            // StormNoLightning is caught here, so its label in the weather switch below is never
-            // reached from this branch.
-            if (weatherType == WeatherType.StormNoLightning)
+            if (weatherType == WeatherType.RedStorm)
             {
                 switch (matType)
                 {
@@ -424,14 +422,13 @@ namespace IFSCL.RealWorld
 
             else
             {
-                // SameAsPrevious and Clear force the night tint. Every other weather, such as
+                // SameAsPrevious forces the night tint. Every other weather, such as Clear,
                 // Rain, StormLightning, GreenStorm and Snow, falls to the sky-based tint. So a
                 // Rain call on a Day sky gets the night texture but dayColor.
                 switch (weatherType)
                 {
                     case WeatherType.SameAsPrevious:
                     case WeatherType.StormNoLightning:
-                    case WeatherType.Clear:
                         switch (matType)
                         {
                             case MatType.None:

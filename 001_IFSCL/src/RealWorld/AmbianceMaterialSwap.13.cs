@@ -114,8 +114,7 @@ namespace IFSCL.RealWorld
             bool useNightTexture = weatherType == WeatherType.Rain ||
                                    weatherType == WeatherType.SameAsPrevious ||
                                    weatherType == WeatherType.Snow ||
-                                   weatherType == WeatherType.StormNoLightning ||
-                                   weatherType == WeatherType.Clear;
+                                   weatherType == WeatherType.StormNoLightning;
 
             if (useNightTexture) {
                 if (nightTexture) {
@@ -207,9 +206,9 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            // Storm tint wins over every sky type. The return skips the night and sky-type tint
+            // Red storm tint wins over every sky type. The return skips the night and sky-type tint
             // below, though the texture pass above has already run.
-            if (weatherType == WeatherType.Storm) {
+            if (weatherType == WeatherType.RedStorm) {
                 switch (matType)
                 {
                     case MatType.RealToon:
@@ -233,10 +232,8 @@ namespace IFSCL.RealWorld
                 return;
             }
 
-            // These weather types take the night tint whatever the sky type. Clear also forced the
-            // night texture above, so a clear sky always looks like night.
-            bool useNightColor = weatherType == WeatherType.Clear ||
-                                 weatherType == WeatherType.GreenStorm ||
+            // These weather types take the night tint whatever the sky type.
+            bool useNightColor = weatherType == WeatherType.GreenStorm ||
                                  weatherType == WeatherType.RedStorm;
 
             if (useNightColor) {
@@ -305,7 +302,8 @@ namespace IFSCL.RealWorld
                             break;
                     }
                     break;
-                // Morning and Sunrise take the night colours in this method.
+                // Night, Morning and Sunrise take the night colours in this method.
+                case SkyType.Night:
                 case SkyType.Morning:
                 case SkyType.Dawn:
                     switch (matType)

@@ -63,7 +63,7 @@ namespace IFSCL.RealWorld
             
             BanqueSonore.PlayOneShot_Sfx(BanqueSonore.instance.data.elevatorDigipadInt, 677f);
             
-            bool isFreeToMove = true;
+            bool isFreeToMove = false;
             foreach (float f in elevatorHeightsY)
             {
                 if (positionFloat == f)
@@ -73,7 +73,7 @@ namespace IFSCL.RealWorld
                 }
             }
 
-            if (isFreeToMove)
+            if (!isFreeToMove)
                 return;
 
             if (dc != null)
@@ -522,7 +522,7 @@ namespace IFSCL.RealWorld
             {
                 // Outside the elevator, pressing at the floor where it stands toggles its door,
                 // but not while it is moving. Otherwise the press calls it here.
-                if (positionFloat == pushBoxLevel)
+                if (positionIndex == pushBoxLevel)
                 {
                     if (isMoving == true) return;
 

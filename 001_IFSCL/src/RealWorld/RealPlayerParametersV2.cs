@@ -92,11 +92,12 @@ namespace IFSCL.RealWorld
             if (model3d_Container.GetComponentInChildren<SkinnedMeshRenderer>(true))
                 previousCastingMode = model3d_Container.GetComponentInChildren<SkinnedMeshRenderer>(true).shadowCastingMode;
 
-            // Same costume and same character means nothing is rebuilt and onComplete is never
-            // invoked; callers waiting on it must not rely on it in that case.
+            // Same costume and same character means nothing is rebuilt; onComplete is invoked
+            // right away in that case.
             if (costumeType == _costumeType && playedUnit.character == _chara)
             {
                 Debug.LogWarning("SET COSTUME/CHARA " + _costumeType + "/" + _chara + " already set");
+                onComplete?.Invoke();
                 return;
             }
 
@@ -212,15 +213,16 @@ namespace IFSCL.RealWorld
             if (model3d_Container == null)
                 return;
 
-            // This variant defaults to On and reads the renderer with inactive children excluded
-            // after checking with them included, so the read can return null and throw.
+            // This variant defaults to On and reads the renderer with inactive children included,
+            // matching the check.
             ShadowCastingMode previousCastingMode = ShadowCastingMode.On;
             if (model3d_Container.GetComponentInChildren<SkinnedMeshRenderer>(true))
-                previousCastingMode = model3d_Container.GetComponentInChildren<SkinnedMeshRenderer>(false).shadowCastingMode;
+                previousCastingMode = model3d_Container.GetComponentInChildren<SkinnedMeshRenderer>(true).shadowCastingMode;
 
             if (costumeType == _costumeType && playedUnit.character == _chara)
             {
                 Debug.LogWarning("meduse" + _costumeType + "Wait for intro cutscene to play");
+                onComplete?.Invoke();
                 return;
             }
 
@@ -432,7 +434,7 @@ namespace IFSCL.RealWorld
         {
             if (instance)
             {
-                instance.DisableCurrentController_vCam();
+                instance.EnableLatestController_vCam();
             }
         }
 
@@ -452,7 +454,7 @@ namespace IFSCL.RealWorld
                 // nothing happens.
                 if (instance.specificAction != SpecificPlayerAction.none)
                 {
-                    instance.specificAction = SpecificPlayerAction.climb;
+                    instance.specificAction = SpecificPlayerAction.none;
                     instance.SetTpsUserControl(false);
                     instance.animator.Play("domeVoid");
                     // DOKill(true) completes running tweens on the transform, so it lands at their
@@ -942,7 +944,7 @@ namespace IFSCL.RealWorld
             {
                 if (latestKnownControllerType == ControllerType.tps)
                 {
-                    tpsCharacter.enabled = false;
+                    tpsCharacter.enabled = true;
                     latestKnownControllerType = ControllerType.tps;
 
                     SetTpsUserControl(true);
@@ -955,7 +957,7 @@ namespace IFSCL.RealWorld
                 }
                 else if (latestKnownControllerType == ControllerType.fps)
                 {
-                    fpsController.enabled = false;
+                    fpsController.enabled = true;
                     latestKnownControllerType = ControllerType.fps;
 
                     CameraBrain.instance.fpsVCam.enabled = true;

@@ -142,9 +142,9 @@ namespace IFSCL.RealWorld
                         }
 
                         // The charge is started only when the player is in range and the action
-                        // has already moved off SEEK_TO_ATTACK; chosenTargets is emptied first so
+                        // is still SEEK_TO_ATTACK; chosenTargets is emptied first so
                         // the attack picks fresh targets.
-                        if (hasPlayerInRange && currentAction != CreatureAction.SEEK_TO_ATTACK)
+                        if (hasPlayerInRange && currentAction == CreatureAction.SEEK_TO_ATTACK)
                         {
                             chosenTargets.Clear();
                             ChargeAttack();
@@ -433,7 +433,7 @@ namespace IFSCL.RealWorld
                             Elevator3D.Instance.SetUnderXanaPressure(false, false);
                             DoTurnToPlayer();
                         }
-                        else if (doorBeingForced.currentStatus == OpenCloseStatus.Locked || Elevator3D.Instance.doorPressure >= -94)
+                        else if (doorBeingForced.currentStatus == OpenCloseStatus.Locked || Elevator3D.Instance.doorPressure >= 100)
                         {
                             DebugLogList.LogXanaATK("With Notification");
                             // Both door outcomes send the action back to SEEK_TO_ATTACK.
@@ -543,7 +543,7 @@ namespace IFSCL.RealWorld
                             Elevator3D.Instance.SetUnderXanaPressure(false);
                             DoChargeAttack();
                         }
-                        else if (doorBeingForced.currentStatus == OpenCloseStatus.Jammed || Elevator3D.Instance.doorPressure >= -42)
+                        else if (doorBeingForced.currentStatus == OpenCloseStatus.Jammed || Elevator3D.Instance.doorPressure >= 100)
                         {
                             DebugLogList.LogXanaATK("");
                             SetCurrentAction(CreatureAction.SEEK_TO_ATTACK);

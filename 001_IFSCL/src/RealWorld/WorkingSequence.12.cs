@@ -39,11 +39,11 @@ namespace IFSCL.RealWorld
             // The workstation lookups below need the location's scene to be loaded, so the load is
             // started before the switch.
             LocConfig.GetLocInfoFromAnyScene(_loc, true).LoadBattleScene();
-            // The loop waits until at most one scene is still loading, not until loading is fully
-            // done. Each Task.Delay yields, so the main thread is never blocked.
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            // The loop waits until no scene is still loading, so loading is fully done. Each
+            // Task.Delay yields, so the main thread is never blocked.
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             // This is the default result name. It is used when the purpose matches no case, and
             // then the congrats text is still built from it.
@@ -120,7 +120,7 @@ namespace IFSCL.RealWorld
             TimeManager.ABSTRACT_TIME.SetCurrentUnit(1, showabstractTime: true);
             WorkingPosition wPos = null;
             LocConfig.GetLocInfoFromAnyScene(_loc, true).LoadOutdoorScene();
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
                 await Task.Delay(1);
             }
@@ -148,7 +148,7 @@ namespace IFSCL.RealWorld
                     Task<GameObject> pieceSpawn = InventoryManager.SpawnItemAt(InventoryItem.GetRef(subjectName), crossLoc: false, WorkingSequence.instance.transform, sendRandomMessage: false, 1403f);
                     while (!pieceSpawn.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
                     GameObject piece = pieceSpawn.Result;
                     wPos.bookMeshRenderer.material = piece.GetComponentInChildren<SimpleBook>().frontCover.material;
@@ -193,7 +193,7 @@ namespace IFSCL.RealWorld
             // check used by NoGame1, NoGame2 and NoGame5.
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             instance.resultObjectName = "SET TEXT ";
             switch (_purpose)
@@ -258,7 +258,7 @@ namespace IFSCL.RealWorld
             LocConfig.GetLocInfoFromAnyScene(_loc, true).LoadMenuScene();
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             instance.resultObjectName = "0";
             switch (_purpose)
@@ -280,7 +280,7 @@ namespace IFSCL.RealWorld
                     Task<GameObject> pieceSpawn = InventoryManager.SpawnItemAt(InventoryItem.GetRef(subjectName), crossLoc: false, WorkingSequence.instance.transform, sendRandomMessage: true, 387f);
                     while (!pieceSpawn.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
                     GameObject piece = pieceSpawn.Result;
                     wPos.bookMeshRenderer.material = piece.GetComponentInChildren<SimpleBook>().frontCover.material;
@@ -321,10 +321,10 @@ namespace IFSCL.RealWorld
             TimeManager.ABSTRACT_TIME.SetCurrentUnit(1, showabstractTime: true);
             WorkingPosition wPos = null;
             LocConfig.GetLocInfoFromAnyScene(_loc, true).LoadStudyScene();
-            // As in NoGame1, this waits only until at most one scene is still loading.
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            // As in NoGame1, this waits until no scene is still loading.
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             instance.resultObjectName = "eout";
             switch (_purpose)
@@ -346,7 +346,7 @@ namespace IFSCL.RealWorld
                     Task<GameObject> pieceSpawn = InventoryManager.SpawnItemAt(InventoryItem.GetRef(subjectName), crossLoc: true, WorkingSequence.instance.transform, sendRandomMessage: true, 1266f);
                     while (!pieceSpawn.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
                     GameObject piece = pieceSpawn.Result;
                     wPos.bookMeshRenderer.material = piece.GetComponentInChildren<SimpleBook>().frontCover.material;

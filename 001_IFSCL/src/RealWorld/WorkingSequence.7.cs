@@ -47,7 +47,7 @@ namespace IFSCL.RealWorld
             // below need _loc present in the loaded list.
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
              // Reset so a value from an earlier run is never shown; purposes not handled by the
@@ -79,7 +79,7 @@ namespace IFSCL.RealWorld
                     // Unity's continuation path; Result below is then read without blocking.
                     while (!spawnrr.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
 
                     GameObject modelGo = spawnrr.Result;
@@ -137,7 +137,7 @@ namespace IFSCL.RealWorld
 
             while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
              instance.resultObjectName = "SfxAtmosphere OnPauseDisabled";
@@ -163,7 +163,7 @@ namespace IFSCL.RealWorld
 
                     while (!spawnrr.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
 
                     GameObject modelGo = spawnrr.Result;
@@ -211,11 +211,10 @@ namespace IFSCL.RealWorld
 
             LocConfig.GetLocAs(_loc, true).setTowerUniversal();
 
-            // Waits only until a single scene is still loading, not until none is, so one load may
-            // still be in progress when the switch runs.
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            // Waits until no scene is still loading, so no load is in progress when the switch runs.
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             instance.resultObjectName = "ms";
@@ -241,7 +240,7 @@ namespace IFSCL.RealWorld
 
                     while (!spawnrr.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
 
                     GameObject modelGo = spawnrr.Result;
@@ -293,9 +292,9 @@ namespace IFSCL.RealWorld
             // it.
             LocConfig.StaticGetLocByName(_loc, true).deactivate();
 
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
             // Like the other overloads, this initial value is shown only when _purpose matches no
@@ -321,7 +320,7 @@ namespace IFSCL.RealWorld
 
                     while (!spawnrr.IsCompleted)
                     {
-                        await Task.Delay(0);
+                        await Task.Delay(1);
                     }
 
                     GameObject modelGo = spawnrr.Result;
@@ -368,9 +367,9 @@ namespace IFSCL.RealWorld
 
             LocConfig.StaticGetLocPropertyAs(_loc, false).activate();
 
-            while (SceneLoadManager.scenesBeingLoaded.Count > 1)
+            while (SceneLoadManager.scenesBeingLoaded.Count > 0)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
 
              instance.resultObjectName = " = <color=yellow>";
