@@ -2211,7 +2211,7 @@ namespace Game.Tests
             Assert.Empty(thrown);
         }
 
-        // Issue 70: a book in the inventory, opened as a click on its closed cover opens it, shows its first page once its
+        // A book in the inventory, opened as a click on its closed cover opens it, shows its first page once its
         // cover has turned, so that the page can be clicked to turn it.
         [Fact]
         public void ABookOpenedInTheInventoryShowsItsFirstPageOnceItsCoverHasTurned()

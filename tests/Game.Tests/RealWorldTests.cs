@@ -718,7 +718,7 @@ namespace Game.Tests
             Assert.True(kadicLoaded);
         }
 
-        // Issue 70: in a started game, a street's traffic, as a location's scene holds it with the start time set on its
+        // In a started game, a street's traffic, as a location's scene holds it with the start time set on its
         // timeline, starts its timeline at that time when the scene shows it.
         [Fact]
         public void AStreetsTrafficStartsItsTimelineAtItsSetStartTime()
