@@ -17,6 +17,7 @@ namespace IFSCL
             {
                 if(Application.isPlaying)
                 {
+                    cc = RealWorld.CameraBrain.instance;
                     if(RealWorld.CameraBrain.instance.cineBrain == null)
                     {
                         Debug.LogError("CameraBrain.instance.cineBrain");
