@@ -511,6 +511,10 @@ namespace IFSCL. AbstractWorld
           {
             rf.OnLeaderDisappear();
           }
+
+          if (ReplikaGuide.groupLeader != null)
+            foreach (var rk in ReplikaGuide.liste.Where(_rg => _rg != this && _rg.objectif == this))
+              rk.SetObjectif(ReplikaGuide.groupLeader);
         }
         DangerLevelAlgorithm_TMap.instance.OnDetranslateJeremyLw();
       }
