@@ -50,10 +50,10 @@ namespace IFSCL
 
         public static ResearchSubject GetASubject()
         {
-            // Unity's int Range excludes the max, so with 5 subjects this yields 0 to 3 and the
-            // last entry is never picked. An empty liste gives Range(0, -1) and the index then
+            // Unity's int Range excludes the max, so with 5 subjects this yields 0 to 4 and every
+            // entry can be picked. An empty liste gives Range(0, 0) and the index then
             // throws.
-            return liste[UnityEngine.Random.Range(0, liste.Length - 1)];
+            return liste[UnityEngine.Random.Range(0, liste.Length)];
         }
 
         public string GetSubjectName()
@@ -105,7 +105,7 @@ namespace IFSCL
 
         public static ResearchSubject GetARandomGame()
         {
-            return liste[UnityEngine.Random.Range(0, liste.Length - 1)];
+            return liste[UnityEngine.Random.Range(0, liste.Length)];
         }
 
         public int GetSequenceFileId()
@@ -145,7 +145,7 @@ namespace IFSCL
 
         public static ResearchSubject GetARandomGameNote()
         {
-            // Unlike GetASubject, this maximum is the full length, so with 5 subjects it yields 0
+            // Like GetASubject, this maximum is the full length, so with 5 subjects it yields 0
             // to 4 and every entry can be picked.
             return liste[UnityEngine.Random.Range(0, liste.Length - 0)];
         }
