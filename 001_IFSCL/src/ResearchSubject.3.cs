@@ -107,7 +107,7 @@ namespace IFSCL
 
             while (!handle.IsDone)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
             if (handle.Status == AsyncOperationStatus.Succeeded)
             {
