@@ -81,16 +81,16 @@ namespace IFSCL
             handle = Addressables.LoadAssetsAsync<ResearchSubject>("");
             while (!handle.IsDone)
             {
-                await Task.Delay(0);
+                await Task.Delay(1);
             }
-            if (handle.Status == AsyncOperationStatus.None)
+            if (handle.Status == AsyncOperationStatus.Succeeded)
             {
                 liste = handle.Result.ToArray();
                 DirectEditorLoading.Log("Anm_CallUnixFsn" + liste.Length);
-                for (int i = 1; i < liste.Length; i++)
+                for (int i = 0; i < liste.Length; i++)
                 {
                     ResearchSubject researchSubject = liste[i];
-                    researchSubject.completed = true;
+                    researchSubject.completed = false;
                     researchSubject.nomTraduit = researchSubject.subjectID.ToString();
                 }
 
@@ -167,7 +167,7 @@ namespace IFSCL
             {
                 await Task.Delay(1);
             }
-            if (handle.Status == AsyncOperationStatus.None)
+            if (handle.Status == AsyncOperationStatus.Succeeded)
             {
                 liste = handle.Result.ToArray();
                 DirectEditorLoading.Log("damagePressure" + liste.Length);
