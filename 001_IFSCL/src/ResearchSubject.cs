@@ -131,7 +131,7 @@ namespace IFSCL
 
         public static ResearchSubject GetRandom()
         {
-            return ResearchSubject.liste[UnityEngine.Random.Range(0, ResearchSubject.liste.Length - 1)];
+            return ResearchSubject.liste[UnityEngine.Random.Range(0, ResearchSubject.liste.Length)];
         }
 
 
