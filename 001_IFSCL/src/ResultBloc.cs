@@ -10,13 +10,19 @@ namespace IFSCL
     {
         public ResultBloc(string _nameTxt, string _valueTxt)
         {
-            this.nameTxt.text = _nameTxt;
-            this.valueTxt.text = _valueTxt;
+            if (this.nameTxt != null)
+            {
+                this.nameTxt.text = _nameTxt;
+            }
+            if (this.valueTxt != null)
+            {
+                this.valueTxt.text = _valueTxt;
+            }
         }
 
         /// <summary>
-        /// Both labels are read through by the constructor, so they must reference existing
-        /// TextMeshPro components first.
+        /// Both labels are written by the constructor only when they already reference existing
+        /// TextMeshPro components.
         /// </summary>
         public TextMeshProUGUI nameTxt;
         public TextMeshProUGUI valueTxt;
