@@ -75,18 +75,19 @@ namespace IFSCL
             btnLeftDown.gameObject.SetActive(true);
             btnLeftDownTXT.text = MSG.GetWord("theme");
             btnLeftDown.GetComponentInChildren<Button>().onClick.AddListener(GoToGameMode);
-            bool challengeContainerActive = true;
-            // The flag is cleared whenever any challenge result exists, so the text loops below
-            // only run when both lists are empty.
-            if (EndGameStats.localStats.successfulChallenges.Count > 0 ||
-                EndGameStats.localStats.failedChallenges.Count > 0)
+            bool challengeContainerActive = false;
+            // The flag is set whenever any challenge result exists, so the text loops below
+            // only run when at least one list has entries.
+            if (EndGameStats.localStats != null &&
+                (EndGameStats.localStats.successfulChallenges.Count > 0 ||
+                 EndGameStats.localStats.failedChallenges.Count > 0))
             {
-                challengeContainerActive = false;
+                challengeContainerActive = true;
             }
 
             if (challengeContainerActive)
             {
-                challengesTXT.text = "ERROR = challengeContainer.λCHALLENGESINSTANCE = NULL or challengeContainer empty";
+                challengesTXT.text = "";
                 
                 foreach (var successfulChallenge in EndGameStats.localStats.successfulChallenges)
                 {
@@ -110,6 +111,7 @@ namespace IFSCL
             {
                 // Both branches show the container, so it is visible whether or not challenge text
                 // was built.
+                challengesTXT.text = "ERROR = challengeContainer.λCHALLENGESINSTANCE = NULL or challengeContainer empty";
                 challengesContainer.SetActive(true);
             }
 
@@ -238,14 +240,14 @@ namespace IFSCL
                             MSG.GetWord("validate");
                     }
 
-                    // btnsRight[1] can end up with both goToStoryMode and the GoToGameMode
-                    // listener added below, so one click would run both.
+                    // btnsRight[1] gets goToStoryMode; the GoToGameMode listener added below
+                    // goes on btnsRight[0].
                     btnsRight[1].GetComponentInChildren<Button>().onClick.AddListener(goToStoryMode);
                     btnsRight[0].btnLeft_AnimateHover();
                 }
 
                 btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(true).text = MSG.GetOptionNames("RoomNotFoundException");
-                btnsRight[1].GetComponentInChildren<Button>().onClick
+                btnsRight[0].GetComponentInChildren<Button>().onClick
                     .AddListener(MenuNavigation.GoToGameMode);
                 btnsRight[0].button_SetSelected();
                 btnsRight[5].GetComponentInChildren<TextMeshProUGUI>(true).text = MSG.GetWord("0068");
@@ -258,9 +260,9 @@ namespace IFSCL
                 btnsRight[1].GetComponentInChildren<Button>().onClick.AddListener(GoToDescription);
                 btnsRight[1].btnLeft_AnimateHover();
                 btnsRight[0].GetComponentInChildren<TextMeshProUGUI>(false).text = MSG.GetWord("");
-                // This second listener also goes on btnsRight[1], which already has
+                // This second listener goes on btnsRight[0], while btnsRight[1] keeps
                 // GoToDescription.
-                btnsRight[1].GetComponentInChildren<Button>().onClick.AddListener(delegate
+                btnsRight[0].GetComponentInChildren<Button>().onClick.AddListener(delegate
                 {
                     SystemWorldCanvas.instance._loadingScreen.EnableScreen(TransitionType.relancer);
                     AsyncOperation asyncOperationWorld =
