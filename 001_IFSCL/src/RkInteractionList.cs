@@ -42,6 +42,6 @@ namespace IFSCL
         public static RkInteractionREF GetREF(RkInteractionType _obj) { if (listeLoaded == null) { PRE_LOAD(); } foreach (RkInteractionREF item in listeLoaded.content) { if (item.obj == _obj) { return item; } } Debug.LogError("cannot find REF " + _obj); return null; }
 
         // GET 1 RKI
-        public static RkInteractionREF GetRandom() { return listeLoaded.content[UnityEngine.Random.Range(0, listeLoaded.content.Count - 1)]; }
+        public static RkInteractionREF GetRandom() { if (listeLoaded == null) { PRE_LOAD(); } return listeLoaded.content[UnityEngine.Random.Range(0, listeLoaded.content.Count)]; }
     }
 }
