@@ -380,9 +380,9 @@ namespace IFSCL.Save
         /// <summary> Rend True si l'on sauvegarde alors que l'on se rend de la dimension virtuelle avec Skidbladnir vers la dimension réelle. </summary>
         public static bool IsSaving_While_SkidLeavesWorld()
         {
-            // Reads displayedTerritoire without a null check, so this throws when the VMap shows
-            // no territory, unlike the guarded read in the constructor.
-            return ProgramsF.GetA_SC<PrgVMap>().displayedTerritoire.superc.IsReplika() && VarG.skidbladnir.IsMater() && VarG.skidbladnir.linkedLGuide.lgTransition == LgTransitions.skidLeavingWorld;
+            // Returns false when the VMap shows no territory, like the guarded read in the
+            // constructor.
+            return ProgramsF.GetA_SC<PrgVMap>().displayedTerritoire != null && ProgramsF.GetA_SC<PrgVMap>().displayedTerritoire.superc.IsReplika() && VarG.skidbladnir.IsMater() && VarG.skidbladnir.linkedLGuide.lgTransition == LgTransitions.skidLeavingWorld;
         }
     }
 }
