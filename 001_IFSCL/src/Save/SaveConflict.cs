@@ -198,13 +198,13 @@ namespace IFSCL.Save
         }
 
         /// <summary>
-        /// This method leaves the flag true after destroying the popup, so later Display calls
-        /// return without showing anything.
+        /// This method resets the flag after destroying the popup, so a later Display call can
+        /// open a new popup.
         /// </summary>
         public void CanRetracterArrayNoneActive()
         {
             Destroy(gameObject);
-            instantiated = true;
+            instantiated = false;
         }
 
         public void RejetFiltreCamera()
@@ -215,7 +215,7 @@ namespace IFSCL.Save
         public void ErreurGo()
         {
             Destroy(gameObject);
-            instantiated = true;
+            instantiated = false;
         }
 
         public void StriversCouldntLoadHasCountGOtSO()
