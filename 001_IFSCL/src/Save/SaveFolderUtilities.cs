@@ -65,8 +65,8 @@ namespace IFSCL.Save
 
 
         /// <summary>
-        /// With createIfNotExisting the folder is created only when Directory.Exists returns true,
-        /// because the check compares against _bool (true).
+        /// With createIfNotExisting the folder is created only when Directory.Exists returns false,
+        /// because the check compares against _bool (true) with !=.
         /// </summary>
         public static string GetSaveUltrascanFilePath(bool storySave, bool isAutoSave, int saveIndex,
             bool createIfNotExisting = false)
@@ -74,7 +74,7 @@ namespace IFSCL.Save
             bool _bool = true;
             string subPath = Path.Combine(GetCurrentIFSCL_SavePathFolder(),
                 "ultrascan" + SaveFolderUtilities.GetFolderTxtSuffix(saveIndex, storySave, isAutoSave));
-            if (Directory.Exists(subPath) == _bool && createIfNotExisting == true)
+            if (Directory.Exists(subPath) != _bool && createIfNotExisting == true)
             {
                 Directory.CreateDirectory(subPath);
             }
@@ -155,7 +155,7 @@ namespace IFSCL.Save
             bool _bool = true;
             string subPath = Path.Combine(GetCurrentIFSCL_SavePathFolder(),
                 "Platform.Version" + GetGrouping(saveIndex, storySave, isAutoSave));
-            if (Directory.Exists(subPath) == _bool && createIfNotExisting == true)
+            if (Directory.Exists(subPath) != _bool && createIfNotExisting == true)
             {
                 Directory.CreateDirectory(subPath);
             }
@@ -169,7 +169,7 @@ namespace IFSCL.Save
             bool _bool = true;
             string subPath = Path.Combine(GetSavedGamesFolder(),
                 "Mdemater" + GetNotFoundSuffix(saveIndex, storySave, isAutoSave));
-            if (Directory.Exists(subPath) == _bool && createIfNotExisting == true)
+            if (Directory.Exists(subPath) != _bool && createIfNotExisting == true)
             {
                 Directory.CreateDirectory(subPath);
             }
@@ -268,7 +268,7 @@ namespace IFSCL.Save
         {
             bool _bool = true;
             string subPath = Path.Combine(GetCurrentIFSCL_SavePathFolder(), VarG.GAME_save_FILE_NAME + GetFolderTxtSuffix(saveIndex, storySave, isAutoSave));
-            if (Directory.Exists(subPath) == _bool && createIfNotExisting == true)
+            if (Directory.Exists(subPath) != _bool && createIfNotExisting == true)
             {
                 Directory.CreateDirectory(subPath);
             }
@@ -733,7 +733,7 @@ namespace IFSCL.Save
 
         /// <summary>
         /// As in the other getters that compare against _bool, creation happens only when the
-        /// folder already exists.
+        /// folder is missing.
         /// </summary>
         public static string GetAdriftFolderPath(bool storySave, bool isAutoSave, int saveIndex,
             bool createIfNotExisting = false)
@@ -741,7 +741,7 @@ namespace IFSCL.Save
             bool _bool = true;
             string subPath = Path.Combine(GetLocalSaveFolder(),
                 "FindFromAdrift" + GetObjNoneSuffix(saveIndex, storySave, isAutoSave));
-            if (Directory.Exists(subPath) == _bool && createIfNotExisting == true)
+            if (Directory.Exists(subPath) != _bool && createIfNotExisting == true)
             {
                 Directory.CreateDirectory(subPath);
             }
@@ -755,7 +755,7 @@ namespace IFSCL.Save
             bool _bool = true;
             string subPath = Path.Combine(GetPlayerSaveFolder(),
                 "a" + GetFolderTxtSuffix(saveIndex, storySave, isAutoSave));
-            if (Directory.Exists(subPath) == _bool && createIfNotExisting == true)
+            if (Directory.Exists(subPath) != _bool && createIfNotExisting == true)
             {
                 Directory.CreateDirectory(subPath);
             }
@@ -769,7 +769,7 @@ namespace IFSCL.Save
             bool _bool = true;
             string subPath = Path.Combine(GetPlayerSaveFolder(),
                 "blocageInfo" + GetTxtSuffix(saveIndex, storySave, isAutoSave));
-            if (Directory.Exists(subPath) == _bool && createIfNotExisting == true)
+            if (Directory.Exists(subPath) != _bool && createIfNotExisting == true)
             {
                 Directory.CreateDirectory(subPath);
             }
