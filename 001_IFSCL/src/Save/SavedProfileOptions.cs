@@ -30,8 +30,8 @@ namespace IFSCL.Save
         public static LevelableOption totalGamesPlayed = new LevelableOption(LevelableType.profile, "totalGamesPlayed", 99999, 0, true);
 
         /// <summary>
-        /// The save key differs from the field name, so the by-name load in LoadFromJSON never
-        /// finds this option.
+        /// The save key differs from the field name, so LoadFromJSON reads this option by its
+        /// save key explicitly.
         /// </summary>
         public static LevelableOption ch01AskCompleted_v2 = new LevelableOption(LevelableType.profile, "ch01AskCompleted", 1, 0, true);
         public static LevelableOption playStoryFirstDisplayed = new LevelableOption(LevelableType.profile, "playStoryFirstDisplayed", 1, 0, true);
@@ -161,6 +161,11 @@ namespace IFSCL.Save
                     }
                 }
             }
+
+            string ch01AskParam;
+            int ch01AskValue;
+            if (data.options.TryGetValue("ch01AskCompleted", out ch01AskParam) && int.TryParse(ch01AskParam, out ch01AskValue))
+                ch01AskCompleted_v2.SetValue(ch01AskValue);
 
             //String
             IEnumerable<FieldInfo> listFields_String = filedInfos.Where(x => x.GetValue(filedInfos) != null && x.GetValue(filedInfos).GetType() == typeof(string)).ToList();
