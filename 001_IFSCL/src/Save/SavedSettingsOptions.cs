@@ -158,6 +158,10 @@ namespace IFSCL.Save
                     }
                 }
 
+                string tooltipsParam;
+                int tooltipsValue;
+                if (data.options.TryGetValue("customGameTooltips", out tooltipsParam) && int.TryParse(tooltipsParam, out tooltipsValue))
+                    customGameTooltipsEnabled.SetValue(tooltipsValue);
             
             }catch(SystemException exp){
                 MSG.AffCriticalInfo("error loadingSettings from Json " + exp);
