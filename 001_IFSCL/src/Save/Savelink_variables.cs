@@ -357,7 +357,7 @@ namespace IFSCL.Save
 			}
 
 			// -1 marks the case with no replika supercomputer or no current seed.
-			if (VarG.replikaParam.superc != null && VarG.replikaParam.currentSeed != -1)
+			if (VarG.replikaParam && VarG.replikaParam.superc != null && VarG.replikaParam.currentSeed != -1)
 			{
 				this.replikaMorphListID = VarG.replikaParam.superc.listID;
 			}
