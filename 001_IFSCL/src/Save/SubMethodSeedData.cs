@@ -50,9 +50,8 @@ namespace IFSCL.Save
             subMethodSeed.posMethodsBreak = posBreakMethodsANDsub.Split('_')[0];
             subMethodSeed.posSubMethodsBreak = posBreakMethodsANDsub.Split('_')[1];
 
-            // An empty list still splits to one empty string, so a seed with no sub-commands loads
-            // with one sub-command built from "".
-            foreach (string seedString in subCmdSeedListString.Split('_'))
+            // An empty list would still split to one empty string, so it is read as no sub-commands.
+            foreach (string seedString in string.IsNullOrEmpty(subCmdSeedListString) ? new string[0] : subCmdSeedListString.Split('_'))
             {
                 SubCommandSeed subCommandSeed = new SubCommandSeed(false);
                 subCommandSeed.seeds = SaveUtils.StringToInts(seedString, ',');
