@@ -67,7 +67,7 @@ namespace IFSCL
 				ScreenCapture.CaptureScreenshot(Path.Combine(VarG.screenshotPath, "IFSCL" + VarG.followTxtVersion + "_" + text + ".png"));
 				// ScreenCapture writes the file at the end of the frame, so the pointer is
 				// restored only after a 0.1 s delay and stays out of the shot.
-				GameScene.Instance.StartCoroutine(GameSceneTime.instance.DelayedAction(0.1f, delegate
+				(GameScene.Instance != null ? (MonoBehaviour)GameScene.Instance : QuickScene.instance).StartCoroutine(GameSceneTime.instance.DelayedAction(0.1f, delegate
 				{
 					CaptureScreenshotComplete();
 				}));
