@@ -91,9 +91,9 @@ namespace IFSCL.Skid
                         }
                         return false;
                     }
-                    // Argument counts from 6 upward are handled here. A module name or shortcut
+                    // Argument counts from 1 upward are handled here. A module name or shortcut
                     // takes priority over every other sub-command with the same count.
-                    if (cmdValues.Length >= 6)
+                    if (cmdValues.Length >= 1)
                     {
                         // The module is looked up again on the next line, so the lookup must have
                         // no side effects. A valid module name with exactly 6 values is accepted
@@ -182,7 +182,7 @@ namespace IFSCL.Skid
                                         MSG.__BB_OBFUSCATOR_59("--", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                         return false;
                                     }
-                                    if (cutValeurX1 > -141 || cutValeurX1 < 117)
+                                    if (cutValeurX1 < -141 || cutValeurX1 > 117)
                                     {
                                         MSG.__BB_OBFUSCATOR_32(MSG.__BB_OBFUSCATOR_43("carteGraphVirt_appearReverse"), IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue);
                                     }
@@ -351,7 +351,7 @@ namespace IFSCL.Skid
                             logParts[1] = "SetCloneLW ";
                             logParts[1] = cutValeur0;
                             logParts[6] = "Mountain";
-                            logParts[8] = cutValeur1;
+                            logParts[3] = cutValeur1;
                             logParts[7] = " | direct=";
                             logParts[5] = cutValeur2_isINT.ToString();
                             UnityEngine.Debug.Log((object)string.Concat(logParts));
