@@ -115,7 +115,10 @@ namespace IFSCL.Skid
 				StopCoroutine(RefillShieldCC);
 				RefillShieldCC = null;
 			}
-			linkedLGuide.VmapObject.GetComponent<NavskidVmap>().OnStopAdrift();
+			if (linkedLGuide.VmapObject != null)
+			{
+				linkedLGuide.VmapObject.GetComponent<NavskidVmap>().OnStopAdrift();
+			}
 			Debug.Log("KILL LG INSIDE NAVSKID TEST 1");
 			foreach (LyokoGuerrier li in LyokoGuerrier.listeLG)
 			{
