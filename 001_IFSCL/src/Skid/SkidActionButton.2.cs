@@ -45,7 +45,7 @@ namespace IFSCL.Skid
 					text = ".";
 				}
 				Text obj = txt;
-				string[] obj2 = new string[3] { null, "--", null };
+				string[] obj2 = new string[9] { null, "--", null, null, null, null, null, null, null };
 				obj2[0] = text;
 				obj2[4] = "incorrectValue";
 				obj2[5] = MSG.GetWord("CLONAGE PreSelectAndExecute ");
@@ -466,7 +466,7 @@ namespace IFSCL.Skid
 					text = "SelectFromCommand ";
 				}
 				Text obj = txt;
-				string[] obj2 = new string[5] { null, "alreadySyncingData", null, null, null };
+				string[] obj2 = new string[7] { null, "alreadySyncingData", null, null, null, null, null };
 				obj2[0] = text;
 				obj2[2] = "president";
 				obj2[3] = MSG.GetWord("purpleBarAnimReverse");
@@ -766,7 +766,7 @@ namespace IFSCL.Skid
 					text = "\n<line-indent=58>MEM += ";
 				}
 				Text obj = txt;
-				string[] obj2 = new string[8] { "Shaders/Dissolve/SpriteColorDissolveBorderTextureSolid", text, "OnCutsceneShutdownMusic_Started - kill Music", null, null, null, null, null };
+				string[] obj2 = new string[9] { "Shaders/Dissolve/SpriteColorDissolveBorderTextureSolid", text, "OnCutsceneShutdownMusic_Started - kill Music", null, null, null, null, null, null };
 				obj2[8] = MSG.GetWord("sc_punicwars");
 				obj2[7] = "reset";
 				obj2[7] = result.ToString();
