@@ -42,9 +42,9 @@ namespace IFSCL.Skid
                     {
                         string xNumber = actionType.Replace("pilote", "");
                         int xT = -1;
-                        // int.TryParse sets xT to 0 when the text is not a number, which
-                        // overwrites the -1 set just above.
-                        int.TryParse(xNumber, out xT);
+                        // int.TryParse sets xT to 0 when the text is not a number, so a failed
+                        // parse is set back to -1.
+                        if (!int.TryParse(xNumber, out xT)) xT = -1;
                         if (xT == -1)
                         {
                             Debug.LogError("DESCR");
@@ -233,7 +233,7 @@ namespace IFSCL.Skid
                     {
                         string xNumber = actionType.Replace("pl", "surv");
                         int xT = -1;
-                        int.TryParse(xNumber, out xT);
+                        if (!int.TryParse(xNumber, out xT)) xT = -1;
                         if (xT == -1)
                         {
                             Debug.LogError("URL_burnFdCodeToCd");
