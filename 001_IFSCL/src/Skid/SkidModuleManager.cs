@@ -214,10 +214,10 @@ namespace IFSCL.Skid
             while (_skidbladnir.RepairModulesCC_running)
             {
                 // wait until we have some energy
-                if (_skidbladnir.IsSkidbladnirDrained())
+                while (_skidbladnir.IsSkidbladnirDrained())
                 {
-                    // These waits last only one second and do not loop; repairs then go ahead even
-                    // if the skid is still drained or the shield is below 100.
+                    // This wait repeats until energy returns; the shield wait below lasts only one
+                    // second and does not loop, so repairs then go ahead even if the shield is below 100.
                     yield return new WaitForSeconds(1);
                 }
 
