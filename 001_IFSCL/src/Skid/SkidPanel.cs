@@ -118,6 +118,9 @@ namespace IFSCL.Skid
         {
             transform.SetParent(_newRef, true);
 
+            DOTween.Kill(transform, false);
+            DOTween.Kill(GetComponent<RectTransform>(), false);
+
             transform.DOLocalRotate(Vector3.zero, 0.5f, RotateMode.Fast);
             // The panel returns to a fixed size of 328.8 by 179.4 under the new parent.
             GetComponent<RectTransform>().DOSizeDelta(new Vector2(328.8f, 179.4f), 0.5f);
