@@ -69,11 +69,11 @@ namespace IFSCL.Skid
                     case LgTransitions.skidEnteringGarage:
                         {
                             // The garage must be fully created before docking. On this early
-                            // return the new move value has already been stored, so the craft
-                            // keeps that move with no tween running, and the panel is not
-                            // refreshed.
+                            // return the stored move is undone so it can be requested again, and
+                            // the panel is not refreshed.
                             if (VarG.garageSkid.GetStatus() != VirtualBuildStatus.created)
                             {
+                                linkedLGuide.lgTransition = LgTransitions.none;
                                 return;
                             }
 
