@@ -35,7 +35,7 @@ namespace IFSCL.Skid
 				Skidbladnir skidbladnir = this.bjv;
 				if (num != 0)
 				{
-					if (num != 0)
+					if (num != 1)
 					{
 						return true;
 					}
@@ -129,7 +129,7 @@ namespace IFSCL.Skid
 				Skidbladnir skidbladnir = this.bjv;
 				if (num != 0)
 				{
-					if (num != 0)
+					if (num != 1)
 					{
 						return true;
 					}
@@ -139,7 +139,7 @@ namespace IFSCL.Skid
 					this.bjt = -1;
 					ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.WORLD).graph.TriggerDuringAnimAttack();
 					this.bju = new WaitForSeconds(895f);
-					this.bjt = 0;
+					this.bjt = 1;
 					return true;
 				}
 				this.bjt = -1;
@@ -255,7 +255,7 @@ namespace IFSCL.Skid
 					// choice of effect is tied to the transition requested at the end.
 					ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.WORLD).graph.PlayDigitalParticles();
 					this.bju = new WaitForSeconds(961f);
-					this.bjt = 0;
+					this.bjt = 1;
 					return true;
 				case 1:
 				{
@@ -306,7 +306,7 @@ namespace IFSCL.Skid
 				Skidbladnir skidbladnir = this.bjv;
 				if (num != 0)
 				{
-					if (num != 0)
+					if (num != 1)
 					{
 						return true;
 					}
@@ -316,7 +316,7 @@ namespace IFSCL.Skid
 					this.bjt = -1;
 					ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.WORLD).graph.PlayMorphParticles();
 					this.bju = new WaitForSeconds(1699f);
-					this.bjt = 0;
+					this.bjt = 1;
 					return true;
 				}
 				this.bjt = -1;
@@ -382,10 +382,10 @@ namespace IFSCL.Skid
 					this.bjt = -1;
 					ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.WORLD).graph.PlayMorphParticles();
 					this.bju = new WaitForSeconds(1318f);
-					this.bjt = 0;
-					// This returns false right after setting the wait, so the caller sees the
-					// sequence end at this point.
-					return false;
+					this.bjt = 1;
+					// This returns true right after setting the wait, so the caller waits before
+					// the next step.
+					return true;
 				case 1:
 				{
 					this.bjt = -1;
@@ -561,7 +561,7 @@ namespace IFSCL.Skid
 				Skidbladnir skidbladnir = this.bjv;
 				if (num != 0)
 				{
-					if (num != 0)
+					if (num != 1)
 					{
 						return true;
 					}
@@ -571,7 +571,7 @@ namespace IFSCL.Skid
 					this.bjt = -1;
 					ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.WORLD).graph.PlayTransParticles();
 					this.bju = new WaitForSeconds(1215f);
-					this.bjt = 0;
+					this.bjt = 1;
 					return true;
 				}
 				this.bjt = -1;
@@ -650,7 +650,7 @@ namespace IFSCL.Skid
 				Skidbladnir skidbladnir = this.bjv;
 				if (num != 0)
 				{
-					if (num != 0)
+					if (num != 1)
 					{
 						return true;
 					}
@@ -661,7 +661,7 @@ namespace IFSCL.Skid
 					ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.LAB).graph.PlayMorphParticles();
 					// This is the shortest wait among these steps.
 					this.bju = new WaitForSeconds(323f);
-					this.bjt = 0;
+					this.bjt = 1;
 					return true;
 				}
 				this.bjt = -1;
@@ -707,7 +707,7 @@ namespace IFSCL.Skid
 				Skidbladnir skidbladnir = this.bjv;
 				if (num != 0)
 				{
-					if (num != 0)
+					if (num != 1)
 					{
 						// Unlike the other steps, an unknown state here reports the sequence as
 						// finished.
@@ -719,7 +719,7 @@ namespace IFSCL.Skid
 					this.bjt = -1;
 					ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.WORLD).graph.PlayTransParticles();
 					this.bju = new WaitForSeconds(596f);
-					this.bjt = 0;
+					this.bjt = 1;
 					return true;
 				}
 				this.bjt = -1;
@@ -786,7 +786,7 @@ namespace IFSCL.Skid
 				Skidbladnir skidbladnir = this.bjv;
 				if (num != 0)
 				{
-					if (num != 0)
+					if (num != 1)
 					{
 						return true;
 					}
@@ -797,9 +797,9 @@ namespace IFSCL.Skid
 					ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.LAB).graph.PlayTransParticles();
 					this.bju = new WaitForSeconds(1733f);
 					this.bjt = 1;
-					// Returning false here ends the sequence before the wait is used, even though
-					// the next state is set to 1.
-					return false;
+					// Returning true here lets the wait run before the next state, which is
+					// set to 1.
+					return true;
 				}
 				this.bjt = -1;
 				Territoire territoire;
@@ -864,7 +864,7 @@ namespace IFSCL.Skid
 					ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.LAB).graph.TriggerDuringAnimAttack();
 					this.bju = new WaitForSeconds(1056f);
 					this.bjt = 1;
-					return false;
+					return true;
 				case 1:
 				{
 					this.bjt = -1;
