@@ -32,9 +32,8 @@ namespace IFSCL.Skid
                         this.turboHelix.currentSpeed = Mathf.Lerp(this.turboHelix.currentSpeed, this.turboHelix.targetSpeed, Time.smoothDeltaTime * Time.timeScale*this.turboHelix.targetSpeedChange_threshold);
                     }
                 }
-                // Displacement per step is currentSpeed times 206, with no delta time, so distance
-                // follows the number of physics steps.
-                this.linkedLGuide.transform.transform.position += this.linkedLGuide.transform.forward * this.turboHelix.currentSpeed * 206;
+                // Displacement per step is currentSpeed times 0.1, as in TravelTurbohelix.
+                this.linkedLGuide.transform.transform.position += this.linkedLGuide.transform.forward * this.turboHelix.currentSpeed * 0.1f;
                 yield return new WaitForFixedUpdate();
             }
             yield break;
