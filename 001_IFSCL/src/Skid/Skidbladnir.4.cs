@@ -45,10 +45,11 @@ namespace IFSCL.Skid
 					break;
 				case LgTransitions.toSkidbladnirAnchorFromTower:
 					// This move only runs once the garage is destroyed. Any other status leaves
-					// without a move and without a button refresh, even though the transition is
-					// already recorded.
+					// without a move, resets the transition and refreshes the buttons.
 					if (VarG.garageSkid.GetStatus() != VirtualBuildStatus.destroyed)
 					{
+						this.linkedLGuide.lgTransition = LgTransitions.none;
+						this.UpdateButtons();
 						return;
 					}
 					num = SkidPropulsors.maneuverSpeed;
