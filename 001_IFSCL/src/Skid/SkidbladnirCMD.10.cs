@@ -171,7 +171,7 @@ namespace IFSCL.Skid
             {
                 // An empty argument list toggles the control panel. If the panel is open, both the
                 // control and docking panels close.
-                if (cmdValues.Length == 0)
+                if (cmdValues.Length == 1)
                 {
                     if (!ProgramsF.GetA_SC<PrgSkidControl>().IsOpen(true))
                     {
@@ -221,10 +221,10 @@ namespace IFSCL.Skid
                     }
                     return true;
                 }
-                else if (cmdValues.Length >= 5)
+                else if (cmdValues.Length >= 2)
                 {
                     // A module named by its full name or shortcut takes priority over every other
-                    // five-or-more-token form. Force dematerialising happens only with exactly
+                    // two-or-more-token form. Force dematerialising happens only with exactly
                     // five tokens.
                     if (VarG.skidbladnir.GetModule_ByNameOrShortcut(cutValeur0) != null)
                     {
@@ -234,7 +234,7 @@ namespace IFSCL.Skid
                             SkidPanelManager.instance.TryForceDematerialize(m);
                         }
                     }
-                    else if (cmdValues.Length == 0)
+                    else if (cmdValues.Length == 2)
                     {
                         switch (VarG.skidbladnir.GetStatus())
                         {
@@ -270,7 +270,7 @@ namespace IFSCL.Skid
                         // The standard flight commands below run only when status and power state
                         // both match these values. Any other state sends four-token input to the
                         // virtual builder instead.
-                        if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inDestruction&& VarG.skidbladnir.rawPowerState == RawPowerState.NotPowered)
+                        if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.placed && VarG.skidbladnir.rawPowerState == RawPowerState.PowerReceived)
                         {
                             #region standardCommands
                             if (cutValeur0=="icInterface" || cutValeur0=="")
