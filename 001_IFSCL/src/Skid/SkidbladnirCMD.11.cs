@@ -171,7 +171,7 @@ namespace IFSCL.Skid
 										MSG.Aff(" | _fadeType = ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 										return true;
 									}
-									if (cutValeurX1 > -188 || cutValeurX1 < 1)
+									if (cutValeurX1 < -188 || cutValeurX1 > 1)
 									{
 										MSG.AffMultiple(MSG.GetWord("change detected"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 									}
