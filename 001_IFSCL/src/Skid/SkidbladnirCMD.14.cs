@@ -227,7 +227,7 @@ namespace IFSCL.Skid
 					}
 					return true;
 				}
-				if (cmdValues.Length >= 4)
+				if (cmdValues.Length >= 1)
 				{
 					if (VarG.skidbladnir.GetModule_ByNameOrShortcut(cutValeur0) != null)
 					{
@@ -238,7 +238,7 @@ namespace IFSCL.Skid
 						}
 						return true;
 					}
-					if (cmdValues.Length == 0)
+					if (cmdValues.Length == 1)
 					{
 						if (VarG.skidbladnir.GetVirtualStatus() == VirtualBuildStatus.inDestruction)
 						{
