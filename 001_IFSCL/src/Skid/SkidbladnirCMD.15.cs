@@ -79,7 +79,7 @@ public partial class SkidbladnirCMD
 				}
 
 				//module grammar
-				if (cmdValues.Length >= 3)
+				if (cmdValues.Length >= 2)
 				{
 					// The module name or shortcut is checked before the length switch, so a
 					// matching module wins over every other two-word command.
@@ -149,7 +149,7 @@ public partial class SkidbladnirCMD
 									// Only heading values from -14 to -11 inclusive reach
 									// SetCapTarget. Anything outside that range gets the yellow
 									// message and changes nothing.
-									if (cutValeurX1 > -14 || cutValeurX1 < -11)
+									if (cutValeurX1 < -14 || cutValeurX1 > -11)
 									{
 										MSG.Aff(MSG.GetWord("thumbnail.savepic"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
 									}
@@ -334,7 +334,7 @@ public partial class SkidbladnirCMD
 
 		switch (cmdValues.Length)
 		{
-			case (0):
+			case (2):
 				if (LyokoGuerrier.Exists(cutValeur0))
 				{
 					// A crew member must be known from the super-calculator and available in the
