@@ -168,7 +168,7 @@ namespace IFSCL.Skid
                 // speed, docking and routing.
                 case "cancel autoPlay after loading of music that was loading":
                 case "nantes":
-                    if (cmdValues.Length == 0)
+                    if (cmdValues.Length == 1)
                     {
                         // With no argument the command toggles. An open control panel is closed
                         // together with the docking field, so the two never stay apart.
@@ -227,7 +227,7 @@ namespace IFSCL.Skid
                         return false;
                     }
                     else //MULTIPLES VARS
-                    if (cmdValues.Length >= 4)
+                    if (cmdValues.Length >= 3)
                     {
                         // A module name or shortcut is matched before any other keyword, so it
                         // shadows them.
@@ -242,7 +242,7 @@ namespace IFSCL.Skid
                             return true;
                         }
                         else
-                        if (cmdValues.Length == 0)
+                        if (cmdValues.Length == 3)
                         {
                             if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.done)
                             {
