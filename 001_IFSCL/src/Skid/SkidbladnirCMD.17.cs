@@ -47,7 +47,7 @@ namespace IFSCL.Skid
 						ProgramsF.GetA_SC<PrgSkidDockingField>().CloseWin(false);
 						return true;
 					}
-					if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)
+					if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created)
 					{
 						if (ProgramsF.GetA_SC<PrgSkidControl>().graph.IsReady())
 						{
@@ -86,13 +86,12 @@ namespace IFSCL.Skid
 				}
 				// The branches below are chosen by argument count, and each one is reached only
 				// for the counts it tests; any other count falls through to the final return.
-				if (cmdValues.Length >= 7)
+				if (cmdValues.Length >= 4)
 				{
 					if (VarG.skidbladnir.GetModule_ByNameOrShortcut(cutValeur0) != null)
 					{
 						SkidModule panelFromCMD = VarG.skidbladnir.GetModule_ByNameOrShortcut(cutValeur0);
-						// Scrolling happens only when the count is exactly 5. Because this block
-						// is entered only with 7 or more arguments, that count never holds here.
+						// Scrolling happens only when the count is exactly 5.
 						if (cmdValues.Length == 5)
 						{
 							SkidPanelManager.instance.ScrollToPanel(panelFromCMD);
