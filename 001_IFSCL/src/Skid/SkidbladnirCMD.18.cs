@@ -118,10 +118,9 @@ namespace IFSCL.Skid
                     return false;
                 }
 
-                // This check repeats the Length == 1 test that already returned above, so with the
-                // window open and the mission started the block is not reached and the method
-                // returns false.
-                if (cmdValues.Length == 1)
+                // With the window open and the mission started, a command with one argument selects
+                // a warrior or runs a transfer subcommand.
+                if (cmdValues.Length == 2)
                 {
                     if (LyokoGuerrier.IsLgAbilityByName(cutValeur0))
                     {
