@@ -45,7 +45,7 @@ namespace IFSCL.Skid
 			case "needletail":
 				if (cmdValues.Length != 1)
 				{
-					if (cmdValues.Length >= 8)
+					if (cmdValues.Length >= 2)
 					{
 						if (VarG.skidbladnir.GetModule_ByNameOrShortcut(cutValeur0) != null)
 						{
