@@ -88,9 +88,8 @@ public partial class SkidbladnirCMD
 				}
 				return true;
 			}
-			// Arguments are only read here when there are at least four values, so the inner
-			// checks for exactly two values cannot pass inside this block.
-			if (cmdValues.Length >= 4)
+			// Arguments are only read here when there are at least two values.
+			if (cmdValues.Length >= 2)
 			{
 				// A module match on the first argument takes priority over every other sub-command
 				// with this name.
@@ -379,7 +378,7 @@ public partial class SkidbladnirCMD
 		// Transfer-panel handling, reached only through the first case. With no arguments it
 		// toggles the panel, and all later sub-commands need the panel open and a mission started.
 		PrgSkidTrans aByOS2 = ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.HOME);
-		if (cmdValues.Length == 0)
+		if (cmdValues.Length == 1)
 		{
 			aByOS2.ExecuteOrClose();
 			return false;
