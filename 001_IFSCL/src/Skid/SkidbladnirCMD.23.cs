@@ -25,9 +25,9 @@ namespace IFSCL.Skid
             {
                 return false;
             }
-            // The install check reads the desktop computer's copy of the control program. Which OS
-            // is currently in use does not change the answer.
-            if (!ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.desktopComputer).installed)
+            // The install check reads the supercomputer's copy of the control program, the one a
+            // branched LP uses too.
+            if (!ProgramsF.GetA_SC<PrgSkidControl>().installed)
             {
                 return false;
             }
@@ -41,9 +41,9 @@ namespace IFSCL.Skid
                 case "skidbladnir":
                 case "Physics2D.FixedUpdate":
 
-                    // The transfer program is fetched from the desktop computer, matching the
-                    // install check above.
-                    skidT = ProgramsF.GetAByOS<PrgSkidTrans>(OSTarget.desktopComputer);
+                    // The transfer program is fetched from the supercomputer, matching the install
+                    // check above.
+                    skidT = ProgramsF.GetA_SC<PrgSkidTrans>();
                     // When OnCmd_MinMax reports it handled the arguments as a minimise or maximise
                     // request, the command ends here and the transfer logic below is skipped.
                     if (skidT.OnCmd_MinMax(cutValeur0, cmdValues.Length))
@@ -182,11 +182,11 @@ namespace IFSCL.Skid
                                 {
                                     if (cmdValues.Length == 8)
                                     {
-                                        // Piloting commands need the build status notCreated
-                                        // together with the OutOfEntry power state. If either
+                                        // Piloting commands need the build status created
+                                        // together with the PowerReceived power state. If either
                                         // fails, control drops to the build-code check further
                                         // down.
-                                        if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated && VarG.skidbladnir.rawPowerState == RawPowerState.OutOfEntry)
+                                        if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created && VarG.skidbladnir.rawPowerState == RawPowerState.PowerReceived)
                                         {
                                             if (cutValeur0 == "POST" || cutValeur0 == "#255D74")
                                             {
