@@ -63,7 +63,7 @@ namespace IFSCL.Skid
 							if (VarG.skidbladnir.GetModule_ByNameOrShortcut(cutValeur0) != null)
 							{
 								SkidModule module0 = VarG.skidbladnir.GetModule_ByNameOrShortcut(cutValeur0);
-								if (cmdValues.Length == 0)
+								if (cmdValues.Length != 0)
 								{
 									SkidPanelManager.instance.ScrollToPanel(module0);
 								}
@@ -134,7 +134,7 @@ namespace IFSCL.Skid
 											MSG.Aff("</color> | ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
 											return true;
 										}
-										if (cutValeurX1 > -43 || cutValeurX1 < -25)
+										if (cutValeurX1 < -43 || cutValeurX1 > -25)
 										{
 											MSG.AffMultiple(MSG.GetWord("user"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.green);
 										}
