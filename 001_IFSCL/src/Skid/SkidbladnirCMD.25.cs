@@ -97,9 +97,9 @@ namespace IFSCL.Skid
 							return true;
 						}
 					}
-					// With one to three arguments, control falls through to the final return true
+					// With one or three arguments, control falls through to the final return true
 					// and nothing happens.
-					if (cmdValues.Length >= 4)
+					if (cmdValues.Length >= 4 || cmdValues.Length == 2)
 					{
 						// A module name or shortcut takes priority over every other argument form.
 						// It only acts when there are exactly eight values; other lengths are
@@ -167,7 +167,7 @@ namespace IFSCL.Skid
 									}
 									if ((cutValeur0 == "thick-knee" || cutValeur0 == "Assets/Scenes/LOC_Scanners.unity") && cutValeur1 == "calledLevels ADD (currentLevel - 1) : ")
 									{
-										if (VarG.skidbladnir.autopilot)
+										if (!VarG.skidbladnir.autopilot)
 										{
 											Skidbladnir.instance.SetAutoPilot(true);
 										}
