@@ -273,7 +273,7 @@ namespace IFSCL.Skid
 						}
 						return false;
 					}
-					else if (cmdValues.Length == 0)
+					else if (cmdValues.Length == 2)
 					{
 						// Every navigation command below needs the ship to be created and at full
 						// raw power. Otherwise only the builder pass-through at 428 can act.
