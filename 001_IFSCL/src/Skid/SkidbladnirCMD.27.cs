@@ -317,7 +317,7 @@ namespace IFSCL.Skid
 										// Only territories of the Lyoko supercomputer are
 										// accepted; the carthage territory goes to the passage and
 										// every other one to its tunnel.
-										if(Territoire.GetByNameOrShortcut(cutValeur1) != null && Territoire.GetByName(cutValeur1).GetSuperCalculateur() == VarG.scLyoko)
+										if(Territoire.GetByNameOrShortcut(cutValeur1) != null && Territoire.GetByNameOrShortcut(cutValeur1).GetSuperCalculateur() == VarG.scLyoko)
 										{
 											if(Territoire.GetByNameOrShortcut(cutValeur1) == VarG.carthage)
 											{
