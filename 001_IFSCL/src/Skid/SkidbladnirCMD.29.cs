@@ -464,7 +464,7 @@ namespace IFSCL.Skid
 								}
 								return true;
 							}
-							if (cmdValues.Length == 1)
+							if (cmdValues.Length == 4)
 							{
 								string[] array = new string[9];
 								array[1] = "T-réactivité (harcèlement/défense de tour)";
