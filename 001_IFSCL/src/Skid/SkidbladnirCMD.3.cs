@@ -299,10 +299,10 @@ namespace IFSCL.Skid
                 }
                 return false;
               }
-              // Inside this branch this only matches an empty array, and it then needs the vehicle
+              // This matches the three-word form, and it then needs the vehicle
               // in destruction with power idle. It uses the third word's integer, not the
               // second's.
-              if (cmdValues.Length == 0)
+              if (cmdValues.Length == 3)
               {
                 Debug.Log(cutValeur0 + "  " + cutValeur1 + "  " + cutValeur2_isINT + "descendreVehiculeWasInTour");
                 if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inDestruction && VarG.skidbladnir.rawPowerState == RawPowerState.idle)
