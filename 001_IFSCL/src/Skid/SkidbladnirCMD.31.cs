@@ -237,7 +237,7 @@ namespace IFSCL.Skid
 			{
 				// Dematerializing is allowed only after the linked guide's transition has reached
 				// matCompleted. Otherwise an error is printed and the command counts as handled.
-				if (((IFSCL.VirtualWorld.VirtualBuild)VarG.skidbladnir).GetBuildStatus() == VirtualBuildStatus.dematerializing)
+				if (((IFSCL.VirtualWorld.VirtualBuild)VarG.skidbladnir).GetBuildStatus() == VirtualBuildStatus.materialized)
 				{
 					if (VarG.skidbladnir.linkedLGuide.lgTransition == LyokoGuerrier.Transition.matCompleted)
 					{
@@ -278,7 +278,7 @@ namespace IFSCL.Skid
 								}
 								else
 								{
-									Skidbladnir.instance.SetAutoPilot(false);
+									Skidbladnir.instance.SetAutoPilot(true);
 								}
 							}
 							return true;
