@@ -194,7 +194,7 @@ namespace IFSCL.Skid
                                             }
                                             else
                                             {
-                                                if (cutValeurX1 > -140 || cutValeurX1 < 1)
+                                                if (cutValeurX1 < -140 || cutValeurX1 > 1)
                                                 {
                                                     MSG.AffMultiple(MSG.GetWord("Generate issues on "), IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red);
                                                 }
