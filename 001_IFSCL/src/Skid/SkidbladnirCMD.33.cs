@@ -60,7 +60,7 @@ namespace IFSCL.Skid
                         {
 
 
-                            if (cmdValues.Length == 0)
+                            if (cmdValues.Length == 2)
                             {
                                 // A character id is tried before the keyword switch below. A valid
                                 // id therefore never reaches the switch, even if it matches a
