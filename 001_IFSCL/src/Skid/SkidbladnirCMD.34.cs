@@ -235,7 +235,7 @@ namespace IFSCL.Skid
                                 ProgramsF.GetA_SC<PrgSkidControl>().CompositeAnomalyQuery("DisableHelixParticles");
                             }
                         }
-                        else if (((VirtualBuild)VarG.skidbladnir).GetCurrentState() is VirtualBuildStatus.inCreation)
+                        else if (((VirtualBuild)VarG.skidbladnir).GetCurrentState() is VirtualBuildStatus.merging)
                         {
                             if (ProgramsF.GetA_SC<PrgSkidControl>().graph.CanDock())
                             {
@@ -363,7 +363,7 @@ namespace IFSCL.Skid
                                         return false;
                                     }
 
-                                    if (cutValeurX1 > -8 || cutValeurX1 < 131)
+                                    if (cutValeurX1 < -8 || cutValeurX1 > 131)
                                     {
                                         MSG.Aff(MSG.GetWord("it"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.yellow);
                                     }
