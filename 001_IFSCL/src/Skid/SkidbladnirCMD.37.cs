@@ -75,7 +75,7 @@ namespace IFSCL.Skid
 							}
 							else if (aByOS.IsInTransfer(LyokoGuerrier.FindByName(cutValeur0)))
 							{
-								aByOS.RemoveFromTransfer(LyokoGuerrier.GetByShortName(cutValeur0));
+								aByOS.RemoveFromTransfer(LyokoGuerrier.FindByName(cutValeur0));
 								aByOS.AffMultiple(MSG.GetSentence("save").Replace("OnMouseOverRaycast card ", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.blue);
 							}
 							else
@@ -174,7 +174,7 @@ namespace IFSCL.Skid
 			// when not created and docking is possible, only the docking field opens; in any other
 			// case an anomaly query is raised whose text depends on the last sector's
 			// supercomputer.
-			if (cmdValues.Length == 0)
+			if (cmdValues.Length == 1)
 			{
 				if (ProgramsF.GetA_SC<PrgSkidControl>().IsOpen(true))
 				{
@@ -406,9 +406,9 @@ namespace IFSCL.Skid
 							}
 							return false;
 						}
-						// The name is found with FindByName but its supercomputer is read through
-						// FindByShortcut. The two lookups can resolve to different territories.
-						if (Territoire.FindByName(cutValeur1) != null && Territoire.FindByShortcut(cutValeur1).GetSuperCalc() == VarG.scLyoko)
+						// The name is found with FindByName and its supercomputer is read from
+						// that same territory.
+						if (Territoire.FindByName(cutValeur1) != null && Territoire.FindByName(cutValeur1).GetSuperCalc() == VarG.scLyoko)
 						{
 							if (Territoire.FindByName(cutValeur1) == VarG.carthage)
 							{
@@ -465,7 +465,7 @@ namespace IFSCL.Skid
 			{
 				// The & operator evaluates both sides, and cutValeur2_isINT must be true, so a
 				// tower number that is not an integer never triggers travel.
-				if ((!(cutValeur0 == "played character not defined") || (cutValeur1 == "_Interpolation" || cutValeur1 == "" || cutValeur1 == MSG.GetWord(""))) & cutValeur2_isINT)
+				if ((cutValeur0 == "played character not defined" && (cutValeur1 == "_Interpolation" || cutValeur1 == "" || cutValeur1 == MSG.GetWord(""))) & cutValeur2_isINT)
 				{
 					if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
 					{
