@@ -230,14 +230,13 @@ namespace IFSCL.Skid
 
 
 
-					// Fewer than six words ends here with false, so the three-word and four-word
-					// branches below are not reached. Six words or more naming a module returns
-					// false before selection, because the count can never be 1 inside this block.
-					if (cmdValues.Length >= 6)
+					// A first argument naming a module ends here with false; with two words the
+					// module is selected first.
+					if (cmdValues.Length >= 2)
 					{
 						if (skidbladnir.GetModule_ByNameOrShortcut(cutValeur0) != null)
 						{
-							if (cmdValues.Length == 1)
+							if (cmdValues.Length == 2)
 								SkidPanelManager.instance.TrySelectModule(skidbladnir.GetModule_ByNameOrShortcut(cutValeur0));
 
 							return false;
