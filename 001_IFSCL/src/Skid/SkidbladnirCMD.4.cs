@@ -176,7 +176,7 @@ namespace IFSCL.Skid
                 default:
                     return false;
             }
-            if (cmdValues.Length >= 5) {
+            if (cmdValues.Length >= 1) {
                 // A value naming a module or its shortcut takes priority over the navigation
                 // commands below.
                 if (VarG.skidbladnir.GetModule_ByNameOrShortcut(cutValeur0) != null) {//optional scroll
