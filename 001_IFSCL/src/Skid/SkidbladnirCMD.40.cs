@@ -86,7 +86,7 @@ namespace IFSCL.Skid
                                     ProgramsF.GetA_SC<PrgSkidControl>().CompositeAnomalyQuery("ae.cv");
                                 }
                             }
-                            else if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)
+                            else if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation)
                             {
                                 if (ProgramsF.GetA_SC<PrgSkidControl>().graph.CanBeOpened())
                                 {
