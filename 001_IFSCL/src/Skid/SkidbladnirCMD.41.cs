@@ -259,7 +259,7 @@ namespace IFSCL.Skid
                         }
                         break;
                     }
-                    if (cmdValues.Length >= 5)
+                    if (cmdValues.Length > 1)
                     {
                         if (VarG.skidbladnir.GetModule_ByNameOrShortcut(cutValeur0) != null)
                         {
