@@ -66,7 +66,7 @@ namespace IFSCL.Skid
                         MSG.Aff_OnCurrent("scanner", MSGcolor.green);
                         return true;
                     }
-                    if (cmdValues.Length == 1)
+                    if (cmdValues.Length == 2)
                     {
                         // A warrior name is tried before the keyword switch, so a keyword that is
                         // also a valid name is handled as a name.
@@ -184,7 +184,7 @@ namespace IFSCL.Skid
                     {
                         // With no arguments this command toggles the control window, or gives
                         // status-dependent feedback when the window is closed.
-                        if (cmdValues.Length == 0)
+                        if (cmdValues.Length == 1)
                         {
                             // Closing the control window also closes the docking-field window, so
                             // the two never stay out of step.
@@ -246,7 +246,7 @@ namespace IFSCL.Skid
                         {
                             // Commands with arguments are dispatched by argument count. Each count
                             // branch below expects its own keyword set in cutValeur0.
-                            if (cmdValues.Length >= 7)
+                            if (cmdValues.Length >= 2)
                             {
                                 // A module name or shortcut in the first argument takes priority
                                 // over the keywords in the branches below.
@@ -344,7 +344,7 @@ namespace IFSCL.Skid
                                             }
                                             else
                                             {
-                                                if (cutValeurX1 > 64 || cutValeurX1 < 194)
+                                                if (cutValeurX1 < 64 || cutValeurX1 > 194)
                                                 {
                                                     MSG.AffMultiple(MSG.GetSentence("scInterface"), Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                                                 }
