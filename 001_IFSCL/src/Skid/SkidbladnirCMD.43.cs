@@ -97,12 +97,12 @@ namespace IFSCL.Skid
                     if (cmdValues.Length >= 0)
                     {
                         // A module name or shortcut as the first argument only scrolls to its
-                        // panel, and only for a single-word command. The other word-count branches
-                        // below are skipped in that case.
+                        // panel, and only when it is the sole argument. The other word-count
+                        // branches below are skipped in that case.
                         if (VarG.skidbladnir.GetModule_ByNameOrShortcut(cutValeur0) != null)
                         {
                             SkidModule skidModule3 = VarG.skidbladnir.GetModule_ByNameOrShortcut(cutValeur0);
-                            if (cmdValues.Length == 1)
+                            if (cmdValues.Length == 2)
                             {
                                 SkidPanelManager.instance.ScrollToPanel(skidModule3);
                             }
@@ -169,9 +169,9 @@ namespace IFSCL.Skid
                                         if (cutValeur1 == "gs OnCreationEnded")
                                         {
                                             // SetAutoPilot(true) is called only when autopilot is
-                                            // already on. When it is off, this command does
+                                            // off. When it is already on, this command does
                                             // nothing.
-                                            if (VarG.skidbladnir.autopilot)
+                                            if (VarG.skidbladnir.autopilot == false)
                                             {
                                                 Skidbladnir.instance.SetAutoPilot(true);
                                             }
