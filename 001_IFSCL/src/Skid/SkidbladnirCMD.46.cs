@@ -50,7 +50,7 @@ namespace IFSCL.Skid
                     #region 0 argument
                     // With no arguments the program is toggled open or closed, even if its window
                     // is currently shut.
-                    if (cmdValues.Length == 0)
+                    if (cmdValues.Length == 1)
                     {
                         skidTrans.ExecuteOrClose();
                         return true;
