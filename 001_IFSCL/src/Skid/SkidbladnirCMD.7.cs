@@ -210,7 +210,7 @@ namespace IFSCL.Skid
                         }
                     }
                     #region XANAKID and CODCINDERS
-                    else if (cmdValues.Length >= 8)
+                    else if (cmdValues.Length >= 1)
                     {
                         // A token naming a module, by full name or shortcut, takes precedence over
                         // every code below.
@@ -288,7 +288,7 @@ namespace IFSCL.Skid
                                         // Heading cannot change during a battle, while one is
                                         // starting, or with no driver aboard.
                                         if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || !VarG.skidbladnir.IsThereDriver()) { MSG.Aff("resetOptions", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); return false; }
-                                        else if (cutValeurX1 > -178 || cutValeurX1 < -52) { MSG.AffMultiple(MSG.GetWord(" EVALUATE"), RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); }
+                                        else if (cutValeurX1 < -178 || cutValeurX1 > -52) { MSG.AffMultiple(MSG.GetWord(" EVALUATE"), RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.white); }
                                         else { VarG.skidbladnir.__BB_OBFUSCATOR_43(cutValeurX1, false); }
                                         return false;
                                     }
