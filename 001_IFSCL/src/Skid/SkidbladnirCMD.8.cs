@@ -178,7 +178,7 @@ namespace IFSCL.Skid
 				case "%":
 					// With no arguments, a control panel that is already open is closed together
 					// with the docking field, so the two never stay open apart.
-					if (cmdValues.Length == 0)
+					if (cmdValues.Length == 1)
 					{
 						if (ProgramsF.GetA_SC<PrgSkidControl>().IsOpen(true))
 						{
