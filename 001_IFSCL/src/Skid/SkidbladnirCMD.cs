@@ -184,7 +184,7 @@ public class SkidbladnirCMD
                                     if (cutValeur1 == "")
                                     {
                                         if (VarG.skidbladnir.autopilot)
-                                            Skidbladnir.instance.SetAutoPilot(true);
+                                            Skidbladnir.instance.SetAutoPilot(false);
                                         return false;
                                     }
                                 }
