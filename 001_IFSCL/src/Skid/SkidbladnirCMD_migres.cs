@@ -235,10 +235,10 @@ namespace IFSCL.Skid
                 default:
                     return false;
             }
-            // Everything below needs at least two arguments. cmdValues.Length counts the
+            // Everything below needs at least one argument. cmdValues.Length counts the
             // arguments, so the branches checking a count of 1 or 2 look at cmdValues.Length, not
             // the total number of words.
-            if (cmdValues.Length >= 2)
+            if (cmdValues.Length >= 1)
             {
                 // A module name or shortcut takes priority over every manoeuvre keyword. When it
                 // matches, the only action is scrolling its panel, done when there are exactly six
