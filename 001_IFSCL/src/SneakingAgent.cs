@@ -95,12 +95,18 @@ namespace IFSCL
                 planSmall.material.color = cYellow;
                 cercle.color = cYellow;
                 poi.OnExit();
-                // The patrol restarts from objective 0 and any pending move wait is dropped, so
-                // isWaitingToMove has to be cleared for StartMove to work again.
+                // The patrol restarts from objective 0 and any pending move wait is started again
+                // from there, so isWaitingToMove has to be cleared for StartMove to work again.
                 currentMove = 0;
+                bool wasWaitingToMove = isWaitingToMove;
                 if (WaitMoveCC != null)
                     StopCoroutine(WaitMoveCC);
                 isWaitingToMove = false;
+                if (wasWaitingToMove)
+                {
+                    DisplayDestinationFeedback(false);
+                    StartMove();
+                }
                 // POI ::: AGENT        
                 if (isPlayerInside == _colliderObject)
                 {
