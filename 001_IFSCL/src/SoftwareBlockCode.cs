@@ -391,7 +391,7 @@ public class SoftwareBlockCode
 
         // This relies on methodsLineNumCached being in ascending order, which holds because it is
         // filled by a forward scan. Returns the last header above _fromLine. A line after the
-        // final header returns "noMethod", not that header.
+        // final header returns that header. An empty cache returns "noMethod".
         foreach (int methodLineNum in methodsLineNumCached)
         {
             if(methodLineNum < _fromLine)
@@ -403,7 +403,7 @@ public class SoftwareBlockCode
                 return methodUsed;
             }
         }
-        return "noMethod";
+        return methodsLineNumCached.Length > 0 ? methodUsed : "noMethod";
     }
 
     public string GetCodeContentSave()
