@@ -30,8 +30,9 @@ namespace SpriteColorFX {
 				return;
 			}
 
-			// Every enable replaces the array, so all three ramps start at the enum's zero value.
-			palettes = new SpriteColorRampPalettes[3];
+			// The array is only created when missing or too short, so serialized ramp choices are kept.
+			if (palettes == null || palettes.Length < 3)
+				palettes = new SpriteColorRampPalettes[3];
 
 			// Load the necessary files
 			var textureRamps = Resources.Load<Texture2D>("Textures/SpriteColorRamps");
@@ -86,7 +87,7 @@ namespace SpriteColorFX {
 
 
 		void OnDisable() {
-			if (spriteRenderer != null && spriteRenderer.sharedMaterial != null && spriteRenderer.sharedMaterial.name == "Sprites/Default")
+			if (spriteRenderer != null && spriteRenderer.sharedMaterial != null && spriteRenderer.sharedMaterial.name == "Sprite/SpriteColorRampMask")
 				spriteRenderer.sharedMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 	}
