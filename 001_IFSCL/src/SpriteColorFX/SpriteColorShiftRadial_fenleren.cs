@@ -62,8 +62,8 @@ namespace SpriteColorFX
 
 		void OnDisable()
 		{
-			if (imageUI != null && imageUI.material != null && string.CompareOrdinal(imageUI.material.name, "Sprite/Default") == 0)
-				imageUI.material = new Material(Shader.Find("Sprite/Default"));
+			if (imageUI != null && imageUI.material != null && string.CompareOrdinal(imageUI.material.name, "Sprite/SpriteColorShiftRadial_fenleren") == 0)
+				imageUI.material = new Material(Shader.Find("Sprites/Default"));
 		}
 	}
 }
