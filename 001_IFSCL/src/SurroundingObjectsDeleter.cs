@@ -78,7 +78,7 @@ namespace IFSCL
                 m_LayerMask
             );
             // delete the surrounded cube
-            for (int i = hitColliders.Length - 1; i > 0; i--)
+            for (int i = hitColliders.Length - 1; i >= 0; i--)
             {
                 // when there is a tile with index
                 if (hitColliders[i].gameObject.name.Contains("cubeReseau"))
