@@ -41,10 +41,17 @@ public class TMPLinkManager : MonoBehaviour
         intersect = TMP_TextUtilities.IsIntersectingRectTransform(pTextMeshPro.rectTransform, Input.mousePosition, pCamera);
         int linkIndex = intersect ? TMP_TextUtilities.FindIntersectingLink(pTextMeshPro, Input.mousePosition, pCamera) : -1;
         
-        // When the pointer is outside the text rect nothing changes, so the tooltip and
-        // pCurrentLink stay as they were until the pointer re-enters.
+        // When the pointer is outside the text rect, a highlighted link is cleared and its
+        // tooltip hidden; otherwise nothing changes until the pointer re-enters.
         if (!intersect)
+        {
+            if (pCurrentLink != -1)
+            {
+                pCurrentLink = -1;
+                ReadmeOverlay.Instance.commonTooltip.Hide(true);
+            }
             return;
+        }
 
         // Moving straight from one link to another resets pCurrentLink so the new link reopens the
         // tooltip with its own text.
