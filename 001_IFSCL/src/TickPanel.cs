@@ -22,7 +22,7 @@ namespace IFSCL {
 
             // Seconds are floored, so 59.9 shows as 59.
             txt.text =
-                tickType + "\n<size=80%>" + Mathf.FloorToInt((float)GetSpanTime_SinceLastHL().TotalSeconds) +
+                tickType + "\n<size=80%>" + (long)Math.Floor(GetSpanTime_SinceLastHL().TotalSeconds) +
                 " seconds ago</size>";
         }
 
