@@ -59,13 +59,13 @@ namespace IFSCL
             
             // Status - Connexion
             var connexion = ProgramsF.GetA_SC<PrgConnexionLyoko>();
-            // Any connection status other than CONNECTING ends the check here with true. None of
+            // A connection in progress (CONNECTING) ends the check here with false. None of
             // the later conditions are evaluated for that case.
-            if (connexion.GetStatus() != ConnexionStatus.CONNECTING)
+            if (connexion.GetStatus() == ConnexionStatus.CONNECTING)
             {
                 popup.Display(TypePopup.gameOverOfferDefXana, startTxt + MSG.GetSentence("diaryfranz"), null, null, LocationProperty.executable);
-                // No connection is running
-                return true;
+                // A connection is running
+                return false;
             }
 
             // Check if Superscan is installed & disabled, even if superscan cant be used in this context.
@@ -243,7 +243,7 @@ namespace IFSCL
             }
 
             /*Block if in Code creation*/
-            if (VarG.skidbladnir.IsMater() && VarG.skidbladnir.linkedLGuide.GetTerritoire().tType == TerritoireType.replika_carthage && VarG.scLyoko.GetStatus() == VirtualBuildStatus.PRE_LOAD)
+            if (VarG.skidbladnir.IsMater() && VarG.skidbladnir.linkedLGuide.GetTerritoire().tType == TerritoireType.carthage && VarG.scLyoko.GetStatus() == VirtualBuildStatus.inCreation)
             {
                 // An empty ship with autopilot on passes through to the next check. An empty ship
                 // without autopilot, or any occupied ship, shows a popup and ends the method here.
@@ -253,13 +253,13 @@ namespace IFSCL
                     if (!VarG.skidbladnir.autopilot)
                     {
                         popup.Display(TypePopup.earthAttackMinimum, startTxt + MSG.GetPopupSentence(""), null, null, LocationProperty.none);
-                        return true;
+                        return false;
                     }
                 }
                 else
                 {
                     popup.Display(TypePopup.quitIFSCLConfirm, startTxt + MSG.GetPopupSentence("yumi"), null, null, LocationProperty.none);
-                    return true;
+                    return false;
                 }
             }
             
@@ -304,9 +304,9 @@ namespace IFSCL
         /// </summary>
         public static bool DelorusConditionsAreOk()
         {
-            // This returns before any popup is chosen, so in DeLorus mode none of the checks below
+            // This returns before any popup is chosen, so outside DeLorus mode none of the checks below
             // run.
-            if (VarG.gameMode == GameMode.DeLorus)
+            if (VarG.gameMode != GameMode.DeLorus)
             {
                 PopupManager.ShowNInfo(null, null);
                 return false;
