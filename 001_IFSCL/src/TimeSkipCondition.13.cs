@@ -14,7 +14,7 @@ namespace IFSCL
 			if (VarG.gameMode == GameMode.Tutoriel)
 			{
 				PopupManager.DisplayTimeSkipUnavailable(null, null);
-				return true;
+				return false;
 			}
 			string CheckSkipPause = VarG.twoPointsIndispo;
 			Popup whichPopup;
@@ -50,7 +50,7 @@ namespace IFSCL
 			if (Camps.xana.HasActivatedTower_Anywhere())
 			{
 				whichPopup.Display(TypePopup.gameOverOffer, CheckSkipPause + MSG.GetWord("clear latest exchange") + "<color=yellow>", null, null, LocationProperty.lab);
-				return true;
+				return false;
 			}
 			if (AlertBar.GetCondition(GameplayAlertType.crisisLockdown) || AlertBar.GetCondition(GameplayAlertType.lwInMaze) || AlertBar.GetCondition(GameplayAlertType.lwStrikingTower))
 			{
@@ -123,7 +123,7 @@ namespace IFSCL
 			if (!ProgramsF.GetA_SC<PrgReboot>().CanTimeSkip())
 			{
 				whichPopup.Display(TypePopup.qualityUpdating, CheckSkipPause + MSG.GetWord("_3_code"), null, null, LocationProperty.none);
-				return true;
+				return false;
 			}
 			if (!ProgramsF.GetA_SC<PrgSuperscan>().CanTimeSkip())
 			{
@@ -163,7 +163,7 @@ namespace IFSCL
                 else
                 {
 					whichPopup.Display(TypePopup.gameOverOfferDefXana, CheckSkipPause + MSG.GetWord("alert_"), null, null, LocationProperty.lab);
-					return true;
+					return false;
 				}
 			}
             if (ProgramsF.GetA_SC<PrgFenleren>().IsOpen(false))
@@ -198,7 +198,7 @@ namespace IFSCL
 			if (VarG.gameMode == GameMode.Bouclage)
 			{
 				PopupManager.DisplayTimeSkipUnavailable(null, null);
-				return true;
+				return false;
 			}
 			
 			string CheckSkipPlay = VarG.twoPointsIndispo;
@@ -212,12 +212,12 @@ namespace IFSCL
 				whichPopup = PopupManager.instance.popupImpossible;
 			}
 
-			if (PupitreSc.instance.GetStatus() != BootStatus.screenLockdown)
+			if (PupitreSc.instance.GetStatus() != BootStatus.computerON)
 			{
 				whichPopup.Display(TypePopup.qualityUpdating, CheckSkipPlay + MSG.GetWord("tabSelectON"), null, null, LocationProperty.lab);
 				return false;
 			}
-			if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() != ConnexionStatus.rematerializationUploading)
+			if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() != ConnexionStatus.lyokoInterfaceON)
 			{
 				whichPopup.Display(TypePopup.gameOverOffer, CheckSkipPlay + MSG.GetSentence("montagne"), null, null, LocationProperty.none);
 				return false;
@@ -378,7 +378,7 @@ namespace IFSCL
 				MissionManager.RedoMissionMessageAndWindow(status: true);
 			}
 
-			return false;
+			return true;
 		}
 	}
 }
