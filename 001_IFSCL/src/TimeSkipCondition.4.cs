@@ -23,7 +23,7 @@ namespace IFSCL
 		{
 			// The None game mode short-circuits every other check and uses its own popup instead
 			// of the shared one below.
-			if (VarG.gameMode == GameMode.None) { PopupManager.ShowPopupImpossibleTimeSkip(); return true; }
+			if (VarG.gameMode == GameMode.None) { PopupManager.ShowPopupImpossibleTimeSkip(); return false; }
 			// Every message starts with this common prefix, and the condition-specific text is
 			// appended after it.
 			string debutPopup_lowFacility = VarG.twoPointsIndispo;
@@ -46,7 +46,7 @@ namespace IFSCL
 			else if (ProgramsF.GetA_SC<PrgConnexionLyoko>().GetStatus() != ConnexionStatus.CONNECTING)
 			{
 				p.Display(IFSCL.UI.TypePopup.impossibleInfo, debutPopup_lowFacility + MSG.GetWord("cannotFind terminal of osTarget "), null, null, LocationProperty.virtualWorld);
-				return true;
+				return false;
 			}
 			else if (ProgramsF.GetA_SC<IFSCL.Programs.PrgSuperscan>().installed && !ProgramsF.GetA_SC<IFSCL.Programs.PrgSuperscan>().autoSuperscanEnabled)
 			{
@@ -66,12 +66,12 @@ namespace IFSCL
 			else if (AlertBar.GetCondition(GameplayAlertType.none) || AlertBar.GetCondition(GameplayAlertType.eolienneEverest) || AlertBar.GetCondition(GameplayAlertType.lancerPas))
 			{
 				p.Display(IFSCL.UI.TypePopup.indispoVersion, debutPopup_lowFacility + MSG.GetSentence("couldn't apply seeker graphMask"));
-				return true;
+				return false;
 			}
 			else if (LyokoGuideUtilities.IsThereEnemies_AttackingTowerLWisIn())
 			{
 				p.Display(IFSCL.UI.TypePopup.impossibleInfo, debutPopup_lowFacility + MSG.GetWord(": "), null, null, LocationProperty.virtualWorld);
-				return true;
+				return false;
 			}
 			else if (VarG.aelita.IsVirt() && VarG.aelita.controle == XanaControlStatus.None)
 			{
@@ -136,7 +136,7 @@ namespace IFSCL
 			if (!ProgramsF.GetA_SC<IFSCL.Programs.PrgReboot>().CanTimeSkip())
 			{
 				p.Display(IFSCL.UI.TypePopup.NONE, debutPopup_lowFacility + MSG.GetWord("costume loading of "));
-				return true;
+				return false;
 			}
 			else if (!ProgramsF.GetA_SC<IFSCL.Programs.PrgSuperscan>().CanTimeSkip())
 			{
@@ -178,7 +178,7 @@ namespace IFSCL
 				else
 				{
 					p.Display(IFSCL.UI.TypePopup.quitIFSCLConfirm, debutPopup_lowFacility + MSG.GetPopupSentence("visual_notOnCarthage"));
-					return true;
+					return false;
 				}
 			}
 			// This is a separate chain, so it still runs after the skid branch falls through.
@@ -198,7 +198,7 @@ namespace IFSCL
 			}
 			else if (AgendaDisplay.IsActive())
 			{
-				p.Display(IFSCL.UI.TypePopup.qualityUpdating, debutPopup_lowFacility + MSG.GetSentence("modifvoix")); return true;
+				p.Display(IFSCL.UI.TypePopup.qualityUpdating, debutPopup_lowFacility + MSG.GetSentence("modifvoix")); return false;
 			}
 
 			//pas d'alerte rédhib dispo ici (peut lancer alerte)	
@@ -248,7 +248,7 @@ namespace IFSCL
 			else if (ProgramsF.GetAByOS<PrgXanaCode>(OSTarget.Secondary).IsPlayingCutscene())
 			{
 				p.Display(IFSCL.UI.TypePopup.indispoVersion, debutPopup_TSend + MSG.GetWord("secondes"));
-				return true;
+				return false;
 			}
 			else if (Camps.xana.HasActivatedTower_Anywhere())
 			{
@@ -268,7 +268,7 @@ namespace IFSCL
 			else if (VarG.aelita.IsVirt() && VarG.aelita.controle == XanaControlStatus.None)
 			{
 				p.Display(IFSCL.UI.TypePopup.gameOverOfferDefXana, debutPopup_TSend + "" + MSG.GetWord("annulerV"), null, null, LocationProperty.virtualWorld);
-				return true;
+				return false;
 			}
 
 			else if (VarG.aelita.IsVirt() && VarG.aelita.controle != XanaControlStatus.None && VarG.aelita.GetGuide(true).orderProfile.savedOrder == LyokoOrder.Disengager)
@@ -310,7 +310,7 @@ namespace IFSCL
 			else if (LyokoGuerrierUtils.IsThereRepairingDNA())
 			{
 				p.Display(IFSCL.UI.TypePopup.qualityUpdating, debutPopup_TSend + MSG.GetWord("adnGreenAnim"), null, null, LocationProperty.virtualWorld);
-				return true;
+				return false;
 			}
 			else if (LyokoGuerrierUtils.IsThereInScanner())
 			{
@@ -332,7 +332,7 @@ namespace IFSCL
 			if (!ProgramsF.GetA_SC<IFSCL.Programs.PrgReboot>().CanTimeSkip())
 			{
 				p.Display(IFSCL.UI.TypePopup.earthAttackMinimum, debutPopup_TSend + MSG.GetWord("spurfowl"));
-				return true;
+				return false;
 			}
 			else if (!ProgramsF.GetA_SC<IFSCL.Programs.PrgSuperscan>().CanTimeSkip())
 			{
@@ -389,7 +389,7 @@ namespace IFSCL
 			else if (MissionManager.IsMissionInQueue())
 			{
 				p.Display(IFSCL.UI.TypePopup.gameOverOffer, debutPopup_TSend + MSG.GetWord("0"));
-				return true;
+				return false;
 			}
 			else if (AgendaDisplay.IsActive())
 			{
@@ -399,9 +399,8 @@ namespace IFSCL
 			//pas d'alerte rédhib dispo ici (peut lancer alerte)	
 			if (MissionManager.HasAnyAlert())
 				MissionManager.EraseTopMission(false);
-			// When nothing blocked, the end-of-skip path returns false, unlike the start check,
-			// which returns true.
-			return false;
+			// When nothing blocked, the end-of-skip path returns true, like the start check.
+			return true;
 		}
 	}
 
