@@ -115,7 +115,7 @@ namespace IFSCL
             if (this == TimeManager.ABSTRACT_TIME)
             {
                 DebugLogList.LogTime("Remove ABSTRACT_TIME " + _num.ToString() + " TimeUnits");
-                TimeManager.REALTIME_countdowns = TimeManager.REALTIME_countdowns.AddHours((double)(_num * 2));
+                TimeManager.REALTIME_countdowns = TimeManager.REALTIME_countdowns.AddHours((double)((-_num) * 2));
 
                 // tower
                 DebugLogList.LogTime("Remove Time to sectors");
@@ -283,6 +283,8 @@ namespace IFSCL
         {
             if (dateTime.Year < TimeManager.ABSTRACT_TIME.dateTime.Year)
                 return false;
+            else if (dateTime.Year > TimeManager.ABSTRACT_TIME.dateTime.Year)
+                return true;
             else if (dateTime.DayOfYear < TimeManager.ABSTRACT_TIME.dateTime.DayOfYear)
                 return false;
             else if (dateTime.DayOfYear == TimeManager.ABSTRACT_TIME.dateTime.DayOfYear)
