@@ -68,10 +68,9 @@ namespace IFSCL
             // A null sub-save leaves the current date and unit untouched.
             if (subSave == null) return;
 
-            // The default check looks at the current in-memory date, not at the save; a manager
-            // still at DateTime.MinValue is aligned to ABSTRACT time and the saved date is
-            // ignored.
-            if (timeUnitDate.dateTime == default(System.DateTime))
+            // The default check looks at the saved date; a save still at DateTime.MinValue is
+            // aligned to ABSTRACT time instead of being loaded as-is.
+            if (subSave.dateTime == default(System.DateTime))
             {
                 MSG.AffDebugInfo("loadingTimeUnit that is default");
                 timeUnitDate.dateTime = TimeManager.ABSTRACT_TIME.dateTime;
