@@ -392,7 +392,7 @@ namespace IFSCL
             
             // A character already lying inert in a scanner is sent to that scanner instead of the
             // free one.
-            if (LGrecherche.realGuide.isInertInScanner != -1)
+            if (LGrecherche.realGuide && LGrecherche.realGuide.isInertInScanner != -1)
             {
                 Scanner.GetScanner(LGrecherche.realGuide.isInertInScanner).ConfirmWanabeTransf(LGrecherche.character);
             }
