@@ -29,10 +29,10 @@ namespace IFSCL
             }
 
             targetRotation = transformTarget.rotation;
-            // Euler angles read back in 0..360, so a tilt of -30 starts as 330, which the first
-            // clamp turns into 20.
+            // Euler angles read back in 0..360, so a tilt of -30 starts as 330; the tilt is
+            // brought back to -180..180 before the first clamp.
             targetRotationY = transformTarget.localRotation.eulerAngles.y;
-            targetRotationX = transformTarget.localRotation.eulerAngles.x;
+            targetRotationX = Mathf.DeltaAngle(0f, transformTarget.localRotation.eulerAngles.x);
         }
 
 

@@ -89,7 +89,7 @@ namespace UnityEngine
             return length - Math.Abs(t - length);
         }
 
-        private static float DeltaAngle(float current, float target)
+        public static float DeltaAngle(float current, float target)
         {
             float delta = Repeat(target - current, 360f);
             if (delta > 180f)
