@@ -99,11 +99,10 @@ namespace IFSCL.UI
             float pendingVitalityConsumption = 0;
             float pendingDiscretionConsumption = 0;
 
-            // The location count is read from the subjects lister, not the locations lister, so
-            // this check depends on what that lister reports for locations. When either selection
+            // The location count is read from the locations lister. When either selection
             // is empty, every cost stays 0 and the gauges hide.
             if (buttonLister_subjects.GetSelectedSubject().Length != 0
-                && buttonLister_subjects.GetSelectedLocation().Length != 0)
+                && buttonLister_locations.GetSelectedLocation().Length != 0)
             {
                 switch (destinationPurpose)
                 {
@@ -414,7 +413,7 @@ namespace IFSCL.UI
             // This uses the same selection check as the meter preview, so the unit gap is 0 until
             // both are picked. Research sessions always give 0.
             if (buttonLister_subjects.GetSelectedSubject().Length != 0
-                && buttonLister_subjects.GetSelectedLocation().Length != 0)
+                && buttonLister_locations.GetSelectedLocation().Length != 0)
             {
                 switch (destinationPurpose)
                 {
