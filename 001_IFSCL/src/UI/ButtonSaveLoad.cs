@@ -77,9 +77,9 @@ namespace IFSCL.UI
             saveNumTXT.text = string.Format("{0:0}", buttonId);
             DateTime saveTimeStamp = data.saveTimeStamp;
             saveInfoTXT.text = saveTimeStamp.ToLongDateString() + "\n" + saveTimeStamp.ToLongTimeString();
-            // TimeSpan.Hours is only the hour part of the span, so it stays between 0 and 23.
+            // TimeSpan.TotalHours includes whole days, so the hour field can exceed 23.
             TimeSpan timeSpan = TimeSpan.FromSeconds(data.totalGameTimeSeconds);
-            totalGameTimeTXT.text = "total " + MSG.GetWord("gametime") + VarG.twoPoints + string.Format("{0:00}:{1:00}:{2:00}", timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
+            totalGameTimeTXT.text = "total " + MSG.GetWord("gametime") + VarG.twoPoints + string.Format("{0:00}:{1:00}:{2:00}", (int)timeSpan.TotalHours, timeSpan.Minutes, timeSpan.Seconds);
             storyInfoBloc.SetActive(storySave);
             if (storySave)
             {
