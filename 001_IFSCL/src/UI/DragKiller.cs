@@ -5,7 +5,7 @@ namespace IFSCL.UI
     /// <summary>
     /// Cancels currently running drag events, by calling EventSystem_dragComponent.pointerDrag = null;
     /// </summary>
-    public class DragKiller : MonoBehaviour
+    public class DragKiller : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
     {
         /// <summary>
         /// The most recently created instance is the one exposed statically.
