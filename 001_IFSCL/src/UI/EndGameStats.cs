@@ -61,9 +61,8 @@ namespace IFSCL.UI
         /// </summary>
         public static List<DayEnergyPair> LoadEnergyStats()
         {
-            // The StreamReader constructor throws if the file is missing, so the null branch below
-            // is never reached.
-            StreamReader reader = new StreamReader(GetEnergyIniPath());
+            // A missing file leaves reader null, so the not-found branch below is taken.
+            StreamReader reader = File.Exists(GetEnergyIniPath()) ? new StreamReader(GetEnergyIniPath()) : null;
             if (reader != null)
             {
                 int lineIndex = 0;
@@ -100,10 +99,16 @@ namespace IFSCL.UI
 
                     newDay = lineCut[1];
 
-                    // A day change closes the current array and starts a new one. tempHour and the
-                    // running totals are not reset here and carry over into the new day.
+                    // A day change closes the current array, with its last hour averaged, and starts
+                    // a new one. The running totals are reset so they do not carry into the new day.
                     if (previousDay!=newDay)
                     {
+                        if (tempHourCountE != 0)
+                        {
+                            energyForDay[tempHour] = (tempHourTotalE / tempHourCountE);
+                        }
+                        tempHourTotalE = 0;
+                        tempHourCountE = 0;
                         //add to par
                         dayPairs.Add(new DayEnergyPair(previousDay, energyForDay));
                         dayIndex++;
@@ -134,8 +139,8 @@ namespace IFSCL.UI
                         {
                             tempHourTotalE += tempEnergy;
 
-                            // The slot holds the running sum until the hour changes. So the last
-                            // hour that was read keeps a sum rather than a mean.
+                            // The slot holds the running sum until the hour changes, the day
+                            // changes or the file ends, when it is replaced by the mean.
                             energyForDay[tempEnergyHour] = tempHourTotalE;
                             tempHourCountE++;
 
@@ -157,6 +162,10 @@ namespace IFSCL.UI
                 }
 
                 //add last pair
+                if (tempHourCountE != 0)
+                {
+                    energyForDay[tempHour] = (tempHourTotalE / tempHourCountE);
+                }
 
                 dayPairs.Add(new DayEnergyPair(newDay, energyForDay));
                 dayIndex++;
@@ -241,7 +250,7 @@ namespace IFSCL.UI
                 return;
             using (StreamWriter streamJv = new StreamWriter(_path, false))
             {
-                streamJv.WriteLine("");
+                streamJv.Write("");
             }
             fileTimeStamps.Clear();
         }
