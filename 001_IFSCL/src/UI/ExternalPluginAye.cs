@@ -138,7 +138,7 @@ namespace IFSCL.UI { public class LayoutCustomPresets : UnityEngine.MonoBehaviou
         /// <summary>
         /// On an invalid name a back sound plays and nothing is saved.
         /// </summary>
-        public void OnSaveAsBtnClick() { if (IsWorkingUsername(inputField.text)) { IFSCL.Save.SavedGameOptions.presetName.currentValue = inputField.text; IFSCL.Save.SaveGameManager.SaveGameOptions(false, false, 0);
+        public void OnSaveAsBtnClick() { if (IsWorkingUsername(inputField.text)) { IFSCL.Save.SavedGameOptions.filename = "params_" + IFSCL.Save.SaveGameManager.GetGameOptionsFreeFileID(); IFSCL.Save.SavedGameOptions.presetName.currentValue = inputField.text; IFSCL.Save.SaveGameManager.SaveGameOptions(false, false, 0);
                 BanqueSonore.PlayOneShot_Menu(BanqueSonore.instance.data.popupConfirmProfileAction); }
              else { BanqueSonore.PlayOneShot_Menu(BanqueSonore.instance.data.sonMenuBtnRetour); }
              }
