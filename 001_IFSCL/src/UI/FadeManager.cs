@@ -111,7 +111,7 @@ namespace IFSCL.UI
                     return;
                 case FadeType.EyeCatch_YumiS3:
                     screenfadeFilter.color = new Color(1, 1, 1, 1);
-                    SystemWorldCanvas.instance.eyeCatchScreen.Call(CharacterBase.jeremie, IFSCL.Cutscenes.PortraitCostume.earthS4, () =>
+                    SystemWorldCanvas.instance.eyeCatchScreen.Call(CharacterBase.yumi, IFSCL.Cutscenes.PortraitCostume.earthS3, () =>
                     {
                         callbackOnComplete?.Invoke();
                     });
