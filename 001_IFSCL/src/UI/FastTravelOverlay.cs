@@ -37,6 +37,7 @@ namespace IFSCL.UI
         public Transform wheelUsed;
         public Transform wheelUnused;
         public bool confirmPopupShouldTrigger = true;
+        private LocationProperty pendingLocation;
 
         public override void Awake()
         {
@@ -397,10 +398,11 @@ namespace IFSCL.UI
             int.TryParse(_gb.name.Replace("locID_", ""), out result);
             hoveredLocation = (LocationProperty)result;
 
-            // The popup gets hoveredLocation as its payload, but the confirm callback re-reads the
-            // field. Hovering another button while the popup is open would change the destination.
+            // The popup gets hoveredLocation as its payload; the confirm callback reads the
+            // location stored here at click time, so later hover changes do not affect it.
             if (confirmPopupShouldTrigger)
             {
+                pendingLocation = hoveredLocation;
                 PopupManager.DisplayYesNo(TypePopup.gotoOverride, hoveredLocation.ToString(), new PopupManager.PopupAction(OnGoingPopupConfirmed), null, hoveredLocation);
                 return;
             }
@@ -412,7 +414,7 @@ namespace IFSCL.UI
 
         void OnGoingPopupConfirmed()
         {
-            OnGoingConfirmed(hoveredLocation);
+            OnGoingConfirmed(pendingLocation);
         }
 
         public void OnGoingConfirmed(LocationProperty _location)
