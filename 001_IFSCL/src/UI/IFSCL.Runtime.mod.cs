@@ -686,9 +686,9 @@ namespace IFSCL.UI
 
                             Debug.Log(") so we damage the module");
 
-                            // Unlike the screenshot folder, this sets fullscreen on before opening
+                            // Like the screenshot folder, fullscreen is left before opening
                             // the page.
-                            Screen.fullScreen = true;
+                            Screen.fullScreen = false;
                             // Language id 1 opens one URL and every other id opens the other.
                             if (SavedSettingsOptions.langageID.currentValue == 1)
                             {
