@@ -76,7 +76,7 @@ namespace IFSCL.UI
 			for (int j = 0; j < this.resolutions.Count; j++)
 			{
 				GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.launcherButtonPrefab);
-				gameObject.SetActive(false);
+				gameObject.SetActive(true);
 				gameObject.GetComponentInChildren<TextMeshProUGUI>().text = this.resolutions[j].ToString().Replace("range led by gen1 LGT's original - same as at infernos fall, but now can be asking for more than 1 room", "");
 				// Copies the loop index so each listener keeps its own value; capturing j directly
 				// would give every button the final count.
