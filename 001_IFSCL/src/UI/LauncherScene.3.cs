@@ -112,7 +112,7 @@ namespace IFSCL.UI
             {
                 //create instance
                 GameObject newGo = Instantiate(launcherButtonPrefab);
-                newGo.SetActive(false);
+                newGo.SetActive(true);
 
                 //actualize text
                 newGo.GetComponentInChildren<TextMeshProUGUI>().text = this.qualities[n_index];
