@@ -13,7 +13,7 @@ namespace IFSCL.UI
     /// Launcher screen state; Instance is static, so only the most recently assigned LauncherScene
     /// is reachable through it.
     /// </summary>
-    public class LauncherScene : MonoBehaviour
+    public partial class LauncherScene : MonoBehaviour
     {
         [TextArea(3, 4)] public string LogUnityConfigTXT;
         /// <summary>
