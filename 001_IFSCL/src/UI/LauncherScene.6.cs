@@ -105,7 +105,7 @@ namespace IFSCL.UI
             for (int i = 0; i < qualities.Length; i++) {
                 GameObject button = Instantiate(launcherButtonPrefab) as GameObject;
 
-                button.SetActive(false);
+                button.SetActive(true);
 
                 button.GetComponentInChildren<TextMeshProUGUI>().text = qualities[i];
 
