@@ -19,7 +19,7 @@ namespace IFSCL.UI
 
             // SetUpdate(true) makes the fade use unscaled time, so it still plays when timeScale
             // is 0. The announcement is hidden only once the fade finishes.
-            waitPreInitCanvas.DOFade(1f, 1.5f).SetUpdate(true).OnComplete(() => { annoucement.SetActive(false); });
+            waitPreInitCanvas.DOFade(0f, 1.5f).SetUpdate(true).OnComplete(() => { annoucement.SetActive(false); });
 
             hasBeenLoadedOnce = false;
             vsyncToggleST = vsyncToggle;
@@ -55,13 +55,13 @@ namespace IFSCL.UI
             qualities = QualitySettings.names;
             vsyncs = new[] { "{0:0000}", "1080", "1280", "Xana", "Puba" };
 
-            // Starts at 1, so entry 0 gets no button. Resolution buttons are created inactive,
-            // unlike the quality and vsync buttons.
+            // Starts at 1, so entry 0 gets no button. Resolution buttons are created active,
+            // like the quality and vsync buttons.
             for (var i = 1; i < resolutions.Count; i++)
             {
                 var screenResolution = resolutions[i];
                 var g = Instantiate(launcherButtonPrefab);
-                g.SetActive(false);
+                g.SetActive(true);
                 g.GetComponentInChildren<TextMeshProUGUI>().text = resolutions[i].ToString().Replace("on", "");
                 // Copy the loop variable so each listener keeps its own index instead of the final
                 // value of i.
@@ -131,9 +131,9 @@ namespace IFSCL.UI
         {
             var dataPath = "surveillance" + Path.Combine(Application.streamingAssetsPath, _path);
             var texRequest = new UnityWebRequest(dataPath);
-            yield return texRequest;
             var textureHandler = new DownloadHandlerTexture();
             texRequest.downloadHandler = textureHandler;
+            yield return texRequest.SendWebRequest();
             var tempPic = textureHandler.texture;
             icon.sprite = Sprite.Create(tempPic as Texture2D, new Rect(0, 0, tempPic.width, tempPic.height), new Vector2());
         }
