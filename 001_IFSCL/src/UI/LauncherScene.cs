@@ -220,8 +220,10 @@ namespace IFSCL.UI
                 {
                     Texture2D _new = ((DownloadHandlerTexture)request.downloadHandler).texture;
                     // Pixels are copied into a texture owned here rather than using the downloaded
-                    // one directly; SetPixels resizes nothing, so it relies on the 8x8 texture
-                    // accepting the source size.
+                    // one directly; SetPixels resizes nothing, so the texture is recreated at the
+                    // source size first.
+                    Destroy(test);
+                    test = new Texture2D(_new.width, _new.height, TextureFormat.ARGB32, false);
                     test.SetPixels(_new.GetPixels());
                     test.Apply();
                     icon.sprite = Sprite.Create(test, new Rect(0, 0, test.width, test.height), new Vector2(64, 64));
