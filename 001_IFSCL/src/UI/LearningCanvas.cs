@@ -41,6 +41,7 @@ namespace IFSCL.UI
 		public Vector3 replacementTXT;
 		public Vector3 replacementIcon;
 		private bool setParentDone = false;
+		private bool hiding = false;
 
 		void Start()
 		{
@@ -91,6 +92,7 @@ namespace IFSCL.UI
 			{
 
 				SetObjectActive(true);
+				hiding = false;
 
 				BubbleThoughtManager.Kill();
 
@@ -126,6 +128,8 @@ namespace IFSCL.UI
 		{
 			if (Application.isPlaying)
 			{
+				if (hiding) { return; }
+				hiding = true;
 				// Undo the move onto the objectives bar before fading out, so the next Show starts
 				// from the container again.
 				if (learningType == LearningCanvasType.objectivesBubble && setParentDone)
@@ -191,7 +195,7 @@ namespace IFSCL.UI
 
 
 			//small UI displacose to fit the new GUI
-			if(learningType == LearningCanvasType.objectivesBubble)
+			if(learningType == LearningCanvasType.objectivesBubble && !hiding)
 			{
 				if (!setParentDone)
 				{
