@@ -47,7 +47,7 @@ namespace IFSCL.UI
 		{
 			foreach (LgPortrait_MissionCreation port in CreateMissionOverlay.instance.allPortraits)
 			{
-				port.skidPos_Dropdown.PaintDefaultColor();
+				port.factoryPos_Dropdown.PaintDefaultColor();
 			}
 		}
 
