@@ -113,7 +113,7 @@ namespace IFSCL.UI
             // applies the latch rules.
             if (Input.GetMouseButtonDown(0)
                || Input.GetMouseButtonDown(1)
-               || Input.GetMouseButtonDown(8)
+               || Input.GetMouseButtonDown(2)
                || Input.GetKeyDown(KeyCode.C)
                || Input.GetKeyDown(KeyCode.Escape)
                || Input.GetKeyDown(KeyCode.Return))
@@ -167,7 +167,7 @@ namespace IFSCL.UI
 
         private IEnumerator LoadTestScene(string path)
         {
-            yield return SceneManager.LoadSceneAsync(path);
+            yield return SceneManager.LoadSceneAsync(path, LoadSceneMode.Additive);
             // The newest scene is taken as the last one in SceneManager's list, which assumes no
             // other scene loaded meanwhile.
             string newscene = SceneManager.GetSceneAt(SceneManager.sceneCount - 1).name;
@@ -727,7 +727,7 @@ namespace IFSCL.UI
 
         private IEnumerator LoadTestSceneThenLevels(string path)
         {
-            yield return SceneManager.LoadSceneAsync(path);
+            yield return SceneManager.LoadSceneAsync(path, LoadSceneMode.Additive);
             string newscene = SceneManager.GetSceneAt(SceneManager.sceneCount - 1).name;
             global::DebugLogList.LogLoadingScreen("Is xanaGround : : " + newscene);
             SceneManager.UnloadSceneAsync(path);
@@ -832,10 +832,10 @@ namespace IFSCL.UI
 
             yield return new WaitForSeconds(1);
 
-            // After the monitor scene and GameScene are loaded, the test-scene routine unloads the
-            // monitor scene again. The path differs from CRE_TEST_SCENE, so it also loads
-            // INIT_Levels.
-            yield return LoadTestScene(Sc.SCENE_LOC_XANA_SPECIAL_monitorSlowdown);
+            // After the monitor scene and GameScene are loaded, the monitor scene is unloaded
+            // again, then INIT_Levels is loaded.
+            yield return SceneManager.UnloadSceneAsync(Sc.SCENE_LOC_XANA_SPECIAL_monitorSlowdown);
+            SceneLoadManager.LoadAndActivateScene(Sc.INIT_Levels);
         }
 
         private void EnableAntiClick()
