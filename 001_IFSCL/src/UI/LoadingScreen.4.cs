@@ -291,10 +291,10 @@ namespace IFSCL.UI
             DT_loadGameScene = DateTime.Now;
             SetText("start export mode");
 
-            // Deactivating this object while the game scene loads is safe for this coroutine only
-            // if it was started elsewhere; the loop below waits on allPrgLoaded before showing
+            // Only child 0 is hidden while the game scene loads, so this object stays active and
+            // this coroutine keeps running; the loop below waits on allPrgLoaded before showing
             // child 0 again.
-            gameObject.SetActive(false); // Hide while loading H2
+            gameObject.transform.GetChild(0).gameObject.SetActive(false); // Hide while loading H2
             Display(TransitionType.nothing);
 
             SceneLoadManager.LoadAddressableScene("GameScene");
