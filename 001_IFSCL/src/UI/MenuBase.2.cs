@@ -92,6 +92,7 @@ namespace IFSCL.UI
             _rectCanvas.DOAnchorPosX(-1920 + 240, 0.4f).SetUpdate(true);
             // Both tweens drive the same anchor X, so the second one, with snapping, overrides the
             // first. The net target is x = 240, and the -1920 + 240 value is not reached.
+            _rectCanvas.DOKill();
             _rectCanvas.DOAnchorPosX(0 + 240, 0.3f, true).SetUpdate(true);
             // Alpha is reset to 0 before fading in, so the panel always appears from transparent
             // even if it was already visible.
