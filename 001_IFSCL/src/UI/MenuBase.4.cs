@@ -444,11 +444,11 @@ namespace IFSCL.UI
                                     {
                                         case BtnLineStatus.Init:
                                             // Init steps the quality index down and wraps from 0
-                                            // to 7, giving a range of 0 to 7. For example, from 0
-                                            // it goes to 7 and then to 6. Only values 0 to 4 have
-                                            // a label below, so indexes 5 to 7 show no content.
+                                            // to 4, giving a range of 0 to 4. For example, from 0
+                                            // it goes to 4 and then to 3. Only values 0 to 4 have
+                                            // a label below.
                                             if (tempQuality == 0)
-                                                tempQuality = 7;
+                                                tempQuality = 4;
                                             else
                                                 tempQuality--;
                                             break;
