@@ -150,9 +150,12 @@ namespace IFSCL.UI
                 GetCurrent().RAWimg.DOKill();
                 GetCurrent().RAWimg.DOFade(1f, 0.7f).SetUpdate(true);
             }
-            GetCurrent().descr.content.SetActive(false);
-            GetCurrent().descr.background.DOKill();
-            GetCurrent().descr.background.DOFade(0f, 1f).SetUpdate(true);
+            if (GetCurrent().descr)
+            {
+                GetCurrent().descr.content.SetActive(false);
+                GetCurrent().descr.background.DOKill();
+                GetCurrent().descr.background.DOFade(0f, 1f).SetUpdate(true);
+            }
             // The back sound plays only outside the pause menu, or in a pause menu mode not on
             // this list; these listed pause modes still get the fade and description reset above,
             // but without the sound.
