@@ -454,7 +454,7 @@ namespace IFSCL.UI
             if (!SavedProfileOptions.crashWarning2_DisplayedOnce.ToBool())
             {
                 PopupManager.On_LaunchPopup(TypePopup.error_menu, "dmap");
-                SavedProfileOptions.crashWarning2_DisplayedOnce.SetValue(0);
+                SavedProfileOptions.crashWarning2_DisplayedOnce.SetValue(1);
             }
         }
 
