@@ -27,7 +27,7 @@ namespace IFSCL.UI {
 
             while (!GamePreInit.fullyLoaded) yield return new WaitForFixedUpdate();
             VarG.currentGameLoadedFromAnySave = -1;
-            VarG.currentGameLoadedIsAutoSave = true;
+            VarG.currentGameLoadedIsAutoSave = false;
             ChapterManager.loadWithPreLoadedStep = -1;
 
         #if UNITY_EDITOR
@@ -117,8 +117,8 @@ namespace IFSCL.UI {
             MenuColorBlock.InitMenu(true, false);
             BanqueSonore.InitBanqueSonore();
             graphCreditsLoad.gameObject.SetActive(false);
-            cerclePicture_sp = Resources.LoadAll<Sprite>("");
-            cercleMiniaturesGames_sp = Resources.LoadAll<Sprite>("");
+            cerclePicture_sp = Resources.LoadAll<Sprite>("Cercles/Sprites/cercle_BaseMap");
+            cercleMiniaturesGames_sp = Resources.LoadAll<Sprite>("Cercles/Sprites/Cercle_presentation");
 
             BanqueSonore.PlaySafeMusic(MusicTrack.none, false, BanqueSonore.MusicStartOption.randomTime);
 
