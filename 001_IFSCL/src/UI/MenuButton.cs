@@ -365,14 +365,14 @@ namespace IFSCL.UI
             }
 
 
-            // Clicks change the description after the On/Off state is applied; forceNoDescr ends
-            // the whole update here, so AfterSetContent and visibility are skipped for such
-            // buttons on click.
+            // Clicks change the description after the On/Off state is applied; forceNoDescr only
+            // skips that description update.
             if (blAction == BtnLineStatus.LeftClick || blAction == BtnLineStatus.RightClick)
             {
-                if (forceNoDescr) return;
-
-                UpdateDescription(futureOnly, original_Level, hasDescription, replaceDescription, wordToTranslate);
+                if (!forceNoDescr)
+                {
+                    UpdateDescription(futureOnly, original_Level, hasDescription, replaceDescription, wordToTranslate);
+                }
             }
 
 
