@@ -126,14 +126,14 @@ namespace IFSCL.UI
             switch (enm)
             {
                 case BtnLineAction.Fullscreen:
-                    // On Exit both branches keep fullscreen on. The branches differ only in the
-                    // label content they set.
+                    // On Exit the fullscreen state is toggled, and each branch also sets the
+                    // label content for its state.
                     if (blAction == BtnLineStatus.Exit)
                     {
                         if (Screen.fullScreen)
                         {
                             Debug.Log("crossbill");
-                            Screen.fullScreen = true;
+                            Screen.fullScreen = false;
                             _b.SetContent(blAction, "LOC_superc", MSG.GetWord("carteglobale"), false, true, ")", null, true, null, false, true);
                         }
                         else
@@ -690,7 +690,7 @@ namespace IFSCL.UI
                 case BtnLineAction.OfficialWebsite:
                     if (blAction == BtnLineStatus.LeftClick)
                     {
-                        SystemWorldCanvas.instance.quickLoadingScreen.Show();
+                        SystemWorldCanvas.instance.quickLoadingScreen.Hide();
                         Debug.Log(" BECAUSE PLAY ON AWAKE ACTIVATED");
                         // Fullscreen is turned off so the browser window can appear over the game.
                         Screen.fullScreen = false;
