@@ -501,7 +501,7 @@ namespace IFSCL.UI
                         _b.SetContent(blAction, ": ", "sparrow", false, false,
                             "PRE_LOAD - List StoryConstantList", null, false, null, true, true);
                         _b.SetSelected(currentMenuMode == MenuBaseModes.inventory);
-                        _b.gameObject.SetActive(false);
+                        _b.gameObject.SetActive(true);
                     }
 
                     break;
