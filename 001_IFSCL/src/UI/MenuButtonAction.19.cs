@@ -150,9 +150,9 @@ namespace IFSCL.UI
             // null.
             BtnLineAction enmFinal = _b.enm;
 
-            // Any forced value other than None replaces the button's own kind, including the
-            // default IdBased, so a caller that wants the button's own kind must pass None.
-            if (_enmForced != BtnLineAction.None) { enmFinal = _enmForced; }
+            // Any forced value other than None or the default IdBased replaces the button's own
+            // kind, so a caller that wants the button's own kind may pass either.
+            if (_enmForced != BtnLineAction.None && _enmForced != BtnLineAction.IdBased) { enmFinal = _enmForced; }
 
 
             // Each case below usually either acts on one status or refreshes the label and hint
