@@ -331,13 +331,13 @@ namespace IFSCL.UI {
 				break;
 
 			case BtnLineAction.ScreenshotsFolder:
-				// Press forces fullscreen, then creates the screenshot folder if it is missing,
+				// Press leaves fullscreen, then creates the screenshot folder if it is missing,
 				// because opening a path that does not exist would fail. It then hands the folder
 				// to the OS through Application.OpenURL.
 				if (blAction == BtnLineStatus.Press) {
 					SystemWorldCanvas.instance.quickLoadingScreen.Flash ();
 					Debug.Log ("book_julesVernes");
-					Screen.fullScreen = true;
+					Screen.fullScreen = false;
 					if (!Directory.Exists (VarG.screenshotPath)) {
 						Directory.CreateDirectory (VarG.screenshotPath);
 					}
