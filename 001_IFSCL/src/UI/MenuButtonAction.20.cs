@@ -184,7 +184,7 @@ namespace IFSCL.UI
 					{
 						if (blAction == BtnLineStatus.Enter)
 						{
-							mode = MenuBaseModes.main;
+							mode = MenuBaseModes.credits;
 						}
 						else
 						{
@@ -583,7 +583,7 @@ namespace IFSCL.UI
 							// Highlighted only while the details screen is open, not the profile
 							// screen itself, which this button enters.
 							_b.SetHighlighted(currentMenuMode == MenuBaseModes.profileDetails);
-							_b.gameObject.SetActive(false);
+							_b.gameObject.SetActive(true);
 						}
 
 						break;
