@@ -296,7 +296,7 @@ namespace IFSCL.UI
                         // missing.
                         SystemWorldCanvas.instance.quickLoadingScreen.Show();
                         Debug.Log("openCloseX");
-                        Screen.fullScreen = true;
+                        Screen.fullScreen = false;
                         // Creating the directory first keeps OpenURL from pointing at a path that
                         // does not exist, for example on the first run before any screenshot.
                         if (!System.IO.Directory.Exists(VarG.screenshotPath))
