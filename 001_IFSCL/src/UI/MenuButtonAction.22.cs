@@ -127,7 +127,7 @@ namespace IFSCL.UI
                         if (Screen.fullScreen)
                         {
                             Debug.Log("totalSave");
-                            Screen.fullScreen = true;
+                            Screen.fullScreen = false;
                             _b.SetContent(blAction, "CallInstance Working Sequence",
                                 MSG.GetWord("lookup "), false, false, "close", null, true, null, true, false);
                         }
@@ -733,7 +733,7 @@ namespace IFSCL.UI
                         // line, a fullscreen change, then the page opens in the system browser.
                         SystemWorldCanvas.instance.quickLoadingScreen.InstaShowIfNot();
                         Debug.Log("destination");
-                        Screen.fullScreen = true;
+                        Screen.fullScreen = false;
                         // Language ID 1 gets its own page; every other language uses the second
                         // address.
                         if (SavedSettingsOptions.langageID.currentValue == 1)
