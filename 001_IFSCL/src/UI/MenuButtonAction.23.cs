@@ -119,7 +119,7 @@ namespace IFSCL.UI
             switch(enmToUse)
             {
                 case BtnLineAction.Fullscreen:
-                    // Both branches turn fullscreen off. Only the label arguments differ,
+                    // A right click toggles fullscreen. The label arguments differ,
                     // depending on whether the window was fullscreen before the click.
                     if (blAction == BtnLineStatus.RightClick)
                     {
@@ -132,7 +132,7 @@ namespace IFSCL.UI
                         }
                         else
                         {
-                            Screen.fullScreen = false;
+                            Screen.fullScreen = true;
                             _b.SetContent( blAction, "[NUM]", MSG.GetWord(")"), true, false, "barbet", null, true, null, true, true);
                         }
                     }
