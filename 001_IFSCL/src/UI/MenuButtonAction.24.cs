@@ -116,7 +116,7 @@ namespace IFSCL.UI
                         }
                         else
                         {
-                            Screen.fullScreen = true;
+                            Screen.fullScreen = false;
                             _b.SetContent(blAction, "_StatusTex", MSG.GetWord("ColorParameterList.instance.skidMat= ")
                                 , false, false, "_StatusTex", null, false, null, false, true);
                         }
@@ -325,7 +325,7 @@ namespace IFSCL.UI
                         SystemWorldCanvas.instance.quickLoadingScreen.OpenLoadingScreen();
 
                         Debug.Log("close");
-                        Screen.fullScreen = true;
+                        Screen.fullScreen = false;
 
                         if (!System.IO.Directory.Exists(VarG.screenshotPath))
                         {
@@ -363,7 +363,7 @@ namespace IFSCL.UI
                 case BtnLineAction.ResetOptions:
                     if (!MenuBase.isPauseMenu)
                     {
-                        if (blAction == BtnLineStatus.Exit)
+                        if (blAction == BtnLineStatus.Enter)
                         {
                             PopupManager._ShowPopupAdditive(TypePopup.infoAdjustResolution, "#1B2426", null);
                         }
