@@ -127,11 +127,11 @@ namespace IFSCL.UI
                     BanqueSonore.PlayOneShot_Menu(BanqueSonore.instance.data.sonMenuBtnOptionDecrease);
                 }
             }
-            // The button's own action is used only when the caller passes BtnLineAction.None. Any
-            // other value, including the IdBased default, replaces it, so the switch below then
-            // acts on the forced value instead of _b.enm.
+            // The button's own action is used when the caller passes BtnLineAction.None or the
+            // IdBased default. Any other value replaces it, so the switch below then acts on the
+            // forced value instead of _b.enm.
             BtnLineAction enmAssigned = _b.enm;
-            if (_enmForced != BtnLineAction.None)
+            if (_enmForced != BtnLineAction.None && _enmForced != BtnLineAction.IdBased)
             {
                 enmAssigned = _enmForced;
             }
@@ -698,7 +698,7 @@ integer, dimension(block_size) :: data_block! Original data block"), false, true
                         SystemWorldCanvas.instance.quickLoadingScreen.On();
 
                         Debug.Log("inca");
-                        Screen.fullScreen = true;
+                        Screen.fullScreen = false;
                         // Language ID 0 opens one URL and every other language opens the other.
                         if (SavedSettingsOptions.langageID.currentValue == 0)
                         {
