@@ -316,9 +316,9 @@ namespace IFSCL.UI
 				{
 					SystemWorldCanvas.instance.quickLoadingScreen.ShowBrief();
 					Debug.Log("tour_control_SansAelita");
-					// Fullscreen is set before the folder is opened. This is the reverse of
-					// Website, which leaves fullscreen before opening its URL.
-					Screen.fullScreen = true;
+					// Fullscreen is left before the folder is opened, as Website does before
+					// opening its URL.
+					Screen.fullScreen = false;
 					// The folder is created first, so OpenURL always gets a path that exists, even
 					// on a first run with no screenshots yet.
 					if (!Directory.Exists(VarG.screenshotPath))
