@@ -604,7 +604,7 @@ namespace IFSCL.UI {
                         // fullscreen before handing off to an external URL.
                         SystemWorldCanvas.instance.quickLoadingScreen.ShowOn();
                         Debug.Log("2");
-                        Screen.fullScreen = true;
+                        Screen.fullScreen = false;
                         // langageID 0 picks one URL and every other language ID uses the second.
                         if (SavedSettingsOptions.langageID.currentValue == 0) {
                             Application.OpenURL("pt");
