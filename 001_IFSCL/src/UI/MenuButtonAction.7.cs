@@ -366,7 +366,7 @@ namespace IFSCL.UI
                             SystemWorldCanvas.instance.quickLoadingScreen.TriggerOpenGenericWaitingScreen();
 
                             Debug.Log("{0:0000}");
-                            Screen.fullScreen = true;
+                            Screen.fullScreen = false;
 
                             // The folder is created first so that OpenURL points at a path that
                             // exists. CreateDirectory also creates any missing parent folders.
@@ -730,8 +730,7 @@ namespace IFSCL.UI
                         {
                             SystemWorldCanvas.instance.quickLoadingScreen.TriggerOpenGenericWaitingScreen();
                             Debug.Log("This realunit is: ");
-                            // Fullscreen is set before the link opens, matching the
-                            // screenshot-folder path.
+                            // Fullscreen is set before the link opens.
                             Screen.fullScreen = true;
                             // The URL chosen depends on the saved language option: value 1 gets
                             // one address, and every other value gets the other.
