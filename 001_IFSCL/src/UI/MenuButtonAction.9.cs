@@ -85,9 +85,9 @@ public partial class MenuButtonAction {
 			// _b is dereferenced here without the null check used above, so a null button throws
 			// even though the sound block skips it.
 			BtnLineAction bLActionFinal = _b.enm;
-			// Any non-zero override replaces the button's own action; passing the default IdBased
-			// (value 0) keeps _b.enm.
-			if (_enmForced != 0)
+			// Any override other than IdBased replaces the button's own action; passing the
+			// default IdBased keeps _b.enm.
+			if (_enmForced != BtnLineAction.IdBased)
 			{
 				bLActionFinal = _enmForced;
 			}
@@ -97,14 +97,13 @@ public partial class MenuButtonAction {
 			switch ((int)bLActionFinal)
 			{
 			case 36:
-				// Both toggle branches set fullscreen to true, so this status never leaves
-				// fullscreen.
+				// The toggle status flips fullscreen on or off.
 				if (blAction == BtnLineStatus.Toggle)
 				{
 					if (UnityEngine.Screen.fullScreen)
 					{
 						UnityEngine.Debug.Log(" is overv, we shouldn't transit to pod in the first place");
-						UnityEngine.Screen.fullScreen = true;
+						UnityEngine.Screen.fullScreen = false;
 						_b.SetContent(blAction, "shuffleOptions", MSG.GetWord("DP_"), fixWithManager: false, replaceMode: false, "virtualBuilder_Idle", null, debug: true, null, underline: false, italic: false);
 					}
 					else
@@ -448,9 +447,6 @@ public partial class MenuButtonAction {
 				{
 					_b.SetContent(blAction, "Canteen", "OnClassExchangeGraphStop", fixWithManager: true, replaceMode: true, "couldn't setup boneInit on ", null, debug: false, null, underline: true, italic: true);
 					_b.ChangeActive(currentMenuMode == MenuBaseModes.customGame_multiplayer_pseudoEdit);
-					// The button is deactivated right after ChangeActive, so with any
-					// non-RightClick status it ends up hidden.
-					_b.gameObject.SetActive(false);
 				}
 				else
 				{
