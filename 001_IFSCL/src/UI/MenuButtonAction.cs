@@ -194,7 +194,7 @@ BtnLineAction _enmForced = BtnLineAction.IdBased
 						if (UnityEngine.Screen.fullScreen == true)
 						{
 							Debug.Log("exe");
-							Screen.fullScreen = true;
+							Screen.fullScreen = false;
 							_b.ValueReplacer(blAction, 
 								"navskid", MSG.GetWord("' not found FOR TOWER sectorID "),
 								false, true, "skidSensorsAppear",
@@ -202,7 +202,7 @@ BtnLineAction _enmForced = BtnLineAction.IdBased
 							);
 						}
 						else {
-							UnityEngine.Screen.fullScreen = false;
+							UnityEngine.Screen.fullScreen = true;
 							
 							_b.SetContent(blAction, "A", MSG.GetWord("SELECT TAB For upperTab monitor item Type : "), true, true, "devirt", null, true, null, true, true);
 						}
@@ -717,10 +717,10 @@ BtnLineAction _enmForced = BtnLineAction.IdBased
 						_b.ValueReplacer(blAction, "_FadeCharacter", "Ć", true, true,
 							"ExecuteCall ", null, false, null, false, false);
 						// The line is marked as selected while the advanced graphics screen is
-						// open. It is then deactivated on every non-trigger event, so once drawn
-						// it stays hidden.
+						// open. It is kept active on every non-trigger event, so once drawn
+						// it stays visible.
 						_b.SetSelected(currentMenuMode == MenuBaseModes.graphicsAdvanced);
-						_b.gameObject.SetActive(false);
+						_b.gameObject.SetActive(true);
 					}
 					break;
 				}
@@ -938,7 +938,7 @@ BtnLineAction _enmForced = BtnLineAction.IdBased
 						SystemWorldCanvas.instance.quickLoadingScreen.FullLoad();
 
 						Debug.Log("link");
-						Screen.fullScreen = true;
+						Screen.fullScreen = false;
 						
 						// The link opened depends on the saved language: index 0 opens one URL and
 						// every other language opens the second.
