@@ -210,16 +210,16 @@ namespace IFSCL.UI {
 
                     break;
                 case BtnLineAction.MacrocodeRulesExceptions:
-                    // In the pause menu a right click opens the easter-egg warning and any other
-                    // status calls PauseOpenWarning. In the main menu any status calls
+                    // In the pause menu a right click opens the easter-egg warning and a left
+                    // click calls PauseOpenWarning. In the main menu a left click calls
                     // MapNeutralZone.
                     if (MenuBase.isPauseMenu) {
                         if (blAction == BtnLineStatus.RightClick)
                             PopupManager.DisplayWarning(TypePopup.easterEgg, "open", PopUpLaunchOpenMapSector, null);
-                        else
+                        else if (blAction == BtnLineStatus.LeftClick)
                             PauseOpenWarning();
                     }
-                    else {
+                    else if (blAction == BtnLineStatus.LeftClick) {
                         MapNeutralZone();
                     }
 
