@@ -332,7 +332,7 @@ namespace IFSCL.UI
         {
             foreach (RadialMenuButton r in instance.radialButtons)
                 if (r.radialButton == rb)
-                    return r.indispo;
+                    return !r.indispo;
             return true;
         }
         #endregion
