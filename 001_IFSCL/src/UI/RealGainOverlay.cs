@@ -145,12 +145,7 @@ namespace IFSCL.UI
         {
             Debug.Log("SET delegateIfConfirm");
 
-            // The callbacks are stored before the state checks, so a Show call that returns early
-            // still replaces the callbacks of an overlay that is open or closing.
-            delegateIfConfirm = _delegateIfConfirm;
-            delegateIfCancel = _delegateIfCancel;
-
-            if (delegateIfConfirm == null)
+            if (_delegateIfConfirm == null)
             {
                 Debug.Log("delegateIfConfirm is Null");
             }
@@ -166,6 +161,11 @@ namespace IFSCL.UI
             {
                 return;
             }
+
+            // The callbacks are stored after the state checks, so a Show call that returns early
+            // keeps the callbacks of an overlay that is open or closing.
+            delegateIfConfirm = _delegateIfConfirm;
+            delegateIfCancel = _delegateIfCancel;
 
             base.Show();
             // Opening is set before the other panels are notified, so a nested Show in that window
