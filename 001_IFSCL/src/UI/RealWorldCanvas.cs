@@ -435,20 +435,20 @@ namespace IFSCL.UI
             // text matches an existing entry is not added again, so repeated errors show once.
             foreach (Transform child in criticalInfoArray.GetComponentInChildren<Transform>(true))
             {
-                if (child.GetComponentInChildren<TextMeshProUGUI>().text == msg)
+                if (child.GetComponentInChildren<TextMeshProUGUI>(true).text == msg)
                 {
                     return;
                 }
             }
             var errorIcon = Instantiate<GameObject>(criticalInfoPrefab, criticalInfoArray.transform);
-            errorIcon.GetComponentInChildren<TextMeshProUGUI>().text = msg;
+            errorIcon.GetComponentInChildren<TextMeshProUGUI>(true).text = msg;
 
             // Two listeners on the same button: the first destroys the entry, the second starts
             // the delayed check. Destroy takes effect at the end of the frame, hence the wait
             // inside CheckCriticalLeft.
-            errorIcon.GetComponentInChildren<Button>().onClick.AddListener(() => Destroy(errorIcon));
+            errorIcon.GetComponentInChildren<Button>(true).onClick.AddListener(() => Destroy(errorIcon));
 
-            errorIcon.GetComponentInChildren<Button>().onClick.AddListener(() =>
+            errorIcon.GetComponentInChildren<Button>(true).onClick.AddListener(() =>
             {
                 StartCoroutine(CheckCriticalLeft());
             });
