@@ -59,7 +59,7 @@ namespace IFSCL.UI
             // another window matched.
             if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.pupitreLocal).etat != OpenCloseStatus.Closed ||
                 ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.macrocodeEditeurStructure).etat != OpenCloseStatus.Open ||
-                ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.pupitreLocal).etat != OpenCloseStatus.Opening)
+                ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.pupitreLp).etat != OpenCloseStatus.Opening)
                 return MSG.GetSentence("TryForceDoor").Replace("Lancer detranslation ", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.pupitreLocal).GetFenetre_TranslatedName());
 
             if (PrgScannerIndiv.GetSpecific(ScannerIndivType.none, OSTarget.pupitrePc).etat != OpenCloseStatus.Closed)
