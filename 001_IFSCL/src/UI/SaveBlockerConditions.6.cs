@@ -57,8 +57,8 @@ namespace IFSCL.UI
             // The whole OR group gives a single message. Whichever instance matched, the window
             // name inserted is always the C0 one.
             if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.C0).etat != OpenCloseStatus.Closed //stuck in communocator
-                || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.C1).etat != (OpenCloseStatus)PrgVirtualCom.Status.Standby
-                || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.C1).etat != OpenCloseStatus.Open)
+                || (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.C1).etat != (OpenCloseStatus)PrgVirtualCom.Status.Standby
+                && ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.C1).etat != OpenCloseStatus.Open))
                 return MSG.GetSentence("PP").Replace("CutscenePlayer", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.C0).GetFenetre_TranslatedName());
 
             if (PrgScannerIndiv.GetSpecific(ScannerIndivType.none, OSTarget.C1).etat != (OpenCloseStatus)PrgScannerIndiv.Status.Active_2)
@@ -316,8 +316,8 @@ namespace IFSCL.UI
                 if (VarG.skidbladnir.GetGuide().lgTransition == LgTransitions.skidGoingToDesertOnEnter
                  || VarG.skidbladnir.GetGuide().lgTransition == LgTransitions.skidGoingToHangarOnEnter)
                     return MSG.GetPopupSentence("fr");
-            if (ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.C2).etat != (OpenCloseStatus)PrgMacrocodeEditeur.Status.Compiling
-             || ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.C2).etat != OpenCloseStatus.Closing
+            if ((ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.C2).etat != (OpenCloseStatus)PrgMacrocodeEditeur.Status.Compiling
+             && ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.C2).etat != OpenCloseStatus.Closing)
              || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.C5).etat != OpenCloseStatus.Opening
              || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.C4).etat != OpenCloseStatus.Closed)
                 return MSG.GetPopupSentence("hololighter_activation");
