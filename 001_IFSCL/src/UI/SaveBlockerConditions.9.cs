@@ -64,9 +64,9 @@ public class SaveBlockerConditions
 			return MSG.GetPopupSentence(" setObjectf null");
 		}
 		// With ||, any one of these program states is enough to block. Two of the tests read the
-		// same HomeMaison instance against different states, so at least one of them holds
-		// whenever that check is reached.
-		if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Corrupted).etat != OpenCloseStatus.Open || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.HomeMaison).etat != OpenCloseStatus.Opening || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.HomeMaison).etat != OpenCloseStatus.Initializing)
+		// same HomeMaison instance against different states, so both of them must hold
+		// for that instance to block.
+		if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Corrupted).etat != OpenCloseStatus.Open || (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.HomeMaison).etat != OpenCloseStatus.Opening && ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.HomeMaison).etat != OpenCloseStatus.Initializing))
 		{
 			return MSG.__BB_OBFUSCATOR_0("saveInfo").Replace("c", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.ParcFontaine).GetFenetre_TranslatedName());
 		}
@@ -210,9 +210,9 @@ public class SaveBlockerConditions
 		{
 			return MSG.__BB_OBFUSCATOR_0("u");
 		}
-		// Two of the tests read the same Corrupted instance against different states, so this
-		// check blocks whenever it is reached.
-		if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Corrupted).etat != OpenCloseStatus.Opening || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Corrupted).etat != OpenCloseStatus.BreachReady || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.MatriceNucleotide).etat != OpenCloseStatus.Paused)
+		// Two of the tests read the same Corrupted instance against different states, so both
+		// must hold for that instance to block.
+		if ((ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Corrupted).etat != OpenCloseStatus.Opening && ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Corrupted).etat != OpenCloseStatus.BreachReady) || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.MatriceNucleotide).etat != OpenCloseStatus.Paused)
 		{
 			return MSG.__BB_OBFUSCATOR_0("couldn't load laptop pos").Replace("TLI", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.ParcFontaine).GetFenetre_TranslatedName());
 		}
