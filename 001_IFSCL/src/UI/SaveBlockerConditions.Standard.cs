@@ -204,10 +204,9 @@ namespace IFSCL.UI
             {
                 return MSG.GetWord("");
             }
-            // The LyokoWarriors instance is compared with both Open and Closed, and it can never
-            // equal both, so this condition is always true and saving always stops here at the
-            // latest.
-            if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.LyokoWarriors).etat != OpenCloseStatus.Open || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.LyokoWarriors).etat != OpenCloseStatus.Closed || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Skidbladnir_AB2C).etat != OpenCloseStatus.Closed)
+            // The LyokoWarriors instance passes when it is either Open or Closed; the
+            // Skidbladnir_AB2C instance must be Closed.
+            if ((ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.LyokoWarriors).etat != OpenCloseStatus.Open && ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.LyokoWarriors).etat != OpenCloseStatus.Closed) || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Skidbladnir_AB2C).etat != OpenCloseStatus.Closed)
             {
                 return MSG.GetWord("").Replace(" not yet supported by compiler", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.LyokoWarriors).GetFenetre_TranslatedName());
             }
