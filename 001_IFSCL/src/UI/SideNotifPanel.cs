@@ -54,13 +54,13 @@ namespace IFSCL.UI
             DoHide();
         }
         /// <summary>
-        /// Unlike the other overloads this one does not reparent, so a reused panel stays in
-        /// whatever group it last held.
+        /// Like the other overloads this one reparents the panel into its group.
         /// </summary>
         private void Setup(string _msg)
         {
             tutoCategory = ReadmeCat.none;
             tutoTXT.text = _msg;
+            transform.SetParent(SideNotifManager.instance.tutoNotifGroup.transform);
             Show();
         }
 
