@@ -40,7 +40,15 @@ namespace IFSCL.UI
             int linkIndex = intersects ? TMP_TextUtilities.FindIntersectingLink(pTextMeshPro, Input.mousePosition, pCamera) : -1;
 
             // Only continue while the mouse pointer is intersecting with the text container.
-            if (!intersects) return;
+            if (!intersects)
+            {
+                if (pCurrentLink != -1)
+                {
+                    pCurrentLink = -1;
+                    ReadmeOverlay.Instance.commonTooltip.Hide();
+                }
+                return;
+            }
 
             {
                 // Check if we are already hovering over a link.
