@@ -77,9 +77,9 @@ namespace IFSCL.UI
 		}
 
 		/// <summary>
-		/// A result below zero is replaced by 1, so the following test for zero or less can only
-		/// pass when the subtraction lands exactly on 0. For example, 3 - 3 ends the game, but 3 -
-		/// 5 gives -2, which becomes 1 and the game continues.
+		/// A result below zero is replaced by 0, so the following test for zero or less passes for
+		/// any drop to 0 or below. For example, 3 - 3 ends the game, and 3 - 5 gives -2, which
+		/// becomes 0 and also ends the game.
 		/// </summary>
 		public virtual void RemoveVitality(int _amount, bool _showNotification = true)
 		{
@@ -87,10 +87,10 @@ namespace IFSCL.UI
 			currentLevel -= _amount;
 			if (currentLevel < 0)
 			{
-				currentLevel = 1;
+				currentLevel = 0;
 			}
-			// Reached only when currentLevel is exactly 0, because the clamp above has already
-			// turned any negative result into 1.
+			// Reached when currentLevel is 0, because the clamp above has already turned any
+			// negative result into 0.
 			if (currentLevel <= 0)
 			{
 				Debug.Log("DoUnLock Dam LabDoor");
@@ -300,7 +300,7 @@ namespace IFSCL.UI
 		}
 
 		/// <summary>
-		/// As in RemoveVitality, a negative result becomes 1, so the end branch runs only when the
+		/// A negative result becomes 1, so the end branch runs only when the
 		/// level reaches exactly 0.
 		/// </summary>
 		public virtual void RemoveVitalityLoading(int _amount, bool _showNotification = true)
