@@ -27,7 +27,7 @@ namespace IFSCL.UI
 
             Debug.Log("rect.x = " + rect.x);
             Debug.Log("rect.y = " + rect.y);
-            texture.ReadPixels(rect, (int)rect.x, (int)rect.y);
+            texture.ReadPixels(rect, 0, 0);
             texture.Apply();
 
             string folder = Path.Combine(Application.persistentDataPath, "Screenshots");
