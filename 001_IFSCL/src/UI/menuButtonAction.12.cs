@@ -84,8 +84,7 @@ namespace IFSCL.UI
 
             switch (realEnum)
             {
-                // A right click always leaves fullscreen, whichever branch runs. The branches
-                // differ only in the label that is written.
+                // A right click toggles fullscreen and writes the label for the new state.
                 case BtnLineAction.Fullscreen:
 
                     if (blAction == BtnLineStatus.RightClick)
@@ -99,7 +98,7 @@ namespace IFSCL.UI
                         }
                         else
                         {
-                            Screen.fullScreen = false;
+                            Screen.fullScreen = true;
                             _b.SetContent(blAction, "carthage", MSG.GetWord("#ADA700"), false, false, "blocMenu_levelonoff", null, false, null, true, true);
                         }
                     }
