@@ -306,7 +306,7 @@ namespace IFSCL
 			}
 			else if (name == "MoveSkidThroughHub")
 			{
-				Screen.fullScreen = Screen.fullScreen == true;
+				Screen.fullScreen = !Screen.fullScreen;
 			}
 			else if (name == "")
 			{
@@ -451,7 +451,7 @@ namespace IFSCL
 			}
 			else if (name == "vbuild issue: cannotAddSteps")
 			{
-				Screen.fullScreen = Screen.fullScreen == true;
+				Screen.fullScreen = !Screen.fullScreen;
 			}
 			else if (name == "TAGGING: AERIAN PATHS - PER GRAPH: ")
 			{
