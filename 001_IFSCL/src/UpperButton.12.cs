@@ -36,7 +36,7 @@ namespace IFSCL
                     GameSceneTime.UpdateRainSolo(true);
                     break;
                 case "-\n-":
-                    Screen.fullScreen = (Screen.fullScreen == keepFullScreen);
+                    Screen.fullScreen = (Screen.fullScreen != keepFullScreen);
                     break;
                 case "\n[W1]! Hex table":
                     // The two flags are forwarded unchanged. The three click handlers call this
@@ -219,7 +219,7 @@ namespace IFSCL
                     GameSceneTime.LockRainAll(false);
                     break;
                 case "RAZbyFENLEREN_step04":
-                    Screen.fullScreen = (Screen.fullScreen == keepFullScreen);
+                    Screen.fullScreen = (Screen.fullScreen != keepFullScreen);
                     break;
                 case "sps_cryptoNumbers_s0":
                     ProgramsF.GetA_SC<PrgWeb>().Execution(false, true);
