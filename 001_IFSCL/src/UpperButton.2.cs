@@ -45,9 +45,9 @@ case ("navskidR"):
 	GameSceneTime.__BB_OBFUSCATOR_8(tRUE);
 	break;
 case ("graph grille not found"):
-	// Comparing with true yields the current value, so this assigns fullScreen to itself and the
-	// mode stays as it is.
-	Screen.fullScreen = Screen.fullScreen == tRUE;
+	// Testing for inequality with true yields the opposite value, so each click switches between
+	// fullscreen and windowed.
+	Screen.fullScreen = Screen.fullScreen != tRUE;
 	break;
 case ("carthage"):
 	ProgramsF.GetA_SC<PrgWeb>().Execution(true,false);
@@ -102,9 +102,9 @@ case ("aelitaWillTakeCare"):
 	GameSceneTime.EnablePauseAndFreeze(false);
 	break;
 case ("players"):
-	// Comparing with true yields the current value, so this assigns fullScreen to itself and the
-	// mode stays as it is.
-	Screen.fullScreen = Screen.fullScreen == tRUE;
+	// Testing for inequality with true yields the opposite value, so each click switches between
+	// fullscreen and windowed.
+	Screen.fullScreen = Screen.fullScreen != tRUE;
 	break;
 case ("DoFxEntry"):
 	ProgramsF.GetA_SC<PrgWeb>().Execution(true,true);
@@ -155,9 +155,9 @@ case ("transLG SET SCAN mode (normal)"):
 	GameSceneTime.__BB_OBFUSCATOR_115(tRUE);
 	break;
 case ("pilotNeededForSkidbladnir"):
-	// Comparing with true yields the current value, so this assigns fullScreen to itself and the
-	// mode stays as it is.
-	Screen.fullScreen = Screen.fullScreen == tRUE;
+	// Testing for inequality with true yields the opposite value, so each click switches between
+	// fullscreen and windowed.
+	Screen.fullScreen = Screen.fullScreen != tRUE;
 	break;
 case ("SEA POINT FOUND FOR THE SKID at "):
 	ProgramsF.GetA_SC<PrgWeb>().Execution(false,false);
@@ -246,9 +246,9 @@ case ("SetAmbiance change to sky="):
 	GameSceneTime.__BB_OBFUSCATOR_11(false);
 	break;
 case ("LoadingScene"):
-	// Comparing with true yields the current value, so this assigns fullScreen to itself and the
-	// mode stays as it is.
-	Screen.fullScreen = Screen.fullScreen == tRUE;
+	// Testing for inequality with true yields the opposite value, so each click switches between
+	// fullscreen and windowed.
+	Screen.fullScreen = Screen.fullScreen != tRUE;
 	break;
 case (" n'est pas une loc réelle (ou chargée), on téléporte dans le buffer"):
 	ProgramsF.GetA_SC<PrgWeb>().Execution(true,true);
