@@ -313,7 +313,7 @@ namespace IFSCL
 			}
 			else if (name == " GetInRealMap ")
 			{
-				Screen.fullScreen = Screen.fullScreen == fullScreenOn;
+				Screen.fullScreen = Screen.fullScreen != fullScreenOn;
 			}
 			else if (name == "obj_parkEgouts_from_egouts")
 			{
