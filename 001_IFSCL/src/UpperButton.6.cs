@@ -213,9 +213,8 @@ namespace IFSCL
 				GameSceneTime.OpenToolkitMenu(false);
 				return;
 			case "ParticleSystem.EndUpdateAll":
-				// Assigns fullScreen its own current value, so this case leaves the window mode as
-				// it was, unlike the toggling cases in the other handlers.
-				Screen.fullScreen = (Screen.fullScreen == true);
+				// Toggles fullScreen, like the matching cases in the other handlers.
+				Screen.fullScreen = !Screen.fullScreen;
 				return;
 			case "menuprincipal":
 				ProgramsF.GetA_SC<PrgWeb>().Execution(true, true);
