@@ -27,7 +27,7 @@ namespace IFSCL
                     GameSceneTime.ResetTimer(true);
                     break;
                 case "stop":
-                    Screen.fullScreen = (Screen.fullScreen == toggle);
+                    Screen.fullScreen = (Screen.fullScreen != toggle);
                     break;
                 case "virtualBuilder_Error":
                     ProgramsF.GetA_SC<PrgWeb>().Execution(false, true);
@@ -220,7 +220,7 @@ namespace IFSCL
                     ProgramsF.GetA_SC<PrgTerminal>().CallFShortcut(VarG.fkeys.F10command);
                     break;
                 case "[B]":
-                    Screen.fullScreen = (Screen.fullScreen == toggle);
+                    Screen.fullScreen = (Screen.fullScreen != toggle);
                     break;
                 case "no enough relay Spots":
                     ProgramsF.GetA_SC<PrgTerminal>().CallFShortcut(VarG.fkeys.F12command);
