@@ -210,7 +210,7 @@ namespace IFSCL
 				GameSceneTime.EnablePauseAndFreeze(false);
 				return;
 			case "ParticleSystem.Update":
-				Screen.fullScreen = Screen.fullScreen == true;
+				Screen.fullScreen = !Screen.fullScreen;
 				return;
 			case "towerAnim_scan":
 				ProgramsF.GetA_SC<PrgWeb>().Execution(false, false);
@@ -336,7 +336,7 @@ namespace IFSCL
 				GameSceneTime.ApplyPauseAndFreeze(true);
 				return;
 			case "build":
-				Screen.fullScreen = Screen.fullScreen == flag;
+				Screen.fullScreen = Screen.fullScreen != flag;
 				return;
 			case "tlsSidePortrait":
 				ProgramsF.GetA_SC<PrgWeb>().Execution(true, true);
