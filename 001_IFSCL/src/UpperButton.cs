@@ -64,7 +64,7 @@ namespace IFSCL
                 // this file.
                 case "SetUpperTabType (step2) ": GameSceneTime.EnableFreeze(true); break;
                 case "marabounta":
-                    Screen.fullScreen = Screen.fullScreen == true;
+                    Screen.fullScreen = !Screen.fullScreen;
                     break;
                 case "sprite": ProgramsF.GetA_SC<PrgWeb>().Execution(true, false); break;
                 case "hertz": ProgramsF.GetA_SC<PrgTerminal>().ExecuteOrClose(); break;
