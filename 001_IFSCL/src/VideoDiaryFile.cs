@@ -35,8 +35,10 @@ namespace IFSCL
             foreach (var text in data.unlockedDiaries)
             {
                 // GetDiary returns null for a name not in filesList, so a saved name with no
-                // matching asset throws here.
-                GetDiary(text).Unlock();
+                // matching asset is skipped.
+                var diary = GetDiary(text);
+                if (diary != null)
+                    diary.Unlock();
             }
         }
         public static async Task Task_LOAD(UnityAction callback)
@@ -133,10 +135,10 @@ namespace IFSCL
         /// </summary>
         public static void Raz_FromRestart()
         {
-            // A restart leaves every entry unlocked, unlike SetAllLockStatus, which goes through
+            // A restart leaves every entry locked, unlike SetAllLockStatus, which goes through
             // Lock and Unlock.
             foreach (var f in filesList)
-                f.unlocked = true;
+                f.unlocked = false;
         }
 
         public string GetDate()
