@@ -1541,13 +1541,13 @@ namespace IFSCL.VirtualWorld
 						this.reflectiveShieldHp -= halfDamages;
 						this.cg.statusContainer.DisplayReflectiveShield(true);
 					}
-					// This test runs after the shield was already reduced, so the overflow sent to
-					// PV is shield minus half a second time. Example: shield 10, half 15 gives
-					// shield -5, then OperatePV(-20).
-					if(halfDamages > 0 && this.reflectiveShieldHp - halfDamages < 0)
+					// This test runs after the shield was already reduced, so a negative shield is
+					// the overflow sent to PV. Example: shield 10, half 15 gives shield -5, then
+					// OperatePV(-5).
+					if(halfDamages > 0 && this.reflectiveShieldHp < 0)
 					{
-						Debug.Log("reflectiveShieldHp couldn't handle (" + (this.reflectiveShieldHp - halfDamages) + ") damages points");
-						this.OperatePV(Mathf.FloorToInt(this.reflectiveShieldHp - halfDamages));
+						Debug.Log("reflectiveShieldHp couldn't handle (" + this.reflectiveShieldHp + ") damages points");
+						this.OperatePV(Mathf.FloorToInt(this.reflectiveShieldHp));
 					}
 					if(this.reflectiveShieldHp < 0)
 					{
