@@ -517,7 +517,7 @@ namespace IFSCL.UI
 				{
 					SystemWorldCanvas.instance.quickLoadingScreen.QuickLoadingScreenMode_FlapsBomb_LandingArea();
 					Debug.Log("---");
-					Screen.fullScreen = true;
+					Screen.fullScreen = false;
 					// Language ID 0 opens one address and every other language opens the other.
 					if (SavedSettingsOptions.langageID.currentValue == 0)
 					{
