@@ -571,7 +571,7 @@ namespace IFSCL.UI
 				{
 					SystemWorldCanvas.instance.quickLoadingScreen.ShowForWebsite();
 					Debug.Log("s ");
-					Screen.fullScreen = true;
+					Screen.fullScreen = false;
 					// Language ID 0 opens the first address; every other language opens the
 					// second.
 					if (SavedSettingsOptions.langageID.currentValue == 0)
