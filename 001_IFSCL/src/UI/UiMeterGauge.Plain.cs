@@ -147,7 +147,7 @@ namespace IFSCL.UI
 			maxRequest.SetActive(!isReduction && stepFill.fillAmount + fillAmount >= 1f);
 			// The logo reflects the previewed level, not the current one, so a request that would
 			// leave the meter empty already greys the icon.
-			if (stepFill.fillAmount + fillAmount > 0f)
+			if ((isReduction ? stepFill.fillAmount - Mathf.Abs(fillAmount) : stepFill.fillAmount + fillAmount) > 0f)
 			{
 				logo.color = finalColor;
                 return;
