@@ -300,8 +300,8 @@ namespace IFSCL.UI
 		}
 
 		/// <summary>
-		/// A negative result becomes 1, so the end branch runs only when the
-		/// level reaches exactly 0.
+		/// As in RemoveVitality, a negative result becomes 0, so the end branch runs for any drop
+		/// to 0 or below.
 		/// </summary>
 		public virtual void RemoveVitalityLoading(int _amount, bool _showNotification = true)
 		{
@@ -309,7 +309,7 @@ namespace IFSCL.UI
 			currentLevel -= _amount;
 			if (currentLevel < 0)
 			{
-				currentLevel = 1;
+				currentLevel = 0;
 			}
 			if (currentLevel <= 0)
 			{
