@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
 
-public class DragKiller : MonoBehaviour
+public class DragKiller : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
 {
     public static DragKiller instance;
 
