@@ -732,6 +732,29 @@ namespace Game.Tests
             Assert.Equal(12.5, traffic.playableDirector.time);
             TrafficActivator.RAZ_OnRestart(); // the traffic list, as a restart clears it
         }
+
+        // An item offered while another's gain overlay is still open is refused, so taking the shown item runs that item's
+        // own action, not the refused one's.
+        [Fact]
+        public void TakingTheShownItemRunsItsOwnActionWhenASecondOfferIsRefused()
+        {
+            GameSceneStartTests.StartedCustomGame(_ =>
+            {
+                var rendering = PauseMenuTests.Make<InventoryRendering>("InventoryRendering", false); // the previews' camera, its rotation and container
+                rendering.camControl.isUHD = false;
+                rendering.camControl.transformTarget = rendering.previewItemContainer.transform;
+                rendering.gameObject.SetActive(true);
+            });
+            IFSCL.UI.RealGainOverlay overlay = IFSCL.UI.RealWorldCanvas.instance.realGainOverlay;
+            var done = new System.Collections.Generic.List<string>();
+
+            overlay.Show(InventoryItem.GetByName("notebook"), null, true, () => done.Add("notebook"));
+            overlay.Show(InventoryItem.GetByName("cd_reboot"), null, true, () => done.Add("cd_reboot"));
+            Assert.Same(InventoryItem.GetByName("notebook"), overlay.currentItem);
+            overlay.Take();
+
+            Assert.Equal(new[] { "notebook" }, done);
+        }
     }
 
     // The real world of the game scene, as the scene holds it: the stage, the lab, the supercomputer's room, the
