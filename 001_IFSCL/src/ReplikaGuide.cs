@@ -377,6 +377,10 @@ namespace IFSCL
                     {
                         rg.OnLeaderDisappear();
                     }
+
+                    if (!(groupLeader is null))
+                        foreach (ReplikaGuide rg in liste.Where(_rg => _rg != this && _rg.objectif == this))
+                            rg.SetObjectif(groupLeader);
                 }
                 DangerLevelAlgorithm_TMap.instance.OnDetranslateJeremyLw();
 			}
