@@ -41,7 +41,7 @@ namespace IFSCL.UI
             if (GetSpanTime_SinceLastHL().TotalSeconds > 60)
                 background.color = XanaTickDisplay.instance.longTimeColor;
             // The seconds count is floored, so 59.9 shows as 59.
-            txt.text = tickType.ToString() + "\n<size=80%>" + Mathf.FloorToInt((float)GetSpanTime_SinceLastHL().TotalSeconds).ToString() + " seconds ago</size>";
+            txt.text = tickType.ToString() + "\n<size=80%>" + ((long)System.Math.Floor(GetSpanTime_SinceLastHL().TotalSeconds)).ToString() + " seconds ago</size>";
         }
     }
 }
