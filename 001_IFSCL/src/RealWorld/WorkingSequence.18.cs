@@ -341,8 +341,8 @@ namespace IFSCL.RealWorld
 			if (Application.isPlaying)
 			{
 				InteractiveElement[] oldItems = resultItemContainer.transform.GetComponentsInChildren<InteractiveElement>();
-				// The loop stops at index 1, so the element at index 0 is not destroyed here.
-				for (int i = oldItems.Length - 1; i >= 1; i--)
+				// The loop runs down to index 0, so every old element is destroyed here.
+				for (int i = oldItems.Length - 1; i >= 0; i--)
 				{
 					Destroy(oldItems[i].gameObject);
 				}
@@ -394,8 +394,8 @@ namespace IFSCL.RealWorld
 			if (Application.isPlaying)
 			{
 				InteractiveElement[] oldItems = resultItemContainer.transform.GetComponentsInChildren<InteractiveElement>();
-				// As in goToTowerInterface, index 0 is left in place.
-				for (int i = oldItems.Length - 1; i >= 1; i--)
+				// As in goToTowerInterface, index 0 is destroyed as well.
+				for (int i = oldItems.Length - 1; i >= 0; i--)
 				{
 					Destroy(oldItems[i].gameObject);
 				}
