@@ -227,9 +227,8 @@ namespace IFSCL.RealWorld
                 return;
           
             InteractiveElement[] childElements = resultItemContainer.transform.GetComponentsInChildren<InteractiveElement>();
-            // Walks backwards so destroying does not disturb the indices; this loop stops above
-            // index zero, so the first element found is kept.
-            for(var i = childElements.Length - 1; i > 0; i--)
+            // Walks backwards so destroying does not disturb the indices, down to index zero.
+            for(var i = childElements.Length - 1; i >= 0; i--)
             {
                 Destroy(childElements[i].gameObject, 0);
             }
@@ -285,7 +284,7 @@ namespace IFSCL.RealWorld
                 return;
 
             InteractiveElement[] childElements = resultItemContainer.transform.GetComponentsInChildren<InteractiveElement>();
-            for (var i = childElements.Length - 1; i > 0; i--)
+            for (var i = childElements.Length - 1; i >= 0; i--)
             {
                 Destroy(childElements[i].gameObject, 0);
             }
