@@ -131,10 +131,7 @@ namespace IFSCL.RealWorld
                 if (Application.isPlaying)
                 {
                     InteractiveElement[] previousClues = resultItemContainer.transform.GetComponentsInChildren<InteractiveElement>();
-                    // The loop stops at index 1, so the first element that GetComponentsInChildren
-                    // returns is kept. In depth-first order that is the container itself when it
-                    // carries an InteractiveElement, and otherwise its first such descendant.
-                    for (int i = previousClues.Length - 1; i >= 1; i--) //Remove previous dragged clue.
+                    for (int i = previousClues.Length - 1; i >= 0; i--) //Remove previous dragged clue.
                     {
                         UnityEngine.Object.Destroy(previousClues[i].gameObject);
                     }
@@ -198,7 +195,7 @@ namespace IFSCL.RealWorld
                 if (Application.isPlaying)
                 {
                     InteractiveElement[] previousClues = resultItemContainer.transform.GetComponentsInChildren<InteractiveElement>();
-                    for (int i = previousClues.Length - 1; i >= 1; i--) //Remove previous dragged clue.
+                    for (int i = previousClues.Length - 1; i >= 0; i--) //Remove previous dragged clue.
                     {
                         UnityEngine.Object.Destroy(previousClues[i].gameObject);
                     }
@@ -321,7 +318,7 @@ namespace IFSCL.RealWorld
                 if (Application.isPlaying)
                 {
                     InteractiveElement[] previousClues = resultItemContainer.transform.GetComponentsInChildren<InteractiveElement>();
-                    for (int i = previousClues.Length - 1; i >= 1; i--) //Remove previous dragged clue.
+                    for (int i = previousClues.Length - 1; i >= 0; i--) //Remove previous dragged clue.
                     {
                         UnityEngine.Object.Destroy(previousClues[i].gameObject);
                     }
@@ -383,7 +380,7 @@ namespace IFSCL.RealWorld
                 if (Application.isPlaying)
                 {
                     InteractiveElement[] previousClues = resultItemContainer.transform.GetComponentsInChildren<InteractiveElement>();
-                    for (int i = previousClues.Length - 1; i >= 1; i--) //Remove previous dragged clue.
+                    for (int i = previousClues.Length - 1; i >= 0; i--) //Remove previous dragged clue.
                     {
                         UnityEngine.Object.Destroy(previousClues[i].gameObject);
                     }
@@ -447,7 +444,7 @@ namespace IFSCL.RealWorld
                 if (Application.isPlaying)
                 {
                     InteractiveElement[] previousClues = resultItemContainer.transform.GetComponentsInChildren<InteractiveElement>();
-                    for (int i = previousClues.Length - 1; i >= 1; i--) //Remove previous dragged clue.
+                    for (int i = previousClues.Length - 1; i >= 0; i--) //Remove previous dragged clue.
                     {
                         UnityEngine.Object.Destroy(previousClues[i].gameObject);
                     }
