@@ -431,5 +431,27 @@ namespace Game.Tests
             Assert.Equal(2, SaveGameManager.Load_AndDeserialize<GameInfoData>("saveInfo", true, true, 7, "json").step);
             Assert.False(SaveGameManager.DoesDirectoryFileExists(true, true, 8));
         }
+
+        // A story save whose video diaries include one that the game no longer ships (renamed since): loading it
+        // skips that name and unlocks the others it lists.
+        [Fact]
+        public void ASaveListingAnUnknownVideoDiaryStillLoadsTheOthers()
+        {
+            StoryGameScene();
+            PauseMenu(Make<LayoutGamesaves>());
+            SaveGameManager.SaveStoryGame(0, false, false); // with the four video diaries that a new game unlocks
+            string file = Path.Combine(SaveFolderUtilities.GetSavedGameFolder(true, false, 0), "totalSave.save");
+            string data;
+            using (var reader = new BinaryReader(File.OpenRead(file))) data = reader.ReadString();
+            Assert.Contains("\"DF_day0200\"", data);
+            using (var writer = new BinaryWriter(File.Create(file))) writer.Write(data.Replace("\"DF_day0200\"", "\"DF_day0200_old\""));
+
+            // The save's video diaries part, read back as the load restores it (SaveGameManager.LoadCommonGameData).
+            VideoDiaryFile.LoadFromSaveGame(SaveGameManager.Load_AndDeserialize<TotalSave>("totalSave", true, false, 0, "save").gdDIARY);
+
+            Assert.False(VideoDiaryFile.GetDiary("DF_day0200").unlocked);
+            Assert.True(VideoDiaryFile.GetDiary("DF_day0206").unlocked);
+            Assert.True(VideoDiaryFile.GetDiary("DF_day2546").unlocked);
+        }
     }
 }
