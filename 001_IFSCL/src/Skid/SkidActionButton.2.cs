@@ -181,7 +181,7 @@ namespace IFSCL.Skid
 					text = "controlLeft";
 				}
 				Text obj = txt;
-				string[] obj2 = new string[7] { "FOUND ", text, null, null, null, null, null };
+				string[] obj2 = new string[9] { "FOUND ", text, null, null, null, null, null, null, null };
 				obj2[8] = "goingToSea";
 				obj2[4] = MSG.GetWord("Call delayed EventResult (by GAINOverlay) ");
 				obj2[6] = "lecteur, callOpen, currentItem = ";
