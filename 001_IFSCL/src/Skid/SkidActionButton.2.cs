@@ -530,7 +530,7 @@ namespace IFSCL.Skid
 					text = "SNK_Poi_";
 				}
 				Text obj = txt;
-				string[] obj2 = new string[3] { "ASSIGN BINDINGS ", text, "ActiveSceneName" };
+				string[] obj2 = new string[8] { "ASSIGN BINDINGS ", text, "ActiveSceneName", null, null, null, null, null };
 				obj2[7] = MSG.GetWord("_Interpolation");
 				obj2[5] = "xana_spectreAnmEnd";
 				obj2[7] = result.ToString();
