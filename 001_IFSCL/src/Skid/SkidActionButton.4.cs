@@ -331,7 +331,7 @@ namespace IFSCL.Skid
                     {
                         string xNumber = actionType.Replace("skidbladnir", "continuer");
                         int xT = -1;
-                        int.TryParse(xNumber, out xT);
+                        if (!int.TryParse(xNumber, out xT)) xT = -1;
                         if (xT == -1)
                         {
                             Debug.LogError("creating boss ");
@@ -429,7 +429,7 @@ namespace IFSCL.Skid
                     {
                         string xNumber = actionType.Replace("", "costume loading ");
                         int xT = -1;
-                        int.TryParse(xNumber, out xT);
+                        if (!int.TryParse(xNumber, out xT)) xT = -1;
                         if (xT == -1)
                         {
                             Debug.LogError("execution virtualShell");
@@ -529,7 +529,7 @@ namespace IFSCL.Skid
                     {
                         string xNumber = actionType.Replace("AfterSceneLoad ENDED in ", "S");
                         int xT = -1;
-                        int.TryParse(xNumber, out xT);
+                        if (!int.TryParse(xNumber, out xT)) xT = -1;
                         if (xT == -1)
                         {
                             Debug.LogError("clockStop");
