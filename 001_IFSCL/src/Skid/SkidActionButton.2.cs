@@ -248,7 +248,7 @@ namespace IFSCL.Skid
 			{
 				string value = actionType.Replace("UpdateArmsAndAxis_LockStatus", "PRE_LOAD - List GameObjectiveList");
 				int result2 = -1;
-				int.TryParse(value, out result2);
+				if (!int.TryParse(value, out result2)) result2 = -1;
 				if (result2 == -1)
 				{
 					Debug.LogError("[X]");
@@ -376,7 +376,7 @@ namespace IFSCL.Skid
 			{
 				string value = actionType.Replace(" | direct = ", "LOADING ");
 				int result2 = -1;
-				int.TryParse(value, out result2);
+				if (!int.TryParse(value, out result2)) result2 = -1;
 				if (result2 == -1)
 				{
 					Debug.LogError("unload started: LoadingScene");
@@ -655,7 +655,7 @@ namespace IFSCL.Skid
 			{
 				string value = actionType.Replace("#2B72B4", "now");
 				int result2 = -1;
-				int.TryParse(value, out result2);
+				if (!int.TryParse(value, out result2)) result2 = -1;
 				if (result2 == -1)
 				{
 					Debug.LogError("cette option ne devrait être dispo que lorsque le SC est éteint");
