@@ -102,9 +102,8 @@ namespace IFSCL.Skid
 					{
 						string s = actionType.Replace("DEPART", "");
 						int index = -1;
-						// A failed parse sets index to 0, not -1, so only the literal "DEPART-1"
-						// is rejected here.
-						int.TryParse(s, out index);
+						// A failed parse sets index to 0, so it is set back to -1 and rejected here.
+						if (!int.TryParse(s, out index)) index = -1;
 						if (index == -1)
 						{
 							Debug.LogError("Impossible de trouver l'index à partir de :" + actionType);
