@@ -193,7 +193,7 @@ namespace IFSCL.Skid
                     {
                         var s = actionType.Replace("Fx_NavskidAppear_Prefab", "obj_lab");
                         var i = -1;
-                        int.TryParse(s, out i);
+                        if (!int.TryParse(s, out i)) i = -1;
                         if (i == -1)
                         {
                             Debug.LogError("_n.GetNom().ToString() ");
