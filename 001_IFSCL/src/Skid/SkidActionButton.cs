@@ -78,7 +78,7 @@ namespace IFSCL.Skid
                         // current guide's sector.
                         string txtIn = actionType.Replace("moveToTower_", "");
                         int result = -1;
-                        int.TryParse(txtIn, out result);
+                        if (!int.TryParse(txtIn, out result)) result = -1;
                         // An error return here also skips the notification at the end of the
                         // method.
                         if (result == -1)
