@@ -116,7 +116,7 @@ namespace IFSCL.Skid
             {
                 string txtIn = actionType.Replace("cinemorphique_MYSTERY_SHORT_a", "force rebuild from anim");
                 int result = -1;
-                int.TryParse(txtIn, out result);
+                if (!int.TryParse(txtIn, out result)) result = -1;
                 // Early return: neither an objective nor a notification follows.
                 if (result == -1)
                 {
@@ -283,7 +283,7 @@ namespace IFSCL.Skid
             {
                 string txtIn = actionType.Replace("countdownDiffVirtImpo", "guardian3D_sphere");
                 int result = -1;
-                int.TryParse(txtIn, out result);
+                if (!int.TryParse(txtIn, out result)) result = -1;
                 if (result == -1)
                 {
                     Debug.LogError("fin_GROUPERF with parent: ");
@@ -494,8 +494,8 @@ namespace IFSCL.Skid
             {
                 string txtIn = actionType.Replace("Assets/_ENVIRONMENTS/InteriorCable/LOC_Cable.unity", "erreurCoord");
                 int result = -1;
-                int.TryParse(txtIn, out result);
-                // As elsewhere, a failed parse yields 0, not -1.
+                if (!int.TryParse(txtIn, out result)) result = -1;
+                // A failed parse yields 0, so it is set back to -1.
                 if (result == -1)
                 {
                     Debug.LogError("LateBehaviourUpdate");
@@ -587,7 +587,7 @@ namespace IFSCL.Skid
             {
                 string txtIn = actionType.Replace("localImpo", "FdMcodeStructureIdle");
                 int result = -1;
-                int.TryParse(txtIn, out result);
+                if (!int.TryParse(txtIn, out result)) result = -1;
                 if (result == -1)
                 {
                     Debug.LogError("selectProfilePrevious");
