@@ -423,8 +423,8 @@ namespace IFSCL.Skid
 
             while (RepairModulesCC_running)
             {
-                // Each wait lasts one second and does not loop.
-                if (IsSkidbladnirDrained())
+                // The drain wait repeats until energy returns; the shield wait lasts one second.
+                while (IsSkidbladnirDrained())
                     yield return new WaitForSeconds(1);
 
                 if (GetGuide().SEA_SHIELD < 100)
