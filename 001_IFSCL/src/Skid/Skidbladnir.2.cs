@@ -24,8 +24,7 @@ namespace IFSCL.Skid
             {
                 // The new transition is stored before the switch, so the failure branches below
                 // must overwrite it (with surface or none). Otherwise the guide would report a
-                // phase that never started. skidCompleteDive does not overwrite it when the garage
-                // is not built, so the guide keeps that value with no movement.
+                // phase that never started.
                 this.linkedLGuide.lgTransition = skidTransition;
                 // Start delay in seconds, shared by every movement tween below. Only
                 // supersmokedOverSea changes it, to 1564, to leave time for the activation
@@ -56,6 +55,7 @@ namespace IFSCL.Skid
                             // This and every other return inside the switch also skips
                             // UpdateArmsAndAxis_LockStatus at the end of the method, so arm and
                             // axis locks stay as they were.
+                            linkedLGuide.lgTransition = LgTransitions.none;
                             return;
                         }
                         speed = SkidPropulsors.maneuverSpeed;
