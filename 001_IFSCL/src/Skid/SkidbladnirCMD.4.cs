@@ -26,7 +26,7 @@ namespace IFSCL.Skid
                     PrgSkidTrans current = ProgramsF.GetAByOS<PrgSkidTrans>(0); if (current.OnCmd_MinMax(cutValeur0, cmdValues.Length)) return false;
                     // With no arguments the transfer program toggles, opening it if closed and
                     // closing it if open.
-                    if (cmdValues.Length == 0) {
+                    if (cmdValues.Length == 1) {
                         current.ExecuteOrClose();
                         return false;
                     }
