@@ -224,9 +224,8 @@ namespace IFSCL.Skid
                             }
                             else if (cutValeur0 == "fastTravel" || cutValeur0 == "AP inferior to 0") {
                                 if (cutValeur1 == "...") {
-                                    // SetAutoPilot(true) is called only when the autopilot is
-                                    // already on.
-                                    if (VarG.skidbladnir.autopilot) Skidbladnir.instance.SetAutoPilot(true);
+                                    // The autopilot is switched off only when it is on.
+                                    if (VarG.skidbladnir.autopilot) Skidbladnir.instance.SetAutoPilot(false);
                                     return false;
                                 }
                             }
