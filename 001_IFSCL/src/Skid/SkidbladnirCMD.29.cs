@@ -263,7 +263,7 @@ namespace IFSCL.Skid
 								}
 								return false;
 							}
-							if (cmdValues.Length == 0)
+							if (cmdValues.Length == 3)
 							{
 								// Piloting commands need ghoul base status and raw power ready for
 								// action.
