@@ -127,10 +127,9 @@ namespace IFSCL.Skid
 						}
 						else
 						{
-							// The name is looked up here by GetByName, while the checks above used
-							// the UUID lookups.
-							prgSkidTrans.SearchScOrLp(LyokoGuerrier.GetByName(cutValeur0));
-							prgSkidTrans.AffMultiple(MSG.GetSentence("garage").Replace("keyboardInput_Up", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.blue);
+							// The member is looked up here by UUID, like the checks above.
+							prgSkidTrans.SearchScOrLp(LyokoGuerrier.FindByUUID(cutValeur0));
+							prgSkidTrans.AffMultiple(MSG.GetSentence("garage").Replace("keyboardInput_Up", LyokoGuerrier.FindByUUID(cutValeur0).nomTraduit), MSGcolor.blue);
 						}
 						return false;
 					}
