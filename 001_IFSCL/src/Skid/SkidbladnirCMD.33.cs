@@ -378,9 +378,9 @@ namespace IFSCL.Skid
                                 }
                                 else if ((cutValeur0 == "battleTxtDisappear" || cutValeur0 == "lyokog") && cutValeur1 == "/")
                                 {
-                                    // SetAutoPilot(true) is called only when autopilot is already
-                                    // on, so this command never turns it on from off.
-                                    if (VarG.skidbladnir.autopilot)
+                                    // SetAutoPilot(true) is called only when autopilot is off, so
+                                    // this command turns it on from off.
+                                    if (!VarG.skidbladnir.autopilot)
                                     {
                                         Skidbladnir.instance.SetAutoPilot(true);
                                     }
