@@ -345,9 +345,9 @@ namespace IFSCL.Skid
 
                             if ((cutValeur0 == "" || cutValeur0 == "\n") && cutValeur1 == "")
                             {
-                                // SetAutoPilot(true) is only called when autopilot is already on,
-                                // so this branch never turns autopilot on from off.
-                                if (VarG.skidbladnir.autopilot)
+                                // SetAutoPilot(true) is only called when autopilot is off, so
+                                // this branch turns autopilot on from off.
+                                if (!VarG.skidbladnir.autopilot)
                                     Skidbladnir.instance.SetAutoPilot(true);
 
                                 return true;
