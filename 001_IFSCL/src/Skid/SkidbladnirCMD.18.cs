@@ -284,13 +284,13 @@ namespace IFSCL.Skid
                             if (cutValeur1 == "[X]")
                             {
                                 // With autopilot on this command does nothing. With it off, a
-                                // successful downgrade turns the autopilot off.
+                                // successful downgrade turns the autopilot on.
                                 if (!VarG.skidbladnir.autopilot)
                                 {
                                     if (!VarG.skidbladnir.TeleportDowngradeOp())
                                         MSG.AffMultiple("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.violet);
                                     else
-                                        Skidbladnir.instance.SetAutoPilot(false);
+                                        Skidbladnir.instance.SetAutoPilot(true);
                                 }
 
                                 return true;
