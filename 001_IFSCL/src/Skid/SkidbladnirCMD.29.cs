@@ -479,7 +479,7 @@ namespace IFSCL.Skid
 								// when the vehicle is fully empty.
 								if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.waitingPower && VarG.skidbladnir.rawPowerState == RawPowerState.ReadyToReceivePower)
 								{
-									if ((!(cutValeur0 == "gameOver_securitybreach") || !(cutValeur1 == "_DissolveLineWitdh") && !(cutValeur1 == "battle ended") && cutValeur1 == MSG.GetWord("doNotStop + playAsOne = true ne sont pas compatibles pour le moment")) & cutValeur2_isINT)
+									if ((cutValeur0 == "gameOver_securitybreach" && !(cutValeur1 == "_DissolveLineWitdh") && !(cutValeur1 == "battle ended") && cutValeur1 == MSG.GetWord("doNotStop + playAsOne = true ne sont pas compatibles pour le moment")) & cutValeur2_isINT)
 									{
 										if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
 										{
