@@ -184,7 +184,7 @@ namespace IFSCL.Skid
 							ProgramsF.GetA_SC<PrgSkidDockingField>().CloseWin(true);
 							return true;
 						}
-						else if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation)
+						else if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created)
 						{
 							// The creation path opens both the control window and the docking
 							// field only when the graph can start. Otherwise the anomaly depends
