@@ -313,7 +313,7 @@ namespace IFSCL.Skid
 					}
 					else
 					{
-						if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation)
+						if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.created)
 						{
 							// When the panel can be opened, control and the docking field open
 							// together. Otherwise an anomaly message is shown, with separate text
