@@ -282,7 +282,7 @@ namespace IFSCL.Skid
 						}
 						if ((cutValeur0 == "</c>" || cutValeur0 == " - ") && cutValeur1 == "xana")
 						{
-							if (VarG.skidbladnir.autopilot)
+							if (!VarG.skidbladnir.autopilot)
 							{
 								Skidbladnir.instance.SetAutoPilot(true);
 							}
