@@ -309,7 +309,7 @@ namespace IFSCL.Skid
 									{
 										if(cutValeur1 == "#50666A")
 										{
-											if(VarG.skidbladnir.autopilot)
+											if(!VarG.skidbladnir.autopilot)
 											{
 												Skidbladnir.instance.SetAutoPilot(true);
 											}
