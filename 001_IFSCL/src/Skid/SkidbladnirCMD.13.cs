@@ -210,7 +210,7 @@ namespace IFSCL.Skid
 												}
 												else
 												{
-													Skidbladnir.instance.SetAutoPilot(false);
+													Skidbladnir.instance.SetAutoPilot(true);
 												}
 											}
 											return true;
