@@ -199,7 +199,7 @@ namespace IFSCL.Skid
 						ProgramsF.GetA_SC<PrgSkidControl>().CompositeAnomalyQuery("insertCircuit");
 					}
 				}
-				else if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.notCreated)
+				else if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.inCreation)
 				{
 					if (ProgramsF.GetA_SC<PrgSkidControl>().graph.HasConnectedLink())
 					{
