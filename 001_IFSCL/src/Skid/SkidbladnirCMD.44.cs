@@ -471,7 +471,7 @@ namespace IFSCL.Skid
 					// integer.
 					if (VarG.skidbladnir.GetBuildStatus() == VirtualBuildStatus.notCreated && VarG.skidbladnir.rawPowerState == RawPowerState.none)
 					{
-						if ((!(cutValeur0 == "SetSpeedTarget force ZERO") || (cutValeur1 == "insidetrigger of elevator should never be disabled" || cutValeur1 == "dejaScan" || cutValeur1 == MSG.GetWord(" ("))) && cutValeur2_isINT)
+						if ((cutValeur0 == "SetSpeedTarget force ZERO" && (cutValeur1 == "insidetrigger of elevator should never be disabled" || cutValeur1 == "dejaScan" || cutValeur1 == MSG.GetWord(" ("))) && cutValeur2_isINT)
 						{
 							// Travel is refused during a battle, while one is starting, or when
 							// the vehicle is fully empty.
