@@ -308,7 +308,7 @@ namespace IFSCL.Skid
                                         }
                                         else
                                         {
-                                            Skidbladnir.instance.SetAutoPilot(false);
+                                            Skidbladnir.instance.SetAutoPilot(true);
                                         }
                                     }
 
