@@ -636,6 +636,52 @@ namespace Game.Tests
             IFSCL.Save.SaveGameManager.LoadSettingsAndProfile();
             Assert.Equal("params_default.json", IFSCL.Save.SavedProfileOptions.lastFilename);
         }
+
+        [Fact]
+        public void AClickOnAnIconStyleOptionShowsItsNewLevel()
+        {
+            // The menu scene as the engine starts it: its options tile and its option lines, the first one icon-style
+            // (recolorImage, as the scene sets it).
+            EngineLoop.RunInitializeHooks(typeof(DebugLogList).Assembly, RuntimeInitializeLoadType.AfterAssembliesLoaded, RuntimeInitializeLoadType.BeforeSceneLoad);
+            EngineLoop.SceneBuilder = name => true;
+            EngineLoop.LoadSceneNow("MenuScene");
+            GamePreInit.fullyLoaded = true;
+            MenuTestsKit.Popups();
+            MenuTestsKit.SystemCanvas().quickLoadingScreen = PauseMenuTests.Make<IFSCL.UI.QuickLoadingScreen>("QuickLoadingScreen");
+            GameSceneData.instance = Resources.Load<GameSceneData>("GameSceneData_DB");
+            var menu = PauseMenuTests.Make<MenuBaseMain>("MenuBaseMain", false);
+            T Ui<T>(string name, Transform parent, params Type[] alongside) where T : Component
+            {
+                T component = PauseMenuTests.Make<T>(name, false, alongside);
+                component.transform.SetParent(parent);
+                component.gameObject.SetActive(true);
+                return component;
+            }
+            menu.createdByTXT.gameObject.AddComponent<Button>();
+            menu.startCapsule = Ui<ButtonLine>("StartCapsule", menu.transform, typeof(BtnCapsule), typeof(Button), typeof(TextMeshProUGUI)).GetComponent<BtnCapsule>();
+            menu.backCapsule = Ui<ButtonLine>("BackCapsule", menu.transform, typeof(BtnCapsule), typeof(Button), typeof(TextMeshProUGUI)).GetComponent<BtnCapsule>();
+            var optionsTile = Ui<ButtonLine>("Options", menu.layoutMainTiles.transform, typeof(Button), typeof(TextMeshProUGUI));
+            optionsTile.enm = BtnLineAction.Options;
+            var lines = Enumerable.Range(0, 4).Select(i => Ui<ButtonLine>("Line0" + i, menu.layoutLines.transform, typeof(Button), typeof(TextMeshProUGUI))).ToArray();
+            lines[0].recolorImage = true;
+            foreach (Transform t in menu.GetComponentsInChildren<Transform>(true))
+                t.gameObject.AddComponent<RectTransform>();
+            menu.layout.AddComponent<CanvasGroup>();
+            IFSCL.Save.SavedSettingsOptions.difficultyLevel.currentValue = 1;
+            IFSCL.Save.SaveGameManager.SaveSettingsAndProfile(); // the player's stored settings, which the menu reads at its start
+            menu.gameObject.SetActive(true);
+            EngineLoop.Run(2);
+
+            // The options tile, then the accessibility line, then the difficulty line: the level goes up and the line shows it.
+            var click = new UnityEngine.EventSystems.PointerEventData(null) { button = UnityEngine.EventSystems.PointerEventData.InputButton.Left };
+            optionsTile.GetComponent<ButtonAsChild>().OnPointerClick(click);
+            Assert.Equal(MenuBaseModes.options, MenuBase.currentMenuMode);
+            lines[3].GetComponent<ButtonAsChild>().OnPointerClick(click);
+            Assert.Equal(MenuBaseModes.accessibility, MenuBase.currentMenuMode);
+            lines[0].GetComponent<ButtonAsChild>().OnPointerClick(click);
+            Assert.Equal(2, IFSCL.Save.SavedSettingsOptions.difficultyLevel.currentValue);
+            Assert.Contains(MSG.GetWord("hard"), lines[0].GetComponent<TextMeshProUGUI>().text);
+        }
     }
 
     // Job 6: the story mode's button (MenuBaseMain.OnStoryModeClick), its chapter list (LayoutStoryGame, UI/ButtonChapter)
