@@ -470,7 +470,7 @@ namespace IFSCL.UI
                             SystemWorldCanvas.instance.quickLoadingScreen.Show();
 
                             Debug.Log(")");
-                            Screen.fullScreen = true;
+                            Screen.fullScreen = false;
 
                             // The folder is created first, so the open call always gets an
                             // existing path, even when no screenshot has been taken yet.
