@@ -848,10 +848,10 @@ namespace IFSCL.UI
                 {
                     if (_b2.blAction == BtnLineStatus.LeftClick)
                     {
-                        // Full screen is set before the browser opens.
+                        // Full screen is left before the browser opens.
                         SystemWorldCanvas.instance.quickLoadingScreen.__BB_OBFUSCATOR_24();
                         Debug.Log("cannot teleport to destination, teleportSave is null");
-                        Screen.fullScreen = true;
+                        Screen.fullScreen = false;
                         // The langageID value 1 picks the first link and every other value picks
                         // the second.
                         if (SavedSettingsOptions.langageID.currentValue == 1)
