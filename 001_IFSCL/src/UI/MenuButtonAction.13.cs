@@ -433,7 +433,7 @@ namespace IFSCL.UI
 
                                 Debug.Log("elevatorMalfunction");
 
-                                Screen.fullScreen = true;
+                                Screen.fullScreen = false;
 
                                 // The folder is created first so that OpenURL gets a path that
                                 // exists.
@@ -744,7 +744,7 @@ namespace IFSCL.UI
 
                                 Debug.Log("player");
 
-                                Screen.fullScreen = true;
+                                Screen.fullScreen = false;
 
                                 // The URL depends on the language setting. Value 1 opens one
                                 // address and every other value opens the other.
