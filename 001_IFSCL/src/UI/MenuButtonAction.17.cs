@@ -384,7 +384,7 @@ namespace IFSCL.UI
 
                         Debug.Log("FenlerenGoesWhite_01");
 
-                        Screen.fullScreen = true;
+                        Screen.fullScreen = false;
 
                         // The folder is created if it is missing, so that OpenURL gets a path that
                         // exists. CreateDirectory also creates any missing parent folders.
