@@ -779,7 +779,7 @@ namespace IFSCL.UI
                             // does not look frozen while it starts.
                             SystemWorldCanvas.instance.quickLoadingScreen.Show();
                             Debug.Log("On termine la loc");
-                            Screen.fullScreen = true;
+                            Screen.fullScreen = false;
 
                             // Language ID 1 gets its own link; every other language shares one.
                             if (SavedSettingsOptions.langageID.currentValue == 1)
