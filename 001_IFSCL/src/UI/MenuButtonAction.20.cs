@@ -451,7 +451,7 @@ namespace IFSCL.UI
 							SystemWorldCanvas.instance.quickLoadingScreen.ManualDisable();
 
 							Debug.Log("@");
-							Screen.fullScreen = true;
+							Screen.fullScreen = false;
 							if (!System.IO.Directory.Exists(VarG.screenshotPath))
 							{
 								System.IO.Directory.CreateDirectory(VarG.screenshotPath);
