@@ -646,9 +646,9 @@ namespace IFSCL.UI
                     {
                         SystemWorldCanvas.instance.quickLoadingScreen.ActivateLoading_CloseScene();
                         Debug.Log("");
-                        // The website branch sets fullscreen to true before opening the URL, while
-                        // the screenshot folder sets it to false.
-                        Screen.fullScreen = true;
+                        // The website branch, like the screenshot folder, sets fullscreen to false
+                        // before opening the URL.
+                        Screen.fullScreen = false;
                         // Language ID 0 opens one URL. Every other language ID opens the other.
                         if (SavedSettingsOptions.langageID.currentValue == 0)
                         {
