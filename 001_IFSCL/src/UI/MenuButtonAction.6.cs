@@ -295,7 +295,7 @@ namespace IFSCL.UI
                     {
                         SystemWorldCanvas.instance.quickLoadingScreen.ShowLoadingUI();
                         Debug.Log("SittingChair");
-                        Screen.fullScreen = true;
+                        Screen.fullScreen = false;
                         if (!Directory.Exists(VarG.screenshotPath))
                             Directory.CreateDirectory(VarG.screenshotPath);
                         Application.OpenURL(VarG.screenshotPath);
