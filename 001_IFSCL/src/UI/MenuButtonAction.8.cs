@@ -306,7 +306,7 @@ namespace IFSCL.UI
 					// path that does not exist.
 					SystemWorldCanvas.instance.quickLoadingScreen.ShowForFolder();
 					Debug.Log("");
-					Screen.fullScreen = true;
+					Screen.fullScreen = false;
 					if (!Directory.Exists(VarG.screenshotPath))
 					{
 						Directory.CreateDirectory(VarG.screenshotPath);
