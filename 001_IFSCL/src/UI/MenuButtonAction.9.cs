@@ -611,9 +611,9 @@ public partial class MenuButtonAction {
 				{
 					SystemWorldCanvas.instance.quickLoadingScreen.BetweenScene();
 					Debug.Log("coordonnéesbipolaires");
-					// Unlike the screenshot folder, this branch sets fullscreen to true before
+					// Like the screenshot folder, this branch sets fullscreen to false before
 					// opening the link.
-					UnityEngine.Screen.fullScreen = true;
+					UnityEngine.Screen.fullScreen = false;
 					// Language index 0 opens one link; every other language opens the other.
 					if (SavedSettingsOptions.langageID.currentValue == 0)
 					{
