@@ -730,8 +730,8 @@ namespace IFSCL.UI
                         {
                             SystemWorldCanvas.instance.quickLoadingScreen.TriggerOpenGenericWaitingScreen();
                             Debug.Log("This realunit is: ");
-                            // Fullscreen is set before the link opens.
-                            Screen.fullScreen = true;
+                            // Fullscreen is left before the link opens.
+                            Screen.fullScreen = false;
                             // The URL chosen depends on the saved language option: value 1 gets
                             // one address, and every other value gets the other.
                             if (SavedSettingsOptions.langageID.currentValue == 1)
