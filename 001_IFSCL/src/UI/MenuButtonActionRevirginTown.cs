@@ -621,9 +621,9 @@ namespace IFSCL.UI {
                     if (blAction == BtnLineStatus.Init) {
                         SystemWorldCanvas.instance.quickLoadingScreen.FadeVideoHide();
                         Debug.Log("");
-                        // Fullscreen is turned on before the link opens, which is the opposite of
+                        // Fullscreen is turned off before the link opens, as for
                         // the screenshot-folder button.
-                        Screen.fullScreen = true;
+                        Screen.fullScreen = false;
                         // langageID value 1 selects the first link; every other language uses the
                         // second.
                         if (SavedSettingsOptions.langageID.currentValue == 1)
