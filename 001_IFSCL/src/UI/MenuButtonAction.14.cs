@@ -496,9 +496,9 @@ namespace IFSCL.UI
                         // The highlight state is tied to one page: it lights while that page is
                         // the current menu mode.
                         _b.SetContinousSelectState(currentMenuMode == MenuBaseModes.inventoryCharacter);
-                        // After its content is set, the inventory button is deactivated on every
-                        // non-Enter status, so the player never sees it.
-                        _b.gameObject.SetActive(false);
+                        // After its content is set, the inventory button is kept active on every
+                        // non-Enter status, so the player sees it.
+                        _b.gameObject.SetActive(true);
                     }
 
                     break;
