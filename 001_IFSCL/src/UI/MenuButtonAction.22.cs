@@ -513,7 +513,7 @@ namespace IFSCL.UI
 
                 case BtnLineAction.ActiveBonusesAbilities:
                     // Init forwards to the abilities menu. Other events refresh the label, mark
-                    // the button selected while the actor sub-page is open, and then hide it.
+                    // the button selected while the actor sub-page is open, and keep it shown.
                     if (blAction == BtnLineStatus.Init)
                     {
                         frwd = MenuBaseModes.menuAbilities;
@@ -523,9 +523,9 @@ namespace IFSCL.UI
                         _b.SetContent(blAction, "Carthage", "Forward", false, true,
                             "UserReportingClient.CreateUserReport.Task", null, true, null, true, true);
                         _b.SetContinousSelectState(currentMenuMode == MenuBaseModes.menuAbilitiesActor);
-                        // The button is deactivated right after it is refreshed, so on this path
-                        // it never stays visible.
-                        _b.gameObject.SetActive(false);
+                        // The button is kept active right after it is refreshed, so on this path
+                        // it stays visible.
+                        _b.gameObject.SetActive(true);
                     }
 
                     break;
