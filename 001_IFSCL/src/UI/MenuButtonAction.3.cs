@@ -410,9 +410,9 @@ namespace IFSCL.UI
 				{
 					_b.SetLine(blAction, "open", "i", true, true, "VolumeFenetresOverall", null, false, null, true, true);
 					_b.SetCurrentMode(currentMenuMode == MenuBaseModes.gameModeChoice);
-					// On any status but Validate, this button ends up deactivated right after its
+					// On any status but Validate, this button is kept active right after its
 					// label and current mode are set.
-					_b.gameObject.SetActive(false);
+					_b.gameObject.SetActive(true);
 				}
 				break;
 			case BtnLineAction.Settings:
