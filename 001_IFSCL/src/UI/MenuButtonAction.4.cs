@@ -445,9 +445,9 @@ namespace IFSCL.UI {
                         // The focus highlight is set from the mode passed in, so it reflects the
                         // menu the caller is showing.
                         _b.SetFocus(currentMenuMode == MenuBaseModes.inventory);
-                        // After its label is set, the button is always hidden on any status other
+                        // After its label is set, the button is kept active on any status other
                         // than Enter.
-                        _b.gameObject.SetActive(false);
+                        _b.gameObject.SetActive(true);
                     }
 
                     break;
