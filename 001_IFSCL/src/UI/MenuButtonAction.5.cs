@@ -429,7 +429,7 @@ namespace IFSCL.UI
 				break;
 			case BtnLineAction.Inventory:
 				// break leaves the switch early so a validated Inventory press skips the content
-				// refresh and deactivation below.
+				// refresh below.
 				if (blAction == BtnLineStatus.Validate)
 				{
 					result = MenuBaseModes.customWindow_InventoryVanilla;
@@ -437,9 +437,9 @@ namespace IFSCL.UI
 				}
 				_b.SetContent(blAction, "", "forceFieldDisappear", true, false, "open", null, false, null, true, false);
 				_b.SetMenuRelativesActive(currentMenuMode == MenuBaseModes.main_gameObjectives);
-				// After each refresh the Inventory line is hidden, so it never stays visible on
+				// After each refresh the Inventory line is kept active, so it stays visible on
 				// screen.
-				_b.gameObject.SetActive(false);
+				_b.gameObject.SetActive(true);
 				break;
 			case BtnLineAction.Quit:
 				if (blAction == BtnLineStatus.Validate)
