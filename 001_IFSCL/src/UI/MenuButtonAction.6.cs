@@ -365,10 +365,10 @@ namespace IFSCL.UI
                         result = MenuBaseModes.inventory;
                     else
                     {
-                        // Any non-submit status hides the inventory line after updating it.
+                        // Any non-submit status keeps the inventory line active after updating it.
                         _b.SetLineLabels(blAction, "reference cannot be found for dLight named ", "pageTXT_", true, true, "\n", null, false, null, true, true);
                         _b.SmallJumpToSelectedState(currentMenuMode == MenuBaseModes.talking);
-                        _b.gameObject.SetActive(false);
+                        _b.gameObject.SetActive(true);
                     }
                     break;
                 case BtnLineAction.Options:
