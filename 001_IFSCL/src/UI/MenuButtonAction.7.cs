@@ -501,7 +501,7 @@ namespace IFSCL.UI
                 case BtnLineAction.Inventory:
                     {
                         // Enter redirects to the inventory. Any other status sets the content and
-                        // unlock flag and then hides the button, so the row is not visible after
+                        // unlock flag and then keeps the button active, so the row is visible after
                         // setup.
                         if(blAction == BtnLineStatus.Enter)
                         {
@@ -513,7 +513,7 @@ namespace IFSCL.UI
                             // The unlock flag is true only when the menu passed in is
                             // storyCarthage.
                             _b.SetSpecialTrigger_InventoryUnlocked(currentMenuMode == MenuBaseModes.storyCarthage);
-                            _b.gameObject.SetActive(false);
+                            _b.gameObject.SetActive(true);
                         }
                         break;
                     }
