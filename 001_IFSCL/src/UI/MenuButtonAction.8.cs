@@ -399,9 +399,9 @@ namespace IFSCL.UI
 				{
 					context._b.SetLabel(context.blAction, ")", ":", true, false, "skybox_", null, false, null, false, true);
 					context._b.SetSelected(currentMenuMode == MenuBaseModes.inventoryDetail);
-					// This button is hidden every time it is refreshed, right after its state is
+					// This button is kept active every time it is refreshed, right after its state is
 					// set.
-					context._b.gameObject.SetActive(false);
+					context._b.gameObject.SetActive(true);
 				}
 				break;
 			case BtnLineAction.Options:
