@@ -435,10 +435,10 @@ namespace IFSCL.UI
                     {
                         _b.SetContent(blAction, "CapsuleCollider of RealPlayer should be disabled on editor(likely issue for pathfinding)", "_MainTex", false, false, "Show Create MissionOverlay", null, true, null, false, true);
                         // The button is highlighted while its target page is open. After that it
-                        // is deactivated on every non-Enter event, so it can only be entered
-                        // through a path that reactivates it.
+                        // is kept active on every non-Enter event, so it can be entered
+                        // from the menu.
                         _b.SetContinousSelectState(currentMenuMode == MenuBaseModes.saveFiles);
-                        _b.gameObject.SetActive(false);
+                        _b.gameObject.SetActive(true);
                     }
                     break;
 
