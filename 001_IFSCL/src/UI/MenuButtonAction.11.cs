@@ -606,7 +606,7 @@ namespace IFSCL.UI
                 {
                     // Right click switches to the custom game screen. Otherwise the label
                     // refreshes, the button's selected look follows whether customGameConfig is
-                    // current, and the button is then hidden.
+                    // current, and the button is then kept active.
                     if (_b2.blAction == BtnLineStatus.RightClick)
                     {
                         menuBaseModes = MenuBaseModes.customGame;
@@ -616,7 +616,7 @@ namespace IFSCL.UI
                         _b2._b.__BB_OBFUSCATOR_119(_b2.blAction, "systemic", "LoadWithPreLoadedStep set to -1", true,
                             true, "\n", null, true, null, false, true);
                         _b2._b.__BB_OBFUSCATOR_15(currentMenuMode == MenuBaseModes.customGameConfig);
-                        _b2._b.gameObject.SetActive(false);
+                        _b2._b.gameObject.SetActive(true);
                     }
 
                     break;
