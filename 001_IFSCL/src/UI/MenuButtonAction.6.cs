@@ -129,7 +129,7 @@ namespace IFSCL.UI
                         }
                         else
                         {
-                            Screen.fullScreen = false;
+                            Screen.fullScreen = true;
                             _b.SetContent(blAction, "", MSG.GetWord("noResult"), true, false, "etransfer", null, true, null, false, false);
                         }
                     }
