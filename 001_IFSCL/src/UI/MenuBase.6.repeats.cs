@@ -292,10 +292,10 @@ public partial class MenuBase : MonoBehaviour
                                         case BtnLineStatus.Init:
 
                                             // On Init, tempQuality steps back and wraps from 0 to
-                                            // 8. For example 3 becomes 2, and 0 becomes 8.
+                                            // 4. For example 3 becomes 2, and 0 becomes 4.
                                             if(tempQuality == 0)
                                             {
-                                                tempQuality = 8;
+                                                tempQuality = 4;
                                             }
                                             else
                                             {
