@@ -64,7 +64,7 @@ namespace IFSCL.UI
                 PopupManager
                     .DisplayWarning(TypePopup.gameOverOffer, "indispo", null, null);
 
-                SavedProfileOptions.crashWarning2_DisplayedOnce.SetValue(0);
+                SavedProfileOptions.crashWarning2_DisplayedOnce.SetValue(1);
             }
         }
 
