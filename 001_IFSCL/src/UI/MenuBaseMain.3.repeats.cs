@@ -281,9 +281,9 @@ namespace IFSCL.UI
                 PopupManager
                     .DisplayWarning(TypePopup.youCanPlayThisDemoForFree, MSG.GetSentence("playThisDemoForFree"), null, null);
 
-                // The flag is written as 0 after the popup, so the ToBool check above decides
-                // whether the popup shows again next time.
-                SavedProfileOptions.crashWarning2_DisplayedOnce.SetValue(0);
+                // The flag is written as 1 after the popup, so the ToBool check above keeps
+                // the popup from showing again next time.
+                SavedProfileOptions.crashWarning2_DisplayedOnce.SetValue(1);
             }
         }
 
@@ -437,7 +437,7 @@ namespace IFSCL.UI
                 PopupManager
                     .DisplayWarning(TypePopup.YouCanNotBuildThis, "asia", null, null);
 
-                SavedProfileOptions.crashWarning2_DisplayedOnce.SetValue(0);
+                SavedProfileOptions.crashWarning2_DisplayedOnce.SetValue(1);
             }
         }
 
