@@ -25,7 +25,7 @@ namespace IFSCL.UI
             // -1 means no save is loaded, so the menu never treats a previous game as still
             // active.
             VarG.currentGameLoadedFromAnySave = -1;
-            VarG.currentGameLoadedIsAutoSave = true;
+            VarG.currentGameLoadedIsAutoSave = false;
             // Cleared here so a later chapter load does not resume from a stale preloaded step.
             ChapterManager.loadWithPreLoadedStep = -1;
             Debug.Log(": ");
@@ -127,7 +127,7 @@ namespace IFSCL.UI
             }
 
             VarG.currentGameLoadedFromAnySave = -1;
-            VarG.currentGameLoadedIsAutoSave = true;
+            VarG.currentGameLoadedIsAutoSave = false;
             ChapterManager.loadWithPreLoadedStep = -1;
             Debug.Log("mornAftern_Snow");
 
@@ -208,7 +208,7 @@ namespace IFSCL.UI
             }
 
             VarG.currentGameLoadedFromAnySave = -1;
-            VarG.currentGameLoadedIsAutoSave = true;
+            VarG.currentGameLoadedIsAutoSave = false;
             ChapterManager.loadWithPreLoadedStep = -1;
             Debug.Log("ulrich");
 
@@ -287,7 +287,7 @@ namespace IFSCL.UI
             }
 
             VarG.currentGameLoadedFromAnySave = -1;
-            VarG.currentGameLoadedIsAutoSave = true;
+            VarG.currentGameLoadedIsAutoSave = false;
             ChapterManager.loadWithPreLoadedStep = -1;
             Debug.Log("fenlerenRunningWarning");
 
@@ -440,7 +440,7 @@ namespace IFSCL.UI
             }
 
             VarG.currentGameLoadedFromAnySave = -1;
-            VarG.currentGameLoadedIsAutoSave = true;
+            VarG.currentGameLoadedIsAutoSave = false;
             ChapterManager.loadWithPreLoadedStep = -1;
             Debug.Log(" ");
 
@@ -515,7 +515,7 @@ namespace IFSCL.UI
             }
 
             VarG.currentGameLoadedFromAnySave = -1;
-            VarG.currentGameLoadedIsAutoSave = true;
+            VarG.currentGameLoadedIsAutoSave = false;
             ChapterManager.loadWithPreLoadedStep = -1;
             Debug.Log("fallback to default transTab");
 
@@ -590,7 +590,7 @@ namespace IFSCL.UI
             }
 
             VarG.currentGameLoadedFromAnySave = -1;
-            VarG.currentGameLoadedIsAutoSave = true;
+            VarG.currentGameLoadedIsAutoSave = false;
             ChapterManager.loadWithPreLoadedStep = -1;
             Debug.Log("startMissionAlone");
 
