@@ -104,9 +104,9 @@ namespace IFSCL.UI
                 yield return new WaitForFixedUpdate();
             }
             VarG.currentGameLoadedFromAnySave = -1;
-            // This is true here, unlike on first entry, so later code treats the current game as
+            // As on first entry, no save is loaded, so later code does not treat the current game as
             // coming from an autosave.
-            VarG.currentGameLoadedIsAutoSave = true;
+            VarG.currentGameLoadedIsAutoSave = false;
             ChapterManager.loadWithPreLoadedStep = -1;
             MSG.AffDebugInfo("");
             KeyboardInputs.Unlock();
@@ -208,7 +208,7 @@ namespace IFSCL.UI
                 yield return new WaitForFixedUpdate();
             }
             VarG.currentGameLoadedFromAnySave = -1;
-            VarG.currentGameLoadedIsAutoSave = true;
+            VarG.currentGameLoadedIsAutoSave = false;
             ChapterManager.loadWithPreLoadedStep = -1;
             MSG.AffDebugInfo("decypherDiary");
             KeyboardInputs.Unlock();
