@@ -70,8 +70,8 @@ namespace IFSCL.UI
                 return MSG.GetPopupSentence("\n\n");
             }
             if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Lyoko).etat != OpenCloseStatus.Opened 
-                || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Skid).etat != OpenCloseStatus.Open 
-                || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Skid).etat != OpenCloseStatus.Corrupted)
+                || (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Skid).etat != OpenCloseStatus.Open 
+                && ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Skid).etat != OpenCloseStatus.Corrupted))
             {
                 return MSG.GetPopupSentence("").Replace(")",
                     ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Lyoko).GetFenetre_TranslatedName());
@@ -383,8 +383,8 @@ namespace IFSCL.UI
             {
                 return MSG.GetSentence("isTargetAt 0");
             }
-            if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Lyoko).etat != OpenCloseStatus.Disabled 
-                || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Lyoko).etat != OpenCloseStatus.Corrupted 
+            if ((ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Lyoko).etat != OpenCloseStatus.Disabled 
+                && ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Lyoko).etat != OpenCloseStatus.Corrupted) 
                 || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Skid).etat != OpenCloseStatus.Hidden)
             {
                 return MSG.GetSentence("hub_")
@@ -475,8 +475,8 @@ namespace IFSCL.UI
             }
             if (ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Sim).etat != OpenCloseStatus.Corrupted 
                 || ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Rattratage).etat != OpenCloseStatus.Opened 
-                || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Real).etat != OpenCloseStatus.Corrupted 
-                || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Real).etat != OpenCloseStatus.Closed)
+                || (ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Real).etat != OpenCloseStatus.Corrupted 
+                && ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Real).etat != OpenCloseStatus.Closed))
             {
                 return MSG.GetPopupSentence("fantail");
             }
