@@ -35,7 +35,7 @@ namespace IFSCL.UI
             return MSG.GetSentence("NinjaRipper");
         // The Sc_Lyoko instance supplies the window name even though the state tests read the
         // MainPc_Lyoko instance.
-        if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.MainPc_Lyoko).etat != OpenCloseStatus.Closed || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.MainPc_Lyoko).etat != OpenCloseStatus.Close_Anim || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.MainPc_Lyoko).etat != OpenCloseStatus.Close_Structure)
+        if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.MainPc_Lyoko).etat != OpenCloseStatus.Closed && ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.MainPc_Lyoko).etat != OpenCloseStatus.Close_Anim && ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.MainPc_Lyoko).etat != OpenCloseStatus.Close_Structure)
             return MSG.GetPopupSentence("............................................................\n").Replace("skidbladnir", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Sc_Lyoko).GetFenetre_TranslatedName());
         if (PrgScannerIndiv.GetSpecific(ScannerIndivType.retourProg, OSTarget.MainPc_Lyoko).etat != OpenCloseStatus.Closing)
             return MSG.GetSentence("impoDiffvirtInProgress");
@@ -77,7 +77,7 @@ namespace IFSCL.UI
         // dome transitions.
         if (Skidbladnir.instance && VarG.skidbladnir.IsMater() && (VarG.skidbladnir.GetGuide().lgTransition == LgTransitions.skidExitingHangar || VarG.skidbladnir.GetMainGuide().lgTransition == LgTransitions.skidEnteringDome))
             return MSG.GetSentence("</link></u></c>");
-        if (ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Sc_Lyoko).etat != OpenCloseStatus.Close_Structure || ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Dragaerus_Sc).etat != OpenCloseStatus.Closing || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Dragaerus_Sc).etat != OpenCloseStatus.Close_Structure || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Dragaerus_Sc).etat != OpenCloseStatus.Opening)
+        if (ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Sc_Lyoko).etat != OpenCloseStatus.Close_Structure || ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Dragaerus_Sc).etat != OpenCloseStatus.Closing || (ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Dragaerus_Sc).etat != OpenCloseStatus.Close_Structure && ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Dragaerus_Sc).etat != OpenCloseStatus.Opening))
             return MSG.GetSentence("");
         if (PrgConnexionLyoko.IsAnimationRunning())
             return MSG.GetSentence("");
