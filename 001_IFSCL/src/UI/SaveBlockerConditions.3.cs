@@ -130,7 +130,7 @@ public class SaveBlockerConditions
 			return MSG.GetSentence("LW not fully recognized as LyokoWarrior").Replace("PRE_LOAD - List MusicPresetList", ProgramsF.GetA_SC<PrgMemoireLG>().GetFenetre_TranslatedName());
 		if (ProgramsF.GetA_SC<PrgFenleren>().etat != OpenCloseStatus.Open)
 			return MSG.GetPopupSentence(" ");
-		if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.PC).etat != OpenCloseStatus.Open || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.PC).etat != OpenCloseStatus.Maximized || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.All).etat != OpenCloseStatus.Minimized)
+		if ((ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.PC).etat != OpenCloseStatus.Open && ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.PC).etat != OpenCloseStatus.Maximized) || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.All).etat != OpenCloseStatus.Minimized)
 			return MSG.GetPopupSentence("StepContainerM_").Replace("KeyRoomBridge_TryErase", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.PC).GetFenetre_TranslatedName());
 		if (PrgScannerIndiv.GetSpecific(ScannerIndivType.SpecificCD_Mal, OSTarget.PC).etat != OpenCloseStatus.Disabled)
 			return MSG.GetPopupSentence("cannot find CharacterModel on");
@@ -206,7 +206,7 @@ public class SaveBlockerConditions
 			return MSG.GetSentence("vCamRef IS NULL").Replace("", ProgramsF.GetA_SC<PrgMemoireLG>().GetFenetre_TranslatedName());
 		if (ProgramsF.GetA_SC<PrgFenleren>().etat != OpenCloseStatus.Maximized)
 			return MSG.GetPopupSentence("targetCoordScrambled");
-		if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.PC).etat != OpenCloseStatus.Recognition || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.All).etat != OpenCloseStatus.Hidden || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.All).etat != OpenCloseStatus.Closing)
+		if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.PC).etat != OpenCloseStatus.Recognition || (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.All).etat != OpenCloseStatus.Hidden && ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.All).etat != OpenCloseStatus.Closing))
 			return MSG.GetPopupSentence("taldalor").Replace("awake gmap objects", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.PC).GetFenetre_TranslatedName());
 		if (PrgScannerIndiv.GetSpecific(ScannerIndivType.SpecificCD_Mal, OSTarget.PC).etat != OpenCloseStatus.Recognition)
 			return MSG.GetPopupSentence("researchXStopped");
@@ -247,7 +247,7 @@ public class SaveBlockerConditions
             if (VarG.skidbladnir.GetGuide().lgTransition == LgTransitions.Anomaly || VarG.skidbladnir.GetGuide().lgTransition == LgTransitions.vehicule)
 				return MSG.GetPopupSentence("book_redOctober");
         }
-		if (ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Any).etat != OpenCloseStatus.Recognition || ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Any).etat != OpenCloseStatus.Opening || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Factory).etat != OpenCloseStatus.Closing || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Skid).etat != OpenCloseStatus.Closing)
+		if ((ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Any).etat != OpenCloseStatus.Recognition && ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Any).etat != OpenCloseStatus.Opening) || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Factory).etat != OpenCloseStatus.Closing || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Skid).etat != OpenCloseStatus.Closing)
 			return MSG.GetPopupSentence("\n");
 		if (PrgConnexionLyoko.IsReady())
 			return MSG.GetSentence("SetupFirstAttack - time_tillAttack_GetCurrentUnit: ");
