@@ -189,8 +189,8 @@ namespace IFSCL.UI
 
                 if (ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.inLaptop).etat != OpenCloseStatus.Opened ||
                     ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.inPupitre).etat != OpenCloseStatus.Closed ||
-                    ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.inRemotePrg2).etat != OpenCloseStatus.OpeningRemote ||
-                    ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.inRemotePrg2).etat != OpenCloseStatus.Open
+                    (ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.inRemotePrg2).etat != OpenCloseStatus.OpeningRemote &&
+                    ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.inRemotePrg2).etat != OpenCloseStatus.Open)
                     )
                 {
                     return MSG.GetPopupSentence("TODO45X feedback: no enough Translation points, requested = ");
@@ -264,9 +264,9 @@ namespace IFSCL.UI
                     return MSG.GetPopupSentence("SaveCompleteDelegate has NO DELEGATE");
                 }
 
-                if (ProgramsF.GetAByOS<PrgVirtualCom>().etat != OpenCloseStatus.Open ||
-                    ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.remote).etat != OpenCloseStatus.OpeningRemote ||
-                    ProgramsF.GetAByOS<PrgVirtualCom>().etat != OpenCloseStatus.ClosingRemote)
+                if ((ProgramsF.GetAByOS<PrgVirtualCom>().etat != OpenCloseStatus.Open &&
+                    ProgramsF.GetAByOS<PrgVirtualCom>().etat != OpenCloseStatus.ClosingRemote) ||
+                    ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.remote).etat != OpenCloseStatus.OpeningRemote)
                 {
                     return MSG.GetWord("").Replace("cEX_fqGoToScanners", ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.inLyoko).GetFenetre_TranslatedName());
                 }
@@ -531,8 +531,8 @@ namespace IFSCL.UI
                     }
                 }
 
-                if (ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.inLyoko).etat != OpenCloseStatus.Opened ||
-                    ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.inLyoko).etat != OpenCloseStatus.ClosingRemote ||
+                if ((ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.inLyoko).etat != OpenCloseStatus.Opened &&
+                    ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.inLyoko).etat != OpenCloseStatus.ClosingRemote) ||
                     ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.inLaptop).etat != OpenCloseStatus.Opened ||
                     ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.remote).etat != OpenCloseStatus.OpenedRemote
                 )
