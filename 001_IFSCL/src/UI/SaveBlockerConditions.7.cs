@@ -73,9 +73,9 @@ namespace IFSCL.UI
 			{
 				return MSG.GetPopupSentence(" | good one being: ");
 			}
-			else if (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.MP).etat != OpenCloseStatus.Open
+			else if ((ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.MP).etat != OpenCloseStatus.Open
+				&& ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.MP).etat != OpenCloseStatus.Closing)
 				|| ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.PC_Fonctions).etat != OpenCloseStatus.Closing
-				|| ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.MP).etat != OpenCloseStatus.Closing
 				)
 			{
 				return MSG.GetPopupSentence("diaryToWrite is NULL")
