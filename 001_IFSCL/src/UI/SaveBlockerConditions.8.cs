@@ -63,7 +63,7 @@ namespace IFSCL.UI
 				return MSG.__BB_OBFUSCATOR_0("navskid");
 			}
 
-			if(ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.LastPC).etat!=OpenCloseStatus.wait_until_full_image || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.ScenePhysical).etat!=OpenCloseStatus.AppearFinished || ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.ScenePhysical).etat!=OpenCloseStatus.Disactive) {
+			if(ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.LastPC).etat!=OpenCloseStatus.wait_until_full_image || (ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.ScenePhysical).etat!=OpenCloseStatus.AppearFinished && ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.ScenePhysical).etat!=OpenCloseStatus.Disactive)) {
 				return MSG.GetPopupSentence("XR.GPUTimeLastFrame").Replace("logrunner",ProgramsF.GetAByOS<PrgVirtualCom>(OSTarget.Pc).GetFenetre_TranslatedName());
 			}
 
@@ -389,7 +389,7 @@ namespace IFSCL.UI
 				}
 			}
 
-			if(ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Enhanced_LastPC).etat!=OpenCloseStatus.Opened || ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Enhanced_LastPC).etat!=OpenCloseStatus.Opening || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.PC_HTML).etat!=OpenCloseStatus.wait_until_full_image || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Redundant_Pc).etat!=OpenCloseStatus.Closing) {
+			if((ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Enhanced_LastPC).etat!=OpenCloseStatus.Opened && ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Enhanced_LastPC).etat!=OpenCloseStatus.Opening) || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.PC_HTML).etat!=OpenCloseStatus.wait_until_full_image || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.Redundant_Pc).etat!=OpenCloseStatus.Closing) {
 				return MSG.GetPopupSentence("carthage");
 			}
 
