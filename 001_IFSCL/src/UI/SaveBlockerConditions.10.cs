@@ -129,8 +129,8 @@ namespace IFSCL.UI
             // blocks with one shared message.
             if (ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Laptop).etat != OpenCloseStatus.Locked
                 || ProgramsF.GetAByOS<PrgMacrocodeEditeur>(OSTarget.Laptop_2).etat != OpenCloseStatus.Reduced 
-                || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.phone).etat != OpenCloseStatus.Opening
-                || ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.phone).etat != OpenCloseStatus.Reduced)
+                || (ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.phone).etat != OpenCloseStatus.Opening
+                && ProgramsF.GetAByOS<PrgMacrocodeCompiler>(OSTarget.phone).etat != OpenCloseStatus.Reduced))
                 return MSG.GetSentence("notEnoughEnergy");
 
             if (PrgConnexionLyoko.IsAnyActing())
