@@ -372,7 +372,7 @@ namespace IFSCL
 				else
 				{
 					p.Display(IFSCL.UI.TypePopup.gameOverOfferDefXana, debutPopup_TSend + MSG.GetWord("played Unit is Null, realUnit didn't got time to initialize ?"));
-					return true;
+					return false;
 				}
 			}
 			// This independent chain is reached when the skid branch above did not return.
