@@ -349,7 +349,7 @@ namespace IFSCL
 				else
 				{
 					whichPopup.Display(TypePopup.gameOverOffer, CheckSkipPlay + MSG.GetPopupSentence("DOTurnTo"), null, null, LocationProperty.none);
-					return true;
+					return false;
 				}
 			}
 
