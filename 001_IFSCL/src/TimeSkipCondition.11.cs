@@ -337,11 +337,11 @@ namespace IFSCL
 
             // Status - Connexion
             var connexion = ProgramsF.GetA_SC<PrgConnexionLyoko>();
-            // Unlike the normal mode, a connection that is not CONNECTING returns false here.
-            if (connexion.GetStatus() != ConnexionStatus.CONNECTING)
+            // As in the normal mode, a connection in progress (CONNECTING) returns false here.
+            if (connexion.GetStatus() == ConnexionStatus.CONNECTING)
             {
                 popup.Display(TypePopup.gameOverOfferDefXana, startTxt + MSG.GetSentence(""), null, null, LocationProperty.executable);
-                // No connection is running
+                // A connection is running
                 return false;
             }
 
