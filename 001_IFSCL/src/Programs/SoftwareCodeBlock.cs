@@ -672,8 +672,8 @@ namespace IFSCL.Programs
 
 
         /// <summary>
-        /// Assumes methodsLineNumCached is in ascending order. It also returns "noMethod" for lines
-        /// after the last header.
+        /// Assumes methodsLineNumCached is in ascending order. A line after the last header returns
+        /// that header; an empty cache returns "noMethod".
         /// </summary>
         public string GetFullMethodOfLine(int _fromLine) // invalidated by issues... could someday ^^
         {
@@ -691,7 +691,7 @@ namespace IFSCL.Programs
                     return lastMethodApproch;
                 }
             }
-            return "noMethod";
+            return _methodsLineNumCached.Length > 0 ? lastMethodApproch : "noMethod";
         }
 
         /// <summary>
