@@ -682,6 +682,43 @@ namespace Game.Tests
             Assert.Equal(2, IFSCL.Save.SavedSettingsOptions.difficultyLevel.currentValue);
             Assert.Contains(MSG.GetWord("hard"), lines[0].GetComponent<TextMeshProUGUI>().text);
         }
+
+        // The custom games' tooltips turned off on the options screen stay off when the settings are read back at the next start.
+        [Fact]
+        public void TooltipsTurnedOffStayOffAfterTheSettingsAreReadBack()
+        {
+            // The options screen of the main menu, with its description panel (its Awake names it the current menu).
+            var menuObject = new GameObject("MenuBaseMain");
+            menuObject.SetActive(false);
+            var menu = menuObject.AddComponent<MenuBaseMain>();
+            menu.descr = MenuTestsKit.Text<MenuDescr>("Descr", menuObject.transform);
+            menu.descr.mainTXT = MenuTestsKit.Text<TextMeshProUGUI>("DescrText", menu.descr.transform);
+            menu.descr.content = new GameObject("DescrContent");
+            menu.descr.background = MenuTestsKit.Text<CanvasGroup>("DescrBackground", menu.descr.transform);
+            menu.descr.readDevPlan = new GameObject("ReadDevPlan");
+            menu.descr.groupInfo = new GameObject("GroupInfo");
+            menu.descr.groupInfoTXT = MenuTestsKit.Text<TextMeshProUGUI>("GroupInfoText", menu.descr.transform);
+            menu.descr.groupInfoIcon = MenuTestsKit.Text<Image>("GroupInfoIcon", menu.descr.transform);
+            MenuBase.baseInstance = menu;
+            var button = MenuTestsKit.Text<MenuButton>("CustomGameTooltips");
+            button.enm = BtnLineAction.CustomGameTooltips;
+            button.bt = button.gameObject.AddComponent<Button>();
+            LevelableOption tooltips = IFSCL.Save.SavedSettingsOptions.customGameTooltipsEnabled;
+            try
+            {
+                tooltips.currentValue = 1;
+                MenuButtonAction.Call(button, BtnLineStatus.RightClick, MenuBaseModes.options);
+                Assert.Equal(0, tooltips.currentValue);
+
+                tooltips.currentValue = 1;
+                IFSCL.Save.SaveGameManager.LoadSettingsAndProfile();
+                Assert.Equal(0, tooltips.currentValue);
+            }
+            finally
+            {
+                tooltips.currentValue = 1;
+            }
+        }
     }
 
     // Job 6: the story mode's button (MenuBaseMain.OnStoryModeClick), its chapter list (LayoutStoryGame, UI/ButtonChapter)
