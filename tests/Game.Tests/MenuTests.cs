@@ -844,6 +844,38 @@ namespace Game.Tests
                 Directory.Delete(folder2, true);
             }
         }
+
+        // A story save played for more than a day shows its whole hours on the load page.
+        [Fact]
+        public void TheLoadPageShowsAPlayTimeOfMoreThanADayInWholeHours()
+        {
+            string[] filesBefore = Directory.GetFiles(Application.persistentDataPath, "*", SearchOption.AllDirectories);
+            string folder = IFSCL.Save.SaveFolderUtilities.GetSavedGameFolder(true, false, 0, true);
+            try
+            {
+                ChapterManager.currentChapter = ChapterConfig.Get(2);
+                var info = new IFSCL.Save.GameInfoData(true) { totalGameTimeSeconds = 25 * 3600 + 125 };
+                File.WriteAllText(Path.Combine(folder, "saveInfo.json"), IFSCL.Save.StringSerializationAPI.Serialize(typeof(IFSCL.Save.GameInfoData), info));
+                var go = new GameObject("LayoutGamesaves");
+                go.SetActive(false);
+                var layout = go.AddComponent<LayoutGamesaves>();
+                var slot = MenuTestsKit.Make<ButtonSaveLoad>("Slot0", go.transform);
+                slot.gameObject.AddComponent<Image>();
+                slot.isSaveSlot = true;
+                go.SetActive(true);
+
+                layout.Fill(SaveType.story);
+                Assert.EndsWith("25:02:05", slot.totalGameTimeTXT.text);
+            }
+            finally
+            {
+                foreach (string file in Directory.GetFiles(Application.persistentDataPath, "*", SearchOption.AllDirectories).Except(filesBefore).Where(f => f != Application.consoleLogPath))
+                {
+                    File.Delete(file);
+                }
+                Directory.Delete(folder, true);
+            }
+        }
     }
 
     // Job 15: the pause menu opened by Escape in the game (GameSceneInputs.OnKeyEscape, UI/MenuBasePause) with the game's
