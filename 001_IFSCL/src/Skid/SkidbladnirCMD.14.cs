@@ -279,7 +279,7 @@ namespace IFSCL.Skid
 									}
 									else
 									{
-										Skidbladnir.instance.SetAutoPilot(false);
+										Skidbladnir.instance.SetAutoPilot(true);
 									}
 								}
 								return false;
