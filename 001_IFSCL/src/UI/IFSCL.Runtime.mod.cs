@@ -484,9 +484,8 @@ namespace IFSCL.UI
                             // The transition flag is set only when the current screen is the item
                             // details sub-screen of this entry.
                             btn.SetTransitionTools(currentMenuMode == MenuBaseModes.itemDetails);
-                            // The inventory button is hidden on every refresh. It is only reached
-                            // through this handler's other actions or a forced action.
-                            btn.gameObject.SetActive(false);
+                            // The inventory button is kept active on every refresh.
+                            btn.gameObject.SetActive(true);
                         }
                     }
                     break;
