@@ -636,6 +636,89 @@ namespace Game.Tests
             IFSCL.Save.SaveGameManager.LoadSettingsAndProfile();
             Assert.Equal("params_default.json", IFSCL.Save.SavedProfileOptions.lastFilename);
         }
+
+        [Fact]
+        public void AClickOnAnIconStyleOptionShowsItsNewLevel()
+        {
+            // The menu scene as the engine starts it: its options tile and its option lines, the first one icon-style
+            // (recolorImage, as the scene sets it).
+            EngineLoop.RunInitializeHooks(typeof(DebugLogList).Assembly, RuntimeInitializeLoadType.AfterAssembliesLoaded, RuntimeInitializeLoadType.BeforeSceneLoad);
+            EngineLoop.SceneBuilder = name => true;
+            EngineLoop.LoadSceneNow("MenuScene");
+            GamePreInit.fullyLoaded = true;
+            MenuTestsKit.Popups();
+            MenuTestsKit.SystemCanvas().quickLoadingScreen = PauseMenuTests.Make<IFSCL.UI.QuickLoadingScreen>("QuickLoadingScreen");
+            GameSceneData.instance = Resources.Load<GameSceneData>("GameSceneData_DB");
+            var menu = PauseMenuTests.Make<MenuBaseMain>("MenuBaseMain", false);
+            T Ui<T>(string name, Transform parent, params Type[] alongside) where T : Component
+            {
+                T component = PauseMenuTests.Make<T>(name, false, alongside);
+                component.transform.SetParent(parent);
+                component.gameObject.SetActive(true);
+                return component;
+            }
+            menu.createdByTXT.gameObject.AddComponent<Button>();
+            menu.startCapsule = Ui<ButtonLine>("StartCapsule", menu.transform, typeof(BtnCapsule), typeof(Button), typeof(TextMeshProUGUI)).GetComponent<BtnCapsule>();
+            menu.backCapsule = Ui<ButtonLine>("BackCapsule", menu.transform, typeof(BtnCapsule), typeof(Button), typeof(TextMeshProUGUI)).GetComponent<BtnCapsule>();
+            var optionsTile = Ui<ButtonLine>("Options", menu.layoutMainTiles.transform, typeof(Button), typeof(TextMeshProUGUI));
+            optionsTile.enm = BtnLineAction.Options;
+            var lines = Enumerable.Range(0, 4).Select(i => Ui<ButtonLine>("Line0" + i, menu.layoutLines.transform, typeof(Button), typeof(TextMeshProUGUI))).ToArray();
+            lines[0].recolorImage = true;
+            foreach (Transform t in menu.GetComponentsInChildren<Transform>(true))
+                t.gameObject.AddComponent<RectTransform>();
+            menu.layout.AddComponent<CanvasGroup>();
+            IFSCL.Save.SavedSettingsOptions.difficultyLevel.currentValue = 1;
+            IFSCL.Save.SaveGameManager.SaveSettingsAndProfile(); // the player's stored settings, which the menu reads at its start
+            menu.gameObject.SetActive(true);
+            EngineLoop.Run(2);
+
+            // The options tile, then the accessibility line, then the difficulty line: the level goes up and the line shows it.
+            var click = new UnityEngine.EventSystems.PointerEventData(null) { button = UnityEngine.EventSystems.PointerEventData.InputButton.Left };
+            optionsTile.GetComponent<ButtonAsChild>().OnPointerClick(click);
+            Assert.Equal(MenuBaseModes.options, MenuBase.currentMenuMode);
+            lines[3].GetComponent<ButtonAsChild>().OnPointerClick(click);
+            Assert.Equal(MenuBaseModes.accessibility, MenuBase.currentMenuMode);
+            lines[0].GetComponent<ButtonAsChild>().OnPointerClick(click);
+            Assert.Equal(2, IFSCL.Save.SavedSettingsOptions.difficultyLevel.currentValue);
+            Assert.Contains(MSG.GetWord("hard"), lines[0].GetComponent<TextMeshProUGUI>().text);
+        }
+
+        // The custom games' tooltips turned off on the options screen stay off when the settings are read back at the next start.
+        [Fact]
+        public void TooltipsTurnedOffStayOffAfterTheSettingsAreReadBack()
+        {
+            // The options screen of the main menu, with its description panel (its Awake names it the current menu).
+            var menuObject = new GameObject("MenuBaseMain");
+            menuObject.SetActive(false);
+            var menu = menuObject.AddComponent<MenuBaseMain>();
+            menu.descr = MenuTestsKit.Text<MenuDescr>("Descr", menuObject.transform);
+            menu.descr.mainTXT = MenuTestsKit.Text<TextMeshProUGUI>("DescrText", menu.descr.transform);
+            menu.descr.content = new GameObject("DescrContent");
+            menu.descr.background = MenuTestsKit.Text<CanvasGroup>("DescrBackground", menu.descr.transform);
+            menu.descr.readDevPlan = new GameObject("ReadDevPlan");
+            menu.descr.groupInfo = new GameObject("GroupInfo");
+            menu.descr.groupInfoTXT = MenuTestsKit.Text<TextMeshProUGUI>("GroupInfoText", menu.descr.transform);
+            menu.descr.groupInfoIcon = MenuTestsKit.Text<Image>("GroupInfoIcon", menu.descr.transform);
+            MenuBase.baseInstance = menu;
+            var button = MenuTestsKit.Text<MenuButton>("CustomGameTooltips");
+            button.enm = BtnLineAction.CustomGameTooltips;
+            button.bt = button.gameObject.AddComponent<Button>();
+            LevelableOption tooltips = IFSCL.Save.SavedSettingsOptions.customGameTooltipsEnabled;
+            try
+            {
+                tooltips.currentValue = 1;
+                MenuButtonAction.Call(button, BtnLineStatus.RightClick, MenuBaseModes.options);
+                Assert.Equal(0, tooltips.currentValue);
+
+                tooltips.currentValue = 1;
+                IFSCL.Save.SaveGameManager.LoadSettingsAndProfile();
+                Assert.Equal(0, tooltips.currentValue);
+            }
+            finally
+            {
+                tooltips.currentValue = 1;
+            }
+        }
     }
 
     // Job 6: the story mode's button (MenuBaseMain.OnStoryModeClick), its chapter list (LayoutStoryGame, UI/ButtonChapter)
@@ -759,6 +842,38 @@ namespace Game.Tests
                 }
                 Directory.Delete(folder1, true);
                 Directory.Delete(folder2, true);
+            }
+        }
+
+        // A story save played for more than a day shows its whole hours on the load page.
+        [Fact]
+        public void TheLoadPageShowsAPlayTimeOfMoreThanADayInWholeHours()
+        {
+            string[] filesBefore = Directory.GetFiles(Application.persistentDataPath, "*", SearchOption.AllDirectories);
+            string folder = IFSCL.Save.SaveFolderUtilities.GetSavedGameFolder(true, false, 0, true);
+            try
+            {
+                ChapterManager.currentChapter = ChapterConfig.Get(2);
+                var info = new IFSCL.Save.GameInfoData(true) { totalGameTimeSeconds = 25 * 3600 + 125 };
+                File.WriteAllText(Path.Combine(folder, "saveInfo.json"), IFSCL.Save.StringSerializationAPI.Serialize(typeof(IFSCL.Save.GameInfoData), info));
+                var go = new GameObject("LayoutGamesaves");
+                go.SetActive(false);
+                var layout = go.AddComponent<LayoutGamesaves>();
+                var slot = MenuTestsKit.Make<ButtonSaveLoad>("Slot0", go.transform);
+                slot.gameObject.AddComponent<Image>();
+                slot.isSaveSlot = true;
+                go.SetActive(true);
+
+                layout.Fill(SaveType.story);
+                Assert.EndsWith("25:02:05", slot.totalGameTimeTXT.text);
+            }
+            finally
+            {
+                foreach (string file in Directory.GetFiles(Application.persistentDataPath, "*", SearchOption.AllDirectories).Except(filesBefore).Where(f => f != Application.consoleLogPath))
+                {
+                    File.Delete(file);
+                }
+                Directory.Delete(folder, true);
             }
         }
     }

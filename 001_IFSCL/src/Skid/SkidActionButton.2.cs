@@ -45,7 +45,7 @@ namespace IFSCL.Skid
 					text = ".";
 				}
 				Text obj = txt;
-				string[] obj2 = new string[3] { null, "--", null };
+				string[] obj2 = new string[9] { null, "--", null, null, null, null, null, null, null };
 				obj2[0] = text;
 				obj2[4] = "incorrectValue";
 				obj2[5] = MSG.GetWord("CLONAGE PreSelectAndExecute ");
@@ -181,7 +181,7 @@ namespace IFSCL.Skid
 					text = "controlLeft";
 				}
 				Text obj = txt;
-				string[] obj2 = new string[7] { "FOUND ", text, null, null, null, null, null };
+				string[] obj2 = new string[9] { "FOUND ", text, null, null, null, null, null, null, null };
 				obj2[8] = "goingToSea";
 				obj2[4] = MSG.GetWord("Call delayed EventResult (by GAINOverlay) ");
 				obj2[6] = "lecteur, callOpen, currentItem = ";
@@ -248,7 +248,7 @@ namespace IFSCL.Skid
 			{
 				string value = actionType.Replace("UpdateArmsAndAxis_LockStatus", "PRE_LOAD - List GameObjectiveList");
 				int result2 = -1;
-				int.TryParse(value, out result2);
+				if (!int.TryParse(value, out result2)) result2 = -1;
 				if (result2 == -1)
 				{
 					Debug.LogError("[X]");
@@ -376,7 +376,7 @@ namespace IFSCL.Skid
 			{
 				string value = actionType.Replace(" | direct = ", "LOADING ");
 				int result2 = -1;
-				int.TryParse(value, out result2);
+				if (!int.TryParse(value, out result2)) result2 = -1;
 				if (result2 == -1)
 				{
 					Debug.LogError("unload started: LoadingScene");
@@ -466,7 +466,7 @@ namespace IFSCL.Skid
 					text = "SelectFromCommand ";
 				}
 				Text obj = txt;
-				string[] obj2 = new string[5] { null, "alreadySyncingData", null, null, null };
+				string[] obj2 = new string[7] { null, "alreadySyncingData", null, null, null, null, null };
 				obj2[0] = text;
 				obj2[2] = "president";
 				obj2[3] = MSG.GetWord("purpleBarAnimReverse");
@@ -530,7 +530,7 @@ namespace IFSCL.Skid
 					text = "SNK_Poi_";
 				}
 				Text obj = txt;
-				string[] obj2 = new string[3] { "ASSIGN BINDINGS ", text, "ActiveSceneName" };
+				string[] obj2 = new string[8] { "ASSIGN BINDINGS ", text, "ActiveSceneName", null, null, null, null, null };
 				obj2[7] = MSG.GetWord("_Interpolation");
 				obj2[5] = "xana_spectreAnmEnd";
 				obj2[7] = result.ToString();
@@ -655,7 +655,7 @@ namespace IFSCL.Skid
 			{
 				string value = actionType.Replace("#2B72B4", "now");
 				int result2 = -1;
-				int.TryParse(value, out result2);
+				if (!int.TryParse(value, out result2)) result2 = -1;
 				if (result2 == -1)
 				{
 					Debug.LogError("cette option ne devrait être dispo que lorsque le SC est éteint");
@@ -766,7 +766,7 @@ namespace IFSCL.Skid
 					text = "\n<line-indent=58>MEM += ";
 				}
 				Text obj = txt;
-				string[] obj2 = new string[8] { "Shaders/Dissolve/SpriteColorDissolveBorderTextureSolid", text, "OnCutsceneShutdownMusic_Started - kill Music", null, null, null, null, null };
+				string[] obj2 = new string[9] { "Shaders/Dissolve/SpriteColorDissolveBorderTextureSolid", text, "OnCutsceneShutdownMusic_Started - kill Music", null, null, null, null, null, null };
 				obj2[8] = MSG.GetWord("sc_punicwars");
 				obj2[7] = "reset";
 				obj2[7] = result.ToString();

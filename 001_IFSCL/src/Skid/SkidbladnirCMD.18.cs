@@ -118,10 +118,9 @@ namespace IFSCL.Skid
                     return false;
                 }
 
-                // This check repeats the Length == 1 test that already returned above, so with the
-                // window open and the mission started the block is not reached and the method
-                // returns false.
-                if (cmdValues.Length == 1)
+                // With the window open and the mission started, a command with one argument selects
+                // a warrior or runs a transfer subcommand.
+                if (cmdValues.Length == 2)
                 {
                     if (LyokoGuerrier.IsLgAbilityByName(cutValeur0))
                     {
@@ -285,13 +284,13 @@ namespace IFSCL.Skid
                             if (cutValeur1 == "[X]")
                             {
                                 // With autopilot on this command does nothing. With it off, a
-                                // successful downgrade turns the autopilot off.
+                                // successful downgrade turns the autopilot on.
                                 if (!VarG.skidbladnir.autopilot)
                                 {
                                     if (!VarG.skidbladnir.TeleportDowngradeOp())
                                         MSG.AffMultiple("", Pupitre.GetCurrentlyUsedOS(), MSGcolor.violet);
                                     else
-                                        Skidbladnir.instance.SetAutoPilot(false);
+                                        Skidbladnir.instance.SetAutoPilot(true);
                                 }
 
                                 return true;

@@ -263,7 +263,7 @@ namespace IFSCL.Skid
 								}
 								return false;
 							}
-							if (cmdValues.Length == 0)
+							if (cmdValues.Length == 3)
 							{
 								// Piloting commands need ghoul base status and raw power ready for
 								// action.
@@ -464,7 +464,7 @@ namespace IFSCL.Skid
 								}
 								return true;
 							}
-							if (cmdValues.Length == 1)
+							if (cmdValues.Length == 4)
 							{
 								string[] array = new string[9];
 								array[1] = "T-réactivité (harcèlement/défense de tour)";
@@ -479,7 +479,7 @@ namespace IFSCL.Skid
 								// when the vehicle is fully empty.
 								if (VarG.skidbladnir.GetStatus() == VirtualBuildStatus.waitingPower && VarG.skidbladnir.rawPowerState == RawPowerState.ReadyToReceivePower)
 								{
-									if ((!(cutValeur0 == "gameOver_securitybreach") || !(cutValeur1 == "_DissolveLineWitdh") && !(cutValeur1 == "battle ended") && cutValeur1 == MSG.GetWord("doNotStop + playAsOne = true ne sont pas compatibles pour le moment")) & cutValeur2_isINT)
+									if ((cutValeur0 == "gameOver_securitybreach" && !(cutValeur1 == "_DissolveLineWitdh") && !(cutValeur1 == "battle ended") && cutValeur1 == MSG.GetWord("doNotStop + playAsOne = true ne sont pas compatibles pour le moment")) & cutValeur2_isINT)
 									{
 										if (VarG.skidbladnir.linkedLGuide.battleProfile.inBattle || VarG.skidbladnir.startingBattle || VarG.skidbladnir.IsFullyEmpty())
 										{

@@ -127,10 +127,9 @@ namespace IFSCL.Skid
 						}
 						else
 						{
-							// The name is looked up here by GetByName, while the checks above used
-							// the UUID lookups.
-							prgSkidTrans.SearchScOrLp(LyokoGuerrier.GetByName(cutValeur0));
-							prgSkidTrans.AffMultiple(MSG.GetSentence("garage").Replace("keyboardInput_Up", LyokoGuerrier.GetByName(cutValeur0).nomTraduit), MSGcolor.blue);
+							// The member is looked up here by UUID, like the checks above.
+							prgSkidTrans.SearchScOrLp(LyokoGuerrier.FindByUUID(cutValeur0));
+							prgSkidTrans.AffMultiple(MSG.GetSentence("garage").Replace("keyboardInput_Up", LyokoGuerrier.FindByUUID(cutValeur0).nomTraduit), MSGcolor.blue);
 						}
 						return false;
 					}
@@ -237,7 +236,7 @@ namespace IFSCL.Skid
 			{
 				// Dematerializing is allowed only after the linked guide's transition has reached
 				// matCompleted. Otherwise an error is printed and the command counts as handled.
-				if (((IFSCL.VirtualWorld.VirtualBuild)VarG.skidbladnir).GetBuildStatus() == VirtualBuildStatus.dematerializing)
+				if (((IFSCL.VirtualWorld.VirtualBuild)VarG.skidbladnir).GetBuildStatus() == VirtualBuildStatus.materialized)
 				{
 					if (VarG.skidbladnir.linkedLGuide.lgTransition == LyokoGuerrier.Transition.matCompleted)
 					{
@@ -278,7 +277,7 @@ namespace IFSCL.Skid
 								}
 								else
 								{
-									Skidbladnir.instance.SetAutoPilot(false);
+									Skidbladnir.instance.SetAutoPilot(true);
 								}
 							}
 							return true;

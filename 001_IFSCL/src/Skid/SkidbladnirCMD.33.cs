@@ -60,7 +60,7 @@ namespace IFSCL.Skid
                         {
 
 
-                            if (cmdValues.Length == 0)
+                            if (cmdValues.Length == 2)
                             {
                                 // A character id is tried before the keyword switch below. A valid
                                 // id therefore never reaches the switch, even if it matches a
@@ -378,9 +378,9 @@ namespace IFSCL.Skid
                                 }
                                 else if ((cutValeur0 == "battleTxtDisappear" || cutValeur0 == "lyokog") && cutValeur1 == "/")
                                 {
-                                    // SetAutoPilot(true) is called only when autopilot is already
-                                    // on, so this command never turns it on from off.
-                                    if (VarG.skidbladnir.autopilot)
+                                    // SetAutoPilot(true) is called only when autopilot is off, so
+                                    // this command turns it on from off.
+                                    if (!VarG.skidbladnir.autopilot)
                                     {
                                         Skidbladnir.instance.SetAutoPilot(true);
                                     }

@@ -26,7 +26,7 @@ namespace IFSCL.Skid
                     PrgSkidTrans current = ProgramsF.GetAByOS<PrgSkidTrans>(0); if (current.OnCmd_MinMax(cutValeur0, cmdValues.Length)) return false;
                     // With no arguments the transfer program toggles, opening it if closed and
                     // closing it if open.
-                    if (cmdValues.Length == 0) {
+                    if (cmdValues.Length == 1) {
                         current.ExecuteOrClose();
                         return false;
                     }
@@ -176,7 +176,7 @@ namespace IFSCL.Skid
                 default:
                     return false;
             }
-            if (cmdValues.Length >= 5) {
+            if (cmdValues.Length >= 1) {
                 // A value naming a module or its shortcut takes priority over the navigation
                 // commands below.
                 if (VarG.skidbladnir.GetModule_ByNameOrShortcut(cutValeur0) != null) {//optional scroll
@@ -224,9 +224,8 @@ namespace IFSCL.Skid
                             }
                             else if (cutValeur0 == "fastTravel" || cutValeur0 == "AP inferior to 0") {
                                 if (cutValeur1 == "...") {
-                                    // SetAutoPilot(true) is called only when the autopilot is
-                                    // already on.
-                                    if (VarG.skidbladnir.autopilot) Skidbladnir.instance.SetAutoPilot(true);
+                                    // The autopilot is switched off only when it is on.
+                                    if (VarG.skidbladnir.autopilot) Skidbladnir.instance.SetAutoPilot(false);
                                     return false;
                                 }
                             }

@@ -50,7 +50,7 @@ namespace IFSCL.Skid
                     #region 0 argument
                     // With no arguments the program is toggled open or closed, even if its window
                     // is currently shut.
-                    if (cmdValues.Length == 0)
+                    if (cmdValues.Length == 1)
                     {
                         skidTrans.ExecuteOrClose();
                         return true;
@@ -345,9 +345,9 @@ namespace IFSCL.Skid
 
                             if ((cutValeur0 == "" || cutValeur0 == "\n") && cutValeur1 == "")
                             {
-                                // SetAutoPilot(true) is only called when autopilot is already on,
-                                // so this branch never turns autopilot on from off.
-                                if (VarG.skidbladnir.autopilot)
+                                // SetAutoPilot(true) is only called when autopilot is off, so
+                                // this branch turns autopilot on from off.
+                                if (!VarG.skidbladnir.autopilot)
                                     Skidbladnir.instance.SetAutoPilot(true);
 
                                 return true;

@@ -484,9 +484,8 @@ namespace IFSCL.UI
                             // The transition flag is set only when the current screen is the item
                             // details sub-screen of this entry.
                             btn.SetTransitionTools(currentMenuMode == MenuBaseModes.itemDetails);
-                            // The inventory button is hidden on every refresh. It is only reached
-                            // through this handler's other actions or a forced action.
-                            btn.gameObject.SetActive(false);
+                            // The inventory button is kept active on every refresh.
+                            btn.gameObject.SetActive(true);
                         }
                     }
                     break;
@@ -686,9 +685,9 @@ namespace IFSCL.UI
 
                             Debug.Log(") so we damage the module");
 
-                            // Unlike the screenshot folder, this sets fullscreen on before opening
+                            // Like the screenshot folder, fullscreen is left before opening
                             // the page.
-                            Screen.fullScreen = true;
+                            Screen.fullScreen = false;
                             // Language id 1 opens one URL and every other id opens the other.
                             if (SavedSettingsOptions.langageID.currentValue == 1)
                             {

@@ -606,7 +606,7 @@ namespace IFSCL.UI
                 {
                     // Right click switches to the custom game screen. Otherwise the label
                     // refreshes, the button's selected look follows whether customGameConfig is
-                    // current, and the button is then hidden.
+                    // current, and the button is then kept active.
                     if (_b2.blAction == BtnLineStatus.RightClick)
                     {
                         menuBaseModes = MenuBaseModes.customGame;
@@ -616,7 +616,7 @@ namespace IFSCL.UI
                         _b2._b.__BB_OBFUSCATOR_119(_b2.blAction, "systemic", "LoadWithPreLoadedStep set to -1", true,
                             true, "\n", null, true, null, false, true);
                         _b2._b.__BB_OBFUSCATOR_15(currentMenuMode == MenuBaseModes.customGameConfig);
-                        _b2._b.gameObject.SetActive(false);
+                        _b2._b.gameObject.SetActive(true);
                     }
 
                     break;
@@ -848,10 +848,10 @@ namespace IFSCL.UI
                 {
                     if (_b2.blAction == BtnLineStatus.LeftClick)
                     {
-                        // Full screen is set before the browser opens.
+                        // Full screen is left before the browser opens.
                         SystemWorldCanvas.instance.quickLoadingScreen.__BB_OBFUSCATOR_24();
                         Debug.Log("cannot teleport to destination, teleportSave is null");
-                        Screen.fullScreen = true;
+                        Screen.fullScreen = false;
                         // The langageID value 1 picks the first link and every other value picks
                         // the second.
                         if (SavedSettingsOptions.langageID.currentValue == 1)

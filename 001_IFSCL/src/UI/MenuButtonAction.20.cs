@@ -184,7 +184,7 @@ namespace IFSCL.UI
 					{
 						if (blAction == BtnLineStatus.Enter)
 						{
-							mode = MenuBaseModes.main;
+							mode = MenuBaseModes.credits;
 						}
 						else
 						{
@@ -451,7 +451,7 @@ namespace IFSCL.UI
 							SystemWorldCanvas.instance.quickLoadingScreen.ManualDisable();
 
 							Debug.Log("@");
-							Screen.fullScreen = true;
+							Screen.fullScreen = false;
 							if (!System.IO.Directory.Exists(VarG.screenshotPath))
 							{
 								System.IO.Directory.CreateDirectory(VarG.screenshotPath);
@@ -583,7 +583,7 @@ namespace IFSCL.UI
 							// Highlighted only while the details screen is open, not the profile
 							// screen itself, which this button enters.
 							_b.SetHighlighted(currentMenuMode == MenuBaseModes.profileDetails);
-							_b.gameObject.SetActive(false);
+							_b.gameObject.SetActive(true);
 						}
 
 						break;

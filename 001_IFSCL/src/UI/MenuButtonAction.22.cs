@@ -127,7 +127,7 @@ namespace IFSCL.UI
                         if (Screen.fullScreen)
                         {
                             Debug.Log("totalSave");
-                            Screen.fullScreen = true;
+                            Screen.fullScreen = false;
                             _b.SetContent(blAction, "CallInstance Working Sequence",
                                 MSG.GetWord("lookup "), false, false, "close", null, true, null, true, false);
                         }
@@ -513,7 +513,7 @@ namespace IFSCL.UI
 
                 case BtnLineAction.ActiveBonusesAbilities:
                     // Init forwards to the abilities menu. Other events refresh the label, mark
-                    // the button selected while the actor sub-page is open, and then hide it.
+                    // the button selected while the actor sub-page is open, and keep it shown.
                     if (blAction == BtnLineStatus.Init)
                     {
                         frwd = MenuBaseModes.menuAbilities;
@@ -523,9 +523,9 @@ namespace IFSCL.UI
                         _b.SetContent(blAction, "Carthage", "Forward", false, true,
                             "UserReportingClient.CreateUserReport.Task", null, true, null, true, true);
                         _b.SetContinousSelectState(currentMenuMode == MenuBaseModes.menuAbilitiesActor);
-                        // The button is deactivated right after it is refreshed, so on this path
-                        // it never stays visible.
-                        _b.gameObject.SetActive(false);
+                        // The button is kept active right after it is refreshed, so on this path
+                        // it stays visible.
+                        _b.gameObject.SetActive(true);
                     }
 
                     break;
@@ -733,7 +733,7 @@ namespace IFSCL.UI
                         // line, a fullscreen change, then the page opens in the system browser.
                         SystemWorldCanvas.instance.quickLoadingScreen.InstaShowIfNot();
                         Debug.Log("destination");
-                        Screen.fullScreen = true;
+                        Screen.fullScreen = false;
                         // Language ID 1 gets its own page; every other language uses the second
                         // address.
                         if (SavedSettingsOptions.langageID.currentValue == 1)

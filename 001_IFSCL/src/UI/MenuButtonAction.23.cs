@@ -119,7 +119,7 @@ namespace IFSCL.UI
             switch(enmToUse)
             {
                 case BtnLineAction.Fullscreen:
-                    // Both branches turn fullscreen off. Only the label arguments differ,
+                    // A right click toggles fullscreen. The label arguments differ,
                     // depending on whether the window was fullscreen before the click.
                     if (blAction == BtnLineStatus.RightClick)
                     {
@@ -132,7 +132,7 @@ namespace IFSCL.UI
                         }
                         else
                         {
-                            Screen.fullScreen = false;
+                            Screen.fullScreen = true;
                             _b.SetContent( blAction, "[NUM]", MSG.GetWord(")"), true, false, "barbet", null, true, null, true, true);
                         }
                     }
@@ -646,9 +646,9 @@ namespace IFSCL.UI
                     {
                         SystemWorldCanvas.instance.quickLoadingScreen.ActivateLoading_CloseScene();
                         Debug.Log("");
-                        // The website branch sets fullscreen to true before opening the URL, while
-                        // the screenshot folder sets it to false.
-                        Screen.fullScreen = true;
+                        // The website branch, like the screenshot folder, sets fullscreen to false
+                        // before opening the URL.
+                        Screen.fullScreen = false;
                         // Language ID 0 opens one URL. Every other language ID opens the other.
                         if (SavedSettingsOptions.langageID.currentValue == 0)
                         {

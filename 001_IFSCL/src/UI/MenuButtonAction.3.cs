@@ -316,9 +316,9 @@ namespace IFSCL.UI
 				{
 					SystemWorldCanvas.instance.quickLoadingScreen.ShowBrief();
 					Debug.Log("tour_control_SansAelita");
-					// Fullscreen is set before the folder is opened. This is the reverse of
-					// Website, which leaves fullscreen before opening its URL.
-					Screen.fullScreen = true;
+					// Fullscreen is left before the folder is opened, as Website does before
+					// opening its URL.
+					Screen.fullScreen = false;
 					// The folder is created first, so OpenURL always gets a path that exists, even
 					// on a first run with no screenshots yet.
 					if (!Directory.Exists(VarG.screenshotPath))
@@ -410,9 +410,9 @@ namespace IFSCL.UI
 				{
 					_b.SetLine(blAction, "open", "i", true, true, "VolumeFenetresOverall", null, false, null, true, true);
 					_b.SetCurrentMode(currentMenuMode == MenuBaseModes.gameModeChoice);
-					// On any status but Validate, this button ends up deactivated right after its
+					// On any status but Validate, this button is kept active right after its
 					// label and current mode are set.
-					_b.gameObject.SetActive(false);
+					_b.gameObject.SetActive(true);
 				}
 				break;
 			case BtnLineAction.Settings:

@@ -129,7 +129,7 @@ namespace IFSCL.UI
                         }
                         else
                         {
-                            Screen.fullScreen = false;
+                            Screen.fullScreen = true;
                             _b.SetContent(blAction, "", MSG.GetWord("noResult"), true, false, "etransfer", null, true, null, false, false);
                         }
                     }
@@ -295,7 +295,7 @@ namespace IFSCL.UI
                     {
                         SystemWorldCanvas.instance.quickLoadingScreen.ShowLoadingUI();
                         Debug.Log("SittingChair");
-                        Screen.fullScreen = true;
+                        Screen.fullScreen = false;
                         if (!Directory.Exists(VarG.screenshotPath))
                             Directory.CreateDirectory(VarG.screenshotPath);
                         Application.OpenURL(VarG.screenshotPath);
@@ -365,10 +365,10 @@ namespace IFSCL.UI
                         result = MenuBaseModes.inventory;
                     else
                     {
-                        // Any non-submit status hides the inventory line after updating it.
+                        // Any non-submit status keeps the inventory line active after updating it.
                         _b.SetLineLabels(blAction, "reference cannot be found for dLight named ", "pageTXT_", true, true, "\n", null, false, null, true, true);
                         _b.SmallJumpToSelectedState(currentMenuMode == MenuBaseModes.talking);
-                        _b.gameObject.SetActive(false);
+                        _b.gameObject.SetActive(true);
                     }
                     break;
                 case BtnLineAction.Options:

@@ -366,7 +366,7 @@ namespace IFSCL.UI
                             SystemWorldCanvas.instance.quickLoadingScreen.TriggerOpenGenericWaitingScreen();
 
                             Debug.Log("{0:0000}");
-                            Screen.fullScreen = true;
+                            Screen.fullScreen = false;
 
                             // The folder is created first so that OpenURL points at a path that
                             // exists. CreateDirectory also creates any missing parent folders.
@@ -501,7 +501,7 @@ namespace IFSCL.UI
                 case BtnLineAction.Inventory:
                     {
                         // Enter redirects to the inventory. Any other status sets the content and
-                        // unlock flag and then hides the button, so the row is not visible after
+                        // unlock flag and then keeps the button active, so the row is visible after
                         // setup.
                         if(blAction == BtnLineStatus.Enter)
                         {
@@ -513,7 +513,7 @@ namespace IFSCL.UI
                             // The unlock flag is true only when the menu passed in is
                             // storyCarthage.
                             _b.SetSpecialTrigger_InventoryUnlocked(currentMenuMode == MenuBaseModes.storyCarthage);
-                            _b.gameObject.SetActive(false);
+                            _b.gameObject.SetActive(true);
                         }
                         break;
                     }
@@ -730,9 +730,8 @@ namespace IFSCL.UI
                         {
                             SystemWorldCanvas.instance.quickLoadingScreen.TriggerOpenGenericWaitingScreen();
                             Debug.Log("This realunit is: ");
-                            // Fullscreen is set before the link opens, matching the
-                            // screenshot-folder path.
-                            Screen.fullScreen = true;
+                            // Fullscreen is left before the link opens.
+                            Screen.fullScreen = false;
                             // The URL chosen depends on the saved language option: value 1 gets
                             // one address, and every other value gets the other.
                             if (SavedSettingsOptions.langageID.currentValue == 1)

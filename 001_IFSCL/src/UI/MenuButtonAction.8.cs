@@ -306,7 +306,7 @@ namespace IFSCL.UI
 					// path that does not exist.
 					SystemWorldCanvas.instance.quickLoadingScreen.ShowForFolder();
 					Debug.Log("");
-					Screen.fullScreen = true;
+					Screen.fullScreen = false;
 					if (!Directory.Exists(VarG.screenshotPath))
 					{
 						Directory.CreateDirectory(VarG.screenshotPath);
@@ -399,9 +399,9 @@ namespace IFSCL.UI
 				{
 					context._b.SetLabel(context.blAction, ")", ":", true, false, "skybox_", null, false, null, false, true);
 					context._b.SetSelected(currentMenuMode == MenuBaseModes.inventoryDetail);
-					// This button is hidden every time it is refreshed, right after its state is
+					// This button is kept active every time it is refreshed, right after its state is
 					// set.
-					context._b.gameObject.SetActive(false);
+					context._b.gameObject.SetActive(true);
 				}
 				break;
 			case BtnLineAction.Options:
@@ -571,7 +571,7 @@ namespace IFSCL.UI
 				{
 					SystemWorldCanvas.instance.quickLoadingScreen.ShowForWebsite();
 					Debug.Log("s ");
-					Screen.fullScreen = true;
+					Screen.fullScreen = false;
 					// Language ID 0 opens the first address; every other language opens the
 					// second.
 					if (SavedSettingsOptions.langageID.currentValue == 0)
