@@ -299,12 +299,13 @@ namespace IFSCL.VirtualWorld
                             if (canSee)
                             {
                                 // The result is in the territory's local space, not world space.
-                                // Every free spot that is found overwrites target and is marked as
+                                // The first free spot that is found is returned and marked as
                                 // used.
                                 target = GetTerritoire().transform.InverseTransformPoint(hit.point);
                                 // The Vector2 becomes the Vector3 (x, z, 0) when added. That
                                 // layout is what the comparison above relies on.
                                 removedLocations.Add(new Vector2(localOffset.x, localOffset.z));
+                                break;
                             }
                             else
                                 continue;
@@ -353,6 +354,7 @@ namespace IFSCL.VirtualWorld
                             {
                                 target = GetTerritoire().transform.InverseTransformPoint(hit.point);
                                 removedLocations.Add(new Vector2(localOffset.x, localOffset.z));
+                                break;
                             }
                             else
                                 continue;
