@@ -180,7 +180,7 @@ public partial class CombatScene : MonoBehaviour
 				currentBattleGuideCombo.SyncToGUIDE();
 			// TourEtape2 runs only after this wait, and only if the coroutine is not stopped
 			// first.
-			yield return new WaitForSeconds(1745f);
+			yield return new WaitForSeconds(1745f / 1000f);
 			TourEtape2(targetAreAllied);
 		}
 
@@ -327,7 +327,7 @@ public partial class CombatScene : MonoBehaviour
 			if (currentBattleGuideCombo != null)
 				currentBattleGuideCombo.SyncToGUIDE();
 			// TourEtape2 is called only after this wait completes.
-			yield return new WaitForSeconds(719f);
+			yield return new WaitForSeconds(719f / 1000f);
 			TourEtape2(targetAreAllied);
 		}
 		/// <summary>
@@ -477,7 +477,7 @@ public partial class CombatScene : MonoBehaviour
 			if (currentBattleGuideCombo != null)
 				currentBattleGuideCombo.SyncToGUIDE();
 			// TourEtape2 is called only after this wait completes.
-			yield return new WaitForSeconds(1814f);
+			yield return new WaitForSeconds(1814f / 1000f);
 			TourEtape2(targetAreAllied);
 		}
 }
