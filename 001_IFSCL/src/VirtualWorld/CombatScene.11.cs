@@ -48,10 +48,10 @@ namespace IFSCL.VirtualWorld
             // Damage is read before any effect is applied, so its value does not depend on changes
             // made by those effects.
             float damage = BattleActionREF.GetActionData(battleActionSelected).GetTranslatedPower(translatedFight);
-            // Every action counts as 1 energy point unless it is transferEnergy, which uses the
+            // Every action counts as 1 energy point unless it is giveEnergy, which uses the
             // acting guide's whole TRANSLATION_ENERGYPOINTS.
             int epPowerUsed = 1;
-            if (battleActionSelected == BattleAction.transferEnergy)
+            if (battleActionSelected == BattleAction.giveEnergy)
             {
                 epPowerUsed = currentBattleGuide.TRANSLATION_ENERGYPOINTS;
             }
@@ -119,8 +119,8 @@ namespace IFSCL.VirtualWorld
                         //ENERGY POINTS
                     case BattleAction.giveEnergy:
                         DebugLogList.LogBattleSystem("C" + epPowerUsed);
-                        // The target's energy points are set to epPowerUsed rather than added to.
-                        // For giveEnergy this value is 1.
+                        // The target's energy points are set to epPowerUsed, the acting guide's
+                        // whole energy points read above.
                         targetting.battleG_Targets[0].TRANSLATION_ENERGYPOINTS = epPowerUsed;
                         break;
                 }
