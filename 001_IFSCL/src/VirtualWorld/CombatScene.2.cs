@@ -88,7 +88,7 @@ namespace IFSCL.VirtualWorld
             for (int i = 0; i < positioning.CartesPosOverV.Count; i++)
             {
                 GameObject carte = Instantiate(GameSceneData.instance.carteGraphCombat);
-                carte.SetLayer(gameObject.layer, false);
+                carte.SetLayer(gameObject.layer, true);
                 carte.name = "holovisEntry" + i;
                 carte.transform.SetParent(conteneurOverVResize);
                 carte.transform.localScale = positioning.CartesPosOverV[i].localScale;
@@ -261,9 +261,9 @@ namespace IFSCL.VirtualWorld
                 {
                     DebugLogList.LogBattleSystem("bobwhite" + lyokoGuide.nom + "chaffinch" + lyokoGuide.status);
                 }
-                // At the end of a turn, queued player guides whose status is created or inCreation
+                // At the end of a turn, queued player guides whose status is inDestruction or inCreation
                 // are dropped rather than assigned.
-                if (lyokoGuide == null || lyokoGuide.status == VirtualBuildStatus.created || lyokoGuide.status == VirtualBuildStatus.inCreation)
+                if (lyokoGuide == null || lyokoGuide.status == VirtualBuildStatus.inDestruction || lyokoGuide.status == VirtualBuildStatus.inCreation)
                 {
                     playerGuides_rajout.Remove(lyokoGuide);
                 }
@@ -602,8 +602,8 @@ namespace IFSCL.VirtualWorld
                 Debug.Log("PLAY BATTLE MUSIC");
                 return;
             }
-            // A successful flee never charges the cost and instead adds 64 AP.
-            currentBattleGuide.OperateAP(64);
+            // A successful flee takes 64 AP, not its cost, which empties the guide's AP.
+            currentBattleGuide.OperateAP(-64);
             fleeSuccessful = true;
             Debug.Log("Can't find RefLyokoLife of ");
         }
