@@ -48,7 +48,7 @@ namespace IFSCL.VirtualWorld
             // Stays 1 unless the action copies the caster's energy points. It is only written onto
             // a target in the message stage.
             int mythislife = 1;
-            if (battleActionSelected == BattleAction.packageDelivery)
+            if (battleActionSelected == BattleAction.ecsShift)
             {
                 mythislife = currentBattleGuide.TRANSLATION_ENERGYPOINTS;
             }
