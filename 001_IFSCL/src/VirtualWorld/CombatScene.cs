@@ -601,11 +601,11 @@ namespace IFSCL.VirtualWorld
                     currentBattleGuide.linkedGuide.battleProfile.underFutureFlash == false &&
                     LyokoGuerrierUtils.oddFutureFlashedOnce == false &&
                     (targetting.GetPotentialAlliesCount_BeforeEngaging(false) <= 1 && firstTurnOfBattle == false) &&
-                    UnityEngine.Random.Range(1, 2) == 0)
+                    UnityEngine.Random.Range(0, 2) == 0)
             {
-                LyokoGuerrierUtils.oddFutureFlashedOnce = false;
+                LyokoGuerrierUtils.oddFutureFlashedOnce = true;
 
-                currentBattleGuide.linkedGuide.battleProfile.underFutureFlash = false;
+                currentBattleGuide.linkedGuide.battleProfile.underFutureFlash = true;
             }
 
             if (actionCombat.etat != OpenCloseStatus.Opening)
