@@ -292,7 +292,7 @@ namespace IFSCL.VirtualWorld
             // the last has fallback, one removal leaves 2 and the loop ends.
             if (battleG_potentialEnemyTarget.Count > 1)
             {
-                for (int i = battleG_potentialEnemyTarget.Count - 1; i >= 0; i--)
+                for (int i = battleG_potentialEnemyTarget.Count - 1; i >= 0 && battleG_potentialEnemyTarget.Count > 1; i--)
                 {
                     if (battleG_potentialEnemyTarget[i].fallbackPosReste > 0)
                     {
