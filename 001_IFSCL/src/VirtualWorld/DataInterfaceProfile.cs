@@ -49,8 +49,13 @@ namespace IFSCL.VirtualWorld
                 //On récupère la data interface de la tour accessible
                 Tour accessTour =
                     Tour.GetByUnivID(_lyokoGuide.univID_accessibleTower, dnaMode: false);
-                // Throws if no tower matches UnivIDAccessibleTower, because the -1 check only
+                // Stops here if no tower matches UnivIDAccessibleTower, because the -1 check only
                 // happens further down.
+                if (accessTour == null)
+                {
+                    Debug.LogError("actionInterfaceCalled without tower ID registered");
+                    return;
+                }
                 currentDataInterface = accessTour.dataInterface;
             }
             else //il se trouve à Carthage
