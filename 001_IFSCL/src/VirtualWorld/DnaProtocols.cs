@@ -323,8 +323,19 @@ namespace IFSCL.VirtualWorld
 			Debug.Log ("endExchange : counterpart.exchangeSavedType " + counterpart.exchangeSavedType.ToString ());
 			// Each side takes the state the other saved before the swap. This is what actually
 			// exchanges the afflictions.
-			SetSoloState (counterpart.exchangeSavedType);
-			counterpart = null;
+			// A mix is refused by SetSoloState, so it is taken directly and the partner stays as
+			// its counterpart.
+			if (counterpart.exchangeSavedType == DnaModes.melange) {
+				adnState = DnaModes.melange;
+				oneWith_DnaProblem = true;
+				PrgTerminal.OnDNAchanged ();
+				if (!RAZ.restarting && LyokoGuerrier.GetByCharacter (character).IsVirt ()) {
+					LyokoGuerrier.GetByCharacter (character).GetGuide ().OnDnaStated ();
+				}
+			} else {
+				SetSoloState (counterpart.exchangeSavedType);
+				counterpart = null;
+			}
 			exchangeReady = false;
 			exchangeQuantity = 0;
 			if (withMessage) {
