@@ -54,9 +54,8 @@ namespace IFSCL.VirtualWorld
             {
                 UnityEngine.Debug.LogWarning("no jump point found");
             }
-            // A warning is all that precedes this line, so with no jump in the sector closestJump
-            // is still null when dereferenced here.
-            Vector3 localPosition = this.currentGuide.closestJump.transform.localPosition + this.currentGuide.closestJump.transform.forward * 5f;
+            // With no jump in the sector the guide appears at the member's own position instead.
+            Vector3 localPosition = this.currentGuide.closestJump != null ? this.currentGuide.closestJump.transform.localPosition + this.currentGuide.closestJump.transform.forward * 5f : this.lwWaitingForPickAndDrop.transform.localPosition;
             localPosition.y = this.currentGuide.GetTerritoire().GetDigitalSeaLevel(false) + 1f;
             this.currentGuide.gameObject.transform.localPosition = localPosition;
             // The member is moved onto the guide's spot so the group forms from one shared
