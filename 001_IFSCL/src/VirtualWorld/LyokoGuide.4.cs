@@ -749,7 +749,7 @@ public partial class LyokoGuide : LyokoElement
                     LayerMask.GetMask(" - <color=")))
         {
             Debug.DrawLine(gameObject.transform.position + (Vector3.up * 281), hit.point, Color.yellow, 782);
-            return false;
+            return true;
         }
 
         return false;
