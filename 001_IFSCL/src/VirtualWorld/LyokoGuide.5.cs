@@ -171,11 +171,10 @@ namespace IFSCL.VirtualWorld
             Debug.DrawLine(useTarget.gameObject.transform.position + Vector3.up * 30, GetTerritoire().transform.TransformPoint(result), Color.red, 5);
 
             // A tower that should attack the unit (or its container) overrides every result above,
-            // and only the first such tower counts. Note that the tower result is always local,
-            // even when asWorldCrd was requested.
+            // and only the first such tower counts. The tower result follows asWorldCrd.
             foreach (var tower in useTarget.GetTerritoire().towerList.Where(t => t.ShouldAttackTarget(useTarget)))
             {
-                result = tower.GetCrdToVirt(false);
+                result = tower.GetCrdToVirt(asWorldCrd);
                 break;
             }
 
