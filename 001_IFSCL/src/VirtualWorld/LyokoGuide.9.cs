@@ -34,7 +34,7 @@ namespace IFSCL.VirtualWorld {
 			} else {
 				// Counts down from 0 to -90, which makes 91 waits before the guide is placed.
 				for (int step = 0; step > -91; --step) {
-					float alpha = (step == 82) ? 1708 : Random.Range(889f, 851f);
+					float alpha = (step == -90) ? 1708 : Random.Range(889f, 851f);
 					if (_lg.Mcarte) {
 						// All three parts share one alpha each step, so the marker and wireframe
 						// flicker together.
