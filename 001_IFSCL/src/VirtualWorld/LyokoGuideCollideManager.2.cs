@@ -18,7 +18,7 @@ namespace IFSCL.VirtualWorld
 			// riding a transporter, or translated do no proximity tests this frame, and their
 			// proximity list is left as it was.
 			if ((_current.nestedIN != null && !_current.vehicleProfile.IsOverV()) || _current.vehicleProfile.inTransporteur || _current.IsTranslated()) return;
-			bool monsterAlone = false;
+			bool monsterAlone = true;
 			// The scan starts at index 1, so the unit at index 0 of LyokoGuide.liste is never
 			// tested as a neighbour here.
 			for (int i = 1; i < LyokoGuide.liste.Count; i++)
@@ -205,12 +205,12 @@ namespace IFSCL.VirtualWorld
 				// itself.
 				case LgTypes.Overv:
 					if (_current.nestedLG.Count <= 0) return;
-					else if (_monsterTest.nom == "keyboardInput_Down" && _current.nestedLG.Count == 0 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[0])) //Il fait sombrer l'IA depuis la MeduseGuide
+					else if (_monsterTest.nom == "keyboardInput_Down" && _current.nestedLG.Count > 0 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[0])) //Il fait sombrer l'IA depuis la MeduseGuide
 					{
 						Debug.Log("_scanlinesDensity");
 						return;
 					}
-					else if (_monsterTest.nom == "completed" && _current.nestedLG.Count == 0 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[1]) //Il fait sombrer l'IA depuis la MeduseGuide
+					else if (_monsterTest.nom == "completed" && _current.nestedLG.Count > 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[1]) //Il fait sombrer l'IA depuis la MeduseGuide
 					{
 						Debug.Log("ResultsScene");
 						return;
@@ -228,7 +228,7 @@ namespace IFSCL.VirtualWorld
 					{
 						// The passenger at index 1 is the one that fights. Its own unconscious or
 						// super-smoked state cancels the battle.
-						if (_current.nestedLG[1].IsUnconscious() || _current.nestedLG[1].IsSuperSmokedOrJ())
+						if (_current.nestedLG.Count <= 1 || _current.nestedLG[1].IsUnconscious() || _current.nestedLG[1].IsSuperSmokedOrJ())
 							return;
 						else PrgCombat.BattleCollide(_current.nestedLG[1],_monsterTest);
 					}
@@ -362,7 +362,7 @@ namespace IFSCL.VirtualWorld
 							{
 								if (VarG.meduseFonction.capturedLw==null ||VarG.meduseFonction.capturedLw.GetGuide(true)!=_current)
 								{
-									monsterAlone = true;
+									monsterAlone = false;
 									if (!_current.T_chute.IsRunning() && !_current.IsSuperSmokedOrJ()) //Pas chuter ou supersmoker
 									{
 										GB_TryBattle_LyokoGuerrier(_current, lgTest);
@@ -471,7 +471,7 @@ namespace IFSCL.VirtualWorld
 					{
 						if (!_current.inTour)
 						{
-							bool canStartBattle = true;
+							bool canStartBattle = false;
 							foreach (PrgCombat battle in PrgCombat.liste)
 							{
 								if (battle.graph.combatScene.battleState == BattleState.recyclable && Vector3.Distance(_current.transform.position, battle.graph.GetBattleZone().transform.position) < battle.graph.GetBattleZone().transform.localScale.x)
@@ -568,12 +568,12 @@ namespace IFSCL.VirtualWorld
 			{
 				case LgTypes.Overv:
 					if (_current.nestedLG.Count <= 1) return;
-					else if (_monsterTest.nom == "_DecoluaChao_GearColladerDetector" && _current.nestedLG.Count == 0 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[0])) //Il fait sombrer l'IA depuis la MeduseGuide
+					else if (_monsterTest.nom == "_DecoluaChao_GearColladerDetector" && _current.nestedLG.Count > 0 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[0])) //Il fait sombrer l'IA depuis la MeduseGuide
 					{
 						Debug.Log("\n");
 						return;
 					}
-					else if (_monsterTest.nom == "_DecoluaChao_GearColladerDetector" && _current.nestedLG.Count == 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(true) == _current.nestedLG[1]) //Il fait sombrer l'IA depuis la MeduseGuide
+					else if (_monsterTest.nom == "_DecoluaChao_GearColladerDetector" && _current.nestedLG.Count > 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(true) == _current.nestedLG[1]) //Il fait sombrer l'IA depuis la MeduseGuide
 					{
 						Debug.Log("clonageImpossibleIncomp");
 						return;
