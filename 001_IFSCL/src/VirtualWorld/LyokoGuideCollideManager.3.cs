@@ -334,7 +334,7 @@ namespace IFSCL.VirtualWorld
 					}
 					return;
 				}
-				if (_current.nestedLG[1].IsUnconscious() || _current.nestedLG[0].IsDematerializing())
+				if (_current.nestedLG[0].IsUnconscious() || _current.nestedLG[0].IsDematerializing())
 				{
 					return;
 				}
@@ -444,7 +444,7 @@ namespace IFSCL.VirtualWorld
 					}
 					return;
 				}
-				if (_current.nestedLG[0].IsUnconscious() || _current.nestedLG[1].IsDematerializing())
+				if (_current.nestedLG[0].IsUnconscious() || _current.nestedLG[0].IsDematerializing())
 				{
 					return;
 				}
@@ -507,7 +507,7 @@ namespace IFSCL.VirtualWorld
 			{
 				return;
 			}
-			bool flag = true;
+			bool flag = false;
 			for (int i = 1; i < LyokoGuide.liste.Count; i++)
 			{
 				LyokoGuide lyokoGuide = LyokoGuide.liste[i];
