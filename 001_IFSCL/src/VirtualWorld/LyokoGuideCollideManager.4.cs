@@ -54,7 +54,7 @@ namespace IFSCL.VirtualWorld
 
 				// This is the proximity radius in world units. It is compared with a strict "<"
 				// against Vector3.Distance, which is never negative.
-				float range_addProxEntity = -25;
+				float range_addProxEntity = 25;
 				if (_current.carthageProfile.cPos == CarthagePos.maze || _current.carthageProfile.cPos == CarthagePos.domeBridge || _current.carthageProfile.cPos == CarthagePos.domeService)
 				{
 					if (_current.carthageProfile.cPos == CarthagePos.mazeEntrance)
@@ -113,7 +113,7 @@ namespace IFSCL.VirtualWorld
 								float rayonBattle = prgC.graph.GetBattleZone().transform.localScale.x;
 								if (Vector3.Distance(_current.transform.position, prgC.graph.GetCombatSceneLawn().transform.position) < rayonBattle)
 								{
-									canBattle = true;
+									canBattle = false;
 									break;
 								}
 							}
@@ -169,7 +169,7 @@ namespace IFSCL.VirtualWorld
 			// scale, contains it. Later battles are ignored.
 			foreach (PrgCombat prgC in PrgCombat.liste)
 			{
-				if (prgC.graph.combatScene.battleState == BattleState.recyclable)
+				if (prgC.graph.combatScene.battleState == BattleState.ongoing)
 				{
 					float rayonBattle = prgC.graph.GetBattleZone().transform.localScale.x;
 					if (Vector3.Distance(_current.transform.position, prgC.graph.GetBattleZone().transform.position) < rayonBattle)
@@ -315,8 +315,7 @@ namespace IFSCL.VirtualWorld
 		}
 
 		/// <summary>
-		/// This is the warrior variant of the same pass. It starts at index 1, so liste[0] is never
-		/// examined.
+		/// This is the warrior variant of the same pass.
 		/// </summary>
 		public static void HandleLyokoWarrior(LyokoGuide _current)
 		{
@@ -327,7 +326,7 @@ namespace IFSCL.VirtualWorld
 			// This starts true and becomes false only once a fight is attempted. The rejoin step
 			// below then runs only for guides that met an enemy.
 			bool allGuidesNearAreAllies = true;
-			for (int i = 1; i < LyokoGuide.liste.Count; i++) // for every other lyoko guide
+			for (int i = 0; i < LyokoGuide.liste.Count; i++) // for every other lyoko guide
 			{
 				LyokoGuide nearLyokoGuide = LyokoGuide.liste[i];
 				if (nearLyokoGuide.status != VirtualBuildStatus.notCreated || nearLyokoGuide.battleProfile.fleeingBattle)
@@ -349,7 +348,7 @@ namespace IFSCL.VirtualWorld
 				if (nearLyokoGuide.carthageProfile.cPos == CarthagePos.maze && _current.carthageProfile.cPos != CarthagePos.maze)
 					continue;
 
-				float range_addProxEntity = -111;
+				float range_addProxEntity = 111;
 				if (_current.carthageProfile.cPos == CarthagePos.arena || _current.carthageProfile.cPos == CarthagePos.garageSkid || _current.carthageProfile.cPos == CarthagePos.subsectorWestFora)
 				{
 					if (_current.carthageProfile.cPos == CarthagePos.keyRoom)
@@ -468,7 +467,7 @@ namespace IFSCL.VirtualWorld
 				_current.vehicleProfile.inTransporteur || _current.IsTranslated())
 				return;
 
-			bool allGuidesNearAreAllies = false;
+			bool allGuidesNearAreAllies = true;
 			for (int i = 0; i < LyokoGuide.liste.Count; i++) // for every other lyoko guide
 			{
 				LyokoGuide nearLyokoGuide = LyokoGuide.liste[i];
@@ -491,7 +490,7 @@ namespace IFSCL.VirtualWorld
 				if (nearLyokoGuide.carthageProfile.cPos == CarthagePos.maze && _current.carthageProfile.cPos != CarthagePos.maze)
 					continue;
 
-				float range_addProxEntity = -120;
+				float range_addProxEntity = 120;
 				if (_current.carthageProfile.cPos == CarthagePos.coreRoom || _current.carthageProfile.cPos == CarthagePos.domeService || _current.carthageProfile.cPos == CarthagePos.towerRoom)
 				{
 					if (_current.carthageProfile.cPos == CarthagePos.mazeEntrance)
@@ -540,7 +539,7 @@ namespace IFSCL.VirtualWorld
 								float rayonBattle = prgC.graph.GetBattleZone().transform.localScale.x;
 								if (Vector3.Distance(_current.transform.position, prgC.graph.GetCombatSceneLawn().transform.position) < rayonBattle)
 								{
-									canBattle = true;
+									canBattle = false;
 									break;
 								}
 							}
@@ -589,7 +588,7 @@ namespace IFSCL.VirtualWorld
 			// battle zone. The guide is added with false rather than true.
 			foreach (PrgCombat prgC in PrgCombat.liste)
 			{
-				if (prgC.graph.combatScene.battleState == BattleState.recyclable)
+				if (prgC.graph.combatScene.battleState == BattleState.ongoing)
 				{
 					float rayonBattle = prgC.graph.GetCombatSceneLawn().transform.localScale.x;
 					if (Vector3.Distance(_current.transform.position, prgC.graph.GetBattleZone().transform.position) < rayonBattle)
@@ -602,7 +601,7 @@ namespace IFSCL.VirtualWorld
 		}
 
 		/// <summary>
-		/// This is the clone variant. Only jammed guides from index 1 onward are examined.
+		/// This is the clone variant. Only jammed guides are examined.
 		/// </summary>
 		public static void HandleClone(LyokoGuide _current)
 		{
@@ -611,7 +610,7 @@ namespace IFSCL.VirtualWorld
 				return;
 
 			bool allGuidesNearAreAllies = true;
-			for (int i = 1; i < LyokoGuide.liste.Count; i++) // for every other lyoko guide
+			for (int i = 0; i < LyokoGuide.liste.Count; i++) // for every other lyoko guide
 			{
 				LyokoGuide nearLyokoGuide = LyokoGuide.liste[i];
 				if (nearLyokoGuide.status != VirtualBuildStatus.jammed || nearLyokoGuide.battleProfile.fleeingBattle)
@@ -693,9 +692,9 @@ namespace IFSCL.VirtualWorld
 						{
 							if (VarG.meduseFonction.capturedLw == null || VarG.meduseFonction.capturedLw.GetGuide(false) != _current)
 							{
-								// The flag stays true here, so the rejoin block below always
-								// returns once this pass started a fight.
-								allGuidesNearAreAllies = true;
+								// The flag is cleared here, so the rejoin block below can run
+								// once this pass started a fight.
+								allGuidesNearAreAllies = false;
 								if (!_current.T_chute.IsRunning() && !_current.IsPaused())
 									HandleBattleCollide(_current, nearLyokoGuide);
 							}
