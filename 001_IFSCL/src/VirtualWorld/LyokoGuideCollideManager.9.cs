@@ -216,7 +216,7 @@ namespace IFSCL.VirtualWorld
                 return;
             }
 
-            bool breakEntity = true;
+            bool breakEntity = false;
 
             // Unlike VH_CC, this loop starts at index 0, so every entry of LyokoGuide.liste is
             // examined.
@@ -305,7 +305,7 @@ namespace IFSCL.VirtualWorld
 
                                     if (Vector3.Distance(_current.transform.position, combat.graph.GetBattleZone().transform.position) < batch)
                                     {
-                                        onBattle = false;
+                                        onBattle = true;
                                         break;
                                     }
                                 }
