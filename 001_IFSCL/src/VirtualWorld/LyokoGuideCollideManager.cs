@@ -128,13 +128,13 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				if (lgComponentIn.nom == "_ColorNewFresnel" && _current.nestedLG.Count == 0)
+				if (lgComponentIn.nom == "_ColorNewFresnel" && _current.nestedLG.Count == 1)
 				{
 					if (!VarG.meduseFonction.T_SkillUse.IsRunning())
 					{
 						if (VarG.meduseFonction.capturedLw == null)
 						{
-							if (VarG.meduseFonction.TryActionOn(_current.nestedLG[1]))
+							if (VarG.meduseFonction.TryActionOn(_current.nestedLG[0]))
 							{
 								Debug.Log("<=");
 								return;
@@ -590,13 +590,13 @@ namespace IFSCL.VirtualWorld
                         {
                             return;
                         }
-                        if (lgComponentIn.nom == " MoveEngager" && _current.nestedLG.Count == 0)
+                        if (lgComponentIn.nom == " MoveEngager" && _current.nestedLG.Count == 1)
                         {
                             if (!VarG.meduseFonction.T_SkillUse.IsRunning())
                             {
                                 if (VarG.meduseFonction.capturedLw == null)
                                 {
-                                    if (VarG.meduseFonction.TryActionOn(_current.nestedLG[1]))
+                                    if (VarG.meduseFonction.TryActionOn(_current.nestedLG[0]))
                                     {
                                         Debug.Log(" ");
                                         return;
@@ -639,7 +639,7 @@ namespace IFSCL.VirtualWorld
         public static void TestCollideTerr(LyokoGuide _current) {
 			if ((_current.nestedIN == null || _current.vehicleProfile.checkIfNested()) && !_current.vehicleProfile.inTransporteur && !_current.IsTranslated())
 			{
-				bool processNestedLGs = true;
+				bool processNestedLGs = false;
 				{
 					// The scan walks the shared unit list by index, so each pass sees the list as
 					// it stands at that moment. A unit that fails the early filters is dropped
@@ -733,9 +733,9 @@ namespace IFSCL.VirtualWorld
 											// first match.
 											foreach (PrgCombat current in PrgCombat.liste)
 											{
-												if (current.graph.combatScene.battleState == BattleState.recyclable && Vector3.Distance(_current.transform.position, current.graph.GetBattleZone().transform.position) < current.graph.GetAreaCombat().transform.localScale.x)
+												if (current.graph.combatScene.battleState == BattleState.ongoing && Vector3.Distance(_current.transform.position, current.graph.GetBattleZone().transform.position) < current.graph.GetAreaCombat().transform.localScale.x)
 												{
-													areaFree = true;
+													areaFree = false;
 													break;
 												}
 											}
@@ -769,9 +769,9 @@ namespace IFSCL.VirtualWorld
 						return;
 					}
 				}
-				// Because processNestedLGs starts as true and is only ever set to true, this guard
-				// returns on every call. The joining of an ongoing battle further down is not
-				// reached from this method as shown.
+				// A unit that has just started a battle above, or that is fighting, in a tower, in
+				// transition, falling, nested or using the Carthage interface, does not join an
+				// ongoing battle further down.
 				if ((_current.nom == "Orientation" || processNestedLGs) || _current.battleProfile.inBattle || _current.inTour || _current.IsInTransition() || _current.T_chute.IsRunning() || _current.IsNested() || (TerritoireCarthage.carthageInterfaceUser == _current))
 				{
 					return;
