@@ -821,7 +821,7 @@ namespace IFSCL.VirtualWorld
                                         Grouping.Degrouper(lg2, true);
                                         Grouping.Grouper(lg1, lg2, false);
                                         DebugLyokoGuide("degroupage et regroupage réussi en 2/2 - un groupe s'est séparé pour attaquer la tour, l'autre pour attaquer les LG proches");
-                                        lg1.orderProfile.GiveHarassOrder(_lg, LG_A_HARCELER);
+                                        lg1.orderProfile.GiveHarassOrder(lg1, LG_A_HARCELER);
                                     }
                                     else
                                     {
@@ -829,7 +829,7 @@ namespace IFSCL.VirtualWorld
                                         LyokoGuide lgAlone = _lg.nestedLG[0];
                                         Grouping.Degrouper(lgAlone, true);
                                         DebugLyokoGuide("degroupage réussi! un monstre qui se trouvait dans un groupe attaquant ou défendant une tour s'est dégroupé pour attaquer un LG proche");
-                                        lgAlone.orderProfile.GiveHarassOrder(_lg, LG_A_HARCELER);
+                                        lgAlone.orderProfile.GiveHarassOrder(lgAlone, LG_A_HARCELER);
                                     }
                                 }
                             }
