@@ -612,6 +612,7 @@ namespace IFSCL.VirtualWorld
 
             // The tower is searched again after the move: if it was destroyed during entry, the ID
             // ends at -1 and the guide is sent back out.
+            bool found = false;
             foreach (Tour tour in lg.GetTerritoire().towerList)
             {
                 int distMax = 30;
@@ -627,9 +628,16 @@ namespace IFSCL.VirtualWorld
 
                         SetUnivID(tour.inUniverseID);
                         tempSave_univID = univID_accessibleTower;
+                        found = true;
                         break;
                     }
                 }
+            }
+
+            if (!found)
+            {
+                SetUnivID(-1);
+                tempSave_univID = -1;
             }
 
             if (univID_accessibleTower == -1)
