@@ -80,7 +80,7 @@ namespace IFSCL.VirtualWorld
                                 // members of that group and its own nested units are left out.
                                 if (thisGuide.nestedIN || thisGuide.nestedLG.Count > 0)
                                 {
-                                    if (thisGuide.nestedIN == lg || thisGuide.nestedIN == lg.nestedIN)
+                                    if (thisGuide.nestedIN == lg || (thisGuide.nestedIN != null && thisGuide.nestedIN == lg.nestedIN))
                                         continue;
                                     else
                                     {
@@ -150,7 +150,7 @@ namespace IFSCL.VirtualWorld
 
                 if (noSameGroup && (thisGuide.nestedIN || thisGuide.nestedLG.Count > 0))
                 {
-                    if (thisGuide.nestedIN == lg || thisGuide.nestedIN == lg.nestedIN)
+                    if (thisGuide.nestedIN == lg || (thisGuide.nestedIN != null && thisGuide.nestedIN == lg.nestedIN))
                         continue;
 
                     bool nestedStop = false;
@@ -193,7 +193,7 @@ namespace IFSCL.VirtualWorld
 
                 if (noSameGroup && (thisGuide.nestedIN || thisGuide.nestedLG.Count > 0))
                 {
-                    if (thisGuide.nestedIN == lg || thisGuide.nestedIN == lg.nestedIN)
+                    if (thisGuide.nestedIN == lg || (thisGuide.nestedIN != null && thisGuide.nestedIN == lg.nestedIN))
                         continue;
 
                     bool nestedStop = false;
