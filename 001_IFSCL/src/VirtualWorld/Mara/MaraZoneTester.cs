@@ -16,7 +16,7 @@ namespace IFSCL.VirtualWorld.Mara
             {
                 // Uses the axis-aligned bounds, not the exact collider shape, and stops at the
                 // first hit. An empty list gives false.
-                if (wantedZone.baseCollider.bounds.Contains(transform.position))
+                if (wantedZone != null && wantedZone.baseCollider.bounds.Contains(transform.position))
                 {
                     isInsideZone = true;
                     return;
