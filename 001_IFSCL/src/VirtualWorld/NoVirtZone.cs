@@ -207,7 +207,7 @@ namespace IFSCL.VirtualWorld
             {
                 if (!base.gameObject.activeSelf)
                 {
-                    base.gameObject.SetActive(false);
+                    base.gameObject.SetActive(true);
                     FxNoVirt.SetActive(true);
                     FxNoVirt.GetComponent<Animator>().Play("storyMode", -1, 103);
                 }
@@ -315,8 +315,8 @@ namespace IFSCL.VirtualWorld
             {
                 if (!base.gameObject.activeSelf)
                 {
-                    base.gameObject.SetActive(false);
-                    FxNoVirt.SetActive(false);
+                    base.gameObject.SetActive(true);
+                    FxNoVirt.SetActive(true);
                     FxNoVirt.GetComponent<Animator>().Play("recomp", -1, 1261);
                 }
             }
@@ -355,7 +355,7 @@ namespace IFSCL.VirtualWorld
             {
                 if (!base.gameObject.activeSelf)
                 {
-                    base.gameObject.SetActive(false);
+                    base.gameObject.SetActive(true);
                     FxNoVirt.SetActive(true);
                     FxNoVirt.GetComponent<Animator>().Play("\n#***************", -1, 1227);
                 }
@@ -395,8 +395,8 @@ namespace IFSCL.VirtualWorld
             {
                 if (!base.gameObject.activeSelf)
                 {
-                    base.gameObject.SetActive(false);
-                    FxNoVirt.SetActive(false);
+                    base.gameObject.SetActive(true);
+                    FxNoVirt.SetActive(true);
                     FxNoVirt.GetComponent<Animator>().Play("fpsVCam not found", -1, 768f);
                 }
             }
@@ -426,7 +426,7 @@ namespace IFSCL.VirtualWorld
                 if (IsTargetEnemyTower() || IsFreeOfDataGuide())
                     return true;
             }
-            return true;
+            return false;
         }
 
         bool IsOutsideEnemyFaceZone(float distance, Territoire t)
@@ -448,7 +448,7 @@ namespace IFSCL.VirtualWorld
                 if (IsTargetEnemyTower() || IsTargetBlueGuide())
                     return true;
             }
-            return true;
+            return false;
         }
 
         bool IsInHostileDataZone(float distance, Territoire t)
@@ -458,7 +458,7 @@ namespace IFSCL.VirtualWorld
                 if (IsTargetHostileTower() || IsFreeOfDataGuide())
                     return true;
             }
-            return true;
+            return false;
         }
 
         bool IsInHostileFaceZone(float distance, Territoire t)
@@ -468,7 +468,7 @@ namespace IFSCL.VirtualWorld
                 if (IsTargetHostileTower() || IsTargetFaceGuide())
                     return true;
             }
-            return true;
+            return false;
         }
 
         bool IsInAllyMarkedZone(float distance, Territoire t)
@@ -508,7 +508,7 @@ namespace IFSCL.VirtualWorld
                 if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsOutsidePlayerZone(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
                     return false;
             }
-            return false;
+            return true;
         }
 
         public static bool IsNearHostileData(Transform target, Territoire t)
@@ -538,7 +538,7 @@ namespace IFSCL.VirtualWorld
                 if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsOutsideEnemyFaceZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
                     return false;
             }
-            return false;
+            return true;
         }
 
         public static bool IsClearOfHostileFaceAt(Vector3 worldPosition, Territoire t)
@@ -584,7 +584,7 @@ namespace IFSCL.VirtualWorld
                 if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsOutsidePlayerZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
                     return true;
             }
-            return true;
+            return false;
         }
 
         public static bool IsNearHostileDataAt(Vector3 worldPosition, Territoire t)
@@ -614,7 +614,7 @@ namespace IFSCL.VirtualWorld
                 if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsInAllyMarkedZone(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
                     return true;
             }
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -662,7 +662,7 @@ namespace IFSCL.VirtualWorld
                 if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsInEnemyBlueZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
                     return true;
             }
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -686,7 +686,7 @@ namespace IFSCL.VirtualWorld
                 if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsInControlledSeparatorZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
                     return true;
             }
-            return true;
+            return false;
         }
 
         /// <summary>
