@@ -237,10 +237,10 @@ namespace IFSCL.VirtualWorld
 
         public Vector3 GetExitTargetNormalized()
         {
-            // The height is pinned to the network's flying height, x comes from the exit target
-            // and z from the exit origin. Example: target x 40, origin z 90, network y 0, height 5
+            // The height is pinned to the network's flying height, x and z come from the exit
+            // target. Example: target x 40, target z 90, network y 0, height 5
             // gives (40,5,90).
-            return new Vector3(cached_vmapObject.exitTarget.position.x, VarG.reseau.transform.position.y + VarG.reseau.skidFlyingHeight, cached_vmapObject.exitOrigin.position.z);
+            return new Vector3(cached_vmapObject.exitTarget.position.x, VarG.reseau.transform.position.y + VarG.reseau.skidFlyingHeight, cached_vmapObject.exitTarget.position.z);
         }
         #endregion
 
