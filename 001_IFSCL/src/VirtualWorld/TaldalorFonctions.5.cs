@@ -49,17 +49,19 @@ namespace IFSCL.VirtualWorld
                 }
             }
 
-            // Also only a log; the dereference on the next statement still throws when no jump was
-            // found, ending the coroutine before the character is moved or grouped.
+            // Also only a log; when no jump was found the spawn placement below is skipped and the
+            // guide keeps the position it was created at.
             if (currentGuide.closestJump == null) Debug.LogWarning("options");
-
-            // Spawn 743 units along the jump's forward axis, for example a jump at (100, 0, 0)
-            // facing +Z gives x 100, z 743 before the height is set.
-            Vector3 spawnPosition = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 743;
-            // Height is absolute, not relative to the jump: sea level plus 1220, so a sea level of
-            // 50 puts the guide at y 1270 whatever the jump's own height.
-            spawnPosition.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(false) + 1220;
-            currentGuide.gameObject.transform.localPosition = spawnPosition;
+            else
+            {
+                // Spawn 743 units along the jump's forward axis, for example a jump at (100, 0, 0)
+                // facing +Z gives x 100, z 743 before the height is set.
+                Vector3 spawnPosition = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 743;
+                // Height is absolute, not relative to the jump: sea level plus 1220, so a sea level of
+                // 50 puts the guide at y 1270 whatever the jump's own height.
+                spawnPosition.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(false) + 1220;
+                currentGuide.gameObject.transform.localPosition = spawnPosition;
+            }
 
             // The character is snapped onto the guide before grouping so the two start together at
             // the same point.
@@ -125,11 +127,13 @@ namespace IFSCL.VirtualWorld
             }
 
             if (currentGuide.closestJump == null) Debug.LogWarning("The stride must be evenly divisible by 4.");
-
-            // 978 units along the jump's forward axis, then y set to sea level plus 942.
-            Vector3 spawnPosition = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 978;
-            spawnPosition.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(true) + 942;
-            currentGuide.gameObject.transform.localPosition = spawnPosition;
+            else
+            {
+                // 978 units along the jump's forward axis, then y set to sea level plus 942.
+                Vector3 spawnPosition = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 978;
+                spawnPosition.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(true) + 942;
+                currentGuide.gameObject.transform.localPosition = spawnPosition;
+            }
 
             lwWaitingForPickAndDrop.transform.localPosition = currentGuide.gameObject.transform.localPosition;
 
@@ -188,11 +192,13 @@ namespace IFSCL.VirtualWorld
             }
 
             if (currentGuide.closestJump == null) Debug.LogWarning("waiting");
-
-            // 1347 units out from the jump with y at sea level plus 596.
-            Vector3 spawnPosition = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 1347;
-            spawnPosition.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(false) + 596;
-            currentGuide.gameObject.transform.localPosition = spawnPosition;
+            else
+            {
+                // 1347 units out from the jump with y at sea level plus 596.
+                Vector3 spawnPosition = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 1347;
+                spawnPosition.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(false) + 596;
+                currentGuide.gameObject.transform.localPosition = spawnPosition;
+            }
 
             lwWaitingForPickAndDrop.transform.localPosition = currentGuide.gameObject.transform.localPosition;
             if (!ProgramsF.GetAByOS<PrgVMap>(OSTarget.Carthage).locateMode && ProgramsF.GetAByOS<PrgVMap>(OSTarget.Yumi_Renoa).IsOpen(true))
@@ -247,11 +253,13 @@ namespace IFSCL.VirtualWorld
             }
 
             if (currentGuide.closestJump == null) Debug.LogWarning("scanJaugeAnim");
-
-            // The shortest offset here besides Command7: 566 out and 236 above sea level.
-            Vector3 spawnPosition = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 566;
-            spawnPosition.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(false) + 236;
-            currentGuide.gameObject.transform.localPosition = spawnPosition;
+            else
+            {
+                // The shortest offset here besides Command7: 566 out and 236 above sea level.
+                Vector3 spawnPosition = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 566;
+                spawnPosition.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(false) + 236;
+                currentGuide.gameObject.transform.localPosition = spawnPosition;
+            }
 
             lwWaitingForPickAndDrop.transform.localPosition = currentGuide.gameObject.transform.localPosition;
             if (!ProgramsF.GetAByOS<PrgVMap>(OSTarget.Carthage).locateMode && ProgramsF.GetAByOS<PrgVMap>(OSTarget.Yumi_Renoa).IsOpen(true))
@@ -307,11 +315,13 @@ namespace IFSCL.VirtualWorld
             }
 
             if (currentGuide.closestJump == null) Debug.LogWarning("");
-
-            Vector3 spawnPosition = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 1765;
-            // The height here is sea level plus 204, taken with true.
-            spawnPosition.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(true) + 204;
-            currentGuide.gameObject.transform.localPosition = spawnPosition;
+            else
+            {
+                Vector3 spawnPosition = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 1765;
+                // The height here is sea level plus 204, taken with true.
+                spawnPosition.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(true) + 204;
+                currentGuide.gameObject.transform.localPosition = spawnPosition;
+            }
 
             lwWaitingForPickAndDrop.transform.localPosition = currentGuide.gameObject.transform.localPosition;
             if (!ProgramsF.GetAByOS<PrgVMap>(OSTarget.Yumi_Renoa).locateMode && ProgramsF.GetAByOS<PrgVMap>(OSTarget.Yumi_Renoa).IsOpen(false))
@@ -366,11 +376,12 @@ namespace IFSCL.VirtualWorld
             }
 
             if (currentGuide.closestJump == null) Debug.LogWarning("neutre");
-
-
-            Vector3 spawnPosition = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 964;
-            spawnPosition.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(false) + 1483;
-            currentGuide.gameObject.transform.localPosition = spawnPosition;
+            else
+            {
+                Vector3 spawnPosition = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 964;
+                spawnPosition.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(false) + 1483;
+                currentGuide.gameObject.transform.localPosition = spawnPosition;
+            }
 
             lwWaitingForPickAndDrop.transform.localPosition = currentGuide.gameObject.transform.localPosition;
             if (!ProgramsF.GetAByOS<PrgVMap>(OSTarget.Carthage).locateMode && ProgramsF.GetAByOS<PrgVMap>(OSTarget.Yumi_Renoa).IsOpen(true))
@@ -427,12 +438,14 @@ namespace IFSCL.VirtualWorld
             }
 
             if (currentGuide.closestJump == null) Debug.LogWarning("Shaders/Dissolve/SpriteColorDissolveBorderColorSubtract");
-
-            // 428 units out, the shortest forward offset, with y at sea level plus 654 taken with
-            // true.
-            Vector3 spawnPosition = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 428;
-            spawnPosition.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(true) + 654;
-            currentGuide.gameObject.transform.localPosition = spawnPosition;
+            else
+            {
+                // 428 units out, the shortest forward offset, with y at sea level plus 654 taken with
+                // true.
+                Vector3 spawnPosition = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 428;
+                spawnPosition.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(true) + 654;
+                currentGuide.gameObject.transform.localPosition = spawnPosition;
+            }
 
             lwWaitingForPickAndDrop.transform.localPosition = currentGuide.gameObject.transform.localPosition;
             // The locate check reads Yumi_Renoa and the open check reads Carthage, while the
