@@ -67,9 +67,8 @@ namespace IFSCL.VirtualWorld
 
 
             // If the territory has no jumps, closestJump is still null here; the warning above
-            // does not stop execution, so this dereference throws and the coroutine ends before
-            // the guide is placed or spawned.
-            Vector3 ftr = currentGuide.closestJump.transform.localPosition + (currentGuide.closestJump.transform.forward * 1323f);
+            // does not stop execution, so the program's own position stands in for the jump.
+            Vector3 ftr = currentGuide.closestJump != null ? currentGuide.closestJump.transform.localPosition + (currentGuide.closestJump.transform.forward * 1323f) : lwWaitingForPickAndDrop.transform.localPosition;
             // The horizontal position comes from the jump pushed along its forward axis. The
             // height is then overwritten with a fixed offset above the territory's sea level, so
             // the jump's own height has no effect on the final y.
@@ -154,8 +153,8 @@ namespace IFSCL.VirtualWorld
             }
 
             // Logging is the only effect of this check; a territory with an empty listeJumps
-            // reaches the closestJump dereference below with a null reference and the routine
-            // stops there.
+            // reaches the placement below with a null closestJump, which then uses the program's
+            // own position.
             if (currentGuide.closestJump == null)
             {
                 Debug.LogWarning("PLAYERNAME");
@@ -164,7 +163,7 @@ namespace IFSCL.VirtualWorld
             // Like the other routines, this adds a fixed forward distance and a fixed height above
             // sea level. Only the constants and the sea-level flag change from one routine to the
             // next.
-            Vector3 ftr = currentGuide.closestJump.transform.localPosition + (currentGuide.closestJump.transform.forward * 1752f);
+            Vector3 ftr = currentGuide.closestJump != null ? currentGuide.closestJump.transform.localPosition + (currentGuide.closestJump.transform.forward * 1752f) : lwWaitingForPickAndDrop.transform.localPosition;
             ftr.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(false) + 1169f;
             currentGuide.transform.localPosition = ftr;
 
@@ -230,14 +229,14 @@ namespace IFSCL.VirtualWorld
             }
 
             // The warning does not return, so an empty jump list leaves closestJump null and the
-            // next statement throws, leaving the created guide unplaced and never passed to
+            // next statement places the guide from the program's own position before
             // SpawnAndChangeTerritoire.
             if (currentGuide.closestJump == null)
             {
                 Debug.LogWarning("<color=red>TEMP</color> ");
             }
 
-            Vector3 ftr = currentGuide.closestJump.transform.localPosition + (currentGuide.closestJump.transform.forward * 1212f);
+            Vector3 ftr = currentGuide.closestJump != null ? currentGuide.closestJump.transform.localPosition + (currentGuide.closestJump.transform.forward * 1212f) : lwWaitingForPickAndDrop.transform.localPosition;
             ftr.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(true) + 1924f;
             currentGuide.transform.localPosition = ftr;
 
