@@ -32,7 +32,7 @@ namespace IFSCL.VirtualWorld
         {
             if (target == null)
             {
-                if (isAnimated)
+                if (isAnimated || meshRenderer.enabled || animator.enabled || audioSource.enabled)
                 {
                     animator.enabled = false;
                     meshRenderer.enabled = false;
@@ -86,9 +86,9 @@ namespace IFSCL.VirtualWorld
             animator.enabled = true;
             audioSource.enabled = true;
             target = e;
-            // Exact type check: a subclass of LyokoGuide leaves asLyokoGuide unchanged, so it may
-            // still hold the previous guide.
-            if (target.GetType() == typeof(LyokoGuide)) asLyokoGuide = target.GetComponent<LyokoGuide>();
+            // Exact type check: a subclass of LyokoGuide, like any non-guide target, leaves
+            // asLyokoGuide null.
+            asLyokoGuide = target.GetType() == typeof(LyokoGuide) ? target.GetComponent<LyokoGuide>() : null;
             // Layer -1 and time 0 restart the targeting animation from its first frame, even on a
             // repeat call.
             animator.Play("FXtargetAnm", -1, 0f);
