@@ -75,7 +75,7 @@ namespace IFSCL.VirtualWorld
 		/// <summary>
 		/// Returns the first of the four navskid pods (order P, R, Y, S) that no virtualized
 		/// warrior holds. When all four are taken and withCockpit is true, the skidbladnir pod is
-		/// returned only if some warrior already holds it. Otherwise returns null.
+		/// returned only if no virtualized warrior holds it. Otherwise returns null.
 		/// </summary>
 		public CarthageElement GetEmptyPod(bool withCockpit = false, bool  excludeTargetedOnes = true) {
 			CarthageElement elementChoisi = null;
@@ -99,10 +99,11 @@ namespace IFSCL.VirtualWorld
 				foreach (LyokoGuerrier guerrierEnVen in LyokoGuerrier.listeLG) {
 					if (guerrierEnVen.IsVirt()) {		
 						if (guerrierEnVen.GetGuide(true).skidPodProfile.GetCurrentPod() == embarkingPod_skidbladnir) {
-							return embarkingPod_skidbladnir;
+							return null;
 						}
 					}
 				}
+				return embarkingPod_skidbladnir;
 			}
 			return null;
 		}
