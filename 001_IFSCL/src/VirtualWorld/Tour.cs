@@ -286,6 +286,7 @@ namespace IFSCL.VirtualWorld
                 }
                 longDistanceTrigger.SetActive(true);
                 meshRenderer.material.DOKill();
+                fow.meshRenderer.material.DOKill();
                 if (direct)
                 {
                     // _Interpolation runs from -0.05 (not shown) to 1 (fully shown). A direct
