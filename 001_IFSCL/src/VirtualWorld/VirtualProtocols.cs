@@ -58,11 +58,13 @@ namespace IFSCL.VirtualWorld
 				{
 					tour = LyokoGuerrierUtils.crdFromLyokoTeamValue.GetTour();
 				}
-				// A missing tower is only reported; the code continues, and tour.inUniverseID
-				// below then throws.
+				// A missing tower is reported, then a new shared coordinate is picked so the
+				// character is still placed.
 				if (tour == null)
 				{
 					MSG.AffCriticalInfo("tower couldn't be found on direct virt fromLyokoTeam value");
+					tour = Territoire.GetRandomTerritoire(true, TerritoireType.surface).GetRandomTower();
+					LyokoGuerrierUtils.crdFromLyokoTeamValue = CRDManager.C(tour, false);
 				}
 				LyokoGuide currentGuide = LyokoGuide.Create(character.ToString(), CRDManager.C(LyokoGuerrierUtils.crdFromLyokoTeamValue.GetTour(), false), 0, true, false, false);
 				currentGuide.CancelChute();
