@@ -137,8 +137,8 @@ namespace IFSCL.VirtualWorld
 				StopCoroutine(appearLoopCC);
 
 			gameObject.SetActive(true);
-			// Set to 100 although hpMax is 50; the first Damage clamps it to 50 at most.
-			HP = 100;
+			// Starts at full health, hpMax.
+			HP = hpMax;
 			
 			status = VirtualBuildStatus.inCreation;
 
