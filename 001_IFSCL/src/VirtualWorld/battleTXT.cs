@@ -26,14 +26,15 @@ namespace IFSCL.VirtualWorld {
 
         /// <summary>
         /// A new call replaces the completion callback and cancels any pending delayed display. The
-        /// coroutine runs on RealWorldStage, so stopping it from this component may not reach it.
+        /// coroutine runs on RealWorldStage, so it is stopped through RealWorldStage.
         /// </summary>
         public void Aff(BattleTxtType bt, string supplementaryTXT, AnimCompletingDelegate _onAnimCompleteEvent, float delay = 0) {
             OnAnimCompleteEvent = _onAnimCompleteEvent;
             btt = bt;
             gameObject.SetActive(false);
             if (delayCC != null) {
-                StopCoroutine(delayCC);
+                RealWorldStage.instance.StopCoroutine(delayCC);
+                delayCC = null;
             }
             if (delay > 0) {
                delayCC = RealWorldStage.instance.StartCoroutine(DisplayAfterDelay());
