@@ -10,6 +10,8 @@ namespace IFSCL
 
         public Text horizontalValueTXT, verticalValueTXT;
 
+        private bool fadingOut;
+
         private void Start()
         {
             // Four-digit zero padding, e.g. 37 shows as 0037.
@@ -26,8 +28,9 @@ namespace IFSCL
         {
             if (display)
             {
-                if (!base.gameObject.activeSelf)
+                if (!base.gameObject.activeSelf || fadingOut)
                 {
+                    fadingOut = false;
                     // Text is refreshed only when the panel becomes visible, not while it stays
                     // shown.
                     UpdateTXT();
@@ -64,6 +67,7 @@ namespace IFSCL
                     canvasGroup.DOKill(complete: false);
                     // The speed-based fade takes one second from full alpha; bie deactivates the
                     // object only once the fade completes, so activeSelf stays true meanwhile.
+                    fadingOut = true;
                     canvasGroup.DOFade(0f, 1f).SetSpeedBased().OnComplete(bie);
                 }
                 return true;
@@ -73,6 +77,7 @@ namespace IFSCL
 
         private void bie()
         {
+            fadingOut = false;
             canvasGroup.gameObject.SetActive(value: false);
         }
 
