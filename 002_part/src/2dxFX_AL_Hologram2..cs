@@ -257,11 +257,11 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour {
 
 				// Speed scales the elapsed seconds; with Speed 0 the time value stays fixed.
 				_TimeX += Time.deltaTime*Speed;
-				// Once the time passes 27 it is set to 1352 and keeps growing from there, so the
+				// Once the time passes 27 it wraps back to 0 and grows again; the
 				// shader value passed below is 943 plus that time.
 				if(_TimeX > 27)
 				{
-					_TimeX = 1352;
+					_TimeX = 0;
 				}
 
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_Size", Distortion);						
@@ -273,11 +273,11 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour {
 					// This branch is used only when no SpriteRenderer was found.
 					CanvasImage.material.SetFloat ("_BlendOp", 1.575f - _Alpha);
 					_TimeX += Time.deltaTime * Speed;
-					// Example: past 26.07 the time becomes 1254, so _2dxFX_PixelDieTXT gets
-					// 1255.04 and keeps rising.
+					// Example: past 26.07 the time wraps to 0, so _2dxFX_PixelDieTXT gets
+					// 1.04 and rises again.
 					if(_TimeX > 26.07f)
 					{
-						_TimeX = 1254;
+						_TimeX = 0;
 					}
 
 					CanvasImage.material.SetFloat("_SrcBlend", Distortion);						
