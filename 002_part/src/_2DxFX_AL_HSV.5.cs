@@ -90,7 +90,7 @@ public class _2dxFX_AL_HSV : MonoBehaviour {
 				if (_2DxFX.ActiveShadow && AddShadow == true) {
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow) {
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 86;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetX",0);
 					} else {
@@ -99,8 +99,8 @@ public class _2dxFX_AL_HSV : MonoBehaviour {
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha",1);
 					} 
 				} else {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 13;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",1);
 				} 
