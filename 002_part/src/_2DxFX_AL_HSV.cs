@@ -52,7 +52,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour {
         // destroying it would leave it in memory.
         if (ShaderChange == 0 && ForceMaterial != null)
         {
-            ShaderChange = 0;
+            ShaderChange = 1;
             if (tempMaterial != null)
             {
                 DestroyImmediate(tempMaterial);
@@ -63,9 +63,9 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour {
             {
                 CanvasImage.material = ForceMaterial;
             }
-            // HideAndDontSave keeps the material out of the hierarchy and out of the saved scene.
+            // The forced material stays visible and is saved like any other asset.
             // Its shader is reassigned on every pass through here.
-            ForceMaterial.hideFlags = HideFlags.HideAndDontSave;
+            ForceMaterial.hideFlags = HideFlags.None;
             ForceMaterial.shader = Shader.Find(shader);
         }
         //THIS IS FOR CLASSIC MATERIAL CREATION
@@ -101,9 +101,9 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour {
                 // Shadow settings apply only when the global switch and this component's AddShadow
                 // are both on. Otherwise the else branch sets its own queue and flags.
                 if (_2DxFX.ActiveShadow&&AddShadow) {
-                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
                     if(ReceivedShadow){
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -66;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_Distortion",1);
 
@@ -442,13 +442,13 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour {
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",0);
 
                     }else{
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -187;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("2DxFX/AL/Heat",0);
                     }   
 
                 }else{
-                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
+                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
                     CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -199;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",1);
