@@ -136,7 +136,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
                     if (ReceivedShadow)
                     {
                         
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 127;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);
                     }
@@ -515,7 +515,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
                     else
                     {
                         
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 77;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 0);
                     }
@@ -523,7 +523,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
                 else
                 {
                     
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
                     CanvasSpriteRenderer.receiveShadows = true;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -41;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
