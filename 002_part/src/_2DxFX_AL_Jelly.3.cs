@@ -641,7 +641,7 @@ public class _2dxFX_AL_Jelly : MonoBehaviour
         if (defaultMaterial == null)
         {
             // defaultMaterial is created only once, while the field is still null.
-            defaultMaterial = new Material(Shader.Find("_Z"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
 
