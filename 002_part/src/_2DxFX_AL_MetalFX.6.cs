@@ -70,7 +70,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	/// <summary>
 	/// A default material is created lazily, only the first time it is needed.
 	/// </summary>
-	void SetupMaterials() { if (this.defaultMaterial == null) { this.defaultMaterial = new Material(Shader.Find("_DstBlend")); }
+	void SetupMaterials() { if (this.defaultMaterial == null) { this.defaultMaterial = new Material(Shader.Find("Sprites/Default")); }
 			// ActiveChange is set only when a fresh tempMaterial is made, so the next apply pass
 			// pushes the property values into it.
 			if (this.ForceMaterial == null) { this.ActiveChange = true; this.tempMaterial = new Material(Shader.Find(this.shader)); this.tempMaterial.hideFlags = HideFlags.None;
