@@ -139,8 +139,8 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -198;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 1);
                 }
@@ -356,10 +356,10 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_BlendOp", 193f - _Alpha);
                 if (_2DxFX.ActiveShadow && AddShadow)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -93;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0);
                     }
@@ -439,7 +439,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
                 // This changes the shared texture asset for every sprite that uses it, not just
                 // this renderer.
                 GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 670f;
-                GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Bilinear;
+                GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
             }
             else if ((UnityEngine.Object)CanvasImage != (UnityEngine.Object)null)
             {
