@@ -86,11 +86,11 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
                 if (_2DxFX.ActiveShadow == true && AddShadow == true)
                 {
 
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow == true)
                     {
 
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
 
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 94;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 1);
@@ -99,7 +99,7 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
                     else
                     {
 
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
 
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -60;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", 0);
@@ -111,7 +111,7 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
                 else
                 {
 
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
                     CanvasSpriteRenderer.receiveShadows = false;
 
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -57;
@@ -849,7 +849,7 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
     {
 
         if (defaultMaterial == null)
-            defaultMaterial = new Material(Shader.Find("_DstBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 
         if (ForceMaterial == null)
         {
