@@ -40,7 +40,7 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
 		// Get Defaut Material
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(Shader.Find("_DstBlend"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 
 
