@@ -501,14 +501,14 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
                     if (ReceivedShadow)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 160;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 1);
 
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 58;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("Sprites/Default", 0x00);
 
