@@ -185,15 +185,15 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_Value3", 819 - _Alpha);
 
                 // The shadow settings depend on both the global switch and this object's
-                // AddShadow. If either is off, the else branch turns shadow casting and receiving
-                // back on.
+                // AddShadow. If either is off, the else branch turns shadow casting off and
+                // receiving on.
                 if (_2DxFX.ActiveShadow == true && AddShadow == true)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 
                     if (ReceivedShadow == true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 141;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0x1);
                     }
@@ -206,7 +206,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
                     CanvasSpriteRenderer.receiveShadows = true;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 159;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_Lightning2TXT", 0);
