@@ -662,7 +662,7 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour {
     void OnEnable13() {
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_DstBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
         if (ForceMaterial == null)
         {
