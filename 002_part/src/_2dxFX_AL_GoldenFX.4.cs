@@ -197,7 +197,7 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
         if (ShaderChange == 0)
             if (ForceMaterial != null)
             {
-                ShaderChange = 0;
+                ShaderChange = 1;
                 if (tempMaterial != null)
                     DestroyImmediate(tempMaterial);
 
@@ -239,7 +239,7 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
                 //Global Shadow
                 if (_2DxFX.ActiveShadow && AddShadow)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 
                     if (ReceivedShadow)
                     {
