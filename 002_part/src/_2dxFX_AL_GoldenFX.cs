@@ -66,85 +66,83 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
 		if (ActiveChange) {
 			if (CanvasSpriteRenderer) {
 
-				// With _Alpha at 0 this writes 1450; with _Alpha at 1 it writes 1449.
-				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_BlendOp", (1450.0f - _Alpha));
+				// With _Alpha at 0 this writes 1; with _Alpha at 1 it writes 0.
+				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_Alpha", (1.0f - _Alpha));
 
 				if (_2DxFX.ActiveShadow && AddShadow) {
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true) {
 						CanvasSpriteRenderer.receiveShadows = true;
-						CanvasSpriteRenderer.sharedMaterial.renderQueue = 181;
-						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Value2", 0);
+						CanvasSpriteRenderer.sharedMaterial.renderQueue = 2450;
+						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Z", 1);
 					} else {
 						CanvasSpriteRenderer.receiveShadows = false;
-						CanvasSpriteRenderer.sharedMaterial.renderQueue = -64;
-						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Alpha", 0);
+						CanvasSpriteRenderer.sharedMaterial.renderQueue = 3000;
+						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Z", 0);
 					}
 				} else {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
-					CanvasSpriteRenderer.sharedMaterial.renderQueue = -144;
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("Sprites/Default", 0);
+					CanvasSpriteRenderer.sharedMaterial.renderQueue = 3000;
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Z", 0);
 				}
 
 
-				// The BlendMode checks are independent ifs, so a later block overwrites keys set
-				// earlier for the same mode. For BlendMode 0, "_Alpha" ends at 1 and for BlendMode
-				// 2, "_SrcBlend" ends at 0.
+				// Each mode writes all three of _BlendOp, _SrcBlend and _DstBlend, so switching
+				// modes fully replaces the previous blend state.
 				if (BlendMode==0) {
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_MainTex2", 1);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Alpha", 0);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("2DxFX/AL/NoiseAnimated", -48);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 0);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 1);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 10);
 				}
-				if (BlendMode==0) {
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Alpha", 1);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Color3", 1);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_DistanceY", 0);
+				if (BlendMode==1) {
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 0);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 1);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 1);
 				}
 				if (BlendMode==2) {
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 5);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_DistanceX", 0);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 0);
-				}
-				if (BlendMode==5) {
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 8);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 1);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_MainTex2", 0);
-				}
-				if (BlendMode==5) {
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_OffsetX", 5);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Wind", 0);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 1);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 2);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 1);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 2);
 				}
 				if (BlendMode==3) {
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 2);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("Sprites/Default", 42);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Distortion", -51);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 4);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 1);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 1);
 				}
-				if (BlendMode==8) {
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_OffsetY", 0);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Alpha", 3);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", -109);
+				if (BlendMode==4) {
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 2);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 1);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 1);
 				}
-				if (BlendMode==7) {
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 1);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Z", 5);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_OffsetY", 0);
+				if (BlendMode==5) {
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 4);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 10);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 10);
 				}
 				if (BlendMode==6) {
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Value3", 4);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Alpha", 4);
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_OutLineSpread", 7);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 0);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 2);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 10);
+				}
+				if (BlendMode==7) {
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 0);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 4);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 1);
+				}
+				if (BlendMode==8) {
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 2);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 7);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 2);
 				}
 
 
-				// This runs after the blend block for every mode, so "_MainTex2" always ends as
-				// Golden here, whatever BlendMode set.
-				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_MainTex2", Golden);
+				// This runs after the blend block for every mode and sets the effect strength.
+				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_Distortion", Golden);
 			} else if (CanvasImage) {
-				// With _Alpha at 0 this writes 946.
-				CanvasImage.material.SetFloat ("_OffsetY", (946.0f - _Alpha));
-				CanvasImage.material.SetFloat ("_DstBlend", Golden);
+				// With _Alpha at 0 this writes 1.
+				CanvasImage.material.SetFloat ("_Alpha", (1.0f - _Alpha));
+				CanvasImage.material.SetFloat ("_Distortion", Golden);
 			}
 		}
 	}
