@@ -186,7 +186,7 @@
 
             // Builds a fresh temporary material from the shader name; the old one is destroyed
             // first so each refresh does not leak a Material.
-            if (ForceMaterial == null && ShaderChange == 0) //Shader Change
+            if (ForceMaterial == null && ShaderChange == 1) //Shader Change
             {
 
                 if (tempMaterial != null)
@@ -227,7 +227,7 @@
 
                         if (ReceivedShadow == true)
                         {
-                            CanvasSpriteRenderer.receiveShadows = false;
+                            CanvasSpriteRenderer.receiveShadows = true;
 
                             // Render queue and the shader flag change together with the shadow
                             // choice, so toggling ReceivedShadow changes draw order as well.
@@ -390,7 +390,7 @@
 
             if (ShaderChange == 0 && ForceMaterial != null)
             {
-                ShaderChange = 0;
+                ShaderChange = 1;
 
                 if (tempMaterial != null)
                 {
@@ -467,7 +467,7 @@
                     }
                     else
                     {
-                        CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+                        CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
                         CanvasSpriteRenderer.receiveShadows = true;
 
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 100 - 12;
