@@ -427,7 +427,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 
                 if (_2DxFX.ActiveShadow == true && AddShadow == true)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow == true)
                     {
                         CanvasSpriteRenderer.receiveShadows = false;
