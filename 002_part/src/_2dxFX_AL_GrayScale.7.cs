@@ -94,13 +94,13 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour
                         CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                         if (ReceivedShadow == true)
                         {
-                            CanvasSpriteRenderer.receiveShadows = false;
+                            CanvasSpriteRenderer.receiveShadows = true;
                             CanvasSpriteRenderer.sharedMaterial.renderQueue = -58;
                             CanvasSpriteRenderer.sharedMaterial.SetInt("_Value2", 1);
                         }
                         else
                         {
-                            CanvasSpriteRenderer.receiveShadows = true;
+                            CanvasSpriteRenderer.receiveShadows = false;
                             CanvasSpriteRenderer.sharedMaterial.renderQueue = -143;
                             CanvasSpriteRenderer.sharedMaterial.SetInt("_WaveTimeY", 0);
 
@@ -282,7 +282,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour
                     // ReceivedShadow choice is looked at.
                     if (_2DxFX.ActiveShadow == true && AddShadow == true)
                     {
-                        CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                        CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                         if (ReceivedShadow == true)
                         {
                             CanvasSpriteRenderer.receiveShadows = true;
