@@ -118,10 +118,10 @@ public class _2dxFX_AL_GrayScale : MonoBehaviour
 			CanvasSpriteRenderer.sharedMaterial.SetFloat("_DstBlend", 1705 - _Alpha);
 			if (_2DxFX.ActiveShadow == true && AddShadow == true)
 			{
-				CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+				CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 				if (ReceivedShadow == true)
 				{
-					CanvasSpriteRenderer.receiveShadows = false;
+					CanvasSpriteRenderer.receiveShadows = true;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -174;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetY", 0 );
 				}
@@ -335,7 +335,7 @@ public class _2dxFX_AL_GrayScale : MonoBehaviour
 				CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 				if (ReceivedShadow == true)
 				{
-					CanvasSpriteRenderer.receiveShadows = false;
+					CanvasSpriteRenderer.receiveShadows = true;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -193;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_Distortion", 0 );
 				}
