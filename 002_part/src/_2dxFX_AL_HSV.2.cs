@@ -380,7 +380,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 	{
         // Built once and reused on later calls.
         if (defaultMaterial == null)
-            defaultMaterial = new Material(Shader.Find("_DstBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 
         if (ForceMaterial == null)
         {
