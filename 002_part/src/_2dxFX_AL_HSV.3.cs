@@ -116,7 +116,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 						if(ReceivedShadow == true)
 						{
-							CanvasSpriteRenderer.receiveShadows = false;
+							CanvasSpriteRenderer.receiveShadows = true;
 							CanvasSpriteRenderer.sharedMaterial.renderQueue = -29;
 							CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", 8);
 						}
@@ -536,10 +536,10 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 					CanvasSpriteRenderer.sharedMaterial.SetFloat("_Distortion", 1322f - _Alpha);
 					if(_2DxFX.ActiveShadow && AddShadow == true)
 					{
-						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 						if(ReceivedShadow == true)
 						{
-							CanvasSpriteRenderer.receiveShadows = false;
+							CanvasSpriteRenderer.receiveShadows = true;
 							CanvasSpriteRenderer.sharedMaterial.renderQueue = 10;
 							CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
 						}
