@@ -87,7 +87,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour {
             }
             else
             {
-                CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
+                CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
                 CanvasSpriteRenderer.receiveShadows = true;
                 material.renderQueue = -67;
                 material.SetInt("_DstBlend", 1);
@@ -306,8 +306,8 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour {
             }
             else
             {
-                // With shadows disabled, casting is switched off, which differs from
-                // UpdateMaterialState, where it stays on.
+                // With shadows disabled, casting is switched off, as it is in
+                // UpdateMaterialState.
                 CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
                 CanvasSpriteRenderer.receiveShadows = true;
                 material.renderQueue = 52;
