@@ -368,7 +368,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour
 						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 						if(ReceivedShadow)
 						{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -37;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 1);
 						}
@@ -532,7 +532,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour
 			bool castShadow = _2DxFX.ActiveShadow && AddShadow;
 			// Render queue and the extra property below are chosen from the same castShadow
 			// result. ReceivedShadow matters only when castShadow is true.
-			CanvasSpriteRenderer.shadowCastingMode = castShadow ? UnityEngine.Rendering.ShadowCastingMode.Off : UnityEngine.Rendering.ShadowCastingMode.On;
+			CanvasSpriteRenderer.shadowCastingMode = castShadow ? UnityEngine.Rendering.ShadowCastingMode.On : UnityEngine.Rendering.ShadowCastingMode.Off;
 			CanvasSpriteRenderer.receiveShadows = true;
 			if(!castShadow)
 			{
