@@ -9,6 +9,18 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 	/// </summary>
 	void UpdateMaterial()
 	{
+			// The renderer lookups come first, so the material blocks below can attach to them
+			// on the very first call.
+			if (CanvasImage == null && gameObject.GetComponent<Image>() != null)
+			{
+				CanvasImage = gameObject.GetComponent<Image>();
+			} 
+			
+			if (CanvasSpriteRenderer == null && gameObject.GetComponent<SpriteRenderer>() != null)
+			{
+				CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
+			}
+
  // Change Shaders //
 
 			if (ForceMaterial == null && ShaderChange == 0)
@@ -59,17 +71,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 				ForceMaterial.shader = Shader.Find(shader); 
 			} 
 			
-			// The renderer lookups come after material assignment. On the very first call with
-			// both references null, no material is attached until the next call.
-			if (CanvasImage == null && gameObject.GetComponent<Image>() != null)
-			{
-				CanvasImage = gameObject.GetComponent<Image>();
-			} 
-			
-			if (CanvasSpriteRenderer == null && gameObject.GetComponent<SpriteRenderer>() != null)
-			{
-				CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
-			}
+			// The renderer references were looked up at the start of this method.
 
 
 			
@@ -94,7 +96,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -1;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetY", 1);
 						} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -114;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", 0);
 						}
@@ -354,19 +356,19 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 
 					if (_2DxFX.ActiveShadow == true && AddShadow == true)
 					{
-						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 						if (ReceivedShadow == true)
 						{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -19;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
 						} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -48;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
 						}
 					} else {
-						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -113;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);
