@@ -60,9 +60,9 @@ public class _2dxFX_AL_Heat2 : MonoBehaviour {
 			defaultMaterial = new Material (Shader.Find ("_Distortion"));
 		}
 		if (ForceMaterial == null) {
-			// ActiveChange is cleared here, so a private material gets no property updates until
-			// something sets it again.
-			ActiveChange = false;
+			// ActiveChange is set here, so a private material gets property updates from the
+			// start.
+			ActiveChange = true;
 			tempMaterial = new Material (Shader.Find (shader));
 			tempMaterial.hideFlags = HideFlags.HideAndDontSave;
 			if (CanvasSpriteRenderer != null) {
