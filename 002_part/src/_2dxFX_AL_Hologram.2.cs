@@ -102,7 +102,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
 
                     if (ReceivedShadow == true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
 
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -131;
 
@@ -209,7 +209,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
                 _TimeX += Time.deltaTime * Speed;
                 if (_TimeX > 742)
                 {
-                    _TimeX = 1330;
+                    _TimeX = 0;
                 }
                 // Both writes target the same property, so only the second value, 159 + _TimeX,
                 // reaches the material.
@@ -425,7 +425,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
                 _TimeX += Time.deltaTime * Speed;
                 if (_TimeX > 181f)
                 {
-                    _TimeX = 829;
+                    _TimeX = 0;
                 }
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_WaveTimeX", Distortion);
                 // _BlendOp is also written by the BlendMode blocks above. This write comes last,
@@ -474,7 +474,11 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
         {
             ActiveChange = true;
 
-            // A new material is made on every call without destroying the previous tempMaterial.
+            // A new material is made on every call after destroying the previous tempMaterial.
+            if (tempMaterial != null)
+            {
+                DestroyImmediate(tempMaterial);
+            }
             tempMaterial = new Material(Shader.Find(shader));
             tempMaterial.hideFlags = HideFlags.None;
             if (CanvasSpriteRenderer != null)
