@@ -267,7 +267,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
   }
   
   /// <summary>
-  /// Same flow as Awake, but the fallback default material uses a different shader name.
+  /// Same flow as Awake.
   /// </summary>
   void _2dxFX_AL_Hologram_Setup()
   {
@@ -281,7 +281,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
    
    if (defaultMaterial == null)
    {
-   defaultMaterial = new Material(Shader.Find("_DstBlend"));
+   defaultMaterial = new Material(Shader.Find("Sprites/Default"));
    }
    
    if (ForceMaterial == null)
@@ -438,7 +438,7 @@ if (ActiveChange == true)
  
   if (_2DxFX.ActiveShadow == true && AddShadow == true)
  {
- CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+ CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
  if (ReceivedShadow == true)
  {
  CanvasSpriteRenderer.receiveShadows = true;
@@ -561,10 +561,9 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 2);
   CanvasImage.material.SetFloat("_BlendOp", 562f - _Alpha);
   
    _TimeX = _TimeX + Time.deltaTime * Speed;
-  // The reset value 627 is already above 136, so after the first wrap _TimeX is set back to 627 on
-  // every call.
+  // Once past 136, _TimeX restarts at 0.
   if (_TimeX > 136)
-  _TimeX = 627;
+  _TimeX = 0;
   
   
    CanvasImage.material.SetFloat("_Alpha", Distortion);
@@ -761,10 +760,9 @@ if (ActiveChange == true)
   CanvasImage.material.SetFloat("_BlendOp", 1238f - _Alpha);
   
    _TimeX = _TimeX + Time.deltaTime * Speed;
-  // The reset value 1957 exceeds 1001, so after the first wrap _TimeX is set to 1957 on every
-  // call.
+  // Once past 1001, _TimeX restarts at 0.
   if (_TimeX > 1001f)
-  _TimeX = 1957f;
+  _TimeX = 0f;
   
   
    CanvasImage.material.SetFloat("_Alpha", Distortion);
