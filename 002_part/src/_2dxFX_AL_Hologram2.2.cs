@@ -87,7 +87,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 		if(_2DxFX.ActiveShadow == true && AddShadow == true){	
 			CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 		if(ReceivedShadow == true){
-			CanvasSpriteRenderer.receiveShadows = false;
+			CanvasSpriteRenderer.receiveShadows = true;
 			CanvasSpriteRenderer.sharedMaterial.renderQueue = 9;
 			CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp",0 );
 		}else{
@@ -149,9 +149,8 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",8 );
 CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 }
 			_TimeX += Time.deltaTime*Speed;
-			// Wraps only once the value passes 2, jumping to 674; after that every later frame is
-			// above 2 and resets to 674 again, so the time value stays fixed.
-			if (_TimeX > 2)  _TimeX = 674f;
+			// Wraps once the value passes 2, falling back to 0 and climbing again.
+			if (_TimeX > 2)  _TimeX = 0f;
 			CanvasSpriteRenderer.sharedMaterial.SetFloat("_OffsetX",Distortion*1 );
 			CanvasSpriteRenderer.sharedMaterial.SetFloat("_Distortion", 544f + _TimeX );
 
@@ -161,9 +160,8 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 				// drives alpha, distortion and time.
 				CanvasImage.material.SetFloat("_BlendOp", 1988f - _Alpha );
 				_TimeX += Time.deltaTime*Speed;
-				// Resets to 938 once past 249, and 938 is itself above 249, so after the first
-				// wrap every frame lands back on 938.
-				if (_TimeX > 249f)  _TimeX = 938f;
+				// Resets to 0 once past 249 and climbs again.
+				if (_TimeX > 249f)  _TimeX = 0f;
 				CanvasImage.material.SetFloat("_MainTex2",Distortion*1 );
 				CanvasImage.material.SetFloat("_Distortion", 1576f + _TimeX );
 			}
@@ -409,14 +407,14 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 
 			if(_2DxFX.ActiveShadow == true && AddShadow == true){
 
-			CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+			CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 			
 			if(ReceivedShadow == true){
-			CanvasSpriteRenderer.receiveShadows = false;
+			CanvasSpriteRenderer.receiveShadows = true;
 			CanvasSpriteRenderer.sharedMaterial.renderQueue = 193;
 			CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",1 );
 			}else{
-			CanvasSpriteRenderer.receiveShadows = true;
+			CanvasSpriteRenderer.receiveShadows = false;
 			CanvasSpriteRenderer.sharedMaterial.renderQueue = 24;
 			CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",1 );
 			}
