@@ -314,10 +314,10 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 
 				if (_2DxFX.ActiveShadow == true && AddShadow == true)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -32;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("Sprites/Default", 1);
 					}
@@ -565,7 +565,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 				}
 				else
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = true;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 87;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 0);
@@ -640,7 +640,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 				_TimeX += Time.deltaTime * Speed;
 				if (_TimeX > 1366f)
 				{
-					_TimeX = 1740f;
+					_TimeX -= 1366f;
 				}
 				CanvasImage.material.SetFloat("_SrcBlend", Distortion);
 				CanvasImage.material.SetFloat("_WaveTimeX", 1762f + _TimeX);
