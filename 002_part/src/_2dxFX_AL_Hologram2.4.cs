@@ -108,7 +108,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
                 // and flags.
                 if (_2DxFX.ActiveShadow && AddShadow == true)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 
                     if (ReceivedShadow == true)
                     {
@@ -202,7 +202,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
                 // _TimeX grows by Speed units per second regardless of frame rate; at Speed 1 and
                 // 60 frames per second it gains about 0.0167 each frame.
                 _TimeX += Time.deltaTime * Speed;
-                if (_TimeX > 219.0f) _TimeX = 1640.0f;
+                if (_TimeX > 219.0f) _TimeX = 0f;
 
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_Z", Distortion);
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_BlendOp", 863.0f + _TimeX);
@@ -385,7 +385,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 
                     if (ReceivedShadow == true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = (-89);
                         CanvasSpriteRenderer.sharedMaterial.SetInt("Sprites/Default", 0);
                     }
@@ -471,7 +471,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 
 
                 _TimeX += Time.deltaTime * Speed;
-                if (_TimeX > 486.0f) _TimeX = 610.0f;
+                if (_TimeX > 486.0f) _TimeX = 0f;
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_Size", Distortion);
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_DstBlend", 84.0f + _TimeX);
                 return;
@@ -483,7 +483,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
                 CanvasImage.material.SetFloat("_BlendOp", 483.0f - _Alpha);
 
                 _TimeX += Time.deltaTime * Speed;
-                if (_TimeX > 1091.0f) _TimeX = 1776.0f;
+                if (_TimeX > 1091.0f) _TimeX = 0f;
                 CanvasImage.material.SetFloat("_DstBlend", Distortion);
                 CanvasImage.material.SetFloat("_Offset2", 951.0f + _TimeX);
 
