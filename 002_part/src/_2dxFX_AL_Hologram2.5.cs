@@ -301,9 +301,9 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 			}
 		}
 
-		// A temporary material is built only when ShaderChange is 1. With the branch above leaving
-		// it at 0, this path runs only if ShaderChange was already 1 when the method was entered.
-		if(ForceMaterial == null && ShaderChange == 1)
+		// A temporary material is built only while ShaderChange is still 0. ShaderChange is then
+		// set to 1, so later calls reuse it.
+		if(ForceMaterial == null && ShaderChange == 0)
 		{
 			if (tempMaterial!=null) DestroyImmediate(tempMaterial);
 			tempMaterial = new Material (Shader.Find (shader));
