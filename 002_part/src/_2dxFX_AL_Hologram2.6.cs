@@ -557,10 +557,10 @@ using System;
                     }
                                      
 
-                    // The sprite path here uses a limit of 1358 and a reset value of 1445.
+                    // The sprite path here uses a limit of 1445 and a reset value of 1358.
                     _TimeX +=Time.deltaTime * Speed;
-                    if (_TimeX>1358f){
-                        _TimeX =1445f;
+                    if (_TimeX>1445f){
+                        _TimeX =1358f;
                     }
                     
                     CanvasSpriteRenderer.sharedMaterial.SetFloat("_SrcBlend", Distortion);
@@ -574,10 +574,10 @@ using System;
                     CanvasImage.material.SetFloat("_Z", 872f-_Alpha);
                      
                     
-                    // The Image path here uses a limit of 668 and a reset value of 1253.
+                    // The Image path here uses a limit of 1253 and a reset value of 668.
                     _TimeX +=Time.deltaTime * Speed;
-                    if (_TimeX>668f){
-                        _TimeX =1253f;
+                    if (_TimeX>1253f){
+                        _TimeX =668f;
                     }
                     
                     // Both writes target _DstBlend, so the second, time-based value is what the
