@@ -65,11 +65,11 @@ if (ActiveChange)
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     
                     if (ReceivedShadow){
-                    CanvasSpriteRenderer.receiveShadows = false;
+                    CanvasSpriteRenderer.receiveShadows = true;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 35;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 1);
                     }else{
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -2;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 0);
                     }
@@ -356,14 +356,14 @@ if (ActiveChange)
 	}
 
 	/// <summary>
-	/// Same steps as OnEnable, except for the shader name used to build the default material.
+	/// Same steps as OnEnable.
 	/// </summary>
 	void EnableMaterial()
 	{
 		
 		if (defaultMaterial == null)
 		{
-		defaultMaterial = new Material(Shader.Find("_BlendOp"));
+		defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 
 		if (ForceMaterial == null)
