@@ -85,7 +85,7 @@ public partial class _2dxFX_AL_Jelly : MonoBehaviour
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_SrcBlend", 644 - _Alpha);
                 // Shadow START
                 if (_2DxFX.ActiveShadow && AddShadow) {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow) {
                         CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -63;
@@ -96,8 +96,8 @@ public partial class _2dxFX_AL_Jelly : MonoBehaviour
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_Fade", 0);
                     }
                 } else {
-                    // Shadow casting is turned off on every branch; only receiveShadows and the
-                    // render queue differ with the shadow settings.
+                    // Shadow casting is turned off when shadows are not requested; receiveShadows
+                    // and the render queue also differ with the shadow settings.
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
                     CanvasSpriteRenderer.receiveShadows = true;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -147;
@@ -271,7 +271,7 @@ public partial class _2dxFX_AL_Jelly : MonoBehaviour
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("Sprites/Default", 324 - _Alpha);
                 // Shadow START
                 if (_2DxFX.ActiveShadow && AddShadow) {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow) {
                         CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -97;
@@ -418,9 +418,9 @@ public partial class _2dxFX_AL_Jelly : MonoBehaviour
 
         if (ForceMaterial == null) {
 
-            // With no forced material, ActiveChange is cleared so the per-frame value writes stay
-            // off until it is set again.
-            ActiveChange = false;
+            // With no forced material, ActiveChange is set so the per-frame value writes reach
+            // the new temporary material.
+            ActiveChange = true;
             // Any earlier tempMaterial reference is overwritten here without being destroyed.
             tempMaterial = new Material(Shader.Find(shader));
             tempMaterial.hideFlags = HideFlags.HideInHierarchy;
@@ -474,7 +474,7 @@ public partial class _2dxFX_AL_Jelly : MonoBehaviour
 
         if (ForceMaterial == null) {
 
-            ActiveChange = false;
+            ActiveChange = true;
             tempMaterial = new Material(Shader.Find(shader));
             tempMaterial.hideFlags = HideFlags.HideInHierarchy;
 
