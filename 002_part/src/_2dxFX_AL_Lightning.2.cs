@@ -213,7 +213,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	/// </summary>
 	void Reset() {
 		if(defaultMaterial == null) {
-			defaultMaterial = new Material(Shader.Find("SpriteRenderer"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 		if(ForceMaterial == null) {
 			ActiveChange = true;
@@ -260,7 +260,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	/// </summary>
 	void Reset2() {
 		if(defaultMaterial == null) {
-			defaultMaterial = new Material(Shader.Find("SpriteRenderer"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 		if(ForceMaterial == null) {
 			ActiveChange = false;
@@ -289,7 +289,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 			// Clamp wrapping stops the texture from tiling at its edges.
 			__MainTex2.wrapMode = TextureWrapMode.Clamp;
 			if(CanvasSpriteRenderer != null) {
-				CanvasSpriteRenderer.sharedMaterial.SetTexture("_SrcBlend", __MainTex2);
+				CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
 		} else if (CanvasImage != null) {
 				CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
 			}
