@@ -133,7 +133,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 124;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", (int)UnityEngine.Rendering.BlendMode.One);
 					}
