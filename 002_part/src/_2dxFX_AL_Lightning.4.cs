@@ -86,7 +86,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 
 					if (ReceivedShadow)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						// A render queue value written here replaces any queue the shader sets,
 						// and it applies to every renderer that shares this material.
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -140;  
