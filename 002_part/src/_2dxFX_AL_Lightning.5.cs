@@ -168,9 +168,9 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour {
                 // default branch.
                 if (_2DxFX.ActiveShadow) {
                     if (AddShadow) {
-                        CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                        CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                         if (ReceivedShadow) {
-                            CanvasSpriteRenderer.receiveShadows = false;
+                            CanvasSpriteRenderer.receiveShadows = true;
                             CanvasSpriteRenderer.sharedMaterial.renderQueue = 100;
                             CanvasSpriteRenderer.sharedMaterial.SetInt ("_Distortion", 1);
                         } else {
@@ -179,14 +179,14 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour {
                             CanvasSpriteRenderer.sharedMaterial.SetInt ("_DistanceX", 1);
                         }
                     } else {
-                        CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 178;
                         CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 1);
                     }
                 } else {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 178;
                     CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 1);
                 }
@@ -323,9 +323,9 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour {
                 CanvasSpriteRenderer.sharedMaterial.SetFloat ("_MainTex2", 1668f - _Alpha);
                 if (_2DxFX.ActiveShadow) {
                     if (AddShadow) {
-                        CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                        CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                         if (ReceivedShadow) {
-                            CanvasSpriteRenderer.receiveShadows = false;
+                            CanvasSpriteRenderer.receiveShadows = true;
                             CanvasSpriteRenderer.sharedMaterial.renderQueue = -57;
                             CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 1);
                         } else {
@@ -335,13 +335,13 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour {
                         }
                     } else {
                         CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 199;
                         CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 0);
                     }
                 } else {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 199;
                     CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 0);
                 }
