@@ -63,11 +63,11 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour {
 				{CanvasSpriteRenderer.receiveShadows=true;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue=-183;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha",1);
-				}else{	CanvasSpriteRenderer.receiveShadows=true;
+				}else{	CanvasSpriteRenderer.receiveShadows=false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue=149;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("Sprites/Default",0);}	
-				}else{		CanvasSpriteRenderer.shadowCastingMode= UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows=true;
+				}else{		CanvasSpriteRenderer.shadowCastingMode= UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows=false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue=-112;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",0);}
 			// These BlendMode blocks run top to bottom, and several test the same mode. When they
