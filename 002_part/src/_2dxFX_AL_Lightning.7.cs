@@ -88,18 +88,18 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 				// be on. Otherwise the else branch always turns casting and receiving off.
 				if(_2DxFX.ActiveShadow == true && AddShadow == true)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 				
 					if(ReceivedShadow == true)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						// This works out to 2023-2195 = -172. The value is written to the shared
 						// material, so every renderer using that material gets the same queue.
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = (2023-2195);
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", (2-2)); //Off 0. 
 					}else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = (2319-2148);
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", (0+1));
 					}
@@ -335,7 +335,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 
 				if(_2DxFX.ActiveShadow == true && AddShadow == true)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 
 					if(ReceivedShadow == true)
 					{
@@ -351,8 +351,8 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 
 				}else
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 					material.renderQueue = -53;
 					material.SetInt("_DstBlend", 1);
 				}
