@@ -100,7 +100,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
                 // component's AddShadow are both true.
                 if(_2DxFX.ActiveShadow == true && AddShadow == true)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 
                     if(ReceivedShadow == true)
                     {
