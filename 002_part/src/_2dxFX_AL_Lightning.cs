@@ -272,7 +272,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 			}
 		}
 		// ShaderChange works as a one-shot latch. Once it is 1, a later assigned ForceMaterial is
-		// not applied here again until LoadOffsetTexture resets it to 0.
+		// not applied here again until it is reset to 0.
 		if (ShaderChange == 0)
 		{
 			if (ForceMaterial != null)
@@ -301,8 +301,8 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 		}
 
 
-		// This branch runs only after the latch is set, so each call builds a new hidden temporary
-		// material and destroys the one before it.
+		// This branch runs once after the latch is set and ForceMaterial is cleared. It builds a
+		// new hidden temporary material, destroys the one before it and resets the latch.
 		if (ForceMaterial == null)
 		{
 			if (ShaderChange == 1)
@@ -327,7 +327,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 					CanvasImage.material = tempMaterial;
 
 				}
-				ShaderChange = 1;
+				ShaderChange = 0;
 			}
 		}
 		if (ActiveChange == true)
