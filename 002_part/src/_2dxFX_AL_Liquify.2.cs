@@ -70,7 +70,7 @@ public partial class _2dxFX_AL_Liquify : MonoBehaviour
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 156;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Offset", 1);
 					}
@@ -83,7 +83,7 @@ public partial class _2dxFX_AL_Liquify : MonoBehaviour
 				}
 				else
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = true;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -9;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("2DxFX/AL/Lightning", 1);
