@@ -91,8 +91,8 @@ public partial class _2dxFX_AL_Liquify : MonoBehaviour {
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 1);
 					}
 				} else {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -39;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 1);
 				}
@@ -370,7 +370,7 @@ public partial class _2dxFX_AL_Liquify : MonoBehaviour {
 			if (gameObject.activeSelf && defaultMaterial != null) {
 				if (CanvasSpriteRenderer != null) {
 					CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-					CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.DontSave;
+					CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
 
 				} else if (CanvasImage != null) {
 					CanvasImage.material = defaultMaterial;
