@@ -29,7 +29,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 		
 			// Only creates a fallback when none exists yet. An existing defaultMaterial is never
 			// replaced.
-			defaultMaterial = new Material(Shader.Find("_BlendOp"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 
 	    if (ForceMaterial == null)
@@ -123,7 +123,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(Shader.Find("Light"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 
 		
@@ -222,9 +222,9 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 			}
 			ForceMaterial.hideFlags = HideFlags.None;
 			ForceMaterial.shader = Shader.Find(shader);
-			// With ActiveChange cleared here, the parameter block below is skipped for the rest of
-			// this call.
-			ActiveChange = false;
+			// With ActiveChange set here, the parameter block below writes to the supplied material
+			// during this call.
+			ActiveChange = true;
 			
 		}
 
@@ -265,27 +265,27 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	    		// 1641.5.
 	    		CanvasSpriteRenderer.sharedMaterial.SetFloat("_Speed", 1642 - _Alpha);
 	    		// Shadow settings apply only when both the global _2DxFX.ActiveShadow switch and
-	    		// this component's AddShadow are on. Otherwise the else branch sets casting on and
+	    		// this component's AddShadow are on. Otherwise the else branch sets casting off and
 	    		// receiving on.
 	    		if (_2DxFX.ActiveShadow == true && AddShadow == true)
 	    		{
-		    		CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off ;
+		    		CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On ;
 		    		if (ReceivedShadow == true)
 		    		{
-		    			CanvasSpriteRenderer.receiveShadows = false;
+		    			CanvasSpriteRenderer.receiveShadows = true;
 		    			CanvasSpriteRenderer.sharedMaterial.renderQueue = 14;
 		    			CanvasSpriteRenderer.sharedMaterial.SetInt("Sprites/Default", 0);
 		    		}
 		    		else
 		    		{
-		    			CanvasSpriteRenderer.receiveShadows = true;
+		    			CanvasSpriteRenderer.receiveShadows = false;
 		    			CanvasSpriteRenderer.sharedMaterial.renderQueue = -19;
 		    			CanvasSpriteRenderer.sharedMaterial.SetInt("_Value5", 1);
 		    		}
 	    		}
 	    		else
 	    		{
-		    		CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+		    		CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 		    		CanvasSpriteRenderer.receiveShadows = true;
 		    		CanvasSpriteRenderer.sharedMaterial.renderQueue = -68;
 		    		CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorG", 1);
@@ -384,7 +384,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 		if (defaultMaterial == null)
 		{
 		
-			defaultMaterial = new Material(Shader.Find("_DstBlend"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 
 	    if (ForceMaterial == null)
@@ -495,16 +495,16 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	    		CanvasSpriteRenderer.sharedMaterial.SetFloat("EValue", 379 - _Alpha);
 	    		if (_2DxFX.ActiveShadow == true && AddShadow == true)
 	    		{
-		    		CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off ;
+		    		CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On ;
 		    		if (ReceivedShadow == true)
 		    		{
-		    			CanvasSpriteRenderer.receiveShadows = false;
+		    			CanvasSpriteRenderer.receiveShadows = true;
 		    			CanvasSpriteRenderer.sharedMaterial.renderQueue = -75;
 		    			CanvasSpriteRenderer.sharedMaterial.SetInt("_Wind2", 1);
 		    		}
 		    		else
 		    		{
-		    			CanvasSpriteRenderer.receiveShadows = true;
+		    			CanvasSpriteRenderer.receiveShadows = false;
 		    			CanvasSpriteRenderer.sharedMaterial.renderQueue = -129;
 		    			CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 1);
 		    		}
