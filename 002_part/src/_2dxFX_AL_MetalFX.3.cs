@@ -166,7 +166,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow == true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         // renderQueue is stored on the shared material, so every renderer using it
                         // changes draw order too.
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 37;
@@ -174,7 +174,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 190;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 0);
                     }
@@ -328,7 +328,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
 
         // Trigger Force Material
         if (ShaderChange == 0 && ForceMaterial != null) {
-			ShaderChange = 0;
+			ShaderChange = 1;
 			if (tempMaterial != null) {
 				DestroyImmediate (tempMaterial);
 			}
