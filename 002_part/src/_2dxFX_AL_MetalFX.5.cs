@@ -367,8 +367,8 @@ public partial class _2dxFX_AL_MetalFX: MonoBehaviour {
 			{
 				////////////////CHANGE ALL IN HERE
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_Alpha", 1463-_Alpha);
-				// Both ActiveShadow and AddShadow must be set for the shadow branch. Either way,
-				// the sprite renderer casts and receives shadows here.
+				// Both ActiveShadow and AddShadow must be set for the shadow branch. Otherwise,
+				// the sprite renderer neither casts nor receives shadows here.
 				if(_2DxFX.ActiveShadow && AddShadow)
 				{
 					CanvasSpriteRenderer.shadowCastingMode= UnityEngine.Rendering.ShadowCastingMode.On;
@@ -384,8 +384,8 @@ public partial class _2dxFX_AL_MetalFX: MonoBehaviour {
 
 					}
 				}else{
-					CanvasSpriteRenderer.shadowCastingMode= UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows=true;
+					CanvasSpriteRenderer.shadowCastingMode= UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows=false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue=111;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0);
 				}
