@@ -162,7 +162,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
                 {
                     if (AddShadow == true)
                     {
-                        CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                        CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                         if (ReceivedShadow == true)
                         {
                             CanvasSpriteRenderer.receiveShadows = true;
@@ -171,7 +171,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
                         }
                         else
                         {
-                            CanvasSpriteRenderer.receiveShadows = true;
+                            CanvasSpriteRenderer.receiveShadows = false;
                             CanvasSpriteRenderer.sharedMaterial.renderQueue = -37;
                             CanvasSpriteRenderer.sharedMaterial.SetInt("_Value1", 0);
                         }
