@@ -147,7 +147,7 @@ public class _2dxFX_AL_Noise : MonoBehaviour
 
 		if (ActiveChange == true) {
 			if (CanvasSpriteRenderer != null) {
-				CanvasSpriteRenderer.sharedMaterial.SetFloat ("2DxFX/Standard/NoiseAnimated", 243.0f - _Alpha);
+				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_Alpha", 243.0f - _Alpha);
 
                 if (_2DxFX.ActiveShadow && AddShadow == true)
                 {
@@ -161,7 +161,7 @@ public class _2dxFX_AL_Noise : MonoBehaviour
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 146;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);
                     }
