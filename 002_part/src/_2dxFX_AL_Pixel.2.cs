@@ -19,7 +19,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 		// again.
 		if (ShaderChange == 0) {
 			if (ForceMaterial != null) {
-				ShaderChange = 0;
+				ShaderChange = 1;
 				if (tempMaterial != null) {
 					// DestroyImmediate is used so the old temporary material is gone at once, also
 					// in edit mode, instead of piling up as each new one is created.
@@ -35,7 +35,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 				// If the shader named by this field cannot be found, Shader.Find returns null. The
 				// material then loses its shader.
 				ForceMaterial.shader = Shader.Find (shader);
-				ActiveChange = false;
+				ActiveChange = true;
 			}
 		}
 		if (ForceMaterial == null && ShaderChange == 0) {
@@ -64,11 +64,11 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 				if (_2DxFX.ActiveShadow == true && AddShadow == true) {
 					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
 					if (ReceivedShadow == true) {
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 108;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 0);
 					} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 5;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 0);
 					}
@@ -340,8 +340,8 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Unlike Update, this sets the latch to 1 when a ForceMaterial is applied. The
-	/// temporary-material branch then runs only while the latch is 1.
+	/// Like Update, this sets the latch to 1 when a ForceMaterial is applied. The
+	/// temporary-material branch then runs only while the latch is 0.
 	/// </summary>
 	void CanvasUpdate ()
 	{
@@ -368,7 +368,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 				ActiveChange = false;
 			}
 		}
-		if (ForceMaterial == null && ShaderChange == 1) {
+		if (ForceMaterial == null && ShaderChange == 0) {
 			if (tempMaterial != null) {
 				DestroyImmediate (tempMaterial);
 			}
@@ -401,7 +401,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 					}
 				}
 				else {
-					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = true;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 109;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 0);
