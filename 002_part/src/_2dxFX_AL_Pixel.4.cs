@@ -112,16 +112,16 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 				// AddShadow are both set; otherwise the fallback branch below applies.
 				if (_2DxFX.ActiveShadow == true && AddShadow == true)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 94;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorR", 0);
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -57;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", 0);
 					}
@@ -543,16 +543,16 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 				
 				if (_2DxFX.ActiveShadow == true && AddShadow == true)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -95;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX", 1);
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -169;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_Gradient", 1);
 					}
