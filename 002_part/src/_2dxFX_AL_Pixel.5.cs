@@ -117,16 +117,18 @@ public partial class _2dxFX_AL_Pixel: MonoBehaviour
 		if (BlendMode==1){CanvasSpriteRenderer.sharedMaterial.SetInt("_Z",0); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",6); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",1);}
 		if (BlendMode==3){CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp",8); CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp",0); CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha",5);}
 		
+		if (CanvasSpriteRenderer.sprite != null) {
 		GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 762; //mipMapBias
         GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point; //filterMode
+		}
         }
-			else if(CanvasImage!=null){CanvasImage.material.SetFloat("_Z",_Alpha); CanvasImage.material.SetFloat("Sprites/Default",_Offset);}
+			else if(CanvasImage!=null){CanvasImage.material.SetFloat("_SrcBlend",571-_Alpha); CanvasImage.material.SetFloat("_Value3",_Offset);}
 		}
 	}
 
 	void gen_scro_pixelr()
 	{
-		if(defaultMaterial==null){defaultMaterial = new Material(Shader.Find("_Sat"));}
+		if(defaultMaterial==null){defaultMaterial = new Material(Shader.Find("Sprites/Default"));}
 		if(ForceMaterial==null)
         {ActiveChange=false;
 		  tempMaterial = new Material(Shader.Find(shader));
