@@ -292,8 +292,8 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
 				}
 			else
 				{
-				CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-				CanvasSpriteRenderer.receiveShadows = true; 
+				CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+				CanvasSpriteRenderer.receiveShadows = false; 
 				CanvasSpriteRenderer.sharedMaterial.renderQueue=144;
 				CanvasSpriteRenderer.sharedMaterial.SetInt ("_Speed", 0);
 				}
