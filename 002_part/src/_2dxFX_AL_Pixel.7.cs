@@ -66,7 +66,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("Sprites/Default",_Offset);
                 if (_2DxFX.ActiveShadow == true && AddShadow == true)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow == true)
                     {
                         CanvasSpriteRenderer.receiveShadows = true;
@@ -148,10 +148,13 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
                 }   
                     
                 //Set Mip maps
-                GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 222F;
-                // Filter mode and mip bias are set on the sprite's texture asset, which affects
-                // every sprite sharing that texture.
-                GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Bilinear;
+                if (CanvasSpriteRenderer.sprite != null)
+                {
+                    GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 222F;
+                    // Filter mode and mip bias are set on the sprite's texture asset, which affects
+                    // every sprite sharing that texture.
+                    GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Bilinear;
+                }
             }
             else if(CanvasImage!= null)
             {
