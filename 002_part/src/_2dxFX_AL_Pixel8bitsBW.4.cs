@@ -190,7 +190,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 				}
 				else
 				{
-					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -37;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 0);
@@ -260,9 +260,12 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_BlendOp", _Offset);
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_2dxFX_LightningTXT", _Offset2);
 				// This changes the sprite's texture asset, so every renderer using that texture is
-				// affected. It needs a sprite to be assigned, or the access throws.
-				GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1166;
-				GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+				// affected. It runs only when a sprite is assigned.
+				if (CanvasSpriteRenderer.sprite != null)
+				{
+					GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1166;
+					GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+				}
 			}
 			else if (CanvasImage != null)
 			{
@@ -377,16 +380,16 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_SrcBlend", 174 - _Alpha);
 				if (_2DxFX.ActiveShadow == true && AddShadow == true)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
 					if (ReceivedShadow == true)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 12;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("TurnToLiquid", 1);
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 136;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);
 					}
