@@ -321,7 +321,7 @@ public	partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 						// AddShadow are set.
 						if (_2DxFX.ActiveShadow && AddShadow) {
 								CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-								CanvasSpriteRenderer.receiveShadows = false;
+								CanvasSpriteRenderer.receiveShadows = ReceivedShadow;
 								if (ReceivedShadow) {
 										material.renderQueue = 73;
 										material.SetInt ("_Alpha", 1);
@@ -331,7 +331,7 @@ public	partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 								}
 						} else {
 								CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-								CanvasSpriteRenderer.receiveShadows = true;
+								CanvasSpriteRenderer.receiveShadows = false;
 								material.renderQueue = 57;
 								material.SetInt ("_Alpha", 0);
 						}
