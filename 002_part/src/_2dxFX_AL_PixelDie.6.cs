@@ -13,7 +13,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
         {
             CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
         }
-        // ShaderChange is set to 0 inside both branches, so while it stays 0 this block runs on
+        // ShaderChange is set to 0 inside this block, so while it stays 0 this block runs on
         // every frame and reassigns the shader and materials each time.
         if (ShaderChange == 0 && ForceMaterial != null)
         {
@@ -59,7 +59,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
             {
                 CanvasImage.material = tempMaterial;
             }
-            ShaderChange = 0;
+            ShaderChange = 1;
         }
         // ActiveChange gates every property write, and Reset sets it to false when no
         // ForceMaterial is given, so a freshly reset component does not push values until it is
@@ -224,6 +224,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
     /// </summary>
     void OnEnable()
     {
+        ShaderChange = 0;
         if (gameObject.activeSelf && defaultMaterial != null)
         {
             if (CanvasSpriteRenderer != null)
@@ -502,6 +503,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
             // With no ForceMaterial a new temporary material is made and hidden; with one, that
             // material gets the effect shader and is reused instead.
             ActiveChange = false;
+            ShaderChange = 1;
             tempMaterial = new Material(Shader.Find(shader));
             tempMaterial.hideFlags = HideFlags.HideInHierarchy;
             if (CanvasSpriteRenderer != null)
