@@ -535,9 +535,9 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_Size", 207 - (_Alpha));
                 if (_2DxFX.ActiveShadow && AddShadow)
                 {
-                    // Shadow casting is off in every branch. ReceivedShadow only changes the
-                    // render queue and which integer key is written.
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    // Shadow casting is on in this branch. ReceivedShadow sets shadow receiving,
+                    // the render queue and which integer key is written.
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow)
                     {
                         CanvasSpriteRenderer.receiveShadows = true;
@@ -546,7 +546,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -44;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 1);
                     }
