@@ -80,11 +80,11 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 
 				if (_2DxFX.ActiveShadow && AddShadow)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 
 					if (ReceivedShadow)
 					{
-						CanvasSpriteRenderer.receiveShadows=false;
+						CanvasSpriteRenderer.receiveShadows=true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -78;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 0);
 					}
@@ -98,8 +98,8 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 				}
 				else
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -128;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Value2", 1);
 				}
