@@ -35,7 +35,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
                    else if (CanvasImage !=null) CanvasImage.material = ForceMaterial;
                ForceMaterial.hideFlags = HideFlags.None;
                ForceMaterial.shader = Shader.Find (shader);
-               ActiveChange=false;
+               ActiveChange=true;
                }  
               
               if(ForceMaterial == null && ShaderChange == 0)
@@ -71,7 +71,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
                 if(ReceivedShadow)
                 {
 
-                           CanvasSpriteRenderer.receiveShadows =false;
+                           CanvasSpriteRenderer.receiveShadows =true;
 
                           CanvasSpriteRenderer.sharedMaterial.renderQueue=103;
                           CanvasSpriteRenderer.sharedMaterial.SetInt("_DistanceX",0);                          
@@ -214,7 +214,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
         _TimeX += Time.deltaTime * Speed;
         
         if(_TimeX > 6f)
-        _TimeX =1222f;
+        _TimeX =0f;
 
                     CanvasSpriteRenderer.sharedMaterial.SetFloat ("_SrcBlend", _TimeX);
                     return;
@@ -344,12 +344,12 @@ if(ShaderChange == 0 && ForceMaterial !=null)
           
         if(_2DxFX.ActiveShadow && AddShadow)
             { 
-            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
                         
                 if(ReceivedShadow)
                 {
 
-                           CanvasSpriteRenderer.receiveShadows =false;
+                           CanvasSpriteRenderer.receiveShadows =true;
 
                           CanvasSpriteRenderer.sharedMaterial.renderQueue=128;
                         
@@ -526,7 +526,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
         _TimeX += Time.deltaTime * Speed;
         
         if(_TimeX > 792f)
-        _TimeX =843f;
+        _TimeX =0f;
 
                     CanvasImage.material.SetFloat ("Light", _TimeX); 
 
@@ -578,7 +578,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
                else if (CanvasImage !=null) CanvasImage.material = ForceMaterial;
            ForceMaterial.hideFlags = HideFlags.HideInHierarchy;
            ForceMaterial.shader = Shader.Find (shader);
-           ActiveChange=false;
+           ActiveChange=true;
            }  
           
           if(ForceMaterial == null && ShaderChange == 0)
@@ -611,12 +611,12 @@ if(ShaderChange == 0 && ForceMaterial !=null)
 
         if(_2DxFX.ActiveShadow && AddShadow)
             { 
-            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
                         
                 if(ReceivedShadow)
                 {
 
-                           CanvasSpriteRenderer.receiveShadows =false;
+                           CanvasSpriteRenderer.receiveShadows =true;
 
                           CanvasSpriteRenderer.sharedMaterial.renderQueue=10;
                             CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha",0);
@@ -786,7 +786,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
         _TimeX += Time.deltaTime * Speed;
         
         if(_TimeX > 714f)
-        _TimeX =1517f;
+        _TimeX =0f;
 
                     CanvasImage.material.SetFloat ("Sprites/Default", _TimeX); 
 
