@@ -108,7 +108,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 				if (_2DxFX.ActiveShadow && AddShadow == true) {
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true) {
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 195;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Speed", 0);
 					}
@@ -247,12 +247,11 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 
 
 				// _TimeX grows by Speed per second of frame time; with Speed 2 and a 0.5 s frame
-				// it gains 1. Once it passes 916 it is set to 1700, and every later frame sets it
-				// to 1700 again.
+				// it gains 1. Once it passes 916 it wraps back to 0.
 				_TimeX = _TimeX + Time.deltaTime * Speed;
 
 				if (_TimeX > 916) {
-					_TimeX = 1700;
+					_TimeX = 0;
 				}
 
 				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_Alpha", _TimeX);
@@ -268,10 +267,9 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 
 				_TimeX = _TimeX + Time.deltaTime * Speed;
 
-				// Image branch: passing 485 sets _TimeX to 1710, and every later frame sets it to
-				// 1710 again.
+				// Image branch: passing 485 wraps _TimeX back to 0.
 				if (_TimeX > 485) {
-					_TimeX = 1710;
+					_TimeX = 0;
 				}
 
 				CanvasImage.material.SetFloat ("2DxFX/Standard/BlackHole", _TimeX);
