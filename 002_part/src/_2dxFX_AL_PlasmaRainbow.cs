@@ -22,10 +22,10 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
         }
 
         // This branch applies a user-supplied material. It runs only while ShaderChange is 0, and
-        // it clears ActiveChange, so the per-frame parameter block below is skipped on this pass.
+        // it sets ActiveChange, so the per-frame parameter block below pushes to that material.
         if (ShaderChange == 0 && ForceMaterial != null)
         {
-            ShaderChange = 0;
+            ShaderChange = 1;
             // The generated material is destroyed before the forced one takes its place, so it
             // does not outlive the swap. DestroyImmediate is used because this path can run
             // outside play mode.
@@ -46,7 +46,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
             }
             ForceMaterial.hideFlags = HideFlags.HideInHierarchy;
             ForceMaterial.shader = Shader.Find(shader);
-            ActiveChange = false;
+            ActiveChange = true;
         }
 
         // This rebuilds the generated material from the shader name. Any earlier instance is
@@ -86,7 +86,7 @@ if (ActiveChange)
             CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
             if (ReceivedShadow == true)
             {
-                CanvasSpriteRenderer.receiveShadows = false;
+                CanvasSpriteRenderer.receiveShadows = true;
                 CanvasSpriteRenderer.sharedMaterial.renderQueue = -101;
                 CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 0);
             }
@@ -99,7 +99,7 @@ if (ActiveChange)
         }
         else
         {
-            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
+            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
             CanvasSpriteRenderer.receiveShadows = true;
             CanvasSpriteRenderer.sharedMaterial.renderQueue = 16;
             CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_FrozenTXT", 0);
@@ -375,7 +375,7 @@ if (ActiveChange)
 
         if (ShaderChange == 0 && ForceMaterial != null)
         {
-            ShaderChange = 0;
+            ShaderChange = 1;
             if (tempMaterial != null)
             {
                 DestroyImmediate(tempMaterial);
@@ -391,7 +391,7 @@ if (ActiveChange)
             }
             ForceMaterial.hideFlags = HideFlags.None;
             ForceMaterial.shader = Shader.Find(shader);
-            ActiveChange = false;
+            ActiveChange = true;
         }
 
         // Because this branch keeps ShaderChange at 0, its condition stays true on later calls.
@@ -440,7 +440,7 @@ if (ActiveChange)
         }
         else
         {
-            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
+            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
             CanvasSpriteRenderer.receiveShadows = false;
             CanvasSpriteRenderer.sharedMaterial.renderQueue = 0;
             CanvasSpriteRenderer.sharedMaterial.SetInt("_Distortion", 0);
@@ -507,7 +507,7 @@ if (ActiveChange)
         // value.
         _TimeX += Time.deltaTime * Speed; if (_TimeX > 731f)
         {
-            _TimeX = 1635f;
+            _TimeX = 0f;
         } CanvasSpriteRenderer.sharedMaterial.SetFloat("_Color3", _TimeX);
     }
 		else
@@ -518,7 +518,7 @@ if (ActiveChange)
         CanvasImage.material.SetFloat("_DstBlend", _Offset);
         _TimeX += Time.deltaTime * Speed; if (_TimeX > 439f)
         {
-            _TimeX = 761f;
+            _TimeX = 0f;
         } CanvasImage.material.SetFloat("_DstBlend", _TimeX);
     }
 }
