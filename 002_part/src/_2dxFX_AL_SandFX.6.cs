@@ -320,16 +320,16 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_Z", 272 - _Alpha);
 				if (_2DxFX.ActiveShadow == true && AddShadow == true)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 27;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
 					}
 					else if (ReceivedShadow == false)
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 60;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Pitch", 0);
 					}
@@ -494,7 +494,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_Alpha", 854 - _Alpha);
 				if (_2DxFX.ActiveShadow == true && AddShadow == true)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true)
 					{
 						CanvasSpriteRenderer.receiveShadows = true;
@@ -503,14 +503,14 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 					}
 					else if (ReceivedShadow == false)
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 118;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);
 					}
 				}
 				else
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -131;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 0);
