@@ -38,6 +38,11 @@ public class _2dxFX_AL_SandFX : MonoBehaviour
 			ActiveChange = false;
 
 			// Without ForceMaterial, each call builds a fresh Material.
+			if (tempMaterial != null)
+			{
+				if (Application.isPlaying) Destroy (tempMaterial);
+				else DestroyImmediate (tempMaterial);
+			}
 			tempMaterial = new Material (Shader.Find (shader));
 			tempMaterial.hideFlags = HideFlags.HideInHierarchy;
 
