@@ -134,9 +134,9 @@ public class _2dxFX_NoiseAnimated : MonoBehaviour
 			  }
 			  else
 			  {
-				 // The Image receives the new material only when it has none. A material set on
-				 // the Image by other code is left in place.
-				 if (CanvasImage != null && CanvasImage.material == null)
+				 // The Image receives the new material in place of the removed one, as the
+				 // SpriteRenderer does above.
+				 if (CanvasImage != null)
 				 {
 					 CanvasImage.material = tempMaterial;
 				 }
