@@ -328,13 +328,13 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_Alpha", 1429f - _Alpha);
 				if (_2DxFX.ActiveShadow && AddShadow)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 
 					if (ReceivedShadow)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
-						// Render queue and the flag chosen here depend on ReceivedShadow; both
-						// branches turn receiveShadows off.
+						CanvasSpriteRenderer.receiveShadows = true;
+						// Render queue and the flag chosen here depend on ReceivedShadow, and so
+						// does receiveShadows.
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 48;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_HueShift", 1);
 					}
