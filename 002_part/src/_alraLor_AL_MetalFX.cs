@@ -84,7 +84,7 @@ public partial class _alraLor_AL_MetalFX : MonoBehaviour
 
                 if (_alraLor.ActiveShadow == true && AddShadow == true)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.TwoSided;
                     if (ReceivedShadow == true)
                     {
                         CanvasSpriteRenderer.receiveShadows = true;
@@ -181,8 +181,8 @@ public partial class _alraLor_AL_MetalFX : MonoBehaviour
         }
     }
     /// <summary>
-    /// Restoring happens only in the editor outside play mode. In play mode neither the temporary
-    /// material nor the original is touched here.
+    /// Restoring happens only in the editor outside play mode. In play mode only the temporary
+    /// material is destroyed here and the original is not put back.
     /// </summary>
     void OnDestroy()
     {
@@ -214,6 +214,10 @@ public partial class _alraLor_AL_MetalFX : MonoBehaviour
                     }
                 }
             }
+        }
+        else if (tempMaterial != null)
+        {
+            Destroy(tempMaterial);
         }
     }
 
@@ -487,7 +491,7 @@ public partial class _alraLor_AL_MetalFX : MonoBehaviour
 
                 if (_alraLor.ActiveShadow == true && AddShadow == true)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.TwoSided;
                     if (ReceivedShadow == true)
                     {
                         CanvasSpriteRenderer.receiveShadows = true;
@@ -503,7 +507,7 @@ public partial class _alraLor_AL_MetalFX : MonoBehaviour
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
+                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
                     CanvasSpriteRenderer.receiveShadows = false;
                     material.renderQueue = 184;
                     material.SetInt("_SrcBlend", 1);
