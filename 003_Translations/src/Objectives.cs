@@ -283,7 +283,7 @@ Objectives()
     AddRow("ch02_fightEnemiesWithOdd", "Fight the monsters till Odd gets devirtualized", "Combattre les monstres jusqu'à ce qu'Odd soit dévirtualisé"
 , "Combatti con i mostri finché Odd non viene devirtualizzato", "Lucha contra los monstruos hasta que Odd sea desvirtualizado"
 , "Walcz z potworami, dopóki Odd nie zostanie zdewirtualizowany", "Luta contra os monstros até que o Odd seja desvirtualizado");
-    AddRow("ch02_keepOddVirt", "Keep Odd virtualized", "Garder Odd virtualisé", "Mantieni Odd devirtualizzato", "Mantén a Odd virtualizado"
+    AddRow("ch02_keepOddVirt", "Keep Odd virtualized", "Garder Odd virtualisé", "Mantieni Odd virtualizzato", "Mantén a Odd virtualizado"
 , "Utrzymaj Odd'a w stanie wirtualizacji", "Mantém o Odd virtualizado");
     AddRow("keepAll_LGVirt", "Keep All LW virtualized", "Garder tout les LG virtualisés", "Mantieni tutti i GL virtualizzati"
 , "Mantén a todos los Guerreros de Lyoko virtualizados", "Utrzymaj wszystkich WL w stanie wirtualizacji"
