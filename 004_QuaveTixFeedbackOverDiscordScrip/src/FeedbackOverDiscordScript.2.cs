@@ -348,6 +348,8 @@ namespace QuaveTix.FeedbackOverDiscord.Scripts
         /// </summary>
         private IEnumerator SubmitFeedbackOnEndOfFrame()
         {
+            yield return new WaitForEndOfFrame();
+
             // The texture matches the current screen size, so the screenshot is taken at full
             // resolution; the Resolution field reports the same numbers.
             var image = new Texture2D(Screen.width, Screen.height);
