@@ -57,14 +57,14 @@ namespace QuaveTix.FeedbackOverDiscord.Scripts
             if (priorityValue != null)
             {
                 string unityVersionPrefix = "Unity Version";
-                // The 13-character label is counted against the limit, leaving at most 242
+                // The 13-character prefix is counted against the limit, leaving at most 242
                 // characters for the value.
                 priorityValue = priorityValue.Truncate(255 - unityVersionPrefix.Length);
 
                 textLength += unityVersionPrefix.Length;
                 textLength += priorityValue.Length;
 
-                embed.AddField(unityVersionPrefix, priorityValue, inline: true);
+                embed.AddField("Priority", priorityValue, inline: true);
             }
 
             // The spacer is added only when there are at least two additional fields.
