@@ -119,7 +119,7 @@ namespace QuaveTix.FeedbackOverDiscord.Scripts
 
             embed.WithColor(Color.green);
             if (_isForumChannel && summeryFieldValue != null) webhook.WithThreadName(summeryFieldValue);
-            if (_suppressNotificationsInDiscord) webhook.SuppressNotifications(false);
+            if (_suppressNotificationsInDiscord) webhook.SuppressNotifications(true);
 
             Task asyncSend = webhook.SendAsync();
             // The send is polled once per frame, so the coroutine waits without blocking the main
