@@ -27,7 +27,7 @@ namespace LanvoVo
                 if (faceYonly)
                 {
                     // Only the yaw of this rotation is kept; pitch and roll stay as they were.
-                    var rotation = Quaternion.LookRotation(CamLink.transform.forward - transform.position);
+                    var rotation = Quaternion.LookRotation(CamLink.transform.forward);
                     var finalRot = Quaternion.Euler(transform.rotation.eulerAngles.x, rotation.eulerAngles.y, transform.rotation.eulerAngles.z);
                     transform.rotation = finalRot;
 
