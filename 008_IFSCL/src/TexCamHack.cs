@@ -24,13 +24,16 @@ public class TexCamHack : MonoBehaviour
             Debug.DrawRay(ray.origin, ray.direction * 1000f, Color.white, 1);
 
             // Disabling the surface first keeps the second cast from hitting it again.
-            hit.transform.gameObject.SetActive(false);
+            GameObject surface = hit.transform.gameObject;
+            surface.SetActive(false);
 
             if (Physics.Raycast(ray, out hit))
             {
                 Debug.Log("hit " + hit.collider);
                 hit.transform.gameObject.SetActive(false);
             }
+
+            surface.SetActive(true);
         }
     }
 }
