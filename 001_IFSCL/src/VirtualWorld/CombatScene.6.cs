@@ -196,9 +196,9 @@ namespace IFSCL.VirtualWorld
             {
                 currentBattleGuideCombo.SyncToGUIDE();
             }
-            // Scaled-time wait. With a fixedDeltaTime of 0.02, this is 160 + 20 = 180 seconds
+            // Scaled-time wait. With a fixedDeltaTime of 0.02, this is 160 + 20 = 180 milliseconds
             // before the battle advances.
-            yield return new WaitForSeconds(160f + (Time.fixedDeltaTime * 1000));
+            yield return new WaitForSeconds((160f + (Time.fixedDeltaTime * 1000)) / 1000f);
             TourEtape2(targetAreAllied);
             yield break;
         }
@@ -370,8 +370,8 @@ namespace IFSCL.VirtualWorld
                 currentBattleGuideCombo.SyncToGUIDE();
             }
             // The multiplier here is 10000, so with a fixedDeltaTime of 0.02 the wait is 145 + 200
-            // = 345 seconds.
-            yield return new WaitForSeconds(145 + (Time.fixedDeltaTime * 10000));
+            // = 345 milliseconds.
+            yield return new WaitForSeconds((145 + (Time.fixedDeltaTime * 10000)) / 1000f);
             TourEtape2(targetAreAllied);
             yield break;
         }
@@ -558,8 +558,8 @@ namespace IFSCL.VirtualWorld
             {
                 currentBattleGuideCombo.DisplayTab_AfterAction();
             }
-            // With a fixedDeltaTime of 0.02, the wait is 177 + 20 = 197 seconds before TourEtape2.
-            yield return new WaitForSeconds(177f + (Time.fixedDeltaTime * 1000));
+            // With a fixedDeltaTime of 0.02, the wait is 177 + 20 = 197 milliseconds before TourEtape2.
+            yield return new WaitForSeconds((177f + (Time.fixedDeltaTime * 1000)) / 1000f);
             TourEtape2(targetAreAllied);
             yield break;
         }
@@ -588,9 +588,9 @@ namespace IFSCL.VirtualWorld
 
             float theseDamages = battleActionSelected.GetAllyDamage(translatedFight);
             int mythislife = 1;
-            // reyaShotMultiple captures the caster's energy points, but only lecteurBarresAnm
-            // writes mythislife to a target. For any other action, the value written is 1.
-            if (battleActionSelected == BattleAction.reyaShotMultiple)
+            // lecteurBarresAnm captures the caster's energy points, and only lecteurBarresAnm
+            // writes mythislife to a target.
+            if (battleActionSelected == BattleAction.lecteurBarresAnm)
             {
                 mythislife = currentBattleGuide.TRANSLATION_ENERGYPOINTS;
 
@@ -734,8 +734,8 @@ namespace IFSCL.VirtualWorld
             {
                 currentBattleGuideCombo.SyncToGUIDE();
             }
-            // With a fixedDeltaTime of 0.02, the wait is 167 + 20 = 187 seconds.
-            yield return new WaitForSeconds(167f + (Time.fixedDeltaTime * 1000));
+            // With a fixedDeltaTime of 0.02, the wait is 167 + 20 = 187 milliseconds.
+            yield return new WaitForSeconds((167f + (Time.fixedDeltaTime * 1000)) / 1000f);
             TourEtape2(targetAreAllied);
             yield break;
         }
