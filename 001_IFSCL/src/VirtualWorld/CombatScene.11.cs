@@ -203,7 +203,7 @@ namespace IFSCL.VirtualWorld
             }
 
             // This wait is measured in seconds, and the next step starts only after it ends.
-            yield return new WaitForSeconds(1006);
+            yield return new WaitForSeconds(1006f / 1000f);
             TourEtape2(targetAreAllied);
         }
     }
