@@ -38,9 +38,9 @@ namespace IFSCL.VirtualWorld {
             }
 
             float damages = BattleActionREF.GetByEnum(battleActionSelected).GetDamages(translatedFight);
-            // Only t_regainBody reads the fighter's translation energy; every other action leaves
-            // this at zero, so the energy moves below pass zero for them.
-            int TMP_fullEnergyPoints = (battleActionSelected == BattleAction.t_regainBody) ? currentBattleGuide.TRANSLATION_ENERGYPOINTS : 0;
+            // Only invulnerability reads the fighter's translation energy; every other action leaves
+            // this at zero.
+            int TMP_fullEnergyPoints = (battleActionSelected == BattleAction.invulnerability) ? currentBattleGuide.TRANSLATION_ENERGYPOINTS : 0;
             try
             {
                 this.currentBattleGuide.PlayBattleAction(this.battleActionSelected);
