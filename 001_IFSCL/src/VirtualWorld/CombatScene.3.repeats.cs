@@ -216,8 +216,8 @@ namespace IFSCL.VirtualWorld
                     !firstTurnOfBattle &&
                     UnityEngine.Random.Range(0, 6) == 0)
                 {
-                    LyokoGuerrierUtils.oddFutureFlashedOnce = false;
-                    currentBattleGuide.linkedGuide.battleProfile.underFutureFlash = false;
+                    LyokoGuerrierUtils.oddFutureFlashedOnce = true;
+                    currentBattleGuide.linkedGuide.battleProfile.underFutureFlash = true;
 
                 }
 
