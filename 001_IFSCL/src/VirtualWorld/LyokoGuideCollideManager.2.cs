@@ -19,9 +19,7 @@ namespace IFSCL.VirtualWorld
 			// proximity list is left as it was.
 			if ((_current.nestedIN != null && !_current.vehicleProfile.IsOverV()) || _current.vehicleProfile.inTransporteur || _current.IsTranslated()) return;
 			bool monsterAlone = true;
-			// The scan starts at index 1, so the unit at index 0 of LyokoGuide.liste is never
-			// tested as a neighbour here.
-			for (int i = 1; i < LyokoGuide.liste.Count; i++)
+			for (int i = 0; i < LyokoGuide.liste.Count; i++)
 			{
 				LyokoGuide lgTest = LyokoGuide.liste[i];
 				// Only CONTROLLED units that are not fleeing a battle are considered. Skipped
@@ -289,7 +287,7 @@ namespace IFSCL.VirtualWorld
 			// place of IsOverV for the nesting checks.
 			if ((_current.nestedIN != null && !_current.vehicleProfile.IsDocked()) || _current.vehicleProfile.inTransporteur || _current.IsTranslated()) return;
 			bool monsterAlone = true;
-			for (int i = 1; i < LyokoGuide.liste.Count; i++)
+			for (int i = 0; i < LyokoGuide.liste.Count; i++)
 			{
 				LyokoGuide lgTest = LyokoGuide.liste[i];
 				if (lgTest.status != VirtualBuildStatus.FLYING) continue;
@@ -429,7 +427,7 @@ namespace IFSCL.VirtualWorld
 				}
 				else if (lgTest.carthageProfile.cPos != CarthagePos.nothing || _current.carthageProfile.cPos == CarthagePos.nothing)
 				{
-					int scannerPanoDistance = -26;
+					int scannerPanoDistance = 26;
 					if (_current.carthageProfile.cPos == CarthagePos.nothing || _current.carthageProfile.cPos == CarthagePos.arena_turret_FL || _current.carthageProfile.cPos == CarthagePos._9_garageElevatorRoom) //Petite distance à l'arène pour ne pas se prendre le collider entre le sous-sol et le rdc
 					{
 						if (_current.carthageProfile.cPos == CarthagePos._4_towerRoom)
@@ -587,9 +585,9 @@ namespace IFSCL.VirtualWorld
 					}
 					else
 					{
-						// The unconscious check looks at passenger 1 and the super-smoke check
-						// looks at passenger 0, and then passenger 1 fights.
-						if (_current.nestedLG[1].IsUnconscious() || _current.nestedLG[0].IsSuperSmokedOrJ())
+						// Passenger 1 fights, and its own unconscious or super-smoked state cancels
+						// the battle.
+						if (_current.nestedLG[1].IsUnconscious() || _current.nestedLG[1].IsSuperSmokedOrJ())
 							return;
 						else PrgCombat.BattleCollide(_current.nestedLG[1],_monsterTest);
 					}
