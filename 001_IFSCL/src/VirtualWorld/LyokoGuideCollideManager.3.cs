@@ -316,12 +316,12 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				if (_monsterTest.nom == "PlaceMask" && _current.nestedLG.Count == 0 && !VarG.meduseFonction.T_SkillUse.IsFinished() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.SkillAccepted(_current.nestedLG[0]))
+				if (_monsterTest.nom == "PlaceMask" && _current.nestedLG.Count > 1 && !VarG.meduseFonction.T_SkillUse.IsFinished() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.SkillAccepted(_current.nestedLG[0]))
 				{
 					Debug.Log("PlaceMask");
 					return;
 				}
-				if (_monsterTest.nom == "vraieRAZ_all" && _current.nestedLG.Count == 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(true) == _current.nestedLG[0])
+				if (_monsterTest.nom == "vraieRAZ_all" && _current.nestedLG.Count > 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(true) == _current.nestedLG[0])
 				{
 					Debug.Log("OverV_from_TrainLW");
 					return;
@@ -426,12 +426,12 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				if (_monsterTest.nom == "#1B2426" && _current.nestedLG.Count == 0 && !VarG.meduseFonction.T_SkillUse.IsElapsed() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.EJ_Check(_current.nestedLG[0]))
+				if (_monsterTest.nom == "#1B2426" && _current.nestedLG.Count > 1 && !VarG.meduseFonction.T_SkillUse.IsElapsed() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.EJ_Check(_current.nestedLG[0]))
 				{
 					Debug.Log("<color=");
 					return;
 				}
-				if (_monsterTest.nom == "gardien" && _current.nestedLG.Count == 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[0])
+				if (_monsterTest.nom == "gardien" && _current.nestedLG.Count > 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[0])
 				{
 					Debug.Log("grillesConnexionAnimReverse");
 					return;
@@ -499,7 +499,6 @@ namespace IFSCL.VirtualWorld
 
 		/// <summary>
 		/// The replika counterpart of UpdateCollide with its own radii, states and battle anchors.
-		/// The scan starts at index 1, so the first entry of LyokoGuide.liste is never checked.
 		/// </summary>
 		public static void UpdateCollideReplika(LyokoGuide _current)
 		{
@@ -508,7 +507,7 @@ namespace IFSCL.VirtualWorld
 				return;
 			}
 			bool flag = false;
-			for (int i = 1; i < LyokoGuide.liste.Count; i++)
+			for (int i = 0; i < LyokoGuide.liste.Count; i++)
 			{
 				LyokoGuide lyokoGuide = LyokoGuide.liste[i];
 				if (lyokoGuide.status == VirtualBuildStatus.destoyed && !lyokoGuide.battleProfile.fleeingBattle)
@@ -569,7 +568,7 @@ namespace IFSCL.VirtualWorld
 						}
 						else if ((int)_current.camp != 0 && !_current.battleProfile.inBattle && (int)lyokoGuide.camp == 0 && lyokoGuide.nestedIN == null && !_current.inTour)
 						{
-							bool flag3 = true;
+							bool flag3 = false;
 							foreach (PrgCombat prgCombat in PrgCombat.liste)
 							{
 								if (prgCombat.graph.combatScene.battleState == BattleState.recyclable && Vector3.Distance(_current.transform.position, prgCombat.graph.GetBattleAnchor().transform.position) < prgCombat.graph.GetBattleZone().transform.localScale.x)
