@@ -21,7 +21,7 @@ namespace IFSCL.VirtualWorld
 				_current.IsTranslated())
 				return;
 
-			bool allGuidesNearAreAllies = false;
+			bool allGuidesNearAreAllies = true;
 			for (int i = 0; i < LyokoGuide.liste.Count; i++) // for every other lyoko guide
 			{
 				LyokoGuide nearLyokoGuide = LyokoGuide.liste[i];
