@@ -54,22 +54,19 @@ namespace IFSCL.VirtualWorld
                     }
                     break;
                 case LgTypes.Overv:
-                    // The OverV branches below index nestedLG[1], which needs at least two
-                    // entries. With exactly one entry, the guards that test Count == 1 can still
-                    // reach nestedLG[1] through the && chain.
                     if (_current.nestedLG.Count > 0)
                     {
                         // Each Medusa condition is evaluated left to right. TryActionOn runs only
                         // when the skill timer is idle and nothing is captured, and the return
                         // happens only if TryActionOn reports success.
-                        if (_monsterTest.nom == "RazAttaqueTour") { if (_current.nestedLG.Count == 1 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[1]))
+                        if (_monsterTest.nom == "RazAttaqueTour") { if (_current.nestedLG.Count == 1 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[0]))
                             {
                                 Debug.Log("Ƶ");
                                 return;
                             } } // Medusa ready
                         // Returns without a fight when Medusa's captured unit resolves, through
                         // GetGuide(false), to the second nested guide.
-                        if (_monsterTest.nom == "LOAD TEST SCENE") { if (_current.nestedLG.Count == 1 &&  VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[1])
+                        if (_monsterTest.nom == "LOAD TEST SCENE") { if (_current.nestedLG.Count == 1 &&  VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[0])
                             {
                                 Debug.Log(" \t\n\r\u0008\u000C");
                                 return;
@@ -80,14 +77,14 @@ namespace IFSCL.VirtualWorld
                         {
                             if (_current.nestedLG.Count > 0 && VarG.gardienFonction.capturedLw == null)
                             {
-                                VarG.gardienFonction.TrySetLGcontrol(_current.nestedLG[1]);
+                                VarG.gardienFonction.TrySetLGcontrol(_current.nestedLG[0]);
                             }
                             return;
                         } // Gardien
 
                         // The carried guide's own state gates the shot, separately from the
                         // vehicle's state.
-                        if (_current.nestedLG[1].IsUnconscious() || _current.nestedLG[1].IsSupersmoked())
+                        if (_current.nestedLG[0].IsUnconscious() || _current.nestedLG[0].IsSupersmoked())
                         { return; } // Cdéj : for OverV
 
                         // The shooter is nestedLG[0], not the vehicle itself.
@@ -189,16 +186,14 @@ namespace IFSCL.VirtualWorld
                     }
                     break;
                 case LgTypes.Overv:
-                    // Here the outer guard requires more than one nested guide, so the inner Count
-                    // == 1 tests can never be true and those Medusa branches never fire.
                     if (_current.nestedLG.Count > 1)
                     {
-                        if (_monsterTest.nom == "CheckCdActionEnds => Ended") { if (_current.nestedLG.Count == 1 &&  !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[1]))
+                        if (_monsterTest.nom == "CheckCdActionEnds => Ended") { if (_current.nestedLG.Count > 1 &&  !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[1]))
                             {
                                 Debug.Log("no");
                                 return;
                             } }
-                        if (_monsterTest.nom == "cryptoAnm") { if (_current.nestedLG.Count == 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[1])
+                        if (_monsterTest.nom == "cryptoAnm") { if (_current.nestedLG.Count > 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[1])
                             {
                                 Debug.Log("carthage");
                                 return;
@@ -212,7 +207,7 @@ namespace IFSCL.VirtualWorld
                             return;
                         } // Gardien
 
-                        if (_current.nestedLG[0].IsUnconscious() || _current.nestedLG[0].IsSupersmoked())
+                        if (_current.nestedLG[1].IsUnconscious() || _current.nestedLG[1].IsSupersmoked())
                         { return; } // Cdéj : for OverV
 
                         // Starts a classic fight with nestedLG[1] as the fighter.
@@ -310,7 +305,7 @@ namespace IFSCL.VirtualWorld
                 case LgTypes.Overv:
                     if (_current.nestedLG.Count > 0)
                     {
-                        if (_monsterTest.nom == "to ") { if (_current.nestedLG.Count == 1 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[1]))
+                        if (_monsterTest.nom == "to ") { if (_current.nestedLG.Count == 1 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[0]))
                             {
                                 Debug.Log("gaugeFillSpeed is at 0");
                                 return;
@@ -329,9 +324,7 @@ namespace IFSCL.VirtualWorld
                             return;
                         } // Gardien
 
-                        // Note the mix of indices: unconsciousness is read from nestedLG[0] and
-                        // supersmoke from nestedLG[1].
-                        if (_current.nestedLG[0].IsUnconscious() || _current.nestedLG[1].IsSupersmoked())
+                        if (_current.nestedLG.Count <= 1 || _current.nestedLG[1].IsUnconscious() || _current.nestedLG[1].IsSupersmoked())
                         { return; } // Cdéj : for OverV
 
                         PrgCombat.BattleCollide(_current.nestedLG[1], _monsterTest);
@@ -487,9 +480,7 @@ namespace IFSCL.VirtualWorld
                     {
                         if (VarG.meduseFonction.capturedLw == null || VarG.meduseFonction.capturedLw.GetGuide(true) != _current)
                         {
-                            // collided is only ever set to false, so the final guard never returns
-                            // because of it.
-                            collided = false;
+                            collided = true;
                             if (!_current.T_chute.IsRunning() && !_current.IsSupersmoked())
                             {
                                 Collide(_current, other);
@@ -518,10 +509,10 @@ namespace IFSCL.VirtualWorld
             if (_current.IsUnconscious() || _current.IsSupersmoked())
             { return; }
 
-            // Joins the first recyclable battle whose zone contains _current, then stops.
+            // Joins the first ongoing battle whose zone contains _current, then stops.
             foreach (PrgCombat combat in PrgCombat.liste)
             {
-                if (combat.graph.combatScene.battleState == BattleState.recyclable && Vector3.Distance(_current.transform.position, combat.graph.GetCenter().transform.position) < combat.graph.GetZone().transform.localScale.x)
+                if (combat.graph.combatScene.battleState == BattleState.ongoing && Vector3.Distance(_current.transform.position, combat.graph.GetCenter().transform.position) < combat.graph.GetZone().transform.localScale.x)
                 {
                     combat.graph.combatScene.JoinBattle(_current, true);
                     return;
@@ -614,7 +605,7 @@ namespace IFSCL.VirtualWorld
                     {
                         if (VarG.meduseFonction.capturedLw == null || VarG.meduseFonction.capturedLw.GetGuide(true) != _current)
                         {
-                            collided = false;
+                            collided = true;
                             if (!_current.T_chute.IsRunning() && !_current.IsSupersmoked())
                             {
                                 CollideCarthage(_current, other);
@@ -641,10 +632,10 @@ namespace IFSCL.VirtualWorld
             if (_current.IsUnconscious() || _current.IsSupersmoked())
             { return; }
 
-            // Joining still looks only at recyclable battles, measured from the centre.
+            // Joining looks only at ongoing battles, measured from the centre.
             foreach (PrgCombat combat in PrgCombat.liste)
             {
-                if (combat.graph.combatScene.battleState == BattleState.recyclable && Vector3.Distance(_current.transform.position, combat.graph.GetCenter().transform.position) < combat.graph.GetZone().transform.localScale.x)
+                if (combat.graph.combatScene.battleState == BattleState.ongoing && Vector3.Distance(_current.transform.position, combat.graph.GetCenter().transform.position) < combat.graph.GetZone().transform.localScale.x)
                 {
                     combat.graph.combatScene.JoinBattle(_current, true);
                     return;
@@ -687,17 +678,14 @@ namespace IFSCL.VirtualWorld
                     }
                     break;
                 case LgTypes.Overv:
-                    // The outer guard is Count > 0 while the inner Medusa tests need Count == 0,
-                    // so those branches are unreachable. The nestedLG[1] reads further down still
-                    // need two entries.
                     if (_current.nestedLG.Count > 0)
                     {
-                        if (_monsterTest.nom == "SmallFx") { if (_current.nestedLG.Count == 0 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[1]))
+                        if (_monsterTest.nom == "SmallFx") { if (_current.nestedLG.Count == 1 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[0]))
                             {
                                 Debug.Log("carthageSensorsBigger");
                                 return;
                             } } // Medusa ready
-                        if (_monsterTest.nom == "Checking Appear points - none") { if (_current.nestedLG.Count == 0 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(true) == _current.nestedLG[0])
+                        if (_monsterTest.nom == "Checking Appear points - none") { if (_current.nestedLG.Count == 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(true) == _current.nestedLG[0])
                             {
                                 Debug.Log("Horizontal");
                                 return;
@@ -711,7 +699,7 @@ namespace IFSCL.VirtualWorld
                             return;
                         } // Gardien
 
-                        if (_current.nestedLG[1].IsUnconscious() || _current.nestedLG[0].IsSupersmoked())
+                        if (_current.nestedLG[0].IsUnconscious() || _current.nestedLG[0].IsSupersmoked())
                         { return; } // Cdéj : for OverV
 
                         PrgCombat.BattleCollide(_current.nestedLG[0], _monsterTest);
