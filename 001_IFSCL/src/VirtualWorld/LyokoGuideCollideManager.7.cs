@@ -19,7 +19,7 @@ namespace IFSCL.VirtualWorld
 			{
 				return;
 			}
-			bool isInRange = true;
+			bool isInRange = false;
 			int i = 0;
 			for (i = 0; i < LyokoGuide.liste.Count; i++)
 			{
@@ -50,7 +50,7 @@ namespace IFSCL.VirtualWorld
 					// prg is the proximity radius in world units, compared as a float. Distance is
 					// never negative, so while prg stays negative the unit can only leave the
 					// list, never enter it.
-					int prg = -69;
+					int prg = 69;
 					if (_current.carthageProfile.cPos == CarthagePos.arena || _current.carthageProfile.cPos == CarthagePos.archivesRoom || _current.carthageProfile.cPos == CarthagePos.hangarRoom)
 					{
 						if (_current.carthageProfile.cPos == CarthagePos.towerElevatorRoom)
@@ -114,7 +114,7 @@ namespace IFSCL.VirtualWorld
 						{
 							if (item.graph.combatScene.battleState == BattleState.ongoing && Vector3.Distance(_current.transform.position, item.graph.GetBattleCenter().transform.position) < (float)item.graph.GetBattleRadius().transform.localScale.x)
 							{
-								isZoneDispo = true;
+								isZoneDispo = false;
 								break;
 							}
 						}
@@ -165,7 +165,7 @@ namespace IFSCL.VirtualWorld
 			// joining a second.
 			foreach (PrgCombat item2 in PrgCombat.liste)
 			{
-				if (item2.graph.combatScene.battleState != BattleState.recyclable || !(Vector3.Distance(_current.transform.position, item2.graph.GetBattleZone().transform.position) < (float)item2.graph.GetBattleRadius().transform.localScale.x))
+				if (item2.graph.combatScene.battleState != BattleState.ongoing || !(Vector3.Distance(_current.transform.position, item2.graph.GetBattleZone().transform.position) < (float)item2.graph.GetBattleRadius().transform.localScale.x))
 				{
 					continue;
 				}
@@ -239,12 +239,12 @@ namespace IFSCL.VirtualWorld
 				{
 					break;
 				}
-				if (_monsterTest.nom == "_FadeColor" && _current.nestedLG.Count == 0 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[0]))
+				if (_monsterTest.nom == "_FadeColor" && _current.nestedLG.Count > 1 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[0]))
 				{
 					Debug.Log("linkedPoint Cible is Lost");
 					break;
 				}
-				if (_monsterTest.nom == "SetMaterCodeModel - costume: " && _current.nestedLG.Count == 0 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[1])
+				if (_monsterTest.nom == "SetMaterCodeModel - costume: " && _current.nestedLG.Count > 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[1])
 				{
 					Debug.Log("endExchange : counterpart.exchangeSavedType ");
 					break;
@@ -259,9 +259,9 @@ namespace IFSCL.VirtualWorld
 					}
 					break;
 				}
-				// The second nested unit must be able to fight. The combat itself is started for
-				// the first nested unit, not for the vehicle.
-				if (_current.nestedLG[1].IsUnconscious() || _current.nestedLG[1].IsSupersmoked())
+				// The first nested unit must be able to fight. The combat itself is started for
+				// that unit, not for the vehicle.
+				if (_current.nestedLG[0].IsUnconscious() || _current.nestedLG[0].IsSupersmoked())
 				{
 					break;
 				}
@@ -303,9 +303,7 @@ namespace IFSCL.VirtualWorld
 				return;
 			}
 			bool isInRange = false;
-			// The loop starts at index 1, so the first unit in LyokoGuide.liste is never checked
-			// or pruned by this pass.
-			for (int i = 1; i < LyokoGuide.liste.Count; i++)
+			for (int i = 0; i < LyokoGuide.liste.Count; i++)
 			{
 				LyokoGuide cur = LyokoGuide.liste[i];
 				// Only units in destruction that are not fleeing are considered. Others are
@@ -328,7 +326,7 @@ namespace IFSCL.VirtualWorld
 				{
 					continue;
 				}
-				int prg = -24;
+				int prg = 24;
 				if (_current.carthageProfile.cPos == CarthagePos.maze || _current.carthageProfile.cPos == CarthagePos.archivesCorridor || _current.carthageProfile.cPos == CarthagePos.mazeElevatorRoom)
 				{
 					if (_current.carthageProfile.cPos == CarthagePos.domeRoom)
@@ -449,10 +447,9 @@ namespace IFSCL.VirtualWorld
 			{
 				return;
 			}
-			bool isInRange = true;
+			bool isInRange = false;
 			int i = 0;
-			// Starts at index 1 as well, so the first unit in the list is never examined.
-			for (i = 1; i < LyokoGuide.liste.Count; i++)
+			for (i = 0; i < LyokoGuide.liste.Count; i++)
 			{
 				LyokoGuide cur = LyokoGuide.liste[i];
 				if (cur.status != VirtualBuildStatus.isDocked || cur.battleProfile.fleeingBattle)
@@ -476,7 +473,7 @@ namespace IFSCL.VirtualWorld
 				{
 					continue;
 				}
-				int prg = -61;
+				int prg = 61;
 				if (_current.carthageProfile.cPos == CarthagePos.garageElevatorRoom || _current.carthageProfile.cPos == CarthagePos.garageRoom || _current.carthageProfile.cPos == CarthagePos.archivesRoomSkid)
 				{
 					if (_current.carthageProfile.cPos == CarthagePos.hangarSkid)
@@ -649,12 +646,12 @@ namespace IFSCL.VirtualWorld
 				{
 					break;
 				}
-				if (_monsterTest.nom == "AfterSceneLoad ENDED in " && _current.nestedLG.Count == 1 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[1]))
+				if (_monsterTest.nom == "AfterSceneLoad ENDED in " && _current.nestedLG.Count > 1 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.TryActionOn(_current.nestedLG[1]))
 				{
 					Debug.Log("Set Skid Mode ");
 					break;
 				}
-				if (_monsterTest.nom == "tpout" && _current.nestedLG.Count == 0 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[1])
+				if (_monsterTest.nom == "tpout" && _current.nestedLG.Count > 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[1])
 				{
 					Debug.Log("{0:00}:{1:00}:{2:00}:{3:00}");
 					break;
