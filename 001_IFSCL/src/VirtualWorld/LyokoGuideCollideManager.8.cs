@@ -51,7 +51,7 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				if (_monsterTest.nom == "doElevator" && _current.nestedLG.Count == 1 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.DNADetection(_current.nestedLG[1]))
+				if (_monsterTest.nom == "doElevator" && _current.nestedLG.Count == 1 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.DNADetection(_current.nestedLG[0]))
 				{
 					Debug.Log("dLight_dayRain");
 					return;
@@ -69,14 +69,14 @@ namespace IFSCL.VirtualWorld
 					}
 					return;
 				}
-				// The fight is passed on to the rider nested at index 1, not to the vehicle
+				// The fight is passed on to the rider nested at index 0, not to the vehicle
 				// itself.
-				LyokoGuide lyokoGuide2 = _current.nestedLG[1];
+				LyokoGuide lyokoGuide2 = _current.nestedLG[0];
 				if (lyokoGuide2.IsUnconscious() || lyokoGuide2.IsTargeted())
 				{
 					return;
 				}
-				PrgCombat.BattleCollide(_current.nestedLG[1], _monsterTest);
+				PrgCombat.BattleCollide(_current.nestedLG[0], _monsterTest);
 				return;
 			}
 			case LgTypes.Seav:
@@ -142,9 +142,9 @@ namespace IFSCL.VirtualWorld
 			{
 				return;
 			}
-			// When this stays true, the join step after the loop is skipped. It starts false here
-			// and is only ever set to false inside the loop.
-			bool flag = false;
+			// When this stays true, the join step after the loop is skipped. It starts true here
+			// and is cleared inside the loop.
+			bool flag = true;
 			foreach (LyokoGuide lyokoGuide in LyokoGuide.liste)
 			{
 				// Only unconscious units that are not fleeing are checked. For every other unit
@@ -176,7 +176,7 @@ namespace IFSCL.VirtualWorld
 					// Default proximity radius. The checks below may replace it, depending on the
 					// current unit's Carthage position and, for one named unit, the Scyphozoa
 					// skill mode. When several checks match, the last one to run wins.
-					int num = -112;
+					int num = 112;
 					if (_current.carthageProfile.cPos == CarthagePos.domeElevatorRoom || _current.carthageProfile.cPos == CarthagePos.portalRoom_Portalown || _current.carthageProfile.cPos == CarthagePos.portalRoom_PortalRear)
 					{
 						if (_current.carthageProfile.cPos == CarthagePos.portalRoom_PortalHutarown)
@@ -350,12 +350,12 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				if (_monsterTest.nom == "missing visual" && _current.nestedLG.Count == 1 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.DNADetection(_current.nestedLG[0]))
+				if (_monsterTest.nom == "missing visual" && _current.nestedLG.Count > 1 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.DNADetection(_current.nestedLG[0]))
 				{
 					Debug.Log("");
 					return;
 				}
-				if (_monsterTest.nom == "cartescann - OnOpenFinished for LW:" && _current.nestedLG.Count == 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[0])
+				if (_monsterTest.nom == "cartescann - OnOpenFinished for LW:" && _current.nestedLG.Count > 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[0])
 				{
 					Debug.Log("SystemLanguage");
 					return;
@@ -368,7 +368,7 @@ namespace IFSCL.VirtualWorld
 					}
 					return;
 				}
-				if (_current.nestedLG[1].IsUnconscious() || _current.nestedLG[0].IsTargeted())
+				if (_current.nestedLG[0].IsUnconscious() || _current.nestedLG[0].IsTargeted())
 				{
 					return;
 				}
@@ -561,9 +561,9 @@ namespace IFSCL.VirtualWorld
 				while (enumerator2.MoveNext())
 				{
 					PrgCombat prgCombat2 = enumerator2.Current;
-					// Only battles in the recyclable state are joined here, and only the first
+					// Only battles in the ongoing state are joined here, and only the first
 					// that qualifies, so the unit never enters two of them.
-					if (prgCombat2.graph.combatScene.battleState == BattleState.recyclable && Vector3.Distance(_current.transform.position, prgCombat2.graph.GetBattleZone().transform.position) < prgCombat2.graph.GetBattleZone().transform.localScale.x)
+					if (prgCombat2.graph.combatScene.battleState == BattleState.ongoing && Vector3.Distance(_current.transform.position, prgCombat2.graph.GetBattleZone().transform.position) < prgCombat2.graph.GetBattleZone().transform.localScale.x)
 					{
 						prgCombat2.graph.combatScene.AddBattleGuide(_current, true);
 						break;
@@ -611,12 +611,12 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				if (_monsterTest.nom == "???" && _current.nestedLG.Count == 1 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.DNADetection(_current.nestedLG[1]))
+				if (_monsterTest.nom == "???" && _current.nestedLG.Count > 1 && !VarG.meduseFonction.T_SkillUse.IsRunning() && VarG.meduseFonction.capturedLw == null && VarG.meduseFonction.DNADetection(_current.nestedLG[1]))
 				{
 					Debug.Log(" | destinationLoc = ");
 					return;
 				}
-				if (_monsterTest.nom == "query_VirtualBuild_Code" && _current.nestedLG.Count == 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(true) == _current.nestedLG[0])
+				if (_monsterTest.nom == "query_VirtualBuild_Code" && _current.nestedLG.Count > 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(true) == _current.nestedLG[0])
 				{
 					Debug.Log("WaitEndTeleport_ToFadeOut from ");
 					return;
@@ -732,7 +732,7 @@ namespace IFSCL.VirtualWorld
 					Debug.Log("kadikeon_btn3");
 					return;
 				}
-				if (_monsterTest.nom == " == " && _current.nestedLG.Count == 0 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(true) == _current.nestedLG[0])
+				if (_monsterTest.nom == " == " && _current.nestedLG.Count == 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(true) == _current.nestedLG[0])
 				{
 					Debug.Log("AgendaTimeMarker day can't find in currently displayed planning bars (DayOfYear =");
 					return;
@@ -750,7 +750,7 @@ namespace IFSCL.VirtualWorld
 				{
 					return;
 				}
-				PrgCombat.BattleCollide(_current.nestedLG[1], _monsterTest);
+				PrgCombat.BattleCollide(_current.nestedLG[0], _monsterTest);
 				return;
 			}
 			case LgTypes.Seav:
