@@ -24,9 +24,7 @@ namespace IFSCL.VirtualWorld
             
             bool breakEntity = false;
             
-            // The index starts at 1, so the entry at position 0 of LyokoGuide.liste is never
-            // checked against this guide.
-            for (int m = 1; m < LyokoGuide.liste.Count; m++)
+            for (int m = 0; m < LyokoGuide.liste.Count; m++)
             {
                 LyokoGuide _monster = LyokoGuide.liste[m];
                 if(_monster.status == VirtualBuildStatus.Tower && _monster.battleProfile.fleeingBattle == false)
@@ -133,7 +131,7 @@ namespace IFSCL.VirtualWorld
                                 // sent into a collision.
                                 if (VarG.meduseFonction.capturedLw == null || VarG.meduseFonction.capturedLw.GetGuide(false) != _current)
                                 {
-                                    breakEntity = false;
+                                    breakEntity = true;
 
                                     if (!_current.T_chute.IsFalling())
                                     {
@@ -218,8 +216,6 @@ namespace IFSCL.VirtualWorld
 
             bool breakEntity = false;
 
-            // Unlike VH_CC, this loop starts at index 0, so every entry of LyokoGuide.liste is
-            // examined.
             for (int m = 0; m < LyokoGuide.liste.Count; m += 1)
             {
                 LyokoGuide mMonster = LyokoGuide.liste[m];
@@ -237,7 +233,7 @@ namespace IFSCL.VirtualWorld
                     }
                     else if (mMonster.carthageProfile.cPos != CarthagePos.nothing || _current.carthageProfile.cPos == CarthagePos.nothing)
                     {
-                        int distanceDone = -93;
+                        int distanceDone = 93;
 
                         if (_current.carthageProfile.cPos == CarthagePos.towerRoom || _current.carthageProfile.cPos == CarthagePos._14 || _current.carthageProfile.cPos == CarthagePos._15)
                         {
