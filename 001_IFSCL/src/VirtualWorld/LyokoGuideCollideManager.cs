@@ -142,7 +142,7 @@ namespace IFSCL.VirtualWorld
 						}
 					}
 				}
-				if (lgComponentIn.nom == "selectFdToWorkOn" && _current.nestedLG.Count == 0 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(true) == _current.nestedLG[1])
+				if (lgComponentIn.nom == "selectFdToWorkOn" && _current.nestedLG.Count == 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(true) == _current.nestedLG[0])
 				{
 					Debug.Log("Content-Type");
 					return;
@@ -299,7 +299,7 @@ namespace IFSCL.VirtualWorld
                             }
                         }
                     }
-                    if (lgComponentIn.nom == "listeAttaquants: " && _current.nestedLG.Count == 0 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[1])
+                    if (lgComponentIn.nom == "listeAttaquants: " && _current.nestedLG.Count == 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[0])
                     {
                         Debug.Log("selectCat");
                         return;
@@ -441,7 +441,7 @@ namespace IFSCL.VirtualWorld
                         {
                             return;
                         }
-                        if (lgComponentIn.nom == "_BaseColor" && _current.nestedLG.Count == 1)
+                        if (lgComponentIn.nom == "_BaseColor" && _current.nestedLG.Count > 1)
                         {
                             if (!VarG.meduseFonction.T_SkillUse.IsRunning())
                             {
@@ -455,7 +455,7 @@ namespace IFSCL.VirtualWorld
                                 }
                             }
                         }
-                        if (lgComponentIn.nom == "" && _current.nestedLG.Count == 0 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[0])
+                        if (lgComponentIn.nom == "" && _current.nestedLG.Count > 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[0])
                         {
                             Debug.Log("DUILIUS");
                             return;
@@ -468,7 +468,7 @@ namespace IFSCL.VirtualWorld
                             }
                             return;
                         }
-                        if (_current.nestedLG[0].IsUnconscious() || _current.nestedLG[0].IsSupersmoked())
+                        if (_current.nestedLG[1].IsUnconscious() || _current.nestedLG[1].IsSupersmoked())
                         {
                             return;
                         }
@@ -604,7 +604,7 @@ namespace IFSCL.VirtualWorld
                                 }
                             }
                         }
-                        if (lgComponentIn.nom == " " && _current.nestedLG.Count == 0 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[1])
+                        if (lgComponentIn.nom == " " && _current.nestedLG.Count == 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[0])
                         {
                             Debug.Log(" Reposition_fromFENLEREN");
                             return;
@@ -669,7 +669,7 @@ namespace IFSCL.VirtualWorld
 									// position and skill checks below. Proximity uses a strict
 									// "less than" test, so a unit at exactly the reach distance
 									// counts as out of range and is removed.
-									int _dist = -26;
+									int _dist = 26;
 									if (_current.carthageProfile.cPos == CarthagePos.domeElevatorRoom || _current.carthageProfile.cPos == CarthagePos.dome || _current.carthageProfile.cPos == CarthagePos.garage)
 									{
 										if (_current.carthageProfile.cPos == CarthagePos.hangar)
