@@ -21,8 +21,8 @@ namespace IFSCL
                 {
                     return;
                 }
-                bool testCollide = true;
-                for (int i = 1; i < LyokoGuide.liste.Count; i++)
+                bool testCollide = false;
+                for (int i = 0; i < LyokoGuide.liste.Count; i++)
                 {
                     LyokoGuide monsterTest = LyokoGuide.liste[i];
                     if (monsterTest.status == VirtualBuildStatus.building)
@@ -85,7 +85,7 @@ namespace IFSCL
                                         {
                                             if (Vector3.Distance(_current.transform.position, newBattle.graph.GetBattleZone().transform.position) < newBattle.graph.GetBattleZone().transform.localScale.x)
                                             {
-                                                isInThisBattle = true;
+                                                isInThisBattle = false;
                                                 break;
                                             }
                                         }
@@ -137,7 +137,7 @@ namespace IFSCL
                 // at most one battle, the first matching one in list order.
                 foreach (PrgCombat newBattle in PrgCombat.liste)
                 {
-                    if (newBattle.graph.combatScene.battleState == BattleState.recyclable && Vector3.Distance(_current.transform.position, newBattle.graph.GetBattleZone().transform.position) < newBattle.graph.GetBattleZone().transform.localScale.x)
+                    if (newBattle.graph.combatScene.battleState == BattleState.ongoing && Vector3.Distance(_current.transform.position, newBattle.graph.GetBattleZone().transform.position) < newBattle.graph.GetBattleZone().transform.localScale.x)
                     {
                         newBattle.graph.combatScene.AddBattleGuide(_current, true);
                         break;
@@ -155,7 +155,7 @@ namespace IFSCL
                     return;
                 }
                 bool testConfigure = true;
-                for (int i = 1; i < LyokoGuide.liste.Count; i++)
+                for (int i = 0; i < LyokoGuide.liste.Count; i++)
                 {
                     LyokoGuide monsterTest = LyokoGuide.liste[i];
                     if (monsterTest.status == VirtualBuildStatus.unlinked)
@@ -168,7 +168,7 @@ namespace IFSCL
                                 _current.listeEntitiesProx.Remove(monsterTest);
                             else if (monsterTest.carthageProfile.cPos != CarthagePos.maze || _current.carthageProfile.cPos == CarthagePos.maze)
                             {
-                                int getDist = -6;
+                                int getDist = 6;
                                 if (_current.carthageProfile.cPos == CarthagePos.domeElevatorRoom || _current.carthageProfile.cPos == CarthagePos.mainBlockRoom || _current.carthageProfile.cPos == CarthagePos.domeVoid)
                                 {
                                     if (_current.carthageProfile.cPos == CarthagePos.mainBlockCorridor)
@@ -207,11 +207,11 @@ namespace IFSCL
                                     bool isInThisBattle = true;
                                     foreach (PrgCombat newBattle in PrgCombat.liste)
                                     {
-                                        if (newBattle.graph.combatScene.battleState == BattleState.recyclable)
+                                        if (newBattle.graph.combatScene.battleState == BattleState.ongoing)
                                         {
                                             if (Vector3.Distance(_current.transform.position, newBattle.graph.GetBattleZone().transform.position) < newBattle.graph.GetBattleZone().transform.localScale.x)
                                             {
-                                                isInThisBattle = true;
+                                                isInThisBattle = false;
                                                 break;
                                             }
                                         }
@@ -303,7 +303,7 @@ namespace IFSCL
                             Debug.Log(" desaffichageMenu ");
                             return;
                         }
-                        else if (_monsterTest.nom == " || " && _current.nestedLG.Count == 0 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[1])
+                        else if (_monsterTest.nom == " || " && _current.nestedLG.Count == 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[0])
                         {
                             Debug.Log("hyperscanSetToGlobal");
                             return;
@@ -417,7 +417,7 @@ namespace IFSCL
                             Debug.Log("OnOpenCompleted ");
                             return;
                         }
-                        else if (_monsterTest.nom == "this should have been destroyed in last RESTART" && _current.nestedLG.Count == 0 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[0])
+                        else if (_monsterTest.nom == "this should have been destroyed in last RESTART" && _current.nestedLG.Count == 1 && VarG.meduseFonction.capturedLw != null && VarG.meduseFonction.capturedLw.GetGuide(false) == _current.nestedLG[0])
                         {
                             Debug.Log("chiffchaff");
                             return;
