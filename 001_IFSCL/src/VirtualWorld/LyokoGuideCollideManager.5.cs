@@ -26,8 +26,8 @@ namespace IFSCL.VirtualWorld
             {
                 if (!_current.CanAddToBattle(false) || _monsterTest.nestedIN != null) return;
             }
-            // While the Carthage interface user is the current guide, a single nearby XANA warrior
-            // that is neither the guide itself, nor in battle, nor able to join one is enough to
+            // While the Carthage interface user is the current guide, a single nearby warrior outside
+            // the XANA camp that is the guide itself, in battle, or able to join one is enough to
             // cancel the whole contact.
             if (TerritoireCarthage.carthageInterfaceUser == _current)
             {
