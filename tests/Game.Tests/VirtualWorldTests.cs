@@ -908,5 +908,30 @@ namespace Game.Tests
             Assert.Equal(OpenCloseStatus.Closed, reload.etat);
             Assert.Equal(8, VarG.aelita.GetGuide().battleProfile.AP);
         }
+
+        // Issue 74: a tower destroyed under the fog of war (its fog mesh plays the vanish) and built again before that
+        // vanish ends is created, and the old vanish's end does not undo it.
+        [Fact]
+        public void ATowerBuiltAgainWhileItsFogVanishPlaysEndsCreated()
+        {
+            ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan), 1, g => // with a dot pair for each sector's tower
+            {
+                foreach (MonoscanTowerGroup group in new[] { g.towerGroup_carthage, g.towerGroup_desert, g.towerGroup_forest, g.towerGroup_ice, g.towerGroup_mountain, g.towerGroup_replika })
+                {
+                    var pair = Make<DotPair>("dotPair", group.transform);
+                    ProgramsTests.FillParts(pair);
+                    group.dotPairs = new[] { pair };
+                }
+            });
+            Tour tower = VirtualWorldScene.StartedGame().tower;
+            tower.status = VirtualBuildStatus.created;
+            tower.fow.gameObject.SetActive(true); // the fog of war on
+
+            tower.Detruire();
+            tower.Creer();
+            EngineLoop.Run(5);
+
+            Assert.Equal(VirtualBuildStatus.created, tower.status);
+        }
     }
 }
