@@ -961,7 +961,7 @@ namespace IFSCL.VirtualWorld
 
 		public Vector3 GetExitTargetNormalized()
 		{
-			return new Vector3(cachedVmapObject.exitTarget.position.x, VarG.reseau.transform.position.y +VarG.reseau. skidFlyingHeight, cachedVmapObject.exitOrigin.position.z);
+			return new Vector3(cachedVmapObject.exitTarget.position.x, VarG.reseau.transform.position.y +VarG.reseau. skidFlyingHeight, cachedVmapObject.exitTarget.position.z);
 		}
 
 		public string GetSavedCountryFormat(Vector3 crd)
