@@ -90,6 +90,7 @@ namespace IFSCL.VirtualWorld
          // back onto the screen.
          if(calculateCC != null) StopCoroutine(calculateCC);
          if(drawCC != null) StopCoroutine(drawCC);
+         StopAllCoroutines();
       }
 
       public void Awake()
