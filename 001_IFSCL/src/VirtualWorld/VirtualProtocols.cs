@@ -195,6 +195,8 @@ namespace IFSCL.VirtualWorld
 						if (tour == null)
 						{
 							MSG.AffCriticalInfo("tower couldn't be found on direct virt fromLyokoTeam value");
+							tour = Territoire.GetRandomTerritoire(true, TerritoireType.surface).GetRandomTower();
+							LyokoGuerrierUtils.crdFromLyokoTeamValue = CRDManager.C(tour, false);
 						}
 						LyokoGuide lyokoGuide;
 						if (LyokoGuerrier.GetByCharacter(character).IsVirt())
