@@ -50,7 +50,7 @@ namespace IFSCL.VirtualWorld
 			if (currentGuide == null)
 				return;
 			isUp = false;
-			Vector3 dest = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 9;
+			Vector3 dest = currentGuide.closestJump != null ? currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 9 : currentGuide.transform.localPosition;
 			currentGuide.CancelChute();
 			Debug.Log("FleeingDelaystart MOVE");
 			currentGuide.transform.DOLocalMove(dest, 6).SetSpeedBased(true).OnComplete(DiveInSeaDelay);
@@ -154,7 +154,7 @@ namespace IFSCL.VirtualWorld
 			if (RAZ.restarting) return;
 			isUp = true;
 			currentGuide.lgTransition = LgTransitions.none;
-			Vector3 dest = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * -4;
+			Vector3 dest = currentGuide.closestJump != null ? currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * -4 : currentGuide.transform.localPosition;
 			
 			if (FenlerenCore.IsWhiteOn())
             {
