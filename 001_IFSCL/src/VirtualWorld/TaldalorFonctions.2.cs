@@ -206,8 +206,8 @@ namespace IFSCL.VirtualWorld {
             if (currentGuide.orderProfile.savedOrder == LyokoOrder.landNested) {
                 if (currentGuide.closestJump == null)
                     Debug.LogError("taldalor closestJump can't be found");
-                var localPosition = currentGuide.closestJump.transform.localPosition +
-                                    currentGuide.closestJump.transform.forward * 8f;
+                var localPosition = currentGuide.closestJump != null ? currentGuide.closestJump.transform.localPosition +
+                                    currentGuide.closestJump.transform.forward * 8f : currentGuide.transform.localPosition;
                 currentGuide.transform.DOLocalMove(localPosition, 10f)
                     .OnComplete(GoesUpEnd);
             }
