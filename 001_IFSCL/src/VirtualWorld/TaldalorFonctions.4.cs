@@ -100,7 +100,7 @@ namespace IFSCL.VirtualWorld
                     {
                         Debug.LogWarning("%");
                     }
-                    Vector3 a = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 604f;
+                    Vector3 a = currentGuide.closestJump != null ? currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 604f : lwWaitingForPickAndDrop.transform.localPosition;
                     // The height is overridden from the territory offset, so the jump's own y does
                     // not affect where the guide appears.
                     a.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(false) + 798f;
