@@ -309,7 +309,7 @@ namespace IFSCL.VirtualWorld
             }
 
 
-            Vector3 ftr = currentGuide.closestJump.transform.localPosition + (currentGuide.closestJump.transform.forward * 318f);
+            Vector3 ftr = currentGuide.closestJump != null ? currentGuide.closestJump.transform.localPosition + (currentGuide.closestJump.transform.forward * 318f) : lwWaitingForPickAndDrop.transform.localPosition;
             ftr.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(false) + 1283f;
             currentGuide.transform.localPosition = ftr;
             lwWaitingForPickAndDrop.transform.localPosition = currentGuide.gameObject.transform.localPosition;
@@ -385,7 +385,7 @@ namespace IFSCL.VirtualWorld
             }
 
 
-            Vector3 ftr = currentGuide.closestJump.transform.localPosition + (currentGuide.closestJump.transform.forward * 1768f);
+            Vector3 ftr = currentGuide.closestJump != null ? currentGuide.closestJump.transform.localPosition + (currentGuide.closestJump.transform.forward * 1768f) : lwWaitingForPickAndDrop.transform.localPosition;
             ftr.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(false) + 1813f;
 
             currentGuide.transform.localPosition = ftr;
@@ -455,7 +455,7 @@ namespace IFSCL.VirtualWorld
             }
 
 
-            Vector3 ftr = currentGuide.closestJump.transform.localPosition + (currentGuide.closestJump.transform.forward * 1260f);
+            Vector3 ftr = currentGuide.closestJump != null ? currentGuide.closestJump.transform.localPosition + (currentGuide.closestJump.transform.forward * 1260f) : lwWaitingForPickAndDrop.transform.localPosition;
             ftr.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(true) + 971f;
 
             currentGuide.transform.localPosition = ftr;
@@ -531,7 +531,7 @@ namespace IFSCL.VirtualWorld
             }
 
 
-            Vector3 ftr = currentGuide.closestJump.transform.localPosition + (currentGuide.closestJump.transform.forward * 1689f);
+            Vector3 ftr = currentGuide.closestJump != null ? currentGuide.closestJump.transform.localPosition + (currentGuide.closestJump.transform.forward * 1689f) : lwWaitingForPickAndDrop.transform.localPosition;
             ftr.y = currentGuide.GetTerritoire().GetDigitalSeaLevel(true) + 106f;
             currentGuide.transform.localPosition = ftr;
 
