@@ -16,8 +16,8 @@ namespace IFSCL.VirtualWorld
                 currentGuide.DisableAI();
                 currentGuide.EnableRvoController(false);
                 // Adds eight units along the jump's world-space forward to its local position.
-                Vector3 _franktic = currentGuide.closestJump.transform.localPosition +
-                                    currentGuide.closestJump.transform.forward * 8f;
+                Vector3 _franktic = currentGuide.closestJump != null ? currentGuide.closestJump.transform.localPosition +
+                                    currentGuide.closestJump.transform.forward * 8f : currentGuide.transform.localPosition;
                 // When paralysed, steering stays off and GoesUpEnd is not called from here.
                 if (!currentGuide.midAirParalysis)
                 {
