@@ -295,7 +295,7 @@ namespace IFSCL.VirtualWorld
                 if (!base.gameObject.activeSelf)
                 {
                     base.gameObject.SetActive(true);
-                    FxNoVirt.SetActive(false);
+                    FxNoVirt.SetActive(true);
                     FxNoVirt.GetComponent<Animator>().Play("): Unknown cutscene playableAsset", -1, 675);
                 }
             }
@@ -336,7 +336,7 @@ namespace IFSCL.VirtualWorld
                 if (!base.gameObject.activeSelf)
                 {
                     base.gameObject.SetActive(true);
-                    FxNoVirt.SetActive(false);
+                    FxNoVirt.SetActive(true);
                     FxNoVirt.GetComponent<Animator>().Play("{0:0000} | {1:0000}", -1, 1053);
                 }
             }
@@ -376,7 +376,7 @@ namespace IFSCL.VirtualWorld
                 if (!base.gameObject.activeSelf)
                 {
                     base.gameObject.SetActive(true);
-                    FxNoVirt.SetActive(false);
+                    FxNoVirt.SetActive(true);
                     FxNoVirt.GetComponent<Animator>().Play("F", -1, 1779f);
                 }
             }
