@@ -12,6 +12,7 @@ namespace IFSCL.UI
         public CanvasGroup canvasGroup;
         public Text horizontalValueTXT;
         public Text verticalValueTXT;
+        private bool fadingOut;
         void Start()
         {
             horizontalValueTXT.text = string.Format("{0:0000}", 0);
@@ -27,8 +28,9 @@ namespace IFSCL.UI
         {
             if (display)
             {
-                if (!gameObject.activeSelf)
+                if (!gameObject.activeSelf || fadingOut)
                 {
+                    fadingOut = false;
                     // The coordinates are refreshed only when the grid appears, not while it stays
                     // visible.
                     UpdateTXT();
@@ -65,7 +67,8 @@ namespace IFSCL.UI
                         canvasGroup.DOKill();
                         // Killed first so an earlier fade-in cannot finish after this fade-out has
                         // started.
-                        canvasGroup.DOFade(0, 1).SetSpeedBased().OnComplete(() => canvasGroup.gameObject.SetActive(false));
+                        fadingOut = true;
+                        canvasGroup.DOFade(0, 1).SetSpeedBased().OnComplete(() => { fadingOut = false; canvasGroup.gameObject.SetActive(false); });
                     }
                     return true;
                 }
