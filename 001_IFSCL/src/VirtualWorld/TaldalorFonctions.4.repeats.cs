@@ -129,7 +129,7 @@ namespace IFSCL.VirtualWorld
                     {
                         Debug.LogWarning("elevator");
                     }
-                    Vector3 a = currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 1977f;
+                    Vector3 a = currentGuide.closestJump != null ? currentGuide.closestJump.transform.localPosition + currentGuide.closestJump.transform.forward * 1977f : lwWaitingForPickAndDrop.transform.localPosition;
                     a.y = currentGuide.GetTerritoire().GetHeightOffset(false) + 1759f;
                     currentGuide.gameObject.transform.localPosition = a;
                     lwWaitingForPickAndDrop.transform.localPosition = currentGuide.gameObject.transform.localPosition;
