@@ -675,9 +675,7 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
                     else
                     {
 
-                        // Both shadow sub-branches here enable receiveShadows. Only the render
-                        // queue and the property write differ.
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -6;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0);
 
@@ -687,7 +685,7 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
                 else
                 {
 
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 
                     CanvasSpriteRenderer.receiveShadows = false;
 
@@ -853,9 +851,9 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
 
         if (ForceMaterial == null)
         {
-            // With no ForceMaterial, ActiveChange is turned off. Property passes then skip until
-            // something sets it again.
-            ActiveChange = false;
+            // With no ForceMaterial, ActiveChange is turned on, so the property passes write to the
+            // new material.
+            ActiveChange = true;
             tempMaterial = new Material(Shader.Find(shader));
             tempMaterial.hideFlags  = HideFlags.None;
             if (CanvasSpriteRenderer != null)
