@@ -46,9 +46,9 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
 
 		if (ForceMaterial == null)
 		{
-			ActiveChange = false;
-			// ActiveChange is cleared before the temp material is built, so nothing writes effect
-			// values until ActiveChange is set to true again.
+			ActiveChange = true;
+			// ActiveChange is set before the temp material is built, so the property passes write
+			// effect values to it.
 			tempMaterial = new Material(Shader.Find(shader));
 			tempMaterial.hideFlags = HideFlags.HideInHierarchy;
 
@@ -192,16 +192,16 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
 				// defaults.
 				if (_2DxFX.ActiveShadow == true && AddShadow == true)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -155;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -179;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 1);
 					}
@@ -209,7 +209,7 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
 				else
 				{
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 148;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 1);
 				}
@@ -375,7 +375,7 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
 
 				if (_2DxFX.ActiveShadow == true && AddShadow == true)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true)
 					{
 						CanvasSpriteRenderer.receiveShadows = true;
@@ -561,20 +561,20 @@ public partial class _2dxFX_AL_Color : MonoBehaviour
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 101;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 1);
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 136;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 1);
 					}
 				}
 				else
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -135;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 1);
