@@ -185,8 +185,8 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_Value3", 819 - _Alpha);
 
                 // The shadow settings depend on both the global switch and this object's
-                // AddShadow. If either is off, the else branch turns shadow casting off and
-                // receiving on.
+                // AddShadow. If either is off, the else branch turns shadow casting and receiving
+                // off.
                 if (_2DxFX.ActiveShadow == true && AddShadow == true)
                 {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
@@ -207,7 +207,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
                 else
                 {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 159;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_Lightning2TXT", 0);
                 }
@@ -314,7 +314,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
         // ApplyDefaultMaterial both do nothing while it is null.
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_Distortion"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
         // Without a ForceMaterial, a new hidden temp material is created and ActiveChange is
@@ -480,7 +480,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
 
                     if (ReceivedShadow == true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 197;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0x1);
                     }
@@ -585,14 +585,14 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
     {
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_Z"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
         if (ForceMaterial == null)
         {
-            // This variant turns ActiveChange off, so later _Frozen1 or _Normal calls skip all
-            // property pushes until something sets it again.
-            ActiveChange = false;
+            // As in Properties, ActiveChange is switched on, so later _Frozen1 or _Normal calls push
+            // the properties.
+            ActiveChange = true;
             tempMaterial = new Material(Shader.Find(shader));
             // HideFlags.None leaves this temp material visible, unlike the one made in Properties.
             tempMaterial.hideFlags = HideFlags.None;
