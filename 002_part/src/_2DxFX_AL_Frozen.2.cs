@@ -138,13 +138,13 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
         {
             CanvasSpriteRenderer = this.gameObject.GetComponent<SpriteRenderer>();
         }
-        // In this variant the flag ends at 0 on both paths. So a forced material is reapplied on
-        // each call, but a temporary material is built only once per switch to 1.
+        // The flag goes to 1 when a forced material is applied and back to 0 when a temporary
+        // material replaces it, so each switch of ForceMaterial swaps the material once.
         if (ShaderChange == 0)
         {
             if (ForceMaterial != null)
             {
-                ShaderChange = 0;
+                ShaderChange = 1;
                 // A forced material takes over from the temporary one, so the temporary one is
                 // destroyed before the swap.
                 if (tempMaterial != null)
@@ -200,14 +200,14 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
                         CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                            if (ReceivedShadow)
                         {
-                              CanvasSpriteRenderer.receiveShadows = false;
+                              CanvasSpriteRenderer.receiveShadows = true;
                           
                             CanvasSpriteRenderer.sharedMaterial.renderQueue = 181;
                               CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 1);
                           }
                         else
                         {
-                            CanvasSpriteRenderer.receiveShadows = true;
+                            CanvasSpriteRenderer.receiveShadows = false;
                         
                             CanvasSpriteRenderer.sharedMaterial.renderQueue = 17;
                             CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX", 1);
@@ -215,8 +215,8 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
                     }
                     else
                     {
-                        CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                        CanvasSpriteRenderer.receiveShadows = false;
 
 
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -1;
@@ -225,8 +225,8 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
 
 
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -1;
@@ -394,7 +394,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
                         CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                       if (ReceivedShadow)
                         {
-                            CanvasSpriteRenderer.receiveShadows = false;
+                            CanvasSpriteRenderer.receiveShadows = true;
                             CanvasSpriteRenderer.sharedMaterial.renderQueue = -99;
                             CanvasSpriteRenderer.sharedMaterial.SetInt("_Distortion", 0);
                         }
@@ -407,7 +407,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
                     }
                     else
                     {
-                        CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+                        CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
                         CanvasSpriteRenderer.receiveShadows = false;
 
 
@@ -417,7 +417,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
                     CanvasSpriteRenderer.receiveShadows = false;
 
 
@@ -536,7 +536,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
 	{
 		if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_Intensity"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
         // Without a forced material, a fresh temporary material is made and ActiveChange is
         // enabled. With one, the forced material is reused and only its shader is replaced.
@@ -585,7 +585,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
 	{
 		if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_DstBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
         if (ForceMaterial == null)
     {
