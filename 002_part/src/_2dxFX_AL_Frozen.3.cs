@@ -205,15 +205,15 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour {
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -2;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", 1);
                     }
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 37;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
                 }
@@ -375,13 +375,13 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if(ReceivedShadow)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -79;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX", 0);
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -53;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_Distortion", 0);
                     }
@@ -473,7 +473,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour {
         // OnDestroy and ResetMaterial have a material to fall back to.
         if(defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_Alpha"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
         // ActiveChange is only switched on when no ForceMaterial is supplied; with a
