@@ -45,7 +45,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
 		//Forced Material//
 		if (ShaderChange == 0 && ForceMaterial != null)
 		{
-			ShaderChange = 0;
+			ShaderChange = 1;
 
 			if (tempMaterial != null)
 			{
@@ -348,7 +348,7 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
 				else
 				{
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -44;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 1);
 				}
@@ -449,9 +449,9 @@ public partial class _2dxFX_AL_Frozen : MonoBehaviour
 
 		if (ForceMaterial == null)
 		{
-			// Turning ActiveChange off here stops the enable and validate paths from pushing
-			// slider values until it is set again.
-			ActiveChange = false;
+			// Turning ActiveChange on here lets the enable and validate paths push the slider
+			// values into the new material.
+			ActiveChange = true;
 			tempMaterial = new Material(Shader.Find(shader));
 			tempMaterial.hideFlags = HideFlags.DontSave;
 			if (CanvasSpriteRenderer != null)
