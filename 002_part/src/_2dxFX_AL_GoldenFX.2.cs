@@ -93,12 +93,12 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
 				// 1254.75.
 				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_ColorX", 1255.00f-_Alpha);
 				// Shadow settings apply only when the global _2DxFX.ActiveShadow switch and this
-				// component's AddShadow are both on. Otherwise the renderer falls back to casting
-				// and receiving shadows.
+				// component's AddShadow are both on. Otherwise the renderer neither casts nor
+				// receives shadows.
 				if (_2DxFX.ActiveShadow == true && AddShadow == true) {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true) {
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -35;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Value2", 1);
 					} else {
@@ -107,8 +107,8 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Sat", 0);
 					}
 				} else {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -153;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_MainTex2", 0);
 				}
@@ -215,19 +215,19 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
 			if (CanvasSpriteRenderer != null) {
 				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_DstBlend", 1186.00f-_Alpha);
 				if (_2DxFX.ActiveShadow == true && AddShadow == true) {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true) {
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -159;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 0);
 					} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -24;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_OffsetX", 0);
 					}
 				} else {
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 55;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 1);
 				}
@@ -294,7 +294,7 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
 	void CreateMaterial ()
 	{
 		if (defaultMaterial == null) {
-			defaultMaterial = new Material (Shader.Find ("_SrcBlend"));
+			defaultMaterial = new Material (Shader.Find ("Sprites/Default"));
 		}
 		if (ForceMaterial == null) {
 			ActiveChange = true;
@@ -321,16 +321,16 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Same as CreateMaterial, but ActiveChange is cleared, so ApplyMaterialSettings will swap
-	/// materials without writing effect properties.
+	/// Same as CreateMaterial, with the hide flags of the temporary and the forced material
+	/// swapped.
 	/// </summary>
 	void CreateMaterialInactive ()
 	{
 		if (defaultMaterial == null) {
-			defaultMaterial = new Material (Shader.Find ("_OffsetY"));
+			defaultMaterial = new Material (Shader.Find ("Sprites/Default"));
 		}
 		if (ForceMaterial == null) {
-			ActiveChange = false;
+			ActiveChange = true;
 			tempMaterial = new Material (Shader.Find (shader));
 			tempMaterial.hideFlags = HideFlags.HideInHierarchy;
 			if (CanvasSpriteRenderer != null) {
@@ -352,7 +352,7 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
 	void CreateMaterialB ()
 	{
 		if (defaultMaterial == null) {
-			defaultMaterial = new Material (Shader.Find ("_OffsetY"));
+			defaultMaterial = new Material (Shader.Find ("Sprites/Default"));
 		}
 		if (ForceMaterial == null) {
 			ActiveChange = true;
@@ -377,7 +377,7 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
 	void CreateMaterialC ()
 	{
 		if (defaultMaterial == null) {
-			defaultMaterial = new Material (Shader.Find ("_BlendOp"));
+			defaultMaterial = new Material (Shader.Find ("Sprites/Default"));
 		}
 		if (ForceMaterial == null) {
 			ActiveChange = true;
