@@ -88,24 +88,24 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("Sprites/Default", 780 - _Alpha);
                 if (_2DxFX.ActiveShadow && AddShadow)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 21;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX", 1);
 
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 105;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
                     }
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
                     CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 82;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);
@@ -243,7 +243,7 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
 
                     if (ReceivedShadow)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -13;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 0);
 
@@ -258,7 +258,7 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
                 else
                 {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 67;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", 0);
                 }
