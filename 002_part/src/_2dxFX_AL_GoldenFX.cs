@@ -24,10 +24,10 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
 			}
 		}
 
-		// This branch runs every call while a ForceMaterial is set, because ShaderChange stays 0
-		// here. The shader on the forced material is reassigned each time.
+		// The forced branch runs only once per switch, since ShaderChange becomes 1 and fails the
+		// check on later calls.
 		if (ShaderChange==0 && ForceMaterial!= null) {
-			ShaderChange = 0;
+			ShaderChange = 1;
 			// Any private material is destroyed before the forced one takes its place, so an old
 			// copy is not left behind.
 			if (tempMaterial) {
@@ -214,7 +214,7 @@ public partial class _2dxFX_AL_GoldenFX : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Unlike ApplySettings, the forced branch here sets ShaderChange to 1. If ForceMaterial is
+	/// As in ApplySettings, the forced branch here sets ShaderChange to 1. If ForceMaterial is
 	/// later cleared, the next call builds a fresh private material from the shader name.
 	/// </summary>
 	void XUpdate()
