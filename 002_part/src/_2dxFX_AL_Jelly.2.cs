@@ -167,8 +167,7 @@ if (ActiveChange)
 	}
 
 	/// <summary>
-	/// Same structure as UpdateMaterialSettings, but the forced material block leaves ShaderChange
-	/// at 0, so it runs again on every call while a forced material is set.
+	/// Same structure as UpdateMaterialSettings, with its own property names and numbers.
 	/// </summary>
 	void UpdateMaterialSettingsAlt()
 	{
@@ -183,7 +182,7 @@ if (ActiveChange)
 		}
 
 		if (ShaderChange == 0 && ForceMaterial != null)
-		{ ShaderChange = 0;
+		{ ShaderChange = 1;
 			if (tempMaterial != null){ DestroyImmediate(tempMaterial);}
 			if (CanvasSpriteRenderer != null){CanvasSpriteRenderer.sharedMaterial = ForceMaterial;}
 			else if(CanvasImage != null) {CanvasImage.material = ForceMaterial;}
@@ -219,8 +218,8 @@ if (ActiveChange)
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_Distortion", 0);
                     }
                     }else{
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -152;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 1);
                     }
