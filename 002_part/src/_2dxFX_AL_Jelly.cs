@@ -99,7 +99,7 @@ public partial class _2dxFX_AL_Jelly : MonoBehaviour
                     // Shadow casting is turned off when shadows are not requested; receiveShadows
                     // and the render queue also differ with the shadow settings.
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -147;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("2DxFX/Standard/WaterAndBackgroundDeluxe", 0);
                 }
@@ -283,7 +283,7 @@ public partial class _2dxFX_AL_Jelly : MonoBehaviour
                     }
                 } else {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 198;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("2DxFX/Standard/Blood", 1);
                 }
@@ -413,7 +413,7 @@ public partial class _2dxFX_AL_Jelly : MonoBehaviour
     void SetupJellyMaterial()
     {
         if (defaultMaterial == null) {
-            defaultMaterial = new Material(Shader.Find("_BlendOp"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
         if (ForceMaterial == null) {
@@ -469,7 +469,7 @@ public partial class _2dxFX_AL_Jelly : MonoBehaviour
     void SetupPainMaterial()
     {
         if (defaultMaterial == null) {
-            defaultMaterial = new Material(Shader.Find("_DstBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
         if (ForceMaterial == null) {
