@@ -174,7 +174,7 @@ public class _2dxFX_AL_Jelly : MonoBehaviour
                     if (AddShadow)
                     {
                         //This value determines shadow casting mode, this option turn off or turn on using shadow mode
-                        CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+                        CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
                         /*Control the shadow top or behind the sprite, 
                         making two if allows only one shadow being sorted and prevent some Z fight,
                         this is important to prevent recieve shadow is not top or bottom in the current 
@@ -192,7 +192,7 @@ public class _2dxFX_AL_Jelly : MonoBehaviour
                         else
                         {
                             //Receive Shadow this value allows to resive or not the shadow from surrounded objects
-                            CanvasSpriteRenderer.receiveShadows = true;
+                            CanvasSpriteRenderer.receiveShadows = false;
                             //Set Render Queue to the object, render queue is an option from Unity
                             CanvasSpriteRenderer.sharedMaterial.renderQueue = -200;
                             //Set an value of 0 in the shader to reproduce bottom shadow
@@ -206,7 +206,7 @@ public class _2dxFX_AL_Jelly : MonoBehaviour
                         //This value determines shadow casting mode, this option turn off or turn on using shadow mode
                         CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
                         //Receive Shadow this value allows to resive or not the shadow from surrounded objects
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         //Set Render Queue to the object, render queue is an option from Unity
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 5;
                         // The same render queue and blend op are written whether or not AddShadow
@@ -219,7 +219,7 @@ public class _2dxFX_AL_Jelly : MonoBehaviour
                     //This value determines shadow casting mode, this option turn off or turn on using shadow mode
                     CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
                     //Receive Shadow this value allows to resive or not the shadow from surrounded objects
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     //Set Render Queue to the object, render queue is an option from Unity
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 5;
                     // This is the path taken whenever the global _2DxFX.ActiveShadow flag is off,
@@ -455,14 +455,14 @@ public class _2dxFX_AL_Jelly : MonoBehaviour
                     if (AddShadow)
                     {
                         //This value determines shadow casting mode, this option turn off or turn on using shadow mode
-                        CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+                        CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
 
-                        // Both branches here turn off receiving shadows and differ only in render
-                        // queue and the property they write.
+                        // Receiving follows ReceivedShadow; the branches also differ in render queue
+                        // and the property they write.
                         if (ReceivedShadow)
                         {
                             //Receive Shadow this value allows to resive or not the shadow from surrounded objects
-                            CanvasSpriteRenderer.receiveShadows = false;
+                            CanvasSpriteRenderer.receiveShadows = true;
                             //Set Render Queue to the object, render queue is an option from Unity
                             CanvasSpriteRenderer.sharedMaterial.renderQueue = 24;
                             //Set an value of 1 in the shader to reproduce top shdaow
@@ -484,7 +484,7 @@ public class _2dxFX_AL_Jelly : MonoBehaviour
                         //This value determines shadow casting mode, this option turn off or turn on using shadow mode
                         CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
                         //Receive Shadow this value allows to resive or not the shadow from surrounded objects
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         //Set Render Queue to the object, render queue is an option from Unity
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 139;
                         // The same render queue is written on this path and on the
@@ -498,7 +498,7 @@ public class _2dxFX_AL_Jelly : MonoBehaviour
                     //This value determines shadow casting mode, this option turn off or turn on using shadow mode
                     CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
                     //Receive Shadow this value allows to resive or not the shadow from surrounded objects
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     //Set Render Queue to the object, render queue is an option from Unity
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 139;
                     // This path is taken whenever the global _2DxFX.ActiveShadow flag is off.
@@ -650,8 +650,8 @@ public class _2dxFX_AL_Jelly : MonoBehaviour
         // until a later frame assigns it.
         if (ForceMaterial == null)
         {
-            /*Set activate change value to false to prevent problem when use new cool or indifferent option*/
-            ActiveChange = false;
+            /*Set activate change value to true so the new material gets the values*/
+            ActiveChange = true;
             /*Allow to pass the temporal mateiral if the material is not called, just to notice that the shader
             is created from resource folder and not the folder assets*/
             tempMaterial = new Material(Shader.Find(shader));
