@@ -87,7 +87,7 @@ public class _2dxFX_AL_Liquid : MonoBehaviour
         // component.
         if (ShaderChange == 0 && ForceMaterial != null)
         {
-            ShaderChange = 0;
+            ShaderChange = 1;
 
             if (tempMaterial != null)
                 DestroyImmediate(tempMaterial);
@@ -142,7 +142,7 @@ public class _2dxFX_AL_Liquid : MonoBehaviour
                 else
                 {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -90;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 1);
                 }
