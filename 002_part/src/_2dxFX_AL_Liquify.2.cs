@@ -84,7 +84,7 @@ public partial class _2dxFX_AL_Liquify : MonoBehaviour
 				else
 				{
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -9;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("2DxFX/AL/Lightning", 1);
 				}
@@ -248,13 +248,12 @@ public partial class _2dxFX_AL_Liquify : MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(Shader.Find("_SrcBlend"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 		if (ForceMaterial == null)
 		{
-			// ActiveChange is cleared here, so values are not pushed until something sets it
-			// again.
-			ActiveChange = false;
+			// ActiveChange is set here, so the next ShaderUpdate pushes the values.
+			ActiveChange = true;
 			tempMaterial = new Material(Shader.Find(shader));
 			tempMaterial.hideFlags = HideFlags.None;
 			if (CanvasSpriteRenderer != null)
@@ -339,14 +338,13 @@ public partial class _2dxFX_AL_Liquify : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Same setup as GetMaterial, but sets ActiveChange to true so the next ShaderUpdate pushes
-	/// values at once.
+	/// Same setup as GetMaterial, but the texture uses Repeat.
 	/// </summary>
 	private void EnableShader()
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(Shader.Find("_Value1"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 		if (ForceMaterial == null)
 		{
@@ -446,11 +444,11 @@ public partial class _2dxFX_AL_Liquify : MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(Shader.Find("_BlendOp"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 		if (ForceMaterial == null)
 		{
-			ActiveChange = false;
+			ActiveChange = true;
 			tempMaterial = new Material(Shader.Find(shader));
 			tempMaterial.hideFlags = HideFlags.HideInHierarchy;
 			if (CanvasSpriteRenderer != null)
