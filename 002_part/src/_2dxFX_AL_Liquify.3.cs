@@ -22,7 +22,7 @@ public partial class _2dxFX_AL_Liquify : MonoBehaviour {
 		// A supplied ForceMaterial replaces any temporary material. The previous temp is destroyed
 		// first so it is not left orphaned once nothing references it.
 		if (ShaderChange == 0 && ForceMaterial != null) {
-			ShaderChange = 0;
+			ShaderChange = 1;
 
 			if (tempMaterial != null) {
 				DestroyImmediate (tempMaterial);
@@ -207,7 +207,7 @@ public partial class _2dxFX_AL_Liquify : MonoBehaviour {
 		// Unlike Update, this path clears ActiveChange, so after a forced material no properties
 		// are pushed until something sets the flag again.
 		if (ShaderChange == 0 && ForceMaterial != null) {
-			ShaderChange = 0;
+			ShaderChange = 1;
 
 			if (tempMaterial != null) {
 				DestroyImmediate (tempMaterial);
@@ -268,7 +268,7 @@ public partial class _2dxFX_AL_Liquify : MonoBehaviour {
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 1);
 					}
 				} else {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 1;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Z", 1);
@@ -433,9 +433,7 @@ public partial class _2dxFX_AL_Liquify : MonoBehaviour {
 		if (gameObject.activeSelf && defaultMaterial != null) {
 			if (CanvasSpriteRenderer != null) {
 				CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
-				// DontSave here differs from OnEnable, which sets None, so which method ran last
-				// decides whether the default material is saved with the scene.
-				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.DontSave;
+				CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
 
 			} else if (CanvasImage != null) {
 				CanvasImage.material = defaultMaterial;
