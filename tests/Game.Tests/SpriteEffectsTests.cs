@@ -85,5 +85,52 @@ namespace Game.Tests
             Assert.True(second > first);
             Assert.True((float)time.GetValue(effect) > second);
         }
+
+        [Fact]
+        public void AColorEffectCastsTheShadowsItsSettingsAskFor()
+        {
+            var go = new GameObject("Continent");
+            var sprite = go.AddComponent<SpriteRenderer>();
+            var effect = go.AddComponent<_2dxFX_AL_Color>();
+            effect.ActiveUpdate = false;
+            EngineLoop.Frame();
+            Assert.Equal(UnityEngine.Rendering.ShadowCastingMode.On, sprite.shadowCastingMode);
+            Assert.False(sprite.receiveShadows);
+
+            effect.AddShadow = false;
+            effect.CallUpdate();
+            Assert.Equal(UnityEngine.Rendering.ShadowCastingMode.Off, sprite.shadowCastingMode);
+            Assert.False(sprite.receiveShadows);
+        }
+
+        [Fact]
+        public void DisablingAColorEffectGivesTheSpriteItsDefaultMaterialBack()
+        {
+            var go = new GameObject("Continent");
+            var sprite = go.AddComponent<SpriteRenderer>();
+            var effect = go.AddComponent<_2dxFX_AL_Color>();
+            EngineLoop.Frame();
+            Assert.Equal("2DxFX/AL/Color", sprite.sharedMaterial.shader.name);
+
+            effect.enabled = false;
+            Assert.Equal("Sprites/Default", sprite.sharedMaterial.shader.name);
+        }
+
+        [Fact]
+        public void AGoldenEffectBuildsItsOwnMaterialOnceTheForcedOneIsCleared()
+        {
+            var go = new GameObject("Sprite");
+            var sprite = go.AddComponent<SpriteRenderer>();
+            var effect = go.AddComponent<_2dxFX_AL_GoldenFX>();
+            var forced = new Material(Shader.Find("Sprites/Default"));
+            effect.ForceMaterial = forced;
+            EngineLoop.Frame();
+            Assert.Same(forced, sprite.sharedMaterial);
+
+            effect.ForceMaterial = null;
+            EngineLoop.Frame();
+            Assert.NotSame(forced, sprite.sharedMaterial);
+            Assert.Equal("2DxFX/AL/GoldenFX", sprite.sharedMaterial.shader.name);
+        }
     }
 }
