@@ -203,7 +203,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour {
     {
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_DstBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
         if (ForceMaterial == null)
         {
@@ -237,18 +237,18 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour {
     /// </summary>
     void OnCreateHidden()
     {
-        CreateMaterials("_Z", HideFlags.HideInHierarchy, HideFlags.HideInHierarchy);
+        CreateMaterials("Sprites/Default", HideFlags.HideInHierarchy, HideFlags.HideInHierarchy);
     }
     void OnCreateVisible()
     {
-        CreateMaterials("_Z", HideFlags.None, HideFlags.None);
+        CreateMaterials("Sprites/Default", HideFlags.None, HideFlags.None);
     }
     /// <summary>
     /// The private material stays visible, while the forced one is hidden.
     /// </summary>
     void OnCreateDefault()
     {
-        CreateMaterials("_Value3", HideFlags.None, HideFlags.HideInHierarchy);
+        CreateMaterials("Sprites/Default", HideFlags.None, HideFlags.HideInHierarchy);
     }
     /// <summary>
     /// Shared body for the OnCreate variants. defaultShaderName is used only the first time the
@@ -406,7 +406,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour {
             {
                 CanvasImage.material = ForceMaterial;
             }
-            ForceMaterial.hideFlags = HideFlags.HideAndDontSave;
+            ForceMaterial.hideFlags = HideFlags.None;
             ForceMaterial.shader = Shader.Find(shader);
         }
         //THIS IS FOR CLASSIC MATERIAL CREATION
