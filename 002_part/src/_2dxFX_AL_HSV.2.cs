@@ -69,7 +69,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 		// A forced material replaces any temporary one. The temporary material is destroyed first
 		// so it is not left orphaned once the renderer stops referencing it.
 		if (ShaderChange == 0 && ForceMaterial != null) {
-			ShaderChange = 0;
+			ShaderChange = 1;
 			
 			if (tempMaterial != null)
 				DestroyImmediate (tempMaterial);
@@ -79,8 +79,8 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 			else if (CanvasImage != null)
 				CanvasImage.material = ForceMaterial;
 			
-			// DontSave keeps the material out of the saved scene while it carries this shader.
-			ForceMaterial.hideFlags = HideFlags.DontSave;
+			// The forced material stays visible and is saved like any other asset.
+			ForceMaterial.hideFlags = HideFlags.None;
 			ForceMaterial.shader = Shader.Find (shader);
 		}
 
@@ -117,13 +117,13 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow == true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 132;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 0);
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 32;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", 1);
                     }
@@ -236,7 +236,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 
 
 		if (ShaderChange == 0 && ForceMaterial != null) {
-			ShaderChange = 0;
+			ShaderChange = 1;
 			
 			if (tempMaterial != null)
 				DestroyImmediate (tempMaterial);
@@ -287,10 +287,8 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
                 }
                 else
                 {
-                    // Unlike the main method, this variant keeps shadow casting and receiving on
-                    // even when shadows are disabled.
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -90;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 1);
                 }
@@ -454,7 +452,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 
                 if (_2DxFX.ActiveShadow && AddShadow == true)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow == true)
                     {
                         CanvasSpriteRenderer.receiveShadows = true;
@@ -463,14 +461,14 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 146;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);
                     }
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
                     CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 174;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", 0);
