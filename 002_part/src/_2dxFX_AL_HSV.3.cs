@@ -315,14 +315,14 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 		
 		/// <summary>
 		/// Same assignment as OnEnable, but clears ActiveChange so that no parameters are written
-		/// until it is set again. defaultMaterial only comes from the "Light" shader if none exists
+		/// until it is set again. defaultMaterial only comes from the "Sprites/Default" shader if none exists
 		/// yet.
 		/// </summary>
 		void AssignLightMaterial()
 		{
 			if(defaultMaterial == null)
 			{
-				defaultMaterial = new Material(Shader.Find("Light"));
+				defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 			}
 			
 			if(ForceMaterial == null)
@@ -488,7 +488,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
 			// ApplyShaderSettings, the forced material is hidden in the hierarchy here.
 			if(ShaderChange == 0 && ForceMaterial != null)
 			{
-				ShaderChange = 0;
+				ShaderChange = 1;
 				if(tempMaterial != null)
 				{
 					DestroyImmediate(tempMaterial);
