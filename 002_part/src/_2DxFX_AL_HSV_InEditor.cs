@@ -152,7 +152,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
                 {
                     
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -149;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
                 }
@@ -524,7 +524,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
                 {
                     
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -41;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
                 }
