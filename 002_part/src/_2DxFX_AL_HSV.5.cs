@@ -45,11 +45,9 @@ public class _2dxFX_AL_HSV : MonoBehaviour {
 		{
 			CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
 		}
-		// Nothing here sets ShaderChange to anything but 0, so while it stays 0 the material is
-		// reassigned on every Update.
 		if (ShaderChange == 0)
 		if (ForceMaterial != null) {
-			ShaderChange = 0;
+			ShaderChange = 1;
 			if (tempMaterial != null) {
 				// Destroy is not allowed in edit mode, so DestroyImmediate releases the old
 				// generated material instead.
@@ -66,7 +64,7 @@ public class _2dxFX_AL_HSV : MonoBehaviour {
 			ForceMaterial.hideFlags = HideFlags.None;
 			ForceMaterial.shader = Shader.Find(shader);
 		}
-		if (ForceMaterial == null && ShaderChange == 0) {
+		if (ForceMaterial == null && ShaderChange == 1) {
 			if (tempMaterial != null) {
 				DestroyImmediate (tempMaterial);
 			}
