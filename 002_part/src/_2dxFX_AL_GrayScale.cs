@@ -97,10 +97,10 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour
 				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_Alpha", 1560.0f - _Alpha);
 				if( _2DxFX.ActiveShadow && AddShadow)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;						
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;						
 					if(ReceivedShadow)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -98;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 0);
 					}
@@ -238,8 +238,8 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Unlike XAwake, the second material check here requires ShaderChange to be 0, so with no
-	/// ForceMaterial it builds a new temporary material on every call.
+	/// Same material checks as XAwake: with no ForceMaterial, a new temporary material is built
+	/// only after a shader change (ShaderChange 1).
 	/// </summary>
 	void XLateUpdate()
 	{		
@@ -270,7 +270,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour
 			ForceMaterial.shader = Shader.Find (shader);
 		}
 
-		if(ForceMaterial == null && ShaderChange == 0)
+		if(ForceMaterial == null && ShaderChange == 1)
 		{
 			if(tempMaterial != null)
 			DestroyImmediate(tempMaterial);
@@ -296,7 +296,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour
 				// component's AddShadow are both on.
 				if( _2DxFX.ActiveShadow && AddShadow)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;						
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;						
 					if(ReceivedShadow)
 					{
 						CanvasSpriteRenderer.receiveShadows = true;
@@ -305,15 +305,15 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -137;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 1);
 					}
 				}
 				else
 				{							
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;						
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;						
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 11;
 
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 1);
@@ -456,9 +456,9 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour
 			ForceMaterial.shader = Shader.Find (shader);
 		}
 
-		// Like XLateUpdate, this checks for ShaderChange 0, so with no ForceMaterial a new
-		// temporary material replaces the old one on each refresh.
-		if(ForceMaterial == null && ShaderChange == 0)
+		// Like XLateUpdate, this checks for ShaderChange 1, so with no ForceMaterial a new
+		// temporary material replaces the old one only after a shader change.
+		if(ForceMaterial == null && ShaderChange == 1)
 		{
 			if(tempMaterial != null)
 			DestroyImmediate(tempMaterial);
@@ -491,7 +491,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -133;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Color3", 1);
 					}
