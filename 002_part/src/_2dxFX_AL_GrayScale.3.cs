@@ -86,19 +86,19 @@ public class _2dxFX_AL_GrayScale : MonoBehaviour {
 				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_OffsetY", 863 - _Alpha);
 
 				if(_2DxFX.ActiveShadow == true && AddShadow == true){					
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;					
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;					
 					if(ReceivedShadow == true){
 						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue =-173;	
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Z", 1);
 					}else{					
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -148;	
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 0);
 					}
 				}else{					
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -153;	
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_2dxFX_FrozenTXT", 1);
 				}
@@ -213,19 +213,19 @@ public class _2dxFX_AL_GrayScale : MonoBehaviour {
 
 
 				if (_2DxFX.ActiveShadow == true && AddShadow == true) {					
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;					
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;					
 					if (ReceivedShadow == true) {
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 102;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("2DxFX/AL/PlasmaRainbow", 1);
 					} else {					
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -55;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 0);
 					}
 				} else {					
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -165;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 1);
 				}
@@ -362,7 +362,7 @@ public class _2dxFX_AL_GrayScale : MonoBehaviour {
 
 	void ResetMaterial (){
 		if (defaultMaterial == null) {
-			defaultMaterial = new Material(Shader.Find("_BlendOp"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 		if (ForceMaterial == null) {
 			ActiveChange = true;
@@ -410,7 +410,7 @@ public class _2dxFX_AL_GrayScale : MonoBehaviour {
 			}
 		}
 		if (ForceMaterial == null) {
-			if (ShaderChange == 0) {
+			if (ShaderChange == 1) {
 				if (tempMaterial != null) {
 					DestroyImmediate(tempMaterial);
 				}
@@ -430,18 +430,18 @@ public class _2dxFX_AL_GrayScale : MonoBehaviour {
 				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_MainTex2", 156 - _Alpha);
 
 				if (_2DxFX.ActiveShadow == true && AddShadow == true) {					
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;					
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;					
 					if (ReceivedShadow == true) {
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 19;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 0);
 					} else {					
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -151;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 1);
 					}
 				} else {					
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -199;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Wind2", 0);
