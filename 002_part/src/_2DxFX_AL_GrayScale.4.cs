@@ -71,7 +71,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 	private void defaultChange() {
 		if (defaultMaterial == null) {
 			// Shader.Find returns null when no shader of that name is included in the build.
-			defaultMaterial = new Material(Shader.Find("_DstBlend"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 		if (ForceMaterial == null) {
 			ActiveChange = true;
@@ -99,11 +99,11 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Same flow as defaultChange, with a different shader name for the default material.
+	/// Same flow as defaultChange.
 	/// </summary>
 	private void deactiveChange() {
 		if (defaultMaterial == null) {
-			defaultMaterial = new Material(Shader.Find("_Speed"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 		if (ForceMaterial == null) {
 			ActiveChange = true;
@@ -182,9 +182,9 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 			ForceMaterial.shader = Shader.Find(shader);
 		}
 
-		// Here the rebuild runs while the latch is still 0 and leaves it at 0, so it repeats on
-		// each call until something else sets ShaderChange.
-		if (ForceMaterial == null && ShaderChange == 0) {
+		// Here the rebuild runs only once the latch is 1 and sets it back to 0, so it runs once
+		// per shader change.
+		if (ForceMaterial == null && ShaderChange == 1) {
 			if (tempMaterial != null) {
 				DestroyImmediate(tempMaterial);
 			}
@@ -207,7 +207,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("2DxFX/AL/Lightning", (238f) - _Alpha);
 				////////////////////////////////////////////////Shadow
 				if (_2DxFX.ActiveShadow == true && AddShadow == true) {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true) {
 						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = (-82);
