@@ -72,7 +72,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 				if (_2DxFX.ActiveShadow == true && AddShadow == true) {
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true) {
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 116;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_LightningTXT", (1));
 					}
