@@ -202,19 +202,19 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_Distortion", 1048f - _Alpha);
 
 				if (_2DxFX.ActiveShadow && AddShadow) {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true) {
 						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -181;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Value5", 1);
 					} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -52;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Inside", 0);
 					}
 				} else {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -22;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 0);
 				}
@@ -307,7 +307,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 	/// </summary>
 	void SetupMaterial(){
 		if (defaultMaterial == null)
-			defaultMaterial = new Material (Shader.Find ("_WaveTimeY"));
+			defaultMaterial = new Material (Shader.Find ("Sprites/Default"));
 
 		if (ForceMaterial == null) {
 			ActiveChange = true;
@@ -397,8 +397,7 @@ void UpdateGrayScale(){
 								CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
 				}
 				
-				// The forced material is marked DontSave here, so it is not written out with the
-				// scene.
+				// The forced material stays visible and is saved like any other asset.
 				if (ShaderChange == 0) {
 						if (ForceMaterial != null){
 							
@@ -409,7 +408,7 @@ void UpdateGrayScale(){
 										CanvasSpriteRenderer.sharedMaterial = ForceMaterial;
 								else if (CanvasImage != null)
 										CanvasImage.material = ForceMaterial;								
-								ForceMaterial.hideFlags = HideFlags.DontSave;
+								ForceMaterial.hideFlags = HideFlags.None;
 								ForceMaterial.shader = Shader.Find (shader);
 								
 						}
@@ -441,7 +440,7 @@ void UpdateGrayScale(){
 												if (_2DxFX.ActiveShadow && AddShadow) {
 														CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 														if (ReceivedShadow == true) {
-																CanvasSpriteRenderer.receiveShadows = false;
+																CanvasSpriteRenderer.receiveShadows = true;
 																CanvasSpriteRenderer.sharedMaterial.renderQueue = 143;
 																CanvasSpriteRenderer.sharedMaterial.SetInt ("_MainTex2", 0);
 														} else {
