@@ -80,14 +80,12 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
                 }
             }
            
-            // HideAndDontSave keeps the material out of the hierarchy and out of saved scenes.
-            // Unity will not unload such an object on its own, so its lifetime stays with whoever
-            // created it.
-            ForceMaterial.hideFlags = HideFlags.HideAndDontSave;
+            // The forced material stays visible and is saved like any other asset.
+            ForceMaterial.hideFlags = HideFlags.None;
             ForceMaterial.shader = Shader.Find(shader);
         }
 
-        if (ForceMaterial == null && ShaderChange == 0)
+        if (ForceMaterial == null && ShaderChange == 1)
         {
             if (tempMaterial != null)
             {
@@ -128,13 +126,13 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow == true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -75;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("2DxFX/Standard/Outline", 0);
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -55;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 1);
                     }
@@ -298,7 +296,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
 
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_DstBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }       
 
         if (ForceMaterial == null)
@@ -386,7 +384,7 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
             }
 
             // Here the forced material only gets HideInHierarchy, so it is still saved with the
-            // scene, unlike the HideAndDontSave used in UpdateMAT.
+            // scene.
             ForceMaterial.hideFlags = HideFlags.HideInHierarchy;
             ForceMaterial.shader = Shader.Find(shader);
         }
@@ -430,13 +428,13 @@ public partial class _2dxFX_AL_GrayScale : MonoBehaviour {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow == true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         mat.renderQueue = 106;
                         mat.SetInt("_SrcBlend", 1);
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         mat.renderQueue = -53;
                         mat.SetInt("_SrcBlend", 1);
                     }
