@@ -41,8 +41,8 @@ public class _2dxFX_AL_GrayScale : MonoBehaviour
 	[HideInInspector]
 	public bool ActiveUpdate;
 	/// <summary>
-	/// This is the full refresh. ShaderChange is left at 0, so every call rebuilds or rebinds the
-	/// material before applying properties.
+	/// This is the full refresh. It binds the forced material, or rebuilds the private one, once per
+	/// shader change before applying properties.
 	/// </summary>
 	void maxUpdate()
 	{
@@ -64,7 +64,7 @@ public class _2dxFX_AL_GrayScale : MonoBehaviour
 		//-------------------------------------------------------------
 		if (ShaderChange == 0 && ForceMaterial != null)
 		{
-			ShaderChange = 0;
+			ShaderChange = 1;
 			if (tempMaterial != null)
 			{
 				DestroyImmediate(tempMaterial);
@@ -87,7 +87,7 @@ public class _2dxFX_AL_GrayScale : MonoBehaviour
 		}
 		// This block only runs without a ForceMaterial. The old tempMaterial is destroyed first,
 		// so repeated calls don't pile up materials.
-		if (ForceMaterial == null && ShaderChange == 0)
+		if (ForceMaterial == null && ShaderChange == 1)
 		{
 			if (tempMaterial != null)
 			{
