@@ -139,7 +139,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 	void ApplyMaterial()
 	{
 		if (defaultMaterial == null) {
-			defaultMaterial = new Material( Shader.Find("_BlendOp"));
+			defaultMaterial = new Material( Shader.Find("Sprites/Default"));
 		}
 		if (ForceMaterial == null) {
 			ActiveChange = false;
@@ -191,7 +191,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 	void ApplyMaterialActive()
 	{
 		if (defaultMaterial == null) {
-			defaultMaterial = new Material( Shader.Find("_Z"));
+			defaultMaterial = new Material( Shader.Find("Sprites/Default"));
 		}
 		if (ForceMaterial == null) {
 			ActiveChange = true;
@@ -247,9 +247,9 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 			ForceMaterial.hideFlags = HideFlags.HideInHierarchy;
 			ForceMaterial.shader = Shader.Find (shader);
 		}
-		// This runs on every pass while ShaderChange stays 0 and no ForceMaterial is set, so the
-		// material is rebuilt each time. The old instance must be destroyed first.
-		if (ForceMaterial == null && ShaderChange == 0) {
+		// This runs once per shader change (ShaderChange 1) while no ForceMaterial is set, so the
+		// material is rebuilt then. The old instance must be destroyed first.
+		if (ForceMaterial == null && ShaderChange == 1) {
             if (tempMaterial != null)
                 { DestroyImmediate(tempMaterial); }
                 tempMaterial = new Material (Shader.Find (shader));
@@ -276,7 +276,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 				// component's AddShadow flag. If either is off, the else branch below runs.
 				if(_2DxFX.ActiveShadow && AddShadow)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
 				if(ReceivedShadow == true)
 					{
 						CanvasSpriteRenderer.receiveShadows = true;
@@ -287,7 +287,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 					}
 					else 
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -108; 
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_ClipDown", 0);
 					}
@@ -456,13 +456,13 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
 				if(ReceivedShadow == true)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -55; 
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("2DxFX/AL/Distortion", 0);
 					}
 					else 
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -157; 
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Alpha", 0);
 					}
@@ -470,8 +470,8 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 				}
 				else
 				{
-					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 52; 
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Value4", 0);
 				}
