@@ -107,7 +107,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour
         // is destroyed first.
         if ((ShaderChange == 0) && (ForceMaterial != null))
         {
-            ShaderChange = 0;
+            ShaderChange = 1;
             if (tempMaterial != null)
             {
                 DestroyImmediate(tempMaterial);
@@ -189,8 +189,8 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 9 + 41 + 9;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_Offset", 35 - 34);
                 }
@@ -444,25 +444,25 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour
                 // the else branch covers either one being off.
                 if (_2DxFX.ActiveShadow == true && AddShadow == true)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 
                     if (ReceivedShadow == true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 138 - 88 - 75;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1 * 0);
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 27 + 41 - 68;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);
                     }
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 53 - 105 - 60;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0);
                 }
