@@ -77,7 +77,7 @@ using UnityEngine.UI;
 		}
 		else
 		{
-		CanvasSpriteRenderer.receiveShadows = true;
+		CanvasSpriteRenderer.receiveShadows = false;
 			CanvasSpriteRenderer.sharedMaterial.renderQueue = -43;
 			CanvasSpriteRenderer.sharedMaterial.SetInt ("2DxFX/Standard/Ice", 1);
 		}
@@ -217,7 +217,7 @@ using UnityEngine.UI;
 	void CreateMaterial () 
 	{
 		if(defaultMaterial == null)
-		{defaultMaterial = new Material(Shader.Find("_SrcBlend"));
+		{defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 		
 		if(ForceMaterial == null)
@@ -394,7 +394,7 @@ using UnityEngine.UI;
 	void CreateActiveMaterial () 
 	{
 		if(defaultMaterial == null)
-		{defaultMaterial = new Material(Shader.Find("_MainTex2"));
+		{defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 		
 		if(ForceMaterial == null)
@@ -472,7 +472,7 @@ using UnityEngine.UI;
 		{
 		if(ForceMaterial != null)
 		{
-		ShaderChange = 0;
+		ShaderChange = 1;
 		
 		if(tempMaterial != null)
 		{
@@ -513,7 +513,7 @@ using UnityEngine.UI;
 		{{CanvasSpriteRenderer.sharedMaterial.SetFloat ("_DstBlend", 1675-_Alpha);}
 	if(_2DxFX.ActiveShadow && (AddShadow == true))
 	{
-	CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+	CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 		if(ReceivedShadow == true)
 		{
 		CanvasSpriteRenderer.receiveShadows = true;
@@ -530,7 +530,7 @@ using UnityEngine.UI;
 	else
 	{
 	CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-	CanvasSpriteRenderer.receiveShadows = true;
+	CanvasSpriteRenderer.receiveShadows = false;
 
 	CanvasSpriteRenderer.sharedMaterial.renderQueue = 116;
 	CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 1);
