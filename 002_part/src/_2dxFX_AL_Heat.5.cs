@@ -11,7 +11,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour{
 
 		// defaultMaterial is created once and reused; later enables keep the first one built.
 		if(defaultMaterial == null){ 
-			defaultMaterial = new Material(Shader.Find("_SrcBlend"));}
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));}
 
 
 		if(ForceMaterial == null){
@@ -52,7 +52,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour{
 
 
 		if(defaultMaterial == null){ 
-			defaultMaterial = new Material(Shader.Find("_ColorX"));}
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));}
 
 
 		if(ForceMaterial == null){
@@ -201,7 +201,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour{
 	void OnEnable2()
 	{
 		if(defaultMaterial == null){ 
-			defaultMaterial = new Material(Shader.Find("_DstBlend"));}
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));}
 
 
 		if(ForceMaterial == null){
@@ -229,7 +229,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour{
 	void OnEnable3()
 	{
 		if(defaultMaterial == null){ 
-			defaultMaterial = new Material(Shader.Find("_Value2"));}
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));}
 
 
 		if(ForceMaterial == null){
@@ -299,7 +299,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour{
 		}}
 	void OnEnable4()
 	{if(defaultMaterial == null){ 
-			defaultMaterial = new Material(Shader.Find("_Distortion"));}
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));}
 
 		if(ForceMaterial == null){
 
@@ -359,10 +359,10 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour{
 
 
 
-		// The branch keeps ShaderChange at 0, so it runs on every update while ForceMaterial is
-		// set, destroying any tempMaterial and reattaching ForceMaterial each time.
+		// The branch sets ShaderChange to 1, so it runs once while ForceMaterial is set (until
+		// ShaderChange is reset), destroying any tempMaterial and attaching ForceMaterial.
 		if(ShaderChange == 0 && ForceMaterial != null)
-		{ShaderChange = 0;
+		{ShaderChange = 1;
 
 
 
@@ -425,7 +425,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour{
 				// this component's AddShadow are on.
 				if (_2DxFX.ActiveShadow && AddShadow == true)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true)
 					{
 						CanvasSpriteRenderer.receiveShadows = true;
@@ -434,14 +434,14 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour{
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -64;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("Sprites/Default", 1); 
 					}
 				}
 				else
 				{ 
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 6;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 0); 
@@ -523,7 +523,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour{
 	void OnEnable5()
 	{
 		if(defaultMaterial == null){ 
-			defaultMaterial = new Material(Shader.Find("_Val"));}
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));}
 
 
 		if(ForceMaterial == null){
