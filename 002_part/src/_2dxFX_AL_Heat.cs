@@ -23,7 +23,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 
  // Change Shaders //
 
-			if (ForceMaterial == null && ShaderChange == 0)
+			if (ForceMaterial == null && ShaderChange == 1)
 			{
 				// Destroys the previous hidden material before making a new one. HideAndDontSave
 				// objects are not unloaded with the scene, so each replaced one would otherwise
@@ -43,8 +43,8 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 				{
 				  CanvasImage.material = tempMaterial; 
 				}
-				// ShaderChange stays 0 here, so every call without a ForceMaterial destroys and
-				// rebuilds tempMaterial. Values set on the old instance are lost each time.
+				// ShaderChange goes back to 0 here, so tempMaterial is destroyed and rebuilt once per
+				// shader change.
 				ShaderChange = 0;
 			} 
 			
@@ -67,7 +67,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 				}
 				// The forced material is a shared asset. Changing its flags and shader affects
 				// every object that uses it.
-				ForceMaterial.hideFlags = HideFlags.HideAndDontSave; 
+				ForceMaterial.hideFlags = HideFlags.None; 
 				ForceMaterial.shader = Shader.Find(shader); 
 			} 
 			
@@ -303,9 +303,9 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 
 			if (ShaderChange == 0 && ForceMaterial != null) 
 			{
-				// ShaderChange stays 0, so the forced material is reassigned and its shader looked
-				// up again on every call.
-				ShaderChange = 0;
+				// ShaderChange becomes 1, so the forced material is assigned and its shader looked
+				// up once.
+				ShaderChange = 1;
 				if (tempMaterial != null) 
 				{
 					DestroyImmediate(tempMaterial); 
@@ -530,12 +530,12 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -71;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 1);
 						} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -80;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("EValue", 1);
 						}
 					} else {
-						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -5;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Wind2", 0);
