@@ -57,7 +57,7 @@ public class _2dxFX_AL_Heat2 : MonoBehaviour {
 		
 
 		if (defaultMaterial == null) {
-			defaultMaterial = new Material (Shader.Find ("_Distortion"));
+			defaultMaterial = new Material (Shader.Find ("Sprites/Default"));
 		}
 		if (ForceMaterial == null) {
 			// ActiveChange is set here, so a private material gets property updates from the
@@ -74,9 +74,8 @@ public class _2dxFX_AL_Heat2 : MonoBehaviour {
 			}		
 		} else {
 			ForceMaterial.shader = Shader.Find (shader);
-			// HideAndDontSave keeps the forced material out of the hierarchy and out of saved
-			// scenes.
-			ForceMaterial.hideFlags = HideFlags.HideAndDontSave;
+			// The forced material stays visible and is saved like any other asset.
+			ForceMaterial.hideFlags = HideFlags.None;
 			if (CanvasSpriteRenderer != null) {
 				CanvasSpriteRenderer.sharedMaterial = ForceMaterial;
 			} else {
@@ -156,7 +155,7 @@ public class _2dxFX_AL_Heat2 : MonoBehaviour {
 		// The forced material replaces the private one, which is destroyed first so it is not
 		// leaked when the reference is dropped.
 		if (ShaderChange == 0 && ForceMaterial != null) {
-			ShaderChange = 0;
+			ShaderChange = 1;
 			if (tempMaterial != null) {
 				DestroyImmediate (tempMaterial);
 			}
@@ -167,7 +166,7 @@ public class _2dxFX_AL_Heat2 : MonoBehaviour {
 					CanvasImage.material = ForceMaterial;
 				}
 			}
-			ForceMaterial.hideFlags = HideFlags.HideAndDontSave;
+			ForceMaterial.hideFlags = HideFlags.None;
 			ForceMaterial.shader = Shader.Find (shader);
 
 		}
@@ -205,7 +204,7 @@ public class _2dxFX_AL_Heat2 : MonoBehaviour {
 					if (AddShadow) {
 						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 						if (ReceivedShadow) {
-							CanvasSpriteRenderer.receiveShadows = false;
+							CanvasSpriteRenderer.receiveShadows = true;
 							CanvasSpriteRenderer.sharedMaterial.renderQueue = 29;
 							CanvasSpriteRenderer.sharedMaterial.SetInt ("2DxFX/Standard/Heat", 0);
 						} else {
@@ -215,13 +214,13 @@ public class _2dxFX_AL_Heat2 : MonoBehaviour {
 						}
 					} else {
 						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 70;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Val", 0);
 					}
 				} else {
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 70;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Val", 0);
 					
@@ -284,11 +283,10 @@ public class _2dxFX_AL_Heat2 : MonoBehaviour {
 				}
 				// Speed scales the elapsed seconds; with Speed 0 the time value stays fixed.
 				_TimeX += Time.deltaTime*Speed;
-				// The time is clamped at 15.18, so _MainTex2 gets at most 0.359 + 15.18 = 15.539
-				// and the animation then holds still.
+				// Once past 15.18, _TimeX restarts at 0.
 				if(_TimeX > 15.18f)
 				{
-					_TimeX = 15.18f;
+					_TimeX = 0;
 				}
 
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_2dxFX_WaterTXT", Distortion);						
@@ -301,10 +299,10 @@ public class _2dxFX_AL_Heat2 : MonoBehaviour {
 					// _Alpha in 0..1 gives 0.585 down to -0.415 here.
 					CanvasImage.material.SetFloat ("_DstBlend", .585f - _Alpha);
 					_TimeX += Time.deltaTime * Speed;
-					// Clamped at 18.80, so the value written next is at most 18.808.
+					// Once past 18.80, _TimeX restarts at 0.
 					if(_TimeX > 18.80f)
 					{
-						_TimeX = 18.80f;
+						_TimeX = 0;
 					}
 
 					// This writes the same property as the line above, so Distortion is the value
