@@ -94,8 +94,8 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_DstBlend", 110 - _Alpha);
 
                 // Shadow casting needs both the global _2DxFX.ActiveShadow switch and this
-                // component's AddShadow. If either is off, the else branch turns casting off and
-                // lets the sprite receive shadows.
+                // component's AddShadow. If either is off, the else branch turns casting and
+                // receiving off.
                 if (_2DxFX.ActiveShadow == true && AddShadow == true)
                 {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
@@ -121,7 +121,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
                 {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
 
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 37;
 
@@ -322,7 +322,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
 
                     if (ReceivedShadow == true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
 
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -72;
 
@@ -330,7 +330,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
 
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -40;
 
@@ -341,7 +341,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
                 {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
 
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -134;
 
@@ -467,7 +467,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
         // defaultMaterial is only created when missing, so a material assigned earlier is kept.
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_DstBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
         if (ForceMaterial == null)
@@ -522,13 +522,17 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
 
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_WaveTimeX"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
         if (ForceMaterial == null)
         {
             ActiveChange = false;
 
+            if (tempMaterial != null)
+            {
+                DestroyImmediate(tempMaterial);
+            }
             tempMaterial = new Material(Shader.Find(shader));
             tempMaterial.hideFlags = HideFlags.None;
             if (CanvasSpriteRenderer != null)
@@ -617,13 +621,17 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
 
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_OffsetX"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
         if (ForceMaterial == null)
         {
             ActiveChange = false;
 
+            if (tempMaterial != null)
+            {
+                DestroyImmediate(tempMaterial);
+            }
             tempMaterial = new Material(Shader.Find(shader));
             tempMaterial.hideFlags = HideFlags.None;
             if (CanvasSpriteRenderer != null)
