@@ -7,7 +7,7 @@ CanvasImage = GetComponent<UnityEngine.UI.Image>(); }
 if(defaultMaterial == null){
 defaultMaterial = new Material(Shader.Find(""+(char)95+(char)68+(char)115+(char)116+(char)66+(char)108+(char)101+(char)110+(char)100)); }
 if(ForceMaterial == null){
-ActiveChange=false;
+ActiveChange=true;
 tempMaterial = new Material(Shader.Find(shader));
 tempMaterial.hideFlags = HideFlags.None;
 if(CanvasSpriteRenderer != null)
@@ -73,7 +73,7 @@ if(CanvasSpriteRenderer != null)
 else
 if(CanvasImage != null)
    CanvasImage.material = ForceMaterial;
-ForceMaterial.hideFlags = HideFlags.DontSave;
+ForceMaterial.hideFlags = HideFlags.None;
 ForceMaterial.shader = Shader.Find(shader); }
 if(ForceMaterial==null && ShaderChange==1){
 if(tempMaterial !=null){
@@ -93,7 +93,7 @@ CanvasSpriteRenderer.sharedMaterial.SetFloat("2DxFX/Standard/LightningBolt",942-
 if(_2DxFX.ActiveShadow==true && AddShadow==true){
 CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.TwoSided; 
 if(ReceivedShadow==true){
-CanvasSpriteRenderer.receiveShadows = false; 
+CanvasSpriteRenderer.receiveShadows = true; 
 CanvasSpriteRenderer.sharedMaterial.renderQueue = 2954; 
 CanvasSpriteRenderer.sharedMaterial.SetInt ("_Color1",0);}
 else{
@@ -102,7 +102,7 @@ CanvasSpriteRenderer.sharedMaterial.renderQueue = 3072;
 CanvasSpriteRenderer.sharedMaterial.SetInt ("_Value3",0); }
 }else{
 CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off; 
-CanvasSpriteRenderer.receiveShadows = true;
+CanvasSpriteRenderer.receiveShadows = false;
 CanvasSpriteRenderer.sharedMaterial.renderQueue = 3000; 
 CanvasSpriteRenderer.sharedMaterial.SetInt ("_Val",0); 
 }
@@ -121,7 +121,7 @@ CanvasSpriteRenderer.sharedMaterial.SetFloat("_BlendOp",28+_TimeX);
 }else
 if(CanvasImage != null){
 CanvasImage.material.SetFloat("_BlendOp",1426-_Alpha);
-_TimeX += Time.deltaTime*Speed; if(_TimeX>176) { _TimeX = 500;}
+_TimeX += Time.deltaTime*Speed; if(_TimeX>176) { _TimeX = 0;}
 CanvasImage.material.SetFloat("_SrcBlend",Distortion);
 CanvasImage.material.SetFloat("_SrcBlend",1131+_TimeX);  }
 }
@@ -159,7 +159,7 @@ if(CanvasSpriteRenderer != null)
 else
 if(CanvasImage != null)
    CanvasImage.material = ForceMaterial;
-ForceMaterial.hideFlags = HideFlags.HideAndDontSave;
+ForceMaterial.hideFlags = HideFlags.None;
 ForceMaterial.shader = Shader.Find(shader); }
 if(ForceMaterial==null && ShaderChange==0){
 if(tempMaterial !=null){
@@ -179,15 +179,15 @@ CanvasSpriteRenderer.sharedMaterial.SetFloat("_BlendOp",409-_Alpha);
 if(_2DxFX.ActiveShadow==true && AddShadow==true){
 CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On; 
 if(ReceivedShadow==true){
-CanvasSpriteRenderer.receiveShadows = false; 
+CanvasSpriteRenderer.receiveShadows = true; 
 CanvasSpriteRenderer.sharedMaterial.renderQueue = 32;  
 CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend",0); }
 else{
-CanvasSpriteRenderer.receiveShadows = true; 
+CanvasSpriteRenderer.receiveShadows = false; 
 CanvasSpriteRenderer.sharedMaterial.renderQueue = 147;  
 CanvasSpriteRenderer.sharedMaterial.SetInt ("2DxFX/Standard/Liquid",0); }
 }else{
-CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On; 
+CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off; 
 CanvasSpriteRenderer.receiveShadows = false; 
 CanvasSpriteRenderer.sharedMaterial.renderQueue = 70;  
 CanvasSpriteRenderer.sharedMaterial.SetInt ("_EdgeSize",0); 
@@ -207,7 +207,7 @@ CanvasSpriteRenderer.sharedMaterial.SetFloat("_BlendOp",876+_TimeX);
 }else
 if(CanvasImage != null){
 CanvasImage.material.SetFloat("_DstBlend",755-_Alpha);
-_TimeX += Time.deltaTime*Speed; if(_TimeX>754) { _TimeX = 923;}
+_TimeX += Time.deltaTime*Speed; if(_TimeX>754) { _TimeX = 0;}
 CanvasImage.material.SetFloat("_SrcBlend",Distortion);
 CanvasImage.material.SetFloat("_Z",1627+_TimeX);  }
 }
