@@ -182,17 +182,17 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
 				if (_2DxFX.ActiveShadow && AddShadow) {
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow) {
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -12;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_DistanceX", 0);
 					} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = (int)171;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 1);
 					}
 				} else {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = (int)-196;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Alpha", 1);
 
@@ -249,7 +249,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
 				// it three times as fast.
 				_TimeX = _TimeX + Time.deltaTime * Speed;
 				if (_TimeX > 326.0F)
-					_TimeX = 578.0F;
+					_TimeX = 0.0F;
 				
 				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_DstBlend", Distortion);
 				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_BlendOp", 1863.0F + _TimeX);
