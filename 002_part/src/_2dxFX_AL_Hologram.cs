@@ -375,7 +375,7 @@ void _2dxFX_AL_Hologram_Refresh()
   {
   if (ForceMaterial != null)
   {
-  ShaderChange = 0;
+  ShaderChange = 1;
   // The private copy is dropped when a forced material takes over, so the two never coexist.
   if (tempMaterial != null)
   {
@@ -391,8 +391,8 @@ void _2dxFX_AL_Hologram_Refresh()
    CanvasImage.material = ForceMaterial;
    }
 
-  // DontSave keeps the material out of saved scenes and stops it being unloaded with them.
-  ForceMaterial.hideFlags = HideFlags.DontSave;
+  // The forced material stays visible and is saved like any other asset.
+  ForceMaterial.hideFlags = HideFlags.None;
   ForceMaterial.shader = Shader.Find(shader);
   }
 
@@ -401,14 +401,14 @@ void _2dxFX_AL_Hologram_Refresh()
 
   if (ForceMaterial == null)
   {
-  if (ShaderChange == 0)
+  if (ShaderChange == 1)
   {
   if (tempMaterial != null)
   {
   DestroyImmediate(tempMaterial);
   }
-  // Line 430 leaves ShaderChange at 0, so every call takes this branch and rebuilds the private
-  // material.
+  // ShaderChange goes back to 0 below, so each shader change rebuilds the private material
+  // once.
   tempMaterial = new Material(Shader.Find(shader));
   tempMaterial.hideFlags = HideFlags.DontSave;
   
@@ -447,7 +447,7 @@ if (ActiveChange == true)
  }
  else
  {
- CanvasSpriteRenderer.receiveShadows = true;
+ CanvasSpriteRenderer.receiveShadows = false;
  CanvasSpriteRenderer.sharedMaterial.renderQueue = 1;
  CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", 1); 
  } 
@@ -455,7 +455,7 @@ if (ActiveChange == true)
  else
  {
  CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
- CanvasSpriteRenderer.receiveShadows = true;
+ CanvasSpriteRenderer.receiveShadows = false;
  CanvasSpriteRenderer.sharedMaterial.renderQueue = 0;
  CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 1);
  }
@@ -595,7 +595,7 @@ void _2dxFX_AL_Hologram_Redraw()
   {
   if (ForceMaterial != null)
   {
-  ShaderChange = 0;
+  ShaderChange = 1;
   if (tempMaterial != null)
   {
   DestroyImmediate(tempMaterial);
@@ -610,7 +610,7 @@ void _2dxFX_AL_Hologram_Redraw()
    CanvasImage.material = ForceMaterial;
    }
 
-  // Unlike Refresh, Redraw marks the forced material HideInInspector rather than DontSave.
+  // Redraw marks the forced material HideInInspector.
   ForceMaterial.hideFlags = HideFlags.HideInInspector;
   ForceMaterial.shader = Shader.Find(shader);
   }
@@ -664,15 +664,15 @@ if (ActiveChange == true)
  }
  else
  {
- CanvasSpriteRenderer.receiveShadows = true;
+ CanvasSpriteRenderer.receiveShadows = false;
  CanvasSpriteRenderer.sharedMaterial.renderQueue = 150;
  CanvasSpriteRenderer.sharedMaterial.SetInt("_Distortion", 1); 
  } 
  }
  else
  {
- CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
- CanvasSpriteRenderer.receiveShadows = true;
+ CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+ CanvasSpriteRenderer.receiveShadows = false;
  CanvasSpriteRenderer.sharedMaterial.renderQueue = 175;
  CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);
  }
