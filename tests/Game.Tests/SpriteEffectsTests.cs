@@ -132,5 +132,56 @@ namespace Game.Tests
             Assert.NotSame(forced, sprite.sharedMaterial);
             Assert.Equal("2DxFX/AL/GoldenFX", sprite.sharedMaterial.shader.name);
         }
+
+        [Fact]
+        public void AnEffectCastsAndReceivesShadowsAsItsSettingsAsk()
+        {
+            var go = new GameObject("Sprite");
+            var sprite = go.AddComponent<SpriteRenderer>();
+            var effect = go.AddComponent<_2dxFX_AL_HSV>();
+            effect.ReceivedShadow = true;
+            EngineLoop.Frame();
+            Assert.Equal(UnityEngine.Rendering.ShadowCastingMode.On, sprite.shadowCastingMode);
+            Assert.True(sprite.receiveShadows);
+
+            effect.AddShadow = false;
+            EngineLoop.Frame();
+            Assert.Equal(UnityEngine.Rendering.ShadowCastingMode.Off, sprite.shadowCastingMode);
+            Assert.False(sprite.receiveShadows);
+        }
+
+        [Fact]
+        public void AnEffectTakesItsOwnMaterialBackWhenTheForceMaterialIsCleared()
+        {
+            var go = new GameObject("Sprite");
+            var sprite = go.AddComponent<SpriteRenderer>();
+            var effect = go.AddComponent<_2dxFX_AL_HSV>();
+            var forced = new Material(Shader.Find("Sprites/Default"));
+            effect.ForceMaterial = forced;
+            EngineLoop.Frame();
+            Assert.Same(forced, sprite.sharedMaterial);
+
+            effect.ForceMaterial = null;
+            EngineLoop.Frame();
+            Assert.NotSame(forced, sprite.sharedMaterial);
+            Assert.Equal("2DxFX/AL/HSV", sprite.sharedMaterial.shader.name);
+        }
+
+        [Fact]
+        public void AHologramOnAnImageKeepsAnimatingOnceItsTimeWraps()
+        {
+            var go = new GameObject("Image");
+            var image = go.AddComponent<Image>();
+            var effect = go.AddComponent<_2dxFX_AL_Hologram>();
+            effect.Speed = 3f;
+            // 60 seconds at speed 3 take the effect's time past its wrap at 176.
+            for (int i = 0; i < 3600; i++)
+            {
+                EngineLoop.Frame();
+            }
+            float before = image.material.GetFloat("_SrcBlend");
+            EngineLoop.Frame();
+            Assert.True(image.material.GetFloat("_SrcBlend") > before);
+        }
     }
 }
