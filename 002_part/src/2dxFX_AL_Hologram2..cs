@@ -10,7 +10,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour {
 	void Start () {
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material (Shader.Find ("_Distortion"));
+			defaultMaterial = new Material (Shader.Find ("Sprites/Default"));
 		}
 		// With no forced material a private one is made per component, so sharedMaterial edits
 		// affect only this object.
@@ -129,7 +129,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour {
 		// The forced material replaces the private one, which is destroyed first so it is not
 		// leaked when the reference is dropped.
 		if (ShaderChange == 0 && ForceMaterial != null) {
-			ShaderChange = 0;
+			ShaderChange = 1;
 			if (tempMaterial != null) {
 				DestroyImmediate (tempMaterial);
 			}
@@ -146,8 +146,8 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour {
 		}
 		if (ForceMaterial == null) {
 			
-			// ShaderChange stays 1 after this block, so every call with it set destroys and
-			// rebuilds the private material.
+			// ShaderChange goes back to 0 after this block, so the private material is rebuilt
+			// once after the forced one is dropped.
 			if (ShaderChange == 1) {
 				if (tempMaterial != null) {
 					DestroyImmediate (tempMaterial);
@@ -161,7 +161,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour {
 						CanvasImage.material = tempMaterial;
 					}
 				}
-				ShaderChange = 1;
+				ShaderChange = 0;
 			}
 			
 		}
@@ -176,11 +176,11 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour {
 					if (AddShadow) {
 						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 						if (ReceivedShadow) {
-							CanvasSpriteRenderer.receiveShadows = false;
+							CanvasSpriteRenderer.receiveShadows = true;
 							CanvasSpriteRenderer.sharedMaterial.renderQueue = 192;
 							CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 0);
 						} else {
-							CanvasSpriteRenderer.receiveShadows = true;
+							CanvasSpriteRenderer.receiveShadows = false;
 							CanvasSpriteRenderer.sharedMaterial.renderQueue = -17;
 							CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 1);
 						}
