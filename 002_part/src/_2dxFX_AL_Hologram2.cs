@@ -60,7 +60,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 	{
 		if (defaultMaterial == null) {
 			
-			defaultMaterial = new Material (Shader.Find ("_MainTex2"));
+			defaultMaterial = new Material (Shader.Find ("Sprites/Default"));
 		}					
 		
 		if (ForceMaterial == null) {
@@ -137,10 +137,9 @@ void UpdateEffect ()
 			
 		}
 		
-		// While there is no ForceMaterial and ShaderChange stays 0, this block rebuilds the
-		// material every frame. It destroys the previous one first, so only one private material
-		// exists at a time.
-		if (ForceMaterial == null && ShaderChange == 0)	{			
+		// Once the ForceMaterial is dropped, this block rebuilds the private material once. It
+		// destroys the previous one first, so only one private material exists at a time.
+		if (ForceMaterial == null && ShaderChange == 1)	{			
 
 			if (tempMaterial !=null)
 			{DestroyImmediate(tempMaterial);}		
@@ -183,13 +182,13 @@ void UpdateEffect ()
 
 					if (ReceivedShadow == true) {
 
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -89;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 1);
 
                     } else {
 
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 0;                     
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 0);
@@ -300,10 +299,9 @@ void UpdateEffect ()
                 }
                 
                 // Time advances by deltaTime scaled by Speed; at Speed 10 and 0.02 s per frame it
-                // gains 0.2 per frame. Once it passes 983 it is set to 1191, which is still above
-                // the limit, so it stays pinned at 1191 from then on.
+                // gains 0.2 per frame. Once it passes 983 it wraps back to 0 and climbs again.
                 _TimeX += Time.deltaTime * Speed;
-                if (_TimeX > 983) {_TimeX = 1191;
+                if (_TimeX > 983) {_TimeX = 0;
                 }
 
 				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_ColorX", Distortion);				
@@ -322,9 +320,8 @@ void UpdateEffect ()
                 
 				
 				_TimeX += Time.deltaTime * Speed;
-				// This branch uses its own limit and reset value. Once _TimeX passes 204 it is
-				// held at 1734, and the limit is crossed again on every following frame.
-				if (_TimeX > 204) {_TimeX = 1734;
+				// This branch uses its own limit. Once _TimeX passes 204 it wraps back to 0.
+				if (_TimeX > 204) {_TimeX = 0;
 				}
 
 				CanvasImage.material.SetFloat ("_Z", Distortion);				
@@ -336,7 +333,7 @@ void UpdateEffect ()
 		}	
 	}
 	/// <summary>
-	/// A variant of UpdateEffect. Here the ForceMaterial block leaves ShaderChange at 0, and the
+	/// A variant of UpdateEffect. Here too the ForceMaterial block sets ShaderChange to 1, and the
 	/// rebuild block runs only when ShaderChange is 1.
 	/// </summary>
 	void Update1 ()
@@ -351,11 +348,10 @@ void UpdateEffect ()
 			CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
 		}
 		
-		// ShaderChange is left at 0, so this block re-runs on every call while a ForceMaterial is
-		// set.
+		// ShaderChange is set to 1, so this block runs once while a ForceMaterial is set.
 		if (ShaderChange == 0 && ForceMaterial!= null) {
 			
-			ShaderChange = 0;
+			ShaderChange = 1;
 			
 			if (tempMaterial !=null)
 			{DestroyImmediate(tempMaterial);}
@@ -418,7 +414,7 @@ void UpdateEffect ()
                         
                     } else {
 						
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -88;
                         
