@@ -69,8 +69,8 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 
         }
 
-        // This branch needs ShaderChange already at 1, so it rebuilds tempMaterial on calls after
-        // the first; with ForceMaterial null and ShaderChange 0 neither branch runs here.
+        // This branch needs ShaderChange already at 1, so it rebuilds tempMaterial once after
+        // ForceMaterial is dropped; with ForceMaterial null and ShaderChange 0 neither branch runs here.
         if (ForceMaterial == null && ShaderChange == 1)
         {
             if (tempMaterial != null)
@@ -90,7 +90,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
             {
                 CanvasImage.material = tempMaterial;
             }
-            ShaderChange = 1;
+            ShaderChange = 0;
 
         }
 
@@ -119,7 +119,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 175;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0);
                     }
@@ -128,7 +128,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
                 else
                 {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 14;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 1);
 
@@ -392,7 +392,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 192;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("2DxFX/AL/Pixel8bitsBW", 1);
                     }
@@ -400,8 +400,8 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 82;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("Sprites/Default", 1);
                 }
