@@ -169,8 +169,8 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 	}	
 
 	/// <summary>
-	/// Cleanup happens only in the editor outside play mode. During play the assigned material is
-	/// left on the renderer.
+	/// Cleanup happens only in the editor outside play mode. During play only the temporary
+	/// material is destroyed and the assigned material is left on the renderer.
 	/// </summary>
 	void OnDestroy()
 	{
@@ -191,6 +191,8 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 				}
 			}
 		}
+		else if (tempMaterial)
+			Destroy(tempMaterial);
 	}
 
 	/// <summary>
@@ -200,7 +202,7 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 	/// </summary>
 	void SetupMaterials () {	
 		if (defaultMaterial == null){
-			defaultMaterial = new Material (Shader.Find("_SrcBlend"));
+			defaultMaterial = new Material (Shader.Find("Sprites/Default"));
 		}
 
 		if (ForceMaterial == null) {	
@@ -236,7 +238,7 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 	/// </summary>
 	void SetupMaterialsHidden () {	
 		if (defaultMaterial == null){
-			defaultMaterial = new Material (Shader.Find("_SrcBlend"));
+			defaultMaterial = new Material (Shader.Find("Sprites/Default"));
 		}
 
 		if (ForceMaterial == null) {	
@@ -380,8 +382,8 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 			ForceMaterial.shader = Shader.Find (shader);
 		}
 		
-		// Unlike the A variant, this branch tests ShaderChange == 1, so once the flag is set it
-		// destroys and rebuilds tempMaterial on every call while ForceMaterial is null.
+		// Unlike the A variant, this branch tests ShaderChange == 1, so once ForceMaterial is
+		// dropped it destroys and rebuilds tempMaterial once and clears the flag.
 		if (ForceMaterial == null && ShaderChange == 1) {
 			
 			if (tempMaterial)
@@ -396,7 +398,7 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 			else if (CanvasImage != null){
 				CanvasImage.material = tempMaterial;
 			}
-			ShaderChange = 1;
+			ShaderChange = 0;
 		}		
 
 		if(ActiveChange == true) {
@@ -421,7 +423,7 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 
 			}else{
 			CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-			CanvasSpriteRenderer.receiveShadows = true;
+			CanvasSpriteRenderer.receiveShadows = false;
 			CanvasSpriteRenderer.sharedMaterial.renderQueue = 141;
 			CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha",1 );
 			}
