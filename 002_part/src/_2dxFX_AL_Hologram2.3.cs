@@ -45,7 +45,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(UnityEngine.Shader.Find("_Z"));
+			defaultMaterial = new Material(UnityEngine.Shader.Find("Sprites/Default"));
 		}
 		if (ForceMaterial == null)
 		{
@@ -135,7 +135,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(UnityEngine.Shader.Find("_Distortion"));
+			defaultMaterial = new Material(UnityEngine.Shader.Find("Sprites/Default"));
 		}
 		if (ForceMaterial == null)
 		{
@@ -199,7 +199,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(UnityEngine.Shader.Find("_Distortion"));
+			defaultMaterial = new Material(UnityEngine.Shader.Find("Sprites/Default"));
 		}
 		if (ForceMaterial == null)
 		{
@@ -331,7 +331,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 				else
 				{
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -18;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0);
 				}
@@ -422,7 +422,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(UnityEngine.Shader.Find("_BlendOp"));
+			defaultMaterial = new Material(UnityEngine.Shader.Find("Sprites/Default"));
 		}
 		if (ForceMaterial == null)
 		{
@@ -566,7 +566,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 				else
 				{
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 87;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 0);
 				}
