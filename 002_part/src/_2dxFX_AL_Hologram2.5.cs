@@ -43,8 +43,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 		}
 
 		// This branch runs only when there is no ForceMaterial and ShaderChange is still 0. It
-		// resets ShaderChange to 0, so it runs again on every call and builds a new material each
-		// time.
+		// sets ShaderChange to 1, so later calls reuse the material it builds.
 		if(ForceMaterial == null && ShaderChange == 0)
 		{
 			if (tempMaterial!=null) DestroyImmediate(tempMaterial);
@@ -63,7 +62,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 					CanvasImage.material =  tempMaterial;        
 				}
 			}          
-			ShaderChange = 0;
+			ShaderChange = 1;
 		}
 		if(ActiveChange)
 		{
@@ -76,14 +75,14 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 				// component's AddShadow are both true.
 				if(_2DxFX.ActiveShadow && AddShadow == true)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if(ReceivedShadow)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -70;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("2DxFX/Standard/Pixel8bitsBW", 1);
 					}else{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 56;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 1);
 					}
@@ -91,7 +90,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 				else
 				{
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true; 
+					CanvasSpriteRenderer.receiveShadows = false; 
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -169;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_ClipDown", 0);
 				}
@@ -156,11 +155,10 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 				// _TimeX advances by Speed units per second of frame time. A Speed of 0 freezes
 				// the animation.
 				_TimeX += Time.deltaTime * Speed; 
-				// Once _TimeX passes 917 it is set to 1613. Because 1613 is above 917, it is reset
-				// to 1613 again on every later frame while Speed is positive.
+				// Once _TimeX passes 917 it wraps back to 0 and climbs again.
 				if(_TimeX > 917)
 				{
-					_TimeX = 1613;
+					_TimeX = 0;
 				}
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("Sprites/Default",  Distortion);
 				// The time sent to the shader is offset by 1739. For example, _TimeX = 10 sends
@@ -177,11 +175,10 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 					// returns is edited.
 					CanvasImage.material.SetFloat("_DstBlend", 1203 - _Alpha);
 					_TimeX += Time.deltaTime * Speed; 
-					// Once _TimeX passes 730 it is set to 1795, which stays above the threshold,
-					// so every later frame resets it again.
+					// Once _TimeX passes 730 it wraps back to 0.
 					if(_TimeX > 730)
 					{
-						_TimeX = 1795;
+						_TimeX = 0;
 					}
 					CanvasImage.material.SetFloat("_OffsetX",  Distortion);
 					CanvasImage.material.SetFloat("Sprites/Default",  1338 +_TimeX);
@@ -328,10 +325,10 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_Color4", 1544 - _Alpha); 
 				if(_2DxFX.ActiveShadow && AddShadow == true)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if(ReceivedShadow)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -153;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha",  0);
 					}else{
@@ -342,7 +339,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 				}
 				else
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false; 
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 114;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_DistanceX", 0);
@@ -422,7 +419,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 					_TimeX += Time.deltaTime * Speed; 
 					if(_TimeX > 1309)
 					{
-						_TimeX = 1700;
+						_TimeX = 0;
 					} 
 					CanvasImage.material.SetFloat("_Distortion",  Distortion);
 					CanvasImage.material.SetFloat("EValue",  150 +_TimeX);
@@ -431,8 +428,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// This third variant hides its materials in the hierarchy and turns on shadow casting in both
-	/// shadow branches.
+	/// This third variant hides its materials in the hierarchy.
 	/// </summary>
 	private void UpdateHologramMaterialTertiary ()
 	{ 
@@ -502,8 +498,8 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 				}
 				else
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true; 
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false; 
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -196;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_WaveTimeY", 1);
 				}
@@ -566,11 +562,10 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 				}
 
 				_TimeX += Time.deltaTime * Speed; 
-				// When _TimeX passes 1056 it is set to 1900, which stays above the threshold, so
-				// it resets on every later frame.
+				// When _TimeX passes 1056 it wraps back to 0.
 				if(_TimeX > 1056)
 				{
-					_TimeX = 1900;
+					_TimeX = 0;
 				}
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_OffsetY",  Distortion);
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_MainTex2",  1907 +_TimeX);
