@@ -81,7 +81,7 @@ using System;
             // defaultMaterial is created only on first use. Later calls keep the existing
             // instance, so it remains the material restored on disable.
             if (defaultMaterial == null)
-                defaultMaterial = new Material(Shader.Find("_HueShift"));
+                defaultMaterial = new Material(Shader.Find("Sprites/Default"));
             if (ForceMaterial == null)
             {
                 ActiveChange = true;
@@ -110,7 +110,7 @@ using System;
         void SetupMaterialAlternate()
         {
             if (defaultMaterial == null)
-                defaultMaterial = new Material(Shader.Find("_DistanceX"));
+                defaultMaterial = new Material(Shader.Find("Sprites/Default"));
             if (ForceMaterial == null)
             {
                 ActiveChange = true;
@@ -193,7 +193,7 @@ using System;
             if (ShaderChange ==0)
                 if (ForceMaterial !=null)
                 {
-                    ShaderChange =0;
+                    ShaderChange =1;
                     if (tempMaterial != null)
                         DestroyImmediate(tempMaterial);
                     if (CanvasSpriteRenderer != null)
@@ -241,11 +241,11 @@ using System;
                    
                     
                     // The shadow branch needs both the shared _2DxFX.ActiveShadow switch and this
-                    // component's AddShadow. If either is false, casting is turned on and
-                    // receiving is turned off.
+                    // component's AddShadow. If either is false, casting and receiving are turned
+                    // off.
                     if (_2DxFX.ActiveShadow && AddShadow)
                     {
-                        CanvasSpriteRenderer.shadowCastingMode=UnityEngine.Rendering.ShadowCastingMode.Off;
+                        CanvasSpriteRenderer.shadowCastingMode=UnityEngine.Rendering.ShadowCastingMode.On;
                         if (ReceivedShadow)
                         {
                         CanvasSpriteRenderer.receiveShadows = true;
@@ -261,7 +261,7 @@ using System;
                     }
                     else
                     {
-                    CanvasSpriteRenderer.shadowCastingMode=UnityEngine.Rendering.ShadowCastingMode.On;
+                    CanvasSpriteRenderer.shadowCastingMode=UnityEngine.Rendering.ShadowCastingMode.Off;
                     CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue=-149;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",0);
@@ -421,7 +421,7 @@ using System;
                     CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
             
             
-            // Unlike ApplyPitchEffect, this sets ShaderChange to 1 after moving to ForceMaterial.
+            // As in ApplyPitchEffect, this sets ShaderChange to 1 after moving to ForceMaterial.
             // Because ForceMaterial is set, the rebuild block below is skipped, and this block
             // does not run again until the flag returns to 0.
             if (ShaderChange ==0)
@@ -466,11 +466,11 @@ using System;
                     CanvasSpriteRenderer.sharedMaterial.SetFloat("_Speed", 1435f-_Alpha);
                    
                     
-                    // In this method, receiveShadows ends up true on every shadow branch. Only the
-                    // casting mode and render queue differ.
+                    // In this method, receiveShadows follows ReceivedShadow in the shadow branch and
+                    // is off otherwise.
                     if (_2DxFX.ActiveShadow && AddShadow)
                     {
-                        CanvasSpriteRenderer.shadowCastingMode=UnityEngine.Rendering.ShadowCastingMode.Off;
+                        CanvasSpriteRenderer.shadowCastingMode=UnityEngine.Rendering.ShadowCastingMode.On;
                         if (ReceivedShadow)
                         {
                         CanvasSpriteRenderer.receiveShadows = true;
@@ -479,15 +479,15 @@ using System;
                         }
                         else
                         {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue=-104;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",1);
                         }
                     }
                     else
                     {
-                    CanvasSpriteRenderer.shadowCastingMode=UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode=UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue=179;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2",1);
                     }
