@@ -18,11 +18,11 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
             CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
         }
 
-        // While ShaderChange stays 0, this runs on every call. It drops any temporary material and
-        // reassigns the forced material and its shader by name each time.
+        // This runs once while ShaderChange is 0. It drops any temporary material and assigns the
+        // forced material and its shader by name.
         if (ShaderChange==0 && ForceMaterial != null)
         {
-            ShaderChange = 0;
+            ShaderChange = 1;
             if (tempMaterial != null)
             {
                 DestroyImmediate(tempMaterial);
@@ -41,9 +41,9 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
             ForceMaterial.shader = Shader.Find(shader);
         }
 
-        // With no forced material and ShaderChange at 0, a new material is built on every call,
-        // and the previous one is destroyed first so only one temporary material exists at a time.
-        if (ForceMaterial == null && ShaderChange==0)
+        // Once the forced material is dropped, a new material is built once, and the previous one
+        // is destroyed first so only one temporary material exists at a time.
+        if (ForceMaterial == null && ShaderChange==1)
         {
                 if (tempMaterial != null)
                 {
@@ -233,7 +233,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 
         if (ShaderChange==0 && ForceMaterial != null)
         {
-            ShaderChange = 0;
+            ShaderChange = 1;
             if (tempMaterial != null)
             {
                 DestroyImmediate(tempMaterial);
@@ -285,10 +285,10 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 
                 if (_2DxFX.ActiveShadow==true && AddShadow==true)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow==true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 2056;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 1);
                     }
@@ -303,7 +303,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
                 else
                 {
 
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
                     CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 2005;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_Value2", 0);
