@@ -57,7 +57,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 		if (ShaderChange == 0)
 		if (ForceMaterial != null)
 		{
-            ShaderChange = 0;
+            ShaderChange = 1;
 			if (tempMaterial != null)
 			{
 				// DestroyImmediate is used because this can run in edit mode, where Destroy is not
@@ -81,9 +81,8 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 			ForceMaterial.shader = Shader.Find(shader);
 		}
 
-		// This branch needs both no ForceMaterial and ShaderChange at 1. Each call in that state
-		// destroys the old temporary material and builds a fresh one, so it is re-created every
-		// time the branch is taken.
+		// This branch needs both no ForceMaterial and ShaderChange at 1. It destroys the old
+		// temporary material, builds a fresh one and clears ShaderChange, so it runs once.
 		if (ForceMaterial == null)
 		if (ShaderChange == 1)
 		{
@@ -104,7 +103,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 				CanvasImage.material = tempMaterial;
 			}
 
-			ShaderChange = 1;
+			ShaderChange = 0;
 		}
 		
 		// When ActiveChange is false, the material is still created or swapped above, but none of
@@ -123,7 +122,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 				if (_2DxFX.ActiveShadow)
 				if (AddShadow)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 
 					if (ReceivedShadow)
 					{
@@ -372,7 +371,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(Shader.Find("_SrcBlend"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 		
 		if (ForceMaterial == null)
@@ -414,11 +413,11 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 			__MainTex2.wrapMode = TextureWrapMode.Repeat;
 			if (CanvasSpriteRenderer != null)
 			{
-				CanvasSpriteRenderer.sharedMaterial.SetTexture("_DstBlend", __MainTex2);
+				CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
 			}
 			else if (CanvasImage != null)
 			{
-				CanvasImage.material.SetTexture("_offset", __MainTex2);
+				CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
 			}
 		}
 	}
@@ -426,7 +425,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(Shader.Find("_SrcBlend"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 
 		if (ForceMaterial == null)
@@ -470,11 +469,11 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 			__MainTex2.wrapMode = TextureWrapMode.Clamp;
 			if (CanvasSpriteRenderer != null)
 			{
-				CanvasSpriteRenderer.sharedMaterial.SetTexture("_Alpha", __MainTex2);
+				CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
 			}
 			else if (CanvasImage != null)
 			{
-				CanvasImage.material.SetTexture("_SrcBlend", __MainTex2);
+				CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
 			}
 		}
 	}
@@ -490,11 +489,11 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 		// be assigned.
 		if (CanvasSpriteRenderer != null)
 		{
-			CanvasSpriteRenderer.sharedMaterial.SetTexture("_Alpha", __MainTex2);
+			CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
 		}
 		else if (CanvasImage != null)
 		{
-			CanvasImage.material.SetTexture("_Value2", __MainTex2);
+			CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
 		}
 		ApplyMaterialSettings();
 	}
@@ -504,11 +503,11 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
         ShaderChange = 0;
 		if (CanvasSpriteRenderer != null)
 		{
-			CanvasSpriteRenderer.sharedMaterial.SetTexture("_DstBlend", __MainTex2);
+			CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
 		}
 		else if (CanvasImage != null)
 		{
-			CanvasImage.material.SetTexture("_DstBlend", __MainTex2);
+			CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
 		}
 		RestoreMaterial();
 	}
@@ -525,11 +524,11 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
         ShaderChange = 0;
 		if (CanvasSpriteRenderer != null)
 		{
-			CanvasSpriteRenderer.sharedMaterial.SetTexture("Sprites/Default", __MainTex2);
+			CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
 		}
 		else if (CanvasImage != null)
 		{
-			CanvasImage.material.SetTexture("_OffsetY", __MainTex2);
+			CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
 		}
 		ApplyMaterialSettings();
 	}
@@ -543,11 +542,11 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
         ShaderChange = 0;
 		if (CanvasSpriteRenderer != null)
 		{
-			CanvasSpriteRenderer.sharedMaterial.SetTexture("_DstBlend", __MainTex2);
+			CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
 		}
 		else if (CanvasImage != null)
 		{
-			CanvasImage.material.SetTexture("_BlendOp", __MainTex2);
+			CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
 		}
 		ApplyMaterialSettings();
 	}
@@ -555,7 +554,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(Shader.Find("_2dxFX_WaterTXT"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 
 		if (ForceMaterial == null)
@@ -598,11 +597,11 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 			__MainTex2.wrapMode = TextureWrapMode.Clamp;
 			if (CanvasSpriteRenderer != null)
 			{
-				CanvasSpriteRenderer.sharedMaterial.SetTexture("_SrcBlend", __MainTex2);
+				CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
 			}
 			else if (CanvasImage != null)
 			{
-				CanvasImage.material.SetTexture("_Value3", __MainTex2);
+				CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
 			}
 		}
 	}
