@@ -38,9 +38,8 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 		}
 		// Ready Material
 		if(ForceMaterial == null && ShaderChange == 0) {
-			// ShaderChange stays 0 here, so each call with no forced material destroys the
-			// previous material and builds a new one. Destroying first keeps the old instances
-			// from piling up.
+			// ShaderChange is set to 1 below, so the material is built once. Destroying first
+			// keeps the old instances from piling up.
 			if(tempMaterial != null) {
 				DestroyImmediate(tempMaterial);
 			}
@@ -55,7 +54,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 				CanvasImage.material = tempMaterial;
 			}
 			// Notifiy To Shader Change
-			ShaderChange = 0;
+			ShaderChange = 1;
 		}
 		// Parameters are pushed only while ActiveChange is true. Reset sets it to true and Reset2
 		// sets it to false.
@@ -73,13 +72,13 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = (int)64;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetX", (int)0);
 					} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = (int)-138;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Speed", (int)1);
 					}
 				}	else	{
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = (int)-185;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_Speed", (int)1);
 				}
@@ -156,7 +155,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 				CanvasImage.material = tempMaterial;
 			}
 			// Notifiy To Shader Change
-			ShaderChange = 0;
+			ShaderChange = 1;
 		}
 		if(ActiveChange == true) {
 			if(CanvasSpriteRenderer != null) {
