@@ -47,8 +47,8 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 
 
 		// If the supplied material is removed after ShaderChange became 1, a new temporary
-		// material is built from the shader name. ShaderChange stays 1, so this branch runs again
-		// on each later call.
+		// material is built from the shader name. ShaderChange goes back to 0, so this branch runs
+		// once.
 		if (ForceMaterial == null && ShaderChange == 1) {
 		
 			if (tempMaterial != null) {
@@ -68,7 +68,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 			}
 
 
-			ShaderChange = 1;
+			ShaderChange = 0;
 
 		}
 
@@ -232,19 +232,17 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 			// opposite side.
 			__MainTex2.wrapMode = TextureWrapMode.Clamp;
 			if (CanvasSpriteRenderer != null) {
-				CanvasSpriteRenderer.sharedMaterial.SetTexture("_Color1", __MainTex2);
+				CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
 			}
 			else if (CanvasImage != null) {
-				CanvasImage.material.SetTexture("2DxFX/AL/GrayScale", __MainTex2);
+				CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
 			}
 		}
 
 	}
 
 	/// <summary>
-	/// Same flow as ApplyMaterial, but it keeps ShaderChange at 0. That makes both material
-	/// branches run again on every call, so a temporary material is recreated each time while no
-	/// material is supplied.
+	/// Same flow as ApplyMaterial: each material branch runs once per ShaderChange cycle.
 	/// </summary>
 	void AdjustableUpdate () {
 
@@ -259,7 +257,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 
 
 		if (ShaderChange == 0 && ForceMaterial != null) {
-			ShaderChange = 0;
+			ShaderChange = 1;
 			if (tempMaterial != null) {
 				DestroyImmediate (tempMaterial);
 			}
@@ -276,7 +274,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 		}
 
 
-		if (ForceMaterial == null && ShaderChange == 0) {
+		if (ForceMaterial == null && ShaderChange == 1) {
 		
 			if (tempMaterial != null) {
 				DestroyImmediate (tempMaterial);
@@ -312,7 +310,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 20;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);  
 					}
@@ -410,7 +408,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 
 
 		if (ShaderChange == 0 && ForceMaterial != null) {
-			ShaderChange = 0;
+			ShaderChange = 1;
 			if (tempMaterial != null) {
 				DestroyImmediate (tempMaterial);
 			}
@@ -451,25 +449,25 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 			if (CanvasSpriteRenderer != null)
 			{
 				CanvasSpriteRenderer.sharedMaterial.SetFloat( "_DstBlend" , 338.0f - _Alpha);
-				// In this path the casting mode is inverted compared with the other two: it is Off
-				// when shadows are requested and On otherwise.
-				if (_2DxFX.ActiveShadow && AddShadow) { CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+				// As in the other two paths, casting is On when shadows are requested and Off
+				// otherwise.
+				if (_2DxFX.ActiveShadow && AddShadow) { CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 
 					if (ReceivedShadow)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 40;  
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 1);
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 105;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", 1);  
 					}
 				}
-				else { CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+				else { CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 187;  
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 1); }
 
