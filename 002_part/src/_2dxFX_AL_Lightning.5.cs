@@ -118,7 +118,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour {
         // one named in shader, which changes the asset for every other user too.
         if (ShaderChange == 0) {
             if (ForceMaterial != null) {
-                ShaderChange = 0;
+                ShaderChange = 1;
                 if (tempMaterial != null) {
                     DestroyImmediate (tempMaterial);
                 }
@@ -286,7 +286,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour {
         }
         if (ShaderChange == 0) {
             if (ForceMaterial != null) {
-                ShaderChange = 0;
+                ShaderChange = 1;
                 if (tempMaterial != null) {
                     DestroyImmediate (tempMaterial);
                 }
@@ -299,10 +299,10 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour {
                 ForceMaterial.shader = Shader.Find (shader);
             }
         }
-        // Unlike the alternate path, this runs whenever ShaderChange is 0 and no material is
-        // forced. Every call with no forced material destroys and rebuilds tempMaterial.
+        // As in the alternate path, tempMaterial is rebuilt once when ShaderChange is 1 and no
+        // material is forced.
         if (ForceMaterial == null) {
-            if (ShaderChange == 0) {
+            if (ShaderChange == 1) {
                 if (tempMaterial != null) {
                     DestroyImmediate (tempMaterial);
                 }
@@ -409,15 +409,15 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour {
         // yields null if the asset is not a Texture2D, and in either case a null texture is passed
         // to SetTexture below.
         __MainTex2 = Resources.Load ("_Distortion") as Texture2D;
-        // ShaderChange is cleared before the texture is bound. This keeps ApplyMaterialSettings
-        // from skipping its rebuild and stops the alternate path from rebuilding on its next call.
+        // ShaderChange is cleared before the texture is bound, so the next update takes the
+        // ForceMaterial path, not the one that rebuilds the temporary material.
         ShaderChange = 0;
         // The texture goes to the SpriteRenderer's shared material when one exists, and to the
         // Image's material only when there is no SpriteRenderer.
         if (CanvasSpriteRenderer != null) {
-            CanvasSpriteRenderer.sharedMaterial.SetTexture ("_SrcBlend", __MainTex2);
+            CanvasSpriteRenderer.sharedMaterial.SetTexture ("_MainTex2", __MainTex2);
         } else if (CanvasImage != null) {
-            CanvasImage.material.SetTexture ("_OffsetX", __MainTex2);
+            CanvasImage.material.SetTexture ("_MainTex2", __MainTex2);
         }
         {
             __BB_OBFUSCATOR_4 ();
