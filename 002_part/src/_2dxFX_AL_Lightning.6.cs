@@ -150,7 +150,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour {
 	void InitializeMaterial () {
 		if (defaultMaterial==null) {
 			// The default material is created only once and then reused by the restore methods.
-			defaultMaterial=new Material (Shader.Find ("_DstBlend"));
+			defaultMaterial=new Material (Shader.Find ("Sprites/Default"));
 		}
         if (ForceMaterial==null)
         {
@@ -186,10 +186,10 @@ if (__MainTex2) {
 	// Repeat wrapping makes UVs outside 0..1 tile instead of clamping to the edge.
 	__MainTex2.wrapMode=TextureWrapMode.Repeat;
 				if (CanvasSpriteRenderer!=null) {
-					CanvasSpriteRenderer.sharedMaterial.SetTexture("_Distortion",__MainTex2);
+					CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2",__MainTex2);
 				}else{
 					if (CanvasImage!=null) {
-						CanvasImage.material.SetTexture ("_DstBlend",__MainTex2);	
+						CanvasImage.material.SetTexture ("_MainTex2",__MainTex2);	
 					}
 				}	
 				}}
@@ -199,7 +199,7 @@ if (__MainTex2) {
 	/// </summary>
 	void ValidateMaterial () {
 		if (defaultMaterial==null) {
-			defaultMaterial=new Material (Shader.Find ("_EdgeSize"));
+			defaultMaterial=new Material (Shader.Find ("Sprites/Default"));
 		}
         if (ForceMaterial == null)
         {
@@ -231,10 +231,10 @@ if (__MainTex2) {
 			if (__MainTex2) {
 				__MainTex2.wrapMode=TextureWrapMode.Repeat;
 				if (CanvasSpriteRenderer!=null) {
-					CanvasSpriteRenderer.sharedMaterial.SetTexture("_DstBlend",__MainTex2);
+					CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2",__MainTex2);
 				}else{
 					if (CanvasImage!=null) {
-						CanvasImage.material.SetTexture ("_DstBlend",__MainTex2);	
+						CanvasImage.material.SetTexture ("_MainTex2",__MainTex2);	
 					}
 				}	
 			}
@@ -306,9 +306,8 @@ if (__MainTex2) {
 				if (CanvasImage!=null) {
 					CanvasImage.material=	tempMaterial;	
 				}}
-			// Resetting the latch to 0 means every call with no ForceMaterial destroys and
-			// rebuilds tempMaterial, instead of doing it once.
-			ShaderChange=0;
+			// Setting the latch to 1 means tempMaterial is built once, not on every call.
+			ShaderChange=1;
 		}
 		if (ActiveChange)
 		{if (CanvasSpriteRenderer != null) {
@@ -326,8 +325,8 @@ if (__MainTex2) {
 				}else{	CanvasSpriteRenderer.receiveShadows=false;
 					spriteMaterial.renderQueue=-27;
 					spriteMaterial.SetInt("TurnToLiquid",0);}	
-				}else{		CanvasSpriteRenderer.shadowCastingMode= UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows=true;
+				}else{		CanvasSpriteRenderer.shadowCastingMode= UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows=false;
 					spriteMaterial.renderQueue=-2;
 					spriteMaterial.SetInt("_Value3",1);}
 			if (BlendMode==0) {
