@@ -68,7 +68,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 				CanvasImage.material = tempMaterial;
 
 			}
-			ShaderChange = 1;	
+			ShaderChange = 0;	
 		}
 
 
@@ -261,8 +261,8 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	}
 
 	/// <summary>
-	/// This variant creates tempMaterial only while ShaderChange is still 0. It leaves ShaderChange
-	/// at 0 afterwards, so the flag does not block a repeat.
+	/// This variant creates tempMaterial only while ShaderChange is still 0. It sets ShaderChange
+	/// to 1 afterwards, so the material is built once.
 	/// </summary>
 	void RefreshMaterialB()
 	{
@@ -318,7 +318,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 			{
 				CanvasImage.material = tempMaterial;
 			}
-			ShaderChange = 0;
+			ShaderChange = 1;
 		}
 
 
@@ -450,8 +450,8 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	}
 
 	/// <summary>
-	/// This variant keeps ShaderChange at 0 in both branches. With ForceMaterial set, the
-	/// ForceMaterial is re-applied and its shader looked up again on every call.
+	/// This variant follows RefreshMaterial: ForceMaterial is applied once, and tempMaterial is
+	/// rebuilt once after ForceMaterial is dropped.
 	/// </summary>
 	void RefreshMaterialC()
 	{
@@ -468,7 +468,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 
 		if(ShaderChange == 0 && ForceMaterial != null)
 		{
-			ShaderChange = 0;
+			ShaderChange = 1;
 
 			if(tempMaterial != null)
 			{
@@ -489,7 +489,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 		}
 
 
-		if(ForceMaterial == null && ShaderChange == 0)
+		if(ForceMaterial == null && ShaderChange == 1)
 		{
 			if(tempMaterial != null)
 			{
