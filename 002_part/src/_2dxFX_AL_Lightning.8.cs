@@ -81,9 +81,8 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
                 CanvasImage.material = tempMaterial;
             }
 
-            // ShaderChange stays 0 on this path, so a fresh temporary material is made on every
-            // call while ActiveChange allows it.
-            ShaderChange = 0;
+            // ShaderChange is set to 1 on this path, so the temporary material is made once.
+            ShaderChange = 1;
         }
 
         // Settings are pushed only when ActiveChange is true; the Setup methods set this flag, so
@@ -121,8 +120,8 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -135;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetX", 1);
                 }
@@ -241,8 +240,8 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
     }
 
     /// <summary>
-    /// Clean-up runs only in Edit Mode; in Play Mode the renderer keeps whichever material the
-    /// component last assigned.
+    /// Clean-up runs only in Edit Mode; in Play Mode only the temporary material is destroyed and
+    /// the renderer keeps whichever material the component last assigned.
     /// </summary>
     void OnDestroy()
     {
@@ -273,6 +272,10 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
                 }
             }
         }
+        else if(tempMaterial != null)
+        {
+            Destroy(tempMaterial);
+        }
     }
 
     void Update()
@@ -293,12 +296,12 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
         ShaderChange = 0;
         if(CanvasSpriteRenderer != null)
         {
-            CanvasSpriteRenderer.sharedMaterial.SetTexture("_SrcBlend", __MainTex2);
+            CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
         }
 
         else if(CanvasImage != null)
         {
-            CanvasImage.material.SetTexture("_SrcBlend", __MainTex2);
+            CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
         }
 
         ApplyMaterialSettings();
@@ -312,7 +315,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
     {
         if(defaultMaterial == null)
         {
-            defaultMaterial = new UnityEngine.Material(UnityEngine.Shader.Find("_Alpha"));
+            defaultMaterial = new UnityEngine.Material(UnityEngine.Shader.Find("Sprites/Default"));
         }
 
         if(ForceMaterial == null)
@@ -367,12 +370,12 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 
             if(CanvasSpriteRenderer != null)
             {
-                CanvasSpriteRenderer.sharedMaterial.SetTexture("_SrcBlend", __MainTex2);
+                CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
             }
 
             else if(CanvasImage != null)
             {
-                CanvasImage.material.SetTexture("2DxFX/Standard/DesintegrationFX", __MainTex2);
+                CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
             }
         }
     }
@@ -398,7 +401,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
     {
         if(defaultMaterial == null)
         {
-            defaultMaterial = new UnityEngine.Material(UnityEngine.Shader.Find("_DstBlend"));
+            defaultMaterial = new UnityEngine.Material(UnityEngine.Shader.Find("Sprites/Default"));
         }
 
         if(ForceMaterial == null)
@@ -445,12 +448,12 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 
             if(CanvasSpriteRenderer != null)
             {
-                CanvasSpriteRenderer.sharedMaterial.SetTexture("_SrcBlend", __MainTex2);
+                CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
             }
 
             else if(CanvasImage != null)
             {
-                CanvasImage.material.SetTexture("_DstBlend", __MainTex2);
+                CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
             }
         }
     }
@@ -472,7 +475,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
     {
         if(defaultMaterial == null)
         {
-            defaultMaterial = new UnityEngine.Material(UnityEngine.Shader.Find("_OffsetY"));
+            defaultMaterial = new UnityEngine.Material(UnityEngine.Shader.Find("Sprites/Default"));
         }
 
         if(ForceMaterial == null)
@@ -519,12 +522,12 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 
             if(CanvasSpriteRenderer != null)
             {
-                CanvasSpriteRenderer.sharedMaterial.SetTexture("_ColorX", __MainTex2);
+                CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
             }
 
             else if(CanvasImage != null)
             {
-                CanvasImage.material.SetTexture("EValue", __MainTex2);
+                CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
             }
         }
     }
@@ -659,7 +662,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
     {
         if(defaultMaterial == null)
         {
-            defaultMaterial = new UnityEngine.Material(UnityEngine.Shader.Find("_BlendOp"));
+            defaultMaterial = new UnityEngine.Material(UnityEngine.Shader.Find("Sprites/Default"));
         }
 
         if(ForceMaterial == null)
@@ -706,12 +709,12 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 
             if(CanvasSpriteRenderer != null)
             {
-                CanvasSpriteRenderer.sharedMaterial.SetTexture("_Value3", __MainTex2);
+                CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
             }
 
             else if(CanvasImage != null)
             {
-                CanvasImage.material.SetTexture("Sprites/Default", __MainTex2);
+                CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
             }
         }
     }
@@ -720,7 +723,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
     {
         if(defaultMaterial == null)
         {
-            defaultMaterial = new UnityEngine.Material(UnityEngine.Shader.Find("_Distortion"));
+            defaultMaterial = new UnityEngine.Material(UnityEngine.Shader.Find("Sprites/Default"));
         }
 
         if(ForceMaterial == null)
@@ -767,12 +770,12 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 
             if(CanvasSpriteRenderer != null)
             {
-                CanvasSpriteRenderer.sharedMaterial.SetTexture("_BlendOp", __MainTex2);
+                CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
             }
 
             else if(CanvasImage != null)
             {
-                CanvasImage.material.SetTexture("_BlendOp", __MainTex2);
+                CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
             }
         }
     }
