@@ -53,11 +53,11 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 		{
 			// sharedMaterial may be null on a renderer with no material, and then this call
 			// throws.
-			CanvasSpriteRenderer.sharedMaterial.SetTexture("_BlendOp", __MainTex2);
+			CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
 		}
 		else if (CanvasImage != null)
 		{
-			CanvasImage.material.SetTexture("_SrcBlend", __MainTex2);
+			CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
 		}
 		InitializeMaterial();
 
@@ -346,13 +346,13 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.TwoSided;
 					if (ReceivedShadow)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 2279 - 2445;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Hole", 0);
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 4212 - 4328;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", 1);
 					}
@@ -468,7 +468,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(Shader.Find("_2dxFX_NewTeleportationTXT"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 
 		// With no ForceMaterial, a visible temporary material is created and ActiveChange is set,
@@ -525,11 +525,11 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 
 			if (CanvasSpriteRenderer != null)
 			{
-				CanvasSpriteRenderer.sharedMaterial.SetTexture("Sprites/Default", __MainTex2);
+				CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
 			}
 			else if (CanvasImage != null)
 			{
-				CanvasImage.material.SetTexture("_DstBlend", __MainTex2);
+				CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
 			}
 		}
 
