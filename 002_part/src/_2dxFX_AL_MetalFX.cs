@@ -102,7 +102,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
         {
             if (ForceMaterial != null)
             {
-                ShaderChange = 0;
+                ShaderChange = 1;
                 if (tempMaterial != null)
                 {
                     DestroyImmediate(tempMaterial);
@@ -121,7 +121,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
                 }
                 ForceMaterial.hideFlags = HideFlags.HideInHierarchy;
                 ForceMaterial.shader = Shader.Find(shader);
-                ActiveChange = false;
+                ActiveChange = true;
 
             }
         }
@@ -149,7 +149,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
                         CanvasImage.material = tempMaterial;
                     }
                 }
-                ShaderChange = 1;
+                ShaderChange = 0;
             }
 
         }
@@ -179,7 +179,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
                     else
                     {
                         CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -193;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0);
                     }
@@ -188,7 +188,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
                 else
                 {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -193;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0);
                 }
@@ -361,7 +361,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
     {
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_BlendOp"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
         if (ForceMaterial == null)
         {
@@ -408,7 +408,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
     {
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_SrcBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
         if (ForceMaterial == null)
         {
@@ -476,11 +476,11 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
         {
             if (CanvasSpriteRenderer != null)
             {
-                defaultMaterial = new Material(Shader.Find("_Z"));
+                defaultMaterial = new Material(Shader.Find("Sprites/Default"));
             }
             else
             {
-                defaultMaterial = new Material(Shader.Find("_Z"));
+                defaultMaterial = new Material(Shader.Find("Sprites/Default"));
             }
         }
         if (ForceMaterial == null)
