@@ -205,7 +205,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	    // orphan instance is left behind.
 	    if (ShaderChange == 0 && ForceMaterial != null)
 		{
-			ShaderChange = 0;
+			ShaderChange = 1;
 
 				if (tempMaterial != null)
 				{
@@ -229,9 +229,9 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 		}
 
 		
-		// While no material is supplied, every call destroys and rebuilds tempMaterial. This keeps
-		// one live instance, but any values set on the old one are lost.
-		if (ForceMaterial == null && ShaderChange == 0)
+		// Once the supplied material is dropped, tempMaterial is destroyed and rebuilt once. This
+		// keeps one live instance, but any values set on the old one are lost.
+		if (ForceMaterial == null && ShaderChange == 1)
 		{
 				if (tempMaterial != null)
 				{
@@ -266,7 +266,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	    		CanvasSpriteRenderer.sharedMaterial.SetFloat("_Speed", 1642 - _Alpha);
 	    		// Shadow settings apply only when both the global _2DxFX.ActiveShadow switch and
 	    		// this component's AddShadow are on. Otherwise the else branch sets casting off and
-	    		// receiving on.
+	    		// receiving off.
 	    		if (_2DxFX.ActiveShadow == true && AddShadow == true)
 	    		{
 		    		CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On ;
@@ -286,7 +286,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	    		else
 	    		{
 		    		CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-		    		CanvasSpriteRenderer.receiveShadows = true;
+		    		CanvasSpriteRenderer.receiveShadows = false;
 		    		CanvasSpriteRenderer.sharedMaterial.renderQueue = -68;
 		    		CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorG", 1);
 	    		}
@@ -512,7 +512,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	    		else
 	    		{
 		    		CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-		    		CanvasSpriteRenderer.receiveShadows = true;
+		    		CanvasSpriteRenderer.receiveShadows = false;
 		    		CanvasSpriteRenderer.sharedMaterial.renderQueue = -159;
 		    		CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 1);
 	    		}
