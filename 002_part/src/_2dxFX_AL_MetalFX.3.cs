@@ -88,8 +88,8 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// This is the visible-material path. The forced branch here sets ActiveChange to false, so a
-	/// supplied ForceMaterial gets its shader swapped but skips the property block below.
+	/// This is the visible-material path. The forced branch here sets ActiveChange, so a supplied
+	/// ForceMaterial gets its shader swapped and the property block below.
 	/// </summary>
 	void UpdateMaterial ()
 	{
@@ -106,7 +106,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
 
         // Trigger Force Material
         if (ShaderChange == 0 && ForceMaterial != null) {
-			ShaderChange = 0;
+			ShaderChange = 1;
 			if (tempMaterial != null) {
 				// Any temporary material from an earlier call is destroyed before the supplied one
 				// takes over, so only one effect material is ever live.
@@ -126,11 +126,11 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
             // This replaces the shader on the supplied asset. The change persists on that material
             // after this component is removed.
             ForceMaterial.shader = Shader.Find(shader);
-            ActiveChange = false;
+            ActiveChange = true;
 		}
 
         // Trigger Normal Material
-        if (ForceMaterial == null && ShaderChange == 0) {
+        if (ForceMaterial == null && ShaderChange == 1) {
 			if (tempMaterial != null) {
 				DestroyImmediate (tempMaterial);
 			}
@@ -181,8 +181,8 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 57;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 1);
                 }
@@ -378,7 +378,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
 
                 if (_2DxFX.ActiveShadow == true && AddShadow == true)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow == true)
                     {
                         CanvasSpriteRenderer.receiveShadows = true;
@@ -396,8 +396,8 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -127;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);
                 }
@@ -563,10 +563,10 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
 
                 if (_2DxFX.ActiveShadow == true && AddShadow == true)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow == true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 196;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 0);
                     }
@@ -579,7 +579,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
                     CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -14;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX", 1);
