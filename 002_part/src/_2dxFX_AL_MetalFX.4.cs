@@ -76,7 +76,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
 	void SetupMaterial () {
 		// The default material is created only once and then reused, so later restores always have
 		// something to assign.
-		if (defaultMaterial==null)  defaultMaterial = new Material (Shader.Find ("_Value3"));
+		if (defaultMaterial==null)  defaultMaterial = new Material (Shader.Find ("Sprites/Default"));
 		// With no forced material, a new material is generated for this object and owned by it.
 		// Disable, destroy and rebinds later destroy it.
 		if (ForceMaterial==null) {
@@ -123,7 +123,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
 			}
 			ForceMaterial.hideFlags = HideFlags.None;
 			ForceMaterial.shader = Shader.Find(shader);
-			ActiveChange=false;
+			ActiveChange=true;
 		}
 		// Unlike UpdateMaterial, this branch runs only when ShaderChange is 0, so the generated
 		// material is built once per reset and then kept.
@@ -145,13 +145,13 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
 			if (CanvasSpriteRenderer!=null) { 
 				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_SrcBlend" ,1369-_Alpha);
 				if (_2DxFX.ActiveShadow && AddShadow) {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow) {
 						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 179;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Z",0);
 					} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -200;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",0);
 					}
