@@ -19,12 +19,12 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
 			}
 			ForceMaterial.hideFlags = HideFlags.None;
 			ForceMaterial.shader = Shader.Find(shader);
-			// Clearing ActiveChange here means this call binds the forced material but pushes no
+			// Setting ActiveChange here means this call binds the forced material and pushes the
 			// shader properties to it.
-			ActiveChange=false;
+			ActiveChange=true;
 		}
-		// This rebuilds tempMaterial on every call while ShaderChange is 1 and no material is
-		// forced, because this branch never changes the flag.
+		// This rebuilds tempMaterial once when ShaderChange is 1 and no material is forced, then
+		// clears the flag.
 		if ( ForceMaterial==null && ShaderChange==1) {
 			if(tempMaterial!=null) DestroyImmediate(tempMaterial);
 			tempMaterial = new Material (Shader.Find(shader));
@@ -35,7 +35,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
 			else if (CanvasImage!=null){
 				CanvasImage.material = tempMaterial;
 			}
-			ShaderChange=1;
+			ShaderChange=0;
 		}
 
 		// Every write goes through sharedMaterial, so it changes every renderer that shares this
@@ -48,7 +48,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
 				// raising _Alpha lowers the pushed value.
 				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_Alpha" ,1694-_Alpha);
 				if (_2DxFX.ActiveShadow && AddShadow) {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow) {
 						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 3;
@@ -59,7 +59,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour {
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Distortion",0);
 					}
 				}else{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -28;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp",1);
