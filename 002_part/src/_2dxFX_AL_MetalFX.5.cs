@@ -34,7 +34,7 @@ public partial class _2dxFX_AL_MetalFX: MonoBehaviour {
 	{
 		if(defaultMaterial==null)
 		{
-			defaultMaterial=new Material(Shader.Find("TurnToLiquid"));
+			defaultMaterial=new Material(Shader.Find("Sprites/Default"));
 		}
 		if(ForceMaterial==null)
 		{
@@ -70,7 +70,7 @@ public partial class _2dxFX_AL_MetalFX: MonoBehaviour {
 	{
 		if(defaultMaterial==null)
 		{
-			defaultMaterial=new Material(Shader.Find("_MainTex2"));
+			defaultMaterial=new Material(Shader.Find("Sprites/Default"));
 		}
 		if(ForceMaterial==null)
 		{
@@ -180,9 +180,8 @@ public partial class _2dxFX_AL_MetalFX: MonoBehaviour {
 			}
 			ForceMaterial.hideFlags=HideFlags.HideInHierarchy;
 			ForceMaterial.shader=Shader.Find(shader);
-			// ActiveChange is cleared, so a forced material keeps its own property values and the
-			// blend and shadow writes below are skipped.
-			ActiveChange=false;
+			// ActiveChange is set, so the blend and shadow writes below reach the forced material.
+			ActiveChange=true;
 		}
 		// This runs only while nothing is forced. The previous temporary material is destroyed
 		// first, so repeated calls don't pile up orphaned materials.
@@ -340,7 +339,7 @@ public partial class _2dxFX_AL_MetalFX: MonoBehaviour {
 			// Here the forced material stays visible (HideFlags.None), while Start hides it.
 			ForceMaterial.hideFlags=HideFlags.None;
 			ForceMaterial.shader=Shader.Find(shader);
-			ActiveChange=false;
+			ActiveChange=true;
 		}
 		if(ForceMaterial==null && ShaderChange==0)
 		{
@@ -378,7 +377,7 @@ public partial class _2dxFX_AL_MetalFX: MonoBehaviour {
 						CanvasSpriteRenderer.sharedMaterial.renderQueue=5;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 1);
 					}else{
-						CanvasSpriteRenderer.receiveShadows=true;
+						CanvasSpriteRenderer.receiveShadows=false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue=-172;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", 0);
 
