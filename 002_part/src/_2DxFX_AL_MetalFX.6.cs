@@ -10,8 +10,8 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	void ApplyMetalAlternate () { if (this.CanvasImage == null && this.gameObject.GetComponent<Image>() != null) { this.CanvasImage = this.gameObject.GetComponent<Image>(); }
 		if (this.CanvasSpriteRenderer == null && this.gameObject.GetComponent<SpriteRenderer>() != null) { this.CanvasSpriteRenderer = this.gameObject.GetComponent<SpriteRenderer>(); }
 		// With ShaderChange at 0 and a ForceMaterial set, that material replaces any generated
-		// one. ShaderChange is set to 1 first so this swap runs once, and ActiveChange is cleared,
-		// so the property block below is skipped on this pass.
+		// one. ShaderChange is set to 1 first so this swap runs once, and ActiveChange is set,
+		// so the property block below reaches it.
 		if (this.ShaderChange == 0)				{ if (this.ForceMaterial != null)		{ this.ShaderChange = 1;
 				// The generated material is destroyed before the renderer is pointed at
 				// ForceMaterial, so the temporary instance does not linger as an orphan.
@@ -19,10 +19,10 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 				if (this.CanvasSpriteRenderer != null) { this.CanvasSpriteRenderer.sharedMaterial = this.ForceMaterial; } else { if (this.CanvasImage != null) { this.CanvasImage.material = this.ForceMaterial; } }
 				// The shader is looked up again by name each time, so edits to the shader field
 				// reach the forced material too.
-				this.ForceMaterial.hideFlags = HideFlags.None; this.ForceMaterial.shader = Shader.Find(this.shader); this.ActiveChange = false; } }
-		// This branch also requires ShaderChange to be 0, so it runs when no ForceMaterial is set
-		// and rebuilds tempMaterial on every call while ShaderChange stays at 0.
-		if (this.ForceMaterial == null && this.ShaderChange == 0)		{ if (this.tempMaterial != null) { DestroyImmediate(this.tempMaterial); }
+				this.ForceMaterial.hideFlags = HideFlags.None; this.ForceMaterial.shader = Shader.Find(this.shader); this.ActiveChange = true; } }
+		// This branch requires ShaderChange to be 1, so it rebuilds tempMaterial once after the
+		// ForceMaterial is dropped and resets ShaderChange to 0.
+		if (this.ForceMaterial == null && this.ShaderChange == 1)		{ if (this.tempMaterial != null) { DestroyImmediate(this.tempMaterial); }
 				// Shader.Find returns null for an unknown name, and constructing a Material from a
 				// null shader throws, so the shader name must resolve.
 				this.tempMaterial = new Material(Shader.Find(this.shader)); this.tempMaterial.hideFlags = HideFlags.None;
@@ -30,13 +30,12 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 		// Alpha reaches the shader inverted against a fixed offset. For example, with _Alpha at 28
 		// the value written is 628 - 28 = 600.
 		if (this.ActiveChange) { if (this.CanvasSpriteRenderer != null) { this.CanvasSpriteRenderer.sharedMaterial.SetFloat("_Sat", (628 - this._Alpha));
-				// Shadow casting is switched off on both paths. The AddShadow flag and the global
-				// _2DxFX.ActiveShadow switch only change receiveShadows, the render queue and one
-				// shader int.
-				if (_2DxFX.ActiveShadow && this.AddShadow)		{ this.CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-				if (this.ReceivedShadow)		{ this.CanvasSpriteRenderer.receiveShadows = false; this.CanvasSpriteRenderer.sharedMaterial.renderQueue = -139; this.CanvasSpriteRenderer.sharedMaterial.SetInt("_Value1", 0); }
-						else		{ this.CanvasSpriteRenderer.receiveShadows = true; this.CanvasSpriteRenderer.sharedMaterial.renderQueue = 18; this.CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1); } }
-				else		{ this.CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off; this.CanvasSpriteRenderer.receiveShadows = true; this.CanvasSpriteRenderer.sharedMaterial.renderQueue = -98; this.CanvasSpriteRenderer.sharedMaterial.SetInt("_Distortion", 1); }
+				// Shadows are cast and received only when the global _2DxFX.ActiveShadow switch and
+				// the AddShadow flag are both on.
+				if (_2DxFX.ActiveShadow && this.AddShadow)		{ this.CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+				if (this.ReceivedShadow)		{ this.CanvasSpriteRenderer.receiveShadows = true; this.CanvasSpriteRenderer.sharedMaterial.renderQueue = -139; this.CanvasSpriteRenderer.sharedMaterial.SetInt("_Value1", 0); }
+						else		{ this.CanvasSpriteRenderer.receiveShadows = false; this.CanvasSpriteRenderer.sharedMaterial.renderQueue = 18; this.CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1); } }
+				else		{ this.CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off; this.CanvasSpriteRenderer.receiveShadows = false; this.CanvasSpriteRenderer.sharedMaterial.renderQueue = -98; this.CanvasSpriteRenderer.sharedMaterial.SetInt("_Distortion", 1); }
 				// Several BlendMode branches below repeat the same value or overlap. When a
 				// property is set more than once, the last SetInt in execution order wins, so
 				// reordering these lines changes the result.
@@ -109,16 +108,15 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 	void ForceRefreshEffect() { this.ShaderChange = 1; this.UpdateMaterial(); }
 	void PollUpdate () { if (this.ActiveUpdate) { this.RefreshMaterial(); } }
 	/// <summary>
-	/// Same flow as ApplyMetalAlternate, with one difference: the tempMaterial rebuild here runs
-	/// when ShaderChange is 1, then resets it to 0. As a result the rebuild happens at most once
-	/// per forced refresh.
+	/// Same flow as ApplyMetalAlternate: the tempMaterial rebuild here runs when ShaderChange is 1,
+	/// then resets it to 0. As a result the rebuild happens at most once per forced refresh.
 	/// </summary>
 	void ApplyMetal () { if (this.CanvasImage == null && this.gameObject.GetComponent<Image>() != null) { this.CanvasImage = this.gameObject.GetComponent<Image>(); }
 		if (this.CanvasSpriteRenderer == null && this.gameObject.GetComponent<SpriteRenderer>() != null) { this.CanvasSpriteRenderer = this.gameObject.GetComponent<SpriteRenderer>(); }
 		if (this.ShaderChange == 0)				{ if (this.ForceMaterial != null)		{ this.ShaderChange = 1;
 				if (this.tempMaterial != null) { DestroyImmediate(this.tempMaterial); }
 				if (this.CanvasSpriteRenderer != null) { this.CanvasSpriteRenderer.sharedMaterial = this.ForceMaterial; } else { if (this.CanvasImage != null) { this.CanvasImage.material = this.ForceMaterial; } }
-				this.ForceMaterial.hideFlags = HideFlags.None; this.ForceMaterial.shader = Shader.Find(this.shader); this.ActiveChange = false; } }
+				this.ForceMaterial.hideFlags = HideFlags.None; this.ForceMaterial.shader = Shader.Find(this.shader); this.ActiveChange = true; } }
 		// Entered after a ForceRefresh call sets ShaderChange to 1. Resetting it to 0 at the end
 		// stops the material from being rebuilt every frame.
 		if (this.ForceMaterial == null && this.ShaderChange == 1)		{ if (this.tempMaterial != null) { DestroyImmediate(this.tempMaterial); }
@@ -126,9 +124,9 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 				if (this.CanvasSpriteRenderer != null) { this.CanvasSpriteRenderer.sharedMaterial = this.tempMaterial; } else { if (this.CanvasImage != null) { this.CanvasImage.material = this.tempMaterial; } } this.ShaderChange = 0; }
 		// The inverted alpha uses 1185 here, so an _Alpha of 185 writes 1000.
 		if (this.ActiveChange) { if (this.CanvasSpriteRenderer != null) { this.CanvasSpriteRenderer.sharedMaterial.SetFloat("2DxFX/AL/Pixel8bitsBW", (1185 - this._Alpha));
-				if (_2DxFX.ActiveShadow && this.AddShadow)		{ this.CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-				if (this.ReceivedShadow)		{ this.CanvasSpriteRenderer.receiveShadows = false; this.CanvasSpriteRenderer.sharedMaterial.renderQueue = -108; this.CanvasSpriteRenderer.sharedMaterial.SetInt("_Sat", 0); }
-						else		{ this.CanvasSpriteRenderer.receiveShadows = true; this.CanvasSpriteRenderer.sharedMaterial.renderQueue = -59; this.CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1); } }
+				if (_2DxFX.ActiveShadow && this.AddShadow)		{ this.CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+				if (this.ReceivedShadow)		{ this.CanvasSpriteRenderer.receiveShadows = true; this.CanvasSpriteRenderer.sharedMaterial.renderQueue = -108; this.CanvasSpriteRenderer.sharedMaterial.SetInt("_Sat", 0); }
+						else		{ this.CanvasSpriteRenderer.receiveShadows = false; this.CanvasSpriteRenderer.sharedMaterial.renderQueue = -59; this.CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1); } }
 				else		{ this.CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off; this.CanvasSpriteRenderer.receiveShadows = false; this.CanvasSpriteRenderer.sharedMaterial.renderQueue = -76; this.CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1); }
 				// BlendMode 0 and 6 have several blocks each. They run top to bottom, and later
 				// writes to the same property override earlier ones.
