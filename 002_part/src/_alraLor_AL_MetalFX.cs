@@ -5,9 +5,8 @@ using UnityEngine.Rendering;
 public partial class _alraLor_AL_MetalFX : MonoBehaviour
 {
     /// <summary>
-    /// Runs after each camera render and repeats the lookup and swap done in Update, but leaves
-    /// ActiveChange false after applying ForceMaterial, so the parameter writes further down are
-    /// skipped for that same pass.
+    /// Runs after each camera render and repeats the lookup and swap done in Update, setting
+    /// ActiveChange after applying ForceMaterial, so the parameter writes further down reach it.
     /// </summary>
     private void OnRenderObject()
     {
@@ -27,7 +26,7 @@ public partial class _alraLor_AL_MetalFX : MonoBehaviour
         // material it created.
         if (ShaderChange == 0 && ForceMaterial != null)
         {
-            ShaderChange = 0;
+            ShaderChange = 1;
             if (tempMaterial != null)
             {
                 DestroyImmediate(tempMaterial);
@@ -44,12 +43,12 @@ public partial class _alraLor_AL_MetalFX : MonoBehaviour
             // The shader is looked up by name, so the name must match a shader that is loaded or
             // included in the build.
             ForceMaterial.shader = Shader.Find(shader);
-            ActiveChange = false;
+            ActiveChange = true;
         }
 
 
-        // Without a ForceMaterial and with ShaderChange at 1, a new material is built on every
-        // call. The previous one is destroyed first, so copies do not accumulate.
+        // Without a ForceMaterial and with ShaderChange at 1, a new material is built once. The
+        // previous one is destroyed first, so copies do not accumulate.
         if (ForceMaterial == null)
         {
             if (ShaderChange == 1)
@@ -68,7 +67,7 @@ public partial class _alraLor_AL_MetalFX : MonoBehaviour
                 {
                     CanvasImage.material = tempMaterial;
                 }
-                ShaderChange = 1;
+                ShaderChange = 0;
             }
 
         }
@@ -275,7 +274,7 @@ public partial class _alraLor_AL_MetalFX : MonoBehaviour
 
         if (ShaderChange == 0 && ForceMaterial != null)
         {
-            ShaderChange = 0;
+            ShaderChange = 1;
             if (tempMaterial != null)
             {
                 DestroyImmediate(tempMaterial);
@@ -315,7 +314,7 @@ public partial class _alraLor_AL_MetalFX : MonoBehaviour
                 {
                     CanvasImage.material = tempMaterial;
                 }
-                ShaderChange = 1;
+                ShaderChange = 0;
             }
         }
         if (ActiveChange == true)
@@ -332,7 +331,7 @@ public partial class _alraLor_AL_MetalFX : MonoBehaviour
                     CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.TwoSided;
                     if (ReceivedShadow == true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -70;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_WaveTimeX", 0);
                     }
@@ -346,7 +345,7 @@ public partial class _alraLor_AL_MetalFX : MonoBehaviour
                 else
                 {
                     CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -105;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_Distortion", 0);
                 }
@@ -422,8 +421,8 @@ public partial class _alraLor_AL_MetalFX : MonoBehaviour
     }
 
     /// <summary>
-    /// Same steps as Update, but it rebuilds the temporary material when ShaderChange is 0 and
-    /// leaves it at 0. Every call without a ForceMaterial therefore recreates the material.
+    /// Same steps as Update: the temporary material is rebuilt once when ShaderChange is 1 and
+    /// ShaderChange goes back to 0.
     /// </summary>
     void UpdateMaterialState()
     {
@@ -438,7 +437,7 @@ public partial class _alraLor_AL_MetalFX : MonoBehaviour
 
         if (ShaderChange == 0 && ForceMaterial != null)
         {
-            ShaderChange = 0;
+            ShaderChange = 1;
             if (tempMaterial != null)
             {
                 DestroyImmediate(tempMaterial);
@@ -458,7 +457,7 @@ public partial class _alraLor_AL_MetalFX : MonoBehaviour
 
         if (ForceMaterial == null)
         {
-            if (ShaderChange == 0)
+            if (ShaderChange == 1)
             {
                 if (tempMaterial != null)
                 {
