@@ -183,5 +183,52 @@ namespace Game.Tests
             EngineLoop.Frame();
             Assert.True(image.material.GetFloat("_SrcBlend") > before);
         }
+
+        [Fact]
+        public void AHologramWrapsItsTimeAndKeepsMoving()
+        {
+            var go = new GameObject("Hologram");
+            go.AddComponent<SpriteRenderer>();
+            var effect = go.AddComponent<_2dxFX_AL_Hologram2>();
+            effect.Speed = 600f;
+            FieldInfo time = typeof(_2dxFX_AL_Hologram2).GetField("_TimeX", BindingFlags.Instance | BindingFlags.NonPublic);
+            float last = -1f;
+            for (int i = 0; i < 10; i++)
+            {
+                EngineLoop.Frame();
+                float now = (float)time.GetValue(effect);
+                Assert.InRange(now, 0f, 27f);
+                Assert.NotEqual(last, now);
+                last = now;
+            }
+        }
+
+        [Fact]
+        public void AMetalEffectLetsItsSpriteReceiveShadowsWhenAsked()
+        {
+            var go = new GameObject("Metal");
+            var sprite = go.AddComponent<SpriteRenderer>();
+            sprite.sharedMaterial = new Material(Shader.Find("Sprites/Default"));
+            var effect = go.AddComponent<_2dxFX_AL_MetalFX>();
+            effect.ReceivedShadow = true;
+            EngineLoop.Frame();
+            Assert.Equal(UnityEngine.Rendering.ShadowCastingMode.On, sprite.shadowCastingMode);
+            Assert.True(sprite.receiveShadows);
+        }
+
+        [Fact]
+        public void AMetalEffectDrivesTheForceMaterialItIsGiven()
+        {
+            var go = new GameObject("Metal");
+            var sprite = go.AddComponent<SpriteRenderer>();
+            sprite.sharedMaterial = new Material(Shader.Find("Sprites/Default"));
+            var effect = go.AddComponent<_2dxFX_AL_MetalFX>();
+            var forced = new Material(Shader.Find("Sprites/Default"));
+            effect.ForceMaterial = forced;
+            effect.Metal = 2.5f;
+            EngineLoop.Frame();
+            Assert.Same(forced, sprite.sharedMaterial);
+            Assert.Equal(2.5f, forced.GetFloat("_DstBlend"));
+        }
     }
 }
