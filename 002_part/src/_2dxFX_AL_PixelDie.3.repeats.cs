@@ -48,8 +48,8 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 			ForceMaterial.shader = Shader.Find(shader);
 		}
 		
-		// Without ForceMaterial, ShaderChange stays 0, so a new temporary material is rebuilt on
-		// every call. The previous one is destroyed first so only one exists at a time.
+		// Without ForceMaterial, a new temporary material is built once and ShaderChange set to
+		// 1. The previous one is destroyed first so only one exists at a time.
 		if (ForceMaterial == null && ShaderChange == 0)
 		{
 			if (tempMaterial != null)
@@ -66,7 +66,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 			{
 				CanvasImage.material = tempMaterial;
 			}
-			ShaderChange = 0;
+			ShaderChange = 1;
 		}
 		
 		// The settings below are written to whatever material the renderer currently holds. That
@@ -79,14 +79,14 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 				// 1916..1917; for example, _Alpha 0.25 gives 1916.75.
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_OutLineSpread", 1917 - _Alpha);
 				// The shadow branch applies only when both the global _2DxFX.ActiveShadow switch
-				// and this component's AddShadow are set. Otherwise the else branch resets
-				// receiveShadows to true.
+				// and this component's AddShadow are set. Otherwise the else branch turns
+				// receiveShadows off.
 				if (_2DxFX.ActiveShadow && AddShadow)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -186;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", 1);
 					}
@@ -100,7 +100,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 				else
 				{
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 77;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
 				}
