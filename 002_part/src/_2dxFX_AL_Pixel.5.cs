@@ -89,7 +89,7 @@ public partial class _2dxFX_AL_Pixel: MonoBehaviour
 		  tempMaterial.hideFlags = HideFlags.HideAndDontSave;
 			if (CanvasSpriteRenderer!=null){CanvasSpriteRenderer.sharedMaterial = tempMaterial;}
             else if(CanvasImage!=null){CanvasImage.material = tempMaterial;}
-			ShaderChange = 0;
+			ShaderChange = 1;
 		}
 		if(ActiveChange)
 		{
@@ -105,7 +105,7 @@ public partial class _2dxFX_AL_Pixel: MonoBehaviour
         {CanvasSpriteRenderer.receiveShadows=false;CanvasSpriteRenderer.sharedMaterial.renderQueue=19;CanvasSpriteRenderer.sharedMaterial.SetInt("_Distortion",0);}
          }
          else
-         {CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off; CanvasSpriteRenderer.receiveShadows=true; CanvasSpriteRenderer.sharedMaterial.renderQueue=-159; CanvasSpriteRenderer.sharedMaterial.SetInt("_Tolerance",1);}
+         {CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off; CanvasSpriteRenderer.receiveShadows=false; CanvasSpriteRenderer.sharedMaterial.renderQueue=-159; CanvasSpriteRenderer.sharedMaterial.SetInt("_Tolerance",1);}
 
 		if (BlendMode==0){CanvasSpriteRenderer.sharedMaterial.SetInt("_Distortion",0); CanvasSpriteRenderer.sharedMaterial.SetInt("_DistanceY",1); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",52);}
 		if (BlendMode==0){CanvasSpriteRenderer.sharedMaterial.SetInt("_Z",0); CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetX",1); CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",0);}
