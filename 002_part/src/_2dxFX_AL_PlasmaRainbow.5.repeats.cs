@@ -64,9 +64,8 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour {
 				CanvasImage.material = tempMaterial;
 			}
 			
-			// Leaving the latch at 0 means every call recreates tempMaterial, destroying the
-			// previous one first.
-			ShaderChange = 0;
+			// Setting the latch to 1 stops every call from recreating tempMaterial.
+			ShaderChange = 1;
 		
 		}
 		
@@ -78,18 +77,18 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour {
 				if ( ( _2DxFX.ActiveShadow ) && ( AddShadow ) ) {
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow) {
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 21;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", (int)1);
 					} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 62;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_InOut", (int)1);
 						
 					}
 					
 				} else {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -77;	
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", (int)0);
@@ -146,7 +145,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour {
 				_TimeX = _TimeX+ (Time.deltaTime*Speed);
 		         if(_TimeX > (920) )
 		         {
-		             _TimeX = 1224;
+		             _TimeX = 0;
 		         }
 			CanvasSpriteRenderer.sharedMaterial.SetFloat("_Distortion",_TimeX);
 			return;				
@@ -158,7 +157,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour {
 				_TimeX = _TimeX+ (Time.deltaTime*Speed);
 		         if(_TimeX > (1318) )
 		         {
-		             _TimeX = 1416;
+		             _TimeX = 0;
 		         }
 				CanvasImage.material.SetFloat("_BlendOp",_TimeX);
 			}
