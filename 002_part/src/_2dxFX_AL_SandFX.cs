@@ -122,9 +122,8 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
             }
             else
             {
-                // An Image that already has a material keeps it. The new tempMaterial is then
-                // assigned to nothing.
-                if ((CanvasImage != null) && (CanvasImage.material == null))
+                // The Image receives the new tempMaterial, as the SpriteRenderer does above.
+                if (CanvasImage != null)
                 {
                     CanvasImage.material = tempMaterial;
                 }
@@ -143,13 +142,13 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("2DxFX/AL/Cartoon", 582 - _Alpha);
                 // The shadow settings depend on both the static _2DxFX.ActiveShadow and this
                 // component's AddShadow. If either is false, the else branch turns shadow casting
-                // on.
+                // off.
                 if (_2DxFX.ActiveShadow && AddShadow)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -66;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 0);
                     }
@@ -162,7 +161,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
                     CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 128;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_Lightning2TXT", 0);
@@ -402,7 +401,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
         // defaultMaterial is created only once. Later calls keep the existing one.
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_BlendOp"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 
         }
 
@@ -485,7 +484,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_Color1"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
 
@@ -714,7 +713,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_SrcBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
 
