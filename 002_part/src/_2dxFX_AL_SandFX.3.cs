@@ -61,7 +61,7 @@ void UpdateMaterial () {
 		{
 			CanvasSpriteRenderer.sharedMaterial = tempMaterial;
 		}
-		else if(CanvasImage != null && CanvasImage.material == null)
+		else if(CanvasImage != null)
 		{
 			CanvasImage.material = tempMaterial;
 		}
@@ -87,7 +87,7 @@ if(_2DxFX.ActiveShadow && AddShadow)
 	}
 	else
 	{
-		CanvasSpriteRenderer.receiveShadows = true;
+		CanvasSpriteRenderer.receiveShadows = false;
 		CanvasSpriteRenderer.sharedMaterial.renderQueue = -65;
 		CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 1);
 	}
@@ -220,7 +220,7 @@ void EnableWithToleranceShader () {
 	{
 		// The fallback is only created if none exists yet. If OnEnable already ran, the
 		// Sprites/Default material is kept.
-		defaultMaterial = new Material(Shader.Find("_Tolerance"));
+		defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 	}
 	if(ForceMaterial == null)
 	{
@@ -451,7 +451,7 @@ void UpdateMaterialAlternate () {
 		{
 			CanvasSpriteRenderer.sharedMaterial = tempMaterial;
 		}
-		else if(CanvasImage != null && CanvasImage.material == null)
+		else if(CanvasImage != null)
 		{
 			CanvasImage.material = tempMaterial;
 		}
@@ -468,13 +468,13 @@ void UpdateMaterialAlternate () {
 				CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 				if(ReceivedShadow)
 				{
-					CanvasSpriteRenderer.receiveShadows = false;
+					CanvasSpriteRenderer.receiveShadows = true;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -99;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_Color1", 0);
 				}
 				else
 				{
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -75;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0);
 				}
