@@ -69,7 +69,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
                     CanvasImage.material = tempMaterial;
                 }
             
-            ShaderChange = 1;
+            ShaderChange = 0;
         }
 
 // The parameter block runs only while ActiveChange is set. Every value is written straight to the
@@ -92,7 +92,7 @@ if (ActiveChange)
             }
             else
             {
-                CanvasSpriteRenderer.receiveShadows = true;
+                CanvasSpriteRenderer.receiveShadows = false;
                 CanvasSpriteRenderer.sharedMaterial.renderQueue = 182;
                 CanvasSpriteRenderer.sharedMaterial.SetInt("_Value4", 0);
             }
@@ -100,7 +100,7 @@ if (ActiveChange)
         else
         {
             CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
-            CanvasSpriteRenderer.receiveShadows = true;
+            CanvasSpriteRenderer.receiveShadows = false;
             CanvasSpriteRenderer.sharedMaterial.renderQueue = 16;
             CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_FrozenTXT", 0);
         }
@@ -243,7 +243,7 @@ if (ActiveChange)
     {
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_Pitch"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
         // With no forced material, a fresh generated material is built and ActiveChange is
         // cleared. Parameters are therefore not pushed until the flag is set again.
@@ -358,8 +358,7 @@ if (ActiveChange)
     }
     /// <summary>
     /// Same structure as UpdateEffect, but here both material branches test ShaderChange 0. With a
-    /// null ForceMaterial, the generated material is rebuilt on every call while ShaderChange stays
-    /// 0.
+    /// null ForceMaterial, the generated material is built once and ShaderChange set to 1.
     /// </summary>
     void UpdateEffectAlternate()
     {
@@ -394,8 +393,7 @@ if (ActiveChange)
             ActiveChange = true;
         }
 
-        // Because this branch keeps ShaderChange at 0, its condition stays true on later calls.
-        // Each call destroys and recreates the temporary material.
+        // This branch sets ShaderChange to 1, so later calls keep the temporary material.
         if (ForceMaterial == null && ShaderChange == 0)
         {
             if (tempMaterial != null)
@@ -414,7 +412,7 @@ if (ActiveChange)
                     CanvasImage.material = tempMaterial;
                 }
 
-            ShaderChange = 0;
+            ShaderChange = 1;
         }
 
 if (ActiveChange)
@@ -433,7 +431,7 @@ if (ActiveChange)
             }
             else
             {
-                CanvasSpriteRenderer.receiveShadows = true;
+                CanvasSpriteRenderer.receiveShadows = false;
                 CanvasSpriteRenderer.sharedMaterial.renderQueue = 196;
                 CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0);
             }
