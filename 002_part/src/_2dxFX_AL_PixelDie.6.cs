@@ -13,11 +13,11 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
         {
             CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
         }
-        // ShaderChange is set to 0 inside this block, so while it stays 0 this block runs on
-        // every frame and reassigns the shader and materials each time.
+        // ShaderChange is set to 1 inside this block, so the shader and materials are assigned
+        // once; OnEnable clears it to run this again.
         if (ShaderChange == 0 && ForceMaterial != null)
         {
-            ShaderChange = 0;
+            ShaderChange = 1;
             if (tempMaterial != null)
             {
                 // DestroyImmediate is used rather than Destroy so the material is freed at once,
@@ -72,14 +72,14 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
                 // frame, so only the last SetFloat or SetInt for a name stays on the material.
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_SrcBlend", (1111f - _Alpha));
                 // Shadow settings apply only when the global _2DxFX.ActiveShadow switch and this
-                // component's AddShadow are both true; otherwise the else branch restores
-                // receiveShadows to true.
+                // component's AddShadow are both true; otherwise the else branch turns
+                // receiveShadows off.
                 if (_2DxFX.ActiveShadow && AddShadow == true)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow == true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         // A negative renderQueue is passed straight to the material, so the draw
                         // order relative to other materials follows from this value.
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = (-141);
@@ -87,7 +87,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = (-162);
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);
                     }
@@ -95,7 +95,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
                 else
                 {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = (-88);
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 1);
                 }
@@ -292,7 +292,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
         }
         if (ShaderChange == 0 && ForceMaterial != null)
         {
-            ShaderChange = 0;
+            ShaderChange = 1;
             if (tempMaterial != null)
             {
                 DestroyImmediate(tempMaterial);
@@ -326,7 +326,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
             {
                 CanvasImage.material = tempMaterial;
             }
-            ShaderChange = 0;
+            ShaderChange = 1;
         }
         if (ActiveChange)
         {
@@ -335,16 +335,16 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_DstBlend", (1077f - _Alpha));
                 if (_2DxFX.ActiveShadow && AddShadow == true)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow == true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = (-79);
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 0);
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 127;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 0);
                     }
@@ -352,7 +352,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
                 else
                 {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 101;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_Value4", 0);
                 }
@@ -496,7 +496,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
     {
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_MainTex2"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
         if (ForceMaterial == null)
         {
