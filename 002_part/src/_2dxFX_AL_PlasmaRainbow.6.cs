@@ -110,20 +110,20 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
 					if(ReceivedShadow) 
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 33;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Wind", 0);
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -118;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 0);
 					}
 				}
 				else
 				{
-					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -134;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 1);
@@ -195,7 +195,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_BlendOp", _Colors);
 				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_DstBlend", _Offset);
 				_TimeX += Time.deltaTime * Speed;
-				if(_TimeX > 985) _TimeX = 1399;
+				if(_TimeX > 985) _TimeX = 0;
 				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_Offset",_TimeX);
 			}
 			else
