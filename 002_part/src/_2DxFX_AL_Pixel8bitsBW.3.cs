@@ -14,7 +14,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
         // the class.
         if ((UnityEngine.Object)defaultMaterial == (UnityEngine.Object)null)
         {
-            defaultMaterial = new Material(Shader.Find("_DstBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
         if ((UnityEngine.Object)ForceMaterial == (UnityEngine.Object)null)
         {
@@ -90,8 +90,8 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
             ForceMaterial.shader = Shader.Find(shader);
             ActiveChange = true;
         }
-        // With no ForceMaterial and ShaderChange still 0, this block runs on every call. The
-        // previous temporary material is destroyed first, so only one exists at a time.
+        // With no ForceMaterial and ShaderChange still 0, this block runs once and sets it to 1.
+        // The previous temporary material is destroyed first, so only one exists at a time.
         if ((UnityEngine.Object)ForceMaterial == (UnityEngine.Object)null && ShaderChange == 0)
         {
             if ((UnityEngine.Object)tempMaterial != (UnityEngine.Object)null)
@@ -108,7 +108,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
             {
                 CanvasImage.material = tempMaterial;
             }
-            ShaderChange = 0;
+            ShaderChange = 1;
         }
         // Parameters are written only after ForceMaterial has been adopted. ActiveChange is set to
         // true only in the ForceMaterial branches shown.
@@ -132,7 +132,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 121;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_Value1", 0);
                     }
@@ -208,8 +208,11 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_BlendOp", _Offset2);
                 // These settings change the sprite's texture asset itself, not a per-renderer
                 // copy. Every sprite sharing that texture is affected.
-                GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1125f;
-                GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+                if (CanvasSpriteRenderer.sprite != null)
+                {
+                    GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1125f;
+                    GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+                }
             }
             else if ((UnityEngine.Object)CanvasImage != (UnityEngine.Object)null)
             {
@@ -297,8 +300,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
     }
 
     /// <summary>
-    /// Same flow as UpdateInEditor, but the ForceMaterial branch leaves ShaderChange at 0, so
-    /// ForceMaterial is reassigned and its shader re-found on every call.
+    /// Same flow as UpdateInEditor: ForceMaterial is adopted once, then ShaderChange stays at 1.
     /// </summary>
     private void UpdateMaterial() 
     {
@@ -312,7 +314,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
         }
         if (ShaderChange == 0 && (UnityEngine.Object)ForceMaterial != (UnityEngine.Object)null)
         {
-            ShaderChange = 0;
+            ShaderChange = 1;
             if ((UnityEngine.Object)tempMaterial != (UnityEngine.Object)null)
             {
                 UnityEngine.Object.DestroyImmediate(tempMaterial);
@@ -345,7 +347,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
             {
                 CanvasImage.material = tempMaterial;
             }
-            ShaderChange = 0;
+            ShaderChange = 1;
         }
         if (ActiveChange)
         {
@@ -373,7 +375,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
                 else
                 {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -9;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
                 }
@@ -438,8 +440,11 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_Z", _Offset2);
                 // This changes the shared texture asset for every sprite that uses it, not just
                 // this renderer.
-                GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 670f;
-                GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+                if (CanvasSpriteRenderer.sprite != null)
+                {
+                    GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 670f;
+                    GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+                }
             }
             else if ((UnityEngine.Object)CanvasImage != (UnityEngine.Object)null)
             {
