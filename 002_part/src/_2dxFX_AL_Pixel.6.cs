@@ -14,7 +14,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
 	private void AssignMaterial () {
 	// The default material is created on first use only, so a later restore has something to put
 	// back.
-	if(defaultMaterial==null){defaultMaterial = new Material(Shader.Find("_SrcBlend"));}
+	if(defaultMaterial==null){defaultMaterial = new Material(Shader.Find("Sprites/Default"));}
 	// With no ForceMaterial a new per-object material is created; otherwise the given
 	// ForceMaterial is reused and its shader replaced, which affects everything sharing it.
 	if(ForceMaterial==null)
@@ -87,11 +87,11 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
 			ActiveChange=true;
 			}
 		}
-	// Without a ForceMaterial, while ShaderChange is 1, a fresh tempMaterial is built on every
-	// call and the previous one is destroyed first, so only one exists at a time.
+	// Without a ForceMaterial, while ShaderChange is 0, a fresh tempMaterial is built once and
+	// the previous one is destroyed first, so only one exists at a time.
 	if(ForceMaterial==null)
 		{
-		if(ShaderChange == 1)
+		if(ShaderChange == 0)
 			{
 			if(tempMaterial!=null)DestroyImmediate(tempMaterial);
 			tempMaterial = new Material(Shader.Find(shader));
@@ -125,7 +125,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
 				CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 				if(ReceivedShadow==true)
 					{
-					CanvasSpriteRenderer.receiveShadows = false; 
+					CanvasSpriteRenderer.receiveShadows = true; 
 					CanvasSpriteRenderer.sharedMaterial.renderQueue=153;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 0);
 					}
@@ -200,10 +200,13 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
 				CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp",6);
 				}
 			// This changes the sprite's texture itself, not this renderer, so every sprite sharing
-			// that texture gets the new bias and filter mode; it assumes a SpriteRenderer with an
-			// assigned sprite is present.
-			GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1821;
-			GetComponent<SpriteRenderer>().sprite.texture.filterMode =FilterMode.Bilinear;
+			// that texture gets the new bias and filter mode; it runs only when a sprite is
+			// assigned.
+			if (CanvasSpriteRenderer.sprite != null)
+			{
+				GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1821;
+				GetComponent<SpriteRenderer>().sprite.texture.filterMode =FilterMode.Bilinear;
+			}
 			}
 		else if(CanvasImage!=null)
 			{
@@ -251,7 +254,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
 		}
 	if(ForceMaterial==null)
 		{
-		if(ShaderChange == 1)
+		if(ShaderChange == 0)
 			{
 			if(tempMaterial!=null)DestroyImmediate(tempMaterial);
 			tempMaterial = new Material(Shader.Find(shader));
@@ -285,7 +288,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
 					}
 				else 
 					{
-					CanvasSpriteRenderer.receiveShadows = true; 
+					CanvasSpriteRenderer.receiveShadows = false; 
 					CanvasSpriteRenderer.sharedMaterial.renderQueue=124;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Speed", 1);
 					}
@@ -352,8 +355,11 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
 				CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend",6);
 				}
 			// This also changes the shared texture asset, here to point filtering.
-			GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 491;
-			GetComponent<SpriteRenderer>().sprite.texture.filterMode =FilterMode.Point;
+			if (CanvasSpriteRenderer.sprite != null)
+			{
+				GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 491;
+				GetComponent<SpriteRenderer>().sprite.texture.filterMode =FilterMode.Point;
+			}
 			}
 		else if(CanvasImage!=null)
 			{
