@@ -83,7 +83,7 @@ using UnityEngine;                                                              
             {
             // The default is created only if none exists, so repeated initialisation keeps the
             // first one.
-            defaultMaterial = new Material(Shader.Find("_Alpha"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
             }
 
         if (ForceMaterial == null)
@@ -147,7 +147,7 @@ using UnityEngine;                                                              
         // destroyed first so the renderer never holds a destroyed reference after the swap.
         if (ShaderChange == 0 && ForceMaterial != null)
             {
-            ShaderChange = 0;
+            ShaderChange = 1;
 
             if (tempMaterial != null)
                 {
@@ -210,27 +210,27 @@ using UnityEngine;                                                              
                        
 
             // Shadow settings apply only when both the global switch and this component's
-            // AddShadow are on. Otherwise the shadow-on defaults below are used.
+            // AddShadow are on. Otherwise the shadow-off defaults below are used.
             if (_2DxFX.ActiveShadow && AddShadow)
                 {
-                CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;                  
+                CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;                  
             if (ReceivedShadow)
                     {
-                    CanvasSpriteRenderer.receiveShadows = false;
+                    CanvasSpriteRenderer.receiveShadows = true;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 176;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
                     }
                     else
                     {
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -17;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 0);
                     }
                 }   
                 else
                 {
-                CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
-                CanvasSpriteRenderer.receiveShadows = true;
+                CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+                CanvasSpriteRenderer.receiveShadows = false;
                 CanvasSpriteRenderer.sharedMaterial.renderQueue = 15;
                 CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0);
                 }
@@ -362,7 +362,7 @@ using UnityEngine;                                                              
         {
         if (defaultMaterial == null)
             {
-            defaultMaterial = new Material(Shader.Find("_DstBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
             }
 
         if (ForceMaterial == null)
@@ -409,7 +409,7 @@ using UnityEngine;                                                              
         {
         if (defaultMaterial == null)
             {
-            defaultMaterial = new Material(Shader.Find("_WaveTimeX"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
             }
 
         if (ForceMaterial == null)
@@ -457,7 +457,7 @@ using UnityEngine;                                                              
         {
         if (defaultMaterial == null)
             {
-            defaultMaterial = new Material(Shader.Find("_Color1"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
             }
 
         if (ForceMaterial == null)
@@ -619,8 +619,8 @@ using UnityEngine;                                                              
             // The variant's inversion base is 1915, so _Alpha at 1 yields 1914.
             mat.SetFloat("_Z", 1915 - _Alpha);
 
-            // Shadow casting is switched on before the branch, so every path below leaves it on.
-            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
+            // Shadow casting is set before the branch, on only when shadows are asked for.
+            CanvasSpriteRenderer.shadowCastingMode = _2DxFX.ActiveShadow && AddShadow ? ShadowCastingMode.On : ShadowCastingMode.Off;
             if (_2DxFX.ActiveShadow && AddShadow)
                 {
                 if (ReceivedShadow)
@@ -638,7 +638,7 @@ using UnityEngine;                                                              
                 }
                 else
                 {
-                CanvasSpriteRenderer.receiveShadows = true;
+                CanvasSpriteRenderer.receiveShadows = false;
                 mat.renderQueue = 196;
                 mat.SetInt("_SrcBlend", 0);
                 }
