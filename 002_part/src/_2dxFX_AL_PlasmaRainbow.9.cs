@@ -18,11 +18,11 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 			CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
 
 		}
-		// A ForceMaterial is taken over only while ShaderChange is 0, so this runs until something
-		// else sets ShaderChange.
+		// A ForceMaterial is taken over only while ShaderChange is 0; setting it to 1 makes this
+		// run once.
 		if (ShaderChange == 0 && ForceMaterial != null)
 		{	
-			ShaderChange = 0;
+			ShaderChange = 1;
 			// Any generated material is destroyed before the forced one replaces it, so the hidden
 			// copy does not stay behind.
 			if (tempMaterial != null)
@@ -68,11 +68,11 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 						{
 						CanvasSpriteRenderer.sharedMaterial.SetFloat("_MainTex2", 1479 - _Alpha);
                             // Shadow settings apply only when the global switch and the per-object
-                            // AddShadow are both on. Otherwise the sprite casts shadows and does
-                            // not receive them.
+                            // AddShadow are both on. Otherwise the sprite neither casts nor
+                            // receives them.
                             if (_2DxFX.ActiveShadow == true && AddShadow == true)
                             {
-                                CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                                CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                                 if (ReceivedShadow)
                                 {
                                     CanvasSpriteRenderer.receiveShadows = true;
@@ -89,7 +89,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
                             }
                             else
                             {
-                                CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+                                CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
                                 CanvasSpriteRenderer.receiveShadows = false;
                                 CanvasSpriteRenderer.sharedMaterial.renderQueue = 169;
                                 CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetY", 0);
