@@ -71,9 +71,9 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour {
 			// using that asset shows the effect too.
 			ForceMaterial.hideFlags = HideFlags.None;
 				ForceMaterial.shader = Shader.Find(shader);
-			// Adopting a forced material turns off per-frame property writes, so its own values
-			// stay as set.
-			ActiveChange = false;
+			// Adopting a forced material keeps per-frame property writes on, so the effect
+			// values reach it.
+			ActiveChange = true;
 			
 		}
 		// Skipped once the latch above has fired in this same call, because ForceMaterial is
@@ -107,21 +107,21 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour {
 				// Both the global _2DxFX.ActiveShadow switch and this component's AddShadow must
 				// be true for the shadow branch.
 				if ( ( _2DxFX.ActiveShadow ) && ( AddShadow ) ) {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow) {
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -130;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", (int)0);
 					} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -194;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", (int)1);
 						
 					}
 					
 				} else {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -121;	
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", (int)1);
 				}
@@ -184,7 +184,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour {
 		         // one step before it is reset.
 		         if(_TimeX > (1163) )
 		         {
-		             _TimeX = 1348;
+		             _TimeX = 0;
 		         }
 			CanvasSpriteRenderer.sharedMaterial.SetFloat("_DstBlend",_TimeX);
 			// Returning here means an object with both a SpriteRenderer and an Image only drives
@@ -200,7 +200,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour {
 				_TimeX = _TimeX+ (Time.deltaTime*Speed);
 		         if(_TimeX > (548) )
 		         {
-		             _TimeX = 1650;
+		             _TimeX = 0;
 		         }
 				CanvasImage.material.SetFloat("_Alpha",_TimeX);
 			}
