@@ -67,8 +67,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
                     CanvasSpriteRenderer.sharedMaterial = tempMaterial;
 
                 else if (CanvasImage != null)
-                    if (CanvasImage.material == null)
-                        CanvasImage.material = tempMaterial;
+                    CanvasImage.material = tempMaterial;
 
                 //ShaderChange
                 ShaderChange = 1;
@@ -88,7 +87,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
                 {
                     // The renderQueue and blend values in this branch depend on the shadow flags.
                     // Later BlendMode writes can overwrite _SrcBlend set here.
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 
                     if (ReceivedShadow)
                     {
@@ -105,8 +104,8 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -177;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_WaveTimeY", 0);
                 }
@@ -183,7 +182,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
     {
         //Default Material to Reset the Creted One
         if (defaultMaterial == null)
-            defaultMaterial = new Material(Shader.Find("_SrcBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 
         //If Force Material Is Null, Create one
         if (ForceMaterial == null)
@@ -308,8 +307,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
                     CanvasSpriteRenderer.sharedMaterial = tempMaterial;
 
                 else if (CanvasImage != null)
-                    if (CanvasImage.material == null)
-                        CanvasImage.material = tempMaterial;
+                    CanvasImage.material = tempMaterial;
 
                 //ShaderChange
                 ShaderChange = 1;
@@ -345,7 +343,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
                 else
                 {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -70;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);
                 }
