@@ -94,7 +94,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
         {
             if (ForceMaterial != null)
             {
-                ShaderChange = 0;
+                ShaderChange = 1;
                 if (tempMaterial != null)
                 {
                     DestroyImmediate(tempMaterial);
@@ -117,17 +117,16 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
                 // the change too.
                 ForceMaterial.hideFlags = HideFlags.None;
                 ForceMaterial.shader = Shader.Find(shader);
-                // Turning ActiveChange off here means the per-frame shader values below are not
-                // written while a forced material is in use.
-                ActiveChange = false;
+                // Turning ActiveChange on here means the per-frame shader values below are
+                // written to the forced material too.
+                ActiveChange = true;
             }
         }
         #endregion
         #region InActive Force Material
 
-        // Without a forced material, a new temporary material is made on every call while
-        // ShaderChange is 0. The old one is destroyed right before, so at most one is held at a
-        // time.
+        // Without a forced material, a new temporary material is made once while ShaderChange
+        // is 0. The old one is destroyed right before, so at most one is held at a time.
         if (ForceMaterial == null)
         {
             if (ShaderChange == 0)
@@ -150,7 +149,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
                         CanvasImage.material = tempMaterial;
                     }
                 }
-                ShaderChange = 0;
+                ShaderChange = 1;
             }
         }
 
@@ -178,17 +177,17 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
                 {
                     if (AddShadow == true)
                     {
-                        CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+                        CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
                         if (ReceivedShadow == true)
                         {
-                            CanvasSpriteRenderer.receiveShadows = false;
+                            CanvasSpriteRenderer.receiveShadows = true;
                             CanvasSpriteRenderer.sharedMaterial.renderQueue = -132;
                             CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", (int)BlendOp.Subtract);
 
                         }
                         else
                         {
-                            CanvasSpriteRenderer.receiveShadows = true;
+                            CanvasSpriteRenderer.receiveShadows = false;
                             CanvasSpriteRenderer.sharedMaterial.renderQueue = 146;
                             CanvasSpriteRenderer.sharedMaterial.SetInt("_ClipRight", 0);
                         }
@@ -196,7 +195,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 
                     else
                     {
-                        CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
+                        CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
                         CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 105;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", (int)UnityEngine.Rendering.BlendMode.Zero);
@@ -206,7 +205,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
+                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
                     CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 105;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", (int)UnityEngine.Rendering.BlendMode.Zero);
@@ -284,11 +283,9 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
                 // The timer grows by Speed units per second of frame time, so a Speed of 2 at 60
                 // frames per second adds about 0.033 per call.
                 _TimeX = _TimeX + Time.deltaTime * Speed;
-                // Once _TimeX passes 192 it is set to 1492 (2000 - 508), which is itself above
-                // 192, so from then on every call sets it back to 1492 before it reaches the
-                // material.
+                // Once _TimeX passes 192 it wraps back to 0 before it reaches the material.
                 if (_TimeX > 192.0f)
-                    _TimeX = 2000 - 508.0f;
+                    _TimeX = 0.0f;
 
 
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_OffsetY", _TimeX);
@@ -306,11 +303,10 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
                     CanvasImage.material.SetFloat("_DstBlend", 1773.0f - _Alpha);
                     CanvasImage.material.SetFloat("_DstBlend", _Colors);
                     CanvasImage.material.SetFloat("_Z", _Offset);
-                    // The UI path keeps its own bounds: past 552 the timer becomes 961 (2000 -
-                    // 1039), still above 552, so it stays at 961 on later calls.
+                    // The UI path keeps its own bound: past 552 the timer wraps back to 0.
                     _TimeX = _TimeX + Time.deltaTime * Speed;
                     if (_TimeX > 552.0f)
-                        _TimeX = 2000 - 1039.0f;
+                        _TimeX = 0.0f;
 
 
                     CanvasImage.material.SetFloat("_SrcBlend", _TimeX);
@@ -374,7 +370,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
                 }
                 ForceMaterial.hideFlags = HideFlags.None;
                 ForceMaterial.shader = Shader.Find(shader);
-                ActiveChange = false;
+                ActiveChange = true;
             }
         }
         #endregion
@@ -404,7 +400,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
                         CanvasImage.material = tempMaterial;
                     }
                 }
-                ShaderChange = 0;
+                ShaderChange = 1;
             }
         }
 
@@ -419,8 +415,8 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
             {
 
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_Offset2", 1968.0f - _Alpha);
-                // When AddShadow is set, casting is turned on in both branches, and receiving is
-                // always turned off.
+                // When AddShadow is set, casting is turned on in both branches, and receiving
+                // follows ReceivedShadow.
                 if (_2DxFX.ActiveShadow == true)
                 {
                     if (AddShadow == true)
@@ -428,7 +424,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
                         CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
                         if (ReceivedShadow == true)
                         {
-                            CanvasSpriteRenderer.receiveShadows = false;
+                            CanvasSpriteRenderer.receiveShadows = true;
                             CanvasSpriteRenderer.sharedMaterial.renderQueue = -60;
                             CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", (int)UnityEngine.Rendering.BlendMode.One);
                         }
@@ -441,7 +437,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
                     }
                     else
                     {
-                        CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
+                        CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
                         CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -196;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("TValue", (int)UnityEngine.Rendering.BlendMode.Zero);
@@ -449,7 +445,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
+                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
                     CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -196;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("TValue", (int)UnityEngine.Rendering.BlendMode.Zero);
@@ -617,14 +613,13 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
     }
 
     /// <summary>
-    /// This mirrors OnEnable, but the default material is built from the shader name "_SrcBlend",
-    /// and a forced material is hidden from the hierarchy.
+    /// This mirrors OnEnable, but a forced material is hidden from the hierarchy.
     /// </summary>
     void InitializeBlendMaterial()
     {
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_SrcBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
         if (ForceMaterial == null)
         {
@@ -771,14 +766,13 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
     }
 
     /// <summary>
-    /// This mirrors OnEnable, but the default material comes from the shader name "_Z", and the
-    /// temporary material is hidden from the hierarchy.
+    /// This mirrors OnEnable, but the temporary material is hidden from the hierarchy.
     /// </summary>
     void InitializeHiddenMaterial()
     {
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_Z"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
         if (ForceMaterial == null)
         {
