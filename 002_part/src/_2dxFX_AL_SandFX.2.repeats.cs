@@ -44,7 +44,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 			if (CanvasSpriteRenderer != null) {
 				CanvasSpriteRenderer.sharedMaterial = tempMaterial;
 			} else {
-				if (CanvasImage != null && CanvasImage.material ==null){
+				if (CanvasImage != null){
 					CanvasImage.material =tempMaterial;
 				}
 			}
@@ -75,7 +75,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 
 				} else {
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 148;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 1);
 				}
@@ -200,7 +200,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 			if (CanvasSpriteRenderer != null) {
 				CanvasSpriteRenderer.sharedMaterial = tempMaterial;
 			} else {
-				if (CanvasImage != null && CanvasImage.material ==null){
+				if (CanvasImage != null){
 					CanvasImage.material =tempMaterial;
 				}
 			}
@@ -230,8 +230,8 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 
 
 				} else {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 11;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 1);
 				}
@@ -356,7 +356,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 			if (CanvasSpriteRenderer != null) {
 				CanvasSpriteRenderer.sharedMaterial = tempMaterial;
 			} else {
-				if (CanvasImage != null && CanvasImage.material ==null){
+				if (CanvasImage != null){
 					CanvasImage.material =tempMaterial;
 				}
 			}
@@ -372,21 +372,21 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 
 
 				if (_2DxFX.ActiveShadow && AddShadow) {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 
 					if (ReceivedShadow) {
 						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 180;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_2dxFX_LightningTXT", 1);
 					} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 74;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Distortion", 0);
 					}
 
 
 				} else {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 182;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Color2", 0);
