@@ -58,7 +58,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
         {
 			if (ForceMaterial != null)
             {
-				ShaderChange = 0;
+				ShaderChange = 1;
 
 				// Any temporary material is destroyed before the forced one is assigned, so at
 				// most one temporary material exists per component.
@@ -89,7 +89,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 		// call only one of the two branches can take effect.
 		if (ForceMaterial == null)
         {
-			if (ShaderChange == 1)
+			if (ShaderChange == 0)
             {
 				if (tempMaterial != null)
                 {
@@ -152,7 +152,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 				}
                 else
                 {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -13;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Alpha", 0);
@@ -229,8 +229,11 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 				// GetComponent is called again here rather than using the cached renderer, so this
 				// line depends on a SpriteRenderer being on this object; the texture settings
 				// belong to the sprite's texture asset and reach every sprite that uses it.
-				GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 734f;
-				GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+				if (CanvasSpriteRenderer.sprite != null)
+				{
+					GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 734f;
+					GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+				}
 			}
             else
             {
@@ -296,9 +299,9 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
                 // the scene, whereas UpdateEffect hides it.
                 ForceMaterial.hideFlags = HideFlags.None;
 				ForceMaterial.shader = Shader.Find (shader);
-				// Setting ActiveChange to false here means the property block below is skipped on
-				// the same call whenever a forced material was just applied.
-				ActiveChange = false;
+				// Setting ActiveChange here lets the property block below write to a forced
+				// material that was just applied.
+				ActiveChange = true;
 			}
 		}
 
@@ -341,7 +344,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 
 				if (_2DxFX.ActiveShadow && AddShadow)
                 {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 
 					if (ReceivedShadow)
                     {
@@ -360,8 +363,8 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 
                 else
                 {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -160;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Z", 1);
 				}
@@ -431,8 +434,11 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 				
 				// The sprite path always ends by setting the texture's mip bias and point
 				// filtering, whatever the BlendMode.
-				GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1805f;
-				GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+				if (CanvasSpriteRenderer.sprite != null)
+				{
+					GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1805f;
+					GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+				}
 			}
             else
             {
@@ -552,7 +558,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 				}
                 else
                 {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 103;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Z", 1);
@@ -621,10 +627,13 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 2);
 				}
 				
-				GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 852f;
-				// Unlike the other two update paths, this one switches the texture to bilinear
-				// filtering.
-				GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Bilinear;
+				if (CanvasSpriteRenderer.sprite != null)
+				{
+					GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 852f;
+					// Unlike the other two update paths, this one switches the texture to bilinear
+					// filtering.
+					GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Bilinear;
+				}
 			}
             else
             {
