@@ -260,7 +260,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 				CanvasImage.material = tempMaterial;
 			}
 			
-			ShaderChange = 0;
+			ShaderChange = 1;
 		}
 		// Property writes happen only when ActiveChange is set. With it off, the material is
 		// swapped but keeps whatever values it already held.
@@ -283,7 +283,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -182;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Alpha", 1);
 					} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 196;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 1);
 						
@@ -421,9 +421,8 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 			CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer> ();
 		}
 		if (ShaderChange == 0 && ForceMaterial != null) {
-			// ShaderChange stays at 0 here, so the forced material is reassigned and its shader
-			// re-found on every call while ForceMaterial is set.
-			ShaderChange = 0;
+			// ShaderChange is set to 1 here, so the forced material is assigned once.
+			ShaderChange = 1;
 			if (tempMaterial != null) {
 				DestroyImmediate (tempMaterial);
 			}
@@ -458,17 +457,17 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 				if (_2DxFX.ActiveShadow && AddShadow == true) {
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow) {
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -67;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("Sprites/Default", 0);
 					} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -112;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Alpha", 1);
 					}
 				} else {
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 99;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_TimeX", 0);
 				}
