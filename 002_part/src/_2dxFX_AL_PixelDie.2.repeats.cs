@@ -75,7 +75,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 					
 					if(ReceivedShadow)
 					{
-						CanvasSpriteRenderer.receiveShadows=false;
+						CanvasSpriteRenderer.receiveShadows=true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue=106;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",0);
 					}else
@@ -87,7 +87,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 				}else
 				{
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows=true;
+					CanvasSpriteRenderer.receiveShadows=false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue=-42;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha",0);
 				}
