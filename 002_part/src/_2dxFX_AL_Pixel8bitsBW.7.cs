@@ -23,8 +23,8 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
         if (ShaderChange == 0 && ForceMaterial != null)
         {
             // ForceMaterial is an existing asset, so it is assigned as-is instead of cloned.
-            // ActiveChange is cleared, which skips the property writes below for this call.
-            ShaderChange = 0;
+            // ActiveChange is set, so the property writes below reach it.
+            ShaderChange = 1;
             if (tempMaterial != null)
                 DestroyImmediate(tempMaterial);
             // When both a SpriteRenderer and an Image are on the object, the SpriteRenderer always
@@ -37,7 +37,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
             // using that material changes too.
             ForceMaterial.hideFlags = HideFlags.None;
             ForceMaterial.shader = Shader.Find(shader);
-            ActiveChange = false;
+            ActiveChange = true;
         }
         //Default material change
         if (ForceMaterial == null && ShaderChange == 0)
@@ -71,7 +71,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 141;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_Value3", 1);
                     }
@@ -84,8 +84,8 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 10;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("2DxFX/AL/MetalFX", 1);
                 }
@@ -151,8 +151,11 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_SrcBlend", _Offset2);
                 // The sprite's texture is a shared asset, so the mip bias and filter mode apply to
                 // every sprite and renderer that uses this texture.
-                CanvasSpriteRenderer.GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1779;
-                CanvasSpriteRenderer.GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Bilinear; //Bilinear
+                if (CanvasSpriteRenderer.sprite != null)
+                {
+                    CanvasSpriteRenderer.GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1779;
+                    CanvasSpriteRenderer.GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+                }
             }
             else
             {
@@ -239,9 +242,9 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
         //Shader change
         if (ShaderChange == 0 && ForceMaterial != null)
         {
-            // The forced material replaces any generated one. ActiveChange is cleared, so this
-            // call writes no properties onto it.
-            ShaderChange = 0;
+            // The forced material replaces any generated one. ActiveChange is set, so the
+            // properties below are written onto it.
+            ShaderChange = 1;
             if (tempMaterial != null)
                 DestroyImmediate(tempMaterial);
             if (CanvasSpriteRenderer != null)
@@ -251,7 +254,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
             // Unlike ApplyShader, the forced material is hidden from the hierarchy here.
             ForceMaterial.hideFlags = HideFlags.HideInHierarchy;
             ForceMaterial.shader = Shader.Find(shader);
-            ActiveChange = false;
+            ActiveChange = true;
         }
         //Default material change
         if (ForceMaterial == null && ShaderChange == 0)
@@ -278,7 +281,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
                 //Activate Shadow
                 if ((_2DxFX.ActiveShadow) && (AddShadow))
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow)
                     {
                         CanvasSpriteRenderer.receiveShadows = true;
@@ -287,14 +290,14 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 114;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_Sat", 0);
                     }
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
                     CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -131;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_FrozenTXT", 1);
@@ -362,8 +365,11 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_Z", _Offset2);
                 // Point filtering keeps the pixel look crisp. This changes the shared texture for
                 // every user of it.
-                CanvasSpriteRenderer.GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 24;
-                CanvasSpriteRenderer.GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+                if (CanvasSpriteRenderer.sprite != null)
+                {
+                    CanvasSpriteRenderer.GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 24;
+                    CanvasSpriteRenderer.GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+                }
             }
             else
             {
