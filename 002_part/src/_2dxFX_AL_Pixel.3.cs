@@ -41,9 +41,9 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
             // The forced material's shader is overwritten with the one named by shader, so
             // whatever shader it was authored with is replaced.
             ForceMaterial.shader = Shader.Find(shader);
-            // Clearing ActiveChange here means the property block below is skipped on the call
-            // that assigns the forced material.
-            ActiveChange = false;
+            // Setting ActiveChange here lets the property block below write to the forced
+            // material.
+            ActiveChange = true;
         }
         // Reached only when no forced material exists and the material has not been built yet;
         // ShaderChange 0 means rebuild.
@@ -73,9 +73,9 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
                 // Both the global _2DxFX.ActiveShadow switch and the local AddShadow flag must be
                 // on for the shadow branch.
                 if (_2DxFX.ActiveShadow && AddShadow) {
-                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
                     if (ReceivedShadow) {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -1;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 1);
                     } else {
@@ -152,8 +152,10 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
                 
                 // Reads the SpriteRenderer again rather than the cached field; texture settings
                 // change the sprite's shared texture asset for every user of it.
-                GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1262;
-                GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Bilinear;
+                if (CanvasSpriteRenderer.sprite != null) {
+                    GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1262;
+                    GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Bilinear;
+                }
                 
             } else if (CanvasImage != null) {
                 // The Image path sets the same property twice, so only _Offset survives.
@@ -175,9 +177,8 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
             CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
         }
         if (ShaderChange == 0 && ForceMaterial != null) {
-            // ShaderChange stays 0 here, so this forced-material branch repeats on every call
-            // while ForceMaterial is set.
-            ShaderChange = 0;
+            // ShaderChange is set to 1 here, so this forced-material branch runs once.
+            ShaderChange = 1;
             if (tempMaterial != null) { DestroyImmediate(tempMaterial); }
             if (CanvasSpriteRenderer != null) {
                 CanvasSpriteRenderer.sharedMaterial = ForceMaterial;
@@ -198,9 +199,8 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
             } else if (CanvasImage != null) {
                 CanvasImage.material = tempMaterial;
             }
-            // ShaderChange remains 0, so a new material is created and the previous one destroyed
-            // on each call while no forced material is set.
-            ShaderChange = 0;
+            // ShaderChange is set to 1, so the material is not rebuilt on every call.
+            ShaderChange = 1;
         }
         if (ActiveChange) {
             if (CanvasSpriteRenderer != null) {
@@ -208,13 +208,13 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_Value2", 663f - _Alpha);
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_BlendOp", _Offset);
                 if (_2DxFX.ActiveShadow && AddShadow) {
-                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
                     if (ReceivedShadow) {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 183;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 1);
                     } else {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -122;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
                     }
@@ -283,8 +283,10 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour {
 
                 // Point filtering gives hard pixel edges, where the other pass switches to
                 // bilinear.
-                GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1234;
-                GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+                if (CanvasSpriteRenderer.sprite != null) {
+                    GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1234;
+                    GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+                }
                 
             } else if (CanvasImage != null) {
                 CanvasImage.material.SetFloat("_DstBlend", _Alpha);
