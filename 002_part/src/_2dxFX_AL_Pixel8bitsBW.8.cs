@@ -124,17 +124,17 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour {
                 // true to take the shadow branch.
                 if (_2DxFX.ActiveShadow && AddShadow == true) {
                     //CANVAS//
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow == true) {
 
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         // This overwrites the render queue on the shared material, which affects
                         // every object drawn with it.
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 3;
                         CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 1);
 
                     } else {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -31;
                         CanvasSpriteRenderer.sharedMaterial.SetInt ("_Z", 1);
 
@@ -143,8 +143,8 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour {
                     //CANVAS//
                 } else {
 
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 107;
                     CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 0);
 
@@ -251,10 +251,12 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour {
 
 
         //RENDER BASIC SETTING//
-        GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 383;
-		// This changes the texture asset itself, so every sprite that uses the texture is
-		// affected. It also needs a SpriteRenderer with a sprite assigned, or it throws.
-		GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Bilinear;
+        if (CanvasSpriteRenderer.sprite != null) {
+            GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 383;
+			// This changes the texture asset itself, so every sprite that uses the texture is
+			// affected. It runs only when a sprite is assigned.
+			GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+        }
         //RENDER BASIC SETTING//
 
 
@@ -352,8 +354,8 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour {
 		}
 
 		
-        // ShaderChange is left at 0 at the end of this branch. As long as no ForceMaterial is set,
-        // every call destroys the previous temporary material and builds a new one.
+        // ShaderChange is set to 1 at the end of this branch, so the temporary material is
+        // built once while no ForceMaterial is set.
         if (ForceMaterial == null && ShaderChange == 0 ) { 
         	
         	
@@ -374,7 +376,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour {
         
         }
 
-            ShaderChange = 0;
+            ShaderChange = 1;
 					
         }
         
@@ -402,12 +404,12 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow == true) {
 
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 171;
                         CanvasSpriteRenderer.sharedMaterial.SetInt ("_WaveTimeX", 0);
 
                     } else {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -23;
                         CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 1);
 
@@ -417,7 +419,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour {
                 } else {
 
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -43;
                     CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 0);
 
@@ -523,10 +525,12 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour {
 
 
         //RENDER BASIC SETTING//
-        GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 909;
-		// Point filtering is applied to the shared texture asset, which affects every sprite that
-		// uses it.
-		GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+        if (CanvasSpriteRenderer.sprite != null) {
+            GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 909;
+			// Point filtering is applied to the shared texture asset, which affects every sprite that
+			// uses it.
+			GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+        }
         //RENDER BASIC SETTING//
 
 
