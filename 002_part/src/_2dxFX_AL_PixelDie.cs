@@ -56,7 +56,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
         // renderer.
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_Distortion"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
         if (ForceMaterial == null)
@@ -119,7 +119,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
     {
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_DstBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
         if (ForceMaterial == null)
         {
@@ -215,7 +215,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
     {
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_SrcBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
         if (ForceMaterial == null)
@@ -291,7 +291,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
     {
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_DstBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
         if (ForceMaterial == null)
@@ -480,7 +480,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
         // immediately so it does not linger in edit mode.
         if ((ShaderChange == 0) && (ForceMaterial != null))
         {
-            ShaderChange = 0;
+            ShaderChange = 1;
             if (tempMaterial != null)
             {
                 DestroyImmediate(tempMaterial);
@@ -668,7 +668,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
     {
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_DstBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
         if (ForceMaterial == null)
