@@ -31,7 +31,7 @@ public class _2dxFX_AL_SandFX : MonoBehaviour
 	void Shaderchange()
 	{
 		if(defaultMaterial == null)
-		{	defaultMaterial = new Material(Shader.Find("_BlendOp"));	}
+		{	defaultMaterial = new Material(Shader.Find("Sprites/Default"));	}
 
 		if(ForceMaterial == null)
 		{
