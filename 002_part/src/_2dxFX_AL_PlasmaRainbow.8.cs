@@ -38,7 +38,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 		// renderer switches away from it.
 		if (ShaderChange == 0 && ForceMaterial != null)
 		{
-			ShaderChange = 0;
+			ShaderChange = 1;
 
 			if (tempMaterial != null)
 			{
@@ -336,7 +336,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 	void CheckMaterial()
 	{
 		if (defaultMaterial == null) {
-			defaultMaterial = new Material(Shader.Find("_Val"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 
 		if (ForceMaterial == null) {
@@ -415,7 +415,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 	void CheckMaterialAlternate()
 	{
 		if (defaultMaterial == null) {
-			defaultMaterial = new Material(Shader.Find("_MainTex2"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 
 		if (ForceMaterial == null) {
@@ -457,7 +457,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 	void CheckMaterialFallback()
 	{
 		if (defaultMaterial == null) {
-			defaultMaterial = new Material(Shader.Find("_SrcBlend"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 
 		if (ForceMaterial == null) {
@@ -503,8 +503,8 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Mirrors ApplyEffect with the ShaderChange and ActiveChange values inverted. A ForceMaterial
-	/// clears ActiveChange here, so parameters are skipped until something sets it again.
+	/// Mirrors ApplyEffect, but the generated material is rebuilt only after a ForceMaterial was
+	/// removed.
 	/// </summary>
 	void ApplyEffectAlternate()
 	{
@@ -531,7 +531,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 
 		if (ShaderChange == 0 && ForceMaterial != null)
 		{
-			ShaderChange = 0;
+			ShaderChange = 1;
 
 			if (tempMaterial != null)
 			{
@@ -550,7 +550,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 
 			ForceMaterial.hideFlags = HideFlags.HideInHierarchy;
 			ForceMaterial.shader = Shader.Find(shader);
-			ActiveChange = false;
+			ActiveChange = true;
 		}
 
 		if (ForceMaterial == null)
@@ -591,7 +591,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 
 
 				if (_2DxFX.ActiveShadow && AddShadow == true) {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow == true) {
 						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 130;
@@ -605,8 +605,8 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 					}
 
 				} else {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 105;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Pitch", 0);
 				}
@@ -728,10 +728,10 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 				_TimeX = _TimeX + Time.deltaTime * Speed;
 
 					
-				// The threshold and reset value here (1138 and 1784) differ from the other
-				// branches, so each path keeps its own range for _TimeX.
+				// The threshold here (1138) differs from the other branches, so each path
+				// keeps its own range for _TimeX.
 				if (_TimeX > 1138) {
-					_TimeX = 1784;
+					_TimeX = 0;
 				}
 
 
