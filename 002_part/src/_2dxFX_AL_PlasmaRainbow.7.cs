@@ -26,7 +26,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour {
 
 if(ShaderChange == 0 && ForceMaterial !=null)
                {
-               ShaderChange =0;
+               ShaderChange =1;
                
                                
                            if(tempMaterial != null)  DestroyImmediate(tempMaterial);
@@ -87,8 +87,8 @@ if(ShaderChange == 0 && ForceMaterial !=null)
             }
             else
             {
-            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On; 
-            CanvasSpriteRenderer.receiveShadows =true;
+            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off; 
+            CanvasSpriteRenderer.receiveShadows =false;
             CanvasSpriteRenderer.sharedMaterial.renderQueue=-123;
              CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",0);
             }
@@ -359,7 +359,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
                 else
                 {
 
-                     CanvasSpriteRenderer.receiveShadows =true;
+                     CanvasSpriteRenderer.receiveShadows =false;
                      CanvasSpriteRenderer.sharedMaterial.renderQueue=88;
                        CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",0);
 
@@ -369,7 +369,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
             else
             {
                      CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off; 
-                CanvasSpriteRenderer.receiveShadows =true;
+                CanvasSpriteRenderer.receiveShadows =false;
                 CanvasSpriteRenderer.sharedMaterial.renderQueue=-72;
                  CanvasSpriteRenderer.sharedMaterial.SetInt("_DistanceY",1);
             }
@@ -568,7 +568,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
 
 if(ShaderChange == 0 && ForceMaterial !=null)
            {
-           ShaderChange =0;
+           ShaderChange =1;
            
         
            
@@ -634,8 +634,8 @@ if(ShaderChange == 0 && ForceMaterial !=null)
             }
             else
             {
-                     CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On; 
-                CanvasSpriteRenderer.receiveShadows =true;
+                     CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off; 
+                CanvasSpriteRenderer.receiveShadows =false;
                 CanvasSpriteRenderer.sharedMaterial.renderQueue=-121;
                  CanvasSpriteRenderer.sharedMaterial.SetInt("_Z",0);
             }
