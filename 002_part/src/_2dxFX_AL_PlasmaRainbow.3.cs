@@ -186,7 +186,7 @@ if (CanvasImage == null)
 
 				_TimeX +=  Time.deltaTime * Speed;
 				if (_TimeX>1357f)
-					_TimeX = 1728;
+					_TimeX = 0;
 				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_SrcBlend", _TimeX);
 
 				return;
@@ -323,14 +323,14 @@ if (CanvasImage == null)
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 4083;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp",9);
 					}
 				}
 				else
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 23;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Z", 1);
