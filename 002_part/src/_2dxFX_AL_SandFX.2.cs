@@ -13,7 +13,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 
 	
 		if (defaultMaterial == null) {
-			defaultMaterial = new Material (Shader.Find ("_Alpha"));
+			defaultMaterial = new Material (Shader.Find ("Sprites/Default"));
 		}
 
 		if (ForceMaterial == null) {
@@ -58,7 +58,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 		#if UNITY_EDITOR
 
 		if (defaultMaterial == null) {
-			defaultMaterial = new Material (Shader.Find ("_Tolerance"));
+			defaultMaterial = new Material (Shader.Find ("Sprites/Default"));
 		}
 
 		if (ForceMaterial == null) {
