@@ -39,7 +39,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 				
 				if(_2DxFX.ActiveShadow && AddShadow)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
 					if(ReceivedShadow) 
 					{
 						CanvasSpriteRenderer.receiveShadows = true;
@@ -48,15 +48,15 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 144;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_DstBlend", 1);
 					}
 				}
 				else
 				{
-					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -76;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Alpha", 0);
 				}
@@ -138,7 +138,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 					CanvasImage.material.SetFloat ("_WaveTimeY", _Colors);
 					CanvasImage.material.SetFloat ("_DstBlend", _Offset);
 					_TimeX += Time.deltaTime * Speed;
-					if(_TimeX > 342) _TimeX = 352;
+					if(_TimeX > 342) _TimeX = 0;
 					CanvasImage.material.SetFloat ("_Value2",_TimeX);
 					
 				}
