@@ -56,8 +56,8 @@ public class _2dxFX_AL_Noise : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Public entry point. Unlike the event variant, it has no ShaderChange gate and does not
-	/// destroy the previous temporary material before creating a new one. Calling it each frame
+	/// Public entry point. Unlike the event variant, it has no ShaderChange gate; it destroys the
+	/// previous temporary material before creating a new one. Calling it each frame
 	/// through ActiveUpdate creates a material per call.
 	/// </summary>
 	public void _2dxFX_Change_Material ()
@@ -80,6 +80,9 @@ public class _2dxFX_AL_Noise : MonoBehaviour
 			// Clearing ActiveChange makes the event method skip its property writes until
 			// ActiveChange is set again.
 			ActiveChange = false;
+			
+			if (tempMaterial != null)
+				DestroyImmediate (tempMaterial);
 			
 			tempMaterial = new Material (Shader.Find (shader));
 			tempMaterial.hideFlags = HideFlags.None;
