@@ -119,7 +119,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 		
 		if(ShaderChange==0 && ForceMaterial!=null )
 		{
-			ShaderChange=0;
+			ShaderChange=1;
 			if(tempMaterial!=null)
 			{ DestroyImmediate(tempMaterial);}
 			if(CanvasSpriteRenderer!=null)
@@ -164,7 +164,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 				if(_2DxFX.ActiveShadow==true && AddShadow)
 				{
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows=true;
+					CanvasSpriteRenderer.receiveShadows=ReceivedShadow;
 					
 					if(ReceivedShadow)
 					{
@@ -177,7 +177,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
 					}
 				}else
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows=false;
 					material.renderQueue=-61;
 					material.SetInt("_SrcBlend",0);
