@@ -88,7 +88,7 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_Alpha", 41f - _Alpha);
                 if (_2DxFX.ActiveShadow == true && AddShadow == true)
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
                     if (ReceivedShadow == true)
                     {
                         CanvasSpriteRenderer.receiveShadows = true;
@@ -98,15 +98,15 @@ public partial class _2dxFX_AL_PixelDie : MonoBehaviour
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 40;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_Distortion", 0);
                     }
                 }
                 else
                 {
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -48;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 0);
                 }
