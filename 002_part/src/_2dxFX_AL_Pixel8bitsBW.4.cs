@@ -20,7 +20,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(Shader.Find("_DstBlend"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 		if (ForceMaterial == null)
 		{
@@ -66,7 +66,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(Shader.Find("_BlendOp"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 		if (ForceMaterial == null)
 		{
@@ -145,8 +145,8 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 			ForceMaterial.shader = Shader.Find(shader);
 			ActiveChange = true;
 		}
-		// With no ForceMaterial after the latch is set, every call destroys and rebuilds
-		// tempMaterial from the named shader.
+		// With no ForceMaterial after the latch is set, the next call rebuilds tempMaterial
+		// from the named shader and clears the latch.
 		if (ForceMaterial == null && ShaderChange == 1)
 		{
 			if (tempMaterial != null)
@@ -163,7 +163,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 			{
 				CanvasImage.material = tempMaterial;
 			}
-			ShaderChange = 1;
+			ShaderChange = 0;
 		}
 		if (ActiveChange == true)
 		{
@@ -352,8 +352,8 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 			ForceMaterial.shader = Shader.Find(shader);
 			ActiveChange = true;
 		}
-		// This branch keeps ShaderChange at 0, so while ForceMaterial is unset the temporary
-		// material is recreated on every call.
+		// This branch sets ShaderChange to 1, so while ForceMaterial is unset the temporary
+		// material is built once.
 		if (ForceMaterial == null && ShaderChange == 0)
 		{
 			if (tempMaterial != null)
@@ -370,7 +370,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 			{
 				CanvasImage.material = tempMaterial;
 			}
-			ShaderChange = 0;
+			ShaderChange = 1;
 		}
 		if (ActiveChange == true)
 		{
@@ -398,7 +398,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 				else
 				{
 					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 81;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 0);
 				}
@@ -461,10 +461,13 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_Distortion", _Size);
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_MainTex2", _Offset);
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_BlendOp", _Offset2);
-				// As in the point path, this edits the shared texture asset and needs a non-null
-				// sprite.
-				GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1291;
-				GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Bilinear;
+				// As in the point path, this edits the shared texture asset and runs only when a
+				// sprite is assigned.
+				if (CanvasSpriteRenderer.sprite != null)
+				{
+					GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1291;
+					GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Bilinear;
+				}
 			}
 			else if (CanvasImage != null)
 			{
