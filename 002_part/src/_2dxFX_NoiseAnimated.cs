@@ -375,7 +375,7 @@ public class _2dxFX_NoiseAnimated : MonoBehaviour
 			  }
 			  else
 			  {
-				 if (CanvasImage != null && CanvasImage.material == null)
+				 if (CanvasImage != null)
 				 {
 					 CanvasImage.material = tempMaterial;
 				 }
@@ -412,7 +412,7 @@ public class _2dxFX_NoiseAnimated : MonoBehaviour
 		}
 		if (ShaderChange == 0 && ForceMaterial != null)
 		{
-			ShaderChange = 0;
+			ShaderChange = 1;
 			if (tempMaterial != null)
 			{
 				DestroyImmediate (tempMaterial);
@@ -446,12 +446,12 @@ public class _2dxFX_NoiseAnimated : MonoBehaviour
 			}
 			else
 			{
-				if (CanvasImage != null && CanvasImage.material == null)
+				if (CanvasImage != null)
 				{
 					CanvasImage.material = tempMaterial;
 				}
 			}
-			ShaderChange = 0;
+			ShaderChange = 1;
 		}
 		if (ActiveChange == true)
 		{
@@ -483,7 +483,7 @@ public class _2dxFX_NoiseAnimated : MonoBehaviour
 		}
 		if (ShaderChange == 0 && ForceMaterial != null)
 		{
-			ShaderChange = 0;
+			ShaderChange = 1;
 			if (tempMaterial != null)
 			{
 				DestroyImmediate (tempMaterial);
@@ -517,12 +517,12 @@ public class _2dxFX_NoiseAnimated : MonoBehaviour
 			}
 			else
 			{
-				if (CanvasImage != null && CanvasImage.material == null)
+				if (CanvasImage != null)
 				{
 					CanvasImage.material = tempMaterial;
 				}
 			}
-			ShaderChange = 0;
+			ShaderChange = 1;
 		}
 		if (ActiveChange == true)
 		{
@@ -588,7 +588,7 @@ public class _2dxFX_NoiseAnimated : MonoBehaviour
 			}
 			else
 			{
-				if (CanvasImage != null && CanvasImage.material == null)
+				if (CanvasImage != null)
 				{
 					CanvasImage.material = tempMaterial;
 				}
@@ -659,7 +659,7 @@ public class _2dxFX_NoiseAnimated : MonoBehaviour
 			}
 			else
 			{
-				if (CanvasImage != null && CanvasImage.material == null)
+				if (CanvasImage != null)
 				{
 					CanvasImage.material = tempMaterial;
 				}
@@ -730,12 +730,12 @@ public class _2dxFX_NoiseAnimated : MonoBehaviour
 			}
 			else
 			{
-				if (CanvasImage != null && CanvasImage.material == null)
+				if (CanvasImage != null)
 				{
 					CanvasImage.material = tempMaterial;
 				}
 			}
-			ShaderChange = 1;
+			ShaderChange = 0;
 		}
 		if (ActiveChange == true)
 		{
