@@ -82,12 +82,7 @@ public partial class _2dxFX_AL_SandFX: MonoBehaviour
 
 			else if (CanvasImage != null)
 			{
-				// An Image that already has a material keeps it. In that case the freshly created
-				// tempMaterial is left unused.
-				if (CanvasImage.material == null)
-				{
-					CanvasImage.material = tempMaterial;
-				}
+				CanvasImage.material = tempMaterial;
 			}
 
 			ShaderChange = 1;
@@ -127,7 +122,7 @@ public partial class _2dxFX_AL_SandFX: MonoBehaviour
 				else
 				{
 					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 2000 + -158 - 2000;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("0F1B3443401C1C4D00050B130B0D0C08", 1);
 				}
@@ -236,7 +231,7 @@ public partial class _2dxFX_AL_SandFX: MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(Shader.Find("_BlendOp"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 
 		if (ForceMaterial == null)
@@ -310,7 +305,7 @@ public partial class _2dxFX_AL_SandFX: MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(Shader.Find("_SrcBlend"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 
 		if (ForceMaterial == null)
@@ -407,10 +402,7 @@ public partial class _2dxFX_AL_SandFX: MonoBehaviour
 
 			else if (CanvasImage != null)
 			{
-				if (CanvasImage.material == null)
-				{
-					CanvasImage.material = tempMaterial;
-				}
+				CanvasImage.material = tempMaterial;
 			}
 
 			ShaderChange = 0;
@@ -426,10 +418,10 @@ public partial class _2dxFX_AL_SandFX: MonoBehaviour
 
 				if (_2DxFX.ActiveShadow == true && AddShadow == true)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
 					if (ReceivedShadow == true)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						// This evaluates to 107. The other branches give 2000 - 24 - 2000 = -24
 						// and 101.
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 2000 + 107 - 2000;
@@ -444,8 +436,8 @@ public partial class _2dxFX_AL_SandFX: MonoBehaviour
 				}
 				else
 				{
-					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 2000 + 101 - 2000;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("021F141E", 0);
 				}
