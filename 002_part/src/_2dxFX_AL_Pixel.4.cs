@@ -35,7 +35,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 		{			
 			if (ForceMaterial != null)
 			{
-				ShaderChange = 0;
+				ShaderChange = 1;
 
 				// The previous temporary material is destroyed before the supplied one is
 				// assigned, so the old copy does not linger unreferenced.
@@ -59,9 +59,9 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 				// The supplied material has its shader replaced by the named one, so a caller's
 				// material is modified in place, not copied.
 				ForceMaterial.shader = Shader.Find(shader);
-				// With a supplied material, value pushing is switched off, so the effect values
-				// below do not overwrite what the caller set.
-				ActiveChange = false;
+				// With a supplied material, value pushing stays on, so the effect values below
+				// reach it.
+				ActiveChange = true;
 			}
 		}
 
@@ -89,7 +89,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 				CanvasImage.material = tempMaterial;
 			}
 
-			ShaderChange = 0;
+			ShaderChange = 1;
 		}
 
 
@@ -130,7 +130,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 				else
 				{
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -111;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 1);
 				}
@@ -217,10 +217,12 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 
 
 				// Reaches the sprite's texture directly, so the mip bias and filter mode change
-				// for every sprite sharing that texture; a SpriteRenderer without a sprite throws
-				// here.
-				GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 811;
-				GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Bilinear;
+				// for every sprite sharing that texture; it runs only when a sprite is assigned.
+				if (CanvasSpriteRenderer.sprite != null)
+				{
+					GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 811;
+					GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Bilinear;
+				}
 			}
 		
 			else if (CanvasImage != null)
@@ -237,8 +239,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 
 
 	/// <summary>
-	/// Same flow as UpdateMaterial, but sets point filtering on the sprite texture and leaves
-	/// ShaderChange at 1 after building a temporary material, so later calls skip rebuilding it.
+	/// Same flow as UpdateMaterial, but sets point filtering on the sprite texture.
 	/// </summary>
 	void UpdateMaterialPoint()
 	{
@@ -264,7 +265,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 		{			
 			if (ForceMaterial != null)
 			{
-				ShaderChange = 0;
+				ShaderChange = 1;
 
 				if (tempMaterial != null)
 				{
@@ -282,7 +283,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 				}
 				ForceMaterial.hideFlags = HideFlags.None;
 				ForceMaterial.shader = Shader.Find(shader);
-				ActiveChange = false;
+				ActiveChange = true;
 			}
 		}
 
@@ -336,7 +337,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -21;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0);
 					}
@@ -431,10 +432,13 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 
 				
 
-				GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1943;
-				// Point filtering keeps texel edges hard instead of blending neighbours as the
-				// bilinear paths do.
-				GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+				if (CanvasSpriteRenderer.sprite != null)
+				{
+					GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1943;
+					// Point filtering keeps texel edges hard instead of blending neighbours as the
+					// bilinear paths do.
+					GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
+				}
 			}
 		
 			else if (CanvasImage != null)
@@ -451,8 +455,8 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 
 
 	/// <summary>
-	/// Same flow again, but a supplied material turns value pushing on and sets ShaderChange to 1,
-	/// so its effect values are applied as well.
+	/// Same flow again, but the temporary material is rebuilt only after a supplied material
+	/// was removed.
 	/// </summary>
 	void UpdateMaterialForced()
 	{
@@ -630,8 +634,11 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", 0);
 				}
 
-				GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1661;
-				GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Bilinear;
+				if (CanvasSpriteRenderer.sprite != null)
+				{
+					GetComponent<SpriteRenderer>().sprite.texture.mipMapBias = 1661;
+					GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Bilinear;
+				}
 			}
 		
 			else if (CanvasImage != null)
@@ -707,7 +714,7 @@ public partial class _2dxFX_AL_Pixel : MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(Shader.Find("_SrcBlend"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 
 		if (ForceMaterial == null)
