@@ -59,7 +59,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 			{
 				CanvasSpriteRenderer.sharedMaterial = tempMaterial;
 			}
-			else if (CanvasImage != null && CanvasImage.material == null)
+			else if (CanvasImage != null)
 			{
 				CanvasImage.material = tempMaterial;
 			}
@@ -97,7 +97,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 				else
 				{
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -198;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("2DxFX/Standard/4Gradients", 1);
 				}
@@ -180,7 +180,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 	{
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material(Shader.Find("_BlendOp"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 		if (ForceMaterial == null)
 		{
@@ -306,7 +306,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 			{
 				CanvasSpriteRenderer.sharedMaterial = tempMaterial;
 			}
-			else if (CanvasImage != null && CanvasImage.material == null)
+			else if (CanvasImage != null)
 			{
 				CanvasImage.material = tempMaterial;
 			}
@@ -480,7 +480,7 @@ public partial class _2dxFX_AL_SandFX : MonoBehaviour
 			{
 				CanvasSpriteRenderer.sharedMaterial = tempMaterial;
 			}
-			else if (CanvasImage != null && CanvasImage.material == null)
+			else if (CanvasImage != null)
 			{
 				CanvasImage.material = tempMaterial;
 			}
