@@ -65,10 +65,7 @@ public partial class _2dxFX_AL_SandFX: MonoBehaviour
 
 			else if (CanvasImage != null)
 			{
-				if (CanvasImage.material == null)
-				{
-					CanvasImage.material = tempMaterial;
-				}
+				CanvasImage.material = tempMaterial;
 			}
 
 			ShaderChange = 0;
@@ -83,10 +80,10 @@ public partial class _2dxFX_AL_SandFX: MonoBehaviour
 
 				if (_2DxFX.ActiveShadow == true && AddShadow == true)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
 					if (ReceivedShadow == true)
 					{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						// renderQueue values here are written directly rather than as 2000 + n -
 						// 2000. The results are the same kind of small numbers, 112, 72 and 118.
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 112;
@@ -94,7 +91,7 @@ public partial class _2dxFX_AL_SandFX: MonoBehaviour
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 72;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0);
 					}
