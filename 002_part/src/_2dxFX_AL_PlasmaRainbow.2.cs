@@ -23,11 +23,11 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 		}
 
 
-		// Forced-material path. ActiveChange is cleared at the end, so Awake skips the parameter
-		// block below whenever this path is taken.
+		// Forced-material path. ActiveChange is set at the end, so Awake pushes the parameter
+		// block below to the forced material.
 		if (ShaderChange == 0 && ForceMaterial != null)
 		{
-			ShaderChange = 0;
+			ShaderChange = 1;
 
 			// DestroyImmediate also works in edit mode, so the old generated material is gone
 			// before another one is assigned.
@@ -44,7 +44,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 			// DontSave keeps the material out of the saved scene.
 			ForceMaterial.hideFlags = HideFlags.DontSave;
 			ForceMaterial.shader = Shader.Find (shader);
-			ActiveChange = false;
+			ActiveChange = true;
 
 		}
 
@@ -184,11 +184,11 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 				// 0.02 on each call.
 				_TimeX += Time.deltaTime*Speed;
 
-				// Once past the limit, _TimeX jumps to a fixed value instead of growing without
+				// Once past the limit, _TimeX wraps back to 0 instead of growing without
 				// bound.
 				if (_TimeX > 93)
 				{
-					_TimeX = 1511;
+					_TimeX = 0;
 				}
 
 
@@ -243,11 +243,10 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 			CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer> ();
 		}
 
-		// Setting ShaderChange to 0 inside this block leaves it unchanged, since the condition
-		// already required 0.
+		// Setting ShaderChange to 1 inside this block makes the forced material be adopted once.
 		if (ShaderChange == 0 && ForceMaterial != null)
 		{
-			ShaderChange = 0;
+			ShaderChange = 1;
 
 			if (tempMaterial != null) {
 				DestroyImmediate (tempMaterial);
@@ -301,13 +300,13 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 
 					if (ReceivedShadow)
 					{
-						CanvasSpriteRenderer.receiveShadows=false;
+						CanvasSpriteRenderer.receiveShadows=true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 80;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 0);
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows=true;
+						CanvasSpriteRenderer.receiveShadows=false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 19;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_Offset", 0);
 					}
@@ -396,11 +395,10 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 
 				_TimeX += Time.deltaTime*Speed;
 
-				// The reset value lies above the limit, so every later call takes this branch
-				// again.
+				// Past the limit, _TimeX wraps back to 0.
 				if (_TimeX > 78)
 				{
-					_TimeX = 1937;
+					_TimeX = 0;
 				}
 
 
@@ -418,7 +416,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 
 				if (_TimeX > 1039)
 				{
-					_TimeX = 1969;
+					_TimeX = 0;
 				}
 
 
@@ -494,17 +492,17 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 
 				if (_2DxFX.ActiveShadow && AddShadow)
 				{
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 
 					if (ReceivedShadow)
 					{
-						CanvasSpriteRenderer.receiveShadows=false;
+						CanvasSpriteRenderer.receiveShadows=true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 108;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_DistanceX", 0);
 					}
 					else
 					{
-						CanvasSpriteRenderer.receiveShadows=true;
+						CanvasSpriteRenderer.receiveShadows=false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -127;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("2DxFX/Standard/Mystic_Distortion_Additive", 1);
 					}
@@ -513,7 +511,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 				else
 				{
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = -119;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_SrcBlend", 0);
 				}
@@ -592,11 +590,10 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour
 
 				_TimeX += Time.deltaTime*Speed;
 
-				// Here the reset value is above the limit, so once the limit is crossed, _TimeX
-				// stays at 1094 on later calls.
+				// Here too, once the limit is crossed, _TimeX wraps back to 0.
 				if (_TimeX > 1068)
 				{
-					_TimeX = 1094;
+					_TimeX = 0;
 				}
 
 
