@@ -230,5 +230,23 @@ namespace Game.Tests
             Assert.Same(forced, sprite.sharedMaterial);
             Assert.Equal(2.5f, forced.GetFloat("_DstBlend"));
         }
+
+        [Fact]
+        public void AnImageGetsAnEffectMaterialAgainWhenTheForceMaterialIsCleared()
+        {
+            var go = new GameObject("Image");
+            var image = go.AddComponent<Image>();
+            var effect = go.AddComponent<_2dxFX_NoiseAnimated>();
+            var forced = new Material(Shader.Find("Sprites/Default"));
+            EngineLoop.Frame();
+            effect.ForceMaterial = forced;
+            EngineLoop.Frame();
+            Assert.Same(forced, image.material);
+
+            effect.ForceMaterial = null;
+            EngineLoop.Frame();
+            Assert.NotSame(forced, image.material);
+            Assert.Equal("2DxFX/Standard/NoiseAnimated", image.material.shader.name);
+        }
     }
 }
