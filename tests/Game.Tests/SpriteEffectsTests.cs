@@ -248,5 +248,19 @@ namespace Game.Tests
             Assert.NotSame(forced, image.material);
             Assert.Equal("2DxFX/Standard/NoiseAnimated", image.material.shader.name);
         }
+
+        [Fact]
+        public void AnEffectKeepsItsMaterialFromFrameToFrame()
+        {
+            var go = new GameObject("Sprite");
+            var sprite = go.AddComponent<SpriteRenderer>();
+            var effect = go.AddComponent<_2dxFX_AL_PixelDie>();
+            effect.ActiveUpdate = false;
+            EngineLoop.Frame();
+            Material first = sprite.sharedMaterial;
+            EngineLoop.Frame();
+            Assert.NotNull(first);
+            Assert.Same(first, sprite.sharedMaterial);
+        }
     }
 }
