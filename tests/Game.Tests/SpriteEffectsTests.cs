@@ -262,5 +262,25 @@ namespace Game.Tests
             Assert.NotNull(first);
             Assert.Same(first, sprite.sharedMaterial);
         }
+
+        [Fact]
+        public void AnAnimatedEffectKeepsMovingPastItsTimeLimit()
+        {
+            var go = new GameObject("Plasma");
+            go.AddComponent<SpriteRenderer>();
+            var effect = go.AddComponent<_2dxFX_AL_PlasmaRainbow>();
+            FieldInfo time = typeof(_2dxFX_AL_PlasmaRainbow).GetField("_TimeX", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            effect.Speed = 3f;
+            Time.timeScale = 100f;
+            for (int i = 0; i < 200; i++)
+            {
+                EngineLoop.Frame();
+            }
+            float first = (float)time.GetValue(effect);
+            EngineLoop.Frame();
+            float second = (float)time.GetValue(effect);
+            Time.timeScale = 1f;
+            Assert.True(second > first);
+        }
     }
 }
