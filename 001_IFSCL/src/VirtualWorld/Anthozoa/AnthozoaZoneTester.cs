@@ -12,10 +12,10 @@ namespace IFSCL.VirtualWorld.Anthozoa
         public bool isInsideZone = false;
         public void Test(List<AnthozoaAntiZone> _triggers)
         {
-            // Every entry must be non-null with a baseCollider; an empty list yields false.
+            // Null entries are passed over; an empty list yields false.
             foreach (AnthozoaAntiZone trigger in _triggers)
             {
-                if (trigger.baseCollider.bounds.Contains(this.transform.position))
+                if (trigger != null && trigger.baseCollider.bounds.Contains(this.transform.position))
                 {
                     isInsideZone = true;
                     return; 
