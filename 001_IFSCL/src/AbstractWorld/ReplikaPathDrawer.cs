@@ -194,6 +194,7 @@ namespace IFSCL.AbstractWorld{
                     StopCoroutine(calculateCC);
                 if (drawCC != null)
                     StopCoroutine(drawCC);
+                StopAllCoroutines();
                 if(destinationCircle.gameObject.activeSelf)
                     destinationCircle.transform.DOKill();
                     destinationCircle.gameObject.SetActive(false);
