@@ -154,6 +154,7 @@ namespace IFSCL.VirtualWorld
 
             // Searches again by distance (under 30 units) because the cocoon may have been
             // destroyed during the move; only the first match is used.
+            bool found = false;
             foreach (VmapCocoon c in VmapCocoon.liste.Where((VmapCocoon t) => t.status == VirtualBuildStatus.created && Vector3.Distance(lg.transform.position, t.transform.position) < 30))
             {
                 if (c.inUniverseID == -1 && univID_accessible != -1)
@@ -161,7 +162,14 @@ namespace IFSCL.VirtualWorld
 
                 SetUnivID(c.inUniverseID);
                 tempSave_univID = univID_accessible;
+                found = true;
                 break;
+            }
+
+            if (!found)
+            {
+                SetUnivID(-1);
+                tempSave_univID = -1;
             }
 
             // No cocoon remains near the guide, so it exits straight away instead of staying
