@@ -10,7 +10,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour {
 	void Start () {
 		if (defaultMaterial == null)
 		{
-			defaultMaterial = new Material (Shader.Find ("_Distortion"));
+			defaultMaterial = new Material (Shader.Find ("Sprites/Default"));
 		}
 		// With no forced material a private one is made per component, so sharedMaterial edits
 		// affect only this object.
@@ -129,7 +129,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour {
 		// The forced material replaces the private one, which is destroyed first so it is not
 		// leaked when the reference is dropped.
 		if (ShaderChange == 0 && ForceMaterial != null) {
-			ShaderChange = 0;
+			ShaderChange = 1;
 			if (tempMaterial != null) {
 				DestroyImmediate (tempMaterial);
 			}
@@ -146,8 +146,8 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour {
 		}
 		if (ForceMaterial == null) {
 			
-			// ShaderChange stays 1 after this block, so every call with it set destroys and
-			// rebuilds the private material.
+			// ShaderChange goes back to 0 after this block, so the private material is rebuilt
+			// once after the forced one is dropped.
 			if (ShaderChange == 1) {
 				if (tempMaterial != null) {
 					DestroyImmediate (tempMaterial);
@@ -161,7 +161,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour {
 						CanvasImage.material = tempMaterial;
 					}
 				}
-				ShaderChange = 1;
+				ShaderChange = 0;
 			}
 			
 		}
@@ -176,11 +176,11 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour {
 					if (AddShadow) {
 						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 						if (ReceivedShadow) {
-							CanvasSpriteRenderer.receiveShadows = false;
+							CanvasSpriteRenderer.receiveShadows = true;
 							CanvasSpriteRenderer.sharedMaterial.renderQueue = 192;
 							CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 0);
 						} else {
-							CanvasSpriteRenderer.receiveShadows = true;
+							CanvasSpriteRenderer.receiveShadows = false;
 							CanvasSpriteRenderer.sharedMaterial.renderQueue = -17;
 							CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 1);
 						}
@@ -257,11 +257,11 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour {
 
 				// Speed scales the elapsed seconds; with Speed 0 the time value stays fixed.
 				_TimeX += Time.deltaTime*Speed;
-				// Once the time passes 27 it is set to 1352 and keeps growing from there, so the
+				// Once the time passes 27 it wraps back to 0 and grows again; the
 				// shader value passed below is 943 plus that time.
 				if(_TimeX > 27)
 				{
-					_TimeX = 1352;
+					_TimeX = 0;
 				}
 
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_Size", Distortion);						
@@ -273,11 +273,11 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour {
 					// This branch is used only when no SpriteRenderer was found.
 					CanvasImage.material.SetFloat ("_BlendOp", 1.575f - _Alpha);
 					_TimeX += Time.deltaTime * Speed;
-					// Example: past 26.07 the time becomes 1254, so _2dxFX_PixelDieTXT gets
-					// 1255.04 and keeps rising.
+					// Example: past 26.07 the time wraps to 0, so _2dxFX_PixelDieTXT gets
+					// 1.04 and rises again.
 					if(_TimeX > 26.07f)
 					{
-						_TimeX = 1254;
+						_TimeX = 0;
 					}
 
 					CanvasImage.material.SetFloat("_SrcBlend", Distortion);						

@@ -45,11 +45,9 @@ public class _2dxFX_AL_HSV : MonoBehaviour {
 		{
 			CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
 		}
-		// Nothing here sets ShaderChange to anything but 0, so while it stays 0 the material is
-		// reassigned on every Update.
 		if (ShaderChange == 0)
 		if (ForceMaterial != null) {
-			ShaderChange = 0;
+			ShaderChange = 1;
 			if (tempMaterial != null) {
 				// Destroy is not allowed in edit mode, so DestroyImmediate releases the old
 				// generated material instead.
@@ -66,7 +64,7 @@ public class _2dxFX_AL_HSV : MonoBehaviour {
 			ForceMaterial.hideFlags = HideFlags.None;
 			ForceMaterial.shader = Shader.Find(shader);
 		}
-		if (ForceMaterial == null && ShaderChange == 0) {
+		if (ForceMaterial == null && ShaderChange == 1) {
 			if (tempMaterial != null) {
 				DestroyImmediate (tempMaterial);
 			}
@@ -90,7 +88,7 @@ public class _2dxFX_AL_HSV : MonoBehaviour {
 				if (_2DxFX.ActiveShadow && AddShadow == true) {
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 					if (ReceivedShadow) {
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = 86;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetX",0);
 					} else {
@@ -99,8 +97,8 @@ public class _2dxFX_AL_HSV : MonoBehaviour {
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha",1);
 					} 
 				} else {
-					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = 13;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",1);
 				} 

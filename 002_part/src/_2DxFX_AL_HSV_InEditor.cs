@@ -136,7 +136,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
                     if (ReceivedShadow)
                     {
                         
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 127;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);
                     }
@@ -152,7 +152,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
                 {
                     
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -149;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
                 }
@@ -515,7 +515,7 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
                     else
                     {
                         
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 77;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 0);
                     }
@@ -523,8 +523,8 @@ public partial class _2dxFX_AL_HSV : MonoBehaviour
                 else
                 {
                     
-                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+                    CanvasSpriteRenderer.receiveShadows = false;
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -41;
                     CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
                 }

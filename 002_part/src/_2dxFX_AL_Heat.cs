@@ -9,9 +9,21 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 	/// </summary>
 	void UpdateMaterial()
 	{
+			// The renderer lookups come first, so the material blocks below can attach to them
+			// on the very first call.
+			if (CanvasImage == null && gameObject.GetComponent<Image>() != null)
+			{
+				CanvasImage = gameObject.GetComponent<Image>();
+			} 
+			
+			if (CanvasSpriteRenderer == null && gameObject.GetComponent<SpriteRenderer>() != null)
+			{
+				CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
+			}
+
  // Change Shaders //
 
-			if (ForceMaterial == null && ShaderChange == 0)
+			if (ForceMaterial == null && ShaderChange == 1)
 			{
 				// Destroys the previous hidden material before making a new one. HideAndDontSave
 				// objects are not unloaded with the scene, so each replaced one would otherwise
@@ -31,8 +43,8 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 				{
 				  CanvasImage.material = tempMaterial; 
 				}
-				// ShaderChange stays 0 here, so every call without a ForceMaterial destroys and
-				// rebuilds tempMaterial. Values set on the old instance are lost each time.
+				// ShaderChange goes back to 0 here, so tempMaterial is destroyed and rebuilt once per
+				// shader change.
 				ShaderChange = 0;
 			} 
 			
@@ -55,21 +67,11 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 				}
 				// The forced material is a shared asset. Changing its flags and shader affects
 				// every object that uses it.
-				ForceMaterial.hideFlags = HideFlags.HideAndDontSave; 
+				ForceMaterial.hideFlags = HideFlags.None; 
 				ForceMaterial.shader = Shader.Find(shader); 
 			} 
 			
-			// The renderer lookups come after material assignment. On the very first call with
-			// both references null, no material is attached until the next call.
-			if (CanvasImage == null && gameObject.GetComponent<Image>() != null)
-			{
-				CanvasImage = gameObject.GetComponent<Image>();
-			} 
-			
-			if (CanvasSpriteRenderer == null && gameObject.GetComponent<SpriteRenderer>() != null)
-			{
-				CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
-			}
+			// The renderer references were looked up at the start of this method.
 
 
 			
@@ -94,7 +96,7 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -1;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetY", 1);
 						} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -114;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", 0);
 						}
@@ -301,9 +303,9 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 
 			if (ShaderChange == 0 && ForceMaterial != null) 
 			{
-				// ShaderChange stays 0, so the forced material is reassigned and its shader looked
-				// up again on every call.
-				ShaderChange = 0;
+				// ShaderChange becomes 1, so the forced material is assigned and its shader looked
+				// up once.
+				ShaderChange = 1;
 				if (tempMaterial != null) 
 				{
 					DestroyImmediate(tempMaterial); 
@@ -354,19 +356,19 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 
 					if (_2DxFX.ActiveShadow == true && AddShadow == true)
 					{
-						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 						if (ReceivedShadow == true)
 						{
-						CanvasSpriteRenderer.receiveShadows = false;
+						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -19;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
 						} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -48;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
 						}
 					} else {
-						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -113;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);
@@ -528,12 +530,12 @@ public partial class _2dxFX_AL_Heat : MonoBehaviour {
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -71;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 1);
 						} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -80;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("EValue", 1);
 						}
 					} else {
-						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
+						CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -5;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Wind2", 0);

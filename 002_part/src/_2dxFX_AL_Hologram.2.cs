@@ -94,15 +94,15 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_DstBlend", 110 - _Alpha);
 
                 // Shadow casting needs both the global _2DxFX.ActiveShadow switch and this
-                // component's AddShadow. If either is off, the else branch turns casting off and
-                // lets the sprite receive shadows.
+                // component's AddShadow. If either is off, the else branch turns casting and
+                // receiving off.
                 if (_2DxFX.ActiveShadow == true && AddShadow == true)
                 {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 
                     if (ReceivedShadow == true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
 
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -131;
 
@@ -121,7 +121,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
                 {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
 
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = 37;
 
@@ -209,7 +209,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
                 _TimeX += Time.deltaTime * Speed;
                 if (_TimeX > 742)
                 {
-                    _TimeX = 1330;
+                    _TimeX = 0;
                 }
                 // Both writes target the same property, so only the second value, 159 + _TimeX,
                 // reaches the material.
@@ -322,7 +322,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
 
                     if (ReceivedShadow == true)
                     {
-                        CanvasSpriteRenderer.receiveShadows = false;
+                        CanvasSpriteRenderer.receiveShadows = true;
 
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -72;
 
@@ -330,7 +330,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
 
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = -40;
 
@@ -341,7 +341,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
                 {
                     CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 
-                    CanvasSpriteRenderer.receiveShadows = true;
+                    CanvasSpriteRenderer.receiveShadows = false;
 
                     CanvasSpriteRenderer.sharedMaterial.renderQueue = -134;
 
@@ -425,7 +425,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
                 _TimeX += Time.deltaTime * Speed;
                 if (_TimeX > 181f)
                 {
-                    _TimeX = 829;
+                    _TimeX = 0;
                 }
                 CanvasSpriteRenderer.sharedMaterial.SetFloat("_WaveTimeX", Distortion);
                 // _BlendOp is also written by the BlendMode blocks above. This write comes last,
@@ -467,14 +467,18 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
         // defaultMaterial is only created when missing, so a material assigned earlier is kept.
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_DstBlend"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
         if (ForceMaterial == null)
         {
             ActiveChange = true;
 
-            // A new material is made on every call without destroying the previous tempMaterial.
+            // A new material is made on every call after destroying the previous tempMaterial.
+            if (tempMaterial != null)
+            {
+                DestroyImmediate(tempMaterial);
+            }
             tempMaterial = new Material(Shader.Find(shader));
             tempMaterial.hideFlags = HideFlags.None;
             if (CanvasSpriteRenderer != null)
@@ -518,13 +522,17 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
 
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_WaveTimeX"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
         if (ForceMaterial == null)
         {
             ActiveChange = false;
 
+            if (tempMaterial != null)
+            {
+                DestroyImmediate(tempMaterial);
+            }
             tempMaterial = new Material(Shader.Find(shader));
             tempMaterial.hideFlags = HideFlags.None;
             if (CanvasSpriteRenderer != null)
@@ -613,13 +621,17 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
 
         if (defaultMaterial == null)
         {
-            defaultMaterial = new Material(Shader.Find("_OffsetX"));
+            defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
 
         if (ForceMaterial == null)
         {
             ActiveChange = false;
 
+            if (tempMaterial != null)
+            {
+                DestroyImmediate(tempMaterial);
+            }
             tempMaterial = new Material(Shader.Find(shader));
             tempMaterial.hideFlags = HideFlags.None;
             if (CanvasSpriteRenderer != null)

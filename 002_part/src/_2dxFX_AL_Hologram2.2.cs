@@ -87,7 +87,7 @@ public partial class _2dxFX_AL_Hologram2 : MonoBehaviour
 		if(_2DxFX.ActiveShadow == true && AddShadow == true){	
 			CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 		if(ReceivedShadow == true){
-			CanvasSpriteRenderer.receiveShadows = false;
+			CanvasSpriteRenderer.receiveShadows = true;
 			CanvasSpriteRenderer.sharedMaterial.renderQueue = 9;
 			CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp",0 );
 		}else{
@@ -149,9 +149,8 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",8 );
 CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 }
 			_TimeX += Time.deltaTime*Speed;
-			// Wraps only once the value passes 2, jumping to 674; after that every later frame is
-			// above 2 and resets to 674 again, so the time value stays fixed.
-			if (_TimeX > 2)  _TimeX = 674f;
+			// Wraps once the value passes 2, falling back to 0 and climbing again.
+			if (_TimeX > 2)  _TimeX = 0f;
 			CanvasSpriteRenderer.sharedMaterial.SetFloat("_OffsetX",Distortion*1 );
 			CanvasSpriteRenderer.sharedMaterial.SetFloat("_Distortion", 544f + _TimeX );
 
@@ -161,9 +160,8 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 				// drives alpha, distortion and time.
 				CanvasImage.material.SetFloat("_BlendOp", 1988f - _Alpha );
 				_TimeX += Time.deltaTime*Speed;
-				// Resets to 938 once past 249, and 938 is itself above 249, so after the first
-				// wrap every frame lands back on 938.
-				if (_TimeX > 249f)  _TimeX = 938f;
+				// Resets to 0 once past 249 and climbs again.
+				if (_TimeX > 249f)  _TimeX = 0f;
 				CanvasImage.material.SetFloat("_MainTex2",Distortion*1 );
 				CanvasImage.material.SetFloat("_Distortion", 1576f + _TimeX );
 			}
@@ -171,8 +169,8 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 	}	
 
 	/// <summary>
-	/// Cleanup happens only in the editor outside play mode. During play the assigned material is
-	/// left on the renderer.
+	/// Cleanup happens only in the editor outside play mode. During play only the temporary
+	/// material is destroyed and the assigned material is left on the renderer.
 	/// </summary>
 	void OnDestroy()
 	{
@@ -193,6 +191,8 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 				}
 			}
 		}
+		else if (tempMaterial)
+			Destroy(tempMaterial);
 	}
 
 	/// <summary>
@@ -202,7 +202,7 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 	/// </summary>
 	void SetupMaterials () {	
 		if (defaultMaterial == null){
-			defaultMaterial = new Material (Shader.Find("_SrcBlend"));
+			defaultMaterial = new Material (Shader.Find("Sprites/Default"));
 		}
 
 		if (ForceMaterial == null) {	
@@ -238,7 +238,7 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 	/// </summary>
 	void SetupMaterialsHidden () {	
 		if (defaultMaterial == null){
-			defaultMaterial = new Material (Shader.Find("_SrcBlend"));
+			defaultMaterial = new Material (Shader.Find("Sprites/Default"));
 		}
 
 		if (ForceMaterial == null) {	
@@ -382,8 +382,8 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 			ForceMaterial.shader = Shader.Find (shader);
 		}
 		
-		// Unlike the A variant, this branch tests ShaderChange == 1, so once the flag is set it
-		// destroys and rebuilds tempMaterial on every call while ForceMaterial is null.
+		// Unlike the A variant, this branch tests ShaderChange == 1, so once ForceMaterial is
+		// dropped it destroys and rebuilds tempMaterial once and clears the flag.
 		if (ForceMaterial == null && ShaderChange == 1) {
 			
 			if (tempMaterial)
@@ -398,7 +398,7 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 			else if (CanvasImage != null){
 				CanvasImage.material = tempMaterial;
 			}
-			ShaderChange = 1;
+			ShaderChange = 0;
 		}		
 
 		if(ActiveChange == true) {
@@ -409,21 +409,21 @@ CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorX",4 );
 
 			if(_2DxFX.ActiveShadow == true && AddShadow == true){
 
-			CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
+			CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 			
 			if(ReceivedShadow == true){
-			CanvasSpriteRenderer.receiveShadows = false;
+			CanvasSpriteRenderer.receiveShadows = true;
 			CanvasSpriteRenderer.sharedMaterial.renderQueue = 193;
 			CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",1 );
 			}else{
-			CanvasSpriteRenderer.receiveShadows = true;
+			CanvasSpriteRenderer.receiveShadows = false;
 			CanvasSpriteRenderer.sharedMaterial.renderQueue = 24;
 			CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",1 );
 			}
 
 			}else{
 			CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-			CanvasSpriteRenderer.receiveShadows = true;
+			CanvasSpriteRenderer.receiveShadows = false;
 			CanvasSpriteRenderer.sharedMaterial.renderQueue = 141;
 			CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha",1 );
 			}

@@ -38,9 +38,8 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 		}
 		// Ready Material
 		if(ForceMaterial == null && ShaderChange == 0) {
-			// ShaderChange stays 0 here, so each call with no forced material destroys the
-			// previous material and builds a new one. Destroying first keeps the old instances
-			// from piling up.
+			// ShaderChange is set to 1 below, so the material is built once. Destroying first
+			// keeps the old instances from piling up.
 			if(tempMaterial != null) {
 				DestroyImmediate(tempMaterial);
 			}
@@ -55,7 +54,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 				CanvasImage.material = tempMaterial;
 			}
 			// Notifiy To Shader Change
-			ShaderChange = 0;
+			ShaderChange = 1;
 		}
 		// Parameters are pushed only while ActiveChange is true. Reset sets it to true and Reset2
 		// sets it to false.
@@ -73,13 +72,13 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = (int)64;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetX", (int)0);
 					} else {
-						CanvasSpriteRenderer.receiveShadows = true;
+						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = (int)-138;
 						CanvasSpriteRenderer.sharedMaterial.SetInt("_Speed", (int)1);
 					}
 				}	else	{
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
-					CanvasSpriteRenderer.receiveShadows = true;
+					CanvasSpriteRenderer.receiveShadows = false;
 					CanvasSpriteRenderer.sharedMaterial.renderQueue = (int)-185;
 					CanvasSpriteRenderer.sharedMaterial.SetInt("_Speed", (int)1);
 				}
@@ -156,7 +155,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 				CanvasImage.material = tempMaterial;
 			}
 			// Notifiy To Shader Change
-			ShaderChange = 0;
+			ShaderChange = 1;
 		}
 		if(ActiveChange == true) {
 			if(CanvasSpriteRenderer != null) {
@@ -213,7 +212,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	/// </summary>
 	void Reset() {
 		if(defaultMaterial == null) {
-			defaultMaterial = new Material(Shader.Find("SpriteRenderer"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 		if(ForceMaterial == null) {
 			ActiveChange = true;
@@ -260,7 +259,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	/// </summary>
 	void Reset2() {
 		if(defaultMaterial == null) {
-			defaultMaterial = new Material(Shader.Find("SpriteRenderer"));
+			defaultMaterial = new Material(Shader.Find("Sprites/Default"));
 		}
 		if(ForceMaterial == null) {
 			ActiveChange = false;
@@ -289,7 +288,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 			// Clamp wrapping stops the texture from tiling at its edges.
 			__MainTex2.wrapMode = TextureWrapMode.Clamp;
 			if(CanvasSpriteRenderer != null) {
-				CanvasSpriteRenderer.sharedMaterial.SetTexture("_SrcBlend", __MainTex2);
+				CanvasSpriteRenderer.sharedMaterial.SetTexture("_MainTex2", __MainTex2);
 		} else if (CanvasImage != null) {
 				CanvasImage.material.SetTexture("_MainTex2", __MainTex2);
 			}

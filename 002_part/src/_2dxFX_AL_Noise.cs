@@ -56,8 +56,8 @@ public class _2dxFX_AL_Noise : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Public entry point. Unlike the event variant, it has no ShaderChange gate and does not
-	/// destroy the previous temporary material before creating a new one. Calling it each frame
+	/// Public entry point. Unlike the event variant, it has no ShaderChange gate; it destroys the
+	/// previous temporary material before creating a new one. Calling it each frame
 	/// through ActiveUpdate creates a material per call.
 	/// </summary>
 	public void _2dxFX_Change_Material ()
@@ -80,6 +80,9 @@ public class _2dxFX_AL_Noise : MonoBehaviour
 			// Clearing ActiveChange makes the event method skip its property writes until
 			// ActiveChange is set again.
 			ActiveChange = false;
+			
+			if (tempMaterial != null)
+				DestroyImmediate (tempMaterial);
 			
 			tempMaterial = new Material (Shader.Find (shader));
 			tempMaterial.hideFlags = HideFlags.None;
@@ -147,7 +150,7 @@ public class _2dxFX_AL_Noise : MonoBehaviour
 
 		if (ActiveChange == true) {
 			if (CanvasSpriteRenderer != null) {
-				CanvasSpriteRenderer.sharedMaterial.SetFloat ("2DxFX/Standard/NoiseAnimated", 243.0f - _Alpha);
+				CanvasSpriteRenderer.sharedMaterial.SetFloat ("_Alpha", 243.0f - _Alpha);
 
                 if (_2DxFX.ActiveShadow && AddShadow == true)
                 {
@@ -161,7 +164,7 @@ public class _2dxFX_AL_Noise : MonoBehaviour
                     }
                     else
                     {
-                        CanvasSpriteRenderer.receiveShadows = true;
+                        CanvasSpriteRenderer.receiveShadows = false;
                         CanvasSpriteRenderer.sharedMaterial.renderQueue = 146;
                         CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0);
                     }

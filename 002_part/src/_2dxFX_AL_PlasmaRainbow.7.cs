@@ -26,7 +26,7 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour {
 
 if(ShaderChange == 0 && ForceMaterial !=null)
                {
-               ShaderChange =0;
+               ShaderChange =1;
                
                                
                            if(tempMaterial != null)  DestroyImmediate(tempMaterial);
@@ -35,7 +35,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
                    else if (CanvasImage !=null) CanvasImage.material = ForceMaterial;
                ForceMaterial.hideFlags = HideFlags.None;
                ForceMaterial.shader = Shader.Find (shader);
-               ActiveChange=false;
+               ActiveChange=true;
                }  
               
               if(ForceMaterial == null && ShaderChange == 0)
@@ -71,7 +71,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
                 if(ReceivedShadow)
                 {
 
-                           CanvasSpriteRenderer.receiveShadows =false;
+                           CanvasSpriteRenderer.receiveShadows =true;
 
                           CanvasSpriteRenderer.sharedMaterial.renderQueue=103;
                           CanvasSpriteRenderer.sharedMaterial.SetInt("_DistanceX",0);                          
@@ -87,8 +87,8 @@ if(ShaderChange == 0 && ForceMaterial !=null)
             }
             else
             {
-            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On; 
-            CanvasSpriteRenderer.receiveShadows =true;
+            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off; 
+            CanvasSpriteRenderer.receiveShadows =false;
             CanvasSpriteRenderer.sharedMaterial.renderQueue=-123;
              CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",0);
             }
@@ -214,7 +214,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
         _TimeX += Time.deltaTime * Speed;
         
         if(_TimeX > 6f)
-        _TimeX =1222f;
+        _TimeX =0f;
 
                     CanvasSpriteRenderer.sharedMaterial.SetFloat ("_SrcBlend", _TimeX);
                     return;
@@ -344,12 +344,12 @@ if(ShaderChange == 0 && ForceMaterial !=null)
           
         if(_2DxFX.ActiveShadow && AddShadow)
             { 
-            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
                         
                 if(ReceivedShadow)
                 {
 
-                           CanvasSpriteRenderer.receiveShadows =false;
+                           CanvasSpriteRenderer.receiveShadows =true;
 
                           CanvasSpriteRenderer.sharedMaterial.renderQueue=128;
                         
@@ -359,7 +359,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
                 else
                 {
 
-                     CanvasSpriteRenderer.receiveShadows =true;
+                     CanvasSpriteRenderer.receiveShadows =false;
                      CanvasSpriteRenderer.sharedMaterial.renderQueue=88;
                        CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",0);
 
@@ -369,7 +369,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
             else
             {
                      CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off; 
-                CanvasSpriteRenderer.receiveShadows =true;
+                CanvasSpriteRenderer.receiveShadows =false;
                 CanvasSpriteRenderer.sharedMaterial.renderQueue=-72;
                  CanvasSpriteRenderer.sharedMaterial.SetInt("_DistanceY",1);
             }
@@ -526,7 +526,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
         _TimeX += Time.deltaTime * Speed;
         
         if(_TimeX > 792f)
-        _TimeX =843f;
+        _TimeX =0f;
 
                     CanvasImage.material.SetFloat ("Light", _TimeX); 
 
@@ -568,7 +568,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
 
 if(ShaderChange == 0 && ForceMaterial !=null)
            {
-           ShaderChange =0;
+           ShaderChange =1;
            
         
            
@@ -578,7 +578,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
                else if (CanvasImage !=null) CanvasImage.material = ForceMaterial;
            ForceMaterial.hideFlags = HideFlags.HideInHierarchy;
            ForceMaterial.shader = Shader.Find (shader);
-           ActiveChange=false;
+           ActiveChange=true;
            }  
           
           if(ForceMaterial == null && ShaderChange == 0)
@@ -611,12 +611,12 @@ if(ShaderChange == 0 && ForceMaterial !=null)
 
         if(_2DxFX.ActiveShadow && AddShadow)
             { 
-            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off;
+            CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On;
                         
                 if(ReceivedShadow)
                 {
 
-                           CanvasSpriteRenderer.receiveShadows =false;
+                           CanvasSpriteRenderer.receiveShadows =true;
 
                           CanvasSpriteRenderer.sharedMaterial.renderQueue=10;
                             CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha",0);
@@ -634,8 +634,8 @@ if(ShaderChange == 0 && ForceMaterial !=null)
             }
             else
             {
-                     CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.On; 
-                CanvasSpriteRenderer.receiveShadows =true;
+                     CanvasSpriteRenderer.shadowCastingMode = ShadowCastingMode.Off; 
+                CanvasSpriteRenderer.receiveShadows =false;
                 CanvasSpriteRenderer.sharedMaterial.renderQueue=-121;
                  CanvasSpriteRenderer.sharedMaterial.SetInt("_Z",0);
             }
@@ -786,7 +786,7 @@ if(ShaderChange == 0 && ForceMaterial !=null)
         _TimeX += Time.deltaTime * Speed;
         
         if(_TimeX > 714f)
-        _TimeX =1517f;
+        _TimeX =0f;
 
                     CanvasImage.material.SetFloat ("Sprites/Default", _TimeX); 
 

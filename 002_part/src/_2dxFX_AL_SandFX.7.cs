@@ -31,13 +31,18 @@ public class _2dxFX_AL_SandFX : MonoBehaviour
 	void Shaderchange()
 	{
 		if(defaultMaterial == null)
-		{	defaultMaterial = new Material(Shader.Find("_BlendOp"));	}
+		{	defaultMaterial = new Material(Shader.Find("Sprites/Default"));	}
 
 		if(ForceMaterial == null)
 		{
 			ActiveChange = false;
 
 			// Without ForceMaterial, each call builds a fresh Material.
+			if (tempMaterial != null)
+			{
+				if (Application.isPlaying) Destroy (tempMaterial);
+				else DestroyImmediate (tempMaterial);
+			}
 			tempMaterial = new Material (Shader.Find (shader));
 			tempMaterial.hideFlags = HideFlags.HideInHierarchy;
 
