@@ -111,7 +111,7 @@ namespace IFSCL
 
         /// <summary>
         /// First half of the rewind, called by PrgFenleren when its countdown ends (as Call in the
-        /// piece FenlerenCore.3.cs): saves speed and volume, shows the filter, plays the colour's
+        /// piece FenlerenCore.ExecuteFenleren.cs): saves speed and volume, shows the filter, plays the colour's
         /// sound and fades in, then runs OnWhiteScreen with the same colour.
         /// </summary>
         public void Call(RvColorType _color)

@@ -21,7 +21,7 @@ namespace IFSCL
 {
 	public partial class GameScene : BaseGameScene
 	{
-		// Joined from GameScene.3.cs (out of the build, another version of the transition handlers):
+		// Joined from GameScene.TransitionHandlers.cs (out of the build, another version of the transition handlers):
 		// the one member of it that this start calls.
 		public static void PostSaveLoad_AfterInit()
 		{
@@ -105,8 +105,8 @@ namespace IFSCL
 			// windows (Scanner.RAZ_AllByRestart), then VarG's links to the scene's objects, as every other start makes them.
 			for (int i = 0; i < 3; i++) new Scanner(i);
 			VarG.OnGameInit();
-			GaugeVirtualObject.Initialisation(); // the energy gauges' timer, as GameScene.4.cs starts it after OnGameInit
-			LyokoGuide.VerifContinuelleON = true; // the units' fast timers and the collision check running, as GameScene.4.cs turns them on after the gauges' timer
+			GaugeVirtualObject.Initialisation(); // the energy gauges' timer, as GameScene.StartupIteratorNumberedStates.cs starts it after OnGameInit
+			LyokoGuide.VerifContinuelleON = true; // the units' fast timers and the collision check running, as GameScene.StartupIteratorNumberedStates.cs turns them on after the gauges' timer
 			SoftwareCode.DelayedContentGeneration(); // the software codes' contents (their seeds), as the other starts make them after OnGameInit
 			Supercalculateur.Initialiser();
 			VarG.InitLyoko();
@@ -115,11 +115,11 @@ namespace IFSCL
 			GameStart.FeedStudyAndResearch(); // Jérémie's completed studies and first research subject, as the other starts give them after the characters' start
 			foreach (Territoire t in Object.FindObjectsOfType<Territoire>()) t.Initialisation(t.nom, t.bipolarCoordinates, t.superc, t.tType, true, true);
 			foreach (SeaVehicle v in Object.FindObjectsOfType<SeaVehicle>()) v.Initialisation(v.nom, v.bipolarCoordinates);
-			SMap3D.Initialiser(); // then the virtual map and the network sector's map of the worlds, as the other starts do after the supercomputers (GameScene.10.cs), before a save is read
+			SMap3D.Initialiser(); // then the virtual map and the network sector's map of the worlds, as the other starts do after the supercomputers (GameScene.LoadGameSceneRoutine.cs), before a save is read
 			if (VarG.reseauParam != null) VarG.reseauParam.Initialiser();
 			if (VarG.gameMode == GameMode.Custom) GameStart.FeedInventory_Custom(); // then Jérémie's items in a Custom game, the first video diaries unlocked and, for a new game with "Replika discovered", a replika found, as the other starts make them after the network's set-up
 			GameStart.FeedDiairies();
-			SoftwareBlockCode.InitExceptionsStrings(); // the code rules' texts that the programming book's pages show, as GameScene.4.cs sets them after the diaries
+			SoftwareBlockCode.InitExceptionsStrings(); // the code rules' texts that the programming book's pages show, as GameScene.StartupIteratorNumberedStates.cs sets them after the diaries
 			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.replikaDiscovered).ToBool()) Supercalculateur.DiscoverRandomSc(false);
 			if (VarG.currentGameLoadedFromAnySave == -1 && LevelableOption.GetOp(GameOptionName.lyokoOnStartup).ToBool()) VarG.scLyoko.RecreateFromRAZ(); // a new game with "Lyoko on startup" starts with Lyoko built, as the other start builds it after the worlds' set-up
 			if (VarG.gameMode == GameMode.Story) ChapterManager.UpdateGMap(); // the chapter's scene (ChNN, its steps), as the other starts call it (CheckCallOnStartup); Camps.xana.Initialisation above enables XANA

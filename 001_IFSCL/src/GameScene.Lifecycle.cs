@@ -213,22 +213,22 @@ namespace IFSCL
             stageRef = gameObject;
             ProgramsF.CreateAll();
             // Once the programs are loaded, the loading screen shows its prompt, as the other starts give it the go
-            // (GameScene.4.cs).
+            // (GameScene.StartupIteratorNumberedStates.cs).
             while (!ProgramsF.allPrgLoaded) yield return null;
             // The savable data and VarG's characters (their profiles, xanafied parts and revirt timers, then their real-world
             // guides), which the click's read of a save (the player's data) reads, made before the go as the other starts make them.
             VarG.InitSavableData();
             LyokoGuerrier.OnGameInit();
-            // The data folder's files, the agenda's days and the lab's security door code, as GameScene.4.cs makes them before the sheets.
+            // The data folder's files, the agenda's days and the lab's security door code, as GameScene.StartupIteratorNumberedStates.cs makes them before the sheets.
             DesktopFolderDB.Initialiser();
             IFSCL.UI.PlayerAgenda.Initialiser();
             DamCorridorLocManager.Initialiser();
-            // The units' reference sheets and their names, which every unit's creation reads (GameScene.4.cs loads them here), and the TV's presenters.
+            // The units' reference sheets and their names, which every unit's creation reads (GameScene.StartupIteratorNumberedStates.cs loads them here), and the TV's presenters.
             RefLyokoLife.Initialiser();
             IFSCL.RealWorld.PresentateurTV.Initialiser();
             RefLyokoLife.Traduire();
             LyokoGuerrier.Initialiser();
-            // The phones' guides on the map, just before the real guides as GameScene.4.cs makes them.
+            // The phones' guides on the map, just before the real guides as GameScene.StartupIteratorNumberedStates.cs makes them.
             RealUnitUtilities.InitPhoneGuides();
             RealUnitUtilities.InitRealGuides();
             SystemWorldCanvas.instance._loadingScreen.ReceiveGo_FromGameScene();

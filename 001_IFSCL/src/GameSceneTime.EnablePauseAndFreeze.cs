@@ -20,7 +20,7 @@ public partial class GameSceneTime : MonoBehaviour
         instance = this;
     }
 
-    // AddDelayNotebook: the copy that builds stands in GameSceneTime.8.cs (this piece's copy named
+    // AddDelayNotebook: the copy that builds stands in GameSceneTime.NotebookAndLifePulse.cs (this piece's copy named
     // a BottemMenu class that no file writes).
 
     public static void EnablePauseAndFreeze (bool withSound = true)

@@ -1,4 +1,4 @@
-// Plain members of InterfaceAction (its fields and Execution), moved out of IFSCL.Runtime.5.cs, whose
+// Plain members of InterfaceAction (its fields and Execution), moved out of IFSCL.Runtime.InterfaceActionEditor.cs, whose
 // editor-only Show* helpers switch over event names OsEventType does not have (out of the build).
 using System;
 using JetBrains.Annotations;

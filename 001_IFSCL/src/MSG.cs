@@ -13,11 +13,11 @@ namespace IFSCL
     /// gives (Words, Sentences, PopupLx, ...) in the current text language (VarG.langage, chosen in
     /// the premenu and kept in the settings). A key that its table lacks is logged by the table's
     /// GetRow and gives an empty text. The lines printed on the consoles (the Aff family) stand in
-    /// MSG.2.cs.
+    /// MSG.MessageLines.cs.
     /// </summary>
     public static partial class MSG
     {
-        // Readme_Struct's only accessor stands in Readme_Struct.cs, a repeat of Readme_Struct.2.cs
+        // Readme_Struct's only accessor stands in Readme_Struct.cs, a repeat of Readme_Struct.Rows.cs
         // that stays out of the build, so its table is reached through its own constructor.
         static Readme_Struct readmeStructInstance;
 
@@ -234,7 +234,7 @@ namespace IFSCL
         #region Log lines
         /// <summary>
         /// An error of the game's own state, for the log (with the object concerned); a caller that
-        /// asks for it shows it to the player too (MSG.2.cs prints it on the console in use).
+        /// asks for it shows it to the player too (MSG.MessageLines.cs prints it on the console in use).
         /// </summary>
         public static void AffCriticalInfo(string message, UnityEngine.Object context = null, bool showToPlayer = false)
         {
@@ -251,7 +251,7 @@ namespace IFSCL
             Debug.Log(message);
         }
 
-        /// <summary>Written in MSG.2.cs, with the message lines; without that piece the error is only logged.</summary>
+        /// <summary>Written in MSG.MessageLines.cs, with the message lines; without that piece the error is only logged.</summary>
         static partial void ShowCriticalInfo(string message);
         #endregion
     }

@@ -1,4 +1,4 @@
-// Plain member of MissionTeamAssembler that MissionManager calls, moved out of MissionTeamAssembler.8.cs
+// Plain member of MissionTeamAssembler that MissionManager calls, moved out of MissionTeamAssembler.SharkTourSandbox.cs
 // (a copy under scrambled names; out of the build).
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 namespace DesignPattern
 {
     /// <summary>
-    /// The string hash that a compiled string switch tests its cases by (PrgLecteurCdCMD.7):
+    /// The string hash that a compiled string switch tests its cases by (PrgLecteurCdCMD.ObfuscatedHandleLecteurCommand.cs):
     /// 32-bit FNV-1a over the UTF-16 code units, 0 for null, as CommandsOther.ComputeStringHash.
     /// </summary>
     public static class StringLib

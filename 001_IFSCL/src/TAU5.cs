@@ -1,6 +1,6 @@
 namespace IFSCL
 {
-    /// <summary>The demo context that Ch01_Steps.4.IntroduceDemo takes and does not read.</summary>
+    /// <summary>The demo context that IntroduceDemo of Ch01_Steps.IntroduceDemo.cs takes and does not read.</summary>
     public class TAU5
     {
     }

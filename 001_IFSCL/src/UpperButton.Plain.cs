@@ -1,6 +1,6 @@
 // Plain members of UpperButton (its label and UpdateName, which InterfaceBoutonsHaut.MajNames calls),
-// moved out of UpperButton.cs and UpperButton.5.cs, whose other handlers are copies under scrambled
-// names (out of the build). The click handler Clic stands in UpperButton.9.cs.
+// moved out of UpperButton.cs and UpperButton.OnShortcut.cs, whose other handlers are copies under scrambled
+// names (out of the build). The click handler Clic stands in UpperButton.Clic.cs.
 using TMPro;
 using UnityEngine;
 

@@ -56,7 +56,7 @@ namespace IFSCL
         public static int currentLY;
         public static int idLastScene;
         public static int startStoryMode;
-        /// <summary>The credit a new story save starts with (MenuBaseMain.2).</summary>
+        /// <summary>The credit a new story save starts with (MenuBaseMain.ChildrenOverrides.cs).</summary>
         public static int defaultCredit;
         public static string ScreenName = "";
         public static DateTime DT_LostAccessMenus = DateTime.Now;
@@ -167,7 +167,7 @@ namespace IFSCL
         public static List<CharacterBase> frontiereliste = new List<CharacterBase>();
         public static List<CharacterBase> xanaPocketliste = new List<CharacterBase>();
         public static List<CharacterBase> translatedList = new List<CharacterBase>();
-        // The team asked for at the end of a game (Results.2.first counts it); nothing fills it
+        // The team asked for at the end of a game (Results.LaunchScene.cs counts it); nothing fills it
         public static List<CharacterBase> equipDemande = new List<CharacterBase>();
 
         // Heroes and other characters, made once (as Camps makes its camps); each registers itself in LyokoGuerrier.listeLG.

@@ -56,7 +56,7 @@ namespace IFSCL.Cutscenes
                 // The cutscene ends at once: the game is restored and the container's completion
                 // events run, unless a skip already did it. (The other version's end routine,
                 // OnCutsceneEnded, and its loading-step callback stay out of the build in
-                // CutsceneManager.4.repeats.cs; FinishCutscene does that work here.)
+                // CutsceneManager.StartAndEnd.repeats.cs; FinishCutscene does that work here.)
                 if (_CONTAINER != null) FinishCutscene();
             }
         }

@@ -651,7 +651,7 @@ namespace IFSCL.Cutscenes
             prevPortrait = "SETSEADRIVER ";
         }
 
-        // ---- from SubtitleBanner.3.cs ----
+        // ---- from SubtitleBanner.ClearAndGetText.cs ----
 		void ShowPortraitExpression(bool autoHide_NoTimeline)
 		{
 
@@ -1322,7 +1322,7 @@ namespace IFSCL.Cutscenes
 			}
 		}
 
-        // ---- from SubtitleBanner.4.cs ----
+        // ---- from SubtitleBanner.DisplayText.cs ----
 		/// <summary>
 		/// Maps a sentence key to its speaker, falling back to dalrenor when the key is empty or no
 		/// enum name matches the extracted token.
@@ -2021,7 +2021,7 @@ namespace IFSCL.Cutscenes
             }
         }
 
-        // ---- from SubtitleBanner.3.cs: TextAppearEnd (its end-of-exchange lines call IsPausing, currentPosID, currentExchange, GetCompletedLines, FinisheQuickTextAppear, EndDialogAndReset, which no file writes; the built TextAppearEnd is written from its twin in ClassSubtitleBanner) ----
+        // ---- from SubtitleBanner.ClearAndGetText.cs: TextAppearEnd (its end-of-exchange lines call IsPausing, currentPosID, currentExchange, GetCompletedLines, FinisheQuickTextAppear, EndDialogAndReset, which no file writes; the built TextAppearEnd is written from its twin in ClassSubtitleBanner) ----
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Style", "IDE1009:Modificateur ou ordre de modificateurs incorrect", Justification = "<En attente>")]
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Style", "IDE1007:Utiliser 'var'", Justification = "<En attente>")]
 		public IEnumerator TextAppearEnd()

@@ -1,4 +1,4 @@
-// Members of FMacrocodeEditeurPrefab that nothing calls, with calls to names no file writes: LoadCoroutine, LoadingOverlayOnComplete, RefactorOnComplete (from FMacrocodeEditeurPrefab.2.cs) and AnimateLine/AnimateLine2/AnimateLine3 (from FMacrocodeEditeurPrefab.9.cs, repeats of ShowSimulationResult of FMacrocodeEditeurPrefab.8.cs with MSG.GetUnicode, now pointed at MSG.GetWord as there); moved here unchanged, out of the build.
+// Members of FMacrocodeEditeurPrefab that nothing calls, with calls to names no file writes: LoadCoroutine, LoadingOverlayOnComplete, RefactorOnComplete (from FMacrocodeEditeurPrefab.ConfigurerAndCodeText.cs) and AnimateLine/AnimateLine2/AnimateLine3 (from FMacrocodeEditeurPrefab.ShowLinesDelayedCompilation.cs, repeats of ShowSimulationResult of FMacrocodeEditeurPrefab.ShowSimulationResult.cs with MSG.GetUnicode, now pointed at MSG.GetWord as there); moved here unchanged, out of the build.
 using DG.Tweening;
 using System;
 using System.Collections;

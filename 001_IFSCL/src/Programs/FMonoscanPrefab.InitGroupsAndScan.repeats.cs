@@ -1,4 +1,4 @@
-// Members of FMonoscanPrefab that nothing calls, moved here unchanged from FMonoscanPrefab.2.cs (see the props line); out of the build.
+// Members of FMonoscanPrefab that nothing calls, moved here unchanged from FMonoscanPrefab.InitGroupsAndScan.cs (see the props line); out of the build.
 using System;
 using System.Collections;
 using System.Collections.Generic;

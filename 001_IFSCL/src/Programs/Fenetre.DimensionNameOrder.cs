@@ -179,7 +179,7 @@ namespace IFSCL.Programs
             yield return new WaitForSeconds(0.022f);
             surbrillance.SetActive(false);
             surbrillanceInterne.SetActive(false);
-            // Then the opening goes on, or the closing ends (as the twin piece Fenetre.24 does).
+            // Then the opening goes on, or the closing ends (as the twin piece Fenetre.Surbrillance.cs does).
             if (!RAZ.restarting && programLink.etat != OpenCloseStatus.Open)
             {
                 if (programLink.etat == OpenCloseStatus.Opening) Ouverturesuite(false);

@@ -1,4 +1,4 @@
-// Members moved here unchanged from Fenetre.3.cs: nothing calls them outside this file (AssignThis/Launch
+// Members moved here unchanged from Fenetre.DimensionNameOrder.cs: nothing calls them outside this file (AssignThis/Launch
 // and InitializeWindowFromProgram repeat window creation, ShowPointer/ActionMaximize/CorrigerPosition/
 // DesactiverReduction2/FermerFenetre/ApplySoundMuting repeat window sizing and closing), and their bodies
 // call names that no file writes (PrgErrorWindow, nameField, window_link, FirewallGraph, DesktopF,

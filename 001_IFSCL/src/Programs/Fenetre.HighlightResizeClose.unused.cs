@@ -1,4 +1,4 @@
-// Members moved here unchanged from Fenetre.2.cs: nothing calls them, and their bodies call names
+// Members moved here unchanged from Fenetre.HighlightResizeClose.cs: nothing calls them, and their bodies call names
 // that no file writes (ComputeExtreme, ResizeClampFake, UpdateWindowState, RefreshWindowState,
 // UpdateDisplayState, HighlightFadeEnd, OuvertureEnd, localTitlesSet, extensionPlayonce,
 // ProgramConfigName.CST, MSGcolor.violet). Out of the build (see Game/OutOfBuild/001-Programs.props).

@@ -153,7 +153,7 @@ namespace IFSCL.Programs
 
         public IEnumerator EndOpening(bool direct)
         {
-            // Once the opening tween is done the window is open (as the twin piece Fenetre.24 does).
+            // Once the opening tween is done the window is open (as the twin piece Fenetre.Surbrillance.cs does).
             if (myTween != null) yield return myTween.WaitForCompletion();
             SetOpenCloseStatus(OpenCloseStatus.Open);
             programLink.OnOpenFinished();

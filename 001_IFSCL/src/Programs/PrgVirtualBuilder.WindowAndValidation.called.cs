@@ -1,4 +1,4 @@
-// CallError moved here from PrgVirtualBuilder.6.cs (another version, out of the build), because the built
+// CallError moved here from PrgVirtualBuilder.WindowAndValidation.cs (another version, out of the build), because the built
 // pieces .4, .7 and .8 call it; configVirtualBuilder pointed at ProgramConfigName.virtualBuilder as in
 // PrgVirtualBuilder.cs AnimatorCallBack_VBFinishedCompile.
 using IFSCL.VirtualWorld;

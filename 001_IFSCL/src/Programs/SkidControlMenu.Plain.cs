@@ -1,7 +1,7 @@
 // Plain members of SkidControlMenu that callers use, moved unchanged from pieces out of the build:
-// UpdateAutoPilotDisplay (from SkidControlMenu.2.cs), TryHideActionsMenu_IfNeeded (from SkidControlMenu.6.cs),
-// inactiveBG and DisplayActionList (from SkidControlMenu.7.cs), skidActionBtns/skidActionTowerBtns (from SkidControlMenu.3.cs).
-// SetSpeedSlider_ByCode (from SkidControlMenu.9.cs), GetTurboSpeedSlider (from SkidControlMenu.2.cs), RemoveAdditionalButtons (from SkidControlMenu.5.cs).
+// UpdateAutoPilotDisplay (from SkidControlMenu.CallInstanceStates.cs), TryHideActionsMenu_IfNeeded (from SkidControlMenu.ActionListMenuVariants.cs),
+// inactiveBG and DisplayActionList (from SkidControlMenu.VisibilitySwitches.cs), skidActionBtns/skidActionTowerBtns (from SkidControlMenu.ActionListScrambled.cs).
+// SetSpeedSlider_ByCode (from SkidControlMenu.MultiFunctionMenu.cs), GetTurboSpeedSlider (from SkidControlMenu.CallInstanceStates.cs), RemoveAdditionalButtons (from SkidControlMenu.MenuOutGarageSea.cs).
 using System.Collections.Generic;
 using Beebyte.Obfuscator;
 using DG.Tweening;

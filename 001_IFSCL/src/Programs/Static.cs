@@ -1,7 +1,7 @@
 namespace IFSCL.Programs
 {
     /// <summary>
-    /// The string constants that PrgUltrascanCMD.6 names by number (an obfuscated build's names). Each holds its own
+    /// The string constants that PrgUltrascanCMD.OnCmdLocateSearch.cs names by number (an obfuscated build's names). Each holds its own
     /// name, as the texts issue keys an unknown text by its name; the switch cases stay distinct.
     /// </summary>
     public static class Static

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace IFSCL.RealWorld
 {
-    /// <summary>The circuits check panel that SupercCircuitsManager.4 holds (managePanel); nothing reads a member of it.</summary>
+    /// <summary>The circuits check panel that SupercCircuitsManager.SavingAndGuardians.cs holds (managePanel); nothing reads a member of it.</summary>
     public class CheckerCircuitsManage : MonoBehaviour
     {
     }

@@ -1,4 +1,4 @@
-// ValidInteractiveEvent of InteractiveElement, moved verbatim out of InteractiveElement.2.cs: nothing calls it and it is written
+// ValidInteractiveEvent of InteractiveElement, moved verbatim out of InteractiveElement.CloseAndOpenState.cs: nothing calls it and it is written
 // against names no file has (InteractiveElementFactory, CopyScroll, NoDestroySeq, id_CopyInf, AddItemToInventoryAndSave,
 // SaveGameManager.UpdateState); it stays out of the build (Game/OutOfBuild/001-RealWorld.props).
 using UnityEngine;

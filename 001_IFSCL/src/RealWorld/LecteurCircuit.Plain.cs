@@ -5,7 +5,7 @@ namespace IFSCL.RealWorld
 {
     /// <summary>
     /// Plain fields and element callbacks of the supercomputer's circuit reader; SetItem is in
-    /// LecteurCircuit.5.cs. LecteurCircuit.cs (another version whose handlers override hooks the
+    /// LecteurCircuit.SetItem.cs. LecteurCircuit.cs (another version whose handlers override hooks the
     /// base class has not) stays out of the build.
     /// </summary>
     public partial class LecteurCircuit : InteractiveElementLink

@@ -8,7 +8,7 @@ namespace IFSCL.RealWorld
     /// Only the members that the game's kept files call are written here, from those callers:
     /// the registry of live controllers, the current action with its seek tick, the attack
     /// charge shown by the debug panel, and the teleports that TowerAttack and the
-    /// supercomputer location ask for. The other copies (RealXanaIA.cs, RealXanaIA.2.cs) come
+    /// supercomputer location ask for. The other copies (RealXanaIA.cs, RealXanaIA.Obfuscated.cs) come
     /// from an obfuscated build and stay out of the build.
     /// </summary>
     public partial class RealXanaIA : MonoBehaviour

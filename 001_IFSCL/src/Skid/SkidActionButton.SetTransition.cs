@@ -7,7 +7,7 @@ namespace IFSCL.Skid
     {
         /// <summary>
         /// Shows the button for a transition: the enum name is both the stored action key and the
-        /// word looked up for the label. Taken from SkidActionButton.2.cs, which stays out of the
+        /// word looked up for the label. Taken from SkidActionButton.PreviewAndGogo.cs, which stays out of the
         /// build (other versions of the button's preview and click handling that nothing calls);
         /// the skid control menu calls this member for its transition buttons.
         /// </summary>

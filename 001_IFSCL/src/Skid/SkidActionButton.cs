@@ -15,7 +15,7 @@ namespace IFSCL.Skid
         public Text txt;
 
         /// <summary>
-        /// Action code set by Set (SkidActionButton.3.cs); OnClick dispatches on it, so it keeps the
+        /// Action code set by Set (SkidActionButton.SetActionCode.cs); OnClick dispatches on it, so it keeps the
         /// exact prefix or key that Set recognised.
         /// </summary>
         public string actionType;

@@ -414,7 +414,7 @@ namespace IFSCL.Skid
         /// Auto-réparation: repairs the damaged modules one at a time (a tick every 0.2 s, held
         /// while the skid is drained) until StopRepairAllModules clears RepairModulesCC_running.
         /// Same loop as SkidModuleManager.RepairAllLoop; the hull-healing copy, written against
-        /// members no file writes, is kept out of the build in Skidbladnir.5.repeats.cs.
+        /// members no file writes, is kept out of the build in Skidbladnir.DematerAndDeparture.repeats.cs.
         /// </summary>
         public IEnumerator RepairModulesLoop()
         {

@@ -20,7 +20,7 @@ namespace IFSCL.Skid
 {
     public partial class Skidbladnir : SeaVehicle
     {
-        // ---- from Skidbladnir.5.cs ----
+        // ---- from Skidbladnir.DematerAndDeparture.cs ----
         #endregion
 
         #region GENERAL
@@ -244,7 +244,7 @@ namespace IFSCL.Skid
                 ProgramsF.GetA_SC<PrgVMap>().Refresh();
         }
 
-        // ---- from Skidbladnir.3.cs ----
+        // ---- from Skidbladnir.GarageAndStatus.cs ----
 		public void OnUsedLGuideStart()
 		{
 			DebugLogList.LogSkid("StoryConstantList_DB" + linkedLGuide.lgTransition.ToString());
@@ -546,7 +546,7 @@ namespace IFSCL.Skid
 			}
 		}
 
-        // ---- from Skidbladnir.9.cs ----
+        // ---- from Skidbladnir.DockToTowerAndNavskids.cs ----
 		/// <summary>
 		/// Runs when a Skidbladnir transition tween ends and picks the next step from
 		/// linkedLGuide.lgTransition. A case that returns has handed off to another transition or
@@ -843,7 +843,7 @@ namespace IFSCL.Skid
 			return this.isAtTowerLevel || this.linkedLGuide.IsInTransition() || !this.linkedLGuide.towerProfile.IsAvailable() || this.dockedType == SeaVehicleDockType.none;
 		}
 
-        // ---- from Skidbladnir.7.cs ----
+        // ---- from Skidbladnir.InitAndReset.cs ----
         #endregion
 
 
@@ -1099,7 +1099,7 @@ namespace IFSCL.Skid
             return true;
         }
 
-        // ---- from Skidbladnir.12.cs ----
+        // ---- from Skidbladnir.UpdateTimersFast.cs ----
     /// <summary>
     /// Locks or unlocks the arms and the main axis depending on where the Skidbladnir is.
     /// </summary>
@@ -1196,7 +1196,7 @@ namespace IFSCL.Skid
       }
     }
 
-        // ---- from Skidbladnir.8.cs ----
+        // ---- from Skidbladnir.ModulesAndCompleteTransition.cs ----
         public void RestoreSave()
         {
             // Nothing is restored until a save has been submitted at least once.
@@ -1471,7 +1471,7 @@ namespace IFSCL.Skid
             return IsDocked() && dockedType == SeaVehicleDockType.investigationField;
         }
 
-        // ---- from Skidbladnir.12.cs: nested AutoPilotToggle (a decompiled closure class of an obfuscated build: eight SetAutoPilot variants with scrambled transitions, speeds and menu calls; nothing creates it; SetAutoPilot in Skidbladnir.5.cs is the one callers use) ----
+        // ---- from Skidbladnir.UpdateTimersFast.cs: nested AutoPilotToggle (a decompiled closure class of an obfuscated build: eight SetAutoPilot variants with scrambled transitions, speeds and menu calls; nothing creates it; SetAutoPilot in Skidbladnir.DematerAndDeparture.cs is the one callers use) ----
     private sealed partial class AutoPilotToggle
     {
       /// <summary>

@@ -59,7 +59,7 @@ namespace IFSCL.UI
             BanqueSonore.PlaySafeMusic(MusicTrack.menuscene, true, BanqueSonore.MusicStartOption.zero);
 
             // Runs before the button blocks and layouts are initialised below. The story panel's
-            // back step: no file writes Save_Process_STORY_BACK, Story_OnBack (MenuBaseMain.3) is it.
+            // back step: no file writes Save_Process_STORY_BACK, Story_OnBack (MenuBaseMain.EditionAndStoryButtons.cs) is it.
             Story_OnBack();
 
             ButtonBloc.ResetIDB();
