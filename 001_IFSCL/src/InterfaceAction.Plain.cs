@@ -1,4 +1,4 @@
-// Plain members of InterfaceAction (its fields and Execution), moved out of IFSCL.Runtime.InterfaceActionEditor.cs, whose
+// Plain members of InterfaceAction (its fields and Execution), moved out of InterfaceAction.EditorHelpers.cs, whose
 // editor-only Show* helpers switch over event names OsEventType does not have (out of the build).
 using System;
 using JetBrains.Annotations;
