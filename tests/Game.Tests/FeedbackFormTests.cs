@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Job 29: the feedback form (part 004) with the example's handlers (part 005), posting to the
+    // The feedback form (part 004) with the example's handlers (part 005), posting to the
     // chat-server stand-in on this machine.
     public class FeedbackFormTests : IDisposable
     {

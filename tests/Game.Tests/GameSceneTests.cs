@@ -344,7 +344,7 @@ namespace Game.Tests
         }
     }
 
-    // Job 13: a typed line, through the terminal (PrgTerminal.CallEnter, ClavierCMD) to
+    // A typed line, through the terminal (PrgTerminal.CallEnter, ClavierCMD) to
     // CommandsClassic.ClavierCMD and the handler that takes it, or to the terminal's error.
     public class GameSceneTerminalTests : GameSceneTestBase
     {
@@ -401,10 +401,10 @@ namespace Game.Tests
             Assert.Equal(new List<string> { "f.5.web", "hyperscan.all", "zzz" }, graph.dernieresCommandes);
         }
 
-        // Issue 28: a game started with the virtual world's objects in its scene has them set up by its start; a line typed
+        // A game started with the virtual world's objects in its scene has them set up by its start; a line typed
         // after the programs' install passes the virtual builder's parser (which looks the line up among the world's
         // builds) and reaches its own handler: "virt" has the transition program open on its virtualisation tab, and
-        // (issue 36) the window opens on the virtualisation's data that the start made.
+        // the window opens on the virtualisation's data that the start made.
         [Fact]
         public void AStartedGameSetsUpItsVirtualWorldAndATypedVirtOpensTheTransitionWindow()
         {
@@ -475,7 +475,7 @@ namespace Game.Tests
             Assert.Equal(OpenCloseStatus.Opening, hack.etat);
         }
 
-        // Issue 68: a program's code loaded for the first time in the laptop's macrocode editor gets, once its loading
+        // A program's code loaded for the first time in the laptop's macrocode editor gets, once its loading
         // bar is full, the program's name as the editor's title.
         [Fact]
         public void ACodeLoadedInTheMacrocodeEditorIsTitledOnceItsLoadingEnds()
@@ -492,7 +492,7 @@ namespace Game.Tests
             Assert.True(EngineLoop.RunUntil(() => editor.graph.titleTXT.text.Contains(code.GetTranslatedName()), 600));
         }
 
-        // Issue 66: "monoscan.stop" typed while the towers' scan window is open stops its scan and is taken by the
+        // "monoscan.stop" typed while the towers' scan window is open stops its scan and is taken by the
         // scan's handler, without the terminal's unknown command error.
         [Fact]
         public void ATypedMonoscanStopIsTakenByTheScanWithoutTheUnknownCommandError()
@@ -509,7 +509,7 @@ namespace Game.Tests
             Assert.DoesNotContain("unknown command", graph.history.text);
         }
 
-        // Issue 68: a towers' search started on the scan window calls the towers of Lyoko's created sectors, from the
+        // A towers' search started on the scan window calls the towers of Lyoko's created sectors, from the
         // first one on.
         [Fact]
         public void ATowersSearchOnTheScanWindowCallsATower()
@@ -543,7 +543,7 @@ namespace Game.Tests
         }
     }
 
-    // Job 27 (issue 4): the game's texts through MSG, in the language chosen by its flag, a key
+    // The game's texts through MSG, in the language chosen by its flag, a key
     // that its table lacks, and a message line on the terminal of the console named.
     public class GameSceneTextsTests : GameSceneTestBase
     {
@@ -600,7 +600,7 @@ namespace Game.Tests
         }
     }
 
-    // Job 17: a chapter started and its steps called (ChapterManager.StartChapter, CallStep),
+    // A chapter started and its steps called (ChapterManager.StartChapter, CallStep),
     // with the chapter's scene (its OverScene and step containers) as the scene holds it.
     public class GameSceneChapterTests : GameSceneTestBase
     {
@@ -647,7 +647,7 @@ namespace Game.Tests
             Assert.True(step1.gameObject.activeSelf);
         }
 
-        // Issue 36: a chapter launched from the story mode's chapter list (its button, confirmed) loads the game scene, whose
+        // A chapter launched from the story mode's chapter list (its button, confirmed) loads the game scene, whose
         // start, once the loading screen is clicked, loads the chapter's scene (Ch02, its steps) and runs its first step; a
         // step that the chapter lacks is refused by the chapter's own check.
         [Fact]
@@ -665,7 +665,7 @@ namespace Game.Tests
             Assert.Equal(0, ChapterManager.currentStep);
         }
 
-        // Issue 42: chapter 1 launched by a new player from the chapter list (its two warnings read, its intro video
+        // Chapter 1 launched by a new player from the chapter list (its two warnings read, its intro video
         // declined) is set up at its time of day, under that time's sky, and runs its first step once the loading screen
         // is clicked.
         [Fact]
@@ -690,7 +690,7 @@ namespace Game.Tests
             Assert.Equal(AmbianceManager.GetSkyTypeFromTimeUnit(chapter.timeUnitType), AmbianceManager.instance.GetCurrentSky());
         }
 
-        // Issue 42: chapter 2's step 5 sets Yumi, Odd and Ulrich at the river, in the world that the river's location
+        // Chapter 2's step 5 sets Yumi, Odd and Ulrich at the river, in the world that the river's location
         // config names, and Odd in the game.
         [Fact]
         public void ChapterTwosStepFiveSetsItsHeroesAtTheRiver()
@@ -768,7 +768,7 @@ namespace Game.Tests
         }
     }
 
-    // Job 23: the results of an ended game (Results.CallGameEnded): the end recorded once, the
+    // The results of an ended game (Results.CallGameEnded): the end recorded once, the
     // challenges sorted, the chapter won kept in the profile and the transition to the results.
     public class GameSceneResultsTests : GameSceneTestBase
     {
@@ -919,7 +919,7 @@ namespace Game.Tests
             return results;
         }
 
-        // Issue 42: a game's end reaches the results scene, whose start ends the results' transition (the loading screen
+        // A game's end reaches the results scene, whose start ends the results' transition (the loading screen
         // hides), and the screen stays up.
         [Fact]
         public void TheResultsScreenEndsItsTransitionAndStaysUp()
@@ -943,7 +943,7 @@ namespace Game.Tests
         }
     }
 
-    // Job 12: a new game started by GameScene (Awake, Start and its InitGame) and frames of its
+    // A new game started by GameScene (Awake, Start and its InitGame) and frames of its
     // loop (Update, GameSceneLoop.TickUpdate). InitGame runs here to the end of its init (initEnd)
     // and on to CursorManager.Check; its later steps need the whole world of the scene (the
     // pointer canvas, transfer bar, XANA camp, map items, characters, consoles' boot).
@@ -989,7 +989,7 @@ namespace Game.Tests
             Input.ReleaseKey(KeyCode.Mouse0);
         }
 
-        // Issue 50: in a new Custom game, a typed "data" opens the data folder's window with the files that the start put in
+        // In a new Custom game, a typed "data" opens the data folder's window with the files that the start put in
         // the folder (DesktopFolderDB.Initialiser).
         [Fact]
         public void ANewCustomGamesTypedDataOpensTheDataFolderWithItsFiles()
@@ -1014,7 +1014,7 @@ namespace Game.Tests
                 folder.graph.listeFiles.Where(f => f.gameObject.activeSelf).Select(f => f.onClickTarget).OrderBy(n => n));
         }
 
-        // Issue 35: a new Custom game started from the menu (the loading screen's transition to the game, the game scene
+        // A new Custom game started from the menu (the loading screen's transition to the game, the game scene
         // loaded as the engine loads it) waits on its loading screen until the player clicks the prompt; the click sets up
         // the real world, then the game starts once (InitGame builds the lab's three scanners), with Jérémie, the
         // player's unit, seated at the supercomputer's console in the lab. A second click does nothing more.
@@ -1156,7 +1156,7 @@ namespace Game.Tests
             return scene;
         }
 
-        // Issue 35: a Story game launched from the menu (chapter 2) runs its first step, whose step calls the next one, which
+        // A Story game launched from the menu (chapter 2) runs its first step, whose step calls the next one, which
         // autosaves (the chapter's scene holds those events); the player quits the game to the results, whose autosaves
         // page loads that save: the newly started game, once its loading screen is clicked, is at that chapter's step with
         // the same player and place.
@@ -1298,7 +1298,7 @@ namespace Game.Tests
             Assert.Equal(clock.AddSeconds(Time.deltaTime), TimeManager.REALTIME_countdowns);
         }
 
-        // Issue 21: once the programs' windows have loaded, the loop gets past its guard: the radial menu key brings the
+        // Once the programs' windows have loaded, the loop gets past its guard: the radial menu key brings the
         // radial menu to the pointer (to show it there), and Escape opens the pause menu.
         [Fact]
         public void KeysPressedInLaterFramesReachTheirHandlersThroughTheLoop()
@@ -1331,13 +1331,13 @@ namespace Game.Tests
             Assert.True(MenuBasePause.IsDisplayed());
             Assert.True(VarG.modePause);
 
-            // Issue 37: the pause menu's Escape leaves it with the programs loaded, and the game runs again at its speed.
+            // The pause menu's Escape leaves it with the programs loaded, and the game runs again at its speed.
             pause.OnEscapeKey();
             Assert.False(VarG.modePause);
             Assert.Equal(1f, Time.timeScale);
         }
 
-        // Issue 37: a new Custom game's start boots the lab's supercomputer, as the shipped option scInitOnStartup asks. The
+        // A new Custom game's start boots the lab's supercomputer, as the shipped option scInitOnStartup asks. The
         // scene holds the lab console shut down (as its file does), and what the Custom start and the boot reach on the way.
         [Fact]
         public void ANewCustomGameBootsTheLabsSupercomputer()
@@ -1354,7 +1354,7 @@ namespace Game.Tests
             Assert.Contains(PupitreSc.instance.GetStatus(), new[] { BootStatus.booting, BootStatus.booted });
         }
 
-        // Issue 42: a new Custom game's start runs to its end: its quality check (which reaches the battle windows, whose
+        // A new Custom game's start runs to its end: its quality check (which reaches the battle windows, whose
         // camera pivots are hidden) passes, the lab's console boots (its startup bar's animation calls the bar's state
         // events, as the engine plays them), then the radial menu takes input, and the start's last step shows a new
         // player the onboarding popup.
@@ -1404,7 +1404,7 @@ namespace Game.Tests
             }, GameMode.Custom);
         }
 
-        // Issue 34: a new Custom game's start sets up the game's own characters (VarG's) and applies the startup options
+        // A new Custom game's start sets up the game's own characters (VarG's) and applies the startup options
         // that the player picked to them: each hero is known and in play as its option says.
         [Fact]
         public void ANewCustomGameSetsItsHeroesFromTheStartupOptions()
@@ -1431,7 +1431,7 @@ namespace Game.Tests
             }
         }
 
-        // Issue 42: a new Custom game with the option "Lyoko on startup" picked starts with Lyoko and its sectors created.
+        // A new Custom game with the option "Lyoko on startup" picked starts with Lyoko and its sectors created.
         [Fact]
         public void ANewCustomGameWithLyokoOnStartupHasLyokoCreated()
         {
@@ -1445,7 +1445,7 @@ namespace Game.Tests
             Assert.Contains(world.mountain, world.lyoko.listeTerritoires);
         }
 
-        // Issue 45: a new Custom game with Lyoko on startup and Aelita's life at 1 has Aelita virtualised in a tower, from
+        // A new Custom game with Lyoko on startup and Aelita's life at 1 has Aelita virtualised in a tower, from
         // the units' reference sheets that the start loads.
         [Fact]
         public void ANewCustomGameWithLyokoAndAelitaOnStartupHasAelitaVirtualisedInATower()
@@ -1473,7 +1473,7 @@ namespace Game.Tests
             Assert.True(VarG.aelita.GetGuide().inTour);
         }
 
-        // Issue 46: a new Custom game's start gives Jérémie his items: his phone and laptop are in the inventory.
+        // A new Custom game's start gives Jérémie his items: his phone and laptop are in the inventory.
         [Fact]
         public void ANewCustomGamesInventoryHoldsJeremiesPhoneAndLaptop()
         {
@@ -1482,7 +1482,7 @@ namespace Game.Tests
             Assert.True(IFSCL.RealWorld.Inventory.InventoryManager.IsItemInstancePossessed("laptop"));
         }
 
-        // Issue 46: a new Custom game with the option "Replika discovered" picked starts with one of the scene's replikas'
+        // A new Custom game with the option "Replika discovered" picked starts with one of the scene's replikas'
         // supercomputers discovered.
         [Fact]
         public void ANewCustomGameWithReplikaDiscoveredHasAReplikaDiscovered()
@@ -1499,7 +1499,7 @@ namespace Game.Tests
             Assert.True(replika.IsDiscovered());
         }
 
-        // Issue 46: a new Custom game with "Lyoko on startup" and the sector 5 extras at 3 starts with the skid created in
+        // A new Custom game with "Lyoko on startup" and the sector 5 extras at 3 starts with the skid created in
         // Carthage with its four navskids, and powered; a typed "skid.autopilot.on" turns its autopilot on.
         [Fact]
         public void ANewCustomGameWithTheSector5ExtrasAt3HasTheSkidCreatedAndItsAutopilotTyped()
@@ -1594,7 +1594,7 @@ namespace Game.Tests
             DataLoader.miniCartesPoints_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/MiniCartePoint"); // the map points' sprite sheet, as DataLoader.Initialiser (the menu's) loads it
         }
 
-        // Issue 34: the phone window lists the heroes who can be called with their numbers; the number shown, typed on
+        // The phone window lists the heroes who can be called with their numbers; the number shown, typed on
         // its keypad, reaches that hero, and a number that nobody has reaches nobody.
         [Fact]
         public void ThePhoneReachesAHeroByTheNumberItShows()
@@ -1634,7 +1634,7 @@ namespace Game.Tests
             Assert.Null(phone.appelLG);
         }
 
-        // Issue 50: in a new Custom game, Escape opens the pause menu on its agenda, which holds the five days from today
+        // In a new Custom game, Escape opens the pause menu on its agenda, which holds the five days from today
         // (the start's agenda) and gives one to each of its planning bars.
         [Fact]
         public void ThePauseMenusAgendaHoldsFiveDaysAndItsPlanningBarsGetThem()
@@ -1651,7 +1651,7 @@ namespace Game.Tests
             Assert.Equal(days.Select(d => d.date.DayOfYear), bars.Select(b => b.dayOfYear));
         }
 
-        // Issue 60: the agenda's hour bar stands on the first planning bar's slot of the current unit (the day's twelve
+        // The agenda's hour bar stands on the first planning bar's slot of the current unit (the day's twelve
         // units in order): at 17:00-19:00 (lateAfternoon) slot 9, at 08:00 (morning) slot 4, and nothing throws.
         [Fact]
         public void ThePauseMenusAgendaHourBarStandsOnTheCurrentUnitsSlot()
@@ -1723,7 +1723,7 @@ namespace Game.Tests
         }
     }
 
-    // Issue 36: a game over (Results.CallGameEnded) ends a started game; the next game, whose scene the engine loads in
+    // A game over (Results.CallGameEnded) ends a started game; the next game, whose scene the engine loads in
     // place of the ended one's, takes its own game over.
     public class GameSceneRestartTests : GameSceneTestBase
     {
@@ -1743,7 +1743,7 @@ namespace Game.Tests
         }
     }
 
-    // Issue 21: the upper bar's buttons (UI/UpperButton.Clic) reach the lab console's terminal through the
+    // The upper bar's buttons (UI/UpperButton.Clic) reach the lab console's terminal through the
     // programs' bridge, which the terminal joins where it is created, in the game scene started as the engine starts it.
     public class GameSceneUpperBarTests : GameSceneTestBase
     {
@@ -1814,7 +1814,7 @@ namespace Game.Tests
             EngineLoop.Run(30);
             Assert.Equal(OpenCloseStatus.Open, terminal.etat);
 
-            // Issue 29: at the lab console used in its interface camera, the opened terminal has the keyboard focus, so an
+            // At the lab console used in its interface camera, the opened terminal has the keyboard focus, so an
             // F-key pressed reaches it in the next frame through the loop (GameScene.Update, GameSceneLoop.TickUpdate, its
             // shortcut step) and runs the command that the player bound to it (here a binding itself).
             var graph = (FTerminalPrefab)terminal.GetGraph();
@@ -1827,7 +1827,7 @@ namespace Game.Tests
         }
     }
 
-    // Issue 57: in a Story game (chapter 2 launched from the menu), the chapter's step gives Jérémie a diary to write
+    // In a Story game (chapter 2 launched from the menu), the chapter's step gives Jérémie a diary to write
     // (EventResult.addChapterDiaryToWrite); the diary writer's save puts it in Jérémie's diary folder, which the folder
     // window lists.
     public class GameSceneDiaryTests : GameSceneTestBase
@@ -1884,7 +1884,7 @@ namespace Game.Tests
         }
     }
 
-    // Issue 55: a new Custom game started as the engine starts it, whose scene holds the real world's waiting spot
+    // A new Custom game started as the engine starts it, whose scene holds the real world's waiting spot
     // (obj_buffer, where a unit waits while the scene of the place it goes to is not loaded): the start's units go to the
     // places the code names (at daytime RealUnit.randomPlacesAtDay), and a mission planned from the radial menu starts
     // with its team and ends at the next press.
@@ -1971,7 +1971,7 @@ namespace Game.Tests
             Assert.False(CathedralLocManager.Instance.crisisLock.activeSelf);
         }
 
-        // Issue 61: each real guide that the start creates gets its model's animator, so the team of a launched mission
+        // Each real guide that the start creates gets its model's animator, so the team of a launched mission
         // (Ulrich and Yumi), devirtualised by the lines typed on the lab console's terminal, leaves Lyoko and its
         // scanners with no exception, and no devirtualisation is left pending.
         [Fact]
@@ -2125,7 +2125,7 @@ namespace Game.Tests
         }
     }
 
-    // Issue 56: in a new Custom game, the radial menu's "Inventory" opens the pause menu on the inventory page, which
+    // In a new Custom game, the radial menu's "Inventory" opens the pause menu on the inventory page, which
     // shows Jérémie's starting items (a preview of each, from its item's prefab, and a slot button each); selecting one
     // shows its name, the menu's back button closes it, and the next pause opens again on the inventory.
     public class GameScenePauseInventoryTests : GameSceneTestBase

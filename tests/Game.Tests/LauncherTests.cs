@@ -12,7 +12,7 @@ using static IFSCL.Save.SavedSettingsOptions;
 
 namespace Game.Tests
 {
-    // Jobs 1, 2 and 4: the start (startup hooks, then the launcher waiting for the preload), the launcher's settings
+    // The start (startup hooks, then the launcher waiting for the preload), the launcher's settings
     // saved and read back by a fresh start, and the launcher's start button asking for the premenu.
     public class LauncherTests : IDisposable
     {

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Jobs 15 and 24 (issue 16): the radial menu's bug report, through UserReportingScript, posted with the log files to the
+    // The radial menu's bug report, through UserReportingScript, posted with the log files to the
     // reporting server's stand-in (UserReportReceiver, named by USER_REPORTING_URL).
     public class BugReportMenuTests : IDisposable
     {
@@ -261,7 +261,7 @@ namespace Game.Tests
         }
     }
 
-    // Job 9: a key remapped through the mapping popup (KeyboardInputs.SetKeyboardKey), kept in the PlayerPrefs; and job 10:
+    // A key remapped through the mapping popup (KeyboardInputs.SetKeyboardKey), kept in the PlayerPrefs; and
     // the quit confirmation (UI/Popup) of the menu's quit button (MenuButtonAction).
     public class PopupMenuTests : IDisposable
     {
@@ -332,8 +332,8 @@ namespace Game.Tests
         }
     }
 
-    // Job 5: the premenu's text and voice languages chosen on its flags (UI/PremenuScene, FlagButton), the disclaimer, then
-    // a profile created (UI/PopupCreateProfile) and kept in the profile file; job 11: the click on the title screen through
+    // The premenu's text and voice languages chosen on its flags (UI/PremenuScene, FlagButton), the disclaimer, then
+    // a profile created (UI/PopupCreateProfile) and kept in the profile file; the click on the title screen through
     // UI/LoadingScreen.Call to the scene that the transition names.
     public class PremenuMenuTests : IDisposable
     {
@@ -487,7 +487,7 @@ namespace Game.Tests
         }
     }
 
-    // Job 9: an option changed through MenuButtonAction (difficulty) and kept in the settings file; job 8: a challenge
+    // An option changed through MenuButtonAction (difficulty) and kept in the settings file; a challenge
     // added on the custom game's page of the started menu (ChallengeBloc, ChallengeOption.AddNew) and a preset picked
     // (LayoutCustomPresets), kept in the profile.
     public class OptionsMenuTests : IDisposable
@@ -721,8 +721,8 @@ namespace Game.Tests
         }
     }
 
-    // Job 6: the story mode's button (MenuBaseMain.OnStoryModeClick), its chapter list (LayoutStoryGame, UI/ButtonChapter)
-    // and a chapter launched from it after its confirmation (ButtonChapter.LoadCh through the loading screen); job 7: the
+    // The story mode's button (MenuBaseMain.OnStoryModeClick), its chapter list (LayoutStoryGame, UI/ButtonChapter)
+    // and a chapter launched from it after its confirmation (ButtonChapter.LoadCh through the loading screen); the
     // story saves listed (UI/LayoutGamesaves.Fill).
     public class StoryModeMenuTests : IDisposable
     {
@@ -800,7 +800,7 @@ namespace Game.Tests
             Assert.True(EngineLoop.RunUntil(() => SceneManager.GetActiveScene().name == "GameScene", 200));
         }
 
-        // Job 7: the story saves listed on the load page (UI/LayoutGamesaves.Fill): an empty slot, a save read from its
+        // The story saves listed on the load page (UI/LayoutGamesaves.Fill): an empty slot, a save read from its
         // saveInfo file, and a slot whose folder lost that file.
         [Fact]
         public void TheLoadPageListsTheStorySavesFromTheirFolders()
@@ -878,7 +878,7 @@ namespace Game.Tests
         }
     }
 
-    // Job 15: the pause menu opened by Escape in the game (GameSceneInputs.OnKeyEscape, UI/MenuBasePause) with the game's
+    // The pause menu opened by Escape in the game (GameSceneInputs.OnKeyEscape, UI/MenuBasePause) with the game's
     // time frozen, and closed by Escape again with the time freed.
     public class PauseMenuTests : IDisposable
     {
@@ -992,7 +992,7 @@ namespace Game.Tests
             Assert.False(MenuBasePause.IsDisplayed());
         }
 
-        // Issue 66: leaving the pause in a scene that holds no game scene frees the time too.
+        // Leaving the pause in a scene that holds no game scene frees the time too.
         [Fact]
         public void ThePauseLeftInASceneWithoutAGameSceneFreesTheTime()
         {

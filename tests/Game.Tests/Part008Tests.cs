@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Jobs 15 and 31: part 008's game speed, debug log lists and boss-chances widget.
+    // Part 008's game speed, debug log lists and boss-chances widget.
     public class Part008Tests
     {
         public Part008Tests()

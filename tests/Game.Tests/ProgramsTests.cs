@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Jobs 13, 14 and 19 (virtualisation): programs created by ProgramsF.CreateAll, their windows opened and
+    // Programs created by ProgramsF.CreateAll, their windows opened and
     // closed, terminal commands taken by the Programs folder's handlers, the web browser's pages,
     // PrgTransition.Virtualiser.
     public class ProgramsTests : IDisposable

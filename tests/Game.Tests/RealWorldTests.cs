@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Jobs 18 (issue 12): the real world: a teleport, an interactive element used, a console booted and shut down,
+    // The real world: a teleport, an interactive element used, a console booted and shut down,
     // the elevator sent to a floor, the inventory.
     public class RealWorldTests : IDisposable
     {
@@ -397,7 +397,7 @@ namespace Game.Tests
             Assert.Equal(OpenCloseStatus.Opening, ev.dc.currentStatus);
         }
 
-        // Issue 64: a sound that the scene sets by the player's distance plays at full volume a metre from the player
+        // A sound that the scene sets by the player's distance plays at full volume a metre from the player
         // (the engine keeps a source's volume between 0 and 1).
         [Fact]
         public void ASoundByThePlayersDistancePlaysFullNextToThePlayer()
@@ -493,7 +493,7 @@ namespace Game.Tests
         }
     }
 
-    // Issue 41: the real world of a game started by the loading screen's click.
+    // The real world of a game started by the loading screen's click.
     public class RealWorldGameSceneTests : GameSceneTestBase
     {
         public RealWorldGameSceneTests()
@@ -501,7 +501,7 @@ namespace Game.Tests
             EngineLoop.LoadSceneNow("GameScene"); // the scene the engine loads, which the tests' objects are in
         }
 
-        // Issue 50: in a started game, a typed "gmap" then "gmap.telecom" shows the city map's telecom monitor, whose phone
+        // In a started game, a typed "gmap" then "gmap.telecom" shows the city map's telecom monitor, whose phone
         // bar shows a portrait for each phone that the map locates, that phone's guide shown on the map.
         [Fact]
         public void TheCityMapsTelecomMonitorShowsAPortraitForEachPhoneItLocates()
@@ -570,7 +570,7 @@ namespace Game.Tests
             Assert.Equal(IFSCL.RealWorld.RealObjectif.GetByLocation(LocationProperty.superc).transform.position, player.transform.position);
         }
 
-        // Issue 47: Kadic's place mark is in a scene not yet loaded, so a teleport there asks the engine for the scene that
+        // Kadic's place mark is in a scene not yet loaded, so a teleport there asks the engine for the scene that
         // Kadic's location config names and, once the engine has loaded it, takes the player to the mark.
         [Fact]
         public void ATeleportToKadicLoadsKadicsSceneThenTakesThePlayerThere()
@@ -601,7 +601,7 @@ namespace Game.Tests
             Assert.Equal(new Vector3(300f, 0f, 0f), player.transform.position);
         }
 
-        // Issue 50: in a started game, a typed "tv" opens the TV's window and shows the TV with its presenter, Claire, whose
+        // In a started game, a typed "tv" opens the TV's window and shows the TV with its presenter, Claire, whose
         // asset the start loads from the shipped DatabaseTV. The scene holds the TV's window (its four sound bars and its
         // source) and the TV's 3D view with its info pictures (blank).
         [Fact]
@@ -634,7 +634,7 @@ namespace Game.Tests
             Assert.Contains(Television3D.Instance.presentateurTV, IFSCL.RealWorld.PresentateurTV.refListe);
         }
 
-        // Issue 54: in a new Custom game with Lyoko and Aelita (in her tower) on startup, the player leaves the lab's console
+        // In a new Custom game with Lyoko and Aelita (in her tower) on startup, the player leaves the lab's console
         // (the radial menu's "leave interface", then the Interact key to stand up): the game loop's fast steps keep cycling
         // through their four steps, and Aelita's timer of the units' step (her hit points' regain in her tower) keeps
         // running, with no console looked up for the player at none. The scene holds what the loop's timers reach.
@@ -699,7 +699,7 @@ namespace Game.Tests
             Assert.DoesNotContain(errors, e => e.StartsWith("OS PUPITRE FOR 'NONE'"));
         }
 
-        // Issue 64: in a started game, a fade that reveals the screen while a location's scene (Kadic's) is being loaded
+        // In a started game, a fade that reveals the screen while a location's scene (Kadic's) is being loaded
         // waits for the loads: it ends only once the engine has loaded that scene.
         [Fact]
         public void AFadeOutAskedWhileASceneLoadsEndsOnceTheSceneIsLoaded()

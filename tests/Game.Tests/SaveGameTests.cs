@@ -15,9 +15,9 @@ using System.Collections.Generic;
 
 namespace Game.Tests
 {
-    // Job 16: the saves through Save/SaveGameManager as the game calls it (story save, load menu and load,
+    // The saves through Save/SaveGameManager as the game calls it (story save, load menu and load,
     // autosaves, custom-game option presets, the save-conflict popup), under a temp data root of their own.
-    // Job 30's converter types through StringSerializationAPI are tested in SerializerConvertersTests.
+    // Part 007's converter types through StringSerializationAPI are tested in SerializerConvertersTests.
     public class SaveGameTests : IDisposable
     {
         readonly string root;
@@ -149,7 +149,7 @@ namespace Game.Tests
             return manager;
         }
 
-        // Job 16: custom-game options saved as a numbered preset and as params_current beside a
+        // Custom-game options saved as a numbered preset and as params_current beside a
         // custom save, then loaded back by LoadGameOptions from the profile's last preset and from that save.
         [Fact]
         public void CustomOptionsSaveAsPresetAndBesideASaveThenLoadBack()
@@ -198,7 +198,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 16 (SaveConflict): an options file that cannot be written (its name taken by a folder) shows the
+        // SaveConflict: an options file that cannot be written (its name taken by a folder) shows the
         // save-conflict popup with the game-options message, once, until the player closes it.
         [Fact]
         public void AFailedOptionsWriteShowsTheSaveConflictPopupOnce()
@@ -301,7 +301,7 @@ namespace Game.Tests
             SoftwareCode.PRE_LOAD(); // the preload's software codes
             SavedParts();
             PrgScannerIndiv.RazAll_FromRestart();
-            // Issue 28: the game scene started with them and the virtual world (VirtualWorldScene), whose start sets
+            // The game scene started with them and the virtual world (VirtualWorldScene), whose start sets
             // it up; then the preload's lists and a new game's data.
             // The scene's three vehicles, which the start links by their names.
             VirtualWorldScene.StartedGame(_ =>
@@ -326,7 +326,7 @@ namespace Game.Tests
             ChapterManager.currentStep = 5;
         }
 
-        // Job 16: a story game saved in slot 0 from the pause menu (saveInfo.json and totalSave.save), listed by
+        // A story game saved in slot 0 from the pause menu (saveInfo.json and totalSave.save), listed by
         // the menu's save list as it lists saves (LayoutGamesaves.Fill), then loaded the load menu's way
         // (LoadStoryGameSave waiting for the loading screen): the saved step is kept for the game scene and the
         // whole-game data reads back.
@@ -369,7 +369,7 @@ namespace Game.Tests
             Assert.Equal(5, SaveGameManager.Load_AndDeserialize<GameInfoData>("saveInfo", true, false, 0, "json").step);
         }
 
-        // Issue 36: a custom game started as the engine starts it, saved in slot 0 as the pause menu's slot saves it
+        // A custom game started as the engine starts it, saved in slot 0 as the pause menu's slot saves it
         // (ButtonSaveLoad.SaveGame): its rules beside its data, and each software code's blocks with their seeds, which
         // the start generated.
         [Fact]
@@ -387,7 +387,7 @@ namespace Game.Tests
             Assert.All(saved.gdSOF.listeSoft, code => Assert.Contains(code.blockCodeSubData, block => block.seedData.methodSeedData.Count > 0));
         }
 
-        // Job 16: DoAutoSave makes none while a save-blocking condition holds (the scene not yet started, the
+        // DoAutoSave makes none while a save-blocking condition holds (the scene not yet started, the
         // player in the elevator); each autosave takes slot 0 and moves the older ones up a slot, and after eight
         // the oldest is dropped.
         [Fact]

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Job 30: part 007's converters and processor, found by the serializer, carry their types through
+    // Part 007's converters and processor, found by the serializer, carry their types through
     // JSON and back as a saved class's fields, through the saves' StringSerializationAPI.
     public class SerializerConvertersTests
     {

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Jobs 20 and 21: the skid driven through its console commands (SkidbladnirCMD through the terminal's dispatch,
+    // The skid driven through its console commands (SkidbladnirCMD through the terminal's dispatch,
     // Skidbladnir, PrgSkidControl), and a cutscene played through CutsceneManager (SetAndPlayCutscene / PlayCutscene),
     // its timeline markers reaching the container (a MegaReceiver) and the game's state once it ends.
     public class SkidCutsceneTests : GameSceneTestBase
@@ -211,7 +211,7 @@ namespace Game.Tests
             }
         }
 
-        // Job 20, the transfer program: "sktrans" opens it with the skid docked (in boarding mode, its pilot
+        // The transfer program: "sktrans" opens it with the skid docked (in boarding mode, its pilot
         // buttons set from the skid's driver), "sktrans.dbq"/"sktrans.ebq" set its mode, and a warrior's name
         // selects then deselects him for leaving the skid.
         [Fact]

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Job 28: a sprite effect (part 002) builds its material from its shader at start, then pushes its
+    // A sprite effect (part 002) builds its material from its shader at start, then pushes its
     // settings into it each frame while ActiveUpdate is on, and on CallUpdate.
     public class SpriteEffectsTests
     {

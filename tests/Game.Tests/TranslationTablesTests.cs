@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Job 27's tables (part 003): a key's row read in the chosen language, and a key that the table
+    // The translation tables (part 003): a key's row read in the chosen language, and a key that the table
     // lacks, answered as the tables answer it.
     public class TranslationTablesTests
     {

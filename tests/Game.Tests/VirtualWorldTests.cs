@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Issue 28: the virtual world's objects as the game scene holds them, each with its serialized values and not yet
+    // The virtual world's objects as the game scene holds them, each with its serialized values and not yet
     // set up (the supercomputers "lyoko" and "reseau", Carthage and the four surface sectors with a tower each, the
     // network sector, the replikas' sector, the skid's garage and the skid, with the 3D views and program windows that
     // their set-up reaches), and the game scene started with them as the engine starts it: the game's start
@@ -395,7 +395,7 @@ namespace Game.Tests
         }
     }
 
-    // Jobs 19 and 22: the virtual world (a battle started, a tower activated and deactivated, a
+    // The virtual world (a battle started, a tower activated and deactivated, a
     // clone asked for) and one of the abstract world's 3D views (the replika factory map).
     public class VirtualWorldTests : GameSceneTestBase
     {
@@ -558,7 +558,7 @@ namespace Game.Tests
             gameScene.targetTextureBattleCARDSCamLOAD = Enumerable.Range(0, 4).Select(i => new RenderTexture(256, 256, 0)).ToList();
         }
 
-        // Issues 45 and 51: a new Custom game with Lyoko on startup and Aelita's life at 1 (Aelita virtualised in a tower),
+        // A new Custom game with Lyoko on startup and Aelita's life at 1 (Aelita virtualised in a tower),
         // started as the engine starts it; XANA takes the tower of her sector and sends a monster after her, which the game
         // creates; Aelita gets out of her tower by the player's order on her communication card, and the monster reaching her
         // starts a battle through the game's collision (PrgCombat.BattleCollide), read from the units' reference sheets and
@@ -688,7 +688,7 @@ namespace Game.Tests
             Assert.Equal(1, scene.tourCompletTotal);
         }
 
-        // Issue 68: the player's click on an action hides the combat window's actions panel (its hide clip plays), and the
+        // The player's click on an action hides the combat window's actions panel (its hide clip plays), and the
         // back button pressed before the clip ends shows it again: the clip's end, which the engine plays only if the
         // hide clip still runs, leaves the panel shown.
         [Fact]
@@ -712,7 +712,7 @@ namespace Game.Tests
             Assert.False(actions.isHiding);
         }
 
-        // Issue 28: the tower of a sector of the scene, set up by the game's start.
+        // The tower of a sector of the scene, set up by the game's start.
         [Fact]
         public void ATowerIsActivatedByItsCampThenDeactivatedToNeutral()
         {
@@ -797,7 +797,7 @@ namespace Game.Tests
             Assert.Equal(energy - DepensesEnergetiques.cloneae.maintien, Camps.jeremie.energyProvider.tauxACTUEL);
         }
 
-        // Issue 41: the virtual map's window, opened as the game opens it (Supercalculateur, the skid's teleport), closes by
+        // The virtual map's window, opened as the game opens it (Supercalculateur, the skid's teleport), closes by
         // its close button, with the way-tower and legend windows that it closes on the lab's console.
         [Fact]
         public void TheVirtualMapsWindowOpensAndCloses()
@@ -909,7 +909,7 @@ namespace Game.Tests
             Assert.Equal(8, VarG.aelita.GetGuide().battleProfile.AP);
         }
 
-        // Issue 74: a tower destroyed under the fog of war (its fog mesh plays the vanish) and built again before that
+        // A tower destroyed under the fog of war (its fog mesh plays the vanish) and built again before that
         // vanish ends is created, and the old vanish's end does not undo it.
         [Fact]
         public void ATowerBuiltAgainWhileItsFogVanishPlaysEndsCreated()
