@@ -75,8 +75,7 @@ namespace DG.Tweening
         /// <summary>A virtual tween: the setter receives the values from startValue to endValue (here, endValue on the next frame).</summary>
         public static Tweener To(DOSetter<float> setter, float startValue, float endValue, float duration)
         {
-            var t = new TweenerCore<float, float, FloatOptions>(null, () => startValue, setter, endValue, duration, v => v, v => v);
-            return t;
+            return new TweenerCore<float, float, FloatOptions>(null, () => startValue, setter, endValue, duration, v => v, v => v);
         }
 
         public static int Kill(object targetOrId, bool complete = false)
