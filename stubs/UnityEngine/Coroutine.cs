@@ -59,7 +59,7 @@ namespace UnityEngine
             }
             switch (m_waitOn)
             {
-                case WaitForSeconds w:
+                case WaitForSeconds:
                     return Time.timeAsDouble + 1e-6 >= m_resumeTime;
                 case Coroutine c:
                     return c.Done;
