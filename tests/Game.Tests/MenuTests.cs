@@ -30,7 +30,7 @@ namespace Game.Tests
             EngineLoop.Reset();
         }
 
-        static T Text<T>(string name) where T : Component
+        static T Part<T>(string name) where T : Component
         {
             return new GameObject(name).AddComponent<T>();
         }
@@ -70,8 +70,8 @@ namespace Game.Tests
                     go.SetActive(false);
                     script = go.AddComponent<UserReportingScript>();
                     script.UserReportForm = go.AddComponent<Canvas>();
-                    script.SummaryInput = Text<InputField>("Summary");
-                    script.DescriptionInput = Text<InputField>("Description");
+                    script.SummaryInput = Part<InputField>("Summary");
+                    script.DescriptionInput = Part<InputField>("Description");
                     go.SetActive(true);
                     return true;
                 };
@@ -151,7 +151,7 @@ namespace Game.Tests
             return component;
         }
 
-        public static T Text<T>(string name, Transform parent = null) where T : Component
+        public static T Part<T>(string name, Transform parent = null) where T : Component
         {
             var go = new GameObject(name);
             if (parent != null)
@@ -185,11 +185,11 @@ namespace Game.Tests
             go.transform.SetParent(parent);
             var popup = go.AddComponent<T>();
             popup.animator = go.AddComponent<Animator>();
-            popup.titleTXT = Text<TextMeshProUGUI>("Title", go.transform);
-            popup.contentTXT = new[] { Text<TextMeshProUGUI>("Content0", go.transform), Text<TextMeshProUGUI>("Content1", go.transform) };
-            popup.btnsTXT = new[] { Text<TextMeshProUGUI>("Btn0", go.transform), Text<TextMeshProUGUI>("Btn1", go.transform) };
-            popup.buttonConfirm = Text<Button>("Confirm", go.transform).gameObject;
-            popup.buttonCancel = Text<Button>("Cancel", go.transform).gameObject;
+            popup.titleTXT = Part<TextMeshProUGUI>("Title", go.transform);
+            popup.contentTXT = new[] { Part<TextMeshProUGUI>("Content0", go.transform), Part<TextMeshProUGUI>("Content1", go.transform) };
+            popup.btnsTXT = new[] { Part<TextMeshProUGUI>("Btn0", go.transform), Part<TextMeshProUGUI>("Btn1", go.transform) };
+            popup.buttonConfirm = Part<Button>("Confirm", go.transform).gameObject;
+            popup.buttonCancel = Part<Button>("Cancel", go.transform).gameObject;
             go.SetActive(false);
             return popup;
         }
@@ -205,17 +205,17 @@ namespace Game.Tests
             manager.popupMapping = NewPopup<Popup>("Popup_Mapping", go.transform);
             manager.popupCreateOrImportProfile = NewPopup<Popup>("Popup_CreateOrImport", go.transform);
             var create = NewPopup<PopupCreateProfile>("Popup_CreateProfile", go.transform);
-            create.inputField = Text<TMP_InputField>("Name", create.transform);
-            create.inputField.placeholder = Text<TextMeshProUGUI>("Placeholder", create.transform);
+            create.inputField = Part<TMP_InputField>("Name", create.transform);
+            create.inputField.placeholder = Part<TextMeshProUGUI>("Placeholder", create.transform);
             manager.popupCreateProfile = create;
             var import = NewPopup<PopupImportProfile>("Popup_ImportProfile", go.transform);
-            import.entryPrefab = Text<Toggle>("Entry", import.transform).gameObject;
-            Text<TextMeshProUGUI>("EntryTitle", import.entryPrefab.transform);
+            import.entryPrefab = Part<Toggle>("Entry", import.transform).gameObject;
+            Part<TextMeshProUGUI>("EntryTitle", import.entryPrefab.transform);
             import.noDataFoundTXT = new GameObject("NoData");
             import.scrollContent = new GameObject("Content");
             import.dropdown = new GameObject("Dropdown");
-            import.dataSelectedTXT = Text<TextMeshProUGUI>("Selected", import.transform);
-            import.inputField = Text<TMP_InputField>("Name", import.transform);
+            import.dataSelectedTXT = Part<TextMeshProUGUI>("Selected", import.transform);
+            import.inputField = Part<TMP_InputField>("Name", import.transform);
             manager.popupImportProfile = import;
             manager.listePopups = new[] { manager.popupWarning, manager.popupSimple, manager.popupYesNo, manager.popupImpossible,
                 manager.popupMapping, manager.popupCreateOrImportProfile, manager.popupCreateProfile, import };
@@ -235,27 +235,27 @@ namespace Game.Tests
             lgo.SetActive(false);
             var loading = lgo.AddComponent<LoadingScreen>();
             loading.canvasGroup = lgo.AddComponent<CanvasGroup>();
-            loading.detailInfo = Text<TextMeshProUGUI>("Detail", lgo.transform);
-            loading.xanaIcon = Text<Image>("Xana", lgo.transform);
+            loading.detailInfo = Part<TextMeshProUGUI>("Detail", lgo.transform);
+            loading.xanaIcon = Part<Image>("Xana", lgo.transform);
             loading.bootIcon = new GameObject("Boot");
-            loading.backgroundLoadingMenuToGame = Text<Image>("Background", lgo.transform).gameObject;
-            loading.bgSprite = Text<Image>("Bg", lgo.transform);
-            loading.chapterPic = Text<Image>("ChapterPic", lgo.transform);
-            loading.loadingInfoTxt = Text<TextMeshProUGUI>("LoadingInfo", lgo.transform);
-            loading.hintBox = Text<IFSCL.UI.HintBox>("HintBox", lgo.transform);
+            loading.backgroundLoadingMenuToGame = Part<Image>("Background", lgo.transform).gameObject;
+            loading.bgSprite = Part<Image>("Bg", lgo.transform);
+            loading.chapterPic = Part<Image>("ChapterPic", lgo.transform);
+            loading.loadingInfoTxt = Part<TextMeshProUGUI>("LoadingInfo", lgo.transform);
+            loading.hintBox = Part<IFSCL.UI.HintBox>("HintBox", lgo.transform);
             loading.hintBox.cv = loading.hintBox.gameObject.AddComponent<CanvasGroup>();
-            loading.hintBox.contentTXT = Text<TextMeshProUGUI>("HintText", loading.hintBox.transform);
-            loading.hintBox.titleTXT = Text<TextMeshProUGUI>("HintTitle", loading.hintBox.transform);
-            loading.hintBox.SpritePortrait = Text<Image>("HintPortrait", loading.hintBox.transform);
+            loading.hintBox.contentTXT = Part<TextMeshProUGUI>("HintText", loading.hintBox.transform);
+            loading.hintBox.titleTXT = Part<TextMeshProUGUI>("HintTitle", loading.hintBox.transform);
+            loading.hintBox.SpritePortrait = Part<Image>("HintPortrait", loading.hintBox.transform);
             loading.confirmStart = new GameObject("ConfirmStart");
             loading.clickToContinue = new Text[0];
-            loading.anchorBoot = Text<RectTransform>("AnchorBoot", lgo.transform);
+            loading.anchorBoot = Part<RectTransform>("AnchorBoot", lgo.transform);
             loading.chapterTitleCard = new GameObject("ChapterTitleCard");
-            loading.chapterTitleTXT = Text<TextMeshProUGUI>("ChapterTitle", lgo.transform);
-            loading.chapterNumTXT = Text<TextMeshProUGUI>("ChapterNum", lgo.transform);
+            loading.chapterTitleTXT = Part<TextMeshProUGUI>("ChapterTitle", lgo.transform);
+            loading.chapterNumTXT = Part<TextMeshProUGUI>("ChapterNum", lgo.transform);
             loading.loadingSaveCard = new GameObject("LoadingSaveCard");
-            loading.loadingSaveCardTXT = Text<TextMeshProUGUI>("SaveCard", lgo.transform);
-            loading.loadingSaveInfoTXT = Text<TextMeshProUGUI>("SaveInfo", lgo.transform);
+            loading.loadingSaveCardTXT = Part<TextMeshProUGUI>("SaveCard", lgo.transform);
+            loading.loadingSaveInfoTXT = Part<TextMeshProUGUI>("SaveInfo", lgo.transform);
             system._loadingScreen = loading;
             return system;
         }
@@ -312,7 +312,7 @@ namespace Game.Tests
         {
             PopupManager manager = MenuTestsKit.Popups();
             MenuTestsKit.SystemCanvas();
-            var button = MenuTestsKit.Text<MenuButton>("QuitButton");
+            var button = MenuTestsKit.Part<MenuButton>("QuitButton");
             button.enm = BtnLineAction.QuitGame;
             button.bt = button.gameObject.AddComponent<Button>();
             EngineLoop.Frame();
@@ -388,8 +388,8 @@ namespace Game.Tests
             var buttons = new FlagButton[count];
             for (int i = 0; i < count; i++)
             {
-                var flag = MenuTestsKit.Text<Image>("Flag" + i, go.transform).gameObject;
-                buttons[i] = MenuTestsKit.Text<FlagButton>("Button", flag.transform);
+                var flag = MenuTestsKit.Part<Image>("Flag" + i, go.transform).gameObject;
+                buttons[i] = MenuTestsKit.Part<FlagButton>("Button", flag.transform);
                 buttons[i].selectionOutline = new GameObject("Outline");
                 spawn.langageFlags.Add(flag);
             }
@@ -402,10 +402,10 @@ namespace Game.Tests
             go.SetActive(false);
             var premenu = go.AddComponent<PremenuScene>();
             premenu.legal = new GameObject("Legal");
-            premenu.textLanguageTXT = MenuTestsKit.Text<TextMeshProUGUI>("TextLanguage", go.transform);
-            premenu.voiceLanguageTXT = MenuTestsKit.Text<TextMeshProUGUI>("VoiceLanguage", go.transform);
-            premenu.legalTXT = MenuTestsKit.Text<TextMeshProUGUI>("LegalText", go.transform);
-            premenu.clickToStart = MenuTestsKit.Text<TextMeshProUGUI>("ClickToStart", go.transform);
+            premenu.textLanguageTXT = MenuTestsKit.Part<TextMeshProUGUI>("TextLanguage", go.transform);
+            premenu.voiceLanguageTXT = MenuTestsKit.Part<TextMeshProUGUI>("VoiceLanguage", go.transform);
+            premenu.legalTXT = MenuTestsKit.Part<TextMeshProUGUI>("LegalText", go.transform);
+            premenu.clickToStart = MenuTestsKit.Part<TextMeshProUGUI>("ClickToStart", go.transform);
             premenu.langageSelectionContainer = new GameObject("Languages");
             premenu.langageSelectionContainer.transform.SetParent(go.transform);
             texts = Flags("Texts", false, VarG.langagesListe.Length, go.transform);
@@ -533,16 +533,16 @@ namespace Game.Tests
             var menuObject = new GameObject("MenuBaseMain");
             menuObject.SetActive(false);
             var menu = menuObject.AddComponent<MenuBaseMain>();
-            menu.descr = MenuTestsKit.Text<MenuDescr>("Descr", menuObject.transform);
-            menu.descr.mainTXT = MenuTestsKit.Text<TextMeshProUGUI>("DescrText", menu.descr.transform);
+            menu.descr = MenuTestsKit.Part<MenuDescr>("Descr", menuObject.transform);
+            menu.descr.mainTXT = MenuTestsKit.Part<TextMeshProUGUI>("DescrText", menu.descr.transform);
             menu.descr.content = new GameObject("DescrContent");
-            menu.descr.background = MenuTestsKit.Text<CanvasGroup>("DescrBackground", menu.descr.transform);
+            menu.descr.background = MenuTestsKit.Part<CanvasGroup>("DescrBackground", menu.descr.transform);
             menu.descr.readDevPlan = new GameObject("ReadDevPlan");
             menu.descr.groupInfo = new GameObject("GroupInfo");
-            menu.descr.groupInfoTXT = MenuTestsKit.Text<TextMeshProUGUI>("GroupInfoText", menu.descr.transform);
-            menu.descr.groupInfoIcon = MenuTestsKit.Text<Image>("GroupInfoIcon", menu.descr.transform);
+            menu.descr.groupInfoTXT = MenuTestsKit.Part<TextMeshProUGUI>("GroupInfoText", menu.descr.transform);
+            menu.descr.groupInfoIcon = MenuTestsKit.Part<Image>("GroupInfoIcon", menu.descr.transform);
             MenuBase.baseInstance = menu;
-            var button = MenuTestsKit.Text<MenuButton>("Difficulty");
+            var button = MenuTestsKit.Part<MenuButton>("Difficulty");
             button.enm = BtnLineAction.Difficulty;
             button.bt = button.gameObject.AddComponent<Button>();
             IFSCL.Save.SavedSettingsOptions.difficultyLevel.currentValue = 1;
@@ -598,10 +598,10 @@ namespace Game.Tests
             LayoutCustomPresets presets = menu.layoutCustomGame.layoutCustomPresets;
             presets.transform.SetParent(menu.transform);
             presets.entryPrefab.AddComponent<Toggle>();
-            MenuTestsKit.Text<TextMeshProUGUI>("EntryName", presets.entryPrefab.transform);
-            MenuTestsKit.Text<Button>("EntryDelete", presets.entryPrefab.transform);
-            MenuTestsKit.Text<TextMeshProUGUI>("DataFileName", presets.dataFileBtn.transform);
-            presets.inputField.placeholder = MenuTestsKit.Text<TextMeshProUGUI>("Placeholder", presets.inputField.transform);
+            MenuTestsKit.Part<TextMeshProUGUI>("EntryName", presets.entryPrefab.transform);
+            MenuTestsKit.Part<Button>("EntryDelete", presets.entryPrefab.transform);
+            MenuTestsKit.Part<TextMeshProUGUI>("DataFileName", presets.dataFileBtn.transform);
+            presets.inputField.placeholder = MenuTestsKit.Part<TextMeshProUGUI>("Placeholder", presets.inputField.transform);
             foreach (Transform t in menu.GetComponentsInChildren<Transform>(true))
                 t.gameObject.AddComponent<RectTransform>();
             menu.layout.AddComponent<CanvasGroup>();
@@ -691,16 +691,16 @@ namespace Game.Tests
             var menuObject = new GameObject("MenuBaseMain");
             menuObject.SetActive(false);
             var menu = menuObject.AddComponent<MenuBaseMain>();
-            menu.descr = MenuTestsKit.Text<MenuDescr>("Descr", menuObject.transform);
-            menu.descr.mainTXT = MenuTestsKit.Text<TextMeshProUGUI>("DescrText", menu.descr.transform);
+            menu.descr = MenuTestsKit.Part<MenuDescr>("Descr", menuObject.transform);
+            menu.descr.mainTXT = MenuTestsKit.Part<TextMeshProUGUI>("DescrText", menu.descr.transform);
             menu.descr.content = new GameObject("DescrContent");
-            menu.descr.background = MenuTestsKit.Text<CanvasGroup>("DescrBackground", menu.descr.transform);
+            menu.descr.background = MenuTestsKit.Part<CanvasGroup>("DescrBackground", menu.descr.transform);
             menu.descr.readDevPlan = new GameObject("ReadDevPlan");
             menu.descr.groupInfo = new GameObject("GroupInfo");
-            menu.descr.groupInfoTXT = MenuTestsKit.Text<TextMeshProUGUI>("GroupInfoText", menu.descr.transform);
-            menu.descr.groupInfoIcon = MenuTestsKit.Text<Image>("GroupInfoIcon", menu.descr.transform);
+            menu.descr.groupInfoTXT = MenuTestsKit.Part<TextMeshProUGUI>("GroupInfoText", menu.descr.transform);
+            menu.descr.groupInfoIcon = MenuTestsKit.Part<Image>("GroupInfoIcon", menu.descr.transform);
             MenuBase.baseInstance = menu;
-            var button = MenuTestsKit.Text<MenuButton>("CustomGameTooltips");
+            var button = MenuTestsKit.Part<MenuButton>("CustomGameTooltips");
             button.enm = BtnLineAction.CustomGameTooltips;
             button.bt = button.gameObject.AddComponent<Button>();
             LevelableOption tooltips = IFSCL.Save.SavedSettingsOptions.customGameTooltipsEnabled;
