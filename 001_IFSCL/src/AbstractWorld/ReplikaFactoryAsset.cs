@@ -76,16 +76,16 @@ namespace IFSCL.AbstractWorld
                 if (item.elementType == ElementTypes.superMonsterSpot || item.elementType == ElementTypes.RK_CoolingSystem || item.elementType == ElementTypes.ReplikaMonsterSpot
                     || item.elementType == ElementTypes.matrixConverter || item.elementType == ElementTypes.sender)
                 {
-                    LyokoGuide.Create(GetMonsterType(), CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, item);
+                    LyokoGuide.Create(GetMonsterType(), CRDManager.C(VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, item);
                     // A 50% roll: one boss is added, or else two more regular monsters. Every spot
                     // therefore gets either a regular monster plus a boss, or three regular
                     // monsters.
-                    if (UnityEngine.Random.Range(0, 2) == 0) { LyokoGuide.Create(GetMonsterBossType(), CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, item); }
+                    if (UnityEngine.Random.Range(0, 2) == 0) { LyokoGuide.Create(GetMonsterBossType(), CRDManager.C(VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, item); }
 
                     else
                     {
-                        LyokoGuide.Create(GetMonsterType(), CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, item);
-                        LyokoGuide.Create(GetMonsterType(), CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, item);
+                        LyokoGuide.Create(GetMonsterType(), CRDManager.C(VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, item);
+                        LyokoGuide.Create(GetMonsterType(), CRDManager.C(VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, item);
                     }
                 }
             }
@@ -93,9 +93,9 @@ namespace IFSCL.AbstractWorld
 
         public void OnCoreForceFieldDisabled()
         {
-            LyokoGuide.Create(GetMonsterType(), CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, GetElementByType(ElementTypes.RK_Core));
-            LyokoGuide.Create(GetMonsterType(), CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, GetElementByType(ElementTypes.RK_Core));
-            LyokoGuide.Create(GetMonsterBossType(), CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, GetElementByType(ElementTypes.RK_Core));
+            LyokoGuide.Create(GetMonsterType(), CRDManager.C(VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, GetElementByType(ElementTypes.RK_Core));
+            LyokoGuide.Create(GetMonsterType(), CRDManager.C(VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, GetElementByType(ElementTypes.RK_Core));
+            LyokoGuide.Create(GetMonsterBossType(), CRDManager.C(VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, GetElementByType(ElementTypes.RK_Core));
         }
 
         public void OnTowerGenerateEnemies()
@@ -111,10 +111,10 @@ namespace IFSCL.AbstractWorld
             // Falls back to the tower element when there is no group leader. If neither exists,
             // null is passed as the spawn element.
             if (sendFrom == null) { sendFrom = ReplikaFactoryAsset.instance.GetElementByType(ElementTypes.Tour); }
-            TowerAttack.replikaEnemiesCreatedByTower.Add(LyokoGuide.Create("kankrelat2D", CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, sendFrom));
-            TowerAttack.replikaEnemiesCreatedByTower.Add(LyokoGuide.Create("kankrelat2D", CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, sendFrom));
-            TowerAttack.replikaEnemiesCreatedByTower.Add(LyokoGuide.Create("kankrelat2D", CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, sendFrom));
-            TowerAttack.replikaEnemiesCreatedByTower.Add(LyokoGuide.Create("kankrelat2D", CRDManager.C((Territoire)VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, sendFrom));
+            TowerAttack.replikaEnemiesCreatedByTower.Add(LyokoGuide.Create("kankrelat2D", CRDManager.C(VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, sendFrom));
+            TowerAttack.replikaEnemiesCreatedByTower.Add(LyokoGuide.Create("kankrelat2D", CRDManager.C(VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, sendFrom));
+            TowerAttack.replikaEnemiesCreatedByTower.Add(LyokoGuide.Create("kankrelat2D", CRDManager.C(VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, sendFrom));
+            TowerAttack.replikaEnemiesCreatedByTower.Add(LyokoGuide.Create("kankrelat2D", CRDManager.C(VarG.replikaParam, "replikaMonsterSpot", false), 0, false, true, false, null, sendFrom));
 
         }
 

@@ -99,7 +99,7 @@ namespace IFSCL.AbstractWorld
             this.linkedDoors.Clear();
             // Outside play mode the scene data singleton may not be loaded yet, so it is preloaded
             // first; without this the material lookup below would fail in the editor.
-            if (!Application.isPlaying && ((Object) GameSceneData.instance) == ((Object) null)) GameSceneData.PRE_LOAD_NonPlaying();
+            if (!Application.isPlaying && GameSceneData.instance == null) GameSceneData.PRE_LOAD_NonPlaying();
             
             this.GetComponent<ReplikaFactoryElement>().planSprite.material = GameSceneData.instance.replika_lockedTerminalMat;
             this.hasUnlockedAllFloorDoors = false;
