@@ -256,7 +256,7 @@ public partial class CutsceneTrackManager{
 								continue;
 							}
 						
-						if(item.displayName==(_playable.playableAsset as UnityEngine.Playables.PlayableAsset).name)
+						if(item.displayName==_playable.playableAsset.name)
 						{
 							ControlPlayableAsset _controlPlayableAsset = (item.asset as ControlPlayableAsset);
 							_playableDirector.SetReferenceValue(_controlPlayableAsset.sourceGameObject.exposedName, _playable.gameObject);
@@ -267,7 +267,7 @@ public partial class CutsceneTrackManager{
 					// match here overrides a location match for the same clip.
 					foreach (var _playable in IFSCL.RealWorld.RealWorldStage.instance.otherCutscenesPlayables)
 					{
-						if(item.displayName==(_playable.playableAsset as UnityEngine.Playables.PlayableAsset).name)
+						if(item.displayName==_playable.playableAsset.name)
 						{
 							ControlPlayableAsset _controlPlayableAsset = (item.asset as ControlPlayableAsset);
 							_playableDirector.SetReferenceValue(_controlPlayableAsset.sourceGameObject.exposedName, _playable.gameObject);
@@ -587,7 +587,7 @@ public partial class CutsceneTrackManager{
 								continue;
 							}
 						
-						if(item.displayName==(_playable.playableAsset as UnityEngine.Playables.PlayableAsset).name)
+						if(item.displayName==_playable.playableAsset.name)
 						{
 							ControlPlayableAsset _controlPlayableAsset = (item.asset as ControlPlayableAsset);
 							_playableDirector.SetReferenceValue(_controlPlayableAsset.sourceGameObject.exposedName, _playable.gameObject);
@@ -598,7 +598,7 @@ public partial class CutsceneTrackManager{
 					// set elsewhere beforehand.
 					foreach (var _playable in IFSCL.RealWorld.RealWorldStage.instance.otherCutscenesPlayables)
 					{
-						if(item.displayName==(_playable.playableAsset as UnityEngine.Playables.PlayableAsset).name)
+						if(item.displayName==_playable.playableAsset.name)
 						{
 							ControlPlayableAsset _controlPlayableAsset = (item.asset as ControlPlayableAsset);
 							_playableDirector.SetReferenceValue(_controlPlayableAsset.sourceGameObject.exposedName, _playable.gameObject);

@@ -82,7 +82,7 @@ namespace IFSCL.Cutscenes {
         #region Jobs
 
         public void PushToDisplayable() {
-            GameObject newObj = Instantiate(new GameObject(), this.transform) as GameObject;
+            GameObject newObj = Instantiate(new GameObject(), this.transform);
             newObj.AddComponent<Displayable>();
             newObj.GetComponent<Displayable>().AddContainer();
             // The wrapper is first created under this object, then moved to take this object's

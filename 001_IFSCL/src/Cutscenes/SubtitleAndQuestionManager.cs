@@ -55,7 +55,7 @@ namespace IFSCL.Cutscenes
 				if (subtitleBannersList == null || subtitleBannersList.Count <= 0 || subtitleBannersList[0] == null)
 				{
 					subtitleBannersList.Clear();
-					subtitleBannersList.Add(((Component)GameObject.Find("CutscenePlayer").GetComponent<SubtitleReference>().subtitleBanner).GetComponent<SubtitleBanner>());
+					subtitleBannersList.Add(GameObject.Find("CutscenePlayer").GetComponent<SubtitleReference>().subtitleBanner.GetComponent<SubtitleBanner>());
 				}
 			}
 			return subtitleBannersList[0];
@@ -97,10 +97,10 @@ namespace IFSCL.Cutscenes
 				{
 					subtitleBannersList.Add(banner);
 				}
-				((Component)banner).gameObject.SetActive(value: false);
-				((Component)banner.portraitField).gameObject.SetActive(value: false);
+				banner.gameObject.SetActive(value: false);
+				banner.portraitField.gameObject.SetActive(value: false);
 			}
-			((Component)questionBanner).gameObject.SetActive(value: false);
+			questionBanner.gameObject.SetActive(value: false);
 		}
 
 		public static List<SubtitleBanner> subtitleBannersList = new List<SubtitleBanner>();
