@@ -29,9 +29,9 @@ namespace Pathfinding
                     // territory within 5 units above or below the node counts. Tag 0 marks a node
                     // over territoireVmap, tag 1 any other node.
                     if (Physics.Raycast(v3 + Vector3.up * 5f, Vector3.down, out hit, 10f, LayerMask.GetMask("territoireVmap")))
-                        node.Tag = (uint)0;
+                        node.Tag = 0;
                     else
-                        node.Tag = (uint)1;
+                        node.Tag = 1;
                     total++;
                 });
                 Debug.Log("TAG_aerianPathsPerGraph: " + perGraph.name);
@@ -47,9 +47,9 @@ namespace Pathfinding
                         {
                             v3 = (Vector3)node.position;
                             if (Physics.Raycast(v3 + Vector3.up * 5f, Vector3.down, out hit, 10f, LayerMask.GetMask("territoireVmap")))
-                                node.Tag = (uint)0;
+                                node.Tag = 0;
                             else
-                                node.Tag = (uint)1;
+                                node.Tag = 1;
                             total++;
                         });
                 }
