@@ -354,7 +354,7 @@ namespace IFSCL.Programs
 
             // For example, 60/95 gives about 0.63. Image.fillAmount clamps to 0..1, so an overflow
             // shows as a full gauge and the red warning signals it.
-            gauge.fillAmount = (float)totalQuantity / (float)maxQuantity;
+            gauge.fillAmount = totalQuantity / (float)maxQuantity;
             bool overTheLimit = totalQuantity > maxQuantity;
             SetGaugeWarning(overTheLimit);
         }

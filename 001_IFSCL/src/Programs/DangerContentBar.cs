@@ -81,7 +81,7 @@ namespace IFSCL.Programs
 
         public void Init(string toolTipString)
         {
-            ((TMP_Text) levelTooltip.contenuTXT).text = MSG.GetTooltip(toolTipString);
+            levelTooltip.contenuTXT.text = MSG.GetTooltip(toolTipString);
             levelTooltip.gameObject.SetActive(false);
         }
 

@@ -32,17 +32,17 @@ namespace IFSCL.Programs
 
 		public void AddCadenas()
 		{
-			((Component)filtre).GetComponent<CanvasGroup>().alpha = 0f;
-			((Component)filtre).GetComponent<CanvasGroup>().DOKill();
+			filtre.GetComponent<CanvasGroup>().alpha = 0f;
+			filtre.GetComponent<CanvasGroup>().DOKill();
 			// Alpha is reset to 0 and running fades are killed first, so a repeat call always
 			// restarts a full one-second fade-in.
-			DOTweenModuleUI.DOFade(((Component)filtre).GetComponent<CanvasGroup>(), 1f, 1f);
-			((Component)filtre).gameObject.SetActive(true);
+			DOTweenModuleUI.DOFade(filtre.GetComponent<CanvasGroup>(), 1f, 1f);
+			filtre.gameObject.SetActive(true);
 			mainAnm.Play("cadenasAnm", -1, 0f);
-			((Component)filtre).transform.SetParent(((Component)this).transform.parent);
-			((Component)filtre).transform.localScale = Vector3.one;
-			((Transform)filtre).SetAsFirstSibling();
-			float x = ((Component)Pupitre.GetByOS(actionLink.osTarget)).GetComponent<CanvasScaler>().referenceResolution.x;
+			filtre.transform.SetParent(this.transform.parent);
+			filtre.transform.localScale = Vector3.one;
+			filtre.SetAsFirstSibling();
+			float x = Pupitre.GetByOS(actionLink.osTarget).GetComponent<CanvasScaler>().referenceResolution.x;
 			// The overlay is sized as a square whose side is the reference width of the target OS
 			// canvas, so it covers the full width whatever the height.
 			filtre.sizeDelta = new Vector2(x, x);
@@ -51,11 +51,11 @@ namespace IFSCL.Programs
 		public void RemoveCadenas()
 		{
 			mainAnm.Play("cadenasCloseAnm", -1, 0f);
-			((Component)filtre).GetComponent<CanvasGroup>().DOKill();
+			filtre.GetComponent<CanvasGroup>().DOKill();
 			// The overlay is hidden only after the half-second fade-out completes.
-			DOTweenModuleUI.DOFade(((Component)filtre).GetComponent<CanvasGroup>(), 0f, 0.5f).OnComplete(delegate
+			DOTweenModuleUI.DOFade(filtre.GetComponent<CanvasGroup>(), 0f, 0.5f).OnComplete(delegate
 			{
-				((Component)filtre).gameObject.SetActive(false);
+				filtre.gameObject.SetActive(false);
 			});
 		}
 	}

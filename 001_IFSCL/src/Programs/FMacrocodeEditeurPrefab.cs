@@ -96,7 +96,7 @@ namespace IFSCL.Programs
             string lineContentString;
             if (_line.lineType == MacroLineType.main)
             {
-                totalLines = ((TMPro.TMP_Text)codeContentMain_TXT).textInfo.lineCount;
+                totalLines = codeContentMain_TXT.textInfo.lineCount;
                 if (lineNumber > totalLines)
                 {
                     Debug.LogError("trying to fetch line num: " + lineNumber.ToString() + " that is higher than lineCount: " + totalLines.ToString());

@@ -56,8 +56,8 @@ namespace IFSCL.Programs
             // When the sector type is non-zero, the superc shell must also be connected.
             return !(
             _t.territoire.GetStatus() != VirtualBuildStatus.created
-            || ((int)( _t.GetSuperc().GetStatus() ) ) == 0
-            ||  ((int)_t.territoire.tType) != 0 && !_t.GetSuperc().IsShellConnected()
+            || _t.GetSuperc().GetStatus() == 0
+            || _t.territoire.tType != 0 && !_t.GetSuperc().IsShellConnected()
 
             );
         }
@@ -214,8 +214,8 @@ namespace IFSCL.Programs
         public bool IsTowerOutOfList( Tour _t )
         {
             return _t.territoire.GetStatus() != VirtualBuildStatus.notCreated
-                || ((int)( _t.GetSuperc().GetStatus() ) ) == 0
-                || ((int)_t.territoire.tType) != 0 && _t.GetSuperc().IsShellConnected();
+                || _t.GetSuperc().GetStatus() == 0
+                || _t.territoire.tType != 0 && _t.GetSuperc().IsShellConnected();
         }
 
         public string GetSearchStatus()

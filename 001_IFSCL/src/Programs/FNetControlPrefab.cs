@@ -52,7 +52,7 @@ namespace IFSCL.Programs
 
 		public void Sync_WebInfoComplete(WebItemData _item)
 		{
-			Debug.Log((object)"Sync_WebInfoComplete");
+			Debug.Log("Sync_WebInfoComplete");
 			// A missing item or one of type zero raises an anomaly instead of setting a target.
 			if (_item == null || _item.itemType == RealMapItemType.none)
 			{
@@ -105,30 +105,30 @@ namespace IFSCL.Programs
 			// An empty identifier means no target is chosen, so the target block is hidden.
 			if (targetIdentifier != "")
 			{
-				((TMP_Text)targetNameTXT).text = targetIdentifier + " (" + targetType.ToString() + ")";
+				targetNameTXT.text = targetIdentifier + " (" + targetType.ToString() + ")";
 				targetC.SetActive(true);
 			}
 			else
 			{
-				((TMP_Text)targetNameTXT).text = MSG.GetWord("empty");
+				targetNameTXT.text = MSG.GetWord("empty");
 				targetC.SetActive(false);
 			}
 			if (RealWorldStage.instance.isAntennaConnected)
 			{
-				((TMP_Text)antennaStatusTXT).text = MSG.GetWord("connected");
+				antennaStatusTXT.text = MSG.GetWord("connected");
 				antennaC.SetActive(true);
 			}
 			else
 			{
-				((TMP_Text)antennaStatusTXT).text = MSG.GetWord("disconnected");
+				antennaStatusTXT.text = MSG.GetWord("disconnected");
 				antennaC.SetActive(false);
 			}
 			if (linkedAction.countdownUnit.IsRunning())
 			{
-				((TMP_Text)slowDownStatusTXT).text = MSG.GetWord("slowdown") + VarG.twoPoints + MSG.GetWord("activated");
-				((Graphic)slowDownStatusTXT).color = slowDownStatusOn;
-				((Component)vp).gameObject.SetActive(true);
-				((Component)vp2).gameObject.SetActive(true);
+				slowDownStatusTXT.text = MSG.GetWord("slowdown") + VarG.twoPoints + MSG.GetWord("activated");
+				slowDownStatusTXT.color = slowDownStatusOn;
+				vp.gameObject.SetActive(true);
+				vp2.gameObject.SetActive(true);
 				// Tweening only when the level differs avoids restarting a 0.5 s fill on every
 				// refresh.
 				if (fillGauge.fillAmount != 1f)
@@ -138,10 +138,10 @@ namespace IFSCL.Programs
 			}
 			else
 			{
-				((TMP_Text)slowDownStatusTXT).text = MSG.GetWord("slowdown") + VarG.twoPoints + MSG.GetWord("deactivated");
-				((Graphic)slowDownStatusTXT).color = slowDownStatusOff;
-				((Component)vp).gameObject.SetActive(false);
-				((Component)vp2).gameObject.SetActive(false);
+				slowDownStatusTXT.text = MSG.GetWord("slowdown") + VarG.twoPoints + MSG.GetWord("deactivated");
+				slowDownStatusTXT.color = slowDownStatusOff;
+				vp.gameObject.SetActive(false);
+				vp2.gameObject.SetActive(false);
 				if (fillGauge.fillAmount != 0.05f)
 				{
 					fillGauge.DOFillAmount(0.05f, 0.5f);

@@ -134,7 +134,7 @@ namespace IFSCL.Programs
             // The cast binds before the arithmetic, so the temperature is truncated to an int
             // first and then converted with integer division. For example, 37.9 becomes 37, then
             // 37 * 9 = 333, 333 / 5 = 66, and 66 + 32 = 98.
-            return (int)SupercTemperature.instance.currentTemp * 9 / 5 + 32;
+            return SupercTemperature.instance.currentTemp * 9 / 5 + 32;
         }
 
         public void SetActionLink(PrgScStatus _a)

@@ -294,7 +294,7 @@ namespace IFSCL.Programs
 
         public void OnBtnR_Click()
         {
-            ((Component)SkidPanelManager.instance.containersR[2]).GetComponentInChildren<SkidPanel>().OnMouseDownRaycast(false, true, true);
+            SkidPanelManager.instance.containersR[2].GetComponentInChildren<SkidPanel>().OnMouseDownRaycast(false, true, true);
         }
 
         public void OnSkidActionRecapBtn_Click()
@@ -537,7 +537,7 @@ namespace IFSCL.Programs
 
         public void OnBtnL_Click()
         {
-            ((Component)SkidPanelManager.instance.containersL[2]).GetComponentInChildren<SkidPanel>().OnMouseDownRaycast(false, true, true);
+            SkidPanelManager.instance.containersL[2].GetComponentInChildren<SkidPanel>().OnMouseDownRaycast(false, true, true);
         }
 
         public void Update()

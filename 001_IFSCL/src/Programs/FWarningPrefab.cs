@@ -49,7 +49,7 @@ namespace IFSCL.Programs
 			if ((latestReadmeLink == 0) || (!SavedSettingsOptions.customGameTooltipsEnabled.ToBool()))
 			{
 				commonTooltipCollider.SetActive(false);
-				commonTooltip.SetupHelp((ReadmeCat)0);
+				commonTooltip.SetupHelp(0);
 			}
 			else
 			{

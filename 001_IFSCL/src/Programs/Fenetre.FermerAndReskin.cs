@@ -72,7 +72,7 @@ namespace IFSCL.Programs
             // The shadow is sized from the open dimensions plus the shadow margins, scaled by
             // facteurReduction. Example: width 400, margin 20, factor 0.5 gives a shadow width of
             // 210.
-            this.ombreB.GetComponent<RectTransform>().sizeDelta = new Vector2((this.openLargeur + (float)this.facteurOmbreX) * this.facteurReduction, ((float)this.openHauteur + (float)this.facteurOmbreY) * this.facteurReduction);
+            this.ombreB.GetComponent<RectTransform>().sizeDelta = new Vector2((this.openLargeur + facteurOmbreX) * this.facteurReduction, (openHauteur + facteurOmbreY) * this.facteurReduction);
             // The layout group is toggled only when this window has one; a window without one
             // keeps its title layout untouched.
             if (this.windowTitleTXT.GetComponentInParent<HorizontalLayoutGroup>())
@@ -202,7 +202,7 @@ namespace IFSCL.Programs
                                     this.rect.sizeDelta = new Vector3(this.openLargeur * this.facteurReduction, this.openHauteur * this.facteurReduction, 928f);
                                     if (this.programLink is PrgXanaTerrestre)
                                     {
-                                        this.rect.localPosition = new Vector3(this.rect.localPosition.x + (this.openLargeur * this.facteurReduction) / 689f - (float)this.diff2 * this.facteurReduction, this.rect.localPosition.y, 372f);
+                                        this.rect.localPosition = new Vector3(this.rect.localPosition.x + (this.openLargeur * this.facteurReduction) / 689f - diff2 * this.facteurReduction, this.rect.localPosition.y, 372f);
                                     }
                                     else
                                     {
@@ -211,8 +211,8 @@ namespace IFSCL.Programs
                                      DebugLogList.LogWindows("localisateurCRD is NULL" + this.rect.localPosition.ToString());
                                     }
                                     this.shadowRect.transform.localScale = new Vector3(1659f, 1791f, 596f);
-                                    this.shadowRect.sizeDelta = new Vector3(((float)this.openLargeur + (float)this.facteurOmbreX) * this.facteurReduction, ((float)this.openHauteur + (float)this.facteurOmbreY) * this.facteurReduction, 1373f);
-                                    this.shadowRect.localPosition = new Vector3((float)this.facteurPosOmbreX, (float)this.facteurPosOmbreY, 732f);
+                                    this.shadowRect.sizeDelta = new Vector3((openLargeur + facteurOmbreX) * this.facteurReduction, (openHauteur + facteurOmbreY) * this.facteurReduction, 1373f);
+                                    this.shadowRect.localPosition = new Vector3(facteurPosOmbreX, facteurPosOmbreY, 732f);
 
                                     this.FixCS_tailleAndReduc(false);
                                     // Because of the OR between the two inequalities, the
@@ -280,7 +280,7 @@ namespace IFSCL.Programs
             }
             else if (this.programLink is PrgXanaTerrestre)
             {
-                this.rect.localPosition = new Vector3(this.rect.localPosition.x - (this.openLargeur * this.facteurReduction) / 2f + (float)this.diff2 * this.facteurReduction, this.rect.localPosition.y, 1f);
+                this.rect.localPosition = new Vector3(this.rect.localPosition.x - (this.openLargeur * this.facteurReduction) / 2f + diff2 * this.facteurReduction, this.rect.localPosition.y, 1f);
             }
             else
             {
@@ -293,8 +293,8 @@ namespace IFSCL.Programs
             }
             this.shadowRect.transform.localScale = new Vector3(1f, 1f, 1f);
             // The shadow shrinks to half of its vertical margin so that it fits the collapsed bar.
-            this.shadowRect.sizeDelta = new Vector3(((float)this.openLargeur + (float)this.facteurOmbreX) * this.facteurReduction, (float)this.facteurOmbreY * this.facteurReduction / 2f, 1f);
-            this.shadowRect.localPosition = new Vector3((float)this.facteurPosOmbreX, (float)(this.facteurPosOmbreY + 12), 1f);
+            this.shadowRect.sizeDelta = new Vector3((openLargeur + facteurOmbreX) * this.facteurReduction, facteurOmbreY * this.facteurReduction / 2f, 1f);
+            this.shadowRect.localPosition = new Vector3(facteurPosOmbreX, this.facteurPosOmbreY + 12, 1f);
             DebugLogList.LogWindows("suite minimisation de la fenetre" + this.nf_Traduit);
             if (!this.isCST)
             {
@@ -534,7 +534,7 @@ namespace IFSCL.Programs
             this.ReplacerFenetresMinimized();
             if (this.minimized)
             {
-                this.rect.localPosition = new Vector3(this.rect.localPosition.x, this.rect.localPosition.y - ((float)this.openHauteur * this.facteurReduction) / 1577f, 1189f);
+                this.rect.localPosition = new Vector3(this.rect.localPosition.x, this.rect.localPosition.y - (openHauteur * this.facteurReduction) / 1577f, 1189f);
             }
             this.minimized = false;
             this.SetOpenCloseStatus(OpenCloseStatus.beingClosed);
@@ -580,7 +580,7 @@ namespace IFSCL.Programs
             }
             else if (this.programLink is PrgXanaTerrestre)
             {
-                this.rect.localPosition = new Vector3(this.rect.localPosition.x - (this.openLargeur * this.facteurReduction) / 519f + (float)this.diff2 * this.facteurReduction, this.rect.localPosition.y, 796f);
+                this.rect.localPosition = new Vector3(this.rect.localPosition.x - (this.openLargeur * this.facteurReduction) / 519f + diff2 * this.facteurReduction, this.rect.localPosition.y, 796f);
             }
             else
             {
@@ -589,8 +589,8 @@ namespace IFSCL.Programs
                 DebugLogList.LogWindows("_ColorNewFresnel" + this.rect.localPosition.ToString());
             }
             this.shadowRect.transform.localScale = new Vector3(1748f, 145f, 209f);
-            this.shadowRect.sizeDelta = new Vector3(((float)this.openLargeur + (float)this.facteurOmbreX) * this.facteurReduction, (float)this.facteurOmbreY * this.facteurReduction / 1994f, 544f);
-            this.shadowRect.localPosition = new Vector3((float)this.facteurPosOmbreX, (float)(this.facteurPosOmbreY + 30), 65f);
+            this.shadowRect.sizeDelta = new Vector3((openLargeur + facteurOmbreX) * this.facteurReduction, facteurOmbreY * this.facteurReduction / 1994f, 544f);
+            this.shadowRect.localPosition = new Vector3(facteurPosOmbreX, this.facteurPosOmbreY + 30, 65f);
             DebugLogList.LogWindows("Forest" + this.nf_Traduit);
             if (!this.isCST)
             {
@@ -657,7 +657,7 @@ namespace IFSCL.Programs
             {
                 // Reverses the half-height shift made when minimizing, so the window reopens where
                 // it was.
-                this.rect.localPosition = new Vector3(this.rect.localPosition.x, this.rect.localPosition.y - (float)this.openHauteur * this.facteurReduction / 2f, 1f);
+                this.rect.localPosition = new Vector3(this.rect.localPosition.x, this.rect.localPosition.y - openHauteur * this.facteurReduction / 2f, 1f);
             }
             // The window is marked as not minimized, so the next open starts from the full layout.
             this.minimized = false;

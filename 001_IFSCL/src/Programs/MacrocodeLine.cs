@@ -364,7 +364,7 @@ namespace IFSCL.Programs
             // hidden. Both are also hidden while editing.
             bool forceHideUp = false; bool forceHideDown = false;
             //if it's main => check at array level >> 0 and (count - 1)
-            if ((int)lineType == (int)MacroLineType.main)
+            if (lineType == (int)MacroLineType.main)
             {
                 if (link.currentMainBlockLine_listID <= 0) forceHideDown = true;
                 if (link.currentMainBlockLine_listID >= (link.software.codeBlocks.Count - 1)) forceHideUp = true;   

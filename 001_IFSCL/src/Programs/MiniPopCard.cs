@@ -38,7 +38,7 @@ namespace IFSCL.Programs{
                 // The state is only read while the object is inactive, so a hide cut short by
                 // deactivation can still be reopened; the cast to 0 also admits the enum's zero
                 // value.
-                if (openCloseStatus == OpenCloseStatus.Closed || openCloseStatus == OpenCloseStatus.Closing || (int)openCloseStatus == 0)
+                if (openCloseStatus == OpenCloseStatus.Closed || openCloseStatus == OpenCloseStatus.Closing || openCloseStatus == 0)
                 {
                     Debug.Log("Confirm Show MiniPopCard");
                     this.gameObject.SetActive(true);
@@ -53,7 +53,7 @@ namespace IFSCL.Programs{
             if (this.gameObject.activeSelf) {
                 // With && binding tighter than ||, Closing passes only for a direct hide, letting
                 // a running hide animation be cut short.
-                if (openCloseStatus == OpenCloseStatus.Open || (int)openCloseStatus == 0 || openCloseStatus == OpenCloseStatus.Closing && direct) {
+                if (openCloseStatus == OpenCloseStatus.Open || openCloseStatus == 0 || openCloseStatus == OpenCloseStatus.Closing && direct) {
                     Debug.Log("Hide MiniPopCard");
                     openCloseStatus = OpenCloseStatus.Closing;
                     if (direct) {

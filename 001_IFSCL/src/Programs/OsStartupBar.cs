@@ -45,7 +45,7 @@ namespace IFSCL.Programs
 			{
 				// Random.Range(1000, 10000) gives an int 1000..9999, so the text runs from 10 to
 				// 99.99; invariant culture prints a dot.
-				chargeTXT.text = (Mathf.Floor((float)Random.Range(1000, 10000)) / 100f).ToString(CultureInfo.InvariantCulture);
+				chargeTXT.text = (Mathf.Floor(Random.Range(1000, 10000)) / 100f).ToString(CultureInfo.InvariantCulture);
 			}
 		}
 	}

@@ -82,7 +82,7 @@ namespace IFSCL.Programs
 				// Percentage of the initial reserve still available, e.g. 450 left of 600 gives
 				// 75. Float division keeps fractions before flooring; a zero initial reserve makes
 				// the result non-finite.
-				int taux = Mathf.FloorToInt((float)Camps.jeremie.energyProvider.tauxACTUEL / (float)Camps.jeremie.tauxEnergieInitial * 100);
+				int taux = Mathf.FloorToInt(Camps.jeremie.energyProvider.tauxACTUEL / (float)Camps.jeremie.tauxEnergieInitial * 100);
 				// A negative current level would push the gauges below empty, so it is clamped to
 				// zero; values above 100 are left as they are.
 				if (taux < 0)

@@ -442,7 +442,7 @@ namespace IFSCL.Programs
         public void UpdateBarreEnergie()
         {
             if (IsOpen())
-                graph.barreVerte.fillAmount = (float)(Camps.jeremie.energyProvider.tauxACTUEL / maxE);
+                graph.barreVerte.fillAmount = Camps.jeremie.energyProvider.tauxACTUEL / maxE;
         }
 
         public void ContinueCombine()

@@ -55,7 +55,7 @@ namespace IFSCL.Programs
             base.Initialisation(fenetreGameObject);
             // graph must be assigned before SetAuto below, since SetAuto calls
             // graph.OnAutoModeChanged and would fail on a null graph.
-            this.graph = ((Component)fenetreGameObject).GetComponent<FHoloPrefab>();
+            this.graph = fenetreGameObject.GetComponent<FHoloPrefab>();
             // Forces manual mode on open, overriding the field's default of true, and pushes that
             // state to the view.
             this.SetAuto(false);

@@ -91,9 +91,9 @@ namespace IFSCL.Programs
                 VarG.otherData.diaryLockState = 0;
             }
             PrgPictureViewer.CloseHoppersPictures(osTarget);
-            PrgJournalDecrypt prgJoDecryptB = (PrgJournalDecrypt)ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.SC);
+            PrgJournalDecrypt prgJoDecryptB = ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.SC);
             prgJoDecryptB.CloseWin();
-            PrgVideoPlayer prgHopperHaut = (PrgVideoPlayer)ProgramsF.GetAByOS<PrgVideoPlayer>(OSTarget.SC);
+            PrgVideoPlayer prgHopperHaut = ProgramsF.GetAByOS<PrgVideoPlayer>(OSTarget.SC);
             prgHopperHaut.CloseWin();
         }
         #endregion

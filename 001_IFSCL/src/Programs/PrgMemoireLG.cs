@@ -19,7 +19,7 @@ namespace IFSCL.Programs
 		public void SetLG(LyokoGuerrier LG, bool fromPreMemoryOpening)
 		{
 			LwSelected = LG;
-			if ((object)LG != null)
+			if (LG != null)
 			{
 				GetA_SC<PrgTransition>().OnLwMemorySelected(fromPreMemoryOpening);
 			}
@@ -214,7 +214,7 @@ namespace IFSCL.Programs
 			}
 			// The mode is taken from the active skill before Maj runs, so Maj's dead and
 			// taken-over checks can still override it.
-			if (LwSelected.IsVirt() && (UnityEngine.Object)LwSelected.GetGuide(true) != (UnityEngine.Object)null && VarG.meduseFonction.IsUsingItsPower() && VarG.meduseFonction.capturedLw == LwSelected)
+			if (LwSelected.IsVirt() && LwSelected.GetGuide(true) != null && VarG.meduseFonction.IsUsingItsPower() && VarG.meduseFonction.capturedLw == LwSelected)
 			{
 				SetModeM(VarG.meduseFonction.skillMode);
 			}

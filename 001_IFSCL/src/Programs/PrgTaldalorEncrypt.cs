@@ -24,7 +24,7 @@ namespace IFSCL.Programs
         public override void Initialisation(FContentPrefab fenetreGameObject)
         {
             base.Initialisation(fenetreGameObject);
-            graph = ((Component)fenetreGameObject).GetComponent<FTaldalorEncryptPrefab>();
+            graph = fenetreGameObject.GetComponent<FTaldalorEncryptPrefab>();
         }
 
         public override void OnOpenCall()

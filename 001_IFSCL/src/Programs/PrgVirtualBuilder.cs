@@ -265,7 +265,7 @@ namespace IFSCL.Programs
                     {
                         ns.submittedBuildCode = _value;
                         ns.submittedBipolarCoordinates = ns.bipolarCoordinates;
-                        ns.submittedEnergy = (Int32)DepensesEnergetiques.navskid.maintien;
+                        ns.submittedEnergy = DepensesEnergetiques.navskid.maintien;
                     }
                 }
 

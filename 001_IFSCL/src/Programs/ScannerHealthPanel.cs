@@ -146,7 +146,7 @@ namespace IFSCL.Programs
         private void UpdateHealth(bool destabilized, int healthQuantity)
         {
             // Health is a 0–100 percentage; 75 becomes a fill of 0.75.
-            fillToNumber.SetFillValue((float)healthQuantity / 100f);
+            fillToNumber.SetFillValue(healthQuantity / 100f);
 
             if (destabilized)
             {

@@ -190,7 +190,7 @@ namespace IFSCL.Programs
                      // Each gauge plays its own state "scanJaugeAnim" + i, starting at a
                      // normalized time offset by index: gauge 0 starts at 0.2, gauge 3 at 0.5, so
                      // the gauges never pulse in step.
-                     scanJauges[i].Play("scanJaugeAnim" + i, -1, 0.2f + (float)i / 10f);
+                     scanJauges[i].Play("scanJaugeAnim" + i, -1, 0.2f + i / 10f);
                 }
                 else
                 {

@@ -65,7 +65,7 @@ namespace IFSCL.Programs
 
         public void OnClick()
         {
-            PopupManager.DisplayFutureOnlyPopup(TypePopup.indispoDexanatification, (PopupManager.PopupAction)null, (PopupManager.PopupAction)null);
+            PopupManager.DisplayFutureOnlyPopup(TypePopup.indispoDexanatification, null, null);
         }
 
         public void Hide()

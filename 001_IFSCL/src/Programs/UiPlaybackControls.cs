@@ -103,7 +103,7 @@ namespace IFSCL.Programs
 				if (_button.name.ToLower().Contains("pause"))
 				{
 					// The pause button is visible only for value 0.
-					if ((int)_playbackValue == 0)
+					if (_playbackValue == 0)
 					{
 						_button.gameObject.SetActive(true);
 					}

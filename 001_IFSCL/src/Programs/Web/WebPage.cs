@@ -186,7 +186,7 @@ namespace IFSCL.Programs.Web
 		{
 			// The loop stops on its own once a selection is made or the page is deactivated; it
 			// repopulates from the map every tick, so changes to map items show up within 0.15s.
-			while (((Component)this).gameObject.activeSelf && selectedWebItem == null)
+			while (this.gameObject.activeSelf && selectedWebItem == null)
 			{
 				PopulateWithRandomItems();
 				// Each visible item takes the name at its own index, so fewer names than items
