@@ -38,12 +38,12 @@ namespace IFSCL.RealWorld
 
             if (direct)
             {
-                localPivot.transform.localRotation = Quaternion.Euler(0f, (float)this.rotateInAngle, 0f);
+                localPivot.transform.localRotation = Quaternion.Euler(0f, rotateInAngle, 0f);
                 return;
             }
 
             // Takes one second whatever the starting angle, and turns the shortest way round.
-            localPivot.transform.DOLocalRotate(new Vector3(0f, (float)this.rotateInAngle, 0f), 1, RotateMode.Fast);
+            localPivot.transform.DOLocalRotate(new Vector3(0f, rotateInAngle, 0f), 1, RotateMode.Fast);
         }
 
         public void RotateOut(bool direct)
@@ -52,13 +52,13 @@ namespace IFSCL.RealWorld
 
             if (direct)
             {
-                localPivot.transform.localRotation = Quaternion.Euler(0f, (float)this.rotateOutAngle, 0f);
+                localPivot.transform.localRotation = Quaternion.Euler(0f, rotateOutAngle, 0f);
                 return;
             }
 
             // SetSpeedBased makes 20 a rate of 20 degrees per second, so the time depends on the
             // starting angle. From 88 to 167 that is about 4 seconds.
-            localPivot.transform.DOLocalRotate(new Vector3(0f, (float)this.rotateOutAngle, 0f), 20f, RotateMode.Fast).SetSpeedBased(true);
+            localPivot.transform.DOLocalRotate(new Vector3(0f, rotateOutAngle, 0f), 20f, RotateMode.Fast).SetSpeedBased(true);
             
         }
     }

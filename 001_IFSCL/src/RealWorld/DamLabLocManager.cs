@@ -34,7 +34,7 @@ namespace IFSCL.RealWorld
 		public static Chair GetComputerChair()
 		{
 			// Returns null when no lab is loaded or the lab has been destroyed.
-			if ((bool)(Object)instance)
+			if ((bool)instance)
 			{
 				return instance.computerChair;
 			}

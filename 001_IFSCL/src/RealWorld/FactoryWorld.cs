@@ -128,7 +128,7 @@ namespace IFSCL.RealWorld
                     }
                     // Parented to the box and zeroed locally so the effect sits exactly on the
                     // box.
-                    GameObject vfxLock = Instantiate(GameSceneData.ResourcesLoadReplacement_FX(DynamicAttackBlocker.GetLockVFXPrefab(vfx)) as GameObject, cb.transform) as GameObject;
+                    GameObject vfxLock = Instantiate(GameSceneData.ResourcesLoadReplacement_FX(DynamicAttackBlocker.GetLockVFXPrefab(vfx)) as GameObject, cb.transform);
                     vfxLock.transform.localPosition = Vector3.zero;
                     vfxLock.transform.localRotation = Quaternion.identity;
 

@@ -38,7 +38,7 @@ namespace IFSCL.RealWorld
 			}
 			// Out of reach only exits if this object is the current hover, so another object's
 			// hover is never cleared here.
-			if (Vector3.Distance(cam.transform.position, position) > (float)mouseMaxInteractionDistance)
+			if (Vector3.Distance(cam.transform.position, position) > mouseMaxInteractionDistance)
 			{
 				if (lastHovered == this)
 				{
@@ -173,7 +173,7 @@ namespace IFSCL.RealWorld
 			{
 				position += base.GetComponent<CapsuleCollider>().center;
 			}
-			if (Vector3.Distance(cam.transform.position, position) > (float)mouseMaxInteractionDistance)
+			if (Vector3.Distance(cam.transform.position, position) > mouseMaxInteractionDistance)
 			{
 				if (lastHovered == this)
 				{

@@ -28,7 +28,7 @@ public class NumpadDisplay : MonoBehaviour
 	}
 	public void FixedUpdate()
 	{
-		if ((UnityEngine.Object)Elevator3D.Instance == (UnityEngine.Object)null || !base.isActiveAndEnabled)
+		if (Elevator3D.Instance == null || !base.isActiveAndEnabled)
 		{
 			return;
 		}

@@ -66,7 +66,7 @@ namespace IFSCL.RealWorld
             {
                 return item;
             }
-            Debug.LogError((object)("cannot manage to return " + c + " - set as OnlySC in prg lister but not in programConfigList object?"));
+            Debug.LogError("cannot manage to return " + c + " - set as OnlySC in prg lister but not in programConfigList object?");
             return null;
         }
 
@@ -84,10 +84,10 @@ namespace IFSCL.RealWorld
         /// </summary>
         public static void UseCanvas(PupitreType _pupitreType)
         {
-            Debug.Log((object)("AskUseCanvas => " + _pupitreType));
+            Debug.Log("AskUseCanvas => " + _pupitreType);
             currentlyUsed = null;
             foreach (Pupitre item3 in from _p in liste
-                                      where _p != (UnityEngine.Object)null
+                                      where _p != null
                                       select _p)
             {
                 if (item3.infos.pType == _pupitreType)
@@ -110,7 +110,7 @@ namespace IFSCL.RealWorld
                     // displays.
                     item3.rtCam.targetTexture = item3.infos.rtTex;
                     item3.rtCam.orthographicSize = ((item3.infos.osTarget == OSTarget.CA) ? 1.65f : 1.78f);
-                    Debug.Log((object)("SetRECT " + item3.infos.pType));
+                    Debug.Log("SetRECT " + item3.infos.pType);
                     item3.canvas.GetComponent<RectTransform>().sizeDelta = ((item3.infos.osTarget == OSTarget.CA) ? new Vector2(1536f, 864f) : new Vector2(1920f, 1080f));
                     // The scale is 1/540 of a unit per canvas pixel. A 1080-pixel-tall canvas
                     // becomes 2 units tall (and 3.56 wide), and the 864-pixel carthage canvas
@@ -130,7 +130,7 @@ namespace IFSCL.RealWorld
         {
             if (programs.Contains(action))
             {
-                Debug.LogError((object)("action " + action.GetFenetre_TranslatedName() + " is already contained in " + base.gameObject.name));
+                Debug.LogError("action " + action.GetFenetre_TranslatedName() + " is already contained in " + base.gameObject.name);
             }
             programs.Add(action);
         }
@@ -200,7 +200,7 @@ namespace IFSCL.RealWorld
                     }
                     catch (Exception ex)
                     {
-                        Debug.LogError((object)("e " + ex));
+                        Debug.LogError("e " + ex);
                         MSG.AffCriticalInfo("couldn't load PupitreSub saved data for " + item.infos.osTarget + " from savegame");
                     }
                 }
@@ -213,10 +213,10 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void OnBootUpSequenceFinished_PC_LP(bool _direct)
         {
-            Debug.Log((object)("OnBootUpSequenceFinished_PC_LP - is RAZ.restarting " + RAZ.restarting));
+            Debug.Log("OnBootUpSequenceFinished_PC_LP - is RAZ.restarting " + RAZ.restarting);
             if (RAZ.restarting)
             {
-                Debug.Log((object)"OnBootUpSequence coupée en cours de route");
+                Debug.Log("OnBootUpSequence coupée en cours de route");
             }
             else
             {
@@ -264,7 +264,7 @@ namespace IFSCL.RealWorld
                     return (ProgramsF)item;
                 }
             }
-            Debug.LogError((object)("cannot manage to return " + typeof(ProgramsF)));
+            Debug.LogError("cannot manage to return " + typeof(ProgramsF));
             return default(ProgramsF);
         }
 
@@ -348,7 +348,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void SetFirewallBlock(bool onOff)
         {
-            Debug.Log((object)("SetFirewallBlock : " + onOff));
+            Debug.Log("SetFirewallBlock : " + onOff);
             firewallBlock = onOff;
             foreach (ProgramsF item in programs)
             {
@@ -376,7 +376,7 @@ namespace IFSCL.RealWorld
                 }
                 catch (Exception arg)
                 {
-                    Debug.LogError((object)("error raz program " + num + " / " + programs.Count + " | " + program.GetFenetre_TranslatedName() + " " + program.osTarget + "\n" + arg.Message));
+                    Debug.LogError("error raz program " + num + " / " + programs.Count + " | " + program.GetFenetre_TranslatedName() + " " + program.osTarget + "\n" + arg.Message);
                 }
                 num++;
             }
@@ -405,11 +405,11 @@ namespace IFSCL.RealWorld
                         Shutdown(direct: true, manual: true);
                         break;
                 }
-                if (pSubData.lecteurCdSubData != null && lecteurCd != (UnityEngine.Object)null)
+                if (pSubData.lecteurCdSubData != null && lecteurCd != null)
                 {
                     lecteurCd.LoadFromSave(pSubData.lecteurCdSubData);
                 }
-                if (pSubData.lecteurFdSubData != null && lecteurFd != (UnityEngine.Object)null)
+                if (pSubData.lecteurFdSubData != null && lecteurFd != null)
                 {
                     lecteurFd.LoadFromSave(pSubData.lecteurFdSubData);
                 }
@@ -505,7 +505,7 @@ namespace IFSCL.RealWorld
                     return item;
                 }
             }
-            Debug.LogError((object)("cannot manage to return : " + typeof(T).Name + " on OS " + infos.osTarget));
+            Debug.LogError("cannot manage to return : " + typeof(T).Name + " on OS " + infos.osTarget);
             return null;
         }
 
@@ -522,7 +522,7 @@ namespace IFSCL.RealWorld
         {
             if (RealPlayerParametersV2.instance.currentChair == linkedChair)
             {
-                Debug.Log((object)("Pupitre Current Status: " + GetStatus()));
+                Debug.Log("Pupitre Current Status: " + GetStatus());
                 if (GetStatus() == BootStatus.booted || GetStatus() == BootStatus.booting)
                 {
                     CameraBrain.instance.SwitchPupitreCam(infos.pType, true);
@@ -541,7 +541,7 @@ namespace IFSCL.RealWorld
         {
             if (programsFRP.Contains(_action))
             {
-                Debug.LogError((object)("action " + _action.GetFenetre_TranslatedName() + " is already contained in " + base.gameObject.name));
+                Debug.LogError("action " + _action.GetFenetre_TranslatedName() + " is already contained in " + base.gameObject.name);
             }
             programsFRP.Add(_action);
         }
@@ -614,7 +614,7 @@ namespace IFSCL.RealWorld
                 default:
                     if (_os != OSTarget.CA)
                     {
-                        Debug.LogError((object)("OS PUPITRE FOR '" + _os + "' NOT FOUND"));
+                        Debug.LogError("OS PUPITRE FOR '" + _os + "' NOT FOUND");
                         return null;
                     }
                     return PupitreCa.instance;
@@ -651,13 +651,13 @@ namespace IFSCL.RealWorld
         /// </summary>
         public static void SetClosest(Pupitre _pp)
         {
-            if (_pp == (UnityEngine.Object)null)
+            if (_pp == null)
             {
-                Debug.LogError((object)"set closest to NULL");
+                Debug.LogError("set closest to NULL");
             }
             if (closest != _pp)
             {
-                Debug.Log((object)("set closest pupitre: " + _pp));
+                Debug.Log("set closest pupitre: " + _pp);
                 if (_pp.infos.osTarget != OSTarget.CA)
                 {
                     foreach (ProgramsFRP item in ProgramsFRP.liste)
@@ -711,7 +711,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void Boot(bool direct)
         {
-            Debug.Log((object)("call boot " + infos.pType + " |direct = " + direct));
+            Debug.Log("call boot " + infos.pType + " |direct = " + direct);
             if ((GetStatus() == BootStatus.booting && !direct) || GetStatus() == BootStatus.booted)
             {
                 return;
@@ -733,7 +733,7 @@ namespace IFSCL.RealWorld
             }
             else if (login == CharacterBase.none)
             {
-                Debug.Log((object)"no login found, playing first boot");
+                Debug.Log("no login found, playing first boot");
                 firstBootScreen.gameObject.SetActive(true);
                 SetShutdownOverlayAlpha(1f);
                 background.gameObject.SetActive(false);
@@ -750,7 +750,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         public static bool IsUsingInterfaceCam(PupitreType _specificPupitre)
         {
-            if (GameScene.stageRef == (UnityEngine.Object)null)
+            if (GameScene.stageRef == null)
             {
                 return false;
             }
@@ -804,9 +804,9 @@ namespace IFSCL.RealWorld
             // other value is only logged.
             if (GetStatus() != 0)
             {
-                Debug.LogError((object)("pupitre " + Get_pType() + "is awaken without shutdown bootStatus"));
+                Debug.LogError("pupitre " + Get_pType() + "is awaken without shutdown bootStatus");
             }
-            if (fenetresTests != (UnityEngine.Object)null && Application.isPlaying)
+            if (fenetresTests != null && Application.isPlaying)
             {
                 UnityEngine.Object.Destroy(fenetresTests);
             }
@@ -819,7 +819,7 @@ namespace IFSCL.RealWorld
 
         public virtual void ConfirmBoot(bool direct)
         {
-            Debug.Log((object)"on boot confirmed");
+            Debug.Log("on boot confirmed");
             if ((bool)toolbar)
             {
                 toolbar.Setup();
@@ -836,13 +836,13 @@ namespace IFSCL.RealWorld
 
         public static bool IsUsingInterfaceCam()
         {
-            if (GameScene.stageRef == (UnityEngine.Object)null)
+            if (GameScene.stageRef == null)
             {
                 return false;
             }
             foreach (Pupitre item in liste)
             {
-                if (item != (UnityEngine.Object)null && item.canvas.renderMode == RenderMode.ScreenSpaceCamera)
+                if (item != null && item.canvas.renderMode == RenderMode.ScreenSpaceCamera)
                 {
                     return true;
                 }
@@ -897,7 +897,7 @@ namespace IFSCL.RealWorld
                 case PupitreType.carthage:
                     return PupitreCa.instance;
                 default:
-                    Debug.LogError((object)("PUPITRE '" + _pupitreType + "' NOT FOUND"));
+                    Debug.LogError("PUPITRE '" + _pupitreType + "' NOT FOUND");
                     return null;
             }
         }
@@ -908,11 +908,11 @@ namespace IFSCL.RealWorld
             {
                 if (onOff)
                 {
-                    Debug.Log((object)(infos.pType.ToString() + " enable cam"));
+                    Debug.Log(infos.pType.ToString() + " enable cam");
                 }
                 else
                 {
-                    Debug.Log((object)(infos.pType.ToString() + " disable cam"));
+                    Debug.Log(infos.pType.ToString() + " disable cam");
                 }
             }
             rtCam.enabled = onOff;
@@ -942,9 +942,9 @@ namespace IFSCL.RealWorld
         public static void OnLocationSet(LocationProperty _locProperty)
         {
             OSTarget previousOs = GetClosestOs();
-            if (PupitreSc.instance == (UnityEngine.Object)null)
+            if (PupitreSc.instance == null)
             {
-                Debug.LogError((object)"pupitreSC should already have an instance");
+                Debug.LogError("pupitreSC should already have an instance");
             }
             foreach (Pupitre item in liste)
             {
@@ -1018,7 +1018,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void LogOut()
         {
-            Debug.Log((object)("call LogOut " + infos.pType));
+            Debug.Log("call LogOut " + infos.pType);
             SetLogin(CharacterBase.none);
             if (GetStatus() == BootStatus.booting || GetStatus() == BootStatus.booted)
             {

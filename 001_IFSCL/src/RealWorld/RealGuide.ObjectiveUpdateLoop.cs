@@ -29,7 +29,7 @@ namespace IFSCL.RealWorld
 								{
 									// Location 0 and the Mont des Alouettes arrival count as
 									// outdoors and never trigger an elevator search.
-									if (realUnit.GetLocation() != realUnit.objectif.location && (int)realUnit.GetLocation() != 0 && realUnit.GetLocation() != LocationProperty.SECTOR_MONT_DES_ALOUETTES_ARRIVE)
+									if (realUnit.GetLocation() != realUnit.objectif.location && realUnit.GetLocation() != 0 && realUnit.GetLocation() != LocationProperty.SECTOR_MONT_DES_ALOUETTES_ARRIVE)
 									{
 										DebugLogList.LogRealGuides(nom + " - currentLoc = " + realUnit.GetLocation() + " | objectif.location " + realUnit.objectif.location + " look for ascenceur");
 										// Assumes a RealObjectif named "obj_" plus the lower-cased
@@ -43,7 +43,7 @@ namespace IFSCL.RealWorld
 								// still stops the reset whenever the unit is inside an elevator or
 								// in any building, so only location 0 or the Mont des Alouettes
 								// arrival falls through.
-								if (realUnit.realGuide.isInsideElevator == true || ((int)realUnit.GetLocation() != 0 && realUnit.GetLocation() != LocationProperty.SECTOR_MONT_DES_ALOUETTES_ARRIVE))
+								if (realUnit.realGuide.isInsideElevator == true || (realUnit.GetLocation() != 0 && realUnit.GetLocation() != LocationProperty.SECTOR_MONT_DES_ALOUETTES_ARRIVE))
 								{
 									return;
 								}
@@ -55,7 +55,7 @@ namespace IFSCL.RealWorld
 							{
 								// With a non-REAL objective, an outdoor unit only has its location
 								// reset and keeps its objective.
-								if ((int)realUnit.GetLocation() == 0 || realUnit.GetLocation() == LocationProperty.SECTOR_MONT_DES_ALOUETTES_ARRIVE)
+								if (realUnit.GetLocation() == 0 || realUnit.GetLocation() == LocationProperty.SECTOR_MONT_DES_ALOUETTES_ARRIVE)
 								{
 									SetLocationProperty(LocationProperty.FONTAINEBLEAU, WorldType.real);
 								}

@@ -753,7 +753,7 @@ namespace IFSCL.RealWorld
 
             // The reference comparison enables the guide only for the unit ordered to plug the
             // laptop, or when any mission alert is active.
-            if ((object)this.realUnit == LyokoGuerrier.hasOrderToPlugLaptop || (MissionManager.HasAnyAlert()))
+            if (realUnit == LyokoGuerrier.hasOrderToPlugLaptop || (MissionManager.HasAnyAlert()))
             {
                 EnableGuide();
             }

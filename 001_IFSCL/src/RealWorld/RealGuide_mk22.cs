@@ -175,7 +175,7 @@ namespace IFSCL.RealWorld
             else
             {
                 // Reference compare, so only the one unit ordered to plug the laptop jogs.
-                if (LyokoGuerrier.hasOrderToPlugLaptop != null && (object)realUnit == LyokoGuerrier.hasOrderToPlugLaptop)
+                if (LyokoGuerrier.hasOrderToPlugLaptop != null && realUnit == LyokoGuerrier.hasOrderToPlugLaptop)
                 {
                     SetJogSpeedMode();
                 }

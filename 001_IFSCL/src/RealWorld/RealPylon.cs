@@ -57,7 +57,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         public override void SetupAttackTarget()
         {
-            attackTarget = (RealMapItem)this;
+            attackTarget = this;
             T_decharge.Stop();
             decompte = 0;
             T_charge.Start();

@@ -102,7 +102,7 @@ namespace IFSCL.RealWorld
             _file.AddToReadOnce();
             container.SetActive(true);
             CursorManager.Check();
-            UnityEngine.Debug.Log((object)("Show"));
+            UnityEngine.Debug.Log("Show");
             BubbleThoughtManager.Kill();
             content.SetActive(true);
             DisplayUI(true);
@@ -117,7 +117,7 @@ namespace IFSCL.RealWorld
             // If an item is already shown, it shrinks over 0.3s before the new one spawns. DOKill
             // first stops any running scale tween, so an interrupted pop-in cannot fight the
             // shrink.
-            if ((UnityEngine.Object)spawnObj != (UnityEngine.Object)null)
+            if (spawnObj != null)
             {
                 spawnObj.transform.DOKill();
                 // The new item only spawns after the old one is destroyed, so two quick selections
@@ -160,15 +160,15 @@ namespace IFSCL.RealWorld
         {
             // The item shrinks and is destroyed after the tween. The rest of the teardown
             // continues at once without waiting for it.
-            if ((UnityEngine.Object)spawnObj != (UnityEngine.Object)null)
+            if (spawnObj != null)
             {
                 spawnObj.transform.DOKill();
                 spawnObj.transform.DOScale(0, 0.3f).SetUpdate(true).OnComplete(delegate () { UnityEngine.Object.DestroyImmediate(spawnObj); });
             }
             base.OnEndingSequence();
-            Debug.Log((object)("HideShop called"));
+            Debug.Log("HideShop called");
             loadedFile = null;
-            UnityEngine.Debug.Log((object)("Hide"));
+            UnityEngine.Debug.Log("Hide");
             content.SetActive(false);
             RealWorldCanvas.instance.OnShopSequenceCompleted();
             CursorManager.Check();
@@ -179,7 +179,7 @@ namespace IFSCL.RealWorld
 
         public override void Awake()
         {
-            UnityEngine.Debug.Log((object)("Awake"));
+            UnityEngine.Debug.Log("Awake");
             // Content starts hidden, so IsDisplayed and IsPlaying report false until Show runs.
             content.SetActive(false);
             instance = this;
@@ -244,7 +244,7 @@ namespace IFSCL.RealWorld
         public static bool IsPlaying()
         {
             // Unity's bool conversion also treats a destroyed instance as absent.
-            return (bool)(UnityEngine.Object)instance && instance.content.activeSelf;
+            return (bool)instance && instance.content.activeSelf;
         }
 
         public static void OnDisplayGainOverlay()

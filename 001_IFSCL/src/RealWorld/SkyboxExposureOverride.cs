@@ -10,7 +10,7 @@ namespace IFSCL.RealWorld
 
         private void OnDisable()
         {
-            if ((bool) (Object) skyboxData)
+            if ((bool)skyboxData)
             {
                 float num;
                 // If the current skybox has no entry, num stays 0, so exposure becomes 0.
