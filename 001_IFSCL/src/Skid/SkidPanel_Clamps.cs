@@ -34,10 +34,10 @@ namespace IFSCL.Skid
       if (!init) return;
       // The casts use Unity's equality, where a destroyed vessel equals null. A null argument
       // therefore also matches any missing global vessel.
-      if ((UnityEngine.Object)navskid == (UnityEngine.Object)VarG.navskidP) this.navskidP_container.UpdateStatus(navskid);
-      if ((UnityEngine.Object)navskid == (UnityEngine.Object)VarG.navskidR) this.navskidR_container.UpdateStatus(navskid);
-      if ((UnityEngine.Object)navskid == (UnityEngine.Object)VarG.navskidY) this.navskidY_container.UpdateStatus(navskid);
-      if ((UnityEngine.Object)navskid == (UnityEngine.Object)VarG.navskidS) this.navskidS_container.UpdateStatus(navskid);
+      if (navskid == VarG.navskidP) this.navskidP_container.UpdateStatus(navskid);
+      if (navskid == VarG.navskidR) this.navskidR_container.UpdateStatus(navskid);
+      if (navskid == VarG.navskidY) this.navskidY_container.UpdateStatus(navskid);
+      if (navskid == VarG.navskidS) this.navskidS_container.UpdateStatus(navskid);
     }
 
     #endregion

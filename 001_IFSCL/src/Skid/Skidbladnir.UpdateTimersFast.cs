@@ -31,7 +31,7 @@ namespace IFSCL.Skid
       {
         // StartFinalizeTimer is called on every tick while this build is missing from
         // buildsCalled.
-        if (!VirtualBuild.buildsCalled.Contains((VirtualBuild) this))
+        if (!VirtualBuild.buildsCalled.Contains(this))
           this.StartFinalizeTimer();
       }
       // IncrementReach is evaluated last. Because of short-circuiting, the countdown timer is not
@@ -63,9 +63,9 @@ namespace IFSCL.Skid
         this.linkedLGuide.transform.rotation = Quaternion.RotateTowards(this.linkedLGuide.transform.rotation, Quaternion.Euler(this.capRotationTarget), UnityEngine.Time.time * UnityEngine.Time.timeScale * this.capRotationChange_threshold);
         if (this.printCAP)
         {
-          UnityEngine.Debug.Log((object) ("capRotationTarget : " + this.capRotationTarget.y.ToString()));
-          UnityEngine.Debug.Log((object) ("capRotationTargetNM : " + UnityEngine.Vector3.Normalize(this.capRotationTarget).y.ToString()));
-          UnityEngine.Debug.Log((object) ("Quaternion.Euler(capRotationTarget) : " + Quaternion.Euler(this.capRotationTarget).y.ToString()));
+          UnityEngine.Debug.Log("capRotationTarget : " + this.capRotationTarget.y.ToString());
+          UnityEngine.Debug.Log("capRotationTargetNM : " + UnityEngine.Vector3.Normalize(this.capRotationTarget).y.ToString());
+          UnityEngine.Debug.Log("Quaternion.Euler(capRotationTarget) : " + Quaternion.Euler(this.capRotationTarget).y.ToString());
         }
         // This aims 2 units ahead along the forward axis, scaled by timeScale. For example,
         // timeScale 1 gives 2 units ahead and timeScale 0 gives the guide's own position. The else
@@ -81,7 +81,7 @@ namespace IFSCL.Skid
         // guide.
         if ((this.isAtTowerLevel || this.linkedLGuide.lgTransition == LgTransitions.skidReachingTower) && this.linkedLGuide.univID_accessibleTower != -1 && this.linkedLGuide.status == VirtualBuildStatus.created)
           this.linkedLGuide.ForceSkidRotation(Tour.liste[this.linkedLGuide.univID_accessibleTower].transform.position);
-        else if ((UnityEngine.Object) this.tunnelTarget != (UnityEngine.Object) null)
+        else if (tunnelTarget != null)
           this.linkedLGuide.ForceSkidRotation(this.tunnelTarget.exitEnd.position);
         else
           this.linkedLGuide.ForceSkidRotation(this.latestTargetPos);
@@ -99,7 +99,7 @@ namespace IFSCL.Skid
     {
       // This reacts only when the captured tower is the one the craft is docked to. Any other
       // tower, or any other dock type, is ignored.
-      if (!((UnityEngine.Object) t == (UnityEngine.Object) this.towerTarget) || this.dockedType != SeaVehicleDockType.tower)
+      if (!(t == towerTarget) || this.dockedType != SeaVehicleDockType.tower)
         return;
       // The craft undocks before the anomaly messages are raised.
       this.UnDock();

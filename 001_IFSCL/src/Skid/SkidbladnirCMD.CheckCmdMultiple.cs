@@ -392,7 +392,7 @@ namespace IFSCL.Skid
                                         // The value is a percentage of the top target speed: 50
                                         // gives 0.5 × maxTargetSpeed. It is not range-checked
                                         // here.
-                                        VarG.skidbladnir.turboHelix.SetSpeedTarget((float) cutValeurX1 / 100f *
+                                        VarG.skidbladnir.turboHelix.SetSpeedTarget(cutValeurX1 / 100f *
                                             SkidTurbohelix.maxTargetSpeed, true);
                                     }
 
