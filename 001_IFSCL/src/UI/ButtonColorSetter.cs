@@ -72,7 +72,7 @@ namespace IFSCL.UI
 			{
 				// Hover counts from either the enter/select flags or the custom input module's
 				// pointer target, so a missed exit event cannot leave the flag as the only source.
-				if (isHighlightDesired || (Object)StandaloneInputModuleCustom.instance.GameObjectUnderPointer() == (Object)base.gameObject)
+				if (isHighlightDesired || StandaloneInputModuleCustom.instance.GameObjectUnderPointer() == gameObject)
 				{
 					buttonStatus = ButtonStatus.Highlighted;
 				}
@@ -95,7 +95,7 @@ namespace IFSCL.UI
 					// Leaving hover clears the event-system selection only if it is this button,
 					// matched by object name, so a same-named object elsewhere would also be
 					// cleared.
-					if ((Object)EventSystem.current.currentSelectedGameObject != (Object)null && EventSystem.current.currentSelectedGameObject.name == base.gameObject.name)
+					if (EventSystem.current.currentSelectedGameObject != null && EventSystem.current.currentSelectedGameObject.name == base.gameObject.name)
 					{
 						EventSystem.current.SetSelectedGameObject(null);
 					}

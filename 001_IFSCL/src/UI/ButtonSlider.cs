@@ -48,7 +48,7 @@ namespace IFSCL.UI
 				return;
 			}
 			// For example, a value of 45 sets the slider to 0.45.
-			this.slider.value = (float)this.linkedOption.currentValue / 100f;
+			this.slider.value = linkedOption.currentValue / 100f;
 		}
 
 		

@@ -183,7 +183,7 @@ namespace IFSCL.UI
                 mainPortrait.clickableZone.raycastTarget = false;
                 mainPortrait.face.sprite = zellerSprite;
             }
-            else if ((Object)StoryConstantList.listeLoaded != (Object)null && StoryConstantList.GetREF(StoryConstantType.xanaDiscovered).IsOn())
+            else if (StoryConstantList.listeLoaded != null && StoryConstantList.GetREF(StoryConstantType.xanaDiscovered).IsOn())
             {
                 mainPortrait.clickableZone.raycastTarget = true;
                 mainPortrait.face.sprite = xanaSprite;

@@ -20,7 +20,7 @@ namespace IFSCL.UI
             if (!SceneManager.GetSceneByName("ReadmeScene").isLoaded)
             {
                 loadingRS = true;
-                SceneLoadManager.LoadAddressableScene("ReadmeScene", LoadSceneMode.Additive, (UnityAction)null);
+                SceneLoadManager.LoadAddressableScene("ReadmeScene", LoadSceneMode.Additive, null);
             }
 
             // Waits whether this call started the load or one was already under way; polled at end

@@ -88,7 +88,7 @@ namespace IFSCL.UI
 		{
 			// The parameterless overload always measures against a fixed maximum of 8, whatever
 			// the manager holds.
-			UpdateFromManager((float)UiMeterManager.GetManager(this.meterType).currentLevel, 8f);
+			UpdateFromManager(UiMeterManager.GetManager(meterType).currentLevel, 8f);
 		}
 
 		public void UpdateFromManager(float level,float maxLevel)

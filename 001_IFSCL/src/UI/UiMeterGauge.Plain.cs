@@ -140,7 +140,7 @@ namespace IFSCL.UI
 			arrowRequestPivot.anchoredPosition = new Vector2(stepFill.GetComponent<RectTransform>().sizeDelta.x * stepRequest.fillAmount, 15f);
 			// A scale of -1 on x mirrors the overlay around its pivot, so a reduction extends left
 			// from the fill edge into the filled part instead of right.
-			stepRequest.GetComponent<RectTransform>().localScale = new Vector3((float)(isReduction ? -1 : 1), 1f);
+			stepRequest.GetComponent<RectTransform>().localScale = new Vector3(isReduction ? -1 : 1, 1f);
 			stepRequest.GetComponent<RectTransform>().anchoredPosition = new Vector2(b, stepRequest.GetComponent<RectTransform>().anchoredPosition.y);
 			// "max" appears only for increases that reach the full bar, which the cap above makes
 			// exactly 1.
