@@ -62,7 +62,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public bool HasElementProximity(LyokoElement element, int distanceBonus = 0)
         {
-            return lg.GetTerritoire() == VarG.carthage && Vector3.Distance(base.transform.position, element.transform.position) < (float)(20 + distanceBonus);
+            return lg.GetTerritoire() == VarG.carthage && Vector3.Distance(base.transform.position, element.transform.position) < 20 + distanceBonus;
         }
 
         public MazeMoveAction GetCurrentMazeMoveAction()
@@ -149,7 +149,7 @@ namespace IFSCL.VirtualWorld
         /// </summary>
         public bool HasElementProximityExtended(LyokoElement element, int distanceBonus = 0)
         {
-            return lg.GetTerritoire() != VarG.carthage || Vector3.Distance(base.transform.position, element.transform.position) < (float)(96 + distanceBonus);
+            return lg.GetTerritoire() != VarG.carthage || Vector3.Distance(base.transform.position, element.transform.position) < 96 + distanceBonus;
         }
 
         /// <summary>
@@ -295,11 +295,11 @@ namespace IFSCL.VirtualWorld
                 // Probes start 6 above the target tile so that the sideways rays pass over the
                 // floor and hit only walls.
                 Vector3 vector = mazeTarget.transform.position + Vector3.up * 6f;
-                Debug.DrawLine(base.transform.position + Vector3.up * 6f, vector + mazeDirection * (float)CarthageProfile.tileDistance, Color.white, 4f);
+                Debug.DrawLine(base.transform.position + Vector3.up * 6f, vector + mazeDirection * tileDistance, Color.white, 4f);
                 RaycastHit raycastHit;
                 // Stepping back onto a tile whose ground name contains "arena" leaves the maze for
                 // the arena instead of walking.
-                if (currentMazeMoveAction == MazeMoveAction.back && Physics.Raycast(vector + mazeDirection * (float)CarthageProfile.tileDistance, Vector3.down, out raycastHit, 15f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && raycastHit.collider.gameObject.name.ToLower().Contains("arena"))
+                if (currentMazeMoveAction == MazeMoveAction.back && Physics.Raycast(vector + mazeDirection * tileDistance, Vector3.down, out raycastHit, 15f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && raycastHit.collider.gameObject.name.ToLower().Contains("arena"))
                 {
                     currentMazeMoveAction = MazeMoveAction.stop;
                     GetIn_Arena_FromMaze();
@@ -307,14 +307,14 @@ namespace IFSCL.VirtualWorld
                 }
                 // At a third, two thirds and the full step, a wall ray must miss and a downward
                 // ray of 15 must hit. So the path is open and has floor the whole way.
-                if (!Physics.Raycast(vector, mazeDirection, (float)CarthageProfile.tileDistance * 0.33f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && Physics.Raycast(vector + mazeDirection * ((float)CarthageProfile.tileDistance * 0.33f), Vector3.down, 15f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && !Physics.Raycast(vector, mazeDirection, (float)CarthageProfile.tileDistance * 0.66f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && Physics.Raycast(vector + mazeDirection * ((float)CarthageProfile.tileDistance * 0.66f), Vector3.down, 15f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && !Physics.Raycast(vector, mazeDirection, (float)CarthageProfile.tileDistance, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && Physics.Raycast(vector + mazeDirection * (float)CarthageProfile.tileDistance, Vector3.down, 15f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)))
+                if (!Physics.Raycast(vector, mazeDirection, tileDistance * 0.33f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && Physics.Raycast(vector + mazeDirection * (tileDistance * 0.33f), Vector3.down, 15f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && !Physics.Raycast(vector, mazeDirection, tileDistance * 0.66f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && Physics.Raycast(vector + mazeDirection * (tileDistance * 0.66f), Vector3.down, 15f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && !Physics.Raycast(vector, mazeDirection, tileDistance, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)) && Physics.Raycast(vector + mazeDirection * tileDistance, Vector3.down, 15f, LayerMaskParameterList.GetFromMixedMask(MixedLayerMask.mazeGround)))
                 {
                     DebugLogList.LogLyokoGuides(nom, "hitmaz success");
-                    Debug.DrawLine(vector + mazeDirection * (float)CarthageProfile.tileDistance, vector + mazeDirection * (float)CarthageProfile.tileDistance + Vector3.down * 15f, Color.red, 5f);
-                    Debug.DrawLine(vector + mazeDirection * ((float)CarthageProfile.tileDistance * 0.33f), vector + mazeDirection * ((float)CarthageProfile.tileDistance * 0.33f) + Vector3.down * 15f, Color.cyan, 5f);
-                    Debug.DrawLine(vector + mazeDirection * ((float)CarthageProfile.tileDistance * 0.66f), vector + mazeDirection * ((float)CarthageProfile.tileDistance * 0.66f) + Vector3.down * 15f, Color.magenta, 5f);
-                    DebugLogList.LogLyokoGuides(nom, "NewMazeTarget " + (mazeTarget.transform.position + mazeDirection * (float)CarthageProfile.tileDistance).ToString());
-                    if (SetMazeTarget(mazeTarget.transform.position + mazeDirection * (float)CarthageProfile.tileDistance, null))
+                    Debug.DrawLine(vector + mazeDirection * tileDistance, vector + mazeDirection * tileDistance + Vector3.down * 15f, Color.red, 5f);
+                    Debug.DrawLine(vector + mazeDirection * (tileDistance * 0.33f), vector + mazeDirection * (tileDistance * 0.33f) + Vector3.down * 15f, Color.cyan, 5f);
+                    Debug.DrawLine(vector + mazeDirection * (tileDistance * 0.66f), vector + mazeDirection * (tileDistance * 0.66f) + Vector3.down * 15f, Color.magenta, 5f);
+                    DebugLogList.LogLyokoGuides(nom, "NewMazeTarget " + (mazeTarget.transform.position + mazeDirection * tileDistance).ToString());
+                    if (SetMazeTarget(mazeTarget.transform.position + mazeDirection * tileDistance, null))
                     {
                         lg.EnableRvoController(false);
                         lg.KillTransform(false);

@@ -86,13 +86,13 @@ namespace IFSCL.VirtualWorld
 
             switch (lbgCount)
             {
-                case (int)0: //1v1
-                case (int)1: //1v2
+                case 0: //1v1
+                case 1: //1v2
                     // The vertical move takes half the scale duration, so it finishes first; on
                     // the first turn both are instant.
                     conteneur.transform.DOLocalMoveY(100, this.rescaleSpeed/2);
                     break;
-                case (int)2: //1v3
+                case 2: //1v3
                     conteneur.transform.DOLocalMoveY(180, this.rescaleSpeed/2);
                     break;
                 default:
@@ -125,18 +125,18 @@ namespace IFSCL.VirtualWorld
         {
             switch (_lbgCount)
             {
-                case (int)2: //1v3
+                case 2: //1v3
                     return 1.80f;
-                case (int)3:
+                case 3:
                     return 1.65f;
-                case (int)4:
+                case 4:
                     return 1.25f;
-                case (int)5:
+                case 5:
                     return 1.0f;
-                case (int)6:
+                case 6:
                     return 0.85f;
-                case (int)0: //1v1
-                case (int)1: //1v2
+                case 0: //1v1
+                case 1: //1v2
                 default:
                     return 2f;
             }

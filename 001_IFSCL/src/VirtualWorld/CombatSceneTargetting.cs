@@ -226,7 +226,7 @@ namespace IFSCL.VirtualWorld
                 {
                     battleGuide = item;
                 }
-                else if (item.ATT * 50f + item.DEF * 50f + (float)item.PV > battleGuide.ATT * 50f + battleGuide.DEF * 50f + (float)battleGuide.PV)
+                else if (item.ATT * 50f + item.DEF * 50f + item.PV > battleGuide.ATT * 50f + battleGuide.DEF * 50f + battleGuide.PV)
                 {
                     battleGuide = item;
                 }

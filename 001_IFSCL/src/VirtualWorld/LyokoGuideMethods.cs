@@ -94,7 +94,7 @@ namespace IFSCL.VirtualWorld
                         // Special case. A non-controlled aelita falling into a created sector is
                         // held in the sea for a delayed rescue appearance. This needs the option
                         // to be 1, taldalor to be neither virtualized nor in the lost list.
-                        if (territoire.GetStatus() == VirtualBuildStatus.created && nom == "aelita" && (int)VarG.aelita.controle == 0
+                        if (territoire.GetStatus() == VirtualBuildStatus.created && nom == "aelita" && VarG.aelita.controle == 0
                             && LevelableOption.GetOp(GameOptionName.taldalorHopperAlive).currentValue == 1 && !VarG.taldalor.IsVirt() && !VarG.perdusliste.Contains(CharacterBase.taldalor))
                         {
                             Fx_Vmap.Create(FxType.chuteColumn, transform.position, GetTerritoire(), gameObject.layer, null);

@@ -220,7 +220,7 @@ namespace IFSCL.VirtualWorld
         public void GM_START()
         {
             TXTWord.text = MSG.GetSentence("suggest");
-            TXTNum.text = string.Format("EnableGenerator", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
+            TXTNum.text = string.Format("EnableGenerator", ((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             // Text colour follows the same not-analysed rule as the art: never analysed while fog
             // is shown gives the dimmer text colour.
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
@@ -542,7 +542,7 @@ namespace IFSCL.VirtualWorld
             TXTWord.text = MSG.GetWord("tour");
             // "{0:00}" pads to at least two digits. For example, 7 becomes "07" and 12 stays "12".
             // Three-digit IDs such as 105 are not cut.
-            TXTNum.text = string.Format("{0:00}", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
+            TXTNum.text = string.Format("{0:00}", ((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             // Not-analysed text uses the dimmer colour. The early return keeps the normal colour
             // from overwriting it.
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
@@ -561,7 +561,7 @@ namespace IFSCL.VirtualWorld
         public void SuperInfo2()
         {
             TXTWord.text = MSG.GetSentence(" | ");
-            TXTNum.text = string.Format(" load started", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
+            TXTNum.text = string.Format(" load started", ((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -578,7 +578,7 @@ namespace IFSCL.VirtualWorld
         public void SuperInfo3()
         {
             TXTWord.text = MSG.GetWord("SENTENCE ID : ");
-            TXTNum.text = string.Format("b", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
+            TXTNum.text = string.Format("b", ((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -596,7 +596,7 @@ namespace IFSCL.VirtualWorld
         public void SuperInfo_AddOn()
         {
             TXTWord.text = MSG.GetWord("");
-            TXTNum.text = string.Format("battle guide navskid s'étant re-docké, mais étant encore engagé, on le delete", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
+            TXTNum.text = string.Format("battle guide navskid s'étant re-docké, mais étant encore engagé, on le delete", ((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -613,7 +613,7 @@ namespace IFSCL.VirtualWorld
         public void SFStart()
         {
             TXTWord.text = MSG.GetWord("");
-            TXTNum.text = string.Format("standalone input module created", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
+            TXTNum.text = string.Format("standalone input module created", ((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -731,7 +731,7 @@ namespace IFSCL.VirtualWorld
         public void SuperInfo_fire1()
         {
             TXTWord.text = MSG.GetWord("helmetshrike");
-            TXTNum.text = string.Format("h", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
+            TXTNum.text = string.Format("h", ((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -822,7 +822,7 @@ namespace IFSCL.VirtualWorld
         public void MTInfo1()
         {
             TXTWord.text = MSG.GetWord("couldn't open-close window of program ");
-            TXTNum.text = string.Format("ZETA", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
+            TXTNum.text = string.Format("ZETA", ((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -1014,7 +1014,7 @@ namespace IFSCL.VirtualWorld
         public void AlternateInfo()
         {
             TXTWord.text = MSG.GetWord("SetFirewallBlock : ");
-            TXTNum.text = string.Format("-", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
+            TXTNum.text = string.Format("-", ((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -1195,7 +1195,7 @@ namespace IFSCL.VirtualWorld
         public void XCInfo_info_()
         {
             TXTWord.text = MSG.GetWord("ON CALL ");
-            TXTNum.text = string.Format(" | ", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
+            TXTNum.text = string.Format(" | ", ((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -1211,7 +1211,7 @@ namespace IFSCL.VirtualWorld
         public void HoverInfo()
         {
             TXTWord.text = MSG.GetSentence("onMouseOverC");
-            TXTNum.text = string.Format("", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
+            TXTNum.text = string.Format("", ((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -1338,7 +1338,7 @@ namespace IFSCL.VirtualWorld
         public void LimitInfo()
         {
             TXTWord.text = MSG.GetWord("");
-            TXTNum.text = string.Format("keylimit", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
+            TXTNum.text = string.Format("keylimit", ((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;
@@ -1355,7 +1355,7 @@ namespace IFSCL.VirtualWorld
         public void GM_START_2()
         {
             TXTWord.text = MSG.GetWord("taldalor");
-            TXTNum.text = string.Format("clone_polymorphe", (object)((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
+            TXTNum.text = string.Format("clone_polymorphe", ((Tour)linkedPoint).GetComponent<Tour>().GetDisplayableID_perSector_INT());
             if (!((Tour)linkedPoint).GetComponent<Tour>().fow.analyzedOnce && ((Tour)linkedPoint).GetComponent<Tour>().fow.IsFowEnabled())
             {
                 TXTNum.color = ColorParameterList.instance.miniCardTextColorNotAnalyzed;

@@ -505,7 +505,7 @@ namespace IFSCL.VirtualWorld
                 // The cast to UnityEngine.Object makes this comparison use Unity's overloaded
                 // equality. That treats a destroyed zone still sitting in the static list as null,
                 // so the loop skips it instead of reading its transform.
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsOutsidePlayerZone(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
+                if (noVirtZone != null && noVirtZone.IsOutsidePlayerZone(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
                     return false;
             }
             return true;
@@ -515,7 +515,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsInHostileDataZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
+                if (noVirtZone != null && noVirtZone.IsInHostileDataZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
                     return true;
             }
             return false;
@@ -525,7 +525,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsInEnemyBlueZone(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
+                if (noVirtZone != null && noVirtZone.IsInEnemyBlueZone(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
                     return true;
             }
             return false;
@@ -535,7 +535,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsOutsideEnemyFaceZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
+                if (noVirtZone != null && noVirtZone.IsOutsideEnemyFaceZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
                     return false;
             }
             return true;
@@ -545,7 +545,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsInHostileFaceZone(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
+                if (noVirtZone != null && noVirtZone.IsInHostileFaceZone(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
                     return false;
             }
             return true;
@@ -561,7 +561,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsInAllyMarkedZone(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
+                if (noVirtZone != null && noVirtZone.IsInAllyMarkedZone(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
                     return true;
             }
             return false;
@@ -571,7 +571,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsOutsideMarkedZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
+                if (noVirtZone != null && noVirtZone.IsOutsideMarkedZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
                     return false;
             }
             return true;
@@ -581,7 +581,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsOutsidePlayerZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
+                if (noVirtZone != null && noVirtZone.IsOutsidePlayerZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
                     return true;
             }
             return false;
@@ -591,7 +591,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsInHostileDataZone(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
+                if (noVirtZone != null && noVirtZone.IsInHostileDataZone(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
                     return true;
             }
             return false;
@@ -601,7 +601,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsInEnemyBlueZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
+                if (noVirtZone != null && noVirtZone.IsInEnemyBlueZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
                     return true;
             }
             return false;
@@ -611,7 +611,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsInAllyMarkedZone(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
+                if (noVirtZone != null && noVirtZone.IsInAllyMarkedZone(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
                     return true;
             }
             return false;
@@ -625,7 +625,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsInHostileDataZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
+                if (noVirtZone != null && noVirtZone.IsInHostileDataZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
                     return false;
             }
             return true;
@@ -639,7 +639,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsNoVirt(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
+                if (noVirtZone != null && noVirtZone.IsNoVirt(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
                     return false;
             }
             return true;
@@ -649,7 +649,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsInEnemyDataZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
+                if (noVirtZone != null && noVirtZone.IsInEnemyDataZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
                     return true;
             }
             return false;
@@ -659,7 +659,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsInEnemyBlueZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
+                if (noVirtZone != null && noVirtZone.IsInEnemyBlueZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
                     return true;
             }
             return false;
@@ -673,7 +673,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsInControlledSeparatorZone(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
+                if (noVirtZone != null && noVirtZone.IsInControlledSeparatorZone(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
                     return false;
             }
             return true;
@@ -683,7 +683,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsInControlledSeparatorZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
+                if (noVirtZone != null && noVirtZone.IsInControlledSeparatorZone(Vector3.Distance(noVirtZone.transform.position, target.position), t))
                     return true;
             }
             return false;
@@ -696,7 +696,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsNoVirt(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
+                if (noVirtZone != null && noVirtZone.IsNoVirt(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
                     return false;
             }
             return true;
@@ -710,7 +710,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsNoVirt(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
+                if (noVirtZone != null && noVirtZone.IsNoVirt(Vector3.Distance(noVirtZone.transform.position, worldPosition), t))
                     return true;
             }
             return false;
@@ -724,7 +724,7 @@ namespace IFSCL.VirtualWorld
         {
             foreach (NoVirtZone noVirtZone in listeNoVirtZones)
             {
-                if ((UnityEngine.Object)noVirtZone != (UnityEngine.Object)null && noVirtZone.IsNoVirt(Vector3.Distance(noVirtZone.transform.position, target.position), t))
+                if (noVirtZone != null && noVirtZone.IsNoVirt(Vector3.Distance(noVirtZone.transform.position, target.position), t))
                     return true;
             }
             return false;

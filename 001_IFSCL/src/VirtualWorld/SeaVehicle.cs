@@ -206,7 +206,7 @@ namespace IFSCL.VirtualWorld
     public float GetTotal_Hp(bool withShield)
     {
       if (withShield)
-        return (float)GetGuide().HULL + (float)GetGuide().SEA_SHIELD;
+        return GetGuide().HULL + (float)GetGuide().SEA_SHIELD;
       else
         return GetGuide().HULL;
     }
@@ -578,7 +578,7 @@ namespace IFSCL.VirtualWorld
         }));
         // The float result is cut to an int before clamping, so any fraction of damage is dropped.
         // For example, shield 50 minus 2.7 gives 47.
-        this.SetShield_Hp((int)UnityEngine.Mathf.Clamp((float)((int)((float)this.GetGuide().SEA_SHIELD - a)), 0f, 100f), false);
+        this.SetShield_Hp((int)UnityEngine.Mathf.Clamp((int)(GetGuide().SEA_SHIELD - a), 0f, 100f), false);
       }
       else if (this.GetGuide().HULL > 0)
       {
@@ -590,7 +590,7 @@ namespace IFSCL.VirtualWorld
           a.ToString(),
           " points de dégats sur HULL"
         }));
-        this.SetHull_Hp((int)UnityEngine.Mathf.Clamp((float)((int)((float)this.GetGuide().HULL - a)), 0f, 100f), false);
+        this.SetHull_Hp((int)UnityEngine.Mathf.Clamp((int)(GetGuide().HULL - a), 0f, 100f), false);
       }
       if (withFX == true && this.linkedLGuide != null)
       {

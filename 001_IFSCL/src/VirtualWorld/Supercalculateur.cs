@@ -13,13 +13,13 @@ namespace IFSCL.VirtualWorld
 		/// Default of the saved working status (RealWorldData.scWorkingStatus): its numbers are
 		/// those of RealWorld.ScWorkingState, which the save stores and reads.
 		/// </summary>
-		public enum WorkingMode { normal = (int)RealWorld.ScWorkingState.working }
+		public enum WorkingMode { normal = RealWorld.ScWorkingState.working }
 
 		/// <summary>
 		/// Default of the saved scanner-room state (RealWorldData.scState): its numbers are those of
 		/// RealWorld.ScState; a new game starts with the iris closed and locked.
 		/// </summary>
-		public enum ScState { running = (int)RealWorld.ScState.closedAndLocked }
+		public enum ScState { running = RealWorld.ScState.closedAndLocked }
 
 
 		static public List<Supercalculateur> listeSc = new List<Supercalculateur>();

@@ -250,19 +250,19 @@ namespace IFSCL.VirtualWorld
 			}
 			if (lyokoOnStartup) {	
 				if (sector5ExtrasOnStartup >= 2) {
-					(this as Territoire).GetMaze().SetStatus(VirtualBuildStatus.notCreated);
+					this.GetMaze().SetStatus(VirtualBuildStatus.notCreated);
 					EnableGarageSkid(true, true);
 					// Returns here so the later EnableGarageSkid(false) does not dissolve the
 					// vehicle just built.
 					return;
 				} else if (sector5ExtrasOnStartup == 1) {
-					(this as Territoire).GetMaze().SetStatus(VirtualBuildStatus.created);
+					this.GetMaze().SetStatus(VirtualBuildStatus.created);
 				} else {
-					(this as Territoire).GetMaze().SetStatus(VirtualBuildStatus.notCreated);
+					this.GetMaze().SetStatus(VirtualBuildStatus.notCreated);
 				}
 				EnableGarageSkid(false, true);
 			} else {
-				(this as Territoire).GetMaze().SetStatus(VirtualBuildStatus.notCreated);
+				this.GetMaze().SetStatus(VirtualBuildStatus.notCreated);
 				EnableGarageSkid(false, true);
 			}
 		}

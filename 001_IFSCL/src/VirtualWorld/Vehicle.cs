@@ -61,11 +61,11 @@ namespace IFSCL.VirtualWorld
 			}
 			foreach (IFSCL.Save.VehicleSubData value in _data.vehicles)
 			{
-				Debug.Log((object)("load vehicleSubData " + value.nom));
+				Debug.Log("load vehicleSubData " + value.nom);
 				// Saved entries whose name matches no registered vehicle are skipped.
-				if ((UnityEngine.Object)GetByNom(value.nom) != (UnityEngine.Object)null)
+				if (GetByNom(value.nom) != null)
 				{
-					Debug.Log((object)("load vehicleSubData " + value.nom + " found"));
+					Debug.Log("load vehicleSubData " + value.nom + " found");
 					// Only "over" vehicles with vbs 2 are rebuilt with a guide created in the
 					// tower at the saved territory and local position, and they take back their
 					// saved pv.
@@ -97,7 +97,7 @@ namespace IFSCL.VirtualWorld
 
 		public virtual void OnGuideDemater(DematerOriginType dematerOrigin)
 		{
-			Debug.LogError((object)"OnGuideDemater EMPTY, not override");
+			Debug.LogError("OnGuideDemater EMPTY, not override");
 		}
 
 		public virtual void FinishMater(LyokoGuide _newlinkedLGuide)
@@ -181,7 +181,7 @@ namespace IFSCL.VirtualWorld
 			utilisateurListe.Remove(_lw);
 			// Only an exact SeaVehicle type clears seaDriver here, and only when the leaving
 			// character is that driver.
-			if (base.GetType() == typeof(SeaVehicle) && (object)LyokoGuerrier.GetByCharacter(_lw) == (object)((SeaVehicle)this).seaDriver)
+			if (base.GetType() == typeof(SeaVehicle) && LyokoGuerrier.GetByCharacter(_lw) == ((SeaVehicle)this).seaDriver)
 			{
 				((SeaVehicle)this).seaDriver = null;
 			}
@@ -193,7 +193,7 @@ namespace IFSCL.VirtualWorld
 				LyokoGuide guide = LyokoGuerrier.GetByCharacter(utilisateurListe[0]).GetGuide(true);
 				if (guide.HasComCard() && guide.inTour)
 				{
-					Debug.Log((object)("force comcard update for remaningLG on the overv (which is " + utilisateurListe[0].ToString() + "), especially if vehicle was inside tower"));
+					Debug.Log("force comcard update for remaningLG on the overv (which is " + utilisateurListe[0].ToString() + "), especially if vehicle was inside tower");
 					PrgComCarte.GetCCByID(guide.numero_Ca).OnEnteringTower();
 				}
 			}

@@ -179,14 +179,14 @@ public class VmapCam : Camera3D_Manager
             // leaves the volume untouched.
             if(ppVolume.profile != pp_CreateDestroy)
             {
-                ppVolume.profile = pp_CreateDestroy as VolumeProfile;
+                ppVolume.profile = pp_CreateDestroy;
             }
         }
         else
         {
             if(ppVolume.profile != pp_Normal)
             {
-                ppVolume.profile = pp_Normal as VolumeProfile;
+                ppVolume.profile = pp_Normal;
             }
         }
     }
