@@ -187,13 +187,13 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_DistanceX", 0);
 					} else {
 						CanvasSpriteRenderer.receiveShadows = false;
-						CanvasSpriteRenderer.sharedMaterial.renderQueue = (int)171;
+						CanvasSpriteRenderer.sharedMaterial.renderQueue = 171;
 						CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 1);
 					}
 				} else {
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
-					CanvasSpriteRenderer.sharedMaterial.renderQueue = (int)-196;
+					CanvasSpriteRenderer.sharedMaterial.renderQueue = -196;
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Alpha", 1);
 
 				}
@@ -204,7 +204,7 @@ public partial class _2dxFX_AL_Hologram : MonoBehaviour
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", -64);
 				}
 				if (BlendMode == 1) {
-					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", (int)0);
+					CanvasSpriteRenderer.sharedMaterial.SetInt ("_BlendOp", 0);
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("Sprites/Default", 1);
 					CanvasSpriteRenderer.sharedMaterial.SetInt ("_Distortion", 1);
 				}

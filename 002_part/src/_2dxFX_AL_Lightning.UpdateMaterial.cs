@@ -69,32 +69,32 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 						if(ReceivedShadow == true) {
 						CanvasSpriteRenderer.receiveShadows = true;
-						CanvasSpriteRenderer.sharedMaterial.renderQueue = (int)64;
-						CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetX", (int)0);
+						CanvasSpriteRenderer.sharedMaterial.renderQueue = 64;
+						CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetX", 0);
 					} else {
 						CanvasSpriteRenderer.receiveShadows = false;
-						CanvasSpriteRenderer.sharedMaterial.renderQueue = (int)-138;
-						CanvasSpriteRenderer.sharedMaterial.SetInt("_Speed", (int)1);
+						CanvasSpriteRenderer.sharedMaterial.renderQueue = -138;
+						CanvasSpriteRenderer.sharedMaterial.SetInt("_Speed", 1);
 					}
 				}	else	{
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
-					CanvasSpriteRenderer.sharedMaterial.renderQueue = (int)-185;
-					CanvasSpriteRenderer.sharedMaterial.SetInt("_Speed", (int)1);
+					CanvasSpriteRenderer.sharedMaterial.renderQueue = -185;
+					CanvasSpriteRenderer.sharedMaterial.SetInt("_Speed", 1);
 				}
 				// These BlendMode checks are independent if statements, not an else chain. Several
 				// can match one value and run in order, so a later SetInt on the same property
 				// name overrides an earlier one.
-				if(BlendMode == 7) {CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", (int)1); CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", (int)0); CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_FireTXT", (int)6);}
-				if(BlendMode == 6) {CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorG", (int)1); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", (int)0); CanvasSpriteRenderer.sharedMaterial.SetInt("_ClipTop", (int)5);}
-				if(BlendMode == 6) {CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", (int)6); CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", (int)1); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", (int)1);}
-				if(BlendMode == 2) {CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", (int)0); CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", (int)1); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", (int)4);}
-				if(BlendMode == 6) {CanvasSpriteRenderer.sharedMaterial.SetInt("_Value1", (int)1); CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetY", (int)1); CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_WaterTXT", (int)-31);}
-				if(BlendMode == 3) {CanvasSpriteRenderer.sharedMaterial.SetInt("_Speed", (int)0); CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", (int)0); CanvasSpriteRenderer.sharedMaterial.SetInt("_ClipRight", (int)1);}
-				if(BlendMode == 3) {CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", (int)0); CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", (int)8); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", (int)0);}
-				if(BlendMode == 7) {CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_WaterTXT", (int)0); CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", (int)5); CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_PulseEffect", (int)0);}
-				if(BlendMode == 2) {CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", (int)1); CanvasSpriteRenderer.sharedMaterial.SetInt("_Color4", (int)2); CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", (int)6);}
-				if(BlendMode == 0) {CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_GifCtrl", (int)1); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", (int)-127); CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetX", (int)1);}
+				if(BlendMode == 7) {CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 1); CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", 0); CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_FireTXT", 6);}
+				if(BlendMode == 6) {CanvasSpriteRenderer.sharedMaterial.SetInt("_ColorG", 1); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0); CanvasSpriteRenderer.sharedMaterial.SetInt("_ClipTop", 5);}
+				if(BlendMode == 6) {CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 6); CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 1); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);}
+				if(BlendMode == 2) {CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", 0); CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", 1); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 4);}
+				if(BlendMode == 6) {CanvasSpriteRenderer.sharedMaterial.SetInt("_Value1", 1); CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetY", 1); CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_WaterTXT", -31);}
+				if(BlendMode == 3) {CanvasSpriteRenderer.sharedMaterial.SetInt("_Speed", 0); CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 0); CanvasSpriteRenderer.sharedMaterial.SetInt("_ClipRight", 1);}
+				if(BlendMode == 3) {CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha", 0); CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", 8); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0);}
+				if(BlendMode == 7) {CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_WaterTXT", 0); CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 5); CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_PulseEffect", 0);}
+				if(BlendMode == 2) {CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", 1); CanvasSpriteRenderer.sharedMaterial.SetInt("_Color4", 2); CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", 6);}
+				if(BlendMode == 0) {CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_GifCtrl", 1); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", -127); CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetX", 1);}
 				// Both calls write the same property, so the value set by the second one is the
 				// one that stays.
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_WaveTimeY", _Value1);
@@ -164,27 +164,27 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.On;
 						if(ReceivedShadow == true) {
 						CanvasSpriteRenderer.receiveShadows = true;
-						CanvasSpriteRenderer.sharedMaterial.renderQueue = (int)-61;
-						CanvasSpriteRenderer.sharedMaterial.SetInt("_Wind", (int)1);
+						CanvasSpriteRenderer.sharedMaterial.renderQueue = -61;
+						CanvasSpriteRenderer.sharedMaterial.SetInt("_Wind", 1);
 					} else {
 						CanvasSpriteRenderer.receiveShadows = false;
-						CanvasSpriteRenderer.sharedMaterial.renderQueue = (int)186;
-						CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_GifCtrl", (int)-22);
+						CanvasSpriteRenderer.sharedMaterial.renderQueue = 186;
+						CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_GifCtrl", -22);
 					}
 				}	else	{
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
-					CanvasSpriteRenderer.sharedMaterial.renderQueue = (int)160;
-					CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_WaterTXT", (int)-92);
+					CanvasSpriteRenderer.sharedMaterial.renderQueue = 160;
+					CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_WaterTXT", -92);
 				}
-				if(BlendMode == 3) {CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_Radial1", (int)1); CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", (int)0); CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", (int)0);}
-				if(BlendMode == 6) {CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", (int)1); CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", (int)1); CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_WaterTXT", (int)-6);}
-				if(BlendMode == 3) {CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", (int)-85); CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetY", (int)-5); CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetY", (int)2);}
-				if(BlendMode == 0) {CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", (int)1); CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", (int)0); CanvasSpriteRenderer.sharedMaterial.SetInt("_ClipLeft", (int)3);}
-				if(BlendMode == 3) {CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetY", (int)1); CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", (int)1); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", (int)2);}
-				if(BlendMode == 7) {CanvasSpriteRenderer.sharedMaterial.SetInt("_Value4", (int)0); CanvasSpriteRenderer.sharedMaterial.SetInt("_ClipLeft", (int)6); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", (int)-119);}
-				if(BlendMode == 0) {CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", (int)0); CanvasSpriteRenderer.sharedMaterial.SetInt("_Value2", (int)1); CanvasSpriteRenderer.sharedMaterial.SetInt("_PlasmaRainbow", (int)-13);}
-				if(BlendMode == 7) {CanvasSpriteRenderer.sharedMaterial.SetInt("_WaveTimeY", (int)3); CanvasSpriteRenderer.sharedMaterial.SetInt("_Color4", (int)6); CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", (int)9);}
+				if(BlendMode == 3) {CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_Radial1", 1); CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", 0); CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", 0);}
+				if(BlendMode == 6) {CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1); CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 1); CanvasSpriteRenderer.sharedMaterial.SetInt("_2dxFX_WaterTXT", -6);}
+				if(BlendMode == 3) {CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", -85); CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetY", -5); CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetY", 2);}
+				if(BlendMode == 0) {CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp", 1); CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", 0); CanvasSpriteRenderer.sharedMaterial.SetInt("_ClipLeft", 3);}
+				if(BlendMode == 3) {CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetY", 1); CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend", 1); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 2);}
+				if(BlendMode == 7) {CanvasSpriteRenderer.sharedMaterial.SetInt("_Value4", 0); CanvasSpriteRenderer.sharedMaterial.SetInt("_ClipLeft", 6); CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", -119);}
+				if(BlendMode == 0) {CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2", 0); CanvasSpriteRenderer.sharedMaterial.SetInt("_Value2", 1); CanvasSpriteRenderer.sharedMaterial.SetInt("_PlasmaRainbow", -13);}
+				if(BlendMode == 7) {CanvasSpriteRenderer.sharedMaterial.SetInt("_WaveTimeY", 3); CanvasSpriteRenderer.sharedMaterial.SetInt("_Color4", 6); CanvasSpriteRenderer.sharedMaterial.SetInt("_Z", 9);}
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_ClipLeft", _Value1);
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_Alpha", _Value2);
 				CanvasSpriteRenderer.sharedMaterial.SetFloat("_ZoomX", _Value3);

@@ -260,7 +260,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 		{
 			if (gameObject.GetComponent<Image>() != null)
 			{
-				CanvasImage = gameObject.GetComponent<Image>() as Image;
+				CanvasImage = gameObject.GetComponent<Image>();
 			}
 		}
 
@@ -268,7 +268,7 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 		{
 			if (gameObject.GetComponent<SpriteRenderer>() != null)
 			{
-				CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>() as SpriteRenderer;
+				CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
 			}
 		}
 		// ShaderChange works as a one-shot latch. Once it is 1, a later assigned ForceMaterial is
@@ -450,12 +450,12 @@ public partial class _2dxFX_AL_Lightning : MonoBehaviour
 	{
 		if (gameObject.GetComponent<Image>() != null)
 		{
-			CanvasImage = gameObject.GetComponent<Image>() as Image;
+			CanvasImage = gameObject.GetComponent<Image>();
 		}
 
 		if (gameObject.GetComponent<SpriteRenderer>() != null)
 		{
-			CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>() as SpriteRenderer;
+			CanvasSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
 		}
 	}
 

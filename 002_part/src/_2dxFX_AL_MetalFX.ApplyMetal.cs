@@ -120,7 +120,7 @@ public partial class _2dxFX_AL_MetalFX : MonoBehaviour
 		// Entered after a ForceRefresh call sets ShaderChange to 1. Resetting it to 0 at the end
 		// stops the material from being rebuilt every frame.
 		if (this.ForceMaterial == null && this.ShaderChange == 1)		{ if (this.tempMaterial != null) { DestroyImmediate(this.tempMaterial); }
-				this.tempMaterial = (new Material(Shader.Find(this.shader)) as Material); this.tempMaterial.hideFlags = HideFlags.None;
+				this.tempMaterial = new Material(Shader.Find(this.shader)); this.tempMaterial.hideFlags = HideFlags.None;
 				if (this.CanvasSpriteRenderer != null) { this.CanvasSpriteRenderer.sharedMaterial = this.tempMaterial; } else { if (this.CanvasImage != null) { this.CanvasImage.material = this.tempMaterial; } } this.ShaderChange = 0; }
 		// The inverted alpha uses 1185 here, so an _Alpha of 185 writes 1000.
 		if (this.ActiveChange) { if (this.CanvasSpriteRenderer != null) { this.CanvasSpriteRenderer.sharedMaterial.SetFloat("2DxFX/AL/Pixel8bitsBW", (1185 - this._Alpha));

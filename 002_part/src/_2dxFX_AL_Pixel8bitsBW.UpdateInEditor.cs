@@ -12,11 +12,11 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
         // The casts to UnityEngine.Object make these checks use Unity's null comparison, so a
         // destroyed material or component also counts as null. The same pattern is used throughout
         // the class.
-        if ((UnityEngine.Object)defaultMaterial == (UnityEngine.Object)null)
+        if (defaultMaterial == null)
         {
             defaultMaterial = new Material(Shader.Find("Sprites/Default"));
         }
-        if ((UnityEngine.Object)ForceMaterial == (UnityEngine.Object)null)
+        if (ForceMaterial == null)
         {
             // ActiveChange stays false while a private temporary material is in use, so the update
             // methods push no shader parameters until ForceMaterial is adopted.
@@ -25,11 +25,11 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
             // only as long as this component owns it.
             tempMaterial = new Material(Shader.Find(shader));
             tempMaterial.hideFlags = HideFlags.HideInHierarchy;
-            if ((UnityEngine.Object)CanvasSpriteRenderer != (UnityEngine.Object)null)
+            if (CanvasSpriteRenderer != null)
             {
                 CanvasSpriteRenderer.sharedMaterial = tempMaterial;
             }
-            else if ((UnityEngine.Object)CanvasImage != (UnityEngine.Object)null)
+            else if (CanvasImage != null)
             {
                 CanvasImage.material = tempMaterial;
             }
@@ -40,11 +40,11 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
             // user of that material asset sees the change too.
             ForceMaterial.shader = Shader.Find(shader);
             ForceMaterial.hideFlags = HideFlags.HideInHierarchy;
-            if ((UnityEngine.Object)CanvasSpriteRenderer != (UnityEngine.Object)null)
+            if (CanvasSpriteRenderer != null)
             {
                 CanvasSpriteRenderer.sharedMaterial = ForceMaterial;
             }
-            else if ((UnityEngine.Object)CanvasImage != (UnityEngine.Object)null)
+            else if (CanvasImage != null)
             {
                 CanvasImage.material = ForceMaterial;
             }
@@ -59,30 +59,30 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
     {
         // Components are looked up only while the cached field is null, so a reference set in the
         // inspector is never overwritten here.
-        if ((UnityEngine.Object)CanvasImage == (UnityEngine.Object)null && (UnityEngine.Object)base.gameObject.GetComponent<Image>() != (UnityEngine.Object)null)
+        if (CanvasImage == null && base.gameObject.GetComponent<Image>() != null)
         {
             CanvasImage = base.gameObject.GetComponent<Image>();
         }
-        if ((UnityEngine.Object)CanvasSpriteRenderer == (UnityEngine.Object)null && (UnityEngine.Object)base.gameObject.GetComponent<SpriteRenderer>() != (UnityEngine.Object)null)
+        if (CanvasSpriteRenderer == null && base.gameObject.GetComponent<SpriteRenderer>() != null)
         {
             CanvasSpriteRenderer = base.gameObject.GetComponent<SpriteRenderer>();
         }
         // ShaderChange is set to 1 here, so ForceMaterial is adopted once. Later calls skip this
         // block until ShaderChange is reset to 0.
-        if (ShaderChange == 0 && (UnityEngine.Object)ForceMaterial != (UnityEngine.Object)null)
+        if (ShaderChange == 0 && ForceMaterial != null)
         {
             ShaderChange = 1;
             // The old temporary material is destroyed before the renderer is pointed at
             // ForceMaterial, so it does not leak once it is replaced.
-            if ((UnityEngine.Object)tempMaterial != (UnityEngine.Object)null)
+            if (tempMaterial != null)
             {
                 UnityEngine.Object.DestroyImmediate(tempMaterial);
             }
-            if ((UnityEngine.Object)CanvasSpriteRenderer != (UnityEngine.Object)null)
+            if (CanvasSpriteRenderer != null)
             {
                 CanvasSpriteRenderer.sharedMaterial = ForceMaterial;
             }
-            else if ((UnityEngine.Object)CanvasImage != (UnityEngine.Object)null)
+            else if (CanvasImage != null)
             {
                 CanvasImage.material = ForceMaterial;
             }
@@ -92,19 +92,19 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
         }
         // With no ForceMaterial and ShaderChange still 0, this block runs once and sets it to 1.
         // The previous temporary material is destroyed first, so only one exists at a time.
-        if ((UnityEngine.Object)ForceMaterial == (UnityEngine.Object)null && ShaderChange == 0)
+        if (ForceMaterial == null && ShaderChange == 0)
         {
-            if ((UnityEngine.Object)tempMaterial != (UnityEngine.Object)null)
+            if (tempMaterial != null)
             {
                 UnityEngine.Object.DestroyImmediate(tempMaterial);
             }
             tempMaterial = new Material(Shader.Find(shader));
             tempMaterial.hideFlags = HideFlags.HideInHierarchy;
-            if ((UnityEngine.Object)CanvasSpriteRenderer != (UnityEngine.Object)null)
+            if (CanvasSpriteRenderer != null)
             {
                 CanvasSpriteRenderer.sharedMaterial = tempMaterial;
             }
-            else if ((UnityEngine.Object)CanvasImage != (UnityEngine.Object)null)
+            else if (CanvasImage != null)
             {
                 CanvasImage.material = tempMaterial;
             }
@@ -114,7 +114,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
         // true only in the ForceMaterial branches shown.
         if (ActiveChange)
         {
-            if ((UnityEngine.Object)CanvasSpriteRenderer != (UnityEngine.Object)null)
+            if (CanvasSpriteRenderer != null)
             {
                 // The value sent is inverted from _Alpha. For example, _Alpha 1 gives 260 - 1 =
                 // 259.
@@ -214,7 +214,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
                     GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
                 }
             }
-            else if ((UnityEngine.Object)CanvasImage != (UnityEngine.Object)null)
+            else if (CanvasImage != null)
             {
                 // For UI Images, only the four slider values are sent. Shadow, render queue and
                 // blend setup apply only to SpriteRenderers.
@@ -240,14 +240,14 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
     /// </summary>
     private void EnableEditor() 
     {
-        if (base.gameObject.activeSelf && (UnityEngine.Object)defaultMaterial != (UnityEngine.Object)null)
+        if (base.gameObject.activeSelf && defaultMaterial != null)
         {
-            if ((UnityEngine.Object)CanvasSpriteRenderer != (UnityEngine.Object)null)
+            if (CanvasSpriteRenderer != null)
             {
                 CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
                 CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.None;
             }
-            else if ((UnityEngine.Object)CanvasImage != (UnityEngine.Object)null)
+            else if (CanvasImage != null)
             {
                 CanvasImage.material = defaultMaterial;
                 CanvasImage.material.hideFlags = HideFlags.None;
@@ -261,20 +261,20 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
         // outside play mode.
         if (!Application.isPlaying && Application.isEditor)
         {
-            if ((UnityEngine.Object)tempMaterial != (UnityEngine.Object)null)
+            if (tempMaterial != null)
             {
                 UnityEngine.Object.DestroyImmediate(tempMaterial);
             }
             // Restores defaultMaterial only on an active GameObject, leaving an inactive object's
             // renderer untouched.
-            if (base.gameObject.activeSelf && (UnityEngine.Object)defaultMaterial != (UnityEngine.Object)null)
+            if (base.gameObject.activeSelf && defaultMaterial != null)
             {
-                if ((UnityEngine.Object)CanvasSpriteRenderer != (UnityEngine.Object)null)
+                if (CanvasSpriteRenderer != null)
                 {
                     CanvasSpriteRenderer.sharedMaterial = defaultMaterial;
                     CanvasSpriteRenderer.sharedMaterial.hideFlags = HideFlags.HideInHierarchy;
                 }
-                else if ((UnityEngine.Object)CanvasImage != (UnityEngine.Object)null)
+                else if (CanvasImage != null)
                 {
                     CanvasImage.material = defaultMaterial;
                     CanvasImage.material.hideFlags = HideFlags.HideInHierarchy;
@@ -304,26 +304,26 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
     /// </summary>
     private void UpdateMaterial() 
     {
-        if ((UnityEngine.Object)CanvasImage == (UnityEngine.Object)null && (UnityEngine.Object)base.gameObject.GetComponent<Image>() != (UnityEngine.Object)null)
+        if (CanvasImage == null && base.gameObject.GetComponent<Image>() != null)
         {
             CanvasImage = base.gameObject.GetComponent<Image>();
         }
-        if ((UnityEngine.Object)CanvasSpriteRenderer == (UnityEngine.Object)null && (UnityEngine.Object)base.gameObject.GetComponent<SpriteRenderer>() != (UnityEngine.Object)null)
+        if (CanvasSpriteRenderer == null && base.gameObject.GetComponent<SpriteRenderer>() != null)
         {
             CanvasSpriteRenderer = base.gameObject.GetComponent<SpriteRenderer>();
         }
-        if (ShaderChange == 0 && (UnityEngine.Object)ForceMaterial != (UnityEngine.Object)null)
+        if (ShaderChange == 0 && ForceMaterial != null)
         {
             ShaderChange = 1;
-            if ((UnityEngine.Object)tempMaterial != (UnityEngine.Object)null)
+            if (tempMaterial != null)
             {
                 UnityEngine.Object.DestroyImmediate(tempMaterial);
             }
-            if ((UnityEngine.Object)CanvasSpriteRenderer != (UnityEngine.Object)null)
+            if (CanvasSpriteRenderer != null)
             {
                 CanvasSpriteRenderer.sharedMaterial = ForceMaterial;
             }
-            else if ((UnityEngine.Object)CanvasImage != (UnityEngine.Object)null)
+            else if (CanvasImage != null)
             {
                 CanvasImage.material = ForceMaterial;
             }
@@ -331,19 +331,19 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
             ForceMaterial.shader = Shader.Find(shader);
             ActiveChange = true;
         }
-        if ((UnityEngine.Object)ForceMaterial == (UnityEngine.Object)null && ShaderChange == 0)
+        if (ForceMaterial == null && ShaderChange == 0)
         {
-            if ((UnityEngine.Object)tempMaterial != (UnityEngine.Object)null)
+            if (tempMaterial != null)
             {
                 UnityEngine.Object.DestroyImmediate(tempMaterial);
             }
             tempMaterial = new Material(Shader.Find(shader));
             tempMaterial.hideFlags = HideFlags.HideInHierarchy;
-            if ((UnityEngine.Object)CanvasSpriteRenderer != (UnityEngine.Object)null)
+            if (CanvasSpriteRenderer != null)
             {
                 CanvasSpriteRenderer.sharedMaterial = tempMaterial;
             }
-            else if ((UnityEngine.Object)CanvasImage != (UnityEngine.Object)null)
+            else if (CanvasImage != null)
             {
                 CanvasImage.material = tempMaterial;
             }
@@ -351,7 +351,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
         }
         if (ActiveChange)
         {
-            if ((UnityEngine.Object)CanvasSpriteRenderer != (UnityEngine.Object)null)
+            if (CanvasSpriteRenderer != null)
             {
                 // The value sent is inverted from _Alpha. For example, _Alpha 1 gives 193 - 1 =
                 // 192.
@@ -446,7 +446,7 @@ public partial class _2dxFX_AL_Pixel8bitsBW : MonoBehaviour
                     GetComponent<SpriteRenderer>().sprite.texture.filterMode = FilterMode.Point;
                 }
             }
-            else if ((UnityEngine.Object)CanvasImage != (UnityEngine.Object)null)
+            else if (CanvasImage != null)
             {
                 // Several of these writes target the same property name, so only the last value
                 // assigned to that name remains on the material.

@@ -111,11 +111,11 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour {
 					if (ReceivedShadow) {
 						CanvasSpriteRenderer.receiveShadows = true;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -130;
-						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", (int)0);
+						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 0);
 					} else {
 						CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -194;
-						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", (int)1);
+						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
 						
 					}
 					
@@ -123,55 +123,55 @@ public partial class _2dxFX_AL_PlasmaRainbow : MonoBehaviour {
 					CanvasSpriteRenderer.shadowCastingMode = UnityEngine.Rendering.ShadowCastingMode.Off;
 					CanvasSpriteRenderer.receiveShadows = false;
 						CanvasSpriteRenderer.sharedMaterial.renderQueue = -121;	
-						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", (int)1);
+						CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend", 1);
 				}
 				// The BlendMode blocks run in order and several share a value, so for the same
 				// property the later block wins; for example with BlendMode 0, "_SrcBlend" ends at
 				// 0 and "_BlendOp" at 1.
 				if (BlendMode==0) {
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_Z",(int)0);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",(int)0);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp",(int)18);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_Z",0);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",0);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp",18);
 				}
 				if (BlendMode==0) {
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp",(int)1);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_offset",(int)1);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",(int)0);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp",1);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_offset",1);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",0);
 				}
 				if (BlendMode==4) {
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",(int)5);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("2DxFX/Standard/ColorChange",(int)0);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("Sprites/Default",(int)8);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",5);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("2DxFX/Standard/ColorChange",0);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("Sprites/Default",8);
 				}
 				if (BlendMode==3) {
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_Offset",(int)3);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",(int)0);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",(int)1);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_Offset",3);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",0);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_SrcBlend",1);
 				}
 				if (BlendMode==6) {
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2",(int)7);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",(int)1);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp",(int)0);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2",7);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",1);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp",0);
 				}
 				if (BlendMode==0) {
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_Value3",(int)6);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",(int)19);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("2DxFX/Standard/SkyCloud",(int)99);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_Value3",6);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",19);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("2DxFX/Standard/SkyCloud",99);
 				}
 				if (BlendMode==7) {
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_Sat",(int)1);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp",(int)1);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",(int)7);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_Sat",1);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_BlendOp",1);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",7);
 				}
 				if (BlendMode==7) {
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2",(int)0);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_Z",(int)2);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",(int)0);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_MainTex2",0);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_Z",2);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_DstBlend",0);
 				}
 				if (BlendMode==4) {
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha",(int)8);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_Distortion",(int)6);
-				CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetX",(int)5);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_Alpha",8);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_Distortion",6);
+				CanvasSpriteRenderer.sharedMaterial.SetInt("_OffsetX",5);
 				}
 				// Both writes target the same property, so only _Offset remains in it after this
 				// pair.
