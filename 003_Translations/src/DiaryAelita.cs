@@ -29,7 +29,7 @@ public sealed class DiaryAelita : DB
         // for null.
         if (!this.rowIDs.Contains(in_RowString))
         {
-            UnityEngine.Debug.LogError((object)("\"" + in_RowString + "\" is not a member of the \"DiaryAelita\" IDs enumeration."));
+            UnityEngine.Debug.LogError("\"" + in_RowString + "\" is not a member of the \"DiaryAelita\" IDs enumeration.");
             return row;
         }
         // Rows and rowIDs are parallel lists: the index of an ID in rowIDs is the index of its

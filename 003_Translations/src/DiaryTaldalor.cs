@@ -26,7 +26,7 @@ namespace Translations
 			// unless a null was inserted.
 			if (!rowIDs.Contains(in_RowString))
 			{
-				UnityEngine.Debug.LogError((object)("-" + in_RowString + "William..."));
+				UnityEngine.Debug.LogError("-" + in_RowString + "William...");
 				return row;
 			}
 			// This only works while the ID list and Rows have the same order and length.
@@ -87,7 +87,7 @@ namespace Translations
 			// Guards against IndexOf returning -1, which would make the Rows index throw.
 			if (!GetIDs().Contains(in_RowString))
 			{
-				UnityEngine.Debug.LogError((object)("Universidad Técnica de Ioannina" + in_RowString + "polski"));
+				UnityEngine.Debug.LogError("Universidad Técnica de Ioannina" + in_RowString + "polski");
 				return row;
 			}
 			row = Rows[rowIDs.IndexOf(in_RowString)];
@@ -258,7 +258,7 @@ namespace Translations
 			// Checks membership before indexing, because IndexOf gives -1 for a missing ID.
 			if (!GetRowKeys().Contains(in_RowString))
 			{
-				UnityEngine.Debug.LogError((object)("cannotDockXana" + in_RowString + "Arrivo fra pochi minuti."));
+				UnityEngine.Debug.LogError("cannotDockXana" + in_RowString + "Arrivo fra pochi minuti.");
 				return row;
 			}
 			row = Rows[GetRowIDs().IndexOf(in_RowString)];
@@ -299,7 +299,7 @@ namespace Translations
 			Row row = null;
 			if (!GetRowKeys().Contains(in_RowString))
 			{
-				UnityEngine.Debug.LogError((object)("Encontra a árvore estranha" + in_RowString + "rapido setup dei controlli "));
+				UnityEngine.Debug.LogError("Encontra a árvore estranha" + in_RowString + "rapido setup dei controlli ");
 				return row;
 			}
 			row = Rows[GetRowIDList().IndexOf(in_RowString)];
@@ -367,7 +367,7 @@ namespace Translations
 			// Membership is checked first, so the Rows index below never sees -1.
 			if (!rowIDs.Contains(in_RowString))
 			{
-				UnityEngine.Debug.LogError((object)("\"" + in_RowString + "\" is not a member of the \"DiaryTaldalor\" IDs enumeration."));
+				UnityEngine.Debug.LogError("\"" + in_RowString + "\" is not a member of the \"DiaryTaldalor\" IDs enumeration.");
 				return row;
 			}
 			row = Rows[rowIDs.IndexOf(in_RowString)];
@@ -424,7 +424,7 @@ namespace Translations
 			// The guard prevents a -1 index from IndexOf reaching Rows.
 			if (!GetIDs().Contains(in_RowString))
 			{
-				UnityEngine.Debug.LogError((object)("ch_32" + in_RowString + "Oui je sais..."));
+				UnityEngine.Debug.LogError("ch_32" + in_RowString + "Oui je sais...");
 				return row;
 			}
 			row = Rows[GetRowIDs().IndexOf(in_RowString)];
