@@ -17,7 +17,7 @@ public class fsSerializationCallbackReceiverProcessor : fsObjectProcessor {
     public override void OnAfterDeserialize(global::System.Type storageType, object instance) {
                 // A null instance has nothing to notify, so return before the cast would
                 // dereference it.
-                if (((object)instance) == null) {
+                if (instance == null) {
                     return;
                 }
                 ((global::UnityEngine.ISerializationCallbackReceiver)(instance)).OnAfterDeserialize();
@@ -25,7 +25,7 @@ public class fsSerializationCallbackReceiverProcessor : fsObjectProcessor {
     public override void OnBeforeSerialize(global::System.Type storageType, object instance) {
                 // Skip null values being written; only a live instance can run its before-save
                 // callback.
-                if (((object)instance) == null) {
+                if (instance == null) {
                     return;
                 }
                 ((global::UnityEngine.ISerializationCallbackReceiver)(instance)).OnBeforeSerialize();
