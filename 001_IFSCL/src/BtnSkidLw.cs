@@ -113,7 +113,7 @@ public class BtnSkidLw : MonoBehaviour
 
 	private void TryExecute(Skid.Navskid _n)
 	{
-		Debug.Log((object)("_n.GetNom().ToString() " + _n.GetNom()));
+		Debug.Log("_n.GetNom().ToString() " + _n.GetNom());
 		// The slot is matched to its vehicle by name, so a button named with none of the navskid
 		// names does nothing on click.
 		if (base.name.Contains(_n.GetNom()) && _n.IsMater())

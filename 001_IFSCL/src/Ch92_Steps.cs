@@ -30,7 +30,7 @@ namespace IFSCL
             {
                 case 0:
                     {
-                        GameObjectiveREF.AddNew((GameObjective)47, true, (BubbleT)0, false);
+                        GameObjectiveREF.AddNew((GameObjective)47, true, 0, false);
                         //RadialMenuV2
                         RadialMenuV2.DisableButton(RadialButton.agenda);
                         break;

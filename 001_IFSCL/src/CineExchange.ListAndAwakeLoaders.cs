@@ -40,7 +40,7 @@ namespace IFSCL
 			}
 			// Passing a null per-asset callback means nothing runs per asset; the whole group
 			// arrives only through handle.Result.
-			handle = Addressables.LoadAssetsAsync<CineExchange>("iElement is NULL on ev take item event", (System.Action<CineExchange>)null);
+			handle = Addressables.LoadAssetsAsync<CineExchange>("iElement is NULL on ev take item event", null);
 
 			// Task.Delay(1) gives control back on every pass until Addressables completes, so the
 			// caller is not blocked while it waits.
@@ -82,7 +82,7 @@ namespace IFSCL
 			{
 				Addressables.Release(handle);
 			}
-			handle = Addressables.LoadAssetsAsync<CineExchange>("layoutButtonsBlocsCustom", (System.Action<CineExchange>)null);
+			handle = Addressables.LoadAssetsAsync<CineExchange>("layoutButtonsBlocsCustom", null);
 			while (!handle.IsDone)
 			{
 				await Task.Delay(1);
@@ -111,7 +111,7 @@ namespace IFSCL
 			{
 				Addressables.Release(handle);
 			}
-			handle = Addressables.LoadAssetsAsync<CineExchange>("CANCEL potential rebootEnd after restart", (System.Action<CineExchange>)null);
+			handle = Addressables.LoadAssetsAsync<CineExchange>("CANCEL potential rebootEnd after restart", null);
 			while (!handle.IsDone)
 			{
 				await Task.Delay(1);
@@ -140,7 +140,7 @@ namespace IFSCL
 			{
 				Addressables.Release(handle);
 			}
-			handle = Addressables.LoadAssetsAsync<CineExchange>("thrasher", (System.Action<CineExchange>)null);
+			handle = Addressables.LoadAssetsAsync<CineExchange>("thrasher", null);
 			while (!handle.IsDone)
 			{
 				await Task.Delay(1);
@@ -167,7 +167,7 @@ namespace IFSCL
 			{
 				Addressables.Release(handle);
 			}
-			handle = Addressables.LoadAssetsAsync<CineExchange>("yantesyans", (System.Action<CineExchange>)null);
+			handle = Addressables.LoadAssetsAsync<CineExchange>("yantesyans", null);
 			while (!handle.IsDone)
 			{
 				await Task.Delay(1);
@@ -194,7 +194,7 @@ namespace IFSCL
 			{
 				Addressables.Release(handle);
 			}
-			handle = Addressables.LoadAssetsAsync<CineExchange>("hard", (System.Action<CineExchange>)null);
+			handle = Addressables.LoadAssetsAsync<CineExchange>("hard", null);
 			while (!handle.IsDone)
 			{
 				await Task.Delay(1);
@@ -223,7 +223,7 @@ namespace IFSCL
 			{
 				Addressables.Release(handle);
 			}
-			handle = Addressables.LoadAssetsAsync<CineExchange>("RecastGraphReseau", (System.Action<CineExchange>)null);
+			handle = Addressables.LoadAssetsAsync<CineExchange>("RecastGraphReseau", null);
 			while (!handle.IsDone)
 			{
 				await Task.Delay(1);

@@ -31,7 +31,7 @@ public class CostumeFeedBar : MonoBehaviour
             }
             // Curve ids 1-based map: 1 exponential, 2 decelerating, 3 cubic; 0 is treated as empty
             // above, so the logistic case is unreachable here.
-            switch ((int)values.GetByFeedType(feedType))
+            switch (values.GetByFeedType(feedType))
             {
                 case 0 :
                     // The fill restarts from zero only when the curve sprite changes, so resending
@@ -66,7 +66,7 @@ public class CostumeFeedBar : MonoBehaviour
             picture.fillAmount = 0f;
             return;
         }
-        TXTValue.text = ((int)values.GetByFeedType(feedType)).ToString();
+        TXTValue.text = values.GetByFeedType(feedType).ToString();
         picture.DOFillAmount(1f,1f);
     }
 }

@@ -9,7 +9,7 @@ namespace IFSCL
         public FolderType folderType;
         public static void AddDiariesTill(System.DateTime _dateTime)
         {
-            UnityEngine.Debug.Log((object)("AddDiariesTill " + _dateTime.ToShortDateString()));
+            UnityEngine.Debug.Log("AddDiariesTill " + _dateTime.ToShortDateString());
             foreach (TextDiaryFile diary in TextDiaryFile.liste)
             {
                 if (diary.GetDate() <= _dateTime)
@@ -56,7 +56,7 @@ namespace IFSCL
                 {
                     // Copies the saved array into a new list, replacing the old list object
                     // entirely.
-                    folder.filesList = System.Linq.Enumerable.ToList<string>((System.Collections.Generic.IEnumerable<string>)files);
+                    folder.filesList = System.Linq.Enumerable.ToList<string>(files);
                 }
             }
         }
@@ -97,8 +97,8 @@ namespace IFSCL
             }
             catch
             {
-                UnityEngine.Debug.LogError((object)("files for folder " + _folderType.ToString() + " not found"));
-                return (System.Collections.Generic.List<string>)null;
+                UnityEngine.Debug.LogError("files for folder " + _folderType.ToString() + " not found");
+                return null;
             }
         }
         public static void Initialiser()
@@ -117,7 +117,7 @@ namespace IFSCL
         }
         public static void AddDiariesTill(StoryDateREF storyDate)
         {
-            if ((UnityEngine.Object)storyDate != (UnityEngine.Object)null)
+            if (storyDate != null)
             {
                 DesktopFolderDB.AddDiariesTill(storyDate.GetDate());
             }

@@ -342,7 +342,7 @@ namespace IFSCL {
                 Display3D_Image(CdContentType.materAelita);
                 // The earth code is only sent when Aelita is virtualised, inside an accessible
                 // tower and at its top, with control mode zero.
-                if (VarG.aelita.IsVirt() && VarG.aelita.GetGuide(true).inTour && VarG.aelita.GetGuide(true).upTour && (int)VarG.aelita.controle == 0) {
+                if (VarG.aelita.IsVirt() && VarG.aelita.GetGuide(true).inTour && VarG.aelita.GetGuide(true).upTour && VarG.aelita.controle == 0) {
                     IFSCL.VirtualWorld.Tour.GetByUnivID(VarG.aelita.GetGuide(true).univID_accessibleTower, null, false).SendEarthCode();
                 }
                 playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgTransition>(osTarget);
@@ -506,7 +506,7 @@ namespace IFSCL {
                 cdAction = CdAction.launching;
                 contentTXT.text = FLecteurTemplate.separation + "error trying to spawn " + contentTXT.text;
                 Display3D_Image(CdContentType.materAelita);
-                if (VarG.aelita.IsVirt() && VarG.aelita.GetGuide(false).inTour && VarG.aelita.GetGuide(true).upTour && (int)VarG.aelita.controle == 0) {
+                if (VarG.aelita.IsVirt() && VarG.aelita.GetGuide(false).inTour && VarG.aelita.GetGuide(true).upTour && VarG.aelita.controle == 0) {
                     IFSCL.VirtualWorld.Tour.GetByUnivID(VarG.aelita.GetGuide(true).univID_accessibleTower, null, false).SendEarthCode();
                 }
                 playingProgram = ProgramsF.GetAByOS<IFSCL.Programs.PrgTransition>(osTarget);

@@ -168,7 +168,7 @@ public partial class H_Gamepad : MonoBehaviour
         R_Left_KeyDowned = Input.GetKey((KeyCode)196);
 
         R_Right_KeyDown   = Input.GetKeyDown((KeyCode)(-169));
-        R_Right_KeyUp     = Input.GetKeyUp((KeyCode)0);
+        R_Right_KeyUp     = Input.GetKeyUp(0);
         R_Right_KeyDowned = Input.GetKey((KeyCode)(-75));
 
         R1_KeyDown   = Input.GetKeyDown((KeyCode)(-190));

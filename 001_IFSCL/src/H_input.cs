@@ -68,7 +68,7 @@ public class H_input : MonoBehaviour
     {
         // Coordinates are divided by screen width, so x runs 0..1 and y is scaled by the same
         // factor; on 1920x1080 a point at (960,540) becomes (0.5,0.28125).
-        DivMultiplayer = 1f / (float)Screen.width;
+        DivMultiplayer = 1f / Screen.width;
 
         if (EventSystem.current != null)
         {

@@ -215,7 +215,7 @@ namespace IFSCL
         {
             var phoneGuidePrefab = GameSceneData.ResourcesLoadReplacement("PhoneGuidePrefab") as GameObject;
 
-            PhoneGuide pg = ((GameObject)UnityEngine.Object.Instantiate(phoneGuidePrefab)).GetComponent<PhoneGuide>();
+            PhoneGuide pg = UnityEngine.Object.Instantiate(phoneGuidePrefab).GetComponent<PhoneGuide>();
             pg.nom = NOM;
             pg.name = "phoneGuide " + pg.nom;
             pg.realUnitRef = _realUnit;

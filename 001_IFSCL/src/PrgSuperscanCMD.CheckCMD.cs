@@ -70,7 +70,7 @@ namespace IFSCL
 						}
 						// The tower is compared through UnityEngine.Object so Unity's
 						// destroyed-object null check applies.
-						if ((UnityEngine.Object)Tour.GetVmapTower() != (UnityEngine.Object)null) {
+						if (Tour.GetVmapTower() != null) {
 							prgSuperscan.DisplayTower(Tour.GetVmapTower().inUniverseID);
 							return true;
 						}

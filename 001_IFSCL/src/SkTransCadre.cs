@@ -19,7 +19,7 @@ namespace IFSCL
 
 		public void AnimDebarquer()
 		{
-			if ((global::IFSCL.LyokoGuerrier)null != lgRef){
+			if (null != lgRef){
 				// While boarding, only members standing on a pod animate; while leaving, only
 				// those in the chosen selection.
 				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.SC).skidTransMode == global::IFSCL.Programs.SkidTransMode.embarquement && !lgRef.GetGuide(true).skidPodProfile.IsOnAnyPod())
@@ -46,7 +46,7 @@ namespace IFSCL
 
 		public void AnimEmbarquer(bool onlyThoseAlreadyInsideSkid)
 		{
-			if ((global::IFSCL.LyokoGuerrier)null != lgRef){
+			if (null != lgRef){
 				if (onlyThoseAlreadyInsideSkid && !lgRef.IsInSkidbladnirOrNavskid(true))
 				{
 					return;
@@ -91,10 +91,10 @@ namespace IFSCL
 		{
 			// Clearing hides the portrait, drops its sprite and returns the frame to the idle or
 			// disabled look, so isDisabled should be set before clearing.
-			if ((global::IFSCL.LyokoGuerrier)null == _LG){
+			if (null == _LG){
 				lgRef = null;
 				lgBody.gameObject.SetActive(false);
-				lgBody.sprite = (global::UnityEngine.Sprite)null;
+				lgBody.sprite = null;
 				if (isDisabled)
 				{
 					GetComponent<global::UnityEngine.Animator>().Play("EmbarquementCadre_Disabled");
@@ -115,7 +115,7 @@ namespace IFSCL
 
 		public void AnimDetranslater(bool onlyThoseAlreadyInsideSkid)
 		{
-			if ((global::IFSCL.LyokoGuerrier)null != lgRef){
+			if (null != lgRef){
 				if (onlyThoseAlreadyInsideSkid && !lgRef.IsInSkidbladnirOrNavskid(true))
 				{
 					return;
@@ -144,7 +144,7 @@ namespace IFSCL
 
 		public void AnimTranslater()
 		{
-			if ((global::IFSCL.LyokoGuerrier)null != lgRef){
+			if (null != lgRef){
 				if (global::IFSCL.ProgramsF.GetAByOS<global::IFSCL.Programs.PrgSkidTrans>(global::IFSCL.OSTarget.SC).skidTransMode == global::IFSCL.Programs.SkidTransMode.detranslation && !lgRef.GetGuide(true).skidPodProfile.IsOnAnyPod())
 				{
 					return;

@@ -27,7 +27,7 @@ namespace IFSCL
       // old assets loaded.
       if (StoryDateREF.handle.IsValid())
         Addressables.Release<IList<StoryDateREF>>(StoryDateREF.handle);
-      StoryDateREF.handle = Addressables.LoadAssetsAsync<StoryDateREF>((object) "storyDate", (Action<StoryDateREF>) null);
+      StoryDateREF.handle = Addressables.LoadAssetsAsync<StoryDateREF>("storyDate", null);
       // Polls instead of awaiting the handle; the one-millisecond delay yields between checks.
       while (!StoryDateREF.handle.IsDone)
         await Task.Delay(1);
@@ -40,7 +40,7 @@ namespace IFSCL
       }
       else
       {
-        Debug.LogError((object) "StoryDateREF assets failed to load.");
+        Debug.LogError("StoryDateREF assets failed to load.");
         // The callback runs on failure too, so startup goes on; liste then keeps its previous
         // contents, empty on first load.
         callback?.Invoke();
@@ -51,7 +51,7 @@ namespace IFSCL
     public string GetNom()
     {
       // Example: date {2003, 9, 5} gives "rec_2003_09_05".
-      return string.Format("rec_{0:0000}_{1:00}_{2:00}", (object) this.date[0], (object) this.date[1], (object) this.date[2]);
+      return string.Format("rec_{0:0000}_{1:00}_{2:00}", this.date[0], this.date[1], this.date[2]);
     }
 
     public int GetYear() => this.date[0];
@@ -68,7 +68,7 @@ namespace IFSCL
     public string GetFirstThreeLetters()
     {
       // Month is 1-based in date but MonthNames is 0-based, hence the minus one.
-      Debug.Log((object) this.GetMonthName(this.date[1] - 1).Substring(0, 3).ToUpper());
+      Debug.Log(this.GetMonthName(this.date[1] - 1).Substring(0, 3).ToUpper());
       return this.GetMonthName(this.date[1] - 1).Substring(0, 3).ToUpper();
     }
 
@@ -124,9 +124,9 @@ namespace IFSCL
           if (storyDate.UUID == _uuid)
             return storyDate;
         }
-        Debug.LogWarning((object) ("storyDate of UUID " + _uuid + " not found"));
+        Debug.LogWarning("storyDate of UUID " + _uuid + " not found");
       }
-      return (StoryDateREF) null;
+      return null;
     }
 
     public void OnValidate()

@@ -94,7 +94,7 @@ namespace IFSCL
                 // A slot is two hours, so 3 slots moves the date back 6 hours. If the date would
                 // fall out of range, AddHours throws, the date stays as it was, and the unit below
                 // is still re-derived from it.
-                dateTime = dateTime.AddHours((double)((-_num) * 2));
+                dateTime = dateTime.AddHours((-_num) * 2);
             }
             catch (Exception e)
             {
@@ -115,7 +115,7 @@ namespace IFSCL
             if (this == TimeManager.ABSTRACT_TIME)
             {
                 DebugLogList.LogTime("Remove ABSTRACT_TIME " + _num.ToString() + " TimeUnits");
-                TimeManager.REALTIME_countdowns = TimeManager.REALTIME_countdowns.AddHours((double)((-_num) * 2));
+                TimeManager.REALTIME_countdowns = TimeManager.REALTIME_countdowns.AddHours((-_num) * 2);
 
                 // tower
                 DebugLogList.LogTime("Remove Time to sectors");
@@ -188,7 +188,7 @@ namespace IFSCL
         {
             Debug.Log("before timeUnit added : day = " + dateTime.Day.ToString() + " | hour = " + dateTime.Hour.ToString());
 
-            dateTime = dateTime.AddHours((double)((_num) * 2));
+            dateTime = dateTime.AddHours((_num) * 2);
             // The refresh is held back until REALTIME_countdowns has been shifted, and it runs
             // only when updateIfAbstract is set.
             SetCurrentUnit(TimeManagerUtilities.HourToUnit(dateTime.Hour), false);
@@ -197,7 +197,7 @@ namespace IFSCL
 
             if (this == TimeManager.ABSTRACT_TIME)
             {
-                TimeManager.REALTIME_countdowns = TimeManager.REALTIME_countdowns.AddHours((double)((_num) * 2));
+                TimeManager.REALTIME_countdowns = TimeManager.REALTIME_countdowns.AddHours((_num) * 2);
 
                 // Passing false lets a caller batch several shifts and refresh once later, for
                 // example through OnWaitTimeEnded.
