@@ -87,8 +87,7 @@ namespace IFSCL.Programs
 		{
 			// Unity's object-to-bool conversion, so a destroyed sector counts as absent as well as
 			// null.
-			bool flag = displayedTerritoire;
-			if (flag)
+			if (displayedTerritoire)
 			{
 				displayedTerritoire.DisplaySea(false);
 			}
@@ -112,15 +111,10 @@ namespace IFSCL.Programs
 		{
 			// The base check runs without its own message; the broken-system anomaly is the only
 			// message this override can raise.
-			bool flag = base.CanExecute(false);
-			bool flag2 = flag;
 			bool result;
-			if (flag2)
+			if (base.CanExecute(false))
 			{
-				bool flag3 = StoryConstantList.GetREF(StoryConstantType.vmapSystemBroke).IsOn();
-				bool flag4 = flag3;
-				bool flag5 = flag4;
-				if (flag5)
+				if (StoryConstantList.GetREF(StoryConstantType.vmapSystemBroke).IsOn())
 				{
 					CompositeAnomaly(AnomalyString.vatsOff);
 					result = false;
@@ -162,10 +156,7 @@ namespace IFSCL.Programs
 
 		public override void OnOpenCall()
 		{
-			bool flag = localisateurCRD == null;
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (flag3)
+			if (localisateurCRD == null)
 			{
 				localisateurCRD = new GameObject("localisateurCRD");
 				// DropPoint is the one element type Centrer accepts even when it is not in the
@@ -200,10 +191,7 @@ namespace IFSCL.Programs
 
 		public override void CloseWinOnCondition()
 		{
-			bool flag = StoryConstantList.GetREF(StoryConstantType.vmapCloseLocked).IsOn();
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (flag3)
+			if (StoryConstantList.GetREF(StoryConstantType.vmapCloseLocked).IsOn())
 			{
 				Aff("fermetureIndispo", MSGcolor.grey);
 			}
@@ -218,8 +206,7 @@ namespace IFSCL.Programs
 			SetSkidMode(false, true);
 			// After dematerialisation the network view has nothing to follow, so the window closes
 			// only when the network is the displayed sector.
-			bool flag = displayedTerritoire == VarG.reseau;
-			if (flag)
+			if (displayedTerritoire == VarG.reseau)
 			{
 				CloseWin(false);
 			}
@@ -234,17 +221,11 @@ namespace IFSCL.Programs
 			skidMode = onOff;
 			// Hologram switch and message happen only with withMsg, an open window and an existing
 			// locator hologram, and only when the target really changes.
-			bool flag = withMsg && IsOpen(false) && Holo3D.InstanceLocator != null;
-			bool flag2 = flag;
-			if (flag2)
+			if (withMsg && IsOpen(false) && Holo3D.InstanceLocator != null)
 			{
-				bool flag3 = skidMode;
-				bool flag4 = flag3;
-				if (flag4)
+				if (skidMode)
 				{
-					bool flag5 = Holo3D.InstanceLocator.holoTarget != HoloTargetType.skid;
-					bool flag6 = flag5;
-					if (flag6)
+					if (Holo3D.InstanceLocator.holoTarget != HoloTargetType.skid)
 					{
 						Holo3D.InstanceLocator.SetTarget(HoloTargetType.skid, null);
 						Aff("vmapToSkid", MSGcolor.blue);
@@ -263,31 +244,20 @@ namespace IFSCL.Programs
 
 		public void OnVirtualShellClosed(Territoire coreSector)
 		{
-			bool flag = !IsOpen();
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (flag3)
+			if (!IsOpen())
 			{
 				return;
 			}
 			// A search in progress owns the view, so a shell closing during it is ignored.
 			bool isLocating = this.isLocating;
-			bool flag4 = isLocating;
-			bool flag5 = flag4;
-			if (flag5)
+			if (isLocating)
 			{
 				return;
 			}
-			bool flag6 = displayedTerritoire == coreSector;
-			bool flag7 = flag6;
-			bool flag8 = flag7;
-			if (flag8)
+			if (displayedTerritoire == coreSector)
 			{
 				// The Carthage sector falls back to the raw locator instead of closing the window.
-				bool flag9 = displayedTerritoire == VarG.carthage;
-				bool flag10 = flag9;
-				bool flag11 = flag10;
-				if (flag11)
+				if (displayedTerritoire == VarG.carthage)
 				{
 					DisplayRawLocator(true, false);
 				}
@@ -301,20 +271,14 @@ namespace IFSCL.Programs
 		public void OnVirtualShellCoreClick(Supercalculateur _vworld)
 		{
 			Execution(false, false);
-			bool flag = _vworld == VarG.scLyoko;
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (flag3)
+			if (_vworld == VarG.scLyoko)
 			{
 				StartResearch(CRDManager.C("carthage", "arena", true));
 				IFSCL.VirtualWorld.VmapCam.DoFollow(VarG.carthageParam.arena.transform, true);
 			}
 			else
 			{
-				bool flag4 = IFSCL.Skid.Skidbladnir.instance.IsMater();
-				bool flag5 = flag4;
-				bool flag6 = flag5;
-				if (flag6)
+				if (IFSCL.Skid.Skidbladnir.instance.IsMater())
 				{
 					StartResearch(CRDManager.C(VarG.skidbladnir, true));
 					IFSCL.VirtualWorld.VmapCam.DoFollow(VarG.skidbladnir.linkedLGuide.transform, true);
@@ -324,35 +288,24 @@ namespace IFSCL.Programs
 
 		public void OnSkidSectorChanged(Territoire _t)
 		{
-			bool flag = !IsOpen();
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (flag3)
+			if (!IsOpen())
 			{
 				return;
 			}
 			bool isFollowing = IFSCL.VirtualWorld.VmapCam.instance.rtsCam.IsFollowing;
-			bool flag4 = isFollowing;
-			bool flag5 = flag4;
-			if (flag5)
+			if (isFollowing)
 			{
 				UnityEngine.Debug.Log("VmapCam.instance.rtsCam._followTarget.name = " + IFSCL.VirtualWorld.VmapCam.instance.rtsCam._followTarget.name);
 				// Reacts only when the skid leaves the network while the network is shown and the
 				// camera follows some other guide.
-				bool flag8 = _t.tType != TerritoireType.reseau && displayedTerritoire == VarG.reseau && IFSCL.VirtualWorld.VmapCam.instance.rtsCam._followTarget != IFSCL.Skid.Skidbladnir.instance.GetGuide().transform;
-				bool flag9 = flag8;
-				bool flag10 = flag9;
-				if (flag10)
+				if (_t.tType != TerritoireType.reseau && displayedTerritoire == VarG.reseau && IFSCL.VirtualWorld.VmapCam.instance.rtsCam._followTarget != IFSCL.Skid.Skidbladnir.instance.GetGuide().transform)
 				{
-					LyokoGuide component = IFSCL.VirtualWorld.VmapCam.instance.rtsCam._followTarget.GetComponent<LyokoGuide>();
+					LyokoGuide followedGuide = IFSCL.VirtualWorld.VmapCam.instance.rtsCam._followTarget.GetComponent<LyokoGuide>();
 					// A docked navskid of the player's camp is relocated into its new sector; any
 					// other followed target closes the window.
-					bool flag11 = component != null && component.camp == global::Camp.JEREMIE && IFSCL.Skid.Navskid.GetNavskidByName(component.nom, false).IsDocked();
-					bool flag12 = flag11;
-					bool flag13 = flag12;
-					if (flag13)
+					if (followedGuide != null && followedGuide.camp == global::Camp.JEREMIE && IFSCL.Skid.Navskid.GetNavskidByName(followedGuide.nom, false).IsDocked())
 					{
-						StartResearch(CRDManager.C(component, true));
+						StartResearch(CRDManager.C(followedGuide, true));
 					}
 					else
 					{
@@ -366,18 +319,13 @@ namespace IFSCL.Programs
 		{
 			// Tween callbacks that land during a restart must not touch state being rebuilt.
 			bool restarting = RAZ.restarting;
-			bool flag = restarting;
-			bool flag2 = flag;
-			if (!flag2)
+			if (!restarting)
 			{
 				UnityEngine.Debug.Log("OnRawLocatorShowCompleted");
 				IsTransitioningTO_Raw = false;
 				// Re-anchors the drop point to the target sector in case the sector graph changed
 				// while the locator was fading in.
-				bool flag3 = CRDLOC_Extract != null && CRDLOC_Extract.GetTerritoire() != null && localisateurCRD != null;
-				bool flag4 = flag3;
-				bool flag5 = flag4;
-				if (flag5)
+				if (CRDLOC_Extract != null && CRDLOC_Extract.GetTerritoire() != null && localisateurCRD != null)
 				{
 					DebugLogList.LogCarteVirtuelle("CRDLOC_Extract territoire = " + CRDLOC_Extract.GetTerritoire());
 					localisateurCRD.transform.SetParent(CRDLOC_Extract.GetTerritoire().graph.transform);
@@ -394,32 +342,21 @@ namespace IFSCL.Programs
 
 		private void DisplayRawLocator(bool onOff, bool direct = false)
 		{
-			bool flag = !IsOpen();
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (!flag3)
+			bool closed = !IsOpen();
+			if (!closed)
 			{
 				DebugLogList.LogCarteVirtuelle(string.Concat("DisplayRawLocator => ", onOff, "  | currentLocateMode = ", locateMode, "  | direct = ", direct));
 				DebugLogList.LogCarteVirtuelle("graph.rawLocator.gameObject.activeSelf = " + graph.rawLocator.gameObject.activeSelf);
-				bool flag4 = onOff;
-				bool flag5 = flag4;
-				bool flag6 = flag5;
-				if (flag6)
+				if (onOff)
 				{
 					// Shows only when a sector is displayed, or the locator is inactive or fully
 					// transparent. A locator that is already visible is left alone.
-					bool flag7 = displayedTerritoire != null || !graph.rawLocator.gameObject.activeSelf || graph.rawLocator.GetComponent<CanvasGroup>().alpha == 0f;
-					bool flag8 = flag7;
-					bool flag9 = flag8;
-					if (flag9)
+					if (displayedTerritoire != null || !graph.rawLocator.gameObject.activeSelf || graph.rawLocator.GetComponent<CanvasGroup>().alpha == 0f)
 					{
 						IsTransitioningTO_Raw = true;
 						// With no pending search the sector is cleared, so the locator shows the
 						// global view.
-						bool flag10 = CRDLOC_Extract == null;
-						bool flag11 = flag10;
-						bool flag12 = flag11;
-						if (flag12)
+						if (CRDLOC_Extract == null)
 						{
 							DisplaySector(null);
 						}
@@ -427,10 +364,7 @@ namespace IFSCL.Programs
 						// Stops any running fade first so a fade-out cannot finish after this
 						// fade-in and hide the locator again.
 						graph.rawLocator.GetComponent<CanvasGroup>().DOKill(false);
-						bool flag13 = direct;
-						bool flag14 = flag13;
-						bool flag15 = flag14;
-						if (flag15)
+						if (direct)
 						{
 							graph.rawLocator.GetComponent<CanvasGroup>().alpha = 1f;
 							OnRawLocatorShowCompleted();
@@ -453,10 +387,7 @@ namespace IFSCL.Programs
 					// hidden or fading out.
 					graph.rawLocator.RazLoc();
 					// IsTransitioningFROM_Raw stops a second hide from restarting the fade.
-					bool flag16 = !IsTransitioningFROM_Raw && graph.rawLocator.GetComponent<CanvasGroup>().alpha != 0f;
-					bool flag17 = flag16;
-					bool flag18 = flag17;
-					if (flag18)
+					if (!IsTransitioningFROM_Raw && graph.rawLocator.GetComponent<CanvasGroup>().alpha != 0f)
 					{
 						IsTransitioningFROM_Raw = true;
 						IFSCL.VirtualWorld.VmapCam.instance.rtsCam.Smoothing = true;
@@ -464,10 +395,7 @@ namespace IFSCL.Programs
 						// the sector is shown.
 						graph.rawCollider.gameObject.SetActive(true);
 						graph.rawLocator.GetComponent<CanvasGroup>().DOKill(false);
-						bool flag19 = direct;
-						bool flag20 = flag19;
-						bool flag21 = flag20;
-						if (flag21)
+						if (direct)
 						{
 							graph.rawLocator.GetComponent<CanvasGroup>().alpha = 0f;
 							OnRawLocatorHideCompleted();
@@ -488,30 +416,20 @@ namespace IFSCL.Programs
 		private void OnRawLocatorHideCompleted()
 		{
 			bool restarting = RAZ.restarting;
-			bool flag = restarting;
-			bool flag2 = flag;
-			if (!flag2)
+			if (!restarting)
 			{
 				IsTransitioningFROM_Raw = false;
 				bool activeAndEnabled = this.graph.isActiveAndEnabled;
-				bool flag3 = activeAndEnabled;
-				bool flag4 = flag3;
-				if (flag4)
+				if (activeAndEnabled)
 				{
 					// Unity existence checks; a destroyed locator skips the tutorial and the mode
 					// reset.
-					bool flag5 = graph.rawLocator;
-					bool flag6 = flag5;
-					bool flag7 = flag6;
-					if (flag7)
+					if (graph.rawLocator)
 					{
 						ReadmeOverlay.TryShowTuto(ReadmeCat.locateWithCrd, SavedProfileOptions.tutoCamControl_DisplayedOnce);
 					}
 				}
-				bool flag8 = graph.rawLocator;
-				bool flag9 = flag8;
-				bool flag10 = flag9;
-				if (flag10)
+				if (graph.rawLocator)
 				{
 					// Leaving locate mode here lets LockCamControl give the mouse back to the map.
 					locateMode = false;
@@ -519,9 +437,7 @@ namespace IFSCL.Programs
 					graph.rawLocator.gameObject.SetActive(false);
 				}
 				bool activeInHierarchy = graph.gameObject.activeInHierarchy;
-				bool flag11 = activeInHierarchy;
-				bool flag12 = flag11;
-				if (flag12)
+				if (activeInHierarchy)
 				{
 					// The pointer check needs a running coroutine, which Unity refuses on an
 					// inactive object.
@@ -536,22 +452,14 @@ namespace IFSCL.Programs
 
 		public override void UpdateTimers()
 		{
-			bool flag = !IsOpen();
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (!flag3)
+			bool closed = !IsOpen();
+			if (!closed)
 			{
-				bool flag4 = displayedTerritoire != null;
-				bool flag5 = flag4;
-				bool flag6 = flag5;
-				if (flag6)
+				if (displayedTerritoire != null)
 				{
 					// The network gets its own camera base, Carthage and its Replika another, and
 					// every other sector a third. Without a sector, behindLockCam is ignored.
-					bool flag7 = displayedTerritoire.tType == TerritoireType.reseau;
-					bool flag8 = flag7;
-					bool flag9 = flag8;
-					if (flag9)
+					if (displayedTerritoire.tType == TerritoireType.reseau)
 					{
 						IFSCL.VirtualWorld.VmapCam.instance.UpdateBase(true, false, behindLockCam);
 					}
@@ -568,29 +476,20 @@ namespace IFSCL.Programs
 				{
 					IFSCL.VirtualWorld.VmapCam.instance.UpdateBase(false, false, false);
 				}
-				bool flag10 = IsOpen(true) && displayedTerritoire != null;
-				bool flag11 = flag10;
-				bool flag12 = flag11;
-				if (flag12)
+				if (IsOpen(true) && displayedTerritoire != null)
 				{
 					IFSCL.VirtualWorld.VmapCam.instance.UpdateOnSectorState(displayedTerritoire.GetStatus());
 					// Tower triggers are refreshed every tick so they follow camera movement.
 					foreach (Tour tour in displayedTerritoire.towerList)
 					{
 						bool enabled = IFSCL.VirtualWorld.VmapCam.instance.rtCam.enabled;
-						bool flag13 = enabled;
-						bool flag14 = flag13;
-						bool flag15 = flag14;
-						if (flag15)
+						if (enabled)
 						{
-							float num = Vector3.Distance(tour.transform.position, IFSCL.VirtualWorld.VmapCam.instance.rtCam.gameObject.transform.position);
+							float distance = Vector3.Distance(tour.transform.position, IFSCL.VirtualWorld.VmapCam.instance.rtCam.gameObject.transform.position);
 							// Towers farther than 200 units from the map camera show their
 							// long-distance trigger. At 200 exactly or nearer it is hidden, and it
 							// is always hidden while that camera is disabled.
-							bool flag16 = num > 200f;
-							bool flag17 = flag16;
-							bool flag18 = flag17;
-							if (flag18)
+							if (distance > 200f)
 							{
 								tour.longDistanceTrigger.SetActive(true);
 							}
@@ -611,17 +510,12 @@ namespace IFSCL.Programs
 
 		public override void UpdateTimersFast()
 		{
-			bool flag = !IsOpen();
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (!flag3)
+			bool closed = !IsOpen();
+			if (!closed)
 			{
 				// Only the network uses the fast update with behindLockCam; everything else passes
 				// false.
-				bool flag4 = displayedTerritoire != null && displayedTerritoire.tType == TerritoireType.reseau;
-				bool flag5 = flag4;
-				bool flag6 = flag5;
-				if (flag6)
+				if (displayedTerritoire != null && displayedTerritoire.tType == TerritoireType.reseau)
 				{
 					IFSCL.VirtualWorld.VmapCam.instance.UpdateBaseFast(true, behindLockCam);
 				}
@@ -636,11 +530,7 @@ namespace IFSCL.Programs
 		{
 			// In locate mode the mouse state is left as it is, so locking has no effect until the
 			// raw locator is hidden.
-			bool flag = !locateMode;
-			bool flag2 = flag && IFSCL.VirtualWorld.VmapCam.instance.rtCam;
-			bool flag3 = flag2;
-			bool flag4 = flag3;
-			if (flag4)
+			if (!locateMode && IFSCL.VirtualWorld.VmapCam.instance.rtCam)
 			{
 				IFSCL.VirtualWorld.VmapCam.instance.SetMouseEnable(!a);
 			}
@@ -650,16 +540,10 @@ namespace IFSCL.Programs
 		{
 			// Rebuilds the view only for a new, non-null sector. Null clears the sector, and the
 			// same sector only refreshes the title hooks below.
-			bool flag = _t != null && displayedTerritoire != _t;
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (flag3)
+			if (_t != null && displayedTerritoire != _t)
 			{
 				DebugLogList.LogCarteVirtuelle("DisplaySector " + _t.nom);
-				bool flag4 = displayedTerritoire != null;
-				bool flag5 = flag4;
-				bool flag6 = flag5;
-				if (flag6)
+				if (displayedTerritoire != null)
 				{
 					// The old sector's sea is hidden before displayedTerritoire is replaced,
 					// because nothing else holds the old reference afterwards.
@@ -670,10 +554,7 @@ namespace IFSCL.Programs
 				LyokoElement.DeselectAll(displayedTerritoire);
 				displayedTerritoire = _t;
 				Fx_Vmap.CheckAllEffectsVisibility();
-				bool flag7 = localisateurCRD == null;
-				bool flag8 = flag7;
-				bool flag9 = flag8;
-				if (flag9)
+				if (localisateurCRD == null)
 				{
 					// Only logged: the SetParent below still needs the drop point and throws
 					// without it.
@@ -689,10 +570,7 @@ namespace IFSCL.Programs
 				// The map camera starts 500 units straight above the sector's origin, for example
 				// a sector at y = 20 puts it at y = 520.
 				IFSCL.VirtualWorld.VmapCam.instance.rtCam.gameObject.transform.position = _t.graph.transform.position + Vector3.up * 500f;
-				bool flag10 = CRDLOC_Extract != null;
-				bool flag11 = flag10;
-				bool flag12 = flag11;
-				if (flag12)
+				if (CRDLOC_Extract != null)
 				{
 					localisateurCRD.transform.localPosition = CRDLOC_Extract.GetXYZ_localPos();
 					// With a pending search the camera centres on the target coordinates;
@@ -712,10 +590,7 @@ namespace IFSCL.Programs
 			{
 				displayedTerritoire = null;
 			}
-			bool flag13 = displayedTerritoire == null;
-			bool flag14 = flag13;
-			bool flag15 = flag14;
-			if (flag15)
+			if (displayedTerritoire == null)
 			{
 				UpdateName();
 				logoCanChange = true;
@@ -727,10 +602,8 @@ namespace IFSCL.Programs
 		public void StartResearch(CRDManager CRDv)
 		{
 			// CanExecute may show the broken-system anomaly and stop the search here.
-			bool flag = !CanExecute();
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (!flag3)
+			bool cannotExecute = !CanExecute();
+			if (!cannotExecute)
 			{
 				try
 				{
@@ -740,37 +613,25 @@ namespace IFSCL.Programs
 					// Skid mode is chosen in this order: skid vehicle, object named skid, network
 					// or Replika sector, virtualised warrior in a vehicle, sea or Replika.
 					// Anything else returns to map mode.
-					bool flag5 = CRDv.GetVehicle() != null && CRDv.GetVehicle().GetNom().ToLower().Contains("skid");
-					bool flag6 = flag5;
-					bool flag7 = flag6;
-					if (flag7)
+					if (CRDv.GetVehicle() != null && CRDv.GetVehicle().GetNom().ToLower().Contains("skid"))
 					{
 						SetSkidMode(true, true);
 					}
 					else
 					{
-						bool flag8 = CRDv.GetObjectName(false).ToLower().Contains("skid");
-						bool flag9 = flag8;
-						bool flag10 = flag9;
-						if (flag10)
+						if (CRDv.GetObjectName(false).ToLower().Contains("skid"))
 						{
 							SetSkidMode(true, true);
 						}
 						else
 						{
-							bool flag11 = CRDv.GetTerritoire() != null && (CRDv.GetTerritoire().tType == TerritoireType.reseau || CRDv.GetSuperc().IsReplika());
-							bool flag12 = flag11;
-							bool flag13 = flag12;
-							if (flag13)
+							if (CRDv.GetTerritoire() != null && (CRDv.GetTerritoire().tType == TerritoireType.reseau || CRDv.GetSuperc().IsReplika()))
 							{
 								SetSkidMode(true, true);
 							}
 							else
 							{
-								bool flag14 = CRDv.GetLyokoGuerrier() != null && CRDv.GetLyokoGuerrier().IsVirt() && CRDv.GetLyokoGuerrier().IsInSeavOrReplikaOrSea();
-								bool flag15 = flag14;
-								bool flag16 = flag15;
-								if (flag16)
+								if (CRDv.GetLyokoGuerrier() != null && CRDv.GetLyokoGuerrier().IsVirt() && CRDv.GetLyokoGuerrier().IsInSeavOrReplikaOrSea())
 								{
 									SetSkidMode(true, true);
 								}
@@ -785,40 +646,25 @@ namespace IFSCL.Programs
 					DebugLogList.LogCarteVirtuelle("LOC START: CRDv " + CRDv.GetObjectName(true));
 					// A null CRDLOC_Extract means no search is in progress, so this one starts
 					// fresh with normal speed.
-					bool flag17 = CRDLOC_Extract == null;
-					bool flag18 = flag17;
-					bool flag19 = flag18;
-					if (flag19)
+					if (CRDLOC_Extract == null)
 					{
 						isLocatingCoordinates = false;
 						acceleratedLoc = false;
 						DebugLogList.LogCarteVirtuelle("CRDLOC_Extract SET TO " + CRDv.GetObjectName(true));
 						CRDLOC_Extract = CRDv;
-						bool flag20 = CRDv.GetTerritoire();
-						bool flag21 = flag20;
-						bool flag22 = flag21;
-						if (flag22)
+						if (CRDv.GetTerritoire())
 						{
 							DebugLogList.LogCarteVirtuelle("CRDv " + CRDv.GetTerritoire().name);
 						}
-						bool flag23 = CRDv.GetTour() != null;
-						bool flag24 = flag23;
-						bool flag25 = flag24;
-						if (flag25)
+						if (CRDv.GetTour() != null)
 						{
 							DebugLogList.LogCarteVirtuelle("CRDv " + CRDv.GetTour().name);
 						}
-						bool flag26 = CRDv.GetLyokoGuerrier() != null;
-						bool flag27 = flag26;
-						bool flag28 = flag27;
-						if (flag28)
+						if (CRDv.GetLyokoGuerrier() != null)
 						{
 							DebugLogList.LogCarteVirtuelle("CRDv " + CRDv.GetLyokoGuerrier().nomTraduit);
 						}
-						bool flag29 = CRDv.GetVehicle() != null;
-						bool flag30 = flag29;
-						bool flag31 = flag30;
-						if (flag31)
+						if (CRDv.GetVehicle() != null)
 						{
 							DebugLogList.LogCarteVirtuelle("CRDv " + CRDv.GetVehicle().GetNom());
 						}
@@ -828,10 +674,7 @@ namespace IFSCL.Programs
 					{
 						DebugLogList.LogCarteVirtuelle("CRDLOC_Extract RESET TO " + CRDv.GetObjectName(true));
 						CRDLOC_Extract = CRDv;
-						bool flag32 = CRDv.GetObjectName(true) == CRDLOC_Extract.GetObjectName(true) || CRDv.GetTerritoire() != CRDLOC_Extract.GetTerritoire();
-						bool flag33 = flag32;
-						bool flag34 = flag33;
-						if (flag34)
+						if (CRDv.GetObjectName(true) == CRDLOC_Extract.GetObjectName(true) || CRDv.GetTerritoire() != CRDLOC_Extract.GetTerritoire())
 						{
 							DebugLogList.LogCarteVirtuelle("LOC START: " + CRDv.GetObjectName(true));
 							isLocatingCoordinates = false;
@@ -850,10 +693,7 @@ namespace IFSCL.Programs
 					MSG.AffCriticalInfo("LocStart INIT " + ex);
 					UnityEngine.Debug.LogException(ex);
 				}
-				bool flag35 = !IsOpen();
-				bool flag36 = flag35;
-				bool flag37 = flag36;
-				if (flag37)
+				if (!IsOpen())
 				{
 					GestionnaireProcedures.Msg_pas_init_sansNom();
 				}
@@ -861,11 +701,8 @@ namespace IFSCL.Programs
 				{
 					// Set only for the skid waiting between sectors; ConfirmLoc receives it with
 					// acceleration forced on.
-					bool flag38 = false;
-					bool flag39 = CRDLOC_Extract.GetLyokoGuerrier() != null;
-					bool flag40 = flag39;
-					bool flag41 = flag40;
-					if (flag41)
+					bool skidFast = false;
+					if (CRDLOC_Extract.GetLyokoGuerrier() != null)
 					{
 						// Warriors queued here get their control panels opened when the search
 						// completes; ClearResearch empties the queue.
@@ -878,81 +715,51 @@ namespace IFSCL.Programs
 					}
 					else
 					{
-						bool flag42 = CRDLOC_Extract.GetVehicle() != null;
-						bool flag43 = flag42;
-						bool flag44 = flag43;
-						if (flag44)
+						if (CRDLOC_Extract.GetVehicle() != null)
 						{
-							bool flag45 = isLocatingCoordinates;
-							bool flag46 = flag45;
-							bool flag47 = flag46;
-							if (flag47)
+							if (isLocatingCoordinates)
 							{
 								graph.SetText(CRDv.GetVehicle().nom);
 								// The Skidbladnir always gets a fast search. Another vehicle needs
 								// to be materialised and have a driver whose guide carries a com
 								// card.
-								bool flag48 = CRDv.GetVehicle() == VarG.skidbladnir || (CRDv.GetVehicle().IsMater() && CRDv.GetVehicle().IsThereDriver() && LyokoGuerrier.GetByCharacter(CRDv.GetVehicle().GetConducteur()).GetGuide(true).HasComCard());
-								bool flag49 = flag48;
-								bool flag50 = flag49;
-								acceleratedLoc = flag50;
+								acceleratedLoc = CRDv.GetVehicle() == VarG.skidbladnir || (CRDv.GetVehicle().IsMater() && CRDv.GetVehicle().IsThereDriver() && LyokoGuerrier.GetByCharacter(CRDv.GetVehicle().GetConducteur()).GetGuide(true).HasComCard());
 							}
 							else
 							{
 								graph.SetText(CRDLOC_Extract.GetVehicle().nom);
-								bool flag51 = CRDLOC_Extract.GetVehicle().IsMater();
-								bool flag52 = flag51;
-								bool flag53 = flag52;
-								if (flag53)
+								if (CRDLOC_Extract.GetVehicle().IsMater())
 								{
-									bool flag54 = CRDLOC_Extract.GetVehicle() == VarG.skidbladnir && VarG.skidbladnir.linkedLGuide.lgTransition == LgTransitions.skidWaitInBetween;
-									bool flag55 = flag54;
-									bool flag56 = flag55;
-									if (flag56)
+									if (CRDLOC_Extract.GetVehicle() == VarG.skidbladnir && VarG.skidbladnir.linkedLGuide.lgTransition == LgTransitions.skidWaitInBetween)
 									{
 										acceleratedLoc = true;
-										flag38 = true;
+										skidFast = true;
 									}
 									else
 									{
-										bool flag57 = CRDLOC_Extract.GetVehicle().IsThereDriver();
-										bool flag58 = flag57;
-										bool flag59 = flag58;
-										if (flag59)
+										if (CRDLOC_Extract.GetVehicle().IsThereDriver())
 										{
 											// Each check below returns before ConfirmLoc, with
 											// acceleration off.
-											bool flag60 = CRDLOC_Extract.GetVehicle().GetConducteur() == CharacterBase.none;
-											bool flag61 = flag60;
-											bool flag62 = flag61;
-											if (flag62)
+											if (CRDLOC_Extract.GetVehicle().GetConducteur() == CharacterBase.none)
 											{
 												UnityEngine.Debug.LogWarning("vehicle LOC has CharacterBase.none cell in user list");
 												acceleratedLoc = false;
 												return;
 											}
-											bool flag63 = LyokoGuerrier.GetByCharacter(CRDLOC_Extract.GetVehicle().GetConducteur()) == null;
-											bool flag64 = flag63;
-											bool flag65 = flag64;
-											if (flag65)
+											if (LyokoGuerrier.GetByCharacter(CRDLOC_Extract.GetVehicle().GetConducteur()) == null)
 											{
 												UnityEngine.Debug.LogWarning("vehicle LOC has conductor that isn't LyokoWarrior: " + CRDLOC_Extract.GetVehicle().GetConducteur());
 												acceleratedLoc = false;
 												return;
 											}
-											bool flag66 = LyokoGuerrier.GetByCharacter(CRDLOC_Extract.GetVehicle().GetConducteur()).GetGuide(true) == null;
-											bool flag67 = flag66;
-											bool flag68 = flag67;
-											if (flag68)
+											if (LyokoGuerrier.GetByCharacter(CRDLOC_Extract.GetVehicle().GetConducteur()).GetGuide(true) == null)
 											{
 												UnityEngine.Debug.LogWarning("vehicle LOC has CharacterBase, trying to find its guide but guide isn't VIRTUALIZED");
 												acceleratedLoc = false;
 												return;
 											}
-											bool flag69 = CRDLOC_Extract.GetVehicle().IsThereDriver() && LyokoGuerrier.GetByCharacter(CRDLOC_Extract.GetVehicle().GetConducteur()).GetGuide(true).HasComCard();
-											bool flag70 = flag69;
-											bool flag71 = flag70;
-											acceleratedLoc = flag71;
+											acceleratedLoc = CRDLOC_Extract.GetVehicle().IsThereDriver() && LyokoGuerrier.GetByCharacter(CRDLOC_Extract.GetVehicle().GetConducteur()).GetGuide(true).HasComCard();
 										}
 										else
 										{
@@ -968,10 +775,7 @@ namespace IFSCL.Programs
 						}
 						else
 						{
-							bool flag72 = CRDLOC_Extract.GetTour() != null;
-							bool flag73 = flag72;
-							bool flag74 = flag73;
-							if (flag74)
+							if (CRDLOC_Extract.GetTour() != null)
 							{
 								// A tower is labelled with its sector name and its per-sector
 								// number.
@@ -982,10 +786,7 @@ namespace IFSCL.Programs
 								DebugLogList.LogCarteVirtuelle("coordonnées seules (ni LG, ni tour, ni vehicule) ou territoire + coordonnées");
 								DebugLogList.LogCarteVirtuelle("<color=white>localisateurCRD exists ?</color>");
 								DebugLogList.LogCarteVirtuelle(localisateurCRD?.ToString() ?? "");
-								bool flag75 = CRDLOC_Extract.GetTerritoire() != null;
-								bool flag76 = flag75;
-								bool flag77 = flag76;
-								if (flag77)
+								if (CRDLOC_Extract.GetTerritoire() != null)
 								{
 									// Plain coordinates: the drop point is placed in the target
 									// sector now so the locator can show it.
@@ -997,10 +798,7 @@ namespace IFSCL.Programs
 									// When the target sector is already displayed and not in
 									// locate mode, the result is shown at once without the locator
 									// animation.
-									bool flag78 = IsOpen() && displayedTerritoire != null && displayedTerritoire == CRDLOC_Extract.GetTerritoire() && !locateMode;
-									bool flag79 = flag78;
-									bool flag80 = flag79;
-									if (flag80)
+									if (IsOpen() && displayedTerritoire != null && displayedTerritoire == CRDLOC_Extract.GetTerritoire() && !locateMode)
 									{
 										DebugLogList.LogCarteVirtuelle("FIN LOC DDC");
 										CompleteResearch(false);
@@ -1016,10 +814,7 @@ namespace IFSCL.Programs
 					}
 					// The same shortcut for every target kind: an already displayed sector
 					// finishes immediately.
-					bool flag81 = IsOpen() && displayedTerritoire == CRDLOC_Extract.GetTerritoire() && displayedTerritoire != null && !locateMode;
-					bool flag82 = flag81;
-					bool flag83 = flag82;
-					if (flag83)
+					if (IsOpen() && displayedTerritoire == CRDLOC_Extract.GetTerritoire() && displayedTerritoire != null && !locateMode)
 					{
 						DebugLogList.LogCarteVirtuelle("On termine la loc");
 						CompleteResearch(false);
@@ -1028,10 +823,7 @@ namespace IFSCL.Programs
 					{
 						DebugLogList.LogCarteVirtuelle("On continue la loc");
 						Execution(false, false);
-						bool flag84 = !locateMode;
-						bool flag85 = flag84;
-						bool flag86 = flag85;
-						if (flag86)
+						if (!locateMode)
 						{
 							// Raw locator shown instantly so the animation starts at once.
 							DisplayRawLocator(true, true);
@@ -1041,7 +833,7 @@ namespace IFSCL.Programs
 						IFSCL.VirtualWorld.VmapCam.instance.rtsCam.UpdateMoveDampening();
 						// The locator animation ends in OnLocBarAnimEnded, which completes the
 						// search.
-						graph.rawLocator.ConfirmLoc(acceleratedLoc, flag38);
+						graph.rawLocator.ConfirmLoc(acceleratedLoc, skidFast);
 					}
 				}
 			}
@@ -1050,15 +842,13 @@ namespace IFSCL.Programs
 		private void CompleteResearch(bool withEndMessage = true)
 		{
 			// Without a target only the state and label are reset.
-			bool flag = CRDLOC_Extract == null;
-			if (flag)
+			if (CRDLOC_Extract == null)
 			{
 				ClearResearch();
 				graph.SetText("");
 				return;
 			}
-			bool flag2 = CRDLOC_Extract.GetTerritoire() != null;
-			if (flag2)
+			if (CRDLOC_Extract.GetTerritoire() != null)
 			{
 				DebugLogList.LogCarteVirtuelle("TerminerP1, la cible est sur le territoire: " + CRDLOC_Extract.GetTerritoire().GetNom());
 			}
@@ -1069,8 +859,7 @@ namespace IFSCL.Programs
 				Aff("localTerm", MSGcolor.blue);
 			}
 			// Core sectors show whether the shell of their machine is connected.
-			bool flag3 = CRDLOC_Extract.GetTerritoire() != null && CRDLOC_Extract.GetTerritoire().isCoreSector;
-			if (flag3)
+			if (CRDLOC_Extract.GetTerritoire() != null && CRDLOC_Extract.GetTerritoire().isCoreSector)
 			{
 				bool shellConnected = CRDLOC_Extract.GetSuperc().IsShellConnected();
 				if (shellConnected)
@@ -1086,26 +875,21 @@ namespace IFSCL.Programs
 			{
 				graph.HideShellAccess();
 			}
-			bool flag4 = CRDLOC_Extract == null || CRDLOC_Extract.IsNotLocalizable();
-			if (flag4)
+			if (CRDLOC_Extract == null || CRDLOC_Extract.IsNotLocalizable())
 			{
 				// An unreachable target on a running machine may first open the matching virtual
 				// shell to explain why.
-				bool flag5 = CRDLOC_Extract != null && CRDLOC_Extract.GetTerritoire() != null && CRDLOC_Extract.GetSuperc().GetStatus() != 0;
-				if (flag5)
+				if (CRDLOC_Extract != null && CRDLOC_Extract.GetTerritoire() != null && CRDLOC_Extract.GetSuperc().GetStatus() != 0)
 				{
-					bool flag6 = CRDLOC_Extract.GetTerritoire() == VarG.carthage && !CRDLOC_Extract.GetSuperc().IsShellConnected() && VarG.otherData.carthageDiscovered;
-					if (flag6)
+					if (CRDLOC_Extract.GetTerritoire() == VarG.carthage && !CRDLOC_Extract.GetSuperc().IsShellConnected() && VarG.otherData.carthageDiscovered)
 					{
 						CompositeDetailled(MSG.GetAnomaly("query_FifthSector_Co"), this, true, default(TimeSpan));
 						PrgVirtualShell.GetByMV(CRDLOC_Extract.GetSuperc(), true).Execution(false, false);
 					}
-					bool flag7 = CRDLOC_Extract.GetSuperc().IsReplika() && !CRDLOC_Extract.GetSuperc().IsShellConnected();
-					if (flag7)
+					if (CRDLOC_Extract.GetSuperc().IsReplika() && !CRDLOC_Extract.GetSuperc().IsShellConnected())
 					{
 						CompositeDetailled(MSG.GetAnomaly("query_ReplikaShell_Co"), this, true, default(TimeSpan));
-						bool flag8 = CRDLOC_Extract.GetSuperc() == null;
-						if (flag8)
+						if (CRDLOC_Extract.GetSuperc() == null)
 						{
 							UnityEngine.Debug.LogError("couldn't find Superc of CRDLOC_Extract");
 						}
@@ -1114,8 +898,7 @@ namespace IFSCL.Programs
 							PrgVirtualShell.GetByMV(CRDLOC_Extract.GetSuperc(), true).Execution(false, false);
 						}
 					}
-					bool flag9 = CRDLOC_Extract.GetTerritoire() == VarG.reseau;
-					if (flag9)
+					if (CRDLOC_Extract.GetTerritoire() == VarG.reseau)
 					{
 						DebugLogList.LogCarteVirtuelle("reseau.isCreated " + VarG.reseau.IsCreated());
 					}
@@ -1128,16 +911,14 @@ namespace IFSCL.Programs
 				graph.SetText("");
 				return;
 			}
-			bool flag10 = CRDLOC_Extract.GetTerritoire() != null;
-			if (flag10)
+			if (CRDLOC_Extract.GetTerritoire() != null)
 			{
 				DebugLogList.LogCarteVirtuelle("TerminerP2, la cible est sur le territoire: " + CRDLOC_Extract.GetTerritoire().GetNom());
 			}
 			// The locator starts fading before the sector switch so the new sector appears
 			// underneath the fade.
 			DisplayRawLocator(false, false);
-			bool flag11 = CRDLOC_Extract.GetTerritoire() != displayedTerritoire;
-			if (flag11)
+			if (CRDLOC_Extract.GetTerritoire() != displayedTerritoire)
 			{
 				DisplaySector(CRDLOC_Extract.GetTerritoire());
 				bool activeSelf = IFSCL.VirtualWorld.VmapCam.instance.rtsCam.gameObject.activeSelf;
@@ -1154,13 +935,11 @@ namespace IFSCL.Programs
 			}
 			try
 			{
-				bool flag12 = CRDLOC_Extract.GetLyokoGuerrier() != null;
-				if (flag12)
+				if (CRDLOC_Extract.GetLyokoGuerrier() != null)
 				{
 					// A warrior in a vehicle is followed through the vehicle, unless the warrior
 					// is translated onto a Replika.
-					bool flag13 = CRDLOC_Extract.GetLyokoGuerrier().GetGuide(true).vehicleProfile.current && !CRDLOC_Extract.GetLyokoGuerrier().IsTranslatedOnReplika();
-					if (flag13)
+					if (CRDLOC_Extract.GetLyokoGuerrier().GetGuide(true).vehicleProfile.current && !CRDLOC_Extract.GetLyokoGuerrier().IsTranslatedOnReplika())
 					{
 						Centrer(CRDLOC_Extract.GetLyokoGuerrier().GetGuide(true).vehicleProfile.current);
 					}
@@ -1201,16 +980,13 @@ namespace IFSCL.Programs
 			{
 				foreach (LyokoGuerrier lyokoGuerrier in loc_comToOpen)
 				{
-					bool flag14 = lyokoGuerrier != null && lyokoGuerrier.IsVirt();
-					if (flag14)
+					if (lyokoGuerrier != null && lyokoGuerrier.IsVirt())
 					{
 						// Seav vehicles open the skid or navskid controls, Replika warriors the
 						// factory map, and others the com card.
-						bool flag15 = !lyokoGuerrier.IsTranslatedOnReplika() && lyokoGuerrier.GetGuide(true).vehicleProfile.current != null && lyokoGuerrier.GetGuide(true).vehicleProfile.current.lgType == LgTypes.Seav;
-						if (flag15)
+						if (!lyokoGuerrier.IsTranslatedOnReplika() && lyokoGuerrier.GetGuide(true).vehicleProfile.current != null && lyokoGuerrier.GetGuide(true).vehicleProfile.current.lgType == LgTypes.Seav)
 						{
-							bool flag16 = lyokoGuerrier.GetGuide(true).vehicleProfile.current.nom == "skidbladnir";
-							if (flag16)
+							if (lyokoGuerrier.GetGuide(true).vehicleProfile.current.nom == "skidbladnir")
 							{
 								ProgramsF.GetAByOS<PrgSkidControl>(OSTarget.SC).Execution(false, false);
 								bool docked = VarG.skidbladnir.IsDocked();
@@ -1237,10 +1013,10 @@ namespace IFSCL.Programs
 					}
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				MSG.AffCriticalInfo("LocEnd Part3 " + ex2);
-				UnityEngine.Debug.LogException(ex2);
+				MSG.AffCriticalInfo("LocEnd Part3 " + ex);
+				UnityEngine.Debug.LogException(ex);
 			}
 			ClearResearch();
 			graph.SetText("");
@@ -1254,15 +1030,10 @@ namespace IFSCL.Programs
 
 		public void OnNavskidSectorChanged(Territoire _t, LyokoGuide _navskid)
 		{
-			bool flag = !IsOpen();
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (!flag3)
+			bool closed = !IsOpen();
+			if (!closed)
 			{
-				bool flag6 = IFSCL.VirtualWorld.VmapCam.instance.rtsCam._followTarget == _navskid.transform && IFSCL.VirtualWorld.VmapCam.instance.rtsCam.IsFollowing && IFSCL.VirtualWorld.VmapCam.instance.rtsCam._followTarget == _navskid.transform && IFSCL.Skid.Navskid.GetNavskidByName(_navskid.nom, false).IsDocked();
-				bool flag7 = flag6;
-				bool flag8 = flag7;
-				if (flag8)
+				if (IFSCL.VirtualWorld.VmapCam.instance.rtsCam._followTarget == _navskid.transform && IFSCL.VirtualWorld.VmapCam.instance.rtsCam.IsFollowing && IFSCL.VirtualWorld.VmapCam.instance.rtsCam._followTarget == _navskid.transform && IFSCL.Skid.Navskid.GetNavskidByName(_navskid.nom, false).IsDocked())
 				{
 					UnityEngine.Debug.Log("VOnNavskidSectorChanged CONFIRM = " + IFSCL.VirtualWorld.VmapCam.instance.rtsCam._followTarget.name);
 					StartResearch(CRDManager.C(_navskid, true));
@@ -1272,10 +1043,7 @@ namespace IFSCL.Programs
 
 		public void DisplayCible(LyokoElement le, bool _onOff)
 		{
-			bool flag = _onOff;
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (flag3)
+			if (_onOff)
 			{
 				cibleOver.SetPoint(le);
 			}
@@ -1287,23 +1055,15 @@ namespace IFSCL.Programs
 
 		public void Centrer(LyokoElement gb)
 		{
-			bool flag = VarG.modePause;
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (flag3)
+			if (VarG.modePause)
 			{
 				return;
 			}
 			// Elements from another sector are ignored unless they are drop points.
-			bool flag7 = gb.elementType != ElementTypes.DropPoint && gb.GetTerritoire() != displayedTerritoire;
-			bool flag8 = flag7;
-			bool flag9 = flag8;
-			if (!flag9)
+			bool ignored = gb.elementType != ElementTypes.DropPoint && gb.GetTerritoire() != displayedTerritoire;
+			if (!ignored)
 			{
-				bool flag10 = IFSCL.VirtualWorld.VmapCam.instance.rtsCam.FollowTarget != null;
-				bool flag11 = flag10;
-				bool flag12 = flag11;
-				if (flag12)
+				if (IFSCL.VirtualWorld.VmapCam.instance.rtsCam.FollowTarget != null)
 				{
 					DebugLogList.LogCarteVirtuelle("previousFollowTarget = " + IFSCL.VirtualWorld.VmapCam.instance.rtsCam.FollowTarget);
 				}
@@ -1314,10 +1074,7 @@ namespace IFSCL.Programs
 				DebugLogList.LogCarteVirtuelle("centrage " + gb.nom);
 				// Start effects and the beep happen only when the follow target changes; the
 				// continue step always runs.
-				bool flag13 = IFSCL.VirtualWorld.VmapCam.instance.rtsCam.FollowTarget != gb.gameObject.transform;
-				bool flag14 = flag13;
-				bool flag15 = flag14;
-				if (flag15)
+				if (IFSCL.VirtualWorld.VmapCam.instance.rtsCam.FollowTarget != gb.gameObject.transform)
 				{
 					AbstractVirtualWorld.objectiveLine.SetNull();
 					gb.OnFollowStart();
@@ -1329,10 +1086,7 @@ namespace IFSCL.Programs
 
 		public void StopCentrage()
 		{
-			bool flag = IFSCL.VirtualWorld.VmapCam.instance.rtsCam.IsFollowing;
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (flag3)
+			if (IFSCL.VirtualWorld.VmapCam.instance.rtsCam.IsFollowing)
 			{
 				DebugLogList.LogCarteVirtuelle("decentrage");
 				IFSCL.VirtualWorld.VmapCam.instance.rtsCam.EndFollow(false);
@@ -1342,18 +1096,12 @@ namespace IFSCL.Programs
 
 		public void StopCentrageFor(GameObject g)
 		{
-			bool flag = IFSCL.VirtualWorld.VmapCam.instance.rtsCam.IsFollowing;
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (flag3)
+			if (IFSCL.VirtualWorld.VmapCam.instance.rtsCam.IsFollowing)
 			{
 				DebugLogList.LogCarteVirtuelle("decentrageFor");
 				// Ends the follow only for the given object, but the follow cleanup runs either
 				// way.
-				bool flag4 = g == IFSCL.VirtualWorld.VmapCam.instance.rtsCam.FollowTarget.gameObject;
-				bool flag5 = flag4;
-				bool flag6 = flag5;
-				if (flag6)
+				if (g == IFSCL.VirtualWorld.VmapCam.instance.rtsCam.FollowTarget.gameObject)
 				{
 					IFSCL.VirtualWorld.VmapCam.instance.rtsCam.EndFollow(false);
 				}
@@ -1381,10 +1129,7 @@ namespace IFSCL.Programs
 
 		public void CameraFIX_P2()
 		{
-			bool flag = CRDLOC_Extract != null && localisateurCRD != null;
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (flag3)
+			if (CRDLOC_Extract != null && localisateurCRD != null)
 			{
 				UnityEngine.Debug.Log("CameraFIX_P2");
 				// Smoothing is turned off so the camera jumps to the drop point instead of
@@ -1400,23 +1145,14 @@ namespace IFSCL.Programs
 		public override string GetDynamicTitleName()
 		{
 			// Before all programs are loaded only the plain window name is available.
-			bool flag = ProgramsF.allPrgLoaded;
-			bool flag2 = flag;
-			bool flag3 = flag2;
 			string result;
-			if (flag3)
+			if (ProgramsF.allPrgLoaded)
 			{
 				// The reduced window puts the sector after a colon; the full window adds the
 				// display-mode label. Both end in " - " when a sector is shown.
-				bool flag4 = IsTailleReduite();
-				bool flag5 = flag4;
-				bool flag6 = flag5;
-				if (flag6)
+				if (IsTailleReduite())
 				{
-					bool flag7 = displayedTerritoire != null;
-					bool flag8 = flag7;
-					bool flag9 = flag8;
-					if (flag9)
+					if (displayedTerritoire != null)
 					{
 						result = GetFenetre_TranslatedName() + VarG.twoPoints + displayedTerritoire.GetTranslatedName() + " - ";
 					}
@@ -1427,10 +1163,7 @@ namespace IFSCL.Programs
 				}
 				else
 				{
-					bool flag10 = displayedTerritoire != null;
-					bool flag11 = flag10;
-					bool flag12 = flag11;
-					if (flag12)
+					if (displayedTerritoire != null)
 					{
 						result = GetFenetre_TranslatedName() + " - " + MSG.GetWord("displayMode") + VarG.twoPoints + displayedTerritoire.GetTranslatedName() + " - ";
 					}
@@ -1449,25 +1182,18 @@ namespace IFSCL.Programs
 
 		public override void Load_Param_FromSavegame(ProgramsFData data)
 		{
-			bool flag = data == null;
-			bool flag2 = flag;
-			bool flag3 = flag2;
-			if (!flag3)
+			bool noData = data == null;
+			if (!noData)
 			{
 				// An empty saved name means the global view, so the sector is restored only when a
 				// name was saved.
-				bool flag4 = data.vmapTerritoire != "";
-				bool flag5 = flag4;
-				bool flag6 = flag5;
-				if (flag6)
+				if (data.vmapTerritoire != "")
 				{
 					// The locator is hidden instantly so the restored sector is visible at once.
 					DisplayRawLocator(false, true);
 					DisplaySector(Territoire.GetByName(data.vmapTerritoire));
 					bool activeSelf = IFSCL.VirtualWorld.VmapCam.instance.rtsCam.gameObject.activeSelf;
-					bool flag7 = activeSelf;
-					bool flag8 = flag7;
-					if (flag8)
+					if (activeSelf)
 					{
 						IFSCL.VirtualWorld.VmapCam.instance.rtsCam.StartCoroutine(IFSCL.VirtualWorld.VmapCam.instance.rtsCam.CameraFIX());
 					}
