@@ -17,29 +17,29 @@ namespace FullSerializer.Internal.DirectConverters
 			fsResult success = fsResult.Success;
 			// Each field's result is added to the running result. A failure in one field is
 			// combined into the returned result, and the remaining fields are still written.
-			fsResult result = success + base.SerializeMember<float>(serialized, null, "time", model.time);
-			fsResult result2 = result + base.SerializeMember<float>(serialized, null, "value", model.value);
-			fsResult result3 = result2 + base.SerializeMember<float>(serialized, null, "inTangent", model.inTangent);
-			return result3 + base.SerializeMember<float>(serialized, null, "outTangent", model.outTangent);
+			fsResult timeResult = success + base.SerializeMember<float>(serialized, null, "time", model.time);
+			fsResult valueResult = timeResult + base.SerializeMember<float>(serialized, null, "value", model.value);
+			fsResult inTangentResult = valueResult + base.SerializeMember<float>(serialized, null, "inTangent", model.inTangent);
+			return inTangentResult + base.SerializeMember<float>(serialized, null, "outTangent", model.outTangent);
 		}
 		protected override fsResult DoDeserialize(Dictionary<string, fsData> data, ref UnityEngine.Keyframe model)
 		{
 			fsResult success = fsResult.Success;
-			float num = model.time;
+			float time = model.time;
 			// Reads accumulate the same way. Every field is attempted even after an earlier one
 			// fails.
-			fsResult result = success + base.DeserializeMember<float>(data, null, "time", out num);
-			model.time = num;
-			float num2 = model.value;
-			fsResult result2 = result + base.DeserializeMember<float>(data, null, "value", out num2);
-			model.value = num2;
-			float num3 = model.inTangent;
-			fsResult result3 = result2 + base.DeserializeMember<float>(data, null, "inTangent", out num3);
-			model.inTangent = num3;
-			float num4 = model.outTangent;
-			fsResult result4 = result3 + base.DeserializeMember<float>(data, null, "outTangent", out num4);
-			model.outTangent = num4;
-			return result4;
+			fsResult timeResult = success + base.DeserializeMember<float>(data, null, "time", out time);
+			model.time = time;
+			float value = model.value;
+			fsResult valueResult = timeResult + base.DeserializeMember<float>(data, null, "value", out value);
+			model.value = value;
+			float inTangent = model.inTangent;
+			fsResult inTangentResult = valueResult + base.DeserializeMember<float>(data, null, "inTangent", out inTangent);
+			model.inTangent = inTangent;
+			float outTangent = model.outTangent;
+			fsResult outTangentResult = inTangentResult + base.DeserializeMember<float>(data, null, "outTangent", out outTangent);
+			model.outTangent = outTangent;
+			return outTangentResult;
 		}
 		public override object CreateInstance(fsData data, Type storageType)
 		{
