@@ -30,30 +30,30 @@ namespace IFSCL
                 return;
             }
             ((Component)this).transform.rotation = ((Component)VmapCam.instance.rtCam).gameObject.transform.rotation;
-            float num = Vector3.Distance(((Component)VmapCam.instance.rtCam).gameObject.transform.position, ((Component)this).transform.position);
+            float distance = Vector3.Distance(((Component)VmapCam.instance.rtCam).gameObject.transform.position, ((Component)this).transform.position);
             // Rescaling is skipped while the distance is unchanged, paused, or the map program is
             // not loaded and visible.
-            if (!(num == previousDistance) && GameScene.initEnd && !VarG.modePause && ProgramsF.allPrgLoaded && ProgramsF.GetAByOS<PrgVMap>((OSTarget)1).IsVisible())
+            if (!(distance == previousDistance) && GameScene.initEnd && !VarG.modePause && ProgramsF.allPrgLoaded && ProgramsF.GetAByOS<PrgVMap>((OSTarget)1).IsVisible())
             {
                 // Scale is distance * 0.05 + 0.5, floored at 1.5, so it only grows past 20 units;
                 // at 100 units the scale is 5.5.
-                float num2 = num * 0.05f + 0.5f;
-                if (num2 < 1.5f)
+                float scale = distance * 0.05f + 0.5f;
+                if (scale < 1.5f)
                 {
-                    num2 = 1.5f;
+                    scale = 1.5f;
                 }
-                ((Component)this).transform.localScale = new Vector3(num2, num2, num2);
-                if (num < 600f)
+                ((Component)this).transform.localScale = new Vector3(scale, scale, scale);
+                if (distance < 600f)
                 {
                     // Volume falls linearly and tops out at 0.9; at 300 units it is 0.4, and past
                     // 540 units it goes negative.
-                    ad.volume = 1f - num / 600f - 0.1f;
+                    ad.volume = 1f - distance / 600f - 0.1f;
                 }
                 else
                 {
                     ad.volume = 0f;
                 }
-                previousDistance = num;
+                previousDistance = distance;
             }
         }
 
