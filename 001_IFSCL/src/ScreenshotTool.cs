@@ -54,17 +54,17 @@ namespace IFSCL
 		{
 			if (!(GameScene.Instance == null) || !(QuickScene.instance == null))
 			{
-				string text = DateTime.Now.ToShortDateString() + "_" + DateTime.Now.ToShortTimeString() + DateTime.Now.Second;
+				string timeStamp = DateTime.Now.ToShortDateString() + "_" + DateTime.Now.ToShortTimeString() + DateTime.Now.Second;
 				// Separators from the date and time are replaced so the file name has no slashes,
 				// colons, spaces or commas.
-				text = text.Replace("_", "-");
-				text = text.Replace("/", "_");
-				text = text.Replace(":", "_");
-				text = text.Replace(" ", "");
-				text = text.Replace(",", "");
-				Debug.Log("screenshot toTime" + text);
+				timeStamp = timeStamp.Replace("_", "-");
+				timeStamp = timeStamp.Replace("/", "_");
+				timeStamp = timeStamp.Replace(":", "_");
+				timeStamp = timeStamp.Replace(" ", "");
+				timeStamp = timeStamp.Replace(",", "");
+				Debug.Log("screenshot toTime" + timeStamp);
 				RealWorldCanvas.instance.fpsPointer.Hide();
-				ScreenCapture.CaptureScreenshot(Path.Combine(VarG.screenshotPath, "IFSCL" + VarG.followTxtVersion + "_" + text + ".png"));
+				ScreenCapture.CaptureScreenshot(Path.Combine(VarG.screenshotPath, "IFSCL" + VarG.followTxtVersion + "_" + timeStamp + ".png"));
 				// ScreenCapture writes the file at the end of the frame, so the pointer is
 				// restored only after a 0.1 s delay and stays out of the shot.
 				(GameScene.Instance != null ? (MonoBehaviour)GameScene.Instance : QuickScene.instance).StartCoroutine(GameSceneTime.instance.DelayedAction(0.1f, delegate
@@ -80,13 +80,13 @@ namespace IFSCL
 			Color[] pixels = texture2D.GetPixels(0);
 			// Both factors reduce to 1/target size, so UVs step one target pixel at a time. For
 			// example, 1920 scaled to 640 gives a step of 1/640, and u runs from 0 to 639/640.
-			float num = 1f / (float)source.width * ((float)source.width / (float)targetWidth);
-			float num2 = 1f / (float)source.height * ((float)source.height / (float)targetHeight);
+			float uStep = 1f / (float)source.width * ((float)source.width / (float)targetWidth);
+			float vStep = 1f / (float)source.height * ((float)source.height / (float)targetHeight);
 			for (int i = 0; i < pixels.Length; i++)
 			{
 				// The column is i modulo targetWidth and the row is i divided by targetWidth.
 				// GetPixelBilinear takes normalized UVs, not pixel indices.
-				pixels[i] = source.GetPixelBilinear(num * ((float)i % (float)targetWidth), num2 * Mathf.Floor(i / targetWidth));
+				pixels[i] = source.GetPixelBilinear(uStep * ((float)i % (float)targetWidth), vStep * Mathf.Floor(i / targetWidth));
 			}
 			texture2D.SetPixels(pixels, 0);
 			texture2D.Apply();
