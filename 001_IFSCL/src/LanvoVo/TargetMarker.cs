@@ -19,13 +19,13 @@ namespace LanvoVo
         public static string GenerateUUID()
         {
             DateTime utcNow = DateTime.UtcNow;
-            DateTime dateTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            DateTime epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             // Whole seconds since the Unix epoch; the int cast holds until early 2038.
-            int num = (int)(utcNow - dateTime).TotalSeconds;
+            int seconds = (int)(utcNow - epoch).TotalSeconds;
             // Random.Range with int bounds excludes the maximum, giving 0 to 999999.
-            int num2 = Random.Range(0, 1000000);
-            int num3 = Random.Range(0, 1000000);
-            return num + ":" + num2 + ":" + num3;
+            int firstRandom = Random.Range(0, 1000000);
+            int secondRandom = Random.Range(0, 1000000);
+            return seconds + ":" + firstRandom + ":" + secondRandom;
         }
 
         public static void DisplayAllTargetMarkers(bool onOff)
