@@ -128,10 +128,10 @@ namespace IFSCL
                 EyeCatch3D.Instance.Show(direct: false);
             }
             base.gameObject.SetActive(value: true);
-            TextMeshProUGUI[] array = characterNameTXT;
-            for (int i = 0; i < array.Length; i++)
+            TextMeshProUGUI[] nameTexts = characterNameTXT;
+            for (int i = 0; i < nameTexts.Length; i++)
             {
-                array[i].text = RealUnit.GetByCharacter(characterBase).nomTraduit;
+                nameTexts[i].text = RealUnit.GetByCharacter(characterBase).nomTraduit;
             }
             if (portraits.Length == 0)
             {
@@ -143,11 +143,10 @@ namespace IFSCL
                 portraitCostume_ToShow = PortraitCostume.earthS3;
             }
             // Key is character_costume_emotion, e.g. "none_earthS3_auto" with the defaults.
-            Sprite byKey_InPortraits = SpriteSheet.GetByKey_InPortraits(characterBase.ToString() + "_" + portraitCostume_ToShow.ToString() + "_" + PortraitEmotion.auto.ToString());
-            Image[] array2 = portraits;
-            foreach (Image obj in array2)
+            Sprite portraitSprite = SpriteSheet.GetByKey_InPortraits(characterBase.ToString() + "_" + portraitCostume_ToShow.ToString() + "_" + PortraitEmotion.auto.ToString());
+            foreach (Image portraitImage in portraits)
             {
-                obj.sprite = byKey_InPortraits;
+                portraitImage.sprite = portraitSprite;
             }
         }
     }
