@@ -46,16 +46,14 @@ namespace IFSCL.Programs
 
         public override void UpdateTimers()
         {
-            bool flag = !IsOpen(false);
-            if (!flag)
+            bool isClosed = !IsOpen(false);
+            if (!isClosed)
             {
                 // Once the target is gone or the bar is empty, the bar is no longer updated and
                 // the disappear animation is played once, guarded by isDisappearing.
-                bool flag2 = target == null || graph.hpBar.fillAmount <= 0f;
-                if (flag2)
+                if (target == null || graph.hpBar.fillAmount <= 0f)
                 {
-                    bool flag3 = !isDisappearing;
-                    if (flag3)
+                    if (!isDisappearing)
                     {
                         isDisappearing = true;
                         graph.GetComponent<Animator>().Play("hopperStateDisappear");
@@ -63,21 +61,18 @@ namespace IFSCL.Programs
                 }
                 else
                 {
-                    bool flag4 = target != null;
-                    if (flag4)
+                    if (target != null)
                     {
                         // PV is read on a 0-100 scale, so 50 PV means a target fill of 0.5; the
                         // bar steps 0.01 per tick scaled by Time.timeScale, so it stops moving
                         // when the game is paused.
-                        bool flag5 = graph.hpBar.fillAmount > target.PV / 100f;
-                        if (flag5)
+                        if (graph.hpBar.fillAmount > target.PV / 100f)
                         {
                             graph.hpBar.fillAmount -= 0.01f * Time.timeScale;
                         }
                         else
                         {
-                            bool flag6 = graph.hpBar.fillAmount < target.PV / 100f;
-                            if (flag6)
+                            if (graph.hpBar.fillAmount < target.PV / 100f)
                             {
                                 graph.hpBar.fillAmount += 0.01f * Time.timeScale;
                             }
@@ -85,8 +80,7 @@ namespace IFSCL.Programs
                     }
                     else
                     {
-                        bool flag7 = graph.hpBar.fillAmount > 0.04f;
-                        if (flag7)
+                        if (graph.hpBar.fillAmount > 0.04f)
                         {
                             graph.hpBar.fillAmount -= 0.01f * Time.timeScale;
                         }
