@@ -10,8 +10,7 @@ namespace IFSCL
 		{
 			// Gauges animate only on ticks where the shared timer reports its interval reached.
 			// One timer drives every registered gauge.
-			bool flag = GaugeVirtualObject.TGauge.IncrementReach();
-			if (flag)
+			if (GaugeVirtualObject.TGauge.IncrementReach())
 			{
 				using (List<GaugeVirtualObject>.Enumerator enumerator = GaugeVirtualObject.liste.GetEnumerator())
 				{
@@ -27,50 +26,44 @@ namespace IFSCL
 		private void Animerscannerpower()
 		{
 			// Inactive gauges skip the tick entirely and do not move toward their target.
-			bool flag = !base.isActiveAndEnabled;
-			if (!flag)
+			bool inactive = !base.isActiveAndEnabled;
+			if (!inactive)
 			{
 				// The value moves one unit per tick toward the target, so a jump from 0 to 60
 				// takes 60 ticks to show.
-				bool flag2 = this.targetPuissance > this.currentAvancee;
-				if (flag2)
+				if (this.targetPuissance > this.currentAvancee)
 				{
 					this.currentAvancee++;
 				}
 				else
 				{
-					bool flag3 = this.targetPuissance < this.currentAvancee;
-					if (flag3)
+					if (this.targetPuissance < this.currentAvancee)
 					{
 						this.currentAvancee--;
 					}
 				}
 				// At zero or below no bar image is picked, and the previous sprite stays until Raz
 				// sets frame 0.
-				bool flag4 = this.currentAvancee > 0;
-				if (flag4)
+				if (this.currentAvancee > 0)
 				{
-					int num = this.currentAvancee;
+					int cappedAvancee = this.currentAvancee;
 					// The frame is capped at 100 while the text shows the uncapped value, so 120
 					// shows frame 99 with "120%".
-					bool flag5 = this.currentAvancee > 100;
-					if (flag5)
+					if (this.currentAvancee > 100)
 					{
-						num = 100;
+						cappedAvancee = 100;
 					}
-					bool flag6 = this.bigBars;
-					if (flag6)
+					if (this.bigBars)
 					{
 						// Value n maps to frame n-1, so 1 gives "_0" and 100 gives "_99".
-						this.gauges.sprite = SpriteSheet.GetByName(DataLoader.gaugeL_sp, "sps_gaugeL_" + (num - 1).ToString(), true);
+						this.gauges.sprite = SpriteSheet.GetByName(DataLoader.gaugeL_sp, "sps_gaugeL_" + (cappedAvancee - 1).ToString(), true);
 					}
 					else
 					{
-						this.gauges.sprite = SpriteSheet.GetByName(DataLoader.scannerGreen_sp, "sps_scanner_green_" + (num - 1).ToString(), true);
+						this.gauges.sprite = SpriteSheet.GetByName(DataLoader.scannerGreen_sp, "sps_scanner_green_" + (cappedAvancee - 1).ToString(), true);
 					}
 				}
-				bool flag7 = this.pourcentage != null;
-				if (flag7)
+				if (this.pourcentage != null)
 				{
 					this.pourcentage.text = this.currentAvancee.ToString() + "%";
 				}
@@ -103,13 +96,11 @@ namespace IFSCL
 		public void Raz()
 		{
 			this.currentAvancee = 0;
-			bool flag = this.pourcentage != null;
-			if (flag)
+			if (this.pourcentage != null)
 			{
 				this.pourcentage.text = "0%";
 			}
-			bool flag2 = this.bigBars;
-			if (flag2)
+			if (this.bigBars)
 			{
 				this.gauges.sprite = SpriteSheet.GetByName(DataLoader.gaugeL_sp, "sps_gaugeL_0", true);
 			}
