@@ -38,21 +38,21 @@ namespace IFSCL.Programs.Helpers
     			scJD = ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.SC);
     		}
     		// The ID is shown 1-based, so inUniverseID 0 is displayed as 1.
-    		string text = MSG.GetWord("idUniversel") + VarG.twoPoints + (t.inUniverseID + 1) + "\n" + MSG.GetWindowTitleName("inhibitors") + VarG.twoPoints + MSG.TranslateOnOff(t.inhibitorsActivated) + "\n";
+    		string info = MSG.GetWord("idUniversel") + VarG.twoPoints + (t.inUniverseID + 1) + "\n" + MSG.GetWindowTitleName("inhibitors") + VarG.twoPoints + MSG.TranslateOnOff(t.inhibitorsActivated) + "\n";
     		if (!t.IsActivatedBy(Camp.NEUTRE)){
-    			string text2 = Camps.GetByName(t.activation).nomTraduit;
+    			string campName = Camps.GetByName(t.activation).nomTraduit;
     			// For the monoscan the side name also gets a highlight mark; the switch below
     			// still wraps it in the side colour, so the colour tags end up nested.
     			if (forMonoscan){
     				switch (t.activation){
     				case Camp.HOPPER:
-    					text2 = "<mark=#FFFFFF20><color=#DDE3E5>" + text2 + "</color></mark>";
+    					campName = "<mark=#FFFFFF20><color=#DDE3E5>" + campName + "</color></mark>";
     					break;
     				case Camp.JEREMIE:
-    					text2 = "<mark=#3B935580><color=#76CB9E>" + text2 + "</color></mark>";
+    					campName = "<mark=#3B935580><color=#76CB9E>" + campName + "</color></mark>";
     					break;
     				case Camp.XANA:
-    					text2 = "<mark=#F0000040><color=#FF8493>" + text2 + "</color></mark>";
+    					campName = "<mark=#F0000040><color=#FF8493>" + campName + "</color></mark>";
     					break;
     				}
     			}
@@ -60,55 +60,55 @@ namespace IFSCL.Programs.Helpers
     			// line.
     			switch (t.activation){
     			case Camp.HOPPER:
-    				text = text + "\n" + MSG.GetWord("controle") + VarG.twoPoints + hopperWhiteTextColor + text2 + "</color>";
+    				info = info + "\n" + MSG.GetWord("controle") + VarG.twoPoints + hopperWhiteTextColor + campName + "</color>";
     				break;
     			case Camp.JEREMIE:
-    				text = text + "\n" + MSG.GetWord("controle") + VarG.twoPoints + jeremyGreenTextColor + text2 + "</color>";
+    				info = info + "\n" + MSG.GetWord("controle") + VarG.twoPoints + jeremyGreenTextColor + campName + "</color>";
     				break;
     			case Camp.XANA:
-    				text = text + "\n" + MSG.GetWord("controle") + VarG.twoPoints + xanaRedTextColor + text2 + "</color>";
+    				info = info + "\n" + MSG.GetWord("controle") + VarG.twoPoints + xanaRedTextColor + campName + "</color>";
     				break;
     			}
     		}
     		// Each side's energy share is listed only when above zero.
     		if (t.energyProfile.GetTauxByName(Camp.XANA) > 0){
-    			text = text + "\n<color=#FF8493>xana" + VarG.twoPoints + t.energyProfile.GetTauxByName(Camp.XANA) + "</color>";
+    			info = info + "\n<color=#FF8493>xana" + VarG.twoPoints + t.energyProfile.GetTauxByName(Camp.XANA) + "</color>";
     		}
     		if (t.energyProfile.GetTauxByName(Camp.JEREMIE) > 0){
-    			text = text + " \n<color=#76CB9E>" + MSG.GetCharacter("jeremie") + VarG.twoPoints + t.energyProfile.GetTauxByName(Camp.JEREMIE) + "</color>";
+    			info = info + " \n<color=#76CB9E>" + MSG.GetCharacter("jeremie") + VarG.twoPoints + t.energyProfile.GetTauxByName(Camp.JEREMIE) + "</color>";
     		}
     		if (t.energyProfile.GetTauxByName(Camp.HOPPER) > 0){
-    			text = text + " \n<color=#DDE3E5>" + MSG.GetCharacter("taldalor") + VarG.twoPoints + t.energyProfile.GetTauxByName(Camp.HOPPER) + "</color>";
+    			info = info + " \n<color=#DDE3E5>" + MSG.GetCharacter("taldalor") + VarG.twoPoints + t.energyProfile.GetTauxByName(Camp.HOPPER) + "</color>";
     		}
     		if (t.energyProfile.GetTauxByName(Camp.NEUTRE) > 0){
-    			text = text + " \nDEBUG NEUTRE" + VarG.twoPoints + t.energyProfile.GetTauxByName(Camp.NEUTRE);
+    			info = info + " \nDEBUG NEUTRE" + VarG.twoPoints + t.energyProfile.GetTauxByName(Camp.NEUTRE);
     		}
     		if (IsExchangingDNA(t.inUniverseID)){
-    			text = text + "\n" + MSG.GetWord("dnaBeingExchanged");
+    			info = info + "\n" + MSG.GetWord("dnaBeingExchanged");
     		}
     		if (IsRepairingEarthCode(t.inUniverseID)){
-    			text = text + "\n" + MSG.GetWord("bugEarthCodeBeingFixed");
+    			info = info + "\n" + MSG.GetWord("bugEarthCodeBeingFixed");
     		}
     		// Repairs are split by state: the bugEarthCode state counts as an earth-code repair
     		// above, any other repairing state counts as a DNA repair, so one warrior adds at most
     		// one of the two lines.
     		if (IsRepairingDNA(t.inUniverseID)){
-    			text = text + "\n" + MSG.GetWord("dnaBeingRepaired");
+    			info = info + "\n" + MSG.GetWord("dnaBeingRepaired");
     		}
     		if (IsActionInterface(ActionInterface.retrieveData, t.inUniverseID)){
-    			text = text + "\n" + MSG.GetWord("dataBeingRetrieved");
+    			info = info + "\n" + MSG.GetWord("dataBeingRetrieved");
     		}
     		if (IsDecypheringDiary(t)){
-    			text = text + "\n" + MSG.GetWord("decryptage") + VarG.twoPoints + scJD.graph.decryptageTaux;
+    			info = info + "\n" + MSG.GetWord("decryptage") + VarG.twoPoints + scJD.graph.decryptageTaux;
     		}
     		// A tower held by XANA always shows limited access as on.
     		if (t.IsActivatedBy(Camp.XANA)){
-    			text = text + "\n" + MSG.GetWord("limitedAccess") + VarG.twoPoints + MSG.TranslateOnOff(true);
+    			info = info + "\n" + MSG.GetWord("limitedAccess") + VarG.twoPoints + MSG.TranslateOnOff(true);
     		}
     		if ((t.GetPassage() != null)) {
-    			text = text + "\n" + MSG.GetWord("passage") + VarG.twoPoints + t.GetPassage().GetTerritoire().GetTranslatedName() + " " + t.GetPassage().GetDisplayableID_perSector();
+    			info = info + "\n" + MSG.GetWord("passage") + VarG.twoPoints + t.GetPassage().GetTerritoire().GetTranslatedName() + " " + t.GetPassage().GetDisplayableID_perSector();
     		}
-    		return text;
+    		return info;
     	}
     
     	public static bool IsRepairingEarthCode(int IDUniv_tour_aff){
