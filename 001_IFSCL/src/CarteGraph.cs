@@ -461,44 +461,44 @@ namespace IFSCL
 
         private void SetVisuel(string portraitName = "")
         {
-            bool flag = false;
-            string text = "";
-            bool flag2 = false;
-            bool flag3 = false;
+            bool isTranslated = false;
+            string polymorphCostume = "";
+            bool isUnknown = false;
+            bool useSeaSheet = false;
             if (guideRef != null)
             {
-                flag = guideRef.IsTranslated();
+                isTranslated = guideRef.IsTranslated();
                 if (guideRef.polymorphisme != "")
                 {
-                    text = LyokoGuerrier.GetByName(guideRef.polymorphisme).GetLyokoCostumeName();
+                    polymorphCostume = LyokoGuerrier.GetByName(guideRef.polymorphisme).GetLyokoCostumeName();
                 }
                 if (LyokoGuerrier.IsLyokoGuerrier(guideRef.nom) && !LyokoGuerrier.GetByName(guideRef.nom).isKnownFromSC)
                 {
-                    flag2 = true;
+                    isUnknown = true;
                 }
             }
             // Sea-vehicle layouts and sea creature names take their portrait from the SEA sheet,
             // even on a card whose guide is translated.
             if (layout == CardGraphLayout.seaV || portraitName.Contains("rekin") || portraitName.Contains("kongre") || portraitName.Contains("rorkal") || portraitName.Contains("cytato"))
             {
-                flag3 = true;
+                useSeaSheet = true;
             }
             // Priority order: a polymorph clone, then an unknown fighter, then the sea sheet, then
             // the translated sheet, then the default sheet. Reordering these changes which
             // portrait wins.
-            if (text != "")
+            if (polymorphCostume != "")
             {
-                SetImage(SpriteSheet.GetByName(DataLoader.carteJeuPortrait_sp, "clone_polymorphe_" + text));
+                SetImage(SpriteSheet.GetByName(DataLoader.carteJeuPortrait_sp, "clone_polymorphe_" + polymorphCostume));
             }
-            else if (flag2)
+            else if (isUnknown)
             {
                 SetImage(SpriteSheet.GetByName(DataLoader.carteJeuPortrait_sp, "inconnu"));
             }
-            else if (flag3)
+            else if (useSeaSheet)
             {
                 SetImage(SpriteSheet.GetByName(DataLoader.carteJeuPortraitSEA_sp, portraitName));
             }
-            else if (flag)
+            else if (isTranslated)
             {
                 SetImage(SpriteSheet.GetByName(DataLoader.carteJeuPortraitTLS_sp, portraitName));
             }
