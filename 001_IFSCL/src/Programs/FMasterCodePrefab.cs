@@ -110,42 +110,41 @@ namespace IFSCL.Programs {
         /// </summary>
         public void DBG_CompleteCode()
         {
-            int num = 0;
-            foreach (CodeGlyphType item in VarG.persistant.masterCode)
+            int index = 0;
+            foreach (CodeGlyphType glyph in VarG.persistant.masterCode)
             {
-                enteredGlyphs[num] = item;
-                num++;
+                enteredGlyphs[index] = glyph;
+                index++;
             }
-            num = 0;
+            index = 0;
             foreach (GlyphEntry glyphEntry in glyphEntries)
             {
-                glyphEntry.Set(enteredGlyphs[num]);
-                num++;
+                glyphEntry.Set(enteredGlyphs[index]);
+                index++;
             }
-            num = 0;
+            index = 0;
             foreach (GlyphRecapLine recapLine in recapLines)
             {
-                recapLine.Set(enteredGlyphs[num]);
-                num++;
+                recapLine.Set(enteredGlyphs[index]);
+                index++;
             }
             UpdateTXT();
         }
 
         public int GetTotalGlyphsEntered()
         {
-            int num = 0;
-            CodeGlyphType[] array = enteredGlyphs;
-            foreach (CodeGlyphType codeGlyphType in array)
+            int count = 0;
+            foreach (CodeGlyphType codeGlyphType in enteredGlyphs)
             {
                 // The check compares against enum value 0. The other code uses CodeGlyphType.none
                 // as the empty marker, so the count is correct only while none is 0. The count
                 // includes every non-none slot regardless of position.
                 if (codeGlyphType != 0)
                 {
-                    num++;
+                    count++;
                 }
             }
-            return num;
+            return count;
         }
         public void OnCheckingCodeFailed()
         {
@@ -194,8 +193,7 @@ namespace IFSCL.Programs {
             researchCardFAIL.SetActive(value: false);
             researchCard.SetActive(value: false);
             lineConnector.gameObject.SetActive(value: false);
-            GlyphEntry[] array = glyphEntries;
-            foreach (GlyphEntry glyphEntry in array)
+            foreach (GlyphEntry glyphEntry in glyphEntries)
             {
                 glyphEntry.Set(CodeGlyphType.none);
             }
@@ -331,19 +329,17 @@ namespace IFSCL.Programs {
         }
         public void UpdateTXT(bool latestIsFailed = false, bool emptying = false)
         {
-            int num = 0;
-            GlyphEntry[] array = glyphEntries;
-            foreach (GlyphEntry glyphEntry in array)
+            int entryIndex = 0;
+            foreach (GlyphEntry glyphEntry in glyphEntries)
             {
-                glyphEntry.Set(enteredGlyphs[num]);
-                num++;
+                glyphEntry.Set(enteredGlyphs[entryIndex]);
+                entryIndex++;
             }
-            int num2 = 0;
-            GlyphRecapLine[] array2 = recapLines;
-            foreach (GlyphRecapLine glyphRecapLine in array2)
+            int lineIndex = 0;
+            foreach (GlyphRecapLine glyphRecapLine in recapLines)
             {
-                glyphRecapLine.Set(enteredGlyphs[num2]);
-                num2++;
+                glyphRecapLine.Set(enteredGlyphs[lineIndex]);
+                lineIndex++;
             }
             int totalGlyphsEntered = GetTotalGlyphsEntered();
             if (latestIsFailed)
