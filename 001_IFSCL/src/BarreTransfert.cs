@@ -260,10 +260,10 @@ namespace IFSCL
             }
             else
             {
-                int num = ProgramsF.GetA_SC<PrgScanners>().Return_ScannerUtilisable();
+                int scannerUtilisable = ProgramsF.GetA_SC<PrgScanners>().Return_ScannerUtilisable();
                 // 99 is the value Return_ScannerUtilisable uses when no scanner is free. It must
-                // be checked before num is used as a scanner number.
-                if (num == 99)
+                // be checked before scannerUtilisable is used as a scanner number.
+                if (scannerUtilisable == 99)
                 {
                     MSG.AffMultiple(MSG.GetWord("scanner") + " " + MSG.GetWord("indispo"), OSTarget.SC, MSGcolor.grey);
                 }
@@ -293,7 +293,7 @@ namespace IFSCL
                         graph.cartetransf4,
                         graph.cartetransf5
                     });
-                    int num2 = 0;
+                    int cardIndex = 0;
                     // Fills each of the five cards in order with the first game-available
                     // character that has no card yet. IsThereCardFor checks the same list being
                     // filled, so no character gets two cards. Cards left over when fewer
@@ -301,17 +301,17 @@ namespace IFSCL
                     // is the card's position, which CallNextCard uses to find the next card.
                     foreach (CarteGraph carteGraph in cartes)
                     {
-                        foreach (LyokoGuerrier lyokoGuerrier2 in LyokoGuerrier.listeLG)
+                        foreach (LyokoGuerrier candidate in LyokoGuerrier.listeLG)
                         {
-                            if (lyokoGuerrier2.IsGameAvailable() && !IsThereCardFor(lyokoGuerrier2, cartes))
+                            if (candidate.IsGameAvailable() && !IsThereCardFor(candidate, cartes))
                             {
-                                carteGraph.SetLGref(lyokoGuerrier2);
-                                carteGraph.SetToGrey(lyokoGuerrier2.IsPerdu());
+                                carteGraph.SetLGref(candidate);
+                                carteGraph.SetToGrey(candidate.IsPerdu());
                                 break;
                             }
                         }
-                        carteGraph.indexInBarreTransf = num2;
-                        num2++;
+                        carteGraph.indexInBarreTransf = cardIndex;
+                        cardIndex++;
                     }
                     // This check runs after the cards are dealt, so a lost character still shows
                     // as a greyed card, but no scanner is reserved and nothing is queued.
@@ -325,7 +325,7 @@ namespace IFSCL
                     {
                         LGrecherche.character
                     });
-                    Scanner.GetScanner(num).ConfirmWanabeTransf(LGrecherche.character);
+                    Scanner.GetScanner(scannerUtilisable).ConfirmWanabeTransf(LGrecherche.character);
                     if (LGrecherche.realGuide)
                     {
                         LGrecherche.realGuide.GetIn_scanographe(false);
@@ -342,14 +342,14 @@ namespace IFSCL
                         graph.cadreTransf.SetActive(true);
                         graph.cadreTransf.GetComponent<Animator>().Play("cadreTransfStart", -1, 0f);
                         graph.audioSource.PlayOneShot(BanqueSonore.instance.data.sonTransfDebut);
-                        foreach (CarteGraph carteGraph2 in cartes)
+                        foreach (CarteGraph carteGraph in cartes)
                         {
-                            if (carteGraph2.gameObject.activeSelf)
+                            if (carteGraph.gameObject.activeSelf)
                             {
-                                carteGraph2.anim.Play("carteGraph_distribute", -1, 1f);
+                                carteGraph.anim.Play("carteGraph_distribute", -1, 1f);
                             }
-                            carteGraph2.gameObject.SetActive(false);
-                            carteGraph2.GetComponent<CanvasGroup>().alpha = 0f;
+                            carteGraph.gameObject.SetActive(false);
+                            carteGraph.GetComponent<CanvasGroup>().alpha = 0f;
                         }
                         cartes[0].gameObject.SetActive(true);
                         cartes[0].anim.Play("carteGraph_distributeDelayed", -1, 0f);
@@ -357,9 +357,9 @@ namespace IFSCL
                     else
                     {
                         graph.cadreTransf.GetComponent<Animator>().Play("cadreTransfConfirm", 1, 0f);
-                        foreach (CarteGraph carteGraph3 in cartes)
+                        foreach (CarteGraph carteGraph in cartes)
                         {
-                            carteGraph3.anim.speed = 1f;
+                            carteGraph.anim.speed = 1f;
                         }
                     }
                     ProgramsF.GetA_SC<PrgTransition>().OnTransferPrepared();
@@ -388,9 +388,9 @@ namespace IFSCL
                 Debug.Log("LGrecherche:" + LGrecherche.nomTraduit + "  thisCGindex:" + cg.indexInBarreTransf.ToString() + "  lastCGIndex:" + lastCardIndexOnTop.ToString());
                 graph.cadreTransf.GetComponent<Animator>().Play("cadreTransfConfirm", 1, 0f);
                 cg.anim.Play("carteGraph_distributeEnd", -1, 0f);
-                foreach (CarteGraph componenthit2 in cartes)
+                foreach (CarteGraph carteGraph in cartes)
                 {
-                    componenthit2.anim.speed = 0f;
+                    carteGraph.anim.speed = 0f;
                 }
                 // Remembers which card the deal stopped on. Raz resets it to 0.
                 lastCardIndexOnTop = cg.indexInBarreTransf;
