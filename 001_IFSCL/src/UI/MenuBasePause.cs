@@ -352,10 +352,10 @@ namespace IFSCL.UI
                     footerCG.alpha = 1f;
                     // The true argument includes inactive children, so buttons hidden now are
                     // still switched and come back in the right state.
-                    Button[] array = layoutFooter.GetComponentsInChildren<Button>(true);
-                    for (int i = 0; i < array.Length; i++)
+                    Button[] footerButtons = layoutFooter.GetComponentsInChildren<Button>(true);
+                    for (int i = 0; i < footerButtons.Length; i++)
                     {
-                        Button button = array[i];
+                        Button button = footerButtons[i];
                         button.enabled = true;
                         button.GetComponent<Image>().raycastTarget = true;
                     }
@@ -368,12 +368,12 @@ namespace IFSCL.UI
                 else
                 {
                     footerCG.alpha = 0.05f;
-                    Button[] array2 = layoutFooter.GetComponentsInChildren<Button>(true);
-                    for (int j = 0; j < array2.Length; j++)
+                    Button[] footerButtons = layoutFooter.GetComponentsInChildren<Button>(true);
+                    for (int j = 0; j < footerButtons.Length; j++)
                     {
-                        Button button2 = array2[j];
-                        button2.enabled = false;
-                        button2.GetComponent<Image>().raycastTarget = false;
+                        Button button = footerButtons[j];
+                        button.enabled = false;
+                        button.GetComponent<Image>().raycastTarget = false;
                     }
                     if (backBtn)
                     {
