@@ -98,41 +98,41 @@ namespace IFSCL.Programs
 		/// </summary>
 		public static void UpdateTimersFast()
 		{
-			foreach (RealMapItem item in RealMeteore.liste)
+			foreach (RealMapItem meteore in RealMeteore.liste)
 			{
-				item.DoUpdate();
+				meteore.DoUpdate();
 			}
-			foreach (RealMapItem item2 in RealAutobus.liste)
+			foreach (RealMapItem autobus in RealAutobus.liste)
 			{
-				item2.DoUpdate();
+				autobus.DoUpdate();
 			}
-			foreach (RealMapItem item3 in RealPylon.liste)
+			foreach (RealMapItem pylon in RealPylon.liste)
 			{
-				item3.DoUpdate();
+				pylon.DoUpdate();
 			}
-			foreach (RealMapItem item4 in RealSatellite.liste)
+			foreach (RealMapItem satellite in RealSatellite.liste)
 			{
-				item4.DoUpdate();
+				satellite.DoUpdate();
 			}
-			foreach (RealMapItem item5 in RealTrain.liste)
+			foreach (RealMapItem train in RealTrain.liste)
 			{
-				item5.DoUpdate();
+				train.DoUpdate();
 			}
-			foreach (RealMapItem item6 in RealFighterAircraft.liste)
+			foreach (RealMapItem fighterAircraft in RealFighterAircraft.liste)
 			{
-				item6.DoUpdate();
+				fighterAircraft.DoUpdate();
 			}
-			foreach (RealMapItem item7 in RealGravityCenter.liste)
+			foreach (RealMapItem gravityCenter in RealGravityCenter.liste)
 			{
-				item7.DoUpdate();
+				gravityCenter.DoUpdate();
 			}
-			foreach (RealMapItem item8 in RealSismicCenter.liste)
+			foreach (RealMapItem sismicCenter in RealSismicCenter.liste)
 			{
-				item8.DoUpdate();
+				sismicCenter.DoUpdate();
 			}
-			foreach (RealMapItem item9 in RealWeatherCalculation.liste)
+			foreach (RealMapItem weatherCalculation in RealWeatherCalculation.liste)
 			{
-				item9.DoUpdate();
+				weatherCalculation.DoUpdate();
 			}
 		}
 
@@ -182,41 +182,41 @@ namespace IFSCL.Programs
 
 		public static void RazAll_FromRestart_Fenleren()
 		{
-			foreach (RealMeteore item in RealMeteore.liste.Cast<RealMeteore>())
+			foreach (RealMeteore meteore in RealMeteore.liste.Cast<RealMeteore>())
 			{
-				item.Raz();
+				meteore.Raz();
 			}
-			foreach (RealSatellite item2 in RealSatellite.liste.Cast<RealSatellite>())
+			foreach (RealSatellite satellite in RealSatellite.liste.Cast<RealSatellite>())
 			{
-				item2.Raz();
+				satellite.Raz();
 			}
-			foreach (RealTrain item3 in RealTrain.liste.Cast<RealTrain>())
+			foreach (RealTrain train in RealTrain.liste.Cast<RealTrain>())
 			{
-				item3.Raz();
+				train.Raz();
 			}
-			foreach (RealAutobus item4 in RealAutobus.liste.Cast<RealAutobus>())
+			foreach (RealAutobus autobus in RealAutobus.liste.Cast<RealAutobus>())
 			{
-				item4.Raz();
+				autobus.Raz();
 			}
-			foreach (RealPylon item5 in RealPylon.liste.Cast<RealPylon>())
+			foreach (RealPylon pylon in RealPylon.liste.Cast<RealPylon>())
 			{
-				item5.Raz();
+				pylon.Raz();
 			}
-			foreach (RealGravityCenter item6 in RealGravityCenter.liste.Cast<RealGravityCenter>())
+			foreach (RealGravityCenter gravityCenter in RealGravityCenter.liste.Cast<RealGravityCenter>())
 			{
-				item6.Raz();
+				gravityCenter.Raz();
 			}
-			foreach (RealFighterAircraft item7 in RealFighterAircraft.liste.Cast<RealFighterAircraft>())
+			foreach (RealFighterAircraft fighterAircraft in RealFighterAircraft.liste.Cast<RealFighterAircraft>())
 			{
-				item7.Raz();
+				fighterAircraft.Raz();
 			}
-			foreach (RealSismicCenter item8 in RealSismicCenter.liste.Cast<RealSismicCenter>())
+			foreach (RealSismicCenter sismicCenter in RealSismicCenter.liste.Cast<RealSismicCenter>())
 			{
-				item8.Raz();
+				sismicCenter.Raz();
 			}
-			foreach (RealWeatherCalculation item9 in RealWeatherCalculation.liste.Cast<RealWeatherCalculation>())
+			foreach (RealWeatherCalculation weatherCalculation in RealWeatherCalculation.liste.Cast<RealWeatherCalculation>())
 			{
-				item9.Raz();
+				weatherCalculation.Raz();
 			}
 		}
 
@@ -301,7 +301,7 @@ namespace IFSCL.Programs
 			case RealMapItemType.meteor:
 			{
 				// Loops from 1 while below 20 make 19 items; the loops below 5 make 4.
-				for (int j = 1; j < 20; j++)
+				for (int i = 1; i < 20; i++)
 				{
 					new RealMeteore();
 				}
@@ -309,7 +309,7 @@ namespace IFSCL.Programs
 			}
 			case RealMapItemType.militarySat:
 			{
-				for (int l = 1; l < 20; l++)
+				for (int i = 1; i < 20; i++)
 				{
 					new RealSatellite();
 				}
@@ -317,7 +317,7 @@ namespace IFSCL.Programs
 			}
 			case RealMapItemType.train:
 			{
-				for (int m = 1; m < 20; m++)
+				for (int i = 1; i < 20; i++)
 				{
 					new RealTrain();
 				}
@@ -325,7 +325,7 @@ namespace IFSCL.Programs
 			}
 			case RealMapItemType.autobus:
 			{
-				for (int n = 1; n < 20; n++)
+				for (int i = 1; i < 20; i++)
 				{
 					new RealAutobus();
 				}
@@ -333,7 +333,7 @@ namespace IFSCL.Programs
 			}
 			case RealMapItemType.pylon:
 			{
-				for (int num = 1; num < 20; num++)
+				for (int i = 1; i < 20; i++)
 				{
 					new RealPylon();
 				}
@@ -341,7 +341,7 @@ namespace IFSCL.Programs
 			}
 			case RealMapItemType.gravityCenter:
 			{
-				for (int num5 = 1; num5 < 5; num5++)
+				for (int i = 1; i < 5; i++)
 				{
 					new RealGravityCenter();
 				}
@@ -349,7 +349,7 @@ namespace IFSCL.Programs
 			}
 			case RealMapItemType.fighterAircraft:
 			{
-				for (int num2 = 1; num2 < 5; num2++)
+				for (int i = 1; i < 5; i++)
 				{
 					new RealFighterAircraft();
 				}
@@ -357,7 +357,7 @@ namespace IFSCL.Programs
 			}
 			case RealMapItemType.sismicCenter:
 			{
-				for (int num6 = 1; num6 < 5; num6++)
+				for (int i = 1; i < 5; i++)
 				{
 					new RealSismicCenter();
 				}
@@ -365,7 +365,7 @@ namespace IFSCL.Programs
 			}
 			case RealMapItemType.weatherCalculation:
 			{
-				for (int num3 = 1; num3 < 5; num3++)
+				for (int i = 1; i < 5; i++)
 				{
 					new RealWeatherCalculation(null);
 				}
@@ -414,9 +414,9 @@ namespace IFSCL.Programs
 			{
 				RealMeteore.LoadFromGameSave(rmiMeteore);
 			}
-			foreach (RealMapItemWeatherCalculationData rmiWeathe in _data.rmiWeather)
+			foreach (RealMapItemWeatherCalculationData rmiWeatherCalculation in _data.rmiWeather)
 			{
-				RealWeatherCalculation.LoadFromGameSave(rmiWeathe);
+				RealWeatherCalculation.LoadFromGameSave(rmiWeatherCalculation);
 			}
 			foreach (RealMapItemSatelliteData rmiSatellite in _data.rmiSatellites)
 			{
@@ -426,9 +426,9 @@ namespace IFSCL.Programs
 			{
 				RealTrain.LoadFromGameSave(rmiTrain);
 			}
-			foreach (RealMapItemAutobusData rmiAutobu in _data.rmiAutobus)
+			foreach (RealMapItemAutobusData rmiAutobus in _data.rmiAutobus)
 			{
-				RealAutobus.LoadFromGameSave(rmiAutobu);
+				RealAutobus.LoadFromGameSave(rmiAutobus);
 			}
 			foreach (RealMapItemPylonData rmiPylon in _data.rmiPylons)
 			{
