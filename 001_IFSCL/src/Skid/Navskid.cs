@@ -134,14 +134,14 @@ namespace IFSCL.Skid
 					else
 					{
 						Debug.Log(li.character.ToString() + " standart devirt - was in " + GetNom() + " being destroyed");
-						DevirtOriginType d = DevirtOriginType.NONE;
+						DevirtOriginType devirtOrigin = DevirtOriginType.NONE;
 						// The RTTP origin is passed on to the pilot. Every other origin becomes
 						// NONE.
 						if (dematerOrigin == DematerOriginType.RTTP)
 						{
-							d = DevirtOriginType.RTTP;
+							devirtOrigin = DevirtOriginType.RTTP;
 						}
-						li.SetInDevirt(false, d);
+						li.SetInDevirt(false, devirtOrigin);
 					}
 				}
 			}
@@ -265,28 +265,28 @@ namespace IFSCL.Skid
 				case "navskidR":
 				{
 					// Decoys are made in the same number-letter-number-letter form as the real
-					// code. The first number of value3 can be a single digit (0 to 89).
-					string value2 = UnityEngine.Random.Range(26, 40) + "n" + UnityEngine.Random.Range(34, 46) + "r";
-					string value3 = UnityEngine.Random.Range(0, 90) + "n" + UnityEngine.Random.Range(46, 90) + "r";
+					// code. The first number of secondDecoy can be a single digit (0 to 89).
+					string firstDecoy = UnityEngine.Random.Range(26, 40) + "n" + UnityEngine.Random.Range(34, 46) + "r";
+					string secondDecoy = UnityEngine.Random.Range(0, 90) + "n" + UnityEngine.Random.Range(46, 90) + "r";
 					// Range(1,4) gives 1 to 3, which is the slot where the real code is shown.
 					// That slot number is stored as well.
-					int num3 = UnityEngine.Random.Range(1, 4);
-					StringValue.GetAndSet(nom + "_trueOrFakeBuildCodeNum", num3);
-					switch (num3)
+					int realCodeSlot = UnityEngine.Random.Range(1, 4);
+					StringValue.GetAndSet(nom + "_trueOrFakeBuildCodeNum", realCodeSlot);
+					switch (realCodeSlot)
 					{
 						case 1:
 							StringValue.GetAndSet(nom + "_trueOrFakeBuildCode", buildCode);
-							StringValue.GetAndSet(nom + "_trueOrFakeBuildCode2", value2);
-							StringValue.GetAndSet(nom + "_trueOrFakeBuildCode3", value3);
+							StringValue.GetAndSet(nom + "_trueOrFakeBuildCode2", firstDecoy);
+							StringValue.GetAndSet(nom + "_trueOrFakeBuildCode3", secondDecoy);
 							break;
 						case 2:
-							StringValue.GetAndSet(nom + "_trueOrFakeBuildCode", value2);
+							StringValue.GetAndSet(nom + "_trueOrFakeBuildCode", firstDecoy);
 							StringValue.GetAndSet(nom + "_trueOrFakeBuildCode2", buildCode);
-							StringValue.GetAndSet(nom + "_trueOrFakeBuildCode3", value3);
+							StringValue.GetAndSet(nom + "_trueOrFakeBuildCode3", secondDecoy);
 							break;
 						case 3:
-							StringValue.GetAndSet(nom + "_trueOrFakeBuildCode", value2);
-							StringValue.GetAndSet(nom + "_trueOrFakeBuildCode2", value3);
+							StringValue.GetAndSet(nom + "_trueOrFakeBuildCode", firstDecoy);
+							StringValue.GetAndSet(nom + "_trueOrFakeBuildCode2", secondDecoy);
 							StringValue.GetAndSet(nom + "_trueOrFakeBuildCode3", buildCode);
 							break;
 					}
@@ -365,19 +365,19 @@ namespace IFSCL.Skid
 				linkedLGuide.latestPosition = linkedLGuide.transform.position;
 				if (VarG.skidbladnir.IsMater() && VarG.skidbladnir.GetGuide().GetSuperc() == VarG.scReseau)
 				{
-					Vector3 position = VarG.skidbladnir.linkedLGuide.transform.position;
-					Vector3 position2 = linkedLGuide.transform.position;
+					Vector3 skidPosition = VarG.skidbladnir.linkedLGuide.transform.position;
+					Vector3 ownPosition = linkedLGuide.transform.position;
 					// Distance is measured on the XZ plane only, so depth difference is ignored.
-					float num = Vector2.Distance(new Vector2(position.x, position.z), new Vector2(position2.x, position2.z));
+					float distance = Vector2.Distance(new Vector2(skidPosition.x, skidPosition.z), new Vector2(ownPosition.x, ownPosition.z));
 					// The "000" format pads the value, so 7.4 shows as "007". The gauge ratio is,
 					// for example, 162.5/325 = 0.5.
-					linkedAction.graph.adriftDistanceTXT.text = $"{num:000}<size=50%>m</size>/{distanceToLoose:000}<size=50%>m</size>";
-					linkedAction.graph.adriftGauge.fillAmount = num / distanceToLoose;
-					if (num > distanceToLoose)
+					linkedAction.graph.adriftDistanceTXT.text = $"{distance:000}<size=50%>m</size>/{distanceToLoose:000}<size=50%>m</size>";
+					linkedAction.graph.adriftGauge.fillAmount = distance / distanceToLoose;
+					if (distance > distanceToLoose)
 					{
 						TransferAdriftToReconZone();
 					}
-					else if (num < distanceToRetrieveOrFind && !VarG.skidbladnir.linkedLGuide.IsInTransition() && !VarG.skidbladnir.linkedLGuide.battleProfile.inBattle)
+					else if (distance < distanceToRetrieveOrFind && !VarG.skidbladnir.linkedLGuide.IsInTransition() && !VarG.skidbladnir.linkedLGuide.battleProfile.inBattle)
 					{
 						FindFromAdrift();
 					}
@@ -707,37 +707,37 @@ namespace IFSCL.Skid
 			// Each submarine draws from its own number ranges. Upper bounds are exclusive, so
 			// every number has two digits and the code is always 6 characters, for example 17 +
 			// "n" + 23 + "p" gives "17n23p".
-			int num = 0;
-			int num2 = 0;
+			int number1 = 0;
+			int number2 = 0;
 			if (this == VarG.navskidP)
 			{
 				baseLetter1 = "N";
 				baseLetter2 = "P";
-				num = UnityEngine.Random.Range(10, 25);
-				num2 = UnityEngine.Random.Range(20, 30);
+				number1 = UnityEngine.Random.Range(10, 25);
+				number2 = UnityEngine.Random.Range(20, 30);
 			}
 			if (this == VarG.navskidR)
 			{
 				baseLetter1 = "N";
 				baseLetter2 = "R";
-				num = UnityEngine.Random.Range(26, 40);
-				num2 = UnityEngine.Random.Range(44, 90);
+				number1 = UnityEngine.Random.Range(26, 40);
+				number2 = UnityEngine.Random.Range(44, 90);
 			}
 			if (this == VarG.navskidY)
 			{
 				baseLetter1 = "N";
 				baseLetter2 = "Y";
-				num = UnityEngine.Random.Range(41, 70);
-				num2 = UnityEngine.Random.Range(66, 99);
+				number1 = UnityEngine.Random.Range(41, 70);
+				number2 = UnityEngine.Random.Range(66, 99);
 			}
 			if (this == VarG.navskidS)
 			{
 				baseLetter1 = "N";
 				baseLetter2 = "S";
-				num = UnityEngine.Random.Range(71, 90);
-				num2 = UnityEngine.Random.Range(10, 20);
+				number1 = UnityEngine.Random.Range(71, 90);
+				number2 = UnityEngine.Random.Range(10, 20);
 			}
-			return num + baseLetter1.ToLower() + num2 + baseLetter2.ToLower();
+			return number1 + baseLetter1.ToLower() + number2 + baseLetter2.ToLower();
 		}
 
 		public static bool IsThereDockedWithPilot()
