@@ -33,8 +33,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         private bool IsSceneOrPlayingA()
         {
-            bool flag = true;
-            return gameObject.scene.name != null || Application.isPlaying == flag;
+            return gameObject.scene.name != null || Application.isPlaying == true;
         }
 
         private bool IsPrefabInstance_Playing()
@@ -135,8 +134,7 @@ namespace IFSCL.RealWorld
 
         private bool IsSceneOrPlayingB()
         {
-            bool flag = true;
-            return gameObject.scene.name != null || Application.isPlaying == flag;
+            return gameObject.scene.name != null || Application.isPlaying == true;
         }
 
         public void ForceAnimatorPreviewA()
@@ -599,8 +597,7 @@ namespace IFSCL.RealWorld
 
         private bool IsAssetAndPlayingA()
         {
-            bool flag = true;
-            return gameObject.scene.name == null && Application.isPlaying == flag;
+            return gameObject.scene.name == null && Application.isPlaying == true;
         }
 
         /// <summary>
@@ -767,15 +764,15 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void ClearMalbersRig()
         {
-            foreach (var transform1 in gameObject.GetComponentsInChildren<Transform>(true))
+            foreach (var child in gameObject.GetComponentsInChildren<Transform>(true))
             {
-                if (transform1.transform != transform)
+                if (child.transform != transform)
                 {
-                    if (!transform1.name.Contains("_body") == true)
+                    if (!child.name.Contains("_body") == true)
                     {
-                        if (transform1.name.Contains("_"))
+                        if (child.name.Contains("_"))
                         {
-                            transform1.name = transform1.name.Replace("_", " ");
+                            child.name = child.name.Replace("_", " ");
                         }
                     }
                 }
@@ -823,8 +820,7 @@ namespace IFSCL.RealWorld
 
         private bool IsSceneOrPlayingC()
         {
-            bool flag = true;
-            return gameObject.scene.name != null || Application.isPlaying == flag;
+            return gameObject.scene.name != null || Application.isPlaying == true;
         }
 
         /// <summary>
@@ -1005,8 +1001,7 @@ namespace IFSCL.RealWorld
 
         private bool IsSceneOrPlayingD()
         {
-            bool flag = true;
-            return gameObject.scene.name != null || Application.isPlaying == flag;
+            return gameObject.scene.name != null || Application.isPlaying == true;
         }
 
         public void DoLookCharaA(CharacterModel t)
@@ -1318,8 +1313,7 @@ namespace IFSCL.RealWorld
 
         private bool IsSceneOrPlayingE()
         {
-            bool flag = true;
-            return gameObject.scene.name != null || Application.isPlaying == flag;
+            return gameObject.scene.name != null || Application.isPlaying == true;
         }
 
         private void LaunchAnimLaying()
@@ -1725,8 +1719,7 @@ namespace IFSCL.RealWorld
 
         private bool IsAssetOrPlayingC()
         {
-            bool flag = true;
-            return gameObject.scene.name == null || Application.isPlaying == flag;
+            return gameObject.scene.name == null || Application.isPlaying == true;
         }
 
         public Color GetColorH()
@@ -2181,8 +2174,7 @@ namespace IFSCL.RealWorld
 
         private bool IsAssetAndPlayingB()
         {
-            bool flag = true;
-            return gameObject.scene.name == null && Application.isPlaying == flag;
+            return gameObject.scene.name == null && Application.isPlaying == true;
         }
 
         /// <summary>
@@ -2270,8 +2262,7 @@ namespace IFSCL.RealWorld
 
         private bool IsAssetAndPlayingC()
         {
-            bool flag = true;
-            return gameObject.scene.name == null && Application.isPlaying == flag;
+            return gameObject.scene.name == null && Application.isPlaying == true;
         }
 
         public void StartupD()
@@ -2517,19 +2508,18 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void ClearMixamoRig()
         {
-            foreach (var transform1 in gameObject.GetComponentsInChildren<Transform>(true))
+            foreach (var child in gameObject.GetComponentsInChildren<Transform>(true))
             {
-                if (transform1.name.Contains("mixamorig:"))
+                if (child.name.Contains("mixamorig:"))
                 {
-                    transform1.name = transform1.name.Replace("mixamorig:", "mixamorig_");
+                    child.name = child.name.Replace("mixamorig:", "mixamorig_");
                 }
             }
         }
 
         private bool IsSceneOrPlayingF()
         {
-            bool flag = true;
-            return gameObject.scene.name != null || Application.isPlaying == flag;
+            return gameObject.scene.name != null || Application.isPlaying == true;
         }
 
         public void ForceAnimatorPreviewH()
