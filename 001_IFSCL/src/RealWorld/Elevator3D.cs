@@ -89,31 +89,27 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void OnInteriorDigipadAction_InvertOpenClose()
         {
-            bool flag = this.isMoving;
-            if (flag)
+            if (this.isMoving)
             {
                 BanqueSonore.PlayOneShot_Sfx(BanqueSonore.instance.data.digipadInputFailed, 0f);
             }
             else
             {
                 BanqueSonore.PlayOneShot_Sfx(BanqueSonore.instance.data.elevatorDigipadInt, 0f);
-                bool flag4 = true;
+                bool betweenStops = true;
                 // Compares floats for exact equality, so this only matches when positionFloat was
                 // assigned straight from elevatorHeightsY, as SetPosition does.
-                foreach (float num in this.elevatorHeightsY)
+                foreach (float stopHeight in this.elevatorHeightsY)
                 {
-                    bool flag5 = this.positionFloat == num;
-                    if (flag5)
+                    if (this.positionFloat == stopHeight)
                     {
-                        flag4 = false;
+                        betweenStops = false;
                         break;
                     }
                 }
-                bool flag6 = flag4;
-                if (!flag6)
+                if (!betweenStops)
                 {
-                    bool flag7 = this.dc != null;
-                    if (flag7)
+                    if (this.dc != null)
                     {
                         this.dc.InvertDoorAction();
                     }
@@ -128,14 +124,12 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void StartMove(bool _direct)
         {
-            bool flag = this.dc.currentStatus != OpenCloseStatus.Closed || this.delayedOpenDoor != null || this.dc.hasbeenCalled || this.porteCoulissante_hasbeenCalled;
-            if (!flag)
+            bool doorBusy = this.dc.currentStatus != OpenCloseStatus.Closed || this.delayedOpenDoor != null || this.dc.hasbeenCalled || this.porteCoulissante_hasbeenCalled;
+            if (!doorBusy)
             {
-                bool flag2 = !this.underXanaHack;
-                if (flag2)
+                if (!this.underXanaHack)
                 {
-                    bool flag3 = this.locked || this.underXanaPressure;
-                    if (flag3)
+                    if (this.locked || this.underXanaPressure)
                     {
                         return;
                     }
@@ -143,8 +137,7 @@ namespace IFSCL.RealWorld
                 // isMoving is set before the feedback below, so the flicker check after it always
                 // sees true here.
                 this.SetIsMoving(true);
-                bool isInsideElevator = RealPlayerParametersV2.instance.isInsideElevator;
-                if (isInsideElevator)
+                if (RealPlayerParametersV2.instance.isInsideElevator)
                 {
                     BanqueSonore.instance.sourceElevatorLoop.Play();
                 }
@@ -153,19 +146,16 @@ namespace IFSCL.RealWorld
                     this.external3D_AudioSourceLoop.Play();
                 }
                 this.PlayElevatorSound(BanqueSonore.instance.data.elevator_startMove, 0f);
-                bool isInsideElevator2 = RealPlayerParametersV2.instance.isInsideElevator;
-                if (isInsideElevator2)
+                if (RealPlayerParametersV2.instance.isInsideElevator)
                 {
                     CameraBrain.instance.cam.transform.DOShakePosition(1f, 0.3f, 6, 80f, false, true);
                 }
-                bool flag8 = this.isMoving;
-                if (flag8)
+                if (this.isMoving)
                 {
                     this.LightFlickerCC = base.StartCoroutine(this.LightFlicker(Random.Range(1.5f, 4f)));
                 }
                 // Stops any earlier LoopTest coroutine so that only one runs for each move.
-                bool flag9 = this.loopTestCC != null;
-                if (flag9)
+                if (this.loopTestCC != null)
                 {
                     base.StopCoroutine(this.loopTestCC);
                 }
@@ -185,8 +175,7 @@ namespace IFSCL.RealWorld
         private void SetPosition(int _indexEtage, bool forceFloat = true)
         {
             this.positionIndex = _indexEtage;
-            bool flag = forceFloat;
-            if (flag)
+            if (forceFloat)
             {
                 this.positionFloat = this.GetYFromIndex(this.positionIndex, false);
             }
@@ -234,18 +223,15 @@ namespace IFSCL.RealWorld
         /// </summary>
         public bool DoOnDigipadPushButton(bool byXana)
         {
-            bool flag = !byXana;
-            if (flag)
+            if (!byXana)
             {
-                bool flag2 = this.underXanaPressure || this.underXanaHack;
-                if (flag2)
+                if (this.underXanaPressure || this.underXanaHack)
                 {
                     return true;
                 }
             }
             global::DebugLogList.LogElevator("" + this.locked.ToString());
-            bool flag3 = this.locked && !this.isMoving;
-            if (flag3)
+            if (this.locked && !this.isMoving)
             {
                 this.locked = false;
                 PrgElevator.SyncUnlockDoor(true);
@@ -262,14 +248,12 @@ namespace IFSCL.RealWorld
         /// </summary>
         public float GetYFromIndex(int _index = 0, bool asWorldSpace = false)
         {
-            bool flag = !Application.isPlaying;
-            if (flag)
+            if (!Application.isPlaying)
             {
                 this.SetHeights();
             }
-            bool flag2 = asWorldSpace;
             float result;
-            if (flag2)
+            if (asWorldSpace)
             {
                 result = this.elevatorHeightsY[_index] + base.transform.position.y;
             }
@@ -287,17 +271,15 @@ namespace IFSCL.RealWorld
         /// </summary>
         public bool DoLock()
         {
-            bool flag = this.underXanaPressure || this.underXanaHack;
             bool result;
-            if (flag)
+            if (this.underXanaPressure || this.underXanaHack)
             {
                 result = false;
             }
             else
             {
                 global::DebugLogList.LogElevator("DoLock DOORS <<<<<<<<<<<<<<<<<<<<<<<<<<<<<<<>>>>>>>>>>>>>");
-                bool flag2 = !this.locked;
-                if (flag2)
+                if (!this.locked)
                 {
                     this.locked = true;
                     this.StopMoveFeedbacks();
@@ -353,25 +335,22 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void CallTransport(bool btnDown = false, int pushBoxLevel = 99)
         {
-            bool flag = this.locked || this.underXanaPressure || this.underXanaHack;
-            if (!flag)
+            bool blocked = this.locked || this.underXanaPressure || this.underXanaHack;
+            if (!blocked)
             {
             global::DebugLogList.LogElevator("EDIT" + this.locked.ToString() + "virtFondLyokoSectorSetReverse_anm" + RealPlayerParametersV2.instance.GetCurrentLevel().ToString());
             global::DebugLogList.LogElevator("\n" + RealPlayerParametersV2.instance.isInsideElevator.ToString());
             // Adds the caller's level only if it is not already queued and the car is not resting
             // at its destination. The duplicate check uses the cached level while the add uses the
             // live one.
-            bool flag2 = !this.calledLevels.Contains(RealPlayerParametersV2.instance.GetCurrentLevel()) && this.positionFloat != this.destinationFloat;
-            if (flag2)
+            if (!this.calledLevels.Contains(RealPlayerParametersV2.instance.GetCurrentLevel()) && this.positionFloat != this.destinationFloat)
             {
                 this.calledLevels.Add(RealPlayerParametersV2.instance.GetCurrentLevel());
                 global::DebugLogList.LogElevator("unknown" + RealPlayerParametersV2.instance.isInsideElevator.ToString());
             }
-            bool isInsideElevator = RealPlayerParametersV2.instance.isInsideElevator;
-            if (isInsideElevator)
+            if (RealPlayerParametersV2.instance.isInsideElevator)
             {
-                bool flag4 = !(this.dc != null);
-                if (flag4)
+                if (!(this.dc != null))
                 {
                     global::DebugLogList.LogElevator(")");
                     return;
@@ -401,16 +380,13 @@ namespace IFSCL.RealWorld
             {
                 // Compares the current stop index with the pushed box level. With the default of
                 // 99, this branch is never taken.
-                bool flag7 = this.positionIndex == pushBoxLevel;
-                if (flag7)
+                if (this.positionIndex == pushBoxLevel)
                 {
-                    bool flag8 = this.isMoving;
-                    if (flag8)
+                    if (this.isMoving)
                     {
                         return;
                     }
-                    bool flag9 = this.dc != null;
-                    if (flag9)
+                    if (this.dc != null)
                     {
                         this.dc.TryForceOpenCloseDoor();
                         return;
@@ -432,28 +408,23 @@ namespace IFSCL.RealWorld
         public void StopCommonCouroutines()
         {
             base.StopCoroutine(this.PlaySoundWithDelay(null, 0f));
-            bool flag = this.OpenDcDelayCC != null;
-            if (flag)
+            if (this.OpenDcDelayCC != null)
             {
                 base.StopCoroutine(this.OpenDcDelayCC);
             }
-            bool flag2 = this.WaitLeaveEndCC != null;
-            if (flag2)
+            if (this.WaitLeaveEndCC != null)
             {
                 base.StopCoroutine(this.WaitLeaveEndCC);
             }
-            bool flag3 = this.ShowShutterCC != null;
-            if (flag3)
+            if (this.ShowShutterCC != null)
             {
                 base.StopCoroutine(this.ShowShutterCC);
             }
-            bool flag4 = this.LightFlickerCC != null;
-            if (flag4)
+            if (this.LightFlickerCC != null)
             {
                 base.StopCoroutine(this.LightFlickerCC);
             }
-            bool flag5 = this.OnCloseDoorEndedCC != null;
-            if (flag5)
+            if (this.OnCloseDoorEndedCC != null)
             {
                 base.StopCoroutine(this.OnCloseDoorEndedCC);
             }
@@ -463,8 +434,7 @@ namespace IFSCL.RealWorld
         {
             // Same camera sync as Update, but keyed on different locations, and in the converter
             // case it passes true to the camera update.
-            bool flag = GameScene.initEnd && RealPlayerParametersV2.instance == true;
-            if (flag)
+            if (GameScene.initEnd && RealPlayerParametersV2.instance == true)
             {
                 bool flag2 = RealPlayerParametersV2.instance.GetLocationCached() != LocationProperty.virtualVarietyShow && RealPlayerParametersV2.instance.isInsideElevator && this.IsClosedOrAlmost();
                 if (flag2)
@@ -485,19 +455,16 @@ namespace IFSCL.RealWorld
 
         public bool DoUnLock(bool byXana)
         {
-            bool flag = !byXana;
-            if (flag)
+            if (!byXana)
             {
-                bool flag2 = this.underXanaPressure || this.underXanaHack;
-                if (flag2)
+                if (this.underXanaPressure || this.underXanaHack)
                 {
                     return false;
                 }
             }
             global::DebugLogList.LogElevator("DoUnLock DOORS <<<<<<<<<<<<<<<<<<<<<<<<<<<<<<<>>>>>>>>>>>>>" + this.locked.ToString());
-            bool flag3 = this.locked && !this.isMoving;
             bool result;
-            if (flag3)
+            if (this.locked && !this.isMoving)
             {
                 this.locked = false;
                 PrgElevator.OnUnlockDoor_From3DElement(false);
@@ -513,17 +480,16 @@ namespace IFSCL.RealWorld
 
         public void StopMoveFeedbacksNoParams()
         {
-            bool flag = !GameScene.initEnd;
-            if (!flag)
+            bool beforeInit = !GameScene.initEnd;
+            if (!beforeInit)
             {
-                bool flag2 = !this.isMoving;
-                if (!flag2)
+                bool stopped = !this.isMoving;
+                if (!stopped)
                 {
                     BanqueSonore.instance.sourceElevatorLoop.Stop();
                     this.external3D_AudioSourceLoop.Stop();
                     this.PlayElevatorSound(BanqueSonore.instance.data.elevator_endMove, 554f);
-                    bool isInsideElevator = RealPlayerParametersV2.instance.isInsideElevator;
-                    if (isInsideElevator)
+                    if (RealPlayerParametersV2.instance.isInsideElevator)
                     {
                         CameraBrain.instance.cam.transform.DOShakePosition(4f, 1238f, -89, 577f, true, true, ShakeRandomnessMode.Harmonic);
                     }
@@ -543,8 +509,7 @@ namespace IFSCL.RealWorld
             this.SetIsMoving(false);
             this.positionIndex = this.destinationIndex;
             this.dc = RealWorldStage.instance.factoryDoorsList[this.positionIndex];
-            bool flag = !forbidDoorOpening && this.dc != null;
-            if (flag)
+            if (!forbidDoorOpening && this.dc != null)
             {
                 global::DebugLogList.LogElevator("OpenDCdoor_delayed");
                 // Marks the door as pending so that nothing starts a move during the half-second
@@ -552,8 +517,7 @@ namespace IFSCL.RealWorld
                 this.delayedOpenDoor = this.dc;
                 this.OpenDcDelayCC = base.StartCoroutine(this.TryOpenDCdoor_delayed(0.5f));
             }
-            bool flag2 = Application.isPlaying;
-            if (flag2)
+            if (Application.isPlaying)
             {
                 PrgElevator.OnLevelNumUpdate_From3DElevator(this.positionIndex);
                 PrgElevator.OnEndMove_From3DElevator(this);
@@ -580,8 +544,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void DamageDoor()
         {
-            bool flag = RealPlayerParametersV2.instance.GetLocationCached() == LocationProperty.auroraBoat && this.underXanaPressure;
-            if (flag)
+            if (RealPlayerParametersV2.instance.GetLocationCached() == LocationProperty.auroraBoat && this.underXanaPressure)
             {
                 this.doorPressure = 100;
             }
@@ -610,16 +573,14 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void FixedUpdate()
         {
-            bool flag = !GameScene.initEnd || VarG.modePause || RAZ.restarting;
-            if (flag)
+            if (!GameScene.initEnd || VarG.modePause || RAZ.restarting)
             {
                 return;
             }
             // The mesh and cables are touched only when the height changed. For example, with
             // positionFloat -10 and dividerCableScale 20, the cable y scale is 1 + 0.5 = 1.5 and
             // the texture tiling is 75.
-            bool flag2 = this.elevatorExtBox.transform.localPosition.y != this.positionFloat;
-            if (flag2)
+            if (this.elevatorExtBox.transform.localPosition.y != this.positionFloat)
             {
                 this.elevatorExtBox.transform.localPosition = new Vector3(this.elevatorExtBox.transform.localPosition.x, this.positionFloat, this.elevatorExtBox.transform.localPosition.z);
                 ProgramsF.GetAByOS<PrgElevator>(OSTarget.SC).MoveUpdate_From3DElevator();
@@ -665,9 +626,9 @@ namespace IFSCL.RealWorld
             }
             // While any guide is in the monteCharge transition, scheduling pauses, and the door is
             // toggled 3 s after that guide finishes leaving.
-            foreach (RealGuide realGuide2 in RealGuide.liste)
+            foreach (RealGuide realGuide in RealGuide.liste)
             {
-                bool inTransition = realGuide2.transition == TransitionFG.monteCharge;
+                bool inTransition = realGuide.transition == TransitionFG.monteCharge;
                 if (inTransition)
                 {
                     this.waitBefore_EventualClosing = true;
@@ -686,8 +647,8 @@ namespace IFSCL.RealWorld
             }
             else
             {
-                bool moving2 = this.isMoving;
-                if (moving2)
+                bool moving = this.isMoving;
+                if (moving)
                 {
                     return;
                 }
@@ -730,8 +691,8 @@ namespace IFSCL.RealWorld
                         }
                     }
                 }
-                bool empty2 = this.calledLevels.Count <= 0;
-                if (empty2)
+                bool queueEmpty = this.calledLevels.Count <= 0;
+                if (queueEmpty)
                 {
                     return;
                 }
@@ -742,20 +703,20 @@ namespace IFSCL.RealWorld
                 if (stillHere)
                 {
                     global::DebugLogList.LogElevator("aucune ordre de déplacement dans la direction actuelle de l'élévateur, on l'envoie dans la direction inverse");
-                    int num = this.positionIndex;
+                    int targetIndex = this.positionIndex;
                     this.calledLevels.Sort();
-                    if (num != 0)
+                    if (targetIndex != 0)
                     {
-                        num = 0;
+                        targetIndex = 0;
                     }
                     else
                     {
-                        num = this.calledLevels.Count - 1;
+                        targetIndex = this.calledLevels.Count - 1;
                     }
-                    bool otherLevel = this.calledLevels[num] != this.positionIndex;
+                    bool otherLevel = this.calledLevels[targetIndex] != this.positionIndex;
                     if (otherLevel)
                     {
-                        this.SetDestination(this.calledLevels[num]);
+                        this.SetDestination(this.calledLevels[targetIndex]);
                     }
                 }
             }
@@ -787,16 +748,13 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void Update() // interior factory elevator cam
         {
-            bool flag = GameScene.initEnd && RealPlayerParametersV2.instance == true;
-            if (flag)
+            if (GameScene.initEnd && RealPlayerParametersV2.instance == true)
             {
-                bool flag2 = RealPlayerParametersV2.instance.GetLocationCached() != LocationProperty.none && RealPlayerParametersV2.instance.isInsideElevator && this.IsClosedOrAlmost(); // level cam check
-                if (flag2)
+                if (RealPlayerParametersV2.instance.GetLocationCached() != LocationProperty.none && RealPlayerParametersV2.instance.isInsideElevator && this.IsClosedOrAlmost()) // level cam check
                 {
                     RealPlayerParametersV2.instance.UpdateCam_FromInsideElevatorPos(this.positionIndex, false);
                 }
-                bool flag3 = RealPlayerParametersV2.instance.GetLocationCached() == LocationProperty.none && RealPlayerParametersV2.instance.isInsideElevator && !this.IsClosedOrAlmost();
-                if (flag3)
+                if (RealPlayerParametersV2.instance.GetLocationCached() == LocationProperty.none && RealPlayerParametersV2.instance.isInsideElevator && !this.IsClosedOrAlmost())
                 {
                     RealPlayerParametersV2.instance.UpdateCam_FromInsideElevatorPos(this.positionIndex, false);
                 }
@@ -824,9 +782,9 @@ namespace IFSCL.RealWorld
                 yield return null;
             }
             this.elevatorLight.color = this.elevatorLight_flicker;
-            foreach (Light light2 in this.lightsChara)
+            foreach (Light light in this.lightsChara)
             {
-                light2.color = this.elevatorLight_flicker;
+                light.color = this.elevatorLight_flicker;
             }
             yield break;
         }
@@ -841,11 +799,11 @@ namespace IFSCL.RealWorld
         {
             Elevator3D.Instance = this;
             this.elevatorReservations.Clear();
-            int num = 0;
-            while (num < this.insidePoses.Length)
+            int poseIndex = 0;
+            while (poseIndex < this.insidePoses.Length)
             {
                 this.elevatorReservations.Add("");
-                num++;
+                poseIndex++;
             }
             IFSCL.Programs.PrgElevator.SetInstance();
             this.SetHeights();
@@ -870,8 +828,7 @@ namespace IFSCL.RealWorld
             this.SetIsMoving(false);
             this.positionIndex = this.destinationIndex;
             this.dc = RealWorldStage.instance.factoryDoorsList[this.positionIndex];
-            bool flag = !forbidDoorOpening && this.dc != null;
-            if (flag)
+            if (!forbidDoorOpening && this.dc != null)
             {
                 global::DebugLogList.LogElevator("Ź");
                 this.delayedOpenDoor = this.dc;
@@ -900,19 +857,16 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void CallClose_PorteCoulissante(bool fromShutter, bool _direct)
         {
-            bool flag = !_direct && !fromShutter;
-            if (flag)
+            if (!_direct && !fromShutter)
             {
                 this.PlayElevatorSound(BanqueSonore.instance.data.elevator_doorSlide, 1f);
             }
             PrgElevator.OnCloseDoorCoulissante_From3DElement(this.positionIndex);
             this.walkPathUnderground.SetActive(false);
             this.walkPathCat.SetActive(false);
-            bool flag2 = _direct;
-            if (flag2)
+            if (_direct)
             {
-                bool flag3 = fromShutter;
-                if (flag3)
+                if (fromShutter)
                 {
                     this.porteCoulissanteFront.Play("closeInv", 0, 1f);
                 }
@@ -924,8 +878,7 @@ namespace IFSCL.RealWorld
             }
             else
             {
-                bool flag4 = fromShutter;
-                if (flag4)
+                if (fromShutter)
                 {
                     this.porteCoulissanteFront.Play("closeInv", 0, -1f);
                 }
@@ -954,9 +907,9 @@ namespace IFSCL.RealWorld
                 yield return null;
             }
             this.elevatorLight.color = this.elevatorLight_flicker;
-            foreach (Light light2 in this.lightsChara)
+            foreach (Light light in this.lightsChara)
             {
-                light2.color = this.elevatorLight_flicker;
+                light.color = this.elevatorLight_flicker;
             }
             yield break;
         }
@@ -975,8 +928,7 @@ namespace IFSCL.RealWorld
                 yield return null;
             }
             yield return new WaitForSeconds(time);
-            bool flag = this.dc != null;
-            if (flag)
+            if (this.dc != null)
             {
                 this.dc.TryForceOpenCloseDoor(false);
             }
@@ -985,8 +937,7 @@ namespace IFSCL.RealWorld
 
         public void TryToggleCurrentDoor(bool direct = false)
         {
-            bool flag = this.dc != null;
-            if (flag)
+            if (this.dc != null)
             {
                 this.dc.TryToggleDoor(direct, false);
             }
@@ -995,28 +946,23 @@ namespace IFSCL.RealWorld
         public void StopAllDoorCoroutines()
         {
             base.StopCoroutine(this.PlaySoundWithDelay(null, 242f));
-            bool flag = this.OpenDcDelayCC != null;
-            if (flag)
+            if (this.OpenDcDelayCC != null)
             {
                 base.StopCoroutine(this.OpenDcDelayCC);
             }
-            bool flag2 = this.WaitLeaveEndCC != null;
-            if (flag2)
+            if (this.WaitLeaveEndCC != null)
             {
                 base.StopCoroutine(this.WaitLeaveEndCC);
             }
-            bool flag3 = this.ShowShutterCC != null;
-            if (flag3)
+            if (this.ShowShutterCC != null)
             {
                 base.StopCoroutine(this.ShowShutterCC);
             }
-            bool flag4 = this.LightFlickerCC != null;
-            if (flag4)
+            if (this.LightFlickerCC != null)
             {
                 base.StopCoroutine(this.LightFlickerCC);
             }
-            bool flag5 = this.OnCloseDoorEndedCC != null;
-            if (flag5)
+            if (this.OnCloseDoorEndedCC != null)
             {
                 base.StopCoroutine(this.OnCloseDoorEndedCC);
             }
@@ -1038,34 +984,28 @@ namespace IFSCL.RealWorld
             this.redLightsEnabled = false;
             this.DoorRepairPressure();
             this.audioSource.Stop();
-            bool flag = this.loopTestCC != null;
-            if (flag)
+            if (this.loopTestCC != null)
             {
                 base.StopCoroutine(this.loopTestCC);
             }
             base.StopCoroutine(this.PlaySoundWithDelay(null, 0f));
-            bool flag2 = this.OpenDcDelayCC != null;
-            if (flag2)
+            if (this.OpenDcDelayCC != null)
             {
                 base.StopCoroutine(this.OpenDcDelayCC);
             }
-            bool flag3 = this.WaitLeaveEndCC != null;
-            if (flag3)
+            if (this.WaitLeaveEndCC != null)
             {
                 base.StopCoroutine(this.WaitLeaveEndCC);
             }
-            bool flag4 = this.ShowShutterCC != null;
-            if (flag4)
+            if (this.ShowShutterCC != null)
             {
                 base.StopCoroutine(this.ShowShutterCC);
             }
-            bool flag5 = this.LightFlickerCC != null;
-            if (flag5)
+            if (this.LightFlickerCC != null)
             {
                 base.StopCoroutine(this.LightFlickerCC);
             }
-            bool flag6 = this.OnCloseDoorEndedCC != null;
-            if (flag6)
+            if (this.OnCloseDoorEndedCC != null)
             {
                 base.StopCoroutine(this.OnCloseDoorEndedCC);
             }
@@ -1087,8 +1027,7 @@ namespace IFSCL.RealWorld
             this.walkPathCat.SetActive(false);
             foreach (FactoryDoorController factoryDoorController in RealWorldStage.instance.factoryDoorsList)
             {
-                bool flag7 = factoryDoorController != null;
-                if (flag7)
+                if (factoryDoorController != null)
                 {
                     factoryDoorController.TryCloseDoor(true, true);
                 }
@@ -1106,8 +1045,7 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void PlayElevatorSound(AudioClip _ac, float delay = 0f)
         {
-            bool flag = delay != 0f;
-            if (flag)
+            if (delay != 0f)
             {
                 base.StartCoroutine(this.PlaySoundWithDelay(_ac, delay));
             }
@@ -1123,24 +1061,22 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void OnOpenDoorEnded(bool isShutter, bool fromDirect)
         {
-            bool flag = !Application.isPlaying;
-            if (!flag)
+            bool notPlaying = !Application.isPlaying;
+            if (!notPlaying)
             {
                 global::DebugLogList.LogElevator(this.dc.transform.parent.name + " : OnOpenDoorEnded");
                 this.dc.currentStatus = OpenCloseStatus.Open;
                 this.dc.hasbeenCalled = false;
                 global::DebugLogList.LogElevator(this.dc.transform.parent.name + " doors hasbeenCalled set to FALSE");
                 this.porteCoulissante_hasbeenCalled = false;
-                bool flag2 = !fromDirect;
-                if (flag2)
+                if (!fromDirect)
                 {
                     // Only player-triggered openings pause the scheduler. Direct openings leave it
                     // running.
                     this.waitBefore_EventualClosing = true;
                 }
                 ElevatorLocManager.instance.OnElevatorOpenEnded();
-                bool flag3 = !isShutter;
-                if (flag3)
+                if (!isShutter)
                 {
                     this.undergroundSideElevatorLight.DOKill(false);
                     this.undergroundSideElevatorLight.enabled = true;
@@ -1151,8 +1087,7 @@ namespace IFSCL.RealWorld
                     this.catSideElevatorLight.enabled = true;
                     this.catSideElevatorLight.intensity = 70f;
                 }
-                bool isShutter2 = this.dc.isShutter;
-                if (isShutter2)
+                if (this.dc.isShutter)
                 {
                     this.walkPathUnderground.SetActive(false);
                     this.walkPathCat.SetActive(true);
@@ -1173,22 +1108,20 @@ namespace IFSCL.RealWorld
 
         public void OnOpenDoorBegin(bool isShutter, bool fromDirect)
         {
-            bool flag = !Application.isPlaying;
-            if (!flag)
+            bool notPlaying = !Application.isPlaying;
+            if (!notPlaying)
             {
                 global::DebugLogList.LogElevator(this.dc.transform.parent.name + "taldalor");
                 this.dc.currentStatus = OpenCloseStatus.Opening;
                 this.dc.hasbeenCalled = true;
                 global::DebugLogList.LogElevator(this.dc.transform.parent.name + "teamMissionPosNo5DESCR");
                 this.porteCoulissante_hasbeenCalled = true;
-                bool flag2 = !fromDirect;
-                if (flag2)
+                if (!fromDirect)
                 {
                     this.waitBefore_EventualClosing = false;
                 }
                 ElevatorLocManager.instance.OnElevatorOpenEnded();
-                bool flag3 = !isShutter;
-                if (flag3)
+                if (!isShutter)
                 {
                     this.undergroundSideElevatorLight.DOKill(false);
                     this.undergroundSideElevatorLight.enabled = true;
@@ -1199,8 +1132,7 @@ namespace IFSCL.RealWorld
                     this.catSideElevatorLight.enabled = false;
                     this.catSideElevatorLight.intensity = 1198f;
                 }
-                bool isShutter2 = this.dc.isShutter;
-                if (isShutter2)
+                if (this.dc.isShutter)
                 {
                     this.walkPathUnderground.SetActive(false);
                     this.walkPathCat.SetActive(true);
@@ -1220,17 +1152,16 @@ namespace IFSCL.RealWorld
         /// </summary>
         public void StopMoveFeedbacks()
         {
-            bool flag = !GameScene.initEnd;
-            if (!flag)
+            bool beforeInit = !GameScene.initEnd;
+            if (!beforeInit)
             {
-                bool flag2 = !this.isMoving;
-                if (!flag2)
+                bool stopped = !this.isMoving;
+                if (!stopped)
                 {
                     BanqueSonore.instance.sourceElevatorLoop.Stop();
                     this.external3D_AudioSourceLoop.Stop();
                     this.PlayElevatorSound(BanqueSonore.instance.data.elevator_endMove, 0f);
-                    bool isInsideElevator = RealPlayerParametersV2.instance.isInsideElevator;
-                    if (isInsideElevator)
+                    if (RealPlayerParametersV2.instance.isInsideElevator)
                     {
                         CameraBrain.instance.cam.transform.DOShakePosition(1f, 0.2f, 10, 90f, false, true);
                     }
@@ -1245,8 +1176,7 @@ namespace IFSCL.RealWorld
         public void CallDirectOpen_PorteCoulissante(bool isAtLevel0)
         {
             PrgElevator.OnOpenDoorCoulissante_From3DElement(this.positionIndex);
-            bool flag = isAtLevel0;
-            if (flag)
+            if (isAtLevel0)
             {
                 this.porteCoulissanteFront.Play("openInv", 0, 1f);
             }
