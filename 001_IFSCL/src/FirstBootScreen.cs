@@ -190,12 +190,12 @@ namespace IFSCL
                 }
             } // Count the programs to install
 
-            string list = "";
+            string prgNames = "";
             foreach (var name in allReadyInstalled)
             {
-                list = list + name + " | ";
+                prgNames = prgNames + name + " | ";
             }
-            Debug.Log("PRG: " + list);
+            Debug.Log("PRG: " + prgNames);
             allReadyInstalled.Clear();
 
             for (int prg = 0; prg < pupitreLink.programs.Count; prg++)
@@ -217,12 +217,12 @@ namespace IFSCL
                 }
             }
 
-            string list2 = "";
+            string prgNamesAfterwards = "";
             foreach (var name in allReadyInstalled)
             {
-                list2 = list2 + name + " | ";
+                prgNamesAfterwards = prgNamesAfterwards + name + " | ";
             }
-            Debug.Log("PRG_AFTERWARDS: " + list2);
+            Debug.Log("PRG_AFTERWARDS: " + prgNamesAfterwards);
             yield return new WaitForSeconds(1.5f);
 
             // Seeks to the first marker on root track 0 whose text contains "DestinationComplete".
