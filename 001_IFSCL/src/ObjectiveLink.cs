@@ -15,8 +15,7 @@ namespace IFSCL
 		public void OnDrawGizmos()
 		{
 			Gizmos.color = Color.green;
-			bool flag = this.savedUniqueID != "";
-			if (flag)
+			if (this.savedUniqueID != "")
 			{
 				Gizmos.DrawLine(base.gameObject.GetComponent<MeshRenderer>().bounds.center, this.positionIe);
 			}
@@ -32,13 +31,11 @@ namespace IFSCL
 		/// </summary>
 		public void UpdatePosition()
 		{
-			bool flag = this.savedUniqueID != "";
-			if (flag)
+			if (this.savedUniqueID != "")
 			{
 				foreach (InteractiveElement interactiveElement in GameObject.FindObjectsOfType<InteractiveElement>())
 				{
-					bool flag2 = interactiveElement.UUID == this.savedUniqueID;
-					if (flag2)
+					if (interactiveElement.UUID == this.savedUniqueID)
 					{
 						this.positionIe = interactiveElement.gameObject.transform.position;
 					}
@@ -52,8 +49,7 @@ namespace IFSCL
 		/// </summary>
 		public override void Start()
 		{
-			bool flag = !ObjectiveLink.listeOL.Contains(this);
-			if (flag)
+			if (!ObjectiveLink.listeOL.Contains(this))
 			{
 				ObjectiveLink.listeOL.Add(this);
 			}
@@ -66,8 +62,7 @@ namespace IFSCL
 		/// </summary>
 		public void OnValidate()
 		{
-			bool flag = this.DROP != null;
-			if (flag)
+			if (this.DROP != null)
 			{
 				this.savedUniqueID = this.DROP.UUID;
 				this.positionIe = this.DROP.transform.position;
@@ -85,14 +80,11 @@ namespace IFSCL
 			Debug.Log("ON REPAIR " + _uniqueID + " Search for objective link");
 			foreach (ObjectiveLink objectiveLink in ObjectiveLink.listeOL)
 			{
-				bool flag = objectiveLink.savedUniqueID == _uniqueID;
-				if (flag)
+				if (objectiveLink.savedUniqueID == _uniqueID)
 				{
-					GameObjective[] completeObjectiveOnRepair = objectiveLink.completeObjectiveOnRepair;
-					foreach (GameObjective gameObjective in completeObjectiveOnRepair)
+					foreach (GameObjective gameObjective in objectiveLink.completeObjectiveOnRepair)
 					{
-						bool flag2 = gameObjective != null && GameObjectiveInstance.IsAddedToCurrentGame(gameObjective, -1, false) && !GameObjectiveInstance.Get_ObjectiveInstance(gameObjective, -1).completed;
-						if (flag2)
+						if (gameObjective != null && GameObjectiveInstance.IsAddedToCurrentGame(gameObjective, -1, false) && !GameObjectiveInstance.Get_ObjectiveInstance(gameObjective, -1).completed)
 						{
 							GameObjectiveInstance.Get_ObjectiveInstance(gameObjective, -1).Complete(true);
 						}
@@ -103,19 +95,17 @@ namespace IFSCL
 
 		public static void Remove(string _ObjectiveLinkName)
 		{
-			bool isPlaying = Application.isPlaying;
-			if (isPlaying)
+			if (Application.isPlaying)
 			{
 				// Walks backwards so removing an entry does not shift the entries still to be
 				// checked.
 				for (int i = ObjectiveLink.listeOL.Count - 1; i >= 0; i--)
 				{
-					bool flag = ObjectiveLink.listeOL[i].name == _ObjectiveLinkName;
-					if (flag)
+					if (ObjectiveLink.listeOL[i].name == _ObjectiveLinkName)
 					{
-						GameObject gameObject = ObjectiveLink.listeOL[i].gameObject;
+						GameObject linkObject = ObjectiveLink.listeOL[i].gameObject;
 						ObjectiveLink.listeOL.Remove(ObjectiveLink.listeOL[i]);
-						UnityEngine.Object.Destroy(gameObject);
+						UnityEngine.Object.Destroy(linkObject);
 					}
 				}
 			}
