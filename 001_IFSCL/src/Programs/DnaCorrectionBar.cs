@@ -33,26 +33,21 @@ namespace IFSCL.Programs
         /// </summary>
         private void Update()
         {
-            bool isActiveAndEnabled = jauge.isActiveAndEnabled;
-            if (isActiveAndEnabled)
+            if (jauge.isActiveAndEnabled)
             {
-                bool flag = ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName != CharacterBase.xana;
-                if (flag)
+                if (ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName != CharacterBase.xana)
                 {
-                    bool flag2 = ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().DnaMode == DnaModes.manquant;
-                    if (flag2)
+                    if (ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().DnaMode == DnaModes.manquant)
                     {
                         // In manquant mode the bar mirrors the network data-flux fill bar, and
                         // drops to 0 whenever that window is closed.
-                        bool flag3 = ProgramsF.GetAByOS<IFSCL.Programs.PrgCarthageDataFlux>(OSTarget.SC).IsOpen(true);
-                        if (flag3)
+                        if (ProgramsF.GetAByOS<IFSCL.Programs.PrgCarthageDataFlux>(OSTarget.SC).IsOpen(true))
                         {
                             jauge.fillAmount = ProgramsF.GetAByOS<IFSCL.Programs.PrgCarthageDataFlux>(OSTarget.SC).graph.fillBar.fillAmount;
                             // 0.99 rather than 1 gives float slack; this check repeats every frame
                             // while the fill stays at or above it, so completion runs again each
                             // frame.
-                            bool flag4 = jauge.fillAmount >= 0.99f;
-                            if (flag4)
+                            if (jauge.fillAmount >= 0.99f)
                             {
                                 completeCorrectionBarLoad();
                             }
@@ -100,12 +95,10 @@ namespace IFSCL.Programs
         /// </summary>
         public void completeCorrectionBarLoad()
         {
-            bool flag = ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName != CharacterBase.xana;
-            if (flag)
+            if (ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName != CharacterBase.xana)
             {
-                LyokoGuerrier byCharacter = LyokoGuerrier.GetByCharacter(ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName);
-                bool flag2 = byCharacter.dnaProtocols.GetState() == DnaModes.nothing;
-                if (flag2)
+                LyokoGuerrier selectedLg = LyokoGuerrier.GetByCharacter(ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName);
+                if (selectedLg.dnaProtocols.GetState() == DnaModes.nothing)
                 {
                     FillToGreen();
                     txtStateName.text = "...";
@@ -113,14 +106,13 @@ namespace IFSCL.Programs
                 else
                 {
                     // Localization key is "dna_" plus the state name.
-                    txtStateName.text = MSG.GetWord("dna_" + byCharacter.dnaProtocols.GetState().ToString());
+                    txtStateName.text = MSG.GetWord("dna_" + selectedLg.dnaProtocols.GetState().ToString());
                 }
-                txtLG_1.text = byCharacter.nomTraduit;
+                txtLG_1.text = selectedLg.nomTraduit;
                 // Without a counterpart, txtLG_2 keeps the placeholder set by Init or raz.
-                bool flag3 = byCharacter.dnaProtocols.counterpart != null;
-                if (flag3)
+                if (selectedLg.dnaProtocols.counterpart != null)
                 {
-                    txtLG_2.text = LyokoGuerrier.GetByCharacter(byCharacter.dnaProtocols.GetCounterpartName()).nomTraduit;
+                    txtLG_2.text = LyokoGuerrier.GetByCharacter(selectedLg.dnaProtocols.GetCounterpartName()).nomTraduit;
                 }
             }
             else
