@@ -53,17 +53,17 @@ namespace IFSCL.Programs
 
         public void UpdateContent()
         {
-            int num = 0;
+            int elementCount = 0;
             if(!normalEnemiesCounter && !translatedEnemiesCounter)
             {
-                num = ReplikaFactoryAsset.instance.GetAllElementsOfType(e).Length;
+                elementCount = ReplikaFactoryAsset.instance.GetAllElementsOfType(e).Length;
                 // With zero elements, only the outline is shown and the count, icon and button are
                 // hidden.
-                outline.SetActive(num == 0);
-                bg.SetActive(num != 0);
-                btn.SetActive(num != 0);
-                contentTXT.gameObject.SetActive(num != 0);
-                icon.gameObject.SetActive(num != 0);
+                outline.SetActive(elementCount == 0);
+                bg.SetActive(elementCount != 0);
+                btn.SetActive(elementCount != 0);
+                contentTXT.gameObject.SetActive(elementCount != 0);
+                icon.gameObject.SetActive(elementCount != 0);
 
                 // Hex_X shows the icon in the text colour and never shows a count.
                 if(e == ElementTypes.Hex_X)
@@ -74,13 +74,13 @@ namespace IFSCL.Programs
                     return;
                 }
 
-                if(num != 0)
+                if(elementCount != 0)
                 {
-                    int num2 = ReplikaFactoryAsset.instance.GetAllElementsOfType_OnlyNonDestroyed(e).Length;
+                    int intactCount = ReplikaFactoryAsset.instance.GetAllElementsOfType_OnlyNonDestroyed(e).Length;
                     // Warning when none are intact, or when several exist and some are destroyed.
                     // For example, 2 intact of 3 shows "2/3" in warning. A single intact element
                     // shows "1/1" in base colour.
-                    if (num2 == 0 || (num > 1 && num2 != num))
+                    if (intactCount == 0 || (elementCount > 1 && intactCount != elementCount))
                     {
                         ((Graphic)this.contentTXT).color = this.warningColor;
                     }
@@ -90,7 +90,7 @@ namespace IFSCL.Programs
                     }
 
                     ((Graphic)this.icon).color = ((Graphic)this.contentTXT).color;
-                    ((TMP_Text)this.contentTXT).text = num2.ToString() + "/" + num.ToString();
+                    ((TMP_Text)this.contentTXT).text = intactCount.ToString() + "/" + elementCount.ToString();
                 }
             }
         }
