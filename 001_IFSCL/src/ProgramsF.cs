@@ -143,14 +143,14 @@ namespace IFSCL
 			this.closeWhenNoCd = (bool)args[6];
 			// Counted before adding this instance, so the first one of a type on an OS gets index
 			// 0.
-			int num = 0;
+			int sameTypeCount = 0;
 			using (List<ProgramsF>.Enumerator enumerator = ProgramsF.liste.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
 					if (enumerator.Current.osTarget == this.osTarget && enumerator.Current.GetType() == base.GetType())
 					{
-						num++;
+						sameTypeCount++;
 					}
 				}
 			}
@@ -164,7 +164,7 @@ namespace IFSCL
 			// The key counts earlier instances of the same concrete type on the same OS, so a
 			// second instance gets suffix _1, a third _2; this ordering must match between runs
 			// for saved wUUIDs to resolve.
-			this.wUUID = this.osTarget.ToString() + "_prf_" + this.reset_Nfenetre.ToString() + "_" + num.ToString();
+			this.wUUID = this.osTarget.ToString() + "_prf_" + this.reset_Nfenetre.ToString() + "_" + sameTypeCount.ToString();
 			// Creating the terminal program (the console root) marks the first load as ready.
 			if (this.reset_Nfenetre == ProgramConfigName.terminal)
 			{
@@ -457,16 +457,16 @@ namespace IFSCL
 			for (int i = 0; i < instances; i++)
 			{
 				Activator.CreateInstance(actionClass, args);
-				int num;
+				int x;
 				// TryParse through ToString accepts both int and float boxes; a float like 12.5
 				// fails to parse and becomes 0 before the offset.
-				int.TryParse(args[0].ToString(), out num);
-				num += 20;
-				int num2;
-				int.TryParse(args[1].ToString(), out num2);
-				num2 -= 20;
-				args[0] = num;
-				args[1] = num2;
+				int.TryParse(args[0].ToString(), out x);
+				x += 20;
+				int y;
+				int.TryParse(args[1].ToString(), out y);
+				y -= 20;
+				args[0] = x;
+				args[1] = y;
 			}
 		}
 
@@ -820,9 +820,8 @@ namespace IFSCL
 		{
 			if (base.GetType() == typeof(PrgCombat))
 			{
-				string str = "play ";
 				AudioClip ac = _ac;
-				DebugLogList.LogAudio(str + ((ac != null) ? ac.ToString() : null));
+				DebugLogList.LogAudio("play " + ((ac != null) ? ac.ToString() : null));
 			}
 			this.ASF_PlayOneShot(_ac, 1f);
 		}
@@ -831,9 +830,8 @@ namespace IFSCL
         {
             if (base.GetType() == typeof(PrgCombat))
             {
-                string str = "play ";
                 AudioClip ac = _ac;
-                DebugLogList.LogAudio(str + ((ac != null) ? ac.ToString() : null));
+                DebugLogList.LogAudio("play " + ((ac != null) ? ac.ToString() : null));
             }
             this.ASF_PlayOneShot(_ac, volumeScale);
         }
@@ -1037,16 +1035,16 @@ namespace IFSCL
 		/// </summary>
 		public static void GiveFocus()
 		{
-			bool flag = false;
+			bool passedFocused = false;
 			foreach (ProgramsF programsF in ProgramsF.liste)
 			{
 				if (programsF.keyboardFocusType != KFocusType.NONE && programsF.osTarget == RealWorld.Pupitre.GetCurrentlyUsedOS())
 				{
 					if (programsF == FenetreFocusManager.GetCurrent())
 					{
-						flag = true;
+						passedFocused = true;
 					}
-					else if (flag || FenetreFocusManager.GetCurrent() == null)
+					else if (passedFocused || FenetreFocusManager.GetCurrent() == null)
 					{
 						if (programsF.IsOpen(true))
 						{
@@ -1057,14 +1055,14 @@ namespace IFSCL
 					}
 				}
 			}
-			if (flag)
+			if (passedFocused)
 			{
-				foreach (ProgramsF programsF2 in ProgramsF.liste)
+				foreach (ProgramsF programsF in ProgramsF.liste)
 				{
-					if (programsF2 != FenetreFocusManager.GetCurrent() && programsF2.keyboardFocusType != KFocusType.NONE && programsF2.osTarget == RealWorld.Pupitre.GetCurrentlyUsedOS() && programsF2.IsOpen(true))
+					if (programsF != FenetreFocusManager.GetCurrent() && programsF.keyboardFocusType != KFocusType.NONE && programsF.osTarget == RealWorld.Pupitre.GetCurrentlyUsedOS() && programsF.IsOpen(true))
 					{
-						DebugLogList.LogFocus("FocusNext: new : " + programsF2.fenetre.nf_Traduit);
-						programsF2.GiveKeyboardFocus();
+						DebugLogList.LogFocus("FocusNext: new : " + programsF.fenetre.nf_Traduit);
+						programsF.GiveKeyboardFocus();
 						return;
 					}
 				}
@@ -1487,18 +1485,18 @@ namespace IFSCL
 
 		public static void UpdateTotalOpenedWindows()
 		{
-			int num = 0;
+			int openCount = 0;
 			using (List<ProgramsF>.Enumerator enumerator = ProgramsF.liste.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
 					if (enumerator.Current.IsOpen(false))
 					{
-						num++;
+						openCount++;
 					}
 				}
 			}
-			ProgramsF.totalWindowOpened = num;
+			ProgramsF.totalWindowOpened = openCount;
 			if (BarreTransfert.graph != null)
 			{
 				BarreTransfert.graph.UpdateOpenedWindowsStat();
@@ -1515,7 +1513,7 @@ namespace IFSCL
 		/// </summary>
 		public static int GetTotalOpenedWindows_OfType(Type t)
 		{
-			int num = 0;
+			int openCount = 0;
 			using (List<ProgramsF>.Enumerator enumerator = ProgramsF.liste.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
@@ -1523,11 +1521,11 @@ namespace IFSCL
 					ProgramsF programsF = enumerator.Current;
 					if ((programsF.IsOpen(false) || programsF.IsClosing()) && programsF.GetType() == t)
 					{
-						num++;
+						openCount++;
 					}
 				}
 			}
-			return num;
+			return openCount;
 		}
 
 		/// <summary>
@@ -1539,72 +1537,72 @@ namespace IFSCL
 		{
 			Debug.Log("REBOOT/ CloseAllPRG");
 			ProgramsF.reopenOnReboot.Clear();
-			List<ProgramsF> list = new List<ProgramsF>();
-			foreach (ProgramsF programsF2 in ProgramsF.liste)
+			List<ProgramsF> comCardsAndNavskids = new List<ProgramsF>();
+			foreach (ProgramsF programsF in ProgramsF.liste)
 			{
-				if (programsF2.IsOpen(false) && programsF2.osTarget == OSTarget.SC)
+				if (programsF.IsOpen(false) && programsF.osTarget == OSTarget.SC)
 				{
 					try
 					{
-						if (programsF2 is PrgCarthageCountdown)
+						if (programsF is PrgCarthageCountdown)
 						{
 							Debug.Log("carthage countdown to reopen ADDED");
 						}
-						if (programsF2 is PrgComCarte)
+						if (programsF is PrgComCarte)
 						{
-							PrgComCarte programsF = (PrgComCarte)programsF2;
+							PrgComCarte comCarte = (PrgComCarte)programsF;
 							// Com cards are stored by name because they are reopened through
 							// PrgComCarte.OpenFor rather than by instance.
-							ProgramsF.reopenOnReboot_comCards.Add(programsF.nom);
-							list.Add(programsF2);
+							ProgramsF.reopenOnReboot_comCards.Add(comCarte.nom);
+							comCardsAndNavskids.Add(programsF);
 						}
-						else if (programsF2 is PrgNavskidControl)
+						else if (programsF is PrgNavskidControl)
 						{
-							PrgNavskidControl programsF3 = (PrgNavskidControl)programsF2;
-							ProgramsF.reopenOnReboot_navskids.Add(programsF3.wUUID);
-							list.Add(programsF2);
+							PrgNavskidControl navskidControl = (PrgNavskidControl)programsF;
+							ProgramsF.reopenOnReboot_navskids.Add(navskidControl.wUUID);
+							comCardsAndNavskids.Add(programsF);
 						}
-						else if (programsF2 is PrgVirtualShell)
+						else if (programsF is PrgVirtualShell)
 						{
-							PrgVirtualShell item = (PrgVirtualShell)programsF2;
-							ProgramsF.reopenOnReboot.Insert(0, item);
+							PrgVirtualShell virtualShell = (PrgVirtualShell)programsF;
+							ProgramsF.reopenOnReboot.Insert(0, virtualShell);
 						}
-						else if (programsF2 is PrgCarteScann)
+						else if (programsF is PrgCarteScann)
 						{
 							// Scan cards of the trans type are closed but not queued for
 							// reopening.
-							if (((PrgCarteScann)programsF2).carteType != CarteScannType.trans)
+							if (((PrgCarteScann)programsF).carteType != CarteScannType.trans)
 							{
-								ProgramsF.reopenOnReboot.Add(programsF2);
+								ProgramsF.reopenOnReboot.Add(programsF);
 							}
 						}
-						else if (!(programsF2 is PrgScannerIndiv) && !(programsF2 is PrgVirtualCom) && !(programsF2 is PrgAssemblerStructure) && !(programsF2 is PrgAssemblerVehicle) && !(programsF2 is PrgAnomaly) && !(programsF2 is PrgVideoPlayer))
+						else if (!(programsF is PrgScannerIndiv) && !(programsF is PrgVirtualCom) && !(programsF is PrgAssemblerStructure) && !(programsF is PrgAssemblerVehicle) && !(programsF is PrgAnomaly) && !(programsF is PrgVideoPlayer))
 						{
-							ProgramsF.reopenOnReboot.Add(programsF2);
+							ProgramsF.reopenOnReboot.Add(programsF);
 						}
 					}
 					catch
 					{
-						MSG.AffCriticalInfo("error on closing for reboot window " + programsF2);
+						MSG.AffCriticalInfo("error on closing for reboot window " + programsF);
 					}
 				}
 			}
-			string text = "reopenOnReboot: ";
+			string reopenLog = "reopenOnReboot: ";
 			// The queued windows are closed first, then the com cards and navskids, all directly
 			// without animation.
-			foreach (ProgramsF programsF4 in ProgramsF.reopenOnReboot)
+			foreach (ProgramsF programsF in ProgramsF.reopenOnReboot)
 			{
-				Debug.Log("REBOOT/ CloseDo = " + programsF4);
-				programsF4.CloseWin(true);
-				text = text + programsF4.GetFenetre_TranslatedName() + " > ";
+				Debug.Log("REBOOT/ CloseDo = " + programsF);
+				programsF.CloseWin(true);
+				reopenLog = reopenLog + programsF.GetFenetre_TranslatedName() + " > ";
 			}
-			foreach (ProgramsF programsF5 in list)
+			foreach (ProgramsF programsF in comCardsAndNavskids)
 			{
-				Debug.Log("REBOOT/ CloseDo = " + programsF5);
-				programsF5.CloseWin(true);
-				text = text + programsF5.GetFenetre_TranslatedName() + " > ";
+				Debug.Log("REBOOT/ CloseDo = " + programsF);
+				programsF.CloseWin(true);
+				reopenLog = reopenLog + programsF.GetFenetre_TranslatedName() + " > ";
 			}
-			Debug.Log(text);
+			Debug.Log(reopenLog);
 		}
 
 		public virtual void OnCompleteScannerIndiv()
@@ -1659,11 +1657,11 @@ namespace IFSCL
 					if (onOFF)
 					{
 						programsF.audioSourceFenetre.Pause();
-						using (List<AudioSource>.Enumerator enumerator2 = programsF.instantiatedSources.GetEnumerator())
+						using (List<AudioSource>.Enumerator enumerator = programsF.instantiatedSources.GetEnumerator())
 						{
-							while (enumerator2.MoveNext())
+							while (enumerator.MoveNext())
 							{
-								AudioSource audioSource = enumerator2.Current;
+								AudioSource audioSource = enumerator.Current;
 								if (audioSource != null)
 								{
 									audioSource.Pause();
@@ -1673,14 +1671,14 @@ namespace IFSCL
 						}
 					}
 					programsF.audioSourceFenetre.UnPause();
-					using (List<AudioSource>.Enumerator enumerator2 = programsF.instantiatedSources.GetEnumerator())
+					using (List<AudioSource>.Enumerator enumerator = programsF.instantiatedSources.GetEnumerator())
 					{
-						while (enumerator2.MoveNext())
+						while (enumerator.MoveNext())
 						{
-							AudioSource audioSource2 = enumerator2.Current;
-							if (audioSource2 != null)
+							AudioSource audioSource = enumerator.Current;
+							if (audioSource != null)
 							{
-								audioSource2.UnPause();
+								audioSource.UnPause();
 							}
 						}
 					}
@@ -1781,17 +1779,15 @@ namespace IFSCL
 		/// </summary>
 		public static string GetListOfWindowPositions()
 		{
-			string text = "";
+			string positions = "";
 			foreach (ProgramsF programsF in ProgramsF.liste)
 			{
 				if (programsF != null && programsF.fenetre != null)
 				{
-					string text2 = text;
-					GameObject gameObject = programsF.fenetre.gameObject;
-					text = gameObject.name.Replace("Fenetre_", "") + "=" + Mathf.Round(programsF.fenetre.GetComponent<RectTransform>().localPosition.x).ToString() + "," + Mathf.Round(programsF.fenetre.GetComponent<RectTransform>().localPosition.y).ToString() + "\n" + text2;
+					positions = programsF.fenetre.gameObject.name.Replace("Fenetre_", "") + "=" + Mathf.Round(programsF.fenetre.GetComponent<RectTransform>().localPosition.x).ToString() + "," + Mathf.Round(programsF.fenetre.GetComponent<RectTransform>().localPosition.y).ToString() + "\n" + positions;
 				}
 			}
-			return text;
+			return positions;
 		}
 
 		/// <summary>
@@ -1983,20 +1979,20 @@ namespace IFSCL
 			}
 			for (int j = data.prgSubData.Count - 1; j >= 0; j--)
 			{
-				ProgramsF programsF2 = ProgramsF.GetBywUUID(data.prgSubData[j].wUUID);
-				if (programsF2 != null && programsF2.GetType() == typeof(PrgVirtualShell))
+				ProgramsF programsF = ProgramsF.GetBywUUID(data.prgSubData[j].wUUID);
+				if (programsF != null && programsF.GetType() == typeof(PrgVirtualShell))
 				{
-					programsF2.LoadPrgSave(data.prgSubData[j], data);
+					programsF.LoadPrgSave(data.prgSubData[j], data);
 					data.prgSubData.Remove(data.prgSubData[j]);
 				}
 			}
 			// Entries whose wUUID matches no program are ignored.
 			foreach (Save.PrgSubData prgSubData in data.prgSubData)
 			{
-				ProgramsF programsF3 = ProgramsF.GetBywUUID(prgSubData.wUUID);
-				if (programsF3 != null)
+				ProgramsF programsF = ProgramsF.GetBywUUID(prgSubData.wUUID);
+				if (programsF != null)
 				{
-					programsF3.LoadPrgSave(prgSubData, data);
+					programsF.LoadPrgSave(prgSubData, data);
 				}
 			}
 			if (data.autoSuperscanEnabled)
