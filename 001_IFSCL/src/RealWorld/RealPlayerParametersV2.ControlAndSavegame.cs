@@ -333,8 +333,7 @@ namespace IFSCL.RealWorld
 			instance.isInsideElevator = data.isInEv != 0;
 			if (data.chairUniqueID != "")
 			{
-				InteractiveElement[] array = UnityEngine.Object.FindObjectsOfType<InteractiveElement>();
-				foreach (InteractiveElement interactiveElement in array)
+				foreach (InteractiveElement interactiveElement in UnityEngine.Object.FindObjectsOfType<InteractiveElement>())
 				{
 					if (interactiveElement.UUID == data.chairUniqueID)
 					{
@@ -667,19 +666,18 @@ namespace IFSCL.RealWorld
 			for (int i = 0; i < sceneCountInBuildSettings; i++)
 			{
 				string scenePathByBuildIndex = SceneUtility.GetScenePathByBuildIndex(i);
-				string arg = scenePathByBuildIndex.Substring(0, scenePathByBuildIndex.Length - 6).Substring(scenePathByBuildIndex.LastIndexOf('/') + 1);
-				Debug.Log("SceneManager.sceneCountInBuildSettings: " + sceneCountInBuildSettings + " - " + arg);
+				string sceneName = scenePathByBuildIndex.Substring(0, scenePathByBuildIndex.Length - 6).Substring(scenePathByBuildIndex.LastIndexOf('/') + 1);
+				Debug.Log("SceneManager.sceneCountInBuildSettings: " + sceneCountInBuildSettings + " - " + sceneName);
 			}
 		}
 
 		public Cinemachine.CinemachineVirtualCamera ExtractFpsCam()
 		{
-			Transform[] componentsInChildren = GetComponentsInChildren<Transform>(includeInactive: true);
-			foreach (Transform obj in componentsInChildren)
+			foreach (Transform child in GetComponentsInChildren<Transform>(includeInactive: true))
 			{
-				if (obj.name == "vcam_FPS")
+				if (child.name == "vcam_FPS")
 				{
-					return obj.GetComponent<Cinemachine.CinemachineVirtualCamera>();
+					return child.GetComponent<Cinemachine.CinemachineVirtualCamera>();
 				}
 			}
 			return null;
