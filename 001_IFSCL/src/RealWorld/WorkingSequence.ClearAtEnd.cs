@@ -28,20 +28,18 @@ namespace IFSCL.RealWorld
         {
             if (WorkingSequence.instance.resultObjectName != null)
             {
-                bool flag = false;
+                bool markerFound = false;
                 using (IEnumerator<IMarker> enumerator = this.timelineAsset.markerTrack.GetMarkers().GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
                         IMarker marker = enumerator.Current;
                         // Exact type match, so subclasses of DestinationMarker are skipped.
-                        bool hasAcceptedFather = marker.GetType() == typeof(DestinationMarker);
-                        if (hasAcceptedFather)
+                        if (marker.GetType() == typeof(DestinationMarker))
                         {
-                            bool isHereMarker = (marker as DestinationMarker).name == "DESTINATION_QUITLOOP";
-                            if (isHereMarker)
+                            if ((marker as DestinationMarker).name == "DESTINATION_QUITLOOP")
                             {
-                                flag = true;
+                                markerFound = true;
                                 // Setting time alone does not restart playback; the graph is
                                 // rebuilt before Play so evaluation resumes from the marker.
                                 this.director.time = marker.time;
@@ -54,21 +52,19 @@ namespace IFSCL.RealWorld
                 }
                 // A missing marker is reported but the item is still placed, so the timeline stays
                 // where it was.
-                bool flag2 = !flag;
-                if (flag2)
+                if (!markerFound)
                 {
                     MSG.AffCriticalInfo("couldn't find marker DESTINATIONQUIT");
                 }
-                bool isPlaying = Application.isPlaying;
-                if (isPlaying)
+                if (Application.isPlaying)
                 {
                     // Removes any previously placed item so only one result sits in the container;
                     // iterating backwards is independent of the array since
                     // GetComponentsInChildren returns a copy.
-                    InteractiveElement[] componentsInChildren = this.resultItemContainer.transform.GetComponentsInChildren<InteractiveElement>();
-                    for (int i = componentsInChildren.Length - 1; i >= 0; i--)
+                    InteractiveElement[] previousItems = this.resultItemContainer.transform.GetComponentsInChildren<InteractiveElement>();
+                    for (int i = previousItems.Length - 1; i >= 0; i--)
                     {
-                        Object.Destroy(componentsInChildren[i].gameObject);
+                        Object.Destroy(previousItems[i].gameObject);
                     }
                     Task<GameObject> itemTask = InventoryManager.SpawnItemAt(InventoryItem.GetByName(WorkingSequence.instance.resultObjectName), false, this.resultItemContainer.transform, true, 1f);
                     // Polls once per delay instead of awaiting, so the rest runs on the
@@ -77,11 +73,11 @@ namespace IFSCL.RealWorld
                     {
                         await Task.Delay(1);
                     }
-                    GameObject gameObject = itemTask.Result;
+                    GameObject spawnedItem = itemTask.Result;
                     // The item's own replace pose overrides wherever the spawn put it.
-                    gameObject.transform.localPosition = InventoryItem.GetByName(WorkingSequence.instance.resultObjectName).replacePos;
-                    gameObject.transform.localRotation = Quaternion.Euler(InventoryItem.GetByName(WorkingSequence.instance.resultObjectName).replaceRot);
-                    gameObject.transform.localScale = InventoryItem.GetByName(WorkingSequence.instance.resultObjectName).replaceScale;
+                    spawnedItem.transform.localPosition = InventoryItem.GetByName(WorkingSequence.instance.resultObjectName).replacePos;
+                    spawnedItem.transform.localRotation = Quaternion.Euler(InventoryItem.GetByName(WorkingSequence.instance.resultObjectName).replaceRot);
+                    spawnedItem.transform.localScale = InventoryItem.GetByName(WorkingSequence.instance.resultObjectName).replaceScale;
                     RealWorldCanvas.instance.HideLowerCenterFeedback();
                     BanqueSonore.FadeOutMusic(MusicType.safe, 1f);
                     itemTask = null;
@@ -89,8 +85,7 @@ namespace IFSCL.RealWorld
             }
             else
             {
-                bool isPlaying = Application.isPlaying;
-                if (isPlaying)
+                if (Application.isPlaying)
                 {
                     RealWorldCanvas.instance.HideLowerCenterFeedback();
                     FadeManager.instance.DoFadeIn(FadeType.Dark, 1f, new UnityEngine.Events.UnityAction(this.ClearAllAtOnce));
