@@ -197,9 +197,9 @@ namespace IFSCL.UI
             {
                 if (!lgPortrait_MissionCreation.IsAlreadyInCockpit() && lgPortrait_MissionCreation.CanShowDropdown(true))
                 {
-                    foreach (LgPortrait_MissionCreation lgPortrait_MissionCreation2 in allPortraits)
+                    foreach (LgPortrait_MissionCreation otherPortrait in allPortraits)
                     {
-                        if (!lgPortrait_MissionCreation2.IsAlreadyInCockpit() && lgPortrait_MissionCreation2.CanShowDropdown(true) && lgPortrait_MissionCreation != lgPortrait_MissionCreation2 && lgPortrait_MissionCreation2.isSelected && lgPortrait_MissionCreation.skidPos_Dropdown.dp.value == lgPortrait_MissionCreation2.skidPos_Dropdown.dp.value)
+                        if (!otherPortrait.IsAlreadyInCockpit() && otherPortrait.CanShowDropdown(true) && lgPortrait_MissionCreation != otherPortrait && otherPortrait.isSelected && lgPortrait_MissionCreation.skidPos_Dropdown.dp.value == otherPortrait.skidPos_Dropdown.dp.value)
                         {
                             return (true);
                         }
@@ -302,10 +302,10 @@ namespace IFSCL.UI
         /// </summary>
         private void UpdateAelita_WithTeamStartupParams()
         {
-            LgPortrait_MissionCreation[] array = teamPortraits;
-            for (int i = 0; i < array.Length; i++)
+            LgPortrait_MissionCreation[] portraits = teamPortraits;
+            for (int i = 0; i < portraits.Length; i++)
             {
-                LgPortrait_MissionCreation lgPortrait_MissionCreation = array[i];
+                LgPortrait_MissionCreation lgPortrait_MissionCreation = portraits[i];
                 if (lgPortrait_MissionCreation.lg == VarG.aelita)
                 {
                     lgPortrait_MissionCreation.SetLG(VarG.aelita, IsAelitaBlockedForMissionType());
@@ -374,11 +374,9 @@ namespace IFSCL.UI
             startupTeam.InitFirst();
             startupSkid.InitFirst();
             startupTeam.SetEnterDelegate(new MenuButton.OnPointerEnterDelegate(ShowTeamOptionDescription));
-            ButtonBloc obj = startupTeam;
-            obj.SetExitDelegate(new MenuButton.OnPointerExitDelegate(HideOptionDescription));
+            startupTeam.SetExitDelegate(new MenuButton.OnPointerExitDelegate(HideOptionDescription));
             startupSkid.SetEnterDelegate(new MenuButton.OnPointerEnterDelegate(ShowSkidOptionDescription));
-            ButtonBloc obj2 = startupSkid;
-            obj2.SetExitDelegate(new MenuButton.OnPointerExitDelegate(HideOptionDescription));
+            startupSkid.SetExitDelegate(new MenuButton.OnPointerExitDelegate(HideOptionDescription));
             teamOnMissionStartup.SetValue(1);
             skidOnMissionStartup.SetValue(1);
             base.Awake();
@@ -418,12 +416,12 @@ namespace IFSCL.UI
             }
             // Portrait slots are filled by index: 0 Yumi, 1 Odd, 2 Ulrich, 3 Aelita. Any slots
             // past index 3 are left unchanged.
-            int num = 0;
-            LgPortrait_MissionCreation[] array = teamPortraits;
-            for (int i = 0; i < array.Length; i++)
+            int slotIndex = 0;
+            LgPortrait_MissionCreation[] portraits = teamPortraits;
+            for (int i = 0; i < portraits.Length; i++)
             {
-                LgPortrait_MissionCreation lgPortrait_MissionCreation = array[i];
-                switch (num)
+                LgPortrait_MissionCreation lgPortrait_MissionCreation = portraits[i];
+                switch (slotIndex)
                 {
                     case 0:
                         lgPortrait_MissionCreation.SetLG(VarG.yumi, false);
@@ -438,7 +436,7 @@ namespace IFSCL.UI
                         lgPortrait_MissionCreation.SetLG(VarG.aelita, IsAelitaBlockedForMissionType());
                         break;
                 }
-                num++;
+                slotIndex++;
             }
             // The highest start option is 4. It drops by one when the skid is not built and
             // powered, and by one more without the mater codes. For example, with neither present
@@ -510,10 +508,10 @@ namespace IFSCL.UI
             // index. Portraits already in the cockpit map to the skid.
             List<LyokoGuerrier> liste = new List<LyokoGuerrier>();
             List<SeaVehicle> listeSV = new List<SeaVehicle>();
-            LgPortrait_MissionCreation[] array = allPortraits;
-            for (int i = 0; i < array.Length; i++)
+            LgPortrait_MissionCreation[] portraits = allPortraits;
+            for (int i = 0; i < portraits.Length; i++)
             {
-                LgPortrait_MissionCreation lgPortrait_MissionCreation = array[i];
+                LgPortrait_MissionCreation lgPortrait_MissionCreation = portraits[i];
                 if (lgPortrait_MissionCreation.gameObject.activeInHierarchy && lgPortrait_MissionCreation.isActiveAndEnabled && lgPortrait_MissionCreation.isSelected)
                 {
                     liste.Add(lgPortrait_MissionCreation.lg);
