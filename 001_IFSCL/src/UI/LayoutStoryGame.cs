@@ -46,8 +46,7 @@ namespace IFSCL.UI
 
 		public void InitButtonsTabs()
 		{
-			ButtonLine[] array = listeButtonTabs;
-			foreach (ButtonLine buttonLine in array)
+			foreach (ButtonLine buttonLine in listeButtonTabs)
 			{
 				buttonLine.InitFirst();
 			}
@@ -55,8 +54,7 @@ namespace IFSCL.UI
 
 		public void InitTabs()
 		{
-			ButtonLine[] array = listeButtonTabs;
-			foreach (ButtonLine buttonLine in array)
+			foreach (ButtonLine buttonLine in listeButtonTabs)
 			{
 				buttonLine.Initialiser(false);
 			}
@@ -94,29 +92,29 @@ namespace IFSCL.UI
 					// completed list.
 					listeButtonButtonNewGame[j].Initialiser(j, j != 1 && (ChapterConfig.IsAbove(j) || ChapterConfig.Get(j, false).IsRework() || !SavedProfileOptions.IsChInCompletedList(ChapterConfig.Get(j, false).GetRequiredChapterCompletion())));
 				}
-				for (int num10 = 0; num10 < listeButtonButtonNewGame.Length; num10++)
+				for (int j = 0; j < listeButtonButtonNewGame.Length; j++)
 				{
-					listeButtonButtonNewGame[num10].gameObject.SetActive(value: true);
+					listeButtonButtonNewGame[j].gameObject.SetActive(value: true);
 				}
 				break;
 			}
 			case MenuBaseModes.storyCarthage:
 			{
-				int num11 = 0;
-				while (num11 < listeButtonButtonNewGame.Length)
+				int slot = 0;
+				while (slot < listeButtonButtonNewGame.Length)
 				{
 					// The button slots map to chapters offset by 61, so slot 0 shows chapter 61
 					// and slot 4 shows chapter 65.
-					int num12 = num11 + 61;
-					listeButtonButtonNewGame[num11].Initialiser(num12, ChapterConfig.IsAbove(num12) || ChapterConfig.Get(num12, false).IsRework() || !SavedProfileOptions.IsChInCompletedList(ChapterConfig.Get(num12, false).GetRequiredChapterCompletion()));
+					int chapter = slot + 61;
+					listeButtonButtonNewGame[slot].Initialiser(chapter, ChapterConfig.IsAbove(chapter) || ChapterConfig.Get(chapter, false).IsRework() || !SavedProfileOptions.IsChInCompletedList(ChapterConfig.Get(chapter, false).GetRequiredChapterCompletion()));
 					// Only the first five slots stay visible here; slots 5 and up are still
 					// initialised but hidden. Switching back to the main modes reactivates every
 					// button.
-					if (num11 > 4)
+					if (slot > 4)
 					{
-						listeButtonButtonNewGame[num11].gameObject.SetActive(value: false);
+						listeButtonButtonNewGame[slot].gameObject.SetActive(value: false);
 					}
-					num11++;
+					slot++;
 				}
 				break;
 			}
