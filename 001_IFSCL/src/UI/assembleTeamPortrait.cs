@@ -35,10 +35,8 @@ namespace IFSCL.UI
 		{
 			this.bgResult_okAnswer.SetActive(positiveOrNegative);
 			this.bgResult_noAnswer.SetActive(!positiveOrNegative);
-			TMP_Text tMP_Text = this.msgResult_ok_TXT;
-			tMP_Text.text = MSG.GetWord("messageReceived");
-			TMP_Text tMP_Text2 = this.msgResult_no_TXT;
-			tMP_Text2.text = MSG.GetWord("messageNoAnswer");
+			this.msgResult_ok_TXT.text = MSG.GetWord("messageReceived");
+			this.msgResult_no_TXT.text = MSG.GetWord("messageNoAnswer");
 			if (positiveOrNegative)
 			{
 				// Both answer outcomes reset the dropdown the same way.
@@ -53,8 +51,7 @@ namespace IFSCL.UI
 			this.lg = _lg;
 			// Hidden when not known from SC, or for aelita while she is not bound to Earth; lg is
 			// then cleared so CallAnswerType skips this card.
-			bool flag = !_lg.isKnownFromSC || (_lg == VarG.aelita && !LyokoGuerrierUtils.aelitaBoundToEarth);
-			if (flag)
+			if (!_lg.isKnownFromSC || (_lg == VarG.aelita && !LyokoGuerrierUtils.aelitaBoundToEarth))
 			{
 				this.lg = null;
 				base.gameObject.SetActive(false);
@@ -63,8 +60,7 @@ namespace IFSCL.UI
 			{
 				// Here lg stays set even though the card is hidden, so CallAnswerType still
 				// evaluates it.
-				bool flag2 = !_lg.CanShowUpInAssembleTeam();
-				if (flag2)
+				if (!_lg.CanShowUpInAssembleTeam())
 				{
 					base.gameObject.SetActive(false);
 				}
@@ -73,8 +69,7 @@ namespace IFSCL.UI
 					base.gameObject.SetActive(true);
 					this.phoneIcon.sprite = SpriteSheet.GetPhoneIconByName(this.lg.character.ToString());
 					// Without a realGuide the portrait falls back to the average Earth costume.
-					bool flag3 = _lg.realGuide == null;
-					if (flag3)
+					if (_lg.realGuide == null)
 					{
 						this.face.sprite = SpriteSheet.GetHintPortrait_QuickInfo(_lg.character, VarG.otherData.averageEarthCostumeType);
 					}
@@ -93,8 +88,7 @@ namespace IFSCL.UI
 
 		public void CallAnswerType()
 		{
-			bool flag = this.lg != null;
-			if (flag)
+			if (this.lg != null)
 			{
 				// Answered only when the member has no blocker, is not unconscious, not lost and
 				// not under any control status; any one of these shows the no-answer panel.
