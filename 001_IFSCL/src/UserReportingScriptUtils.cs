@@ -51,14 +51,14 @@ public class UserReportingScriptUtils : MonoBehaviour
     {
         //playerLog and Player-prev.log
 
-        bool flag = Debug.unityLogger.logEnabled;
+        bool logWasEnabled = Debug.unityLogger.logEnabled;
         Debug.unityLogger.logEnabled = false;
-        string text = Path.Combine(Application.persistentDataPath, "Player.log");
-        if (File.Exists(text))
+        string playerLogPath = Path.Combine(Application.persistentDataPath, "Player.log");
+        if (File.Exists(playerLogPath))
         {
             try
             {
-                byte[] bytes = File.ReadAllBytes(text);
+                byte[] bytes = File.ReadAllBytes(playerLogPath);
                 br.Attachments.Add(new UserReportAttachment("Player.log", "Player.log", "text/plain", bytes));
             }
             catch (Exception ex)
@@ -72,12 +72,12 @@ public class UserReportingScriptUtils : MonoBehaviour
         }
 
 
-        string text2 = Path.Combine(Application.persistentDataPath, "Player-prev.log");
-        if (File.Exists(text2))
+        string prevLogPath = Path.Combine(Application.persistentDataPath, "Player-prev.log");
+        if (File.Exists(prevLogPath))
         {
             try
             {
-                byte[] bytes = File.ReadAllBytes(text2);
+                byte[] bytes = File.ReadAllBytes(prevLogPath);
                 br.Attachments.Add(new UserReportAttachment("Player-prev.log", "Player-prev.log", "text/plain", bytes));
             }
             catch (Exception ex)
@@ -93,22 +93,22 @@ public class UserReportingScriptUtils : MonoBehaviour
 
         // Restores the logging state saved at entry; both reads catch their own exceptions, so
         // this line is always reached.
-        Debug.unityLogger.logEnabled = flag;
+        Debug.unityLogger.logEnabled = logWasEnabled;
         return br;
     }
     public void AddIFSCL_Summary(UserReport currentUserReport)
     {
         // Prefixes are added outside-in, so the final order is "Ch07 - (S)(R)[name - p123]
         // summary" when every condition holds.
-        string text = "p" + VarG.buildNumber;
+        string buildTag = "p" + VarG.buildNumber;
         if (UsernameInput != null)
         {
-            currentUserReport.Summary = "[" + UsernameInput.text + " - " + text + "] " + currentUserReport.Summary;
+            currentUserReport.Summary = "[" + UsernameInput.text + " - " + buildTag + "] " + currentUserReport.Summary;
         
         }
         else
         {
-            currentUserReport.Summary = "[" + text + "] " + currentUserReport.Summary;
+            currentUserReport.Summary = "[" + buildTag + "] " + currentUserReport.Summary;
         }
         if (VarG.hasRestartedGameOnce)
         {
@@ -142,9 +142,9 @@ public class UserReportingScriptUtils : MonoBehaviour
     public static UserReport AddIFSCL_Dimension(UserReport br)
     {
         // Results in a value such as "1.2.3.linux"; the platform suffix is always "linux" here.
-        string text = Application.version + ".";
-        text += "linux";
-        br.Dimensions.Add(new UserReportNamedValue("Application.Version", text));
+        string version = Application.version + ".";
+        version += "linux";
+        br.Dimensions.Add(new UserReportNamedValue("Application.Version", version));
         return br;
     }
     public void SetTxtAgain()
