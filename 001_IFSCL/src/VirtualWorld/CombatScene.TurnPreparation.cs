@@ -216,16 +216,16 @@ namespace IFSCL.VirtualWorld
         }
         public int GetBattleGuides_Actives(List<BattleGuide> bgL)
         {
-            int num = 0;
+            int activeCount = 0;
             // A card counts as active if its guide exists or it is engaged.
-            foreach (BattleGuide current in bgL)
+            foreach (BattleGuide guide in bgL)
             {
-                if (current.DoExists() || current.engagement)
+                if (guide.DoExists() || guide.engagement)
                 {
-                    num++;
+                    activeCount++;
                 }
             }
-            return num;
+            return activeCount;
         }
 
         /// <summary>
@@ -277,10 +277,10 @@ namespace IFSCL.VirtualWorld
                     {
                         BattleGuide battleGuide = BattleGuide.GetFreeBattleGuide(playerBattleGuides);
                         waitForEndAnm.Add(battleGuide);
-                        float num2 = battleGuide.Assign(lyokoGuide, playerBattleGuides);
-                        if (num2 > waitTimeSlideOut)
+                        float moveDuration = battleGuide.Assign(lyokoGuide, playerBattleGuides);
+                        if (moveDuration > waitTimeSlideOut)
                         {
-                            waitTimeSlideOut = num2;
+                            waitTimeSlideOut = moveDuration;
                         }
                     }
                 }
@@ -297,10 +297,10 @@ namespace IFSCL.VirtualWorld
                 {
                     BattleGuide battleGuide = BattleGuide.GetFreeBattleGuide(enemyBattleGuides);
                     waitForEndAnm.Add(battleGuide);
-                    float num3 = battleGuide.Assign(lyokoGuide, enemyBattleGuides);
-                    if (num3 > waitTimeSlideOut)
+                    float moveDuration = battleGuide.Assign(lyokoGuide, enemyBattleGuides);
+                    if (moveDuration > waitTimeSlideOut)
                     {
-                        waitTimeSlideOut = num3;
+                        waitTimeSlideOut = moveDuration;
                     }
                 }
             }
@@ -316,10 +316,10 @@ namespace IFSCL.VirtualWorld
                 {
                     BattleGuide battleGuide = BattleGuide.GetFreeBattleGuide(overVBattleGuides);
                     waitForEndAnm.Add(battleGuide);
-                    float num3 = battleGuide.Assign(lyokoGuide, null);
-                    if (num3 > waitTimeSlideOut)
+                    float moveDuration = battleGuide.Assign(lyokoGuide, null);
+                    if (moveDuration > waitTimeSlideOut)
                     {
-                        waitTimeSlideOut = num3;
+                        waitTimeSlideOut = moveDuration;
                     }
                 }
             }
@@ -376,13 +376,13 @@ namespace IFSCL.VirtualWorld
         {
             bool result = false;
 
-            foreach (CombatScene current in CombatScene.liste)
+            foreach (CombatScene scene in CombatScene.liste)
             {
-                // This reduces to current != exclude, so a null exclude checks every scene.
+                // This reduces to scene != exclude, so a null exclude checks every scene.
                 // Returns false when liste is empty.
-                if ((exclude != null && current != exclude) || exclude == null)
+                if ((exclude != null && scene != exclude) || exclude == null)
                 {
-                    if (current.battleState == BattleState.ongoing)
+                    if (scene.battleState == BattleState.ongoing)
                     {
                         result = true;
                         break;
@@ -398,11 +398,11 @@ namespace IFSCL.VirtualWorld
             bool result = false;
 
             // Same filtering as IsThereAnyBattleOngoing, matching the recyclable state instead.
-            foreach (CombatScene current in CombatScene.liste)
+            foreach (CombatScene scene in CombatScene.liste)
             {
-                if ((exclude != null && current != exclude) || exclude == null)
+                if ((exclude != null && scene != exclude) || exclude == null)
                 {
-                    if (current.battleState == BattleState.recyclable)
+                    if (scene.battleState == BattleState.recyclable)
                     {
                         result = true;
                         break;
@@ -468,10 +468,10 @@ namespace IFSCL.VirtualWorld
                     {
                         BattleGuide battleGuide = BattleGuide.GetFreeBattleGuide(playerBattleGuides);
                         waitForEndAnm.Add(battleGuide);
-                        float num2 = battleGuide.Assign(lyokoGuide, playerBattleGuides);
-                        if (num2 > waitTimeSlideOut)
+                        float moveDuration = battleGuide.Assign(lyokoGuide, playerBattleGuides);
+                        if (moveDuration > waitTimeSlideOut)
                         {
-                            waitTimeSlideOut = num2;
+                            waitTimeSlideOut = moveDuration;
                         }
                     }
                 }
@@ -488,10 +488,10 @@ namespace IFSCL.VirtualWorld
                 {
                     BattleGuide battleGuide = BattleGuide.GetFreeBattleGuide(enemyBattleGuides);
                     waitForEndAnm.Add(battleGuide);
-                    float num3 = battleGuide.Assign(lyokoGuide, enemyBattleGuides);
-                    if (num3 > waitTimeSlideOut)
+                    float moveDuration = battleGuide.Assign(lyokoGuide, enemyBattleGuides);
+                    if (moveDuration > waitTimeSlideOut)
                     {
-                        waitTimeSlideOut = num3;
+                        waitTimeSlideOut = moveDuration;
                     }
                 }
             }
@@ -507,10 +507,10 @@ namespace IFSCL.VirtualWorld
                 {
                     BattleGuide battleGuide = BattleGuide.GetFreeBattleGuide(overVBattleGuides);
                     waitForEndAnm.Add(battleGuide);
-                    float num3 = battleGuide.Assign(lyokoGuide, null);
-                    if (num3 > waitTimeSlideOut)
+                    float moveDuration = battleGuide.Assign(lyokoGuide, null);
+                    if (moveDuration > waitTimeSlideOut)
                     {
-                        waitTimeSlideOut = num3;
+                        waitTimeSlideOut = moveDuration;
                     }
                 }
             }
@@ -554,12 +554,12 @@ namespace IFSCL.VirtualWorld
 
         public static void UpdateClockOfAllBattles()
         {
-            foreach (CombatScene current in CombatScene.liste)
+            foreach (CombatScene scene in CombatScene.liste)
             {
                 // Only ongoing battles have their timer advanced.
-                if (current.battleState == BattleState.ongoing)
+                if (scene.battleState == BattleState.ongoing)
                 {
-                    current.UpdateTimer();
+                    scene.UpdateTimer();
                 }
             }
         }
