@@ -15,10 +15,10 @@ public class XanaMonsterCreator
 		// A Carthage element moves the spawn to Carthage at that element's position, whatever tour
 		// is passed.
 		Territoire territoire = ((specialCarthageElement != null) ? VarG.carthage : tour.GetTerritoire());
-		CRDManager cRDManager = ((specialCarthageElement != null) ? CRDManager.C(territoire, specialCarthageElement.transform.localPosition, false) : CRDManager.C(tour, false));
+		CRDManager crd = ((specialCarthageElement != null) ? CRDManager.C(territoire, specialCarthageElement.transform.localPosition, false) : CRDManager.C(tour, false));
 		if (ordre == LyokoOrder.attackTower)
 		{
-			List<Tour> list = new List<Tour>();
+			List<Tour> availableTowers = new List<Tour>();
 			// In sectors a tower attack spawns at a random tower held by XANA or neutral; Carthage
 			// and Replika Carthage use a separate position helper.
 			if (territoire != VarG.carthage && territoire != VarG.replika_carthage)
@@ -27,29 +27,29 @@ public class XanaMonsterCreator
 				{
 					if (territoire.towerList[i].IsActivatedBy(Camp.XANA) || territoire.towerList[i].IsActivatedBy(Camp.NEUTRE))
 					{
-						list.Add(territoire.towerList[i]);
+						availableTowers.Add(territoire.towerList[i]);
 					}
 				}
 				// With no such tower the spawn stays at the tour's own position.
-				if (list.Count <= 0)
+				if (availableTowers.Count <= 0)
 				{
 					Debug.LogError((object)"Aucune tour disponible dans le territoire - erreur!");
 				}
 				else
 				{
-					int index = UnityEngine.Random.Range(0, list.Count);
-					cRDManager = CRDManager.C(list[index], false);
-					DebugXana("tour random définie pour la virtualisation du monstre : " + list[index].inUniverseID);
+					int index = UnityEngine.Random.Range(0, availableTowers.Count);
+					crd = CRDManager.C(availableTowers[index], false);
+					DebugXana("tour random définie pour la virtualisation du monstre : " + availableTowers[index].inUniverseID);
 				}
 			}
 			else
 			{
-				cRDManager = CRDManager.C(territoire, 1, false);
+				crd = CRDManager.C(territoire, 1, false);
 			}
 		}
 		int nbCopies = 0;
-		string text = "kankrelat";
-		List<string> list2 = new List<string>();
+		string nomMonstre = "kankrelat";
+		List<string> listeMonstres = new List<string>();
 		switch (ordreSpecial)
 		{
 		default:
@@ -58,14 +58,14 @@ public class XanaMonsterCreator
 		case SpecialOrder.SOUTIEN_BOSS:
 			if (ordre == LyokoOrder.attackTower)
 			{
-				if (cRDManager.GetTerritoire().IsCarthageOrReplikaCarthage())
+				if (crd.GetTerritoire().IsCarthageOrReplikaCarthage())
 				{
 					// Carthage tower attacks stop at 3 rampants on the sector. The first wave
 					// sends 2 extra copies; later waves send none.
-					if (LyokoGuideUtilities.GetTotalMonsterType_OnSector(cRDManager.GetTerritoire(), "rampant") < 3)
+					if (LyokoGuideUtilities.GetTotalMonsterType_OnSector(crd.GetTerritoire(), "rampant") < 3)
 					{
-						text = "rampant";
-						if (LyokoGuideUtilities.GetTotalMonsterType_OnSector(cRDManager.GetTerritoire(), "rampant") == 0)
+						nomMonstre = "rampant";
+						if (LyokoGuideUtilities.GetTotalMonsterType_OnSector(crd.GetTerritoire(), "rampant") == 0)
 						{
 							nbCopies = 2;
 						}
@@ -75,10 +75,10 @@ public class XanaMonsterCreator
 						return;
 					}
 				}
-				else if (LyokoGuideUtilities.GetTotalMonsterType_OnSector(cRDManager.GetTerritoire(), "megatank") < 2)
+				else if (LyokoGuideUtilities.GetTotalMonsterType_OnSector(crd.GetTerritoire(), "megatank") < 2)
 				{
-					text = "megatank";
-					if (LyokoGuideUtilities.GetTotalMonsterType_OnSector(cRDManager.GetTerritoire(), "megatank") == 0)
+					nomMonstre = "megatank";
+					if (LyokoGuideUtilities.GetTotalMonsterType_OnSector(crd.GetTerritoire(), "megatank") == 0)
 					{
 						nbCopies = 1;
 					}
@@ -93,40 +93,40 @@ public class XanaMonsterCreator
 				TerritoireType tType = territoire.tType;
 				if (tType == TerritoireType.surface || tType == TerritoireType.replika)
 				{
-					list2.AddMany("kankrelat", "block", "krabe", "frolion");
+					listeMonstres.AddMany("kankrelat", "block", "krabe", "frolion");
 					// Support for a boss never adds megatanks to the random pool.
-					if (LyokoGuideUtilities.GetTotalMonsterType_OnSector(cRDManager.GetTerritoire(), "megatank") < 2 && ordreSpecial != SpecialOrder.SOUTIEN_BOSS)
+					if (LyokoGuideUtilities.GetTotalMonsterType_OnSector(crd.GetTerritoire(), "megatank") < 2 && ordreSpecial != SpecialOrder.SOUTIEN_BOSS)
 					{
-						list2.AddMany("megatank");
+						listeMonstres.AddMany("megatank");
 					}
-					if (Camps.xana.utils.canSpawnMantasOnSurface && LyokoGuideUtilities.GetTotalMonsterType_OnSector(cRDManager.GetTerritoire(), "manta") < 3)
+					if (Camps.xana.utils.canSpawnMantasOnSurface && LyokoGuideUtilities.GetTotalMonsterType_OnSector(crd.GetTerritoire(), "manta") < 3)
 					{
-						list2.AddMany("manta");
+						listeMonstres.AddMany("manta");
 					}
-					if (Camps.xana.utils.canSpawnTarentulas && LyokoGuideUtilities.GetTotalMonsterType_OnSector(cRDManager.GetTerritoire(), "tarentule") < 3)
+					if (Camps.xana.utils.canSpawnTarentulas && LyokoGuideUtilities.GetTotalMonsterType_OnSector(crd.GetTerritoire(), "tarentule") < 3)
 					{
-						list2.AddMany("tarentule");
+						listeMonstres.AddMany("tarentule");
 					}
-					text = RandomMonster(list2);
+					nomMonstre = RandomMonster(listeMonstres);
 				}
 				// For Carthage types the pool also holds any sector monsters added above, though
 				// only Carthage types reach here.
 				tType = territoire.tType;
 				if (tType == TerritoireType.carthage || tType == TerritoireType.replika_carthage)
 				{
-					list2.AddMany("rampant", "manta");
+					listeMonstres.AddMany("rampant", "manta");
 					if (ordre == LyokoOrder.attackDomeVoid)
 					{
-						text = "manta";
+						nomMonstre = "manta";
 					}
 					else
 					{
-						text = RandomMonster(list2);
+						nomMonstre = RandomMonster(listeMonstres);
 					}
 				}
 				// Copy counts by type: heavy monsters get 0 copies, middle ones 0 or 1, light ones
 				// 1 or 2. Random.Range with ints excludes the upper bound.
-				switch (text)
+				switch (nomMonstre)
 				{
 				case "megatank":
 				case "tarentule":
@@ -149,14 +149,14 @@ public class XanaMonsterCreator
 					nbCopies++;
 				}
 			}
-			DebugXana("createMonsters " + text + " at " + territoire.GetTranslatedName() + ", copies number " + nbCopies);
+			DebugXana("createMonsters " + nomMonstre + " at " + territoire.GetTranslatedName() + ", copies number " + nbCopies);
 			if (specialCarthageElement != null)
 			{
-				CreateSuite(cRDManager, text, nbCopies, ordre, LGharcelement);
+				CreateSuite(crd, nomMonstre, nbCopies, ordre, LGharcelement);
 			}
 			else
 			{
-				CreateSuite(cRDManager, text, nbCopies, ordre, LGharcelement, tour);
+				CreateSuite(crd, nomMonstre, nbCopies, ordre, LGharcelement, tour);
 			}
 			break;
 		case SpecialOrder.POLYMORPH_DEFEND_TOWER:
@@ -168,7 +168,7 @@ public class XanaMonsterCreator
 			// flag is set only if creation succeeded.
 			if (!Camps.xana.utils.used_clonePoly_ParDecryptage && LevelableOption.GetOp(GameOptionName.xanaPolymorphUse).currentValue > 0)
 			{
-				LyokoGuide lyokoGuide = CreateSuite(cRDManager, "clone_polymorphe", 0, ordre, LGharcelement, tour);
+				LyokoGuide lyokoGuide = CreateSuite(crd, "clone_polymorphe", 0, ordre, LGharcelement, tour);
 				if (lyokoGuide != null)
 				{
 					Camps.xana.utils.used_clonePoly_ParDecryptage = true;
@@ -190,43 +190,43 @@ public class XanaMonsterCreator
 			}
 			if (territoire.tType == TerritoireType.carthage)
 			{
-				list2.AddMany("rampant", "manta");
-				text = RandomMonster(list2);
-				if (text == "rampant")
+				listeMonstres.AddMany("rampant", "manta");
+				nomMonstre = RandomMonster(listeMonstres);
+				if (nomMonstre == "rampant")
 				{
-					CreateSuite(cRDManager, text, 2, ordre, LGharcelement, tour);
+					CreateSuite(crd, nomMonstre, 2, ordre, LGharcelement, tour);
 				}
 				else
 				{
-					CreateSuite(cRDManager, text, 1, ordre, LGharcelement, tour);
+					CreateSuite(crd, nomMonstre, 1, ordre, LGharcelement, tour);
 				}
 				return;
 			}
-			list2.AddMany("kankrelat", "block");
+			listeMonstres.AddMany("kankrelat", "block");
 			if (Camps.xana.utils.canSpawnTarentulas)
 			{
-				list2.AddMany("tarentule");
+				listeMonstres.AddMany("tarentule");
 			}
-			text = RandomMonster(list2);
-			if (text == "kankrelat")
+			nomMonstre = RandomMonster(listeMonstres);
+			if (nomMonstre == "kankrelat")
 			{
-				CreateSuite(cRDManager, text, 2, ordre, LGharcelement, tour);
+				CreateSuite(crd, nomMonstre, 2, ordre, LGharcelement, tour);
 			}
 			else
 			{
-				CreateSuite(cRDManager, text, 1, ordre, LGharcelement, tour);
+				CreateSuite(crd, nomMonstre, 1, ordre, LGharcelement, tour);
 			}
 			break;
 		case SpecialOrder.SCYPHOZOA_ON_SKID_IN_GARAGE:
-			CreateSuite(cRDManager, "meduse", 0, ordre, LGharcelement, tour);
+			CreateSuite(crd, "meduse", 0, ordre, LGharcelement, tour);
 			break;
 		}
 	}
 
 	public static LyokoGuide CreateSuite(CRDManager crd = null, string nomMonstre = "", int nbCopies = 0, LyokoOrder ordre = LyokoOrder.nothing, string LGharcelement = "", Tour tourAttackDefendTarget = null)
 	{
-		bool flag = false;
-		bool usesSwitch_Austo_PlayAsBeetle = false;
+		bool fitsLimit = false;
+		bool inCoreRoom = false;
 		// A target equal to the first Carthage tower replaces the given position with that tower's
 		// virtualisation point; the same test later makes the monster fly.
 		if (tourAttackDefendTarget == VarG.carthage.towerList[0])
@@ -253,7 +253,7 @@ public class XanaMonsterCreator
 			if (LyokoGuideUtilities.IsThereEnemies_InCarthagePos(CarthagePos.domeVoid))
 			{
 				crd = CRDManager.C(VarG.carthage, CarthageAppearPointElement.Get_MonsterCoreAppearPoint().transform.localPosition, false);
-				usesSwitch_Austo_PlayAsBeetle = true;
+				inCoreRoom = true;
 			}
 			else
 			{
@@ -263,13 +263,13 @@ public class XanaMonsterCreator
 			{
 				DebugXana("CreateMonsters_TYPE3");
 				crd = CRDManager.C(VarG.carthage, CarthageAppearPointElement.Get_MonsterCoreAppearPoint().transform.localPosition, false);
-				usesSwitch_Austo_PlayAsBeetle = true;
+				inCoreRoom = true;
 			}
 			if (LyokoGuerrier.IsLyokoGuerrier(nomMonstre))
 			{
 				DebugXana("CreateMonsters_TYPE3");
 				crd = CRDManager.C(VarG.carthage, CarthageAppearPointElement.Get_MonsterCoreAppearPoint().transform.localPosition, false);
-				usesSwitch_Austo_PlayAsBeetle = true;
+				inCoreRoom = true;
 			}
 		}
 		// Drain orders place the monster 10 units above the skid anchor or the core plane,
@@ -310,7 +310,7 @@ public class XanaMonsterCreator
 			// The nbCopies term here is always zero, so only the single monster's power counts.
 			if (PowerLevelCalculator.Get(LyokoGuideUtilities.GetAllXanaUnits_OnSector(crd.GetTerritoire())) + powerLevel + powerLevel * (float)nbCopies <= limit)
 			{
-				flag = true;
+				fitsLimit = true;
 			}
 		}
 		else
@@ -318,23 +318,23 @@ public class XanaMonsterCreator
 			// Tries the requested copy count first, then one fewer each pass down to zero, and
 			// keeps the first count that fits. Example: power 2, limit 7, sector already at 2,
 			// nbCopies 2 gives 2+2+4=8, too high, so 1 copy gives 2+2+2=6 and is kept.
-			for (int num = nbCopies; num >= 0; num--)
+			for (int copies = nbCopies; copies >= 0; copies--)
 			{
-				float powerLevel2 = PowerLevelCalculator.Get(LyokoGuideUtilities.GetAllXanaUnits_OnSector(crd.GetTerritoire()));
-				float num2 = powerLevel + powerLevel * (float)num;
-				if (powerLevel2 + powerLevel + powerLevel * (float)num <= limit)
+				float sectorPowerLevel = PowerLevelCalculator.Get(LyokoGuideUtilities.GetAllXanaUnits_OnSector(crd.GetTerritoire()));
+				float offerPowerLevel = powerLevel + powerLevel * (float)copies;
+				if (sectorPowerLevel + powerLevel + powerLevel * (float)copies <= limit)
 				{
-					flag = true;
-					nbCopies = num;
-					DebugXana("Offer adds " + num2 + " of power level, (calculated from " + nomMonstre + " + " + nbCopies + "copies)");
+					fitsLimit = true;
+					nbCopies = copies;
+					DebugXana("Offer adds " + offerPowerLevel + " of power level, (calculated from " + nomMonstre + " + " + nbCopies + "copies)");
 					break;
 				}
-				DebugXana("current PowerLevel is " + powerLevel2 + "/" + limit + " while offer adds " + num2 + ", (calculated from " + nomMonstre + " + " + nbCopies + " copies) it's too high so we'll bring less monsters copies");
+				DebugXana("current PowerLevel is " + sectorPowerLevel + "/" + limit + " while offer adds " + offerPowerLevel + ", (calculated from " + nomMonstre + " + " + nbCopies + " copies) it's too high so we'll bring less monsters copies");
 			}
 		}
 		// Core, key and maze attacks are created even when over budget; every other order is
 		// dropped when no copy count fits.
-		if (ordre != LyokoOrder.attackCore && ordre != LyokoOrder.attackKey && ordre != LyokoOrder.attackMaze && !flag)
+		if (ordre != LyokoOrder.attackCore && ordre != LyokoOrder.attackKey && ordre != LyokoOrder.attackMaze && !fitsLimit)
 		{
 			DebugXana("Augmentation de Power Level additionel proposée par Xana trop importante >> annulation de la création du/des monstre, déjà " + (LyokoGuideUtilities.GetTotalLGtype_OnSector(crd.GetTerritoire(), LgTypes.Monstre) + 1) + " présents");
 			return null;
@@ -451,7 +451,7 @@ public class XanaMonsterCreator
 		}
 		if (ordre == LyokoOrder.attackCore)
 		{
-			if (usesSwitch_Austo_PlayAsBeetle)
+			if (inCoreRoom)
 			{
 				lyokoGuide.carthageProfile.SetPos(CarthagePos.coreRoom);
 				lyokoGuide.orderProfile.GiveClassicOrder(lyokoGuide, LyokoOrder.attackCore);
