@@ -237,8 +237,8 @@ namespace IFSCL
                 }
                 if ((bool)hullGauge)
                 {
-                    hullGauge.fillAmount = (float)_hull / 100f;
-                    shieldGauge.fillAmount = (float)_shield / 100f;
+                    hullGauge.fillAmount = _hull / 100f;
+                    shieldGauge.fillAmount = _shield / 100f;
                     hullGaugeTXT.text = _hull.ToString();
                     shieldGaugeTXT.text = _shield.ToString();
                 }

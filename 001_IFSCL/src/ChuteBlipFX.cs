@@ -20,17 +20,17 @@ namespace IFSCL
 
         private void OnDisable()
         {
-            Debug.Log("disable ChuteBlipFX from parent " + ((Component)((Component)this).transform.parent).gameObject.name);
+            Debug.Log("disable ChuteBlipFX from parent " + transform.parent.gameObject.name);
         }
 
         private void Update()
         {
-            if ((Object)(object)VmapCam.instance == (Object)null)
+            if ((Object)(object)VmapCam.instance == null)
             {
                 return;
             }
-            ((Component)this).transform.rotation = ((Component)VmapCam.instance.rtCam).gameObject.transform.rotation;
-            float distance = Vector3.Distance(((Component)VmapCam.instance.rtCam).gameObject.transform.position, ((Component)this).transform.position);
+            this.transform.rotation = VmapCam.instance.rtCam.gameObject.transform.rotation;
+            float distance = Vector3.Distance(VmapCam.instance.rtCam.gameObject.transform.position, this.transform.position);
             // Rescaling is skipped while the distance is unchanged, paused, or the map program is
             // not loaded and visible.
             if (!(distance == previousDistance) && GameScene.initEnd && !VarG.modePause && ProgramsF.allPrgLoaded && ProgramsF.GetAByOS<PrgVMap>((OSTarget)1).IsVisible())
@@ -42,7 +42,7 @@ namespace IFSCL
                 {
                     scale = 1.5f;
                 }
-                ((Component)this).transform.localScale = new Vector3(scale, scale, scale);
+                this.transform.localScale = new Vector3(scale, scale, scale);
                 if (distance < 600f)
                 {
                     // Volume falls linearly and tops out at 0.9; at 300 units it is 0.4, and past

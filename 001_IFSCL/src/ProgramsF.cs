@@ -124,7 +124,7 @@ namespace IFSCL
 			}
 			catch
 			{
-				this.reset_crdX = (float)((int)args[0]);
+				this.reset_crdX = (int)args[0];
 			}
 			try
 			{
@@ -132,7 +132,7 @@ namespace IFSCL
 			}
 			catch
 			{
-				this.reset_crdY = (float)((int)args[1]);
+				this.reset_crdY = (int)args[1];
 			}
 			// Argument layout is fixed: 0 x, 1 y, 2 config name, 3 needs Lyoko connection, 4 focus
 			// type, 5 OS target, 6 close when no CD.

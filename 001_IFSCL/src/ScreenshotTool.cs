@@ -80,13 +80,13 @@ namespace IFSCL
 			Color[] pixels = texture2D.GetPixels(0);
 			// Both factors reduce to 1/target size, so UVs step one target pixel at a time. For
 			// example, 1920 scaled to 640 gives a step of 1/640, and u runs from 0 to 639/640.
-			float uStep = 1f / (float)source.width * ((float)source.width / (float)targetWidth);
-			float vStep = 1f / (float)source.height * ((float)source.height / (float)targetHeight);
+			float uStep = 1f / source.width * (source.width / (float)targetWidth);
+			float vStep = 1f / source.height * (source.height / (float)targetHeight);
 			for (int i = 0; i < pixels.Length; i++)
 			{
 				// The column is i modulo targetWidth and the row is i divided by targetWidth.
 				// GetPixelBilinear takes normalized UVs, not pixel indices.
-				pixels[i] = source.GetPixelBilinear(uStep * ((float)i % (float)targetWidth), vStep * Mathf.Floor(i / targetWidth));
+				pixels[i] = source.GetPixelBilinear(uStep * (i % (float)targetWidth), vStep * Mathf.Floor(i / targetWidth));
 			}
 			texture2D.SetPixels(pixels, 0);
 			texture2D.Apply();

@@ -33,7 +33,7 @@ public class XanaMonsterCreator
 				// With no such tower the spawn stays at the tour's own position.
 				if (availableTowers.Count <= 0)
 				{
-					Debug.LogError((object)"Aucune tour disponible dans le territoire - erreur!");
+					Debug.LogError("Aucune tour disponible dans le territoire - erreur!");
 				}
 				else
 				{
@@ -162,7 +162,7 @@ public class XanaMonsterCreator
 		case SpecialOrder.POLYMORPH_DEFEND_TOWER:
 			if (ordre != LyokoOrder.defendTower)
 			{
-				Debug.LogWarning((object)"erreur : envoyer des monstres pour attaquer la tour, et qui ne corresponde pas à des megatanks de toute façon...");
+				Debug.LogWarning("erreur : envoyer des monstres pour attaquer la tour, et qui ne corresponde pas à des megatanks de toute façon...");
 			}
 			// The polymorph clone is used at most once, and only when the option allows it. The
 			// flag is set only if creation succeeded.
@@ -308,7 +308,7 @@ public class XanaMonsterCreator
 		if (nbCopies == 0)
 		{
 			// The nbCopies term here is always zero, so only the single monster's power counts.
-			if (PowerLevelCalculator.Get(LyokoGuideUtilities.GetAllXanaUnits_OnSector(crd.GetTerritoire())) + powerLevel + powerLevel * (float)nbCopies <= limit)
+			if (PowerLevelCalculator.Get(LyokoGuideUtilities.GetAllXanaUnits_OnSector(crd.GetTerritoire())) + powerLevel + powerLevel * nbCopies <= limit)
 			{
 				fitsLimit = true;
 			}
@@ -321,8 +321,8 @@ public class XanaMonsterCreator
 			for (int copies = nbCopies; copies >= 0; copies--)
 			{
 				float sectorPowerLevel = PowerLevelCalculator.Get(LyokoGuideUtilities.GetAllXanaUnits_OnSector(crd.GetTerritoire()));
-				float offerPowerLevel = powerLevel + powerLevel * (float)copies;
-				if (sectorPowerLevel + powerLevel + powerLevel * (float)copies <= limit)
+				float offerPowerLevel = powerLevel + powerLevel * copies;
+				if (sectorPowerLevel + powerLevel + powerLevel * copies <= limit)
 				{
 					fitsLimit = true;
 					nbCopies = copies;
@@ -478,7 +478,7 @@ public class XanaMonsterCreator
 	{
 		if (listeMonstres.Count == 0)
 		{
-			Debug.LogError((object)"noMonsterAvailableInRandomization!");
+			Debug.LogError("noMonsterAvailableInRandomization!");
 		}
 		int index = UnityEngine.Random.Range(0, listeMonstres.Count);
 		return listeMonstres[index];

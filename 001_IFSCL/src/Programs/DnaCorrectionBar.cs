@@ -60,7 +60,7 @@ namespace IFSCL.Programs
                     else
                     {
                         // repairQuantity is read as a percentage, e.g. 45 gives a fill of 0.45.
-                        jauge.fillAmount = (float)LyokoGuerrier.GetByCharacter(ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().selectedLwName).dnaProtocols.repairQuantity / 100f;
+                        jauge.fillAmount = LyokoGuerrier.GetByCharacter(ProgramsF.GetA_SC<PrgTransition>().selectedLwName).dnaProtocols.repairQuantity / 100f;
                     }
                 }
             }

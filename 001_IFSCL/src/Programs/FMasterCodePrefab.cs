@@ -492,7 +492,7 @@ namespace IFSCL.Programs {
                     fakeLoadTotal = 9999;
                 }
                 // The fill is the ratio of the counter to 9999, for example 5000/9999 ≈ 0.5.
-                fakeLoadFill.fillAmount = (float)fakeLoadTotal / 9999f;
+                fakeLoadFill.fillAmount = fakeLoadTotal / 9999f;
                 glyphLoadedTXT.text = string.Format("{0} : {1:0000}/9999", MSG.GetSentence("codeglyphLoaded"), fakeLoadTotal);
                 yield return new WaitForSeconds(0.02f);
             }

@@ -68,8 +68,8 @@ namespace IFSCL.Programs
                 // Hex_X shows the icon in the text colour and never shows a count.
                 if(e == ElementTypes.Hex_X)
                 {
-                    ((Graphic)icon).color = ((Graphic)contentTXT).color;
-                    ((TMP_Text)contentTXT).text = "";
+                    icon.color = contentTXT.color;
+                    contentTXT.text = "";
 
                     return;
                 }
@@ -82,15 +82,15 @@ namespace IFSCL.Programs
                     // shows "1/1" in base colour.
                     if (intactCount == 0 || (elementCount > 1 && intactCount != elementCount))
                     {
-                        ((Graphic)this.contentTXT).color = this.warningColor;
+                        contentTXT.color = this.warningColor;
                     }
                     else
                     {
-                        ((Graphic)this.contentTXT).color = this.baseColor;
+                        contentTXT.color = this.baseColor;
                     }
 
-                    ((Graphic)this.icon).color = ((Graphic)this.contentTXT).color;
-                    ((TMP_Text)this.contentTXT).text = intactCount.ToString() + "/" + elementCount.ToString();
+                    icon.color = contentTXT.color;
+                    contentTXT.text = intactCount.ToString() + "/" + elementCount.ToString();
                 }
             }
         }
@@ -99,8 +99,8 @@ namespace IFSCL.Programs
         {
             if(e == ElementTypes.Hex_X)
             {
-                ((Graphic)icon).color = ((Graphic)contentTXT).color;
-                ((TMP_Text)contentTXT).text = "";
+                icon.color = contentTXT.color;
+                contentTXT.text = "";
             }
         }
     }

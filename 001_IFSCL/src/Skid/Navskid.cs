@@ -431,11 +431,11 @@ namespace IFSCL.Skid
 		{
 			// Docking is ignored when the build status is 0, when the submarine is adrift or
 			// scrambled, or when it is already on a clamp.
-			if ((int)GetStatus() == 0)
+			if (GetStatus() == 0)
 			{
 				return;
 			}
-			if ((int)adriftStatus != 0)
+			if (adriftStatus != 0)
 			{
 				return;
 			}
@@ -475,7 +475,7 @@ namespace IFSCL.Skid
 
 		public void OnDockComplete(Transform skidAnchor)
 		{
-			if ((int)GetStatus() == 0)
+			if (GetStatus() == 0)
 			{
 				return;
 			}
@@ -580,11 +580,11 @@ namespace IFSCL.Skid
 
 		public override bool UnDock(bool withErrorMessage = true, bool direct = false, bool _toOrbit = true, bool _onlyIfPilot = false)
 		{
-			if ((int)GetStatus() == 0)
+			if (GetStatus() == 0)
 			{
 				return false;
 			}
-			if ((int)adriftStatus != 0)
+			if (adriftStatus != 0)
 			{
 				return false;
 			}
@@ -594,7 +594,7 @@ namespace IFSCL.Skid
 			}
 			// All the undock work runs only when there is a dock. With no dock, the method still
 			// returns true.
-			if ((int)dockedType != 0)
+			if (dockedType != 0)
 			{
 				dockedType = SeaVehicleDockType.none;
 				linkedAction.OnDockingStatusChange(dockedType);
