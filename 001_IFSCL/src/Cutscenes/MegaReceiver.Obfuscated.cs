@@ -252,15 +252,14 @@ namespace IFSCL.Cutscenes
 				return;
 			}
 			// Jumps only to an active destination, so a jump can be turned off by deactivating its
-			// target. The root playable index is a fixed 1 here, so a graph with a single root
-			// would fail.
+			// target. The jump retimes root playable 0, the timeline's root.
 			global::JumpMarker jumpMarker = notification as global::JumpMarker;
 			if (jumpMarker != null)
 			{
 				global::DestinationMarker destinationMarker = jumpMarker.destinationMarker;
 				if (destinationMarker != null && destinationMarker.active)
 				{
-					int index = 1;
+					int index = 0;
 					origin.GetGraph().GetRootPlayable(index).SetTime((double)destinationMarker.time);
 				}
 			}
