@@ -508,7 +508,7 @@ namespace IFSCL.Cutscenes
         public static Transform GetControlLookTransform(CharacterControlMarker control)
         {
             if (control.toPlayer)
-                return RealPlayerParametersV2.instance.animator.GetBoneTransform((HumanBodyBones)(-114));
+                return RealPlayerParametersV2.instance.animator.GetBoneTransform(HumanBodyBones.Head);
 
             Transform target = control.toTransform;
             if (target == null)
