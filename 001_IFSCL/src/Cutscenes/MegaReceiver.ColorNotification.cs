@@ -57,9 +57,9 @@ namespace IFSCL.Cutscenes
                         // marker's own time first, so a fast-playing timeline resumes from the
                         // exchange rather than from wherever it overshot.
                         if (forceRetimeOnHighSpeeds) GetTimelineRoot(origin).SetTime(exchang.time);
-                        // Playback keeps running at a new speed instead of stopping, so the banner
+                        // Playback is paused by a speed of 0 instead of stopping, so the banner
                         // can drive the graph it is linked to below.
-                        GetTimelineRoot(origin).SetSpeed(292);
+                        GetTimelineRoot(origin).SetSpeed(0);
                     }
                     else
                     {
@@ -305,8 +305,8 @@ namespace IFSCL.Cutscenes
             }
         }
         /// <summary>
-        /// Same dispatch as HandleColorNotification but with the thought banner and different speed
-        /// values; jumps also use root playable index 0.
+        /// Same dispatch as HandleColorNotification but with the thought banner; jumps also use
+        /// root playable index 0.
         /// </summary>
         public static void HandleNotification(Playable origin, INotification notification, object context)
         {
@@ -351,7 +351,7 @@ namespace IFSCL.Cutscenes
                             DebugLogList.LogDialogs("avatar");
                         }
                         if (forceRetimeOnHighSpeeds) GetTimelineRoot(origin).SetTime(exchang.time);
-                        GetTimelineRoot(origin).SetSpeed(149);
+                        GetTimelineRoot(origin).SetSpeed(0);
                     }
                     else
                     {
@@ -479,7 +479,7 @@ namespace IFSCL.Cutscenes
 
         /// <summary>
         /// Entry point for the colour variant; it routes to HandleColorNotification, which differs
-        /// from HandleNotification in banner choice, speeds and fade values.
+        /// from HandleNotification in banner choice and fade values.
         /// </summary>
         public void OnColorNotify(Playable origin, INotification notification, object context)
         {
