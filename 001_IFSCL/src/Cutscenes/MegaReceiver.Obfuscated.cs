@@ -70,7 +70,7 @@ namespace IFSCL.Cutscenes
 						{
 							MegaReceiver.__BB_OBFUSCATOR_1(origin).SetTime(exchangeMarker.time);
 						}
-						MegaReceiver.__BB_OBFUSCATOR_81(origin).SetSpeed(1803.0);
+						MegaReceiver.__BB_OBFUSCATOR_81(origin).SetSpeed(0.0);
 					}
 					else
 					{
@@ -78,7 +78,7 @@ namespace IFSCL.Cutscenes
 					}
 				}
 				// The banner receives the graph either way, so continuing works whether playback
-				// was slowed, stopped or never paused.
+				// was paused, stopped or never paused.
 				subtitleBanner.__BB_OBFUSCATOR_51(origin.GetGraph());
 				// Kept in a static field, so only the most recent exchange is remembered across
 				// all receivers.
@@ -458,7 +458,7 @@ namespace IFSCL.Cutscenes
 						{
 							MegaReceiver.__BB_OBFUSCATOR_107(origin).SetTime(exchangeMarker.time);
 						}
-						MegaReceiver.__BB_OBFUSCATOR_63(origin).SetSpeed(914.0);
+						MegaReceiver.__BB_OBFUSCATOR_63(origin).SetSpeed(0.0);
 					}
 					else
 					{
