@@ -247,7 +247,7 @@ namespace IFSCL.Cutscenes
 
             if (control.toPlayer)
             {
-                return RealPlayerParametersV2.instance.animator.GetBoneTransform((HumanBodyBones)(-110));
+                return RealPlayerParametersV2.instance.animator.GetBoneTransform(HumanBodyBones.Head);
             }
             Transform to = control.toTransform;
             if (to == null)
