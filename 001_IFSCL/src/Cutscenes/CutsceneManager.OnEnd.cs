@@ -28,7 +28,7 @@ namespace IFSCL.Cutscenes
                 return;
 
             // Story mode only, with no quick scene, when the current step loads and will call CT.
-            if (VarG.gameMode == GameMode.None && QuickScene.instance == null
+            if (VarG.gameMode == GameMode.Story && QuickScene.instance == null
                 && ChapterManager.stepContainers[ChapterManager.currentStep].isLoadingStep
                 && ChapterManager.stepContainers[ChapterManager.currentStep].WillCurrentStepCallCT())
             {
