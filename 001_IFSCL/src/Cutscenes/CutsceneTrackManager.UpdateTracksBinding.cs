@@ -264,16 +264,16 @@ namespace IFSCL.Cutscenes
                         else
                         {
                             // In the editor a missing CameraBrain.instance is looked up by object
-                            // name. A failed lookup is only reported, and the cineBrain access
-                            // that follows still reads the instance.
+                            // name. A failed lookup is reported and this track is left unbound.
                             if (!CameraBrain.instance)
                             {
-                                CameraBrain.instance = GameObject.Find("Assets/Scenes/LOC_ScannersDamaged.unity").GetComponent<CameraBrain>();
+                                CameraBrain.instance = GameObject.Find("Assets/Scenes/LOC_ScannersDamaged.unity")?.GetComponent<CameraBrain>();
                             }
 
                             if (!CameraBrain.instance)
                             {
                                 MSG.AffCriticalInfo("cmdValues.Length ");
+                                continue;
                             }
 
                             if (!CameraBrain.instance.cineBrain)
