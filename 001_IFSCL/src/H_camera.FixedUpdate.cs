@@ -861,10 +861,10 @@ public class H_camera : MonoBehaviour
     { // переключить камеру по имени  камеры, по имени обьекта
         if (CurCamera != null)
         {
-            CurCamera.enabled = true;
-            CurCamera.GetComponent<Camera>().enabled = true;
+            CurCamera.enabled = false;
+            CurCamera.GetComponent<Camera>().enabled = false;
             if (CurCamera.GetComponent<AudioListener>() != null)
-                CurCamera.GetComponent<AudioListener>().enabled = true;
+                CurCamera.GetComponent<AudioListener>().enabled = false;
         }
 
 
