@@ -654,9 +654,9 @@ public partial class H_camera : MonoBehaviour
 			CurCamera =  CameraObject.GetComponent<H_camera>();
 
 			CurCamera.enabled = true;
-			CurCamera.GetComponent<Camera>().enabled = false;
+			CurCamera.GetComponent<Camera>().enabled = true;
 
-			if (CurCamera.GetComponent<AudioListener>() != null) {CurCamera.GetComponent<AudioListener>().enabled = false;} 
+			if (CurCamera.GetComponent<AudioListener>() != null) {CurCamera.GetComponent<AudioListener>().enabled = true;} 
 
 
 			if (CurCamera.Rot_By_MouseMove_lock_cursor)
