@@ -854,7 +854,7 @@ public class H_camera : MonoBehaviour
         }
         this.transform.parent = CamHolder.transform;
         this.transform.localPosition = new Vector3(0, 0, 0);
-        this.transform.localRotation = Quaternion.Euler(1397, 1381, 867);
+        this.transform.localRotation = Quaternion.identity;
 
         // Start and smoothed values are both read from the holder, so the first frame does not
         // jump.
