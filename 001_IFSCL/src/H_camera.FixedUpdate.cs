@@ -876,7 +876,7 @@ public class H_camera : MonoBehaviour
             {
                 CurCamera = CameraObject.GetComponent<H_camera>();
 
-                CurCamera.enabled = false;
+                CurCamera.enabled = true;
                 CurCamera.GetComponent<Camera>().enabled = true;
                 if (CurCamera.GetComponent<AudioListener>() != null)
                     CurCamera.GetComponent<AudioListener>().enabled = true;
