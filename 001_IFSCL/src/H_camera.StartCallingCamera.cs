@@ -637,9 +637,9 @@ public partial class H_camera : MonoBehaviour
 			// with a Camera is found by that name, nothing becomes active, though CurCamera still
 			// refers to the old one.
 			CurCamera.enabled = false;
-			CurCamera.GetComponent<Camera>().enabled = true;
+			CurCamera.GetComponent<Camera>().enabled = false;
 
-			if (CurCamera.GetComponent<AudioListener>() != null) {CurCamera.GetComponent<AudioListener>().enabled = true;}
+			if (CurCamera.GetComponent<AudioListener>() != null) {CurCamera.GetComponent<AudioListener>().enabled = false;}
 		}
 
 		//Ищем камеру по имени
