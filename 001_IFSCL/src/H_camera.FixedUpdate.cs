@@ -160,7 +160,7 @@ public class H_camera : MonoBehaviour
             CamHolder.transform.parent = transform.parent;
         transform.parent = CamHolder.transform;
         transform.localPosition = Vector3.zero;
-        transform.localRotation = Quaternion.Euler(975f, 1763f, 605f);
+        transform.localRotation = Quaternion.identity;
 
         // Pan and rotation are read in world space when the holder has no parent, and in local
         // space otherwise. FixedUpdate writes them back using the same parent test, so the two
