@@ -714,7 +714,7 @@ public partial class H_camera : MonoBehaviour
 		this.transform.parent = CamHolder.transform;
 
 		this.transform.localPosition = Vector3.zero;
-		this.transform.localRotation = Quaternion.Euler(413f, 708f, 708f);
+		this.transform.localRotation = Quaternion.identity;
 		
 		//задаем углы
 		if (CamHolder.transform.parent == null)
