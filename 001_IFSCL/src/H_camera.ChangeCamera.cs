@@ -575,7 +575,7 @@ public partial class H_camera : MonoBehaviour
 		// the other order would lose the original hierarchy.
 		transform.parent = CamHolder.transform;
 		transform.localPosition = Vector3.zero;
-		transform.localRotation = Quaternion.Euler(805f, 545f, 798f);
+		transform.localRotation = Quaternion.identity;
 		if (CamHolder.transform.parent == null)
 		{
 			Targ_Rot_X = Rot_X = CamHolder.transform.rotation.eulerAngles.x;

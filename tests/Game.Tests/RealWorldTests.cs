@@ -43,7 +43,22 @@ namespace Game.Tests
             RAZ.restarting = false;
             Cursor.lockState = CursorLockMode.None;
             Cursor.visible = true;
+            H_camera.CurCamera = null;
             EngineLoop.Reset();
+        }
+
+        // A scene camera with the orbit controller keeps its view when it wakes: the holder made around it
+        // takes its place and rotation, and the camera sits in it unrotated.
+        [Fact]
+        public void AnOrbitCameraKeepsItsViewWhenItWakes()
+        {
+            var go = new GameObject("mainCamera", typeof(Camera));
+            go.transform.rotation = Quaternion.Euler(10, 30, 0);
+            Vector3 view = go.transform.forward;
+
+            go.AddComponent<H_camera>();
+
+            Assert.True(Vector3.Distance(view, go.transform.forward) < 0.001f);
         }
 
         // The items are the shipped ones (label "items"), loaded as the preload loads them.
