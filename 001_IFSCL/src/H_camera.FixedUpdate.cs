@@ -891,7 +891,7 @@ public class H_camera : MonoBehaviour
                 {
                     H_input.MouseCursorRelease();
                     DebugLogList.LogCursor("DeviceType");
-                    Cursor.lockState = CursorLockMode.Locked;
+                    Cursor.lockState = CursorLockMode.None;
                 }
                 CameraObject.GetComponent<Camera>().transparencySortMode = TransparencySortMode.Orthographic;
                 Camera.SetupCurrent(CameraObject.GetComponent<Camera>());
