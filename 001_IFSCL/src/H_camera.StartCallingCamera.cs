@@ -669,7 +669,7 @@ public partial class H_camera : MonoBehaviour
 			{
 				H_input.Set_Visible_to_Show_Cursor();
 				DebugLogList.LogCursor("hermitageSearch");
-				Cursor.lockState = CursorLockMode.Locked;
+				Cursor.lockState = CursorLockMode.None;
 			}
 
 			CameraObject.GetComponent<Camera>().transparencySortMode = (TransparencySortMode)7;
