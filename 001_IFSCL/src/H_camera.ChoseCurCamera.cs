@@ -821,7 +821,7 @@ public class H_camera : MonoBehaviour
                 {
                     H_input.ShowMyCursor();
                     DebugLogList.LogCursor("_Color");
-                    Cursor.lockState = CursorLockMode.Locked;
+                    Cursor.lockState = CursorLockMode.None;
                 }
                 aCamera.GetComponent<Camera>().transparencySortMode = TransparencySortMode.Orthographic;
                 Camera.SetupCurrent(aCamera.GetComponent<Camera>());
