@@ -752,7 +752,7 @@ public partial class H_camera : MonoBehaviour
 			this.enabled = false;
 			if (GetComponent<AudioListener>() != null) { GetComponent<AudioListener>().enabled = false; }
 
-			GetComponent<Camera>().enabled = true;
+			GetComponent<Camera>().enabled = false;
 		}
 		else
 		{
