@@ -889,14 +889,13 @@ public class H_camera : MonoBehaviour
 
             if (GetComponent<AudioListener>() != null)
             {
-                GetComponent<AudioListener>().enabled = true;
+                GetComponent<AudioListener>().enabled = false;
             }
-            GetComponent<Camera>().enabled = true;
+            GetComponent<Camera>().enabled = false;
         }
         else
         {
-            // The first initial camera to wake becomes current. Later ones just enable themselves,
-            // like non-initial cameras.
+            // The first initial camera to wake becomes current. Later ones just enable themselves.
             if (CurCamera == null)
             {
                 CurCamera = this;
