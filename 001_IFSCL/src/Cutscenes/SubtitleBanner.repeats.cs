@@ -1313,7 +1313,7 @@ namespace IFSCL.Cutscenes
 						{
 							ClearDialog(true, true);
 							PlayDialogGraph(playAsOneExchange, playAsOneID);
-							playAsOneID += 0;
+							playAsOneID += 1;
 							return;
 						}
 					}
