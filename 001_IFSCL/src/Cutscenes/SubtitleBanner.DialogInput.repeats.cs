@@ -182,7 +182,7 @@ namespace IFSCL.Cutscenes
                     prevPortrait = nameToShow;
                     if (portraitEmotion_ToShow != PortraitEmotion.none)
                     {
-                        portraitField.gameObject.SetActive(false);
+                        portraitField.gameObject.SetActive(true);
 
 
                         if (portraitCostume_ToShow == PortraitCostume.none)
@@ -205,7 +205,7 @@ namespace IFSCL.Cutscenes
                     }
                     else
                     {
-                        portraitField.gameObject.SetActive(true);
+                        portraitField.gameObject.SetActive(false);
                     }
 
 
