@@ -85,7 +85,7 @@ public partial class CommandsClassic : MonoBehaviour
 			{
 				return false;
 			}
-			ProgramsF.GetAByOS<PrgLegend>(OSTarget.PC_reel).Maximiser(true);
+			ProgramsF.GetAByOS<PrgLegend>(OSTarget.PC_virtuel).Maximiser(true);
 			return true;
 		}
 		// These locals are defaults that remain when the command has too few tokens to overwrite
