@@ -355,7 +355,7 @@ namespace IFSCL
                         if (ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.real).OnCmd_MinMax(p_codeCall, parts.Length)) return true;
                         if (parts.Length == 1)
                         {
-                            ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.virtuel).ExecuteOrClose();
+                            ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.real).ExecuteOrClose();
                             return true;
                         }
                         return false;
