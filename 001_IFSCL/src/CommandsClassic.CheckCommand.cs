@@ -488,7 +488,7 @@ public partial class CommandsClassic : MonoBehaviour
 				}
 				if (varCutray_compression.Length == 1)
 				{
-					ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.PC_reel).ExecuteOrClose();
+					ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.PC_virtuel).ExecuteOrClose();
 				}
 				return true;
 			}
