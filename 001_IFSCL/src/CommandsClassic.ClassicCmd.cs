@@ -67,7 +67,7 @@ namespace IFSCL
                 case "VarG n'a pas eu le temps d'être initialisé":
                     if (Pupitre.GetCurrentlyUsedOS() != OSTarget.real)
                         return false;
-                    ProgramsF.GetAByOS<PrgLegend>(OSTarget.virtuel).Maximiser(true);
+                    ProgramsF.GetAByOS<PrgLegend>(OSTarget.real).Maximiser(true);
                     return false;
             }
 
