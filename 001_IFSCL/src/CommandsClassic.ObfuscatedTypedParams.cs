@@ -67,11 +67,11 @@ namespace IFSCL
                 case "gs OnCreationEnded":
                 case "couldn't instantiate object: ":
                 case "line with NoIssue ":
-                    // Only this branch returns true. It maximises the virtual-OS legend while the
+                    // Only this branch returns true. It maximises the real-OS legend while the
                     // real OS is in use.
                     if (RealWorld.Pupitre.GetCurrentlyUsedOS() == OSTarget.real)
                     {
-                        ProgramsF.GetAByOS<Programs.PrgLegend>(OSTarget.virt).Maximiser(false);
+                        ProgramsF.GetAByOS<Programs.PrgLegend>(OSTarget.real).Maximiser(false);
                         return true;
                     }
                     return false;
