@@ -498,6 +498,17 @@ namespace Game.Tests
             graph.targetNameContainer = new GameObject("targetBox");
         });
 
+        // The monoscan's window, with a dot pair for each sector's tower, which a tower's creation and destruction show.
+        static void HoldMonoscanWithDotPairs() => ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan), 1, g =>
+        {
+            foreach (MonoscanTowerGroup group in new[] { g.towerGroup_carthage, g.towerGroup_desert, g.towerGroup_forest, g.towerGroup_ice, g.towerGroup_mountain, g.towerGroup_replika })
+            {
+                var pair = Make<DotPair>("dotPair", group.transform);
+                ProgramsTests.FillParts(pair);
+                group.dotPairs = new[] { pair };
+            }
+        });
+
         static RectTransform Rect(string name, Transform parent)
         {
             var go = new GameObject(name, typeof(RectTransform));
@@ -909,20 +920,31 @@ namespace Game.Tests
             Assert.Equal(8, VarG.aelita.GetGuide().battleProfile.AP);
         }
 
+        // The superscan's tower view, asked in each of its ways for the colour that a scanned tower standing (not
+        // knocked out) is to take, takes its camp's.
+        [Fact]
+        public void TheSuperscanViewTakesTheCampColourOfAStandingScannedTower()
+        {
+            HoldMonoscanWithDotPairs();
+            var world = VirtualWorldScene.StartedGame(scene => PauseMenuTests.Make<TourSuperscan3D>("TourSuperscan3D"));
+            world.tower.Creer(true); // the sector's tower, built
+            ProgramsF.GetA_SC<PrgSuperscan>().DisplayTower(world.tower.inUniverseID); // the tower asked for on the superscan
+            TourSuperscan3D view = TourSuperscan3D.instance;
+
+            foreach (Action<Camps> ask in new Action<Camps>[] { view.SetUpcomingColorScanned, view.SetUpcomingColorUnscanned, view.SetUpcomingColorDisabledAlt, view.SetUpcomingColorOutOfOrderAlt })
+            {
+                view.newCC = Color.black;
+                ask(Camps.jeremie);
+                Assert.Equal((Color32)Camps.jeremie.towerColorSuperscan, view.newCC);
+            }
+        }
+
         // A tower destroyed under the fog of war (its fog mesh plays the vanish) and built again before that
         // vanish ends is created, and the old vanish's end does not undo it.
         [Fact]
         public void ATowerBuiltAgainWhileItsFogVanishPlaysEndsCreated()
         {
-            ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan), 1, g => // with a dot pair for each sector's tower
-            {
-                foreach (MonoscanTowerGroup group in new[] { g.towerGroup_carthage, g.towerGroup_desert, g.towerGroup_forest, g.towerGroup_ice, g.towerGroup_mountain, g.towerGroup_replika })
-                {
-                    var pair = Make<DotPair>("dotPair", group.transform);
-                    ProgramsTests.FillParts(pair);
-                    group.dotPairs = new[] { pair };
-                }
-            });
+            HoldMonoscanWithDotPairs();
             Tour tower = VirtualWorldScene.StartedGame().tower;
             tower.status = VirtualBuildStatus.created;
             tower.fow.gameObject.SetActive(true); // the fog of war on

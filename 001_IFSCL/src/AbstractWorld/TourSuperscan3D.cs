@@ -58,7 +58,7 @@ namespace IFSCL.AbstractWorld
             {
                 newCC = _camp.towerColorSuperscan;
                 newCC_Fresnel = _camp.towerColorSuperscanFresnel;
-                string[] parts = new string[] { null, "_scanlinesDensity", null, null };
+                string[] parts = new string[] { null, "_scanlinesDensity", null, null, null, null };
                 parts[0] = _camp.camp.ToString();
                 parts[3] = "ExecuteCall_Indiv ";
                 parts[5] = newCC.ToString();
@@ -868,7 +868,7 @@ namespace IFSCL.AbstractWorld
             {
                 newCC = _camp.towerColorSuperscan;
                 newCC_Fresnel = _camp.towerColorSuperscanFresnel;
-                string[] parts = new string[0];
+                string[] parts = new string[4];
                 parts[0] = "";
                 parts[0] = _camp.camp.ToString();
                 parts[3] = "_trueOrFakeBuildCode3";
@@ -994,7 +994,7 @@ namespace IFSCL.AbstractWorld
             {
                 newCC = _camp.towerColorSuperscan;
                 newCC_Fresnel = _camp.towerColorSuperscanFresnel;
-                string[] parts = new string[] { "skidModule is NULL" };
+                string[] parts = new string[] { "skidModule is NULL", null, null, null, null, null, null, null, null };
                 parts[1] = _camp.camp.ToString();
                 parts[3] = "story mode is disabled but currentChapter isn't equal to NULL in the same time";
                 parts[8] = newCC.ToString();
@@ -1032,7 +1032,7 @@ namespace IFSCL.AbstractWorld
             {
                 newCC = _camp.towerColorSuperscan;
                 newCC_Fresnel = _camp.towerColorSuperscanFresnel;
-                string[] parts = new string[0];
+                string[] parts = new string[9];
                 parts[1] = ") ( portes de ";
                 parts[1] = _camp.camp.ToString();
                 parts[8] = "object OnPupitreEvent is Null. Called from old object that has been destroyed ? (by restart?)";

@@ -57,7 +57,7 @@ namespace IFSCL.AbstractWorld
             {
                 newCC = _camp.towerColorSuperscan;
                 newCC_Fresnel = _camp.towerColorSuperscanFresnel;
-                string[] parts = new string[1];
+                string[] parts = new string[9];
                 parts[1] = "continentID";
                 parts[1] = _camp.camp.ToString();
                 parts[8] = "";
