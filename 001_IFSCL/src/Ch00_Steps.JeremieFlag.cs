@@ -86,12 +86,12 @@ namespace IFSCL
 				case 3:
 					SupercCircuitsManager.SpawnCircuitConfigAnimated(SupercCircuitsManager.Instance.config_sc_antiXanaMk13, true, false);
 	
-					// Tower indices must exist in the desert tower list; index 97 assumes a list
-					// of at least 98 entries, or this step throws.
+					// Tower indices must exist in the desert tower list; index 9 is a sector's
+					// last tower.
 					Camps.xana.ActiverTourFinal(VarG.desert.towerList[4], false, TowerAttackType.MineField, null);
 					Camps.xana.ActiverTourFinal(VarG.desert.towerList[3], true, TowerAttackType.MarevinthViper, null);
 					Camps.xana.ActiverTourFinal(VarG.desert.towerList[5], true, TowerAttackType.WeatherDisaster, null);
-					Camps.xana.ActiverTourFinal(VarG.desert.towerList[97], true, TowerAttackType.Apocalypse, null);
+					Camps.xana.ActiverTourFinal(VarG.desert.towerList[9], true, TowerAttackType.Apocalypse, null);
 					break;
 				case 5:
 					// The elevator is placed directly at its stop without animating, and the
@@ -314,8 +314,8 @@ namespace IFSCL
 					Camps.xana.ActiverTourFinal(VarG.desert.towerList[0], false, TowerAttackType.NanoCatastrophy, null);
 					Camps.xana.ActiverTourFinal(VarG.desert.towerList[2], true, TowerAttackType.SuperSprint, null);
 	
-					// Index 30 assumes the desert tower list holds at least 31 towers.
-					Camps.xana.ActiverTourFinal(VarG.desert.towerList[30], true, TowerAttackType.SamuraiArmor, null);
+					// Index 9 is the desert's last tower.
+					Camps.xana.ActiverTourFinal(VarG.desert.towerList[9], true, TowerAttackType.SamuraiArmor, null);
 					break;
 				case 5:
 					Elevator3D.Instance.SetDirectAt(3, false);
