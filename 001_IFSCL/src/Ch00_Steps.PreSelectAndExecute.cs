@@ -87,7 +87,7 @@ namespace IFSCL
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[7], true, TowerAttackType.BeastXanatif,null);
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[0], true, TowerAttackType.SamuraiArmor, null);
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[3], true, TowerAttackType.SamuraiArmor, null);
-                    Camps.xana.ActiverTourFinal(VarG.desert.towerList[123], true, TowerAttackType.BeastXanatif, null);
+                    Camps.xana.ActiverTourFinal(VarG.desert.towerList[9], true, TowerAttackType.BeastXanatif, null);
                     break;
 
                 case 5:
@@ -196,7 +196,7 @@ namespace IFSCL
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[4], false, TowerAttackType.BeastXanatif,null);
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[6], false, TowerAttackType.BeastXanatif, null);
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[4], false, TowerAttackType.SamuraiArmor, null);
-                    Camps.xana.ActiverTourFinal(VarG.desert.towerList[-83], false, TowerAttackType.BeastXanatif, null);
+                    Camps.xana.ActiverTourFinal(VarG.desert.towerList[9], false, TowerAttackType.BeastXanatif, null);
                     break;
 
                 case 5:
@@ -297,7 +297,7 @@ namespace IFSCL
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[8], true, TowerAttackType.SamuraiArmor, null);
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[4], true, TowerAttackType.BeastXanatif, null);
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[4], false, TowerAttackType.SamuraiArmor, null);
-                    Camps.xana.ActiverTourFinal(VarG.desert.towerList[-67], true, TowerAttackType.BeastXanatif, null);
+                    Camps.xana.ActiverTourFinal(VarG.desert.towerList[9], true, TowerAttackType.BeastXanatif, null);
                     break;
 
                 case 5:
@@ -391,7 +391,7 @@ namespace IFSCL
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[2], false, TowerAttackType.BeastXanatif,null);
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[8], true, TowerAttackType.SamuraiArmor, null);
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[7], true, TowerAttackType.BeastXanatif, null);
-                    Camps.xana.ActiverTourFinal(VarG.desert.towerList[16], false, TowerAttackType.BeastXanatif, null);
+                    Camps.xana.ActiverTourFinal(VarG.desert.towerList[9], false, TowerAttackType.BeastXanatif, null);
                     break;
 
                 case 5:
