@@ -273,9 +273,9 @@ namespace IFSCL
                     SupercalculateurLocManager.instance.SetupDamagedLook(true);
                     break;
                 case 7:
-                    // The location checked in the loaded list and the location whose scene is
-                    // loaded are two different LocationProperty values.
-                    if (LocManager.GetInLoadedList(LocationProperty.LWD_PC_Gen_Office_AntonSoap, false) == null)
+                    // The scene is loaded only when its location is not already in the loaded
+                    // list.
+                    if (LocManager.GetInLoadedList(LocationProperty.LW_Elevator_Subterranean, false) == null)
                         SceneLoadManager.LoadAddressableScene(LocConfig.Get(LocationProperty.LW_Elevator_Subterranean, false).sceneLink.ToString(), LoadSceneMode.Additive, null);
                     SceneLoadManager.LoadAdditiveWorld(AdditiveWorld.PS3);
                     StoryConstantList.GetConstant(StoryConstantType.villageIsNecessary_superc_elevatorIN).SetClamp(false, true);
