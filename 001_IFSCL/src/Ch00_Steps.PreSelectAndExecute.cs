@@ -109,7 +109,7 @@ namespace IFSCL
                     // The scene is loaded only when this location is not already in the loaded
                     // list. LoadSceneMode.Single makes Unity unload every other open scene, so the
                     // unload and player display below act on the state left after that.
-                    if (LocManager.GetInLoadedList(LocationProperty.Church, false) == null)
+                    if (LocManager.GetInLoadedList(LocationProperty.TaldalorHibernationCryo, false) == null)
                     {
                         // ToString() gives the key for the Addressables load, and that load runs
                         // asynchronously. The lines below do not wait for it to finish.
@@ -215,7 +215,7 @@ namespace IFSCL
                 case 7:
                     // The scene is loaded only when this location is not in the loaded list. In
                     // Single mode Unity closes the other open scenes first.
-                    if (LocManager.GetInLoadedList(LocationProperty.BgKadic, true) == null)
+                    if (LocManager.GetInLoadedList(LocationProperty.ElevatorControl_Sc, true) == null)
                     {
                         SceneLoadManager.LoadAddressableScene(LocConfig.Get(LocationProperty.ElevatorControl_Sc, true).sceneLink.ToString(), LoadSceneMode.Single, null);
                     }
@@ -314,7 +314,7 @@ namespace IFSCL
                 case 7:
                     // Additive mode keeps the scenes already open, so the unload on the next line
                     // is what removes the additive world.
-                    if (LocManager.GetInLoadedList(LocationProperty.BgKadic, false) == null)
+                    if (LocManager.GetInLoadedList(LocationProperty.ElevatorControl_Sc, false) == null)
                     {
                         SceneLoadManager.LoadAddressableScene(LocConfig.Get(LocationProperty.ElevatorControl_Sc, true).sceneLink.ToString(), LoadSceneMode.Additive, null);
                     }
@@ -406,9 +406,9 @@ namespace IFSCL
                     break;
 
                 case 7:
-                    // Additive mode keeps the scenes already open. The check looks at a different
-                    // location from the one whose scene gets loaded.
-                    if (LocManager.GetInLoadedList(LocationProperty.Service_42, true) == null)
+                    // Additive mode keeps the scenes already open. The check looks at the location
+                    // whose scene gets loaded.
+                    if (LocManager.GetInLoadedList(LocationProperty.MimizScene, true) == null)
                     {
                         SceneLoadManager.LoadAddressableScene(LocConfig.Get(LocationProperty.MimizScene, false).sceneLink.ToString(), LoadSceneMode.Additive, null);
                     }
