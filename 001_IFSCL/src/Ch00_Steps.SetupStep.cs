@@ -86,10 +86,10 @@ namespace IFSCL
                     SupercalculateurLocManager.instance.SetupDamagedLook(false);
                     break;
                 case 7:
-                    // The single-mode load happens only when the _SC location is absent from the
+                    // The single-mode load happens only when the _PL location is absent from the
                     // loaded list, and it replaces all loaded scenes with the _PL location's
                     // scene.
-                    if (LocManager.GetInLoadedList(LocationProperty._SC, false) == null)
+                    if (LocManager.GetInLoadedList(LocationProperty._PL, false) == null)
                         SceneLoadManager.LoadSceneAsyncByName(LocConfig.Get(LocationProperty._PL, false).sceneLink.ToString(), LoadSceneMode.Single);
                     // The 2D visibility is set whether or not a load was started just above.
                     SceneLoadManager.SetVisibility(AdditiveWorld._2D);
