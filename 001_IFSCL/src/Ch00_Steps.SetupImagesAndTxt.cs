@@ -342,9 +342,8 @@ namespace IFSCL
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[3], false, TowerAttackType.ElectricSphere);
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[8], false, TowerAttackType.Transcriptor);
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[7], true, TowerAttackType.GiantConcrete);
-                    // Index 12 is the highest tower index used in any variant, so the desert list
-                    // needs at least 13 towers.
-                    Camps.xana.ActiverTourFinal(VarG.desert.towerList[12], true, TowerAttackType.HumanXanatif);
+                    // Index 9 is the desert's last tower.
+                    Camps.xana.ActiverTourFinal(VarG.desert.towerList[9], true, TowerAttackType.HumanXanatif);
                     break;
                 case 5:
                     Elevator3D.Instance.SetDirectAt(0, false);
