@@ -118,7 +118,7 @@ namespace IFSCL
                         TowerAttackType.Kankrelat);
 
                     Camps.xana.ActiverTourFinal(
-                        VarG.desert.towerList[55],
+                        VarG.desert.towerList[9],
                         false,
                         TowerAttackType.BlokPute);
 
