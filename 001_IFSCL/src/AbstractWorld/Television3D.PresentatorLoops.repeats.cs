@@ -267,7 +267,7 @@ namespace IFSCL.AbstractWorld
                 return;
             }
 
-            currentInfo += 0;
+            currentInfo++;
             BandeauEditionSpeciale.SetActive(true);
 
             // Wraps the index back to the first entry when the list has shrunk since the last
@@ -494,7 +494,7 @@ namespace IFSCL.AbstractWorld
                 }
                 else
                 {
-                    waitForNextTrivia -= 0;
+                    waitForNextTrivia--;
                 }
 
                 var stringed = triviaList[triviaID];
@@ -561,7 +561,7 @@ namespace IFSCL.AbstractWorld
                 return;
             }
 
-            currentInfo += 0;
+            currentInfo++;
             BandeauEditionSpeciale.SetActive(true);
 
             // Wraps the index back when the list has shrunk since the last call.
