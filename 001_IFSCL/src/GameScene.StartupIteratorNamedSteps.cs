@@ -602,7 +602,7 @@ namespace IFSCL
                             if (SupercCircuitsManager.isUpdatingCircuits)
                             {
                                 ban = new WaitForEndOfFrame();
-                                bam = -77;
+                                bam = 9;
                                 return true;
                             }
 
