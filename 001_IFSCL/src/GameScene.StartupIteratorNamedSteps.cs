@@ -185,8 +185,8 @@ namespace IFSCL
                             if (!b.__BB_OBFUSCATOR_104())
                             {
                                 ban = new WaitForEndOfFrame();
-                                bam = 0;
-                                return false;
+                                bam = 1;
+                                return true;
                             }
 
                             SupercCircuitsManager.Instance.__BB_OBFUSCATOR_48();
@@ -201,8 +201,8 @@ namespace IFSCL
                             if (!BanqueSonore.startCalled)
                             {
                                 ban = new WaitForEndOfFrame();
-                                bam = 8;
-                                return false;
+                                bam = 2;
+                                return true;
                             }
 
                             BanqueSonore.CheckSuperC_noise();
@@ -485,7 +485,7 @@ namespace IFSCL
                             if (SceneLoadManager.scenesBeingLoaded.Count > 0)
                             {
                                 ban = new WaitForEndOfFrame();
-                                bam = 6;
+                                bam = 4;
                                 return true;
                             }
 
@@ -533,7 +533,7 @@ namespace IFSCL
                             if (LG_3dSwap.skinnedMeshesBeingLoaded != 0)
                             {
                                 ban = new WaitForEndOfFrame();
-                                bam = 2;
+                                bam = 6;
                                 return true;
                             }
 
@@ -556,8 +556,8 @@ namespace IFSCL
                             if (CutsceneCharacterSpawner.charactersBeingSpawned != 0)
                             {
                                 ban = new WaitForEndOfFrame();
-                                bam = 6;
-                                return false;
+                                bam = 7;
+                                return true;
                             }
 
                             LoadingScreen.__BB_OBFUSCATOR_66("cinclodes");
@@ -634,8 +634,8 @@ namespace IFSCL
                             if (!bap.savedSceneLoaded)
                             {
                                 ban = new WaitForEndOfFrame();
-                                bam = -17;
-                                return false;
+                                bam = 10;
+                                return true;
                             }
 
                             // The loading screen is told to proceed only on the path where the
