@@ -611,9 +611,9 @@ namespace IFSCL
                             break;
 
                         case LoadStep.LoadSavedScene:
-                            // The flag is set first. For a loaded save, the load callback passed
+                            // The flag is cleared first. For a loaded save, the load callback passed
                             // to LoadAddressableScene is what signals completion.
-                            bap.savedSceneLoaded = true;
+                            bap.savedSceneLoaded = false;
                             // -1 means a new game, which has no saved scene to restore.
                             if (VarG.currentGameLoadedFromAnySave != -1)
                             {
