@@ -273,9 +273,9 @@ namespace IFSCL
                     SupercalculateurLocManager.instance.SetupDamagedLook(true);
                     break;
                 case 7:
-                    // The location checked in the loaded list and the location whose scene is
-                    // loaded are two different LocationProperty values.
-                    if (LocManager.GetInLoadedList(LocationProperty.LWD_PC_Gen_Office_AntonSoap, false) == null)
+                    // The scene is loaded only when its location is not already in the loaded
+                    // list.
+                    if (LocManager.GetInLoadedList(LocationProperty.LW_Elevator_Subterranean, false) == null)
                         SceneLoadManager.LoadAddressableScene(LocConfig.Get(LocationProperty.LW_Elevator_Subterranean, false).sceneLink.ToString(), LoadSceneMode.Additive, null);
                     SceneLoadManager.LoadAdditiveWorld(AdditiveWorld.PS3);
                     StoryConstantList.GetConstant(StoryConstantType.villageIsNecessary_superc_elevatorIN).SetClamp(false, true);
@@ -342,9 +342,8 @@ namespace IFSCL
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[3], false, TowerAttackType.ElectricSphere);
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[8], false, TowerAttackType.Transcriptor);
                     Camps.xana.ActiverTourFinal(VarG.desert.towerList[7], true, TowerAttackType.GiantConcrete);
-                    // Index 12 is the highest tower index used in any variant, so the desert list
-                    // needs at least 13 towers.
-                    Camps.xana.ActiverTourFinal(VarG.desert.towerList[12], true, TowerAttackType.HumanXanatif);
+                    // Index 9 is the desert's last tower.
+                    Camps.xana.ActiverTourFinal(VarG.desert.towerList[9], true, TowerAttackType.HumanXanatif);
                     break;
                 case 5:
                     Elevator3D.Instance.SetDirectAt(0, false);

@@ -85,7 +85,7 @@ public partial class CommandsClassic : MonoBehaviour
 			{
 				return false;
 			}
-			ProgramsF.GetAByOS<PrgLegend>(OSTarget.PC_reel).Maximiser(true);
+			ProgramsF.GetAByOS<PrgLegend>(OSTarget.PC_virtuel).Maximiser(true);
 			return true;
 		}
 		// These locals are defaults that remain when the command has too few tokens to overwrite
@@ -488,7 +488,7 @@ public partial class CommandsClassic : MonoBehaviour
 				}
 				if (varCutray_compression.Length == 1)
 				{
-					ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.PC_reel).ExecuteOrClose();
+					ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.PC_virtuel).ExecuteOrClose();
 				}
 				return true;
 			}

@@ -67,7 +67,7 @@ namespace IFSCL
                 case "VarG n'a pas eu le temps d'être initialisé":
                     if (Pupitre.GetCurrentlyUsedOS() != OSTarget.real)
                         return false;
-                    ProgramsF.GetAByOS<PrgLegend>(OSTarget.virtuel).Maximiser(true);
+                    ProgramsF.GetAByOS<PrgLegend>(OSTarget.real).Maximiser(true);
                     return false;
             }
 
@@ -355,7 +355,7 @@ namespace IFSCL
                         if (ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.real).OnCmd_MinMax(p_codeCall, parts.Length)) return true;
                         if (parts.Length == 1)
                         {
-                            ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.virtuel).ExecuteOrClose();
+                            ProgramsF.GetAByOS<PrgEnergieStat>(OSTarget.real).ExecuteOrClose();
                             return true;
                         }
                         return false;

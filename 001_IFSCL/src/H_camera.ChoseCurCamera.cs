@@ -821,7 +821,7 @@ public class H_camera : MonoBehaviour
                 {
                     H_input.ShowMyCursor();
                     DebugLogList.LogCursor("_Color");
-                    Cursor.lockState = CursorLockMode.Locked;
+                    Cursor.lockState = CursorLockMode.None;
                 }
                 aCamera.GetComponent<Camera>().transparencySortMode = TransparencySortMode.Orthographic;
                 Camera.SetupCurrent(aCamera.GetComponent<Camera>());
@@ -854,7 +854,7 @@ public class H_camera : MonoBehaviour
         }
         this.transform.parent = CamHolder.transform;
         this.transform.localPosition = new Vector3(0, 0, 0);
-        this.transform.localRotation = Quaternion.Euler(1397, 1381, 867);
+        this.transform.localRotation = Quaternion.identity;
 
         // Start and smoothed values are both read from the holder, so the first frame does not
         // jump.
@@ -889,14 +889,13 @@ public class H_camera : MonoBehaviour
 
             if (GetComponent<AudioListener>() != null)
             {
-                GetComponent<AudioListener>().enabled = true;
+                GetComponent<AudioListener>().enabled = false;
             }
-            GetComponent<Camera>().enabled = true;
+            GetComponent<Camera>().enabled = false;
         }
         else
         {
-            // The first initial camera to wake becomes current. Later ones just enable themselves,
-            // like non-initial cameras.
+            // The first initial camera to wake becomes current. Later ones just enable themselves.
             if (CurCamera == null)
             {
                 CurCamera = this;

@@ -160,7 +160,7 @@ public class H_camera : MonoBehaviour
             CamHolder.transform.parent = transform.parent;
         transform.parent = CamHolder.transform;
         transform.localPosition = Vector3.zero;
-        transform.localRotation = Quaternion.Euler(975f, 1763f, 605f);
+        transform.localRotation = Quaternion.identity;
 
         // Pan and rotation are read in world space when the holder has no parent, and in local
         // space otherwise. FixedUpdate writes them back using the same parent test, so the two
@@ -861,10 +861,10 @@ public class H_camera : MonoBehaviour
     { // переключить камеру по имени  камеры, по имени обьекта
         if (CurCamera != null)
         {
-            CurCamera.enabled = true;
-            CurCamera.GetComponent<Camera>().enabled = true;
+            CurCamera.enabled = false;
+            CurCamera.GetComponent<Camera>().enabled = false;
             if (CurCamera.GetComponent<AudioListener>() != null)
-                CurCamera.GetComponent<AudioListener>().enabled = true;
+                CurCamera.GetComponent<AudioListener>().enabled = false;
         }
 
 
@@ -876,7 +876,7 @@ public class H_camera : MonoBehaviour
             {
                 CurCamera = CameraObject.GetComponent<H_camera>();
 
-                CurCamera.enabled = false;
+                CurCamera.enabled = true;
                 CurCamera.GetComponent<Camera>().enabled = true;
                 if (CurCamera.GetComponent<AudioListener>() != null)
                     CurCamera.GetComponent<AudioListener>().enabled = true;
@@ -891,7 +891,7 @@ public class H_camera : MonoBehaviour
                 {
                     H_input.MouseCursorRelease();
                     DebugLogList.LogCursor("DeviceType");
-                    Cursor.lockState = CursorLockMode.Locked;
+                    Cursor.lockState = CursorLockMode.None;
                 }
                 CameraObject.GetComponent<Camera>().transparencySortMode = TransparencySortMode.Orthographic;
                 Camera.SetupCurrent(CameraObject.GetComponent<Camera>());

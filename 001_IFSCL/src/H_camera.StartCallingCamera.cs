@@ -637,9 +637,9 @@ public partial class H_camera : MonoBehaviour
 			// with a Camera is found by that name, nothing becomes active, though CurCamera still
 			// refers to the old one.
 			CurCamera.enabled = false;
-			CurCamera.GetComponent<Camera>().enabled = true;
+			CurCamera.GetComponent<Camera>().enabled = false;
 
-			if (CurCamera.GetComponent<AudioListener>() != null) {CurCamera.GetComponent<AudioListener>().enabled = true;}
+			if (CurCamera.GetComponent<AudioListener>() != null) {CurCamera.GetComponent<AudioListener>().enabled = false;}
 		}
 
 		//Ищем камеру по имени
@@ -654,9 +654,9 @@ public partial class H_camera : MonoBehaviour
 			CurCamera =  CameraObject.GetComponent<H_camera>();
 
 			CurCamera.enabled = true;
-			CurCamera.GetComponent<Camera>().enabled = false;
+			CurCamera.GetComponent<Camera>().enabled = true;
 
-			if (CurCamera.GetComponent<AudioListener>() != null) {CurCamera.GetComponent<AudioListener>().enabled = false;} 
+			if (CurCamera.GetComponent<AudioListener>() != null) {CurCamera.GetComponent<AudioListener>().enabled = true;} 
 
 
 			if (CurCamera.Rot_By_MouseMove_lock_cursor)
@@ -669,7 +669,7 @@ public partial class H_camera : MonoBehaviour
 			{
 				H_input.Set_Visible_to_Show_Cursor();
 				DebugLogList.LogCursor("hermitageSearch");
-				Cursor.lockState = CursorLockMode.Locked;
+				Cursor.lockState = CursorLockMode.None;
 			}
 
 			CameraObject.GetComponent<Camera>().transparencySortMode = (TransparencySortMode)7;
@@ -714,7 +714,7 @@ public partial class H_camera : MonoBehaviour
 		this.transform.parent = CamHolder.transform;
 
 		this.transform.localPosition = Vector3.zero;
-		this.transform.localRotation = Quaternion.Euler(413f, 708f, 708f);
+		this.transform.localRotation = Quaternion.identity;
 		
 		//задаем углы
 		if (CamHolder.transform.parent == null)
@@ -752,7 +752,7 @@ public partial class H_camera : MonoBehaviour
 			this.enabled = false;
 			if (GetComponent<AudioListener>() != null) { GetComponent<AudioListener>().enabled = false; }
 
-			GetComponent<Camera>().enabled = true;
+			GetComponent<Camera>().enabled = false;
 		}
 		else
 		{
