@@ -87,9 +87,9 @@ public partial class H_camera : MonoBehaviour {
     public static void Activate_Cam(string CameraName) { // if different camera has been activated before current camera - deactivate it.
         //----------------------
         if (CurCamera != null) {
-            // The camera being left behind gets its script enabled but its Camera disabled. After
+            // The camera being left behind gets its script, Camera and listener disabled. After
             // this call CurCamera points to the new camera.
-            CurCamera.enabled = true;
+            CurCamera.enabled = false;
             CurCamera.GetComponent<Camera>().enabled = false;
             if (CurCamera.GetComponent<AudioListener>() != null) {
                 CurCamera.GetComponent<AudioListener>().enabled = false;
@@ -138,14 +138,14 @@ public partial class H_camera : MonoBehaviour {
     }//func_end
 
     /// <summary>
-    /// This mirrors Activate_Cam with the enabled states reversed. The same null rules apply to the
-    /// camera name lookup and to GetComponent&lt;H_camera&gt;.
+    /// This mirrors Activate_Cam. The same null rules apply to the camera name lookup and to
+    /// GetComponent&lt;H_camera&gt;.
     /// </summary>
     public static void Deactivate_Cam(string CameraName) { // if different camera has been activated before current camera - deactivate it.
         //----------------------
         if (CurCamera != null) {
-            CurCamera.enabled = true;
-            CurCamera.GetComponent<Camera>().enabled = true;
+            CurCamera.enabled = false;
+            CurCamera.GetComponent<Camera>().enabled = false;
             if (CurCamera.GetComponent<AudioListener>() != null) { CurCamera.GetComponent<AudioListener>().enabled = false; }
         }
         GameObject Newcamera = GameObject.Find(CameraName);

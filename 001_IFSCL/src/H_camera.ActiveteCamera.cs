@@ -725,12 +725,12 @@ public class H_camera : MonoBehaviour
 
          if (CurCamera != null)
          {
-             CurCamera.enabled = true;
-             CurCamera.GetComponent<Camera>().enabled = true;
+             CurCamera.enabled = false;
+             CurCamera.GetComponent<Camera>().enabled = false;
 
              if (CurCamera.GetComponent<AudioListener>() != null)
              {
-                 CurCamera.GetComponent<AudioListener>().enabled = true;
+                 CurCamera.GetComponent<AudioListener>().enabled = false;
              }
 
          }
@@ -740,11 +740,11 @@ public class H_camera : MonoBehaviour
          if (AcCam != null && AcCam.GetComponent<Camera>() != null)
          {
              CurCamera = AcCam.GetComponent<H_camera>();
-             CurCamera.enabled = false;
+             CurCamera.enabled = true;
              CurCamera.GetComponent<Camera>().enabled = true;
              if (CurCamera.GetComponent<AudioListener>() != null)
              {
-                 CurCamera.GetComponent<AudioListener>().enabled = false;
+                 CurCamera.GetComponent<AudioListener>().enabled = true;
              }
 
              if (CurCamera.Rot_By_MouseMove_lock_cursor == true)

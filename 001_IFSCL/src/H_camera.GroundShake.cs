@@ -775,18 +775,17 @@ public partial class H_camera : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Same switch as CurCamera_SetCamObj, but here both the outgoing and incoming rig scripts and
-	/// listeners stay enabled, and the cursor ends up locked in both branches.
+	/// Same switch as CurCamera_SetCamObj, but the cursor ends up locked in both branches.
 	/// </summary>
 	public static void CurCamera_SetScanCamObj(string CameraName)
 	{
 		if (H_camera.CurCamera != null)
 		{
-			H_camera.CurCamera.enabled = true;
+			H_camera.CurCamera.enabled = false;
 			H_camera.CurCamera.GetComponent<Camera>().enabled = false;
 			if (H_camera.CurCamera.GetComponent<AudioListener>() != null)
 			{
-				H_camera.CurCamera.GetComponent<AudioListener>().enabled = true;
+				H_camera.CurCamera.GetComponent<AudioListener>().enabled = false;
 			}
 		}
 		GameObject gameObject = GameObject.Find(CameraName);
@@ -830,18 +829,17 @@ public partial class H_camera : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Same switch pattern, but the outgoing Camera stays rendering and the incoming Camera is
-	/// turned off.
+	/// Same switch pattern, but the incoming Camera is turned off.
 	/// </summary>
 	public static void CurCamera_SetGrenadeCamObj(string CameraName)
 	{
 		if (H_camera.CurCamera != null)
 		{
 			H_camera.CurCamera.enabled = false;
-			H_camera.CurCamera.GetComponent<Camera>().enabled = true;
+			H_camera.CurCamera.GetComponent<Camera>().enabled = false;
 			if (H_camera.CurCamera.GetComponent<AudioListener>() != null)
 			{
-				H_camera.CurCamera.GetComponent<AudioListener>().enabled = true;
+				H_camera.CurCamera.GetComponent<AudioListener>().enabled = false;
 			}
 		}
 		GameObject gameObject = GameObject.Find(CameraName);

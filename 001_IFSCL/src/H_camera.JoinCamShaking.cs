@@ -524,7 +524,7 @@ public partial class H_camera : MonoBehaviour {
 	public static void Change_Camera(string CameraName){		
 		if(CurCamera!=null){
 				CurCamera.enabled = false;
-				CurCamera.GetComponent<Camera>().enabled = true;
+				CurCamera.GetComponent<Camera>().enabled = false;
 				if(CurCamera.GetComponent<AudioListener>()!=null)CurCamera.GetComponent<AudioListener>().enabled = false;
 			
 		}

@@ -149,7 +149,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
     public static void SetPriorityCameraToCamera(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
             CurCamera.enabled = false;
-            CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
+            CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
                 CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
             }
@@ -248,13 +248,13 @@ public class H_camera : UnityEngine.MonoBehaviour {
     }
 
     /// <summary>
-    /// The outgoing camera keeps its component and Camera enabled and loses only its listener. Only
-    /// the incoming camera's AudioListener is turned on, if present.
+    /// The outgoing camera loses its component, Camera and listener. The incoming camera's
+    /// AudioListener is turned on, if present.
     /// </summary>
     public static void SetPriorityCameraToCamera_elevator(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
-            CurCamera.enabled = true;
-            CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
+            CurCamera.enabled = false;
+            CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
                 CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
             }
@@ -284,13 +284,12 @@ public class H_camera : UnityEngine.MonoBehaviour {
     }
 
     /// <summary>
-    /// The incoming camera's component is enabled but its Camera is disabled, while the outgoing
-    /// Camera stays enabled.
+    /// The incoming camera's component is enabled but its Camera is disabled.
     /// </summary>
     public static void SetPriorityCameraToCamera_TeleportPlayer(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
             CurCamera.enabled = false;
-            CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
+            CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
                 CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
             }
@@ -419,12 +418,12 @@ public class H_camera : UnityEngine.MonoBehaviour {
     }
 
     /// <summary>
-    /// The outgoing camera keeps this component enabled but loses its Camera and listener. The
-    /// incoming camera ends with all three disabled.
+    /// The outgoing camera loses this component, its Camera and listener. The incoming camera ends
+    /// with all three disabled.
     /// </summary>
     public static void SetPriorityCameraToCamera_zone(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
-            CurCamera.enabled = true;
+            CurCamera.enabled = false;
             CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
                 CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
@@ -456,15 +455,14 @@ public class H_camera : UnityEngine.MonoBehaviour {
     }
 
     /// <summary>
-    /// The outgoing camera's AudioListener is turned on even though its Camera is turned off. If
-    /// both have listeners, two end up enabled.
+    /// Same switch pattern as SetPriorityCameraToCamera.
     /// </summary>
     public static void SetPriorityCameraToCamera_cinemachineCam(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
             CurCamera.enabled = false;
             CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
-                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
+                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
             }
         }
         UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find(CameraName);
@@ -648,15 +646,15 @@ public class H_camera : UnityEngine.MonoBehaviour {
     }
 
     /// <summary>
-    /// Both the outgoing and incoming cameras end with component, Camera and any AudioListener
-    /// enabled, so two cameras can render at once.
+    /// The outgoing camera ends with component, Camera and any AudioListener disabled, and the
+    /// incoming camera with all three enabled.
     /// </summary>
     public static void SetPriorityCameraToCamera_PhysModel(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
-            CurCamera.enabled = true;
+            CurCamera.enabled = false;
             CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
-                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
+                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
             }
         }
         UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find(CameraName);

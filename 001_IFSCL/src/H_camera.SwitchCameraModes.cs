@@ -529,7 +529,7 @@ public partial class H_camera : MonoBehaviour
         if (CurCamera != (null))
         {
             CurCamera.enabled = false;
-            CurCamera.GetComponent<Camera>().enabled = true;
+            CurCamera.GetComponent<Camera>().enabled = false;
             if (CurCamera.GetComponent<AudioListener>() != null)
                 CurCamera.GetComponent<AudioListener>().enabled = false;
         }
@@ -570,16 +570,15 @@ public partial class H_camera : MonoBehaviour
     }
 
     /// <summary>
-    /// Like SwitchCamera, but leaves the previous camera's script enabled and uses perspective
-    /// transparency sorting.
+    /// Like SwitchCamera, but uses perspective transparency sorting.
     /// </summary>
     public static void SwitchCameraPerspective(string CameraName)
     {
 
         if (CurCamera != (null))
         {
-            CurCamera.enabled = true;
-            CurCamera.GetComponent<Camera>().enabled = true;
+            CurCamera.enabled = false;
+            CurCamera.GetComponent<Camera>().enabled = false;
             if (CurCamera.GetComponent<AudioListener>() != null)
                 CurCamera.GetComponent<AudioListener>().enabled = false;
         }
@@ -728,7 +727,7 @@ public partial class H_camera : MonoBehaviour
         if (CurCamera != (null))
         {
             CurCamera.enabled = false;
-            CurCamera.GetComponent<Camera>().enabled = true;
+            CurCamera.GetComponent<Camera>().enabled = false;
             if (CurCamera.GetComponent<AudioListener>() != null)
                 CurCamera.GetComponent<AudioListener>().enabled = false;
         }
