@@ -483,7 +483,7 @@ public partial class H_camera : MonoBehaviour
         if (CurCamera != null)
         {
             CurCamera.enabled = false;
-            CurCamera.GetComponent<Camera>().enabled = true;
+            CurCamera.GetComponent<Camera>().enabled = false;
             if (CurCamera.GetComponent<AudioListener>() != null) CurCamera.GetComponent<AudioListener>().enabled = false;
         }
         // GameObject.Find matches only active objects by name. If nothing matches, the previous
@@ -494,9 +494,9 @@ public partial class H_camera : MonoBehaviour
             {
                 // The named object must also carry H_camera, or the next line dereferences null.
                 CurCamera = Cam.GetComponent<H_camera>();
-                CurCamera.enabled = false;
+                CurCamera.enabled = true;
                 CurCamera.GetComponent<Camera>().enabled = true;
-                if (CurCamera.GetComponent<AudioListener>() != null) CurCamera.GetComponent<AudioListener>().enabled = false;
+                if (CurCamera.GetComponent<AudioListener>() != null) CurCamera.GetComponent<AudioListener>().enabled = true;
 
                 if (CurCamera.Rot_By_MouseMove_lock_cursor)
                 {
@@ -519,8 +519,8 @@ public partial class H_camera : MonoBehaviour
     {
         if (CurCamera != null)
         {
-            CurCamera.enabled = true;
-            CurCamera.GetComponent<Camera>().enabled = true;
+            CurCamera.enabled = false;
+            CurCamera.GetComponent<Camera>().enabled = false;
             if (CurCamera.GetComponent<AudioListener>() != null) CurCamera.GetComponent<AudioListener>().enabled = false;
         }
 
@@ -530,8 +530,8 @@ public partial class H_camera : MonoBehaviour
             {
                 CurCamera = Cam.GetComponent<H_camera>();
                 CurCamera.enabled = true;
-                CurCamera.GetComponent<Camera>().enabled = false;
-                if (CurCamera.GetComponent<AudioListener>() != null) CurCamera.GetComponent<AudioListener>().enabled = false;
+                CurCamera.GetComponent<Camera>().enabled = true;
+                if (CurCamera.GetComponent<AudioListener>() != null) CurCamera.GetComponent<AudioListener>().enabled = true;
 
                 if (CurCamera.Rot_By_MouseMove_lock_cursor)
                 {
