@@ -157,7 +157,7 @@ public partial class H_camera : MonoBehaviour {
                 CurCamera.GetComponent<Camera>().enabled = true;
 
                 if (CurCamera.GetComponent<AudioListener>() != null) {
-                    CurCamera.GetComponent<AudioListener>().enabled = false;
+                    CurCamera.GetComponent<AudioListener>().enabled = true;
                 }
                 if (CurCamera.Rot_By_MouseMove_lock_cursor) {
                     DebugLogList.LogCursor("after appear ");

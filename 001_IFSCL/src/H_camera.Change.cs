@@ -739,7 +739,7 @@ public class H_camera : MonoBehaviour
     {
         if (CurCamera != null)
         {
-            CurCamera.enabled = true;
+            CurCamera.enabled = false;
             CurCamera.GetComponent<Camera>().enabled = false;
             if (CurCamera.GetComponent<AudioListener>() != null) { CurCamera.GetComponent<AudioListener>().enabled = false; }
         }
@@ -751,9 +751,9 @@ public class H_camera : MonoBehaviour
             {
                 // This assumes the found object with a Camera also has an H_camera component.
                 CurCamera = findObj.GetComponent<H_camera>();
-                CurCamera.enabled = false;
+                CurCamera.enabled = true;
                 CurCamera.GetComponent<Camera>().enabled = true;
-                if (CurCamera.GetComponent<AudioListener>() != null) { CurCamera.GetComponent<AudioListener>().enabled = false; }
+                if (CurCamera.GetComponent<AudioListener>() != null) { CurCamera.GetComponent<AudioListener>().enabled = true; }
                 if (CurCamera.Rot_By_MouseMove_lock_cursor == true) {
                     DebugLogList.LogCursor("cursored");
                     Cursor.lockState = CursorLockMode.Locked;

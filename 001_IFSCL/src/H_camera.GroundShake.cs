@@ -846,11 +846,11 @@ public partial class H_camera : MonoBehaviour
 		if (gameObject != null && gameObject.GetComponent<Camera>() != null)
 		{
 			H_camera.CurCamera = gameObject.GetComponent<H_camera>();
-			H_camera.CurCamera.enabled = false;
+			H_camera.CurCamera.enabled = true;
 			H_camera.CurCamera.GetComponent<Camera>().enabled = false;
 			if (H_camera.CurCamera.GetComponent<AudioListener>() != null)
 			{
-				H_camera.CurCamera.GetComponent<AudioListener>().enabled = false;
+				H_camera.CurCamera.GetComponent<AudioListener>().enabled = true;
 			}
 			if (H_camera.CurCamera.Rot_By_MouseMove_lock_cursor)
 			{

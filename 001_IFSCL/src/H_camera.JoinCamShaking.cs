@@ -616,9 +616,8 @@ public partial class H_camera : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Switch_Camera turns off the Camera component and the audio listener on both the old and the
-	/// new camera. As with Change_Camera, it unlocks the cursor when the new camera does not lock
-	/// it.
+	/// Switch_Camera turns off the Camera component on both the old and the new camera. As with
+	/// Change_Camera, it unlocks the cursor when the new camera does not lock it.
 	/// </summary>
 	public static void Switch_Camera(string CameraName){
 		if(CurCamera!=null){
@@ -632,7 +631,7 @@ public partial class H_camera : MonoBehaviour {
 			CurCamera = tmpGameObj.GetComponent<H_camera>();
 				CurCamera.enabled = true;
 				CurCamera.GetComponent<Camera>().enabled = false;
-				if(CurCamera.GetComponent<AudioListener>()!=null)CurCamera.GetComponent<AudioListener>().enabled = false;
+				if(CurCamera.GetComponent<AudioListener>()!=null)CurCamera.GetComponent<AudioListener>().enabled = true;
 				if(CurCamera.Rot_By_MouseMove_lock_cursor){
 					DebugLogList.LogCursor("alocate");
 					Cursor.lockState = CursorLockMode.Locked;

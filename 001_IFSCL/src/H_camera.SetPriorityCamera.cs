@@ -161,10 +161,10 @@ public class H_camera : UnityEngine.MonoBehaviour {
             // The found object must also carry H_camera. Otherwise CurCamera becomes null and the
             // next line throws.
             CurCamera = gameObject.GetComponent<H_camera>();
-            CurCamera.enabled = false;
+            CurCamera.enabled = true;
             CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
-                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
+                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
             }
             if (CurCamera.Rot_By_MouseMove_lock_cursor) {
                 DebugLogList.LogCursor("pl");
@@ -217,10 +217,10 @@ public class H_camera : UnityEngine.MonoBehaviour {
         UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find(CameraName);
         if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null && (UnityEngine.Object)gameObject.GetComponent<UnityEngine.Camera>() != (UnityEngine.Object)null) {
             CurCamera = gameObject.GetComponent<H_camera>();
-            CurCamera.enabled = false;
+            CurCamera.enabled = true;
             CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
-                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
+                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
             }
             if (CurCamera.Rot_By_MouseMove_lock_cursor) {
                 DebugLogList.LogCursor("terrainSurvol");
@@ -262,7 +262,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
         UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find(CameraName);
         if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null && (UnityEngine.Object)gameObject.GetComponent<UnityEngine.Camera>() != (UnityEngine.Object)null) {
             CurCamera = gameObject.GetComponent<H_camera>();
-            CurCamera.enabled = false;
+            CurCamera.enabled = true;
             CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
                 CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
@@ -300,7 +300,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
             CurCamera.enabled = true;
             CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
-                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
+                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
             }
             if (CurCamera.Rot_By_MouseMove_lock_cursor) {
                 DebugLogList.LogCursor("navskid");
@@ -419,7 +419,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
 
     /// <summary>
     /// The outgoing camera loses this component, its Camera and listener. The incoming camera ends
-    /// with all three disabled.
+    /// with its Camera disabled.
     /// </summary>
     public static void SetPriorityCameraToCamera_zone(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
@@ -432,10 +432,10 @@ public class H_camera : UnityEngine.MonoBehaviour {
         UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find(CameraName);
         if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null && (UnityEngine.Object)gameObject.GetComponent<UnityEngine.Camera>() != (UnityEngine.Object)null) {
             CurCamera = gameObject.GetComponent<H_camera>();
-            CurCamera.enabled = false;
+            CurCamera.enabled = true;
             CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
-                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
+                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
             }
             if (CurCamera.Rot_By_MouseMove_lock_cursor) {
                 // Locked state is cleared before Cursor_ShadowSave runs.
@@ -468,7 +468,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
         UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find(CameraName);
         if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null && (UnityEngine.Object)gameObject.GetComponent<UnityEngine.Camera>() != (UnityEngine.Object)null) {
             CurCamera = gameObject.GetComponent<H_camera>();
-            CurCamera.enabled = false;
+            CurCamera.enabled = true;
             CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
                 CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;

@@ -589,7 +589,7 @@ public partial class H_camera : MonoBehaviour
             if (camGO.GetComponent<Camera>() != null)
             {
                 CurCamera = camGO.GetComponent<H_camera>();
-                CurCamera.enabled = false;
+                CurCamera.enabled = true;
                 CurCamera.GetComponent<Camera>().enabled = true;
                 if (CurCamera.GetComponent<AudioListener>() != null)
                     CurCamera.GetComponent<AudioListener>().enabled = true;
@@ -719,8 +719,7 @@ public partial class H_camera : MonoBehaviour
     }
 
     /// <summary>
-    /// Like SwitchCamera, but keeps the audio listeners off and locks the cursor when the camera
-    /// uses mouse-look cursor locking.
+    /// Like SwitchCamera, but locks the cursor when the camera uses mouse-look cursor locking.
     /// </summary>
     public static void SwitchCameraLocked(string CameraName)
     {
@@ -740,11 +739,11 @@ public partial class H_camera : MonoBehaviour
 
                 CurCamera = camGO.GetComponent<H_camera>();
 
-                CurCamera.enabled = false;
+                CurCamera.enabled = true;
                 CurCamera.GetComponent<Camera>().enabled = true;
 
                 if (CurCamera.GetComponent<AudioListener>() != null)
-                    CurCamera.GetComponent<AudioListener>().enabled = false;
+                    CurCamera.GetComponent<AudioListener>().enabled = true;
 
                 if (CurCamera.Rot_By_MouseMove_lock_cursor)
                 {
@@ -766,8 +765,8 @@ public partial class H_camera : MonoBehaviour
     }
 
     /// <summary>
-    /// Turns off both the previous and the new camera's script and Camera component, and uses
-    /// orthographic transparency sorting.
+    /// Turns off both the previous and the new camera's Camera component, and uses orthographic
+    /// transparency sorting.
     /// </summary>
     public static void SwitchCameraOrthographic(string CameraName)
     {
@@ -785,10 +784,10 @@ public partial class H_camera : MonoBehaviour
             if (camGO.GetComponent<Camera>() != null)
             {
                 CurCamera = camGO.GetComponent<H_camera>();
-                CurCamera.enabled = false;
+                CurCamera.enabled = true;
                 CurCamera.GetComponent<Camera>().enabled = false;
                 if (CurCamera.GetComponent<AudioListener>() != null)
-                    CurCamera.GetComponent<AudioListener>().enabled = false;
+                    CurCamera.GetComponent<AudioListener>().enabled = true;
 
                 if (CurCamera.Rot_By_MouseMove_lock_cursor)
                 {
