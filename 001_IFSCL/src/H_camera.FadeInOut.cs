@@ -716,11 +716,11 @@ public partial class H_camera : MonoBehaviour
 	{
 		if (CurCamera != null)
 		{
-			CurCamera.enabled = true;
-			CurCamera.GetComponent<Camera>().enabled = true;
+			CurCamera.enabled = false;
+			CurCamera.GetComponent<Camera>().enabled = false;
 			if (CurCamera.GetComponent<AudioListener>() != null)
 			{
-				CurCamera.GetComponent<AudioListener>().enabled = true;
+				CurCamera.GetComponent<AudioListener>().enabled = false;
 			}
 		}
 		GameObject gameObject = GameObject.Find(CameraName);
@@ -730,7 +730,7 @@ public partial class H_camera : MonoBehaviour
 		}
 		// GetComponent<H_camera> may return null if the named object has a Camera but no H_camera.
 		CurCamera = gameObject.GetComponent<H_camera>();
-		CurCamera.enabled = false;
+		CurCamera.enabled = true;
 		CurCamera.GetComponent<Camera>().enabled = true;
 		if (CurCamera.GetComponent<AudioListener>() != null)
 		{
@@ -848,14 +848,14 @@ public partial class H_camera : MonoBehaviour
 		CurCamera.CamShk += powerDefault30;
 	}
 	/// <summary>
-	/// This works like fadeOut, but with different enable states and cursor handling.
+	/// This works like fadeOut, but with different cursor handling.
 	/// </summary>
 	public static void fadeIn(string CameraName)
 	{
 		if (CurCamera != null)
 		{
 			CurCamera.enabled = false;
-			CurCamera.GetComponent<Camera>().enabled = true;
+			CurCamera.GetComponent<Camera>().enabled = false;
 			if (CurCamera.GetComponent<AudioListener>() != null)
 			{
 				CurCamera.GetComponent<AudioListener>().enabled = false;
@@ -868,10 +868,10 @@ public partial class H_camera : MonoBehaviour
 		}
 		CurCamera = gameObject.GetComponent<H_camera>();
 		CurCamera.enabled = true;
-		CurCamera.GetComponent<Camera>().enabled = false;
+		CurCamera.GetComponent<Camera>().enabled = true;
 		if (CurCamera.GetComponent<AudioListener>() != null)
 		{
-			CurCamera.GetComponent<AudioListener>().enabled = false;
+			CurCamera.GetComponent<AudioListener>().enabled = true;
 		}
 		if (CurCamera.Rot_By_MouseMove_lock_cursor)
 		{
