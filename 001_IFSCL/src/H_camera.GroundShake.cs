@@ -829,7 +829,7 @@ public partial class H_camera : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Same switch pattern, but the incoming Camera is turned off.
+	/// Same switch pattern as CurCamera_SetCamObj.
 	/// </summary>
 	public static void CurCamera_SetGrenadeCamObj(string CameraName)
 	{
@@ -847,7 +847,7 @@ public partial class H_camera : MonoBehaviour
 		{
 			H_camera.CurCamera = gameObject.GetComponent<H_camera>();
 			H_camera.CurCamera.enabled = true;
-			H_camera.CurCamera.GetComponent<Camera>().enabled = false;
+			H_camera.CurCamera.GetComponent<Camera>().enabled = true;
 			if (H_camera.CurCamera.GetComponent<AudioListener>() != null)
 			{
 				H_camera.CurCamera.GetComponent<AudioListener>().enabled = true;

@@ -535,7 +535,7 @@ public partial class H_camera : MonoBehaviour {
 			// the presence of a Camera component.
 			CurCamera = tmpGameObj.GetComponent<H_camera>();
 				CurCamera.enabled = true;
-				CurCamera.GetComponent<Camera>().enabled = false;
+				CurCamera.GetComponent<Camera>().enabled = true;
 				if(CurCamera.GetComponent<AudioListener>()!=null)CurCamera.GetComponent<AudioListener>().enabled = true;
 				if(CurCamera.Rot_By_MouseMove_lock_cursor){
 					DebugLogList.LogCursor("Mouse Y");
@@ -616,8 +616,8 @@ public partial class H_camera : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Switch_Camera turns off the Camera component on both the old and the new camera. As with
-	/// Change_Camera, it unlocks the cursor when the new camera does not lock it.
+	/// Switch_Camera turns the old camera off and the new camera on. As with Change_Camera, it
+	/// unlocks the cursor when the new camera does not lock it.
 	/// </summary>
 	public static void Switch_Camera(string CameraName){
 		if(CurCamera!=null){
@@ -630,7 +630,7 @@ public partial class H_camera : MonoBehaviour {
 		if(tmpGameObj.GetComponent<Camera>()!=null){
 			CurCamera = tmpGameObj.GetComponent<H_camera>();
 				CurCamera.enabled = true;
-				CurCamera.GetComponent<Camera>().enabled = false;
+				CurCamera.GetComponent<Camera>().enabled = true;
 				if(CurCamera.GetComponent<AudioListener>()!=null)CurCamera.GetComponent<AudioListener>().enabled = true;
 				if(CurCamera.Rot_By_MouseMove_lock_cursor){
 					DebugLogList.LogCursor("alocate");

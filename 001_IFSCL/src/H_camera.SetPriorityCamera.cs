@@ -203,8 +203,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
     }
 
     /// <summary>
-    /// Same switch pattern as SetPriorityCameraToCamera. Here both the outgoing and the incoming
-    /// Camera components end up disabled.
+    /// Same switch pattern as SetPriorityCameraToCamera.
     /// </summary>
     public static void SetPriorityCameraToCamera_viseur(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
@@ -218,7 +217,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
         if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null && (UnityEngine.Object)gameObject.GetComponent<UnityEngine.Camera>() != (UnityEngine.Object)null) {
             CurCamera = gameObject.GetComponent<H_camera>();
             CurCamera.enabled = true;
-            CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
+            CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
                 CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
             }
@@ -284,7 +283,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
     }
 
     /// <summary>
-    /// The incoming camera's component is enabled but its Camera is disabled.
+    /// Same switch pattern as SetPriorityCameraToCamera.
     /// </summary>
     public static void SetPriorityCameraToCamera_TeleportPlayer(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
@@ -298,7 +297,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
         if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null && (UnityEngine.Object)gameObject.GetComponent<UnityEngine.Camera>() != (UnityEngine.Object)null) {
             CurCamera = gameObject.GetComponent<H_camera>();
             CurCamera.enabled = true;
-            CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
+            CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
                 CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
             }
@@ -418,8 +417,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
     }
 
     /// <summary>
-    /// The outgoing camera loses this component, its Camera and listener. The incoming camera ends
-    /// with its Camera disabled.
+    /// Same switch pattern as SetPriorityCameraToCamera.
     /// </summary>
     public static void SetPriorityCameraToCamera_zone(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
@@ -433,7 +431,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
         if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null && (UnityEngine.Object)gameObject.GetComponent<UnityEngine.Camera>() != (UnityEngine.Object)null) {
             CurCamera = gameObject.GetComponent<H_camera>();
             CurCamera.enabled = true;
-            CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
+            CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
                 CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
             }

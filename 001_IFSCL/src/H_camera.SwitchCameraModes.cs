@@ -765,8 +765,7 @@ public partial class H_camera : MonoBehaviour
     }
 
     /// <summary>
-    /// Turns off both the previous and the new camera's Camera component, and uses orthographic
-    /// transparency sorting.
+    /// Like SwitchCamera, but uses orthographic transparency sorting.
     /// </summary>
     public static void SwitchCameraOrthographic(string CameraName)
     {
@@ -785,7 +784,7 @@ public partial class H_camera : MonoBehaviour
             {
                 CurCamera = camGO.GetComponent<H_camera>();
                 CurCamera.enabled = true;
-                CurCamera.GetComponent<Camera>().enabled = false;
+                CurCamera.GetComponent<Camera>().enabled = true;
                 if (CurCamera.GetComponent<AudioListener>() != null)
                     CurCamera.GetComponent<AudioListener>().enabled = true;
 

@@ -170,8 +170,8 @@ public class H_camera : MonoBehaviour
 		// no longer be reached.
 		if( CurCamera != null)
 		{
-			H_camera.CurCamera.enabled = true;
-			CurCamera.GetComponent<Camera>().enabled = true;
+			H_camera.CurCamera.enabled = false;
+			CurCamera.GetComponent<Camera>().enabled = false;
 			if( CurCamera.GetComponent<AudioListener>() != null) { CurCamera.GetComponent<AudioListener>().enabled = false;}
 		}
 
@@ -186,8 +186,8 @@ public class H_camera : MonoBehaviour
 			// the next line throws.
 			CurCamera = CamObj.GetComponent<H_camera>();			
 			H_camera.CurCamera.enabled = true;				
-			CurCamera.GetComponent<Camera>().enabled = false;
-			if( CurCamera.GetComponent<AudioListener>() != null) { CurCamera.GetComponent<AudioListener>().enabled = false;}
+			CurCamera.GetComponent<Camera>().enabled = true;
+			if( CurCamera.GetComponent<AudioListener>() != null) { CurCamera.GetComponent<AudioListener>().enabled = true;}
 
 			// The cursor lock follows the newly selected camera's setting, not the previous
 			// camera's.
