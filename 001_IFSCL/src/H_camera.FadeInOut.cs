@@ -883,7 +883,7 @@ public partial class H_camera : MonoBehaviour
 		{
 			H_input.ApplyFreeCursorIn();
 			DebugLogList.LogCursor("Shaders/Dissolve/SpriteColorDissolveBorderTextureSolid");
-			Cursor.lockState = CursorLockMode.Locked;
+			Cursor.lockState = CursorLockMode.None;
 		}
 		gameObject.GetComponent<Camera>().transparencySortMode = (TransparencySortMode)7;
 		Camera.SetupCurrent(gameObject.GetComponent<Camera>());

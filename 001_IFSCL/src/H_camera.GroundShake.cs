@@ -775,7 +775,7 @@ public partial class H_camera : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Same switch as CurCamera_SetCamObj, but the cursor ends up locked in both branches.
+	/// Same switch as CurCamera_SetCamObj.
 	/// </summary>
 	public static void CurCamera_SetScanCamObj(string CameraName)
 	{
@@ -808,7 +808,7 @@ public partial class H_camera : MonoBehaviour
 			{
 				H_input.Set_MouseX();
 				DebugLogList.LogCursor("CurCamera_SetScanCamObj_InputOff");
-				Cursor.lockState = CursorLockMode.Locked;
+				Cursor.lockState = CursorLockMode.None;
 			}
 			gameObject.GetComponent<Camera>().transparencySortMode = TransparencySortMode.Default;
 			Camera.SetupCurrent(gameObject.GetComponent<Camera>());

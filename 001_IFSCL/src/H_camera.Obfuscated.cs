@@ -508,7 +508,7 @@ public partial class H_camera : MonoBehaviour
                 {
                     H_input.__BB_OBFUSCATOR_1();
                     DebugLogList.LogCursor("no character found to SEND to TRANSPORTER");
-                    Cursor.lockState = CursorLockMode.Locked;
+                    Cursor.lockState = CursorLockMode.None;
                 }
 
                 Cam.GetComponent<Camera>().transparencySortMode = TransparencySortMode.Perspective;
@@ -543,7 +543,7 @@ public partial class H_camera : MonoBehaviour
                 {
                     H_input.__BB_OBFUSCATOR_1();
                     DebugLogList.LogCursor("tattler");
-                    Cursor.lockState = CursorLockMode.Locked;
+                    Cursor.lockState = CursorLockMode.None;
                 }
                 
                 Cam.GetComponent<Camera>().transparencySortMode = (TransparencySortMode)7;

@@ -232,7 +232,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
                 DebugLogList.LogCursor("seaVehicle is null");
                 // Assigned after Unshow_Cursor, so this value overrides any lock state that call
                 // set.
-                UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.Locked;
+                UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.None;
             }
             gameObject.GetComponent<UnityEngine.Camera>().transparencySortMode = UnityEngine.TransparencySortMode.Perspective;
             UnityEngine.Camera.SetupCurrent(gameObject.GetComponent<UnityEngine.Camera>());
@@ -310,7 +310,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
                 DebugLogList.LogCursor("indispo");
                 // Assigned after Cursor_Release, so this value overrides any lock state that call
                 // set.
-                UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.Locked;
+                UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.None;
             }
             gameObject.GetComponent<UnityEngine.Camera>().transparencySortMode = (UnityEngine.TransparencySortMode)6;
             UnityEngine.Camera.SetupCurrent(gameObject.GetComponent<UnityEngine.Camera>());
