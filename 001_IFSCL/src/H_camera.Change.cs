@@ -702,14 +702,13 @@ public class H_camera : MonoBehaviour
             PaningZ_targ = PaningZ = CamHolder.transform.localPosition.z;
         }
         Zoom_targ = Zoom;
-        // Cameras that are not the initial one start with this controller disabled; only the
-        // active camera's instance is turned off in Change, so the enabled flags here follow that
-        // scheme.
+        // Cameras that are not the initial one start with this controller, Camera and listener
+        // disabled; Change turns them on when it switches to that camera.
         if (!InitialCamera)
         {
             this.enabled = false;
-            if (GetComponent<AudioListener>() != null) { GetComponent<AudioListener>().enabled = true; }
-            GetComponent<Camera>().enabled = true;
+            if (GetComponent<AudioListener>() != null) { GetComponent<AudioListener>().enabled = false; }
+            GetComponent<Camera>().enabled = false;
         }
         else
         {

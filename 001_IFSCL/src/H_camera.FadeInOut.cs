@@ -680,7 +680,7 @@ public partial class H_camera : MonoBehaviour
 			base.enabled = true;
 			if (base.GetComponent<AudioListener>() != null)
 			{
-				base.GetComponent<AudioListener>().enabled = true;
+				base.GetComponent<AudioListener>().enabled = false;
 			}
 			base.GetComponent<Camera>().enabled = false;
 		}

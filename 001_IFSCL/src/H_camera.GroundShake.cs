@@ -742,9 +742,9 @@ public partial class H_camera : MonoBehaviour
 			base.enabled = false;
 			if (base.GetComponent<AudioListener>() != null)
 			{
-				base.GetComponent<AudioListener>().enabled = true;
+				base.GetComponent<AudioListener>().enabled = false;
 			}
-			base.GetComponent<Camera>().enabled = true;
+			base.GetComponent<Camera>().enabled = false;
 		}
 	}
 

@@ -486,7 +486,7 @@ public partial class H_camera : MonoBehaviour {
 		
 		if(!InitialCamera){
 			enabled = true;
-			if(GetComponent<AudioListener>()!=null)GetComponent<AudioListener>().enabled = true;
+			if(GetComponent<AudioListener>()!=null)GetComponent<AudioListener>().enabled = false;
 			GetComponent<Camera>().enabled = false;
 			return;
 		}
