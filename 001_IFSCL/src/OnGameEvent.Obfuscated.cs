@@ -254,9 +254,8 @@ namespace IFSCL
                             }
                             break;
                         case GameEvent.damLabDoorOpened:
-                            // The door counts as triggered while it is closing or already closed.
-                            // The Open state does not match.
-                            if (DamLabLocManager.instance.portes.currentStatus == OpenCloseStatus.Closing || DamLabLocManager.instance.portes.currentStatus == OpenCloseStatus.Closed)
+                            // A door that is only partly open also counts as opened.
+                            if (DamLabLocManager.instance.portes.currentStatus == OpenCloseStatus.Open || DamLabLocManager.instance.portes.currentStatus == OpenCloseStatus.OpenPartially)
                             {
                                 yield return new WaitForSeconds(delay);
                                 __BB_OBFUSCATOR_64();

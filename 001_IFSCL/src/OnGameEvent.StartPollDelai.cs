@@ -271,9 +271,9 @@ namespace IFSCL
                             break;
 
                         case GameEvent.damLabDoorOpened:
-                            // The guard breaks when the doors are anything other than Closed or
-                            // Firstclose, so Trigger() is reached only in those two states.
-                            if (DamLabLocManager.instance.portes.currentStatus != OpenCloseStatus.Closed && DamLabLocManager.instance.portes.currentStatus != OpenCloseStatus.Firstclose)
+                            // The guard breaks when the doors are anything other than Open or
+                            // OpenPartially, so Trigger() is reached only in those two states.
+                            if (DamLabLocManager.instance.portes.currentStatus != OpenCloseStatus.Open && DamLabLocManager.instance.portes.currentStatus != OpenCloseStatus.OpenPartially)
                                 break;
                             yield return new WaitForSeconds(delay);
                             Trigger();

@@ -297,8 +297,8 @@ namespace IFSCL
 							}
 							break;
 						case GameEvent.damLabDoorOpened:
-							if (DamLabLocManager.instance.portes.currentStatus == OpenCloseStatus.Closed 
-							    || DamLabLocManager.instance.portes.currentStatus == OpenCloseStatus.Closing)
+							if (DamLabLocManager.instance.portes.currentStatus == OpenCloseStatus.Open 
+							    || DamLabLocManager.instance.portes.currentStatus == OpenCloseStatus.OpenPartially)
 							{
 								yield return new WaitForSeconds(delay);
 								Resolve();
