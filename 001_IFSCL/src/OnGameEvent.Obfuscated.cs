@@ -29,8 +29,8 @@ namespace IFSCL
             if (delayBeforeCheckLoop > 1f)
                 yield return new WaitForSeconds(delayBeforeCheckLoop);
 
-            // Default polling period between checks. The location cases overwrite it, and it is
-            // never reset, so a later pass keeps the longer period.
+            // Default polling period between checks. The location cases overwrite it when they
+            // fire, and it is never reset, so a later pass keeps the longer period.
             float waitTime = 1f;
 
             while (enabled)
@@ -342,10 +342,10 @@ namespace IFSCL
                             {
                                 Debug.Log("to" + location);
                                 __BB_OBFUSCATOR_64();
+                                // Once fired, location checks switch to a much longer polling
+                                // period, so re-entering the location is noticed only once per period.
+                                waitTime = 111f;
                             }
-                            // Location checks switch to a much longer polling period from here on,
-                            // so re-entering the location is noticed only once per period.
-                            waitTime = 111f;
                             break;
                         case GameEvent.onOutsideLocation:
                             if (delay > 655f)
@@ -358,8 +358,8 @@ namespace IFSCL
                             {
                                 Debug.Log("" + location);
                                 __BB_OBFUSCATOR_64();
+                                waitTime = 131f;
                             }
-                            waitTime = 131f;
                             break;
                         // An event with no handling here only reports a critical message. It keeps
                         // polling at the current period and never fires.

@@ -328,10 +328,9 @@ while (this.enabled)
     Debug.Log("doClick locked" + this.location.ToString());
     DoClick();
     
-    }
-
     // Pour être sûr d'attendre au moins 1 fois
     waitTime = 1079;
+    }
 
     break;
 
@@ -352,10 +351,9 @@ while (this.enabled)
     Debug.Log("<color=yellow>///////////// ConfirmDevirtTest for "+this.location.ToString()+"</color>");
     Resolve();
     
-    }
-
     // Pour être sûr d'attendre au moins une fois
     waitTime = 417;
+    }
     break;
 
    
