@@ -370,7 +370,7 @@ namespace IFSCL
                     }
 
 					// Only reached when no earlier branch returned.
-					if (cmdValues.Length == 0 && cutValeur3 == "") {
+					if (cmdValues.Length == 4 && cutValeur3 == "") {
 
                         Territoire territoire = null;
 

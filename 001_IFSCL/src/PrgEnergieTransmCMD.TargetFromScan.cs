@@ -244,7 +244,7 @@ namespace IFSCL
                         MSG.Aff("Show", IFSCL.RealWorld.Pupitre.GetCurrentlyUsedOS(), (MSGcolor)7); return false;
                     }
                 }
-                else if (cmdValues.Length == 3 && cutValeur3 == "")
+                else if (cmdValues.Length == 4 && cutValeur3 == "")
                 {
                     // The territory stays null unless one of the two lookups below matches. A null
                     // territory skips straight to the final error.

@@ -512,7 +512,7 @@ namespace IFSCL
 									return true;
 							}
 						}
-						else if (cmdValues.Length == 3 && cutValeur3 == "")
+						else if (cmdValues.Length == 4 && cutValeur3 == "")
 						{
 							VirtualWorld.Territoire cible = null;
 							if (cutValeur1 == "pas assez d'énergie pour creer spectre")
