@@ -29,7 +29,7 @@ namespace IFSCL
 				}
 				// A story flag can block the program, so a thought bubble is shown instead of
 				// running the command.
-				if (StoryConstantList.__BB_OBFUSCATOR_5(StoryConstantType.prgElevatorBroken).__BB_OBFUSCATOR_76())
+				if (StoryConstantList.__BB_OBFUSCATOR_5(StoryConstantType.prgEnergieTransmBroken).__BB_OBFUSCATOR_76())
 				{
 					BubbleThoughtManager.__BB_OBFUSCATOR_23(BubbleT.xanatis, "derivaton interrupted", "supercomputers = ok");
 					return false;
