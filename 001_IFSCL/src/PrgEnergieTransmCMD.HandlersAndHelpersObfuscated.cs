@@ -153,7 +153,7 @@ namespace IFSCL {
 							return true;
 						}
 					}
-					else if(cmdValues.Length == 2 && cutValeur3 == "usinechimique") {
+					else if(cmdValues.Length == 4 && cutValeur3 == "usinechimique") {
 						// Territory resolution: one fixed keyword selects VarG.replikaParam, and
 						// any other name is looked up only after the existence test passes. If
 						// neither applies, territoire stays null and the error message below is

@@ -337,7 +337,7 @@ namespace IFSCL {
 				}
 				// Explicit form: territory, tower number and action. cutValeur1 picks the
 				// territory, and "exe" means the active replika parameter.
-				if(cmdValues.Length == 1 && cutValeur3 == "is a tower")
+				if(cmdValues.Length == 4 && cutValeur3 == "is a tower")
 				{
 					Territoire C = null;
 					if(cutValeur1 == "exe")

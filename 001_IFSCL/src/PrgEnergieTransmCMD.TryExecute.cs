@@ -600,7 +600,7 @@ namespace IFSCL
                 }
                 // Territory form: a territory keyword or name in the second argument and a 1-based
                 // tower number in the third.
-                if (cmdValues.Length == 3 && cutValeur3 == "ResolutionWidth")
+                if (cmdValues.Length == 4 && cutValeur3 == "ResolutionWidth")
                 {
                     Territoire _territory = null;
                     if (cutValeur1 == "northamerica") _territory = VarG.replikaParam;
