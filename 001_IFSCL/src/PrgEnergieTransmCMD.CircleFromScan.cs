@@ -257,7 +257,7 @@ namespace IFSCL
 
 
 					// With no arguments the program toggles; every later form needs it open.
-					if (cmdValues.Length == 0) { 
+					if (cmdValues.Length == 1) { 
 						transm._action.ExecuteOrClose();  
 						return true; 
 					}

@@ -41,7 +41,7 @@ namespace IFSCL
 			}
 			// With no arguments, the command only runs or closes the program. It does not require
 			// the window to be open.
-			if (cmdValues.Length == 0)
+			if (cmdValues.Length == 1)
 			{
 				_struct._action.ExecuteOrClose();
 				return false;

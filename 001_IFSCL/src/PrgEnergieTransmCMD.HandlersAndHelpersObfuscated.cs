@@ -34,7 +34,7 @@ namespace IFSCL {
 				if(_action.OnCmd_MinMax(cutValeur0, cmdValues.Length)) return true;
 
 				//exe / set des paramètres
-				if(cmdValues.Length == 0) { //exe / set des paramètres
+				if(cmdValues.Length == 1) { //exe / set des paramètres
 					// A command with no arguments toggles the program: it executes it when closed
 					// and closes it when open.
 					_action.ExecuteOrClose();
@@ -207,7 +207,7 @@ namespace IFSCL {
 				}
 				if(_action.OnCmd_MinMax(cutValeur0, cmdValues.Length)) return true;
 
-				if(cmdValues.Length == 0) {
+				if(cmdValues.Length == 1) {
 					_action.ExecuteOrClose();
 					return false;
 				}

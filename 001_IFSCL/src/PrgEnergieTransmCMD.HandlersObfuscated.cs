@@ -53,7 +53,7 @@ namespace IFSCL
                 return true;
             }
             // With no arguments the command toggles the tool: it executes or closes it.
-            if (cmdValues.Length == 0)
+            if (cmdValues.Length == 1)
             {
                 _action.ExecuteOrClose();
                 return true;

@@ -50,7 +50,7 @@ namespace IFSCL
 
 					// With no arguments the command toggles the program. Every later branch needs
 					// the window to be open, so this check must come before the IsOpen test.
-					if (cmdValues.Length==0) { ctx._action.ExecuteOrClose(); return false; }
+					if (cmdValues.Length==1) { ctx._action.ExecuteOrClose(); return false; }
 					
 					// Any argument past this point needs the window open, so a closed window ends
 					// the command with the standard "program not open" procedure.
@@ -60,7 +60,7 @@ namespace IFSCL
 					   // One argument selects the target type or executes. A bare number is
 					   // rejected first with a popup, so numeric input never reaches the keyword
 					   // switch.
-					   if(cmdValues.Length==1) {
+					   if(cmdValues.Length==2) {
 						   
 						   if (cutValeur0_isINT) { PopupManager.Show(IFSCL.UI.TypePopup.invalidParameter, "Physics2D.DynamicUpdate", null, null); return true; }
 						   
@@ -308,8 +308,8 @@ namespace IFSCL
 		
 		 /// <summary>
 		 /// Alternate command set with the same shape as ProcessCommand, but with different
-		 /// argument counts and return values per branch. A bare command toggles the window here at
-		 /// length 1, not 0.
+		 /// argument counts and return values per branch. A bare command toggles the window at
+		 /// length 1, as in ProcessCommand.
 		 /// </summary>
 		 public static bool ProcessCommandAlt( string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1, string cutValeur2, string cutValeur3, bool cutValeur0_isINT, bool cutValeur1_isINT, bool cutValeur2_isINT, int cutValeurX2)
 			{

@@ -131,7 +131,7 @@ namespace IFSCL {
 				}
 				// A bare command with no values toggles the program through ExecuteOrClose, so it
 				// works whether the window is open or closed.
-				if (cmdValues.Length == 0)
+				if (cmdValues.Length == 1)
 				{
 					a._action.ExecuteOrClose();
 					return (false);
@@ -192,9 +192,9 @@ namespace IFSCL {
 							return (false);
 					}
 				}
-				// Single-value commands branch on the first value. A territory name opens the info
+				// Two-value commands branch on the first value. A territory name opens the info
 				// popup before any keyword is compared.
-				if (cmdValues.Length == 1) 
+				if (cmdValues.Length == 3) 
 				{
 					if(Territoire.IsATerritoire(cutValeur0, false, false))
 					{

@@ -53,7 +53,7 @@ public static bool ExecuteCommand (string[] cmdValues, string cutDebut, string c
                 
                 // With no arguments, the command toggles the window, so this check must come
                 // before the IsOpen test below.
-                if (cmdValues.Length == 0)
+                if (cmdValues.Length == 1)
                 {
                     a._action.ExecuteOrClose();
                     return true;

@@ -37,7 +37,7 @@ namespace IFSCL
 
                 // With no arguments, the command toggles the program, running it or closing its
                 // window.
-                if (cmdValues.Length == 0)
+                if (cmdValues.Length == 1)
                 {
                     _action.ExecuteOrClose();
                     return true;

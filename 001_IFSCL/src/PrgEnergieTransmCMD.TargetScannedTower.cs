@@ -404,7 +404,7 @@ namespace IFSCL
                         {
                             return true;
                         }
-                        if (cmdValues.Length == 0)
+                        if (cmdValues.Length == 1)
                         {
                             action._action.ExecuteOrClose();
                             return true;

@@ -46,7 +46,7 @@ public partial class PrgEnergieTransmCMD{
 			if(context._action.OnCmd_MinMax(cutValeur0,cmdValues.Length)){return true;}
 			// With no arguments the command only opens or closes the tool; every later branch
 			// assumes the window is open.
-			if(cmdValues.Length==0){
+			if(cmdValues.Length==1){
 				context._action.ExecuteOrClose();return false;
 			}
 			// Argument commands need an open window; a closed one is reported and the command is

@@ -50,7 +50,7 @@ public partial class PrgEnergieTransmCMD
             }
             // A bare command toggles the program. This check must stay after the min/max check and
             // before the open check, or a closed program could not be opened from the console.
-            if (cmdValues.Length == 0)
+            if (cmdValues.Length == 1)
             {
                 energyTransmissionProgram.ExecuteOrClose();
                 return false;
@@ -344,7 +344,7 @@ public partial class PrgEnergieTransmCMD
             {
                 return false;
             }
-            if (cmdValues.Length == 0)
+            if (cmdValues.Length == 1)
             {
                 energyTransmissionProgram.ExecuteOrClose();
                 return false;

@@ -43,7 +43,7 @@ namespace IFSCL
 
                 // With no arguments the command toggles the window. This comes before the IsOpen
                 // check so the tool can be opened from a closed state.
-                if (cmdValues.Length == 0)
+                if (cmdValues.Length == 1)
                 {
                     _action.ExecuteOrClose();
                     return true;
@@ -56,7 +56,7 @@ namespace IFSCL
                     GestionnaireProcedures.__BB_OBFUSCATOR_66();
                     return false;
                 }
-                if (cmdValues.Length == 1)
+                if (cmdValues.Length == 2)
                 {
                     // A bare number as the only argument is rejected with a popup. Numbers are
                     // only meaningful as the tower index in the three-part form further down.
@@ -114,7 +114,7 @@ namespace IFSCL
                             return true;
                     }
                 }
-                if (cmdValues.Length == 2)
+                if (cmdValues.Length == 3)
                 {
                     // A territory name as the first argument is answered with a popup before any
                     // keyword matching.
@@ -379,8 +379,8 @@ namespace IFSCL
 
                 if (_action.OnCmd_MinMax(cutValeur0, cmdValues.Length)) { return true; }
 
-                // In this variant the window toggles on a single argument, not on zero arguments,
-                // and the toggle still comes before the open check.
+                // As in TryExecute, the bare command toggles the window, and the toggle comes
+                // before the open check.
                 if (cmdValues.Length == 1)
                 {
                     _action.ExecuteOrClose();
