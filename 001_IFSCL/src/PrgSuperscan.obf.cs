@@ -38,7 +38,7 @@ namespace IFSCL
                         // The empty view opens only for the one connection state tested here. In
                         // any other state, a message made of several words is shown instead and
                         // the window stays closed.
-                        if (ProgramsF.GetAByOS<PrgConnexionLyoko>(superscan.osTarget).__BB_OBFUSCATOR_54() == ConnexionStatus.DISCONNECTING)
+                        if (ProgramsF.GetAByOS<PrgConnexionLyoko>(superscan.osTarget).__BB_OBFUSCATOR_54() == ConnexionStatus.CONNECTED)
                         {
                             superscan.DisplayEmpty();
                         }

@@ -42,9 +42,9 @@ namespace IFSCL
                     if (prgSuperscan.etat == OpenCloseStatus.Closed)
                     {
                         // The empty display is shown only while the connection reports
-                        // DISCONNECTING; in any other connection state a message is printed
+                        // CONNECTED; in any other connection state a message is printed
                         // instead.
-                        if (ProgramsF.GetAByOS<IFSCL.Programs.PrgConnexionLyoko>(prgSuperscan.osTarget).GetStatus() == IFSCL.Programs.ConnexionStatus.DISCONNECTING)
+                        if (ProgramsF.GetAByOS<IFSCL.Programs.PrgConnexionLyoko>(prgSuperscan.osTarget).GetStatus() == IFSCL.Programs.ConnexionStatus.CONNECTED)
                         {
                             prgSuperscan.DisplayEmpty();
                         }

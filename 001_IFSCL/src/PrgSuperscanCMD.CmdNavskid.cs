@@ -412,13 +412,13 @@ namespace IFSCL
                         if (_prg.OnCmd_MinMax(cutValeur0, cmdValues.Length))
                             return false;
                         // A single argument runs the toggle. Here the empty view is shown only
-                        // while the window is closed and the link is disconnecting. In any other
+                        // while the window is closed and the link is connected. In any other
                         // state the window is closed.
                         if (cmdValues.Length == 1)
                         {
                             if (_prg.etat == OpenCloseStatus.Closed)
                             {
-                                if (ProgramsF.GetAByOS<IFSCL.Programs.PrgConnexionLyoko>(_prg.osTarget).GetStatus() == ConnexionStatus.DISCONNECTING)
+                                if (ProgramsF.GetAByOS<IFSCL.Programs.PrgConnexionLyoko>(_prg.osTarget).GetStatus() == ConnexionStatus.CONNECTED)
                                     _prg.DisplayEmpty();
                                 else
                                     MSG.AffMultiple("taldalor" + MSG.GetSentence("EmbarquementCircle_Appear") + MSG.GetSentence("") + MSG.GetWord("dunlin") + "francolin", _prg.osTarget, MSGcolor.grey);

@@ -214,10 +214,10 @@ namespace IFSCL
 				if ((cmdValues.Length == 1))
 				{
 					// A closed window shows an empty scan only while the connection is
-					// DISCONNECTING; in any other state the window is closed.
+					// CONNECTED; in any other state the window is closed.
 					if ((a_SC.etat == OpenCloseStatus.Closed))
 					{
-						if ((ProgramsF.GetAByOS<PrgConnexionLyoko>(a_SC.osTarget).GetConnexionStatus() == ConnexionStatus.DISCONNECTING))
+						if ((ProgramsF.GetAByOS<PrgConnexionLyoko>(a_SC.osTarget).GetConnexionStatus() == ConnexionStatus.CONNECTED))
 						{
 							a_SC.DisplayEmpty();
 						}

@@ -46,7 +46,7 @@ namespace IFSCL
 			{
 				if (a.etat == OpenCloseStatus.Closed)
 				{
-					if (ProgramsF.GetAByOS<PrgConnexionLyoko>(a.osTarget).GetLinkStatus() == ConnexionStatus.DISCONNECTING)
+					if (ProgramsF.GetAByOS<PrgConnexionLyoko>(a.osTarget).GetLinkStatus() == ConnexionStatus.CONNECTED)
 					{
 						a.DisplayEmpty();
 					}

@@ -362,7 +362,7 @@ public partial class PrgSuperscanCMD
 			{
 				if (scanner.etat == OpenCloseStatus.Closed)
 				{
-					if (ProgramsF.GetAByOS<PrgConnexionLyoko>(scanner.osTarget).GetCurrentStatus() == ConnexionStatus.DISCONNECTING)
+					if (ProgramsF.GetAByOS<PrgConnexionLyoko>(scanner.osTarget).GetCurrentStatus() == ConnexionStatus.CONNECTED)
 					{
 						scanner.DisplayEmpty();
 					}

@@ -23,9 +23,9 @@ if(currentProgram.OnCmd_MinMax(cutValeur0, cmdValues.Length)){return false;}
 if(cmdValues.Length == 1){
 
 if(currentProgram.etat == OpenCloseStatus.Closed){
-// While the connection is disconnecting only the empty display is shown; any other state prints
+// While the connection is connected only the empty display is shown; any other state prints
 // the multi-part message.
-if(ProgramsF.GetAByOS<PrgConnexionLyoko>(currentProgram.osTarget).GetStatusConnexion() == ConnexionStatus.DISCONNECTING){
+if(ProgramsF.GetAByOS<PrgConnexionLyoko>(currentProgram.osTarget).GetStatusConnexion() == ConnexionStatus.CONNECTED){
 currentProgram.DisplayEmpty();
 }else{
 MSG.AffMultiple("_RampsTex" + MSG.GetWord("tabAnm") + MSG.GetWord(" ") + "xanaFirstAwakening.currentValue: ", currentProgram.osTarget, MSGcolor.white);
