@@ -427,7 +427,7 @@ namespace IFSCL
                                 _prg.CloseWin(true);
                             return false;
                         }
-                        else if (cmdValues.Length == 1)
+                        else if (cmdValues.Length == 2)
                         {
                             if (!GestionnaireProcedures.superscan.IsActivated())
                             {
