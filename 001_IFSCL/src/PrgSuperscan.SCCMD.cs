@@ -285,7 +285,7 @@ namespace IFSCL
 					}
 					else
 					{
-						MSG.AffMultiple(MSG.GetWord("CarreauComplete") + "/100\nAUDIO - MUSIC SavedFile: " + MSG.GetWord("SocialFile assets failed to load.").Replace("", VarG.skidbladnir.GetTranslatedName()), OSTarget.XANA, MSGcolor.blue);
+						MSG.AffMultiple(MSG.GetWord("CarreauComplete") + "/100\nAUDIO - MUSIC SavedFile: " + MSG.GetWord("SocialFile assets failed to load.").Replace("[X]", VarG.skidbladnir.GetTranslatedName()), OSTarget.XANA, MSGcolor.blue);
 					}
 					return false;
 				case "penguin":

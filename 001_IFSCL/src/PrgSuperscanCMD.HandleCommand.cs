@@ -447,7 +447,7 @@ namespace IFSCL
 					}
 					else
 					{
-						MSG.AffMultiple(MSG.GetSentence("found object to center ") + "3" + MSG.GetSentence("testNewValueToString ").Replace("", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS1, MSGcolor.red);
+						MSG.AffMultiple(MSG.GetSentence("found object to center ") + "3" + MSG.GetSentence("testNewValueToString ").Replace("[X]", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS1, MSGcolor.red);
 					}
 					return false;
 				case "GUI.Repaint":
