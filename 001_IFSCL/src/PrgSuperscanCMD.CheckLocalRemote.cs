@@ -258,9 +258,9 @@ namespace IFSCL
                 }
                 return true;
             }
-            else if (cmdValues.Length == 0)
+            else if (cmdValues.Length == 2)
             {
-                // A count of zero is tested after the count of one. If superscan is not active,
+                // A count of two picks a sub-command. If superscan is not active,
                 // OnNotActivated is called here instead of the EndGame or ShowNotActivated calls
                 // used by the other paths.
                 if (!GestionnaireProcedures.superscan.IsActivated())
