@@ -128,7 +128,7 @@ namespace IFSCL
 							}
 							else
 							{
-								MSG.__BB_OBFUSCATOR_32(MSG.__BB_OBFUSCATOR_11("STEP DIFFERENT FROM 5/6/7/8 (PART3)") + "" + MSG.GetSentence("newAgendaMarker").Replace("", VarG.skidbladnir.GetTranslatedName()), default(OSTarget), MSGcolor.blue);
+								MSG.__BB_OBFUSCATOR_32(MSG.__BB_OBFUSCATOR_11("STEP DIFFERENT FROM 5/6/7/8 (PART3)") + "" + MSG.GetSentence("newAgendaMarker").Replace("[X]", VarG.skidbladnir.GetTranslatedName()), default(OSTarget), MSGcolor.blue);
 							}
 						}
 						else

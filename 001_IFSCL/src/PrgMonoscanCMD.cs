@@ -151,7 +151,7 @@ namespace IFSCL
                                                 // The sentence has the vehicle's translated name
                                                 // spliced in. The message is always sent to Client1,
                                                 // whatever console typed the command.
-                                                MSG.AffMultiple(MSG.__BB_OBFUSCATOR_43("") + "accestour" + MSG.GetSentence("minla").Replace("", VarG.skidbladnir.GetTranslatedName()), OSTarget.Client1, MSGcolor.blue);
+                                                MSG.AffMultiple(MSG.__BB_OBFUSCATOR_43("") + "accestour" + MSG.GetSentence("minla").Replace("[X]", VarG.skidbladnir.GetTranslatedName()), OSTarget.Client1, MSGcolor.blue);
                                             }
 
                                         }
