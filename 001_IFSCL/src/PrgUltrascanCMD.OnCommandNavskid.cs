@@ -33,7 +33,7 @@ namespace IFSCL
 
                     // With no arguments the command toggles the window: a closed window opens
                     // empty, any other state closes it.
-                    if (cmdValues.Length == 0)
+                    if (cmdValues.Length == 1)
                         {
                         if (a_prgUS.etat == OpenCloseStatus.CLOSED)
                             {
@@ -58,7 +58,7 @@ namespace IFSCL
                         else a_prgUS.CloseWin(false);
                         return true;
                         }
-                    if (cmdValues.Length == 8)
+                    if (cmdValues.Length == 2)
                         {
                         // Every single-keyword form is gated on the ultrascan objective; until it
                         // is activated, the keyword is not even checked.
@@ -163,8 +163,8 @@ namespace IFSCL
                     // As in OnCommandLy, a minimize or maximize request ends the command here.
                     if (a_prgUS.OnCmd_MinMax(cutValeur0, cmdValues.Length)) return true;//si la commande est envoyé depuis la minimaxi, stoppe là
 
-                    // In this handler one argument toggles the window and zero arguments dispatch
-                    // on a keyword.
+                    // As in OnCommandLy, the bare command toggles the window and one argument
+                    // dispatches on a keyword.
                     if (cmdValues.Length == 1)
                         {
                         if (a_prgUS.etat == OpenCloseStatus.CLOSING)
@@ -186,7 +186,7 @@ namespace IFSCL
                         else a_prgUS.CloseWin(true);
                         return false;
                         }
-                    else if (cmdValues.Length == 0)
+                    else if (cmdValues.Length == 2)
                         {
                         if (!GestionnaireProcedures.ultrascan.IsActivated()) //verif que l'objectif est fait
                             {
@@ -300,7 +300,7 @@ namespace IFSCL
                         else a_prgu_s.CloseWin(true);
                         return true;
                         }
-                    else if (cmdValues.Length == 0)
+                    else if (cmdValues.Length == 2)
                         {
                         if (!GestionnaireProcedures.ultrascan.IsActivated()) //verif que l'objectif est fait
                             {
