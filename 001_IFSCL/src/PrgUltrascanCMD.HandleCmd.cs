@@ -110,7 +110,7 @@ public partial class PrgUltrascanCMD
 								else
 								{
 									MSG.__BB_OBFUSCATOR_32(MSG.__BB_OBFUSCATOR_43("delegateIfConfirm is Null") + "" + MSG.GetSentence("cryptoStarted")
-										.Replace("", VarG.skidbladnir.GetTranslatedName()), OSTarget.OSJeremy, MSGcolor.blue);
+										.Replace("[X]", VarG.skidbladnir.GetTranslatedName()), OSTarget.OSJeremy, MSGcolor.blue);
 								}
 							}
 							return false; 

@@ -293,7 +293,7 @@ namespace IFSCL
 							}
 							else
 							{
-								MSG.AffMultiple(MSG.GetWord("Icon") + "GetRandomTerritoire >> available random sectors (created) = " + MSG.GetSentence(" | direct = ").Replace("", VarG.skidbladnir.GetTranslatedName()), OSTarget.WINDOWS, MSGcolor.blue);
+								MSG.AffMultiple(MSG.GetWord("Icon") + "GetRandomTerritoire >> available random sectors (created) = " + MSG.GetSentence(" | direct = ").Replace("[X]", VarG.skidbladnir.GetTranslatedName()), OSTarget.WINDOWS, MSGcolor.blue);
 							}
 							return true;
 

@@ -352,7 +352,7 @@ namespace IFSCL
                             {
                                 string errorMessage = MSG.GetWord("  | direct = ") + 
                                                       "diaryjeremy" + 
-                                                      MSG.GetSentence("dispo").Replace("", VarG.skidbladnir.GetTranslatedName());
+                                                      MSG.GetSentence("dispo").Replace("[X]", VarG.skidbladnir.GetTranslatedName());
                                 MSG.AffSentence(errorMessage, OSTarget.SC, MSGcolor.blue);
                             }
                             return false;
