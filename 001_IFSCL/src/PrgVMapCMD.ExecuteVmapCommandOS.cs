@@ -53,12 +53,12 @@ namespace IFSCL
 					}
 					prgVMap.ExecuteOrClose();
 				}
-				else if (cmdValues.Length >= 8)
+				else if (cmdValues.Length >= 7)
 				{
 					// Dispatch depends on the exact argument count, which is already known to be
-					// at least 8. A count of 8 takes one argument, either two integer coordinates
-					// or a region plus a tower number. A count of 9 takes a region plus two
-					// coordinates. Any other count falls through and returns true.
+					// at least 7. A count of 7 takes one name, a count of 8 either two integer
+					// coordinates or a region plus a tower number. A count of 9 takes a region
+					// plus two coordinates. Any other count falls through and returns true.
 					switch (cmdValues.Length)
 					{
 					case 7:
