@@ -150,12 +150,12 @@ namespace IFSCL
                 tickCount = subSave.tickCount;
                 tickTime = subSave.tickTime;
 
-                // The saved state is applied through the same transitions as at runtime, so their
-                // rules decide the resulting state.
+                // The saved state is restored as saved: a paused timer loads paused, whatever state
+                // this timer was in, so UnPause resumes it.
                 switch ((MainTimer.MainTimerState)subSave.state)
                 {
                     case MainTimer.MainTimerState.Paused:
-                        Pause();
+                        state = MainTimer.MainTimerState.Paused;
                         break;
 
                     case MainTimer.MainTimerState.Stopped:

@@ -387,6 +387,22 @@ namespace Game.Tests
             Assert.All(saved.gdSOF.listeSoft, code => Assert.Contains(code.blockCodeSubData, block => block.seedData.methodSeedData.Count > 0));
         }
 
+        // A timer saved paused (the Fenleren countdown frozen by its cutscene event) loads paused into the fresh,
+        // stopped timer of a new start, and UnPause then resumes it.
+        [Fact]
+        public void ATimerSavedPausedLoadsPausedAndResumes()
+        {
+            var saved = new MainTimer(0);
+            saved.Start();
+            saved.Pause();
+            var loaded = new MainTimer(0);
+
+            loaded.LoadFrom_Savegame(saved.GenerateSave());
+            Assert.True(loaded.IsPaused());
+            loaded.UnPause();
+            Assert.True(loaded.IsRunning());
+        }
+
         // DoAutoSave makes none while a save-blocking condition holds (the scene not yet started, the
         // player in the elevator); each autosave takes slot 0 and moves the older ones up a slot, and after eight
         // the oldest is dropped.
