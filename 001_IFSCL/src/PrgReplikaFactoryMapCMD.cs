@@ -53,7 +53,14 @@ namespace IFSCL
                     ProgramsF.GetAByOS<PrgLegendRMap>(OSTarget.SC).ExecuteOrClose();
                     return true;
                 }
-                LyokoGuerrier.IsLyokoGuerrier(cutValeur0);
+                // A warrior on the replika is selected as its portrait's click selects it: made the group
+                // leader, and followed by the map.
+                if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0) && LyokoGuerrier.GetByName(cutValeur0).IsTranslatedOnReplika())
+                {
+                    LyokoGuerrier.GetByName(cutValeur0).replikaGuide.SetAsLeaderOrFollower(true);
+                    prg.FollowChara(LyokoGuerrier.GetByName(cutValeur0).character);
+                    return true;
+                }
             }
             return false;
         }
