@@ -702,14 +702,13 @@ public class H_camera : MonoBehaviour
             PaningZ_targ = PaningZ = CamHolder.transform.localPosition.z;
         }
         Zoom_targ = Zoom;
-        // Cameras that are not the initial one start with this controller disabled; only the
-        // active camera's instance is turned off in Change, so the enabled flags here follow that
-        // scheme.
+        // Cameras that are not the initial one start with this controller, Camera and listener
+        // disabled; Change turns them on when it switches to that camera.
         if (!InitialCamera)
         {
             this.enabled = false;
-            if (GetComponent<AudioListener>() != null) { GetComponent<AudioListener>().enabled = true; }
-            GetComponent<Camera>().enabled = true;
+            if (GetComponent<AudioListener>() != null) { GetComponent<AudioListener>().enabled = false; }
+            GetComponent<Camera>().enabled = false;
         }
         else
         {
@@ -739,7 +738,7 @@ public class H_camera : MonoBehaviour
     {
         if (CurCamera != null)
         {
-            CurCamera.enabled = true;
+            CurCamera.enabled = false;
             CurCamera.GetComponent<Camera>().enabled = false;
             if (CurCamera.GetComponent<AudioListener>() != null) { CurCamera.GetComponent<AudioListener>().enabled = false; }
         }
@@ -751,9 +750,9 @@ public class H_camera : MonoBehaviour
             {
                 // This assumes the found object with a Camera also has an H_camera component.
                 CurCamera = findObj.GetComponent<H_camera>();
-                CurCamera.enabled = false;
+                CurCamera.enabled = true;
                 CurCamera.GetComponent<Camera>().enabled = true;
-                if (CurCamera.GetComponent<AudioListener>() != null) { CurCamera.GetComponent<AudioListener>().enabled = false; }
+                if (CurCamera.GetComponent<AudioListener>() != null) { CurCamera.GetComponent<AudioListener>().enabled = true; }
                 if (CurCamera.Rot_By_MouseMove_lock_cursor == true) {
                     DebugLogList.LogCursor("cursored");
                     Cursor.lockState = CursorLockMode.Locked;

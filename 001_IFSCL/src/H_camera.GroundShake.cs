@@ -742,9 +742,9 @@ public partial class H_camera : MonoBehaviour
 			base.enabled = false;
 			if (base.GetComponent<AudioListener>() != null)
 			{
-				base.GetComponent<AudioListener>().enabled = true;
+				base.GetComponent<AudioListener>().enabled = false;
 			}
-			base.GetComponent<Camera>().enabled = true;
+			base.GetComponent<Camera>().enabled = false;
 		}
 	}
 
@@ -775,18 +775,17 @@ public partial class H_camera : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Same switch as CurCamera_SetCamObj, but here both the outgoing and incoming rig scripts and
-	/// listeners stay enabled, and the cursor ends up locked in both branches.
+	/// Same switch as CurCamera_SetCamObj.
 	/// </summary>
 	public static void CurCamera_SetScanCamObj(string CameraName)
 	{
 		if (H_camera.CurCamera != null)
 		{
-			H_camera.CurCamera.enabled = true;
+			H_camera.CurCamera.enabled = false;
 			H_camera.CurCamera.GetComponent<Camera>().enabled = false;
 			if (H_camera.CurCamera.GetComponent<AudioListener>() != null)
 			{
-				H_camera.CurCamera.GetComponent<AudioListener>().enabled = true;
+				H_camera.CurCamera.GetComponent<AudioListener>().enabled = false;
 			}
 		}
 		GameObject gameObject = GameObject.Find(CameraName);
@@ -809,7 +808,7 @@ public partial class H_camera : MonoBehaviour
 			{
 				H_input.Set_MouseX();
 				DebugLogList.LogCursor("CurCamera_SetScanCamObj_InputOff");
-				Cursor.lockState = CursorLockMode.Locked;
+				Cursor.lockState = CursorLockMode.None;
 			}
 			gameObject.GetComponent<Camera>().transparencySortMode = TransparencySortMode.Default;
 			Camera.SetupCurrent(gameObject.GetComponent<Camera>());
@@ -830,29 +829,28 @@ public partial class H_camera : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Same switch pattern, but the outgoing Camera stays rendering and the incoming Camera is
-	/// turned off.
+	/// Same switch pattern as CurCamera_SetCamObj.
 	/// </summary>
 	public static void CurCamera_SetGrenadeCamObj(string CameraName)
 	{
 		if (H_camera.CurCamera != null)
 		{
 			H_camera.CurCamera.enabled = false;
-			H_camera.CurCamera.GetComponent<Camera>().enabled = true;
+			H_camera.CurCamera.GetComponent<Camera>().enabled = false;
 			if (H_camera.CurCamera.GetComponent<AudioListener>() != null)
 			{
-				H_camera.CurCamera.GetComponent<AudioListener>().enabled = true;
+				H_camera.CurCamera.GetComponent<AudioListener>().enabled = false;
 			}
 		}
 		GameObject gameObject = GameObject.Find(CameraName);
 		if (gameObject != null && gameObject.GetComponent<Camera>() != null)
 		{
 			H_camera.CurCamera = gameObject.GetComponent<H_camera>();
-			H_camera.CurCamera.enabled = false;
-			H_camera.CurCamera.GetComponent<Camera>().enabled = false;
+			H_camera.CurCamera.enabled = true;
+			H_camera.CurCamera.GetComponent<Camera>().enabled = true;
 			if (H_camera.CurCamera.GetComponent<AudioListener>() != null)
 			{
-				H_camera.CurCamera.GetComponent<AudioListener>().enabled = false;
+				H_camera.CurCamera.GetComponent<AudioListener>().enabled = true;
 			}
 			if (H_camera.CurCamera.Rot_By_MouseMove_lock_cursor)
 			{

@@ -149,7 +149,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
     public static void SetPriorityCameraToCamera(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
             CurCamera.enabled = false;
-            CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
+            CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
                 CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
             }
@@ -161,10 +161,10 @@ public class H_camera : UnityEngine.MonoBehaviour {
             // The found object must also carry H_camera. Otherwise CurCamera becomes null and the
             // next line throws.
             CurCamera = gameObject.GetComponent<H_camera>();
-            CurCamera.enabled = false;
+            CurCamera.enabled = true;
             CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
-                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
+                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
             }
             if (CurCamera.Rot_By_MouseMove_lock_cursor) {
                 DebugLogList.LogCursor("pl");
@@ -203,8 +203,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
     }
 
     /// <summary>
-    /// Same switch pattern as SetPriorityCameraToCamera. Here both the outgoing and the incoming
-    /// Camera components end up disabled.
+    /// Same switch pattern as SetPriorityCameraToCamera.
     /// </summary>
     public static void SetPriorityCameraToCamera_viseur(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
@@ -217,10 +216,10 @@ public class H_camera : UnityEngine.MonoBehaviour {
         UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find(CameraName);
         if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null && (UnityEngine.Object)gameObject.GetComponent<UnityEngine.Camera>() != (UnityEngine.Object)null) {
             CurCamera = gameObject.GetComponent<H_camera>();
-            CurCamera.enabled = false;
-            CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
+            CurCamera.enabled = true;
+            CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
-                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
+                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
             }
             if (CurCamera.Rot_By_MouseMove_lock_cursor) {
                 DebugLogList.LogCursor("terrainSurvol");
@@ -233,7 +232,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
                 DebugLogList.LogCursor("seaVehicle is null");
                 // Assigned after Unshow_Cursor, so this value overrides any lock state that call
                 // set.
-                UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.Locked;
+                UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.None;
             }
             gameObject.GetComponent<UnityEngine.Camera>().transparencySortMode = UnityEngine.TransparencySortMode.Perspective;
             UnityEngine.Camera.SetupCurrent(gameObject.GetComponent<UnityEngine.Camera>());
@@ -248,13 +247,13 @@ public class H_camera : UnityEngine.MonoBehaviour {
     }
 
     /// <summary>
-    /// The outgoing camera keeps its component and Camera enabled and loses only its listener. Only
-    /// the incoming camera's AudioListener is turned on, if present.
+    /// The outgoing camera loses its component, Camera and listener. The incoming camera's
+    /// AudioListener is turned on, if present.
     /// </summary>
     public static void SetPriorityCameraToCamera_elevator(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
-            CurCamera.enabled = true;
-            CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
+            CurCamera.enabled = false;
+            CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
                 CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
             }
@@ -262,7 +261,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
         UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find(CameraName);
         if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null && (UnityEngine.Object)gameObject.GetComponent<UnityEngine.Camera>() != (UnityEngine.Object)null) {
             CurCamera = gameObject.GetComponent<H_camera>();
-            CurCamera.enabled = false;
+            CurCamera.enabled = true;
             CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
                 CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
@@ -284,13 +283,12 @@ public class H_camera : UnityEngine.MonoBehaviour {
     }
 
     /// <summary>
-    /// The incoming camera's component is enabled but its Camera is disabled, while the outgoing
-    /// Camera stays enabled.
+    /// Same switch pattern as SetPriorityCameraToCamera.
     /// </summary>
     public static void SetPriorityCameraToCamera_TeleportPlayer(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
             CurCamera.enabled = false;
-            CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
+            CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
                 CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
             }
@@ -299,9 +297,9 @@ public class H_camera : UnityEngine.MonoBehaviour {
         if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null && (UnityEngine.Object)gameObject.GetComponent<UnityEngine.Camera>() != (UnityEngine.Object)null) {
             CurCamera = gameObject.GetComponent<H_camera>();
             CurCamera.enabled = true;
-            CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
+            CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
-                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
+                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
             }
             if (CurCamera.Rot_By_MouseMove_lock_cursor) {
                 DebugLogList.LogCursor("navskid");
@@ -312,7 +310,7 @@ public class H_camera : UnityEngine.MonoBehaviour {
                 DebugLogList.LogCursor("indispo");
                 // Assigned after Cursor_Release, so this value overrides any lock state that call
                 // set.
-                UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.Locked;
+                UnityEngine.Cursor.lockState = UnityEngine.CursorLockMode.None;
             }
             gameObject.GetComponent<UnityEngine.Camera>().transparencySortMode = (UnityEngine.TransparencySortMode)6;
             UnityEngine.Camera.SetupCurrent(gameObject.GetComponent<UnityEngine.Camera>());
@@ -419,12 +417,11 @@ public class H_camera : UnityEngine.MonoBehaviour {
     }
 
     /// <summary>
-    /// The outgoing camera keeps this component enabled but loses its Camera and listener. The
-    /// incoming camera ends with all three disabled.
+    /// Same switch pattern as SetPriorityCameraToCamera.
     /// </summary>
     public static void SetPriorityCameraToCamera_zone(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
-            CurCamera.enabled = true;
+            CurCamera.enabled = false;
             CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
                 CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
@@ -433,10 +430,10 @@ public class H_camera : UnityEngine.MonoBehaviour {
         UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find(CameraName);
         if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null && (UnityEngine.Object)gameObject.GetComponent<UnityEngine.Camera>() != (UnityEngine.Object)null) {
             CurCamera = gameObject.GetComponent<H_camera>();
-            CurCamera.enabled = false;
-            CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
+            CurCamera.enabled = true;
+            CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
-                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
+                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
             }
             if (CurCamera.Rot_By_MouseMove_lock_cursor) {
                 // Locked state is cleared before Cursor_ShadowSave runs.
@@ -456,21 +453,20 @@ public class H_camera : UnityEngine.MonoBehaviour {
     }
 
     /// <summary>
-    /// The outgoing camera's AudioListener is turned on even though its Camera is turned off. If
-    /// both have listeners, two end up enabled.
+    /// Same switch pattern as SetPriorityCameraToCamera.
     /// </summary>
     public static void SetPriorityCameraToCamera_cinemachineCam(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
             CurCamera.enabled = false;
             CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
-                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
+                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
             }
         }
         UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find(CameraName);
         if ((UnityEngine.Object)gameObject != (UnityEngine.Object)null && (UnityEngine.Object)gameObject.GetComponent<UnityEngine.Camera>() != (UnityEngine.Object)null) {
             CurCamera = gameObject.GetComponent<H_camera>();
-            CurCamera.enabled = false;
+            CurCamera.enabled = true;
             CurCamera.GetComponent<UnityEngine.Camera>().enabled = true;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
                 CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
@@ -648,15 +644,15 @@ public class H_camera : UnityEngine.MonoBehaviour {
     }
 
     /// <summary>
-    /// Both the outgoing and incoming cameras end with component, Camera and any AudioListener
-    /// enabled, so two cameras can render at once.
+    /// The outgoing camera ends with component, Camera and any AudioListener disabled, and the
+    /// incoming camera with all three enabled.
     /// </summary>
     public static void SetPriorityCameraToCamera_PhysModel(string CameraName) {
         if ((UnityEngine.Object)CurCamera != (UnityEngine.Object)null) {
-            CurCamera.enabled = true;
+            CurCamera.enabled = false;
             CurCamera.GetComponent<UnityEngine.Camera>().enabled = false;
             if ((UnityEngine.Object)CurCamera.GetComponent<UnityEngine.AudioListener>() != (UnityEngine.Object)null) {
-                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = true;
+                CurCamera.GetComponent<UnityEngine.AudioListener>().enabled = false;
             }
         }
         UnityEngine.GameObject gameObject = UnityEngine.GameObject.Find(CameraName);

@@ -529,7 +529,7 @@ public partial class H_camera : MonoBehaviour
         if (CurCamera != (null))
         {
             CurCamera.enabled = false;
-            CurCamera.GetComponent<Camera>().enabled = true;
+            CurCamera.GetComponent<Camera>().enabled = false;
             if (CurCamera.GetComponent<AudioListener>() != null)
                 CurCamera.GetComponent<AudioListener>().enabled = false;
         }
@@ -570,16 +570,15 @@ public partial class H_camera : MonoBehaviour
     }
 
     /// <summary>
-    /// Like SwitchCamera, but leaves the previous camera's script enabled and uses perspective
-    /// transparency sorting.
+    /// Like SwitchCamera, but uses perspective transparency sorting.
     /// </summary>
     public static void SwitchCameraPerspective(string CameraName)
     {
 
         if (CurCamera != (null))
         {
-            CurCamera.enabled = true;
-            CurCamera.GetComponent<Camera>().enabled = true;
+            CurCamera.enabled = false;
+            CurCamera.GetComponent<Camera>().enabled = false;
             if (CurCamera.GetComponent<AudioListener>() != null)
                 CurCamera.GetComponent<AudioListener>().enabled = false;
         }
@@ -590,7 +589,7 @@ public partial class H_camera : MonoBehaviour
             if (camGO.GetComponent<Camera>() != null)
             {
                 CurCamera = camGO.GetComponent<H_camera>();
-                CurCamera.enabled = false;
+                CurCamera.enabled = true;
                 CurCamera.GetComponent<Camera>().enabled = true;
                 if (CurCamera.GetComponent<AudioListener>() != null)
                     CurCamera.GetComponent<AudioListener>().enabled = true;
@@ -720,15 +719,14 @@ public partial class H_camera : MonoBehaviour
     }
 
     /// <summary>
-    /// Like SwitchCamera, but keeps the audio listeners off and locks the cursor when the camera
-    /// uses mouse-look cursor locking.
+    /// Like SwitchCamera, but locks the cursor when the camera uses mouse-look cursor locking.
     /// </summary>
     public static void SwitchCameraLocked(string CameraName)
     {
         if (CurCamera != (null))
         {
             CurCamera.enabled = false;
-            CurCamera.GetComponent<Camera>().enabled = true;
+            CurCamera.GetComponent<Camera>().enabled = false;
             if (CurCamera.GetComponent<AudioListener>() != null)
                 CurCamera.GetComponent<AudioListener>().enabled = false;
         }
@@ -741,11 +739,11 @@ public partial class H_camera : MonoBehaviour
 
                 CurCamera = camGO.GetComponent<H_camera>();
 
-                CurCamera.enabled = false;
+                CurCamera.enabled = true;
                 CurCamera.GetComponent<Camera>().enabled = true;
 
                 if (CurCamera.GetComponent<AudioListener>() != null)
-                    CurCamera.GetComponent<AudioListener>().enabled = false;
+                    CurCamera.GetComponent<AudioListener>().enabled = true;
 
                 if (CurCamera.Rot_By_MouseMove_lock_cursor)
                 {
@@ -767,8 +765,7 @@ public partial class H_camera : MonoBehaviour
     }
 
     /// <summary>
-    /// Turns off both the previous and the new camera's script and Camera component, and uses
-    /// orthographic transparency sorting.
+    /// Like SwitchCamera, but uses orthographic transparency sorting.
     /// </summary>
     public static void SwitchCameraOrthographic(string CameraName)
     {
@@ -786,10 +783,10 @@ public partial class H_camera : MonoBehaviour
             if (camGO.GetComponent<Camera>() != null)
             {
                 CurCamera = camGO.GetComponent<H_camera>();
-                CurCamera.enabled = false;
-                CurCamera.GetComponent<Camera>().enabled = false;
+                CurCamera.enabled = true;
+                CurCamera.GetComponent<Camera>().enabled = true;
                 if (CurCamera.GetComponent<AudioListener>() != null)
-                    CurCamera.GetComponent<AudioListener>().enabled = false;
+                    CurCamera.GetComponent<AudioListener>().enabled = true;
 
                 if (CurCamera.Rot_By_MouseMove_lock_cursor)
                 {

@@ -34,7 +34,7 @@ namespace IFSCL {
 				if(_action.OnCmd_MinMax(cutValeur0, cmdValues.Length)) return true;
 
 				//exe / set des paramètres
-				if(cmdValues.Length == 0) { //exe / set des paramètres
+				if(cmdValues.Length == 1) { //exe / set des paramètres
 					// A command with no arguments toggles the program: it executes it when closed
 					// and closes it when open.
 					_action.ExecuteOrClose();
@@ -153,7 +153,7 @@ namespace IFSCL {
 							return true;
 						}
 					}
-					else if(cmdValues.Length == 2 && cutValeur3 == "usinechimique") {
+					else if(cmdValues.Length == 4 && cutValeur3 == "usinechimique") {
 						// Territory resolution: one fixed keyword selects VarG.replikaParam, and
 						// any other name is looked up only after the existence test passes. If
 						// neither applies, territoire stays null and the error message below is
@@ -207,7 +207,7 @@ namespace IFSCL {
 				}
 				if(_action.OnCmd_MinMax(cutValeur0, cmdValues.Length)) return true;
 
-				if(cmdValues.Length == 0) {
+				if(cmdValues.Length == 1) {
 					_action.ExecuteOrClose();
 					return false;
 				}

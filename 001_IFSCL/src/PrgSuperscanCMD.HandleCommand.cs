@@ -46,7 +46,7 @@ namespace IFSCL
 			{
 				if (a.etat == OpenCloseStatus.Closed)
 				{
-					if (ProgramsF.GetAByOS<PrgConnexionLyoko>(a.osTarget).GetLinkStatus() == ConnexionStatus.DISCONNECTING)
+					if (ProgramsF.GetAByOS<PrgConnexionLyoko>(a.osTarget).GetLinkStatus() == ConnexionStatus.CONNECTED)
 					{
 						a.DisplayEmpty();
 					}
@@ -447,7 +447,7 @@ namespace IFSCL
 					}
 					else
 					{
-						MSG.AffMultiple(MSG.GetSentence("found object to center ") + "3" + MSG.GetSentence("testNewValueToString ").Replace("", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS1, MSGcolor.red);
+						MSG.AffMultiple(MSG.GetSentence("found object to center ") + "3" + MSG.GetSentence("testNewValueToString ").Replace("[X]", VarG.skidbladnir.GetTranslatedName()), OSTarget.OS1, MSGcolor.red);
 					}
 					return false;
 				case "GUI.Repaint":
