@@ -614,7 +614,7 @@ namespace IFSCL.Programs
 
             // PushFront comes after the status is set, so the window is ordered as a window being
             // opened.
-            SetOpenCloseStatus(OpenCloseStatus.Closing);
+            SetOpenCloseStatus(OpenCloseStatus.Opening);
             PushFront();
 
             if (programLink is PrgCarteScann || programLink is PrgXanaTerrestre || programLink is PrgScannerIndiv)
