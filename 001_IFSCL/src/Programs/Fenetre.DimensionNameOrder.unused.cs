@@ -304,7 +304,7 @@ namespace IFSCL.Programs
             facteurReduction = 0.70f;
             transform.localScale = new Vector3(facteurReduction, facteurReduction, facteurReduction);
             programLink.SetOpenCloseStatus(OpenCloseStatus.Open);
-            if (osParent == OSTarget.SC)
+            if (osParent == OSTarget.SC && actionF_link is PrgLyokoConnect)
                 FirewallGraph.AssignAccess((PrgLyokoConnect)actionF_link);
             #region restaured Data usefull before instantiate
 
