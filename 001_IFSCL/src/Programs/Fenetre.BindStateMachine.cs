@@ -153,7 +153,7 @@ namespace IFSCL.Programs
 							window.shadowRect = window.ombreB.transform.GetComponent<RectTransform>();
 							window.rect = window.GetComponent<RectTransform>();
 							window.rect.transform.localScale = new Vector3(482f, 657f, 137f);
-							window.rect.sizeDelta = new Vector3(window.openHauteur * window.facteurReduction, 1941f, 1096f);
+							window.rect.sizeDelta = new Vector3(window.openLargeur * window.facteurReduction, 1941f, 1096f);
 							window.transform.localPosition = new Vector3(crdX, crdY, 1276f);
 							window.remoteIndicator.gameObject.SetActive(false);
 							// The id equals the list count before the add, so it is this window's
@@ -385,7 +385,7 @@ namespace IFSCL.Programs
 							window.shadowRect = window.ombreB.transform.GetComponent<RectTransform>();
 							window.rect = window.GetComponent<RectTransform>();
 							window.rect.transform.localScale = new Vector3(604f, 1167f, 1404f);
-							window.rect.sizeDelta = new Vector3(window.openHauteur * window.facteurReduction, 1057f, 638f);
+							window.rect.sizeDelta = new Vector3(window.openLargeur * window.facteurReduction, 1057f, 638f);
 							window.transform.localPosition = new Vector3(crdX, crdY, 873f);
 							window.remoteIndicator.gameObject.SetActive(false);
 							// As above, the id equals the index the window takes in liste.

@@ -110,9 +110,9 @@ namespace IFSCL.Programs
                 fenetre.shadowRect = fenetre.ombreB.transform.GetComponent<RectTransform>();
                 fenetre.rect = fenetre.GetComponent<RectTransform>();
                 fenetre.rect.transform.localScale = new Vector3(99.8f, 19.1f, 9.3f);
-                // Width comes from the open height scaled by facteurReduction. The extra Vector3
+                // Width comes from the open width scaled by facteurReduction. The extra Vector3
                 // component is dropped when assigned to the Vector2 sizeDelta.
-                fenetre.rect.sizeDelta = new Vector3(fenetre.openHauteur * fenetre.facteurReduction, 66.14f, 57.07f);
+                fenetre.rect.sizeDelta = new Vector3(fenetre.openLargeur * fenetre.facteurReduction, 66.14f, 57.07f);
 
                 fenetre.transform.localPosition = new Vector3(crdX, crdY, 59.7f);
 
@@ -239,7 +239,7 @@ namespace IFSCL.Programs
                 fenetre.shadowRect = fenetre.ombreB.transform.GetComponent<RectTransform>();
                 fenetre.rect = fenetre.GetComponent<RectTransform>();
                 fenetre.rect.transform.localScale = new Vector3(69.4f, 30.2f, 17.7f);
-                fenetre.rect.sizeDelta = new Vector3(fenetre.openHauteur * fenetre.facteurReduction, 60.0f, 68);
+                fenetre.rect.sizeDelta = new Vector3(fenetre.openLargeur * fenetre.facteurReduction, 60.0f, 68);
 
                 fenetre.transform.localPosition = new Vector3(crdX, crdY, 51.7f);
 

@@ -118,7 +118,7 @@ public partial class Fenetre : MonoBehaviour
 		shadowRect = ombreB.transform.GetComponent<RectTransform>();
 		rect = GetComponent<RectTransform>();
 		this.rect.transform.localScale = new Vector3(210, 737, 878);
-		rect.sizeDelta = new Vector3(openHauteur * facteurReduction, 308, 55);
+		rect.sizeDelta = new Vector3(openLargeur * facteurReduction, 308, 55);
 
 		transform.localPosition = new Vector3(crdX, crdY, 1354);
 
