@@ -97,12 +97,12 @@ namespace IFSCL.Programs
 			editsNumTXT.text = "<mspace=18>" + blockOverlay.editedLines_BeforeEDIT.Count.ToString();
 			if (softwareBlock.GetTotalIssues() > 0)
 			{
-				PlayOneShot(BanqueSonore.instance.data.macro_simWin);
+				PlayOneShot(BanqueSonore.instance.data.macro_simFail);
 				lastSimulationSuccessful = false;
 			}
 			else
 			{
-				PlayOneShot(BanqueSonore.instance.data.macro_simFail);
+				PlayOneShot(BanqueSonore.instance.data.macro_simWin);
 				lastSimulationSuccessful = true;
 			}
 			List<KeyValuePair<int, string>> sortFailedLines = failedLines.ToList<KeyValuePair<int, string>>();
