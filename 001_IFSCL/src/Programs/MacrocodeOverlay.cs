@@ -120,15 +120,15 @@ namespace IFSCL.Programs {
 
 		public delegate void OnShowComplete();
 		public void Show(OnShowComplete onShowComplete = null) {
-			// Pending line edits are dropped on every call, even when the overlay is already open
-			// and the call returns early.
-			editedLines_BeforeEDIT.Clear();
-			copyLinesToFile.Clear();
 			Debug.Log("CallShow " + name);
 			rect.DOComplete(true);
 			if (rect.gameObject.activeSelf) {
 				return;
 			}
+			// Pending line edits are dropped only when the overlay opens, so a call on an already
+			// open overlay keeps them.
+			editedLines_BeforeEDIT.Clear();
+			copyLinesToFile.Clear();
 			link.backButton.SetActive(false);
 			rect.gameObject.SetActive(true);
 			if (Application.isPlaying) {
