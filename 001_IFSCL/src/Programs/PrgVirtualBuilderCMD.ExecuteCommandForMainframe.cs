@@ -114,9 +114,9 @@ namespace IFSCL.Programs
                     case " ":
                         if (scProgram.IsOpen(true))
                         {
-                            // Length zero cannot occur once this branch is reached with a matching
-                            // buildable, so in practice the message path is taken.
-                            if (cmdValues.Length == 0)
+                            // The buildable's name, the keyword and the structure value: three
+                            // tokens.
+                            if (cmdValues.Length == 3)
                             {
                                 scProgram.ApplyBuildValue(cutDebut, VirtualBuildValue.structure, cutValeur1, "WaitForTargetFPS");
                             }
