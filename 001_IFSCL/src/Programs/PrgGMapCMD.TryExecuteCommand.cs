@@ -7,8 +7,8 @@ namespace IFSCL.Programs
     {
         /// <summary>
         /// Answers true only when the command counts as handled. Actions that run but return false
-        /// (some monitor changes, the popup, focus calls) still leave the caller seeing the command
-        /// as not handled.
+        /// (some monitor changes, the popup) still leave the caller seeing the command as not
+        /// handled.
         /// </summary>
         public static bool TryExecuteCommand(string[] cmdValues, string cutDebut, string cutValeur0, string cutValeur1)
         {
@@ -115,12 +115,11 @@ namespace IFSCL.Programs
                                 case " target ":
                                     {
                                         // Focusing needs the world to be known. The unknown case
-                                        // sends a message and reports handled, while a successful
-                                        // focus reports not handled.
+                                        // sends a message; both report handled.
                                         if (LocationPropertyInfo.IsWorldKnown(WorldType.xanafiedLyokoWarrior))
                                         {
                                             gmap.FocusOn(GlobalMap3D.instance.hermitage.gameObject);
-                                            return false;
+                                            return true;
                                         }
                                         else
                                         {
