@@ -28,9 +28,8 @@ namespace IFSCL.Programs
 				if (newTower.IsActivatedBy(Camp.JEREMIE))
 				{
 					this.t = newTower;
-					// The tower is set on this instance, but the JEREMIE instance is the one
-					// executed.
-					ProgramsF.GetAByOS<PrgInhibiteurs>(OSTarget.SC).Execution(true, false);
+					// The tower is set on this instance, which is the one executed.
+					this.Execution(true, false);
 				}
 				else
 				{
