@@ -342,7 +342,7 @@ namespace IFSCL.Programs
                 }
                 return false;
             }
-            if (cmdValues.Length == 1)
+            if (cmdValues.Length == 3)
             {
                 string str3 = cutValeur0;
                 string str4 = cutValeur1;
