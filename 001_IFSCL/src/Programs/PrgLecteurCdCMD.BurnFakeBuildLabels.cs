@@ -218,7 +218,7 @@ namespace IFSCL.Programs
                 }
                 return false;
             }
-            if (cmdValues.Length == 0)
+            if (cmdValues.Length == 3)
             {
                 string str3 = cutValeur0;
                 string str4 = cutValeur1;
