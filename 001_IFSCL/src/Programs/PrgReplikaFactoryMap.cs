@@ -125,7 +125,7 @@ namespace IFSCL.Programs
         {
             // Fails with the no-door message when nothing is selected or the selection is not a
             // door; only then are the lock and decryption state checked.
-            if (graph.popCardManager.current == null || graph.popCardManager.current == null || graph.popCardManager.current.linkedElement.elementType != ElementTypes.RK_SecurityDoor)
+            if (graph.popCardManager.current == null || graph.popCardManager.current.linkedElement == null || graph.popCardManager.current.linkedElement.elementType != ElementTypes.RK_SecurityDoor)
             {
                 CompositeAnomaly("noDoorSelected");
                 return false;
