@@ -371,8 +371,8 @@ namespace IFSCL.Programs
 							else
 							{
 								// The return value is discarded; the character is removed from the
-								// selection whatever LGCanTranslate decides.
-								LGCanTranslate(item);
+								// selection whatever translater returns.
+								translater(item);
 								tslSelection.Remove(item);
 							}
 						}
