@@ -29,7 +29,7 @@ namespace IFSCL.Programs
                     {
                         return true;
                     }
-                    else if (cmdValues.Length == 0)
+                    else if (cmdValues.Length == 1)
                     {
                         gmap.ExecuteOrClose();
                         return true;
