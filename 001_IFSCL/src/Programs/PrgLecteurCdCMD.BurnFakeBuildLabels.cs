@@ -418,9 +418,8 @@ namespace IFSCL.Programs
             {
                 return true;
             }
-            // Here a call with zero values is the one that toggles the program, not a call with
-            // one value.
-            if (cmdValues.Length == 0)
+            // A bare keyword with no arguments toggles the program.
+            if (cmdValues.Length == 1)
             {
                 prgLecteur.ExecuteOrClose();
                 return true;
