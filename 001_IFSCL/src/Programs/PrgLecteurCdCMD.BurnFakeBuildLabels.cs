@@ -665,8 +665,8 @@ namespace IFSCL.Programs
             {
                 return true;
             }
-            // Zero values toggle the program. Nearly every gate in this handler returns true.
-            if (cmdValues.Length == 0)
+            // A bare keyword toggles the program. Nearly every gate in this handler returns true.
+            if (cmdValues.Length == 1)
             {
                 prgLecteur.ExecuteOrClose();
                 return true;
@@ -677,7 +677,7 @@ namespace IFSCL.Programs
                 GestionnaireProcedures.WTFAreYouDoing();
                 return true;
             }
-            if (cmdValues.Length == 1)
+            if (cmdValues.Length == 2)
             {
                 switch (cutValeur0)
                 {
@@ -706,9 +706,9 @@ namespace IFSCL.Programs
                 }
                 return true;
             }
-            // With two values, the composite path needs both values to match one of their listed
+            // With three values, the composite path needs both values to match one of their listed
             // keywords. A blank or single-space second value counts as a match.
-            if (cmdValues.Length == 2)
+            if (cmdValues.Length == 3)
             {
                 string str3 = cutValeur0;
                 string str4 = cutValeur1;
