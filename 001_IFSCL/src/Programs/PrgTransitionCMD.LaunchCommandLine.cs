@@ -81,7 +81,7 @@ namespace IFSCL.Programs
                 {
                     ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
                 }
-                else if ((cmdValues.Length == 1))
+                else if ((cmdValues.Length == 2) || (cmdValues.Length == 3))
                 {
                     if ((LyokoGuerrier.IsLyokoGuerrier(cutValeur0)))
                     {
@@ -108,7 +108,7 @@ namespace IFSCL.Programs
                             DiffVirtManager.ToggleEradicationWindow();
                             return false;
                         }
-                        if ((cmdValues.Length == 1))
+                        if ((cmdValues.Length == 3))
                         {
                             // The sub-command word picks the kind of targeting: next monster,
                             // previous monster, a travel index given as an integer, or a known
