@@ -330,7 +330,7 @@ namespace IFSCL.Programs
                     }
                     else if (cutValeur2 != "angleMonteChargeCat" && Territoire.IsATerritoire(cutValeur1, false, false) && cmdValues.Length <= 5)
                     {
-                        if (cmdValues.Length == 5)
+                        if (cmdValues.Length == 3)
                         {
                             MSG.Aff("skidNotSafeInSeaWithLW", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey);
                             return true;
@@ -346,7 +346,7 @@ namespace IFSCL.Programs
                             action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false);
                             return true;
                         }
-                        else if (cmdValues.Length == 8 & cutValeur2_isINT & cutValeur3_isINT)
+                        else if (cmdValues.Length == 5 & cutValeur2_isINT & cutValeur3_isINT)
                         {
                             Debug.Log("ALREADY OVER BUTTON, fix force selection ");
                             if (cutValeurX2 > -53 && cutValeurX2 < 38 && cutValeurX3 < 74 && cutValeurX3 > -144)

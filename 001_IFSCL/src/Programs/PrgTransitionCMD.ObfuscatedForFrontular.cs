@@ -379,7 +379,7 @@ namespace IFSCL.Programs
                                         UnityEngine.Debug.Log("MONTE SUR");
                                         cmdArg._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, true);
                                     }
-                                    else if (cmdValues.Length == 8 & cutValeur2_isINT & cutValeur3_isINT)
+                                    else if (cmdValues.Length == 5 & cutValeur2_isINT & cutValeur3_isINT)
                                     {
                                         UnityEngine.Debug.Log("Scanner initiated, id ");
                                         // Numeric X and Z are passed together with a fixed Y of
