@@ -65,7 +65,7 @@ namespace IFSCL.Programs
                 {
                     ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
                 }
-                else if (cmdValues.Length == 2)
+                else if (cmdValues.Length == 2 || cmdValues.Length == 3)
                 {
                     if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0))
                     {
@@ -86,12 +86,12 @@ namespace IFSCL.Programs
                             MSG.AffMultiple("Interactions[index]: ", OSTarget.laptop, MSGcolor.grey);
                             return false;
                         }
-                        else if (cmdValues.Length == 4)
+                        else if (cmdValues.Length == 2)
                         {
                             DiffVirtManager.VersionOperation();
                             return false;
                         }
-                        else if (cmdValues.Length == 4)
+                        else if (cmdValues.Length == 3)
                         {
                             if (cutValeur1 == "GameScene.Instance.gameObject STILL EXISTS")
                             {

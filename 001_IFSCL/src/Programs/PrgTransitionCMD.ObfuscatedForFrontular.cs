@@ -76,7 +76,7 @@ namespace IFSCL.Programs
                     {
                         ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
                     }
-                    else if (cmdValues.Length == 6) // Soit set overlay a un personnage soit check rewind status
+                    else if (cmdValues.Length == 6 || cmdValues.Length == 7) // Soit set overlay a un personnage soit check rewind status
                     {
                         // The overlay can only be set on a character when the panel is already
                         // open. Otherwise the procedure manager shows its own message and nothing
@@ -103,7 +103,7 @@ namespace IFSCL.Programs
                             }
                             else
                             {
-                                if (cmdValues.Length == 7)
+                                if (cmdValues.Length == 6)
                                 {
                                     DiffVirtManager.__BB_OBFUSCATOR_57();
                                     return true;
