@@ -360,7 +360,7 @@ namespace IFSCL.Programs
                                 else if (cmdValues.Length == 3 & cutValeur2_isINT & cutValeur3_isINT)
                                 {
                                     Debug.Log("earthCode");
-                                    if (cutValeurX2 < -130 && cutValeurX2 > -131 && cutValeurX2 < 166 && cutValeurX2 > 154)
+                                    if (cutValeurX2 < 1000 && cutValeurX2 > -1000 && cutValeurX3 < 1000 && cutValeurX3 > -1000)
                                     {
                                         action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 188, cutValeurX3, true);
                                     }
