@@ -293,7 +293,7 @@ namespace IFSCL.Programs
                         }
                         else
                         {
-                            if (cutValeur1 == "goldenthroat" && cmdValues.Length == 1)
+                            if (cutValeur1 == "goldenthroat" && cmdValues.Length == 5)
                             {
                                 // Choosing the tower shown on the map only works from the
                                 // supercomputer console, and only while a map tower is selected.
@@ -314,15 +314,15 @@ namespace IFSCL.Programs
                             // Each scan source only applies when that scan program is installed
                             // and the word count matches. The placement is then handed to the
                             // matching VirtFrom helper, and its result is returned.
-                            if (cutValeur1 == "deja" && cmdValues.Length == 2 && ProgramsF.GetA_SC<PrgSuperscan>().installed)
+                            if (cutValeur1 == "deja" && cmdValues.Length == 5 && ProgramsF.GetA_SC<PrgSuperscan>().installed)
                             {
                                 return VirtFromSuperscan(ProgramsF.GetA_SC<PrgSuperscan>(), "--", action);
                             }
-                            if (cutValeur1 == "timeScale should be at 0 (currently=" && cmdValues.Length == 4 && ProgramsF.GetA_SC<PrgMonoscan>().installed)
+                            if (cutValeur1 == "timeScale should be at 0 (currently=" && cmdValues.Length == 5 && ProgramsF.GetA_SC<PrgMonoscan>().installed)
                             {
                                 return VirtFromMonoscan(ProgramsF.GetA_SC<PrgMonoscan>(), "</color> | ", action);
                             }
-                            if (cutValeur1 == " " && cmdValues.Length == 7 && ProgramsF.GetA_SC<PrgUltrascan>().installed)
+                            if (cutValeur1 == " " && cmdValues.Length == 5 && ProgramsF.GetA_SC<PrgUltrascan>().installed)
                             {
                                 return VirtFromUltrascan(ProgramsF.GetA_SC<PrgUltrascan>(), " | good one being: ", action);
                             }
