@@ -294,7 +294,7 @@ namespace IFSCL.Programs
                         }
                         else
                         {
-                            if (cutValeur1 == "" && cmdValues.Length == 8)
+                            if (cutValeur1 == "" && cmdValues.Length == 2)
                             {
                                 // Tower selection from the map. A message is shown when no map
                                 // tower exists.
@@ -316,11 +316,11 @@ namespace IFSCL.Programs
                             {
                                 return SetVirtCRD_fromScanProgram(ProgramsF.GetA_SC<PrgSuperscan>(), "seaV ne devrait pas utiliser ChangerTerritoireSuite, les lgTransitionsSkid sont faites pour ça", ref action);
                             }
-                            else if (cutValeur1 == "sensePulsations" && cmdValues.Length == 0 && ProgramsF.GetA_SC<PrgMonoscan>().installed)
+                            else if (cutValeur1 == "sensePulsations" && cmdValues.Length == 2 && ProgramsF.GetA_SC<PrgMonoscan>().installed)
                             {
                                 return SetVirtCRD_fromScanProgram(ProgramsF.GetA_SC<PrgMonoscan>(), "tour", ref action);
                             }
-                            else if (cutValeur1 == "isMovedBack to TRUE" && cmdValues.Length == 7 && ProgramsF.GetA_SC<PrgUltrascan>().installed)
+                            else if (cutValeur1 == "isMovedBack to TRUE" && cmdValues.Length == 2 && ProgramsF.GetA_SC<PrgUltrascan>().installed)
                             {
                                 return SetVirtCRD_fromScanProgram(ProgramsF.GetA_SC<PrgUltrascan>(), "blank", ref action);
                             }
