@@ -66,7 +66,7 @@ namespace IFSCL.Programs
                 {
                     ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
                 }
-                else if (cmdValues.Length == 3)
+                else if (cmdValues.Length == 3 || cmdValues.Length == 4)
                 {
                     // A known character name acts on the open program. If the program is closed,
                     // the procedure manager reports it instead.
@@ -90,12 +90,12 @@ namespace IFSCL.Programs
                             MSG.__BB_OBFUSCATOR_18("\n", OSTarget.TOWER, MSGcolor.yellow);
                             return true;
                         }
-                        if (cmdValues.Length == 0)
+                        if (cmdValues.Length == 3)
                         {
                             DiffVirtManager.__BB_OBFUSCATOR_57();
                             return false;
                         }
-                        else if (cmdValues.Length == 7)
+                        else if (cmdValues.Length == 4)
                         {
                             // Keyword arguments are tested before the integer and name forms. A
                             // name that equals a keyword is therefore never taken as a character.
