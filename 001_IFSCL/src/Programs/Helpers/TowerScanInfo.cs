@@ -60,7 +60,7 @@ namespace IFSCL.Programs.Helpers
             if (scJD == null) scJD = ProgramsF.GetAByOS<PrgJournalDecrypt>(OSTarget.LYOKO);
             // The universal ID is shown one-based: inUniverseID 0 displays as 1.
             string text = MSG.GetWord("idUniversel") + VarG.twoPoints + (t.inUniverseID + 1) + "\n"
-            + MSG.GetWindowTitleName(ProgramConfigName.monoscan.ToString()) + VarG.twoPoints + MSG.TranslateOnOff(t.inhibitorsActivated) + "\n";
+            + MSG.GetWindowTitleName(ProgramConfigName.inhibitors.ToString()) + VarG.twoPoints + MSG.TranslateOnOff(t.inhibitorsActivated) + "\n";
 
             if (!t.IsActivatedBy(Camp.NEUTRE))
             {
