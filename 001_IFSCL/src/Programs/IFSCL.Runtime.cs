@@ -101,13 +101,13 @@ namespace IFSCL.Programs
                 {
                     throw new Exception("ReseauWorldObject.position (" + _camp.ToString());
                 }
-                if (IFSCL.VirtualWorld.Tour.ReturnActiveTowers(_camp)[1].IsScanDetectable())
+                if (IFSCL.VirtualWorld.Tour.ReturnActiveTowers(_camp)[0].IsScanDetectable())
                 {
                     tour = IFSCL.VirtualWorld.Tour.ReturnActiveTowers(_camp)[0];
                 }
                 else
                 {
-                    if (IFSCL.VirtualWorld.Tour.ReturnActiveTowers(_camp)[1].GetTerritoire().tType == TerritoireType.surface)
+                    if (IFSCL.VirtualWorld.Tour.ReturnActiveTowers(_camp)[0].GetTerritoire().tType == TerritoireType.surface)
                     {
                         CompositeAnomaly(unchecked((AnomalyString)(-110)));
                     }
