@@ -808,6 +808,26 @@ namespace Game.Tests
             Assert.Equal(energy - DepensesEnergetiques.cloneae.maintien, Camps.jeremie.energyProvider.tauxACTUEL);
         }
 
+        // Carthage's countdown window, opened (as its Execution opens it once the shell is connected), moves its content,
+        // saved off the origin in its prefab, to (0;0), sized as the set of its design (the basic one, the settings' default).
+        [Fact]
+        public void TheCountdownWindowOpensWithItsContentAtTheOriginSizedAsItsDesign()
+        {
+            VirtualWorldScene.StartedGame(_ => ProgramsTests.HoldWindow<FCarthageCountdownPrefab>(typeof(PrgCarthageCountdown), 1, g =>
+            {
+                g.GetComponent<RectTransform>().anchoredPosition = new Vector2(40, -25);
+                g.ensemble_basic.GetComponent<RectTransform>().sizeDelta = new Vector2(512, 300);
+            }));
+            PrgCarthageCountdown countdown = ProgramsF.GetA_SC<PrgCarthageCountdown>();
+
+            countdown.OpenWin(false, true);
+            EngineLoop.Run(5);
+
+            RectTransform content = countdown.graph.GetComponent<RectTransform>();
+            Assert.Equal(Vector2.zero, content.anchoredPosition);
+            Assert.Equal(new Vector2(512, 300), content.sizeDelta);
+        }
+
         // The virtual map's window, opened as the game opens it (Supercalculateur, the skid's teleport), closes by
         // its close button, with the way-tower and legend windows that it closes on the lab's console.
         [Fact]

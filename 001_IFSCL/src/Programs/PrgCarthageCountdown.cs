@@ -92,12 +92,14 @@ namespace IFSCL.Programs
 
             //on deplace tlm en (0;0)
             if(variationActive){
-                this.graph.GetComponent<RectTransform>().rect.Set(0,0, graph.ensemble_variation.GetComponent<RectTransform>().rect.size.x, graph.ensemble_variation.GetComponent<RectTransform>().rect.size.y);
+                this.graph.GetComponent<RectTransform>().anchoredPosition = Vector2.zero;
+                this.graph.GetComponent<RectTransform>().sizeDelta = graph.ensemble_variation.GetComponent<RectTransform>().rect.size;
                 //on modifie le sprite :
                 graph.UpdateCountdownPosToVariation(true);
             }
             else{
-                this.graph.GetComponent<RectTransform>().rect.Set(0,0, graph.ensemble_basic.GetComponent<RectTransform>().rect.size.x, graph.ensemble_basic.GetComponent<RectTransform>().rect.size.y);
+                this.graph.GetComponent<RectTransform>().anchoredPosition = Vector2.zero;
+                this.graph.GetComponent<RectTransform>().sizeDelta = graph.ensemble_basic.GetComponent<RectTransform>().rect.size;
                 //on modifie le sprite :
                 graph.UpdateCountdownPosToVariation(false);
             }
