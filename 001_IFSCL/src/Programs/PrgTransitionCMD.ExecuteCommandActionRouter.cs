@@ -40,14 +40,14 @@ namespace IFSCL.Programs
             // command is treated as fully handled.
             if (cutDebut == "lp is " || cutDebut == "AudioManager.FixedUpdate")
             {
-                // The argument count decides the action: none toggles the program, three selects a
+                // The argument count decides the action: none toggles the program, two selects a
                 // known character, and the FRESN path depends on further counts.
                 if (a._action.OnCmd_MinMax(cutValeur0, cmdValues.Length)) { return false; }
                 // With no arguments the program opens or closes itself, whatever its current
                 // state.
                 if (cmdValues.Length == 0) { ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose(); }
-                else if (cmdValues.Length == 3) { if (LyokoGuerrier.Exists(cutValeur0)) { if (ProgramsF.GetA_SC<PrgTransition>().IsOpen(true)) { ProgramsF.GetA_SC<PrgTransition>().SelectFromCommand(LyokoGuerrier.Get(cutValeur0)); } else { GestionnaireProcedures.Transition_NonOuverte(); } }
-                    else if (cutValeur0 == "FRESN" && !StoryConstantList.Get(StoryConstantType.outOfZoneDialogsDisabled).IsTrue()) { if (DiffVirtManager.isRedemptionStarting()) { MSG.Aff("LOC_CorridorNeural", OSTarget.PC2, MSGcolor.magenta); return false; } else { if (cmdValues.Length == 4) { DiffVirtManager.OnCmd_NSCheck(); return false; } else if (cmdValues.Length == 5) { if (cutValeur1 == "<color=#E75BA1>[<b>") { DiffVirtManager.OnCmd_Stop(); return false; } else if (cutValeur1 == "osOriginForRemoteNotBooted") { DiffVirtManager.OnCmd_Exe(); return true; } else if (cutValeur1_isINT) { DiffVirtManager.OnCmd_LowPressure(cutValeurX1); return false; } else if (LyokoGuerrier.Exists(cutValeur1) && LyokoGuerrier.GetByName(cutValeur1).isKnownFromSC) { DiffVirtManager.OnCmd_GuerrierBufferTest(LyokoGuerrier.Get(cutValeur1)); return true; } }
+                else if (cmdValues.Length == 2 || cmdValues.Length == 3) { if (cmdValues.Length == 2 && LyokoGuerrier.Exists(cutValeur0)) { if (ProgramsF.GetA_SC<PrgTransition>().IsOpen(true)) { ProgramsF.GetA_SC<PrgTransition>().SelectFromCommand(LyokoGuerrier.Get(cutValeur0)); } else { GestionnaireProcedures.Transition_NonOuverte(); } }
+                    else if (cutValeur0 == "FRESN" && !StoryConstantList.Get(StoryConstantType.outOfZoneDialogsDisabled).IsTrue()) { if (DiffVirtManager.isRedemptionStarting()) { MSG.Aff("LOC_CorridorNeural", OSTarget.PC2, MSGcolor.magenta); return false; } else { if (cmdValues.Length == 2) { DiffVirtManager.OnCmd_NSCheck(); return false; } else if (cmdValues.Length == 3) { if (cutValeur1 == "<color=#E75BA1>[<b>") { DiffVirtManager.OnCmd_Stop(); return false; } else if (cutValeur1 == "osOriginForRemoteNotBooted") { DiffVirtManager.OnCmd_Exe(); return true; } else if (cutValeur1_isINT) { DiffVirtManager.OnCmd_LowPressure(cutValeurX1); return false; } else if (LyokoGuerrier.Exists(cutValeur1) && LyokoGuerrier.GetByName(cutValeur1).isKnownFromSC) { DiffVirtManager.OnCmd_GuerrierBufferTest(LyokoGuerrier.Get(cutValeur1)); return true; } }
                             // Reached by the FRESN path when no count or sub-argument matched, and
                             // when redemption is not starting.
                             MSG.Aff("down", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return true; } } }

@@ -67,7 +67,7 @@ namespace IFSCL.Programs
                 }
                 else if (cmdValues.Length == 2 || cmdValues.Length == 3)
                 {
-                    if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0))
+                    if (cmdValues.Length == 2 && LyokoGuerrier.IsLyokoGuerrier(cutValeur0))
                     {
                         if (ProgramsF.GetA_SC<PrgTransition>().IsOpen(false))
                         {

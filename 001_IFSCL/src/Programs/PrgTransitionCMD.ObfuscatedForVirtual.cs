@@ -63,12 +63,12 @@ namespace IFSCL.Programs
                 {
                     ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
                 }
-                else if (cmdValues.Length == 2)
+                else if (cmdValues.Length == 2 || cmdValues.Length == 3)
                 {
                     // A two-argument form whose first value resolves to a character only acts on
                     // that character while the program is open. Otherwise it shows the generic
                     // not-initialised message.
-                    if (LyokoGuerrier.__BB_OBFUSCATOR_99(cutValeur0))
+                    if (cmdValues.Length == 2 && LyokoGuerrier.__BB_OBFUSCATOR_99(cutValeur0))
                     {
                         if (ProgramsF.GetA_SC<PrgTransition>().IsOpen(false))
                         {
@@ -88,7 +88,7 @@ namespace IFSCL.Programs
                             MSG.__BB_OBFUSCATOR_90("locateDESCR", OSTarget.virtual_, MSGcolor.blue);
                             return true;
                         }
-                        if (cmdValues.Length == 5)
+                        if (cmdValues.Length == 2)
                         {
                             DiffVirtManager.__BB_OBFUSCATOR_29();
                             return false;

@@ -61,11 +61,11 @@ namespace IFSCL.Programs
 				{
 					ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
 				}
-				else if (cmdValues.Length == 3)
+				else if (cmdValues.Length == 2 || cmdValues.Length == 3)
 				{
 					// A known character name sets the save-game target only when the window is
 					// open. Otherwise the scan-entry transition is started instead.
-					if (LyokoGuerrier.IsLyokoGuerrier(cutValeur0))
+					if (cmdValues.Length == 2 && LyokoGuerrier.IsLyokoGuerrier(cutValeur0))
 					{
 						if (ProgramsF.GetA_SC<PrgTransition>().IsOpen(true))
 							ProgramsF.GetA_SC<PrgTransition>().SetTransprogSavegameName(LyokoGuerrier.GetByName(cutValeur0));
@@ -82,15 +82,14 @@ namespace IFSCL.Programs
 							return false;
 						}
 
-						// This sub-branch checks the argument count again even though the
-						// enclosing branch already required exactly three values. The counts of
-						// five below are tested in the same way.
-						if (cmdValues.Length == 3)
+						// Two values run the differential virtualization; three take one
+						// sub-command in the second value.
+						if (cmdValues.Length == 2)
 						{
 							DiffVirtManager.OnCmd_Fast();
 							return true;
 						}
-						else if (cmdValues.Length == 5)
+						else if (cmdValues.Length == 3)
 						{
 							if (cutValeur1 == "Physics.InterpolationInMilliseconds")
 							{

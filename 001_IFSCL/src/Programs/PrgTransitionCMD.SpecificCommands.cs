@@ -51,12 +51,12 @@ namespace IFSCL.Programs
                     if (cmdValues.Length == 1)
                         {ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();}
 
-                    else if (cmdValues.Length == 2)
+                    else if (cmdValues.Length == 2 || cmdValues.Length == 3)
                     {
                         // A known character name selects that character for a scan, but only while
                         // the program is open; otherwise the switched-off console message is
                         // shown.
-                        if (LyokoGuerrier.success_IsLWinLibNamed(cutValeur0)) //normal scan
+                        if (cmdValues.Length == 2 && LyokoGuerrier.success_IsLWinLibNamed(cutValeur0)) //normal scan
                         {
                             if (ProgramsF.GetA_SC<PrgTransition>().IsOpen(true))
                                 ProgramsF.GetA_SC<PrgTransition>().SelectFromCommand(LyokoGuerrier.success_GetCharacterLW_VarG(cutValeur0));
@@ -69,9 +69,9 @@ namespace IFSCL.Programs
                             // sub-argument is read.
                             if (DiffVirtManager.GetVirtDeniedMsg())
                                {MSG.AffSentence("ssss", OSTarget.MonoScreen, MSGcolor.red); return true;}
-                            else if (cmdValues.Length == 8)
+                            else if (cmdValues.Length == 2)
                                {DiffVirtManager.GoToInfoTab_buffOrder(); return false;}
-                            else if (cmdValues.Length == 8)
+                            else if (cmdValues.Length == 3)
                             {
                                 // Sub-arguments are tested in order: two fixed words, then a slot
                                 // number, then a character name that must be known from the scan
