@@ -81,9 +81,9 @@ namespace IFSCL.Programs
 				{
 					ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
 				}
-				else if (cmdValues.Length == 2)
+				else if (cmdValues.Length == 2 || cmdValues.Length == 3)
 				{
-					if (LyokoGuerrier.__BB_OBFUSCATOR_44(cutValeur0) == true)
+					if (cmdValues.Length == 2 && LyokoGuerrier.__BB_OBFUSCATOR_44(cutValeur0) == true)
 					{
 						if (ProgramsF.GetA_SC<PrgTransition>().IsOpen(true) == true)
 							{ ProgramsF.GetA_SC<PrgTransition>().SelectFromCommand(LyokoGuerrier.__BB_OBFUSCATOR_79(cutValeur0)); } else { GestionnaireProcedures.__BB_OBFUSCATOR_24(); }
@@ -93,9 +93,9 @@ namespace IFSCL.Programs
 						// This check runs before the argument-count tests, so while it holds, none
 						// of the subcommands below run.
 						if (DiffVirtManager.__BB_OBFUSCATOR_32() == true) { MSG.AffSentence("Open", OSTarget.Laptop, MSGcolor.grey); return true; }
-						if (cmdValues.Length == 7)
+						if (cmdValues.Length == 2)
 						{ DiffVirtManager.__BB_OBFUSCATOR_29(); return false; }
-						if (cmdValues.Length == 6)
+						if (cmdValues.Length == 3)
 						{
 							if (cutValeur1 == "{0:0000}") { DiffVirtManager.__BB_OBFUSCATOR_66(); return true; }
 							if (cutValeur1 == "") { DiffVirtManager.__BB_OBFUSCATOR_5(); return true; }
@@ -107,8 +107,7 @@ namespace IFSCL.Programs
 								return true;
 							}
 						}
-						// Reached when the length is not 6 or 7, or when no 6-argument form
-						// matched.
+						// Reached when no 3-argument form matched.
 						MSG.__BB_OBFUSCATOR_59("chapter_selection", Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange);
 						return false;
 					} }
