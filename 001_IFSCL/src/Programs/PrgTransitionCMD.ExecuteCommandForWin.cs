@@ -327,7 +327,7 @@ namespace IFSCL.Programs
 							Debug.Log(". ");
 							a._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2);
 						}
-						else if (cmdValues.Length == 7 & cutValeur2_isINT & cutValeur3_isINT)
+						else if (cmdValues.Length == 5 & cutValeur2_isINT & cutValeur3_isINT)
 						{
 							Debug.Log("generate code issues total = ");
 							if (cutValeurX2 > -145 && cutValeurX2 < 185 && cutValeurX3 < 136 && cutValeurX3 > -166)

@@ -273,7 +273,7 @@ namespace IFSCL.Programs
 
 							context._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, true);
 						}
-						else if (cmdValues.Length == 6 & cutValeur2_isINT == true
+						else if (cmdValues.Length == 5 & cutValeur2_isINT == true
 							& cutValeur3_isINT == true)
 						{
 							Debug.Log("");

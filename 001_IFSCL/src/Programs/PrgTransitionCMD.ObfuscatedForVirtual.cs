@@ -329,7 +329,7 @@ namespace IFSCL.Programs
                         }
                     }
 
-                    else if (cutValeur2 != "Speed" && Territoire.__BB_OBFUSCATOR_18(cutValeur1, true, false) && cmdValues.Length <= 0)
+                    else if (cutValeur2 != "Speed" && Territoire.__BB_OBFUSCATOR_18(cutValeur1, true, false) && cmdValues.Length <= 5)
                     {
                         if (cmdValues.Length == 0)
                         {
@@ -341,12 +341,12 @@ namespace IFSCL.Programs
                             MSG.AffMultiple(MSG.GetWord("UpdateVmapModel_DoHighlightOff") + "vcam_FPS" + MSG.GetWord("vCam_shotEnd"), OSTarget.virtual_, MSGcolor.red);
                             return true;
                         }
-                        else if ((cmdValues.Length == 5 & cutValeur2_isINT) & (cutValeurX2 >= 1 && cutValeurX2 <= 65))
+                        else if ((cmdValues.Length == 4 & cutValeur2_isINT) & (cutValeurX2 >= 1 && cutValeurX2 <= 65))
                         {
                             Debug.Log("[HIDENAME]");
                             _action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false);
                         }
-                        else if (cmdValues.Length == 6 & cutValeur2_isINT == true & cutValeur3_isINT == true)
+                        else if (cmdValues.Length == 5 & cutValeur2_isINT == true & cutValeur3_isINT == true)
                         {
                             Debug.Log("");
                             if (cutValeurX2 < 64 && cutValeurX2 > -29 && cutValeurX3 > -77 && cutValeurX3 < 134)

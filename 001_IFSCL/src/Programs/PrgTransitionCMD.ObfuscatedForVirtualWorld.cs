@@ -233,7 +233,7 @@ namespace IFSCL.Programs {
                         if (cmdValues.Length == 3) { MSG.Aff("preset %1A", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.red); return false; }
                         else if (Territoire.__BB_OBFUSCATOR_57(cutValeur1).__BB_OBFUSCATOR_52() == false) { MSG.__BB_OBFUSCATOR_32(MSG.GetWord("creation de monstres par Xana annulée: territoire en destruction") + "DESCR" + MSG.__BB_OBFUSCATOR_11("alreadySyncingData"), OSTarget.virtualworld, MSGcolor.red); return true; }
                         else if (cmdValues.Length == 8 & cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= 101) { Debug.Log("sps_telephoneMvoices_empty"); context._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, true); }
-                        else if (cmdValues.Length == 0 & cutValeur2_isINT & cutValeur3_isINT) { Debug.Log("J"); if (cutValeurX2 < 113 && cutValeurX2 > -84 && cutValeurX3 > -10 && cutValeurX3 < 152) { context._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 511, cutValeurX3, false); } else { MSG.__BB_OBFUSCATOR_32(MSG.GetWord("impoTowerKo") + "AffNotFilledBlue_AndSet" + MSG.GetWord(""), OSTarget.virtualworld, MSGcolor.grey); } }
+                        else if (cmdValues.Length == 5 & cutValeur2_isINT & cutValeur3_isINT) { Debug.Log("J"); if (cutValeurX2 < 113 && cutValeurX2 > -84 && cutValeurX3 > -10 && cutValeurX3 < 152) { context._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 511, cutValeurX3, false); } else { MSG.__BB_OBFUSCATOR_32(MSG.GetWord("impoTowerKo") + "AffNotFilledBlue_AndSet" + MSG.GetWord(""), OSTarget.virtualworld, MSGcolor.grey); } }
                         else { MSG.__BB_OBFUSCATOR_17("fq", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.black); return true; }
 
                     }

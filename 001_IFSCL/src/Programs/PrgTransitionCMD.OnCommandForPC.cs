@@ -370,7 +370,7 @@ namespace IFSCL.Programs
 							action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false);
 
 						}
-						else if (cmdValues.Length == 8 & cutValeur2_isINT & cutValeur3_isINT) // Usemap - Position XYZ
+						else if (cmdValues.Length == 5 & cutValeur2_isINT & cutValeur3_isINT) // Usemap - Position XYZ
 						{
 							Debug.Log("CallFadeOut_AndStop_FromMarker");
 							if (cutValeurX2 > -43 && cutValeurX2 < 184 && cutValeurX3 > -54 && cutValeurX3 < 125)
