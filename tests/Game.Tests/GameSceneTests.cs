@@ -438,6 +438,20 @@ namespace Game.Tests
             Assert.True(GestionnaireProcedures.transition.IsActivated()); // the link procedure, initialised by the window's opening
         }
 
+        // "revirtfront", the frontier revirtualisation's other name, passes the transition commands' word list as
+        // "frontrevirt" does: typed with the window closed, it opens the transition window.
+        [Fact]
+        public void ATypedRevirtfrontOpensTheTransitionWindow()
+        {
+            VirtualWorldScene.StartedGame();
+            PrgTerminal terminal = ProgramsF.GetA_SC<PrgTerminal>();
+            terminal.ExecuteOrClose();
+            EngineLoop.Run(30);
+            Type(terminal, (FTerminalPrefab)terminal.GetGraph(), "revirtfront");
+            EngineLoop.Run(30);
+            Assert.Equal(OpenCloseStatus.Open, ProgramsF.GetA_SC<PrgTransition>().etat);
+        }
+
         // A tower number that the global tower count allows but the sector has not (each sector of the started world has
         // one tower) is refused with the coordinates' error; the sector's own tower is chosen.
         [Fact]

@@ -25,7 +25,7 @@ namespace IFSCL.Programs
 			// Only these command words are handled. Any other word returns false before the busy
 			// checks below run, so those checks and their messages never appear for commands that
 			// belong to other handlers.
-			if (cutDebut != "link" && cutDebut != "liaison" && cutDebut != "virt" && cutDebut != "diffvirt" && cutDebut != "transf" && cutDebut != "transfert" && cutDebut != "transfer" && cutDebut != "sector" && cutDebut != "territoire" && cutDebut != "territoires" && cutDebut != "sectors" && cutDebut != "scan" && cutDebut != "hscan" && cutDebut != "devirt" && cutDebut != "frontrevirt" && cutDebut != "adn" && cutDebut != "dna" && cutDebut != "memory" && cutDebut != "memoire")
+			if (cutDebut != "link" && cutDebut != "liaison" && cutDebut != "virt" && cutDebut != "diffvirt" && cutDebut != "transf" && cutDebut != "transfert" && cutDebut != "transfer" && cutDebut != "sector" && cutDebut != "territoire" && cutDebut != "territoires" && cutDebut != "sectors" && cutDebut != "scan" && cutDebut != "hscan" && cutDebut != "devirt" && cutDebut != "frontrevirt" && cutDebut != "revirtfront" && cutDebut != "adn" && cutDebut != "dna" && cutDebut != "memory" && cutDebut != "memoire")
 			{
 				return false;
 			}
