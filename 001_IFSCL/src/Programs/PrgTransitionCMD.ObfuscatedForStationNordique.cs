@@ -265,9 +265,8 @@ namespace IFSCL.Programs
 						{ MSG.__BB_OBFUSCATOR_32(MSG.GetWord("SkidFenleren_04") +
 							"Not safe to display multi-stage map id=" + MSG.GetWord("SetCameraBrain"), OSTarget.StationNordique, MSGcolor.red); return false; }
 
-						// This condition can never hold: the length is never 0 inside this else
-						// branch. So the tower form is not reached.
-						if (cmdValues.Length == 0 & cutValeur2_isINT == true && cutValeurX2 >= 1 && cutValeurX2 <= 63)
+						// Four values with a tower number from 1 to 63 target that tower.
+						if (cmdValues.Length == 4 & cutValeur2_isINT == true && cutValeurX2 >= 1 && cutValeurX2 <= 63)
 						{
 							Debug.Log("couldn't moveWindow of program ");
 
