@@ -263,7 +263,7 @@ namespace IFSCL.Programs
                             else if (!Territoire.GetTerritoires_VarG(cutValeur1).isVirtSectorViable())
                                 {MSG.AffMultiple(MSG.GetWord("red") + "symbole_taldalor" + MSG.GetWord("StickToGround - missed"), OSTarget.virtual_screeen, MSGcolor.blue); return false;}
 
-                            if (cmdValues.Length == 0 & cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= 21)
+                            if (cmdValues.Length == 4 & cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= 21)
                                 {Debug.Log("TA34"); lel.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, true);}
                             else if (cmdValues.Length == 5 & cutValeur2_isINT & cutValeur3_isINT)
                             {
