@@ -96,7 +96,7 @@ namespace IFSCL.Programs
                         // message.
                         if (cmdValues.Length == 2) { MSG.Aff(" | translatedValue ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple); return false; }
                         else if (!Territoire.GetByName(cutValeur1).CanBeTargetedForVirt()) { MSG.AffMultiple(MSG.GetWord("elevator: change boxTraps mid-air") + "cassowary" + MSG.GetWord(" fallback on S3 costume"), OSTarget.PC2, MSGcolor.blue); return true; }
-                        else { if (cmdValues.Length == 3 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= 121) { Debug.Log("erreurCoord"); a._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false); }
+                        else { if (cmdValues.Length == 4 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= 121) { Debug.Log("erreurCoord"); a._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false); }
                             else if (cmdValues.Length == 5 & cutValeur2_isINT & cutValeur3_isINT) { Debug.Log("AppearFile"); if (cutValeurX2 > -48 && cutValeurX2 < 117 && cutValeurX3 < 80 && cutValeurX3 > -171) { a._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1067f, cutValeurX3, false); } else { MSG.AffMultiple(MSG.GetWord("") + "skid" + MSG.GetWord("idleLoop"), OSTarget.PC1, MSGcolor.purple); } }
                             else { MSG.Aff("Scenes/", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return false; } }
                     }
