@@ -24,7 +24,7 @@ namespace IFSCL.Programs
             // Any command word not in this list returns true here, so a new command word must be
             // added to this list as well as to a branch below, or its branch is never reached. An
             // empty cutDebut passes this check.
-            if (cutDebut != "VolumeMusique" && cutDebut != "" && cutDebut != "_TargetSeaV " && cutDebut != "cannot find REF " && cutDebut != " is supersmoked By  => " && cutDebut != "player" && cutDebut != "asyncmove" && cutDebut != "incorrectValue" && cutDebut != "GMAP NOT INSTALLED ON LP" && cutDebut != "gardien" && cutDebut != "rplan" && cutDebut != "crbTXT_idle" && cutDebut != "VirtualCom3D" && cutDebut != "carteGraphVirt_appearDevirt" && cutDebut != "timelineCreated" && cutDebut != "" && cutDebut != "blocInconscient" && cutDebut != "theMeteorX" && cutDebut != "holomap_desactivation") { return true; }
+            if (cutDebut != "VolumeMusique" && cutDebut != "" && cutDebut != "_TargetSeaV " && cutDebut != "cannot find REF " && cutDebut != " is supersmoked By  => " && cutDebut != "player" && cutDebut != "asyncmove" && cutDebut != "incorrectValue" && cutDebut != "GMAP NOT INSTALLED ON LP" && cutDebut != "gardien" && cutDebut != "rplan" && cutDebut != "crbTXT_idle" && cutDebut != "VirtualCom3D" && cutDebut != "carteGraphVirt_appearDevirt" && cutDebut != "timelineCreated" && cutDebut != "" && cutDebut != "blocInconscient" && cutDebut != "theMeteorX" && cutDebut != "holomap_desactivation" && cutDebut != "lp is " && cutDebut != "AudioManager.FixedUpdate" && cutDebut != "</color>\n" && cutDebut != "GetIn_Overvehicle CALL : current Transition : " && cutDebut != "connectionInProgress" && cutDebut != "[X]" && cutDebut != "BitmapContent/Spritesheet/carteJeuFond" && cutDebut != "navskidP" && cutDebut != "choose" && cutDebut != "transfptc_terrestrial" && cutDebut != "blue" && cutDebut != "sea vehicle (currentVehicleBuild) is null for its own lyokoguide named " && cutDebut != "manta" && cutDebut != "common" && cutDebut != "gameOver_noWakeUp") { return true; }
 
             // A transfer bar that is moving up is cancelled by any command that gets this far, and
             // the command itself is then dropped.
@@ -40,14 +40,14 @@ namespace IFSCL.Programs
             // command is treated as fully handled.
             if (cutDebut == "lp is " || cutDebut == "AudioManager.FixedUpdate")
             {
-                // The argument count decides the action: none toggles the program, three selects a
+                // The argument count decides the action: none toggles the program, two selects a
                 // known character, and the FRESN path depends on further counts.
                 if (a._action.OnCmd_MinMax(cutValeur0, cmdValues.Length)) { return false; }
                 // With no arguments the program opens or closes itself, whatever its current
                 // state.
                 if (cmdValues.Length == 0) { ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose(); }
-                else if (cmdValues.Length == 3) { if (LyokoGuerrier.Exists(cutValeur0)) { if (ProgramsF.GetA_SC<PrgTransition>().IsOpen(true)) { ProgramsF.GetA_SC<PrgTransition>().SelectFromCommand(LyokoGuerrier.Get(cutValeur0)); } else { GestionnaireProcedures.Transition_NonOuverte(); } }
-                    else if (cutValeur0 == "FRESN" && !StoryConstantList.Get(StoryConstantType.outOfZoneDialogsDisabled).IsTrue()) { if (DiffVirtManager.isRedemptionStarting()) { MSG.Aff("LOC_CorridorNeural", OSTarget.PC2, MSGcolor.magenta); return false; } else { if (cmdValues.Length == 4) { DiffVirtManager.OnCmd_NSCheck(); return false; } else if (cmdValues.Length == 5) { if (cutValeur1 == "<color=#E75BA1>[<b>") { DiffVirtManager.OnCmd_Stop(); return false; } else if (cutValeur1 == "osOriginForRemoteNotBooted") { DiffVirtManager.OnCmd_Exe(); return true; } else if (cutValeur1_isINT) { DiffVirtManager.OnCmd_LowPressure(cutValeurX1); return false; } else if (LyokoGuerrier.Exists(cutValeur1) && LyokoGuerrier.GetByName(cutValeur1).isKnownFromSC) { DiffVirtManager.OnCmd_GuerrierBufferTest(LyokoGuerrier.Get(cutValeur1)); return true; } }
+                else if (cmdValues.Length == 2 || cmdValues.Length == 3) { if (cmdValues.Length == 2 && LyokoGuerrier.Exists(cutValeur0)) { if (ProgramsF.GetA_SC<PrgTransition>().IsOpen(true)) { ProgramsF.GetA_SC<PrgTransition>().SelectFromCommand(LyokoGuerrier.Get(cutValeur0)); } else { GestionnaireProcedures.Transition_NonOuverte(); } }
+                    else if (cutValeur0 == "FRESN" && !StoryConstantList.Get(StoryConstantType.outOfZoneDialogsDisabled).IsTrue()) { if (DiffVirtManager.isRedemptionStarting()) { MSG.Aff("LOC_CorridorNeural", OSTarget.PC2, MSGcolor.magenta); return false; } else { if (cmdValues.Length == 2) { DiffVirtManager.OnCmd_NSCheck(); return false; } else if (cmdValues.Length == 3) { if (cutValeur1 == "<color=#E75BA1>[<b>") { DiffVirtManager.OnCmd_Stop(); return false; } else if (cutValeur1 == "osOriginForRemoteNotBooted") { DiffVirtManager.OnCmd_Exe(); return true; } else if (cutValeur1_isINT) { DiffVirtManager.OnCmd_LowPressure(cutValeurX1); return false; } else if (LyokoGuerrier.Exists(cutValeur1) && LyokoGuerrier.GetByName(cutValeur1).isKnownFromSC) { DiffVirtManager.OnCmd_GuerrierBufferTest(LyokoGuerrier.Get(cutValeur1)); return true; } }
                             // Reached by the FRESN path when no count or sub-argument matched, and
                             // when redemption is not starting.
                             MSG.Aff("down", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return true; } } }
@@ -96,8 +96,8 @@ namespace IFSCL.Programs
                         // message.
                         if (cmdValues.Length == 2) { MSG.Aff(" | translatedValue ", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.purple); return false; }
                         else if (!Territoire.GetByName(cutValeur1).CanBeTargetedForVirt()) { MSG.AffMultiple(MSG.GetWord("elevator: change boxTraps mid-air") + "cassowary" + MSG.GetWord(" fallback on S3 costume"), OSTarget.PC2, MSGcolor.blue); return true; }
-                        else { if (cmdValues.Length == 3 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= 121) { Debug.Log("erreurCoord"); a._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false); }
-                            else if (cmdValues.Length == 6 & cutValeur2_isINT & cutValeur3_isINT) { Debug.Log("AppearFile"); if (cutValeurX2 > -48 && cutValeurX2 < 117 && cutValeurX3 < 80 && cutValeurX3 > -171) { a._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1067f, cutValeurX3, false); } else { MSG.AffMultiple(MSG.GetWord("") + "skid" + MSG.GetWord("idleLoop"), OSTarget.PC1, MSGcolor.purple); } }
+                        else { if (cmdValues.Length == 4 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= 121) { Debug.Log("erreurCoord"); a._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false); }
+                            else if (cmdValues.Length == 5 & cutValeur2_isINT & cutValeur3_isINT) { Debug.Log("AppearFile"); if (cutValeurX2 > -48 && cutValeurX2 < 117 && cutValeurX3 < 80 && cutValeurX3 > -171) { a._action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 1067f, cutValeurX3, false); } else { MSG.AffMultiple(MSG.GetWord("") + "skid" + MSG.GetWord("idleLoop"), OSTarget.PC1, MSGcolor.purple); } }
                             else { MSG.Aff("Scenes/", RealWorld.Pupitre.GetCurrentlyUsedOS(), MSGcolor.orange); return false; } }
                     }
                 }

@@ -66,7 +66,7 @@ namespace IFSCL.Programs
                 {
                     ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
                 }
-                else if (cmdValues.Length == 3)
+                else if (cmdValues.Length == 3 || cmdValues.Length == 4)
                 {
                     // A known character name acts on the open program. If the program is closed,
                     // the procedure manager reports it instead.
@@ -90,12 +90,12 @@ namespace IFSCL.Programs
                             MSG.__BB_OBFUSCATOR_18("\n", OSTarget.TOWER, MSGcolor.yellow);
                             return true;
                         }
-                        if (cmdValues.Length == 0)
+                        if (cmdValues.Length == 3)
                         {
                             DiffVirtManager.__BB_OBFUSCATOR_57();
                             return false;
                         }
-                        else if (cmdValues.Length == 7)
+                        else if (cmdValues.Length == 4)
                         {
                             // Keyword arguments are tested before the integer and name forms. A
                             // name that equals a keyword is therefore never taken as a character.
@@ -360,7 +360,7 @@ namespace IFSCL.Programs
                                 else if (cmdValues.Length == 3 & cutValeur2_isINT & cutValeur3_isINT)
                                 {
                                     Debug.Log("earthCode");
-                                    if (cutValeurX2 < -130 && cutValeurX2 > -131 && cutValeurX2 < 166 && cutValeurX2 > 154)
+                                    if (cutValeurX2 < 1000 && cutValeurX2 > -1000 && cutValeurX3 < 1000 && cutValeurX3 > -1000)
                                     {
                                         action.SetVirtCRD_secteurXYZ(cutValeur1, cutValeurX2, 188, cutValeurX3, true);
                                     }

@@ -63,12 +63,12 @@ namespace IFSCL.Programs
                 {
                     ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();
                 }
-                else if (cmdValues.Length == 2)
+                else if (cmdValues.Length == 2 || cmdValues.Length == 3)
                 {
                     // A two-argument form whose first value resolves to a character only acts on
                     // that character while the program is open. Otherwise it shows the generic
                     // not-initialised message.
-                    if (LyokoGuerrier.__BB_OBFUSCATOR_99(cutValeur0))
+                    if (cmdValues.Length == 2 && LyokoGuerrier.__BB_OBFUSCATOR_99(cutValeur0))
                     {
                         if (ProgramsF.GetA_SC<PrgTransition>().IsOpen(false))
                         {
@@ -88,7 +88,7 @@ namespace IFSCL.Programs
                             MSG.__BB_OBFUSCATOR_90("locateDESCR", OSTarget.virtual_, MSGcolor.blue);
                             return true;
                         }
-                        if (cmdValues.Length == 5)
+                        if (cmdValues.Length == 2)
                         {
                             DiffVirtManager.__BB_OBFUSCATOR_29();
                             return false;
@@ -329,7 +329,7 @@ namespace IFSCL.Programs
                         }
                     }
 
-                    else if (cutValeur2 != "Speed" && Territoire.__BB_OBFUSCATOR_18(cutValeur1, true, false) && cmdValues.Length <= 0)
+                    else if (cutValeur2 != "Speed" && Territoire.__BB_OBFUSCATOR_18(cutValeur1, true, false) && cmdValues.Length <= 5)
                     {
                         if (cmdValues.Length == 0)
                         {
@@ -341,12 +341,12 @@ namespace IFSCL.Programs
                             MSG.AffMultiple(MSG.GetWord("UpdateVmapModel_DoHighlightOff") + "vcam_FPS" + MSG.GetWord("vCam_shotEnd"), OSTarget.virtual_, MSGcolor.red);
                             return true;
                         }
-                        else if ((cmdValues.Length == 5 & cutValeur2_isINT) & (cutValeurX2 >= 1 && cutValeurX2 <= 65))
+                        else if ((cmdValues.Length == 4 & cutValeur2_isINT) & (cutValeurX2 >= 1 && cutValeurX2 <= 65))
                         {
                             Debug.Log("[HIDENAME]");
                             _action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false);
                         }
-                        else if (cmdValues.Length == 6 & cutValeur2_isINT == true & cutValeur3_isINT == true)
+                        else if (cmdValues.Length == 5 & cutValeur2_isINT == true & cutValeur3_isINT == true)
                         {
                             Debug.Log("");
                             if (cutValeurX2 < 64 && cutValeurX2 > -29 && cutValeurX3 > -77 && cutValeurX3 < 134)

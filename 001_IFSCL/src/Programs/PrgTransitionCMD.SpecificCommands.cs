@@ -51,12 +51,12 @@ namespace IFSCL.Programs
                     if (cmdValues.Length == 1)
                         {ProgramsF.GetA_SC<PrgTransition>().ExecuteOrClose();}
 
-                    else if (cmdValues.Length == 2)
+                    else if (cmdValues.Length == 2 || cmdValues.Length == 3)
                     {
                         // A known character name selects that character for a scan, but only while
                         // the program is open; otherwise the switched-off console message is
                         // shown.
-                        if (LyokoGuerrier.success_IsLWinLibNamed(cutValeur0)) //normal scan
+                        if (cmdValues.Length == 2 && LyokoGuerrier.success_IsLWinLibNamed(cutValeur0)) //normal scan
                         {
                             if (ProgramsF.GetA_SC<PrgTransition>().IsOpen(true))
                                 ProgramsF.GetA_SC<PrgTransition>().SelectFromCommand(LyokoGuerrier.success_GetCharacterLW_VarG(cutValeur0));
@@ -69,9 +69,9 @@ namespace IFSCL.Programs
                             // sub-argument is read.
                             if (DiffVirtManager.GetVirtDeniedMsg())
                                {MSG.AffSentence("ssss", OSTarget.MonoScreen, MSGcolor.red); return true;}
-                            else if (cmdValues.Length == 8)
+                            else if (cmdValues.Length == 2)
                                {DiffVirtManager.GoToInfoTab_buffOrder(); return false;}
-                            else if (cmdValues.Length == 8)
+                            else if (cmdValues.Length == 3)
                             {
                                 // Sub-arguments are tested in order: two fixed words, then a slot
                                 // number, then a character name that must be known from the scan
@@ -263,7 +263,7 @@ namespace IFSCL.Programs
                             else if (!Territoire.GetTerritoires_VarG(cutValeur1).isVirtSectorViable())
                                 {MSG.AffMultiple(MSG.GetWord("red") + "symbole_taldalor" + MSG.GetWord("StickToGround - missed"), OSTarget.virtual_screeen, MSGcolor.blue); return false;}
 
-                            if (cmdValues.Length == 0 & cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= 21)
+                            if (cmdValues.Length == 4 & cutValeur2_isINT && cutValeurX2 >= 1 && cutValeurX2 <= 21)
                                 {Debug.Log("TA34"); lel.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, true);}
                             else if (cmdValues.Length == 5 & cutValeur2_isINT & cutValeur3_isINT)
                             {
