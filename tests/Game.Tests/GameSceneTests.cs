@@ -1487,6 +1487,30 @@ namespace Game.Tests
             Assert.True(VarG.aelita.GetGuide().inTour);
         }
 
+        // A new Custom game with Aelita virtualised has the virtual map search her; a "vmap" search typed for her sector
+        // while hers is still set is another target in the same sector, which the map locates in coordinate mode.
+        [Fact]
+        public void AVmapSearchForTheSectorOfTheSearchedWarriorLocatesCoordinates()
+        {
+            StartedCustomGame(scene =>
+            {
+                CarthageTunnelsAndCore(Object.FindObjectOfType<IFSCL.VirtualWorld.TerritoireCarthage>());
+                ProgramsTests.HoldWindow<FMonoscanPrefab>(typeof(PrgMonoscan), 1);
+                VirtualWorldScene.LyokoGuidePrefab();
+                ProgramsTests.HoldWindow<FVMapPrefab>(typeof(PrgVMap), 1, g => g.rawLocator.logo.AddComponent<Animator>()); // the virtual map, which locates her
+                DataLoader.miniCartesPoints_sp = Resources.LoadAll<Sprite>("BitmapContent/Spritesheet/MiniCartePoint"); // as DataLoader.Initialiser (the menu's) loads it
+            }, (IFSCL.GameOptionName.lyokoOnStartup, 1), (IFSCL.GameOptionName.aelitaLifeOnStartup, 1));
+            PrgVMap vmap = ProgramsF.GetA_SC<PrgVMap>();
+            Assert.Equal("aelita", vmap.CRDLOC_Extract.GetObjectName(true)); // her search, still running
+            PrgTerminal terminal = ProgramsF.GetA_SC<PrgTerminal>();
+            terminal.ExecuteOrClose();
+            EngineLoop.Run(30);
+            var graph = (FTerminalPrefab)terminal.GetGraph();
+            graph.inputField.text = "vmap." + VarG.aelita.GetGuide().GetTerritoire().GetNom();
+            terminal.CallEnter();
+            Assert.True(vmap.isLocatingCoordinates);
+        }
+
         // A new Custom game's start gives Jérémie his items: his phone and laptop are in the inventory.
         [Fact]
         public void ANewCustomGamesInventoryHoldsJeremiesPhoneAndLaptop()

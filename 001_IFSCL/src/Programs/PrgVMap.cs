@@ -673,7 +673,6 @@ namespace IFSCL.Programs
 					else
 					{
 						DebugLogList.LogCarteVirtuelle("CRDLOC_Extract RESET TO " + CRDv.GetObjectName(true));
-						CRDLOC_Extract = CRDv;
 						if (CRDv.GetObjectName(true) == CRDLOC_Extract.GetObjectName(true) || CRDv.GetTerritoire() != CRDLOC_Extract.GetTerritoire())
 						{
 							DebugLogList.LogCarteVirtuelle("LOC START: " + CRDv.GetObjectName(true));
@@ -686,6 +685,7 @@ namespace IFSCL.Programs
 							DebugLogList.LogCarteVirtuelle("LOC START: " + CRDv.GetObjectName(true));
 							isLocatingCoordinates = true;
 						}
+						CRDLOC_Extract = CRDv;
 					}
 				}
 				catch (Exception ex)
