@@ -277,7 +277,7 @@ namespace IFSCL.Programs
 								    return false;
 							    }
 							    
-									if (cmdValues.Length == 6 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= 85) {
+									if (cmdValues.Length == 4 & cutValeur2_isINT && cutValeurX2 >= 0 && cutValeurX2 <= 85) {
 								    Debug.Log("NOTFOUND");
 								    context._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false);
 							    }
