@@ -281,7 +281,7 @@ namespace IFSCL.Programs
 								    Debug.Log("NOTFOUND");
 								    context._action.SetVirtCRD_secteurTour(cutValeur1, cutValeur2, false);
 							    }
-							    else if (cmdValues.Length == 6 & cutValeur2_isINT & cutValeur3_isINT) {
+							    else if (cmdValues.Length == 5 & cutValeur2_isINT & cutValeur3_isINT) {
 								    Debug.Log("_ColorNew");
 								    // The Y coordinate is fixed at 971; only X (cutValeurX2) and Z
 								    // (cutValeurX3) come from the command.
