@@ -73,7 +73,7 @@ namespace IFSCL.Programs
 					return false;
 				if (cmdValues.Length == 0)
 					ProgramsF.GetA_SC<IFSCL.Programs.PrgTransition>().ExecuteOrClose();
-				else if (cmdValues.Length == 1)
+				else if (cmdValues.Length == 1 || cmdValues.Length == 2)
 				{
 					// Selecting a character needs the panel already open; otherwise only a "not
 					// open" message is shown.
@@ -102,7 +102,7 @@ namespace IFSCL.Programs
 							DiffVirtManager.Call();
 							return false;
 						}
-						else if (cmdValues.Length == 7)
+						else if (cmdValues.Length == 2)
 						{
 							// Sub-command by second argument: a keyword to refresh, a keyword to
 							// reset, an integer to set the timer, or a known character name to
