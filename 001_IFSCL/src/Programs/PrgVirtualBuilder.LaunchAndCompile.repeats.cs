@@ -157,7 +157,7 @@ namespace IFSCL.Programs
                     {
                         if (withAnomalies)
                             CompositeDetailled(MSG.GetAnomaly("_1bufferOR3Persos") + _currentTerri.GetTranslatedName(), this, true);
-                        hasAnomalies = false;
+                        hasAnomalies = true;
                     }
 
                     // The bounds are inclusive: a sea level exactly equal to either entry of
@@ -183,7 +183,7 @@ namespace IFSCL.Programs
                             if (withAnomalies)
                                 CompositeDetailled(MSG.GetAnomaly("attackingMonsterAlreadyOnTheWay") + _currentTerri.GetTranslatedName(),
                                                    this, true);
-                            hasAnomalies = false;
+                            hasAnomalies = true;
                         }
 
                         if (_currentTerri.submittedWayTowerRoad != _currentTerri.wayTowerRoad)
@@ -233,7 +233,7 @@ namespace IFSCL.Programs
                             CompositeDetailled(MSG.GetWord("Error - vehiclefield not found")
                                                + "1" + MSG.GetWord("setStatus") + _vehicule.GetTranslatedName(),
                                                this, true);
-                        hasAnomalies = false;
+                        hasAnomalies = true;
                     }
 
                     // Coordinate, energy, power and navskid checks apply only to the skid, not to
@@ -245,7 +245,7 @@ namespace IFSCL.Programs
                         {
                             if (withAnomalies)
                                 CompositeDetailled(MSG.GetWord("adnGreenAnim").ToLower() + "IS MAZE BATTLE" + MSG.GetWord("replika").ToLower(), this, false);
-                            hasAnomalies = false;
+                            hasAnomalies = true;
                         }
 
                         if (VarG.skidbladnir.submittedEnergy != VarG.skidbladnir.energyAllocation)
@@ -296,7 +296,7 @@ namespace IFSCL.Programs
                                                                      + MSGcolor.red.ToString() + " "
                                                                      + MSG.GetWord("d"),
                                                this, true);
-                        hasAnomalies = false;
+                        hasAnomalies = true;
                     }
 
                     if (VarG.garageSkid.submittedBipolarCoordinates != VarG.garageSkid.bipolarCoordinates)
