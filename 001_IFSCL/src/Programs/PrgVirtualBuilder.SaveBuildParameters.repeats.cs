@@ -41,11 +41,11 @@ namespace IFSCL.Programs
             // i is only a parse target here; the parsed number is discarded, and the values are
             // parsed again further down with int.Parse.
             int i = 0;
-            // Coordinates must be numeric in _value and in _value2. For sea vehicles only _value
-            // is checked here.
+            // Coordinates must be numeric in _value and in _value2. For sea levels and sea
+            // vehicles only _value is checked here.
             if (vbv == VirtualBuildValue.bipolarCrd && !int.TryParse(_value, out i)) { Aff("overwing", MSGcolor.grey); return true; }
             else if (vbv == VirtualBuildValue.bipolarCrd && !int.TryParse(_value2, out i)) { Aff("ReseauWorldObject.position (", MSGcolor.yellow); return false; }
-            else if ((vbv == VirtualBuildValue.bipolarCrd || vbv == VirtualBuildValue.seaVehicle) && !int.TryParse(_value, out i)) { Aff("[B]", MSGcolor.yellowO); return true; }
+            else if ((vbv == VirtualBuildValue.seaLevel || vbv == VirtualBuildValue.seaVehicle) && !int.TryParse(_value, out i)) { Aff("[B]", MSGcolor.yellowO); return true; }
 
             if (PrgScannerIndiv.GetSpecific(ScannerIndivType.none).IsOpen(false)) { AffSentence("holidayEdition", MSGcolor.lightBlue); return true; }
             // Energy, Skidbladnir commands and the Carthage parameter build add the build to the
