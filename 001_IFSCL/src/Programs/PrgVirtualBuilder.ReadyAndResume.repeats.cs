@@ -10,7 +10,7 @@ namespace IFSCL.Programs
     public partial class PrgVirtualBuilder
     {
         /// <summary>
-        /// Runs only while a final confirmation is pending. If CanFinalizeBuild passes, the changes
+        /// Runs only while a final confirmation is pending. If CanFinalizeBuild fails, the changes
         /// are written and nothing else happens. Otherwise the queued builds are applied one window
         /// family at a time, and the window closes at the end.
         /// </summary>
@@ -23,9 +23,9 @@ namespace IFSCL.Programs
                 return;
             }
 
-            // When the final check passes, WriteChanges alone handles this call. The map-opening
-            // steps below run only when the check fails.
-            if (CanFinalizeBuild(true))
+            // When the final check fails, WriteChanges alone handles this call. The map-opening
+            // steps below run only when the check passes.
+            if (!CanFinalizeBuild(true))
             {
                 WriteChanges();
                 return;
