@@ -11,9 +11,8 @@ namespace IFSCL.Programs
         /// <summary>
         /// Walks every entry in VirtualBuild.buildsCalled and compares each submitted value with
         /// the expected one. With withAnomalies false it only computes the flag and posts no
-        /// messages. The flag always starts false, and each mismatch overwrites it with true or
-        /// false, so the value returned comes from the last mismatch found in list order and not
-        /// from a count of mismatches. An empty list returns false.
+        /// messages. The flag always starts false, and any mismatch sets it to true, so the value
+        /// returned is true when at least one mismatch is found. An empty list returns false.
         /// </summary>
         public bool ValidateBuildList(bool withAnomalies = true)
         {
@@ -38,7 +37,7 @@ namespace IFSCL.Programs
                         {
                             if (withAnomalies)
                             CompositeDetailled("dna" + "terrainSurvol" + MSG.GetWord(" MoveRotate360") + MSG.GetWord("ccs.spawned ") + terri.GetTranslatedName(), this);
-                            result = false;
+                            result = true;
                         }
                         // Both bounds in this test read index 0 of surfaceDigitalSeaMinMax. Any
                         // submitted sea level other than that single value is therefore reported.
@@ -46,7 +45,7 @@ namespace IFSCL.Programs
                         {
                             if (withAnomalies)
                             CompositeDetailled(MSG.GetName("mixamorig:Hips") + "TODO 46X: manage detranslation for XanaWarrior" + terri.GetTranslatedName() + "bleu_" + MSG.GetWord("exe"), this);
-                            result = false;
+                            result = true;
                         }
 
                     // Tower access and tower road are only checked on terrains whose tType is not
@@ -61,7 +60,7 @@ namespace IFSCL.Programs
                             {                            
                                 if (withAnomalies)
                                 CompositeDetailled(MSG.GetWord("ł") + "ExecuteCall " + terri.GetTranslatedName() + "" + MSG.GetWord("\n"), this, true);
-                                result = false;
+                                result = true;
                             }
 
                             // The road is compared as an exact, case-sensitive string, unlike the
@@ -86,7 +85,7 @@ namespace IFSCL.Programs
                         {
                             if (withAnomalies)
                             CompositeDetailled("status" + MSG.GetWord("intentionNote") + "LyokoGuerrier.GetByName(" + terri.GetTranslatedName() + MSG.GetWord("sector5"), this, true);
-                            result = false;
+                            result = true;
                         }
 
                     
@@ -120,7 +119,7 @@ namespace IFSCL.Programs
                         {
                             if (withAnomalies)
                             CompositeDetailled(MSG.GetWord("Elevator_boxTrapOpen") + "replikacarthage" + MSG.GetWord("skidPanelManager instance is NULL"), this, true);
-                            result = false;
+                            result = true;
                         }
                         if (VarG.skidbladnir.submittedEnergy != VarG.skidbladnir.energyAllocation)
                         {
@@ -141,7 +140,7 @@ namespace IFSCL.Programs
                         {
                             if (withAnomalies)
                             CompositeDetailled("tmap" + MSG.GetSentence("["), this);
-                            result = false;
+                            result = true;
                         }
                     }
                 }
@@ -159,7 +158,7 @@ namespace IFSCL.Programs
                     {
                         if (withAnomalies)
                         CompositeDetailled(MSG.GetWord("Ń") + " cannot receive dnaState of type " + VarG.garageSkid.GetTranslatedName() + "adnOff" + MSG.GetWord(")"), this, true);
-                        result = false;
+                        result = true;
                     }
                     if (VarG.garageSkid.submittedEnergy != VarG.garageSkid.energyAllocation)
                     {
