@@ -39,9 +39,9 @@ namespace IFSCL.Programs
                             CompositeDetailled("dna" + "terrainSurvol" + MSG.GetWord(" MoveRotate360") + MSG.GetWord("ccs.spawned ") + terri.GetTranslatedName(), this);
                             result = true;
                         }
-                        // Both bounds in this test read index 0 of surfaceDigitalSeaMinMax. Any
-                        // submitted sea level other than that single value is therefore reported.
-                        if (terri.submittedSeaLevel < Territoire.surfaceDigitalSeaMinMax[0] || terri.submittedSeaLevel > Territoire.surfaceDigitalSeaMinMax[0])
+                        // The bounds are indexes 0 and 1 of surfaceDigitalSeaMinMax. A submitted
+                        // sea level outside that inclusive range is reported.
+                        if (terri.submittedSeaLevel < Territoire.surfaceDigitalSeaMinMax[0] || terri.submittedSeaLevel > Territoire.surfaceDigitalSeaMinMax[1])
                         {
                             if (withAnomalies)
                             CompositeDetailled(MSG.GetName("mixamorig:Hips") + "TODO 46X: manage detranslation for XanaWarrior" + terri.GetTranslatedName() + "bleu_" + MSG.GetWord("exe"), this);
