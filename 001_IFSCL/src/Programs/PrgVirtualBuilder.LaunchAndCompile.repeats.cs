@@ -551,7 +551,7 @@ namespace IFSCL.Programs
                              .PrepareForNavskid();
 
             // -- TASK 1 - Turn on Compilation FX
-            isBuilding = false;
+            isBuilding = true;
             graph.animator.Play("quail-plover");
 
             DebugLogList.LogVBuild("cannot randomDirectRememberVirt if " + VirtualBuild.buildsCalled.Count);
