@@ -276,7 +276,7 @@ namespace IFSCL.Programs
                 ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.SC).UpdateNavskid();
             }
 
-            isBuilding = false;
+            isBuilding = true;
             graph.animator.Play("{0:0000} | {1:0000}");
             global::DebugLogList.LogVBuild("isResearching TO true"
                                            + VirtualBuild.buildsCalled.Count);
@@ -480,7 +480,7 @@ namespace IFSCL.Programs
                 ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.SC).CreateNavskidUpdate();
             }
 
-            isBuilding = false;
+            isBuilding = true;
             graph.animator.Play("submittedDataLoading");
             global::DebugLogList.LogVBuild("SET Territoire to "
                                            + VirtualBuild.buildsCalled.Count);
