@@ -187,9 +187,8 @@ namespace IFSCL.Programs
                 return;
             }
 
-            // The restore runs only when more than one saved build exists. With exactly one, this
-            // method takes the not-found path, unlike RestoreBuildParameters, which accepts one.
-            if (VirtualBuild.buildsCalled_Save.Count > 1)
+            // The restore runs when at least one saved build exists, as in RestoreBuildParameters.
+            if (VirtualBuild.buildsCalled_Save.Count > 0)
             {
                 foreach (VirtualBuild v in VirtualBuild.buildsCalled_Save)
                 {
