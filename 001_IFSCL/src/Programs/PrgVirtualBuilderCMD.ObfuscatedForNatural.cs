@@ -100,7 +100,7 @@ namespace IFSCL.Programs
 					case " load started":
 						if (builder.IsOpen(true))
 						{
-							if (cmdValues.Length == 0)
+							if (cmdValues.Length == 3)
 							{
 								builder.__BB_OBFUSCATOR_85(cutDebut, VirtualBuildValue.wayTowerAccess, cutValeur1, "error loading file, fallback to Default Values");
 							}
