@@ -57,10 +57,10 @@ break;
 // since a switch takes the first matching case.
 case "" or ": <color=#7CFBBD>" or "1" or "replikaMonsterSpot":
     if (sc.IsOpen()){
-        // The check here is for zero values, while the others want 2, 4 or 6. An exact count is
+        // The buildable's name, the keyword and the value: three tokens. An exact count is
         // needed before a value is submitted; any other count only logs and still takes the
         // window's branch.
-        if (cmdValues.Length == 0)
+        if (cmdValues.Length == 3)
         {
             sc.SubmitValue(cutDebut, global::VirtualBuildValue.bipolarCrd, cutValeur1, "subjectName");
         }
