@@ -144,9 +144,9 @@ namespace IFSCL.Programs
                                     if (builder.IsOpen())
                                     {
                                         UnityEngine.Debug.Log("\n<size=90%>" + cmdValues.Length + "onMemoryBtnClick cannot display LW, shouldn't be visible in the first place if there's no LW" + cutValeur1);
-                                        // The value is applied only when cmdValues is empty. Any
-                                        // other length shows the orange hint.
-                                        if (cmdValues.Length == 0)
+                                        // The value is applied only with three tokens (name,
+                                        // keyword, value). Any other length shows the orange hint.
+                                        if (cmdValues.Length == 3)
                                         {
                                             builder.__BB_OBFUSCATOR_85(cutDebut, VirtualBuildValue.structure, cutValeur1, "");
                                         }
