@@ -100,9 +100,9 @@ namespace IFSCL.Programs
                                 {
                                     if (builder.IsOpen())
                                     {
-                                        // This group needs exactly one token to apply the value.
-                                        // Other counts show the hint.
-                                        if (cmdValues.Length == 1) { builder.__BB_OBFUSCATOR_85(cutDebut, VirtualBuildValue.seaLevel, cutValeur1, "LoadingScene"); }
+                                        // This group needs exactly three tokens (name, keyword,
+                                        // value) to apply the value. Other counts show the hint.
+                                        if (cmdValues.Length == 3) { builder.__BB_OBFUSCATOR_85(cutDebut, VirtualBuildValue.seaLevel, cutValeur1, "LoadingScene"); }
                                         else { MSG.Aff("skid OnTowerFullyDeactivated ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); }
                                         return false;
                                     }
