@@ -83,7 +83,7 @@ namespace IFSCL.Programs
                     case "CallFadeOut_AndStop_FromMarker":
                         if (ProgramsF.GetA_SC<PrgVirtualBuilder>().IsOpen(true))
                         {
-                            if (cmdValues.Length == 0)
+                            if (cmdValues.Length == 3)
                             {
                                 ProgramsF.GetA_SC<PrgVirtualBuilder>().EditBuildValue(cutDebut, VirtualBuildValue.buildCode, cutValeur1, "evirt");
                             }
