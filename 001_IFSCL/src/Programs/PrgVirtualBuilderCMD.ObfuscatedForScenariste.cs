@@ -299,15 +299,15 @@ namespace IFSCL.Programs
                         }
                         else { GestionnaireProcedures.__BB_OBFUSCATOR_41(); return false; }
                     // This build code group uses IsOpen(true) and a different setter from the
-                    // first build code group. It passes both cutValeur1 and cutValeur2, but only
-                    // when cmdValues is empty. Every outcome in this group returns true, including
-                    // the closed-window path.
+                    // first build code group. It passes both cutValeur1 and cutValeur2, so it needs
+                    // four tokens (name, keyword, two values). Every outcome in this group returns
+                    // true, including the closed-window path.
                     case "skidbladnir":
                         if (scVB.IsOpen(true))
                         {
                             // The values are logged before the setter runs, so the log shows what
                             // was sent even if the setter later rejects it.
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -322,7 +322,7 @@ namespace IFSCL.Programs
                     case "OnClassExchangeGraphStop":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -337,7 +337,7 @@ namespace IFSCL.Programs
                     case "tunnelSector":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -352,7 +352,7 @@ namespace IFSCL.Programs
                     case "By UUID/Name":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -367,7 +367,7 @@ namespace IFSCL.Programs
                     case "_AlbedoColor":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -382,7 +382,7 @@ namespace IFSCL.Programs
                     case "50":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -397,7 +397,7 @@ namespace IFSCL.Programs
                     case "letVehicleOutsideDESCR":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -412,7 +412,7 @@ namespace IFSCL.Programs
                     case "SystemMemorySize":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -427,7 +427,7 @@ namespace IFSCL.Programs
                     case "[HIDENAME]":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -442,7 +442,7 @@ namespace IFSCL.Programs
                     case "inconnu":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -457,7 +457,7 @@ namespace IFSCL.Programs
                     case "lgToCarthage.count ":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
