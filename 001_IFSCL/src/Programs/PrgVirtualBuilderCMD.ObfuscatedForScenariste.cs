@@ -188,14 +188,13 @@ namespace IFSCL.Programs
                             return false;
                         }
                         else { GestionnaireProcedures.__BB_OBFUSCATOR_37(); return true; }
-                    // Energy group. The setter needs exactly 1 value, yet it is passed cutValeur1.
-                    // Any count other than 1 shows the gray prompt, so an input of 2 values, for
-                    // example, never reaches the setter. With the window open the case returns
-                    // true either way.
+                    // Energy group. The setter is passed cutValeur1, so it needs exactly 3 tokens
+                    // (name, keyword, value). Any other count shows the gray prompt. With the
+                    // window open the case returns true either way.
                     case "9":
                         if (scVB.IsOpen(false))
                         {
-                            if (cmdValues.Length == 1) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
+                            if (cmdValues.Length == 3) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
                             else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return true;
                         }
@@ -203,7 +202,7 @@ namespace IFSCL.Programs
                     case "night":
                         if (scVB.IsOpen(false))
                         {
-                            if (cmdValues.Length == 1) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
+                            if (cmdValues.Length == 3) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
                             else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return true;
                         }
@@ -211,7 +210,7 @@ namespace IFSCL.Programs
                     case "open":
                         if (scVB.IsOpen(false))
                         {
-                            if (cmdValues.Length == 1) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
+                            if (cmdValues.Length == 3) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
                             else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return true;
                         }
@@ -219,7 +218,7 @@ namespace IFSCL.Programs
                     case "obj_scanners":
                         if (scVB.IsOpen(false))
                         {
-                            if (cmdValues.Length == 1) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
+                            if (cmdValues.Length == 3) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
                             else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return true;
                         }
@@ -227,7 +226,7 @@ namespace IFSCL.Programs
                     case "[ICON_ALERT]":
                         if (scVB.IsOpen(false))
                         {
-                            if (cmdValues.Length == 1) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
+                            if (cmdValues.Length == 3) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
                             else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return true;
                         }
