@@ -481,7 +481,7 @@ namespace IFSCL.Programs
                 // A bare command with no values toggles the builder through ExecuteOrClose. This
                 // is the only path here that can open the window, which is why it is tested before
                 // the open check that follows.
-                if(cmdValues.Length == 0){
+                if(cmdValues.Length == 1){
                     ProgramsF.GetA_SC<PrgVirtualBuilder>().ExecuteOrClose();
                     return true;
                 }
