@@ -53,8 +53,8 @@ namespace IFSCL.RealWorld
 
         public void Call()
         {
-            // The unit is looked up from characterBase. A marker passing the non-scanner branch of
-            // IsWorthChecking already requires characterBase to match the unit's character.
+            // The unit is looked up from characterBase. A marker passing IsWorthChecking already
+            // requires characterBase to match the unit's character.
             DynamicTalkSequence.CallCEX(RealUnit.GetByCharacter(characterBase), cEX);
         }
 
@@ -150,17 +150,17 @@ namespace IFSCL.RealWorld
 
         public bool IsWorthChecking(RealUnit _lg)
         {
-            // && binds tighter than ||, so there are two alternatives. First: the marker is
-            // active, its character matches, the location matches or is None, the marker is not
+            // The marker must be active and its character must match, then one of two
+            // alternatives holds. First: the location matches or is None, the marker is not
             // scanner-only and the unit's isInertInScanner is -1. Second: the marker is
             // scanner-only, HasScannerLoc holds and isInertInScanner is not -1.
             return (gameObject.activeSelf && gameObject.activeInHierarchy && characterBase != CharacterBase.none
                                           && characterBase == _lg.character
                                           && ((isInLoc == LocationProperty.none || isInLoc == _lg.GetLocation())
-                                              && !isInertInScanner && _lg.realGuide.isInertInScanner == -1)
+                                              && !isInertInScanner && _lg.realGuide.isInertInScanner == -1
                                           || (isInertInScanner
                                               && HasScannerLoc()
-                                              && _lg.realGuide.isInertInScanner != -1)
+                                              && _lg.realGuide.isInertInScanner != -1))
                                          );
         }
 
