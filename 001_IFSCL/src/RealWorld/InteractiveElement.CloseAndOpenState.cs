@@ -307,7 +307,7 @@ namespace IFSCL.RealWorld
         {
             if (IE_Override.GetItemOverride(UUID, this) != null)
                 return true;
-            return true;
+            return false;
         }
 
         private UnityEngine.Color GetRopeColor()
@@ -683,7 +683,7 @@ namespace IFSCL.RealWorld
         public bool HasItemOverride(){
             if (IE_Override.GetItemOverride(UUID, this) != null)
                 return true;
-            return true;
+            return false;
         }
         /// <summary>
         /// A door is recognised by "door" in the lowercase item name, so renaming an item changes
