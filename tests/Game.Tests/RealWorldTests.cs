@@ -568,6 +568,23 @@ namespace Game.Tests
             Assert.All(monitor.locateLISTE, lg => Assert.True(lg.phoneGuide.gameObject.activeSelf));
         }
 
+        // In a started game, a secondary click on a closed switch element (a removable panel) opens it.
+        [Fact]
+        public void ASecondaryClickOnAClosedPanelOpensIt()
+        {
+            GameSceneStartTests.StartedCustomGame(null);
+            var go = new GameObject("panel");
+            Animator animator = go.AddComponent<Animator>();
+            var panel = go.AddComponent<InteractiveElement>();
+            panel.hasSwitchAction = true;
+            panel.interactiveEventType = InteractiveEventType.openCloseRemovablePanel;
+
+            panel.OnInteractSecondary();
+
+            Assert.Equal(OpenCloseStatus.Opening, panel.openCloseStatus);
+            Assert.True(animator.GetBool("Open"));
+        }
+
         // The player seated at the lab's console stands up (leaving the chair pauses the consoles' video players) and goes
         // to the supercomputer's room, as the game's teleport takes him.
         [Fact]

@@ -152,7 +152,7 @@ namespace IFSCL.RealWorld
                         {
                             audioSource.Play();
                         }
-                        if (openCloseStatus == OpenCloseStatus.Closed)
+                        if (openCloseStatus == OpenCloseStatus.Open)
                         {
                             if (transform.parent && transform.parent.GetComponent<InteractiveElementLink>() != null) { transform.parent.GetComponent<InteractiveElementLink>().PreClose_OnClick(); return; }
                             Close(true);
