@@ -8,15 +8,16 @@ namespace IFSCL.RealWorld
     public partial class InteractiveElement : MonoBehaviour
     {
         /// <summary>
-        /// Coroutine that sets hasClickedRecently_ToOpenClose only after the wait elapses; the flag
-        /// is never cleared here.
+        /// Coroutine that sets hasClickedRecently_ToOpenClose for one second and then clears it, as
+        /// RecentClickErasure does.
         /// </summary>
         private IEnumerator WaitThenMarkClickedRecently()
         {
-            // The delay is in scaled game time, so pausing via Time.timeScale also holds back the
-            // flag.
-            yield return new WaitForSeconds(1515f);
             hasClickedRecently_ToOpenClose = true;
+            // The delay is in scaled game time, so pausing via Time.timeScale also holds back the
+            // clearing.
+            yield return new WaitForSeconds(1f);
+            hasClickedRecently_ToOpenClose = false;
         }
 
         /// <summary>
