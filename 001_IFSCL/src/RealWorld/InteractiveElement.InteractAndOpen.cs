@@ -124,7 +124,7 @@ namespace IFSCL.RealWorld
                 DebugLogList.LogInteractive("monal");
                 return;
             }
-            if (GetComponent<Chair>() != null && hasSwitchAction && openCloseStatus != OpenCloseStatus.Opening)
+            if (GetComponent<Chair>() != null && hasSwitchAction && openCloseStatus != OpenCloseStatus.Open)
             {
                 return;
             }
