@@ -148,6 +148,24 @@ namespace Game.Tests
             Assert.False(player.isInsideElevator);
         }
     
+        // A panel shown over a player walking in first person stops his controller; the control given back restarts it.
+        [Fact]
+        public void AFirstPersonPlayerGetsHisControllerBackAfterAPanel()
+        {
+            RealPlayerParametersV2 player = MakePlayer();
+            player.tpsCharacter = player.gameObject.AddComponent<UnityStandardAssets.Characters.ThirdPerson.ThirdPersonCharacter>();
+            player.tpsCharacter.enabled = false;
+            player.fpsController = player.gameObject.AddComponent<CustomFpsController>();
+            CameraBrain.instance.fpsVCam = new GameObject("vcam_FPS").AddComponent<Cinemachine.CinemachineVirtualCamera>();
+
+            RealPlayerParametersV2.OnDisplayPanel();
+            Assert.False(player.fpsController.enabled);
+            RealPlayerParametersV2.TryRestoreControl();
+
+            Assert.True(player.fpsController.enabled);
+            Assert.True(CameraBrain.instance.fpsVCam.enabled);
+        }
+
         [Fact]
         public void TheClosedElevatorLocationPutsThePlayerInsideTheCar()
         {

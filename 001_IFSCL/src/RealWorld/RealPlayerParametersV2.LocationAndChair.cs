@@ -677,7 +677,7 @@ namespace IFSCL.RealWorld
 						SetKinematic(false);
 					}
 				}
-				else if (latestKnownControllerType == ControllerType.none)
+				else if (latestKnownControllerType == ControllerType.fps)
 				{
 					fpsController.enabled = true;
 					latestKnownControllerType = ControllerType.fps;
