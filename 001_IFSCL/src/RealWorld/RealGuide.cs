@@ -432,7 +432,7 @@ namespace IFSCL.RealWorld
                 {
                     if (Elevator3D.Instance.dc.currentStatus == OpenCloseStatus.Opened)
                     {
-                        bool letsLeave = true;
+                        bool letsLeave = false;
                         if (realUnit.objectifAlternatif != null)
                         {
                             if (Elevator3D.Instance.IsAt(GetLevelFromLocation_2(realUnit.objectifAlternatif.location)))
