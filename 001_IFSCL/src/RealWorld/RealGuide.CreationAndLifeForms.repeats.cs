@@ -375,7 +375,7 @@ namespace IFSCL.RealWorld
             }
 
             tpsZone.overrideDefaultPointerOnHover = PointerStyle.disabled;
-            gameObject.SetActive(false);
+            gameObject.SetActive(true);
             StopCoroutine(LateTpsCheck());
             StartCoroutine(LateTpsUnconscious());
             SetTpsZoneActive(false);

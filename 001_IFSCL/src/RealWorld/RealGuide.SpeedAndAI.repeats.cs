@@ -60,7 +60,7 @@ namespace IFSCL.RealWorld
 				return;
 			}
 			this.tpsZone.overrideDefaultPointerOnHover = PointerStyle.WakeUp;
-			base.gameObject.SetActive(false);
+			base.gameObject.SetActive(true);
 			base.StopCoroutine(this.LateTpsAbsorb());
 			base.StartCoroutine(this.LateTpsReactive());
 			this.SetTpsZoneActive(false);
@@ -333,7 +333,7 @@ namespace IFSCL.RealWorld
 				return;
 			}
 			this.tpsZone.overrideDefaultPointerOnHover = PointerStyle.Wait;
-			base.gameObject.SetActive(false);
+			base.gameObject.SetActive(true);
 			base.StopCoroutine(this.LateTpsReactive());
 			base.StartCoroutine(this.LateTpsAbsorb());
 			this.SetTpsZoneActive(true);
