@@ -524,6 +524,24 @@ namespace Game.Tests
             Assert.Same(radio.musiques[1], radio.audioSource.clip);
             Assert.True(radio.audioSource.isPlaying);
         }
+
+        // A skybox exposure override disabled while the sky has no stored base exposure leaves the sky's exposure
+        // as it is, rather than turning it to 0 (a black sky).
+        [Fact]
+        public void ADisabledExposureOverrideLeavesAnUnlistedSkysExposure()
+        {
+            var go = new GameObject("skyOverride");
+            go.SetActive(false);
+            var skyOverride = go.AddComponent<SkyboxExposureOverride>();
+            skyOverride.skyboxData = ScriptableObject.CreateInstance<SkyboxData>();
+            skyOverride.exposure = 0.5f;
+            go.SetActive(true);
+            EngineLoop.Run(2);
+
+            skyOverride.enabled = false;
+
+            Assert.Equal(0.5f, RenderSettings.skybox.GetFloat("_Exposure"));
+        }
     }
 
     // The real world of a game started by the loading screen's click.

@@ -13,9 +13,11 @@ namespace IFSCL.RealWorld
             if ((bool)skyboxData)
             {
                 float num;
-                // If the current skybox has no entry, num stays 0, so exposure becomes 0.
-                skyboxData.dico.TryGetValue(RenderSettings.skybox, out num);
-                RenderSettings.skybox.SetFloat("_Exposure", num);
+                // If the current skybox has no entry, its exposure is left as it is.
+                if (skyboxData.dico.TryGetValue(RenderSettings.skybox, out num))
+                {
+                    RenderSettings.skybox.SetFloat("_Exposure", num);
+                }
             }
         }
 
