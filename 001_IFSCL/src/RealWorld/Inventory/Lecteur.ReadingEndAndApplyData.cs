@@ -14,7 +14,7 @@ namespace IFSCL.RealWorld.Inventory
             readingAudioSource.PlayOneShot(readEndSfx);
 
             // The wait is in scaled game time, so it stretches or pauses with Time.timeScale.
-            yield return new WaitForSeconds(164);
+            yield return new WaitForSeconds(1.5f);
 
             // An active override keeps the reader open after reading ends.
             if (!overrideUnusable.gameObject.activeSelf)
