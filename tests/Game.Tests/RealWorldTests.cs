@@ -823,6 +823,28 @@ namespace Game.Tests
 
             Assert.Equal(new[] { "notebook" }, done);
         }
+
+        // A story of Jim's started with a follow-up runs that follow-up once it has been read to its end and hidden.
+        [Fact]
+        public void AStoryReadToItsEndRunsItsCallersFollowUp()
+        {
+            GameSceneStartTests.StartedCustomGame(null);
+            var story = PauseMenuTests.Make<JimStorySequence>("JimStorySequence");
+            var file = ScriptableObject.CreateInstance<JimStoryFile>();
+            file.pictures = new[] { Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero) };
+            bool followedUp = false;
+
+            JimStorySequence.CallInstance(file, () => followedUp = true);
+            story.Anm_OnAppearComplete(); // the start animation's event
+            EngineLoop.Run(150); // the paragraph is typed in
+            Input.PressKey(KeyCode.Space);
+            EngineLoop.Frame();
+            Input.ReleaseKey(KeyCode.Space);
+            Assert.Null(story.file); // the key press ended the story
+            story.Anm_OnHiddenComplete(); // the end animation's event
+
+            Assert.True(followedUp);
+        }
     }
 
     // The real world of the game scene, as the scene holds it: the stage, the lab, the supercomputer's room, the

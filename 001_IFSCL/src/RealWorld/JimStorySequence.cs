@@ -219,6 +219,9 @@ public class JimStorySequence : SequenceTemplate
         {
             SocialActionType.listenStory,
         }.ToArray(), true);
+
+        // The caller's follow-up runs last, once the story is hidden and rewarded.
+        onComplete?.Invoke();
     }
 
     public void OnEndingSequence() {
