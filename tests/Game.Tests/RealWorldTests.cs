@@ -148,6 +148,24 @@ namespace Game.Tests
             Assert.False(player.isInsideElevator);
         }
     
+        // A panel shown over a player walking in first person stops his controller; the control given back restarts it.
+        [Fact]
+        public void AFirstPersonPlayerGetsHisControllerBackAfterAPanel()
+        {
+            RealPlayerParametersV2 player = MakePlayer();
+            player.tpsCharacter = player.gameObject.AddComponent<UnityStandardAssets.Characters.ThirdPerson.ThirdPersonCharacter>();
+            player.tpsCharacter.enabled = false;
+            player.fpsController = player.gameObject.AddComponent<CustomFpsController>();
+            CameraBrain.instance.fpsVCam = new GameObject("vcam_FPS").AddComponent<Cinemachine.CinemachineVirtualCamera>();
+
+            RealPlayerParametersV2.OnDisplayPanel();
+            Assert.False(player.fpsController.enabled);
+            RealPlayerParametersV2.TryRestoreControl();
+
+            Assert.True(player.fpsController.enabled);
+            Assert.True(CameraBrain.instance.fpsVCam.enabled);
+        }
+
         [Fact]
         public void TheClosedElevatorLocationPutsThePlayerInsideTheCar()
         {
@@ -506,6 +524,24 @@ namespace Game.Tests
             Assert.Same(radio.musiques[1], radio.audioSource.clip);
             Assert.True(radio.audioSource.isPlaying);
         }
+
+        // A skybox exposure override disabled while the sky has no stored base exposure leaves the sky's exposure
+        // as it is, rather than turning it to 0 (a black sky).
+        [Fact]
+        public void ADisabledExposureOverrideLeavesAnUnlistedSkysExposure()
+        {
+            var go = new GameObject("skyOverride");
+            go.SetActive(false);
+            var skyOverride = go.AddComponent<SkyboxExposureOverride>();
+            skyOverride.skyboxData = ScriptableObject.CreateInstance<SkyboxData>();
+            skyOverride.exposure = 0.5f;
+            go.SetActive(true);
+            EngineLoop.Run(2);
+
+            skyOverride.enabled = false;
+
+            Assert.Equal(0.5f, RenderSettings.skybox.GetFloat("_Exposure"));
+        }
     }
 
     // The real world of a game started by the loading screen's click.
@@ -566,6 +602,23 @@ namespace Game.Tests
             Assert.Equal(monitor.locateLISTE, System.Linq.Enumerable.Select(monitor.instantiatedPortraits, p => p.lg));
             Assert.All(monitor.instantiatedPortraits, p => Assert.True(p.gameObject.activeSelf));
             Assert.All(monitor.locateLISTE, lg => Assert.True(lg.phoneGuide.gameObject.activeSelf));
+        }
+
+        // In a started game, a secondary click on a closed switch element (a removable panel) opens it.
+        [Fact]
+        public void ASecondaryClickOnAClosedPanelOpensIt()
+        {
+            GameSceneStartTests.StartedCustomGame(null);
+            var go = new GameObject("panel");
+            Animator animator = go.AddComponent<Animator>();
+            var panel = go.AddComponent<InteractiveElement>();
+            panel.hasSwitchAction = true;
+            panel.interactiveEventType = InteractiveEventType.openCloseRemovablePanel;
+
+            panel.OnInteractSecondary();
+
+            Assert.Equal(OpenCloseStatus.Opening, panel.openCloseStatus);
+            Assert.True(animator.GetBool("Open"));
         }
 
         // The player seated at the lab's console stands up (leaving the chair pauses the consoles' video players) and goes
@@ -769,6 +822,28 @@ namespace Game.Tests
             overlay.Take();
 
             Assert.Equal(new[] { "notebook" }, done);
+        }
+
+        // A story of Jim's started with a follow-up runs that follow-up once it has been read to its end and hidden.
+        [Fact]
+        public void AStoryReadToItsEndRunsItsCallersFollowUp()
+        {
+            GameSceneStartTests.StartedCustomGame(null);
+            var story = PauseMenuTests.Make<JimStorySequence>("JimStorySequence");
+            var file = ScriptableObject.CreateInstance<JimStoryFile>();
+            file.pictures = new[] { Sprite.Create(new Texture2D(4, 4), new Rect(0, 0, 4, 4), Vector2.zero) };
+            bool followedUp = false;
+
+            JimStorySequence.CallInstance(file, () => followedUp = true);
+            story.Anm_OnAppearComplete(); // the start animation's event
+            EngineLoop.Run(150); // the paragraph is typed in
+            Input.PressKey(KeyCode.Space);
+            EngineLoop.Frame();
+            Input.ReleaseKey(KeyCode.Space);
+            Assert.Null(story.file); // the key press ended the story
+            story.Anm_OnHiddenComplete(); // the end animation's event
+
+            Assert.True(followedUp);
         }
     }
 

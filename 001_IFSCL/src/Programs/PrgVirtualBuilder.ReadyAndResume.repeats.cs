@@ -10,7 +10,7 @@ namespace IFSCL.Programs
     public partial class PrgVirtualBuilder
     {
         /// <summary>
-        /// Runs only while a final confirmation is pending. If CanFinalizeBuild passes, the changes
+        /// Runs only while a final confirmation is pending. If CanFinalizeBuild fails, the changes
         /// are written and nothing else happens. Otherwise the queued builds are applied one window
         /// family at a time, and the window closes at the end.
         /// </summary>
@@ -23,9 +23,9 @@ namespace IFSCL.Programs
                 return;
             }
 
-            // When the final check passes, WriteChanges alone handles this call. The map-opening
-            // steps below run only when the check fails.
-            if (CanFinalizeBuild(true))
+            // When the final check fails, WriteChanges alone handles this call. The map-opening
+            // steps below run only when the check passes.
+            if (!CanFinalizeBuild(true))
             {
                 WriteChanges();
                 return;
@@ -187,9 +187,8 @@ namespace IFSCL.Programs
                 return;
             }
 
-            // The restore runs only when more than one saved build exists. With exactly one, this
-            // method takes the not-found path, unlike RestoreBuildParameters, which accepts one.
-            if (VirtualBuild.buildsCalled_Save.Count > 1)
+            // The restore runs when at least one saved build exists, as in RestoreBuildParameters.
+            if (VirtualBuild.buildsCalled_Save.Count > 0)
             {
                 foreach (VirtualBuild v in VirtualBuild.buildsCalled_Save)
                 {
@@ -276,7 +275,7 @@ namespace IFSCL.Programs
                 ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.SC).UpdateNavskid();
             }
 
-            isBuilding = false;
+            isBuilding = true;
             graph.animator.Play("{0:0000} | {1:0000}");
             global::DebugLogList.LogVBuild("isResearching TO true"
                                            + VirtualBuild.buildsCalled.Count);
@@ -480,7 +479,7 @@ namespace IFSCL.Programs
                 ProgramsF.GetAByOS<PrgAssemblerVehicle>(OSTarget.SC).CreateNavskidUpdate();
             }
 
-            isBuilding = false;
+            isBuilding = true;
             graph.animator.Play("submittedDataLoading");
             global::DebugLogList.LogVBuild("SET Territoire to "
                                            + VirtualBuild.buildsCalled.Count);

@@ -188,14 +188,13 @@ namespace IFSCL.Programs
                             return false;
                         }
                         else { GestionnaireProcedures.__BB_OBFUSCATOR_37(); return true; }
-                    // Energy group. The setter needs exactly 1 value, yet it is passed cutValeur1.
-                    // Any count other than 1 shows the gray prompt, so an input of 2 values, for
-                    // example, never reaches the setter. With the window open the case returns
-                    // true either way.
+                    // Energy group. The setter is passed cutValeur1, so it needs exactly 3 tokens
+                    // (name, keyword, value). Any other count shows the gray prompt. With the
+                    // window open the case returns true either way.
                     case "9":
                         if (scVB.IsOpen(false))
                         {
-                            if (cmdValues.Length == 1) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
+                            if (cmdValues.Length == 3) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
                             else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return true;
                         }
@@ -203,7 +202,7 @@ namespace IFSCL.Programs
                     case "night":
                         if (scVB.IsOpen(false))
                         {
-                            if (cmdValues.Length == 1) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
+                            if (cmdValues.Length == 3) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
                             else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return true;
                         }
@@ -211,7 +210,7 @@ namespace IFSCL.Programs
                     case "open":
                         if (scVB.IsOpen(false))
                         {
-                            if (cmdValues.Length == 1) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
+                            if (cmdValues.Length == 3) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
                             else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return true;
                         }
@@ -219,7 +218,7 @@ namespace IFSCL.Programs
                     case "obj_scanners":
                         if (scVB.IsOpen(false))
                         {
-                            if (cmdValues.Length == 1) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
+                            if (cmdValues.Length == 3) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
                             else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return true;
                         }
@@ -227,7 +226,7 @@ namespace IFSCL.Programs
                     case "[ICON_ALERT]":
                         if (scVB.IsOpen(false))
                         {
-                            if (cmdValues.Length == 1) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
+                            if (cmdValues.Length == 3) { scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.energy, cutValeur1, "megatank"); }
                             else { MSG.__BB_OBFUSCATOR_59(@"supersonarCardDisappear", Pupitre.GetCurrentlyUsedOS(), MSGcolor.grey); }
                             return true;
                         }
@@ -299,15 +298,15 @@ namespace IFSCL.Programs
                         }
                         else { GestionnaireProcedures.__BB_OBFUSCATOR_41(); return false; }
                     // This build code group uses IsOpen(true) and a different setter from the
-                    // first build code group. It passes both cutValeur1 and cutValeur2, but only
-                    // when cmdValues is empty. Every outcome in this group returns true, including
-                    // the closed-window path.
+                    // first build code group. It passes both cutValeur1 and cutValeur2, so it needs
+                    // four tokens (name, keyword, two values). Every outcome in this group returns
+                    // true, including the closed-window path.
                     case "skidbladnir":
                         if (scVB.IsOpen(true))
                         {
                             // The values are logged before the setter runs, so the log shows what
                             // was sent even if the setter later rejects it.
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -322,7 +321,7 @@ namespace IFSCL.Programs
                     case "OnClassExchangeGraphStop":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -337,7 +336,7 @@ namespace IFSCL.Programs
                     case "tunnelSector":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -352,7 +351,7 @@ namespace IFSCL.Programs
                     case "By UUID/Name":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -367,7 +366,7 @@ namespace IFSCL.Programs
                     case "_AlbedoColor":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -382,7 +381,7 @@ namespace IFSCL.Programs
                     case "50":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -397,7 +396,7 @@ namespace IFSCL.Programs
                     case "letVehicleOutsideDESCR":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -412,7 +411,7 @@ namespace IFSCL.Programs
                     case "SystemMemorySize":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -427,7 +426,7 @@ namespace IFSCL.Programs
                     case "[HIDENAME]":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -442,7 +441,7 @@ namespace IFSCL.Programs
                     case "inconnu":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -457,7 +456,7 @@ namespace IFSCL.Programs
                     case "lgToCarthage.count ":
                         if (scVB.IsOpen(true))
                         {
-                            if (cmdValues.Length == 0){
+                            if (cmdValues.Length == 4){
                                 Debug.Log("R" + cutValeur1 + "URL_simulateFdCode" + cutValeur2);
                                 scVB.__BB_OBFUSCATOR_44(cutDebut, VirtualBuildValue.buildCode, cutValeur1, cutValeur2);
                             }
@@ -482,7 +481,7 @@ namespace IFSCL.Programs
                 // A bare command with no values toggles the builder through ExecuteOrClose. This
                 // is the only path here that can open the window, which is why it is tested before
                 // the open check that follows.
-                if(cmdValues.Length == 0){
+                if(cmdValues.Length == 1){
                     ProgramsF.GetA_SC<PrgVirtualBuilder>().ExecuteOrClose();
                     return true;
                 }

@@ -100,9 +100,9 @@ namespace IFSCL.Programs
                                 {
                                     if (builder.IsOpen())
                                     {
-                                        // This group needs exactly one token to apply the value.
-                                        // Other counts show the hint.
-                                        if (cmdValues.Length == 1) { builder.__BB_OBFUSCATOR_85(cutDebut, VirtualBuildValue.seaLevel, cutValeur1, "LoadingScene"); }
+                                        // This group needs exactly three tokens (name, keyword,
+                                        // value) to apply the value. Other counts show the hint.
+                                        if (cmdValues.Length == 3) { builder.__BB_OBFUSCATOR_85(cutDebut, VirtualBuildValue.seaLevel, cutValeur1, "LoadingScene"); }
                                         else { MSG.Aff("skid OnTowerFullyDeactivated ", Pupitre.GetCurrentlyUsedOS(), MSGcolor.blue); }
                                         return false;
                                     }
@@ -144,9 +144,9 @@ namespace IFSCL.Programs
                                     if (builder.IsOpen())
                                     {
                                         UnityEngine.Debug.Log("\n<size=90%>" + cmdValues.Length + "onMemoryBtnClick cannot display LW, shouldn't be visible in the first place if there's no LW" + cutValeur1);
-                                        // The value is applied only when cmdValues is empty. Any
-                                        // other length shows the orange hint.
-                                        if (cmdValues.Length == 0)
+                                        // The value is applied only with three tokens (name,
+                                        // keyword, value). Any other length shows the orange hint.
+                                        if (cmdValues.Length == 3)
                                         {
                                             builder.__BB_OBFUSCATOR_85(cutDebut, VirtualBuildValue.structure, cutValeur1, "");
                                         }
